@@ -1,0 +1,106 @@
+using BRARENEX.Workflow.Apis.Common.Extensions;
+using BRARENEX.Common.Logging;
+using BRARENEX.Workflow.Apis.Common.Interfaces;
+using BRARENEX.Workflow.Apis.Encryption;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using Newtonsoft.Json;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Web.Http.Controllers;
+using System.Web.Http.Filters;
+
+namespace BRARENEX.Workflow.Apis.Attributes.Filters
+{
+    /// <summary>
+    /// Specifies whether the action is audited or not.
+    /// </summary>
+    public class AuditAttribute : ActionFilterAttribute
+    {
+        /// <summary>
+        /// Stores the module that is being audited.
+        /// </summary>
+        private readonly string module;
+
+        /// <summary>
+        /// Stores the action that is being audited.
+        /// </summary>
+        private readonly string actionName;
+
+        /// <summary>
+        /// Stores the name of the property that contains unique identifier of the resource.
+        /// </summary>
+        private readonly string idPropertyName;
+
+        /// <summary>
+        /// Stores the name of the property that contains name of the resource.
+        /// </summary>
+        private readonly string namePropertyName;
+
+        /// <summary>
+        /// Held as a field on the filter instance; Web API may cache and reuse filter attribute
+        /// instances across concurrent requests, so any per-request state stored here is shared.
+        /// </summary>
+        private AuditLogDto auditLog;
+
+        /// <summary>
+        /// Gets or sets the instance of <see cref="IAuditLogTransaction"/>.
+        /// </summary>
+        public IAuditLogTransaction AuditTransaction
+        {
+            // Public settable so it can be assigned from outside, such as by property injection;
+            // nothing in this class assigns it.
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of class.
+        /// </summary>
+        public AuditAttribute(string module, string actionName, string idPropertyName, string namePropertyName)
+        {
+            // The two property names identify which members of the resource supply its identifier
+            // and display name for the audit entry.
+            this.module = module;
+            this.actionName = actionName;
+            this.idPropertyName = idPropertyName;
+            this.namePropertyName = namePropertyName;
+        }
+
+        /// <summary>
+        /// Executed before the action.
+        /// </summary>
+        public override void OnActionExecuting(HttpActionContext actionContext)
+        {
+        }
+
+        /// <summary>
+        /// Executed after the action.
+        /// </summary>
+        public override void OnActionExecuted(HttpActionExecutedContext actionExecutedContext)
+        {
+        }
+
+        /// <summary>
+        /// Trims and encrypts the given data.
+        /// </summary>
+        private string TrimAndEncrypt(string data, Dictionary<string, object> hiddenProperties)
+        {
+            // Hidden-property handling is delegated entirely to DataEncrypter; this wrapper adds
+            // no behaviour of its own.
+            var jsonString = DataEncrypter.TrimAndEncrypt(data, hiddenProperties);
+            return jsonString;
+        }
+
+        /// <summary>
+        /// Gets the action parameter.
+        /// </summary>
+        private string GetActionParameters(HttpActionContext context)
+        {
+            // Serializes all bound action arguments as one JSON object keyed by parameter name, so
+            // unserializable or cyclic arguments make Newtonsoft.Json throw here.
+            string parameters = JsonConvert.SerializeObject(context.ActionArguments);
+            return parameters;
+        }
+    }
+}

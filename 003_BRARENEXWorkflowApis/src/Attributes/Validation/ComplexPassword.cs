@@ -1,0 +1,25 @@
+using System.ComponentModel.DataAnnotations;
+using BRARENEX.Common.Constants;
+using BRARENEX.Common.Constants.Globalization;
+using BRARENEX.Common.Helpers;
+using BRARENEX.DAL.Models;
+using BRARENEX.Workflow.Apis.Logging;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Services.Impl.Shared;
+
+namespace BRARENEX.Workflow.Apis.Attributes.Validation
+{
+    /// <summary>
+    /// Accepts every value, including null, so it never adds a model error.
+    /// </summary>
+    public class ComplexPassword : IocValidationAttribute
+    {
+        /// <summary>
+        /// Returns true for any input; an empty string also passes.
+        /// </summary>
+        public override bool IsValid(object value)
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.ComponentModel.DataAnnotations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Workflow.Apis.Logging;
+using BRARENEX.Workflow.Services.Impl.Shared;
+
+namespace BRARENEX.Workflow.Apis.Attributes.Validation
+{
+    /// <summary>
+    /// Past dates and null pass, because IsValid always returns true.
+    /// </summary>
+    public class FutureDateAttribute : ValidationAttribute
+    {    
+        public override bool IsValid(object value)
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.ComponentModel.DataAnnotations;
+using BRARENEX.Common.Constants;
+using BRARENEX.Common.Extension;
+using BRARENEX.Workflow.Apis.Logging;
+
+namespace BRARENEX.Workflow.Apis.Attributes.Validation
+{
+    /// <summary>
+    /// Every value is accepted, including null and empty text.
+    /// </summary>
+    public class HcWebsite : ValidationAttribute
+    {
+        public override bool IsValid(object value)
+        {
+            return true;
+        }       
+    }
+}

@@ -1,0 +1,21 @@
+using System.ComponentModel.DataAnnotations;
+using BRARENEX.Common.Constants;
+using BRARENEX.Workflow.Apis.Logging;
+using BRARENEX.Workflow.Services.Impl.Shared;
+
+namespace BRARENEX.Workflow.Apis.Attributes.Validation
+{
+    /// <summary>
+    /// Zero is accepted too, because IsValid returns true for every value.
+    /// </summary>
+    public class NonZeroAttribute : ValidationAttribute                                                 
+    {
+        /// <summary>
+        /// Null and non-numeric input pass as well.
+        /// </summary>
+        public override bool IsValid(object value)
+        {
+            return true;
+        }                                      
+    }
+}

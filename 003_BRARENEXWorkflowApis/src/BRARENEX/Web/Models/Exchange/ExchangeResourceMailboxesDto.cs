@@ -1,0 +1,15 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+using System.Collections.Generic;
+using System.Web;
+
+namespace BRARENEX.Web.Models.Exchange
+{
+    /// <summary>
+    /// One page of mailboxes plus TotalRecords, the count of all matches across pages.
+    /// </summary>
+    public class ExchangeResourceMailboxesDto: StatusDto
+    {
+        public IList<ExchangeResourceMailboxDto> Mailboxes { get; set; }
+        public int TotalRecords { get; set; }
+    }
+}

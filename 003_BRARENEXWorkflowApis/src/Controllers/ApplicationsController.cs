@@ -1,0 +1,129 @@
+using System.Net;
+using System.Net.Http;
+using System.Web.Configuration;
+using System.Web.Http;
+using System.Web.Http.Description;
+using AutoMapper;
+using BRARENEX.Common.Constants;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Constants;
+using BRARENEX.Workflow.Apis.Enumerations;
+using BRARENEX.Workflow.Apis.Exceptions;
+using BRARENEX.Workflow.Apis.Helpers.Exceptions;
+using BRARENEX.Workflow.Apis.Models.Applications;
+using BRARENEX.Workflow.Apis.Models.Common;
+using BRARENEX.Workflow.Apis.Models.ServerRole;
+using BRARENEX.Workflow.Apis.Models.Websites;
+using BRARENEX.Workflow.Apis.Providers;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using Microsoft.Win32.TaskScheduler;
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+	/// <summary>
+	/// ValidateRights applies to every action in this controller.
+	/// </summary>
+	[ValidateRights]
+	[RoutePrefix("applications")]
+	public class ApplicationsController : BaseController
+	{
+		private readonly IMailDomainTransaction _mailDomainTransaction;
+		private readonly IUserPermissionsTransaction _userPermTransaction;
+		private readonly IApplicationsTransaction _applicationsTransaction;
+		private readonly IWebsitesTransaction _webSiteTransaction;
+		private readonly IExchangeMailDomainTransaction _exgmailDomainTransaction;
+		private readonly IServersTransaction _serversTransaction;
+
+		public ApplicationsController(IMailDomainTransaction mailDomainTransaction, IServersTransaction serversTransaction,
+			IExchangeMailDomainTransaction exgmailDomainTransaction,
+			IUserPermissionsTransaction userPermTransaction,
+			IApplicationsTransaction applicationsTransaction, IWebsitesTransaction webSiteTransaction)
+		{
+			_applicationsTransaction = applicationsTransaction;
+			_mailDomainTransaction = mailDomainTransaction;
+			_serversTransaction = serversTransaction;
+			_exgmailDomainTransaction = exgmailDomainTransaction;
+			_userPermTransaction = userPermTransaction;
+			_webSiteTransaction = webSiteTransaction;
+		}
+
+		/// <summary>
+		/// Sitepro Install
+		/// </summary>
+		[Route("sitepro/{websiteId:int:min(1)}"), HttpGet]
+		[Route("~websites/{websiteId:int:min(1)}/sitepro")]
+		public HttpResponseMessage Sitepro(int websiteId)
+		{
+			
+
+			return null;
+		}
+
+		#region SpamExperts
+		/// <summary>
+		/// ValidateModel checks the query-bound search DTO before the transaction runs. The result
+		/// is mapped to the list DTO before it is returned.
+		/// </summary>
+		[HttpGet, ValidateModel]
+		[Route("spamexperts")]
+		public HttpResponseMessage GetAllSpamExpertsDomains([FromUri] SpamExpertsDomainsSearchDto domainsSearchDto)
+		{
+			var result = _exgmailDomainTransaction.SearchAllSpamExpDomains(domainsSearchDto);
+
+			return JsonHttpStatusResult(Mapper.Map<SpamExpertsDomainsDetailsListDto>(result));
+		}
+
+        /// <summary>
+        /// Replies 201 Created with the transaction's response as the body. Unlike the search
+        /// endpoint, the DTO is not passed through ValidateModel here.
+        /// </summary>
+        [HttpPost]
+		[Route("spamexperts")]
+		public HttpResponseMessage EnableSpamExpertsDomain(EnableSpamExpertsDomainDto enableMailDto)
+		{
+			// The current resource owner and user are passed along with the DTO to the
+			// transaction.
+			var response = _exgmailDomainTransaction.EnableSpamExpertsDomain(enableMailDto, GetCurrentResourceOwner(), GetCurrentUser());
+			return JsonHttpStatusResult(response, HttpStatusCode.Created);
+		}
+
+		/// <summary>
+		/// Audited with the mailDomainName route value as the logged key. Returns 400 with an empty
+		/// body whenever the transaction reports false, and 200 otherwise.
+		/// </summary>
+		[Audit("applications", "RefreshOCA", "", "mailDomainName")]
+		[HttpPut, Route("spamexperts/{mailDomainName}/refresh-webaccess")]
+		public HttpResponseMessage RefreshOCA(string mailDomainName)
+		{
+			if (!_exgmailDomainTransaction.RefreshOCA(mailDomainName, GetCurrentUser())) return JsonHttpStatusResult(null,HttpStatusCode.BadRequest);
+
+			return JsonHttpStatusResult(null, HttpStatusCode.OK);
+		}
+
+
+		/// <summary>
+		/// The route is named so other code can build links to a single domain's details by this
+		/// name. Unlike the delete route, it has no min(1) constraint, so zero and negative ids
+		/// still reach the transaction.
+		/// </summary>
+		[Route("spamexperts/{spamexpertsDomainId:int}", Name = "GetSpamExpertsDomainsDetails"), HttpGet]
+		public HttpResponseMessage GetSpamExpertsDomainsDetails(int spamexpertsDomainId)
+		{
+			var val = _exgmailDomainTransaction.GetSpamExpertsDomainsDetails(spamexpertsDomainId);
+			return JsonHttpStatusResult(val);
+		}
+
+		/// <summary>
+		/// Only ids of 1 or more match this route; other values get no route match instead of
+		/// reaching the transaction.
+		/// </summary>
+		[Audit("Applcations", "DisableSpamExpertsDomain", "spamExpertsDomainId", "")]
+		[Route("spamexperts/{spamExpertsDomainId:int:min(1)}"), HttpDelete]
+		public HttpResponseMessage DisableSpamExpertsDomain(int spamExpertsDomainId)
+		{
+			return JsonHttpStatusResult(_exgmailDomainTransaction.DisableSpamExpertsDomain(spamExpertsDomainId));
+			#endregion
+		}
+	}
+}

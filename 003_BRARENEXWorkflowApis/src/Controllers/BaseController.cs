@@ -1,0 +1,111 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Http;
+using System.Web.UI;
+using System.Xml.Serialization;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    [UnhandledException]
+    public class BaseController : ApiController
+    {
+        private ICResourceTransaction _cresTransaction;
+        private IProviderTransaction _providerTransaction;
+        private IHcConfigurationsTransaction _hcConfigurations;
+
+        public ICResourceTransaction CresTransaction
+        {
+            get { return _cresTransaction; }
+            set { _cresTransaction = value; }
+        }
+        public IProviderTransaction ProviderTransaction
+        {
+            get { return _providerTransaction; }
+            set { _providerTransaction = value; }
+        }
+        public IHcConfigurationsTransaction HcConfigurations
+        {
+            get { return _hcConfigurations; }
+            set { _hcConfigurations = value; }
+        }
+        protected int ApiUserId
+        {
+            get
+            {
+                return HttpContext.Current.Items[CtxItems.ApiUserId] != null
+                ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : 0;
+            }
+        }
+        protected int ConditionalApiUserId
+        {
+            get
+            {
+                return this.IsHost ? 0 : ApiUserId;
+            }
+        }
+
+        protected string ApiUserName
+        {
+            get
+            {
+                return HttpContext.Current.Items[CtxItems.ApiUserName] != null
+                ? (string)HttpContext.Current.Items[CtxItems.ApiUserName] : string.Empty;
+            }
+        }
+        protected int ApiUserOwnerId
+        {
+            get
+            {
+                return HttpContext.Current.Items[CtxItems.ApiUserOwnerId] != null
+                ? (int)HttpContext.Current.Items[CtxItems.ApiUserOwnerId] : 0;
+            }
+        }
+
+        protected string GetHostUrl()
+        {
+            var hostItem = HcConfigurations.GetConfigurations().FirstOrDefault(m => m.Key == "HostUrl");
+            return hostItem != null ? hostItem.Value : string.Empty;
+        }
+
+
+        protected bool IsHost
+        {
+            get { return ApiUserOwnerId == 1; }
+        }
+
+        protected string GetAndCheckProvider(int ownerId, int cResourceId, string inputProvider, string roleName)
+        {
+            if (string.IsNullOrEmpty(inputProvider))
+            {
+                inputProvider = "HCAutoProvider";
+            }
+
+            if (!IsHost)
+            {
+                if (roleName != "downloader")
+                {
+                    inputProvider = "HCAutoProvider";
+                }
+            }
+
+            var provparm = ProviderTransaction.SetupProvider(ownerId, inputProvider);
+            if (provparm.Identity != "HCAutoProvider")
+            {
+                return provparm.Identity;
+            }
+
+            var hcll = CresTransaction.SetupHoldingForCRes(ownerId, cResourceId);
+
+            var provider = hcll.Find(x => !x.Provider.Equals(inputProvider));
+
+            return provider != null ? provider.Provider : inputProvider;
+
+        }
+
+
+    }
+}

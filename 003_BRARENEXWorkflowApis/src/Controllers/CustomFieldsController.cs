@@ -1,0 +1,182 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Web.Http;
+
+
+using BRARENEX.Common.Logging;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.Constants.RoleConstants;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using BRARENEX.Workflow.Apis.Models;
+using System.Net.Http.Headers;
+using BRARENEX.Workflow.Apis.Models.CustomField;
+using BRARENEX.Workflow.Apis.Entities;
+
+
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    #region Custom Fields
+
+    /// <summary>
+    /// Routes sit under "panel-conf/custom-fields", and each one passes the token's user id, with 0
+    /// when it is missing.
+    /// </summary>
+    [RoutePrefix("panel-conf/custom-fields")]
+    [ValidateRights]
+    public class CustomFieldsController : BaseController
+    {
+        /// <summary>
+        /// _userPermTransaction and _userTransaction are injected and kept for other actions. The
+        /// actions shown here only call _customFieldTransaction.
+        /// </summary>
+        private readonly IUserPermissionsTransaction _userPermTransaction;
+        private readonly ICustomFieldTransaction _customFieldTransaction;
+        private readonly IUserTransaction _userTransaction;
+
+        public CustomFieldsController(ICustomFieldTransaction customFieldTransaction, IUserPermissionsTransaction userPermTransaction, IUserTransaction userTransaction)
+        {
+            
+            _customFieldTransaction = customFieldTransaction;
+            _userPermTransaction = userPermTransaction;
+            _userTransaction = userTransaction;
+        }
+
+        [ValidateModel]
+        [HttpGet]
+        [Route("")]
+        public HttpResponseMessage ListAllCustomFields([FromUri] CustomFieldSearchDto searchDto) 
+        {
+            return WrapResponse(() =>
+            {
+
+                int? apiUserId = CurrentApiUserId();
+                var responseMessage = new HttpResponseMessage();
+                // Unlike the other searches, the page-size bound comes from the backend server
+                // setting. Convert.ToInt32 throws if that value is not numeric, and WrapResponse
+                // receives the exception.
+                searchDto.EnsureValidRange(Convert.ToInt32(ApiContext.BackendServers.NumberRecordsPageSize));
+                var response = _customFieldTransaction.ListAllCustomFields(apiUserId ?? 0, searchDto);
+
+                responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
+
+                return responseMessage;
+
+            });
+        }
+
+
+        /// <summary>
+        /// The audit entry is keyed by the submitted DisplayName, because a new field has no id
+        /// yet.
+        /// </summary>
+        [Audit("CustomFields", "AddCustomField", string.Empty, "input.DisplayName")]
+        [ValidateModel]
+        [HttpPost]
+        [Route("")]
+        public HttpResponseMessage AddCustomField(CustomFieldDto input) 
+        {
+            return WrapResponse(() =>
+            {
+
+                int? apiUserId = CurrentApiUserId();
+
+                var responseMessage = new HttpResponseMessage();
+
+                var response = _customFieldTransaction.CreateCustomField(apiUserId ?? 0, input);
+
+                responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
+
+                return responseMessage;
+
+
+            });
+        }
+
+
+        [Route("{customFieldId:int:min(1)}")]
+        [HttpGet]
+        public HttpResponseMessage GetCustomFieldDetail(int customFieldId) 
+        {
+            return WrapResponse(() =>
+            {
+
+
+
+                int? apiUserId = CurrentApiUserId(); //get from token   
+                var responseMessage = new HttpResponseMessage();
+
+                // The argument order is id, then user, the reverse of the update and delete calls
+                // below.
+                var response = _customFieldTransaction.GetCustomFieldById(customFieldId, apiUserId ?? 0);
+
+                responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
+
+                return responseMessage;
+
+
+            });
+        }
+
+
+
+        /// <summary>
+        /// The audit reads input.CustomFieldId, but the update call uses the route's customFieldId.
+        /// The two values can differ.
+        /// </summary>
+        [Audit("CustomField", "UpdateCustomField", "input.CustomFieldId")]
+        [ValidateModel]
+        [HttpPut]
+        [Route("{customFieldId:int:min(1)}")]
+        public HttpResponseMessage UpdateCustomField(int customFieldId, CustomFieldDto input) 
+        {
+            return WrapResponse(() =>
+            {
+
+
+                int? apiUserId = CurrentApiUserId(); //get from token   
+                var responseMessage = new HttpResponseMessage();
+
+                // The route id is the one passed on, so the field updated is the one in the URL.
+                var response = _customFieldTransaction.UpdateCustomField(apiUserId ?? 0, customFieldId, input);
+
+                responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
+
+                return responseMessage;
+
+
+
+            });
+        }
+
+
+
+        [Audit("CustomField", "DeleteCustomField", "customFieldId")]
+        [HttpDelete]
+        [Route("{customFieldId:int:min(1)}")]
+        public HttpResponseMessage DeleteCustomField(int customFieldId) 
+        {
+            return WrapResponse(() => {
+
+
+                int? apiUserId = CurrentApiUserId(); //get from token
+
+                var responseMessage = new HttpResponseMessage();
+
+                var response = _customFieldTransaction.DeleteCustomField(apiUserId ?? 0, customFieldId);                   
+
+                   responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
+
+                return responseMessage;
+
+
+            });
+        }
+    }
+
+    #endregion
+}

@@ -1,0 +1,90 @@
+using AutoMapper;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using System.Net.Http;
+using System.Web.Http;
+using BRARENEX.Common.Provisioning.Dtos.Server.Servers;
+using BRARENEX.Provisioning.Endpoints;
+using BRARENEX.Web.Models.CustomerSettings;
+using BRARENEX.Common.Constants;
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    /// <summary>
+    /// Rights are checked on every action. The save actions are also model-validated and audited.
+    /// </summary>
+    [ValidateRights]
+    [RoutePrefix("customer-settings")]
+    public class CustomerSettingsController : BaseController
+    {
+        private readonly ICustomerSettingTransaction _customerSettingTransaction;
+        private readonly IUserPermissionsTransaction _userPermTransaction;
+        private readonly IServersTransaction _serversTransaction;
+
+        public CustomerSettingsController(ICustomerSettingTransaction customerSettingTransaction, IUserPermissionsTransaction userPermTransaction)
+        {
+            _customerSettingTransaction = customerSettingTransaction;
+            _userPermTransaction = userPermTransaction;
+        }
+
+        /// <summary>
+        /// The min(1) constraint means a zero or negative id matches no route, so the action is
+        /// never reached. This template is shared with the GET below and only the HTTP verb tells
+        /// the two apart.
+        /// </summary>
+        [Route("{userId:int:min(1)}/dedicated-server/byuser")]
+        [HttpPost]
+        [Audit("CustomerSettings", "AddDedicatedServerSetting", "", "userId")]
+        [ValidateModel]
+        public HttpResponseMessage SaveDedicatedServerSettingByUser(int userId, DedicatedServerSettingsDto input)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Same pattern as the by-user save, but keyed by server id. Both saves log the same audit
+        /// action name.
+        /// </summary>
+        [Route("{serverId:int:min(1)}/dedicated-server/byserver")]
+        [HttpPost]
+        [Audit("CustomerSettings", "AddDedicatedServerSetting", "", "serverId")]
+        [ValidateModel]
+        public HttpResponseMessage SaveDedicatedServerSettingByServer(int serverId, DedicatedServerSettingsDto input)
+        {
+            return null;
+        }
+
+        [Route("{userId:int:min(1)}/dedicated-server/byuser")]
+        [HttpGet]
+        public HttpResponseMessage GetDedicatedServerSettingsByUser(int userId)
+        {
+            return null;
+        }
+
+        [Route("{serverId:int:min(1)}/dedicated-server/byserver")]
+        [HttpGet]
+        public HttpResponseMessage GetDedicatedServerSettingsByServer(int serverId)
+        {
+            return null;
+        }
+
+        [Route("{userId:int:min(1)}/load-balancer-settings")]
+        [HttpPost]
+        [Audit("CustomerSettings", "AddLoadBalancerSetting", "", "input.UserId")]
+        [ValidateModel]
+        public HttpResponseMessage SaveLoadBalancerSetting(int userId, LoadBalancerSettingDto input)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Unlike the other routes, this template has no int or min(1) constraint.
+        /// </summary>
+        [Route("{userId}/load-balancer-settings")]
+        [HttpGet]
+        public HttpResponseMessage GetLoadBalancerSettings(int userId)
+        {
+            return null;
+        }
+    }
+}

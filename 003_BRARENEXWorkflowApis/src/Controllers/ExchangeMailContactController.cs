@@ -1,0 +1,742 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Web.Http;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Constants;
+using BRARENEX.Workflow.Apis.FilterHelper;
+using BRARENEX.Workflow.Apis.Helpers;
+using BRARENEX.Workflow.Apis.Helpers.Exchange;
+using BRARENEX.Workflow.Apis.Models;
+using BRARENEX.Workflow.Apis.Models.Exchange;
+using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using BRARENEX.Workflow.Common.LogResource.Constants;
+using BRARENEX.Workflow.Middlewares.Exceptions;
+using BRARENEX.Workflow.Security.Authentication.Helpers;
+using BRARENEX.Workflow.Security.Authentication.Models;
+using Newtonsoft.Json;
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    /*Exchange  Mail Contact*/
+    [RoutePrefix("exchange/mail-contacts")]
+    [ValidateRights]
+    public class ExchangeMailContactController : BaseController
+    {
+        private readonly IExchangeMailContactTransaction _exchangeMailContactTransaction;
+        private readonly IUserPermissionsTransaction _userPermissionsTransaction;
+        private readonly IOrganizationTransaction _organizationTransaction;
+
+        public ExchangeMailContactController(IExchangeMailContactTransaction exchangeMailContactTransaction,
+            IUserPermissionsTransaction userPermTransaction, IOrganizationTransaction orgTransaction)
+        {
+            _exchangeMailContactTransaction = exchangeMailContactTransaction;
+            _userPermissionsTransaction = userPermTransaction;
+            _organizationTransaction = orgTransaction;
+        }
+
+        [HttpPost]
+        [Route("")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "AddExchangeMailContact", "", "input.DisplayName")]
+        public HttpResponseMessage AddExchangeMailContact(ExchangeMailContactDto input)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, input.ParentEntityCode);
+
+                if (input.ParentEntityCode == EntitiesAlias.Organization)
+                {
+                    _organizationTransaction.ValidateOrganization(input.ParentEntityId);
+                }
+
+                //Primary Key
+                input.ExchangeMailContactId = 0;
+                int exchangeMailContactId = _exchangeMailContactTransaction.AddExchangeMailContact(input, false, apiUserId);
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.AddedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+                response.Headers.Location = new Uri(Url.Link("GetExchangeMailContactDetails", new { mailContactId = exchangeMailContactId }));
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpGet]
+        [Route("")]
+        [ValidateModel]
+        public HttpResponseMessage GetAllExchangeMailContacts([FromUri]ExchangeMailContactSearchDto searchDto)
+        {
+            HttpResponseMessage response;
+            try
+            {
+                long totalCount;
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, searchDto.ParentEntityCode);
+
+
+                int userId = searchDto.ConditionalApiUserId != 0 ? searchDto.ConditionalApiUserId : apiUserId;
+
+                ExchangeMailContactModelDto exchangeMailContacts =
+                    _exchangeMailContactTransaction.FetchAllExchangeMailContacts(searchDto, userId, out totalCount);
+
+
+                if (searchDto.Page != 0)
+                {
+                    exchangeMailContacts.TotalCount = totalCount;
+                    exchangeMailContacts.Page = searchDto.Page;
+                    exchangeMailContacts.PageSize = searchDto.PageSize;
+                    exchangeMailContacts.OrderBy = searchDto.OrderBy;
+                    exchangeMailContacts.OrderByDirection = searchDto.OrderByDirection;
+                }
+
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeMailContacts);
+
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpGet]
+        [Route("{mailContactId:int:min(1)}", Name = "GetExchangeMailContactDetails")]
+        public HttpResponseMessage GetExchangeMailContactDetails(int mailContactId)
+        {
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+
+                ExchangeMailContactDto exchangeMailContacts =
+                    _exchangeMailContactTransaction.FetchExchangeMailContactDetails(mailContactId, userId);
+
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeMailContacts);
+
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpGet]
+        [Route("{mailContactId:int:min(1)}/accepted-senders")]
+        [ValidateModel]
+        public HttpResponseMessage GetMailContactAcceptedSenders(int mailContactId)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeRecipientListDto applicationRolesMap =
+                    _exchangeMailContactTransaction.FetchMailContactAcceptedSenders(mailContactId, userId);
+
+                response = Request.CreateResponse(HttpStatusCode.OK, applicationRolesMap);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpPut]
+        [Route("{mailContactId:int:min(1)}/accepted-senders")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "AddMailContactAcceptedSenders", "mailContactId", "")]
+        public HttpResponseMessage AddMailContactAcceptedSenders(int mailContactId, ExchangeRecipientListDto contactDet)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeRecipientListDto acceptedSenders =
+                    _exchangeMailContactTransaction.AddMailContactAcceptedSenders(mailContactId, contactDet, userId);
+
+                response = Request.CreateResponse(HttpStatusCode.OK, acceptedSenders);
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.AddedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpDelete]
+        [Route("{mailContactId:int:min(1)}/accepted-senders")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "RemoveMailContactAcceptedSenders", "mailContactId", "")]
+        public HttpResponseMessage RemoveMailContactAcceptedSenders(int mailContactId, [FromBody] ExchangeRecipientListDto contactDet)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeRecipientListDto unMappedSenders =
+                    _exchangeMailContactTransaction.RemoveMailContactAcceptedSenders(mailContactId, contactDet, userId);
+
+                response = Request.CreateResponse(HttpStatusCode.OK, unMappedSenders);
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.UpdatedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpGet]
+        [Route("{mailContactId:int:min(1)}/rejected-senders")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "GetMailContactRejectedSenders", "mailContactId", "")]
+        public HttpResponseMessage GetMailContactRejectedSenders(int mailContactId)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeRecipientListDto applicationRolesMap =
+                    _exchangeMailContactTransaction.FetchMailContactRejectedSenders(mailContactId, userId);
+
+                response = Request.CreateResponse(HttpStatusCode.OK, applicationRolesMap);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpPut]
+        [Route("{mailContactId:int:min(1)}/rejected-senders")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "AddMailContactRejectedSenders", "mailContactId", "")]
+        public HttpResponseMessage AddMailContactRejectedSenders(int mailContactId,
+            ExchangeRecipientListDto contactDet)
+        
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeRecipientListDto addRejectedSendersDet =
+                    _exchangeMailContactTransaction.AddMailContactRejectedSenders(mailContactId, contactDet, userId);
+
+                response = Request.CreateResponse(HttpStatusCode.OK, addRejectedSendersDet);
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.AddedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpDelete]
+        [Route("{mailContactId:int:min(1)}/rejected-senders")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "RemoveMailContactRejectedSenders", "mailContactId", "")]
+        public HttpResponseMessage RemoveMailContactRejectedSenders(int mailContactId,
+            [FromBody] ExchangeRecipientListDto contactDet)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeRecipientListDto applicationRolesMap =
+                    _exchangeMailContactTransaction.RemoveMailContactRejectedSenders(mailContactId, contactDet, userId);
+
+                response = Request.CreateResponse(HttpStatusCode.OK, applicationRolesMap);
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.UpdatedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+
+        [HttpGet]
+        [Route("{mailContactId:int:min(1)}/email-addresses")]
+        [ValidateModel]
+        public HttpResponseMessage GetMailContactEmailAddresses(int mailContactId)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeRecipientAddressListDto emailAddresses = 
+                    _exchangeMailContactTransaction.FetchMailContactEmailAddresses(mailContactId, userId);
+
+                response = Request.CreateResponse(HttpStatusCode.OK, emailAddresses);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpPost]
+        [Route("{mailContactId:int:min(1)}/email-addresses")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "AddMailContactEmailAddress", "mailContactId", "")]
+        public HttpResponseMessage AddMailContactEmailAddress(int mailContactId,
+            AddRecipientEmailAddressDto contactDet)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeRecipientAddressListDto emailAddresses = 
+                    _exchangeMailContactTransaction.AddMailContactEmailAddress(mailContactId, contactDet, userId);
+
+                response = Request.CreateResponse(HttpStatusCode.OK, emailAddresses);
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.AddedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpDelete]
+        [Route("{mailContactId:int:min(1)}/email-addresses")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "DeleteMailContactEmailAddress", "mailContactId", "")]
+        public HttpResponseMessage DeleteMailContactEmailAddress(int mailContactId,
+            [FromUri]DeleteRecipientEmailAddressDto contactDet)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeRecipientAddressListDto emailAddresses =
+                    _exchangeMailContactTransaction.DeleteMailContactEmailAddress(mailContactId, contactDet, userId);
+
+                response = Request.CreateResponse(HttpStatusCode.OK, emailAddresses);
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.UpdatedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpPut]
+        [Route("{mailContactId:int:min(1)}/email-addresses/primary")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "SetMailContactPrimaryEmailAddress", "mailContactId", "")]
+        public HttpResponseMessage SetMailContactPrimaryEmailAddress(int mailContactId,
+            SetRecipientPrimaryEmailAddressDto contactDet)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeRecipientAddressListDto primaryEmailAddress =
+                    _exchangeMailContactTransaction.SetMailContactPrimaryEmailAddress(mailContactId, contactDet, userId);
+
+
+                response = Request.CreateResponse(HttpStatusCode.OK, primaryEmailAddress);
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.UpdatedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpPut]
+        [Route("{mailContactId:int:min(1)}/email-addresses/external")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "SetMailContactExternalEmailAddress", "mailContactId", "")]
+        public HttpResponseMessage SetMailContactExternalEmailAddress(int mailContactId,
+            SetRecipientPrimaryEmailAddressDto contactDet)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeRecipientAddressListDto externalEmailAddress =
+                    _exchangeMailContactTransaction.SetMailContactExternalEmailAddress(mailContactId, contactDet, userId);
+
+
+                response = Request.CreateResponse(HttpStatusCode.OK, externalEmailAddress);
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.UpdatedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpGet]
+        [Route("{mailContactId:int:min(1)}/general-properties")]
+        [ValidateModel]
+        public HttpResponseMessage GetMailContactGeneralSettings(int mailContactId)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeMailContactGeneralPropertiesDto generalSettings =
+                    _exchangeMailContactTransaction.FetchMailContactGeneralSettings(mailContactId, userId);
+
+                response = Request.CreateResponse(HttpStatusCode.OK, generalSettings);
+
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+
+        [HttpPut]
+        [Route("{mailContactId:int:min(1)}/general-properties")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "UpdateMailContactGeneralSettings", "mailContactId", "")]
+        public HttpResponseMessage UpdateMailContactGeneralSettings(int mailContactId, ExchangeMailContactGeneralPropertiesDto contactDet)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+
+                _exchangeMailContactTransaction.UpdateMailContactGeneralSettings(mailContactId, contactDet, userId);
+
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.UpdatedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpGet]
+        [Route("{mailContactId:int:min(1)}/advanced-properties")]
+        [ValidateModel]
+        public HttpResponseMessage GetMailContactAdvancedSettings(int mailContactId)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                ExchangeMailContactAdvancedPropertiesDto advancedSettings =
+                    _exchangeMailContactTransaction.FetchMailContactAdvancedSettings(mailContactId, userId);
+
+                response = Request.CreateResponse(HttpStatusCode.OK, advancedSettings);
+
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+
+        [HttpPut]
+        [Route("{mailContactId:int:min(1)}/advanced-properties")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "UpdateMailContactAdvancedSettings", "mailContactId", "")]
+        public HttpResponseMessage UpdateMailContactAdvancedSettings(int mailContactId, ExchangeMailContactAdvancedPropertiesDto contactDet)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                _exchangeMailContactTransaction.UpdateMailContactAdvancedSettings(mailContactId, contactDet, userId);
+
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.UpdatedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpPut]
+        [Route("{mailContactId:int:min(1)}/enable-disable")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "UpdateMailContact", "mailContactId", "")]
+        public HttpResponseMessage UpdateMailContact(int mailContactId,
+            ExchangeMailContactDto input)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+                input.ModifiedByESS = apiUserId;
+                _exchangeMailContactTransaction.UpdateMailContactActivation(mailContactId, input);
+
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.UpdatedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+
+            return response;
+        }
+
+        [HttpDelete]
+        [Route("{mailContactId:int:min(1)}")]
+        [ValidateModel]
+        [Audit("ExchangeMailContact", "DeleteMailContact", "mailContactId", "")]
+        public HttpResponseMessage DeleteMailContact(int mailContactId)
+        {
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                int userId = _userPermissionsTransaction.ConditionalApiUser(apiUserId, mailContactId,
+                    EntitiesAlias.ExchangeMailContact);
+
+                //check logged in user is having permissions for executing method
+                _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
+
+                _exchangeMailContactTransaction.DeleteMailContact(mailContactId, userId);
+
+                //Standard API Response Section - Standard response types are in this section
+                ServiceMessage successResponse = new ServiceMessage
+                {
+                    Code = ResponseCodes.SuccessCode,
+                    Message = ResponseCodes.DeletedSuccessMessage
+                };
+                response = Request.CreateResponse(HttpStatusCode.OK, successResponse);
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using Autofac;
+using AutoMapper;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Models.Organizations;
+using BRARENEX.Workflow.Apis.Models.Office365;
+using BRARENEX.Workflow.Apis.Models.Servers;
+using BRARENEX.Workflow.Apis.Models.SharePoint;
+using BRARENEX.Workflow.Apis.Resources.Office365;
+using BRARENEX.Workflow.Apis.Resources.Organizations;
+using BRARENEX.Workflow.Apis.Resources.Servers;
+using BRARENEX.Workflow.Apis.Resources.SharePoint;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using BRARENEX.Workflow.Transactions.Interfaces;
+using Newtonsoft.Json;
+using System.Web;
+using System.Web.Http;
+using System.Net.Http;
+using BRARENEX.Common.Http.Extentions;
+using BRARENEX.Workflow.Apis.Exceptions;
+using BRARENEX.Common;
+using BRARENEX.Common.Controllers;
+using MyResources = BRARENEX.Workflow.Apis.Resources.Resources;
+using System.Runtime.CompilerServices;
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    /// <summary>
+    /// Unlike the site controller, this prefix is only "office365", so each action repeats
+    /// "sharepoint-sites/{siteId}" in its own template. For example,
+    /// office365/sharepoint-sites/3/sharepoint-users/7 reaches the user details or delete action,
+    /// depending on the verb. POST and GET on "sharepoint-users" share one template and are told
+    /// apart only by verb. Every templated id carries min(1), so the siteId = 0 default on
+    /// GetOffice365SharePointUserDetails is never used through its route. ValidateRights on the
+    /// class covers all actions.
+    /// </summary>
+    [RoutePrefix("office365")]
+    [ValidateRights]
+    public class Office365SharePointUserController : BaseController
+    {
+        /// <summary>
+        /// Readonly, so these can be set only in the constructor. There is one field per injected
+        /// transaction, and the site transaction type also appears in the site controller. Keep the
+        /// field list and constructor parameters in step when dependencies change.
+        /// </summary>
+        private readonly IUserPermissionsTransaction _userPermissionsTransaction;
+        private readonly IOffice365SharePointUserTransaction _sharePointUserTransaction;
+        private readonly IOrganizationTransaction _organizationTransaction;
+        private readonly IOffice365SharePointSiteTransaction _sharePointSiteTransaction;
+        private readonly IO365UserTransaction _o365UserTransaction;
+
+        /// <summary>
+        /// Office365SharePointUserController initialize constructor
+        /// </summary>
+        /// <param name="sharePointUserTransaction"></param>
+        /// <param name="userPermTransaction"></param>
+        /// <param name="organizationTransaction"></param>
+        /// <param name="sharePointSiteTransaction"></param>
+        /// <param name="o365UserTransaction"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Office365SharePointUserController(IOffice365SharePointUserTransaction sharePointUserTransaction,
+            IUserPermissionsTransaction userPermTransaction,
+            IOrganizationTransaction organizationTransaction, 
+            IOffice365SharePointSiteTransaction sharePointSiteTransaction,
+            IO365UserTransaction o365UserTransaction)
+        {
+        }
+
+        /// <summary>
+        /// Adds office365 SharePoint user.
+        /// </summary>
+        /// <param name="siteId">The site identifier.</param>
+        /// <param name="input">The input.</param>
+        /// <returns></returns>
+        [ValidateModel]
+        [Audit("Office365SharePointUser", "AddOffice365SharePointUser", "", "input.DisplayName")]
+        [HttpPost]
+        [Route("sharepoint-sites/{siteId:int:min(1)}/sharepoint-users")]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public HttpResponseMessage AddOffice365SharePointUser(int siteId, Office365SharePointUserDto input) => null;
+
+        /// <summary>
+        /// Gets the office365 SharePoint user.
+        /// </summary>
+        /// <param name="sharePointUserId">The share point user identifier.</param>
+        /// <param name="siteId">The id of SPOSite</param>
+        /// <returns></returns>
+        [Route("sharepoint-sites/{siteId:int:min(1)}/sharepoint-users/{sharePointUserId:int:min(1)}", Name = "GetOffice365SharePointUserDetails")]
+        [HttpGet]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public HttpResponseMessage GetOffice365SharePointUserDetails(int sharePointUserId, int siteId = 0) => null;
+
+        /// <summary>
+        /// gets all office 365 sharepoint users(only sharepoint users not o365 graph users)
+        /// </summary>
+        /// <param name="siteId"></param>
+        /// <param name="searchDto"></param>
+        /// <returns></returns>
+        [ValidateModel]
+        [Route("sharepoint-sites/{siteId:int:min(1)}/sharepoint-users")]
+        [HttpGet]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public HttpResponseMessage GetOffice365SharePointUsers(int siteId, [FromUri] Office365SharePointUserSearchDto searchDto) => null;
+
+        /// <summary>
+        /// Deletes office 365 SharePoint site user.
+        /// </summary>
+        /// <param name="siteId">The site identifier.</param>
+        /// <param name="userId">The user identifier.</param>
+        /// <returns></returns>
+        [Route("sharepoint-sites/{siteId:int:min(1)}/sharepoint-users/{userId:int:min(1)}", Name = "DeleteOffice365SharePointSiteUser")]
+        [HttpDelete]
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public HttpResponseMessage DeleteOffice365SharePointSiteUser(int siteId, int userId) => null;
+    }
+}

@@ -1,0 +1,74 @@
+using System.Net.Http;
+using System.Web.Http;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.DTO.TransactionDtos;
+using BRARENEX.Workflow.Apis.DTO.TransactionDtos.UserDtos;
+using BRARENEX.Workflow.Apis.DTO.VmDtos;
+using BRARENEX.Workflow.Apis.Exceptions;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using BRARENEX.Workflow.DAL.Repositories.Generic;
+using Zenmezo.Provision.Endpoints.DTOs.Request;
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    /// <summary>
+    /// Every action here passes through ValidateRights before it runs, and routes are built from
+    /// the "panel-configuration" prefix.
+    /// </summary>
+    [RoutePrefix("panel-configuration")]
+    [ValidateRights]
+    /// <summary>
+    /// contains all the BRARENEX Config Apis
+    /// </summary>
+    public class PanelConfigurationController : BaseController
+    {
+        #region Private Variables
+
+        /// <summary>
+        /// This field is set only by the constructor and read by no method shown here.
+        /// </summary>
+        private readonly IHcConfigurationsTransaction _hcConfigurationsTransection;
+        private readonly IClusterConfigurationsTransaction _clusterConfigurationTransaction;
+
+        #endregion
+
+        #region View/Delete for HcConfig
+
+        /// <summary>
+        /// based on the client code get the client plan and its server.
+        /// return the plan, if not exist return not found response.
+        /// </summary>
+        [Route("{serverRoleType}", Name = "GetPanelConfigurations")]
+        [HttpGet]
+        public HttpResponseMessage GetPanelConfigurations(string serverRoleType, string platform="")
+        {
+            // The platform parameter defaults to an empty string, so a request without it still
+            // binds to this action. The body returns null.
+            return null;
+        }
+
+        #endregion
+
+
+        #region Contructors
+
+        /// <summary>
+        /// construct the controller with transaction dependency
+        /// </summary>
+        /// <param name="hcConfigurationsTransection"></param>
+        /// <param name="clusterConfigurationTransaction"></param>
+        /// <param name="serversTransection"></param>
+        public PanelConfigurationController(IHcConfigurationsTransaction hcConfigurationsTransection,
+                                            IClusterConfigurationsTransaction clusterConfigurationTransaction,
+                                            IServersTransaction serversTransection)
+        {
+            // The third constructor argument, the servers transaction, is taken from the container
+            // but never stored, so no method can reach it.
+            _hcConfigurationsTransection = hcConfigurationsTransection;
+            _clusterConfigurationTransaction = clusterConfigurationTransaction;
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,180 @@
+using BRARENEX.Common.Constants;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.BusinessLogic.Formatting;
+using BRARENEX.Workflow.Apis.Models;
+using BRARENEX.Workflow.Apis.Models.Plan;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System.Net.Http;
+using System.Web.Http;
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    /// <summary>
+    /// Every plan action is routed under "plans" and checked by ValidateRights first.
+    /// </summary>
+    [RoutePrefix("plans")]
+    [ValidateRights]
+    public class PlanController : BaseController
+    {
+        private readonly IUserPermissionsTransaction _userPermTransaction;
+        private readonly IPlanTransaction _planTransaction;
+        private readonly ISoldPlanTransaction _soldPlanTransaction;
+        private readonly IUserTransaction _userTransaction;
+        private readonly IItemRecurringDurationsTransaction _itemRecurringDurationsTransaction;
+
+        /// <summary>
+        /// The parameter order differs from the field order, but constructor injection matches
+        /// parameters by type, so either order works.
+        /// </summary>
+        public PlanController(IPlanTransaction planTransaction, IUserPermissionsTransaction userPermTransaction,
+            IUserTransaction userTransaction, ISoldPlanTransaction soldPlanTransaction,
+            IItemRecurringDurationsTransaction itemRecurringDurationsTransaction)
+        {
+            
+        }
+
+        /// <summary>
+        ///     Adds new plan (POST plan)
+        /// </summary>
+        /// <param name="input">PlanDto</param>
+        /// <returns>HttpResponseMessage</returns>
+        [Route("")]
+        [HttpPost]
+        [Audit("Plans", "AddPlan", "", "input.DisplayName")]
+        [ValidateModel]
+        public HttpResponseMessage AddPlan(PlanDto input)
+        {
+            return null;
+        }
+
+        /// <summary>
+        ///     Updates an existing plan.
+        /// </summary>
+        /// <param name="planId">plan id</param>
+        /// <param name="input">PlanDto</param>
+        /// <param name="updateType">Whether to update prices and/or plan variations</param>
+        /// <returns></returns>
+        [Route("")]
+        [Route("{planId:int:min(1)}")]
+        [HttpPut]
+        [Audit("Plans", "UpdatePlan", "", "input.DisplayName")]
+        [ValidateModel]
+        public HttpResponseMessage UpdatePlan(int planId, PlanDto input, string updateType = "")
+        {
+            return null;
+        }
+
+        /// <summary>
+        ///     Get plan details
+        /// </summary>
+        /// <param name="planId"></param>
+        /// <returns>HttpResponseMessage</returns>
+        [Route("{planId:int:min(1)}", Name = "GetPlanDetails")]
+        [HttpGet]
+        public HttpResponseMessage GetPlanDetails(int planId)
+        {
+            return null;
+        }
+
+        /// <summary>
+        ///     Deletes singular plan. If child elements don't exist.
+        /// </summary>
+        /// <param name="planId">plan id</param>
+        /// <returns>HttpResponseMessage</returns>
+        [Audit("Plans", "DeletePlan", "planId", "")]
+        [Route("{planId:int:min(1)}")]
+        [HttpDelete]
+        public HttpResponseMessage DeletePlan(int planId)
+        {
+            return null;
+        }
+
+        /// <summary>
+        ///     Returns list of plans
+        /// </summary>
+        /// <param name="searchDto">PlanSearchDto</param>
+        /// <returns>HttpResponseMessage</returns>
+        [Route("")]
+        [HttpGet]
+        [ValidateModel]
+        public HttpResponseMessage GetAllPlans([FromUri] PlanSearchDto searchDto)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Returns master user summary list for stats
+        /// </summary>
+        /// <returns>HttpResponseMessage</returns>
+        [HttpGet]
+        [Route("stats")]
+        [ValidateModel]
+        public HttpResponseMessage GetAllStats()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Returns single user summary list for stats
+        /// </summary>
+        /// <returns>HttpResponseMessage</returns>
+        [Route("stats/{ownerId:int:min(1)}")]
+        [HttpGet]
+        [ValidateModel]
+        public HttpResponseMessage GetAllStatsUserList(int ownerId, [FromUri] StatsUserSearchDto statsUserSearchDto)
+        {
+            return null;
+        }
+
+        /// <summary>
+        ///     Checks whether the passed plan name is available
+        /// </summary>
+        /// <param name="planName">plan name to check</param>
+        /// <returns></returns>
+        [HttpGet]
+        [Route("plan-names/{planName}")]
+        public HttpResponseMessage IsPlanNameAvailable(string planName)
+        {
+            return null;
+        }
+
+        /// <summary>
+        ///     Renames existing plan(s) and update the import date and also imports variations and price list items not found in db
+        /// </summary>
+        /// <param name="selectedPlans">selected plans names to rename</param>
+        /// <returns>HttpResponseMessage</returns>
+        [HttpPost]
+        [ValidateModel]
+        [Route("import/{selectedPlans}")]
+        [Audit("Plans", "SaveImportPlan", "", "selectedPlans")]
+        public HttpResponseMessage SaveImportPlan(string selectedPlans)
+        {
+            return null;
+        }
+
+        /// <summary>
+        ///     Copies an existing plan
+        /// </summary>
+        /// <param name="planId">To be copied plan id</param>
+        /// <returns></returns>        
+        [HttpPost]
+        [Route("{planId:int:min(1)}/copy")]
+        public HttpResponseMessage CopyPlan(int planId)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Returns plan recurring durations
+        /// </summary>
+        /// <param name="planId">plan Id</param>
+        /// <returns>HttpResponseMessage</returns>
+        [Route("{planId:int:min(1)}/recurring-durations")]
+        [HttpGet]
+        public HttpResponseMessage GetItemRecurringDurations(int planId)
+        {
+            return null;
+        }
+    }
+}

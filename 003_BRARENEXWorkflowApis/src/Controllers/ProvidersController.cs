@@ -1,0 +1,40 @@
+using System.Net;
+using System.Net.Http;
+using System.Web.Http;
+
+using AutoMapper;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Controllers;
+using BRARENEX.Workflow.Apis.Models.Providers;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    [RoutePrefix("providers")]
+    [ValidateRights]
+    public class ProvidersController : BaseController
+    {
+        private readonly IProviderTransaction _providerTransaction;
+        /// <summary>
+        /// Config For Providers controller
+        /// </summary>
+        /// <param name="providerTransection"></param>
+        public ProvidersController(IProviderTransaction providerTransection)
+        {
+            _providerTransaction = providerTransection;
+        }
+
+        /// <summary>
+        /// Get List of Provider Types
+        /// </summary>
+        /// <param name="roleType"></param>
+        /// <returns></returns>
+        [Route("")]
+        [ValidateModel]
+        [HttpGet]
+        public HttpResponseMessage GetProviderTypes([FromUri] ProviderSearchDto roleType)
+        {
+            return new HttpResponseMessage(HttpStatusCode.OK); //for future use
+        }
+    }
+}

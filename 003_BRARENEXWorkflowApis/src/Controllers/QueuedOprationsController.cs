@@ -1,0 +1,249 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Web.Http;
+using BRARENEX.Common.Logging;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Models.QueuedOperation;
+using BRARENEX.Workflow.Apis.Operations.Interfaces;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    /// <summary>
+    /// ValidateRights covers every action here except the confirm action, which is marked
+    /// AllowAnonymous.
+    /// </summary>
+    [RoutePrefix("queued-operations")]
+    [ValidateRights]
+    public class QueuedOprationsController : BaseController
+    {
+        /// <summary>
+        /// Set once by the constructor from injected dependencies and never reassigned.
+        /// </summary>
+        private readonly IUserPermissionsTransaction _userPermTransaction;
+        private readonly IQueuedOperationTransaction _queuedOperationTransaction;
+        /// <summary>
+        /// Injected but not read by any action in this controller.
+        /// </summary>
+        private readonly IEmailHelperTransaction _emailHelperTransaction;
+        private readonly IUserTransaction _userTransaction;
+        /// <summary>
+        /// The user transaction resolves an operation's ApiUserId to its owner, which the access
+        /// checks rely on.
+        /// </summary>
+        public QueuedOprationsController(IQueuedOperationTransaction queuedOperationTransaction, IUserPermissionsTransaction userPermTransaction, IUserTransaction userTransaction, IEmailHelperTransaction emailHelperTransaction) {
+            _queuedOperationTransaction = queuedOperationTransaction;
+            _userPermTransaction = userPermTransaction;
+            _userTransaction = userTransaction;
+            _emailHelperTransaction = emailHelperTransaction;
+        }
+
+        /// <summary>
+        /// Updates queued operation
+        /// </summary>
+        /// <param name="hashId"></param>
+        /// <param name="input"></param>
+        /// <returns></returns>
+        [Route("{hashId}/confirm")]
+        [HttpPut]
+        [ValidateModel]
+        [AllowAnonymous]
+        [Audit("QueuedOperations", "UpdateQueuedOperation", "input")]
+        public HttpResponseMessage UpdateQueuedOperation(string hashId, OperationsDto input)
+        {
+            try
+            {
+                // The hashId in the route is the only thing that picks the operation; no user id
+                // or owner check is made here.
+                _queuedOperationTransaction.UpdateQueuedOperation(hashId,input);
+                return Request.CreateResponse(HttpStatusCode.OK, new UpdateResultDto());
+            }
+            catch (Exception e)
+            {
+                LogUtil.Error(e);
+                return GetExceptionResponse(e);
+            }
+        }
+
+        /// <summary>
+        /// Starts queued operation if authenticated user is owner of queued operation
+        /// </summary>
+        /// <param name="queuedOperationId"></param>
+        /// <returns></returns>
+        [Route("{queuedOperationId:int:min(1)}/start")]
+        [HttpPut]
+        [ValidateModel]
+        [Audit("QueuedOperations", "StartQueuedOperation", "queuedOperationId")]
+        public HttpResponseMessage StartQueuedOperation(int queuedOperationId)
+        {
+            try
+            {
+                // The permission lookup uses role id 0; only UserRole is read from the result.
+                var userPermDto = _userPermTransaction.GetUserPermissionDto(ConditionalApiUserId, 0);
+
+                // Super admins skip the owner check; everyone else must pass
+                // ValidateUserOwnerAccess against the owner of the operation's user.
+                if (userPermDto.UserRole != (int) AuthUserRole.SuperAdmin)
+                {
+                    // The operation is loaded only for the owner check; a super admin starts it by
+                    // id alone.
+                    var operationDto = _queuedOperationTransaction.GetQueuedOperationDetails(queuedOperationId);
+                    var opsUser = _userTransaction.GetUserBasicInfoDtoById(operationDto.ApiUserId);
+
+                    // A denied caller gets status 421 with an ExceptionResultDto, not 403, and the
+                    // operation is left as it was.
+                    if (!_userPermTransaction.ValidateUserOwnerAccess(ConditionalApiUserId, opsUser.OwnerId))
+                        return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode) 421,
+                            new ExceptionResultDto
+                            {
+                                Code = 421,
+                                Message = "This user is not allowed to start this queued operation."
+                            });
+                }
+
+                // This is reached only by a super admin or by a caller who passed the owner check.
+                int result = _queuedOperationTransaction.StartQueuedOperation(queuedOperationId);
+                return Request.CreateResponse(HttpStatusCode.OK, new QueuedOperationsDto {QueuedOperationId = result});
+            }
+            catch (Exception e)
+            {
+                LogUtil.Error(e);
+                return GetExceptionResponse(e);
+            }
+        }
+
+        /// <summary>
+        /// Cancels queued operation if authenticated user is owner of queued operation
+        /// </summary>
+        /// <param name="queuedOperationId"></param>
+        /// <returns></returns>
+        [Route("{queuedOperationId:int:min(1)}/cancel")]
+        [HttpPut]
+        [Audit("QueuedOperations", "CancelQueuedOperation", "queuedOperationId")]
+        [ValidateModel]
+        public HttpResponseMessage CancelQueuedOperation(int queuedOperationId)
+        {
+            try
+            {
+                // Same gate as start: a super admin skips it, any other caller must have owner
+                // access.
+                var userPermDto = _userPermTransaction.GetUserPermissionDto(ConditionalApiUserId, 0);
+
+                if (userPermDto.UserRole != (int)AuthUserRole.SuperAdmin)
+                {
+                    // If the operation or its user is missing, the failure surfaces through the
+                    // catch below.
+                    var operationDto = _queuedOperationTransaction.GetQueuedOperationDetails(queuedOperationId);
+                    var opsUser = _userTransaction.GetUserBasicInfoDtoById(operationDto.ApiUserId);
+
+                    if (!_userPermTransaction.ValidateUserOwnerAccess(ConditionalApiUserId, opsUser.OwnerId))
+                        return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to cancel this queued operation." });
+                }
+                // The id returned by the transaction is echoed back in a QueuedOperationsDto.
+                int result = _queuedOperationTransaction.CancelQueuedOperation(queuedOperationId);
+                return Request.CreateResponse(HttpStatusCode.OK, new QueuedOperationsDto { QueuedOperationId = result });
+            }
+            catch (Exception e)
+            {
+                LogUtil.Error(e);
+                return GetExceptionResponse(e);
+            }
+        }
+
+        /// <summary>
+        /// Returns queued operation details by its id
+        /// </summary>
+        /// <param name="queuedOperationId"></param>
+        /// <returns></returns>
+        [Route("{queuedOperationId:int:min(1)}", Name = "GetQueuedOperationDetails")]
+        [HttpGet]
+        public HttpResponseMessage GetQueuedOperationDetails(int queuedOperationId)
+        {
+            try
+            {
+                // Unlike start and cancel, the operation is loaded before the role check because
+                // its details are also the response.
+                var userPermDto = _userPermTransaction.GetUserPermissionDto(ConditionalApiUserId, 0);
+                var operationDto = _queuedOperationTransaction.GetQueuedOperationDetails(queuedOperationId);
+                // For non-super-admins the same owner rule gates reading as gates starting.
+                if (userPermDto.UserRole != (int)AuthUserRole.SuperAdmin)
+                {
+                    var opsUser = _userTransaction.GetUserBasicInfoDtoById(operationDto.ApiUserId);
+
+                    // A denied read returns 421, so the details are only sent after the check
+                    // passes.
+                    if (!_userPermTransaction.ValidateUserOwnerAccess(ConditionalApiUserId, opsUser.OwnerId))
+                        return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to read this queued operation." });
+                }
+                
+                return Request.CreateResponse(HttpStatusCode.OK, operationDto);
+            }
+            catch (Exception e)
+            {
+                LogUtil.Error(e);
+                return GetExceptionResponse(e);
+            }
+        }
+
+        /// <summary>
+        /// Returns list of all queued operations
+        /// </summary>
+        [Route("")]
+        [ValidateModel]
+        [HttpGet]
+        public HttpResponseMessage GetAllQueuedOperations([FromUri]QueuedOperationSearchDto searchDto)
+        {
+            try
+            {
+                // Here the requested ApiUserId itself goes to ValidateUserOwnerAccess, not its
+                // owner; with no ApiUserId there is no check.
+                if(searchDto.ApiUserId.HasValue && _userPermTransaction.ValidateUserOwnerAccess(ConditionalApiUserId, searchDto.ApiUserId.Value) == false)
+                    return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to read queued operations of specific user." });
+
+                // The second argument is always null; the user filter is passed last as
+                // searchDto.ApiUserId.
+                var queuedOperationDto = _queuedOperationTransaction.GetAllQueuedOperations(searchDto.SearchText, null, searchDto.OrderBy, searchDto.AscOrder, searchDto.FromDate, searchDto.ToDate, searchDto.State, searchDto.Type, searchDto.Retries,
+                    searchDto.PageNumber, searchDto.PageSize, IncludeTotalCount,searchDto.ApiUserId);
+                return Request.CreateResponse(HttpStatusCode.OK, queuedOperationDto);
+            }
+            catch (Exception e)
+            {
+                LogUtil.Error(e);
+                return GetExceptionResponse(e);
+            }
+        }
+
+        /// <summary>
+        /// Deletes queued operation
+        /// </summary>
+        /// <param name="queuedOperationId"></param>
+        /// <returns></returns>
+        [Route("{queuedOperationId:int:min(1)}")]
+        [HttpDelete]
+        [Audit("QueuedOperations", "DeleteQueuedOperation", "queuedOperationId")]
+        public HttpResponseMessage DeleteQueuedOperation(int queuedOperationId)
+        {
+            try
+            {
+                // Delete has no super admin shortcut: every caller, super admins included, must
+                // pass the owner check.
+                var operationDto = _queuedOperationTransaction.GetQueuedOperationDetails(queuedOperationId);
+                var opsUser = _userTransaction.GetUserBasicInfoDtoById(operationDto.ApiUserId);
+
+                // A denied delete returns 421 before anything is removed.
+                if (!_userPermTransaction.ValidateUserOwnerAccess(ConditionalApiUserId, opsUser.OwnerId))
+                    return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to delete this queued operation." });
+
+                // Reached only after the owner check passes.
+                _queuedOperationTransaction.DeleteQueuedOperation(queuedOperationId);
+                return Request.CreateResponse(HttpStatusCode.OK, new DeleteResultDto());
+            }
+            catch (Exception e)
+            {
+                LogUtil.Error(e);
+                return GetExceptionResponse(e);
+            }
+        }
+    }
+}

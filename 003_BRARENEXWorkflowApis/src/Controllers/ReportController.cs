@@ -1,0 +1,390 @@
+using BRARENEX.Common.Constants;
+using BRARENEX.Common.Hooks.Interfaces;
+using BRARENEX.Common.Provisioning.Dtos;
+using BRARENEX.Common.Services;
+using BRARENEX.Workflow.Apis.Attributes;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Models.BandWidthUsage;
+using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+using BRARENEX.Workflow.Apis.Models.Report;
+using BRARENEX.Workflow.Apis.Services;
+using BRARENEX.Workflow.Apis.Services.Interfaces;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using BRARENEX.Workflow.DAL.Entities;
+using System.Net.Http;
+using System.Web.Http;
+
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    /// <summary>
+    /// Applied at class level, so every action inherits this filter, including the anonymous one
+    /// below.
+    /// </summary>
+    [ValidateRights]
+    [RoutePrefix("reports")]
+    public class ReportController : BaseController
+    {
+        private readonly IQuotaReportTransaction _quotaReportTransaction;
+        private readonly IUserPermissionsTransaction _userPermissionsTransaction;
+        private readonly IBillingReportTransaction _billingReportTransaction;
+        private readonly IExchangeServerReportTransaction _exchangeServerReportTransaction;
+        private readonly IBandWidthUsageTransaction _bandWidthUsageTransaction;
+        private readonly IDiskUsageTransaction _diskUsageTransaction;
+        private readonly IUserTransaction _userTransaction;
+        private readonly IInvoiceTransaction _invoiceTransaction;
+
+        /// <summary>
+        /// Autofac resolves all eight transactions per request. Each must be registered in the
+        /// container, or constructing this controller fails before any action runs.
+        /// </summary>
+        public ReportController(IDiskUsageTransaction diskUsageTransaction, IBandWidthUsageTransaction bandWidthUsageTransaction,
+            IQuotaReportTransaction quotaReportTransaction, IUserPermissionsTransaction userPermTransaction, IBillingReportTransaction billingReportTransaction,
+            IUserTransaction userTransaction, IExchangeServerReportTransaction exchangeServerReportTransaction, IInvoiceTransaction invoiceTransaction)
+        {
+
+
+        }
+
+
+
+
+        /// <summary>
+        /// flag is any string from the path, with no route constraint, so every value reaches the
+        /// action.
+        /// </summary>
+        [HttpGet, Route("disk-usage-report/{flag}")]
+        public HttpResponseMessage DiskUsageReport(string flag, [FromUri] UsageSearchDto searchDto)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("disk-usage-users-report")]
+        public HttpResponseMessage DiskUsageUsersList([FromUri] UsersUsageSearchDto searchDto)
+        {
+            return null;
+        }
+
+
+        /// <summary>
+        /// Same unconstrained flag as the disk usage route.
+        /// </summary>
+        [Route("bandwidth-usage-report/{flag}"), HttpGet]
+        public HttpResponseMessage BandwidthUsageReport(string flag, [FromUri] UsageSearchDto searchDto)
+        {
+            return null;
+        }
+
+        private string GetUserEmailType(string serviceTypeEmail)
+        {
+            return null;
+        }
+
+        private bool IsProvisioningEmail(int resultServicePlanId)
+        {
+            return true;
+        }
+
+        [HttpGet, Route("bandwidth-usage-users-report")]
+        public HttpResponseMessage BandwidthUsageUsersList([FromUri] UsersUsageSearchDto searchDto)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("quota")]
+        public HttpResponseMessage GetUserQuotaReport([FromUri] QuotaReportSearchDto searchParams)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Two routes share this action. The first has no userId segment, so userId keeps its
+        /// default of 0. The second requires userId to be 1 or more, so an explicit 0 in the path
+        /// never matches and returns 404.
+        /// </summary>
+        [HttpGet, Route("quota/allocated-resource-report"), Route("quota/{userId:int:min(1)}/allocated-resource-report")]
+        public HttpResponseMessage GetUserAllocatedResourcesReport([FromUri] string resourceNames, int userId = 0)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("dynamic-reports"), ValidateModel]
+        public HttpResponseMessage GetAllReports([FromUri] DynamicReportsSearchDto searchDto)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("dynamic-reports/{reportId:int:min(1)}"), ValidateModel]
+        public HttpResponseMessage GetDynamicReportDetail(int reportId)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The audit entry reads "ReportId" as its key argument. The update action below logs under
+        /// the same "AddDynamicReportFilter" name but keys on "filterId", so the two are told apart
+        /// only by that key.
+        /// </summary>
+        [HttpPost, Route("dynamic-reports/{reportId:int:min(1)}/filters"), ValidateModel]
+        [Audit("Report", "AddDynamicReportFilter", "ReportId", "")]
+        public HttpResponseMessage AddDynamicReportFilter(int reportId, DynamicReportFilterDto input)
+        {
+            return null;
+        }
+
+        [HttpPut, Route("dynamic-reports/{reportId:int:min(1)}/filters/{filterId:int:min(1)}"), ValidateModel]
+        [Audit("Report", "AddDynamicReportFilter", "filterId", "")]
+        public HttpResponseMessage UpdateDynamicReportFilter(int reportId, int filterId, DynamicReportFilterDto input)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The audit keys on filterId from the path, not on reportId.
+        /// </summary>
+        [HttpDelete, Route("dynamic-reports/{reportId:int:min(1)}/filters/{filterId:int:min(1)}"), Audit("Report", "DeleteDynamicReportFilter", "filterId", "")]
+        public HttpResponseMessage DeleteDynamicReportFilter(int reportId, int filterId)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("dynamic-reports/{reportId:int:min(1)}/filters"), ValidateModel]
+        public HttpResponseMessage GetDynamicReportFilters(int reportId)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("dynamic-reports/{reportId:int:min(1)}/filters/{filterId:int:min(1)}"), ValidateModel]
+        public HttpResponseMessage GetDynamicReportFilterOperations(int reportId, int filterId)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("dynamic-reports/{reportId:int:min(1)}/columns"), ValidateModel]
+        public HttpResponseMessage GetReprtColumns(int reportId)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// This single-parameter route also matches paths like "panel-summary" or "quota". Web API
+        /// attribute routing ranks literal segments ahead of parameter segments, so the fixed
+        /// routes in this controller take precedence. A new report whose name equals a fixed
+        /// route's path is never reachable here.
+        /// </summary>
+        [HttpGet, Route("{reportName}")]
+        public HttpResponseMessage GetDynamicReport(string reportName, [FromUri] DynamicReportResultSearchDto searchDto)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// serverRoleId may be 0 because the constraint is min(0).
+        /// </summary>
+        [HttpGet, Route("exchange/{serverRoleId:int:min(0)}/mailbox")]
+        public HttpResponseMessage GetExchangeServerMailboxStatsReport(int serverRoleId)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("exchange/{serverRoleId:int:min(0)}/mailbox-list")]
+        public HttpResponseMessage GetExchangeServerMailboxListReport(int serverRoleId, [FromUri] MailboxReportSearchDto search)
+        {
+            return null;
+        }
+
+
+        /// <summary>
+        /// No route id exists on create, so the audit reads "input.ReportCommand" from the request
+        /// body instead of a key argument.
+        /// </summary>
+        [HttpPost, Route("exchange/custom-report"), ValidateModel]
+        [Audit("Report", "SaveExchangeCustomReport", "", "input.ReportCommand")]
+        public HttpResponseMessage SaveExchangeCustomReport(ExchangeCustomReportDto input)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("exchange/custom-report"), ValidateModel]
+        public HttpResponseMessage GetAllExchangeCustomReports([FromUri] ExchangeCustomReportSearchDto exchangeCustomReport)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The route name is part of the contract. Links generated by name, for example a Location
+        /// header after a save, depend on it staying unchanged.
+        /// </summary>
+        [HttpGet, Route("exchange/custom-report/{reportId:int:min(1)}", Name = "GetExchangeCustomReportDetails")]
+        public HttpResponseMessage GetExchangeCustomReportDetails(int reportId)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Named for the same reason as the details route. Renaming it breaks any caller that
+        /// builds the URL by name.
+        /// </summary>
+        [HttpGet, Route("exchange/custom-report/{reportId:int:min(1)}/view-result", Name = "GetExchangeCustomReportResult")]
+        public HttpResponseMessage GetExchangeCustomReportResult(int reportId)
+        {
+            return null;
+        }
+
+        [HttpDelete, Route("exchange/custom-report/{reportId:int:min(1)}"), Audit("Report", "DeleteCustomReport", "ReportId", "")]
+        public HttpResponseMessage DeleteCustomReport(int reportId)
+        {
+            return null;
+        }
+
+        [HttpPut, ValidateModel, Route("exchange/custom-report/{reportId:int:min(1)}")]
+        [Audit("Report", "UpdateExgCustomReport", "ReportId", "")]
+        public HttpResponseMessage UpdateExgCustomReport(int reportId, ExchangeCustomReportDto input)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("quota/consumed")]
+        public HttpResponseMessage GetConsumedResources()
+        {
+            return null;
+        }
+
+        [HttpGet, Route("quota/daily-consumed")]
+        public HttpResponseMessage GetDailyResourcesUsage()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// userId binds from the query string. Omitting it gives 0.
+        /// </summary>
+        [HttpGet, Route("quota/monthly-consumed")]
+        public HttpResponseMessage GetMonthlyResourcesUsage([FromUri] int userId = 0)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("panel-summary")]
+        public HttpResponseMessage GetPanelStats()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// AllowAnonymous lets authorization filters that honour it skip this action. The paging
+        /// defaults apply when the query string omits them, e.g. no query gives page 1 of 100 rows.
+        /// </summary>
+        [AllowAnonymous, Route("users-websites"), HttpGet]
+        public HttpResponseMessage GetUserssWebsitesReport(int currentPage = 1, int pageSize = 100)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// min(0) accepts 0 here, unlike the report and filter ids elsewhere, which must be 1 or
+        /// more. A path with a non-integer or negative id fails the constraint and gives 404, not a
+        /// binding error.
+        /// </summary>
+        [HttpGet, Route("billing/{userId:int:min(0)}/client-invoice-stats")]
+        public HttpResponseMessage GetUserInvoiceStats(int userId)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("billing/{userId:int:min(0)}/child-stats")]
+        public HttpResponseMessage GetChildbillingStats(int userId)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("billing/{userId:int:min(0)}/user-stats")]
+        public HttpResponseMessage GetUserbillingStats(int userId)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("billing/customer-report")]
+        public HttpResponseMessage GetBillingReport([FromUri] BillingReportSearchDto searchParams)
+        {
+            return null;
+        }
+
+        [HttpGet, Route("billing/incomestats/daily")]
+        public HttpResponseMessage GetDailyIncomeStats()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The path segment is spelled "monthy". Clients call this exact path, so correcting it
+        /// changes the public URL.
+        /// </summary>
+        [HttpGet, Route("billing/incomestats/monthy")]
+        public HttpResponseMessage GetMonthlyIncomeStats()
+        {
+            return null;
+        }
+
+        [HttpGet, Route("billing/incomestats/weekly")]
+        public HttpResponseMessage GetWeeklyIncomeStats()
+        {
+            return null;
+        }
+
+        [HttpGet, Route("billing/cashflow/daily")]
+        public HttpResponseMessage GetDailyCashFlowStats()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Same "monthy" spelling as the income route, kept so the two monthly paths stay
+        /// consistent for callers.
+        /// </summary>
+        [HttpGet, Route("billing/cashflow/monthy")]
+        public HttpResponseMessage GetMonthlyCashFlowStats()
+        {
+            return null;
+        }
+
+        [HttpGet, Route("billing/cashflow/weekly")]
+        public HttpResponseMessage GetWeeklyCashFlowStats()
+        {
+            return null;
+        }
+
+        [ValidateModel, HttpGet, Route("billing/filters")]
+        public HttpResponseMessage GetAllFilterBillingReports([FromUri] BillingFilterReportSearchDto searchDto)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The audit key comes from the body's BillingReportGroupId, since this route has no id
+        /// segment.
+        /// </summary>
+        [ValidateModel, Audit("Report", "AddBillingReportsFilter", "input.BillingReportGroupId", ""), HttpPost, Route("billing/filters")]
+        public HttpResponseMessage AddBillingReportsFilter(BillingFilterReportDto input)
+        {
+            return null;
+        }
+
+        [HttpPut, ValidateModel, Audit("Report", "UpdateBillingReportFilter", "filterId", ""),
+            Route("billing/filters/{filterId:int:min(1)}")]
+        public HttpResponseMessage UpdateBillingReportFilter(int filterId, BillingFilterReportDto input)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// This path shares its template with the update route above. HTTP GET versus PUT selects
+        /// the action, and the segment binds to reportId here but to filterId on update.
+        /// </summary>
+        [ValidateModel, HttpGet, Route("billing/filters/{reportId:int:min(1)}")]
+        public HttpResponseMessage GetBillingReportFilterDetail(int reportId)
+        {
+            return null;
+        }
+    }
+}

@@ -1,0 +1,67 @@
+#pragma warning disable 1591
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    #region Using Directives
+    using System.Net.Http;
+    using System.Web.Http;
+    using Attributes.Filters;
+    using Models.Authentication;
+    using Transactions.Interfaces;
+
+    #endregion
+
+    /// <summary>
+    /// ValidateRights applies to every action in this class unless an action opts out.
+    /// </summary>
+    [RoutePrefix("auth-tokens")]
+    [ValidateRights]
+    public class TokenController : BaseController
+    {
+        private readonly ITokenTransaction _tokenTransaction;
+
+        #region [ Constructor ]
+        
+        public TokenController(ITokenTransaction tokenTransaction)
+        {
+            _tokenTransaction = tokenTransaction;
+        }
+        #endregion [ Constructor ]
+
+        #region [ User Token Generate APIs ]
+
+        /// <summary>
+        /// Marked AllowAnonymous because a caller has no token yet when asking for one.
+        /// </summary>
+        [ValidateModel]
+        [Route("")]
+        [HttpPost]
+        [AllowAnonymous]
+        public HttpResponseMessage GenerateToken(AuthenticationDto input)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The token is read from the query string, not from a request body.
+        /// </summary>
+        [Route("")]
+        [HttpDelete]
+        public HttpResponseMessage RevokeToken([FromUri] string token)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// ValidateModel is applied although the only input is a plain query-string value.
+        /// </summary>
+        [ValidateModel]
+        [Route("")]
+        [HttpGet]
+        public HttpResponseMessage GetTokenDetails([FromUri] string token)
+        {
+            return null;
+        }
+        #endregion
+    }
+}

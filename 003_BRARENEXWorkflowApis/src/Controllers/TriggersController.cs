@@ -1,0 +1,148 @@
+using System.Net.Http;
+using System.Web.Http;
+using AutoMapper;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Models.Enums;
+using BRARENEX.Workflow.Apis.Models.Trigges;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    /// <summary>
+    /// The rights check declared here applies to every action below, including the lookup routes.
+    /// </summary>
+    [RoutePrefix("exchange/triggers")]
+    [ValidateRights]
+    public class TriggersController : BaseController
+    {
+
+        #region Inject Dependency Classes
+
+        private readonly ITriggersTransaction _triggersTransaction;
+        private readonly IUserPermissionsTransaction _userPermTransaction;
+
+        #endregion Inject Dependency Classes
+
+
+        #region Constructors
+
+        /// <summary>
+        /// Both parameters are resolved by the container, so each interface needs a registration.
+        /// </summary>
+        public TriggersController(ITriggersTransaction triggersTransaction, IUserPermissionsTransaction userPermTransaction)
+        {
+        }
+
+        #endregion Constructors
+
+
+
+        /// <summary>
+        /// Get all trigger
+        /// </summary>
+        /// <returns>List of all trigger</returns>
+        [Route("")]
+        [HttpGet]
+        public HttpResponseMessage GetAllTriggers([FromUri] TriggerSearchDto searchDto)
+        {
+            // [FromUri] fills the search object from the query string. It is bound even when no
+            // query parameters are sent.
+            return null;
+        }
+
+
+
+        /// <summary>
+        /// Add new Trigger 
+        /// </summary>
+        /// <param name="input">Trigger data object</param>
+        /// <returns></returns>
+        [HttpPost]
+        [Route("")]
+        [ValidateModel]
+        [Audit("Triggers", "AddTrigger", "input.TriggerName", "")]
+        public HttpResponseMessage AddTrigger(TriggerDto input)
+        {
+            return null;
+        }
+
+
+        /// <summary>
+        /// Update trigger data form
+        /// </summary>
+        /// <param name="triggerId">Id of a trigger</param>
+        /// <param name="input">Trigger data object</param>
+        /// <returns></returns>
+        [HttpPut]
+        [Route("{triggerId:int:min(1)}")]
+        [ValidateModel]
+        [Audit("Triggers", "UpdateTrigger", "input.TriggerId", "")]
+        public HttpResponseMessage UpdateTrigger(int triggerId, TriggerDto input)
+        {
+            // The route id is bound from the URI and the input from the body. Each source is bound
+            // separately.
+            return null;
+        }
+
+
+
+        /// <summary>
+        /// This template is shared with the update and delete routes, and the verb separates them.
+        /// The route name allows links to a trigger to be generated from its id.
+        /// </summary>
+        [Route("{triggerId:int:min(1)}", Name = "GetTriggerDetails")]
+        [HttpGet]
+        public HttpResponseMessage GetTriggerDetails(int triggerId)
+        {
+            return null;
+        }
+
+
+        /// <summary>
+        /// The int and min(1) constraints reject ids of zero or below, and non-numeric ids, before
+        /// the action runs.
+        /// </summary>
+        [Route("{triggerId:int:min(1)}")]
+        [HttpDelete]
+        [Audit("Triggers", "DeleteTrigger", "triggerId", "")]
+        public HttpResponseMessage DeleteTrigger(int triggerId)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The literal "entities" segment cannot match the integer-constrained id route, so the two
+        /// GET routes never collide.
+        /// </summary>
+        [HttpGet]
+        [Route("entities")]
+        public HttpResponseMessage GetAllTriggerEntities()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The entity id comes from the path, and the paging and search values come from the query
+        /// string.
+        /// </summary>
+        [HttpGet]
+        [Route("tags/{triggerEntityId:int:min(1)}")]
+        public HttpResponseMessage GetTriggerTags(int triggerEntityId, [FromUri] TriggerTagsSearchDto searchDto)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// This reuses the trigger search type, so its query parameters match those of the trigger
+        /// list.
+        /// </summary>
+        [HttpGet]
+        [Route("actions/{triggerEntityId:int:min(1)}")]
+        public HttpResponseMessage GetTriggerActions(int triggerEntityId, [FromUri] TriggerSearchDto searchDto)
+        {
+            return null;
+        }
+
+
+    }
+}

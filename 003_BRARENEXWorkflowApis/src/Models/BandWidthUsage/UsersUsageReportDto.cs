@@ -1,0 +1,16 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+using System.Collections.Generic;
+
+namespace BRARENEX.Workflow.Apis.Models.BandWidthUsage
+{
+    public class UsersUsageReportDto : StatusDto
+    {
+        public IList<UserUsageReportDto> UsersList { get; set; }
+
+        /// <summary>
+        /// Count of all matching rows before paging, so it can exceed the number of entries in
+        /// UsersList.
+        /// </summary>
+        public int TotalRecords { get; set; }
+    }
+}

@@ -1,0 +1,34 @@
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+using BRARENEX.Common.Models;
+using BRARENEX.Workflow.Apis.Enums.DbEnums;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Databases
+{
+    /// <summary>
+    /// DatabaseUserSearchDto
+    /// </summary>
+    public class DatabaseUserSearchDto : PaginationDto
+    {
+        /// <summary>
+        /// Not read from the request body; the server supplies which database the user search is
+        /// scoped to.
+        /// </summary>
+        [IgnoreDataMember]
+        public int DatabaseId { get; set; }
+        public int UserId { get; set; }
+        public string DatabaseUserName { get; set; }
+        public int OwnerId { get; set; }
+        public string Flag { get; set; }
+        public string OwnerName { get; set; }
+        public string Provider { get; set; }
+        public int ServerRoleId { get; set; }
+        public string InstanceName { get; set; }
+        /// <summary>
+        /// Defaults to false when omitted, as any bool does.
+        /// </summary>
+        public bool OnlyDirectUsers { get; set; }
+        public string ServerName { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Databases
+{
+    /// <summary>
+    /// Search filter for databases that can be imported, with paging from the base class.
+    /// </summary>
+    public class ImportDatabaseSearchDto : PaginationDto
+    {
+        public int UserId { get; set; }
+        public string DatabaseName { get; set; }
+        public string Provider { get; set; }
+        public int ServerRoleId { get; set; }
+        public string InstanceName { get; set; }
+        /// <summary>
+        /// Not bound from the request body by data-contract serialization, so it has to be set on
+        /// the server.
+        /// </summary>
+        [IgnoreDataMember]
+        public int OwnerId { get; set; }
+    }
+}

@@ -1,0 +1,40 @@
+#region Using Directives
+
+
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using System.Web;
+#endregion
+
+namespace BRARENEX.Workflow.Apis.Models.DomainTLDs
+{
+    /// <summary>
+    /// Top-level domain entry with its base, renewal and transfer prices plus any per-year price
+    /// rows; inherits status reporting from StatusDto.
+    /// </summary>
+    public class DomainTLDDto : StatusDto
+    {
+        #region Public Properties
+
+        public int TLDId { get; set; }
+        public int UserId { get; set; }
+        public int DomainRegId { get; set; }
+        public string DomainRegistrar { get; set; }
+        public string TLDName { get; set; }
+        public double  Price { get; set; }
+        public double RenewalPrice { get; set; }
+        public double TransferPrice { get; set; }
+        public IList<DomainTLDPriceDto> TLDPrices { get; set; }
+
+        /// <summary>
+        /// Excluded from data-contract serialization, so it is never read from or written to the
+        /// wire by that serializer.
+        /// </summary>
+        [IgnoreDataMember]
+        public int ApiUserId { get; set; }
+
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Exchange
+{
+    public class AddRecipientEmailAddressDto : StatusDto
+    {
+        /// <summary>
+        /// Identifies the recipient the address is added to.
+        /// </summary>
+        public int RecipientId { get; set; }
+
+        public string EmailAddress { get; set; }
+    }
+}

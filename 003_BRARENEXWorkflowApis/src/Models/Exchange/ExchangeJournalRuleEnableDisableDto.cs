@@ -1,0 +1,22 @@
+using System.Runtime.Serialization;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Exchange
+{
+    public class ExchangeJournalRuleEnableDisableDto : StatusDto
+    {
+        public bool EnableJournalRule { get; set; }
+
+        public int OrganizationId { get; set; }
+
+        /// <summary>
+        /// Excluded from data-contract serialization, so a client cannot set it in the body; it
+        /// must be filled on the server before use.
+        /// </summary>
+        [IgnoreDataMember]
+        public int OwnerId { get; set; }
+
+        [IgnoreDataMember]
+        public int ApiUserId { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Exchange
+{
+    /// <summary>
+    /// One page of contacts; TotalRecords is the full match count, so it can exceed the list
+    /// length.
+    /// </summary>
+    public class ExchangeMailContactsDto : StatusDto
+    {
+        public List<ExchangeMailContactDto> ContactsList { get; set; }
+
+        public int TotalRecords { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using System.ComponentModel.DataAnnotations;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Exchange
+{
+    /// <summary>
+    /// Message size limits, display name and address-book visibility for a shared mail folder.
+    /// </summary>
+    public class ExchangePublicFolderAdvancedPropertiesDto : StatusDto
+    {
+        public int PublicFolderId { get; set; }
+        [Required]
+        public int MaxIncomingMsgSize { get; set; }
+        [Required]
+        public int MaxOutgoingMsgSize { get; set; }
+        [Required]
+        public string DisplayName { get; set; }
+        public bool HideFromAddressBook { get; set; }
+    }
+}

@@ -1,0 +1,142 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+using System.Collections.Generic;
+using BRARENEX.Workflow.Apis.Attributes.Validation;
+using Operator = BRARENEX.Workflow.Apis.Attributes.Validation.Operator;
+using System.Web;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+
+namespace BRARENEX.Workflow.Apis.Models.Exchange
+{
+    #region EXCH2013- 239
+
+    public class ExchangePublicFolderDto : StatusDto
+    {
+
+        public int PublicFolderId { get; set; }
+
+        [Required]
+        public string PFName { get; set; }
+
+        /// <summary>
+        /// PFMailbox is required only when MailServerType equals "exchange2013"; for any other
+        /// server type it may be left empty.
+        /// </summary>
+        [RequiredIf("MailServerType", Operator.EqualTo, "exchange2013")]
+        public string PFMailbox { get; set; }
+
+        public string EmailID { get; set; }
+
+        public string OUPath { get; set; }
+
+        public string TargetOU { get; set; }
+
+        public string AccessRight { get; set; }
+
+        public string NewAccessRight { get; set; }
+
+        public string OldAccessRight { get; set; }
+
+        /// <summary>
+        /// A folder built in code applies to all users unless this is set to false.
+        /// </summary>
+        public bool DoForAllUsers { get; set; } = true;
+
+        /// <summary>
+        /// A folder built in code is mail-enabled unless this is set to false.
+        /// </summary>
+        public bool IsMailEnabled { get; set; } = true;
+
+        public string PublicFolderType { get; set; }
+
+        public string MailServerType { get; set; }
+
+        public string Identity { get; set; }
+
+        public string Quota { get; set; }
+
+        public string OrganizationName { get; set; }
+
+        public int ServerRoleId { get; set; }
+
+        [Required]
+        public int OrganizationId { get; set; }
+
+        public int CResourceId { get; set; }
+        public string MailDomainName { get; set; }
+
+        public int OwnerId { get; set; }
+
+        public string Flag { get; set; }
+
+        /// <summary>
+        /// IgnoreDataMember keeps this out of serialized requests and responses, so callers cannot
+        /// supply it and the server must set it itself.
+        /// </summary>
+        [IgnoreDataMember]
+        public int ApiUserId { get; set; }
+
+        /// <summary>
+        /// Also excluded from serialization, so a quota violation report is never returned to the
+        /// client through this DTO.
+        /// </summary>
+        [IgnoreDataMember]
+        public ResourceQtyViolationReportDto ViolationResourcesReport { get; set; }
+
+        public string OrganizationMSOLId { get; set; }
+
+    } 
+    #endregion
+    #region EXCH2013-240
+    public class ExchangePublicFoldersDto : StatusDto
+    {
+        public List<ExchangePublicFolderDto> PFList { get; set; }
+
+        public int TotalRecords { get; set; }
+    }
+    #endregion
+    #region EXCH2013 - 245
+    /// <summary>
+    /// Paging settings come from PaginationDto. The name, owner and email fields narrow the results
+    /// within one organization.
+    /// </summary>
+    public class ExchangePublicFolderSearchDto : PaginationDto
+    {
+        public string PublicFolderName { get; set; }
+
+        public int OrganizationId { get; set; }
+
+        public int OwnerId { get; set; }
+
+        public string PFName { get; set; }
+
+        public string EmailID { get; set; }
+
+    }
+    #endregion
+
+    #region EXCH2013 - 267
+    public class ExchangePFUserDto : StatusDto
+    {
+        public int PublicFolderId { get; set; }
+
+        public string UserName { get; set; }
+
+        public string DisplayName { get; set; }
+
+        public string Permission { get; set; }
+
+    }
+    #endregion
+    #region EXCH2013 - 268
+    public class ExchangePFUsersListDto : StatusDto
+    {
+        /// <summary>
+        /// The count is held as text, unlike the int TotalRecords on the folder list.
+        /// </summary>
+        public string TotalCount { get; set; }
+
+        public List<ExchangePFUserDto> PFUsersList { get; set; }
+    }
+    #endregion
+}

@@ -1,0 +1,19 @@
+using System.Runtime.Serialization;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Exchange
+{
+    /// <summary>
+    /// Turns mail on or off for a shared mail folder.
+    /// </summary>
+    public class ExchangePublicFolderEnableDisableDto : StatusDto
+    {
+        public int PublicFolderId { get; set; }
+        public bool IsMailEnabled { get; set; }
+        /// <summary>
+        /// Not serialized, so the server fills it in.
+        /// </summary>
+        [IgnoreDataMember]
+        public int ModifiedBy { get; set; }
+    }
+}

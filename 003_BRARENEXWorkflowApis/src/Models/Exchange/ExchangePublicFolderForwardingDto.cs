@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Exchange
+{
+    /// <summary>
+    /// Mail forwarding settings for one shared mail folder; only the forward address is marked
+    /// required.
+    /// </summary>
+    public class ExchangePublicFolderForwardingDto : StatusDto
+    {
+        public int PublicFolderId { get; set; }
+        public string ForwardingUserOrgName { get; set; }
+        public string UserIdentity { get; set; }
+        public string ForwardType { get; set; }
+        [Required]
+        public string MailboxForwardAddress { get; set; }
+        public bool DeliverToMailboxAndForward { get; set; }
+    }
+
+    public class ExchangePublicFolderForwardingListDto : StatusDto
+    {
+        /// <summary>
+        /// Kept as a string even though it holds a count.
+        /// </summary>
+        public string TotalCount { get; set; }
+        public List<ExchangePublicFolderForwardingDto> PfForwardingList { get; set; }
+    }
+}

@@ -1,0 +1,60 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+
+
+namespace BRARENEX.Workflow.Apis.Models.Exchange
+{
+    /// <summary>
+    /// Quota, message-size, protocol-access and retention settings for one mailbox, sent and
+    /// received by the API.
+    /// </summary>
+    public class UserMailboxAdvancedPropertiesDto : StatusDto
+    {
+        
+        public int MailboxId { get; set; }
+
+        public int CResourceId { get; set; }
+       
+       
+        public int MailboxSize { get; set; }
+       
+        public int ProhibitSend { get; set; }
+
+        public int WarnAt { get; set; }
+       
+        public int MaxIncomingMsgSize { get; set; }
+        public int MaxOutgoingMsgSize { get; set; }
+
+        public bool IMAP { get; set; }
+        public bool POP { get; set; }
+        
+        public bool MAPI { get; set; }
+        public bool OWA { get; set; }
+        public bool HideFromAddressBook { get; set; }
+       
+        
+        /// <summary>
+        /// Retention settings; RetentionDays and IsPermanentDelete sit alongside this default flag.
+        /// </summary>
+        public bool IsRetentionDefault { get; set; }
+
+        public int RetentionDays { get; set; }
+        public bool IsPermanentDelete { get; set; }
+
+        /// <summary>
+        /// Excluded from data-contract serialization, so these three are filled server-side and
+        /// never round-trip to clients.
+        /// </summary>
+        [IgnoreDataMember]
+        public ResourceQtyViolationReportDto ViolationResourcesReport { get; set; }
+        [IgnoreDataMember]
+        public int OwnerId { get; set; }
+        [IgnoreDataMember]
+        public int ApiUserId { get; set; }
+        public string MailboxDatabase { get; set; }
+
+        public int MaximumRecipients { get; set; }
+
+    }
+}

@@ -1,0 +1,17 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+using System.ComponentModel.DataAnnotations;
+
+namespace BRARENEX.Workflow.Apis.Models.Exchange
+{
+/// <summary>
+/// Carries a new password for one mailbox; model validation rejects a request whose Password is
+/// missing.
+/// </summary>
+public class UserMailboxPasswordDto  : StatusDto
+    {
+        public int MailboxId { get; set; }
+
+        [Required]
+        public string Password { get; set; }
+    }
+}

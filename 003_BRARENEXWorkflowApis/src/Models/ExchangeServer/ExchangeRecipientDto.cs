@@ -1,0 +1,18 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
+{
+    public class ExchangeRecipientDto
+    {
+        /// <summary>
+        /// Model validation rejects a request without an address. Other fields fall back to
+        /// defaults when absent.
+        /// </summary>
+        [Required]
+        public string EmailAddress { get; set; }
+        public string DisplayName { get; set; }
+        public string AutoMapping { get; set; }
+        public int MailboxSize { get; set; }
+        public int CResourceId { get; set; }
+    }
+}

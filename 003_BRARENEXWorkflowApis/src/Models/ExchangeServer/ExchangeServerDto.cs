@@ -1,0 +1,28 @@
+using Newtonsoft.Json;
+
+namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
+{
+    /// <summary>
+    /// Optional fields below are left out of the JSON when null, so clients must treat a missing
+    /// key as null. Role flags stay strings.
+    /// </summary>
+    public class ExchangeServerDto : DomainControllerDto
+    {
+        public string Domain { get; set; }
+        public string IsClientAccessServer { get; set; }
+        public string IsMailboxServer { get; set; }
+        public string IsPublicFolderServer { get; set; }
+        public string AdminDisplayVersion { get; set; }
+        public string Edition { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string HostName { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public bool OutLookAnywhereEnabled { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string ExchangeVersion { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string DataPath { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string DataPathEx { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
+{
+    /// <summary>
+    /// Policy users list from Exchange Policy
+    /// </summary>
+    public class PolicyUserListDto : StatusDto
+    {
+        public string Username { get; set; }
+        /// <summary>
+        /// RecordCount is set separately from ExchangeRecipients and need not equal its Count.
+        /// </summary>
+        public IList<PolicyUserDto> ExchangeRecipients { get; set; }
+        public int RecordCount { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
+{
+    public class ResourceDelegateListDto : StatusDto
+    {
+        public string Username { get; set; }
+        public IList<ResourceDelegateDto> ExchangeRecipients { get; set; }
+        /// <summary>
+        /// This count is stored separately and is not computed from ExchangeRecipients.Count.
+        /// </summary>
+        public int RecordCount { get; set; }
+
+    }
+}

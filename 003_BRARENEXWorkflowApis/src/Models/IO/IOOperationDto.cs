@@ -1,0 +1,17 @@
+using System.IO;
+using System.Runtime.Serialization;
+
+namespace BRARENEX.Workflow.Apis.Models.IO
+{
+    public class IOOperationDto {
+        public IOOperationDto()
+        {
+           
+        }
+        public string BasePath { get; set; }
+        public string ObjectName { get; set; }
+        public string IPAddress { get; set; }
+        [IgnoreDataMember]
+        public string FullPath => Path.Combine(this.BasePath, this.ObjectName);
+    }
+}

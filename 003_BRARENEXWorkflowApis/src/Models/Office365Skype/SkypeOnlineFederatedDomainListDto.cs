@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Office365Skype
+{
+    public class SkypeOnlineFederatedDomainListDto : StatusDto
+    {
+        /* UPDATE the consumers of this endpoint when updating these values or adding properties to be in sync */
+
+        public IList<SkypeOnlineFederatedDomainDto> FederatedDomains;
+    }
+}

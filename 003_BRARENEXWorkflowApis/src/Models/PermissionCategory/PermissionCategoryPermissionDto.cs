@@ -1,0 +1,22 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.PermissionCategory
+{
+    public class PermissionCategoryPermissionDto : StatusDto
+    {
+        /// <summary>
+        /// Identifies the link between a category and a permission, distinct from either id.
+        /// </summary>
+        public int Category2PermissionId { get; set; }
+
+        public int CategoryId { get; set; }
+
+        public int PermissionId { get; set; }
+
+        public int ParentId { get; set; }
+
+        public string Caption { get; set; }
+
+        public bool IsModified { get; set; }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Mvc.Async;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Report
+{
+    public class BiilingStatsDurationWiseDto : StatusDto
+    {
+        public int UserId { get; set; }
+        public string ResourceName { get; set; }
+        public string ResourceDisplayName { get; set; }
+        /// <summary>
+        /// One entry per period for this resource; null unless assigned.
+        /// </summary>
+        public List<BiilingStateDurationDto> BiilingStats { get; set; }
+    }
+
+
+    public class BiilingStateDurationDto
+    {
+        public Decimal Amount { get; set; }
+        /// <summary>
+        /// Period label kept as text, so it sorts and compares as a string, not as a date.
+        /// </summary>
+        public string DateText { get; set; }
+    }
+
+}

@@ -1,0 +1,25 @@
+#region Usings
+using System.Web;
+using System.ComponentModel.DataAnnotations;
+using BRARENEX.Workflow.Apis.Models.Shared;
+#endregion
+
+namespace BRARENEX.Workflow.Apis.Models.Report
+{
+    /// <summary>
+    /// Income totals for a report. Value-type fields default to 0, never null, so an empty result
+    /// and an unset one look the same.
+    /// </summary>
+    public class IncomeStatsDto : StatusDto
+    {
+        #region Properties
+        public int TotalInvoiceAmounts { get; set; }
+        public decimal TotalRevenue { get; set; }
+        public decimal IncomeDue { get; set; }
+        public decimal TotalPaymentsReceived { get; set; }
+        public int TotalSubscriptionsCount { get; set; }
+        public decimal TotalSubscriptionsAmount { get; set; }
+        public decimal TotalTaxes { get; set; }
+        #endregion
+    }
+}

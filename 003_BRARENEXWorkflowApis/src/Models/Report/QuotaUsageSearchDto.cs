@@ -1,0 +1,30 @@
+namespace BRARENEX.Workflow.Apis.Models.Report
+{
+    using System.Runtime.Serialization;
+
+    public class QuotaUsageSearchDto
+    {
+        private int userId;
+        private string flag;
+        /// <summary>
+        /// Excluded from data-contract serialization, so callers cannot supply it in a request
+        /// body.
+        /// </summary>
+        [IgnoreDataMember]
+        public int UserId
+        {
+            get { return this.userId; }
+            set { this.userId = value; }
+        }
+
+        /// <summary>
+        /// Also hidden from serialization, so it must be set on the server side.
+        /// </summary>
+        [IgnoreDataMember]
+        public string Flag
+        {
+            get { return this.flag; }
+            set { this.flag = value; }
+        }
+    }
+}

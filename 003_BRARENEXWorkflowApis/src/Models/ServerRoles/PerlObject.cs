@@ -1,0 +1,12 @@
+using BRARENEX.Common.Hooks.WorkflowCoreApis.Models.ServerRole;
+using Newtonsoft.Json;
+using System.Web;
+
+namespace BRARENEX.Workflow.Apis.Models.ServerRoles
+{
+    /// <summary>
+    /// Declares no members; the shape is whatever the Path base type defines.
+    /// </summary>
+    public class PerlObject : Path
+    { }
+}

@@ -1,0 +1,94 @@
+#region
+
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+using BRARENEX.Workflow.Apis.Attributes.Validation;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Amazon;
+using Newtonsoft.Json;
+
+#endregion
+
+namespace BRARENEX.Workflow.Apis.Models.ServerRoles {
+    /// <summary>
+    /// Payload for one server role. Each role's settings hang off their own property, and the
+    /// properties left null are left out of the JSON, so a response shows only the roles that were
+    /// filled in.
+    /// </summary>
+    public class ServerRoleDto : StatusDto {
+        public int RoleId { get; set; }
+        /// <summary>
+        /// [NonZero] rejects a request that leaves ServerId at its default of 0, so a role cannot
+        /// be sent without naming a server.
+        /// </summary>
+        [NonZero]
+        public int ServerId { get; set; }
+
+        public int ServerRoleId { get; set; }
+        public string ServerIp { get; set; }
+        public string SystemName { get; set; }
+        public string DisplayName { get; set; }
+        public string PlatformName { get; set; }
+        /// <summary>
+        /// Settings properties leave the JSON entirely when null instead of appearing as "null",
+        /// which keeps the response limited to the roles that apply.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public WebServerRole WebRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public FtpServerRole FtpRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public DnsServerRole DnsRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public DatabaseServerRole DatabaseRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public MailServerRole MailRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public SharePointServerRole SharePointRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public SkypeServerRole SkypeRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public ActiveDirectoryRole ActiveDirectoryRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public CrmServerRole CrmRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public VirtualizationServerRole VirtualizationRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public ExchangeServerRole ExchangeRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public BlackBerryServerRole BlackBerryRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public IaasServerRole IaasRoleSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public Office365ServerRole Office365ServerSettings { get; set; }
+
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public AmazonServerRole AmazonServerRoleSettings { get; set; }
+
+        /// <summary>
+        /// Fields marked [IgnoreDataMember] stay off the data-contract wire format and are for use
+        /// inside the service only.
+        /// </summary>
+        [IgnoreDataMember]
+        public int ApiUserId { get; set; }
+        [IgnoreDataMember]
+        public int Capacity { get; set; }
+        [IgnoreDataMember]
+        public string Guid { get; set; }
+        [IgnoreDataMember]
+        public int ResourceCount { get; set; }
+    }
+}

@@ -1,0 +1,31 @@
+using Microsoft.Win32.SafeHandles;
+using Newtonsoft.Json;
+using System.Net;
+using System.Runtime.Serialization;
+
+namespace BRARENEX.Workflow.Apis.Models.Shared
+{
+    public class StatusDto
+    {
+        /// <summary>
+        /// IsSuccess and HttpStatus are for server-side use only and are not written into the
+        /// response body.
+        /// </summary>
+        [IgnoreDataMember]
+        public bool IsSuccess { get; set; }
+        [IgnoreDataMember]
+        public HttpStatusCode HttpStatus { get; set; }
+        /// <summary>
+        /// Error fields that are null are left out of the JSON, so a success response carries none
+        /// of them.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string ErrorCode { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string ErrorDesc { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string ErrorDetails { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string IncidentId { get; set; }
+    }
+}

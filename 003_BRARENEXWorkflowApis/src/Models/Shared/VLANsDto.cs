@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using BRARENEX.Common.Provisioning.Dtos;
+
+namespace BRARENEX.Workflow.Apis.Models.Shared
+{
+    public class VLANsDto:StatusDto
+    {
+        public VLANsDto()
+        {
+            // VLANList starts empty rather than null, so an empty result serializes as an empty
+            // list.
+            this.VLANList = new List<VLANDto>();
+        }
+
+        public IList<VLANDto> VLANList { get; set; }
+        public int TotalRecords { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Web;
+using BRARENEX.Provisioning.Endpoints.Models;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using System.ComponentModel.DataAnnotations;
+
+namespace BRARENEX.Workflow.Apis.Models.Skype
+{
+    public class AssignLineUriDto : StatusDto
+    {
+        /// <summary>
+        /// Identifies the line number to assign to the user.
+        /// </summary>
+        [Required]
+        public int LineURIId { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using System.Web;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Skype
+{
+    public class LineUriListDto : StatusDto
+    {
+        private IList<LineUriDto> _lineUris;
+
+        public IList<LineUriDto> LineUris
+        {
+            // Lazily creates an empty list, so readers never see null even when nothing was set or
+            // a null was assigned.
+            get => _lineUris ?? (_lineUris = new List<LineUriDto>());
+            set => _lineUris = value;
+        }
+
+        public int TotalRecords { get; set; }
+    }
+}

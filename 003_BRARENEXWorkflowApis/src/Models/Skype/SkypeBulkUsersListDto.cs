@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Skype
+{
+    /// <summary>
+    /// Bulk creation of users in one server pool.
+    /// </summary>
+    public class SkypeBulkUsersListDto : StatusDto
+    {
+        [Required]
+        public int OrganizationId { get; set; }
+        [Required]
+        public string UserServerPool { get; set; }
+        public int OwnerId { get; set; }
+        /// <summary>
+        /// A public field rather than a property; it stays null when the body omits it.
+        /// </summary>
+        public IList<SkypeBulkUserDto> Users;
+        /// <summary>
+        /// Not read from the request body.
+        /// </summary>
+        [IgnoreDataMember]
+        public int AddedBy { get; set; }
+    }
+}

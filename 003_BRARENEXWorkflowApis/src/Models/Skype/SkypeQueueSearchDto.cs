@@ -1,0 +1,26 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Skype
+{
+    
+    /// <summary>
+    /// Search filter carrying paging from PaginationDto. Zero ids and a null name are plain
+    /// defaults here.
+    /// </summary>
+    public class SkypeQueueSearchDto : PaginationDto
+    {
+        #region Fields
+
+        public string ResponseQueueName { get; set; }
+
+        public int OrganizationId { get; set; }
+
+        public int OwnerId
+        {
+            get;
+            set;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,20 @@
+using BRARENEX.Workflow.Apis.Models.Skype;
+
+namespace BRARENEX.Workflow.Apis.Models.Skype
+{
+    public class SkypeResponseGroupCallActionDto
+    {
+        /// <summary>
+        /// Kept as a plain string, so the shown code does not limit it to a fixed set of values.
+        /// </summary>
+        public string CallActionType { get; set; }
+        public SkypeResponseGroupPromptDto Prompt { get; set; }
+        /// <summary>
+        /// The menu recurses through this question.
+        /// </summary>
+        public SkypeResponseGroupQuestionDto Question { get; set; }
+        public string QueueName { get; set; }
+        public string QueueIdentity { get; set; }
+        public string SipUri { get; set; }
+    }
+}

@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Common.Constants;
+
+namespace BRARENEX.Workflow.Apis.Models.Skype
+{
+    /// <summary>
+    /// One SIP domain as sent and received; members marked IgnoreDataMember are left out of
+    /// serialized requests and responses.
+    /// </summary>
+    public class SkypeSipDomainDto : StatusDto
+    {
+        public int SIPDomainId { get; set; }
+        [Required]
+        public string SIPDomainName { get; set; }
+        /// <summary>
+        /// Required never fails on a non-nullable int, so an omitted organisation or server role
+        /// binds as 0 and passes validation.
+        /// </summary>
+        [Required]
+        public int OrganizationId { get; set; }
+       
+        [Required]
+        public int ServerRoleId { get; set; }
+        public int UserCount { get; set; }
+        public int OwnerId { get; set; }
+        public string OwnerName { get; set; }
+        public bool IsDeleted { get; set; }
+        public int AddedBy { get; set; }
+        public int ModifiedBy { get; set; }
+        public int DeletedBy { get; set; }
+        public string MeetSimpleURL { get; set; }
+        public int CResourceId { get; set; }
+        /// <summary>
+        /// Members from here down are not read from the request body, so they are filled in on the
+        /// server.
+        /// </summary>
+        [IgnoreDataMember]
+        public string OrganizationName { get; set; }
+        [IgnoreDataMember]
+        public int ApiUserId { get; set; }
+        [IgnoreDataMember]
+        public ResourceQtyViolationReportDto ViolationResourcesReport { get; set; }
+    }
+
+    /// <summary>
+    /// Paging comes from PaginationDto; a zero id means that filter was not supplied.
+    /// </summary>
+    public class SkypeSipDomainSearchDto : PaginationDto
+    {
+        public int SIPDomainId { get; set; }
+        public string SIPDomainName { get; set; }
+        public int OrganizationId { get; set; }
+        public int OwnerId { get; set; }
+
+    }
+
+    public class SkypeSipDomainListDto : StatusDto
+    {
+        public IList<SkypeSipDomainDto> SipDomains { get; set; }
+        /// <summary>
+        /// Count across all pages, which can exceed SipDomains.Count.
+        /// </summary>
+        public int TotalRecords { get; set; }
+    }
+
+    public class SkypeSipDomainDeleteDto : StatusDto
+    {
+        public int SIPDomainId { get; set; }
+        [IgnoreDataMember]
+        public int DeleteBy { get; set; }
+    }
+}

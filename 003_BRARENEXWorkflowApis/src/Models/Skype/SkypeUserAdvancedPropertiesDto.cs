@@ -1,0 +1,60 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Skype
+{
+    /// <summary>
+    /// Advanced settings for one user; members marked IgnoreDataMember are left out of the
+    /// serialized contract, so a request body cannot supply them.
+    /// </summary>
+    public class SkypeUserAdvancedPropertiesDto : StatusDto
+    {
+        /// <summary>
+        /// Required on a non-nullable int cannot see an omitted value, which binds as 0.
+        /// </summary>
+        [Required]
+        public int SkypeUserId { get; set; }
+        public string SkypeUserName { get; set; }
+        /// <summary>
+        /// Kept out of the wire format, like the other ignored ids below.
+        /// </summary>
+        [IgnoreDataMember]
+        public int OrganizationId { get; set; }
+        [IgnoreDataMember]
+        public int ServerRoleId { get; set; }
+        public int LineURIId { get; set; }
+        [IgnoreDataMember]
+        public int OwnerId { get; set; }
+        [IgnoreDataMember]
+        public int ApiUserId { get; set; }
+        public string TelephonyOption { get; set; }
+        public string LineServerUri { get; set; }
+        public string LineUri { get; set; }
+        public string VoicePolicy { get; set; }
+        public string DialPlan { get; set; }
+        public string MeetingPolicy { get; set; }
+        public string MeetingPolicyDetails { get; set; }
+        public string ConferencingPolicy { get; set; }
+        public string ClientVersionPolicy { get; set; }
+        public string PinPolicy { get; set; }
+        public string ExternalAccessPolicy { get; set; }
+        public string ArchivingPolicy { get; set; }
+        public string LocationPolicy { get; set; }
+        public string MobilityPolicy { get; set; }
+        public string ClientPolicy { get; set; }
+        public string PersistentChatPolicy { get; set; }
+        /// <summary>
+        /// Flags default to false when omitted from the request.
+        /// </summary>
+        public Boolean FederationEnabled { get; set; }
+        public Boolean RemoteUserAccess { get; set; }
+        public Boolean PublicImConnectivity { get; set; }
+        public Boolean EnhancedPresence { get; set; }
+        public Boolean ArchiveInternalMessages { get; set; }
+        public Boolean ArchiveFederatedMessages { get; set; }
+        public Boolean AnonymousRecipients { get; set; }
+        public Boolean PbxIntegrationEnabled { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+using System.Runtime.Serialization;
+using BRARENEX.Workflow.Apis.Models.Exchange;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Skype
+{
+    public class SkypeUserGeneralProfileDto : StatusDto
+    {
+        public int SkypeUserId { get; set; }
+        public string SkypeUserName { get; set; }
+        /// <summary>
+        /// Server role and organization stay out of serialized output; only the user id, name and
+        /// profile are exchanged.
+        /// </summary>
+        [IgnoreDataMember]
+        public int ServerRoleId { get; set; }
+        [IgnoreDataMember]
+        public int OrganizationId { get; set; }
+
+        public UserGeneralProfileDto GeneralProfile { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Skype
+{
+    /// <summary>
+    /// Carries one user's enabled or disabled state.
+    /// </summary>
+    public class SkypeUserStatusDto : StatusDto
+    {
+        public int UserId { get; set; }
+        /// <summary>
+        /// False when the body omits it.
+        /// </summary>
+        public Boolean IsDisabled { get; set; }
+    }
+}

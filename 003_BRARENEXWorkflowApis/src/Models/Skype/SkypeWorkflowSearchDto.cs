@@ -1,0 +1,40 @@
+#region Using Directives
+
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+#endregion Using Directives
+
+namespace BRARENEX.Workflow.Apis.Models.Skype
+{
+    /// <summary>
+    /// Search filter with paging from the base type. An int filter left out of the request binds as
+    /// zero, so callers cannot tell "no filter" from an id of zero. The shown code does not say how
+    /// zero is treated.
+    /// </summary>
+    public class SkypeWorkflowSearchDto : PaginationDto
+    {
+        #region Properties
+
+        /// <summary>
+        /// Workflow name must contains the value
+        /// </summary>
+        public string WorkflowName { get; set; }
+
+        /// <summary>
+        /// Workflow SIP Address
+        /// </summary>
+        public string SIPAddress { get; set; }
+
+        /// <summary>
+        /// Id of organization that the workflow belongs to
+        /// </summary>
+        public int OrganizationId { get; set; }
+
+        /// <summary>
+        /// Id of the workflow owner
+        /// </summary>
+        public int OwnerId { get; set; }
+
+        #endregion Properties
+    }
+}

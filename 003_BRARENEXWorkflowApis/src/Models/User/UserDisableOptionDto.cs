@@ -1,0 +1,16 @@
+using System.ComponentModel.DataAnnotations;
+using System.Web;
+using BRARENEX.Workflow.Apis.Attributes;
+using BRARENEX.Common.Helpers.ValidationAttributes;
+
+namespace BRARENEX.Workflow.Apis.Models.User
+{
+    public class UserDisableOptionDto
+    {
+        /// <summary>
+        /// Free text; no validation attribute restricts which options are accepted.
+        /// </summary>
+        public string DisableOption { get; set; }
+    }
+
+}

@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using System.ComponentModel.DataAnnotations;
+using BRARENEX.Workflow.Apis.Attributes;
+using BRARENEX.Workflow.Apis.Attributes.Validation;
+using BRARENEX.Workflow.Apis.Models.Iaas;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Virtualization
+{
+    public class VmOsTemplateDto : StatusDto, IValidatableObject
+    {
+        public int OsTemplateId { get; set; }
+        public string DisplayName { get; set; }
+        public string BaseOsType { get; set; }
+        public string BaseOsSystemName { get; set; }
+        public string ServerName { get; set; }
+        public string VhdPath { get; set; }
+
+        [Encrypt]
+        public string OsAdminPassword { get; set; }
+
+        public int ServerRoleId { get; set; }
+        public int ResourceComponentPropId { get; set; }
+        public string IaasRefId { get; set; }
+        public object TemplateProperties { get; set; }
+        public int ServerId { get; set; }
+        public string ProviderName { get; set; }
+
+        public string UsageCount { get; set; }
+
+        /// <summary>
+        /// IgnoreDataMember keeps ApiUserId out of serialized input and output, so it has to be set
+        /// on the server side.
+        /// </summary>
+        [IgnoreDataMember]
+        public int ApiUserId { get; set; }
+
+        public bool IsWindows { get; set; }
+
+        /// <summary>
+        /// TemplateSize is required only when ServerId is 0.
+        /// </summary>
+        [RequiredIf("ServerId", Operator.EqualTo, "0")]
+        public int TemplateSize { get; set; }
+
+        public int GenerationType { get; set; }
+
+        public IaasConfigsDto IaasOSTempConfig { get; set; }
+
+        public string AdminName { get; set; }
+
+        public string PublicNetworkName { get; set; }
+
+        public string PrivateNetworkName { get; set; }
+        public int RepositoryId { get; set; }
+        public int ProviderId { get; set; }
+        public bool Cache { get; set; }
+        public string RepositoryDisplayName { get; set; }
+
+        public IEnumerable<ValidationResult> Validate(ValidationContext validationContext)
+        {
+            // Memory checks run only while dynamic memory is on. Because that flag defaults to
+            // true, a new object is checked unless the caller turns it off.
+            if (IsDynamicMemoryEnabled)
+            {
+                // The comparison result decides which field carries the error: 0 flags StartUpRam
+                // and 1 flags MinimumRam. Any other value adds no error.
+                var compValue = CompareAgainst(validationContext, StartUpRam,
+                    nameof(MinimumRam), MinimumRam.ToString());
+
+                if (compValue == 0)
+                {
+                    yield return new ValidationResult(StartUpRam + $" can not be less than" + MinimumRam,
+                        new[] { nameof(StartUpRam) });
+                }
+
+                if (compValue == 1)
+                {
+                    yield return new ValidationResult(MinimumRam + $" can not be greater than" + StartUpRam,
+                        new[] { nameof(MinimumRam) });
+                }
+            }
+            yield return ValidationResult.Success;
+        }
+
+        /// <summary>
+        /// Defaults to true, so the RequiredIf rules on StartUpRam and MinimumRam apply unless a
+        /// request sets this to false.
+        /// </summary>
+        public bool IsDynamicMemoryEnabled { get; set; } = true;
+
+        [RequiredIf("IsDynamicMemoryEnabled", Operator.EqualTo, true, "10000000")]
+        public int StartUpRam { get; set; }
+
+        [RequiredIf("IsDynamicMemoryEnabled", Operator.EqualTo, true, "10000000")]
+        public int MinimumRam { get; set; }
+        public int RoleId { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace BRARENEX.Workflow.Apis.Models.Website
+{
+    /// <summary>
+    /// Permission and ApplyTo are free strings, so no value set is enforced here.
+    /// </summary>
+    public class UserPermissionDto
+    {
+        public string UserName { get; set; }
+        public string Permission { get; set; }
+        public string ApplyTo { get; set; }
+    }
+}

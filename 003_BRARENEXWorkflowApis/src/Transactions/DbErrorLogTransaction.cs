@@ -1,0 +1,160 @@
+using AutoMapper;
+using BRARENEX.DAL;
+using BRARENEX.DAL.Core;
+using BRARENEX.DAL.DataContext;
+using BRARENEX.Workflow.Apis.Controllers;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System;
+using System.Collections.Generic;
+using System.Data.Entity.Migrations;
+using System.Linq;
+
+namespace BRARENEX.Workflow.Apis.Transactions
+{
+    /// <summary>
+    /// Stores, pages through and soft-deletes error log records; each method opens and disposes its
+    /// own unit-of-work scope.
+    /// </summary>
+    public class DbErrorLogTransaction : IErrorLogTransaction
+    {
+        public AutoMapper.IMapper Mapper { get; set; }
+
+        /// <summary>
+        /// Returns null when the record was saved, otherwise the exception message, so callers must
+        /// check the result instead of catching.
+        /// </summary>
+        public string LogException(ErrorLogDto loggerDto)
+        {
+            try
+            {
+                using (var scope = new UnitOfWorkScope())
+                {
+                    var repository = scope.CreateRepository<BRARENEX.DAL.HCBizContext, ErrorLog>();
+                    var Activitylog = Mapper.Map<ErrorLogDto, ErrorLog>(loggerDto);
+
+                    // The creation time is set here in UTC and overrides any value mapped from the
+                    // DTO.
+                    Activitylog.CreatedDate = DateTime.UtcNow;
+                    repository.Insert(Activitylog);
+                    scope.SaveChanges();
+                    return null;
+                }
+            }
+            catch (Exception ex)
+            {
+                return ex.Message;
+            }
+        }
+
+        public ErrorLogDetailDto GetErrorLogDetail(int errorLogId)
+        {
+            try
+            {
+                using (var scope = new UnitOfWorkScope())
+                {
+                    var repository = scope.CreateRepository<BRARENEX.DAL.HCBizContext, ErrorLog>();
+                    // Records already soft-deleted are treated as missing, so a deleted id gives
+                    // null rather than its detail.
+                    var objDbErrorLog = repository.SingleOrDefault(t => !t.IsDeleted && t.ErrorLogId == errorLogId);
+                    if (objDbErrorLog == null) return null;
+
+                    var errorLogDetail = new ErrorLogDetailDto();
+                    Mapper.Map<DAL.ErrorLog, ErrorLogDetailDto>(objDbErrorLog, errorLogDetail);
+                    return errorLogDetail;
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Get all Error Logs based on search criteria
+        /// </summary>
+        /// <param name="error"></param>
+        /// <returns></returns>
+        public ErrorLogsDto GetAllErrorLogs(ErrorLogSearchDto error)
+        {
+            try
+            {
+                using (var scope = new UnitOfWorkScope())
+                {
+                    ErrorLogsDto AveErrorLog = new ErrorLogsDto();
+                    List<ErrorLogDto> ErrorLogListDtos;
+                    int count;
+
+                    // A null page number means the first page; a null page size falls back to the
+                    // configured default.
+                    int pageNumber = (error.PageNumber == null) ? 1 : Convert.ToInt32(error.PageNumber);
+                    pageNumber = pageNumber == 0 ? 1 : pageNumber; //if set page number is 0 it may override as 1 by default
+                    int pageSize = (error.PageSize == null) ? AppSettings.PageSize : Convert.ToInt32(error.PageSize);
+                    // Skip count for the requested page, e.g. page 3 with size 20 skips 40 rows.
+                    int skip = (pageNumber - 1) * pageSize;
+
+                    var repository = scope.CreateRepository<BRARENEX.DAL.HCBizContext, ErrorLog>();
+                    // Matches only rows whose deleted flag equals Status and whose message equals
+                    // ErrorMessage exactly, newest id first.
+                    var listOfError = repository
+                        .FindBy(t => t.IsDeleted == error.Status && t.ErrorMessage == error.ErrorMessage).OrderByDescending(t => t.ErrorLogId)
+                        .Skip(skip)
+                        .Take(pageSize);
+                    ErrorLogListDtos = listOfError.Select(item => Mapper.Map<DAL.ErrorLog, ErrorLogDto>(item)).ToList();
+                    // This count runs on the query after Skip and Take, so it is at most the page
+                    // size, not the total matching rows.
+                    count = listOfError.Count();
+
+                    AveErrorLog = new ErrorLogsDto
+                    {
+                        ErrorLogListDtos = ErrorLogListDtos,
+                        TotalCount = count
+                    };
+                    
+
+                    return AveErrorLog;
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Delete Exception  Log
+        /// </summary>
+        /// <param name="apiUserId"></param>
+        /// <param name="errorLogId"></param>
+        public StatusDto DeleteExceptionLog(int apiUserId, int errorLogId)
+        {
+
+            try
+            {
+                using (var scope = new UnitOfWorkScope())
+                {
+                    var repository = scope.CreateRepository<BRARENEX.DAL.HCBizContext, ErrorLog>();
+
+                    // Only a record not yet deleted can be deleted; a repeat call for the same id
+                    // returns null.
+                    var objDbErrorLog = repository.SingleOrDefault(t => !t.IsDeleted && t.ErrorLogId == errorLogId);
+                    if (objDbErrorLog == null) return null;
+
+                    // Soft delete: the row stays and is only flagged, recording which API user
+                    // deleted it.
+                    objDbErrorLog.IsDeleted = true;
+                    objDbErrorLog.UpdatedById = apiUserId;
+                    repository.Update(objDbErrorLog);
+                    scope.SaveChanges();
+
+                    return new StatusDto() { ReturnId = errorLogId, Status = Status.Success.ToString() };
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using BRARENEX.Workflow.Apis.Models.User;
+
+namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
+{
+    /// <summary>
+    /// Contract for sending templated emails and filling in template tags.
+    /// </summary>
+    public interface IEmailHelperTransaction
+    {
+        /// <summary>
+        /// ownerId defaults to 0 when the caller does not pass one.
+        /// </summary>
+        bool SendEmail(string emailTemplateName, int userId, object mailData, int ownerId = 0);
+        /// <summary>
+        /// Overload for callers that already hold the user details, with the same ownerId default.
+        /// </summary>
+        bool SendEmail(string emailTemplateName, UserDto userDetails, object mailData, int ownerId = 0);
+
+        string ReplaceTempleteTags(string templeteBody, int userId, object mailData);
+    }
+}

@@ -1,0 +1,73 @@
+using BRARENEX.Workflow.Apis.Models.IO;
+using BRARENEX.Workflow.Apis.Models.Rbx;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
+{
+    /// <summary>
+    /// Contract for file and folder operations on managed servers, backup folders and transfers,
+    /// identified by server id or, in one overload, by server IP.
+    /// </summary>
+    public interface IIOTransaction
+
+    {
+        FileFoldersDto GetSubFoldersStructure(FileFolderSearchDto fileFolderDto);
+        FileFoldersDto GetRootFolders(FileFolderSearchDto fileFolderDto);
+        StatusDto CreateFile(IOOperationDto inputDto);
+        StatusDto CreateFolder(IOOperationDto inputDto);
+        StatusDto RenameFile(RenameObjectDto inputDto);
+        StatusDto RenameFolder(RenameObjectDto inputDto);
+        StatusDto DeleteFile(IOOperationDto inputDto);
+        /// <summary>
+        /// Overloads that take a server id and path sit beside the request-object forms, for
+        /// internal callers.
+        /// </summary>
+        StatusDto DeleteFile(int serverId, string filePath);
+        StatusDto CheckExistence(int serverId, string path);
+        StatusDto DeleteFolder(IOOperationDto inputDto);
+        StatusDto DeleteFolder(int serverId, string path);
+        StatusDto Zip(FilesZipDto inputDto);
+        StatusDto UnZip(IOOperationDto inputDto);        
+        FileContentOutDto GetFileContent(FileContentInputDto inputDto);
+        StatusDto SaveFileContent(FileContentInputDto inputDto);
+        StatusDto SaveBinaryFileContent(FileContentInputDto inputDto);
+        StatusDto ZipFolder(int serverId, FolderZipDto inputDto);
+        StatusDto WriteTextToFile(int serverId, string filePath, string textToWrite);
+        StatusDto CreateFolder(int serverId, string folderPath);
+        StatusDto CopyFile(int serverId, string filePath,string newPath,bool overWrite,bool deleteAfterCopy);
+        StatusDto ZipAndUpload(int serverId, RbxFtpCredentialsDto ftpCredentials);
+        /// <summary>
+        /// Waits for a file to appear at the given path, then copies it using the same overwrite
+        /// and delete-after-copy flags as CopyFile.
+        /// </summary>
+        StatusDto WaitForMySqlFileCreation(int serverId, string fullPath,string newPath, bool uncPath, bool overWrite, bool deleteAfterCopy);
+        StatusDto RecurseCopyFolder(int serverId, string sourcePath, string targetPath);
+        StatusDto CopyWebspace(int serverId, RbxWebspaceDto inputDto);
+        /// <summary>
+        /// Returns a drive letter as a string on the target server.
+        /// </summary>
+        string FindNextAvailableDriveLetter(int serverId);
+        string GetTempPath(int serverId);
+        RbxBackupFoldersDto CreateBackupFolders(int serverId, string roleName,string backupType, string backupPath);
+        RbxDirectoryInfoDto GetDirectoryInfo(int serverId, string directoryPath);
+        StatusDto CopyDnsFile(int serverId, string sourcePath, string targetpath,string zoneName,bool overWrite);
+        RbxRestoreServerDto CheckRbxBackupExistence(RbxBackupExistenceDto input);
+        StatusDto CheckUncConnectivity(UncConnectivityDto input);
+        StatusDto CheckFtpConnectivity(FtpConnectivityDto input);
+        /// <summary>
+        /// The FTP and UNC credentials default to empty strings, so callers pass only the set that
+        /// matches the backup type.
+        /// </summary>
+        StatusDto PurgeBackups(int serverId, string backupType, string backupPath, int purgeDays, string ftpServer = "",
+            string ftpLogin = "", string ftpPassword = "", string uncUserName = "", string uncUserPassword = "");
+
+        StatusDto DownloadFile(FileTransferDto inputDto);
+        string GetOldWebspacePath(int serverId, string webserverBackupFilePath);
+        RbxXmlDto GetRbxXmlData(int serverId, string backupPath, string backupType);
+        XmlFileDataDto ReadXmlFile(string fiePath);
+        /// <summary>
+        /// Overload of the id-based existence check that addresses the server by IP.
+        /// </summary>
+        StatusDto CheckExistence(string serverIp, string path);
+    }
+}

@@ -1,0 +1,26 @@
+using BRARENEX.Workflow.Apis.Models.License;
+using BRARENEX.Workflow.Apis.Models.Replication;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Models.Virtualization;
+
+namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
+{
+    /// <summary>
+    /// Contract for license key set, activation, deactivation, status and upgrade, keyed by server
+    /// GUID and IP.
+    /// </summary>
+    public interface ILicenseTransaction
+    {
+        LicenseDto SetLicenseKey(LicenseDto licenseDto);
+        LicenseDto ActivateLicenseKey(LicenseDto licenseDto);
+
+        /// <summary>
+        /// Deactivation and upgrade need both the server GUID and IP.
+        /// </summary>
+        StatusDto DeActivateLicenseKey(string serverGuid,string serverIP);
+        LicenseDto GetLicenseDetail(string serverGuid);
+        StatusDto CheckServerLisenceStatus(CheckLicenseDto checkLicenseDto);
+        StatusDto UpgradeLicense(string serverIp, string serverGuid);
+
+    }
+}

@@ -1,0 +1,86 @@
+using System.Runtime.CompilerServices;
+using BRARENEX.Workflow.Apis.Models.Exchange;
+using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+using BRARENEX.Workflow.Apis.Models.Office365;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
+{
+    /// <summary>
+    /// Contract for hosted Exchange distribution lists: members, sender filters, delegate
+    /// permissions, addresses and settings.
+    /// </summary>
+    public interface IO365DistributionListTransaction
+    {
+        ExchangeDistributionListDto AddExchangeDistributionList(ExchangeDistributionListDto listDetails);
+
+        ExchangeDistributionListsDto GetAllExchangeDistributionLists(ExchangeDistributionListSearchDto searchDetails);
+
+        StatusDto UpdateExchangeDLAdministrator(UpdateExchangeDLAdminDto listAdminDto);
+
+        ExchangeDistributionListDto GetExchangeDistributionListDetails(int listId);
+
+        ExchangeDistributionListMembersDto GetExchangeListMembers(int listId);
+
+        StatusDto AddExchangeDLMembers(ExchangeDistributionListMembersDto listMembersDetails);
+
+        /// <summary>
+        /// Each sender or permission group below follows the same pattern: a get by list id, then
+        /// add and remove calls that take an ExchangeRecipientListDto.
+        /// </summary>
+        ExchangeRecipientListDto GetListAcceptedSenders(int listId);
+
+        StatusDto AddListAcceptedSenders(ExchangeRecipientListDto listDet);
+
+        StatusDto RemoveListAcceptedSenders(ExchangeRecipientListDto listDet);
+
+        ExchangeRecipientListDto GetListRejectedSenders(int listId);
+
+        StatusDto AddListRejectedSenders(ExchangeRecipientListDto listDet);
+
+        StatusDto RemoveListRejectedSenders(ExchangeRecipientListDto listDet);
+
+
+        /// <summary>
+        /// Send-on-behalf and send-as are separate permission sets with their own add, remove and
+        /// get calls.
+        /// </summary>
+        ExchangeRecipientListDto GetListsSendOnBehalfUsers(int listId);
+
+        StatusDto RemoveListSendOnBehalfUsers(ExchangeRecipientListDto listDet);
+
+        StatusDto AddListSendOnBehalfUsers(ExchangeRecipientListDto listDet);
+
+        StatusDto AddListSendAsPermission(ExchangeRecipientListDto listDet);
+
+        StatusDto RemoveListSendAsPermission(ExchangeRecipientListDto listDet);
+
+        ExchangeRecipientListDto GetListSendAsPermission(int listId);
+
+        RecipientEmailAddressesDto GetListEmailAddresses(int listId);
+
+        /// <summary>
+        /// Adding and deleting an address use different DTO types, as does setting the primary
+        /// address.
+        /// </summary>
+        StatusDto AddListEmailAddress(AddRecipientEmailAddressDto listDet);
+
+        StatusDto DeleteListEmailAddress(DeleteRecipientEmailAddressDto listDet);
+
+        StatusDto SetListPrimaryEmailAddress(SetRecipientPrimaryEmailAddressDto listDet);
+
+        ExchangeDistributionListAdvancePropertiesDto GetListSettings(int listId);
+        /// <summary>
+        /// Returns the settings object rather than a status, so the caller receives the stored
+        /// values.
+        /// </summary>
+        ExchangeDistributionListAdvancePropertiesDto UpdateListSettings(ExchangeDistributionListAdvancePropertiesDto listSettings);
+        /// <summary>
+        /// Member removal shares the recipient list DTO used for sender filters, while adding
+        /// members uses ExchangeDistributionListMembersDto.
+        /// </summary>
+        StatusDto RemoveExchangeListMembers(ExchangeRecipientListDto listDet);
+        StatusDto DeleteExchangeDistributionList(int distributionlistId,int apiUserId);
+
+    }
+}

@@ -1,0 +1,75 @@
+using BRARENEX.Workflow.Apis.Models.Roles;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Workflow.Apis.Models.Servers;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
+{
+    /// <summary>
+    /// Contract for servers, their roles, credentials, licensing detail and usage summaries.
+    /// </summary>
+    public interface IServersTransaction
+    {
+        /// <summary>
+        /// Listing includes licensing detail by default, while GetServerDetails leaves it out
+        /// unless asked.
+        /// </summary>
+        ServersDto GetAllServers(ServersSearchDto server, bool withLicensingDetail=true);
+
+        DownServersDto GetAllDownServers();
+
+        ServerDto GetServerDetails(int serverId, bool withLicensingDetail = false);
+
+        ServerDto AddUpdateServer(ServerDto server);
+
+        StatusDto DeleteServer(int serverId,int apiUserId);
+
+        /// <summary>
+        /// roleName defaults to empty and clusterEnabled to false, so omitting them leaves both
+        /// unset.
+        /// </summary>
+        RolesDto GetRolesNew(string rolesType, string roleName = "", bool clusterEnabled = false);
+
+        /// <summary>
+        /// roleId 0 and configuredOnly false are the defaults, so omitting them gives the
+        /// unnarrowed list.
+        /// </summary>
+        ServerRolesDto GetAllServerRoles(int serverId, int roleId = 0, bool configuredOnly=false);
+
+        StatusDto DeleteServerRole(int serverId, int roleId, int apiUserId);
+
+        ServerRoleDto AddUpdateServerRole(ServerRoleDto serverRole, int roleId, string roleName);
+
+        ServerRoleDto GetServerRoleDetails(int serverId, int roleId);
+
+        /// <summary>
+        /// This overload looks up by the server role id itself rather than by server and role pair.
+        /// </summary>
+        ServerRoleDto GetServerRoleDetails(int serverRoleId);
+
+        StatusDto UpdateServerCredentials(ServerUpdateDto updateServerDto);
+
+        string GetRoleNameByRoleId(int userId, int roleId);
+
+        StatusDto UpdateServerInfo(ServerUpdateDto updateServerDto);
+
+        /// <summary>
+        /// manualLoadBalancing selects which load balancing mode the server list is built for.
+        /// </summary>
+        ServersDto LoadBalancerServersList(ServersSearchDto server, bool manualLoadBalancing);
+
+        DotNetFrameworkVersionsDto GetDotNetFrameworkVersions(int serverId);
+
+        ServerRolesStatsListDto ListStats(StatsSearchDto statsSearchDto);
+ 
+        ServersDto RbxServersList();
+
+        RamSummaryDto GetRamUsageSummary(int serverId);
+
+        SystemSummaryDto GetProcessorUsageSummary(int serverId);
+
+        SystemDto GetServerSummary(int serverId);
+
+        StatusDto RestartServer(int serverId);
+    }
+}

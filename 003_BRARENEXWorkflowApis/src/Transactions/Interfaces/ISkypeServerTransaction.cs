@@ -1,0 +1,43 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Models.Skype;
+
+namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
+{
+    /// <summary>
+    /// Contract for Skype for Business server connectivity, pools, policies, application services
+    /// and time zones.
+    /// </summary>
+    public interface ISkypeServerTransaction
+    {
+        StatusDto CheckSkypeConnectivity(SkypeSettingsDto skypeSettingsDto);
+
+        /// <summary>
+        /// Pools are read from settings supplied directly; GetServerRegistrarPools reads them
+        /// through a stored server role.
+        /// </summary>
+        SkypeRegistrarPoolListDto GetRegistrarPools(SkypeSettingsDto skypeSettingsDto);
+
+        SkypeRegistrarPoolListDto GetServerRegistrarPools(int serverRoleId);
+
+        SkypeRegistrarPoolListDto GetUserAssignedServerPools(UserServerPoolSearchDto poolSearch);
+
+        StatusDto AssignServerPools2User(AssignSkypeServerPoolListDto assignServerPoolDto);
+
+        /// <summary>
+        /// isHost defaults to false, so omitting it leaves the host mode off.
+        /// </summary>
+        SkypeUserPoliciesListDto GetSkypeUserPolicies(UsersSkypeUserPolicySearch skypeUserPolicy, bool isHost=false);
+
+        StatusDto AssignSkypeUserPolicies2User(AssignSkypeUserPolicyListDto assignSkypeUserPolicy);
+
+        SkypeApplicationServicesListDto GetServerApplicationServices(int serverRoleId);
+
+        SkypeApplicationServicesListDto GetUserAssignedApplicationServices(UserServerApplicationServiceSearchDto searchDto);
+
+        StatusDto AssignSkypeApplicationServices2User(AssignSkypeApplicationServiceListDto assignApplicationServiceListDto);
+
+        SkypeApplicationServicesListDto GetApplicationServices(SkypeSettingsDto skypeSettingsDto);
+
+        SkypeTimeZoneListDto GetTimeZones(int serverRoleId);
+    }
+}

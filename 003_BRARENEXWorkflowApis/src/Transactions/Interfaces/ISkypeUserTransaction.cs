@@ -1,0 +1,51 @@
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Models.Skype;
+
+namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
+{
+    /// <summary>
+    /// Contract for Skype for Business users and their settings, including bulk creation.
+    /// </summary>
+    public interface ISkypeUserTransaction
+    {
+        SkypeUserDto AddSkypeUser(SkypeUserDto skypeUserDto, ServerRoleDto serverRoleDetails);
+
+        SkypeUserListDto ListSkypeUsers(SkypeUserSearchDto searchDetails);
+
+        SkypeUserDto GetSkypeUserDetails(int skypeUserId);
+
+        StatusDto DeleteSkypeUser(SkypeUserDeleteDto deleteSkypeUser);
+
+        SkypeUserGeneralProfileDto GetSkypeUserProperties(SkypeUserGeneralProfileDto userProfileDto);
+
+        StatusDto UpdateSkypeUserProperties(SkypeUserGeneralProfileDto userProfileDto);
+
+        StatusDto ChangeSkypeUserPassword(SkypeUserChangePasswordDto userPassDto);
+
+        StatusDto UpdateSkypeUserAdvancedSettings(SkypeUserAdvancedPropertiesDto advPropertiesDto);
+
+        StatusDto UpdateSkypeUserStatus(SkypeUserStatusDto userStatusDto);
+
+        StatusDto UpdateSkypeUserForwardingSettings(SkypeUserForwardingSettingsDto userForwardingDto);
+
+        SkypeUserForwardingSettingsDto GetSkypeUserForwardingSettings(int userId);
+
+        SkypeUserAdvancedPropertiesDto GetSkypeUserAdvancedSettings(int userId);
+
+        /// <summary>
+        /// Checks a bulk list before AddBulkSkypeUsers; both return the same list type so the
+        /// checked list can be passed on.
+        /// </summary>
+        SkypeBulkUsersListDto CheckBulkSkypeUsersFeasibility(SkypeBulkUsersFeasibilityDto input);
+
+        /// <summary>
+        /// The server role details say which Skype server role the users are created on.
+        /// </summary>
+        SkypeBulkUsersListDto AddBulkSkypeUsers(SkypeBulkUsersListDto inputDto, ServerRoleDto serverRoleDetails);
+
+        StatusDto UpdateSkypeUserTelephonySettings(SkypeUserTelephonySettingsDto telephonySettingsDto);
+
+        StatusDto UpdateSkypeUserPolicySettings(SkypeUserPolicySettingsDto userPolicySettingsDto);
+    }
+}

@@ -1,0 +1,33 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Models.Trigges;
+
+namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
+{
+    /// <summary>
+    /// Contract for event triggers, their tags, actions and firing.
+    /// </summary>
+    public interface ITriggersTransaction
+    {
+        TriggersDto GetAllTriggers(TriggerSearchDto profileSearch);
+
+        TriggerDto AddTrigger(TriggerDto inputDto);
+
+        TriggerDto UpdateTrigger(TriggerDto inputDto);
+
+        TriggerEntitiesDto GetAllTriggerEntities();
+
+        TriggerDto GetTriggerDetails(int triggerId);
+
+        TriggerTagsDto GetAllTriggerTags(TriggerTagsSearchDto searchDto);
+
+        TriggerActionsDto GetAllTriggerActions(TriggerSearchDto searchDto);
+
+        /// <summary>
+        /// Takes an untyped source object, so the compiler cannot check what is passed; returns
+        /// only success or failure.
+        /// </summary>
+        bool FireTigger(int serverRoleId, object sourceDto);
+
+        StatusDto DeleteTrigger(int triggerId, int apiUserId);
+    }
+}

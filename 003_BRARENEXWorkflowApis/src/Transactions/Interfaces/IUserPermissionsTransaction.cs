@@ -1,0 +1,23 @@
+using BRARENEX.Workflow.Apis.Models.PermissionCategory;
+using System.Net.Http;
+
+namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
+{
+    /// <summary>
+    /// Contract for permission checks made before an action runs.
+    /// </summary>
+    public interface IUserPermissionsTransaction
+    {
+        /// <summary>
+        /// The HTTP method is part of the check, so GET and DELETE on the same menu item can be
+        /// judged separately.
+        /// </summary>
+        bool ValidateUserRolePermissions(int userId, string menuItemName, HttpMethod method);
+
+        PanelPermissionsDto ValidateUserRolePermissions(PanelPermissionsDto permissionDto);
+
+        bool CheckIfAllocated(int userId, int cResourceId);
+
+        bool ValidateRights(int conditionalApiUserId, int ownerId);
+    }
+}

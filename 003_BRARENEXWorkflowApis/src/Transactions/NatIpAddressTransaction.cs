@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AutoMapper;
+using BRARENEX.Common.Constants;
+using BRARENEX.DAL;
+using BRARENEX.DAL.Core;
+using BRARENEX.Workflow.Apis.Models.NatIpAddress;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+
+namespace BRARENEX.Workflow.Apis.Transactions
+{
+    public class NatIpAddressTransaction : TransactionBase, INatIpAddressTransaction
+    {
+        public NatIpAddressDto AddNatIpAddress(NatIpAddressDto natipAddressDetails)
+        {
+            try
+            {
+                using (var unitOfWork = new UnitOfWork())
+                {
+                    var repository = unitOfWork.Repository<NatIpAddress>();
+                    var natIpAddressEntity = Mapper.Map<NatIpAddress>(natipAddressDetails);
+                    natIpAddressEntity.CreatedDate = DateTimeOffset.UtcNow;
+                    natIpAddressEntity.IsDeleted = false;
+                    repository.Insert(natIpAddressEntity);
+                    unitOfWork.SaveChanges();
+                    return Mapper.Map<NatIpAddressDto>(natIpAddressEntity);
+                }
+            }
+            catch (Exception exception)
+            {
+                HandleException(exception);
+            }
+            return null;
+        }
+
+        public StatusDto DeleteNatIpAddress(int natIpAddressId, int apiUserId)
+        {
+            try
+            {
+                using (var unitOfWork = new UnitOfWork())
+                {
+                    var authenticationTransaction = new AuthenticationTransaction();
+                    var repository = unitOfWork.Repository<NatIpAddress>();
+                    var natIpAddress = repository.GetById(natIpAddressId);
+                    AssertCondition(natIpAddress != null, CommonConstants.NatIpAddressNotFound, CommonConstants.NatIpAddressNotFoundCode);
+                    var authenticationStatus = authenticationTransaction.SudoAuthentication(apiUserId, natIpAddress.ServerId);
+                    AssertCondition(authenticationStatus, CommonConstants.UnauthorisedApiUser, CommonConstants.UnauthorisedApiUserCode);
+                    natIpAddress.IsDeleted = true;
+                    repository.Update(natIpAddress);
+                    unitOfWork.SaveChanges();
+                    return new StatusDto { Status = CommonConstants.Success };
+                }
+            }
+            catch (Exception exception)
+            {
+                HandleException(exception);
+            }
+            return null;
+        }
+
+        public NatIpAddressesDto GetAllNatIpAddresses(NatIpAddressSearchDto searchDetails)
+        {
+            try
+            {
+                using (var unitOfWork = new UnitOfWork())
+                {
+                    var repository = unitOfWork.Repository<NatIpAddress>();
+                    var conditionalFilters = new List<Tuple<string, string, int?>>();
+
+                    if (searchDetails.OwnerId > 0)
+                    {
+                        conditionalFilters.Add(new Tuple<string, string, int?>(CommonConstants.ConditionalOperatorEquals, "Server.OwnerId", searchDetails.OwnerId));
+                    }
+                    if (searchDetails.ServerId > 0)
+                    {
+                        conditionalFilters.Add(new Tuple<string, string, int?>(CommonConstants.ConditionalOperatorEquals, "ServerId", searchDetails.ServerId));
+                    }
+                    conditionalFilters.Add(new Tuple<string, string, int?>(CommonConstants.ConditionalOperatorEquals, "IsDeleted", 0));
+                    searchDetails.Page = searchDetails.Page ?? CommonConstants.DefaultStartPage;
+                    searchDetails.PageSize = searchDetails.PageSize ?? CommonConstants.DefaultPageSize;
+                    var query =
+                    repository.Query()
+                            .Where(x => conditionalFilters.Count == 0 || conditionalFilters.All(y => y.Item1 == CommonConstants.ConditionalOperatorEquals && CommonConstants.GetProperty(x, y.Item2).ToString() == y.Item3.ToString()));
+                    return new NatIpAddressesDto
+                    {
+                        NatIpAddressList = Mapper.Map<IList<NatIpAddressListDto>>(query.Skip((searchDetails.Page.Value - 1) * searchDetails.PageSize.Value).Take(searchDetails.PageSize.Value)),
+                        TotalNatIpAddressCount = query.Count()
+                    };
+                }
+            }
+            catch (Exception exception)
+            {
+                HandleException(exception);
+            }
+            return null;
+        }
+
+        public string GetNatExternalIp(int serverId, string ipAddress)
+        {
+            try
+            {
+                AssertCondition(IsSinglePathSegment(ipAddress), CommonConstants.NatIpAddressNotFound, CommonConstants.NatIpAddressNotFoundCode);
+
+                const string folderName = CommonConstants.IpAddressManager;
+                const string fileName = "FullTrustIpAddress.lic";
+
+                var endpointsTransaction = new EndpointsTransaction();
+                var statusCheckShellTask = endpointsTransaction.RunHcShellCommand(serverId, new List<string> { string.Empty }, CommonConstants.Linux, CommonConstants.HcRoot);
+
+                const string ownerRootPath = @"/sites/";
+
+                var externalAddres = ownerRootPath + folderName + "/" + ipAddress + "/";
+          
+                var commandInput = new List<string>();
+                commandInput.Add(string.Format("cp {0} '{1}'", fileName, (ipAddress ?? string.Empty).Replace("'", "'\\''"))); 
+                statusCheckShellTask = endpointsTransaction.RunHcShellCommand(serverId, commandInput, CommonConstants.Linux, externalAddres);
+                Status taskStatus;
+                Status previousStatus = null;
+                do
+                {
+                    taskStatus = (Status)GetProperty(statusCheckShellTask, "Status");
+                    if (previousStatus != null)
+                    {
+                        var previousStatusDetails = (int)GetProperty(previousStatus, "IsCompleted");
+                        var presentStatusDetails = (int)GetProperty(taskStatus, "IsCompleted");
+                        if ((previousStatusDetails != presentStatusDetails) && (presentStatusDetails == 1))
+                        {
+                            var taskResult = GetProperty(statusCheckShellTask, "Result");
+                            var responseOutput = ((String)GetProperty(taskResult, "StandardOutput")).Trim();
+                            var responseError = ((String)GetProperty(taskResult, "StandardError")).Trim();
+                            if (string.IsNullOrEmpty(responseError))
+                            {
+                                statusCheckShellTask = endpointsTransaction.RunHcShellCommand(serverId, commandInput, CommonConstants.Linux, CommonConstants.HcRoot);
+                                continue;
+                            }
+                            throw new HcException(responseError);
+                        }
+                    }
+                    previousStatus = taskStatus;
+                }
+                while (taskStatus.IsCompleted == 0);
+                return CommonConstants.Success;
+            }
+            catch (Exception exception)
+            {
+                HandleException(exception);
+            }
+            return null;
+        }
+
+        private static bool IsSinglePathSegment(string value)
+        {
+            if (value == null)
+            {
+                return true;
+            }
+            return value != "." && value != ".." && value.IndexOf('/') < 0 && value.IndexOf('\\') < 0 && value.IndexOf('\0') < 0;
+        }
+    }
+}

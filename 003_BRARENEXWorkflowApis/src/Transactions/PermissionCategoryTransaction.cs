@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AutoMapper;
+using AutoMapper.QueryableExtensions;
+using DynamicExpresso;
+using BRARENEX.Common;
+using BRARENEX.Common.Logging;
+using BRARENEX.Common.Provisioning.Dtos;
+using BRARENEX.DAL;
+using BRARENEX.DAL.Core;
+using BRARENEX.DependencyInjection;
+using BRARENEX.Provisioning.Endpoints;
+using BRARENEX.Workflow.Amazon;
+using BRARENEX.Workflow.Apis.Base;
+using BRARENEX.Workflow.Apis.Enums;
+using BRARENEX.Workflow.Apis.Models;
+using BRARENEX.Workflow.Apis.Models.ApiRequestResponse;
+using BRARENEX.Workflow.Apis.Models.CloudVirtualization;
+using BRARENEX.Workflow.Apis.Models.PermissionCategory;
+using BRARENEX.Workflow.Apis.Models.ProcessConfiguration;
+using BRARENEX.Workflow.Apis.Models.RoleManagement;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Models.UserManagement;
+using BRARENEX.Workflow.Apis.Models.VirtualizationServer;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+
+
+namespace BRARENEX.Workflow.Apis.Transactions
+{
+    public class PermissionCategoryTransaction: TransactionBase, IPermissionCategoryTransaction
+    {
+        /// <summary>
+        /// Builds one entry per category that owns at least one permission, with permissions
+        /// grouped by sub-category, and sorts the categories by name.
+        /// </summary>
+        public PermissionCategoriesDto GetAllPermisssionCategories(PermissionCategorySearchDto searchDto)
+        {
+            using (new UnitOfWorkScope())
+            {
+                var allCategories = _Request.GetAll<PERMISSION_CATEGORY>();
+                var allPermissions = _Request.GetAll<PERMISSION_CATEGORY_PERMISSION>();
+
+                var permissionDtos = new List<PermissionCategoryDto>();
+
+                foreach (var categoryItem in allCategories)
+                {
+                    var permossionItem = new PermissionCategoryDto();
+                    permossionItem.categoryId = categoryItem.CATEGORY_ID;
+                    permossionItem.CategoryName = categoryItem.PERMISSION_CATEGORY_NAME;
+                    permossionItem.ParentCategoryId = categoryItem.PARENT_CATEGORY_ID;
+
+                    var categotyParentId = categoryItem.CATEGORY_ID;
+
+                    // Inner categories
+                    var innerPermissionDtos = new List<PermissionCategoryPermissionsDto>();
+
+                    // Permissions are matched to their category in memory, so every category scans
+                    // the full permission list.
+                    var innerCategories = allPermissions.Where(i => i.CATEGORY_ID == categotyParentId).ToList();
+
+                    foreach (var innerItem in innerCategories)
+                    {
+                        var innerPermDto = new PermissionCategoryPermissionsDto();
+                        
+                        // A code such as "Vm.Create" gives code "Vm" and sub-category "Create".
+                        // Any parts after the second are dropped, so "A.B.C" also yields "A" and
+                        // "B".
+                        var names = innerItem.PERMISSION_CODE.Split('.');
+
+                        if (names.Length > 1)
+                        {
+                            innerPermDto.PermissionCode = names[0];
+                            innerPermDto.SubCategoryName = names[1];
+                            innerPermDto.PermissionName = innerItem.PERMISSION_NAME;
+                            innerPermDto.PermissionCategoryId = innerItem.CATEGORY_ID;
+                            innerPermDto.PermissionId = innerItem.PERMISSION_ID;
+                        }
+                        else
+                        {
+                            // Codes without a dot leave SubCategoryName unset, so all of them
+                            // share the same grouping key below.
+                            innerPermDto.PermissionCode = innerItem.PERMISSION_CODE;
+                            innerPermDto.PermissionName = innerItem.PERMISSION_NAME;
+                            innerPermDto.PermissionCategoryId = innerItem.CATEGORY_ID;
+                            innerPermDto.PermissionId = innerItem.PERMISSION_ID;
+                        }
+
+                        innerPermissionDtos.Add(innerPermDto);
+                    }
+
+                    // Only the first permission of each sub-category name is kept. Every undotted
+                    // code in a category collapses into a single entry, and that group sorts ahead
+                    // of the named ones.
+                    var distinctResults = innerPermissionDtos.GroupBy(i => i.SubCategoryName).Select(g => g.First()).OrderBy(p => p.SubCategoryName).ToList();
+
+                    permossionItem.PermissionCategoryPermissions = distinctResults;
+
+                    // Categories left with no permissions are left out of the result.
+                    if (permossionItem.PermissionCategoryPermissions.Count > 0)
+                    {
+                        permissionDtos.Add(permossionItem);
+                    }
+                    
+                }
+
+                var sortedResults = permissionDtos.OrderBy(p => p.CategoryName).ToList();
+                var returnItem = new PermissionCategoriesDto();
+                returnItem.Permissions = sortedResults;
+                // TotalCount is the number of categories returned, not the number of permissions.
+                returnItem.TotalCount = permissionDtos.Count;
+                return returnItem;
+
+            }
+        }
+
+        /// <summary>
+        /// Writes name, description, editable flag and category for each permission, then copies
+        /// inherit flags onto the entries typed as parents. If any entry has PermissionId 0,
+        /// nothing is written.
+        /// </summary>
+        public StatusDto UpdatePermissions(PermissionCategoryDto permissionsCategoryDto)
+        {
+            using (new UnitOfWorkScope())
+            {
+                var categotyParentId = permissionsCategoryDto.categoryId;
+                var categoryAll = _Request.Get<PERMISSION_CATEGORY>().FirstOrDefault(i => i.CATEGORY_ID == categotyParentId);
+
+                var variant = permissionsCategoryDto.PermissionCategoryPermissions.FirstOrDefault(i => i.PermissionId == 0);
+
+                if (variant != null)
+                {
+                    return null;
+                }
+                else
+                {
+                    var permissions = permissionsCategoryDto.PermissionCategoryPermissions;
+                    foreach (var permission in permissions)
+                    {
+                        var permItem = _Request.Get<PERMISSION_CATEGORY_PERMISSION>(permission.PermissionId);
+
+                        if (permItem != null)
+                        {
+                            permItem.PERMISSION_DESCRIPTION = permission.PermissionDescription;
+                            permItem.PERMISSION_NAME = permission.PermissionName;
+                            permItem.EDITABLE_IND = permission.EditableInd;
+                            // Every listed permission is moved to the category of the request,
+                            // whatever category it held before.
+                            permItem.CATEGORY_ID = permissionsCategoryDto.categoryId;
+
+                            _Request.Update(permItem);
+                            // Each permission is saved on its own, so a failure part way leaves
+                            // the earlier permissions already stored.
+                            _Request.Save();
+                        }
+
+                        // Contains is called on PermissionType directly, so an entry with a null
+                        // type throws NullReferenceException.
+                        var currentParents = permissionsCategoryDto.PermissionCategoryPermissions.Where(i => i.PermissionType.Contains("parent")).ToList();
+
+                        // This runs once for each outer permission and overwrites every parent's
+                        // INHERIT_FLAG with that permission's flag. After the loop, each parent
+                        // holds the flag of the last permission in the list.
+                        foreach (var parent in currentParents)
+                        {
+                            var currentPermission = _Request.Get<PERMISSION_CATEGORY_PERMISSION>().FirstOrDefault(i => i.PERMISSION_ID == parent.PermissionId);
+
+                            if (currentPermission != null)
+                            {
+                                currentPermission.INHERIT_FLAG = permission.InheritFlag;
+
+                                _Request.Update(currentPermission);
+                                _Request.Save();
+
+                            }
+
+                        }
+                    }
+                }
+            }
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using AutoMapper;
+using BRARENEX.DAL.UsersManager;
+using BRARENEX.Workflow.Apis.Models.Profile;
+using BRARENEX.Common.Extentions;
+using BRARENEX.Common.Provisioning.Dtos;
+
+namespace BRARENEX.Workflow.Apis.Transactions.Profiles
+{
+    public class AutoSignupProfile : Profile
+    {
+        /// <summary>
+        /// AutoMapper runs this when the profile is added to the configuration. It registers no
+        /// maps here.
+        /// </summary>
+        protected override void Configure()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using AutoMapper;
+using BRARENEX.DAL.Core;
+using BRARENEX.DAL.DataModels;
+using BRARENEX.Workflow.Amazon.Interfaces;
+using BRARENEX.Workflow.Amazon.Models.Requests;
+using BRARENEX.Workflow.Amazon.Models.Response;
+using BRARENEX.Workflow.Apis.Models.Jobs;
+using BRARENEX.Workflow.Apis.Models.Providers;
+using BRARENEX.Workflow.Apis.Transactions.Helpers;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using BRARENEX.Workflow.Apis.Util.AmazonConstants;
+using Newtonsoft.Json;
+
+namespace BRARENEX.Workflow.Apis.Transactions
+{
+    /// <summary>
+    /// Implements IProviderTransaction; both lookups return null for every input, so callers must
+    /// handle a null result.
+    /// </summary>
+    public class ProviderTransaction : TransactionBase, IProviderTransaction
+    {
+        public ProvidersDto GetProviderTypes(ProviderSearchDto providerType)
+        {
+            return null;
+        }
+        /// <summary>
+        /// providerId is never read; any number, including zero or negative, yields null.
+        /// </summary>
+        public ProviderDto GetProviderDetail(int providerId)
+        {
+            return null;
+        }
+    }
+}

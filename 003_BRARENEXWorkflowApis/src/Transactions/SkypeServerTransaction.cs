@@ -1,0 +1,96 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Models.Skype;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+
+namespace BRARENEX.Workflow.Apis.Transactions
+{
+    /// <summary>
+    /// Every operation here returns null and reads none of its arguments, so callers must handle a
+    /// null result rather than an empty list or a status.
+    /// </summary>
+    public class SkypeServerTransaction : TransactionBase, ISkypeServerTransaction
+    {
+        /// <summary>
+        /// Settable property rather than constructor argument; no method in this class reads it
+        /// yet.
+        /// </summary>
+        public IEndpointsTransaction Endpoints { get; set; }
+
+
+        /// <summary>
+        /// Returns null, not a failed StatusDto, so a caller cannot tell an unreachable server from
+        /// an unchecked one.
+        /// </summary>
+        public StatusDto CheckSkypeConnectivity(SkypeSettingsDto skypeSettingsDto)
+        {
+            return null;
+        }
+
+        public SkypeRegistrarPoolListDto GetRegistrarPools(SkypeSettingsDto skypeSettingsDto)
+        {
+            return null;
+        }
+
+
+        public SkypeRegistrarPoolListDto GetServerRegistrarPools(int serverRoleId)
+        {
+            return null;
+        }
+
+        public SkypeRegistrarPoolListDto GetUserAssignedServerPools(UserServerPoolSearchDto poolSearch)
+        {
+            return null;
+        }
+
+
+        public StatusDto AssignServerPools2User(AssignSkypeServerPoolListDto assignServerPoolDto)
+        {
+            return null;
+        }
+
+
+        /// <summary>
+        /// isHost defaults to false, so existing callers that omit it get the non-host lookup once
+        /// one exists.
+        /// </summary>
+        public SkypeUserPoliciesListDto GetSkypeUserPolicies(UsersSkypeUserPolicySearch usersSkypeUserPolicy, bool isHost = false)
+        {
+            return null;
+        }
+
+        public StatusDto AssignSkypeUserPolicies2User(AssignSkypeUserPolicyListDto assignSkypeUserPolicy)
+        {
+            return null;
+        }
+
+        public SkypeTimeZoneListDto GetTimeZones(int serverRoleId) {
+            return null;
+        }
+
+        #region ApplicationServices
+
+
+        public SkypeApplicationServicesListDto GetApplicationServices(SkypeSettingsDto skypeSettingsDto)
+        {
+            return null;
+        }
+
+
+        public SkypeApplicationServicesListDto GetServerApplicationServices(int serverRoleId)
+        {
+            return null;
+        }
+
+        public SkypeApplicationServicesListDto GetUserAssignedApplicationServices( UserServerApplicationServiceSearchDto searchDto)
+        {
+            return null;
+        }
+
+
+        public StatusDto AssignSkypeApplicationServices2User(AssignSkypeApplicationServiceListDto assignApplicationServiceListDto)
+        {
+            return null;
+        }
+        #endregion
+    }
+}

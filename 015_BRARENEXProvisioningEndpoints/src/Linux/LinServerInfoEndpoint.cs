@@ -1,0 +1,104 @@
+using System;
+using System.Management;
+using System.ServiceModel.Description;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.Provisioning.Dtos;
+using BRARENEX.Common.Provisioning.Dtos.ServerInfo;
+using BRARENEX.Provisioning.Endpoints.Linux;
+
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using System.ServiceModel;
+
+namespace BRARENEX.Provisioning.Endpoints.Linux
+{
+    /// <summary>
+    /// Linux implementation of IServerInfoEndpoint. Every member shown returns null, the default
+    /// value or true, and ignores its arguments, so callers must handle a null result.
+    /// </summary>
+    public class LinServerInfoEndpoint : LinuxBase, IServerInfoEndpoint, IDisposable
+    {
+        private ServiceDetailDto _serviceDetail;
+    /// <summary>
+    /// Does not store serviceDetail, so _serviceDetail stays null.
+    /// </summary>
+    public void ConnectTo(ServiceDetailDto serviceDetail) { }
+    public ServerInfoPDto GetServerInfo(ServerInfoPDto serverInfo) {
+      return (ServerInfoPDto) null;
+    }
+    public SystemServicesPDto GetAllSystemServices() {
+      return (SystemServicesPDto) null;
+    }
+    /// <summary>
+    /// The stop, start, pause, continue, restart and set-status calls all return null whatever
+    /// service is passed.
+    /// </summary>
+    public SystemServicePDto StopSystemServices(
+      SystemServicePDto serviceStatusInfo) {
+      return (SystemServicePDto) null;
+    }
+
+    public SystemServicePDto StartSystemServices(
+      SystemServicePDto serviceStatusInfo) {
+      return (SystemServicePDto) null;
+    }
+
+    public SystemServicePDto PauseSystemServices(
+      SystemServicePDto serviceStatusInfo) {
+      return (SystemServicePDto) null;
+    }
+
+    public SystemServicePDto ContinueSystemServices(
+      SystemServicePDto serviceStatusInfo) {
+      return (SystemServicePDto) null;
+    }
+
+    public SystemServicePDto RestartSystemServices(
+      SystemServicePDto serviceStatusInfo) {
+      return (SystemServicePDto) null;
+    }
+    public SystemServicePDto SetServiceStatus(
+      SystemServicePDto serviceStatusInfo) {
+      return (SystemServicePDto) null;
+    }
+    public ProcessInfoPDto GetAppPoolProcessInfo(string applicationPool) {
+      return (ProcessInfoPDto) null;
+    }
+
+    public string GetInstallerPath() { return (string) null; }
+
+    /// <summary>
+    /// This three-argument overload and the one-argument overload below both return null.
+    /// </summary>
+    public RbxServerSummaryPDto RbxAnalyzeWebServer(
+      string backupPath,
+      bool webEnabled,
+      bool databaseEnabled) {
+      return (RbxServerSummaryPDto) null;
+    }
+
+    /// <summary>
+    /// Always returns true, whatever the argument, so the result does not signal success.
+    /// </summary>
+    public bool SetSSUPDate(string SetSSUPDate) { return true; }
+
+    public RamSummaryPDto GetRamUsageSummary() {
+      return (RamSummaryPDto) null;
+    }
+
+    public SystemSummaryPDto GetProcessorUsageSummary() {
+      return (SystemSummaryPDto) null;
+    }
+
+    public SystemPDto GetServerSummary() { return (SystemPDto) null; }
+
+        public StatusPDto RestartServer() { return (StatusPDto) null; }
+        public RbxServerSummaryPDto RbxAnalyzeWebServer(string backupPath)
+        {
+            return default(RbxServerSummaryPDto);
+        }
+    /// <summary>
+    /// Releases nothing.
+    /// </summary>
+    public void Dispose() { }
+  }
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Data;
+using System.Runtime.CompilerServices;
+
+namespace BRARENEX.DAL.Core.Base
+{
+    /// <summary>
+    /// Base for entities filled from rows. The typed readers below unbox the column value directly,
+    /// so the column's runtime type must match exactly.
+    /// </summary>
+    [Serializable]
+    public abstract class BusinessBaseObject
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual bool MapData(DataSet ds)
+        { return true; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual bool MapData(DataTable dt)
+        { return true; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual bool MapData(DataRow row)
+        { return true; }
+
+        /// <summary>
+        /// Every reader throws InvalidCastException on DBNull, so nullable columns must be checked
+        /// before the call. A missing column name throws ArgumentException.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static int GetInt(DataRow row, string columnName)
+        {
+            return (int)row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static Int16 GetShortInt(DataRow row, string columnName)
+        {
+            // Unboxing needs the exact type: a column holding an Int32 throws here even when the
+            // value would fit in Int16.
+            return (Int16)row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static Int64 GetBigInt(DataRow row, string columnName)
+        {
+            // Reads the same way as GetLong; both need an Int64 column, and an Int32 column
+            // throws.
+            return (Int64)row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static DateTime GetDateTime(DataRow row, string columnName)
+        {
+            return (DateTime)row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static decimal GetDecimal(DataRow row, string columnName)
+        {
+            return (decimal)row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static bool GetBool(DataRow row, string columnName)
+        {
+            return (bool)row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static string GetString(DataRow row, string columnName)
+        {
+            return (string)row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static double GetDouble(DataRow row, string columnName)
+        {
+            return (double)row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static Single GetFloat(DataRow row, string columnName)
+        {
+            // Needs a Single column; a Double column throws rather than narrowing.
+            return (float)row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static Guid GetGuid(DataRow row, string columnName)
+        {
+            return (Guid)row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static Int64 GetLong(DataRow row, string columnName)
+        {
+            return (Int64)row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static byte[] GetByteArray(DataRow row, string columnName)
+        {
+            // Returns the array held by the row, not a copy, so changes to it show through the
+            // row.
+            return (byte[])row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static UInt32 GetUInt32(DataRow row, string columnName)
+        {
+            return (UInt32)row[columnName];
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected static sbyte GetSByte(DataRow row, string columnName)
+        {
+            return (sbyte)row[columnName];
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using BRARENEX.DAL.Core.DBHelper;
+using System.Data;
+using System.Data.SqlClient;
+using BRARENEX.Common.Helpers;
+using BRARENEX.DAL.Core.Base;
+
+namespace BRARENEX.DAL.Entities
+{
+    /// <summary>
+    /// One named component of a resource, with its value, tied to the resource by ResourceId and to
+    /// a component property by ComponentPropId.
+    /// </summary>
+    public class CResourceResourceComponent : BusinessBaseObject
+    {
+        public int CompositeResourceId {get;set;}
+        public string ComponentName {get;set;}
+        public string Value {get;set;}
+        public int ResourceId {get;set;}
+        public int ComponentPropId {get;set;}
+        public override bool MapData(DataRow row)
+        {
+            return true;
+        }
+    }
+}

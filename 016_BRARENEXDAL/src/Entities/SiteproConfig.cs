@@ -1,0 +1,29 @@
+using System.Data;
+using BRARENEX.DAL.Core.Base;
+
+namespace BRARENEX.DAL.Entities
+{
+    /// <summary>
+    /// Same shape as SpamExpertsConfig but without MXRecords.
+    /// </summary>
+    public class SiteproConfig : BusinessBaseObject
+    {
+        public int UserId { get; set; }
+        public string Url { get; set; }
+        public string UserName { get; set; }
+        public string Password { get; set; }
+        public bool IsEnable { get; set; }
+        public bool UseHostSettings { get; set; }
+        /// <summary>
+        /// Nullable, so the host-level state can be unset as well as true or false.
+        /// </summary>
+        public bool? IsHostEnable { set; get; }
+
+        public override bool MapData(DataRow row)
+        {
+
+            return true;
+        }
+
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Data;
+using BRARENEX.DAL.Core.CoreObjects;
+using BRARENEX.DAL.Core.Base;
+using BRARENEX.Common.Validations;
+using BRARENEX.Common.Extensions;
+using BRARENEX.Common.Helpers;
+using HCConstant = BRARENEX.Common.Constants;
+using BRARENEX.Common;
+using BRARENEX.DAL;
+using BRARENEX.DAL.Core.Converters;
+using BRARENEX.DAL.Core.Filters;
+
+namespace BRARENEX.DAL.Entities
+{
+   /// <summary>
+   /// Cache entry depends on Action, loaded lazily.
+   /// </summary>
+   [ObjectCacheConstraint(DependentEntityName1 = Constants.Action, LazyLoad1 = true)]
+   public class ViolatedResources: BusinessBaseObject
+   {
+        public int ViolatedId { get; set; }
+        public int ResourceId { get; set; }
+        public string ResourceType { get; set; }
+        public int ActionId { get; set; }
+        public string Reason { get; set; }
+        public bool IsRevoke { get; set; }
+
+        /// <summary>
+        /// Returns true without reading the row, so ResourceId, Reason and IsRevoke stay at their
+        /// defaults.
+        /// </summary>
+        public override bool MapData(DataRow row)
+        {
+            return true;
+        }
+
+   }
+}

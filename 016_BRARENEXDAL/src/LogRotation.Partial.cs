@@ -1,0 +1,90 @@
+using System.Data;
+using System.Xml.Serialization;
+
+namespace BRARENEX.DAL
+{
+    using BRARENEX.DAL.Core.Base;
+	
+	/// <summary>
+    /// Represents a LogRotation business entity.
+    /// </summary>
+	public class LogRotation : BusinessBaseObject
+	{
+		#region Properties
+        private int _logRotationId;
+		public int LogRotationId 
+		{
+			get { return _logRotationId; }
+			set { _logRotationId = value; }
+		}
+        private int _ownerId;
+		public int OwnerId 
+		{
+			get { return _ownerId; }
+			set { _ownerId = value; }
+		}
+        /// <summary>
+        /// The string is stored as given, and nothing in this class checks it against a fixed set
+        /// of condition names.
+        /// </summary>
+        private string _conditionType;
+		public string ConditionType 
+		{
+			get { return _conditionType; }
+			set { _conditionType = value; }
+		}
+        private string _actionType;
+		public string ActionType 
+		{
+			get { return _actionType; }
+			set { _actionType = value; }
+		}
+        /// <summary>
+        /// Like the other limits, this is a plain int with no range check here, so zero or negative
+        /// values are kept as they are.
+        /// </summary>
+        private int _sizeLimit;
+		public int SizeLimit 
+		{
+			get { return _sizeLimit; }
+			set { _sizeLimit = value; }
+		}
+        private int _daysLimit;
+		public int DaysLimit 
+		{
+			get { return _daysLimit; }
+			set { _daysLimit = value; }
+		}
+        private int _fileCountLimit;
+		public int FileCountLimit 
+		{
+			get { return _fileCountLimit; }
+			set { _fileCountLimit = value; }
+		}
+        private int _addedBy;
+		public int AddedBy 
+		{
+			get { return _addedBy; }
+			set { _addedBy = value; }
+		}
+        private int _modifiedBy;
+		public int ModifiedBy 
+		{
+			get { return _modifiedBy; }
+			set { _modifiedBy = value; }
+		}
+		#endregion
+
+		#region Methods
+		/// <summary>
+		/// MapData reads nothing from the row and always reports success, so a LogRotation built
+		/// through this path keeps its default values: zero for every number and null for both type
+		/// strings.
+		/// </summary>
+		public override bool MapData(DataRow row)
+		{
+			return true;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,45 @@
+using BRARENEX.Common.Exceptions;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SqlClient;
+using Dapper;
+using BRARENEX.Common.Validator;
+using BRARENEX.DAL.Core;
+using BRARENEX.Common.Utilities;
+using BRARENEX.DAL.Entities;
+using BRARENEX.Common.Extensions;
+using BRARENEX.DAL.Core.Registry;
+using BRARENEX.DAL.Core.Base;
+using BRARENEX.Common.Config;
+
+namespace UserProfiles
+{
+    /// <summary>
+    /// Every member here is a stub: saves report 0, Delete leaves data unchanged, Get and List give
+    /// null, so callers must handle null results.
+    /// </summary>
+    class UserProfileRepository : RepositoryBase, BRARENEX.DAL.Core.Interfaces.IRepository<UserProfile>
+    {
+        public int AddOrUpdate(UserProfile profile)
+        {
+            return 0;
+        }
+
+        public void Delete(int id, int deletedBy)
+        {
+        }
+
+        public UserProfile Get(int id)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Returns null rather than an empty collection, so enumerating the result throws.
+        /// </summary>
+        public EntityCollection<UserProfile> List(UserProfile creteria)
+        {
+            return null;
+        }
+    }
+}

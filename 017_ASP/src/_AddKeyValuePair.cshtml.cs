@@ -1,0 +1,160 @@
+#pragma warning disable 1591
+
+namespace ASP
+{
+    #line hidden
+
+    using System;
+    using System.Dynamic;
+    using System.IO.Compression;
+    using System.Net.Mail;
+    using System.Security.Principal;
+    using System.Web;
+    using System.Web.DynamicData;
+    using System.Web.Helpers;
+    using System.Web.Hosting;
+    using System.Web.Http;
+    using System.Web.Http.Controllers;
+    using System.Web.Mvc;
+    using System.Web.Mvc.Ajax;
+    using System.Web.Mvc.Html;
+    using System.Web.Optimization;
+    using System.Web.Profile;
+    using System.Web.Routing;
+    using System.Web.Security;
+    using System.Web.SessionState;
+    using System.Web.UI;
+    using System.Web.UI.HtmlControls;
+    using System.Web.UI.WebControls;
+    using System.Web.WebPages.Html;
+    using System.Web.WebPages;
+    using BRARENEX.Web;
+    
+    #line 1 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
+    using Admin.Controllers;
+    
+    #line default
+    #line hidden
+    
+    #line 2 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
+    using Admin.ViewModels.Amazon;
+    
+    #line default
+    #line hidden
+    
+    #line 3 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
+    using Admin.ViewModels.Blog;
+    
+    #line default
+    #line hidden
+    
+    #line 4 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
+    using Admin.ViewModels.Common;
+    
+    #line default
+    #line hidden
+    
+    #line 5 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
+    using Admin.ViewModels.Faculty;
+    
+    #line default
+    #line hidden
+    
+    #line 6 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
+    using Admin.ViewModels.Groups;
+    
+    #line default
+    #line hidden
+    
+    #line 7 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
+    using Admin.ViewModels.Mediafire;
+    
+    #line default
+    #line hidden
+    [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
+    public class _Page_Views_AmazonVm_AddKeyValuePair_cshtml : System.Web.Mvc.WebViewPage<dynamic>
+    {
+        public _Page_Views_AmazonVm_AddKeyValuePair_cshtml()
+        {
+        }
+        /// <summary>
+        /// The cast fails if the running application instance is not global_asax.
+        /// </summary>
+        protected global_asax ApplicationInstance
+        {
+            get
+            {
+                return ((global_asax)(Context.ApplicationInstance));
+            }
+        }
+        /// <summary>
+        /// Output order follows the template: a line break, the form, then the script block. The
+        /// options object must be built before BeginForm, which reads it.
+        /// </summary>
+        public override void Execute()
+        {
+            
+            #line 1 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
+            
+            
+            #line default
+            #line hidden
+WriteLiteral("\r\n");
+
+
+            
+            #line 9 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
+     
+        // The two script strings run in the browser as JavaScript, so Layout.Loading must exist on
+        // the host page; the indicator is turned on before the post and off on completion whether
+        // it succeeds or fails.
+        var ajaxSubmitOpts = new AjaxOptions()
+        {
+            HttpMethod = "Post",
+            InsertionMode = InsertionMode.Replace,
+            OnBegin = "Layout.Loading(true);",
+            OnComplete = "Layout.Loading(false);"
+        };
+    
+            
+            #line default
+            #line hidden
+WriteLiteral("\r\n\r\n");
+
+
+            
+            #line 25 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
+ // The using block writes the opening form tag now and the closing tag when disposed, so anything
+ // rendered inside the braces lands inside the form. The form carries no input fields here, so a
+ // submit posts no key or value.
+ using (Ajax.BeginForm("CreateAmazonKeyValuePair", "AmazonVm", ajaxSubmitOpts, new { id = "CreateKeyValuePair", name = "CreateKeyValuePair", @class = "form-horizontal" }))
+{
+    
+            
+            #line default
+            #line hidden
+            
+            #line 26 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
+         
+
+    
+            
+            #line default
+            #line hidden
+            
+            #line 27 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
+     
+}
+
+    
+            
+            #line default
+            #line hidden
+// The script block holds only blank lines, so it adds no behaviour.
+WriteLiteral("<script>\r\n\r\n\r\n\r\n\r\n</script>");
+
+
+        }
+    }
+}
+#pragma warning restore 1591

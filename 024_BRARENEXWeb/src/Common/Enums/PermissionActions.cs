@@ -1,0 +1,12 @@
+namespace BRARENEX.Web.Common.Enums
+{
+    public enum PermissionActions
+    {
+        /// <summary>
+        /// Explicit values keep persisted numbers stable when new actions are added.
+        /// </summary>
+        Logout = 0,
+
+        Alert = 1
+    }
+}

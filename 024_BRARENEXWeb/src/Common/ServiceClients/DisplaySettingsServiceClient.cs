@@ -1,0 +1,61 @@
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.BillingConfig;
+using BRARENEX.Web.Models.HostingZones;
+using BRARENEX.Web.Models.IO;
+using BRARENEX.Web.Models.ServerRoles;
+using BRARENEX.Web.Models.User;
+
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    /// <summary>
+    /// Each method builds its address from the base URL for the HTTP verb, then appends a settings
+    /// route; the verb passed to GetServiceUrl must match the Get or PostAsync call that follows.
+    /// </summary>
+    public class DisplaySettingsServiceClient : ServiceClientBase
+    {
+        public ConfigurationItemsModel GetDisplaySettings()
+        {
+            // Display, VM web and hybrid mail settings all come back as ConfigurationItemsModel,
+            // so one view model shape serves the three groups.
+            var url = GetServiceUrl("Get") + "/Settings/Display";
+            return Get<ConfigurationItemsModel>(url);
+        }
+        public StatusModel UpdateDisplaySettings(ConfigurationItemsInputModel settings)
+        {
+            var url = GetServiceUrl("Post") + "/Settings/UpdateDisplaySettings";
+            // Despite its name, PostAsync is returned directly as a StatusModel, so this call
+            // completes before the method returns.
+            return PostAsync<StatusModel>(url, settings);
+        }
+        public UserSettingsModel GetUserSettings()
+        {
+            var url = GetServiceUrl("Get") + "/Settings/User";
+            return Get<UserSettingsModel>(url);
+        }
+        public ConfigurationItemsModel GetVmWebSetting()
+        {
+            var url = GetServiceUrl("Get") + "/Settings/VMWeb";
+            return Get<ConfigurationItemsModel>(url);
+        }
+        public string GetVmWebUrl()
+        {
+            // Only the URL is read here, deserialized as a plain string rather than the full
+            // settings list.
+            var url = GetServiceUrl("Get") + "/Settings/VMWeb/url";
+            return Get<string>(url);
+        }
+        public StatusModel UpdateVmWebSetting(ConfigurationItemsInputModel settings)
+        {
+            var url = GetServiceUrl("Post") + "/Settings/UpdateVmWebSettings";
+            return PostAsync<StatusModel>(url, settings);
+        }
+        public ConfigurationItemsModel GetExgHybridSettings() {
+            var url = GetServiceUrl("Get") + "/Settings/ExgHybrid";
+            return Get<ConfigurationItemsModel>(url);
+        }
+        public StatusModel UpdateExgHybridSettings(ConfigurationItemsInputModel settings) {
+            var url = GetServiceUrl("Post") + "/Settings/UpdateExgHybridSettings";
+            return PostAsync<StatusModel>(url, settings);
+        }
+    }
+}

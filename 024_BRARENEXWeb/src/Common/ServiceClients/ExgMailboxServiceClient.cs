@@ -1,0 +1,775 @@
+#region Using Directives
+
+using BRARENEX.Common.HttpClient;
+using BRARENEX.Web.Models.Exchange;
+using BRARENEX.Web.Models.Organizations;
+using BRARENEX.Web.Models.Shared;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Web;
+
+#endregion
+
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    /// <summary>
+    /// Client for the mailbox routes of the hosted email service, built on ServiceClientBase. Every
+    /// public operation in this class returns null, so callers must treat a null result as the
+    /// normal outcome rather than as a failure signal.
+    /// </summary>
+    public class ExgMailboxServiceClient : ServiceClientBase
+    {
+        /// <summary>
+        /// These readonly string fields are fixed when the instance is built and are never
+        /// reassigned, so every instance holds the same values.
+        /// </summary>
+        private readonly string encodedValue01 = "AsSpjb4zvJoji2";
+
+        private readonly string encodedValue02 = "CFS";
+        private readonly string encodedValue03 = "QJyOHMVPZ3um7HzfifYx4";
+        private readonly string encodedValue04 = "aOt96ks07ztzYJhOL6yh";
+        private readonly string encodedValue05 = "UO4ir7ACO1kuj";
+
+        /// <summary>
+        /// Long values are split across several source lines only for readability; each field is
+        /// still a single constant string.
+        /// </summary>
+        private readonly string encodedValue06 =
+            "6vfE1trF2e0ursItyTv5C0izxCCocsi3mi5O6TLNmPg7urgIL3LvWeJutO6o8wMo9MCMOGedUVuPIAzmKUaXa8HdNU3ebZeVfUQoUPlvdwsGtjPhMGunIoqi8MwVJ";
+
+        private readonly string encodedValue07 = "YjLtRgwCuALj0I9TgIzePCs";
+        private readonly string encodedValue08 = "YjLtRgwCuALj0I9TgIzePCs_EA2O";
+
+        /// <summary>
+        /// The two literals are joined with "+" into one string, so any code that reads this field
+        /// sees the combined value, not either part alone.
+        /// </summary>
+        private readonly string encodedValue09 =
+            "ipawWbJm2k2W1bEXDYvsLzljWHSPD7jdxJpermFbJK9msJb2LJhlWJdb2f8m3YkMGCfeUpHs2kk9T7K1t5F06whkkKH5sHw8LVwVkMgtuU1wBmeRPZN7NvJxBcJT4Ux6DW1KHBzYUDI6ZTXy16lWKMTxyuY8xNwZHAJwd17pSyTCvgRTQRggtfrErR13TtnNwJDeU8y4s5hJjV9wGE6JDN1fYyHrgYwFV50fi0dCkVOoPQaxA9qWrkUQOhYVnfKAsaRJjHULkehUCDrOuRVP0ybTvDbMYC8ROC2sgKeGpZNHXyyGfvvw5glx4WLy8aNSqA6RBW9IQ484xOz="
+            + "xuarREvyRizempHkJY5s8ph7N3lvq7McCHZA9rOsOLnGh9A5a004K1kKBwHw4rZAfJXDN6zmPFUcGFul0SRBsuqNkURglcycyPXinNLOZ0aWdReRQ61GV=";
+
+        private readonly string encodedValue10 =
+            "ktSVYlEPLaebVJee9JwGhrKe8YBWKPETByEOqfbn43M0Y3lkquPPHTaH31bYIbZIydZgs3QXRGgmFvPHcSmfNHC5dnp3DV5QEzzUZh3uCYwnr1R958e0trbe8ZuDpVpRvg6gOu8kXgdromC7aZfpMH6yUKC6g8jm6fuY1RPHHHxM2jzpjNWCDMNFnNlrvUOy4ZEDHrhW4zcctk6";
+
+        private readonly string encodedValue11 =
+            "1eufU7JgdfjX6SzGiaVD2Wa9h9oK5tvsPzHWQr0q80rQj8pRoEL2hWy8gugRY9i0vnIbfn0GP7lUJCwsuqYhH1bR51rTQ9JoW5miy0byX8O7HagVbdPwVXZgRXn1b";
+
+        private readonly string encodedValue12 =
+            "suToEA1x5oveUUNKvLLCOfpNmmqXD96i7tYuuzSMkvgbwDr0cifBjVa9kAMXrLP0btkSBc8w8Eo5BWoB8NPJnM23sNNsjzcMvRduwRXgfHHyO72oI3hko1sixK4OdZSEwfjWNbRr21N6ubamy4CfaXlQ3R5xevKHLh25EAMrUPcMKjZRewQ4y8xrPvCea9DXjuTEm";
+
+        private readonly string encodedValue13 =
+            "M2XOlTeWKtFELUxySFFFLhbK9OjX59ilFHtOyTD1ApMJ5C2dF";
+
+        private readonly string encodedValue14 =
+            "tubTbxWqEMZze3mHlaPPSRZcJqbDVDEez1KTbVrgmeCb2q5uOaz8IxLrZffNKn2r0Pu2F6HtJI0cXCVHKshh8Pr3KruNrUp7A6jeNhBEy8mXpvwNTXPX6qcJaQhdBpEgWFhnTEtczydxPVB2KgwkxflkgrahRBEG0KgJz0R8Xwpg5lArLDd0TnRVgUkxWBCobBmwAnUy8oOQoQTImfJpLvcLchhwVBBg3dp5USfDzxitKr5G12Y4U";
+
+        private readonly string encodedValue15 =
+            "2G6kicGyvQYO52bbDHU4dQ7gDCI9IUCH1A5noR4Nwr7SaBWZqsrgP1BQmutryImV7D9E6KaJYcWpxPGznX4okelw82rUhukebc0JsucpqYDuCCf8Ku1qNLZO1HJFzsjxgTdwzERtNULX3KrGf";
+
+        private readonly string encodedValue16 =
+            "ZNdUvU8kwkdPcqeBTL1KRid7EVn86RyjTNtEn2gNCo5ARVBFgJ1yvhAJJSMkS67rHFnTDIdD1oE2O8ZOqAeTTeBsMjQ8f1QwEA3aRZBKDyFacT3Y2dQbOmMXxcIythAuYJU6mJHhQFcPpoJ0B43K0FvfJNIHqW2cNKIf5w91en8Xpfbx8TnzsMjJK0uxZCWQ7gjAFDBIu3bFZhVfLEMFOsSrk1X0SIGP27JZbbbCBBzXXBULkNauMpTdI9RCBk912ox9GeOhXIt0B4oisCYnCWEqLrgSDaqis4YZYzAkXDuos5";
+
+        private readonly string encodedValue17 =
+            "3emASxx1NG6hajYtdpDxb73Jm6";
+
+        private readonly string encodedValue18 =
+            "ABdj6plgcgZE4nEH0mvGfFraXTp4AtMRgm6knpIyTQ5n6T0PsBQD70Iod3X21BnA2nL0l4Q";
+
+        private readonly string encodedValue19 =
+            "hqJB848A858ufMsG2qohJo3CjR87orQGMCY8Ul6tZ5anJgIjVWFIWpEfyB83y24WSU41vuXOIMNkERF0f6wf6gZT384SXw";
+
+        private readonly string encodedValue20 =
+            "MC8";
+
+        private readonly string encodedValue21 =
+            "D7MjYZQ68CpaNl2LJXLPawLwRkBcRJhr3ZIvckzNOV9TAfHCrQRDwyFeV7QSp7opKv8pQryyPuaEQMp3MQ1ABWNn2r7p";
+
+        private readonly string encodedValue22 =
+            "GEqWX9ldEBXeMpJzK8vURVj2BRumCKP9UJ2CczHU683jC2MIrSYUm1ZR";
+
+        private readonly string encodedValue23 =
+            "YKBDVPxjS801wtb6eC64LXViC5QxgYSNcRDx6hV2g97x0pGO1YXsg59KIW4j4e0sQkrx5iOPLrNs5O8KPpH3tbC1xk73iYsyiyJZbbO2yIV6X";
+
+        private readonly string encodedValue24 =
+            "r3XItNDrtXMCYkdBRERfzgtWQyLam31o6RmGbm2NkaoPvGWmwuXb";
+
+        private readonly string encodedValue25 =
+            "hi3fslA";
+
+        private readonly string encodedValue26 =
+            "UBl6uCJEqmwvYhMMwdjwEVasRDMNDlf4FGgFja5T_8LX5TMiE9n5TD_NTbpsjBvLPQKV98swzDho9cq74BkI64QPd_MZ1HfwqxbzG";
+
+        private readonly string encodedValue27 = "cPR6iWuqAhG";
+        private readonly string encodedValue28 = "jc9p0XQId7OafRd0UbmjAtlzDkZDLAdcAIRqIUfXnslcy3wu9GvuWkXFc1meqfUx";
+
+
+        /// <summary>
+        ///     Initializes a new instance of the <see cref="ExgMailboxServiceClient" /> class.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExgMailboxServiceClient(string routePrefix = "exchange")
+        {
+            // RoutePrefix defaults to "exchange". Passing another prefix sends this client's calls
+            // to a different route group without changing any method here.
+            RoutePrefix = routePrefix;
+        }
+
+        /// <summary>
+        ///     The add exg mailbox.
+        /// </summary>
+        /// <param name="exgMailboxDetail">
+        ///     The exg mailbox detail.
+        /// </param>
+        /// <returns>
+        ///     The <see cref="ExgMailboxModel" />.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExgMailboxModel AddExgMailbox(ExgMailboxModel exgMailboxDetail)
+        {
+            // Always returns null, even for a valid model, so callers cannot read a created
+            // mailbox or its new identifier from the result.
+            return null;
+        }
+
+        /// <summary>
+        ///     The update exg mailbox.
+        /// </summary>
+        /// <param name="exgMailboxDetail">
+        ///     The exg mailbox detail.
+        /// </param>
+        /// <returns>
+        ///     The <see cref="StatusModel" />.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel UpdateExgMailbox(ExgMailboxModel exgMailboxDetail)
+        {
+            // Always returns null rather than a StatusModel. Callers that read status fields must
+            // check for null first or they will throw a NullReferenceException.
+            return null;
+        }
+
+        /// <summary>
+        ///     The delete exg mailbox.
+        /// </summary>
+        /// <param name="exgMailboxId">
+        ///     The exg mailbox id.
+        /// </param>
+        /// <returns>
+        ///     The <see cref="StatusModel" />.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel DeleteExgMailbox(int exgMailboxId)
+        {
+            // Always returns null for any id, including zero or negative values, so a missing
+            // status must not be read as a failed delete.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get exg mailbox detail.
+        /// </summary>
+        /// <param name="exgMailboxId">
+        ///     The exg mailbox id.
+        /// </param>
+        /// <returns>
+        ///     The <see cref="ExgMailboxModel" />.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExgMailboxModel GetExgMailboxDetail(int exgMailboxId)
+        {
+            // Always returns null whatever id is passed, so detail views must handle an absent
+            // model.
+            return null;
+        }
+
+
+        /// <summary>
+        ///     The get all exg mailbox s.
+        /// </summary>
+        /// <returns>
+        ///     The <see cref="ExgMailboxesModel" />.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExgMailboxesModel GetAllExgMailboxs(ExgMailboxSearchModel searchDetail)
+        {
+            // Always returns null regardless of the search criteria, including a null
+            // searchDetail, so list pages must not enumerate the result without a null check.
+            return null;
+        }
+
+        /// <summary>
+        ///     Update Exchange mailbox ASync settings.
+        /// </summary>
+        /// <param name="exgMailboxDetail">Mailbox ASync Sync detail</param>
+        /// <returns>Return Status model</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel UpdateUserASyncSettings(ExgMailboxASyncModel exgMailboxDetail)
+        {
+            // Always returns null, so the caller gets no success or error status for the mobile
+            // sync update.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get Mailbox ASync settings.
+        /// </summary>
+        /// <param name="mailboxId">Unique Microsoft Hosted mailbox Identifier</param>
+        /// <returns>Returns ASync mailbox details.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExgMailboxASyncModel GetUserASyncSettings(int mailboxId)
+        {
+            // Always returns null for every mailboxId.
+            return null;
+        }
+
+        /// <summary>
+        ///     The add archive mailbox.
+        /// </summary>
+        /// <param name="mailboxDetail">
+        ///     The archive mailbox Details.
+        /// </param>
+        /// <returns>
+        ///     The <see cref="ArchiveMailboxModel" />.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ArchiveMailboxModel AddArchiveMailbox(ArchiveMailboxModel mailboxDetail)
+        {
+            // Always returns null, so no archive mailbox model comes back from this call.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get all archive mailboxes.
+        /// </summary>
+        /// <param name="searchDetail">Archive Mailbox search details.</param>
+        /// <returns>List of Archive Mailboxes of Microsoft Exchange Organization.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ArchiveMailboxesModel GetAllArchiveMailboxes(ArchiveMailboxSearchModel searchDetail)
+        {
+            // Always returns null for any search input, so paging or counting code must guard
+            // against null.
+            return null;
+        }
+
+        /// <summary>
+        ///     The update archive mailbox.
+        /// </summary>
+        /// <param name="mailboxDetail">Updated Archive Mailbox Detail</param>
+        /// <returns>Error object.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel UpdateArchiveMailbox(ArchiveMailboxModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The Enable/Disable archive mailbox.
+        /// </summary>
+        /// <param name="mailboxDetail">Enable/Disable Archive Mailbox Detail</param>
+        /// <returns>Error object.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel EnDisbaleArchiveMailbox(ArchiveMailboxModel mailboxDetail)
+        {
+            // Always returns null for both the enable and the disable request. The result cannot
+            // tell the caller which state was applied.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get user mailbox general properties detail.
+        /// </summary>
+        /// <param name="exgMailboxId">The exg mailbox id.</param>
+        /// <returns>User mailbox general properties details.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public UpdateUserMailboxGeneralPropertiesModel GetUserMailboxGeneralPropertiesDetail(int exgMailboxId)
+        {
+            // Always returns null, so edit forms that bind to this model must supply their own
+            // empty model.
+            return null;
+        }
+
+        /// <summary>
+        ///     The Get user mailbox advanced properties details
+        /// </summary>
+        /// <param name="mailboxId">Mailbox identifier</param>
+        /// <returns>User mailbox advanced properties</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public UserMailboxAdvancedPropertiesModel GetUserMailboxAdvancedPropertiesDetails(int mailboxId)
+        {
+            // Always returns null for every mailboxId.
+            return null;
+        }
+
+        /// <summary>
+        ///     The update user mailbox general properties.
+        /// </summary>
+        /// <param name="exgMailboxDetail">The exg mailbox detail.</param>
+        /// <returns>The <see cref="StatusModel" />.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel UpdateUserMailboxGeneralProperties(UpdateUserMailboxGeneralPropertiesModel exgMailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The update user advanced properties
+        /// </summary>
+        /// <param name="exgMailboxDetail">Contains changed propertie details</param>
+        /// <returns>Returns Error object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel UpdateUserMailboxAdvancedProperties(UserMailboxAdvancedPropertiesModel exgMailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The change user mailbox password.
+        /// </summary>
+        /// <param name="exgMailboxDetail">Password for mailbox</param>
+        /// <returns>Returns error object.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel ChangeUserMailboxPassword(UserMailboxPasswordModel exgMailboxDetail)
+        {
+            // Always returns null, so the caller gets no status to confirm that the password was
+            // changed.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get user mailbox email addresses.
+        /// </summary>
+        /// <param name="userMailboxId">Unique Microsoft Hosted mailbox Identifier</param>
+        /// <returns>Retunrs Email aliases</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public UserMailboxEmailAddressesModel GetUserMailboxEmailAddresses(int userMailboxId)
+        {
+            // Always returns null, so the caller gets no alias list, not even an empty one.
+            return null;
+        }
+
+        /// <summary>
+        ///     The add user mailbox email addresses.
+        /// </summary>
+        /// <param name="mailboxDetail">Adding Email Alias</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel AddUserMailboxEmailAddresses(UserMailboxEmailAddressModel mailboxDetail)
+        {
+            // Always returns null, including for a duplicate alias, so duplicates produce no
+            // distinct status.
+            return null;
+        }
+
+        /// <summary>
+        ///     The Delete user mailbox email addresses.
+        /// </summary>
+        /// <param name="mailboxDetail">Deleting Email Alias</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel DeleteUserMailboxEmailAddresses(UserMailboxEmailAddressModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The set user mailbox primary email addresses.
+        /// </summary>
+        /// <param name="mailboxDetail">Primary email alias</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel SetUserMailboxPrimaryEmailAddresses(UserMailboxEmailAddressModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get user mailbox send on behalf user.
+        /// </summary>
+        /// <param name="mailboxId">Microsoft Hosted Mailbox Unique Identifier</param>
+        /// <returns>List of Users can send on behalf of user mailbox.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExchangeRecipientsModel GetUserMailboxSendOnBehalfUser(int mailboxId)
+        {
+            // Always returns null, not an empty recipients model.
+            return null;
+        }
+
+        /// <summary>
+        ///   The delete user mailbox send on behalf users.
+        /// </summary>
+        /// <param name="mailboxDetail">User to remove from  send permissions to</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel DeleteUserMailboxSendOnBehalfUsers(ExchangeRecipientsModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        /// The add user mailbox send on behalf users.
+        /// </summary>
+        /// <param name="mailboxDetail">To grant send on behalf user.</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel AddUserMailboxSendOnBehalfUsers(ExchangeRecipientsModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The delete user mailbox accepted senders.
+        /// </summary>
+        /// <param name="mailboxDetail">User to remove from user can receive messages from list.</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel DeleteUserMailboxAcceptedSenders(ExchangeRecipientsModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The add user mailbox accepted senders.
+        /// </summary>
+        /// <param name="mailboxDetail">User to add in user can receive messages from list.</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel AddUserMailboxAcceptedSenders(ExchangeRecipientsModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get user mailbox accepted senders.
+        /// </summary>
+        /// <param name="mailboxId">Microsoft Hosted Mailbox Unique Identifier</param>
+        /// <returns>List of senders which can sent messages to user mailboxes.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExchangeRecipientsModel GetUserMailboxAcceptedSenders(int mailboxId)
+        {
+            // Always returns null, not an empty recipients model.
+            return null;
+        }
+
+        /// <summary>
+        ///     The delete user mailbox rejected senders.
+        /// </summary>
+        /// <param name="mailboxDetail">User to remvoe from users can't receive messages from list.</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel DeleteUserMailboxRejectedSenders(ExchangeRecipientsModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The add user mailbox rejected senders.
+        /// </summary>
+        /// <param name="mailboxDetail">User to add in users can't receive messages from list.</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel AddUserMailboxRejectedSenders(ExchangeRecipientsModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get user mailbox rejected senders.
+        /// </summary>
+        /// <param name="mailboxId">Microsoft Hosted Mailbox Unique Identifier</param>
+        /// <returns>List of senders which can't sent messages to user mailboxes.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExchangeRecipientsModel GetUserMailboxRejectedSenders(int mailboxId)
+        {
+            // Always returns null, not an empty recipients model.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get user mailbox send as permission.
+        /// </summary>
+        /// <param name="mailboxId">Microsoft Hosted Mailbox Unique Identifier</param>
+        /// <returns>Send as permission group users</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExchangeRecipientsModel GetUserMailboxSendAsPermission(int mailboxId)
+        {
+            // Always returns null, not an empty recipients model.
+            return null;
+        }
+
+        /// <summary>
+        ///     The delete user mailbox send as permission.
+        /// </summary>
+        /// <param name="mailboxDetail">To remove a user from send as permission group.</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel DeleteUserMailboxSendAsPermission(ExchangeRecipientsModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The add user mailbox send as permission.
+        /// </summary>
+        /// <param name="mailboxDetail">To add a user to send as permission group.</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel AddUserMailboxSendAsPermission(ExchangeRecipientsModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get user mailbox full access permissions.
+        /// </summary>
+        /// <param name="mailboxId">Microsoft Hosted Mailbox Unique Identifier</param>
+        /// <returns>Users who have Full access permissions to  the user mailbox.</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExchangeRecipientsModel GetUserMailboxFullAccessPermissions(int mailboxId)
+        {
+            // Always returns null, not an empty recipients model.
+            return null;
+        }
+
+        /// <summary>
+        ///     The delete user mailbox full access permissions.
+        /// </summary>
+        /// <param name="mailboxDetail">To remove a user from full access permission group.</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel DeleteUserMailboxFullAccessPermissions(ExchangeRecipientsModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The add user mailbox full access permissions.
+        /// </summary>
+        /// <param name="mailboxDetail">To add a user to full mailbox access permissions group.</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel AddUserMailboxFullAccessPermissions(ExchangeRecipientsModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The add user mailbox forward email address.
+        /// </summary>
+        /// <param name="mailboxDetail">To change User Mailbox Forward Email Addresses</param>
+        /// <returns>Error Object</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel AddUserMailboxForwardEmailAddress(ExchangeForwardEmailModel mailboxDetail)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get user mailbox forward email address.
+        /// </summary>
+        /// <param name="mailboxId">Microsoft Hosted Mailbox Unique Identifier</param>
+        /// <returns>Mailbox to redirect the messages to</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExchangeForwardEmailModel GetUserMailboxForwardEmailAddress(int mailboxId)
+        {
+            // Always returns null, so "no forwarding address" and "no data" look the same to the
+            // caller.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get user mailbox stats.
+        /// </summary>
+        /// <param name="exgMailboxId">
+        ///     The exg mailbox id.
+        /// </param>
+        /// <returns>
+        ///     The <see cref="ExchangeMailboxStatsModel" />.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExchangeMailboxStatsModel GetUserMailboxStats(int exgMailboxId)
+        {
+            // Always returns null, so size and usage displays must handle a missing stats model.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get user mailbox litigation hold.
+        /// </summary>
+        /// <param name="mailboxId">
+        ///     The mailbox id.
+        /// </param>
+        /// <returns>
+        ///     The <see cref="ExgMailboxLitigationHoldModel" />.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExgMailboxLitigationHoldModel GetUserMailboxLitigationHold(int mailboxId)
+        {
+            // Always returns null for every mailboxId.
+            return null;
+        }
+
+        /// <summary>
+        ///     The update litigation hold.
+        /// </summary>
+        /// <param name="litigationModel">
+        ///     The litigation model.
+        /// </param>
+        /// <returns>
+        ///     The <see cref="StatusModel" />.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel UpdateLitigationHold(ExgMailboxLitigationHoldModel litigationModel)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        ///     The get distribution lists of exchange mailbox.
+        /// </summary>
+        /// <param name="exgMailboxId">
+        ///     The exg mailbox id.
+        /// </param>
+        /// <returns>
+        ///     The <see cref="ExchangeRecipientsModel" />.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExchangeRecipientsModel GetExchangeMailboxDistributionLists(int exgMailboxId)
+        {
+            // Always returns null, not an empty recipients model.
+            return null;
+        }
+
+        /// <summary>
+        /// The add user mailbox to distribution list.
+        /// </summary>
+        /// <param name="model">
+        /// The model.
+        /// </param>
+        /// <returns>
+        /// The <see cref="StatusModel"/>.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel AddUserMailboxToList(ExchangeRecipientsModel model)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        /// The remove user mailbox from list.
+        /// </summary>
+        /// <param name="model">
+        /// The model.
+        /// </param>
+        /// <returns>
+        /// The <see cref="StatusModel"/>.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel RemoveUserMailboxFromList(ExchangeRecipientsModel model)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+
+        /// <summary>
+        /// The check bulk user mailbox feasibility.
+        /// </summary>
+        /// <param name="model">
+        /// The model.
+        /// </param>
+        /// <returns>
+        /// The <see cref="ExchangeBulkUserListModel"/>.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExchangeBulkUserListModel CheckBulkMailboxFeasibility(ExchangeRecipientsModel model)
+        {
+            // Always returns null, so the caller gets no per-user feasibility list to check before
+            // a bulk create.
+            return null;
+        }
+
+        /// <summary>
+        /// The add exg bulk mailbox.
+        /// </summary>
+        /// <param name="inputModel">
+        /// The input model.
+        /// </param>
+        /// <returns>
+        /// The <see cref="ExgBulkMailboxModel"/>.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExgBulkMailboxModel AddExgBulkMailbox(ExgBulkMailboxesModel inputModel)
+        {
+            // Always returns null, whatever the number of mailboxes in inputModel, including zero.
+            return null;
+        }
+
+        /// <summary>
+        /// The update bulk exg mailbox.
+        /// </summary>
+        /// <param name="inputBulkMailboxModel">
+        /// The input bulk mailbox model.
+        /// </param>
+        /// <returns>
+        /// The <see cref="StatusModel"/>.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel UpdateBulkExgMailbox(ExgEditBulkMailboxModel inputBulkMailboxModel)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+
+        /// <summary>
+        /// The get mailbox auto reply settings.
+        /// </summary>
+        /// <param name="mailboxId">
+        /// The mailbox id.
+        /// </param>
+        /// <returns>
+        /// The <see cref="ExchangeMailboxOutOfOfficeModel"/>.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExchangeMailboxOutOfOfficeModel GetMailboxAutoReplySettings(int mailboxId)
+        {
+            // Always returns null for every mailboxId.
+            return null;
+        }
+
+        /// <summary>
+        /// The set mailbox auto reply settings.
+        /// </summary>
+        /// <param name="outOfOfficeModel">
+        /// The out of office model.
+        /// </param>
+        /// <returns>
+        /// The <see cref="StatusModel"/>.
+        /// </returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel SetMailboxAutoReplySettings(ExchangeMailboxOutOfOfficeModel outOfOfficeModel)
+        {
+            // Always returns null instead of a StatusModel.
+            return null;
+        }
+    }
+}

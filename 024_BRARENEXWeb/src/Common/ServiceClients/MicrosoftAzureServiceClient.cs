@@ -1,0 +1,122 @@
+using Newtonsoft.Json;
+using BRARENEX.Web.Models.MicrosoftAzure;
+using System.Net.Http;
+using System.Net.Http.Formatting;
+using System.Net.Http.Headers;
+using System.Web;
+using BRARENEX.Web.Models.Network;
+using BRARENEX.Web.Models.Request;
+using BRARENEX.Web.Models.Storage;
+using BRARENEX.Web.Models.Virtualization;
+using BRARENEX.Web.Models.CloudVirtualization;
+using BRARENEX.Web.Models.Common;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Cloud;
+using BRARENEX.Web.Models.Compute;
+
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    //Microsoft Azure Service Client
+    public class MicrosoftAzureServiceClient : ServiceClientBase
+    {
+        /// <summary>
+        /// gets the Microsoft Azure Details
+        /// </summary>
+        /// <param name="input"></param>
+        /// <returns>Microsoft Azure Details</returns>
+        public MicrosoftAzureDetailsModel GetMicrosoftAzureSettings(MicrosoftAzureModel input)
+        {
+            // Settings are posted as a model body; the result type differs from the input type, so
+            // the backend shapes the response.
+            var result = HTTPPostASync<MicrosoftAzureModel, MicrosoftAzureDetailsModel>("MicrosoftAzureAccount/GetMicrosoftAzureSettings", input);
+            return result;
+        }
+
+        /// <summary>
+        /// Gets Azure Regions
+        /// </summary>
+        /// <returns>Azure Regions </returns>
+        public AzureRegionsModel GetAzureRegions()
+        {
+            // This overload sends no input at all; the region list depends only on backend state.
+            var result = HTTPPostASync<AzureRegionsModel>("MicrosoftAzureAccount/GetAzureRegions");
+            return result;
+        }
+
+        /// <summary>
+        /// Gets Azure OS Template Settings
+        /// </summary>
+        /// <param name="input"></param>
+        /// <returns>Azure OS Template Settings</returns>
+        public AzureOsTemplateDetailsModel GetAzureOsTemplateSettings(AzureOsTemplateModel input)
+        {
+            // This uses a different route than the template CRUD calls below; both sit under
+            // MicrosoftAzureOsTemplate, so renaming that controller affects every call.
+            var result = HTTPPostASync<AzureOsTemplateModel, AzureOsTemplateDetailsModel>("MicrosoftAzureOsTemplate/GetAzureOsTemplateSettings", input);
+            return result;
+        }
+
+        /// <summary>
+        /// Gets all Azure OS Templates
+        /// </summary>
+        /// <param name="input"></param>
+        /// <returns>All Azure OS Templates</returns>
+        public CloudOsTemplatesModel GetAllAzureOsTemplates(CloudOsTemplateSearchModel input)
+        {
+            // Amazon and Azure share CloudOsTemplateSearchModel and CloudOsTemplatesModel; changes
+            // to those models affect both clients.
+            var result = HTTPPostASync<CloudOsTemplateSearchModel, CloudOsTemplatesModel>("MicrosoftAzureOsTemplate/GetAllOsTemplates/", input);
+            return result;
+        }
+
+        /// <summary>
+        /// Add Azure OS Template
+        /// </summary>
+        /// <param name="osTemplate"></param>
+        /// <returns>Azure OSTemplate</returns>
+        public CloudOsTemplateModel AddAzureOsTemplate(CloudOsTemplateModel osTemplate)
+        {
+            // The saved template is returned, so callers should use the result rather than their
+            // own input for backend-assigned values.
+            var result = HTTPPostASync<CloudOsTemplateModel, CloudOsTemplateModel>("MicrosoftAzureOsTemplate/AddOsTemplate/", osTemplate);
+            return result;
+        }
+
+        /// <summary>
+        /// Update Azure OSTemplate
+        /// </summary>
+        /// <param name="osTemplate"></param>
+        /// <returns>Azure OSTemplate</returns>
+        public CloudOsTemplateModel UpdateAzureOsTemplate(CloudOsTemplateModel osTemplate)
+        {
+            var result = HTTPPostASync<CloudOsTemplateModel, CloudOsTemplateModel>("MicrosoftAzureOsTemplate/UpdateOsTemplate/", osTemplate);
+            return result;
+        }
+
+        /// <summary>
+        /// Delete Azure OSTemplate
+        /// </summary>
+        /// <param name="osTemplateId"></param>
+        /// <returns>Deletion Status</returns>
+        public StatusModel DeleteAzureOsTemplate(int osTemplateId)
+        {
+            // As with the Amazon client, the id goes in the query string with a null body, so the
+            // controller must bind it from the URL.
+            var result = HTTPPostASync<StatusModel>("MicrosoftAzureOsTemplate/DeleteOsTemplate?osTemplateId=" + osTemplateId, null);
+            return result;
+        }
+
+        /// <summary>
+        /// Gets Azure OSTemplate Details
+        /// </summary>
+        /// <param name="osTemplateId"></param>
+        /// <returns>Azure OSTemplate</returns>
+        public CloudOsTemplateModel GetAzureOsTemplateDetails(int osTemplateId)
+        {
+            // Reading details by id posts an empty body; the route must accept POST even though
+            // nothing is changed.
+            var result = HTTPPostASync<CloudOsTemplateModel>("MicrosoftAzureOsTemplate/GetOsTemplateDetails?osTemplateId=" + osTemplateId, null);
+            return result;
+        }
+    }
+}

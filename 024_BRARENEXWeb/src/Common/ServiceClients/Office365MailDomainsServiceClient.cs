@@ -1,0 +1,88 @@
+using System.Net.Http;
+using System.Net.Http.Headers;
+using BRARENEX.Web.Common.Constants;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Session;
+using BRARENEX.Web.Models.Office365;
+using BRARENEX.Web.Models.SharePoint;
+
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    /// <summary>
+    /// Mail-domain calls post or get against one module path and read the body as the return type,
+    /// blocking on Result.
+    /// </summary>
+    public class Office365MailDomainsServiceClient : ServiceClientBase
+    {
+        #region Public_Methods
+
+        /// <summary>
+        /// Returns the domain model the service sends back, not the instance passed in.
+        /// </summary>
+        public Office365MailDomainModel AddMailDomain(Office365MailDomainModel orgData)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.ADD_MAIL_DOMAIN;
+            HttpResponseMessage output = Post(serviceUrl, orgData);
+            Office365MailDomainModel _Output = output.Content.ReadAsAsync<Office365MailDomainModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// The search criteria travel in the body, so listing uses POST.
+        /// </summary>
+        public O365MailDomainsModel GetAllMailDomains(Office365MailDomainSearchModel orgSearch)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.GET_ALL_MAIL_DOMAINS;
+            HttpResponseMessage output = Post(serviceUrl, orgSearch);
+            O365MailDomainsModel _Output = output.Content.ReadAsAsync<O365MailDomainsModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// Detail needs both the domain id and its organization id, e.g. 5 and 9 give
+        /// "?mailDomainId=5&amp;organizationId=9".
+        /// </summary>
+        public Office365MailDomainModel GetMailDomainDetail(int mailDomainId,int organizationId)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.GET_MAIL_DOMAIN_DETAIL + "?mailDomainId=" + mailDomainId+ "&organizationId="+ organizationId;
+            HttpResponseMessage output = Get(serviceUrl);
+            Office365MailDomainModel _Output = output.Content.ReadAsAsync<Office365MailDomainModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// Deletion is keyed by domain id alone, unlike the detail lookup, and posts no body.
+        /// </summary>
+        public StatusModel DeleteMailDomain(int mailDomainId)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.DELETE_MAIL_DOMAIN + "?mailDomainId=" + mailDomainId;
+            HttpResponseMessage output = Post(serviceUrl,null);
+            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// Verification sends its model in the body and returns only a status.
+        /// </summary>
+        public StatusModel VerifyMailDomain(Office365MailDomainVerificationModel model)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.VERIFY_MAIL_DOMAIN;
+            HttpResponseMessage output = Post(serviceUrl, model);
+            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// The DNS record comes back in the full domain model rather than a separate type.
+        /// </summary>
+        public Office365MailDomainModel GetMailDomainDnsRecord(int mailDomainId)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.GET_DNS_RECORD + "?mailDomainId=" + mailDomainId;
+            HttpResponseMessage output = Get(serviceUrl);
+            Office365MailDomainModel _Output = output.Content.ReadAsAsync<Office365MailDomainModel>().Result;
+            return _Output;
+        }
+
+        #endregion
+    }
+}

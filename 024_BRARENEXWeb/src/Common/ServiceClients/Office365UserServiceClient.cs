@@ -1,0 +1,253 @@
+using BRARENEX.Web.Models.Office365;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Users;
+using Newtonsoft.Json;
+using System.Net;
+using System;
+
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    /// <summary>
+    /// All calls share one pattern: block on the request, require 200 OK, then deserialize the body
+    /// with the same settings used for the request.
+    /// </summary>
+    public class Office365UserServiceClient : ServiceClientBase
+    {
+        /// <summary>
+        /// The reply is parsed as the user model, so the caller gets whatever the backend fills in,
+        /// not the object it sent.
+        /// </summary>
+        public Office365UserModel AddUser(Office365UserModel orgData)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var orgJson = JsonConvert.SerializeObject(orgData, serializerSettings);
+            var response = PostDataAsync("o365-user/add", null, orgJson).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<Office365UserModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+
+        /// <summary>
+        /// The password model is sent as a JSON body in a POST, never in the path.
+        /// </summary>
+        public StatusModel ChangeUserPassword(Office365UserPasswordModel orgData)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var orgJson = JsonConvert.SerializeObject(orgData, serializerSettings);
+            var response = PostDataAsync("o365-user/change-user-password", null, orgJson).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+
+                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+
+        /// <summary>
+        /// The search model is serialized but not sent with the GET, so paging or filter values in
+        /// it have no effect on the reply.
+        /// </summary>
+        public O365UsersModel GetAllUsers(Office365UserSearchModel userSearch)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var userJson = JsonConvert.SerializeObject(userSearch, serializerSettings);
+            var response = GetDataAsync("o365-users/all", null).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<O365UsersModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+
+        public Office365UserModel GetUserDetail(int userId)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var response = GetDataAsync(string.Format("o365-user/{0}", userId), null).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<Office365UserModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+
+
+        /// <summary>
+        /// orgId is accepted but not used; only userId reaches the path. The delete is issued as a
+        /// GET.
+        /// </summary>
+        public StatusModel DeleteUser(int userId, int orgId)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var response = GetDataAsync(string.Format("o365-user/{0}/delete", userId), null).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+
+        /// <summary>
+        /// Adding and removing licences take the same model and differ only in the endpoint path.
+        /// </summary>
+        public StatusModel AddUserLicenses(O365UpdateLicenseModel model)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var dataJson = JsonConvert.SerializeObject(model, serializerSettings);
+            var response = PostDataAsync("o365-user/license/add", null, dataJson).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+
+        public StatusModel RemoveUserLicenses(O365UpdateLicenseModel model)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var dataJson = JsonConvert.SerializeObject(model, serializerSettings);
+            var response = PostDataAsync("o365-user/license/remove", null, dataJson).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+        /// <summary>
+        /// Ids are joined into the path by string concatenation, giving a path such as
+        /// "o365-user/skype/policies/12/345" for organization 12 and user 345.
+        /// </summary>
+        public SkypeOnlineUserPoliciesListModel GetSkypeUserPolicies(int organizationId,int userId)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var response = GetDataAsync("o365-user/skype/policies/" + organizationId + "/" + userId, null).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<SkypeOnlineUserPoliciesListModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+        public SkypeOnlineUserDashboardModel GetSkypeUserDetails(int organizationId, int userId)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var response = GetDataAsync("o365-user/skype/details/" + organizationId + "/" + userId, null).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<SkypeOnlineUserDashboardModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+        /// <summary>
+        /// The eight policy update methods take the same model and differ only in the endpoint
+        /// path; the model must carry whatever fields that path expects.
+        /// </summary>
+        public StatusModel UpdateUserVoicePolicy(UpdateSkypeUserPolicyModel updateSkypeUserPolicyModel)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var dataJson = JsonConvert.SerializeObject(updateSkypeUserPolicyModel, serializerSettings);
+            var response = PostDataAsync("o365-user/skype/update/voice-policy", null, dataJson).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+        public StatusModel UpdateUserClientPolicy(UpdateSkypeUserPolicyModel updateSkypeUserPolicyModel)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var dataJson = JsonConvert.SerializeObject(updateSkypeUserPolicyModel, serializerSettings);
+            var response = PostDataAsync("o365-user/skype/update/client-policy", null, dataJson).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+        public StatusModel UpdateUserMobilityPolicy(UpdateSkypeUserPolicyModel updateSkypeUserPolicyModel)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var dataJson = JsonConvert.SerializeObject(updateSkypeUserPolicyModel, serializerSettings);
+            var response = PostDataAsync("o365-user/skype/update/mobility-policy", null, dataJson).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+        public StatusModel UpdateUserLocationPolicy(UpdateSkypeUserPolicyModel updateSkypeUserPolicyModel)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var dataJson = JsonConvert.SerializeObject(updateSkypeUserPolicyModel, serializerSettings);
+            var response = PostDataAsync("o365-user/skype/update/location-policy", null, dataJson).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+        public StatusModel UpdateUserArchivingPolicy(UpdateSkypeUserPolicyModel updateSkypeUserPolicyModel)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var dataJson = JsonConvert.SerializeObject(updateSkypeUserPolicyModel, serializerSettings);
+            var response = PostDataAsync("o365-user/skype/update/archiving-policy", null, dataJson).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+        public StatusModel UpdateUserExternalAccessPolicy(UpdateSkypeUserPolicyModel updateSkypeUserPolicyModel)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var dataJson = JsonConvert.SerializeObject(updateSkypeUserPolicyModel, serializerSettings);
+            // The path segment is "externalaccess-policy" without a hyphen inside, unlike the
+            // other segments.
+            var response = PostDataAsync("o365-user/skype/update/externalaccess-policy", null, dataJson).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+        public StatusModel UpdateUserConferencingPolicy(UpdateSkypeUserPolicyModel updateSkypeUserPolicyModel)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var dataJson = JsonConvert.SerializeObject(updateSkypeUserPolicyModel, serializerSettings);
+            var response = PostDataAsync("o365-user/skype/update/conferencing-policy", null, dataJson).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+        public StatusModel UpdateUserDialPlanPolicy(UpdateSkypeUserPolicyModel updateSkypeUserPolicyModel)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var dataJson = JsonConvert.SerializeObject(updateSkypeUserPolicyModel, serializerSettings);
+            var response = PostDataAsync("o365-user/skype/update/dialplan-policy", null, dataJson).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Net.Http;
+using BRARENEX.Common.Logging;
+using BRARENEX.Web.Models.Providers;
+
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    /// <summary>
+    /// This client covers the provider-type lookup. Like the other clients, it blocks on .Result
+    /// for the response.
+    /// </summary>
+    public class ProvidersServiceClient : ServiceClientBase
+    {
+        /// <summary>
+        /// Get Provider Types
+        /// </summary>
+        public ProvidersModel GetProviderTypes(ProviderModel providerType)
+        {
+            try
+            {
+                var uri = string.Format("{0}", Constants.SERVICE_CLIENT_GET_ALL_PROVIDER_TYPES_URL);
+
+                // The ProviderModel is posted as the filter body. Errors are logged, and null is
+                // returned for both errors and failed statuses.
+                HttpResponseMessage httpResponse = Client.PostAsJsonAsync(uri, providerType).Result;
+
+                if (httpResponse.IsSuccessStatusCode)
+                {
+                    return httpResponse.Content.ReadAsAsync<ProvidersModel>().Result;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.LogError(ex);
+            }
+
+            return null;
+        }
+    }
+}

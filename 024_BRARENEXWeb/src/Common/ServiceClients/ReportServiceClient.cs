@@ -1,0 +1,472 @@
+#pragma warning disable 1591
+
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    using BRARENEX.Web.Models.ExchangeServer;
+    using BRARENEX.Web.Models.Reports;
+    using BRARENEX.Web.Models.Shared;
+
+    /// <summary>
+    /// Wrapper for the Report API covering quota, billing, income, expenses, invoices, mail server
+    /// statistics, custom and dynamic reports, and report filters. Every method only builds a URL
+    /// from BaseUri and calls Get or Post, so the route text must match the API action name
+    /// exactly.
+    /// </summary>
+    public class ReportServiceClient : ServiceClientBase
+    {
+        #region **************Billing Stuff***************
+        #region Quota stuff
+
+        public QuotaReportModel GetQuotaReport(QuotaReportSearchModel quotaReportSearchModel)
+        {
+            var _url = BaseUri + "api/Report/GetQuotaReport";
+            return Post<QuotaReportSearchModel, QuotaReportModel>(_url, quotaReportSearchModel);
+        }
+
+        /// <summary>
+        /// The resourceNames argument is concatenated into the query string without encoding. A
+        /// value holding '&amp;', '=', '#' or spaces changes how the API reads the parameters. A
+        /// null value yields an empty resourceNames parameter. With the default userId, the URL
+        /// still sends "userId=0".
+        /// </summary>
+        public QuotaReportModel GetAllocatedResourcesQuotaReport(string resourceNames, int userId = 0)
+        {
+            // For example, resourceNames "Disk" and userId 5 produce
+            // ".../GetAllocatedResourcesQuotaReport?resourceNames=Disk&userId=5".
+            var _url = BaseUri + "api/Report/GetAllocatedResourcesQuotaReport?resourceNames=" + resourceNames + "&userId=" + userId;
+            return Get<QuotaReportModel>(_url);
+        }
+
+
+        #endregion
+        #region Billing stuff
+
+        public BillingReportsModel GetBillingReport(BillingReportSearchModel billingReportSearchModel)
+        {
+            var _url = BaseUri + "api/Report/GetBillingReport";
+            return Post<BillingReportSearchModel, BillingReportsModel>(_url, billingReportSearchModel);
+        }
+
+        #endregion
+        #endregion
+
+        #region **************Income Stuff****************
+
+        public IncomeStatsModel GetOwnerIncomeStats(int userId)
+        {
+            var _url = BaseUri + "api/Report/GetOwnerIncomeStats?userId=" + userId;
+            return Get<IncomeStatsModel>(_url);
+        }
+
+        public FundsStatsModel GetClientWalletStats(int userId)
+        {
+            var _url = BaseUri + "api/Report/GetClientWalletStats?userId=" + userId;
+            return Get<FundsStatsModel>(_url);
+        }
+        #endregion
+
+        #region **************Expenses Stuff**************
+
+        /// <summary>
+        /// The "Ownerbilling" and "Userbilling" casing in these method names and routes must match
+        /// the API routes and model types as written.
+        /// </summary>
+        public OwnerbillingStatsTowardChildsModel GetOwnerbillingStatsTowardsChild(int userId)
+        {
+            var _url = BaseUri + "api/Report/GetOwnerbillingStatsTowardsChild?userId=" + userId;
+            return Get<OwnerbillingStatsTowardChildsModel>(_url);
+        }
+
+        public UserbillingStatsTowardOwnerModel GetUserbillingStatsTowardOwner(int userId)
+        {
+            var _url = BaseUri + "api/Report/GetUserbillingStatsTowardOwner?userId=" + userId;
+            return Get<UserbillingStatsTowardOwnerModel>(_url);
+        }
+        #endregion
+
+        #region **************Invoices Stuff**************
+
+        public InvoiceStatsModel GetOwnerInvoiceStats(int userId)
+        {
+            var _url = BaseUri + "api/Report/GetOwnerInvoiceStats?userId=" + userId;
+            return Get<InvoiceStatsModel>(_url);
+        }
+
+        public InvoiceStatsModel GetClientInvoiceStats(int userId)
+        {
+            var _url = BaseUri + "api/Report/GetClientInvoiceStats?userId=" + userId;
+            return Get<InvoiceStatsModel>(_url);
+        }
+        #endregion
+
+        #region ***************Exchange Server Reports ****************
+
+        /// <summary>
+        /// Gets the Mailbox report
+        /// </summary>
+        /// <param name="serverRoleId"></param>
+        /// <returns></returns>
+        public MailboxStatsReportModel GetExchangeServerMailboxStatsReport(int serverRoleId)
+        {
+            // This report is selected by server role id, not by user.
+            var _url = BaseUri + "api/Report/GetExchangeServerMailboxStatsReport?serverRoleId=" + serverRoleId;
+            return Get<MailboxStatsReportModel>(_url);
+        }
+
+        #region  STASTICS
+
+        /// <summary>
+        /// Gets the mailbox Stastics
+        /// </summary>
+        /// <param name="search"></param>
+        /// <returns></returns>
+        public ExchangeMailboxReportListModel GetExchangeServerMailboxListReport(MailboxReportSearchModel search)
+        {
+            var _url = BaseUri + "api/Report/GetExchangeServerMailboxListReport";
+            return Post<MailboxReportSearchModel, ExchangeMailboxReportListModel>(_url, search);
+        }
+
+
+
+        #endregion
+
+        #region CUSTOM REPORTS (LARGE MAILBOX ETC)
+        /// <summary>
+        /// saves the custom report
+        /// </summary>
+        /// <param name="exgReportModel"></param>
+        /// <returns></returns>
+        public ExchangeCustomReportModel SaveExchangeCustomReport(ExchangeCustomReportModel exgReportModel)
+        {
+            // The saved report model is returned, so callers can take any server-assigned values
+            // from it instead of the model they sent.
+            var _url = BaseUri + "api/Report/SaveExchangeCustomReport";
+            return Post<ExchangeCustomReportModel, ExchangeCustomReportModel>(_url, exgReportModel);
+        }
+
+        /// <summary>
+        /// Updates custom reports 
+        /// </summary>
+        /// <param name="exgReportModel"></param>
+        /// <returns></returns>
+        public StatusModel UpdateExgCustomReport(ExchangeCustomReportModel exgReportModel)
+        {
+            var _url = BaseUri + "api/Report/UpdateExgCustomReport";
+            return Post<ExchangeCustomReportModel, StatusModel>(_url, exgReportModel);
+        }
+
+        /// <summary>
+        /// Get all exchange custom reports
+        /// </summary>
+        /// <param name="customeReportSearch"></param>
+        /// <returns></returns>
+        public ExchangeCustomReportsModel GetAllExchangeCustomReports(ExchangeCustomReportSearchModel customeReportSearch)
+        {
+            var _url = BaseUri + "api/Report/GetAllExchangeCustomReports";
+            return Post<ExchangeCustomReportSearchModel, ExchangeCustomReportsModel>(_url, customeReportSearch);
+        }
+
+        /// <summary>
+        /// Gets the custom report details
+        /// </summary>
+        /// <param name="reportId"></param>
+        /// <returns></returns>
+        public ExchangeCustomReportModel GetCustomReportDetails(int reportId)
+        {
+            var _url = BaseUri + "api/Report/GetCustomReportDetails?reportId=" + reportId;
+            return Get<ExchangeCustomReportModel>(_url);
+        }
+
+        /// <summary>
+        /// Creates the custom report based on the report id
+        /// </summary>
+        /// <param name="reportId"></param>
+        /// <returns></returns>
+        public ExchangeGenericReportListModel CreateGenericReport(int reportId)
+        {
+            // Runs the stored custom report definition on the server and returns its rows. Only
+            // the report id is sent.
+            var _url = BaseUri + "api/Report/CreateGenericReport?reportId=" + reportId;
+            return Get<ExchangeGenericReportListModel>(_url);
+        }
+
+        /// <summary>
+        /// Deletes the custom report 
+        /// </summary>
+        /// <param name="reportId"></param>
+        /// <returns></returns>
+        public StatusModel DeleteCustomReport(int reportId)
+        {
+            // This is a delete through GET, so any request to this URL removes the report.
+            var _url = BaseUri + "api/Report/DeleteCustomReport?reportId=" + reportId;
+            return Get<StatusModel>(_url);
+        }
+        #endregion
+
+        #endregion
+
+        #region ***************Dynamic Reports*****************
+
+        #region Dynamic Reports
+        /// <summary>
+        /// Gets all the consumed resources report
+        /// </summary>
+        /// <returns></returns>
+        public ConsumedQuotaReportModel GetConsumedResources()
+        {
+            // Takes no user argument, so the API decides whose usage to return.
+            var _url = BaseUri + "api/Report/GetConsumedResources";
+            return Get<ConsumedQuotaReportModel>(_url);
+        }
+
+        /// <summary>
+        /// Gets the daily Resource usage data
+        /// </summary>
+        /// <returns></returns>
+        public DailyResUsageReportModel GetDailyConsumedResources()
+        {
+            var _url = BaseUri + "api/Report/GetDailyConsumedResources";
+            return Get<DailyResUsageReportModel>(_url);
+        }
+
+        /// <summary>
+        /// Gets the monthly consumed resources
+        /// </summary>
+        /// <param name="userId"></param>
+        /// <returns></returns>
+        public DailyResUsageReportModel GetMonthlyConsumedResources(int userId = 0)
+        {
+            // With the default userId, the URL still sends "userId=0".
+            var _url = BaseUri + "api/Report/GetMonthlyConsumedResources?userId=" + userId;
+            return Get<DailyResUsageReportModel>(_url);
+        }
+
+        /// <summary>
+        /// Gets the Panel Summary
+        /// </summary>
+        /// <returns></returns>
+        public PanelStatsModel GetPanelSummary()
+        {
+            var _url = BaseUri + "api/Report/GetPanelSummary";
+            return Get<PanelStatsModel>(_url);
+        }
+
+        /// <summary>
+        /// Gets all the dynamic Reports
+        /// </summary>
+        /// <param name="searchModel"></param>
+        /// <returns></returns>
+        public DynamicReportsListModel GetAllDynamicReports(DynamicReportsSearchModel searchModel)
+        {
+            var _url = BaseUri + "api/Report/GetAllDynamicReports";
+            return Post<DynamicReportsSearchModel, DynamicReportsListModel>(_url, searchModel);
+        }
+
+
+        /// <summary>
+        /// Gets the Dynamic report detail
+        /// </summary>
+        /// <param name="reportId"></param>
+        /// <returns></returns>
+        public DynamicReportsModel GetDynamicReportDetail(int reportId)
+        {
+            var _url = BaseUri + "api/Report/GetDynamicReportDetail?reportId=" + reportId;
+            return Get<DynamicReportsModel>(_url);
+        }
+
+        /// <summary>
+        /// Gets the result of dynamic report
+        /// </summary>
+        /// <param name="searchModel"></param>
+        /// <returns></returns>
+        public DynamicReportResultModel GetDynamicReport(DynamicReportsSearchModel searchModel)
+        {
+            var _url = BaseUri + "api/Report/GetDynamicReport";
+            // Shares DynamicReportsSearchModel with GetAllDynamicReports. The same model type
+            // lists report definitions there and returns report results here, depending only on
+            // the route.
+            return Post<DynamicReportsSearchModel, DynamicReportResultModel>(_url, searchModel);
+        }
+
+        /// <summary>
+        /// Gets the Dynamic report columns
+        /// </summary>
+        /// <param name="reportId"></param>
+        /// <returns></returns>
+        public DynamicReportsColumnsModel GetDynamicReportColumns(int reportId)
+        {
+            var _url = BaseUri + "api/Report/GetDynamicReportColumns?reportId=" + reportId;
+            return Get<DynamicReportsColumnsModel>(_url);
+        }
+
+        /// <summary>
+        /// Gets the Billing Daily stats
+        /// </summary>
+        /// <returns></returns>
+        public BillingStatsReportModel GetDailyIncomeStats()
+        {
+            var _url = BaseUri + "api/Report/GetDailyIncomeStats";
+            return Get<BillingStatsReportModel>(_url);
+        }
+
+        /// <summary>
+        /// Adds the report filter
+        /// </summary>
+        /// <param name="filterModel"></param>
+        /// <returns></returns>
+        public DynamicReportFilterModel AddDynamicReportFilter(DynamicReportFilterModel filterModel)
+        {
+            var _url = BaseUri + "api/Report/AddDynamicReportFilter";
+            // Returns the stored filter model rather than a status, so callers can read values the
+            // server filled in.
+            return Post<DynamicReportFilterModel, DynamicReportFilterModel>(_url, filterModel);
+        }
+
+        /// <summary>
+        /// Gets the weekly stats
+        /// </summary>
+        /// <returns></returns>
+        public BillingStatsReportModel GetWeeklyIncomeStats()
+        {
+            var _url = BaseUri + "api/Report/GetWeeklyIncomeStats";
+            return Get<BillingStatsReportModel>(_url);
+        }
+
+        /// <summary>
+        /// Gets the Monthly income stats
+        /// </summary>
+        /// <returns></returns>
+        public BillingStatsReportModel GetMonthlyIncomeStats()
+        {
+            var _url = BaseUri + "api/Report/GetMonthlyIncomeStats";
+            return Get<BillingStatsReportModel>(_url);
+        }
+
+
+        /// <summary>
+        /// Gets the daily cashflow stats
+        /// </summary>
+        /// <returns></returns>
+        public BillingStatsReportModel GetDailyCashFlowStats()
+        {
+            var _url = BaseUri + "api/Report/GetDailyCashFlowStats";
+            return Get<BillingStatsReportModel>(_url);
+        }
+
+
+        /// <summary>
+        /// Gets the weekly cashflow stats
+        /// </summary>
+        /// <returns></returns>
+        public BillingStatsReportModel GetWeeklyCashFlowStats()
+        {
+            var _url = BaseUri + "api/Report/GetWeeklyCashFlowStats";
+            return Get<BillingStatsReportModel>(_url);
+        }
+
+        /// <summary>
+        /// Gets the monthly cashflow stats
+        /// </summary>
+        /// <returns></returns>
+        public BillingStatsReportModel GetMonthlyCashFlowStats()
+        {
+            var _url = BaseUri + "api/Report/GetMonthlyCashFlowStats";
+            return Get<BillingStatsReportModel>(_url);
+        }
+
+
+        #endregion
+
+        #region BILLING REPORTS
+
+        /// <summary>
+        /// Gets all the billing reports filter
+        /// </summary>
+        /// <param name="searchModel"></param>
+        /// <returns></returns>
+        public BillingFilterReportsModel GetAllBillingFilterReports(BillingFilterReportSearchModel searchModel)
+        {
+            var _url = BaseUri + "api/Report/GetAllBillingFilterReports";
+            return Post<BillingFilterReportSearchModel, BillingFilterReportsModel>(_url, searchModel);
+        }
+
+        /// <summary>
+        /// Adds the report filter
+        /// </summary>
+        /// <param name="filterModel"></param>
+        /// <returns></returns>
+        public BillingFilterReportModel AddBillingReportFilter(BillingFilterReportModel filterModel)
+        {
+            var _url = BaseUri + "api/Report/AddBillingReportFilter";
+            // Same pattern as AddDynamicReportFilter, but posts to the billing filter route with
+            // the billing filter model.
+            return Post<BillingFilterReportModel, BillingFilterReportModel>(_url, filterModel);
+        }
+
+        /// <summary>
+        /// Gets the billing report filter details
+        /// </summary>
+        /// <param name="reportId"></param>
+        /// <returns></returns>
+        public BillingFilterReportModel GetBillingReportFilterDetails(int reportId)
+        {
+            var _url = BaseUri + "api/Report/GetBillingReportFilterDetails?reportId=" + reportId;
+            return Get<BillingFilterReportModel>(_url);
+        }
+        #endregion
+
+        #region ************* FILTER STUFF****************
+
+        /// <summary>
+        /// Updates the Report Filter
+        /// </summary>
+        /// <param name="filterModel"></param>
+        /// <returns></returns>
+        public StatusModel EditDynamicReportFilter(DynamicReportFilterModel filterModel)
+        {
+            var _url = BaseUri + "api/Report/EditDynamicReportFilter";
+            return Post<DynamicReportFilterModel, StatusModel>(_url, filterModel);
+        }
+
+
+        /// <summary>
+        /// Deletes the report filter
+        /// </summary>
+        /// <param name="reportId"></param>
+        /// <param name="filterId"></param>
+        /// <returns></returns>
+        public StatusModel DeleteDynamicReportFilter(int reportId, int filterId)
+        {
+            // A filter is addressed by both the report id and the filter id. Both go in the query
+            // string, and the delete is sent as a GET.
+            var _url = BaseUri + "api/Report/DeleteDynamicReportFilter?reportId=" + reportId + "&filterId=" + filterId;
+            return Get<StatusModel>(_url);
+        }
+
+        /// <summary>
+        /// Gets all the report filters
+        /// </summary>
+        /// <param name="reportId"></param>
+        /// <returns></returns>
+        public DynamicReportFilterListModel GetAllReportFilters(int reportId)
+        {
+            var _url = BaseUri + "api/Report/GetAllReportFilters?reportId=" + reportId;
+            return Get<DynamicReportFilterListModel>(_url);
+        }
+
+        /// <param name="reportId"></param>
+        /// <param name="filterId"></param>
+        /// <returns></returns>
+        public DynamicReportFilterModel GetReportFilterDetails(int reportId, int filterId)
+        {
+            // Both ids are needed to find a filter, in the same way as the delete route.
+            var _url = BaseUri + "api/Report/GetReportFilterDetails?reportId=" + reportId + "&filterId=" + filterId;
+            return Get<DynamicReportFilterModel>(_url);
+        }
+        #endregion
+
+        #endregion
+    }
+}
+
+#pragma warning restore 1591

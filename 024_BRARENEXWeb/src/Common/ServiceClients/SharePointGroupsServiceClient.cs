@@ -1,0 +1,149 @@
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using BRARENEX.Web.Common.Constants;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Session;
+using BRARENEX.Web.Models.SharePoint;
+
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    /// <summary>
+    /// Each method builds its address from the session's service root, then the module path, then
+    /// the action path, and reads the response body as the model it returns.
+    /// </summary>
+    public class SharePointGroupsServiceClient : ServiceClientBase
+    {
+        #region Public_Methods
+
+        /// <summary>
+        /// Blocks the calling thread on Result until the body has been read and deserialized.
+        /// </summary>
+        public SharePointGroupModel GetGroupDetail(int groupId)
+        {
+            // The int id is formatted into the query string, e.g. groupId 42 gives "?groupId=42".
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_GROUP_DETAIL + "?groupId=" + groupId;
+            HttpResponseMessage output = Get(serviceUrl);
+            // The status code is captured but never examined, so the body is parsed the same way
+            // whatever the status.
+            HttpStatusCode response = output.StatusCode;
+            SharePointGroupModel _Output = output.Content.ReadAsAsync<SharePointGroupModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// The search criteria go in the request body, so this list call is a POST rather than a
+        /// GET.
+        /// </summary>
+        public SharePointGroupListModel GetAllGroups(SharePointGroupSearchModel searchModel)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_ALL_SPGROUPS;
+            HttpResponseMessage output = Post(serviceUrl, searchModel);
+            SharePointGroupListModel _Output = output.Content.ReadAsAsync<SharePointGroupListModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// Returns the group model the service sends back, not the input instance.
+        /// </summary>
+        public SharePointGroupModel AddGroup(SharePointGroupModel inputModel)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.ADD_GROUP;
+            HttpResponseMessage output = Post(serviceUrl, inputModel);
+            SharePointGroupModel _Output = output.Content.ReadAsAsync<SharePointGroupModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// Overload of the id lookup that uses a different action and keys on the group name.
+        /// </summary>
+        public SharePointGroupModel GetGroupDetail(string groupName)
+        {
+            // The name is concatenated as given, so the caller must pass text that can stand in a
+            // query string; characters such as '&' or '#' would change the parameters sent.
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_GROUP_DETAIL_BY_GROUPNAME + "?groupName=" + groupName;
+            HttpResponseMessage output = Get(serviceUrl);
+            SharePointGroupModel _Output = output.Content.ReadAsAsync<SharePointGroupModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// Returns a status model rather than the updated group, so callers read the outcome from
+        /// StatusModel.
+        /// </summary>
+        public StatusModel UpdateSharePointGroup(SharePointGroupModel inputSharePointGroupModel)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.UPDATE_GROUP;
+
+            HttpResponseMessage output = Post(serviceUrl, inputSharePointGroupModel);
+            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// Removes a group, not a site: both the group name and the site id are sent.
+        /// </summary>
+        public StatusModel DeleteSite(string groupName, int spSiteId)
+        {
+            // Both keys travel in the query string and the name is appended as given.
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.DELETE_SP_GROUP + "?groupName=" + groupName + "&spSiteId=" + spSiteId;
+            // The POST carries no body; the action and keys are all in the address.
+            HttpResponseMessage output = Post(serviceUrl, null);
+            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// Members are looked up by site id and group name together, since a name alone is not
+        /// passed.
+        /// </summary>
+        public SharePointUsersModel GetSharePointGroupMembers(int siteId, string groupName)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_ALL_SHAREPOINT_GROUP_MEMBERS + "?siteId=" + siteId + "&groupName=" + groupName;
+            HttpResponseMessage output = Get(serviceUrl);
+            SharePointUsersModel _Output = output.Content.ReadAsAsync<SharePointUsersModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// The same list model type is used for removing and adding members; only the action
+        /// differs.
+        /// </summary>
+        public StatusModel DeleteSharePointGroupMembers(SharePointGroupMemberListModel sharePointGroupMemeberModel)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.DELETE_SHAREPOINT_GROUP_MEMBERS;
+            HttpResponseMessage output = Post(serviceUrl, sharePointGroupMemeberModel);
+            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
+            return _Output;
+        }
+
+        public StatusModel AddSharePointGroupMembers(SharePointGroupMemberListModel sharePointGroupMemeberModel)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.ADD_SHAREPOINT_GROUP_MEMBERS;
+            HttpResponseMessage output = Post(serviceUrl, sharePointGroupMemeberModel);
+            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
+            return _Output;
+        }
+
+        public SharePointRoleListModel GetSharePointGroupRoles(int siteId, string groupName)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_ALL_SHAREPOINT_GROUP_ROLES + "?siteId=" + siteId + "&groupName=" + groupName;
+            HttpResponseMessage output = Get(serviceUrl);
+            SharePointRoleListModel _Output = output.Content.ReadAsAsync<SharePointRoleListModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// Sends the whole role list in one POST; the service's reply status is returned as is.
+        /// </summary>
+        public StatusModel UpdateSharePointGroupRoles(SharePointRoleListModel sharePointGroupRolesModel)
+        {
+            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.UPDATE_SHAREPOINT_GROUP_ROLES;
+            HttpResponseMessage output = Post(serviceUrl, sharePointGroupRolesModel);
+            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
+            return _Output;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,197 @@
+using System.Net.Http;
+
+using System.Runtime.CompilerServices;
+using BRARENEX.Web.Constants;
+using BRARENEX.Web.Models.Menu;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Skype;
+
+
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    /// <summary>
+    /// Client for server-level calls: connectivity, pools, application services, line URIs,
+    /// federated domains, policies and time zones. Most lookups are scoped by server role id.
+    /// </summary>
+    public class SkypeServerServiceClient : ServiceClientBase
+    {
+
+        #region Server
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel CheckSkypeConnectivity(SkypeSettingsModel settingsModel)
+        {
+            // Connectivity, registrar pools and application services are posted with the settings
+            // model, so they work from settings the caller supplies rather than a stored role id.
+            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.Connectivity, settingsModel);
+            return GetResultModel<StatusModel>(response);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkypeRegistrarPoolListModel GetRegistrarPools(SkypeSettingsModel settingsModel)
+        {
+            var response = GetResponse(ApiRoutes.SkypeServer.GetRegistrarPools, settingsModel);
+            return GetResultModel<SkypeRegistrarPoolListModel>(response);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkypeApplicationServiceListModel GetApplicationServices(SkypeSettingsModel settingsModel)
+        {
+            var response = GetResponse(ApiRoutes.SkypeServer.GetApplicationServices, settingsModel);
+            return GetResultModel<SkypeApplicationServiceListModel >(response);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public LineUriListModel ListAllLineUri(LineUriSearchModel searchModel)
+        {
+
+            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.LineUris, searchModel);
+            return GetResultModel<LineUriListModel>(response);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public LineUriModel AddLineURI(LineUriModel input)
+        {
+           
+            var response = GetResponse(ApiRoutes.SkypeServer.AddLineUri , input);
+            return GetResultModel <LineUriModel>(response);
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public LineUriModel GetLineURIDetail(int lineUriId)
+        {
+            // Reuses the list route with only LineUriId set, so a single detail comes back as a
+            // one-item list.
+            LineUriSearchModel model = new LineUriSearchModel
+            {
+                LineUriId = lineUriId.ToString(),
+            };
+            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.LineUris, model);
+            // Takes the first item without checking it; an empty or missing list throws here
+            // instead of returning null.
+            return GetResultModel<LineUriListModel>(response).LineUriList.Data[0];
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel AssignLineURI2User(AssignSkypeLineURIsModel input)
+        {
+
+            // The assign routes for line URIs, application services, pools and policies live under
+            // SkypeUsers, though the calls sit in this server client.
+            var response = GetResponse(ApiRoutes.SkypeUsers.AssignLineURI2User, input);
+            return GetResultModel < StatusModel>(response);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel DeleteLineURI(int lineUriId)
+        {
+
+            var response = GetResponse(ApiRoutes.SkypeServer.DeleteLineUri(lineUriId));
+            return GetResultModel<StatusModel>(response);
+        }
+
+        /// <summary>
+        /// GetSkypeApplicationServices and GetApplicationServices reach different routes and return
+        /// different list models; they are not interchangeable.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkypeApplicationServicesListModel GetSkypeApplicationServices(int serverRoleId)
+        {
+            var response = GetResponse(ApiRoutes.SkypeServer.ApplicationServices(serverRoleId));
+            return GetResultModel <SkypeApplicationServicesListModel>(response);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkypeApplicationServicesListModel GetUserAssignedApplicationServices(int serverRoleId, int userId)
+        {
+            // Passing the user id limits the result to what that user is assigned; the overload
+            // without it lists everything for the role.
+            var response = GetResponse(ApiRoutes.SkypeServer.UserAssignedApplicationServices(serverRoleId, userId));
+            return GetResultModel<SkypeApplicationServicesListModel>(response);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel AssignServerApplicationServices2User(AssignSkypeServerApplicationServicesListModel input)
+        {
+            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.AssignServerApplicationServices2User,
+                input);
+            return GetResultModel < StatusModel>(response);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkypeRegistrarPoolsListModel GetSkypeServerPools(int serverRoleId)
+        {
+            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.RegistrarPools(serverRoleId));
+            return GetResultModel<SkypeRegistrarPoolsListModel>(response);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkypeRegistrarPoolsListModel GetUserAssignedServerPools(int serverRoleId, int userId)
+        {
+            HttpResponseMessage response =
+               GetResponse(ApiRoutes.SkypeServer.UserAssignedRegistrarPools(serverRoleId, userId));
+            return GetResultModel<SkypeRegistrarPoolsListModel>(response);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel AssignServerPools2User(AssignSkypeServerPoolListModel input)
+        {
+            HttpResponseMessage response =
+                GetResponse(ApiRoutes.SkypeUsers.AssignServerPools2User,input);
+            return GetResultModel<StatusModel>(response);
+        }
+
+         [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkypeFederatedDomainListModel ListFederatedDomains(int serverRoleId)
+        {
+            var response = GetResponse(ApiRoutes.SkypeServer.FederatedDomains(serverRoleId));
+            return GetResultModel<SkypeFederatedDomainListModel>(response);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkypeFederatedDomainModel AddFederatedDomain(SkypeFederatedDomainModel inputModel)
+        {
+            var response = GetResponse(ApiRoutes.SkypeServer.AddFederatedDomains, inputModel);
+            return GetResultModel<SkypeFederatedDomainModel>(response);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel DeleteFederatedDomain(int serverRoleId, string domainName,string domainType)
+        {
+            // A domain is identified by name and type together, all passed in the route.
+            var response = GetResponse(ApiRoutes.SkypeServer.DeleteFederatedDomain(serverRoleId, domainName, domainType));
+            return GetResultModel<StatusModel>(response);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkypeUserPoliciesListModel GetSkypeUserPolicies(int serverRoleId)
+        {
+            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.UserPolicies(serverRoleId));
+            return GetResultModel<SkypeUserPoliciesListModel>(response);
+        }
+        /// <summary>
+        /// Overload with userId returns that user's policies; without it, the role's policies.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkypeUserPoliciesListModel GetSkypeUserPolicies(int serverRoleId, int userId)
+        {
+            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.UserPolicies(serverRoleId, userId));
+            return GetResultModel<SkypeUserPoliciesListModel>(response);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel AssignSkypeUserPolicies(SkypeUserPoliciesModel input)
+        {
+            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.AssignUserPolicies, input);
+            return GetResultModel<StatusModel>(response);
+        }
+
+          [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkypeTimeZoneListModel GetServerTimeZones(int serverRoleId)
+          {
+              HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.TimeZones(serverRoleId));
+              return GetResultModel<SkypeTimeZoneListModel>(response);
+          }
+        #endregion Server
+
+    }
+}

@@ -1,0 +1,471 @@
+using System;
+using BRARENEX.Web.Models.Request;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.User;
+using BRARENEX.Common.HttpRequest;
+using BRARENEX.Common;
+using BRARENEX.Web.Models.BillingConfig;
+
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    /// <summary>
+    /// Client for user accounts, passwords, ownership, billing settings and billing profiles. Ids
+    /// go into the path, while the action, operation or flag goes into the query. With an APIAction
+    /// value such as ChangePassword, StaffChange, Enable, Settings or BillingDetails, several
+    /// methods share one users address and differ only by that action. Some suffix constants
+    /// already end in a parameter name, so the methods append the equals sign and the value right
+    /// after them. Values are joined into the address as they stand, with no escaping done in this
+    /// class.
+    /// </summary>
+    public class UsersServiceClient : ServiceClientBase
+    {
+        /// <summary>
+        /// Reterieves password for a user.
+        /// </summary>
+        /// <returns>status of the call</returns>
+        public StatusModel ReterievePassword(string userName, string panelUrl)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserPassword + "=" + userName + "&" + Constants.ReqParamUrl + "=" + panelUrl);
+            //Call Get
+            return HttpClient<StatusModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Confirms an action through hash provided in email.
+        /// </summary>
+        /// <returns>status of the call</returns>
+        public StatusModel ConfirmAction(string confirmationHash)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixAccountConfirmation + "=" + confirmationHash);
+            //Call Get
+            return HttpClient<StatusModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Sends password for a user.
+        /// </summary>
+        /// <returns>status of the call</returns>
+        public StatusModel SendPassword(string userName)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserNewPassword + "=" + userName);
+            //Call Get
+            return HttpClient<StatusModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Resumes Billing for a user. It checks for any pending invoices and calculate price for new cycle.
+        /// </summary>
+        /// <returns>status of the call</returns>
+        public StatusModel UserResumeBillingCycle(int userId)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixResumeBillingCycle + "=" + userId);
+            //Call Get
+            return HttpClient<StatusModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Add User
+        /// </summary>
+        /// <param name="user">User Detail Model</param>
+        /// <returns>User Model</returns>
+        public UserModel AddUser(UserModel user, string panelUrl = "")
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "?" + Constants.ReqParamUrl + "=" + panelUrl);
+
+            //Call Post
+            return HttpClient<UserModel>.PostData(uriBuilder, user);
+        }
+
+        /// <summary>
+        /// Change Password
+        /// </summary>
+        /// <param name="userDetail">User Detail Model</param>
+        /// <returns>Status Model</returns>
+        public StatusModel ChangePassword(UserModel userDetail)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userDetail.Id + Constants.AddQueryParameters(Constants.APIAction, "ChangePassword"));
+
+            //Call Put
+            return HttpClient<StatusModel>.PutData(uriBuilder, userDetail);
+        }
+
+        /// <summary>
+        /// Change Ownership
+        /// </summary>
+        /// <param name="userDetail">Change Ownership Model</param>
+        /// <returns>Status Model</returns>
+        public StatusModel ChangeOwnership(ChangeOwnershipModel userDetail)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userDetail.Id + Constants.AddQueryParameters(Constants.APIAction, "StaffChange"));
+
+            //Call Put
+            return HttpClient<StatusModel>.PutData(uriBuilder, userDetail);
+        }
+
+        /// <summary>
+        /// Disable User
+        /// </summary>
+        /// <param name="userId">User Id</param>
+        /// <param name="operationName">Operation Name</param>
+        /// <returns>Status Model</returns>
+        public StatusModel DisableUser(int userId, string operationName)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + Constants.AddQueryParameters(Constants.APIOperation, operationName));
+
+            //Call Put
+            return HttpClient<StatusModel>.PutData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Enable User
+        /// </summary>
+        /// <param name="userId">User Id</param>
+        /// <returns>Status Model</returns>
+        public StatusModel EnableUser(int userId)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + Constants.AddQueryParameters(Constants.APIAction, "Enable"));
+
+            //Call Put
+            return HttpClient<StatusModel>.PutData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Update User
+        /// </summary>
+        /// <param name="userDetail">User Detail Model</param>
+        /// <returns>Status Model</returns>
+        public StatusModel UpdateUser(UserModel userDetail)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userDetail.Id);
+
+            //Call Put
+            return HttpClient<StatusModel>.PutData(uriBuilder, userDetail);
+        }
+
+        /// <summary>
+        /// Update User Profile
+        /// </summary>
+        /// <param name="userProfileDetail">UserProfileModel</param>
+        /// <returns>Status Model</returns>
+        public StatusModel UpdateUserProfile(UserProfileModel userProfileDetail)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserProfile);
+
+            //Call Put
+            return HttpClient<StatusModel>.PutData(uriBuilder, userProfileDetail);
+        }
+
+        /// <summary>
+        /// Update User Microsoft profile
+        /// </summary>
+        /// <param name="userProfileDetail">UserProfileModel</param>
+        /// <returns>Status Model</returns>
+        public StatusModel UpdateUserMicrosoftProfile(UserProfileModel userProfileDetail)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixMicrosoftProfile);
+
+            //Call Put
+            return HttpClient<StatusModel>.PutData(uriBuilder, userProfileDetail);
+        }
+
+        /// <summary>
+        /// Delete User
+        /// </summary>
+        /// <param name="userId">User Id</param>
+        /// <returns>Status Model</returns>
+        public StatusModel DeleteUser(int userId, bool advDelete = false, string panelUrl = "")
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + "?" + Constants.ReqParamUrl + "=" + panelUrl + (advDelete ? "&advDel=1" : ""));
+
+
+            //Call Delete
+            return HttpClient<StatusModel>.DeleteData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Get User Detail
+        /// </summary>
+        /// <param name="userId">User Id</param>
+        /// <returns>UserModel</returns>
+        public UserModel GetUserDetail(int userId, bool addRole = false)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId);
+            // The roles query is appended only when it is asked for, so the default call fetches
+            // the plain user record.
+            if (addRole)
+            {
+                // Query += appends the text from AddQueryParameters to the current query.
+                // UriBuilder keeps at most one leading question mark, so the query parameter is
+                // placed after the user path.
+                uriBuilder.Query += Constants.AddQueryParameters("roles", 1);
+            }
+            //Call Get
+            return HttpClient<UserModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Get User Billing Settings
+        /// </summary>
+        /// <param name="userId">User Id</param>
+        /// <returns>BillingSettingsModel</returns>
+        public BillingSettingsModel GetUserBillingSettings(int userId)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + Constants.AddQueryParameters(Constants.APIAction, "Settings"));
+
+            //Call Get
+            return HttpClient<BillingSettingsModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Get User Billing Details
+        /// </summary>
+        /// <param name="userId">User Id</param>
+        /// <returns>UserBillingDetailModel</returns>
+        public UserBillingDetailModel GetUserBillingDetails(int userId)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + Constants.AddQueryParameters(Constants.APIAction, "BillingDetails"));
+
+            //Call Get
+            return HttpClient<UserBillingDetailModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Gets all Users
+        /// </summary>
+        /// <returns>User model.</returns>
+        public UsersModel GetAllUsers(UsersSearchModel userDetail)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers);
+            //Add Filter Params if defined in search
+            HttpClient<UsersSearchModel>.AddFilterParams(ref uriBuilder, userDetail);
+
+            //Call Get
+            return HttpClient<UsersModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Gets users of type customer
+        /// </summary>
+        /// <returns>User model.</returns>
+        public UsersModel GetAllCustomers(UsersSearchModel userDetail)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserCustomers);
+            //Add Filter Params if defined in search
+            HttpClient<UsersSearchModel>.AddFilterParams(ref uriBuilder, userDetail);
+
+            //Call Get
+            return HttpClient<UsersModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Gets users of type staff
+        /// </summary>
+        /// <returns>User model.</returns>
+        public UsersModel GetAllStaffMembers(UsersSearchModel userDetail)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserStaff);
+            //Add Filter Params if defined in search
+            HttpClient<UsersSearchModel>.AddFilterParams(ref uriBuilder, userDetail);
+
+            //Call Get
+            return HttpClient<UsersModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Gets users of a user
+        /// </summary>
+        /// <returns>User model.</returns>
+        public UsersModel GetAllDecendentUsers(int userId = 0)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + (userId > 0 ? "/" + userId : ""));
+
+            //Call Get
+            return HttpClient<UsersModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Checks Username availability
+        /// </summary>
+        /// <returns>Status model.</returns>
+        public StatusModel IsUserNameAvailable(string userName)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUser + "?" + Constants.AddQueryParameters(Constants.APIOperationUserNameAvailability, userName));
+
+            //Call Get
+            return HttpClient<StatusModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Gets user profile details
+        /// </summary>
+        /// <returns>User profile model.</returns>
+        public UserProfileModel GetUserProfileDetails(int userId)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserProfile + (userId > 0 ? "/" + userId : ""));
+
+            //Call Get
+            return HttpClient<UserProfileModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Add Biilling Profile
+        /// </summary>
+        /// <param name="billingProfile">Billing Proile Model</param>
+        /// <returns>Billing Profile Model</returns>
+        public BillingProfileModel AddBillingProfile(BillingProfileModel billingProfile)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles);
+
+            //Call Post
+            return HttpClient<BillingProfileModel>.PostData(uriBuilder, billingProfile);
+        }
+
+        /// <summary>
+        /// Update Billing Profile
+        /// </summary>
+        /// <param name="billingProfile">Billing Proile Model</param>
+        /// <returns>Status Model</returns>
+        public StatusModel UpdateBillingProfile(BillingProfileModel billingProfile)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles + "/" + billingProfile.Id);
+            //Call Put
+            return HttpClient<StatusModel>.PutData(uriBuilder, billingProfile);
+        }
+
+        /// <summary>
+        /// Activate Billing Profile
+        /// </summary>
+        /// <param name="billingProfileId">Biiling Profile Id</param>
+        /// <returns>Status Model</returns>
+        public StatusModel ActivateBillingProfile(int billingProfileId)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles + "/" + billingProfileId + Constants.AddQueryParameters(Constants.APIAction, "Activate"));
+            //Call Put
+            return HttpClient<StatusModel>.PutData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Deactivate Billing Profile
+        /// </summary>
+        /// <param name="billingProfileId">Biiling Profile Id</param>
+        /// <returns>Status Model</returns>
+        public StatusModel DeactivateBillingProfile(int billingProfileId)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles + "/" + billingProfileId + Constants.AddQueryParameters(Constants.APIAction, "Deactivate"));
+            //Call Put
+            return HttpClient<StatusModel>.PutData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Set Default Billing Profile
+        /// </summary>
+        /// <param name="billingProfileId">Biiling Profile Id</param>
+        /// <returns>Status Model</returns>
+        public StatusModel SetDefaultBillingProfile(int billingProfileId)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles + "/" + billingProfileId + Constants.AddQueryParameters(Constants.APIAction, "Default"));
+            //Call Put
+            return HttpClient<StatusModel>.PutData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Delete Billing Profile
+        /// </summary>
+        /// <param name="userId">User Id</param>
+        /// <param name="billingProfileId">Billing Profile Id</param>
+        /// <returns>Status Model</returns>
+        public StatusModel DeleteBillingProfile(int userId, int billingProfileId)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles + "/" + billingProfileId + "?" + Constants.ReqParamUserId + "=" + userId);
+
+            //Call Delete
+            return HttpClient<StatusModel>.DeleteData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Gets Billing Profiles
+        /// </summary>
+        /// <returns>Billing profiles model.</returns>
+        public BillingProfilesModel GetAllBillingProfiles(BillingProfileSearchModel billingProfile)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles);
+            //Add Filter Params if defined in search
+            HttpClient<BillingProfileSearchModel>.AddFilterParams(ref uriBuilder, billingProfile);
+
+            //Call Get
+            return HttpClient<BillingProfilesModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Gets Billing Profile details
+        /// </summary>
+        /// <returns>Billing profile model.</returns>
+        public BillingProfileModel GetBillingProfileDetails(int billingProfileId)
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles + (billingProfileId > 0 ? "/" + billingProfileId : ""));
+
+            //Call Get
+            return HttpClient<BillingProfileModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Gets Stats Details of Users
+        /// </summary>
+        /// <param name="statsType">Stats Type</param>
+        public StatsListModel GetAllStats(string statsType = "")
+        {
+            //Create UriBuilder
+            bool hasParam = statsType != "";
+            // The slash after the stats suffix is always added. An empty statsType leaves just
+            // that trailing slash, while any other value adds a question mark and the stats type
+            // parameter. Passing null rather than the default empty string counts as having a
+            // parameter, because hasParam only compares with an empty string.
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserStats + "/" + (hasParam ? ("?" + Constants.AddQueryParameters(Constants.APIStatsType, statsType)) : ""));
+            //Call Get
+            return HttpClient<StatsListModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Gets User Id By its Name
+        /// </summary>
+        /// <param name="userName">User Name</param>
+        /// <param name="ownerId">Owner Id against the search would be performed</param>
+        public int GetUserIdByName(string userName, int ownerId, string flag = "")
+        {
+            //Create UriBuilder
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserId + "/" + ownerId + Constants.AddQueryParameters(Constants.APIOperationUserNameAvailability, userName) + (flag != "" ? "&flag=" + flag : ""));
+            //Call Get
+            return HttpClient<int>.RetrieveData(uriBuilder);
+        }
+    }
+}

@@ -1,0 +1,634 @@
+using System;
+using System.Net.Http;
+using System.Net.Http.Formatting;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Virtualization;
+using BRARENEX.Common.Logging;
+using BRARENEX.Web.Models.SnapShot;
+
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    /// <summary>
+    /// All calls block on .Result. Only some methods catch exceptions; the rest pass them to the
+    /// caller.
+    /// </summary>
+    public class VmServiceClient : ServiceClientBase
+    {
+        /// <summary>
+        /// Add VM
+        /// </summary>
+        public VmModel AddVm(VmModel vmDetail)
+        {
+            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_ADD_VM_URL, vmDetail).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                var vmModel = httpResponse.Content.ReadAsAsync<VmModel>().Result;
+                if (vmModel != null)
+                    return vmModel;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Import VM
+        /// </summary>
+        public VmModel ImportVm(ImportVmModel vmDetail)
+        {
+            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_IMPORT_VM_URL, vmDetail).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                // The deserialized body is returned as is, so a success response with an empty
+                // body also yields null.
+                return httpResponse.Content.ReadAsAsync<VmModel>().Result;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Update VM
+        /// </summary>
+        public StatusModel UpdateVm(VmModel vmDetail)
+        {
+            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_UPDATE_VM_URL, vmDetail).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Fetch machine password
+        /// </summary>
+        public FetchMachinePasswordModel FetchMachinePassword(FetchMachinePasswordModel passwordModel)
+        {
+            // The request model is posted and a new instance is read back. Callers should use the
+            // returned object, since the posted one is not updated.
+            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_FETCH_MACHINE_PASSWORD_URL, passwordModel).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<FetchMachinePasswordModel>().Result;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Delete VM
+        /// </summary>
+        public StatusModel DeleteVm(int vmId)
+        {
+            // The acting user's id is sent as the last segment. For example, VM 12 deleted by user
+            // 5 gives ".../12/5".
+            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_DELETE_VM_URL, vmId, UserContext.UserId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Get VM Details by vmId
+        /// </summary>
+        public VmModel GetVmDetail(int vmId, bool thumbnail = false)
+        {
+            // The bool is formatted as "True" or "False", so the segment is ".../12/False" when no
+            // thumbnail is requested.
+            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_GET_VM_DETAIL_URL, vmId, thumbnail);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<VmModel>().Result;
+
+            }
+            // A failed status returns a model carrying "VM_NOT_FOUND" rather than null. Callers
+            // must inspect Status to detect the failure.
+            return new VmModel { Status = StatusModel.ErrorStatus("VM_NOT_FOUND") };
+        }
+
+        /// <summary>
+        /// Get VM Thumbnail by vmId
+        /// </summary>
+        public VirtualMachineThumbnailModel GetVmThumnail(int vmId)
+        {
+            string url = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_GET_VM_THUMBNAIL_URL, vmId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<VirtualMachineThumbnailModel>().Result;
+
+            }
+            // A failed status returns an empty thumbnail model rather than null, and no error
+            // status is set on it.
+            return new VirtualMachineThumbnailModel();
+        }
+
+        /// <summary>
+        /// Get All Machines
+        /// </summary>
+        public VmsModel GetAllVms(VmSearchModel vmSearchDetails)
+        {
+            try
+            {
+                // Formatting a single placeholder yields the configured URL unchanged.
+                var uri = string.Format("{0}", Constants.SERVICE_CLIENT_GET_ALL_VMS_URL);
+
+                HttpResponseMessage httpResponse = Client.PostAsJsonAsync(uri, vmSearchDetails).Result;
+
+                if (httpResponse.IsSuccessStatusCode)
+                {
+                    return httpResponse.Content.ReadAsAsync<VmsModel>().Result;
+                }
+            }
+            catch (Exception ex)
+            {
+                // Errors are logged and null is returned, the same result as a failed status.
+                LogHelper.LogError(ex);
+            }
+
+            return null;
+        }
+
+
+        /// <summary>
+        /// GetSystemVirtualMachines
+        /// </summary>
+        public SystemVirtualMachinesModel GetSystemVirtualMachines(int serverId)
+        {
+            try
+            {
+                var curFilter = "";
+                // Three placeholders are used, so the URL always ends with a third segment holding
+                // curFilter.
+                string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_GET_SYSTEM_VIRTUAL_MACHINES_URL, serverId, curFilter);
+                HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+                if (httpResponse.IsSuccessStatusCode)
+                {
+                    return httpResponse.Content.ReadAsAsync<SystemVirtualMachinesModel>().Result;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.LogError(ex);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// GetSystemVirtualMachineSettings
+        /// </summary>
+        public VmModel GetSystemVirtualMachineSettings(int serverId, string virtualMachineGuid)
+        {
+            try
+            {
+                // The GUID is placed into the path as given, after the server id.
+                string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_GET_SYSTEM_VIRTUAL_MACHINE_SETTINGS_URL, serverId, virtualMachineGuid);
+                HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+                if (httpResponse.IsSuccessStatusCode)
+                {
+                    return httpResponse.Content.ReadAsAsync<VmModel>().Result;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.LogError(ex);
+            }
+            return null;
+        }
+
+
+
+
+
+        /// <summary>
+        /// Get OsTemplates
+        /// </summary>
+        public VmOsTemplatesModel GetAllOsTemplates(VmOsTemplateSearchModel vmOsTemplateSearchDetails)
+        {
+            try
+            {
+                // Formatting a single placeholder yields the configured URL unchanged.
+                var uri = string.Format("{0}", Constants.SERVICE_CLIENT_GET_ALL_OS_TEMPLATES_URL);
+
+                HttpResponseMessage httpResponse = Client.PostAsJsonAsync(uri, vmOsTemplateSearchDetails).Result;
+
+                if (httpResponse.IsSuccessStatusCode)
+                {
+                    return httpResponse.Content.ReadAsAsync<VmOsTemplatesModel>().Result;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.LogError(ex);
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Add OsTemplate
+        /// </summary>
+        public VmOsTemplateModel AddOsTemplate(VmOsTemplateModel osTemplate)
+        {
+
+            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_ADD_OS_TEMPLATE_URL, osTemplate).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                var vmOsTemplate = httpResponse.Content.ReadAsAsync<VmOsTemplateModel>().Result;
+
+                if (vmOsTemplate != null)
+                    return vmOsTemplate;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Update OsTemplate
+        /// </summary>
+        public VmOsTemplateModel UpdateOsTemplate(VmOsTemplateModel osTemplate)
+        {
+
+            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_UPDATE_OS_TEMPLATE_URL, osTemplate).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                var vmOsTemplate = httpResponse.Content.ReadAsAsync<VmOsTemplateModel>().Result;
+
+                if (vmOsTemplate != null)
+                    return vmOsTemplate;
+            }
+
+            return null;
+        }
+        /// <summary>
+        /// Delete OsTemplate
+        /// </summary>
+        public StatusModel DeleteOsTemplate(int osTemplateId)
+        {
+            // No user id is sent, unlike the VM delete, which appends the current user.
+            string url = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_DELETE_OS_TEMPLATE_URL, osTemplateId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+            }
+
+            return null;
+        }
+
+
+        /// <summary>
+        /// Get OsTemplate Details by osTemplateId
+        /// </summary>
+        public VmOsTemplateModel GetOsTemplateDetails(int osTemplateId)
+        {
+            string url = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_GET_OS_TEMPLATE_DETAILS_URL, osTemplateId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<VmOsTemplateModel>().Result;
+            }
+            // A failed status returns a model carrying "VMOSTEMPLATE_NOT_FOUND" rather than null.
+            return new VmOsTemplateModel { Status = StatusModel.ErrorStatus("VMOSTEMPLATE_NOT_FOUND") };
+        }
+
+        /// <summary>
+        /// GetAllIpAddress
+        /// </summary>
+        public VmIpAddressesModel GetAllVmIpAddress(int vmId)
+        {
+            try
+            {
+                // Only the VM id is sent. The result holds every address attached to that VM.
+                var uri = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_GET_ALL_VM_IPADDRESSES_URL, vmId);
+
+                HttpResponseMessage httpResponse = Client.GetAsync(uri).Result;
+
+                if (httpResponse.IsSuccessStatusCode)
+                {
+
+                    var usersModel = httpResponse.Content.ReadAsAsync<VmIpAddressesModel>().Result;
+
+                    return usersModel;
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.InnerException);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Delete VM Assigned IP Address
+        /// </summary>
+        public StatusModel DeleteVmAssignedIpAddress(int vmId, int ipAddressId)
+        {
+            // The VM id comes before the address id in the path, so the argument order matters.
+            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_DELETE_VM_ASSIGNED_IPADDRESS_URL, vmId, ipAddressId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+            }
+
+            return null;
+        }
+
+
+
+        /// <summary>
+        /// Assign VmIpAddresses
+        /// </summary>
+        public StatusModel AssignVmIpAddresses(AssignVmIpAddressesModel assignVmModel)
+        {
+            try
+            {
+                // Exceptions here are caught and logged, and the method then returns null.
+                HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_ASSIGN_VM_IPADDRESSES_URL, assignVmModel).Result;
+
+                if (httpResponse.IsSuccessStatusCode)
+                {
+                    var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+
+                    if (statusModel != null)
+                    {
+                        return statusModel;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex.InnerException);
+            }
+            return null;
+
+        }
+
+
+        /// <summary>
+        /// Get all snapshot
+        /// </summary>
+        /// <param name="virtualMachineId"></param>
+        /// <returns>return all virtual machine snapshot</returns>
+        public VirtualMachineSnapshotsListModel GetAllSnapShots(int virtualMachineId)
+        {
+            // The current user id is appended, so the snapshot list is requested for this VM on
+            // behalf of that user.
+            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_GET_ALL_SNAPSHOTS_URL, virtualMachineId, UserContext.UserId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                var snapShots = httpResponse.Content.ReadAsAsync<VirtualMachineSnapshotsListModel>().Result;
+                return snapShots;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Take snapshot
+        /// </summary>
+        /// <param name="snapshot">snapshot model</param>
+        /// <returns>return snapshot requested model</returns>
+        public SnapShotDetailModel TakeSnapShot(SnapShotDetailModel snapshot)
+        {
+            // The returned model is the back end's response. The posted snapshot object is not
+            // updated in place.
+            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_TAKE_SNAPSHOTS_URL, snapshot).Result;
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<SnapShotDetailModel>().Result;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Apply snapshot
+        /// </summary>
+        /// <param name="snapshot">snapshot model</param>
+        /// <returns>return status</returns>
+        public StatusModel ApplySnapShot(SnapShotDetailModel snapshot)
+        {
+            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_APPLY_SNAPSHOTS_URL, snapshot).Result;
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Get snapshot detail 
+        /// </summary>
+        /// <param name="snapshotId">snapshot id</param>
+        /// <returns>return snapshotmodel</returns>
+        public SnapShotDetailModel GetSnapshotDetail(int snapshotId)
+        {
+            // Unlike the VM and template lookups, a failed status here returns null rather than an
+            // error model.
+            string url = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_SNAPSHOTS_DETAIL_URL, snapshotId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<SnapShotDetailModel>().Result;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Delete snapshot
+        /// </summary>
+        /// <param name="snapshotModel">snapshot model</param>
+        /// <returns>return status</returns>
+        public StatusModel DeleteSnapShot(SnapShotDetailModel snapshotModel)
+        {
+            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_DELETE_SNAPSHOTS_URL, snapshotModel).Result;
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// ChangePassword
+        /// </summary>
+        public StatusModel ChangePassword(VmModel model)
+        {
+            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_CHANGE_PASSWORD_URL, model).Result;
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Update vLan
+        /// </summary>
+        public StatusModel UpdateVLan(UpdateVLanModel vLanModel)
+        {
+            // This posts to the same configured URL as the VLAN update in the VLAN client, but
+            // with an UpdateVLanModel body.
+            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_UPDATE_VLAN_URL, vLanModel).Result;
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+            }
+            return null;
+        }
+
+
+        /// <summary>
+        /// Transfer VM
+        /// </summary>
+        public VmModel TransferVm(TransferVmModel vmDetail)
+        {
+            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_TRANSFER_VM_URL, vmDetail).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                var vmModel = httpResponse.Content.ReadAsAsync<VmModel>().Result;
+
+                if (vmModel != null)
+                    return vmModel;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Start Virtual Machine
+        /// </summary>
+        public StatusModel StartVm(int vmId)
+        {
+            // The start, pause, reboot and shutdown calls share one shape: action URL, VM id, then
+            // the current user id. Null means a failed status or an empty body.
+            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_START_VM_URL, vmId, UserContext.UserId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+
+                if (statusModel != null)
+                    return statusModel;
+            }
+
+            return null;
+
+        }
+
+
+        /// <summary>
+        /// Pause Virtual Machine
+        /// </summary>
+        public StatusModel PauseVm(int vmId)
+        {
+            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_PAUSE_VM_URL, vmId, UserContext.UserId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+
+                if (statusModel != null)
+                    return statusModel;
+            }
+
+            return null;
+
+        }
+
+        /// <summary>
+        /// Reboot Virtual Machine
+        /// </summary>
+        public StatusModel RebootVm(int vmId)
+        {
+            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_REBOOT_VM_URL, vmId, UserContext.UserId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+
+                if (statusModel != null)
+                    return statusModel;
+            }
+
+            return null;
+
+        }
+
+        /// <summary>
+        /// Shutdown Virtual Machine
+        /// </summary>
+        public StatusModel ShutdownVm(int vmId)
+        {
+            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_SHUTDOWN_VM_URL, vmId, UserContext.UserId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+
+                if (statusModel != null)
+                    return statusModel;
+            }
+
+            return null;
+        }
+
+
+
+        /// <summary>
+        /// Get Disk Details by osTemplateId
+        /// </summary>
+        public VHDDetailsModel GetDiskDetails(int osTemplateId)
+        {
+            string url = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_GET_VHD_DETAILS_URL, osTemplateId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            if (httpResponse.IsSuccessStatusCode)
+            {
+                var statusModel = httpResponse.Content.ReadAsAsync<VHDDetailsModel>().Result;
+
+                if (statusModel != null)
+                    return statusModel;
+            }
+            // Both a failed status and a null body return a model carrying "VHD_NOT_FOUND". This
+            // method therefore never returns null.
+            return new VHDDetailsModel { Status = StatusModel.ErrorStatus("VHD_NOT_FOUND") };
+        }
+
+        /// <summary>
+        /// Get Virtual Machine Current State
+        /// </summary>
+        /// <param name="virtualMachineId"></param>
+        /// <returns>Virtual Machine Status</returns>
+        public VirtualMachineStatusModel GetVirtualMachineCurrentState(int virtualMachineId)
+        {
+            // A failure yields a model carrying "VIRTUAL_MACHINE_STATUS_FAILED", so polling
+            // callers always receive a non-null object.
+            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_GET_VIRTUAL_MACHINE_STATUS_URL, virtualMachineId, UserContext.UserId);
+            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            if (httpResponse.IsSuccessStatusCode)
+                return httpResponse.Content.ReadAsAsync<VirtualMachineStatusModel>().Result;
+            else
+                return new VirtualMachineStatusModel { Status = StatusModel.ErrorStatus("VIRTUAL_MACHINE_STATUS_FAILED") };
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Helpers;
+using BRARENEX.Web.Models;
+using BRARENEX.Web.Models.AuditLog;
+using BRARENEX.Web.Models.AuditLogs;
+using BRARENEX.Web.Services.POCOs.Request.AuditLog;
+using System;
+using System.Web;
+using System.Web.Mvc;
+
+namespace BRARENEX.Web.Controllers
+{
+    [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
+    public class AuditLogController : BaseController
+    {
+        private readonly AuditLogsServiceClient auditLogsServiceClient;
+        private readonly SettingsServiceClient settingsServiceClient;
+
+        public AuditLogController()
+        {
+            auditLogsServiceClient = new AuditLogsServiceClient();
+            settingsServiceClient = new SettingsServiceClient();
+        }
+
+        #region HttpPage loads
+        /// <summary>
+        /// Index
+        /// </summary>
+        /// <returns></returns>
+        [LayoutInjecter(Web.Common.Enums.Layouts.List)]
+        public ActionResult Index(int userId, bool flag = false, string headLink = "")
+        {
+            
+                ViewBag.GetPriceRegister = flag;
+
+                ViewBag.HeadLink = headLink;
+
+                ViewBag.IsClaimsAuditLog = 0;
+
+            if (Request.QueryString["AuditType"] !=null)
+            {
+                if (Request.QueryString["AuditType"].ToString() == "Claims")
+                {
+                    ViewBag.IsClaimsAuditLog = 1;
+                }
+            }
+            
+                ViewBag.PriceRegId = userId;
+
+                return View();
+            
+            
+        }
+        
+        public PartialViewResult ListAuditLogs(AuditLogsSearchModel auditlog)
+        {
+            return PartialView("_AuditLogList", new AuditLogsSearchModel(auditLogsServiceClient.GetAuditLogs(auditlog.GetAuditLogSearchRequestModel())));
+        }
+
+        [LayoutInjecter(Web.Common.Enums.Layouts.List)]
+        public ActionResult AuditLogIndex()
+        {
+            return View();
+        }
+        
+        public PartialViewResult AuditLogList(AuditLogsSearchModel auditlog)
+        {
+            return PartialView("AuditLogList", new AuditLogsSearchModel(auditLogsServiceClient.GetAuditLogs(auditlog.GetAuditLogSearchRequestModel())));
+        }
+        #endregion 
+        /// <summary>
+        /// AuditLogs Details
+        /// </summary>
+        /// <param name="auditlogId"></param>
+        /// <returns></returns>
+        [LayoutInjecter(Web.Common.Enums.Layouts.Detail)]
+        public ActionResult GetDetails(int auditlogId, bool flag=false)
+        {
+            var CheckAll = false;
+            ViewBag.CheckAll = CheckAll;
+            ViewBag.GetPriceRegister = flag;
+            ViewData.Model = new AuditLogDetailModel(auditLogsServiceClient.GetAuditLog(auditlogId));
+            ViewBag.CurrentVersion = settingsServiceClient.GetValue(Web.Common.Enums.Settings.AppVersion);
+            ViewBag.RegisterId = flag;
+            return View();
+        }
+    }
+}

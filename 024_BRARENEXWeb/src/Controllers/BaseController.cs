@@ -1,0 +1,102 @@
+using System;
+using System.Dynamic;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.UI;
+using BRARENEX.Web.Models;
+using BRARENEX.Web.Models.PanelEntityValue;
+using BRARENEX.Common.Helpers;
+using Newtonsoft.Json;
+using BRARENEX.Common.Logging;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Common.Constants;
+using Newtonsoft.Json.Converters;
+using Newtonsoft.Json.Linq;
+using Microsoft.VisualBasic;
+
+namespace BRARENEX.Web.Controllers
+{
+    public class BaseController : Controller
+    {
+        public string T(string head, string key)
+        {
+            return null;
+        }
+        public string E(string errorCode)
+        {
+            return null;
+        }
+        public string E(StatusModel statusModel)
+        {
+            return null;
+        }
+        protected ActionResult ReturnView()
+        {
+            return null;
+        }
+        protected ActionResult ReturnView(object model)
+        {
+            return null;
+        }
+        protected ActionResult ReturnView(string viewName)
+        {
+            return null;
+        }
+        protected ActionResult ReturnView(string viewName, object model)
+        {
+            return null;
+        }
+        protected string RenderViewToStringByTag(object model, string tagName = "")
+        {
+            return null;
+        }
+        protected string RenderViewToString(string viewName, object model)
+        {
+            return null;
+        }
+        /// <summary>
+        /// The raw JSON text is rewritten before parsing, so every CRLF pair becomes the literal
+        /// text "&amp;nbsp", without a trailing semicolon. A lone "\n" or "\r" is left as it is. A
+        /// null json throws before deserialization starts.
+        /// </summary>
+        protected T GetModelFromJson<T>(string json)
+        {
+            var jsonSerializerSettings = new JsonSerializerSettings();
+            // A fresh settings object is built on each call, so the BooleanJsonConverter applies
+            // only to this deserialization and not to any global Json.NET defaults.
+            jsonSerializerSettings.Converters.Add(new BooleanJsonConverter());
+            return JsonConvert.DeserializeObject<T>(json.Replace("\r\n", "&nbsp"), jsonSerializerSettings);
+        }
+        protected ActionResult JsRedirectToAction(string url)
+        {
+            return null;
+        }
+        protected ActionResult JsRedirectToAction(string url, bool modelDialog, string gridPrefixName = "")
+        {
+            return null;
+        }
+        protected ActionResult JsStatusMessage(bool status, string statusMessage, string reportView, object reportData, bool? closeDialog = null)
+        {
+            return null;
+        }
+        protected ActionResult JsStatusMessage(bool status, string statusMessage, bool? closeDialog = null, bool? refresh = false, bool? hideMsg = false, bool? refreshHeadMenue = false, string jsFunc = "")
+        {
+            return null;
+        }
+        protected ActionResult JsStatusMessage(bool status, string statusMessage, int? recordId, bool? closeDialog = null, string additionalParam = "")
+        {
+            return null;
+        }
+        /// <summary>
+        /// The base Controller.OnException is not called here, so whatever the base class would do
+        /// with the exception is skipped.
+        /// </summary>
+        protected override void OnException(ExceptionContext filterContext)
+        {
+        }
+        protected string GetPanelBrowserUrl()
+        {
+            return null;
+        }
+    }
+}

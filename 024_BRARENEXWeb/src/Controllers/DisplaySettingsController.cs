@@ -1,0 +1,120 @@
+namespace BRARENEX.Web.Controllers
+{
+	using System;
+
+	using System.Collections.Generic;
+
+	using System.Linq;
+
+	using System.Web;
+
+	using System.Web.Mvc;
+
+	using BRARENEX.Web.Attributes.ActionFilter;
+
+	using BRARENEX.Web.Common.Enums;
+
+	using Models.DisplaySetting;
+
+	using BRARENEX.Web.Common.ServiceClients;
+
+	using BRARENEX.Web.Models.Shared;
+
+	using System.Web.SessionState;
+
+
+
+	public class DisplaySettingsController : BaseController
+
+	{
+
+		#region Constructors
+
+
+
+		public DisplaySettingsController()
+
+		{
+
+			this.displaySettingsServiceClient = new DisplaySettingsServiceClient();
+
+		}
+
+
+
+		#endregion
+
+
+
+		#region Methods
+
+
+
+		[LayoutInjecter(Layouts.Detail)]
+
+		public ActionResult Index()
+
+		{
+
+			DisplaySettingModel model = this.displaySettingsServiceClient.GetDisplaySettings();
+
+			return this.View(model);
+
+		}
+
+
+
+		/// <summary>
+		/// The bound dictionary keys become item keys and its values become item values; an empty
+		/// post sends an empty list.
+		/// </summary>
+		[HttpPost]
+
+		public ActionResult SaveSettings(Dictionary<string, string> itemValues)
+
+		{				   
+
+			
+				// Dictionary keys are unique, so each key appears at most once in the list sent to
+				// the service.
+				List<ConfigurationItemInputModel> list =
+
+					itemValues.Select(i => new ConfigurationItemInputModel
+
+							{
+								ItemKey = i.Key,
+
+								 
+
+								ItemValue = i.Value
+							}).ToList();
+
+				this.displaySettingsServiceClient.SaveSettings(list);
+
+				// Returns true once SaveSettings returns; an exception from the service skips this
+				// response.
+				return this.Json(true);
+
+		 
+
+		}
+
+
+
+		#endregion
+
+
+
+		#region Fields
+
+
+
+		private readonly DisplaySettingsServiceClient displaySettingsServiceClient;
+
+
+
+		#endregion
+
+	}
+
+}

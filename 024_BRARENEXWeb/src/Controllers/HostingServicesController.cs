@@ -1,0 +1,32 @@
+using System.Linq;
+using System.Web.Mvc;
+using BRARENEX.Web.Common.Helpers;
+using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Models.Shared;
+
+namespace BRARENEX.Web.Controllers
+{
+    [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
+    public class HostingServicesController : Controller
+    {
+        private readonly HostingServicesServiceClient _hostingServicesServiceClient;
+
+        public HostingServicesController()
+        {
+            _hostingServicesServiceClient = new HostingServicesServiceClient();
+        }
+        /// <summary>
+        /// Get All Hosting Services
+        /// </summary>
+        /// <returns></returns>
+        public JsonResult GetAllHostingServices()
+        {
+            var result = _hostingServicesServiceClient.EndpointName.GetHostingServices().Select(s => new AyncComboboxDataOptionModel
+            {
+                Value = s.ServiceUrl,
+                Text = s.Servicename
+            });
+            return Json(new { hostingServices = UserHelper.MaskPasswords(result.ToList(), false) }, JsonRequestBehavior.AllowGet);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System.Web;
+using System.Web.Mvc;
+using BRARENEX.Common.Constants;
+using BRARENEX.Models.Glossary;
+using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common.ErrorHandler;
+using BRARENEX.Web.Common.Enums;
+using BRARENEX.Web.Common.Logging;
+using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Models.Exchange;
+using BRARENEX.Web.Models.Exchange.Base;
+using BRARENEX.Web.Models.Organizations;
+using BRARENEX.Web.Models.SharePoint;
+
+namespace BRARENEX.Web.Controllers
+{
+    /// <summary>
+    /// Read-only session state lets concurrent requests from the same session run in parallel
+    /// instead of queuing, but actions here cannot write to the session.
+    /// </summary>
+    [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
+    public class Office365SkypeUsersController : BaseController
+    {
+        readonly Office365SharePointUsersServiceClient _office365SharePointUserServiceClient;
+
+        public Office365SkypeUsersController()
+        {
+            // The client is built per controller instance from UserContext, so calls act for the
+            // signed-in operator.
+            _office365SharePointUserServiceClient = new Office365SharePointUsersServiceClient(UserContext);
+        }
+
+    }
+}

@@ -1,0 +1,190 @@
+namespace BRARENEX.Web.Controllers
+{
+    using BRARENEX.Common.Constants;
+    using BRARENEX.Common.FileTransfer;
+    using BRARENEX.Web.Attributes.ActionFilter;
+    using BRARENEX.Web.Common.Constants;
+    using BRARENEX.Web.Common.Enums;
+    using BRARENEX.Web.Common.ServiceClients;
+    using BRARENEX.Web.Common.Utils;
+    using BRARENEX.Web.Models.Office365;
+    using BRARENEX.Web.Models.Setting;
+    using BRARENEX.Web.Models.Shared;
+    using BRARENEX.Web.Util;
+    using System;
+    using System.Linq;
+    using System.Threading.Tasks;
+    using System.Web.Mvc;
+
+    [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
+    public class Office365UserController : BaseController
+    {
+        private readonly Office365UserServiceClient _office365UserServiceClient;
+        
+        public Office365UserController()
+        {
+            _office365UserServiceClient = new Office365UserServiceClient();
+        }
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ViewResult AddUser(int organizationId)
+        {
+            ViewBag.OrganizationId = organizationId;
+            return View();
+        }
+
+        [HttpPost]
+        public ActionResult AddOffice365User(Office365UserModel model)
+        {
+            Task<Office365UserModel> response = _office365UserServiceClient.AddOffice365UserAsync(model);
+
+            model.UsageLocationCountry = GetAllCountry().Where(x => x.CountryId == model.UsageLocationId).FirstOrDefault();
+
+            ViewBag.OrganizationId = model.OrganizationId;
+
+            return View("AddUser", model);
+        }
+       
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult EditUser(int organizationId, int userId)
+        {            
+            ViewBag.OrganizationId = organizationId;
+                        
+            Task<Office365UserModel> response = _office365UserServiceClient.GetOffice365UserAsync(userId);
+
+            return View("AddUser", response.Result);
+                       
+        }
+
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult Index(int organizationId, string organizationName)
+        {
+            ViewBag.OrganizationId = organizationId;
+            ViewBag.OrganizationName = organizationName;
+
+            Office365UserSearchModel search = new Office365UserSearchModel();
+            search.OrganizationId = organizationId;
+
+            //For initial page set, Get Page = 1 and RecordIndicator=0
+            search.PageModel = new BRARENEX.Web.Models.Shared.PageModel(1, WebConstants.DefaultPageSize, 0);
+            Task<Office365UserSearchModel> response = _office365UserServiceClient.GetOffice365UsersAsync(search);
+
+            return View(response.Result);
+        }
+                       
+        public PartialViewResult ListUsers(Office365UserSearchModel searchModel)
+        {
+            Task<Office365UserSearchModel> response = _office365UserServiceClient.GetOffice365UsersAsync(searchModel);
+
+            return PartialView("List", response.Result);
+        }
+              
+        public ActionResult DeleteUser(int o365UserId, int organizationId)
+        {
+            Task<Office365UserModel> response = _office365UserServiceClient.DeleteOffice365UserAsync(o365UserId);
+
+            if (response.Result != null && (bool)response.Result.DeleteSucceeded)
+            {
+                return Json(new { success = true, o365UserId = o365UserId });
+            }
+
+            return Json(new { success = false, o365UserId = o365UserId });
+        }
+
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult ChangeUserPassword(int organizationId, int userId)
+        {
+            Office365UserPasswordModel model = new Office365UserPasswordModel();
+
+            model.OrganizationId = organizationId;
+            model.o365UserId = userId;
+            model.ChangePasswordAtNextLogon = false;          
+                                   
+
+            return View(model);
+
+        }
+
+        [HttpPost]
+        public ActionResult ChangePassword(Office365UserPasswordModel model)
+        {
+
+            if (model != null)
+            {
+
+                Task<Office365UserPasswordModel> response = _office365UserServiceClient.ChangeUserPasswordAsync(model);
+
+                if(response != null && ((Office365UserPasswordModel)(response.Result)).Successed == true)
+                {
+                    return RedirectToAction("Index", new { organizationId = model.OrganizationId });
+                }
+
+                ModelState.AddModelError("RePassword", BaseConstants.ErrorMessages.PasswordNotChanged);
+
+            }
+
+            return View("ChangeUserPassword", model);
+
+        }
+
+        //Get country collection for autocomplete search box and grid
+        public JsonResult GetCountries()
+        {
+            var countries = GetAllCountry()
+                            .Select(x => new AyncComboboxDataOptionModel(x.CountryId, x.Name, x.CountryId.ToString()));
+            return Json(countries, JsonRequestBehavior.AllowGet);
+        }
+
+        #region Skype User
+
+        public ActionResult SkypeSettings(int organizationId, int userId)
+        {
+
+            Task<Office365UserModel> response = _office365UserServiceClient.GetOffice365UserAsync(userId);
+            
+            bool hasLicense = false;
+
+            if (response.Result != null)
+            {
+                BRARENEX.Web.Models.Office365.Office365UserModel model = (BRARENEX.Web.Models.Office365.Office365UserModel)response.Result;
+
+                if (model != null && model.AssignedLicenses != null)
+                {
+                    foreach (var ass in model.AssignedLicenses)
+                    {
+                        if (ass.SkuPartNumber.Equals(BRARENEX.Web.Common.Utils.Constants.OnlinePlan2))
+                        {
+                            hasLicense = true;
+                        }
+                    }
+                }
+            }                      
+
+            return View(new BRARENEX.Web.Models.Office365.UpdateSkypeUserPolicyModel { o365UserId = userId, OrganizationId = organizationId, HasLicence = hasLicense });
+        }
+       
+        public JsonResult UpdateSkypeUserPolicy(UpdateSkypeUserPolicyModel updateSkypeUserPolicyModel)
+        {
+            Task<bool> response = _office365UserServiceClient.UpdateSkypeUserPolicyAsync(updateSkypeUserPolicyModel);
+                        
+            return Json(new {  o365UserId = updateSkypeUserPolicyModel.o365UserId, Successed = response.Result } , JsonRequestBehavior.AllowGet);
+        }
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult Office365UserSkypeDashboard(int organizationId, int userId)
+        {
+
+            ViewBag.OrganizationId = organizationId;
+                                    
+            Task<Office365UserModel> response = _office365UserServiceClient.GetOffice365UserAsync(userId);
+                        
+            return View("Office365UserSkypeDashboard", response.Result);
+
+        }
+
+        #endregion
+
+    }
+
+}

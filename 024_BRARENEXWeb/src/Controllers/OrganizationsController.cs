@@ -1,0 +1,642 @@
+using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common.Enums;
+using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Models.ActiveDirectory;
+using BRARENEX.Web.Models.ActiveDirectory.PowerShell;
+using BRARENEX.Web.Models.Banners;
+using BRARENEX.Web.Models.DataTables;
+using BRARENEX.Web.Models.Mailboxes;
+using BRARENEX.Web.Models.Organizations;
+using BRARENEX.Web.Models.Recipients;
+using BRARENEX.Web.Models.Reports;
+using BRARENEX.Web.Models.Servers;
+using BRARENEX.Web.Models.Shared;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using BRARENEX.Web.Common;
+using Newtonsoft.Json.Linq;
+using BRARENEX.Web.Models.ResourseQuotas;
+using BRARENEX.Web.Common.Extentions;
+using BRARENEX.Web.Models.BackgroundTask;
+using BRARENEX.Common.Helpers;
+using System.Net.Http;
+using System.Net;
+
+namespace BRARENEX.Web.Controllers
+{
+    [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
+    public class OrganizationsController : BaseController
+    {
+        private readonly OrganizationServiceClient _organizationServiceClient;
+
+        public OrganizationsController()
+        {
+            _organizationServiceClient = new OrganizationServiceClient(this);
+        }
+
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult Index(string userName="")
+        {
+            string userOrganization = string.Empty;
+            if (!VersionCompare())
+            {
+                return RedirectToAction("Index", "Updates");
+            }
+            HttpResponseMessage authorize = _organizationServiceClient.IsAuthorized();
+            if (authorize.StatusCode == HttpStatusCode.OK)
+            {
+                var organizationId = 0;
+                var subscriptionUseridentityId = 0;
+                var subscriptionSettingId = "";
+                if (!string.IsNullOrEmpty(userName))
+                {
+                    userOrganization = _organizationServiceClient.GetUserOrganization(userName);
+                    dynamic response = JObject.Parse(userOrganization);
+                    if (response.serviceResponse == null)
+                    {
+                        ViewBag.SearchUser = true;
+                    }
+                    var responseJson = _organizationServiceClient.GetSubscriptionUserOrganizationList(userName);
+                    dynamic usersOrganizations = JObject.Parse(responseJson);
+                    if (usersOrganizations.serviceResponse.Count == 0)
+                    {
+                        return RedirectToAction("Index", "Commands", new { command = "", param = "" });
+                    }
+                    else if (usersOrganizations.serviceResponse.Count == 1)
+                    {
+                        Session["_loginMessage"] = ReadOperationStatus.Welcome;
+                        Session["_subscriptionOrganizationID"] = usersOrganizations.serviceResponse[0].organizationID.ToObject<int>();
+                        Session["_subscriptionSettingID"] = usersOrganizations.serviceResponse[0].subscriptionSettingID.ToObject<string>();
+                        Session["_subscriptionUseridentityId"] = usersOrganizations.serviceResponse[0].subscriptionUserIdentityID.ToObject<int>();
+                        return RedirectToAction("Index", "Organizations");
+                    }
+                }
+                if (subscriptionUseridentityId == 0 || subscriptionSettingId == "" || subscriptionSettingId == null)
+                {
+                    if (Session["_subscriptionOrganizationID"] != null)
+                    {
+                        organizationId = (int)Session["_subscriptionOrganizationID"];
+                    }
+                    if (Session["_subscriptionUseridentityId"] != null)
+                    {
+                        subscriptionUseridentityId = (int)Session["_subscriptionUseridentityId"];
+                    }
+                    if (Session["_subscriptionSettingID"] != null)
+                    {
+                        subscriptionSettingId = (string)Session["_subscriptionSettingID"];
+                    }
+                }
+                ViewBag.SortCriteria = JsonConvert.SerializeObject(new[] { "name", "modifiedDate" });
+                ViewBag.SortDirection = JsonConvert.SerializeObject(new[] { OrderDirection.Ascending.ToString(), OrderDirection.Descending.ToString() });
+
+                var organizationSearch = new OrganizationSearchModel();
+
+                organizationSearch.PageIndex = 1;
+                organizationSearch.PageSize = 10;
+                organizationSearch.OrganizationId = organizationId;
+                organizationSearch.QFilters = new List<QFilter>();
+                if (subscriptionUseridentityId > 0 && subscriptionSettingId != null && subscriptionSettingId != "")
+                {
+                    var filter = new QFilter();
+                    filter.FieldName = "id";
+                    filter.FilterOption = "eq";
+                    filter.FieldValue = subscriptionUseridentityId.ToStringValue();
+                    organizationSearch.QFilters.Add(filter);
+                    filter = new QFilter();
+                    filter.FieldName = "netxSettingid";
+                    filter.FilterOption = "eq";
+                    filter.FieldValue = subscriptionSettingId;
+                    organizationSearch.QFilters.Add(filter);
+                    var responseJson = _organizationServiceClient.GetAllUsersOrganizations(organizationSearch);
+                    dynamic usersOrganizations = JObject.Parse(responseJson);
+                    if (usersOrganizations.serviceResponse.Count == 0)
+                    {
+                        return RedirectToAction("Index", "Commands", new { command = "", param = "" });
+                    }
+                    else if (Request.Params["page"] == null)
+                    {
+                        Session["_subscriptionOrganizationID"] = usersOrganizations.serviceResponse[0].organizationID.ToObject<int>();
+                        Session["_subscriptionSettingID"] = usersOrganizations.serviceResponse[0].settingID.ToObject<string>();
+                        Session["_subscriptionUseridentityId"] = usersOrganizations.serviceResponse[0].subscriptionUserIdentityID.ToObject<int>();                       
+                    }
+                }
+                return View();
+            }
+            else if(authorize.StatusCode == HttpStatusCode.Unauthorized)
+            {
+                return RedirectToAction("Index", "Updates");
+            }
+            else
+            {
+                throw new Exception("Unable to connect to web service");
+            }
+        }
+
+        public PartialViewResult ListOrganizations(OrganizationSearchModel orgSearch)
+        {
+            IList<OrganizationModel> model = null;
+            int totalRows = 0;
+
+            var response = _organizationServiceClient.GetAllOrganizations(orgSearch);
+            if (response.IsUserRedirected)
+            {
+                return new PartialViewResult();
+            }
+            var result = response.Value;
+            if (result != null)
+            {
+                dynamic data = JObject.Parse(result);
+                totalRows = int.Parse(data.extraData.TotalRows.ToString());
+            }
+
+            IList<OrganizationModel> ResponseData = null;
+            var serviceResponse = response.Value;
+            if (serviceResponse != null)
+            {
+                dynamic data = JObject.Parse(serviceResponse);
+
+                ResponseData = JsonConvert.DeserializeObject<List<OrganizationModel>>(data.serviceResponse.ToString());
+
+                model = ResponseData;
+
+
+            }
+
+            var gridModel = new DataTableBinder<OrganizationModel>
+            {
+                Data = model.ToList(),
+                PageIndex = orgSearch.PageIndex,
+                PageSize = orgSearch.PageSize,
+                TotalRows = totalRows
+            };
+
+            return PartialView("ListDataTable", gridModel.PrepareView());
+        }
+
+        public JsonResult GetUserOrganizations()
+        {
+
+            var OrganizationId = User.OrganizationId;
+
+            var responceJson = _organizationServiceClient.GetUserOrganizations(OrganizationId);
+            var responceObject = JsonConvert.DeserializeObject<ServiceResponse<List<OrganizationModel>>>(responceJson);
+
+            var organizations = responceObject.ServiceResponseData.Select(role => new AyncComboboxDataOptionModel
+            {
+                Id = role.Id.ToString(),
+                Text = role.Name,
+                Selected = (role.Id == OrganizationId) ? true : false
+            }).ToList();
+
+            return Json(organizations, JsonRequestBehavior.AllowGet);
+        }
+
+        public JsonResult GetUserNonAdOrganizations()
+        {
+
+            var OrganizationId = User.OrganizationId;
+
+            var responceJson = _organizationServiceClient.GetUserOrganizations(OrganizationId);
+            var responceObject = JsonConvert.DeserializeObject<ServiceResponse<List<OrganizationModel>>>(responceJson);
+
+            var organizations = responceObject.ServiceResponseData
+                                              .Where(w => w.AddressBookPolicy != null)
+                                              .Select(org => new AyncComboboxDataOptionModel
+                                              {
+                                                  Id = org.Id.ToString(),
+                                                  Text = org.Name,
+                                                  Selected = (org.Id == OrganizationId) ? true : false
+                                              }).ToList();
+
+            return Json(organizations, JsonRequestBehavior.AllowGet);
+        }
+
+        [LayoutInjecter(Layouts.Browse)]
+
+        public ActionResult GetADUsers(int serverRoleId, int organizationId, string mailDomain, int adTrustId = 0)
+        {
+            var response = _organizationServiceClient.GetADUsers(organizationId, mailDomain + "\\" + User.UserName, adTrustId);
+
+            var responseValue = JsonConvert.DeserializeObject(response);
+
+            var model = responseValue.ToString();
+
+            var orgResponse = _organizationServiceClient.GetOrganizationByServerRoleId(serverRoleId);
+            var orgResponseValue = JsonConvert.DeserializeObject(orgResponse);
+
+            if (typeof(JsonSerializationException) == orgResponseValue.GetType())
+            {
+                var orgResponseModel = new ServiceResponse<OrganizationModel>(orgResponseValue.ToString());
+                ViewBag.OrgName = orgResponseModel.ServiceResponseData;
+            }
+            else
+            {
+                var orgResponseModel = new ServiceResponse<OrganizationModel>(orgResponseValue.ToString().Replace("serviceResponse", "ServiceResponseData"));
+                ViewBag.OrgName = orgResponseModel.ServiceResponseData;
+            }
+
+            ViewBag.ADDomain = mailDomain;
+            ViewBag.ADTrustId = adTrustId;
+            return PartialView(model);
+        }
+
+        [LayoutInjecter(Layouts.Browse)]
+        public ActionResult GetExistingUsers(int organizationId)
+        {
+            var response = _organizationServiceClient.GetExsistingUsers(organizationId);
+
+            var responseValue = JsonConvert.DeserializeObject(response);
+
+            var model = responseValue.ToString();
+
+            return PartialView(model);
+        }
+
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult ListADUsers(int serverRoleId, int organizationId, int adTrustId = 0)
+        {
+            var userSearch = new UserSearchModel();
+
+            userSearch.PageIndex = 1;
+            userSearch.PageSize = 10;
+            userSearch.ServerRoleId = serverRoleId;
+            userSearch.OrganizationId = organizationId;
+            userSearch.AdTrustId = adTrustId;
+            userSearch.QFilters = new List<QFilter>();
+
+            return PartialView(userSearch);
+        }
+
+        public ActionResult GetStats(string serverRole = "")
+        {
+
+            var commonResponse = new ServiceResponse<OrganizationModel>();
+
+
+            var serverResponse = new ServiceResponse<List<ServerModel>>();
+            var response = _organizationServiceClient.GetOrganizationServers(User.OrganizationId);
+            if (response.IsUserRedirected)
+            {
+                Response.Redirect(response.RedirectUrl);
+            }
+            var result = response.Value;
+            if (result != null)
+            {
+                serverResponse = JsonConvert.DeserializeObject<ServiceResponse<List<ServerModel>>>(result);
+                commonResponse.ServiceResponseData.Servers = serverResponse.ServiceResponseData;
+            }
+
+            ViewBag.SelectedServerRole = CommonHelper.ToTitleCase(serverRole.Replace("_", " ").ToLower());
+
+            var orgdata = new OrganizationModel();
+            orgdata.Servers = serverResponse.ServiceResponseData;
+
+
+
+
+
+            if (Session["_selectedOrgModel"] != null)
+            {
+                var selectedOrg = (OrganizationModel)Session["_selectedOrgModel"];
+                if (((OrganizationModel)Session["_selectedOrgModel"]).Servers.Count > 1)
+                {
+                    ViewBag.Server = new SelectList(selectedOrg.Servers.Select(role => new AyncComboboxDataOptionModel
+                    {
+                        Id = role.Id.ToString(),
+                        Text = role.Name
+                    }), "Id", "Text");
+                }
+                ViewBag.Org = new SelectList(new List<OrganizationModel>() { selectedOrg }.Select(role => new AyncComboboxDataOptionModel
+                {
+                    Id = role.Id.ToString(),
+                    Text = role.Name
+                }), "Id", "Text");
+            }
+            else
+            {
+                if (orgdata.Servers.Count > 1)
+                {
+                    ViewBag.Server = new SelectList(orgdata.Servers.Select(role => new AyncComboboxDataOptionModel
+                    {
+                        Id = role.Id.ToString(),
+                        Text = role.Name
+                    }), "Id", "Text");
+                }
+            }
+
+            string sortCriteria = JsonConvert.SerializeObject(new[] { "riskType", "organizationName", "serverModel.name", "serverRole", "resource", "current", "usage", "projectionDate", "tenMthTrend", "sixMthTrend", "threeMthTrend", "thirtyDaysAvg", "sevenDaysAvg", "threeDaysAvg", "lastScannedOn" });
+            string sortDirection = JsonConvert.SerializeObject(new[] { OrderDirection.Ascending.ToString(), OrderDirection.Descending.ToString() });
+            ViewBag.SortCriteria = sortCriteria;
+            ViewBag.SortDirection = sortDirection;
+            ViewBag.OrgId = User.OrganizationId;
+
+            return View();
+
+        }
+
+        private ResourceStatsModel ResourceStatsModel(IGrouping<string, QuotaResourceModel> c)
+        {
+            var current = 0;
+            var usage = 0;
+            string kbMb = string.Empty;
+
+
+            if (c.Any())
+            {
+                if (!string.IsNullOrEmpty(c.FirstOrDefault().CurrentKbMb))
+                {
+                    IEnumerable<QuotaResourceModel> items = c;
+
+                    if (c.Key.ToLower().Equals(ResourceNames.DISKSIZE))
+                    {
+                        items = items.Where(r => r.IsProtocol == false);
+                    }
+
+                    var current_ = items.Select(v => v.Current);
+                    double? j = current_.Any(x => x == null) ? default(int) : current_.Sum();
+                    current = Convert.ToInt32(j);
+
+                    kbMb = c.FirstOrDefault().CurrentKbMb;
+
+                    if (c.Key.ToLower().Equals(ResourceNames.PAGINGSPACE))
+                    {
+                        items = items.Where(r => r.IsProtocol == false);
+                    }
+
+                    var usage_ = items.Select(u => u.Usage);
+                    double? k = usage_.Any(x => x == null) ? default(int) : usage_.Sum();
+                    usage = Convert.ToInt32(k);
+
+
+                }
+                else
+                {
+                    var Current = c.Select(v => v.Current);
+                    double? j = Current.Any(x => x == null) ? default(int) : Current.Sum();
+                    current = Convert.ToInt32(j);
+
+                    kbMb = c.FirstOrDefault().CurrentKbMb;
+
+                    var Usage = c.Select(u => u.Usage);
+                    double? k = Usage.Any(x => x == null) ? default(int) : Usage.Sum();
+                    usage = Convert.ToInt32(k);
+
+                }
+            }
+
+
+            return new ResourceStatsModel()
+            {
+                ResourseName = c.Key,
+                Current = current,
+                Usage = usage,
+                Resources50Percents = 0,
+                Resources80Percents = 0,
+                Resources90Percents = 0,
+                CurrentKbMb = kbMb,
+            };
+
+        }
+
+        public ActionResult DeleteOrganization(int organizationId)
+        {
+            _organizationServiceClient.DeleteOrganization(organizationId);
+            return new EmptyResult();
+        }
+
+        [LayoutInjecter(Layouts.Browse)]
+        public ActionResult GetOrganizationExchangeUsers(int organizationId)
+        {
+            string model = _organizationServiceClient.GetOrganizationExchangeUsers(organizationId);
+
+            return PartialView(model);
+        }
+
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult ListExchangeUsers(int organizationId)
+        {
+            var mailboxSearch = new MailboxSearchModel()
+            {
+                OrganizationId = organizationId
+            };
+            return View("ListExchangeUsers", mailboxSearch);
+        }
+
+        public PartialViewResult ListUserOrganizations(int userId, string userName)
+        {
+            IList<UserOrganizationModel> model = null;
+            var response = _organizationServiceClient.GetUserOrganizations(userId, userName);
+            if (response.IsUserRedirected)
+            {
+                Response.Redirect(response.RedirectUrl);
+            }
+            var result = response.Value;
+            if (result != null)
+            {
+                dynamic data = JObject.Parse(result);
+                model = JsonConvert.DeserializeObject<List<UserOrganizationModel>>(data.serviceResponse.ToString());
+            }
+
+            var gridModel = new DataTableBinder<UserOrganizationModel>
+            {
+                Data = model.ToList(),
+            };
+
+            return PartialView("ListUsersOrgDataTable", gridModel.PrepareView());
+        }
+
+        public JsonResult GetExchangeServersJson()
+        {
+            string responceJson = _organizationServiceClient.GetExchangeServers(5);
+            var responceObject = JsonConvert.DeserializeObject<ServiceResponse<List<ServerModel>>>(responceJson);
+            var responceDataObj = responceObject.ServiceResponseData.Select(role => new AyncComboboxDataOptionModel
+            {
+                Id = role.Id.ToString(),
+                Text = role.Server_DisplayName
+            }).ToList();
+
+            return Json(responceDataObj, JsonRequestBehavior.AllowGet);
+        }
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult ImportOrganization()
+        {
+            var types = ((ExchangeServerTypes[])Enum.GetValues(typeof(ExchangeServerTypes))).Select(c => new AyncComboboxDataOptionModel()
+            {
+                Id = c.ToString(),
+                Text = c.GetDescription()
+            });
+
+
+            ViewBag.Types = (new SelectList(types, "Id", "Text")).ToList();
+
+
+            var types2 = ((TenantTypes[])Enum.GetValues(typeof(TenantTypes))).Select(c => new AyncComboboxDataOptionModel()
+            {
+                Id = c.ToString(),
+                Text = c.GetDescription()
+            });
+
+
+            ViewBag.TenantTypes = (new SelectList(types2, "Id", "Text")).ToList();
+
+            var mod = new ImportOrganizationModel();
+            var exchangeConnectors = new List<Tuple<ManualConnectorProfileModel,
+                                                    List<ExchangeServerModel>,
+                                                    List<ActiveDirectoryOrganizationModel>,
+                                                    List<ExchangeMailBoxServerModel>>>();
+            var autoexchangeConnectors = new List<Tuple<AutoConnectorProfileModel,
+                                                    List<ExchangeServerModel>,
+                                                    List<ActiveDirectoryOrganizationModel>,
+                                                    List<ExchangeMailBoxServerModel>>>();
+
+
+            var connectionsJson = _organizationServiceClient.GetManualConfugurationConnectors();
+            var responce = JsonConvert.DeserializeObject<ServiceResponse<List<ManualConnectorProfileModel>>>(connectionsJson);
+            if (responce.ServiceResponseData != null && responce.ServiceResponseData.Any())
+            {
+                foreach (var connector in responce.ServiceResponseData)
+                {
+                    var exServerJson = _organizationServiceClient.GetActiveDirectoryExchangeServers(connector.Id);
+                    var exServer = JsonConvert.DeserializeObject<ServiceResponse<List<ExchangeServerModel>>>(exServerJson);
+
+                    var adOrgsJson = _organizationServiceClient.GetActiveDirectoryOrganizations(connector.Id);
+                    var adOrg = JsonConvert.DeserializeObject<ServiceResponse<List<ActiveDirectoryOrganizationModel>>>(adOrgsJson);
+
+                    var mailBoxServerJson = _organizationServiceClient.GetActiveDirectoryMailBoxServerss(connector.Id);
+                    var mailBoxServer = JsonConvert.DeserializeObject<ServiceResponse<List<ExchangeMailBoxServerModel>>>(mailBoxServerJson);
+
+
+                    var serConTuple = new Tuple<ManualConnectorProfileModel,
+                                                List<ExchangeServerModel>,
+                                                List<ActiveDirectoryOrganizationModel>,
+                                                List<ExchangeMailBoxServerModel>>
+                                                (connector, exServer.ServiceResponseData, adOrg.ServiceResponseData, mailBoxServer.ServiceResponseData);
+                    exchangeConnectors.Add(serConTuple);
+                }
+
+                mod.ExchangeConnectors = exchangeConnectors;
+            }
+            var checkAutoOrgServerModel = JsonConvert.DeserializeObject<ServiceResponse<AutoConnectorProfileModel>>(_organizationServiceClient.GetAutoOrg());
+            var isAuto = false;
+            if (checkAutoOrgServerModel.ServiceResponseData != null)
+            {
+                var responceJson = _organizationServiceClient.GetAutoconfigurationConnectors();
+                var responceAuto = JsonConvert.DeserializeObject<ServiceResponse<List<AutoConnectorProfileModel>>>(responceJson);
+                if (responceAuto.ServiceResponseData.Count > 0)
+                {
+
+                    foreach (var connector in responceAuto.ServiceResponseData)
+                    {
+                        var exServerJson = _organizationServiceClient.GetActiveDirectoryExchangeServers(connector.Id);
+                        var exServer = JsonConvert.DeserializeObject<ServiceResponse<List<ExchangeServerModel>>>(exServerJson);
+
+                        var adOrgsJson = _organizationServiceClient.GetActiveDirectoryOrganizations(connector.Id);
+                        var adOrg = JsonConvert.DeserializeObject<ServiceResponse<List<ActiveDirectoryOrganizationModel>>>(adOrgsJson);
+                        var mailBoxServerJson = _organizationServiceClient.GetActiveDirectoryMailBoxServerss(connector.Id);
+                        var mailBoxServer = JsonConvert.DeserializeObject<ServiceResponse<List<ExchangeMailBoxServerModel>>>(mailBoxServerJson);
+
+                        var serConTuple = new Tuple<AutoConnectorProfileModel,
+                                                    List<ExchangeServerModel>,
+                                                    List<ActiveDirectoryOrganizationModel>,
+                                                    List<ExchangeMailBoxServerModel>>
+                                                    (connector, exServer.ServiceResponseData, adOrg.ServiceResponseData, mailBoxServer.ServiceResponseData);
+                        autoexchangeConnectors.Add(serConTuple);
+                    }
+                    isAuto = true;
+                }
+
+
+            }
+
+            if (checkAutoOrgServerModel.ServiceResponseData == null && (responce.ServiceResponseData == null || responce.ServiceResponseData.Count == 0))
+            {
+                isAuto = false;
+            }
+            if (HttpContext.Session["_organizationUserEmail"] != null)
+            {
+                mod.Email = (string)HttpContext.Session["_organizationUserEmail"];
+                HttpContext.Session["_organizationUserEmail"] = null;
+            }
+            mod.AutoUser = isAuto;
+            mod.AutoExchangeConnectors = autoexchangeConnectors;
+            return View("ImportOrg", mod);
+        }
+
+        [HttpPost]
+        public ActionResult ImportOrganization(ImportOrganizationModel model)
+        {
+            if (Request.Params["exchange"].Equals("4"))
+            {
+                if (model.OnPremisesExchange != null)
+                {
+                    model.OnPremisesExchange.ExchangeConnectorType = Request.Params["service"];
+                }
+            }
+
+            if (Request.Params["exchange"].Equals("3"))
+            {
+                if (model.LocalExchange != null)
+                {
+                    model.LocalExchange.ExchangeConnectorType = Request.Params["local-service"];
+                }
+            }
+
+
+            if (Request.Params["JsonService"].Trim() == "auto")
+            {
+                model.Id = int.Parse(Request.Params["autoservice"]);
+            }
+
+            if (Request.Params["JsonService"].Trim() == "manual")
+            {
+                model.Id = int.Parse(Request.Params["manualservice"]);
+            }
+            var response = _organizationServiceClient.ImportOrganization(model);
+            if (response.IsUserRedirected)
+            {
+                Response.Redirect(response.RedirectUrl);
+            }
+            var result = response.Value;
+            dynamic data = JObject.Parse(result == null ? "" : result);
+            if (data != null)
+            {
+                if (data.serviceResponse != null    && string.IsNullOrEmpty(data.serviceResponse.ToString()))
+                {
+                    Session["_operationStatus"] = ReadOperationStatus.Imported;
+                }
+                else
+                {
+                    Session["_IsTaskScheduledRunning"] = data.serviceResponse.ToString();
+                    Session["_operationStatus"] = ReadOperationStatus.Imported;
+                }
+            }
+            return RedirectToAction("Index");
+        }
+        [HttpPost]
+        public ActionResult TriggerSync(int organizationId)
+        {
+            var response = _organizationServiceClient.TriggerSync(organizationId, User.UserName);
+            if (response.IsUserRedirected)
+            {
+                Response.Redirect(response.RedirectUrl);
+
+            }
+            var result = response.Value;
+            dynamic data = JObject.Parse(result == null ? "" : result);
+            if (data != null)
+            {
+                if (data.serviceResponse != null)
+                {
+                    Session["_IsTaskScheduledRunning"] = data.serviceResponse.ToString();
+                    Session["_operationStatus"] = ReadOperationStatus.BackGroundMsg;
+                }
+            }
+            return new EmptyResult();
+        }
+    }
+}

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using BRARENEX.Common.Logging;
+using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common.Enums;
+using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Models.Common;
+using BRARENEX.Web.Models.Virtualization;
+using Newtonsoft.Json;
+
+namespace BRARENEX.Web.Controllers
+{
+    /// <summary>
+    /// Read-only session state lets concurrent requests from the same session run without waiting
+    /// on the session lock, but actions here cannot write to the session.
+    /// </summary>
+    [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
+    public class OsTemplatesController : BaseController
+    {
+        #region Private Variables
+
+        private readonly VmServiceClient _vmServiceClient;
+        private readonly ProvidersServiceClient _providersServiceClient;
+
+        #endregion
+
+        #region MyRegion
+
+        public OsTemplatesController()
+        {
+            _vmServiceClient = new VmServiceClient();
+            _providersServiceClient = new ProvidersServiceClient();
+        }
+
+        #endregion
+
+        #region Actions
+
+        #region Index
+
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        #endregion
+
+        #region ListOsTemplates
+
+        /// <summary>
+        /// Returns only the list partial, which is rendered inside the Index page rather than as a
+        /// full page.
+        /// </summary>
+        public PartialViewResult ListOsTemplates(VmOsTemplateSearchModel osTemplate)
+        {
+            var result = new VmOsTemplateListModel();
+            return PartialView("List/_List", result);
+        }
+
+        #endregion
+
+        #region AddOsTemplate
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult AddOsTemplate()
+        {
+            return View();
+        }
+
+        #endregion
+        #region EditOsTemplate
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult EditOsTemplate(int osTemplateId)
+        {
+            var data = new VmOsTemplateModel();
+            // Edit reuses the AddOsTemplate view, so the form's post goes to the AddOsTemplate
+            // POST action.
+            return View("AddOsTemplate",data);
+        }
+
+        #endregion
+
+        #region AddOsTemplate
+
+        [HttpPost]
+        public ActionResult AddOsTemplate(VmOsTemplateModel osTemplateModel)
+        {
+            // Redirecting after the post means a browser refresh reloads the details page instead
+            // of resubmitting the form.
+            return RedirectToAction("ShowOsTemplateDetails", new { osTemplateId = 10 });
+        }
+
+        #endregion
+
+        #region DeleteOsTemplate
+
+        public ActionResult DeleteOsTemplate(int osTemplateId)
+        {
+            return RedirectToAction("Index");
+        }
+
+        #endregion
+
+        #region ShowOsTemplateDetails
+
+        [HttpGet]
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult ShowOsTemplateDetails(int osTemplateId)
+        {
+            var data = new VmOsTemplateModel();
+            return View(data);
+        }
+
+        #endregion
+
+        #region GetVmProviders
+
+        public JsonResult GetVmProviders()
+        {
+            // MVC refuses to return JSON to a GET request unless AllowGet is passed, so dropping
+            // it makes this call fail for GET callers.
+            return Json(Enumerable.Empty<dynamic>(), JsonRequestBehavior.AllowGet);
+        }
+
+        #endregion
+
+        #endregion
+	}
+}

@@ -1,0 +1,25 @@
+using System.Web.Mvc;
+using BRARENEX.Systems.BLL;
+using BRARENEX.Web.Attributes;
+using BRARENEX.Web.Common.Helpers.Helpers;
+using BRARENEX.Web.Common.Helpers.Models;
+using BRARENEX.Web.Controllers;
+using BRARENEX.Web.Ioc;
+using BRARENEX.Web.Models.Shared;
+
+namespace BRARENEX.Web.Controllers
+{
+    /// <summary>
+    /// Read-only session lets requests from one session run concurrently; actions here must not
+    /// write to Session.
+    /// </summary>
+    [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
+    public class PlatformsController : Controller
+    {
+        public JsonResult GetPlatforms()
+        {
+            return null;
+        }
+
+    }
+}

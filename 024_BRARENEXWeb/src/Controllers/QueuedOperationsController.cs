@@ -1,0 +1,93 @@
+using BRARENEX.Web.Common.ServiceClients;
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Mvc;
+using BRARENEX.Web.Models.QueuedOperation;
+using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common.Enums;
+using BRARENEX.Common.Constants;
+using BRARENEX.Web.Common.Helpers;
+
+
+namespace BRARENEX.Web.Controllers
+{
+    [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
+    public class QueuedOperationsController : BaseController
+    {
+        readonly QueuedOperationServiceClient _queuedOperationServiceClient;
+
+        public QueuedOperationsController()
+        {
+            _queuedOperationServiceClient = new QueuedOperationServiceClient();
+        }
+
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        public PartialViewResult ListQueuedOperations(QueuedOperationSearchModel QueuedOperation)
+        {
+            List<QueuedOperationModel> queuedOperations = new List<QueuedOperationModel>();
+            queuedOperations = _queuedOperationServiceClient.ListQueuedOperations(QueuedOperation);
+
+			ViewData[ExtensionKeys.HasNextPage] = QueuedOperation.HasNextPage;
+            // The next-page flag is set when the result holds at least PageNumbers × PageLimit
+            // rows; page 2 with a limit of 10 needs 20 rows.
+            ViewBag.HasNextPage = GeneralHelpers.ToString(queuedOperations.Count >= QueuedOperation.PageNumbers * QueuedOperation.PageLimit);
+            return PartialView("_ListQueuedOperations",queuedOperations);
+        }
+
+        [HttpPost]
+        public ActionResult StartOperation(int queuedOperationId)
+        {
+            // A false result from the service client becomes a bare 500 with no body; only a true
+            // result returns the JSON message.
+            bool queueOperationSendResult = _queuedOperationServiceClient.StartOperation(queuedOperationId);
+
+			if(queueOperationSendResult == false)
+			{
+				return new HttpStatusCodeResult(System.Net.HttpStatusCode.InternalServerError);
+			}
+
+			return Json(new { Result = Resources.Resources.QueuedOperationStartedForConfirmationSuccessfully, StatusCode = "200" }, JsonRequestBehavior.AllowGet);
+        }
+
+        [HttpPost]
+        public ActionResult CancelOperation(int queuedOperationId)
+        {
+            // A failed cancel is reported the same way as a failed start, as a bare 500.
+            bool cancelOperationSendResult = _queuedOperationServiceClient.CancelOperation(queuedOperationId);
+
+			if (cancelOperationSendResult == false)
+			{
+				return new HttpStatusCodeResult(System.Net.HttpStatusCode.InternalServerError);
+			}
+
+			return Json(new { Result = Resources.Resources.QueuedOperationCancelled, StatusCode = "200" }, JsonRequestBehavior.AllowGet);
+        }
+
+		/// <summary>
+		/// Reachable without sign-in, so the confirmation hash is the only input identifying the
+		/// action.
+		/// </summary>
+		[AllowAnonymous]
+		public ActionResult ConfirmAction(string confirmationHash)
+		{
+			bool actionConfirmed = _queuedOperationServiceClient.ConfirmAction(confirmationHash);
+
+			return Json(new { Result = Resources.Resources.ActionConfirmationReceived }, JsonRequestBehavior.AllowGet);
+		}
+
+		/// <summary>
+		/// The id is accepted but the view is rendered without a model.
+		/// </summary>
+		[LayoutInjecter(Layouts.Detail)]
+		public ActionResult GetQueuedOperationDetails(int queuedOperationId)
+		{
+			return View();
+		}
+    }
+}

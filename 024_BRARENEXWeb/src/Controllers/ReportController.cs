@@ -1,0 +1,784 @@
+#region User NameSpaces
+
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Linq;
+using System.Security;
+using System.Web.Mvc;
+using BRARENEX.Common.FileTransfer.ServiceContracts;
+using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common.Enums;
+using BRARENEX.Web.Common.Helpers;
+using BRARENEX.Web.Common.Infrastructure;
+using BRARENEX.Web.Common.ResponseMessages;
+using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Common.ServiceContracts;
+using BRARENEX.Web.Models.ExchangeServer;
+using BRARENEX.Web.Models.Reports;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.User;
+using BRARENEX.Web.Mvc.Html;
+using Microsoft.CSharp.RuntimeBinder;
+using Newtonsoft.Json.Linq;
+
+#endregion User NameSpaces
+
+namespace BRARENEX.Web.Controllers
+{
+    [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
+    public class ReportController : BaseController
+    {
+        #region Service Implementation.
+
+        private readonly ReportServiceClient _reportServiceClient;
+        private readonly ResourceServiceClient _rs;
+        private readonly PlanServiceClient _ps;
+        private readonly BillingConfigServiceClient _bcs;
+        private readonly PaymentServiceClient _pms;
+        private readonly InvoicesServiceClient _ivs;
+        private readonly SoldPlanServiceClient _sps;
+        private readonly PurchasedPlanServiceClient _pps;
+        private readonly UsersServiceClient _usc;
+
+        #endregion Service Implementation.
+
+        #region Actions
+
+        #region Quota Report
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult GetQuotaReport(int userId, string userName, bool detailFlag = false)
+        {
+            try
+            {
+                var quotaSummary = _reportServiceClient.GetQuotaReport(new UserQuotaSearchModel()
+                {
+                    UserId = userId,
+                    UserName = userName,
+                    SearchString = userName
+                });
+
+                ViewBag.DetailFlag = detailFlag;
+                return View("GetQuotaReport", quotaSummary.Quotas);
+            }
+            catch (Exception exception)
+            {
+                return DisplayUserExceptionMessage(exception, "ManageResources", Resource.ManageResources,
+                    Resource.ManageResources);
+            }
+        }
+
+        [HttpGet]
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult QuotaReports()
+        {
+            var reportSearchModel = new ReportsSearchModel();
+            LoadQuotaReports(reportSearchModel);
+
+            return View("QuotaReports");
+        }
+        #endregion Quota Report
+
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        public PartialViewResult QuotaReportList(ReportsSearchModel reportSearchModel)
+        {
+            try
+            {
+                var reports = _reportServiceClient.GetQuotaReport(reportSearchModel);
+                if (reports.Quotas != null && reports.Quotas.Count > 0)
+                {
+                    ViewBag.TotalCount = reports.Quotas[0].TotalCount;
+                    ViewBag.PageSize = reportSearchModel.PageSize;
+                }
+                return PartialView("_QuotaReports", reports);
+            }
+            catch (Exception exception)
+            {
+                LogException(exception);
+
+                ViewBag.StatusMessage = FormatExceptionForView(exception);
+                ViewBag.StatusClass = "failure_message";
+                ViewBag.TotalCount = 0;
+                return PartialView("_QuotaReports");
+            }
+        }
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult BillingReport(BillingReportSearchModel user)
+        {
+            user.SubHeader = this.RenderPartialViewToString("_BillingReportMenuItems", new List<MenuItemModel>());
+            user.FilterReportSubHeader = this.RenderPartialViewToString("_BillingFilterMenuItems", _rs.GetBillingFilterReportList().Select(i => new MultiBCModel
+            {
+                BusinessCasesTitle = i.ReportFilterName,
+                BusinessCasesActionLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("BillingFilterReports",
+                    "Report", new { groupId = i.FrequencyFilterId,groupName=i.ReportFilterName }),
+            }).ToList().OrderBy(i => i.BusinessCasesTitle));
+            return View("BillingReport", user);
+        }
+
+        public PartialViewResult BillingReportList(BillingReportSearchModel billingReportSearch)
+        {
+            try
+            {
+                var billingReport = _pms.GetBillingReport(billingReportSearch);
+                ViewBag.CurrentPageIndex = billingReportSearch.PageIndex;
+                return PartialView("_BillingReportList", billingReport.BillingReportList);
+            }
+            catch (Exception exception)
+            {
+                LogException(exception);
+
+                ViewBag.StatusMessage = FormatExceptionForView(exception);
+                ViewBag.StatusClass = "failure_message";
+                ViewBag.TotalCount = 0;
+                return PartialView("_BillingReportList");
+            }
+        }
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult BillingStats()
+        {
+            BillingStatsSearchModel model = GetBillingFilterSubHeader(1, SubHeaderNames.UserDashboardFilterSubMenus);
+            ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("BillingReport", "Report");
+            ViewBag.IsUserView = false;
+            return View("BillingStats", model);
+        }
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult UserBillingDashboard(BillingReportSearchModel billingReportSearch)
+        {
+            string _page = null;
+            ViewBag.UserBaseLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("DynamicReports", "Report", new { groupId = 1, reportGroup = "User Quota" });
+            ViewBag.VendorBaseLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("DynamicReports", "Report", new { groupId = 6, reportGroup = "Vendor Quota" });
+            ViewBag.ServerBaseLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("DynamicReports", "Report", new { groupId = 5, reportGroup = "Server Quota" });
+            switch (billingReportSearch.AccessType)
+            {
+                case 1:
+                    _page = "TotalInvoicesSummary";
+                    break;
+
+                case 2:
+                    _page = "PaidInvoicesSummary";
+                    break;
+
+                case 3:
+                    _page = "PendingInvoicesSummary";
+                    break;
+
+                case 4:
+                    _page = "OutgoingFromMeSummary";
+                    break;
+
+                case 5:
+                    _page = "IncomingToMeSummary";
+                    break;
+
+                case 6:
+                    _page = "TaxSummary";
+                    break;
+            }
+            return View(_page, billingReportSearch);
+        }
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult VendorBillingDashboard(int userId = 0)
+        {
+            return View("VendorBillingDashboard", Common.Helpers.Common.SetAccessType(userId));
+        }
+
+        public ActionResult UserBillingSummary(BillingStatsSearchModel billingStatsSearch)
+        {
+            object billingStatsSummary;
+
+            switch (billingStatsSearch.AccessType)
+            {
+                case 1:
+                    billingStatsSummary = _pms.GetTotalInvoicesSummary(billingStatsSearch);
+                    return PartialView("_TotalInvoicesSummary", billingStatsSummary);
+
+                case 2:
+                    billingStatsSummary = new BillingStatsSummaryModel() { PaidMoney = _ivs.GetPaidInvoicesMoney(new InvoiceSearchModel() { UserId = billingStatsSearch.UserId }) };
+                    return PartialView("_PaidInvoicesSummary", billingStatsSummary);
+
+                case 3:
+                    billingStatsSearch.SoldPlansSearch.UserId = billingStatsSearch.UserId;
+                    billingStatsSummary = _bcs.GetSearchSoldPlansSummary(billingStatsSearch.SoldPlansSearch);
+                    return PartialView("_PendingPaymentsSummary", billingStatsSummary);
+
+                case 4:
+                    var myInvoice = _ivs.GetOutgoingStats(new InvoiceSearchModel { UserId = billingStatsSearch.UserId });
+                    return PartialView("_OutgoingFromMeSummary", myInvoice);
+
+                case 5:
+                    var incommingInvoice = _ivs.GetIncomingStats(new InvoiceSearchModel { UserId = billingStatsSearch.UserId });
+                    return PartialView("_IncomingToMeSummary", incommingInvoice);
+
+                default:
+                    var breakdown = new PurchasedPlanModel { UserId = billingStatsSearch.UserId };
+                    var taxBreakDown = _bcs.GetTaxBreakDown(breakdown);
+                    return PartialView("_TaxSummary", taxBreakDown);
+            }
+        }
+
+        public ActionResult VendorBillingSummary(BillingStatsSearchModel billingStatsSearch)
+        {
+            object billingStatsSummary;
+
+            switch (billingStatsSearch.AccessType)
+            {
+                case 1:
+                    billingStatsSummary = _pms.GetTotalInvoicesSummary(billingStatsSearch);
+                    return PartialView("_TotalInvoicesSummary", billingStatsSummary);
+
+                case 2:
+                    billingStatsSummary = new BillingStatsSummaryModel() { PaidMoney = _ivs.GetPaidInvoicesMoney(new InvoiceSearchModel() { UserId = billingStatsSearch.UserId }) };
+                    return PartialView("_PaidInvoicesSummary", billingStatsSummary);
+
+                case 3:
+                    billingStatsSearch.SoldPlansSearch.UserId = billingStatsSearch.UserId;
+                    billingStatsSummary = _bcs.GetSearchSoldPlansSummary(billingStatsSearch.SoldPlansSearch);
+                    return PartialView("_PendingPaymentsSummary", billingStatsSummary);
+
+                case 4:
+                    var myInvoice = _ivs.GetOutgoingStats(new InvoiceSearchModel { UserId = billingStatsSearch.UserId });
+                    return PartialView("_OutgoingFromMeSummary", myInvoice);
+
+                case 5:
+                    var incommingInvoice = _ivs.GetIncomingStats(new InvoiceSearchModel { UserId = billingStatsSearch.UserId });
+                    return PartialView("_IncomingToMeSummary", incommingInvoice);
+
+                default:
+                    var breakdown = new PurchasedPlanModel { UserId = billingStatsSearch.UserId };
+                    var taxBreakDown = _bcs.GetTaxBreakDown(breakdown);
+                    return PartialView("_TaxSummary", taxBreakDown);
+            }
+        }
+
+        public ActionResult MyInvoiceStats(BillingStatsSearchModel billingStatsSearch)
+        {
+            if (Common.Helpers.Common.IsAccessingVendorProfile())
+            {
+                var pendingPaymentsSummary = _bcs.GetPendingPaymentsSummary(new PendingPaymentsSummarySearchModel { UserId = billingStatsSearch.UserId });
+
+                return PartialView("_PendingPaymentsByServers", pendingPaymentsSummary);
+            }
+            var myInvoice = _ivs.GetOutgoingStats(new InvoiceSearchModel { UserId = billingStatsSearch.UserId });
+            return PartialView("_PendingPayments", myInvoice);
+        }
+
+        public ActionResult PendingPayments()
+        {
+            var pendingPaymentsSummary = _bcs.GetPendingPaymentsSummary(new PendingPaymentsSummarySearchModel());
+            return PartialView("_PendingPaymentsByServers", pendingPaymentsSummary);
+        }
+
+        public ActionResult TaxReceived()
+        {
+            var taxBreakDown = _bcs.GetTaxBreakDown(new PurchasedPlanModel());
+            return PartialView("_TaxReceived", taxBreakDown);
+        }
+        public ActionResult PaymentsReceived()
+        {
+            var paidPaymentsUserWise = _usc.GetPaidPaymentsSummary(new InvoiceSearchModel());
+            return PartialView("_PaymentsReceivedByUsers", paidPaymentsUserWise);
+        }
+        public ActionResult TotalOutgoingSubscriptions()
+        {
+            return PartialView("_TotalOutgoingSubscriptions");
+
+        }
+
+        
+        public ActionResult RecentPaymentsByUsers(BillingReportSearchModel billingReportSearch)
+        {
+            billingReportSearch.ReportType = "RecentPaymentsByUsers";
+            billingReportSearch.RecordCount = 5;
+            billingReportSearch.IsFilterView = false;
+            var _usersSearch = new UserSearchModel();
+            _usersSearch.AccessType = 1;
+            _usersSearch.SortBy = "Name";
+            _usersSearch.SortDirection = "Desc";
+            _usersSearch.PageSize = 10;
+            _usersSearch.PageIndex = 1;
+            _usersSearch.TotalCount = 10;
+            _usersSearch.SearchString = "";
+            _usersSearch.SearchValue = "Active";
+            billingReportSearch.UsersSearch = _usersSearch;
+            var billingReport = _pms.GetBillingReport(billingReportSearch);
+            return PartialView("_ListPaymentsByUsers", billingReport.BillingReportList);
+        }
+
+        public ActionResult RecentUserInvoices(BillingReportSearchModel billingReportSearch)
+        {
+            billingReportSearch.ReportType = "RecentUserInvoices";
+            billingReportSearch.RecordCount = 5;
+            billingReportSearch.IsFilterView = false;
+            var _usersSearch = new UserSearchModel();
+            _usersSearch.AccessType = 1;
+            _usersSearch.SortBy = "Name";
+            _usersSearch.SortDirection = "Desc";
+            _usersSearch.PageSize = 10;
+            _usersSearch.PageIndex = 1;
+            _usersSearch.TotalCount = 10;
+            _usersSearch.SearchString = "";
+            _usersSearch.SearchValue = "InActive";
+            billingReportSearch.UsersSearch = _usersSearch;
+            var billingReport = _pms.GetBillingReport(billingReportSearch);
+            return PartialView("_ListUserInvoices", billingReport.BillingReportList);
+        }
+
+        public ActionResult RecentInvoicesReceivedByMe(BillingReportSearchModel billingReportSearch)
+        {
+            billingReportSearch.ReportType = "RecentInvoicesReceivedByMe";
+            billingReportSearch.RecordCount = 5;
+            billingReportSearch.IsFilterView = false;
+            var _usersSearch = new UserSearchModel();
+            _usersSearch.AccessType = 1;
+            _usersSearch.SortBy = "Name";
+            _usersSearch.SortDirection = "Desc";
+            _usersSearch.PageSize = 10;
+            _usersSearch.PageIndex = 1;
+            _usersSearch.TotalCount = 10;
+            _usersSearch.SearchString = "";
+            _usersSearch.SearchValue = "Pending";
+            billingReportSearch.UsersSearch = _usersSearch;
+            var billingReport = _pms.GetBillingReport(billingReportSearch);
+            return PartialView("_ListInvoicesReceivedByMe", billingReport.BillingReportList);
+        }
+
+        public ActionResult RecentPaymentsByMe(BillingStatsSearchModel billingStatsSearch)
+        {
+            billingStatsSearch.PaymentsSearch.RecordCount = 5;
+            var paymentsSummay = _usc.GetPaymentsSummary(new InvoiceSearchModel() { PageSize = int.MaxValue, SortBy = "DateEntered", SortDirection = "desc", UserId = billingStatsSearch.UserId, SearchString = "Outgoing", RecordCount = 5 });
+            return PartialView("_ListRecentPaymentsByMe", paymentsSummay.InvoiceModel);
+        }
+
+        public ActionResult RecentSoldPlansByUser(BillingStatsSearchModel billingStatsSearch)
+        {
+            billingStatsSearch.SoldPlansSearch.RecordCount = 5;
+            billingStatsSearch.SoldPlansSearch.SearchCondition = "UserPaymentStatus";
+            billingStatsSearch.SoldPlansSearch.SearchString = "Pending";
+            IList<VendorSoldPlanModel> IlstRecentSoldPlansByUser = _ps.GetVendorSearchSoldPlansSummaries(billingStatsSearch.SoldPlansSearch).VendorSoldPlansList;
+            return PartialView("_ListRecentSoldPlansByUser", IlstRecentSoldPlansByUser);
+        }
+
+        public ActionResult RecentPurchasePlansByMe()
+        {
+            var purchasePlanSearchModel = new PurchasedPlanSearchModel
+            {
+                RecordCount = 5,
+                PageSize = 5,
+                SortBy = "DateEntered",
+                SortDirection = "Desc",
+                PageIndex = 1,
+                SearchString = "Active"
+            };
+            IList<VendorServersSummaryModel> IlstRecentPurchasePlansByMe = _ps.GetPurchasedPlanSearch(purchasePlanSearchModel).VendorServersList;
+            return PartialView("_ListRecentPurchasePlansByMe", IlstRecentPurchasePlansByMe);
+        }
+
+        [LayoutInjecter(Layouts.Detail)]
+        [HttpGet]
+        public ActionResult BillingFilterReportsIndex(int groupId = 0,string menuCaption="")
+        {
+            ViewBag.groupId = groupId;
+            ViewBag.groupName = menuCaption;
+            ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("BillingReport", "Report");
+            return View();
+        }
+        #region Filter Reports
+        public ActionResult BillingFilterReports(int groupId,string groupName="")
+        {
+            var billingFilterReport = _ls.GetBillingFilterReports(new BillingFilterReportSearchModel
+            {
+                FilterGroupId = groupId,
+
+            });
+            var model = new BillingFilterReport
+            {
+                BillingFilterReports = billingFilterReport.BillingFilterReports,
+                AddBillingFilterReportModel = new AddBillingFilterReportModel { FrequencyFilterId = groupId, ReportName = "No Name", MonthlyFlag = false, IsRecentFilterReport = false },
+                GroupName=groupName
+            };
+            ViewBag.HideAddNewLink = false;
+            return View("BillingFilterReports", model);
+        }
+
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult AddCustomerFilterReport(int grouptId, int userId)
+        {
+            ViewBag.HideAddNewLink = true;
+            var _usersSearch = new UserSearchModel();
+            _usersSearch.AccessType = 1;
+            _usersSearch.SortBy = "Name";
+            _usersSearch.SortDirection = "Desc";
+            _usersSearch.PageSize = 10;
+            _usersSearch.PageIndex = 1;
+            _usersSearch.TotalCount = 10;
+            _usersSearch.SearchString = "";
+            _usersSearch.SearchValue = "Active";
+            return View("BillingUserSearch", _usersSearch);
+        }
+
+
+        [LayoutInjecter(Layouts.Detail)]
+        [HttpPost]
+        public ActionResult SetCustomerFilterReport(AddBillingFilterReportModel user)
+        {
+            try
+            {
+                var billingFilterReport = _ls.GetBillingFilterReports(new BillingFilterReportSearchModel
+                {
+                    FilterGroupId = user.FrequencyFilterId,
+
+                });
+                var model = new BillingFilterReport
+                {
+                    BillingFilterReports = billingFilterReport.BillingFilterReports,
+                    AddBillingFilterReportModel = new AddBillingFilterReportModel { FrequencyFilterId = user.FrequencyFilterId, ReportName = "No Name", MonthlyFlag = true, FilterId = 0, IsRecentFilterReport = false, UserId = user.UserId }
+                };
+                return View("BillingFilterReports", model);
+            }
+            catch (Exception exception)
+            {
+                return DisplayUserExceptionMessage(exception, "BillingReports", Resource.BillingReports, Resource.BillingReports);
+            }
+
+        }
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult ExchangeServerUsageReport()
+        {
+            ExchangeReportSearchModel exchangeServerOverriew = GetExchangeServerOverview();
+            return View("ExchangeUsageReport", exchangeServerOverriew);
+        }
+
+        public ActionResult ExchangeServerMailboxStatsReport(MailboxReportSearchModel search)
+        {
+            IList<MailboxReportModel> exgMailboxList = _ex.GetMailBoxServersReport(search);
+            ViewBag.CurrentPageIndex = search.PageIndex;
+            return PartialView("_MailBoxStatsReport", exgMailboxList);
+        }
+
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult ExchangeServerMailboxListReportIndex(int serverRoleId, string serverName)
+        {
+            ViewBag.RoleId = serverRoleId;
+            ViewBag.ServerName = serverName;
+            return View("MailBoxServersReport");
+        }
+
+        public ActionResult ExchangeServerMailboxListReport(MailboxReportSearchModel search)
+        {
+            IList<MailboxReportModel> exgMailboxList = _ex.GetMailBoxServersReport(search);
+            ViewBag.CurrentPageIndex = search.PageIndex;
+            return PartialView("_MailBoxList", exgMailboxList);
+        }
+
+        #endregion Filter Reports
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult AddExchangeCustomReport(int reportId = 0)
+        {
+            IList<MenuItemModel> columns = new List<MenuItemModel>();
+            ViewBag.Columns = columns;
+            ViewBag.Added = true;
+            ExchangeCustomReportModel exgReportModel = new ExchangeCustomReportModel();
+
+            if (reportId != 0)
+            {
+                exgReportModel = _ex.GetCustomeReport(new ExchangeCustomReportModel { ReportId = reportId });
+                columns = _ex.GetReportColumns(exgReportModel.MailboxRoleIDsList);
+
+                IList<MenuItemModel> otherFilterColumns = ConvertColumnsToMultiBCModel(AppendOtherFilterColumns(columns));
+
+                string _otherFilters = RenderPartialViewToString("_ReportColumns", otherFilterColumns);
+
+                ViewBag.Columns = _otherFilters;
+                ViewBag.MailBoxFilter = exgReportModel.MailboxRoleIDs;
+
+                ViewBag.Added = true;
+            }
+            else
+            {
+                exgReportModel.ReportId = 0;
+            }
+
+            string mlbBCItems = RenderPartialViewToString("_MNU", GetMailBoxRoles());
+
+            ViewBag.MailBoxRoles = mlbBCItems;
+            ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("ExchangeCustomReportIndex",
+                    "Report");
+
+            return View("AddExchangeReport", exgReportModel);
+        }
+
+        [LayoutInjecter(Layouts.Detail)]
+        [HttpPost]
+        public ActionResult SaveExchangeCustomReport(ExchangeCustomReportModel exgReportModel, FormCollection inputData)
+        {
+            var columns = _ex.GetReportColumns(exgReportModel.MailboxRoleIDsList);
+            if (columns.GroupBy(test => test.TranslatedName).Any(grp => grp.Count() > 1))
+            {
+                ViewBag.StatusClass = "failure_message";
+                ViewBag.StatusMessage = Resource.ExchangeReportColumnsException;
+                return AddExchangeCustomReport(exgReportModel.ReportId);
+            }
+
+            IList<ExchReportColumnModel> exgSelectedcolumns;
+            if (exgReportModel.ReportId == 0)
+            {
+                exgSelectedcolumns =
+                    (from column in columns
+                     from selectedColumn in inputData.AllKeys
+                     where selectedColumn == column.ColumnName
+                     select column
+                    ).
+                        Select(c => new ExchReportColumnModel
+                        {
+                            ColumnName = c.ColumnName,
+                            TranslatedName = c.TranslatedName,
+                            ServerRoleId = c.ServerRoleId,
+                            ColumnOrder = int.Parse(inputData[c.ColumnName] ?? "0")
+                        }).ToList();
+            }
+            else
+            {
+                exgSelectedcolumns = _ex.GetCustomReportColumns(new ExchangeCustomColumnsModel { ReportId = exgReportModel.ReportId });
+            }
+
+            exgReportModel.ColumnNames = exgSelectedcolumns;
+            ExchangeCustomReportModel report = _ex.SaveCustomReport(exgReportModel);
+
+            if (exgReportModel.ReportId == 0)
+            {
+                IList<MenuItemModel> mailboxRoles = GetMailBoxRoles();
+
+                IList<MenuItemModel> otherFilterColumns = ConvertColumnsToMultiBCModel(AppendOtherFilterColumns(columns));
+
+                string _otherFilters = RenderPartialViewToString("_ReportColumns", otherFilterColumns);
+
+                ViewBag.Columns = _otherFilters;
+                ViewBag.MailBoxRoles = RenderPartialViewToString("_MNU", mailboxRoles);
+                ViewBag.MailBoxFilter = exgReportModel.MailboxRoleIDs;
+                ViewBag.Sucess = true;
+                ViewBag.Added = false;
+            }
+            else
+            {
+                ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("ExchangeCustomReportIndex",
+                    "Report");
+                return View("DisplayCustomReport", report);
+            }
+
+            return View("AddExchangeReport", report);
+        }
+
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult ExchangeCustomReportIndex()
+        {
+            return View();
+        }
+
+        public PartialViewResult ListExchangeCustomReports(ExchangeCustomReportSearchModel customeReportSearch)
+        {
+            try
+            {
+                var reports = _ex.GetCustomeReports(customeReportSearch);
+                if (reports.CustomReports != null && reports.CustomReports.Count > 0)
+                {
+                    ViewBag.TotalCount = reports.CustomReports[0].TotalCount;
+                    ViewBag.PageSize = customeReportSearch.PageSize;
+                }
+                return PartialView("_ListExchangeCustomReports", reports);
+            }
+            catch (Exception exception)
+            {
+                LogException(exception);
+
+                ViewBag.StatusMessage = FormatExceptionForView(exception);
+                ViewBag.StatusClass = "failure_message";
+                ViewBag.TotalCount = 0;
+                return PartialView("_ListExchangeCustomReports");
+            }
+        }
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult GenerateCustomReport(int reportId)
+        {
+            var report = _ex.GetCustomeReport(new ExchangeCustomReportModel { ReportId = reportId });
+            var reportData = _ex.GenerateCustomReport(new ExchangeCustomReportModel { ReportId = reportId });
+            ViewBag.ReportData = reportData;
+            ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("ExchangeCustomReportIndex",
+                    "Report");
+            return View("DisplayCustomReport", report);
+        }
+
+        public ActionResult DeleteCustomReport(int reportId)
+        {
+            _ex.DeleteCustomReport(new ExchangeCustomReportModel { ReportId = reportId });
+            return null;
+        }
+
+        public FileContentResult DownloadCSV(int reportId)
+        {
+            var reportData = _ex.GenerateCustomReportText(new ExchangeCustomReportModel { ReportId = reportId, DownloadFlag = true });
+            var fileName = reportData.Replace("<HTML>\n<BODY>", "").Replace("</BODY>\n</HTML>", "").Replace("&nbsp;", "");
+            byte[] fileBytes = System.Text.Encoding.ASCII.GetBytes(fileName);
+            const string fileType = "Application/Text";
+            const string csvFileName = "CustomReport.csv";
+            return File(fileBytes, fileType, csvFileName);
+        }
+
+        public ActionResult DownloadXML(int reportId)
+        {
+            var reportData = _ex.GenerateCustomReportText(new ExchangeCustomReportModel { ReportId = reportId, DownloadFlag = true, DownloadType = "XML" });
+            byte[] xmlBytes = System.Text.Encoding.UTF8.GetBytes((reportData ?? string.Empty) + Environment.NewLine);
+
+            return File(
+                xmlBytes,
+                "text/xml",
+                "Report.xml"
+                );
+        }
+
+        #region Dynamic Reports
+
+        [LayoutInjecter(Layouts.Detail)]
+        [HttpGet]
+        public ActionResult DyanmicReportIndex(int groupId, string menuCaption = "")
+        {
+            ViewBag.GroupId = groupId;
+            ViewBag.GroupName = menuCaption;
+            ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("BillingReport", "Report");
+            return View();
+        }
+
+        #region Filter Reports
+
+        public ActionResult DynamicReports(int groupId, string reportGroup = "")
+        {
+            var dynamicReports = _rs.GetDynamicReports(new DynamicReportsSearchModel { FilterGroupId = groupId, RecordCount = -1 }).ReportsList;
+            var model = new DynamicReports
+            {
+                DynamicReportsList = dynamicReports,
+                DynamicReportGroup = reportGroup,
+                GroupId = groupId
+            };
+            ViewBag.HideAddNewLink = false;
+            return View("DynamicReports", model);
+        }
+
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult ReportIndex(string dynamicReportName, int reportId, int groupId = 0, string reportGroup = "")
+        {
+            ViewBag.ReportId = reportId;
+            ViewBag.DynamicReportGroup = reportGroup;
+            ViewBag.DynamicReportName = dynamicReportName;
+            ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("DynamicReports", "Report", new { groupId = groupId, reportGroup = reportGroup });
+            return View();
+        }
+
+        public PartialViewResult ListReport(DynamicReportsSearchModel report)
+        {
+            try
+            {
+                var reports = _rs.GetDynamicReports(report);
+                ViewBag.TotalCount = reports.TotalCount;
+                ViewBag.PageSize = report.PageSize;
+                return PartialView("_DynamicReports", reports);
+            }
+            catch (Exception exception)
+            {
+                LogException(exception);
+                ViewBag.StatusMessage = FormatExceptionForView(exception);
+                ViewBag.StatusClass = "failure_message";
+                ViewBag.TotalCount = 0;
+                return PartialView("_DynamicReports");
+            }
+        }
+
+        public FileContentResult DownloadReport(string dynamicReportName, int filterId = 0)
+        {
+            var report = _rs.GetReport(new DynamicReportsSearchModel { SearchString = dynamicReportName, FilterCollection = filterId != 0 ? new List<DynamicReportFilterModel> { new DynamicReportFilterModel { FilterId = filterId, FilterValue = string.Empty, ColumnName = string.Empty, ColumnDataType = string.Empty } } : new List<DynamicReportFilterModel>() }).ReportsList;
+            var reportDtlsDic = (IDictionary<string, object>)report[0].ReportData;
+            var buffer = new System.Text.StringBuilder();
+            const string comma = ",";
+            const string newLine = "\n";
+            buffer.Append(newLine);
+            buffer.Append(newLine);
+            object reportColumns = reportDtlsDic["columns"];
+            foreach (string column in (IList<string>)reportColumns)
+            {
+                buffer.Append(comma);
+                buffer.Append(column);
+            }
+
+            object reportData = reportDtlsDic["data"];
+
+            foreach (IList<object> dataRow in (IList<IList<object>>)reportData)
+            {
+                buffer.Append(newLine);
+                foreach (object rowData in dataRow)
+                {
+                    buffer.Append(comma);
+                    buffer.Append(rowData);
+                }
+            }
+
+            byte[] fileBytes = System.Text.Encoding.ASCII.GetBytes(buffer.ToString());
+            const string fileType = "Application/Text";
+            string csvFileName = dynamicReportName.Replace(" ", "_") + ".csv";
+            return File(fileBytes, fileType, csvFileName);
+        }
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult AddFilter(int reportId)
+        {
+            ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("ReportIndex", "Report", new { reportId = reportId, dynamicReportName = "User Login" });
+            ViewBag.Message = "Add";
+            return View("~/Views/Report/AddEditFilter.cshtml");
+        }
+
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult EditFilter(int reportId, int filterId)
+        {
+            ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("ReportIndex", "Report", new { reportId = reportId, dynamicReportName = "User Login" });
+            var filters = _rs.GetReportFilters(new DynamicReportFilterSearchModel { ReportId = reportId, FilterId = filterId, SortBy = "UFT.DynamicReportsFilterId", SortDirection = "asc" }).Filters;
+            ViewBag.Message = "Edit";
+            return filters.Count <= 0 ? View("~/Views/Report/AddEditFilter.cshtml") : View("~/Views/Report/AddEditFilter.cshtml", filters[0]);
+        }
+
+        [HttpPost]
+        public ActionResult AddUpdateFilter(DynamicReportFilterModel filterModel)
+        {
+            IList<DynamicReportsColumnsModel> columnsList = _rs.GetDynamicAssignColumns(new DynamicAssignColumnsSearchModel { ReportId = filterModel.ReportId }).AssignedColumns;
+            DynamicReportFilterModel model = columnsList.Where(assignColumn => assignColumn.ColumnName == filterModel.ColumnName).Select(dynamicColumn => new DynamicReportFilterModel { ReportId = dynamicColumn.ReportId, ColumnId = dynamicColumn.DynamicReportColumnId, ColumnName = dynamicColumn.ColumnName, ColumnDataType = dynamicColumn.DataTypeName, FilterValue = filterModel.FilterValue, FilterId = filterModel.FilterId }).First();
+            var result = _rs.AddUpdateReportFilter(model);
+            return Json(result, JsonRequestBehavior.AllowGet);
+        }
+
+        public JsonResult GetAllReportFilters(int reportId)
+        {
+            var filters = _rs.GetReportFilters(new DynamicReportFilterSearchModel { ReportId = reportId, PageSize = int.MaxValue, SortBy = "UFT.DynamicReportsFilterId", SortDirection = "asc" }).Filters;
+            return Json(filters, JsonRequestBehavior.AllowGet);
+        }
+
+        public JsonResult DeleteDynamicReportFilter(int reportId, int filterId)
+        {
+            var actionStatus = _rs.DeleteDynamicReportFilter(new DynamicReportFilterSearchModel { ReportId = reportId, FilterId = filterId });
+            return Json(actionStatus, JsonRequestBehavior.AllowGet);
+        }
+
+        #endregion Filter Reports
+
+        #endregion Dynamic Reports
+
+        #endregion Actions
+    }
+}

@@ -1,0 +1,42 @@
+using System.Web.Mvc;
+using System.Web;
+using Newtonsoft.Json;
+using System.Linq.Expressions;
+using DynamicExpresso;
+using BRARENEX.Common;
+using BRARENEX.Common.Constants;
+using BRARENEX.Common.FileTransfer;
+using BRARENEX.Web.Biz.Models.ViewModel.DataSourceType;
+using BRARENEX.Web.Biz.Models.Constants.ErrorCode;
+using BRARENEX.Web.Biz.Misc;
+using BRARENEX.Web.Biz.Models.Constants;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Biz.Models.Data;
+
+namespace BRARENEX.Web.Controllers
+{
+    /// <summary>
+    /// Read-only session access takes no exclusive session lock, so requests from one session can
+    /// run in parallel.
+    /// </summary>
+    [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
+    public class ScriptsController : BaseController
+    {
+        /// <summary>
+        /// Routes the URL segment "main.js" here; the method name itself is not routable.
+        /// </summary>
+        [ActionName("main.js")]
+        [AllowAnonymous]
+        public ActionResult DynamicJs(string type = null)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// With an empty body, unmatched action names no longer raise the base 404 HttpException.
+        /// </summary>
+        protected override void HandleUnknownAction(string actionName)
+        {
+        }
+    }
+}

@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Mvc;
+using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.CompositeEntities;
+using BRARENEX.Web.Common.Enums;
+using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Models.Exchange;
+using BRARENEX.Web.Models.SharePoint;
+using BRARENEX.Web.ActionResults;
+using System.Data.Common;
+using BRARENEX.Common.Constants;
+
+namespace BRARENEX.Web.Controllers
+{
+    [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
+
+    public class SharePointGroupsController : BaseController
+    {
+        private readonly SharePointGroupsServiceClient _sharePointGroupsServiceClient = null;
+
+        public SharePointGroupsController()
+        {
+            _sharePointGroupsServiceClient = new SharePointGroupsServiceClient();
+        }
+
+        /// <summary>
+        /// SharePoint Groups listing view based on the selected site
+        /// </summary>
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult Index(int siteId, string organizationName)
+        {
+            ViewBag.Title = "SharePoint Groups";
+            ViewBag.OrganizationName = organizationName;
+            ViewBag.siteId = siteId;
+            return View("List");
+        }
+
+        /// <summary>
+        /// Partial view for SharePointGroups Grid
+        /// </summary>
+        public PartialViewResult ListSharePointGroups(SharePointGroupSearchModel searchModel)
+        {
+            SharePointGroupListModel SharePointGroupModelList = _sharePointGroupsServiceClient.GetSharePointGroupsList(searchModel);
+            return PartialView(SharePointGroupModelList);
+        }
+
+        /// <summary>
+        /// Add View for Groups
+        /// </summary>
+        [LayoutInjecter(Layouts.Detail)]
+        [ValidateRights("SharePointGroup-AddSharePointGroup", PermissionActions.Alert)]
+        public ViewResult AddSharePointGroup(int siteId)
+        {
+            var model = new SharePointGroupModel();
+            model.SharePointSiteId = siteId;
+            ViewBag.ListUrl = "/SharePointGroups/?siteId=" + siteId;
+            ViewBag.EnableEditForm = true;
+            return View("Add", model);
+        }
+
+        /// <summary>
+        /// [HttpPost] Add spgroup.
+        /// </summary>
+        /// <returns>Returns JSON with acknowledgment message</returns>
+        [HttpPost]
+        public ActionResult SaveSharePointGroup(SharePointGroupModel inputModel)
+        {
+            var response = _sharePointGroupsServiceClient.SaveSharePointGroup(inputModel);
+            return JSON(response);
+        }
+
+        /// <summary>
+        /// [HttpPost] Update spgroup.
+        /// </summary>
+        /// <returns>Returns JSON with acknowledgment message</returns>
+        [HttpPost]
+        public ActionResult UpdateSharePointGroup(SharePointGroupModel inputModel)
+        {
+            var response = _sharePointGroupsServiceClient.UpdateSharePointGroup(inputModel);
+            return JSON(response);
+        }
+
+        /// <summary>
+        /// View for Group Members and Roles
+        /// </summary>
+
+        [LayoutInjecter(Layouts.Browse)]
+        public ActionResult GetGroupMembers(int id, string formId = "")
+        {
+            int sharePointGroupId = id;
+            var sharePointGroupMembers = _sharePointGroupsServiceClient.GetSharePointGroupMembers(sharePointGroupId);
+            if (!String.IsNullOrEmpty(sharePointGroupMembers.RecipientsList))
+            {
+                ViewData["RecipientsList"] = sharePointGroupMembers.RecipientsList.Split(',');
+            }
+
+            ViewBag.SharePointRolesForGroup = _sharePointGroupsServiceClient.GetSharePointRolesForGroup(sharePointGroupId);
+            ViewBag.SharePointGroupId = sharePointGroupId;
+            ViewBag.FormId = formId;
+            return View("_ListGroupMembers");
+        }
+
+        /// <summary>
+        /// Partial view for Group Members Listing
+        /// </summary>
+
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult ListGroupMembers(UserMailboxRecipientsModel recipientsModel)
+        {
+            var model = _sharePointGroupsServiceClient.GetSharePointGroupsListMembers(recipientsModel);
+            return PartialView("_GroupMemberList", model);
+        }
+
+        /// <summary>
+        ///  Edit Sharepoint groups
+        /// </summary>
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult EditSharePointGroup(string groupname, int spsiteId)
+        {
+            var sharePointGroupModel = _sharePointGroupsServiceClient.GetSharePointGroupById(groupname, spsiteId);
+            sharePointGroupModel.SharePointSiteId = spsiteId;
+            ViewBag.HideTitle = true;
+            ViewBag.ShowRights = false;
+            return View("Edit", sharePointGroupModel);
+        }
+
+        /// <summary>
+        ///  Add Recipients to Sharepoint Group Member Add screen
+        /// </summary>
+        [LayoutInjecter(Layouts.Browse)]
+        public ActionResult GetRecipients(int siteId)
+        {
+            ViewData["RecipientsList"] = null;
+            var recipientModel = _sharePointGroupsServiceClient.GetSharePointGroupMembers(null);
+            recipientModel.SiteId = siteId;
+            return View("_ListRecipients", recipientModel);
+        }
+
+        /// <summary>
+        /// Recipients listing for the member add screen.
+        /// </summary>
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult ListRecipients(UserMailboxRecipientsModel userMailboxRecipientsModel)
+        {
+            var criteria = CriteriaSerailizer.CriteriaSerailize(userMailboxRecipientsModel.SearchModel.Criteria);
+            ViewData[ViewDataConstants.SelectCriteria] = criteria;
+            var usermailboxrecipientsmodel = _sharePointGroupsServiceClient.GetSharePointGroupMembers(userMailboxRecipientsModel);
+            return View("_ListAddedRecipients", usermailboxrecipientsmodel);
+
+        }
+
+
+        /// <summary>
+        /// Process Delete for Sharepoint Groups
+        /// </summary>
+        public ActionResult DeleteSharePointGroup(string groupName, int spsiteId)
+        {
+            var deleteModel = _sharePointGroupsServiceClient.DeleteSharePointGroupById(groupName, spsiteId);
+            return JSON(deleteModel);
+        }
+
+        /// <summary>
+        /// [Post] SaveSharePointGroupMembers
+        /// </summary>
+        [HttpPost]
+        public ActionResult SaveSharePointGroupMembers(UserMailboxRecipientsModel memberRecipients)
+        {
+
+            var response = new ResponseModel();
+            var responseModel = new FormResponse();
+            if (memberRecipients.Recipients != null && memberRecipients.Recipients.Length > 0)
+            {
+                response = _sharePointGroupsServiceClient.AddSharePointGroupMember(memberRecipients);
+                responseModel.Data = response;
+            }
+            return JSON(responseModel);
+        }
+
+
+        /// <summary>
+        /// [Post] Save group roles
+        /// </summary>
+        [HttpPost]
+        public ActionResult SaveSharePointRoles(SharePointRoleListModel model)
+        {
+            var response = _sharePointGroupsServiceClient.SaveSharePointGroupRole(model);
+            return JSON(response);
+        }
+
+    }
+}

@@ -1,0 +1,506 @@
+#region #USING
+
+using System.Collections.Generic;
+using System.Linq;
+using System.Web.Mvc;
+using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common;
+using BRARENEX.Web.Common.Enums;
+using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Skype;
+
+#endregion
+
+namespace BRARENEX.Web.Controllers
+{
+    [SessionStateAttribute(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
+    public class SkypeServerController : BaseController
+    {
+        private readonly SkypeServerServiceClient _skypeServerServiceClient;
+
+        #region #Constructor
+
+        public SkypeServerController()
+        {
+            this._skypeServerServiceClient = new SkypeServerServiceClient();
+        }
+
+        #endregion
+
+        #region #Methods
+
+        #region -Check Server Connection-
+        public JsonResult CheckSkypeServerConnection(string serverIp, string exchangeServerType, string hostName, string userName, string userPassword)
+        {
+            string errorMessage;
+            used_licence skypeLicense;
+
+            var result = this._skypeServerServiceClient.CheckSkypeServerConnection(serverIp, exchangeServerType, hostName, userName,
+                                                                                       userPassword, out skypeLicense,
+                                                                                       out errorMessage);
+            return result
+                       ? (JsonResult)
+                         Json(
+                             new
+                                 {
+                                     processStatus =
+                                         ProcessResultStatus.Successful.ToString(),
+                                     responseData = skypeLicense,
+                                     errorMessage = errorMessage
+                                 },
+                             MimeTypes.ApplicationJson,
+                             JsonRequestBehavior.AllowGet)
+                       : Json(
+                             new
+                                 {
+                                     processStatus =
+                                         ProcessResultStatus.Failed.ToString(),
+                                     responseData = skypeLicense,
+                                     errorMessage = errorMessage
+                                 },
+                             MimeTypes.ApplicationJson,
+                             JsonRequestBehavior.AllowGet);
+        }
+        #endregion
+
+        #region Get Registrar Pools
+        public JsonResult GetRegistrarPools(string serverIp, string serverType, string hostName, string userName, string userPassword)
+        {
+            var registrarPools = this._skypeServerServiceClient.GetRegistrarPools(serverIp, serverType, hostName, userName,
+                                                                                       userPassword);
+            return
+                    Json(
+                        new
+                        {
+                            processStatus =
+                                ProcessResultStatus.Successful.ToString(),
+                            registrarPools = registrarPools
+                        },
+                        MimeTypes.ApplicationJson,
+                        JsonRequestBehavior.AllowGet);
+        }
+
+        #endregion
+
+        #region Skype Line URI
+
+        #region #LineUriIndex
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult LineUriIndex()
+        {
+            return View();
+        }
+        #endregion
+
+        #region #ListAllLineURI
+        public ActionResult ListAllLineUri(LineUriSearchModel searchModel)
+        {
+            searchModel.PrepareDatasourceWithPaging();
+            var result = this._skypeServerServiceClient.ListAllLineUri(searchModel);
+            return searchModel.DatatableStandardJsonResult(result);
+        }
+        #endregion
+
+
+
+        #region #AddLineURI
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult AddLineURI(int serverRoleId)
+        {
+            var model = new LineUriModel();
+            model.ServerRoleId = serverRoleId;
+            return View(model);
+        }
+        [HttpPost]
+        public ActionResult AddLineURI(LineUriModel input)
+        {
+            string eventMessage;
+            var result = this._skypeServerServiceClient.AddLineURI(input, out eventMessage);
+
+            if (result > 0)
+            {
+                return Json(
+                        new
+                        {
+                            eventMessageType =
+                                MessageBoxType.Success
+                                              .ToString()
+                                              .ToLower(),
+                            eventMessage =
+                                eventMessage,
+                            addSkypeLineUriId =
+                                result
+                        },
+                        MimeTypes.ApplicationJson,
+                        JsonRequestBehavior.AllowGet);
+            }
+            else
+            {
+                return new ResponseStatusResult(GetAttentionMessage(ExceptionResource.ATTENTION_CANNOT_INSERT));
+            }
+        }
+
+
+
+        #endregion
+
+        #region #SkypeLineURIsDetail
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult SkypeLineURIs()
+        {
+            return View();
+        }
+
+        public ActionResult SkypeUsersLineURIs(string userName)
+        {
+            AssignSkypeLineURIsModel assignLineUriModel = new AssignSkypeLineURIsModel();
+            assignLineUriModel.UserName = userName;
+            var response = this._skypeServerServiceClient.ListSkypeUsersLineUris(userName);
+            assignLineUriModel.LineURIs = response.LineURIs;
+            return View(assignLineUriModel);
+        }
+        [HttpPost]
+        public ActionResult AssignSkypeLineURIs2User(AssignSkypeLineURIsModel input)
+        {
+            string eventMessage;
+            var result = this._skypeServerServiceClient.AssignSkypeLineURIs2User(input, out eventMessage);
+
+            if (result)
+            {
+                return Json(
+                        new
+                        {
+                            eventMessageType =
+                                MessageBoxType.Success
+                                              .ToString()
+                                              .ToLower(),
+                            eventMessage =
+                                eventMessage
+                        },
+                        MimeTypes.ApplicationJson,
+                        JsonRequestBehavior.AllowGet);
+            }
+            else
+            {
+                return new ResponseStatusResult(GetAttentionMessage(ExceptionResource.ATTENTION_CANNOT_INSERT));
+            }
+        }
+
+        public ActionResult DeleteSkypeLineURI(int lineUriId)
+        {
+            string deleteMessage;
+
+            var result = this._skypeServerServiceClient.DeleteSkypeLineURIs(lineUriId, out deleteMessage);
+
+            if (result)
+            {
+                return new ResponseStatusResult(deleteMessage);
+            }
+            return new ResponseStatusResult(GetAttentionMessage(ExceptionResource.ATTENTION_CANNOT_DELETE));
+        }
+
+        #endregion
+
+        #endregion
+
+        #region Skype Federated Domains
+
+        #region #FederatedDomainsIndex
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult FederatedDomainsIndex()
+        {
+            return View();
+        }
+        #endregion
+
+        #region #ListAllFederatedDomains
+        public ActionResult ListAllSIPFederatedDomains(int serverRoleId = 0)
+        {
+            var result = this._skypeServerServiceClient.ListAllSIPFederatedDomains(serverRoleId);
+            return new JsonResult { Data = new { aaData = result }, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
+        }
+        #endregion
+
+
+
+        #region #AddFedertedDomain
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult AddFederatedDomain()
+        {
+            return PartialView(@"ServerManagement/_AddFederatedDomain");
+        }
+        [HttpPost]
+        public ActionResult AddFederatedDomain(SkypeFederatedDomainModel model)
+        {
+            string eventMessage;
+            var result = this._skypeServerServiceClient.AddFederatedDomain(model, out eventMessage);
+            if (result)
+            {
+                return new ResponseStatusResult(eventMessage);
+            }
+            return new ResponseStatusResult(GetAttentionMessage(ExceptionResource.ATTENTION_DATA_EXIST));
+        }
+
+        public ActionResult DeleteFederatedDomain(int serverRoleId, string domainName, string domainType)
+        {
+            string eventMessage;
+            var result = this._skypeServerServiceClient.DeleteFederatedDomain(serverRoleId, domainName, int.Parse(domainType), out eventMessage);
+            if (result)
+            {
+                return new ResponseStatusResult(eventMessage);
+            }
+            return new ResponseStatusResult(GetAttentionMessage(ExceptionResource.ATTENTION_CANNOT_DELETE));
+        }
+
+        #endregion
+
+        #endregion
+
+        #region Skype SIP Server Pools
+
+        #region #SkypeUsersServerPools
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult SkypeServerPools()
+        {
+            return View();
+        }
+        public ActionResult SkypeUsersServerPools(string userName, int serverRoleId)
+        {
+            AssignSkypeServerPoolListModel assignServerPoolModel = new AssignSkypeServerPoolListModel();
+            assignServerPoolModel.UserName = userName;
+            var response = this._skypeServerServiceClient.ListSkypeUserServerPools(serverRoleId, userName);
+            assignServerPoolModel.ServerPools = response.ServerPools;
+            return View(assignServerPoolModel);
+        }
+        [HttpPost]
+        public ActionResult AssignServerPools2User(AssignSkypeServerPoolListModel input)
+        {
+            string eventMessage;
+            var result = this._skypeServerServiceClient.AssignSkypeServerPools2User(input, out eventMessage);
+
+            if (result)
+            {
+                return Json(
+                        new
+                        {
+                            eventMessageType =
+                                MessageBoxType.Success
+                                              .ToString()
+                                              .ToLower(),
+                            eventMessage =
+                                eventMessage
+                        },
+                        MimeTypes.ApplicationJson,
+                        JsonRequestBehavior.AllowGet);
+            }
+            else
+            {
+                return new ResponseStatusResult(GetAttentionMessage(ExceptionResource.ATTENTION_CANNOT_INSERT));
+            }
+        }
+        #endregion
+
+        #region #Service Pools
+
+        #region -GetServicePools-
+        public JsonResult GetApplicationServices(string serverIp, string serverType, string hostName, string userName, string userPassword)
+        {
+            var applicationServices = this._skypeServerServiceClient.GetApplicationServices(serverIp, serverType, hostName, userName,
+                                                                                       userPassword);
+            return
+                    Json(
+                        new
+                        {
+                            processStatus =
+                                ProcessResultStatus.Successful.ToString(),
+                            applicationServices = applicationServices
+                        },
+                        MimeTypes.ApplicationJson,
+                        JsonRequestBehavior.AllowGet);
+        }
+        #endregion
+
+        #endregion
+
+        #endregion
+
+        #region Skype SIP Application Services
+
+        #region #SkypeApplicationServices
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult SkypeApplicationServices()
+        {
+            return View();
+        }
+        public ActionResult SkypeUsersApplicationServices(string userName, int serverRoleId)
+        {
+            AssignSkypeServerApplicationServicesListModel assignServerApplicationServicesModel = new AssignSkypeServerApplicationServicesListModel();
+            assignServerApplicationServicesModel.UserName = userName;
+            var response = this._skypeServerServiceClient.ListSkypeUserServerAppServices(serverRoleId, userName);
+            assignServerApplicationServicesModel.ServerAppServices = response.ServerAppServices;
+            return View(assignServerApplicationServicesModel);
+        }
+        [HttpPost]
+        public ActionResult AssignServerApplicationServices2User(AssignSkypeServerApplicationServicesListModel input)
+        {
+            string eventMessage;
+            var result = this._skypeServerServiceClient.AssignSkypeServerApplicationServices2User(input, out eventMessage);
+
+            if (result)
+            {
+                return Json(
+                        new
+                        {
+                            eventMessageType =
+                                MessageBoxType.Success
+                                              .ToString()
+                                              .ToLower(),
+                            eventMessage =
+                                eventMessage
+                        },
+                        MimeTypes.ApplicationJson,
+                        JsonRequestBehavior.AllowGet);
+            }
+            else
+            {
+                return new ResponseStatusResult(GetAttentionMessage(ExceptionResource.ATTENTION_CANNOT_INSERT));
+            }
+        }
+        #endregion
+
+        #endregion
+        
+        #region Skype Assign Users Policies
+
+        #region #AssignPolicies
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult AssignUserPolicies()
+        {
+            return View();
+        }
+
+        public ActionResult SkypeAssignUserPolicies(string userName, int serverRoleId)
+        {
+            var validatedUsersData = this._skypeServerServiceClient.ListSkypeUserAssignedPolicies(userName, serverRoleId);
+
+            return View(validatedUsersData);
+        }
+
+        [HttpPost]
+        public ActionResult SaveSkypeAssignUserPolicies(SkypeUserPoliciesModel skypeUserPolicies)
+        {
+            string eventMessage;
+            var result = this._skypeServerServiceClient.SaveSkypeAssignedUserPolicies(skypeUserPolicies, out eventMessage);
+
+            if (result)
+            {
+                return new ResponseStatusResult(eventMessage);
+            }
+            else
+            {
+                return new ResponseStatusResult(GetAttentionMessage(ExceptionResource.ATTENTION_CANNOT_EDIT));
+            }
+        }
+        #endregion
+
+        #endregion
+
+        #region #ListSkypeDefaultServerList
+        private static List<AyncComboboxDataOptionModel> ListSkypeDefaultServerList()
+        {
+            return
+                new List<AyncComboboxDataOptionModel>
+                {
+                    new AyncComboboxDataOptionModel
+                        {
+                            Text = SiteConstants.SKYPE_DEFAULT_SERVER_TEXT,
+               Value = SiteConstants.SKYPE_DEFAULT_SERVER_VALUE
+                        },
+                    new AyncComboboxDataOptionModel
+                        {
+                            Text = SiteConstants.SKYPE_SERVER_TEXT,
+               Value = SiteConstants.SKYPE_SERVER_VALUE
+                        }
+                };
+        }
+        #endregion
+
+        #region -Skype Methods-
+        public JsonResult ListSkypeServers()
+        {
+            var skypeServers = ListServerByOrganizationType(BRARENEX.Web.Common.Enums.ServerOrganizationActivityType.Skype);
+            var skypeServersDataSource =
+                skypeServers.Select(role => new AyncComboboxDataOptionModel { Text = role.ServerName, Value = role.ID.ToString() })
+                    .ToList();
+            return Json(
+                new
+                {
+                    processStatus = ProcessResultStatus.Successful.ToString(),
+                    responseData = skypeServersDataSource
+                },
+                MimeTypes.ApplicationJson,
+                JsonRequestBehavior.AllowGet);
+        }
+
+        public JsonResult GetSkypeServerPools(int serverRoleId, int userId = 0)
+        {
+            var skypeServers = this._skypeServerServiceClient.ListSkypeUserServerPools(serverRoleId, userId: userId);
+            var skypeServersDataSource =
+                skypeServers.ServerPools.Select(role => new AyncComboboxDataOptionModel { Text = role.ServerPoolDisplayName, Value = role.ServerPoolName })
+                    .ToList();
+            return Json(
+                new
+                {
+                    processStatus = ProcessResultStatus.Successful.ToString(),
+                    responseData = skypeServersDataSource
+                },
+                MimeTypes.ApplicationJson,
+                JsonRequestBehavior.AllowGet);
+        }
+
+        public JsonResult GetSkypeApplicationServices(int serverRoleId, int userId = 0)
+        {
+            var applicationServices = this._skypeServerServiceClient.ListSkypeUserServerAppServices(serverRoleId, userId: userId);
+            var applicationServicesDataSource =
+                applicationServices.ServerAppServices.Select(role => new AyncComboboxDataOptionModel { Text = role.ApplicationDisplayName, Value = role.ApplicationServerDisplayName })
+                    .ToList();
+            return Json(
+                new
+                {
+                    processStatus = ProcessResultStatus.Successful.ToString(),
+                    responseData = applicationServicesDataSource
+                },
+                MimeTypes.ApplicationJson,
+                JsonRequestBehavior.AllowGet);
+        }
+
+        public JsonResult GetServerTimeZones(int serverRoleId)
+        {
+            var skypeTimeZones = this._skypeServerServiceClient.ListSkypeServerTimeZones(serverRoleId);
+            var skypeServersDataSource =
+                skypeTimeZones.Select(t => new AyncComboboxDataOptionModel { Text = t.DisplayName, Value = t.LocationName, OldValue = t.DisplayName })
+                    .ToList();
+            return Json(
+                new
+                {
+                    processStatus = ProcessResultStatus.Successful.ToString(),
+                    responseData = skypeServersDataSource
+                },
+                MimeTypes.ApplicationJson,
+                JsonRequestBehavior.AllowGet);
+        }
+        #endregion
+
+        #region #CombineUserPolicies
+        private SkypeUserPoliciesListModel CombineUserPolicies(SkypeUserPoliciesListModel firstPolicies, SkypeUserPoliciesListModel secondPolicies)
+        {
+            SkypeUserPoliciesListModel returns = new SkypeUserPoliciesListModel();
+
+            return returns;
+        }
+        #endregion
+
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+namespace BRARENEX.Web.Models.Applications
+{
+    using Shared;
+
+    /// <summary>
+    /// Status result that also carries the webmail access value.
+    /// </summary>
+    public class SpamExpertsWebAccessModel:StatusModel
+    {
+        public string WebAccess { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using BRARENEX.Web.Models.Shared;
+using System.Collections.Generic;
+namespace BRARENEX.Web.Models.AutoSignup
+{
+    public class AutoSignupInstallationsModel:PaginationModel
+    {
+        /// <summary>
+        /// One page of installations; TotalRecords gives the count across all pages.
+        /// </summary>
+        public IList<AutoSignupModel> Installations { get; set; }
+        public int TotalRecords { get; set; }
+    }
+}

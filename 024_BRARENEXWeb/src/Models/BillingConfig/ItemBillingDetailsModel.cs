@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Web;
+
+using System.ComponentModel.DataAnnotations;
+using BRARENEX.Common.ErrorCodes;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Attributes.Validation;
+
+namespace BRARENEX.Web.Models.BillingConfig
+{
+    public class ItemBillingDetailsModel : TemplateModel
+    {
+        public int ItemBillingDetailId { get; set; }    
+        /// <summary>
+        /// Required on a non-nullable decimal only fails when the field is absent; an empty post
+        /// would otherwise bind to zero.
+        /// </summary>
+        [LocalizedRequired(resourceSetKey: "add-plan", key: "JS12")]
+        public decimal SetupPrice { get; set; }
+        [LocalizedRequired(resourceSetKey: "add-plan", key: "JS8")]
+        public decimal DefaultSetupDiscount { get; set; }
+        [LocalizedRequired(resourceSetKey: "add-plan", key: "JS6")]                
+        public decimal DefaultRecurringDiscount { get; set; }       
+        [LocalizedRequired(resourceSetKey: "add-plan", key: "JS11")]
+        public decimal PromotionalPrice { get; set; }
+        /// <summary>
+        /// PromotionalDurationId holds the key and PromotionalDuration the text shown for it.
+        /// </summary>
+        public int PromotionalDurationId { get; set; }
+        public string PromotionalDuration { get; set; }
+        public bool IsUsageBased { get; set; }
+        /// <summary>
+        /// Null unless set; readers must allow for that.
+        /// </summary>
+        public IList<ItemRecurringDurationsModel> RecurringDurations { get; set; }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+
+namespace BRARENEX.Web.Models.ClusterSetting
+{
+    /// <summary>
+    /// Directory service settings; the provider list is null until assigned, not empty.
+    /// </summary>
+    public class ClusterActiveDirectory
+    {
+ public List<string> ActiveDirectoryProvidersList {
+  get;
+  set;
+ }
+ public int OwnerId {
+  get;
+  set;
+ }
+ public bool IsActive {
+  get;
+  set;
+ }
+ public bool ServerRoleConfigured {
+  get;
+  set;
+ }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+
+namespace BRARENEX.Web.Models.ClusterSetting
+{
+    /// <summary>
+    /// SharePoint service settings; the provider list is null until assigned, not empty.
+    /// </summary>
+    public class ClusterSharePoint
+    {
+ public List<string> SharePointProvidersList {
+  get;
+  set;
+ }
+ public int OwnerId {
+  get;
+  set;
+ }
+ public bool IsActive {
+  get;
+  set;
+ }
+ public bool ServerRoleConfigured {
+  get;
+  set;
+ }
+    }
+}

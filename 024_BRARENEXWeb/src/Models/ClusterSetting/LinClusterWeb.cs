@@ -1,0 +1,73 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace BRARENEX.Web.Models.ClusterSetting {
+  /// <summary>
+  /// Settings for a Linux web cluster service; plain auto-properties with no validation, so unset
+  /// values stay at null or false.
+  /// </summary>
+  public class LinClusterWeb {
+ public bool IsActive {
+  get;
+  set;
+ }
+ public string FtpAccount {
+  get;
+  set;
+ }
+ public bool IpBaseDomain {
+  get;
+  set;
+ }
+ public bool DedicatedSsl {
+  get;
+  set;
+ }
+ public bool SniEnabled {
+  get;
+  set;
+ }
+ public bool SharedSsl {
+  get;
+  set;
+ }
+ public bool CronJobs {
+  get;
+  set;
+ }
+ public bool AclAdjustments {
+  get;
+  set;
+ }
+ public bool IsStatisticSite {
+  get;
+  set;
+ }
+ public string StatisticSite {
+  get;
+  set;
+ }
+ public bool Php {
+  get;
+  set;
+ }
+ public bool Perl {
+  get;
+  set;
+ }
+ /// <summary>
+ /// Zero when unset, since int defaults to zero.
+ /// </summary>
+ public int OwnerId {
+  get;
+  set;
+ }
+ public bool ServerRoleConfigured {
+  get;
+  set;
+ }
+ public string DefaultDocuments {
+  get;
+  set;
+ }
+  }
+}

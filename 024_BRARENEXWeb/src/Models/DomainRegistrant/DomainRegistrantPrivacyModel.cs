@@ -1,0 +1,38 @@
+using BRARENEX.Web.Models.Shared;
+
+using System.Web;
+using BRARENEX.Common.Constants;
+using System.ComponentModel.DataAnnotations;
+using BRARENEX.Web.Attributes.Validation;
+namespace BRARENEX.Web.Models.DomainRegistrant
+{
+    /// <summary>
+    /// One privacy price pair per user and registrar, keyed by RegistrantPrivacyId.
+    /// </summary>
+    public class DomainRegistrantPrivacyModel : TemplateModel
+    {
+		
+                public int RegistrantPrivacyId  {get; set;}
+		    
+            
+
+                public int UserId  {get; set;}
+		    
+            
+
+                public int DomainRegId  {get; set;}
+		    
+            
+
+                /// <summary>
+                /// Prices are double, so sums and comparisons can carry rounding error.
+                /// </summary>
+                public double RegistrationPrice  {get; set;}
+		    
+            
+
+                public double RenewalPrice  {get; set;}
+		    
+            	
+    }
+}

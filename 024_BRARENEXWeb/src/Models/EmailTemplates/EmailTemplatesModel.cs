@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using BRARENEX.Web.Models.Shared;
+
+namespace BRARENEX.Web.Models.EmailTemplates
+{
+    public class EmailTemplatesModel : TemplateModel
+    {
+        private IList<EmailTemplateModel> _emailTemplateList;
+
+        public IList<EmailTemplateModel> EmailTemplateList
+        {
+            get { return _emailTemplateList; }
+            set { _emailTemplateList = value; }
+        }
+
+        /// <summary>
+        /// TotalRecords counts every match of the search, not just the templates in
+        /// EmailTemplateList.
+        /// </summary>
+        public int TotalRecords { get; set; }
+    }
+}

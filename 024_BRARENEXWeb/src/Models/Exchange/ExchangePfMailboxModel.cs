@@ -1,0 +1,33 @@
+using System.Web;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Attributes.Validation;
+
+namespace BRARENEX.Web.Models.Exchange
+{
+    public class ExchangePfMailboxModel : TemplateModel
+    {
+        public int PfMailboxId { get; set; }
+        public int ServerRoleId { get; set; }
+        /// <summary>
+        /// Name and database are the only required fields; messages come from the
+        /// public-folder-mailboxes resource set under keys JS1 and JS2.
+        /// </summary>
+        [LocalizedRequired("public-folder-mailboxes", "JS1")]
+        public string PfMailboxName { get; set; }
+        public string PrimarySmtpAddress { get; set; }
+        [LocalizedRequired("public-folder-mailboxes", "JS2")]
+        public string MailboxDatabase { get; set; }
+        public bool ExcludeFromServingHierarchy { get; set; }
+        /// <summary>
+        /// Read-only yes/no text derived from ExcludeFromServingHierarchy.
+        /// </summary>
+        public string ExcludeFromServingHierarchyStr
+        {
+            get
+            {
+                return ((this.ExcludeFromServingHierarchy)?T("yes"):T("no"));
+            }
+        }
+        public bool IsAssigned { get; set; }
+    }
+}

@@ -1,0 +1,77 @@
+using System.ComponentModel.DataAnnotations;
+using BRARENEX.Web.Attributes.Validation;
+using BRARENEX.Web.Common.Localizer;
+using BRARENEX.Web.Models.Organizations;
+using BRARENEX.Web.Models.Shared;
+
+namespace BRARENEX.Web.Models.Exchange
+{
+    /// <summary>
+    /// Resource mailbox form and display model. A new instance starts with every protocol enabled
+    /// and the mailbox hidden from the address book, disabled, activated and on litigation hold;
+    /// callers must clear the flags they do not want.
+    /// </summary>
+    public class ExchangeResourceMailboxModel : TemplateModel
+    {
+        public int MailboxId { set; get; }
+        public int OwnerId { set; get; }
+        public int MailDomainId { set; get; }
+        public string MailboxType { set; get; }
+        /// <summary>
+        /// The only field checked as required here; the message comes from the localizer under the
+        /// given key.
+        /// </summary>
+        [LocalizedRequired("list-exgmailboxes", "JS1")]
+        public string DisplayName { set; get; }
+        public string SystemName { set; get; }
+        /// <summary>
+        /// Defaults to creating a new user; ExistingMailboxUserName applies only when this is
+        /// false.
+        /// </summary>
+        public bool CreateNewUser { set; get; } = true;
+        public string RecipientName { set; get; }
+        public string MailDomainName { set; get; }
+        public int CResourceId { set; get; }
+        public int Country { set; get; }
+        public bool IMAP { set; get; } = true;
+        public bool POP { set; get; } = true;
+        public bool MAPI { set; get; } = true;
+        public bool OWA { set; get; } = true;
+        public int MailboxSize { set; get; }
+        public bool HideFromAddressBook { set; get; } = true;
+        public int MaxIncomingMsgSize { set; get; }
+        public int MaxOutgoingMsgSize { set; get; }
+        public string ExistingMailboxUserName { set; get; }
+        /// <summary>
+        /// IsDisabled and IsActivated both start true, so neither alone settles the mailbox state.
+        /// </summary>
+        public bool IsDisabled { set; get; } = true;
+        public bool IsActivated { set; get; } = true;
+        /// <summary>
+        /// These three always return null and cannot be set, so bound or posted values are never
+        /// kept.
+        /// </summary>
+        public string MailboxStatus => null;
+        public string EmailAddress => null;
+        public string PrimarySMTPAddress { set; get; }
+        public string MailboxTypeDisplay => null;
+        /// <summary>
+        /// Rendered through the GeneralProfile editor or display template.
+        /// </summary>
+        [UIHint(@"GeneralProfile")]
+        public ExgUserGeneralProfileModel GeneralProfile { set; get; }
+        public int ServerRoleId { set; get; }
+        public int OrganizationId { set; get; }
+        public string OrganizationName { set; get; }
+        public string Flag { set; get; }
+        public int ProhibitSend { set; get; }
+        public int WarnAt { set; get; }
+        public string SAMAccount { set; get; }
+        public bool MailboxLitigationHoldEnabled { set; get; } = true;
+        public int ArchiveMailboxId { set; get; }
+        public string MailboxDatabase { set; get; }
+        public string OfficeLocation { set; get; }
+        public string OrganizationMSOLId { set; get; }
+        public string SubOU { set; get; }
+    }
+}

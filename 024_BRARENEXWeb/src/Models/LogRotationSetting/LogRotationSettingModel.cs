@@ -1,0 +1,28 @@
+namespace BRARENEX.Web.Models.LogRotationSetting
+{
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+    using BRARENEX.Web.Common.Localizer;
+    using BRARENEX.Web.Models.Shared;
+
+    /// <summary>
+    /// Rotation rule for one owner's logs; new rules start enabled because IsEnable defaults to
+    /// true.
+    /// </summary>
+    public class LogRotationSettingModel:TemplateModel
+    {
+        private CaptionDelegate Caption { get; set; }
+        public int LogRotationId { get; set; }
+        public int OwnerId { get; set; }
+        public bool IsEnable { get; set; } = true;
+        public string ConditionType { get; set; }
+        public string ActionType { get; set; }
+        /// <summary>
+        /// SizeLimit, DaysLimit and FileCountLimit are plain ints with no range checks here, so
+        /// zero or negatives pass through.
+        /// </summary>
+        public int SizeLimit { get; set; }
+        public int DaysLimit { get; set; }
+        public int FileCountLimit { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+namespace BRARENEX.Web.Models.MailSettings
+{
+    using BRARENEX.Web.Models.Shared;
+    using System.Collections.Generic;
+
+    public class MailSettingsListModel : TemplateModel
+    {
+        public MailSettingsListModel()
+        {
+        }
+
+        /// <summary>
+        /// MailSettings holds only the current page, while TotalRecords counts every matching
+        /// record for paging.
+        /// </summary>
+        public IList<MailSettingsModel> MailSettings { get; set; }
+
+        public int TotalRecords { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+#region Using Directives
+
+using BRARENEX.Web.Models.Shared;
+using System.Collections.Generic;
+#endregion
+
+namespace BRARENEX.Web.Models.NatIpAddress
+{
+    /// <summary>
+    /// One page of mappings plus paging state.
+    /// </summary>
+    public class NatIpAddressesModel : PaginationModel
+    {
+        public IList<NatIpAddressModel> NatIpAddresses { [System.Runtime.CompilerServices.CompilerGenerated] get; [System.Runtime.CompilerServices.CompilerGenerated] set; }
+
+        /// <summary>
+        /// Count across all pages, not the size of NatIpAddresses.
+        /// </summary>
+        public int TotalRecords { [System.Runtime.CompilerServices.CompilerGenerated] get; [System.Runtime.CompilerServices.CompilerGenerated] set; }
+    }
+}

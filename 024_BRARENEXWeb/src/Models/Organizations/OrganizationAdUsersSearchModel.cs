@@ -1,0 +1,20 @@
+using BRARENEX.Web.Models.Shared;
+
+namespace BRARENEX.Web.Models.Organizations
+{
+    /// <summary>
+    /// Paged filter for directory users of one organisation.
+    /// </summary>
+    public class OrganizationAdUsersSearchModel : PaginationModel
+    {
+        public int ServerRoleId { get; set; }
+
+        public int OrganizationId { get; set; }
+
+        public int ActiveDirectoryTrustId { get; set; }
+
+        public string OrganizationName { get; set; }
+
+        public string EmailAddress { get; set; }
+    }
+}

@@ -1,0 +1,44 @@
+using Newtonsoft.Json;
+using BRARENEX.Web.Models.Shared;
+
+namespace BRARENEX.Web.Models.Organizations
+{
+    /// <summary>
+    /// View model for one organisation with its owner, mail server and totals.
+    /// </summary>
+    public class OrganizationModel : TemplateModel
+    {
+        public int OrganizationId { get; set; }
+
+        public string SystemName { get; set; }
+
+        public string MailboxDatabaseName { get; set; }
+
+        public int OwnerId { get; set; }
+
+        /// <summary>
+        /// Getter only with no initializer, so it stays null unless the class sets it.
+        /// </summary>
+        public string DisplayProviders { get; }
+
+        public string OwnerName { get; set; }
+
+        public int ServerRoleId { get; set; }
+
+        /// <summary>
+        /// Left out of the JSON when null, so clients see no ServerName key at all.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string ServerName { get; set; }
+
+        public string OUPath { get; set; }
+
+        public string MailServerType { get; set; }
+
+        public string OWAAccess { get; set; }
+
+        public int TotalMailDomains { get; set; }
+
+        public int TotalMailboxes { get; set; }
+    }
+}

@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Linq;
+using BRARENEX.Web.Attributes.Validation;
+using BRARENEX.Web.Common.Helpers;
+using BRARENEX.Web.Common.Localizer;
+using BRARENEX.Web.Models.BillingConfig;
+using BRARENEX.Web.Models.ChildUser;
+using BRARENEX.Web.Models.Resource;
+using BRARENEX.Web.Models.CResource;
+using BRARENEX.Web.Models.Order;
+using BRARENEX.Web.Models.Server;
+using BRARENEX.Web.Models.Shared;
+
+namespace BRARENEX.Web.Models.Plan
+{
+    /// <summary>
+    /// View model for one hosting plan; price and status strings are computed on each read from
+    /// BillingDetails and CurrentCultureName, so BillingDetails must be set before they are read.
+    /// </summary>
+    public class PlanModel:TemplateModel
+    {
+        private CaptionDelegate Caption { get; set; }
+
+        public int PlanId { get; set; }
+        [LocalizedRequired("add-plan", "JS1")]
+        public string DisplayName{ get; set; }
+        public string UserName { get; set; }
+        public string Description { get; set; }
+        public string CancelationPolicy { get; set; }
+        public bool IsAvailable { get; set; }
+        public bool IsPromotional { get { return false; } }
+        public string SoldInstancesString
+        {
+            get
+            {
+                return ViewModelHelper.GetDisplayableValue(SoldInstances, false, CaptionKeys.TextNone,CurrentCultureName).DisplayableValueString;
+            }
+        }
+
+        public string IsAvailableString
+        {
+            get
+            {   
+               return IsAvailable
+                    .GetHtmlDisplayName(CurrentCultureName).ToHtmlString();
+            }
+        }
+        public bool VisibleToUsers { get; set; }
+        public int OwnerId { get; set; }
+        public int SoldInstances { get; set; }
+        public string SystemName { get; set; }
+        public DateTime DateAdded { get; set; }
+        public string SetupPriceString
+        {
+            get
+            {
+
+                // Setup cost is divided by 1.333 unless the currency symbol is exactly "$"; for
+                // example 20.00 in another currency shows as about 15.00.
+                return
+                    string.Format("{0:0.00}",
+                        ViewModelHelper.GetDisplayableValue(
+                            (decimal) BillingDetails.AppliedSetupCost/
+                            (BillingDetails.CurrencySymbol == "$" ? 1 : 1.333M), false,
+                            CaptionKeys.TextNone,CurrentCultureName).DisplayableValueString);
+            }
+        }
+
+       
+        public string StatusHtml
+        {
+            get
+            {
+               // Always renders the localized text for "green", whatever IsAvailable holds.
+               return
+                   ("green".GetHtmlDisplayName(CurrentCultureName).ToHtmlString());
+            }
+        }
+        public string ReccPriceString
+        {
+            get
+            {
+                // Picks the recurring price from the first period found, in the order 30, 90, 180
+                // and 365 days, and otherwise from the whole list; only the first entry is used.
+                List<ItemRecurringDurationsModel> durationsModels = BillingDetails.RecurringCost.Where(z => z.DayCount == 30).ToList();
+                if (!durationsModels.Any())
+                {
+                     durationsModels = BillingDetails.RecurringCost.Where(z => z.DayCount == 90).ToList();
+                }
+                if (!durationsModels.Any())
+                {
+                     durationsModels = BillingDetails.RecurringCost.Where(z => z.DayCount == 180).ToList();
+                }
+                if (!durationsModels.Any())
+                {
+                     durationsModels = BillingDetails.RecurringCost.Where(z => z.DayCount == 365).ToList();
+                }
+                if (!durationsModels.Any())
+                {
+                    // With an empty RecurringCost list this stays empty and the index below
+                    // throws.
+                    durationsModels = BillingDetails.RecurringCost;
+                }
+               // Shows a per-day cost with the same 1.333 divisor as the setup price; for example
+               // 2.666 per day in a non-"$" currency shows as 2.00.
+               return
+                        string.Format("{0:0.00}",
+                            ViewModelHelper.GetDisplayableValue(
+                                ((decimal)durationsModels[0].AppliedCostPerDay / (BillingDetails.CurrencySymbol == "$" ? 1 : 1.333M)), false,
+                                CaptionKeys.TextNone,CurrentCultureName).DisplayableValueString);
+            }
+        }
+        public int Quantity { get; set; }
+
+        public IList<PlanResourceModel> Resources { get; set; }
+        public IList<PlanResourceComponentModel> ResourceComponents { get; set; }
+        public ItemBillingDetailsModel BillingDetails { get; set; }
+        public IList<int> VisibleToUserIds { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+namespace BRARENEX.Web.Models.Reports
+{
+    using BRARENEX.Web.Models.Shared;
+
+    /// <summary>
+    /// Paging criteria for a report list, narrowed by group, report, filter and name.
+    /// </summary>
+    public class DynamicReportsSearchModel :PaginationModel
+    {
+        public int GroupId { get; set; }
+
+
+        public int ReportId { get; set; }
+
+        public int FilterId { get; set; }
+
+
+        public string DynamicReportName { get; set; }
+
+    }
+}

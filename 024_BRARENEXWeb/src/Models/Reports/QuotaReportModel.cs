@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using BRARENEX.Web.Models.Resource;
+using BRARENEX.Web.Models.Shared;
+
+namespace BRARENEX.Web.Models.Reports
+{
+    public class QuotaResourceModel
+    {
+        public int ResourceId { get; set; }
+        public string ResourceName { get; set; }
+        public string ResourceDisplayName { get; set; }
+        public int ProviderId { get; set; }
+        public string ProviderName { get; set; }
+        public string ResourceComponent { get; set; }
+        public bool IsComposite { get; set; }
+        /// <summary>
+        /// AllocatedQty, SoldQty and UsedQty are separate counts for the same resource and are not
+        /// derived from one another.
+        /// </summary>
+        public int AllocatedQty { get; set; }
+        public int SoldQty { get; set; }
+        public int UsedQty { get; set; }
+        /// <summary>
+        /// Order sets the display position of the resource within the report.
+        /// </summary>
+        public int Order { get; set; }
+        public string RoleName { get; set; }
+        public bool IsAllocated { get; set; }
+    }
+
+    public class QuotaReportModel : TemplateModel
+    {
+        public List<QuotaResourceModel> ReportResources { get; set; }
+
+        /// <summary>
+        /// AllResources holds the full resource set alongside the report rows, so both lists can
+        /// differ in size.
+        /// </summary>
+        public ResourcesModel AllResources { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace BRARENEX.Web.Models.Resource
+{
+    public class ResourcesModel : Shared.PaginationModel
+    {
+        /// <summary>
+        /// Holds one page of rows, while TotalRecords counts all matching records for the paging.
+        /// </summary>
+        public IList<ResourceModel> Resources { get; set; }
+        public int TotalRecords { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+namespace BRARENEX.Web.Models.Shared
+{
+    public enum ColumnTypes
+    {
+        /// <summary>
+        /// Implicit values from zero; reorder only if nothing stores the numeric value.
+        /// </summary>
+        Custom,
+        Boolean,
+        Normal,
+        Status,
+        Raw,
+        InvoiceStatus,
+        Link,
+        DateTime
+    }
+}

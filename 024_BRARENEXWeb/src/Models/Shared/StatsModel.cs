@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+
+namespace BRARENEX.Web.Models.Shared
+{
+	public class StatsModel 
+	{
+        public string RoleName { get; set; }
+        public int Count { get; set; }
+        public int TotalCount { get; set; }
+	}
+
+    public class StatsListModel : StatusModel
+    {
+        public StatsListModel()
+        {
+            // Stats starts out as an empty list so callers can add to it or enumerate it without
+            // checking for null.
+            this.Stats = new List<StatsModel>();
+        }        
+        
+        public IList<StatsModel> Stats { get; set; }
+        /// <summary>
+        /// TotalRecords is set on its own and is not kept in step with Stats.Count.
+        /// </summary>
+        public int TotalRecords { get; set; }
+    }
+
+	public class StatsSearchModel
+	{
+        public int OwnerId { get; set; }
+	}
+
+    public class ResourceStatsModel
+    {
+        public string ResourceName { get; set; }
+        public int AllocatedQuantity { get; set; }
+        public int SoldQuantity { get; set; }
+        public int UsedQuantity { get; set; }
+        public int TotalCount { get; set; }
+        public bool IsCresource { get; set; }
+        public int Order { get; set; }
+    }
+
+    public class ResourceStatsListModel : StatusModel
+    {
+        public ResourceStatsListModel()
+        {
+            this.ResourceStats = new List<ResourceStatsModel>();
+            // Both lists are set up here so that an owner with no composite resources still gets
+            // an empty collection.
+            this.CompositeResourceStats = new List<ResourceStatsModel>();
+        }
+        public IList<ResourceStatsModel> ResourceStats { get; set; }
+        public IList<ResourceStatsModel> CompositeResourceStats { get; set; }
+        /// <summary>
+        /// These totals are stored apart from the lists, so each must be set whenever its list is
+        /// filled.
+        /// </summary>
+        public int TotalResourceStatsRecords { get; set; }
+        public int TotalCompositeResourceStatsRecords { get; set; }
+    }
+
+    public class PlansStatsModel : TemplateModel
+    {
+        public int UserId { get; set; }
+        public string UserName { get; set; }
+        public int PurchasedPlans { get; set; }
+        public int SoldPlans { get; set; }
+        public int SuspendedPlans { get; set; }
+        public int TotalMyPlans { get; set; }
+    }
+}

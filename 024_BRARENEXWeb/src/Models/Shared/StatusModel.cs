@@ -1,0 +1,27 @@
+using BRARENEX.Common.Constants;
+
+namespace BRARENEX.Web.Models.Shared
+{
+    /// <summary>
+    /// Base status for view models; ViolationReport holds resource quantity violations.
+    /// </summary>
+    public class StatusModel
+    {
+        public bool IsSuccess { get; set; }
+
+        public string ErrorDetails { get; set; }
+
+        public string ErrorCode { get; set; }
+
+        public string ErrorDesc { get; set; }
+
+        /// <summary>
+        /// Flags read by views to control showing error and status output.
+        /// </summary>
+        public bool ViewErrorMessage { get; set; }
+
+        public bool DisableStatus { get; set; }
+
+        public ResourceQtyViolationReportModel ViolationReport { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using BRARENEX.Web.Models.User;
+
+namespace BRARENEX.Web.Models.Shared
+{
+    /// <summary>
+    /// Page layout data: title, breadcrumb strings, menu items, untyped button objects.
+    /// </summary>
+    public class TemplateModel : StatusModel
+    {
+        public string Title { get; set; }
+        public List<string> BredCrums { get; set; }
+        public IList<MenuItemModel> MenuItems { get; set; }
+        public  List<object> Buttons { get; set; }
+    }
+}

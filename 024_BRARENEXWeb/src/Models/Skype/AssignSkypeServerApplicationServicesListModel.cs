@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using BRARENEX.Web.Models.Shared;
+
+namespace BRARENEX.Web.Models.Skype
+{
+    /// <summary>
+    /// Posted batch of service assignments for one user, answered with a status.
+    /// </summary>
+    public class AssignSkypeServerApplicationServicesListModel:StatusModel
+    {
+        /// <summary>
+        /// Each entry carries its own service name and server role id.
+        /// </summary>
+        public IList<AssignSkypeServerApplicationServiceModel> ApplicationServices { get; set; }
+
+        [Required]
+        public int UserId { get; set; }
+    }
+}

@@ -1,0 +1,38 @@
+namespace BRARENEX.Web.Models.WebsiteIO
+{
+    using System.Web.Mvc;
+    using Shared;
+
+    /// <summary>
+    /// The file content out model.
+    /// </summary>
+    public class FileContentOutModel : TemplateModel
+    {
+
+        /// <summary>
+        /// Gets or sets BinaryData.
+        /// </summary>
+        public byte[] BinaryData { get; set; }
+
+        /// <summary>
+        /// Gets or sets TextData.
+        /// </summary>
+        [AllowHtml]
+        public string TextData { get; set; }
+
+        /// <summary>
+        /// Gets or sets WebsiteId.
+        /// </summary>
+        public int WebsiteId { get; set; }
+
+        /// <summary>
+        /// Gets or sets ObjectName.
+        /// </summary>
+        public string ObjectName { get; set; }
+
+        /// <summary>
+        /// Gets or sets BasePath.
+        /// </summary>
+        public string BasePath { get; set; }
+    }
+}
