@@ -1,0 +1,2 @@
+-- BRARENEX schema for PostgreSQL: one table for each entity that a built job reads or writes.
+-- Loaded by tools/db.sh when the database brarenex is absent; files of this folder run in name order.
