@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Logging;
 using BRARENEX.Workflow.Services.Impl.Shared;
 

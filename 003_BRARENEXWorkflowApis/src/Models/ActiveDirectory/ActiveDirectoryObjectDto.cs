@@ -1,4 +1,3 @@
-using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System;

@@ -1,4 +1,3 @@
-using BRARENEX.Common.Constants;
 using System;
 
 namespace BRARENEX.Workflow.Apis.Models.AddOns

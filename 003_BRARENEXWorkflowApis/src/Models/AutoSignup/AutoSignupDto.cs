@@ -1,5 +1,4 @@
 using System.Web.Http.Routing;
-using BRARENEX.Provisioning.Endpoints;
 using Newtonsoft.Json;
 
 namespace BRARENEX.Workflow.Apis.Models.AutoSignup
@@ -9,11 +8,8 @@ namespace BRARENEX.Workflow.Apis.Models.AutoSignup
     using System.Runtime.Serialization;
     using System.Web;
     using System.ComponentModel.DataAnnotations;
-    using BRARENEX.Common.Constants;
-    using Processor.AutoSignup.Transformers;
     using Workflow.Apis.Attributes.Validation;
     using Workflow.Apis.Models.Shared;
-    using NonZero = Attributes.Validation.NonZero;
 
     /// <summary>
     /// Used to generate Auto Signup Schema

@@ -1,9 +1,4 @@
 using AutoMapper;
-using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Logging;
-using BRARENEX.Common.Provisioning.Dtos;
-using BRARENEX.Provisioning.Endpoints;
-using BRARENEX.Workflow.Apis.Models.Categories;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System.ComponentModel.DataAnnotations;
 using System.Web.Http;

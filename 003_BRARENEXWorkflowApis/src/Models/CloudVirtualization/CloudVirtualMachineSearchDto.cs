@@ -1,5 +1,3 @@
-using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Logging;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Models.CloudVirtualization

@@ -1,6 +1,3 @@
-using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Logging;
-using BRARENEX.Workflow.Apis.Models.Categories;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System.Collections.Generic;
 using System.Web.Http;

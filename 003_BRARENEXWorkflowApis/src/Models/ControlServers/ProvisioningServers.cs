@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Web;
-using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Provisioning.Dtos;
-using BRARENEX.Provisioning.Endpoints.Provisioning;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Models.ControlServers

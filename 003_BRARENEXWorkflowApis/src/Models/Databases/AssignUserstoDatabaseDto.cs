@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
-using BRARENEX.Common.Models;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 

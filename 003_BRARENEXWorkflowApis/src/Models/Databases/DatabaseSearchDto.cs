@@ -1,6 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Common.Models;
-using BRARENEX.Workflow.Apis.Enums.DbEnums;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Models.Databases

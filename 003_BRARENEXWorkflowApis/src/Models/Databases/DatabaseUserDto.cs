@@ -1,4 +1,3 @@
-using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Attributes;
 using BRARENEX.Workflow.Apis.Attributes.Validation;
 using BRARENEX.Workflow.Apis.Models.Shared;

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
-using BRARENEX.Common.Models;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 

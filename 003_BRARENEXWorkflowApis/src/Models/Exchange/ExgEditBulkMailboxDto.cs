@@ -1,4 +1,3 @@
-using BRARENEX.Common.Provisioning.Dtos.Exchange;
 using System.Runtime.Serialization;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Common.Constants;
 
 namespace BRARENEX.Workflow.Apis.Models.Exchange
 {

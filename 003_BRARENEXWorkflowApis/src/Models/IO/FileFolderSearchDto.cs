@@ -1,4 +1,3 @@
-using BRARENEX.Workflow.Amazon;
 using Newtonsoft.Json;
 
 

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Models.Organization

@@ -2,7 +2,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using System.Web;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Utilities;
 
 namespace BRARENEX.Workflow.Apis.Models.Organization
 {

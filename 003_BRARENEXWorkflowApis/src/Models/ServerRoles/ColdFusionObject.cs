@@ -1,4 +1,3 @@
-using BRARENEX.Common.Hooks.WorkflowCoreApis.Models.ServerRole;
 using BRARENEX.Workflow.Apis.Attributes;
 using Newtonsoft.Json;
 using System.Web;

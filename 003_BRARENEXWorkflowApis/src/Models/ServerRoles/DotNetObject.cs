@@ -1,4 +1,3 @@
-using BRARENEX.Common.Hooks.WorkflowCoreApis.Models.ServerRole;
 using Newtonsoft.Json;
 using System.Web;
 

@@ -1,11 +1,5 @@
 using BRARENEX.Workflow.Apis.Models.Iaas;
-using BRARENEX.Workflow.Data.Models;
-using BRARENEX.Workflow.Services.Contracts;
-using BRARENEX.Workflow.Amazon.Iaas.Amazon;
-using BRARENEX.Workflow.Amazon.Iaas.AzureProvider;
-using BRARENEX.Workflow.Amazon.Iaas.GenericCloudProvider;
 using System.Web;
-using BRARENEX.Provisioning.Endpoints.Enums;
 
 namespace BRARENEX.Workflow.Apis.Models.ServerRoles
 {

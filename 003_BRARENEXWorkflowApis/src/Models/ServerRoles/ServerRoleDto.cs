@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using BRARENEX.Workflow.Apis.Attributes.Validation;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Amazon;
 using Newtonsoft.Json;
 
 #endregion

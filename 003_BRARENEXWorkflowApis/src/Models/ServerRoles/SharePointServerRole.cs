@@ -1,13 +1,9 @@
 using DynamicExpresso;
-using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Hooks.Interfaces;
-using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Workflow.Apis.Attributes;
 using BRARENEX.Workflow.Apis.Attributes.Validation;
 using Newtonsoft.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
 
-using BRARENEX.Common.Constants;
 
 namespace BRARENEX.Workflow.Apis.Models.ServerRoles
 {

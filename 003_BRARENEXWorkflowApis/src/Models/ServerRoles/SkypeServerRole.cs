@@ -1,7 +1,4 @@
 using DynamicExpresso;
-using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Hooks.Interfaces;
-using BRARENEX.Common.Provisioning.Dtos;
 using Newtonsoft.Json.Serialization;
 using System;
 using System.ComponentModel.DataAnnotations;

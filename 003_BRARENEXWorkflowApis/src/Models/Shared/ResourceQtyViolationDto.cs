@@ -1,4 +1,3 @@
-using BRARENEX.Common.Constants;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

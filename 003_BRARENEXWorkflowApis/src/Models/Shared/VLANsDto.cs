@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BRARENEX.Common.Provisioning.Dtos;
 
 namespace BRARENEX.Workflow.Apis.Models.Shared
 {

@@ -1,5 +1,4 @@
 using System.Web;
-using BRARENEX.Provisioning.Endpoints.Models;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System.ComponentModel.DataAnnotations;
 

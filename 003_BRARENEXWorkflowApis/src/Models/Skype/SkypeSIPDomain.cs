@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Common.Constants;
 
 namespace BRARENEX.Workflow.Apis.Models.Skype
 {

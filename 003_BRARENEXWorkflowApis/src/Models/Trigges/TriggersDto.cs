@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BRARENEX.Workflow.Apis.Models.Helpers;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Models.Trigges

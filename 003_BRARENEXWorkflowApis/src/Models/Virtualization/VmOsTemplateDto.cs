@@ -96,5 +96,19 @@ namespace BRARENEX.Workflow.Apis.Models.Virtualization
         [RequiredIf("IsDynamicMemoryEnabled", Operator.EqualTo, true, "10000000")]
         public int MinimumRam { get; set; }
         public int RoleId { get; set; }
+
+        /// <summary>
+        /// Compares value with the number in otherValue, the value of the property otherPropertyName:
+        /// -1 when value is not below it (or it is not a number); when value is below it, 1 if the
+        /// context validates that other property, else 0.
+        /// </summary>
+        private static int CompareAgainst(ValidationContext validationContext, int value, string otherPropertyName, string otherValue)
+        {
+            int other;
+            if (!int.TryParse(otherValue, out other) || value >= other)
+                return -1;
+
+            return validationContext.MemberName == otherPropertyName ? 1 : 0;
+        }
     }
 }

@@ -1,10 +1,8 @@
 namespace BRARENEX.Workflow.Apis.Models.VirtualizationServer
 {
-    using BRARENEX.Common.Helpers;
     using System;
     using BRARENEX.Workflow.Apis.Models.Shared;
     using AutoMapper;
-    using BRARENEX.DAL.EntitiesCustom;
     using BRARENEX.Workflow.Apis.Attributes;
 
     /// <summary>

@@ -1,6 +1,5 @@
 namespace BRARENEX.Workflow.Apis.Models.VirtualizationServer
 {
-    using BRARENEX.Common.Helpers;
     using System.Collections.Generic;
     using BRARENEX.Workflow.Apis.Models.Shared;
 

@@ -1,6 +1,5 @@
 namespace BRARENEX.Workflow.Apis.Models.VirtualizationServer
 {
-    using BRARENEX.Common.Helpers;
     using System;
     using System.Runtime.Serialization;
     using BRARENEX.Workflow.Apis.Attributes;

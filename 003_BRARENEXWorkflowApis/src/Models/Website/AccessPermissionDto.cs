@@ -1,6 +1,4 @@
 using AutoMapper;
-using BRARENEX.Common.Helpers;
-using BRARENEX.DAL;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Models.Website

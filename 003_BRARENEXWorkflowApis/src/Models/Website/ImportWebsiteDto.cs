@@ -3,8 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using System.Web;
 using AutoMapper;
-using BRARENEX.Common.Helpers;
-using BRARENEX.DAL;
 using BRARENEX.Workflow.Apis.Attributes.Validation;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using Newtonsoft.Json;

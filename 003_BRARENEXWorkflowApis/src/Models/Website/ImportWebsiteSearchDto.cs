@@ -3,9 +3,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.IO.Compression;
 using System.Web;
 using AutoMapper;
-using BRARENEX.Common.Helpers;
-using BRARENEX.DAL;
-using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using Newtonsoft.Json;
 

@@ -1,4 +1,3 @@
-using BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Apis.Attributes.Validation;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using Newtonsoft.Json;

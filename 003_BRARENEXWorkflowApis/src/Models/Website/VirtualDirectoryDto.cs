@@ -1,4 +1,3 @@
-using BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Apis.Attributes.Validation;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations;

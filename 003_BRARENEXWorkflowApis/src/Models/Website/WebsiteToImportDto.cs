@@ -1,7 +1,5 @@
 using System.Web;
 using AutoMapper;
-using BRARENEX.Common.Helpers;
-using BRARENEX.DAL;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using Newtonsoft.Json;
 
