@@ -40,252 +40,252 @@ namespace BRARENEX.Provisioning.Endpoints.ActiveDirectoryService {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OrganizationalUnitListPDto GetChildOUs(ActiveDirectorySettingsPDto settings, string parentOU) {
-            return null;
+            return base.Channel.GetChildOUs(settings, parentOU);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<OrganizationalUnitListPDto> GetChildOUsAsync(ActiveDirectorySettingsPDto settings, string parentOU) {
-            return null;
+            return base.Channel.GetChildOUsAsync(settings, parentOU);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto CheckADConnectivity(ActiveDirectorySettingsPDto exchangeSettingsPDto) {
-            return null;
+            return base.Channel.CheckADConnectivity(exchangeSettingsPDto);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> CheckADConnectivityAsync(ActiveDirectorySettingsPDto exchangeSettingsPDto) {
-            return null;
+            return base.Channel.CheckADConnectivityAsync(exchangeSettingsPDto);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OrganizationUnitDnPDto GetADDomainDN(ActiveDirectorySettingsPDto exchangeSettingsPDto) {
-            return null;
+            return base.Channel.GetADDomainDN(exchangeSettingsPDto);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<OrganizationUnitDnPDto> GetADDomainDNAsync(ActiveDirectorySettingsPDto exchangeSettingsPDto) {
-            return null;
+            return base.Channel.GetADDomainDNAsync(exchangeSettingsPDto);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExchangeRecipientListPDto GetExchangeOrganizationADUsers(ActiveDirectoryOrganizationPDto orgInfo) {
-            return null;
+            return base.Channel.GetExchangeOrganizationADUsers(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<ExchangeRecipientListPDto> GetExchangeOrganizationADUsersAsync(ActiveDirectoryOrganizationPDto orgInfo) {
-            return null;
+            return base.Channel.GetExchangeOrganizationADUsersAsync(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExchangeRecipientListPDto GetExchangeOrganizationADGroups(ActiveDirectoryOrganizationPDto orgInfo, string listType) {
-            return null;
+            return base.Channel.GetExchangeOrganizationADGroups(orgInfo, listType);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<ExchangeRecipientListPDto> GetExchangeOrganizationADGroupsAsync(ActiveDirectoryOrganizationPDto orgInfo, string listType) {
-            return null;
+            return base.Channel.GetExchangeOrganizationADGroupsAsync(orgInfo, listType);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DomainControllerListPDto GetDomainControllers(ActiveDirectorySettingsPDto activeDirectorySettingsPDto) {
-            return null;
+        public BRARENEX.Common.Provisioning.Dtos.ActiveDirectory.DomainControllerListPDto GetDomainControllers(ActiveDirectorySettingsPDto activeDirectorySettingsPDto) {
+            return base.Channel.GetDomainControllers(activeDirectorySettingsPDto);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Task<DomainControllerListPDto> GetDomainControllersAsync(ActiveDirectorySettingsPDto activeDirectorySettingsPDto) {
-            return null;
+        public Task<BRARENEX.Common.Provisioning.Dtos.ActiveDirectory.DomainControllerListPDto> GetDomainControllersAsync(ActiveDirectorySettingsPDto activeDirectorySettingsPDto) {
+            return base.Channel.GetDomainControllersAsync(activeDirectorySettingsPDto);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto CreateActiveDirectoryOrganization(ActiveDirectoryOrganizationPDto orgInfo) {
-            return null;
+            return base.Channel.CreateActiveDirectoryOrganization(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> CreateActiveDirectoryOrganizationAsync(ActiveDirectoryOrganizationPDto orgInfo) {
-            return null;
+            return base.Channel.CreateActiveDirectoryOrganizationAsync(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto UpdateUserProperties(ActiveDirectoryUserPropertiesPDto orgInfo) {
-            return null;
+            return base.Channel.UpdateUserProperties(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> UpdateUserPropertiesAsync(ActiveDirectoryUserPropertiesPDto orgInfo) {
-            return null;
+            return base.Channel.UpdateUserPropertiesAsync(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActiveDirectoryUserPropertiesPDto GetUserProperties(ActiveDirectoryUserPDto orgInfo) {
-            return null;
+            return base.Channel.GetUserProperties(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<ActiveDirectoryUserPropertiesPDto> GetUserPropertiesAsync(ActiveDirectoryUserPDto orgInfo) {
-            return null;
+            return base.Channel.GetUserPropertiesAsync(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto SetUserPassword(ActiveDirectoryUserPDto orgInfo) {
-            return null;
+            return base.Channel.SetUserPassword(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> SetUserPasswordAsync(ActiveDirectoryUserPDto orgInfo) {
-            return null;
+            return base.Channel.SetUserPasswordAsync(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto DeleteActiveDirectoryOrganization(ActiveDirectoryOrganizationPDto organization) {
-            return null;
+            return base.Channel.DeleteActiveDirectoryOrganization(organization);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> DeleteActiveDirectoryOrganizationAsync(ActiveDirectoryOrganizationPDto organization) {
-            return null;
+            return base.Channel.DeleteActiveDirectoryOrganizationAsync(organization);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto CheckOrganizationExists(ActiveDirectoryOrganizationPDto organization) {
-            return null;
+            return base.Channel.CheckOrganizationExists(organization);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> CheckOrganizationExistsAsync(ActiveDirectoryOrganizationPDto organization) {
-            return null;
+            return base.Channel.CheckOrganizationExistsAsync(organization);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActiveDirectoryUsersListPDto GetOrganizationUsers(ActiveDirectoryOrganizationPDto orgInfo) {
-            return null;
+            return base.Channel.GetOrganizationUsers(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<ActiveDirectoryUsersListPDto> GetOrganizationUsersAsync(ActiveDirectoryOrganizationPDto orgInfo) {
-            return null;
+            return base.Channel.GetOrganizationUsersAsync(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActiveDirectoryUsersListPDto GetExistingOrganizationUsers(ExistingUsersPDto orgInfo) {
-            return null;
+            return base.Channel.GetExistingOrganizationUsers(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<ActiveDirectoryUsersListPDto> GetExistingOrganizationUsersAsync(ExistingUsersPDto orgInfo) {
-            return null;
+            return base.Channel.GetExistingOrganizationUsersAsync(orgInfo);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActiveDirectoryUserPDto CreateActiveDirectoryUser(ActiveDirectoryUserPDto adUser) {
-            return null;
+            return base.Channel.CreateActiveDirectoryUser(adUser);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<ActiveDirectoryUserPDto> CreateActiveDirectoryUserAsync(ActiveDirectoryUserPDto adUser) {
-            return null;
+            return base.Channel.CreateActiveDirectoryUserAsync(adUser);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto DeleteActiveDirectoryUser(ActiveDirectoryUserPDto userPDto) {
-            return null;
+            return base.Channel.DeleteActiveDirectoryUser(userPDto);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> DeleteActiveDirectoryUserAsync(ActiveDirectoryUserPDto userPDto) {
-            return null;
+            return base.Channel.DeleteActiveDirectoryUserAsync(userPDto);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto UpdatePasswordSettings(ActiveDirectoryPasswordPropertiesPDto passwordPDto) {
-            return null;
+            return base.Channel.UpdatePasswordSettings(passwordPDto);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> UpdatePasswordSettingsAsync(ActiveDirectoryPasswordPropertiesPDto passwordPDto) {
-            return null;
+            return base.Channel.UpdatePasswordSettingsAsync(passwordPDto);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActiveDirectoryUsersListPDto GetObjectsByProperty(ActiveDirectorySearchPDto search) {
-            return null;
+            return base.Channel.GetObjectsByProperty(search);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<ActiveDirectoryUsersListPDto> GetObjectsByPropertyAsync(ActiveDirectorySearchPDto search) {
-            return null;
+            return base.Channel.GetObjectsByPropertyAsync(search);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActiveDirectoryObjectPDto CreateActiveDirectoryObject(ActiveDirectoryObjectPDto adObject) {
-            return null;
+            return base.Channel.CreateActiveDirectoryObject(adObject);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<ActiveDirectoryObjectPDto> CreateActiveDirectoryObjectAsync(ActiveDirectoryObjectPDto adObject) {
-            return null;
+            return base.Channel.CreateActiveDirectoryObjectAsync(adObject);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto DeleteActiveDirectoryObject(ActiveDirectoryObjectPDto userPDto) {
-            return null;
+            return base.Channel.DeleteActiveDirectoryObject(userPDto);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> DeleteActiveDirectoryObjectAsync(ActiveDirectoryObjectPDto userPDto) {
-            return null;
+            return base.Channel.DeleteActiveDirectoryObjectAsync(userPDto);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto UpdateGroupMembers(ActiveDirectoryGroupUpdatePDto group) {
-            return null;
+            return base.Channel.UpdateGroupMembers(group);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> UpdateGroupMembersAsync(ActiveDirectoryGroupUpdatePDto group) {
-            return null;
+            return base.Channel.UpdateGroupMembersAsync(group);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto DisableUserAccount(ActiveDirectoryUserPDto adUser) {
-            return null;
+            return base.Channel.DisableUserAccount(adUser);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> DisableUserAccountAsync(ActiveDirectoryUserPDto adUser) {
-            return null;
+            return base.Channel.DisableUserAccountAsync(adUser);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto EnableUserAccount(ActiveDirectoryUserPDto adUser) {
-            return null;
+            return base.Channel.EnableUserAccount(adUser);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> EnableUserAccountAsync(ActiveDirectoryUserPDto adUser) {
-            return null;
+            return base.Channel.EnableUserAccountAsync(adUser);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActiveDirectoryGroupMembersPDto GetGroupMembers(ActiveDirectoryGroupMemberInputPDto input) {
-            return null;
+            return base.Channel.GetGroupMembers(input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<ActiveDirectoryGroupMembersPDto> GetGroupMembersAsync(ActiveDirectoryGroupMemberInputPDto input) {
-            return null;
+            return base.Channel.GetGroupMembersAsync(input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto UpdateGroupAdmin(ActiveDirectoryGroupAdminPDto group) {
-            return null;
+            return base.Channel.UpdateGroupAdmin(group);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<StatusPDto> UpdateGroupAdminAsync(ActiveDirectoryGroupAdminPDto group) {
-            return null;
+            return base.Channel.UpdateGroupAdminAsync(group);
         }
     }
 }

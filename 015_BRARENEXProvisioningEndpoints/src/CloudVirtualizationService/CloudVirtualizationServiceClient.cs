@@ -34,132 +34,132 @@ namespace BRARENEX.Provisioning.Endpoints.CloudVirtualizationService {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MicrosoftAzureDetailsPDto GetAzureSettings(MicrosoftAzurePDto inputModel) {
-            return default(MicrosoftAzureDetailsPDto);
+            return base.Channel.GetAzureSettings(inputModel);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<MicrosoftAzureDetailsPDto> GetAzureSettingsAsync(MicrosoftAzurePDto inputModel) {
-            return default(Task<MicrosoftAzureDetailsPDto>);
+            return base.Channel.GetAzureSettingsAsync(inputModel);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MicrosoftAzureDetailsPDto LoadSubscriptionsDetail(MicrosoftAzurePDto inputModel) {
-            return default(MicrosoftAzureDetailsPDto);
+            return base.Channel.LoadSubscriptionsDetail(inputModel);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<MicrosoftAzureDetailsPDto> LoadSubscriptionsDetailAsync(MicrosoftAzurePDto inputModel) {
-            return default(Task<MicrosoftAzureDetailsPDto>);
+            return base.Channel.LoadSubscriptionsDetailAsync(inputModel);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AzureOsTemplateDetailsPDto GetOsTemplateSettings(AzureOsTemplatePDto inputModel) {
-            return default(AzureOsTemplateDetailsPDto);
+            return base.Channel.GetOsTemplateSettings(inputModel);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<AzureOsTemplateDetailsPDto> GetOsTemplateSettingsAsync(AzureOsTemplatePDto inputModel) {
-            return default(Task<AzureOsTemplateDetailsPDto>);
+            return base.Channel.GetOsTemplateSettingsAsync(inputModel);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto DeleteVirtualMachine(MicrosoftAzurePDto azureSettings, AzureDeleteVmPDto input) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.DeleteVirtualMachine(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> DeleteVirtualMachineAsync(MicrosoftAzurePDto azureSettings, AzureDeleteVmPDto input) {
-            return default(Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.DeleteVirtualMachineAsync(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AzureMachineIpAddressPDto AddVirtualMachine(AzureSettingsPDto azureSettings, AzureAddVmPDto input) {
-            return default(AzureMachineIpAddressPDto);
+            return base.Channel.AddVirtualMachine(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<AzureMachineIpAddressPDto> AddVirtualMachineAsync(AzureSettingsPDto azureSettings, AzureAddVmPDto input) {
-            return default(Task<AzureMachineIpAddressPDto>);
+            return base.Channel.AddVirtualMachineAsync(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto EditVirtualMachine(MicrosoftAzurePDto azureSettings, AzureEditVmPDto input) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.EditVirtualMachine(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> EditVirtualMachineAsync(MicrosoftAzurePDto azureSettings, AzureEditVmPDto input) {
-            return default(Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.EditVirtualMachineAsync(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto ExpandHardDisk(MicrosoftAzurePDto azureSettings, AzureExpandHardDrivePDto input) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.ExpandHardDisk(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> ExpandHardDiskAsync(MicrosoftAzurePDto azureSettings, AzureExpandHardDrivePDto input) {
-            return default(Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.ExpandHardDiskAsync(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AzureMachineIpAddressPDto StartVirtualMachine(AzureOsTemplatePDto tempSettings, AzureEditVmPDto input) {
-            return default(AzureMachineIpAddressPDto);
+            return base.Channel.StartVirtualMachine(tempSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<AzureMachineIpAddressPDto> StartVirtualMachineAsync(AzureOsTemplatePDto tempSettings, AzureEditVmPDto input) {
-            return default(Task<AzureMachineIpAddressPDto>);
+            return base.Channel.StartVirtualMachineAsync(tempSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto StopVirtualMachine(MicrosoftAzurePDto azureSettings, AzureEditVmPDto input) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.StopVirtualMachine(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> StopVirtualMachineAsync(MicrosoftAzurePDto azureSettings, AzureEditVmPDto input) {
-            return default(Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.StopVirtualMachineAsync(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto RebootVirtualMachine(MicrosoftAzurePDto azureSettings, AzureEditVmPDto input) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.RebootVirtualMachine(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RebootVirtualMachineAsync(MicrosoftAzurePDto azureSettings, AzureEditVmPDto input) {
-            return default(Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.RebootVirtualMachineAsync(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AzureVmStatusPDto GetVMStatus(MicrosoftAzurePDto azureSettings, AzureEditVmPDto input) {
-            return default(AzureVmStatusPDto);
+            return base.Channel.GetVMStatus(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<AzureVmStatusPDto> GetVMStatusAsync(MicrosoftAzurePDto azureSettings, AzureEditVmPDto input) {
-            return default(Task<AzureVmStatusPDto>);
+            return base.Channel.GetVMStatusAsync(azureSettings, input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto PerformCSPActions(CSPAzurePDto input) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.PerformCSPActions(input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> PerformCSPActionsAsync(CSPAzurePDto input) {
-            return default(Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.PerformCSPActionsAsync(input);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AzureRegionsPDto ListAzureRegions(string provider) {
-            return default(AzureRegionsPDto);
+            return base.Channel.ListAzureRegions(provider);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Task<AzureRegionsPDto> ListAzureRegionsAsync(string provider) {
-            return default(Task<AzureRegionsPDto>);
+            return base.Channel.ListAzureRegionsAsync(provider);
         }
     }
 }

@@ -10,22 +10,22 @@ namespace BRARENEX.Provisioning.Endpoints.DatabasesService {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DatabasesServiceClient() : 
-                base(DatabasesServiceClient.GetDefaultBinding(), DatabasesServiceClient.GetDefaultEndpointAddress()) {
+                base() {
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DatabasesServiceClient(string endpointConfigurationName) : 
-                base(DatabasesServiceClient.GetBindingForEndpoint(endpointConfigurationName), DatabasesServiceClient.GetEndpointAddress(endpointConfigurationName)) {
+                base(endpointConfigurationName) {
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DatabasesServiceClient(string endpointConfigurationName, string remoteAddress) : 
-                base(DatabasesServiceClient.GetBindingForEndpoint(endpointConfigurationName), new System.ServiceModel.EndpointAddress(remoteAddress)) {
+                base(endpointConfigurationName, remoteAddress) {
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DatabasesServiceClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(DatabasesServiceClient.GetBindingForEndpoint(endpointConfigurationName), remoteAddress) {
+                base(endpointConfigurationName, remoteAddress) {
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -16,9 +16,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddListEmailAddressAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo)
         {
-            // default of Task<StatusPDto> is null, not a Task whose Result is a default
-            // StatusPDto.
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.AddListEmailAddressAsync(groupInfo);
         }
         
         /// <summary>
@@ -27,7 +25,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto DeleteListEmailAddress(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo)
         {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.DeleteListEmailAddress(groupInfo);
         }
         
         /// <summary>
@@ -36,7 +34,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> DeleteListEmailAddressAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo)
         {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.DeleteListEmailAddressAsync(groupInfo);
         }
 
         /// <summary>
@@ -44,7 +42,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto SetListPrimaryEmailAddress(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo)
         {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.SetListPrimaryEmailAddress(groupInfo);
         }
         
         /// <summary>
@@ -53,7 +51,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> SetListPrimaryEmailAddressAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo)
         {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.SetListPrimaryEmailAddressAsync(groupInfo);
         }
         
         /// <summary>
@@ -62,7 +60,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto GetListAcceptedSenders(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo)
         {
-            return default(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto);
+            return base.Channel.GetListAcceptedSenders(groupInfo);
         }
         
         /// <summary>
@@ -70,7 +68,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto> GetListAcceptedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo)
         {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto>);
+            return base.Channel.GetListAcceptedSendersAsync(groupInfo);
         }
         
         /// <summary>
@@ -79,7 +77,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddListAcceptedSenders(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers)
         {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.AddListAcceptedSenders(groupInfo, toUsers);
         }
         
         /// <summary>
@@ -87,7 +85,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddListAcceptedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers)
         {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.AddListAcceptedSendersAsync(groupInfo, toUsers);
         }
         
         /// <summary>
@@ -95,7 +93,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveListAcceptedSenders(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers)
         {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.RemoveListAcceptedSenders(groupInfo, toUsers);
         }
         
         /// <summary>
@@ -103,7 +101,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveListAcceptedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers)
         {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.RemoveListAcceptedSendersAsync(groupInfo, toUsers);
         }
         
         /// <summary>
@@ -111,7 +109,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto GetListRejectedSenders(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo)
         {
-            return default(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto);
+            return base.Channel.GetListRejectedSenders(groupInfo);
         }
         
         /// <summary>
@@ -119,7 +117,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto> GetListRejectedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo)
         {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto>);
+            return base.Channel.GetListRejectedSendersAsync(groupInfo);
         }
         
         /// <summary>
@@ -127,7 +125,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddListRejectedSenders(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers)
         {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.AddListRejectedSenders(groupInfo, toUsers);
         }
         
         /// <summary>
@@ -135,7 +133,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddListRejectedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers)
         {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.AddListRejectedSendersAsync(groupInfo, toUsers);
         }
         
         /// <summary>
@@ -143,7 +141,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveListRejectedSenders(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers)
         {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.RemoveListRejectedSenders(groupInfo, toUsers);
         }        
         
         /// <summary>
@@ -151,7 +149,7 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         /// </summary>
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveListRejectedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers)
         {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.RemoveListRejectedSendersAsync(groupInfo, toUsers);
         }
         #endregion
     }   

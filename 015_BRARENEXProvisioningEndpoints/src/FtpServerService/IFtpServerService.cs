@@ -5,7 +5,37 @@ namespace BRARENEX.Provisioning.Endpoints.FtpServerService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="FtpServerService.IFtpServerService")]
     public interface IFtpServerService {
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IFtpServerService/CreateFtpSite", ReplyAction="http://tempuri.org/IFtpServerService/CreateFtpSiteResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto CreateFtpSite(BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto ftpManager);
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IFtpServerService/CreateFtpSite", ReplyAction="http://tempuri.org/IFtpServerService/CreateFtpSiteResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> CreateFtpSiteAsync(BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto ftpManager);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IFtpServerService/DeleteFtpSite", ReplyAction="http://tempuri.org/IFtpServerService/DeleteFtpSiteResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto DeleteFtpSite(BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto ftpManager);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IFtpServerService/DeleteFtpSite", ReplyAction="http://tempuri.org/IFtpServerService/DeleteFtpSiteResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> DeleteFtpSiteAsync(BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto ftpManager);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IFtpServerService/FtpSiteExists", ReplyAction="http://tempuri.org/IFtpServerService/FtpSiteExistsResponse")]
+        BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpResultPDto FtpSiteExists(BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto ftpManager);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IFtpServerService/FtpSiteExists", ReplyAction="http://tempuri.org/IFtpServerService/FtpSiteExistsResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpResultPDto> FtpSiteExistsAsync(BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto ftpManager);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IFtpServerService/GetFtpInfo", ReplyAction="http://tempuri.org/IFtpServerService/GetFtpInfoResponse")]
+        BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto GetFtpInfo(BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto ftpManager);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IFtpServerService/GetFtpInfo", ReplyAction="http://tempuri.org/IFtpServerService/GetFtpInfoResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto> GetFtpInfoAsync(BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto ftpManager);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IFtpServerService/UpdateFtpInfo", ReplyAction="http://tempuri.org/IFtpServerService/UpdateFtpInfoResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateFtpInfo(BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto ftpManager);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IFtpServerService/UpdateFtpInfo", ReplyAction="http://tempuri.org/IFtpServerService/UpdateFtpInfoResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> UpdateFtpInfoAsync(BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto ftpManager);
+                
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IFtpServerService/GetFtpSiteList", ReplyAction="http://tempuri.org/IFtpServerService/GetFtpSiteListResponse")]
         BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitesPDto GetFtpSiteList(string ftpServerType);
         

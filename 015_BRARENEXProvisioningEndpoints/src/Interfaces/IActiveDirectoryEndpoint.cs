@@ -30,7 +30,7 @@ namespace BRARENEX.Provisioning.Endpoints.Interfaces
         ExchangeRecipientListPDto GetOrganizationADGroups(ActiveDirectoryOrganizationPDto orgInfo, string listType);
        StatusPDto CheckADConnectivity(ActiveDirectorySettingsPDto activeDirectorySettingsPDto);
         OrganizationUnitDnPDto GetADDomainDN(ActiveDirectorySettingsPDto activeDirectorySettingsPDto);
-        DomainControllerListPDto GetDomainControllers(ActiveDirectorySettingsPDto activeDirectorySettingsPDto);
+        BRARENEX.Common.Provisioning.Dtos.ActiveDirectory.DomainControllerListPDto GetDomainControllers(ActiveDirectorySettingsPDto activeDirectorySettingsPDto);
         StatusPDto CreateActiveDirectoryOrganization(ActiveDirectoryOrganizationPDto orgInfo);
         StatusPDto SetUserPassword(ActiveDirectoryUserPDto orgInfo);
         ActiveDirectoryUserPropertiesPDto GetUserProperties(ActiveDirectoryUserPDto orgInfo);

@@ -1,5 +1,4 @@
 using System;
-using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.ServerInfo;
 

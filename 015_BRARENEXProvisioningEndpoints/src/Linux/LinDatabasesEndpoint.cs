@@ -1,13 +1,9 @@
-using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.Databases;
-using BRARENEX.Common.Provisioning.Dtos.Provisioning;
 using BRARENEX.Common.Provisioning.Dtos.Rbx;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using System;
 using System.Management;
-using BRARENEX.Common.Provisioning.AppManager;
-using BRARENEX.Common.Helpers.HCServices.HCCriticalNotifications;
 
 namespace BRARENEX.Provisioning.Endpoints.Linux
 {

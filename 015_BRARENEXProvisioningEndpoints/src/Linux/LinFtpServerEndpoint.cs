@@ -1,12 +1,8 @@
 using System.Security.Principal;
 using System.ServiceModel;
-using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
-using BRARENEX.Common.Provisioning.Dtos.UserAccount;
-using BRARENEX.Provisioning.Endpoints.Helpers;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Common.Provisioning.Dtos.FtpServer;
-using BRARENEX.Common.Provisioning.Dtos.Setting;
 
 namespace BRARENEX.Provisioning.Endpoints.Linux
 {

@@ -2,7 +2,6 @@ using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.IO;
 using BRARENEX.Common.Provisioning.Dtos.IO.VirtualizationIO;
 using BRARENEX.Common.Provisioning.Dtos.Rbx;
-using BRARENEX.Common.Provisioning.Dtos.Rbx.Interfaces;
 using BRARENEX.Common.Provisioning.Dtos.VirtualizationServer;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using System;

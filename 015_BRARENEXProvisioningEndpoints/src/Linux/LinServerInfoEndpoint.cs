@@ -1,7 +1,6 @@
 using System;
 using System.Management;
 using System.ServiceModel.Description;
-using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.ServerInfo;
 using BRARENEX.Provisioning.Endpoints.Linux;

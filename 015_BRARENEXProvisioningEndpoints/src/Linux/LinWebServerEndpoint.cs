@@ -9,7 +9,6 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
     using BRARENEX.Common.Provisioning.Dtos.FtpServer;
     using BRARENEX.Common.Provisioning.Dtos.IO;
     using BRARENEX.Common.Provisioning.Dtos.Rbx;
-    using BRARENEX.Common.Helpers.LogHelper;
     using System.Runtime.CompilerServices;
 
     /// <summary>

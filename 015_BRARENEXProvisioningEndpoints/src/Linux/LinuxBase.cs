@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Management;
 using System.ServiceModel.Description;
-using BRARENEX.Common.Helpers;
 using System.ServiceModel;
 using BRARENEX.Common.Provisioning.Dtos.ServerInfo;
-using BRARENEX.Common.Provisioning.Dtos.Webs;
 using BRARENEX.Common.Provisioning.Dtos;
 using System.Runtime.CompilerServices;
 using BRARENEX.Provisioning.Endpoints.Windows;

@@ -1,4 +1,3 @@
-using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.Provisioning.Endpoints.Linux
 {

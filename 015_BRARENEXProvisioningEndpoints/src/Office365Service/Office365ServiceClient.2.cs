@@ -10,22 +10,22 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlinePolicyListPDto GetBroadcastMeetingPolicies(BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlineUserPolicyPDto userPolicy) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlinePolicyListPDto);
+      return base.Channel.GetBroadcastMeetingPolicies(userPolicy);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlinePolicyListPDto> GetBroadcastMeetingPoliciesAsync(BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlineUserPolicyPDto userPolicy) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlinePolicyListPDto>);
+      return base.Channel.GetBroadcastMeetingPoliciesAsync(userPolicy);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlinePolicyListPDto GetOnlineDialOutPolicies(BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlineUserPolicyPDto userPolicy) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlinePolicyListPDto);
+      return base.Channel.GetOnlineDialOutPolicies(userPolicy);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlinePolicyListPDto> GetOnlineDialOutPoliciesAsync(BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlineUserPolicyPDto userPolicy) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlinePolicyListPDto>);
+      return base.Channel.GetOnlineDialOutPoliciesAsync(userPolicy);
     }
     
     /// <summary>
@@ -34,12 +34,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlineUserPoliciesListPDto GetSkypeOnlineUserPolicies(BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlineUserPolicyPDto userPolicy) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlineUserPoliciesListPDto);
+      return base.Channel.GetSkypeOnlineUserPolicies(userPolicy);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlineUserPoliciesListPDto> GetSkypeOnlineUserPoliciesAsync(BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlineUserPolicyPDto userPolicy) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.SkypeOnlineUserPoliciesListPDto>);
+      return base.Channel.GetSkypeOnlineUserPoliciesAsync(userPolicy);
     }
     
     /// <summary>
@@ -49,12 +49,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto CreateExchangeMigrationEndpoint(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeMigrationEndpointPDto endpointInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.CreateExchangeMigrationEndpoint(cred, endpointInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> CreateExchangeMigrationEndpointAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeMigrationEndpointPDto endpointInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.CreateExchangeMigrationEndpointAsync(cred, endpointInfo);
     }
     
     /// <summary>
@@ -63,12 +63,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto CreateMigrationBatch(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, BRARENEX.Common.Provisioning.Dtos.Office365.NewMigrationBatchPDto endpointInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.CreateMigrationBatch(cred, endpointInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> CreateMigrationBatchAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, BRARENEX.Common.Provisioning.Dtos.Office365.NewMigrationBatchPDto endpointInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.CreateMigrationBatchAsync(cred, endpointInfo);
     }
     
     /// <summary>
@@ -77,12 +77,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.MigrationBatchListPDto GetMigrationBatches(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string endpointName) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.MigrationBatchListPDto);
+      return base.Channel.GetMigrationBatches(cred, endpointName);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.MigrationBatchListPDto> GetMigrationBatchesAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string endpointName) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.MigrationBatchListPDto>);
+      return base.Channel.GetMigrationBatchesAsync(cred, endpointName);
     }
     
     /// <summary>
@@ -92,42 +92,42 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto StartMigrationBatch(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string batchName) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.StartMigrationBatch(cred, batchName);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> StartMigrationBatchAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string batchName) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.StartMigrationBatchAsync(cred, batchName);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto CompleteMigrationBatch(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string batchName) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.CompleteMigrationBatch(cred, batchName);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> CompleteMigrationBatchAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string batchName) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.CompleteMigrationBatchAsync(cred, batchName);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveMigrationBatch(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string batchName) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.RemoveMigrationBatch(cred, batchName);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveMigrationBatchAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string batchName) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.RemoveMigrationBatchAsync(cred, batchName);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.MigrationUserListPDto GetMigrationUsers(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string batchName) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.MigrationUserListPDto);
+      return base.Channel.GetMigrationUsers(cred, batchName);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.MigrationUserListPDto> GetMigrationUsersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string batchName) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.MigrationUserListPDto>);
+      return base.Channel.GetMigrationUsersAsync(cred, batchName);
     }
     
     /// <summary>
@@ -136,22 +136,22 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveMigrationUser(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string migrationUser) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.RemoveMigrationUser(cred, migrationUser);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveMigrationUserAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string migrationUser) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.RemoveMigrationUserAsync(cred, migrationUser);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.MigrationBatchInfoPDto GetMigrationBatchDetail(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string batchName) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.MigrationBatchInfoPDto);
+      return base.Channel.GetMigrationBatchDetail(cred, batchName);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.MigrationBatchInfoPDto> GetMigrationBatchDetailAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto cred, string batchName) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.MigrationBatchInfoPDto>);
+      return base.Channel.GetMigrationBatchDetailAsync(cred, batchName);
     }
     
     /// <summary>
@@ -160,32 +160,32 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto GetListsSendOnBehalfUsers(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto);
+      return base.Channel.GetListsSendOnBehalfUsers(groupInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto> GetListsSendOnBehalfUsersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto>);
+      return base.Channel.GetListsSendOnBehalfUsersAsync(groupInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddListSendOnBehalfUsers(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.AddListSendOnBehalfUsers(groupInfo, toUsers);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddListSendOnBehalfUsersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.AddListSendOnBehalfUsersAsync(groupInfo, toUsers);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveListSendOnBehalfUsers(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.RemoveListSendOnBehalfUsers(groupInfo, toUsers);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveListSendOnBehalfUsersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.RemoveListSendOnBehalfUsersAsync(groupInfo, toUsers);
     }
     
     /// <summary>
@@ -195,32 +195,32 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddListSendAsPermission(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto permissionUsers) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.AddListSendAsPermission(groupInfo, permissionUsers);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddListSendAsPermissionAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto permissionUsers) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.AddListSendAsPermissionAsync(groupInfo, permissionUsers);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveListSendAsPermission(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto permissionUsers) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.RemoveListSendAsPermission(groupInfo, permissionUsers);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveListSendAsPermissionAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto permissionUsers) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.RemoveListSendAsPermissionAsync(groupInfo, permissionUsers);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.ExchangePermissionUserListPDto GetListSendAsPermission(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangePermissionUserListPDto);
+      return base.Channel.GetListSendAsPermission(groupInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangePermissionUserListPDto> GetListSendAsPermissionAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangePermissionUserListPDto>);
+      return base.Channel.GetListSendAsPermissionAsync(groupInfo);
     }
     
     /// <summary>
@@ -230,32 +230,32 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto CreateContact(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.CreateContact(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> CreateContactAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.CreateContactAsync(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto DeleteContact(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.DeleteContact(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> DeleteContactAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.DeleteContactAsync(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto DisableContact(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.DisableContact(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> DisableContactAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.DisableContactAsync(contactInfo);
     }
     
     /// <summary>
@@ -265,42 +265,42 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateContactAdvancedSettings(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchAdvancePropertiesPDto oProperties) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.UpdateContactAdvancedSettings(contactInfo, oProperties);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> UpdateContactAdvancedSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchAdvancePropertiesPDto oProperties) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.UpdateContactAdvancedSettingsAsync(contactInfo, oProperties);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.ExchAdvancePropertiesPDto GetContactAdvancedSettings(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.ExchAdvancePropertiesPDto);
+      return base.Channel.GetContactAdvancedSettings(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchAdvancePropertiesPDto> GetContactAdvancedSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchAdvancePropertiesPDto>);
+      return base.Channel.GetContactAdvancedSettingsAsync(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateContactGeneralSettings(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchGeneralPropertiesPDto oProperties) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.UpdateContactGeneralSettings(contactInfo, oProperties);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> UpdateContactGeneralSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchGeneralPropertiesPDto oProperties) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.UpdateContactGeneralSettingsAsync(contactInfo, oProperties);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.ExchGeneralPropertiesPDto GetContactGeneralSettings(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.ExchGeneralPropertiesPDto);
+      return base.Channel.GetContactGeneralSettings(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchGeneralPropertiesPDto> GetContactGeneralSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchGeneralPropertiesPDto>);
+      return base.Channel.GetContactGeneralSettingsAsync(contactInfo);
     }
     
     /// <summary>
@@ -310,72 +310,72 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddContactAcceptedSenders(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto szSenders) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.AddContactAcceptedSenders(contactInfo, szSenders);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddContactAcceptedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto szSenders) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.AddContactAcceptedSendersAsync(contactInfo, szSenders);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveContactAcceptedSenders(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto szSenders) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.RemoveContactAcceptedSenders(contactInfo, szSenders);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveContactAcceptedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto szSenders) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.RemoveContactAcceptedSendersAsync(contactInfo, szSenders);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto GetMailContactAcceptedSenders(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto);
+      return base.Channel.GetMailContactAcceptedSenders(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto> GetMailContactAcceptedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto>);
+      return base.Channel.GetMailContactAcceptedSendersAsync(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddContactRejectedSenders(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto szSenders) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.AddContactRejectedSenders(contactInfo, szSenders);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddContactRejectedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto szSenders) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.AddContactRejectedSendersAsync(contactInfo, szSenders);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveContactRejectedSenders(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto szSenders) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.RemoveContactRejectedSenders(contactInfo, szSenders);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveContactRejectedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto szSenders) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.RemoveContactRejectedSendersAsync(contactInfo, szSenders);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto GetMailContactRejectedSenders(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto);
+      return base.Channel.GetMailContactRejectedSenders(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto> GetMailContactRejectedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto>);
+      return base.Channel.GetMailContactRejectedSendersAsync(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.EmailAddressListPDto GetContactEmailAddresses(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.EmailAddressListPDto);
+      return base.Channel.GetContactEmailAddresses(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.EmailAddressListPDto> GetContactEmailAddressesAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.EmailAddressListPDto>);
+      return base.Channel.GetContactEmailAddressesAsync(contactInfo);
     }
     
     /// <summary>
@@ -385,32 +385,32 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddContactEmailAddress(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.AddContactEmailAddress(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddContactEmailAddressAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.AddContactEmailAddressAsync(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveContactEmailAddress(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.RemoveContactEmailAddress(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveContactEmailAddressAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.RemoveContactEmailAddressAsync(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto SetContactPrimaryEmailAddress(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.SetContactPrimaryEmailAddress(contactInfo);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> SetContactPrimaryEmailAddressAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeContactSettingPDto contactInfo) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.SetContactPrimaryEmailAddressAsync(contactInfo);
     }
     
     /// <summary>
@@ -419,12 +419,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto CreateResourceMailbox(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeMailboxSettingsPDto mbxSettingsPDto) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.CreateResourceMailbox(mbxSettingsPDto);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> CreateResourceMailboxAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeMailboxSettingsPDto mbxSettingsPDto) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.CreateResourceMailboxAsync(mbxSettingsPDto);
     }
     
     /// <summary>
@@ -433,12 +433,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto CheckPublicFolderExists(BRARENEX.Common.Provisioning.Dtos.Office365.OrganizationalUnitPDto orgUnitPDto) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.CheckPublicFolderExists(orgUnitPDto);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> CheckPublicFolderExistsAsync(BRARENEX.Common.Provisioning.Dtos.Office365.OrganizationalUnitPDto orgUnitPDto) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+      return base.Channel.CheckPublicFolderExistsAsync(orgUnitPDto);
     }
     
     /// <summary>
@@ -447,12 +447,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.Office365.ResourceMailboxListPDto GetResourceMailboxList(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeOrganizationPDto exgOrgPDto) {
-      return default(BRARENEX.Common.Provisioning.Dtos.Office365.ResourceMailboxListPDto);
+      return base.Channel.GetResourceMailboxList(exgOrgPDto);
     }
     
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ResourceMailboxListPDto> GetResourceMailboxListAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeOrganizationPDto exgOrgPDto) {
-      return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ResourceMailboxListPDto>);
+      return base.Channel.GetResourceMailboxListAsync(exgOrgPDto);
     }
     
     /// <summary>
@@ -461,7 +461,7 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// </summary>
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddDelegatesForResourceMailbox(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-      return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+      return base.Channel.AddDelegatesForResourceMailbox(exgMbxMailboxSettingsPDto, toUsers);
     }
   }
 }

@@ -10,8 +10,6 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service
     /// <summary>
     /// Provides a function for communicating with Office365Service.
     /// </summary>
-    [GeneratedCode("System.ServiceModel", "4.0.0.0")]
-    [DebuggerStepThrough]
     public partial class Office365ServiceClient : ClientBase<IOffice365Service>, IOffice365Service
     {
         #region "Domain"

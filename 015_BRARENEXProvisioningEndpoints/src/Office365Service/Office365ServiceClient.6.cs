@@ -10,7 +10,7 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto> GetAllListsOfUserAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeMailboxSettingsPDto mailboxInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto>);
+            return base.Channel.GetAllListsOfUserAsync(mailboxInfo);
         }
         
         /// <summary>
@@ -19,7 +19,7 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateUserActiveSyncSettings(BRARENEX.Common.Provisioning.Dtos.Office365.MailboxActiveSyncSettingsPDto asSettingsPDto) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.UpdateUserActiveSyncSettings(asSettingsPDto);
         }
         
         /// <summary>
@@ -29,7 +29,7 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> UpdateUserActiveSyncSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Office365.MailboxActiveSyncSettingsPDto asSettingsPDto) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.UpdateUserActiveSyncSettingsAsync(asSettingsPDto);
         }
         
         /// <summary>
@@ -38,12 +38,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.Office365.ActiveSyncPolicyListPDto GetAllActiveSyncPoliciesSettings(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto settings) {
-            return default(BRARENEX.Common.Provisioning.Dtos.Office365.ActiveSyncPolicyListPDto);
+            return base.Channel.GetAllActiveSyncPoliciesSettings(settings);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ActiveSyncPolicyListPDto> GetAllActiveSyncPoliciesSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto settings) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ActiveSyncPolicyListPDto>);
+            return base.Channel.GetAllActiveSyncPoliciesSettingsAsync(settings);
         }
         
         /// <summary>
@@ -52,12 +52,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.Office365.MailboxActiveSyncSettingsListPDto GetUserActiveSyncSettings(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeMailboxSettingsPDto mbxSettingsPDto) {
-            return default(BRARENEX.Common.Provisioning.Dtos.Office365.MailboxActiveSyncSettingsListPDto);
+            return base.Channel.GetUserActiveSyncSettings(mbxSettingsPDto);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.MailboxActiveSyncSettingsListPDto> GetUserActiveSyncSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeMailboxSettingsPDto mbxSettingsPDto) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.MailboxActiveSyncSettingsListPDto>);
+            return base.Channel.GetUserActiveSyncSettingsAsync(mbxSettingsPDto);
         }
         
         /// <summary>
@@ -67,12 +67,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.Office365.MailboxActiveSyncSettingsListPDto GetActiveSyncPolicies(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto settings) {
-            return default(BRARENEX.Common.Provisioning.Dtos.Office365.MailboxActiveSyncSettingsListPDto);
+            return base.Channel.GetActiveSyncPolicies(settings);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.MailboxActiveSyncSettingsListPDto> GetActiveSyncPoliciesAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeSettingsPDto settings) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.MailboxActiveSyncSettingsListPDto>);
+            return base.Channel.GetActiveSyncPoliciesAsync(settings);
         }
         
         /// <summary>
@@ -81,12 +81,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.Office365.ActiveSyncPolicyPDto GetActiveSyncPolicySettings(BRARENEX.Common.Provisioning.Dtos.Office365.ActiveSyncPolicySettingPDto activeSyncPolicySto) {
-            return default(BRARENEX.Common.Provisioning.Dtos.Office365.ActiveSyncPolicyPDto);
+            return base.Channel.GetActiveSyncPolicySettings(activeSyncPolicySto);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ActiveSyncPolicyPDto> GetActiveSyncPolicySettingsAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ActiveSyncPolicySettingPDto activeSyncPolicySto) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ActiveSyncPolicyPDto>);
+            return base.Channel.GetActiveSyncPolicySettingsAsync(activeSyncPolicySto);
         }
         
         /// <summary>
@@ -97,22 +97,22 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto CreateList(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.CreateList(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> CreateListAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.CreateListAsync(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveList(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.RemoveList(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveListAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.RemoveListAsync(groupInfo);
         }
         
         /// <summary>
@@ -121,12 +121,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddMemberToList(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.AddMemberToList(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddMemberToListAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.AddMemberToListAsync(groupInfo);
         }
         
         /// <summary>
@@ -135,22 +135,22 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddMemberToListBulk(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.MemberListPDto memberListPDto) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.AddMemberToListBulk(groupInfo, memberListPDto);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddMemberToListBulkAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.MemberListPDto memberListPDto) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.AddMemberToListBulkAsync(groupInfo, memberListPDto);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveMemberFromList(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.RemoveMemberFromList(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveMemberFromListAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.RemoveMemberFromListAsync(groupInfo);
         }
         
         /// <summary>
@@ -159,12 +159,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeDistributionGroupListPDto GetAllLists(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeDistributionGroupListPDto);
+            return base.Channel.GetAllLists(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeDistributionGroupListPDto> GetAllListsAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeDistributionGroupListPDto>);
+            return base.Channel.GetAllListsAsync(groupInfo);
         }
         
         /// <summary>
@@ -173,12 +173,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveMemberFromListBulk(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.MemberListPDto memberListPDto) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.RemoveMemberFromListBulk(groupInfo, memberListPDto);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveMemberFromListBulkAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.MemberListPDto memberListPDto) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.RemoveMemberFromListBulkAsync(groupInfo, memberListPDto);
         }
         
         /// <summary>
@@ -188,12 +188,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.Office365.MemberListPDto GetListMembers(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.Office365.MemberListPDto);
+            return base.Channel.GetListMembers(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.MemberListPDto> GetListMembersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.MemberListPDto>);
+            return base.Channel.GetListMembersAsync(groupInfo);
         }
         
         /// <summary>
@@ -203,22 +203,22 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateListSettings(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchAdvancePropertiesPDto oProperties) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.UpdateListSettings(groupInfo, oProperties);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> UpdateListSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchAdvancePropertiesPDto oProperties) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.UpdateListSettingsAsync(groupInfo, oProperties);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.Office365.ExchAdvancePropertiesPDto GetListSettings(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.Office365.ExchAdvancePropertiesPDto);
+            return base.Channel.GetListSettings(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchAdvancePropertiesPDto> GetListSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchAdvancePropertiesPDto>);
+            return base.Channel.GetListSettingsAsync(groupInfo);
         }
         
         /// <summary>
@@ -227,12 +227,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto IsUserMemberOfGroup(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeMailboxSettingsPDto mailboxInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.IsUserMemberOfGroup(mailboxInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> IsUserMemberOfGroupAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeMailboxSettingsPDto mailboxInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.IsUserMemberOfGroupAsync(mailboxInfo);
         }
         
         /// <summary>
@@ -241,12 +241,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateListAdministrator(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.UpdateListAdministrator(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> UpdateListAdministratorAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.UpdateListAdministratorAsync(groupInfo);
         }
         
         /// <summary>
@@ -255,32 +255,32 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.Office365.EmailAddressListPDto GetListEmailAddresses(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.Office365.EmailAddressListPDto);
+            return base.Channel.GetListEmailAddresses(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.EmailAddressListPDto> GetListEmailAddressesAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.EmailAddressListPDto>);
+            return base.Channel.GetListEmailAddressesAsync(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddListEmailAddress(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.AddListEmailAddress(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddListEmailAddressAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.AddListEmailAddressAsync(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto DeleteListEmailAddress(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.DeleteListEmailAddress(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> DeleteListEmailAddressAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.DeleteListEmailAddressAsync(groupInfo);
         }
         
         /// <summary>
@@ -288,12 +288,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto SetListPrimaryEmailAddress(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.SetListPrimaryEmailAddress(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> SetListPrimaryEmailAddressAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.SetListPrimaryEmailAddressAsync(groupInfo);
         }
         
         /// <summary>
@@ -302,12 +302,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto GetListAcceptedSenders(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto);
+            return base.Channel.GetListAcceptedSenders(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto> GetListAcceptedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto>);
+            return base.Channel.GetListAcceptedSendersAsync(groupInfo);
         }
         
         /// <summary>
@@ -316,12 +316,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddListAcceptedSenders(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.AddListAcceptedSenders(groupInfo, toUsers);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddListAcceptedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.AddListAcceptedSendersAsync(groupInfo, toUsers);
         }
         
         /// <summary>
@@ -330,12 +330,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveListAcceptedSenders(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.RemoveListAcceptedSenders(groupInfo, toUsers);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveListAcceptedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.RemoveListAcceptedSendersAsync(groupInfo, toUsers);
         }
         
         /// <summary>
@@ -344,12 +344,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto GetListRejectedSenders(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto);
+            return base.Channel.GetListRejectedSenders(groupInfo);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto> GetListRejectedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto>);
+            return base.Channel.GetListRejectedSendersAsync(groupInfo);
         }
         
         /// <summary>
@@ -358,12 +358,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddListRejectedSenders(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.AddListRejectedSenders(groupInfo, toUsers);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddListRejectedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.AddListRejectedSendersAsync(groupInfo, toUsers);
         }
         
         /// <summary>
@@ -372,12 +372,12 @@ namespace BRARENEX.Provisioning.Endpoints.Office365Service {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveListRejectedSenders(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-            return default(BRARENEX.Common.Provisioning.Dtos.StatusPDto);
+            return base.Channel.RemoveListRejectedSenders(groupInfo, toUsers);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveListRejectedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Office365.ExchangeRecipientListPDto toUsers) {
-            return default(System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto>);
+            return base.Channel.RemoveListRejectedSendersAsync(groupInfo, toUsers);
         }
     }
 }

@@ -32,112 +32,112 @@ namespace BRARENEX.Provisioning.Endpoints.ServerInfoService {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.ServerInfoPDto GetServerInfo(BRARENEX.Common.Provisioning.Dtos.ServerInfo.ServerInfoPDto serverInfo) {
-            return null;
+            return base.Channel.GetServerInfo(serverInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.ServerInfoPDto> GetServerInfoAsync(BRARENEX.Common.Provisioning.Dtos.ServerInfo.ServerInfoPDto serverInfo) {
-            return null;
+            return base.Channel.GetServerInfoAsync(serverInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicesPDto GetAllSystemServices() {
-            return null;
+            return base.Channel.GetAllSystemServices();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicesPDto> GetAllSystemServicesAsync() {
-            return null;
+            return base.Channel.GetAllSystemServicesAsync();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto StopSystemServices(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto serviceStatusInfo) {
-            return null;
+            return base.Channel.StopSystemServices(serviceStatusInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto> StopSystemServicesAsync(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto serviceStatusInfo) {
-            return null;
+            return base.Channel.StopSystemServicesAsync(serviceStatusInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto StartSystemServices(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto serviceStatusInfo) {
-            return null;
+            return base.Channel.StartSystemServices(serviceStatusInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto> StartSystemServicesAsync(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto serviceStatusInfo) {
-            return null;
+            return base.Channel.StartSystemServicesAsync(serviceStatusInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto PauseSystemServices(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto serviceStatusInfo) {
-            return null;
+            return base.Channel.PauseSystemServices(serviceStatusInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto> PauseSystemServicesAsync(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto serviceStatusInfo) {
-            return null;
+            return base.Channel.PauseSystemServicesAsync(serviceStatusInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto ContinueSystemServices(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto serviceStatusInfo) {
-            return null;
+            return base.Channel.ContinueSystemServices(serviceStatusInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto> ContinueSystemServicesAsync(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto serviceStatusInfo) {
-            return null;
+            return base.Channel.ContinueSystemServicesAsync(serviceStatusInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto RestartSystemServices(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto serviceStatusInfo) {
-            return null;
+            return base.Channel.RestartSystemServices(serviceStatusInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto> RestartSystemServicesAsync(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto serviceStatusInfo) {
-            return null;
+            return base.Channel.RestartSystemServicesAsync(serviceStatusInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto SetServiceStatus(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto serviceStatusInfo) {
-            return null;
+            return base.Channel.SetServiceStatus(serviceStatusInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto> SetServiceStatusAsync(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemServicePDto serviceStatusInfo) {
-            return null;
+            return base.Channel.SetServiceStatusAsync(serviceStatusInfo);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.ProcessInfoPDto GetAppPoolProcessInfo(string applicationPool) {
-            return null;
+            return base.Channel.GetAppPoolProcessInfo(applicationPool);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.ProcessInfoPDto> GetAppPoolProcessInfoAsync(string applicationPool) {
-            return null;
+            return base.Channel.GetAppPoolProcessInfoAsync(applicationPool);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string GetInstallerPath() {
-            return null;
+            return base.Channel.GetInstallerPath();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<string> GetInstallerPathAsync() {
-            return null;
+            return base.Channel.GetInstallerPathAsync();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.RbxServerSummaryPDto RbxAnalyzeWebServer(string backupPath, bool webEnabled, bool databaseEnabled) {
-            return null;
+            return base.Channel.RbxAnalyzeWebServer(backupPath, webEnabled, databaseEnabled);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.RbxServerSummaryPDto> RbxAnalyzeWebServerAsync(string backupPath, bool webEnabled, bool databaseEnabled) {
-            return null;
+            return base.Channel.RbxAnalyzeWebServerAsync(backupPath, webEnabled, databaseEnabled);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -147,47 +147,47 @@ namespace BRARENEX.Provisioning.Endpoints.ServerInfoService {
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<bool> SetSSUPDateAsync(string SetSSUPDate) {
-            return null;
+            return base.Channel.SetSSUPDateAsync(SetSSUPDate);
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemPDto GetServerSummary() {
-            return null;
+            return base.Channel.GetServerSummary();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemPDto> GetServerSummaryAsync() {
-            return null;
+            return base.Channel.GetServerSummaryAsync();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemSummaryPDto GetProcessorUsageSummary() {
-            return null;
+            return base.Channel.GetProcessorUsageSummary();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemSummaryPDto> GetProcessorUsageSummaryAsync() {
-            return null;
+            return base.Channel.GetProcessorUsageSummaryAsync();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.ServerInfo.RamSummaryPDto GetRamUsageSummary() {
-            return null;
+            return base.Channel.GetRamUsageSummary();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.ServerInfo.RamSummaryPDto> GetRamUsageSummaryAsync() {
-            return null;
+            return base.Channel.GetRamUsageSummaryAsync();
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto RestartServer() {
-            return null;
+            return base.Channel.RestartServer();
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RestartServerAsync() {
-            return null;
+            return base.Channel.RestartServerAsync();
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.ServiceModel;
 using System.ServiceModel.Description;
-using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.IO;
 using BRARENEX.Common.Provisioning.Dtos.VirtualizationServer;

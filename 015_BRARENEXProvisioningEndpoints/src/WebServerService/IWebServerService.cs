@@ -4,7 +4,13 @@ namespace BRARENEX.Provisioning.Endpoints.WebServerService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="WebServerService.IWebServerService")]
     public interface IWebServerService {
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IWebServerService/CreateCsr", ReplyAction="http://tempuri.org/IWebServerService/CreateCsrResponse")]
+        BRARENEX.Common.Provisioning.Dtos.GenerateCsrPDto CreateCsr(BRARENEX.Common.Provisioning.Dtos.GenerateCsrPDto sslHelper);
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IWebServerService/CreateCsr", ReplyAction="http://tempuri.org/IWebServerService/CreateCsrResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.GenerateCsrPDto> CreateCsrAsync(BRARENEX.Common.Provisioning.Dtos.GenerateCsrPDto sslHelper);
+                
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IWebServerService/GetAclPermissions", ReplyAction="http://tempuri.org/IWebServerService/GetAclPermissionsResponse")]
         BRARENEX.Common.Provisioning.Dtos.UserPermissionsPDto GetAclPermissions(string folderPath);
         

@@ -3,7 +3,6 @@ using System.ServiceModel;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.VirtualizationServer;
 using BRARENEX.Common.Provisioning.Dtos.IO;
-using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.Provisioning.Endpoints.Windows
 {

@@ -1,4 +1,3 @@
-using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.MicrosoftAzure;
 using BRARENEX.Provisioning.Endpoints.Interfaces;

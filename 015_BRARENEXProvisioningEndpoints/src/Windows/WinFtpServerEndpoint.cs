@@ -1,6 +1,5 @@
 namespace BRARENEX.Provisioning.Endpoints.Windows
 {
-    using BRARENEX.Common.Helpers;
     using BRARENEX.Common.Provisioning.Dtos;
     using BRARENEX.Common.Provisioning.Dtos.FtpServer;
     using BRARENEX.Provisioning.Endpoints.Interfaces;

@@ -47,9 +47,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
 
         public string GetLogFileContents(LogFilePDto filePDto)
         {
-            // Returns only the FileContents field of the reply; a null reply throws
-            // NullReferenceException here.
-            return this.client.GetLogFileContents(filePDto).FileContents;
+            return this.client.GetLogFileContents(filePDto);
         }
 
         public short DeleteLogFileContents(LogFilePDto filePDto)

@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace BRARENEX.Common.Provisioning.Dtos.Databases
+{
+    [DataContract]
+    public class DatabaseRootPath
+    {
+        [DataMember]
+        public int ServerId { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace BRARENEX.Common.Provisioning.Dtos.DnsServer
+{
+    [DataContract]
+    public class DnsResultPDto
+    {
+        [DataMember]
+        public List<DnsResourcePDto> ResourceRecords { get; set; }
+
+        [DataMember]
+        public string ResultText { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace BRARENEX.Common.Provisioning.Dtos.IO.VirtualizationIO
+{
+    [DataContract]
+    public class VpsBandwidthUsageReocordsListPDto
+    {
+    }
+}

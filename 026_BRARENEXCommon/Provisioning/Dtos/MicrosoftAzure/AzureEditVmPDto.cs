@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace BRARENEX.Common.Provisioning.Dtos.MicrosoftAzure
+{
+    [DataContract]
+    public class AzureEditVmPDto
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace BRARENEX.Common.Provisioning.Dtos.Office365
+{
+    [DataContract]
+    public class Office365SubscriptionStatusPDto
+    {
+        [DataMember]
+        public int CardStatus { get; set; }
+
+        [DataMember]
+        public int UserId { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace BRARENEX.Common.Provisioning.Dtos.VirtualizationServer
+{
+    [DataContract]
+    public class VirtualizationServerPDto
+    {
+    }
+}
