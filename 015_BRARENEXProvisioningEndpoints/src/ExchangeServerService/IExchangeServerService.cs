@@ -812,5 +812,193 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         
         [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/DeleteContact", ReplyAction="http://tempuri.org/IExchangeServerService/DeleteContactResponse")]
         BRARENEX.Common.Provisioning.Dtos.StatusPDto DeleteContact(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeContactSettingPDto contactInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveUserSendOnBehalfUsers", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveUserSendOnBehalfUsersResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveUserSendOnBehalfUsers(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveUserSendOnBehalfUsers", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveUserSendOnBehalfUsersResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveUserSendOnBehalfUsersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserStatistics", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserStatisticsResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxStatsPDto GetUserStatistics(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserStatistics", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserStatisticsResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxStatsPDto> GetUserStatisticsAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetAllListsOfUser", ReplyAction="http://tempuri.org/IExchangeServerService/GetAllListsOfUserResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto GetAllListsOfUser(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetAllListsOfUser", ReplyAction="http://tempuri.org/IExchangeServerService/GetAllListsOfUserResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto> GetAllListsOfUserAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetMalboxesForSync", ReplyAction="http://tempuri.org/IExchangeServerService/GetMalboxesForSyncResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeSyncMailboxesListPDto GetMalboxesForSync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeOrganizationPDto orgDrtails);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetMalboxesForSync", ReplyAction="http://tempuri.org/IExchangeServerService/GetMalboxesForSyncResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeSyncMailboxesListPDto> GetMalboxesForSyncAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeOrganizationPDto orgDrtails);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserListWithAs", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserListWithAsResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto GetUserListWithAs(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxAdditionalSetingsPDto mailboxAdditionalSetingsPDto);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserListWithAs", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserListWithAsResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto> GetUserListWithAsAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxAdditionalSetingsPDto mailboxAdditionalSetingsPDto);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserAcceptedSenders", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserAcceptedSendersResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto GetUserAcceptedSenders(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserAcceptedSenders", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserAcceptedSendersResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto> GetUserAcceptedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddUserAcceptedSenders", ReplyAction="http://tempuri.org/IExchangeServerService/AddUserAcceptedSendersResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto AddUserAcceptedSenders(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddUserAcceptedSenders", ReplyAction="http://tempuri.org/IExchangeServerService/AddUserAcceptedSendersResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddUserAcceptedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveUserAcceptedSenders", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveUserAcceptedSendersResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveUserAcceptedSenders(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveUserAcceptedSenders", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveUserAcceptedSendersResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveUserAcceptedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserRejectedSenders", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserRejectedSendersResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto GetUserRejectedSenders(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserRejectedSenders", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserRejectedSendersResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto> GetUserRejectedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddUserRejectedSenders", ReplyAction="http://tempuri.org/IExchangeServerService/AddUserRejectedSendersResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto AddUserRejectedSenders(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddUserRejectedSenders", ReplyAction="http://tempuri.org/IExchangeServerService/AddUserRejectedSendersResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddUserRejectedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveUserRejectedSenders", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveUserRejectedSendersResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveUserRejectedSenders(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveUserRejectedSenders", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveUserRejectedSendersResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveUserRejectedSendersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserFullAccessPermission", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserFullAccessPermissionResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangePermissionUserListPDto GetUserFullAccessPermission(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserFullAccessPermission", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserFullAccessPermissionResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangePermissionUserListPDto> GetUserFullAccessPermissionAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddUserFullAccessPermission", ReplyAction="http://tempuri.org/IExchangeServerService/AddUserFullAccessPermissionResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto AddUserFullAccessPermission(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangePermissionUserListPDto permissionUsers);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddUserFullAccessPermission", ReplyAction="http://tempuri.org/IExchangeServerService/AddUserFullAccessPermissionResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddUserFullAccessPermissionAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangePermissionUserListPDto permissionUsers);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveUserFullAccessPermission", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveUserFullAccessPermissionResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveUserFullAccessPermission(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto permissionUsers);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveUserFullAccessPermission", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveUserFullAccessPermissionResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveUserFullAccessPermissionAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto permissionUsers);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddUserSendAsPermission", ReplyAction="http://tempuri.org/IExchangeServerService/AddUserSendAsPermissionResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto AddUserSendAsPermission(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto permissionUsers);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddUserSendAsPermission", ReplyAction="http://tempuri.org/IExchangeServerService/AddUserSendAsPermissionResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddUserSendAsPermissionAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto permissionUsers);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveUserSendAsPermission", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveUserSendAsPermissionResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveUserSendAsPermission(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto permissionUsers);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveUserSendAsPermission", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveUserSendAsPermissionResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveUserSendAsPermissionAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto permissionUsers);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserSendAsPermission", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserSendAsPermissionResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangePermissionUserListPDto GetUserSendAsPermission(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserSendAsPermission", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserSendAsPermissionResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangePermissionUserListPDto> GetUserSendAsPermissionAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserForwardingAddress", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserForwardingAddressResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxForwardingPDto GetUserForwardingAddress(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserForwardingAddress", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserForwardingAddressResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxForwardingPDto> GetUserForwardingAddressAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/UpdateUserForwardingAddress", ReplyAction="http://tempuri.org/IExchangeServerService/UpdateUserForwardingAddressResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateUserForwardingAddress(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxForwardingPDto forwardingInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/UpdateUserForwardingAddress", ReplyAction="http://tempuri.org/IExchangeServerService/UpdateUserForwardingAddressResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> UpdateUserForwardingAddressAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxForwardingPDto forwardingInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/CreateList", ReplyAction="http://tempuri.org/IExchangeServerService/CreateListResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto CreateList(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/CreateList", ReplyAction="http://tempuri.org/IExchangeServerService/CreateListResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> CreateListAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveList", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveListResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveList(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveList", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveListResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveListAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddMemberToList", ReplyAction="http://tempuri.org/IExchangeServerService/AddMemberToListResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto AddMemberToList(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddMemberToList", ReplyAction="http://tempuri.org/IExchangeServerService/AddMemberToListResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddMemberToListAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddMemberToListBulk", ReplyAction="http://tempuri.org/IExchangeServerService/AddMemberToListBulkResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto AddMemberToListBulk(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.MemberListPDto memberListPDto);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddMemberToListBulk", ReplyAction="http://tempuri.org/IExchangeServerService/AddMemberToListBulkResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddMemberToListBulkAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.MemberListPDto memberListPDto);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveMemberFromListBulk", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveMemberFromListBulkResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveMemberFromListBulk(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.MemberListPDto memberListPDto);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveMemberFromListBulk", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveMemberFromListBulkResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveMemberFromListBulkAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.MemberListPDto memberListPDto);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetMailboxLitigationHoldSettings", ReplyAction="http://tempuri.org/IExchangeServerService/GetMailboxLitigationHoldSettingsResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.LitigationHoldSettingsPDto GetMailboxLitigationHoldSettings(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetMailboxLitigationHoldSettings", ReplyAction="http://tempuri.org/IExchangeServerService/GetMailboxLitigationHoldSettingsResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.LitigationHoldSettingsPDto> GetMailboxLitigationHoldSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/UpdateMailboxLitigationHoldSettings", ReplyAction="http://tempuri.org/IExchangeServerService/UpdateMailboxLitigationHoldSettingsResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateMailboxLitigationHoldSettings(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.LitigationHoldSettingsPDto settings);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/UpdateMailboxLitigationHoldSettings", ReplyAction="http://tempuri.org/IExchangeServerService/UpdateMailboxLitigationHoldSettingsResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> UpdateMailboxLitigationHoldSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.LitigationHoldSettingsPDto settings);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveMemberFromList", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveMemberFromListResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveMemberFromList(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveMemberFromList", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveMemberFromListResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveMemberFromListAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetListMembers", ReplyAction="http://tempuri.org/IExchangeServerService/GetListMembersResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.MemberListPDto GetListMembers(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetListMembers", ReplyAction="http://tempuri.org/IExchangeServerService/GetListMembersResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.MemberListPDto> GetListMembersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/UpdateListSettings", ReplyAction="http://tempuri.org/IExchangeServerService/UpdateListSettingsResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateListSettings(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchAdvancePropertiesPDto oProperties);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/UpdateListSettings", ReplyAction="http://tempuri.org/IExchangeServerService/UpdateListSettingsResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> UpdateListSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchAdvancePropertiesPDto oProperties);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetListSettings", ReplyAction="http://tempuri.org/IExchangeServerService/GetListSettingsResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.ExchAdvancePropertiesPDto GetListSettings(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetListSettings", ReplyAction="http://tempuri.org/IExchangeServerService/GetListSettingsResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchAdvancePropertiesPDto> GetListSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/IsUserMemberOfGroup", ReplyAction="http://tempuri.org/IExchangeServerService/IsUserMemberOfGroupResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto IsUserMemberOfGroup(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/IsUserMemberOfGroup", ReplyAction="http://tempuri.org/IExchangeServerService/IsUserMemberOfGroupResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> IsUserMemberOfGroupAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/UpdateListAdministrator", ReplyAction="http://tempuri.org/IExchangeServerService/UpdateListAdministratorResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateListAdministrator(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/UpdateListAdministrator", ReplyAction="http://tempuri.org/IExchangeServerService/UpdateListAdministratorResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> UpdateListAdministratorAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddListAdministrators", ReplyAction="http://tempuri.org/IExchangeServerService/AddListAdministratorsResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto AddListAdministrators(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddListAdministrators", ReplyAction="http://tempuri.org/IExchangeServerService/AddListAdministratorsResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddListAdministratorsAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetListAdministrators", ReplyAction="http://tempuri.org/IExchangeServerService/GetListAdministratorsResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.MemberListPDto GetListAdministrators(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetListAdministrators", ReplyAction="http://tempuri.org/IExchangeServerService/GetListAdministratorsResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.MemberListPDto> GetListAdministratorsAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveListAdministrators", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveListAdministratorsResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveListAdministrators(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveListAdministrators", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveListAdministratorsResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RemoveListAdministratorsAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetAllLists", ReplyAction="http://tempuri.org/IExchangeServerService/GetAllListsResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeDistributionGroupListPDto GetAllLists(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetAllLists", ReplyAction="http://tempuri.org/IExchangeServerService/GetAllListsResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeDistributionGroupListPDto> GetAllListsAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetListEmailAddresses", ReplyAction="http://tempuri.org/IExchangeServerService/GetListEmailAddressesResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.EmailAddressListPDto GetListEmailAddresses(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetListEmailAddresses", ReplyAction="http://tempuri.org/IExchangeServerService/GetListEmailAddressesResponse")]
+        System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.EmailAddressListPDto> GetListEmailAddressesAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddListEmailAddress", ReplyAction="http://tempuri.org/IExchangeServerService/AddListEmailAddressResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto AddListEmailAddress(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
     }
 }

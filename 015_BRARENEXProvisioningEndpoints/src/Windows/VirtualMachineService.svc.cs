@@ -14,14 +14,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// </summary>
         public BRARENEX.Common.Provisioning.Dtos.VirtualizationServer.VirtualMachineOperationsStatusPDto CreateVirtualMachine(BRARENEX.Common.Provisioning.Dtos.VirtualizationServer.VirtualMachinePDto virtualMachine)
         {
-            // Returns an empty but non-null status, unlike the null-returning operations in the
-            // other file, so callers can read its members without a null check.
-            BRARENEX.Common.Provisioning.Dtos.VirtualizationServer.VirtualMachineOperationsStatusPDto operationStatus = new BRARENEX.Common.Provisioning.Dtos.VirtualizationServer.VirtualMachineOperationsStatusPDto();
-
-            
-
-            return operationStatus;
-         
+            return server.CreateVirtualMachine(virtualMachine);
         }
 
         

@@ -8,15 +8,15 @@ using System.ServiceModel;
 namespace BRARENEX.Provisioning.Endpoints.Windows
 {
     /// <summary>
-    /// Every interface operation here does nothing and returns null, so callers get no result and
-    /// must handle null before using any returned dto.
+    /// Windows implementation of the endpoint: each operation is sent to the cloud virtualization agent
+    /// through its WCF client, and the agent's answer is returned as it comes.
     /// </summary>
     public class WinCloudVirtualizationEndpoint: ICloudVirtualizationEndpoint, IDisposable
     {
         #region Private Fileds
 
         /// <summary>
-        /// Nothing in this class assigns the client, so Dispose only acts if it is set elsewhere.
+        /// The agent's client: created by ConnectTo, closed by Dispose.
         /// </summary>
         private CloudVirtualizationService.CloudVirtualizationServiceClient _client;
 
@@ -25,53 +25,55 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         #region ICloudVirtualizationEndpoint interface methods
 
         /// <summary>
-        /// ConnectTo stores nothing, so calling it has no effect on later operations.
+        /// Creates the client for the agent at the service detail's host address.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ConnectTo(ServiceDetailDto serviceDetail)
         {
+            _client = new CloudVirtualizationService.CloudVirtualizationServiceClient(BindingHelper.GetBinding(),
+                new EndpointAddress(serviceDetail.HostAddress + ServicePathConstants.CloudVirtualizationEndpointService));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MicrosoftAzureDetailsPDto GetAzureSettings(MicrosoftAzurePDto inputModel)
         {
-            return null;
+            return _client.GetAzureSettings(inputModel);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MicrosoftAzureDetailsPDto LoadSubscriptionsDetail(MicrosoftAzurePDto inputModel)
         {
-            return null;
+            return _client.LoadSubscriptionsDetail(inputModel);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AzureOsTemplateDetailsPDto GetOsTemplateSettings(AzureOsTemplatePDto inputModel)
         {
-            return null;
+            return _client.GetOsTemplateSettings(inputModel);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto DeleteVirtualMachine(MicrosoftAzurePDto azureSettings, AzureDeleteVmPDto input)
         {
-            return null;
+            return _client.DeleteVirtualMachine(azureSettings, input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AzureMachineIpAddressPDto AddVirtualMachine(AzureSettingsPDto azureSettings, AzureAddVmPDto input)
         {
-            return null;
+            return _client.AddVirtualMachine(azureSettings, input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto EditVirtualMachine(MicrosoftAzurePDto azureSettings, AzureEditVmPDto input)
         {
-            return null;
+            return _client.EditVirtualMachine(azureSettings, input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto ExpandHardDisk(MicrosoftAzurePDto azureSettings, AzureExpandHardDrivePDto input)
         {
-            return null;
+            return _client.ExpandHardDisk(azureSettings, input);
         }
 
         /// <summary>
@@ -81,37 +83,37 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AzureMachineIpAddressPDto StartVirtualMachine(AzureOsTemplatePDto tempSettings, AzureEditVmPDto input)
         {
-            return null;
+            return _client.StartVirtualMachine(tempSettings, input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto StopVirtualMachine(MicrosoftAzurePDto azureSettings, AzureEditVmPDto input)
         {
-            return null;
+            return _client.StopVirtualMachine(azureSettings, input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto RebootVirtualMachine(MicrosoftAzurePDto azureSettings, AzureEditVmPDto input)
         {
-            return null;
+            return _client.RebootVirtualMachine(azureSettings, input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AzureVmStatusPDto GetVMStatus(MicrosoftAzurePDto azureSettings, AzureEditVmPDto input)
         {
-            return null;
+            return _client.GetVMStatus(azureSettings, input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusPDto PerformCSPActions(CSPAzurePDto input)
         {
-            return null;
+            return _client.PerformCSPActions(input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AzureRegionsPDto ListAzureRegions(string provider)
         {
-            return null;
+            return _client.ListAzureRegions(provider);
         }
 
         #endregion

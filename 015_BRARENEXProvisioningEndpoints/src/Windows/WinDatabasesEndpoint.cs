@@ -1,3 +1,5 @@
+using System.ServiceModel;
+using System;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.Databases;
 using BRARENEX.Common.Provisioning.Dtos.Rbx;
@@ -7,14 +9,13 @@ using BRARENEX.Provisioning.Endpoints.Interfaces;
 namespace BRARENEX.Provisioning.Endpoints.Windows
 {
     /// <summary>
-    /// Every member is a no-op: methods return null and ConnectTo and Dispose do nothing, so
-    /// callers get no status, no data and no error from this endpoint.
+    /// Windows implementation of the endpoint: each operation is sent to the database server agent
+    /// through its WCF client, and the agent's answer is returned as it comes.
     /// </summary>
     public class WinDatabasesEndpoint : IDatabasesEndpoint
     {
         /// <summary>
-        /// Never assigned or read in this class, so it stays null; code that starts using it must
-        /// create it first, for example in ConnectTo.
+        /// The agent's client: created by ConnectTo, closed by Dispose.
         /// </summary>
         private DatabasesServiceClient _client;
 
@@ -22,11 +23,12 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
 
         #region Overrides
         /// <summary>
-        /// Keeps no connection state, so calling it any number of times, or not at all, changes
-        /// nothing for later calls.
+        /// Creates the client for the agent at the service detail's host address.
         /// </summary>
         public void ConnectTo(ServiceDetailDto serviceDetail)
         {
+            _client = new DatabasesServiceClient(BindingHelper.GetBinding(),
+                new EndpointAddress(serviceDetail.HostAddress + ServicePathConstants.DatabasesEndpointService));
         }
 
 
@@ -38,107 +40,108 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
 
         public ConnectivityPDto CheckConnectivity(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.CheckConnectivity(databaseManager);
         }
-        /// <summary>
-        /// A null StatusPDto here is not a failure report; callers that read fields from the result
-        /// without a null check will throw NullReferenceException.
-        /// </summary>
         public StatusPDto CreateDatabase(CreateDatabasePDto createDatabase)
         {
-            return null;
+            return _client.CreateDatabase(createDatabase);
         }
         public StatusPDto DeleteDatabase(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.DeleteDatabase(databaseManager);
         }
         public StatusPDto CreateLogin(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.CreateLogin(databaseManager);
         }
         public StatusPDto DeleteLogin(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.DeleteLogin(databaseManager);
         }
         public StatusPDto AddLoginToDatabase(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.AddLoginToDatabase(databaseManager);
         }
         public StatusPDto RemoveLoginFromDatabase(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.RemoveLoginFromDatabase(databaseManager);
         }
         public DatabaseLoginsPDto GetDatabaseLogins(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.GetDatabaseLogins(databaseManager);
         }
         public DatabasesPDto GetDatabases(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.GetDatabases(databaseManager);
         }
         public StatusPDto ChangeUserPassword(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.ChangeUserPassword(databaseManager);
         }
         public UsersPDto GetUserList(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.GetUserList(databaseManager);
         }
-        /// <summary>
-        /// Returns null rather than a status, so a caller cannot tell from this whether the
-        /// database exists.
-        /// </summary>
         public StatusPDto DatabaseExists(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.DatabaseExists(databaseManager);
         }
         public StatusPDto LoginExists(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.LoginExists(databaseManager);
         }
         public StatusPDto BackupDatabase(BackupDatabasePDto databaseManager)
         {
-            return null;
+            return _client.BackupDatabase(databaseManager);
         }
         public StatusPDto RestoreDatabase(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.RestoreDatabase(databaseManager);
         }
         public DatabaseSizePDto GetDatabaseSize(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.GetDatabaseSize(databaseManager);
         }
         public DatabaseRootPath GetRootPath(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.GetRootPath(databaseManager);
         }
         public StatusPDto ShrinkDatabase(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.ShrinkDatabase(databaseManager);
         }
         public StatusPDto MoveDatabase(MoveDatabase databaseManager)
         {
-            return null;
+            return _client.MoveDatabase(databaseManager);
         }
         public StatusPDto UpdateDatabaseSize(CreateDatabasePDto databaseManager)
         {
-            return null;
+            return _client.UpdateDatabaseSize(databaseManager);
         }
         public StatusPDto AssignUsersToDatabase(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.AssignUsersToDatabase(databaseManager);
         }
         public StatusPDto AssignDatabasestoUser(DatabaseBasePDto databaseManager)
         {
-            return null;
+            return _client.AssignDatabasestoUser(databaseManager);
         }
 
         /// <summary>
-        /// Releases nothing because nothing is ever opened, so calling it more than once is
-        /// harmless.
+        /// Closes the client, if ConnectTo opened one.
         /// </summary>
         public void Dispose()
         {
+            try
+            {
+                if (_client != null && _client.State != CommunicationState.Closed)
+                {
+                    _client.Close();
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
 
 
@@ -154,13 +157,9 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
             return null;
         }
 
-        /// <summary>
-        /// Returns null, not an empty error set, so a caller that reads the result as a list of
-        /// errors must check for null first.
-        /// </summary>
         public RbxErrorsPDto RbxBackupDatabaseServer(RbxDatabasesPDto input)
         {
-            return null;
+            return _client.RbxBackupDatabaseServer(input);
         }
         #endregion
 

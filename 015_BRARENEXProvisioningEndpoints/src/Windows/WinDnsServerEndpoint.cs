@@ -8,17 +8,15 @@ using BRARENEX.Provisioning.Endpoints.Interfaces;
 namespace BRARENEX.Provisioning.Endpoints.Windows
 {
     /// <summary>
-    /// Every operation here is empty: the mutating and query methods all return null and never
-    /// touch a server, so callers must treat a null result as "not performed" rather than as
-    /// success or an empty answer.
+    /// Windows implementation of the endpoint: each operation is sent to the DNS server agent
+    /// through its WCF client, and the agent's answer is returned as it comes.
     /// </summary>
     public class WinDnsServerEndpoint : IDnsServerEndpoint, IDisposable
     {
         #region Properties
 
         /// <summary>
-        /// Never assigned anywhere in this class, so it stays null; nothing here opens or closes a
-        /// client.
+        /// The agent's client: created by ConnectTo, closed by Dispose.
         /// </summary>
         private DnsServerServiceClient DnsServerServiceClient;
 
@@ -27,118 +25,126 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         #region IDnsServerEndpoint Members
 
         /// <summary>
-        /// Stores nothing from serviceDetail, so calling it has no effect on later operations.
+        /// Creates the client for the agent at the service detail's host address.
         /// </summary>
         public void ConnectTo(ServiceDetailDto serviceDetail)
         {
+            DnsServerServiceClient = new DnsServerServiceClient(BindingHelper.GetBinding(),
+                new EndpointAddress(serviceDetail.HostAddress + ServicePathConstants.DnsServerEndpointService));
         }
 
         public StatusPDto CreateDnsZone(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.CreateDnsZone(dnsManager);
         }
 
         public StatusPDto UpdateDnsZone(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.UpdateDnsZone(dnsManager);
         }
 
         public DnsServerPDto GetDnsZoneStructure(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.GetDnsZoneStructure(dnsManager);
         }
 
         public DnsResultPDto GetDnsZone(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.GetDnsZone(dnsManager);
         }
 
         public StatusPDto CreateZoneFromText(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.CreateZoneFromText(dnsManager);
         }
 
         public StatusPDto DeleteDnsZone(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.DeleteDnsZone(dnsManager);
         }
 
         public StatusPDto CreateMailEntries(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.CreateMailEntries(dnsManager);
         }
 
         public StatusPDto DeleteMailEntries(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.DeleteMailEntries(dnsManager);
         }
 
         public StatusPDto UpdateDnsRecord(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.UpdateDnsRecord(dnsManager);
         }
 
         public StatusPDto CreateDbEntries(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.CreateDbEntries(dnsManager);
         }
 
         public StatusPDto DeleteDbEntries(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.DeleteDbEntries(dnsManager);
         }
 
         public StatusPDto ChangeIp(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.ChangeIp(dnsManager);
         }
 
         public StatusPDto RestartServer(string dnsServerType)
         {
-            return null;
+            return DnsServerServiceClient.RestartServer(dnsServerType);
         }
 
         public StatusPDto ReloadZone(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.ReloadZone(dnsManager);
         }
 
-        /// <summary>
-        /// Returns null rather than a negative result, so a caller cannot distinguish "zone absent"
-        /// from "not checked".
-        /// </summary>
         public DnsResultPDto DnsZoneExists(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.DnsZoneExists(dnsManager);
         }
 
         public DnsResultPDto DnsRecordExists(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.DnsRecordExists(dnsManager);
         }
 
         public StatusPDto CreateGeneralRecord(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.CreateGeneralRecord(dnsManager);
         }
 
         public StatusPDto CreateSecondaryZone(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.CreateSecondaryZone(dnsManager);
         }
 
         public StatusPDto DeleteSecondaryZone(DnsServerPDto dnsManager)
         {
-            return null;
+            return DnsServerServiceClient.DeleteSecondaryZone(dnsManager);
         }
 
         #endregion
 
         /// <summary>
-        /// Releases nothing, because this class never acquires a client or any other resource.
+        /// Closes the client, if ConnectTo opened one.
         /// </summary>
         public void Dispose()
         {
+            try
+            {
+                if (DnsServerServiceClient != null && DnsServerServiceClient.State != CommunicationState.Closed)
+                {
+                    DnsServerServiceClient.Close();
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
 
         #region IDnsServerEndpoint Members

@@ -10,9 +10,8 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
     using BRARENEX.Common.Provisioning.Dtos.Exchange;  
 
     /// <summary>
-    /// Each operation here returns a value without calling the service client, so no request leaves
-    /// this class. Dispose releases nothing, so wrapping an instance in a using block has no effect
-    /// on any connection.
+    /// Windows implementation of the endpoint: each operation is sent to the Exchange server agent
+    /// through its WCF client, and the agent's answer is returned as it comes.
     /// </summary>
     public class WinExchangeServerEndpoint : IExchangeServerEndpoint, IDisposable
     {
@@ -24,6 +23,8 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <param name="serviceDetail">The service detail.</param>
         public void ConnectTo(ServiceDetailDto serviceDetail)
         {
+            exchangeServerServiceClient = new ExchangeServerServiceClient(BindingHelper.GetBinding(),
+                new EndpointAddress(serviceDetail.HostAddress + ServicePathConstants.ExchangeServerEndpointService));
         }
 
         /// <summary>
@@ -33,9 +34,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>DomainControllerListPDto.</returns>
         public DomainControllerListPDto GetDomainControllers(ExchangeSettingsPDto exchangeSettingsPDto)
         {
-            // This returns default(DomainControllerListPDto), which is null when the type is a
-            // class. Callers need a null check before they read the list.
-            return default(DomainControllerListPDto);
+            return exchangeServerServiceClient.GetDomainControllers(exchangeSettingsPDto);
         }
         
         /// <summary>
@@ -45,9 +44,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeServerListPDto.</returns>
         public ExchangeServerListPDto GetExchangeServers(ExchangeSettingsPDto exchangeSettingsPDto)
         {
-            // No server list is built here. The result is the type's default value, so an empty
-            // list and an absent result cannot be told apart.
-            return default(ExchangeServerListPDto);
+            return exchangeServerServiceClient.GetExchangeServers(exchangeSettingsPDto);
         }
 
         /// <summary>
@@ -57,9 +54,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeServerListPDto.</returns>
         public ExchangeServerListPDto GetClientAccessServers(ExchangeSettingsPDto exchangeSettingsPDto)
         {
-            // This returns the same default value as GetExchangeServers, so the server role makes
-            // no difference to the result.
-            return default(ExchangeServerListPDto);
+            return exchangeServerServiceClient.GetClientAccessServers(exchangeSettingsPDto);
         }
 
         /// <summary>
@@ -69,7 +64,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeServerListPDto.</returns>
         public ExchangeServerListPDto GetMailboxServers(ExchangeSettingsPDto exchangeSettingsPDto)
         {
-            return default(ExchangeServerListPDto);
+            return exchangeServerServiceClient.GetMailboxServers(exchangeSettingsPDto);
         }
 
         /// <summary>
@@ -79,7 +74,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeServerListPDto.</returns>
         public ExchangeServerListPDto GetPublicFolderServers(ExchangeSettingsPDto exchangeSettingsPDto)
         {
-            return default(ExchangeServerListPDto);
+            return exchangeServerServiceClient.GetPublicFolderServers(exchangeSettingsPDto);
         }
 
         /// <summary>
@@ -89,9 +84,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto CreateVirtualOrganization(ExchangeOrganizationPDto orgInfo)
         {
-            // A default StatusPDto carries no success flag that was set from a real outcome.
-            // Callers should not treat its fields as proof that the organization was created.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.CreateVirtualOrganization(orgInfo);
         }
 
         /// <summary>
@@ -101,9 +94,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto DeleteVirtualOrganization(ExchangeOrganizationPDto orgInfo)
         {
-            // The delete reports through the same default status as the create, so the two
-            // outcomes cannot be told apart from the return value.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DeleteVirtualOrganization(orgInfo);
         }
 
         /// <summary>
@@ -113,9 +104,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto CheckVirtualOrganizationExists(ExchangeOrganizationPDto orgInfo)
         {
-            // An existence check that returns the default status gives no yes or no. Code that
-            // branches on it before creating an organization gets no real answer.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.CheckVirtualOrganizationExists(orgInfo);
         }        
         
         /// <summary>
@@ -125,9 +114,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto CheckMailDomainExists(ExchangeMailDomainPDto domainInfo)
         {
-            // This returns the default status and is not a verdict on whether the domain exists.
-            // Checking it before AddOrganizationMailDomain does not prevent duplicates.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.CheckMailDomainExists(domainInfo);
         }     
        
         /// <summary>
@@ -137,7 +124,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddOrganizationMailDomain(ExchangeMailDomainPDto domainInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddOrganizationMailDomain(domainInfo);
         }
 
         /// <summary>
@@ -147,7 +134,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto DeleteOrganizationMailDomain(ExchangeMailDomainPDto domainInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DeleteOrganizationMailDomain(domainInfo);
         }
        
         /// <summary>
@@ -157,9 +144,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto DeleteMailDomainRecipients(ExchangeMailDomainPDto domainInfo)
         {
-            // Removing recipients and removing the domain both return the default status. The
-            // order in which a caller runs them has no observable effect here.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DeleteMailDomainRecipients(domainInfo);
         }
 
         /// <summary>
@@ -169,7 +154,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdateMailDomainType(ExchangeMailDomainPDto domainInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateMailDomainType(domainInfo);
         }
         
         /// <summary>
@@ -179,7 +164,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto ImportOrganizationMailDomain(ExchangeMailDomainPDto domainInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.ImportOrganizationMailDomain(domainInfo);
         }
 
         /// <summary>
@@ -189,7 +174,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdateUserActiveSyncSettings(MailboxActiveSyncSettingsPDto asSettingsPDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateUserActiveSyncSettings(asSettingsPDto);
         }
 
         /// <summary>
@@ -199,7 +184,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>MailboxActiveSyncSettingsListPDto.</returns>
         public MailboxActiveSyncSettingsListPDto GetUserActiveSyncSettings(ExchangeMailboxSettingsPDto mbxSettingsPDto)
         {
-            return default(MailboxActiveSyncSettingsListPDto);
+            return exchangeServerServiceClient.GetUserActiveSyncSettings(mbxSettingsPDto);
         }
         
         /// <summary>
@@ -209,9 +194,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeDatabaseListPDto.</returns>
         public ExchangeDatabaseListPDto GetMailboxDatabases(ExchangeSettingsPDto exchangeSettingsPDto)
         {
-            // This method returns a literal null, not default(...). The result is null whatever
-            // the database type is, so callers always see null.
-            return null;
+            return exchangeServerServiceClient.GetMailboxDatabases(exchangeSettingsPDto);
         }
 
         /// <summary>
@@ -221,9 +204,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto CheckConnectivity(ExchangeSettingsPDto exchangeSettingsPDto)
         {
-            // The connectivity check makes no network call, so its result never reflects whether
-            // the server is reachable.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.CheckConnectivity(exchangeSettingsPDto);
         }
 
         /// <summary>
@@ -233,9 +214,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Mailbox account</returns>
         public MailboxStatusPDto CreateUser(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            // CreateUser returns default(MailboxStatusPDto), not a StatusPDto, so callers that
-            // expect mailbox details in the result get only the default value.
-            return default(MailboxStatusPDto);
+            return exchangeServerServiceClient.CreateUser(mailboxInfo);
         }
 
         /// <summary>
@@ -245,7 +224,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Mailbox service status</returns>
         public StatusPDto DeleteUser(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DeleteUser(mailboxInfo);
         }
 
         /// <summary>
@@ -255,7 +234,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchGeneralPropertiesPDto</returns>
         public ExchGeneralPropertiesPDto GetUserGeneralSettings(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(ExchGeneralPropertiesPDto);
+            return exchangeServerServiceClient.GetUserGeneralSettings(mailboxInfo);
         }
 
         /// <summary>
@@ -266,8 +245,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto UpdateUserGeneralSettings(ExchangeMailboxSettingsPDto mailboxInfo, ExchGeneralPropertiesPDto oProperties)
         {
-            // Both arguments are ignored. A null mailboxInfo or oProperties does not throw here.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateUserGeneralSettings(mailboxInfo, oProperties);
         }
 
         /// <summary>
@@ -277,7 +255,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchAdvancePropertiesPDto</returns>
         public ExchAdvancePropertiesPDto GetUserAdvSettings(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(ExchAdvancePropertiesPDto);
+            return exchangeServerServiceClient.GetUserAdvSettings(mailboxInfo);
         }
       
         /// <summary>
@@ -288,7 +266,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto UpdateUserAdvSettings(ExchangeMailboxSettingsPDto mailboxInfo, ExchAdvancePropertiesPDto oProperties)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateUserAdvSettings(mailboxInfo, oProperties);
         }       
 
         /// <summary>
@@ -298,7 +276,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto CreateArchiveMailbox(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.CreateArchiveMailbox(mailboxInfo);
         }
 
         /// <summary>
@@ -309,8 +287,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto UpdateArchiveMailbox(ExchangeMailboxSettingsPDto mailboxInfo, bool isEnabled)
         {
-            // The isEnabled flag has no effect. True and false give the same result.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateArchiveMailbox(mailboxInfo, isEnabled);
         }
 
         /// <summary>
@@ -320,7 +297,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeArchiveMailboxListPDto</returns>
         public ExchangeArchiveMailboxListPDto GetArchiveMailboxSetting(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(ExchangeArchiveMailboxListPDto);
+            return exchangeServerServiceClient.GetArchiveMailboxSetting(mailboxInfo);
         }
 
         /// <summary>
@@ -330,7 +307,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto UpdateArchiveMailboxQuota(ExchangeArchiveMailboxPDto mailboxInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateArchiveMailboxQuota(mailboxInfo);
         }
 
         /// <summary>
@@ -340,9 +317,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeMailboxDetailsPDto.</returns>
         public ExchangeMailboxDetailsPDto DisableMailbox(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            // DisableMailbox returns a details object and not a status. Its default value gives no
-            // mailbox details to restore later through EnableMailbox.
-            return default(ExchangeMailboxDetailsPDto);
+            return exchangeServerServiceClient.DisableMailbox(mailboxInfo);
         }
 
         /// <summary>
@@ -352,7 +327,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto EnableMailbox(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.EnableMailbox(mailboxInfo);
         }
 
         /// <summary>
@@ -362,7 +337,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>EmailAddressListPDto</returns>
         public EmailAddressListPDto GetUserEmailAddresses(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(EmailAddressListPDto);
+            return exchangeServerServiceClient.GetUserEmailAddresses(mailboxInfo);
         }
 
         /// <summary>
@@ -372,7 +347,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto AddUserEmailAddress(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddUserEmailAddress(mailboxInfo);
         }
        
         /// <summary>
@@ -382,7 +357,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto DeleteUserEmailAddress(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DeleteUserEmailAddress(mailboxInfo);
         }
 
         /// <summary>
@@ -392,7 +367,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto SetPrimaryEmailAddress(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.SetPrimaryEmailAddress(mailboxInfo);
         }
 
        
@@ -403,9 +378,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto ChangeUserPassword(ExchangeMailboxPasswordPDto userMailboxPasswordPDto)
         {
-            // The password DTO is not read or passed on, so no password value is handled or stored
-            // by this method.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.ChangeUserPassword(userMailboxPasswordPDto);
         }
 
         /// <summary>
@@ -415,7 +388,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>RecepientListPDto</returns>
         public ExchangeRecipientListPDto GetUserSendOnBehalfUsers(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetUserSendOnBehalfUsers(mailboxInfo);
         }
 
         /// <summary>
@@ -426,9 +399,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto AddUserSendOnBehalfUsers(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto toUsers)
         {
-            // Duplicate or empty entries in toUsers are not checked, because the list is never
-            // read.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddUserSendOnBehalfUsers(mailboxInfo, toUsers);
         }
 
         /// <summary>
@@ -439,7 +410,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto RemoveUserSendOnBehalfUsers(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveUserSendOnBehalfUsers(mailboxInfo, toUsers);
         }
 
         /// <summary>
@@ -449,7 +420,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeMailboxStatsPDto.</returns>
         public ExchangeMailboxStatsPDto GetUserStatistics(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(ExchangeMailboxStatsPDto);
+            return exchangeServerServiceClient.GetUserStatistics(mailboxInfo);
         }
 
         /// <summary>
@@ -459,7 +430,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>RecepientListPDto.</returns>
         public ExchangeRecipientListPDto GetAllListsOfUser(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetAllListsOfUser(mailboxInfo);
         }
 
         /// <summary>
@@ -469,9 +440,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeSyncMailboxesListPDto.</returns>
         public ExchangeSyncMailboxesListPDto GetMalboxesForSync(ExchangeOrganizationPDto orgDrtails)
         {
-            // This method returns a literal null, as GetMailboxDatabases does. A sync loop that
-            // iterates the result without a null check throws a NullReferenceException.
-            return null;
+            return exchangeServerServiceClient.GetMalboxesForSync(orgDrtails);
         }    
       
        /// <summary>
@@ -481,10 +450,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto SetMailboxAutoReplyConfiguration(ExchangeMailboxOutOfOfficePDto mailboxInfo)
         {
-            // The out-of-office DTO is accepted but not applied. A following
-            // GetMailboxAutoReplyConfiguration returns its own default and does not echo this
-            // input.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.SetMailboxAutoReplyConfiguration(mailboxInfo);
         }
 
         /// <summary>
@@ -494,7 +460,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeMailboxOutOfOfficePDto.</returns>
         public ExchangeMailboxOutOfOfficePDto GetMailboxAutoReplyConfiguration(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(ExchangeMailboxOutOfOfficePDto);
+            return exchangeServerServiceClient.GetMailboxAutoReplyConfiguration(mailboxInfo);
         }
 
         
@@ -505,7 +471,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>RecepientList.</returns>
         public ExchangeRecipientListPDto GetUserListWithAs(ExchangeMailboxAdditionalSetingsPDto mailboxAdditionalSetingsPDto)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetUserListWithAs(mailboxAdditionalSetingsPDto);
         }
 
         /// <summary>
@@ -515,7 +481,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>RecepientListPDto.</returns>
         public ExchangeRecipientListPDto GetUserAcceptedSenders(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetUserAcceptedSenders(mailboxInfo);
         }
 
         /// <summary>
@@ -526,7 +492,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddUserAcceptedSenders(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddUserAcceptedSenders(mailboxInfo, toUsers);
         }
 
         /// <summary>
@@ -537,7 +503,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveUserAcceptedSenders(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveUserAcceptedSenders(mailboxInfo, toUsers);
         }
 
         /// <summary>
@@ -547,7 +513,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>RecepientListPDto.</returns>
         public ExchangeRecipientListPDto GetUserRejectedSenders(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetUserRejectedSenders(mailboxInfo);
         }
 
         /// <summary>
@@ -558,7 +524,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddUserRejectedSenders(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddUserRejectedSenders(mailboxInfo, toUsers);
         }
 
         /// <summary>
@@ -569,7 +535,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveUserRejectedSenders(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveUserRejectedSenders(mailboxInfo, toUsers);
         }               
        
 
@@ -580,10 +546,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangePermissionUserListPDto.</returns>
         public ExchangePermissionUserListPDto GetUserFullAccessPermission(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            // The getter returns ExchangePermissionUserListPDto, but
-            // RemoveUserFullAccessPermission takes an ExchangeRecipientListPDto. A caller cannot
-            // pass one straight into the other without converting it.
-            return default(ExchangePermissionUserListPDto);
+            return exchangeServerServiceClient.GetUserFullAccessPermission(mailboxInfo);
         }
 
         /// <summary>
@@ -594,7 +557,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddUserFullAccessPermission(ExchangeMailboxSettingsPDto mailboxInfo, ExchangePermissionUserListPDto permissionUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddUserFullAccessPermission(mailboxInfo, permissionUsers);
         }
 
         /// <summary>
@@ -605,9 +568,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveUserFullAccessPermission(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto permissionUsers)
         {
-            // The parameter type here differs from AddUserFullAccessPermission, which takes
-            // ExchangePermissionUserListPDto.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveUserFullAccessPermission(mailboxInfo, permissionUsers);
         }
 
         /// <summary>
@@ -618,7 +579,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddUserSendAsPermission(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto permissionUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddUserSendAsPermission(mailboxInfo, permissionUsers);
         }
 
         /// <summary>
@@ -629,7 +590,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveUserSendAsPermission(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto permissionUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveUserSendAsPermission(mailboxInfo, permissionUsers);
         }
 
         /// <summary>
@@ -639,7 +600,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangePermissionUserListPDto.</returns>
         public ExchangePermissionUserListPDto GetUserSendAsPermission(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(ExchangePermissionUserListPDto);
+            return exchangeServerServiceClient.GetUserSendAsPermission(mailboxInfo);
         }
        
 
@@ -650,7 +611,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeMailboxForwardingPDto.</returns>
         public ExchangeMailboxForwardingPDto GetUserForwardingAddress(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(ExchangeMailboxForwardingPDto);
+            return exchangeServerServiceClient.GetUserForwardingAddress(mailboxInfo);
         }
 
         /// <summary>
@@ -660,7 +621,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdateUserForwardingAddress(ExchangeMailboxForwardingPDto forwardingInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateUserForwardingAddress(forwardingInfo);
         }
 
         /* Distribution Group */
@@ -672,7 +633,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto CreateList(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.CreateList(groupInfo);
         }
 
         /// <summary>
@@ -682,8 +643,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveList(ExchangeGroupSettingPDto groupInfo)
         {
-
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveList(groupInfo);
         }
 
         /// <summary>
@@ -693,7 +653,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddMemberToList(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddMemberToList(groupInfo);
         }
 
         /// <summary>
@@ -704,9 +664,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddMemberToListBulk(ExchangeGroupSettingPDto groupInfo, MemberListPDto memberListPDto)
         {
-            // The bulk add reads neither argument. An empty or null memberListPDto gives the same
-            // result as a full one.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddMemberToListBulk(groupInfo, memberListPDto);
         }
 
         /// <summary>
@@ -717,9 +675,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveMemberFromListBulk(ExchangeGroupSettingPDto groupInfo, MemberListPDto memberListPDto)
         {
-            // Bulk remove mirrors bulk add and returns the default status whatever the member
-            // count is.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveMemberFromListBulk(groupInfo, memberListPDto);
         }
 
         /// <summary>
@@ -729,7 +685,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>LitigationHoldSettingsPDto.</returns>
         public LitigationHoldSettingsPDto GetMailboxLitigationHoldSettings(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(LitigationHoldSettingsPDto);
+            return exchangeServerServiceClient.GetMailboxLitigationHoldSettings(mailboxInfo);
         }
 
         /// <summary>
@@ -740,9 +696,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>StatusPDto.</returns>
         public StatusPDto UpdateMailboxLitigationHoldSettings(ExchangeMailboxSettingsPDto mailboxInfo, LitigationHoldSettingsPDto settings)
         {
-            // The settings argument is not read, so litigation hold state is not changed by this
-            // call.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateMailboxLitigationHoldSettings(mailboxInfo, settings);
         }
 
         /// <summary>
@@ -752,7 +706,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveMemberFromList(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveMemberFromList(groupInfo);
         }
 
         /// <summary>
@@ -762,7 +716,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>MemberListPDto.</returns>
         public MemberListPDto GetListMembers(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(MemberListPDto);
+            return exchangeServerServiceClient.GetListMembers(groupInfo);
         }
 
 
@@ -774,7 +728,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdateListSettings(ExchangeGroupSettingPDto groupInfo, ExchAdvancePropertiesPDto oProperties)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateListSettings(groupInfo, oProperties);
         }
 
         /// <summary>
@@ -784,7 +738,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchAdvancePropertiesPDto.</returns>
         public ExchAdvancePropertiesPDto GetListSettings(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(ExchAdvancePropertiesPDto);
+            return exchangeServerServiceClient.GetListSettings(groupInfo);
         }
 
         /// <summary>
@@ -794,7 +748,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto IsUserMemberOfGroup(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.IsUserMemberOfGroup(mailboxInfo);
         }        
 
         /// <summary>
@@ -804,7 +758,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdateListAdministrator(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateListAdministrator(groupInfo);
         }
 
         /// <summary>
@@ -815,7 +769,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddListAdministrators(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddListAdministrators(groupInfo, toUsers);
         }
 
         /// <summary>
@@ -825,7 +779,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>MemberListPDto.</returns>
         public MemberListPDto GetListAdministrators(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(MemberListPDto);
+            return exchangeServerServiceClient.GetListAdministrators(groupInfo);
         }
 
         /// <summary>
@@ -836,7 +790,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveListAdministrators(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveListAdministrators(groupInfo, toUsers);
         }
 
 
@@ -847,9 +801,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeDistributionGroupListPDto.</returns>
         public ExchangeDistributionGroupListPDto GetAllLists(ExchangeGroupSettingPDto groupInfo)
         {
-            // GetAllLists returns the default of ExchangeDistributionGroupListPDto, which is a
-            // different type from the MemberListPDto that GetListMembers returns.
-            return default(ExchangeDistributionGroupListPDto);
+            return exchangeServerServiceClient.GetAllLists(groupInfo);
         }
 
         /// <summary>
@@ -859,7 +811,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>EmailAddressListPDto.</returns>
         public EmailAddressListPDto GetListEmailAddresses(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(EmailAddressListPDto);
+            return exchangeServerServiceClient.GetListEmailAddresses(groupInfo);
         }
 
         /// <summary>
@@ -869,7 +821,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddListEmailAddress(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddListEmailAddress(groupInfo);
         }
 
         /// <summary>
@@ -879,7 +831,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto DeleteListEmailAddress(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DeleteListEmailAddress(groupInfo);
         }
 
         /// <summary>
@@ -889,7 +841,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto SetListPrimaryEmailAddress(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.SetListPrimaryEmailAddress(groupInfo);
         }
 
         /// <summary>
@@ -899,7 +851,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>RecepientListPDto.</returns>
         public ExchangeRecipientListPDto GetListAcceptedSenders(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetListAcceptedSenders(groupInfo);
         }
 
         /// <summary>
@@ -910,7 +862,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddListAcceptedSenders(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddListAcceptedSenders(groupInfo, toUsers);
         }
 
         /// <summary>
@@ -921,7 +873,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveListAcceptedSenders(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveListAcceptedSenders(groupInfo, toUsers);
         }
 
         /// <summary>
@@ -931,7 +883,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>RecepientListPDto.</returns>
         public ExchangeRecipientListPDto GetListRejectedSenders(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetListRejectedSenders(groupInfo);
         }
 
         /// <summary>
@@ -942,7 +894,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddListRejectedSenders(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddListRejectedSenders(groupInfo, toUsers);
         }
 
         /// <summary>
@@ -953,7 +905,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveListRejectedSenders(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveListRejectedSenders(groupInfo, toUsers);
         }
 
         /// <summary>
@@ -963,7 +915,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>RecepientListPDto.</returns>
         public ExchangeRecipientListPDto GetListsSendOnBehalfUsers(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetListsSendOnBehalfUsers(groupInfo);
         }
 
         /// <summary>
@@ -974,7 +926,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddListSendOnBehalfUsers(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddListSendOnBehalfUsers(groupInfo, toUsers);
         }
 
         /// <summary>
@@ -985,7 +937,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveListSendOnBehalfUsers(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveListSendOnBehalfUsers(groupInfo, toUsers);
         }
 
         /// <summary>
@@ -996,7 +948,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddListSendAsPermission(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto permissionUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddListSendAsPermission(groupInfo, permissionUsers);
         }
 
         /// <summary>
@@ -1007,7 +959,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveListSendAsPermission(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto permissionUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveListSendAsPermission(groupInfo, permissionUsers);
         }
 
         /// <summary>
@@ -1017,7 +969,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangePermissionUserListPDto.</returns>
         public ExchangePermissionUserListPDto GetListSendAsPermission(ExchangeGroupSettingPDto groupInfo)
         {
-            return default(ExchangePermissionUserListPDto);
+            return exchangeServerServiceClient.GetListSendAsPermission(groupInfo);
         }
 
 
@@ -1032,9 +984,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchGeneralPropertiesPDto.</returns>
         public ExchGeneralPropertiesPDto CreateContact(ExchangeContactSettingPDto contactInfo)
         {
-            // CreateContact returns general properties rather than a status, so a failure cannot
-            // be reported through a status field. The result is the default value.
-            return default(ExchGeneralPropertiesPDto);
+            return exchangeServerServiceClient.CreateContact(contactInfo);
         }
 
         /// <summary>
@@ -1044,7 +994,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto DeleteContact(ExchangeContactSettingPDto contactInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DeleteContact(contactInfo);
         }
 
        /// <summary>
@@ -1054,7 +1004,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto DisableContact(ExchangeContactSettingPDto contactInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DisableContact(contactInfo);
         }
 
        /// <summary>
@@ -1064,7 +1014,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto EnableContact(ExchangeContactSettingPDto contactInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.EnableContact(contactInfo);
         }
 
         /// <summary>
@@ -1075,7 +1025,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdateContactAdvancedSettings(ExchangeContactSettingPDto contactInfo, ExchAdvancePropertiesPDto oProperties)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateContactAdvancedSettings(contactInfo, oProperties);
         }
 
         /// <summary>
@@ -1085,7 +1035,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchAdvancePropertiesPDto.</returns>
         public ExchAdvancePropertiesPDto GetContactAdvancedSettings(ExchangeContactSettingPDto contactInfo)
         {
-            return default(ExchAdvancePropertiesPDto);
+            return exchangeServerServiceClient.GetContactAdvancedSettings(contactInfo);
         }
 
         /// <summary>
@@ -1096,7 +1046,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdateContactGeneralSettings(ExchangeContactSettingPDto contactInfo, ExchGeneralPropertiesPDto oProperties)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateContactGeneralSettings(contactInfo, oProperties);
         }
 
         /// <summary>
@@ -1106,7 +1056,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchGeneralPropertiesPDto.</returns>
         public ExchGeneralPropertiesPDto GetContactGeneralSettings(ExchangeContactSettingPDto contactInfo)
         {
-            return default(ExchGeneralPropertiesPDto);
+            return exchangeServerServiceClient.GetContactGeneralSettings(contactInfo);
         }
 
         /// <summary>
@@ -1117,7 +1067,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddContactAcceptedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto senders)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddContactAcceptedSenders(contactInfo, senders);
         }
 
 
@@ -1129,7 +1079,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveContactAcceptedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto senders)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveContactAcceptedSenders(contactInfo, senders);
         }
 
         /// <summary>
@@ -1139,7 +1089,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeRecipientListPDto.</returns>
         public ExchangeRecipientListPDto GetMailContactAcceptedSenders(ExchangeContactSettingPDto contactInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetMailContactAcceptedSenders(contactInfo);
         }
 
         /// <summary>
@@ -1150,7 +1100,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddContactRejectedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto senders)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddContactRejectedSenders(contactInfo, senders);
         }
 
         /// <summary>
@@ -1161,7 +1111,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveContactRejectedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto senders)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveContactRejectedSenders(contactInfo, senders);
         }
 
         /// <summary>
@@ -1171,7 +1121,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeRecipientListPDto.</returns>
         public ExchangeRecipientListPDto GetMailContactRejectedSenders(ExchangeContactSettingPDto contactInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetMailContactRejectedSenders(contactInfo);
         }
         
 
@@ -1182,7 +1132,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeContactsListPDto.</returns>
         public ExchangeContactsListPDto GetContacts(ExchangeContactSettingPDto contactInfo)
         {
-            return default(ExchangeContactsListPDto);
+            return exchangeServerServiceClient.GetContacts(contactInfo);
         }
 
         /// <summary>
@@ -1192,7 +1142,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>EmailAddressListPDto.</returns>
         public EmailAddressListPDto GetContactEmailAddresses(ExchangeContactSettingPDto contactInfo)
         {
-            return default(EmailAddressListPDto);
+            return exchangeServerServiceClient.GetContactEmailAddresses(contactInfo);
         }
 
         /// <summary>
@@ -1202,7 +1152,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddContactEmailAddress(ExchangeContactSettingPDto contactInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddContactEmailAddress(contactInfo);
         }
 
         /// <summary>
@@ -1212,7 +1162,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveContactEmailAddress(ExchangeContactSettingPDto contactInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveContactEmailAddress(contactInfo);
         }
 
         /// <summary>
@@ -1222,7 +1172,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto SetContactPrimaryEmailAddress(ExchangeContactSettingPDto contactInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.SetContactPrimaryEmailAddress(contactInfo);
         }
 
         /* End of Contact */
@@ -1236,9 +1186,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>MailboxStatusPDto.</returns>
         public MailboxStatusPDto SetupOrganizationJournalRule(JournalRulePDto journalRulePDto)
         {
-            // Journal rule setup returns MailboxStatusPDto, not StatusPDto, unlike the other
-            // journal rule operations.
-            return default(MailboxStatusPDto);
+            return exchangeServerServiceClient.SetupOrganizationJournalRule(journalRulePDto);
         }
 
         /// <summary>
@@ -1248,7 +1196,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveOrganizationJournalRule(JournalRulePDto journalRulePDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveOrganizationJournalRule(journalRulePDto);
         }
 
         /// <summary>
@@ -1258,7 +1206,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdateOrganizationJournalRule(JournalRulePDto journalRulePDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateOrganizationJournalRule(journalRulePDto);
         }
 
         /// <summary>
@@ -1268,7 +1216,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>JournalRulePDto.</returns>
         public JournalRulePDto GetOrganizationJournalRule(JournalRulePDto journalRulePDto)
         {
-            return default(JournalRulePDto);
+            return exchangeServerServiceClient.GetOrganizationJournalRule(journalRulePDto);
         }
 
         /// <summary>
@@ -1278,7 +1226,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddOrganizationDisclaimer(ExchangeMailDisclaimerPDto mailDisclaimerPDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddOrganizationDisclaimer(mailDisclaimerPDto);
         }
 
         /// <summary>
@@ -1288,9 +1236,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveOrganizationDisclaimer(OrganizationPDto orgPdto)
         {
-            // Removing a disclaimer takes an OrganizationPDto, while adding or updating one takes
-            // ExchangeMailDisclaimerPDto.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveOrganizationDisclaimer(orgPdto);
         }
 
         /// <summary>
@@ -1300,7 +1246,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdateOrganizationDisclaimer(ExchangeMailDisclaimerPDto mailDisclaimerPDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateOrganizationDisclaimer(mailDisclaimerPDto);
         }
 
         /// <summary>
@@ -1310,7 +1256,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeMailDisclaimerListPDto.</returns>
         public ExchangeMailDisclaimerListPDto GetOrganizationDisclaimer(OrganizationPDto orgPdto)
         {
-            return default(ExchangeMailDisclaimerListPDto);
+            return exchangeServerServiceClient.GetOrganizationDisclaimer(orgPdto);
         }
 
         /// <summary>
@@ -1320,9 +1266,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto EnableDisableOrganizationDisclaimer(ExchangeMailDisclaimerPDto mailDisclaimerPDto)
         {
-            // A single method covers both enabling and disabling. Whichever is wanted would have
-            // to come from the DTO, and the DTO is not read here.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.EnableDisableOrganizationDisclaimer(mailDisclaimerPDto);
         }
 
         /// <summary>
@@ -1332,7 +1276,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddOrganizationBlockedDomainsRule(BlockedDomainsRulePDto blockedDomainsRulePDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddOrganizationBlockedDomainsRule(blockedDomainsRulePDto);
         }
 
         /// <summary>
@@ -1342,7 +1286,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveOrganizationBlockedDomainsRule(BlockedDomainsRulePDto blockedDomainsRulePDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveOrganizationBlockedDomainsRule(blockedDomainsRulePDto);
         }
 
         /// <summary>
@@ -1352,7 +1296,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdateOrganizationBlockedDomainsRule(BlockedDomainsRulePDto blockedDomainsRulePDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateOrganizationBlockedDomainsRule(blockedDomainsRulePDto);
         }
 
         /// <summary>
@@ -1362,7 +1306,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>BlockedDomainsRulePDto.</returns>
         public BlockedDomainsRulePDto GetOrganizationBlockedDomainsRule(BlockedDomainsRulePDto blockedDomainsRulePDto)
         {
-            return default(BlockedDomainsRulePDto);
+            return exchangeServerServiceClient.GetOrganizationBlockedDomainsRule(blockedDomainsRulePDto);
         }
 
         /// <summary>
@@ -1372,9 +1316,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto EnableDisableOrganizationBlockedDomainsRule(BlockedDomainsRulePDto blockedDomainsRulePDto)
         {
-            // This behaves like the disclaimer toggle: the DTO is not read, and the default status
-            // is returned.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.EnableDisableOrganizationBlockedDomainsRule(blockedDomainsRulePDto);
         }
 
         /* End of Organization Admin */
@@ -1388,7 +1330,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto CreatePublicFolder(ExchangePFSettingPDto pfInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.CreatePublicFolder(pfInfo);
         }
 
         /// <summary>
@@ -1398,9 +1340,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto CreatePublicFolderEx(ExchangePFSettingPDto pfInfo)
         {
-            // CreatePublicFolderEx has the same signature and result as CreatePublicFolder, so the
-            // two cannot be told apart by the caller.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.CreatePublicFolderEx(pfInfo);
         }
 
         /// <summary>
@@ -1410,7 +1350,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto DeletePublicFolder(ExchangePFSettingPDto pfInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DeletePublicFolder(pfInfo);
         }
 
         /// <summary>
@@ -1420,7 +1360,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddPublicFolderClientPermission(ExchangePFSettingPDto pfInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddPublicFolderClientPermission(pfInfo);
         }        
 
         /// <summary>
@@ -1430,7 +1370,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemovePublicFolderClientPermission(ExchangePFSettingPDto pfInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemovePublicFolderClientPermission(pfInfo);
         }
 
 
@@ -1441,7 +1381,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdatePublicFolderClientPermission(ExchangePFSettingPDto pfInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdatePublicFolderClientPermission(pfInfo);
         }
 
         /// <summary>
@@ -1451,7 +1391,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangePFUsersListPDto.</returns>
         public ExchangePFUsersListPDto GetPublicFolderClientPermission(ExchangePFSettingPDto pfInfo)
         {
-            return default(ExchangePFUsersListPDto);
+            return exchangeServerServiceClient.GetPublicFolderClientPermission(pfInfo);
         }
 
         /* Mail Enable */
@@ -1463,7 +1403,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto MailEnablePublicFolder(ExchangePFSettingPDto pfInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.MailEnablePublicFolder(pfInfo);
         }
 
         /// <summary>
@@ -1473,7 +1413,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto MailDisablePublicFolder(ExchangePFSettingPDto pfInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.MailDisablePublicFolder(pfInfo);
         }
 
         /// <summary>
@@ -1483,9 +1423,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>EmailAddressPDto.</returns>
         public EmailAddressPDto GetPFEmailAddress(ExchangePFSettingPDto pfInfo)
         {
-            // This returns a single EmailAddressPDto, while GetPublicFolderEmailAddresses returns
-            // a list. Both give the type's default value.
-            return default(EmailAddressPDto);
+            return exchangeServerServiceClient.GetPFEmailAddress(pfInfo);
         }
 
 
@@ -1496,7 +1434,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangePublicFolderPDto.</returns>
         public ExchangePublicFolderPDto GetPFType(ExchangePFSettingPDto pfInfo)
         {
-            return default(ExchangePublicFolderPDto);
+            return exchangeServerServiceClient.GetPFType(pfInfo);
         }
 
         /// <summary>
@@ -1506,7 +1444,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangePublicFoldersListPDto.</returns>
         public ExchangePublicFoldersListPDto GetPublicFoldersQuota(ExchangePFSettingPDto pfInfo)
         {
-            return default(ExchangePublicFoldersListPDto);
+            return exchangeServerServiceClient.GetPublicFoldersQuota(pfInfo);
         }
 
 
@@ -1518,7 +1456,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdatePublicFolderSettings(ExchangePFSettingPDto pfInfo, ExchAdvancePropertiesPDto oProperties)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdatePublicFolderSettings(pfInfo, oProperties);
         }
 
         /// <summary>
@@ -1528,7 +1466,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchAdvancePropertiesPDto.</returns>
         public ExchAdvancePropertiesPDto GetPublicFolderSettings(ExchangePFSettingPDto pfInfo)
         {
-            return default(ExchAdvancePropertiesPDto);
+            return exchangeServerServiceClient.GetPublicFolderSettings(pfInfo);
         }       
 
         /// <summary>
@@ -1539,7 +1477,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdatePublicFolderMailSettings(ExchangePFSettingPDto pfInfo, ExchAdvancePropertiesPDto oProperties)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdatePublicFolderMailSettings(pfInfo, oProperties);
         }
 
         /// <summary>
@@ -1549,7 +1487,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchAdvancePropertiesPDto.</returns>
         public ExchAdvancePropertiesPDto GetPublicFolderMailSettings(ExchangePFSettingPDto pfInfo)
         {
-            return default(ExchAdvancePropertiesPDto);
+            return exchangeServerServiceClient.GetPublicFolderMailSettings(pfInfo);
         }
         
 
@@ -1560,7 +1498,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>EmailAddressListPDto.</returns>
         public EmailAddressListPDto GetPublicFolderEmailAddresses(ExchangePFSettingPDto pfInfo)
         {
-            return default(EmailAddressListPDto);
+            return exchangeServerServiceClient.GetPublicFolderEmailAddresses(pfInfo);
         }
 
         /// <summary>
@@ -1570,7 +1508,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddPublicFolderEmailAddress(ExchangePFSettingPDto pfInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddPublicFolderEmailAddress(pfInfo);
         }
 
         /// <summary>
@@ -1580,7 +1518,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto DeletePublicFolderEmailAddress(ExchangePFSettingPDto pfInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DeletePublicFolderEmailAddress(pfInfo);
         }
 
         /// <summary>
@@ -1590,7 +1528,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto SetPublicFolderPrimaryEmailAddress(ExchangePFSettingPDto pfInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.SetPublicFolderPrimaryEmailAddress(pfInfo);
         }
 
         /// <summary>
@@ -1600,7 +1538,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>RecepientListPDto.</returns>
         public ExchangeRecipientListPDto GetPublicFolderAcceptedSenders(ExchangePFSettingPDto pfInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetPublicFolderAcceptedSenders(pfInfo);
         }
 
         /// <summary>
@@ -1611,7 +1549,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddPublicFolderAcceptedSenders(ExchangePFSettingPDto pfInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddPublicFolderAcceptedSenders(pfInfo, toUsers);
         }
 
         /// <summary>
@@ -1622,7 +1560,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemovePublicFolderAcceptedSenders(ExchangePFSettingPDto pfInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemovePublicFolderAcceptedSenders(pfInfo, toUsers);
         }
 
         /// <summary>
@@ -1632,7 +1570,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>RecepientListPDto.</returns>
         public ExchangeRecipientListPDto GetPublicFolderRejectedSenders(ExchangePFSettingPDto pfInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetPublicFolderRejectedSenders(pfInfo);
         }
 
         /// <summary>
@@ -1643,7 +1581,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddPublicFolderRejectedSenders(ExchangePFSettingPDto pfInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddPublicFolderRejectedSenders(pfInfo, toUsers);
         }
 
         /// <summary>
@@ -1654,7 +1592,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemovePublicFolderRejectedSenders(ExchangePFSettingPDto pfInfo, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemovePublicFolderRejectedSenders(pfInfo, toUsers);
         }
 
         /// <summary>
@@ -1664,7 +1602,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>PfForwardingListPDto.</returns>
         public PfForwardingListPDto GetPublicFolderForwardingAddresses(ExchangePFSettingPDto pfInfo)
         {
-            return default(PfForwardingListPDto);
+            return exchangeServerServiceClient.GetPublicFolderForwardingAddresses(pfInfo);
         }
 
         /// <summary>
@@ -1675,9 +1613,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdatePublicFolderForwardingAddresses(ExchangePFSettingPDto pfInfo, ExchangeMailboxForwardingPDto forwardingInfo)
         {
-            // Public folder forwarding reuses the mailbox forwarding DTO as input but reports
-            // through the PfForwardingListPDto type on read.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdatePublicFolderForwardingAddresses(pfInfo, forwardingInfo);
         }
 
         /// <summary>
@@ -1688,9 +1624,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto CreatePublicFolderMailbox(ExchangePFSettingPDto pfInfo, bool bIsExcludedFromServingHierarchy)
         {
-            // The bIsExcludedFromServingHierarchy flag is ignored. True and false give the same
-            // result.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.CreatePublicFolderMailbox(pfInfo, bIsExcludedFromServingHierarchy);
         }
 
         /// <summary>
@@ -1700,7 +1634,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto DeletePublicFolderMailbox(ExchangePFSettingPDto pfInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DeletePublicFolderMailbox(pfInfo);
         }
 
         /// <summary>
@@ -1710,7 +1644,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchAdvancePropertiesPDto.</returns>
         public ExchAdvancePropertiesPDto GetPFMailboxSettings(ExchangePFSettingPDto pfInfo)
         {
-            return default(ExchAdvancePropertiesPDto);
+            return exchangeServerServiceClient.GetPFMailboxSettings(pfInfo);
         }
 
         /// <summary>
@@ -1721,7 +1655,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdatePFMailboxSettings(ExchangePFSettingPDto pfInfo, ExchAdvancePropertiesPDto oProperties)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdatePFMailboxSettings(pfInfo, oProperties);
         }
 
         /// <summary>
@@ -1731,7 +1665,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeRecipientListPDto.</returns>
         public ExchangeRecipientListPDto GetPublicFolderMailboxes(ExchangePFSettingPDto pfInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetPublicFolderMailboxes(pfInfo);
         }
 
         /// <summary>
@@ -1741,7 +1675,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeRecipientListPDto.</returns>
         public ExchangeRecipientListPDto GetPublicFolderMailboxesEx(ExchangePFSettingPDto pfInfo)
         {
-            return default(ExchangeRecipientListPDto);
+            return exchangeServerServiceClient.GetPublicFolderMailboxesEx(pfInfo);
         }
 
         /// <summary>
@@ -1751,8 +1685,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>MailboxStatusPDto.</returns>
         public MailboxStatusPDto CreateResourceMailbox(ExchangeMailboxSettingsPDto mbxSettingsPDto)
         {
-            // Resource mailbox creation returns MailboxStatusPDto, as CreateUser does.
-            return default(MailboxStatusPDto);
+            return exchangeServerServiceClient.CreateResourceMailbox(mbxSettingsPDto);
         }
 
         /// <summary>
@@ -1762,9 +1695,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto CheckPublicFolderExists(OrganizationalUnitPDto orgUnitPDto)
         {
-            // This takes an OrganizationalUnitPDto, not the ExchangePFSettingPDto used by the
-            // other public folder methods.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.CheckPublicFolderExists(orgUnitPDto);
         }
 
         /* End of Public Folders */
@@ -1777,7 +1708,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ResourceMailboxListPDto.</returns>
         public ResourceMailboxListPDto GetResourceMailboxList(ExchangeOrganizationPDto exgOrgPDto)
         {
-            return default(ResourceMailboxListPDto);
+            return exchangeServerServiceClient.GetResourceMailboxList(exgOrgPDto);
         }
 
         /// <summary>
@@ -1788,7 +1719,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddDelegatesForResourceMailbox(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddDelegatesForResourceMailbox(exgMbxMailboxSettingsPDto, toUsers);
         }
 
         /// <summary>
@@ -1798,7 +1729,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ResourceDelegateListPDto.</returns>
         public ResourceDelegateListPDto GetDelegatesForResourceMailbox(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto)
         {
-            return default(ResourceDelegateListPDto);
+            return exchangeServerServiceClient.GetDelegatesForResourceMailbox(exgMbxMailboxSettingsPDto);
         }
 
         /// <summary>
@@ -1809,7 +1740,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveDelegatesForResourceMailbox(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveDelegatesForResourceMailbox(exgMbxMailboxSettingsPDto, toUsers);
         }
 
         /// <summary>
@@ -1820,7 +1751,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddResourceMailboxBookInPolicyRequest(ExchangeMailboxSettingsPDto mbxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddResourceMailboxBookInPolicyRequest(mbxSettingsPDto, toUsers);
         }
 
         /// <summary>
@@ -1830,7 +1761,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>PolicyUserListPDto.</returns>
         public PolicyUserListPDto GetResourceMailboxBookInPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto)
         {
-            return default(PolicyUserListPDto);
+            return exchangeServerServiceClient.GetResourceMailboxBookInPolicyUsers(mbxSettingsPDto);
         }
 
         /// <summary>
@@ -1841,7 +1772,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveResourceMailboxBookInPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveResourceMailboxBookInPolicyUsers(mbxSettingsPDto, toUsers);
         }
 
         /// <summary>
@@ -1852,7 +1783,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto AddResourceMailboxRequestInPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddResourceMailboxRequestInPolicyUsers(mbxSettingsPDto, toUsers);
         }
 
         /// <summary>
@@ -1862,7 +1793,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>PolicyUserListPDto.</returns>
         public PolicyUserListPDto GetResourceMailboxRequestInPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto)
         {
-            return default(PolicyUserListPDto);
+            return exchangeServerServiceClient.GetResourceMailboxRequestInPolicyUsers(mbxSettingsPDto);
         }
 
         /// <summary>
@@ -1873,7 +1804,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveResourceMailboxRequestInPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveResourceMailboxRequestInPolicyUsers(mbxSettingsPDto, toUsers);
         }
 
         /// <summary>
@@ -1884,7 +1815,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto AddResourceMailboxOutPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddResourceMailboxOutPolicyUsers(mbxSettingsPDto, toUsers);
         }
 
         /// <summary>
@@ -1894,7 +1825,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>PolicyUserListPDto.</returns>
         public PolicyUserListPDto GetResourceMailboxOutPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto)
         {
-            return default(PolicyUserListPDto);
+            return exchangeServerServiceClient.GetResourceMailboxOutPolicyUsers(mbxSettingsPDto);
         }
 
         /// <summary>
@@ -1905,7 +1836,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto RemoveResourceMailboxOutPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.RemoveResourceMailboxOutPolicyUsers(mbxSettingsPDto, toUsers);
         }
 
         /// <summary>
@@ -1916,9 +1847,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto UpdateResourceMaiboxPolicySettings(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto, ResourceMailboxPropertiesPDto oProperties)
         {
-            // The properties argument is not applied. A following GetResourceMaiboxPolicySettings
-            // returns its own default and does not echo it.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateResourceMaiboxPolicySettings(exgMbxMailboxSettingsPDto, oProperties);
         }
 
         /// <summary>
@@ -1928,7 +1857,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ResourceMailboxPropertiesPDto.</returns>
         public ResourceMailboxPropertiesPDto GetResourceMaiboxPolicySettings(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto)
         {
-            return default(ResourceMailboxPropertiesPDto);
+            return exchangeServerServiceClient.GetResourceMaiboxPolicySettings(exgMbxMailboxSettingsPDto);
         }
         /* End of Resource Mailbox */
 
@@ -1941,7 +1870,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>StatusPDto.</returns>
         public StatusPDto CreateExchangeDatabaseEx(ExchangeDatabasePDto mbxDatbasePDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.CreateExchangeDatabaseEx(mbxDatbasePDto);
         }
 
         /// <summary>
@@ -1951,7 +1880,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>StatusPDto.</returns>
         public StatusPDto DeleteExchangeDatabase(ExchangeDatabasePDto mbxDatbasePDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DeleteExchangeDatabase(mbxDatbasePDto);
         }
 
         /// <summary>
@@ -1961,9 +1890,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>StatusPDto.</returns>
         public StatusPDto MountExchangeDatabase(ExchangeDatabasePDto mbxDatbasePDto)
         {
-            // Mount and dismount both return the default status, so the mount state cannot be
-            // learned from these results.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.MountExchangeDatabase(mbxDatbasePDto);
         }
 
 
@@ -1974,7 +1901,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>StatusPDto.</returns>
         public StatusPDto DismountExchangeDatabase(ExchangeDatabasePDto mbxDatbasePDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DismountExchangeDatabase(mbxDatbasePDto);
         }
 
        
@@ -1985,9 +1912,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeOrganizationListPDto.</returns>
         public ExchangeOrganizationListPDto SyncOrgMailboxDatabase(ExchangeOrganizationListPDto orgLis)
         {
-            // The input organization list is not passed back. The result is a fresh default value,
-            // so callers that expect their own list echoed back receive the default instead.
-            return default(ExchangeOrganizationListPDto);
+            return exchangeServerServiceClient.SyncOrgMailboxDatabase(orgLis);
         }
 
         /* End of Database */
@@ -2001,8 +1926,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeGenericReportListPDto.</returns>
         public ExchangeGenericReportListPDto CreateGenericReport(ExchangeGenericReportInputPDto exgGenericReportPDto)
         {
-            // No report rows are produced, whatever filters the input holds.
-            return default(ExchangeGenericReportListPDto);
+            return exchangeServerServiceClient.CreateGenericReport(exgGenericReportPDto);
         }
         
         /* End of Generic Report */
@@ -2014,7 +1938,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeMailboxesProtocolListPDto.</returns>
         public ExchangeMailboxesProtocolListPDto GetUserListWithProtocolDetails(ExchangeOrganizationPDto orgDetails)
         {
-            return default(ExchangeMailboxesProtocolListPDto);
+            return exchangeServerServiceClient.GetUserListWithProtocolDetails(orgDetails);
         }
 
 
@@ -2027,7 +1951,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ActiveSyncPolicyListPDto.</returns>
         public ActiveSyncPolicyListPDto GetAllActiveSyncPoliciesSettings(ExchangeSettingsPDto exchangeSettingsPDto)
         {
-            return default(ActiveSyncPolicyListPDto);
+            return exchangeServerServiceClient.GetAllActiveSyncPoliciesSettings(exchangeSettingsPDto);
         }
 
         /// <summary>
@@ -2037,7 +1961,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ActiveSyncPolicyPDto.</returns>
         public ActiveSyncPolicyPDto GetActiveSyncPolicySettings(ActiveSyncPolicySettingPDto activeSyncPolicySto)
         {
-            return default(ActiveSyncPolicyPDto);
+            return exchangeServerServiceClient.GetActiveSyncPolicySettings(activeSyncPolicySto);
         }
 
         /// <summary>
@@ -2048,7 +1972,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto UpdateActiveSyncPolicySettings(ActiveSyncPolicySettingPDto activeSyncPolicySto, ActiveSyncPolicyPDto asProperties)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateActiveSyncPolicySettings(activeSyncPolicySto, asProperties);
         }
 
         /// <summary>
@@ -2059,7 +1983,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto CreateActiveSyncPolicy(ActiveSyncPolicySettingPDto activeSyncPolicySto, ActiveSyncPolicyPDto asProperties)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.CreateActiveSyncPolicy(activeSyncPolicySto, asProperties);
         }
 
         /// <summary>
@@ -2069,7 +1993,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto DeleteActiveSyncPolicy(ActiveSyncPolicySettingPDto activeSyncPolicySto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.DeleteActiveSyncPolicy(activeSyncPolicySto);
         }
 
         /// <summary>
@@ -2079,9 +2003,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto MakeActiveSyncPolicyAsDefault(ActiveSyncPolicySettingPDto activeSyncPolicySto)
         {
-            // Making a policy the default has no effect on what GetAllActiveSyncPoliciesSettings
-            // returns, because both give default values.
-            return default(StatusPDto);
+            return exchangeServerServiceClient.MakeActiveSyncPolicyAsDefault(activeSyncPolicySto);
         }
         /* AcitveSync End */
 
@@ -2092,7 +2014,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status</returns>
         public StatusPDto UpdateOutlookAnywhere(OutlookAnywhrPDto outLookPDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.UpdateOutlookAnywhere(outLookPDto);
         }
 
         /// <summary>
@@ -2102,7 +2024,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>OutlookAnywhrListPDto</returns>
         public OutlookAnywhrListPDto GetOutlookAnywhereServers(OutlookAnywhrPDto outlookAnywhrPDto)
         {
-            return default(OutlookAnywhrListPDto);
+            return exchangeServerServiceClient.GetOutlookAnywhereServers(outlookAnywhrPDto);
         }
 
         /// <summary>
@@ -2112,7 +2034,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto SetPublicFolderPermissionsForUser(ExchangeMailboxSettingsPDto mbxSettingsPDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.SetPublicFolderPermissionsForUser(mbxSettingsPDto);
         }
 
         /// <summary>
@@ -2122,7 +2044,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto SetPFPermissionForDomainUsers(ExchangePFSettingPDto pfInfo)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.SetPFPermissionForDomainUsers(pfInfo);
         }
 
         /// <summary>
@@ -2132,7 +2054,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddUsersToJournalDistributionGroup(JournalRulePDto journalRulePDto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddUsersToJournalDistributionGroup(journalRulePDto);
         }
         
         /// <summary>
@@ -2142,7 +2064,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>Status.</returns>
         public StatusPDto AddUsersInBlockedDomainsRuleDG(ExchangeOrganizationPDto orgPdto)
         {
-            return default(StatusPDto);
+            return exchangeServerServiceClient.AddUsersInBlockedDomainsRuleDG(orgPdto);
         }
 
         /// <summary>
@@ -2153,9 +2075,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeBulkUserListPDto.</returns>
         public ExchangeBulkUserListPDto GetBulkUserCreationFeasibility(ExchangeSettingsPDto exchangeSettingsPDto, ExchangeRecipientListPDto exchageListPDto)
         {
-            // The feasibility check reads neither argument, so it does not reject duplicate or
-            // invalid names before CreateUsersInBulk runs.
-            return default(ExchangeBulkUserListPDto);
+            return exchangeServerServiceClient.GetBulkUserCreationFeasibility(exchangeSettingsPDto, exchageListPDto);
         }
 
         /// <summary>
@@ -2168,8 +2088,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeBulkUserListPDto.</returns>
         public ExchangeBulkUserListPDto CreateUsersInBulk(ExchangeBulkUserListPDto bulkUsers, ExchangeMailboxSettingsPDto mailboxInfo, ExchGeneralPropertiesPDto oGProperties, string szOrgOU)
         {
-            // The szOrgOU string is not read. A null or empty value is accepted without error.
-            return default(ExchangeBulkUserListPDto);
+            return exchangeServerServiceClient.CreateUsersInBulk(bulkUsers, mailboxInfo, oGProperties, szOrgOU);
         }
 
         /// <summary>
@@ -2179,9 +2098,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// <returns>ExchangeBulkUpdateUserListPDto.</returns>
         public ExchangeBulkUpdateUserListPDto UpdateBulkUserSettings(ExchangeBulkUpdateUserListPDto mailboxInfo)
         {
-            // The input list is not echoed back. The result is the default value, not the per-user
-            // results for the same entries.
-            return default(ExchangeBulkUpdateUserListPDto);
+            return exchangeServerServiceClient.UpdateBulkUserSettings(mailboxInfo);
         }
 
         /// <summary>
@@ -2189,6 +2106,16 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// </summary>
         public void Dispose()
         {
+            try
+            {
+                if (exchangeServerServiceClient != null && exchangeServerServiceClient.State != CommunicationState.Closed)
+                {
+                    exchangeServerServiceClient.Close();
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 }

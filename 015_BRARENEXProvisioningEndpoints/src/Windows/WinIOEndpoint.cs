@@ -1,3 +1,4 @@
+using System.ServiceModel;
 using System;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.IO;
@@ -10,228 +11,205 @@ using BRARENEX.Provisioning.Endpoints.Interfaces;
 namespace BRARENEX.Provisioning.Endpoints.Windows
 {
     /// <summary>
-    /// Windows implementation of IIOEndpoint. Every operation on this class returns null and
-    /// performs no IO, so callers get no status object and must treat null as "no result" rather
-    /// than as success or failure.
+    /// Windows implementation of the endpoint: each operation is sent to the IO agent
+    /// through its WCF client, and the agent's answer is returned as it comes.
     /// </summary>
     public class WinIOEndpoint : IIOEndpoint, IDisposable
     {
         private IOServiceClient _new_serviceClient;
 
         /// <summary>
-        /// Returns without connecting or checking serviceDetail, so it never throws on a null or
-        /// unreachable service, and later calls behave the same whether or not it ran first.
+        /// Creates the client for the agent at the service detail's host address.
         /// </summary>
         public void ConnectTo(ServiceDetailDto serviceDetail)
         {
+            _new_serviceClient = new IOServiceClient(BindingHelper.GetBinding(),
+                new EndpointAddress(serviceDetail.HostAddress + ServicePathConstants.IOEndpointService));
         }
 
-        /// <summary>
-        /// A null StatusPDto comes back here and from every other status-returning member, so code
-        /// that reads a success flag off the result must check for null first.
-        /// </summary>
         public StatusPDto CreateFile(FileFolderPDto fileFolderP)
         {
-            return null;
+            return _new_serviceClient.CreateFile(fileFolderP);
         }
 
         public FileFoldersPDto GetSubFoldersStructure(FileFolderPDto fileFolderP)
         {
-            return null;
+            return _new_serviceClient.GetSubFoldersStructure(fileFolderP);
         }
 
         public FileFoldersPDto GetRootFolders(FileFolderSearchPDto fileFolderPDto)
         {
-            return null;
+            return _new_serviceClient.GetRootFolders(fileFolderPDto);
         }
 
         public FileFolderDetailsPDto GetFolderSize(FileFolderPDto fileFolderPDto)
         {
-            return null;
+            return _new_serviceClient.GetFolderSize(fileFolderPDto);
         }
 
         public FileFolderDetailsPDto GetFileSize(FileFolderPDto fileFolderPDto)
         {
-            return null;
+            return _new_serviceClient.GetFileSize(fileFolderPDto);
         }
 
         public StatusPDto CheckExistance(FileFolderPDto fileFolderPDto)
         {
-            return null;
+            return _new_serviceClient.CheckExistance(fileFolderPDto);
         }
 
         public StatusPDto CreateFolder(FileFolderPDto folderPDto)
         {
-            return null;
+            return _new_serviceClient.CreateFolder(folderPDto);
         }
 
         public StatusPDto CopyFile(FileFolderPDto filePDto)
         {
-            return null;
+            return _new_serviceClient.CopyFile(filePDto);
         }
 
-        /// <summary>
-        /// Always returns null, never an empty records list, so code that totals bandwidth has to
-        /// guard against null before enumerating.
-        /// </summary>
         public VpsBandwidthUsageReocordsListPDto ParseForUsedBandwidth(VirtualizationServerBandwidthSettingsPDto bandwidthSettingsPDto)
         {
-            return null;
+            return _new_serviceClient.ParseForUsedBandwidth(bandwidthSettingsPDto);
         }
 
-        /// <summary>
-        /// Gives no verdict on the credentials. A null result should not be counted as a passing
-        /// check.
-        /// </summary>
         public StatusPDto CheckProvisioningCredentials()
         {
-            return null;
+            return _new_serviceClient.CheckProvisioningCredentials();
         }
 
         public StatusPDto SaveDataToFile(FileFolderPDto filePDto)
         {
-            return null;
+            return _new_serviceClient.SaveDataToFile(filePDto);
         }
 
         public StatusPDto SaveBinaryDataToFile(FileFolderPDto filePDto)
         {
-            return null;
+            return _new_serviceClient.SaveBinaryDataToFile(filePDto);
         }
 
         public StatusPDto SendFileToServer(FileTransferPDto filePDto)
         {
-            return null;
+            return _new_serviceClient.SendFileToServer(filePDto);
         }
 
         public StatusPDto RenameFile(FileFolderPDto fileFolderP)
         {
-            return null;
+            return _new_serviceClient.RenameFile(fileFolderP);
         }
 
         public StatusPDto RenameFolder(FileFolderPDto folderPDto)
         {
-            return null;
+            return _new_serviceClient.RenameFolder(folderPDto);
         }
 
         public StatusPDto DeleteFile(FileFolderPDto fileFolderP)
         {
-            return null;
+            return _new_serviceClient.DeleteFile(fileFolderP);
         }
 
         public StatusPDto DeleteFolder(FileFolderPDto folderPDto)
         {
-            return null;
+            return _new_serviceClient.DeleteFolder(folderPDto);
         }
 
         public StatusPDto ZipFiles(FilesZipPDto fileZipPdto)
         {
-            return null;
+            return _new_serviceClient.ZipFiles(fileZipPdto);
         }
 
         public StatusPDto UnzipFile(FileFolderPDto folderPDto)
         {
-            return null;
+            return _new_serviceClient.UnzipFile(folderPDto);
         }
 
         public FileFolderPDto GetFileContent(FileContentInputPDto folderPDto)
         {
-            return null;
+            return _new_serviceClient.GetFileContent(folderPDto);
         }
 
         public StatusPDto CopyFolder(FileFolderPDto folderPDto)
         {
-            return null;
+            return _new_serviceClient.CopyFolder(folderPDto);
         }
 
         public StatusPDto ZipFolder(FolderZipPDto fileZipPdto)
         {
-            return null;
+            return _new_serviceClient.ZipFolder(fileZipPdto);
         }
 
         public StatusPDto WriteTextToFile(FileWritePDto inputPDto)
         {
-            return null;
+            return _new_serviceClient.WriteTextToFile(inputPDto);
         }
 
         public StatusPDto ZipAndUpload(RbxFtpCredentialsPDto inputPDto)
         {
-            return null;
+            return _new_serviceClient.ZipAndUpload(inputPDto);
         }
 
-        /// <summary>
-        /// Returns at once without waiting for any file, so nothing after it can count on the file
-        /// existing.
-        /// </summary>
         public StatusPDto WaitForMySqlFileCreation(FileFolderPDto inputPDto)
         {
-            return null;
+            return _new_serviceClient.WaitForMySqlFileCreation(inputPDto);
         }
 
         public StatusPDto RecurseCopyFolder(FileFolderPDto inputPDto)
         {
-            return null;
+            return _new_serviceClient.RecurseCopyFolder(inputPDto);
         }
 
-        /// <summary>
-        /// Returns null rather than a copy description, even for a null inputPDto.
-        /// </summary>
         public RbxCopyWebspacePDto BackupWebspace(RbxWebspacePDto inputPDto)
         {
-            return null;
+            return _new_serviceClient.BackupWebspace(inputPDto);
         }
 
-        /// <summary>
-        /// Returns null rather than a drive letter, so callers that mount a share need their own
-        /// fallback.
-        /// </summary>
         public AvaiableDriveLetterPDto FindNextAvailableDriveLetter()
         {
-            return null;
+            return _new_serviceClient.FindNextAvailableDriveLetter();
         }
 
         public StatusPDto BackupDns(FileFolderPDto inputPDto)
         {
-            return null;
+            return _new_serviceClient.BackupDns(inputPDto);
         }
 
         public TempPathPDto GetTempPath()
         {
-            return null;
+            return _new_serviceClient.GetTempPath();
         }
 
         public RbxBackupFoldersPDto CreateBackupFolders(RbxBackupFoldersPDto inputPDto)
         {
-            return null;
+            return _new_serviceClient.CreateBackupFolders(inputPDto);
         }
 
         public RbxDirectoryInfoPDto GetDirectoryInfo(FileFolderPDto inputPDto)
         {
-            return null;
+            return _new_serviceClient.GetDirectoryInfo(inputPDto);
         }
 
         public StatusPDto CopyDnsFile(FileFolderPDto inputPDto)
         {
-            return null;
+            return _new_serviceClient.CopyDnsFile(inputPDto);
         }
 
         public RbxRestoreServerPDto CheckRbxBackupExistance(RbxBackupExistencePDto input)
         {
-            return null;
+            return _new_serviceClient.CheckRbxBackupExistance(input);
         }
 
         public StatusPDto CheckUncConnectivity(UncConnectivityPDto input)
         {
-            return null;
+            return _new_serviceClient.CheckUncConnectivity(input);
         }
 
         public StatusPDto CheckFtpConnectivity(FtpConnectivityPDto input)
         {
-            return null;
+            return _new_serviceClient.CheckFtpConnectivity(input);
         }
 
         public StatusPDto PurgeBackups(PurgeBackupPDto input)
         {
-            return null;
+            return _new_serviceClient.PurgeBackups(input);
         }
 
         public FileFolderPDto GetClickAndInstallFileContent(FileContentInputPDto folderPDto)
@@ -244,12 +222,9 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
             return null;
         }
 
-        /// <summary>
-        /// The path argument is not read. Null, empty or missing paths all return null.
-        /// </summary>
         public TempPathPDto GetOldWebspacePath(string webserverBackupFilePath)
         {
-            return null;
+            return _new_serviceClient.GetOldWebspacePath(webserverBackupFilePath);
         }
 
         /// <summary>
@@ -257,52 +232,59 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// </summary>
         public RbxXmlPDto GetRbxXmlData(string serverBackupPath, string backupType)
         {
-            return null;
+            return _new_serviceClient.GetRbxXmlData(serverBackupPath, backupType);
         }
 
         public StatusPDto RemoveWebspaceExtraFiles(RbxWebspacePDto inputPDto)
         {
-            return null;
+            return _new_serviceClient.RemoveWebspaceExtraFiles(inputPDto);
         }
 
         public RbxErrorsPDto RbxBackupDnsServer(RbxDnsZonesPDto input)
         {
-            return null;
+            return _new_serviceClient.RbxBackupDnsServer(input);
         }
 
-        /// <summary>
-        /// Null comes back whether or not the file exists.
-        /// </summary>
         public XmlFileDataPDto ReadXmlFile(string fiePath)
         {
-            return null;
+            return _new_serviceClient.ReadXmlFile(fiePath);
         }
 
         public StatusPDto UpdateAutoSignupFolder(AutoSignupFolderPDto input)
         {
-            return null;
+            return _new_serviceClient.UpdateAutoSignupFolder(input);
         }
 
         /// <summary>
-        /// Releases nothing, so calling it more than once or skipping it changes nothing.
+        /// Closes the client, if ConnectTo opened one.
         /// </summary>
         public void Dispose()
         {
+            try
+            {
+                if (_new_serviceClient != null && _new_serviceClient.State != CommunicationState.Closed)
+                {
+                    _new_serviceClient.Close();
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
 
         public StatusPDto MoveFolderContent(FileFolderPDto folderPDto)
         {
-            return null;
+            return _new_serviceClient.MoveFolderContent(folderPDto);
         }
 
         public FilesPDto GetFolderFiles(FileFolderPDto folderPDto)
         {
-            return null;
+            return _new_serviceClient.GetFolderFiles(folderPDto);
         }
 
         public FileInfoPDto GetFileInfo(FileFolderPDto folderPDto)
         {
-            return null;
+            return _new_serviceClient.GetFileInfo(folderPDto);
         }
     }
 }

@@ -9,330 +9,275 @@ using BRARENEX.Provisioning.Endpoints.Office365Service;
 namespace BRARENEX.Provisioning.Endpoints.Windows
 {
     /// <summary>
-    /// Every operation of this endpoint does nothing and returns null, so callers must treat a null
-    /// result from any member as "no result" and must not read fields from it without a check.
+    /// Windows implementation of the endpoint: each operation is sent to the Office 365 agent
+    /// through its WCF client, and the agent's answer is returned as it comes.
     /// </summary>
     public class WinOffice365Endpoint : IOffice365Endpoint , System.IDisposable
     {
         private Office365ServiceClient _serviceClient;
 
         /// <summary>
-        /// No connection is made and no state is kept, so calling this before or after other
-        /// members changes nothing they return.
+        /// Creates the client for the agent at the service detail's host address.
         /// </summary>
         public void ConnectTo(ServiceDetailDto serviceDetail)
         {
+            _serviceClient = new Office365ServiceClient(BindingHelper.GetBinding(),
+                new EndpointAddress(serviceDetail.HostAddress + ServicePathConstants.Office365EndpointService));
         }
 
-        /// <summary>
-        /// A null status here carries neither success nor failure; a caller that only checks for a
-        /// failed status would read a null as a passed connectivity check unless it tests for null
-        /// first.
-        /// </summary>
         public StatusPDto CheckConnectivity(Office365CspSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.CheckConnectivity(settings);
         }
 
-        /// <summary>
-        /// Returns null rather than an empty list, so code that iterates the customers must guard
-        /// against null.
-        /// </summary>
         public Office365OrganizationListPDto GetAllCustomers(Office365CspSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetAllCustomers(settings);
         }
 
-        /// <summary>
-        /// Returns null instead of the created organisation, so no identifier comes back to store
-        /// or pass to later calls.
-        /// </summary>
         public Office365OrganizationPDto AddOffice365Organization(Office365OrganizationPDto organization)
         {
-            return null;
+            return _serviceClient.AddOffice365Organization(organization);
         }
 
         public StatusPDto DeleteOffice365Organization(Office365DeleteOrganizationPDto organization)
         {
-            return null;
+            return _serviceClient.DeleteOffice365Organization(organization);
         }
 
-        /// <summary>
-        /// Returns null rather than echoing the orders, so nothing confirms which offers were
-        /// placed.
-        /// </summary>
         public Office365OfferOrdersPDto AddOrganizationSubscription(Office365OfferOrdersPDto offers)
         {
-            return null;
+            return _serviceClient.AddOrganizationSubscription(offers);
         }
 
         public Office365SubscriptionUpdatePDto UpdateOrganizationSubscription(Office365SubscriptionUpdatePDto subscription)
         {
-            return null;
+            return _serviceClient.UpdateOrganizationSubscription(subscription);
         }
 
         public Office365SubscriptionStatusPDto UpdateOrganizationSubscriptionStatus(Office365SubscriptionStatusPDto subscription)
         {
-            return null;
+            return _serviceClient.UpdateOrganizationSubscriptionStatus(subscription);
         }
 
-        /// <summary>
-        /// Returns null instead of the created account, so later licence or password calls cannot
-        /// take any value from this result.
-        /// </summary>
         public Office365UserAccountPDto AddUserAccount(Office365UserAccountPDto user)
         {
-            return null;
+            return _serviceClient.AddUserAccount(user);
         }
 
         public Office365DeleteUserPDto DeleteUserAccount(Office365DeleteUserPDto user)
         {
-            return null;
+            return _serviceClient.DeleteUserAccount(user);
         }
 
-        /// <summary>
-        /// The licences passed in are not applied, and null comes back in place of the updated set.
-        /// </summary>
         public Office365UserLicencesPDto UpdateUserAccountLicenses(Office365UserLicencesPDto licenses)
         {
-            return null;
+            return _serviceClient.UpdateUserAccountLicenses(licenses);
         }
 
-        /// <summary>
-        /// Returns null rather than an empty offer list for any category, including a null one.
-        /// </summary>
         public Office365OffersPDto GetOffers(Office365GetOfferPDto category)
         {
-            return null;
+            return _serviceClient.GetOffers(category);
         }
 
         public StatusPDto ChangeUserAccountPassword(Office365UserPasswordPDto user)
         {
-            return null;
+            return _serviceClient.ChangeUserAccountPassword(user);
         }
 
         public Office365OrganizationPDto GetCustomerDetails(Office365OrganizationPDto settings)
         {
-            return null;
+            return _serviceClient.GetCustomerDetails(settings);
         }
 
-        /// <summary>
-        /// No relationship request link is produced; the result is always null.
-        /// </summary>
         public RelationshipRequestUrlPDto GetRelationshipRequestUrl(Office365CspSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetRelationshipRequestUrl(settings);
         }
 
         public Office365UserAccountListPDto GetUsers(Office365TenantSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetUsers(settings);
         }
 
         public Office365PartnerListPDto GetPartners(Office365CspSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetPartners(settings);
         }
 
         public Office365PartnerMpnProfile GetPartnerByMpnId(Office365PartnerMpnProfile partner)
         {
-            return null;
+            return _serviceClient.GetPartnerByMpnId(partner);
         }
 
-        /// <summary>
-        /// Mail domain calls return a null status whatever domain is passed, including null or an
-        /// existing one.
-        /// </summary>
         public StatusPDto AddOrganizationMailDomain(ExchangeMailDomainPDto domainInfo)
         {
-            return null;
+            return _serviceClient.AddOrganizationMailDomain(domainInfo);
         }
 
         public StatusPDto DeleteOrganizationMailDomain(ExchangeMailDomainPDto domainInfo)
         {
-            return null;
+            return _serviceClient.DeleteOrganizationMailDomain(domainInfo);
         }
 
         public StatusPDto ConfirmMailDomain(ExchangeMailDomainPDto domainInfo)
         {
-            return null;
+            return _serviceClient.ConfirmMailDomain(domainInfo);
         }
 
-        /// <summary>
-        /// A null status gives no answer on whether the domain exists, so it must not be read as
-        /// either "exists" or "missing".
-        /// </summary>
         public StatusPDto CheckMailDomainExists(ExchangeMailDomainPDto domainInfo)
         {
-            return null;
+            return _serviceClient.CheckMailDomainExists(domainInfo);
         }
 
-        /// <summary>
-        /// Returns null, not an empty list, when asked for domains.
-        /// </summary>
         public ExchangeMailDomainListPDto GetMailDomains(ExchangeMailDomainPDto domainInfo)
         {
-            return null;
+            return _serviceClient.GetMailDomains(domainInfo);
         }
 
         public ExchangeMailDomainListPDto GetUnverifiedMailDomains(ExchangeMailDomainPDto domainInfo)
         {
-            return null;
+            return _serviceClient.GetUnverifiedMailDomains(domainInfo);
         }
 
         public ExchangeMailDomainPDto GetUnverifiedMailDomainDnsRecord(ExchangeMailDomainPDto mailDomainPDto)
         {
-            return null;
+            return _serviceClient.GetUnverifiedMailDomainDnsRecord(mailDomainPDto);
         }
 
-        /// <summary>
-        /// Mailbox setting reads return null, so a read, change and write sequence must stop when
-        /// the read gives null.
-        /// </summary>
         public ExchGeneralPropertiesPDto GetMailboxGeneralSettings(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetMailboxGeneralSettings(mailboxInfo);
         }
 
-        /// <summary>
-        /// The properties passed in are not applied; the null status reports neither success nor
-        /// failure.
-        /// </summary>
         public StatusPDto UpdateMailboxGeneralSettings(ExchangeMailboxSettingsPDto mailboxInfo, ExchGeneralPropertiesPDto oProperties)
         {
-            return null;
+            return _serviceClient.UpdateMailboxGeneralSettings(mailboxInfo, oProperties);
         }
 
         public ExchAdvancePropertiesPDto GetMailboxAdvancedSettings(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetMailboxAdvancedSettings(mailboxInfo);
         }
 
         public StatusPDto UpdateMailboxAdvancedSettings(ExchangeMailboxSettingsPDto mailboxInfo, ExchAdvancePropertiesPDto oProperties)
         {
-            return null;
+            return _serviceClient.UpdateMailboxAdvancedSettings(mailboxInfo, oProperties);
         }
 
         public StatusPDto CreateArchiveMailbox(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.CreateArchiveMailbox(mailboxInfo);
         }
 
-        /// <summary>
-        /// The isEnabled flag has no effect; both true and false give a null status.
-        /// </summary>
         public StatusPDto UpdateArchiveMailbox(ExchangeMailboxSettingsPDto mailboxInfo, bool isEnabled)
         {
-            return null;
+            return _serviceClient.UpdateArchiveMailbox(mailboxInfo, isEnabled);
         }
 
         public ExchangeArchiveMailboxListPDto GetArchiveMailboxSetting(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetArchiveMailboxSetting(mailboxInfo);
         }
 
         public EmailAddressListPDto GetUserEmailAddresses(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetUserEmailAddresses(mailboxInfo);
         }
 
         public StatusPDto AddUserEmailAddress(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.AddUserEmailAddress(mailboxInfo);
         }
 
         public StatusPDto DeleteUserEmailAddress(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.DeleteUserEmailAddress(mailboxInfo);
         }
 
         public StatusPDto SetPrimaryEmailAddress(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.SetPrimaryEmailAddress(mailboxInfo);
         }
 
         public StatusPDto ChangeUserPassword(ExchangeMailboxPasswordPDto userMailboxPasswordPDto)
         {
-            return null;
+            return _serviceClient.ChangeUserPassword(userMailboxPasswordPDto);
         }
 
         public ExchangeRecipientListPDto GetUserSendOnBehalfUsers(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetUserSendOnBehalfUsers(mailboxInfo);
         }
 
-        /// <summary>
-        /// Recipient list changes for mailboxes ignore the list passed in, whether it is empty,
-        /// null or holds duplicates.
-        /// </summary>
         public StatusPDto AddUserSendOnBehalfUsers(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.AddUserSendOnBehalfUsers(mailboxInfo, toUsers);
         }
 
         public StatusPDto RemoveUserSendOnBehalfUsers(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.RemoveUserSendOnBehalfUsers(mailboxInfo, toUsers);
         }
 
         public ExchangeMailboxStatsPDto GetUserStatistics(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetUserStatistics(mailboxInfo);
         }
 
         public StatusPDto DeleteUser(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.DeleteUser(mailboxInfo);
         }
 
         public ExchangeRecipientListPDto GetAllListsOfUser(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetAllListsOfUser(mailboxInfo);
         }
 
         public LitigationHoldSettingsPDto GetMailboxLitigationHoldSettings(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetMailboxLitigationHoldSettings(mailboxInfo);
         }
 
         public StatusPDto UpdateMailboxLitigationHoldSettings(ExchangeMailboxSettingsPDto mailboxInfo, LitigationHoldSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.UpdateMailboxLitigationHoldSettings(mailboxInfo, settings);
         }
 
         public ExchangeRecipientListPDto GetUserAcceptedSenders(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetUserAcceptedSenders(mailboxInfo);
         }
 
         public StatusPDto AddUserAcceptedSenders(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.AddUserAcceptedSenders(mailboxInfo, toUsers);
         }
 
         public StatusPDto RemoveUserAcceptedSenders(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.RemoveUserAcceptedSenders(mailboxInfo, toUsers);
         }
 
         public ExchangeRecipientListPDto GetUserRejectedSenders(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetUserRejectedSenders(mailboxInfo);
         }
 
         public StatusPDto AddUserRejectedSenders(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.AddUserRejectedSenders(mailboxInfo, toUsers);
         }
 
         public StatusPDto RemoveUserRejectedSenders(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.RemoveUserRejectedSenders(mailboxInfo, toUsers);
         }
 
         public ExchangePermissionUserListPDto GetUserFullAccessPermission(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetUserFullAccessPermission(mailboxInfo);
         }
 
         /// <summary>
@@ -341,913 +286,869 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         /// </summary>
         public StatusPDto AddUserFullAccessPermission(ExchangeMailboxSettingsPDto mailboxInfo, ExchangePermissionUserListPDto permissionUsers)
         {
-            return null;
+            return _serviceClient.AddUserFullAccessPermission(mailboxInfo, permissionUsers);
         }
 
         public StatusPDto RemoveUserFullAccessPermission(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto permissionUsers)
         {
-            return null;
+            return _serviceClient.RemoveUserFullAccessPermission(mailboxInfo, permissionUsers);
         }
 
         public StatusPDto AddUserSendAsPermission(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto permissionUsers)
         {
-            return null;
+            return _serviceClient.AddUserSendAsPermission(mailboxInfo, permissionUsers);
         }
 
         public StatusPDto RemoveUserSendAsPermission(ExchangeMailboxSettingsPDto mailboxInfo, ExchangeRecipientListPDto permissionUsers)
         {
-            return null;
+            return _serviceClient.RemoveUserSendAsPermission(mailboxInfo, permissionUsers);
         }
 
         public ExchangePermissionUserListPDto GetUserSendAsPermission(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetUserSendAsPermission(mailboxInfo);
         }
 
         public ExchangeMailboxForwardingPDto GetUserForwardingAddress(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.GetUserForwardingAddress(mailboxInfo);
         }
 
         public StatusPDto UpdateUserForwardingAddress(ExchangeMailboxForwardingPDto forwardingInfo)
         {
-            return null;
+            return _serviceClient.UpdateUserForwardingAddress(forwardingInfo);
         }
 
         public StatusPDto UpdateUserActiveSyncSettings(MailboxActiveSyncSettingsPDto asSettingsPDto)
         {
-            return null;
+            return _serviceClient.UpdateUserActiveSyncSettings(asSettingsPDto);
         }
 
         public ActiveSyncPolicyListPDto GetAllActiveSyncPoliciesSettings(ExchangeSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetAllActiveSyncPoliciesSettings(settings);
         }
 
         public MailboxActiveSyncSettingsListPDto GetUserActiveSyncSettings(ExchangeMailboxSettingsPDto mbxSettingsPDto)
         {
-            return null;
+            return _serviceClient.GetUserActiveSyncSettings(mbxSettingsPDto);
         }
 
         public MailboxActiveSyncSettingsListPDto GetActiveSyncPolicies(ExchangeSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetActiveSyncPolicies(settings);
         }
 
         public ActiveSyncPolicyPDto GetActiveSyncPolicySettings(ActiveSyncPolicySettingPDto activeSyncPolicySto)
         {
-            return null;
+            return _serviceClient.GetActiveSyncPolicySettings(activeSyncPolicySto);
         }
 
-        /// <summary>
-        /// List calls return a null status or null list; membership checks give no yes or no
-        /// answer.
-        /// </summary>
         public StatusPDto CreateList(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.CreateList(groupInfo);
         }
 
         public StatusPDto RemoveList(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.RemoveList(groupInfo);
         }
 
         public StatusPDto AddMemberToList(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.AddMemberToList(groupInfo);
         }
 
-        /// <summary>
-        /// The bulk member calls ignore every entry of the member list, so an empty or null list is
-        /// handled the same as a full one.
-        /// </summary>
         public StatusPDto AddMemberToListBulk(ExchangeGroupSettingPDto groupInfo, MemberListPDto memberListPDto)
         {
-            return null;
+            return _serviceClient.AddMemberToListBulk(groupInfo, memberListPDto);
         }
 
         public StatusPDto RemoveMemberFromListBulk(ExchangeGroupSettingPDto groupInfo, MemberListPDto memberListPDto)
         {
-            return null;
+            return _serviceClient.RemoveMemberFromListBulk(groupInfo, memberListPDto);
         }
 
         public StatusPDto RemoveMemberFromList(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.RemoveMemberFromList(groupInfo);
         }
 
         public MemberListPDto GetListMembers(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.GetListMembers(groupInfo);
         }
 
         public StatusPDto UpdateListSettings(ExchangeGroupSettingPDto groupInfo, ExchAdvancePropertiesPDto oProperties)
         {
-            return null;
+            return _serviceClient.UpdateListSettings(groupInfo, oProperties);
         }
 
         public ExchAdvancePropertiesPDto GetListSettings(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.GetListSettings(groupInfo);
         }
 
-        /// <summary>
-        /// A null status here gives no answer on membership, so it must not be read as "member" or
-        /// "not member".
-        /// </summary>
         public StatusPDto IsUserMemberOfGroup(ExchangeMailboxSettingsPDto mailboxInfo)
         {
-            return null;
+            return _serviceClient.IsUserMemberOfGroup(mailboxInfo);
         }
 
         public StatusPDto UpdateListAdministrator(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.UpdateListAdministrator(groupInfo);
         }
 
         public ExchangeDistributionGroupListPDto GetAllLists(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.GetAllLists(groupInfo);
         }
 
         public EmailAddressListPDto GetListEmailAddresses(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.GetListEmailAddresses(groupInfo);
         }
 
         public StatusPDto AddListEmailAddress(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.AddListEmailAddress(groupInfo);
         }
 
         public StatusPDto DeleteListEmailAddress(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.DeleteListEmailAddress(groupInfo);
         }
 
         public StatusPDto SetListPrimaryEmailAddress(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.SetListPrimaryEmailAddress(groupInfo);
         }
 
         public ExchangeRecipientListPDto GetListAcceptedSenders(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.GetListAcceptedSenders(groupInfo);
         }
 
         public StatusPDto AddListAcceptedSenders(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.AddListAcceptedSenders(groupInfo, toUsers);
         }
 
         public StatusPDto RemoveListAcceptedSenders(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.RemoveListAcceptedSenders(groupInfo, toUsers);
         }
 
         public ExchangeRecipientListPDto GetListRejectedSenders(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.GetListRejectedSenders(groupInfo);
         }
 
         public StatusPDto AddListRejectedSenders(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.AddListRejectedSenders(groupInfo, toUsers);
         }
 
         public StatusPDto RemoveListRejectedSenders(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.RemoveListRejectedSenders(groupInfo, toUsers);
         }
 
         public ExchangeRecipientListPDto GetListsSendOnBehalfUsers(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.GetListsSendOnBehalfUsers(groupInfo);
         }
 
         public StatusPDto AddListSendOnBehalfUsers(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.AddListSendOnBehalfUsers(groupInfo, toUsers);
         }
 
         public StatusPDto RemoveListSendOnBehalfUsers(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.RemoveListSendOnBehalfUsers(groupInfo, toUsers);
         }
 
         public StatusPDto AddListSendAsPermission(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto permissionUsers)
         {
-            return null;
+            return _serviceClient.AddListSendAsPermission(groupInfo, permissionUsers);
         }
 
         public StatusPDto RemoveListSendAsPermission(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto permissionUsers)
         {
-            return null;
+            return _serviceClient.RemoveListSendAsPermission(groupInfo, permissionUsers);
         }
 
         public ExchangePermissionUserListPDto GetListSendAsPermission(ExchangeGroupSettingPDto groupInfo)
         {
-            return null;
+            return _serviceClient.GetListSendAsPermission(groupInfo);
         }
 
-        /// <summary>
-        /// Contact calls return null for every input, including a contact that does not exist.
-        /// </summary>
         public StatusPDto CreateContact(ExchangeContactSettingPDto contactInfo)
         {
-            return null;
+            return _serviceClient.CreateContact(contactInfo);
         }
 
         public StatusPDto DeleteContact(ExchangeContactSettingPDto contactInfo)
         {
-            return null;
+            return _serviceClient.DeleteContact(contactInfo);
         }
 
         public StatusPDto DisableContact(ExchangeContactSettingPDto contactInfo)
         {
-            return null;
+            return _serviceClient.DisableContact(contactInfo);
         }
 
         public StatusPDto UpdateContactAdvancedSettings(ExchangeContactSettingPDto contactInfo, ExchAdvancePropertiesPDto oProperties)
         {
-            return null;
+            return _serviceClient.UpdateContactAdvancedSettings(contactInfo, oProperties);
         }
 
         public ExchAdvancePropertiesPDto GetContactAdvancedSettings(ExchangeContactSettingPDto contactInfo)
         {
-            return null;
+            return _serviceClient.GetContactAdvancedSettings(contactInfo);
         }
 
         public StatusPDto UpdateContactGeneralSettings(ExchangeContactSettingPDto contactInfo, ExchGeneralPropertiesPDto oProperties)
         {
-            return null;
+            return _serviceClient.UpdateContactGeneralSettings(contactInfo, oProperties);
         }
 
         public ExchGeneralPropertiesPDto GetContactGeneralSettings(ExchangeContactSettingPDto contactInfo)
         {
-            return null;
+            return _serviceClient.GetContactGeneralSettings(contactInfo);
         }
 
         public StatusPDto AddContactAcceptedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto senders)
         {
-            return null;
+            return _serviceClient.AddContactAcceptedSenders(contactInfo, senders);
         }
 
         public StatusPDto RemoveContactAcceptedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto senders)
         {
-            return null;
+            return _serviceClient.RemoveContactAcceptedSenders(contactInfo, senders);
         }
 
         public ExchangeRecipientListPDto GetMailContactAcceptedSenders(ExchangeContactSettingPDto contactInfo)
         {
-            return null;
+            return _serviceClient.GetMailContactAcceptedSenders(contactInfo);
         }
 
         public StatusPDto AddContactRejectedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto senders)
         {
-            return null;
+            return _serviceClient.AddContactRejectedSenders(contactInfo, senders);
         }
 
         public StatusPDto RemoveContactRejectedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto senders)
         {
-            return null;
+            return _serviceClient.RemoveContactRejectedSenders(contactInfo, senders);
         }
 
         public ExchangeRecipientListPDto GetMailContactRejectedSenders(ExchangeContactSettingPDto contactInfo)
         {
-            return null;
+            return _serviceClient.GetMailContactRejectedSenders(contactInfo);
         }
 
         public EmailAddressListPDto GetContactEmailAddresses(ExchangeContactSettingPDto contactInfo)
         {
-            return null;
+            return _serviceClient.GetContactEmailAddresses(contactInfo);
         }
 
         public StatusPDto AddContactEmailAddress(ExchangeContactSettingPDto contactInfo)
         {
-            return null;
+            return _serviceClient.AddContactEmailAddress(contactInfo);
         }
 
         public StatusPDto RemoveContactEmailAddress(ExchangeContactSettingPDto contactInfo)
         {
-            return null;
+            return _serviceClient.RemoveContactEmailAddress(contactInfo);
         }
 
         public StatusPDto SetContactPrimaryEmailAddress(ExchangeContactSettingPDto contactInfo)
         {
-            return null;
+            return _serviceClient.SetContactPrimaryEmailAddress(contactInfo);
         }
 
-        /// <summary>
-        /// Resource mailbox calls, including delegate and booking policy changes, ignore their
-        /// recipients and return null.
-        /// </summary>
         public StatusPDto CreateResourceMailbox(ExchangeMailboxSettingsPDto mbxSettingsPDto)
         {
-            return null;
+            return _serviceClient.CreateResourceMailbox(mbxSettingsPDto);
         }
 
-        /// <summary>
-        /// A null status gives no answer on whether the public folder exists.
-        /// </summary>
         public StatusPDto CheckPublicFolderExists(OrganizationalUnitPDto orgUnitPDto)
         {
-            return null;
+            return _serviceClient.CheckPublicFolderExists(orgUnitPDto);
         }
 
         public ResourceMailboxListPDto GetResourceMailboxList(ExchangeOrganizationPDto exgOrgPDto)
         {
-            return null;
+            return _serviceClient.GetResourceMailboxList(exgOrgPDto);
         }
 
         public StatusPDto AddDelegatesForResourceMailbox(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.AddDelegatesForResourceMailbox(exgMbxMailboxSettingsPDto, toUsers);
         }
 
         public ResourceDelegateListPDto GetDelegatesForResourceMailbox(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto)
         {
-            return null;
+            return _serviceClient.GetDelegatesForResourceMailbox(exgMbxMailboxSettingsPDto);
         }
 
         public StatusPDto RemoveDelegatesForResourceMailbox(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.RemoveDelegatesForResourceMailbox(exgMbxMailboxSettingsPDto, toUsers);
         }
 
         public StatusPDto AddResourceMailboxBookInPolicyRequest(ExchangeMailboxSettingsPDto mbxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.AddResourceMailboxBookInPolicyRequest(mbxSettingsPDto, toUsers);
         }
 
         public PolicyUserListPDto GetResourceMailboxBookInPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto)
         {
-            return null;
+            return _serviceClient.GetResourceMailboxBookInPolicyUsers(mbxSettingsPDto);
         }
 
         public StatusPDto RemoveResourceMailboxBookInPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.RemoveResourceMailboxBookInPolicyUsers(mbxSettingsPDto, toUsers);
         }
 
         public StatusPDto AddResourceMailboxRequestInPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.AddResourceMailboxRequestInPolicyUsers(mbxSettingsPDto, toUsers);
         }
 
         public PolicyUserListPDto GetResourceMailboxRequestInPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto)
         {
-            return null;
+            return _serviceClient.GetResourceMailboxRequestInPolicyUsers(mbxSettingsPDto);
         }
 
         public StatusPDto RemoveResourceMailboxRequestInPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.RemoveResourceMailboxRequestInPolicyUsers(mbxSettingsPDto, toUsers);
         }
 
         public StatusPDto AddResourceMailboxOutPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.AddResourceMailboxOutPolicyUsers(mbxSettingsPDto, toUsers);
         }
 
         public PolicyUserListPDto GetResourceMailboxOutPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto)
         {
-            return null;
+            return _serviceClient.GetResourceMailboxOutPolicyUsers(mbxSettingsPDto);
         }
 
         public StatusPDto RemoveResourceMailboxOutPolicyUsers(ExchangeMailboxSettingsPDto mbxSettingsPDto, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.RemoveResourceMailboxOutPolicyUsers(mbxSettingsPDto, toUsers);
         }
 
         public StatusPDto UpdateResourceMaiboxPolicySettings(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto, ResourceMailboxPropertiesPDto oProperties)
         {
-            return null;
+            return _serviceClient.UpdateResourceMaiboxPolicySettings(exgMbxMailboxSettingsPDto, oProperties);
         }
 
         public ResourceMailboxPropertiesPDto GetResourceMaiboxPolicySettings(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto)
         {
-            return null;
+            return _serviceClient.GetResourceMaiboxPolicySettings(exgMbxMailboxSettingsPDto);
         }
 
-        /// <summary>
-        /// Both public folder create calls behave the same here: nothing is created and null comes
-        /// back.
-        /// </summary>
         public StatusPDto CreatePublicFolder(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.CreatePublicFolder(pfInfo);
         }
 
         public StatusPDto CreatePublicFolderEx(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.CreatePublicFolderEx(pfInfo);
         }
 
         public StatusPDto DeletePublicFolder(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.DeletePublicFolder(pfInfo);
         }
 
         public StatusPDto AddPublicFolderClientPermission(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.AddPublicFolderClientPermission(pfInfo);
         }
 
         public StatusPDto RemovePublicFolderClientPermission(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.RemovePublicFolderClientPermission(pfInfo);
         }
 
         public StatusPDto UpdatePublicFolderClientPermission(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.UpdatePublicFolderClientPermission(pfInfo);
         }
 
         public ExchangePFUsersListPDto GetPublicFolderClientPermission(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPublicFolderClientPermission(pfInfo);
         }
 
         public StatusPDto MailEnablePublicFolder(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.MailEnablePublicFolder(pfInfo);
         }
 
         public StatusPDto MailDisablePublicFolder(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.MailDisablePublicFolder(pfInfo);
         }
 
         public EmailAddressPDto GetPFEmailAddress(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPFEmailAddress(pfInfo);
         }
 
         public ExchangePublicFolderPDto GetPFType(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPFType(pfInfo);
         }
 
         public ExchangePublicFoldersListPDto GetPublicFoldersQuota(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPublicFoldersQuota(pfInfo);
         }
 
         public StatusPDto UpdatePublicFolderSettings(ExchangePFSettingPDto pfInfo, ExchAdvancePropertiesPDto oProperties)
         {
-            return null;
+            return _serviceClient.UpdatePublicFolderSettings(pfInfo, oProperties);
         }
 
         public ExchAdvancePropertiesPDto GetPublicFolderSettings(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPublicFolderSettings(pfInfo);
         }
 
         public StatusPDto UpdatePublicFolderMailSettings(ExchangePFSettingPDto pfInfo, ExchAdvancePropertiesPDto oProperties)
         {
-            return null;
+            return _serviceClient.UpdatePublicFolderMailSettings(pfInfo, oProperties);
         }
 
         public ExchAdvancePropertiesPDto GetPublicFolderMailSettings(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPublicFolderMailSettings(pfInfo);
         }
 
         public EmailAddressListPDto GetPublicFolderEmailAddresses(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPublicFolderEmailAddresses(pfInfo);
         }
 
         public StatusPDto AddPublicFolderEmailAddress(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.AddPublicFolderEmailAddress(pfInfo);
         }
 
         public StatusPDto DeletePublicFolderEmailAddress(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.DeletePublicFolderEmailAddress(pfInfo);
         }
 
         public StatusPDto SetPublicFolderPrimaryEmailAddress(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.SetPublicFolderPrimaryEmailAddress(pfInfo);
         }
 
         public ExchangeRecipientListPDto GetPublicFolderAcceptedSenders(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPublicFolderAcceptedSenders(pfInfo);
         }
 
         public StatusPDto AddPublicFolderAcceptedSenders(ExchangePFSettingPDto pfInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.AddPublicFolderAcceptedSenders(pfInfo, toUsers);
         }
 
         public StatusPDto RemovePublicFolderAcceptedSenders(ExchangePFSettingPDto pfInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.RemovePublicFolderAcceptedSenders(pfInfo, toUsers);
         }
 
         public ExchangeRecipientListPDto GetPublicFolderRejectedSenders(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPublicFolderRejectedSenders(pfInfo);
         }
 
         public StatusPDto AddPublicFolderRejectedSenders(ExchangePFSettingPDto pfInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.AddPublicFolderRejectedSenders(pfInfo, toUsers);
         }
 
         public StatusPDto RemovePublicFolderRejectedSenders(ExchangePFSettingPDto pfInfo, ExchangeRecipientListPDto toUsers)
         {
-            return null;
+            return _serviceClient.RemovePublicFolderRejectedSenders(pfInfo, toUsers);
         }
 
         public PfForwardingListPDto GetPublicFolderForwardingAddresses(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPublicFolderForwardingAddresses(pfInfo);
         }
 
         public StatusPDto UpdatePublicFolderForwardingAddresses(ExchangePFSettingPDto pfInfo, ExchangeMailboxForwardingPDto forwardingInfo)
         {
-            return null;
+            return _serviceClient.UpdatePublicFolderForwardingAddresses(pfInfo, forwardingInfo);
         }
 
-        /// <summary>
-        /// The hierarchy flag has no effect; true and false both return null.
-        /// </summary>
         public StatusPDto CreatePublicFolderMailbox(ExchangePFSettingPDto pfInfo, bool bIsExcludedFromServingHierarchy)
         {
-            return null;
+            return _serviceClient.CreatePublicFolderMailbox(pfInfo, bIsExcludedFromServingHierarchy);
         }
 
         public StatusPDto DeletePublicFolderMailbox(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.DeletePublicFolderMailbox(pfInfo);
         }
 
         public ExchAdvancePropertiesPDto GetPFMailboxSettings(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPFMailboxSettings(pfInfo);
         }
 
         public StatusPDto UpdatePFMailboxSettings(ExchangePFSettingPDto pfInfo, ExchAdvancePropertiesPDto oProperties)
         {
-            return null;
+            return _serviceClient.UpdatePFMailboxSettings(pfInfo, oProperties);
         }
 
         public ExchangeRecipientListPDto GetPublicFolderMailboxes(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPublicFolderMailboxes(pfInfo);
         }
 
         public ExchangeRecipientListPDto GetPublicFolderMailboxesEx(ExchangePFSettingPDto pfInfo)
         {
-            return null;
+            return _serviceClient.GetPublicFolderMailboxesEx(pfInfo);
         }
 
-        /// <summary>
-        /// Site, group and user calls for collaboration sites return null, and no site, group or
-        /// user is made or removed.
-        /// </summary>
         public SharePointOnlineWebTemplateListPDto GetSharePointWebTemplates(SharePointOnlineWebTemplatePDto settings)
         {
-            return null;
+            return _serviceClient.GetSharePointWebTemplates(settings);
         }
 
         public SharePointOnlineTenantDetailsPDto GetSharePointTenantDetails(SharePointOnlineSitePDto settings)
         {
-            return null;
+            return _serviceClient.GetSharePointTenantDetails(settings);
         }
 
         public StatusPDto CreateSharePointSite(SharePointOnlineSitePDto site)
         {
-            return null;
+            return _serviceClient.CreateSharePointSite(site);
         }
 
         public StatusPDto UpdateSharePointSite(SharePointOnlineSitePDto site)
         {
-            return null;
+            return _serviceClient.UpdateSharePointSite(site);
         }
 
         public StatusPDto DeleteSharePointSite(SharePointOnlineSitePDto site)
         {
-            return null;
+            return _serviceClient.DeleteSharePointSite(site);
         }
 
         public SharePointOnlineSiteDetails GetSharePointSiteDetails(SharePointOnlineSitePDto site)
         {
-            return null;
+            return _serviceClient.GetSharePointSiteDetails(site);
         }
 
         public SharePointOnlineSiteListPDto GetSharePointOnlineSites(SharePointOnlineSitePDto site)
         {
-            return null;
+            return _serviceClient.GetSharePointOnlineSites(site);
         }
 
         public SharePointOnlineRoleListPDto GetSharePointOnlineSiteRoles(SharePointOnlineSitePDto site)
         {
-            return null;
+            return _serviceClient.GetSharePointOnlineSiteRoles(site);
         }
 
         public SharePointOnlineGroupListPDto GetSharePointSiteGroups(SharePointOnlineSitePDto site)
         {
-            return null;
+            return _serviceClient.GetSharePointSiteGroups(site);
         }
 
         public StatusPDto CreateSharePointGroup(SharePointOnlineGroupPDto group)
         {
-            return null;
+            return _serviceClient.CreateSharePointGroup(group);
         }
 
         public StatusPDto DeleteSharePointGroup(SharePointOnlineGroupPDto group)
         {
-            return null;
+            return _serviceClient.DeleteSharePointGroup(group);
         }
 
         public StatusPDto UpdateSharePointGroupUsers(SharePointOnlineUpdateGroupUsersPDto group)
         {
-            return null;
+            return _serviceClient.UpdateSharePointGroupUsers(group);
         }
 
         public StatusPDto UpdateSharePointGroupRoles(SharePointOnlineUpdateGroupRolesPDto group)
         {
-            return null;
+            return _serviceClient.UpdateSharePointGroupRoles(group);
         }
 
         public SharePointOnlineRoleListPDto GetSharePointGroupRoles(SharePointOnlineGroupPDto group)
         {
-            return null;
+            return _serviceClient.GetSharePointGroupRoles(group);
         }
 
         public SharePointOnlineUserListPDto GetSharePointGroupUsers(SharePointOnlineGroupPDto group)
         {
-            return null;
+            return _serviceClient.GetSharePointGroupUsers(group);
         }
 
         public StatusPDto CreateSharePointUser(SharePointOnlineUserPDto user)
         {
-            return null;
+            return _serviceClient.CreateSharePointUser(user);
         }
 
         public StatusPDto DeleteSharePointUser(SharePointOnlineUserPDto user)
         {
-            return null;
+            return _serviceClient.DeleteSharePointUser(user);
         }
 
         public SharePointOnlineUserPDto GetSharePointUserDetails(SharePointOnlineUserPDto user)
         {
-            return null;
+            return _serviceClient.GetSharePointUserDetails(user);
         }
 
         public SharePointOnlineUserListPDto GetSharePointSiteUsers(SharePointOnlineSitePDto site)
         {
-            return null;
+            return _serviceClient.GetSharePointSiteUsers(site);
         }
 
-        /// <summary>
-        /// Tenant and user messaging settings are neither read nor written; reads return null, not
-        /// default settings.
-        /// </summary>
         public SkypeOnlineTenantDetailsPDto GetSkypeTenantDetails(SkypeOnlineSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetSkypeTenantDetails(settings);
         }
 
         public StatusPDto UpdateTenantPrivacyConfiguration(SkypeOnlinePrivacyConfigPDto settings)
         {
-            return null;
+            return _serviceClient.UpdateTenantPrivacyConfiguration(settings);
         }
 
         public StatusPDto UpdateTenantMeetingConfiguration(SkypeOnlineMeetingConfigPDto settings)
         {
-            return null;
+            return _serviceClient.UpdateTenantMeetingConfiguration(settings);
         }
 
         public StatusPDto UpdateTenantPushNotificationServiceStatus(SkypeOnlinePushNotificationConfigPDto settings)
         {
-            return null;
+            return _serviceClient.UpdateTenantPushNotificationServiceStatus(settings);
         }
 
         public SkypeOnlinePrivacyConfigPDto GetTenantPrivacyConfiguration(SkypeOnlineSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetTenantPrivacyConfiguration(settings);
         }
 
         public SkypeOnlineMeetingConfigPDto GetTenantMeetingConfiguration(SkypeOnlineSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetTenantMeetingConfiguration(settings);
         }
 
         public SkypeOnlinePushNotificationConfigPDto GetTenantPushNotificationServiceStatus(SkypeOnlineSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetTenantPushNotificationServiceStatus(settings);
         }
 
         public StatusPDto UpdateUserAudioVideoStatus(SkypeOnlineUserAudioVideoSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.UpdateUserAudioVideoStatus(settings);
         }
 
         public SkypeOnlineUserAudioVideoSettingsPDto GetUserAudioVideoStatus(SkypeOnlineUserAudioVideoSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetUserAudioVideoStatus(settings);
         }
 
         public SkypeOnlineUserDetailsPDto GetSkypeUserDetails(SkypeOnlineUserPDto settings)
         {
-            return null;
+            return _serviceClient.GetSkypeUserDetails(settings);
         }
 
-        /// <summary>
-        /// Allowed and blocked federated domain changes do nothing, so adding a domain to one list
-        /// never removes it from the other.
-        /// </summary>
         public StatusPDto AddAllowedFederatedDomain(SkypeOnlineFederatedDomainPDto domain)
         {
-            return null;
+            return _serviceClient.AddAllowedFederatedDomain(domain);
         }
 
         public StatusPDto AddBlockedFederatedDomain(SkypeOnlineFederatedDomainPDto domain)
         {
-            return null;
+            return _serviceClient.AddBlockedFederatedDomain(domain);
         }
 
         public SkypeOnlineFederatedDomainListPDto GetAllowedFederatedDomains(SkypeOnlineSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetAllowedFederatedDomains(settings);
         }
 
         public SkypeOnlineFederatedDomainListPDto GetBlockedFederatedDomains(SkypeOnlineSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.GetBlockedFederatedDomains(settings);
         }
 
         public StatusPDto RemoveBlockedFederatedDomain(SkypeOnlineFederatedDomainPDto domain)
         {
-            return null;
+            return _serviceClient.RemoveBlockedFederatedDomain(domain);
         }
 
         public StatusPDto RemoveAllowedFederatedDomain(SkypeOnlineFederatedDomainPDto domain)
         {
-            return null;
+            return _serviceClient.RemoveAllowedFederatedDomain(domain);
         }
 
         public StatusPDto UpdateFederationSettings(SkypeOnlineFederationSettingsPDto settings)
         {
-            return null;
+            return _serviceClient.UpdateFederationSettings(settings);
         }
 
-        /// <summary>
-        /// Policy assignments ignore the user and policy passed in and return a null status.
-        /// </summary>
         public StatusPDto AssignVoicePolicyToUser(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.AssignVoicePolicyToUser(userPolicy);
         }
 
         public StatusPDto AssignDialPlanPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.AssignDialPlanPolicyToUser(userPolicy);
         }
 
         public StatusPDto AssignConferencingPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.AssignConferencingPolicyToUser(userPolicy);
         }
 
         public StatusPDto AssignExternalAccessPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.AssignExternalAccessPolicyToUser(userPolicy);
         }
 
         public StatusPDto AssignArchivingPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.AssignArchivingPolicyToUser(userPolicy);
         }
 
         public StatusPDto AssignLocationPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.AssignLocationPolicyToUser(userPolicy);
         }
 
         public StatusPDto AssignClientPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.AssignClientPolicyToUser(userPolicy);
         }
 
         public StatusPDto AssignMobilityPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.AssignMobilityPolicyToUser(userPolicy);
         }
 
-        /// <summary>
-        /// Policy lookups return null rather than an empty policy list.
-        /// </summary>
         public SkypeOnlinePolicyListPDto GetConferencingPolicies(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.GetConferencingPolicies(userPolicy);
         }
 
         public SkypeOnlinePolicyListPDto GetExternalAccessPolicies(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.GetExternalAccessPolicies(userPolicy);
         }
 
         public SkypeOnlinePolicyListPDto GetMobilityPolicies(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.GetMobilityPolicies(userPolicy);
         }
 
         public SkypeOnlinePolicyListPDto GetClientPolicies(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.GetClientPolicies(userPolicy);
         }
 
         public SkypeOnlinePolicyListPDto GetVoicePolicies(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.GetVoicePolicies(userPolicy);
         }
 
         public SkypeOnlinePolicyListPDto GetDialPlanPolicies(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.GetDialPlanPolicies(userPolicy);
         }
 
         public SkypeOnlinePolicyListPDto GetBroadcastMeetingPolicies(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.GetBroadcastMeetingPolicies(userPolicy);
         }
 
         public SkypeOnlinePolicyListPDto GetOnlineDialOutPolicies(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.GetOnlineDialOutPolicies(userPolicy);
         }
 
         public SkypeOnlineUserPoliciesListPDto GetSkypeOnlineUserPolicies(SkypeOnlineUserPolicyPDto userPolicy)
         {
-            return null;
+            return _serviceClient.GetSkypeOnlineUserPolicies(userPolicy);
         }
 
-        /// <summary>
-        /// Migration calls ignore the credentials and names passed in, so a batch created here can
-        /// never be found, started, completed or removed later.
-        /// </summary>
         public StatusPDto CreateExchangeMigrationEndpoint(ExchangeSettingsPDto cred, ExchangeMigrationEndpointPDto endpointPDto)
         {
-            return null;
+            return _serviceClient.CreateExchangeMigrationEndpoint(cred, endpointPDto);
         }
 
         public StatusPDto CreateMigrationBatch(ExchangeSettingsPDto cred, NewMigrationBatchPDto batchPDto)
         {
-            return null;
+            return _serviceClient.CreateMigrationBatch(cred, batchPDto);
         }
 
-        /// <summary>
-        /// Returns null for any endpoint name, including a null or empty one.
-        /// </summary>
         public MigrationBatchListPDto GetMigrationBatches(ExchangeSettingsPDto cred, string endpointName)
         {
-            return null;
+            return _serviceClient.GetMigrationBatches(cred, endpointName);
         }
 
         public StatusPDto StartMigrationBatch(ExchangeSettingsPDto cred, string batchName)
         {
-            return null;
+            return _serviceClient.StartMigrationBatch(cred, batchName);
         }
 
         public StatusPDto CompleteMigrationBatch(ExchangeSettingsPDto cred, string batchName)
         {
-            return null;
+            return _serviceClient.CompleteMigrationBatch(cred, batchName);
         }
 
         public StatusPDto RemoveMigrationBatch(ExchangeSettingsPDto cred, string batchName)
         {
-            return null;
+            return _serviceClient.RemoveMigrationBatch(cred, batchName);
         }
 
         public MigrationUserListPDto GetMigrationUsers(ExchangeSettingsPDto cred, string batchName)
         {
-            return null;
+            return _serviceClient.GetMigrationUsers(cred, batchName);
         }
 
         public StatusPDto RemoveMigrationUser(ExchangeSettingsPDto cred, string migrationUser)
         {
-            return null;
+            return _serviceClient.RemoveMigrationUser(cred, migrationUser);
         }
 
         public MigrationBatchInfoPDto GetMigrationBatchDetail(ExchangeSettingsPDto cred, string batchName)
         {
-            return null;
+            return _serviceClient.GetMigrationBatchDetail(cred, batchName);
         }
 
         /// <summary>
-        /// Nothing is held open, so this frees nothing and can be called more than once.
+        /// Closes the client, if ConnectTo opened one.
         /// </summary>
         public void Dispose()
         {
+            try
+            {
+                if (_serviceClient != null && _serviceClient.State != CommunicationState.Closed)
+                {
+                    _serviceClient.Close();
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 }

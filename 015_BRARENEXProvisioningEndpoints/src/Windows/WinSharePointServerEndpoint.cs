@@ -1,3 +1,4 @@
+using System.ServiceModel;
 using System;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.SharePoint;
@@ -12,23 +13,22 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
 	public class WinSharePointServerEndpoint : ISharePointServerEndpoint, IDisposable
 	{
 		/// <summary>
-		/// The WCF client field is never assigned or read in this class, so Dispose has nothing to
-		/// close and no method reaches the server.
+		/// The agent's client: created by ConnectTo, closed by Dispose.
 		/// </summary>
 		private SharePointServerService.SharePointServerServiceClient _wcfSharePointServerService;
 
 		/// <summary>
-		/// Does nothing with serviceDetail, so no connection state is kept between calls.
+		/// Creates the client for the agent at the service detail's host address.
 		/// </summary>
 		public void ConnectTo(ServiceDetailDto serviceDetail)
 		{
+			_wcfSharePointServerService = new SharePointServerService.SharePointServerServiceClient(BindingHelper.GetBinding(),
+			    new EndpointAddress(serviceDetail.HostAddress + ServicePathConstants.SharePointServerEndpointService));
 		}
 
 		public StatusPDto CheckConnectivity(SharePointServerSettingsPDto sharePointSettingsPDto)
 		{
-			// Always returns null; callers must treat a null status as a possible result and not
-			// dereference it.
-			return null;
+			return _wcfSharePointServerService.CheckConnectivity(sharePointSettingsPDto);
 		}
 
 		/// <summary>
@@ -36,14 +36,12 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
 		/// </summary>
 		public SharePointWebApplicationListPDto GetSharePointWebApplications(SharePointServerSettingsPDto sharePointSettingsPDto)
 		{
-			// Always null; callers listing web applications must handle a null list, not only an
-			// empty one.
-			return null;
+			return _wcfSharePointServerService.GetSharePointWebApplications(sharePointSettingsPDto);
 		}
 
 		public SharePointWebTemplateListPDto GetSharePointWebTemplates(SharePointLocalePDto locale)
 		{
-			return null;
+			return _wcfSharePointServerService.GetSharePointWebTemplates(locale);
 		}
 
 		/// <summary>
@@ -51,70 +49,62 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
 		/// </summary>
 		public SharePointLocaleListPDto GetSharePointLocales(SharePointServerSettingsPDto sharePointSettingsPDto)
 		{
-			// Always null, so no locale is available to pass on to GetSharePointWebTemplates.
-			return null;
+			return _wcfSharePointServerService.GetSharePointLocales(sharePointSettingsPDto);
 		}
 
-		/// <summary>
-		/// Returns null rather than the created site, so callers cannot read back any value the
-		/// server would assign.
-		/// </summary>
 		public SharePointSitePDto CreateSharePointSite(SharePointSitePDto sitePDto)
 		{
-			return null;
+			return _wcfSharePointServerService.CreateSharePointSite(sitePDto);
 		}
 
 		public SharePointRoleListPDto GetSharePointSiteRoles(SharePointSitePDto sitePDto)
 		{
-			return null;
+			return _wcfSharePointServerService.GetSharePointSiteRoles(sitePDto);
 		}
 
 		public StatusPDto CreateSharePointSubSite(SharePointSitePDto sitePDto)
 		{
-			return null;
+			return _wcfSharePointServerService.CreateSharePointSubSite(sitePDto);
 		}
 
 		public StatusPDto DeleteSharePointSite(SharePointSiteDeletePDto sitePDto)
 		{
-			return null;
+			return _wcfSharePointServerService.DeleteSharePointSite(sitePDto);
 		}
 
 		public StatusPDto DeleteSharePointSubSite(SharePointSiteDeletePDto sitePDto)
 		{
-			return null;
+			return _wcfSharePointServerService.DeleteSharePointSubSite(sitePDto);
 		}
 
 		public SharePointSiteDetailPDto GetSharePointSiteStats(SharePointSitePDto sitePDto)
 		{
-			return null;
+			return _wcfSharePointServerService.GetSharePointSiteStats(sitePDto);
 		}
 
-		/// <summary>
-		/// Returns null instead of the added user.
-		/// </summary>
 		public SharePointUserPDto AddSharePointUser(SharePointUserPDto user)
 		{
-			return null;
+			return _wcfSharePointServerService.AddSharePointUser(user);
 		}
 
 		public StatusPDto UpdateSharePointUser(SharePointUserPDto user)
 		{
-			return null;
+			return _wcfSharePointServerService.UpdateSharePointUser(user);
 		}
 
 		public SharePointRoleListPDto GetSharePointUserRoles(SharePointUserPDto user)
 		{
-			return null;
+			return _wcfSharePointServerService.GetSharePointUserRoles(user);
 		}
 
 		public StatusPDto DeleteSharePointUser(SharePointUserDeletePDto user)
 		{
-			return null;
+			return _wcfSharePointServerService.DeleteSharePointUser(user);
 		}
 
 		public SharePointGroupPDto AddSharePointSiteGroup(SharePointGroupPDto group)
 		{
-			return null;
+			return _wcfSharePointServerService.AddSharePointSiteGroup(group);
 		}
 
 		/// <summary>
@@ -122,51 +112,61 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
 		/// </summary>
 		public SharePointGroupListPDto GetSharePointSiteGroups(SharePointSitePDto site)
 		{
-			return null;
+			return _wcfSharePointServerService.GetSharePointSiteGroups(site);
 		}
 
 		public SharePointUserListPDto GetSharePointGroupUsers(SharePointGroupPDto group)
 		{
-			return null;
+			return _wcfSharePointServerService.GetSharePointGroupUsers(group);
 		}
 
 		public SharePointRoleListPDto GetSharePointGroupRoles(SharePointGroupPDto group)
 		{
-			return null;
+			return _wcfSharePointServerService.GetSharePointGroupRoles(group);
 		}
 
 		public StatusPDto DeleteSharePointGroup(SharePointGroupPDto group)
 		{
-			return null;
+			return _wcfSharePointServerService.DeleteSharePointGroup(group);
 		}
 
 		public StatusPDto AddSharePointGroupUsers(SharePointGroupPDto group)
 		{
-			return null;
+			return _wcfSharePointServerService.AddSharePointGroupUsers(group);
 		}
 
 		public StatusPDto RemoveSharePointGroupUsers(SharePointGroupPDto group)
 		{
-			return null;
+			return _wcfSharePointServerService.RemoveSharePointGroupUsers(group);
 		}
 
 		public StatusPDto UpdateSharePointGroupRoles(SharePointGroupPDto group)
 		{
-			return null;
+			return _wcfSharePointServerService.UpdateSharePointGroupRoles(group);
 		}
 
 		public SharePointUserListPDto GetSharePointSiteUsers(SharePointSitePDto site)
 		{
-			return null;
+			return _wcfSharePointServerService.GetSharePointSiteUsers(site);
 		}
 
 		#region IDisposable Members
 
 		/// <summary>
-		/// Empty because the class holds no open client; it can be called any number of times.
+		/// Closes the client, if ConnectTo opened one.
 		/// </summary>
 		public void Dispose()
 		{
+			try
+			{
+				if (_wcfSharePointServerService != null && _wcfSharePointServerService.State != CommunicationState.Closed)
+				{
+					_wcfSharePointServerService.Close();
+				}
+			}
+			catch (Exception)
+			{
+			}
 		}
 
 		#endregion

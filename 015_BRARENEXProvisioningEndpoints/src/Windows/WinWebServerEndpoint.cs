@@ -11,10 +11,8 @@ using BRARENEX.Provisioning.Endpoints.Interfaces;
 namespace BRARENEX.Provisioning.Endpoints.Windows
 {
     /// <summary>
-    /// Implements the web server endpoint contract, but every member returns null or does nothing.
-    /// Callers that dereference a result, such as reading a status field, will get a
-    /// NullReferenceException, so null must be treated as "no result" rather than as success or
-    /// failure.
+    /// Windows implementation of the endpoint: each operation is sent to the web server agent
+    /// through its WCF client, and the agent's answer is returned as it comes.
     /// </summary>
     public class WinWebServerEndpoint : IWebServerEndpoint, IDisposable
     {
@@ -22,373 +20,294 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         #region Public Methods
 
         /// <summary>
-        /// Stores nothing and opens no connection. Calling it any number of times, or with a null
-        /// argument, has no effect, and later calls behave the same whether or not it ran.
+        /// Creates the client for the agent at the service detail's host address.
         /// </summary>
         public void ConnectTo(ServiceDetailDto serviceDetail)
         {
+            _proxyClient = new WebServerService.WebServerServiceClient(BindingHelper.GetBinding(),
+                new EndpointAddress(serviceDetail.HostAddress + ServicePathConstants.WebServerEndpointService));
         }
 
-        /// <summary>
-        /// Returns null for any path, including an empty or null path. No ACL is read.
-        /// </summary>
         public UserPermissionsPDto GetAclPermissions(string folderPath)
         {
-            return null;
-            
+            return _proxyClient.GetAclPermissions(folderPath);
         }
 
-        /// <summary>
-        /// Returns null for any domain controller name.
-        /// </summary>
         public SystemUsersPDto ListSystemUsers(string dcName)
         {
-            return null;
+            return _proxyClient.ListSystemUsers(dcName);
         }
 
         public WebsiteListPDto GetAllWebsites(WebsitePDto website)
         {
-            return null;
-           
+            return _proxyClient.GetAllWebsites(website);
         }
 
         public ServerGarvarenPDto GetServerIpList(ServerIpPDto serverIpDto)
         {
-            return null;
+            return _proxyClient.GetServerIpList(serverIpDto);
         }
 
-        /// <summary>
-        /// Returns null. The configuration file path is never opened.
-        /// </summary>
         public ServerWebsitesPDto GetServerWebsites(string webserverConfigFile)
         {
-            return null;
-            
+            return _proxyClient.GetServerWebsites();
         }
 
         public DomainControllersPDto GetDomainControllers()
         {
-            return null;
+            return _proxyClient.GetDomainControllers();
         }
         
-        /// <summary>
-        /// Returns null, not a status. No site is created on the server.
-        /// </summary>
         public StatusPDto CreateWebsite(WebsitePDto websitePDto)
         {
-            return null;
+            return _proxyClient.CreateWebsite(websitePDto);
         }
 
         public StatusPDto RestoreDefault(WebsitePDto websitePDto)
         {
-            return null;
-            
+            return _proxyClient.RestoreDefault(websitePDto);
         }
 
-        /// <summary>
-        /// Returns null instead of the created user. No account is made, and no password is passed
-        /// back.
-        /// </summary>
         public AnonymousUserPDto CreateSiteAnonymousUser(AnonymousUserPDto anonymousUserPDto)
         {
-            return null;
+            return _proxyClient.CreateSiteAnonymousUser(anonymousUserPDto);
         }
 
         public StatusPDto ChangeUserPassword(AnonymousUserPDto anonymousUserPDto)
         {
-            return null;
-           
+            return _proxyClient.ChangeUserPassword(anonymousUserPDto);
         }
 
         public StatusPDto AddHostHeader(HostHeaderPDto hostHeaderPDto)
         {
-            return null;
+            return _proxyClient.AddHostHeader(hostHeaderPDto);
         }
 
         public StatusPDto RemoveHostHeader(HostHeaderPDto hostHeaderPDto)
         {
-            return null;
-            
+            return _proxyClient.RemoveHostHeader(hostHeaderPDto);
         }
 
         public HostHeadersPDto GetHostHeaders(HostHeaderPDto hostHeaderPDto)
         {
-            return null;
+            return _proxyClient.GetHostHeaders(hostHeaderPDto);
         }
 
         public StatusPDto SetSiteInfo(WebsitePDto websitePDto)
         {
-            return null;
-           
+            return _proxyClient.SetSiteInfo(websitePDto);
         }
 
         public WebsiteStatePDto GetSiteStatus(WebsiteStatePDto websiteStatePDto)
         {
-            return null;
+            return _proxyClient.GetSiteStatus(websiteStatePDto);
         }
 
         public WebsitePDto GetSiteInfo(WebsitePDto websitePDto)
         {
-            return null;
+            return _proxyClient.GetSiteInfo(websitePDto);
         }
 
         public CustomErrorsPDto GetCustomErrors(CustomErrorPDto customErrorPDto)
         {
-            return null;
+            return _proxyClient.GetCustomErrors(customErrorPDto);
         }
         
         public StatusPDto UpdateCustomErrors(CustomErrorPDto customErrorPDto)
         {
-            return null;
+            return _proxyClient.UpdateCustomErrors(customErrorPDto);
         }
 
         public FrameworkVersionsPDto GetFrameworkVersions()
         {
-            return null;
+            return _proxyClient.GetFrameworkVersions();
         }
 
         public StatusPDto StartSite(WebsitePDto websitePDto)
         {
-            return null;
+            return _proxyClient.StartSite(websitePDto);
         }
 
         public StatusPDto StopSite(WebsitePDto websitePDto)
         {
-            return null;
-
+            return _proxyClient.StopSite(websitePDto);
         }
 
         public StatusPDto RecycleApplicationPool(WebsitePDto websitePDto)
         {
-            return null;
-
+            return _proxyClient.RecycleApplicationPool(websitePDto);
         }
         
         public StatusPDto CreateVirtualDirectory(VirtualDirectoryPDto virtualDirectory)
         {
-            return null;
-
+            return _proxyClient.CreateVirtualDirectory(virtualDirectory);
         }
         
         public StatusPDto DeleteVirtualDirectory(VirtualDirectoryPDto virtualDirectory)
         {
-            return null;
-
+            return _proxyClient.DeleteVirtualDirectory(virtualDirectory);
         }
         
-        /// <summary>
-        /// Returns null, which a caller checking existence must not read as "directory missing".
-        /// </summary>
         public VirtualDirectoryPDto VirtualDirectoryExists(VirtualDirectoryPDto virtualDirectory)
         {
-            return null;
+            return _proxyClient.VirtualDirectoryExists(virtualDirectory);
         }
 
         public VirtualDirectoryPDto GetVirtualDirectoryInfo(VirtualDirectoryPDto virtualDirectory)
         {
-            return null;
-
+            return _proxyClient.GetVirtualDirectoryInfo(virtualDirectory);
         }
 
         public StatusPDto SetVirtualDirectoryInfo(VirtualDirectoryPDto virtualDirectory)
         {
-            return null;
-           
+            return _proxyClient.SetVirtualDirectoryInfo(virtualDirectory);
         }
 
         public VirtualDirectoriesPDto GetVirtualDirectoryList(VirtualDirectoryPDto virtualDirectory)
         {
-            return null;
+            return _proxyClient.GetVirtualDirectoryList(virtualDirectory);
         }
         
         public ApplicationPoolsWithVDPDto GetApplicationPoolList(ApplicationPoolWithVDPDto appPooldto)
         {
-            return null;
-           
+            return _proxyClient.GetApplicationPoolList(appPooldto);
         }
         
         public StatusPDto SetApplicationPoolInfo(ApplicationPoolPDto appPoolPDto)
         {
-            return null;
-           
+            return _proxyClient.SetApplicationPoolInfo(appPoolPDto);
         }
 
         public ApplicationPoolPDto GetApplicationPoolInfo(ApplicationPoolPDto appPoolPDto)
         {
-            return null;
+            return _proxyClient.GetApplicationPoolInfo(appPoolPDto);
         }
 
         public ApplicationPoolProcessInfoPDto GetApplicationPoolProcessInfo(string appPoolName)
         {
-            return null;
+            return _proxyClient.GetApplicationPoolProcessInfo(appPoolName);
         }
         
         public StatusPDto DotNetInstall(ScriptingPDto scriptingPDto)
         {
-            return null;
-           
+            return _proxyClient.DotNetInstall(scriptingPDto);
         }
 
         public StatusPDto DotNetUnInstall(ScriptingPDto scriptingPDto)
         {
-            return null;
-           
+            return _proxyClient.DotNetUnInstall(scriptingPDto);
         }
         
         public DotNetInstalledVersionsPDto GetInstalledDotnetVersion(ScriptingPDto scriptingPDto)
         {
-            return null;
-            
+            return _proxyClient.GetInstalledDotnetVersion(scriptingPDto);
         }
         
         public StatusPDto PhpInstall(ScriptingPDto scriptingPDto)
         {
-            return null;
-            
+            return _proxyClient.PhpInstall(scriptingPDto);
         }
 
         public StatusPDto PhpUnInstall(ScriptingPDto scriptingPDto)
         {
-            return null;
-           
+            return _proxyClient.PhpUnInstall(scriptingPDto);
         }
         
         public StatusPDto ColdFusionInstall(ScriptingPDto scriptingPDto)
         {
-            return null;
-           
+            return _proxyClient.ColdFusionInstall(scriptingPDto);
         }
 
         public StatusPDto ColdFusionUnInstall(ScriptingPDto scriptingPDto)
         {
-            return null;
-           
+            return _proxyClient.ColdFusionUnInstall(scriptingPDto);
         }
         
-        /// <summary>
-        /// Returns null, not a status saying ColdFusion is absent. Install decisions based on this
-        /// check get no answer either way.
-        /// </summary>
         public ScriptingStatusPDto IsColdFusionInstalled(ScriptingPDto scriptingPDto)
         {
-            return null;
-           
+            return _proxyClient.IsColdFusionInstalled(scriptingPDto);
         }
 
         public StatusPDto PerlInstall(ScriptingPDto scriptingPDto)
         {
-            return null;
-           
+            return _proxyClient.PerlInstall(scriptingPDto);
         }
         
         public StatusPDto PerlUnInstall(ScriptingPDto scriptingPDto)
         {
-            return null;
-            
+            return _proxyClient.PerlUnInstall(scriptingPDto);
         }
         
-        /// <summary>
-        /// Returns null, not a status saying Perl is absent.
-        /// </summary>
         public ScriptingStatusPDto IsPerlInstalled(ScriptingPDto scriptingPDto)
         {
-            return null;
-           
+            return _proxyClient.IsPerlInstalled(scriptingPDto);
         }
         
         public StatusPDto AddIsaApiFilter(ScriptingPDto scriptingPDto)
         {
-            return null;
-            
+            return _proxyClient.AddIsaApiFilter(scriptingPDto);
         }
 
         public StatusPDto RemoveIsaApiFilter(ScriptingPDto scriptingPDto)
         {
-            return null;
-            
+            return _proxyClient.RemoveIsaApiFilter(scriptingPDto);
         }
 
         public StatusPDto CreateApplicationPool(ApplicationPoolPDto appPoolPDto)
         {
-            return null;
-
+            return _proxyClient.CreateApplicationPool(appPoolPDto);
         }
 
         public StatusPDto DeleteApplicationPool(ApplicationPoolPDto appPoolPDto)
         {
-            return null;
-            
+            return _proxyClient.DeleteApplicationPool(appPoolPDto);
         }
 
-        /// <summary>
-        /// Returns null. No site, pool or directory is removed.
-        /// </summary>
         public StatusPDto DeleteWebsite(WebsitePDto websitePDto)
         {
-            return null;
-           
+            return _proxyClient.DeleteWebsite(websitePDto);
         }
         public StatusPDto DeleteAnonymousUser(AnonymousUserPDto anonymousUserPDto)
         {
-            return null;
-            
+            return _proxyClient.DeleteAnonymousUser(anonymousUserPDto);
         }
         
-        /// <summary>
-        /// Returns null. Folder ACLs are left unchanged.
-        /// </summary>
         public StatusPDto SetPermissions(FolderSecurityPDto folderSecurity)
         {
-            return null;
-           
+            return _proxyClient.SetPermissions(folderSecurity);
         }
         public StatusPDto CreateStatsSite(WebStatPDto statsPDto)
         {
-            return null;
-           
+            return _proxyClient.CreateStatsSite(statsPDto);
         }
 
         public StatusPDto UpdateSiteStats(WebStatPDto statsPDto)
         {
-            return null;
-            
+            return _proxyClient.UpdateSiteStats(statsPDto);
         }
 
         public StatusPDto DeleteStatsSite(WebStatPDto statsPDto)
         {
-            return null;
-           
+            return _proxyClient.DeleteStatsSite(statsPDto);
         }
 
         public StatSiteInfoPDto GetStatsSiteInfo(WebStatPDto statsPDto)
         {
-            return null;
+            return _proxyClient.GetStatsSiteInfo(statsPDto);
         }
         
-        /// <summary>
-        /// Hands back null, not the folder manager that was passed in. A caller that reuses the
-        /// result in place of its input loses the input.
-        /// </summary>
         public BandwidthFolerManagerPDto ParseForUsedBandwidthEx(BandwidthFolerManagerPDto folderManager)
         {
-            return null;
+            return _proxyClient.ParseForUsedBandwidthEx(folderManager);
         }
 
-        /// <summary>
-        /// Returns null, not an existence result with a false flag. A caller must not treat the
-        /// missing value as "site absent" before creating a site.
-        /// </summary>
         public WebsiteExistencePDto WebsiteExists(WebsiteExistencePDto inputPDto)
         {
-            return null;
-           
+            return _proxyClient.WebsiteExists(inputPDto);
         }
-        /// <summary>
-        /// Returns null rather than a negative existence result, just as WebsiteExists does.
-        /// </summary>
         public AnonymousUserExistencePDto CheckAnonymousUserExistence(AnonymousUserExistencePDto inputPDto)
         {
-            return null;
+            return _proxyClient.CheckAnonymousUserExistence(inputPDto);
         }
 
         /// <summary>
@@ -452,56 +371,45 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
            
         }
         
-        /// <summary>
-        /// Returns null instead of a creation status, so a caller cannot tell which creation steps
-        /// ran. Under this endpoint, none of them did.
-        /// </summary>
         public WebsiteCreationStatusPDto CreateCompleteWebsite(WebsitePDto website, WebsiteCreationInputPDto input)
         {
-            return null;
+            return _proxyClient.CreateCompleteWebsite(website, input);
         }
-        /// <summary>
-        /// Returns null instead of an error list. A caller that reads an empty or missing error
-        /// list as a successful backup would wrongly report success here.
-        /// </summary>
         public RbxErrorsPDto RbxBackupWebServer(RbxWebsitesPDto input)
         {
-            return null;
-            
+            return _proxyClient.RbxBackupWebServer(input);
         }
 
-        /// <summary>
-        /// Returns null. No certificate is added to any store.
-        /// </summary>
         public StatusPDto InstallCertificate(DedicatedSslPDto dedicatedSsl)
         {
-            return null;
-           
+            return _proxyClient.InstallCertificate(dedicatedSsl);
         }
 
-        /// <summary>
-        /// Returns null, so no CSR text is produced from the given request.
-        /// </summary>
         public GenerateCsrPDto CreateCsr(GenerateCsrPDto sslHelper)
         {
-            return null;
-           
-
+            return _proxyClient.CreateCsr(sslHelper);
         }
         public StatusPDto UnInstallCertificate(DedicatedSslPDto sslHelper)
         {
-            return null;
-            
+            return _proxyClient.UnInstallCertificate(sslHelper);
         }
 
         #endregion
         /// <summary>
-        /// Releases nothing, so calling it more than once, or before ConnectTo, is harmless. The
-        /// class still has to implement IDisposable, and callers may wrap it in a using block.
+        /// Closes the client, if ConnectTo opened one.
         /// </summary>
         public void Dispose()
         {
-
+            try
+            {
+                if (_proxyClient != null && _proxyClient.State != CommunicationState.Closed)
+                {
+                    _proxyClient.Close();
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
 
         
