@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace BRARENEX.Common.Provisioning.Dtos.Office365
+{
+    [DataContract]
+    public class Office365SubscriptionPDto
+    {
+        [DataMember]
+        public int OrgId { get; set; }
+
+        [DataMember]
+        public string TenantDomainName { get; set; }
+
+        [DataMember]
+        public int UserId { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace BRARENEX.Common.Provisioning.Dtos.Skype
+{
+    [DataContract]
+    public class SkypeUserDto
+    {
+        [DataMember]
+        public string Email { get; set; }
+    }
+}
