@@ -10,7 +10,8 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
 {
     /// <summary>
     /// Windows implementation of the endpoint: each operation is sent to the database server agent
-    /// through its WCF client, and the agent's answer is returned as it comes.
+    /// through its WCF client, and the agent's answer is returned as it comes. Members the Windows
+    /// agent has no operation for (server settings, Linux-only features) return null.
     /// </summary>
     public class WinDatabasesEndpoint : IDatabasesEndpoint
     {

@@ -12,7 +12,8 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
 {
     /// <summary>
     /// Windows implementation of the endpoint: each operation is sent to the IO agent
-    /// through its WCF client, and the agent's answer is returned as it comes.
+    /// through its WCF client, and the agent's answer is returned as it comes. Members the Windows
+    /// agent has no operation for (server settings, Linux-only features) return null.
     /// </summary>
     public class WinIOEndpoint : IIOEndpoint, IDisposable
     {
