@@ -11,6 +11,16 @@ namespace BRARENEX.Web.Common
     public static partial class Localizer
     {
         /// <summary>
+        /// Looks up the caption <paramref name="key"/> of the resource set <paramref name="head"/>.
+        /// </summary>
+        public delegate string CaptionDelegate(string head, string key);
+
+        /// <summary>
+        /// Looks up the text of an error code.
+        /// </summary>
+        public delegate string ErrorDelegate(string errorCode);
+
+        /// <summary>
         /// A new ResourceManager is built on every call; head picks the resource base name and a
         /// missing key falls back to "head:key" instead of null.
         /// </summary>

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Attributes.Validation.Enums;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations;

@@ -3,7 +3,6 @@ namespace BRARENEX.Web.Models.Applications
     using System;
     using System.Web;
     using BRARENEX.Common.Constants;
-    using BRARENEX.Model;
     using BRARENEX.Web.Common;
     using Shared;
 

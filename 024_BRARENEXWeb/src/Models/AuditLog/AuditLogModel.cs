@@ -1,5 +1,5 @@
 using BRARENEX.Web.Common;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using System;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Common.Constants;

@@ -1,7 +1,5 @@
 using BRARENEX.Common.Constants;
-using BRARENEX.Common.Constants.Messages;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Extenstion;
 using BRARENEX.Web.Models.Shared;
 using System.Web;
 

@@ -3,10 +3,7 @@ using System;
 using System.Web;
 using System.Web.Mvc;
 
-using BRARENEX.Model;
-using BRARENEX.Core.CommonServices;
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Common.ErrorCodes;
 
 namespace BRARENEX.Web.Models.BillingConfig
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Web;
 
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Common.ErrorCodes;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Attributes.Validation;
 

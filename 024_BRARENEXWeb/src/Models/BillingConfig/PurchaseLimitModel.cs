@@ -1,4 +1,3 @@
-using BRARENEX.Model;
 using BRARENEX.Web.Models.Shared;
 using System.Web;
 

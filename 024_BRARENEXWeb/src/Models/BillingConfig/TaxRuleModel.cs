@@ -1,5 +1,5 @@
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 namespace BRARENEX.Web.Models.BillingConfig

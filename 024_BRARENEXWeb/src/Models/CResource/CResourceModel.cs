@@ -4,7 +4,7 @@ namespace BRARENEX.Web.Models.CResource
     using System.Web;
 
     using BRARENEX.Web.Attributes.Validation;
-    using BRARENEX.Web.Common.Localizer;
+    using static BRARENEX.Web.Common.Localizer;
     using BRARENEX.Web.Models.Shared;
 
     public class CResourceModel : TemplateModel

@@ -1,7 +1,7 @@
 using BRARENEX.Common;
 using BRARENEX.Common.Constants;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using System.ComponentModel.DataAnnotations;
 using System.Web;

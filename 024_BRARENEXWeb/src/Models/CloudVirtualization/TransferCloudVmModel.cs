@@ -1,4 +1,3 @@
-using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Models.Shared;
 

@@ -2,7 +2,7 @@ namespace BRARENEX.Web.Models.Configurations
 {
     using System.Collections.Generic;
 
-    using BRARENEX.Web.Common.Localizer;
+    using static BRARENEX.Web.Common.Localizer;
     using BRARENEX.Web.Models.Shared;
 
     /// <summary>

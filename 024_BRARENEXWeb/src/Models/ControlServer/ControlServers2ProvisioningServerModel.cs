@@ -1,6 +1,6 @@
 namespace BRARENEX.Web.Models.ControlServer
 {
-    using BRARENEX.Web.Common.Localizer;
+    using static BRARENEX.Web.Common.Localizer;
     using BRARENEX.Web.Models.Shared;
 
     /// <summary>

@@ -1,7 +1,7 @@
 namespace BRARENEX.Web.Models.ControlServer
 {
     using System.Collections.Generic;
-    using BRARENEX.Web.Common.Localizer;
+    using static BRARENEX.Web.Common.Localizer;
     using BRARENEX.Web.Models.Shared;
 
     /// <summary>

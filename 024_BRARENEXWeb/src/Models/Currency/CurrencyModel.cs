@@ -2,7 +2,7 @@ namespace BRARENEX.Web.Models.Currency
 {
     using System.Web;
 
-    using BRARENEX.Web.Common.Localizer;
+    using static BRARENEX.Web.Common.Localizer;
     using BRARENEX.Web.Models.Shared;
 
     public class CurrencyModel : TemplateModel

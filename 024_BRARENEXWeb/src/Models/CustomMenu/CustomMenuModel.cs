@@ -1,8 +1,6 @@
-using BRARENEX.Model.Domain;
-using BRARENEX.Service.Services;
 using BRARENEX.Web.Attributes;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using System.Web.Mvc;
 

@@ -1,6 +1,4 @@
 using System.Web.Mvc;
-using BRARENEX.Model.Domain;
-using BRARENEX.Service.Services;
 using BRARENEX.Web.Models.Shared;
 namespace BRARENEX.Web.Models.CustomMenu
 {

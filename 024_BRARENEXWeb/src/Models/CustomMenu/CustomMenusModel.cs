@@ -1,5 +1,3 @@
-using BRARENEX.Model.Domain;
-using BRARENEX.Service.Services;
 using BRARENEX.Web.Models.Shared;
 using System.Collections.Generic;
 

@@ -1,8 +1,5 @@
-using BRARENEX.Model;
-using BRARENEX.Model.Databases;
-using BRARENEX.Service.Databases;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using System;
 using System.Web;

@@ -1,7 +1,4 @@
-using BRARENEX.Model;
-using BRARENEX.Model.Databases;
-using BRARENEX.Service.Databases;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using System.Collections.Generic;
 using System.Web;

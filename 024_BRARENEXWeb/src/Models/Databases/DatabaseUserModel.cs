@@ -1,5 +1,3 @@
-using BRARENEX.Common.FileTransfer;
-using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;

@@ -1,10 +1,7 @@
 using System.Web;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Common;
-using BRARENEX.Web.Common.Localizer;
-using BRARENEX.Web.Common.SelectList;
-using BRARENEX.Web.Common.Enumerator;
-using BRARENEX.Web.Attributes.Localize;
+using static BRARENEX.Web.Common.Localizer;
 
 namespace BRARENEX.Web.Models.DomainTLDs
 {

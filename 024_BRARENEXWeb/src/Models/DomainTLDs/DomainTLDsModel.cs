@@ -3,8 +3,7 @@ using System.Web;
 
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Common;
-using BRARENEX.Web.Common.Localizer;
-using BRARENEX.Web.Common.SelectList;
+using static BRARENEX.Web.Common.Localizer;
 
 namespace BRARENEX.Web.Models.DomainTLDs
 {

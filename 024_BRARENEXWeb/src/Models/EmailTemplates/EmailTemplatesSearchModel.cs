@@ -1,6 +1,6 @@
 using System;
 using System.Web;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.EmailTemplates

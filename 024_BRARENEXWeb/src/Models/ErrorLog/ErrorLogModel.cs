@@ -1,6 +1,5 @@
 using System;
 using System.Web;
-using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.ErrorLog

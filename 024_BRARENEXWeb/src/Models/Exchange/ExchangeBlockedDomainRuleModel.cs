@@ -3,7 +3,6 @@ using BRARENEX.Web.Models.Shared;
 using System;
 using System.Web;
 using System.Web.Mvc;
-using BRARENEX.Web.Core;
 using BRARENEX.Web.Attributes.Validation.Enums;
 
 namespace BRARENEX.Web.Models.Exchange

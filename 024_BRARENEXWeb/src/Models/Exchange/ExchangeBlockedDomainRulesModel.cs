@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
-using BRARENEX.Web.Core;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Exchange

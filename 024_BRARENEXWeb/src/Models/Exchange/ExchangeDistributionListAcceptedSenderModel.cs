@@ -5,7 +5,6 @@ namespace BRARENEX.Web.Models.Exchange
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
 
-    using BRARENEX.Common.Helpers;
     using BRARENEX.Web.Framework.Security.ContentFiltering;
     using BRARENEX.Web.Models.Organizations;
     using BRARENEX.Web.Models.Shared;

@@ -4,7 +4,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
 using System.Web.Mvc;
-using BRARENEX.Web.Core;
 using BRARENEX.Web.Attributes.Validation.Enums;
 
 namespace BRARENEX.Web.Models.Exchange

@@ -7,7 +7,7 @@ namespace BRARENEX.Web.Models.Exchange
     using System.Web;
     using Attributes.Validation;
     using Shared;
-    using Common.Localizer;
+    using static BRARENEX.Web.Common.Localizer;
 
     #endregion
 

@@ -1,5 +1,5 @@
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using System.Collections.Generic;
 using System.Linq.Expressions;

@@ -1,8 +1,6 @@
 namespace BRARENEX.Web.Models.Exchange
 {
-    using BRARENEX.Resources;
     using BRARENEX.Web.Models.Shared;
-    using BRARENEX.Web.Validators.Exchange;
     using System.Web;
 
     /// <summary>

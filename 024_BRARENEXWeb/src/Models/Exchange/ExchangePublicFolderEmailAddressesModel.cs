@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using BRARENEX.Web.Validators.Exchange;
 
 namespace BRARENEX.Web.Models.Exchange
 {
-    using BRARENEX.Resources;
     using BRARENEX.Web.Models.Shared;
     using System.Web;
 

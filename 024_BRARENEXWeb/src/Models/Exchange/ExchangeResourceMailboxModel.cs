@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Organizations;
 using BRARENEX.Web.Models.Shared;
 

@@ -1,8 +1,5 @@
 #region Imports
 
-using BRARENEX.Common.Helpers;
-using BRARENEX.Common.StringUtils;
-using BRARENEX.Web.Helpers;
 using System.Collections.Generic;
 using System.Web;
 

@@ -1,10 +1,6 @@
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Attributes.Validation.Enums;
-using BRARENEX.Web.Misc;
-using BRARENEX.Web.Misc.Validation;
-using BRARENEX.Web.Common.Localizer;
-using BRARENEX.Web.Models.ControlPanel;
-using BRARENEX.Web.Models.Mail;
+using static BRARENEX.Web.Common.Localizer;
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using System.Web.Mvc;

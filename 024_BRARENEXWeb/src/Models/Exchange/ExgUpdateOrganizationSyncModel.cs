@@ -1,6 +1,3 @@
-using BRARENEX.Exchange.Service.Model.Exchange;
-using BRARENEX.Web.Infrastructure.Providers;
-using BRARENEX.Web.Models.Exchange.Validators;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Script.Serialization;

@@ -2,8 +2,6 @@ using System.Web;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Attributes.Validation;
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Web.Models.Administrator;
-using BRARENEX.Web.Common.Helpers;
 
 namespace BRARENEX.Web.Models.Exchange
 {

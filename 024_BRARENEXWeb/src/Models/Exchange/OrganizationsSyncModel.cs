@@ -6,8 +6,6 @@ namespace BRARENEX.Web.Models.Exchange
     using System.Web;
     using System.Web.UI;
     using Attributes.Validation;
-    using Model;
-    using Model.Enums;
     using Shared;
 
     #endregion

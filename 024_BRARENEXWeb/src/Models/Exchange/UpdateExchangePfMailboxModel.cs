@@ -1,7 +1,3 @@
-using BRARENEX.Exchange.Service.Models.Exchange;
-using BRARENEX.Web.Common.Constants;
-using BRARENEX.Web.Common.Exceptions;
-using BRARENEX.Web.Infrastructure.Providers;
 using System.Web;
 
 namespace BRARENEX.Web.Models.Exchange

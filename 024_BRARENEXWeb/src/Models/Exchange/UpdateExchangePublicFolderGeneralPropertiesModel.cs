@@ -1,8 +1,6 @@
 namespace BRARENEX.Web.Models.Exchange
 {
     using BRARENEX.Web.Models.Shared;
-    using BRARENEX.Web.Validators.Exchange;
-    using BRARENEX.Resources;
     using System.Web;
 
     /// <summary>

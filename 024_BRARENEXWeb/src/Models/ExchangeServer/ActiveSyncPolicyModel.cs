@@ -1,7 +1,4 @@
-using BRARENEX.Web.Controllers;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models.Shared;
-using Resources;
 
 namespace BRARENEX.Web.Models.ExchangeServer
 {

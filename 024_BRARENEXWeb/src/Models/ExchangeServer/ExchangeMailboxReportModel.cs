@@ -1,9 +1,7 @@
 using System;
 using System.Web;
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Common.Helpers.Objects;
-using BRARENEX.Common.Helpers.Strings;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 
 namespace BRARENEX.Web.Models.ExchangeServer
 {

@@ -1,6 +1,3 @@
-using BRARENEX.Web.Controllers;
-using BRARENEX.Web.Helpers;
-using Resources;
 
 namespace BRARENEX.Web.Models.ExchangeServer
 {

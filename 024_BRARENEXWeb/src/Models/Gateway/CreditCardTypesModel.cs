@@ -1,7 +1,6 @@
 #region Imports 
 
 using System.Collections.Generic;
-using HC.Model;
 using BRARENEX.Web.Models.Shared;
 
 #endregion

@@ -1,7 +1,7 @@
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Attributes;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using System.Collections.Generic;
 
 namespace BRARENEX.Web.Models.Gateway

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BRARENEX.Model;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Gateway

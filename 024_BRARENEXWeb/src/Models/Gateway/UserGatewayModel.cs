@@ -2,13 +2,8 @@
 
 using System.Collections.Generic;
 using System.Web;
-using HC.Model;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Models.Security;
-using HC.Common.HC.Security;
-using BRARENEX.Web.Models.Customer;
 using BRARENEX.Web.Models.Gateway;
-using HC.Core;
 
 #endregion
 

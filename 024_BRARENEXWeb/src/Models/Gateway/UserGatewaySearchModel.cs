@@ -1,4 +1,3 @@
-using HC.Model;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Gateway

@@ -2,7 +2,6 @@ using BRARENEX.Web.Models.Shared;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
-using BRARENEX.Web.Models.Common;
 namespace BRARENEX.Web.Models.Iaas
 {
     /// <summary>

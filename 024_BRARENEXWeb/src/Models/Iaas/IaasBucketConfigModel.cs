@@ -6,7 +6,6 @@ namespace BRARENEX.Web.Models.Iaas
     using System.Web;
     using System.Web.UI;
     using Attributes.Validation;
-    using BRARENEX.Model;
     using Shared;
     using System.ComponentModel.DataAnnotations;
 

@@ -1,6 +1,5 @@
 using BRARENEX.Web.Models.BillingConfig;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Models.SoldItemBillingDetails;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

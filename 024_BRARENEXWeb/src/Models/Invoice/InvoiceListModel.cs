@@ -1,8 +1,5 @@
 using System;
 using System.ComponentModel;
-using BRARENEX.Common.HttpRequest.Enums;
-using BRARENEX.Common.Localization.Web;
-using BRARENEX.Common.Validation;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Invoice

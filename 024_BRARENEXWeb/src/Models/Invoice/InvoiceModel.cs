@@ -1,7 +1,6 @@
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.BillingConfig;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Models.SoldItemBillingDetails;
 using BRARENEX.Web.Models.User;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using BRARENEX.Common.HttpRequest;
-using BRARENEX.Common.HttpRequest.Enums;
-using BRARENEX.Common.Localization.Web;
-using BRARENEX.Common.Validation;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Invoice

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Web;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Common.Helpers;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Common.Constants;
 
 namespace BRARENEX.Web.Models.MailDomain

@@ -1,5 +1,4 @@
 using BRARENEX.Web.Common;
-using BRARENEX.Web.Extensions;
 using BRARENEX.Common;
 
 namespace BRARENEX.Web.Models.MailDomain

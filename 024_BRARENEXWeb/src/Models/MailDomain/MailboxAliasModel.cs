@@ -2,9 +2,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Web;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Constants;
-using BRARENEX.Web.Helpers;
 
 namespace BRARENEX.Web.Models.MailDomain
 {

@@ -1,6 +1,5 @@
 using System.Web;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.Web.Models.MailDomain
 {

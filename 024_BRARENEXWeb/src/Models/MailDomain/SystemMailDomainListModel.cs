@@ -1,4 +1,3 @@
-using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.Shared;
 using System.Collections.Generic;
 

@@ -4,7 +4,7 @@ using System.Web.Mvc;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Attributes.Validation.Enums;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 namespace BRARENEX.Web.Models.Office365
 {
     /// <summary>

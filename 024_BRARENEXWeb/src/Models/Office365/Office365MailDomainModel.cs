@@ -1,4 +1,4 @@
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using System.ComponentModel.DataAnnotations;
 using System.Web;

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using BRARENEX.Web.Models.Shared;
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 namespace BRARENEX.Web.Models.Office365
 {
     /// <summary>

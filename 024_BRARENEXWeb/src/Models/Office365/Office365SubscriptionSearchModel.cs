@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.ComponentModel.DataAnnotations;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 namespace BRARENEX.Web.Models.Office365
 {
     /// <summary>

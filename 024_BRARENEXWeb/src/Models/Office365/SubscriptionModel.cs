@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Resource;
 namespace BRARENEX.Web.Models.Office365

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
 using System.Web.Mvc;
-using BRARENEX.Model;
 using BRARENEX.Web.Models.Shared;
 
 #endregion

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Common.Helpers;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.BillingConfig;
-using BRARENEX.Web.Models.ChildUser;
 using BRARENEX.Web.Models.Resource;
 using BRARENEX.Web.Models.CResource;
-using BRARENEX.Web.Models.Order;
-using BRARENEX.Web.Models.Server;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Plan

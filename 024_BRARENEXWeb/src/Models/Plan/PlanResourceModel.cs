@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using BRARENEX.Common.HelperObjects;
-using BRARENEX.Web.Common.Helpers;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Plan

@@ -1,5 +1,4 @@
 using BRARENEX.Common;
-using BRARENEX.Common.Extensions;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;

@@ -1,10 +1,9 @@
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Controllers;
 using BRARENEX.Web.Attributes;
 
 namespace BRARENEX.Web.Models.RegisteredDomains

@@ -1,9 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using System.Web;
-using BRARENEX.Common.Helpers;
-using BRARENEX.Web.Constants;
-using BRARENEX.Web.Extensions;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Reports

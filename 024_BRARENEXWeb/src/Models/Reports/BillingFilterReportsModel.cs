@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using System.Web;
-using BRARENEX.Web.Constants;
-using BRARENEX.Web.Constants.Reports;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Reports

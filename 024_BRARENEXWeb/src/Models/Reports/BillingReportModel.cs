@@ -1,4 +1,3 @@
-using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Reports

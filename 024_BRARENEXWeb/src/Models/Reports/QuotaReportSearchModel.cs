@@ -1,7 +1,4 @@
 using BRARENEX.Common.Constants;
-using BRARENEX.Common.Models.Resource;
-using BRARENEX.Common.Models.Reports;
-using BRARENEX.Web.Extenstions;
 
 namespace BRARENEX.Web.Models.Reports
 {

@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Web;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Filters;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Repositories

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Web;
-using BRARENEX.Web.Constants;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Repositories

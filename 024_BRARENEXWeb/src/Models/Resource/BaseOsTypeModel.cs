@@ -1,9 +1,4 @@
-using BRARENEX.Model;
-using BRARENEX.Model.Provider;
-using BRARENEX.Service.Provider;
-using BRARENEX.Service.Resource;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Models.Common;
 using BRARENEX.Web.Models.Providers;
 using BRARENEX.Web.Models.Shared;
 using NLog;

@@ -1,4 +1,3 @@
-using BRARENEX.Service.Provider;
 using BRARENEX.Web.Models.Providers;
 using BRARENEX.Web.Models.Shared;
 using NLog;

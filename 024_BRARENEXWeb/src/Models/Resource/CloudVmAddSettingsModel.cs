@@ -1,8 +1,5 @@
-using BRARENEX.Service.Provider;
-using BRARENEX.Service.Resource;
 using BRARENEX.Web.Models.CResource;
 using BRARENEX.Web.Models.CloudVirtualization;
-using BRARENEX.Web.Models.Common;
 using BRARENEX.Web.Models.KeyValuePairVerification;
 using BRARENEX.Web.Models.Providers;
 using BRARENEX.Web.Models.Shared;

@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Web;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Filters;
 
 namespace BRARENEX.Web.Models.Resource
 {

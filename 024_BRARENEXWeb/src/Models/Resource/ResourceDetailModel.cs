@@ -1,20 +1,11 @@
-using BRARENEX.Model;
-using BRARENEX.Model.Resource;
-using BRARENEX.Service.Resource;
-using BRARENEX.Web.Models.CompositeResource;
 using BRARENEX.Web.Models.Shared;
 using System.Web;
 using System.Security.AccessControl;
 using System.Dynamic;
-using BRARENEX.Web.Models.Common;
 using BRARENEX.Web.Models.Providers;
 using BRARENEX.Web.Models.User;
-using BRARENEX.Web.Models.ComponentProp;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Service.Utility;
 using System.Data.Common;
-using System.Data.Entity;
-using BRARENEX.Model.Common;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace BRARENEX.Web.Models.Resource

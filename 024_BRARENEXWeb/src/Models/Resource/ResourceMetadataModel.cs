@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using DynamicExpresso;
-using BRARENEX.Web.Constants;
-using BRARENEX.Web.Extensions;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Resource

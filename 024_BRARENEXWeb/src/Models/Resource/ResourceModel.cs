@@ -1,4 +1,4 @@
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using System.Collections.Generic;
 
 namespace BRARENEX.Web.Models.Resource

@@ -1,4 +1,3 @@
-using BRARENEX.Common.Helpers;
 using System.Web;
 
 namespace BRARENEX.Web.Models.ServerRoles

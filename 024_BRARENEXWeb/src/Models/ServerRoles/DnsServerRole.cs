@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Web.Mvc;
-using HC.Common;
-using HC.Common.HC;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Helpers;
 
 namespace BRARENEX.Web.Models.ServerRoles
 {

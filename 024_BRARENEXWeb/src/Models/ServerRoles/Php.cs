@@ -1,4 +1,3 @@
-using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Attributes.Validation;
 using System;
 using System.Web;

@@ -1,6 +1,4 @@
-using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Helpers;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
 using System.Web.Mvc;

@@ -7,7 +7,7 @@ namespace BRARENEX.Web.Models.Servers
     using BRARENEX.Web.Models.Shared;
     using System;
     using System.ComponentModel.DataAnnotations;
-    using BRARENEX.Web.Common.Localizer;
+    using static BRARENEX.Web.Common.Localizer;
 
     #endregion
 

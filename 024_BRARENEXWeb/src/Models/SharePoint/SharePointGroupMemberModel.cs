@@ -1,7 +1,4 @@
 using System.Web;
-using BRARENEX.Model;
-using BRARENEX.Service.Dto;
-using BRARENEX.Web.CommonCode.Resources;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.SharePoint

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using BRARENEX.Common.Constants;
-using BRARENEX.Common.Helpers;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
 

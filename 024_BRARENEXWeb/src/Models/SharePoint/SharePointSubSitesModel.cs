@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Web;
-using BRARENEX.Model;
-using BRARENEX.Service.Dto;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.SharePoint

@@ -1,9 +1,5 @@
 using System;
 using System.Web;
-using BRARENEX.Model;
-using BRARENEX.Service.Dto;
-using BRARENEX.Web.CommonCode.Resources;
-using BRARENEX.Web.Extensions;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.SharePoint

@@ -1,7 +1,5 @@
 using BRARENEX.Web.Attributes.Validation;
 using System.Web;
-using BRARENEX.Core.Extensions;
-using BRARENEX.Web.Business;
 using BRARENEX.Web.Common;
 using BRARENEX.Web.Models.Shared;
 

@@ -1,9 +1,8 @@
-using BRARENEX.Web.Attributes.Display;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Attributes.Validation.Enums;
 using BRARENEX.Web.Models.Shared;
 using System.Web.UI.WebControls;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 
 namespace BRARENEX.Web.Models.Skype
 {

@@ -1,7 +1,6 @@
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Attributes.Validation.Enums;
-using BRARENEX.Web.Common.Localizer;
-using BRARENEX.Web.Models.MailServer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Web;
-using BRARENEX.Web.Common.Infrastructure;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Organizations;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Web;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Attributes.Validation.Enums;
-using BRARENEX.Web.Common.Infrastructure;
 using BRARENEX.Web.Models.Organizations;
 using BRARENEX.Web.Models.Shared;
 

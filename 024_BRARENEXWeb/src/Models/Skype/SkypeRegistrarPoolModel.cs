@@ -1,5 +1,4 @@
 using System.Web;
-using BRARENEX.Web.Attributes.Display;
 using BRARENEX.Web.Attributes.Validation;
 
 namespace BRARENEX.Web.Models.Skype

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BRARENEX.Web.Attributes.Display;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Models.Shared;
 

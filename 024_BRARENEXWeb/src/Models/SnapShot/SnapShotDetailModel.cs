@@ -14,7 +14,7 @@ namespace BRARENEX.Web.Models.SnapShot
         /// <summary>
         /// Name is required; the error text comes from the localized resource.
         /// </summary>
-        [LocalizedRequired(resourceFileName: "list-vm", propertyName: "JS3")]
+        [LocalizedRequired(resourceSetKey: "list-vm", key: "JS3")]
         public string SnapShotName { get; set; }
 
         public string Description { get; set; }

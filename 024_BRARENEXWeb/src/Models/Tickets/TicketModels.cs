@@ -5,7 +5,7 @@ using BRARENEX.Web.Models;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Tickets

@@ -1,12 +1,8 @@
 using System.Web;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Common;
-using BRARENEX.Web.Common.Localizer;
-using BRARENEX.Web.Common.SelectList;
+using static BRARENEX.Web.Common.Localizer;
 
-using BRARENEX.Web.Attributes.Localize;
-using BRARENEX.Web.Attributes.Notification;
-using BRARENEX.Web.Attributes.RequestLimit;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Models.DomainTLDs;
 using BRARENEX.Web.Models.DomainRegistrant;

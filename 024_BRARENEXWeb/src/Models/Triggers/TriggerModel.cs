@@ -1,5 +1,4 @@
-using BRARENEX.Model;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Attributes.Validation;
 using System.ComponentModel.DataAnnotations;
 using BRARENEX.Web.Models.Shared;

@@ -1,12 +1,9 @@
 using System.ComponentModel.DataAnnotations;
 using System.Web;
 
-using BRARENEX.Web.Models.Common;
 using BRARENEX.Web.Models.Shared;
 
-using HC.Common.HC.Constants;
 using BRARENEX.Web.Attributes.Validation;
-using HC.Common.Helpers;
 
 namespace BRARENEX.Web.Models.User
 {

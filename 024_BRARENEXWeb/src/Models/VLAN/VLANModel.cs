@@ -1,9 +1,7 @@
 using System;
-using BRARENEX.Model;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Attributes.Validation;
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Models.Shared;
 
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BRARENEX.Model;
 
 namespace BRARENEX.Web.Models.Virtualization
 {

@@ -1,4 +1,3 @@
-using DataModel = BRARENEX.Model;
 
 namespace BRARENEX.Web.Models.Virtualization
 {

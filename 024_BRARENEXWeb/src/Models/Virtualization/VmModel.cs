@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Common.Enums;
-using BRARENEX.Common.Extensions;
-using BRARENEX.Web.Common.Kendoui;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Common.Helper;
-using BRARENEX.Web.Common.Localizer;
-using BRARENEX.Web.Resources;
+using static BRARENEX.Web.Common.Localizer;
 using Newtonsoft.Json;
 
 namespace BRARENEX.Web.Models.Virtualization

@@ -1,4 +1,3 @@
-using BRARENEX.Model;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Web;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Models.Shared;
-using Microsoft.Web.Administration;
 
 namespace BRARENEX.Web.Models.Website
 {

@@ -1,5 +1,4 @@
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models.Shared;
 using System.Web;
 namespace BRARENEX.Web.Models.Website
@@ -10,7 +9,7 @@ namespace BRARENEX.Web.Models.Website
         /// Required; the failure message is looked up under the "website-dashboard" controller with
         /// key "JS13".
         /// </summary>
-        [LocalizedRequired(controllerName: "website-dashboard", propertyName: "JS13")]
+        [LocalizedRequired(resourceSetKey: "website-dashboard", key: "JS13")]
         public string HostHeaderName { get; set; }
         /// <summary>
         /// The header binds through IP address and Port; only HostHeaderName is checked as

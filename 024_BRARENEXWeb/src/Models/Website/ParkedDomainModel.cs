@@ -1,5 +1,4 @@
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models.Shared;
 using System.Web;
 namespace BRARENEX.Web.Models.Website
@@ -12,7 +11,7 @@ namespace BRARENEX.Web.Models.Website
         /// Required; the failure message is looked up under the "website-dashboard" controller with
         /// key "JS12".
         /// </summary>
-        [LocalizedRequired(controllerName: "website-dashboard", propertyName: "JS12")]
+        [LocalizedRequired(resourceSetKey: "website-dashboard", key: "JS12")]
         public string ParkedDomainName { get; set; }
 
         public int WebsiteId { get; set; }

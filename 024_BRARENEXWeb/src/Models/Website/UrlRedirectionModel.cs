@@ -1,4 +1,3 @@
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Attributes.Validation;
 using System.Web;

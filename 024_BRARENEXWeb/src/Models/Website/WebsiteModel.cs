@@ -2,11 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Web;
-using WHMOpenApi.NGEnt.ApiModel.DataLayer.Model.VO;
-using BRARENEX.Web.Models.Server;
-using BRARENEX.Web.Resources;
-using BRARENEX.Web.Library.Json;
-using BRARENEX.Web.Models.Common;
 using Newtonsoft.Json;
 using BRARENEX.Web.Attributes.Validation;
 

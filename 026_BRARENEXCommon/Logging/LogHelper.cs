@@ -1,0 +1,20 @@
+using NLog;
+
+namespace BRARENEX.Common.Logging
+{
+    /// <summary>
+    /// Gives every tier one shared NLog logger.
+    /// </summary>
+    public static class LogHelper
+    {
+        private static readonly Logger _logger = LogManager.GetLogger("BRARENEX");
+
+        /// <summary>
+        /// The shared logger; its targets come from the application's NLog configuration.
+        /// </summary>
+        public static Logger Logger
+        {
+            get { return _logger; }
+        }
+    }
+}
