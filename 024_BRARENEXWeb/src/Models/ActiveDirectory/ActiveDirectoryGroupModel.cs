@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BRARENEX.Web.Common;
 using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Organizations;
 using BRARENEX.Web.Models.Shared;
@@ -17,7 +18,7 @@ namespace BRARENEX.Web.Models.ActiveDirectory
         }
 
         /// <summary>
-        /// Never assigned here, so it stays null; the derived strings use Localize() instead.
+        /// Never assigned here, so it stays null; the derived strings use Localizer.T instead.
         /// </summary>
         private CaptionDelegate T { get; set; }
 
@@ -42,7 +43,7 @@ namespace BRARENEX.Web.Models.ActiveDirectory
             {
                 // Follows IsDistribution alone, so a group is always shown as one of the two
                 // types.
-                return this.IsDistribution ? "Distribution".Localize() : "Security".Localize();
+                return this.IsDistribution ? Localizer.T("client-msgs", "Distribution") : Localizer.T("client-msgs", "Security");
             }
         }
 
@@ -61,7 +62,7 @@ namespace BRARENEX.Web.Models.ActiveDirectory
             get
             {
                 // Recomputed on each read and localized for the current culture; it is not stored.
-                return this.IsDisabled ? "Disabled".Localize() : "Enabled".Localize();
+                return this.IsDisabled ? Localizer.T("client-msgs", "Disabled") : Localizer.T("client-msgs", "Enabled");
             }
         }
     }

@@ -43,7 +43,7 @@ namespace BRARENEX.Web.Models.Configurations
                 // as "0 MB".
                 if (TotalAllocated == 0)
                 {
-                    return Caption("JS146");
+                    return T("client-msgs", "JS146");
                 }
 
                 // The cast applies before the division, so this is integer division that

@@ -37,7 +37,7 @@ namespace BRARENEX.Web.Models.Currency
         {
             // Caption is resolved on every read, so the text follows the current localizer rather
             // than being stored with the record.
-            get { return this.IsActivated ? Localizer.GetCaption("YES_1") : Localizer.GetCaption("NO_1"); }
+            get { return this.IsActivated ? T("YES_1") : T("NO_1"); }
         }
 
         public bool IsActivated { get; set; }

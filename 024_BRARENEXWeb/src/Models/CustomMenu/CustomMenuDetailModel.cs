@@ -1,3 +1,4 @@
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.CustomMenu

@@ -1,5 +1,6 @@
 using BRARENEX.Web.Attributes;
 using BRARENEX.Web.Attributes.Validation;
+using BRARENEX.Web.Common;
 using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using System.Web.Mvc;

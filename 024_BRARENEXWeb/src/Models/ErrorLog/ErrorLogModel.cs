@@ -1,4 +1,5 @@
 using System;
+using BRARENEX.Common.Helpers;
 using System.Web;
 using BRARENEX.Web.Models.Shared;
 

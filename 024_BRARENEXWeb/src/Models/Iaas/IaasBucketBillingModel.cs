@@ -1,4 +1,5 @@
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Common;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Web;

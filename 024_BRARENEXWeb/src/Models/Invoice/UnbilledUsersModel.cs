@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Invoice

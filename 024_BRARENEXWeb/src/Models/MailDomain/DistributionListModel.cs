@@ -3,6 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Web;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Constants;
 
 namespace BRARENEX.Web.Models.MailDomain

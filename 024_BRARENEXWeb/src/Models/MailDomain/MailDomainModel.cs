@@ -68,15 +68,15 @@ namespace BRARENEX.Web.Models.MailDomain
                 // type; any other name falls through to the DNS check.
                 if (this.WebsiteName == "Mail In a Box System Mode")
                 {
-                    return Utilities.DisplayMessage("mail-domain", "MD4");
+                    return Localizer.T("mail-domain", "MD4");
                 }
                 else if(this.AddDns)
                 {
-                    return Utilities.DisplayMessage("mail-domain", "MD5");
+                    return Localizer.T("mail-domain", "MD5");
                 }
                 else 
                 {
-                    return Utilities.DisplayMessage("mail-domain", "MD6");
+                    return Localizer.T("mail-domain", "MD6");
                 }
             }
         }

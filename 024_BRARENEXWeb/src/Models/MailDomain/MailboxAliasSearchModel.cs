@@ -1,4 +1,5 @@
 using System.Web;
+using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.MailDomain

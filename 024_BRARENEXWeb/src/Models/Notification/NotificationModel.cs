@@ -7,9 +7,9 @@ namespace BRARENEX.Web.Models.Notification
 {
     public class NotificationModel : TemplateModel
     {
-        private Common.Localizer.CaptionDelegate _loader;
+        private Web.Common.Localizer.CaptionDelegate _loader;
 
-        private Common.Localizer.CaptionDelegate Loader
+        private Web.Common.Localizer.CaptionDelegate Loader
         {
             get { return _loader; }
             set { _loader = value; }

@@ -12,7 +12,7 @@ namespace BRARENEX.Web.Models.Office365
         /// Caption is private and never assigned here, so MaildomainStatus throws unless it is set
         /// before the getter runs.
         /// </summary>
-        private Common.Localizer.CaptionDelegate Caption { get; set; }
+        private Web.Common.Localizer.CaptionDelegate Caption { get; set; }
 
         public int MaildomainId { get; set; }
         

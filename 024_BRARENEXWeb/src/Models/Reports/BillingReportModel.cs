@@ -1,4 +1,5 @@
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.Web.Models.Reports
 {

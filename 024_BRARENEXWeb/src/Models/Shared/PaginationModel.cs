@@ -5,6 +5,18 @@ namespace BRARENEX.Web.Models.Shared
     /// </summary>
     public class PaginationModel : StatusModel
     {
+        public PaginationModel()
+        {
+        }
+
+        /// <summary>
+        /// Starts the listing sorted by the given property.
+        /// </summary>
+        public PaginationModel(string sortBy)
+        {
+            SortBy = sortBy;
+        }
+
         public string SortBy { get; set; }
         public string SortOrder { get; set; }
         /// <summary>
@@ -15,5 +27,10 @@ namespace BRARENEX.Web.Models.Shared
         public int RecordId { get; set; }
         public bool RefreshRow { get; set; }
         public string RecordParam { get; set; }
+
+        /// <summary>
+        /// Shown in place of the list when it has no rows.
+        /// </summary>
+        public string EmptyRecordMessage { get; set; }
     }
 }

@@ -22,6 +22,11 @@ namespace BRARENEX.Web.Models.Shared
 
         public bool DisableStatus { get; set; }
 
+        /// <summary>
+        /// Whether the page offers a way back to the previous one.
+        /// </summary>
+        public bool IsBack { get; set; }
+
         public ResourceQtyViolationReportModel ViolationReport { get; set; }
     }
 }

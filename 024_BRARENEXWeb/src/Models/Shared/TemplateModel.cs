@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Models.User;
 
 namespace BRARENEX.Web.Models.Shared
@@ -12,5 +13,13 @@ namespace BRARENEX.Web.Models.Shared
         public List<string> BredCrums { get; set; }
         public IList<MenuItemModel> MenuItems { get; set; }
         public  List<object> Buttons { get; set; }
+
+        /// <summary>
+        /// Localized caption <paramref name="key"/> of the messages shared by all pages.
+        /// </summary>
+        protected string T(string key)
+        {
+            return Localizer.T("client-msgs", key);
+        }
     }
 }

@@ -117,9 +117,9 @@ namespace BRARENEX.Web.Models.Skype
                 // IsDisabled defaults to true, so a model bound without that field reports
                 // Disabled once a GUID is present.
                 if (IsDisabled)
-                    return Localizer.Enum(SkypeUserEnterpriseStatusTypes.Disabled.ToString());
+                    return T(SkypeUserEnterpriseStatusTypes.Disabled.ToString());
                 
-                return Localizer.Enum(SkypeUserEnterpriseStatusTypes.Active.ToString());
+                return T(SkypeUserEnterpriseStatusTypes.Active.ToString());
             }
         }
 
@@ -130,7 +130,7 @@ namespace BRARENEX.Web.Models.Skype
         {
             get
             {
-                return Localizer.Enum(SkypeUserEnterpriseStatusTypes.Active.ToString());
+                return T(SkypeUserEnterpriseStatusTypes.Active.ToString());
             }
         }
 

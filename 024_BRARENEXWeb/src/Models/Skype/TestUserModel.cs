@@ -75,7 +75,7 @@ namespace BRARENEX.Web.Models.Skype
                         : "Active"
                     : "Pending";
 
-        public string EmailAddress => Utility.SafeString(SystemName + "@" + MailDomainName);
+        public string EmailAddress => Utilities.SafeString(SystemName + "@" + MailDomainName);
 
         public string PrimarySMTPAddress { get; set; }
         [UIHint("GeneralProfile")]
