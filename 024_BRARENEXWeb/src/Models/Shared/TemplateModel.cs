@@ -9,6 +9,11 @@ namespace BRARENEX.Web.Models.Shared
     /// </summary>
     public class TemplateModel : StatusModel
     {
+        /// <summary>
+        /// Identifier of the record the page shows.
+        /// </summary>
+        public int Id { get; set; }
+
         public string Title { get; set; }
         public List<string> BredCrums { get; set; }
         public IList<MenuItemModel> MenuItems { get; set; }
