@@ -1,6 +1,7 @@
 using System;
 using System.Web;
 using System.ComponentModel.DataAnnotations;
+using BRARENEX.Common.Helpers.Strings;
 using static BRARENEX.Web.Common.Localizer;
 
 namespace BRARENEX.Web.Models.ExchangeServer
@@ -12,10 +13,10 @@ namespace BRARENEX.Web.Models.ExchangeServer
     {
         #region Localization Properties
         /// <summary>
-        /// Delegate bound to ResourceList.LoadDisplayText for looking up captions; the shown
+        /// Delegate bound to Localizer.T for looking up captions; the shown
         /// members never call it.
         /// </summary>
-        CaptionDelegate _displayText = new CaptionDelegate(ResourceList.LoadDisplayText);
+        CaptionDelegate _displayText = new CaptionDelegate(T);
 
         #endregion
 
