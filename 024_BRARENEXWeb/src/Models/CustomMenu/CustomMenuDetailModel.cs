@@ -1,5 +1,4 @@
-using BRARENEX.Model.Domain;
-using BRARENEX.Service.Services;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.CustomMenu

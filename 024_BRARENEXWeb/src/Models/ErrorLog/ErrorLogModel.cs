@@ -1,6 +1,6 @@
 using System;
-using System.Web;
 using BRARENEX.Common.Helpers;
+using System.Web;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.ErrorLog

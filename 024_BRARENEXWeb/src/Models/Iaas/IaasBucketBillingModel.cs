@@ -1,8 +1,8 @@
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Common;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
-using BRARENEX.Web.Models.Common;
 namespace BRARENEX.Web.Models.Iaas
 {
     /// <summary>

@@ -4,7 +4,6 @@ using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Constants;
-using BRARENEX.Web.Helpers;
 
 namespace BRARENEX.Web.Models.MailDomain
 {

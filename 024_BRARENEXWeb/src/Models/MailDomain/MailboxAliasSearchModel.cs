@@ -1,6 +1,6 @@
 using System.Web;
-using BRARENEX.Web.Models.Shared;
 using BRARENEX.Common.Helpers;
+using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.MailDomain
 {

@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Web;
-using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Notification
 {
     public class NotificationModel : TemplateModel
     {
-        private Common.Localizer.CaptionDelegate _loader;
+        private Web.Common.Localizer.CaptionDelegate _loader;
 
-        private Common.Localizer.CaptionDelegate Loader
+        private Web.Common.Localizer.CaptionDelegate Loader
         {
             get { return _loader; }
             set { _loader = value; }

@@ -1,5 +1,5 @@
-using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.Web.Models.Reports
 {
