@@ -1,6 +1,7 @@
 using System.Web;
 using System.Net.Http;
 using System.Web.Http.Controllers;
+using System.Security.Claims;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Helper
 {
@@ -23,6 +24,17 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                 ipad = HttpContext.Current.Request.UserHostAddress;
             }
             return ipad;
+        }
+
+        /// <summary>
+        /// The id of the signed-in caller (the name-identifier claim of the request's principal, or of the thread's
+        /// principal that AuthenticateAttribute sets); 0 when there is none.
+        /// </summary>
+        public int GetUserId(HttpActionContext actionContext)
+        {
+            var principal = (actionContext.RequestContext.Principal ?? System.Threading.Thread.CurrentPrincipal) as ClaimsPrincipal;
+            var idClaim = principal?.FindFirst(ClaimTypes.NameIdentifier);
+            return idClaim != null && int.TryParse(idClaim.Value, out var userId) ? userId : 0;
         }
     }
 }

@@ -1,0 +1,67 @@
+using System;
+using System.Linq;
+using System.Web.Http;
+using System.Web.Http.Filters;
+using Autofac;
+using AutoMapper;
+
+namespace BRARENEX.Workflow.Apis
+{
+    /// <summary>
+    /// The back end's Web API configuration: routes, container, filters, handlers and formatters.
+    /// </summary>
+    public static class WebApiConfig
+    {
+        /// <summary>
+        /// Configures Web API (called by Application_Start).
+        /// </summary>
+        public static void Register(HttpConfiguration config)
+        {
+            Register(config, null);
+        }
+
+        /// <summary>
+        /// Configures Web API; <paramref name="registrations"/> may add or replace registrations of the container.
+        /// </summary>
+        public static void Register(HttpConfiguration config, Action<ContainerBuilder> registrations)
+        {
+            #region Routes
+            config.MapHttpAttributeRoutes();
+            #endregion
+
+            #region AutoMapper
+            var assembly = typeof(WebApiConfig).Assembly;
+            Mapper.Reset();
+            Mapper.Initialize(cfg => cfg.AddProfiles(assembly));
+            #endregion
+
+            #region Container
+            var builder = new ContainerBuilder();
+
+            // the controllers, one per request, with the transactions their settable properties ask for
+            builder.RegisterAssemblyTypes(assembly)
+                .Where(t => typeof(ApiController).IsAssignableFrom(t) && !t.IsAbstract)
+                .InstancePerRequest()
+                .PropertiesAutowired();
+
+            // the transactions, by the interfaces they implement
+            builder.RegisterAssemblyTypes(assembly)
+                .Where(t => t.Namespace != null && t.Namespace.StartsWith("BRARENEX.Workflow.Apis.Transactions")
+                    && (t.Name.EndsWith("Transaction") || t.Name.EndsWith("Transection")))
+                .AsSelf()
+                .AsImplementedInterfaces();
+
+            builder.RegisterInstance(Mapper.Instance).As<IMapper>();
+
+            registrations?.Invoke(builder);
+            var container = builder.Build();
+            config.DependencyResolver = new AutofacWebApiDependencyResolver(container);
+            #endregion
+
+            #region Filters
+            config.Services.RemoveAll(typeof(IFilterProvider), p => p is ActionDescriptorFilterProvider);
+            config.Services.Add(typeof(IFilterProvider), new AutofacFilterProvider(container));
+            #endregion
+        }
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Application Inherits="BRARENEX.Workflow.Apis.Global" Language="C#" %>
