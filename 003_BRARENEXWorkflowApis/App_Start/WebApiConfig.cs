@@ -4,6 +4,8 @@ using System.Web.Http;
 using System.Web.Http.Filters;
 using Autofac;
 using AutoMapper;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Helper.MediaFormatters;
 
 namespace BRARENEX.Workflow.Apis
 {
@@ -61,6 +63,19 @@ namespace BRARENEX.Workflow.Apis
             #region Filters
             config.Services.RemoveAll(typeof(IFilterProvider), p => p is ActionDescriptorFilterProvider);
             config.Services.Add(typeof(IFilterProvider), new AutofacFilterProvider(container));
+
+            // defaulters reach only the actions marked AllowDefaulter
+            config.Filters.Add(new AllowDefaulterAttribute());
+            #endregion
+
+            #region Handlers
+            config.MessageHandlers.Add(new AuditHandler());
+            #endregion
+
+            #region Formatters
+            config.Formatters.Clear();
+            config.Formatters.Add(new CustomJsonFormatter());
+            config.Formatters.Add(new CustomXmlFormatter());
             #endregion
         }
     }

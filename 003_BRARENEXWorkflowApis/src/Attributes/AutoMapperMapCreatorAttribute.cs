@@ -1,6 +1,4 @@
 using System;
-using BRARENEX.Workflow.Apis.Common;
-using BRARENEX.Workflow.Apis.Common.CustomExceptions;
 
 namespace BRARENEX.Workflow.Apis.Attributes
 {

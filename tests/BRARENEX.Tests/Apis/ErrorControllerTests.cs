@@ -1,9 +1,6 @@
 using System.Net;
 using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using System.Web.Http;
-using BRARENEX.Workflow.Apis;
 using BRARENEX.Workflow.Apis.Helper.Enums;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -11,24 +8,16 @@ using Xunit;
 namespace BRARENEX.Tests.Apis
 {
     /// <summary>
-    /// The back end's error page, answered through Web API's in-memory server configured by the program's own
-    /// configuration method (the one Application_Start calls).
+    /// The back end's error page, answered through the in-memory server.
     /// </summary>
     public class ErrorControllerTests
     {
         [Fact]
         public async Task CustomError_JsonRequest_AnswersForbiddenWithTheStatusOfTheCode()
         {
-            var config = new HttpConfiguration();
-            WebApiConfig.Register(config);
-
-            using (var server = new HttpServer(config))
-            using (var client = new HttpClient(server))
+            using (var server = new ApiServer())
             {
-                var request = new HttpRequestMessage(HttpMethod.Get, "http://localhost/error/custom-error?code=" + ErrorCodes.NotFound);
-                request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-
-                var response = await client.SendAsync(request);
+                var response = await server.SendAsync(HttpMethod.Get, "error/custom-error?code=" + ErrorCodes.NotFound);
 
                 Assert.Equal(HttpStatusCode.Forbidden, response.StatusCode);
                 var status = JObject.Parse(await response.Content.ReadAsStringAsync());

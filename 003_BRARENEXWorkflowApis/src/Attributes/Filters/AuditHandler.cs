@@ -1,6 +1,3 @@
-using BRARENEX.Workflow.Apis.Extensions;
-using BRARENEX.Workflow.Apis.HttpStillContent;
-using BRARENEX.Workflow.Apis.HttpStillContent.StreamContents;
 using System.Net.Http;
 using System.Text;
 using System.Threading;

@@ -1,8 +1,6 @@
 using Autofac.Integration.WebApi;
 using BRARENEX.Common.Constants.Constants;
 using BRARENEX.Common.Exceptions;
-using BRARENEX.Common.Logging.Instances;
-using BRARENEX.Common.Logging.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System;
 using System.Net;

@@ -1,11 +1,6 @@
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Common.Constants;
-using BRARENEX.Common.Constants.Globalization;
 using BRARENEX.Common.Helpers;
-using BRARENEX.DAL.Models;
-using BRARENEX.Workflow.Apis.Logging;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Services.Impl.Shared;
 
 namespace BRARENEX.Workflow.Apis.Attributes.Validation
 {

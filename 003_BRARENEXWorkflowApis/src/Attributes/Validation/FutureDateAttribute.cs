@@ -1,7 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Workflow.Apis.Logging;
-using BRARENEX.Workflow.Services.Impl.Shared;
 
 namespace BRARENEX.Workflow.Apis.Attributes.Validation
 {

@@ -1,7 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Common.Constants;
-using BRARENEX.Common.Extension;
-using BRARENEX.Workflow.Apis.Logging;
 
 namespace BRARENEX.Workflow.Apis.Attributes.Validation
 {

@@ -1,6 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Workflow.Apis.Logging;
-using BRARENEX.Workflow.Services.Impl.Shared;
 
 namespace BRARENEX.Workflow.Apis.Attributes.Validation
 {

@@ -1,6 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Common.Constants;
-using BRARENEX.Workflow.Services.Impl.TariffAdmin;
 
 namespace BRARENEX.Workflow.Apis.Attributes.Validation
 {

@@ -17,6 +17,10 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
         GreaterThanOrEqualTo,
         LessThanOrEqualTo,
         RegExMatch,
-        NotRegExMatch
+        NotRegExMatch,
+        Null,
+        NotNull,
+        Empty,
+        NotEmpty
     }
 }

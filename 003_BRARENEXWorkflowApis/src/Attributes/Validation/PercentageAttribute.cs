@@ -1,7 +1,5 @@
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Common.Constants.Globalization;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Workflow.Apis.Logging;
 
 namespace BRARENEX.Workflow.Apis.Attributes.Validation
 {

@@ -1,4 +1,3 @@
-using BRARENEX.Common.Constants.DalEnums;using BRARENEX.Common.Constants.DalEnums.Enums;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -31,13 +30,13 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
             operatorMetadata = new Dictionary<Operator, OperatorMetadata>()
             {
                 {
-                    Operator.Equal, new OperatorMetadata()
+                    Operator.EqualTo, new OperatorMetadata()
                     {
                         IsValid = (value, dependentValue) => object.Equals(value, dependentValue)
                     }
                 },
                 {
-                    Operator.NotEqual, new OperatorMetadata()
+                    Operator.NotEqualTo, new OperatorMetadata()
                     {
                         IsValid = (value, dependentValue) => !object.Equals(value, dependentValue)
                     }
@@ -73,7 +72,7 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
                     }
                 },
                 {
-                    Operator.NotGreaterThan, new OperatorMetadata()
+                    Operator.LessThanOrEqualTo, new OperatorMetadata()
                     {
                         IsValid = (value, dependentValue) => !(Convert.ToDecimal(value) > Convert.ToDecimal(dependentValue))
                     }
@@ -85,7 +84,7 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
                     }
                 },
                 {
-                    Operator.NotLessThan, new OperatorMetadata()
+                    Operator.GreaterThanOrEqualTo, new OperatorMetadata()
                     {
                         IsValid = (value, dependentValue) => !(Convert.ToDecimal(value) < Convert.ToDecimal(dependentValue))
                     }

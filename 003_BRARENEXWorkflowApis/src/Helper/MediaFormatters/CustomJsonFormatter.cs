@@ -69,7 +69,8 @@ namespace BRARENEX.Workflow.Apis.Helper.MediaFormatters
                 // Wrapping must happen before serializing, so the reply shape, not the raw
                 // DataSourceResult, is written.
                 value = FormateResponse(type, value);
-                using (var streamWriter = new StreamWriter(writeStream))
+                // The response stream belongs to the host, so it is left open.
+                using (var streamWriter = new StreamWriter(writeStream, new System.Text.UTF8Encoding(false), 1024, true))
                 {
                     using (var jsonTextWriter = new JsonTextWriter(streamWriter))
                     {

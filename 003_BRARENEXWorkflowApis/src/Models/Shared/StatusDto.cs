@@ -27,5 +27,9 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         public string ErrorDetails { get; set; }
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string IncidentId { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string StatusCode { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string StatusDetail { get; set; }
     }
 }
