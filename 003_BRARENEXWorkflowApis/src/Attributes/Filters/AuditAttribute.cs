@@ -1,12 +1,13 @@
-using BRARENEX.Workflow.Apis.Common.Extensions;
-using BRARENEX.Common.Logging;
-using BRARENEX.Workflow.Apis.Common.Interfaces;
 using BRARENEX.Workflow.Apis.Encryption;
 using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Transactions.Helper;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Newtonsoft.Json;
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
+using System.Threading;
 using System.Web.Http.Controllers;
 using System.Web.Http.Filters;
 
@@ -68,17 +69,72 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
         }
 
         /// <summary>
-        /// Executed before the action.
+        /// Executed before the action: gathers the audit entry (who, what, on which resource, with which
+        /// parameters; the values of properties marked Encrypt are encrypted).
         /// </summary>
         public override void OnActionExecuting(HttpActionContext actionContext)
         {
+            var generalHelper = new GeneralHelper();
+            var principal = actionContext.RequestContext.Principal ?? Thread.CurrentPrincipal;
+            actionContext.Request.Headers.TryGetValues("authToken", out var tokens);
+
+            var hiddenProperties = actionContext.ActionArguments.Values
+                .Where(argument => argument != null)
+                .SelectMany(argument => argument.GetType().GetProperties()
+                    .Where(property => property.IsDefined(typeof(EncryptAttribute), true))
+                    .Select(property => new { property.Name, Value = property.GetValue(argument) }))
+                .GroupBy(property => property.Name)
+                .ToDictionary(group => group.Key, group => group.First().Value);
+
+            int.TryParse(Convert.ToString(GetArgumentValue(actionContext, idPropertyName)), out var sourceObjectId);
+
+            auditLog = new AuditLogDto
+            {
+                UserId = generalHelper.GetUserId(actionContext),
+                UserName = principal?.Identity?.Name,
+                Token = tokens?.FirstOrDefault(),
+                ActionName = actionName,
+                ActionDesc = TrimAndEncrypt(GetActionParameters(actionContext), hiddenProperties),
+                RequestUri = actionContext.Request.RequestUri.PathAndQuery,
+                SourceObjectType = module,
+                SourceObjectId = sourceObjectId,
+                SourceObjectName = Convert.ToString(GetArgumentValue(actionContext, namePropertyName)),
+                HttpMethod = actionContext.Request.Method.Method,
+                IPAddress = generalHelper.GetIPAddress(actionContext),
+                DateAdded = DateTime.UtcNow
+            };
         }
 
         /// <summary>
-        /// Executed after the action.
+        /// Executed after the action: records the audit entry with the answer's status code.
         /// </summary>
         public override void OnActionExecuted(HttpActionExecutedContext actionExecutedContext)
         {
+            auditLog.HttpResponseCode = actionExecutedContext.Response != null
+                ? ((int)actionExecutedContext.Response.StatusCode).ToString()
+                : null;
+            AuditTransaction.AddAuditLog(auditLog);
+        }
+
+        /// <summary>
+        /// Gets the value named by a path over the action's arguments ("websiteId", "input.DisplayName");
+        /// null when the path is empty or leads nowhere.
+        /// </summary>
+        private static object GetArgumentValue(HttpActionContext context, string path)
+        {
+            if (string.IsNullOrEmpty(path))
+            {
+                return null;
+            }
+
+            var names = path.Split('.');
+            context.ActionArguments.TryGetValue(names[0], out var value);
+            foreach (var name in names.Skip(1))
+            {
+                value = value?.GetType().GetProperty(name)?.GetValue(value);
+            }
+
+            return value;
         }
 
         /// <summary>

@@ -43,6 +43,11 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         public string ActionName { get; set; }
 
         /// <summary>
+        ///     ActionDesc: the action's parameters, as JSON
+        /// </summary>
+        public string ActionDesc { get; set; }
+
+        /// <summary>
         ///     RequestUri
         /// </summary>
         public string RequestUri { get; set; }
