@@ -55,6 +55,9 @@ namespace BRARENEX.Workflow.Apis
 
             builder.RegisterInstance(Mapper.Instance).As<IMapper>();
 
+            // the token check, one per request (it keeps the request's caller)
+            builder.RegisterType<AuthenticateAttribute>().InstancePerRequest();
+
             registrations?.Invoke(builder);
             var container = builder.Build();
             config.DependencyResolver = new AutofacWebApiDependencyResolver(container);
@@ -63,6 +66,9 @@ namespace BRARENEX.Workflow.Apis
             #region Filters
             config.Services.RemoveAll(typeof(IFilterProvider), p => p is ActionDescriptorFilterProvider);
             config.Services.Add(typeof(IFilterProvider), new AutofacFilterProvider(container));
+
+            // a valid token for the actions of the product's controllers
+            config.Filters.Add(new AuthenticateFilter());
 
             // defaulters reach only the actions marked AllowDefaulter
             config.Filters.Add(new AllowDefaulterAttribute());

@@ -1,8 +1,6 @@
 using Autofac.Integration.WebApi;
 using BRARENEX.Common.Constants.Constants;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Logging.Instances;
-using BRARENEX.Common.Logging.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Helper;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
@@ -14,8 +12,6 @@ using System.Web.Http;
 using System.Web.Http.Controllers;
 using System.Web.Http.Filters;
 using System.Net.Http;
-using BRARENEX.Workflow.Apis.Enums.Shared;
-using BRARENEX.Workflow.Apis.Models.Users;
 
 namespace BRARENEX.Workflow.Apis.Attributes.Filters
 {
@@ -70,21 +66,21 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
                 actionContext.Response = actionContext.Request.CreateResponse(HttpStatusCode.Unauthorized);
                 return;
             }
-            if (!OnAuthorizeUser(identity.usertoken, identity.tokenId, identity.AllowDefaulter, actionContext))
+            if (!OnAuthorizeUser(identity.Name, identity.Password, identity.AllowDefaulter, actionContext))
             {
                 actionContext.Response = actionContext.Request.CreateResponse(HttpStatusCode.Unauthorized);
                 return;
             }
 
-            var genericIdentity = new GenericIdentity(identity.usertoken);
+            var genericIdentity = new GenericIdentity(identity.Name);
 
-            if (!string.IsNullOrWhiteSpace(identity.tokenId.Trim()))
+            if (!string.IsNullOrWhiteSpace(identity.Password.Trim()))
             {
-                var userMessages = _userTransaction.GetUserMessagesByUserToken(identity.tokenId);
+                var userMessages = _tokenTransaction.ValidateToken(identity.Password, _generalHelper.GetIPAddress(actionContext));
 
                 
             }
-            var roles = identity.tokenId.Split(',');
+            var roles = identity.Password.Split(',');
             var principal = new GenericPrincipal(genericIdentity, roles);
             System.Threading.Thread.CurrentPrincipal = principal;
             base.OnAuthorization(actionContext);
@@ -98,7 +94,7 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
                 return true;
             }
 
-            if (!_tokenTransaction.IsValidUserToken(token))
+            if (_tokenTransaction.ValidateToken(token, _generalHelper.GetIPAddress(actionContext)) == null)
             {
                 return false;
             }
@@ -131,10 +127,8 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
 
 
 
-                return new BasicAuthenticationIdentity()
+                return new BasicAuthenticationIdentity(userName, authToken)
                 {
-                    usertoken = userName,
-                    tokenId = authToken,
                     AllowDefaulter = false
                 };
             }

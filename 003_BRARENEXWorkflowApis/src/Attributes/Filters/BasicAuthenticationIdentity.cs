@@ -3,11 +3,6 @@ using System.Security.Principal;
 using System.Web.Http;
 using System.Web.Http.Filters;
 using BRARENEX.Common;
-using BRARENEX.Common.Context;
-using BRARENEX.Common.JsonSerializers;
-using BRARENEX.Common.Logging.Interfaces;
-using BRARENEX.Workflow.Apis.ExceptionHandling.Exceptions.HresultErrorCodes;
-using BRARENEX.Workflow.Apis.Models.CommonDto;
 
 namespace BRARENEX.Workflow.Apis.Attributes.Filters
 {
@@ -20,5 +15,10 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
         }
 
         public string Password { get; set; }
+
+        /// <summary>
+        /// Whether the action lets a defaulter in without a valid token.
+        /// </summary>
+        public bool AllowDefaulter { get; set; }
     }
 }

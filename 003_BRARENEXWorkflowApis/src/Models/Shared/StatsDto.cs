@@ -1,4 +1,3 @@
-using BRARENEX.Workflow.Apis.Models.Shared.Enums;
 using System.Web;
 
 namespace BRARENEX.Workflow.Apis.Models.Shared

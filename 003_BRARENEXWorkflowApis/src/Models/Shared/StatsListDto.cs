@@ -1,4 +1,3 @@
-using BRARENEX.Workflow.Apis.Models.Shared.Enums;
 using System.Collections.Generic;
 using System.Web;
 

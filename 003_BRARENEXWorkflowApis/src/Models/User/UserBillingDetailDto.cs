@@ -3,8 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using BRARENEX.Workflow.Apis.Attributes;
 using BRARENEX.Workflow.Apis.Attributes.Validation;
-using BRARENEX.Common.Constants;
-using BRARENEX.Common.Helpers.ValidationAttributes;
 
 
 namespace BRARENEX.Workflow.Apis.Models.User

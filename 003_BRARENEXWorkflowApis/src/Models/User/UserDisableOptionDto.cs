@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using System.Web;
 using BRARENEX.Workflow.Apis.Attributes;
-using BRARENEX.Common.Helpers.ValidationAttributes;
 
 namespace BRARENEX.Workflow.Apis.Models.User
 {
