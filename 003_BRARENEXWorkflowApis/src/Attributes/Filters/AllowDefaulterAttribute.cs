@@ -21,7 +21,7 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
         /// </summary>
         public override void OnActionExecuting(HttpActionContext actionContext)
         {
-            var principal = actionContext.RequestContext.Principal ?? Thread.CurrentPrincipal;
+            var principal = Thread.CurrentPrincipal;
             if (principal?.Identity?.Name != BaseConstants.DefaulterUserName)
             {
                 return;

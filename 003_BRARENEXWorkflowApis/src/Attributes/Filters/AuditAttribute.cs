@@ -75,7 +75,7 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
         public override void OnActionExecuting(HttpActionContext actionContext)
         {
             var generalHelper = new GeneralHelper();
-            var principal = actionContext.RequestContext.Principal ?? Thread.CurrentPrincipal;
+            var principal = Thread.CurrentPrincipal;
             actionContext.Request.Headers.TryGetValues("authToken", out var tokens);
 
             var hiddenProperties = actionContext.ActionArguments.Values

@@ -7,6 +7,7 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System;
 using System.Linq;
 using System.Net;
+using System.Security.Claims;
 using System.Security.Principal;
 using System.Web.Http;
 using System.Web.Http.Controllers;
@@ -78,7 +79,11 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
             {
                 var userMessages = _tokenTransaction.ValidateToken(identity.Password, _generalHelper.GetIPAddress(actionContext));
 
-                
+                // the token's user is the caller: its id is the identity's name identifier (GeneralHelper.GetUserId)
+                if (userMessages != null)
+                {
+                    genericIdentity.AddClaim(new Claim(ClaimTypes.NameIdentifier, userMessages.UserId.ToString()));
+                }
             }
             var roles = identity.Password.Split(',');
             var principal = new GenericPrincipal(genericIdentity, roles);

@@ -27,13 +27,13 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
         }
 
         /// <summary>
-        /// The id of the signed-in caller (the name-identifier claim of the request's principal, or of the thread's
-        /// principal that AuthenticateAttribute sets); 0 when there is none.
+        /// The id of the signed-in caller (the name-identifier claim of the identity that AuthenticateAttribute
+        /// sets); 0 when there is none.
         /// </summary>
         public int GetUserId(HttpActionContext actionContext)
         {
-            var principal = (actionContext.RequestContext.Principal ?? System.Threading.Thread.CurrentPrincipal) as ClaimsPrincipal;
-            var idClaim = principal?.FindFirst(ClaimTypes.NameIdentifier);
+            var identity = System.Threading.Thread.CurrentPrincipal?.Identity as ClaimsIdentity;
+            var idClaim = identity?.FindFirst(ClaimTypes.NameIdentifier);
             return idClaim != null && int.TryParse(idClaim.Value, out var userId) ? userId : 0;
         }
     }
