@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Attributes.Validation

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Workflow.Apis.Logging;
-using BRARENEX.Workflow.Services.Impl.Shared;
+using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.Workflow.Apis.Attributes.Validation
 {

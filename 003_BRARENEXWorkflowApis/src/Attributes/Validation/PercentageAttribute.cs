@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.Workflow.Apis.Attributes.Validation
 {
