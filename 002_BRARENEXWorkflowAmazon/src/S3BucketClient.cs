@@ -1,5 +1,4 @@
 using Amazon;
-using Amazon.EC2;
 using Amazon.S3;
 using Amazon.S3.Model;
 using Amazon.Runtime;
