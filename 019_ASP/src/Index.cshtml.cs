@@ -1,5 +1,6 @@
 namespace ASP {
     using System;
+    using System.Web.Mvc.Html;
 
 
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]

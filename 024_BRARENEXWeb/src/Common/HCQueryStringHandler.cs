@@ -75,7 +75,7 @@ namespace BRARENEX.Web.Common
 
                     if (!HCUrlHelper.IsEncoded(querString, querString2,
                         request.AnonymousID, request.ApplicationPath,
-                        request.AppRelativeCurrentExecutionFilePath, request.FilePath, request.BaseVirtualDir,
+                        request.AppRelativeCurrentExecutionFilePath, request.FilePath, request.Path,
                         request.CurrentExecutionFilePath, request.CurrentExecutionFilePath))
                     {
                         throw new HttpException("Invalid access.");

@@ -2,18 +2,11 @@ using System;
 using System.Web.Mvc;
 using System.Web.Security;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Common.Caching;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.FileUpload;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Contracts.Authentication;
 using BRARENEX.Web.Models.Auth;
-using BRARENEX.Web.Models.DataAccess;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Security;
 using System.Web;
-using BRARENEX.Web.Common.Domain;
-using Microsoft.Ajax.Utilities;
 
 namespace BRARENEX.Web.Controllers
 {

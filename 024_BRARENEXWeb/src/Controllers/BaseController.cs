@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.UI;
 using BRARENEX.Web.Models;
-using BRARENEX.Web.Models.PanelEntityValue;
 using BRARENEX.Common.Helpers;
 using Newtonsoft.Json;
 using BRARENEX.Common.Logging;

@@ -2,7 +2,6 @@ using System;
 using System.Web.Mvc;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Models.Common;
 
 namespace BRARENEX.Web.Attributes.ActionFilter
 {
@@ -16,8 +15,17 @@ namespace BRARENEX.Web.Attributes.ActionFilter
             _layout = layout;
         }
 
+        /// <summary>
+        /// A view result is rendered inside the layout named after the value, e.g. Layouts.Login
+        /// gives "_LoginLayout" (~/Views/Shared/_LoginLayout.cshtml).
+        /// </summary>
         public override void OnActionExecuted(ActionExecutedContext filterContext)
         {
+            var result = filterContext.Result as ViewResult;
+            if (result != null)
+            {
+                result.MasterName = "_" + _layout + "Layout";
+            }
         }
     }
 }

@@ -1,6 +1,6 @@
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Common;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using System;
 using System.Collections.Generic;
