@@ -1,4 +1,3 @@
-using BRARENEX.Common.Extensions;
 using BRARENEX.Web.Models.Shared;
 using DynamicExpresso;
 using System;

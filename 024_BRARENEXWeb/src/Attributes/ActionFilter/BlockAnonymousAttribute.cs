@@ -5,9 +5,6 @@ using System.Security.Cryptography;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Logging;
-using BRARENEX.Web.Common.Session;
-using BRARENEX.Web.Models.Common;
-using BRARENEX.Web.Security;
 
 namespace BRARENEX.Web.Attributes.ActionFilter
 {

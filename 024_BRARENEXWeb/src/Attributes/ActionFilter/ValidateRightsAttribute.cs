@@ -1,10 +1,8 @@
 using System;
 using System.Web.Mvc;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Common.HelperServices;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Serializer;
 
 namespace BRARENEX.Web.Attributes.ActionFilter
 {

@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using System.Globalization;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 
 namespace BRARENEX.Web.Attributes.Validation
 {

@@ -1,6 +1,6 @@
 using System.Globalization;
 using System.Web.Mvc;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 
 namespace BRARENEX.Web.Attributes.Validation
 {

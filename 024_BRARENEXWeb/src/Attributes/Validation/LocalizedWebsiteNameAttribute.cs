@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using BRARENEX.Common.Constants;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Common.Settings;
 
 #pragma warning disable CS1591

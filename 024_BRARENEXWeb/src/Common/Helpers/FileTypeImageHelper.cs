@@ -26,56 +26,56 @@ namespace BRARENEX.Web.Common.Helpers
                 ".gif",
                 new FilesInfoModel
                 {
-                    ImageType = "image.jpg",
+                    Image = "image.jpg",
                 }
             },
             {
                 ".png",
                 new FilesInfoModel
                 {
-                    ImageType = "image.jpg",
+                    Image = "image.jpg",
                 }
             },
             {
                 ".jpg",
                 new FilesInfoModel
                 {
-                    ImageType = "image.jpg",
+                    Image = "image.jpg",
                 }
             },
             {
                 ".tiff",
                 new FilesInfoModel
                 {
-                    ImageType = "image.jpg",
+                    Image = "image.jpg",
                 }
             },
             {
                 ".jpeg",
                 new FilesInfoModel
                 {
-                    ImageType = "image.jpg",
+                    Image = "image.jpg",
                 }
             },
             {
                 ".ogv",
                 new FilesInfoModel
                 {
-                    ImageType = "image.jpg",
+                    Image = "image.jpg",
                 }
             },
             {
                 ".tif",
                 new FilesInfoModel
                 {
-                    ImageType = "image.jpg",
+                    Image = "image.jpg",
                 }
             },
             {
                 ".webp",
                 new FilesInfoModel
                 {
-                    ImageType = "image.jpg",
+                    Image = "image.jpg",
                 }
             },
             #endregion
@@ -85,63 +85,63 @@ namespace BRARENEX.Web.Common.Helpers
                 ".rtf",
                 new FilesInfoModel
                 {
-                    ImageType = "document.jpg",
+                    Image = "document.jpg",
                 }
             },
             {
                 ".html",
                 new FilesInfoModel
                 {
-                    ImageType = "document.jpg",
+                    Image = "document.jpg",
                 }
             },
             {
                 ".ott",
                 new FilesInfoModel
                 {
-                    ImageType = "document.jpg",
+                    Image = "document.jpg",
                 }
             },
             {
                 ".odt",
                 new FilesInfoModel
                 {
-                    ImageType = "document.jpg",
+                    Image = "document.jpg",
                 }
             },
             {
                 ".txt",
                 new FilesInfoModel
                 {
-                    ImageType = "document.jpg",
+                    Image = "document.jpg",
                 }
             },
             {
                 ".htm",
                 new FilesInfoModel
                 {
-                    ImageType = "document.jpg",
+                    Image = "document.jpg",
                 }
             },
             {
                 ".odm",
                 new FilesInfoModel
                 {
-                    ImageType = "document.jpg",
+                    Image = "document.jpg",
                 }
             },
             {
                 ".doc",
                 new FilesInfoModel
                 {
-                    ImageType = "document.jpg",
+                    Image = "document.jpg",
                 }
             },
             {
                 ".docx",
                 new FilesInfoModel
                 {
-                    ImageType = "document.jpg",
+                    Image = "document.jpg",
                 }
             },
             #endregion
@@ -152,7 +152,7 @@ namespace BRARENEX.Web.Common.Helpers
                 ".pdf",
                 new FilesInfoModel
                 {
-                    ImageType = "pdf.jpg",
+                    Image = "pdf.jpg",
                 }
             },
 
@@ -163,79 +163,79 @@ namespace BRARENEX.Web.Common.Helpers
             {
                 ".ogg", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             {
                 ".avi", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             {
                 ".mp4", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             {
                 ".webm", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             {
                 ".vob", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             {
                 ".mpeg", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             {
                 ".mpg", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             {
                 ".m4v", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             {
                 ".wmv", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             {
                 ".mxf", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             {
                 ".mov", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             {
                 ".3gp", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             {
                 ".3g2", new FilesInfoModel
                 {
-                    ImageType = "video.jpg",
+                    Image = "video.jpg",
                 }
             },
             #endregion
@@ -245,25 +245,25 @@ namespace BRARENEX.Web.Common.Helpers
             {
                 ".mp3", new FilesInfoModel
                 {
-                    ImageType = "audio.jpg",
+                    Image = "audio.jpg",
                 }
             },
             {
                 ".wav", new FilesInfoModel
                 {
-                    ImageType = "audio.jpg",
+                    Image = "audio.jpg",
                 }
             },
             {
                 ".wma", new FilesInfoModel
                 {
-                    ImageType = "audio.jpg",
+                    Image = "audio.jpg",
                 }
             },
             {
                 ".m4a", new FilesInfoModel
                 {
-                    ImageType = "audio.jpg",
+                    Image = "audio.jpg",
                 }
             },
 
@@ -275,49 +275,49 @@ namespace BRARENEX.Web.Common.Helpers
             {
                 ".3ds", new FilesInfoModel
                 {
-                    ImageType = "3d.jpg",
+                    Image = "3d.jpg",
                 }
             },
             {
                 ".max", new FilesInfoModel
                 {
-                    ImageType = "3d.jpg",
+                    Image = "3d.jpg",
                 }
             },
             {
                 ".obj", new FilesInfoModel
                 {
-                    ImageType = "3d.jpg",
+                    Image = "3d.jpg",
                 }
             },
             {
                 ".stl", new FilesInfoModel
                 {
-                    ImageType = "3d.jpg",
+                    Image = "3d.jpg",
                 }
             },
             {
                 ".stp", new FilesInfoModel
                 {
-                    ImageType = "3d.jpg",
+                    Image = "3d.jpg",
                 }
             },
             {
                 ".ma", new FilesInfoModel
                 {
-                    ImageType = "3d.jpg",
+                    Image = "3d.jpg",
                 }
             },
             {
                 ".mb", new FilesInfoModel
                 {
-                    ImageType = "3d.jpg",
+                    Image = "3d.jpg",
                 }
             },
             {
                 ".glb", new FilesInfoModel
                 {
-                    ImageType = "3d.jpg",
+                    Image = "3d.jpg",
                 }
             },
 
@@ -329,133 +329,133 @@ namespace BRARENEX.Web.Common.Helpers
             {
                 ".zip", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".rar", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".7z", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".tgz", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".deb", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".xml", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".kmz", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".rpm", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".par2", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".cab", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".arj", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".lbr", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".tar", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".bz2", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".gz", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".cbr", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".gzip", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".cfs", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".rz", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".sz", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".xar", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
             {
                 ".gz2", new FilesInfoModel
                 {
-                    ImageType = "archive.jpg",
+                    Image = "archive.jpg",
                 }
             },
 
@@ -466,43 +466,43 @@ namespace BRARENEX.Web.Common.Helpers
             {
                 ".key", new FilesInfoModel
                 {
-                    ImageType = "presentation.jpg",
+                    Image = "presentation.jpg",
                 }
             },
             {
                 ".ppt", new FilesInfoModel
                 {
-                    ImageType = "presentation.jpg",
+                    Image = "presentation.jpg",
                 }
             },
             {
                 ".pptx", new FilesInfoModel
                 {
-                    ImageType = "presentation.jpg",
+                    Image = "presentation.jpg",
                 }
             },
             {
                 ".odp", new FilesInfoModel
                 {
-                    ImageType = "presentation.jpg",
+                    Image = "presentation.jpg",
                 }
             },
             {
                 ".pez", new FilesInfoModel
                 {
-                    ImageType = "presentation.jpg",
+                    Image = "presentation.jpg",
                 }
             },
             {
                 ".usdz", new FilesInfoModel
                 {
-                    ImageType = "presentation.jpg",
+                    Image = "presentation.jpg",
                 }
             },
             {
                 ".up3", new FilesInfoModel
                 {
-                    ImageType = "presentation.jpg",
+                    Image = "presentation.jpg",
                 }
             },
             #endregion
@@ -512,25 +512,25 @@ namespace BRARENEX.Web.Common.Helpers
             {
                 ".ods", new FilesInfoModel
                 {
-                    ImageType = "spreadsheet.jpg",
+                    Image = "spreadsheet.jpg",
                 }
             },
             {
                 ".xls", new FilesInfoModel
                 {
-                    ImageType = "spreadsheet.jpg",
+                    Image = "spreadsheet.jpg",
                 }
             },
             {
                 ".xlsx", new FilesInfoModel
                 {
-                    ImageType = "spreadsheet.jpg",
+                    Image = "spreadsheet.jpg",
                 }
             },
             {
                 ".csv", new FilesInfoModel
                 {
-                    ImageType = "spreadsheet.jpg",
+                    Image = "spreadsheet.jpg",
                 }
             },
 
@@ -542,199 +542,199 @@ namespace BRARENEX.Web.Common.Helpers
             {
                 ".str", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".xhtml", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".css", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".php", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".php3", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".php4", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".php5", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".phtml", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".cshtml", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".aspx", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".sql", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".asmx", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".json", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".js", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".jsp", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".cs", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".java", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".cpp", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".md", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".yml", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".vcf", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".ics", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".eml", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".mobi", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".epub", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".psd", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".cgi", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".jsx", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".app", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".pl", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".py", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".ai", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             {
                 ".odg", new FilesInfoModel
                 {
-                    ImageType = "code.jpg",
+                    Image = "code.jpg",
                 }
             },
             #endregion

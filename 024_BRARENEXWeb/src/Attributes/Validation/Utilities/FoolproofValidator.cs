@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.Validation.Base;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 
 namespace BRARENEX.Web.Attributes.Validation.Utilities
 {
