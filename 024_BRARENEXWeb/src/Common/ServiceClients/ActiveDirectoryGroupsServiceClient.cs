@@ -29,9 +29,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ActiveDirectoryGroupsModel GetAllActiveDirectoryGroups(ActiveDirectoryObjectSearchModel orgSearch)
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.GetAllActictiveDirectoryGroups);
-            // The search model is sent as the POST body.
+            // The search model is sent as the query of a GET.
             var result = HttpRequestHelper<ActiveDirectoryGroupsModel, ActiveDirectoryObjectSearchModel>.Instance.Urlsetting(url, orgSearch)
-                                        .HttpMethod(HttpMethod.Post).Run();
+                                        .HttpMethod(HttpMethod.Get).Run();
             return result;
         }
 
@@ -51,9 +51,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.DeleteActiveDirectoryGroupById);
             // Passed as an anonymous object through Urlsetting rather than AddParameter, so how it
-            // reaches the GET request depends on the helper.
+            // reaches the DELETE request depends on the helper.
             var result = HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url, new { userId })
-                                         .HttpMethod(HttpMethod.Get).Run();
+                                         .HttpMethod(HttpMethod.Delete).Run();
             return result;
         }
 
@@ -83,7 +83,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.UpdateGeneralProfile);
             var result = HttpRequestHelper<StatusModel, ActiveDirectoryGeneralProfileModel>.Instance.Urlsetting(url, model)
-                                     .HttpMethod(HttpMethod.Post).Run();
+                                     .HttpMethod(HttpMethod.Put).Run();
             return result;
         }
 
@@ -91,7 +91,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.EnableDisableGroup);
             var result = HttpRequestHelper<StatusModel, ActiveDirectoryUserStatusModel>.Instance.Urlsetting(url, inputModel)
-                                     .HttpMethod(HttpMethod.Post).Run();
+                                     .HttpMethod(HttpMethod.Put).Run();
             return result;
         }
 
@@ -101,8 +101,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateGroupMembers(int groupId, GroupMembersModel model)
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.UpdateGroupMembers);
+            url.AddParameter("groupId", groupId);
             var result = HttpRequestHelper<StatusModel, GroupMembersModel>.Instance.Urlsetting(url, model)
-                                     .HttpMethod(HttpMethod.Post).Run();
+                                     .HttpMethod(HttpMethod.Put).Run();
             return result;
         }
 
@@ -112,8 +113,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateGroupAdmin(int groupId, GroupAdminModel model)
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.UpdateGroupAdmin);
+            url.AddParameter("groupId", groupId);
             var result = HttpRequestHelper<StatusModel, GroupAdminModel>.Instance.Urlsetting(url, model)
-                                     .HttpMethod(HttpMethod.Post).Run();
+                                     .HttpMethod(HttpMethod.Put).Run();
             return result;
         }
     }

@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using BRARENEX.Common.Constants;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Constants;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.ActiveDirectory

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Organizations;
 using BRARENEX.Web.Models.Shared;
 

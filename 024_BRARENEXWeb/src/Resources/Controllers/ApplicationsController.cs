@@ -1,0 +1,20 @@
+namespace BRARENEX.Web.Resources.Controllers
+{
+    /// <summary>
+    /// Routes of the back end's site builder and spam filter services (ApplicationsController,
+    /// prefix "applications", and AppConfigController, prefix "configuration/applications"). A
+    /// {placeholder} is filled by the client's parameter of that name.
+    /// </summary>
+    public static class ApplicationsController
+    {
+        public const string SaveSiteproConf = "configuration/applications/sitepro";
+        public const string GetSiteproDetails = "configuration/applications/sitepro/{userId}";
+        public const string SaveSpamExpertsConf = "configuration/applications/spamexperts";
+        public const string GetSpamExpertsDetails = "configuration/applications/spamexperts/{userId}";
+        public const string GetAllSpamExpertsDomains = "applications/spamexperts";
+        public const string EnableSpamExpertsDomain = "applications/spamexperts";
+        public const string GetSpamExpertsDomainsDetails = "applications/spamexperts/{spamExpertsDomainId}";
+        public const string RefreshOCA = "applications/spamexperts/{mailDomainName}/refresh-webaccess";
+        public const string DisableSpamExpertsDomain = "applications/spamexperts/{spamExpertsDomainId}";
+    }
+}

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Web;
+using BRARENEX.Common.Constants;
+using BRARENEX.Common.HttpRequest.Uri;
+using Newtonsoft.Json;
+using Verb = BRARENEX.Common.HttpRequest.Method.HttpMethod;
+
+namespace BRARENEX.Common.Helpers
+{
+    /// <summary>
+    /// Sends one request to a service route and reads the JSON answer into TResult:
+    /// Instance.Urlsetting(url, input).HttpMethod(verb).Run(). The input's properties named like
+    /// placeholders of the route fill them; a POST or PUT sends the input as its JSON body, a GET or
+    /// DELETE sends its other properties as query values. The request carries the signed-in user's
+    /// token (session key <see cref="CommonConstants.UserTokenPropertyName"/>) as a bearer token.
+    /// </summary>
+    public class HttpRequestHelper<TResult, TInput>
+    {
+        private static readonly HttpClient _client = new HttpClient();
+
+        private HcUriBuilder _url;
+        private TInput _input;
+        private bool _hasInput;
+        private Verb _method = Verb.Get;
+
+        private HttpRequestHelper()
+        {
+        }
+
+        /// <summary>
+        /// A new request each time it is read, so concurrent requests share no state.
+        /// </summary>
+        public static HttpRequestHelper<TResult, TInput> Instance
+        {
+            get { return new HttpRequestHelper<TResult, TInput>(); }
+        }
+
+        public HttpRequestHelper<TResult, TInput> Urlsetting(HcUriBuilder url)
+        {
+            _url = url;
+            return this;
+        }
+
+        public HttpRequestHelper<TResult, TInput> Urlsetting(HcUriBuilder url, TInput input)
+        {
+            _url = url;
+            _input = input;
+            _hasInput = input != null;
+            return this;
+        }
+
+        public HttpRequestHelper<TResult, TInput> HttpMethod(Verb method)
+        {
+            _method = method;
+            return this;
+        }
+
+        /// <summary>
+        /// Sends the request and returns the answer read as TResult; an empty answer gives
+        /// default(TResult).
+        /// </summary>
+        public TResult Run()
+        {
+            var sendsBody = _method == Verb.Post || _method == Verb.Put;
+            if (_hasInput)
+            {
+                foreach (var property in GetInputValues())
+                {
+                    if (_url.HasRouteParameter(property.Key) || !sendsBody)
+                    {
+                        _url.AddParameter(property.Key, property.Value);
+                    }
+                }
+            }
+
+            using (var request = new HttpRequestMessage(new System.Net.Http.HttpMethod(_method.ToString().ToUpperInvariant()), _url.Uri))
+            {
+                request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                var token = GetUserToken();
+                if (!string.IsNullOrEmpty(token))
+                {
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
+                }
+
+                if (sendsBody)
+                {
+                    var json = _hasInput ? JsonConvert.SerializeObject(_input) : string.Empty;
+                    request.Content = new StringContent(json, Encoding.UTF8, "application/json");
+                }
+
+                using (var response = _client.SendAsync(request).Result)
+                {
+                    var body = response.Content == null ? null : response.Content.ReadAsStringAsync().Result;
+                    if (string.IsNullOrWhiteSpace(body))
+                    {
+                        return default(TResult);
+                    }
+
+                    return JsonConvert.DeserializeObject<TResult>(body);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The input's public readable properties with a value (for an id, string or other plain
+        /// input, nothing).
+        /// </summary>
+        private IEnumerable<KeyValuePair<string, object>> GetInputValues()
+        {
+            var type = _input.GetType();
+            if (type.IsPrimitive || type == typeof(string) || type == typeof(decimal))
+            {
+                return Enumerable.Empty<KeyValuePair<string, object>>();
+            }
+
+            return type.GetProperties()
+                .Where(p => p.CanRead && p.GetIndexParameters().Length == 0)
+                .Select(p => new KeyValuePair<string, object>(p.Name, p.GetValue(_input, null)))
+                .Where(p => p.Value != null && (p.Value is string || p.Value is ValueType))
+                .ToList();
+        }
+
+        private static string GetUserToken()
+        {
+            var context = HttpContext.Current;
+            if (context == null || context.Session == null)
+            {
+                return null;
+            }
+
+            return context.Session[CommonConstants.UserTokenPropertyName] as string;
+        }
+    }
+}
