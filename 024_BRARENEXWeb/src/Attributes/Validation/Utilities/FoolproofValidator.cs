@@ -46,7 +46,7 @@ namespace BRARENEX.Web.Attributes.Validation.Utilities
                 }
             }
 
-            yield return new ModelValidationResult { MemberName = context.FullyQualifiedFieldName, Message = formatCaption ?? Attribute.ErrorMessage };
+            yield return new ModelValidationResult { Message = formatCaption ?? Attribute.ErrorMessage };
         }
 
         public override IEnumerable<ModelClientValidationRule> GetClientValidationRules()

@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Models.ActiveDirectory;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Web
+{
+    /// <summary>
+    /// A service client of the panel against an HttpListener standing in for the back end at the
+    /// address of the test configuration (ServiceRootUrl): the request must reach the route the back
+    /// end declares (ActiveDirectoryObjectController, prefix "active-directory"), with its verb and
+    /// body, and the answer must come back as the client's model.
+    /// </summary>
+    public class ServiceClientTests
+    {
+        private const string BackEnd = "http://127.0.0.1:18582/";
+
+        private class Received
+        {
+            public string Method;
+            public string Path;
+            public string Body;
+        }
+
+        /// <summary>
+        /// Runs call while the listener answers one request with answerJson; returns what the call
+        /// returned and what the listener received.
+        /// </summary>
+        private static Tuple<T, Received> Exchange<T>(Func<T> call, string answerJson)
+        {
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var received = new Received();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    received.Method = context.Request.HttpMethod;
+                    received.Path = context.Request.Url.PathAndQuery;
+                    using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                    {
+                        received.Body = reader.ReadToEnd();
+                    }
+
+                    var answer = Encoding.UTF8.GetBytes(answerJson);
+                    context.Response.ContentType = "application/json";
+                    context.Response.StatusCode = 200;
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                });
+
+                var result = call();
+                Assert.True(server.Wait(TimeSpan.FromSeconds(10)), "the back end got no request");
+                return Tuple.Create(result, received);
+            }
+        }
+
+        [Fact]
+        public void AddActiveDirectoryGroup_PostsTheGroupToTheGroupsRouteAndReadsTheSavedGroup()
+        {
+            var client = new ActiveDirectoryGroupsServiceClient();
+            var group = new ActiveDirectoryGroupModel { OrganizationId = 3, DisplayName = "Sales", SystemName = "sales", IsDistribution = true };
+
+            var exchange = Exchange(() => client.AddActiveDirectoryGroup(group),
+                "{\"ActiveDirectoryObjectId\":41,\"OrganizationId\":3,\"DisplayName\":\"Sales\",\"IsDistribution\":true,\"IsSuccess\":true}");
+
+            Assert.Equal("POST", exchange.Item2.Method);
+            Assert.Equal("/active-directory/groups", exchange.Item2.Path);
+            var body = JObject.Parse(exchange.Item2.Body);
+            Assert.Equal(3, (int)body["OrganizationId"]);
+            Assert.Equal("Sales", (string)body["DisplayName"]);
+            Assert.True((bool)body["IsDistribution"]);
+
+            Assert.Equal(41, exchange.Item1.ActiveDirectoryObjectId);
+            Assert.Equal("Sales", exchange.Item1.DisplayName);
+            Assert.True(exchange.Item1.IsSuccess);
+        }
+
+        [Fact]
+        public void GetActiveDirectoryGroupDetail_GetsTheGroupByItsIdInThePath()
+        {
+            var client = new ActiveDirectoryGroupsServiceClient();
+
+            var exchange = Exchange(() => client.GetActiveDirectoryGroupDetail(41),
+                "{\"ActiveDirectoryObjectId\":41,\"DisplayName\":\"Sales\",\"IsDisabled\":true}");
+
+            Assert.Equal("GET", exchange.Item2.Method);
+            Assert.Equal("/active-directory/groups/41", exchange.Item2.Path);
+            Assert.Equal(41, exchange.Item1.ActiveDirectoryObjectId);
+            Assert.True(exchange.Item1.IsDisabled);
+        }
+    }
+}
