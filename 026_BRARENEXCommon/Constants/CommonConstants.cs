@@ -9,5 +9,10 @@ namespace BRARENEX.Common.Constants
         /// Session key of the token the back end issued to the signed-in user.
         /// </summary>
         public const string UserTokenPropertyName = "UserToken";
+
+        /// <summary>
+        /// Session key of the signed-in user's login name.
+        /// </summary>
+        public const string UserNamePropertyName = "UserName";
     }
 }

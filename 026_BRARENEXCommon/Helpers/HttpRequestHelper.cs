@@ -4,8 +4,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
-using System.Web;
-using BRARENEX.Common.Constants;
 using BRARENEX.Common.HttpRequest.Uri;
 using Newtonsoft.Json;
 using Verb = BRARENEX.Common.HttpRequest.Method.HttpMethod;
@@ -17,7 +15,7 @@ namespace BRARENEX.Common.Helpers
     /// Instance.Urlsetting(url, input).HttpMethod(verb).Run(). The input's properties named like
     /// placeholders of the route fill them; a POST or PUT sends the input as its JSON body, a GET or
     /// DELETE sends its other properties as query values. The request carries the signed-in user's
-    /// token (session key <see cref="CommonConstants.UserTokenPropertyName"/>) as a bearer token.
+    /// token (<see cref="ServiceAuthentication"/>).
     /// </summary>
     public class HttpRequestHelper<TResult, TInput>
     {
@@ -81,10 +79,10 @@ namespace BRARENEX.Common.Helpers
             using (var request = new HttpRequestMessage(new System.Net.Http.HttpMethod(_method.ToString().ToUpperInvariant()), _url.Uri))
             {
                 request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                var token = GetUserToken();
-                if (!string.IsNullOrEmpty(token))
+                var authToken = ServiceAuthentication.GetHeaderValue();
+                if (authToken != null)
                 {
-                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
+                    request.Headers.TryAddWithoutValidation(ServiceAuthentication.HeaderName, authToken);
                 }
 
                 if (sendsBody)
@@ -123,17 +121,6 @@ namespace BRARENEX.Common.Helpers
                 .Select(p => new KeyValuePair<string, object>(p.Name, p.GetValue(_input, null)))
                 .Where(p => p.Value != null && (p.Value is string || p.Value is ValueType))
                 .ToList();
-        }
-
-        private static string GetUserToken()
-        {
-            var context = HttpContext.Current;
-            if (context == null || context.Session == null)
-            {
-                return null;
-            }
-
-            return context.Session[CommonConstants.UserTokenPropertyName] as string;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     /// Base for the service clients. It lazily builds one authenticated HttpClient and one plain
     /// HttpClient per instance and reuses them for that instance's calls.
     /// </summary>
-    public class ServiceClientBase
+    public partial class ServiceClientBase
     {
         #region Fields
 

@@ -1,4 +1,3 @@
-using BRARENEX.Web.Models.Account;
 using BRARENEX.Web.Models.Auth;
 using BRARENEX.Web.Models.Shared;
 

@@ -2,7 +2,7 @@ namespace BRARENEX.Web.Models.LogRotationSetting
 {
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using BRARENEX.Web.Common.Localizer;
+    using static BRARENEX.Web.Common.Localizer;
     using BRARENEX.Web.Models.Shared;
 
     /// <summary>

@@ -1,0 +1,194 @@
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    #region Namespaces
+
+    using System;
+    using System.Linq.Expressions;
+    using System.Net.Http;
+    using System.Text;
+    using System.Threading.Tasks;
+    using BRARENEX.Common.Helpers;
+    using Constants;
+    using Newtonsoft.Json;
+
+    #endregion
+
+    /// <summary>
+    /// The calls the service clients make to the back end. A route may be absolute or relative to
+    /// the back end's root (Config.ServiceRootUrl); bodies go as JSON and answers are read from
+    /// JSON. Each call carries the signed-in user's token (<see cref="ServiceAuthentication"/>).
+    /// </summary>
+    public partial class ServiceClientBase
+    {
+        #region Addresses
+
+        /// <summary>
+        /// Root of the back end's routes, ending with a slash.
+        /// </summary>
+        protected string BaseUri
+        {
+            get { return Config.ServiceRootUrl + "/"; }
+        }
+
+        protected string GetServiceBaseUrl()
+        {
+            return BaseUri;
+        }
+
+        /// <summary>
+        /// Root of the back end for calls of the given verb ("Get", "Post"…); one back end serves
+        /// them all.
+        /// </summary>
+        protected string GetServiceUrl(string method)
+        {
+            return Config.ServiceRootUrl;
+        }
+
+        /// <summary>
+        /// The route a route class gives for one of its actions, e.g.
+        /// GetControllerAction&lt;AutoSignupController&gt;(a => a.Existence()).
+        /// </summary>
+        protected string GetControllerAction<TController>(Expression<Func<TController, string>> action) where TController : new()
+        {
+            return action.Compile()(new TController());
+        }
+
+        #endregion
+
+        #region Typed calls
+
+        protected TResult Post<TInput, TResult>(string url, TInput input)
+        {
+            return ReadResult<TResult>(Send(HttpMethod.Post, url, input));
+        }
+
+        protected T Get<T>(string url)
+        {
+            return ReadResult<T>(Send(HttpMethod.Get, url, null));
+        }
+
+        /// <summary>
+        /// Posts input and returns the answer read as T once it has arrived.
+        /// </summary>
+        protected T PostAsync<T>(string url, object input)
+        {
+            return ReadResult<T>(Send(HttpMethod.Post, url, input));
+        }
+
+        /// <summary>
+        /// Posts input to route. database names the store the call concerns; the back end routes
+        /// each store's calls itself, so it is not sent.
+        /// </summary>
+        protected ServiceResponse<T> PostResponse<T>(string route, object input, string database = null)
+        {
+            return ToServiceResponse<T>(Send(HttpMethod.Post, route, input));
+        }
+
+        /// <summary>
+        /// Gets route. database names the store the call concerns; the back end routes each
+        /// store's calls itself, so it is not sent.
+        /// </summary>
+        protected ServiceResponse<T> GetResponse<T>(string route, string database = null)
+        {
+            return ToServiceResponse<T>(Send(HttpMethod.Get, route, null));
+        }
+
+        #endregion
+
+        #region Raw calls
+
+        protected HttpResponseMessage Post(string url, object input)
+        {
+            return Send(HttpMethod.Post, url, input);
+        }
+
+        protected HttpResponseMessage Get(string url)
+        {
+            return Send(HttpMethod.Get, url, null);
+        }
+
+        /// <summary>
+        /// Gets route, or posts input to it when there is one.
+        /// </summary>
+        protected HttpResponseMessage GetResponse(string route, object input = null)
+        {
+            return input == null ? Send(HttpMethod.Get, route, null) : Send(HttpMethod.Post, route, input);
+        }
+
+        protected T GetResultModel<T>(HttpResponseMessage response)
+        {
+            return ReadResult<T>(response);
+        }
+
+        protected Task<HttpResponseMessage> GetDataAsync(string route, object input)
+        {
+            return Task.FromResult(GetResponse(route, input));
+        }
+
+        /// <summary>
+        /// Posts json (already serialized) to route; input, when given, is posted instead.
+        /// </summary>
+        protected Task<HttpResponseMessage> PostDataAsync(string route, object input, string json)
+        {
+            var request = CreateRequest(HttpMethod.Post, route);
+            request.Content = new StringContent(input != null ? JsonConvert.SerializeObject(input) : json ?? string.Empty, Encoding.UTF8, "application/json");
+            return ServiceClient.SendAsync(request);
+        }
+
+        /// <summary>
+        /// How the clients read and write the back end's JSON: nulls are left out, and dates are
+        /// ISO 8601.
+        /// </summary>
+        protected JsonSerializerSettings _GetJSONSerializerSettings()
+        {
+            return new JsonSerializerSettings
+            {
+                NullValueHandling = NullValueHandling.Ignore,
+                DateFormatHandling = DateFormatHandling.IsoDateFormat
+            };
+        }
+
+        #endregion
+
+        #region Helpers
+
+        private HttpRequestMessage CreateRequest(HttpMethod method, string route)
+        {
+            var url = Uri.IsWellFormedUriString(route, UriKind.Absolute)
+                ? route
+                : Config.ServiceRootUrl + "/" + (route ?? string.Empty).TrimStart('/');
+            var request = new HttpRequestMessage(method, url);
+            var authToken = ServiceAuthentication.GetHeaderValue();
+            if (authToken != null)
+            {
+                request.Headers.TryAddWithoutValidation(ServiceAuthentication.HeaderName, authToken);
+            }
+
+            return request;
+        }
+
+        private HttpResponseMessage Send(HttpMethod method, string route, object input)
+        {
+            var request = CreateRequest(method, route);
+            if (input != null)
+            {
+                request.Content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
+            }
+
+            return ServiceClient.SendAsync(request).Result;
+        }
+
+        private static T ReadResult<T>(HttpResponseMessage response)
+        {
+            var body = response.Content == null ? null : response.Content.ReadAsStringAsync().Result;
+            return string.IsNullOrWhiteSpace(body) ? default(T) : JsonConvert.DeserializeObject<T>(body);
+        }
+
+        private static ServiceResponse<T> ToServiceResponse<T>(HttpResponseMessage response)
+        {
+            return new ServiceResponse<T> { StatusCode = response.StatusCode, GenericResult = ReadResult<T>(response) };
+        }
+
+        #endregion
+    }
+}
