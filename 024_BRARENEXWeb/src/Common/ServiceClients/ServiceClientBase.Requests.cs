@@ -93,6 +93,22 @@ namespace BRARENEX.Web.Common.ServiceClients
             return ToServiceResponse<T>(Send(HttpMethod.Get, route, null));
         }
 
+        /// <summary>
+        /// Posts input to route and returns the answer read as TResult once it has arrived.
+        /// </summary>
+        protected TResult HTTPPostASync<TInput, TResult>(string route, TInput input)
+        {
+            return ReadResult<TResult>(Send(HttpMethod.Post, route, input));
+        }
+
+        /// <summary>
+        /// Posts to route with no body and returns the answer read as TResult.
+        /// </summary>
+        protected TResult HTTPPostASync<TResult>(string route)
+        {
+            return ReadResult<TResult>(Send(HttpMethod.Post, route, null));
+        }
+
         #endregion
 
         #region Raw calls
