@@ -8,6 +8,14 @@ namespace BRARENEX.Common.Configurations
     /// </summary>
     public static class WebConfig
     {
+        /// <summary>
+        /// The back end that serves the panel's calls (appSettings "ServiceRootUrl").
+        /// </summary>
+        public static string ServiceRootUrl
+        {
+            get { return ConfigurationManager.AppSettings["ServiceRootUrl"]; }
+        }
+
         public static string ApplicationsMicroServiceAPIURI
         {
             get { return GetServiceUri("ApplicationsMicroServiceAPIURI"); }

@@ -1,10 +1,15 @@
 using System.Net.Http.Headers;
 using System.Web.Configuration;
 using System.Web.Mvc;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Models.KeyValuePairVerification;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Resources.Controllers;
 using Newtonsoft.Json;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
@@ -17,8 +22,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public KeyValuesPairVerificationModel GetAllKeyValuePairs(KeyValuePairVerificationModel keyValuePairModel)
         {
-            return null;
-
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, KeyValuesPairController.GetAllKeyValuePairs);
+            return HttpRequestHelper<KeyValuesPairVerificationModel, KeyValuePairVerificationModel>.Instance.Urlsetting(url, keyValuePairModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -26,7 +32,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public KeyValuePairVerificationModel CreateKeyValuePair(KeyValuePairVerificationModel input)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, KeyValuesPairController.CreateKeyValuePair);
+            return HttpRequestHelper<KeyValuePairVerificationModel, KeyValuePairVerificationModel>.Instance.Urlsetting(url, input)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         #endregion

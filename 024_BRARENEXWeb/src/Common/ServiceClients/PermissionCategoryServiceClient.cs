@@ -1,5 +1,10 @@
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Method;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.PermissionCategory;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Resources.Controllers;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
@@ -15,7 +20,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="searchModel">The search model.</param>
         public PermissionCategoriesModel GetAllPermisssionCategories(PermissionCategorySearchModel searchModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, PermissionCategoryController.GetAllPermisssionCategories);
+            return HttpRequestHelper<PermissionCategoriesModel, PermissionCategorySearchModel>.Instance.Urlsetting(url, searchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -23,7 +30,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel SaveRestriction(PermissionCategoryModel permissions)
         {
-            return null;
+            // The category's UserRoleId fills the role segment of the route.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, PermissionCategoryController.UpdatePermissions);
+            return HttpRequestHelper<StatusModel, PermissionCategoryModel>.Instance.Urlsetting(url, permissions)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
     }
 }

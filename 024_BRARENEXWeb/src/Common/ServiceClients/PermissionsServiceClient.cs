@@ -1,5 +1,10 @@
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Method;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.PermissionCategory;
+using BRARENEX.Web.Resources.Controllers;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
@@ -16,7 +21,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public PanelPermissionsModel CheckPermissionsinBulk(string permissions)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, PermissionsController.CheckPermissions);
+            url.AddParameter("permissions", permissions);
+            return HttpRequestHelper<PanelPermissionsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
     }
 }
