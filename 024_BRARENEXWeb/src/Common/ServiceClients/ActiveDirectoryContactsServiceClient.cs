@@ -26,7 +26,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryContactsController.GetAllActiveDirectoryContacts);
             var result = HttpRequestHelper<ActiveDirectoryContactListModel, ActiveDirectoryObjectSearchModel>.Instance.Urlsetting(url, orgSearch)
-                                        .HttpMethod(HttpMethod.Post).Run();
+                                        .HttpMethod(HttpMethod.Get).Run();
             return result;
         }
 
@@ -44,7 +44,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             // The anonymous object's property name "id" becomes the parameter name the service
             // reads.
             var result = HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url, new { id })
-                                         .HttpMethod(HttpMethod.Get).Run();
+                                         .HttpMethod(HttpMethod.Delete).Run();
             return result;
         }
 
@@ -76,7 +76,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryContactsController.UpdateGeneralProfile);
             var result = HttpRequestHelper<StatusModel, EditActiveDirectoryContactModel>.Instance.Urlsetting(url, model)
-                                     .HttpMethod(HttpMethod.Post).Run();
+                                     .HttpMethod(HttpMethod.Put).Run();
             return result;
         }
     }

@@ -1,9 +1,7 @@
 using System.ComponentModel.DataAnnotations;
 using System.Web;
-using BRARENEX.Web.Attributes.Filters;
 using BRARENEX.Web.Attributes.Validation;
-using BRARENEX.Web.Common.Extensions;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 namespace BRARENEX.Web.Models.ActiveDirectory
 {
