@@ -16,11 +16,6 @@ namespace BRARENEX.Common.Configurations
             get { return ConfigurationManager.AppSettings["ServiceRootUrl"]; }
         }
 
-        public static string ApplicationsMicroServiceAPIURI
-        {
-            get { return GetServiceUri("ApplicationsMicroServiceAPIURI"); }
-        }
-
         public static string ActiveDirectoryGroupsMicroServiceAPIURI
         {
             get { return GetServiceUri("ActiveDirectoryGroupsMicroServiceAPIURI"); }

@@ -73,10 +73,5 @@ namespace BRARENEX.Common.HttpRequest.Uri
                 return new System.Uri(address);
             }
         }
-
-        public override string ToString()
-        {
-            return Uri.ToString();
-        }
     }
 }

@@ -6,7 +6,6 @@ namespace BRARENEX.Web.Common.ServiceClients
     using System.Linq.Expressions;
     using System.Net.Http;
     using System.Text;
-    using System.Threading.Tasks;
     using BRARENEX.Common.Helpers;
     using Constants;
     using Newtonsoft.Json;
@@ -21,19 +20,6 @@ namespace BRARENEX.Web.Common.ServiceClients
     public partial class ServiceClientBase
     {
         #region Addresses
-
-        /// <summary>
-        /// Root of the back end's routes, ending with a slash.
-        /// </summary>
-        protected string BaseUri
-        {
-            get { return Config.ServiceRootUrl + "/"; }
-        }
-
-        protected string GetServiceBaseUrl()
-        {
-            return BaseUri;
-        }
 
         /// <summary>
         /// Root of the back end for calls of the given verb ("Get", "Post"…); one back end serves
@@ -57,11 +43,6 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         #region Typed calls
 
-        protected TResult Post<TInput, TResult>(string url, TInput input)
-        {
-            return ReadResult<TResult>(Send(HttpMethod.Post, url, input));
-        }
-
         protected T Get<T>(string url)
         {
             return ReadResult<T>(Send(HttpMethod.Get, url, null));
@@ -73,6 +54,22 @@ namespace BRARENEX.Web.Common.ServiceClients
         protected T PostAsync<T>(string url, object input)
         {
             return ReadResult<T>(Send(HttpMethod.Post, url, input));
+        }
+
+        /// <summary>
+        /// Posts input to route and returns the answer read as TResult once it has arrived.
+        /// </summary>
+        protected TResult HTTPPostASync<TInput, TResult>(string route, TInput input)
+        {
+            return ReadResult<TResult>(Send(HttpMethod.Post, route, input));
+        }
+
+        /// <summary>
+        /// Posts to route with no body and returns the answer read as TResult.
+        /// </summary>
+        protected TResult HTTPPostASync<TResult>(string route)
+        {
+            return ReadResult<TResult>(Send(HttpMethod.Post, route, null));
         }
 
         /// <summary>
@@ -93,82 +90,11 @@ namespace BRARENEX.Web.Common.ServiceClients
             return ToServiceResponse<T>(Send(HttpMethod.Get, route, null));
         }
 
-        /// <summary>
-        /// Posts input to route and returns the answer read as TResult once it has arrived.
-        /// </summary>
-        protected TResult HTTPPostASync<TInput, TResult>(string route, TInput input)
-        {
-            return ReadResult<TResult>(Send(HttpMethod.Post, route, input));
-        }
-
-        /// <summary>
-        /// Posts to route with no body and returns the answer read as TResult.
-        /// </summary>
-        protected TResult HTTPPostASync<TResult>(string route)
-        {
-            return ReadResult<TResult>(Send(HttpMethod.Post, route, null));
-        }
-
-        #endregion
-
-        #region Raw calls
-
-        protected HttpResponseMessage Post(string url, object input)
-        {
-            return Send(HttpMethod.Post, url, input);
-        }
-
-        protected HttpResponseMessage Get(string url)
-        {
-            return Send(HttpMethod.Get, url, null);
-        }
-
-        /// <summary>
-        /// Gets route, or posts input to it when there is one.
-        /// </summary>
-        protected HttpResponseMessage GetResponse(string route, object input = null)
-        {
-            return input == null ? Send(HttpMethod.Get, route, null) : Send(HttpMethod.Post, route, input);
-        }
-
-        protected T GetResultModel<T>(HttpResponseMessage response)
-        {
-            return ReadResult<T>(response);
-        }
-
-        protected Task<HttpResponseMessage> GetDataAsync(string route, object input)
-        {
-            return Task.FromResult(GetResponse(route, input));
-        }
-
-        /// <summary>
-        /// Posts json (already serialized) to route; input, when given, is posted instead.
-        /// </summary>
-        protected Task<HttpResponseMessage> PostDataAsync(string route, object input, string json)
-        {
-            var request = CreateRequest(HttpMethod.Post, route);
-            request.Content = new StringContent(input != null ? JsonConvert.SerializeObject(input) : json ?? string.Empty, Encoding.UTF8, "application/json");
-            return ServiceClient.SendAsync(request);
-        }
-
-        /// <summary>
-        /// How the clients read and write the back end's JSON: nulls are left out, and dates are
-        /// ISO 8601.
-        /// </summary>
-        protected JsonSerializerSettings _GetJSONSerializerSettings()
-        {
-            return new JsonSerializerSettings
-            {
-                NullValueHandling = NullValueHandling.Ignore,
-                DateFormatHandling = DateFormatHandling.IsoDateFormat
-            };
-        }
-
         #endregion
 
         #region Helpers
 
-        private HttpRequestMessage CreateRequest(HttpMethod method, string route)
+        private HttpResponseMessage Send(HttpMethod method, string route, object input)
         {
             var url = Uri.IsWellFormedUriString(route, UriKind.Absolute)
                 ? route
@@ -180,12 +106,6 @@ namespace BRARENEX.Web.Common.ServiceClients
                 request.Headers.TryAddWithoutValidation(ServiceAuthentication.HeaderName, authToken);
             }
 
-            return request;
-        }
-
-        private HttpResponseMessage Send(HttpMethod method, string route, object input)
-        {
-            var request = CreateRequest(method, route);
             if (input != null)
             {
                 request.Content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
