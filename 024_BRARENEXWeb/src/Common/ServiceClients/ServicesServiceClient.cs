@@ -1,56 +1,72 @@
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.ServerInfo;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Resources.Controllers;
 using System.Net.Http;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Every member of this client returns null for any input, including the status calls. Callers
-    /// must handle a null model or StatusModel before reading from it. The serverIp argument is
-    /// never read, so an empty or malformed address produces the same null result.
+    /// Lists and controls the Windows services of the server at serverIp through the back end;
+    /// an empty serverIp means the back end's own server. Each control call sends the service
+    /// (by its ServiceName) and returns the back end's status.
     /// </summary>
     public class ServicesServiceClient : ServiceClientBase
     {
         public SystemServicesModel GetAllServices(string serverIP)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ServicesController.GetAllServices);
+            url.AddParameter("serverIp", serverIP);
+            return HttpRequestHelper<SystemServicesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
         /// <summary>
         /// The stop, start, pause, continue and restart calls all share this signature and
-        /// behaviour. Any one can be swapped for another without changing what callers receive.
+        /// differ only by the route they call.
         /// </summary>
         public StatusModel StopService(SystemServiceModel serviceInfo, string serverIp)
         {
-            return null;
+            return ChangeService(ServicesController.StopService, serviceInfo, serverIp);
         }
         public StatusModel StartService(SystemServiceModel serviceInfo, string serverIp)
         {
-            return null;
+            return ChangeService(ServicesController.StartService, serviceInfo, serverIp);
         }
         public StatusModel PauseService(SystemServiceModel serviceInfo, string serverIp)
         {
-            return null;
+            return ChangeService(ServicesController.PauseService, serviceInfo, serverIp);
         }
         public StatusModel ContinueService(SystemServiceModel serviceInfo, string serverIp)
         {
-            return null;
+            return ChangeService(ServicesController.ContinueService, serviceInfo, serverIp);
         }
         public StatusModel RestartService(SystemServiceModel serviceInfo, string serverIp)
         {
-            return null;
+            return ChangeService(ServicesController.RestartService, serviceInfo, serverIp);
         }
         public StatusModel SetServiceManual(SystemServiceModel serviceInfo, string serverIp)
         {
-            return null;
+            return ChangeService(ServicesController.SetServiceManual, serviceInfo, serverIp);
         }
         public StatusModel SetServiceAutomatic(SystemServiceModel serviceInfo, string serverIp)
         {
-            return null;
+            return ChangeService(ServicesController.SetServiceAutomatic, serviceInfo, serverIp);
         }
         public StatusModel DisableService(SystemServiceModel serviceInfo, string serverIp)
         {
-            return null;
+            return ChangeService(ServicesController.DisableService, serviceInfo, serverIp);
+        }
+
+        private static StatusModel ChangeService(string route, SystemServiceModel serviceInfo, string serverIp)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, route);
+            url.AddParameter("serverIp", serverIp);
+            return HttpRequestHelper<StatusModel, SystemServiceModel>.Instance.Urlsetting(url, serviceInfo)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
     }
 }
