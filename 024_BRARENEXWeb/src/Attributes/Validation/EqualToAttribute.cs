@@ -1,4 +1,5 @@
 using BRARENEX.Web.Attributes.Validation.Enums;
+using BRARENEX.Web.Common.Helpers;
 
 namespace BRARENEX.Web.Attributes.Validation
 {

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Web.Mvc;
@@ -7,9 +6,10 @@ using BRARENEX.Web.Common;
 namespace BRARENEX.Web.Attributes.Validation
 {
     /// <summary>
-    /// Required field whose message is the caption <c>key</c> of the resource set <c>resourceSetKey</c>.
+    /// Required field whose message is the caption stored under key in the resource set
+    /// resourceSetKey, read in the request's culture when the message is shown. The same rule is
+    /// sent to the browser for unobtrusive validation.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Parameter, AllowMultiple = false)]
     public class LocalizedRequiredAttribute : RequiredAttribute, IClientValidatable
     {
         private readonly string _resourceSetKey;
@@ -26,9 +26,6 @@ namespace BRARENEX.Web.Attributes.Validation
             return Localizer.T(_resourceSetKey, _key);
         }
 
-        /// <summary>
-        /// The same "required" rule the MVC adapter gives a plain Required attribute.
-        /// </summary>
         public IEnumerable<ModelClientValidationRule> GetClientValidationRules(ModelMetadata metadata, ControllerContext context)
         {
             yield return new ModelClientValidationRequiredRule(FormatErrorMessage(metadata.GetDisplayName()));

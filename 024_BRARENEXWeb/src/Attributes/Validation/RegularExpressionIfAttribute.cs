@@ -1,91 +1,77 @@
-using System;
-using System.ComponentModel.DataAnnotations;
-using System.Globalization;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using BRARENEX.Web.Attributes.Validation.Enums;
-using BRARENEX.Web.Common;
 
 namespace BRARENEX.Web.Attributes.Validation
 {
     /// <summary>
-    /// The whole value must match <see cref="Pattern"/> when <see cref="OtherProperty"/> stands in
-    /// <see cref="Operator"/> to <see cref="OtherPropertyValue"/>; the message is the caption
-    /// <see cref="ValidationAttribute.ErrorMessageResourceName"/> of the resource set <see cref="ValidationGroup"/>.
-    /// Empty values pass.
+    /// While the dependent property's value stands in the operator's relation to dependentValue
+    /// (EqualTo when no operator is given), a non-empty value must match pattern. The dependent
+    /// property, operator, value and message keys may also be given by name (OtherProperty,
+    /// Operator, OtherPropertyValue, ValidationGroup, ErrorMessageResourceName).
     /// </summary>
-    [AttributeUsage(AttributeTargets.Property, AllowMultiple = true)]
-    public class RegularExpressionIfAttribute : ValidationAttribute
+    public class RegularExpressionIfAttribute : RequiredIfAttribute
     {
-        private readonly object _typeId = new object();
+        public RegularExpressionIfAttribute(string pattern, string dependentProperty, Operator @operator, object dependentValue, string resourceSetKey, string resourceKey)
+            : base(dependentProperty, @operator, dependentValue, resourceSetKey, resourceKey)
+        {
+            Pattern = pattern;
+        }
+
+        public RegularExpressionIfAttribute(string pattern, string dependentProperty, object dependentValue, string resourceSetKey, string resourceKey)
+            : this(pattern, dependentProperty, Operator.EqualTo, dependentValue, resourceSetKey, resourceKey)
+        {
+        }
 
         public RegularExpressionIfAttribute(string pattern)
+            : this(pattern, null, Operator.EqualTo, null, null, null)
         {
-            Pattern = pattern;
-            Operator = Operator.EqualTo;
-        }
-
-        public RegularExpressionIfAttribute(string pattern, string otherProperty, object otherPropertyValue, string validationGroup, string key)
-            : this(pattern, otherProperty, Operator.EqualTo, otherPropertyValue, validationGroup, key)
-        {
-        }
-
-        public RegularExpressionIfAttribute(string pattern, string otherProperty, Operator @operator, object otherPropertyValue, string validationGroup, string key)
-        {
-            Pattern = pattern;
-            OtherProperty = otherProperty;
-            Operator = @operator;
-            OtherPropertyValue = otherPropertyValue;
-            ValidationGroup = validationGroup;
-            ErrorMessageResourceName = key;
         }
 
         public string Pattern { get; private set; }
 
-        public string OtherProperty { get; set; }
-
-        public Operator Operator { get; set; }
-
-        public object OtherPropertyValue { get; set; }
-
-        public string ValidationGroup { get; set; }
-
-        public override object TypeId
+        public string OtherProperty
         {
-            get { return _typeId; }
+            get { return DependentProperty; }
+            set { DependentProperty = value; }
         }
 
-        protected override ValidationResult IsValid(object value, ValidationContext validationContext)
+        public object OtherPropertyValue
         {
-            var property = validationContext.ObjectType.GetProperty(OtherProperty);
-            if (property == null)
-            {
-                return new ValidationResult(string.Format("Unknown property: {0}", OtherProperty));
-            }
-
-            var otherValue = property.GetValue(validationContext.ObjectInstance);
-            if (!OperatorMetadata.Get(Operator).IsValid(otherValue, OtherPropertyValue))
-            {
-                return ValidationResult.Success;
-            }
-
-            var text = Convert.ToString(value, CultureInfo.CurrentCulture);
-            if (string.IsNullOrEmpty(text))
-            {
-                return ValidationResult.Success;
-            }
-
-            var match = Regex.Match(text, Pattern);
-            if (match.Success && match.Index == 0 && match.Length == text.Length)
-            {
-                return ValidationResult.Success;
-            }
-
-            return new ValidationResult(FormatErrorMessage(validationContext.DisplayName), new[] { validationContext.MemberName });
+            get { return DependentValue; }
+            set { DependentValue = value; }
         }
 
-        public override string FormatErrorMessage(string name)
+        public string ValidationGroup
         {
-            return Localizer.T(ValidationGroup, ErrorMessageResourceName);
+            get { return ResourceSetKey; }
+            set { ResourceSetKey = value; }
+        }
+
+        public new string ErrorMessageResourceName
+        {
+            get { return ResourceKey; }
+            set { ResourceKey = value; }
+        }
+
+        public override bool IsValid(object value, object dependentValue, object container)
+        {
+            if (ConditionHolds(dependentValue) && value != null && value.ToString() != string.Empty)
+            {
+                return Regex.Match(value.ToString(), Pattern).Success;
+            }
+
+            return true;
+        }
+
+        protected override IEnumerable<KeyValuePair<string, object>> GetClientValidationParameters()
+        {
+            foreach (var parameter in base.GetClientValidationParameters())
+            {
+                yield return parameter;
+            }
+
+            yield return new KeyValuePair<string, object>("pattern", Pattern);
         }
     }
 }

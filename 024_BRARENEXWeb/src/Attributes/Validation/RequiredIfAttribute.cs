@@ -1,74 +1,60 @@
-using System;
-using System.ComponentModel.DataAnnotations;
+using System.Collections.Generic;
+using BRARENEX.Web.Attributes.Validation.Base;
 using BRARENEX.Web.Attributes.Validation.Enums;
-using BRARENEX.Web.Common;
 
 namespace BRARENEX.Web.Attributes.Validation
 {
     /// <summary>
-    /// The property is required when the dependent property stands in <see cref="Operator"/> to the
-    /// dependent value; the message is the caption <c>key</c> of the resource set <c>resourceSetKey</c>.
+    /// Makes a field required while the dependent property's value stands in the operator's
+    /// relation to dependentValue (EqualTo when no operator is given); otherwise the field may be
+    /// empty. The message is the caption stored under resourceKey in the resource set
+    /// resourceSetKey.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Property, AllowMultiple = true)]
-    public class RequiredIfAttribute : ValidationAttribute
+    public class RequiredIfAttribute : ContingentValidationAttribute
     {
-        private readonly string _resourceSetKey;
-        private readonly string _key;
-        private readonly object _typeId = new object();
-
-        public RequiredIfAttribute(string dependentProperty, Operator @operator, object dependentValue, string resourceSetKey, string key)
+        public RequiredIfAttribute(string dependentProperty, Operator @operator, object dependentValue, string resourceSetKey, string resourceKey)
+            : base(dependentProperty, resourceSetKey, resourceKey)
         {
-            DependentProperty = dependentProperty;
             Operator = @operator;
             DependentValue = dependentValue;
-            _resourceSetKey = resourceSetKey;
-            _key = key;
         }
 
-        public RequiredIfAttribute(string dependentProperty, object dependentValue, string resourceSetKey, string key)
-            : this(dependentProperty, Operator.EqualTo, dependentValue, resourceSetKey, key)
+        public RequiredIfAttribute(string dependentProperty, object dependentValue, string resourceSetKey, string resourceKey)
+            : this(dependentProperty, Operator.EqualTo, dependentValue, resourceSetKey, resourceKey)
         {
         }
 
-        public string DependentProperty { get; private set; }
+        public Operator Operator { get; set; }
 
-        public Operator Operator { get; private set; }
-
-        public object DependentValue { get; private set; }
+        public object DependentValue { get; set; }
 
         /// <summary>
-        /// One per instance, so several of these attributes on one property are all kept.
+        /// True when the dependent property's value makes the field required.
         /// </summary>
-        public override object TypeId
+        protected bool ConditionHolds(object dependentValue)
         {
-            get { return _typeId; }
+            return OperatorMetadata.Get(Operator).IsValid(dependentValue, DependentValue);
         }
 
-        protected override ValidationResult IsValid(object value, ValidationContext validationContext)
+        public override bool IsValid(object value, object dependentValue, object container)
         {
-            var property = validationContext.ObjectType.GetProperty(DependentProperty);
-            if (property == null)
+            if (ConditionHolds(dependentValue))
             {
-                return new ValidationResult(string.Format("Unknown property: {0}", DependentProperty));
+                return value != null && !string.IsNullOrEmpty(value.ToString().Trim());
             }
 
-            var dependentValue = property.GetValue(validationContext.ObjectInstance);
-            if (!OperatorMetadata.Get(Operator).IsValid(dependentValue, DependentValue))
-            {
-                return ValidationResult.Success;
-            }
-
-            if (value == null || (value is string text && string.IsNullOrWhiteSpace(text)))
-            {
-                return new ValidationResult(FormatErrorMessage(validationContext.DisplayName), new[] { validationContext.MemberName });
-            }
-
-            return ValidationResult.Success;
+            return true;
         }
 
-        public override string FormatErrorMessage(string name)
+        protected override IEnumerable<KeyValuePair<string, object>> GetClientValidationParameters()
         {
-            return Localizer.T(_resourceSetKey, _key);
+            foreach (var parameter in base.GetClientValidationParameters())
+            {
+                yield return parameter;
+            }
+
+            yield return new KeyValuePair<string, object>("operator", OperatorMetadata.Get(Operator).ClientName);
+            yield return new KeyValuePair<string, object>("dependentvalue", DependentValue is bool ? DependentValue.ToString().ToLowerInvariant() : DependentValue);
         }
     }
 }

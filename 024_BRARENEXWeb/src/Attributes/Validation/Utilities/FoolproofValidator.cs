@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.Validation.Base;
-using BRARENEX.Web.Common.Localizer;
+using static BRARENEX.Web.Common.Localizer;
 
 namespace BRARENEX.Web.Attributes.Validation.Utilities
 {
@@ -46,7 +46,7 @@ namespace BRARENEX.Web.Attributes.Validation.Utilities
                 }
             }
 
-            yield return new ModelValidationResult { MemberName = context.FullyQualifiedFieldName, Message = formatCaption ?? Attribute.ErrorMessage };
+            yield return new ModelValidationResult { Message = formatCaption ?? Attribute.ErrorMessage };
         }
 
         public override IEnumerable<ModelClientValidationRule> GetClientValidationRules()
