@@ -83,7 +83,7 @@ namespace BRARENEX.Tests.Web
             var failures = Validate(new LoginForm { LoginName = " " });
             var failure = Assert.Single(failures);
             Assert.Equal("LoginName", failure.MemberName);
-            Assert.Contains("JS1", failure.Message);
+            Assert.Equal("Please enter the login name.", failure.Message);
 
             Assert.Empty(Validate(new LoginForm { LoginName = "admin" }));
         }
