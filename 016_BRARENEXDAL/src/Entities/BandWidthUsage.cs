@@ -1,6 +1,5 @@
 using System;
 
-using BRARENEX.DAL.Core.Attributes;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities

@@ -1,7 +1,5 @@
-using BRARENEX.DAL.Core.DBHelper;
 using System.Data;
 using System.Data.SqlClient;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities

@@ -1,9 +1,6 @@
-using BRARENEX.DAL.Core.DBHelper;
 using System;
-using BRARENEX.DAL.Core.Enums;
 using System.Data;
 using System.Data.SqlClient;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities

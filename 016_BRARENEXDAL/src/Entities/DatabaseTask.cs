@@ -1,7 +1,6 @@
 #region Namespace
 
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Core.Extended;
 using System;
 using System.Data;
 

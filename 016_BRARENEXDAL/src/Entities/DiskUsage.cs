@@ -1,6 +1,5 @@
 using System;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.Common.Helpers;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.DAL.Entities

@@ -4,7 +4,6 @@ using System.Security.Cryptography;
 using System.Security.Policy;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.DAL.Entities
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Core.Helpers;
-using BRARENEX.DAL.Core.SearchHelpers;
 
 namespace BRARENEX.DAL.Entities
 {

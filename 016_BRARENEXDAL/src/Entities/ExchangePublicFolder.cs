@@ -3,7 +3,6 @@
 using System.Data;
 
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Core.Extended;
 
 #endregion
 

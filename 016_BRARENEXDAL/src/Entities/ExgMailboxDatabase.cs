@@ -1,5 +1,4 @@
 using System.Data;
-using BRARENEX.Common;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities

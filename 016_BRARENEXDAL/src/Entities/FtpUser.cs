@@ -1,8 +1,6 @@
 using System.Data;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Core.Entities;
 using BRARENEX.DAL;
-using BRARENEX.Common.Helpers;
 using Contracts;
 
 namespace BRARENEX.DAL.Entities

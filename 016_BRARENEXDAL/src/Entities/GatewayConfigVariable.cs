@@ -1,7 +1,6 @@
 using System;
 using BRARENEX.DAL.Core.Base;
 using System.Data;
-using BRARENEX.Common.Helpers;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.DAL.Entities

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using BRARENEX.Common;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities

@@ -2,8 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.Data;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.Common.Validation;
-using BRARENEX.Common.Helpers;
 
 #region Usings
 #endregion

@@ -1,6 +1,5 @@
 using System.Data;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Core.PetaPoco;
 
 namespace BRARENEX.DAL.Entities
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
-using BRARENEX.Common.Helpers;
 
-using BRARENEX.DAL.Core.Attributes;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities

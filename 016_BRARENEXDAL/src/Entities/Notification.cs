@@ -3,7 +3,6 @@ namespace BRARENEX.DAL.Entities
     using System;
     using System.Collections.Generic;
     using BRARENEX.DAL.Core.Base;
-    using BRARENEX.Common.CustomAttributes;
     using Contracts;
 
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.DAL.Entities
 {

@@ -1,7 +1,6 @@
 using System.Data;
 
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.Common.Helpers;
 using System;
 
 namespace BRARENEX.DAL.Entities

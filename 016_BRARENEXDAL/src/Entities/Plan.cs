@@ -1,5 +1,4 @@
 using Contracts;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 using System;
 

@@ -3,8 +3,6 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Data;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.Common.Validation;
-using BRARENEX.Common.Helpers;
 
 #region Usings
 #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.Common.Helpers;
 
 using System.Web;
 

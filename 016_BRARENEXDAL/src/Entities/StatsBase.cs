@@ -1,8 +1,6 @@
 using System.Data.SqlClient;
-using BRARENEX.DAL.Core.Enums;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.DbAccess;
 
 namespace BRARENEX.DAL.Entities
 {

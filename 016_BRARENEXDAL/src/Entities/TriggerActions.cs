@@ -1,8 +1,6 @@
 using BRARENEX.DAL.Core.Base;
 using System;
 using System.Data;
-using BRARENEX.Common.EntityHelpers;
-using BRARENEX.Common.DataConversion;
 using System.Web.Script.Serialization;
 
 

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.ComponentModel;
-using BRARENEX.DAL.Core.DataAccess;
-using BRARENEX.DAL.Core.DataAccess.DAO;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities

@@ -1,4 +1,3 @@
-using BRARENEX.Common.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using BRARENEX.DAL.Core.DataAccess;
-using BRARENEX.DAL.Core.DataAccess.DAO;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities

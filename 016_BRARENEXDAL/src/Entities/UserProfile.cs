@@ -1,4 +1,3 @@
-using BRARENEX.DAL.Core.Attributes;
 using BRARENEX.DAL.Core.Base;
 using System;
 using System.Data;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using BRARENEX.DAL.Core.Attributes;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Entities;
 

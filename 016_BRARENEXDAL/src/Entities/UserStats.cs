@@ -1,10 +1,7 @@
 using System.Data;
 using System.Data.SqlClient;
-using BRARENEX.DAL.Core.Enums;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.DbAccess;
-using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.DAL.Entities
 {

@@ -2,14 +2,9 @@ using System;
 using System.Data;
 using BRARENEX.DAL.Core.CoreObjects;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.Common.Validations;
-using BRARENEX.Common.Extensions;
-using BRARENEX.Common.Helpers;
 using HCConstant = BRARENEX.Common.Constants;
 using BRARENEX.Common;
 using BRARENEX.DAL;
-using BRARENEX.DAL.Core.Converters;
-using BRARENEX.DAL.Core.Filters;
 
 namespace BRARENEX.DAL.Entities
 {

@@ -3,7 +3,6 @@ using BRARENEX.DAL.Core;
 using System.Data;
 using System.Data.SqlClient;
 
-using BRARENEX.Common.ExceptionHandling;
 using Contracts;
 
 namespace BRARENEX.DAL.Entities

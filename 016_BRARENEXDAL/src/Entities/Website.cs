@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using BRARENEX.Common.Helpers.Security;
 using BRARENEX.DAL.Core.Base;
 using Contracts;
 

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.DAL.Core.Base
 {    

@@ -1,0 +1,13 @@
+using System;
+using BRARENEX.DAL.Core.Base;
+
+namespace BRARENEX.DAL.Entities
+{
+    /// <summary>
+    /// A hosting platform.
+    /// </summary>
+    public class Platform : BusinessBaseObject
+    {
+        public int PlatformId { get; set; }
+    }
+}

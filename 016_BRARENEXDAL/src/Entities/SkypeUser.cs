@@ -1,0 +1,13 @@
+using System;
+using BRARENEX.DAL.Core.Base;
+
+namespace BRARENEX.DAL.Entities
+{
+    /// <summary>
+    /// A Skype user.
+    /// </summary>
+    public class SkypeUser : BusinessBaseObject
+    {
+        public int SkypeUserId { get; set; }
+    }
+}
