@@ -1,0 +1,100 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.Data.Common;
+using Npgsql;
+
+namespace BRARENEX.DAL.Core.Data
+{
+    /// <summary>
+    /// The database of BRARENEX: PostgreSQL through Npgsql. The connection string is the one named
+    /// "BRARENEX" in the application's configuration (Web.config, or the test assembly's config).
+    /// </summary>
+    public static class Db
+    {
+        #region Constants
+
+        public const string ConnectionStringName = "BRARENEX";
+
+        #endregion
+
+        #region Connection
+
+        /// <summary>
+        /// Reads the connection string each time, so a changed configuration takes effect on the
+        /// next connection.
+        /// </summary>
+        public static string ConnectionString
+        {
+            get
+            {
+                var setting = ConfigurationManager.ConnectionStrings[ConnectionStringName];
+                if (setting == null || string.IsNullOrEmpty(setting.ConnectionString))
+                {
+                    throw new ConfigurationErrorsException(string.Format("The connection string \"{0}\" is not configured.", ConnectionStringName));
+                }
+                return setting.ConnectionString;
+            }
+        }
+
+        /// <summary>
+        /// A new, closed connection; the caller opens and disposes it.
+        /// </summary>
+        public static DbConnection CreateConnection()
+        {
+            return new NpgsqlConnection(ConnectionString);
+        }
+
+        /// <summary>
+        /// A parameter of the database's own type, passed by name (a leading @ is dropped, as
+        /// PostgreSQL names carry none).
+        /// </summary>
+        public static DbParameter CreateParameter(string name, object value)
+        {
+            return new NpgsqlParameter(ParameterName(name), value ?? DBNull.Value);
+        }
+
+        public static string ParameterName(string name)
+        {
+            return string.IsNullOrEmpty(name) ? name : name.TrimStart('@', ':');
+        }
+
+        /// <summary>
+        /// PostgreSQL has no snapshot or chaos level: snapshot becomes repeatable read, and an
+        /// unspecified level the server's default, read committed.
+        /// </summary>
+        public static IsolationLevel ToSupportedLevel(IsolationLevel level)
+        {
+            switch (level)
+            {
+                case IsolationLevel.Snapshot:
+                    return IsolationLevel.RepeatableRead;
+                case IsolationLevel.Chaos:
+                case IsolationLevel.Unspecified:
+                    return IsolationLevel.ReadCommitted;
+                default:
+                    return level;
+            }
+        }
+
+        #endregion
+
+        #region Identifiers
+
+        /// <summary>
+        /// Identifiers are lower-case and quoted, so names such as user, order or group need no
+        /// care; a dotted name is quoted part by part (schema.table).
+        /// </summary>
+        public static string Quote(string identifier)
+        {
+            var parts = identifier.Split('.');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                parts[i] = "\"" + parts[i].Trim('[', ']', '"').ToLowerInvariant().Replace("\"", "\"\"") + "\"";
+            }
+            return string.Join(".", parts);
+        }
+
+        #endregion
+    }
+}
