@@ -5,7 +5,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.Core.Utilities;
 using BRARENEX.DAL.Entities;
 
 namespace ActiveDirectoryRepositories
@@ -15,6 +14,11 @@ namespace ActiveDirectoryRepositories
     /// </summary>
     internal class ActiveDirectoryObjectRepository : RepositoryBase, IRepository<ActiveDirectoryObject>
     {
+        public ActiveDirectoryObjectRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 		#region Methods
 		/// <summary>
 		/// Save a ActiveDirectoryObject entity in database.

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.Core.Utilities;
 using BRARENEX.DAL.Entities;
 
 namespace AutoSignupRepositories
@@ -15,6 +14,11 @@ namespace AutoSignupRepositories
     /// </summary>
     internal class AutoSignupRepository : RepositoryBase, IRepository<AutoSignup>
     {
+        public AutoSignupRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 		#region Methods
 		/// <summary>
 		/// Save a AutoSignup entity in database.

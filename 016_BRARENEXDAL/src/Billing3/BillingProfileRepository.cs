@@ -15,6 +15,11 @@ namespace Billing3
     /// </summary>
     internal class BillingProfileRepository : RepositoryBase, IRepository<BillingProfile>
     {
+        public BillingProfileRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Chooses update or insert from the ID: a positive ID updates, zero or negative inserts.
         /// Returns 1 when the procedure reports at least one affected row, otherwise 0.

@@ -440,6 +440,11 @@ namespace BRARENEX.DAL.Entities
                 _serverRoleId = value;
             }
         }
+        public int CompanyId { get; set; }
+        public string LastUpdated { get; set; }
+        public int ObjectType { get; set; }
+        public int ParentId { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

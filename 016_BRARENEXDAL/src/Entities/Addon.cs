@@ -252,6 +252,14 @@ namespace BRARENEX.DAL.Entities {
 				isAutomatic = value;
 			}
 		}
+        public string AddOnCleanup { get; set; }
+        public int AddOnType { get; set; }
+        public int CreatedBy { get; set; }
+        public int Id { get; set; }
+        public DateTime PlanExpiryDate { get; set; }
+        public int SubscriptionId { get; set; }
+        public string TotalRecords { get; set; }
+
 		/// <summary>
 		/// Reads nothing from the row and always returns true. Every property keeps the value it
 		/// held before the call, so a new instance still has its defaults.

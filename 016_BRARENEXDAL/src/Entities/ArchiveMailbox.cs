@@ -61,5 +61,20 @@ namespace BRARENEX.DAL.Entities
         #endregion
 
         #endregion
+
+        public int AccountId { get; set; }
+        public string Address { get; set; }
+        public string Company { get; set; }
+        public int CreatedBy { get; set; }
+        public string Data { get; set; }
+        public string Domain { get; set; }
+        public int Id { get; set; }
+        public bool IsActive { get; set; }
+        public int ItemCount { get; set; }
+        public int LastUpdatedBy { get; set; }
+        public string MailboxSizeInBytes { get; set; }
+        public string Office { get; set; }
+        public string PhysicalDataVolume { get; set; }
+        public string State { get; set; }
     }
 }

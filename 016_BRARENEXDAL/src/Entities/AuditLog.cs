@@ -201,6 +201,21 @@ namespace BRARENEX.DAL.Entities {
 				lastLoginTime = value;
 			}
 		}
+        public int AccessType { get; set; }
+        public int AccountId { get; set; }
+        public int AccountLinkWAuditLogId { get; set; }
+        public int AccountProfileId { get; set; }
+        public bool AuthenticationStatus { get; set; }
+        public int CreatedBy { get; set; }
+        public string IpAddress { get; set; }
+        public DateTime LocalTime { get; set; }
+        public DateTime LogDateTime { get; set; }
+        public string Platform { get; set; }
+        public string TimeZoneInfo { get; set; }
+        public string TotalRecords { get; set; }
+        public string UserAgent { get; set; }
+        public string UserLogin { get; set; }
+
 		/// <summary>
 		/// Reads nothing from the row and always returns true. Every property keeps the value it
 		/// held before the call.

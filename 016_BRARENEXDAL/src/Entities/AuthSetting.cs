@@ -32,6 +32,10 @@ namespace BRARENEX.DAL.Entities
         /// </summary>
         public bool IsActive { get => _isActive; set => _isActive = value; }
         #endregion
+        public string CompanyAddDomain { get; set; }
+        public int CompanyId { get; set; }
+        public string RememberMeDays { get; set; }
+
         /// <summary>
         /// Returns true without reading from the row.
         /// </summary>

@@ -213,6 +213,16 @@ namespace BRARENEX.DAL.Entities {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 	    	set { _pageSize = value;}
 		}
+        public int CompanyId { get; set; }
+        public int CompanyUserId { get; set; }
+        public string DigitalWalletEmailAddress { get; set; }
+        public int DigitalWalletId { get; set; }
+        public string DigitalWalletPassword { get; set; }
+        public int DigitalWalletType { get; set; }
+        public int PlanId { get; set; }
+        public int UserId { get; set; }
+        public int UserRoleId { get; set; }
+
 
 		/// <summary>
 		/// Overrides the BusinessBaseObject hook that fills an entity from a DataRow. The bool

@@ -75,6 +75,36 @@ namespace BRARENEX.DAL.Entities
         public string Flag { get; set; }
 
         public bool ExactMatch { get; set; }
+        public bool AllowGuestAccess { get; set; }
+        public string AndFilters { get; set; }
+        public string Code { get; set; }
+        public int CreatedBy { get; set; }
+        public DateTime CreatedDate { get; set; }
+        public int DefaultOrder { get; set; }
+        public string FilePath { get; set; }
+        public int FileResourceId { get; set; }
+        public bool HideResourceTypeFromConsumerAccess { get; set; }
+        public bool HideResourceTypeFromGuestAccess { get; set; }
+        public int ID { get; set; }
+        public bool IsActive { get; set; }
+        public string Label { get; set; }
+        public string OrFilters { get; set; }
+        public string PathRed { get; set; }
+        public string Resource { get; set; }
+        public string ResourceExtension { get; set; }
+        public int SecurityRole { get; set; }
+        public int ThumbResourceId { get; set; }
+        public int ThumbSmallResourceId { get; set; }
+        public int ThumbTinyResourceId { get; set; }
+        public string ThumbnailPath { get; set; }
+        public string ThumbnailRed { get; set; }
+        public string ThumbnailSmallPath { get; set; }
+        public string ThumbnailSmallRed { get; set; }
+        public string ThumbnailTinyPath { get; set; }
+        public string ThumbnailTinyRed { get; set; }
+        public int UpdatedBy { get; set; }
+        public DateTime UpdatedDate { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

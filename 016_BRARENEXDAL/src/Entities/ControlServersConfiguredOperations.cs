@@ -228,5 +228,12 @@ namespace BRARENEX.DAL.Entities
         {
             return true;
         }
+
+        public int ConfiguredOperation { get; set; }
+        public int ControlServer { get; set; }
+        public int CreatedBy { get; set; }
+        public int ModifiedBy { get; set; }
+        public int PageIndex { get; set; }
+        public string SortExpression { get; set; }
     }
 }

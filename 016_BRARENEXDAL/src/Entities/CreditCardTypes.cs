@@ -45,6 +45,10 @@ namespace BRARENEX.DAL.Entities
         public string GatewayName { get => _gatewayname; set => _gatewayname = value; }
         public bool IsAvailable { get => _isAvailable; set => _isAvailable = value; }
         #endregion
+        public int CompanyId { get; set; }
+        public int CreditCardType { get; set; }
+        public bool IsDeleted { get; set; }
+
         /// <summary>
         /// Returns true and assigns nothing from the row.
         /// </summary>

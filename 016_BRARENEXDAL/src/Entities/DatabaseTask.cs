@@ -36,6 +36,14 @@ namespace BRARENEX.DAL.Entities
         public string Flag { get; set; }
         public int RetryCount { get; set; }
         public string ErrorReason { get; set; }
+        public DateTime CreateOn { get; set; }
+        public int CreatedBy { get; set; }
+        public int DbId { get; set; }
+        public int Id { get; set; }
+        public int StatusId { get; set; }
+        public int UpdatedBy { get; set; }
+        public DateTime UpdatedOn { get; set; }
+
         public override bool MapData(DataRow row)
         {
 

@@ -176,6 +176,14 @@ namespace BRARENEX.DAL.Entities
             set { _onlyDirectUsers = value; }
         }
         #endregion
+        public DateTime CreateOn { get; set; }
+        public int CreatedBy { get; set; }
+        public int DbId { get; set; }
+        public int Id { get; set; }
+        public int UpdatedBy { get; set; }
+        public DateTime UpdatedOn { get; set; }
+        public int UserAccountId { get; set; }
+
 
 
         /// <summary>

@@ -93,6 +93,11 @@ namespace BRARENEX.DAL.Entities
         public String SortOrder { get; set; }
         public int CurrentPage { get; set; }
         public int PageSize { get; set; }
+        public int CrBy { get; set; }
+        public string Description { get; set; }
+        public string Exception { get; set; }
+        public string PageName { get; set; }
+
         /// <summary>
         /// Always returns true and reads no column from the row, so the fields keep their prior
         /// values.

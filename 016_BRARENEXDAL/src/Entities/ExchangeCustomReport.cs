@@ -38,6 +38,17 @@ namespace BRARENEX.DAL.Entities
         public  string ServerName { get; set; }
 
         #endregion
+        public int CreatedBy { get; set; }
+        public DateTime EndTime { get; set; }
+        public bool IsActive { get; set; }
+        public DateTime ReportDate { get; set; }
+        public string ReportValue { get; set; }
+        public string ReportX { get; set; }
+        public string ReportY { get; set; }
+        public string ReportZ { get; set; }
+        public DateTime StartTime { get; set; }
+        public string TotalRecords { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

@@ -190,6 +190,17 @@ namespace BRARENEX.DAL.Entities
         #endregion
 
         #region Methods
+        public int CreatedBy { get; set; }
+        public string DomainEnabledBy { get; set; }
+        public int DomainId { get; set; }
+        public bool DomainIsPrimary { get; set; }
+        public string DomainMxRecord { get; set; }
+        public string DomainName { get; set; }
+        public string DomainPrimaryName { get; set; }
+        public int LastModifiedBy { get; set; }
+        public string LoginUserName { get; set; }
+        public string LoginUserPassword { get; set; }
+
         /// <summary>
         /// Maps a data row onto this domain, column by column. A column that is absent or holds
         /// DBNull leaves the property at its current value, so the same object can be filled from

@@ -54,6 +54,13 @@ namespace BRARENEX.DAL.Entities
             get{ return _deletedBy; }
             set{ _deletedBy = value; }
         }
+        public int Id { get; set; }
+        public string LockedToPlanName { get; set; }
+        public string LockedToPlanUpgradedFrom { get; set; }
+        public string LockedToPlanVersion { get; set; }
+        public int SubscriptionId { get; set; }
+        public DateTime UpgradeLockAppliedDateTime { get; set; }
+
 
 
         public override bool MapData(DataRow row)

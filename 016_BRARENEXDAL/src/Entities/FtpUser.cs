@@ -125,6 +125,26 @@ namespace BRARENEX.DAL.Entities
 			get;
 			set;
 		}
+        public string City { get; set; }
+        public string Company { get; set; }
+        public string Country { get; set; }
+        public int CreatedBy { get; set; }
+        public string Customer { get; set; }
+        public int DownloadBandwidth { get; set; }
+        public int DownloadRate { get; set; }
+        public string HomeDirectory { get; set; }
+        public int MaxDownloadFileSize { get; set; }
+        public int MaxUploadFileSize { get; set; }
+        public int ModifiedBy { get; set; }
+        public int PageIndex { get; set; }
+        public int RatioDownloadFiles { get; set; }
+        public int RatioUploadFiles { get; set; }
+        public int SiteConfiguration { get; set; }
+        public string SortExpression { get; set; }
+        public string StateProvince { get; set; }
+        public int UploadBandwidth { get; set; }
+        public int UploadRate { get; set; }
+
 
 		public override bool MapData(DataRow row)
 		{

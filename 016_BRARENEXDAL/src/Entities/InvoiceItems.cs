@@ -77,6 +77,15 @@ namespace BRARENEX.DAL.Entities
     #endregion
 
         #region Methods
+        public int CreatedBy { get; set; }
+        public int InvoiceItemsId { get; set; }
+        public int LastModifiedBy { get; set; }
+        public decimal NetAmount { get; set; }
+        public decimal NetAmountBC { get; set; }
+        public decimal TotalAmount { get; set; }
+        public decimal VatAmount { get; set; }
+        public decimal VatAmountBC { get; set; }
+
         public override bool MapData(DataRow row)
         {
             return true;

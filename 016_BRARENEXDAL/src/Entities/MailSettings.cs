@@ -107,6 +107,14 @@ namespace BRARENEX.DAL.Entities
         #endregion
 
         #region " Base Method Implementations "
+        public int CrBy { get; set; }
+        public string DisplayName { get; set; }
+        public int Id { get; set; }
+        public string SMTPPassword { get; set; }
+        public string SMTPPort { get; set; }
+        public string SMTPServer { get; set; }
+        public string SMTPUsername { get; set; }
+
 
         /// <summary>
         /// To Map Properties 

@@ -51,6 +51,12 @@ namespace BRARENEX.DAL.Entities
         #endregion Properties
 
         #region Map Data Method
+        public int CrBy { get; set; }
+        public int Id { get; set; }
+        public int ParentMenuId { get; set; }
+        public string Title { get; set; }
+        public string URL { get; set; }
+
         /// <summary>
         /// Map data to object.
         /// </summary>

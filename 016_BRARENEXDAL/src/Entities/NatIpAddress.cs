@@ -102,6 +102,16 @@ namespace BRARENEX.DAL.Entities
             get { return _pageSize; }
             set { this._pageSize = value; }
         }
+        public int CreatedBy { get; set; }
+        public string InUse { get; set; }
+        public string IpLocalNew { get; set; }
+        public string IpLocalNewSecondary { get; set; }
+        public string IpLocalOld { get; set; }
+        public string IpLocalOldSecondary { get; set; }
+        public string NatIpNew { get; set; }
+        public string NatIpOld { get; set; }
+        public string Notes { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

@@ -279,6 +279,31 @@ namespace BRARENEX.DAL.Entities
         #endregion Properties
 
         #region Methods
+        public string BonusesAvailableMegabytes { get; set; }
+        public string BroughtForwardMegabytes { get; set; }
+        public string CarriedForwardMegabytes { get; set; }
+        public string CeilingSendReceiveKilobytes { get; set; }
+        public string DataSourceCode { get; set; }
+        public DateTime EndDate { get; set; }
+        public bool IsOnHold { get; set; }
+        public bool IsPendingAdd { get; set; }
+        public bool IsPendingRemove { get; set; }
+        public bool IsReadyForMail { get; set; }
+        public string MailAdminDatabaseName { get; set; }
+        public string MailAdminServer { get; set; }
+        public string O365Identifier { get; set; }
+        public string O365PlanName { get; set; }
+        public string OnMicrosoftUrl { get; set; }
+        public string OperationsEmailAddress { get; set; }
+        public string OperationsOrganization { get; set; }
+        public string OperationsPhone { get; set; }
+        public string OperationsUrl { get; set; }
+        public string OveragePolicy { get; set; }
+        public string SendReceiveMegabytesPerUser { get; set; }
+        public DateTime StartDate { get; set; }
+        public int SubscriptionId { get; set; }
+        public string VerPerm { get; set; }
+
         
         /// <summary>
         /// Insert/Update Db mapping method

@@ -102,6 +102,22 @@ namespace BRARENEX.DAL.Entities
         #endregion
 
         #region Public Methods
+        public string DataSourceCode { get; set; }
+        public int EasyODMSubscriptionId { get; set; }
+        public string Email { get; set; }
+        public DateTime EndDate { get; set; }
+        public int Id { get; set; }
+        public bool IsAdmin { get; set; }
+        public string LicensesAssignment { get; set; }
+        public string MailAdminDatabaseName { get; set; }
+        public string MailAdminServer { get; set; }
+        public int MicrosoftOnlineServicesId { get; set; }
+        public int O365ObjectId { get; set; }
+        public string Office365Identifier { get; set; }
+        public DateTime StartDate { get; set; }
+        public string UsageLocation { get; set; }
+        public string UserPrincipalName { get; set; }
+
 
         /// <summary>
         /// Returns true without reading the row, so no property here is filled from a DataRow.

@@ -925,6 +925,13 @@ namespace BRARENEX.DAL.Entities
         #endregion
 
         #region Mapping of the DataRow
+        public int CreatedBy { get; set; }
+        public string Description { get; set; }
+        public string DomainName { get; set; }
+        public int ModifiedBy { get; set; }
+        public string Name { get; set; }
+        public int TypeId { get; set; }
+
         /// <summary>
         /// This method is used to map data from data row to the actual business entity.
         /// </summary>

@@ -42,6 +42,18 @@ namespace BRARENEX.DAL.Entities
         public string SortBy { get; set; }
         public int CurrentPage { get; set; }
         public int PageSize { get; set; }
+        public int CreatedBy { get; set; }
+        public DateTime CreatedDate { get; set; }
+        public string Delete { get; set; }
+        public string SearchString { get; set; }
+        public int SiteId { get; set; }
+        public string SiteLoginName { get; set; }
+        public string SiteName { get; set; }
+        public string SiteURL { get; set; }
+        public int TenantId { get; set; }
+        public int UpdatedBy { get; set; }
+        public DateTime UpdatedDate { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

@@ -132,6 +132,18 @@ namespace BRARENEX.DAL.Entities
             get;
             set;
         }
+        public string ChildId { get; set; }
+        public int CreatedBy { get; set; }
+        public int CustomerId { get; set; }
+        public string Description { get; set; }
+        public int Id { get; set; }
+        public int ListId { get; set; }
+        public string Name { get; set; }
+        public int SiteCollectionId { get; set; }
+        public string UUID { get; set; }
+        public int UpdatedBy { get; set; }
+        public string UserType { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

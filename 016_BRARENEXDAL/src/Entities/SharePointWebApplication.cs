@@ -68,6 +68,21 @@ namespace BRARENEX.DAL.Entities
             get;
             set;
         }
+        public string AppPassword { get; set; }
+        public string AppUserName { get; set; }
+        public int ApplicationServerId { get; set; }
+        public string ClonedBy { get; set; }
+        public int CreatedBy { get; set; }
+        public string DeployType { get; set; }
+        public string Description { get; set; }
+        public int Id { get; set; }
+        public string InstallFolder { get; set; }
+        public string Name { get; set; }
+        public string RootPath { get; set; }
+        public string TargetFolder { get; set; }
+        public string UUID { get; set; }
+        public int UpdatedBy { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

@@ -14,5 +14,8 @@ namespace BRARENEX.DAL.Entities
         public int LastUpdatedBy { get; set; }
         public int PageNumber { get; set; }
         public int TotalRows { get; set; }
+
+        public string Filter { get; set; }
+        public string Paging { get; set; }
     }
 }

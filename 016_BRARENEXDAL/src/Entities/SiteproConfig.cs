@@ -18,6 +18,20 @@ namespace BRARENEX.DAL.Entities
         /// Nullable, so the host-level state can be unset as well as true or false.
         /// </summary>
         public bool? IsHostEnable { set; get; }
+        public int CreatedBy { get; set; }
+        public DateTime CreatedOn { get; set; }
+        public string Delete { get; set; }
+        public string SiteproDbName { get; set; }
+        public string SiteproDbPassword { get; set; }
+        public string SiteproDbUsername { get; set; }
+        public int SiteproId { get; set; }
+        public string SiteproName { get; set; }
+        public string SiteproUrl { get; set; }
+        public int TenantId { get; set; }
+        public int UpdatedBy { get; set; }
+        public DateTime UpdatedOn { get; set; }
+        public string UserPassword { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

@@ -21,6 +21,16 @@ namespace BRARENEX.DAL.Entities
         /// or false.
         /// </summary>
         public bool? IsHostEnable { set; get; }
+        public string Configkey { get; set; }
+        public string Configvalue { get; set; }
+        public int CreatedBy { get; set; }
+        public string Description { get; set; }
+        public int DomainId { get; set; }
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string UUID { get; set; }
+        public int UpdatedBy { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

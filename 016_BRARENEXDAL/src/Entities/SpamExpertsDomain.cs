@@ -106,6 +106,15 @@ namespace BRARENEX.DAL.Entities
             get;
             set;
         }
+        public int CreatedBy { get; set; }
+        public string Description { get; set; }
+        public string HostName { get; set; }
+        public string HostType { get; set; }
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string UUID { get; set; }
+        public int UpdatedBy { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

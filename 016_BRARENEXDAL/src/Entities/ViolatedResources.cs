@@ -20,6 +20,17 @@ namespace BRARENEX.DAL.Entities
         public int ActionId { get; set; }
         public string Reason { get; set; }
         public bool IsRevoke { get; set; }
+        public int AccountId { get; set; }
+        public int CreatedBy { get; set; }
+        public string ServerSelected { get; set; }
+        public string TotalRecords { get; set; }
+        public string ViolatedResourcesContainer { get; set; }
+        public int ViolatedResourcesId { get; set; }
+        public string ViolatedResourcesName { get; set; }
+        public string ViolatedResourcesServer { get; set; }
+        public long ViolatedResourcesValue1 { get; set; }
+        public long ViolatedResourcesValue2 { get; set; }
+
 
         /// <summary>
         /// Returns true without reading the row, so ResourceId, Reason and IsRevoke stay at their

@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Helpers;
-using BRARENEX.DAL.Models.ViewModels;
 using BRARENEX.DAL.Repositories;
 
 namespace BRARENEX.DAL.Extensions {

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Helpers;
 using BRARENEX.DAL.Repositories;
 
 namespace BRARENEX.DAL.Extensions {

@@ -10,6 +10,11 @@ namespace HostingServicesData
     /// </summary>
     internal class HostingServiceRepository : RepositoryBase, IRepository<HostingService>
     {
+        public HostingServiceRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(HostingService hpplan)
         {
             // Every call returns 0, including for a null service; nothing is stored.

@@ -1,10 +1,8 @@
 namespace InvoiceItemsRepositories
 {
-    using BRARENEX.Common.Helpers.Extensions;
     using BRARENEX.DAL.Core.Base;
     using BRARENEX.DAL.Core.Interfaces;
     using BRARENEX.DAL.Entities;
-    using BRARENEX.DAL.Mapper;
     using BRARENEX.DAL.Repositories;
 
     using System;
@@ -18,6 +16,11 @@ namespace InvoiceItemsRepositories
     /// </summary>
     internal class InvoiceItemsRepository : RepositoryBase, IRepository<InvoiceItems>
     {
+        public InvoiceItemsRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         #region Public Methods
 
         /// <summary>

@@ -9,6 +9,11 @@ namespace LanguagesData
     /// </summary>
     internal class LanguageRepository : RepositoryBase, IRepository<Language>
     {
+        public LanguageRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(Language Language)
         {
             // Every call returns 0, including for a null language; nothing is stored.

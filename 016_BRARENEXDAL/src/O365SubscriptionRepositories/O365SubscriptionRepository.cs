@@ -1,6 +1,5 @@
 using System.Data;
 using System;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Entities;
 using BRARENEX.DAL.Core.Interfaces;
@@ -13,6 +12,11 @@ namespace O365SubscriptionRepositories
     /// </summary>
     internal class O365SubscriptionRepository : RepositoryBase, IRepository<O365Subscription>
     {
+        public O365SubscriptionRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(O365Subscription e)
         {
             // Cleared first so no parameters from an earlier call on the shared command leak into

@@ -1,7 +1,6 @@
 using System.Data;
 using System;
 using System.Collections.Generic;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Entities;
 using BRARENEX.DAL.Core.Interfaces;
@@ -14,6 +13,11 @@ namespace O365UserRepositories
     /// </summary>
     internal class O365UserRepository : RepositoryBase, IRepository<O365User>
     {
+        public O365UserRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(O365User e)
         {
             // Cleared so the shared command starts with only this call's parameters.

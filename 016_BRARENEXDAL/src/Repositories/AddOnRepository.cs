@@ -1,6 +1,5 @@
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System;
 using System.Data;
@@ -15,6 +14,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class AddOnRepository : RepositoryBase, IRepositoryNew<Addon>, IRepository<Addon>
     {
+        public AddOnRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Saves an add-on through a procedure that also works out cost, so saving can change more
         /// than the add-on row.

@@ -1,9 +1,6 @@
-using BRARENEX.Common.Arguments;
-using BRARENEX.Common.Enums;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Helpers;
 using System.Collections.Generic;
 using System.Data;
 
@@ -14,6 +11,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ArchiveMailboxRepository : RepositoryBase, IRepository<ArchiveMailbox>
     {
+        public ArchiveMailboxRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Returns the stored procedure's return value as an int; Id is InputOutput.
         /// </summary>

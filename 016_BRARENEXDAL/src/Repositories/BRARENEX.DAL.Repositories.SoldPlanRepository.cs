@@ -9,6 +9,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class SoldPlanRepository : RepositoryBase, IRepository<SoldPlan>
     {
+        public SoldPlanRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(SoldPlan obj)
         {
             // Every call returns 0, including for a null plan; no record is written.

@@ -9,6 +9,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class StateRepository : RepositoryBase, IRepository<State>
     {
+        public StateRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(State obj)
         {
             // Every call returns 0, including for a null state; no record is written.

@@ -1,5 +1,4 @@
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Core.Constants;
 using BRARENEX.DAL.Core.Interfaces;
 
 namespace BRARENEX.DAL.Repositories
@@ -10,6 +9,11 @@ namespace BRARENEX.DAL.Repositories
     public class StatsRepository<T> : RepositoryBase, IRepository<T>
         where T : BusinessBaseObject, new()
     {
+        public StatsRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(T obj)
         {
             return 0;

@@ -1,6 +1,5 @@
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System.Data;
 using System.Data.SqlClient;
@@ -15,6 +14,11 @@ namespace BRARENEX.DAL.Repositories
     public class BandwidthRepository<T> : RepositoryBase, IRepository<T>
         where T : BusinessBaseObject, new()
     {
+        public BandwidthRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(T obj)
         {
             var input = (Bandwidth)(object)obj;

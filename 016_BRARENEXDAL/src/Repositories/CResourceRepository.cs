@@ -15,6 +15,11 @@ namespace BRARENEX.DAL.Repositories
 	/// </summary>
 	public class CResourceRepository:RepositoryBase,IRepository<CResource>
 	{
+	    public CResourceRepository(IDatabaseContext dbContext)
+	        : base(dbContext)
+	    {
+	    }
+
         /// <summary>
         /// Saves a resource with its code, label, linked file and thumbnail IDs and access flags,
         /// then reconciles its components the same way as the file repository.

@@ -15,6 +15,11 @@ namespace BRARENEX.DAL.Repositories
 	/// </summary>
 	public class CResourceResourceComponentRepository:RepositoryBase,IRepository<CResourceResourceComponent>
 	{
+	    public CResourceResourceComponentRepository(IDatabaseContext dbContext)
+	        : base(dbContext)
+	    {
+	    }
+
 		/// <summary>
 		/// Saves one property component of a resource. A positive ID updates, otherwise it inserts;
 		/// returns 1 on an affected row, else 0.

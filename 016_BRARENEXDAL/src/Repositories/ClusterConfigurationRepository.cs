@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Data;
-using BRARENEX.Common.Arguments;
-using BRARENEX.Common.Enums;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Helpers;
 
 namespace BRARENEX.DAL.Repositories
 {
@@ -14,6 +11,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ClusterConfigurationRepository : RepositoryBase, IRepositoryNew<ClusterConfiguration>, IRepository<ClusterConfiguration>
     {
+        public ClusterConfigurationRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Only LastUpdatedBy is sent, with no CreatedBy, so the procedure has to handle the
         /// creator itself on insert.

@@ -6,7 +6,6 @@ using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Resource;
 
 namespace BRARENEX.DAL.Repositories
 {
@@ -15,6 +14,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ControlServersConfiguredOperationsRepository : RepositoryBase, IRepository<ControlServersConfiguredOperations>
     {
+        public ControlServersConfiguredOperationsRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// server.ControlServer, its Customer and server.ConfiguredOperation must all be non-null.
         /// A null throws NullReferenceException, which escapes the SqlException handler.

@@ -6,7 +6,6 @@ using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Resource;
 
 namespace BRARENEX.DAL.Repositories
 {
@@ -15,6 +14,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ControlServersRepository : RepositoryBase, IRepository<ControlServers>
     {
+        public ControlServersRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// server.Customer must be non-null. The NullReferenceException from dereferencing it is
         /// not caught here.

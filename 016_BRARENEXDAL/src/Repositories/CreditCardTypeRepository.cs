@@ -5,7 +5,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.Core.Utilities;
 using BRARENEX.DAL.Entities;
 
 namespace BRARENEX.DAL.Repositories
@@ -15,6 +14,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class CreditCardTypeRepository : RepositoryBase, IRepository<CreditCardTypes>
     {
+        public CreditCardTypeRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 		#region Methods
 		/// <summary>
 		/// Save a CreditCardTypes entity in database.

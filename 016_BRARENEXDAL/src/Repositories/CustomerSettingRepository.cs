@@ -11,6 +11,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class CustomerSettingRepository : RepositoryBase, Core.Interfaces.IRepository<CustomerSetting>
     {
+        public CustomerSettingRepository(BRARENEX.DAL.Core.Interfaces.IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(CustomerSetting customerSetting)
         {
             const string SP_NAME = "spAddUpdateCustomerSettings";

@@ -1,7 +1,6 @@
 namespace BRARENEX.DAL.Repositories
 {
     using System;
-    using Common.Extensions;
     using Core.Base;
     using Core.Interfaces;
     using Entities;
@@ -13,6 +12,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class DatabaseTaskRepository : RepositoryBase, IRepository<DatabaseTask>
     {
+        public DatabaseTaskRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 
         /// <summary>
         /// Add or Update DatabaseTask table.

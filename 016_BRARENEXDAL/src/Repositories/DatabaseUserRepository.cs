@@ -1,7 +1,6 @@
 namespace BRARENEX.DAL.Repositories
 {
     using System;
-    using Common.Extensions;
     using Core.Base;
     using Core.Interfaces;
     using Entities;
@@ -13,6 +12,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class DatabaseUserRepository : RepositoryBase, IRepository<DatabaseUser>
     {
+        public DatabaseUserRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 
         /// <summary>
         /// Add or Update DatabaseUser table.

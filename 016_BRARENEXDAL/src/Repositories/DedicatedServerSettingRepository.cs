@@ -1,4 +1,3 @@
-using BRARENEX.Common.Utilities;
 
 using System;
 using System.Collections.Generic;
@@ -17,6 +16,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class DedicatedServerSettingRepository : RepositoryBase, IRepositoryNew<DedicatedServerSetting>, IRepository<DedicatedServerSetting>
     {
+        public DedicatedServerSettingRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 
         #region Public Functions
         public int AddOrUpdate(DedicatedServerSetting dedicatedServerSetting)

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Ennumerators;
-using BRARENEX.DAL.Core.Enums;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
 
@@ -15,6 +13,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ErrorLogRepository : RepositoryBase, IRepository<ErrorLog>
     {
+        public ErrorLogRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(ErrorLog input)
         {
             // The result of ExecuteNonQuery is cast straight to Int32, so any other return type

@@ -1,6 +1,5 @@
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System.Data;
 using System.Data.SqlClient;
@@ -13,6 +12,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ExchangeCustomReportRepository : RepositoryBase, IRepository<ExchangeCustomReport>
     {
+        public ExchangeCustomReportRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(ExchangeCustomReport exchangeCustomReport)
         {
             using (SqlConnection conn = CreateConnection())

@@ -7,7 +7,6 @@ using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Resource;
 
 namespace BRARENEX.DAL.Repositories
 {
@@ -17,6 +16,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ExchangeDistributionListRepository : RepositoryBase, IRepository<ExchangeDistributionList>
     {
+        public ExchangeDistributionListRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Inserts or updates a distribution list. Returns the id from the output parameter, or
         /// DefaultValue when an error is flagged.

@@ -1,10 +1,8 @@
 namespace BRARENEX.DAL.Repositories
 {
-    using BRARENEX.Common.Helpers.Extensions;
     using BRARENEX.DAL.Core.Base;
     using BRARENEX.DAL.Core.Interfaces;
     using BRARENEX.DAL.Entities;
-    using BRARENEX.DAL.Mapper;
 
     using System;
     using System.Collections.Generic;
@@ -17,6 +15,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ExchangeMailDomainRepository : RepositoryBase, IRepository<ExchangeMailDomain>
     {
+        public ExchangeMailDomainRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         #region Public Methods
 
         public int AddOrUpdate(ExchangeMailDomain obj)

@@ -7,7 +7,6 @@ using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Resource;
 
 namespace BRARENEX.DAL.Repositories
 {
@@ -17,6 +16,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ExchangeMailboxReportRepository : RepositoryBase, IRepository<ExchangeMailboxReport>
     {
+        public ExchangeMailboxReportRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Inserts or updates a report, and the procedure writes the resulting id into the output
         /// parameter. Returns IntegerConstant.DefaultValue instead of an id whenever the helper

@@ -1,5 +1,4 @@
 using System.Data;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Entities;
 using BRARENEX.DAL.Core.Interfaces;
@@ -12,6 +11,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ExchangePfMailboxRepository : RepositoryBase, IRepository<ExchangePfMailbox>
     {
+        public ExchangePfMailboxRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(ExchangePfMailbox obj)
         {
             // Parameters are cleared first because the command object is reused across calls, and

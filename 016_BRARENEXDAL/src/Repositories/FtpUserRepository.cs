@@ -7,7 +7,6 @@ using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Resource;
 
 namespace BRARENEX.DAL.Repositories
 {
@@ -17,6 +16,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class FtpUserRepository : RepositoryBase, IRepositoryNew<FtpUser>, IRepository<FtpUser>
     {
+        public FtpUserRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Inserts or updates an FTP user and returns the new or existing id, or DefaultValue when
         /// the helper flags an error.

@@ -11,6 +11,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class IaasBucketFileRepository : RepositoryBase, IRepository<IaasBucketFile>
     {
+        public IaasBucketFileRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Adds the or update.
         /// </summary>

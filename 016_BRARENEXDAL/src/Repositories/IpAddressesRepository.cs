@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Core.Enums;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.Ennumerators;
 using System.Data;
-using BRARENEX.DAL.Core.Types;
 using BRARENEX.DAL.Entities;
 
 namespace BRARENEX.DAL.Repositories
@@ -15,6 +12,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class IpAddressesRepository : RepositoryBase, IRepository<IpAddress>
     {
+        public IpAddressesRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(IpAddress obj)
         {
             return (Int32)ExecuteNonQuery(

@@ -1,4 +1,3 @@
-using BRARENEX.Common.Utilities;
 
 using System;
 using System.Collections.Generic;
@@ -15,6 +14,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class LoadBalancerSettingRepository : RepositoryBase, IRepository<LoadBalancerSetting>
     {
+        public LoadBalancerSettingRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(LoadBalancerSetting loadBalancerSetting)
         {
             // Called without the base prefix, which resolves to the same inherited method.

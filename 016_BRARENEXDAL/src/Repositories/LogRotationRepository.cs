@@ -1,5 +1,4 @@
 using System.Data;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Entities;
 using BRARENEX.DAL.Core.Interfaces;
@@ -12,6 +11,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class LogRotationRepository : RepositoryBase, IRepository<LogRotation>
     {
+        public LogRotationRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(LogRotation obj)
         {
             // Parameters are cleared because the command is shared between calls on this

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.Ennumerators;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Core.Types;
 using System.Data;
 
 namespace BRARENEX.DAL.Repositories
@@ -15,6 +13,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class MailSettingsRepository : RepositoryBase, IRepository<MailSettings>
     {
+        public MailSettingsRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(MailSettings obj)
         {
             // The result of ExecuteNonQuery is cast to Int32, which throws if another type comes

@@ -1,5 +1,4 @@
 using System.Data;
-using BRARENEX.Common.Helpers;
 using System;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Entities;
@@ -13,6 +12,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class NatIpAddressesRepository : RepositoryBase, IRepository<NatIpAddress>
     {
+        public NatIpAddressesRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(NatIpAddress obj)
         {
             // Cleared so parameters from a previous call on the shared command are not carried

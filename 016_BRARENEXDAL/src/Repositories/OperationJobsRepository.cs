@@ -1,8 +1,5 @@
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Core.Enums;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.Ennumerators;
-using BRARENEX.DAL.Core.Types;
 using BRARENEX.DAL.Entities;
 
 namespace BRARENEX.DAL.Repositories
@@ -12,6 +9,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class OperationJobsRepository : RepositoryBase, IRepository<OperationJobs>
     {
+        public OperationJobsRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(OperationJobs obj)
         {
             // Always returns 0 and stores nothing.

@@ -1,4 +1,3 @@
-using BRARENEX.Common.Utilities;
 
 using System;
 using System.Collections.Generic;
@@ -15,6 +14,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class OrganizationRepository : RepositoryBase, IRepository<Organization>
     {
+        public OrganizationRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(Organization obj)
         {
             DbCommand command = base.GetStoredProcCommand("usp_InsertUpdateOrganization");

@@ -1,6 +1,5 @@
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System.Data;
 using System.Data.SqlClient;
@@ -14,6 +13,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ParkedDomainRepository : RepositoryBase, IRepository<ParkedDomain>
     {
+        public ParkedDomainRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Saves a parked domain through one stored procedure and returns the id the procedure
         /// writes to the output parameter.

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
-using BRARENEX.Common.Enums;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Helpers;
 
 namespace BRARENEX.DAL.Repositories
 {
@@ -14,6 +12,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class RbxRepository : RepositoryBase, IRepository<RbxSettings>
     {
+        public RbxRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Returns the stored procedure's return value cast to int; a null or non-int return would
         /// throw on the cast.

@@ -11,6 +11,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class SharePointWebApplicationRepository : RepositoryBase, IRepository<SharePointWebApplication>
     {
+        public SharePointWebApplicationRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Adds the or update.
         /// </summary>

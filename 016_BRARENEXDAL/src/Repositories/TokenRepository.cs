@@ -13,6 +13,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class TokenRepository : RepositoryBase, IRepository<Token>
     {
+        public TokenRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(Token obj)
         {
             DbCommand command = base.GetStoredProcCommand("usp_InsertUpdateToken");

@@ -13,6 +13,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class TroubleTicketsRepository : RepositoryBase, IRepository<TroubleTickets>
     {
+        public TroubleTicketsRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         #region Public Methods
     public int AddOrUpdate(TroubleTickets obj)
         {

@@ -2,18 +2,10 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SqlClient;
 using Dapper;
-using BRARENEX.Common.Validator;
 using BRARENEX.DAL.Core;
-using BRARENEX.Common.Config;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.Common.Utilities;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.Common.Exceptions;
 using BRARENEX.DAL.Entities;
-using BRARENEX.Common.Extensions;
-using BRARENEX.DAL.Core.Registry;
-using BRARENEX.Core.Event;
-using BRARENEX.Core.Lang;
 
 namespace BRARENEX.DAL.Repositories
 {
@@ -23,6 +15,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class UserRepository : RepositoryBase, IRepository<User>
     {
+        public UserRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// A return of 0 cannot be told apart from a real key of 0, so callers cannot detect that
         /// nothing was stored.
@@ -56,6 +53,11 @@ namespace BRARENEX.DAL.Repositories
 
     public class UserRoleRepository : RepositoryBase, IRepository<UserRole>
     {
+        public UserRoleRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(UserRole obj)
         {
             return 0;
@@ -78,6 +80,11 @@ namespace BRARENEX.DAL.Repositories
 
     public class ResourceComponentRepository : RepositoryBase, IRepository<ResourceComponent>
     {
+        public ResourceComponentRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(Entities.ResourceComponent obj)
         {
             return 0;
@@ -104,6 +111,11 @@ namespace BRARENEX.DAL.Repositories
 
     public class VirtualMachineRepository : RepositoryBase, IRepository<VirtualMachine>
     {
+        public VirtualMachineRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(Entities.VirtualMachine obj)
         {
             return 0;

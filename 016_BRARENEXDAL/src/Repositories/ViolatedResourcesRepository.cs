@@ -1,6 +1,5 @@
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System.Data;
 using System.Data.SqlClient;
@@ -14,6 +13,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ViolatedResourcesRepository : RepositoryBase, IRepository<ViolatedResources>
     {
+        public ViolatedResourcesRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(ViolatedResources obj)
         {
             using (SqlConnection conn = CreateConnection())

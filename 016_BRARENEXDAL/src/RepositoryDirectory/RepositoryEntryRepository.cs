@@ -1,9 +1,6 @@
-using BRARENEX.Common.Arguments;
-using BRARENEX.Common.Enums;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Helpers;
 using System.Collections.Generic;
 using System.Data;
 
@@ -15,6 +12,11 @@ namespace RepositoryDirectory
     /// </summary>
     internal class RepositoryEntryRepository : RepositoryBase, IRepository<BRARENEX.DAL.Entities.Repository>
     {
+        public RepositoryEntryRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Insert or update by Id, which is InputOutput; returns the procedure's return value cast
         /// to int.

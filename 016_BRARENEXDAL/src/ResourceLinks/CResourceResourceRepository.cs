@@ -16,6 +16,11 @@ namespace ResourceLinks
 	/// </summary>
 	internal class CResourceResourceRepository:RepositoryBase,IRepository<CResourceResource>
 	{
+	    public CResourceResourceRepository(IDatabaseContext dbContext)
+	        : base(dbContext)
+	    {
+	    }
+
         /// <summary>
         /// Saves a stored resource file and reconciles its components before the resource row
         /// itself is written.

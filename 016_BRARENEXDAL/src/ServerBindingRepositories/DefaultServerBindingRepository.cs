@@ -1,10 +1,8 @@
 namespace ServerBindingRepositories
 {
-    using BRARENEX.Common.Helpers.Extensions;
     using BRARENEX.DAL.Core.Base;
     using BRARENEX.DAL.Core.Interfaces;
     using BRARENEX.DAL.Entities;
-    using BRARENEX.DAL.Mapper;
     using BRARENEX.DAL.Repositories;
 
     using System;
@@ -18,6 +16,11 @@ namespace ServerBindingRepositories
     /// </summary>
     internal class DefaultServerBindingRepository : RepositoryBase, IRepository<DefaultServerBinding>
     {
+        public DefaultServerBindingRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         #region Public Methods
 
         public int AddOrUpdate(DefaultServerBinding obj)

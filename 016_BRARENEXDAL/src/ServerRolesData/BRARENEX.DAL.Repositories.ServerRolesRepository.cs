@@ -9,6 +9,11 @@ namespace ServerRolesData
     /// </summary>
     internal class ServerRolesRepository : RepositoryBase, IRepository<ServerRoles>
     {
+        public ServerRolesRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(ServerRoles serverRoles)
         {
             // Every call returns 0, including for null; no role is stored.

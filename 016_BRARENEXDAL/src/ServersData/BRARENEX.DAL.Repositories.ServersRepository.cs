@@ -9,6 +9,11 @@ namespace ServersData
     /// </summary>
     internal class ServersRepository : RepositoryBase, IRepository<Servers>
     {
+        public ServersRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(Servers server)
         {
             // Every call returns 0, including for a null server; nothing is stored.

@@ -12,6 +12,11 @@ namespace SharePointSiteRepositories
     /// </summary>
     internal class SharePointSiteRepository : RepositoryBase, BRARENEX.DAL.Core.Interfaces.IRepository<SharePointSite>
     {
+        public SharePointSiteRepository(BRARENEX.DAL.Core.Interfaces.IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 
         /// <summary>
         /// Add or Update SPSite table.

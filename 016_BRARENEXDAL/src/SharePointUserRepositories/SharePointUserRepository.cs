@@ -11,6 +11,11 @@ namespace SharePointUserRepositories
     /// </summary>
     internal class SharePointUserRepository : RepositoryBase, IRepository<SharePointUser>
     {        
+        public SharePointUserRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Adds the or update.
         /// </summary>

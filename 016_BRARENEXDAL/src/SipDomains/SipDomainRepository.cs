@@ -1,9 +1,6 @@
-using BRARENEX.Common.Arguments;
-using BRARENEX.Common.Enums;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Helpers;
 using System.Collections.Generic;
 using System.Data;
 
@@ -15,6 +12,11 @@ namespace SipDomains
     /// </summary>
     internal class SipDomainRepository : RepositoryBase, IRepository<SipDomain>
     {
+        public SipDomainRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Inserts or updates by Id, which is InputOutput; the result is the procedure's return
         /// value cast to int.

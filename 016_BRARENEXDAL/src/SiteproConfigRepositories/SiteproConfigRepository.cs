@@ -12,6 +12,11 @@ namespace SiteproConfigRepositories
     /// </summary>
     internal class SiteproConfigRepository : RepositoryBase, IRepository<SiteproConfig>
     {
+        public SiteproConfigRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Add or Update SiteproConfig table.
         /// </summary>

@@ -11,6 +11,11 @@ namespace SpamExpertsConfigRepositories
     /// </summary>
     internal class SpamExpertsConfigRepository : RepositoryBase, IRepository<SpamExpertsConfig>
     {        
+        public SpamExpertsConfigRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Adds the or update.
         /// </summary>

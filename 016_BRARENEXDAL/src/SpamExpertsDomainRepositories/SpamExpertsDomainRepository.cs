@@ -11,6 +11,11 @@ namespace SpamExpertsDomainRepositories
     /// </summary>
     internal class SpamExpertsDomainRepository : RepositoryBase, IRepository<SpamExpertsDomain>
     {        
+        public SpamExpertsDomainRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Adds the or update.
         /// </summary>

@@ -1,16 +1,10 @@
-using BRARENEX.Common.Exceptions;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SqlClient;
 using Dapper;
-using BRARENEX.Common.Validator;
 using BRARENEX.DAL.Core;
-using BRARENEX.Common.Utilities;
 using BRARENEX.DAL.Entities;
-using BRARENEX.Common.Extensions;
-using BRARENEX.DAL.Core.Registry;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.Common.Config;
 
 namespace UserProfiles
 {
@@ -20,6 +14,11 @@ namespace UserProfiles
     /// </summary>
     class UserProfileRepository : RepositoryBase, BRARENEX.DAL.Core.Interfaces.IRepository<UserProfile>
     {
+        public UserProfileRepository(BRARENEX.DAL.Core.Interfaces.IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(UserProfile profile)
         {
             return 0;
