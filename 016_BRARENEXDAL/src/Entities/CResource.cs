@@ -1,3 +1,4 @@
+using System;
 using Contracts;
 using BRARENEX.DAL.Core.Base;
 using System.Collections.Generic;

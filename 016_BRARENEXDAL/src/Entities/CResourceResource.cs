@@ -1,3 +1,4 @@
+using System;
 using BRARENEX.DAL.Core.Base;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,5 @@
 using System.Data;
+using BRARENEX.Common;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities

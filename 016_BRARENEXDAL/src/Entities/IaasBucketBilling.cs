@@ -1,3 +1,5 @@
+using BRARENEX.Common.Helpers;
+using BRARENEX.DAL.Core.ADO;
 using BRARENEX.DAL.Core.Base;
 using System;
 using System.Data;

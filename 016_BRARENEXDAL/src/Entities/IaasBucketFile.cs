@@ -314,6 +314,37 @@ namespace BRARENEX.DAL.Entities
         #endregion
         #endregion
 
+        #region Column Names
+
+        /// <summary>
+        /// The names of the columns MapData reads.
+        /// </summary>
+        private static class Fields
+        {
+            public const string AddedBy = "AddedBy";
+            public const string CloseTimeStamp = "CloseTimeStamp";
+            public const string CurrFileLastModificationTime = "CurrFileLastModificationTime";
+            public const string FileLastFetchTime = "FileLastFetchTime";
+            public const string FileName = "FileName";
+            public const string FileSize = "FileSize";
+            public const string IaasBucketConfigId = "IaasBucketConfigId";
+            public const string IaasBucketFileId = "IaasBucketFileId";
+            public const string InvoiceId = "InvoiceId";
+            public const string IsClosed = "IsClosed";
+            public const string LastParsedDateTime = "LastParsedDateTime";
+            public const string ModifiedBy = "ModifiedBy";
+            public const string NewUnidentifiedAmount = "NewUnidentifiedAmount";
+            public const string NewUnidentifiedRows = "NewUnidentifiedRows";
+            public const string PrevFileLastModificationTime = "PrevFileLastModificationTime";
+            public const string PrevFileSize = "PrevFileSize";
+            public const string ProcessingLockAssumed = "ProcessingLockAssumed";
+            public const string RoundingError = "RoundingError";
+            public const string UnidentifiedAmount = "UnidentifiedAmount";
+            public const string UnidentifiedRows = "UnidentifiedRows";
+        }
+
+        #endregion
+
         #region Public Methods
             
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using BRARENEX.Common;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities

@@ -3,6 +3,7 @@ namespace BRARENEX.DAL.Entities
     using System;
     using System.Collections.Generic;
     using BRARENEX.DAL.Core.Base;
+    using BRARENEX.Common.CustomAttributes;
     using Contracts;
 
     /// <summary>

@@ -192,5 +192,10 @@ namespace BRARENEX.DAL.Entities
     	}
     
     	#endregion
+
+        /// <summary>
+        /// Maps the columns the hand-written part of the class adds; runs at the end of MapData.
+        /// </summary>
+        partial void MapCustomData(DataRow row);
     }
 }

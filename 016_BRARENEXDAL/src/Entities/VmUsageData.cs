@@ -243,6 +243,28 @@ namespace BRARENEX.DAL.Entities
         #endregion
 
 
+        #region Column Names
+
+        /// <summary>
+        /// The names of the columns MapData reads.
+        /// </summary>
+        private static class Fields
+        {
+            public const string AddedBy = "AddedBy";
+            public const string ChargingDateTime = "ChargingDateTime";
+            public const string Cost = "Cost";
+            public const string EndTime = "EndTime";
+            public const string IsCharged = "IsCharged";
+            public const string ModifiedBy = "ModifiedBy";
+            public const string NumberOfRows = "NumberOfRows";
+            public const string StartTime = "StartTime";
+            public const string UserId = "UserId";
+            public const string VirtualMachineId = "VirtualMachineId";
+            public const string VmUsageDataId = "VmUsageDataId";
+        }
+
+        #endregion
+
         #region Public Methods
 
         /// <summary>

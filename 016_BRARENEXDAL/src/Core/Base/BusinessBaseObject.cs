@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Runtime.CompilerServices;
 
@@ -11,6 +13,56 @@ namespace BRARENEX.DAL.Core.Base
     [Serializable]
     public abstract class BusinessBaseObject
     {
+        #region Change tracking
+
+        /// <summary>
+        /// True once a property has been given a new value through the tracking setters.
+        /// </summary>
+        public bool HasChanges { get; protected set; }
+
+        protected void MarkModified()
+        {
+            HasChanges = true;
+        }
+
+        protected void PropertyHasChanged(string propertyName)
+        {
+            HasChanges = true;
+        }
+
+        /// <summary>
+        /// Stores the value in the field and marks the object changed, when the value differs from
+        /// the field's.
+        /// </summary>
+        protected void ________________________SetValue<T>(T value, ref T field)
+        {
+            if (!EqualityComparer<T>.Default.Equals(field, value))
+            {
+                field = value;
+                HasChanges = true;
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Checks the object against its validation attributes; throws ValidationException on the
+        /// first one that fails.
+        /// </summary>
+        public virtual void Validate()
+        {
+            Validator.ValidateObject(this, new ValidationContext(this, null, null), true);
+        }
+
+        /// <summary>
+        /// True when the row's table has the column, so optional columns can be read only when a
+        /// query returns them.
+        /// </summary>
+        protected static bool HasColumn(DataRow row, string columnName)
+        {
+            return row.Table.Columns.Contains(columnName);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool MapData(DataSet ds)
         { return true; }
