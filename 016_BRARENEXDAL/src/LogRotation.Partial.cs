@@ -76,6 +76,16 @@ namespace BRARENEX.DAL
 		#endregion
 
 		#region Methods
+        public string AdminUser { get; set; }
+        public System.DateTime AppliedBeginDate { get; set; }
+        public System.DateTime AppliedDate { get; set; }
+        public System.DateTime AppliedEndDate { get; set; }
+        public int ID { get; set; }
+        public string IPAdress { get; set; }
+        public System.DateTime LastDate { get; set; }
+        public System.DateTime LastEndDate { get; set; }
+        public System.DateTime LastStartDate { get; set; }
+
 		/// <summary>
 		/// MapData reads nothing from the row and always reports success, so a LogRotation built
 		/// through this path keeps its default values: zero for every number and null for both type

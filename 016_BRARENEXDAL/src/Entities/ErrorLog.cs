@@ -9,6 +9,18 @@ namespace BRARENEX.DAL.Entities
     /// </summary>
     public class ErrorLog : BusinessBaseObject
     {
+        public ErrorLog()
+        {
+        }
+
+        /// <summary>
+        /// Filled from a row a procedure returned, column by column.
+        /// </summary>
+        public ErrorLog(IDataRecord record)
+        {
+            MapRecord(record);
+        }
+
         private int _ErrorLogId;
 
         public int ErrorLogId {

@@ -346,6 +346,23 @@ namespace BRARENEX.DAL.Entities
         #endregion
 
         #region Public Methods
+        public int BucketId { get; set; }
+        public int ClonedBy { get; set; }
+        public string ContentType { get; set; }
+        public int CreatedBy { get; set; }
+        public DateTime CreatedOn { get; set; }
+        public string Description { get; set; }
+        public int Id { get; set; }
+        public bool IsDeleted { get; set; }
+        public bool IsDirectory { get; set; }
+        public int MachineId { get; set; }
+        public string Name { get; set; }
+        public int ParentId { get; set; }
+        public int RowIndex { get; set; }
+        public int TotalCount { get; set; }
+        public int UpdatedBy { get; set; }
+        public DateTime UpdatedOn { get; set; }
+
             
         /// <summary>
         /// Maps one result row into this object. NULL text becomes string.Empty, NULL numbers

@@ -7,6 +7,18 @@ namespace BRARENEX.DAL.Entities
 {
     public class IpAddress : BusinessBaseObject
     {
+        public IpAddress()
+        {
+        }
+
+        /// <summary>
+        /// Filled from a row a procedure returned, column by column.
+        /// </summary>
+        public IpAddress(IDataRecord record)
+        {
+            MapRecord(record);
+        }
+
         /// <summary>
         /// IpAddressId is the numeric key. IPAddress, which differs only in case, holds the address
         /// text.

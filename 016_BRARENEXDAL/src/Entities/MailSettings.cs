@@ -9,6 +9,18 @@ namespace BRARENEX.DAL.Entities
     /// </summary>
     public class MailSettings : BusinessBaseObject
     {
+        public MailSettings()
+        {
+        }
+
+        /// <summary>
+        /// Filled from a row a procedure returned, column by column.
+        /// </summary>
+        public MailSettings(IDataRecord record)
+        {
+            MapRecord(record);
+        }
+
         private String _flag;
 
         #region " Public Members "

@@ -11,6 +11,18 @@ namespace BRARENEX.DAL.Entities
     /// </summary>
     public class MenuItem : BusinessBaseObject
     {
+        public MenuItem()
+        {
+        }
+
+        /// <summary>
+        /// Filled from a row a procedure returned, column by column.
+        /// </summary>
+        public MenuItem(IDataRecord record)
+        {
+            MapRecord(record);
+        }
+
         #region Properties
 
         public int MenuItemId { get; set; }

@@ -389,5 +389,13 @@ namespace BRARENEX.DAL.Entities
         public RbxSettings()
         {
         }
+
+        public int CreatedBy { get; set; }
+        public int Id { get; set; }
+        public int LastUpdatedBy { get; set; }
+        public string ProvisionalSuffix { get; set; }
+        public string RbxSecret { get; set; }
+        public string SipDomain { get; set; }
+        public string TemporalRoutingNumber { get; set; }
     }
 }

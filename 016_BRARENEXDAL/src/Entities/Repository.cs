@@ -189,5 +189,14 @@ namespace BRARENEX.DAL.Entities
         public Repository()
         {
         }
+
+        public int CreatedBy { get; set; }
+        public string Filter { get; set; }
+        public int Id { get; set; }
+        public int LastUpdatedBy { get; set; }
+        public string Name { get; set; }
+        public string PageNumber { get; set; }
+        public string Paging { get; set; }
+        public string TotalRows { get; set; }
     }
 }

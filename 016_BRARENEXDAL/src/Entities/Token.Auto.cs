@@ -75,6 +75,13 @@ namespace BRARENEX.DAL.Entities
 			get;
 			set;
 		}
+        public int CreatedBy { get; set; }
+        public DateTime CreatedOn { get; set; }
+        public DateTime ExpiryTime { get; set; }
+        public int ModifiedBy { get; set; }
+        public DateTime ModifiedOn { get; set; }
+        public string TokenString { get; set; }
+
 
         public override bool MapData(DataRow row)
             {

@@ -148,6 +148,19 @@ namespace BRARENEX.DAL.Entities
 			get;
 			set;
 		}
+        public int AssignedTo { get; set; }
+        public string AttachmentFileName { get; set; }
+        public int CategoryId { get; set; }
+        public int CreatedBy { get; set; }
+        public string CreatedByName { get; set; }
+        public string NotificationDesc { get; set; }
+        public int NotificationType { get; set; }
+        public string Remarks { get; set; }
+        public int SourceId { get; set; }
+        public int SubCategoryId { get; set; }
+        public int TicketStatusId { get; set; }
+        public int TroubleTicketsId { get; set; }
+
 
         public override bool MapData(DataRow row)
             {

@@ -51,6 +51,19 @@ namespace BRARENEX.DAL.Entities
 			get;
 			set;
 		}
+        public string AdminPassword { get; set; }
+        public int AvgConnections { get; set; }
+        public int CreatedBy { get; set; }
+        public string FTPPassword { get; set; }
+        public string FTPUserName { get; set; }
+        public int LoadBalancerId { get; set; }
+        public int ModifiedBy { get; set; }
+        public int ParentId { get; set; }
+        public DateTime RunFrom { get; set; }
+        public string SearchDomain { get; set; }
+        public string ServerName { get; set; }
+        public int StudentCapacity { get; set; }
+
 
         public override bool MapData(DataRow row)
             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BRARENEX.DAL.Core.Base;
+using BRARENEX.DAL.Ennumerators;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
 using System.Data;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using BRARENEX.DAL.Core.Base;
+using BRARENEX.DAL.Ennumerators;
 using BRARENEX.DAL.Entities;
 using BRARENEX.DAL.Core.Interfaces;
 using System.Data;

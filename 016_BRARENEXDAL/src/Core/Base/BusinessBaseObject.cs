@@ -46,6 +46,26 @@ namespace BRARENEX.DAL.Core.Base
         #endregion
 
         /// <summary>
+        /// Fills the writable properties named like the record's columns (case-insensitive);
+        /// DBNull leaves a property as it is.
+        /// </summary>
+        protected void MapRecord(IDataRecord record)
+        {
+            var properties = GetType().GetProperties();
+            for (int i = 0; i < record.FieldCount; i++)
+            {
+                var value = record.GetValue(i);
+                if (value is DBNull) continue;
+                var property = Array.Find(properties, p => p.CanWrite && p.GetSetMethod() != null
+                                                           && string.Equals(p.Name, record.GetName(i), StringComparison.OrdinalIgnoreCase));
+                if (property == null) continue;
+                var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                property.SetValue(this, type.IsInstanceOfType(value) ? value
+                    : type.IsEnum ? Enum.ToObject(type, value) : Convert.ChangeType(value, type));
+            }
+        }
+
+        /// <summary>
         /// Checks the object against its validation attributes; throws ValidationException on the
         /// first one that fails.
         /// </summary>

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Runtime.CompilerServices;
 using BRARENEX.DAL.Core.Data;
 using BRARENEX.DAL.Core.Interfaces;
@@ -28,6 +30,13 @@ namespace BRARENEX.DAL.Core.Base
         }
 
         #region Commands
+
+        private ProcedureCommand _dbCommand;
+
+        /// <summary>
+        /// The command this repository reuses for its calls; each call clears its parameters first.
+        /// </summary>
+        protected ProcedureCommand DbCommand => _dbCommand ?? (_dbCommand = CreateCommand());
 
         /// <summary>
         /// A procedure command of this repository's context; the caller sets its CommandText.
@@ -62,6 +71,79 @@ namespace BRARENEX.DAL.Core.Base
             if (value is T typed) return typed;
             var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
             return (T)(type.IsEnum ? Enum.ToObject(type, value) : Convert.ChangeType(value, type));
+        }
+
+        /// <summary>
+        /// The procedure name as the repositories pass it on: bracketed, in the default schema.
+        /// </summary>
+        protected static string WrapSpName(string spName)
+        {
+            return "[" + spName + "]";
+        }
+
+        protected static DbParameter CreateParameter(string name, object value, DbType type)
+        {
+            return CreateParameter(name, value, type, ParameterDirection.Input);
+        }
+
+        protected static DbParameter CreateParameter(string name, object value, DbType type, ParameterDirection direction)
+        {
+            var parameter = Db.CreateParameter(name, value);
+            parameter.DbType = type;
+            parameter.Direction = direction;
+            return parameter;
+        }
+
+        /// <summary>
+        /// The parameter that carries the key of an entity of type T, in and (InputOutput) back out.
+        /// </summary>
+        protected static DbParameter CreateParameter<T>(string name, object value, DbType type, ParameterDirection direction)
+            where T : BusinessBaseObject
+        {
+            return CreateParameter(name, value, type, direction);
+        }
+
+        /// <summary>
+        /// Runs the procedure; returns the value of its first output parameter (the key an upsert
+        /// writes back), or the number of rows it returned when it has none.
+        /// </summary>
+        protected object ExecuteNonQuery(string spName, params DbParameter[] parameters)
+        {
+            using (var command = CreateCommand())
+            {
+                command.CommandText = spName;
+                AddParameters(command, parameters);
+                var rows = command.ExecuteNonQuery();
+                var output = Array.Find(parameters, p => p.Direction != ParameterDirection.Input);
+                return output != null ? command.GetParameterValue(output.ParameterName) : rows;
+            }
+        }
+
+        /// <summary>
+        /// Runs the procedure and maps each row it returns.
+        /// </summary>
+        protected EntityCollection<T> ExecuteReader<T>(string spName, Func<IDataRecord, T> map, params DbParameter[] parameters)
+            where T : BusinessBaseObject, new()
+        {
+            using (var command = CreateCommand())
+            {
+                command.CommandText = spName;
+                AddParameters(command, parameters);
+                var list = new EntityCollection<T>();
+                foreach (var record in command.ExecuteRecordset())
+                {
+                    list.Add(map(record));
+                }
+                return list;
+            }
+        }
+
+        private static void AddParameters(ProcedureCommand command, IEnumerable<DbParameter> parameters)
+        {
+            foreach (var parameter in parameters)
+            {
+                command.Parameters.Add((Npgsql.NpgsqlParameter)parameter);
+            }
         }
 
         #endregion

@@ -106,6 +106,26 @@ namespace BRARENEX.DAL.Core.Data
         }
 
         /// <summary>
+        /// The parameters of the next call; a command kept for several calls is cleared between them.
+        /// </summary>
+        public IList<NpgsqlParameter> Parameters => _parameters;
+
+        public IDbDataParameter CreateParameter(string name, object value, DbType type)
+        {
+            return Add(name, type, value, ParameterDirection.Input, 0, 0);
+        }
+
+        public IDbDataParameter CreateParameter(string name, object value, DbType type, int? size)
+        {
+            return Add(name, type, value, ParameterDirection.Input, size ?? 0, 0);
+        }
+
+        public IDbDataParameter CreateParameter(string name, object value, DbType type, ParameterDirection direction)
+        {
+            return Add(name, type, value, direction, 0, 0);
+        }
+
+        /// <summary>
         /// The value of a parameter by name (with or without @), typically an output after the
         /// call; null when it holds DBNull.
         /// </summary>
@@ -155,6 +175,30 @@ namespace BRARENEX.DAL.Core.Data
         public int ExecuteNonQuery()
         {
             return Execute();
+        }
+
+        /// <summary>
+        /// Runs the named procedure with the parameters added so far, as Execute().
+        /// </summary>
+        public int Execute(string procName, CommandType commandType)
+        {
+            CommandText = procName;
+            return Execute();
+        }
+
+        /// <summary>
+        /// The named procedure's first row as T, or default(T) when it returns none.
+        /// </summary>
+        public T ExecuteModelObject<T>(string procName, CommandType commandType) where T : new()
+        {
+            CommandText = procName;
+            return FirstOrDefault<T>();
+        }
+
+        public EntityCollection<T> ExecuteModelList<T>(string procName, CommandType commandType) where T : BusinessBaseObject, new()
+        {
+            CommandText = procName;
+            return ToList<T>();
         }
 
         /// <summary>
