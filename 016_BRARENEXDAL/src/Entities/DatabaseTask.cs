@@ -14,6 +14,29 @@ namespace BRARENEX.DAL.Entities
     /// </summary>
     public class DatabaseTask : BusinessBaseObject
     {
+        public DatabaseTask()
+        {
+        }
+
+        /// <summary>
+        /// From a row of the procedures, which return the user ids as text; empty text is no user (0).
+        /// </summary>
+        public DatabaseTask(int id, int dbId, DateTime createOn, string createdBy, DateTime updatedOn, string updatedBy, int statusId)
+        {
+            Id = id;
+            DbId = dbId;
+            CreateOn = createOn;
+            CreatedBy = ToUserId(createdBy);
+            UpdatedOn = updatedOn;
+            UpdatedBy = ToUserId(updatedBy);
+            StatusId = statusId;
+        }
+
+        private static int ToUserId(string userId)
+        {
+            return string.IsNullOrEmpty(userId) ? 0 : int.Parse(userId);
+        }
+
         public int DatabaseTaskId { get; set; }
         public int DatabaseId { get; set; }
         public string TaskName { get; set; }

@@ -11,6 +11,29 @@ namespace BRARENEX.DAL.Entities
     /// </summary>
     public class DatabaseUser : BusinessBaseObject
     {
+        public DatabaseUser()
+        {
+        }
+
+        /// <summary>
+        /// From a row of the procedures, which return the user ids as text; empty text is no user (0).
+        /// </summary>
+        public DatabaseUser(int id, int dbId, int userAccountId, DateTime createOn, string createdBy, DateTime updatedOn, string updatedBy)
+        {
+            Id = id;
+            DbId = dbId;
+            UserAccountId = userAccountId;
+            CreateOn = createOn;
+            CreatedBy = ToUserId(createdBy);
+            UpdatedOn = updatedOn;
+            UpdatedBy = ToUserId(updatedBy);
+        }
+
+        private static int ToUserId(string userId)
+        {
+            return string.IsNullOrEmpty(userId) ? 0 : int.Parse(userId);
+        }
+
         #region fields
         private int _databaseUserId;
         private int _databaseId;

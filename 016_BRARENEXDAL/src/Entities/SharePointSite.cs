@@ -11,6 +11,44 @@ namespace BRARENEX.DAL.Entities
     /// </summary>
     public class SharePointSite : BusinessBaseObject
     {
+        #region Column names
+
+        public const string SCHEMA_IDENTITY_COLUMN_NAME = "Id";
+        public const string SCHEMA_SITEID_COLUMN_NAME = "SiteId";
+        public const string SCHEMA_TENANTID_COLUMN_NAME = "TenantId";
+        public const string SCHEMA_SITENAME_COLUMN_NAME = "SiteName";
+        public const string SCHEMA_SITEURL_COLUMN_NAME = "SiteUrl";
+        public const string SCHEMA_LOGINNAME_COLUMN_NAME = "LoginName";
+        public const string SCHEMA_SITEISDELETED_COLUMN_NAME = "SiteIsDeleted";
+        public const string SCHEMA_CREATEDON_COLUMN_NAME = "CreatedOn";
+        public const string SCHEMA_UPDATEDON_COLUMN_NAME = "UpdatedOn";
+        public const string SCHEMA_CREATEDBYID_COLUMN_NAME = "CreatedById";
+        public const string SCHEMA_UPDATEDBYID_COLUMN_NAME = "UpdatedById";
+
+        #endregion
+
+        public SharePointSite()
+        {
+        }
+
+        public SharePointSite(int id, int siteId, int tenantId, string siteName, string siteUrl, string siteLoginName, bool delete,
+            DateTime createdDate, DateTime updatedDate, int createdBy, int updatedBy)
+        {
+            Id = id;
+            SiteId = siteId;
+            TenantId = tenantId;
+            SiteName = siteName;
+            SiteURL = siteUrl;
+            SiteLoginName = siteLoginName;
+            Delete = delete;
+            CreatedDate = createdDate;
+            UpdatedDate = updatedDate;
+            CreatedBy = createdBy;
+            UpdatedBy = updatedBy;
+        }
+
+        public int Id { get; set; }
+
         public int SPSiteId { get; set; }
         public string SPHostHeader { get; set; }
         public string SPDomain { get; set; }
@@ -45,7 +83,7 @@ namespace BRARENEX.DAL.Entities
         public int PageSize { get; set; }
         public int CreatedBy { get; set; }
         public DateTime CreatedDate { get; set; }
-        public string Delete { get; set; }
+        public bool Delete { get; set; }
         public string SearchString { get; set; }
         public int SiteId { get; set; }
         public string SiteLoginName { get; set; }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using System.Runtime.CompilerServices;
 using BRARENEX.DAL.Core.Data;
 using BRARENEX.DAL.Core.Interfaces;
@@ -88,10 +87,7 @@ namespace BRARENEX.DAL.Core.Base
 
         protected static DbParameter CreateParameter(string name, object value, DbType type, ParameterDirection direction)
         {
-            var parameter = Db.CreateParameter(name, value);
-            parameter.DbType = type;
-            parameter.Direction = direction;
-            return parameter;
+            return new DbParameter(name, value) { DbType = type, Direction = direction };
         }
 
         /// <summary>
@@ -138,11 +134,126 @@ namespace BRARENEX.DAL.Core.Base
             }
         }
 
+        #region Parameter arrays
+
+        /// <summary>
+        /// The slots an Init*DbParams array offers; a call fills the ones it needs and the empty
+        /// ones are not sent.
+        /// </summary>
+        private const int DbParamSlots = 40;
+
+        private string _spName;
+
+        /// <summary>
+        /// Starts a call of the named procedure: the procedure is remembered for the next
+        /// ExecuteNonQuery/ExecuteReader and an empty parameter array is returned to fill.
+        /// </summary>
+        protected DbParameter[] InitAddOrUpdateDbParams(string spName, BusinessBaseObject entity)
+        {
+            return InitDbParams(spName);
+        }
+
+        protected DbParameter[] InitDeleteDbParams(string spName, int deletedBy)
+        {
+            return InitDbParams(spName);
+        }
+
+        protected DbParameter[] InitGetDbParams(string spName)
+        {
+            return InitDbParams(spName);
+        }
+
+        protected DbParameter[] InitListDbParams(string spName)
+        {
+            return InitDbParams(spName);
+        }
+
+        protected DbParameter[] InitListWithPagingDbParams(string spName)
+        {
+            return InitDbParams(spName);
+        }
+
+        private DbParameter[] InitDbParams(string spName)
+        {
+            _spName = spName;
+            return new DbParameter[DbParamSlots];
+        }
+
+        protected DbParameter GetDbParam(string name, DbType type, object value)
+        {
+            return CreateParameter(name, value, type);
+        }
+
+        protected DbParameter GetDbParam(string name, DbType type, object value, int size)
+        {
+            var parameter = CreateParameter(name, value, type);
+            parameter.Size = size;
+            return parameter;
+        }
+
+        /// <summary>
+        /// Runs the procedure started by the last Init*DbParams call; returns the int the function
+        /// returns (the saved row's key for an upsert), 0 when it returns none.
+        /// </summary>
+        protected int ExecuteNonQuery(DbParameter[] dbParams)
+        {
+            using (var command = CreateCommand())
+            {
+                command.CommandText = _spName;
+                AddParameters(command, dbParams);
+                var result = command.AddParameter("ReturnValue", DbType.Int32, ParameterDirection.ReturnValue);
+                command.ExecuteNonQuery();
+                return result.Value == null || result.Value is DBNull ? 0 : Convert.ToInt32(result.Value);
+            }
+        }
+
+        /// <summary>
+        /// Runs the procedure started by the last Init*DbParams call and returns its rows; the
+        /// caller closes the reader.
+        /// </summary>
+        protected IDataReader ExecuteReader(DbParameter[] dbParams)
+        {
+            var command = CreateCommand();
+            command.CommandText = _spName;
+            AddParameters(command, dbParams);
+            return command.ExecuteReader();
+        }
+
+        #endregion
+
+        #region Column readers
+
+        /// <summary>
+        /// Column values as read from a reader; DBNull gives 0, null or DateTime.MinValue.
+        /// </summary>
+        protected int GetInt32(object value)
+        {
+            return value == null || value is DBNull ? 0 : Convert.ToInt32(value);
+        }
+
+        protected int GetInteger(object value)
+        {
+            return GetInt32(value);
+        }
+
+        protected string GetString(object value)
+        {
+            return value == null || value is DBNull ? null : Convert.ToString(value);
+        }
+
+        protected DateTime GetDateTime(object value)
+        {
+            return value == null || value is DBNull ? DateTime.MinValue : Convert.ToDateTime(value);
+        }
+
+        #endregion
+
         private static void AddParameters(ProcedureCommand command, IEnumerable<DbParameter> parameters)
         {
             foreach (var parameter in parameters)
             {
-                command.Parameters.Add((Npgsql.NpgsqlParameter)parameter);
+                if (parameter == null) continue;
+                command.Parameters.Add(parameter);
             }
         }
 
