@@ -22,9 +22,9 @@ namespace BRARENEX.DAL.Entities
         public string Email { get; set; }
         public string SignatureText { get; set; }
         public string SignatureImage { get; set; }
-        public int CreatedBy { get; set; }
+        public int? CreatedBy { get; set; }
         public DateTime CreatedDate { get; set; }
-        public int UpdatedBy { get; set; }
+        public int? UpdatedBy { get; set; }
         public DateTime UpdatedDate { get; set; }
     }
 }

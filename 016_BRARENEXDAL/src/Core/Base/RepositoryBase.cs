@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using Dapper;
 using BRARENEX.DAL.Core.Data;
 using BRARENEX.DAL.Core.Interfaces;
 
@@ -133,6 +135,85 @@ namespace BRARENEX.DAL.Core.Base
                 return list;
             }
         }
+
+        #region Stored procedure commands
+
+        private ProcedureDatabase _dbManager;
+
+        /// <summary>
+        /// Enterprise Library style commands over this repository's context.
+        /// </summary>
+        protected ProcedureDatabase dbManager => _dbManager ?? (_dbManager = new ProcedureDatabase(CreateCommand));
+
+        protected System.Data.Common.DbCommand GetStoredProcCommand(string spName)
+        {
+            return dbManager.GetStoredProcCommand(spName);
+        }
+
+        protected void AddInParameter(System.Data.Common.DbCommand command, string name, DbType type, object value)
+        {
+            dbManager.AddInParameter(command, name, type, value);
+        }
+
+        protected void AddOutParameter(System.Data.Common.DbCommand command, string name, DbType type, int size)
+        {
+            dbManager.AddOutParameter(command, name, type, size);
+        }
+
+        protected object GetParameterValue(System.Data.Common.DbCommand command, string name)
+        {
+            return dbManager.GetParameterValue(command, name);
+        }
+
+        protected int ExecuteNonQuery(System.Data.Common.DbCommand command)
+        {
+            return dbManager.ExecuteNonQuery(command);
+        }
+
+        /// <summary>
+        /// Adds an input parameter for each scalar property of the criteria object, named after the
+        /// property, so the list procedure can filter on any of them.
+        /// </summary>
+        protected void AddInParameters(System.Data.Common.DbCommand command, Type type, object criteria)
+        {
+            foreach (var property in type.GetProperties())
+            {
+                if (!property.CanRead || property.GetIndexParameters().Length > 0 || !EntityMap.IsScalar(property.PropertyType)) continue;
+                command.Parameters.Add(new DbParameter(property.Name, criteria == null ? null : property.GetValue(criteria)));
+            }
+        }
+
+        /// <summary>
+        /// Runs the procedure and maps the row at rowIndex (the first by default) to the given
+        /// entity type by column name; null when there is no such row.
+        /// </summary>
+        protected object ExecuteAndMap(System.Data.Common.DbCommand command, Type type, int rowIndex = 0)
+        {
+            using (var reader = dbManager.ExecuteReader(command))
+            {
+                return reader.Parse(type).Skip(rowIndex).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// Runs the procedure and maps every row into a new collection of the given type.
+        /// </summary>
+        protected TCollection ExecuteAndMapToCollection<T, TEnumerable, TCollection>(System.Data.Common.DbCommand command)
+            where TEnumerable : IEnumerable<T>
+            where TCollection : ICollection<T>, new()
+        {
+            var collection = new TCollection();
+            using (var reader = dbManager.ExecuteReader(command))
+            {
+                foreach (var item in reader.Parse<T>())
+                {
+                    collection.Add(item);
+                }
+            }
+            return collection;
+        }
+
+        #endregion
 
         #region Parameter arrays
 

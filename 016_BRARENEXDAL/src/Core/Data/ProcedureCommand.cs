@@ -214,12 +214,12 @@ namespace BRARENEX.DAL.Core.Data
         /// The function's rows as a reader, which the caller disposes; output parameters are not
         /// set this way.
         /// </summary>
-        public IDataReader ExecuteReader()
+        public DbDataReader ExecuteReader()
         {
             return BuildCommand().ExecuteReader(CommandBehavior.Default);
         }
 
-        public IDataReader ExecuteReaderWithLog()
+        public DbDataReader ExecuteReaderWithLog()
         {
             Trace.WriteLine(CommandText, "BRARENEX.DAL");
             return ExecuteReader();
