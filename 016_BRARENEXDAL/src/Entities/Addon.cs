@@ -258,7 +258,7 @@ namespace BRARENEX.DAL.Entities {
         public int Id { get; set; }
         public DateTime PlanExpiryDate { get; set; }
         public int SubscriptionId { get; set; }
-        public string TotalRecords { get; set; }
+        public int TotalRecords { get; set; }
 
 		/// <summary>
 		/// Reads nothing from the row and always returns true. Every property keeps the value it

@@ -203,7 +203,7 @@ namespace BRARENEX.DAL.Entities {
 		}
         public int AccessType { get; set; }
         public int AccountId { get; set; }
-        public int AccountLinkWAuditLogId { get; set; }
+        public int? AccountLinkWAuditLogId { get; set; }
         public int AccountProfileId { get; set; }
         public bool AuthenticationStatus { get; set; }
         public int CreatedBy { get; set; }
@@ -212,7 +212,7 @@ namespace BRARENEX.DAL.Entities {
         public DateTime LogDateTime { get; set; }
         public string Platform { get; set; }
         public string TimeZoneInfo { get; set; }
-        public string TotalRecords { get; set; }
+        public int TotalRecords { get; set; }
         public string UserAgent { get; set; }
         public string UserLogin { get; set; }
 

@@ -48,7 +48,7 @@ namespace BRARENEX.DAL.Entities
         public string ReportY { get; set; }
         public string ReportZ { get; set; }
         public DateTime StartTime { get; set; }
-        public string TotalRecords { get; set; }
+        public int TotalRecords { get; set; }
 
 
         public override bool MapData(DataRow row)

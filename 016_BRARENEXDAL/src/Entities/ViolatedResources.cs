@@ -20,10 +20,10 @@ namespace BRARENEX.DAL.Entities
         public int ActionId { get; set; }
         public string Reason { get; set; }
         public bool IsRevoke { get; set; }
-        public int AccountId { get; set; }
+        public int? AccountId { get; set; }
         public int CreatedBy { get; set; }
         public string ServerSelected { get; set; }
-        public string TotalRecords { get; set; }
+        public int TotalRecords { get; set; }
         public string ViolatedResourcesContainer { get; set; }
         public int ViolatedResourcesId { get; set; }
         public string ViolatedResourcesName { get; set; }

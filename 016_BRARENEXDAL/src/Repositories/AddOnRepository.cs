@@ -1,9 +1,10 @@
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
+using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using Npgsql;
 using System.Linq;
 
 namespace BRARENEX.DAL.Repositories
@@ -25,7 +26,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public int AddOrUpdate(Addon obj)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 // The id key is sent as @SubscriptionAddonsId here, while Delete and Get use
@@ -47,7 +48,7 @@ namespace BRARENEX.DAL.Repositories
         }
         public void Delete(int id, int deletedBy)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@SubscriptionAddOnId", id);
@@ -60,7 +61,7 @@ namespace BRARENEX.DAL.Repositories
 
         public Addon Get(int id)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@SubscriptionAddOnId", id);
@@ -88,7 +89,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public EntityCollection<Addon> List(Addon creteria)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@SubscriptionId", creteria.SubscriptionId);
@@ -123,7 +124,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public void Delete(Addon input)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@SubscriptionId", input.SubscriptionId);

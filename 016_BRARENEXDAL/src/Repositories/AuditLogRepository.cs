@@ -1,8 +1,9 @@
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
+using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System.Data;
-using System.Data.SqlClient;
+using Npgsql;
 using System.Linq;
 
 namespace BRARENEX.DAL.Repositories
@@ -19,7 +20,7 @@ namespace BRARENEX.DAL.Repositories
 
         public int AddOrUpdate(AuditLog audit)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 
@@ -46,7 +47,7 @@ namespace BRARENEX.DAL.Repositories
 
         public void Delete(int id,int deletedBy)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@AuditLogId", id);
@@ -64,7 +65,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public AuditLog Get(int id)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@AuditLogId", id);
@@ -93,7 +94,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public EntityCollection<AuditLog> List(AuditLog creteria)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@AccountId", creteria.AccountId);

@@ -1,8 +1,9 @@
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
+using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System.Data;
-using System.Data.SqlClient;
+using Npgsql;
 using System.Linq;
 
 namespace BRARENEX.DAL.Repositories
@@ -22,7 +23,7 @@ namespace BRARENEX.DAL.Repositories
         public int AddOrUpdate(T obj)
         {
             var input = (Bandwidth)(object)obj;
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@BandwidthId", input.Id);
@@ -62,7 +63,7 @@ namespace BRARENEX.DAL.Repositories
         public EntityCollection<T> List(T obj)
         {
             var bandwidth = (Bandwidth)(object)obj;
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection sqlParams = new SqlHelperParameterCollection();
                 sqlParams.Add("@AccountId", bandwidth.AccountId);

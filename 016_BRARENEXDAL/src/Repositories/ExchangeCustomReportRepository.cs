@@ -1,8 +1,9 @@
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
+using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System.Data;
-using System.Data.SqlClient;
+using Npgsql;
 using System.Linq;
 
 namespace BRARENEX.DAL.Repositories
@@ -19,7 +20,7 @@ namespace BRARENEX.DAL.Repositories
 
         public int AddOrUpdate(ExchangeCustomReport exchangeCustomReport)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ReportId", exchangeCustomReport.ReportId);
@@ -45,7 +46,7 @@ namespace BRARENEX.DAL.Repositories
 
         public void Delete(int reportId, int deletedBy)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ReportId", reportId);
@@ -62,7 +63,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public ExchangeCustomReport Get(int reportId)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ReportId", reportId);
@@ -90,7 +91,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public EntityCollection<ExchangeCustomReport> List(ExchangeCustomReport creteria)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ReportName", creteria.ReportName);

@@ -1,8 +1,10 @@
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
+using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System.Data;
-using System.Data.SqlClient;
+using Npgsql;
+using NpgsqlTypes;
 using System.Linq;
 
 namespace BRARENEX.DAL.Repositories
@@ -24,13 +26,13 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public int AddOrUpdate(ParkedDomain parkedDomain)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ParkedDomainId", parkedDomain.ParkedDomainId);
                 // The domain name is sent as VarChar of size 100, so the parameter carries at most
                 // 100 characters.
-                spHelper.Add("@ParkedDomainName", parkedDomain.ParkedDomainName, SqlDbType.VarChar, 100);
+                spHelper.Add("@ParkedDomainName", parkedDomain.ParkedDomainName, NpgsqlDbType.Varchar, 100);
                 spHelper.Add("@PlanId", parkedDomain.ParkedDomainPlanID);
                 spHelper.Add("@AccountId", parkedDomain.AccountId);
                 spHelper.Add("@NewParkedDomainId", dbType: DbType.Int32, direction: ParameterDirection.Output);
@@ -48,7 +50,7 @@ namespace BRARENEX.DAL.Repositories
 
         public void Delete(int parkedDomainId, int deletedBy)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ParkedDomainId", parkedDomainId);
@@ -64,7 +66,7 @@ namespace BRARENEX.DAL.Repositories
 
         public ParkedDomain Get(int parkedDomainId)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ParkedDomainId", parkedDomainId);
@@ -91,7 +93,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public EntityCollection<ParkedDomain> List(ParkedDomain creteria)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 // The domain name from the criteria fills the parameter named for a plan name.

@@ -1,8 +1,9 @@
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
+using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System.Data;
-using System.Data.SqlClient;
+using Npgsql;
 using System.Linq;
 
 namespace BRARENEX.DAL.Repositories
@@ -20,7 +21,7 @@ namespace BRARENEX.DAL.Repositories
 
         public int AddOrUpdate(ViolatedResources obj)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ViolatedResourcesId", obj.ViolatedResourcesId);
@@ -46,7 +47,7 @@ namespace BRARENEX.DAL.Repositories
 
         public void Delete(int id, int deletedBy)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ViolatedResourcesId", id);
@@ -64,7 +65,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public ViolatedResources Get(int id)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ViolatedResourcesId", id);
@@ -93,7 +94,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public EntityCollection<ViolatedResources> List(ViolatedResources creteria)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ViolatedResourcesName", creteria.ViolatedResourcesName);

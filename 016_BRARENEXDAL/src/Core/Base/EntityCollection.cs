@@ -12,6 +12,15 @@ namespace BRARENEX.DAL.Core.Base
     [Serializable]
     public class EntityCollection<T> : List<T> where T : BusinessBaseObject, new()
     {
+        public EntityCollection()
+        {
+        }
+
+        public EntityCollection(IEnumerable<T> items)
+            : base(items)
+        {
+        }
+
         /// <summary>
         /// Set independently of the items; nothing here keeps it in step with Count.
         /// </summary>

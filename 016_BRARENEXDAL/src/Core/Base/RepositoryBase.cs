@@ -302,6 +302,80 @@ namespace BRARENEX.DAL.Core.Base
 
         #endregion
 
+        #region Connections and rows
+
+        /// <summary>
+        /// A new connection to the database, for a repository that manages its own; the caller
+        /// disposes it.
+        /// </summary>
+        protected Npgsql.NpgsqlConnection CreateConnection()
+        {
+            return (Npgsql.NpgsqlConnection)Db.CreateConnection();
+        }
+
+        /// <summary>
+        /// Adds the criteria's sort settings (SortBy, SortOrder) as parameters, where it has them.
+        /// </summary>
+        protected static void AddOrderBy(SQLHelpers.SqlHelperParameterCollection parameters, object criteria)
+        {
+            AddCriteria(parameters, criteria, "SortBy", "SortOrder");
+        }
+
+        /// <summary>
+        /// Adds the criteria's page (CurrentPage, PageSize) as parameters, where it has them.
+        /// </summary>
+        protected static void AddPaging(SQLHelpers.SqlHelperParameterCollection parameters, object criteria)
+        {
+            AddCriteria(parameters, criteria, "CurrentPage", "PageSize");
+        }
+
+        private static void AddCriteria(SQLHelpers.SqlHelperParameterCollection parameters, object criteria, params string[] names)
+        {
+            foreach (var name in names)
+            {
+                var property = criteria?.GetType().GetProperty(name);
+                if (property != null)
+                {
+                    parameters.Add("@" + name, property.GetValue(criteria));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Column values of a row; DBNull gives the type's default.
+        /// </summary>
+        protected static int GetInt(DataRow row, string columnName)
+        {
+            return row[columnName] is DBNull ? 0 : Convert.ToInt32(row[columnName]);
+        }
+
+        protected static int? GetNullableInt(DataRow row, string columnName)
+        {
+            return row[columnName] is DBNull ? (int?)null : Convert.ToInt32(row[columnName]);
+        }
+
+        protected static long GetLong(DataRow row, string columnName)
+        {
+            return row[columnName] is DBNull ? 0L : Convert.ToInt64(row[columnName]);
+        }
+
+        protected static bool GetBoolean(DataRow row, string columnName)
+        {
+            return !(row[columnName] is DBNull) && Convert.ToBoolean(row[columnName]);
+        }
+
+        protected static string GetString(DataRow row, string columnName)
+        {
+            return row[columnName] is DBNull ? null : Convert.ToString(row[columnName]);
+        }
+
+        protected static DateTime GetDateTime(DataRow row, string columnName)
+        {
+            return row[columnName] is DBNull ? DateTime.MinValue : Convert.ToDateTime(row[columnName]);
+        }
+
+        #endregion
+
         #region Column readers
 
         /// <summary>
