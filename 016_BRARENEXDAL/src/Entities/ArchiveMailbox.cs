@@ -62,7 +62,7 @@ namespace BRARENEX.DAL.Entities
 
         #endregion
 
-        public int AccountId { get; set; }
+        public string AccountId { get; set; }
         public string Address { get; set; }
         public string Company { get; set; }
         public int CreatedBy { get; set; }
@@ -70,11 +70,11 @@ namespace BRARENEX.DAL.Entities
         public string Domain { get; set; }
         public int Id { get; set; }
         public bool IsActive { get; set; }
-        public int ItemCount { get; set; }
+        public string ItemCount { get; set; }
         public int LastUpdatedBy { get; set; }
-        public string MailboxSizeInBytes { get; set; }
+        public int MailboxSizeInBytes { get; set; }
         public string Office { get; set; }
-        public string PhysicalDataVolume { get; set; }
+        public int PhysicalDataVolume { get; set; }
         public string State { get; set; }
     }
 }

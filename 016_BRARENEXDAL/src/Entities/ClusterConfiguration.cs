@@ -57,13 +57,13 @@ namespace BRARENEX.DAL.Entities
         #endregion
         public string ArcJobIp { get; set; }
         public bool Enabled { get; set; }
-        public string Filter { get; set; }
+        public bool? Filter { get; set; }
         public int Id { get; set; }
         public string Ip { get; set; }
         public int LastUpdatedBy { get; set; }
-        public string PageNumber { get; set; }
-        public string Paging { get; set; }
-        public string TotalRows { get; set; }
+        public int PageNumber { get; set; }
+        public Paging Paging { get; set; }
+        public int TotalRows { get; set; }
 
         /// <summary>
         /// Returns true and leaves every property at the value it already held.

@@ -15,7 +15,7 @@ namespace BRARENEX.DAL.Entities
         public int PageNumber { get; set; }
         public int TotalRows { get; set; }
 
-        public string Filter { get; set; }
-        public string Paging { get; set; }
+        public bool? Filter { get; set; }
+        public Paging Paging { get; set; }
     }
 }

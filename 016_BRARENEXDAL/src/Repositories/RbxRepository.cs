@@ -3,6 +3,9 @@ using System.Data;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Common.Enums;
+using BRARENEX.DAL.Helpers;
+using EntityBase = BRARENEX.DAL.Core.Base.BusinessBaseObject;
 
 namespace BRARENEX.DAL.Repositories
 {
