@@ -17,5 +17,6 @@ namespace BRARENEX.DAL.Entities
         public int PageIndex { get; set; }
         public int PageSize { get; set; }
         public string SortExpression { get; set; }
+        public Customer Customer { get; set; }
     }
 }

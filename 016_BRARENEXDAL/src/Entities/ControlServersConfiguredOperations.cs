@@ -229,8 +229,8 @@ namespace BRARENEX.DAL.Entities
             return true;
         }
 
-        public int ConfiguredOperation { get; set; }
-        public int ControlServer { get; set; }
+        public ConfiguredOperation ConfiguredOperation { get; set; }
+        public ControlServers ControlServer { get; set; }
         public int CreatedBy { get; set; }
         public int ModifiedBy { get; set; }
         public int PageIndex { get; set; }

@@ -129,7 +129,7 @@ namespace BRARENEX.DAL.Entities
         public string Company { get; set; }
         public string Country { get; set; }
         public int CreatedBy { get; set; }
-        public string Customer { get; set; }
+        public Customer Customer { get; set; }
         public int DownloadBandwidth { get; set; }
         public int DownloadRate { get; set; }
         public string HomeDirectory { get; set; }
@@ -139,7 +139,7 @@ namespace BRARENEX.DAL.Entities
         public int PageIndex { get; set; }
         public int RatioDownloadFiles { get; set; }
         public int RatioUploadFiles { get; set; }
-        public int SiteConfiguration { get; set; }
+        public SiteConfiguration SiteConfiguration { get; set; }
         public string SortExpression { get; set; }
         public string StateProvince { get; set; }
         public int UploadBandwidth { get; set; }

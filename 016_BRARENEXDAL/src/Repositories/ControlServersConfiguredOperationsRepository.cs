@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
+using System.Data.Common;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
@@ -54,7 +54,7 @@ namespace BRARENEX.DAL.Repositories
                 // Returns DefaultValue instead of the output id when the helper reports an error.
                 return isErrorOccured ? IntegerConstant.DefaultValue : id;
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 // id is DefaultValue if the helper never assigned it.
@@ -77,7 +77,7 @@ namespace BRARENEX.DAL.Repositories
                 };
                 CommonFunctions.DeleteEntry(storeProc, paramList.ToArray());
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 throw new DALException(ex, Id);
@@ -149,16 +149,16 @@ namespace BRARENEX.DAL.Repositories
                     paramList.Add(CommonFunctions.MakeInParameter(AppConstants.ParamSortExpression, DbType.String, creteria.SortExpression));
 
                 var dbResult = CommonFunctions.GetDataFromStoreProcUsingRef(out recordCount, out csconfiguredoperations, store, paramList.ToArray());
-                // TotalCount is always filled, but List only on a success result.
+                // TotalRecords is always filled, but List only on a success result.
                 entityCollection = new EntityCollection<ControlServersConfiguredOperations>
                 {
-                    TotalCount = recordCount,
+                    TotalRecords = recordCount,
                     List = dbResult == AppConstants.SuccessResult ? csconfiguredoperations : null
                 };
                 return entityCollection;
 
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 throw new DALException(ex, recordCount);

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
+using System.Data.Common;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
@@ -57,7 +57,7 @@ namespace BRARENEX.DAL.Repositories
                 // A flagged error turns the result into DefaultValue.
                 return isErrorOccured ? IntegerConstant.DefaultValue : id;
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 throw new DALException(ex, id);
@@ -79,7 +79,7 @@ namespace BRARENEX.DAL.Repositories
                 };
                 CommonFunctions.DeleteEntry(storeProc, paramList.ToArray());
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 throw new DALException(ex, controlserverId);
@@ -152,17 +152,17 @@ namespace BRARENEX.DAL.Repositories
                     paramList.Add(CommonFunctions.MakeInParameter(AppConstants.ParamSortExpression, DbType.String, creteria.SortExpression));
 
                 var dbResult = CommonFunctions.GetDataFromStoreProcUsingRef(out recordCount, out controlservers, store, paramList.ToArray());
-                // On a non-success result List is null, though TotalCount is still set from the
+                // On a non-success result List is null, though TotalRecords is still set from the
                 // helper.
                 entityCollection = new EntityCollection<ControlServers>
                 {
-                    TotalCount = recordCount,
+                    TotalRecords = recordCount,
                     List = dbResult == AppConstants.SuccessResult ? controlservers : null
                 };
                 return entityCollection;
 
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 // recordCount stays 0 unless the helper assigned it before the exception.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
+using System.Data.Common;
 using System.Linq;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
@@ -56,7 +56,7 @@ namespace BRARENEX.DAL.Repositories
                 // DefaultValue.
                 return isErrorOccured ? IntegerConstant.DefaultValue : id;
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 throw new DALException(ex, id);
@@ -78,7 +78,7 @@ namespace BRARENEX.DAL.Repositories
                 };
                 CommonFunctions.DeleteEntry(storeProc, paramList.ToArray());
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 throw new DALException(ex, id);
@@ -149,12 +149,12 @@ namespace BRARENEX.DAL.Repositories
                 // List is null unless the result is success, so check it before use.
                 entityCollection = new EntityCollection<ExchangeDistributionList>
                 {
-                    TotalCount = recordCount,
+                    TotalRecords = recordCount,
                     List = dbResult == AppConstants.SuccessResult ? exchangeMailboxReports : null
                 };
                 return entityCollection;
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 throw new DALException(ex, recordCount);

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
+using System.Data.Common;
 using System.Linq;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
@@ -80,7 +80,7 @@ namespace BRARENEX.DAL.Repositories
                 // callers should treat DefaultValue as a failed save.
                 return isErrorOccured ? IntegerConstant.DefaultValue : id;
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 // id still holds DefaultValue if the exception is thrown before the helper assigns
@@ -105,7 +105,7 @@ namespace BRARENEX.DAL.Repositories
                 };
                 CommonFunctions.DeleteEntry(storeProc, paramList.ToArray());
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 throw new DALException(ex, id);
@@ -171,16 +171,16 @@ namespace BRARENEX.DAL.Repositories
 
                 var dbResult = CommonFunctions.GetDataFromStoreProcUsingRef(out recordCount, out exchangeMailboxReports,
                     store, paramList.ToArray());
-                // TotalCount is set even when the result is not success, but List is then null, so
+                // TotalRecords is set even when the result is not success, but List is then null, so
                 // callers must check List before iterating.
                 entityCollection = new EntityCollection<ExchangeMailboxReport>
                 {
-                    TotalCount = recordCount,
+                    TotalRecords = recordCount,
                     List = dbResult == AppConstants.SuccessResult ? exchangeMailboxReports : null
                 };
                 return entityCollection;
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 // recordCount is still 0 here unless the helper set it before the exception was

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
+using System.Data.Common;
 using System.Linq;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
@@ -85,7 +85,7 @@ namespace BRARENEX.DAL.Repositories
                 // written.
                 return isErrorOccured ? IntegerConstant.DefaultValue : id;
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 // The id in the exception is DefaultValue if the failure happened before the
@@ -110,7 +110,7 @@ namespace BRARENEX.DAL.Repositories
                 };
                 CommonFunctions.DeleteEntry(storeProc, paramList.ToArray());
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 throw new DALException(ex, id);
@@ -184,17 +184,17 @@ namespace BRARENEX.DAL.Repositories
 
                 var dbResult = CommonFunctions.GetDataFromStoreProcUsingRef(out recordCount, out ftpUsers, store, paramList.ToArray());
                 
-                // A non-success result leaves List null while TotalCount still holds whatever
+                // A non-success result leaves List null while TotalRecords still holds whatever
                 // count came back.
                 entityCollection = new EntityCollection<FtpUser>
                 {
-                    TotalCount = recordCount,
+                    TotalRecords = recordCount,
                     List = dbResult == AppConstants.SuccessResult ? ftpUsers : null
                 };
                 return entityCollection;
 
             }
-            catch (SqlException ex)
+            catch (DbException ex)
             {
                 CommonFunctions.LogError(ex);
                 // Carries recordCount, which is 0 unless the helper filled it before failing.

@@ -32,6 +32,20 @@ namespace BRARENEX.DAL.Core.Base
             set;
         }
 
+        /// <summary>
+        /// The items as a list; setting it replaces the items (null leaves none).
+        /// </summary>
+        public IList<T> List
+        {
+            get { return this; }
+            set
+            {
+                var items = value == null ? new List<T>() : new List<T>(value);
+                Clear();
+                AddRange(items);
+            }
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool MapObjects(DataSet ds)
         {
