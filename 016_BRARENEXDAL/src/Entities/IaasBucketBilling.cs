@@ -1,4 +1,4 @@
-using BRARENEX.Common.Helpers;
+using BRARENEX.Common.Helpers.Extensions;
 using BRARENEX.DAL.Core.ADO;
 using BRARENEX.DAL.Core.Base;
 using System;

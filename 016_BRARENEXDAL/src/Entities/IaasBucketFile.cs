@@ -347,7 +347,7 @@ namespace BRARENEX.DAL.Entities
 
         #region Public Methods
         public int BucketId { get; set; }
-        public int ClonedBy { get; set; }
+        public string ClonedBy { get; set; }
         public string ContentType { get; set; }
         public int CreatedBy { get; set; }
         public DateTime CreatedOn { get; set; }
@@ -355,7 +355,7 @@ namespace BRARENEX.DAL.Entities
         public int Id { get; set; }
         public bool IsDeleted { get; set; }
         public bool IsDirectory { get; set; }
-        public int MachineId { get; set; }
+        public string MachineId { get; set; }
         public string Name { get; set; }
         public int ParentId { get; set; }
         public int RowIndex { get; set; }

@@ -1,5 +1,7 @@
 namespace BRARENEX.DAL.Repositories
 {
+    using BRARENEX.Common.Helpers.Extensions;
+    using BRARENEX.DAL.Mapper;
     using BRARENEX.DAL.Core.Base;
     using BRARENEX.DAL.Core.Interfaces;
     using BRARENEX.DAL.Entities;
@@ -7,7 +9,7 @@ namespace BRARENEX.DAL.Repositories
     using System;
     using System.Collections.Generic;
     using System.Data;
-    using System.Data.SqlClient;
+    using System.Data.Common;
 
     /// <summary>
     /// Repository for mailbox records, each call running one stored procedure inside its own

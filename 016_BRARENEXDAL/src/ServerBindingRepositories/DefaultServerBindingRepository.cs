@@ -1,5 +1,7 @@
 namespace ServerBindingRepositories
 {
+    using BRARENEX.Common.Helpers.Extensions;
+    using BRARENEX.DAL.Mapper;
     using BRARENEX.DAL.Core.Base;
     using BRARENEX.DAL.Core.Interfaces;
     using BRARENEX.DAL.Entities;
@@ -8,7 +10,7 @@ namespace ServerBindingRepositories
     using System;
     using System.Collections.Generic;
     using System.Data;
-    using System.Data.SqlClient;
+    using System.Data.Common;
 
     /// <summary>
     /// Internal, so only code in this assembly can use this repository; its routines come from

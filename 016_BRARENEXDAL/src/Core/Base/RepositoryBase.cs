@@ -35,6 +35,19 @@ namespace BRARENEX.DAL.Core.Base
         private ProcedureCommand _dbCommand;
 
         /// <summary>
+        /// The command timeout, in seconds, of the calls that work through many rows: the DbTimeout
+        /// app setting, else 0 (the connection's default).
+        /// </summary>
+        protected int DbTimeout
+        {
+            get
+            {
+                int timeout;
+                return int.TryParse(System.Configuration.ConfigurationManager.AppSettings["DbTimeout"], out timeout) ? timeout : 0;
+            }
+        }
+
+        /// <summary>
         /// The command this repository reuses for its calls; each call clears its parameters first.
         /// </summary>
         protected ProcedureCommand DbCommand => _dbCommand ?? (_dbCommand = CreateCommand());

@@ -1,6 +1,6 @@
 using System;
 
-namespace BRARENEX.Common.Helpers
+namespace BRARENEX.Common.Helpers.Extensions
 {
     /// <summary>
     /// Conversions of loosely typed values (column values, settings) to a given type.
