@@ -5,6 +5,7 @@ using System.Linq;
 using System.Data.SqlClient;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
+using BRARENEX.DAL.Core.Utilities;
 using BRARENEX.DAL.Entities;
 
 namespace AutoSignupRepositories

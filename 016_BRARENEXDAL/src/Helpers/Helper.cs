@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using BRARENEX.DAL.Core.Data;
 
 namespace BRARENEX.DAL.Helpers
 {
@@ -33,9 +34,7 @@ namespace BRARENEX.DAL.Helpers
                     if (!property.CanWrite || property.GetSetMethod() == null || !columns.TryGetValue(property.Name, out ordinal)) continue;
                     var value = record.GetValue(ordinal);
                     if (value is DBNull) continue;
-                    var target = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-                    property.SetValue(entity, target.IsInstanceOfType(value) ? value
-                        : target.IsEnum ? Enum.ToObject(target, value) : Convert.ChangeType(value, target));
+                    property.SetValue(entity, Db.ConvertValue(value, property.PropertyType));
                 }
             }
             return entity;

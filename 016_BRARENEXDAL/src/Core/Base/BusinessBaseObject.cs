@@ -59,9 +59,7 @@ namespace BRARENEX.DAL.Core.Base
                 var property = Array.Find(properties, p => p.CanWrite && p.GetSetMethod() != null
                                                            && string.Equals(p.Name, record.GetName(i), StringComparison.OrdinalIgnoreCase));
                 if (property == null) continue;
-                var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-                property.SetValue(this, type.IsInstanceOfType(value) ? value
-                    : type.IsEnum ? Enum.ToObject(type, value) : Convert.ChangeType(value, type));
+                property.SetValue(this, BRARENEX.DAL.Core.Data.Db.ConvertValue(value, property.PropertyType));
             }
         }
 

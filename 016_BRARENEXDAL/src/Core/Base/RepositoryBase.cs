@@ -389,6 +389,25 @@ namespace BRARENEX.DAL.Core.Base
 
         #endregion
 
+        /// <summary>
+        /// Fills the entity's writable properties named like the row's columns (case-insensitive);
+        /// DBNull leaves a property as it is.
+        /// </summary>
+        protected static void LoadObject(BusinessBaseObject entity, DataRow row)
+        {
+            var properties = entity.GetType().GetProperties();
+            foreach (DataColumn column in row.Table.Columns)
+            {
+                var value = row[column];
+                var property = Array.Find(properties, p => p.CanWrite && p.GetSetMethod() != null
+                                                           && string.Equals(p.Name, column.ColumnName, StringComparison.OrdinalIgnoreCase));
+                if (property != null && !(value is DBNull))
+                {
+                    property.SetValue(entity, Db.ConvertValue(value, property.PropertyType));
+                }
+            }
+        }
+
         #region Column readers
 
         /// <summary>

@@ -77,6 +77,20 @@ namespace BRARENEX.DAL.Core.Data
             }
         }
 
+        /// <summary>
+        /// A column value as the given property type: DBNull gives null (the caller keeps the
+        /// property's value), enums take their number, the rest converts.
+        /// </summary>
+        public static object ConvertValue(object value, Type type)
+        {
+            if (value == null || value is DBNull) return null;
+            var target = Nullable.GetUnderlyingType(type) ?? type;
+            if (target.IsInstanceOfType(value)) return value;
+            if (target.IsEnum) return Enum.ToObject(target, value);
+            if (target == typeof(Guid)) return Guid.Parse(value.ToString());
+            return Convert.ChangeType(value, target);
+        }
+
         #endregion
 
         #region Identifiers

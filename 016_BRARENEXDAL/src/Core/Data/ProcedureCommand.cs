@@ -164,6 +164,25 @@ namespace BRARENEX.DAL.Core.Data
         }
 
         /// <summary>
+        /// Runs the function and returns its rows as a table; the output parameters are set from
+        /// the first.
+        /// </summary>
+        public DataTable ExecuteTable()
+        {
+            var table = new DataTable();
+            using (var command = BuildCommand())
+            using (var reader = command.ExecuteReader())
+            {
+                table.Load(reader);
+            }
+            using (var rows = table.CreateDataReader())
+            {
+                SetOutputs(rows.Read() ? rows : null);
+            }
+            return table;
+        }
+
+        /// <summary>
         /// Runs the function for its effect and its output parameters; returns the number of rows
         /// it returned.
         /// </summary>
