@@ -77,9 +77,9 @@ namespace BRARENEX.DAL.Entities
 
         public bool ExactMatch { get; set; }
         public bool AllowGuestAccess { get; set; }
-        public string AndFilters { get; set; }
+        public IList<KeyValuePair<string, string>> AndFilters { get; set; }
         public string Code { get; set; }
-        public int CreatedBy { get; set; }
+        public int? CreatedBy { get; set; }
         public DateTime CreatedDate { get; set; }
         public int DefaultOrder { get; set; }
         public string FilePath { get; set; }
@@ -89,9 +89,9 @@ namespace BRARENEX.DAL.Entities
         public int ID { get; set; }
         public bool IsActive { get; set; }
         public string Label { get; set; }
-        public string OrFilters { get; set; }
+        public IList<KeyValuePair<string, string>> OrFilters { get; set; }
         public string PathRed { get; set; }
-        public string Resource { get; set; }
+        public CResourceResource Resource { get; set; }
         public string ResourceExtension { get; set; }
         public int SecurityRole { get; set; }
         public int ThumbResourceId { get; set; }
@@ -103,7 +103,7 @@ namespace BRARENEX.DAL.Entities
         public string ThumbnailSmallRed { get; set; }
         public string ThumbnailTinyPath { get; set; }
         public string ThumbnailTinyRed { get; set; }
-        public int UpdatedBy { get; set; }
+        public int? UpdatedBy { get; set; }
         public DateTime UpdatedDate { get; set; }
 
 

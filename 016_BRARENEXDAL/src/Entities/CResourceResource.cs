@@ -30,19 +30,19 @@ namespace BRARENEX.DAL.Entities
         /// </summary>
         public IList<CResourceResourceComponent> ResourceComponents { get; set; }
         public bool IsUpdate { get; set; }
-        public string AndFilters { get; set; }
-        public int CreatedBy { get; set; }
+        public IList<KeyValuePair<string, string>> AndFilters { get; set; }
+        public int? CreatedBy { get; set; }
         public DateTime CreatedDate { get; set; }
         public string Extension { get; set; }
         public int ID { get; set; }
         public int IDM { get; set; }
         public string MimeType { get; set; }
         public string Name { get; set; }
-        public string OrFilters { get; set; }
+        public IList<KeyValuePair<string, string>> OrFilters { get; set; }
         public string Path { get; set; }
         public int Size { get; set; }
         public string Type { get; set; }
-        public int UpdatedBy { get; set; }
+        public int? UpdatedBy { get; set; }
         public DateTime UpdatedDate { get; set; }
 
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -16,16 +17,16 @@ namespace BRARENEX.DAL.Entities
         public string Value {get;set;}
         public int ResourceId {get;set;}
         public int ComponentPropId {get;set;}
-        public string AndFilters { get; set; }
-        public int CreatedBy { get; set; }
+        public IList<KeyValuePair<string, string>> AndFilters { get; set; }
+        public int? CreatedBy { get; set; }
         public DateTime CreatedDate { get; set; }
         public bool HidePropertyNameValueFromNativeMobileUI { get; set; }
         public bool HidePropertyValueFromNativeMobileUI { get; set; }
         public int ID { get; set; }
-        public string OrFilters { get; set; }
+        public IList<KeyValuePair<string, string>> OrFilters { get; set; }
         public int ParentID { get; set; }
         public string Property { get; set; }
-        public int UpdatedBy { get; set; }
+        public int? UpdatedBy { get; set; }
         public DateTime UpdatedDate { get; set; }
 
         public override bool MapData(DataRow row)

@@ -62,7 +62,7 @@ namespace BRARENEX.DAL.Repositories
             // saved under this resource's ID.
             if (obj.ResourceComponents != null)
             {
-                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository();
+                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository(DbContext);
 
                 //Delete old RecordComponent
                 if (obj.ID > 0)
@@ -106,7 +106,7 @@ namespace BRARENEX.DAL.Repositories
             } 
             else if( obj.ID > 0 && obj.ResourceComponents==null)
             {
-                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository();
+                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository(DbContext);
             
                 var oldResourceComponent = cResourceResourceComponentRepository.List(new CResourceResourceComponent() {ResourceId = obj.ID});
                 if (oldResourceComponent != null && oldResourceComponent.Any())
@@ -171,7 +171,7 @@ namespace BRARENEX.DAL.Repositories
 
 		    if (result != null )
 		    {
-		        var repo = new CResourceResourceRepository();
+		        var repo = new CResourceResourceRepository(DbContext);
 		        // A zero or unknown FileResourceId leaves Resource null, since the file
 		        // repository's Get returns null when no row matches.
 		        result.Resource = repo.Get(result.FileResourceId);

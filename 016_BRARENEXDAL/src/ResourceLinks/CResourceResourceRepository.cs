@@ -58,7 +58,7 @@ namespace ResourceLinks
             // it are deleted, then every listed one is saved.
             if (obj.ResourceComponents != null)
             {
-                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository();
+                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository(DbContext);
 
                 //Delete old RecordComponent
                 if (obj.ID > 0)
@@ -105,7 +105,7 @@ namespace ResourceLinks
             }
             else if (obj.ID > 0 && obj.ResourceComponents == null)
             {
-                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository();
+                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository(DbContext);
 
                 var oldResourceComponent = cResourceResourceComponentRepository.List(new CResourceResourceComponent() { ResourceId = obj.ID });
                 if (oldResourceComponent != null && oldResourceComponent.Any())

@@ -228,6 +228,28 @@ namespace BRARENEX.DAL.Core.Base
 
         #endregion
 
+        #region Resource filters
+
+        /// <summary>
+        /// Adds the search pairs (property name, value) as one JSON parameter of the given name:
+        /// [{"Key":..., "Value":...}, ...].
+        /// </summary>
+        protected void ApplyWhereCondition(IEnumerable<KeyValuePair<string, string>> filters, ref System.Data.Common.DbCommand command, string parameterName)
+        {
+            dbManager.AddInParameter(command, "@" + parameterName, DbType.String, Newtonsoft.Json.JsonConvert.SerializeObject(filters));
+        }
+
+        /// <summary>
+        /// The ids of the components a resource keeps, comma-separated, so the delete procedure can
+        /// remove the others; empty when none of them is saved yet.
+        /// </summary>
+        protected void RemoveResourceWhereClause(ref System.Data.Common.DbCommand command, IEnumerable<Entities.CResourceResourceComponent> keptComponents, ref string ids)
+        {
+            ids = string.Join(",", keptComponents.Where(c => c.ID > 0).Select(c => c.ID));
+        }
+
+        #endregion
+
         #region Parameter arrays
 
         /// <summary>
