@@ -80,7 +80,6 @@ namespace BRARENEX.DAL
         public System.DateTime AppliedBeginDate { get; set; }
         public System.DateTime AppliedDate { get; set; }
         public System.DateTime AppliedEndDate { get; set; }
-        public int ID { get; set; }
         public string IPAdress { get; set; }
         public System.DateTime LastDate { get; set; }
         public System.DateTime LastEndDate { get; set; }

@@ -68,7 +68,6 @@ namespace BRARENEX.DAL.Entities
         public int CreatedBy { get; set; }
         public string Data { get; set; }
         public string Domain { get; set; }
-        public int Id { get; set; }
         public bool IsActive { get; set; }
         public string ItemCount { get; set; }
         public int LastUpdatedBy { get; set; }

@@ -207,7 +207,6 @@ namespace BRARENEX.DAL.Entities {
         public int AccountProfileId { get; set; }
         public bool AuthenticationStatus { get; set; }
         public int CreatedBy { get; set; }
-        public string IpAddress { get; set; }
         public DateTime LocalTime { get; set; }
         public DateTime LogDateTime { get; set; }
         public string Platform { get; set; }

@@ -23,7 +23,7 @@ namespace BRARENEX.DAL.Entities
         /// </summary>
         public DatabaseTask(int id, int dbId, DateTime createOn, string createdBy, DateTime updatedOn, string updatedBy, int statusId)
         {
-            Id = id;
+            DatabaseTaskId = id;
             DbId = dbId;
             CreateOn = createOn;
             CreatedBy = ToUserId(createdBy);
@@ -62,7 +62,6 @@ namespace BRARENEX.DAL.Entities
         public DateTime CreateOn { get; set; }
         public int CreatedBy { get; set; }
         public int DbId { get; set; }
-        public int Id { get; set; }
         public int StatusId { get; set; }
         public int UpdatedBy { get; set; }
         public DateTime UpdatedOn { get; set; }

@@ -20,7 +20,7 @@ namespace BRARENEX.DAL.Entities
         /// </summary>
         public DatabaseUser(int id, int dbId, int userAccountId, DateTime createOn, string createdBy, DateTime updatedOn, string updatedBy)
         {
-            Id = id;
+            DatabaseUserId = id;
             DbId = dbId;
             UserAccountId = userAccountId;
             CreateOn = createOn;
@@ -203,7 +203,6 @@ namespace BRARENEX.DAL.Entities
         public DateTime CreateOn { get; set; }
         public int CreatedBy { get; set; }
         public int DbId { get; set; }
-        public int Id { get; set; }
         public int UpdatedBy { get; set; }
         public DateTime UpdatedOn { get; set; }
         public int UserAccountId { get; set; }

@@ -352,7 +352,6 @@ namespace BRARENEX.DAL.Entities
         public int CreatedBy { get; set; }
         public DateTime CreatedOn { get; set; }
         public string Description { get; set; }
-        public int Id { get; set; }
         public bool IsDeleted { get; set; }
         public bool IsDirectory { get; set; }
         public string MachineId { get; set; }

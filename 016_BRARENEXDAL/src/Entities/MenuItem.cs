@@ -64,10 +64,8 @@ namespace BRARENEX.DAL.Entities
 
         #region Map Data Method
         public int CrBy { get; set; }
-        public int Id { get; set; }
         public int ParentMenuId { get; set; }
         public string Title { get; set; }
-        public string URL { get; set; }
 
         /// <summary>
         /// Map data to object.

@@ -106,7 +106,6 @@ namespace BRARENEX.DAL.Entities
         public int EasyODMSubscriptionId { get; set; }
         public string Email { get; set; }
         public DateTime EndDate { get; set; }
-        public int Id { get; set; }
         public bool IsAdmin { get; set; }
         public string LicensesAssignment { get; set; }
         public string MailAdminDatabaseName { get; set; }

@@ -192,9 +192,7 @@ namespace BRARENEX.DAL.Entities
 
         public int CreatedBy { get; set; }
         public bool? Filter { get; set; }
-        public int Id { get; set; }
         public int LastUpdatedBy { get; set; }
-        public string Name { get; set; }
         public int PageNumber { get; set; }
         public Paging Paging { get; set; }
         public int TotalRows { get; set; }

@@ -34,11 +34,11 @@ namespace BRARENEX.DAL.Entities
         public SharePointSite(int id, int siteId, int tenantId, string siteName, string siteUrl, string siteLoginName, bool delete,
             DateTime createdDate, DateTime updatedDate, int createdBy, int updatedBy)
         {
-            Id = id;
+            SPSiteId = id;
             SiteId = siteId;
             TenantId = tenantId;
             SiteName = siteName;
-            SiteURL = siteUrl;
+            SiteUrl = siteUrl;
             SiteLoginName = siteLoginName;
             Delete = delete;
             CreatedDate = createdDate;
@@ -46,8 +46,6 @@ namespace BRARENEX.DAL.Entities
             CreatedBy = createdBy;
             UpdatedBy = updatedBy;
         }
-
-        public int Id { get; set; }
 
         public int SPSiteId { get; set; }
         public string SPHostHeader { get; set; }
@@ -88,7 +86,6 @@ namespace BRARENEX.DAL.Entities
         public int SiteId { get; set; }
         public string SiteLoginName { get; set; }
         public string SiteName { get; set; }
-        public string SiteURL { get; set; }
         public int TenantId { get; set; }
         public int UpdatedBy { get; set; }
         public DateTime UpdatedDate { get; set; }

@@ -75,9 +75,7 @@ namespace BRARENEX.DAL.Entities
         public int CreatedBy { get; set; }
         public string DeployType { get; set; }
         public string Description { get; set; }
-        public int Id { get; set; }
         public string InstallFolder { get; set; }
-        public string Name { get; set; }
         public string RootPath { get; set; }
         public string TargetFolder { get; set; }
         public string UUID { get; set; }

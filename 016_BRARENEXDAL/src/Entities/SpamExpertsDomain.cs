@@ -110,7 +110,6 @@ namespace BRARENEX.DAL.Entities
         public string Description { get; set; }
         public string HostName { get; set; }
         public string HostType { get; set; }
-        public int Id { get; set; }
         public string Name { get; set; }
         public string UUID { get; set; }
         public int UpdatedBy { get; set; }

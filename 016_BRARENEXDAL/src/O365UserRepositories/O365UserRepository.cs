@@ -22,7 +22,7 @@ namespace O365UserRepositories
         {
             // Cleared so the shared command starts with only this call's parameters.
             DbCommand.Parameters.Clear();
-            DbCommand.CreateParameter("@Id", e.Id, DbType.Int32, null);
+            DbCommand.CreateParameter("@Id", e.O365UserId, DbType.Int32, null);
             // Links the user to its subscription by an integer id.
             DbCommand.CreateParameter("@EasyODMSubscriptionId", e.EasyODMSubscriptionId, DbType.Int32, null);
             DbCommand.CreateParameter("@IsAdmin", e.IsAdmin, DbType.Boolean, ParameterDirection.Input);

@@ -32,7 +32,7 @@ namespace BRARENEX.DAL.Repositories
                 // characters.
                 result = (int)dalAgent.ExecuteSPReturnValue(DBKeysEnum.HCDALSpMSSQLArchiveMailboxAddOrUpdate.ToDescriptionString(), new IDalParameter[]
                 {
-                        dalAgent.CreateParameter("Id", obj.Id, DbType.Int32, 4, ParameterDirection.InputOutput),
+                        dalAgent.CreateParameter("Id", obj.ArchiveMailboxId, DbType.Int32, 4, ParameterDirection.InputOutput),
                         dalAgent.CreateParameter("AccountId", obj.AccountId, DbType.String, 128, ParameterDirection.Input),
                         dalAgent.CreateParameter("Address", obj.Address, DbType.String, 128, ParameterDirection.Input),
                         dalAgent.CreateParameter("MailboxSizeInBytes", obj.MailboxSizeInBytes, DbType.Int64, 4, ParameterDirection.Input),

@@ -26,7 +26,7 @@ namespace BRARENEX.DAL.Repositories
                 
                 spHelper.Add("@AccountId", audit.AccountId);
                 spHelper.Add("@AccountProfileId", audit.AccountProfileId);
-                spHelper.Add("@IpAddress", audit.IpAddress);
+                spHelper.Add("@IpAddress", audit.IPAddress);
                 spHelper.Add("@UserAgent", audit.UserAgent);
                 spHelper.Add("@UserLogin", audit.UserLogin);
                 spHelper.Add("@AuthenticationStatus", audit.AuthenticationStatus);
@@ -78,7 +78,7 @@ namespace BRARENEX.DAL.Repositories
                         {
                             AuditLogId = GetInt(dr, "AuditLogId"),
                             AccountId = GetInt(dr, "AccountId"),
-                            IpAddress = GetString(dr, "IPAddress"),
+                            IPAddress = GetString(dr, "IPAddress"),
                             UserAgent = GetString(dr, "UserAgent"),
                             UserLogin = GetString(dr, "UserLogin"),
                             AuthenticationStatus = GetBoolean(dr, "AuthenticationStatus"),
@@ -99,7 +99,7 @@ namespace BRARENEX.DAL.Repositories
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@AccountId", creteria.AccountId);
                 spHelper.Add("@AccountProfileId", creteria.AccountProfileId);
-                spHelper.Add("@IpAddress", creteria.IpAddress);
+                spHelper.Add("@IpAddress", creteria.IPAddress);
                 spHelper.Add("@UserAgent", creteria.UserAgent);
                 spHelper.Add("@UserLogin", creteria.UserLogin);
                 spHelper.Add("@AuditLogId", creteria.AuditLogId);
@@ -119,7 +119,7 @@ namespace BRARENEX.DAL.Repositories
                                                       {
                                                           AuditLogId = GetInt(dr, "AuditLogId"),
                                                           AccountId = GetInt(dr, "AccountId"),
-                                                          IpAddress = GetString(dr, "IPAddress"),
+                                                          IPAddress = GetString(dr, "IPAddress"),
                                                           UserAgent = GetString(dr, "UserAgent"),
                                                           UserLogin = GetString(dr, "UserLogin"),
                                                           AuthenticationStatus = GetBoolean(dr, "AuthenticationStatus"),

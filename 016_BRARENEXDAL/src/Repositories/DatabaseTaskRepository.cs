@@ -29,7 +29,7 @@ namespace BRARENEX.DAL.Repositories
 
             DbParameter[] dbParams = this.InitAddOrUpdateDbParams(SP_NAME, obj);
 
-            dbParams[0] = this.GetDbParam("@id", DbType.Int32, obj.Id);
+            dbParams[0] = this.GetDbParam("@id", DbType.Int32, obj.DatabaseTaskId);
             // The parameter name is spelled as the procedure declares it and must stay in step
             // with it.
             dbParams[1] = this.GetDbParam("@datatbaseId", DbType.Int32, obj.DbId);

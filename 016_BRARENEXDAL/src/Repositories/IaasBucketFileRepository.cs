@@ -31,7 +31,7 @@ namespace BRARENEX.DAL.Repositories
                 // Id goes in and comes back out: the stored procedure writes the saved row's key
                 // here, which is read back after execution. Unlike other repositories, the
                 // caller's Id is sent as given, with no mapping of zero or negatives.
-                command.AddParameter("Id", DbType.Int32, bucketFile.Id, ParameterDirection.InputOutput);
+                command.AddParameter("Id", DbType.Int32, bucketFile.IaasBucketFileId, ParameterDirection.InputOutput);
                 command.AddParameter("Name", DbType.String, bucketFile.Name);
                 command.AddParameter("Description", DbType.String, bucketFile.Description);
                 command.AddParameter("BucketId", DbType.Int32, bucketFile.BucketId);
@@ -91,7 +91,7 @@ namespace BRARENEX.DAL.Repositories
                         // Each column is read by name, so every listed column must exist in both
                         // procedures' result sets, including RowIndex and TotalCount.
                         var asp = new IaasBucketFile{
-                                       Id = GetFieldValue<int>(dataReader,"Id"), 
+                                       IaasBucketFileId = GetFieldValue<int>(dataReader,"Id"), 
                                        Name = GetFieldValue<string>(dataReader,"Name"),
                                        Description = GetFieldValue<string>(dataReader,"Description"),
                                        BucketId = GetFieldValue<int>(dataReader,"BucketId"),

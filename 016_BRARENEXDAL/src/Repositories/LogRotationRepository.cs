@@ -21,7 +21,7 @@ namespace BRARENEX.DAL.Repositories
             // Parameters are cleared because the command is shared between calls on this
             // repository.
             DbCommand.Parameters.Clear();
-            DbCommand.CreateParameter("@ID", obj.ID, DbType.Int32, ParameterDirection.Input);
+            DbCommand.CreateParameter("@ID", obj.LogRotationId, DbType.Int32, ParameterDirection.Input);
             DbCommand.CreateParameter("@AdminUser", obj.AdminUser, DbType.String, ParameterDirection.Input);
             DbCommand.CreateParameter("@LastStartDate", obj.LastStartDate, DbType.DateTime, ParameterDirection.Input);
             DbCommand.CreateParameter("@LastEndDate", obj.LastEndDate, DbType.DateTime, ParameterDirection.Input);

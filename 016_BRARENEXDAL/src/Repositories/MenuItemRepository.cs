@@ -22,9 +22,9 @@ namespace BRARENEX.DAL.Repositories
         {
             return (Int32)ExecuteNonQuery(
                 WrapSpName(RepositorySPNames.MenuItem.AddOrUpdate),
-                CreateParameter<MenuItem>("@Id", obj.Id, DbType.Int32, ParameterDirection.InputOutput),
+                CreateParameter<MenuItem>("@Id", obj.MenuItemId, DbType.Int32, ParameterDirection.InputOutput),
                 CreateParameter("@Title", obj.Title, DbType.String),
-                CreateParameter("@URL", obj.URL, DbType.String),
+                CreateParameter("@URL", obj.Url, DbType.String),
                 CreateParameter("@ParentMenuId", obj.ParentMenuId, DbType.Int32),
                 CreateParameter("@CrBy", obj.CrBy, DbType.Int32)
             );

@@ -28,8 +28,8 @@ namespace BRARENEX.DAL.Repositories
                 command.CommandText = "[dbo].[PR_SharePoint_Web_Application_Upsert]";
                 // Ids of zero or below are sent as 0, so the procedure receives 0 rather than null
                 // to mean a new row; for example, an Id of -5 is sent as 0.
-                command.AddParameter("Id", DbType.Int32, obj.Id > 0 ? obj.Id : 0, ParameterDirection.InputOutput);
-                command.AddParameter("Name", DbType.String, obj.Name);
+                command.AddParameter("Id", DbType.Int32, obj.SharePointWebApplicationId > 0 ? obj.SharePointWebApplicationId : 0, ParameterDirection.InputOutput);
+                command.AddParameter("Name", DbType.String, obj.SharePointWebApplicationName);
                 command.AddParameter("Description", DbType.String, obj.Description);
                 command.AddParameter("UUID", DbType.String, obj.UUID);
                 command.AddParameter("ApplicationServerId", DbType.Int32, obj.ApplicationServerId);

@@ -32,8 +32,8 @@ namespace RepositoryDirectory
             {
                 result = (int)dalAgent.ExecuteSPReturnValue(DBKeysEnum.HCDALSpRepositoryAddOrUpdate.ToDescriptionString(), new IDalParameter[]
                 {
-                            dalAgent.CreateParameter("Id", entry.Id, DbType.Int32, 4, ParameterDirection.InputOutput),
-                            dalAgent.CreateParameter("Name", entry.Name, DbType.String, 128, ParameterDirection.Input),
+                            dalAgent.CreateParameter("Id", entry.RepositoryId, DbType.Int32, 4, ParameterDirection.InputOutput),
+                            dalAgent.CreateParameter("Name", entry.RepositoryName, DbType.String, 128, ParameterDirection.Input),
                             dalAgent.CreateParameter("CreatedBy", entry.CreatedBy, DbType.Int32, 4, ParameterDirection.Input),
                             dalAgent.CreateParameter("LastUpdatedBy", entry.LastUpdatedBy, DbType.Int32, 4, ParameterDirection.Input)
                 });
@@ -71,7 +71,7 @@ namespace RepositoryDirectory
                     if (reader.Read())
                     {
                         repository = Helper.ObjRef.Init<EntityBase, BRARENEX.DAL.Entities.Repository>(reader);
-                        repository.Name = reader.Field("Name");
+                        repository.RepositoryName = reader.Field("Name");
                     }
                 }, DBKeysEnum.HCDALSpRepositoryGet), new IDalParameter[]
                 {
@@ -96,7 +96,7 @@ namespace RepositoryDirectory
                     while (reader.Read())
                     {
                         BRARENEX.DAL.Entities.Repository item = Helper.ObjRef.Init<EntityBase, BRARENEX.DAL.Entities.Repository>(reader);
-                        item.Name = reader.Field("Name");
+                        item.RepositoryName = reader.Field("Name");
                         entityCollection.Add(item);
                     }
                 }, DBKeysEnum.HCDALSpRepositoryList), new IDalParameter[]

@@ -34,7 +34,7 @@ namespace SharePointSiteRepositories
             dbParams[0] = this.GetDbParam("@siteId", DbType.Int32, SPSite.SiteId);
             dbParams[1] = this.GetDbParam("@tenantId", DbType.Int32, SPSite.TenantId);
             dbParams[2] = this.GetDbParam("@siteName", DbType.String, SPSite.SiteName, 20);
-            dbParams[3] = this.GetDbParam("@siteurl", DbType.String, SPSite.SiteURL, 100);
+            dbParams[3] = this.GetDbParam("@siteurl", DbType.String, SPSite.SiteUrl, 100);
             dbParams[4] = this.GetDbParam("@loginName", DbType.String, SPSite.SiteLoginName, 100);
             // The flag is sent as a single character, "Y" for deleted and "N" otherwise, and the
             // readers below treat only "Y" as true.

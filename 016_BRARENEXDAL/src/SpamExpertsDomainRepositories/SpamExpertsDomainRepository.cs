@@ -28,7 +28,7 @@ namespace SpamExpertsDomainRepositories
                 command.CommandText = "[dbo].[pr_SpamExperts_Domain_Upsert]";
                 // Non-positive Ids are sent as null so the procedure inserts; a positive Id
                 // updates that row.
-                command.AddParameter("Id", DbType.Int32, domain.Id > 0 ? domain.Id : (int?) null, ParameterDirection.InputOutput);
+                command.AddParameter("Id", DbType.Int32, domain.SpamExpertsDomainId > 0 ? domain.SpamExpertsDomainId : (int?) null, ParameterDirection.InputOutput);
                 command.AddParameter("Name", DbType.String, domain.Name);
                 command.AddParameter("Description", DbType.String, domain.Description);
                 command.AddParameter("HostName", DbType.String, domain.HostName);

@@ -47,12 +47,12 @@ namespace BRARENEX.Tests.Dal
             using (var context = new ProcedureContext())
             {
                 var repository = new SharePointWebApplicationRepository(context);
-                var application = new SharePointWebApplication { Name = "intranet", RootPath = "/sites/a", CreatedBy = 4 };
+                var application = new SharePointWebApplication { SharePointWebApplicationName = "intranet", RootPath = "/sites/a", CreatedBy = 4 };
 
                 var id = repository.AddOrUpdate(application);
                 Assert.True(id > 0);
 
-                application.Id = id;
+                application.SharePointWebApplicationId = id;
                 application.RootPath = "/sites/b";
                 Assert.Equal(id, repository.AddOrUpdate(application));
                 context.SaveChanges();
