@@ -192,7 +192,6 @@ namespace BRARENEX.DAL.Entities
         #region Methods
         public int CreatedBy { get; set; }
         public string DomainEnabledBy { get; set; }
-        public int DomainId { get; set; }
         public bool DomainIsPrimary { get; set; }
         public string DomainMxRecord { get; set; }
         public string DomainName { get; set; }

@@ -55,7 +55,6 @@ namespace BRARENEX.DAL.Entities
             get{ return _deletedBy; }
             set{ _deletedBy = value; }
         }
-        public int Id { get; set; }
         public string LockedToPlanName { get; set; }
         public string LockedToPlanUpgradedFrom { get; set; }
         public string LockedToPlanVersion { get; set; }

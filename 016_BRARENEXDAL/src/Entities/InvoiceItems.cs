@@ -78,7 +78,6 @@ namespace BRARENEX.DAL.Entities
 
         #region Methods
         public int CreatedBy { get; set; }
-        public int InvoiceItemsId { get; set; }
         public int LastModifiedBy { get; set; }
         public decimal NetAmount { get; set; }
         public decimal NetAmountBC { get; set; }

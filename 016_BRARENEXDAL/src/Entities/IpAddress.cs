@@ -58,7 +58,6 @@ namespace BRARENEX.DAL.Entities
         public string SortBy { get; set; }
         public int CurrentPage { get; set; }
         public int PageSize { get; set; }
-        public string Ip { get; set; }
         public bool IsBlocked { get; set; }
 
 

@@ -63,8 +63,6 @@ namespace BRARENEX.DAL.Entities
         #endregion Properties
 
         #region Map Data Method
-        public int CrBy { get; set; }
-        public int ParentMenuId { get; set; }
         public string Title { get; set; }
 
         /// <summary>

@@ -159,7 +159,6 @@ namespace BRARENEX.DAL.Entities
         public int SourceId { get; set; }
         public int SubCategoryId { get; set; }
         public int TicketStatusId { get; set; }
-        public int TroubleTicketsId { get; set; }
 
 
         public override bool MapData(DataRow row)

@@ -25,7 +25,6 @@ namespace BRARENEX.DAL.Entities
         public string ServerSelected { get; set; }
         public int TotalRecords { get; set; }
         public string ViolatedResourcesContainer { get; set; }
-        public int ViolatedResourcesId { get; set; }
         public string ViolatedResourcesName { get; set; }
         public string ViolatedResourcesServer { get; set; }
         public long ViolatedResourcesValue1 { get; set; }

@@ -37,7 +37,7 @@ namespace InvoiceItemsRepositories
             {
                 DbRoutine dbCommand = dbOperation.CreateRoutine(ServiceConfigurationRoutines.InsertUpdateInvoiceItems);
 
-                dbCommand.AddInParameter("@InvoiceItemsId", DbType.Int32, obj.InvoiceItemsId);
+                dbCommand.AddInParameter("@InvoiceItemsId", DbType.Int32, obj.InvoiceItemId);
                 // AnsiString sends Description as non-Unicode text, unlike the String parameters
                 // used elsewhere.
                 dbCommand.AddInParameter("@Description", DbType.AnsiString, obj.Description);
@@ -99,7 +99,7 @@ namespace InvoiceItemsRepositories
             {
                 DbRoutine dbCommand = dbOperation.CreateRoutine(ServiceConfigurationRoutines.ListInvoiceItems);
 
-                dbCommand.AddInParameter("@InvoiceItemsId", DbType.Int32, creteria.InvoiceItemsId);
+                dbCommand.AddInParameter("@InvoiceItemsId", DbType.Int32, creteria.InvoiceItemId);
                 dbCommand.AddInParameter("@Description", DbType.AnsiString, creteria.Description);
                 dbCommand.AddInParameter("@Quantity", DbType.Int32, creteria.Quantity);
                 dbCommand.AddInParameter("@UnitPrice", DbType.Decimal, creteria.UnitPrice);

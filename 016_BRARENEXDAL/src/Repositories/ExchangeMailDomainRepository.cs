@@ -31,7 +31,7 @@ namespace BRARENEX.DAL.Repositories
             using (var dbOperation = new DbOperation())
             {
                 DbRoutine dbCommand = dbOperation.CreateRoutine(ExchangeMailDomainRoutines.InsertUpdateExchangeMailboxDomain);
-                dbCommand.AddInParameter("@DomainId", DbType.Int32, obj.DomainId);
+                dbCommand.AddInParameter("@DomainId", DbType.Int32, obj.MailDomainId);
                 dbCommand.AddInParameter("@DomainName", DbType.String, obj.DomainName);
                 dbCommand.AddInParameter("@DomainIsPrimary", DbType.Boolean, obj.DomainIsPrimary);
                 dbCommand.AddInParameter("@DomainPrimaryName", DbType.String, obj.DomainPrimaryName);
@@ -97,7 +97,7 @@ namespace BRARENEX.DAL.Repositories
             using (var dbOperation = new DbOperation())
             {
                 DbRoutine dbCommand = dbOperation.CreateRoutine(ExchangeMailDomainRoutines.ListExchangeMailboxDomain);
-                dbCommand.AddInParameter("@DomainId", DbType.Int32, creteria.DomainId);
+                dbCommand.AddInParameter("@DomainId", DbType.Int32, creteria.MailDomainId);
                 dbCommand.AddInParameter("@DomainName", DbType.String, creteria.DomainName);
                 dbCommand.AddInParameter("@DomainIsPrimary", DbType.Boolean, creteria.DomainIsPrimary);
                 dbCommand.AddInParameter("@DomainPrimaryName", DbType.String, creteria.DomainPrimaryName);

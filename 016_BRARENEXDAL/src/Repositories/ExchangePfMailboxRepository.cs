@@ -21,7 +21,7 @@ namespace BRARENEX.DAL.Repositories
             // Parameters are cleared first because the command object is reused across calls, and
             // leftover parameters would be sent to the next procedure.
             DbCommand.Parameters.Clear();
-            DbCommand.CreateParameter("@Id", obj.Id, DbType.Int32, null);
+            DbCommand.CreateParameter("@Id", obj.PfMailboxId, DbType.Int32, null);
             DbCommand.CreateParameter("@UserId", obj.UserId, DbType.Int32, null);
             DbCommand.CreateParameter("@SubscriptionId", obj.SubscriptionId, DbType.String, null);
             DbCommand.CreateParameter("@LockedToPlanName", obj.LockedToPlanName, DbType.String, null);

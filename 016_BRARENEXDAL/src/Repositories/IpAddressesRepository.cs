@@ -23,7 +23,7 @@ namespace BRARENEX.DAL.Repositories
             return (Int32)ExecuteNonQuery(
                 WrapSpName(RepositorySPNames.IpAddress.AddOrUpdate),
                 CreateParameter<IpAddress>("@Id", obj.IpAddressId, DbType.Int32, ParameterDirection.InputOutput),
-                CreateParameter("@Ip", obj.Ip, DbType.String),
+                CreateParameter("@Ip", obj.IPAddress, DbType.String),
                 CreateParameter("@Block", obj.IsBlocked, DbType.Boolean)
             );
         }

@@ -25,8 +25,8 @@ namespace BRARENEX.DAL.Repositories
                 CreateParameter<MenuItem>("@Id", obj.MenuItemId, DbType.Int32, ParameterDirection.InputOutput),
                 CreateParameter("@Title", obj.Title, DbType.String),
                 CreateParameter("@URL", obj.Url, DbType.String),
-                CreateParameter("@ParentMenuId", obj.ParentMenuId, DbType.Int32),
-                CreateParameter("@CrBy", obj.CrBy, DbType.Int32)
+                CreateParameter("@ParentMenuId", obj.ParentMenuItemId, DbType.Int32),
+                CreateParameter("@CrBy", obj.AddedBy, DbType.Int32)
             );
         }
 

@@ -23,7 +23,7 @@ namespace BRARENEX.DAL.Repositories
         {
             DbCommand command = base.GetStoredProcCommand("usp_InsertUpdateTroubleTickets");
 
-            base.AddInParameter(command, "@TroubleTicketsId", DbType.Int32, obj.TroubleTicketsId);
+            base.AddInParameter(command, "@TroubleTicketsId", DbType.Int32, obj.TicketId);
             base.AddInParameter(command, "@NotificationDesc", DbType.String, obj.NotificationDesc);
             base.AddInParameter(command, "@CategoryId", DbType.Int32, obj.CategoryId);
             base.AddInParameter(command, "@SubCategoryId", DbType.Int32, obj.SubCategoryId);

@@ -24,7 +24,7 @@ namespace BRARENEX.DAL.Repositories
             using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
-                spHelper.Add("@ViolatedResourcesId", obj.ViolatedResourcesId);
+                spHelper.Add("@ViolatedResourcesId", obj.ViolatedId);
                 spHelper.Add("@ViolatedResourcesName", obj.ViolatedResourcesName);
                 spHelper.Add("@ViolatedResourcesValue1", obj.ViolatedResourcesValue1);
                 spHelper.Add("@ViolatedResourcesValue2", obj.ViolatedResourcesValue2);
@@ -76,7 +76,7 @@ namespace BRARENEX.DAL.Repositories
                 return (from DataRow dr in dt.Rows
                         select new ViolatedResources
                         {
-                            ViolatedResourcesId = GetInt(dr, "ViolatedResourcesId"),
+                            ViolatedId = GetInt(dr, "ViolatedResourcesId"),
                             ViolatedResourcesName = GetString(dr, "ViolatedResourcesName"),
                             ViolatedResourcesValue1 = GetLong(dr, "ViolatedResourcesValue1"),
                             ViolatedResourcesValue2 = GetLong(dr, "ViolatedResourcesValue2"),
@@ -120,7 +120,7 @@ namespace BRARENEX.DAL.Repositories
                 return new EntityCollection<ViolatedResources>(from DataRow dr in dt.Rows
                                                        select new ViolatedResources
                                                        {
-                                                           ViolatedResourcesId = GetInt(dr, "ViolatedResourcesId"),
+                                                           ViolatedId = GetInt(dr, "ViolatedResourcesId"),
                                                            ViolatedResourcesName = GetString(dr, "ViolatedResourcesName"),
                                                            ViolatedResourcesValue1 = GetLong(dr, "ViolatedResourcesValue1"),
                                                            ViolatedResourcesValue2 = GetLong(dr, "ViolatedResourcesValue2"),
