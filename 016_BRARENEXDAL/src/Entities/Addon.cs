@@ -254,7 +254,6 @@ namespace BRARENEX.DAL.Entities {
 		}
         public string AddOnCleanup { get; set; }
         public int AddOnType { get; set; }
-        public int CreatedBy { get; set; }
         public int Id { get; set; }
         public DateTime PlanExpiryDate { get; set; }
         public int SubscriptionId { get; set; }

@@ -65,12 +65,10 @@ namespace BRARENEX.DAL.Entities
         public string AccountId { get; set; }
         public string Address { get; set; }
         public string Company { get; set; }
-        public int CreatedBy { get; set; }
         public string Data { get; set; }
         public string Domain { get; set; }
         public bool IsActive { get; set; }
         public string ItemCount { get; set; }
-        public int LastUpdatedBy { get; set; }
         public int MailboxSizeInBytes { get; set; }
         public string Office { get; set; }
         public int PhysicalDataVolume { get; set; }

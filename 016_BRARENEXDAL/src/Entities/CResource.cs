@@ -79,7 +79,6 @@ namespace BRARENEX.DAL.Entities
         public bool AllowGuestAccess { get; set; }
         public IList<KeyValuePair<string, string>> AndFilters { get; set; }
         public string Code { get; set; }
-        public int? CreatedBy { get; set; }
         public DateTime CreatedDate { get; set; }
         public int DefaultOrder { get; set; }
         public string FilePath { get; set; }
@@ -103,7 +102,6 @@ namespace BRARENEX.DAL.Entities
         public string ThumbnailSmallRed { get; set; }
         public string ThumbnailTinyPath { get; set; }
         public string ThumbnailTinyRed { get; set; }
-        public int? UpdatedBy { get; set; }
         public DateTime UpdatedDate { get; set; }
 
 

@@ -26,9 +26,9 @@ namespace BRARENEX.DAL.Entities
             DatabaseTaskId = id;
             DbId = dbId;
             CreateOn = createOn;
-            CreatedBy = ToUserId(createdBy);
+            AddedBy = ToUserId(createdBy);
             UpdatedOn = updatedOn;
-            UpdatedBy = ToUserId(updatedBy);
+            ModifiedBy = ToUserId(updatedBy);
             StatusId = statusId;
         }
 
@@ -60,10 +60,8 @@ namespace BRARENEX.DAL.Entities
         public int RetryCount { get; set; }
         public string ErrorReason { get; set; }
         public DateTime CreateOn { get; set; }
-        public int CreatedBy { get; set; }
         public int DbId { get; set; }
         public int StatusId { get; set; }
-        public int UpdatedBy { get; set; }
         public DateTime UpdatedOn { get; set; }
 
         public override bool MapData(DataRow row)

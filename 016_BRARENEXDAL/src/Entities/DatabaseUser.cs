@@ -24,9 +24,9 @@ namespace BRARENEX.DAL.Entities
             DbId = dbId;
             UserAccountId = userAccountId;
             CreateOn = createOn;
-            CreatedBy = ToUserId(createdBy);
+            AddedBy = ToUserId(createdBy);
             UpdatedOn = updatedOn;
-            UpdatedBy = ToUserId(updatedBy);
+            ModifiedBy = ToUserId(updatedBy);
         }
 
         private static int ToUserId(string userId)
@@ -201,9 +201,7 @@ namespace BRARENEX.DAL.Entities
         }
         #endregion
         public DateTime CreateOn { get; set; }
-        public int CreatedBy { get; set; }
         public int DbId { get; set; }
-        public int UpdatedBy { get; set; }
         public DateTime UpdatedOn { get; set; }
         public int UserAccountId { get; set; }
 

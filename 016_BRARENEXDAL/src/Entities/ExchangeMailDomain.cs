@@ -190,13 +190,11 @@ namespace BRARENEX.DAL.Entities
         #endregion
 
         #region Methods
-        public int CreatedBy { get; set; }
         public string DomainEnabledBy { get; set; }
         public bool DomainIsPrimary { get; set; }
         public string DomainMxRecord { get; set; }
         public string DomainName { get; set; }
         public string DomainPrimaryName { get; set; }
-        public int LastModifiedBy { get; set; }
         public string LoginUserName { get; set; }
         public string LoginUserPassword { get; set; }
 

@@ -349,7 +349,6 @@ namespace BRARENEX.DAL.Entities
         public int BucketId { get; set; }
         public string ClonedBy { get; set; }
         public string ContentType { get; set; }
-        public int CreatedBy { get; set; }
         public DateTime CreatedOn { get; set; }
         public string Description { get; set; }
         public bool IsDeleted { get; set; }
@@ -359,7 +358,6 @@ namespace BRARENEX.DAL.Entities
         public int ParentId { get; set; }
         public int RowIndex { get; set; }
         public int TotalCount { get; set; }
-        public int UpdatedBy { get; set; }
         public DateTime UpdatedOn { get; set; }
 
             

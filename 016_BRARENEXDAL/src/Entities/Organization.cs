@@ -925,7 +925,6 @@ namespace BRARENEX.DAL.Entities
         #endregion
 
         #region Mapping of the DataRow
-        public int CreatedBy { get; set; }
         public string Description { get; set; }
         public string DomainName { get; set; }
         public int ModifiedBy { get; set; }

@@ -390,7 +390,6 @@ namespace BRARENEX.DAL.Entities
         {
         }
 
-        public int CreatedBy { get; set; }
         public int Id { get; set; }
         public int LastUpdatedBy { get; set; }
         public string ProvisionalSuffix { get; set; }

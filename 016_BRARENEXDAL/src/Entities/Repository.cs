@@ -190,7 +190,6 @@ namespace BRARENEX.DAL.Entities
         {
         }
 
-        public int CreatedBy { get; set; }
         public bool? Filter { get; set; }
         public int LastUpdatedBy { get; set; }
         public int PageNumber { get; set; }

@@ -43,8 +43,8 @@ namespace BRARENEX.DAL.Entities
             Delete = delete;
             CreatedDate = createdDate;
             UpdatedDate = updatedDate;
-            CreatedBy = createdBy;
-            UpdatedBy = updatedBy;
+            AddedBy = createdBy;
+            ModifiedBy = updatedBy;
         }
 
         public int SPSiteId { get; set; }
@@ -79,7 +79,6 @@ namespace BRARENEX.DAL.Entities
         public string SortBy { get; set; }
         public int CurrentPage { get; set; }
         public int PageSize { get; set; }
-        public int CreatedBy { get; set; }
         public DateTime CreatedDate { get; set; }
         public bool Delete { get; set; }
         public string SearchString { get; set; }
@@ -87,7 +86,6 @@ namespace BRARENEX.DAL.Entities
         public string SiteLoginName { get; set; }
         public string SiteName { get; set; }
         public int TenantId { get; set; }
-        public int UpdatedBy { get; set; }
         public DateTime UpdatedDate { get; set; }
 
 

@@ -133,7 +133,6 @@ namespace BRARENEX.DAL.Entities
             set;
         }
         public string ChildId { get; set; }
-        public int CreatedBy { get; set; }
         public int CustomerId { get; set; }
         public string Description { get; set; }
         public int Id { get; set; }
@@ -141,7 +140,6 @@ namespace BRARENEX.DAL.Entities
         public string Name { get; set; }
         public int SiteCollectionId { get; set; }
         public string UUID { get; set; }
-        public int UpdatedBy { get; set; }
         public string UserType { get; set; }
 
 

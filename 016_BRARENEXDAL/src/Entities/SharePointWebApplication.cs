@@ -72,7 +72,6 @@ namespace BRARENEX.DAL.Entities
         public string AppUserName { get; set; }
         public int ApplicationServerId { get; set; }
         public string ClonedBy { get; set; }
-        public int CreatedBy { get; set; }
         public string DeployType { get; set; }
         public string Description { get; set; }
         public string InstallFolder { get; set; }

@@ -106,7 +106,6 @@ namespace BRARENEX.DAL.Entities
             get;
             set;
         }
-        public int CreatedBy { get; set; }
         public string Description { get; set; }
         public string HostName { get; set; }
         public string HostType { get; set; }

@@ -151,7 +151,6 @@ namespace BRARENEX.DAL.Entities
         public int AssignedTo { get; set; }
         public string AttachmentFileName { get; set; }
         public int CategoryId { get; set; }
-        public int CreatedBy { get; set; }
         public string CreatedByName { get; set; }
         public string NotificationDesc { get; set; }
         public int NotificationType { get; set; }

@@ -38,7 +38,7 @@ namespace BRARENEX.DAL.Repositories
                 spHelper.Add("@PlanExpiryDate", obj.PlanExpiryDate);
                 spHelper.Add("@NewSubscriptionAddOnId", dbType: DbType.Int32, direction: ParameterDirection.Output);
 
-                spHelper.Add("@CreatedBy", obj.CreatedBy);
+                spHelper.Add("@CreatedBy", obj.AddedBy);
 
                 SQLHelper sqlHelper = new SQLHelper();
                 sqlHelper.RunSPwithTransaction(conn, "spAddOrUpdateSubscriptionAddOnsAndCalculateCost", spHelper);

@@ -44,8 +44,8 @@ namespace BRARENEX.DAL.Repositories
                         dalAgent.CreateParameter("State", obj.State, DbType.String, 128, ParameterDirection.Input),
                         dalAgent.CreateParameter("Office", obj.Office, DbType.String, 128, ParameterDirection.Input),
                         dalAgent.CreateParameter("Data", obj.Data, DbType.String, 128, ParameterDirection.Input),
-                        dalAgent.CreateParameter("CreatedBy", obj.CreatedBy, DbType.Int32, 4, ParameterDirection.Input),
-                        dalAgent.CreateParameter("LastUpdatedBy", obj.LastUpdatedBy, DbType.Int32, 4, ParameterDirection.Input)
+                        dalAgent.CreateParameter("CreatedBy", obj.AddedBy, DbType.Int32, 4, ParameterDirection.Input),
+                        dalAgent.CreateParameter("LastUpdatedBy", obj.ModifiedBy, DbType.Int32, 4, ParameterDirection.Input)
                 });
             }
             return result;

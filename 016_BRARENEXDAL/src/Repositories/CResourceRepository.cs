@@ -33,12 +33,12 @@ namespace BRARENEX.DAL.Repositories
                 cmd = dbManager.GetStoredProcCommand("hcp_updateCResource");
                 // UpdatedBy is required on update and CreatedBy on insert; an empty nullable
                 // throws at .Value.
-                dbManager.AddInParameter(cmd, "@updatedBy", DbType.Int32, obj.UpdatedBy.Value);
+                dbManager.AddInParameter(cmd, "@updatedBy", DbType.Int32, obj.ModifiedBy.Value);
             }
             else
             {
                 cmd = dbManager.GetStoredProcCommand("hcp_insertCResource");
-                dbManager.AddInParameter(cmd, "@insertedBy", DbType.Int32, obj.CreatedBy.Value);
+                dbManager.AddInParameter(cmd, "@insertedBy", DbType.Int32, obj.AddedBy.Value);
             }
             dbManager.AddInParameter(cmd, "@id", DbType.Int32, obj.ID);
             dbManager.AddInParameter(cmd, "@code", DbType.String, obj.Code);
@@ -118,7 +118,7 @@ namespace BRARENEX.DAL.Repositories
                         {
                             if (item.ResourceId == obj.ID)
                             {
-                                cResourceResourceComponentRepository.Delete(item.ID,obj.UpdatedBy.Value);
+                                cResourceResourceComponentRepository.Delete(item.ID,obj.ModifiedBy.Value);
                             }
                             
                         }
@@ -294,7 +294,7 @@ namespace BRARENEX.DAL.Repositories
             }
             if (!Convert.IsDBNull(dr["createdBy"]))
             {
-                cResource.CreatedBy = (int)dr["createdBy"];
+                cResource.AddedBy = (int)dr["createdBy"];
             }
             if (!Convert.IsDBNull(dr["updatedDate"]))
             {
@@ -302,7 +302,7 @@ namespace BRARENEX.DAL.Repositories
             }
             if (!Convert.IsDBNull(dr["updatedBy"]))
             {
-                cResource.UpdatedBy = (int)dr["updatedBy"];
+                cResource.ModifiedBy = (int)dr["updatedBy"];
             }
             if (!Convert.IsDBNull(dr["securityRole"]))
             {

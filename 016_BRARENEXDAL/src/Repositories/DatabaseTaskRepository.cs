@@ -36,8 +36,8 @@ namespace BRARENEX.DAL.Repositories
             dbParams[2] = this.GetDbParam("@createdOn", DbType.DateTime, obj.CreateOn != DateTime.MinValue ? obj.CreateOn : (DateTime?)null);
             dbParams[3] = this.GetDbParam("@updatedOn", DbType.DateTime, obj.UpdatedOn != DateTime.MinValue ? obj.UpdatedOn : (DateTime?)null);
             // A user id of zero or less is sent as null, meaning no user was recorded.
-            dbParams[4] = this.GetDbParam("@createdBy", DbType.Int32, obj.CreatedBy > 0 ? obj.CreatedBy : (int?)null);
-            dbParams[5] = this.GetDbParam("@updatedBy", DbType.Int32, obj.UpdatedBy > 0 ? obj.UpdatedBy : (int?)null);
+            dbParams[4] = this.GetDbParam("@createdBy", DbType.Int32, obj.AddedBy > 0 ? obj.AddedBy : (int?)null);
+            dbParams[5] = this.GetDbParam("@updatedBy", DbType.Int32, obj.ModifiedBy > 0 ? obj.ModifiedBy : (int?)null);
             dbParams[6] = this.GetDbParam("@statusId", DbType.Int32, obj.StatusId);
 
             int taskid = this.ExecuteNonQuery(dbParams);

@@ -37,8 +37,8 @@ namespace BRARENEX.DAL.Repositories
             dbParams[3] = this.GetDbParam("@createdOn", DbType.DateTime, obj.CreateOn != DateTime.MinValue ? obj.CreateOn : (DateTime?)null);
             dbParams[4] = this.GetDbParam("@updatedOn", DbType.DateTime, obj.UpdatedOn != DateTime.MinValue ? obj.UpdatedOn : (DateTime?)null);
             // User ids of zero or less go as null, meaning no user recorded.
-            dbParams[5] = this.GetDbParam("@createdBy", DbType.Int32, obj.CreatedBy > 0 ? obj.CreatedBy : (int?)null);
-            dbParams[6] = this.GetDbParam("@updatedBy", DbType.Int32, obj.UpdatedBy > 0 ? obj.UpdatedBy : (int?)null);
+            dbParams[5] = this.GetDbParam("@createdBy", DbType.Int32, obj.AddedBy > 0 ? obj.AddedBy : (int?)null);
+            dbParams[6] = this.GetDbParam("@updatedBy", DbType.Int32, obj.ModifiedBy > 0 ? obj.ModifiedBy : (int?)null);
 
             int taskid = this.ExecuteNonQuery(dbParams);
 

@@ -40,8 +40,8 @@ namespace BRARENEX.DAL.Repositories
                 dbCommand.AddInParameter("@LoginUserPassword", DbType.String, obj.LoginUserPassword);
                 dbCommand.AddInParameter("@DomainMxRecord", DbType.String, obj.DomainMxRecord);
 
-                dbCommand.AddInParameter("@CreatedBy", DbType.Int32, obj.CreatedBy);
-                dbCommand.AddInParameter("@LastModifiedBy", DbType.Int32, obj.LastModifiedBy);
+                dbCommand.AddInParameter("@CreatedBy", DbType.Int32, obj.AddedBy);
+                dbCommand.AddInParameter("@LastModifiedBy", DbType.Int32, obj.ModifiedBy);
                 // Size 4 is the byte width of the Int32 output id.
                 dbCommand.AddOutParameter("@OutputId", DbType.Int32, 4);
 

@@ -38,8 +38,8 @@ namespace BRARENEX.DAL.Repositories
                 command.AddParameter("ParentId", DbType.Int32, bucketFile.ParentId);
                 command.AddParameter("IsDirectory", DbType.Boolean, bucketFile.IsDirectory);                        
                 command.AddParameter("ContentType", DbType.String, bucketFile.ContentType);
-                command.AddParameter("CreatedBy", DbType.Int32, bucketFile.CreatedBy);
-                command.AddParameter("UpdatedBy", DbType.Int32, bucketFile.UpdatedBy);
+                command.AddParameter("CreatedBy", DbType.Int32, bucketFile.AddedBy);
+                command.AddParameter("UpdatedBy", DbType.Int32, bucketFile.ModifiedBy);
                 command.ExecuteNonQuery();
                 // The cast to int assumes the procedure always sets Id; a null output would make
                 // this cast throw.
@@ -99,8 +99,8 @@ namespace BRARENEX.DAL.Repositories
                                        IsDirectory = GetFieldValue<bool>(dataReader, "IsDirectory"),
                                        ContentType = GetFieldValue<string>(dataReader,"ContentType"),
                                        ClonedBy = GetFieldValue<string>(dataReader, "ClonedBy"),
-                                       CreatedBy = GetFieldValue<int>(dataReader,"CreatedBy"),
-                                       UpdatedBy = GetFieldValue<int>(dataReader,"UpdatedBy"),
+                                       AddedBy = GetFieldValue<int>(dataReader,"CreatedBy"),
+                                       ModifiedBy = GetFieldValue<int>(dataReader,"UpdatedBy"),
                                        MachineId = GetFieldValue<string>(dataReader,"MachineId"),
                                        CreatedOn = GetFieldValue<DateTime>(dataReader,"CreatedOn"),
                                        UpdatedOn = GetFieldValue<DateTime>(dataReader,"UpdatedOn"),

@@ -30,7 +30,7 @@ namespace BRARENEX.DAL.Repositories
             // @ReturnCode is added as an output but never read, so any status the procedure
             // reports here is dropped.
             base.AddOutParameter(command, "@ReturnCode", DbType.Int32, int.MaxValue);
-            base.AddInParameter(command, "@CreatedBy", DbType.Int32, obj.CreatedBy);
+            base.AddInParameter(command, "@CreatedBy", DbType.Int32, obj.AddedBy);
             base.AddInParameter(command, "@ModifiedBy", DbType.Int32, obj.ModifiedBy);
             base.AddInParameter(command, "@DomainName", DbType.String, obj.DomainName);
             // The same name @OrganizationId is added again as an output; the returned id is read

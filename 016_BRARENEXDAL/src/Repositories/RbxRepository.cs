@@ -39,7 +39,7 @@ namespace BRARENEX.DAL.Repositories
 					dalAgent.CreateParameter("TemporalRoutingNumber", Obj.TemporalRoutingNumber, DbType.String, 128, ParameterDirection.Input),
 					dalAgent.CreateParameter("SipDomain", Obj.SipDomain, DbType.String, 128, ParameterDirection.Input),
 					dalAgent.CreateParameter("RbxSecret", Obj.RbxSecret, DbType.String, 128, ParameterDirection.Input),
-					dalAgent.CreateParameter("CreatedBy", Obj.CreatedBy, DbType.Int32, 4, ParameterDirection.Input),
+					dalAgent.CreateParameter("CreatedBy", Obj.AddedBy, DbType.Int32, 4, ParameterDirection.Input),
 					dalAgent.CreateParameter("LastUpdatedBy", Obj.LastUpdatedBy, DbType.Int32, 4, ParameterDirection.Input)
                 });
             }

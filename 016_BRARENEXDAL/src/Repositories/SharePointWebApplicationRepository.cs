@@ -40,7 +40,7 @@ namespace BRARENEX.DAL.Repositories
                 command.AddParameter("TargetFolder", DbType.String, obj.TargetFolder);                
                 command.AddParameter("InstallFolder", DbType.String, obj.InstallFolder);
                 command.AddParameter("ClonedBy", DbType.String, obj.ClonedBy);
-                command.AddParameter("CreatedBy", DbType.Int32, obj.CreatedBy);
+                command.AddParameter("CreatedBy", DbType.Int32, obj.AddedBy);
                 command.AddParameter("UpdatedBy", DbType.Int32, obj.UpdatedBy);
                 command.AddParameter("DeployType", DbType.String, obj.DeployType);
                 command.AddParameter("RootPath", DbType.String, obj.RootPath);

@@ -29,7 +29,7 @@ namespace BRARENEX.DAL.Repositories
             base.AddInParameter(command, "@SubCategoryId", DbType.Int32, obj.SubCategoryId);
             base.AddInParameter(command, "@NotificationType", DbType.Int32, obj.NotificationType);
             base.AddInParameter(command, "@Remarks", DbType.String, obj.Remarks);
-            base.AddInParameter(command, "@CreatedBy", DbType.Int32, obj.CreatedBy);
+            base.AddInParameter(command, "@CreatedBy", DbType.Int32, obj.AddedBy);
             base.AddInParameter(command, "@ModifiedBy", DbType.Int32, obj.ModifiedBy);
             // The creator's display name is sent alongside the numeric CreatedBy, so both must be
             // set by the caller.

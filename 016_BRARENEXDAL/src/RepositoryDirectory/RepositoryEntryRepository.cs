@@ -34,7 +34,7 @@ namespace RepositoryDirectory
                 {
                             dalAgent.CreateParameter("Id", entry.RepositoryId, DbType.Int32, 4, ParameterDirection.InputOutput),
                             dalAgent.CreateParameter("Name", entry.RepositoryName, DbType.String, 128, ParameterDirection.Input),
-                            dalAgent.CreateParameter("CreatedBy", entry.CreatedBy, DbType.Int32, 4, ParameterDirection.Input),
+                            dalAgent.CreateParameter("CreatedBy", entry.AddedBy, DbType.Int32, 4, ParameterDirection.Input),
                             dalAgent.CreateParameter("LastUpdatedBy", entry.LastUpdatedBy, DbType.Int32, 4, ParameterDirection.Input)
                 });
             }

@@ -44,8 +44,8 @@ namespace SharePointSiteRepositories
             dbParams[6] = this.GetDbParam("@createdOn", DbType.DateTime, SPSite.CreatedDate != DateTime.MinValue ? SPSite.CreatedDate : (DateTime?)null);
             dbParams[7] = this.GetDbParam("@updatedOn", DbType.DateTime, SPSite.UpdatedDate != DateTime.MinValue ? SPSite.UpdatedDate : (DateTime?)null);
             // Zero or a negative user id means no user and is sent as null rather than as an id.
-            dbParams[8] = this.GetDbParam("@createdById", DbType.Int32, SPSite.CreatedBy>0 ? SPSite.CreatedBy : (int?)null);
-            dbParams[9] = this.GetDbParam("@updatedById", DbType.Int32, SPSite.UpdatedBy > 0 ? SPSite.UpdatedBy : (int?)null);
+            dbParams[8] = this.GetDbParam("@createdById", DbType.Int32, SPSite.AddedBy>0 ? SPSite.AddedBy : (int?)null);
+            dbParams[9] = this.GetDbParam("@updatedById", DbType.Int32, SPSite.ModifiedBy > 0 ? SPSite.ModifiedBy : (int?)null);
            
             // The count returned is whatever the base ExecuteNonQuery yields for this call, passed
             // back to the caller unchanged.

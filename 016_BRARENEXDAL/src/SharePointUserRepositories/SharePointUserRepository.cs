@@ -37,8 +37,8 @@ namespace SharePointUserRepositories
                 command.AddParameter("ListId", DbType.Int32, user.ListId);
                 command.AddParameter("UserType", DbType.String, user.UserType);
                 command.AddParameter("UUID", DbType.String, user.UUID);
-                command.AddParameter("CreatedBy", DbType.Int32, user.CreatedBy);
-                command.AddParameter("UpdatedBy", DbType.Int32, user.UpdatedBy);
+                command.AddParameter("CreatedBy", DbType.Int32, user.AddedBy);
+                command.AddParameter("UpdatedBy", DbType.Int32, user.ModifiedBy);
                 command.AddParameter("ChildId", DbType.String, user.ChildId);
                 // Runs through the command's logging variant, unlike the plain ExecuteNonQuery in
                 // the web application repository.

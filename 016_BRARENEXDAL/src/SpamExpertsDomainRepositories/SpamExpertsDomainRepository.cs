@@ -34,7 +34,7 @@ namespace SpamExpertsDomainRepositories
                 command.AddParameter("HostName", DbType.String, domain.HostName);
                 command.AddParameter("HostType", DbType.String, domain.HostType);
                 command.AddParameter("UUID", DbType.String, domain.UUID);
-                command.AddParameter("CreatedBy", DbType.Int32, domain.CreatedBy);
+                command.AddParameter("CreatedBy", DbType.Int32, domain.AddedBy);
                 command.AddParameter("UpdatedBy", DbType.Int32, domain.UpdatedBy);
                 // Executed through the base class's logging helper rather than the command's own
                 // method.

@@ -47,7 +47,7 @@ namespace BRARENEX.Tests.Dal
             using (var context = new ProcedureContext())
             {
                 var repository = new SharePointWebApplicationRepository(context);
-                var application = new SharePointWebApplication { SharePointWebApplicationName = "intranet", RootPath = "/sites/a", CreatedBy = 4 };
+                var application = new SharePointWebApplication { SharePointWebApplicationName = "intranet", RootPath = "/sites/a", AddedBy = 4 };
 
                 var id = repository.AddOrUpdate(application);
                 Assert.True(id > 0);
