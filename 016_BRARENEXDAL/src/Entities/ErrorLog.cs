@@ -107,7 +107,6 @@ namespace BRARENEX.DAL.Entities
         public int PageSize { get; set; }
         public int CrBy { get; set; }
         public string Description { get; set; }
-        public string Exception { get; set; }
         public string PageName { get; set; }
 
         /// <summary>

@@ -191,9 +191,7 @@ namespace BRARENEX.DAL.Entities
 
         #region Methods
         public string DomainEnabledBy { get; set; }
-        public bool DomainIsPrimary { get; set; }
         public string DomainMxRecord { get; set; }
-        public string DomainName { get; set; }
         public string DomainPrimaryName { get; set; }
         public string LoginUserName { get; set; }
         public string LoginUserPassword { get; set; }

@@ -301,7 +301,6 @@ namespace BRARENEX.DAL.Entities
         public string OveragePolicy { get; set; }
         public string SendReceiveMegabytesPerUser { get; set; }
         public DateTime StartDate { get; set; }
-        public int SubscriptionId { get; set; }
         public string VerPerm { get; set; }
 
         

@@ -135,7 +135,6 @@ namespace BRARENEX.DAL.Entities
         public string ChildId { get; set; }
         public int CustomerId { get; set; }
         public string Description { get; set; }
-        public int Id { get; set; }
         public int ListId { get; set; }
         public string Name { get; set; }
         public int SiteCollectionId { get; set; }

@@ -76,11 +76,9 @@ namespace BRARENEX.DAL.Entities
 			set;
 		}
         public int CreatedBy { get; set; }
-        public DateTime CreatedOn { get; set; }
         public DateTime ExpiryTime { get; set; }
         public int ModifiedBy { get; set; }
         public DateTime ModifiedOn { get; set; }
-        public string TokenString { get; set; }
 
 
         public override bool MapData(DataRow row)

@@ -24,7 +24,7 @@ namespace O365SubscriptionRepositories
             DbCommand.Parameters.Clear();
             // SubscriptionId is both the key for updates and the value the procedure matches on,
             // so it identifies which row is added or changed.
-            DbCommand.CreateParameter("@SubscriptionId", e.SubscriptionId, DbType.Int32, null);
+            DbCommand.CreateParameter("@SubscriptionId", e.O365SubscriptionId, DbType.Int32, null);
             DbCommand.CreateParameter("@VerPerm", e.VerPerm, DbType.Int32, null);
             // The state flags are sent independently; nothing here stops a combination such as
             // pending add and pending remove both being true.

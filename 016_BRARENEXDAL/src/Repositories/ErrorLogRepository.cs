@@ -27,7 +27,7 @@ namespace BRARENEX.DAL.Repositories
                             WrapSpName(RepositorySPNames.ErrorLog.AddOrUpdate),
                             CreateParameter<ErrorLog>("@ErrorLogId", input.ErrorLogId, DbType.Int32, ParameterDirection.InputOutput),
                             CreateParameter("@Description", input.Description, DbType.String),
-                            CreateParameter("@Exception", input.Exception, DbType.String),
+                            CreateParameter("@Exception", input.ExceptionMsg, DbType.String),
                             CreateParameter("@PageName", input.PageName, DbType.String),
                             CreateParameter("@UserId", input.UserId, DbType.Int64),
                             CreateParameter("@CrBy", input.CrBy, DbType.Int32),

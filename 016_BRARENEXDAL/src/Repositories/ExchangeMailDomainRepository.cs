@@ -32,8 +32,8 @@ namespace BRARENEX.DAL.Repositories
             {
                 DbRoutine dbCommand = dbOperation.CreateRoutine(ExchangeMailDomainRoutines.InsertUpdateExchangeMailboxDomain);
                 dbCommand.AddInParameter("@DomainId", DbType.Int32, obj.MailDomainId);
-                dbCommand.AddInParameter("@DomainName", DbType.String, obj.DomainName);
-                dbCommand.AddInParameter("@DomainIsPrimary", DbType.Boolean, obj.DomainIsPrimary);
+                dbCommand.AddInParameter("@DomainName", DbType.String, obj.MailDomain);
+                dbCommand.AddInParameter("@DomainIsPrimary", DbType.Boolean, obj.IsPrimary);
                 dbCommand.AddInParameter("@DomainPrimaryName", DbType.String, obj.DomainPrimaryName);
                 dbCommand.AddInParameter("@DomainEnabledBy", DbType.String, obj.DomainEnabledBy);
                 dbCommand.AddInParameter("@LoginUserName", DbType.String, obj.LoginUserName);
@@ -98,8 +98,8 @@ namespace BRARENEX.DAL.Repositories
             {
                 DbRoutine dbCommand = dbOperation.CreateRoutine(ExchangeMailDomainRoutines.ListExchangeMailboxDomain);
                 dbCommand.AddInParameter("@DomainId", DbType.Int32, creteria.MailDomainId);
-                dbCommand.AddInParameter("@DomainName", DbType.String, creteria.DomainName);
-                dbCommand.AddInParameter("@DomainIsPrimary", DbType.Boolean, creteria.DomainIsPrimary);
+                dbCommand.AddInParameter("@DomainName", DbType.String, creteria.MailDomain);
+                dbCommand.AddInParameter("@DomainIsPrimary", DbType.Boolean, creteria.IsPrimary);
                 dbCommand.AddInParameter("@DomainPrimaryName", DbType.String, creteria.DomainPrimaryName);
                 dbCommand.AddInParameter("@DomainEnabledBy", DbType.String, creteria.DomainEnabledBy);
                 dbCommand.AddInParameter("@LoginUserName", DbType.String, creteria.LoginUserName);

@@ -24,11 +24,11 @@ namespace BRARENEX.DAL.Repositories
 
             base.AddInParameter(command, "@TokenId", DbType.Int32, obj.TokenId);
             base.AddInParameter(command, "@UserId", DbType.Int32, obj.UserId);
-            base.AddInParameter(command, "@TokenString", DbType.String, obj.TokenString);
+            base.AddInParameter(command, "@TokenString", DbType.String, obj.AuthToken);
             // Expiry and audit times are sent as given; nothing here sets or checks them, so
             // callers must fill them in.
             base.AddInParameter(command, "@ExpiryTime", DbType.DateTime, obj.ExpiryTime);
-            base.AddInParameter(command, "@CreatedOn", DbType.DateTime, obj.CreatedOn);
+            base.AddInParameter(command, "@CreatedOn", DbType.DateTime, obj.IssuedOn);
             base.AddInParameter(command, "@ModifiedOn", DbType.DateTime, obj.ModifiedOn);
             base.AddInParameter(command, "@CreatedBy", DbType.Int32, obj.CreatedBy);
             base.AddInParameter(command, "@ModifiedBy", DbType.Int32, obj.ModifiedBy);

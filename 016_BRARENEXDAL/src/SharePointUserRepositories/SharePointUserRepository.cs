@@ -28,7 +28,7 @@ namespace SharePointUserRepositories
                 command.CommandText = "[dbo].[pr_Sharepoint_User_Upsert]";
                 // Ids of zero or below are sent as null rather than 0, which is how this procedure
                 // is told the row is new; for example, Id 0 goes out as null.
-                command.AddParameter("Id", DbType.Int32, user.Id > 0 ? user.Id : (int?) null, ParameterDirection.InputOutput);
+                command.AddParameter("Id", DbType.Int32, user.SPUserId > 0 ? user.SPUserId : (int?) null, ParameterDirection.InputOutput);
                 command.AddParameter("Name", DbType.String, user.Name);
                 command.AddParameter("Description", DbType.String, user.Description);
                 command.AddParameter("CustomerId", DbType.Int32, user.CustomerId);
