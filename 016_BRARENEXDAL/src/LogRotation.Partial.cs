@@ -73,9 +73,6 @@ namespace BRARENEX.DAL
 			get { return _modifiedBy; }
 			set { _modifiedBy = value; }
 		}
-		#endregion
-
-		#region Methods
         public string AdminUser { get; set; }
         public System.DateTime AppliedBeginDate { get; set; }
         public System.DateTime AppliedDate { get; set; }
@@ -84,7 +81,9 @@ namespace BRARENEX.DAL
         public System.DateTime LastDate { get; set; }
         public System.DateTime LastEndDate { get; set; }
         public System.DateTime LastStartDate { get; set; }
+		#endregion
 
+		#region Methods
 		/// <summary>
 		/// MapData reads nothing from the row and always reports success, so a LogRotation built
 		/// through this path keeps its default values: zero for every number and null for both type

@@ -65,13 +65,14 @@ namespace BRARENEX.DAL.Entities
         }
         #endregion
 
-        #region Methods
         public int CreatedBy { get; set; }
         public int DefaultServerBindingId { get; set; }
         public int DomainId { get; set; }
         public int ExchangeMailboxId { get; set; }
         public int LastModifiedBy { get; set; }
         public int OrgUnitId { get; set; }
+
+        #region Methods
 
         /// <summary>
         /// Reads no columns and always returns true; properties must be set by the caller.

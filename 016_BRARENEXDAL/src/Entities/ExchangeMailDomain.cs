@@ -189,12 +189,13 @@ namespace BRARENEX.DAL.Entities
         }
         #endregion
 
-        #region Methods
         public string DomainEnabledBy { get; set; }
         public string DomainMxRecord { get; set; }
         public string DomainPrimaryName { get; set; }
         public string LoginUserName { get; set; }
         public string LoginUserPassword { get; set; }
+
+        #region Methods
 
         /// <summary>
         /// Maps a data row onto this domain, column by column. A column that is absent or holds
@@ -378,7 +379,6 @@ namespace BRARENEX.DAL.Entities
                     OrganizationMSOLId = row["OrganizationMSOLId"].ToString();
                 }
             }
-
 
             // Always reports success; a failure surfaces only as an exception from the conversions
             // above.

@@ -345,7 +345,6 @@ namespace BRARENEX.DAL.Entities
 
         #endregion
 
-        #region Public Methods
         public int BucketId { get; set; }
         public string ClonedBy { get; set; }
         public string ContentType { get; set; }
@@ -360,6 +359,7 @@ namespace BRARENEX.DAL.Entities
         public int TotalCount { get; set; }
         public DateTime UpdatedOn { get; set; }
 
+        #region Public Methods
             
         /// <summary>
         /// Maps one result row into this object. NULL text becomes string.Empty, NULL numbers

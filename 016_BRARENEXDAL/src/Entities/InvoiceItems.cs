@@ -72,11 +72,9 @@ namespace BRARENEX.DAL.Entities
         public int VmUsageId { get; set; }
         public int SoldItemId { get; set; }
         public string InvoiceItemIds { get; set; }
-
         
     #endregion
 
-        #region Methods
         public int CreatedBy { get; set; }
         public int LastModifiedBy { get; set; }
         public decimal NetAmount { get; set; }
@@ -84,6 +82,8 @@ namespace BRARENEX.DAL.Entities
         public decimal TotalAmount { get; set; }
         public decimal VatAmount { get; set; }
         public decimal VatAmountBC { get; set; }
+
+        #region Methods
 
         public override bool MapData(DataRow row)
         {

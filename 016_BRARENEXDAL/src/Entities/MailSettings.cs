@@ -118,7 +118,6 @@ namespace BRARENEX.DAL.Entities
 
         #endregion
 
-        #region " Base Method Implementations "
         public int CrBy { get; set; }
         public string DisplayName { get; set; }
         public int Id { get; set; }
@@ -127,6 +126,7 @@ namespace BRARENEX.DAL.Entities
         public string SMTPServer { get; set; }
         public string SMTPUsername { get; set; }
 
+        #region " Base Method Implementations "
 
         /// <summary>
         /// To Map Properties 

@@ -62,8 +62,9 @@ namespace BRARENEX.DAL.Entities
 
         #endregion Properties
 
-        #region Map Data Method
         public string Title { get; set; }
+
+        #region Map Data Method
 
         /// <summary>
         /// Map data to object.

@@ -278,7 +278,6 @@ namespace BRARENEX.DAL.Entities
 
         #endregion Properties
 
-        #region Methods
         public string BonusesAvailableMegabytes { get; set; }
         public string BroughtForwardMegabytes { get; set; }
         public string CarriedForwardMegabytes { get; set; }
@@ -303,6 +302,7 @@ namespace BRARENEX.DAL.Entities
         public DateTime StartDate { get; set; }
         public string VerPerm { get; set; }
 
+        #region Methods
         
         /// <summary>
         /// Insert/Update Db mapping method

@@ -101,7 +101,6 @@ namespace BRARENEX.DAL.Entities
 
         #endregion
 
-        #region Public Methods
         public string DataSourceCode { get; set; }
         public int EasyODMSubscriptionId { get; set; }
         public string Email { get; set; }
@@ -117,6 +116,7 @@ namespace BRARENEX.DAL.Entities
         public string UsageLocation { get; set; }
         public string UserPrincipalName { get; set; }
 
+        #region Public Methods
 
         /// <summary>
         /// Returns true without reading the row, so no property here is filled from a DataRow.
