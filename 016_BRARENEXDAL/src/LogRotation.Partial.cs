@@ -73,6 +73,14 @@ namespace BRARENEX.DAL
 			get { return _modifiedBy; }
 			set { _modifiedBy = value; }
 		}
+        public string AdminUser { get; set; }
+        public System.DateTime AppliedBeginDate { get; set; }
+        public System.DateTime AppliedDate { get; set; }
+        public System.DateTime AppliedEndDate { get; set; }
+        public string IPAdress { get; set; }
+        public System.DateTime LastDate { get; set; }
+        public System.DateTime LastEndDate { get; set; }
+        public System.DateTime LastStartDate { get; set; }
 		#endregion
 
 		#region Methods

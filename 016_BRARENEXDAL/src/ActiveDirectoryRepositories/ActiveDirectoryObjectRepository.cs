@@ -15,6 +15,11 @@ namespace ActiveDirectoryRepositories
     /// </summary>
     internal class ActiveDirectoryObjectRepository : RepositoryBase, IRepository<ActiveDirectoryObject>
     {
+        public ActiveDirectoryObjectRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 		#region Methods
 		/// <summary>
 		/// Save a ActiveDirectoryObject entity in database.

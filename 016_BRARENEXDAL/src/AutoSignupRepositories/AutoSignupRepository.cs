@@ -15,6 +15,11 @@ namespace AutoSignupRepositories
     /// </summary>
     internal class AutoSignupRepository : RepositoryBase, IRepository<AutoSignup>
     {
+        public AutoSignupRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 		#region Methods
 		/// <summary>
 		/// Save a AutoSignup entity in database.

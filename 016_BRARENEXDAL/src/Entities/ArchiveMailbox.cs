@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Core.PetaPoco;
 
 namespace BRARENEX.DAL.Entities
 {
@@ -62,5 +61,17 @@ namespace BRARENEX.DAL.Entities
         #endregion
 
         #endregion
+
+        public string AccountId { get; set; }
+        public string Address { get; set; }
+        public string Company { get; set; }
+        public string Data { get; set; }
+        public string Domain { get; set; }
+        public bool IsActive { get; set; }
+        public string ItemCount { get; set; }
+        public int MailboxSizeInBytes { get; set; }
+        public string Office { get; set; }
+        public int PhysicalDataVolume { get; set; }
+        public string State { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using Contracts;
 using BRARENEX.DAL.Core.Base;
 using System.Collections.Generic;
@@ -75,6 +76,34 @@ namespace BRARENEX.DAL.Entities
         public string Flag { get; set; }
 
         public bool ExactMatch { get; set; }
+        public bool AllowGuestAccess { get; set; }
+        public IList<KeyValuePair<string, string>> AndFilters { get; set; }
+        public string Code { get; set; }
+        public DateTime CreatedDate { get; set; }
+        public int DefaultOrder { get; set; }
+        public string FilePath { get; set; }
+        public int FileResourceId { get; set; }
+        public bool HideResourceTypeFromConsumerAccess { get; set; }
+        public bool HideResourceTypeFromGuestAccess { get; set; }
+        public int ID { get; set; }
+        public bool IsActive { get; set; }
+        public string Label { get; set; }
+        public IList<KeyValuePair<string, string>> OrFilters { get; set; }
+        public string PathRed { get; set; }
+        public CResourceResource Resource { get; set; }
+        public string ResourceExtension { get; set; }
+        public int SecurityRole { get; set; }
+        public int ThumbResourceId { get; set; }
+        public int ThumbSmallResourceId { get; set; }
+        public int ThumbTinyResourceId { get; set; }
+        public string ThumbnailPath { get; set; }
+        public string ThumbnailRed { get; set; }
+        public string ThumbnailSmallPath { get; set; }
+        public string ThumbnailSmallRed { get; set; }
+        public string ThumbnailTinyPath { get; set; }
+        public string ThumbnailTinyRed { get; set; }
+        public DateTime UpdatedDate { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

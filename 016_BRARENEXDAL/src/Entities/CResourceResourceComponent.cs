@@ -1,7 +1,7 @@
-using BRARENEX.DAL.Core.DBHelper;
+using System.Collections.Generic;
+using System;
 using System.Data;
 using System.Data.SqlClient;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities
@@ -17,6 +17,18 @@ namespace BRARENEX.DAL.Entities
         public string Value {get;set;}
         public int ResourceId {get;set;}
         public int ComponentPropId {get;set;}
+        public IList<KeyValuePair<string, string>> AndFilters { get; set; }
+        public int? CreatedBy { get; set; }
+        public DateTime CreatedDate { get; set; }
+        public bool HidePropertyNameValueFromNativeMobileUI { get; set; }
+        public bool HidePropertyValueFromNativeMobileUI { get; set; }
+        public int ID { get; set; }
+        public IList<KeyValuePair<string, string>> OrFilters { get; set; }
+        public int ParentID { get; set; }
+        public string Property { get; set; }
+        public int? UpdatedBy { get; set; }
+        public DateTime UpdatedDate { get; set; }
+
         public override bool MapData(DataRow row)
         {
             return true;

@@ -55,6 +55,16 @@ namespace BRARENEX.DAL.Entities
 
 
         #endregion
+        public string ArcJobIp { get; set; }
+        public bool Enabled { get; set; }
+        public bool? Filter { get; set; }
+        public int Id { get; set; }
+        public string Ip { get; set; }
+        public int LastUpdatedBy { get; set; }
+        public int PageNumber { get; set; }
+        public Paging Paging { get; set; }
+        public int TotalRows { get; set; }
+
         /// <summary>
         /// Returns true and leaves every property at the value it already held.
         /// </summary>

@@ -228,5 +228,12 @@ namespace BRARENEX.DAL.Entities
         {
             return true;
         }
+
+        public ConfiguredOperation ConfiguredOperation { get; set; }
+        public ControlServers ControlServer { get; set; }
+        public int CreatedBy { get; set; }
+        public int ModifiedBy { get; set; }
+        public int PageIndex { get; set; }
+        public string SortExpression { get; set; }
     }
 }

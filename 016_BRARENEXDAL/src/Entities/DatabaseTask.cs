@@ -1,7 +1,6 @@
 #region Namespace
 
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Core.Extended;
 using System;
 using System.Data;
 
@@ -15,6 +14,29 @@ namespace BRARENEX.DAL.Entities
     /// </summary>
     public class DatabaseTask : BusinessBaseObject
     {
+        public DatabaseTask()
+        {
+        }
+
+        /// <summary>
+        /// From a row of the procedures, which return the user ids as text; empty text is no user (0).
+        /// </summary>
+        public DatabaseTask(int id, int dbId, DateTime createOn, string createdBy, DateTime updatedOn, string updatedBy, int statusId)
+        {
+            DatabaseTaskId = id;
+            DbId = dbId;
+            CreateOn = createOn;
+            AddedBy = ToUserId(createdBy);
+            UpdatedOn = updatedOn;
+            ModifiedBy = ToUserId(updatedBy);
+            StatusId = statusId;
+        }
+
+        private static int ToUserId(string userId)
+        {
+            return string.IsNullOrEmpty(userId) ? 0 : int.Parse(userId);
+        }
+
         public int DatabaseTaskId { get; set; }
         public int DatabaseId { get; set; }
         public string TaskName { get; set; }
@@ -37,6 +59,11 @@ namespace BRARENEX.DAL.Entities
         public string Flag { get; set; }
         public int RetryCount { get; set; }
         public string ErrorReason { get; set; }
+        public DateTime CreateOn { get; set; }
+        public int DbId { get; set; }
+        public int StatusId { get; set; }
+        public DateTime UpdatedOn { get; set; }
+
         public override bool MapData(DataRow row)
         {
 

@@ -1,5 +1,5 @@
+using System;
 using System.Data;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities
@@ -11,6 +11,29 @@ namespace BRARENEX.DAL.Entities
     /// </summary>
     public class DatabaseUser : BusinessBaseObject
     {
+        public DatabaseUser()
+        {
+        }
+
+        /// <summary>
+        /// From a row of the procedures, which return the user ids as text; empty text is no user (0).
+        /// </summary>
+        public DatabaseUser(int id, int dbId, int userAccountId, DateTime createOn, string createdBy, DateTime updatedOn, string updatedBy)
+        {
+            DatabaseUserId = id;
+            DbId = dbId;
+            UserAccountId = userAccountId;
+            CreateOn = createOn;
+            AddedBy = ToUserId(createdBy);
+            UpdatedOn = updatedOn;
+            ModifiedBy = ToUserId(updatedBy);
+        }
+
+        private static int ToUserId(string userId)
+        {
+            return string.IsNullOrEmpty(userId) ? 0 : int.Parse(userId);
+        }
+
         #region fields
         private int _databaseUserId;
         private int _databaseId;
@@ -177,6 +200,11 @@ namespace BRARENEX.DAL.Entities
             set { _onlyDirectUsers = value; }
         }
         #endregion
+        public DateTime CreateOn { get; set; }
+        public int DbId { get; set; }
+        public DateTime UpdatedOn { get; set; }
+        public int UserAccountId { get; set; }
+
 
 
         /// <summary>

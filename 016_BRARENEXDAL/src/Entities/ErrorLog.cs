@@ -9,6 +9,18 @@ namespace BRARENEX.DAL.Entities
     /// </summary>
     public class ErrorLog : BusinessBaseObject
     {
+        public ErrorLog()
+        {
+        }
+
+        /// <summary>
+        /// Filled from a row a procedure returned, column by column.
+        /// </summary>
+        public ErrorLog(IDataRecord record)
+        {
+            MapRecord(record);
+        }
+
         private int _ErrorLogId;
 
         public int ErrorLogId {
@@ -93,6 +105,10 @@ namespace BRARENEX.DAL.Entities
         public String SortOrder { get; set; }
         public int CurrentPage { get; set; }
         public int PageSize { get; set; }
+        public int CrBy { get; set; }
+        public string Description { get; set; }
+        public string PageName { get; set; }
+
         /// <summary>
         /// Always returns true and reads no column from the row, so the fields keep their prior
         /// values.

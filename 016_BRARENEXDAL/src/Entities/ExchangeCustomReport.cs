@@ -1,3 +1,4 @@
+using System;
 #region
 
 using System.Data;
@@ -38,6 +39,17 @@ namespace BRARENEX.DAL.Entities
         public  string ServerName { get; set; }
 
         #endregion
+        public int CreatedBy { get; set; }
+        public DateTime EndTime { get; set; }
+        public bool IsActive { get; set; }
+        public DateTime ReportDate { get; set; }
+        public string ReportValue { get; set; }
+        public string ReportX { get; set; }
+        public string ReportY { get; set; }
+        public string ReportZ { get; set; }
+        public DateTime StartTime { get; set; }
+        public int TotalRecords { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using BRARENEX.DAL.Core.Base;
 
@@ -54,6 +55,12 @@ namespace BRARENEX.DAL.Entities
             get{ return _deletedBy; }
             set{ _deletedBy = value; }
         }
+        public string LockedToPlanName { get; set; }
+        public string LockedToPlanUpgradedFrom { get; set; }
+        public string LockedToPlanVersion { get; set; }
+        public int SubscriptionId { get; set; }
+        public DateTime UpgradeLockAppliedDateTime { get; set; }
+
 
 
         public override bool MapData(DataRow row)

@@ -72,11 +72,19 @@ namespace BRARENEX.DAL.Entities
         public int VmUsageId { get; set; }
         public int SoldItemId { get; set; }
         public string InvoiceItemIds { get; set; }
-
         
     #endregion
 
+        public int CreatedBy { get; set; }
+        public int LastModifiedBy { get; set; }
+        public decimal NetAmount { get; set; }
+        public decimal NetAmountBC { get; set; }
+        public decimal TotalAmount { get; set; }
+        public decimal VatAmount { get; set; }
+        public decimal VatAmountBC { get; set; }
+
         #region Methods
+
         public override bool MapData(DataRow row)
         {
             return true;

@@ -7,6 +7,18 @@ namespace BRARENEX.DAL.Entities
 {
     public class IpAddress : BusinessBaseObject
     {
+        public IpAddress()
+        {
+        }
+
+        /// <summary>
+        /// Filled from a row a procedure returned, column by column.
+        /// </summary>
+        public IpAddress(IDataRecord record)
+        {
+            MapRecord(record);
+        }
+
         /// <summary>
         /// IpAddressId is the numeric key. IPAddress, which differs only in case, holds the address
         /// text.
@@ -46,6 +58,8 @@ namespace BRARENEX.DAL.Entities
         public string SortBy { get; set; }
         public int CurrentPage { get; set; }
         public int PageSize { get; set; }
+        public bool IsBlocked { get; set; }
+
 
         public override bool MapData(DataRow row)
         {

@@ -9,6 +9,18 @@ namespace BRARENEX.DAL.Entities
     /// </summary>
     public class MailSettings : BusinessBaseObject
     {
+        public MailSettings()
+        {
+        }
+
+        /// <summary>
+        /// Filled from a row a procedure returned, column by column.
+        /// </summary>
+        public MailSettings(IDataRecord record)
+        {
+            MapRecord(record);
+        }
+
         private String _flag;
 
         #region " Public Members "
@@ -105,6 +117,14 @@ namespace BRARENEX.DAL.Entities
         }
 
         #endregion
+
+        public int CrBy { get; set; }
+        public string DisplayName { get; set; }
+        public int Id { get; set; }
+        public string SMTPPassword { get; set; }
+        public string SMTPPort { get; set; }
+        public string SMTPServer { get; set; }
+        public string SMTPUsername { get; set; }
 
         #region " Base Method Implementations "
 

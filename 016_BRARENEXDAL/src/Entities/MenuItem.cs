@@ -1,10 +1,7 @@
 using System.Data;
 using System.Data.SqlClient;
-using BRARENEX.DAL.Core.Enums;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.DbAccess;
-using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.DAL.Entities
 {
@@ -14,6 +11,18 @@ namespace BRARENEX.DAL.Entities
     /// </summary>
     public class MenuItem : BusinessBaseObject
     {
+        public MenuItem()
+        {
+        }
+
+        /// <summary>
+        /// Filled from a row a procedure returned, column by column.
+        /// </summary>
+        public MenuItem(IDataRecord record)
+        {
+            MapRecord(record);
+        }
+
         #region Properties
 
         public int MenuItemId { get; set; }
@@ -53,7 +62,10 @@ namespace BRARENEX.DAL.Entities
 
         #endregion Properties
 
+        public string Title { get; set; }
+
         #region Map Data Method
+
         /// <summary>
         /// Map data to object.
         /// </summary>

@@ -101,6 +101,21 @@ namespace BRARENEX.DAL.Entities
 
         #endregion
 
+        public string DataSourceCode { get; set; }
+        public int EasyODMSubscriptionId { get; set; }
+        public string Email { get; set; }
+        public DateTime EndDate { get; set; }
+        public bool IsAdmin { get; set; }
+        public string LicensesAssignment { get; set; }
+        public string MailAdminDatabaseName { get; set; }
+        public string MailAdminServer { get; set; }
+        public int MicrosoftOnlineServicesId { get; set; }
+        public int O365ObjectId { get; set; }
+        public string Office365Identifier { get; set; }
+        public DateTime StartDate { get; set; }
+        public string UsageLocation { get; set; }
+        public string UserPrincipalName { get; set; }
+
         #region Public Methods
 
         /// <summary>

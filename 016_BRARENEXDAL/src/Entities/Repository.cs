@@ -189,5 +189,11 @@ namespace BRARENEX.DAL.Entities
         public Repository()
         {
         }
+
+        public bool? Filter { get; set; }
+        public int LastUpdatedBy { get; set; }
+        public int PageNumber { get; set; }
+        public Paging Paging { get; set; }
+        public int TotalRows { get; set; }
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using BRARENEX.DAL.Core.DataAccess;
-using BRARENEX.DAL.Core.DataAccess.DAO;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities
@@ -77,6 +75,11 @@ namespace BRARENEX.DAL.Entities
 			get;
 			set;
 		}
+        public int CreatedBy { get; set; }
+        public DateTime ExpiryTime { get; set; }
+        public int ModifiedBy { get; set; }
+        public DateTime ModifiedOn { get; set; }
+
 
         public override bool MapData(DataRow row)
             {

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.ComponentModel;
-using BRARENEX.DAL.Core.DataAccess;
-using BRARENEX.DAL.Core.DataAccess.DAO;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities
@@ -150,6 +148,17 @@ namespace BRARENEX.DAL.Entities
 			get;
 			set;
 		}
+        public int AssignedTo { get; set; }
+        public string AttachmentFileName { get; set; }
+        public int CategoryId { get; set; }
+        public string CreatedByName { get; set; }
+        public string NotificationDesc { get; set; }
+        public int NotificationType { get; set; }
+        public string Remarks { get; set; }
+        public int SourceId { get; set; }
+        public int SubCategoryId { get; set; }
+        public int TicketStatusId { get; set; }
+
 
         public override bool MapData(DataRow row)
             {

@@ -2,14 +2,9 @@ using System;
 using System.Data;
 using BRARENEX.DAL.Core.CoreObjects;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.Common.Validations;
-using BRARENEX.Common.Extensions;
-using BRARENEX.Common.Helpers;
 using HCConstant = BRARENEX.Common.Constants;
 using BRARENEX.Common;
 using BRARENEX.DAL;
-using BRARENEX.DAL.Core.Converters;
-using BRARENEX.DAL.Core.Filters;
 
 namespace BRARENEX.DAL.Entities
 {
@@ -25,6 +20,16 @@ namespace BRARENEX.DAL.Entities
         public int ActionId { get; set; }
         public string Reason { get; set; }
         public bool IsRevoke { get; set; }
+        public int? AccountId { get; set; }
+        public int CreatedBy { get; set; }
+        public string ServerSelected { get; set; }
+        public int TotalRecords { get; set; }
+        public string ViolatedResourcesContainer { get; set; }
+        public string ViolatedResourcesName { get; set; }
+        public string ViolatedResourcesServer { get; set; }
+        public long ViolatedResourcesValue1 { get; set; }
+        public long ViolatedResourcesValue2 { get; set; }
+
 
         /// <summary>
         /// Returns true without reading the row, so ResourceId, Reason and IsRevoke stay at their

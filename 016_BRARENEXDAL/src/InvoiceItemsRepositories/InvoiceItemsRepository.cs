@@ -1,16 +1,16 @@
 namespace InvoiceItemsRepositories
 {
     using BRARENEX.Common.Helpers.Extensions;
+    using BRARENEX.DAL.Mapper;
     using BRARENEX.DAL.Core.Base;
     using BRARENEX.DAL.Core.Interfaces;
     using BRARENEX.DAL.Entities;
-    using BRARENEX.DAL.Mapper;
     using BRARENEX.DAL.Repositories;
 
     using System;
     using System.Collections.Generic;
     using System.Data;
-    using System.Data.SqlClient;
+    using System.Data.Common;
 
     /// <summary>
     /// Internal repository for invoice line items, using ServiceConfigurationRoutines rather than
@@ -18,6 +18,11 @@ namespace InvoiceItemsRepositories
     /// </summary>
     internal class InvoiceItemsRepository : RepositoryBase, IRepository<InvoiceItems>
     {
+        public InvoiceItemsRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         #region Public Methods
 
         /// <summary>
@@ -32,7 +37,7 @@ namespace InvoiceItemsRepositories
             {
                 DbRoutine dbCommand = dbOperation.CreateRoutine(ServiceConfigurationRoutines.InsertUpdateInvoiceItems);
 
-                dbCommand.AddInParameter("@InvoiceItemsId", DbType.Int32, obj.InvoiceItemsId);
+                dbCommand.AddInParameter("@InvoiceItemsId", DbType.Int32, obj.InvoiceItemId);
                 // AnsiString sends Description as non-Unicode text, unlike the String parameters
                 // used elsewhere.
                 dbCommand.AddInParameter("@Description", DbType.AnsiString, obj.Description);
@@ -94,7 +99,7 @@ namespace InvoiceItemsRepositories
             {
                 DbRoutine dbCommand = dbOperation.CreateRoutine(ServiceConfigurationRoutines.ListInvoiceItems);
 
-                dbCommand.AddInParameter("@InvoiceItemsId", DbType.Int32, creteria.InvoiceItemsId);
+                dbCommand.AddInParameter("@InvoiceItemsId", DbType.Int32, creteria.InvoiceItemId);
                 dbCommand.AddInParameter("@Description", DbType.AnsiString, creteria.Description);
                 dbCommand.AddInParameter("@Quantity", DbType.Int32, creteria.Quantity);
                 dbCommand.AddInParameter("@UnitPrice", DbType.Decimal, creteria.UnitPrice);

@@ -1,6 +1,5 @@
 using System.Data;
 using System;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Entities;
 using BRARENEX.DAL.Core.Interfaces;
@@ -13,6 +12,11 @@ namespace O365SubscriptionRepositories
     /// </summary>
     internal class O365SubscriptionRepository : RepositoryBase, IRepository<O365Subscription>
     {
+        public O365SubscriptionRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(O365Subscription e)
         {
             // Cleared first so no parameters from an earlier call on the shared command leak into
@@ -20,7 +24,7 @@ namespace O365SubscriptionRepositories
             DbCommand.Parameters.Clear();
             // SubscriptionId is both the key for updates and the value the procedure matches on,
             // so it identifies which row is added or changed.
-            DbCommand.CreateParameter("@SubscriptionId", e.SubscriptionId, DbType.Int32, null);
+            DbCommand.CreateParameter("@SubscriptionId", e.O365SubscriptionId, DbType.Int32, null);
             DbCommand.CreateParameter("@VerPerm", e.VerPerm, DbType.Int32, null);
             // The state flags are sent independently; nothing here stops a combination such as
             // pending add and pending remove both being true.

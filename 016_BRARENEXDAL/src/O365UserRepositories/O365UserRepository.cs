@@ -1,7 +1,6 @@
 using System.Data;
 using System;
 using System.Collections.Generic;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Entities;
 using BRARENEX.DAL.Core.Interfaces;
@@ -14,11 +13,16 @@ namespace O365UserRepositories
     /// </summary>
     internal class O365UserRepository : RepositoryBase, IRepository<O365User>
     {
+        public O365UserRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(O365User e)
         {
             // Cleared so the shared command starts with only this call's parameters.
             DbCommand.Parameters.Clear();
-            DbCommand.CreateParameter("@Id", e.Id, DbType.Int32, null);
+            DbCommand.CreateParameter("@Id", e.O365UserId, DbType.Int32, null);
             // Links the user to its subscription by an integer id.
             DbCommand.CreateParameter("@EasyODMSubscriptionId", e.EasyODMSubscriptionId, DbType.Int32, null);
             DbCommand.CreateParameter("@IsAdmin", e.IsAdmin, DbType.Boolean, ParameterDirection.Input);

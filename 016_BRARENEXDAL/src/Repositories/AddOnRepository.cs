@@ -4,7 +4,7 @@ using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using Npgsql;
 using System.Linq;
 
 namespace BRARENEX.DAL.Repositories
@@ -15,13 +15,18 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class AddOnRepository : RepositoryBase, IRepositoryNew<Addon>, IRepository<Addon>
     {
+        public AddOnRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Saves an add-on through a procedure that also works out cost, so saving can change more
         /// than the add-on row.
         /// </summary>
         public int AddOrUpdate(Addon obj)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 // The id key is sent as @SubscriptionAddonsId here, while Delete and Get use
@@ -33,7 +38,7 @@ namespace BRARENEX.DAL.Repositories
                 spHelper.Add("@PlanExpiryDate", obj.PlanExpiryDate);
                 spHelper.Add("@NewSubscriptionAddOnId", dbType: DbType.Int32, direction: ParameterDirection.Output);
 
-                spHelper.Add("@CreatedBy", obj.CreatedBy);
+                spHelper.Add("@CreatedBy", obj.AddedBy);
 
                 SQLHelper sqlHelper = new SQLHelper();
                 sqlHelper.RunSPwithTransaction(conn, "spAddOrUpdateSubscriptionAddOnsAndCalculateCost", spHelper);
@@ -43,7 +48,7 @@ namespace BRARENEX.DAL.Repositories
         }
         public void Delete(int id, int deletedBy)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@SubscriptionAddOnId", id);
@@ -56,7 +61,7 @@ namespace BRARENEX.DAL.Repositories
 
         public Addon Get(int id)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@SubscriptionAddOnId", id);
@@ -84,7 +89,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public EntityCollection<Addon> List(Addon creteria)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@SubscriptionId", creteria.SubscriptionId);
@@ -119,7 +124,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public void Delete(Addon input)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@SubscriptionId", input.SubscriptionId);

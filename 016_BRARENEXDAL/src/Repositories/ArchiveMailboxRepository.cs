@@ -1,11 +1,12 @@
-using BRARENEX.Common.Arguments;
-using BRARENEX.Common.Enums;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Helpers;
 using System.Collections.Generic;
 using System.Data;
+using BRARENEX.Common.Arguments;
+using BRARENEX.Common.Enums;
+using BRARENEX.DAL.Helpers;
+using EntityBase = BRARENEX.DAL.Core.Base.BusinessBaseObject;
 
 namespace BRARENEX.DAL.Repositories
 {
@@ -14,6 +15,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ArchiveMailboxRepository : RepositoryBase, IRepository<ArchiveMailbox>
     {
+        public ArchiveMailboxRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Returns the stored procedure's return value as an int; Id is InputOutput.
         /// </summary>
@@ -26,7 +32,7 @@ namespace BRARENEX.DAL.Repositories
                 // characters.
                 result = (int)dalAgent.ExecuteSPReturnValue(DBKeysEnum.HCDALSpMSSQLArchiveMailboxAddOrUpdate.ToDescriptionString(), new IDalParameter[]
                 {
-                        dalAgent.CreateParameter("Id", obj.Id, DbType.Int32, 4, ParameterDirection.InputOutput),
+                        dalAgent.CreateParameter("Id", obj.ArchiveMailboxId, DbType.Int32, 4, ParameterDirection.InputOutput),
                         dalAgent.CreateParameter("AccountId", obj.AccountId, DbType.String, 128, ParameterDirection.Input),
                         dalAgent.CreateParameter("Address", obj.Address, DbType.String, 128, ParameterDirection.Input),
                         dalAgent.CreateParameter("MailboxSizeInBytes", obj.MailboxSizeInBytes, DbType.Int64, 4, ParameterDirection.Input),
@@ -38,8 +44,8 @@ namespace BRARENEX.DAL.Repositories
                         dalAgent.CreateParameter("State", obj.State, DbType.String, 128, ParameterDirection.Input),
                         dalAgent.CreateParameter("Office", obj.Office, DbType.String, 128, ParameterDirection.Input),
                         dalAgent.CreateParameter("Data", obj.Data, DbType.String, 128, ParameterDirection.Input),
-                        dalAgent.CreateParameter("CreatedBy", obj.CreatedBy, DbType.Int32, 4, ParameterDirection.Input),
-                        dalAgent.CreateParameter("LastUpdatedBy", obj.LastUpdatedBy, DbType.Int32, 4, ParameterDirection.Input)
+                        dalAgent.CreateParameter("CreatedBy", obj.AddedBy, DbType.Int32, 4, ParameterDirection.Input),
+                        dalAgent.CreateParameter("LastUpdatedBy", obj.ModifiedBy, DbType.Int32, 4, ParameterDirection.Input)
                 });
             }
             return result;

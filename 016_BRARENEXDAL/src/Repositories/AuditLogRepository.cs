@@ -3,7 +3,7 @@ using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System.Data;
-using System.Data.SqlClient;
+using Npgsql;
 using System.Linq;
 
 namespace BRARENEX.DAL.Repositories
@@ -13,15 +13,20 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class AuditLogRepository : RepositoryBase, IRepository<AuditLog>
     {
+        public AuditLogRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(AuditLog audit)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 
                 spHelper.Add("@AccountId", audit.AccountId);
                 spHelper.Add("@AccountProfileId", audit.AccountProfileId);
-                spHelper.Add("@IpAddress", audit.IpAddress);
+                spHelper.Add("@IpAddress", audit.IPAddress);
                 spHelper.Add("@UserAgent", audit.UserAgent);
                 spHelper.Add("@UserLogin", audit.UserLogin);
                 spHelper.Add("@AuthenticationStatus", audit.AuthenticationStatus);
@@ -42,7 +47,7 @@ namespace BRARENEX.DAL.Repositories
 
         public void Delete(int id,int deletedBy)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@AuditLogId", id);
@@ -60,7 +65,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public AuditLog Get(int id)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@AuditLogId", id);
@@ -73,7 +78,7 @@ namespace BRARENEX.DAL.Repositories
                         {
                             AuditLogId = GetInt(dr, "AuditLogId"),
                             AccountId = GetInt(dr, "AccountId"),
-                            IpAddress = GetString(dr, "IPAddress"),
+                            IPAddress = GetString(dr, "IPAddress"),
                             UserAgent = GetString(dr, "UserAgent"),
                             UserLogin = GetString(dr, "UserLogin"),
                             AuthenticationStatus = GetBoolean(dr, "AuthenticationStatus"),
@@ -89,12 +94,12 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public EntityCollection<AuditLog> List(AuditLog creteria)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@AccountId", creteria.AccountId);
                 spHelper.Add("@AccountProfileId", creteria.AccountProfileId);
-                spHelper.Add("@IpAddress", creteria.IpAddress);
+                spHelper.Add("@IpAddress", creteria.IPAddress);
                 spHelper.Add("@UserAgent", creteria.UserAgent);
                 spHelper.Add("@UserLogin", creteria.UserLogin);
                 spHelper.Add("@AuditLogId", creteria.AuditLogId);
@@ -114,7 +119,7 @@ namespace BRARENEX.DAL.Repositories
                                                       {
                                                           AuditLogId = GetInt(dr, "AuditLogId"),
                                                           AccountId = GetInt(dr, "AccountId"),
-                                                          IpAddress = GetString(dr, "IPAddress"),
+                                                          IPAddress = GetString(dr, "IPAddress"),
                                                           UserAgent = GetString(dr, "UserAgent"),
                                                           UserLogin = GetString(dr, "UserLogin"),
                                                           AuthenticationStatus = GetBoolean(dr, "AuthenticationStatus"),

@@ -15,6 +15,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class AuthSettingRepository : RepositoryBase, IRepository<AuthSetting>
     {
+        public AuthSettingRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 		#region Methods
 		/// <summary>
 		/// Save a AuthSetting entity in database.

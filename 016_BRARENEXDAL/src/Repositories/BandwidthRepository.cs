@@ -3,7 +3,7 @@ using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System.Data;
-using System.Data.SqlClient;
+using Npgsql;
 using System.Linq;
 
 namespace BRARENEX.DAL.Repositories
@@ -15,10 +15,15 @@ namespace BRARENEX.DAL.Repositories
     public class BandwidthRepository<T> : RepositoryBase, IRepository<T>
         where T : BusinessBaseObject, new()
     {
+        public BandwidthRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(T obj)
         {
             var input = (Bandwidth)(object)obj;
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@BandwidthId", input.Id);
@@ -58,7 +63,7 @@ namespace BRARENEX.DAL.Repositories
         public EntityCollection<T> List(T obj)
         {
             var bandwidth = (Bandwidth)(object)obj;
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection sqlParams = new SqlHelperParameterCollection();
                 sqlParams.Add("@AccountId", bandwidth.AccountId);

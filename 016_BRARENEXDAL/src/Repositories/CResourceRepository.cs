@@ -15,6 +15,11 @@ namespace BRARENEX.DAL.Repositories
 	/// </summary>
 	public class CResourceRepository:RepositoryBase,IRepository<CResource>
 	{
+	    public CResourceRepository(IDatabaseContext dbContext)
+	        : base(dbContext)
+	    {
+	    }
+
         /// <summary>
         /// Saves a resource with its code, label, linked file and thumbnail IDs and access flags,
         /// then reconciles its components the same way as the file repository.
@@ -28,12 +33,12 @@ namespace BRARENEX.DAL.Repositories
                 cmd = dbManager.GetStoredProcCommand("hcp_updateCResource");
                 // UpdatedBy is required on update and CreatedBy on insert; an empty nullable
                 // throws at .Value.
-                dbManager.AddInParameter(cmd, "@updatedBy", DbType.Int32, obj.UpdatedBy.Value);
+                dbManager.AddInParameter(cmd, "@updatedBy", DbType.Int32, obj.ModifiedBy.Value);
             }
             else
             {
                 cmd = dbManager.GetStoredProcCommand("hcp_insertCResource");
-                dbManager.AddInParameter(cmd, "@insertedBy", DbType.Int32, obj.CreatedBy.Value);
+                dbManager.AddInParameter(cmd, "@insertedBy", DbType.Int32, obj.AddedBy.Value);
             }
             dbManager.AddInParameter(cmd, "@id", DbType.Int32, obj.ID);
             dbManager.AddInParameter(cmd, "@code", DbType.String, obj.Code);
@@ -57,7 +62,7 @@ namespace BRARENEX.DAL.Repositories
             // saved under this resource's ID.
             if (obj.ResourceComponents != null)
             {
-                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository();
+                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository(DbContext);
 
                 //Delete old RecordComponent
                 if (obj.ID > 0)
@@ -101,7 +106,7 @@ namespace BRARENEX.DAL.Repositories
             } 
             else if( obj.ID > 0 && obj.ResourceComponents==null)
             {
-                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository();
+                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository(DbContext);
             
                 var oldResourceComponent = cResourceResourceComponentRepository.List(new CResourceResourceComponent() {ResourceId = obj.ID});
                 if (oldResourceComponent != null && oldResourceComponent.Any())
@@ -113,7 +118,7 @@ namespace BRARENEX.DAL.Repositories
                         {
                             if (item.ResourceId == obj.ID)
                             {
-                                cResourceResourceComponentRepository.Delete(item.ID,obj.UpdatedBy.Value);
+                                cResourceResourceComponentRepository.Delete(item.ID,obj.ModifiedBy.Value);
                             }
                             
                         }
@@ -166,7 +171,7 @@ namespace BRARENEX.DAL.Repositories
 
 		    if (result != null )
 		    {
-		        var repo = new CResourceResourceRepository();
+		        var repo = new CResourceResourceRepository(DbContext);
 		        // A zero or unknown FileResourceId leaves Resource null, since the file
 		        // repository's Get returns null when no row matches.
 		        result.Resource = repo.Get(result.FileResourceId);
@@ -289,7 +294,7 @@ namespace BRARENEX.DAL.Repositories
             }
             if (!Convert.IsDBNull(dr["createdBy"]))
             {
-                cResource.CreatedBy = (int)dr["createdBy"];
+                cResource.AddedBy = (int)dr["createdBy"];
             }
             if (!Convert.IsDBNull(dr["updatedDate"]))
             {
@@ -297,7 +302,7 @@ namespace BRARENEX.DAL.Repositories
             }
             if (!Convert.IsDBNull(dr["updatedBy"]))
             {
-                cResource.UpdatedBy = (int)dr["updatedBy"];
+                cResource.ModifiedBy = (int)dr["updatedBy"];
             }
             if (!Convert.IsDBNull(dr["securityRole"]))
             {

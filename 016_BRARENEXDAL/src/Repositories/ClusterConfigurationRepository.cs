@@ -1,11 +1,12 @@
 using System.Collections.Generic;
 using System.Data;
-using BRARENEX.Common.Arguments;
-using BRARENEX.Common.Enums;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Common.Arguments;
+using BRARENEX.Common.Enums;
 using BRARENEX.DAL.Helpers;
+using EntityBase = BRARENEX.DAL.Core.Base.BusinessBaseObject;
 
 namespace BRARENEX.DAL.Repositories
 {
@@ -14,6 +15,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ClusterConfigurationRepository : RepositoryBase, IRepositoryNew<ClusterConfiguration>, IRepository<ClusterConfiguration>
     {
+        public ClusterConfigurationRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Only LastUpdatedBy is sent, with no CreatedBy, so the procedure has to handle the
         /// creator itself on insert.

@@ -15,6 +15,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class CreditCardTypeRepository : RepositoryBase, IRepository<CreditCardTypes>
     {
+        public CreditCardTypeRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 		#region Methods
 		/// <summary>
 		/// Save a CreditCardTypes entity in database.

@@ -1,7 +1,6 @@
 namespace BRARENEX.DAL.Repositories
 {
     using System;
-    using Common.Extensions;
     using Core.Base;
     using Core.Interfaces;
     using Entities;
@@ -13,6 +12,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class DatabaseTaskRepository : RepositoryBase, IRepository<DatabaseTask>
     {
+        public DatabaseTaskRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 
         /// <summary>
         /// Add or Update DatabaseTask table.
@@ -25,15 +29,15 @@ namespace BRARENEX.DAL.Repositories
 
             DbParameter[] dbParams = this.InitAddOrUpdateDbParams(SP_NAME, obj);
 
-            dbParams[0] = this.GetDbParam("@id", DbType.Int32, obj.Id);
+            dbParams[0] = this.GetDbParam("@id", DbType.Int32, obj.DatabaseTaskId);
             // The parameter name is spelled as the procedure declares it and must stay in step
             // with it.
             dbParams[1] = this.GetDbParam("@datatbaseId", DbType.Int32, obj.DbId);
             dbParams[2] = this.GetDbParam("@createdOn", DbType.DateTime, obj.CreateOn != DateTime.MinValue ? obj.CreateOn : (DateTime?)null);
             dbParams[3] = this.GetDbParam("@updatedOn", DbType.DateTime, obj.UpdatedOn != DateTime.MinValue ? obj.UpdatedOn : (DateTime?)null);
             // A user id of zero or less is sent as null, meaning no user was recorded.
-            dbParams[4] = this.GetDbParam("@createdBy", DbType.Int32, obj.CreatedBy > 0 ? obj.CreatedBy : (int?)null);
-            dbParams[5] = this.GetDbParam("@updatedBy", DbType.Int32, obj.UpdatedBy > 0 ? obj.UpdatedBy : (int?)null);
+            dbParams[4] = this.GetDbParam("@createdBy", DbType.Int32, obj.AddedBy > 0 ? obj.AddedBy : (int?)null);
+            dbParams[5] = this.GetDbParam("@updatedBy", DbType.Int32, obj.ModifiedBy > 0 ? obj.ModifiedBy : (int?)null);
             dbParams[6] = this.GetDbParam("@statusId", DbType.Int32, obj.StatusId);
 
             int taskid = this.ExecuteNonQuery(dbParams);

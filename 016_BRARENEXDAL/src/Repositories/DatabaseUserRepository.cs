@@ -1,7 +1,6 @@
 namespace BRARENEX.DAL.Repositories
 {
     using System;
-    using Common.Extensions;
     using Core.Base;
     using Core.Interfaces;
     using Entities;
@@ -13,6 +12,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class DatabaseUserRepository : RepositoryBase, IRepository<DatabaseUser>
     {
+        public DatabaseUserRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 
         /// <summary>
         /// Add or Update DatabaseUser table.
@@ -25,7 +29,7 @@ namespace BRARENEX.DAL.Repositories
 
             DbParameter[] dbParams = this.InitAddOrUpdateDbParams(SP_NAME, obj);
 
-            dbParams[0] = this.GetDbParam("@id", DbType.Int32, obj.Id);
+            dbParams[0] = this.GetDbParam("@id", DbType.Int32, obj.DatabaseUserId);
             // The parameter name is spelled as the procedure declares it and must stay in step
             // with it.
             dbParams[1] = this.GetDbParam("@datatbaseId", DbType.Int32, obj.DbId);
@@ -33,8 +37,8 @@ namespace BRARENEX.DAL.Repositories
             dbParams[3] = this.GetDbParam("@createdOn", DbType.DateTime, obj.CreateOn != DateTime.MinValue ? obj.CreateOn : (DateTime?)null);
             dbParams[4] = this.GetDbParam("@updatedOn", DbType.DateTime, obj.UpdatedOn != DateTime.MinValue ? obj.UpdatedOn : (DateTime?)null);
             // User ids of zero or less go as null, meaning no user recorded.
-            dbParams[5] = this.GetDbParam("@createdBy", DbType.Int32, obj.CreatedBy > 0 ? obj.CreatedBy : (int?)null);
-            dbParams[6] = this.GetDbParam("@updatedBy", DbType.Int32, obj.UpdatedBy > 0 ? obj.UpdatedBy : (int?)null);
+            dbParams[5] = this.GetDbParam("@createdBy", DbType.Int32, obj.AddedBy > 0 ? obj.AddedBy : (int?)null);
+            dbParams[6] = this.GetDbParam("@updatedBy", DbType.Int32, obj.ModifiedBy > 0 ? obj.ModifiedBy : (int?)null);
 
             int taskid = this.ExecuteNonQuery(dbParams);
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Ennumerators;
-using BRARENEX.DAL.Core.Enums;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
 
@@ -15,6 +14,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ErrorLogRepository : RepositoryBase, IRepository<ErrorLog>
     {
+        public ErrorLogRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(ErrorLog input)
         {
             // The result of ExecuteNonQuery is cast straight to Int32, so any other return type
@@ -23,7 +27,7 @@ namespace BRARENEX.DAL.Repositories
                             WrapSpName(RepositorySPNames.ErrorLog.AddOrUpdate),
                             CreateParameter<ErrorLog>("@ErrorLogId", input.ErrorLogId, DbType.Int32, ParameterDirection.InputOutput),
                             CreateParameter("@Description", input.Description, DbType.String),
-                            CreateParameter("@Exception", input.Exception, DbType.String),
+                            CreateParameter("@Exception", input.ExceptionMsg, DbType.String),
                             CreateParameter("@PageName", input.PageName, DbType.String),
                             CreateParameter("@UserId", input.UserId, DbType.Int64),
                             CreateParameter("@CrBy", input.CrBy, DbType.Int32),

@@ -1,15 +1,15 @@
 namespace BRARENEX.DAL.Repositories
 {
     using BRARENEX.Common.Helpers.Extensions;
+    using BRARENEX.DAL.Mapper;
     using BRARENEX.DAL.Core.Base;
     using BRARENEX.DAL.Core.Interfaces;
     using BRARENEX.DAL.Entities;
-    using BRARENEX.DAL.Mapper;
 
     using System;
     using System.Collections.Generic;
     using System.Data;
-    using System.Data.SqlClient;
+    using System.Data.Common;
 
     /// <summary>
     /// Repository for mail domain records; the integer DomainId is the key that every operation
@@ -17,6 +17,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ExchangeMailDomainRepository : RepositoryBase, IRepository<ExchangeMailDomain>
     {
+        public ExchangeMailDomainRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         #region Public Methods
 
         public int AddOrUpdate(ExchangeMailDomain obj)
@@ -26,17 +31,17 @@ namespace BRARENEX.DAL.Repositories
             using (var dbOperation = new DbOperation())
             {
                 DbRoutine dbCommand = dbOperation.CreateRoutine(ExchangeMailDomainRoutines.InsertUpdateExchangeMailboxDomain);
-                dbCommand.AddInParameter("@DomainId", DbType.Int32, obj.DomainId);
-                dbCommand.AddInParameter("@DomainName", DbType.String, obj.DomainName);
-                dbCommand.AddInParameter("@DomainIsPrimary", DbType.Boolean, obj.DomainIsPrimary);
+                dbCommand.AddInParameter("@DomainId", DbType.Int32, obj.MailDomainId);
+                dbCommand.AddInParameter("@DomainName", DbType.String, obj.MailDomain);
+                dbCommand.AddInParameter("@DomainIsPrimary", DbType.Boolean, obj.IsPrimary);
                 dbCommand.AddInParameter("@DomainPrimaryName", DbType.String, obj.DomainPrimaryName);
                 dbCommand.AddInParameter("@DomainEnabledBy", DbType.String, obj.DomainEnabledBy);
                 dbCommand.AddInParameter("@LoginUserName", DbType.String, obj.LoginUserName);
                 dbCommand.AddInParameter("@LoginUserPassword", DbType.String, obj.LoginUserPassword);
                 dbCommand.AddInParameter("@DomainMxRecord", DbType.String, obj.DomainMxRecord);
 
-                dbCommand.AddInParameter("@CreatedBy", DbType.Int32, obj.CreatedBy);
-                dbCommand.AddInParameter("@LastModifiedBy", DbType.Int32, obj.LastModifiedBy);
+                dbCommand.AddInParameter("@CreatedBy", DbType.Int32, obj.AddedBy);
+                dbCommand.AddInParameter("@LastModifiedBy", DbType.Int32, obj.ModifiedBy);
                 // Size 4 is the byte width of the Int32 output id.
                 dbCommand.AddOutParameter("@OutputId", DbType.Int32, 4);
 
@@ -92,9 +97,9 @@ namespace BRARENEX.DAL.Repositories
             using (var dbOperation = new DbOperation())
             {
                 DbRoutine dbCommand = dbOperation.CreateRoutine(ExchangeMailDomainRoutines.ListExchangeMailboxDomain);
-                dbCommand.AddInParameter("@DomainId", DbType.Int32, creteria.DomainId);
-                dbCommand.AddInParameter("@DomainName", DbType.String, creteria.DomainName);
-                dbCommand.AddInParameter("@DomainIsPrimary", DbType.Boolean, creteria.DomainIsPrimary);
+                dbCommand.AddInParameter("@DomainId", DbType.Int32, creteria.MailDomainId);
+                dbCommand.AddInParameter("@DomainName", DbType.String, creteria.MailDomain);
+                dbCommand.AddInParameter("@DomainIsPrimary", DbType.Boolean, creteria.IsPrimary);
                 dbCommand.AddInParameter("@DomainPrimaryName", DbType.String, creteria.DomainPrimaryName);
                 dbCommand.AddInParameter("@DomainEnabledBy", DbType.String, creteria.DomainEnabledBy);
                 dbCommand.AddInParameter("@LoginUserName", DbType.String, creteria.LoginUserName);

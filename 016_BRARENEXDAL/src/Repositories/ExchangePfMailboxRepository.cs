@@ -1,5 +1,4 @@
 using System.Data;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Entities;
 using BRARENEX.DAL.Core.Interfaces;
@@ -12,12 +11,17 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ExchangePfMailboxRepository : RepositoryBase, IRepository<ExchangePfMailbox>
     {
+        public ExchangePfMailboxRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(ExchangePfMailbox obj)
         {
             // Parameters are cleared first because the command object is reused across calls, and
             // leftover parameters would be sent to the next procedure.
             DbCommand.Parameters.Clear();
-            DbCommand.CreateParameter("@Id", obj.Id, DbType.Int32, null);
+            DbCommand.CreateParameter("@Id", obj.PfMailboxId, DbType.Int32, null);
             DbCommand.CreateParameter("@UserId", obj.UserId, DbType.Int32, null);
             DbCommand.CreateParameter("@SubscriptionId", obj.SubscriptionId, DbType.String, null);
             DbCommand.CreateParameter("@LockedToPlanName", obj.LockedToPlanName, DbType.String, null);

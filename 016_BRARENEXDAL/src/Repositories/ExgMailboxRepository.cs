@@ -1,15 +1,15 @@
 namespace BRARENEX.DAL.Repositories
 {
     using BRARENEX.Common.Helpers.Extensions;
+    using BRARENEX.DAL.Mapper;
     using BRARENEX.DAL.Core.Base;
     using BRARENEX.DAL.Core.Interfaces;
     using BRARENEX.DAL.Entities;
-    using BRARENEX.DAL.Mapper;
 
     using System;
     using System.Collections.Generic;
     using System.Data;
-    using System.Data.SqlClient;
+    using System.Data.Common;
 
     /// <summary>
     /// Repository for mailbox records, each call running one stored procedure inside its own
@@ -17,6 +17,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ExgMailboxRepository : RepositoryBase, IRepository<BRARENEX.DAL.Entities.ExgMailbox>
     {
+        public ExgMailboxRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         #region Public Methods
 
         public int AddOrUpdate(ExgMailbox obj)

@@ -11,6 +11,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class IaasBucketFileRepository : RepositoryBase, IRepository<IaasBucketFile>
     {
+        public IaasBucketFileRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Adds the or update.
         /// </summary>
@@ -26,15 +31,15 @@ namespace BRARENEX.DAL.Repositories
                 // Id goes in and comes back out: the stored procedure writes the saved row's key
                 // here, which is read back after execution. Unlike other repositories, the
                 // caller's Id is sent as given, with no mapping of zero or negatives.
-                command.AddParameter("Id", DbType.Int32, bucketFile.Id, ParameterDirection.InputOutput);
+                command.AddParameter("Id", DbType.Int32, bucketFile.IaasBucketFileId, ParameterDirection.InputOutput);
                 command.AddParameter("Name", DbType.String, bucketFile.Name);
                 command.AddParameter("Description", DbType.String, bucketFile.Description);
                 command.AddParameter("BucketId", DbType.Int32, bucketFile.BucketId);
                 command.AddParameter("ParentId", DbType.Int32, bucketFile.ParentId);
                 command.AddParameter("IsDirectory", DbType.Boolean, bucketFile.IsDirectory);                        
                 command.AddParameter("ContentType", DbType.String, bucketFile.ContentType);
-                command.AddParameter("CreatedBy", DbType.Int32, bucketFile.CreatedBy);
-                command.AddParameter("UpdatedBy", DbType.Int32, bucketFile.UpdatedBy);
+                command.AddParameter("CreatedBy", DbType.Int32, bucketFile.AddedBy);
+                command.AddParameter("UpdatedBy", DbType.Int32, bucketFile.ModifiedBy);
                 command.ExecuteNonQuery();
                 // The cast to int assumes the procedure always sets Id; a null output would make
                 // this cast throw.
@@ -86,7 +91,7 @@ namespace BRARENEX.DAL.Repositories
                         // Each column is read by name, so every listed column must exist in both
                         // procedures' result sets, including RowIndex and TotalCount.
                         var asp = new IaasBucketFile{
-                                       Id = GetFieldValue<int>(dataReader,"Id"), 
+                                       IaasBucketFileId = GetFieldValue<int>(dataReader,"Id"), 
                                        Name = GetFieldValue<string>(dataReader,"Name"),
                                        Description = GetFieldValue<string>(dataReader,"Description"),
                                        BucketId = GetFieldValue<int>(dataReader,"BucketId"),
@@ -94,8 +99,8 @@ namespace BRARENEX.DAL.Repositories
                                        IsDirectory = GetFieldValue<bool>(dataReader, "IsDirectory"),
                                        ContentType = GetFieldValue<string>(dataReader,"ContentType"),
                                        ClonedBy = GetFieldValue<string>(dataReader, "ClonedBy"),
-                                       CreatedBy = GetFieldValue<int>(dataReader,"CreatedBy"),
-                                       UpdatedBy = GetFieldValue<int>(dataReader,"UpdatedBy"),
+                                       AddedBy = GetFieldValue<int>(dataReader,"CreatedBy"),
+                                       ModifiedBy = GetFieldValue<int>(dataReader,"UpdatedBy"),
                                        MachineId = GetFieldValue<string>(dataReader,"MachineId"),
                                        CreatedOn = GetFieldValue<DateTime>(dataReader,"CreatedOn"),
                                        UpdatedOn = GetFieldValue<DateTime>(dataReader,"UpdatedOn"),

@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Core.Enums;
-using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Ennumerators;
+using BRARENEX.DAL.Core.Interfaces;
 using System.Data;
-using BRARENEX.DAL.Core.Types;
 using BRARENEX.DAL.Entities;
 
 namespace BRARENEX.DAL.Repositories
@@ -15,12 +13,17 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class IpAddressesRepository : RepositoryBase, IRepository<IpAddress>
     {
+        public IpAddressesRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(IpAddress obj)
         {
             return (Int32)ExecuteNonQuery(
                 WrapSpName(RepositorySPNames.IpAddress.AddOrUpdate),
-                CreateParameter<IpAddress>("@Id", obj.Id, DbType.Int32, ParameterDirection.InputOutput),
-                CreateParameter("@Ip", obj.Ip, DbType.String),
+                CreateParameter<IpAddress>("@Id", obj.IpAddressId, DbType.Int32, ParameterDirection.InputOutput),
+                CreateParameter("@Ip", obj.IPAddress, DbType.String),
                 CreateParameter("@Block", obj.IsBlocked, DbType.Boolean)
             );
         }

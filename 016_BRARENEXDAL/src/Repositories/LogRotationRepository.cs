@@ -1,5 +1,4 @@
 using System.Data;
-using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Entities;
 using BRARENEX.DAL.Core.Interfaces;
@@ -12,12 +11,17 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class LogRotationRepository : RepositoryBase, IRepository<LogRotation>
     {
+        public LogRotationRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(LogRotation obj)
         {
             // Parameters are cleared because the command is shared between calls on this
             // repository.
             DbCommand.Parameters.Clear();
-            DbCommand.CreateParameter("@ID", obj.ID, DbType.Int32, ParameterDirection.Input);
+            DbCommand.CreateParameter("@ID", obj.LogRotationId, DbType.Int32, ParameterDirection.Input);
             DbCommand.CreateParameter("@AdminUser", obj.AdminUser, DbType.String, ParameterDirection.Input);
             DbCommand.CreateParameter("@LastStartDate", obj.LastStartDate, DbType.DateTime, ParameterDirection.Input);
             DbCommand.CreateParameter("@LastEndDate", obj.LastEndDate, DbType.DateTime, ParameterDirection.Input);

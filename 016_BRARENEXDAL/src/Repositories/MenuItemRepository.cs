@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.DAL.Core.Types;
-using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Core.Enums;
-using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Ennumerators;
+using BRARENEX.DAL.Entities;
+using BRARENEX.DAL.Core.Interfaces;
 using System.Data;
 
 namespace BRARENEX.DAL.Repositories
@@ -15,15 +13,20 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class MenuItemRepository : RepositoryBase, IRepository<MenuItem>
     {
+        public MenuItemRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(MenuItem obj)
         {
             return (Int32)ExecuteNonQuery(
                 WrapSpName(RepositorySPNames.MenuItem.AddOrUpdate),
-                CreateParameter<MenuItem>("@Id", obj.Id, DbType.Int32, ParameterDirection.InputOutput),
+                CreateParameter<MenuItem>("@Id", obj.MenuItemId, DbType.Int32, ParameterDirection.InputOutput),
                 CreateParameter("@Title", obj.Title, DbType.String),
-                CreateParameter("@URL", obj.URL, DbType.String),
-                CreateParameter("@ParentMenuId", obj.ParentMenuId, DbType.Int32),
-                CreateParameter("@CrBy", obj.CrBy, DbType.Int32)
+                CreateParameter("@URL", obj.Url, DbType.String),
+                CreateParameter("@ParentMenuId", obj.ParentMenuItemId, DbType.Int32),
+                CreateParameter("@CrBy", obj.AddedBy, DbType.Int32)
             );
         }
 

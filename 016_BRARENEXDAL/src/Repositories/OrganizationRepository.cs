@@ -1,4 +1,3 @@
-using BRARENEX.Common.Utilities;
 
 using System;
 using System.Collections.Generic;
@@ -15,6 +14,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class OrganizationRepository : RepositoryBase, IRepository<Organization>
     {
+        public OrganizationRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(Organization obj)
         {
             DbCommand command = base.GetStoredProcCommand("usp_InsertUpdateOrganization");
@@ -26,7 +30,7 @@ namespace BRARENEX.DAL.Repositories
             // @ReturnCode is added as an output but never read, so any status the procedure
             // reports here is dropped.
             base.AddOutParameter(command, "@ReturnCode", DbType.Int32, int.MaxValue);
-            base.AddInParameter(command, "@CreatedBy", DbType.Int32, obj.CreatedBy);
+            base.AddInParameter(command, "@CreatedBy", DbType.Int32, obj.AddedBy);
             base.AddInParameter(command, "@ModifiedBy", DbType.Int32, obj.ModifiedBy);
             base.AddInParameter(command, "@DomainName", DbType.String, obj.DomainName);
             // The same name @OrganizationId is added again as an output; the returned id is read

@@ -1,10 +1,11 @@
 using System;
 using System.Data;
-using BRARENEX.Common.Enums;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Common.Enums;
 using BRARENEX.DAL.Helpers;
+using EntityBase = BRARENEX.DAL.Core.Base.BusinessBaseObject;
 
 namespace BRARENEX.DAL.Repositories
 {
@@ -14,6 +15,11 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class RbxRepository : RepositoryBase, IRepository<RbxSettings>
     {
+        public RbxRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Returns the stored procedure's return value cast to int; a null or non-int return would
         /// throw on the cast.
@@ -33,7 +39,7 @@ namespace BRARENEX.DAL.Repositories
 					dalAgent.CreateParameter("TemporalRoutingNumber", Obj.TemporalRoutingNumber, DbType.String, 128, ParameterDirection.Input),
 					dalAgent.CreateParameter("SipDomain", Obj.SipDomain, DbType.String, 128, ParameterDirection.Input),
 					dalAgent.CreateParameter("RbxSecret", Obj.RbxSecret, DbType.String, 128, ParameterDirection.Input),
-					dalAgent.CreateParameter("CreatedBy", Obj.CreatedBy, DbType.Int32, 4, ParameterDirection.Input),
+					dalAgent.CreateParameter("CreatedBy", Obj.AddedBy, DbType.Int32, 4, ParameterDirection.Input),
 					dalAgent.CreateParameter("LastUpdatedBy", Obj.LastUpdatedBy, DbType.Int32, 4, ParameterDirection.Input)
                 });
             }

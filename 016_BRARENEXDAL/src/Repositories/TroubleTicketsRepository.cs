@@ -13,18 +13,23 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class TroubleTicketsRepository : RepositoryBase, IRepository<TroubleTickets>
     {
+        public TroubleTicketsRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         #region Public Methods
     public int AddOrUpdate(TroubleTickets obj)
         {
             DbCommand command = base.GetStoredProcCommand("usp_InsertUpdateTroubleTickets");
 
-            base.AddInParameter(command, "@TroubleTicketsId", DbType.Int32, obj.TroubleTicketsId);
+            base.AddInParameter(command, "@TroubleTicketsId", DbType.Int32, obj.TicketId);
             base.AddInParameter(command, "@NotificationDesc", DbType.String, obj.NotificationDesc);
             base.AddInParameter(command, "@CategoryId", DbType.Int32, obj.CategoryId);
             base.AddInParameter(command, "@SubCategoryId", DbType.Int32, obj.SubCategoryId);
             base.AddInParameter(command, "@NotificationType", DbType.Int32, obj.NotificationType);
             base.AddInParameter(command, "@Remarks", DbType.String, obj.Remarks);
-            base.AddInParameter(command, "@CreatedBy", DbType.Int32, obj.CreatedBy);
+            base.AddInParameter(command, "@CreatedBy", DbType.Int32, obj.AddedBy);
             base.AddInParameter(command, "@ModifiedBy", DbType.Int32, obj.ModifiedBy);
             // The creator's display name is sent alongside the numeric CreatedBy, so both must be
             // set by the caller.

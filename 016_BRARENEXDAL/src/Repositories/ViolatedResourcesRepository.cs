@@ -3,7 +3,7 @@ using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Core.SQLHelpers;
 using BRARENEX.DAL.Entities;
 using System.Data;
-using System.Data.SqlClient;
+using Npgsql;
 using System.Linq;
 
 namespace BRARENEX.DAL.Repositories
@@ -14,12 +14,17 @@ namespace BRARENEX.DAL.Repositories
     /// </summary>
     public class ViolatedResourcesRepository : RepositoryBase, IRepository<ViolatedResources>
     {
+        public ViolatedResourcesRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         public int AddOrUpdate(ViolatedResources obj)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
-                spHelper.Add("@ViolatedResourcesId", obj.ViolatedResourcesId);
+                spHelper.Add("@ViolatedResourcesId", obj.ViolatedId);
                 spHelper.Add("@ViolatedResourcesName", obj.ViolatedResourcesName);
                 spHelper.Add("@ViolatedResourcesValue1", obj.ViolatedResourcesValue1);
                 spHelper.Add("@ViolatedResourcesValue2", obj.ViolatedResourcesValue2);
@@ -42,7 +47,7 @@ namespace BRARENEX.DAL.Repositories
 
         public void Delete(int id, int deletedBy)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ViolatedResourcesId", id);
@@ -60,7 +65,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public ViolatedResources Get(int id)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ViolatedResourcesId", id);
@@ -71,7 +76,7 @@ namespace BRARENEX.DAL.Repositories
                 return (from DataRow dr in dt.Rows
                         select new ViolatedResources
                         {
-                            ViolatedResourcesId = GetInt(dr, "ViolatedResourcesId"),
+                            ViolatedId = GetInt(dr, "ViolatedResourcesId"),
                             ViolatedResourcesName = GetString(dr, "ViolatedResourcesName"),
                             ViolatedResourcesValue1 = GetLong(dr, "ViolatedResourcesValue1"),
                             ViolatedResourcesValue2 = GetLong(dr, "ViolatedResourcesValue2"),
@@ -89,7 +94,7 @@ namespace BRARENEX.DAL.Repositories
         /// </summary>
         public EntityCollection<ViolatedResources> List(ViolatedResources creteria)
         {
-            using (SqlConnection conn = CreateConnection())
+            using (NpgsqlConnection conn = CreateConnection())
             {
                 SqlHelperParameterCollection spHelper = new SqlHelperParameterCollection();
                 spHelper.Add("@ViolatedResourcesName", creteria.ViolatedResourcesName);
@@ -115,7 +120,7 @@ namespace BRARENEX.DAL.Repositories
                 return new EntityCollection<ViolatedResources>(from DataRow dr in dt.Rows
                                                        select new ViolatedResources
                                                        {
-                                                           ViolatedResourcesId = GetInt(dr, "ViolatedResourcesId"),
+                                                           ViolatedId = GetInt(dr, "ViolatedResourcesId"),
                                                            ViolatedResourcesName = GetString(dr, "ViolatedResourcesName"),
                                                            ViolatedResourcesValue1 = GetLong(dr, "ViolatedResourcesValue1"),
                                                            ViolatedResourcesValue2 = GetLong(dr, "ViolatedResourcesValue2"),

@@ -1,11 +1,12 @@
-using BRARENEX.Common.Arguments;
-using BRARENEX.Common.Enums;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Helpers;
 using System.Collections.Generic;
 using System.Data;
+using BRARENEX.Common.Arguments;
+using BRARENEX.Common.Enums;
+using BRARENEX.DAL.Helpers;
+using EntityBase = BRARENEX.DAL.Core.Base.BusinessBaseObject;
 
 namespace RepositoryDirectory
 {
@@ -15,6 +16,11 @@ namespace RepositoryDirectory
     /// </summary>
     internal class RepositoryEntryRepository : RepositoryBase, IRepository<BRARENEX.DAL.Entities.Repository>
     {
+        public RepositoryEntryRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Insert or update by Id, which is InputOutput; returns the procedure's return value cast
         /// to int.
@@ -26,9 +32,9 @@ namespace RepositoryDirectory
             {
                 result = (int)dalAgent.ExecuteSPReturnValue(DBKeysEnum.HCDALSpRepositoryAddOrUpdate.ToDescriptionString(), new IDalParameter[]
                 {
-                            dalAgent.CreateParameter("Id", entry.Id, DbType.Int32, 4, ParameterDirection.InputOutput),
-                            dalAgent.CreateParameter("Name", entry.Name, DbType.String, 128, ParameterDirection.Input),
-                            dalAgent.CreateParameter("CreatedBy", entry.CreatedBy, DbType.Int32, 4, ParameterDirection.Input),
+                            dalAgent.CreateParameter("Id", entry.RepositoryId, DbType.Int32, 4, ParameterDirection.InputOutput),
+                            dalAgent.CreateParameter("Name", entry.RepositoryName, DbType.String, 128, ParameterDirection.Input),
+                            dalAgent.CreateParameter("CreatedBy", entry.AddedBy, DbType.Int32, 4, ParameterDirection.Input),
                             dalAgent.CreateParameter("LastUpdatedBy", entry.LastUpdatedBy, DbType.Int32, 4, ParameterDirection.Input)
                 });
             }
@@ -65,7 +71,7 @@ namespace RepositoryDirectory
                     if (reader.Read())
                     {
                         repository = Helper.ObjRef.Init<EntityBase, BRARENEX.DAL.Entities.Repository>(reader);
-                        repository.Name = reader.Field("Name");
+                        repository.RepositoryName = reader.Field("Name");
                     }
                 }, DBKeysEnum.HCDALSpRepositoryGet), new IDalParameter[]
                 {
@@ -90,7 +96,7 @@ namespace RepositoryDirectory
                     while (reader.Read())
                     {
                         BRARENEX.DAL.Entities.Repository item = Helper.ObjRef.Init<EntityBase, BRARENEX.DAL.Entities.Repository>(reader);
-                        item.Name = reader.Field("Name");
+                        item.RepositoryName = reader.Field("Name");
                         entityCollection.Add(item);
                     }
                 }, DBKeysEnum.HCDALSpRepositoryList), new IDalParameter[]

@@ -16,6 +16,11 @@ namespace ResourceLinks
 	/// </summary>
 	internal class CResourceResourceRepository:RepositoryBase,IRepository<CResourceResource>
 	{
+	    public CResourceResourceRepository(IDatabaseContext dbContext)
+	        : base(dbContext)
+	    {
+	    }
+
         /// <summary>
         /// Saves a stored resource file and reconciles its components before the resource row
         /// itself is written.
@@ -53,7 +58,7 @@ namespace ResourceLinks
             // it are deleted, then every listed one is saved.
             if (obj.ResourceComponents != null)
             {
-                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository();
+                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository(DbContext);
 
                 //Delete old RecordComponent
                 if (obj.ID > 0)
@@ -100,7 +105,7 @@ namespace ResourceLinks
             }
             else if (obj.ID > 0 && obj.ResourceComponents == null)
             {
-                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository();
+                var cResourceResourceComponentRepository = new CResourceResourceComponentRepository(DbContext);
 
                 var oldResourceComponent = cResourceResourceComponentRepository.List(new CResourceResourceComponent() { ResourceId = obj.ID });
                 if (oldResourceComponent != null && oldResourceComponent.Any())

@@ -1,16 +1,16 @@
 namespace ServerBindingRepositories
 {
     using BRARENEX.Common.Helpers.Extensions;
+    using BRARENEX.DAL.Mapper;
     using BRARENEX.DAL.Core.Base;
     using BRARENEX.DAL.Core.Interfaces;
     using BRARENEX.DAL.Entities;
-    using BRARENEX.DAL.Mapper;
     using BRARENEX.DAL.Repositories;
 
     using System;
     using System.Collections.Generic;
     using System.Data;
-    using System.Data.SqlClient;
+    using System.Data.Common;
 
     /// <summary>
     /// Internal, so only code in this assembly can use this repository; its routines come from
@@ -18,6 +18,11 @@ namespace ServerBindingRepositories
     /// </summary>
     internal class DefaultServerBindingRepository : RepositoryBase, IRepository<DefaultServerBinding>
     {
+        public DefaultServerBindingRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         #region Public Methods
 
         public int AddOrUpdate(DefaultServerBinding obj)

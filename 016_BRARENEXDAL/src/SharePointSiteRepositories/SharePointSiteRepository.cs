@@ -12,6 +12,11 @@ namespace SharePointSiteRepositories
     /// </summary>
     internal class SharePointSiteRepository : RepositoryBase, BRARENEX.DAL.Core.Interfaces.IRepository<SharePointSite>
     {
+        public SharePointSiteRepository(BRARENEX.DAL.Core.Interfaces.IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
 
         /// <summary>
         /// Add or Update SPSite table.
@@ -29,7 +34,7 @@ namespace SharePointSiteRepositories
             dbParams[0] = this.GetDbParam("@siteId", DbType.Int32, SPSite.SiteId);
             dbParams[1] = this.GetDbParam("@tenantId", DbType.Int32, SPSite.TenantId);
             dbParams[2] = this.GetDbParam("@siteName", DbType.String, SPSite.SiteName, 20);
-            dbParams[3] = this.GetDbParam("@siteurl", DbType.String, SPSite.SiteURL, 100);
+            dbParams[3] = this.GetDbParam("@siteurl", DbType.String, SPSite.SiteUrl, 100);
             dbParams[4] = this.GetDbParam("@loginName", DbType.String, SPSite.SiteLoginName, 100);
             // The flag is sent as a single character, "Y" for deleted and "N" otherwise, and the
             // readers below treat only "Y" as true.
@@ -39,8 +44,8 @@ namespace SharePointSiteRepositories
             dbParams[6] = this.GetDbParam("@createdOn", DbType.DateTime, SPSite.CreatedDate != DateTime.MinValue ? SPSite.CreatedDate : (DateTime?)null);
             dbParams[7] = this.GetDbParam("@updatedOn", DbType.DateTime, SPSite.UpdatedDate != DateTime.MinValue ? SPSite.UpdatedDate : (DateTime?)null);
             // Zero or a negative user id means no user and is sent as null rather than as an id.
-            dbParams[8] = this.GetDbParam("@createdById", DbType.Int32, SPSite.CreatedBy>0 ? SPSite.CreatedBy : (int?)null);
-            dbParams[9] = this.GetDbParam("@updatedById", DbType.Int32, SPSite.UpdatedBy > 0 ? SPSite.UpdatedBy : (int?)null);
+            dbParams[8] = this.GetDbParam("@createdById", DbType.Int32, SPSite.AddedBy>0 ? SPSite.AddedBy : (int?)null);
+            dbParams[9] = this.GetDbParam("@updatedById", DbType.Int32, SPSite.ModifiedBy > 0 ? SPSite.ModifiedBy : (int?)null);
            
             // The count returned is whatever the base ExecuteNonQuery yields for this call, passed
             // back to the caller unchanged.

@@ -11,6 +11,11 @@ namespace SharePointUserRepositories
     /// </summary>
     internal class SharePointUserRepository : RepositoryBase, IRepository<SharePointUser>
     {        
+        public SharePointUserRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Adds the or update.
         /// </summary>
@@ -23,7 +28,7 @@ namespace SharePointUserRepositories
                 command.CommandText = "[dbo].[pr_Sharepoint_User_Upsert]";
                 // Ids of zero or below are sent as null rather than 0, which is how this procedure
                 // is told the row is new; for example, Id 0 goes out as null.
-                command.AddParameter("Id", DbType.Int32, user.Id > 0 ? user.Id : (int?) null, ParameterDirection.InputOutput);
+                command.AddParameter("Id", DbType.Int32, user.SPUserId > 0 ? user.SPUserId : (int?) null, ParameterDirection.InputOutput);
                 command.AddParameter("Name", DbType.String, user.Name);
                 command.AddParameter("Description", DbType.String, user.Description);
                 command.AddParameter("CustomerId", DbType.Int32, user.CustomerId);
@@ -32,8 +37,8 @@ namespace SharePointUserRepositories
                 command.AddParameter("ListId", DbType.Int32, user.ListId);
                 command.AddParameter("UserType", DbType.String, user.UserType);
                 command.AddParameter("UUID", DbType.String, user.UUID);
-                command.AddParameter("CreatedBy", DbType.Int32, user.CreatedBy);
-                command.AddParameter("UpdatedBy", DbType.Int32, user.UpdatedBy);
+                command.AddParameter("CreatedBy", DbType.Int32, user.AddedBy);
+                command.AddParameter("UpdatedBy", DbType.Int32, user.ModifiedBy);
                 command.AddParameter("ChildId", DbType.String, user.ChildId);
                 // Runs through the command's logging variant, unlike the plain ExecuteNonQuery in
                 // the web application repository.

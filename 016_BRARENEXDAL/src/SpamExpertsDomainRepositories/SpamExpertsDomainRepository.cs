@@ -11,6 +11,11 @@ namespace SpamExpertsDomainRepositories
     /// </summary>
     internal class SpamExpertsDomainRepository : RepositoryBase, IRepository<SpamExpertsDomain>
     {        
+        public SpamExpertsDomainRepository(IDatabaseContext dbContext)
+            : base(dbContext)
+        {
+        }
+
         /// <summary>
         /// Adds the or update.
         /// </summary>
@@ -23,13 +28,13 @@ namespace SpamExpertsDomainRepositories
                 command.CommandText = "[dbo].[pr_SpamExperts_Domain_Upsert]";
                 // Non-positive Ids are sent as null so the procedure inserts; a positive Id
                 // updates that row.
-                command.AddParameter("Id", DbType.Int32, domain.Id > 0 ? domain.Id : (int?) null, ParameterDirection.InputOutput);
+                command.AddParameter("Id", DbType.Int32, domain.SpamExpertsDomainId > 0 ? domain.SpamExpertsDomainId : (int?) null, ParameterDirection.InputOutput);
                 command.AddParameter("Name", DbType.String, domain.Name);
                 command.AddParameter("Description", DbType.String, domain.Description);
                 command.AddParameter("HostName", DbType.String, domain.HostName);
                 command.AddParameter("HostType", DbType.String, domain.HostType);
                 command.AddParameter("UUID", DbType.String, domain.UUID);
-                command.AddParameter("CreatedBy", DbType.Int32, domain.CreatedBy);
+                command.AddParameter("CreatedBy", DbType.Int32, domain.AddedBy);
                 command.AddParameter("UpdatedBy", DbType.Int32, domain.UpdatedBy);
                 // Executed through the base class's logging helper rather than the command's own
                 // method.

@@ -12,6 +12,15 @@ namespace BRARENEX.DAL.Core.Base
     [Serializable]
     public class EntityCollection<T> : List<T> where T : BusinessBaseObject, new()
     {
+        public EntityCollection()
+        {
+        }
+
+        public EntityCollection(IEnumerable<T> items)
+            : base(items)
+        {
+        }
+
         /// <summary>
         /// Set independently of the items; nothing here keeps it in step with Count.
         /// </summary>
@@ -21,6 +30,20 @@ namespace BRARENEX.DAL.Core.Base
             get;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set;
+        }
+
+        /// <summary>
+        /// The items as a list; setting it replaces the items (null leaves none).
+        /// </summary>
+        public IList<T> List
+        {
+            get { return this; }
+            set
+            {
+                var items = value == null ? new List<T>() : new List<T>(value);
+                Clear();
+                AddRange(items);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
