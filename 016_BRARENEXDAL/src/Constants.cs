@@ -1,4 +1,4 @@
-namespace BRARENEX.Common
+namespace BRARENEX.DAL
 {
     /// <summary>
     /// Shared names of BRARENEX. The entity names below are the names cached objects declare their
