@@ -53,6 +53,9 @@ namespace BRARENEX.Workflow.Apis
                 .AsSelf()
                 .AsImplementedInterfaces();
 
+            // the services, by their I…Service interfaces
+            Helper.Helper.RegisterTypes(builder, assembly);
+
             builder.RegisterInstance(Mapper.Instance).As<IMapper>();
 
             // the token check, one per request (it keeps the request's caller)
