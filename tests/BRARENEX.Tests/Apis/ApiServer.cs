@@ -1,6 +1,8 @@
 using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Security.Principal;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Web.Http;
 using Autofac;
@@ -26,10 +28,12 @@ namespace BRARENEX.Tests.Apis
         }
 
         /// <summary>
-        /// Sends a request as the web host passes it on: always with a body (empty when none is sent), asking for JSON.
+        /// Sends a request as the web host passes it on: always with a body (empty when none is sent), asking for JSON,
+        /// on a thread whose principal is the anonymous caller's (the web host sets it for each request).
         /// </summary>
         public Task<HttpResponseMessage> SendAsync(HttpMethod method, string path, HttpContent content = null, string authToken = null)
         {
+            Thread.CurrentPrincipal = new GenericPrincipal(new GenericIdentity(string.Empty), new string[0]);
             var request = new HttpRequestMessage(method, "http://localhost/" + path)
             {
                 Content = content ?? new ByteArrayContent(new byte[0])

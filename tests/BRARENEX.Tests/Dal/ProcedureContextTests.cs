@@ -14,7 +14,7 @@ namespace BRARENEX.Tests.Dal
     /// </summary>
     public class ProcedureContextTests : IDisposable
     {
-        private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex";
+        private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
 
         public ProcedureContextTests()
         {

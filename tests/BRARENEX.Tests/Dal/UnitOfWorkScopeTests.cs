@@ -13,7 +13,7 @@ namespace BRARENEX.Tests.Dal
     /// </summary>
     public class UnitOfWorkScopeTests : IDisposable
     {
-        private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex";
+        private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
 
         public UnitOfWorkScopeTests()
         {
