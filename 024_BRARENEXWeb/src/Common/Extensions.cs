@@ -137,7 +137,7 @@ namespace BRARENEX.Web.Common
         public static string GetValue(this IList<ConfigurationItemModel> list, string settingname)
         {
             // Unlike Find, a null list throws here; a missing setting yields null.
-            return list.Where(m => m.SettingName == settingname).Select(m => m.Value).FirstOrDefault();
+            return list.Where(m => m.SystemName == settingname).Select(m => m.ItemMetaData.Value).FirstOrDefault();
         }
 
 

@@ -29,7 +29,7 @@ namespace BRARENEX.Web.Models.CustomField
             get
             {
                 // Reading this needs Captions to be set, or it throws a NullReferenceException.
-                return Captions.ProfileFlagDisplayName;
+                return Captions("customfields", "ProfileFlagDisplayName");
             }
         }
         public bool Optional { get; set; }
@@ -42,7 +42,7 @@ namespace BRARENEX.Web.Models.CustomField
             get
             {
                 // When Optional is false this returns an empty string without reading Captions.
-                return Optional ? Captions.OptionalCaption : "";
+                return Optional ? Captions("customfields", "OptionalCaption") : "";
             }
         }
 

@@ -1,4 +1,6 @@
 using BRARENEX.Web.Attributes.Validation;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Web.Common;
 using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using System;
@@ -27,6 +29,11 @@ namespace BRARENEX.Web.Models.Databases
         public DateTime DateAdded { get; set; }
         public DateTime DateModified { get; set; }
 
+        /// <summary>
+        /// Date the task is scheduled to run on.
+        /// </summary>
+        public DateTime DateToRun { get; set; }
+
         public string ScheduledDate {
             get {
                 string ddate = null;
@@ -34,7 +41,7 @@ namespace BRARENEX.Web.Models.Databases
                 // "Now" unless DateHelper.HCNow carries no time of day.
                 if (this.DateToRun.Date >= DateHelper.HCNow)
                 {
-                    ddate = this.DateToRun.ToDefaultDateFormat<DateTime>();
+                    ddate = this.DateToRun.ToHCDateString();
                 }
                 else
                 {
@@ -58,35 +65,35 @@ namespace BRARENEX.Web.Models.Databases
                 // status not listed yields a null name.
                 if (this.TaskStatus.Equals("created"))
                 {
-                    name = Localize("dt-newimport");
+                    name = Localize("database", "dt-newimport");
                 }
                 else if (this.TaskStatus.Equals("exporting"))
                 {
-                    name = Localize("dt-exporting");
+                    name = Localize("database", "dt-exporting");
                 }
                 else if (this.TaskStatus.Equals("exporting-sent"))
                 {
-                    name = Localize("dt-exporting-sent");
+                    name = Localize("database", "dt-exporting-sent");
                 }
                 else if (this.TaskStatus.Equals("exporting-complete"))
                 {
-                    name = Localize("dt-exporting-complete");
+                    name = Localize("database", "dt-exporting-complete");
                 }
                 else if (this.TaskStatus.Equals("importing"))
                 {
-                    name = Localize("dt-importing");
+                    name = Localize("database", "dt-importing");
                 }
                 else if (this.TaskStatus.Equals("importing-sent"))
                 {
-                    name = Localize("dt-importing-sent");
+                    name = Localize("database", "dt-importing-sent");
                 }
                 else if (this.TaskStatus.Equals("complete"))
                 {
-                    name = Localize("dt-complete");
+                    name = Localize("database", "dt-complete");
                 }
                 else if (this.TaskStatus.Equals("existingdatabase"))
                 {
-                    name = Localize("dt-existingdatabase");
+                    name = Localize("database", "dt-existingdatabase");
                 }
                 return name;
             }

@@ -44,9 +44,9 @@ namespace BRARENEX.Web.Models.Notification
 
         public string NotificationTypeRes
         {
-            // Resolved on every read through CaptionLoader, not the unused Loader, so the label
+            // Resolved on every read through Localizer.T, not the unused Loader, so the label
             // follows the current localization.
-            get { return CaptionLoader.LoadNotificationType(NotificationType); }
+            get { return Web.Common.Localizer.T("notification-types", NotificationType); }
         }
     }
 

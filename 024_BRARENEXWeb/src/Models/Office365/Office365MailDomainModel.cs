@@ -37,7 +37,7 @@ namespace BRARENEX.Web.Models.Office365
         /// </summary>
         public string MaildomainStatus
         {
-            get { return !IsVerified ? Caption("install-configure64").ToText() : Caption("installed64").ToText(); }
+            get { return !IsVerified ? Caption("add-office365maildomain", "install-configure64") : Caption("add-office365maildomain", "installed64"); }
         }
     }
 }

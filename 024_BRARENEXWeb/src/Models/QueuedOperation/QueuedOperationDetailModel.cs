@@ -12,8 +12,8 @@ namespace BRARENEX.Web.Models.QueuedOperation
         /// <summary>
         /// Like Status, this yields null when no caption delegate is assigned.
         /// </summary>
-        public string TaskName { get { return Caption == null ? null : Caption(HC_Information.QueuedOperation_TaskName); } }
-        public string Status { get { return Caption == null ? null : Caption(HC_Information.QueuedOperation_Status); } }
+        public string TaskName { get { return Caption == null ? null : Caption("Information", "QueuedOperation_TaskName"); } }
+        public string Status { get { return Caption == null ? null : Caption("Information", "QueuedOperation_Status"); } }
         public string ErrorDetail { get; set; }
     }
 }

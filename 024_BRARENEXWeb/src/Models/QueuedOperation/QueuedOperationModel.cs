@@ -18,8 +18,8 @@ namespace BRARENEX.Web.Models.QueuedOperation
         /// <summary>
         /// Returns null until a caption delegate is assigned, rather than throwing.
         /// </summary>
-        public string TaskName { get { return Caption == null ? null : Caption(HC_Information.QueuedOperation_TaskName); } }
-        public string Status { get { return Caption == null ? null : Caption(HC_Information.QueuedOperation_Status); } }
+        public string TaskName { get { return Caption == null ? null : Caption("Information", "QueuedOperation_TaskName"); } }
+        public string Status { get { return Caption == null ? null : Caption("Information", "QueuedOperation_Status"); } }
         public DateTime DateRequested { get; set; }
         /// <summary>
         /// This is a non-nullable DateTime, so an unset value reads as DateTime.MinValue, not null.

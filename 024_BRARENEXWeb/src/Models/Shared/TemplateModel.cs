@@ -20,6 +20,11 @@ namespace BRARENEX.Web.Models.Shared
         public  List<object> Buttons { get; set; }
 
         /// <summary>
+        /// The entity that owns the record the page shows.
+        /// </summary>
+        public OwnerModel Owner { get; set; }
+
+        /// <summary>
         /// Localized caption <paramref name="key"/> of the messages shared by all pages.
         /// </summary>
         protected string T(string key)

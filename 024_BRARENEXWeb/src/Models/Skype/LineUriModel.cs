@@ -53,7 +53,7 @@ namespace BRARENEX.Web.Models.Skype
         { 
             get
             {
-                return IsUsed ? BRARENEX.Core.Utilities.Globalizer.Translate(LanguageTokens.LineURIInUse) : BRARENEX.Core.Utilities.Globalizer.Translate(LanguageTokens.LineURINotInUse); 
+                return IsUsed ? Localizer.T("line-uris", "LineURIInUse") : Localizer.T("line-uris", "LineURINotInUse"); 
             }
         }
 
@@ -65,7 +65,7 @@ namespace BRARENEX.Web.Models.Skype
         {
             get
             {
-                return !IsAssigned ? BRARENEX.Core.Utilities.Globalizer.Translate(LanguageTokens.LineURINotAssigned) : BRARENEX.Core.Utilities.Globalizer.Translate(LanguageTokens.LineURIAssigned);
+                return !IsAssigned ? Localizer.T("line-uris", "LineURINotAssigned") : Localizer.T("line-uris", "LineURIAssigned");
             }
         }
 
@@ -73,7 +73,7 @@ namespace BRARENEX.Web.Models.Skype
         {
             get
             {
-                return !IsUsed ? BRARENEX.Core.Utilities.Globalizer.Translate(LanguageTokens.LineURINotAssigned) : BRARENEX.Core.Utilities.Globalizer.Translate(LanguageTokens.LineURIAssigned);
+                return !IsUsed ? Localizer.T("line-uris", "LineURINotAssigned") : Localizer.T("line-uris", "LineURIAssigned");
             }
         }
 

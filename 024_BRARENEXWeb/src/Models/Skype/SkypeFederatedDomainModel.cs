@@ -26,17 +26,17 @@ namespace BRARENEX.Web.Models.Skype
         {
             // The caption is a lambda read at each call, so Status follows later changes to
             // DomainType rather than the value at construction time.
-            StatusCaption = (CaptionDelegate)(() =>
+            StatusCaption = (CaptionDelegate)((head, key) =>
             {
                 // Exact, case-sensitive match: any other value, including null or "allowed",
                 // yields the Blocked caption.
                 if (DomainType == "Allowed")
                 {
-                    return LocalizerHelper.GetText("Allowed");
+                    return "Allowed".Localize();
                 }
                 else
                 {
-                    return LocalizerHelper.GetText("Blocked");
+                    return "Blocked".Localize();
                 }
             });
         }
@@ -100,7 +100,7 @@ namespace BRARENEX.Web.Models.Skype
             {
                 // Computed on every read and has no setter, so model binding never fills it; it
                 // relies on the constructor having set StatusCaption.
-                return StatusCaption();
+                return StatusCaption(null, null);
             }
         }
 

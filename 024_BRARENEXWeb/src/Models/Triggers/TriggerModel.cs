@@ -39,8 +39,8 @@ namespace BRARENEX.Web.Models.Triggers
             {
                 if (_Caption == null)
                 {
-                    _Caption = this.Localize("TriggerModal");
-                    this.Localize(_Caption, "add-trigger", "Modal-Title-Add");
+                    _Caption = CaptionInstance;
+                    _Caption("add-trigger", "Modal-Title-Add");
                 }
 
                 return _Caption;

@@ -46,11 +46,11 @@ namespace BRARENEX.Web.Models.VLAN
             {
                 if (_Caption == null)
                 {
-                    _Caption = this.Localize("VLANModal");
+                    _Caption = CaptionInstance;
                     // Two title keys are registered so one modal can show either the add or the
                     // edit caption.
-                    this.Localize(_Caption, "add-vlan", "Modal-Title-Add");
-                    this.Localize(_Caption, "edit-vlan", "Modal-Title-Edit");
+                    _Caption("add-vlan", "Modal-Title-Add");
+                    _Caption("edit-vlan", "Modal-Title-Edit");
                 }
 
                 return _Caption;
