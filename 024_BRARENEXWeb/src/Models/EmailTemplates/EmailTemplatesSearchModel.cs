@@ -7,7 +7,7 @@ namespace BRARENEX.Web.Models.EmailTemplates
 {
     public class EmailTemplatesSearchModel : PaginationModel
     {
-        private CaptionDelegate _localizer = Localize.GetLocalizer(TextResource.EmailTemplates);
+        private CaptionDelegate _localizer = CaptionInstance;
 
         public int UserId { get; set; }
         public int LanguageId { get; set; }

@@ -57,7 +57,7 @@ namespace BRARENEX.Web.Models.Exchange
 			{
 				// Only the exact, case-sensitive value "INT" gives the Internal caption. Any other
 				// value, including null, empty or "int", falls through to the External caption.
-				return MailDomainType == "INT" ? LocalizationHelper.GetCaption("add-exgdomain", "JS4", "Internal") : LocalizationHelper.GetCaption("add-exgdomain", "JS5", "External");
+				return MailDomainType == "INT" ? Web.Common.Localizer.T("add-exgdomain", "JS4") : Web.Common.Localizer.T("add-exgdomain", "JS5");
 			}
 		}
 		/// <summary>
@@ -126,7 +126,7 @@ namespace BRARENEX.Web.Models.Exchange
 				// Both branches look up the same page and key under "add-exgdomain". The third
 				// argument is the only thing that differs between the disabled and enabled cases,
 				// so keep the two calls aligned when editing either one.
-				return IsDisabled ? LocalizationHelper.GetCaption("add-exgdomain", "JS3", "Disabled") : LocalizationHelper.GetCaption("add-exgdomain", "JS3", "Enabled");
+				return IsDisabled ? Web.Common.Localizer.T("add-exgdomain", "JS3") : Web.Common.Localizer.T("add-exgdomain", "JS3");
 			}
 		}
 		/// <summary>

@@ -114,13 +114,13 @@ namespace BRARENEX.Web.Models.Office365
                 // IsActive to change it.
                 if (this.IsActive)
                 {
-                    // Text is resolved on every read from Language, so the label follows whatever
-                    // language is set at that moment rather than being stored.
-                    return Localizer.Office365Field("active", this.Language);
+                    // Text is resolved on every read in the request's language, so the label follows
+                    // whatever language is set at that moment rather than being stored.
+                    return Web.Common.Localizer.T("office365", "active");
                 }
                 else
                 {
-                    return Localizer.Office365Field("inactive", this.Language);
+                    return Web.Common.Localizer.T("office365", "inactive");
                 }
             }
         }

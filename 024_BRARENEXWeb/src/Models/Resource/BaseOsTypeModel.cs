@@ -29,16 +29,15 @@ namespace BRARENEX.Web.Models.Resource
         /// </summary>
         public string OperatingSystem
         {
-            // Both status texts are read per call from string tables indexed by Thread.LangIndex,
-            // so the label follows the language of the current request; each table needs an entry
-            // for every language index or this getter fails.
-            get { return IsWindows ? CommonStrings.Windows[Thread.LangIndex] : CommonStrings.Linux[Thread.LangIndex]; }
+            // Both texts are read per call from the "baseos-types" captions, so the label follows
+            // the language of the current request.
+            get { return IsWindows ? Web.Common.Localizer.T("baseos-types", "Windows") : Web.Common.Localizer.T("baseos-types", "Linux"); }
         }
 
         public string Status
         {
             // IsActive chooses only the label here; changing it does not touch any stored record.
-            get { return IsActive ? CommonStrings.Active[Thread.LangIndex] : CommonStrings.Inactive[Thread.LangIndex]; }
+            get { return IsActive ? Web.Common.Localizer.T("baseos-types", "Active") : Web.Common.Localizer.T("baseos-types", "Inactive"); }
         }
     }
 }
