@@ -14,5 +14,140 @@ namespace BRARENEX.Common.Constants
         /// Session key of the signed-in user's login name.
         /// </summary>
         public const string UserNamePropertyName = "UserName";
+
+        /// <summary>
+        /// Session key of the code of the signed-in user's billing currency.
+        /// </summary>
+        public const string BillingCurrencyCodePropertyName = "BillingCurrencyCode";
+
+        /// <summary>
+        /// Session key of the name of the signed-in user's billing currency.
+        /// </summary>
+        public const string BillingCurrencyNamePropertyName = "BillingCurrencyName";
+
+        /// <summary>
+        /// Session key of the symbol of the signed-in user's billing currency.
+        /// </summary>
+        public const string BillingCurrencySymbolPropertyName = "BillingCurrencySymbol";
+
+        /// <summary>
+        /// Session key of the signed-in user's billing scale.
+        /// </summary>
+        public const string BillingScalePropertyName = "BillingScale";
+
+        /// <summary>
+        /// Session key of the signed-in user's billing status.
+        /// </summary>
+        public const string BillingStatusPropertyName = "BillingStatus";
+
+        /// <summary>
+        /// Session key of the id of the child user signed in on an owner's account.
+        /// </summary>
+        public const string ConditionLoginedUserIdPropertyName = "ConditionLoginedUserId";
+
+        /// <summary>
+        /// Session key of the date format the signed-in user chose.
+        /// </summary>
+        public const string DateFormatPropertyName = "DateFormat";
+
+        /// <summary>
+        /// Session key of the flag whether global plans are enabled.
+        /// </summary>
+        public const string GlobalPlansEnabledPropertyName = "GlobalPlansEnabled";
+
+        /// <summary>
+        /// Session key of the flag whether the user signed in as subadmin.
+        /// </summary>
+        public const string IsSubadminPropertyName = "IsSubadmin";
+
+        /// <summary>
+        /// Session key of the key value pair file of the selects.
+        /// </summary>
+        public const string KeyValuePairFilePropertyName = "KeyValuePairFile";
+
+        /// <summary>
+        /// Session key of the language file the signed-in user chose.
+        /// </summary>
+        public const string LanguagePropertyName = "Language";
+
+        /// <summary>
+        /// Session key of the right-to-left flag of the signed-in user's language.
+        /// </summary>
+        public const string LanguageRltPropertyName = "LanguageRlt";
+
+        /// <summary>
+        /// Session key of the login token used at the last sign-in.
+        /// </summary>
+        public const string LastLoginKeyPropertyName = "LastLoginKey";
+
+        /// <summary>
+        /// Session key of the login name used at the last sign-in.
+        /// </summary>
+        public const string LastLoginNamePropertyName = "LastLoginName";
+
+        /// <summary>
+        /// Session key of the signed-in user's id.
+        /// </summary>
+        public const string LoginedUserIdPropertyName = "LoginedUserId";
+
+        /// <summary>
+        /// Session key of the code of the owner's billing currency.
+        /// </summary>
+        public const string OwnerBillingCurrencyCodePropertyName = "OwnerBillingCurrencyCode";
+
+        /// <summary>
+        /// Session key of the symbol of the owner's billing currency.
+        /// </summary>
+        public const string OwnerBillingCurrencySymbolPropertyName = "OwnerBillingCurrencySymbol";
+
+        /// <summary>
+        /// Session key of the flag whether billing is enabled for the owner.
+        /// </summary>
+        public const string OwnerBillingEnabledPropertyName = "OwnerBillingEnabled";
+
+        /// <summary>
+        /// Session key of the owner's billing scale.
+        /// </summary>
+        public const string OwnerBillingScalePropertyName = "OwnerBillingScale";
+
+        /// <summary>
+        /// Session key of the minimum length of a new password.
+        /// </summary>
+        public const string PasswordLengthPropertyName = "PasswordLength";
+
+        /// <summary>
+        /// Session key of the flag whether plans and modules are checked in this browser session.
+        /// </summary>
+        public const string PerformPmChecksPropertyName = "PerformPmChecks";
+
+        /// <summary>
+        /// Session key of the number of grid records per page.
+        /// </summary>
+        public const string RecordsPerPagePropertyName = "RecordsPerPage";
+
+        /// <summary>
+        /// Session key of the theme properties of the signed-in user.
+        /// </summary>
+        public const string ThemePropertyName = "Theme";
+
+        /// <summary>
+        /// Session key of the flag whether billing is enabled for the signed-in user.
+        /// </summary>
+        public const string UserBillingEnabledPropertyName = "UserBillingEnabled";
+
+        /// <summary>
+        /// Session key of the system name of the signed-in user's role.
+        /// </summary>
+        public const string UserRoleEnumPropertyName = "UserRoleEnum";
+
+        /// <summary>
+        /// Session key of the id of the signed-in user's role.
+        /// </summary>
+        public const string UserRoleIdPropertyName = "UserRoleId";
+
+        /// <summary>
+        /// Session key of the name of the signed-in user's role.
+        /// </summary>
+        public const string UserRolePropertyName = "UserRole";
     }
 }

@@ -46,5 +46,13 @@ namespace BRARENEX.Common.Helpers
         {
             return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(value.ToLower());
         }
+
+        /// <summary>
+        /// The text of <paramref name="value"/>; an empty string when it is null.
+        /// </summary>
+        public static string ToStringSafe(this object value)
+        {
+            return value == null ? string.Empty : value.ToString();
+        }
     }
 }

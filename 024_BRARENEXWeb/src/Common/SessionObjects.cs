@@ -5,9 +5,6 @@ using System.Web;
 using BRARENEX.Common;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Helpers.Logging;
-using BRARENEX.Entities;
-using BRARENEX.Entities.BillingConfig;
 using BRARENEX.Web.Models.BillingConfig;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.User;
@@ -212,7 +209,7 @@ namespace BRARENEX.Web.Common
             get
             {
                 // An unboxing cast that throws if the entry is missing. InitSession sets it from
-                // userDetails.IsSubadmin.
+                // userDetails.UserInfo.IsSubadmin.
                 return (bool)HttpContext.Current.Session[CommonConstants.IsSubadminPropertyName];
             }
             set
@@ -613,29 +610,29 @@ namespace BRARENEX.Web.Common
                 // The last login name and token are set from the same source as UserName and
                 // UserToken. They are kept separately because Dispose preserves only the
                 // last-login pair.
-                LastLoginName = userDetails.UserName;
+                LastLoginName = userDetails.UserInfo.UserName;
 
                 PasswordComplexity = passwordRules;
 
-                LastLoginToken = userDetails.LoginToken;
+                LastLoginToken = userDetails.AuthToken;
 
-                LoginedUserId = userDetails.Id;
+                LoginedUserId = userDetails.UserInfo.UserId;
 
-                UserName = userDetails.UserName;
+                UserName = userDetails.UserInfo.UserName;
 
-                UserToken = userDetails.LoginToken;
+                UserToken = userDetails.AuthToken;
 
-                UserRoleId = userDetails.RoleId;
+                UserRoleId = userDetails.UserInfo.RoleId;
 
-                UserRole = userDetails.RoleName;
+                UserRole = userDetails.UserInfo.RoleName;
 
-                IsSubadmin = userDetails.IsSubadmin;
+                IsSubadmin = userDetails.UserInfo.IsSubadmin;
 
-                DateFormat = userDetails.DateFormat;
+                DateFormat = userDetails.UserSettings.DateFormate;
 
-                LanguageRlt = userDetails.LanguageRlt;
+                LanguageRlt = userDetails.UserSettings.IsRtl.ToString();
 
-                Language = userDetails.Language;
+                Language = userDetails.UserSettings.UserLanguage;
 
                 // This throws if userDetails.BillingConfig is null. The exception is caught below,
                 // but the theme assignment after it is then skipped, so Theme stays unset.
@@ -662,15 +659,15 @@ namespace BRARENEX.Web.Common
             BillingScale = billingConfig.BillingScale;
             OwnerBillingScale = billingConfig.OwnerBillingScale;
 
-            UserBillingEnabled = billingConfig.UserBillingEnabled;
+            UserBillingEnabled = billingConfig.BillingEnabled;
             BillingStatus = billingConfig.BillingStatus;
             OwnerBillingEnabled = billingConfig.OwnerBillingEnabled;
 
-            BillingCurrencyCode = billingConfig.BillingCurrencyCode;
-            OwnerBillingCurrencyCode = billingConfig.OwnerBillingCurrencyCode;
-            BillingCurrencySymbol = billingConfig.BillingCurrencySymbol;
-            BillingCurrencyName = billingConfig.BillingCurrencyName;
-            OwnerBillingCurrencySymbol = billingConfig.OwnerBillingCurrencySymbol;
+            BillingCurrencyCode = billingConfig.CurrencyCode;
+            OwnerBillingCurrencyCode = billingConfig.OwnerCurrencyCode;
+            BillingCurrencySymbol = billingConfig.CurrencySymbol;
+            BillingCurrencyName = billingConfig.CurrencyName;
+            OwnerBillingCurrencySymbol = billingConfig.OwnerCurrencySymbol;
         }
 
         /// <summary>

@@ -69,5 +69,22 @@ namespace BRARENEX.Web.Models.BillingConfig
             get;
             set;
         }
+        /// <summary>
+        /// 0 is for the Fixed Cost/Unit, 1 is for the Percentage of selling price and 2 is for the
+        /// Percentage of purchase price.
+        /// </summary>
+        public int BillingScale
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// Owner counterpart of BillingScale.
+        /// </summary>
+        public int OwnerBillingScale
+        {
+            get;
+            set;
+        }
     }
 }

@@ -1,3 +1,4 @@
+using BRARENEX.Web.Models.BillingConfig;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.User
@@ -14,5 +15,6 @@ namespace BRARENEX.Web.Models.User
         public UserModel UserInfo { get; set; }
         public UserProfileModel GeneralProfile { get; set; }
         public UserSettingsModel UserSettings { get; set; }
+        public BillingSettingsModel BillingConfig { get; set; }
     }
 }
