@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Invoice

@@ -12,6 +12,10 @@ namespace BRARENEX.Web.Models.Shared
         Raw,
         InvoiceStatus,
         Link,
-        DateTime
+        DateTime,
+        /// <summary>
+        /// A status shown as the step of a workflow (e.g. an invoice's status).
+        /// </summary>
+        Workflow
     }
 }
