@@ -48,10 +48,10 @@ namespace BRARENEX.Web.Models.Payment
             FirstName = model.FirstName;
             MiddleName = model.MiddleName;
             LastName = model.LastName;
-            Address1 = model.Address1;
+            BillingAddress = model.BillingAddress;
             Address2 = model.Address2;
-            City = model.City;
-            PostalCode = model.PostalCode;
+            BillingCity = model.BillingCity;
+            ZipCode = model.ZipCode;
             State = model.State;
             Country = model.Country;
             FixPhysicalAddress = model.FixPhysicalAddress;

@@ -40,8 +40,13 @@ namespace BRARENEX.Web.Models.User
         public string FirstName { get; set; }
         [LocalizedRequired("billing-profile", "JS12")]
         public string LastName { get; set; }
+        public string MiddleName { get; set; }
         [LocalizedRequired("billing-profile", "JS2")]
         public string BillingAddress { get; set; }
+        /// <summary>
+        /// Second line of the billing address.
+        /// </summary>
+        public string Address2 { get; set; }
         [LocalizedRequired("billing-profile", "JS3")]
         public string BillingCity { get; set; }
         public string State { get; set; }                       
@@ -100,6 +105,31 @@ namespace BRARENEX.Web.Models.User
         public DateTime ExpireDate { get; set; }
 
         public bool IsDefault { get; set; }
+
+        /// <summary>
+        /// Whether the billing address is the customer's fixed physical address.
+        /// </summary>
+        public bool FixPhysicalAddress { get; set; }
+
+        /// <summary>
+        /// Whether the customer is invoiced once a month.
+        /// </summary>
+        public bool EnableMonthlyInvoiceBilling { get; set; }
+
+        /// <summary>
+        /// Whether invoices are sent to the billing e-mail address.
+        /// </summary>
+        public bool EmailInvoice { get; set; }
+
+        /// <summary>
+        /// Whether a purchase order number is required with each payment.
+        /// </summary>
+        public bool PurchaseOrderRequired { get; set; }
+
+        /// <summary>
+        /// The customer's VAT identification number.
+        /// </summary>
+        public string VatId { get; set; }
 
         // Constructors
         public BillingProfileModel()
