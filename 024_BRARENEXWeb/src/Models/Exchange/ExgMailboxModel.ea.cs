@@ -1,3 +1,4 @@
+using BRARENEX.Common.Helpers.Strings;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Attributes.Validation.Enums;
 using static BRARENEX.Web.Common.Localizer;
@@ -150,12 +151,12 @@ namespace BRARENEX.Web.Models.Exchange
                 // Status is a private auto-property with no assignment in this class, so reading
                 // this property fails unless Status has been set first.
                 if (IsDisabled)
-                    status = Status.disabled;
+                    status = Status("list-exgmailboxes", "disabled");
                 else
                     if (IsActivated)
-                    status = Status.enabled;
+                    status = Status("list-exgmailboxes", "enabled");
                 else
-                    status = Status.notactivated;
+                    status = Status("list-exgmailboxes", "notactivated");
                 return status;
             }
         }  
@@ -171,8 +172,8 @@ namespace BRARENEX.Web.Models.Exchange
             get;set;
         }  
         /// <summary>
-        /// The stored type is first passed through SystemMessage.GetMessage and then compared
-        /// against fixed English texts. Both "Mail User" and "User" map to the same MailUser
+        /// The stored type is first split into words (SplitCapital) and then compared against
+        /// fixed English texts. Both "Mail User" and "User" map to the same MailUser
         /// caption. Any other value returns an empty string, not the raw type.
         /// </summary>
         public string MailboxTypeDisplay
@@ -180,16 +181,16 @@ namespace BRARENEX.Web.Models.Exchange
             get
             {
                 string mbxType = "";
-                switch (SystemMessage.GetMessage(MailboxType))
+                switch (MailboxType.SplitCapital())
                 {
                     case "Mail User":
-                        mbxType = ExchangeServer.GetResource("MailUser");
+                        mbxType = Web.Common.Localizer.T("list-exgmailboxes", "MailUser");
                         break;
                     case "User":
-                        mbxType = ExchangeServer.GetResource("MailUser");
+                        mbxType = Web.Common.Localizer.T("list-exgmailboxes", "MailUser");
                         break;
                     case "Shared Mailbox":
-                        mbxType = ExchangeServer.GetResource("SharedMailbox");
+                        mbxType = Web.Common.Localizer.T("list-exgmailboxes", "SharedMailbox");
                         break;
                     default:
                         break;
