@@ -21,7 +21,7 @@ namespace BRARENEX.Web.Models.Applications
                 // Reads the web access object for the current request from HttpContext.Items, so
                 // every instance in one request shows the same status, and outside a request
                 // HttpContext.Current is null.
-                var webAccess = HttpContext.Current.Items[GeneralConstants.SPAMEXPERTS_DOMAIN_WEBACCESS] as SpamExpertsWebAccess;
+                var webAccess = HttpContext.Current.Items[GeneralConstants.SPAMEXPERTS_DOMAIN_WEBACCESS] as SpamExpertsWebAccessModel;
                 if (webAccess!=null)
                 {
                     // Signed in maps to Active, otherwise Inactive; with no access object the
@@ -39,7 +39,7 @@ namespace BRARENEX.Web.Models.Applications
             {
                 // Same request item as Status; a null WebAccess inside the object is returned as
                 // null, not as "Not available".
-                var webAccess = HttpContext.Current.Items[GeneralConstants.SPAMEXPERTS_DOMAIN_WEBACCESS] as SpamExpertsWebAccess;
+                var webAccess = HttpContext.Current.Items[GeneralConstants.SPAMEXPERTS_DOMAIN_WEBACCESS] as SpamExpertsWebAccessModel;
                 if (webAccess != null)
                 {
                     return webAccess.WebAccess;

@@ -8,5 +8,10 @@ namespace BRARENEX.Web.Models.Applications
     public class SpamExpertsWebAccessModel:StatusModel
     {
         public string WebAccess { get; set; }
+
+        /// <summary>
+        /// Whether the mail domain is signed in to SpamExperts.
+        /// </summary>
+        public bool IsSignedIn { get; set; }
     }
 }
