@@ -107,17 +107,17 @@ namespace BRARENEX.Web.Models.CloudVirtualization
         {
             get
             {
-                // Status is concatenated without HTML encoding, so the markup depends on its value
+                // VmStatus is concatenated without HTML encoding, so the markup depends on its value
                 // holding no tags.
-                var badgeColor = @"<td class ='azure-vm-state azure-vm-state-stoped highlight text-centered ' >" + Status + "</td>";
-                if (Status == VirtualMachineStatuses.Online)
+                var badgeColor = @"<td class ='azure-vm-state azure-vm-state-stoped highlight text-centered ' >" + VmStatus + "</td>";
+                if (VmStatus == VirtualMachineStatuses.Online)
                 {
-                    badgeColor = @"<td class ='azure-vm-state azure-vm-state-live highlight text-centered'  >" + Status + "</ td >";
+                    badgeColor = @"<td class ='azure-vm-state azure-vm-state-live highlight text-centered'  >" + VmStatus + "</ td >";
 
                 }
-                else if (Status == VirtualMachineStatuses.Suspended)
+                else if (VmStatus == VirtualMachineStatuses.Suspended)
                 {
-                    badgeColor = @"<td class ='azure-vm-state azure-vm-state-suspended highlight text-centered' >" + Status + "</td >";
+                    badgeColor = @"<td class ='azure-vm-state azure-vm-state-suspended highlight text-centered' >" + VmStatus + "</td >";
 
                 }
                 return badgeColor;
@@ -132,15 +132,15 @@ namespace BRARENEX.Web.Models.CloudVirtualization
         {
             get
             {
-                var badgeColor = @"<td class ='azure-vm-state azure-vm-state-stoped highlight'  >" + Status + "</ >";
-                if (Status == VirtualMachineStatuses.Online)
+                var badgeColor = @"<td class ='azure-vm-state azure-vm-state-stoped highlight'  >" + VmStatus + "</ >";
+                if (VmStatus == VirtualMachineStatuses.Online)
                 {
-                    badgeColor = @"<td class ='azure-vm-state azure-vm-state-live highlight '  >" + Status + "</ >";
+                    badgeColor = @"<td class ='azure-vm-state azure-vm-state-live highlight '  >" + VmStatus + "</ >";
 
                 }
-                else if (Status == VirtualMachineStatuses.Suspended)
+                else if (VmStatus == VirtualMachineStatuses.Suspended)
                 {
-                    badgeColor = @"<td class ='azure-vm-state azure-vm-state-suspended highlight ' >" + Status + "</  >";
+                    badgeColor = @"<td class ='azure-vm-state azure-vm-state-suspended highlight ' >" + VmStatus + "</  >";
 
                 }
                 return badgeColor;
@@ -155,15 +155,15 @@ namespace BRARENEX.Web.Models.CloudVirtualization
         {
             get
             {
-                var badgeColor = @"<div class ='status-badge status-badge-stoped vm-hover-info' >" + Status + "</div >";
-                if (Status == VirtualMachineStatuses.Online)
+                var badgeColor = @"<div class ='status-badge status-badge-stoped vm-hover-info' >" + VmStatus + "</div >";
+                if (VmStatus == VirtualMachineStatuses.Online)
                 {
-                    badgeColor = @"<div class ='status-badge status-badge-live vm-hover-info'>" + Status + "</div >";
+                    badgeColor = @"<div class ='status-badge status-badge-live vm-hover-info'>" + VmStatus + "</div >";
 
                 }
-                else if (Status == VirtualMachineStatuses.Suspended)
+                else if (VmStatus == VirtualMachineStatuses.Suspended)
                 {
-                    badgeColor = @"<div class ='status-badge status-badge-suspended vm-hover-info'>" + Status + "</div >";
+                    badgeColor = @"<div class ='status-badge status-badge-suspended vm-hover-info'>" + VmStatus + "</div >";
                 }
                 return badgeColor;
             }
