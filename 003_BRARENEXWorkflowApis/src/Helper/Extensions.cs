@@ -27,7 +27,7 @@ namespace BRARENEX.Workflow.Apis.Helper
         {
             // Throws NullReferenceException when no item has this name; with duplicate names the
             // first match wins. Names are compared exactly, so case matters.
-            return list.Where(m => m.SystemName == settingname).FirstOrDefault().Value;
+            return list.Where(m => m.SystemName == settingname).FirstOrDefault().ItemMetaData.Value;
         }
 
     }

@@ -12,10 +12,6 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         public string SystemName { get; set; }
         public bool ServerRoleConfigured { get; set; }
         /// <summary>
-        /// The setting's current value.
-        /// </summary>
-        public string Value { get; set; }
-        /// <summary>
         /// Allowed values for the control; each can be enabled or not.
         /// </summary>
         public IList<ControlValueDto> ControlValues { get; set; }

@@ -30,6 +30,7 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         /// </summary>
         public string RegexPattern { get; set; }
         public string ValidatorType { get; set; }
+        public string Value { get; set; }
         public bool IsSuperior { get; set; }
         public string CssClasses { get; set; }
         public string DependentClasses { get; set; }
