@@ -1,6 +1,5 @@
 using System.Web.Http;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
-using BRARENEX.Workflow.Apis.Models.IISApplicationPool;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Models.ServerInfo;
 

@@ -1,17 +1,10 @@
-using BRARENEX.Common.Context;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.Workflow.Apis.ExceptionHandling.Exceptions.HresultErrorCodes;
-using BRARENEX.Workflow.Apis.Models.ApiUsers;
-using BRARENEX.Workflow.Apis.Models.CommonDto;
-using BRARENEX.Workflow.Apis.Models.Developer;
-using BRARENEX.Workflow.Apis.Models.FileSystem;
 using BRARENEX.Workflow.Apis.Models.FtpUser;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Website;
 using BRARENEX.Workflow.Apis.Models.WebServer;
 using BRARENEX.Common.Exceptions;
-using BRARENEX.Common.Logging.Interfaces;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using StatusDto = BRARENEX.Workflow.Apis.Models.Shared.StatusDto;
 

@@ -1,6 +1,3 @@
-using BRARENEX.Workflow.Apis.Models.ApiUsers;
-using BRARENEX.Workflow.Apis.Models.CommonDto;
-using BRARENEX.Workflow.Apis.Models.ServerCommonInformation;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Website;
 using BRARENEX.Workflow.Apis.Models.Widget;
