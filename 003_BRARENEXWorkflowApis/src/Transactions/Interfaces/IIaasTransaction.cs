@@ -1,5 +1,4 @@
 using BRARENEX.Workflow.Apis.Models.Iaas;
-using BRARENEX.Workflow.Apis.Models.Replication;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Virtualization;
 using BRARENEX.DAL.Core.Interfaces;

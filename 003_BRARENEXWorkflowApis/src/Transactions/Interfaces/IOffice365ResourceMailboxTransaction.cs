@@ -1,5 +1,4 @@
 using BRARENEX.Web.Models.Exchange;
-using BRARENEX.Workflow.Apis.Enums;
 using BRARENEX.Workflow.Apis.Models.ActiveDirectory;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;

@@ -1,4 +1,3 @@
-using BRARENEX.Workflow.Amazon.Services.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Office365;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.SharePoint;

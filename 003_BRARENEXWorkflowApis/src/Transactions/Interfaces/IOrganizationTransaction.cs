@@ -1,5 +1,4 @@
 using System.ComponentModel.Design;
-using BRARENEX.Workflow.Apis.Enums;
 using BRARENEX.Workflow.Apis.Models.ActiveDirectory;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
@@ -8,7 +7,6 @@ using BRARENEX.Workflow.Apis.Models.Office365Skype;
 using BRARENEX.Workflow.Apis.Models.Organization;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.DAL.CSP;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 {
