@@ -1,0 +1,30 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Models.Skype
+{
+    /// <summary>
+    /// The policies chosen for one user, each held as a policy name.
+    /// </summary>
+    public class SkypeUserPolicySettingsDto : StatusDto
+    {
+        public int SkypeUserId { get; set; }
+        public string TelephonyOption { get; set; }
+        public string DialPlan { get; set; }
+        public string VoicePolicy { get; set; }
+        public string MeetingPolicy { get; set; }
+        public string ConferencingPolicy { get; set; }
+        public string ClientVersionPolicy { get; set; }
+        public string PinPolicy { get; set; }
+        public string ExternalAccessPolicy { get; set; }
+        public string ArchivingPolicy { get; set; }
+        public string LocationPolicy { get; set; }
+        public string MobilityPolicy { get; set; }
+        public string ClientPolicy { get; set; }
+        public string PersistentChatPolicy { get; set; }
+        /// <summary>
+        /// Holds both the line URI text and its id, so the two must be set together.
+        /// </summary>
+        public string LineUri { get; set; }
+        public int LineURIId { get; set; }
+    }
+}
