@@ -21,6 +21,11 @@ namespace BRARENEX.Workflow.Apis.Models.AddOns
         public DateTime? NextInvoiceDate { get; set; }
         public DateTime? PaidTillDate { get; set; }
         public int Quantity { get; set; }
+
+        /// <summary>
+        /// When the billing details were last changed.
+        /// </summary>
+        public DateTime? ModifiedDateTime { get; set; }
         
         /// <summary>
         /// Excluded from data-contract serialization, so only server code sets Flag and ApiUserId.

@@ -1,7 +1,4 @@
 using AutoMapper;
-using BRARENEX.Common.Extentions;
-using BRARENEX.DAL.UsersManager;
-using BRARENEX.Workflow.Apis.Models.Profile;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Profiles
 {
@@ -10,7 +7,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
         /// <summary>
         /// AutoMapper runs this when the profile is added. It registers no maps here.
         /// </summary>
-        protected override void Configure()
+        public ActiveDirectoryProfile()
         {
            
         }

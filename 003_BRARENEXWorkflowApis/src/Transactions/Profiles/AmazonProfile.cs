@@ -1,6 +1,4 @@
 using AutoMapper;
-using BRARENEX.Common.Extentions;
-using BRARENEX.Workflow.Apis.Models.Reference;
 using BRARENEX.Workflow.Apis.Models.WebServer;
 using BRARENEX.Workflow.Apis.Models.Amazon;
 using BRARENEX.Common.Provisioning.Dtos;
@@ -13,7 +11,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
         /// AutoMapper runs this when the profile is added to the configuration. It registers no
         /// maps.
         /// </summary>
-        protected override void Configure()
+        public AmazonProfile()
         {
             
         }

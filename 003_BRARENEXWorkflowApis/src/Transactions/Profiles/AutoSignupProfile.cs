@@ -1,7 +1,4 @@
 using AutoMapper;
-using BRARENEX.DAL.UsersManager;
-using BRARENEX.Workflow.Apis.Models.Profile;
-using BRARENEX.Common.Extentions;
 using BRARENEX.Common.Provisioning.Dtos;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Profiles
@@ -12,7 +9,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
         /// AutoMapper runs this when the profile is added to the configuration. It registers no
         /// maps here.
         /// </summary>
-        protected override void Configure()
+        public AutoSignupProfile()
         {
             
         }

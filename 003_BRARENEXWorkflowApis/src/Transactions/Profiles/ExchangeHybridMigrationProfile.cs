@@ -1,10 +1,6 @@
 using AutoMapper;
-using BRARENEX.DAL.UsersManager;
-using BRARENEX.Workflow.Apis.Models.Profile;
-using BRARENEX.Common.Extentions;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
-using BRARENEX.Workflow.Apis.Models.Reference;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.WebServer;
 
@@ -17,7 +13,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
         /// AutoMapper runs this when the profile is added to the configuration. It currently
         /// registers no type maps.
         /// </summary>
-        protected override void Configure()
+        public ExchangeHybridMigrationProfile()
         {
 
         }

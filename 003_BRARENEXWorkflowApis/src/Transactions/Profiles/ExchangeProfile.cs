@@ -1,13 +1,8 @@
 using BRARENEX.Common.Provisioning.Dtos;
 using AutoMapper;
 using BRARENEX.Common.Provisioning.Dtos.Exchange;
-using BRARENEX.Common.Provisioning.Dtos.MS_SQL;
 using BRARENEX.Workflow.Apis.Models;
-using BRARENEX.Workflow.Apis.Models.AdminCenter;
-using BRARENEX.Workflow.Apis.Models.Backups.Exchange;
 using BRARENEX.Workflow.Apis.Models.Exchange;
-using BRARENEX.Workflow.Apis.Models.Web;
-using BRARENEX.Workflow.Apis.Models.WebSettings;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Profiles
 {
@@ -17,7 +12,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
     /// </summary>
     public class ExchangeProfile : Profile
     {
-        protected override void Configure()
+        public ExchangeProfile()
         {
         }
     }

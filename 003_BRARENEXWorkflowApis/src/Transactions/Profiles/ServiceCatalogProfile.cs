@@ -1,18 +1,8 @@
 using BRARENEX.Common.Provisioning.Dtos;
 using AutoMapper;
-using BRARENEX.Common.Provisioning.Dtos.Mailbox;
-using BRARENEX.Common.Provisioning.Dtos.MS_SQL;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Models;
-using BRARENEX.Workflow.Apis.Models.Account;
 using BRARENEX.Workflow.Apis.Models.AddOns;
-using BRARENEX.Workflow.Apis.Models.AdminCenter;
-using BRARENEX.Workflow.Apis.Models.AdminCenter.ServiceCatalog;
-using BRARENEX.Workflow.Apis.Models.Mailbox;
-using BRARENEX.Workflow.Apis.Models.Security;
-using BRARENEX.Workflow.Apis.Models.Users;
-using BRARENEX.Workflow.Apis.Models.Web;
-using BRARENEX.Workflow.Apis.Models.WebSettings;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Profiles
 {
@@ -21,7 +11,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
     /// </summary>
     public class ServiceCatalogProfile : Profile
     {
-        protected override void Configure()
+        public ServiceCatalogProfile()
         {
             // ModifiedDateTime is not taken from the record, so the DTO's value stays as it was
             // before mapping.
@@ -30,7 +20,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
             // Id is ignored so mapping a DTO onto a stored record never overwrites its key; a new
             // record keeps its default Id.
             CreateMap<SoldAddOnBillingDetailDto, SoldItemBillingDetails>()
-                .ForMember(se => se.Id, opt => opt.Ignore());
+                .ForMember(se => se.SoldItemBillingDetailsId, opt => opt.Ignore());
         }
     }
 }

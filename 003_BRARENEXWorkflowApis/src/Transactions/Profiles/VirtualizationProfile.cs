@@ -1,12 +1,7 @@
 using BRARENEX.Common.Provisioning.Dtos;
 using AutoMapper;
-using BRARENEX.Common.Provisioning.Dtos.MS_SQL;
-using BRARENEX.Common.Provisioning.Dtos.Virtualization;
 using BRARENEX.Workflow.Apis.Models;
-using BRARENEX.Workflow.Apis.Models.AdminCenter;
 using BRARENEX.Workflow.Apis.Models.Virtualization;
-using BRARENEX.Workflow.Apis.Models.Web;
-using BRARENEX.Workflow.Apis.Models.WebSettings;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Profiles
 {
@@ -16,7 +11,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
     /// </summary>
     public class VirtualizationProfile : Profile
     {
-        protected override void Configure()
+        public VirtualizationProfile()
         {
            
         }

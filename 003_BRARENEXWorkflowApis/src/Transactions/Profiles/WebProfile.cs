@@ -1,13 +1,7 @@
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.SharePoint;
 using AutoMapper;
-using BRARENEX.Common.Provisioning.Dtos.MS_SQL;
-using BRARENEX.Common.Provisioning.Dtos.Web;
 using BRARENEX.Workflow.Apis.Models;
-using BRARENEX.Workflow.Apis.Models.AdminCenter;
-using BRARENEX.Workflow.Apis.Models.Users;
-using BRARENEX.Workflow.Apis.Models.Web;
-using BRARENEX.Workflow.Apis.Models.WebSettings;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Profiles
 {
@@ -17,7 +11,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
     /// </summary>
     public class WebProfile : Profile
     {
-        protected override void Configure()
+        public WebProfile()
         {
            
         }
