@@ -15,7 +15,7 @@ using BRARENEX.Common.Helpers;
 
 namespace BRARENEX.Provisioning.Endpoints.Linux
 {
-    public class LinDnsServerEndpoint : LinuxBase, IDnsServerEndpoint
+    public partial class LinDnsServerEndpoint : LinuxBase, IDnsServerEndpoint
     {
         ServiceDetailDto _serviceDetail;
 

@@ -19,7 +19,7 @@ namespace BRARENEX.Common.Provisioning.Dtos.DnsServer
         public string RecordType { get; set; }
 
         [DataMember]
-        public List<DnsResourcePDto> Records { get; set; }
+        public List<DnsResourcePDto> Records { get; set; } = new List<DnsResourcePDto>();
 
         [DataMember]
         public string TTL { get; set; }

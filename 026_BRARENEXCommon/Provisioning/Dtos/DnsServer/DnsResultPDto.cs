@@ -7,7 +7,7 @@ namespace BRARENEX.Common.Provisioning.Dtos.DnsServer
     public class DnsResultPDto
     {
         [DataMember]
-        public List<DnsResourcePDto> ResourceRecords { get; set; }
+        public List<DnsResourcePDto> ResourceRecords { get; set; } = new List<DnsResourcePDto>();
 
         [DataMember]
         public string ResultText { get; set; }
