@@ -1,65 +1,96 @@
 using System;
+using System.Globalization;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Method;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.Email;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Resources.Controllers;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// All calls on the sent-email log return null, so delete and resend callers get no status to
-    /// report.
+    /// Calls on the sent-email log: listing, reading, deleting and resending the emails the panel
+    /// sent; the delete and resend calls return the back end's status.
     /// </summary>
     public class EmailsServiceClient : ServiceClientBase
     {
         public EmailsModel GetAllEmails(EmailSearchModel model)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, EmailsController.GetAllEmails);
+            return HttpRequestHelper<EmailsModel, EmailSearchModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel DeleteEmail(int emailId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, EmailsController.DeleteEmail);
+            url.AddParameter("emailId", emailId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel DeleteSentToEmail(string toaddress)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, EmailsController.DeleteSentToEmail);
+            url.AddParameter("toaddress", toaddress);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel DeleteEmailType(string emailtype)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, EmailsController.DeleteEmailType);
+            url.AddParameter("emailtype", emailtype);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel DeleteAllEmails()
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, EmailsController.DeleteAllEmails);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
-        /// Only the date is passed, with no time zone adjustment here; the result is null for any
-        /// date.
+        /// Only the date is passed (as yyyy-MM-dd in the route), with no time zone adjustment here.
         /// </summary>
         public StatusModel DeleteSentBefore(DateTime sentbefore)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, EmailsController.DeleteSentBefore);
+            url.AddParameter("sentbefore", sentbefore.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public EmailModel GetEmailDetail(int emailId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, EmailsController.GetEmailDetails);
+            url.AddParameter("emailId", emailId);
+            return HttpRequestHelper<EmailModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel ResendEmail(int emailId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, EmailsController.ResendEmail);
+            url.AddParameter("emailId", emailId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
-        /// Returns null for every input, so callers must not assume a status comes back.
+        /// The back end answers only whether the mail went out; that answer becomes the status's
+        /// IsSuccess.
         /// </summary>
         public StatusModel SendMailForWebsiteCreation(MailForWebsiteCreationModel input)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, EmailsController.SendMailForWebsiteCreation);
+            var mailSent = HttpRequestHelper<bool, MailForWebsiteCreationModel>.Instance.Urlsetting(url, input)
+                                   .HttpMethod(HttpMethod.Put).Run();
+            return new StatusModel { IsSuccess = mailSent };
         }
     }
 }
