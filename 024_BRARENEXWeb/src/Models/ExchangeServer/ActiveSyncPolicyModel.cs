@@ -1,4 +1,7 @@
+using BRARENEX.Web.Common;
+using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Models.Shared;
+using LocalizationHelper = BRARENEX.Web.Common.Localizer;
 
 namespace BRARENEX.Web.Models.ExchangeServer
 {

@@ -3,7 +3,7 @@ namespace BRARENEX.Web.Models.ExchangeServer
     /// <summary>
     /// One domain controller, identified by name, fully qualified name and IP address.
     /// </summary>
-    public class DomainControllerModel
+    public class DomainControllerModel : Shared.PropertyMessageModel
     {
         public string Name { get; set; }
 

@@ -1,3 +1,6 @@
+using BRARENEX.Web.Common;
+using BRARENEX.Web.Common.Enums;
+using LocalizationHelper = BRARENEX.Web.Common.Localizer;
 
 namespace BRARENEX.Web.Models.ExchangeServer
 {

@@ -5,7 +5,7 @@ namespace BRARENEX.Web.Models.Shared
     /// <summary>
     /// Base status for view models; ViolationReport holds resource quantity violations.
     /// </summary>
-    public class StatusModel
+    public class StatusModel : PropertyMessageModel
     {
         public bool IsSuccess { get; set; }
 
