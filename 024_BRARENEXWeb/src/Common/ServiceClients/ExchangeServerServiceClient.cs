@@ -1,16 +1,21 @@
 using System.Net.Http.Headers;
 using System.Web.Configuration;
 using System.Web.Mvc;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Models.ExchangeServer;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Resources.Controllers;
 using Newtonsoft.Json;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// All lookups here return null for any settings or role id, so callers must guard against null
-    /// lists.
+    /// Exchange server lookups through the back end: by connection settings (sent as the body of a
+    /// POST) or by the Exchange server role id.
     /// </summary>
     public class ExchangeServerServiceClient : ServiceClientBase
     {
@@ -23,7 +28,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>status</returns>
         public StatusModel CheckExchangeConnectivity(ExchangeSettingsModel exchangeSettingsModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeServerController.CheckExchangeServerConnectivity);
+            return HttpRequestHelper<StatusModel, ExchangeSettingsModel>.Instance.Urlsetting(url, exchangeSettingsModel)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
         /// <summary>
         /// Get Exchange Domain controllers
@@ -32,7 +39,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>list of domain controllers</returns>
         public DomainControllerListModel GetExchangeDomainControllers(ExchangeSettingsModel exchangeSettingsModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeServerController.GetExchangeDomainControllers);
+            return HttpRequestHelper<DomainControllerListModel, ExchangeSettingsModel>.Instance.Urlsetting(url, exchangeSettingsModel)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -42,30 +51,43 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>list of servers</returns>
         public ExchangeServerListModel GetExchangeServers(ExchangeSettingsModel exchangeSettingsModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeServerController.GetExchangeServers);
+            return HttpRequestHelper<ExchangeServerListModel, ExchangeSettingsModel>.Instance.Urlsetting(url, exchangeSettingsModel)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public ExchangeServerListModel GetExchangePublicFolderServers(ExchangeSettingsModel exchangeSettingsModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeServerController.GetExchangePublicFolderServers);
+            return HttpRequestHelper<ExchangeServerListModel, ExchangeSettingsModel>.Instance.Urlsetting(url, exchangeSettingsModel)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
-        /// Overload keyed by role id rather than settings; it also returns null for every id.
+        /// Overload keyed by role id rather than settings.
         /// </summary>
         public ExchangeServerListModel GetExchangeServers(int serverRoleId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeServerController.GetExchangeServersByRole);
+            url.AddParameter("serverRoleId", serverRoleId);
+            return HttpRequestHelper<ExchangeServerListModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public ExchangeServerListModel GetExchangeMbxServers(int serverRoleId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeServerController.GetExchangeMbxServers);
+            url.AddParameter("serverRoleId", serverRoleId);
+            return HttpRequestHelper<ExchangeServerListModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public ExchangeServerListModel GetExchangeCasServers(int serverRoleId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeServerController.GetExchangeCasServers);
+            url.AddParameter("serverRoleId", serverRoleId);
+            return HttpRequestHelper<ExchangeServerListModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -75,7 +97,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>Exchange Server Model</returns>
         public ExchangeServerRoleSettingsModel GetExchangeServerSetting(int serverRoleId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeServerController.GetServerSettings);
+            url.AddParameter("serverRoleId", serverRoleId);
+            return HttpRequestHelper<ExchangeServerRoleSettingsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
         #endregion
     }
