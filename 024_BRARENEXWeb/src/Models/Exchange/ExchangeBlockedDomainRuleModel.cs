@@ -52,6 +52,10 @@ namespace BRARENEX.Web.Models.Exchange
 
         #region Template Attributes
 
+        /// <summary>
+        ///     Is true while the rule has not been saved yet (it has no BlockedDomainId)
+        /// </summary>
+        public bool IsNew { get { return BlockedDomainId <= 0; } }
 
         /// <summary>
         /// Gets the blocked domain rule status.
