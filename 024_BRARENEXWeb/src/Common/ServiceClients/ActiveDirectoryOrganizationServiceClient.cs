@@ -4,10 +4,8 @@ using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants;
-using BRARENEX.Common.FileTransfer.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.ActiveDirectory;
-using BRARENEX.Web.Models.QmsProtocols;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Common.ServiceClients

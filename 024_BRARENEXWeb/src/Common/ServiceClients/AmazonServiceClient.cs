@@ -4,15 +4,10 @@ using System.Net.Http;
 using System.Net.Http.Formatting;
 using System.Net.Http.Headers;
 using System.Web;
-using BRARENEX.Web.Models.Network;
-using BRARENEX.Web.Models.Request;
-using BRARENEX.Web.Models.Storage;
 using BRARENEX.Web.Models.Virtualization;
 using BRARENEX.Web.Models.CloudVirtualization;
 using BRARENEX.Web.Models.Common;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Models.Cloud;
-using BRARENEX.Web.Models.Compute;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {

@@ -1,6 +1,5 @@
 using BRARENEX.Web.Models.Shared;
 using System.Web.Mvc;
-using BRARENEX.Common.FileTransfer;
 
 using BRARENEX.Web.Models.BillingConfig;
 using BRARENEX.Common.Helpers;

@@ -3,8 +3,6 @@ using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.EmailTemplates;
 using BRARENEX.Web.Models.MailSettings;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Helpers;
-using BRARENEX.Common.Validations;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {

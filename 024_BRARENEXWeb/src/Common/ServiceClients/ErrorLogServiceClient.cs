@@ -2,8 +2,6 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.ErrorLog;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Helpers;
-using BRARENEX.Common.Validations;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
