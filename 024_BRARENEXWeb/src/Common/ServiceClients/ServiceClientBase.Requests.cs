@@ -65,11 +65,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Posts to route with no body and returns the answer read as TResult.
+        /// Posts to route, with input as the body when one is given, and returns the answer read
+        /// as TResult.
         /// </summary>
-        protected TResult HTTPPostASync<TResult>(string route)
+        protected TResult HTTPPostASync<TResult>(string route, object input = null)
         {
-            return ReadResult<TResult>(Send(HttpMethod.Post, route, null));
+            return ReadResult<TResult>(Send(HttpMethod.Post, route, input));
         }
 
         /// <summary>
