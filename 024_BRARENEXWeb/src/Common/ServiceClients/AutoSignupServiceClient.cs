@@ -2,6 +2,7 @@ using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Models.AutoSignup;
 using BRARENEX.Web.Models.Notification;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Resources.Controllers;
 using System.Collections.Generic;
 
 namespace BRARENEX.Web.Common.ServiceClients
