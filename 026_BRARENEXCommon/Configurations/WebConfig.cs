@@ -26,6 +26,11 @@ namespace BRARENEX.Common.Configurations
             get { return GetServiceUri("ActiveDirectoryContactsMicroServiceAPIURI"); }
         }
 
+        public static string ApplicationsMicroServiceAPIURI
+        {
+            get { return GetServiceUri("ApplicationsMicroServiceAPIURI"); }
+        }
+
         private static string GetServiceUri(string key)
         {
             return ConfigurationManager.AppSettings[key] ?? ConfigurationManager.AppSettings["ServiceRootUrl"];
