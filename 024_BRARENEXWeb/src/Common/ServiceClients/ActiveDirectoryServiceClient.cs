@@ -2,6 +2,7 @@ using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Models.ActiveDirectory;
 using BRARENEX.Web.Models.ExchangeServer;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Resources.Controllers;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
