@@ -88,8 +88,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateGeneralProfile(EditActiveDirectoryUserModel model)
         {
             // The profile path ends in a trailing slash and the body is model.ToEntity(), not the
-            // edit model itself; model.User must be non-null.
-            var response = MakePOSTrequest("api/users/user/" + model.User.ID + "/profile/", Parser.GetJsonString(model.ToEntity()));
+            // edit model itself.
+            var response = MakePOSTrequest("api/users/user/" + model.UserId + "/profile/", Parser.GetJsonString(model.ToEntity()));
             return Parser.Parse<StatusModel>(response);
         }
 
@@ -97,7 +97,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel ChangePassword(ActiveDirectoryUserChangePasswordModel model)
         {
             // The whole password model, including its contents, is serialized into the POST body.
-            var response = MakePOSTrequest("api/users/user/" + model.UserId + "/change-password/", Parser.GetJsonString(model));
+            var response = MakePOSTrequest("api/users/user/" + model.ActiveDirectoryUserId + "/change-password/", Parser.GetJsonString(model));
             return Parser.Parse<StatusModel>(response);
         }
 

@@ -14,5 +14,9 @@ namespace BRARENEX.Web.Models.ActiveDirectory
         public int OwnerId { get; set; }
         public int ServerRoleId { get; set; }
         public string SubOuName { get; set; }
+        /// <summary>
+        /// Text the objects are searched for.
+        /// </summary>
+        public string SearchText { get; set; }
     }
 }

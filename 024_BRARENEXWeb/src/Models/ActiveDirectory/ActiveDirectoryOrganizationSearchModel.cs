@@ -18,5 +18,9 @@ namespace BRARENEX.Web.Models.ActiveDirectory
         public string DistinguishedName { get; set; }
         public int ServerRoleId { get; set; }
         public int OrganizationId { get; set; }
+        /// <summary>
+        /// Text the organizations' names are searched for.
+        /// </summary>
+        public string SearchName { get; set; }
     }
 }
