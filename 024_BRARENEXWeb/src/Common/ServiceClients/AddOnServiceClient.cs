@@ -2,23 +2,34 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.AddOns;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Resources.Controllers;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Every method here returns null whatever it is passed, so callers must check for null before
-    /// reading a status or a result list.
+    /// Sells add-ons and lists, reads, updates and deletes the sold ones on the back end. The back
+    /// end has no route that updates an add-on from a SellAddOnModel, so UpdateAddon gives null;
+    /// a sold add-on is updated through UpdateSoldAddon.
     /// </summary>
     public class AddOnServiceClient : ServiceClientBase
     {
         public SellAddonsModel GetAllSoldAddOns(SellAddonSearchModel model)
         {
-            return null;
+            // The search model is sent as the query of a GET.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, AddOnController.GetAllSoldAddOns);
+            return HttpRequestHelper<SellAddonsModel, SellAddonSearchModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel AddAddon(SellAddOnModel resourceDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, AddOnController.AddAddon);
+            return HttpRequestHelper<StatusModel, SellAddOnModel>.Instance.Urlsetting(url, resourceDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel UpdateAddon(SellAddOnModel resourceDetail)
@@ -28,22 +39,25 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel UpdateSoldAddon(AddUpdateSoldAddOnModel resourceDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, AddOnController.UpdateSoldAddon);
+            url.AddParameter("soldAddOnId", resourceDetail.SoldAddOnId);
+            return HttpRequestHelper<StatusModel, AddUpdateSoldAddOnModel>.Instance.Urlsetting(url, resourceDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
-        /// <summary>
-        /// The id is not checked here; zero or a negative id also yields null.
-        /// </summary>
         public StatusModel DeleteAddon(int addOnId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, AddOnController.DeleteAddon);
+            url.AddParameter("soldAddOnId", addOnId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
-        /// <summary>
-        /// Returns null for any id, including one that was never sold.
-        /// </summary>
         public SoldAddOnModel GetSoldAddonDetail(int addOnId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, AddOnController.GetSoldAddonDetail);
+            url.AddParameter("soldAddOnId", addOnId);
+            return HttpRequestHelper<SoldAddOnModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
     }
 }
