@@ -2,12 +2,18 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.ErrorLog;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Resources.Controllers;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Every call returns null, including AddErrorLog, which returns the model type rather than a
-    /// status.
+    /// Reads the back end's error logs and clears them. The back end has no route that adds,
+    /// updates or deletes one error log, so AddErrorLog, UpdateErrorLog and DeleteErrorLog return
+    /// null.
     /// </summary>
     public class ErrorLogServiceClient : ServiceClientBase
     {
@@ -32,21 +38,29 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public ErrorLogModel GetErrorLogDetail(int errorlogId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ErrorLogController.GetErrorLogDetail);
+            url.AddParameter("errorLogId", errorlogId);
+            return HttpRequestHelper<ErrorLogModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public ErrorLogsModel GetAllErrorLog(ErrorLogsSearchModel errorlogDetail)
         {
-            return null;
+            // The search model is sent as the query of a GET.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ErrorLogController.GetAllErrorLog);
+            return HttpRequestHelper<ErrorLogsModel, ErrorLogsSearchModel>.Instance.Urlsetting(url, errorlogDetail)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
-        /// Takes no argument and returns null, so the result gives no count or status of what was
-        /// removed.
+        /// Takes no argument and clears every error log; the result gives the back end's status,
+        /// not a count of what was removed.
         /// </summary>
         public StatusModel DeleteExceptionLog()
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ErrorLogController.DeleteExceptionLog);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
     }
