@@ -2,14 +2,19 @@
 
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Resources.Controllers;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 #endregion
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Wraps the organisation mail disclaimer operations. Every method here returns null, so
-    /// callers must guard against a null model or status.
+    /// Wraps the organisation mail disclaimer operations; each call names the organisation by its
+    /// OrganizationId.
     /// </summary>
     public class ExchangeMailDisclaimerServiceClient : ServiceClientBase
     {
@@ -20,8 +25,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ExchangeMailDisclaimersModel GetAllExchangeMailDisclaimer(ExchangeMailDisclaimerSearchModel searchModel)
         {
-            // Returns null for any search model, not an empty ExchangeMailDisclaimersModel.
-            return null;
+            // The search model is sent as the query of a GET.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeMailDisclaimerController.GetAllExchangeMailDisclaimer);
+            url.AddParameter("organizationId", searchModel.OrganizationId);
+            return HttpRequestHelper<ExchangeMailDisclaimersModel, ExchangeMailDisclaimerSearchModel>.Instance.Urlsetting(url, searchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -29,7 +37,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ExchangeMailDisclaimerModel AddExchangeMailDisclaimer(ExchangeMailDisclaimerModel inputModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeMailDisclaimerController.AddExchangeMailDisclaimer);
+            url.AddParameter("organizationId", inputModel.OrganizationId);
+            return HttpRequestHelper<ExchangeMailDisclaimerModel, ExchangeMailDisclaimerModel>.Instance.Urlsetting(url, inputModel)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -37,7 +48,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateExchangeMailDisclaimer(ExchangeMailDisclaimerModel inputModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeMailDisclaimerController.UpdateExchangeMailDisclaimer);
+            url.AddParameter("organizationId", inputModel.OrganizationId);
+            return HttpRequestHelper<StatusModel, ExchangeMailDisclaimerModel>.Instance.Urlsetting(url, inputModel)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -45,8 +59,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteJMailDisclaimer(int organizationId)
         {
-            // Takes an organizationId, not a disclaimer id, and returns null.
-            return null;
+            // Takes an organizationId, not a disclaimer id: an organisation has one disclaimer.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeMailDisclaimerController.DeleteMailDisclaimer);
+            url.AddParameter("organizationId", organizationId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
@@ -54,9 +71,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel EnableDisableMailDisclaimer(ExchangeMailDisclaimerModel inputModel)
         {
-            // One method serves both enable and disable, with the model carrying the choice. It
-            // returns null for either.
-            return null;
+            // One method serves both enable and disable, with the model carrying the choice
+            // (IsDisabled).
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeMailDisclaimerController.EnableDisableMailDisclaimer);
+            url.AddParameter("organizationId", inputModel.OrganizationId);
+            return HttpRequestHelper<StatusModel, ExchangeMailDisclaimerModel>.Instance.Urlsetting(url, inputModel)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         #endregion
