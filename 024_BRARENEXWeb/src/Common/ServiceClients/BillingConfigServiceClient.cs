@@ -3,12 +3,16 @@ using System.Web.Mvc;
 
 using BRARENEX.Web.Models.BillingConfig;
 using BRARENEX.Common.Helpers;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Resources.Controllers;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Every billing call here returns null regardless of input. Callers must null-check the result
-    /// before reading currency, tax, limit or recurring-duration data.
+    /// Reads and saves the billing settings (billing, tax and gateway status, currencies, a user's
+    /// billing and purchase limits, recurring durations) on the back end.
     /// </summary>
     public class BillingConfigServiceClient : ServiceClientBase
     {
@@ -18,102 +22,152 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public BillingConfigModel AddOrUpdateBillingConfig(BillingConfigModel billingConfigModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.AddOrUpdateBillingConfig);
+            return HttpRequestHelper<BillingConfigModel, BillingConfigModel>.Instance.Urlsetting(url, billingConfigModel)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel UpdateBillingConfig(BillingConfigModel billingConfigModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.UpdateBillingConfig);
+            url.AddParameter("billingconfigId", billingConfigModel.BillingConfigId);
+            return HttpRequestHelper<StatusModel, BillingConfigModel>.Instance.Urlsetting(url, billingConfigModel)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public BillingConfigModel GetBillingConfig()
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.GetBillingConfig);
+            return HttpRequestHelper<BillingConfigModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
 
         public BillingConfigModel GetOwnerBillingConfig()
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.GetBillingConfig);
+            url.AddParameter("ownerBilling", true);
+            return HttpRequestHelper<BillingConfigModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
 
         /// <summary>
         /// The billing, tax and gateway status setters take a free-form string that is never parsed
-        /// here. Null, empty or unexpected values are accepted and all return null.
+        /// here; it goes in the path and the back end reads it.
         /// </summary>
         public BillingConfigModel SetBillingStatus(string status)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.SetBillingStatus);
+            url.AddParameter("status", status);
+            return HttpRequestHelper<BillingConfigModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public BillingConfigModel SetTaxStatus(string status)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.SetTaxStatus);
+            url.AddParameter("status", status);
+            return HttpRequestHelper<BillingConfigModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public BillingConfigModel SetGatewaysStatus(string status)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.SetGatewaysStatus);
+            url.AddParameter("status", status);
+            return HttpRequestHelper<BillingConfigModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public BillingConfigCurrencyModel UpdateCurrencyConfig(BillingConfigCurrencyModel currencyConfigModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.UpdateCurrencyConfig);
+            return HttpRequestHelper<BillingConfigCurrencyModel, BillingConfigCurrencyModel>.Instance.Urlsetting(url, currencyConfigModel)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public UpdateUserBillingSettingsModel GetUserBillingConfig(int userId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.GetUserBillingConfig);
+            url.AddParameter("userId", userId);
+            return HttpRequestHelper<UpdateUserBillingSettingsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public PurchaseLimitModel GetUserPurchaseAndCreditLimit(int userId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.GetUserPurchaseAndCreditLimit);
+            url.AddParameter("userId", userId);
+            return HttpRequestHelper<PurchaseLimitModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public UserBillingConfigModel UpdateUserBillingConfig(UpdateUserBillingSettingsModel updateUserBillingCofig)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.UpdateUserBillingConfig);
+            url.AddParameter("userId", updateUserBillingCofig.UserId);
+            return HttpRequestHelper<UserBillingConfigModel, UpdateUserBillingSettingsModel>.Instance.Urlsetting(url, updateUserBillingCofig)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public BillingConfigCurrencyModel GetCurrencyConfig()
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.GetCurrencyConfig);
+            return HttpRequestHelper<BillingConfigCurrencyModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
-        /// itemTypeName and sourceItemType are plain strings with no checks, so any spelling gives
-        /// the same null result.
+        /// itemTypeName and sourceItemType are plain strings with no checks; they go in the path
+        /// and the back end reads them.
         /// </summary>
         public RecurringDurationsModel GetRecurringDurationList(string itemTypeName)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.GetRecurringDurationList);
+            url.AddParameter("recurringType", itemTypeName);
+            return HttpRequestHelper<RecurringDurationsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public RecurringDurationModel GetRecurringDurationDetails(int recurringDurationId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.GetRecurringDurationDetails);
+            url.AddParameter("recurringDurationId", recurringDurationId);
+            return HttpRequestHelper<RecurringDurationModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public RecurringDurationModel AddRecurring(RecurringDurationModel recurringDuration)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.AddRecurring);
+            return HttpRequestHelper<RecurringDurationModel, RecurringDurationModel>.Instance.Urlsetting(url, recurringDuration)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel UpdateRecurring(RecurringDurationModel recurringDuration)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.UpdateRecurring);
+            url.AddParameter("recurringDurationId", recurringDuration.RecurringDurationId);
+            return HttpRequestHelper<StatusModel, RecurringDurationModel>.Instance.Urlsetting(url, recurringDuration)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public StatusModel DeleteRecurring(int recurringDurationId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.DeleteRecurring);
+            url.AddParameter("recurringDurationId", recurringDurationId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public ItemBillingDetailsModel GetItemRecurringDurations(int sourceItemId, string sourceItemType)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.GetItemRecurringDurations);
+            url.AddParameter("sourceItemId", sourceItemId);
+            url.AddParameter("sourceItemType", sourceItemType);
+            return HttpRequestHelper<ItemBillingDetailsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
     }
 }
