@@ -2,124 +2,137 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.ClusterSetting;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Resources.Controllers;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
     /// Each add-or-update method takes the settings model for one cluster kind and returns a
-    /// StatusModel. Every one of them currently returns null, so callers must not read a status
-    /// without a null check.
+    /// StatusModel: the back end's answer to saving that kind's cluster configuration.
     /// </summary>
     public class ClusterSettingsServiceClient : ServiceClientBase
     {
         /// <summary>
-        /// The model is not validated or inspected here; a null model also yields null.
+        /// The model is not validated or inspected here; it is posted as it is.
         /// </summary>
         public StatusModel AddUpdateWindowsDnsClusterConfigurations(WinClusterDns model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateWindowsDnsClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateWindowsWebClusterConfigurations(WinClusterWeb model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateWindowsWebClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateWindowsMailClusterConfigurations(WinClusterMail model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateWindowsMailClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateWindowsDatabaseClusterConfigurations(WinClusterDatabase model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateWindowsDatabaseClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateWindowsVirtualizationClusterConfigurations(WinClusterVirtualization model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateWindowsVirtualizationClusterConfigurations, model);
         }
 
         /// <summary>
         /// SharePoint, Exchange, Skype, Active Directory, Amazon and MsOnline take no Windows or
-        /// Linux prefix, but they follow the same contract: a null result for any model.
+        /// Linux prefix, but they follow the same contract: the model posted to its kind's route.
         /// </summary>
         public StatusModel AddUpdateSharePointClusterConfigurations(ClusterSharePoint model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateSharePointClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateLinuxDnsClusterConfigurations(LinClusterDns model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateLinuxDnsClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateLinuxWebClusterConfigurations(LinClusterWeb model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateLinuxWebClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateLinuxMailClusterConfigurations(LinClusterMail model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateLinuxMailClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateLinuxDatabaseClusterConfigurations(LinClusterDatabase model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateLinuxDatabaseClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateLinuxVirtualizationClusterConfigurations(LinClusterVirtualization model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateLinuxVirtualizationClusterConfigurations, model);
         }
 
         /// <summary>
         /// Remote and cloud virtualization use their own model types, separate from the Windows and
-        /// Linux ones, yet also return null.
+        /// Linux ones, yet are posted the same way.
         /// </summary>
         public StatusModel AddUpdateRemoteVirtualizationClusterConfigurations(RemoteClusterVirtualization model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateRemoteVirtualizationClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateExchangeClusterConfigurations(ClusterExchange model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateExchangeClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateSkypeClusterConfigurations(ClusterSkype model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateSkypeClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateActiveDirectoryClusterConfigurations(ClusterActiveDirectory model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateActiveDirectoryClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateAmazonClusterConfigurations(ClusterAmazon model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateAmazonClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateCloudVirtualizationClusterConfigurations(CloudClusterVirtualization model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateCloudVirtualizationClusterConfigurations, model);
         }
 
         public StatusModel AddUpdateMsOnlineClusterConfigurations(ClusterMsOnline model)
         {
-            return null;
+            return AddUpdate(ClusterSettingsController.AddUpdateMsOnlineClusterConfigurations, model);
         }
 
         /// <summary>
-        /// A null search model and a filled one give the same null result, so the settings page
-        /// must cope with no ClusterSettingsModel.
+        /// The search model is sent as the query of a GET; the settings page must still cope with
+        /// no ClusterSettingsModel when the back end answers with none.
         /// </summary>
         public ClusterSettingsModel GetClusterConfigurations(ClusterConfigurationSearchModel searchModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ClusterSettingsController.GetClusterConfigurations);
+            return HttpRequestHelper<ClusterSettingsModel, ClusterConfigurationSearchModel>.Instance.Urlsetting(url, searchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
+        }
+
+        private static StatusModel AddUpdate<TModel>(string route, TModel model)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, route);
+            return HttpRequestHelper<StatusModel, TModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
     }
 }
