@@ -3,15 +3,19 @@
 using System.Collections.Generic;
 using BRARENEX.Web.Models.Databases;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Resources.Controllers;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 #endregion
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Wraps the database and database-user operations for the web layer. Every method in this
-    /// class returns null, so callers must handle a null result and not treat it as a success or a
-    /// failed status.
+    /// Wraps the database and database-user operations for the web layer; each call goes to the
+    /// back end's databases routes.
     /// </summary>
     public class DatabaseServiceClient : ServiceClientBase
     {
@@ -22,9 +26,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabasesModel ListAllDatabases(DatabaseSearchModel model)
         {
-            // Returns null for any search model, including a null one. Callers should not read a
-            // DatabasesModel from it.
-            return null;
+            // The search model is sent as the query of a GET.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.ListAllDatabases);
+            return HttpRequestHelper<DatabasesModel, DatabaseSearchModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -32,8 +37,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabasesModel GetUsersAssignedDatabase(int databaseUserId)
         {
-            // Returns null whatever databaseUserId is passed, including zero or negative values.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.GetUsersAssignedDatabase);
+            url.AddParameter("databaseUserId", databaseUserId);
+            return HttpRequestHelper<DatabasesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -41,9 +48,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabaseModel AddDatabase(DatabaseModel fieldDetail)
         {
-            // Returns null, not the stored database, so callers cannot get an id back from this
-            // call.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.AddDatabase);
+            return HttpRequestHelper<DatabaseModel, DatabaseModel>.Instance.Urlsetting(url, fieldDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -51,7 +58,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabaseModel UpdateDatabase(UpdateDatabaseModel fieldDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.UpdateDatabase);
+            url.AddParameter("databaseId", fieldDetail.DatabaseId);
+            return HttpRequestHelper<DatabaseModel, UpdateDatabaseModel>.Instance.Urlsetting(url, fieldDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -59,9 +69,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteDatabase(int databaseId)
         {
-            // Returns null rather than a StatusModel. Any check on a status result needs a null
-            // guard first.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.DeleteDatabase);
+            url.AddParameter("databaseId", databaseId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
@@ -69,7 +80,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabaseModel GetDatabaseDetail(int databaseId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.GetDatabaseDetail);
+            url.AddParameter("databaseId", databaseId);
+            return HttpRequestHelper<DatabaseModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -77,8 +91,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel AssignUserstoDatabase(AssignUserstoDatabaseModel model)
         {
-            // Returns null whatever users the model lists, including an empty or null model.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.AssignUserstoDatabase);
+            url.AddParameter("databaseId", model.DatabaseId);
+            return HttpRequestHelper<StatusModel, AssignUserstoDatabaseModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -86,9 +102,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ConnectivityModel TestDatabaseConnectivity(DatabaseConnectivityModel model)
         {
-            // Returns null, not a ConnectivityModel. A caller that reads a result flag without a
-            // null check will throw.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.TestDatabaseConnectivity);
+            url.AddParameter("databaseId", model.DatabaseId);
+            return HttpRequestHelper<ConnectivityModel, DatabaseConnectivityModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -96,7 +113,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabasesModel ListSystemDatabases(ImportDatabaseSearchModel model)
         {
-            return null;
+            // The search model is sent as the query of a GET.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.ListSystemDatabases);
+            return HttpRequestHelper<DatabasesModel, ImportDatabaseSearchModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -104,8 +124,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel ImportDatabase(ImportDatabaseModel model)
         {
-            // Returns null for any import model. No status reaches the caller either way.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.ImportDatabase);
+            return HttpRequestHelper<StatusModel, ImportDatabaseModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -113,7 +134,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabaseUsersModel ListAllDatabaseUsers(DatabaseUserSearchModel model)
         {
-            return null;
+            // The search model is sent as the query of a GET.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.ListAllDatabaseUsers);
+            return HttpRequestHelper<DatabaseUsersModel, DatabaseUserSearchModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -121,7 +145,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabaseUsersModel GetDatabasesAssignedUser(int databaseId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.GetDatabasesAssignedUser);
+            url.AddParameter("databaseId", databaseId);
+            return HttpRequestHelper<DatabaseUsersModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -129,7 +156,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteDatabaseUser(int databaseUserId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.DeleteDatabaseUser);
+            url.AddParameter("databaseUserId", databaseUserId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
@@ -137,7 +167,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabaseUserModel GetDatabaseUserDetails(int databaseUserId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.GetDatabaseUserDetails);
+            url.AddParameter("databaseUserId", databaseUserId);
+            return HttpRequestHelper<DatabaseUserModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -145,8 +178,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabaseModel AddDatabaseUser(DatabaseUserModel model)
         {
-            // The return type is DatabaseModel, not DatabaseUserModel. The body returns null.
-            return null;
+            // The return type is DatabaseModel, not DatabaseUserModel.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.AddDatabaseUser);
+            return HttpRequestHelper<DatabaseModel, DatabaseUserModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -154,8 +189,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel ChangePassword(UpdateDatabaseUserModel model)
         {
-            // Returns null, so a password change gives the caller no status in either case.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.ChangePassword);
+            url.AddParameter("databaseUserId", model.DatabaseUserId);
+            return HttpRequestHelper<StatusModel, UpdateDatabaseUserModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -163,7 +200,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel AssignDatabasestoUser(AssignDatabasestoUserModel model)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.AssignDatabasestoUser);
+            url.AddParameter("databaseUserId", model.DatabaseUserId);
+            return HttpRequestHelper<StatusModel, AssignDatabasestoUserModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -171,7 +211,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabaseUsersModel ListAllSystemDatabaseUsers(ImportDatabaseSearchModel model)
         {
-            return null;
+            // The search model is sent as the query of a GET.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.ListAllSystemDatabaseUsers);
+            return HttpRequestHelper<DatabaseUsersModel, ImportDatabaseSearchModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -179,8 +222,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel BackupDatabase(int databaseId)
         {
-            // Returns null for any databaseId, so no backup status reaches the caller.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.BackupDatabase);
+            url.AddParameter("databaseId", databaseId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -188,7 +233,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel ShrinkDatabase(int databaseId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.ShrinkDatabase);
+            url.AddParameter("databaseId", databaseId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -196,7 +244,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabaseTasksModel ListAllDatabaseTasks(DatabaseTaskSearchModel model)
         {
-            return null;
+            // The search model is sent as the query of a GET.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.ListAllDatabaseTasks);
+            url.AddParameter("databaseId", model.DatabaseId);
+            return HttpRequestHelper<DatabaseTasksModel, DatabaseTaskSearchModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -204,8 +256,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel RestoreDatabase(RestoreDatabaseModel model)
         {
-            // Returns null whatever the restore model holds.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.RestoreDatabase);
+            url.AddParameter("databaseId", model.DatabaseId);
+            return HttpRequestHelper<StatusModel, RestoreDatabaseModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         #endregion
