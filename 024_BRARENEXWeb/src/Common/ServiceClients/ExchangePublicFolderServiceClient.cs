@@ -3,14 +3,20 @@
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Organizations;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Resources.Controllers;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 #endregion
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Wraps the public folder operations. Route strings are built once in the constructor, and
-    /// every public method returns null.
+    /// Wraps the public folder operations. Route strings are built once in the constructor; the
+    /// calls go to the back end's public-folders routes (ExchangePublicFolderController). The back
+    /// end has no route that updates a whole folder, so UpdatePublicFolder returns null.
     /// </summary>
     public class ExchangePublicFolderServiceClient : ServiceClientBase
     {
@@ -64,11 +70,13 @@ namespace BRARENEX.Web.Common.ServiceClients
         #region Public Methods
 
         /// <summary>
-        /// Returns null, not the created folder, so no new id comes back to the caller.
+        /// Returns the created folder as the back end answers it.
         /// </summary>
         public ExchangePublicFolderModel AddPublicFolder(ExchangePublicFolderModel publicFodlerDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.AddPublicFolder);
+            return HttpRequestHelper<ExchangePublicFolderModel, ExchangePublicFolderModel>.Instance.Urlsetting(url, publicFodlerDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel UpdatePublicFolder(ExchangePublicFolderModel input)
@@ -78,132 +86,188 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel DeletePublicFolder(int publicFolderId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.DeletePublicFolder);
+            url.AddParameter("publicFolderId", publicFolderId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public ExchangePublicFolderModel GetPublicFolderDetail(int publicFolderId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderDetail);
+            url.AddParameter("publicFolderId", publicFolderId);
+            return HttpRequestHelper<ExchangePublicFolderModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
-        /// Returns null for any search model, including a null one.
+        /// The search model is sent as the query of a GET.
         /// </summary>
         public ExchangePublicFoldersModel GetAllPublicFolders(ExchangePublicFolderSearchModel searchDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetAllPublicFolders);
+            return HttpRequestHelper<ExchangePublicFoldersModel, ExchangePublicFolderSearchModel>.Instance.Urlsetting(url, searchDetail)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public UpdateExchangePublicFolderGeneralPropertiesModel GetPublicFolderGeneralProperties(int publicFolderId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderGeneralProperties);
+            url.AddParameter("publicFolderId", publicFolderId);
+            return HttpRequestHelper<UpdateExchangePublicFolderGeneralPropertiesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel UpdatePublicFolderGeneralProperties(UpdateExchangePublicFolderGeneralPropertiesModel publicFodlerDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.UpdatePublicFolderGeneralProperties);
+            url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
+            return HttpRequestHelper<StatusModel, UpdateExchangePublicFolderGeneralPropertiesModel>.Instance.Urlsetting(url, publicFodlerDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
-        /// Unlike its neighbours, this takes a mailboxId rather than a publicFolderId. It returns
-        /// null.
+        /// Unlike its neighbours, this takes a mailboxId rather than a publicFolderId; it is sent
+        /// as the folder's id.
         /// </summary>
         public ExchangePublicFolderAdvancedPropertiesModel GetPublicFolderAdvancedProperties(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderAdvancedProperties);
+            url.AddParameter("publicFolderId", mailboxId);
+            return HttpRequestHelper<ExchangePublicFolderAdvancedPropertiesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel UpdatePublicFolderAdvancedProperties(ExchangePublicFolderAdvancedPropertiesModel publicFodlerDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.UpdatePublicFolderAdvancedProperties);
+            url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
+            return HttpRequestHelper<StatusModel, ExchangePublicFolderAdvancedPropertiesModel>.Instance.Urlsetting(url, publicFodlerDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
-        /// Returns null, not an empty address list. Callers that iterate the addresses must check
-        /// for null first.
+        /// Callers that iterate the addresses must check for null first: the back end may answer
+        /// with none.
         /// </summary>
         public ExchangePublicFolderEmailAddressesModel GetPublicFolderEmailAddresses(int publicFolderId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderEmailAddresses);
+            url.AddParameter("publicFolderId", publicFolderId);
+            return HttpRequestHelper<ExchangePublicFolderEmailAddressesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel AddPublicFolderEmailAddresses(ExchangePublicFolderEmailAddressModel publicFodlerDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.AddPublicFolderEmailAddresses);
+            url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
+            return HttpRequestHelper<StatusModel, ExchangePublicFolderEmailAddressModel>.Instance.Urlsetting(url, publicFodlerDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
-        /// Delete takes the same ExchangePublicFolderEmailAddressModel as add, and it also returns
-        /// null.
+        /// Delete takes the same ExchangePublicFolderEmailAddressModel as add; its values go as
+        /// query values.
         /// </summary>
         public StatusModel DeletePublicFolderEmailAddresses(ExchangePublicFolderEmailAddressModel publicFodlerDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.DeletePublicFolderEmailAddresses);
+            url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
+            return HttpRequestHelper<StatusModel, ExchangePublicFolderEmailAddressModel>.Instance.Urlsetting(url, publicFodlerDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
         /// Accepted and rejected senders both use ExchangeRecipientsModel for add and delete. Each
-        /// of these methods returns null.
+        /// of these methods names the folder by the model's PublicFolderId.
         /// </summary>
         public StatusModel DeletePublicFolderAcceptedSenders(ExchangeRecipientsModel publicFodlerDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.DeletePublicFolderAcceptedSenders);
+            url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, publicFodlerDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel AddPublicFolderAcceptedSenders(ExchangeRecipientsModel publicFodlerDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.AddPublicFolderAcceptedSenders);
+            url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, publicFodlerDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public ExchangeRecipientsModel GetPublicFolderAcceptedSenders(int publicFolderId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderAcceptedSenders);
+            url.AddParameter("publicFolderId", publicFolderId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel DeletePublicFolderRejectedSenders(ExchangeRecipientsModel publicFodlerDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.DeletePublicFolderRejectedSenders);
+            url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, publicFodlerDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel AddPublicFolderRejectedSenders(ExchangeRecipientsModel publicFodlerDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.AddPublicFolderRejectedSenders);
+            url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, publicFodlerDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public ExchangeRecipientsModel GetPublicFolderRejectedSenders(int publicFolderId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderRejectedSenders);
+            url.AddParameter("publicFolderId", publicFolderId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
         /// Adding a forward takes ExchangeForwardEmailModel, but reading one back returns
-        /// ExchangePublicFolderForwardingModel. Both methods return null.
+        /// ExchangePublicFolderForwardingModel.
         /// </summary>
         public StatusModel AddPublicFolderForwardEmailAddress(ExchangeForwardEmailModel publicFodlerDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.AddPublicFolderForwardEmailAddress);
+            url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
+            return HttpRequestHelper<StatusModel, ExchangeForwardEmailModel>.Instance.Urlsetting(url, publicFodlerDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public ExchangePublicFolderForwardingModel GetPublicFolderForwardEmailAddress(int publicFolderId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderForwardEmailAddress);
+            url.AddParameter("publicFolderId", publicFolderId);
+            return HttpRequestHelper<ExchangePublicFolderForwardingModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
-        /// <summary>
-        /// Returns null whatever publicFolderId is passed, including zero or negative values.
-        /// </summary>
         public ExchangePfUsersListModel GetPublicFolderPermissions(int publicFolderId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderPermissions);
+            url.AddParameter("publicFolderId", publicFolderId);
+            return HttpRequestHelper<ExchangePfUsersListModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
         /// Updates go one user at a time through ExchangePfUserModel, while the read returns a list
-        /// model. Both return null.
+        /// model.
         /// </summary>
         public StatusModel UpdatePublicFolderPermissions(ExchangePfUserModel publicFodlerDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.UpdatePublicFolderPermissions);
+            url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
+            return HttpRequestHelper<StatusModel, ExchangePfUserModel>.Instance.Urlsetting(url, publicFodlerDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         #endregion
