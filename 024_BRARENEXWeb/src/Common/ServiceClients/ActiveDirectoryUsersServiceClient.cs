@@ -4,10 +4,8 @@ using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants;
-using BRARENEX.Common.FileTransfer.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.ActiveDirectory;
-using BRARENEX.Web.Models.QmsProtocols;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Common.ServiceClients
@@ -90,8 +88,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateGeneralProfile(EditActiveDirectoryUserModel model)
         {
             // The profile path ends in a trailing slash and the body is model.ToEntity(), not the
-            // edit model itself; model.User must be non-null.
-            var response = MakePOSTrequest("api/users/user/" + model.User.ID + "/profile/", Parser.GetJsonString(model.ToEntity()));
+            // edit model itself.
+            var response = MakePOSTrequest("api/users/user/" + model.UserId + "/profile/", Parser.GetJsonString(model.ToEntity()));
             return Parser.Parse<StatusModel>(response);
         }
 
@@ -99,7 +97,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel ChangePassword(ActiveDirectoryUserChangePasswordModel model)
         {
             // The whole password model, including its contents, is serialized into the POST body.
-            var response = MakePOSTrequest("api/users/user/" + model.UserId + "/change-password/", Parser.GetJsonString(model));
+            var response = MakePOSTrequest("api/users/user/" + model.ActiveDirectoryUserId + "/change-password/", Parser.GetJsonString(model));
             return Parser.Parse<StatusModel>(response);
         }
 
