@@ -1,48 +1,70 @@
 using System.Web;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Method;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Gateway;
+using BRARENEX.Web.Resources.Controllers;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Each gateway call returns null for every argument, including the search, config and delete
-    /// calls. Callers must treat a null StatusModel or collection as the only possible result.
+    /// Payment gateways and each user's gateway settings through the back end's gateway routes.
     /// </summary>
     public class GatewayServiceClient : ServiceClientBase
     {
         public GatewaysModel GetAllGateways(GatewaySearchModel gatewaySearch)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.GetAllGateways);
+            return HttpRequestHelper<GatewaysModel, GatewaySearchModel>.Instance.Urlsetting(url, gatewaySearch)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public GatewayModel GetGatewaySettings(int GatewayId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.GetGatewaySettings);
+            url.AddParameter("gatewayId", GatewayId);
+            return HttpRequestHelper<GatewayModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public GatewayModel AddGatewaySettings(GatewayModel gatewaysettings)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.AddGatewaySettings);
+            return HttpRequestHelper<GatewayModel, GatewayModel>.Instance.Urlsetting(url, gatewaysettings)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel EditGatewaySettings(GatewayModel gatewaysettings)
         {
-            return null;
+            // The gateway's GatewayId fills the route.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.EditGatewaySettings);
+            return HttpRequestHelper<StatusModel, GatewayModel>.Instance.Urlsetting(url, gatewaysettings)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public UserGatewaysModel GetUserGateways(UserGatewaySearchModel gatewaySearch)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.GetUserGateways);
+            return HttpRequestHelper<UserGatewaysModel, UserGatewaySearchModel>.Instance.Urlsetting(url, gatewaySearch)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public GatewayConfigVariablesModel GetGatewayConfigVariables(int gatewayId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.GetGatewayConfigVariables);
+            url.AddParameter("gatewayId", gatewayId);
+            return HttpRequestHelper<GatewayConfigVariablesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel SetUserGatewayConfig(GatewayConfigVariablesModel gatewayconfig, int userId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.SetUserGatewayConfig);
+            url.AddParameter("userId", userId);
+            return HttpRequestHelper<StatusModel, GatewayConfigVariablesModel>.Instance.Urlsetting(url, gatewayconfig)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -51,17 +73,27 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel SetUserGatewayCurrencySetting(GatewayCurrencySettingModel gatewayconfig, int gatewayId, int userId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.SetUserGatewayCurrencySetting);
+            url.AddParameter("gatewayId", gatewayId);
+            url.AddParameter("userId", userId);
+            return HttpRequestHelper<StatusModel, GatewayCurrencySettingModel>.Instance.Urlsetting(url, gatewayconfig)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel AddGatewayConfigVariables(GatewayConfigVariablesModel gatewayConfig, int gatewayId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.AddGatewayConfigVariables);
+            url.AddParameter("gatewayId", gatewayId);
+            return HttpRequestHelper<StatusModel, GatewayConfigVariablesModel>.Instance.Urlsetting(url, gatewayConfig)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel DeleteGateway(int gatewayId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.DeleteGateway);
+            url.AddParameter("gatewayId", gatewayId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
     }
 }
