@@ -2,22 +2,25 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Virtualization;
-using BRARENEX.Web.Helpers;
-using BRARENEX.Common.Validations;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Method;
+using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Resources.Controllers;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Every method returns null, so both the added model and any status must be null-checked.
+    /// Virtualization IP addresses through the back end's ip-addresses routes. The back end has no
+    /// route to update an address, so UpdateIpAddress returns null.
     /// </summary>
     public class IpAddressServiceClient : ServiceClientBase
     {
-        /// <summary>
-        /// Returns null rather than the added address, so no generated id can be read back.
-        /// </summary>
         public IpAddressModel AddIpAddress(IpAddressModel ipAddressDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, IpAddressController.AddIpAddress);
+            return HttpRequestHelper<IpAddressModel, IpAddressModel>.Instance.Urlsetting(url, ipAddressDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel UpdateIpAddress(IpAddressModel ipAddressDetail)
@@ -27,20 +30,25 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel DeleteIpAddress(int ipAddressId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, IpAddressController.DeleteIpAddress);
+            url.AddParameter("ipAddressId", ipAddressId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public IpAddressModel GetIpAddressDetail(int ipAddressId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, IpAddressController.GetIpAddressDetail);
+            url.AddParameter("ipAddressId", ipAddressId);
+            return HttpRequestHelper<IpAddressModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
-        /// <summary>
-        /// Returns null, not an empty IpAddressesModel, even when no search details are given.
-        /// </summary>
         public IpAddressesModel GetAllIpAddresses(IpAddressSearchModel searchDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, IpAddressController.GetAllIpAddresses);
+            return HttpRequestHelper<IpAddressesModel, IpAddressSearchModel>.Instance.Urlsetting(url, searchDetail)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
     }
 }

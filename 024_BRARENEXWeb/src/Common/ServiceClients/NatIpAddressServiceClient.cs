@@ -1,6 +1,10 @@
 using BRARENEX.Web.Models.NatIpAddress;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.CP.WebApiHelpers;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Method;
+using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Resources.Controllers;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
@@ -11,17 +15,24 @@ namespace BRARENEX.Web.Common.ServiceClients
     {
         public NatIpAddressModel AddNatIpAddress(NatIpAddressModel ipAddressDetail)
         {
-            return null; 
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, NatIpAddressController.AddNatIpAddress);
+            return HttpRequestHelper<NatIpAddressModel, NatIpAddressModel>.Instance.Urlsetting(url, ipAddressDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel DeleteNatIpAddress(int ipAddressId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, NatIpAddressController.DeleteNatIpAddress);
+            url.AddParameter("natId", ipAddressId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public NatIpAddressesModel GetAllNatIpAddresses(NatIpAddressSearchModel searchDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, NatIpAddressController.GetAllNatIpAddresses);
+            return HttpRequestHelper<NatIpAddressesModel, NatIpAddressSearchModel>.Instance.Urlsetting(url, searchDetail)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
     }
 }
