@@ -1,61 +1,83 @@
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Method;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Models.MessageCenter;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Resources.Controllers;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Each call here returns null for every argument, so pages using it need a null check before
-    /// reading the model.
+    /// Messages between panel users through the back end's message-center routes.
     /// </summary>
     public class MessageCenterServiceClient : ServiceClientBase
     {
         public NewMessageModel AddNewMessage(NewMessageModel newMessage)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MessageCenterController.AddNewMessage);
+            return HttpRequestHelper<NewMessageModel, NewMessageModel>.Instance.Urlsetting(url, newMessage)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public MessagesModel ListSentMessages()
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MessageCenterController.ListSentMessages);
+            return HttpRequestHelper<MessagesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
-        /// Defaults of zero and an empty flag apply when the caller passes neither; the result is
-        /// null in every case.
+        /// Defaults of zero and an empty flag apply when the caller passes neither.
         /// </summary>
         public MessagesModel ListReceivedMessages(int ownerId = 0, string flag = "")
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MessageCenterController.ListReceivedMessages);
+            url.AddParameter("ownerId", ownerId);
+            url.AddParameter("flag", flag);
+            return HttpRequestHelper<MessagesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel DeleteMessage(int messageId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MessageCenterController.DeleteMessage);
+            url.AddParameter("messageId", messageId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public MessageRepliesModel MessageDetails(int messageId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MessageCenterController.MessageReplies);
+            url.AddParameter("messageId", messageId);
+            return HttpRequestHelper<MessageRepliesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
-        /// <summary>
-        /// Returns null rather than echoing the reply back, so the caller cannot read an assigned
-        /// identifier from the result.
-        /// </summary>
         public MessageReplyModel AddMessageReply(MessageReplyModel messageReplies)
         {
-            return null;
+            // The reply's MessageId fills the route.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MessageCenterController.AddMessageReply);
+            return HttpRequestHelper<MessageReplyModel, MessageReplyModel>.Instance.Urlsetting(url, messageReplies)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel ChangeMessageStatus(NewMessageModel messageModel)
         {
-            return null;
+            // The message's MessageId fills the route.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MessageCenterController.ChangeMessageStatus);
+            return HttpRequestHelper<StatusModel, NewMessageModel>.Instance.Urlsetting(url, messageModel)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public NewMessageModel GetMessageDetail(int messageId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MessageCenterController.GetMessageDetail);
+            url.AddParameter("messageId", messageId);
+            return HttpRequestHelper<NewMessageModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
     }
 }
