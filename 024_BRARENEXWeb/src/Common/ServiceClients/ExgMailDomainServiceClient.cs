@@ -3,6 +3,7 @@ using System.Web;
 using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Resources.Controllers;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {

@@ -1,6 +1,7 @@
 using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Models.Notification;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Resources.Controllers;
 using System.Collections.Generic;
 using System.Web;
 
