@@ -1,14 +1,20 @@
 using System.Net.Http;
-using BRARENEX.Web.Common.Extensions;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.SharePoint;
+using BRARENEX.Web.Resources.Controllers;
 using Newtonsoft.Json;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Every member of this client returns null, so callers must check for null before using any
-    /// result, including the status models returned by add, update and delete calls.
+    /// SharePoint groups of an Office 365 site through the back end's
+    /// office365/sharepoint-sites/{siteId}/groups routes. The back end has no route for one group's
+    /// detail or for updating a group, and takes the member and role lists of the two removals as
+    /// the body of a DELETE, which the request helper does not send; those members return null.
     /// </summary>
     public class Office365SharePointGroupsServiceClient : ServiceClientBase
     {
@@ -25,12 +31,18 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public Office365SharePointGroupListModel GetAllGroups(SharePointGroupSearchModel searchModel)
         {
-            return null;
+            // The search's SiteId fills the route.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointGroupsController.GetAllGroups);
+            return HttpRequestHelper<Office365SharePointGroupListModel, SharePointGroupSearchModel>.Instance.Urlsetting(url, searchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel AddGroup(Office365SharePointGroupModel inputModel)
         {
-            return null;
+            // The group's SiteId fills the route.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointGroupsController.AddGroup);
+            return HttpRequestHelper<StatusModel, Office365SharePointGroupModel>.Instance.Urlsetting(url, inputModel)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -46,43 +58,51 @@ namespace BRARENEX.Web.Common.ServiceClients
             return null;
         }
 
-        /// <summary>
-        /// Returns null rather than a status, so a caller cannot tell whether the delete succeeded
-        /// or failed.
-        /// </summary>
         public StatusModel DeleteSite(string groupName, int spSiteId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointGroupsController.DeleteGroup);
+            url.AddParameter("siteId", spSiteId);
+            url.AddParameter("groupName", groupName);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public SharePointUsersModel GetSharePointGroupMembers(int siteId, string groupName)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointGroupsController.GetSharePointGroupMembers);
+            url.AddParameter("siteId", siteId);
+            url.AddParameter("groupName", groupName);
+            return HttpRequestHelper<SharePointUsersModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
         public StatusModel DeleteSharePointGroupMembers(SharePointGroupMemberListModel sharePointGroupMemeberModel)
         {
             return null;
         }
 
-        /// <summary>
-        /// Always null for any member list, including an empty or null one.
-        /// </summary>
         public StatusModel AddSharePointGroupMembers(SharePointGroupMemberListModel sharePointGroupMemeberModel)
         {
-            return null;
-
+            // The list's SiteId and GroupName fill the route.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointGroupsController.AddSharePointGroupMembers);
+            return HttpRequestHelper<StatusModel, SharePointGroupMemberListModel>.Instance.Urlsetting(url, sharePointGroupMemeberModel)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public SharePointRoleListModel GetSharePointGroupRoles(int siteId, string groupName)
         {
-
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointGroupsController.GetSharePointGroupRoles);
+            url.AddParameter("siteId", siteId);
+            url.AddParameter("groupName", groupName);
+            return HttpRequestHelper<SharePointRoleListModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel AddSharePointGroupRoles(SharePointRoleListModel sharePointGroupRolesModel)
         {
-
-            return null;
+            // The list's SiteId and GroupName fill the route.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointGroupsController.AddSharePointGroupRoles);
+            return HttpRequestHelper<StatusModel, SharePointRoleListModel>.Instance.Urlsetting(url, sharePointGroupRolesModel)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public StatusModel DeleteSharePointGroupRoles(SharePointRoleListModel sharePointGroupRolesModel)
