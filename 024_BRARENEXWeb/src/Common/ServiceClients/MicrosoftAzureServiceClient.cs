@@ -4,15 +4,10 @@ using System.Net.Http;
 using System.Net.Http.Formatting;
 using System.Net.Http.Headers;
 using System.Web;
-using BRARENEX.Web.Models.Network;
-using BRARENEX.Web.Models.Request;
-using BRARENEX.Web.Models.Storage;
 using BRARENEX.Web.Models.Virtualization;
 using BRARENEX.Web.Models.CloudVirtualization;
 using BRARENEX.Web.Models.Common;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Models.Cloud;
-using BRARENEX.Web.Models.Compute;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
@@ -28,7 +23,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Settings are posted as a model body; the result type differs from the input type, so
             // the backend shapes the response.
-            var result = HTTPPostASync<MicrosoftAzureModel, MicrosoftAzureDetailsModel>("MicrosoftAzureAccount/GetMicrosoftAzureSettings", input);
+            var result = HTTPPostASync<MicrosoftAzureModel, MicrosoftAzureDetailsModel>("msazure/details", input);
             return result;
         }
 
@@ -50,9 +45,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>Azure OS Template Settings</returns>
         public AzureOsTemplateDetailsModel GetAzureOsTemplateSettings(AzureOsTemplateModel input)
         {
-            // This uses a different route than the template CRUD calls below; both sit under
-            // MicrosoftAzureOsTemplate, so renaming that controller affects every call.
-            var result = HTTPPostASync<AzureOsTemplateModel, AzureOsTemplateDetailsModel>("MicrosoftAzureOsTemplate/GetAzureOsTemplateSettings", input);
+            // This uses a different route than the template CRUD calls below: the server role's
+            // id goes in the path and the body only supplies Action.
+            var result = HTTPPostASync<AzureOsTemplateModel, AzureOsTemplateDetailsModel>("msazure/" + input.ServerRoleId + "/ostemplate/details", input);
             return result;
         }
 
@@ -78,7 +73,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The saved template is returned, so callers should use the result rather than their
             // own input for backend-assigned values.
-            var result = HTTPPostASync<CloudOsTemplateModel, CloudOsTemplateModel>("MicrosoftAzureOsTemplate/AddOsTemplate/", osTemplate);
+            var result = HTTPPostASync<CloudOsTemplateModel, CloudOsTemplateModel>("msazure/os-templates", osTemplate);
             return result;
         }
 

@@ -73,6 +73,14 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// Posts input (none when null) to route and returns the answer read as TResult.
+        /// </summary>
+        protected TResult HTTPPostASync<TResult>(string route, object input)
+        {
+            return ReadResult<TResult>(Send(HttpMethod.Post, route, input));
+        }
+
+        /// <summary>
         /// Posts input to route. database names the store the call concerns; the back end routes
         /// each store's calls itself, so it is not sent.
         /// </summary>
