@@ -14,8 +14,8 @@ namespace BRARENEX.Common.Helpers
     /// Sends one request to a service route and reads the JSON answer into TResult:
     /// Instance.Urlsetting(url, input).HttpMethod(verb).Run(). The input's properties named like
     /// placeholders of the route fill them; a POST or PUT sends the input as its JSON body, a GET or
-    /// DELETE sends its other properties as query values. The request carries the signed-in user's
-    /// token (<see cref="ServiceAuthentication"/>).
+    /// DELETE sends its other properties as query values (a DELETE sends the JSON body as well).
+    /// The request carries the signed-in user's token (<see cref="ServiceAuthentication"/>).
     /// </summary>
     public class HttpRequestHelper<TResult, TInput>
     {
@@ -85,7 +85,9 @@ namespace BRARENEX.Common.Helpers
                     request.Headers.TryAddWithoutValidation(ServiceAuthentication.HeaderName, authToken);
                 }
 
-                if (sendsBody)
+                // A DELETE carries its input as the body too, for the routes that read the items
+                // to remove from it.
+                if (sendsBody || (_method == Verb.Delete && _hasInput))
                 {
                     var json = _hasInput ? JsonConvert.SerializeObject(_input) : string.Empty;
                     request.Content = new StringContent(json, Encoding.UTF8, "application/json");

@@ -1,23 +1,27 @@
 using System.Web;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Common.Constants;
-using BRARENEX.CP.WebApiHelpers;
 using BRARENEX.Common.ServiceClient;
-using BRARENEX.Services.Api.Models;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using System.Net.Http;
 using Newtonsoft.Json;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json.Linq;
-using BRARENEX.Web.Models.LogAudits;
 using BRARENEX.Web.Models.Organizations;
 using System.Security.Cryptography;
 using System.Net.Http.Headers;
+using BRARENEX.Web.Resources.Controllers;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
     /// Client for the resource and archive mailbox operations of the portal, grouped into regions
-    /// for mailboxes, archive mailboxes, general properties and booking policies.
+    /// for mailboxes, archive mailboxes, general properties and booking policies. The back end has
+    /// no route to update a resource mailbox as a whole or to list archive mailboxes, so
+    /// UpdateResourceMailbox and GetAllArchiveMailboxes return null.
     /// </summary>
     public class ExchangeResourceMailboxServiceClient : ServiceClientBase
     {
@@ -37,17 +41,24 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public ExchangeResourceMailboxesModel GetAllResourceMailboxes(ExchangeResourceMailboxSearchModel searchDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.GetAllResourceMailboxes);
+            return HttpRequestHelper<ExchangeResourceMailboxesModel, ExchangeResourceMailboxSearchModel>.Instance.Urlsetting(url, searchDetail)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public ExchangeResourceMailboxModel AddResourceMailbox(ExchangeResourceMailboxModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.AddResourceMailbox);
+            return HttpRequestHelper<ExchangeResourceMailboxModel, ExchangeResourceMailboxModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel DeleteResourceMailbox(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.DeleteResourceMailbox);
+            url.AddParameter("exgMailboxId", mailboxId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel UpdateResourceMailbox(ExchangeResourceMailboxModel mailboxDetail)
@@ -58,7 +69,10 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public ExchangeResourceMailboxModel GetResourceMailboxDetail(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.GetResourceMailboxDetail);
+            url.AddParameter("exgMailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeResourceMailboxModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         #endregion
@@ -67,7 +81,9 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public ArchiveMailboxModel AddArchiveMailbox(ArchiveMailboxModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.AddArchiveMailbox);
+            return HttpRequestHelper<ArchiveMailboxModel, ArchiveMailboxModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public ArchiveMailboxesModel GetAllArchiveMailboxes(ArchiveMailboxSearchModel searchDetail)
@@ -78,12 +94,16 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel UpdateArchiveMailbox(ArchiveMailboxModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.UpdateArchiveMailbox);
+            return HttpRequestHelper<StatusModel, ArchiveMailboxModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public StatusModel EnDisbaleArchiveMailbox(ArchiveMailboxModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.EnDisbaleArchiveMailbox);
+            return HttpRequestHelper<StatusModel, ArchiveMailboxModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
 
@@ -94,159 +114,233 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public Web.Models.Exchange.UpdateUserMailboxGeneralPropertiesModel GetResourceMailboxGeneralPropertiesDetail(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.GeneralProperties);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<Web.Models.Exchange.UpdateUserMailboxGeneralPropertiesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public Web.Models.Exchange.UserMailboxAdvancedPropertiesModel GetResourceMailboxAdvancedPropertiesDetails(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.AdvancedProperties);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<Web.Models.Exchange.UserMailboxAdvancedPropertiesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
 
         public StatusModel UpdateResourceMailboxGeneralProperties(UpdateUserMailboxGeneralPropertiesModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.GeneralProperties);
+            return HttpRequestHelper<StatusModel, UpdateUserMailboxGeneralPropertiesModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public StatusModel UpdateResourceMailboxAdvancedProperties(UserMailboxAdvancedPropertiesModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.AdvancedProperties);
+            return HttpRequestHelper<StatusModel, UserMailboxAdvancedPropertiesModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public UserMailboxEmailAddressesModel GetResourceMailboxEmailAddresses(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.EmailAddresses);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<UserMailboxEmailAddressesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel AddResourceMailboxEmailAddresses(UserMailboxEmailAddressModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.EmailAddresses);
+            return HttpRequestHelper<StatusModel, UserMailboxEmailAddressModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel DeleteResourceMailboxEmailAddresses(UserMailboxEmailAddressModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.EmailAddresses);
+            return HttpRequestHelper<StatusModel, UserMailboxEmailAddressModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel SetResourceMailboxPrimaryEmailAddresses(UserMailboxEmailAddressModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.EmailAddresses);
+            return HttpRequestHelper<StatusModel, UserMailboxEmailAddressModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public Web.Models.Organizations.ExchangeRecipientsModel GetResourceMailboxSendOnBehalfUser(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.SendOnBehalf);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<Web.Models.Organizations.ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel DeleteResourceMailboxSendOnBehalfUsers(Web.Models.Organizations.ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.SendOnBehalf);
+            return HttpRequestHelper<StatusModel, Web.Models.Organizations.ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel AddResourceMailboxSendOnBehalfUsers(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.SendOnBehalf);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
         public StatusModel DeleteResourceMailboxAcceptedSenders(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.AcceptedSenders);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel AddResourceMailboxAcceptedSenders(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.AcceptedSenders);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public ExchangeRecipientsModel GetResourceMailboxAcceptedSenders(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.AcceptedSenders);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel DeleteResourceMailboxRejectedSenders(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.RejectedSenders);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel AddResourceMailboxRejectedSenders(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.RejectedSenders);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public ExchangeRecipientsModel GetResourceMailboxRejectedSenders(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.RejectedSenders);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public ExchangeRecipientsModel GetResourceMailboxSendAsPermission(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.SendAsPermissions);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel DeleteResourceMailboxSendAsPermission(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.SendAsPermissions);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel AddResourceMailboxSendAsPermission(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.SendAsPermissions);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
         public ExchangeRecipientsModel GetResourceMailboxFullAccessPermissions(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.FullAccessPermissions);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel DeleteResourceMailboxFullAccessPermissions(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.FullAccessPermissions);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel AddResourceMailboxFullAccessPermissions(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.FullAccessPermissions);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
 
 
         public StatusModel AddResourceMailboxForwardEmailAddress(ExchangeForwardEmailModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.ForwardingAddress);
+            return HttpRequestHelper<StatusModel, ExchangeForwardEmailModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
 
         public ExchangeForwardEmailModel GetResourceMailboxForwardEmailAddress(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.ForwardingAddress);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeForwardEmailModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public ExchangeMailboxStatsModel GetResourceMailboxStats(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.Stats);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeMailboxStatsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public ExgMailboxLitigationHoldModel GetResourceMailboxLitigationHold(int mailboxId)
         {
-           return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.LitigationHold);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExgMailboxLitigationHoldModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel UpdateLitigationHold(ExgMailboxLitigationHoldModel litigationModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.LitigationHold);
+            return HttpRequestHelper<StatusModel, ExgMailboxLitigationHoldModel>.Instance.Urlsetting(url, litigationModel)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public ExchangeRecipientsModel GetExchangeMailboxDistributionLists(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.Memberships);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel AddResourceMailboxToList(ExchangeRecipientsModel model)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.Memberships);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public StatusModel RemoveResourceMailboxFromList(ExchangeRecipientsModel model)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.Memberships);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
 
@@ -260,27 +354,39 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ExchangeRecipientsModel ResourceBookingDelagates(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.Delegates);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel DeleteResourceBookingDelagates(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.Delegates);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel AddResourceBookingDelagates(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.Delegates);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public ExchangeRecipientsModel GetResourceOutPolicy(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.OutPolicyUsers);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel DeleteResourceOutPolicy(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.OutPolicyUsers);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
@@ -289,47 +395,68 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ResourceMailboxPropertiesModel GetResourceMailboxPolicy(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.PolicySettings);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ResourceMailboxPropertiesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel UpdateResourceMailboxPolicySettings(ResourceMailboxPropertiesModel updateExchangeResMailboxSettings)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.PolicySettings);
+            return HttpRequestHelper<StatusModel, ResourceMailboxPropertiesModel>.Instance.Urlsetting(url, updateExchangeResMailboxSettings)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public StatusModel AddResourceOutPolicy(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.OutPolicyUsers);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public ExchangeRecipientsModel GetResourceBookInPolicy(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.BookInPolicyUsers);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel DeleteResourceBookInPolicy(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.BookInPolicyUsers);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel AddResourceBookInPolicy(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.BookInPolicyUsers);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public ExchangeRecipientsModel GetResourceInPolicy(int mailboxId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.InPolicyUsers);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public StatusModel DeleteResourceInPolicy(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.InPolicyUsers);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel AddResourceInPolicy(ExchangeRecipientsModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.InPolicyUsers);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
         #endregion
     }
