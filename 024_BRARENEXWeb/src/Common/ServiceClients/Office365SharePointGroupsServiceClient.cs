@@ -13,8 +13,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     /// <summary>
     /// SharePoint groups of an Office 365 site through the back end's
     /// office365/sharepoint-sites/{siteId}/groups routes. The back end has no route for one group's
-    /// detail or for updating a group, and takes the member and role lists of the two removals as
-    /// the body of a DELETE, which the request helper does not send; those members return null.
+    /// detail or for updating a group, so those members return null.
     /// </summary>
     public class Office365SharePointGroupsServiceClient : ServiceClientBase
     {
@@ -77,7 +76,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public StatusModel DeleteSharePointGroupMembers(SharePointGroupMemberListModel sharePointGroupMemeberModel)
         {
-            return null;
+            // The list's SiteId and GroupName fill the route; the members to remove go as the body.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointGroupsController.DeleteSharePointGroupMembers);
+            return HttpRequestHelper<StatusModel, SharePointGroupMemberListModel>.Instance.Urlsetting(url, sharePointGroupMemeberModel)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public StatusModel AddSharePointGroupMembers(SharePointGroupMemberListModel sharePointGroupMemeberModel)
@@ -107,7 +109,10 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel DeleteSharePointGroupRoles(SharePointRoleListModel sharePointGroupRolesModel)
         {
-            return null;
+            // The list's SiteId and GroupName fill the route; the roles to remove go as the body.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointGroupsController.DeleteSharePointGroupRoles);
+            return HttpRequestHelper<StatusModel, SharePointRoleListModel>.Instance.Urlsetting(url, sharePointGroupRolesModel)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
     }
 }

@@ -11,7 +11,9 @@ namespace BRARENEX.Web.Resources.Controllers
         public const string DeleteGroup = "office365/sharepoint-sites/{siteId}/groups/{groupName}";
         public const string GetSharePointGroupMembers = "office365/sharepoint-sites/{siteId}/groups/{groupName}/group-members";
         public const string AddSharePointGroupMembers = "office365/sharepoint-sites/{siteId}/groups/{groupName}/group-members";
+        public const string DeleteSharePointGroupMembers = "office365/sharepoint-sites/{siteId}/groups/{groupName}/group-members";
         public const string GetSharePointGroupRoles = "office365/sharepoint-sites/{siteId}/groups/{groupName}/roles";
         public const string AddSharePointGroupRoles = "office365/sharepoint-sites/{siteId}/groups/{groupName}/roles";
+        public const string DeleteSharePointGroupRoles = "office365/sharepoint-sites/{siteId}/groups/{groupName}/roles";
     }
 }
