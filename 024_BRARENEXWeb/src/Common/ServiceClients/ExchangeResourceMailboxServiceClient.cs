@@ -20,8 +20,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     /// <summary>
     /// Client for the resource and archive mailbox operations of the portal, grouped into regions
     /// for mailboxes, archive mailboxes, general properties and booking policies. The back end has
-    /// no route to update a resource mailbox as a whole or to list archive mailboxes, so
-    /// UpdateResourceMailbox and GetAllArchiveMailboxes return null.
+    /// no route listing archive mailboxes, so GetAllArchiveMailboxes returns null.
     /// </summary>
     public class ExchangeResourceMailboxServiceClient : ServiceClientBase
     {
@@ -63,7 +62,10 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel UpdateResourceMailbox(ExchangeResourceMailboxModel mailboxDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.UpdateResourceMailbox);
+            url.AddParameter("exgMailboxId", mailboxDetail.MailboxId);
+            return HttpRequestHelper<StatusModel, ExchangeResourceMailboxModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
 

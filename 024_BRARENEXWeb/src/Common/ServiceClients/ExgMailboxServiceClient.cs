@@ -1,9 +1,13 @@
 #region Using Directives
 
-using BRARENEX.Common.HttpClient;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Method;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Organizations;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Resources.Controllers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,9 +19,8 @@ using System.Web;
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Client for the mailbox routes of the hosted email service, built on ServiceClientBase. Every
-    /// public operation in this class returns null, so callers must treat a null result as the
-    /// normal outcome rather than as a failure signal.
+    /// Client for the mailbox routes of the hosted email service, built on ServiceClientBase. The
+    /// back end has no route listing archive mailboxes, so GetAllArchiveMailboxes returns null.
     /// </summary>
     public class ExgMailboxServiceClient : ServiceClientBase
     {
@@ -128,9 +131,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExgMailboxModel AddExgMailbox(ExgMailboxModel exgMailboxDetail)
         {
-            // Always returns null, even for a valid model, so callers cannot read a created
-            // mailbox or its new identifier from the result.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AddExgMailbox);
+            return HttpRequestHelper<ExgMailboxModel, ExgMailboxModel>.Instance.Urlsetting(url, exgMailboxDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -145,9 +148,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel UpdateExgMailbox(ExgMailboxModel exgMailboxDetail)
         {
-            // Always returns null rather than a StatusModel. Callers that read status fields must
-            // check for null first or they will throw a NullReferenceException.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.UpdateExgMailbox);
+            url.AddParameter("exgMailboxId", exgMailboxDetail.MailboxId);
+            return HttpRequestHelper<StatusModel, ExgMailboxModel>.Instance.Urlsetting(url, exgMailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -162,9 +166,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteExgMailbox(int exgMailboxId)
         {
-            // Always returns null for any id, including zero or negative values, so a missing
-            // status must not be read as a failed delete.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ExgMailbox);
+            url.AddParameter("exgMailboxId", exgMailboxId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
@@ -179,9 +184,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExgMailboxModel GetExgMailboxDetail(int exgMailboxId)
         {
-            // Always returns null whatever id is passed, so detail views must handle an absent
-            // model.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ExgMailbox);
+            url.AddParameter("exgMailboxId", exgMailboxId);
+            return HttpRequestHelper<ExgMailboxModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
 
@@ -194,9 +200,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExgMailboxesModel GetAllExgMailboxs(ExgMailboxSearchModel searchDetail)
         {
-            // Always returns null regardless of the search criteria, including a null
-            // searchDetail, so list pages must not enumerate the result without a null check.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.GetAllExgMailboxs);
+            return HttpRequestHelper<ExgMailboxesModel, ExgMailboxSearchModel>.Instance.Urlsetting(url, searchDetail)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -207,9 +213,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel UpdateUserASyncSettings(ExgMailboxASyncModel exgMailboxDetail)
         {
-            // Always returns null, so the caller gets no success or error status for the mobile
-            // sync update.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ASyncPolicies);
+            url.AddParameter("exgMailboxId", exgMailboxDetail.MailboxId);
+            return HttpRequestHelper<StatusModel, ExgMailboxASyncModel>.Instance.Urlsetting(url, exgMailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -220,8 +227,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExgMailboxASyncModel GetUserASyncSettings(int mailboxId)
         {
-            // Always returns null for every mailboxId.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ASyncPolicies);
+            url.AddParameter("exgMailboxId", mailboxId);
+            return HttpRequestHelper<ExgMailboxASyncModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -236,8 +245,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ArchiveMailboxModel AddArchiveMailbox(ArchiveMailboxModel mailboxDetail)
         {
-            // Always returns null, so no archive mailbox model comes back from this call.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ArchiveMailbox);
+            return HttpRequestHelper<ArchiveMailboxModel, ArchiveMailboxModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -248,8 +258,6 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ArchiveMailboxesModel GetAllArchiveMailboxes(ArchiveMailboxSearchModel searchDetail)
         {
-            // Always returns null for any search input, so paging or counting code must guard
-            // against null.
             return null;
         }
 
@@ -261,8 +269,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel UpdateArchiveMailbox(ArchiveMailboxModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ArchiveMailbox);
+            return HttpRequestHelper<StatusModel, ArchiveMailboxModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -273,9 +282,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel EnDisbaleArchiveMailbox(ArchiveMailboxModel mailboxDetail)
         {
-            // Always returns null for both the enable and the disable request. The result cannot
-            // tell the caller which state was applied.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.EnDisbaleArchiveMailbox);
+            return HttpRequestHelper<StatusModel, ArchiveMailboxModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -286,9 +295,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UpdateUserMailboxGeneralPropertiesModel GetUserMailboxGeneralPropertiesDetail(int exgMailboxId)
         {
-            // Always returns null, so edit forms that bind to this model must supply their own
-            // empty model.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.GeneralProperties);
+            url.AddParameter("mailboxId", exgMailboxId);
+            return HttpRequestHelper<UpdateUserMailboxGeneralPropertiesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -299,8 +309,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UserMailboxAdvancedPropertiesModel GetUserMailboxAdvancedPropertiesDetails(int mailboxId)
         {
-            // Always returns null for every mailboxId.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AdvancedProperties);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<UserMailboxAdvancedPropertiesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -311,8 +323,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel UpdateUserMailboxGeneralProperties(UpdateUserMailboxGeneralPropertiesModel exgMailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.GeneralProperties);
+            return HttpRequestHelper<StatusModel, UpdateUserMailboxGeneralPropertiesModel>.Instance.Urlsetting(url, exgMailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -323,8 +336,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel UpdateUserMailboxAdvancedProperties(UserMailboxAdvancedPropertiesModel exgMailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AdvancedProperties);
+            return HttpRequestHelper<StatusModel, UserMailboxAdvancedPropertiesModel>.Instance.Urlsetting(url, exgMailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -335,9 +349,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel ChangeUserMailboxPassword(UserMailboxPasswordModel exgMailboxDetail)
         {
-            // Always returns null, so the caller gets no status to confirm that the password was
-            // changed.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ChangeUserMailboxPassword);
+            return HttpRequestHelper<StatusModel, UserMailboxPasswordModel>.Instance.Urlsetting(url, exgMailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -348,8 +362,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UserMailboxEmailAddressesModel GetUserMailboxEmailAddresses(int userMailboxId)
         {
-            // Always returns null, so the caller gets no alias list, not even an empty one.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.EmailAddresses);
+            url.AddParameter("mailboxId", userMailboxId);
+            return HttpRequestHelper<UserMailboxEmailAddressesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -360,9 +376,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AddUserMailboxEmailAddresses(UserMailboxEmailAddressModel mailboxDetail)
         {
-            // Always returns null, including for a duplicate alias, so duplicates produce no
-            // distinct status.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.EmailAddresses);
+            return HttpRequestHelper<StatusModel, UserMailboxEmailAddressModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -373,8 +389,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteUserMailboxEmailAddresses(UserMailboxEmailAddressModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.EmailAddresses);
+            return HttpRequestHelper<StatusModel, UserMailboxEmailAddressModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
@@ -385,8 +402,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel SetUserMailboxPrimaryEmailAddresses(UserMailboxEmailAddressModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.EmailAddresses);
+            return HttpRequestHelper<StatusModel, UserMailboxEmailAddressModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -397,8 +415,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExchangeRecipientsModel GetUserMailboxSendOnBehalfUser(int mailboxId)
         {
-            // Always returns null, not an empty recipients model.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.SendOnBehalf);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -409,8 +429,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteUserMailboxSendOnBehalfUsers(ExchangeRecipientsModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.SendOnBehalf);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
@@ -421,8 +442,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AddUserMailboxSendOnBehalfUsers(ExchangeRecipientsModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.SendOnBehalf);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -433,8 +455,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteUserMailboxAcceptedSenders(ExchangeRecipientsModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AcceptedSenders);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
@@ -445,8 +468,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AddUserMailboxAcceptedSenders(ExchangeRecipientsModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AcceptedSenders);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -457,8 +481,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExchangeRecipientsModel GetUserMailboxAcceptedSenders(int mailboxId)
         {
-            // Always returns null, not an empty recipients model.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AcceptedSenders);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -469,8 +495,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteUserMailboxRejectedSenders(ExchangeRecipientsModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.RejectedSenders);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
@@ -481,8 +508,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AddUserMailboxRejectedSenders(ExchangeRecipientsModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.RejectedSenders);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -493,8 +521,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExchangeRecipientsModel GetUserMailboxRejectedSenders(int mailboxId)
         {
-            // Always returns null, not an empty recipients model.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.RejectedSenders);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -505,8 +535,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExchangeRecipientsModel GetUserMailboxSendAsPermission(int mailboxId)
         {
-            // Always returns null, not an empty recipients model.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.SendAsPermissions);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -517,8 +549,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteUserMailboxSendAsPermission(ExchangeRecipientsModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.SendAsPermissions);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
@@ -529,8 +562,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AddUserMailboxSendAsPermission(ExchangeRecipientsModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.SendAsPermissions);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -541,8 +575,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExchangeRecipientsModel GetUserMailboxFullAccessPermissions(int mailboxId)
         {
-            // Always returns null, not an empty recipients model.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.FullAccessPermissions);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -553,8 +589,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteUserMailboxFullAccessPermissions(ExchangeRecipientsModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.FullAccessPermissions);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
@@ -565,8 +602,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AddUserMailboxFullAccessPermissions(ExchangeRecipientsModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.FullAccessPermissions);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -577,8 +615,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AddUserMailboxForwardEmailAddress(ExchangeForwardEmailModel mailboxDetail)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ForwardingAddress);
+            return HttpRequestHelper<StatusModel, ExchangeForwardEmailModel>.Instance.Urlsetting(url, mailboxDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -589,9 +628,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExchangeForwardEmailModel GetUserMailboxForwardEmailAddress(int mailboxId)
         {
-            // Always returns null, so "no forwarding address" and "no data" look the same to the
-            // caller.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ForwardingAddress);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeForwardEmailModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -606,8 +646,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExchangeMailboxStatsModel GetUserMailboxStats(int exgMailboxId)
         {
-            // Always returns null, so size and usage displays must handle a missing stats model.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.Stats);
+            url.AddParameter("mailboxId", exgMailboxId);
+            return HttpRequestHelper<ExchangeMailboxStatsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -622,8 +664,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExgMailboxLitigationHoldModel GetUserMailboxLitigationHold(int mailboxId)
         {
-            // Always returns null for every mailboxId.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.LitigationHold);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExgMailboxLitigationHoldModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -638,8 +682,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel UpdateLitigationHold(ExgMailboxLitigationHoldModel litigationModel)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.LitigationHold);
+            return HttpRequestHelper<StatusModel, ExgMailboxLitigationHoldModel>.Instance.Urlsetting(url, litigationModel)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -654,8 +699,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExchangeRecipientsModel GetExchangeMailboxDistributionLists(int exgMailboxId)
         {
-            // Always returns null, not an empty recipients model.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.Memberships);
+            url.AddParameter("mailboxId", exgMailboxId);
+            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -670,8 +717,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AddUserMailboxToList(ExchangeRecipientsModel model)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.Memberships);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -686,8 +734,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel RemoveUserMailboxFromList(ExchangeRecipientsModel model)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.Memberships);
+            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
 
@@ -703,9 +752,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExchangeBulkUserListModel CheckBulkMailboxFeasibility(ExchangeRecipientsModel model)
         {
-            // Always returns null, so the caller gets no per-user feasibility list to check before
-            // a bulk create.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.CheckBulkMailboxFeasibility);
+            return HttpRequestHelper<ExchangeBulkUserListModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -720,8 +769,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExgBulkMailboxModel AddExgBulkMailbox(ExgBulkMailboxesModel inputModel)
         {
-            // Always returns null, whatever the number of mailboxes in inputModel, including zero.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AddExgBulkMailbox);
+            return HttpRequestHelper<ExgBulkMailboxModel, ExgBulkMailboxesModel>.Instance.Urlsetting(url, inputModel)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -736,8 +786,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel UpdateBulkExgMailbox(ExgEditBulkMailboxModel inputBulkMailboxModel)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.UpdateBulkExgMailbox);
+            return HttpRequestHelper<StatusModel, ExgEditBulkMailboxModel>.Instance.Urlsetting(url, inputBulkMailboxModel)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -752,8 +803,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExchangeMailboxOutOfOfficeModel GetMailboxAutoReplySettings(int mailboxId)
         {
-            // Always returns null for every mailboxId.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AutoReply);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ExchangeMailboxOutOfOfficeModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -768,8 +821,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel SetMailboxAutoReplySettings(ExchangeMailboxOutOfOfficeModel outOfOfficeModel)
         {
-            // Always returns null instead of a StatusModel.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AutoReply);
+            return HttpRequestHelper<StatusModel, ExchangeMailboxOutOfOfficeModel>.Instance.Urlsetting(url, outOfOfficeModel)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
     }
 }

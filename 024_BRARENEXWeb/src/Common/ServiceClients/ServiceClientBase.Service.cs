@@ -32,7 +32,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         #region Properties
 
-        protected string RoutePrefix { get; private set; }
+        protected string RoutePrefix { get; set; }
 
         protected ApiServices ApiService { get; private set; }
 

@@ -11,6 +11,7 @@ namespace BRARENEX.Web.Resources.Controllers
         public const string GetAllResourceMailboxes = "exchange/resource-mailboxes";
         public const string AddResourceMailbox = "exchange/resource-mailboxes";
         public const string DeleteResourceMailbox = "exchange/resource-mailboxes/{exgMailboxId}";
+        public const string UpdateResourceMailbox = "exchange/resource-mailboxes/{exgMailboxId}/enable-disable";
         public const string GetResourceMailboxDetail = "exchange/resource-mailboxes/{exgMailboxId}";
         public const string AddArchiveMailbox = "exchange/resource-mailboxes/{mailboxId}/archive-mailbox";
         public const string UpdateArchiveMailbox = "exchange/resource-mailboxes/{mailboxId}/archive-mailbox";
