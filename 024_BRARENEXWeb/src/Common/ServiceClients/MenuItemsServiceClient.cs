@@ -39,7 +39,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public CustomMenuModel AddCustomMenuItem(CustomMenuModel menuItem)
         {
-            var _url = BaseUri + "api/MenuItems/AddCustomMenuItem";
+            var _url = BaseUri + "panel-conf/menu-items/custom";
             return Post<CustomMenuModel, CustomMenuModel>(_url, menuItem);
         }
 

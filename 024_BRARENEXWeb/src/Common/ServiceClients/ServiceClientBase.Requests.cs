@@ -31,6 +31,14 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// Root of the back end with a trailing slash, for clients that append a route to it.
+        /// </summary>
+        protected string BaseUri
+        {
+            get { return Config.ServiceRootUrl + "/"; }
+        }
+
+        /// <summary>
         /// The route a route class gives for one of its actions, e.g.
         /// GetControllerAction&lt;AutoSignupController&gt;(a => a.Existence()).
         /// </summary>
@@ -46,6 +54,14 @@ namespace BRARENEX.Web.Common.ServiceClients
         protected T Get<T>(string url)
         {
             return ReadResult<T>(Send(HttpMethod.Get, url, null));
+        }
+
+        /// <summary>
+        /// Posts input to url and returns the answer read as TResult.
+        /// </summary>
+        protected TResult Post<TInput, TResult>(string url, TInput input)
+        {
+            return ReadResult<TResult>(Send(HttpMethod.Post, url, input));
         }
 
         /// <summary>
