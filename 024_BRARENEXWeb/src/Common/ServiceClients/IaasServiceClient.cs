@@ -1,5 +1,4 @@
-using fastJSON;
-using fastJSON.Extension;
+using Newtonsoft.Json;
 using BRARENEX.Web.Models.Iaas;
 using BRARENEX.Web.Models.Shared;
 
@@ -19,8 +18,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = iaasName;
 
-            var response = CallPostMethod(inputConfigsModel.SerializeToString());
-            return fastJSON.JSON.ToObject<IaasConfigMetaDataModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(inputConfigsModel));
+            return JsonConvert.DeserializeObject<IaasConfigMetaDataModel>(response.ResponseData.ToString());
         }
 
         /// <summary>
@@ -31,25 +30,25 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = iaasName;
 
-            var response = CallPostMethod(inputConfigsModel.SerializeToString());
-            return fastJSON.JSON.ToObject<IaasConfigMetaDataModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(inputConfigsModel));
+            return JsonConvert.DeserializeObject<IaasConfigMetaDataModel>(response.ResponseData.ToString());
         }
 
         public IaasBucketConfigsModel GetAllBucketConfigs(IaasBucketConfigSearchModel searchDetail)
         {
             base.ApiUrl = "iaas-bucket/all";
 
-            var response = CallPostMethod(searchDetail.SerializeToString());
-            return fastJSON.JSON.ToObject<IaasBucketConfigsModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(searchDetail));
+            return JsonConvert.DeserializeObject<IaasBucketConfigsModel>(response.ResponseData.ToString());
 
         }
 
         public IaasBucketConfigModel AddBucketConfig(IaasBucketConfigModel iaasBucket)
         {
-            base.ApiUrl = "iaas-bucket/add-bucket";
+            base.ApiUrl = "iaas/amazon/bucket-config";
 
-            var response = CallPostMethod(iaasBucket.SerializeToString());
-            return fastJSON.JSON.ToObject<IaasBucketConfigModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(iaasBucket));
+            return JsonConvert.DeserializeObject<IaasBucketConfigModel>(response.ResponseData.ToString());
 
         }
 
@@ -60,8 +59,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "iaas-bucket/update";
 
-            var response = CallPostMethod(iaasBucketConfig.SerializeToString());
-            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(iaasBucketConfig));
+            return JsonConvert.DeserializeObject<StatusModel>(response.ResponseData.ToString());
 
         }
 
@@ -72,8 +71,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "iaas-bucket/detail";
 
-            var response = CallPostMethod(backetId.SerializeToString());
-            return fastJSON.JSON.ToObject<IaasBucketConfigModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(backetId));
+            return JsonConvert.DeserializeObject<IaasBucketConfigModel>(response.ResponseData.ToString());
 
         }
 
@@ -81,8 +80,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "iaas-bucket/delete";
 
-            var response = CallPostMethod(backetId.SerializeToString());
-            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(backetId));
+            return JsonConvert.DeserializeObject<StatusModel>(response.ResponseData.ToString());
 
         }
 
@@ -90,8 +89,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "iaas-bucket/all-bucket-billings";
 
-            var response = CallPostMethod(searchDetail.SerializeToString());
-            return fastJSON.JSON.ToObject<IaasBucketBillingsModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(searchDetail));
+            return JsonConvert.DeserializeObject<IaasBucketBillingsModel>(response.ResponseData.ToString());
 
         }
 
@@ -103,8 +102,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "iaas-bucket/iaas-quick-buil";
 
-            var response = CallPostMethod(invoiceModel.SerializeToString());
-            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(invoiceModel));
+            return JsonConvert.DeserializeObject<StatusModel>(response.ResponseData.ToString());
 
         }
     }

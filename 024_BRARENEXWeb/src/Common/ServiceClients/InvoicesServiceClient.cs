@@ -1,5 +1,4 @@
-using fastJSON;
-using fastJSON.Extension;
+using Newtonsoft.Json;
 using BRARENEX.Web.Models.Invoice;
 
 namespace BRARENEX.Web.Common.ServiceClients
@@ -16,10 +15,10 @@ namespace BRARENEX.Web.Common.ServiceClients
             // does with it.
             base.ApiUrl = "invoice/invoice-details";
 
-            var response = CallPostMethod(invoiceId.SerializeToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(invoiceId));
             // ResponseData is turned back into text and parsed again, so the JSON field names must
             // match InvoiceModel's members.
-            return fastJSON.JSON.ToObject<InvoiceModel>(response.ResponseData.ToString());
+            return JsonConvert.DeserializeObject<InvoiceModel>(response.ResponseData.ToString());
 
         }
 
@@ -31,8 +30,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "invoice/cancel-invoice";
 
-            var response = CallPostMethod(invoiceId.SerializeToString());
-            return fastJSON.JSON.ToObject<InvoiceModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(invoiceId));
+            return JsonConvert.DeserializeObject<InvoiceModel>(response.ResponseData.ToString());
 
         }
 
@@ -40,8 +39,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "invoice/charge-back-invoice";
 
-            var response = CallPostMethod(invoiceId.SerializeToString());
-            return fastJSON.JSON.ToObject<InvoiceModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(invoiceId));
+            return JsonConvert.DeserializeObject<InvoiceModel>(response.ResponseData.ToString());
 
         }
 
@@ -52,17 +51,17 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "invoice";
 
-            var response = CallPostMethod(billingReportSearchModel.SerializeToString());
-            return fastJSON.JSON.ToObject<InvoicesListModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(billingReportSearchModel));
+            return JsonConvert.DeserializeObject<InvoicesListModel>(response.ResponseData.ToString());
 
         }
 
         public ManualInvoiceModel ManualInvoice(ManualInvoiceModel manualInvoiceModel)
         {
-            base.ApiUrl = "invoice/add-invoice";
+            base.ApiUrl = "billing/Invoices/manual";
 
-            var response = CallPostMethod(manualInvoiceModel.SerializeToString());
-            return fastJSON.JSON.ToObject<ManualInvoiceModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(manualInvoiceModel));
+            return JsonConvert.DeserializeObject<ManualInvoiceModel>(response.ResponseData.ToString());
 
         }
 
@@ -74,8 +73,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "invoice/unbilled-invoiceitems";
 
-            var response = CallPostMethod(billingReportSearchModel.SerializeToString());
-            return fastJSON.JSON.ToObject<InvoiceItemsModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(billingReportSearchModel));
+            return JsonConvert.DeserializeObject<InvoiceItemsModel>(response.ResponseData.ToString());
 
         }
 
@@ -83,8 +82,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "invoice/get-unbilled-users";
 
-            var response = CallPostMethod(invoiceitemSearchModel.SerializeToString());
-            return fastJSON.JSON.ToObject<UnbilledUsersModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(invoiceitemSearchModel));
+            return JsonConvert.DeserializeObject<UnbilledUsersModel>(response.ResponseData.ToString());
 
         }
     }

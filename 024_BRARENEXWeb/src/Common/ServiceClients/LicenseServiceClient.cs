@@ -1,5 +1,4 @@
-using fastJSON;
-using fastJSON.Extension;
+using Newtonsoft.Json;
 using BRARENEX.Web.Models.License;
 using BRARENEX.Web.Models.Shared;
 
@@ -13,10 +12,10 @@ namespace BRARENEX.Web.Common.ServiceClients
     {
         public LicenseModel SetLicenseKey(LicenseModel licenseModel)
         {
-            base.ApiUrl = "license/set-license";
+            base.ApiUrl = "license";
 
-            var response = CallPostMethod(licenseModel.SerializeToString());
-            return fastJSON.JSON.ToObject<LicenseModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(licenseModel));
+            return JsonConvert.DeserializeObject<LicenseModel>(response.ResponseData.ToString());
 
         }
 
@@ -28,8 +27,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "license/deactivate-license";
 
-            var response = CallPostMethod(serverId.SerializeToString());
-            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(serverId));
+            return JsonConvert.DeserializeObject<StatusModel>(response.ResponseData.ToString());
 
         }
 
@@ -41,8 +40,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "license/license-detail";
 
-            var response = CallPostMethod(serverId.SerializeToString());
-            return fastJSON.JSON.ToObject<LicenseModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(serverId));
+            return JsonConvert.DeserializeObject<LicenseModel>(response.ResponseData.ToString());
 
         }
 
@@ -50,8 +49,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "license/upgrade-license";
 
-            var response = CallPostMethod(serverId.SerializeToString());
-            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(JsonConvert.SerializeObject(serverId));
+            return JsonConvert.DeserializeObject<StatusModel>(response.ResponseData.ToString());
 
         }
     }
