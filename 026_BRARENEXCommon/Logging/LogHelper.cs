@@ -1,3 +1,4 @@
+using System;
 using NLog;
 
 namespace BRARENEX.Common.Logging
@@ -15,6 +16,14 @@ namespace BRARENEX.Common.Logging
         public static Logger Logger
         {
             get { return _logger; }
+        }
+
+        /// <summary>
+        /// Writes the exception to the shared log as an error.
+        /// </summary>
+        public static void LogError(Exception exception)
+        {
+            _logger.Error(exception, exception == null ? null : exception.Message);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Net.Http;
+using BRARENEX.Common.HttpRequest;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Models.Providers;
 
@@ -18,11 +19,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             try
             {
-                var uri = string.Format("{0}", Constants.SERVICE_CLIENT_GET_ALL_PROVIDER_TYPES_URL);
+                var uri = new UriBuilder(APIUrl + Constants.SERVICE_CLIENT_GET_ALL_PROVIDER_TYPES_URL);
 
-                // The ProviderModel is posted as the filter body. Errors are logged, and null is
-                // returned for both errors and failed statuses.
-                HttpResponseMessage httpResponse = Client.PostAsJsonAsync(uri, providerType).Result;
+                // The ProviderModel's set values go into the query of a GET as the filter. Errors
+                // are logged, and null is returned for both errors and failed statuses.
+                HttpClient<ProviderModel>.AddFilterParams(ref uri, providerType);
+                HttpResponseMessage httpResponse = Client.GetAsync(uri.Uri).Result;
 
                 if (httpResponse.IsSuccessStatusCode)
                 {

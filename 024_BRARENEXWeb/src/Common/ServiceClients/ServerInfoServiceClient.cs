@@ -1,5 +1,6 @@
 using System;
 using System.Net.Http;
+using BRARENEX.Common.HttpRequest;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Models.ServerInfo;
 
@@ -17,11 +18,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             try
             {
-                var uri = string.Format("{0}", Constants.SERVICE_CLIENT_GET_SERVER_INFO_URL);
+                var uri = new UriBuilder(APIUrl + Constants.SERVICE_CLIENT_GET_SERVER_INFO_URL);
 
-                // The given ServerInfoModel is sent as the request body, and a fresh instance is
-                // read from the response.
-                HttpResponseMessage httpResponse = Client.PostAsJsonAsync(uri, serverInfo).Result;
+                // The given ServerInfoModel's set values go into the query of a GET, and a fresh
+                // instance is read from the response.
+                HttpClient<ServerInfoModel>.AddFilterParams(ref uri, serverInfo);
+                HttpResponseMessage httpResponse = Client.GetAsync(uri.Uri).Result;
 
                 if (httpResponse.IsSuccessStatusCode)
                 {

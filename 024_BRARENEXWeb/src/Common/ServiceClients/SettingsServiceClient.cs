@@ -1,7 +1,6 @@
 using System;
 using BRARENEX.Common.HttpRequest;
 using System.Net.Http;
-using BRARENEX.Web.Models.Request;
 using BRARENEX.Web.Models.Setting;
 using BRARENEX.Web.Models.UserRole;
 using BRARENEX.Web.Models.Gateway;
@@ -114,7 +113,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public CreditCardTypeModel GetCreditCardTypeId(long creditCardNo)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + (Constants.APISuffixSettingCreditCardInfoQParams + "=" + creditCardNo));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + String.Format(Constants.APISuffixSettingCreditCardInfoQParams, creditCardNo));
             //Call Get
             return HttpClient<CreditCardTypeModel>.RetrieveData(uriBuilder);
         }
@@ -160,14 +159,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ProgressBarModel ProgressBar(ProgressBarSearchModel progressBar)
         {
-            // Unlike the other lookups in this class, this one sends its search model as the body
-            // of a POST and reads the response back through GetByPost. It passes a plain string
-            // address rather than a UriBuilder, so the filter helper is never involved and no
-            // query string is added. Any criteria for the progress bars therefore have to live on
-            // ProgressBarSearchModel itself. Changing this to a GET would drop the body and lose
-            // those criteria.
-            return HttpClient<ProgressBarModel>.GetByPost(APIUrl + Constants.APISuffixSettingProgressBar, progressBar);
-            
+            // The back end reads the progress bar criteria from the query of a GET, so the search
+            // model's set values go there through the filter helper.
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixSettingProgressBar);
+            HttpClient<ProgressBarSearchModel>.AddFilterParams(ref uriBuilder, progressBar);
+            return HttpClient<ProgressBarModel>.RetrieveData(uriBuilder);
         }
 
         /// <summary>

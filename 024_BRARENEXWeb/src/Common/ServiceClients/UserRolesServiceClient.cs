@@ -1,7 +1,6 @@
 using System;
 using BRARENEX.Common.HttpRequest;
 using System.Net.Http;
-using BRARENEX.Web.Models.Request;
 using BRARENEX.Web.Models.UserRole;
 using BRARENEX.Common;
 

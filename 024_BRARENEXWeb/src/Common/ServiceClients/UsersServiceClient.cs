@@ -1,5 +1,4 @@
 using System;
-using BRARENEX.Web.Models.Request;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.User;
 using BRARENEX.Common.HttpRequest;
@@ -10,12 +9,9 @@ namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
     /// Client for user accounts, passwords, ownership, billing settings and billing profiles. Ids
-    /// go into the path, while the action, operation or flag goes into the query. With an APIAction
-    /// value such as ChangePassword, StaffChange, Enable, Settings or BillingDetails, several
-    /// methods share one users address and differ only by that action. Some suffix constants
-    /// already end in a parameter name, so the methods append the equals sign and the value right
-    /// after them. Values are joined into the address as they stand, with no escaping done in this
-    /// class.
+    /// and the action (change-password, change-ownership, enable, billing-settings…) go into the
+    /// path of the back end's panel-users routes, while an operation or flag goes into the query.
+    /// Values are joined into the address as they stand, with no escaping done in this class.
     /// </summary>
     public class UsersServiceClient : ServiceClientBase
     {
@@ -26,7 +22,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel ReterievePassword(string userName, string panelUrl)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserPassword + "=" + userName + "&" + Constants.ReqParamUrl + "=" + panelUrl);
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + String.Format(Constants.APISuffixUserPassword, userName) + "?" + Constants.ReqParamUrl + "=" + panelUrl);
             //Call Get
             return HttpClient<StatusModel>.RetrieveData(uriBuilder);
         }
@@ -38,7 +34,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel ConfirmAction(string confirmationHash)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixAccountConfirmation + "=" + confirmationHash);
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + String.Format(Constants.APISuffixAccountConfirmation, confirmationHash));
             //Call Get
             return HttpClient<StatusModel>.RetrieveData(uriBuilder);
         }
@@ -50,9 +46,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel SendPassword(string userName)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserNewPassword + "=" + userName);
-            //Call Get
-            return HttpClient<StatusModel>.RetrieveData(uriBuilder);
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + String.Format(Constants.APISuffixUserNewPassword, userName));
+            //Call Post
+            return HttpClient<StatusModel>.PostData(uriBuilder, null);
         }
 
         /// <summary>
@@ -62,9 +58,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UserResumeBillingCycle(int userId)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixResumeBillingCycle + "=" + userId);
-            //Call Get
-            return HttpClient<StatusModel>.RetrieveData(uriBuilder);
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + String.Format(Constants.APISuffixResumeBillingCycle, userId));
+            //Call Post
+            return HttpClient<StatusModel>.PostData(uriBuilder, null);
         }
 
         /// <summary>
@@ -89,7 +85,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel ChangePassword(UserModel userDetail)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userDetail.Id + Constants.AddQueryParameters(Constants.APIAction, "ChangePassword"));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userDetail.Id + "/change-password");
 
             //Call Put
             return HttpClient<StatusModel>.PutData(uriBuilder, userDetail);
@@ -103,7 +99,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel ChangeOwnership(ChangeOwnershipModel userDetail)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userDetail.Id + Constants.AddQueryParameters(Constants.APIAction, "StaffChange"));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userDetail.Id + "/change-ownership");
 
             //Call Put
             return HttpClient<StatusModel>.PutData(uriBuilder, userDetail);
@@ -118,10 +114,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DisableUser(int userId, string operationName)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + Constants.AddQueryParameters(Constants.APIOperation, operationName));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + "/disable" + Constants.AddQueryParameters(Constants.APIOperation, operationName));
 
             //Call Put
-            return HttpClient<StatusModel>.PutData(uriBuilder);
+            return HttpClient<StatusModel>.PutData(uriBuilder, new { SendDisableEmail = false });
         }
 
         /// <summary>
@@ -132,7 +128,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel EnableUser(int userId)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + Constants.AddQueryParameters(Constants.APIAction, "Enable"));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + "/enable");
 
             //Call Put
             return HttpClient<StatusModel>.PutData(uriBuilder);
@@ -160,7 +156,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateUserProfile(UserProfileModel userProfileDetail)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserProfile);
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + String.Format(Constants.APISuffixUserProfile, userProfileDetail.UserId));
 
             //Call Put
             return HttpClient<StatusModel>.PutData(uriBuilder, userProfileDetail);
@@ -174,7 +170,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateUserMicrosoftProfile(UserProfileModel userProfileDetail)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixMicrosoftProfile);
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + String.Format(Constants.APISuffixMicrosoftProfile, userProfileDetail.UserId));
 
             //Call Put
             return HttpClient<StatusModel>.PutData(uriBuilder, userProfileDetail);
@@ -188,7 +184,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteUser(int userId, bool advDelete = false, string panelUrl = "")
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + "?" + Constants.ReqParamUrl + "=" + panelUrl + (advDelete ? "&advDel=1" : ""));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + "?" + Constants.ReqParamUrl + "=" + panelUrl + (advDelete ? "&advanceDelete=true" : ""));
 
 
             //Call Delete
@@ -208,10 +204,9 @@ namespace BRARENEX.Web.Common.ServiceClients
             // the plain user record.
             if (addRole)
             {
-                // Query += appends the text from AddQueryParameters to the current query.
-                // UriBuilder keeps at most one leading question mark, so the query parameter is
-                // placed after the user path.
-                uriBuilder.Query += Constants.AddQueryParameters("roles", 1);
+                // The back end reads the roles flag as the segment after the user id
+                // ("panel-users/{userId}/{addRole}").
+                uriBuilder.Path += "/" + addRole;
             }
             //Call Get
             return HttpClient<UserModel>.RetrieveData(uriBuilder);
@@ -225,7 +220,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public BillingSettingsModel GetUserBillingSettings(int userId)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + Constants.AddQueryParameters(Constants.APIAction, "Settings"));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + "/billing-settings");
 
             //Call Get
             return HttpClient<BillingSettingsModel>.RetrieveData(uriBuilder);
@@ -239,7 +234,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public UserBillingDetailModel GetUserBillingDetails(int userId)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + Constants.AddQueryParameters(Constants.APIAction, "BillingDetails"));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + "/" + userId + "/billing-detail");
 
             //Call Get
             return HttpClient<UserBillingDetailModel>.RetrieveData(uriBuilder);
@@ -297,7 +292,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public UsersModel GetAllDecendentUsers(int userId = 0)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + (userId > 0 ? "/" + userId : ""));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUsers + (userId > 0 ? Constants.AddQueryParameters("OwnerId", userId) : ""));
 
             //Call Get
             return HttpClient<UsersModel>.RetrieveData(uriBuilder);
@@ -310,10 +305,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel IsUserNameAvailable(string userName)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUser + "?" + Constants.AddQueryParameters(Constants.APIOperationUserNameAvailability, userName));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + String.Format(Constants.APISuffixUser, Uri.EscapeDataString(userName)));
 
-            //Call Get
-            return HttpClient<StatusModel>.RetrieveData(uriBuilder);
+            //Call Get: the back end answers true when a user already holds that name
+            return new StatusModel { IsSuccess = !HttpClient<bool>.RetrieveData(uriBuilder) };
         }
 
         /// <summary>
@@ -323,7 +318,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public UserProfileModel GetUserProfileDetails(int userId)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserProfile + (userId > 0 ? "/" + userId : ""));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + String.Format(Constants.APISuffixUserProfile, userId));
 
             //Call Get
             return HttpClient<UserProfileModel>.RetrieveData(uriBuilder);
@@ -364,7 +359,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel ActivateBillingProfile(int billingProfileId)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles + "/" + billingProfileId + Constants.AddQueryParameters(Constants.APIAction, "Activate"));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles + "/" + billingProfileId + "/activate");
             //Call Put
             return HttpClient<StatusModel>.PutData(uriBuilder);
         }
@@ -377,7 +372,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeactivateBillingProfile(int billingProfileId)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles + "/" + billingProfileId + Constants.AddQueryParameters(Constants.APIAction, "Deactivate"));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles + "/" + billingProfileId + "/deactivate");
             //Call Put
             return HttpClient<StatusModel>.PutData(uriBuilder);
         }
@@ -390,7 +385,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel SetDefaultBillingProfile(int billingProfileId)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles + "/" + billingProfileId + Constants.AddQueryParameters(Constants.APIAction, "Default"));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixBillingProfiles + "/" + billingProfileId + "/default");
             //Call Put
             return HttpClient<StatusModel>.PutData(uriBuilder);
         }
@@ -446,11 +441,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             //Create UriBuilder
             bool hasParam = statsType != "";
-            // The slash after the stats suffix is always added. An empty statsType leaves just
-            // that trailing slash, while any other value adds a question mark and the stats type
-            // parameter. Passing null rather than the default empty string counts as having a
-            // parameter, because hasParam only compares with an empty string.
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserStats + "/" + (hasParam ? ("?" + Constants.AddQueryParameters(Constants.APIStatsType, statsType)) : ""));
+            // The stats type is the segment after the stats suffix; an empty statsType asks for
+            // the back end's default ("Users-Customers").
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserStats + "/" + (hasParam ? statsType : "Users-Customers"));
             //Call Get
             return HttpClient<StatsListModel>.RetrieveData(uriBuilder);
         }
@@ -463,9 +456,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         public int GetUserIdByName(string userName, int ownerId, string flag = "")
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserId + "/" + ownerId + Constants.AddQueryParameters(Constants.APIOperationUserNameAvailability, userName) + (flag != "" ? "&flag=" + flag : ""));
+            // The back end's user list, filtered by exact name under the owner.
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserId + Constants.AddQueryParameters(Constants.APIOperationUserNameAvailability, userName) + "&ExactNameMatch=true&OwnerId=" + ownerId + (flag != "" ? "&flag=" + flag : ""));
             //Call Get
-            return HttpClient<int>.RetrieveData(uriBuilder);
+            var users = HttpClient<UsersModel>.RetrieveData(uriBuilder);
+            return users == null || users.Users == null || users.Users.Count == 0 ? 0 : users.Users[0].Id;
         }
     }
 }
