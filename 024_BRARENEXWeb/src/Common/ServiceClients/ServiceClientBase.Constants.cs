@@ -102,6 +102,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             public const string SERVICE_CLIENT_GET_ALL_VLANS_URL = "virtualization/vlans";
             public const string SERVICE_CLIENT_ASSIGN_VLAN2USER_URL = "virtualization/vlans/user";
             public const string SERVICE_CLIENT_DELETE_ASSIGNED_VLAN_URL = "virtualization/vlans";
+            public const string SERVICE_CLIENT_IS_VLANNAME_AVAILABLE_URL = "virtualization/vlans";
 
             #endregion
         }

@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Formatting;
+using BRARENEX.Common.HttpRequest;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.VLAN;
@@ -40,7 +42,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateVLAN(VLANModel vlanDetail)
         {
 
-            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_UPDATE_VLAN_URL, vlanDetail).Result;
+            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format("{0}/{1}", Constants.SERVICE_CLIENT_UPDATE_VLAN_URL, vlanDetail.VLANId), vlanDetail).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -57,10 +59,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteVLAN(int vlanId)
         {
-            // The current user's id is added as the last path segment, so the back end receives
-            // both the VLAN and the acting user. Example: VLAN 7 with user 3 gives ".../7/3".
-            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_DELETE_VLAN_URL, vlanId, UserContext.UserId);
-            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            // The back end takes the acting user from the call's token. Example: VLAN 7 gives
+            // a DELETE of ".../7".
+            string url = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_DELETE_VLAN_URL, vlanId);
+            HttpResponseMessage httpResponse = Client.DeleteAsync(url).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -101,13 +103,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             try
             {
-                // Formatting a single placeholder yields the constant unchanged. The request URL
-                // is exactly the configured address.
-                var uri = string.Format("{0}", Constants.SERVICE_CLIENT_GET_ALL_VLANS_URL);
+                var uri = new UriBuilder(APIUrl + Constants.SERVICE_CLIENT_GET_ALL_VLANS_URL);
 
-                // The search criteria travel as a POST body rather than a query string, so adding
-                // filter fields needs no URL change.
-                HttpResponseMessage httpResponse = Client.PostAsJsonAsync(uri, vlanDetail).Result;
+                // The search criteria's set values travel in the query string of a GET, by name,
+                // so adding filter fields needs no URL change.
+                HttpClient<VLANsSearchModel>.AddFilterParams(ref uri, vlanDetail);
+                HttpResponseMessage httpResponse = Client.GetAsync(uri.Uri).Result;
 
                 if (httpResponse.IsSuccessStatusCode)
                 {
@@ -135,7 +136,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             try
             {
-                HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_ASSIGN_VLAN2USER_URL, vlanDetail).Result;
+                HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format("{0}/{1}", Constants.SERVICE_CLIENT_ASSIGN_VLAN2USER_URL, vlanDetail.UserId), vlanDetail).Result;
 
                 if (httpResponse.IsSuccessStatusCode)
                 {
@@ -161,8 +162,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The path order is VLAN id first, then user id. Swapping the two arguments would
             // target a different assignment without any error.
-            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_DELETE_ASSIGNED_VLAN_URL, vlanId, userId);
-            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            string url = string.Format("{0}/{1}/user/{2}", Constants.SERVICE_CLIENT_DELETE_ASSIGNED_VLAN_URL, vlanId, userId);
+            HttpResponseMessage httpResponse = Client.DeleteAsync(url).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -182,16 +183,17 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             try
             {
-                // The name becomes a path segment exactly as passed, without encoding.
-                string uri = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_IS_VLANNAME_AVAILABLE_URL, vlanName);
+                // The back end's VLAN list, searched by the name: the name is available when no
+                // VLAN listed holds it exactly.
+                string uri = Constants.SERVICE_CLIENT_IS_VLANNAME_AVAILABLE_URL + Constants.AddQueryParameters("VLANName", vlanName);
                 HttpResponseMessage httpResponse = Client.GetAsync(uri).Result;
 
                 if (httpResponse.IsSuccessStatusCode)
                 {
-                    var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
+                    var vlansModel = httpResponse.Content.ReadAsAsync<VLANsModel>().Result;
 
-                    if (statusModel != null)
-                        return statusModel;
+                    if (vlansModel != null)
+                        return new StatusModel { IsSuccess = vlansModel.VLANList == null || !vlansModel.VLANList.Any(v => string.Equals(v.VLANName, vlanName, StringComparison.OrdinalIgnoreCase)) };
                 }
             }
             catch (Exception ex)

@@ -28,5 +28,29 @@ namespace BRARENEX.Web.Models.Shared
         public bool IsBack { get; set; }
 
         public ResourceQtyViolationReportModel ViolationReport { get; set; }
+
+        /// <summary>
+        /// Sets this model's status from another: its success flag, error code, description and
+        /// details are copied onto this one (e.g. Status = StatusModel.ErrorStatus("VM_NOT_FOUND")).
+        /// Write-only, so serializers leave it out.
+        /// </summary>
+        public StatusModel Status
+        {
+            set
+            {
+                IsSuccess = value != null && value.IsSuccess;
+                ErrorCode = value == null ? null : value.ErrorCode;
+                ErrorDesc = value == null ? null : value.ErrorDesc;
+                ErrorDetails = value == null ? null : value.ErrorDetails;
+            }
+        }
+
+        /// <summary>
+        /// A failed status carrying the given error code.
+        /// </summary>
+        public static StatusModel ErrorStatus(string errorCode)
+        {
+            return new StatusModel { IsSuccess = false, ErrorCode = errorCode };
+        }
     }
 }
