@@ -148,6 +148,15 @@ namespace BRARENEX.Web.Common
 
 
         }
+
+        /// <summary>
+        /// The enum value named by the text (case ignored); default(T) when the text names none.
+        /// </summary>
+        public static T ToEnum<T>(this string value) where T : struct
+        {
+            T result;
+            return Enum.TryParse(value, true, out result) && Enum.IsDefined(typeof(T), result) ? result : default(T);
+        }
     }
 
 }

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using BRARENEX.Web.Attributes.Validation;
+using BRARENEX.Web.Common;
 using static BRARENEX.Web.Common.Localizer;
+using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
 
 namespace BRARENEX.Web.Models.Virtualization
@@ -55,7 +57,7 @@ namespace BRARENEX.Web.Models.Virtualization
                 if (string.IsNullOrEmpty(VmStatus))
                     return "";
                 else
-                    return HtmlHelper.GetBadgeStyle(VirtualMachineStateHelper.BadgeType(VmStatus.ToEnum<VirtualMachineState>()));
+                    return HtmlHelper.GetBadgeStyle(VirtualMachineStateHelper.BadgeType(VmStatus.ToEnum<VirtualMachineStateModel>()));
             }
         }
 
@@ -164,6 +166,20 @@ namespace BRARENEX.Web.Models.Virtualization
         public string PlatformName { get; set; }
 
         public string ErrorReason { get; set; }
+
+        /// <summary>
+        /// The operation running on the machine (a <see cref="ModelAction"/> name) and its display
+        /// name; empty when the machine is idle.
+        /// </summary>
+        public string ActionType { get; set; }
+        public string Action { get; set; }
+
+        /// <summary>
+        /// Name of the resource the machine was created from.
+        /// </summary>
+        public string ResourceComponentName { get; set; }
+
+        public List<MultiSelectModel> Providers { get; set; }
         /// <summary>
         /// Comma-separated provider names with no spaces, such as "A,B"; empty when Providers is
         /// null.
