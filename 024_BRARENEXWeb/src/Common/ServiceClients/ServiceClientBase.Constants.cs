@@ -105,6 +105,43 @@ namespace BRARENEX.Web.Common.ServiceClients
             public const string SERVICE_CLIENT_IS_VLANNAME_AVAILABLE_URL = "virtualization/vlans";
 
             #endregion
+
+            #region Virtual machines (virtualization/virtual-machines, virtualization/os-templates)
+
+            public const string SERVICE_CLIENT_ADD_VM_URL = "virtualization/virtual-machines";
+            public const string SERVICE_CLIENT_IMPORT_VM_URL = "virtualization/virtual-machines/importvm";
+            public const string SERVICE_CLIENT_UPDATE_VM_URL = "virtualization/virtual-machines/{0}";
+            public const string SERVICE_CLIENT_FETCH_MACHINE_PASSWORD_URL = "virtualization/virtual-machines/{0}/fetchpassword";
+            public const string SERVICE_CLIENT_DELETE_VM_URL = "virtualization/virtual-machines/{0}";
+            public const string SERVICE_CLIENT_GET_VM_DETAIL_URL = "virtualization/virtual-machines/{0}?thumbnail={1}";
+            public const string SERVICE_CLIENT_GET_VM_THUMBNAIL_URL = "virtualization/virtual-machines/{0}/thumbnail";
+            public const string SERVICE_CLIENT_GET_ALL_VMS_URL = "virtualization/virtual-machines";
+            public const string SERVICE_CLIENT_GET_SYSTEM_VIRTUAL_MACHINES_URL = "virtualization-server/{0}/virtual-machines";
+            public const string SERVICE_CLIENT_GET_SYSTEM_VIRTUAL_MACHINE_SETTINGS_URL = "virtualization-server/{0}/virtual-machines/{1}";
+            public const string SERVICE_CLIENT_GET_ALL_OS_TEMPLATES_URL = "virtualization/os-templates";
+            public const string SERVICE_CLIENT_ADD_OS_TEMPLATE_URL = "virtualization/os-templates";
+            public const string SERVICE_CLIENT_UPDATE_OS_TEMPLATE_URL = "virtualization/os-templates/{0}";
+            public const string SERVICE_CLIENT_DELETE_OS_TEMPLATE_URL = "virtualization/os-templates/{0}";
+            public const string SERVICE_CLIENT_GET_OS_TEMPLATE_DETAILS_URL = "virtualization/os-templates/{0}";
+            public const string SERVICE_CLIENT_GET_VHD_DETAILS_URL = "virtualization/os-templates/{0}/inpect-disk";
+            public const string SERVICE_CLIENT_GET_ALL_VM_IPADDRESSES_URL = "virtualization/virtual-machines/{0}/ip-addresses";
+            public const string SERVICE_CLIENT_DELETE_VM_ASSIGNED_IPADDRESS_URL = "virtualization/virtual-machines/{0}/ip-addresses/{1}";
+            public const string SERVICE_CLIENT_ASSIGN_VM_IPADDRESSES_URL = "virtualization/virtual-machines/{0}/ip-addresses";
+            public const string SERVICE_CLIENT_GET_ALL_SNAPSHOTS_URL = "virtualization/virtual-machines/{0}/snapshots";
+            public const string SERVICE_CLIENT_TAKE_SNAPSHOTS_URL = "virtualization/virtual-machines/{0}/snapshots";
+            public const string SERVICE_CLIENT_APPLY_SNAPSHOTS_URL = "virtualization/virtual-machines/{0}/snapshots/{1}";
+            public const string SERVICE_CLIENT_SNAPSHOTS_DETAIL_URL = "virtualization/virtual-machines/snapshots/{0}";
+            public const string SERVICE_CLIENT_DELETE_SNAPSHOTS_URL = "virtualization/virtual-machines/{0}/snapshots/{1}";
+            public const string SERVICE_CLIENT_CHANGE_PASSWORD_URL = "virtualization/virtual-machines/{0}/password";
+            public const string SERVICE_CLIENT_UPDATE_VM_VLAN_URL = "virtualization/virtual-machines/{0}/vlan";
+            public const string SERVICE_CLIENT_TRANSFER_VM_URL = "virtualization/virtual-machines/{0}/transfer";
+            public const string SERVICE_CLIENT_START_VM_URL = "virtualization/virtual-machines/{0}/start";
+            public const string SERVICE_CLIENT_PAUSE_VM_URL = "virtualization/virtual-machines/{0}/pause";
+            public const string SERVICE_CLIENT_REBOOT_VM_URL = "virtualization/virtual-machines/{0}/reboot";
+            public const string SERVICE_CLIENT_SHUTDOWN_VM_URL = "virtualization/virtual-machines/{0}/shutdown";
+            public const string SERVICE_CLIENT_GET_VIRTUAL_MACHINE_STATUS_URL = "virtualization/virtual-machines/{0}/state";
+
+            #endregion
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Net.Http;
 using System.Net.Http.Formatting;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Virtualization;
+using BRARENEX.Common.HttpRequest;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Models.SnapShot;
 
@@ -52,7 +53,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateVm(VmModel vmDetail)
         {
-            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_UPDATE_VM_URL, vmDetail).Result;
+            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_UPDATE_VM_URL, vmDetail.VirtualMachineId), vmDetail).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -67,9 +68,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public FetchMachinePasswordModel FetchMachinePassword(FetchMachinePasswordModel passwordModel)
         {
-            // The request model is posted and a new instance is read back. Callers should use the
+            // The request model is sent and a new instance is read back. Callers should use the
             // returned object, since the posted one is not updated.
-            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_FETCH_MACHINE_PASSWORD_URL, passwordModel).Result;
+            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_FETCH_MACHINE_PASSWORD_URL, passwordModel.MachineId), passwordModel).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -84,10 +85,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteVm(int vmId)
         {
-            // The acting user's id is sent as the last segment. For example, VM 12 deleted by user
-            // 5 gives ".../12/5".
-            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_DELETE_VM_URL, vmId, UserContext.UserId);
-            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            // The back end takes the acting user from the call's token. For example, VM 12 gives
+            // a DELETE of ".../12".
+            string url = string.Format(Constants.SERVICE_CLIENT_DELETE_VM_URL, vmId);
+            HttpResponseMessage httpResponse = Client.DeleteAsync(url).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -102,9 +103,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public VmModel GetVmDetail(int vmId, bool thumbnail = false)
         {
-            // The bool is formatted as "True" or "False", so the segment is ".../12/False" when no
-            // thumbnail is requested.
-            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_GET_VM_DETAIL_URL, vmId, thumbnail);
+            // The bool is formatted as "True" or "False", so the query is ".../12?thumbnail=False"
+            // when no thumbnail is requested.
+            string url = string.Format(Constants.SERVICE_CLIENT_GET_VM_DETAIL_URL, vmId, thumbnail);
             HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -113,7 +114,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             }
             // A failed status returns a model carrying "VM_NOT_FOUND" rather than null. Callers
             // must inspect Status to detect the failure.
-            return new VmModel { Status = StatusModel.ErrorStatus("VM_NOT_FOUND") };
+            return new VmModel { IsSuccess = false, ErrorCode = "VM_NOT_FOUND" };
         }
 
         /// <summary>
@@ -121,7 +122,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public VirtualMachineThumbnailModel GetVmThumnail(int vmId)
         {
-            string url = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_GET_VM_THUMBNAIL_URL, vmId);
+            string url = string.Format(Constants.SERVICE_CLIENT_GET_VM_THUMBNAIL_URL, vmId);
             HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -140,10 +141,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             try
             {
-                // Formatting a single placeholder yields the configured URL unchanged.
-                var uri = string.Format("{0}", Constants.SERVICE_CLIENT_GET_ALL_VMS_URL);
+                // The search's set values go into the query of a GET.
+                var uri = new UriBuilder(APIUrl + Constants.SERVICE_CLIENT_GET_ALL_VMS_URL);
+                HttpClient<VmSearchModel>.AddFilterParams(ref uri, vmSearchDetails);
 
-                HttpResponseMessage httpResponse = Client.PostAsJsonAsync(uri, vmSearchDetails).Result;
+                HttpResponseMessage httpResponse = Client.GetAsync(uri.Uri).Result;
 
                 if (httpResponse.IsSuccessStatusCode)
                 {
@@ -167,10 +169,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             try
             {
-                var curFilter = "";
-                // Three placeholders are used, so the URL always ends with a third segment holding
-                // curFilter.
-                string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_GET_SYSTEM_VIRTUAL_MACHINES_URL, serverId, curFilter);
+                string url = string.Format(Constants.SERVICE_CLIENT_GET_SYSTEM_VIRTUAL_MACHINES_URL, serverId);
                 HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
                 if (httpResponse.IsSuccessStatusCode)
                 {
@@ -192,7 +191,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             try
             {
                 // The GUID is placed into the path as given, after the server id.
-                string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_GET_SYSTEM_VIRTUAL_MACHINE_SETTINGS_URL, serverId, virtualMachineGuid);
+                string url = string.Format(Constants.SERVICE_CLIENT_GET_SYSTEM_VIRTUAL_MACHINE_SETTINGS_URL, serverId, virtualMachineGuid);
                 HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
                 if (httpResponse.IsSuccessStatusCode)
                 {
@@ -217,10 +216,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             try
             {
-                // Formatting a single placeholder yields the configured URL unchanged.
-                var uri = string.Format("{0}", Constants.SERVICE_CLIENT_GET_ALL_OS_TEMPLATES_URL);
+                // The search's set values go into the query of a GET.
+                var uri = new UriBuilder(APIUrl + Constants.SERVICE_CLIENT_GET_ALL_OS_TEMPLATES_URL);
+                HttpClient<VmOsTemplateSearchModel>.AddFilterParams(ref uri, vmOsTemplateSearchDetails);
 
-                HttpResponseMessage httpResponse = Client.PostAsJsonAsync(uri, vmOsTemplateSearchDetails).Result;
+                HttpResponseMessage httpResponse = Client.GetAsync(uri.Uri).Result;
 
                 if (httpResponse.IsSuccessStatusCode)
                 {
@@ -260,7 +260,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public VmOsTemplateModel UpdateOsTemplate(VmOsTemplateModel osTemplate)
         {
 
-            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_UPDATE_OS_TEMPLATE_URL, osTemplate).Result;
+            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_UPDATE_OS_TEMPLATE_URL, osTemplate.OsTemplateId), osTemplate).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -278,8 +278,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteOsTemplate(int osTemplateId)
         {
             // No user id is sent, unlike the VM delete, which appends the current user.
-            string url = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_DELETE_OS_TEMPLATE_URL, osTemplateId);
-            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            string url = string.Format(Constants.SERVICE_CLIENT_DELETE_OS_TEMPLATE_URL, osTemplateId);
+            HttpResponseMessage httpResponse = Client.DeleteAsync(url).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -295,7 +295,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public VmOsTemplateModel GetOsTemplateDetails(int osTemplateId)
         {
-            string url = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_GET_OS_TEMPLATE_DETAILS_URL, osTemplateId);
+            string url = string.Format(Constants.SERVICE_CLIENT_GET_OS_TEMPLATE_DETAILS_URL, osTemplateId);
             HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -313,7 +313,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             try
             {
                 // Only the VM id is sent. The result holds every address attached to that VM.
-                var uri = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_GET_ALL_VM_IPADDRESSES_URL, vmId);
+                var uri = string.Format(Constants.SERVICE_CLIENT_GET_ALL_VM_IPADDRESSES_URL, vmId);
 
                 HttpResponseMessage httpResponse = Client.GetAsync(uri).Result;
 
@@ -338,8 +338,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteVmAssignedIpAddress(int vmId, int ipAddressId)
         {
             // The VM id comes before the address id in the path, so the argument order matters.
-            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_DELETE_VM_ASSIGNED_IPADDRESS_URL, vmId, ipAddressId);
-            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            string url = string.Format(Constants.SERVICE_CLIENT_DELETE_VM_ASSIGNED_IPADDRESS_URL, vmId, ipAddressId);
+            HttpResponseMessage httpResponse = Client.DeleteAsync(url).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -359,7 +359,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             try
             {
                 // Exceptions here are caught and logged, and the method then returns null.
-                HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_ASSIGN_VM_IPADDRESSES_URL, assignVmModel).Result;
+                HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_ASSIGN_VM_IPADDRESSES_URL, assignVmModel.VirtualMachineId), assignVmModel).Result;
 
                 if (httpResponse.IsSuccessStatusCode)
                 {
@@ -387,9 +387,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>return all virtual machine snapshot</returns>
         public VirtualMachineSnapshotsListModel GetAllSnapShots(int virtualMachineId)
         {
-            // The current user id is appended, so the snapshot list is requested for this VM on
-            // behalf of that user.
-            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_GET_ALL_SNAPSHOTS_URL, virtualMachineId, UserContext.UserId);
+            // The back end takes the acting user from the call's token, so only the VM is named.
+            string url = string.Format(Constants.SERVICE_CLIENT_GET_ALL_SNAPSHOTS_URL, virtualMachineId);
             HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -408,7 +407,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The returned model is the back end's response. The posted snapshot object is not
             // updated in place.
-            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_TAKE_SNAPSHOTS_URL, snapshot).Result;
+            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_TAKE_SNAPSHOTS_URL, snapshot.VirtualMachineId), snapshot).Result;
             if (httpResponse.IsSuccessStatusCode)
             {
                 return httpResponse.Content.ReadAsAsync<SnapShotDetailModel>().Result;
@@ -423,7 +422,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>return status</returns>
         public StatusModel ApplySnapShot(SnapShotDetailModel snapshot)
         {
-            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_APPLY_SNAPSHOTS_URL, snapshot).Result;
+            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_APPLY_SNAPSHOTS_URL, snapshot.VirtualMachineId, snapshot.SnapShotId), snapshot).Result;
             if (httpResponse.IsSuccessStatusCode)
             {
                 return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
@@ -440,7 +439,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Unlike the VM and template lookups, a failed status here returns null rather than an
             // error model.
-            string url = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_SNAPSHOTS_DETAIL_URL, snapshotId);
+            string url = string.Format(Constants.SERVICE_CLIENT_SNAPSHOTS_DETAIL_URL, snapshotId);
             HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -456,7 +455,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>return status</returns>
         public StatusModel DeleteSnapShot(SnapShotDetailModel snapshotModel)
         {
-            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_DELETE_SNAPSHOTS_URL, snapshotModel).Result;
+            HttpResponseMessage httpResponse = Client.DeleteAsync(string.Format(Constants.SERVICE_CLIENT_DELETE_SNAPSHOTS_URL, snapshotModel.VirtualMachineId, snapshotModel.SnapShotId)).Result;
             if (httpResponse.IsSuccessStatusCode)
             {
                 return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
@@ -469,7 +468,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel ChangePassword(VmModel model)
         {
-            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_CHANGE_PASSWORD_URL, model).Result;
+            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_CHANGE_PASSWORD_URL, model.VirtualMachineId), model).Result;
             if (httpResponse.IsSuccessStatusCode)
             {
                 return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
@@ -482,9 +481,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateVLan(UpdateVLanModel vLanModel)
         {
-            // This posts to the same configured URL as the VLAN update in the VLAN client, but
-            // with an UpdateVLanModel body.
-            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_UPDATE_VLAN_URL, vLanModel).Result;
+            // The machine's own VLAN route, with an UpdateVLanModel body.
+            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_UPDATE_VM_VLAN_URL, vLanModel.VirtualMachineId), vLanModel).Result;
             if (httpResponse.IsSuccessStatusCode)
             {
                 return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
@@ -498,7 +496,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public VmModel TransferVm(TransferVmModel vmDetail)
         {
-            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_TRANSFER_VM_URL, vmDetail).Result;
+            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_TRANSFER_VM_URL, vmDetail.VirtualMachineId), vmDetail).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -516,10 +514,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel StartVm(int vmId)
         {
-            // The start, pause, reboot and shutdown calls share one shape: action URL, VM id, then
-            // the current user id. Null means a failed status or an empty body.
-            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_START_VM_URL, vmId, UserContext.UserId);
-            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            // The start, pause, reboot and shutdown calls share one shape: a PUT of the VM's action
+            // route, the acting user taken from the call's token. Null means a failed status or an
+            // empty body.
+            string url = string.Format(Constants.SERVICE_CLIENT_START_VM_URL, vmId);
+            HttpResponseMessage httpResponse = Client.PutAsync(url, null).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -539,8 +538,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel PauseVm(int vmId)
         {
-            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_PAUSE_VM_URL, vmId, UserContext.UserId);
-            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            string url = string.Format(Constants.SERVICE_CLIENT_PAUSE_VM_URL, vmId);
+            HttpResponseMessage httpResponse = Client.PutAsync(url, null).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -559,8 +558,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel RebootVm(int vmId)
         {
-            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_REBOOT_VM_URL, vmId, UserContext.UserId);
-            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            string url = string.Format(Constants.SERVICE_CLIENT_REBOOT_VM_URL, vmId);
+            HttpResponseMessage httpResponse = Client.PutAsync(url, null).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -579,8 +578,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel ShutdownVm(int vmId)
         {
-            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_SHUTDOWN_VM_URL, vmId, UserContext.UserId);
-            HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
+            string url = string.Format(Constants.SERVICE_CLIENT_SHUTDOWN_VM_URL, vmId);
+            HttpResponseMessage httpResponse = Client.PutAsync(url, null).Result;
 
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -600,7 +599,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public VHDDetailsModel GetDiskDetails(int osTemplateId)
         {
-            string url = string.Format("{0}/{1}", Constants.SERVICE_CLIENT_GET_VHD_DETAILS_URL, osTemplateId);
+            string url = string.Format(Constants.SERVICE_CLIENT_GET_VHD_DETAILS_URL, osTemplateId);
             HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -623,7 +622,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // A failure yields a model carrying "VIRTUAL_MACHINE_STATUS_FAILED", so polling
             // callers always receive a non-null object.
-            string url = string.Format("{0}/{1}/{2}", Constants.SERVICE_CLIENT_GET_VIRTUAL_MACHINE_STATUS_URL, virtualMachineId, UserContext.UserId);
+            string url = string.Format(Constants.SERVICE_CLIENT_GET_VIRTUAL_MACHINE_STATUS_URL, virtualMachineId);
             HttpResponseMessage httpResponse = Client.GetAsync(url).Result;
             if (httpResponse.IsSuccessStatusCode)
                 return httpResponse.Content.ReadAsAsync<VirtualMachineStatusModel>().Result;
