@@ -45,11 +45,14 @@ namespace BRARENEX.Web.Common.ServiceClients
                     _client = InitClient(true);
                     _client.BaseAddress = new Uri(APIUrl);
                     _client.Timeout = TimeSpan.FromMinutes(Config.HttpClientTimeout);
-                    var authToken = ServiceAuthentication.GetHeaderValue();
-                    if (authToken != null)
-                    {
-                        _client.DefaultRequestHeaders.TryAddWithoutValidation(ServiceAuthentication.HeaderName, authToken);
-                    }
+                }
+
+                // The token of the request being served, read each time the client is used.
+                _client.DefaultRequestHeaders.Remove(ServiceAuthentication.HeaderName);
+                var authToken = ServiceAuthentication.GetHeaderValue();
+                if (authToken != null)
+                {
+                    _client.DefaultRequestHeaders.TryAddWithoutValidation(ServiceAuthentication.HeaderName, authToken);
                 }
 
                 return _client;

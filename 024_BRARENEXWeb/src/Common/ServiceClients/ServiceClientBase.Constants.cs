@@ -18,10 +18,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             #region Query values
 
-            public const string APIAction = "action";
             public const string APIOperation = "operation";
             public const string APIOperationUserNameAvailability = "userName";
-            public const string APIStatsType = "statstype";
             public const string ReqParamUrl = "url";
             public const string ReqParamUserId = "userId";
 

@@ -305,7 +305,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel IsUserNameAvailable(string userName)
         {
             //Create UriBuilder
-            UriBuilder uriBuilder = new UriBuilder(APIUrl + String.Format(Constants.APISuffixUser, Uri.EscapeDataString(userName)));
+            UriBuilder uriBuilder = new UriBuilder(APIUrl + String.Format(Constants.APISuffixUser, userName));
 
             //Call Get: the back end answers true when a user already holds that name
             return new StatusModel { IsSuccess = !HttpClient<bool>.RetrieveData(uriBuilder) };
