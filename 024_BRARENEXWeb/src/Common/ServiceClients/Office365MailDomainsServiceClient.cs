@@ -20,7 +20,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public Office365MailDomainModel AddMailDomain(Office365MailDomainModel orgData)
         {
-            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.ADD_MAIL_DOMAIN;
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.ADD_MAIL_DOMAIN;
             HttpResponseMessage output = Post(serviceUrl, orgData);
             Office365MailDomainModel _Output = output.Content.ReadAsAsync<Office365MailDomainModel>().Result;
             return _Output;
@@ -31,7 +31,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public O365MailDomainsModel GetAllMailDomains(Office365MailDomainSearchModel orgSearch)
         {
-            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.GET_ALL_MAIL_DOMAINS;
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.GET_ALL_MAIL_DOMAINS;
             HttpResponseMessage output = Post(serviceUrl, orgSearch);
             O365MailDomainsModel _Output = output.Content.ReadAsAsync<O365MailDomainsModel>().Result;
             return _Output;
@@ -43,7 +43,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public Office365MailDomainModel GetMailDomainDetail(int mailDomainId,int organizationId)
         {
-            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.GET_MAIL_DOMAIN_DETAIL + "?mailDomainId=" + mailDomainId+ "&organizationId="+ organizationId;
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.GET_MAIL_DOMAIN_DETAIL + "?mailDomainId=" + mailDomainId+ "&organizationId="+ organizationId;
             HttpResponseMessage output = Get(serviceUrl);
             Office365MailDomainModel _Output = output.Content.ReadAsAsync<Office365MailDomainModel>().Result;
             return _Output;
@@ -54,7 +54,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteMailDomain(int mailDomainId)
         {
-            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.DELETE_MAIL_DOMAIN + "?mailDomainId=" + mailDomainId;
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.DELETE_MAIL_DOMAIN + "?mailDomainId=" + mailDomainId;
             HttpResponseMessage output = Post(serviceUrl,null);
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
             return _Output;
@@ -65,7 +65,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel VerifyMailDomain(Office365MailDomainVerificationModel model)
         {
-            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.VERIFY_MAIL_DOMAIN;
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.VERIFY_MAIL_DOMAIN;
             HttpResponseMessage output = Post(serviceUrl, model);
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
             return _Output;
@@ -76,7 +76,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public Office365MailDomainModel GetMailDomainDnsRecord(int mailDomainId)
         {
-            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.GET_DNS_RECORD + "?mailDomainId=" + mailDomainId;
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.GET_DNS_RECORD + "?mailDomainId=" + mailDomainId;
             HttpResponseMessage output = Get(serviceUrl);
             Office365MailDomainModel _Output = output.Content.ReadAsAsync<Office365MailDomainModel>().Result;
             return _Output;
