@@ -1,4 +1,5 @@
-using Newtonsoft.Json;
+using fastJSON;
+using fastJSON.Extension;
 using BRARENEX.Web.Models.Iaas;
 using BRARENEX.Web.Models.Shared;
 
@@ -18,8 +19,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = iaasName;
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(inputConfigsModel));
-            return JsonConvert.DeserializeObject<IaasConfigMetaDataModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(inputConfigsModel.SerializeToString());
+            return fastJSON.JSON.ToObject<IaasConfigMetaDataModel>(response.ResponseData.ToString());
         }
 
         /// <summary>
@@ -30,16 +31,16 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = iaasName;
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(inputConfigsModel));
-            return JsonConvert.DeserializeObject<IaasConfigMetaDataModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(inputConfigsModel.SerializeToString());
+            return fastJSON.JSON.ToObject<IaasConfigMetaDataModel>(response.ResponseData.ToString());
         }
 
         public IaasBucketConfigsModel GetAllBucketConfigs(IaasBucketConfigSearchModel searchDetail)
         {
             base.ApiUrl = "iaas-bucket/all";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(searchDetail));
-            return JsonConvert.DeserializeObject<IaasBucketConfigsModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(searchDetail.SerializeToString());
+            return fastJSON.JSON.ToObject<IaasBucketConfigsModel>(response.ResponseData.ToString());
 
         }
 
@@ -47,8 +48,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "iaas/amazon/bucket-config";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(iaasBucket));
-            return JsonConvert.DeserializeObject<IaasBucketConfigModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(iaasBucket.SerializeToString());
+            return fastJSON.JSON.ToObject<IaasBucketConfigModel>(response.ResponseData.ToString());
 
         }
 
@@ -59,8 +60,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "iaas-bucket/update";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(iaasBucketConfig));
-            return JsonConvert.DeserializeObject<StatusModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(iaasBucketConfig.SerializeToString());
+            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
 
         }
 
@@ -71,8 +72,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "iaas-bucket/detail";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(backetId));
-            return JsonConvert.DeserializeObject<IaasBucketConfigModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(backetId.SerializeToString());
+            return fastJSON.JSON.ToObject<IaasBucketConfigModel>(response.ResponseData.ToString());
 
         }
 
@@ -80,8 +81,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "iaas-bucket/delete";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(backetId));
-            return JsonConvert.DeserializeObject<StatusModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(backetId.SerializeToString());
+            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
 
         }
 
@@ -89,8 +90,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "iaas-bucket/all-bucket-billings";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(searchDetail));
-            return JsonConvert.DeserializeObject<IaasBucketBillingsModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(searchDetail.SerializeToString());
+            return fastJSON.JSON.ToObject<IaasBucketBillingsModel>(response.ResponseData.ToString());
 
         }
 
@@ -102,8 +103,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "iaas-bucket/iaas-quick-buil";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(invoiceModel));
-            return JsonConvert.DeserializeObject<StatusModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(invoiceModel.SerializeToString());
+            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
 
         }
     }

@@ -1,4 +1,5 @@
-using Newtonsoft.Json;
+using fastJSON;
+using fastJSON.Extension;
 using BRARENEX.Web.Models.Invoice;
 
 namespace BRARENEX.Web.Common.ServiceClients
@@ -15,10 +16,10 @@ namespace BRARENEX.Web.Common.ServiceClients
             // does with it.
             base.ApiUrl = "invoice/invoice-details";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(invoiceId));
+            var response = CallPostMethod(invoiceId.SerializeToString());
             // ResponseData is turned back into text and parsed again, so the JSON field names must
             // match InvoiceModel's members.
-            return JsonConvert.DeserializeObject<InvoiceModel>(response.ResponseData.ToString());
+            return fastJSON.JSON.ToObject<InvoiceModel>(response.ResponseData.ToString());
 
         }
 
@@ -30,8 +31,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "invoice/cancel-invoice";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(invoiceId));
-            return JsonConvert.DeserializeObject<InvoiceModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(invoiceId.SerializeToString());
+            return fastJSON.JSON.ToObject<InvoiceModel>(response.ResponseData.ToString());
 
         }
 
@@ -39,8 +40,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "invoice/charge-back-invoice";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(invoiceId));
-            return JsonConvert.DeserializeObject<InvoiceModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(invoiceId.SerializeToString());
+            return fastJSON.JSON.ToObject<InvoiceModel>(response.ResponseData.ToString());
 
         }
 
@@ -51,8 +52,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "invoice";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(billingReportSearchModel));
-            return JsonConvert.DeserializeObject<InvoicesListModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(billingReportSearchModel.SerializeToString());
+            return fastJSON.JSON.ToObject<InvoicesListModel>(response.ResponseData.ToString());
 
         }
 
@@ -60,8 +61,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "billing/Invoices/manual";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(manualInvoiceModel));
-            return JsonConvert.DeserializeObject<ManualInvoiceModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(manualInvoiceModel.SerializeToString());
+            return fastJSON.JSON.ToObject<ManualInvoiceModel>(response.ResponseData.ToString());
 
         }
 
@@ -73,8 +74,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "invoice/unbilled-invoiceitems";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(billingReportSearchModel));
-            return JsonConvert.DeserializeObject<InvoiceItemsModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(billingReportSearchModel.SerializeToString());
+            return fastJSON.JSON.ToObject<InvoiceItemsModel>(response.ResponseData.ToString());
 
         }
 
@@ -82,8 +83,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "invoice/get-unbilled-users";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(invoiceitemSearchModel));
-            return JsonConvert.DeserializeObject<UnbilledUsersModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(invoiceitemSearchModel.SerializeToString());
+            return fastJSON.JSON.ToObject<UnbilledUsersModel>(response.ResponseData.ToString());
 
         }
     }

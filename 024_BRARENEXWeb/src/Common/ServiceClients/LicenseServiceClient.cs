@@ -1,4 +1,5 @@
-using Newtonsoft.Json;
+using fastJSON;
+using fastJSON.Extension;
 using BRARENEX.Web.Models.License;
 using BRARENEX.Web.Models.Shared;
 
@@ -14,8 +15,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "license";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(licenseModel));
-            return JsonConvert.DeserializeObject<LicenseModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(licenseModel.SerializeToString());
+            return fastJSON.JSON.ToObject<LicenseModel>(response.ResponseData.ToString());
 
         }
 
@@ -27,8 +28,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "license/deactivate-license";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(serverId));
-            return JsonConvert.DeserializeObject<StatusModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(serverId.SerializeToString());
+            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
 
         }
 
@@ -40,8 +41,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "license/license-detail";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(serverId));
-            return JsonConvert.DeserializeObject<LicenseModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(serverId.SerializeToString());
+            return fastJSON.JSON.ToObject<LicenseModel>(response.ResponseData.ToString());
 
         }
 
@@ -49,8 +50,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "license/upgrade-license";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(serverId));
-            return JsonConvert.DeserializeObject<StatusModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(serverId.SerializeToString());
+            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
 
         }
     }

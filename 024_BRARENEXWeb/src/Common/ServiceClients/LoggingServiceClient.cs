@@ -1,4 +1,5 @@
-using Newtonsoft.Json;
+using fastJSON;
+using fastJSON.Extension;
 using BRARENEX.Web.Models.Logging;
 using BRARENEX.Web.Models.Shared;
 
@@ -13,8 +14,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "logging/get-log-values";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(serverIp));
-            return JsonConvert.DeserializeObject<LoggingValuesModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(serverIp.SerializeToString());
+            return fastJSON.JSON.ToObject<LoggingValuesModel>(response.ResponseData.ToString());
 
         }
 
@@ -26,8 +27,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "logging/set-log-values";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(logSetings));
-            return JsonConvert.DeserializeObject<StatusModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(logSetings.SerializeToString());
+            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
 
         }
 
@@ -38,8 +39,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "logging/delete-log";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(logFile));
-            return JsonConvert.DeserializeObject<StatusModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(logFile.SerializeToString());
+            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
 
         }
 
@@ -51,8 +52,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             base.ApiUrl = "logging/view-log";
 
-            var response = CallPostMethod(JsonConvert.SerializeObject(logFile));
-            return JsonConvert.DeserializeObject<LogFileModel>(response.ResponseData.ToString());
+            var response = CallPostMethod(logFile.SerializeToString());
+            return fastJSON.JSON.ToObject<LogFileModel>(response.ResponseData.ToString());
 
         }
     }
