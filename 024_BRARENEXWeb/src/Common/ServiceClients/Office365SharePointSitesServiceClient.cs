@@ -1,14 +1,17 @@
 using System.Net.Http;
-using BRARENEX.Web.Common.Extensions;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.SharePoint;
+using BRARENEX.Web.Resources.Controllers;
 using Newtonsoft.Json;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// All members return null, so site lookups, the added site and delete status must each be
-    /// null-checked by callers.
+    /// Office 365 SharePoint sites through the back end's office365/sharepoint-sites routes.
     /// </summary>
     public class Office365SharePointSitesServiceClient : ServiceClientBase
     {
@@ -18,7 +21,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="siteId">The site identifier.</param>
         public SharePointSiteModel GetOffice365SharePointSiteDetail(int siteId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointSitesController.GetSiteDetails);
+            url.AddParameter("sharePointSiteId", siteId);
+            return HttpRequestHelper<SharePointSiteModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -26,7 +32,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointSitesModel GetAllSites(SharePointSitesSearchModel searchModel)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointSitesController.GetAllSites);
+            return HttpRequestHelper<SharePointSitesModel, SharePointSitesSearchModel>.Instance.Urlsetting(url, searchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -35,9 +43,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="inputModel">The input model.</param>
         public Office365SharePointSiteModel AddOffice365SharePointSite(Office365SharePointSiteModel inputModel)
         {
-            // Returns null instead of the added site, so callers cannot read back any identifier
-            // assigned to the new site.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointSitesController.AddSite);
+            return HttpRequestHelper<Office365SharePointSiteModel, Office365SharePointSiteModel>.Instance.Urlsetting(url, inputModel)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -46,9 +54,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="siteId">The site identifier.</param>
         public StatusModel DeleteOffice365SharePointSite(int siteId)
         {
-            // No status is produced, so a delete of an unknown or zero identifier looks the same
-            // as any other call.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointSitesController.DeleteSite);
+            url.AddParameter("sharePointSiteId", siteId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>        
@@ -57,7 +66,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="siteId">The site identifier.</param>
         public SharePointRoleListModel GetOffice365SharePointSiteRoles(int siteId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointSitesController.GetSiteRoles);
+            url.AddParameter("sharePointSiteId", siteId);
+            return HttpRequestHelper<SharePointRoleListModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>        
@@ -66,8 +78,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="organizationId">The organization identifier.</param>
         public SharePointOnlineTenantDetailsModel GetOffice365SharePointSiteTenantDetail(int organizationId)
         {
-            // Keyed by organization rather than site; always null for any organization identifier.
-            return null;
+            // Keyed by organization rather than site.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointSitesController.GetTenantDetails);
+            url.AddParameter("organizationId", organizationId);
+            return HttpRequestHelper<SharePointOnlineTenantDetailsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
     }
 }

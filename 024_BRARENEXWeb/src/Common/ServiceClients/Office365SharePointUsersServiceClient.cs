@@ -1,14 +1,18 @@
 using System.Net.Http;
-using BRARENEX.Web.Common.Extensions;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.SharePoint;
+using BRARENEX.Web.Resources.Controllers;
 using Newtonsoft.Json;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Every member returns null, so callers must treat each result, including delete status, as
-    /// possibly missing.
+    /// Users of an Office 365 SharePoint site through the back end's
+    /// office365/sharepoint-sites/{siteId}/sharepoint-users routes.
     /// </summary>
     public class Office365SharePointUsersServiceClient : ServiceClientBase
     {
@@ -19,12 +23,19 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="siteId">The site identifier.</param>
         public SharePointUserModel GetUserDetail(int userId, int siteId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointUsersController.GetUserDetails);
+            url.AddParameter("siteId", siteId);
+            url.AddParameter("sharePointUserId", userId);
+            return HttpRequestHelper<SharePointUserModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public SharePointUsersModel GetAllUsers(SharePointUsersSearchModel searchModel)
         {
-            return null;
+            // The search's SiteId fills the route.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointUsersController.GetAllUsers);
+            return HttpRequestHelper<SharePointUsersModel, SharePointUsersSearchModel>.Instance.Urlsetting(url, searchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -33,8 +44,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="inputModel">The input model.</param>
         public SharePointUserModel AddUser(Office365SharePointUserModel inputModel)
         {
-            // Returns null instead of the created user, whatever the input model holds.
-            return null;
+            // The user's SiteId fills the route.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointUsersController.AddUser);
+            return HttpRequestHelper<SharePointUserModel, Office365SharePointUserModel>.Instance.Urlsetting(url, inputModel)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         /// <summary>
@@ -44,8 +57,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="siteId">The site identifier.</param>
         public StatusModel DeleteSharePointUser(int spUserId, int siteId)
         {
-            // Null status gives the caller no success or failure signal for the delete.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointUsersController.DeleteUser);
+            url.AddParameter("siteId", siteId);
+            url.AddParameter("userId", spUserId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
     }
 }

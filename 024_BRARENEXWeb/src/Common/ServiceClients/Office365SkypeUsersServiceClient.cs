@@ -1,5 +1,4 @@
 using System.Net.Http;
-using BRARENEX.Web.Common.Extensions;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.SharePoint;
 using Newtonsoft.Json;
