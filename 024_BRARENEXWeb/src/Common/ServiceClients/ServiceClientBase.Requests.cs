@@ -22,6 +22,14 @@ namespace BRARENEX.Web.Common.ServiceClients
         #region Addresses
 
         /// <summary>
+        /// Root of the back end's routes, ending with a slash.
+        /// </summary>
+        protected string BaseUri
+        {
+            get { return Config.ServiceRootUrl + "/"; }
+        }
+
+        /// <summary>
         /// Root of the back end for calls of the given verb ("Get", "Post"…); one back end serves
         /// them all.
         /// </summary>
@@ -42,6 +50,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         #endregion
 
         #region Typed calls
+
+        protected TResult Post<TInput, TResult>(string url, TInput input)
+        {
+            return ReadResult<TResult>(Send(HttpMethod.Post, url, input));
+        }
 
         protected T Get<T>(string url)
         {
