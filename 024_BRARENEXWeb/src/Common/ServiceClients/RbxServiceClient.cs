@@ -1,13 +1,18 @@
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.Rbx;
 using BRARENEX.Web.Models.Servers;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Resources.Controllers;
 using System.Net.Http;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Every member returns null, so settings, server lists, analysis results, rebuild status and
-    /// logs must each be null-checked by callers.
+    /// Server backup settings, analysis and rebuild through the back end's RbxSettings and
+    /// rbx/servers routes; the inputs' ServerId fills the route.
     /// </summary>
     public class RbxServiceClient : ServiceClientBase
     {
@@ -17,7 +22,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="serverId">The server identifier.</param>
         public RbxSettingsModel GetRbxSettings(int serverId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.GetRbxSettings);
+            url.AddParameter("serverId", serverId);
+            return HttpRequestHelper<RbxSettingsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -26,15 +34,17 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="rbxSettings">The RBX settings.</param>
         public StatusModel UpdateRbxSettings(RbxSettingsModel rbxSettings)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.UpdateRbxSettings);
+            return HttpRequestHelper<StatusModel, RbxSettingsModel>.Instance.Urlsetting(url, rbxSettings)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
-        /// <summary>
-        /// Returns null, so callers cannot tell whether settings for the server were removed.
-        /// </summary>
         public StatusModel DeleteRbxSettings(int serverId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.DeleteRbxSettings);
+            url.AddParameter("serverId", serverId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         /// <summary>
@@ -42,7 +52,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ServersModel GetRbxServers()
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.GetRbxServers);
+            return HttpRequestHelper<ServersModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
 
@@ -52,9 +64,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="input">The input.</param>
         public RbxServerSummaryModel AnalyzeRbxServer(RbxBackupPathsModel input)
         {
-            // Takes the same backup paths input as the backup analysis but returns a server
-            // summary; both always return null.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.AnalyzeRbxServer);
+            return HttpRequestHelper<RbxServerSummaryModel, RbxBackupPathsModel>.Instance.Urlsetting(url, input)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -63,9 +75,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="input">The input.</param>
         public RbxRestoreServerModel AnalyzeRbxBackup(RbxBackupPathsModel input)
         {
-            // The restore model this would yield is the input to the rebuild call, so a null here
-            // leaves nothing to pass on.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.AnalyzeRbxBackup);
+            return HttpRequestHelper<RbxRestoreServerModel, RbxBackupPathsModel>.Instance.Urlsetting(url, input)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -74,8 +86,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="input">The input.</param>
         public StatusModel RebuildServer(RbxRestoreServerModel input)
         {
-            // Always null, so callers get no confirmation that a rebuild started or finished.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.RebuildServer);
+            return HttpRequestHelper<StatusModel, RbxRestoreServerModel>.Instance.Urlsetting(url, input)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
 
@@ -85,7 +98,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="input">The input.</param>
         public RbxLoggingsModel GetRbxLoggingDetails(RbxLoggingSearchDto input)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.GetRbxLoggingDetails);
+            return HttpRequestHelper<RbxLoggingsModel, RbxLoggingSearchDto>.Instance.Urlsetting(url, input)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
     }
 }
