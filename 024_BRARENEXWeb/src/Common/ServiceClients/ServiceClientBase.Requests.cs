@@ -6,9 +6,11 @@ namespace BRARENEX.Web.Common.ServiceClients
     using System.Linq.Expressions;
     using System.Net.Http;
     using System.Text;
+    using System.Threading.Tasks;
     using BRARENEX.Common.Helpers;
     using Constants;
     using Newtonsoft.Json;
+    using Newtonsoft.Json.Linq;
 
     #endregion
 
@@ -136,6 +138,40 @@ namespace BRARENEX.Web.Common.ServiceClients
         private static ServiceResponse<T> ToServiceResponse<T>(HttpResponseMessage response)
         {
             return new ServiceResponse<T> { StatusCode = response.StatusCode, GenericResult = ReadResult<T>(response) };
+        }
+
+        #endregion
+
+        #region Raw calls
+
+        /// <summary>
+        /// Gets route, or posts input to it when there is one; the answer is handed back as it came.
+        /// </summary>
+        protected Task<HttpResponseMessage> GetDataAsync(string route, object input)
+        {
+            return Task.FromResult(Send(input == null ? HttpMethod.Get : HttpMethod.Post, route, input));
+        }
+
+        /// <summary>
+        /// Posts json (already serialized) to route; input, when given, is posted instead. The
+        /// answer is handed back as it came.
+        /// </summary>
+        protected Task<HttpResponseMessage> PostDataAsync(string route, object input, string json)
+        {
+            return Task.FromResult(Send(HttpMethod.Post, route, input ?? (json == null ? null : new JRaw(json))));
+        }
+
+        /// <summary>
+        /// How the clients read and write the back end's JSON: nulls are left out, and dates are
+        /// ISO 8601.
+        /// </summary>
+        protected JsonSerializerSettings _GetJSONSerializerSettings()
+        {
+            return new JsonSerializerSettings
+            {
+                NullValueHandling = NullValueHandling.Ignore,
+                DateFormatHandling = DateFormatHandling.IsoDateFormat
+            };
         }
 
         #endregion
