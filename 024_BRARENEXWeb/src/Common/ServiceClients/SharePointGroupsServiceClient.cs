@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Models.Session;
 using BRARENEX.Web.Models.SharePoint;
 
 namespace BRARENEX.Web.Common.ServiceClients
@@ -22,7 +21,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public SharePointGroupModel GetGroupDetail(int groupId)
         {
             // The int id is formatted into the query string, e.g. groupId 42 gives "?groupId=42".
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_GROUP_DETAIL + "?groupId=" + groupId;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_GROUP_DETAIL + "?groupId=" + groupId;
             HttpResponseMessage output = Get(serviceUrl);
             // The status code is captured but never examined, so the body is parsed the same way
             // whatever the status.
@@ -37,7 +36,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointGroupListModel GetAllGroups(SharePointGroupSearchModel searchModel)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_ALL_SPGROUPS;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_ALL_SPGROUPS;
             HttpResponseMessage output = Post(serviceUrl, searchModel);
             SharePointGroupListModel _Output = output.Content.ReadAsAsync<SharePointGroupListModel>().Result;
             return _Output;
@@ -48,7 +47,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointGroupModel AddGroup(SharePointGroupModel inputModel)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.ADD_GROUP;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.ADD_GROUP;
             HttpResponseMessage output = Post(serviceUrl, inputModel);
             SharePointGroupModel _Output = output.Content.ReadAsAsync<SharePointGroupModel>().Result;
             return _Output;
@@ -61,7 +60,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The name is concatenated as given, so the caller must pass text that can stand in a
             // query string; characters such as '&' or '#' would change the parameters sent.
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_GROUP_DETAIL_BY_GROUPNAME + "?groupName=" + groupName;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_GROUP_DETAIL_BY_GROUPNAME + "?groupName=" + groupName;
             HttpResponseMessage output = Get(serviceUrl);
             SharePointGroupModel _Output = output.Content.ReadAsAsync<SharePointGroupModel>().Result;
             return _Output;
@@ -73,7 +72,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateSharePointGroup(SharePointGroupModel inputSharePointGroupModel)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.UPDATE_GROUP;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.UPDATE_GROUP;
 
             HttpResponseMessage output = Post(serviceUrl, inputSharePointGroupModel);
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
@@ -86,7 +85,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteSite(string groupName, int spSiteId)
         {
             // Both keys travel in the query string and the name is appended as given.
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.DELETE_SP_GROUP + "?groupName=" + groupName + "&spSiteId=" + spSiteId;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.DELETE_SP_GROUP + "?groupName=" + groupName + "&spSiteId=" + spSiteId;
             // The POST carries no body; the action and keys are all in the address.
             HttpResponseMessage output = Post(serviceUrl, null);
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
@@ -99,7 +98,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointUsersModel GetSharePointGroupMembers(int siteId, string groupName)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_ALL_SHAREPOINT_GROUP_MEMBERS + "?siteId=" + siteId + "&groupName=" + groupName;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_ALL_SHAREPOINT_GROUP_MEMBERS + "?siteId=" + siteId + "&groupName=" + groupName;
             HttpResponseMessage output = Get(serviceUrl);
             SharePointUsersModel _Output = output.Content.ReadAsAsync<SharePointUsersModel>().Result;
             return _Output;
@@ -111,7 +110,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteSharePointGroupMembers(SharePointGroupMemberListModel sharePointGroupMemeberModel)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.DELETE_SHAREPOINT_GROUP_MEMBERS;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.DELETE_SHAREPOINT_GROUP_MEMBERS;
             HttpResponseMessage output = Post(serviceUrl, sharePointGroupMemeberModel);
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
             return _Output;
@@ -119,7 +118,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel AddSharePointGroupMembers(SharePointGroupMemberListModel sharePointGroupMemeberModel)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.ADD_SHAREPOINT_GROUP_MEMBERS;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.ADD_SHAREPOINT_GROUP_MEMBERS;
             HttpResponseMessage output = Post(serviceUrl, sharePointGroupMemeberModel);
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
             return _Output;
@@ -127,7 +126,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public SharePointRoleListModel GetSharePointGroupRoles(int siteId, string groupName)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_ALL_SHAREPOINT_GROUP_ROLES + "?siteId=" + siteId + "&groupName=" + groupName;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_ALL_SHAREPOINT_GROUP_ROLES + "?siteId=" + siteId + "&groupName=" + groupName;
             HttpResponseMessage output = Get(serviceUrl);
             SharePointRoleListModel _Output = output.Content.ReadAsAsync<SharePointRoleListModel>().Result;
             return _Output;
@@ -138,7 +137,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateSharePointGroupRoles(SharePointRoleListModel sharePointGroupRolesModel)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.UPDATE_SHAREPOINT_GROUP_ROLES;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.UPDATE_SHAREPOINT_GROUP_ROLES;
             HttpResponseMessage output = Post(serviceUrl, sharePointGroupRolesModel);
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
             return _Output;
