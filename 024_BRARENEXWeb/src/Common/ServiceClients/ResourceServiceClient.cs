@@ -2,16 +2,21 @@ namespace BRARENEX.Web.Common.ServiceClients
 {
     #region References
 
+    using BRARENEX.Common.Configurations;
     using BRARENEX.Common.Constants;
+    using BRARENEX.Common.Helpers;
+    using BRARENEX.Common.HttpRequest.Method;
+    using BRARENEX.Common.HttpRequest.Uri;
     using BRARENEX.Web.Models.CResource;
     using BRARENEX.Web.Models.Resource;
     using BRARENEX.Web.Models.Shared;
+    using BRARENEX.Web.Resources.Controllers;
 
     #endregion References
 
     /// <summary>
-    /// Client for virtual machine settings, resources and base operating system types. Every method
-    /// always returns null.
+    /// Client for virtual machine settings, resources and base operating system types, on the
+    /// back end's addons, virtualization/base-os-types and vm-settings-for-add routes.
     /// </summary>
     public class ResourceServiceClient : ServiceClientBase
     {
@@ -24,8 +29,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public VmAddSettingsModel GetAddVmSettings(int ownerId)
         {
-            // The result is the same for any ownerId, including zero or negative values.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.GetSettingsForAddingVm);
+            url.AddParameter("userid", ownerId);
+            return HttpRequestHelper<VmAddSettingsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -35,7 +42,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public CloudVmAddSettingsModel GetAzureAddVmSettings(int ownerId,int organizationId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.GetAzureSettingsForAddingVm);
+            url.AddParameter("organizationid", organizationId);
+            url.AddParameter("userid", ownerId);
+            return HttpRequestHelper<CloudVmAddSettingsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -45,8 +56,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public CloudVmAddSettingsModel GetAmazonAddVmSettings(int ownerId)
         {
-            // Unlike the Azure variant, this one takes no organization id. It also returns null.
-            return null;
+            // Unlike the Azure variant, this one takes no organization id.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.GetAmazonSettingsForAddingVm);
+            url.AddParameter("userid", ownerId);
+            return HttpRequestHelper<CloudVmAddSettingsModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -56,8 +70,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public ResourcesModel GetAllResources(ResourceSearchModel model)
         {
-            // The search model is not read, so paging or filters in it have no effect.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.GetAllResources);
+            return HttpRequestHelper<ResourcesModel, ResourceSearchModel>.Instance.Urlsetting(url, model)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -66,7 +81,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public BaseOsTypesModel GetBaseOsTypesList()
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.GetAllBaseOsTypes);
+            return HttpRequestHelper<BaseOsTypesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
 
         }
 
@@ -77,7 +94,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public BaseOsTypeModel GetBaseOsTypeDetail(int baseOsTypeId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.GetBaseOsTypeDetails);
+            url.AddParameter("baseOsTypeId", baseOsTypeId);
+            return HttpRequestHelper<BaseOsTypeModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
 
         }
 
@@ -89,8 +109,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ResourceComponentModel GetAllBaseOsTypes(BaseOsSearchModel input)
         {
             // This returns a ResourceComponentModel rather than BaseOsTypesModel, unlike
-            // GetBaseOsTypesList.
-            return null;
+            // GetBaseOsTypesList: the properties of the named resource component.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.GetComponentProperties);
+            url.AddParameter("componentName", input.ResourceComponentName);
+            return HttpRequestHelper<ResourceComponentModel, BaseOsSearchModel>.Instance.Urlsetting(url, input)
+                                   .HttpMethod(HttpMethod.Get).Run();
 
         }
 
@@ -101,9 +124,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public StatusModel DeleteBaseOsType(int resourceId)
         {
-            // Despite the parameter name resourceId, this deletes a base OS type. The result is
-            // always null.
-            return null;
+            // Despite the parameter name resourceId, this deletes a base OS type.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.DeleteBaseOsType);
+            url.AddParameter("baseOsTypeId", resourceId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
 
         }
 
@@ -114,8 +139,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public AddUpdateResourceModel AddResource(AddUpdateResourceModel resourceDetail)
         {
-            // This returns the add/update model rather than a status, and it is always null.
-            return null;
+            // This returns the add/update model rather than a status.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.AddResource);
+            return HttpRequestHelper<AddUpdateResourceModel, AddUpdateResourceModel>.Instance.Urlsetting(url, resourceDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
 
         }
 
@@ -126,7 +153,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public StatusModel UpdateResource(AddUpdateResourceModel resourceDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.UpdateResource);
+            url.AddParameter("addonId", resourceDetail.ResourceId);
+            return HttpRequestHelper<StatusModel, AddUpdateResourceModel>.Instance.Urlsetting(url, resourceDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
 
         }
 
@@ -137,7 +167,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public StatusModel DeleteResource(int resourceId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.DeleteResource);
+            url.AddParameter("addonId", resourceId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
 
         }
 
@@ -148,8 +181,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public ResourceModel GetResourceDetail(ResourceSearchModel searchModel)
         {
-            // This takes a search model rather than an id. The result is null whatever it holds.
-            return null;
+            // This takes a search model rather than an id; its ResourceId names the resource.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.GetResourceDetails);
+            url.AddParameter("addonId", searchModel.ResourceId);
+            return HttpRequestHelper<ResourceModel, ResourceSearchModel>.Instance.Urlsetting(url, searchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
 
         }
         #endregion Public Methods
@@ -158,7 +194,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         internal BaseOsTypeModel GetBaseOsType(int baseOsTypeId)
         {
-            return null;
+            return GetBaseOsTypeDetail(baseOsTypeId);
         }
 
         /// <summary>
@@ -171,11 +207,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// This returns null for every id, as GetBaseOsType and GetBaseOsTypeDetail do.
+        /// Reads the base OS type as GetBaseOsType and GetBaseOsTypeDetail do.
         /// </summary>
         internal BaseOsTypeModel LoadBaseOsType(int baseOsTypeId)
         {
-            return null;
+            return GetBaseOsTypeDetail(baseOsTypeId);
         }
 
         #endregion Internal Methods
