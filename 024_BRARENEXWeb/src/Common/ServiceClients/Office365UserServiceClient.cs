@@ -1,6 +1,5 @@
 using BRARENEX.Web.Models.Office365;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Models.Users;
 using Newtonsoft.Json;
 using System.Net;
 using System;
