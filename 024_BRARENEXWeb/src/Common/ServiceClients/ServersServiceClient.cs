@@ -6,7 +6,6 @@ namespace BRARENEX.Web.Common.ServiceClients
     using System.Net.Http;
     using System.Threading.Tasks;
     using Helpers;
-    using Models.AzureVirtualMachine;
     using Models.Databases;
     using Models.ServerResourcesReport;
     using Models.ServerRoles;
@@ -78,7 +77,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             // The current user's network id is added as the last path segment, so the service can
             // scope the returned roles to that user.
             var jsonResult =
-               ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetServerRolesNew/" + rolesType + "/" + roleName + "/" + clusterEnabled + "/" + AppUser.UserProfileNetworkId).Result;
+               ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetServerRolesNew/" + rolesType + "/" + roleName + "/" + clusterEnabled + "/" + SessionObjects.LoginedUserId).Result;
 
             var result = jsonResult.Content.ReadAsAsync<RolesModel>().Result;
 
@@ -160,7 +159,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             // exception rather than return false.
             var result = jsonResult.Content.ReadAsAsync<bool>().Result;
 
-            return new StatusModel { Status = result, Message = result ? "Server deleted successfully." : "Could not delete server." };
+            return new StatusModel { IsSuccess = result, ErrorDesc = result ? "Server deleted successfully." : "Could not delete server." };
         }
 
         public ServerModel GetServerDetail(int serverId)
@@ -203,7 +202,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
             var result = jsonResult.Content.ReadAsAsync<bool>().Result;
 
-            return new StatusModel { Status = result, Message = result ? "Server deleted successfully." : "Could not delete server." };
+            return new StatusModel { IsSuccess = result, ErrorDesc = result ? "Server deleted successfully." : "Could not delete server." };
         }
 
         public ServerRoleModel GetServerRoleDetail(int serverId, int roleId)
@@ -260,7 +259,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
             var result = resultJson.Content.ReadAsAsync<bool>().Result;
 
-            return new StatusModel { Status = result, Message = result ? "Server updated successfully." : "Could not update server." };
+            return new StatusModel { IsSuccess = result, ErrorDesc = result ? "Server updated successfully." : "Could not update server." };
         }
 
         public DotNetFrameworkVersionsModel GetDotNetFrameworkVersions(int serverId)

@@ -31,6 +31,11 @@ namespace BRARENEX.Web.Common.ServiceClients
             get { return Config.ServiceRootUrl + "/"; }
         }
 
+        protected string GetServiceBaseUrl()
+        {
+            return BaseUri;
+        }
+
         /// <summary>
         /// Root of the back end for calls of the given verb ("Get", "Post"…); one back end serves
         /// them all.

@@ -24,6 +24,21 @@ namespace BRARENEX.Web.Models.ServerResourcesReport
     ///   The Server.
     /// </value>
     public IList<ServersListModel> Servers { get; set; }
+
+    /// <summary>
+    ///   Gets or sets the number of database servers.
+    /// </summary>
+    public int DatabaseServersCount { get; set; }
+
+    /// <summary>
+    ///   Gets or sets the number of application servers.
+    /// </summary>
+    public int AppServersCount { get; set; }
+
+    /// <summary>
+    ///   Gets or sets whether the report could not be read.
+    /// </summary>
+    public bool HasError { get; set; }
   }
 
 
