@@ -1,10 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using BRARENEX.Common.Constants;
-using BRARENEX.Common.FileTransfer.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.ActiveDirectory;
-using BRARENEX.Web.Models.QmsProtocols;
 using BRARENEX.Web.Models.Repositories;
 using BRARENEX.Web.Models.Shared;
 

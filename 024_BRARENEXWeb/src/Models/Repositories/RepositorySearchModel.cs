@@ -28,6 +28,11 @@ namespace BRARENEX.Web.Models.Repositories
 
         public String IpAddress { get; set; }
 
+        /// <summary>
+        /// Text the repositories are searched for.
+        /// </summary>
+        public String SearchString { get; set; }
+
         #endregion
     }
 }
