@@ -46,7 +46,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public IaasBucketConfigModel AddBucketConfig(IaasBucketConfigModel iaasBucket)
         {
-            base.ApiUrl = "iaas-bucket/add-bucket";
+            base.ApiUrl = "iaas/amazon/bucket-config";
 
             var response = CallPostMethod(iaasBucket.SerializeToString());
             return fastJSON.JSON.ToObject<IaasBucketConfigModel>(response.ResponseData.ToString());

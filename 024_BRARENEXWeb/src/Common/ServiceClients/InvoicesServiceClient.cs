@@ -59,7 +59,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public ManualInvoiceModel ManualInvoice(ManualInvoiceModel manualInvoiceModel)
         {
-            base.ApiUrl = "invoice/add-invoice";
+            base.ApiUrl = "billing/Invoices/manual";
 
             var response = CallPostMethod(manualInvoiceModel.SerializeToString());
             return fastJSON.JSON.ToObject<ManualInvoiceModel>(response.ResponseData.ToString());

@@ -13,7 +13,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     {
         public LicenseModel SetLicenseKey(LicenseModel licenseModel)
         {
-            base.ApiUrl = "license/set-license";
+            base.ApiUrl = "license";
 
             var response = CallPostMethod(licenseModel.SerializeToString());
             return fastJSON.JSON.ToObject<LicenseModel>(response.ResponseData.ToString());

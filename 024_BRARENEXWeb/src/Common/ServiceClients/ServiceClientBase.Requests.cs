@@ -6,7 +6,6 @@ namespace BRARENEX.Web.Common.ServiceClients
     using System.Linq.Expressions;
     using System.Net.Http;
     using System.Text;
-    using System.Threading.Tasks;
     using BRARENEX.Common.Helpers;
     using Constants;
     using Newtonsoft.Json;
@@ -23,7 +22,16 @@ namespace BRARENEX.Web.Common.ServiceClients
         #region Addresses
 
         /// <summary>
-        /// Root of the back end's routes, ending with a slash.
+        /// Root of the back end for calls of the given verb ("Get", "Post"…); one back end serves
+        /// them all.
+        /// </summary>
+        protected string GetServiceUrl(string method)
+        {
+            return Config.ServiceRootUrl;
+        }
+
+        /// <summary>
+        /// Root of the back end with a trailing slash, for clients that append a route to it.
         /// </summary>
         protected string BaseUri
         {
@@ -33,15 +41,6 @@ namespace BRARENEX.Web.Common.ServiceClients
         protected string GetServiceBaseUrl()
         {
             return BaseUri;
-        }
-
-        /// <summary>
-        /// Root of the back end for calls of the given verb ("Get", "Post"…); one back end serves
-        /// them all.
-        /// </summary>
-        protected string GetServiceUrl(string method)
-        {
-            return Config.ServiceRootUrl;
         }
 
         /// <summary>
@@ -57,14 +56,17 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         #region Typed calls
 
-        protected TResult Post<TInput, TResult>(string url, TInput input)
-        {
-            return ReadResult<TResult>(Send(HttpMethod.Post, url, input));
-        }
-
         protected T Get<T>(string url)
         {
             return ReadResult<T>(Send(HttpMethod.Get, url, null));
+        }
+
+        /// <summary>
+        /// Posts input to url and returns the answer read as TResult.
+        /// </summary>
+        protected TResult Post<TInput, TResult>(string url, TInput input)
+        {
+            return ReadResult<TResult>(Send(HttpMethod.Post, url, input));
         }
 
         /// <summary>
@@ -189,40 +191,6 @@ namespace BRARENEX.Web.Common.ServiceClients
         private static ServiceResponse<T> ToServiceResponse<T>(HttpResponseMessage response)
         {
             return new ServiceResponse<T> { StatusCode = response.StatusCode, GenericResult = ReadResult<T>(response) };
-        }
-
-        #endregion
-
-        #region Raw calls
-
-        /// <summary>
-        /// Gets route, or posts input to it when there is one; the answer is handed back as it came.
-        /// </summary>
-        protected Task<HttpResponseMessage> GetDataAsync(string route, object input)
-        {
-            return Task.FromResult(Send(input == null ? HttpMethod.Get : HttpMethod.Post, route, input));
-        }
-
-        /// <summary>
-        /// Posts json (already serialized) to route; input, when given, is posted instead. The
-        /// answer is handed back as it came.
-        /// </summary>
-        protected Task<HttpResponseMessage> PostDataAsync(string route, object input, string json)
-        {
-            return Task.FromResult(input != null ? Send(HttpMethod.Post, route, input) : SendText(HttpMethod.Post, route, json));
-        }
-
-        /// <summary>
-        /// How the clients read and write the back end's JSON: nulls are left out, and dates are
-        /// ISO 8601.
-        /// </summary>
-        protected JsonSerializerSettings _GetJSONSerializerSettings()
-        {
-            return new JsonSerializerSettings
-            {
-                NullValueHandling = NullValueHandling.Ignore,
-                DateFormatHandling = DateFormatHandling.IsoDateFormat
-            };
         }
 
         #endregion
