@@ -38,6 +38,11 @@ namespace BRARENEX.Web.Common.ServiceClients
             get { return Config.ServiceRootUrl + "/"; }
         }
 
+        protected string GetServiceBaseUrl()
+        {
+            return BaseUri;
+        }
+
         /// <summary>
         /// The route a route class gives for one of its actions, e.g.
         /// GetControllerAction&lt;AutoSignupController&gt;(a => a.Existence()).
