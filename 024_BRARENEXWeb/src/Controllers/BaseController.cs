@@ -12,11 +12,33 @@ using BRARENEX.Common.Constants;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using Microsoft.VisualBasic;
+using BRARENEX.Web.Common;
+using BRARENEX.Web.Models.User;
 
 namespace BRARENEX.Web.Controllers
 {
     public class BaseController : Controller
     {
+        /// <summary>
+        /// The signed-in user (from the session).
+        /// </summary>
+        protected UserContext UserContext
+        {
+            get { return UserContext.FromSession(); }
+        }
+
+        /// <summary>
+        /// The signed-in user as a user model (id, name and role from the session).
+        /// </summary>
+        protected UserModel CurrentUser
+        {
+            get
+            {
+                var userContext = UserContext;
+                return new UserModel { UserId = userContext.UserId, UserName = userContext.UserName, RoleId = userContext.RoleId, RoleName = SessionObjects.UserRole };
+            }
+        }
+
         public string T(string head, string key)
         {
             return null;

@@ -1,0 +1,37 @@
+namespace BRARENEX.Web.Common
+{
+    /// <summary>
+    /// The signed-in user as the controllers see him: read from the session values
+    /// (<see cref="SessionObjects"/>) set at sign-in.
+    /// </summary>
+    public class UserContext
+    {
+        /// <summary>
+        /// Id of the signed-in user.
+        /// </summary>
+        public int UserId { get; set; }
+
+        /// <summary>
+        /// Login name of the signed-in user.
+        /// </summary>
+        public string UserName { get; set; }
+
+        /// <summary>
+        /// Role id of the signed-in user (see <see cref="UserRoleEnum"/>).
+        /// </summary>
+        public int RoleId { get; set; }
+
+        /// <summary>
+        /// The signed-in user's values from the session.
+        /// </summary>
+        public static UserContext FromSession()
+        {
+            return new UserContext
+            {
+                UserId = SessionObjects.LoginedUserId,
+                UserName = SessionObjects.UserName,
+                RoleId = SessionObjects.UserRoleId
+            };
+        }
+    }
+}
