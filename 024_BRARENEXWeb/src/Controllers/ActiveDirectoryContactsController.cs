@@ -2,13 +2,9 @@
 
 using System;
 using System.Web.Mvc;
-using HC.Common.HC.ActDirModule.Service.DTO;
-using HC.Common.Helpers;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Common.Utils;
-using BRARENEX.Web.Common.Utils.TimeZone;
 using BRARENEX.Web.Models.ActiveDirectory;
 
 #endregion

@@ -1,15 +1,11 @@
 using System.Web.Mvc;
 using System.Web.SessionState;
 using BRARENEX.Common.Constants;
-using BRARENEX.Common.FileTransfer.S3UserUploadedImage;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Enums.Local;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Common.Settings;
-using BRARENEX.Web.Common.Utils;
-using BRARENEX.Web.Enums;
 using BRARENEX.Web.Models.CloudVirtualization;
 
 namespace BRARENEX.Web.Controllers

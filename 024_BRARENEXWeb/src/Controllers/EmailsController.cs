@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.UI.WebControls;
-using BRARENEX.Model;
-using BRARENEX.Model.Admin;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Core.Proxy;
 using BRARENEX.Web.Models.Email;
 using NLog;
 

@@ -4,8 +4,6 @@ using System.Web.Mvc;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Functions;
-using BRARENEX.Web.Common.GridViewModels;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.ExchangeHybrid;

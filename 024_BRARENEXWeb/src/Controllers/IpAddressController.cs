@@ -1,6 +1,5 @@
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Common.Caching;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Virtualization;
