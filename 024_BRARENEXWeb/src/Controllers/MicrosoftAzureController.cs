@@ -4,18 +4,12 @@ using System.Web.Mvc;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Functions;
-using BRARENEX.Web.Common.GridViewModels;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Models.Groups;
-using BRARENEX.Web.Models.Microsoft365;
-using BRARENEX.Web.Models.Microsoft365.Enums;
 using BRARENEX.Web.Models.MicrosoftAzure;
 using BRARENEX.Web.Models.Servers;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
 using System.Collections.Generic;
-using BRARENEX.Web.Models.GridViewModels;
 
 namespace BRARENEX.Web.Controllers
 {

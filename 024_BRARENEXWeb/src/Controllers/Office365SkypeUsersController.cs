@@ -1,14 +1,10 @@
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants;
-using BRARENEX.Models.Glossary;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Common.ErrorHandler;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Logging;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Exchange;
-using BRARENEX.Web.Models.Exchange.Base;
 using BRARENEX.Web.Models.Organizations;
 using BRARENEX.Web.Models.SharePoint;
 
@@ -25,9 +21,8 @@ namespace BRARENEX.Web.Controllers
 
         public Office365SkypeUsersController()
         {
-            // The client is built per controller instance from UserContext, so calls act for the
-            // signed-in operator.
-            _office365SharePointUserServiceClient = new Office365SharePointUsersServiceClient(UserContext);
+            // The client is built per controller instance; its calls carry the signed-in operator's token.
+            _office365SharePointUserServiceClient = new Office365SharePointUsersServiceClient();
         }
 
     }

@@ -57,7 +57,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public PartialViewResult ListOsTemplates(VmOsTemplateSearchModel osTemplate)
         {
-            var result = new VmOsTemplateListModel();
+            var result = new VmOsTemplatesModel();
             return PartialView("List/_List", result);
         }
 

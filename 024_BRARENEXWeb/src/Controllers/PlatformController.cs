@@ -1,5 +1,4 @@
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Models.Encryption;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
@@ -26,13 +25,13 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetPlatforms()
         {
-            List<PlatformModel> platformList = _platformsServiceClient.GetPlatforms();
+            List<PlatformModel> platformList = _platformsServiceClient.GetPlatforms().Platforms.ToList();
 
             // Each platform becomes a combobox option with its id as a string value;
             // TotalRecordCount is the number of platforms returned.
             return Json(new { Data = platformList.Select(platform => new AyncComboboxDataOptionModel()
             {
-                Text = platform.PlatformName,
+                DisplayName = platform.DisplayName,
                 Value = platform.PlatformId.ToString(),
                 IsSelected = false,
                 Tag = "",

@@ -1,10 +1,6 @@
 using System.Web.Mvc;
-using BRARENEX.Systems.BLL;
 using BRARENEX.Web.Attributes;
-using BRARENEX.Web.Common.Helpers.Helpers;
-using BRARENEX.Web.Common.Helpers.Models;
 using BRARENEX.Web.Controllers;
-using BRARENEX.Web.Ioc;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Controllers

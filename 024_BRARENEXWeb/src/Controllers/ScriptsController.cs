@@ -5,13 +5,7 @@ using System.Linq.Expressions;
 using DynamicExpresso;
 using BRARENEX.Common;
 using BRARENEX.Common.Constants;
-using BRARENEX.Common.FileTransfer;
-using BRARENEX.Web.Biz.Models.ViewModel.DataSourceType;
-using BRARENEX.Web.Biz.Models.Constants.ErrorCode;
-using BRARENEX.Web.Biz.Misc;
-using BRARENEX.Web.Biz.Models.Constants;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Biz.Models.Data;
 
 namespace BRARENEX.Web.Controllers
 {

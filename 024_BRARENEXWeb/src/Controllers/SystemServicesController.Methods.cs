@@ -10,8 +10,6 @@ using System.Web.SessionState;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Mappers;
-using BRARENEX.Web.Common.Extensions;
 using BRARENEX.Web.Models.CustomerSettings;
 using System.Collections.Generic;
 using BRARENEX.Web.Models.Servers;

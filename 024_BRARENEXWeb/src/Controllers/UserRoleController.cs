@@ -1,5 +1,4 @@
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Models.Encryption;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
@@ -30,14 +29,14 @@ namespace BRARENEX.Web.Controllers
         public JsonResult GetUserRoles(string flag = "")
         {
             UserRoleModel roleSearchData = new UserRoleModel();
-            roleSearchData.ExtensionData.Add(GeneralKeyVault.FlagKey, flag);
+            roleSearchData.Flag = flag;
 
-            List<UserRoleModel> roles = _userRolesServiceClient.GetUserRoles(roleSearchData);
+            List<UserRoleModel> roles = _userRolesServiceClient.GetAllUserRole(roleSearchData.Flag).UserRoles.ToList();
             // Roles map to options with the role id as a string value; TotalRecordCount equals the
             // number of roles returned.
             return Json(new { Data = roles.Select(role => new AyncComboboxDataOptionModel()
             {
-                Text = role.RoleName,
+                DisplayName = role.DisplayName,
                 Value = role.RoleId.ToString(),
                 IsSelected = false,
                 Tag = "",
