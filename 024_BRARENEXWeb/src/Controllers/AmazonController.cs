@@ -1,7 +1,4 @@
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Constants;
-using BRARENEX.Web.ErrorLogging;
-using BRARENEX.Web.Extensions;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.Amazon;
 using System;

@@ -14,7 +14,6 @@ namespace BRARENEX.Web.Controllers
 
 	using BRARENEX.Web.Common.Enums;
 
-	using Models.DisplaySetting;
 
 	using BRARENEX.Web.Common.ServiceClients;
 
@@ -56,7 +55,7 @@ namespace BRARENEX.Web.Controllers
 
 		{
 
-			DisplaySettingModel model = this.displaySettingsServiceClient.GetDisplaySettings();
+			ConfigurationItemsModel model = this.displaySettingsServiceClient.GetDisplaySettings();
 
 			return this.View(model);
 
@@ -82,14 +81,14 @@ namespace BRARENEX.Web.Controllers
 					itemValues.Select(i => new ConfigurationItemInputModel
 
 							{
-								ItemKey = i.Key,
+								SystemName = i.Key,
 
 								 
 
-								ItemValue = i.Value
+								Value = i.Value
 							}).ToList();
 
-				this.displaySettingsServiceClient.SaveSettings(list);
+				this.displaySettingsServiceClient.UpdateDisplaySettings(new ConfigurationItemsInputModel { UserId = UserContext.UserId, ConfigurationItems = list });
 
 				// Returns true once SaveSettings returns; an exception from the service skips this
 				// response.

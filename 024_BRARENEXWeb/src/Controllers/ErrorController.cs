@@ -4,9 +4,10 @@ namespace BRARENEX.Web.Controllers
 
 
 
+	using BRARENEX.Common.Logging;
+
 	using BRARENEX.Web.Common.Constants;
 
-	using BRARENEX.Web.Common.CrossCuttingConcerns.Logging;
 
 	using BRARENEX.Web.Common.Enums;
 
@@ -30,7 +31,7 @@ namespace BRARENEX.Web.Controllers
 
 			// Logs the fixed caller message with this action's name taken by reflection, so no
 			// name string has to be kept in step by hand.
-			this.Loggger.Error(
+			LogHelper.Logger.Error(
 
 				ExceptionMessages.ErrorCaller,
 
@@ -43,7 +44,7 @@ namespace BRARENEX.Web.Controllers
 
 		{
 
-			this.Loggger.Error(
+			LogHelper.Logger.Error(
 
 				ExceptionMessages.ActionNotFouund,
 

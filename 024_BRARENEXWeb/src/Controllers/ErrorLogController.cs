@@ -4,9 +4,7 @@ using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Models.Customs;
 using BRARENEX.Web.Models.ErrorLog;
-using BRARENEX.Web.Models.Settings;
 namespace BRARENEX.Web.Controllers
 {
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
@@ -17,6 +15,7 @@ namespace BRARENEX.Web.Controllers
         private readonly UsersServiceClient _usersServiceClient;
         public ErrorLogController()
         {
+            _errorLogServiceClient = new ErrorLogServiceClient();
         }
 
         [Attributes.ActionFilter.LayoutInjecter(Layouts.List)]
@@ -27,7 +26,7 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListErrorLogs(BRARENEX.Web.Models.ErrorLog.ErrorLogsSearchModel errorlog)
         {
-            var ErrorLogs = _errorLogServiceClient.GetErrorLogs(errorlog);
+            var ErrorLogs = _errorLogServiceClient.GetAllErrorLog(errorlog);
             return PartialView("~/Views/ErrorLog/Partials/_ErrorLogs.cshtml", ErrorLogs);
         }
 
@@ -36,19 +35,20 @@ namespace BRARENEX.Web.Controllers
         {
             if (errorlogId > 0)
             {
-                var errorlogV = _errorLogServiceClient.GetErrorLogsviewModel(errorlogId);
+                var errorlogV = _errorLogServiceClient.GetErrorLogDetail(errorlogId);
 
-                var viewModel = new ErrorLogViewModel
+                var viewModel = new ErrorLogsDetailModel
                 {
-                    ErrorDateandTime = errorlogV.ErrorDateandTime,
-                    LogMessage = errorlogV.LogMessage,
-                    LogMessageString = errorlogV.LogMessageString,
-                    FullException = errorlogV.FullException,
-                    InnerException = errorlogV.InnerException,
-                    Source = errorlogV.Source,
+                    ErrorLogInfo = errorlogV,
+                    ExceptionMsg = errorlogV.ExceptionMsg,
+                    InnerExceptionMsg = errorlogV.InnerExceptionMsg,
+                    ExceptionType = errorlogV.ExceptionType,
+                    SourceName = errorlogV.SourceName,
+                    MethodName = errorlogV.MethodName,
+                    InputParams = errorlogV.InputParams,
                     StackTrace = errorlogV.StackTrace,
                     ErrorLogId = errorlogV.ErrorLogId,
-                    ObjectId = errorlogV.ObjectId
+                    UserId = errorlogV.UserId
                 };
                 return View(viewModel);
             }
@@ -57,7 +57,7 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteExceptionLog()
         {
-            _errorLogServiceClient.DeleteExceptionLog(0);
+            _errorLogServiceClient.DeleteExceptionLog();
 
             return RedirectToAction("Index", "ErrorLog");
         }

@@ -1,5 +1,5 @@
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Infrastructure.Attributes;
+using BRARENEX.Web.Models.ServerRoles;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
 using System.Linq;
@@ -27,11 +27,11 @@ namespace BRARENEX.Web.Controllers
             // Both arguments are URL-path encoded before reaching the service client, so values
             // with spaces or slashes cannot alter the request path. The site name serves as both
             // key and display text.
-            var roles = _ftpServerServiceClient.GetFtpServerSites(
-                HttpUtility.UrlPathEncode(ftpServerType),
-                HttpUtility.UrlPathEncode(serverId)).Select(r => new AyncComboboxDataOptionModel {
-                    DisplayField = r.name,
-                    KeyField = r.name
+            var roles = _ftpServerServiceClient.GetFtpServerSites(new FtpSiteModel {
+                FtpServerType = HttpUtility.UrlPathEncode(ftpServerType),
+                ServerId = int.Parse(HttpUtility.UrlPathEncode(serverId)) }).FtpSites.Select(r => new AyncComboboxDataOptionModel {
+                    DisplayName = r.SiteName,
+                    Value = r.SiteName
                 }).ToList();
 
             // AllowGet is required because MVC otherwise rejects GET requests for JSON results;

@@ -21,10 +21,10 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public JsonResult GetAllHostingServices()
         {
-            var result = _hostingServicesServiceClient.EndpointName.GetHostingServices().Select(s => new AyncComboboxDataOptionModel
+            var result = _hostingServicesServiceClient.GetHostingServices().HostingServices.Select(s => new AyncComboboxDataOptionModel
             {
-                Value = s.ServiceUrl,
-                Text = s.Servicename
+                Value = s.SystemName,
+                DisplayName = s.DisplayName
             });
             return Json(new { hostingServices = UserHelper.MaskPasswords(result.ToList(), false) }, JsonRequestBehavior.AllowGet);
         }

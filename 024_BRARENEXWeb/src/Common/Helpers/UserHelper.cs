@@ -1,0 +1,65 @@
+using System;
+using System.Collections;
+using System.Linq;
+
+namespace BRARENEX.Web.Common.Helpers
+{
+    /// <summary>
+    /// Helpers for what the panel sends back to the user's browser.
+    /// </summary>
+    public static class UserHelper
+    {
+        /// <summary>
+        /// The text shown in place of a password.
+        /// </summary>
+        public const string PasswordMask = "********";
+
+        /// <summary>
+        /// Replaces the value of every non-empty string property whose name contains "Password" with
+        /// <see cref="PasswordMask"/>, in the object itself or, for a list, in each of its items, so
+        /// no password reaches the browser. With <paramref name="nested"/> the objects held in the
+        /// object's other properties are masked too. Returns the same object.
+        /// </summary>
+        public static T MaskPasswords<T>(T value, bool nested = true)
+        {
+            Mask(value, nested, 0);
+            return value;
+        }
+
+        private static void Mask(object value, bool nested, int depth)
+        {
+            if (value == null || value is string || depth > 8)
+            {
+                return;
+            }
+            if (value is IEnumerable items)
+            {
+                foreach (var item in items)
+                {
+                    Mask(item, nested, depth + 1);
+                }
+                return;
+            }
+            var type = value.GetType();
+            if (type.IsPrimitive || type.IsEnum || type.IsValueType)
+            {
+                return;
+            }
+            foreach (var property in type.GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0))
+            {
+                if (property.PropertyType == typeof(string))
+                {
+                    if (property.CanWrite && property.Name.IndexOf("Password", StringComparison.OrdinalIgnoreCase) >= 0
+                        && !string.IsNullOrEmpty((string)property.GetValue(value)))
+                    {
+                        property.SetValue(value, PasswordMask);
+                    }
+                }
+                else if (nested && !property.PropertyType.IsValueType)
+                {
+                    Mask(property.GetValue(value), true, depth + 1);
+                }
+            }
+        }
+    }
+}
