@@ -1,10 +1,7 @@
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.AuditLog;
-using BRARENEX.Web.Models.AuditLogs;
-using BRARENEX.Web.Services.POCOs.Request.AuditLog;
 using System;
 using System.Web;
 using System.Web.Mvc;
@@ -55,7 +52,7 @@ namespace BRARENEX.Web.Controllers
         
         public PartialViewResult ListAuditLogs(AuditLogsSearchModel auditlog)
         {
-            return PartialView("_AuditLogList", new AuditLogsSearchModel(auditLogsServiceClient.GetAuditLogs(auditlog.GetAuditLogSearchRequestModel())));
+            return PartialView("_AuditLogList", auditLogsServiceClient.GetAllAuditLogs(auditlog));
         }
 
         [LayoutInjecter(Web.Common.Enums.Layouts.List)]
@@ -66,7 +63,7 @@ namespace BRARENEX.Web.Controllers
         
         public PartialViewResult AuditLogList(AuditLogsSearchModel auditlog)
         {
-            return PartialView("AuditLogList", new AuditLogsSearchModel(auditLogsServiceClient.GetAuditLogs(auditlog.GetAuditLogSearchRequestModel())));
+            return PartialView("AuditLogList", auditLogsServiceClient.GetAllAuditLogs(auditlog));
         }
         #endregion 
         /// <summary>
@@ -80,8 +77,8 @@ namespace BRARENEX.Web.Controllers
             var CheckAll = false;
             ViewBag.CheckAll = CheckAll;
             ViewBag.GetPriceRegister = flag;
-            ViewData.Model = new AuditLogDetailModel(auditLogsServiceClient.GetAuditLog(auditlogId));
-            ViewBag.CurrentVersion = settingsServiceClient.GetValue(Web.Common.Enums.Settings.AppVersion);
+            ViewData.Model = auditLogsServiceClient.GetAuditLogDetail(auditlogId);
+            ViewBag.CurrentVersion = typeof(AuditLogController).Assembly.GetName().Version.ToString();
             ViewBag.RegisterId = flag;
             return View();
         }

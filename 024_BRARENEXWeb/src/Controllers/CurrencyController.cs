@@ -1,5 +1,4 @@
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models.Currency;
 using System.Web;
 using System.Web.Mvc;
@@ -13,9 +12,11 @@ namespace BRARENEX.Web.Controllers
     public class CurrencyController : BaseController
     {
         private readonly CurrenciesServiceClient currenciesServiceClient;
+        private readonly PermissionsServiceClient permissionsServiceClient;
         public CurrencyController()
         {
             currenciesServiceClient = new CurrenciesServiceClient();
+            permissionsServiceClient = new PermissionsServiceClient();
         }
 
         #region HttpPage Loads
@@ -32,10 +33,10 @@ namespace BRARENEX.Web.Controllers
         public PartialViewResult ListCurrencies(CurrencySearchModel currencySearchModel)
         {
             //Authorization of View for User
-            ViewBag.HasDataAccess = _userauth.HasAccess((int) Entities.Currency, AccessLevels.View_Only);
-            ViewBag.HasEditAccess = _userauth.HasAccess((int) Entities.Currency, AccessLevels.DataAccess);
+            ViewBag.HasDataAccess = permissionsServiceClient.CheckPermissions("Currency-ListCurrencies");
+            ViewBag.HasEditAccess = permissionsServiceClient.CheckPermissions("Currency-ActivateDeactivateCurrency");
 
-            return PartialView("_List", new CurrencySearchModel(currenciesServiceClient.GetCurrencies(currencySearchModel.GetRequestModel())));
+            return PartialView("_List", currenciesServiceClient.GetAllCurrencies(currencySearchModel));
         }
 
         /// <summary>
@@ -49,7 +50,7 @@ namespace BRARENEX.Web.Controllers
         {
             if (isActivated == false)
             {
-                var status = currenciesServiceClient.DeactivateCurrency(currencyId);
+                var status = SetCurrencyActivated(currencyId, false);
                 if (status)
                     return new JsonResult() { Data = new { Message = "Currency Deactivated" } };
                 else
@@ -57,7 +58,7 @@ namespace BRARENEX.Web.Controllers
             }
             else
             {
-                var status = currenciesServiceClient.ActivateCurrency(currencyId);
+                var status = SetCurrencyActivated(currencyId, true);
                 if (status)
                     return new JsonResult() { Data = new { Message = "Currency Activated" } };
                 else
@@ -67,6 +68,20 @@ namespace BRARENEX.Web.Controllers
 
         #endregion 
 
+        /// <summary>
+        /// Reads the currency, sets whether it is activated and saves it; true when the back end
+        /// answers with the saved currency.
+        /// </summary>
+        private bool SetCurrencyActivated(int currencyId, bool isActivated)
+        {
+            var currency = currenciesServiceClient.GetCurrencyDetail(currencyId);
+            if (currency == null)
+            {
+                return false;
+            }
+            currency.IsActivated = isActivated;
+            return currenciesServiceClient.UpdateCurrency(currency) != null;
+        }
        
 
      

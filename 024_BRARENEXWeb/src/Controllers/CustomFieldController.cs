@@ -2,7 +2,6 @@ namespace BRARENEX.Web.Controllers
 {
     using System;
     using System.Web.Mvc;
-    using Common.Resources;
     using Models;
     using Models.CustomField;
     using Common.ServiceClients;
@@ -35,24 +34,14 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListCustomFields(CustomFieldSearchModel searchModel)
         {
-            //--Get the GridPagingModel from the SearchModel or create it
-            string status = AppConstants.Okay;
-            int totalrec = 0;
-            GridPagingModel gridPagingModel = searchModel == null ? new GridPagingModel() : searchModel.GridPagingModel;
-
-            //--Get the client
-            var customFieldClient = _customFieldServiceClient;
-            gridPagingModel = customFieldClient.ListCustomFields(searchModel, out totalrec, out status, gridPagingModel);
-
-            //--Set and return the view
-            gridPagingModel.Data = gridPagingModel.Records;
-            ViewData[AppConstants.GridPagingModel] = gridPagingModel;
-            return PartialView();
+            //--Get the page of custom fields the search asks for and return the view
+            var customFields = _customFieldServiceClient.ListAllCustomFields(searchModel ?? new CustomFieldSearchModel());
+            return PartialView(customFields);
         }
 
         public ActionResult DeleteCustomField(int customFieldId)
         {
-            var customer = _customFieldServiceClient.GetCustomField(customFieldId);
+            var customer = _customFieldServiceClient.GetCustomFieldDetail(customFieldId);
 
             if (customer != null) _customFieldServiceClient.DeleteCustomField(customFieldId);
 
