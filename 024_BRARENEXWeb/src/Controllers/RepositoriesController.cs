@@ -1,11 +1,9 @@
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Filters;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.Common;
 using BRARENEX.Web.Models.Repositories;
-using BRARENEX.Web.ViewModels.Common;
 using System.Web.Mvc;
 
 namespace BRARENEX.Web.Controllers
@@ -24,7 +22,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult Index()
         {
             var repo = new RepositorySearchModel();
-            return View(new SimpleWebGridViewModel<RepositoryModel>(_repositoriesServiceClient.GetRepositorys(repo), repo));
+            return View(_repositoriesServiceClient.GetAllRepositories(repo));
         }
 
         public PartialViewResult ListRepositories(RepositorySearchModel repo)
@@ -33,7 +31,7 @@ namespace BRARENEX.Web.Controllers
             {
                 repo = new RepositorySearchModel();
             }
-            return PartialView(new SimpleWebGridViewModel<RepositoryModel>(_repositoriesServiceClient.GetRepositorys(repo), repo));
+            return PartialView(_repositoriesServiceClient.GetAllRepositories(repo));
         }
 
         [LayoutInjecter(Layouts.Detail)]
@@ -45,25 +43,26 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditRepository(int repositoryId)
         {
-            return View(_repositoriesServiceClient.GetRepository(repositoryId));
+            return View(_repositoriesServiceClient.GetRepositoryDetail(repositoryId));
         }
 
         [HttpPost]
         public ActionResult AddRepository(RepositoryModel repo)
         {
-            var result = _repositoriesServiceClient.Add(repo);
-            if (result <= 0)
+            var result = _repositoriesServiceClient.AddRepository(repo);
+            if (result == null || result.RepositoryId <= 0)
             {
-                return AlwaysResultAjaxFalseOperationResult(OperationMessages.GetErrorMessage(ErrorMessage.InsertingData));
+                return JsStatusMessage(false, result != null && !string.IsNullOrEmpty(result.ErrorDesc) ? result.ErrorDesc : "The repository could not be saved.");
             }
-            return AlwaysResultAjaxTrueOperationResult(OperationMessages.GetSuccessMessage(SuccessMessage.InsertingProcess));
+            return JsStatusMessage(true, "The repository was saved.");
         }
 
         public ActionResult DeleteRepository(int repositoryId)
         {
-            var result = _repositoriesServiceClient.Delete(repositoryId);
-            return AlwaysResultAjaxOperationResultCheckNumericMethod(OperationMessages.GetSuccessMessage(SuccessMessage.UpdatingProcess),
-                  OperationMessages.GetErrorMessage(ErrorMessage.DeletingData), result);
+            var result = _repositoriesServiceClient.DeleteRepository(repositoryId);
+            return result != null && result.IsSuccess
+                ? JsStatusMessage(true, "The repository was deleted.")
+                : JsStatusMessage(false, "The repository could not be deleted.");
         }
     }
 }
