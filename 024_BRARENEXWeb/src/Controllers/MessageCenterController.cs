@@ -1,10 +1,9 @@
-using BRARENEX.Common.Constants.Helpers;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Common.ActionResultFilters;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.MessageCenter;
 using System.Web.Mvc;
+using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -36,7 +35,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult SendNewMessage(NewMessageModel newMessage)
         {
             return ModelState.IsValid
-                        ? _messageClient.SendMessage(newMessage).GetDefaultCrudActionResult(RefreshGridId.TelerikGridSentMessages)
+                        ? CrudActionResult(_messageClient.AddNewMessage(newMessage))
                         : this.AjaxFormFailedValidationActionResult();
         }
 
@@ -54,8 +53,8 @@ namespace BRARENEX.Web.Controllers
         //Ajax
         public PartialViewResult ListSentMessages(MessageSearchModel searchModel)
         {
-            var gridModel = _messageClient.GetSentMessages(searchModel);
-            return PartialView(MVC.MessageCenter.Views.Sent_Messages_List_Table, gridModel);
+            var gridModel = _messageClient.ListSentMessages();
+            return PartialView("Sent_Messages_List_Table", gridModel);
         }
 
         #endregion
@@ -72,8 +71,8 @@ namespace BRARENEX.Web.Controllers
         //Ajax
         public PartialViewResult ListReceivedMessages(MessageSearchModel searchModel)
         {
-            var gridModel = _messageClient.GetReceivedMessages(searchModel);
-            return PartialView(MVC.MessageCenter.Views.Received_Messages_List_Table, gridModel);
+            var gridModel = _messageClient.ListReceivedMessages(searchModel.OwnerId);
+            return PartialView("Received_Messages_List_Table", gridModel);
          }
 
         #endregion
@@ -83,23 +82,23 @@ namespace BRARENEX.Web.Controllers
         //Ajax
         public ActionResult DeleteMessage(int messageId)
         {
-            return _messageClient.DeleteMessage(messageId).GetDefaultCrudActionResult(RefreshGridId.TelerikGridReceivedMessages);
+            return CrudActionResult(_messageClient.DeleteMessage(messageId));
         }
 
         //Ajax
         public ActionResult ChangeMessageStatus(int messageId, int toUserId, bool newStatus, string refreshDialog = null, bool onlyRead = false)
         {
-            return _messageClient.ChangeStatus(messageId, toUserId, newStatus, onlyRead).GetDefaultCrudActionResult(RefreshGridId.TelerikGridReceivedMessages);
+            return CrudActionResult(_messageClient.ChangeMessageStatus(new NewMessageModel { MessageId = messageId, ToUserId = toUserId, MessageStatus = newStatus }));
         }
 
         //Page
         [LayoutInjecter(Layouts.Detail)]
         public ViewResult ShowMessageDetails(int messageId, string errorCode = null, bool reCalled = false)
         {
-            var messageModel = _messageClient.GetMessageDetails(messageId);
-            messageModel.ReCalled = reCalled;
+            var messageModel = _messageClient.MessageDetails(messageId);
+            messageModel.IsBack = reCalled;
             messageModel.ErrorCode = errorCode;
-            return View(MVC.MessageCenter.Views.ShowDetails, messageModel);
+            return View("ShowDetails", messageModel);
         }
 
         //Ajax
@@ -107,7 +106,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult SendMessageReply(MessageReplyModel messageReplies)
         {
             return ModelState.IsValid
-                        ? _messageClient.ReplyMessage(messageReplies).GetDefaultCrudActionResult()
+                        ? CrudActionResult(_messageClient.AddMessageReply(messageReplies))
                         : this.AjaxFormFailedValidationActionResult();
         }
 
@@ -115,13 +114,35 @@ namespace BRARENEX.Web.Controllers
         public PartialViewResult ListUserReceivedMessages(int userId)
         {
             var searchModel = new MessageSearchModel();
-            searchModel.ReceiverId = userId;
-            searchModel.ForwardStatus = MessageForwardStatus.Received;
-            var messages = _messageClient.GetReceivedMessages(searchModel);
-            return PartialView(MVC.Shared.Views.MessageCenter.User_Received_List,searchModel);
+            searchModel.OwnerId = userId;
+            var messages = _messageClient.ListReceivedMessages(searchModel.OwnerId);
+            return PartialView("MessageCenter/User_Received_List", messages);
         }
         #endregion
 
+        #region Results
 
+        /// <summary>
+        /// The answer to an add, change or delete: the back end's status, or a failure when it
+        /// did not answer.
+        /// </summary>
+        private ActionResult CrudActionResult(StatusModel status)
+        {
+            if (status == null)
+            {
+                return JsStatusMessage(false, "The message center did not answer.");
+            }
+            return JsStatusMessage(status.IsSuccess, status.IsSuccess ? "Done." : status.ErrorDesc, closeDialog: status.IsSuccess, refresh: status.IsSuccess);
+        }
+
+        /// <summary>
+        /// The answer to a form whose fields did not validate.
+        /// </summary>
+        private ActionResult AjaxFormFailedValidationActionResult()
+        {
+            return JsStatusMessage(false, "Please correct the marked fields.");
+        }
+
+        #endregion
     }
 }
