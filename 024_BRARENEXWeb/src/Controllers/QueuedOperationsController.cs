@@ -1,6 +1,7 @@
 using BRARENEX.Web.Common.ServiceClients;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Web.Models.QueuedOperation;
@@ -31,12 +32,12 @@ namespace BRARENEX.Web.Controllers
         public PartialViewResult ListQueuedOperations(QueuedOperationSearchModel QueuedOperation)
         {
             List<QueuedOperationModel> queuedOperations = new List<QueuedOperationModel>();
-            queuedOperations = _queuedOperationServiceClient.ListQueuedOperations(QueuedOperation);
+            queuedOperations = _queuedOperationServiceClient.GetAllQueuedOperations(QueuedOperation)?.QueuedOperations?.ToList() ?? queuedOperations;
 
-			ViewData[ExtensionKeys.HasNextPage] = QueuedOperation.HasNextPage;
-            // The next-page flag is set when the result holds at least PageNumbers × PageLimit
+			ViewData["HasNextPage"] = queuedOperations.Count >= QueuedOperation.CurrentPage * QueuedOperation.PageSize;
+            // The next-page flag is set when the result holds at least CurrentPage × PageSize
             // rows; page 2 with a limit of 10 needs 20 rows.
-            ViewBag.HasNextPage = GeneralHelpers.ToString(queuedOperations.Count >= QueuedOperation.PageNumbers * QueuedOperation.PageLimit);
+            ViewBag.HasNextPage = (queuedOperations.Count >= QueuedOperation.CurrentPage * QueuedOperation.PageSize).ToString();
             return PartialView("_ListQueuedOperations",queuedOperations);
         }
 
@@ -45,7 +46,7 @@ namespace BRARENEX.Web.Controllers
         {
             // A false result from the service client becomes a bare 500 with no body; only a true
             // result returns the JSON message.
-            bool queueOperationSendResult = _queuedOperationServiceClient.StartOperation(queuedOperationId);
+            bool queueOperationSendResult = _queuedOperationServiceClient.StartQueuedOperation(queuedOperationId)?.IsSuccess == true;
 
 			if(queueOperationSendResult == false)
 			{
@@ -59,7 +60,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult CancelOperation(int queuedOperationId)
         {
             // A failed cancel is reported the same way as a failed start, as a bare 500.
-            bool cancelOperationSendResult = _queuedOperationServiceClient.CancelOperation(queuedOperationId);
+            bool cancelOperationSendResult = _queuedOperationServiceClient.CancelQueuedOperation(queuedOperationId)?.IsSuccess == true;
 
 			if (cancelOperationSendResult == false)
 			{
@@ -76,7 +77,7 @@ namespace BRARENEX.Web.Controllers
 		[AllowAnonymous]
 		public ActionResult ConfirmAction(string confirmationHash)
 		{
-			bool actionConfirmed = _queuedOperationServiceClient.ConfirmAction(confirmationHash);
+			bool actionConfirmed = _queuedOperationServiceClient.UpdateQueuedOperation(new QueuedOperationModel { ConfirmationHash = confirmationHash, IsConfirmed = true })?.IsSuccess == true;
 
 			return Json(new { Result = Resources.Resources.ActionConfirmationReceived }, JsonRequestBehavior.AllowGet);
 		}

@@ -40,6 +40,30 @@ namespace BRARENEX.Web.Resources
             get { return GetString("UIC61"); }
         }
 
+        /// <summary>
+        /// A queued operation was started and waits for its confirmation.
+        /// </summary>
+        public static string QueuedOperationStartedForConfirmationSuccessfully
+        {
+            get { return GetString("QueuedOperationStartedForConfirmationSuccessfully"); }
+        }
+
+        /// <summary>
+        /// A queued operation was cancelled.
+        /// </summary>
+        public static string QueuedOperationCancelled
+        {
+            get { return GetString("QueuedOperationCancelled"); }
+        }
+
+        /// <summary>
+        /// The confirmation of a queued operation was received.
+        /// </summary>
+        public static string ActionConfirmationReceived
+        {
+            get { return GetString("ActionConfirmationReceived"); }
+        }
+
         private static string GetString(string key)
         {
             return ResourceManager.GetString(key, Culture) ?? key;
