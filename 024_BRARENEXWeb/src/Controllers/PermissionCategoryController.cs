@@ -1,18 +1,12 @@
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Models.Security.Feature;
 using PermissionModel = BRARENEX.Web.Models.PermissionCategory.PermissionCategoryModel;
-using PermissionSubMenu = BRARENEX.Web.Models.PermissionCategory.PermissionSubMenu;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using BRARENEX.Web.Models.Security.Role;
-using BRARENEX.Web.Common.Utils;
 using BRARENEX.Web.Common;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Enums;
-using BRARENEX.Web.Models.Security.UserRestrictions;
 using BRARENEX.Common.Constants;
 
 
