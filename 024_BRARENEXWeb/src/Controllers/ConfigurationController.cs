@@ -311,7 +311,7 @@ namespace BRARENEX.Web.Controllers
         /// allows to view the password complexities
         /// </summary>
         /// <returns></returns>
-        [ValidateRights("Configurations-UpdatePasswordComplexity", logout: PermissionActions.Logout)]
+        [ValidateRights("Configurations-UpdatePasswordComplexity", action: PermissionActions.Logout)]
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult PasswordComplexity()
         {
