@@ -1,27 +1,15 @@
 namespace BRARENEX.Web.Controllers
 {
     using BRARENEX.Common.Helpers;
-    using BRARENEX.Service;
     using System.Collections.Generic;
     using System.Web.Mvc;
     using BRARENEX.Web.Attributes.ActionFilter;
     using BRARENEX.Web.Common.Enums;
     using BRARENEX.Web.Models.CloudVirtualization;
-    using BRARENEX.Web.Models.Contracts.Ldap;
-    using BRARENEX.Web.Models.CloudVirtualization.VirtualMachineType;
-    using BRARENEX.Web.Models.CloudVirtualization.OsTemplate;
-    using BRARENEX.Web.Models.Web;
-    using BRARENEX.Web.Models.Web.Account;
-    using BRARENEX.Web.Models.Web.PermissionGroup;
-    using BRARENEX.Web.Models.Web.UserRolePermissionProfile;
     using BRARENEX.Common.Constants;
     using BRARENEX.Web.Common.ServiceClients;
-    using BRARENEX.Web.Models.CloudVirtualization.HyperV;
-    using BRARENEX.Web.Models.CloudVirtualization.OpenStack;
-    using BRARENEX.Common.FileTransfer;
     using System;
     using BRARENEX.Common;
-    using BRARENEX.Web.Models.Web.Partner;
 
     /// <summary>
     /// Read-only session state lets requests from the same session run in parallel instead of

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.Security.Principal;
 
-using BRARENEX.Web.Common.Extensions;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Common.Logging;
 

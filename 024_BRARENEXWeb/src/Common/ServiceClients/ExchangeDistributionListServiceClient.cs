@@ -1,0 +1,10 @@
+namespace BRARENEX.Web.Common.ServiceClients
+{
+    /// <summary>
+    /// Client of the back end for Exchange distribution lists. The ExchangeDistributionList controller holds one but makes no call through
+    /// it yet, so it has no members of its own beyond those of <see cref="ServiceClientBase"/>.
+    /// </summary>
+    public class ExchangeDistributionListServiceClient : ServiceClientBase
+    {
+    }
+}
