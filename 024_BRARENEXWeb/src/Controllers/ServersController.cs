@@ -4,8 +4,9 @@ using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Helpers.ActionHelpers;
 using BRARENEX.Web.Models.Databases;
+using BRARENEX.Web.Models.Repositories;
+using BRARENEX.Web.Models.ServerInfo;
 using BRARENEX.Web.Models.Servers;
 using BRARENEX.Web.Models.Shared;
 
@@ -28,7 +29,7 @@ namespace BRARENEX.Web.Controllers
         {
             var model = new ServersSearchModel
             {
-                AdvanceSearch = true
+                ConfiguredOnly = false
             };
             return View(model);
         }
@@ -41,7 +42,7 @@ namespace BRARENEX.Web.Controllers
                 RolesType = rolesType,
                 Platform = platform,
                 OnPremises = onPremises,
-                ViewTitle = viewTitle
+                Title = viewTitle
             };
             return View(model);
         }
@@ -49,7 +50,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditServer(int serverId)
         {
-            var model = _serverServiceClient.GetServers(serverId: serverId).ToDomainModel().FirstOrDefault();
+            var model = _serverServiceClient.GetServerDetail(serverId);
             return View("AddServer", model);
         }
 
@@ -77,30 +78,28 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddServer(ServerModel serverModel, Dictionary<string, string> serverRoles = null)
         {
-            _serverServiceClient.AddServer(serverModel.ToApiModel());
+            _serverServiceClient.AddServer(serverModel);
             return Redirect(serverModel.OnPremises ? "/Servers" : "/Infrastructure");
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditServerRole(int targetServerId, string platform, bool isAddServer = false)
         {
-            var model = _serverServiceClient.GetServers(serverId: targetServerId).ToDomainModel().FirstOrDefault();
+            var model = _serverServiceClient.GetServerDetail(targetServerId);
             return View(model);
         }
 
         public JsonResult GetServerInfo(string serverIp, string platform, string userName, string userPassword, bool isRepository = false)
         {
-            var serverStats = _serverServiceClient.GetServerInfo(serverIp, platform, userName, userPassword);
-            if (isRepository == true)
+            var serverStats = new ServerInfoServiceClient().GetServerInfo(new ServerInfoModel { ServerIp = serverIp, Platform = platform, UserName = userName, UserPassword = userPassword, IsRepository = isRepository });
+            if (isRepository == true && serverStats != null)
             {
                 var repository = _repositoryServiceClient.AddRepository(new RepositoryModel()
                 {
-                    ServerIpAddress = serverIp,
-                    HardDisk = serverStats.HardDisk,
-                    Processor = serverStats.TotalRam,
-                    Ram = serverStats.TotalRam,
-                    ExternalIpAddress = serverStats.ExternalIpAddress,
-                    OsName = serverStats.OsName
+                    RepositoryName = serverStats.MachineName,
+                    IpAddress = serverIp,
+                    UserName = userName,
+                    UserPassword = userPassword
                 });
             }
             return Json(serverStats, JsonRequestBehavior.AllowGet);
@@ -108,109 +107,93 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetVmServersCombo(bool isComboBox = true, string platform = "", bool configuredOnly = false, bool includeRepo = false)
         {
-            var model = _serverServiceClient.GetServers(serverRoles: "VM", configurationStageCompleted: configuredOnly, runAll: true).ToDomainModel();
+            var model = GetServers("VM", configuredOnly);
             if (!isComboBox)
                 return Json(model, JsonRequestBehavior.AllowGet);
             var comboBoxOptions = model.Where(role => !string.IsNullOrEmpty(platform)
                                       ? role.Platform.Equals(platform)
-                                      : !string.IsNullOrEmpty(role.ExternalIpAddress)).Select(role => new AyncComboboxDataOptionModel()
+                                      : !string.IsNullOrEmpty(role.ServerIp)).Select(role => new AyncComboboxDataOptionModel()
                                       {
-                                          id = role.ServerIpAddress,
-                                          text = (!string.IsNullOrEmpty(role.ExternalIpAddress) && role.ExternalIpAddress != "0.0.0.0"
-                                                  ? role.ExternalIpAddress
-                                                  : role.ServerIpAddress) + "-" + role.Platform,
-                                          servers = role.Servers
+                                          Value = role.ServerIp,
+                                          DisplayName = role.ServerIp + "-" + role.Platform,
                                       }).ToList();
             if (includeRepo)
-                comboBoxOptions.Add(new AyncComboboxDataOptionModel() { id = "0", text = "Repository" });
+                comboBoxOptions.Add(new AyncComboboxDataOptionModel() { Value = "0", DisplayName = "Repository" });
 
             return Json(comboBoxOptions, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetAmazonServersCombo(bool isComboBox = true)
         {
-            var model = _serverServiceClient.GetServers(serverRoles: "AMS").ToDomainModel();
+            var model = GetServers("AMS");
             if (!isComboBox)
                 return Json(model, JsonRequestBehavior.AllowGet);
 
             var comboBoxOptions = model.Select(role => new AyncComboboxDataOptionModel()
             {
-                id = role.ServerIpAddress,
-                text = ((!string.IsNullOrEmpty(role.ExternalIpAddress) && role.ExternalIpAddress != "0.0.0.0"
-                                 ? role.ExternalIpAddress
-                                 : role.ServerIpAddress) + "-" + role.Platform),
+                Value = role.ServerIp,
+                DisplayName = role.ServerIp + "-" + role.Platform,
             }).ToList();
             return Json(comboBoxOptions, JsonRequestBehavior.AllowGet);
         }
         public JsonResult GetAzureServersCombo(bool isComboBox = true)
         {
-            var model = _serverServiceClient.GetServers(serverRoles: "AZS").ToDomainModel();
+            var model = GetServers("AZS");
             if (!isComboBox)
                 return Json(model, JsonRequestBehavior.AllowGet);
 
             var comboBoxOptions = model.Select(role => new AyncComboboxDataOptionModel()
             {
-                id = role.ServerIpAddress,
-                text = ((!string.IsNullOrEmpty(role.ExternalIpAddress) && role.ExternalIpAddress != "0.0.0.0"
-                                 ? role.ExternalIpAddress
-                                 : role.ServerIpAddress) + "-" + role.Platform),
+                Value = role.ServerIp,
+                DisplayName = role.ServerIp + "-" + role.Platform,
             }).ToList();
             return Json(comboBoxOptions, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetDnsServersCombo()
         {
-            var model = _serverServiceClient.GetServers(serverRoles: "DNS").ToDomainModel();
+            var model = GetServers("DNS");
             var comboBoxOptions = model.Select(role => new AyncComboboxDataOptionModel()
             {
-                id = role.Id.ToString(),
-                text = ((!string.IsNullOrEmpty(role.ExternalIpAddress) && role.ExternalIpAddress != "0.0.0.0"
-                                 ? role.ExternalIpAddress
-                                 : role.ServerIpAddress) + "-" + role.Platform),
-                servers = role.Servers
+                Value = role.ServerId.ToString(),
+                DisplayName = role.ServerIp + "-" + role.Platform,
             }).ToList();
             return Json(comboBoxOptions, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetMailServersCombo()
         {
-            var model = _serverServiceClient.GetServers(serverRoles: "MLS").ToDomainModel();
+            var model = GetServers("MLS");
             var comboBoxOptions = model.Select(role => new AyncComboboxDataOptionModel()
             {
-                id = role.Id.ToString(),
-                text = ((!string.IsNullOrEmpty(role.ExternalIpAddress) && role.ExternalIpAddress != "0.0.0.0"
-                                 ? role.ExternalIpAddress
-                                 : role.ServerIpAddress) + "-" + role.Platform),
-                servers = role.Servers
+                Value = role.ServerId.ToString(),
+                DisplayName = role.ServerIp + "-" + role.Platform,
             }).ToList();
             return Json(comboBoxOptions, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetWebLoadBalancerServers(int userId, string providerName, bool isComboBox = true, string serverRole = "WEBSERVER")
         {
-            var servers = _serverServiceClient.GetServers(serverRoles: "WEBSERVER");
+            var servers = GetServers("WEBSERVER");
             if (!isComboBox)
-                return Json(servers.ToDomainModel(), JsonRequestBehavior.AllowGet);
-            var comboBoxOptions = servers.ToDomainModel().Select(role => new AyncComboboxDataOptionModel()
+                return Json(servers, JsonRequestBehavior.AllowGet);
+            var comboBoxOptions = servers.Select(role => new AyncComboboxDataOptionModel()
             {
-                id = role.Id.ToString(),
-                text = role.ServerIpAddress + "-" + role.Platform,
-                ipAddress = role.ExternalIpAddress != "0.0.0.0" ? role.ExternalIpAddress : role.ServerIpAddress,
-                servers = role.Servers
+                Value = role.ServerId.ToString(),
+                DisplayName = role.ServerIp + "-" + role.Platform,
             }).ToList();
             return Json(comboBoxOptions, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetAllServersCombo(string serverRole, string providerName = "", bool configuredOnly = false, bool isComboBox = false)
         {
-            var model = _serverServiceClient.GetServers(serversMode: "Serversonly", configurationStageCompleted: configuredOnly, serverRoles: serverRole, runAll: true).ToDomainModel();
+            var model = GetServers(serverRole, configuredOnly);
             if (!isComboBox)
                 return Json(model, JsonRequestBehavior.AllowGet);
             var comboBoxOptions = model.Select(role => new AyncComboboxDataOptionModel()
             {
-                id = role.ServerIpAddress,
-                text = role.ServerIpAddress + "-" + role.Platform,
-                servers = role.Servers
+                Value = role.ServerIp,
+                DisplayName = role.ServerIp + "-" + role.Platform,
             }).ToList();
 
             return Json(comboBoxOptions, JsonRequestBehavior.AllowGet);
@@ -218,23 +201,24 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetAllDatabaseServersInstanceCombo(int serverRoleId, string providerName = "")
         {
-            if (serverRoleId == ((int)ServerRoles.SQL))
+            var instances = _serverServiceClient.GetAllDatabaseServersInstance(serverRoleId, providerName) ?? new DatabaseServerCustomModel();
+            if (instances.SqlEnabled)
             {
-                var model = _serverServiceClient.GetDatabaseServerInstances(ServerRoles.MSDB.ToString()).ToDomainModel<SqlInstanceModel>();
+                var model = instances.SqlInstances ?? new List<SqlInstanceModel>();
                 var comboBoxOptions = model.Select(role => new AyncComboboxDataOptionModel()
                 {
-                    id = role.SqlInstanceId,
-                    text = role.SqlInstanceName,
+                    Value = role.ServerRoleId.ToString(),
+                    DisplayName = role.ServerName,
                 }).ToList();
                 return Json(comboBoxOptions, JsonRequestBehavior.AllowGet);
             }
             else
             {
-                var model = _serverServiceClient.GetDatabaseServerInstances(ServerRoles.MYSQL.ToString()).ToDomainModel<MySqlInstanceModel>();
+                var model = instances.MySqlInstances ?? new List<MySqlInstanceModel>();
                 var comboBoxOptions = model.Select(role => new AyncComboboxDataOptionModel()
                 {
-                    id = role.SqlInstanceId,
-                    text = role.SqlInstanceName,
+                    Value = role.ServerRoleId.ToString(),
+                    DisplayName = role.ServerName,
                 }).ToList();
                 return Json(comboBoxOptions, JsonRequestBehavior.AllowGet);
             }
@@ -242,21 +226,21 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult ServerDashboard(int serverId)
         {
-            var model = _serverServiceClient.GetServers(serverId: serverId).ToDomainModel().FirstOrDefault();
+            var model = _serverServiceClient.GetServerDetail(serverId);
 
             return View(model);
         }
 
         public JsonResult GetRamUsageSummary(int serverId = 1)
         {
-            var model = _serverServiceClient.GetRamUsageCount(serverId).ToDomainModel();
+            var model = _serverServiceClient.GetRamUsageSummary(serverId);
 
             return Json(model, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetProcessorUsageSummary(int serverId = 1)
         {
-            var model = _serverServiceClient.GetProcessorUsageCount(serverId).ToDomainModel();
+            var model = _serverServiceClient.GetProcessorUsageSummary(serverId);
             return Json(model, JsonRequestBehavior.AllowGet);
         }
 
@@ -264,6 +248,15 @@ namespace BRARENEX.Web.Controllers
         {
             _serverServiceClient.RestartServer(serverId);
             return null;
+        }
+
+        /// <summary>
+        /// The servers holding the given role, from the back end's server list.
+        /// </summary>
+        private IList<ServerModel> GetServers(string serverRole, bool configuredOnly = false)
+        {
+            var servers = _serverServiceClient.GetAllServers(new ServersSearchModel { ServerRole = serverRole, ConfiguredOnly = configuredOnly });
+            return servers?.Servers ?? new List<ServerModel>();
         }
     }
 }
