@@ -1,16 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.CompositeEntities;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.SharePoint;
-using BRARENEX.Web.ActionResults;
 using System.Data.Common;
 using BRARENEX.Common.Constants;
+using BRARENEX.Web.Models.Shared;
+using Newtonsoft.Json;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -42,7 +43,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public PartialViewResult ListSharePointGroups(SharePointGroupSearchModel searchModel)
         {
-            SharePointGroupListModel SharePointGroupModelList = _sharePointGroupsServiceClient.GetSharePointGroupsList(searchModel);
+            SharePointGroupListModel SharePointGroupModelList = _sharePointGroupsServiceClient.GetAllGroups(searchModel);
             return PartialView(SharePointGroupModelList);
         }
 
@@ -54,7 +55,7 @@ namespace BRARENEX.Web.Controllers
         public ViewResult AddSharePointGroup(int siteId)
         {
             var model = new SharePointGroupModel();
-            model.SharePointSiteId = siteId;
+            model.SPSiteId = siteId;
             ViewBag.ListUrl = "/SharePointGroups/?siteId=" + siteId;
             ViewBag.EnableEditForm = true;
             return View("Add", model);
@@ -67,8 +68,8 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveSharePointGroup(SharePointGroupModel inputModel)
         {
-            var response = _sharePointGroupsServiceClient.SaveSharePointGroup(inputModel);
-            return JSON(response);
+            var response = _sharePointGroupsServiceClient.AddGroup(inputModel);
+            return Json(response);
         }
 
         /// <summary>
@@ -79,7 +80,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult UpdateSharePointGroup(SharePointGroupModel inputModel)
         {
             var response = _sharePointGroupsServiceClient.UpdateSharePointGroup(inputModel);
-            return JSON(response);
+            return Json(response);
         }
 
         /// <summary>
@@ -90,13 +91,14 @@ namespace BRARENEX.Web.Controllers
         public ActionResult GetGroupMembers(int id, string formId = "")
         {
             int sharePointGroupId = id;
-            var sharePointGroupMembers = _sharePointGroupsServiceClient.GetSharePointGroupMembers(sharePointGroupId);
-            if (!String.IsNullOrEmpty(sharePointGroupMembers.RecipientsList))
+            var sharePointGroup = _sharePointGroupsServiceClient.GetGroupDetail(sharePointGroupId);
+            var sharePointGroupMembers = _sharePointGroupsServiceClient.GetSharePointGroupMembers(sharePointGroup.SPSiteId, sharePointGroup.GroupName);
+            if (sharePointGroupMembers?.SPUsers != null && sharePointGroupMembers.SPUsers.Count > 0)
             {
-                ViewData["RecipientsList"] = sharePointGroupMembers.RecipientsList.Split(',');
+                ViewData["RecipientsList"] = sharePointGroupMembers.SPUsers.Select(user => user.UserName).ToArray();
             }
 
-            ViewBag.SharePointRolesForGroup = _sharePointGroupsServiceClient.GetSharePointRolesForGroup(sharePointGroupId);
+            ViewBag.SharePointRolesForGroup = _sharePointGroupsServiceClient.GetSharePointGroupRoles(sharePointGroup.SPSiteId, sharePointGroup.GroupName);
             ViewBag.SharePointGroupId = sharePointGroupId;
             ViewBag.FormId = formId;
             return View("_ListGroupMembers");
@@ -109,7 +111,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult ListGroupMembers(UserMailboxRecipientsModel recipientsModel)
         {
-            var model = _sharePointGroupsServiceClient.GetSharePointGroupsListMembers(recipientsModel);
+            var model = _sharePointGroupsServiceClient.GetSharePointGroupMembers(recipientsModel.SiteId, recipientsModel.GroupName);
             return PartialView("_GroupMemberList", model);
         }
 
@@ -119,8 +121,8 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditSharePointGroup(string groupname, int spsiteId)
         {
-            var sharePointGroupModel = _sharePointGroupsServiceClient.GetSharePointGroupById(groupname, spsiteId);
-            sharePointGroupModel.SharePointSiteId = spsiteId;
+            var sharePointGroupModel = _sharePointGroupsServiceClient.GetGroupDetail(groupname);
+            sharePointGroupModel.SPSiteId = spsiteId;
             ViewBag.HideTitle = true;
             ViewBag.ShowRights = false;
             return View("Edit", sharePointGroupModel);
@@ -133,8 +135,8 @@ namespace BRARENEX.Web.Controllers
         public ActionResult GetRecipients(int siteId)
         {
             ViewData["RecipientsList"] = null;
-            var recipientModel = _sharePointGroupsServiceClient.GetSharePointGroupMembers(null);
-            recipientModel.SiteId = siteId;
+            var recipientModel = _sharePointGroupsServiceClient.GetSharePointGroupMembers(siteId, null);
+            ViewBag.SiteId = siteId;
             return View("_ListRecipients", recipientModel);
         }
 
@@ -144,9 +146,9 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult ListRecipients(UserMailboxRecipientsModel userMailboxRecipientsModel)
         {
-            var criteria = CriteriaSerailizer.CriteriaSerailize(userMailboxRecipientsModel.SearchModel.Criteria);
-            ViewData[ViewDataConstants.SelectCriteria] = criteria;
-            var usermailboxrecipientsmodel = _sharePointGroupsServiceClient.GetSharePointGroupMembers(userMailboxRecipientsModel);
+            var criteria = JsonConvert.SerializeObject(userMailboxRecipientsModel);
+            ViewData["SelectCriteria"] = criteria;
+            var usermailboxrecipientsmodel = _sharePointGroupsServiceClient.GetSharePointGroupMembers(userMailboxRecipientsModel.SiteId, userMailboxRecipientsModel.GroupName);
             return View("_ListAddedRecipients", usermailboxrecipientsmodel);
 
         }
@@ -157,8 +159,8 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult DeleteSharePointGroup(string groupName, int spsiteId)
         {
-            var deleteModel = _sharePointGroupsServiceClient.DeleteSharePointGroupById(groupName, spsiteId);
-            return JSON(deleteModel);
+            var deleteModel = _sharePointGroupsServiceClient.DeleteSite(groupName, spsiteId);
+            return Json(deleteModel);
         }
 
         /// <summary>
@@ -168,14 +170,17 @@ namespace BRARENEX.Web.Controllers
         public ActionResult SaveSharePointGroupMembers(UserMailboxRecipientsModel memberRecipients)
         {
 
-            var response = new ResponseModel();
-            var responseModel = new FormResponse();
-            if (memberRecipients.Recipients != null && memberRecipients.Recipients.Length > 0)
+            var response = new StatusModel();
+            if (memberRecipients.RecipientsAddresses != null && memberRecipients.RecipientsAddresses.Count > 0)
             {
-                response = _sharePointGroupsServiceClient.AddSharePointGroupMember(memberRecipients);
-                responseModel.Data = response;
+                response = _sharePointGroupsServiceClient.AddSharePointGroupMembers(new SharePointGroupMemberListModel
+                {
+                    SiteId = memberRecipients.SiteId,
+                    GroupName = memberRecipients.GroupName,
+                    SharePointGroupMembers = memberRecipients.RecipientsAddresses.Select(login => new SharePointGroupMemberModel { UserLogin = login }).ToList()
+                });
             }
-            return JSON(responseModel);
+            return Json(new { Data = response });
         }
 
 
@@ -185,8 +190,8 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveSharePointRoles(SharePointRoleListModel model)
         {
-            var response = _sharePointGroupsServiceClient.SaveSharePointGroupRole(model);
-            return JSON(response);
+            var response = _sharePointGroupsServiceClient.UpdateSharePointGroupRoles(model);
+            return Json(response);
         }
 
     }
