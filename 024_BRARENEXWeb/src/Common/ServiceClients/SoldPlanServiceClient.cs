@@ -2,15 +2,20 @@ namespace BRARENEX.Web.Common.ServiceClients
 {
     #region References
 
+    using BRARENEX.Common.Configurations;
     using BRARENEX.Common.Constants;
+    using BRARENEX.Common.Helpers;
+    using BRARENEX.Common.HttpRequest.Method;
+    using BRARENEX.Common.HttpRequest.Uri;
     using BRARENEX.Web.Models.Plan;
     using BRARENEX.Web.Models.Shared;
+    using BRARENEX.Web.Resources.Controllers;
 
     #endregion References
 
     /// <summary>
-    /// Client for plans sold to customers. Every method here always returns null, so callers must
-    /// treat a null result as the only outcome.
+    /// Client for plans sold to customers: each method forwards one call to the back end's
+    /// sold-plans routes and returns its answer.
     /// </summary>
     public class SoldPlanServiceClient : ServiceClientBase
     {
@@ -18,37 +23,53 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel AddSoldPlan(SoldPlanModel planDetail)
         {
-            // The plan detail is not read, so an empty or invalid model still yields null rather
-            // than an error.
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, SoldPlanController.AddSoldPlan);
+            return HttpRequestHelper<StatusModel, SoldPlanModel>.Instance.Urlsetting(url, planDetail)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public StatusModel UpdateSoldPlan(SoldPlanModel planDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, SoldPlanController.UpdateSoldPlan);
+            url.AddParameter("soldPlanId", planDetail.SoldPlanId);
+            return HttpRequestHelper<StatusModel, SoldPlanModel>.Instance.Urlsetting(url, planDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         public StatusModel DeleteSoldPlan(int planId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, SoldPlanController.DeleteSoldPlan);
+            url.AddParameter("soldPlanId", planId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public SoldPlanModel GetSoldPlanDetail(int planId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, SoldPlanController.GetSoldPlanDetails);
+            url.AddParameter("soldPlanId", planId);
+            return HttpRequestHelper<SoldPlanModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public SoldPlansModel GetAllSoldPlans(SoldPlanSearchModel planDetail)
         {
-            return null;
+            // The search model is sent as the query of a GET.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, SoldPlanController.GetAllSoldPlans);
+            return HttpRequestHelper<SoldPlansModel, SoldPlanSearchModel>.Instance.Urlsetting(url, planDetail)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
-        /// Both identifiers are ignored. Equal or non-positive ids give the same null result.
+        /// Moves the sold plan soldPlanId onto the plan switchToPlanId.
         /// </summary>
         public StatusModel SwitchPlan(int soldPlanId, int switchToPlanId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, SoldPlanController.SwitchPlan);
+            url.AddParameter("soldPlanId", soldPlanId);
+            url.AddParameter("planId", switchToPlanId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
         /// <summary>
@@ -56,7 +77,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateSoldPlanBillingDetails(SoldPlanBillingDetailsModel planDetail)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, SoldPlanController.UpdateSoldPlanBillingDetails);
+            url.AddParameter("soldPlanId", planDetail.SoldPlanId);
+            return HttpRequestHelper<StatusModel, SoldPlanBillingDetailsModel>.Instance.Urlsetting(url, planDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
         #endregion Public Methods
     }

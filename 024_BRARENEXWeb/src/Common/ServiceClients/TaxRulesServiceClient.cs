@@ -1,5 +1,4 @@
 using BRARENEX.Web.Models.BillingConfig;
-using BRARENEX.Web.Models.HostingZones;
 using BRARENEX.Web.Models.IO;
 using BRARENEX.Web.Models.ServerRoles;
 using BRARENEX.Web.Models.Shared;
