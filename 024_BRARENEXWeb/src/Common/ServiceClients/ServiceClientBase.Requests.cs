@@ -65,11 +65,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Posts to route with no body and returns the answer read as TResult.
+        /// Posts to route, with input as the body when one is given, and returns the answer read
+        /// as TResult.
         /// </summary>
-        protected TResult HTTPPostASync<TResult>(string route)
+        protected TResult HTTPPostASync<TResult>(string route, object input = null)
         {
-            return ReadResult<TResult>(Send(HttpMethod.Post, route, null));
+            return ReadResult<TResult>(Send(HttpMethod.Post, route, input));
         }
 
         /// <summary>
@@ -92,9 +93,50 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         #endregion
 
+        #region Text calls
+
+        /// <summary>
+        /// Gets route and returns the answer's text.
+        /// </summary>
+        protected string MakeGETrequest(string route)
+        {
+            return ReadText(Send(HttpMethod.Get, route, null));
+        }
+
+        /// <summary>
+        /// Posts the JSON text json to route and returns the answer's text.
+        /// </summary>
+        protected string MakePOSTrequest(string route, string json)
+        {
+            return ReadText(SendText(HttpMethod.Post, route, json));
+        }
+
+        /// <summary>
+        /// Puts the JSON text json to route and returns the answer's text.
+        /// </summary>
+        protected string MakePUTrequest(string route, string json)
+        {
+            return ReadText(SendText(HttpMethod.Put, route, json));
+        }
+
+        /// <summary>
+        /// Deletes route and returns the answer's text.
+        /// </summary>
+        protected string MakeDELETErequest(string route)
+        {
+            return ReadText(Send(HttpMethod.Delete, route, null));
+        }
+
+        #endregion
+
         #region Helpers
 
         private HttpResponseMessage Send(HttpMethod method, string route, object input)
+        {
+            return SendText(method, route, input == null ? null : JsonConvert.SerializeObject(input));
+        }
+
+        private HttpResponseMessage SendText(HttpMethod method, string route, string json)
         {
             var url = Uri.IsWellFormedUriString(route, UriKind.Absolute)
                 ? route
@@ -106,9 +148,9 @@ namespace BRARENEX.Web.Common.ServiceClients
                 request.Headers.TryAddWithoutValidation(ServiceAuthentication.HeaderName, authToken);
             }
 
-            if (input != null)
+            if (json != null)
             {
-                request.Content = new StringContent(JsonConvert.SerializeObject(input), Encoding.UTF8, "application/json");
+                request.Content = new StringContent(json, Encoding.UTF8, "application/json");
             }
 
             return ServiceClient.SendAsync(request).Result;
@@ -116,8 +158,13 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         private static T ReadResult<T>(HttpResponseMessage response)
         {
-            var body = response.Content == null ? null : response.Content.ReadAsStringAsync().Result;
+            var body = ReadText(response);
             return string.IsNullOrWhiteSpace(body) ? default(T) : JsonConvert.DeserializeObject<T>(body);
+        }
+
+        private static string ReadText(HttpResponseMessage response)
+        {
+            return response.Content == null ? null : response.Content.ReadAsStringAsync().Result;
         }
 
         private static ServiceResponse<T> ToServiceResponse<T>(HttpResponseMessage response)

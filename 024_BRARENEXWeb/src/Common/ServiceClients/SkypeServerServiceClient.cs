@@ -2,7 +2,6 @@ using System.Net.Http;
 
 using System.Runtime.CompilerServices;
 using BRARENEX.Web.Constants;
-using BRARENEX.Web.Models.Menu;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
 
@@ -65,12 +64,12 @@ namespace BRARENEX.Web.Common.ServiceClients
             // one-item list.
             LineUriSearchModel model = new LineUriSearchModel
             {
-                LineUriId = lineUriId.ToString(),
+                LineURIId = lineUriId,
             };
             HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.LineUris, model);
             // Takes the first item without checking it; an empty or missing list throws here
             // instead of returning null.
-            return GetResultModel<LineUriListModel>(response).LineUriList.Data[0];
+            return GetResultModel<LineUriListModel>(response).LineUris[0];
 
         }
 

@@ -1,7 +1,6 @@
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using BRARENEX.Web.Constants;
-using BRARENEX.Web.Models.Menu;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
 

@@ -8,6 +8,9 @@ using System.ComponentModel.DataAnnotations;
 
 namespace BRARENEX.Web.Models.Gateway
 {
+    // BRARENEX.Web.Constants (a namespace) would otherwise be found first.
+    using Constants = BRARENEX.Web.Models.PaymentOptions.Constants;
+
     public class GatewayCurrencySettingModel : TemplateModel
     {
         [Required(ErrorMessage = Constants.REQUIRED_FIELD)]

@@ -29,6 +29,14 @@ namespace BRARENEX.Web.Models.Shared
         public string RecordParam { get; set; }
 
         /// <summary>
+        /// Paging of the list services read from the query: offset and jtStartIndex give the
+        /// first row of the page, jtPageSize its number of rows.
+        /// </summary>
+        public int Offset { get; set; }
+        public int jTStartIndex { get; set; }
+        public int jTPageSize { get; set; }
+
+        /// <summary>
         /// Shown in place of the list when it has no rows.
         /// </summary>
         public string EmptyRecordMessage { get; set; }
