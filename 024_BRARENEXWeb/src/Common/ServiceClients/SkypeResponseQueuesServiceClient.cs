@@ -4,10 +4,8 @@ using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants;
-using BRARENEX.Common.FileTransfer.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.ActiveDirectory;
-using BRARENEX.Web.Models.QmsProtocols;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
 
@@ -27,7 +25,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             var data = " ?offset" + "=" + orgSearch.Offset +
                 "&jtStartIndex" + "=" + orgSearch.jTStartIndex +
                 "&jtPageSize" + "=" + orgSearch.jTPageSize +
-                "&text" + "=" + (!string.IsNullOrWhiteSpace(orgSearch.SearchName) ? orgSearch.SearchName.ToLower().Trim() : null);
+                "&text" + "=" + (!string.IsNullOrWhiteSpace(orgSearch.ResponseQueueName) ? orgSearch.ResponseQueueName.ToLower().Trim() : null);
             // The text is appended without URL encoding.
             var response = MakeGETrequest("api/skype-queues" + data);
             var responseQueues = Parser.Parse<SkypeQueueListModel>(response);
@@ -77,14 +75,14 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Updates use POST to the queue's own path, keyed by model.ID, and the reply is a status,
+        /// Updates use POST to the queue's own path, keyed by model.ResponseQueueId, and the reply is a status,
         /// not the updated queue.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel UpdateResponseQueue(SkypeQueueModel model)
         {
-            // If model.ID is zero the request goes to "queue/0".
-            var response = MakePOSTrequest("api/skype-queues/queue/" + model.ID, Parser.GetJsonString(model));
+            // If model.ResponseQueueId is zero the request goes to "queue/0".
+            var response = MakePOSTrequest("api/skype-queues/queue/" + model.ResponseQueueId, Parser.GetJsonString(model));
             return Parser.Parse<StatusModel>(response);
         }
 

@@ -4,10 +4,8 @@ using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants;
-using BRARENEX.Common.FileTransfer.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.ActiveDirectory;
-using BRARENEX.Web.Models.QmsProtocols;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
 
@@ -27,7 +25,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             var data = " ?offset" + "=" + orgSearch.Offset +
                 "&jtStartIndex" + "=" + orgSearch.jTStartIndex +
                 "&jtPageSize" + "=" + orgSearch.jTPageSize +
-                "&text" + "=" + (!string.IsNullOrWhiteSpace(orgSearch.SearchName) ? orgSearch.SearchName.ToLower().Trim() : null);
+                "&text" + "=" + (!string.IsNullOrWhiteSpace(orgSearch.SIPDomainName) ? orgSearch.SIPDomainName.ToLower().Trim() : null);
             // The text is not URL encoded before being appended.
             var response = MakeGETrequest("api/skype-sip-domains" + data);
             var sipDomains = Parser.Parse<SkypeSIPDomainsModel>(response);

@@ -4,10 +4,8 @@ using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants;
-using BRARENEX.Common.FileTransfer.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Models.ActiveDirectory;
-using BRARENEX.Web.Models.QmsProtocols;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
 
@@ -29,7 +27,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             var data = " ?offset" + "=" + orgSearch.Offset +
                 "&jtStartIndex" + "=" + orgSearch.jTStartIndex +
                 "&jtPageSize" + "=" + orgSearch.jTPageSize +
-                "&text" + "=" + (!string.IsNullOrWhiteSpace(orgSearch.SearchName) ? orgSearch.SearchName.ToLower().Trim() : null);
+                "&text" + "=" + (!string.IsNullOrWhiteSpace(orgSearch.WorkflowName) ? orgSearch.WorkflowName.ToLower().Trim() : null);
             // Text is appended without URL encoding.
             var response = MakeGETrequest("api/skype-workflows" + data);
             var workFlows = Parser.Parse<SkypeWorkflowListModel>(response);
@@ -89,7 +87,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
 
             // Full workflow updates POST the whole model to the workflow's path keyed by ID.
-            var response = MakePOSTrequest("api/skype-workflows/workflow/" + skypeWorkflowModel.ID, Parser.GetJsonString(skypeWorkflowModel));
+            var response = MakePOSTrequest("api/skype-workflows/workflow/" + skypeWorkflowModel.WorkflowId, Parser.GetJsonString(skypeWorkflowModel));
             return Parser.Parse<StatusModel>(response);
         }
 
@@ -100,7 +98,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
             // Federation sends only skypeWorkflowModel.ToBoolean() as the body, not the whole
             // model.
-            var response = MakePOSTrequest("api/skype-workflows/workflow/" + skypeWorkflowModel.ID + "/federation", Parser.GetJsonString(skypeWorkflowModel.ToBoolean()));
+            var response = MakePOSTrequest("api/skype-workflows/workflow/" + skypeWorkflowModel.WorkflowId + "/federation", Parser.GetJsonString(skypeWorkflowModel.ToBoolean()));
             return Parser.Parse<StatusModel>(response);
         }
 
@@ -109,7 +107,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
 
             // Anonymity uses the same ToBoolean() body as federation but posts to "/anon".
-            var response = MakePOSTrequest("api/skype-workflows/workflow/" + skypeWorkflowModel.ID + "/anon", Parser.GetJsonString(skypeWorkflowModel.ToBoolean()));
+            var response = MakePOSTrequest("api/skype-workflows/workflow/" + skypeWorkflowModel.WorkflowId + "/anon", Parser.GetJsonString(skypeWorkflowModel.ToBoolean()));
             return Parser.Parse<StatusModel>(response);
         }
 
