@@ -3,7 +3,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Models.Session;
 using BRARENEX.Web.Models.SharePoint;
 
 namespace BRARENEX.Web.Common.ServiceClients
@@ -20,7 +19,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointSiteModel GetSiteDetail(int siteId)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_SITE_DETAIL + "?siteId=" + siteId;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_SITE_DETAIL + "?siteId=" + siteId;
             HttpResponseMessage output = Get(serviceUrl);
             // The status code is captured but never examined before the body is parsed.
             HttpStatusCode response = output.StatusCode;
@@ -33,7 +32,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointSitesModel GetAllSites(SharePointSitesSearchModel searchModel)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_ALL_SITES;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_ALL_SITES;
             HttpResponseMessage output = Post(serviceUrl, searchModel);
             SharePointSitesModel _Output = output.Content.ReadAsAsync<SharePointSitesModel>().Result;
             return _Output;
@@ -44,7 +43,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointSiteModel AddSite(SharePointSiteModel inputModel)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.ADD_SITE;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.ADD_SITE;
             HttpResponseMessage output = Post(serviceUrl, inputModel);
             SharePointSiteModel _Output = output.Content.ReadAsAsync<SharePointSiteModel>().Result;
             return _Output;
@@ -55,7 +54,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointSubSitesModel GetAllSubSites(SharePointSubSitesSearchModel searchModel)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_ALL_SUBSITES;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_ALL_SUBSITES;
             HttpResponseMessage output = Post(serviceUrl, searchModel);
             SharePointSubSitesModel _Output = output.Content.ReadAsAsync<SharePointSubSitesModel>().Result;
             return _Output;
@@ -63,7 +62,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public SharePointSubSiteModel AddSharePointSubSite(SharePointSubSiteModel inputModel)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.ADD_SUBSITE;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.ADD_SUBSITE;
             HttpResponseMessage output = Post(serviceUrl, inputModel);
             SharePointSubSiteModel _Output = output.Content.ReadAsAsync<SharePointSubSiteModel>().Result;
             return _Output;
@@ -74,7 +73,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteSite(int siteId)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.DELETE_SP_SITE + "?siteId=" + siteId;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.DELETE_SP_SITE + "?siteId=" + siteId;
             HttpResponseMessage output = Post(serviceUrl, null);
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
             return _Output;
@@ -85,7 +84,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointUsageInfoModel GetSiteStats(int subSiteId)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_STATS + "?subSiteId=" + subSiteId;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_STATS + "?subSiteId=" + subSiteId;
             HttpResponseMessage output = Get(serviceUrl);
             SharePointUsageInfoModel _Output = output.Content.ReadAsAsync<SharePointUsageInfoModel>().Result;
             return _Output;
@@ -96,7 +95,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointSubSiteModel GetSubSiteDetail(int subSiteId)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_SUBSITE_DETAIL + "?subSiteId=" + subSiteId;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_SUBSITE_DETAIL + "?subSiteId=" + subSiteId;
             HttpResponseMessage output = Get(serviceUrl);
             HttpStatusCode response = output.StatusCode;
             SharePointSubSiteModel _Output = output.Content.ReadAsAsync<SharePointSubSiteModel>().Result;

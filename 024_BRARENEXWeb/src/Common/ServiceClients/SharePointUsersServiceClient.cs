@@ -1,7 +1,6 @@
 using System.Net.Http;
 using System.Net.Http.Headers;
 using BRARENEX.Web.Common.Constants;
-using BRARENEX.Web.Models.Session;
 using BRARENEX.Web.Models.SharePoint;
 using BRARENEX.Web.Models.Shared;
 
@@ -23,7 +22,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Ints are formatted into the query string, e.g. userId 7 and siteId 3 give
             // "?userId=7&siteId=3".
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.GET_USER_DETAIL + "?userId=" + userId + "&siteId=" + siteId;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.GET_USER_DETAIL + "?userId=" + userId + "&siteId=" + siteId;
             HttpResponseMessage output = Get(serviceUrl);
             SharePointUserModel _Output = output.Content.ReadAsAsync<SharePointUserModel>().Result;
             return _Output;
@@ -34,7 +33,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointUsersModel GetAllUsers(SharePointUsersSearchModel searchModel)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.GET_ALL_SPUSERS;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.GET_ALL_SPUSERS;
             HttpResponseMessage output = Post(serviceUrl, searchModel);
             SharePointUsersModel _Output = output.Content.ReadAsAsync<SharePointUsersModel>().Result;
             return _Output;
@@ -42,7 +41,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public SharePointUserModel AddUser(SharePointUserModel inputModel)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.ADD_USER;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.ADD_USER;
             HttpResponseMessage output = Post(serviceUrl, inputModel);
             SharePointUserModel _Output = output.Content.ReadAsAsync<SharePointUserModel>().Result;
             return _Output;
@@ -53,7 +52,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteSharePointUser(int spUserId, int siteId)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.DELETE_SP_USER + "?spUserId=" + spUserId + "&siteId=" + siteId;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.DELETE_SP_USER + "?spUserId=" + spUserId + "&siteId=" + siteId;
             // No body is sent; the ids in the query string identify the user to remove.
             HttpResponseMessage output = Post(serviceUrl, null);
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
@@ -65,7 +64,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel ChangePassword(SharePointUserChangePasswordModel model)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.SP_USER_CHANGE_PASSWORD;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.SP_USER_CHANGE_PASSWORD;
             HttpResponseMessage output = Post(serviceUrl, model);
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
             return _Output;
@@ -77,7 +76,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel SaveSharePointRoles(SharePointRoleListModel model)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.SAVE_SP_USER_ROLES;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.SAVE_SP_USER_ROLES;
             HttpResponseMessage output = Post(serviceUrl, model);
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
             return _Output;
@@ -85,7 +84,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel UpdateGeneralProfile(SharePointGeneralProfileModel model)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.UPDATE_GENERAL_PROFILE;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.UPDATE_GENERAL_PROFILE;
             HttpResponseMessage output = Post(serviceUrl, model);
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
             return _Output;
@@ -97,7 +96,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointRoleListModel GetAllRoles(int siteId)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.GET_ALL_SP_ROLES + "?siteId=" + siteId;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.GET_ALL_SP_ROLES + "?siteId=" + siteId;
             HttpResponseMessage output = Get(serviceUrl);
             SharePointRoleListModel _Output = output.Content.ReadAsAsync<SharePointRoleListModel>().Result;
             return _Output;
@@ -109,7 +108,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointRoleListModel GetSharePointUserRoles(int siteId, int userId)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.GET_SP_USER_ROLES + "?siteId=" + siteId + "&userId=" + userId;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.GET_SP_USER_ROLES + "?siteId=" + siteId + "&userId=" + userId;
             HttpResponseMessage output = Get(serviceUrl);
             SharePointRoleListModel _Output = output.Content.ReadAsAsync<SharePointRoleListModel>().Result;
             return _Output;
@@ -120,7 +119,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointUserModel GetUserGeneralProfile(int userId, int siteId)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.GET_USER_GENERAL_PROFILE + "?userId=" + userId + "&siteId=" + siteId;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.GET_USER_GENERAL_PROFILE + "?userId=" + userId + "&siteId=" + siteId;
             HttpResponseMessage output = Get(serviceUrl);
             SharePointUserModel _Output = output.Content.ReadAsAsync<SharePointUserModel>().Result;
             return _Output;
@@ -131,7 +130,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ActiveDirectoryUsersListModel GetSharePointExistingUsers(int siteId)
         {
-            string serviceUrl = AuthSessionKeys.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.GET_SP_EXISTING_USERS + "?siteId=" + siteId;
+            string serviceUrl = Constants.Config.ServiceRootUrl + Modules.SPUsers.BASE_SP_USER_URL + Actions.SPUsers.GET_SP_EXISTING_USERS + "?siteId=" + siteId;
             HttpResponseMessage output = Get(serviceUrl);
             ActiveDirectoryUsersListModel _Output = output.Content.ReadAsAsync<ActiveDirectoryUsersListModel>().Result;
             return _Output;
