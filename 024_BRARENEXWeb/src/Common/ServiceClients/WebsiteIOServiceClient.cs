@@ -4,6 +4,7 @@ using BRARENEX.Web.Models.IO;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.WebsiteIO;
 using BRARENEX.Web.Models.Website;
+using BRARENEX.Web.Resources.Controllers;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
