@@ -389,9 +389,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Every filter is always sent, even when empty, so the service sees "websiteName="
             // rather than a missing key. Values are not encoded, so a name containing '&' breaks
-            // the query. OrderBy is written via ToString; an enum would send its member name, e.g.
-            // "Name".
-            return GetCommunication().ExecuteServiceGetAsJson<WebsitesModel>("api/ControlPanel/Websites/?websiteName=" + websiteDetail.WebsiteName + "&whmAssigned=" + websiteDetail.WHMAssigned + "&webSpace=" + websiteDetail.WebSpace + "&page=" + websiteDetail.Page + "&pageSize=" + websiteDetail.PageSize + "&orderBy=" + websiteDetail.OrderBy.ToString() + "");
+            // the query. The sort field (SortBy) goes as orderBy and the page (CurrentPage) as page.
+            return GetCommunication().ExecuteServiceGetAsJson<WebsitesModel>("api/ControlPanel/Websites/?websiteName=" + websiteDetail.WebsiteName + "&whmAssigned=" + websiteDetail.WHMAssigned + "&webSpace=" + websiteDetail.WebSpace + "&page=" + websiteDetail.CurrentPage + "&pageSize=" + websiteDetail.PageSize + "&orderBy=" + websiteDetail.SortBy + "");
         }
 
         /// <summary>
@@ -477,7 +476,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Field and parameter spelling "SytemUserName" / "sytemUserName" is what the service
             // reads; correcting it on one side only would drop the filter.
-            return GetCommunication().ExecuteServiceGetAsJson<ServerWebsitesModel>("api/ControlPanel/Websites/GetAllSystemWebsites/?searchString=" + model.SearchString + "&whmAssigned=" + model.WHMAssigned + "&hostingSpace=" + model.HostingSpace + "&considerExtraWebsites=" + model.ConsiderExtraWebsites + "&sytemUserName=" + model.SytemUserName + "&isActive=" + model.IsActive + "&orderBy=" + model.OrderBy + "&page=" + model.Page + "&pageSize=" + model.PageSize);
+            return GetCommunication().ExecuteServiceGetAsJson<ServerWebsitesModel>("api/ControlPanel/Websites/GetAllSystemWebsites/?searchString=" + model.WebsiteName + "&whmAssigned=" + model.WHMAssigned + "&hostingSpace=" + model.HostingSpace + "&considerExtraWebsites=" + model.ConsiderExtraWebsites + "&sytemUserName=" + model.SytemUserName + "&isActive=" + model.IsActive + "&orderBy=" + model.OrderBy + "&page=" + model.Page + "&pageSize=" + model.PageSize);
         }
 
         /// <summary>
@@ -553,9 +552,9 @@ namespace BRARENEX.Web.Common.ServiceClients
                 getUrl += "?ftpUserName=";
             }
 
-            // Example: website 7, no name, OrderBy 1, page 2, size 10 gives
+            // Example: website 7, no name, SortBy "1", CurrentPage 2, size 10 gives
             // "api/ControlPanel/Websites/7/FtpUsers?ftpUserName=&orderBy=1&page=2&pageSize=10".
-            getUrl += "&orderBy=" + ftpUserDetail.OrderBy + "&page=" + ftpUserDetail.Page + "&pageSize=" + ftpUserDetail.PageSize;
+            getUrl += "&orderBy=" + ftpUserDetail.SortBy + "&page=" + ftpUserDetail.CurrentPage + "&pageSize=" + ftpUserDetail.PageSize;
 
             return GetCommunication().ExecuteServiceGetAsJson<FtpUsersModel>(getUrl);
         }

@@ -13,5 +13,10 @@ namespace BRARENEX.Web.Models.Website {
 		public int WebsiteId { get; set; }
 		public int UserId { get; set; }
 
+		/// <summary>
+		/// Name the FTP users are searched for; empty for all.
+		/// </summary>
+		public string FtpUserName { get; set; }
+
 	}
 }

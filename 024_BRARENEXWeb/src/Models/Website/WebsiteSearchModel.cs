@@ -29,5 +29,12 @@ namespace BRARENEX.Web.Models.Website
         public string ProviderName { get; set; }
 
         public string Flag { get; set; }
+
+        /// <summary>
+        /// Filters of the older website listing: sites assigned to a WHM account, and the web
+        /// space they lie in.
+        /// </summary>
+        public bool WHMAssigned { get; set; }
+        public string WebSpace { get; set; }
     }
 }
