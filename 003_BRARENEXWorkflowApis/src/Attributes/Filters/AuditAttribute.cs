@@ -1,3 +1,5 @@
+using BRARENEX.Common.Constants.Enums;
+using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Encryption;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Helper;
@@ -21,22 +23,22 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
         /// <summary>
         /// Stores the module that is being audited.
         /// </summary>
-        private readonly string module;
+        private string module;
 
         /// <summary>
         /// Stores the action that is being audited.
         /// </summary>
-        private readonly string actionName;
+        private string actionName;
 
         /// <summary>
         /// Stores the name of the property that contains unique identifier of the resource.
         /// </summary>
-        private readonly string idPropertyName;
+        private string idPropertyName;
 
         /// <summary>
         /// Stores the name of the property that contains name of the resource.
         /// </summary>
-        private readonly string namePropertyName;
+        private string namePropertyName;
 
         /// <summary>
         /// Held as a field on the filter instance; Web API may cache and reuse filter attribute
@@ -53,6 +55,94 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
             // nothing in this class assigns it.
             get;
             set;
+        }
+
+        /// <summary>
+        /// Gets or sets the module (object type) that is being audited.
+        /// </summary>
+        public string ObjectName
+        {
+            get { return module; }
+            set { module = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets the action that is being audited.
+        /// </summary>
+        public string Description
+        {
+            get { return actionName; }
+            set { actionName = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets the paths of the arguments that identify the resource: the first gives the
+        /// identifier (and the name when no second is given), the second the name.
+        /// </summary>
+        public string[] ParameterNames
+        {
+            get { return new[] { idPropertyName, namePropertyName }; }
+            set
+            {
+                idPropertyName = value != null && value.Length > 0 ? value[0] : null;
+                namePropertyName = value != null && value.Length > 1 ? value[1] : idPropertyName;
+            }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of class; the audited module, action and arguments are given by
+        /// <see cref="ObjectName"/>, <see cref="Description"/> and <see cref="ParameterNames"/>.
+        /// </summary>
+        public AuditAttribute()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of class for an action on no particular resource.
+        /// </summary>
+        public AuditAttribute(string module, string actionName)
+            : this(module, actionName, null, null)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of class for an action on the resource whose identifier the given argument holds.
+        /// </summary>
+        public AuditAttribute(string module, string actionName, string idPropertyName)
+            : this(module, actionName, idPropertyName, null)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of class for a user operation.
+        /// </summary>
+        public AuditAttribute(string module, EnumUserOperation operation, string idPropertyName, string namePropertyName)
+            : this(module, operation.ToString(), idPropertyName, namePropertyName)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of class for a user operation of a module.
+        /// </summary>
+        public AuditAttribute(EnumModule module, EnumUserOperation operation, string idPropertyName, string namePropertyName)
+            : this(module.ToString(), operation.ToString(), idPropertyName, namePropertyName)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of class for an audited method on the resource whose identifier the given argument holds.
+        /// </summary>
+        public AuditAttribute(string module, AuditMethodType method, string idPropertyName)
+            : this(module, method.ToString(), idPropertyName, null)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of class for an audited method.
+        /// </summary>
+        public AuditAttribute(string module, AuditMethodType method, string idPropertyName, string namePropertyName)
+            : this(module, method.ToString(), idPropertyName, namePropertyName)
+        {
         }
 
         /// <summary>
