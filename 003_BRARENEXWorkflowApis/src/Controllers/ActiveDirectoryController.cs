@@ -1,7 +1,4 @@
-using BRARENEX.Workflow.Apis.BindingModels.ActiveDirectory;
-using BRARENEX.Workflow.Apis.Hooks.Bootstrapper;
 using BRARENEX.Workflow.Apis.Models.ActiveDirectory;
-using BRARENEX.Workflow.Apis.Models.Common;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System.Net;

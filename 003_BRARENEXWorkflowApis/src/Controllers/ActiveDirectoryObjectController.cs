@@ -7,7 +7,6 @@ using BRARENEX.Workflow.Apis.Models.ActiveDirectory;
 using BRARENEX.Workflow.Apis.Models.ServerResourcesReport;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Servers;
-using BRARENEX.Workflow.Apis.Transactions.Classes;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System.Linq;
 

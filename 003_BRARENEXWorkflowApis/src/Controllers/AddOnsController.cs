@@ -8,7 +8,6 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.AddOns;
 using BRARENEX.Workflow.Apis.Models.Invoice;
-using BRARENEX.Workflow.Apis.Transactions.Helper.Emails;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers

@@ -2,7 +2,6 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Hooks.Bootstrapper;
 using BRARENEX.Workflow.Apis.Models.Applications;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 

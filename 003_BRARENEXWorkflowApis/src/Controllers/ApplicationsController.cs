@@ -8,16 +8,8 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Constants;
-using BRARENEX.Workflow.Apis.Enumerations;
-using BRARENEX.Workflow.Apis.Exceptions;
-using BRARENEX.Workflow.Apis.Helpers.Exceptions;
 using BRARENEX.Workflow.Apis.Models.Applications;
-using BRARENEX.Workflow.Apis.Models.Common;
-using BRARENEX.Workflow.Apis.Models.ServerRole;
-using BRARENEX.Workflow.Apis.Models.Websites;
-using BRARENEX.Workflow.Apis.Providers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using Microsoft.Win32.TaskScheduler;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

@@ -25,7 +25,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllAuditLogs([FromUri] AuditLogSearchDto searchDto)
         {
-            var result = _auditTransaction.GetAllAuditLog(searchDto);
+            var result = _auditTransaction.GetAllAuditLogs(searchDto);
             return Request.CreateResponse(HttpStatusCode.OK, result);
         }
 
@@ -33,7 +33,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAuditLogDetail(int auditLogId)
         {
-            var result = _auditTransaction.GetAuditLogDetailById(auditLogId);
+            var result = _auditTransaction.GetAuditLogDetail(auditLogId);
             return Request.CreateResponse(HttpStatusCode.OK, result);
 
         }

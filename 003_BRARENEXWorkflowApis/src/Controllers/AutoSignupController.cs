@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Common.Hooks;
 using BRARENEX.Common.Logging;
-using BRARENEX.Provisioning.Common.Helpers;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.AutoSignup;

@@ -4,8 +4,6 @@ using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Mapper;
-using BRARENEX.Workflow.Apis.Mapper.Shared;
 using BRARENEX.Workflow.Apis.Models.CResource;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 

@@ -4,7 +4,7 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.ControlServers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using static BRARENEX.Workflow.Apis.Constants;
+using BRARENEX.Workflow.Apis.Constants;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

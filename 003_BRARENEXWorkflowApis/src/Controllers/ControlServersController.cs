@@ -8,13 +8,9 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using System.Web.UI;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Helpers;
-using BRARENEX.Workflow.Apis.Models.Arguments.Jwt;
 using BRARENEX.Workflow.Apis.Models.ControlServers;
-using BRARENEX.Workflow.Apis.Models.Provisionings;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
-using BRARENEX.Workflow.Apis.Dto.Endpoints;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

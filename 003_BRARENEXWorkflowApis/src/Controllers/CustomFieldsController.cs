@@ -7,14 +7,12 @@ using System.Web.Http;
 
 using BRARENEX.Common.Logging;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Constants.RoleConstants;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models;
 using System.Net.Http.Headers;
 using BRARENEX.Workflow.Apis.Models.CustomField;
-using BRARENEX.Workflow.Apis.Entities;
 
 
 
@@ -74,7 +72,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// The audit entry is keyed by the submitted DisplayName, because a new field has no id
         /// yet.
         /// </summary>
-        [Audit("CustomFields", "AddCustomField", string.Empty, "input.DisplayName")]
+        [Audit("CustomFields", "AddCustomField", "", "input.DisplayName")]
         [ValidateModel]
         [HttpPost]
         [Route("")]

@@ -3,7 +3,6 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using System.Net.Http;
 using System.Web.Http;
-using BRARENEX.Common.Provisioning.Dtos.Server.Servers;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Web.Models.CustomerSettings;
 using BRARENEX.Common.Constants;

@@ -4,14 +4,12 @@ using BRARENEX.Workflow.Apis.Models.Databases;
 using BRARENEX.Workflow.Apis.Models.Emails;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Util;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using System.Web.Http.Results;
 using System;
-using BRARENEX.Workflow.Apis.Models.Websites;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

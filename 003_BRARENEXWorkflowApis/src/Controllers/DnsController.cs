@@ -3,12 +3,9 @@ using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Common.Hooks.Interfaces;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Converters.Dns;
-using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Workflow.Apis.Models.Dns;
 using BRARENEX.Workflow.Apis.Transactions;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Common.Constants;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

@@ -6,12 +6,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     using System.Web.Http;
     using Attributes.Filters;
     using Common.Constants.Enums;
-    using Models.Common;
     using Models.DomainRegistrants;
-    using Models.UserPermission;
-    using Shared.Serialization;
     using Transactions.Interfaces;
-    using Transactions.Transactions;
 
     /// <summary>
     /// DomainRegistrantsController

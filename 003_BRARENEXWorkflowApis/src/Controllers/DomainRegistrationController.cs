@@ -5,11 +5,8 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Exceptions;
-using BRARENEX.Workflow.Apis.Models.Base;
 using BRARENEX.Workflow.Apis.Models.DomainRegistration;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using DomainRegistrationEndpoint = BRARENEX.Workflow.Endpoints.DomainRegistration.DomainRegistration;
 
 #endregion
 

@@ -4,11 +4,8 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Exceptions;
-using BRARENEX.Workflow.Apis.Models.Base;
 using BRARENEX.Workflow.Apis.Models.DomainTLDs;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using DomainTLDEndpoint = BRARENEX.Workflow.Endpoints.DomainRegistration.DomainTLD;
 
 #endregion
 

@@ -4,9 +4,7 @@ using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Environment;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Services.Logging;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Dtos.Shared;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

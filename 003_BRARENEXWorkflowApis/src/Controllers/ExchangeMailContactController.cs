@@ -4,17 +4,10 @@ using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Constants;
-using BRARENEX.Workflow.Apis.FilterHelper;
-using BRARENEX.Workflow.Apis.Helpers;
-using BRARENEX.Workflow.Apis.Helpers.Exchange;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Common.LogResource.Constants;
-using BRARENEX.Workflow.Middlewares.Exceptions;
-using BRARENEX.Workflow.Security.Authentication.Helpers;
-using BRARENEX.Workflow.Security.Authentication.Models;
 using Newtonsoft.Json;
 
 namespace BRARENEX.Workflow.Apis.Controllers

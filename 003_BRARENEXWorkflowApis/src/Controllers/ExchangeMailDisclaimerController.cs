@@ -1,10 +1,6 @@
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Helpers;
-using BRARENEX.Workflow.Apis.Models.Base;
 using BRARENEX.Workflow.Apis.Models.Exchange;
-using BRARENEX.Workflow.Apis.Services.Interfaces;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Utilities;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;

@@ -5,15 +5,11 @@ using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ServerResourcesReport;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Organization;
-using BRARENEX.Workflow.Apis.Providers.Exceptions;
-using BRARENEX.Workflow.DAL.Models;
 using NLog;
 using System.Linq;
 using System.Net.Http;
 using System.Web.Http;
-using System.Web.Http.Cors;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Workflow.Apis.AppConfigs;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Models.Applications;
 

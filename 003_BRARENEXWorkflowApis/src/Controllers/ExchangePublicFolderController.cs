@@ -7,21 +7,14 @@ using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Extensions;
-using BRARENEX.Common.Dtos;
 using System;
 using System.Collections.Generic;
 using BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Apis.Transactions;
 using BRARENEX.Common.Logging;
-using BRARENEX.DAL.Models.Common;
 using BRARENEX.Common.Helpers;
-using BRARENEX.DAL.Models.Exchange;
-using BRARENEX.Workflow.Apis.Domains.Common;
 using System.Linq.Expressions;
 using System.Linq;
-using BRARENEX.Workflow.Apis.Transactions.Exchange;
-using BRARENEX.Workflow.Apis.Enums;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

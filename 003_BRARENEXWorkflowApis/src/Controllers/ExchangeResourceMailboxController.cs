@@ -1,6 +1,5 @@
 using BRARENEX.Common.Hooks.Interfaces;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Managers.Glm.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
@@ -11,7 +10,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http; 
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models;
 
 

@@ -12,18 +12,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
     using AutoMapper;
 
     using BRARENEX.Common.Constants;
-    using BRARENEX.Common.Exceptions.Exchange;
     using BRARENEX.Common.Helpers.Extensions;
     using BRARENEX.Common.Logging;
-    using BRARENEX.Common.Provisioning.Enums;
     using BRARENEX.Workflow.Apis.Attributes.Filters;
     using BRARENEX.Workflow.Apis.Models.ExchangeServer;
-    using BRARENEX.Workflow.Apis.Models.ExchangeServer.ExchangeCmdlets.Shared;
     using BRARENEX.Workflow.Apis.Models.Servers;
     using BRARENEX.Workflow.Apis.Models.Shared;
     using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
-    using HttpResponses = Helpers.HttpResponses;
 
     /// <summary>
     /// Every route in this controller is under the exchange-server prefix and subject to

@@ -6,20 +6,15 @@ using System.Web.Http;
 using AutoMapper;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Logging.Interfaces;
 using BRARENEX.Common.Provisioning.Dtos;
-using BRARENEX.Common.Shared.Constants;
 using BRARENEX.DAL;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Extensions;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.ServerResourcesReport;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
-using BRARENEX.Workflow.Apis.ServiceBus;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Validations;
 using Newtonsoft.Json;
 
 namespace BRARENEX.Workflow.Apis.Controllers

@@ -3,7 +3,7 @@ using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.FtpServer;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using static BRARENEX.Workflow.Apis.Constants;
+using BRARENEX.Workflow.Apis.Constants;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

@@ -1,13 +1,10 @@
 using System;
 using System.Net;
 using System.Web.Http;
-using BRARENEX.Workflow.Apis.Interfaces;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using System.Net.Http;
-using BRARENEX.Workflow.Apis.Errors;
 using System.Runtime.CompilerServices;
 using System.Web;
-using BRARENEX.Workflow.Apis.Controllers.Base;
 using BRARENEX.Workflow.Apis.Models.Gateway;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 

@@ -5,10 +5,7 @@ using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Environment;
 using BRARENEX.Workflow.Apis.Models.IO;
-using BRARENEX.Workflow.Apis.Models.Shared.Parameters;
-using BRARENEX.Workflow.Apis.Models.Transformers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Dtos.FileSystem;
 using BRARENEX.Common;
 
 namespace BRARENEX.Workflow.Apis.Controllers

@@ -4,26 +4,13 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web;
 using System.Web.Http;
-using BRARENEX.Common.Constants.ControllerResponseMessages.IaasConstants;
 using BRARENEX.Common.Helpers;
 
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Constants.ControllerResponseMessages.IaasConstants;
 using BRARENEX.Workflow.Apis.Models;
-using BRARENEX.Workflow.Apis.Models.Backup;
-using BRARENEX.Workflow.Apis.Models.Backup.FileBackups;
-using BRARENEX.Workflow.Apis.Models.Backup.VmBackups;
 using BRARENEX.Workflow.Apis.Models.BillingConfig;
-using BRARENEX.Workflow.Apis.Models.BillingReport;
-using BRARENEX.Workflow.Apis.Models.Currency;
-using BRARENEX.Workflow.Apis.Models.EmailHelper;
 using BRARENEX.Workflow.Apis.Models.Iaas;
-using BRARENEX.Workflow.Apis.Models.Iaas.Constants;
-using BRARENEX.Workflow.Apis.Models.OsTemplates;
-using BRARENEX.Workflow.Apis.Models.Privilege;
-using BRARENEX.Workflow.Apis.Models.Search;
 using BRARENEX.Workflow.Apis.Models.Servers;
-using BRARENEX.Workflow.Apis.Models.ServerServices;
 using BRARENEX.Workflow.Apis.Models.User;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
@@ -71,7 +58,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             _osTemplatesService = osTemplatesTransaction;
 
         }
-        [Audit("Iaas", "MetaData", string.Empty, "iaasName")]
+        [Audit("Iaas", "MetaData", "", "iaasName")]
         [ValidateModel]
         [HttpPost]
         [Route("virtualization/{iaasName}/meta-data")]
@@ -148,7 +135,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
 
-        [Audit("Iaas", "OSTempMetaData", string.Empty, "iaasName")]
+        [Audit("Iaas", "OSTempMetaData", "", "iaasName")]
         [ValidateModel]
         [HttpPost]
         [Route("virtualization/{iaasName}/ostemp-meta-data")]
@@ -191,7 +178,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// An audit keyed by input.IaasBucketConfigId records nothing useful for a brand-new
         /// config, whose id is probably unset.
         /// </summary>
-        [Audit("Iaas", "SaveIaasBucketConfig", string.Empty, "input.IaasBucketConfigId")]
+        [Audit("Iaas", "SaveIaasBucketConfig", "", "input.IaasBucketConfigId")]
         [Route("amazon/bucket-config")]
         [HttpPost]
         [ValidateModel]

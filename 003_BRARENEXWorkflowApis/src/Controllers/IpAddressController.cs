@@ -4,10 +4,8 @@ using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Environment;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Models.Transformers;
 using BRARENEX.Workflow.Apis.Models.Virtualization;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Dtos.Shared;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -28,7 +26,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
         [Route("")]
         [HttpPost]
-        [Audit("IpAddresss", "AddIpAddress", customKey: "input.DisplayName")]
+        [Audit("IpAddresss", "AddIpAddress", null, "input.DisplayName")]
         [ValidateModel]
         public HttpResponseMessage AddIpAddress(IpAddressDto input)
         {
@@ -56,7 +54,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
         [Route("{ipAddressId:int:min(1)}")]
         [HttpDelete]
-        [Audit("IpAddresss", "DeleteIpAddress", entityIdParam: "ipAddressId")]
+        [Audit("IpAddresss", "DeleteIpAddress", idPropertyName: "ipAddressId")]
         public HttpResponseMessage DeleteIpAddress(int ipAddressId)
         {
          

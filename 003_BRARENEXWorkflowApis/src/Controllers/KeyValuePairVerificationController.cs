@@ -10,11 +10,7 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
 using BRARENEX.Workflow.Apis.Models.KeyValuePairVerification;
-using BRARENEX.Common.Constants.Role;
-using BRARENEX.Common.Helpers.Enums;
-using BRARENEX.Common.Helpers.Exceptions;
 using System.Linq;
-using BRARENEX.Workflow.Apis.Extensions;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

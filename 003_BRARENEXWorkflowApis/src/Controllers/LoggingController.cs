@@ -1,8 +1,6 @@
 using System.IO;
 using System.Net;
 using System.Web.Http;
-using BRARENEX.Workflow.Apis.Controllers.Base;
-using BRARENEX.Workflow.Apis.Errors;
 using System.Net.Http;
 using BRARENEX.Workflow.Apis.Models.Logging;
 using System.Runtime.CompilerServices;
@@ -71,7 +69,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.BadRequest);
             }
-            var response = _loggingTansaction.GetLogFileContent(logFileName, serverIp);
+            var response = _loggingTansaction.GetLogFileContents(new LogFileDto { LogFileName = logFileName, ServerIp = serverIp });
             return Request.CreateResponse(HttpStatusCode.OK, response);          
         }
 
@@ -86,7 +84,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.BadRequest);
             }
-            var response = _loggingTansaction.DeleteLogFileContent(logFileName, serverIp);            
+            var response = _loggingTansaction.DeleteLogFileContents(new LogFileDto { LogFileName = logFileName, ServerIp = serverIp });            
             return Request.CreateResponse(HttpStatusCode.OK, response);
         }
 
