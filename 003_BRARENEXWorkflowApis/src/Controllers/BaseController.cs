@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Web;
 using System.Web.Http;
 using System.Web.UI;
@@ -75,6 +77,40 @@ namespace BRARENEX.Workflow.Apis.Controllers
         protected bool IsHost
         {
             get { return ApiUserOwnerId == 1; }
+        }
+
+        /// <summary>
+        /// Runs the action and answers what it answers; an exception it throws is answered by the
+        /// controller's exception filter (<see cref="UnhandledExceptionAttribute"/>).
+        /// </summary>
+        protected HttpResponseMessage WrapResponse(Func<HttpResponseMessage> action)
+        {
+            return action();
+        }
+
+        /// <summary>
+        /// Runs the request's handler and answers what it answers; an exception it throws is answered by the
+        /// controller's exception filter (<see cref="UnhandledExceptionAttribute"/>).
+        /// </summary>
+        protected HttpResponseMessage ProcessRequest(Func<HttpResponseMessage> handler)
+        {
+            return handler();
+        }
+
+        /// <summary>
+        /// Runs the operation on the request's input and answers 200 with its result.
+        /// </summary>
+        protected HttpResponseMessage WrapHttpResponse<TInput, TResult>(TInput input, Func<TInput, TResult> operation)
+        {
+            return Request.CreateResponse(HttpStatusCode.OK, operation(input));
+        }
+
+        /// <summary>
+        /// Runs the operation and answers 200 with its result.
+        /// </summary>
+        protected HttpResponseMessage PerformOperation<TResult>(Func<TResult> operation)
+        {
+            return Request.CreateResponse(HttpStatusCode.OK, operation());
         }
 
         protected string GetAndCheckProvider(int ownerId, int cResourceId, string inputProvider, string roleName)
