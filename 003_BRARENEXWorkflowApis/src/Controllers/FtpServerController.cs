@@ -44,7 +44,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <returns></returns>
         [HttpGet, Route("sites", Name = ApiRoutes.Defaults.GetServerFtpSites)]
         public HttpResponseMessage GetServerFtpSites([FromUri]FtpSiteDto ftpSiteDto) =>
-            PerformOperation(() => _ftpServerTransaction.GetServerFtpSites(ftpSiteDto));
+            PerformOperation(() => _ftpServerTransaction.GetFtpSiteList(ftpSiteDto));
 
         #endregion
     }
