@@ -3,7 +3,7 @@ using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.FtpServer;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using static BRARENEX.Workflow.Apis.Constants;
+using BRARENEX.Workflow.Apis.Constants;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -44,7 +44,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <returns></returns>
         [HttpGet, Route("sites", Name = ApiRoutes.Defaults.GetServerFtpSites)]
         public HttpResponseMessage GetServerFtpSites([FromUri]FtpSiteDto ftpSiteDto) =>
-            PerformOperation(() => _ftpServerTransaction.GetServerFtpSites(ftpSiteDto));
+            PerformOperation(() => _ftpServerTransaction.GetFtpSiteList(ftpSiteDto));
 
         #endregion
     }
