@@ -45,7 +45,7 @@ namespace BRARENEX.Web.Controllers
             
                 ViewBag.PriceRegId = userId;
 
-                return View();
+                return View(new AuditLogModel());
             
             
         }
