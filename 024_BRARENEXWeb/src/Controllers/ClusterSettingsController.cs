@@ -3,7 +3,6 @@ namespace BRARENEX.Web.Controllers
 {
 	using BRARENEX.Web.Attributes.ActionFilter;
 
-	using BRARENEX.Web.Common.CrossCuttingConcerns.Logging;
 
 	using BRARENEX.Web.Common.Enums;
 
@@ -70,7 +69,7 @@ namespace BRARENEX.Web.Controllers
 
 				
 
-				ClusterSettingsModel model = this.clusterSettingsServiceClient.GetClusterSettings();
+				ClusterSettingsModel model = this.clusterSettingsServiceClient.GetClusterConfigurations(new ClusterConfigurationSearchModel());
 
 		
 
