@@ -3,12 +3,9 @@ using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
-using BRARENEX.Web.Util;
 using System;
-using BRARENEX.Web.Models.Entity;
 using BRARENEX.Web.Common.ServiceClients;
 using System.Collections.Generic;
-using BRARENEX.Web.Models.Core;
 
 namespace BRARENEX.Web.Controllers
 {

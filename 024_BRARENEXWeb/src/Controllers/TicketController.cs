@@ -6,14 +6,11 @@ using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Helpers;
-using BRARENEX.Web.Models.Search;
 using System.Net.Http;
 using BRARENEX.Web.Models.Setting;
 using System.Collections;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Tickets;
-using BRARENEX.Common.FileTransfer;
 using System.Net.Http.Formatting;
 using System.Net.Http.Headers;
 
