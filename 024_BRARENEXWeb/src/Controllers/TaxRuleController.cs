@@ -10,10 +10,9 @@ namespace BRARENEX.Web.Controllers
     using BRARENEX.Web.Common;
     using BRARENEX.Web.Common.Enums;
     using BRARENEX.Web.Common.ServiceClients;
-    using BRARENEX.Web.Common.Utils;
-    using BRARENEX.Web.Common.ViewEntities;
     using BRARENEX.Web.Models.BillingConfig;
     using BRARENEX.Web.Attributes.ActionFilter;
+    using BRARENEX.Web.Common.Constants;
 
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
 	public class TaxRuleController : BaseController
@@ -48,10 +47,10 @@ namespace BRARENEX.Web.Controllers
 		/// <returns></returns>
 		public PartialViewResult ListTaxRules(TaxRuleSearchModel taxRuleSearchModel)
 		{
-			var result = _taxRulesServiceClient.GetPaymentTerm(taxRuleSearchModel);
-			var admTaxRules = result as IList<TaxRuleEntity> ?? result.ToList();
+			var result = _taxRulesServiceClient.GetTaxRuleList();
+			var admTaxRules = result?.TaxRules ?? new List<TaxRuleModel>();
 
-	        ViewBag.totalRecords = admTaxRules.Any() ? TaxRuleSearchEntity.TotalRecordCount : 0;
+	        ViewBag.totalRecords = admTaxRules.Any() ? result.TotalRecords : 0;
 
 			return PartialView("TaxRulesList", admTaxRules);
 		}
@@ -60,7 +59,7 @@ namespace BRARENEX.Web.Controllers
 		public ActionResult AddTaxRules(int taxruleid = 0)
 		{
 			ViewBag.Id = taxruleid;
-			return taxruleid > 0 ? GetTaxRule(taxruleid) : new TaxRuleModel().CreateView();
+			return taxruleid > 0 ? GetTaxRule(taxruleid) : View("AddTaxRules", new TaxRuleModel());
 		}
 
         [LayoutInjecter(Layouts.Detail)]
@@ -69,22 +68,23 @@ namespace BRARENEX.Web.Controllers
 		{
 			try
 			{
-				if (!ModelState.IsValid) return new TaxRuleModel().CreateView(taxRuleModel);
+				if (!ModelState.IsValid) return View("AddTaxRules", taxRuleModel);
 
-				ViewBag.Id = taxRuleModel.TaxRuleID;
+				ViewBag.Id = taxRuleModel.TaxRuleId;
 				ModelState.Clear();
 
-				bool isNew = taxRuleModel.TaxRuleID == 0;
-                var result = _taxRulesServiceClient.SetTaxRule(taxRuleModel.CreateEntity<TaxRuleEntity>());
+				bool isNew = taxRuleModel.TaxRuleId == 0;
+                var added = isNew ? _taxRulesServiceClient.AddTaxRule(taxRuleModel) : null;
+                var result = isNew ? added : _taxRulesServiceClient.UpdateTaxRule(taxRuleModel);
 
-		        if (result.IsSucceed == false)
+		        if (result == null || result.IsSuccess == false)
 		        {
-                    return new TaxRuleModel().CreateView(taxRuleModel);
+                    return View("AddTaxRules", taxRuleModel);
 				}
 
 			    ViewBag.Succeed = true;
 				ViewBag.StatusMessage = ViewBag.Id > 0 ? WebConstants.UPDATE_SUCCESS_MSG : WebConstants.SAVE_SUCCESS_MSG;
-				return GetTaxRule(taxRuleModel.TaxRuleID).AddPageAction(isNew);
+				return GetTaxRule(isNew ? added.TaxRuleId : taxRuleModel.TaxRuleId);
 			}
 			catch (Exception ex)
 			{
@@ -114,17 +114,14 @@ namespace BRARENEX.Web.Controllers
 
 		private ActionResult GetTaxRule(int id)
 		{
-			var taxRuleModel = _taxRulesServiceClient.GetTaxRuleById(id).return_value;
+			var taxRuleModel = _taxRulesServiceClient.GetTaxRuleDetails(id);
 
 			if (taxRuleModel == null)
 			{
 				throw new HttpException("The tax rule you are looking for is not available.", new Exception());
 			}
 
-            var mappedEntity = taxRuleModel.CreateModel();
-		    mappedEntity.CaptureStateName = mappedEntity.StateID;
-
-            return mappedEntity.CreateView();
+            return View("AddTaxRules", taxRuleModel);
 		}
 		#endregion
 	}

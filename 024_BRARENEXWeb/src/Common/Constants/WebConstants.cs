@@ -9,5 +9,15 @@ namespace BRARENEX.Web.Common.Constants
         /// appSettings key of the bearer token the service clients send to the back end.
         /// </summary>
         public const string SETTING_USER_SERVICE_TOKEN_KEY = "UserServiceToken";
+
+        /// <summary>
+        /// Shown when a new record was saved.
+        /// </summary>
+        public const string SAVE_SUCCESS_MSG = "The record was saved.";
+
+        /// <summary>
+        /// Shown when a record was changed.
+        /// </summary>
+        public const string UPDATE_SUCCESS_MSG = "The record was updated.";
     }
 }
