@@ -4,11 +4,8 @@ using System.Web.SessionState;
 using BRARENEX.Web.Attributes;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Resources;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Models.CommonModels;
 using BRARENEX.Web.Models.SharePoint;
-using BRARENEX.Web.Models.SharePoint.Column;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -16,19 +13,22 @@ namespace BRARENEX.Web.Controllers
     public class Office365SharePointSitesController : BaseController
     {
         private readonly Office365SharePointSitesServiceClient _office365SharePointSitesServiceClient;
+        private readonly Office365OrganizationsServiceClient _office365OrganizationsServiceClient;
+        private readonly SettingsServiceClient _settingsServiceClient;
 
         public Office365SharePointSitesController()
         {
             _office365SharePointSitesServiceClient = new Office365SharePointSitesServiceClient();
+            _office365OrganizationsServiceClient = new Office365OrganizationsServiceClient();
+            _settingsServiceClient = new SettingsServiceClient();
         }
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index(int organizationId, string organizationName)
         {
+            ViewBag.OrganizationName = organizationName;
             return View(new SharePointSitesSearchModel
             {
-                Index = GetGridPropertyModel(null),
-                OrganizationName = organizationName,
                 OrganizationId = organizationId
             });
         }
@@ -42,7 +42,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ViewResult AddOffice365SharePointSite(int organizationId = 0)
         {
-            return View(new Office365SharePointSiteModel { OrganizationId = organizationId == 0 ? null : (int?)organizationId });
+            return View(new Office365SharePointSiteModel { OrganizationId = organizationId });
         }
 
         [HttpPost]
@@ -53,29 +53,32 @@ namespace BRARENEX.Web.Controllers
                 return View(inputModel);
             }
 
-            inputModel = ReplaceHtmlEncode(inputModel, nameof(inputModel.Title), nameof(inputModel.Description));
+            var saveResult = _office365SharePointSitesServiceClient.AddOffice365SharePointSite(inputModel);
 
-            var saveResult = _office365SharePointSitesServiceClient.SaveSharePointSite(inputModel);
-
-            return HandleWebServiceResponse(saveResult, onSuccess: model => RedirectToAction(
+            if (saveResult == null || !string.IsNullOrEmpty(saveResult.ErrorCode))
+            {
+                ModelState.AddModelError("", saveResult?.ErrorDesc ?? "The site could not be saved.");
+                return View(inputModel);
+            }
+            return RedirectToAction(
                 "Index", new
                 {
                     organizationId = inputModel.OrganizationId,
-                    organizationName = inputModel.OrganizationName
-                }));
+                    organizationName = Request["organizationName"]
+                });
         }
 
         public JsonResult GetOffice365SharePointLocales()
         {
             var result =
-                _office365SharePointSitesServiceClient.GetOffice365SharePointLocales();
-            if (result.Type == ResultType.Fail)
+                _settingsServiceClient.GetOffice365Locales();
+            if (result == null || !string.IsNullOrEmpty(result.ErrorCode))
             {
-                ModelState.AddModelError("", result.Message);
+                ModelState.AddModelError("", result?.ErrorDesc ?? "The locales could not be read.");
                 return Json(ModelState);
             }
 
-            return Json(result.Model, JsonRequestBehavior.AllowGet);
+            return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetSharePointWebTemplates(SharePointGetWebTemplateModel templateModel)
@@ -84,32 +87,31 @@ namespace BRARENEX.Web.Controllers
             {
                 return Json(ModelState);
             }
-            templateModel = ReplaceHtmlEncode(templateModel, nameof(templateModel.LCId));
-            var result = _office365SharePointSitesServiceClient.GetSharePointWebTemplates(templateModel);
-            if (result.Type == ResultType.Fail)
+            var result = _office365OrganizationsServiceClient.GetSharePointWebTemplates(templateModel);
+            if (result == null || !string.IsNullOrEmpty(result.ErrorCode))
             {
-                this.SetResultStatus(result);
+                ModelState.AddModelError("", result?.ErrorDesc ?? "The web templates could not be read.");
                 return Json(ModelState);
             }
-            return Json(result.Model, JsonRequestBehavior.AllowGet);
+            return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetOffice365SharePointTimeZones()
         {
-            var result = _office365SharePointSitesServiceClient.GetOffice365SharePointTimeZones();
-            if (result.Type == ResultType.Fail)
+            var result = _settingsServiceClient.GetOffice365TimeZones();
+            if (result == null || !string.IsNullOrEmpty(result.ErrorCode))
             {
-                ModelState.AddModelError("", result.Message);
+                ModelState.AddModelError("", result?.ErrorDesc ?? "The time zones could not be read.");
                 return Json(ModelState);
             }
 
-            return Json(result.Model, JsonRequestBehavior.AllowGet);
+            return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult DeleteOffice365SharePointSite(int spsiteId)
         {
             var result = _office365SharePointSitesServiceClient.DeleteOffice365SharePointSite(spsiteId);
-            return this.Dialog(result, "SharePointSitesGrid", reload: true);
+            return JsStatusMessage(result != null && result.IsSuccess, result?.ErrorDesc, closeDialog: true, refresh: true);
         }
     }
 }
