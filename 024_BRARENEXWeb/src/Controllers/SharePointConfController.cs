@@ -14,7 +14,7 @@ namespace BRARENEX.Web.Controllers
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
     public class SharePointConfController : BaseController
     {
-        private readonly SharePointServerServiceClient _sharePointServerServiceClient;
+        private readonly SharePointConfServiceClient _sharePointServerServiceClient;
         private readonly ActiveDirectoryServiceClient _activeDirectoryServiceClient;
         private readonly ServersServiceClient _serversServiceClient;
 
@@ -35,7 +35,7 @@ namespace BRARENEX.Web.Controllers
         /// Only POST requests reach this action; a GET to the same URL finds no matching action.
         /// </summary>
         [HttpPost]
-        public ActionResult AssignSharePointWebApplications2User(SharePointSettingsModel.AssignSharePointWebApplicationModel input)
+        public ActionResult AssignSharePointWebApplications2User(Models.SharePointSettingsModel.AssignSharePointWebApplicationModel input)
         {
             return null;
         }

@@ -13,7 +13,7 @@ namespace BRARENEX.Web.Controllers
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
     public class SharePointServerController : BaseController
     {
-        private readonly SharePointServerServiceClient _sharePointServerServiceClient;
+        private readonly SharePointConfServiceClient _sharePointServerServiceClient;
         private readonly ActiveDirectoryServiceClient _activeDirectoryServiceClient;
         private readonly ServersServiceClient _serversServiceClient;
 
