@@ -5,13 +5,14 @@ namespace BRARENEX.Web.Common.DisplayObjects
     /// </summary>
     public class BreadCrumbButton
     {
-        public BreadCrumbButton(string text, string name, string url, string onClick, string iconClass)
+        public BreadCrumbButton(string text, string action, string url, string onClick, string iconClass, object routeValues = null)
         {
             Text = text;
-            Name = name;
+            Action = action;
             Url = url;
             OnClick = onClick;
             IconClass = iconClass;
+            RouteValues = routeValues;
         }
 
         /// <summary>
@@ -20,12 +21,12 @@ namespace BRARENEX.Web.Common.DisplayObjects
         public string Text { get; set; }
 
         /// <summary>
-        /// The name (element id) of the button.
+        /// The action the button leads to (also its element name).
         /// </summary>
-        public string Name { get; set; }
+        public string Action { get; set; }
 
         /// <summary>
-        /// Where the button leads.
+        /// The path of the controller (or the page) the button leads to.
         /// </summary>
         public string Url { get; set; }
 
@@ -38,5 +39,10 @@ namespace BRARENEX.Web.Common.DisplayObjects
         /// The Font Awesome class of the button's icon (e.g. "fa-close").
         /// </summary>
         public string IconClass { get; set; }
+
+        /// <summary>
+        /// Route values sent with the action, if any.
+        /// </summary>
+        public object RouteValues { get; set; }
     }
 }
