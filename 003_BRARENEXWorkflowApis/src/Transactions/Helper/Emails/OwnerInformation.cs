@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.Http;
 using AutoMapper;
 using BRARENEX.Workflow.Apis.Attributes;
-using BRARENEX.Workflow.Apis.Helpers;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Helper.Emails
 {
