@@ -19,5 +19,14 @@ namespace BRARENEX.Workflow.Apis.Models.Applications
         public string DomainAliases { get; set; }
         public string HostAddresses { get; set; }
         public List<string> MXRecords { get; set; }
+        /// <summary>
+        /// The domain as the SpamExperts API names it (its service_domain parameter).
+        /// </summary>
+        public string ServiceDomain { get; set; }
+        /// <summary>
+        /// The SpamExperts API user and key sent with each call.
+        /// </summary>
+        public string AntseApiCredUname { get; set; }
+        public string AntseApiCredPass { get; set; }
     }
 }

@@ -31,5 +31,10 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         public string StatusCode { get; set; }
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string StatusDetail { get; set; }
+        /// <summary>
+        /// A message for the caller about the outcome (for example the remote service's answer).
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string Message { get; set; }
     }
 }

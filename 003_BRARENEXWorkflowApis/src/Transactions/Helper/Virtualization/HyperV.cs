@@ -3,7 +3,6 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.VirtualizationServer;
-using BRARENEX.Common.Provisioning.Enums;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;

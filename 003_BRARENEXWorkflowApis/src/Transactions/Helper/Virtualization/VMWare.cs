@@ -1,13 +1,11 @@
 using BRARENEX.Common.Logging;
 using BRARENEX.Common.Provisioning.Dtos.VirtualizationServer;
 using BRARENEX.Common.Provisioning.Dtos.IO.VirtualizationIO;
-using BRARENEX.Workflow.Apis.Models.Constants;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Virtualization;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
-using BRARENEX.Common.Provisioning.Dtos.Enums;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Helper.Virtualization
 {
