@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
-using LogHelper = BRARENEX.Workflow.Apis.Transactions.Helper.LogHelper;
+using LogHelper = BRARENEX.Common.Logging.LogHelper;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Helper
 {
