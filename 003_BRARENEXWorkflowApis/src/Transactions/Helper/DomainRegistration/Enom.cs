@@ -1,16 +1,12 @@
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Common.HttpHelpers;
-using BRARENEX.Common.Loggings;
 using BRARENEX.Common.Guard;
 using BRARENEX.Workflow.Apis.Models.DomainRegistration;
 using BRARENEX.Workflow.Apis.Models.TransferedDomain;
-using BRARENEX.Workflow.Apis.Transactions.Exceptions;
 using System;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Web;
-using BRARENEX.Workflow.Apis.Filters;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Helper.DomainRegistration
 {
