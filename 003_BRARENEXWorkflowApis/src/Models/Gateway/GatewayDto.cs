@@ -69,5 +69,27 @@ namespace BRARENEX.Workflow.Apis.Models.Gateway
         public IList<GatewayCustomVariableDto> GatewayCustomVariables { get; set; }
 
         public string AcceptedCreditCardTypes { get; set; }
+
+        /// <summary>
+        /// The credentials the gateway's API takes with each request.
+        /// </summary>
+        public string APIUserName { get; set; }
+        public string APIPassword { get; set; }
+        public string SharedSecret { get; set; }
+
+        /// <summary>
+        /// How the request is posted: "HTTPS" posts the form over TLS 1.2, anything else posts the
+        /// text as it is.
+        /// </summary>
+        public string RequestPostMethod { get; set; }
+
+        /// <summary>
+        /// How the gateway's reply is read: the value that means success, and the keys of the
+        /// success flag, the error code and the error description in the reply.
+        /// </summary>
+        public string CodeforResponseSuccess { get; set; }
+        public string ResponseSuccessKeyParameter { get; set; }
+        public string ErrorCodeKeyParameter { get; set; }
+        public string ErrorDescriptionKeyParameter { get; set; }
     }
 }

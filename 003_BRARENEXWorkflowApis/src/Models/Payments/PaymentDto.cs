@@ -116,5 +116,49 @@ namespace BRARENEX.Workflow.Apis.Models.Payments
         public string CreditCardTypeName { get; set; }
 
         public string PanelUrl { get; set; }
+
+        /// <summary>
+        /// The id of this request to the gateway, new for each request.
+        /// </summary>
+        [IgnoreDataMember]
+        public string ID { get; set; }
+
+        /// <summary>
+        /// What the gateway is asked to do (for example a sale or a refund).
+        /// </summary>
+        public string OperationType { get; set; }
+
+        /// <summary>
+        /// The last four digits of the card, the only part kept with the payment.
+        /// </summary>
+        public string CardLastFourDigits { get; set; }
+
+        /// <summary>
+        /// The gateway's settings copied onto the request by GatewaysBase.ConstructRequest.
+        /// </summary>
+        [IgnoreDataMember]
+        public string GatewayUsername { get; set; }
+        [IgnoreDataMember]
+        public string GatewayPassword { get; set; }
+        [IgnoreDataMember]
+        public string GatewaySharedSecret { get; set; }
+        [IgnoreDataMember]
+        public string GatewayOperationType { get; set; }
+        [IgnoreDataMember]
+        public string GatewayUrl { get; set; }
+        [IgnoreDataMember]
+        public string GatewayPostMethod { get; set; }
+        [IgnoreDataMember]
+        public int GatewayId { get; set; }
+        [IgnoreDataMember]
+        public string GatewayCodeForResponseSuccess { get; set; }
+        [IgnoreDataMember]
+        public string GatewayResponseSuccessKeyParameter { get; set; }
+        [IgnoreDataMember]
+        public string GatewayErrorCodeKeyParameter { get; set; }
+        [IgnoreDataMember]
+        public string GatewayErrorDescriptionKeyParameter { get; set; }
+        [IgnoreDataMember]
+        public GatewayConfigVariablesDto GatewayConfigVariables { get; set; }
     }
 }

@@ -4,12 +4,8 @@ using System.Text;
 using System.IO;
 using System.Net;
 using System.Net.Http;
-using BRARENEX.Workflow.Apis.Models.Transactions;
-using BRARENEX.Workflow.Apis.Models.Site;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Models.Gateway;
-using BRARENEX.DAL.Models;
-using BRARENEX.Workflow.Apis.Models.Account;
 using BRARENEX.Workflow.Apis.Models.Payments;
 using System.Web;
 
@@ -29,14 +25,14 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Gateways
             paymentDto.GatewaySharedSecret = gatewaydetail.SharedSecret;
             // Requires a card number of at least four characters; a shorter one throws
             // ArgumentOutOfRangeException and a null one throws NullReferenceException.
-            paymentDto.CardLastFourDigits = paymentDto.CardNumber.Substring((paymentDto.CardNumber.Length - 4), 4);
+            paymentDto.CardLastFourDigits = paymentDto.CreditCardNo.Substring((paymentDto.CreditCardNo.Length - 4), 4);
             paymentDto.GatewayOperationType = paymentDto.OperationType;
 
             //Link Gateway Specific Details
-            paymentDto.GatewayName = gatewaydetail.Name;
-            paymentDto.GatewayUrl = gatewaydetail.URL;
+            paymentDto.GatewayName = gatewaydetail.GatewayName;
+            paymentDto.GatewayUrl = gatewaydetail.GatewayUrl;
             paymentDto.GatewayPostMethod = gatewaydetail.RequestPostMethod;
-            paymentDto.GatewayId = gatewaydetail.ID;
+            paymentDto.GatewayId = gatewaydetail.GatewayId;
             paymentDto.GatewayCodeForResponseSuccess = gatewaydetail.CodeforResponseSuccess;
             paymentDto.GatewayResponseSuccessKeyParameter = gatewaydetail.ResponseSuccessKeyParameter;
             paymentDto.GatewayErrorCodeKeyParameter = gatewaydetail.ErrorCodeKeyParameter;
