@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Web.Http;
+using System.Web.Http.Dispatcher;
 using System.Web.Http.Filters;
 using Autofac;
 using AutoMapper;
@@ -28,6 +29,7 @@ namespace BRARENEX.Workflow.Apis
         public static void Register(HttpConfiguration config, Action<ContainerBuilder> registrations)
         {
             #region Routes
+            config.Services.Replace(typeof(IAssembliesResolver), new ControllerAssembliesResolver(config.Services.GetAssembliesResolver()));
             config.MapHttpAttributeRoutes();
             #endregion
 

@@ -83,15 +83,6 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
                 if (userMessages != null)
                 {
                     genericIdentity.AddClaim(new Claim(ClaimTypes.NameIdentifier, userMessages.UserId.ToString()));
-
-                    // the controllers read the caller from the request items (BaseController.ApiUserId, ApiUserName, ApiUserOwnerId)
-                    var items = System.Web.HttpContext.Current?.Items;
-                    if (items != null)
-                    {
-                        items[CtxItems.ApiUserId] = userMessages.UserId;
-                        items[CtxItems.ApiUserName] = userMessages.UserName;
-                        items[CtxItems.ApiUserOwnerId] = userMessages.OwnerId;
-                    }
                 }
             }
             var roles = identity.Password.Split(',');
