@@ -21,7 +21,7 @@ namespace BRARENEX.Web.Controllers
 
         public Office365SkypeUsersController()
         {
-            // The client is built per controller instance; its calls carry the signed-in operator's token.
+            // The client is built per controller instance.
             _office365SharePointUserServiceClient = new Office365SharePointUsersServiceClient();
         }
 
