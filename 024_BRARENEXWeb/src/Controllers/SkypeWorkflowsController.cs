@@ -6,24 +6,17 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.SessionState;
 using System.Web.UI.WebControls;
-using BRARENEX.Skype.Models.FilterEntities;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.ExtentionMethodHelpers;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Utilities;
 using System.Web.Configuration;
 using System.Web.Script.Serialization;
-using BRARENEX.Common.FileTransfer;
-using BRARENEX.Notification.Models.Messages;
 using BRARENEX.Web.Common.Constants;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Common;
 using BRARENEX.Web.Models.Setting;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
-using BRARENEX.Web.Models.Tag;
 using BRARENEX.Common.Logging;
 using Newtonsoft.Json;
 using BRARENEX.Common.Helpers;
@@ -76,24 +69,11 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public PartialViewResult ListWorkflows(SkypeWorkflowSearchModel searchModel)
         {
-            var filter = (SkypeWorkflowSearchFilter)Mapper.Map(searchModel, typeof(SkypeWorkflowSearchModel), typeof(SkypeWorkflowSearchFilter));
+            var result = _skypeWorkflowsServiceClient.GetAllSkypeWorkflows(searchModel);
 
-            filter.Skip = searchModel.iDisplayStart;
-            filter.Take = searchModel.iDisplayLength;
-            filter.IsPagingEnabled = true;
-            filter.DirectionSortOrder = searchModel.sSortDir_0 == "desc" ? Common.Enums.DirectionSortOrder.Descending : Common.Enums.DirectionSortOrder.Ascending;
-            filter.ColumnSortOrder = searchModel.iSortCol_0 != 0 ? Convert.ToInt32(searchModel.mDataProp_0) : ((int)SkypeWorkflowColumnName.WorkflowName);
-
-            var result = _skypeWorkflowsServiceClient.ListSkypeWorkflows(filter).FlattenModelObject<SkypeWorkflowModel>();
-            
             return Request.IsAjaxRequest()
-                ? PartialView(ControllerConstants.Workflows, new SkypeWorkflowListModel
-                {
-                    Total = result.Count > 0 ? result[0].Total : 0,
-                    sEcho = searchModel.sEcho,
-                    DataSource = result,
-                })
-                : PartialView(ControllerConstants.Workflows, new SkypeWorkflowListModel());
+                ? PartialView("Workflows", result ?? new SkypeWorkflowListModel())
+                : PartialView("Workflows", new SkypeWorkflowListModel());
         }
         #endregion
 
@@ -127,11 +107,11 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddSkypeWorkflow(SkypeWorkflowModel model)
         {
-            var workflowId = _skypeWorkflowsServiceClient.AddSkypeWorkflow(model.Name);
+            var workflow = _skypeWorkflowsServiceClient.AddSkypeWorkflow(model);
             return Json(new
             {
-                WorkflowId = workflowId,
-                Success = true
+                WorkflowId = workflow?.WorkflowId ?? 0,
+                Success = workflow != null
             });
         }
 
@@ -143,10 +123,10 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveSkypeWorkflowGeneraSettings(SkypeWorkflowGeneralSettingsModel inputModel)
         {
-            var model = (SkypeWorkflowGeneralSettingsModel)Mapper.Map(inputModel, typeof(SkypeWorkflowGeneralSettingsModel), typeof(SkypeWorkflowGeneralSettingsModel));
+            var model = _skypeWorkflowsServiceClient.SaveSkypeWorkflowGeneraSettings(inputModel);
             return Json(new
             {
-                Success = true,
+                Success = model != null && model.IsSuccess,
                 
             });
         }
@@ -174,7 +154,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public JsonResult GetSkypeWorkflowLanguages()
         {
-            var languages = new List<IvrParcelModel>();
+            var languages = new SettingsServiceClient().GetWorkflowLanguages();
             return Json(languages, JsonRequestBehavior.AllowGet);
         }
 
@@ -187,7 +167,13 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult EnDisableWorkflow(int workflowId, bool isDisabled)
         {
-            var organizationModel = _skypeWorkflowsServiceClient.EnableDisableSkypeWorkflow(workflowId, isDisabled);
+            var workflow = _skypeWorkflowsServiceClient.GetSkypeSkypeWorkflowDetail(workflowId);
+            var organizationModel = workflow != null;
+            if (workflow != null)
+            {
+                workflow.IsDisabled = isDisabled;
+                organizationModel = _skypeWorkflowsServiceClient.UpdateSkypeWorkflow(workflow)?.IsSuccess == true;
+            }
             return Json(new
             {
                 Success = organizationModel
@@ -203,7 +189,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult EditFederation(int workflowId, bool isFederationEnabled)
         {
-            var organizationModel = _skypeWorkflowsServiceClient.EditFederation(workflowId, isFederationEnabled);
+            var organizationModel = _skypeWorkflowsServiceClient.EditFederation(new SkypeWorkflowModel { WorkflowId = workflowId, IsFederationEnabled = isFederationEnabled });
             return Json(new
             {
                 Success = organizationModel
@@ -213,7 +199,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult EditAnonymity(int workflowId, bool isAnonymityEnabled)
         {
-            var organizationModel = _skypeWorkflowsServiceClient.EditAnonymity(workflowId, isAnonymityEnabled);
+            var organizationModel = _skypeWorkflowsServiceClient.EditAnonymity(new SkypeWorkflowModel { WorkflowId = workflowId, IsAnonymityEnabled = isAnonymityEnabled });
             return Json(new
             {
                 Success = organizationModel
@@ -227,12 +213,12 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public JsonResult ListAllSIPDomains(int organizationId)
         {
-            var sipDomainsList = _skypeWorkflowsServiceClient.GetOrganizationVerifiedDomains(organizationId).FlattenModelObject<SkypeSIPDomainModel>()
+            var sipDomainsList = (new SkypeSIPDomainsServiceClient().GetAllSkypeSIPDomains(new SkypeSIPDomainSearchModel { OrganizationId = organizationId })?.SipDomains ?? new List<SkypeSIPDomainModel>())
                            .Select(x => new 
                                             {
                                             OrganizationId = x.OrganizationId,
-                                            SipDomainId = x.SipDomainId,
-                                            SipDomain = x.Name
+                                            SipDomainId = x.SIPDomainId,
+                                            SipDomain = x.SIPDomainName
                                             }).ToList();
             return Json(sipDomainsList, JsonRequestBehavior.AllowGet);
         }
@@ -244,11 +230,11 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public JsonResult ListAllQueues(int organizationId)
         {
-            var queueList = _skypeResponseQueuesServiceClient.ListAllResponseGroupQueues(organizationId).FlattenModelObject<SkypeQueueModel>()
+            var queueList = (_skypeResponseQueuesServiceClient.GetAllResponseQueues(new SkypeQueueSearchModel { OrganizationId = organizationId })?.SkypeQueues ?? new List<SkypeQueueModel>())
                            .Select(x => new
                                             {
                                                 QueueId = x.ResponseQueueId,
-                                                Name = x.Name
+                                                Name = x.ResponseQueueName
                                             }).ToList();
             return Json(queueList, JsonRequestBehavior.AllowGet);
         }
