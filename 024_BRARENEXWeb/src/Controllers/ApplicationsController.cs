@@ -14,7 +14,7 @@ namespace BRARENEX.Web.Controllers
 
         /// <summary>
         /// Each controller instance creates its own service clients, and every call passes the
-        /// current UserSession.SessionId.
+        /// current user's id (UserContext.UserId) where the back end asks for it.
         /// </summary>
         public ApplicationsController()
         {
@@ -27,31 +27,31 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult SiteproConf()
         {
-            return View(_applicationsService.GetSiteproConf(UserSession.SessionId));
+            return View(_applicationsService.GetSiteproDetails(UserContext.UserId));
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult Sitepro()
         {
-            return View(_applicationsService.GetSitepro(UserSession.SessionId));
+            return View(_applicationsService.GetSiteproDetails(UserContext.UserId));
         }
 
         [HttpPut]
         public ActionResult SaveSiteproConfs(SiteproModel sitepro)
         {
-            return Json(_applicationsService.SiteproConfSave(UserSession.SessionId, sitepro), JsonRequestBehavior.AllowGet);
+            return Json(_applicationsService.SaveSiteproConf(sitepro), JsonRequestBehavior.AllowGet);
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult SpamExpertsConf()
         {
-            return View(_applicationsService.GetSpamExpertsConfig(UserSession.SessionId));
+            return View(_applicationsService.GetSpamExpertsDetails(UserContext.UserId));
         }
 
         [HttpPut]
         public ActionResult SaveSpamExpertsConf(SpamExpertsConfigModel spamEperts)
         {
-            return Json(_applicationsService.SpamExpertsConfigSave(UserSession.SessionId, spamEperts), JsonRequestBehavior.AllowGet);
+            return Json(_applicationsService.SaveSpamExpertsConf(spamEperts), JsonRequestBehavior.AllowGet);
         }
 
         [LayoutInjecter(Layouts.List)]
@@ -59,13 +59,13 @@ namespace BRARENEX.Web.Controllers
         {
             // A new DomainsServiceClient is created per request. It is not kept in a field like
             // the other service clients.
-            var model = new SpamExpertsIndexModel { DomainList = new DomainsServiceClient().GetForIndexPage(UserSession.SessionId) };
+            var model = new SpamExpertsIndexModel { DomainList = new DomainsServiceClient().GetForIndexPage(UserContext.UserId) };
             return View(model);
         }
 
         public PartialViewResult ListSpamExpertDomains(SpamExpertsDomainsSearchModel spamExpertDomain)
         {
-            var spamExperts = _applicationsService.GetSpamExpertsDomainList(UserSession.SessionId, spamExpertDomain);
+            var spamExperts = _applicationsService.GetAllSpamExpertsDomains(spamExpertDomain);
 
             return PartialView("_ListSpamExpertsDomains", spamExperts);
         }
@@ -78,7 +78,7 @@ namespace BRARENEX.Web.Controllers
             // handle both content types.
             if (ModelState.IsValid)
             {
-                return Json(_applicationsService.EnableSpamExpertsDomain(UserSession.SessionId, enableMailModel));
+                return Json(_applicationsService.EnableSpamExpertsDomain(enableMailModel));
             }
             // View() is called with no model, so the domain list that AddSpamExpertsDomain
             // supplies is not rebuilt here.
@@ -90,7 +90,7 @@ namespace BRARENEX.Web.Controllers
         {
             var model = new EnableSpamExpertsDomainModel
             {
-                Domain = new DomainsServiceClient().GetForIndexPage(UserSession.SessionId)
+                Domain = new DomainsServiceClient().GetForIndexPage(UserContext.UserId)
             };
             // The view name is given explicitly so this action shares the EnableSpamExpertsDomain
             // form with the POST action.
@@ -104,7 +104,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public JsonResult RefreshOCA(string mailDomainName)
         {
-            return Json(_applicationsService.RefreshOca(UserSession.SessionId, mailDomainName));
+            return Json(_applicationsService.RefreshOCA(mailDomainName));
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult DisableSpamExpertsDomain(int spamExpertsDomainId)
         {
-            return Json(_applicationsService.DisableSpamExpertsDomain(UserSession.SessionId, spamExpertsDomainId), JsonRequestBehavior.AllowGet);
+            return Json(_applicationsService.DisableSpamExpertsDomain(spamExpertsDomainId), JsonRequestBehavior.AllowGet);
         }
 
         [LayoutInjecter(Layouts.Detail)]

@@ -1,5 +1,6 @@
 namespace BRARENEX.Web.Models.Applications
 {
+    using MailDomain;
     using Shared;
 
     /// <summary>
@@ -11,5 +12,9 @@ namespace BRARENEX.Web.Models.Applications
         public string MailDomainName { get; set; }
         public int MailDomainId { get; set; }
         public int SpamExpertsDomainId { get; set; }
+        /// <summary>
+        /// The user's mail domains the form offers.
+        /// </summary>
+        public MailDomainsModel Domain { get; set; }
     }
 }
