@@ -5,12 +5,8 @@ namespace BRARENEX.Web.Controllers
     using Attributes.ActionFilter;
     using Common.Enums;
     using Common.ServiceClients;
-    using Core;
-    using BRARENEX.Helpers;
     using Models.CResource;
     using Models.Common;
-    using Models.Home;
-    using Models.Provider;
     using Models.Resource;
     using Models.Shared;
     using Models.Virtualization;
