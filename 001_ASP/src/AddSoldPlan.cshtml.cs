@@ -22,35 +22,22 @@ namespace ASP
     using BRARENEX.Web.Common.Helpers;
     
     #line 1 "..\..\Views\SoldPlan\AddSoldPlan.cshtml"
-    using BRARENEX.Web.Common.Services;
     
     #line default
     #line hidden
-    using BRARENEX.Web.HC.Model;
     using BRARENEX.Web.Models;
-    using BRARENEX.Web.Models.AccountCenter;
-    using BRARENEX.Web.Models.Area;
-    using BRARENEX.Web.Models.Autocomplete;
     using BRARENEX.Web.Models.BillingConfig;
-    using BRARENEX.Web.Models.Comments;
     using BRARENEX.Web.Models.Common;
-    using BRARENEX.Web.Models.Experiment;
-    using BRARENEX.Web.Models.Forum;
-    using BRARENEX.Web.Models.Grid;
-    using BRARENEX.Web.Models.HC;
     using BRARENEX.Web.Models.Resource;
     using BRARENEX.Web.Models.Shared;
-    using BRARENEX.Web.Models.Tag;
     using BRARENEX.Web.Models.User;
     
     #line 1 "..\..\Views\SoldPlan\AddSoldPlan.cshtml"
-    using Recaptcha;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Views\SoldPlan\AddSoldPlan.cshtml"
-    using Resources;
     
     #line default
     #line hidden

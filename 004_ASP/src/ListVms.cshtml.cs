@@ -18,7 +18,6 @@ namespace ASP {
     #line hidden
     
     #line 3 "BRARENIA-Web/Views/Vm/ListVms.cshtml"
-    using BRARENEX.Web.Models.Machine;
     
     #line default
     #line hidden
@@ -39,7 +38,6 @@ namespace ASP {
     using System.Web.WebPages;
     
     #line 2 "BRARENIA-Web/Views/Vm/ListVms.cshtml"
-    using System.Web.Optimization;
     
     #line default
     #line hidden

@@ -11,11 +11,7 @@ namespace ASP {
     using BRARENEX.Web;
     using BRARENEX.Web.Common;
     using BRARENEX.Web.Models;
-    using BRARENEX.Web.Models.AdminSetup;
-    using BRARENEX.Web.Models.AssetPlus;
     using BRARENEX.Web.Models.Common;
-    using BRARENEX.Web.Models.Home;
-    using BRARENEX.Web.Models.Account;
     
     #line 1 "..\..\Areas\Invoice\Views\Invoice\InvoiceDetails.cshtml"
     using System.Web.UI.WebControls;

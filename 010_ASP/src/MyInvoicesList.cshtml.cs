@@ -19,11 +19,8 @@ namespace ASP
     using global::BRARENEX.Web.Common.Enums;
     using global::BRARENEX.Web.Common;
     using global::BRARENEX.Web.Models.Shared;
-    using global::BRARENEX.Web.Models.Shared.Form;
-    using global::BRARENEX.Web.Models.Account;
     using global::BRARENEX.Web.Models.ErrorLog;
     using global::BRARENEX.Web.Models.Invoice;
-    using global::BRARENEX.Web.Models.PaymentRequest;
     
     #line 1 "..\..\Views\Invoice\MyInvoicesList.cshtml"
     using BRARENEX.Web.Common
@@ -40,18 +37,14 @@ namespace ASP
     ;
     
     #line 3 "..\..\Views\Invoice\MyInvoicesList.cshtml"
-    using BRARENEX.Web.DataModels
     
     #line default
     #line hidden
-    ;
     
     #line 4 "..\..\Views\Invoice\MyInvoicesList.cshtml"
-    using BRARENEX.Web.Models.Account
     
     #line default
     #line hidden
-    ;
     
     #line 5 "..\..\Views\Invoice\MyInvoicesList.cshtml"
     using BRARENEX.Web.Models.ErrorLog
@@ -68,11 +61,9 @@ namespace ASP
     ;
     
     #line 7 "..\..\Views\Invoice\MyInvoicesList.cshtml"
-    using BRARENEX.Web.Models.PaymentRequest
     
     #line default
     #line hidden
-    ;
     
     #line 8 "..\..\Views\Invoice\MyInvoicesList.cshtml"
     using BRARENEX.Web.Models.Shared
@@ -82,11 +73,9 @@ namespace ASP
     ;
     
     #line 9 "..\..\Views\Invoice\MyInvoicesList.cshtml"
-    using BRARENEX.Web.Models.Shared.Form
     
     #line default
     #line hidden
-    ;
     
     [System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [System.Reflection.ObfuscationAttribute(Exclude=true)]

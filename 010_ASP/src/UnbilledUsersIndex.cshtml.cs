@@ -18,15 +18,11 @@ namespace ASP
     #line hidden
     using BRARENEX.Web.Models;
     
-    using HC.Model;
     
     using System.Web.Configuration;
     
-    using HC;
     
-    using System.Data.Objects;
     
-    using HC.Core.Config;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Mvc", "3.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Invoice/UnbilledUsersIndex.cshtml")]

@@ -22,25 +22,21 @@ using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Common;
     
     #line 4 "..\..\Views\Invoice\MyUnbilledInvoiceItems.cshtml"
-using BRARENEX.Web.Infra;
 
     #line default
     #line hidden
     
     #line 11 "..\..\Views\Invoice\MyUnbilledInvoiceItems.cshtml"
-using Telerik.Web.Mvc.UI;
 
     #line default
     #line hidden
     
     #line 2 "..\..\Views\Invoice\MyUnbilledInvoiceItems.cshtml"
-using BRARENEX.Web.Models.Buyer;
 
     #line default
     #line hidden
     
     #line 3 "..\..\Views\Invoice\MyUnbilledInvoiceItems.cshtml"
-using BRARENEX.Web.Models.Subscription;
 
     #line default
     #line hidden
@@ -64,13 +60,11 @@ using System.Web.UI.HtmlControls;
     #line hidden
     
     #line 8 "..\..\Views\Invoice\MyUnbilledInvoiceItems.cshtml"
-using HC.Model;
 
     #line default
     #line hidden
     
     #line 9 "..\..\Views\Invoice\MyUnbilledInvoiceItems.cshtml"
-using HC.Model.Enumeration;
 
     #line default
     #line hidden
@@ -82,19 +76,16 @@ using BRARENEX.Web.Common;
     #line hidden
     
     #line 12 "..\..\Views\Invoice\MyUnbilledInvoiceItems.cshtml"
-using BRARENEX.Web.Infra;
 
     #line default
     #line hidden
     
     #line 13 "..\..\Views\Invoice\MyUnbilledInvoiceItems.cshtml"
-using Microsoft.Ajax.Utilities;
 
     #line default
     #line hidden
     
     #line 14 "..\..\Views\Invoice\MyUnbilledInvoiceItems.cshtml"
-using KendoGridBinder;
 
     #line default
     #line hidden

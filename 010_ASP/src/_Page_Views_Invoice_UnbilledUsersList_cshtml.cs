@@ -10,13 +10,11 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.WebPages;
     using BRARENEX.Web;
-    using BRARENEX.Web.Helpers;
     using BRARENEX.Web.Models;
     using BRARENEX.Web;
     

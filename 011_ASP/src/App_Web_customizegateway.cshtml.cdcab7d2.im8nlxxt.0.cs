@@ -15,31 +15,15 @@ namespace ASP
     using System.Web.WebPages;
     using System.Web.WebPages.Html;
     using System.Web.WebPages.Scope;
-    using HC.Repository;
     using BRARENEX.Web;
     using BRARENEX.Web.Common;
-    using BRARENEX.Web.ExceptionHandler;
     using BRARENEX.Web.Models;
-    using BRARENEX.Web.Models.Account;
-    using BRARENEX.Web.Models.Api;
-    using BRARENEX.Web.Models.Audit;
-    using BRARENEX.Web.Models.Campaign;
-    using BRARENEX.Web.Models.Connector;
     using BRARENEX.Web.Models.Email;
     using BRARENEX.Web.Models.Gateway;
-    using BRARENEX.Web.Models.HCO;
-    using BRARENEX.Web.Models.Help;
-    using BRARENEX.Web.Models.IVR;
-    using BRARENEX.Web.Models.Log;
-    using BRARENEX.Web.Models.MFD;
     using BRARENEX.Web.Models.Reports;
-    using BRARENEX.Web.Models.Security;
     using BRARENEX.Web.Models.Shared;
-    using BRARENEX.Web.Models.ShortCode;
-    using BRARENEX.Web.Models.SMS;
     
     #line 1 "..\..\Views\Gateway\CustomizeGateway.cshtml"
-    using BRARENEX.Web.Helpers;
     
     #line default
     #line hidden

@@ -61,7 +61,6 @@ namespace ASP {
     #line hidden
     
     #line 1 "..\..\Views\Gateway\EditGateway.cshtml"
-    using BRARENEX.Web.Common.Models;
     
     #line default
     #line hidden
@@ -79,7 +78,6 @@ namespace ASP {
     #line hidden
     
     #line 1 "..\..\Views\Gateway\EditGateway.cshtml"
-    using Kendo.Mvc.UI;
     
     #line default
     #line hidden

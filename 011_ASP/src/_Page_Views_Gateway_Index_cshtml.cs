@@ -17,7 +17,6 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     
     #line 1 "..\..\Areas\ProductSetup\Views\Gateway\Index.cshtml"
     using BRARENEX.Web.Common
@@ -52,12 +51,10 @@ namespace ASP
     ;
     
     #line 5 "..\..\Areas\ProductSetup\Views\Gateway\Index.cshtml"
-    using HC.Model
 
     
     #line default
     #line hidden
-    ;
     
     #line 6 "..\..\Areas\ProductSetup\Views\Gateway\Index.cshtml"
     using BRARENEX.Web.Models.Common
@@ -68,28 +65,22 @@ namespace ASP
     ;
     
     #line 7 "..\..\Areas\ProductSetup\Views\Gateway\Index.cshtml"
-    using BRARENEX.Web.ViewModel.Helper
 
     
     #line default
     #line hidden
-    ;
     
     #line 8 "..\..\Areas\ProductSetup\Views\Gateway\Index.cshtml"
-    using BRARENEX.Web.Models.Billing_Info
 
     
     #line default
     #line hidden
-    ;
     
     #line 9 "..\..\Areas\ProductSetup\Views\Gateway\Index.cshtml"
-    using BRARENEX.Web.Controllers.ProductSetUp
 
     
     #line default
     #line hidden
-    ;
     
     #line 10 "..\..\Areas\ProductSetup\Views\Gateway\Index.cshtml"
     using System.Web.UI.WebControls
@@ -124,12 +115,10 @@ namespace ASP
     ;
     
     #line 14 "..\..\Areas\ProductSetup\Views\Gateway\Index.cshtml"
-    using Microsoft.Web.Administration
 
     
     #line default
     #line hidden
-    ;
     
     /// <summary>
     /// Razor page that lists payment gateways and sets the layout's title and breadcrumb trail; the

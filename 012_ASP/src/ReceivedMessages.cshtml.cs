@@ -4,10 +4,6 @@ namespace ASP
 {
     #line hidden
     using System.Collections.Generic;
-    using System.Data.Entity;
-    using System.Data.Entity.Infrastructure;
-    using System.Data.Objects;
-    using System.Data.Objects.DataClasses;
     using System.ServiceModel;
     using System.Web.Routing;
     using System.Web;
@@ -15,19 +11,14 @@ namespace ASP
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Security;
     using System.Web.UI;
-    using WebMatrix.Data;
-    using WebGrease;
     
     #line 3 "..\..\Views\MessageCenter\ReceivedMessages.cshtml"
     using BRARENEX.Web.Common;
     
     #line default
     #line hidden
-    using BRARENEX.Web.Domain.Entities;
-    using BRARENEX.Web.Helper;
     using BRARENEX.Web.Models;
     using BRARENEX.Web.Models.Shared;
     
@@ -38,7 +29,6 @@ namespace ASP
     #line hidden
     
     #line 1 "..\..\Views\MessageCenter\ReceivedMessages.cshtml"
-    using BRARENEX.Web.Resources.Public;
     
     #line default
     #line hidden

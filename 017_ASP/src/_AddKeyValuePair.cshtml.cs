@@ -14,11 +14,9 @@ namespace ASP
     using System.Web.Helpers;
     using System.Web.Hosting;
     using System.Web.Http;
-    using System.Web.Http.Controllers;
     using System.Web.Mvc;
     using System.Web.Mvc.Ajax;
     using System.Web.Mvc.Html;
-    using System.Web.Optimization;
     using System.Web.Profile;
     using System.Web.Routing;
     using System.Web.Security;
@@ -31,43 +29,36 @@ namespace ASP
     using BRARENEX.Web;
     
     #line 1 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
-    using Admin.Controllers;
     
     #line default
     #line hidden
     
     #line 2 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
-    using Admin.ViewModels.Amazon;
     
     #line default
     #line hidden
     
     #line 3 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
-    using Admin.ViewModels.Blog;
     
     #line default
     #line hidden
     
     #line 4 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
-    using Admin.ViewModels.Common;
     
     #line default
     #line hidden
     
     #line 5 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
-    using Admin.ViewModels.Faculty;
     
     #line default
     #line hidden
     
     #line 6 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
-    using Admin.ViewModels.Groups;
     
     #line default
     #line hidden
     
     #line 7 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
-    using Admin.ViewModels.Mediafire;
     
     #line default
     #line hidden

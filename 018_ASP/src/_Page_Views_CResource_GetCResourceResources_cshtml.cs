@@ -32,7 +32,6 @@ namespace ASP
     
     #line default
     #line hidden
-    using System.Web.Optimization;
     
     #line 4 "..\..\Views\CResource\GetCResourceResources.cshtml"
     using System.Web.Routing;
@@ -45,125 +44,73 @@ namespace ASP
     using System.Web.WebPages.Html;
     
     #line 6 "..\..\Views\CResource\GetCResourceResources.cshtml"
-    using HC.Core.Class;
     
     #line default
     #line hidden
     
     #line 7 "..\..\Views\CResource\GetCResourceResources.cshtml"
-    using HC.Core.Entity;
     
     #line default
     #line hidden
     
     #line 8 "..\..\Views\CResource\GetCResourceResources.cshtml"
-    using HC.Core.Enum;
     
     #line default
     #line hidden
     
     #line 10 "..\..\Views\CResource\GetCResourceResources.cshtml"
-    using HC.Core.Helper;
     
     #line default
     #line hidden
     using BRARENEX.Web;
     using BRARENEX.Web.Common;
-    using BRARENEX.Web.Helpers;
     
     #line 14 "..\..\Views\CResource\GetCResourceResources.cshtml"
     using BRARENEX.Web.Models;
     
     #line default
     #line hidden
-    using BRARENEX.Web.Models.Branding;
-    using BRARENEX.Web.Models.CloudSpend;
     
     #line 20 "..\..\Views\CResource\GetCResourceResources.cshtml"
     using BRARENEX.Web.Models.Common;
     
     #line default
     #line hidden
-    using BRARENEX.Web.Models.Dashboard;
     
     #line 21 "..\..\Views\CResource\GetCResourceResources.cshtml"
-    using BRARENEX.Web.Models.Infra;
     
     #line default
     #line hidden
-    using BRARENEX.Web.Models.Message;
     using BRARENEX.Web.Models.Payment;
-    using BRARENEX.Web.Models.Provider;
-    using BRARENEX.Web.Models.Report;
-    using BRARENEX.Web.Models.Role;
-    using BRARENEX.Web.Models.Server;
     
     #line 11 "..\..\Views\CResource\GetCResourceResources.cshtml"
-    using BRARENEX.Web.Models.Server.VMInstance;
     
     #line default
     #line hidden
-    using BRARENEX.Web.Models.ServerRole;
-    using BRARENEX.Web.Models.Sitemap;
-    using BRARENEX.Web.Models.Support;
     using BRARENEX.Web.Models.User;
-    using BRARENEX.Web.Models.VMInstanceCostBreakup;
-    using BRARENEX.Web.Models.Branding.RequestModel;
-    using BRARENEX.Web.Models.CCosting.CCostings;
-    using BRARENEX.Web.Models.CCosting.DepartmentItems;
     
     #line 23 "..\..\Views\CResource\GetCResourceResources.cshtml"
-    using BRARENEX.Web.Models.Instances;
     
     #line default
     #line hidden
-    using BRARENEX.Web.Models.Payment.CreditCoupon;
-    using BRARENEX.Web.Models.Payment.ResponseModel;
-    using BRARENEX.Web.Models.Reports.UsageBilling;
-    using BRARENEX.Web.Models.Reports.UsageBilling.ResponseModel;
-    using BRARENEX.Web.Models.Scripts;
     
     #line 27 "..\..\Views\CResource\GetCResourceResources.cshtml"
-    using BRARENEX.Web.Models.Settings.Alert;
     
     #line default
     #line hidden
-    using BRARENEX.Web.Models.Tags;
-    using BRARENEX.Web.Models.UserPassword;
-    using BRARENEX.Web.Models.User.ResponseModel;
-    using BRARENEX.Web.Models.Reports.Departmental;
-    using BRARENEX.Web.Models.Tasks;
     
     #line 33 "..\..\Views\CResource\GetCResourceResources.cshtml"
     using BRARENEX.Web.Models.Shared;
     
     #line default
     #line hidden
-    using BRARENEX.Web.Models.Organization;
-    using BRARENEX.Web.Models.Project;
-    using BRARENEX.Web.Models.Payment.Account;
-    using BRARENEX.Web.Models.Request;
-    using BRARENEX.Web.Models.Role.ServerRoleSelection;
-    using BRARENEX.Web.Models.Settings;
-    using BRARENEX.Web.Models.Announcements;
-    using BRARENEX.Web.Models.Login.Role;
     using BRARENEX.Web.Models.CResource;
     using BRARENEX.Web.Models.Resource;
-    using PagedList;
     
     #line 13 "..\..\Views\CResource\GetCResourceResources.cshtml"
-    using PagedList.Mvc;
     
     #line default
     #line hidden
-    using Recurly.Context;
-    using Recurly.Recurly;
-    using Recurly;
-    using Recurly.Resources;
-    using Recurly.DateTime;
-    using RecurlyEndPoint = Recurly.Context.ContextConstants;
-    using Polenter.Serialization;
-    using Polenter.Serialization.Advanced;
     
     /// <summary>
     /// Renders the resource section of the composite resource form for a list of ResourceModel

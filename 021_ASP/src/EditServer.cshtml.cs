@@ -13,19 +13,11 @@ namespace ASP
     using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
-    using BRARENEX.Framework.Helpers;
-    using BRARENEX.CoreFramework;
     using BRARENEX.Web;
     using BRARENEX.Web.Common;
-    using BRARENEX.Web.Helpers;
     using BRARENEX.Web.Models;
-    using BRARENEX.Web.Infrastructure;
-    using BRARENEX.Web.Menu;
-    using BRARENEX.Web.Models.TaskManager;
-    using BRARENEX.Web.Providers;
     
     #line 2 "..\..\Views\Servers\EditServer.cshtml"
-    using BRARENEX.Web.Models.Commvault;
     
     #line default
     #line hidden
@@ -37,7 +29,6 @@ namespace ASP
     #line hidden
     
     #line 6 "..\..\Views\Servers\EditServer.cshtml"
-    using BRARENEX.Web.Common.Extensions;
     
     #line default
     #line hidden
@@ -49,7 +40,6 @@ namespace ASP
     #line hidden
     
     #line 3 "..\..\Views\Servers\EditServer.cshtml"
-    using BRARENEX.Web.Models.BackupConfiguration;
     
     #line default
     #line hidden
@@ -67,7 +57,6 @@ namespace ASP
     #line hidden
     
     #line 8 "..\..\Views\Servers\EditServer.cshtml"
-    using BRARENEX.Web.Models.TaskManager;
     
     #line default
     #line hidden

@@ -2,7 +2,6 @@ namespace ASP {
     using System;
     using System.Collections.Generic;
     using System.Data.Common;
-    using System.Data.Objects.DataClasses;
     using System.Web;
     using System.Web.DynamicData;
     using System.Web.Profile;
@@ -13,35 +12,25 @@ namespace ASP {
     using System.Web.Routing;
     using System.Web.Security;
     using BRARENEX.Web;
-    using Microsoft.AspNet.Identity;
-    using Microsoft.AspNet.Identity.EntityFramework;
-    using Microsoft.AspNet.Identity.Owin;
-    using Microsoft.Owin;
-    using Microsoft.Owin.Security;
     
     #line 1 "..\..\Views\Servers\Index.cshtml"
-    using HC.Core.Models;
     
     #line default
     #line hidden
     using BRARENEX.Web.Common;
     
     #line 5 "..\..\Views\Shared\_CrudLayout.cshtml"
-    using BRARENEX.Web.Common.UIElements.GridUI;
     
     #line default
     #line hidden
-    using HC.Core.Localization.Resources;
     
     #line 2 "..\..\Views\Servers\Index.cshtml"
     using BRARENEX.Web.Models.Servers;
     
     #line default
     #line hidden
-    using HC.Core.Services;
     
     #line 1 "..\..\Views\Servers\Index.cshtml"
-    using BRARENEX.Web.Common.UIElements;
     
     #line default
     #line hidden

@@ -20,7 +20,6 @@ namespace ASP
     #line hidden
     
     #line 2 "Views\Resources\BaseOsTypes.cshtml"
-    using BRARENEX.Web.Bundler;
     
     #line default
     #line hidden
@@ -40,7 +39,6 @@ namespace ASP
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Razor", "2.0.0.0")]
     [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Resources/BaseOsTypes.cshtml")]
-    [System.Web.WebPages.PageVirtualPathAttribute("~/Areas/Mvc/Views/Resources/BaseOsTypes.cshtml")]
     public class _Page_Views_Resources_BaseOsTypes_cshtml : System.Web.Mvc.WebViewPage<BRARENEX.Web.Models.Shared.TemplateModel>
     {
 public _Page_Views_Resources_BaseOsTypes_cshtml()

@@ -9,7 +9,7 @@ namespace __ASP
     /// </summary>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Runtime.CompilerServices.SuppressMessageAttribute("Microsoft.Usage", "CA1812")]
+    [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Usage", "CA1812")]
     internal class FastObjectFactory_app_web_qs5v04zp
     {
         

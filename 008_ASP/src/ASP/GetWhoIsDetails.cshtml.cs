@@ -9,17 +9,12 @@ namespace ASP {
     using System.Web.WebPages.Html;
     using System.Web.Helpers;
     using BRARENEX.Web;
-    using BRARENEX.Web.Common.Config;
-    using BRARENEX.Web.Common.Filters;
     using BRARENEX.Web.Common;
     using BRARENEX.Web.Common.Helpers;
     using BRARENEX.Web.Controllers;
-    using BRARENEX.Web.Common.Course;
     using BRARENEX.Web.Models.Shared;
-    using BRARENEX.Web.Models.Exam;
     using ASP;
     using BRARENEX.Web.Models.RegisteredDomains;
-    using BRARENEX.Web.Models.Manage.Account;
 
     public class _Page_Views_DomainRegistration_GetWhoIsDetails_cshtml : System.Web.Mvc.WebViewPage<BRARENEX.Web.Models.RegisteredDomains.DomainContactsModel> {
 

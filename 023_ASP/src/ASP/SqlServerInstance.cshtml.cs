@@ -6,19 +6,9 @@ namespace ASP {
     using System.Web.Mvc.Html;
     using System.Web.Routing;
     using BRARENEX.Web;
-    using BRARENEX.Web.App_LocalResources;
     using BRARENEX.Web.Common;
-    using BRARENEX.Web.Common.Models;
-    using BRARENEX.Web.Common.Models.Account;
     using BRARENEX.Web.Controllers;
-    using BRARENEX.Web.Filters;
-    using BRARENEX.Web.Helper;
-    using BRARENEX.Web.Hubs;
-    using BRARENEX.Web.Models.Account;
     using BRARENEX.Web.Models.ActiveDirectory;
-    using BRARENEX.Web.Models.AmazonServer;
-    using BRARENEX.Web.Models.ApplicationInstaller;
-    using BRARENEX.Web.Models.ApplicationMigration;
     using BRARENEX.Web.Models.Common;
     
     /// <summary>

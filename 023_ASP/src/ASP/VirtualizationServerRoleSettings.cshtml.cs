@@ -40,7 +40,6 @@ namespace ASP {
     #line hidden
     
     #line 5 "..\..\Views\ServerRoles\VirtualizationServerRoleSettings.cshtml"
-    using BRARENEX.Web.Common.Extensions;
     
     #line default
     #line hidden
