@@ -97,15 +97,15 @@ namespace ASP {
     // script reads "virtualmachineid" and "vmstatus" from the selected row, so renaming these
     // breaks the progress polling.
     cols.Add(new GridColumns { IsPrimary = true, ColName = "VirtualMachineId",  DataCols="VirtualMachineId,VmStatus,ProviderName"});
-    cols.Add(new GridColumns { DisplayName = Localizer.T(Html, "list-vm", "DisplayName"), ColName = "DisplayVmName", ColumnType = ColumnTypes.Html });
+    cols.Add(new GridColumns { DisplayName = Localizer.T(Html, "list-vm", "DisplayName"), ColName = "DisplayVmName", ColumnType = ColumnTypes.Raw });
     if (!SessionObjects.IsClient) {
         cols.Add(new GridColumns { DisplayName = Localizer.T(Html, "list-vm", "OwnerName"), ColName = "OwnerName", ColClass = ScreenResolution.Medium });
      }
-    cols.Add(new GridColumns { DisplayName = Localizer.T(Html, "list-vm", "Provider"), ColName = "DisplayProviders", ColumnType = ColumnTypes.Html, ColClass = "provider-td " + ScreenResolution.Medium });
+    cols.Add(new GridColumns { DisplayName = Localizer.T(Html, "list-vm", "Provider"), ColName = "DisplayProviders", ColumnType = ColumnTypes.Raw, ColClass = "provider-td " + ScreenResolution.Medium });
     cols.Add(new GridColumns { DisplayName = Localizer.T(Html, "list-vm", "Size"), ColName = "Size", ColClass = ScreenResolution.Small });
     // The "statustd" class is the hook the script uses to find where to insert the progress
     // indicator; keep it in ColClass.
-    cols.Add(new GridColumns { DisplayName = Localizer.T(Html, "list-vm", "Status"), ColumnType = ColumnTypes.Html, ColName = "VmStatusBadgeWithActions", ColWidth = "240px", ColClass = "statustd " + ScreenResolution.ExtraSmall });
+    cols.Add(new GridColumns { DisplayName = Localizer.T(Html, "list-vm", "Status"), ColumnType = ColumnTypes.Raw, ColName = "VmStatusBadgeWithActions", ColWidth = "240px", ColClass = "statustd " + ScreenResolution.ExtraSmall });
     if(SessionObjects.IsHost){
     cols.Add(new GridColumns { DisplayName = Localizer.T(Html, "list-vm", "ServerName"), ColName = "ServerName", ColClass = ScreenResolution.Small });
      }

@@ -138,7 +138,7 @@ Write(Html.Partial(path, new GridModel()
             new GridColumns() { IsPrimary = true, ColName= "InvoiceId", DataCols = "InvoiceId,UserId" },
             new GridColumns() { DisplayName = Localizer.T(Html, "billing-invoices", "InvoiceId"), ColName = "InvoiceIdString" },
             new GridColumns() { DisplayName = Localizer.T(Html, "billing-invoices", "IssueDate"), ColName = "DateAdded" },
-            new GridColumns() { DisplayName = Localizer.T(Html, "billing-invoices", "Status"), ColName = "InvoiceStatus", ColumnType = ColumnTypes.HtmlContent },
+            new GridColumns() { DisplayName = Localizer.T(Html, "billing-invoices", "Status"), ColName = "InvoiceStatus", ColumnType = ColumnTypes.Raw },
             new GridColumns() { DisplayName = Localizer.T(Html, "billing-invoices", "Amount"), ColName = "NetTotalAmountOwnerCurrency", ColClass = TextAlign.Right }
         },
     Data = new List<object>(Model.Invoices),

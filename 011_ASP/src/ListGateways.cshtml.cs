@@ -63,12 +63,12 @@ namespace ASP
             }
             List<GridColumns> columns = new List<GridColumns>(){ 
                   new GridColumns { IsPrimary = true, ColName ="GatewayId", DataCols ="GatewayId,IsHtml,IsConfigured"}, 
-                  new GridColumns { DisplayName =Localizer.T(Html, "list-gateway", "GatewayName"), ColName ="GatewayNameWithImage", ColumnType = ColumnTypes.HTMLSTRING}, 
-                  new GridColumns { DisplayName =Localizer.T(Html, "list-gateway", "IsActivated"), ColName ="IsConfiguredString", ColumnType = ColumnTypes.HTMLSTRING},};
+                  new GridColumns { DisplayName =Localizer.T(Html, "list-gateway", "GatewayName"), ColName ="GatewayNameWithImage", ColumnType = ColumnTypes.Raw}, 
+                  new GridColumns { DisplayName =Localizer.T(Html, "list-gateway", "IsActivated"), ColName ="IsConfiguredString", ColumnType = ColumnTypes.Raw},};
             
             if (!isHtml)
             {
-                columns.Add(new GridColumns { DisplayName = Localizer.T(Html, "list-gateway", "AcceptedCreditCards"), ColName = "DisplayAcceptedCreditCards", ColumnType = ColumnTypes.HTMLSTRING });
+                columns.Add(new GridColumns { DisplayName = Localizer.T(Html, "list-gateway", "AcceptedCreditCards"), ColName = "DisplayAcceptedCreditCards", ColumnType = ColumnTypes.Raw });
             }
 
             WriteLiteral("\r\n\r\n");
