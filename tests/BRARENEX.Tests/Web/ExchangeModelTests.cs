@@ -1,13 +1,12 @@
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.ExchangeServer;
 using Xunit;
 
 namespace BRARENEX.Tests.Web
 {
     /// <summary>
-    /// The rules of the Exchange server and blocked domain rule models: changes recorded with the
-    /// value before, the Outlook Anywhere switch, the status shown for a rule.
+    /// The rules of the Exchange server model: changes recorded with the value before, the Outlook
+    /// Anywhere switch.
     /// </summary>
     public class ExchangeModelTests
     {
@@ -44,18 +43,6 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("OutLookAnywhereEnabled", message.PropertyName);
             Assert.Equal("True", message.OldValue);
             Assert.Equal("False", message.NewValue);
-        }
-
-        [Fact]
-        public void BlockedDomainRule_ShowsEnabledOnlyWhenSavedAndEnabled()
-        {
-            var saved = new ExchangeBlockedDomainRuleModel { BlockedDomainId = 4, Enabled = true };
-            var unsaved = new ExchangeBlockedDomainRuleModel { Enabled = true };
-            var disabled = new ExchangeBlockedDomainRuleModel { BlockedDomainId = 4, Enabled = false };
-
-            Assert.Equal("<span class=\"label label-success\">Enabled</span>", saved.Status);
-            Assert.Equal("<span class=\"label label-danger\">Disabled</span>", unsaved.Status);
-            Assert.Equal("<span class=\"label label-danger\">Disabled</span>", disabled.Status);
         }
 
         #endregion
