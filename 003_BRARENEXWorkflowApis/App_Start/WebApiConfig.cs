@@ -65,6 +65,7 @@ namespace BRARENEX.Workflow.Apis
 
             registrations?.Invoke(builder);
             var container = builder.Build();
+            BRARENEX.Workflow.Services.ServiceProvider.Container = container;
             config.DependencyResolver = new AutofacWebApiDependencyResolver(container);
             #endregion
 

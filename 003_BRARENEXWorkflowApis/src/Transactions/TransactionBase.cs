@@ -1,43 +1,33 @@
 using AutoMapper;
 using DynamicExpresso;
 using BRARENEX.Common.Constants;
-using BRARENEX.Common.Constants.Dto;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Hooks.Interfaces;
 using BRARENEX.Common.Logging;
-using BRARENEX.Common.Logging.Dto;
 
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
 using BRARENEX.DAL.Repositories;
-using BRARENEX.DAL.Repositories.Interfaces;
-using BRARENEX.Provisioning.Amazon;
-using BRARENEX.Provisioning.Amazon.Models;
-using BRARENEX.Provisioning.Amazon.Models.Shared;
-using BRARENEX.Provisioning.Amazon.Service;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Workflow.Amazon;
 using BRARENEX.Workflow.Amazon.Hooks;
-using BRARENEX.Workflow.Amazon.Interfaces;
-using BRARENEX.Workflow.Amazon.Models;
 using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Workflow.Apis.Models.CloudVirtualization;
 using BRARENEX.Workflow.Apis.Models.Organization;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Models.Subscription;
+using BRARENEX.Workflow.Apis.Models.Ticket;
 using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Services;
-using BRARENEX.Workflow.Services.Models;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Entity.Validation;
+using System.ComponentModel.DataAnnotations;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -58,6 +48,29 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public IMapper Mapper { get; set; }
 
         /// <summary>
+        /// For the transactions the container builds (they call this base implicitly): builds the
+        /// same mapper, names the transaction after its class and takes the container's error log
+        /// transaction as the logger. The organization, servers and subscription transactions are
+        /// not resolved here: each of them is itself a TransactionBase, so resolving them from
+        /// every transaction's constructor would never end.
+        /// </summary>
+        public TransactionBase()
+        {
+            _transectionName = GetType().Name;
+            Mapper = new MapperConfiguration(cfg =>
+            {
+                cfg.CreateMap<Organization, OrganizationDto>();
+                cfg.CreateMap<TroubleTickets, TicketDto>();
+                cfg.CreateMap<TicketResponse, TicketResponseDto>();
+            }).CreateMapper();
+
+            if (ServiceProvider.Container != null)
+            {
+                ServiceProvider.Create(_transectionName, ref _logger);
+            }
+        }
+
+        /// <summary>
         /// Builds the mapper, then resolves the organization, servers and subscription
         /// transactions, stamping each with the calling user's id.
         /// </summary>
@@ -71,8 +84,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
 
                     cfg.CreateMap<Organization, OrganizationDto>();
-                    cfg.CreateMap<Ticket, TicketDto>();
-                    cfg.CreateMap<TicketLog, TicketLogDto>();
+                    cfg.CreateMap<TroubleTickets, TicketDto>();
+                    cfg.CreateMap<TicketResponse, TicketResponseDto>();
 
                 }).CreateMapper();
 
@@ -289,7 +302,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             try
             {
                 var quotaReports = uow.GenericRepository<QuotaReport>()
-                    .Get(null, null, "CResourceResource,SResourceResource,S2ResourceResource,S3ResourceResource").ToList().Where(r => r.CResourceResource.CResourceId == cResourceId);
+                    .Get(null, null, "CResourceResource,SResourceResource,S2ResourceResource,S3ResourceResource").ToList().Where(r => r.CResourceResource.CompositeResourceId == cResourceId);
                 // Only the first report matching cResourceId supplies the key. If none matches, a
                 // null entry is added, and joining it gives an empty resource list.
                 resourceName.Add(quotaReports.FirstOrDefault()?.CResourceResource.ResourceKey.ToString());
@@ -299,7 +312,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return IsQuotaOk(uow, ownerId, string.Join(",", resourceName), existingQuantity, apiUserId);
 
             }
-            catch (DbEntityValidationException ex)
+            catch (ValidationException ex)
             {
                 _logger.Fatal(ex.Message, ex, uow.UserId);
                 throw new Exception(ResourceStatusCodes.DbEntityValidationMessage);
@@ -380,7 +393,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return isQuotaOk;
             }
-            catch (DbEntityValidationException ex)
+            catch (ValidationException ex)
             {
                 _logger.Fatal(ex.Message, ex, uow.UserId);
                 throw new Exception(ResourceStatusCodes.DbEntityValidationMessage);
@@ -463,7 +476,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return isQuotaOk;
             }
-            catch (DbEntityValidationException ex)
+            catch (ValidationException ex)
             {
                 _logger.Fatal(ex.Message, ex, uow.UserId);
                 throw new Exception(ResourceStatusCodes.DbEntityValidationMessage);
@@ -587,7 +600,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
 
             // The role is found by server and role name instead of by role id.
-            var assignServerRole = iServerRolesRepository.Get(search: sr => sr.ServerId == serverId && sr.Role.RoleName == roleName);
+            var assignServerRole = iServerRolesRepository.Get(search: sr => sr.ServerId == serverId && sr.RoleName == roleName);
             if (assignServerRole == null)
             {
                 throw new Exception(string.Format(ResourceStatusCodes.ServerRoleDetailsNotFoundMessage));
@@ -765,7 +778,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // "xn--bcher-kva.example". An invalid name throws.
             if (RegEx.IsValidDomainName(domainName))
             {
-                System.Text.IdnMapping idnMapping = new System.Text.IdnMapping();
+                System.Globalization.IdnMapping idnMapping = new System.Globalization.IdnMapping();
                 return idnMapping.GetAscii(domainName);
             }
             throw new Exception("Invalid domain name");
@@ -792,7 +805,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             // Enum.Parse is case-sensitive and throws ArgumentException for a name that is not a
             // ResourceKey member.
-            return cResResources.FirstOrDefault(i => i.ResourceKey == (ResourceKey)Enum.Parse(typeof(ResourceKey), resourceName)).ResourceQuantity;
+            return cResResources.FirstOrDefault(i => i.ResourceKey == (ResourceKey)Enum.Parse(typeof(ResourceKey), resourceName)).Quantity;
         }
 
         /// <summary>

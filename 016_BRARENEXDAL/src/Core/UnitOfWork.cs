@@ -7,6 +7,7 @@ namespace BRARENEX.DAL.Core
     public class UnitOfWork : IUnitOfWork, IDisposable
     {
         private bool _scoped;
+        private readonly UnitOfWorkScope _scope;
         private readonly IDatabaseContext _databaseContext;
         private IRepository<User> _userRepository;
         private IRepository<CronJob> _cronJobRepository;
@@ -373,18 +374,43 @@ namespace BRARENEX.DAL.Core
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public UnitOfWork(UnitOfWorkScope scope)
         {
+            _scope = scope ?? throw new ArgumentNullException(nameof(scope));
+            _scoped = true;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Dispose()
         {
+            Dispose(true);
+            GC.SuppressFinalize(this);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected virtual void Dispose(bool disposing)
         {
+            // the unit of work owns the scope it was given: disposing it ends the scope (rolling
+            // back what was not saved)
+            if (disposing && _scoped)
+            {
+                _scoped = false;
+                _scope.Dispose();
+            }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SaveChanges()
         {
+            _scope.SaveChanges();
+        }
+
+        /// <summary>
+        /// The user the work is done for.
+        /// </summary>
+        public int UserId { get; set; }
+
+        /// <summary>
+        /// The generic repository of an entity table, in this unit of work's scope.
+        /// </summary>
+        public Repository<T> GenericRepository<T>() where T : class, new()
+        {
+            return _scope.Repository<T>();
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using BRARENEX.DAL.Core.Base;
 using System.Collections.Generic;
 using System.Data;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace BRARENEX.DAL.Entities
 {
@@ -30,6 +31,20 @@ namespace BRARENEX.DAL.Entities
         /// </summary>
         public IList<CResourceResourceComponent> ResourceComponents { get; set; }
         public bool IsUpdate { get; set; }
+
+        /// <summary>
+        /// The resource's name as a resource key; null when the name is not one of the keys.
+        /// </summary>
+        [NotMapped]
+        public BRARENEX.Common.Constants.ResourceKey? ResourceKey
+        {
+            get
+            {
+                BRARENEX.Common.Constants.ResourceKey key;
+                return Enum.TryParse(ResourceName, out key) ? key : (BRARENEX.Common.Constants.ResourceKey?)null;
+            }
+            set { ResourceName = value?.ToString(); }
+        }
         public IList<KeyValuePair<string, string>> AndFilters { get; set; }
         public int? CreatedBy { get; set; }
         public DateTime CreatedDate { get; set; }

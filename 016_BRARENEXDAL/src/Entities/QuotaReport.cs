@@ -1,4 +1,5 @@
 using System;
+using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
 using System.Data;
 
@@ -69,6 +70,8 @@ namespace BRARENEX.DAL.Entities
         private int _quantity = 0;
         private bool _isAllocated = false;
         private string _resourceType = String.Empty;
+        private CResourceResource _cResourceResource;
+        private bool _cResourceResourceLoaded;
         #endregion
 
         #region Public Properties
@@ -476,6 +479,29 @@ namespace BRARENEX.DAL.Entities
             set
             {
                 _resourceType = value;
+            }
+        }
+
+        /// <summary>
+        /// The composite resource's entry for this report's resource (CompositeResourceId =
+        /// CResourceId, same ResourceId), read from the current unit of work on first use.
+        /// </summary>
+        public CResourceResource CResourceResource
+        {
+            get
+            {
+                if (!_cResourceResourceLoaded && UnitOfWorkScope.Current != null)
+                {
+                    _cResourceResource = UnitOfWorkScope.Current.Repository<CResourceResource>()
+                        .FirstOrDefault(c => c.CompositeResourceId == _cResourceId && c.ResourceId == _resourceId);
+                    _cResourceResourceLoaded = true;
+                }
+                return _cResourceResource;
+            }
+            set
+            {
+                _cResourceResource = value;
+                _cResourceResourceLoaded = true;
             }
         }
         #endregion

@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel.DataAnnotations;
 using System.Data;
+using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Entities;
 using Contracts;
@@ -37,12 +39,15 @@ namespace BRARENEX.DAL.Entities
         private int _pageSize;
         private string _guid;
         private bool _configuredOnly;
+        private ServerBindings _binding;
+        private bool _bindingLoaded;
         #endregion
 
         #region Public Propeties
 
         public int RoleId { get { return _roleId; } set { _roleId = value; } }
         public int ServerId { get { return _serverId; } set { _serverId = value; } }
+        [Key]
         public int ServerRoleId { get { return _serverRoleId; } set { _serverRoleId = value; } }
         public string ServerIp { get { return _serverIp; } set { _serverIp = value; } }
         public string SystemName { get { return _systemName; } set { _systemName = value; } }
@@ -76,6 +81,29 @@ namespace BRARENEX.DAL.Entities
         /// </summary>
         public string Guid { get { return _guid; } set { _guid = value; } }
         public bool ConfiguredOnly { get { return _configuredOnly; } set { _configuredOnly = value; } }
+
+        /// <summary>
+        /// The binding of the role on its server (the server's binding for the same role), read
+        /// from the current unit of work on first use; null when the role has none.
+        /// </summary>
+        public ServerBindings Binding
+        {
+            get
+            {
+                if (!_bindingLoaded && UnitOfWorkScope.Current != null)
+                {
+                    _binding = UnitOfWorkScope.Current.Repository<ServerBindings>()
+                        .FirstOrDefault(b => b.ServerId == _serverId && b.RoleId == _roleId);
+                    _bindingLoaded = true;
+                }
+                return _binding;
+            }
+            set
+            {
+                _binding = value;
+                _bindingLoaded = true;
+            }
+        }
 
         #endregion
 

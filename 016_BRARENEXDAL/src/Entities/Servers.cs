@@ -9,5 +9,17 @@ namespace BRARENEX.DAL.Entities
     public class Servers : BusinessBaseObject
     {
         public int ServerId { get; set; }
+
+        public string Name { get; set; }
+
+        /// <summary>
+        /// The id of the server's virtual machine (a VmGuest's Vmid).
+        /// </summary>
+        public string Vmid { get; set; }
+
+        /// <summary>
+        /// The server's licence key, such as "SRV-0001".
+        /// </summary>
+        public string ServerKey { get; set; }
     }
 }

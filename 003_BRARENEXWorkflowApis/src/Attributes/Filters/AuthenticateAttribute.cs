@@ -73,7 +73,7 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
                 return;
             }
 
-            var genericIdentity = new GenericIdentity(identity.Name);
+            var genericIdentity = new TokenIdentity(identity.Name);
 
             if (!string.IsNullOrWhiteSpace(identity.Password.Trim()))
             {

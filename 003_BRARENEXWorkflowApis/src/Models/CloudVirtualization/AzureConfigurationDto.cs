@@ -13,5 +13,20 @@ namespace BRARENEX.Workflow.Apis.Models.CloudVirtualization
         public string AzureSubnetName { get; set; }
         public string AzureLocation { get; set; }
         public string AzureSubscriptionId { get; set; }
+
+        /// <summary>
+        /// How the Azure box is reached over SSH: "user,password,address,port".
+        /// </summary>
+        public string SshServerKey { get; set; }
+
+        /// <summary>
+        /// The platform image new machines are made from.
+        /// </summary>
+        public string PlatformImage { get; set; }
+
+        /// <summary>
+        /// The tenant's remote environment.
+        /// </summary>
+        public string Environment { get; set; }
     }
 }

@@ -104,5 +104,10 @@ namespace BRARENEX.Workflow.Apis.Models.Servers
         /// </summary>
         public int RbxOperationPercentage { get; set; }
         public DateTime? RbxRestoreTime { get; set; }
+
+        /// <summary>
+        /// The server's bindings: the role services it offers, by binding name.
+        /// </summary>
+        public IList<ServerBindingDto> Bindings { get; set; }
     }
 }

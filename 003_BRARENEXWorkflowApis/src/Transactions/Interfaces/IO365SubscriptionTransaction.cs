@@ -9,6 +9,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     /// </summary>
     public interface IO365SubscriptionTransaction
     {
+        /// <summary>
+        /// The id of the user the transaction works for.
+        /// </summary>
+        int UserId { get; set; }
+
         SubscriptionListDto ListO365Subscription(SubscriptionSearchDto o365Subscription);
         SubscriptionListDto AddNewO365Subscription(SubscriptionListDto subListDto, O365OrganizationDto orgInfo);
         StatusDto UpdateO365Subscription(SubscriptionDto subDto, O365OrganizationDto orgInfo);

@@ -16,6 +16,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     /// </summary>
     public interface IOrganizationTransaction
     {
+        /// <summary>
+        /// The id of the user the transaction works for.
+        /// </summary>
+        int UserId { get; set; }
+
         OrganizationsDto GetAllOrganizations(OrganizationSearchDto orgSearch);
 
         /// <summary>

@@ -11,6 +11,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     public interface IServersTransaction
     {
         /// <summary>
+        /// The id of the user the transaction works for.
+        /// </summary>
+        int UserId { get; set; }
+
+        /// <summary>
         /// Listing includes licensing detail by default, while GetServerDetails leaves it out
         /// unless asked.
         /// </summary>
@@ -19,6 +24,23 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         DownServersDto GetAllDownServers();
 
         ServerDto GetServerDetails(int serverId, bool withLicensingDetail = false);
+
+        /// <summary>
+        /// The server with this id, with its bindings of the given kind (remote or not); null when
+        /// there is none. withBindings false leaves Bindings unset.
+        /// </summary>
+        ServerDto GetServerByServerId(int serverId, bool isRemote, bool withBindings);
+
+        /// <summary>
+        /// The registered server at this address, with its bindings of the given kind; null when
+        /// no server has it.
+        /// </summary>
+        ServerDto GetServerDetailsByServerIp(string serverIp, bool isRemoteRole = false);
+
+        /// <summary>
+        /// The server that holds a binding of this name, with its bindings; null when none does.
+        /// </summary>
+        ServerDto GetServerDetailsByServerBinding(string bindingName);
 
         ServerDto AddUpdateServer(ServerDto server);
 

@@ -392,5 +392,15 @@ namespace BRARENEX.DAL.Core.Interfaces
         /// Commits the work done through any of the repositories above.
         /// </summary>
         void SaveChanges();
+
+        /// <summary>
+        /// The user the work is done for.
+        /// </summary>
+        int UserId { get; set; }
+
+        /// <summary>
+        /// The generic repository of an entity table, in this unit of work.
+        /// </summary>
+        Repository<T> GenericRepository<T>() where T : class, new();
     }
 }
