@@ -1,7 +1,6 @@
 using System.Text;
 using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core;
-using BRARENEX.Workflow.Apis.CommonServices;
 using BRARENEX.Workflow.Apis.Models.User;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 namespace BRARENEX.Workflow.Apis.Transactions.Helper
