@@ -1,29 +1,25 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Linq.Expressions;
 using BRARENEX.DAL.Core;
 
 namespace BRARENEX.Workflow.Amazon.Hooks
 {
     /// <summary>
-    /// The reads the provisioning hooks offer on one entity table, over the generic repository of
-    /// a unit of work.
+    /// The reads the provisioning hooks offer on one entity table. Each read runs in the unit of
+    /// work open in the current flow, or, when none is, in a scope of its own that closes when the
+    /// read is done: the callers may leave their unit of work undisposed, so no read keeps a
+    /// connection or an ambient scope open.
     /// </summary>
     public class HookRepository<T> where T : class, new()
     {
-        private readonly Repository<T> _repository;
-
-        public HookRepository(Repository<T> repository)
-        {
-            _repository = repository ?? throw new ArgumentNullException(nameof(repository));
-        }
-
         /// <summary>
         /// The row with this key, or null.
         /// </summary>
         public T Get(int id)
         {
-            return _repository.GetById(id);
+            return Read(repository => repository.GetById(id));
         }
 
         /// <summary>
@@ -31,12 +27,12 @@ namespace BRARENEX.Workflow.Amazon.Hooks
         /// </summary>
         public T Get(Expression<Func<T, bool>> search)
         {
-            return _repository.FirstOrDefault(search);
+            return Read(repository => repository.FirstOrDefault(search));
         }
 
         public IEnumerable<T> GetAll()
         {
-            return _repository.GetAll();
+            return Read(repository => repository.GetAll().ToList());
         }
 
         /// <summary>
@@ -44,7 +40,7 @@ namespace BRARENEX.Workflow.Amazon.Hooks
         /// </summary>
         public T GetSingle(object id)
         {
-            return _repository.GetById(id);
+            return Read(repository => repository.GetById(id));
         }
 
         /// <summary>
@@ -52,7 +48,16 @@ namespace BRARENEX.Workflow.Amazon.Hooks
         /// </summary>
         public T GetSingle(Expression<Func<T, bool>> predicate)
         {
-            return _repository.GetSingle(predicate);
+            return Read(repository => repository.GetSingle(predicate));
+        }
+
+        private static TResult Read<TResult>(Func<Repository<T>, TResult> read)
+        {
+            // joins the current scope when there is one; otherwise opens and closes its own
+            using (var scope = new UnitOfWorkScope())
+            {
+                return read(scope.Repository<T>());
+            }
         }
     }
 }

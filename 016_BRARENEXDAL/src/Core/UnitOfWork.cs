@@ -7,7 +7,7 @@ namespace BRARENEX.DAL.Core
     public class UnitOfWork : IUnitOfWork, IDisposable
     {
         private bool _scoped;
-        private readonly UnitOfWorkScope _scope;
+        private UnitOfWorkScope _scope;
         private readonly IDatabaseContext _databaseContext;
         private IRepository<User> _userRepository;
         private IRepository<CronJob> _cronJobRepository;
@@ -371,6 +371,14 @@ namespace BRARENEX.DAL.Core
         public IRepository<SkypeUserPolicy> SkypeUserPolicies => default(global::BRARENEX.DAL.Core.Interfaces.IRepository<global::BRARENEX.DAL.Entities.SkypeUserPolicy>);
         public IRepository<ExchangeMigrationEndpoint> ExchangeMigrationEndpoint => default(global::BRARENEX.DAL.Core.Interfaces.IRepository<global::BRARENEX.DAL.Entities.ExchangeMigrationEndpoint>);
         public IRepository<AutoSignup> AutoSignup => default(global::BRARENEX.DAL.Core.Interfaces.IRepository<global::BRARENEX.DAL.Entities.AutoSignup>);
+        /// <summary>
+        /// A unit of work whose scope opens on first use (GenericRepository), so one that is never
+        /// used holds no connection.
+        /// </summary>
+        public UnitOfWork()
+        {
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public UnitOfWork(UnitOfWorkScope scope)
         {
@@ -397,7 +405,8 @@ namespace BRARENEX.DAL.Core
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SaveChanges()
         {
-            _scope.SaveChanges();
+            // nothing was done when the scope never opened
+            _scope?.SaveChanges();
         }
 
         /// <summary>
@@ -410,6 +419,11 @@ namespace BRARENEX.DAL.Core
         /// </summary>
         public Repository<T> GenericRepository<T>() where T : class, new()
         {
+            if (_scope == null)
+            {
+                _scope = new UnitOfWorkScope();
+                _scoped = true;
+            }
             return _scope.Repository<T>();
         }
     }

@@ -484,16 +484,20 @@ namespace BRARENEX.DAL.Entities
 
         /// <summary>
         /// The composite resource's entry for this report's resource (CompositeResourceId =
-        /// CResourceId, same ResourceId), read from the current unit of work on first use.
+        /// CResourceId, same ResourceId), read on first use.
         /// </summary>
         public CResourceResource CResourceResource
         {
             get
             {
-                if (!_cResourceResourceLoaded && UnitOfWorkScope.Current != null)
+                if (!_cResourceResourceLoaded)
                 {
-                    _cResourceResource = UnitOfWorkScope.Current.Repository<CResourceResource>()
-                        .FirstOrDefault(c => c.CompositeResourceId == _cResourceId && c.ResourceId == _resourceId);
+                    // in the current unit of work, or in a scope of its own when none is open
+                    using (var scope = new UnitOfWorkScope())
+                    {
+                        _cResourceResource = scope.Repository<CResourceResource>()
+                            .FirstOrDefault(c => c.CompositeResourceId == _cResourceId && c.ResourceId == _resourceId);
+                    }
                     _cResourceResourceLoaded = true;
                 }
                 return _cResourceResource;

@@ -83,17 +83,21 @@ namespace BRARENEX.DAL.Entities
         public bool ConfiguredOnly { get { return _configuredOnly; } set { _configuredOnly = value; } }
 
         /// <summary>
-        /// The binding of the role on its server (the server's binding for the same role), read
-        /// from the current unit of work on first use; null when the role has none.
+        /// The binding of the role on its server (the server's binding for the same role), read on
+        /// first use; null when the role has none.
         /// </summary>
         public ServerBindings Binding
         {
             get
             {
-                if (!_bindingLoaded && UnitOfWorkScope.Current != null)
+                if (!_bindingLoaded)
                 {
-                    _binding = UnitOfWorkScope.Current.Repository<ServerBindings>()
-                        .FirstOrDefault(b => b.ServerId == _serverId && b.RoleId == _roleId);
+                    // in the current unit of work, or in a scope of its own when none is open
+                    using (var scope = new UnitOfWorkScope())
+                    {
+                        _binding = scope.Repository<ServerBindings>()
+                            .FirstOrDefault(b => b.ServerId == _serverId && b.RoleId == _roleId);
+                    }
                     _bindingLoaded = true;
                 }
                 return _binding;
