@@ -6,7 +6,6 @@ using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Models.Roles;
-using BRARENEX.Workflow.Apis.Models.Server;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.SharePoint;
