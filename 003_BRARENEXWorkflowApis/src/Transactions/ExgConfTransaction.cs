@@ -1,29 +1,11 @@
 using BRARENEX.Common.Hooks.Interfaces;
-using BRARENEX.Workflow.Apis.Core.HttpClient;
-using BRARENEX.Workflow.Apis.Models.Datatypes;
-using BRARENEX.Workflow.Apis.Models.Events;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
-using BRARENEX.Workflow.Apis.Models.MassHostedMailboxes;
-using BRARENEX.Workflow.Apis.Models.Mobilize;
-using BRARENEX.Workflow.Apis.Models.Monitoring;
-using BRARENEX.Workflow.Apis.Models.Products;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Models.ThirdParties;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
-using BRARENEX.Common.Helpers.Interfaces;
-using BRARENEX.Common.Logging.Interfaces;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.Models.Datatypes;
-using BRARENEX.DAL.Models.Endpoints;
-using BRARENEX.DAL.Models.Exchange;
-using BRARENEX.DAL.Models.ExgConfiguration.ExchangeServer;
-using BRARENEX.DAL.Models.Monitoring;
-using BRARENEX.DAL.Models.Products;
-using BRARENEX.Provisioning.Endpoints.Constants;
-using BRARENEX.Workflow.Apis.Transactions.Manual;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -259,7 +241,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// Private helper that GetOutlookAnywhereServers does not call; it ignores its argument and
         /// returns null.
         /// </summary>
-        private OutlookAnywhrListDto GetOutlookAnywhrList(DAL.Models.Exchange.OutlookAnywhr outlookAnywhrs)
+        private OutlookAnywhrListDto GetOutlookAnywhrList(BRARENEX.Common.Provisioning.Dtos.Exchange.OutlookAnywhrPDto outlookAnywhrs)
         {
 
             return null;
