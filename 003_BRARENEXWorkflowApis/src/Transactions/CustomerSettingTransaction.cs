@@ -1,10 +1,8 @@
 #region References
 
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.Models;
 using BRARENEX.Web.Models.CustomerSettings;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Transactions.Loader;
 using System.Net.Http;
 using Newtonsoft.Json;
 using System.Web.Configuration;
@@ -14,11 +12,9 @@ using BRARENEX.Common.Constants;
 using Autofac.Integration.WebApi;
 using BRARENEX.Common.Logging;
 using System.ComponentModel.DataAnnotations;
-using BRARENEX.Workflow.Apis.Models.Customer;
 using System.Web;
 using Microsoft.Win32.TaskScheduler;
 using System.Xml.XPath;
-using BRARENEX.Provisioning.Endpoints.Controllers;
 using System.Net.Http.Headers;
 #endregion
 

@@ -1,7 +1,5 @@
 #region References
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.Models;
-using BRARENEX.Workflow.Apis.Models.Customer;
 using BRARENEX.Workflow.Apis.Models.Platform;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System.IO.Compression;

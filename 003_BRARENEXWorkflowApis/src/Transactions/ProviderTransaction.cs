@@ -1,14 +1,7 @@
 using AutoMapper;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.DataModels;
-using BRARENEX.Workflow.Amazon.Interfaces;
-using BRARENEX.Workflow.Amazon.Models.Requests;
-using BRARENEX.Workflow.Amazon.Models.Response;
-using BRARENEX.Workflow.Apis.Models.Jobs;
 using BRARENEX.Workflow.Apis.Models.Providers;
-using BRARENEX.Workflow.Apis.Transactions.Helpers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Util.AmazonConstants;
 using Newtonsoft.Json;
 
 namespace BRARENEX.Workflow.Apis.Transactions

@@ -1,8 +1,5 @@
 using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.EntityFramework;
-using BRARENEX.DAL.Exceptions;
-using BRARENEX.ErrorCodes;
 using System.Web;
 using BRARENEX.Common.Hooks;
 using BRARENEX.Common.Hooks.Interfaces;
@@ -10,15 +7,11 @@ using AutoMapper;
 using Autofac;
 using NLog;
 using BRARENEX.Common.Logging;
-using BRARENEX.Common.Hooks.EventTracking;
-using BRARENEX.Workflow.Apis.Helpers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.TransferedDomain;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Models.WorkLog;
 using BRARENEX.Workflow.Apis.Models.DomainRegistration;
 using BRARENEX.Workflow.Apis.Models.DomainRegistrants;
-using BRARENEX.Workflow.Apis.Models.DomainContacts;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
