@@ -1,6 +1,5 @@
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.Repository;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using AutoMapper;
