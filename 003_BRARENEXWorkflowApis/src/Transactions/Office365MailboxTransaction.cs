@@ -2,28 +2,13 @@ using AutoMapper;
 using BRARENEX.Common.Provisioning.Dtos.Office365;
 using BRARENEX.DAL.Core.Base;
 using BRARENEX.DAL.Core.Interfaces;
-using BRARENEX.DAL.Core.Query;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Entities.Enums;
-using BRARENEX.Provisioning.Endpoints.Exchange;
-using BRARENEX.Provisioning.Endpoints.Office365;
-using BRARENEX.Workflow.Apis.Extensions;
-using BRARENEX.Workflow.Apis.Library;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Transactions.Repositories.Interfaces;
-using BRARENEX.Workflow.Apis.Transactions.Repositories;
-using BRARENEX.Workflow.Apis.Transactions.Org;
-using BRARENEX.Workflow.Apis.Transactions.Sph;
-using BRARENEX.Workflow.Apis.Transactions.User;
-using BRARENEX.Workflow.Apis.Transactions.Licensing.Office;
 using System.Linq;
 using System.Data.SqlClient;
-using Microsoft.Ajax.Utilities;
-using BRARENEX.Workflow.Apis.Transactions.Endpoints.Fsr;
-using BRARENEX.Workflow.Apis.Transactions.Endpoints.Exchange;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -80,14 +65,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Both conditions must match: a domain name registered under another organization is
             // not returned. On no match the result is null, and on several matches the first one
             // the query yields is taken, which is not a fixed order.
-            return Uow.FindBy<ExchangeMailDomain>(g => g.OrganizationId == organizationId && g.Fqdn == fdqn).FirstOrDefault();
+            return Uow.FindBy<ExchangeMailDomain>(g => g.OrganizationId == organizationId && g.MailDomain == fdqn).FirstOrDefault();
         }
 
         private Organization GetOrganization(int organiationId)
         {
             // Returns null when no organization has this id; callers must check before using the
             // result.
-            return Uow.FindBy<Organization>(g => g.Id == organiationId).FirstOrDefault();
+            return Uow.FindBy<Organization>(g => g.OrganizationId == organiationId).FirstOrDefault();
         }
 
         private Country GetCountry(int organiationId)
@@ -97,7 +82,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var organization = this.GetOrganization(organiationId);
             // If GetOrganization finds no row for organiationId, organization is null and reading
             // CountryId throws a NullReferenceException, not a null result.
-            return Uow.FindBy<Country>(g => g.Id == organization.CountryId).FirstOrDefault();
+            return Uow.FindBy<Country>(g => g.CountryId == organization.CountryId).FirstOrDefault();
         }
 
 
@@ -138,8 +123,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // false as the only outcome for now.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -153,8 +138,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; the password is neither checked nor stored.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -203,8 +188,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 Id = 0,
                 EmailAddress = "",
-                Status = false,
-                StatusMessage = "Failed"
+                IsSuccess = false,
+                Message = "Failed"
             };
         }
 
@@ -218,8 +203,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Reports failure without reading any settings, so the archive list carries no data.
             return new ExchangeArchiveMailboxListDto()
             {
-                Status = false,
-                StatusMessage = "Failed"
+                IsSuccess = false,
+                Message = "Failed"
             };
         }
 
@@ -233,8 +218,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; the archive status is not changed.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -265,8 +250,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; none of the given addresses are added.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -281,8 +266,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; no address is removed.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -297,8 +282,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; the primary address stays as it was.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -339,8 +324,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; no delegate is removed.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -354,8 +339,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; no delegate is added.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -402,8 +387,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; the accepted-sender list is unchanged.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -417,8 +402,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; the accepted-sender list is unchanged.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -447,8 +432,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; no sender is blocked.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -462,8 +447,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; no sender is unblocked.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -509,8 +494,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; the sync policy is not changed.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -524,8 +509,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Status false tells the caller that the policy fields carry no real values.
             return new MailboxActiveSyncSettingsDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -556,8 +541,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; no full access is granted.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -571,8 +556,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; no full access is revoked.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -590,8 +575,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; no send-as permission is granted.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -605,8 +590,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; no send-as permission is revoked.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -650,8 +635,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Always reports failure; forwarding is not changed.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 
@@ -711,8 +696,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // here.
             return new StatusDto()
             {
-                Status = false,
-                StatusMessage = "Failed."
+                IsSuccess = false,
+                Message = "Failed."
             };
         }
 

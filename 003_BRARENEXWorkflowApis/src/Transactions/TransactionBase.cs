@@ -48,6 +48,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public IMapper Mapper { get; set; }
 
         /// <summary>
+        /// A unit of work for the transactions that read through Uow.FindBy&lt;T&gt;(…): each read
+        /// runs in the current scope or a short one of its own, so nothing is left to dispose.
+        /// </summary>
+        protected UnitOfWork Uow => new UnitOfWork();
+
+        /// <summary>
         /// For the transactions the container builds (they call this base implicitly): builds the
         /// same mapper, names the transaction after its class and takes the container's error log
         /// transaction as the logger. The organization, servers and subscription transactions are

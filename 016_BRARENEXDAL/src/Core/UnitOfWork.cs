@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
 
@@ -425,6 +428,24 @@ namespace BRARENEX.DAL.Core
                 _scoped = true;
             }
             return _scope.Repository<T>();
+        }
+
+        /// <summary>
+        /// The rows of an entity table that match the predicate, read in this unit of work's scope
+        /// when it has opened one, else in the current scope, else in a short scope of its own (so
+        /// a unit of work used only for reads holds no connection).
+        /// </summary>
+        public List<T> FindBy<T>(Expression<Func<T, bool>> predicate) where T : class, new()
+        {
+            var scope = _scoped ? _scope : UnitOfWorkScope.Current;
+            if (scope != null)
+            {
+                return scope.Repository<T>().FindBy(predicate).ToList();
+            }
+            using (var ownScope = new UnitOfWorkScope())
+            {
+                return ownScope.Repository<T>().FindBy(predicate).ToList();
+            }
         }
     }
 }

@@ -930,6 +930,7 @@ namespace BRARENEX.DAL.Entities
         public int ModifiedBy { get; set; }
         public string Name { get; set; }
         public int TypeId { get; set; }
+        public int CountryId { get; set; }
 
         /// <summary>
         /// This method is used to map data from data row to the actual business entity.

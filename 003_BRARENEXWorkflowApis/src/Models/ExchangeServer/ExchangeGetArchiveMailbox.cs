@@ -7,6 +7,9 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
 {
     public class ExchangeArchiveMailboxDto : StatsDto
     {
+        public int Id { get; set; }
+        public string EmailAddress { get; set; }
+
         [Required]
         public string ArchiveDatabase { get; set; }
         public string ArchiveName { get; set; }
