@@ -1,7 +1,6 @@
 using AutoMapper;
 using BRARENEX.Common.Constants;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.Sql.UnitOfWork.Interfaces;
 using BRARENEX.Workflow.Apis.Models.MessageCenter;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;

@@ -1,4 +1,3 @@
-using BRARENEX.Common.Processes;
 using BRARENEX.DAL;
 using BRARENEX.DAL.Core;
 using BRARENEX.Workflow.Apis.Models.PermissionCategory;

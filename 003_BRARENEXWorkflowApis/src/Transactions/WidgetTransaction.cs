@@ -1,7 +1,5 @@
 using AutoMapper;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.Repository;
-using BRARENEX.Workflow.Apis.Models.Profile;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Workflow.Apis.Models.Widget;
