@@ -1,13 +1,12 @@
 using AutoMapper;
 using BRARENEX.DAL;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.DataContext;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Controllers;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System;
 using System.Collections.Generic;
-using System.Data.Entity.Migrations;
 using System.Linq;
 
 namespace BRARENEX.Workflow.Apis.Transactions
@@ -35,7 +34,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     // The creation time is set here in UTC and overrides any value mapped from the
                     // DTO.
-                    Activitylog.CreatedDate = DateTime.UtcNow;
+                    Activitylog.DateAdded = DateTime.UtcNow;
                     repository.Insert(Activitylog);
                     scope.SaveChanges();
                     return null;
@@ -60,7 +59,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     if (objDbErrorLog == null) return null;
 
                     var errorLogDetail = new ErrorLogDetailDto();
-                    Mapper.Map<DAL.ErrorLog, ErrorLogDetailDto>(objDbErrorLog, errorLogDetail);
+                    Mapper.Map<ErrorLog, ErrorLogDetailDto>(objDbErrorLog, errorLogDetail);
                     return errorLogDetail;
                 }
             }
@@ -87,7 +86,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     // A null page number means the first page; a null page size falls back to the
                     // configured default.
-                    int pageNumber = (error.PageNumber == null) ? 1 : Convert.ToInt32(error.PageNumber);
+                    int pageNumber = (error.CurrentPage == null) ? 1 : Convert.ToInt32(error.CurrentPage);
                     pageNumber = pageNumber == 0 ? 1 : pageNumber; //if set page number is 0 it may override as 1 by default
                     int pageSize = (error.PageSize == null) ? AppSettings.PageSize : Convert.ToInt32(error.PageSize);
                     // Skip count for the requested page, e.g. page 3 with size 20 skips 40 rows.
@@ -97,18 +96,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // Matches only rows whose deleted flag equals Status and whose message equals
                     // ErrorMessage exactly, newest id first.
                     var listOfError = repository
-                        .FindBy(t => t.IsDeleted == error.Status && t.ErrorMessage == error.ErrorMessage).OrderByDescending(t => t.ErrorLogId)
+                        .FindBy(t => t.IsDeleted == error.Status && t.ExceptionMsg == error.ExceptionMsg).OrderByDescending(t => t.ErrorLogId)
                         .Skip(skip)
                         .Take(pageSize);
-                    ErrorLogListDtos = listOfError.Select(item => Mapper.Map<DAL.ErrorLog, ErrorLogDto>(item)).ToList();
+                    ErrorLogListDtos = listOfError.Select(item => Mapper.Map<ErrorLog, ErrorLogDto>(item)).ToList();
                     // This count runs on the query after Skip and Take, so it is at most the page
                     // size, not the total matching rows.
                     count = listOfError.Count();
 
                     AveErrorLog = new ErrorLogsDto
                     {
-                        ErrorLogListDtos = ErrorLogListDtos,
-                        TotalCount = count
+                        ErrorLogs = ErrorLogListDtos,
+                        TotalRecords = count
                     };
                     
 
@@ -147,7 +146,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     repository.Update(objDbErrorLog);
                     scope.SaveChanges();
 
-                    return new StatusDto() { ReturnId = errorLogId, Status = Status.Success.ToString() };
+                    return new StatusDto() { IsSuccess = true, StatusCode = "Success", StatusDetail = errorLogId.ToString() };
                 }
             }
             catch (Exception ex)

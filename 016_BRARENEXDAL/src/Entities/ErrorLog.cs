@@ -108,6 +108,8 @@ namespace BRARENEX.DAL.Entities
         public int CrBy { get; set; }
         public string Description { get; set; }
         public string PageName { get; set; }
+        public bool IsDeleted { get; set; }
+        public int UpdatedById { get; set; }
 
         /// <summary>
         /// Always returns true and reads no column from the row, so the fields keep their prior

@@ -41,5 +41,9 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         ///     DateAdded
         /// </summary>
         public DateTime DateAdded { get; set; }
+        /// <summary>
+        ///     Status: the deleted flag of the records to list
+        /// </summary>
+        public bool Status { get; set; }
     }
 }
