@@ -9,19 +9,12 @@ using BRARENEX.Common.Logging;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.DAL;
 using BRARENEX.DAL.Core;
-using BRARENEX.DependencyInjection;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Workflow.Amazon;
-using BRARENEX.Workflow.Apis.Base;
-using BRARENEX.Workflow.Apis.Enums;
 using BRARENEX.Workflow.Apis.Models;
-using BRARENEX.Workflow.Apis.Models.ApiRequestResponse;
 using BRARENEX.Workflow.Apis.Models.CloudVirtualization;
 using BRARENEX.Workflow.Apis.Models.PermissionCategory;
-using BRARENEX.Workflow.Apis.Models.ProcessConfiguration;
-using BRARENEX.Workflow.Apis.Models.RoleManagement;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Models.UserManagement;
 using BRARENEX.Workflow.Apis.Models.VirtualizationServer;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
@@ -46,14 +39,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 foreach (var categoryItem in allCategories)
                 {
                     var permossionItem = new PermissionCategoryDto();
-                    permossionItem.categoryId = categoryItem.CATEGORY_ID;
+                    permossionItem.CategoryId = categoryItem.CATEGORY_ID;
                     permossionItem.CategoryName = categoryItem.PERMISSION_CATEGORY_NAME;
-                    permossionItem.ParentCategoryId = categoryItem.PARENT_CATEGORY_ID;
+                    permossionItem.ParentId = categoryItem.PARENT_CATEGORY_ID;
 
                     var categotyParentId = categoryItem.CATEGORY_ID;
 
                     // Inner categories
-                    var innerPermissionDtos = new List<PermissionCategoryPermissionsDto>();
+                    var innerPermissionDtos = new List<PermissionCategoryPermissionDto>();
 
                     // Permissions are matched to their category in memory, so every category scans
                     // the full permission list.
@@ -61,7 +54,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     foreach (var innerItem in innerCategories)
                     {
-                        var innerPermDto = new PermissionCategoryPermissionsDto();
+                        var innerPermDto = new PermissionCategoryPermissionDto();
                         
                         // A code such as "Vm.Create" gives code "Vm" and sub-category "Create".
                         // Any parts after the second are dropped, so "A.B.C" also yields "A" and
@@ -73,7 +66,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             innerPermDto.PermissionCode = names[0];
                             innerPermDto.SubCategoryName = names[1];
                             innerPermDto.PermissionName = innerItem.PERMISSION_NAME;
-                            innerPermDto.PermissionCategoryId = innerItem.CATEGORY_ID;
+                            innerPermDto.CategoryId = innerItem.CATEGORY_ID;
                             innerPermDto.PermissionId = innerItem.PERMISSION_ID;
                         }
                         else
@@ -82,7 +75,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             // share the same grouping key below.
                             innerPermDto.PermissionCode = innerItem.PERMISSION_CODE;
                             innerPermDto.PermissionName = innerItem.PERMISSION_NAME;
-                            innerPermDto.PermissionCategoryId = innerItem.CATEGORY_ID;
+                            innerPermDto.CategoryId = innerItem.CATEGORY_ID;
                             innerPermDto.PermissionId = innerItem.PERMISSION_ID;
                         }
 
@@ -94,10 +87,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // of the named ones.
                     var distinctResults = innerPermissionDtos.GroupBy(i => i.SubCategoryName).Select(g => g.First()).OrderBy(p => p.SubCategoryName).ToList();
 
-                    permossionItem.PermissionCategoryPermissions = distinctResults;
+                    permossionItem.CategoryPermissions = distinctResults;
 
                     // Categories left with no permissions are left out of the result.
-                    if (permossionItem.PermissionCategoryPermissions.Count > 0)
+                    if (permossionItem.CategoryPermissions.Count > 0)
                     {
                         permissionDtos.Add(permossionItem);
                     }
@@ -106,9 +99,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 var sortedResults = permissionDtos.OrderBy(p => p.CategoryName).ToList();
                 var returnItem = new PermissionCategoriesDto();
-                returnItem.Permissions = sortedResults;
+                returnItem.PermissionCategories = sortedResults;
                 // TotalCount is the number of categories returned, not the number of permissions.
-                returnItem.TotalCount = permissionDtos.Count;
+                returnItem.TotalRecords = permissionDtos.Count;
                 return returnItem;
 
             }
@@ -123,10 +116,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (new UnitOfWorkScope())
             {
-                var categotyParentId = permissionsCategoryDto.categoryId;
+                var categotyParentId = permissionsCategoryDto.CategoryId;
                 var categoryAll = _Request.Get<PERMISSION_CATEGORY>().FirstOrDefault(i => i.CATEGORY_ID == categotyParentId);
 
-                var variant = permissionsCategoryDto.PermissionCategoryPermissions.FirstOrDefault(i => i.PermissionId == 0);
+                var variant = permissionsCategoryDto.CategoryPermissions.FirstOrDefault(i => i.PermissionId == 0);
 
                 if (variant != null)
                 {
@@ -134,7 +127,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
                 else
                 {
-                    var permissions = permissionsCategoryDto.PermissionCategoryPermissions;
+                    var permissions = permissionsCategoryDto.CategoryPermissions;
                     foreach (var permission in permissions)
                     {
                         var permItem = _Request.Get<PERMISSION_CATEGORY_PERMISSION>(permission.PermissionId);
@@ -146,7 +139,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             permItem.EDITABLE_IND = permission.EditableInd;
                             // Every listed permission is moved to the category of the request,
                             // whatever category it held before.
-                            permItem.CATEGORY_ID = permissionsCategoryDto.categoryId;
+                            permItem.CATEGORY_ID = permissionsCategoryDto.CategoryId;
 
                             _Request.Update(permItem);
                             // Each permission is saved on its own, so a failure part way leaves
@@ -156,7 +149,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                         // Contains is called on PermissionType directly, so an entry with a null
                         // type throws NullReferenceException.
-                        var currentParents = permissionsCategoryDto.PermissionCategoryPermissions.Where(i => i.PermissionType.Contains("parent")).ToList();
+                        var currentParents = permissionsCategoryDto.CategoryPermissions.Where(i => i.PermissionType.Contains("parent")).ToList();
 
                         // This runs once for each outer permission and overwrites every parent's
                         // INHERIT_FLAG with that permission's flag. After the loop, each parent

@@ -48,6 +48,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public IMapper Mapper { get; set; }
 
         /// <summary>
+        /// The unit of work the caller has opened (the innermost live UnitOfWorkScope), which the
+        /// transactions read and write through as _Request.
+        /// </summary>
+        protected UnitOfWorkScope _Request => UnitOfWorkScope.Current;
+
+        /// <summary>
         /// For the transactions the container builds (they call this base implicitly): builds the
         /// same mapper, names the transaction after its class and takes the container's error log
         /// transaction as the logger. The organization, servers and subscription transactions are

@@ -139,6 +139,27 @@ namespace BRARENEX.DAL.Core
         }
 
         /// <summary>
+        /// Every row of T's table.
+        /// </summary>
+        public IEnumerable<T> GetAll<T>() where T : class, new()
+        {
+            return Repository<T>().GetAll();
+        }
+
+        /// <summary>
+        /// The row of T's table with the given key, or null.
+        /// </summary>
+        public T Get<T>(object id) where T : class, new()
+        {
+            return Repository<T>().GetById(id);
+        }
+
+        public void Update<T>(T entity) where T : class, new()
+        {
+            Repository<T>().Update(entity);
+        }
+
+        /// <summary>
         /// The context type names the database the repository belongs to; there is one.
         /// </summary>
         public Repository<T> CreateRepository<TContext, T>() where T : class, new()

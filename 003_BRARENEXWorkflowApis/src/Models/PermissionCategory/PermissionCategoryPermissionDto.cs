@@ -16,6 +16,13 @@ namespace BRARENEX.Workflow.Apis.Models.PermissionCategory
         public int ParentId { get; set; }
 
         public string Caption { get; set; }
+        public string PermissionCode { get; set; }
+        public string SubCategoryName { get; set; }
+        public string PermissionName { get; set; }
+        public string PermissionDescription { get; set; }
+        public bool EditableInd { get; set; }
+        public string PermissionType { get; set; }
+        public bool InheritFlag { get; set; }
 
         public bool IsModified { get; set; }
     }
