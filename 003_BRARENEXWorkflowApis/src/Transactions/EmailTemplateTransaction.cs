@@ -3,11 +3,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using System.Net.Http;
     using AutoMapper;
     using Common.Constants;
-    using DAL.Logic;
-    using DAL.Models;
-    using DAL.Utilities.Dynamics;
-    using DAL.Workflow.Logic;
-    using BRARENEX.Model;
     using BRARENEX.Workflow.Apis.Models.MailSetting;
     using BRARENEX.Workflow.Apis.Transactions.Interfaces;
     using BRARENEX.Workflow.Services;
