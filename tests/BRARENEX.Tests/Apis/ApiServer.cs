@@ -51,6 +51,9 @@ namespace BRARENEX.Tests.Apis
         {
             _invoker.Dispose();
             _server.Dispose();
+
+            // the server's container is gone with it: transactions made later don't reach it
+            BRARENEX.Workflow.Services.ServiceProvider.Container = null;
         }
     }
 }
