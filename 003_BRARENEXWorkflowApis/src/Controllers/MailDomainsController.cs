@@ -1,13 +1,10 @@
 using BRARENEX.Common.Logging;
-using BRARENEX.Workflow.Amazon.Services.Interfaces;
 using BRARENEX.Workflow.Apis.Attributes;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Business.Interfaces;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.MailDomain;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
-using BRARENEX.Workflow.Apis.Models.Websites;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System.Net.Http;
 using System.Web.Http;

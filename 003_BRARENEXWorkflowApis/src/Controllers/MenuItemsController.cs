@@ -5,13 +5,11 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Common;
 using BRARENEX.Workflow.Apis.Common.Enums;
 using BRARENEX.Workflow.Apis.Common.Helpers;
-using BRARENEX.Workflow.Apis.Models.CelerySchedule;
 using BRARENEX.Workflow.Apis.Models.User;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Controllers;
 using System;
 using BRARENEX.Workflow.Apis.Models.CustomMenu;
-using BRARENEX.Workflow.Apis.Models.MasterData;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Controllers

@@ -3,10 +3,8 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Models.Customer;
 using BRARENEX.Workflow.Apis.Models.MicrosoftAzure;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.InstanceFactory.CreateAzureVms.Constants;
 using AutoMapper;
 
 namespace BRARENEX.Workflow.Apis.Controllers

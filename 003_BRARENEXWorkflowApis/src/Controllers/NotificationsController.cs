@@ -10,7 +10,6 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
-using BRARENEX.Common.Constants.RoleConstants;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

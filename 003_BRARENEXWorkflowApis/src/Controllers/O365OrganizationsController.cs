@@ -6,13 +6,10 @@ using System.Web.Http;
 using AutoMapper;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Workflow.Amazon.O365;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Office365;
-using BRARENEX.Workflow.Apis.Models.Office365.reports;
 using BRARENEX.Workflow.Apis.Models.Office365Skype;
 using BRARENEX.Workflow.Apis.Models.Organization;
-using BRARENEX.Workflow.Apis.Models.Organization.reports;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 

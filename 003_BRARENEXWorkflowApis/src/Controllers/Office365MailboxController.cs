@@ -4,13 +4,10 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Common.Constants;
-using BRARENEX.Provisioning.Dtos;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Attributes.Filters.Organization;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Exchange;
-using BRARENEX.Workflow.Apis.Models.Server;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 

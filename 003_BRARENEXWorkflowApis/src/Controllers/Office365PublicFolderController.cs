@@ -6,7 +6,6 @@ using System.Web.Http;
 using BRARENEX.Common;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Enums;
-using BRARENEX.Common.HttpResult;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;

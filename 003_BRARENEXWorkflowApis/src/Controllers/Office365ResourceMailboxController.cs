@@ -9,18 +9,13 @@ using AutoMapper;
 using BRARENEX.Common;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Hooks.Interfaces;
-using BRARENEX.DAL.Models.Core;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Workflow.Amazon;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Inventory;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
-using BRARENEX.Workflow.Apis.Models.ExchangeServer.Office365;
-using BRARENEX.Workflow.Apis.Repository.Models.Corporate;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Entensions.Models;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

@@ -1,25 +1,19 @@
 using Autofac;
 using AutoMapper;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Models.Organizations;
 using BRARENEX.Workflow.Apis.Models.Office365;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Models.SharePoint;
-using BRARENEX.Workflow.Apis.Resources.Office365;
 using BRARENEX.Workflow.Apis.Resources.Organizations;
 using BRARENEX.Workflow.Apis.Resources.Servers;
 using BRARENEX.Workflow.Apis.Resources.SharePoint;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Transactions.Interfaces;
 using Newtonsoft.Json;
 using System.Web;
 using System.Web.Http;
 using System.Net.Http;
-using BRARENEX.Common.Http.Extentions;
 using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Common;
-using BRARENEX.Common.Controllers;
-using MyResources = BRARENEX.Workflow.Apis.Resources.Resources;
 using System.Runtime.CompilerServices;
 
 namespace BRARENEX.Workflow.Apis.Controllers

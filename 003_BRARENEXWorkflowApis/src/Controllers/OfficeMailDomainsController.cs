@@ -13,7 +13,6 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using AutoMapper.QueryableExtensions;
 using System.Data.SqlClient;
 using System.Transactions;
-using BRARENEX.Workflow.Apis.Models.Api;
 using BRARENEX.Workflow.Apis.Services.Enums;
 
 namespace BRARENEX.Workflow.Apis.Controllers

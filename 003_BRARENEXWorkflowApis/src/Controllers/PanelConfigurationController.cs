@@ -6,8 +6,6 @@ using BRARENEX.Workflow.Apis.DTO.TransactionDtos.UserDtos;
 using BRARENEX.Workflow.Apis.DTO.VmDtos;
 using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.DAL.Repositories.Generic;
-using Zenmezo.Provision.Endpoints.DTOs.Request;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

@@ -5,8 +5,6 @@ using System.Web.Http;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Amazon;
-using BRARENEX.Workflow.Amazon.DTO;
-using BRARENEX.Workflow.Amazon.Interface;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.DTO.TransactionDtos;
 using BRARENEX.Workflow.Apis.DTO.TransactionDtos.BillingDtos;
@@ -16,10 +14,6 @@ using BRARENEX.Workflow.Apis.DTO.VmDtos;
 using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Workflow.Apis.Models.Payments;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.DAL.Repositories.Generic;
-using BRARENEX.Workflow.Services.Provisioning.AutoUpdate.DeltPatching;
-using BRARENEX.Workflow.Services.Provisioning.AutoUpdate.DeltPatching.SystemFiles;
-using Zenmezo.Provision.Endpoints.DTOs.Response.Build;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

@@ -3,14 +3,10 @@ using System.Net.Http.Headers;
 using System.Web.Http;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Provisioning.Dtos.Choco;
 using BRARENEX.Workflow.Apis.DTO.TransactionDtos.UserDtos;
 using BRARENEX.Workflow.Apis.DTO.VmDtos;
 using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.DAL.Repositories.Generic;
-using BRARENEX.Workflow.Services.Provisioning.AutoUpdate.DeltPatching;
-using Zenmezo.Provision.Endpoints.DTOs.Response.Default;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

@@ -1,6 +1,5 @@
 using BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.BusinessLogic.Formatting;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Plan;
 using BRARENEX.Workflow.Apis.Models.Shared;

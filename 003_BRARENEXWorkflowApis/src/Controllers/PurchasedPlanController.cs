@@ -3,27 +3,19 @@ using System.Net.Http;
 using System.Web.Http;
 using Autofac.Integration.WebApi;
 using AutoMapper;
-using BRARENEX.Model.QueryObjects;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Controllers;
-using BRARENEX.Workflow.Apis.Attributes.Security;
-using BRARENEX.Workflow.Apis.Authorization;
 using BRARENEX.Workflow.Apis.Controllers;
 using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Workflow.Apis.Models;
-using BRARENEX.Workflow.Apis.Models.ErrorModels;
-using BRARENEX.Workflow.Apis.Models.SearchCriteria;
 using BRARENEX.Workflow.Apis.Models.Plan;
 using BRARENEX.Workflow.Apis.Models.Invoice;
-using BRARENEX.Workflow.Apis.Transactions.Helper.Emails;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using BRARENEX.Workflow.Apis.Models;
-using BRARENEX.ReportModels;
-using BRARENEX.Workflow.Apis.Constant;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

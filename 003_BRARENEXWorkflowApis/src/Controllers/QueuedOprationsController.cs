@@ -5,7 +5,6 @@ using System.Web.Http;
 using BRARENEX.Common.Logging;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.QueuedOperation;
-using BRARENEX.Workflow.Apis.Operations.Interfaces;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers

@@ -10,14 +10,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
     using AutoMapper;
 
     using BRARENEX.Common.Constants;
-    using BRARENEX.Common.Exceptions.Rbx;
-    using BRARENEX.Common.Exceptions.Servers;
     using BRARENEX.Common.Helpers.Extensions;
     using BRARENEX.Common.Logging;
     using BRARENEX.Common.Provisioning.Dtos.Logging;
     using BRARENEX.Common.Provisioning.Dtos.Rbx;
-    using BRARENEX.Common.Provisioning.Enums;
-    using BRARENEX.Provisioning.Endpoints.Rbx;
     using BRARENEX.Workflow.Apis.Attributes.Filters;
     using BRARENEX.Workflow.Apis.Models.Rbx;
     using BRARENEX.Workflow.Apis.Models.Servers;

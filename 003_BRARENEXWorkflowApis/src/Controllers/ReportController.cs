@@ -1,7 +1,6 @@
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Hooks.Interfaces;
 using BRARENEX.Common.Provisioning.Dtos;
-using BRARENEX.Common.Services;
 using BRARENEX.Workflow.Apis.Attributes;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.BandWidthUsage;
@@ -10,7 +9,6 @@ using BRARENEX.Workflow.Apis.Models.Report;
 using BRARENEX.Workflow.Apis.Services;
 using BRARENEX.Workflow.Apis.Services.Interfaces;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.DAL.Entities;
 using System.Net.Http;
 using System.Web.Http;
 

@@ -9,7 +9,6 @@ using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Helpers;
-using BRARENEX.Workflow.Apis.Models.Hooks;
 using BRARENEX.Workflow.Apis.Models.ServerInfo;
 using BRARENEX.Workflow.Apis.Providers.Interfaces;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;

@@ -1,7 +1,6 @@
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Logging;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.HttpResults;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Databases;
 using BRARENEX.Workflow.Apis.Models.ServerResourcesReport;

@@ -2,10 +2,8 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Models.Generic;
 using BRARENEX.Workflow.Apis.Models.SharePointServer;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Constants;
 using BRARENEX.Common.Logging;
 
 

@@ -6,9 +6,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     using System.Web.Http;
 
     using Attributes.Filters;
-    using Microsoft.SharePoint.Client;
 
-    using Models.Queries;
     using Models.SharePoint;
     using Transactions.Interfaces;
 

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.ServerResourcesReport;
-using BRARENEX.Workflow.Apis.Models.ServerResources;
 using System.Linq;
 using BRARENEX.Workflow.Apis.Models.SharePoint;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;

@@ -1,6 +1,5 @@
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Controllers;
-using BRARENEX.Workflow.Apis.Models.Common;
 using BRARENEX.Workflow.Apis.Models.Skype;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System;

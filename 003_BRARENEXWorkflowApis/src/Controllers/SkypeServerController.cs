@@ -6,10 +6,8 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Models;
 using System.Net.Http;
-using BRARENEX.Workflow.Amazon.Services.Interfaces;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Models.Skype;
-using BRARENEX.Workflow.Apis.Transactions.Impl;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers

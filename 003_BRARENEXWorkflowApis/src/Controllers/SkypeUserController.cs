@@ -1,12 +1,8 @@
 using AutoMapper;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Provisioning.Endpoints;
-using BRARENEX.Provisioning.Endpoints.Models;
-using BRARENEX.Provisioning.Endpoints.Models.Helpers;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Jobs.ScheduledJobs;
 using BRARENEX.Workflow.Apis.Models.Skype;
-using BRARENEX.Workflow.Apis.Models.SkypeServer;
 using BRARENEX.Workflow.Apis.Providers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System;

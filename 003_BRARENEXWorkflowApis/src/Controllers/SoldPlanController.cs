@@ -10,26 +10,12 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Common.Exceptions;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Hooks.Interfaces;
-using BRARENEX.Common.HttpCache;
-using BRARENEX.Common.Messages;
-using BRARENEX.Common.Migrations.Generic.Interface;
 using BRARENEX.Common.Provisioning.Dtos;
-using BRARENEX.Common.StaticData;
-using BRARENEX.Common.Validations.Messages;
-using BRARENEX.DAL.Dtos;
-using BRARENEX.DAL.ETLEntities;
 using BRARENEX.DAL.Helpers;
-using BRARENEX.DAL.Repository.Interfaces;
-using BRARENEX.DAL.Repository.Interfaces.Common;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Plan;
-using BRARENEX.Workflow.Apis.Models.SoldPlanLoadRequest;
-using BRARENEX.Workflow.Apis.Transactions.Helper.Billings;
-using BRARENEX.Workflow.Apis.Transactions.Helper.Emails;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Transactions.Interfaces.Billings;
-using BRARENEX.Workflow.Apis.Transactions.Interfaces.Plans;
 using Newtonsoft.Json.Linq;
 
 namespace BRARENEX.Workflow.Apis.Controllers

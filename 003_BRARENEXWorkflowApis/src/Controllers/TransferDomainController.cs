@@ -4,7 +4,6 @@ using AutoMapper;
 using Autofac;
 using BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Models.Enums;
 using BRARENEX.Workflow.Apis.Models.TransferedDomain;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 

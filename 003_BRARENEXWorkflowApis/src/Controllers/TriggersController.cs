@@ -2,7 +2,6 @@ using System.Net.Http;
 using System.Web.Http;
 using AutoMapper;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Models.Enums;
 using BRARENEX.Workflow.Apis.Models.Trigges;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 

@@ -3,7 +3,6 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Attributes.Autofac;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Constants;
 

@@ -4,8 +4,6 @@ using Constants = BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.IO;
-using BRARENEX.Workflow.Apis.Models.Provisioning;
-using BRARENEX.Workflow.Apis.Models.Security;
 using BRARENEX.Workflow.Apis.Models.Website;
 using BRARENEX.Workflow.Apis.Models.WebsiteIO;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
