@@ -4,15 +4,11 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Office365;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Models.SharePoint;
-using BRARENEX.Workflow.Apis.Resources.Organizations;
-using BRARENEX.Workflow.Apis.Resources.Servers;
-using BRARENEX.Workflow.Apis.Resources.SharePoint;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Newtonsoft.Json;
 using System.Web;
 using System.Web.Http;
 using System.Net.Http;
-using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Common;
 using System.Runtime.CompilerServices;
 

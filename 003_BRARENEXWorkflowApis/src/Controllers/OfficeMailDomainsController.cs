@@ -5,7 +5,6 @@ using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Constants;
 using System.Linq;
-using BRARENEX.Workflow.Apis.Services.Interfaces;
 using AutoMapper;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Common.Provisioning.Dtos;
@@ -13,7 +12,6 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using AutoMapper.QueryableExtensions;
 using System.Data.SqlClient;
 using System.Transactions;
-using BRARENEX.Workflow.Apis.Services.Enums;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {

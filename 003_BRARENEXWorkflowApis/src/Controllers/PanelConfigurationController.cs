@@ -1,10 +1,6 @@
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.DTO.TransactionDtos;
-using BRARENEX.Workflow.Apis.DTO.TransactionDtos.UserDtos;
-using BRARENEX.Workflow.Apis.DTO.VmDtos;
-using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers

@@ -6,12 +6,6 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Amazon;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.DTO.TransactionDtos;
-using BRARENEX.Workflow.Apis.DTO.TransactionDtos.BillingDtos;
-using BRARENEX.Workflow.Apis.DTO.TransactionDtos.HcConfigurationDtos;
-using BRARENEX.Workflow.Apis.DTO.TransactionDtos.UserDtos;
-using BRARENEX.Workflow.Apis.DTO.VmDtos;
-using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Workflow.Apis.Models.Payments;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 

@@ -3,9 +3,6 @@ using System.Net.Http.Headers;
 using System.Web.Http;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Workflow.Apis.DTO.TransactionDtos.UserDtos;
-using BRARENEX.Workflow.Apis.DTO.VmDtos;
-using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers

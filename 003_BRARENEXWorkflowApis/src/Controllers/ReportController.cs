@@ -6,8 +6,6 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.BandWidthUsage;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.Report;
-using BRARENEX.Workflow.Apis.Services;
-using BRARENEX.Workflow.Apis.Services.Interfaces;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System.Net.Http;
 using System.Web.Http;

@@ -1,7 +1,4 @@
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Common;
-using BRARENEX.Workflow.Apis.Common.Constants;
-using BRARENEX.Workflow.Apis.Common.CustomExceptions;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using NLog;
