@@ -3,7 +3,7 @@ using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.NatIpAddress;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using static BRARENEX.Workflow.Apis.Constants;
+using BRARENEX.Workflow.Apis.Constants;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -48,7 +48,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <returns><see cref="HttpResponseMessage"/>.</returns>
         [HttpPost, Route("")]
         [Audit(TableNames.NatIpAddresss, nameof(AddNatIpAddress), "", "input.ServerId"), ValidateModel]
-        public HttpResponseMessage AddNatIpAddress(NatIpAddressDto input) => PerformOperation(() => _natIpAddressTransaction.AddNatIpAddress(input, ApiUserId));        
+        public HttpResponseMessage AddNatIpAddress(NatIpAddressDto input) => PerformOperation(() => _natIpAddressTransaction.AddNatIpAddress(input));        
         
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <param name="searchDto">Instance of the <see cref="NatIpAddressSearchDto"/>.</param>
         /// <returns>The <see cref="HttpResponseMessage"/>.</returns>
         [HttpGet, Route(""), ValidateModel]
-        public HttpResponseMessage GetAllNatIpAddresses([FromUri]NatIpAddressSearchDto searchDto) => PerformOperation(() => _natIpAddressTransaction.GetNatIpAddressList(searchDto, ApiUserId));
+        public HttpResponseMessage GetAllNatIpAddresses([FromUri]NatIpAddressSearchDto searchDto) => PerformOperation(() => _natIpAddressTransaction.GetAllNatIpAddresses(searchDto));
         #endregion
     }
 }

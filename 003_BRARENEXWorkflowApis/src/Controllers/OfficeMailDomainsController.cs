@@ -60,7 +60,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// </summary>
         /// <param name="input">mailDomain</param>
         [ValidateModel]
-        [Audit("OfficeMailDomains", "AddOffice365MailDomain", input: "input.MailDomain")] 
+        [Audit("OfficeMailDomains", "AddOffice365MailDomain", null, "input.MailDomain")] 
         [HttpPost, Route("mail-domains")]
         public HttpResponseMessage AddOffice365MailDomain(Office365MailDomainDto input)
         {
