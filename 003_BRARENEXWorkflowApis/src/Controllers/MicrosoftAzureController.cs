@@ -41,9 +41,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage GetMicrosoftAzureSettings([FromBody]MicrosoftAzureDto input)
         {
-            // The transaction looks up settings by organization name and server role code only.
-            // Action is not passed in, so it is copied onto the result below.
-            var workflowDto = _azureTransaction.GetDetails(input.OrganizationName, input.ServerRoleCode);
+            // The transaction checks the account with the input's credentials; the result does not
+            // carry Action, so it is copied onto the result below.
+            var workflowDto = _azureTransaction.GetMicrosoftAzureSettings(input);
             // Copying the caller's Action back lets the workflow engine tell which step this
             // response belongs to. The Audit attribute also reads input.Action.
             workflowDto.Action = input.Action;
@@ -66,8 +66,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The route constraint min(1) means serverRoleId is always 1 or more here. A zero or
             // negative id never reaches this call and gets no route match instead.
-            var workflowDto = _azureTransaction.GetOsTemplateDetails(serverRoleId);
-            // The body only supplies Action. The template lookup depends on the route id alone.
+            var workflowDto = _azureTransaction.GetAzureOsTemplateSettings(input);
+            // The template is checked with the body's credentials; Action is copied onto the result.
             workflowDto.Action = input.Action;
 
             var response = Request.CreateResponse(HttpStatusCode.OK, workflowDto);
@@ -82,9 +82,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAzureRegions()
         {
-            // Regions come from a static constant list, so no input or transaction is involved.
+            // Regions come from the Azure transaction; no input is involved.
             // The named route lets other code build links to this endpoint.
-            var response = Request.CreateResponse(HttpStatusCode.OK, VmRegions.Regions);
+            var response = Request.CreateResponse(HttpStatusCode.OK, _azureTransaction.GetAzureRegions());
             return response;
         }
 

@@ -45,7 +45,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 // Have to pass the UserId. So, just Replaced NullObject with zero 
                 searchDto.EnsureValidRange();
-                var response = _notificationTransaction.ListAllNotification(searchDto, apiUserId ?? 0);
+                searchDto.UserId = apiUserId ?? 0;
+                var response = _notificationTransaction.ListAllNotifications(searchDto);
                 
                 
                 
@@ -69,7 +70,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 int? apiUserId = CurrentApiUserId(); //get from token   
                 var responseMessage = new HttpResponseMessage();
 
-                var response = _notificationTransaction.GetNotificationById(notificationId, apiUserId ?? 0);
+                var response = _notificationTransaction.GetNotificationDetails(notificationId);
 
                 responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
 
@@ -93,7 +94,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 int? apiUserId = CurrentApiUserId(); //get from token   
                 var responseMessage = new HttpResponseMessage();
 
-                var response = _notificationTransaction.MarkAsReadNotification(apiUserId ?? 0);
+                var response = _notificationTransaction.MarkAsReadNotification(new UpdateNotificationDto { UserId = apiUserId ?? 0 });
 
 
                 responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
@@ -118,7 +119,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 var responseMessage = new HttpResponseMessage();
 
                 // The user id comes first and the notification id second here, unlike
-                // GetNotificationById, which takes the id first.
+                // GetNotificationDetails, which takes the id alone.
                 var response = _notificationTransaction.DeleteNotification(apiUserId ?? 0, notificationId);
 
                 responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);

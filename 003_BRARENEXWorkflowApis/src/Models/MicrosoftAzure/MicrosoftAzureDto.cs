@@ -24,6 +24,11 @@ namespace BRARENEX.Workflow.Apis.Models.MicrosoftAzure
         public System.Collections.Generic.List<string> VirtualNetworkNames { get; set; }
         public System.Collections.Generic.List<string> SubnetNameList { get; set; }
         public System.Collections.Generic.List<string> Regions { get; set; }
+
+        /// <summary>
+        /// The workflow step the request was made for, echoed back from the request.
+        /// </summary>
+        public string Action { get; set; }
     }
 
     public class AzureOsTemplateDto
@@ -55,6 +60,11 @@ namespace BRARENEX.Workflow.Apis.Models.MicrosoftAzure
         public System.Collections.Generic.List<string> Skuzs { get; set; }
         public System.Collections.Generic.List<string> Versions { get; set; }
         public System.Collections.Generic.List<string> OsTypes { get; set; }
+
+        /// <summary>
+        /// The workflow step the request was made for, echoed back from the request.
+        /// </summary>
+        public string Action { get; set; }
     }
     /// <summary>
     /// Separate response type used when only regions are returned.
