@@ -5,7 +5,6 @@ using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Constants;
 using System.Linq;
-using BRARENEX.Workflow.Apis.Services.Interfaces;
 using AutoMapper;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Common.Provisioning.Dtos;
@@ -13,8 +12,6 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using AutoMapper.QueryableExtensions;
 using System.Data.SqlClient;
 using System.Transactions;
-using BRARENEX.Workflow.Apis.Models.Api;
-using BRARENEX.Workflow.Apis.Services.Enums;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -63,7 +60,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// </summary>
         /// <param name="input">mailDomain</param>
         [ValidateModel]
-        [Audit("OfficeMailDomains", "AddOffice365MailDomain", input: "input.MailDomain")] 
+        [Audit("OfficeMailDomains", "AddOffice365MailDomain", null, "input.MailDomain")] 
         [HttpPost, Route("mail-domains")]
         public HttpResponseMessage AddOffice365MailDomain(Office365MailDomainDto input)
         {

@@ -1,13 +1,7 @@
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.DTO.TransactionDtos;
-using BRARENEX.Workflow.Apis.DTO.TransactionDtos.UserDtos;
-using BRARENEX.Workflow.Apis.DTO.VmDtos;
-using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.DAL.Repositories.Generic;
-using Zenmezo.Provision.Endpoints.DTOs.Request;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
