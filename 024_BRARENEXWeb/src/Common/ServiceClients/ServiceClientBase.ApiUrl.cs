@@ -2,11 +2,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 {
     #region Namespaces
 
-    using System;
     using System.Net.Http;
-    using System.Text;
-    using BRARENEX.Common.Helpers;
-    using Constants;
 
     #endregion
 
@@ -32,22 +28,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         protected ApiResponse CallPostMethod(string json)
         {
-            var route = ApiUrl ?? string.Empty;
-            var url = Uri.IsWellFormedUriString(route, UriKind.Absolute)
-                ? route
-                : Config.ServiceRootUrl + "/" + route.TrimStart('/');
-            var request = new HttpRequestMessage(HttpMethod.Post, url)
-            {
-                Content = new StringContent(json ?? string.Empty, Encoding.UTF8, "application/json")
-            };
-            var authToken = ServiceAuthentication.GetHeaderValue();
-            if (authToken != null)
-            {
-                request.Headers.TryAddWithoutValidation(ServiceAuthentication.HeaderName, authToken);
-            }
-
-            var response = ServiceClient.SendAsync(request).Result;
-            var body = response.Content == null ? null : response.Content.ReadAsStringAsync().Result;
+            var response = SendText(HttpMethod.Post, ApiUrl, json ?? string.Empty);
+            var body = ReadText(response);
             return new ApiResponse { StatusCode = response.StatusCode, ResponseData = body ?? string.Empty };
         }
 

@@ -2,12 +2,8 @@ namespace BRARENEX.Web.Common.ServiceClients
 {
     #region Namespaces
 
-    using System;
     using System.Net.Http;
-    using System.Text;
     using System.Threading.Tasks;
-    using BRARENEX.Common.Helpers;
-    using Constants;
     using Newtonsoft.Json;
 
     #endregion
@@ -70,22 +66,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         private Task<HttpResponseMessage> SendDataAsync(HttpMethod method, string route, string json)
         {
-            var url = Uri.IsWellFormedUriString(route, UriKind.Absolute)
-                ? route
-                : Config.ServiceRootUrl + "/" + (route ?? string.Empty).TrimStart('/');
-            var request = new HttpRequestMessage(method, url);
-            var authToken = ServiceAuthentication.GetHeaderValue();
-            if (authToken != null)
-            {
-                request.Headers.TryAddWithoutValidation(ServiceAuthentication.HeaderName, authToken);
-            }
-
-            if (json != null)
-            {
-                request.Content = new StringContent(json, Encoding.UTF8, "application/json");
-            }
-
-            return ServiceClient.SendAsync(request);
+            return ServiceClient.SendAsync(CreateRequest(method, route, json));
         }
 
         #endregion

@@ -159,6 +159,15 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         private HttpResponseMessage SendText(HttpMethod method, string route, string json)
         {
+            return ServiceClient.SendAsync(CreateRequest(method, route, json)).Result;
+        }
+
+        /// <summary>
+        /// A request to route (on the back end's root unless absolute) with the signed-in user's
+        /// token and json, when given, as its body.
+        /// </summary>
+        private static HttpRequestMessage CreateRequest(HttpMethod method, string route, string json)
+        {
             var url = Uri.IsWellFormedUriString(route, UriKind.Absolute)
                 ? route
                 : Config.ServiceRootUrl + "/" + (route ?? string.Empty).TrimStart('/');
@@ -174,7 +183,7 @@ namespace BRARENEX.Web.Common.ServiceClients
                 request.Content = new StringContent(json, Encoding.UTF8, "application/json");
             }
 
-            return ServiceClient.SendAsync(request).Result;
+            return request;
         }
 
         private static T ReadResult<T>(HttpResponseMessage response)
