@@ -11,7 +11,7 @@ if ! command -v mono >/dev/null || ! command -v fastcgi-mono-server4 >/dev/null 
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete mono-fastcgi-server4 nginx-light postgresql >/dev/null
 fi
 dotnet build BRARENEX.sln 2>&1 | tail -n 3
-bash tools/db.sh
+BRARENEX_TEST_DB_FRESH=1 bash tools/db.sh
 export MONO_IOMAP=all
 RUNNER="$(dotnet nuget locals global-packages -l | sed 's/^[^/]*//')/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 set +e
