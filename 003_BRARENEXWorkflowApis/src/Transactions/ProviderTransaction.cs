@@ -23,5 +23,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             return null;
         }
+
+        /// <summary>
+        /// The provider asked for, or HCAutoProvider when none is named.
+        /// </summary>
+        public ProviderDto SetupProvider(int ownerId, string provider)
+        {
+            return new ProviderDto { Identity = string.IsNullOrEmpty(provider) ? "HCAutoProvider" : provider };
+        }
     }
 }

@@ -13,6 +13,12 @@ namespace BRARENEX.Workflow.Apis.Models.Providers
 
 
 		public Int32 RoleServerTypeId { get; set; }
+
+		/// <summary>
+		/// The name of the provider set up for an owner (HCAutoProvider: chosen from the owner's holdings).
+		/// </summary>
+		[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+		public String Identity { get; set; }
 		
 		
 		public Int32 RoleId { get; set; }

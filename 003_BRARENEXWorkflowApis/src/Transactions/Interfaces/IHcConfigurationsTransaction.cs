@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using BRARENEX.Workflow.Apis.Models.IO;
+using BRARENEX.Workflow.Apis.Models.Notification;
 using BRARENEX.Workflow.Apis.Models.ClusterConfigurations;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.User;
@@ -39,5 +41,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         StatusDto PermitHostPanelAccessRevert(HostPanelAccessListDto input);
         StatusDto DeleteHostPanelAccessPermission(HostPanelAccessDeleteDto input);
         AuthSettingsDto GetAuthSettingTypes(AuthSettingDto authSettingsDto);
+
+        /// <summary>
+        /// The panel's own configuration values (HostUrl, …) as key/value pairs.
+        /// </summary>
+        IList<DetailKeyValuePairDto> GetConfigurations();
     }
 }

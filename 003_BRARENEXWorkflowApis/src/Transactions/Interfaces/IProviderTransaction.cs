@@ -18,5 +18,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// <param name="providerId">The provider identifier</param>
         /// <returns></returns>
         ProviderDto GetProviderDetail(int providerId);
+
+        /// <summary>
+        /// The provider an owner's new resource is provisioned with; its Identity is HCAutoProvider when the
+        /// caller is to pick it from the owner's holdings.
+        /// </summary>
+        ProviderDto SetupProvider(int ownerId, string provider);
     }
 }
