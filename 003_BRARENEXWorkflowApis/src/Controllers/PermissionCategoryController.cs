@@ -4,6 +4,7 @@ using Autofac;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.PermissionCategory;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 
@@ -39,7 +40,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage GetAllPermisssionCategories([FromUri] PermissionCategorySearchDto searchDto)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _permissionCategoryTransaction.GetAllPermisssionCategories(searchDto ?? new PermissionCategorySearchDto()));
         }
 
         #endregion snippet_permissioncategory_getpermissioncategory
@@ -56,7 +57,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("PermissionCategory", "UpdatePermissions", "userRoleId", "")]
         public HttpResponseMessage UpdatePermissions(int userRoleId, PermissionCategoryDto input)
         {
-            return null;
+            input.UserRoleId = userRoleId;
+            input.ApiUserId = ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _permissionCategoryTransaction.UpdatePermissions(input));
         }
         #endregion snippet_permissioncategory_update
 

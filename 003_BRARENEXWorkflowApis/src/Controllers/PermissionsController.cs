@@ -1,8 +1,11 @@
+using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web.Http;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
+using BRARENEX.Workflow.Apis.Models.PermissionCategory;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -29,9 +32,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{permissions}")]
         public HttpResponseMessage CheckPermissions(string permissions)
         {
-            // The whole rights string comes from a single route segment. Without ValidateRights on
-            // this controller, the class applies no rights filter of its own.
-            return null;
+            // The whole rights string comes from a single route segment, the permissions separated
+            // by commas. Without ValidateRights on this controller, the class applies no rights
+            // filter of its own.
+            var panelPermissions = new PanelPermissionsDto
+            {
+                UserId = ApiUserId,
+                Permissions = permissions.Split(',').Select(p => new PanelPermissionDto { PermissionName = p.Trim() }).ToList()
+            };
+            return Request.CreateResponse(HttpStatusCode.OK, _userPermTransaction.ValidateUserRolePermissions(panelPermissions));
         }
 
         #endregion

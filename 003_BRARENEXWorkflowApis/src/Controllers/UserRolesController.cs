@@ -1,5 +1,6 @@
 using AutoMapper;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
@@ -30,7 +31,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllUserRoles(string flag = "")
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _userRoleTransection.GetAllUserRoles(ApiUserId, flag));
         }
     }
 }

@@ -172,7 +172,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
             }
 
-            return null;
+            return new StatusDto { IsSuccess = true };
         }
     }
 }

@@ -4,6 +4,8 @@ using BRARENEX.Workflow.Apis.Models.PermissionCategory;
 using BRARENEX.Workflow.Apis.Models.User;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using BRARENEX.DAL.Entities;
 using System.Net.Http;
 
 namespace BRARENEX.Workflow.Apis.Transactions
@@ -11,15 +13,58 @@ namespace BRARENEX.Workflow.Apis.Transactions
     public class UserPermissionsTransaction : TransactionBase, IUserPermissionsTransaction
     {
 
-        [ExcludeFromCodeCoverage]
+        /// <summary>
+        /// True unless the user's role holds a restriction on the permission that refuses the
+        /// method: GET reads, POST writes, DELETE deletes and the other methods update.
+        /// </summary>
         public bool ValidateUserRolePermissions(int userId, string userPermisionName, HttpMethod method)
         {
-            return true;
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var restriction = FindRestriction(scope, userId, userPermisionName);
+                if (restriction == null)
+                {
+                    return true;
+                }
+                if (method == HttpMethod.Get)
+                {
+                    return restriction.IsReadAllowed;
+                }
+                if (method == HttpMethod.Post)
+                {
+                    return restriction.IsWriteAllowed;
+                }
+                return method == HttpMethod.Delete ? restriction.IsDeleteAllowed : restriction.IsUpdateAllowed;
+            }
         }
-        [ExcludeFromCodeCoverage]
+
+        /// <summary>
+        /// Marks each of the panel's permissions ("Item-Action") permitted when the user may read it.
+        /// </summary>
         public PanelPermissionsDto ValidateUserRolePermissions(PanelPermissionsDto permissionDto)
         {
+            foreach (var permission in permissionDto.Permissions)
+            {
+                permission.IsPermitted = ValidateUserRolePermissions(permissionDto.UserId, permission.PermissionName, HttpMethod.Get);
+            }
+            permissionDto.IsSuccess = true;
             return permissionDto;
+        }
+
+        /// <summary>
+        /// The restriction of the user's role named as the permission, else the one on its item
+        /// (the part before "-"), else null.
+        /// </summary>
+        private static UserPermission FindRestriction(UnitOfWorkScope scope, int userId, string permissionName)
+        {
+            var user = scope.Repository<User>().GetById(userId);
+            if (user == null || string.IsNullOrEmpty(permissionName))
+            {
+                return null;
+            }
+            var restrictions = scope.Repository<UserPermission>().Where(p => p.UserRoleId == user.RoleId).ToList();
+            return restrictions.FirstOrDefault(p => p.UserPermissionName == permissionName)
+                   ?? restrictions.FirstOrDefault(p => permissionName.StartsWith(p.UserPermissionName + "-"));
         }
         [ExcludeFromCodeCoverage]
         public bool CheckIfAllocated(int userId, int cResourceId)

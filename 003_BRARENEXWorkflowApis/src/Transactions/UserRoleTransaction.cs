@@ -1,7 +1,10 @@
+using System.Collections.Generic;
+using System.Linq;
+using AutoMapper;
 using BRARENEX.DAL;
 using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using System.Diagnostics.CodeAnalysis;
 using BRARENEX.Workflow.Apis.Models.User;
 using BRARENEX.Common.Constants;
 
@@ -10,10 +13,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
     public class UserRoleTransaction : TransactionBase, IUserRoleTransaction
     {
 
-        [ExcludeFromCodeCoverage]
+        /// <summary>
+        /// The panel's own roles (owner 0) and the roles the owner made, in id order.
+        /// </summary>
         public UserRolesDto GetAllUserRoles(int ownerId, string flag = "")
         {
-            return null;
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var roles = scope.Repository<UserRole>().Where(r => r.OwnerId == 0 || r.OwnerId == ownerId)
+                    .OrderBy(r => r.RoleId).ToList();
+                return new UserRolesDto { UserRoles = Mapper.Map<List<UserRoleDto>>(roles), IsSuccess = true };
+            }
         }
     }
 }

@@ -18,52 +18,51 @@ namespace BRARENEX.Tests.Apis
 
         public PermissionCategoryTransactionTests()
         {
-            Sql(@"DROP TABLE IF EXISTS ""permission_category"", ""permission_category_permission"";
-                  CREATE TABLE ""permission_category"" (""category_id"" integer primary key, ""permission_category_name"" text, ""parent_category_id"" integer NOT NULL);
-                  CREATE TABLE ""permission_category_permission"" (""permission_id"" integer primary key, ""category_id"" integer NOT NULL,
-                      ""permission_code"" text, ""permission_name"" text, ""permission_description"" text, ""editable_ind"" boolean NOT NULL, ""inherit_flag"" boolean NOT NULL);
-                  INSERT INTO ""permission_category"" VALUES (1, 'Websites', 0), (2, 'Dns', 0), (3, 'Empty', 0);
+            Dispose();
+            Sql(@"INSERT INTO ""permission_category"" VALUES (9001, 'Websites', 0), (9002, 'Dns', 0), (9003, 'Empty', 0);
                   INSERT INTO ""permission_category_permission"" VALUES
-                      (10, 1, 'Web.Create', 'Create site', '', true, false),
-                      (11, 1, 'Web.Create', 'Create site again', '', true, false),
-                      (12, 1, 'Web.Delete', 'Delete site', '', true, false),
-                      (20, 2, 'Dns.Edit', 'Edit zone', '', true, false)");
+                      (9010, 9001, 'Web.Create', 'Create site', '', true, false),
+                      (9011, 9001, 'Web.Create', 'Create site again', '', true, false),
+                      (9012, 9001, 'Web.Delete', 'Delete site', '', true, false),
+                      (9020, 9002, 'Dns.Edit', 'Edit zone', '', true, false)");
         }
 
         public void Dispose()
         {
-            Sql(@"DROP TABLE IF EXISTS ""permission_category"", ""permission_category_permission""");
+            Sql(@"DELETE FROM ""permission_category_permission"" WHERE permission_id BETWEEN 9000 AND 9099;
+                  DELETE FROM ""permission_category"" WHERE category_id BETWEEN 9000 AND 9099");
         }
 
         [Fact]
         public void Categories_with_permissions_are_listed_by_name_with_one_entry_per_sub_category()
         {
             var result = new PermissionCategoryTransaction().GetAllPermisssionCategories(new PermissionCategorySearchDto());
+            var listed = result.PermissionCategories.Where(c => c.CategoryId > 9000).ToList();
 
-            Assert.Equal(2, result.TotalRecords);
-            Assert.Equal(new[] { "Dns", "Websites" }, result.PermissionCategories.Select(c => c.CategoryName));
-            var web = result.PermissionCategories[1];
+            Assert.Equal(result.PermissionCategories.Count, result.TotalRecords);
+            Assert.Equal(new[] { "Dns", "Websites" }, listed.Select(c => c.CategoryName));
+            var web = listed[1];
             Assert.Equal(new[] { "Create", "Delete" }, web.CategoryPermissions.Select(p => p.SubCategoryName));
             Assert.Equal("Web", web.CategoryPermissions[0].PermissionCode);
-            Assert.Equal(10, web.CategoryPermissions[0].PermissionId);
+            Assert.Equal(9010, web.CategoryPermissions[0].PermissionId);
         }
 
         [Fact]
         public void An_update_writes_each_permission_and_the_parents_inherit_flag()
         {
-            new PermissionCategoryTransaction().UpdatePermissions(new PermissionCategoryDto
+            var status = new PermissionCategoryTransaction().UpdatePermissions(new PermissionCategoryDto
             {
-                CategoryId = 2,
+                CategoryId = 9002,
                 CategoryPermissions = new List<PermissionCategoryPermissionDto>
                 {
-                    new PermissionCategoryPermissionDto { PermissionId = 20, PermissionName = "Edit zones", PermissionDescription = "zones", EditableInd = false, PermissionType = "parent", InheritFlag = true },
-                    new PermissionCategoryPermissionDto { PermissionId = 12, PermissionName = "Remove site", PermissionDescription = "moved", EditableInd = true, PermissionType = "child", InheritFlag = true }
+                    new PermissionCategoryPermissionDto { PermissionId = 9020, PermissionName = "Edit zones", PermissionDescription = "zones", EditableInd = false, PermissionType = "parent", InheritFlag = true },
+                    new PermissionCategoryPermissionDto { PermissionId = 9012, PermissionName = "Remove site", PermissionDescription = "moved", EditableInd = true, PermissionType = "child", InheritFlag = true }
                 }
             });
 
             var rows = new List<string>();
             using (var connection = new NpgsqlConnection(ConnectionString))
-            using (var command = new NpgsqlCommand(@"SELECT permission_id, category_id, permission_name, editable_ind, inherit_flag FROM ""permission_category_permission"" WHERE permission_id IN (12, 20) ORDER BY permission_id", connection))
+            using (var command = new NpgsqlCommand(@"SELECT permission_id, category_id, permission_name, editable_ind, inherit_flag FROM ""permission_category_permission"" WHERE permission_id IN (9012, 9020) ORDER BY permission_id", connection))
             {
                 connection.Open();
                 using (var reader = command.ExecuteReader())
@@ -75,7 +74,8 @@ namespace BRARENEX.Tests.Apis
                 }
             }
 
-            Assert.Equal(new[] { "12|2|Remove site|True|False", "20|2|Edit zones|False|True" }, rows);
+            Assert.True(status.IsSuccess);
+            Assert.Equal(new[] { "9012|9002|Remove site|True|False", "9020|9002|Edit zones|False|True" }, rows);
         }
 
         private static void Sql(string sql)

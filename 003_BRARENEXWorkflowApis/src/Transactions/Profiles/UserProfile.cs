@@ -9,14 +9,13 @@ using BRARENEX.Workflow.Apis.Models.SharePoint;
 namespace BRARENEX.Workflow.Apis.Transactions.Profiles
 {
     /// <summary>
-    /// AutoMapper profile for user maps; Configure registers none, so any user map requested must
-    /// be defined elsewhere or added here.
+    /// AutoMapper profile for user maps.
     /// </summary>
     public class UserProfile : Profile
     {
         public UserProfile()
         {
-          
+            CreateMap<BRARENEX.DAL.Entities.UserRole, Models.User.UserRoleDto>();
         }
     }
 }
