@@ -1,4 +1,5 @@
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
@@ -26,7 +27,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetPlatforms()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _platformTransaction.GetPlatforms());
         }
     }
 }

@@ -34,7 +34,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetProviderTypes([FromUri] ProviderSearchDto roleType)
         {
-            return new HttpResponseMessage(HttpStatusCode.OK); //for future use
+            return Request.CreateResponse(HttpStatusCode.OK, _providerTransaction.GetProviderTypes(roleType));
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Setting;
+using System.Net;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 
@@ -46,9 +47,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetAllStates(int countryId)
         {
             // The min(1) route constraint keeps zero and negative ids from reaching this action;
-            // such a request matches no route. A null HttpResponseMessage is sent by Web API as
-            // 204 No Content.
-            return null;
+            // such a request matches no route.
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetAllStates(countryId));
         }
 
         #endregion
@@ -66,7 +66,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // With FromUri, searchModel is filled from the query string and not from the request
             // body.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetAllCountries(searchModel));
         }
 
         #endregion end method get all countries
@@ -84,7 +84,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // AllowAnonymous marks only this overload. The langName overload below carries no such
             // marker.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetAllLanguages());
             
         }
         #endregion
@@ -103,7 +103,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // This shares its name with the parameterless overload. The two are told apart by
             // route: "languages" alone selects the other one, and any extra path segment binds to
             // langName here.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetAllLanguages(langName));
 
         }
         #endregion

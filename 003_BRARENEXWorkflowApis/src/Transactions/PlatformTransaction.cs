@@ -1,5 +1,9 @@
 #region References
+using System.Collections.Generic;
+using System.Linq;
+using AutoMapper;
 using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Models.Platform;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System.IO.Compression;
@@ -20,8 +24,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public PlatformsDto GetPlatforms()
         {
-            // Always returns null, so callers must handle a missing platform list.
-            return null;
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var platforms = scope.Repository<Platform>().GetAll().OrderBy(p => p.PlatformId).ToList();
+                return new PlatformsDto { Platforms = Mapper.Map<List<PlatformDto>>(platforms), IsSuccess = true };
+            }
         }
 
         #endregion

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.Linq;
 using AutoMapper;
 using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Models.Providers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Newtonsoft.Json;
@@ -7,14 +10,25 @@ using Newtonsoft.Json;
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// Implements IProviderTransaction; both lookups return null for every input, so callers must
-    /// handle a null result.
+    /// Implements IProviderTransaction; the provider types come from the database, while the detail
+    /// lookup returns null for every input, so callers must handle a null result.
     /// </summary>
     public class ProviderTransaction : TransactionBase, IProviderTransaction
     {
+        /// <summary>
+        /// The providers by name, of the search's role and type when they are given.
+        /// </summary>
         public ProvidersDto GetProviderTypes(ProviderSearchDto providerType)
         {
-            return null;
+            providerType = providerType ?? new ProviderSearchDto();
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var providers = scope.Repository<Providers>()
+                    .Where(p => (string.IsNullOrEmpty(providerType.RoleName) || p.RoleName == providerType.RoleName)
+                                && (string.IsNullOrEmpty(providerType.ProviderType) || p.ProviderType == providerType.ProviderType))
+                    .OrderBy(p => p.DisplayName).ToList();
+                return new ProvidersDto { ProviderTypes = Mapper.Map<List<ProviderDto>>(providers), IsSuccess = true };
+            }
         }
         /// <summary>
         /// providerId is never read; any number, including zero or negative, yields null.

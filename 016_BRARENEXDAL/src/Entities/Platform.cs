@@ -9,5 +9,9 @@ namespace BRARENEX.DAL.Entities
     public class Platform : BusinessBaseObject
     {
         public int PlatformId { get; set; }
+
+        public string SystemName { get; set; }
+
+        public string DisplayName { get; set; }
     }
 }

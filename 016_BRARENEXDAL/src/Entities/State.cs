@@ -9,5 +9,11 @@ namespace BRARENEX.DAL.Entities
     public class State : BusinessBaseObject
     {
         public int StateId { get; set; }
+
+        public int CountryId { get; set; }
+
+        public string StateName { get; set; }
+
+        public string StateCode { get; set; }
     }
 }
