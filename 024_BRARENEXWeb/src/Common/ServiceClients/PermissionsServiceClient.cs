@@ -1,3 +1,4 @@
+using System.Linq;
 using BRARENEX.Common.Configurations;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.HttpRequest.Method;
@@ -10,14 +11,18 @@ namespace BRARENEX.Web.Common.ServiceClients
 {
     public class PermissionsServiceClient : ServiceClientBase
     {
+        /// <summary>
+        /// True when the signed-in user's role permits the permission ("Item-Action").
+        /// </summary>
         public bool CheckPermissions(string permission)
         {
-            return true;
+            var result = CheckPermissionsinBulk(permission);
+            return result != null && result.Permissions != null && result.Permissions.All(p => p.IsPermitted);
         }
 
         /// <summary>
-        /// Takes all permissions as one string and returns null for every input, so callers need a
-        /// null check before reading the panel permissions.
+        /// Takes all permissions as one string, separated by commas; null when the back end gives no
+        /// answer, so callers need a null check before reading the panel permissions.
         /// </summary>
         public PanelPermissionsModel CheckPermissionsinBulk(string permissions)
         {
