@@ -6,7 +6,9 @@ using System.Web;
 using System.Web.Http;
 using System.Web.UI;
 using System.Xml.Serialization;
+using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
@@ -77,6 +79,39 @@ namespace BRARENEX.Workflow.Apis.Controllers
         protected bool IsHost
         {
             get { return ApiUserOwnerId == 1; }
+        }
+
+        /// <summary>
+        /// True when the caller acts without the owner condition (the host: ConditionalApiUserId is 0).
+        /// </summary>
+        protected bool IsCurrentUserConditionalApiUser
+        {
+            get { return ConditionalApiUserId == 0; }
+        }
+
+        /// <summary>
+        /// Whether the caller's account may act in the role: only the host acts as the managed
+        /// service provider.
+        /// </summary>
+        protected bool IsOwnerAllowedRoleAction(EnumRole role)
+        {
+            return role != EnumRole.Msp || IsHost;
+        }
+
+        /// <summary>
+        /// The address the request came from.
+        /// </summary>
+        protected string GetClientIpAddress()
+        {
+            return HttpContext.Current != null ? HttpContext.Current.Request.UserHostAddress : string.Empty;
+        }
+
+        /// <summary>
+        /// The user name encrypted for the panel's sign-in link.
+        /// </summary>
+        protected string EncriptedRediectUrl(string userName)
+        {
+            return Cryptography.Encrypt(userName, GlobalConstants.Key);
         }
 
         /// <summary>

@@ -15,7 +15,11 @@ using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Models.User;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Constants;
+using BRARENEX.Workflow.Apis.Helper;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Common.Helpers;
 using AutoMapper;
+using Task = System.Threading.Tasks.Task;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -68,14 +72,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage AddUser(AddUserDto input)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
                 //check legal name
                 bool legalNameValid = _userTransaction.IsLegalNameAvailable(input.UserName);
                 if (!legalNameValid)
                     throw new ApiException(ExceptionType.NameNotAvailable, UserValidationMessage.InvalidLegalNameMsg);
                 var conditionalApiUserId = ConditionalApiUserId;
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var apiUserId = ApiUserId;
                 if (!IsOwnerAllowedRoleAction(EnumRole.Msp) && input.RoleIds != null &&
                     (input.RoleIds.Contains(EnumRole.Msp.GetHashCode()) ||
@@ -115,25 +119,25 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 input.UniqueCode = _userTransaction.CheckUniqueCode(input.UniqueCode);
                 input.IpAddress = GetClientIpAddress();
                 //Create User 
-                var result = _userTransaction.CreateUser(input);
+                var result = _userTransaction.AddUser(input);
                 if (input.RoleIds != null && input.RoleIds.Count > 0)
-                    _userTransaction.AssignRoleToUser(new AssignRole { AddedBy = ApiUserId, ModifiedBy = ApiUserId, IsActive = true, IsDeleted = false, RoleIds = input.RoleIds, UserId = result.Id });
+                    _userTransaction.AssignRoleToUser(new AssignRole { AddedBy = ApiUserId, ModifiedBy = ApiUserId, IsActive = true, IsDeleted = false, RoleIds = input.RoleIds, UserId = result.UserId });
                 //send Email
                 if (result != null && input.DoSendEmail)
                 {
-                    var toEmail = input.Email;
+                    var toEmail = input.EmailAddress;
                     _emailHelperTransaction.SendTextEmailByCodeAndUser(EnumTextTemplateCode.AccountCreation,
-                        EnumTextTemplateType.Email, result.Id, toEmail: toEmail);
+                        EnumTextTemplateType.Email, result.UserId, toEmail: toEmail);
                 }
                 if (input.AddDefaultPermissions)
-                    _userPermissionsTransaction.AssignDefaultPermissionsForUser(result.Id);
+                    _userPermissionsTransaction.AssignDefaultPermissionsForUser(result.UserId);
                 if (input.SendSetPasswordLink)
                 {
-                    var toEmail = input.Email;
+                    var toEmail = input.EmailAddress;
                     _emailHelperTransaction.SendTextEmailByCodeAndUser(EnumTextTemplateCode.ResetUserPassword,
-                        EnumTextTemplateType.Email, result.Id, toEmail: toEmail);
+                        EnumTextTemplateType.Email, result.UserId, toEmail: toEmail);
                 }
-                return ProcessResponse(HttpStatusCode.Created,result);
+                return Request.CreateResponse(HttpStatusCode.Created,result);
             });
         }
         
@@ -142,24 +146,24 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut, Route("{userId:int:min(0)}")]
         public HttpResponseMessage UpdateUser(int userId, UserUpdateDto user)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                if (!EnumRegex.UserNameRegex.IsMatch(user.Email))
+                if (!EnumRegex.UserNameRegex.IsMatch(user.EmailAddress))
                     throw new ApiException(ExceptionType.ParameterInvalidValue, "Invalid email format");
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var updatedResult = _userTransaction.UpdateUser(user, userId, ownerId, ApiUserId);
                 TaskScheduler.Instance.QueueTask(new Task(() =>
                 {
                     try
                     {
-                        _userTransaction.UpdateParentUserRoleAndCreationDate(updatedResult.Id);
+                        _userTransaction.UpdateParentUserRoleAndCreationDate(updatedResult.UserId);
                     }
                     catch (System.Exception ex)
                     {
                         
                     }
                 }));
-                return ProcessResponse(HttpStatusCode.OK,updatedResult);
+                return Request.CreateResponse(HttpStatusCode.OK,updatedResult);
             });
         }
         
@@ -168,11 +172,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage DisableUser(int userId, UserDisableOptionDto disableOptionDto)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 _userTransaction.DisableUser(userId, ownerId, ApiUserId, disableOptionDto.SendDisableEmail);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
             });
         }
 
@@ -182,11 +186,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{userId:int:min(1)}/enable")]
         public HttpResponseMessage EnableUser(int userId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 _userTransaction.EnableUser(userId, ownerId, ApiUserId);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
             });
         }
 
@@ -196,12 +200,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{userId:int:min(0)}/change-password")]
         public HttpResponseMessage ChangePassword(int userId, UserChangePasswordDto userPasswordDto)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
                 _userTransaction.ChangeUserPassword(userId, ownerId, userPasswordDto, ApiUserId);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
             });
         }
 
@@ -209,10 +213,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage ChangeOwnership(int userId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
-                return ProcessResponse(HttpStatusCode.OK);
+                var ownerId = ApiUserOwnerId;
+                return Request.CreateResponse(HttpStatusCode.OK);
             });
 
         }
@@ -223,17 +227,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{userId:int:min(0)}", Name = RouteName.GetUserDetails)]
         public HttpResponseMessage GetUserDetails(int userId, bool addRole = false)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
                 var user = _userTransaction.GetUserById(userId, ownerId, ConditionalApiUserId);
                 if (addRole)
                 {
                     var roles = _userTransaction.GetUserPrimaryRoleById(new List<int> { userId });
-                    user.UserRoles = roles.Select(x => new UserRoleDto { RoleName = x.Name }).ToList();
+                    user.UserRoles = roles.Select(x => new UserRoleDto { DisplayName = x.DisplayName }).ToList();
                 }
-                return ProcessResponse(HttpStatusCode.OK,user);
+                return Request.CreateResponse(HttpStatusCode.OK,user);
             });
         }
 
@@ -242,12 +246,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteUser(int userId, bool advanceDelete = false)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
                 _userTransaction.DeleteUserById(userId, ownerId, ApiUserId, false, false, conditionalApiUserId, advanceDelete);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
 
             });
         }
@@ -256,7 +260,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage IsLoginNameAvailable(string userName)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
                 //check Email validation
                 var isEmailValid = EnumRegex.UserNameRegex.IsMatch(userName);
@@ -264,7 +268,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     throw new ApiException(ExceptionType.CustomerEmailInvalid);
                 //check login Name Available
                 var loginNameValid = _userTransaction.IsLoginNameAvailable(userName);
-                return ProcessResponse(HttpStatusCode.OK, loginNameValid);
+                return Request.CreateResponse(HttpStatusCode.OK, loginNameValid);
             });
         }
         
@@ -273,12 +277,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllUsers([FromUri]UsersSearchDto searchDto)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
                 var users = _userTransaction.GetAllUsers(searchDto, ownerId, conditionalApiUserId);
-                return ProcessResponse(HttpStatusCode.OK, users);
+                return Request.CreateResponse(HttpStatusCode.OK, users);
 
             });
         }        
@@ -288,11 +292,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetUserBillingDetails(int userId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var user = _userTransaction.GetUserBillingDetailsById(userId, ownerId);
-                return ProcessResponse(HttpStatusCode.OK,user);
+                return Request.CreateResponse(HttpStatusCode.OK,user);
             });
         }
 
@@ -301,10 +305,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetUserBillingSettings(int userId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var settings = _billingConfigTransaction.GetUserBillingSettingsById(userId);
-                return ProcessResponse(HttpStatusCode.OK,settings);
+                var settings = _billingConfigTransaction.GetUserBillingSettings(userId);
+                return Request.CreateResponse(HttpStatusCode.OK,settings);
             });
         }
         [AllowDefaulter]
@@ -312,23 +316,23 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetUserBillingConfig(int userId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
-                var config = _billingConfigTransaction.GetUserBillingConfig(userId, ApiUserId);
-                return ProcessResponse(HttpStatusCode.OK,config);
+                var config = _billingConfigTransaction.GetUserBillingConfig(userId);
+                return Request.CreateResponse(HttpStatusCode.OK,config);
             });
         }
         [Route("{userId:int:min(0)}/purchase-limit", Name = RouteName.GetUserPurchaseLimit)]
         [HttpGet]
         public HttpResponseMessage GetUserPurchaseLimit(int userId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
-                var user = _billingConfigTransaction.GetUserPurchaseLimit(userId, ApiUserId);
-                return ProcessResponse(HttpStatusCode.OK,user);
+                var ownerId = ApiUserOwnerId;
+                var user = _billingConfigTransaction.GetUserPurchaseLimit(userId);
+                return Request.CreateResponse(HttpStatusCode.OK,user);
             });
         }
 
@@ -337,9 +341,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage UpdateUserBillingConfig(int userId, UserBillingCreditDto userBillingConfig)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 if(ownerId < 1)
                     throw new ApiException(ExceptionType.AccessDenied, "User is not an Owner of the Customer");
                 var conditionalApiUserId = ConditionalApiUserId;
@@ -348,9 +352,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 if (!isPrimaryAdmin)
                     throw new ApiException(ExceptionType.AccessDenied, "User is not primary admin of the Customer");
                 
-                _billingConfigTransaction.UpdateUserBillingConfig(userId, userBillingConfig, ApiUserId);
+                _billingConfigTransaction.UpdateUserBillingConfig(userBillingConfig);
 
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
             });
         }
 
@@ -361,12 +365,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{userId:int:min(1)}/resumebillingcycle")]
         public HttpResponseMessage ResumeBillingCycle(int userId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
                 _userTransaction.ResumeBillingCycle(userId, ownerId, ApiUserId);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
             });
         }
 
@@ -376,12 +380,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage UpdateUserProfile(int userId, UserProfileDto input)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
                 _userTransaction.UpdateUserProfile(input, ownerId, ApiUserId, userId);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
             });
         }
         [Route("{userId:int:min(0)}/general-profile")]
@@ -389,11 +393,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetUserProfileDetails(int userId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var user = _userTransaction.GetUserProfileDetails(userId, ApiUserId);
-                return ProcessResponse(HttpStatusCode.OK, user);
+                return Request.CreateResponse(HttpStatusCode.OK, user);
             });
         }
 
@@ -403,12 +407,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{userId:int:min(0)}/microsoft-profile")]
         public HttpResponseMessage UpdateUserMicrosoftProfile(int userId, UserMicrosoftProfileDto input)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
                 _userTransaction.UpdateUserMicrosoftProfile(input, ownerId, ApiUserId, userId);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
             });
         }
         [ValidateModel]
@@ -417,12 +421,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("billing-profiles")]
         public HttpResponseMessage AddBillingProfile(BillingProfileDto input)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
                 var result = _userTransaction.AddBillingProfile(input, ownerId, ApiUserId);
-                return ProcessResponse(HttpStatusCode.Created,result);
+                return Request.CreateResponse(HttpStatusCode.Created,result);
             });
         }
 
@@ -432,11 +436,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("billing-profiles/{billingProfileId:int:min(1)}")]
         public HttpResponseMessage UpdateBillingProfile(int billingProfileId, BillingProfileDto input)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
-                _userTransaction.UpdateBillingProfile(input, ApiUserId, billingProfileId, CurrentUserOwnerId);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                var ownerId = ApiUserOwnerId;
+                _userTransaction.UpdateBillingProfile(input, ApiUserId, billingProfileId, ApiUserOwnerId);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
             });
         }
         [Route("billing-profiles/{billingProfileId:int:min(1)}/activate")]
@@ -444,12 +448,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage ActivateBillingProfile(int billingProfileId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
                 _userTransaction.ActivateOrDeactivateBillingProfile(billingProfileId, true, ApiUserId, ownerId);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
             });
         }
         
@@ -458,12 +462,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage DeactivateBillingProfile(int billingProfileId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
                 _userTransaction.ActivateOrDeactivateBillingProfile(billingProfileId, false, ApiUserId, ownerId);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
 
             });
         }
@@ -473,13 +477,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage SetDefaultBillingProfile(int billingProfileId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
                 var conditionalApiUserId = ConditionalApiUserId;
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 _userTransaction.UpdateDefaultBillingProfile(billingProfileId, ApiUserId,
                     ownerId, conditionalApiUserId);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
             });
         }
 
@@ -488,12 +492,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetBillingProfileDetails(int billingProfileId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
                 var profile = _userTransaction.GetBillingProfileById(billingProfileId, ApiUserId, ownerId);
-                return ProcessResponse(HttpStatusCode.OK,profile);
+                return Request.CreateResponse(HttpStatusCode.OK,profile);
             });
         }
         
@@ -503,12 +507,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("billing-profiles")]
         public HttpResponseMessage GetAllBillingProfiles([FromUri]BillingProfileSearchDto searchDto)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var conditionalApiUserId = ConditionalApiUserId;
                 var profiles = _userTransaction.GetAllBillingProfiles(searchDto, ownerId, ApiUserId);
-                return ProcessResponse(HttpStatusCode.OK,profiles);
+                return Request.CreateResponse(HttpStatusCode.OK,profiles);
             });
         }
         [Audit(EnumModule.Users, EnumUserOperation.DeleteBillingProfile, "billingProfileId", "")]
@@ -516,12 +520,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteBillingProfile(int billingProfileId)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
                 var conditionalApiUserId = ConditionalApiUserId;
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 _userTransaction.DeleteBillingProfileById(billingProfileId, ApiUserId, ownerId, conditionalApiUserId);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
             });
         }
 
@@ -529,12 +533,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllStats(string statstype = "Users-Customers")
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
-                var ownerId = CurrentUserOwnerId;
+                var ownerId = ApiUserOwnerId;
                 var userId = ConditionalApiUserId;
-                var stats = _userTransaction.GetAllStats(new UserSummarySearchDto { Type = statstype }, ownerId, userId);
-                return ProcessResponse(HttpStatusCode.OK,stats);
+                var stats = _userTransaction.ListStats(new StatsSearchDto { OwnerId = ownerId, StatsType = statstype });
+                return Request.CreateResponse(HttpStatusCode.OK,stats);
             });
         }
         
@@ -543,7 +547,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage ReterievePassword(string userName)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
                 //check Email validation
                 var isEmailValid = EnumRegex.UserNameRegex.IsMatch(userName);
@@ -553,7 +557,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 var urlquery = string.Format("user={0}", usernameEncrypted);
                 //send confirmation link on email
                 _userTransaction.PasswordConfirmation(userName, urlquery);
-                return ProcessResponse(HttpStatusCode.NoContent);
+                return Request.CreateResponse(HttpStatusCode.NoContent);
             });
         }
         [Route("passwords/{confirmationHash}/confirm")]
@@ -562,7 +566,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [AllowAnonymous]
         public HttpResponseMessage SendPasswordConfirm(string confirmationHash)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
                 bool isValid = false;
                 string token = string.Empty;
@@ -581,7 +585,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     //Get User Details
                     var userDetail = _userTransaction.GetUserByIdentity(username);
                     //Verify Hash Key
-                    var isHashValid = _tokenTransaction.CheckTokenByUserIdAndHash(userDetail.Id, confirmationHash);
+                    var isHashValid = _tokenTransaction.ValidateToken(confirmationHash, GetClientIpAddress())?.UserId == userDetail.UserId;
                     if (isHashValid) //If Hashkey Valid
                     {
                         //Encrypt username
@@ -589,7 +593,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                         var urlquery = string.Format("user={0}", userNameEncrypted);
                         //Send NewPasswordConfirmation
                         _userTransaction.NewPasswordConfirmation(username, urlquery);
-                        token = _userTransaction.CreateToken(userDetail.Id, confirmationHash);
+                        token = _userTransaction.CreateToken(userDetail.UserId, confirmationHash);
                         isValid = true;
                     }
                     //Create Return Object
@@ -598,7 +602,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                              CreateNewPassword = isValid,
                                              Token = token
                                          };
-                    return ProcessResponse(HttpStatusCode.OK, hashResult);
+                    return Request.CreateResponse(HttpStatusCode.OK, hashResult);
                 }
                 //get Hash to decrypt username
                 decryptQuery = Cryptography.Decrypt(queryString, GlobalConstants.Key);
@@ -614,7 +618,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     var updatedUser = _userTransaction.UpdateConfirmedUser(userDetail);
                     if (updatedUser != null)
                         isValid = true;
-                    token = _userTransaction.CreateToken(userDetail.Id, confirmationHash);
+                    token = _userTransaction.CreateToken(userDetail.UserId, confirmationHash);
                     var userLigin = EncriptedRediectUrl(username);
                     var hashResult = new
                                          {
@@ -622,7 +626,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                              loginToken = userLigin,
                                              Token = token
                                          };
-                    return ProcessResponse(HttpStatusCode.OK, hashResult);
+                    return Request.CreateResponse(HttpStatusCode.OK, hashResult);
                 }
                 decryptQuery = Cryptography.Decrypt(queryString, GlobalConstants.Key);
                 decryptData = decryptQuery.Split('=');
@@ -636,11 +640,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     var userDetail = _userTransaction.GetUserByIdentity(username);
                     var userLigin = EncriptedRediectUrl(username);
                     // Token exists check start                                
-                    var tokenResult = _tokenTransaction.CheckTokenByUserIdAndHash(userDetail.Id, confirmationHash);
+                    var tokenResult = _tokenTransaction.ValidateToken(confirmationHash, GetClientIpAddress())?.UserId == userDetail.UserId;
 
                     if (!tokenResult) // check if token not exists, create new one
                     {
-                        token = _userTransaction.CreateToken(userDetail.Id, confirmationHash);
+                        token = _userTransaction.CreateToken(userDetail.UserId, confirmationHash);
                     }
 
                     var hashResult = new
@@ -650,7 +654,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                              loginToken = userLigin,
                                              Token = token
                                          };
-                    return ProcessResponse(HttpStatusCode.OK,hashResult);
+                    return Request.CreateResponse(HttpStatusCode.OK,hashResult);
 
                 }
                 throw new ApiException(ExceptionType.IncorrectMethodParameter);
@@ -662,7 +666,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage SendPasswordToUser(string userName)
         {
-            return ProcessApiRequest(() =>
+            return ProcessRequest(() =>
             {
                 //Check If it's user's name
                 var isUsername = EnumRegex.UserNameRegex.IsMatch(userName);
@@ -673,7 +677,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 if (!isExists)
                     throw new ApiException(ExceptionType.ForgotPasswordUserNotFound, UserValidationMessage.UserNotFound);
                 _userTransaction.ResetAndSendPasswordToUser(userName);
-                return ProcessResponse(HttpStatusCode.OK);
+                return Request.CreateResponse(HttpStatusCode.OK);
             });
         }
     }

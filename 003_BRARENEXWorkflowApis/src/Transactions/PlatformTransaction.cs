@@ -27,7 +27,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var scope = new UnitOfWorkScope(true))
             {
                 var platforms = scope.Repository<Platform>().GetAll().OrderBy(p => p.PlatformId).ToList();
-                return new PlatformsDto { Platforms = Mapper.Map<List<PlatformDto>>(platforms), IsSuccess = true };
+                return new PlatformsDto { Platforms = AutoMapper.Mapper.Map<List<PlatformDto>>(platforms), IsSuccess = true };
             }
         }
 

@@ -27,7 +27,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     .Where(p => (string.IsNullOrEmpty(providerType.RoleName) || p.RoleName == providerType.RoleName)
                                 && (string.IsNullOrEmpty(providerType.ProviderType) || p.ProviderType == providerType.ProviderType))
                     .OrderBy(p => p.DisplayName).ToList();
-                return new ProvidersDto { ProviderTypes = Mapper.Map<List<ProviderDto>>(providers), IsSuccess = true };
+                return new ProvidersDto { ProviderTypes = AutoMapper.Mapper.Map<List<ProviderDto>>(providers), IsSuccess = true };
             }
         }
         /// <summary>

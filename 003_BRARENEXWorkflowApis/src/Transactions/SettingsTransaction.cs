@@ -25,7 +25,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var languages = scope.Repository<Language>().Where(l => string.IsNullOrEmpty(langName) || l.LanguageName == langName)
                     .OrderBy(l => l.LanguageId).ToList();
-                return new LanguagesDto { Languages = Mapper.Map<List<LanguageDto>>(languages), IsSuccess = true };
+                return new LanguagesDto { Languages = AutoMapper.Mapper.Map<List<LanguageDto>>(languages), IsSuccess = true };
             }
         }
 
@@ -41,7 +41,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     .Where(c => (searchDto.CountryId == 0 || c.CountryId == searchDto.CountryId)
                                 && (string.IsNullOrEmpty(searchDto.CountryName) || (c.CountryName ?? "").StartsWith(searchDto.CountryName, StringComparison.OrdinalIgnoreCase)))
                     .OrderBy(c => c.CountryName).ToList();
-                return new CountriesDto { Countries = Mapper.Map<List<CountryDto>>(countries), IsSuccess = true };
+                return new CountriesDto { Countries = AutoMapper.Mapper.Map<List<CountryDto>>(countries), IsSuccess = true };
             }
         }
 
@@ -53,7 +53,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var scope = new UnitOfWorkScope(true))
             {
                 var states = scope.Repository<State>().Where(s => s.CountryId == input).OrderBy(s => s.StateName).ToList();
-                return new StatesDto { States = Mapper.Map<List<StateDto>>(states), IsSuccess = true };
+                return new StatesDto { States = AutoMapper.Mapper.Map<List<StateDto>>(states), IsSuccess = true };
             }
         }
 

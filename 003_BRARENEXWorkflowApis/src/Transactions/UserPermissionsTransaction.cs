@@ -53,7 +53,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// The restriction of the user's role named as the permission, else the one on its item
-        /// (the part before "-"), else null.
+        /// (the part before "-"), else null; the user's own restrictions come before its role's.
         /// </summary>
         private static UserPermission FindRestriction(UnitOfWorkScope scope, int userId, string permissionName)
         {
@@ -62,10 +62,39 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 return null;
             }
-            var restrictions = scope.Repository<UserPermission>().Where(p => p.UserRoleId == user.RoleId).ToList();
+            var restrictions = scope.Repository<UserPermission>().Where(p => p.UserRoleId == user.RoleId && (p.UserId == 0 || p.UserId == userId))
+                .OrderByDescending(p => p.UserId).ToList();
             return restrictions.FirstOrDefault(p => p.UserPermissionName == permissionName)
                    ?? restrictions.FirstOrDefault(p => permissionName.StartsWith(p.UserPermissionName + "-"));
         }
+        public void AssignDefaultPermissionsForUser(int userId)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var user = scope.Repository<User>().GetById(userId);
+                if (user == null)
+                {
+                    return;
+                }
+                var permissions = scope.Repository<UserPermission>();
+                var own = permissions.Where(p => p.UserId == userId).Select(p => p.UserPermissionName).ToList();
+                foreach (var restriction in permissions.Where(p => p.UserRoleId == user.RoleId && p.UserId == 0 && !own.Contains(p.UserPermissionName)).ToList())
+                {
+                    permissions.Insert(new UserPermission
+                    {
+                        UserId = userId,
+                        UserRoleId = restriction.UserRoleId,
+                        UserPermissionName = restriction.UserPermissionName,
+                        IsReadAllowed = restriction.IsReadAllowed,
+                        IsWriteAllowed = restriction.IsWriteAllowed,
+                        IsUpdateAllowed = restriction.IsUpdateAllowed,
+                        IsDeleteAllowed = restriction.IsDeleteAllowed
+                    });
+                }
+                scope.Commit();
+            }
+        }
+
         [ExcludeFromCodeCoverage]
         public bool CheckIfAllocated(int userId, int cResourceId)
         {

@@ -22,7 +22,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var roles = scope.Repository<UserRole>().Where(r => r.OwnerId == 0 || r.OwnerId == ownerId)
                     .OrderBy(r => r.RoleId).ToList();
-                return new UserRolesDto { UserRoles = Mapper.Map<List<UserRoleDto>>(roles), IsSuccess = true };
+                return new UserRolesDto { UserRoles = AutoMapper.Mapper.Map<List<UserRoleDto>>(roles), IsSuccess = true };
             }
         }
     }

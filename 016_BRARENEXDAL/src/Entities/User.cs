@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;
+using System.ComponentModel.DataAnnotations.Schema;
 using System.Runtime.CompilerServices;
 using Contracts;
 using BRARENEX.DAL.Core.Base;
@@ -201,6 +202,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         /// the name of the owner of the user.
         /// </summary>
+        [NotMapped]
         public string OwnerName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]get;
@@ -210,6 +212,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         /// the name of the user that has added this record on the application.
         /// </summary>
+        [NotMapped]
         public string AddedbyName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]get;
@@ -219,6 +222,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         /// the name of the role of the user.
         /// </summary>
+        [NotMapped]
         public string RoleName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]get;
@@ -278,6 +282,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         /// it is input parameter. it represents the balance amount for a user in the payer currency.
         /// </summary>
+        [NotMapped]
         public Nullable<decimal> CurrentBalanceInPayerCurrency
         {
             // Input in payer currency, paired with NewBalanceInPayerCurrency. Null means not
@@ -309,6 +314,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         /// it is output parameter. it represents the balance amount for a user.
         /// </summary>
+        [NotMapped]
         public decimal NewBalance
         {
             // Output value. A plain decimal, so it reads 0 when it was never assigned, and unset
@@ -320,6 +326,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         /// it is output parameter. it represents the balance amount for a user in the payer currency.
         /// </summary>
+        [NotMapped]
         public decimal NewBalanceInPayerCurrency
         {
             // Output value. Like NewBalance, it defaults to 0 when unset.
@@ -330,6 +337,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         /// it is input parameter. it represents the unbilled amount for a user.
         /// </summary>
+        [NotMapped]
         public Nullable<decimal> UnbilledUsageAmount
         {
             // Input amount. Null means not supplied, and it pairs with NewUsageAmount.
@@ -340,6 +348,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         /// it is input parameter. it represents the unbilled subscription amount for a user.
         /// </summary>
+        [NotMapped]
         public Nullable<decimal> UnbilledSubscriptionAmount
         {
             // Input amount. Null means not supplied, and it pairs with NewSubcscriptionAmount.
@@ -350,6 +359,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         /// it is output parameter. it represents the unbilled amount for a usage type for a user.
         /// </summary>
+        [NotMapped]
         public decimal NewUsageAmount
         {
             // Output value. It defaults to 0 when unassigned.
@@ -360,6 +370,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         /// it is output parameter. it represents the unbilled subscription amount for a subscription plan for a user.
         /// </summary>
+        [NotMapped]
         public decimal NewSubcscriptionAmount
         {
             // Output value. It defaults to 0 when unassigned. The spelling of the name is part of
@@ -432,6 +443,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         /// Company of the user.
         /// </summary>
+        [NotMapped]
         public string Company
         {
             [MethodImpl(MethodImplOptions.NoInlining)]get;
@@ -441,6 +453,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         ///  Specifies if the user is direct child of his/her owner
         /// </summary>
+        [NotMapped]
         public Nullable<bool> DirectChild
         {
             // Three states. Null leaves the direct-child filter unset, which is different from
@@ -452,6 +465,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         ///  if true then user is fetched if their name matches with input name exactly
         /// </summary>
+        [NotMapped]
         public bool ExactNameMatch
         {
             // Defaults to false when not set.
@@ -462,6 +476,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         ///  if true then user is fetched if they are customer
         /// </summary>
+        [NotMapped]
         public bool CustomersOnly
         {
             // Defaults to false. Setting both this and StaffMembersOnly is not prevented here.
@@ -472,6 +487,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         ///  if true then user is fetched if they are employee(staff members)
         /// </summary>
+        [NotMapped]
         public bool StaffMembersOnly
         {
             [MethodImpl(MethodImplOptions.NoInlining)]get;
@@ -492,6 +508,7 @@ namespace BRARENEX.DAL.Entities
         ///  it contains the role id of the user's owner
         ///  in case of user is represented by owner attribute..
         /// </summary>
+        [NotMapped]
         public int OwnerRoleId
         {
             // Defaults to 0 when the owner's role is not supplied.
@@ -507,6 +524,15 @@ namespace BRARENEX.DAL.Entities
             // Null means no billing date is known.
             [MethodImpl(MethodImplOptions.NoInlining)]set;
             [MethodImpl(MethodImplOptions.NoInlining)]get;
+        }
+
+        /// <summary>
+        /// a code of the user's own that no other user holds.
+        /// </summary>
+        public string UniqueCode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]get;
+            [MethodImpl(MethodImplOptions.NoInlining)]set;
         }
 
         #endregion

@@ -10,6 +10,11 @@ namespace BRARENEX.Workflow.Apis.Models.User
         /// Free text; no validation attribute restricts which options are accepted.
         /// </summary>
         public string DisableOption { get; set; }
+
+        /// <summary>
+        /// Tell the user by e-mail that the account is disabled.
+        /// </summary>
+        public bool SendDisableEmail { get; set; }
     }
 
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
 namespace BRARENEX.Workflow.Apis.Models.User
@@ -24,5 +25,10 @@ namespace BRARENEX.Workflow.Apis.Models.User
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string UserRoleSystemName { set; get; }
         public string BillingStatus { set; get; }
+
+        /// <summary>
+        /// The user's roles, when they are asked for.
+        /// </summary>
+        public IList<UserRoleDto> UserRoles { set; get; }
     }
 }

@@ -8,6 +8,10 @@ namespace BRARENEX.Workflow.Apis.Models.User
     {
         public int UserId { get; set; }
 
+        [EmailAddress]
+        [Required]
+        public string EmailAddress { get; set; }
+
         /// <summary>
         /// Required on update as well as add, and the length and complexity checks run first.
         /// </summary>

@@ -1,6 +1,7 @@
 using System.Text;
 using BRARENEX.Common.Helpers;
 using BRARENEX.DAL.Core;
+using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Models.User;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 namespace BRARENEX.Workflow.Apis.Transactions.Helper
@@ -79,6 +80,14 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
         public string ReplaceTempleteTags(string templeteBody, int userId, object mailData)
         {
             return null;
+        }
+
+        /// <summary>
+        /// Sends the template named after the code, with the address to send to as mail data.
+        /// </summary>
+        public bool SendTextEmailByCodeAndUser(EnumTextTemplateCode code, EnumTextTemplateType type, int userId, string toEmail = null)
+        {
+            return SendEmail(code.ToString(), userId, new { ToEmail = toEmail });
         }
     }
 }

@@ -1,3 +1,4 @@
+using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Models.User;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
@@ -17,5 +18,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         bool SendEmail(string emailTemplateName, UserDto userDetails, object mailData, int ownerId = 0);
 
         string ReplaceTempleteTags(string templeteBody, int userId, object mailData);
+
+        /// <summary>
+        /// Sends the user the text template of the code (by e-mail), to toEmail when it is given.
+        /// </summary>
+        bool SendTextEmailByCodeAndUser(EnumTextTemplateCode code, EnumTextTemplateType type, int userId, string toEmail = null);
     }
 }

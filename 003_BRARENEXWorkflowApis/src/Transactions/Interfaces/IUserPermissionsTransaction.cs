@@ -19,5 +19,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         bool CheckIfAllocated(int userId, int cResourceId);
 
         bool ValidateRights(int conditionalApiUserId, int ownerId);
+
+        /// <summary>
+        /// Gives the user its role's restrictions as its own (they can then be changed for it alone).
+        /// </summary>
+        void AssignDefaultPermissionsForUser(int userId);
     }
 }

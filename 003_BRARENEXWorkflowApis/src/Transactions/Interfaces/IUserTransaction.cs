@@ -1,6 +1,7 @@
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.User;
 using System;
+using System.Collections.Generic;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 {
@@ -27,7 +28,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 
         UsersDto GetAllUsers(UsersSearchDto user);
 
-        StatusDto IsLoginNameAvailable(string userName);
+        /// <summary>
+        /// True when a user (not deleted) holds the login name.
+        /// </summary>
+        bool IsLoginNameAvailable(string userName);
 
         /// <summary>
         /// Takes the raw user name and password.
@@ -77,5 +81,116 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         int GetHostId();
         
         StatusDto VerifyAuthSettings(VerifyAuthSettingsDto settings);
+
+        #region The panel-users actions' forms
+
+        // ownerId is the caller's account (its own, or its owner's for a sub-admin) and
+        // conditionalApiUserId the caller (0 for the host): a caller reaches the users of its
+        // account's hierarchy; apiUserId is recorded as who made the change.
+
+        /// <summary>
+        /// True when no user (not deleted) holds the login name.
+        /// </summary>
+        bool IsLegalNameAvailable(string userName);
+
+        /// <summary>
+        /// True when a user the parent owns holds the name.
+        /// </summary>
+        bool IsDirectChildExists(string userName, int parentId);
+
+        /// <summary>
+        /// True when a user further down the parent's hierarchy (below its own users) holds the name.
+        /// </summary>
+        bool IsNotDescendant(string userName, int parentId);
+
+        /// <summary>
+        /// The code as given when no user holds it, else a new one.
+        /// </summary>
+        string CheckUniqueCode(string uniqueCode);
+
+        StatusDto AssignRoleToUser(AssignRole assignRole);
+
+        UserDto UpdateUser(UserUpdateDto user, int userId, int ownerId, int apiUserId);
+
+        void UpdateParentUserRoleAndCreationDate(int userId);
+
+        StatusDto DisableUser(int userId, int ownerId, int apiUserId, bool sendDisableEmail);
+
+        StatusDto EnableUser(int userId, int ownerId, int apiUserId);
+
+        StatusDto ChangeUserPassword(int userId, int ownerId, UserChangePasswordDto password, int apiUserId);
+
+        UserDto GetUserById(int userId, int ownerId, int conditionalApiUserId);
+
+        /// <summary>
+        /// The role of each of the users.
+        /// </summary>
+        IList<UserRoleDto> GetUserPrimaryRoleById(List<int> userIds);
+
+        StatusDto DeleteUserById(int userId, int ownerId, int apiUserId, bool keepResources, bool keepLoginName, int conditionalApiUserId, bool advanceDelete);
+
+        UsersDto GetAllUsers(UsersSearchDto search, int ownerId, int conditionalApiUserId);
+
+        UserBillingDetailDto GetUserBillingDetailsById(int userId, int ownerId);
+
+        /// <summary>
+        /// True when the user is the account itself (not one of its sub-admins) and the caller reaches it.
+        /// </summary>
+        bool IsUserPrimaryAdmin(int userId, int ownerId, int conditionalApiUserId);
+
+        StatusDto ResumeBillingCycle(int userId, int ownerId, int apiUserId);
+
+        StatusDto UpdateUserProfile(UserProfileDto userProfile, int ownerId, int apiUserId, int userId);
+
+        UserProfileDto GetUserProfileDetails(int userId, int apiUserId);
+
+        StatusDto UpdateUserMicrosoftProfile(UserMicrosoftProfileDto userProfile, int ownerId, int apiUserId, int userId);
+
+        BillingProfileDto AddBillingProfile(BillingProfileDto profile, int ownerId, int apiUserId);
+
+        StatusDto UpdateBillingProfile(BillingProfileDto profile, int apiUserId, int billingProfileId, int ownerId);
+
+        StatusDto ActivateOrDeactivateBillingProfile(int billingProfileId, bool isActivate, int apiUserId, int ownerId);
+
+        StatusDto UpdateDefaultBillingProfile(int billingProfileId, int apiUserId, int ownerId, int conditionalApiUserId);
+
+        BillingProfileDto GetBillingProfileById(int billingProfileId, int apiUserId, int ownerId);
+
+        BillingProfilesDto GetAllBillingProfiles(BillingProfileSearchDto profile, int ownerId, int apiUserId);
+
+        StatusDto DeleteBillingProfileById(int billingProfileId, int apiUserId, int ownerId, int conditionalApiUserId);
+
+        #endregion
+
+        #region Passwords
+
+        /// <summary>
+        /// Sends the user the link to confirm a password request; urlQuery is the link's query.
+        /// </summary>
+        StatusDto PasswordConfirmation(string userName, string urlQuery);
+
+        /// <summary>
+        /// The user (not deleted) with the login name, or null.
+        /// </summary>
+        UserDto GetUserByIdentity(string userName);
+
+        /// <summary>
+        /// Sends the user the link to set a new password.
+        /// </summary>
+        StatusDto NewPasswordConfirmation(string userName, string urlQuery);
+
+        /// <summary>
+        /// An access token for the user, made from a confirmed link.
+        /// </summary>
+        string CreateToken(int userId, string confirmationHash);
+
+        UserDto UpdateConfirmedUser(UserDto user);
+
+        /// <summary>
+        /// Gives the user a new password and sends it by e-mail.
+        /// </summary>
+        StatusDto ResetAndSendPasswordToUser(string userName);
+
+        #endregion
     }
 }
