@@ -7,6 +7,7 @@ using Autofac;
 using AutoMapper;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Helper.MediaFormatters;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis
 {
@@ -60,8 +61,10 @@ namespace BRARENEX.Workflow.Apis
 
             builder.RegisterInstance(Mapper.Instance).As<IMapper>();
 
-            // the token check, one per request (it keeps the request's caller)
-            builder.RegisterType<AuthenticateAttribute>().InstancePerRequest();
+            // the token check, one per request (it keeps the request's caller); it keeps the user transaction it is
+            // given without reading it, so it is given one only when one is registered
+            builder.RegisterType<AuthenticateAttribute>().InstancePerRequest()
+                .WithParameter((p, c) => p.ParameterType == typeof(IUserTransaction), (p, c) => c.ResolveOptional<IUserTransaction>());
 
             registrations?.Invoke(builder);
             var container = builder.Build();

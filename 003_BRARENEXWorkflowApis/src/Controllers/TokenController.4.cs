@@ -3,6 +3,7 @@
 namespace BRARENEX.Workflow.Apis.Controllers
 {
     #region Using Directives
+    using System.Net;
     using System.Net.Http;
     using System.Web.Http;
     using Attributes.Filters;
@@ -39,7 +40,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [AllowAnonymous]
         public HttpResponseMessage GenerateToken(AuthenticationDto input)
         {
-            return null;
+            // bad credentials end the request with 401 (TokenTransaction.GetToken)
+            return Request.CreateResponse(HttpStatusCode.OK, _tokenTransaction.GetToken(input));
         }
 
         /// <summary>
@@ -49,7 +51,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage RevokeToken([FromUri] string token)
         {
-            return null;
+            var status = _tokenTransaction.RevokeToken(token, ApiUserId);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.NotFound, status);
         }
 
         /// <summary>
@@ -60,7 +63,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetTokenDetails([FromUri] string token)
         {
-            return null;
+            var tokenDetail = _tokenTransaction.GetTokenDetails(token);
+            return tokenDetail == null
+                ? Request.CreateResponse(HttpStatusCode.NotFound)
+                : Request.CreateResponse(HttpStatusCode.OK, tokenDetail);
         }
         #endregion
     }

@@ -7,7 +7,8 @@ using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Authentication;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.User;
-using DAL = BRARENEX.Workflow.DAL;
+using BRARENEX.DAL;
+using DAL = BRARENEX.DAL;
 using BRARENEX.Workflow.Services;
 using BRARENEX.Workflow.Services.Services;
 using UserDto = BRARENEX.Workflow.Apis.Models.User.UserDto;
@@ -45,7 +46,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = UowProvider.CreateUnitOfWork())
             {
-                int userId = DAL.TokenDal.ValidateCredentials(input.UserName, input.Password);
+                int userId = DAL.TokenDal.ValidateCredentials(input.LoginName, input.Password);
 
                 if (userId == 0)
                 {
@@ -72,10 +73,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>The <see cref="StatusDto"/></returns>
         public StatusDto RevokeToken(string token, int userId)
         {
+            var revoked = DAL.TokenDal.Revoke(token, userId);
             return new StatusDto
             {
-                Status = true,
-                Message = "success"
+                IsSuccess = revoked,
+                Message = revoked ? "success" : "unknown token"
             };
         }
 
@@ -91,12 +93,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var tokenDto = DAL.TokenDal.GetById(token);
 
-                if (tokenDto == null || tokenDto.IsDeleted || tokenDto.UserId < 1)
+                if (tokenDto == null || tokenDto.IsRevoked || tokenDto.UserId < 1)
                     return null;
                 var userService =
                     new UserDataService(new UserDal(), new UserGroupDal(), new UserGroupPermissionDal(), UowProvider);
 
-                return userService.UserGetById(tokenDto.UserId.GetValueOrDefault());
+                return userService.UserGetById(tokenDto.UserId);
             }
         }
 
@@ -107,13 +109,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>The <see cref="TokenDto"/></returns>
         public TokenDto GetTokenDetails(string token)
         {
-            var url = string.Format(Services.Constants.AccessTokenUrl + "/" + token);
-            var response = HttpService.GetService(url);
-
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
+            // the tokens are the ones GetToken stores (TokenDal), not those of another token service
+            var tokenDetail = DAL.TokenDal.GetById(token);
+            if (tokenDetail == null)
                 return null;
 
-            return response.HttpResponseMessage.Content.ReadAsAsync<TokenDto>().Result;
+            return ToTokenDto(tokenDetail);
         }
 
         /// <summary>
@@ -124,22 +125,58 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>The <see cref="StatusDto"/></returns>
         public StatusDto DeleteToken(int userId, int deletedBy)
         {
-            var url = string.Format(Services.Constants.AccessTokenUrl + $"?userId={userId}&deletedBy={deletedBy}");
-            var response = HttpService.DeleteService(url);
+            // the user's tokens are revoked where GetToken stores them (TokenDal)
+            var revoked = DAL.TokenDal.RevokeByUser(userId, deletedBy);
 
             var status = new StatusDto
             {
-                Status = true,
+                IsSuccess = true,
                 Message = Messages.TokenEmailSuccess
             };
 
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
+            if (revoked == 0)
             {
-                status.Status = false;
+                status.IsSuccess = false;
                 status.Message = Messages.TokenEmailFail;
             }
 
             return status;
+        }
+
+        /// <summary>
+        /// Issues a new token to the user and stores it.
+        /// </summary>
+        /// <param name="userId">The userId<see cref="int"/></param>
+        /// <returns>The <see cref="TokenDto"/></returns>
+        private TokenDto AddToken(int userId)
+        {
+            var now = DateTime.UtcNow;
+            var token = DAL.TokenDal.Add(new DAL.Entities.Token
+            {
+                UserId = userId,
+                AuthToken = Guid.NewGuid().ToString("N"),
+                IssuedOn = now,
+                ModifiedOn = now,
+                CreatedBy = userId
+            });
+
+            var tokenDto = ToTokenDto(token);
+            tokenDto.IsSuccess = true;
+            return tokenDto;
+        }
+
+        private static TokenDto ToTokenDto(DAL.Entities.Token token)
+        {
+            return new TokenDto
+            {
+                TokenId = token.TokenId,
+                UserId = token.UserId,
+                AuthToken = token.AuthToken,
+                ExpiresIn = token.ExpiresIn,
+                IssuedOn = token.IssuedOn.ToString("o"),
+                IsExpired = token.IsExpired || token.IsRevoked,
+                ApplicationName = token.ApplicationName
+            };
         }
 
         #endregion

@@ -60,6 +60,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         protected UnitOfWorkScope _Request => UnitOfWorkScope.Current;
 
         /// <summary>
+        /// Opens the units of work of the transactions that ask a provider for them (UowProvider.CreateUnitOfWork()).
+        /// </summary>
+        protected BRARENEX.Workflow.Services.Interfaces.IUowProvider UowProvider { get; } = new BRARENEX.Workflow.Services.Services.UowProvider();
+
+        /// <summary>
         /// For the transactions the container builds (they call this base implicitly): builds the
         /// same mapper, names the transaction after its class and takes the container's error log
         /// transaction as the logger. The organization, servers and subscription transactions are

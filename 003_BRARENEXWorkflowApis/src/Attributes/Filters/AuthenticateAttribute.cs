@@ -83,6 +83,16 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
                 if (userMessages != null)
                 {
                     genericIdentity.AddClaim(new Claim(ClaimTypes.NameIdentifier, userMessages.UserId.ToString()));
+
+                    // the caller as the controllers read it (BaseController.ApiUserId, ApiUserName, ApiUserOwnerId):
+                    // the account it acts for is its own, or its owner's for a sub-admin
+                    var items = System.Web.HttpContext.Current?.Items;
+                    if (items != null)
+                    {
+                        items[CtxItems.ApiUserId] = userMessages.UserId;
+                        items[CtxItems.ApiUserName] = userMessages.UserName;
+                        items[CtxItems.ApiUserOwnerId] = userMessages.IsSubadmin ? userMessages.OwnerId : userMessages.UserId;
+                    }
                 }
             }
             var roles = identity.Password.Split(',');

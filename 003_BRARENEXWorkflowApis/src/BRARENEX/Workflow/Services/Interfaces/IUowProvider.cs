@@ -1,0 +1,16 @@
+using BRARENEX.DAL.Core;
+
+namespace BRARENEX.Workflow.Services.Interfaces
+{
+    /// <summary>
+    /// Opens the units of work the transactions and services work in.
+    /// </summary>
+    public interface IUowProvider
+    {
+        /// <summary>
+        /// A new unit of work (joining the one open in the current flow, if any); disposing it without a commit
+        /// rolls its writes back.
+        /// </summary>
+        UnitOfWorkScope CreateUnitOfWork();
+    }
+}

@@ -1,0 +1,38 @@
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Formatting;
+using System.Web.Http;
+
+namespace BRARENEX.Workflow.Services
+{
+    /// <summary>
+    /// Ends the current request with a fault: the caller gets the status code and the fault's data as its body.
+    /// </summary>
+    public static class WebFaultException
+    {
+        /// <summary>
+        /// Throws the fault; Web API answers it as it stands (status code, the fault data as JSON).
+        /// </summary>
+        public static void RaiseFault(FaultExceptionData fault, int statusCode)
+        {
+            throw new HttpResponseException(new HttpResponseMessage((HttpStatusCode)statusCode)
+            {
+                Content = new ObjectContent<FaultExceptionData>(fault, new JsonMediaTypeFormatter())
+            });
+        }
+    }
+
+    /// <summary>
+    /// What a fault tells the caller.
+    /// </summary>
+    public class FaultExceptionData
+    {
+        public HttpStatusCode Status { get; set; }
+
+        public string Message { get; set; }
+
+        public string Detail { get; set; }
+
+        public string Type { get; set; }
+    }
+}

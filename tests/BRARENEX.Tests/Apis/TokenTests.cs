@@ -1,0 +1,118 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using Autofac;
+using BRARENEX.DAL;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using BRARENEX.Workflow.Services.Services;
+using Moq;
+using Newtonsoft.Json.Linq;
+using Npgsql;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// Sign-in on the back end (auth-tokens) through the in-memory server against PostgreSQL, with the seeded host
+    /// administrator (admin/admin123), and the token check that the other routes rest on.
+    /// </summary>
+    public class TokenTests : IDisposable
+    {
+        private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
+
+        public void Dispose()
+        {
+            Sql(@"DELETE FROM ""token""; DELETE FROM ""user"" WHERE ""userid"" > 1");
+        }
+
+        private static ApiServer CreateServer()
+        {
+            // the token check keeps a user transaction; the users' one is not the subject here
+            return new ApiServer(builder => builder.RegisterInstance(new Mock<IUserTransaction>().Object).As<IUserTransaction>());
+        }
+
+        private static Task<HttpResponseMessage> SignIn(ApiServer server, string loginName, string password)
+        {
+            var body = new JObject { ["LoginName"] = loginName, ["Password"] = password, ["ApplicationName"] = "BRARENEX.Web" };
+            return server.SendAsync(HttpMethod.Post, "auth-tokens", new StringContent(body.ToString(), Encoding.UTF8, "application/json"));
+        }
+
+        [Fact]
+        public async Task The_host_administrator_gets_a_token_that_the_token_routes_accept()
+        {
+            using (var server = CreateServer())
+            {
+                var response = await SignIn(server, "admin", "admin123");
+
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                var token = JObject.Parse(await response.Content.ReadAsStringAsync());
+                Assert.Equal(1, (int)token["UserId"]);
+                var authToken = (string)token["AuthToken"];
+                Assert.False(string.IsNullOrEmpty(authToken));
+
+                var detail = await server.SendAsync(HttpMethod.Get, "auth-tokens?token=" + authToken, authToken: "admin:" + authToken);
+                Assert.Equal(HttpStatusCode.OK, detail.StatusCode);
+                Assert.Equal(1, (int)JObject.Parse(await detail.Content.ReadAsStringAsync())["UserId"]);
+            }
+        }
+
+        [Theory]
+        [InlineData("admin", "wrong")]
+        [InlineData("nobody", "admin123")]
+        public async Task Bad_credentials_get_401(string loginName, string password)
+        {
+            using (var server = CreateServer())
+            {
+                var response = await SignIn(server, loginName, password);
+
+                Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+            }
+        }
+
+        [Fact]
+        public async Task A_revoked_or_unknown_token_is_refused()
+        {
+            using (var server = CreateServer())
+            {
+                var authToken = (string)JObject.Parse(await (await SignIn(server, "admin", "admin123")).Content.ReadAsStringAsync())["AuthToken"];
+
+                var revoke = await server.SendAsync(HttpMethod.Delete, "auth-tokens?token=" + authToken, authToken: "admin:" + authToken);
+                Assert.Equal(HttpStatusCode.OK, revoke.StatusCode);
+
+                var afterRevoke = await server.SendAsync(HttpMethod.Get, "auth-tokens?token=" + authToken, authToken: "admin:" + authToken);
+                Assert.Equal(HttpStatusCode.Unauthorized, afterRevoke.StatusCode);
+
+                var unknown = await server.SendAsync(HttpMethod.Get, "auth-tokens?token=x", authToken: "admin:not-issued");
+                Assert.Equal(HttpStatusCode.Unauthorized, unknown.StatusCode);
+            }
+        }
+
+        [Fact]
+        public void A_user_of_another_role_is_not_the_host()
+        {
+            Sql(@"INSERT INTO ""user"" (""userid"", ""username"", ""password"", ""roleid"", ""ownerid"") VALUES (50, 'customer1', 'secret', 3, 1)");
+            var users = new UserDataService(new UserDal(), new UserGroupDal(), new UserGroupPermissionDal(), new UowProvider());
+
+            var customer = users.UserGetById(50);
+            var host = users.UserGetById(1);
+
+            Assert.False(customer.IsHost);
+            Assert.Equal("Client", customer.UserRoleSystemName);
+            Assert.True(host.IsHost);
+        }
+
+        private static void Sql(string sql)
+        {
+            using (var connection = new NpgsqlConnection(ConnectionString))
+            {
+                connection.Open();
+                using (var command = new NpgsqlCommand(sql, connection))
+                {
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+    }
+}
