@@ -12,6 +12,9 @@ namespace BRARENEX.Web
         {
             filters.Add(new HandleErrorAttribute());
             filters.Add(new AntiForgeryValidationAttribute());
+
+            // only the signed-in reach the actions not marked AllowAnonymous
+            filters.Add(new BlockAnonymousAttribute());
         }
     }
 }

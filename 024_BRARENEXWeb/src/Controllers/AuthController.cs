@@ -7,6 +7,10 @@ using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Auth;
 using BRARENEX.Web.Models.Shared;
 using System.Web;
+using System.Collections.Generic;
+using System.Linq;
+using BRARENEX.Web.Common;
+using BRARENEX.Web.Models.Setting;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -39,7 +43,23 @@ namespace BRARENEX.Web.Controllers
         [AllowAnonymous]
         public ActionResult CheckLogin(AuthModel model, string returnUrl)
         {
-            return null;
+            var status = new ErrorMsgModel();
+            if (!ModelState.IsValid)
+            {
+                status.IsSuccess = false;
+                status.ErrorDesc = string.Join("<br/>", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage));
+                return Json(status);
+            }
+
+            model.ApplicationName = GetPanelBrowserUrl();
+            var tokenDetail = new TokenServiceClient().GetAuthToken(model);
+            HCHelper.ValidateUserAndInitSession(tokenDetail, ref status);
+            if (status.IsSuccess)
+            {
+                SetResponseCookie(SessionObjects.UserName);
+            }
+
+            return Json(status);
         }
 
 
@@ -50,7 +70,20 @@ namespace BRARENEX.Web.Controllers
         [AllowAnonymous]
         public ActionResult SSO(string authToken, string returnUrl)
         {
-            return null;
+            var status = new ErrorMsgModel();
+
+            // the token is asked about with itself, as the back end's token routes want a token
+            SessionObjects.UserToken = authToken;
+            var tokenDetail = string.IsNullOrEmpty(authToken) ? null : new TokenServiceClient().GetTokenDetail(authToken);
+            HCHelper.ValidateUserAndInitSession(tokenDetail, ref status);
+            if (!status.IsSuccess)
+            {
+                SessionObjects.Dispose();
+                return RedirectToAction("Index");
+            }
+
+            SetResponseCookie(SessionObjects.UserName);
+            return Url.IsLocalUrl(returnUrl) ? (ActionResult)Redirect(returnUrl) : RedirectToAction("Index", "Home");
         }
 
         /// <summary>
@@ -59,7 +92,20 @@ namespace BRARENEX.Web.Controllers
         [AllowAnonymous]
         public JsonResult ReterieveLogin(ForgotPasswordModel retreivLogInModelModel)
         {
-            return null;
+            var status = new ErrorMsgModel();
+            if (!ModelState.IsValid)
+            {
+                status.IsSuccess = false;
+                status.ErrorDesc = string.Join("<br/>", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage));
+                return Json(status, JsonRequestBehavior.AllowGet);
+            }
+
+            var result = new UsersServiceClient().ReterievePassword(retreivLogInModelModel.UserName, GetPanelBrowserUrl());
+            status.IsSuccess = result != null && result.IsSuccess;
+            status.ErrorDesc = status.IsSuccess
+                ? Localizer.T("login", "LoginMailed")
+                : (result != null && !string.IsNullOrEmpty(result.ErrorDesc) ? result.ErrorDesc : Localizer.T("login", "LoginNotMailed"));
+            return Json(status, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
@@ -69,7 +115,12 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Login)]
         public ActionResult Logout()
         {
-            return null;
+            new TokenServiceClient().RevokeToken(SessionObjects.UserToken);
+            SessionObjects.Dispose();
+            Session.Abandon();
+            ExpireAuthCookie();
+            DeleteCookie();
+            return View("Index", new AuthModel());
         }
 
         /// <summary>
@@ -78,22 +129,39 @@ namespace BRARENEX.Web.Controllers
         [AllowAnonymous]
         public JsonResult GetLanguages()
         {
-            return null;
+            var languages = new SettingsServiceClient().GetAllLanguages();
+            var data = (languages?.Languages ?? new List<LanguageModel>())
+                .Select(l => new { DisplayName = l.LanguageDisplayName, Value = l.LanguageName });
+            return Json(new { Data = data }, JsonRequestBehavior.AllowGet);
         }
 
         #region Helpers
 
+        /// <summary>
+        /// Expires the session's cookie, so the next request starts a new session.
+        /// </summary>
         private void DeleteCookie()
-        {            
+        {
+            Response.Cookies.Add(new HttpCookie(SessionCookieName, string.Empty) { Expires = DateTime.Now.AddDays(-1) });
         }
 
+        /// <summary>
+        /// Expires the sign-in (forms authentication) cookie.
+        /// </summary>
         private void ExpireAuthCookie()
         {
+            FormsAuthentication.SignOut();
         }
 
+        /// <summary>
+        /// Sets the sign-in (forms authentication) cookie for the signed-in user's name.
+        /// </summary>
         private void SetResponseCookie(string authString)
         {
+            FormsAuthentication.SetAuthCookie(authString, false);
         }
+
+        private const string SessionCookieName = "ASP.NET_SessionId";
 
         #endregion    
     }

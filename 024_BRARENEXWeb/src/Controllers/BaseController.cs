@@ -115,9 +115,12 @@ namespace BRARENEX.Web.Controllers
         protected override void OnException(ExceptionContext filterContext)
         {
         }
+        /// <summary>
+        /// The panel's own address (appSettings "BaseURL").
+        /// </summary>
         protected string GetPanelBrowserUrl()
         {
-            return null;
+            return System.Configuration.ConfigurationManager.AppSettings["BaseURL"];
         }
     }
 }

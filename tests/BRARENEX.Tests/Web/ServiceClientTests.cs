@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading.Tasks;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.ActiveDirectory;
+using BRARENEX.Web.Models.Auth;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -94,6 +95,24 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("/active-directory/groups/41", exchange.Item2.Path);
             Assert.Equal(41, exchange.Item1.ActiveDirectoryObjectId);
             Assert.True(exchange.Item1.IsDisabled);
+        }
+
+        [Fact]
+        public void TokenClient_SignsInAndAsksAboutTheTokenAtTheAuthTokensRoute()
+        {
+            var client = new TokenServiceClient();
+
+            var signIn = Exchange(() => client.GetAuthToken(new AuthModel { LoginName = "admin", Password = "admin123", ApplicationName = "panel" }),
+                "{\"UserId\":1,\"AuthToken\":\"abc\"}");
+            var detail = Exchange(() => client.GetTokenDetail("abc"), "{\"UserId\":1,\"AuthToken\":\"abc\"}");
+
+            Assert.Equal("POST", signIn.Item2.Method);
+            Assert.Equal("/auth-tokens", signIn.Item2.Path);
+            Assert.Equal("admin", (string)JObject.Parse(signIn.Item2.Body)["LoginName"]);
+            Assert.Equal("abc", signIn.Item1.AuthToken);
+            Assert.Equal("GET", detail.Item2.Method);
+            Assert.Equal("/auth-tokens?token=abc", detail.Item2.Path);
+            Assert.Equal(1, detail.Item1.UserId);
         }
     }
 }

@@ -10,9 +10,14 @@ namespace BRARENEX.Web.Attributes.ActionFilter
 {
     public class BlockAnonymousAttribute : AuthorizeAttribute
     {
+        /// <summary>
+        /// Lets through the signed-in (forms authentication) and the actions marked AllowAnonymous; sends
+        /// anyone else to the sign-in page.
+        /// </summary>
         public override void OnAuthorization(AuthorizationContext filterContext)
         {
             LogUtils.LogMessage(LogType.Logical, DateTime.Now.ToFullDetailsTime());
+            base.OnAuthorization(filterContext);
         }
 
         public static string RemoveQueryStringByKey(string url, string key)

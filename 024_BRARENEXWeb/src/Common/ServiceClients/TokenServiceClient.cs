@@ -1,5 +1,6 @@
 using BRARENEX.Web.Models.Auth;
 using BRARENEX.Web.Models.Shared;
+using Newtonsoft.Json;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
@@ -7,22 +8,21 @@ namespace BRARENEX.Web.Common.ServiceClients
     {
         public TokenModel GetAuthToken(AuthModel model)
         {
-            var url = GetServiceUrl("Post") + "/Auth/GetAuthToken";
+            var url = GetServiceUrl("Post") + "/auth-tokens";
             return PostAsync<TokenModel>(url, model);
         }
 
         public StatusModel RevokeToken(string token)
         {
-            // The token is appended to the path as is, with no encoding, so characters such as '/'
-            // or '?' in it would change the route.
-            var url = GetServiceUrl("Get") + "/Auth/Revoke/" + token;
-            var model = Get<StatusModel>(url);
-            return model;
+            // The token goes in the query, escaped, as the back end reads it there.
+            var url = GetServiceUrl("Delete") + "/auth-tokens?token=" + System.Uri.EscapeDataString(token ?? string.Empty);
+            var answer = MakeDELETErequest(url);
+            return string.IsNullOrWhiteSpace(answer) ? new StatusModel() : JsonConvert.DeserializeObject<StatusModel>(answer);
         }
 
         public TokenModel GetTokenDetail(string token)
         {
-            var url = GetServiceUrl("Get") + "/Auth/TokenDetail/" + token;
+            var url = GetServiceUrl("Get") + "/auth-tokens?token=" + System.Uri.EscapeDataString(token ?? string.Empty);
             var model = Get<TokenModel>(url);
             return model;
         }

@@ -2,6 +2,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Formatting;
 using System.Web.Http;
+using Newtonsoft.Json;
 
 namespace BRARENEX.Workflow.Services
 {
@@ -23,14 +24,17 @@ namespace BRARENEX.Workflow.Services
     }
 
     /// <summary>
-    /// What a fault tells the caller.
+    /// What a fault tells the caller; its message and detail go by the names the panel's status models read
+    /// (ErrorDesc, ErrorDetails).
     /// </summary>
     public class FaultExceptionData
     {
         public HttpStatusCode Status { get; set; }
 
+        [JsonProperty("ErrorDesc")]
         public string Message { get; set; }
 
+        [JsonProperty("ErrorDetails")]
         public string Detail { get; set; }
 
         public string Type { get; set; }
