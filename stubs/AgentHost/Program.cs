@@ -1,0 +1,62 @@
+// AgentHost: one program that stands in, on this machine, for the hosts that can't be had here. It hosts each
+// agent stand-in of stubs/ over WCF (the binding the 015 endpoints use) at AgentAddress + its ServicePathConstants
+// path, and the SMTP stand-in that writes each message it receives to MailFolder. tools/start.sh starts it.
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Net;
+using System.ServiceModel;
+using System.Threading;
+using BRARENEX.Provisioning.Endpoints.DnsServerService;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Stubs.DnsAgent;
+using BRARENEX.Stubs.Smtp;
+
+namespace BRARENEX.Stubs.AgentHost
+{
+    public static class Program
+    {
+        #region Class Variables
+
+        private static readonly List<ServiceHost> _hosts = new List<ServiceHost>();
+        private static string _agentAddress;
+
+        #endregion
+
+        #region Main
+
+        public static void Main(string[] args)
+        {
+            _agentAddress = (ConfigurationManager.AppSettings["AgentAddress"] ?? "http://127.0.0.1:8090").TrimEnd('/');
+
+            // The agent stand-ins, one line each.
+            Host<IDnsServerService>(new DnsAgentStandIn(), ServicePathConstants.DnsServerEndpointService);
+
+            int smtpPort = int.Parse(ConfigurationManager.AppSettings["SmtpPort"] ?? "2525");
+            string mailFolder = Path.GetFullPath(ConfigurationManager.AppSettings["MailFolder"] ?? ".run/mail");
+            new SmtpStandIn(IPAddress.Loopback, smtpPort, mailFolder).Start();
+            Console.WriteLine("SMTP stand-in on 127.0.0.1:" + smtpPort + ", messages to " + mailFolder);
+
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Hosts one agent stand-in at the agent address and the path its 015 endpoint calls.
+        /// </summary>
+        private static void Host<TContract>(TContract standIn, string path)
+        {
+            var host = new ServiceHost(standIn, new Uri(_agentAddress + path));
+            host.AddServiceEndpoint(typeof(TContract), BindingHelper.GetBinding(), string.Empty);
+            host.Open();
+            _hosts.Add(host);
+            Console.WriteLine(typeof(TContract).Name + " stand-in on " + _agentAddress + path);
+        }
+
+        #endregion
+    }
+}
