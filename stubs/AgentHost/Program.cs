@@ -5,12 +5,15 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.ServiceModel;
 using System.Threading;
 using BRARENEX.Provisioning.Endpoints.DnsServerService;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.ServerInfoService;
 using BRARENEX.Stubs.DnsAgent;
+using BRARENEX.Stubs.ServerInfoAgent;
 using BRARENEX.Stubs.Smtp;
 
 namespace BRARENEX.Stubs.AgentHost
@@ -32,6 +35,10 @@ namespace BRARENEX.Stubs.AgentHost
 
             // The agent stand-ins, one line each.
             Host<IDnsServerService>(new DnsAgentStandIn(), ServicePathConstants.DnsServerEndpointService);
+
+            // Last: the server-info agent holds the services hosted here as the server's system services.
+            Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),
+                ServicePathConstants.ServerInfoEndpointService);
 
             int smtpPort = int.Parse(ConfigurationManager.AppSettings["SmtpPort"] ?? "2525");
             string mailFolder = Path.GetFullPath(ConfigurationManager.AppSettings["MailFolder"] ?? ".run/mail");

@@ -38,7 +38,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             get
             {
-                return HttpContext.Current.Items[CtxItems.ApiUserId] != null
+                return HttpContext.Current?.Items[CtxItems.ApiUserId] != null
                 ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : 0;
             }
         }
@@ -54,7 +54,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             get
             {
-                return HttpContext.Current.Items[CtxItems.ApiUserName] != null
+                return HttpContext.Current?.Items[CtxItems.ApiUserName] != null
                 ? (string)HttpContext.Current.Items[CtxItems.ApiUserName] : string.Empty;
             }
         }
@@ -62,7 +62,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             get
             {
-                return HttpContext.Current.Items[CtxItems.ApiUserOwnerId] != null
+                return HttpContext.Current?.Items[CtxItems.ApiUserOwnerId] != null
                 ? (int)HttpContext.Current.Items[CtxItems.ApiUserOwnerId] : 0;
             }
         }

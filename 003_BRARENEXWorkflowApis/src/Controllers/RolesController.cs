@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -43,11 +44,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetRoles([FromUri] string rolesType = "", string roleName = "", bool clusterEnabled = false)
         {
             // The result is not checked for null before Any, so a null return would throw here.
-            var serverRoles = _rolesTransaction.GetServersRolesList(ConditionalApiUserId, rolesType, roleName, clusterEnabled);
+            _rolesTransaction.UserId = ConditionalApiUserId;
+            var serverRoles = _rolesTransaction.GetRolesNew(rolesType, roleName, clusterEnabled).Roles;
             if (!serverRoles.Any())
-                return GetResponse(HttpStatusCode.NotFound, new { Message = "No roles found." });
+                return Request.CreateResponse(HttpStatusCode.NotFound, new { Message = "No roles found." });
 
-            return GetResponse(HttpStatusCode.OK, serverRoles);
+            return Request.CreateResponse(HttpStatusCode.OK, serverRoles);
         }
 
         [HttpGet]
@@ -57,11 +59,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // An empty result is answered with 200 and a message, unlike GetRoles, which answers
             // 404.
-            var serverRoles = _rolesTransaction.GetAllStats(ConditionalApiUserId, OwnerId);
+            _rolesTransaction.UserId = ConditionalApiUserId;
+            var serverRoles = _rolesTransaction.ListStats(new StatsSearchDto { OwnerId = ApiUserOwnerId });
             if (serverRoles == null)
-                return GetResponse(HttpStatusCode.OK, new { Message = "No stats found." });
+                return Request.CreateResponse(HttpStatusCode.OK, new { Message = "No stats found." });
 
-            return GetResponse(HttpStatusCode.OK, serverRoles);
+            return Request.CreateResponse(HttpStatusCode.OK, serverRoles);
         }
         #endregion
     }

@@ -1,6 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
+using BRARENEX.Workflow.Apis.Models.Databases;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Servers;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 
@@ -54,14 +62,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllServers([FromUri]ServersSearchDto searchDto)
         {
-            return null;
+            serversTransaction.UserId = ConditionalApiUserId;
+            var servers = serversTransaction.GetAllServers(searchDto);
+            return Request.CreateResponse(HttpStatusCode.OK, servers);
         }
 
         [HttpGet]
         [Route("down", Name = "GetAllDownServers")]
         public HttpResponseMessage GetAllDownServers()
         {
-            return null;
+            var servers = serversTransaction.GetAllDownServers();
+            return Request.CreateResponse(HttpStatusCode.OK, servers);
         }
 
 
@@ -72,7 +83,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{serverRoleId:int:min(0)}/Instance/{providerName}", Name = "GetAllDatabaseServersInstance")]
         public HttpResponseMessage GetAllDatabaseServersInstance(int serverRoleId, string providerName)
         {
-            return null;
+            // the instances kept in the settings of the database server role, or of every server holding it
+            var serverRoles = serverRoleId > 0
+                ? new List<ServerRoleDto> { serversTransaction.GetServerRoleDetails(serverRoleId) }
+                : serversTransaction.GetAllServers(new ServersSearchDto { ServerRole = "DBS", ConfiguredOnly = true }).Servers
+                    .Select(server => serversTransaction.GetServerRoleDetails(server.ServerId, server.RoleId)).ToList();
+            var settings = serverRoles.Where(role => role != null && role.DatabaseRoleSettings != null).Select(role => role.DatabaseRoleSettings).ToList();
+            var mySqlOnly = string.Equals(providerName, "MySql", StringComparison.OrdinalIgnoreCase);
+            var sqlOnly = string.Equals(providerName, "MsSql", StringComparison.OrdinalIgnoreCase);
+            var instances = new DatabaseServerCustomDto
+            {
+                SqlInstances = mySqlOnly ? new List<SqlInstanceDto>() : settings.SelectMany(s => s.SqlInstances ?? new List<SqlInstance>())
+                    .Select(i => new SqlInstanceDto { ServerName = i.ServerName, DatabasePath = i.DatabasePath, IpAddress = i.IpAddress }).ToList(),
+                MySqlInstances = sqlOnly ? new List<MySqlInstanceDto>() : settings.SelectMany(s => s.MySqlInstances ?? new List<MySqlInstance>())
+                    .Select(i => new MySqlInstanceDto { ServerName = i.ServerName, InstallPath = i.InstallPath, IpAddress = i.IpAddress }).ToList()
+            };
+            return Request.CreateResponse(HttpStatusCode.OK, instances);
         }
 
         /// <summary>
@@ -83,7 +109,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("loadbalancedservers", Name = "GetLoadBalancerServers")]
         public HttpResponseMessage GetLoadBalancerServers([FromUri]ServersSearchDto searchDto)
         {
-            return null;
+            serversTransaction.UserId = ConditionalApiUserId;
+            var servers = serversTransaction.LoadBalancerServersList(searchDto, true);
+            return Request.CreateResponse(HttpStatusCode.OK, servers);
         }
 
         #region GET
@@ -91,7 +119,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetServerDetails(int serverId)
         {
-            return null;
+            var server = serversTransaction.GetServerDetails(serverId);
+            if (server == null)
+                return Request.CreateResponse(HttpStatusCode.NotFound, new StatusDto { Message = ResourceStatusCodes.ServerByIdNotFound });
+            return Request.CreateResponse(HttpStatusCode.OK, server);
         }
         #endregion
 
@@ -107,7 +138,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage AddServer(ServerDto input)
         {
-            return null;
+            input.ApiUserId = ApiUserId;
+            var server = serversTransaction.AddUpdateServer(input);
+            return Request.CreateResponse(server.IsSuccess ? HttpStatusCode.OK : server.HttpStatus, server);
         }
         #endregion
 
@@ -120,7 +153,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Servers", "DeleteServer", "serverId", "")]
         public HttpResponseMessage DeleteServer(int serverId)
         {
-            return null;
+            var status = serversTransaction.DeleteServer(serverId, ApiUserId);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : status.HttpStatus, status);
         }
 
         /// <summary>
@@ -134,7 +168,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetServerStats(int serverId = 0)
         {
-            return null;
+            var stats = serverResourcesReportTransaction.GetServerResources(serverId);
+            return Request.CreateResponse(HttpStatusCode.OK, stats);
         }
 
         /// <summary>
@@ -146,7 +181,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Servers", "UpdateServer", "", "serverId")]
         public HttpResponseMessage UpdateServer(int serverId, ServerUpdateDto serverUpdate)
         {
-            return null;
+            serverUpdate.ServerId = serverId;
+            var status = serversTransaction.UpdateServerCredentials(serverUpdate);
+            if (status.IsSuccess)
+                status = serversTransaction.UpdateServerInfo(serverUpdate);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : status.HttpStatus, status);
         }
 
         /// <summary>
@@ -157,14 +196,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{serverId:int}/dotnet-versions", Name = "GetDotNetFrameworkVersions)")]
         public HttpResponseMessage GetDotNetFrameworkVersions(int serverId)
         {
-            return null;
+            var versions = serversTransaction.GetDotNetFrameworkVersions(serverId);
+            return Request.CreateResponse(HttpStatusCode.OK, versions);
         }
 
         [Route("{serverId:int}/server-usage/processor", Name = "GetProcessorUsageSummary)")]
         [HttpGet]
         public HttpResponseMessage GetProcessorUsageSummary(int serverId)
         {
-            return null;
+            var summary = serversTransaction.GetProcessorUsageSummary(serverId);
+            return Request.CreateResponse(HttpStatusCode.OK, summary);
         }
 
 
@@ -172,14 +213,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{serverId:int}/server-usage/ram", Name = "GetRamUsageSummary)")]
         public HttpResponseMessage GetUsageSummary(int serverId)
         {
-            return null;
+            var summary = serversTransaction.GetRamUsageSummary(serverId);
+            return Request.CreateResponse(HttpStatusCode.OK, summary);
         }
 
         [HttpGet]
         [Route("{serverId:int}/server-summary", Name = "GetServerSummary)")]
         public HttpResponseMessage GetServerSummary(int serverId)
         {
-            return null;
+            var summary = serversTransaction.GetServerSummary(serverId);
+            return Request.CreateResponse(HttpStatusCode.OK, summary);
         }
 
         /// <summary>
@@ -189,7 +232,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{serverId:int}/restart", Name = "RestartServer)")]
         public HttpResponseMessage RestartServer(int serverId)
         {
-            return null;
+            var status = serversTransaction.RestartServer(serverId);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : status.HttpStatus, status);
         }
     }
 }

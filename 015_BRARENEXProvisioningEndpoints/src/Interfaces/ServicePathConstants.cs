@@ -11,6 +11,7 @@ namespace BRARENEX.Provisioning.Endpoints.Interfaces
         public const string ExchangeServerEndpointService = "/ExchangeServerService.svc";
         public const string IOEndpointService = "/IOService.svc";
         public const string Office365EndpointService = "/Office365Service.svc";
+        public const string ServerInfoEndpointService = "/ServerInfoService.svc";
         public const string SharePointServerEndpointService = "/SharePointServerService.svc";
         public const string VirtualizationServerEndpointService = "/VirtualizationServerService.svc";
         public const string WebServerEndpointService = "/WebServerService.svc";

@@ -20,5 +20,15 @@ namespace BRARENEX.DAL.Entities
         public string BindingName { get; set; }
 
         public string ServerIp { get; set; }
+
+        /// <summary>
+        /// A binding of a remote role (reached through another server).
+        /// </summary>
+        public bool IsRemote { get; set; }
+
+        /// <summary>
+        /// Whether the role service is up; lookups refuse a server whose binding is not active.
+        /// </summary>
+        public bool IsActive { get; set; }
     }
 }

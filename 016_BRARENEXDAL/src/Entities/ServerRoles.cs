@@ -80,6 +80,7 @@ namespace BRARENEX.DAL.Entities
         /// property, so the framework type has to be written as System.Guid.
         /// </summary>
         public string Guid { get { return _guid; } set { _guid = value; } }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
         public bool ConfiguredOnly { get { return _configuredOnly; } set { _configuredOnly = value; } }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// TransactionBase's server role lookups against PostgreSQL, through the provisioning hooks'
-    /// repositories, on tables made for their entities here.
+    /// repositories, on the schema's server tables and on tables made here for the VM guest and directory entities.
     /// </summary>
     public class TransactionBaseDataTests : IDisposable
     {
@@ -18,22 +18,22 @@ namespace BRARENEX.Tests.Apis
 
         public TransactionBaseDataTests()
         {
-            Sql(@"DROP TABLE IF EXISTS ""serverroles"", ""servers"", ""vmguest"", ""directoryserver"", ""serverbindings"";
-                  CREATE TABLE ""serverroles"" (""serverroleid"" integer primary key, ""roleid"" integer NOT NULL, ""serverid"" integer NOT NULL, ""rolename"" text);
-                  CREATE TABLE ""servers"" (""serverid"" integer primary key, ""name"" text, ""vmid"" text, ""serverkey"" text);
+            Sql(@"DROP TABLE IF EXISTS ""vmguest"", ""directoryserver"";
                   CREATE TABLE ""vmguest"" (""vmid"" text primary key, ""wanip"" text, ""privateip"" text);
                   CREATE TABLE ""directoryserver"" (""directoryserverid"" integer primary key, ""name"" text, ""serverip"" text, ""username"" text, ""password"" text);
-                  CREATE TABLE ""serverbindings"" (""serverbindingsid"" integer primary key, ""serverid"" integer NOT NULL, ""roleid"" integer NOT NULL, ""bindingname"" text, ""serverip"" text);
-                  INSERT INTO ""serverroles"" VALUES (22, 4, 1, 'SynelioADGenerator'), (23, 5, 2, 'Web');
-                  INSERT INTO ""servers"" VALUES (1, 'dir-1', 'vm-1', 'SRV-0002'), (2, 'web-1', 'vm-2', 'SRV-0001');
+                  INSERT INTO ""serverroles"" (""serverroleid"", ""roleid"", ""serverid"", ""rolename"") VALUES (22, 4, 1, 'SynelioADGenerator'), (23, 5, 2, 'Web');
+                  INSERT INTO ""servers"" (""serverid"", ""name"", ""vmid"", ""serverkey"") VALUES (1, 'dir-1', 'vm-1', 'SRV-0002'), (2, 'web-1', 'vm-2', 'SRV-0001');
                   INSERT INTO ""vmguest"" VALUES ('vm-1', '', '192.168.1.5'), ('vm-2', '203.0.113.7', '192.168.1.6');
                   INSERT INTO ""directoryserver"" VALUES (1, 'ACME', 'ldap://corp.example.com/OU=Panel', 'dir-admin', 'dir-secret');
-                  INSERT INTO ""serverbindings"" VALUES (1, 2, 5, 'web-binding', '10.0.0.9')");
+                  INSERT INTO ""serverbindings"" (""serverbindingsid"", ""serverid"", ""roleid"", ""bindingname"", ""serverip"") VALUES (1, 2, 5, 'web-binding', '10.0.0.9')");
         }
 
         public void Dispose()
         {
-            Sql(@"DROP TABLE IF EXISTS ""serverroles"", ""servers"", ""vmguest"", ""directoryserver"", ""serverbindings""");
+            Sql(@"DROP TABLE IF EXISTS ""vmguest"", ""directoryserver"";
+                  DELETE FROM ""serverroles"" WHERE ""serverroleid"" IN (22, 23);
+                  DELETE FROM ""servers"" WHERE ""serverid"" IN (1, 2);
+                  DELETE FROM ""serverbindings"" WHERE ""serverbindingsid"" = 1");
         }
 
         [Fact]

@@ -1,0 +1,221 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Text;
+using System.Threading.Tasks;
+using Autofac;
+using BRARENEX.Common.Provisioning.Dtos;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.ServerInfoService;
+using BRARENEX.Provisioning.Endpoints.Windows;
+using BRARENEX.Stubs.ServerInfoAgent;
+using BRARENEX.Workflow.Apis.Models.User;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using Moq;
+using Newtonsoft.Json.Linq;
+using Npgsql;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The servers routes through the in-memory server to PostgreSQL, with the server-info agent
+    /// stand-in hosted on 127.0.0.1 as the agent of the servers added.
+    /// </summary>
+    public class ServersControllerTests : IDisposable
+    {
+        private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
+        private const string Token = "admin:valid-token";
+
+        private readonly ServiceHost _agent;
+        private readonly string _agentPort;
+
+        public ServersControllerTests()
+        {
+            _agentPort = FreePort().ToString();
+            _agent = new ServiceHost(new ServerInfoAgentStandIn(new[] { "DnsServerService" }), new Uri("http://127.0.0.1:" + _agentPort));
+            _agent.AddServiceEndpoint(typeof(IServerInfoService), BindingHelper.GetBinding(), "http://127.0.0.1:" + _agentPort + ServicePathConstants.ServerInfoEndpointService);
+            _agent.Open();
+        }
+
+        public void Dispose()
+        {
+            _agent.Close();
+            Sql(@"DELETE FROM ""serverbindings"" WHERE ""serverid"" IN (SELECT ""serverid"" FROM ""servers"" WHERE ""name"" LIKE 'test-%');
+                  DELETE FROM ""serverroles"" WHERE ""serverid"" IN (SELECT ""serverid"" FROM ""servers"" WHERE ""name"" LIKE 'test-%');
+                  DELETE FROM ""servers"" WHERE ""name"" LIKE 'test-%'");
+        }
+
+        [Fact]
+        public async Task A_server_is_added_edited_summarised_restarted_and_deleted()
+        {
+            using (var server = CreateServer())
+            {
+                int serverId = await AddServer(server, new JObject
+                {
+                    ["SystemName"] = "test-web1", ["DisplayName"] = "Web one", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.1",
+                    ["UserName"] = "administrator", ["UserPassword"] = "secret", ["IsPrimary"] = true, ["OnPremises"] = true
+                });
+                Assert.Equal("1", Scalar(@"SELECT count(*) FROM ""servers"" WHERE ""serverid"" = " + serverId + @" AND ""name"" = 'test-web1'"));
+
+                await Send(server, HttpMethod.Put, "servers/" + serverId, new JObject { ["UserName"] = "operator", ["UserPassword"] = "new-secret", ["IsPrimary"] = false, ["BuildNumber"] = "2.1" });
+                var read = await Send(server, HttpMethod.Get, "servers/" + serverId);
+                Assert.Equal("operator", (string)read["UserName"]);
+                Assert.Equal("2.1", (string)read["BuildNumber"]);
+
+                var listed = await Send(server, HttpMethod.Get, "servers?ConfiguredOnly=false&SystemName=test-web");
+                Assert.Equal(serverId, (int)listed["Servers"].Single()["ServerId"]);
+
+                var ram = await Send(server, HttpMethod.Get, "servers/" + serverId + "/server-usage/ram");
+                Assert.True((int)ram["PhysicalTotal"] > 0);
+                var summary = await Send(server, HttpMethod.Get, "servers/" + serverId + "/server-summary");
+                Assert.Equal(Environment.MachineName, (string)summary["ComputerName"]);
+
+                var restarted = await Send(server, HttpMethod.Put, "servers/" + serverId + "/restart");
+                Assert.Equal("Server restarted (1)", (string)restarted["Message"]);
+
+                await Send(server, HttpMethod.Delete, "servers/" + serverId);
+                var response = await server.SendAsync(HttpMethod.Get, "servers/" + serverId, authToken: Token);
+                Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
+                Assert.Equal("0", Scalar(@"SELECT count(*) FROM ""servers"" WHERE ""serverid"" = " + serverId));
+            }
+        }
+
+        [Fact]
+        public async Task A_server_without_a_name_is_refused_with_the_models_message()
+        {
+            using (var server = CreateServer())
+            {
+                var content = new StringContent(new JObject { ["DisplayName"] = "No name", ["ServerIp"] = "", ["UserName"] = "a" }.ToString(), Encoding.UTF8, "application/json");
+                var response = await server.SendAsync(HttpMethod.Post, "servers", content, Token);
+
+                Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+                var errors = JObject.Parse(await response.Content.ReadAsStringAsync())["Errors"];
+                Assert.Contains("The SystemName field is required.", errors.Select(e => (string)e));
+            }
+        }
+
+        [Fact]
+        public async Task The_list_of_a_role_holds_only_its_servers_with_their_role()
+        {
+            using (var server = CreateServer())
+            {
+                int dns = await AddServer(server, new JObject { ["SystemName"] = "test-dns", ["DisplayName"] = "DNS", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.2" });
+                await Send(server, HttpMethod.Post, "servers", new JObject { ["SystemName"] = "test-mail", ["DisplayName"] = "Mail", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.3" });
+                Sql(@"INSERT INTO ""serverroles"" (""roleid"", ""serverid"", ""rolename"") VALUES (3, " + dns + ", 'DNS')");
+                string serverRoleId = Scalar(@"SELECT ""serverroleid"" FROM ""serverroles"" WHERE ""serverid"" = " + dns);
+
+                var listed = await Send(server, HttpMethod.Get, "servers?ServerRole=DNS&SystemName=test-");
+
+                var only = listed["Servers"].Single();
+                Assert.Equal(dns, (int)only["ServerId"]);
+                Assert.Equal(serverRoleId, (string)only["ServerRoleId"]);
+                Assert.Equal(3, (int)only["RoleId"]);
+            }
+        }
+
+        [Fact]
+        public async Task A_server_whose_agent_does_not_answer_is_listed_as_down()
+        {
+            using (var server = CreateServer())
+            {
+                int up = await AddServer(server, new JObject { ["SystemName"] = "test-up", ["DisplayName"] = "Up", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.1" });
+                int down = await AddServer(server, new JObject { ["SystemName"] = "test-down", ["DisplayName"] = "Down", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.1" });
+                Sql(@"UPDATE ""servers"" SET ""port"" = '" + FreePort() + @"' WHERE ""serverid"" = " + down);
+
+                var listed = await Send(server, HttpMethod.Get, "servers/down");
+
+                var ids = listed["Servers"].Select(s => (int)s["ServerId"]).ToList();
+                Assert.Contains(down, ids);
+                Assert.DoesNotContain(up, ids);
+            }
+        }
+
+        #region Helpers
+
+        /// <summary>
+        /// The in-memory server with a valid token for user 7 who may use every route, and the servers'
+        /// agents reached at their address and port through the Windows server-info endpoint.
+        /// </summary>
+        private ApiServer CreateServer()
+        {
+            var tokens = new Mock<ITokenTransaction>();
+            tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 7 });
+            var permissions = new Mock<IUserPermissionsTransaction>();
+            permissions.Setup(p => p.ValidateUserRolePermissions(7, It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
+            var endpoints = new Mock<IEndpointsTransaction>();
+            endpoints.Setup(e => e.GetServerInfoEndpoint(It.IsAny<int>(), It.IsAny<bool>())).Returns((int serverId, bool isRemote) =>
+            {
+                var port = Scalar(@"SELECT ""port"" FROM ""servers"" WHERE ""serverid"" = " + serverId);
+                var ip = Scalar(@"SELECT ""serverip"" FROM ""servers"" WHERE ""serverid"" = " + serverId);
+                var endpoint = new WinServerInfoEndpoint();
+                endpoint.ConnectTo(new ServiceDetailDto { HostAddress = "http://" + ip + ":" + port });
+                return endpoint;
+            });
+
+            var server = new ApiServer(builder =>
+            {
+                builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
+                builder.RegisterInstance(new Mock<IUserTransaction>().Object).As<IUserTransaction>();
+                builder.RegisterInstance(permissions.Object).As<IUserPermissionsTransaction>();
+                builder.RegisterInstance(endpoints.Object).As<IEndpointsTransaction>();
+                builder.RegisterInstance(new Mock<IWebsitesTransaction>().Object).As<IWebsitesTransaction>();
+                builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>();
+            });
+            return server;
+        }
+
+        /// <summary>
+        /// Adds a server; its agents are the stand-in this test hosts.
+        /// </summary>
+        private async Task<int> AddServer(ApiServer server, JObject body)
+        {
+            int serverId = (int)(await Send(server, HttpMethod.Post, "servers", body))["ServerId"];
+            Sql(@"UPDATE ""servers"" SET ""port"" = '" + _agentPort + @"' WHERE ""serverid"" = " + serverId);
+            return serverId;
+        }
+
+        private static async Task<JObject> Send(ApiServer server, HttpMethod method, string path, JObject body = null)
+        {
+            var content = body == null ? null : new StringContent(body.ToString(), Encoding.UTF8, "application/json");
+            var response = await server.SendAsync(method, path, content, Token);
+            var text = await response.Content.ReadAsStringAsync();
+            Assert.True(response.IsSuccessStatusCode, method + " " + path + ": " + response.StatusCode + " " + text);
+            return JObject.Parse(text);
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static string Scalar(string sql)
+        {
+            using (var connection = new NpgsqlConnection(ConnectionString))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                return Convert.ToString(command.ExecuteScalar());
+            }
+        }
+
+        private static void Sql(string sql)
+        {
+            using (var connection = new NpgsqlConnection(ConnectionString))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        #endregion
+    }
+}
