@@ -22,5 +22,8 @@ namespace BRARENEX.DAL.Entities
         /// </summary>
         public decimal PerMonthRecurringPrice { get; set; }
         public decimal RecurringPrice { get; set; }
+        public int RecurringDurationId { get; set; }
+        public decimal SetupDiscount { get; set; }
+        public decimal RecurringDiscount { get; set; }
     }
 }

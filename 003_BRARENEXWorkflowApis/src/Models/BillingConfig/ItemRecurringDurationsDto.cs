@@ -21,6 +21,11 @@ namespace BRARENEX.Workflow.Apis.Models.BillingConfig
         public bool IsDefault { get; set; }
 
         public string RecurringDuration { get; set; }
+
+        /// <summary>
+        /// The days the duration covers: 365 for each whole year and 30 for each further month.
+        /// </summary>
+        public int NumberofDays => RecurringMonths / 12 * 365 + RecurringMonths % 12 * 30;
         #endregion
     }
 }

@@ -65,7 +65,17 @@ namespace BRARENEX.Workflow.Apis.Models.Plan
         public bool IsComposite { get; set; }
 
         public string ServerType { get; set; }
-        
+
+        /// <summary>
+        /// The recurring duration the resource is priced by (GetPlanPrice); null for a one-off
+        /// price.
+        /// </summary>
+        public int? ResourceRecurringDurationId { get; set; }
+
+        /// <summary>
+        /// The priced components of the resource (GetPlanPrice).
+        /// </summary>
+        public IList<PlanResourceComponentDto> PlanResourceComponent { get; set; }
     }
 
     /// <summary>
@@ -81,5 +91,12 @@ namespace BRARENEX.Workflow.Apis.Models.Plan
         public string Value { set; get; }
 
         public int ComponentPropId { get; set; }
+
+        /// <summary>
+        /// How many of the component are priced (GetPlanPrice).
+        /// </summary>
+        public int Count { get; set; }
+
+        public decimal UnitPrice { get; set; }
     }
 }
