@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations;
 using System;
 using System.Data;
 using BRARENEX.DAL.Core.Base;
@@ -41,6 +42,7 @@ namespace BRARENEX.DAL.Entities {
 		private bool isAutomatic;
 		public Addon() {
 		}
+		[Key]
 		public int SoldAddOnId {
 			get {
 				return soldAddOnId;

@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations;
 using System;
 using Contracts;
 using BRARENEX.DAL.Core.Base;
@@ -18,6 +19,7 @@ namespace BRARENEX.DAL.Entities
         {
         }
 
+        [Key]
         public int CompositeResourceId { get; set; }
 
         public string ResourceComponent { get; set; }

@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations;
 using System;
 using BRARENEX.DAL.Core.Base;
 using System.Collections.Generic;
@@ -22,6 +23,7 @@ namespace BRARENEX.DAL.Entities
 
         public int Quantity { get; set; }
 
+        [Key]
         public int CResourceResourceId { get; set; }
 
         public string ProviderName { get; set; }

@@ -34,6 +34,13 @@ namespace BRARENEX.DAL.Entities
         public int RecurringDurationId { get; set; }
 
         /// <summary>
+        /// The plan and subscription of the outside billing service the sale came from, when it
+        /// came from one.
+        /// </summary>
+        public string ZohoPlanId { get; set; }
+        public string ZohoSubscriptionId { get; set; }
+
+        /// <summary>
         /// Null when no operator is given.
         /// </summary>
         public int? SearchOperator { set; get; }

@@ -41,5 +41,11 @@ namespace BRARENEX.Workflow.Apis.Models.Plan
                         public SoldPlanBillingDetailDto    BillingDetails           { get; set; }
         [IgnoreDataMember]
                         public bool                        IsPurchasePlanRequest    { get; set; }
+                        /// <summary>
+                        /// The outside billing service's plan and subscription the sale comes from,
+                        /// when it comes from one.
+                        /// </summary>
+                        public string                      ZohoPlanId               { get; set; }
+                        public string                      ZohoSubscriptionId       { get; set; }
     }
 }

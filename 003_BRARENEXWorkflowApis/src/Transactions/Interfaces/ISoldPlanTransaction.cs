@@ -26,6 +26,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         bool IsPlanSoldtoUser(int planId, int userId, int ownerId);
 
         /// <summary>
+        /// How many sales came from the outside billing service's plan and subscription.
+        /// </summary>
+        long CheckExistingZohoSubscriptionId(string zohoPlanId, string zohoSubscriptionId);
+
+        /// <summary>
         /// A single call both adds and updates, so callers need not check for an existing record
         /// first.
         /// </summary>
