@@ -7,7 +7,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using DAL;
     using DAL.Core;
     using DAL.Core.Exceptions;
-    using DAL.Plugins;
     using BRARENEX.DAL.Entities;
     using Interfaces;
     using Models.CResource;
@@ -16,9 +15,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
     public partial class CResourceTransaction : TransactionBase, ICResourceTransaction
     {
         /// <summary>
-        /// Creates a parent resource with its child resources and their components in one unit of
-        /// work, and returns the stored values. A non-parent request with an empty resource list is
-        /// rejected before anything is written.
+        /// Creates a composite resource with its resources and the settings of their components in
+        /// one unit of work, and returns the stored values. A composite resource with an empty
+        /// resource list is rejected before anything is written.
         /// </summary>
         public CResourceDto AddCResource(CResourceDto cResourceDetails)
         {
@@ -26,109 +25,40 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 using (var _unitOfWork = new UnitOfWorkScope())
                 {
-                    var _listOfResources = cResourceDetails.CResourceDetails.Resources;
+                    var _listOfResources = cResourceDetails.Resources ?? new List<CResourceResourceDto>();
 
-                    // Only a parent may have no child resources; a non-parent with zero resources
-                    // returns validation errors and never touches the repository.
-                    if (cResourceDetails.CResourceDetails.IsParent == false && _listOfResources.Count == 0)
-                        return new CResourceDto {Status = OperationStatus.ValidationErrors(_listOfResources)};
+                    // A composite resource with zero resources returns a validation status and
+                    // never touches the repository.
+                    if (_listOfResources.Count == 0)
+                        return new CResourceDto {IsSuccess = false, StatusCode = OperationResults.ValidationErrors, Message = OperationResults.NoResources};
 
-                    var _childCResources = new List<CResourceResource>();
-
-                    foreach (var _resource in _listOfResources)
+                    // The resource is stamped with the caller's ApiUserId, so it records who
+                    // created it.
+                    var createdCResource = _unitOfWork.Repo<CResource>().Insert(new CResource
                     {
-                        var _childResourceComponents = new List<CResourceResourceComponent>();
+                        DisplayName = cResourceDetails.DisplayName,
+                        SystemName = string.IsNullOrEmpty(cResourceDetails.SystemName) ? cResourceDetails.DisplayName : cResourceDetails.SystemName,
+                        OwnerId = cResourceDetails.OwnerId,
+                        CategoryName = cResourceDetails.CategoryName,
+                        CategoryDisplayName = cResourceDetails.CategoryDisplayName,
+                        IaasRefId = cResourceDetails.IaasRefId,
+                        ProviderId = cResourceDetails.ProviderId,
+                        ProviderName = cResourceDetails.ProviderName,
+                        ResourceComponent = cResourceDetails.ResourceComponent,
+                        ServerRoleTypes = cResourceDetails.ServerRoleTypes,
+                        HasComponents = cResourceDetails.ResourceComponents != null && cResourceDetails.ResourceComponents.Any(),
+                        AddedBy = cResourceDetails.ApiUserId,
+                        CreatedDate = System.DateTime.UtcNow,
+                        IsActive = true
+                    });
 
-                        foreach (var _resourceComponent in _resource.ResourceComponents)
-                        {
-                            // Each component is stamped with the caller's ApiUserId so every row
-                            // in the tree records who created it, not just the top-level resource.
-                            _childResourceComponents.Add(new CResourceResourceComponent
-                            {
-                                DisplayText = _resourceComponent.DisplayText,
-                                CategoryName = _resourceComponent.CResourceComponentCategory,
-                                ApiUserId = cResourceDetails.ApiUserId
-                            });
-                        }
+                    // The children and their components are written after the parent, under its
+                    // new id.
+                    AddChildren(_unitOfWork, createdCResource.CompositeResourceId, cResourceDetails.Resources, cResourceDetails.ResourceComponents, cResourceDetails.ApiUserId);
 
-                        _childCResources.Add(new CResourceResource
-                        {
-                            Quantity = _resource.Quantity,
-                            ResourceComponents = _childResourceComponents,
-                            ResourceName = _resource.ResourceName,
-                            ApiUserId = cResourceDetails.ApiUserId
-                        });
-                    }
+                    _unitOfWork.Commit();
 
-
-                    // The entity tree is built in full before the insert so the parent, its
-                    // children and their components go to the repository as one graph.
-                    var _cResourceResponse = new CResourceResponse
-                    {
-                        CResource = new CResourceResource
-                        {
-                            CResourceResources = _childCResources,
-                            IsParent = cResourceDetails.CResourceDetails.IsParent,
-                            ProductId = cResourceDetails.CResourceDetails.ProductId,
-                            ResourceName = cResourceDetails.CResourceDetails.ResourceName,
-                            WorkspaceId = cResourceDetails.CResourceDetails.WorkspaceId,
-                            ApiUserId = cResourceDetails.ApiUserId
-                        }
-                    };
-
-                    // The insert result is used for every returned field, so ids and dates reflect
-                    // what the repository assigned rather than what was sent.
-                    var createdCResource = _unitOfWork.Repo<CResourceResource>().Insert(_cResourceResponse.CResource);
-
-
-                    var _proofOfAddress = new CResourceDto
-                    {
-                        Status = OperationStatus.CreateFrom(_cResourceResponse),
-                        CResourceId = createdCResource.CResourceId,
-                        ProductId = createdCResource.ProductId,
-                        ResourceName = createdCResource.ResourceName,
-                        IsParent = createdCResource.IsParent,
-                        ParentCResourceId =createdCResource.ParentCResourceId,
-                        WorkspaceId = createdCResource.WorkspaceId,
-                        CreatedDate = createdCResource.CreateDate,
-                        ApiUserId = createdCResource.ApiUserId,
-                        CResourceDetails = new CResourceDetailsDto
-                        {
-                            IsParent = createdCResource.IsParent,
-                            ProductId = createdCResource.ProductId,
-                            ResourceName = createdCResource.ResourceName,
-                            WorkspaceId = createdCResource.WorkspaceId,
-                            Resources =
-                                (from r in createdCResource.CResourceResources.ToList()
-                                select new CResourceResourceDto
-                                {
-                                    // Children do not carry their own product here; each child in
-                                    // the response takes the ProductId of the request's parent
-                                    // details.
-                                    ResourceName = r.ResourceName,
-                                    ProductId = cResourceDetails.CResourceDetails.ProductId,
-                                    Quantity = r.Quantity,
-                                    ResourceComponents = (from rc in r.ResourceComponents.ToList()
-                                        select new CResourceResourceComponentDto
-                                        {
-                                            ApiUserId = rc.ApiUserId,
-                                            DisplayText = rc.DisplayText,
-                                            CResourceComponentCategory = rc.CategoryName
-                                        }).ToList()
-                                }).ToList()
-                        }
-                    };
-
-                    // On error the status is still returned with the mapped values, but Commit is
-                    // skipped so nothing from this call is persisted.
-                    if (createdCResource.IsError)
-                        return _proofOfAddress;
-
-                    // Commit runs only after the mapping above has finished; a failure while
-                    // building the response leaves the unit of work uncommitted.
-                    _unitOfWork.Commit();                   
-
-                    return _proofOfAddress;
+                    return GetCResourceDetails(createdCResource.CompositeResourceId);
                 }
             }
         }
@@ -136,190 +66,110 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
 
         /// <summary>
-        /// Replaces a resource and its child list with the values sent, keeping the same rule that
-        /// a non-parent needs at least one child resource.
+        /// Replaces a composite resource and its resource list with the values sent, keeping the
+        /// same rule that it needs at least one resource.
         /// </summary>
         public UpdateCResourceDto UpdateCResource(UpdateCResourceDto cResourceDetails)
         {
             using (var _dbContext = new HCVPDbContext())
             {
-                // Unlike the add path, this unit of work is not in a using block, so it is not
-                // disposed when the method returns.
-                var _unitOfWork = new UnitOfWorkScope();
+                using (var _unitOfWork = new UnitOfWorkScope())
+                {
+                    var _listOfResources = cResourceDetails.Resources ?? new List<CResourceResourceDto>();
 
-                
-                    var _listOfResources = cResourceDetails.CResourceDetails.Resources;
-
-                    // A rejected update returns only a status carrying the validation errors and
-                    // the NoResources message; no other field of the result is set.
-                    if (cResourceDetails.CResourceDetails.IsParent == false && _listOfResources.Count == 0)
+                    // A rejected update returns only a status carrying the NoResources message;
+                    // no other field of the result is set.
+                    if (_listOfResources.Count == 0)
                         return new UpdateCResourceDto
                         {
-                            Status = OperationStatus.ValidationErrors(_listOfResources).AddMessage(OperationResults.NoResources)
+                            IsSuccess = false, StatusCode = OperationResults.ValidationErrors, Message = OperationResults.NoResources
                         };
-                    
 
-                    var _childCResources = new List<CResourceResource>();
+                    var _cResource = _dbContext.CResources.GetById(cResourceDetails.CompositeResourceId);
+                    if (_cResource == null || !_cResource.IsActive)
+                        return null;
 
                     #region Map Code
 
-                    foreach (var _resource in _listOfResources)
-                    {
-                        var _childResourceComponents = new List<CResourceResourceComponent>();
-
-                        foreach (var _resourceComponent in _resource.ResourceComponents)
-                        {
-                            _childResourceComponents.Add(new CResourceResourceComponent
-                            {
-                                DisplayText = _resourceComponent.DisplayText,
-                                CategoryName = _resourceComponent.CResourceComponentCategory,
-                                ApiUserId = cResourceDetails.ApiUserId
-                            });
-                        }
-
-                        // ResourceId is taken from each incoming CResourceResourceId so the
-                        // repository can match children to existing rows; children without one
-                        // carry whatever default the DTO holds.
-                        _childCResources.Add(new CResourceResource
-                        {
-                            Quantity = _resource.Quantity,
-                            ResourceComponents = _childResourceComponents,
-                            ResourceName = _resource.ResourceName,
-                            ApiUserId = cResourceDetails.ApiUserId,
-                            ResourceId = _resource.CResourceResourceId
-                        });
-                    }
-
-
-                    var _cResourceResponse = new CResourceResponse
-                    {
-                        CResource = new CResourceResource
-                        {
-                            CResourceResources = _childCResources,
-                            IsParent = cResourceDetails.CResourceDetails.IsParent,
-                            ApiUserId = cResourceDetails.ApiUserId,
-                            ParentCResourceId = cResourceDetails.ParentCResourceId,
-                            ProductId = cResourceDetails.CResourceDetails.ProductId,
-                            ResourceName = cResourceDetails.CResourceDetails.ResourceName,
-                            WorkspaceId = cResourceDetails.CResourceDetails.WorkspaceId,
-                            CResourceId = cResourceDetails.CResourceId
-                        }
-                    };
-
+                    _cResource.DisplayName = cResourceDetails.DisplayName;
+                    _cResource.SystemName = string.IsNullOrEmpty(cResourceDetails.SystemName) ? cResourceDetails.DisplayName : cResourceDetails.SystemName;
+                    _cResource.CategoryName = cResourceDetails.CategoryName ?? _cResource.CategoryName;
+                    _cResource.CategoryDisplayName = cResourceDetails.CategoryDisplayName ?? _cResource.CategoryDisplayName;
+                    _cResource.IaasRefId = cResourceDetails.IaasRefId;
+                    _cResource.ProviderName = cResourceDetails.ProviderName ?? _cResource.ProviderName;
+                    _cResource.HasComponents = cResourceDetails.ResourceComponents != null && cResourceDetails.ResourceComponents.Any();
+                    _cResource.ModifiedBy = cResourceDetails.ApiUserId;
+                    _cResource.UpdatedDate = System.DateTime.UtcNow;
 
                     #endregion
 
-                    // The update returns a response object that replaces the local one, so the
-                    // fields below come from the repository's result, not the request.
-                    _cResourceResponse = _unitOfWork.Repo<CResourceResource>().Update(_cResourceResponse);
-
-                    // CreatedDate in the result is filled from UpdateDate, so on update it reports
-                    // the modification time.
-                    var _proofOfAddress = new UpdateCResourceDto
-                    {
-                        Status = OperationStatus.CreateFrom(_cResourceResponse),
-                        CResourceId = _cResourceResponse.CResource.CResourceId,
-                        ProductId = _cResourceResponse.CResource.ProductId,
-                        ResourceName = _cResourceResponse.CResource.ResourceName,
-                        IsParent = _cResourceResponse.CResource.IsParent,
-                        ParentCResourceId = _cResourceResponse.CResource.ParentCResourceId,
-                        WorkspaceId = _cResourceResponse.CResource.WorkspaceId,
-                        CreatedDate = _cResourceResponse.CResource.UpdateDate,
-                        ApiUserId = _cResourceResponse.CResource.ApiUserId,
-                        CResourceDetails = new CResourceDetailsDto
-                        {
-                            IsParent = _cResourceResponse.CResource.IsParent,
-                            ProductId = _cResourceResponse.CResource.ProductId,
-                            ResourceName = _cResourceResponse.CResource.ResourceName,
-                            WorkspaceId = _cResourceResponse.CResource.WorkspaceId,
-                            Resources =
-                                (from r in _cResourceResponse.CResource.CResourceResources.ToList()
-                                    select new CResourceResourceDto
-                                    {
-                                        ResourceName = r.ResourceName,
-                                        ProductId = _cResourceResponse.CResource.ProductId,
-                                        Quantity = r.Quantity,
-                                        ResourceComponents = (from rc in r.ResourceComponents.ToList()
-                                            select new CResourceResourceComponentDto
-                                            {
-                                                ApiUserId = rc.ApiUserId,
-                                                DisplayText = rc.DisplayText,
-                                                CResourceComponentCategory = rc.CategoryName
-                                            }).ToList()
-                                    }).ToList()
-                        }
-                    };
-
-                    // Any error skips Commit and returns the status with the mapped values
-                    // unchanged.
-                    if (_cResourceResponse.IsError)
-                        return _proofOfAddress;
+                    // The children are replaced by the ones sent.
+                    _unitOfWork.Repo<CResource>().Update(_cResource);
+                    _unitOfWork.Execute("DELETE FROM \"cresourceresource\" WHERE compositeresourceid = @id; DELETE FROM \"cresourceresourcecomponent\" WHERE compositeresourceid = @id",
+                        new { id = _cResource.CompositeResourceId });
+                    AddChildren(_unitOfWork, _cResource.CompositeResourceId, cResourceDetails.Resources, cResourceDetails.ResourceComponents, cResourceDetails.ApiUserId);
 
                     _unitOfWork.Commit();
-                    
 
-                return _proofOfAddress;
+                    var _stored = GetCResourceDetails(_cResource.CompositeResourceId);
+                    return new UpdateCResourceDto
+                    {
+                        IsSuccess = true,
+                        CompositeResourceId = _stored.CompositeResourceId,
+                        DisplayName = _stored.DisplayName,
+                        SystemName = _stored.SystemName,
+                        OwnerId = _stored.OwnerId,
+                        CategoryName = _stored.CategoryName,
+                        IaasRefId = _stored.IaasRefId,
+                        CategoryDisplayName = _stored.CategoryDisplayName,
+                        ProviderName = _stored.ProviderName,
+                        SoldInstances = _stored.SoldInstances,
+                        Resources = _stored.Resources,
+                        ResourceComponents = _stored.ResourceComponents,
+                        HasComponents = _stored.HasComponents,
+                        ApiUserId = cResourceDetails.ApiUserId
+                    };
+                }
             }
         }
 
 
 
         /// <summary>
-        /// Reads one resource with its children and their components; a missing id returns only a
-        /// RecordNotFound status.
+        /// Reads one composite resource with its resources and their components; a missing id
+        /// returns null.
         /// </summary>
         public CResourceDto GetCResourceDetails(int cResourceId)
         {
                 using (var dbContext = new HCVPDbContext())
                 {
-                    // The include path loads children and their components in the same query, so
-                    // the nested mapping below reads no extra data after the context is disposed.
-                    var _cResourceResource =
-                        dbContext.CResourceResources.Include("CResourceResources.ResourceComponents").FirstOrDefault(c => c.CResourceId == cResourceId);
+                    var _cResource = dbContext.CResources.GetById(cResourceId);
 
 
-                    if (_cResourceResource == null)
-                        return new CResourceDto
-                        {
-                            Status = OperationStatus.RecordNotFound()
-                        };
+                    // A deleted (inactive) resource reads as missing.
+                    if (_cResource == null || !_cResource.IsActive)
+                        return null;
 
 
-                    // The Status is left at its default on success; only the not-found path sets
-                    // one explicitly.
-                    var _response = new CResourceDto()
-                    {
-                        ApiUserId = _cResourceResource.ApiUserId,
-                        CResourceId =  _cResourceResource.CResourceId,
-                        ProductId = _cResourceResource.ProductId,
-                        IsParent = _cResourceResource.IsParent,
-                        ParentCResourceId = _cResourceResource.ParentCResourceId,
-                        CreatedDate = _cResourceResource.CreateDate,
-                        ResourceName = _cResourceResource.ResourceName,
-                        WorkspaceId = _cResourceResource.WorkspaceId,
-                        CResourceDetails = new CResourceDetailsDto
-                        {
-                            IsParent = _cResourceResource.IsParent,
-                            ProductId = _cResourceResource.ProductId,
-                            ResourceName = _cResourceResource.ResourceName,
-                            WorkspaceId = _cResourceResource.WorkspaceId,
-                            Resources =
-                                (from r in _cResourceResource.CResourceResources.ToList()
-                                    select new CResourceResourceDto
-                                    {
-                                        ResourceName = r.ResourceName,
-                                        ProductId = _cResourceResource.ProductId,
-                                        Quantity = r.Quantity,
-                                        ResourceComponents = (from rc in r.ResourceComponents.ToList()
-                                            select new CResourceResourceComponentDto
-                                            {
-                                                ApiUserId = rc.ApiUserId,
-                                                DisplayText = rc.DisplayText,
-                                                CResourceComponentCategory = rc.CategoryName
-                                            }).ToList()
-                                    }).ToList()
-                        }
-                    };
+                    var _response = ToDto(dbContext, _cResource);
+                    _response.Resources =
+                        (from r in dbContext.CResourceResources.FindBy(r => r.CompositeResourceId == cResourceId).OrderBy(r => r.CResourceResourceId)
+                            select new CResourceResourceDto
+                            {
+                                ResourceId = r.ResourceId,
+                                ResourceName = r.ResourceName,
+                                DisplayName = r.DisplayName,
+                                Quantity = r.Quantity
+                            }).ToList();
+                    _response.ResourceComponents =
+                        (from rc in dbContext.CResourceResourceComponents.FindBy(c => c.CompositeResourceId == cResourceId).OrderBy(c => c.ID)
+                            select new CResourceResourceComponentDto
+                            {
+                                ResourceId = rc.ResourceId,
+                                ComponentName = rc.ComponentName,
+                                Value = rc.Value,
+                                ComponentPropId = rc.ComponentPropId
+                            }).ToList();
 
                     return _response;
                 }
@@ -329,80 +179,52 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
 
         /// <summary>
-        /// Soft-deletes a resource by id and records the calling API user as the one who removed
-        /// it.
+        /// Soft-deletes a composite resource by id (it is no longer active) and records the calling
+        /// API user as the one who removed it.
         /// </summary>
         public StatusDto DeleteCResource(int cResourceId ,int apiUserId)
         {
             using (var _dbContext = new HCVPDbContext())
             {
-                var _unitOfWork = new UnitOfWorkScope();
-                // The same id and user go to SoftDelete; an error skips Commit and is returned as
-                // the status.
-                var cResourceResponse = _unitOfWork.Repo<CResourceResource>().SoftDelete(cResourceId , apiUserId);
+                using (var _unitOfWork = new UnitOfWorkScope())
+                {
+                    var _cResource = _dbContext.CResources.GetById(cResourceId);
+                    if (_cResource == null || !_cResource.IsActive)
+                        return new StatusDto {IsSuccess = false, StatusCode = OperationResults.RecordNotFound};
 
-                if (cResourceResponse.IsError)
-                        return OperationStatus.CreateFrom(cResourceResponse);
+                    _cResource.IsActive = false;
+                    _cResource.ModifiedBy = apiUserId;
+                    _dbContext.CResources.Update(_cResource);
 
                     _unitOfWork.Commit();
-                
 
-                // Success returns a new StatusDto with its default values rather than one built
-                // from the delete result.
-                return new StatusDto();
+                    return new StatusDto {IsSuccess = true};
+                }
             }
         }
 
 
         /// <summary>
-        /// Lists resources through a stored procedure that filters, pages and sorts, and reports
-        /// the total row count alongside the page.
+        /// Lists composite resources filtered, paged and sorted, and reports the total row count
+        /// alongside the page.
         /// </summary>
         public CResourcesDto GetAllCResources(CResourceSearchDto searchDetails)
         {
             using (var _dbContext = new HCVPDbContext())
             {
-                var reponse = new CResourceResponse();
                 var _count = 0;
 
-                // A zero user or workspace id becomes null so the procedure treats that filter as
-                // not set, rather than matching id 0.
-                var userId = searchDetails.ApiUserId == 0 ? (int?) null : searchDetails.ApiUserId;
-                var workspaceId = searchDetails.WorkspaceId == 0 ? (int?)null : searchDetails.WorkspaceId;
+                // _count is filled through the ref argument, so it holds the total matches across
+                // all pages, not the page size.
+                var _cResources = _dbContext.ProcCResourcesGet(searchDetails.OwnerId, searchDetails.DisplayName, searchDetails.ExactMatch,
+                    searchDetails.CategoryName, searchDetails.ResourceComponent, searchDetails.ProviderName,
+                    searchDetails.CurrentPage, searchDetails.PageSize, searchDetails.SortBy, searchDetails.SortOrder, ref _count).ToList();
 
-                  // ToList forces the procedure to run here, before the context is disposed, and
-                  // before _count is read below.
-                  reponse.CResources = _dbContext.ProcCResourcesGet(userId, workspaceId,
-                     searchDetails.CResourceId,
-                    searchDetails.ResourceName, searchDetails.ProductId,   searchDetails.ParentCResourceId, 
-                    searchDetails.PageNumber, searchDetails.PageSize, searchDetails.SortColumn,
-                    searchDetails.SortDirection, ref _count).ToList();
-
-                // _count is filled through the ref argument by the procedure call, so it holds the
-                // total matches across all pages, not the page size.
-                reponse.TotalCount = _count;
-
-                // CResources is a deferred query over the already-materialised list, so it is
-                // still readable after the context is disposed.
                 var _cResourcesResponse = new CResourcesDto
                 {
-                    Status = OperationStatus.CreateFrom(reponse),
-                    PageSize = searchDetails.PageSize,
-                    PageNumber = searchDetails.PageNumber,
-                    SortColumn = searchDetails.SortColumn,
-                    SortDirection = searchDetails.SortDirection,
-                    TotalCount = reponse.TotalCount,
-                    CResources = from v in reponse.CResources
-                        select new CResourceDto
-                        {
-                            CResourceId = v.CResourceId,
-                            IsParent = v.IsParent,
-                            ParentCResourceId = v.ParentCResourceId,
-                            ProductId = v.ProductId,
-                            ResourceName = v.ResourceName,
-                            CreatedDate = v.CreateDate,
-                            WorkspaceId = v.WorkspaceId,
-                        }
+                    IsSuccess = true,
+                    TotalRecords = _count,
+                    CompositeResources = (from v in _cResources select ToDto(_dbContext, v)).ToList()
                 };
 
                 return _cResourcesResponse;
@@ -411,70 +233,161 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
 
         /// <summary>
-        /// Merges violations parsed from the exception result into the report, skipping any with
-        /// the same category and display text already present.
+        /// The resource components the owner holds for a composite resource (for 0, those of every
+        /// resource the owner holds), each with the provider that provisions it.
+        /// </summary>
+        public List<ResourceComponent> SetupHoldingForCRes(int ownerId, int cResourceId)
+        {
+            using (var _unitOfWork = new UnitOfWorkScope(true))
+            {
+                var _resourceIds = cResourceId > 0
+                    ? _unitOfWork.Repo<CResourceResource>().FindBy(r => r.CompositeResourceId == cResourceId).Select(r => r.ResourceId).ToList()
+                    : _unitOfWork.Repo<QuotaReport>().FindBy(q => q.UserId == ownerId && !q.IsComposite).Select(q => q.ResourceId).ToList();
+
+                return _unitOfWork.Repo<ResourceComponent>()
+                    .FindBy(c => _resourceIds.Contains(c.ResourceId) && !string.IsNullOrEmpty(c.Provider)).ToList();
+            }
+        }
+
+
+        /// <summary>
+        /// Writes the resources of a composite resource and the settings of their components.
+        /// </summary>
+        private static void AddChildren(UnitOfWorkScope _unitOfWork, int cResourceId, IList<CResourceResourceDto> resources,
+            IList<CResourceResourceComponentDto> components, int apiUserId)
+        {
+            foreach (var _resource in resources ?? new List<CResourceResourceDto>())
+            {
+                _unitOfWork.Repo<CResourceResource>().Insert(new CResourceResource
+                {
+                    CompositeResourceId = cResourceId,
+                    ResourceId = _resource.ResourceId,
+                    ResourceName = _resource.ResourceName,
+                    DisplayName = _resource.DisplayName,
+                    Quantity = _resource.Quantity,
+                    CreatedBy = apiUserId,
+                    CreatedDate = System.DateTime.UtcNow
+                });
+            }
+
+            foreach (var _component in components ?? new List<CResourceResourceComponentDto>())
+            {
+                _unitOfWork.Repo<CResourceResourceComponent>().Insert(new CResourceResourceComponent
+                {
+                    CompositeResourceId = cResourceId,
+                    ResourceId = _component.ResourceId,
+                    ComponentName = _component.ComponentName,
+                    Value = _component.Value,
+                    ComponentPropId = _component.ComponentPropId,
+                    CreatedBy = apiUserId,
+                    CreatedDate = System.DateTime.UtcNow
+                });
+            }
+        }
+
+        /// <summary>
+        /// A composite resource's own fields, with the number of plans that hold it.
+        /// </summary>
+        private static CResourceDto ToDto(HCVPDbContext dbContext, CResource v)
+        {
+            return new CResourceDto
+            {
+                IsSuccess = true,
+                CompositeResourceId = v.CompositeResourceId,
+                DisplayName = v.DisplayName,
+                SystemName = v.SystemName,
+                OwnerId = v.OwnerId,
+                CategoryName = v.CategoryName,
+                CategoryDisplayName = v.CategoryDisplayName,
+                IaasRefId = v.IaasRefId,
+                ProviderId = v.ProviderId,
+                ProviderName = v.ProviderName,
+                ResourceComponent = v.ResourceComponent,
+                ServerRoleTypes = v.ServerRoleTypes,
+                HasComponents = v.HasComponents,
+                SoldInstances = dbContext.PlanResources.FindBy(p => p.IsComposite && p.ResourceId == v.CompositeResourceId).Count()
+            };
+        }
+
+
+        /// <summary>
+        /// Merges violations parsed from the exception's report into the report, skipping any for
+        /// a resource already present.
         /// </summary>
         private void AddComponentsAsQtyViolations(QuotaViolationException ex, ref ResourceQtyViolationReportDto _qtyReport)
         {
             //Deserialize Result Table
-            var _report = ParseSqlViolationResult(ex.Result);
+            var _report = ParseSqlViolationResult(ex.ViolationReportXml);
 
-            if (_report.Violations.Any())
+            if (_report.ViolatedResources.Any())
             {
-                foreach (var _componentViolation in _report.Violations)
+                foreach (var _componentViolation in _report.ViolatedResources)
                 {
-                    // A violation counts as a duplicate only when both CategoryName and
-                    // DisplayText match; a match on just one is still added.
-                    if (_qtyReport.Violations.Any(s => s.CategoryName == _componentViolation.CategoryName
-                                                       && s.DisplayText == _componentViolation.DisplayText) == false)
+                    // A violation counts as a duplicate only when both ResourceId and IsComposite
+                    // match; a match on just one is still added.
+                    if (_qtyReport.ViolatedResources.Any(s => s.ResourceId == _componentViolation.ResourceId
+                                                       && s.IsComposite == _componentViolation.IsComposite) == false)
                     {
-                        _qtyReport.Violations.Add(_componentViolation);
+                        _qtyReport.ViolatedResources.Add(_componentViolation);
                     }
 
                 }
             }
         }
 
-
-
-
+        /// <summary>
+        /// The violations of a report given as XML: one ResourceQtyViolationDto element for each
+        /// resource; an empty report for no XML.
+        /// </summary>
+        private ResourceQtyViolationReportDto ParseSqlViolationResult(string xml)
+        {
+            return new ResourceQtyViolationReportDto
+            {
+                ViolatedResources = string.IsNullOrEmpty(xml)
+                    ? new List<ResourceQtyViolationDto>()
+                    : XElement.Parse(xml).DescendantsAndSelf(nameof(ResourceQtyViolationDto)).Select(ParseViolation).ToList()
+            };
+        }
 
 
 
         /// <summary>
-        /// Maps one affected-resource element; the int and bool casts throw if a required element
-        /// is missing, while the nullable casts give null.
+        /// Maps one affected user's element; the int casts throw if a required element is missing,
+        /// while the string casts give null.
         /// </summary>
         private ResourceQtyViolationAffacteesDto ParseViolationEfectees(XElement element)
         {
             return new ResourceQtyViolationAffacteesDto
             {
+                UserId = (int) element.Element("UserId"),
+                UserName = (string) element.Element("UserName"),
                 ResourceId = (int) element.Element("ResourceId"),
-                CResourceResourceId = (int) element.Element("CResourceResourceId"),
-                CResourceResourceName = (string) element.Element("CResourceResourceName"),
-                Quantity = (int) element.Element("Quantity"),
-                AllowableThreshold = (int?) element.Element("AllowableThreshold"),
-                IsEverythingAllowed = (bool) element.Element("IsEverythingAllowed"),
-                Violation = (int?) element.Element("Violation")
+                ResourceDisplayName = (string) element.Element("ResourceDisplayName"),
+                DesiredQty = (int) element.Element("DesiredQty"),
+                AllocatedQty = (int) element.Element("AllocatedQty"),
+                SoldQty = (int) element.Element("SoldQty"),
+                UsedQty = (int) element.Element("UsedQty")
             };
         }
 
         /// <summary>
-        /// Effectees is a deferred query, so its elements are parsed only when enumerated, and a
-        /// missing field then throws at that point.
+        /// Maps one resource's violation with the users it affects; a missing required field
+        /// throws.
         /// </summary>
         private ResourceQtyViolationDto ParseViolation(XElement element)
         {
             return new ResourceQtyViolationDto
             {
-                CategoryName = (string) element.Element("CategoryName"),
-                DisplayText = (string) element.Element("DisplayText"),
-                ComponentsTotalAllowed = (int) element.Element("ComponentsTotalAllowed"),
-                Effectees = from a in element.Descendants(nameof(ResourceQtyViolationAffacteesDto))
-                            select ParseViolationEfectees(a),
-                EffecteesCount = (int) element.Element("EffecteesCount"),
-                TargetQuantity = (int) element.Element("TargetQuantity"),
-                Violation = (int) element.Element("Violation")
+                ResourceId = (int) element.Element("ResourceId"),
+                ResourceDisplayName = (string) element.Element("ResourceDisplayName"),
+                DesiredQty = (int) element.Element("DesiredQty"),
+                AllocatedQty = (int) element.Element("AllocatedQty"),
+                SoldQty = (int) element.Element("SoldQty"),
+                UsedQty = (int) element.Element("UsedQty"),
+                RemainingQty = (int) element.Element("RemainingQty"),
+                IsComposite = (bool) element.Element("IsComposite"),
+                AffactedUsers = (from a in element.Descendants(nameof(ResourceQtyViolationAffacteesDto))
+                            select ParseViolationEfectees(a)).ToList()
             };
         }
     }
