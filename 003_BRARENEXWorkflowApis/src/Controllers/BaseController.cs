@@ -113,6 +113,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
             return Request.CreateResponse(HttpStatusCode.OK, operation());
         }
 
+        /// <summary>
+        /// The shared log of the back end.
+        /// </summary>
+        protected static NLog.Logger Logger => BRARENEX.Common.Logging.LogHelper.Logger;
+
+        /// <summary>
+        /// The text of an error code (BRARENEX.Common.Constants.ErrorConstants) about the member the
+        /// expression names, or the text given when it is not a code.
+        /// </summary>
+        protected string validationMessage(System.Linq.Expressions.Expression<Func<object>> member, string code = BRARENEX.Common.Constants.ErrorConstants.Invalid)
+        {
+            return BRARENEX.Common.Constants.ValidationMessages.GetErrorMessage(member, code);
+        }
+
         protected string GetAndCheckProvider(int ownerId, int cResourceId, string inputProvider, string roleName)
         {
             if (string.IsNullOrEmpty(inputProvider))

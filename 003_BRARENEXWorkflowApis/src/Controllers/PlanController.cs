@@ -4,6 +4,7 @@ using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Plan;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 
@@ -30,7 +31,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
             IUserTransaction userTransaction, ISoldPlanTransaction soldPlanTransaction,
             IItemRecurringDurationsTransaction itemRecurringDurationsTransaction)
         {
-            
+            _planTransaction = planTransaction;
+            _userPermTransaction = userPermTransaction;
+            _userTransaction = userTransaction;
+            _soldPlanTransaction = soldPlanTransaction;
+            _itemRecurringDurationsTransaction = itemRecurringDurationsTransaction;
         }
 
         /// <summary>
@@ -44,7 +49,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage AddPlan(PlanDto input)
         {
-            return null;
+            input.OwnerId = ApiUserOwnerId;
+            input.ApiUserId = ApiUserId;
+            var result = _planTransaction.AddPlan(input);
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
         }
 
         /// <summary>
@@ -61,7 +69,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage UpdatePlan(int planId, PlanDto input, string updateType = "")
         {
-            return null;
+            if (!IsOwnPlan(planId))
+            {
+                return Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+
+            input.PlanId = planId;
+            input.UpdateType = updateType;
+            input.ApiUserId = ApiUserId;
+            var result = _planTransaction.UpdatePlan(input);
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
         }
 
         /// <summary>
@@ -73,7 +90,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetPlanDetails(int planId)
         {
-            return null;
+            // the owner's plan, or one the caller may buy or has bought
+            var plan = _planTransaction.GetPlanDetails(planId);
+            if (plan == null || !(IsHost || plan.OwnerId == ApiUserOwnerId
+                                  || _planTransaction.IsPlanVisibletoUser(planId, ApiUserOwnerId)
+                                  || _soldPlanTransaction.IsPlanSoldtoUser(planId, ApiUserOwnerId, 0)))
+            {
+                return Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+
+            return Request.CreateResponse(HttpStatusCode.OK, plan);
         }
 
         /// <summary>
@@ -86,7 +112,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeletePlan(int planId)
         {
-            return null;
+            if (!IsOwnPlan(planId))
+            {
+                return Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+
+            var result = _planTransaction.DeletePlan(planId, ApiUserId);
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
         }
 
         /// <summary>
@@ -99,7 +131,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllPlans([FromUri] PlanSearchDto searchDto)
         {
-            return null;
+            searchDto = searchDto ?? new PlanSearchDto();
+            searchDto.OwnerId = ApiUserOwnerId;
+            searchDto.IsAvailable = false;
+            return Request.CreateResponse(HttpStatusCode.OK, _planTransaction.GetAllPlans(searchDto));
         }
 
         /// <summary>
@@ -111,7 +146,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllStats()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _planTransaction.ListStats(new StatsSearchDto { OwnerId = ApiUserOwnerId }));
         }
 
         /// <summary>
@@ -123,7 +158,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllStatsUserList(int ownerId, [FromUri] StatsUserSearchDto statsUserSearchDto)
         {
-            return null;
+            statsUserSearchDto = statsUserSearchDto ?? new StatsUserSearchDto();
+            statsUserSearchDto.OwnerId = IsHost ? ownerId : ApiUserOwnerId;
+            return Request.CreateResponse(HttpStatusCode.OK, _planTransaction.ListStatsUsersList(statsUserSearchDto));
         }
 
         /// <summary>
@@ -135,7 +172,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("plan-names/{planName}")]
         public HttpResponseMessage IsPlanNameAvailable(string planName)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _planTransaction.IsPlanNameAvailable(planName, ApiUserOwnerId));
         }
 
         /// <summary>
@@ -161,7 +198,25 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{planId:int:min(1)}/copy")]
         public HttpResponseMessage CopyPlan(int planId)
         {
-            return null;
+            if (!IsOwnPlan(planId))
+            {
+                return Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+
+            // the copy takes the first name "Copy of <name>" (then "Copy (2) of <name>", …) that is free
+            var plan = _planTransaction.GetPlanDetails(planId);
+            var name = "Copy of " + plan.DisplayName;
+            for (var i = 2; !_planTransaction.IsPlanNameAvailable(name, ApiUserOwnerId).IsSuccess; i++)
+            {
+                name = string.Format("Copy ({0}) of {1}", i, plan.DisplayName);
+            }
+
+            plan.PlanId = 0;
+            plan.DisplayName = name;
+            plan.SystemName = name;
+            plan.ApiUserId = ApiUserId;
+            var result = _planTransaction.AddPlan(plan);
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
         }
 
         /// <summary>
@@ -173,7 +228,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetItemRecurringDurations(int planId)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _itemRecurringDurationsTransaction.GetItemRecurringDurations(planId, "plan", ApiUserOwnerId));
+        }
+
+        /// <summary>
+        /// Whether the plan exists and is the caller's (any plan, for the host).
+        /// </summary>
+        private bool IsOwnPlan(int planId)
+        {
+            var plan = _planTransaction.GetPlanDetails(planId);
+            return plan != null && (IsHost || plan.OwnerId == ApiUserOwnerId);
         }
     }
 }

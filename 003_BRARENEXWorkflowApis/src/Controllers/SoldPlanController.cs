@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
+using BRARENEX.DAL.Core;
 using AutoMapper;
 using BRARENEX.Common;
 using BRARENEX.Common.Constants;
@@ -79,7 +80,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         [ValidateModel]
         [Audit(ModuleConstants.SoldPlans, AttributesConstants.AddSoldPlan, AuditConstants.EmptyString, "input.PlanId")]
-        public HttpResponseMessage AddSoldPlan(SellPlanDto input)
+        public HttpResponseMessage AddSoldPlan(SoldPlanDto input)
         {
             // Creates a sold plan. It rejects a null body and a repeated
             // ZohoPlanId/ZohoSubscriptionId pair, then allows the write only when the caller acts
@@ -110,17 +111,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 using (var session = UnitOfWorkScope.NewTransaction())
                 {
                     var conditionalApiUserId = ConditionalApiUserId;
-                    var apiUserId = ApiUserId();
+                    var apiUserId = ApiUserId;
                     // When PlanId is null, ownerId is 0. Only the first branch of the rights check
                     // can then pass.
-                    var ownerId = input.PlanId != null ? _userPermTransaction.GetOwnerIdByPlanId((int)input.PlanId) : 0;
-                    bool isSuccessfull;
+                    var ownerId = _userPermTransaction.GetOwnerIdByPlanId(input.PlanId);
+                    SoldPlanDto soldPlan;
                     // Write is allowed when ConditionalApiUserId equals ApiUserId, meaning the
                     // caller is not acting for someone else. It is also allowed when the plan's
                     // owner is the user being acted for.
                     if (conditionalApiUserId == apiUserId || ownerId == conditionalApiUserId)
                     {
-                        isSuccessfull = _soldPlanTransaction.AddSoldPlan(input, conditionalApiUserId);
+                        input.ApiUserId = apiUserId;
+                        soldPlan = _soldPlanTransaction.AddSoldPlan(input);
                     }
                     else
                     {
@@ -131,8 +133,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     // scope without being marked complete.
                     session.Complete();
 
-                    // A false result from the transaction layer becomes 400, not an exception.
-                    return isSuccessfull ? Request.CreateResponse(HttpStatusCode.Created) : Request.CreateResponse(HttpStatusCode.BadRequest);
+                    // A refused sale from the transaction layer becomes 400 with the reason, not an
+                    // exception.
+                    return Request.CreateResponse(soldPlan.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, soldPlan);
                 }
             }
             catch (ValidationException)
@@ -189,11 +192,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 if (!soldPlanAccessed)
                     throw new UserNotAuthorizedException(validationMessage(null, ErrorConstants.InvalidAccess));
 
-                var apiUserId = ApiUserId();
-
-                // The details are loaded with the caller's ApiUserId, not with the resolved
-                // confSoldPlanId used for the access check.
-                var planDetails = _soldPlanTransaction.GetSoldPlanDetails(soldPlanId, apiUserId);
+                var planDetails = _soldPlanTransaction.GetSoldPlanDetails(soldPlanId);
 
                 var message = new
                 {
@@ -259,7 +258,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     #endregion
 
                     // The result object is returned to the client as-is inside the response body.
-                    var result = _soldPlanTransaction.DeleteSoldPlan(soldPlanId);
+                    var result = _soldPlanTransaction.DeleteSoldPlan(ApiUserId, soldPlanId);
 
                     session.Complete();
 
@@ -314,17 +313,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 // Permissions are looked up for the real caller, even when acting for another
                 // user.
-                var userPerms = _userPermTransaction.UserPermissions(ApiUserId());
+                var userPerms = _userPermTransaction.UserPermissions(ApiUserId);
 
                 // The list is fetched before the permission check below. An unauthorized caller
                 // still causes the query, and its result is then discarded.
-                var response = _soldPlanTransaction.GetAllSoldPlanList(searchDto, confUserId);
+                searchDto = searchDto ?? new SoldPlanSearchDto();
+                searchDto.OwnerId = confUserId;
+                var response = _soldPlanTransaction.GetAllSoldPlans(searchDto);
 
                 // A caller with no permission entry owned by the target user is rejected unless
                 // the caller's role is Admin.
                 if (userPerms.All(o => o.OwnerId != confUserId))
                 {
-                    int roleId = _userPermTransaction.GetUserRoleByUserId(ApiUserId());
+                    int roleId = _userPermTransaction.GetUserRoleByUserId(ApiUserId);
                     if (roleId != (int)SystemRoles.Admin)
                     {
                         // The message names the requested header value and the effective user id.
@@ -332,7 +333,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                         // two ids match.
                         throw new UserNotAuthorizedException(string.Format(validationMessage(null, ErrorConstants.AccessedOtherUserData),
                          WorkflowUtilities.GetParsedHeaderValue(Request, ParameterConstants.ApiUserId),
-                         (ApiUserId() == ConditionalApiUserId) ? ApiUserId() : ConditionalApiUserId));
+                         (ApiUserId == ConditionalApiUserId) ? ApiUserId : ConditionalApiUserId));
                     }
                 }
                 // A null list maps to 204, not to an empty 200.
@@ -398,8 +399,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                     #endregion
 
-                    // IsEnabled is passed straight through. A false return maps to 400 below.
-                    var result = _soldPlanTransaction.UpData(soldPlanId, statusDto.IsEnabled);
+                    // IsDisabled is passed straight through. A false return maps to 400 below.
+                    var result = _soldPlanTransaction.UpdateSoldPlan(new SoldPlansIsDisabled
+                    {
+                        SoldPlanId = soldPlanId,
+                        IsDisabled = statusDto.IsDisabled,
+                        ApiUserId = ApiUserId
+                    }).IsSuccess;
 
                     session.Complete();
 
@@ -451,8 +457,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The owner check comes first, so CheckSoldPlanAccess is called only for non-owners.
             if (ownerId == conditionalApiUserId || _userPermTransaction.CheckSoldPlanAccess(conditionalApiUserId, soldPlanId))
             {
-                // The switch is recorded against ConditionalApiUserId, the user being acted for.
-                isSuccessfull = _soldPlanTransaction.SwitchPlan(soldPlanId, planId, conditionalApiUserId);
+                // The switch is recorded against ApiUserId, the caller.
+                isSuccessfull = _soldPlanTransaction.UpdateSoldPlan(new SoldPlansIsDisabled
+                {
+                    SoldPlanId = soldPlanId,
+                    SwitchToPlanId = planId,
+                    Flag = "switch",
+                    ApiUserId = ApiUserId
+                }).IsSuccess;
             }
             else
             {
@@ -485,7 +497,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // This action uses the same owner-or-access rule as SwitchPlan.
             if (ownerId == conditionalApiUserId || _userPermTransaction.CheckSoldPlanAccess(conditionalApiUserId, soldPlanId))
             {
-                isSuccessfull = _soldPlanTransaction.UpdateSoldPlanBillingDetails(soldPlanId, soldPlanBillingDetail);
+                soldPlanBillingDetail.SoldPlanId = soldPlanId;
+                soldPlanBillingDetail.ApiUserId = ApiUserId;
+                isSuccessfull = _soldPlanTransaction.UpdateSoldPlanBillingDetails(soldPlanBillingDetail).IsSuccess;
             }
             else
             {

@@ -187,15 +187,40 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return result;
         }
 
+        /// <summary>
+        /// The owner's plans, the plans it sold (and how many of them are disabled) and the plans it
+        /// bought.
+        /// </summary>
         public PlansStatsDto ListStats(StatsSearchDto statsSearchDto)
         {
-            return null;
+            using (var scope = new DCore.UnitOfWorkScope(true))
+            {
+                return Stats(scope, statsSearchDto.OwnerId, null);
+            }
         }
 
-        
+        /// <summary>
+        /// The plan stats of each user of the owner whose name holds UserName, by name, one page of
+        /// them when PageSize is set.
+        /// </summary>
         public PlansStatsListDto ListStatsUsersList(StatsUserSearchDto statsSearchDto)
         {
-            return null;
+            using (var scope = new DCore.UnitOfWorkScope(true))
+            {
+                var name = statsSearchDto.UserName ?? string.Empty;
+                var users = scope.Repository<DEntities.User>().FindBy(u => !u.IsDeleted && u.OwnerId == statsSearchDto.OwnerId
+                        && (u.UserName ?? string.Empty).IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0)
+                    .OrderBy(u => u.UserName).ToList();
+                var page = statsSearchDto.PageSize > 0
+                    ? users.Skip((Math.Max(statsSearchDto.CurrentPage, 1) - 1) * statsSearchDto.PageSize).Take(statsSearchDto.PageSize)
+                    : users;
+                return new PlansStatsListDto
+                {
+                    PlanStats = page.Select(u => Stats(scope, u.UserId, u.UserName)).ToList(),
+                    TotalRecords = users.Count,
+                    IsSuccess = true
+                };
+            }
         }
 
 
@@ -344,6 +369,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// No other plan of the owner (of any owner for 0) than exceptPlanId has the name.
         /// </summary>
+        private static PlansStatsDto Stats(DCore.UnitOfWorkScope scope, int userId, string userName)
+        {
+            var sold = scope.Repository<DEntities.SoldPlan>().FindBy(p => p.OwnerId == userId).ToList();
+            return new PlansStatsDto
+            {
+                UserId = userId,
+                UserName = userName,
+                TotalMyPlans = scope.Repository<DEntities.Plan>().FindBy(p => p.OwnerId == userId).Count(),
+                SoldPlans = sold.Count,
+                SuspendedPlans = sold.Count(p => p.IsDisabled == true),
+                PurchasedPlans = scope.Repository<DEntities.SoldPlan>().FindBy(p => p.UserId == userId).Count(),
+                IsSuccess = true
+            };
+        }
+
         private static bool IsNameFree(DCore.UnitOfWorkScope scope, string planName, int ownerId, int exceptPlanId)
         {
             return scope.Repository<DEntities.Plan>().FirstOrDefault(p =>

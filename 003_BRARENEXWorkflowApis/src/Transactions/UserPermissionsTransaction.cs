@@ -8,7 +8,7 @@ using System.Net.Http;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
-    public class UserPermissionsTransaction : TransactionBase, IUserPermissionsTransaction
+    public partial class UserPermissionsTransaction : TransactionBase, IUserPermissionsTransaction
     {
 
         [ExcludeFromCodeCoverage]

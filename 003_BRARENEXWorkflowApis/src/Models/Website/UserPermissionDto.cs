@@ -8,5 +8,10 @@ namespace BRARENEX.Workflow.Apis.Models.Website
         public string UserName { get; set; }
         public string Permission { get; set; }
         public string ApplyTo { get; set; }
+
+        /// <summary>
+        /// The account whose data the permission reaches.
+        /// </summary>
+        public int OwnerId { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     /// <summary>
     /// Contract for permission checks made before an action runs.
     /// </summary>
-    public interface IUserPermissionsTransaction
+    public partial interface IUserPermissionsTransaction
     {
         /// <summary>
         /// The HTTP method is part of the check, so GET and DELETE on the same menu item can be
