@@ -2,67 +2,72 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
 {
     using System;
     using System.Management;
+    using System.ServiceModel;
     using BRARENEX.Common.Provisioning.Dtos;
     using BRARENEX.Common.Provisioning.Dtos.MailServer;
     using BRARENEX.Common.Provisioning.Dtos.Rbx;
     using BRARENEX.Provisioning.Endpoints.Interfaces;
+    using BRARENEX.Provisioning.Endpoints.MailServerService;
 
     /// <summary>
-    /// Satisfies IMailServerEndpoint without doing any work: every query and action returns null
-    /// rather than an empty DTO or a failure status, so callers must null-check each result before
-    /// reading it.
+    /// The mail server endpoint: each operation the mail server agent offers is sent to it through
+    /// its WCF client, and the agent's answer is returned as it comes. The members the agent has no
+    /// operation for (list updates, server settings) return null.
     /// </summary>
     public class LinMailServerEndpoint : LinuxBase, IMailServerEndpoint, IDisposable
     {
         private ServiceDetailDto serviceDetailDto;
 
         /// <summary>
-        /// Accepts the service detail and keeps nothing from it, so no call depends on having
-        /// connected first, and calling it more than once has no effect.
+        /// The agent's client: created by ConnectTo, closed by Dispose.
+        /// </summary>
+        private MailServerServiceClient _client;
+
+        /// <summary>
+        /// Creates the client for the agent at the service detail's host address.
         /// </summary>
         public void ConnectTo(ServiceDetailDto serviceDetail)
         {
+            serviceDetailDto = serviceDetail;
+            _client = new MailServerServiceClient(BindingHelper.GetBinding(),
+                new EndpointAddress(serviceDetail.HostAddress + ServicePathConstants.MailServerEndpointService));
         }
 
         public StatusPDto CheckMailDomainExists(MailDomainPDto mailManager)
         {
-            // A null status is neither success nor failure; code that only tests a status flag
-            // would throw on this result.
-            return null;
+            return _client.CheckMailDomainExists(mailManager);
         }
 
         public StatusPDto CreateMailDomain(MailServerPDto mailServer)
         {
-            // Nothing is created on the server, so a later CheckMailDomainExists or ListMailDomain
-            // still returns null.
-            return null;
+            return _client.CreateMailDomain(mailServer);
         }
 
         public StatusPDto DeleteMailDomain(MailDomainPDto mailManager)
         {
-            return null;
+            return _client.DeleteMailDomain(mailManager);
         }
 
         public MailServerPDto GetMailDomainSettings(MailDomainPDto mailManager)
         {
-            return null;
+            return _client.GetMailDomainSettings(mailManager);
         }
 
         #region Mail boxes
 
         public StatusPDto CreateUser(MailboxPDto mailbox)
         {
-            return null;
+            return _client.CreateUser(mailbox);
         }
 
         public StatusPDto DeleteUser(MailboxPDto mailbox)
         {
-            return null;
+            return _client.DeleteUser(mailbox);
         }
 
         public StatusPDto SetUserSettings(MailboxPDto mailbox)
         {
-            return null;
+            return _client.SetUserSettings(mailbox);
         }
 
         #endregion
@@ -71,17 +76,17 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
 
         public StatusPDto CreateMailboxAlias(MailboxPDto mailbox)
         {
-            return null;
+            return _client.CreateMailboxAlias(mailbox);
         }
 
         public StatusPDto DeleteMailboxAlias(MailboxPDto mailbox)
         {
-            return null;
+            return _client.DeleteMailboxAlias(mailbox);
         }
 
         public MailboxAliasesPDto GetMailboxAliases(MailboxPDto mailbox)
         {
-            return null;
+            return _client.GetMailboxAliases(mailbox);
         }
 
         #endregion
@@ -90,49 +95,49 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
 
         public StatusPDto CreateList(DistributionListPDto distributionList)
         {
-            return null;
+            return _client.CreateList(distributionList);
         }
 
         public StatusPDto DeleteList(DistributionListPDto distributionList)
         {
-            return null;
+            return _client.DeleteList(distributionList);
         }
 
         public StatusPDto AddUserToList(DistributionListPDto distributionList)
         {
-            return null;
+            return _client.AddUserToList(distributionList);
         }
 
         public StatusPDto RemoveUserFromList(DistributionListPDto distributionList)
         {
-            return null;
+            return _client.RemoveUserFromList(distributionList);
         }
 
         public DistributionListsPDto GetAllLists(MailDomainPDto mailManager)
         {
-            return null;
+            return _client.GetAllLists(mailManager);
         }
 
         public DistributionListMembersPDto GetListMembers(DistributionListPDto distributionList)
         {
-            return null;
+            return _client.GetListMembers(distributionList);
         }
 
         public ServerMailBoxesListPDto GetUserList(MailDomainPDto mailManager)
         {
-            return null;
+            return _client.GetUserList(mailManager);
         }
 
         public MailboxPDto GetUserSettings(MailboxPDto mailbox)
         {
-            return null;
+            return _client.GetUserSettings(mailbox);
         }
 
         #endregion
 
         public MailDomainListPDto ListMailDomain(MailDomainPDto mailManager)
         {
-            return null;
+            return _client.ListMailDomain(mailManager);
         }
 
         public StatusPDto UpdateDistList(DistributionListPDto distributionList)
@@ -140,13 +145,9 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
             return null;
         }
 
-        /// <summary>
-        /// No backup is taken and no error list is returned, so a caller cannot tell an empty run
-        /// from a clean one.
-        /// </summary>
         public RbxErrorsPDto RbxBackupMailServer(RbxMailDomainsPDto input)
         {
-            return null;
+            return _client.RbxBackupMailServer(input);
         }
 
         /// <summary>
@@ -177,6 +178,16 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
 
         public void Dispose()
         {
+            try
+            {
+                if (_client != null && _client.State != CommunicationState.Closed)
+                {
+                    _client.Close();
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 }
