@@ -1,9 +1,12 @@
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
+using System.Linq;
+using BRARENEX.Common.Exceptions;
 using BRARENEX.Common.Hooks.Interfaces;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Dns;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Transactions;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
@@ -68,27 +71,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // runs as.
             if (validApiUserId != 0)
             {
-                var dnsResult = this._dnsTransaction.AddResellerDns(input, validApiUserId);
-                // The transaction returns a non-negative id on success or a negative code on
-                // failure. -1 becomes 409 and -2 becomes 400 with a message, and any other
-                // negative value falls through to a plain 400.
-                if (dnsResult >= 0)
-                {
-                    // The new id is passed where the detail lookup's first argument is an id, and
-                    // the owner-derived user id is passed as the second, so the response shows the
-                    // stored record as that owner sees it.
-                    var output = this._dnsTransaction.GetResellerDnsDetail(dnsResult, conditionalApiUserId);
-                    return this.Request.CreateResponse(HttpStatusCode.OK, output);
-                }
-
-                if (dnsResult == -1)
+                // An owner has one set of reseller name servers: a second one is a conflict (409).
+                input.OwnerId = conditionalApiUserId;
+                if (this._dnsTransaction.GetResellerNsSettings(conditionalApiUserId) != null)
                 {
                     throw new ConflictException("DNS with the same name already exists, please use another name");
                 }
-                else if (dnsResult == -2)
+
+                var dnsResult = this._dnsTransaction.AddResellerNsSettings(input);
+                if (dnsResult.IsSuccess)
                 {
-                    throw new BadRequestException(
-                        "Limit of records for this type reached, please remove excessive ones or change the type");
+                    // The response shows the stored record as that owner sees it.
+                    var output = this._dnsTransaction.GetResellerNsSettings(conditionalApiUserId);
+                    return this.Request.CreateResponse(HttpStatusCode.OK, output);
                 }
 
                 throw new BadRequestException();
@@ -106,13 +101,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("reseller-dns/{ownerId:int:min(1)}")]
         public HttpResponseMessage GetResellerDnsDetail(int ownerId)
         {
-            // The route ownerId only selects the conditional user id; the detail itself is fetched
-            // with the id returned by the permission check.
+            // The route ownerId selects the conditional user id, whose settings are fetched.
             var conditionalApiUserId = GetConditionalApiUserId(ownerId) ?? 0;
             var validApiUserId = this.CheckPermission(ActionConstants.GetResellerDnsDetail, conditionalApiUserId);
             if (validApiUserId != 0)
             {
-                var output = this._dnsTransaction.GetResellerDnsDetail(validApiUserId, conditionalApiUserId);
+                var output = this._dnsTransaction.GetResellerNsSettings(conditionalApiUserId);
                 return this.Request.CreateResponse(HttpStatusCode.OK, output);
             }
 
@@ -136,7 +130,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var validApiUserId = this.CheckPermission(ActionConstants.UpdateResellerDns, conditionalApiUserId);
             if (validApiUserId != 0)
             {
-                var updated = this._dnsTransaction.UpdateResellerDns(input, validApiUserId, conditionalApiUserId);
+                input.OwnerId = conditionalApiUserId;
+                var updated = this._dnsTransaction.GetResellerNsSettings(conditionalApiUserId) != null
+                              && this._dnsTransaction.UpdateResellerNsSettings(input).IsSuccess;
                 if (updated)
                 {
                     // The response key is DnsZoneId, but it carries the reseller DNS id from the
@@ -165,9 +161,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var validApiUserId = this.CheckPermission(ActionConstants.DeleteResellerDns, conditionalApiUserId);
             if (validApiUserId != 0)
             {
-                // The route ownerId, the acting user and the owner-derived user are all passed, so
-                // the transaction can tie the deletion to a specific owner.
-                var deleted = this._dnsTransaction.DeleteResellerDns(ownerId, validApiUserId, conditionalApiUserId);
+                // The acting user and the owner-derived user are passed, so the transaction can tie
+                // the deletion to a specific owner.
+                var deleted = this._dnsTransaction.DeleteResellerNsSettings(validApiUserId, conditionalApiUserId).IsSuccess;
                 if (deleted)
                 {
                     return this.Request.CreateResponse(HttpStatusCode.NoContent, "Deleted");
@@ -190,12 +186,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Unlike the other actions, the conditional id stays nullable here. The same
             // possibly-null value is passed both to CheckPermission and to the listing, so an
-            // absent OwnerId reaches the transaction unchanged.
+            // absent OwnerId (the host asking) lists every owner's zones.
             var conditionalApiUserId = GetConditionalApiUserId(searchDto.OwnerId);
             var validApiUserId = this.CheckPermission(ActionConstants.GetDnsZones, conditionalApiUserId);
             if (validApiUserId != 0)
             {
-                var output = this._dnsTransaction.ListAllDnsZones(conditionalApiUserId, searchDto);
+                searchDto.OwnerId = conditionalApiUserId ?? 0;
+                var output = this._dnsTransaction.ListAllDnsZones(searchDto);
                 return this.Request.CreateResponse(HttpStatusCode.OK, output);
             }
 
@@ -214,11 +211,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             if (validApiUserId != 0)
             {
-                // Whatever id the transaction returns is sent back with 201; no failure code is
-                // checked here.
-                var dnsZoneResult = _dnsTransaction.AddDnsZone(input, validApiUserId);
+                // The zone goes on the DNS server role chosen, and as a secondary on the further
+                // name servers that role names.
+                input.OwnerId = conditionalApiUserId;
+                input.ModifiedBy = validApiUserId;
+                var serverRole = _serversTransaction.GetServerRoleDetails(input.ServerRoleId);
+                var further = FurtherDnsRoles(serverRole);
+                var dnsZoneResult = _dnsTransaction.AddDnsZone(input, serverRole, further[0], further[1], further[2]);
+                if (!dnsZoneResult.IsSuccess)
+                {
+                    throw new BadRequestException(dnsZoneResult.Message);
+                }
 
-                return Request.CreateResponse(HttpStatusCode.Created, new { DnsZoneId = dnsZoneResult });
+                return Request.CreateResponse(HttpStatusCode.Created, new { DnsZoneId = dnsZoneResult.DnsZoneId });
             }
 
             return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
@@ -228,13 +233,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{dnsZoneId:int:min(1)}")]
         public HttpResponseMessage GetDnsZoneDetail(int dnsZoneId)
         {
-            // No owner is given, so the conditional id comes from the caller alone; access to this
-            // particular zone is left to the transaction, which receives the acting user id.
-            var conditionalApiUserId = GetConditionalApiUserId();
-            var validApiUserId = this.CheckPermission(ActionConstants.GetDnsZoneDetail, conditionalApiUserId);
+            // The zone names its owner, whose rights the caller must have; the zone's records
+            // come from its DNS server.
+            var output = this._dnsTransaction.GetDnsZoneDetails(dnsZoneId);
+            var conditionalApiUserId = GetConditionalApiUserId(output.OwnerId);
+            var validApiUserId = output.DnsZoneId == 0 ? 0 : this.CheckPermission(ActionConstants.GetDnsZoneDetail, conditionalApiUserId);
             if (validApiUserId != 0)
             {
-                var output = this._dnsTransaction.GetDnsZoneDetail(dnsZoneId, validApiUserId);
+                var serverRole = _serversTransaction.GetServerRoleDetails(output.ServerRoleId);
+                output.ZoneSettings = this._dnsTransaction.GetDNsZoneFile(output.OwnerId, output.DnsZoneName, serverRole).ZoneSettings;
+                output.DnsServerIp = serverRole.ServerIp;
+                output.IsSuccess = true;
                 return this.Request.CreateResponse(HttpStatusCode.OK, output);
             }
 
@@ -247,13 +256,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("DnsZone", "UpdateDnsZone", "input.DnsZoneId", "")]
         public HttpResponseMessage UpdateDnsZone(int dnsZoneId, UpdateDnsZoneDto input)
         {
-            var conditionalApiUserId = GetConditionalApiUserId();
-            var validApiUserId = this.CheckPermission(ActionConstants.UpdateDnsZone, conditionalApiUserId);
+            // The zone to update is taken from input.DnsZoneId. The audit attribute and the
+            // response use the same body value, not the route dnsZoneId.
+            var dnsZone = this._dnsTransaction.GetDnsZoneDetails(input.DnsZoneId);
+            var conditionalApiUserId = GetConditionalApiUserId(dnsZone.OwnerId);
+            var validApiUserId = dnsZone.DnsZoneId == 0 ? 0 : this.CheckPermission(ActionConstants.UpdateDnsZone, conditionalApiUserId);
             if (validApiUserId != 0)
             {
-                // The zone to update is taken from input.DnsZoneId. The audit attribute and the
-                // response use the same body value, not the route dnsZoneId.
-                var updated = this._dnsTransaction.UpdateDnsZone(input, validApiUserId);
+                dnsZone.ModifiedBy = validApiUserId;
+                var updated = this._dnsTransaction.UpdateDnsZone(dnsZone, input, _serversTransaction.GetServerRoleDetails(dnsZone.ServerRoleId)).IsSuccess;
                 if (updated)
                 {
                     return this.Request.CreateResponse(HttpStatusCode.OK, new { DnsZoneId = input.DnsZoneId });
@@ -270,31 +281,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("DnsZone", "DeleteDnsZone", "dnsZoneId", "")]
         public HttpResponseMessage DeleteDnsZone(int dnsZoneId)
         {
-            var conditionalApiUserId = GetConditionalApiUserId();
+            var dnsZone = this._dnsTransaction.GetDnsZoneDetails(dnsZoneId);
+            var conditionalApiUserId = GetConditionalApiUserId(dnsZone.OwnerId);
 
-            var validApiUserId = this.CheckPermission(ActionConstants.DeleteDnsZone, conditionalApiUserId);
+            var validApiUserId = dnsZone.DnsZoneId == 0 ? 0 : this.CheckPermission(ActionConstants.DeleteDnsZone, conditionalApiUserId);
             if (validApiUserId != 0)
             {
-                var deleted = this._dnsTransaction.DeleteDnsZone(dnsZoneId, validApiUserId);
-                if (deleted)
-                {
-                    // Remote DNS records are removed only after the local zone delete has
-                    // succeeded and the zone's resource status is true. The domain list is read
-                    // after the delete, so that lookup must still work for a deleted zone id.
-                    var dnsResourceStatus = this._dnsTransaction.GetDNsResourceStatus(dnsZoneId, validApiUserId);
-                    if (dnsResourceStatus)
-                    {
-                        var dnsApiInput = _dnsTransaction.GetDnsApiInput(dnsZoneId, validApiUserId);
-                        foreach (var domain in dnsApiInput.Domains)
-                        {
-
-                            // Each domain of the zone is removed one call at a time; if one call
-                            // throws, the domains after it are not removed, although the local
-                            // delete has already happened.
-                            _dnsTransaction.RemoveDnsRecordApi(dnsZoneId, validApiUserId, domain, false);
-                        }
-                    }
-                }
+                // The zone is removed from its DNS server and the secondaries of that role's
+                // further name servers, then its row.
+                var serverRole = _serversTransaction.GetServerRoleDetails(dnsZone.ServerRoleId);
+                var further = FurtherDnsRoles(serverRole);
+                var deleted = this._dnsTransaction.DeleteDnsZone(validApiUserId, dnsZone, serverRole, further[0], further[1], further[2]).IsSuccess;
 
                 // This always answers 200 to an authorised caller, even when nothing was deleted.
                 // Clients must read the Deleted flag rather than the status code.
@@ -303,6 +300,73 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
 
             return this.Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+        }
+
+        #endregion
+
+        #region Permissions
+
+        /// <summary>
+        /// The user an action is done for: the owner the request names, else the caller; null for
+        /// the host naming nobody (all owners).
+        /// </summary>
+        private int? GetConditionalApiUserId(int? ownerId = null)
+        {
+            if (ownerId.HasValue && ownerId.Value > 0)
+            {
+                return ownerId;
+            }
+            return ConditionalApiUserId > 0 ? ConditionalApiUserId : (int?)null;
+        }
+
+        /// <summary>
+        /// The caller's id when its role permits the action and it has rights over the user the
+        /// action is done for (itself, or the host or reseller above that user); 0 when refused.
+        /// </summary>
+        private int CheckPermission(string action, int? conditionalApiUserId)
+        {
+            var apiUserId = ApiUserId;
+            if (apiUserId == 0 || !_userPermTransaction.ValidateUserRolePermissions(apiUserId, action, Request.Method))
+            {
+                return 0;
+            }
+            var ownerId = conditionalApiUserId ?? 0;
+            return ownerId == 0 || ownerId == apiUserId || _userPermTransaction.ValidateRights(ConditionalApiUserId, ownerId) ? apiUserId : 0;
+        }
+
+        /// <summary>
+        /// The second, third and fourth name servers of a DNS role, as the roles that hold them
+        /// (null where the role names none).
+        /// </summary>
+        private ServerRoleDto[] FurtherDnsRoles(ServerRoleDto serverRole)
+        {
+            var settings = serverRole.DnsRoleSettings ?? new DnsServerRole();
+            return new[] { settings.SecondaryEnabled ? settings.Ns2ServerRoleId : 0, settings.Ns3Enabled ? settings.Ns3ServerRoleId : 0, settings.Ns4Enabled ? settings.Ns4ServerRoleId : 0 }
+                .Select(id => id > 0 ? _serversTransaction.GetServerRoleDetails(id) : null).ToArray();
+        }
+
+        /// <summary>
+        /// The names of the DNS actions as the roles' permissions name them.
+        /// </summary>
+        private static class ActionConstants
+        {
+            public const string AddResellerDns = "Dns-AddResellerDns";
+            public const string GetResellerDnsDetail = "Dns-GetResellerDnsDetail";
+            public const string UpdateResellerDns = "Dns-UpdateResellerDns";
+            public const string DeleteResellerDns = "Dns-DeleteResellerDns";
+            public const string GetDnsZones = "Dns-ListDnsZones";
+            public const string AddDnsZone = "Dns-AddDnsZone";
+            public const string GetDnsZoneDetail = "Dns-GetDnsZoneDetail";
+            public const string UpdateDnsZone = "Dns-UpdateDnsZone";
+            public const string DeleteDnsZone = "Dns-DeleteDnsZone";
+        }
+
+        /// <summary>
+        /// The texts of the confirmations the DNS actions answer with.
+        /// </summary>
+        private static class MessageConstants
+        {
+            public const string ConfirmationDeleted = "Deleted";
         }
 
         #endregion

@@ -3,25 +3,20 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Net;
-using BRARENEX.Common.Helpers.ArrayOperations;
-using BRARENEX.Common.Helpers.Networking.PortScanner;
+using BRARENEX.Common.Logging;
 using BRARENEX.Common.Provisioning.Dtos.DnsServer;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Interfaces;
+using BRARENEX.DAL.Entities;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Workflow.Apis.Extensions;
-using BRARENEX.Workflow.Apis.Logic.Plesk;
-using BRARENEX.Workflow.Apis.Logic.Rbx;
-using BRARENEX.Workflow.Apis.Logic.Rbx.RbxObjects;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Dns;
-using BRARENEX.Workflow.Apis.Models.Endpoints;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Domain.DomainModels;
-using DnsZone = BRARENEX.Provisioning.Endpoints.DnsZone.DnsZone;
-using DomainDnsServer = BRARENEX.Provisioning.Endpoints.DnsServer.DnsServer;
-using RbxDnsZone = BRARENEX.Workflow.Apis.Logic.Rbx.RbxObjects.RbxDnsZone;
+using DnsServerRole = BRARENEX.Workflow.Apis.Models.ServerRoles.DnsServerRole;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -33,8 +28,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             // Without an injected transaction a new EndpointsTransaction is built on every get and
             // never stored, so callers cannot rely on getting the same instance twice.
-            get { return _endpointsTransaction ?? (new EndpointsTransaction(AppSettings, NotificationSettings)); }
+            get { return _endpointsTransaction ?? (new EndpointsTransaction()); }
             set { _endpointsTransaction = value; }
+        }
+
+        /// <summary>
+        /// A unit of work of its own for the DNS tables, reached through UnitOfWork.XRepository while
+        /// it is open; disposing it without SaveChanges rolls back.
+        /// </summary>
+        private UnitOfWorkScope CreateSimpleUnitOfWork()
+        {
+            return new UnitOfWorkScope();
         }
 
         #region Reseller Dns
@@ -49,15 +53,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // The DTO is mapped to an entity, inserted, and the returned entity is mapped back
                 // onto the input, so the caller's object picks up any values the insert assigns;
                 // those are only final after SaveChanges.
-                input.MapTo(UnitOfWork.ResellerDnsRepository.Insert(input.MapTo<ResellerDnsSetting>()));
+                input.MapTo(UnitOfWork.ResellerDnsRepository.Insert(input.MapTo<ResellerDns>()));
                 scope.SaveChanges();
+                input.IsSuccess = true;
                 return input;
             }
         }
 
         public ResellerDnsDto GetResellerNsSettings(int ownerId)
         {
-            return UnitOfWork.ResellerDnsRepository.GetById(ownerId).MapTo<ResellerDnsDto>();
+            using (this.CreateSimpleUnitOfWork())
+            {
+                return UnitOfWork.ResellerDnsRepository.FirstOrDefault(r => r.OwnerId == ownerId).MapTo<ResellerDnsDto>();
+            }
         }
 
         /// <summary>
@@ -65,46 +73,49 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public ResellerDnsDto UpdateResellerNsSettings(ResellerDnsDto input)
         {
-            // The row is read outside the scope; if no settings exist for OwnerId, the property
-            // assignments below throw before anything is saved.
-            var resellerDns = UnitOfWork.ResellerDnsRepository.GetById(input.OwnerId);
             using (var scope = this.CreateSimpleUnitOfWork())
             {
-                resellerDns.Ns1 = input.Ns1;
-                resellerDns.Ns2 = input.Ns2;
+                // If no settings exist for OwnerId, the property assignments below throw before
+                // anything is saved.
+                var resellerDns = UnitOfWork.ResellerDnsRepository.FirstOrDefault(r => r.OwnerId == input.OwnerId);
+                resellerDns.Ns1 = input.PNameServer;
+                resellerDns.Ns2 = input.SNameServer;
+                resellerDns.NameServer3 = input.NameServer3;
+                resellerDns.NameServer4 = input.NameServer4;
+                resellerDns.EmailAddress = input.EmailAddress;
                 // DateTime.Now records local server time, not UTC.
                 resellerDns.ModifiedDate = DateTime.Now;
-                resellerDns.ModifiedBy = input.UserId;
+                resellerDns.ModifiedBy = input.OwnerId;
                 UnitOfWork.ResellerDnsRepository.Update(resellerDns);
                 scope.SaveChanges();
+                input.ResellerDnsId = resellerDns.Id;
             }
+            input.IsSuccess = true;
             return input;
         }
 
         public StatusDto DeleteResellerNsSettings(int apiUserId, int ownerId)
         {
-            var result = new StatusDto(WfMessageTypes.Error);
-            // The lookup is by ownerId but the delete is by the row's own Id, so the two keys need
-            // not match.
-            var resellerDns = UnitOfWork.ResellerDnsRepository.GetById(ownerId);
+            var result = new StatusDto();
             using (var scope = this.CreateSimpleUnitOfWork())
             {
+                // The lookup is by ownerId but the delete is by the row's own Id, so the two keys
+                // need not match.
+                var resellerDns = UnitOfWork.ResellerDnsRepository.FirstOrDefault(r => r.OwnerId == ownerId);
                 if (resellerDns != null)
                 {
                     UnitOfWork.ResellerDnsRepository.Delete(resellerDns.Id);
                     scope.SaveChanges();
                     result.Message = Messages.WebsiteSettingResellerDnsDeleted;
-                    result.StatusMessageType = WfMessageTypes.Success;
-                    result.Status = StatusType.Success;
+                    result.IsSuccess = true;
                     return result;
                 }
 
             }
             // Reached only when no settings row exists for ownerId; the success path returns from
             // inside the scope.
-            result.Status = StatusType.Failed;
+            result.IsSuccess = false;
             result.Message = Messages.WebsiteSettingResellerDnsDeleteError;
-            result.StatusMessageType = WfMessageTypes.Error;
             return result;
         }
 
@@ -116,7 +127,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public DnsResultDto CheckDnsZoneExistence(int serverId, string dnsServerType, string dnsZoneName, string dnsPath, string simpleDnsPath)
         {
-            return new DnsResultDto();
+            using (var endpoint = Endpoints.GetDnsServerEndpoint(serverId))
+            {
+                var exists = endpoint.DnsZoneExists(new DnsServerPDto { DnsZoneName = dnsZoneName, DnsServerName = dnsServerType });
+                return new DnsResultDto { IsSuccess = true, Exists = string.Equals(exists.ResultText, bool.TrueString, StringComparison.OrdinalIgnoreCase) };
+            }
         }
 
         /// <summary>
@@ -125,16 +140,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public DnsZoneDto AddDnsZone(DnsZoneDto input, ServerRoleDto serverRoleDetails, ServerRoleDto secondaryDnsServerDetails, ServerRoleDto thirdDnsServerDetails, ServerRoleDto fourthDnsServerDetails,
             bool mailEnabled = false, bool webEnabled = false, string mailServerIp = "")
         {
-            // The result starts as Failed with a generic failure message, so any path that does
+            // The result starts as failed with a generic failure message, so any path that does
             // not reach the success branch reports failure.
             var result = new DnsZoneDto
             {
-                Status = new StatusDto()
-                {
-                    Status = StatusType.Failed,
-                    StatusMessageType = WfMessageTypes.Error,
-                    Message = Messages.Failure
-                }
+                IsSuccess = false,
+                Message = Messages.Failure
             };
 
             try
@@ -163,91 +174,82 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         dnsArray.Add(fourthDnsServerDetails.RoleId);
                     }
 
-                    //format the input
-                    input.Ns1 = input.Ns1 + "." + AppSettings.DomainName;
-                    // Ns1 and Ns2 are always suffixed, even when empty, so an empty Ns1 becomes
-                    // "." plus the domain name; Ns3 and Ns4 stay empty strings when not supplied.
-                    input.Ns2 = input.Ns2 + "." + AppSettings.DomainName;
-                    input.Ns3 = String.IsNullOrEmpty(input.Ns3) ? "" : input.Ns3 + "." + AppSettings.DomainName;
-                    input.Ns4 = String.IsNullOrEmpty(input.Ns4) ? "" : input.Ns4 + "." + AppSettings.DomainName;
-                    // ServerIdIp is rewritten before both the zone lookup and the create call,
-                    // which receive it twice, so the reordered form is what reaches the DNS
-                    // server.
-                    input.ServerIdIp = Web.FqdnConverter.ReplaceIpOrder(input.ServerIdIp);
+                    //format the input: the name servers not given come from the DNS role's settings
+                    var dnsRole = serverRoleDetails.DnsRoleSettings ?? new DnsServerRole();
+                    input.NameServer1 = String.IsNullOrEmpty(input.NameServer1) ? dnsRole.NameServer1 : input.NameServer1;
+                    input.NameServer2 = String.IsNullOrEmpty(input.NameServer2) ? dnsRole.NameServer2 : input.NameServer2;
+                    input.NameServer3 = String.IsNullOrEmpty(input.NameServer3) ? (dnsRole.Ns3Enabled ? dnsRole.NameServer3 : "") : input.NameServer3;
+                    input.NameServer4 = String.IsNullOrEmpty(input.NameServer4) ? (dnsRole.Ns4Enabled ? dnsRole.NameServer4 : "") : input.NameServer4;
+                    input.ServerRoleId = serverRoleDetails.ServerRoleId;
+                    input.ServerName = serverRoleDetails.DisplayName;
+                    input.DnsServerIp = serverRoleDetails.ServerIp;
 
                     var zoneStatus = new StatusDto();
-                    //Check if the zone already exist on the Dns server
-                    try
+                    using (var endpoint = Endpoints.GetDnsServerEndpoint(serverRoleDetails.ServerId))
                     {
-
-                        // A lookup that throws leaves zoneStatus as a fresh StatusDto, so whether
-                        // creation proceeds depends on that type's default Status rather than on
-                        // the server's answer.
-                        zoneStatus = Web.GetDnsZone(serverRoleDetails.RoleId, input.DnsZoneName.ToLower(), serverRoleDetails.DnsType.DnsType);
-                    }
-                    catch (Exception ex)
-                    {
-                        LogManager.Error(ex.Message);
-                    }
-                    //If zone does not exist, create it
-                    if (zoneStatus.Status == StatusType.Failed)
-                    {
-                        //Create Zone
-                        var createResult = Web.CreateDnsZone(serverRoleDetails.RoleId, 0, serverRoleDetails, input.IpServerId.ToString(CultureInfo.InvariantCulture), input.ServerIdIp,
-                                   input.DnsZoneName, input.DnsZoneName, input.DnsZoneName, input.DnsZoneName, input.DnsZoneName,
-                                   input.Ns1, input.Ns2, input.SecondaryDnsServers, input.Ns3, input.Ns4, "", input.ServerIdIp,
-                                   AppSettings.SimpleDnsExePath, AppSettings.DomainName, input.AdminEmail, "1", (AppSettings.DefaultTtlSoa.ToLower().Contains("h") ? AppSettings.DefaultTtlSoa[0].ToString() : AppSettings.DefaultTtlSoa) + "",
-                                   "15", "15", "15", "15", mailEnabled, webEnabled, mailServerIp);
-
-                        if (createResult.Status == StatusType.Success)
+                        var dnsServerPDto = new DnsServerPDto
                         {
-                            result.Status.StatusMessageType = WfMessageTypes.Success;
-                            result.Status.Message = Messages.Success;
-                            result.Status.Status = StatusType.Success;
-                            result.Status.StatusMessage.AddItem(new StatusMessageDto()
-                            {
-                                Message = Messages.Success,
-                                Reference = Messages.DnsZoneDbCreate,
-                                Helpful = false,
-                                Type = (int)(WfMessageTypes.Success)
-                            });
-                            //save if creation was successful and update the dns zone in the database
-                            input.MapIntoStrict(UnitOfWork.DnsZoneRepository.GetById(input.DnsZoneId));
-                            scope.SaveChanges();
+                            DnsServerName = input.NameServer1,
+                            DnsZoneName = input.DnsZoneName.ToLower(),
+                            TTL = dnsRole.Ttl.ToString(CultureInfo.InvariantCulture),
+                            RecordText = ZoneText(input, mailServerIp)
+                        };
 
+                        //Check if the zone already exist on the Dns server
+                        try
+                        {
+                            // A lookup that throws leaves zoneStatus as a fresh StatusDto, which
+                            // reads as "not there", so creation proceeds.
+                            zoneStatus.IsSuccess = string.Equals(endpoint.DnsZoneExists(dnsServerPDto).ResultText, bool.TrueString, StringComparison.OrdinalIgnoreCase);
+                        }
+                        catch (Exception ex)
+                        {
+                            Log.Error(ex.Message);
+                        }
+                        //If zone does not exist, create it
+                        if (!zoneStatus.IsSuccess)
+                        {
+                            //Create Zone
+                            var createResult = endpoint.CreateDnsZone(dnsServerPDto);
+
+                            if (createResult.IsSucceed)
+                            {
+                                // The further servers hold the zone as a secondary of the first.
+                                foreach (var secondary in new[] { secondaryDnsServerDetails, thirdDnsServerDetails, fourthDnsServerDetails }.Where(r => r != null))
+                                {
+                                    using (var secondaryEndpoint = Endpoints.GetDnsServerEndpoint(secondary.ServerId))
+                                    {
+                                        secondaryEndpoint.CreateSecondaryZone(new DnsServerPDto { DnsZoneName = dnsServerPDto.DnsZoneName, DnsMasterServerName = serverRoleDetails.ServerIp, DnsServerName = secondary.ServerIp });
+                                    }
+                                }
+
+                                result.Message = Messages.Success;
+                                result.IsSuccess = true;
+                                result.StatusCode = Messages.DnsZoneDbCreate;
+                                //save if creation was successful and store the dns zone in the database
+                                input.DateModified = DateTime.Now;
+                                input.DnsZoneId = UnitOfWork.DnsZoneRepository.Insert(input.MapTo<DnsZone>()).DnsZoneId;
+                                scope.SaveChanges();
+                                result.DnsZoneId = input.DnsZoneId;
+                                result.DnsZoneName = input.DnsZoneName;
+                            }
+                            else
+                            {
+                                //update to package error
+                                result.Message = Messages.DnsZoneProvisioningFailed + " [" + Messages.DetailedError + " Returned from Resource Provisioning: " + createResult.StatusMessage + "]";
+                                result.IsSuccess = false;
+                                result.StatusCode = Messages.DnsResourceCreate;
+                                return result;
+                            }
                         }
                         else
                         {
                             //update to package error
-                            scope.Dispose();
-                            result.Status.StatusMessageType = WfMessageTypes.Error;
-                            result.Status.Message = Messages.DnsZoneProvisioningFailed + " [" + Messages.DetailedError + " Returned from Resource Provisioning: " + createResult.Message + "]";
-                            result.Status.Status = StatusType.Failed;
-                            result.Status.StatusMessage.AddItem(new StatusMessageDto()
-                            {
-                                Message = Messages.DnsZoneProvisioningFailed + " [" + Messages.DetailedError + " Returned from Resource Provisioning: " + createResult.Message + "]",
-                                Reference = Messages.DnsResourceCreate,
-                                Helpful = false,
-                                Type = (int)(WfMessageTypes.Error)
-                            });
+                            result.Message = Messages.DnsZoneExists;
+                            result.IsSuccess = false;
+                            result.StatusCode = Messages.DnsZoneExists;
                             return result;
                         }
-                    }
-                    else
-                    {
-                        //update to package error
-                        scope.Dispose();
-                        result.Status.StatusMessageType = WfMessageTypes.Error;
-                        result.Status.Message = Messages.DnsZoneExists;
-                        result.Status.Status = StatusType.Failed;
-                        result.Status.StatusMessage.AddItem(new StatusMessageDto()
-                        {
-                            Message = Messages.DnsZoneExists,
-                            Reference = Messages.DnsZoneExists,
-                            Helpful = false,
-                            Type = (int)(WfMessageTypes.Error)
-                        });
-                        return result;
                     }
 
                     #endregion
@@ -255,20 +257,36 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
             catch (Exception ex)
             {
-                result.Status.StatusMessageType = WfMessageTypes.Error;
-                // The full exception text, stack trace included, goes into both Message and the
-                // status item returned to the caller.
-                result.Status.Message = Messages.Error + " [" + Messages.DetailedError + " " + ex + "]";
-                result.Status.Status = StatusType.Failed;
-                result.Status.StatusMessage.AddItem(new StatusMessageDto()
-                {
-                    Message = Messages.Error + " [" + Messages.DetailedError + " " + ex + "]",
-                    Reference = Messages.Error,
-                    Helpful = false,
-                    Type = (int)(WfMessageTypes.Error)
-                });
+                // The full exception text, stack trace included, goes into the message returned to
+                // the caller.
+                result.Message = Messages.Error + " [" + Messages.DetailedError + " " + ex + "]";
+                result.IsSuccess = false;
+                result.StatusCode = Messages.Error;
             }
             return result;
+        }
+
+        /// <summary>
+        /// The first records of a new zone: its name servers and, when their addresses are given,
+        /// the web (www) and mail (mail, MX) records.
+        /// </summary>
+        private static string ZoneText(DnsZoneDto input, string mailServerIp)
+        {
+            var zone = input.DnsZoneName.ToLower() + ".";
+            var records = new[] { input.NameServer1, input.NameServer2, input.NameServer3, input.NameServer4 }
+                .Where(ns => !String.IsNullOrEmpty(ns)).Select(ns => zone + "\tIN\tNS\t" + ns + ".").ToList();
+            if (!String.IsNullOrEmpty(input.WebServerIp))
+            {
+                records.Add(zone + "\tIN\tA\t" + input.WebServerIp);
+                records.Add("www." + zone + "\tIN\tA\t" + input.WebServerIp);
+            }
+            mailServerIp = String.IsNullOrEmpty(mailServerIp) ? input.MailServerIp : mailServerIp;
+            if (!String.IsNullOrEmpty(mailServerIp))
+            {
+                records.Add("mail." + zone + "\tIN\tA\t" + mailServerIp);
+                records.Add(zone + "\tIN\tMX\t10 mail." + zone);
+            }
+            return string.Join("\n", records);
         }
 
 
@@ -280,8 +298,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 var dnsZone = dnsZoneEntity.MapTo<DnsZoneDto>();
 
-                // MapTo on a missing row is expected to yield null, and callers then get an empty
-                // DnsZoneDto instead of null; this relies on MapTo passing null through.
+                // MapTo on a missing row yields null, and callers then get an empty DnsZoneDto
+                // instead of null.
                 return dnsZone ?? new DnsZoneDto();
             }
         }
@@ -289,28 +307,108 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public UpdateDnsZoneDto GetDNsZoneFile(int ownerId, string dnsZoneName, ServerRoleDto serverRoleDetails)
         {
-            return null;
+            using (var endpoint = Endpoints.GetDnsServerEndpoint(serverRoleDetails.ServerId))
+            {
+                var zone = endpoint.GetDnsZoneStructure(new DnsServerPDto { DnsZoneName = dnsZoneName, DnsServerName = serverRoleDetails.ServerIp });
+                return zone == null
+                    ? new UpdateDnsZoneDto { IsSuccess = false, Message = Messages.Failure }
+                    : new UpdateDnsZoneDto { IsSuccess = true, ZoneSettings = zone.DnsZoneText };
+            }
         }
 
         /// <summary>
-        ///  Updates Dns Zone
+        ///  Updates Dns Zone: the zone's records are replaced by the text given (one record a line)
+        ///  and, when SaveReload is set, the DNS server reloads the zone.
         /// </summary>
         public DnsZoneDto UpdateDnsZone(DnsZoneDto dnsZoneDetails, UpdateDnsZoneDto input, ServerRoleDto serverRoleDetails)
         {
-            return null;
-        }
+            using (var endpoint = Endpoints.GetDnsServerEndpoint(serverRoleDetails.ServerId))
+            {
+                var dnsServerPDto = new DnsServerPDto { DnsZoneName = dnsZoneDetails.DnsZoneName, DnsServerName = serverRoleDetails.ServerIp, DnsZoneText = input.ZoneSettings };
+                var status = endpoint.CreateZoneFromText(dnsServerPDto);
+                if (status.IsSucceed && input.SaveReload)
+                {
+                    status = endpoint.ReloadZone(dnsServerPDto);
+                }
 
-        public StatusDto DeleteDnsZone(int apiUserId, DnsZoneDto dnsZoneDetails, ServerRoleDto serverRoleDetails, ServerRoleDto secondaryDnsServerDetails, ServerRoleDto thirdDnsServerDetails, ServerRoleDto fourthDnsServerDetails)
-        {
-            return null;
+                dnsZoneDetails.ZoneSettings = input.ZoneSettings;
+                dnsZoneDetails.IsSuccess = status.IsSucceed;
+                dnsZoneDetails.Message = status.IsSucceed ? Messages.Success : Messages.Failure + " " + status.StatusMessage;
+                if (status.IsSucceed)
+                {
+                    using (var scope = this.CreateSimpleUnitOfWork())
+                    {
+                        var zone = UnitOfWork.DnsZoneRepository.GetById(dnsZoneDetails.DnsZoneId);
+                        zone.DateModified = DateTime.Now;
+                        zone.ModifiedBy = dnsZoneDetails.ModifiedBy;
+                        UnitOfWork.DnsZoneRepository.Update(zone);
+                        scope.SaveChanges();
+                    }
+                }
+                return dnsZoneDetails;
+            }
         }
 
         /// <summary>
-        ///  List All Dns Zones
+        /// Removes the zone from each of its DNS servers, then its row.
+        /// </summary>
+        public StatusDto DeleteDnsZone(int apiUserId, DnsZoneDto dnsZoneDetails, ServerRoleDto serverRoleDetails, ServerRoleDto secondaryDnsServerDetails, ServerRoleDto thirdDnsServerDetails, ServerRoleDto fourthDnsServerDetails)
+        {
+            var result = new StatusDto { IsSuccess = false, Message = Messages.Failure };
+            using (var endpoint = Endpoints.GetDnsServerEndpoint(serverRoleDetails.ServerId))
+            {
+                var status = endpoint.DeleteDnsZone(new DnsServerPDto { DnsZoneName = dnsZoneDetails.DnsZoneName, DnsServerName = serverRoleDetails.ServerIp });
+                if (!status.IsSucceed)
+                {
+                    result.Message = Messages.Failure + " " + status.StatusMessage;
+                    return result;
+                }
+            }
+            foreach (var secondary in new[] { secondaryDnsServerDetails, thirdDnsServerDetails, fourthDnsServerDetails }.Where(r => r != null))
+            {
+                using (var secondaryEndpoint = Endpoints.GetDnsServerEndpoint(secondary.ServerId))
+                {
+                    secondaryEndpoint.DeleteSecondaryZone(new DnsServerPDto { DnsZoneName = dnsZoneDetails.DnsZoneName, DnsServerName = secondary.ServerIp });
+                }
+            }
+            using (var scope = this.CreateSimpleUnitOfWork())
+            {
+                UnitOfWork.DnsZoneRepository.Delete(dnsZoneDetails.DnsZoneId);
+                scope.SaveChanges();
+            }
+            result.IsSuccess = true;
+            result.Message = Messages.Success;
+            return result;
+        }
+
+        /// <summary>
+        ///  List All Dns Zones: an owner's zones when OwnerId is set, else all; filtered by the
+        ///  name, owner, provider and server texts given, newest first, one page of them.
         /// </summary>
         public DnsZonesDto ListAllDnsZones(DnsZoneSearchDto searchDto)
         {
-            return null;
+            using (this.CreateSimpleUnitOfWork())
+            {
+                var zones = UnitOfWork.DnsZoneRepository.Where(z =>
+                        (searchDto.OwnerId == 0 || z.OwnerId == searchDto.OwnerId)
+                        && (searchDto.WebsiteId == 0 || z.WebsiteId == searchDto.WebsiteId)
+                        && Matches(z.DnsZoneName, searchDto.DnsZoneName) && Matches(z.OwnerName, searchDto.OwnerName)
+                        && Matches(z.ProviderName, searchDto.ProviderName) && Matches(z.ServerName, searchDto.ServerName))
+                    .OrderByDescending(z => z.DnsZoneId).ToList();
+                var pageSize = searchDto.PageSize > 0 ? searchDto.PageSize : AppSettings.PageSize;
+                var page = searchDto.CurrentPage > 0 ? searchDto.CurrentPage : 1;
+                return new DnsZonesDto
+                {
+                    IsSuccess = true,
+                    TotalRecords = zones.Count,
+                    DnsZones = zones.Skip((page - 1) * pageSize).Take(pageSize).Select(z => z.MapTo<DnsZoneDto>()).ToList()
+                };
+            }
+        }
+
+        private static bool Matches(string value, string search)
+        {
+            return String.IsNullOrEmpty(search) || (value ?? "").IndexOf(search, StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
 
@@ -319,15 +417,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public DnsZoneDto CreateMailEntries(int serverId, DnsServerPDto dnsServerPDto)
         {
-            return null;
+            using (var endpoint = Endpoints.GetDnsServerEndpoint(serverId))
+            {
+                var status = endpoint.CreateMailEntries(dnsServerPDto);
+                return new DnsZoneDto { DnsZoneName = dnsServerPDto.DnsZoneName, IsSuccess = status.IsSucceed, Message = status.StatusMessage };
+            }
         }
 
         public StatusDto DeleteMailEntries(int serverId, DnsServerPDto dnsServerPDto)
         {
             var result = new StatusDto()
             {
-                Status = StatusType.Failed,
-                StatusMessageType = WfMessageTypes.Error,
+                IsSuccess = false,
                 Message = Messages.Failure
             };
             return result;
@@ -341,20 +442,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             var operationResult = new StatusDto
             {
-                Status = StatusType.Failed,
-                StatusMessageType = WfMessageTypes.Error,
-                Message = (MailSettings.ExchangeType == "Hosted" ? Messages.DnsLoadMailRecordsSkippedHosted : Messages.DnsLoadMailRecordsSkipped)
+                IsSuccess = false,
+                Message = Messages.DnsLoadMailRecordsSkipped
             };
 
             try
             {
 
-                var dnsServerAdminTransaction = ((DomainDnsServer)(dnsServerPDto.MainObject)).GetTransaction(GetEndpointAccessParameters(dnsServerRoleDetails.ServerTypeId, dnsServerRoleDetails.ServerRoleType));
-
-                // Matches "a" records whose target contains mailDomainIp, is a valid IP and
-                // belongs to serverId; Contains is a substring match, so one IP can match another
-                // that contains it.
-                var mailDnsRecords = UnitOfWork.DnsRecordRepository.GetAll(a => a.ToName.Contains(mailDomainIp) && Validator.IsValidIp(a.ToName) && a.SrcIpId == serverId && a.RecordType.Name.Equals("a"));
+                using (var dnsServerAdminTransaction = Endpoints.GetDnsServerEndpoint(serverId))
+                using (this.CreateSimpleUnitOfWork())
+                {
+                    // Matches "a" records whose target contains mailDomainIp, is a valid IP and
+                    // belongs to serverId; Contains is a substring match, so one IP can match
+                    // another that contains it.
+                    var mailDnsRecords = UnitOfWork.DnsRecordRepository.Where(a => a.ToName.Contains(mailDomainIp) && IsValidIp(a.ToName) && a.SrcIpId == serverId && a.RecordType.Equals("a")).ToList();
+                }
 
 
 
@@ -362,23 +464,25 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
             catch (Exception ex)
             {
-                // Failures send an exception notification through MailSettings, then copy only
-                // ex.Message into the result.
-                Notifications notif = new Notifications(MailSettings);
-                notif.SendExceptionNotifications(ex, "LoadMailDnsRecords Issue", "StatusDto","DnsTransaction.LoadMailDnsRecords", "");
-                operationResult.StatusMessageType = WfMessageTypes.Error;
-                operationResult.Status = StatusType.Failed;
+                // Failures are logged, then only ex.Message is copied into the result.
+                Log.Error("LoadMailDnsRecords Issue: DnsTransaction.LoadMailDnsRecords " + ex);
+                operationResult.IsSuccess = false;
                 operationResult.Message = ex.Message;
             }
             return operationResult;
+        }
+
+        private static bool IsValidIp(string address)
+        {
+            IPAddress ip;
+            return IPAddress.TryParse(address, out ip);
         }
 
         private StatusDto ProcessDnsRecords(DnsServerRole dnsServerRoleDetails, ref DnsServerPDto dnsServerPDto)
         {
             var operationResult = new StatusDto
             {
-                Status = StatusType.Failed,
-                StatusMessageType = WfMessageTypes.Error,
+                IsSuccess = false,
                 Message =  "ProcessDnsRecords " +Messages.ActionSkipped
             };
 
@@ -389,7 +493,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         private MXRecords GetDnsMxRecordsFromSpamExperts(string domain)
         {
-            return null;
+            return new MXRecords();
         }
 
         /// <summary>
@@ -399,8 +503,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             StatusDto operationResult = new StatusDto
             {
-                Status = StatusType.Failed,
-                StatusMessageType = WfMessageTypes.Error,
+                IsSuccess = false,
                 Message = Messages.Error
             };
             return operationResult;
@@ -414,20 +517,30 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             StatusDto operationResult = new StatusDto
             {
-                Status = StatusType.Failed,
-                StatusMessageType = WfMessageTypes.Error,
+                IsSuccess = false,
                 Message =
                     (!String.IsNullOrWhiteSpace(spamExpertsRecords) ? "Web Dns Transaction:LoadMailDnsRecordsUsingMxRecords" : "Web Dns Transaction:LoadMailDnsRecords"
                      + "-Action was Skipped")
             };
-            var zoneRecords = Web.Dns_service.GetDnsZoneRecords(dnsServerIp, domainName, dnsServerRoleDetails.Server.WinrmUsername,
-                                                                                 dnsServerRoleDetails.Server.WinrmPassword, api.Da.System.Session);
-            // The initial status is entirely replaced by the zone-records result, so this method
-            // reports whatever that call reports.
-            operationResult.StatusMessageType = zoneRecords.StatusMessageType;
-            operationResult.Status = zoneRecords.Status;
-            operationResult.Message = zoneRecords.Message;
+            using (var endpoint = Endpoints.GetDnsServerEndpoint(ServerIdOf(dnsServerIp)))
+            {
+                var zoneRecords = endpoint.GetDnsZone(new DnsServerPDto { DnsZoneName = domainName, DnsServerName = dnsServerIp });
+                // The initial status is entirely replaced by the zone-records result, so this
+                // method reports whatever that call reports.
+                operationResult.IsSuccess = zoneRecords != null && !String.IsNullOrEmpty(zoneRecords.ResultText);
+                operationResult.Message = zoneRecords == null ? Messages.Failure : zoneRecords.ResultText;
+                dnsServerPDto.DnsZoneName = domainName;
+                dnsServerPDto.DnsZoneText = zoneRecords == null || zoneRecords.ResourceRecords == null ? "" : string.Join("\n", zoneRecords.ResourceRecords.Select(r => r.RecordText));
+            }
             return operationResult;
+        }
+
+        /// <summary>
+        /// The id of the registered server at this address.
+        /// </summary>
+        private int ServerIdOf(string serverIp)
+        {
+            return ResolveType<IServersTransaction>().GetServerDetailsByServerIp(serverIp).ServerId;
         }
 
 
@@ -446,45 +559,30 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             var operationResult = new StatusDto()
             {
-                Status = StatusType.Failed,
-                StatusMessageType = WfMessageTypes.Error,
+                IsSuccess = false,
                 Message = Messages.WebsiteUpdateDnsIpSkipped
             };
 
             try
             {
-                
-
-                var dnsServer = (DomainDnsServer)dnsServerPDto.MainObject;
-                var dnsServerEndpoint = new DnsServerEndpoint()
+                using (var dnsServerAdminTransaction = Endpoints.GetDnsServerEndpoint(serverId))
                 {
-                    Host = dnsServerRoleDetails.Server.ServerIp,
-                    Port = dnsServerRoleDetails.Server.WinrmPort,
-                    PrivateKeyPassword = "",
-                    PrivateKeyPath = "",
-                    SecurePassword = AppSettings.RemoteSessionDefaultPassword.ConvertToSecureString(),
-                    Username = AppSettings.UserName,
-                    UseSsl = false,
-                    User = dnsServerRoleDetails.Server.WinrmUsername,
-                    UseActiveDirectoryAuth = false
-                };
-                var dnsServerAdminTransaction = dnsServer.GetTransaction(dnsServerEndpoint);
 
-                // The supplied unit of work takes precedence so the caller can run this inside its
-                // own transaction; otherwise the class's UnitOfWork is used.
-                dynamic usedUnitOfWork = unitOfWork ?? UnitOfWork;
+                    // The supplied unit of work takes precedence so the caller can run this inside
+                    // its own transaction; otherwise the class's UnitOfWork is used.
+                    object usedUnitOfWork = unitOfWork ?? (object)UnitOfWorkScope.Current;
 
 
 
 
-                return operationResult;
+                    return operationResult;
+                }
             }
             catch (Exception ex)
             {
                 // Both the IP and Domain fields log ServerIp.
-                LogManager.Error("Dns Transaction-UpdateDnsIpEntries:UpdateDnsIpEntries:Target=[DnsZone:" + dnsZoneDetails.DnsZoneName + "],[IP=" + dnsZoneDetails.ServerIp + ",Domain=" + dnsZoneDetails.ServerIp + "],Message=" + ex.Message + " - " + ex.StackTrace);
-                operationResult.Status = StatusType.Failed;
-                operationResult.StatusMessageType = WfMessageTypes.Error;
+                Log.Error("Dns Transaction-UpdateDnsIpEntries:UpdateDnsIpEntries:Target=[DnsZone:" + dnsZoneDetails.DnsZoneName + "],[IP=" + dnsZoneDetails.DnsServerIp + ",Domain=" + dnsZoneDetails.DnsServerIp + "],Message=" + ex.Message + " - " + ex.StackTrace);
+                operationResult.IsSuccess = false;
                 operationResult.Message = Messages.Error + "-DnsZoneDb Change Count:" + ex.GetBaseException() + "- " + ex.StackTrace;
                 return operationResult;
             }
@@ -497,8 +595,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             var operationResult = new StatusDto
             {
-                Status = StatusType.Failed,
-                StatusMessageType = WfMessageTypes.Error,
+                IsSuccess = false,
                 Message = "ProcessMxDnsRecords action" + Messages.ActionSkipped
             };
             return operationResult;
@@ -514,8 +611,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             StatusDto operationResult = new StatusDto
             {
-                Status = StatusType.Failed,
-                StatusMessageType = WfMessageTypes.Error,
+                IsSuccess = false,
                 Message = Messages.Failure
             };
             return operationResult;
@@ -528,8 +624,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             StatusDto operationResult = new StatusDto
             {
-                Status = StatusType.Failed,
-                StatusMessageType = WfMessageTypes.Error,
+                IsSuccess = false,
                 Message = Messages.Failure
             };
             try
@@ -537,32 +632,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
 
                 // The scope is disposed without saving when processing fails, so database changes
-                // persist only after the lower layer succeeds. An exception before Dispose skips
-                // disposal.
-                var scope = this.CreateSimpleUnitOfWork();
-
-                var inputPDtoOutMain = (DomainDnsServer)inputPDto.MainObject;
-
-                //call the lower layer
-                var adminTransaction = inputPDtoOutMain.GetTransaction(GetEndpointAccessParameters(serverId));
-
-                // Process takes the PDto by ref and may replace it; PackageData returns the
-                // updated object.
-                var pdtoResult = adminTransaction.Process(ref inputPDto);
-
-                if (pdtoResult.Success)
+                // persist only after the lower layer succeeds.
+                using (var scope = this.CreateSimpleUnitOfWork())
+                using (var adminTransaction = Endpoints.GetDnsServerEndpoint(serverId))
                 {
-                    scope.SaveChanges();
-                    // FirstOrDefault followed by .Message throws when no status messages exist;
-                    // the catch then reports failure even though the remote change succeeded and
-                    // the scope was saved.
-                    operationResult.Message = inputPDtoOutMain.CrudOutput.StatusMessages.FirstOrDefault().Message;
-                    operationResult.Status = StatusType.Success;
-                    operationResult.StatusMessageType = WfMessageTypes.Success;
-                    operationResult.PackageData = inputPDto;
+                    //call the lower layer
+                    var pdtoResult = adminTransaction.ChangeIp(inputPDto);
+
+                    if (pdtoResult.IsSucceed)
+                    {
+                        scope.SaveChanges();
+                        operationResult.Message = pdtoResult.StatusMessage;
+                        operationResult.IsSuccess = true;
+                    }
                 }
-                
-                scope.Dispose();
 
 
 
@@ -570,7 +653,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
             catch (Exception ex)
             {
-                LogManager.Error("Web Dns Transaction:ChangeIp - [" + ex.Message + "]");
+                Log.Error("Web Dns Transaction:ChangeIp - [" + ex.Message + "]");
                 // The label reads IpAddress but the value is serverId.
                 operationResult.Message = "Web Dns Transaction:ChangeIp - Message[" + ex.Message + "], IpAddress=[" + serverId.ToString(CultureInfo.InvariantCulture) + "]";
             }
@@ -584,8 +667,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             StatusDto operationResult = new StatusDto
             {
-                Status = StatusType.Failed,
-                StatusMessageType = WfMessageTypes.Error,
+                IsSuccess = false,
                 Message = Messages.Failure
             };
             return operationResult;
@@ -602,20 +684,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             try
             {
-                // The zone name is not consulted; the result is always Failed, and its message
-                // type stays at the StatusDto default.
-                zoneStatus = new StatusDto() { Status = StatusType.Failed };
+                // The name is free when no zone of the panel holds it.
+                using (this.CreateSimpleUnitOfWork())
+                {
+                    zoneStatus = new StatusDto() { IsSuccess = UnitOfWork.DnsZoneRepository.FirstOrDefault(z => string.Equals(z.DnsZoneName, dnsZoneName, StringComparison.OrdinalIgnoreCase)) == null };
+                }
             }
             catch (Exception dnz)
             {
                 {
-                    LogManager.Error(dnz.GetBaseException() + "-" + dnz.StackTrace);
-                    zoneStatus.Status = StatusType.Failed;
+                    Log.Error(dnz.GetBaseException() + "-" + dnz.StackTrace);
+                    zoneStatus.IsSuccess = false;
                 }
             }
-            // Only Status and StatusMessageType are copied; Message stays at the default.
-            operationResult.Status = zoneStatus.Status;
-            operationResult.StatusMessageType = zoneStatus.StatusMessageType;
+            // Only the outcome is copied; Message stays at the default.
+            operationResult.IsSuccess = zoneStatus.IsSuccess;
             return operationResult;
         }
 

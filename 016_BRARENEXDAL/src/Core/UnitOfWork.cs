@@ -7,7 +7,7 @@ using BRARENEX.DAL.Entities;
 
 namespace BRARENEX.DAL.Core
 {
-    public class UnitOfWork : IUnitOfWork, IDisposable
+    public partial class UnitOfWork : IUnitOfWork, IDisposable
     {
         private bool _scoped;
         private UnitOfWorkScope _scope;

@@ -45,6 +45,11 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
                 context.Response = backgroundApiResponse;
                 context.Response.Content.Headers.ContentType = BaseConstants.ApplicationJason;
 
+            }
+            else if (context.Exception is ConflictException conflictEx)
+            {
+                context.Response = context.Request.CreateResponse(HttpStatusCode.Conflict, conflictEx.Message);
+                context.Response.Content.Headers.ContentType = BaseConstants.ApplicationJason;
             }else if (context.Exception is BadRequestException badRequestEx)
             {
                 var badRequestResponse =
