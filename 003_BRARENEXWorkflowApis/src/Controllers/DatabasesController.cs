@@ -49,13 +49,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage ListAllDatabases([FromUri] DatabaseSearchDto searchDto)
         {
-            return null;
+            // The caller's own databases, or those of the owner it names and has rights over.
+            searchDto.OwnerId = searchDto.OwnerId > 0 ? searchDto.OwnerId : ConditionalApiUserId;
+            if (!HasRights(searchDto.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            return Request.CreateResponse(HttpStatusCode.OK, _databasesTransaction.ListAllDatabases(searchDto));
         }
         [Route("users/{databaseUserId:int:min(1)}/assigned-databases")]
         [HttpGet]
         public HttpResponseMessage GetUsersAssignedDatabase(int databaseUserId)
         {
-            return null;
+            var databaseUser = _databasesTransaction.GetDatabaseUserDetails(databaseUserId);
+            if (databaseUser == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(databaseUser.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            return Request.CreateResponse(HttpStatusCode.OK, _databasesTransaction.GetAssignedDatabaseUsers(new DatabaseSearchDto { DatabaseUserId = databaseUserId }));
         }
         
         [ValidateModel]
@@ -64,13 +73,25 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage AddDatabase(DatabaseDto input)
         {
-            return null;
+            // A database the owner's plans leave no room for, or that the instance refuses, is
+            // answered 400 with the reason (and the quota report).
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            input.ApiUserId = ApiUserId;
+            var database = _databasesTransaction.AddDatabase(input);
+            return Request.CreateResponse(database.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, database);
         }        
         [Route("{databaseId:int:min(1)}")]
         [HttpGet]
         public HttpResponseMessage GetDatabaseDetail(int databaseId)
         {
-            return null;
+            var database = _databasesTransaction.GetDatabaseDetails(databaseId);
+            if (database == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(database.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            return Request.CreateResponse(HttpStatusCode.OK, database);
         }
         [ValidateModel]
         [Audit("Database", "UpdateDatabase", "input.DatabaseId", "")]
@@ -78,14 +99,27 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{databaseId:int:min(1)}")]
         public HttpResponseMessage UpdateDatabase(int databaseId, UpdateDatabaseDto input)
         {
-            return null;
+            var database = _databasesTransaction.GetDatabaseDetails(databaseId);
+            if (database == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(database.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            input.DatabaseId = databaseId;
+            input.ApiUserId = ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _databasesTransaction.UpdateDatabase(input, database));
         }
         [Audit("Database", "DeleteDatabase", "databaseId", "")]        
         [Route("{databaseId:int:min(1)}")]
         [HttpDelete]
         public HttpResponseMessage DeleteDatabase(int databaseId)
         {
-            return null;
+            var database = _databasesTransaction.GetDatabaseDetails(databaseId);
+            if (database == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(database.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var status = _databasesTransaction.DeleteDatabase(ApiUserId, database);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         [ValidateModel]
         [Audit("Database", "AssignUserstoDatabase", "input.DatabaseId", "")]        
@@ -93,7 +127,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{databaseId:int:min(1)}/assign")]        
         public HttpResponseMessage AssignUserstoDatabase(int databaseId, AssignUserstoDatabaseDto input)
         {
-            return null;
+            var database = _databasesTransaction.GetDatabaseDetails(databaseId);
+            if (database == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(database.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            input.DatabaseId = databaseId;
+            var status = _databasesTransaction.AssignUsersToDatabase(input);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         [ValidateModel]
         [Audit("Databases", "TestDatabaseConnectivity", "", "input.DisplayName")]        
@@ -101,14 +142,35 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{databaseId:int:min(1)}/connectivity")]
         public HttpResponseMessage TestDatabaseConnectivity(int databaseId, DatabaseConnectivityDto input)
         {
-            return null;
+            // Connects to the database as the database user given, on the database's instance.
+            var database = _databasesTransaction.GetDatabaseDetails(databaseId);
+            if (database == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(database.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            string serverIp = null;
+            int serverId = 0;
+            var instance = _databasesTransaction.GetDatabaseCredentials(database.ServerRoleId, database.InstanceName, database.Provider, ref serverIp, ref serverId);
+            return Request.CreateResponse(HttpStatusCode.OK, _databasesTransaction.CheckConnectivity(new DatabaseBaseDto
+            {
+                ServerId = serverId,
+                Provider = database.Provider,
+                ServerName = instance.ServerName,
+                IpAddress = serverIp,
+                Port = instance.Port,
+                DatabaseName = database.DatabaseName,
+                AdminName = input.DatabaseUserName,
+                AdminPassword = input.DatabaseUserPassword
+            }));
         }
         [ValidateModel]
         [Route("system")]
         [HttpGet]
         public HttpResponseMessage ListSystemDatabases([FromUri] ImportDatabaseSearchDto searchDto)
         {
-            return null;
+            if (!HasRights(searchDto.OwnerId > 0 ? searchDto.OwnerId : ConditionalApiUserId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            return Request.CreateResponse(HttpStatusCode.OK, _databasesTransaction.ListSystemDatabases(searchDto));
         }
         [ValidateModel]
         [Audit("Databases", "ImportDatabase", "", "input.DisplayName")]        
@@ -116,47 +178,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("import")]
         public HttpResponseMessage ImportDatabase(ImportDatabaseDto input)
         {
-            // Windows is the default platform. It stays in effect when no provider id is given and
-            // the name is empty or matches no provider.
-            var isWindow = true;
-            // A non-zero ProviderId takes precedence, and ProviderName is then ignored even if it
-            // is set.
-            if (input.ProviderId != 0)
-            {
-                // Platform is lower-cased before comparing, so "Windows" or "WINDOWS" both select
-                // the Windows check. Any other value, such as "linux", selects the Linux check.
-                isWindow = _providerTransaction.GetDetails(input.ProviderId).Platform.ToLower() == "windows";
-            }
-            else
-            {
-                // An empty name skips the lookup entirely. A null name still reaches the lookup,
-                // but string.Equals with a null argument returns false, so nothing matches and the
-                // default holds.
-                if (input.ProviderName != "")
-                {
-                    // The name match ignores case, and the first match in GetAll order wins if
-                    // several providers share a name.
-                    var provider = _providerTransaction.GetAll().FirstOrDefault(provider1 => provider1.Name.Equals(input.ProviderName,StringComparison.OrdinalIgnoreCase));
-                    // A name that matches no provider leaves isWindow true, so the server is
-                    // checked as a Windows server.
-                    if (provider != null) isWindow = provider.Platform.ToLower() == "windows";
-                }
-            }
-            // The server check is keyed by ServerId and ApiSecurityGroupId. SecurityGroupId is
-            // used only by the website scan below.
-            var isSuccess = isWindow ? _serversTransaction.CheckWindowServer(input.ServerId, input.ApiSecurityGroupId) : _serversTransaction.CheckLinuxServer(input.ServerId, input.ApiSecurityGroupId);
-            // A failed check stops the request before anything is imported or scanned. The caller
-            // receives 404 with the invalid-server message rather than a 400.
-            if (!isSuccess)
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, ValidationMessages.InvalidServer);
-            // Databases are imported before websites are scanned on the same server. If the import
-            // throws, the scan does not run and no 201 is returned.
-            _databasesTransaction.ImportDatabases(input);
-            // The scan passes a null model and is limited to the imported server's id. It runs
-            // with both the security group and the API security group from the same input.
-            _websitesTransaction.ScanWebsites(input.SecurityGroupId, input.ApiSecurityGroupId, model:null, serverId:input.ServerId);
-            // Success returns 201 with a message body, not the created databases.
-            return Request.CreateResponse(HttpStatusCode.Created, ValidationMessages.Created);
+            // A database the instance holds is stored for the owner given; success returns 201
+            // with the imported database.
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            input.ApiUserId = ApiUserId;
+            var imported = _databasesTransaction.ImportDatabase(input);
+            return Request.CreateResponse(imported.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, imported);
         }
         /*Database Users*/
         [ValidateModel]
@@ -164,14 +193,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage ListAllDatabaseUsers([FromUri] DatabaseUserSearchDto searchDto)
         {
-            return null;
+            searchDto.OwnerId = searchDto.OwnerId > 0 ? searchDto.OwnerId : ConditionalApiUserId;
+            if (!HasRights(searchDto.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            return Request.CreateResponse(HttpStatusCode.OK, _databasesTransaction.ListAllDatabaseUsers(searchDto));
         }
 
         [Route("{databaseId:int:min(1)}/users/assigned-users")]
         [HttpGet]
         public HttpResponseMessage GetDatabasesAssignedUser(int databaseId)
         {
-            return null;
+            var database = _databasesTransaction.GetDatabaseDetails(databaseId);
+            if (database == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(database.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            return Request.CreateResponse(HttpStatusCode.OK, _databasesTransaction.GetAssignedDatabases(new DatabaseUserSearchDto { DatabaseId = databaseId }));
         }        
 
         /// <summary>
@@ -184,13 +221,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("users")]
         public HttpResponseMessage AddDatabaseUser(DatabaseUserDto input)
         {
-            return null;
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var databaseUser = _databasesTransaction.AddDatabaseUser(input);
+            return Request.CreateResponse(databaseUser.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, databaseUser);
         }       
         [Route("users/{databaseUserId:int:min(1)}")]
         [HttpGet]
         public HttpResponseMessage GetDatabaseUserDetail(int databaseUserId)
         {
-            return null;
+            var databaseUser = _databasesTransaction.GetDatabaseUserDetails(databaseUserId);
+            if (databaseUser == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(databaseUser.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            return Request.CreateResponse(HttpStatusCode.OK, databaseUser);
         }
         /// <summary>
         /// This audit entry uses the "UpdateDatabase" action and reads input.DatabaseId, although
@@ -202,7 +248,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("users/{databaseUserId:int:min(1)}/change-password")]
         public HttpResponseMessage ChangePassword(int databaseUserId, UpdateDatabaseUserDto input)
         {
-            return null;
+            var databaseUser = _databasesTransaction.GetDatabaseUserDetails(databaseUserId);
+            if (databaseUser == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(databaseUser.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            databaseUser.Password = input.Password;
+            var status = _databasesTransaction.UpdateDatabaseUser(databaseUser);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         /// <summary>
         /// This audit entry records a user deletion under the "DeleteDatabase" action, keyed by
@@ -213,7 +266,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteDatabaseUser(int databaseUserId)
         {
-            return null;
+            var databaseUser = _databasesTransaction.GetDatabaseUserDetails(databaseUserId);
+            if (databaseUser == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(databaseUser.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var status = _databasesTransaction.DeleteDatabaseUser(ApiUserId, databaseUser);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         [ValidateModel]
         [Audit("Database", "AssignDatabasestoUser", "input.databaseUserId", "")]        
@@ -221,21 +280,37 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("users/{databaseUserId:int:min(1)}/assign")]        
         public HttpResponseMessage AssignDatabasestoUser(int databaseUserId, AssignDatabasestoUserDto input)
         {
-            return null;
+            var databaseUser = _databasesTransaction.GetDatabaseUserDetails(databaseUserId);
+            if (databaseUser == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(databaseUser.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            input.DatabaseUserId = databaseUserId;
+            var status = _databasesTransaction.AssignDatabasestoUser(input);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         [ValidateModel]
         [Route("users/system")]
         [HttpGet]
         public HttpResponseMessage ListSystemDatabaseUsers([FromUri] ImportDatabaseSearchDto searchDto)
         {
-            return null;
+            if (!HasRights(searchDto.OwnerId > 0 ? searchDto.OwnerId : ConditionalApiUserId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            return Request.CreateResponse(HttpStatusCode.OK, _databasesTransaction.ListSystemDatabaseUsers(searchDto));
         }
         [ValidateModel]
         [Route("{databaseId:int:min(1)}/action-history")]
         [HttpGet]
         public HttpResponseMessage ListAllDatabaseTasks(int databaseId, [FromUri] DatabaseTaskSearchDto searchDto)
         {
-            return null;
+            var database = _databasesTransaction.GetDatabaseDetails(databaseId);
+            if (database == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(database.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            searchDto = searchDto ?? new DatabaseTaskSearchDto();
+            searchDto.DatabaseId = databaseId;
+            return Request.CreateResponse(HttpStatusCode.OK, _databasesTransaction.ListAllDatabaseTasks(searchDto));
         }
         /// <summary>
         /// Backup, shrink and restore log the route's databaseId as the audit display value and
@@ -247,7 +322,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{databaseId:int:min(1)}/backup")]
         public HttpResponseMessage BackupDatabase(int databaseId)
         {
-            return null;
+            // The backup joins the database's action history and the waiting backups run at once;
+            // the file is named after the database and the time.
+            var database = _databasesTransaction.GetDatabaseDetails(databaseId);
+            if (database == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(database.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var task = _databasesTransaction.AddDatabaseTask(new DatabaseTaskDto
+            {
+                DatabaseId = databaseId,
+                TaskName = "Backup",
+                DatabaseFilePath = database.DatabaseName + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".bak",
+                AddedBy = ApiUserId
+            });
+            var status = _databasesTransaction.BackupDatabase(ApiUserId);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, new { status.IsSuccess, status.Message, task.DatabaseFilePath });
         }
         [ValidateModel]
         [Audit("Databases", "ShrinkDatabase", "", "databaseId")]
@@ -255,7 +345,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{databaseId:int:min(1)}/shrink")]
         public HttpResponseMessage ShrinkDatabase(int databaseId)
         {
-            return null;
+            var database = _databasesTransaction.GetDatabaseDetails(databaseId);
+            if (database == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(database.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var status = _databasesTransaction.ShrinkDatabase(new DatabaseTaskDto { AddedBy = ApiUserId }, database);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         [ValidateModel]
         [Audit("Databases", "RestoreDatabase", "", "databaseId")]
@@ -263,7 +359,30 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{databaseId:int:min(1)}/restore")]
         public HttpResponseMessage RestoreDatabase(int databaseId, RestoreDatabaseDto input)
         {
-            return null;
-        }		
+            // The restore (from the backup file given) joins the action history and runs at once.
+            var database = _databasesTransaction.GetDatabaseDetails(databaseId);
+            if (database == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(database.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            _databasesTransaction.AddDatabaseTask(new DatabaseTaskDto
+            {
+                DatabaseId = databaseId,
+                TaskName = "Restore",
+                DatabaseFilePath = input.BrowsePath,
+                AddedBy = ApiUserId
+            });
+            var status = _databasesTransaction.RestoreDatabase(ApiUserId);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
+        }
+
+        /// <summary>
+        /// Whether the caller may work on the owner's databases: its own, or those of a user it has
+        /// rights over (the host, or the user's reseller).
+        /// </summary>
+        private bool HasRights(int ownerId)
+        {
+            return ApiUserId != 0 && (ownerId == 0 || ownerId == ApiUserId || _userPermissionsTransaction.ValidateRights(ConditionalApiUserId, ownerId));
+        }
     }
 }

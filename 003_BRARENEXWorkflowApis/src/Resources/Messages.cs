@@ -1,8 +1,8 @@
 namespace BRARENEX.Workflow.Apis.Resources
 {
     /// <summary>
-    /// Texts of the results the DNS transaction returns; the names are the codes its results and
-    /// logs carry.
+    /// Texts of the results the DNS and databases transactions return; the names are the codes
+    /// their results and logs carry. {n} places are filled with string.Format.
     /// </summary>
     public static class Messages
     {
@@ -31,5 +31,39 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string WebsiteSettingResellerDnsDeleteError = "The reseller DNS settings could not be deleted.";
 
         public const string WebsiteUpdateDnsIpSkipped = "Updating the DNS records to the new IP address was skipped.";
+    
+        public const string QuotaExceeded = "QuotaExceeded";
+
+        public const string DatabaseQuotaExceeded = "The owner's plans allow no database beyond the {0} held already.";
+
+        public const string DatabaseInstanceNotFound = "The server role has no database instance {0}.";
+
+        public const string DatabaseNotOnServer = "The database server holds no database {0}.";
+
+        public const string DatabaseAdditionMessage = "The database was created.";
+
+        public const string DeleteDatabaseMessage = "The database was deleted.";
+
+        public const string DeleteDatabaseUserMessage = "The database user was deleted.";
+
+        public const string AssignDatabaseToUsersMessage = "The database users were assigned.";
+
+        public const string DatabaseUserPasswordChanged = "The password of the database user was changed.";
+
+        public const string DatabaseShrinkMessage = "The database was shrunk.";
+
+        public const string DatabaseBackupMessage = "The database was backed up.";
+
+        public const string DatabaseRestoreMessage = "The database was restored.";
+
+        public const string DatabaseTaskFailed = "The database task failed; its history says why.";
+
+        public const string DatabaseNameAvailable = "The database name is available.";
+
+        public const string DatabaseNameAlreadyExist = "A database named {0} exists already.";
+
+        public const string DatabaseUserNameAvailable = "The database user name is available.";
+
+        public const string DatabaseUserNameAlreadyExist = "A database user named {0} exists already.";
     }
 }

@@ -1,42 +1,24 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Security;
-using AutoMapper;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using BRARENEX.Common.Logging;
-using BRARENEX.Common.Provisioning.Constants;
-using BRARENEX.Common.Provisioning.Constants.Backup;
-using BRARENEX.Common.Provisioning.Constants.Billing;
-using BRARENEX.Common.Provisioning.Constants.Database;
-using BRARENEX.Common.Provisioning.Constants.Database.Enum;
-using BRARENEX.Common.Provisioning.Constants.Server;
 using BRARENEX.Common.Provisioning.Dtos.Databases;
-using BRARENEX.Common.Provisioning.Dtos.Databases.Enum;
 using BRARENEX.DAL.Core;
-using BRARENEX.Provisioning.Endpoints;
-using BRARENEX.Workflow.Apis.Helpers;
-using BRARENEX.Workflow.Apis.Managers.Databases.Interfaces;
-using BRARENEX.Workflow.Apis.Managers.Databases.Repositories.Interfaces;
+using BRARENEX.DAL.Entities;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Workflow.Apis.Extensions;
 using BRARENEX.Workflow.Apis.Models.Databases;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Providers.AmazonProvider.Interfaces;
-using BRARENEX.Workflow.Apis.Services.Notifications;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Factory;
-using BRARENEX.Workflow.Apis.Managers.Server.Interfaces;
-using BRARENEX.Workflow.Apis.Providers.WinRmProvider;
-using BRARENEX.Workflow.Apis.Providers.WinRmProvider.Interfaces;
-using Microsoft.Win32.TaskScheduler;
-using BRARENEX.Workflow.Amazon.Dtos.Servers.Enum;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// Wraps database and database-user workflows. Database rows go through DatabasesRepository
-    /// inside a UnitOfWorkScope, and work on live servers goes through provisioning endpoints or
-    /// WinRM PowerShell managers.
+    /// Wraps database and database-user workflows. Rows go through the data kernel inside a
+    /// UnitOfWorkScope, and work on the database servers goes through the databases endpoint of
+    /// the server that holds the role's instance.
     /// </summary>
     public class DatabasesTransaction : TransactionBase, IDatabasesTransaction
     {
@@ -44,9 +26,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region Fields
 
         /// <summary>
-        /// Every provisioning call in this class reads this field, not the Endpoints getter, so it
-        /// must be set before ListSystemDatabases, ImportDatabase, GetSqlRootPath or
-        /// ListSystemDatabaseUsers runs.
+        /// The resource of the plans that counts an owner's databases.
+        /// </summary>
+        private const string DatabasesResourceName = "Databases";
+
+        /// <summary>
+        /// The names the database tasks (the action history) are recorded under.
+        /// </summary>
+        private const string BackupTask = "Backup";
+        private const string RestoreTask = "Restore";
+        private const string ShrinkTask = "Shrink";
+        private const string PendingStatus = "Pending";
+        private const string CompletedStatus = "Completed";
+        private const string FailedStatus = "Failed";
+
+        /// <summary>
+        /// Every provisioning call in this class goes through the Endpoints getter, which makes
+        /// the transaction the first time it is read.
         /// </summary>
         private IEndpointsTransaction _endpoints;
 
@@ -58,7 +54,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             get
             {
-                return GetProperty(() => new EndpointsTransaction());
+                return _endpoints ?? (_endpoints = new EndpointsTransaction());
             }
             set
             {
@@ -71,52 +67,92 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region IDatabasesTransaction Implementation
 
         /// <summary>
-        /// The manager argument is passed to itself, cast to IDatabaseManager, so a DTO that does
-        /// not implement that interface throws InvalidCastException.
+        /// Connects to the database named with the administrator (or login) given.
         /// </summary>
         public ConnectivityDto CheckConnectivity(DatabaseBaseDto databaseManager)
         {
-            return databaseManager.CheckConnectivity((IDatabaseManager) databaseManager);
+            using (var endpoint = Endpoints.GetDatabasesEndpoint(databaseManager.ServerId))
+            {
+                var result = endpoint.CheckConnectivity(new DatabaseBasePDto
+                {
+                    Provider = databaseManager.Provider,
+                    ServerName = databaseManager.ServerName,
+                    IpAddress = databaseManager.IpAddress,
+                    Port = databaseManager.Port,
+                    DatabaseName = databaseManager.DatabaseName,
+                    AdminName = databaseManager.AdminName,
+                    AdminPassword = databaseManager.AdminPassword
+                });
+                return new ConnectivityDto { IsSuccess = true, IsConnected = result.IsConnected, Message = result.Message };
+            }
         }
 
         public DatabasesDto ListAllDatabases(DatabaseSearchDto searchDto)
         {
-            IEnumerable<DatabaseDto> result;
-            List<string> lstHeaders;
-
             using (var scope = new UnitOfWorkScope())
             {
-                var unitOfWork = scope.CreateUnitOfWork();
-                var repositry = new DatabasesRepository(unitOfWork);
-                result = repositry.ListAllDatabases(searchDto);
-                lstHeaders = repositry.ListDatabaseHeaders();
+                // The databases a user is assigned to, when the search names one.
+                var assigned = searchDto.DatabaseUserId == 0 ? null
+                    : new HashSet<int>(scope.Repository<DatabaseUserMapping>().Where(m => m.UserId == searchDto.DatabaseUserId).Select(m => m.DatabaseId));
+                var databases = scope.Repository<Database>().Where(d => !d.DeleteFlag
+                        && (searchDto.OwnerId == 0 || d.OwnerId == searchDto.OwnerId)
+                        && (searchDto.WebsiteId == 0 || d.WebsiteId == searchDto.WebsiteId)
+                        && (searchDto.ServerRoleId == 0 || d.ServerRoleId == searchDto.ServerRoleId)
+                        && (assigned == null || assigned.Contains(d.DatabaseId))
+                        && Matches(d.DatabaseName, searchDto.DatabaseName) && Matches(d.Provider, searchDto.Provider)
+                        && Matches(d.InstanceName, searchDto.InstanceName) && Matches(d.WebsiteName, searchDto.WebsiteName)
+                        && Matches(d.OwnerName, searchDto.OwnerName) && Matches(d.ServerName, searchDto.ServerName))
+                    .OrderByDescending(d => d.DatabaseId).ToList();
 
-                // Mapping happens inside the scope so that any deferred query behind result runs
-                // while the unit of work is still open.
-                result = Mapper.Map<IEnumerable<DatabaseDto>>(result);
-                scope.Complete();
+                var page = Page(databases, searchDto).Select(d => ToDto(scope, d)).ToList();
+                return new DatabasesDto { IsSuccess = true, Databases = page, TotalRecords = databases.Count };
             }
-
-            return new DatabasesDto { Databases = result.ToList(), Headers = lstHeaders };
         }
 
         /// <summary>
-        /// The entity id exists only after SaveChanges, which is why it is copied back onto the
-        /// input afterwards.
+        /// Creates the database on the role's instance and stores it, unless the owner's plans
+        /// leave no room for one more database or the instance refuses it. The entity id exists
+        /// only after the insert, which is why it is copied back onto the input afterwards.
         /// </summary>
         public DatabaseDto AddDatabase(DatabaseDto input)
         {
             using (var scope = new UnitOfWorkScope())
             {
-                var unitOfWork = scope.CreateUnitOfWork();
-                var databasesRepository = new DatabasesRepository(unitOfWork);
-                var entity = Mapper.Map<Entities.Database>(input);
-                databasesRepository.Add(entity);
-                unitOfWork.SaveChanges();
+                var held = scope.Repository<Database>().Where(d => d.OwnerId == input.OwnerId && !d.DeleteFlag).Count();
+                ResourceQtyViolationReportDto violation;
+                if (!IsQuotaOk(Uow, input.OwnerId, DatabasesResourceName, "", "", "", (held + 1).ToString(), "0", out violation, input.ApiUserId))
+                {
+                    input.ViolationResourcesReport = violation;
+                    input.IsSuccess = false;
+                    input.StatusCode = Messages.QuotaExceeded;
+                    input.Message = string.Format(Messages.DatabaseQuotaExceeded, held);
+                    return input;
+                }
 
-                input.DatabaseId = entity.Id;
+                string serverIp = null;
+                int serverId = 0;
+                var credentials = GetDatabaseCredentials(input.ServerRoleId, input.InstanceName, input.Provider, ref serverIp, ref serverId);
+                var created = AddDatabaseRbx(serverId, 0, credentials.ServerName, input.Provider, input.DatabaseName,
+                    string.IsNullOrEmpty(input.DatabasePath) ? credentials.DatabasePath : input.DatabasePath,
+                    credentials.AdminName, credentials.AdminPassword, input.DataFileSize, input.LogFileSize);
+                if (!created.IsSuccess)
+                {
+                    input.IsSuccess = false;
+                    input.Message = created.Message;
+                    return input;
+                }
 
+                var entity = input.MapTo<Database>();
+                entity.DatabaseServerId = serverId;
+                entity.InstanceName = credentials.ServerName;
+                entity.DatabasePath = entity.DatabasePath ?? credentials.DatabasePath;
+                entity.AddedBy = input.ApiUserId;
+                scope.Repository<Database>().Insert(entity);
                 scope.Complete();
+
+                input.DatabaseId = entity.DatabaseId;
+                input.IsSuccess = true;
+                input.Message = Messages.DatabaseAdditionMessage;
             }
             return input;
         }
@@ -125,399 +161,287 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = new UnitOfWorkScope())
             {
-                var unitOfWork = scope.CreateUnitOfWork();
-                var repositry = new DatabasesRepository(unitOfWork);
-                var database = repositry.GetById(databaseId);
-                DatabaseDto result = Mapper.Map<DatabaseDto>(database);
-                scope.Complete();
-                return result;
+                var database = scope.Repository<Database>().FirstOrDefault(d => d.DatabaseId == databaseId && !d.DeleteFlag);
+                return database == null ? null : ToDto(scope, database);
             }
         }
 
         /// <summary>
-        /// Maps the update onto the loaded entity so that only the tracked object changes, then
-        /// saves. The returned DTO reflects the saved entity, not the raw input.
+        /// Maps the update onto the loaded entity so that only the sizes change, then saves. The
+        /// returned DTO reflects the saved entity, not the raw input.
         /// </summary>
         public DatabaseDto UpdateDatabase(UpdateDatabaseDto input, DatabaseDto databasedetails)
         {
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                var db = databasesRepository.GetDatabaseDetails(input.Id);
+                var db = scope.Repository<Database>().GetById(input.DatabaseId);
 
-                Mapper.Map(input, db);
+                db.DataFileSize = input.DataFileSize;
+                db.LogFileSize = input.LogFileSize;
+                db.ModifiedBy = input.ApiUserId;
+                scope.Repository<Database>().Update(db);
 
-                databasesRepository.Save();
-
-                var dvm = Mapper.Map<DatabaseDto>(db);
+                var dvm = ToDto(scope, db);
 
                 scope.Complete();
+                dvm.IsSuccess = true;
                 return dvm;
             }
         }
 
         /// <summary>
-        /// This is a soft delete. Only the entity status is changed to deleted by apiUserId, and
-        /// the row stays in place.
+        /// The database is dropped on its instance; its row is kept, marked deleted by apiUserId,
+        /// with the assignments of its users removed.
         /// </summary>
-        public StatusDto DeleteDatabase(int apiUserId,DatabaseDto input)
+        public StatusDto DeleteDatabase(int apiUserId, DatabaseDto input)
         {
             var statusDto = new StatusDto();
 
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                var database = databasesRepository.GetDatabaseDetails(input.DatabaseId);
-                databasesRepository.UpdateEntityStatus(database, ConstEntityStatuses.DatabaseEntityId, ConstEntityStatuses.DeletedEntityStatus, apiUserId);
-                databasesRepository.Save();
+                var database = scope.Repository<Database>().GetById(input.DatabaseId);
+                string serverIp = null;
+                int serverId = 0;
+                var credentials = GetDatabaseCredentials(database.ServerRoleId, database.InstanceName, database.Provider, ref serverIp, ref serverId);
+                credentials.DatabaseName = database.DatabaseName;
+                using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
+                {
+                    var deleted = endpoint.DeleteDatabase(credentials);
+                    if (!deleted.IsSucceed)
+                    {
+                        statusDto.IsSuccess = false;
+                        statusDto.Message = deleted.StatusMessage;
+                        return statusDto;
+                    }
+                }
+
+                database.DeleteFlag = true;
+                database.ModifiedBy = apiUserId;
+                scope.Repository<Database>().Update(database);
+                foreach (var mapping in scope.Repository<DatabaseUserMapping>().Where(m => m.DatabaseId == database.DatabaseId).ToList())
+                {
+                    scope.Repository<DatabaseUserMapping>().Delete(mapping);
+                }
 
                 scope.Complete();
             }
 
-            statusDto.Status = true;
-            statusDto.Message = ConstStatusMessages.DeleteDatabaseWindowsMessage;
+            statusDto.IsSuccess = true;
+            statusDto.Message = Messages.DeleteDatabaseMessage;
             return statusDto;
         }
 
         /// <summary>
-        /// Runs the add or delete for every user id in a single unit of work, with one Save at the
-        /// end. When Assign is false, a mapping is added only if none exists yet, so repeated ids
-        /// create no duplicates. When Assign is true, the existing record is passed to Delete.
+        /// Makes the users named the database's users: each one not assigned yet is given the
+        /// database on the instance, and each assigned one not named any more loses it. Users are
+        /// the owner's users of the same role and instance.
         /// </summary>
         public StatusDto AssignUsersToDatabase(AssignUserstoDatabaseDto input)
         {
             var statusDto = new StatusDto();
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                var database = scope.Repository<Database>().GetById(input.DatabaseId);
+                var names = new HashSet<string>(input.DatabaseUserList ?? new List<string>(), StringComparer.OrdinalIgnoreCase);
+                var users = scope.Repository<DatabaseUser>().Where(u => !u.DeleteFlag && u.OwnerId == database.OwnerId
+                    && u.ServerRoleId == database.ServerRoleId && u.InstanceName == database.InstanceName).ToList();
+                var mappings = scope.Repository<DatabaseUserMapping>().Where(m => m.DatabaseId == database.DatabaseId).ToList();
 
-                foreach (var userId in input.UserIds)
+                string serverIp = null;
+                int serverId = 0;
+                var credentials = GetDatabaseCredentials(database.ServerRoleId, database.InstanceName, database.Provider, ref serverIp, ref serverId);
+                credentials.DatabaseName = database.DatabaseName;
+                using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
                 {
-                    var record = databasesRepository.GetDatabaseUserMapping(input.ServerRoleId, input.DatabaseId, userId);
-                    if (input.Assign == false)
+                    foreach (var user in users)
                     {
-                        if (record == null)
-                            databasesRepository.Add(new Entities.DatabaseUserMapping()
+                        var record = mappings.FirstOrDefault(m => m.UserId == user.DatabaseUserId);
+                        credentials.DatabaseUserName = user.DatabaseUserName;
+                        if (names.Contains(user.DatabaseUserName) && record == null)
+                        {
+                            var added = endpoint.AddLoginToDatabase(credentials);
+                            if (!added.IsSucceed)
                             {
-                                DatabaseId = input.DatabaseId,
-                                UserId = userId,
-                                ServerRoleId = input.ServerRoleId
+                                statusDto.IsSuccess = false;
+                                statusDto.Message = added.StatusMessage;
+                                return statusDto;
+                            }
+                            scope.Repository<DatabaseUserMapping>().Insert(new DatabaseUserMapping
+                            {
+                                DatabaseId = database.DatabaseId,
+                                UserId = user.DatabaseUserId,
+                                ServerRoleId = database.ServerRoleId
                             });
-                    }
-                    else
-                    {
-                        databasesRepository.Delete(record);
+                        }
+                        else if (!names.Contains(user.DatabaseUserName) && record != null)
+                        {
+                            endpoint.RemoveLoginFromDatabase(credentials);
+                            scope.Repository<DatabaseUserMapping>().Delete(record);
+                        }
                     }
                 }
-
-                // The save result is assigned here, but Status is set to true again after the
-                // scope closes.
-                statusDto.Status = databasesRepository.Save() > Decimal.Zero ? true : false;
 
                 scope.Complete();
             }
 
-            statusDto.Status = true;
-            statusDto.Message = ConstStatusMessages.AssignDatabaseToUsersWindowsMessage;
+            statusDto.IsSuccess = true;
+            statusDto.Message = Messages.AssignDatabaseToUsersMessage;
 
             return statusDto;
         }
 
+        /// <summary>
+        /// The databases the user of searchDto.DatabaseUserId is assigned to.
+        /// </summary>
         public DatabasesDto GetAssignedDatabaseUsers(DatabaseSearchDto searchDto)
         {
-            IEnumerable<DatabaseDto> result;
-            using (var scope = new UnitOfWorkScope())
-            {
-                var dbMappingRepository = new DatabaseUserMappingRepository(scope.CreateUnitOfWork());
-                result = dbMappingRepository.GetAssignedDatabaseUsers(searchDto);
-                // Mapped inside the scope so that any deferred enumeration finishes before the
-                // unit of work is disposed.
-                result = Mapper.Map<IEnumerable<DatabaseDto>>(result);
-                scope.Complete();
-            }
-
-            return new DatabasesDto { Databases = result.ToList() };
-        }
-
-        public DatabasesDto ListSystemDatabases(ImportDatabaseSearchDto searchDto)
-        {
-            var instanceData = CacheHelper.GetCachedServerInstanceDetails(searchDto.ServerInstanceId, searchDto.ServerRoleId);
-            IEnumerable<string> instanceDatabases;
-
-            // searchDto.ServerInstanceId is passed as the serverId ref argument, so after this
-            // call it holds the credential's ServerId. That value is the one compared against
-            // InstanceId in the matches below.
-            var databasePDto = GetDatabaseCredentials(searchDto.ServerRoleId, instanceData.CompleteInstanceName,
-                ConstDatabases.DatabaseEngine, ref searchDto.ServerIp, ref searchDto.ServerInstanceId);
-
-            DatabaseBasePDto databaseBasePDto =
-                Mapper.Map<Web.Entities.InstanceDetail, DatabaseBasePDto>(instanceData, databasePDto);
-
-
-            var endpoint = _endpoints.GetProvisioningServersEndpoint(ProvisioningUrlTypes.ListSystemDatabases);
-            var response = endpoint.StartProvisioningProcess(endpoint.ConnectionDetail, databaseBasePDto);
-
-            if (response.Status && response.Value != null)
-            {
-                // The endpoint returns the names as a JSON string array. A value of any other
-                // shape throws here.
-                var returnSer = JsonConvert.DeserializeObject<List<string>>(response.Value.ToString());
-                instanceDatabases = returnSer;
-            }
-            else
-            {
-                throw new ProvisioningException(((int)ServerEnumerations.ServerProcessingSteps.ListSystemDatabaseFailed).ToString());
-
-            }
-
-            using (var scope = new UnitOfWorkScope())
-            {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                IEnumerable<DatabaseDto> existingDatabases = databasesRepository.ListAllDatabases(searchDto);
-                existingDatabases = Mapper.Map<IEnumerable<DatabaseDto>>(existingDatabases).ToList();
-
-                // Builds one row per database name reported by the server. IsImported and
-                // IsDeleted match on name and instance together, so IsDeleted can only be true
-                // where IsImported is also true. ImportedServerName matches on name alone and
-                // takes the first hit from any instance, or null if none.
-                var finalList =
-                    instanceDatabases.Select(m => new DatabaseDto()
-                        {
-                            DatabaseName = m,
-                            IsImported =
-                                existingDatabases.Any(
-                                    db => (db.DatabaseName == m) && db.InstanceId == searchDto.ServerInstanceId),
-                            IsDeleted =
-                                existingDatabases.Any(
-                                    db =>
-                                        (db.DatabaseName == m) && (db.IsDeleted) && db.InstanceId == searchDto.ServerInstanceId),
-                            ImportedServerName =
-                                existingDatabases.Where(db => (db.DatabaseName == m))
-                                                 .Select(db => db.ServerName)
-                                                 .FirstOrDefault()
-                        }
-                        ).ToList();
-
-                // Count is the full number of server-side names, taken before paging, so a client
-                // can show the total while receiving only one page.
-                int count = finalList.Count;
-                // For an export, Take(count) keeps every row. Otherwise only the first Length rows
-                // are returned, always starting from the first name whatever the page number.
-                if (searchDto.IsExport.HasValue && searchDto.IsExport.Value)
-                    finalList = finalList.Take(count).ToList();
-                else
-                    finalList = finalList.Take(searchDto.Length).ToList();
-
-
-                scope.Complete();
-
-                return new DatabasesDto()
-                    {
-                        Databases = finalList,
-                        Count = count
-                    };
-            };
+            return ListAllDatabases(new DatabaseSearchDto { DatabaseUserId = searchDto.DatabaseUserId, OwnerId = searchDto.OwnerId, PageSize = int.MaxValue });
         }
 
         /// <summary>
-        /// Imports each named database that the provisioning endpoint accepts. One row is saved and
-        /// one notification is sent per success, and the new ids are appended to input.DatabaseIds.
-        /// Names the endpoint rejects are skipped silently.
+        /// The databases of the role's instance that the panel does not hold yet (or holds as
+        /// deleted), which can be imported.
+        /// </summary>
+        public DatabasesDto ListSystemDatabases(ImportDatabaseSearchDto searchDto)
+        {
+            string serverIp = null;
+            int serverId = 0;
+            var databaseBasePDto = GetDatabaseCredentials(searchDto.ServerRoleId, searchDto.InstanceName, searchDto.Provider, ref serverIp, ref serverId);
+
+            List<string> instanceDatabases;
+            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
+            {
+                instanceDatabases = endpoint.GetDatabases(databaseBasePDto).Databases ?? new List<string>();
+            }
+
+            using (var scope = new UnitOfWorkScope())
+            {
+                var existing = scope.Repository<Database>().Where(d => !d.DeleteFlag && d.ServerRoleId == searchDto.ServerRoleId
+                    && d.InstanceName == databaseBasePDto.ServerName).Select(d => d.DatabaseName).ToList();
+                var finalList = instanceDatabases
+                    .Where(name => !existing.Contains(name, StringComparer.OrdinalIgnoreCase) && Matches(name, searchDto.DatabaseName))
+                    .Select(name => new DatabaseDto { DatabaseName = name, Provider = searchDto.Provider, InstanceName = databaseBasePDto.ServerName, ServerRoleId = searchDto.ServerRoleId })
+                    .ToList();
+                return new DatabasesDto { IsSuccess = true, Databases = finalList, TotalRecords = finalList.Count };
+            }
+        }
+
+        /// <summary>
+        /// Stores a database the role's instance holds already for the owner given, within the
+        /// owner's plans like a new one.
         /// </summary>
         public ImportDatabaseDto ImportDatabase(ImportDatabaseDto input)
         {
-            using (var scope = new UnitOfWorkScope())
+            string serverIp = null;
+            int serverId = 0;
+            var credentials = GetDatabaseCredentials(input.ServerRoleId, input.InstanceName, input.Provider, ref serverIp, ref serverId);
+            credentials.DatabaseName = input.DatabaseName;
+            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
             {
-                var unitOfWork = scope.CreateUnitOfWork();
-                var noticesRepository = new NoticesRepository(unitOfWork);
-                var notification = new NotificationService((INoticesRepository)noticesRepository);
-
-                var instanceData = CacheHelper.GetCachedServerInstanceDetails(input.ServerInstanceId, input.ServerRoleId);
-                int? isMasterDb = 0;
-                var endpoint = _endpoints.GetProvisioningServersEndpoint(ProvisioningUrlTypes.ImportDatabase);
-
-                // Set once any database has been saved. If it stays false, the method throws
-                // before scope.Complete, so a request in which every name fails ends in an
-                // exception rather than an empty result.
-                bool flag = false;
-
-                foreach (var nam in input.DatabaseNames)
+                if (!endpoint.DatabaseExists(credentials).IsSucceed)
                 {
-                    string successSql = null;
-                    // Credentials are fetched again on every pass. Because input.ServerId is the
-                    // ref target, it ends up holding the credential's ServerId, which is then
-                    // written to each new row.
-                    var databasePDto = GetDatabaseCredentials(input.ServerRoleId, instanceData.CompleteInstanceName,
-                        ConstDatabases.DatabaseEngine, ref input.ServerIp, ref input.ServerId);
-                    DatabaseBasePDto databaseBasePDto =
-                        Mapper.Map<Web.Entities.InstanceDetail, DatabaseBasePDto>(instanceData, databasePDto);
-
-                    #region Credentials
-
-                    databasePDto.DatabaseName = nam;
-
-
-                    #endregion
-
-                    var response = endpoint.StartProvisioningProcess(endpoint.ConnectionDetail, databaseBasePDto);
-                    if (response != null && response.Status)
-                    {
-                        if (response.Value != null)
-                        {
-                            JObject columns = (JObject)response.Value;
-                            // The default size comes from the second '/'-separated part of
-                            // SqlDatabaseSize multiplied by SqlSizeToByte. With a setting of
-                            // "a/5", for example, it is 5 × SqlSizeToByte. Index 1 must exist or
-                            // Convert throws.
-                            string[] strSizes = ConstDatabases.SqlDatabaseSize.Split('/');
-                            double defaultMaxSize = ConstDatabases.SqlSizeToByte * (Convert.ToDouble(strSizes[1]));
-
-                            // Only SQL roles read size, IsMaster and the whole response JSON from
-                            // the endpoint. Other roles keep the configured default size, a null
-                            // SuccessSql, and IsMaster as left by the last SQL pass (0 at the
-                            // start).
-                            if (((int)EnumProvisioning.DatabaseTypes.Sql) == input.ServerRoleId)
-                            {
-                                // When the endpoint returns a size array, element 1 is scaled the
-                                // same way and replaces the default for both the MDF and LDF
-                                // limits.
-                                if (columns["size"] != null)
-                                    defaultMaxSize =
-                                        ConstDatabases.SqlSizeToByte *
-                                        (Convert.ToDouble(((JArray)columns["size"])[index: 1]));
-                                successSql = response.Value.ToString();
-                                isMasterDb = (int?)columns["IsMaster"];
-                            }
-
-
-                            Entities.Database database = new Entities.Database
-                            {
-                                ServerId = input.ServerId,
-                                DatabaseName = nam,
-                                DatabasePath = (((int)EnumProvisioning.DatabaseTypes.Sql) == input.ServerRoleId) ? (string)columns["filename"] : null,
-                                UserName = input.UserName,
-                                Password = input.Password,
-                                IsMaster = isMasterDb,
-                                SuccessSql = successSql,
-                                MaxMdfSize = defaultMaxSize,
-                                MaxLdfSize = defaultMaxSize,
-                                SchemaStatusLookupCodeId = ConstSchemaStatuses.UpdatedCode,
-                                EndPointStatusLookupCodeId = ConstEndpointStatuses.UpdatedCode,
-                                TotalAttachmentSize = 0,
-
-                                DatabaseDescription = null,
-                                StatusCodeId = (int)ConstLookups.ACTIVE,
-
-                                CreatedByUserId = input.ApiUserId,
-                                CreatedDate = DateTimeOffset.Now,
-                                ModifiedByUserId = input.ApiUserId,
-                                ModifiedDate = DateTimeOffset.Now,
-                                IsDeleted = false
-                            };
-                            // Add entry in workflow
-                            var databaseRepository = new DatabasesRepository(unitOfWork);
-                            databaseRepository.Add(database);
-
-
-                            // Saved before the notification so that database.Id is populated both
-                            // for the notification and for input.DatabaseIds.
-                            unitOfWork.SaveChanges();
-
-                            //send notification
-                            var parameters = new NotificationParameters()
-                            {
-                                ProcessStatus = ProvisioningServerEnumerations.ProcessStatuses.Started.ToString(),
-                                PCode = ProvisioningServerEnumerations.ProcessTypes.ImportDatabase.ToString(),
-                                PlayBookId = null,
-                                ProcessMessage = @"Importing Database process has been started"
-                            };
-                            notification.SendDatabaseNotification(database, parameters, input.ApiUserId);
-
-                            input.DatabaseIds.Add(database.Id);
-                            flag = true;
-                        }
-                    }
-
+                    input.IsSuccess = false;
+                    input.Message = string.Format(Messages.DatabaseNotOnServer, input.DatabaseName);
+                    return input;
                 }
-
-
-                // Rows already saved in this scope are followed by the throw, so scope.Complete is
-                // never reached for them.
-                if (!flag)
-                {
-                    throw new ProvisioningException(((int)ServerEnumerations.ServerProcessingSteps.ImportDatabaseFailed).ToString());
-                }
-
-
-
-                scope.Complete();
             }
 
+            using (var scope = new UnitOfWorkScope())
+            {
+                var held = scope.Repository<Database>().Where(d => d.OwnerId == input.OwnerId && !d.DeleteFlag).Count();
+                ResourceQtyViolationReportDto violation;
+                if (!IsQuotaOk(Uow, input.OwnerId, DatabasesResourceName, "", "", "", (held + 1).ToString(), "0", out violation, input.ApiUserId))
+                {
+                    input.ViolationResourcesReport = violation;
+                    input.IsSuccess = false;
+                    input.StatusCode = Messages.QuotaExceeded;
+                    input.Message = string.Format(Messages.DatabaseQuotaExceeded, held);
+                    return input;
+                }
+
+                var database = new Database
+                {
+                    OwnerId = input.OwnerId,
+                    OwnerName = input.UserName,
+                    DatabaseName = input.DatabaseName,
+                    Provider = input.Provider,
+                    WebsiteId = input.WebsiteId,
+                    WebsiteName = input.WebsiteName,
+                    InstanceName = credentials.ServerName,
+                    ServerRoleId = input.ServerRoleId,
+                    DatabaseServerId = serverId,
+                    DatabasePath = credentials.DatabasePath,
+                    AddedBy = input.ApiUserId
+                };
+                scope.Repository<Database>().Insert(database);
+                scope.Complete();
+                input.DatabaseId = database.DatabaseId;
+            }
+
+            input.IsSuccess = true;
             return input;
         }
 
         /// <summary>
-        /// The root path is resolved on the server first, and the shrink runs against it. The
-        /// entity status is updated only after RbxShrinkDatabase returns, so an exception from the
-        /// shrink leaves the stored status unchanged.
+        /// Shrinks the database on its instance and records the task with its outcome.
         /// </summary>
         public StatusDto ShrinkDatabase(DatabaseTaskDto input, DatabaseDto databaseDto)
         {
             var statusDto = new StatusDto();
 
-            int serverSqlId = (int)EnumProvisioning.DatabaseTypes.Sql;
+            string serverIp = null;
+            int serverId = 0;
+            var dbcp = GetDatabaseCredentials(databaseDto.ServerRoleId, databaseDto.InstanceName, databaseDto.Provider, ref serverIp, ref serverId);
+            dbcp.DatabaseName = databaseDto.DatabaseName;
 
-            var database = GetDatabaseDetails(input.DatabaseId);
+            DatabaseRootPath databaseRootPath = GetSqlRootPath(serverId, dbcp);
 
-            // input.ServerId is the ref target, so it is replaced by the credential's ServerId
-            // before GetSqlRootPath receives it.
-            var dbcp = GetDatabaseCredentials(serverSqlId, databaseDto.CompleteInstanceName,
-                      ConstDatabases.DatabaseEngine,
-                      ref databaseDto.ServerIp, ref input.ServerId);
+            var shrunk = RbxShrinkDatabase(databaseRootPath, dbcp);
 
-            DatabaseBasePDto databaseBasePDto =
-                      Mapper.Map<Web.Entities.InstanceDetail, DatabaseBasePDto>(databaseDto, dbcp);
+            input.DatabaseId = databaseDto.DatabaseId;
+            input.TaskName = ShrinkTask;
+            input.TaskStatus = shrunk.IsSucceed ? CompletedStatus : FailedStatus;
+            input.SourceServerId = input.TargetServerId = serverId;
+            input.DatabaseFilePath = databaseRootPath.RootPath;
+            AddDatabaseTask(input);
 
-            DatabaseRootPath databaseRootPath = GetSqlRootPath(input.ServerId, databaseBasePDto);
-
-            RbxShrinkDatabase(databaseRootPath, database.DatabaseName);
-
-            using (var scope = new UnitOfWorkScope())
-            {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                databasesRepository.UpdateEntityStatus(database, ConstEntityStatuses.DatabaseEntityId, ConstEntityStatuses.UpdatedEntityStatus, input.ApiUserId);
-                databasesRepository.Save();
-                scope.Complete();
-            }
-
-            statusDto.Status = true;
-            statusDto.Message = ConstStatusMessages.DatabaseShrinkMessage;
+            statusDto.IsSuccess = shrunk.IsSucceed;
+            statusDto.Message = shrunk.IsSucceed ? Messages.DatabaseShrinkMessage : shrunk.StatusMessage;
 
             return statusDto;
 
         }
 
+        /// <summary>
+        /// Runs the backups waiting in the databases' action history: each database is backed up
+        /// on its instance to the task's file, and the task records the outcome.
+        /// </summary>
         public StatusDto BackupDatabase(int apiUserId)
         {
             var statusDto = new StatusDto();
 
             #region Backup DB
 
-            statusDto.Status = true;
-            statusDto.Message = ConstStatusMessages.DatabaseBackupMessage;
+            statusDto.IsSuccess = RunPendingTasks(BackupTask, apiUserId, (task, database, credentials, serverId) =>
+                BackupMasterDatabaseRbx(serverId, database.DatabaseName, task.DatabaseFilePath, "", credentials.ServerName, credentials.AdminName, credentials.AdminPassword));
+            statusDto.Message = statusDto.IsSuccess ? Messages.DatabaseBackupMessage : Messages.DatabaseTaskFailed;
             return statusDto;
 
             #endregion
         }
 
+        /// <summary>
+        /// Runs the restores waiting in the databases' action history, each from the task's file.
+        /// </summary>
         public StatusDto RestoreDatabase(int apiUserId)
         {
             var statusDto = new StatusDto();
 
             #region Restore DB
 
-            statusDto.Status = true;
-            statusDto.Message = ConstStatusMessages.DatabaseRestoreMessage;
+            statusDto.IsSuccess = RunPendingTasks(RestoreTask, apiUserId, (task, database, credentials, serverId) =>
+                RestoreDatabaseRbx(serverId, task.DatabaseFilePath, database.MapTo<DatabaseDto>()));
+            statusDto.Message = statusDto.IsSuccess ? Messages.DatabaseRestoreMessage : Messages.DatabaseTaskFailed;
             return statusDto;
 
 
@@ -526,38 +450,26 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Loads the admin credentials for an instance and decrypts them in place before returning.
-        /// The ref arguments are outputs: serverId is always overwritten with the stored ServerId,
-        /// while serverIp is filled only when the caller passed null or empty, so a caller-supplied
-        /// IP wins.
+        /// The administrator of the role's instance: an SQL Server instance, or a MySQL one when
+        /// databaseType is mysql, found by its name (the role's first when no name is given). The
+        /// ref arguments are outputs: serverId is always overwritten with the role's server, while
+        /// serverIp is filled only when the caller passed null or empty, so a caller-supplied IP
+        /// wins.
         /// </summary>
         public DatabaseBasePDto GetDatabaseCredentials(int serverRoleId, string completeInstanceName, string databaseType, ref string serverIp, ref int serverId)
         {
-            using (var scope = new UnitOfWorkScope())
-            {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                var databaseBase = databasesRepository.GetDatabaseCredentials(serverRoleId, completeInstanceName, EntityStatuses.DatabaseEntityId, databaseType);
-
-                scope.Complete();
-
-                // The repository returns the password encrypted, and every endpoint and mapping
-                // downstream expects plain text, so decryption happens once here.
-                databaseBase.AdminPassword = EncrDecr.Decrypt(databaseBase.AdminPassword);
-
-                serverId = databaseBase.ServerId;
-                if (string.IsNullOrEmpty(serverIp)) serverIp = databaseBase.ServerIpAddress;
-
-                // Resource names are lower-cased before the test, so "_PASSWORD" and "_Password"
-                // also match. Every other resource attribute is returned exactly as stored.
-                foreach (var r in databaseBase.Resource)
-                {
-                    string value = r.ResourceName.ToLower();
-                    if (value.Contains("_password"))
-                        r.ResourceAttribute = EncrDecr.Decrypt(r.ResourceAttribute);
-                }
-
-                return databaseBase;
-            }
+            var role = ResolveType<IServersTransaction>().GetServerRoleDetails(serverRoleId);
+            var settings = role.DatabaseRoleSettings ?? new DatabaseServerRole();
+            var isMySql = string.Equals(databaseType, "mysql", StringComparison.OrdinalIgnoreCase);
+            var instances = isMySql
+                ? (settings.MySqlInstances ?? new List<MySqlInstance>()).Select(i => new DatabaseBasePDto { ServerName = i.ServerName, IpAddress = i.IpAddress, Port = i.Port, AdminName = i.AdminName, AdminPassword = i.AdminPassword, DatabasePath = i.InstallPath })
+                : (settings.SqlInstances ?? new List<SqlInstance>()).Select(i => new DatabaseBasePDto { ServerName = i.ServerName, IpAddress = i.IpAddress, Port = i.Port, AdminName = i.AdminName, AdminPassword = i.AdminPassword, DatabasePath = i.DatabasePath });
+            var databaseBase = instances.FirstOrDefault(i => string.IsNullOrEmpty(completeInstanceName) || string.Equals(i.ServerName, completeInstanceName, StringComparison.OrdinalIgnoreCase))
+                               ?? throw new Exception(string.Format(Messages.DatabaseInstanceNotFound, completeInstanceName));
+            databaseBase.Provider = isMySql ? "mysql" : "mssql";
+            serverId = role.ServerId;
+            if (string.IsNullOrEmpty(serverIp)) serverIp = string.IsNullOrEmpty(databaseBase.IpAddress) ? role.ServerIp : databaseBase.IpAddress;
+            return databaseBase;
         }
 
         /// <summary>
@@ -568,95 +480,89 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public DatabaseRootPath GetSqlRootPath(int serverId, DatabaseBasePDto databaseBase)
         {
             databaseBase.ConnectionType = "remote";
-            var endpoint = _endpoints.GetProvisioningServersEndpoint(ProvisioningUrlTypes.GetSqlServerRootDirectory);
-            var response = endpoint.StartProvisioningProcess(endpoint.ConnectionDetail, databaseBase);
-
-            if (response.Status && response.Value != null)
+            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
             {
-                // The response value must be JSON matching DatabaseRootPath.
-                DatabaseRootPath path = JsonConvert.DeserializeObject<DatabaseRootPath>(response.Value.ToString());
+                DatabaseRootPath path = endpoint.GetRootPath(databaseBase) ?? new DatabaseRootPath();
                 path.ServerId = serverId;
-
                 return path;
-            }
-            else
-            {
-                // Any failure status or null value becomes a ProvisioningException whose message
-                // is the numeric processing-step code, not readable text.
-                throw new ProvisioningException(((int)ServerEnumerations.ServerProcessingSteps.GetSqlServerRootDirectory).ToString());
-
             }
         }
 
         /// <summary>
-        /// Availability is judged only on the rows the repository returns for this active,
-        /// non-deleted, page-1, length-10 search. Names are compared with ==, so the check is
-        /// case-sensitive.
+        /// A name is available while no database the panel holds on the role's instance has it;
+        /// names are compared without regard to case.
         /// </summary>
         public StatusDto IsDatabaseNameAvailable(string databaseName,int serverRoleId, string instanceName)
         {
-            ImportDatabaseSearchDto searchDto = new ImportDatabaseSearchDto()
-            {
-                StatusCodeId = ConstLookups.ACTIVE,
-                PageNumber = 1,
-                Length = 10,
-                ServerRoleId = serverRoleId,
-                ServerInstanceName = instanceName,
-                IsDeleted = false
-            };
             StatusDto statusDto = new StatusDto();
-            // Status stays false with no message when the mapped list is null.
-            statusDto.Status = false;
-
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                IEnumerable<DatabaseDto> existingDatabases = databasesRepository.ListAllDatabases(searchDto);
-                    
-                existingDatabases = Mapper.Map<IEnumerable<DatabaseDto>>(existingDatabases).ToList();
-                if (null != existingDatabases)
-                {
-                    statusDto.Status = !existingDatabases.Any(m => m.DatabaseName == databaseName);
-                    statusDto.Message = statusDto.Status ? ConstNotificationMessages.DatabaseNameAvailable : String.Format(ConstNotificationMessages.DatabaseNameAlreadyExist, databaseName);
-                }
+                statusDto.IsSuccess = !scope.Repository<Database>().Where(d => !d.DeleteFlag && d.ServerRoleId == serverRoleId
+                    && (string.IsNullOrEmpty(instanceName) || d.InstanceName == instanceName)
+                    && string.Equals(d.DatabaseName, databaseName, StringComparison.OrdinalIgnoreCase)).Any();
+                statusDto.Message = statusDto.IsSuccess ? Messages.DatabaseNameAvailable : String.Format(Messages.DatabaseNameAlreadyExist, databaseName);
             }
             return statusDto;
         }
 
         public DatabaseUsersDto ListAllDatabaseUsers(DatabaseUserSearchDto searchDto)
         {
-            IEnumerable<DatabaseUserDto> result;
-            List<string> lstHeaders;
-
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                result = databasesRepository.ListAllDatabaseUsers(searchDto);
-                lstHeaders = databasesRepository.ListDatabaseUsersHeaders();
-                result = Mapper.Map<IEnumerable<DatabaseUserDto>>(result);
+                // The users assigned to a database, when the search names one.
+                var assigned = searchDto.DatabaseId == 0 ? null
+                    : new HashSet<int>(scope.Repository<DatabaseUserMapping>().Where(m => m.DatabaseId == searchDto.DatabaseId).Select(m => m.UserId));
+                var users = scope.Repository<DatabaseUser>().Where(u => !u.DeleteFlag
+                        && (searchDto.OwnerId == 0 || u.OwnerId == searchDto.OwnerId)
+                        && (searchDto.ServerRoleId == 0 || u.ServerRoleId == searchDto.ServerRoleId)
+                        && (assigned == null || assigned.Contains(u.DatabaseUserId))
+                        && Matches(u.DatabaseUserName, searchDto.DatabaseUserName) && Matches(u.Provider, searchDto.Provider)
+                        && Matches(u.InstanceName, searchDto.InstanceName) && Matches(u.OwnerName, searchDto.OwnerName)
+                        && Matches(u.ServerName, searchDto.ServerName))
+                    .OrderByDescending(u => u.DatabaseUserId).ToList();
 
-                scope.Complete();
+                var page = Page(users, searchDto).Select(u => ToDto(scope, u)).ToList();
+                return new DatabaseUsersDto { IsSuccess = true, DatabaseUsers = page, TotalRecords = users.Count };
             }
-
-            return new DatabaseUsersDto { DatabaseUsers = result.ToList(), Headers = lstHeaders };
         }
 
         /// <summary>
-        /// The id is read only after Save has assigned it.
+        /// Creates the login on the role's instance and stores the user, then assigns it the
+        /// databases named. The id is read only after the insert has assigned it.
         /// </summary>
         public DatabaseUserDto AddDatabaseUser(DatabaseUserDto input)
         {
+            string serverIp = null;
+            int serverId = 0;
+            var credentials = GetDatabaseCredentials(input.ServerRoleId, input.InstanceName, input.Provider, ref serverIp, ref serverId);
+            credentials.DatabaseUserName = input.DatabaseUserName;
+            credentials.DatabaseUserPassword = input.Password;
+            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
+            {
+                var created = endpoint.CreateLogin(credentials);
+                if (!created.IsSucceed)
+                {
+                    input.IsSuccess = false;
+                    input.Message = created.StatusMessage;
+                    return input;
+                }
+            }
+
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                var entity = Mapper.Map<Entities.DatabaseUser>(input);
-                databasesRepository.Add(entity);
-                databasesRepository.Save();
-
-                input.Id = entity.Id;
-
+                var entity = input.MapTo<DatabaseUser>();
+                entity.InstanceName = credentials.ServerName;
+                entity.CreateOn = entity.UpdatedOn = DateTime.Now;
+                scope.Repository<DatabaseUser>().Insert(entity);
                 scope.Complete();
+                input.DatabaseUserId = entity.DatabaseUserId;
             }
+
+            if (input.DatabaseList != null && input.DatabaseList.Count > 0)
+            {
+                AssignDatabasestoUser(new AssignDatabasestoUserDto { DatabaseUserId = input.DatabaseUserId, DatabaseList = input.DatabaseList });
+            }
+            input.IsSuccess = true;
             return input;
         }
 
@@ -664,454 +570,287 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                var databaseUser = databasesRepository.GetDatabaseUser(databaseUserId);
-                DatabaseUserDto result = Mapper.Map<DatabaseUserDto>(databaseUser);
-                scope.Complete();
-                return result;
+                var databaseUser = scope.Repository<DatabaseUser>().FirstOrDefault(u => u.DatabaseUserId == databaseUserId && !u.DeleteFlag);
+                return databaseUser == null ? null : ToDto(scope, databaseUser);
             }
         }
 
+        /// <summary>
+        /// Changes the user's password on its instance.
+        /// </summary>
         public StatusDto UpdateDatabaseUser(DatabaseUserDto input)
         {
             var statusDto = new StatusDto();
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                var db = databasesRepository.GetDatabaseUser(input.Id);
-
-                Mapper.Map(input, db);
-
-                databasesRepository.Save();
-
-                scope.Complete();
+                var db = scope.Repository<DatabaseUser>().GetById(input.DatabaseUserId);
+                string serverIp = null;
+                int serverId = 0;
+                var credentials = GetDatabaseCredentials(db.ServerRoleId, db.InstanceName, db.Provider, ref serverIp, ref serverId);
+                credentials.DatabaseUserName = db.DatabaseUserName;
+                credentials.DatabaseUserPassword = input.Password;
+                using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
+                {
+                    var changed = endpoint.ChangeUserPassword(credentials);
+                    statusDto.IsSuccess = changed.IsSucceed;
+                    statusDto.Message = changed.IsSucceed ? Messages.DatabaseUserPasswordChanged : changed.StatusMessage;
+                }
+                if (statusDto.IsSuccess)
+                {
+                    db.UpdatedOn = DateTime.Now;
+                    scope.Repository<DatabaseUser>().Update(db);
+                    scope.Complete();
+                }
             }
-
             return statusDto;
         }
 
         /// <summary>
-        /// Soft delete of a database user through its entity status. The row is kept.
+        /// Drops the login on its instance; the row is kept, marked deleted, with its assignments
+        /// removed.
         /// </summary>
         public StatusDto DeleteDatabaseUser(int apiUserId, DatabaseUserDto input)
         {
             var statusDto = new StatusDto();
-
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                var database = databasesRepository.GetDatabaseUser(input.Id);
-                databasesRepository.UpdateEntityStatus(database, ConstEntityStatuses.DatabaseUserEntityId, ConstEntityStatuses.DeletedEntityStatus, apiUserId);
-                databasesRepository.Save();
-
+                var user = scope.Repository<DatabaseUser>().GetById(input.DatabaseUserId);
+                string serverIp = null;
+                int serverId = 0;
+                var credentials = GetDatabaseCredentials(user.ServerRoleId, user.InstanceName, user.Provider, ref serverIp, ref serverId);
+                credentials.DatabaseUserName = user.DatabaseUserName;
+                using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
+                {
+                    var deleted = endpoint.DeleteLogin(credentials);
+                    if (!deleted.IsSucceed)
+                    {
+                        statusDto.IsSuccess = false;
+                        statusDto.Message = deleted.StatusMessage;
+                        return statusDto;
+                    }
+                }
+                user.DeleteFlag = true;
+                user.ModifiedBy = apiUserId;
+                scope.Repository<DatabaseUser>().Update(user);
+                foreach (var mapping in scope.Repository<DatabaseUserMapping>().Where(m => m.UserId == user.DatabaseUserId).ToList())
+                {
+                    scope.Repository<DatabaseUserMapping>().Delete(mapping);
+                }
                 scope.Complete();
             }
-
-            statusDto.Status = true;
-            statusDto.Message = ConstStatusMessages.DeleteDatabaseUserWindowsMessage;
+            statusDto.IsSuccess = true;
+            statusDto.Message = Messages.DeleteDatabaseUserMessage;
             return statusDto;
         }
 
         /// <summary>
-        /// Mirrors AssignUsersToDatabase with the roles reversed: one user and many database ids, a
-        /// single Save at the end, and no duplicate mapping when Assign is false.
+        /// Mirrors AssignUsersToDatabase with the roles reversed: the databases named become the
+        /// user's databases.
         /// </summary>
         public StatusDto AssignDatabasestoUser(AssignDatabasestoUserDto input)
         {
-            var statusDto = new StatusDto();
+            var statusDto = new StatusDto { IsSuccess = true, Message = Messages.AssignDatabaseToUsersMessage };
+            var names = new HashSet<string>(input.DatabaseList ?? new List<string>(), StringComparer.OrdinalIgnoreCase);
+            List<Database> databases;
+            DatabaseUser user;
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-
-                foreach (var databaseId in input.DatabaseIds)
+                user = scope.Repository<DatabaseUser>().GetById(input.DatabaseUserId);
+                databases = scope.Repository<Database>().Where(d => !d.DeleteFlag && d.OwnerId == user.OwnerId
+                    && d.ServerRoleId == user.ServerRoleId && d.InstanceName == user.InstanceName).ToList();
+            }
+            foreach (var database in databases)
+            {
+                var userNames = ListAllDatabaseUsers(new DatabaseUserSearchDto { DatabaseId = database.DatabaseId, PageSize = int.MaxValue })
+                    .DatabaseUsers.Select(u => u.DatabaseUserName).ToList();
+                var isAssigned = userNames.Contains(user.DatabaseUserName, StringComparer.OrdinalIgnoreCase);
+                if (names.Contains(database.DatabaseName) != isAssigned)
                 {
-                    var record = databasesRepository.GetDatabaseUserMapping(input.ServerRoleId, databaseId, input.UserId);
-                    if (input.Assign == false)
+                    if (isAssigned) userNames.Remove(user.DatabaseUserName);
+                    else userNames.Add(user.DatabaseUserName);
+                    statusDto = AssignUsersToDatabase(new AssignUserstoDatabaseDto { DatabaseId = database.DatabaseId, DatabaseUserList = userNames });
+                    if (!statusDto.IsSuccess)
                     {
-                        if (record == null)
-                            databasesRepository.Add(new Entities.DatabaseUserMapping()
-                                {
-                                    DatabaseId = databaseId,
-                                    UserId = input.UserId,
-                                    ServerRoleId = input.ServerRoleId
-                                });
-                    }
-                    else
-                    {
-                        databasesRepository.Delete(record);
+                        return statusDto;
                     }
                 }
-
-                statusDto.Status = databasesRepository.Save() > Decimal.Zero ? true : false;
-
-                scope.Complete();
             }
-
-            statusDto.Status = true;
-            statusDto.Message = ConstStatusMessages.AssignDatabaseToUsersWindowsMessage;
-
             return statusDto;
         }
 
+        /// <summary>
+        /// The users assigned to the database of searchDto.DatabaseId.
+        /// </summary>
         public DatabaseUsersDto GetAssignedDatabases(DatabaseUserSearchDto searchDto)
         {
-            IEnumerable<DatabaseUserDto> result;
-            using (var scope = new UnitOfWorkScope())
-            {
-                var dbMappingRepository = new DatabaseUserMappingRepository(scope.CreateUnitOfWork());
-                result = dbMappingRepository.GetAssignedDatabases(searchDto);
-                result = Mapper.Map<IEnumerable<DatabaseUserDto>>(result);
-                scope.Complete();
-            }
-
-            return new DatabaseUsersDto { DatabaseUsers = result.ToList() };
-        }
-
-        public DatabaseUsersDto ListSystemDatabaseUsers(ImportDatabaseSearchDto searchDto)
-        {
-            var instanceData = CacheHelper.GetCachedServerInstanceDetails(searchDto.ServerInstanceId, searchDto.ServerRoleId);
-            IEnumerable<string> instanceDatabaseUsers;
-
-            // searchDto.ServerInstanceId is the ref target for serverId here too, so it holds the
-            // credential's ServerId when the rows below are matched.
-            var databasePDto = GetDatabaseCredentials(searchDto.ServerRoleId, instanceData.CompleteInstanceName,
-                ConstDatabases.DatabaseEngine, ref searchDto.ServerIp, ref searchDto.ServerInstanceId);
-
-            DatabaseBasePDto databaseBasePDto =
-                Mapper.Map<Web.Entities.InstanceDetail, DatabaseBasePDto>(instanceData, databasePDto);
-
-
-            var endpoint = _endpoints.GetProvisioningServersEndpoint(ProvisioningUrlTypes.ListSystemDatabaseUsers);
-            var response = endpoint.StartProvisioningProcess(endpoint.ConnectionDetail, databaseBasePDto);
-
-            if (response.Status && response.Value != null)
-            {
-                // Expects a JSON string array of user names from the endpoint.
-                var returnSer = JsonConvert.DeserializeObject<List<string>>(response.Value.ToString());
-                instanceDatabaseUsers = returnSer;
-            }
-            else
-            {
-                throw new ProvisioningException(((int)ServerEnumerations.ServerProcessingSteps.ListSystemDatabaseUserFailed).ToString());
-
-            }
-
-            using (var scope = new UnitOfWorkScope())
-            {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                IEnumerable<DatabaseUserDto> existingDatabaseUsers = databasesRepository.ListAllDatabaseUsers(searchDto);
-                existingDatabaseUsers = Mapper.Map<IEnumerable<DatabaseUserDto>>(existingDatabaseUsers).ToList();
-
-                // Same matching rules as ListSystemDatabases, keyed on DatabaseUserName. IsDeleted
-                // implies IsImported, and ImportedServerName ignores the instance.
-                var finalList =
-                    instanceDatabaseUsers.Select(m => new DatabaseUserDto()
-                    {
-                        DatabaseUserName = m,
-                        IsImported =
-                            existingDatabaseUsers.Any(
-                                db => (db.DatabaseUserName == m) && db.InstanceId == searchDto.ServerInstanceId),
-                        IsDeleted =
-                            existingDatabaseUsers.Any(
-                                db =>
-                                    (db.DatabaseUserName == m) && (db.IsDeleted) && db.InstanceId == searchDto.ServerInstanceId),
-                        ImportedServerName =
-                            existingDatabaseUsers.Where(db => (db.DatabaseUserName == m))
-                                             .Select(db => db.ServerName)
-                                             .FirstOrDefault()
-                    }
-                    ).ToList();
-
-                // Count is the total before paging. An export returns every row, while other
-                // requests keep only the first Length rows.
-                int count = finalList.Count;
-                if (searchDto.IsExport.HasValue && searchDto.IsExport.Value)
-                    finalList = finalList.Take(count).ToList();
-                else
-                    finalList = finalList.Take(searchDto.Length).ToList();
-
-
-                scope.Complete();
-
-                return new DatabaseUsersDto()
-                {
-                    DatabaseUsers = finalList,
-                    Count = count
-                };
-            };
+            return ListAllDatabaseUsers(new DatabaseUserSearchDto { DatabaseId = searchDto.DatabaseId, OwnerId = searchDto.OwnerId, PageSize = int.MaxValue });
         }
 
         /// <summary>
-        /// Same rules as IsDatabaseNameAvailable: active, non-deleted rows from a page-1, length-10
-        /// search, with a case-sensitive name comparison.
+        /// The logins of the role's instance that the panel does not hold yet.
+        /// </summary>
+        public DatabaseUsersDto ListSystemDatabaseUsers(ImportDatabaseSearchDto searchDto)
+        {
+            string serverIp = null;
+            int serverId = 0;
+            var databaseBasePDto = GetDatabaseCredentials(searchDto.ServerRoleId, searchDto.InstanceName, searchDto.Provider, ref serverIp, ref serverId);
+            List<string> instanceDatabaseUsers;
+            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
+            {
+                instanceDatabaseUsers = endpoint.GetUserList(databaseBasePDto).Users ?? new List<string>();
+            }
+
+            using (var scope = new UnitOfWorkScope())
+            {
+                var existing = scope.Repository<DatabaseUser>().Where(u => !u.DeleteFlag && u.ServerRoleId == searchDto.ServerRoleId
+                    && u.InstanceName == databaseBasePDto.ServerName).Select(u => u.DatabaseUserName).ToList();
+                var finalList = instanceDatabaseUsers
+                    .Where(name => !existing.Contains(name, StringComparer.OrdinalIgnoreCase) && !string.Equals(name, databaseBasePDto.AdminName, StringComparison.OrdinalIgnoreCase))
+                    .Select(name => new DatabaseUserDto { DatabaseUserName = name, Provider = searchDto.Provider, InstanceName = databaseBasePDto.ServerName, ServerRoleId = searchDto.ServerRoleId })
+                    .ToList();
+                return new DatabaseUsersDto { IsSuccess = true, DatabaseUsers = finalList, TotalRecords = finalList.Count };
+            }
+        }
+
+        /// <summary>
+        /// Same rule as IsDatabaseNameAvailable, for the users of the role's instance.
         /// </summary>
         public StatusDto IsDatabaseUserNameAvailable(string databaseUserName, int serverRoleId, string instanceName)
         {
-            DatabaseUserSearchDto searchDto = new DatabaseUserSearchDto()
-            {
-                StatusCodeId = ConstLookups.ACTIVE,
-                PageNumber = 1,
-                Length = 10,
-                ServerRoleId = serverRoleId,
-                ServerInstanceName = instanceName,
-                IsDeleted = false
-            };
             StatusDto statusDto = new StatusDto();
-            statusDto.Status = false;
-
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                IEnumerable<DatabaseUserDto> existingDatabases = databasesRepository.ListAllDatabaseUsers(searchDto);
-
-                existingDatabases = Mapper.Map<IEnumerable<DatabaseUserDto>>(existingDatabases).ToList();
-                if (null != existingDatabases)
-                {
-                    statusDto.Status = !existingDatabases.Any(m => m.DatabaseUserName == databaseUserName);
-                    statusDto.Message = statusDto.Status ? ConstNotificationMessages.DatabaseUserNameAvailable : String.Format(ConstNotificationMessages.DatabaseUserNameAlreadyExist, databaseUserName);
-                }
+                statusDto.IsSuccess = !scope.Repository<DatabaseUser>().Where(u => !u.DeleteFlag && u.ServerRoleId == serverRoleId
+                    && (string.IsNullOrEmpty(instanceName) || u.InstanceName == instanceName)
+                    && string.Equals(u.DatabaseUserName, databaseUserName, StringComparison.OrdinalIgnoreCase)).Any();
+                statusDto.Message = statusDto.IsSuccess ? Messages.DatabaseUserNameAvailable : String.Format(Messages.DatabaseUserNameAlreadyExist, databaseUserName);
             }
             return statusDto;
         }
 
         /// <summary>
-        /// The task entity is built by the repository, and its id is valid only after Save.
+        /// Records a task of the database's action history; its id is valid only after the insert.
         /// </summary>
         public DatabaseTaskDto AddDatabaseTask(DatabaseTaskDto input)
         {
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                var entity = databasesRepository.CreateDatabaseTask(input);
-                databasesRepository.Save();
-
-                input.Id = entity.Id;
-
+                var entity = input.MapTo<DatabaseTask>();
+                entity.DateAdded = entity.DateModified = DateTime.Now;
+                entity.TaskStatus = entity.TaskStatus ?? PendingStatus;
+                scope.Repository<DatabaseTask>().Insert(entity);
                 scope.Complete();
+                input.DatabaseTaskId = entity.DatabaseTaskId;
+                input.TaskStatus = entity.TaskStatus;
             }
+            input.IsSuccess = true;
             return input;
         }
 
         public DatabaseTasksDto ListAllDatabaseTasks(DatabaseTaskSearchDto searchDto)
         {
-            IEnumerable<DatabaseTaskDto> result;
-            List<string> lstHeaders;
-
             using (var scope = new UnitOfWorkScope())
             {
-                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
-                result = databasesRepository.ListAllDatabaseTasks(searchDto);
-                lstHeaders = databasesRepository.ListDatabaseTasksHeaders();
-
-                result = Mapper.Map<IEnumerable<DatabaseTaskDto>>(result);
-                scope.Complete();
+                var tasks = scope.Repository<DatabaseTask>().Where(t => t.DatabaseId == searchDto.DatabaseId)
+                    .OrderByDescending(t => t.DatabaseTaskId).ToList();
+                return new DatabaseTasksDto
+                {
+                    IsSuccess = true,
+                    DatabaseId = searchDto.DatabaseId,
+                    TotalRecords = tasks.Count,
+                    DatabaseTasks = Page(tasks, searchDto).Select(t => t.MapTo<DatabaseTaskDto>()).ToList()
+                };
             }
-
-            return new DatabaseTasksDto { DatabaseTasks = result.ToList(), Headers = lstHeaders };
         }
 
         /// <summary>
-        /// Runs the AddSqlDatabase PowerShell script on the SQL WinRM manager. Status is true only
-        /// when the call succeeded and the first output line parses to JSON with both Status and
-        /// ExecutionOutput.ExecutionStatus true. Otherwise it stays false, including when no SQL
-        /// manager exists. The message is set whatever the outcome.
+        /// Creates the database on the instance with the file sizes given (MB). Status is true only
+        /// when the instance reports that it created it; the message says why not otherwise.
         /// </summary>
         public StatusDto AddDatabaseRbx(int serverId, int databaseId, string databaseServerName, string provider, string databaseName,
             string databasePath, string adminName, string adminPassword, double maxMdfSize, double maxLdfSize)
         {
             StatusDto statusDto = new StatusDto();
-            statusDto.Status = false;
+            statusDto.IsSuccess = false;
 
-            WinRmInputDto dto = new WinRmInputDto();
+            #region Add Database
 
-            #region Credentials
-
-            dto.ServerId = serverId;
-            dto.InstanceName = databaseServerName;
-            dto.DatabaseName = databaseName;
-            dto.DatabasePath = databasePath;
-            dto.UserName = adminName;
-            dto.Password = adminPassword;
-            dto.MaxMdfSize = maxMdfSize;
-            dto.MaxLdfSize = maxLdfSize;
-
-            #endregion
-
-            // The factory is called again just below. Both results have to be non-null before any
-            // script runs.
-            if (WinRmRbxManagerFactory.GetManager(EnumServer.ServerRoles.Sql.ToString()) != null)
+            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
             {
-                #region Add Sql Database
-
-                IWinRmManager dbManager =
-                    WinRmRbxManagerFactory.GetManager(EnumServer.ServerRoles.Sql.ToString());
-
-                if (dbManager != null)
+                var created = endpoint.CreateDatabase(new CreateDatabasePDto
                 {
-                    WinRmOutputDto outputDto =
-                        dbManager.CallPowerShellScript(WinRmEnums.PowershellScript.AddSqlDatabase, dto);
-
-                    if (outputDto.Status)
-                    {
-                        if (outputDto.Output != null)
-                        {
-                            // Only the first output line is parsed. Missing JSON members surface
-                            // as runtime binder exceptions rather than as a false status.
-                            dynamic elements =
-                                Newtonsoft.Json.JsonConvert.DeserializeObject(outputDto.Output.FirstOrDefault());
-
-                            #region Set Execution Status
-
-                            bool executionStatus = elements.Status;
-
-                            if (executionStatus)
-                            {
-                                if (elements.ExecutionOutput.ExecutionStatus)
-                                    statusDto.Status = true;
-                            }
-
-                            #endregion
-                        }
-                    }
-                }
-
-                #endregion
+                    ServerName = databaseServerName,
+                    Provider = provider,
+                    DatabaseName = databaseName,
+                    DatabasePath = databasePath,
+                    AdminName = adminName,
+                    AdminPassword = adminPassword,
+                    DataFileSize = (int)maxMdfSize,
+                    LogFileSize = (int)maxLdfSize
+                });
+                statusDto.IsSuccess = created.IsSucceed;
+                statusDto.Message = created.IsSucceed ? Messages.DatabaseAdditionMessage : created.StatusMessage;
             }
 
-            statusDto.Message = ConstStatusMessages.DatabaseAdditionMessage;
+            #endregion
 
             return statusDto;
         }
 
         /// <summary>
-        /// Same outcome rules as AddDatabaseRbx, using the BackupSqlDatabase script. backupFileName
-        /// travels as SourcePath, and serverName fills both InstanceName and ServerName.
+        /// Same outcome rules as AddDatabaseRbx, for a backup of the database to targetPath +
+        /// backupFileName.
         /// </summary>
         public StatusDto BackupMasterDatabaseRbx(int serverId, string databaseName, string backupFileName, string targetPath,
             string serverName, string adminName, string adminPassword)
         {
             StatusDto statusDto = new StatusDto();
-            statusDto.Status = false;
+            statusDto.IsSuccess = false;
 
-            WinRmInputDto dto = new WinRmInputDto();
+            #region Backup Database
 
-            #region Credentials
-
-            dto.ServerId = serverId;
-            dto.SourcePath = backupFileName;
-            dto.TargetPath = targetPath;
-            dto.DatabaseName = databaseName;
-            dto.InstanceName = dto.ServerName = serverName;
-            dto.UserName = adminName;
-            dto.Password = adminPassword;
-
-            #endregion
-
-            if (WinRmRbxManagerFactory.GetManager(EnumServer.ServerRoles.Sql.ToString()) != null)
+            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
             {
-                #region Backup Sql Database
-
-                IWinRmManager dbManager =
-                    WinRmRbxManagerFactory.GetManager(EnumServer.ServerRoles.Sql.ToString());
-
-                if (dbManager != null)
+                var backedUp = endpoint.BackupDatabase(new BackupDatabasePDto
                 {
-                    WinRmOutputDto outputDto =
-                        dbManager.CallPowerShellScript(WinRmEnums.PowershellScript.BackupSqlDatabase, dto);
-
-                    if (outputDto.Status)
-                    {
-                        if (outputDto.Output != null)
-                        {
-                            dynamic elements =
-                                Newtonsoft.Json.JsonConvert.DeserializeObject(outputDto.Output.FirstOrDefault());
-
-                            #region Set Execution Status
-
-                            bool executionStatus = elements.Status;
-
-                            if (executionStatus)
-                            {
-                                if (elements.ExecutionOutput.ExecutionStatus)
-                                    statusDto.Status = true;
-                            }
-
-                            #endregion
-
-                        }
-                    }
-                }
-
-                #endregion
+                    DatabaseName = databaseName,
+                    ServerName = serverName,
+                    AdminName = adminName,
+                    AdminPassword = adminPassword,
+                    BackupFilePath = targetPath + backupFileName
+                });
+                statusDto.IsSuccess = backedUp.IsSucceed;
+                statusDto.Message = backedUp.IsSucceed ? Messages.DatabaseBackupMessage : backedUp.StatusMessage;
             }
 
-            statusDto.Message = ConstStatusMessages.DatabaseAdditionMessage;
+            #endregion
 
             return statusDto;
         }
 
         /// <summary>
-        /// Same outcome rules as AddDatabaseRbx, using the RestoreSqlDatabase script. Instance,
-        /// server, path and admin credentials all come from dbDetails.
+        /// Same outcome rules as AddDatabaseRbx, for a restore of the database from sourcePath.
+        /// Instance and admin credentials come from the role of dbDetails.
         /// </summary>
         public StatusDto RestoreDatabaseRbx(int serverId, string sourcePath, DatabaseDto dbDetails)
         {
             StatusDto statusDto = new StatusDto();
-            statusDto.Status = false;
+            statusDto.IsSuccess = false;
 
-            WinRmInputDto dto = new WinRmInputDto();
+            #region Restore Database
 
-            #region Credentials
-
-            dto.ServerId = serverId;
-            dto.SourcePath = sourcePath;
-            dto.DatabaseName = dbDetails.DatabaseName;
-            dto.DatabasePath = dbDetails.DatabasePath;
-            dto.InstanceName = dto.ServerName = dbDetails.DatabaseServerName;
-            dto.UserName = dbDetails.AdminName;
-            dto.Password = dbDetails.AdminPassword;
-
-            #endregion
-
-            if (WinRmRbxManagerFactory.GetManager(EnumServer.ServerRoles.Sql.ToString()) != null)
+            string serverIp = null;
+            var credentials = GetDatabaseCredentials(dbDetails.ServerRoleId, dbDetails.InstanceName, dbDetails.Provider, ref serverIp, ref serverId);
+            credentials.DatabaseName = dbDetails.DatabaseName;
+            credentials.BackupFilePath = sourcePath;
+            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
             {
-                #region Restore Sql Database
-
-                IWinRmManager dbManager =
-                    WinRmRbxManagerFactory.GetManager(EnumServer.ServerRoles.Sql.ToString());
-
-                if (dbManager != null)
-                {
-                    WinRmOutputDto outputDto =
-                        dbManager.CallPowerShellScript(WinRmEnums.PowershellScript.RestoreSqlDatabase, dto);
-
-                    if (outputDto.Status)
-                    {
-                        if (outputDto.Output != null)
-                        {
-                            dynamic elements =
-                                Newtonsoft.Json.JsonConvert.DeserializeObject(outputDto.Output.FirstOrDefault());
-
-                            #region Set Execution Status
-
-                            bool executionStatus = elements.Status;
-
-                            if (executionStatus)
-                            {
-                                if (elements.ExecutionOutput.ExecutionStatus)
-                                    statusDto.Status = true;
-                            }
-
-                            #endregion
-
-                        }
-                    }
-                }
-
-                #endregion
+                var restored = endpoint.RestoreDatabase(credentials);
+                statusDto.IsSuccess = restored.IsSucceed;
+                statusDto.Message = restored.IsSucceed ? Messages.DatabaseRestoreMessage : restored.StatusMessage;
             }
 
-            statusDto.Message = ConstStatusMessages.DatabaseRestoreMessage;
+            #endregion
 
             return statusDto;
         }
@@ -1120,7 +859,91 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #region Methods
 
-        #endregion
+        private static bool Matches(string value, string search)
+        {
+            return string.IsNullOrEmpty(search) || (value ?? "").IndexOf(search, StringComparison.OrdinalIgnoreCase) >= 0;
+        }
 
+        private static IEnumerable<T> Page<T>(IEnumerable<T> rows, PaginationDto page)
+        {
+            var pageSize = page.PageSize > 0 ? page.PageSize : AppSettings.PageSize;
+            var current = page.CurrentPage > 0 ? page.CurrentPage : 1;
+            return rows.Skip((current - 1) * pageSize).Take(pageSize);
+        }
+
+        private static DatabaseDto ToDto(UnitOfWorkScope scope, Database database)
+        {
+            var dto = database.MapTo<DatabaseDto>();
+            var userIds = scope.Repository<DatabaseUserMapping>().Where(m => m.DatabaseId == database.DatabaseId).Select(m => m.UserId).ToList();
+            dto.DatabaseUserList = scope.Repository<DatabaseUser>().Where(u => userIds.Contains(u.DatabaseUserId) && !u.DeleteFlag)
+                .Select(u => u.DatabaseUserName).OrderBy(n => n).ToList();
+            return dto;
+        }
+
+        private static DatabaseUserDto ToDto(UnitOfWorkScope scope, DatabaseUser user)
+        {
+            var dto = user.MapTo<DatabaseUserDto>();
+            var databaseIds = scope.Repository<DatabaseUserMapping>().Where(m => m.UserId == user.DatabaseUserId).Select(m => m.DatabaseId).ToList();
+            dto.DatabaseList = scope.Repository<Database>().Where(d => databaseIds.Contains(d.DatabaseId) && !d.DeleteFlag)
+                .Select(d => d.DatabaseName).OrderBy(n => n).ToList();
+            return dto;
+        }
+
+        /// <summary>
+        /// Shrinks the database at the instance's root path.
+        /// </summary>
+        private BRARENEX.Common.Provisioning.Dtos.StatusPDto RbxShrinkDatabase(DatabaseRootPath databaseRootPath, DatabaseBasePDto database)
+        {
+            database.DatabasePath = databaseRootPath.RootPath;
+            using (var endpoint = Endpoints.GetDatabasesEndpoint(databaseRootPath.ServerId))
+            {
+                return endpoint.ShrinkDatabase(database);
+            }
+        }
+
+        /// <summary>
+        /// Runs the pending tasks of that name, each against its database's instance, and records
+        /// each one's outcome; true when every one of them succeeded.
+        /// </summary>
+        private bool RunPendingTasks(string taskName, int apiUserId, Func<DatabaseTask, Database, DatabaseBasePDto, int, StatusDto> run)
+        {
+            var succeeded = true;
+            List<DatabaseTask> tasks;
+            using (var scope = new UnitOfWorkScope())
+            {
+                tasks = scope.Repository<DatabaseTask>().Where(t => t.TaskName == taskName && t.TaskStatus == PendingStatus).ToList();
+            }
+            foreach (var task in tasks)
+            {
+                StatusDto result;
+                try
+                {
+                    var database = GetDatabaseDetails(task.DatabaseId).MapTo<Database>();
+                    string serverIp = null;
+                    int serverId = 0;
+                    var credentials = GetDatabaseCredentials(database.ServerRoleId, database.InstanceName, database.Provider, ref serverIp, ref serverId);
+                    result = run(task, database, credentials, serverId);
+                    task.SourceServerId = task.TargetServerId = serverId;
+                }
+                catch (Exception ex)
+                {
+                    Log.Error("DatabasesTransaction." + taskName + ": " + ex);
+                    result = new StatusDto { IsSuccess = false, Message = ex.Message };
+                }
+                using (var scope = new UnitOfWorkScope())
+                {
+                    task.TaskStatus = result.IsSuccess ? CompletedStatus : FailedStatus;
+                    task.RetryCount++;
+                    task.DateModified = DateTime.Now;
+                    task.ModifiedBy = apiUserId;
+                    scope.Repository<DatabaseTask>().Update(task);
+                    scope.Complete();
+                }
+                succeeded &= result.IsSuccess;
+            }
+            return succeeded;
+        }
+
+        #endregion
     }
 }

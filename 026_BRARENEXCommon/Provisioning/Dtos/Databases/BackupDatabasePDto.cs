@@ -2,8 +2,11 @@ using System.Runtime.Serialization;
 
 namespace BRARENEX.Common.Provisioning.Dtos.Databases
 {
+    /// <summary>
+    /// A database to back up, to its BackupFilePath.
+    /// </summary>
     [DataContract]
-    public class BackupDatabasePDto
+    public class BackupDatabasePDto : DatabaseBasePDto
     {
     }
 }
