@@ -6,6 +6,9 @@ using BRARENEX.Workflow.Apis.Models.MailDomain;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 
@@ -57,7 +60,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Search criteria come from the query string via FromUri, and ValidateModel checks
             // them before this body runs, so an invalid search is rejected without reaching here.
-            return null;
+            searchDto.OwnerId = searchDto.UserId > 0 ? searchDto.UserId : ConditionalApiUserId;
+            if (!HasRights(searchDto.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            return Request.CreateResponse(HttpStatusCode.OK, _mailDomainTransaction.ListAllMailDomains(searchDto));
         }
 
         /// <summary>
@@ -74,7 +80,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The Audit attribute records this call under the name read from input.DisplayName.
             // Renaming that property means updating the attribute string too, because the path is
             // given as text.
-            return null;
+            // The mail domain goes on the mail role's server; its mail records go into its zone
+            // on the DNS role's server when one is named and AddDns is set.
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            input.ApiUserId = ApiUserId;
+            var mailRole = _serversTransaction.GetServerRoleDetails(input.ServerRoleId);
+            var dnsRole = input.DnsServerRoleId > 0 ? _serversTransaction.GetServerRoleDetails(input.DnsServerRoleId) : null;
+            var mailDomain = _mailDomainTransaction.AddMailDomain(input, mailRole, dnsRole);
+            return Request.CreateResponse(mailDomain.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, mailDomain);
         }
 
         /// <summary>
@@ -88,7 +103,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The min(1) route constraint means zero or a negative id never matches this route, so
             // such a request gets no match rather than reaching this method.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            return Request.CreateResponse(HttpStatusCode.OK, mailDomain);
         }
 
         /// <summary>
@@ -104,7 +124,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
    
             // The audit entry for a delete takes its key from the mailDomainId route value,
             // because there is no body to read a name from.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailRole = _serversTransaction.GetServerRoleDetails(mailDomain.ServerRoleId);
+            var status = _mailDomainTransaction.DeleteMailDomain(mailDomain, mailRole);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         /// <summary>
         /// Imports the mail domain.
@@ -120,7 +147,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
             
             // Import is audited by input.MailDomainName rather than DisplayName, since that is the
             // property this DTO carries.
-            return null;
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            input.ApiUserId = ApiUserId;
+            var mailRole = _serversTransaction.GetServerRoleDetails(input.ServerRoleId);
+            var imported = _mailDomainTransaction.ImportMailDomain(input, mailRole.Guid, mailRole.ResourceCount, mailRole.Capacity, mailRole);
+            return Request.CreateResponse(imported.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, imported);
         }
         /// <summary>
         /// Get list of mail domain associated with a account
@@ -134,7 +167,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The leading "~/" overrides the class RoutePrefix, so this answers under
             // mail-server/{serverId}/mail-domains and not under mail-domains. The route Name lets
             // links be generated to it.
-            return null;
+            // The mail domains the server's mail role holds that the panel does not hold yet.
+            var mailRole = (_serversTransaction.GetAllServerRoles(serverId, 0, true).ServerRoles ?? new List<ServerRoleDto>())
+                .FirstOrDefault(r => r.MailRoleSettings != null);
+            if (mailRole == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            return Request.CreateResponse(HttpStatusCode.OK, _mailDomainTransaction.ListSystemMailDomains(serverId, mailRole.MailRoleSettings.SelectedMailServerType, mailRole));
         }
 
         //transfer mailDomain
@@ -153,8 +191,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The Audit arguments here are ordered differently from the other actions:
             // "TransferMailDomain" sits where the key path goes elsewhere, and "mailDomainId" sits
             // where the name path goes.
-            return null;
-       
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            if (!HasRights(input.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            return Request.CreateResponse(HttpStatusCode.OK, _mailDomainTransaction.TransferMailDomain(input.OwnerId, mailDomain));
         }
         #region MailBoxes
         #region mailbox
@@ -172,7 +216,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Both the domain id in the path and the query search object are bound, and each id
             // must be at least 1 for the route to match.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            searchDto = searchDto ?? new MailBoxSearchDto();
+            searchDto.MailDomainId = mailDomainId;
+            return Request.CreateResponse(HttpStatusCode.OK, _mailDomainTransaction.ListAllMailBoxes(searchDto));
         }
 
         /// <summary>
@@ -189,7 +240,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The new mailbox belongs to the domain in the route, so the route id, not anything in
             // the body, sets the parent domain.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailRole = _serversTransaction.GetServerRoleDetails(mailDomain.ServerRoleId);
+            input.MailDomainId = mailDomainId;
+            input.ApiUserId = ApiUserId;
+            var mailBox = _mailDomainTransaction.AddMailBox(mailDomain.ProviderName, input, mailDomain, mailRole);
+            return Request.CreateResponse(mailBox.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, mailBox);
         }
 
         /// <summary>
@@ -204,7 +264,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Both ids must be at least 1, and the mailbox is addressed under its domain, so the
             // same mailbox id under a different domain id is a different route.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailBox = _mailDomainTransaction.GetMailBoxDetails(mailBoxId);
+            if (mailBox == null || mailBox.MailDomainId != mailDomainId)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            return Request.CreateResponse(HttpStatusCode.OK, mailBox);
         }
 
         /// <summary>
@@ -221,7 +289,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The audit key is read from input.MailBoxId in the body, not from the mailBoxId route
             // value, so the two can differ in the audit record.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailBox = _mailDomainTransaction.GetMailBoxDetails(mailBoxId);
+            if (mailBox == null || mailBox.MailDomainId != mailDomainId)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            var mailRole = _serversTransaction.GetServerRoleDetails(mailDomain.ServerRoleId);
+            input.MailBoxId = mailBoxId;
+            input.ApiUserId = ApiUserId;
+            var updated = _mailDomainTransaction.UpdateMailBox(mailDomain.ProviderName, input, mailRole);
+            return Request.CreateResponse(updated.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, updated);
         }
 
         /// <summary>
@@ -235,7 +315,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{mailDomainId:int:min(1)}/mailboxes/{mailBoxId:int:min(1)}")]
         public HttpResponseMessage DeleteMailBox(int mailDomainId, int mailBoxId)
         {
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailBox = _mailDomainTransaction.GetMailBoxDetails(mailBoxId);
+            if (mailBox == null || mailBox.MailDomainId != mailDomainId)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            var mailRole = _serversTransaction.GetServerRoleDetails(mailDomain.ServerRoleId);
+            var status = _mailDomainTransaction.DeleteMailBox(ApiUserId, mailBoxId, mailDomain.ServerId, mailBox.MailBoxName, mailDomain.MailDomainName, mailDomain.ProviderName, mailRole);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         #endregion
 
@@ -254,7 +344,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage ListAllEmailAddresses(int mailDomainId, int mailBoxId, [FromUri] MailboxAliasSearchDto searchDto)
         {
             // The aliases are listed for the one mailbox named by both route ids.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailBox = _mailDomainTransaction.GetMailBoxDetails(mailBoxId);
+            if (mailBox == null || mailBox.MailDomainId != mailDomainId)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            var mailRole = _serversTransaction.GetServerRoleDetails(mailDomain.ServerRoleId);
+            return Request.CreateResponse(HttpStatusCode.OK, _mailDomainTransaction.ListMailboxEmailAddress(mailDomain.ProviderName, mailBox, mailRole));
         }
 
         /// <summary>
@@ -272,7 +371,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // This shares the "MailBoxes"/"AddMailBox" audit labels with AddMailBox, so alias
             // additions and mailbox additions look alike in the audit trail.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailBox = _mailDomainTransaction.GetMailBoxDetails(mailBoxId);
+            if (mailBox == null || mailBox.MailDomainId != mailDomainId)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            var mailRole = _serversTransaction.GetServerRoleDetails(mailDomain.ServerRoleId);
+            mailBox.EmailAddress = input.EmailAddress;
+            var status = _mailDomainTransaction.AddMailboxEmailAddress(mailDomain.ProviderName, mailBox, mailRole);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, status);
         }
 
         /// <summary>
@@ -289,7 +399,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The email address is a raw route segment, so characters that are not allowed in a
             // URL path segment must be encoded by the caller.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailBox = _mailDomainTransaction.GetMailBoxDetails(mailBoxId);
+            if (mailBox == null || mailBox.MailDomainId != mailDomainId)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            var mailRole = _serversTransaction.GetServerRoleDetails(mailDomain.ServerRoleId);
+            mailBox.EmailAddress = emailAddress;
+            var status = _mailDomainTransaction.DeleteMailboxEmailAddress(mailDomain.ProviderName, mailBox, mailRole);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         #endregion
         #endregion
@@ -307,7 +428,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage ListAllDistributionList(int mailDomainId)
         {
             // ValidateModel runs here even though only the route id is bound.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailRole = _serversTransaction.GetServerRoleDetails(mailDomain.ServerRoleId);
+            var lists = _mailDomainTransaction.ListAllDistributionList(mailDomain.ServerId, mailDomain.MailDomainName, mailDomain.ProviderName, mailRole);
+            lists.MailDomainId = mailDomainId;
+            return Request.CreateResponse(HttpStatusCode.OK, lists);
         }
 
         /// <summary>
@@ -323,7 +452,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage AddDistributionList(int mailDomainId, DistributionListDto input)
         {
             // The list is created under the domain in the route and audited by its display name.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailRole = _serversTransaction.GetServerRoleDetails(mailDomain.ServerRoleId);
+            input.MailDomainId = mailDomainId;
+            input.MailDomainName = mailDomain.MailDomainName;
+            input.ApiUserId = ApiUserId;
+            var list = _mailDomainTransaction.AddDistributionList(mailDomain.ServerId, mailDomain.ProviderName, mailDomain.ProviderName, input, mailRole);
+            return Request.CreateResponse(list.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, list);
         }
 
         /// <summary>
@@ -338,7 +477,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Lists are addressed by name, not by a numeric id, so the name must be unique within
             // a domain for this route to pick one list.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailRole = _serversTransaction.GetServerRoleDetails(mailDomain.ServerRoleId);
+            return Request.CreateResponse(HttpStatusCode.OK, _mailDomainTransaction.GetDistributionListDetails(mailDomain.ServerId, mailDomain.MailDomainName, listName, mailDomain.ProviderName, mailRole));
         }
 
         /// <summary>
@@ -355,7 +500,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {  
             // The listName in the route identifies the existing list, while the body carries its
             // new values, and the audit key is the route name.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailRole = _serversTransaction.GetServerRoleDetails(mailDomain.ServerRoleId);
+            input.MailDomainName = mailDomain.MailDomainName;
+            input.DistributionListName = listName;
+            var status = _mailDomainTransaction.UpdateDistributionList(mailDomain.ServerId, mailDomain.ProviderName, input, mailRole);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
 
         /// <summary>
@@ -371,7 +525,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The delete is audited by the domain id, not by the list name, so the audit record
             // shows which domain was affected but not which list.
-            return null;
+            var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
+            if (mailDomain == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
+            if (!HasRights(mailDomain.OwnerId))
+                return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            var mailRole = _serversTransaction.GetServerRoleDetails(mailDomain.ServerRoleId);
+            var status = _mailDomainTransaction.DeleteDistributionList(mailDomain.ServerId, mailDomain.MailDomainName, listName, mailDomain.ProviderName, mailRole);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         #endregion
 
@@ -387,7 +548,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // There is no verb attribute here, so Web API chooses GET from the "Get" prefix of the
             // method name. Renaming the method would change that. The "~/" route puts it under
             // servers/{serverId} instead of the class prefix.
-            return null;
+            inputDto = inputDto ?? new InputMailServerSettingsDto();
+            inputDto.ServerId = serverId;
+            return Request.CreateResponse(HttpStatusCode.OK, _mailDomainTransaction.GetMailServerInfo(inputDto));
+        }
+
+        /// <summary>
+        /// Whether the caller may work on the owner's mail domains: its own, or those of a user it
+        /// has rights over (the host, or the user's reseller).
+        /// </summary>
+        private bool HasRights(int ownerId)
+        {
+            return ApiUserId != 0 && (ownerId == 0 || ownerId == ApiUserId || _userPermissionsTransaction.ValidateRights(ConditionalApiUserId, ownerId));
         }
     }
 }

@@ -1,7 +1,7 @@
 namespace BRARENEX.Workflow.Apis.Resources
 {
     /// <summary>
-    /// Texts of the results the DNS and databases transactions return; the names are the codes
+    /// Texts of the results the DNS, databases and mail domain transactions return; the names are the codes
     /// their results and logs carry. {n} places are filled with string.Format.
     /// </summary>
     public static class Messages
@@ -65,5 +65,25 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string DatabaseUserNameAvailable = "The database user name is available.";
 
         public const string DatabaseUserNameAlreadyExist = "A database user named {0} exists already.";
+
+        public const string MailDomainCreated = "The mail domain was created.";
+
+        public const string MailDomainDeleted = "The mail domain was deleted.";
+
+        public const string MailDomainNotAvailable = "Domain is not available";
+
+        public const string WebsiteHasMailDomain = "The website has a mail domain already.";
+
+        public const string MailServerLimitHit = "Server-Limit-Hit-For-MailServerType";
+
+        public const string MailDomainNotOnServer = "The mail server holds no such mail domain.";
+
+        public const string MailBoxDeleted = "The mailbox was deleted.";
+
+        public const string MailBoxNotOnServer = "The mail server holds no such mailbox.";
+
+        public const string MailBoxNotAvailable = "A mailbox of that name exists already.";
+
+        public const string DistributionListUpdated = "The mailing list was changed.";
     }
 }

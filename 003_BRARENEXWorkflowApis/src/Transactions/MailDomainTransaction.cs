@@ -1,155 +1,100 @@
 #region
 
 using System;
-using System.Data;
+using System.Collections.Generic;
 using System.Linq;
-using HC.Common;
-using HC.Common.Constants;
-using HC.Common.Helpers;
-using HC.Common.Helpers.Tenant;
-using HC.Common.Http;
-using HC.Common.Logging;
-using HC.Common.Validation;
+using BRARENEX.Common.Provisioning.Dtos.DnsServer;
+using BRARENEX.Common.Provisioning.Dtos.MailServer;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Workflow.Apis.Extensions;
 using BRARENEX.Workflow.Apis.Models.MailDomain;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
-using BRARENEX.Workflow.Apis.Models.Report;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Transactions.Exceptions;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using Newtonsoft.Json.Linq;
-using System.Collections.Generic;
-using HC.Common.Configuration;
-using HC.Possible.Models.Dtos;
-using HC.Possible.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Controllers.Patch;
-using HC.Possible.Models.Dtos.ServerRole;
-using BRARENEX.Workflow.Apis.Models.ClientAdmin;
 
 #endregion
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
+    /// <summary>
+    /// Mail domains with their mailboxes, aliases and mailing lists: rows through the data kernel,
+    /// the work on the mail server through the mail server endpoint of the mail role's server.
+    /// </summary>
     public class MailDomainTransaction : TransactionBase, IMailDomainTransaction
     {
-        public IEndpointsTransaction Endpoints { get; set; }
-        public IDnsTransaction DnsTransactionObj { get; set; }
+        private IEndpointsTransaction _endpoints;
+        private IDnsTransaction _dnsTransaction;
+
+        public IEndpointsTransaction Endpoints
+        {
+            get { return _endpoints ?? (_endpoints = new EndpointsTransaction()); }
+            set { _endpoints = value; }
+        }
+
+        public IDnsTransaction DnsTransactionObj
+        {
+            get { return _dnsTransaction ?? (_dnsTransaction = new DnsTransaction()); }
+            set { _dnsTransaction = value; }
+        }
+
         public ILicenseTransaction License { get; set; }
 
+        /// <summary>
+        /// The settings of the server's mail roles, one for each mail server kind (all of them
+        /// when no providers list is given).
+        /// </summary>
         public MailServerSettingsListDto GetMailServerInfo(InputMailServerSettingsDto inputDto)
         {
-            var mailServerSettingsListDto = new MailServerSettingsListDto();
-            var serverBll = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-           
-            // A direct server lookup is used only when a positive ServerId is given and no basket
-            // type is given. Otherwise ServerId is read as the basket, event or case id named by
-            // IfBasketId.
-            if ((inputDto.ServerId)>0 && string.IsNullOrEmpty(inputDto.IfBasketId))
-            {
-                var serverId = serverBll.GetByID(inputDto.ServerId);
-                var mailServerInfo = serverId.MailServer;
-
-                var mailServerSetting = mailServerInfo.ServerPort.ToList();
-
-                mailServerSettingsListDto.MailServerSettings = MapTo<List<MailServerSettingDto>>(mailServerSetting);
-                return mailServerSettingsListDto;
-            }
-
-            var provisionSerial = "";
-
-            // Each basket type resolves a provisioning serial from a different table. An unknown
-            // type leaves the serial empty, which then matches only servers whose code is empty.
-            if (inputDto.IfBasketId == "EventCase")
-            {
-                var bucketsBll = GetBll<DAL.Finity.CaseBucketEntityFinityModelContainer>();
-                var retData = bucketsBll.Find(m => m.BucketId == inputDto.ServerId).ToList();
-
-                if (retData.Count > 0)
+            var mailServerSettingsListDto = new MailServerSettingsListDto { IsSuccess = true };
+            var providers = (inputDto.ProvidersList ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Trim()).ToList();
+            var roles = ResolveType<IServersTransaction>().GetAllServerRoles(inputDto.ServerId, 0, true).ServerRoles ?? new List<ServerRoleDto>();
+            mailServerSettingsListDto.MailSettingsList = roles.Where(r => r.MailRoleSettings != null
+                    && (providers.Count == 0 || providers.Contains(r.MailRoleSettings.SelectedMailServerType, StringComparer.OrdinalIgnoreCase)))
+                .Select(r => new MailServerSettingsDto
                 {
-                    provisionSerial = retData.Select(x => x.ProvisioningCode).FirstOrDefault();
-                }
-            }
-            else
-            {
-                if (inputDto.IfBasketId == "HCPRO_EventCase")
-                {
-                    var eventWorkflowBll = GetBll<DAL.LegacyHCPro.EventWorkflowRequestEntityEventCaseModelContainer>();
-                    var fullWo = eventWorkflowBll.Find(m => m.Id == inputDto.ServerId).FirstOrDefault();
-                    if (fullWo != null) provisionSerial = fullWo.ProvisionSerialNumber;
-                }
-                else
-                {
-                    if (inputDto.IfBasketId == "HCPRO_EventCaseId")
-                    {
-                        var casesBll = GetBll<DAL.LegacyHCPro.CaseEntityMessageLogModelContainer>();
-                        var retData = casesBll.Find(m => m.CaseId == inputDto.ServerId).ToList();
-
-                        if (retData.Count > 0)
-                        {
-                            provisionSerial = retData.Select(x => x.ProvisionSerialNumber).FirstOrDefault();
-                        }
-                    }
-                }
-            }
-
-
-            var servers = serverBll.Find(m => m.ProvisioningCode == provisionSerial);
-
-            // No server matching the resolved serial throws, so the FirstOrDefault below never
-            // yields null.
-            if (servers.Count() == 0) throw new InvalidServerSerialException();
-
-            var server = servers.FirstOrDefault();
-
-            var mailServerFromDb = server.MailServer;
-
-
-            var mailServerSettings = mailServerFromDb.ServerPort.ToList();
-            mailServerSettingsListDto.MailServerSettings = MapTo<List<MailServerSettingDto>>(mailServerSettings);
+                    ServerIP = string.IsNullOrEmpty(r.MailRoleSettings.ServerIp) ? r.ServerIp : r.MailRoleSettings.ServerIp,
+                    Type = r.MailRoleSettings.SelectedMailServerType,
+                    ConfigFilePath = r.MailRoleSettings.ConfFilePath,
+                    PIDFilePath = r.MailRoleSettings.MailPidFile,
+                    ServicePath = r.MailRoleSettings.MailServiceFile,
+                    VPopHomeDir = r.MailRoleSettings.VpopHomeDirectory,
+                    QMailHomeDir = r.MailRoleSettings.QmailHomeDirectory,
+                    DovecotConfigFilePath = r.MailRoleSettings.DovecotConfFile,
+                    DovecotServicePath = r.MailRoleSettings.DovecotServiceFile,
+                    SmtpAuth = string.Equals(r.MailRoleSettings.SmtpAuthentication, "true", StringComparison.OrdinalIgnoreCase)
+                }).ToList();
             return mailServerSettingsListDto;
         }
+
         public MailDomainsDto ListAllMailDomains(MailDomainSearchDto searchDto)
         {
-            // With no name and no notes, everything is listed. A name takes precedence over notes
-            // when both are given.
-            if (String.IsNullOrEmpty(searchDto.MailDomainName) &&
-                String.IsNullOrEmpty(searchDto.NotesToSearch))
+            using (var scope = new UnitOfWorkScope())
             {
-                // No search criteria specified
-
-                var allMailDomainList = ListAll();
-                ExecuteIfServerIsInSessionOrThrow(allMailDomainList.MailDomainList.Select(i => i.Resource).ToList(),
-                    (int)CResourceTypes.MailDomain, GetContextTenant(), Request);
-
-                return allMailDomainList;
+                // A name matches the exact name or any name that starts with it; with no name
+                // and no other criteria, everything is listed.
+                var mailDomains = scope.Repository<MailDomain>().Where(d =>
+                        (searchDto.OwnerId == 0 || d.OwnerId == searchDto.OwnerId)
+                        && (searchDto.Websiteid == 0 || d.WebsiteId == searchDto.Websiteid)
+                        && (searchDto.ServerId == 0 || d.ServerId == searchDto.ServerId)
+                        && Matches(d.MailDomainName, searchDto.MailDomainName) && Matches(d.ProviderName, searchDto.ProviderName)
+                        && Matches(d.ServerName, searchDto.ServerName) && Matches(d.OwnerName, searchDto.OwnerName)
+                        && Matches(d.WebsiteName, searchDto.WebsiteName))
+                    .OrderByDescending(d => d.MailDomainId).ToList();
+                var page = Page(mailDomains, searchDto).Select(d => ToDto(scope, d)).ToList();
+                return new MailDomainsDto { IsSuccess = true, MailDomains = page, TotalRecords = mailDomains.Count };
             }
-
-            if (String.IsNullOrEmpty(searchDto.MailDomainName) == false)
-            {
-                // Matches the exact name or any name that starts with "<name>.". For example,
-                // "shop" matches "shop" and "shop.example.com", but not "shopping.com".
-                var dnsMailDomainList = ListAll(i => i.Name == searchDto.MailDomainName ||
-                                                     i.Name.StartsWith(searchDto.MailDomainName + "."));
-                ExecuteIfServerIsInSessionOrThrow(dnsMailDomainList.MailDomainList.Select(i => i.Resource).ToList(),
-                    (int)CResourceTypes.MailDomain, GetContextTenant(), Request);
-
-                return dnsMailDomainList;
-            }
-
-            // Notes terms are comma-separated. Only domains whose notes are non-null are
-            // considered.
-            var notesWords = searchDto.NotesToSearch.Split(',');
-            var mailDomainListAll = ListAll(i => i.CResource.Notes != null);
-            ExecuteIfServerIsInSessionOrThrow(mailDomainListAll.MailDomainList.Select(i => i.Resource).ToList(),
-                (int)CResourceTypes.MailDomain, GetContextTenant(), Request);
-
-            var mailDomains = BreakNotesAndReturnWords(mailDomainListAll.MailDomainList);
-            var svrObj = GetWordsFromNotes(mailDomains, notesWords, "Notes");
-            return svrObj;
         }
 
-        public MailDomainDto AddMailDomain(MailDomainDto input, 
+        /// <summary>
+        /// Creates the mail domain on the mail role's server, with an administrator mailbox named
+        /// after the domain, adds its mail records to its DNS zone when a DNS role is given, and
+        /// stores it. A website holds one mail domain; a name another mail domain holds, or a mail
+        /// server at its capacity, is refused.
+        /// </summary>
+        public MailDomainDto AddMailDomain(MailDomainDto input,
 			ServerRoleDto serverRoleDetailsForMail,
             ServerRoleDto serverRoleDetails = null,
             ServerRoleDto secondaryDnsRoleDetails = null,
@@ -157,335 +102,120 @@ namespace BRARENEX.Workflow.Apis.Transactions
             ServerRoleDto fourthDnsRoleDetails = null,
 			string webConfFilePath = null)
         {
-            input.Name = input.MailDomainName;
+            var uname = input.MailDomainName;
+            var adminEmailAddress = uname + "@" + input.MailDomainName;
+            var adminDefaultAlias = input.MailDomainName;
 
-            var uname = input.Name;
-            var adminEmailAddress = uname + "@" + input.Name;
-            var adminDefaultAlias = input.Name;
-
-            // ExecuteCommand per mail server model
-            var tempProvidername = "";
-            var serversBll = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-            var serverId = serversBll.GetByID(serverRoleDetailsForMail.ServerId);
-
-            var serverProvisioningCode = serverId.ProvisioningCode;
-            var serverProvisioningModel = DAL.Provisioning.CServerEntityProvisioningModelContainer.Create();
-
-            if (serversBll.Find(m => m.AccountId == serverId.AccountId) != null)
+            if (!IsMailDomainNameAvailable(input.MailDomainName).IsSuccess)
             {
-                var serverList = serversBll.Find(m => m.AccountId == serverId.AccountId).ToList();
-                var mailDomainBll = GetBll<DAL.Finity.MailDomainEntityFinityModelContainer>();
-                if (
-                    mailDomainBll.Find(m => m.Name == input.MailDomainName && m.MailServerId == serverId.MailServerId) !=
-                    null)
-                {
-                    var existingMailDomain = mailDomainBll.Find(m => m.Name == input.MailDomainName &&
-                                                                     m.MailServerId == serverId.MailServerId);
-                    // If a domain with this name already exists on the same mail server, the
-                    // method returns a blank DTO instead of throwing. Callers detect the duplicate
-                    // by the empty MailDomainName.
-                    if (existingMailDomain.Count() > 0)
-                        return new MailDomainDto
-                        {
-                            MailDomainName = "",
-                            CacheId = "",
-                            AutomationParameterId = input.AutomationParameterId,
-                            ExecutionOutput = "",
-                            ExecutionStatus = "",
-                            JobLogId = input.JobLogId,
-                            ProvisionCode = "",
-                            ProvisionApiUrl = ""
-                        };
-                }
-
-                // The limit check is skipped only when the configuration flag is set and the
-                // config path contains "dnet-". A null path always enforces the limit.
-                var mailDomainObj = WebConfigurationKeys.MailDomainLimitIgnore &&
-                    (webConfFilePath != null && webConfFilePath.Contains("dnet-"));
-                if(mailDomainObj == false) { 
-                    // All domains on every server of the same account are counted, so the limit
-                    // applies per account, not per server.
-                    var resourceCount = mailDomainBll.Find(m => serverList.Select(x => x.Id).Contains(m.MailServerId));
-
-                    var mailServerCapasityToken = License.GetMailServerInfo(new DtoValueBase<string>
-                        {
-                            Value = serverId.MailServer.MailServerType
-                        })
-                        .GetCustomFieldValue<int>(CustomFieldKeys.ResourceValues.MaxMailDomainsPerInstance);
-
-					// The limit is reached when the existing count is greater than or equal to the
-					// licensed maximum. With a maximum of 5 and 5 existing domains, the add is
-					// refused with a marker output rather than an exception.
-					if (resourceCount.Count() >= mailServerCapasityToken)
-						return new MailDomainDto
-						{
-							MailDomainName = "",
-							CacheId = "",
-							AutomationParameterId = input.AutomationParameterId,
-							ExecutionOutput = "Server-Limit-Hit-For-MailServerType",
-							ExecutionStatus = ""
-						};
-                    } // We check mail domain limit here
-
-                }
-
-
-            var guid0 = Guid.NewGuid().ToString();
-
-            //Check mail server type and then hit command
-
-            serverId = serversBll.GetByID(serverRoleDetailsForMail.ServerId);
-
-
-            if (serverId.MailServer.MailServerType == "SmarterMail")
-            {
-                // Get the server settings dto before we make the command
-                var jobRunForSmarterMail = serverRoleDetailsForMail.RunAs;
-                // RunAs is cleared while the port settings are read and restored right after, so
-                // the lookup runs without the job credentials. It is restored before
-                // ExecuteCommand uses the role, so the order matters.
-                serverRoleDetailsForMail.RunAs = null;
-                var smarterMailServerSettingsDto = GetMailServerInfo(new InputMailServerSettingsDto
-                {
-                    ServerId = serverRoleDetailsForMail.ServerId
-                });
-                serverRoleDetailsForMail.RunAs = jobRunForSmarterMail;
-
-                var criteria0 = new
-                {
-					server_id = serverRoleDetailsForMail.ServerId,
-                    unique_id = guid0,
-                    domain_name = input.MailDomainName,
-                    administrator_default_alias = adminDefaultAlias,
-                    administrator_email_address = adminEmailAddress,
-                    mail_domain_ip_address = input.MailDomainIpAddress,
-                    mail_server_model = WorkflowConstants.MailServerModelSmarterMail,
-                    mail_server_settings = smarterMailServerSettingsDto.MailServerSettings
-                };
-
-                Hc3WorkflowLogger.LogTrace("criteria 0");
-                Hc3WorkflowLogger.LogTrace(JsonHelper.ToJson(criteria0));
-
-				var strCommand0 = string.Format(@"cd {0} && ./hc3-mail-server admin-create-mail-domain {1}",
-					QuoteShellArgument(input.MailServerAgentPath), QuoteShellArgument(JsonHelper.ToJson(criteria0)));
-
-                Hc3WorkflowLogger.LogTrace(strCommand0);
-
-                var execOutput0 = ExecuteCommand("mail", serverId, serverRoleDetailsForMail, strCommand0, true);
-
-                Hc3WorkflowLogger.LogTrace(JsonHelper.ToJson(execOutput0));
-
-
-                var cacheOutputObj0 = GetCommandResultFromCache(guid0);
-
-
-                // The provider name is built from the execution's provisioning code and the first
-                // two cached result entries, for example "P1-a-b". The cache must hold at least
-                // two entries, or indexing throws.
-                tempProvidername = execOutput0.ProvisioningCode + "-" + cacheOutputObj0.Caches[0].ToString() + "-" +
-                                   cacheOutputObj0.Caches[1].ToString();
+                return Refused(input, Messages.MailDomainNotAvailable);
             }
 
-
-            if (serverId.MailServer.MailServerType == "HMailServer")
+            using (var scope = new UnitOfWorkScope())
             {
-                // Get the server settings dto before we make the command
-                var jobRunForHMailServer = serverRoleDetailsForMail.RunAs;
-                // RunAs is cleared around the settings lookup and restored before the command
-                // runs, as in the SmarterMail branch.
-                serverRoleDetailsForMail.RunAs = null;
-
-                var hMailServerServerSettingsDto = GetMailServerInfo(new InputMailServerSettingsDto
+                // A mail domain for a website is the website's one; every other one is mail only.
+                input.MailOnly = input.WebsiteId == 0;
+                if (!input.MailOnly && scope.Repository<MailDomain>().FirstOrDefault(d => d.WebsiteId == input.WebsiteId) != null)
                 {
-                    ServerId = serverRoleDetailsForMail.ServerId
-                });
-                serverRoleDetailsForMail.RunAs = jobRunForHMailServer;
-
-                var criteria0 = new
-                {
-					server_id = serverRoleDetailsForMail.ServerId,
-                    unique_id = guid0,
-                    domain_name = input.MailDomainName,
-                    administrator_default_alias = adminDefaultAlias,
-                    administrator_email_address = adminEmailAddress,
-                    mail_domain_ip_address = input.MailDomainIpAddress,
-                    mail_server_model = WorkflowConstants.MailServerModelHmailServer,
-                    mail_server_settings = hMailServerServerSettingsDto.MailServerSettings
-                };
-
-                Hc3WorkflowLogger.LogTrace("criteria 0");
-                Hc3WorkflowLogger.LogTrace(JsonHelper.ToJson(criteria0));
-
-				var strCommand0 = string.Format(@"cd {0} && ./hc3-mail-server admin-create-mail-domain {1}", 
-					QuoteShellArgument(input.MailServerAgentPath), QuoteShellArgument(JsonHelper.ToJson(criteria0)));
-
-                Hc3WorkflowLogger.LogTrace(strCommand0);
-
-                var execOutput0 = ExecuteCommand("mail", serverId, serverRoleDetailsForMail, strCommand0);
-
-                Hc3WorkflowLogger.LogTrace(JsonHelper.ToJson(execOutput0));
-
-
-                var cacheOutputObj0 = GetCommandResultFromCache(guid0);
-
-
-                // This is the same provider-name format as the SmarterMail branch. The stored
-                // resource name depends on it.
-                tempProvidername = execOutput0.ProvisioningCode + "-" + cacheOutputObj0.Caches[0].ToString() + "-" +
-                                   cacheOutputObj0.Caches[1].ToString();
-            }
-
-            var epObj = new ApiCallInputDto();
-            var saveEpResponse = new SaveEndpointResponseDto();
-
-            CResourceResource containerResourceResource;
-
-            Hc3WorkflowLogger.LogTrace("serverprovisioningcode");
-            Hc3WorkflowLogger.LogTrace(serverProvisioningCode);
-
-            // container
-            var serverProvisionDto = serverProvisioningModel.CServerEntities.Where(m => m.ServerCode == serverProvisioningCode).ToList();
-
-            // A server code with no provisioning entry is treated as an invalid serial. This
-            // happens after the mail agent command has already run on the server.
-            if (serverProvisionDto.Count() == 0)
-                throw new InvalidServerSerialException();
-
-            foreach (var eps in serverProvisionDto)
-            {
-                epObj.Data.uniqueId = guid0;
-                epObj.Data.automationParameterId = input.AutomationParameterId;
-                epObj.Data.appServerToken = eps.ApiToken;
-                epObj.Data.endpointName = "admin-create-mail-domain";
-                epObj.Data.endpointParameters = new DtoBase()
-				{
-					ExtendedProperties = new JObject {
-						{"server_id", JToken.FromObject( serverRoleDetailsForMail.ServerId ) }
-					}
-				};
-                epObj.Data.hasApiCalls = input.HasAPICalls;
-                epObj.Data.execOutput = "";
-                epObj.Data.execStatus = "";
-
-
-                var templist = new WorkflowTransactionResponse
-                {
-                    ApiCacheId = guid0,
-                    SerialNumber = eps.ServerCode,
-                    ExecutionStatus = epObj.Data.execStatus,
-                    ExecutionOutput = epObj.Data.execOutput,
-                    AutomationParameterId = input.AutomationParameterId,
-                };
-
-
-                // The response is keyed by the caller's CacheId. The agent's unique id (guid0) is
-                // stored only as ApiCacheId inside the response.
-                Resources.Add(input.CacheId, templist);
-
-
-                // The mail domain resource is named "<domain>-<provider name>". It is attached to
-                // the DNS role server when one is given, and otherwise to the mail server.
-                CResource res = ResourceTransaction.Add(new CResource(),
-                    input.Name + "-" + tempProvidername,
-                    input.Notes, CResourceTypeIds.MailDom,
-                    serverRoleDetails?.ServerId ?? serverRoleDetailsForMail.ServerId);
-
-                CResource resCont;
-
-                resCont = ResourceTransaction.Add(new CResource(),
-                    eps.Name,
-                    eps.Note, CResourceTypeIds.Server,
-                    eps.ServerId);
-
-
-                epObj.Data.provisionCode = eps.ServerCode;
-
-                // Links the new mail domain resource to its server resource as "resource of".
-                // ListSystemMailDomains later finds domains through this MailDom-to-Server link.
-                containerResourceResource = ResourceTransaction.Add(res, resCont, CResourceResourceTypes.ResourceOf);
-                if (CResourceResourceTypes.ResourceOf != null)
-                    ResourceResourceTransaction.Add(res, resCont, CResourceResourceTypes.ResourceOf);
-
-                // Records an "execute" entry for the new resource against the automation parameter
-                // and job log.
-                ResourceTransaction.Add(new List<CResource>() {res},
-                    input.AutomationParameterId, "execute", 0, input.JobLogId);
-
-                ExecuteIfServerIsInSessionOrThrow(res, (int)CResourceTypes.Server,
-                    GetContextTenant(), Request);
-
-                // Any failure while queuing the API call is swallowed. The domain resources
-                // recorded above stay in place either way.
-                try
-                {
-                    // Execute on provision server
-                    Endpoints.AddApiCall(epObj);
-                    Hc3WorkflowLogger.LogTrace("epobjdata dto");
-                    Hc3WorkflowLogger.LogTrace(JsonHelper.ToJson(epObj.Data));
-                }
-                catch (Exception)
-                {
+                    return Refused(input, Messages.WebsiteHasMailDomain);
                 }
 
-                // Only the first provisioning entry is processed. The loop runs once even when
-                // several rows share the server code.
-                break;
+                // The limit is reached when the mail server holds as many domains as its role's
+                // capacity (no limit when the capacity is 0).
+                var resourceCount = scope.Repository<MailDomain>().Where(d => d.ServerId == serverRoleDetailsForMail.ServerId).Count();
+                if (serverRoleDetailsForMail.Capacity > 0 && resourceCount >= serverRoleDetailsForMail.Capacity)
+                {
+                    return Refused(input, Messages.MailServerLimitHit);
+                }
+
+                var mailServerType = MailServerTypeOf(serverRoleDetailsForMail);
+                input.MailServerIp = string.IsNullOrEmpty(serverRoleDetailsForMail.MailRoleSettings?.ServerIp) ? serverRoleDetailsForMail.ServerIp : serverRoleDetailsForMail.MailRoleSettings.ServerIp;
+                using (var endpoint = Endpoints.GetMailServerEndpoint(serverRoleDetailsForMail.ServerId))
+                {
+                    var created = endpoint.CreateMailDomain(new MailServerPDto
+                    {
+                        MailServerType = mailServerType,
+                        MailDomainName = input.MailDomainName,
+                        AdminDefaultAlias = adminDefaultAlias,
+                        AdminEmailAddress = adminEmailAddress,
+                        MailDomainIp = input.MailServerIp
+                    });
+                    if (!created.IsSucceed)
+                    {
+                        return Refused(input, created.StatusMessage);
+                    }
+                }
+
+                // The mail records go into the domain's zone on the DNS role's server; a zone that
+                // is not there leaves the mail domain as it is.
+                if (serverRoleDetails != null && input.AddDns)
+                {
+                    var dnsStatus = DnsTransactionObj.CreateMailEntries(serverRoleDetails.ServerId, new DnsServerPDto
+                    {
+                        DnsZoneName = input.MailDomainName,
+                        RecordName = "mail",
+                        RecordType = "MX",
+                        RecordPrio = "10",
+                        RecordText = input.MailDomainName + ".\tIN\tMX\t10 mail." + input.MailDomainName + "."
+                    });
+                    input.DnsProviderName = dnsStatus.IsSuccess ? serverRoleDetails.DisplayName : null;
+                }
+
+                var entity = input.MapTo<MailDomain>();
+                entity.ServerRoleId = serverRoleDetailsForMail.ServerRoleId;
+                entity.ServerId = serverRoleDetailsForMail.ServerId;
+                entity.ServerName = serverRoleDetailsForMail.DisplayName;
+                entity.ProviderName = mailServerType;
+                entity.DnsServerRoleId = serverRoleDetails?.ServerRoleId ?? 0;
+                entity.AddedBy = input.ApiUserId;
+                entity.DateAdded = DateTime.Now;
+                scope.Repository<MailDomain>().Insert(entity);
+                scope.Complete();
+
+                input.MailDomainId = entity.MailDomainId;
+                input.ServerRoleId = entity.ServerRoleId;
+                input.ServerId = entity.ServerId;
+                input.ProviderName = entity.ProviderName;
+                input.IsSuccess = true;
+                input.Message = Messages.MailDomainCreated;
+                return input;
             }
-
-
-            // Index 0 is safe here because the empty case threw above.
-            var provisionServer = serverProvisionDto[0].ServerCode;
-            var returnData = GetTransactionRequestResponse(epObj.Data.uniqueId, input.AutomationParameterId,
-                provisionServer);
-
-            var newMailDomainDto = new MailDomainDto
-            {
-                MailDomainName = input.MailDomainName,
-                CacheId = epObj.Data.uniqueId,
-                AutomationParameterId = input.AutomationParameterId,
-                ExecutionOutput = returnData.ExecutionOutput,
-                ExecutionStatus = returnData.ExecutionStatus,
-                JobLogId = input.JobLogId,
-                ProvisionCode = returnData.SerialNumber,
-                ProvisionApiUrl = returnData.ProvisionApiUrl
-            };
-
-
-            // Throws when the execution reported an error, so a failed provisioning surfaces to
-            // the caller even though the resources were recorded above.
-            ThrowIfError(newMailDomainDto.ExecutionStatus, newMailDomainDto.ExecutionOutput);
-
-            return newMailDomainDto;
         }
 
         public MailDomainDto GetMailDomainDetails(int mailDomainId)
         {
-            // Looks the domain up through the full unfiltered listing, which also applies the
-            // session check. An unknown id returns null.
-            var mailDomainDetails = ListAllMailDomains(new MailDomainSearchDto()).MailDomainList
-                .Where(x => x.Resource.CResource.ResourceId == mailDomainId).FirstOrDefault();
-            
-            return mailDomainDetails;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var mailDomain = scope.Repository<MailDomain>().FirstOrDefault(d => d.MailDomainId == mailDomainId);
+                return mailDomain == null ? null : ToDto(scope, mailDomain);
+            }
         }
+
+        /// <summary>
+        /// Removes the mail domain from its mail server, then its mailboxes' rows and its own.
+        /// </summary>
         public StatusDto DeleteMailDomain(MailDomainDto mailDomainDetails, ServerRoleDto serverRoleDetailsForMail)
         {
-            var criteria = new
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverRoleDetailsForMail.ServerId))
             {
-				server_id = serverRoleDetailsForMail.ServerId,
-                domain_name = mailDomainDetails.MailDomainName
-            };
+                var deleted = endpoint.DeleteMailDomain(new MailDomainPDto { MailServerType = MailServerTypeOf(serverRoleDetailsForMail), MailDomainName = mailDomainDetails.MailDomainName });
+                if (!deleted.IsSucceed)
+                {
+                    return new StatusDto { IsSuccess = false, Message = deleted.StatusMessage };
+                }
+            }
 
-			var strCommand = string.Format(@"cd {0} && ./hc3-mail-server admin-delete-mail-domain {1}", 
-				QuoteShellArgument(mailDomainDetails.MailServerAgentPath), QuoteShellArgument(JsonHelper.ToJson(criteria)));
-			
-            var serverBll1 = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-            var server = serverBll1.GetByID(serverRoleDetailsForMail.ServerId);
+            using (var scope = new UnitOfWorkScope())
+            {
+                foreach (var mailBox in scope.Repository<MailBox>().Where(m => m.MailDomainId == mailDomainDetails.MailDomainId).ToList())
+                {
+                    scope.Repository<MailBox>().Delete(mailBox);
+                }
+                scope.Repository<MailDomain>().Delete(mailDomainDetails.MailDomainId);
+                scope.Complete();
+            }
 
-            var execOutput = ExecuteCommand("mail", server, serverRoleDetailsForMail, strCommand);
-
-            var statusDto = new StatusDto { Status = true };
-
-            ThrowIfError(execOutput.ExecutionStatus, execOutput.ExecutionOutput);
+            var statusDto = new StatusDto { IsSuccess = true, Message = Messages.MailDomainDeleted };
 
             return statusDto;
 
@@ -493,1288 +223,554 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public MailDomainDetailsDto GetMailDomainBackendDetails(int serverId, string mailDomainName, string mailServerType)
         {
-            CResourceResource containerResourceResource;
-
-            var criteria = new
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverId))
             {
-				server_id = serverId,
-                domain_name = mailDomainName,
-                mail_server_model = mailServerType
-            };
-
-            // This command has no "cd" prefix. The agent path from configuration is placed
-            // directly in front of "./hc3-mail-server", unquoted, so that path must end with a
-            // separator for the result to resolve.
-            var strCommand = string.Format(@"{0}./hc3-mail-server admin-get-mail-domain-details {1}", 
-				WebConfigurationKeys.HcProMailServerAgentPath, QuoteShellArgument(JsonHelper.ToJson(criteria)));
-            var serverBll = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-            var serverDto = serverBll.GetByIDAs<ServerDto>(serverId);
-
-            var runAs = new HcRunAsJobRunnerCredentialsDto
-            {
-                Username = serverDto.JobRunnerUserName,
-                Password = serverDto.JobRunnerPassword
-            };
-            var serverRoleDetailsForMail = new ServerRoleDto
-            {
-                JobRunnerCommand = strCommand,
-                ServerId = serverId,
-                RunAs = runAs
-            };
-
-            var execOutput = ExecuteCommand("mail", serverDto, serverRoleDetailsForMail, strCommand);
-
-            var apiCacheJson = GetCommandResultFromCache(execOutput.ApiCacheId);
-            var returnDto = apiCacheJson.ToObject<MailDomainDetailsDto>();
-
-            return returnDto;
+                var settings = endpoint.GetMailDomainSettings(new MailDomainPDto { MailServerType = mailServerType, MailDomainName = mailDomainName });
+                return settings == null
+                    ? new MailDomainDetailsDto { IsSuccess = false, Message = Messages.MailDomainNotOnServer }
+                    : new MailDomainDetailsDto
+                    {
+                        IsSuccess = true,
+                        AdminDefaultAlias = settings.AdminDefaultAlias,
+                        AdminEmailAddress = settings.AdminEmailAddress,
+                        MailDomainIp = settings.MailDomainIp,
+                        MaxMailBoxes = (uint)Math.Max(0, settings.MaxMailBoxes)
+                    };
+            }
         }
 
+        /// <summary>
+        /// Stores the mail domains named that the mail server holds, with their mailboxes, for the
+        /// owner given; the mail server's capacity bounds how many the panel holds on it.
+        /// </summary>
         public MailDomainDto ImportMailDomain(ImportMailDomainDto input, string serverGuid, int serverResourceCount,
             int serverCapacity, ServerRoleDto serverRoleDetailsForMail)
         {
-            var mailDomainDetailsDto = input.MailDomainDetails;
+            var retDto = new MailDomainDto { IsSuccess = false, Message = Messages.MailDomainNotOnServer };
+            var names = input.MailDomainNames ?? new List<string>();
 
             // To check mail domain limit
-            if (
-                serverCapacity >=
-                License.GetMailServerInfo(new DtoValueBase<string> { Value = serverRoleDetailsForMail.ServerRoleType })
-                    .GetCustomFieldValue<int>(CustomFieldKeys.ResourceValues.MaxMailDomainsPerInstance))
+            if (serverCapacity > 0 && serverResourceCount + names.Count > serverCapacity)
             {
-                return new MailDomainDto
-                {
-                    MailDomainName = "",
-                    CacheId = "",
-                    AutomationParameterId = input.AutomationParameterId,
-                    ExecutionOutput = "Server-Limit-Hit-For-MailServerType",
-                    ExecutionStatus = ""
-                };
+                retDto.Message = Messages.MailServerLimitHit;
+                return retDto;
             }
 
-            // No command string or server is passed. The import is carried entirely by the
-            // endpoint parameters, and the result is not returned, only an empty DTO.
-            ExecuteCommand("mail", null, serverRoleDetailsForMail, null, endPointParameters:new
-			{
-                domain_name = input.MailDomainName,
-                identifier_type = input.isMailPackage ? "ImportMailPackageMailDomain" : "ImportMailDomain",
-                mail_domain_details = new
+            var mailServerType = MailServerTypeOf(serverRoleDetailsForMail);
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverRoleDetailsForMail.ServerId))
+            using (var scope = new UnitOfWorkScope())
+            {
+                foreach (var name in names)
                 {
-                    mailDomainDetailsDto.DomainId,
-                    mailDomainDetailsDto.DomainName,
-                    mailDomainDetailsDto.DomainPostmasterAddress,
-                    mailDomainDetailsDto.DomainIP,
-                    mailDomainDetailsDto.DomainNotes,
-                    mailDomainDetailsDto.DomainPostmasterPassword
+                    var domainPDto = new MailDomainPDto { MailServerType = mailServerType, MailDomainName = name };
+                    if (!endpoint.CheckMailDomainExists(domainPDto).IsSucceed || scope.Repository<MailDomain>().FirstOrDefault(d => d.MailDomainName == name) != null)
+                    {
+                        continue;
+                    }
+                    var mailDomain = new MailDomain
+                    {
+                        MailDomainName = name,
+                        OwnerId = input.OwnerId,
+                        ServerRoleId = serverRoleDetailsForMail.ServerRoleId,
+                        ServerId = serverRoleDetailsForMail.ServerId,
+                        ServerName = serverRoleDetailsForMail.DisplayName,
+                        MailServerIp = serverRoleDetailsForMail.ServerIp,
+                        WebsiteId = input.WebsiteId,
+                        MailOnly = input.MailOnly,
+                        ProviderName = mailServerType,
+                        AddedBy = input.ApiUserId,
+                        DateAdded = DateTime.Now
+                    };
+                    scope.Repository<MailDomain>().Insert(mailDomain);
+                    foreach (var mailboxName in endpoint.GetUserList(domainPDto).Mailboxes ?? new List<string>())
+                    {
+                        var settings = endpoint.GetUserSettings(new MailboxPDto { MailServerType = mailServerType, MailDomainName = name, MailboxName = mailboxName });
+                        scope.Repository<MailBox>().Insert(new MailBox
+                        {
+                            MailBoxName = mailboxName,
+                            MailDomainId = mailDomain.MailDomainId,
+                            MailDomainName = name,
+                            OwnerId = input.OwnerId,
+                            ServerRoleId = serverRoleDetailsForMail.ServerRoleId,
+                            ProviderName = mailServerType,
+                            MailBoxSize = settings?.MailboxSize ?? 0,
+                            ForwardAddress = settings?.ForwardAddress,
+                            IsDomainAdmin = settings?.IsDomainAdmin ?? false,
+                            AddedBy = input.ApiUserId
+                        });
+                    }
+                    retDto = ToDto(scope, mailDomain);
+                    retDto.IsSuccess = true;
+                    retDto.Message = Messages.MailDomainCreated;
                 }
-            });
-          
-            Hc3WorkflowLogger.LogTrace("Returning to caller...");
-            return new MailDomainDto { };
+                scope.Complete();
+            }
+            return retDto;
         }
 
+        /// <summary>
+        /// The mail domains the mail server holds that the panel does not hold yet.
+        /// </summary>
         public SystemMailDomainListDto ListSystemMailDomains(int serverId, string mailServerType, ServerRoleDto serverRoleDetailsForMail)
         {
-            var pc = getProvisioningCredentials(serverId);
-
-            const DataConnectionEnums dataConnectionEnums =
-                DataConnectionEnums.Legacy | DataConnectionEnums.Provisioning | DataConnectionEnums.Report;
-
-            using (var uow = new UnitOfWorkScope(dataConnectionEnums))
+            List<string> names;
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverId))
             {
-                var svr = uow.Report.CServerEntities.Where(m => m.ServerId == serverId).FirstOrDefault();
-
-
-                // The server must exist in the Report store. The Legacy lookup below is assumed to
-                // find the same id.
-                if (svr == null) throw new ArgumentException("Server Id Not Found!");
-
-                var ser = uow.Legacy.CServerEntities.Where(m => m.ServerId == serverId).FirstOrDefault();
-
-                var returnObj = new
+                names = endpoint.ListMailDomain(new MailDomainPDto { MailServerType = mailServerType }).MailDomains ?? new List<string>();
+            }
+            using (var scope = new UnitOfWorkScope())
+            {
+                var held = scope.Repository<MailDomain>().GetAll().Select(d => d.MailDomainName).ToList();
+                return new SystemMailDomainListDto
                 {
-                    provider_name = ser.Name + "-" + svr.ServerCode,
-                    mail_server_model = mailServerType
+                    IsSuccess = true,
+                    MailDomains = names.Where(n => !held.Contains(n, StringComparer.OrdinalIgnoreCase)).Select(n => new SystemMailDomainDto { MailDomainName = n }).ToList()
                 };
-
-              
-                var execOutput = ExecuteCommand("mail", new ServerDto
-                {
-                    ServerId = ser.ServerId, 
-                    ProvisioningCode = pc.Item2
-                }, serverRoleDetailsForMail, 
-                    null, endPointParameters: new
-                    {
-                        get_from_cache = false,
-                        return_object = JsonHelper.ToJson(returnObj),
-                        warm_restart_of_sendBridgeAgent = false
-                    });
-
-                var apiCacheJson = String.Empty;
-
-                if (mailServerType == "HMailServer")
-                {
-                    var timeout = TimeSpan.FromMinutes(10);
-
-                    var criteria = new
-                    {
-						server_id = serverId,
-                        domain_name = "",
-                        mail_server_model = mailServerType
-                    };
-
-					var strCommand = string.Format(@"cd {0} && ./hc3-mail-server admin-get-mail-domains {1}", 
-						QuoteShellArgument(WebConfigurationKeys.HcProMailServerAgentPath), QuoteShellArgument(JsonHelper.ToJson(criteria)));
-
-                    string apiCacheId = null;
-
-                    try
-                    {
-                        var execOutput1 = ExecuteCommand("mail", ser, serverRoleDetailsForMail, strCommand);
-
-                        apiCacheId = execOutput1.ApiCacheId;
-                        apiCacheJson = apiCacheId;
-                        execOutput1.UserCommandFormatted = strCommand;
-                    }
-                    catch (Exception ex)
-                    {
-                        Hc3WorkflowLogger.LogException(ex);
-                    }
-                }
-
-                // The cache id from the first command always replaces the HMailServer result id
-                // set above, so that branch's output is not what gets parsed.
-                apiCacheJson = execOutput.ApiCacheId;
-
-
-                var cacheOutputObj = GetCommandResultFromCache(apiCacheJson);
-
-
-                var retDto = new SystemMailDomainListDto
-                {
-                    SystemMailDomain = cacheOutputObj == null ? null : cacheOutputObj.ToObject<SystemMailDomainDto[]>(),
-                    CacheId = execOutput.ApiCacheId,
-                    ExecutionStatus = execOutput.ExecutionStatus,
-                    ExecutionOutput = execOutput.ExecutionOutput,
-                    ProvisionCode = execOutput.ProvisioningCode,
-                    ProvisionApiUrl = execOutput.ProvisionApiUrl,
-                };
-                // A null cache result yields a null domain list rather than an empty one.
-                if (cacheOutputObj == null)
-                {
-                    retDto.SystemMailDomain = null;
-                }
-                else
-                {
-                    IEnumerable<CResourceResource> container;
-
-
-                    using (var scope = new UnitOfWorkScope(Data.HC.Operational))
-                    {
-                        var all = scope.CResourceResources
-                            .Where(i => i.CResource.ResourceType.Name == "MailDom" &&
-                                        i.CResourceResource1.ResourceType.Name == "Server").ToList();
-
-                        container = all
-                            .Where(i => i.CResourceResource1.ResourceKeyId == int.Parse(serverId.ToString()))
-                            .ToArray();
-                    }
-
-                    // For each recorded domain resource on this server, the live list must contain
-                    // it, or contain an entry with an empty or null name. Otherwise the list is
-                    // nulled so the caller sees it as out of date.
-                    foreach (var crr in container)
-                    {
-                        var numberCompare = (
-                                                from x in retDto.SystemMailDomain
-                                                where x.DomainName == crr.CResource.Name | x.DomainName == "" |
-                                                      x.DomainName == null
-                                                select x)
-                                            .ToArray().Count();
-
-                        if (numberCompare == 0)
-                            //if user update the from the Smartermail UI while the resource view is open
-                        {
-                            retDto.SystemMailDomain = null;
-                            break;
-                        }
-                    }
-                }
-
-                ExecuteIfServerIsInSessionOrThrow(new CResource(), (int)CResourceTypes.MailDomain, GetContextTenant(), Request);
-
-                return retDto;
             }
         }
 
         public StatusDto IsMailDomainNameAvailable(string mailDomainName)
         {
-            // Perform the lookup on the base resource and find the domain
-            var response = new StatusDto {Status = true};
+            // Perform the lookup on the stored domains and find the domain
+            var response = new StatusDto { IsSuccess = true };
 
-            var domain =
-                ListAll().MailDomainList.FirstOrDefault(
-                    i => i.Name == mailDomainName || i.Name.StartsWith(mailDomainName + "."));
-            if (domain != null)
+            using (var scope = new UnitOfWorkScope())
             {
-                // Mail domain cannot be created. So create an error response
-                response.Status = false;
-                response.ErrorMessage = "Domain is not available";
-                return response;
+                var domain = scope.Repository<MailDomain>().FirstOrDefault(
+                    i => string.Equals(i.MailDomainName, mailDomainName, StringComparison.OrdinalIgnoreCase)
+                         || (i.MailDomainName ?? "").StartsWith(mailDomainName + ".", StringComparison.OrdinalIgnoreCase));
+                if (domain != null)
+                {
+                    // Mail domain cannot be created. So create an error response
+                    response.IsSuccess = false;
+                    response.Message = Messages.MailDomainNotAvailable;
+                    return response;
+                }
             }
 
             return response;
         }
 
+        /// <summary>
+        /// Gives the mail domain and its mailboxes to the new owner.
+        /// </summary>
         public MailDomainDto TransferMailDomain(int newOwnerId, MailDomainDto mailDomainDto)
         {
-            var returnMailDomainDto = new MailDomainDto();
-
-
-            return returnMailDomainDto;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var mailDomain = scope.Repository<MailDomain>().GetById(mailDomainDto.MailDomainId);
+                mailDomain.OwnerId = newOwnerId;
+                mailDomain.OwnerName = null;
+                scope.Repository<MailDomain>().Update(mailDomain);
+                foreach (var mailBox in scope.Repository<MailBox>().Where(m => m.MailDomainId == mailDomain.MailDomainId).ToList())
+                {
+                    mailBox.OwnerId = newOwnerId;
+                    scope.Repository<MailBox>().Update(mailBox);
+                }
+                var returnMailDomainDto = ToDto(scope, mailDomain);
+                scope.Complete();
+                returnMailDomainDto.IsSuccess = true;
+                return returnMailDomainDto;
+            }
         }
 
         public MailBoxesDto ListAllMailBoxes(MailBoxSearchDto searchDto)
         {
-            var retDto = new MailBoxesDto();
-
-            var mailDomainDetailsDto = GetMailDomainDetails(searchDto.MailDomainResourceId);
-            retDto.CacheId = mailDomainDetailsDto.CacheId;
-            retDto.ExecutionStatus = mailDomainDetailsDto.ExecutionStatus;
-            retDto.ExecutionOutput = mailDomainDetailsDto.ExecutionOutput;
-            retDto.JobLogId = mailDomainDetailsDto.JobLogId;
-            retDto.ProvisionApiUrl = mailDomainDetailsDto.ProvisionApiUrl;
-            retDto.ProvisionCode = mailDomainDetailsDto.ProvisionCode;
-            // Throws if the domain is not found, because GetMailDomainDetails returns null in that
-            // case.
-            foreach (var d in mailDomainDetailsDto.PostOfficeBoxesList)
+            using (var scope = new UnitOfWorkScope())
             {
-                var newMailbox = new MailBoxDto
+                var mailBoxes = scope.Repository<MailBox>().Where(m => m.MailDomainId == searchDto.MailDomainId
+                        && (searchDto.OwnerId == 0 || m.OwnerId == searchDto.OwnerId) && Matches(m.MailBoxName, searchDto.MailBoxName))
+                    .OrderBy(m => m.MailBoxName).ToList();
+                return new MailBoxesDto
                 {
-                    MailboxName = d.EmailAddress,
-                    PostOfficeAddress =  d.PostOfficeAddress,
-                    Domain = d.MailDomainName
+                    IsSuccess = true,
+                    TotalRecords = mailBoxes.Count,
+                    MailBoxes = Page(mailBoxes, searchDto).Select(ToDto).ToList()
                 };
-                retDto.MailBoxesList.Add(newMailbox);
             }
-
-
-            return retDto;
         }
 
+        /// <summary>
+        /// Creates the mailbox on the domain's mail server and stores it (without its password,
+        /// which only the mail server keeps).
+        /// </summary>
         public MailBoxDto AddMailBox(string mailServerType, MailBoxDto input, MailDomainDto mailDomainDetails,
             ServerRoleDto serverRoleDetailsForMail)
         {
-            input.Name = input.MailboxName;
-
-            var providerName = mailDomainDetails.ProvisionCode + "-" + mailDomainDetails.CacheId;
-
-            var isPersonalMailbox = input.IsPersonalMailbox;
-
-            var providerMailBoxDetails = new
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverRoleDetailsForMail.ServerId))
             {
-                Name = input.Name,
-                AutomationParameterId = input.AutomationParameterId,
-                Forward = input.IsMailboxEmailForward,
-                Receiving = isPersonalMailbox,
-                Sending = isPersonalMailbox,
-                Pop3Access = isPersonalMailbox,
-                ImapAccess = isPersonalMailbox,
-                ActiveSyncAccess = isPersonalMailbox,
-                WebMailAccess = isPersonalMailbox,
-                Enabled = true,
-                Administrator = input.IsAdministratorAccount
-            };
-
-            ExecuteCommand("mail", null, serverRoleDetailsForMail, null, endPointParameters: new
-			{
-                domain_name = mailDomainDetails.MailDomainName,
-                mailbox_details = new
+                var created = endpoint.CreateUser(new MailboxPDto
                 {
-                    mailbox_details = providerMailBoxDetails,
-                    identifier_to_create = "FromProvider",
-                    mailbox_password = input.MailboxPassword,
-                    is_email_alias = input.IsEmailAlias.GetValueOrDefault()
-                },
-                identifier_type = "AddMailbox"
-            });
+                    MailServerType = mailServerType,
+                    MailDomainName = mailDomainDetails.MailDomainName,
+                    MailboxName = input.MailBoxName,
+                    Password = input.Password,
+                    MailboxSize = input.MailBoxSize,
+                    ForwardAddress = input.ForwardAddress,
+                    IsDomainAdmin = input.IsDomainAdmin
+                });
+                if (!created.IsSucceed)
+                {
+                    input.IsSuccess = false;
+                    input.Message = created.StatusMessage;
+                    return input;
+                }
+            }
 
-
-            return new MailBoxDto { MailboxId = 0 };
+            using (var scope = new UnitOfWorkScope())
+            {
+                var entity = input.MapTo<MailBox>();
+                entity.Password = null;
+                entity.MailDomainId = mailDomainDetails.MailDomainId;
+                entity.MailDomainName = mailDomainDetails.MailDomainName;
+                entity.OwnerId = mailDomainDetails.OwnerId;
+                entity.ServerRoleId = serverRoleDetailsForMail.ServerRoleId;
+                entity.ProviderName = mailServerType;
+                entity.AddedBy = input.ApiUserId;
+                scope.Repository<MailBox>().Insert(entity);
+                scope.Complete();
+                input.MailBoxId = entity.MailBoxId;
+            }
+            input.Password = null;
+            input.EmailAddress = input.MailBoxName + "@" + mailDomainDetails.MailDomainName;
+            input.IsSuccess = true;
+            return input;
         }
 
         public MailBoxDto GetMailBoxDetails(int mailBoxId)
         {
-          
-            var mailboxListDto = ListAllMailBoxes(new MailBoxSearchDto
+            using (var scope = new UnitOfWorkScope())
             {
-                MailBoxResourceId = mailBoxId
-            });
-
-            // Index 0 throws when the search returns no mailboxes. This lookup never returns null.
-            return mailboxListDto.MailBoxesList[0];
+                var mailBox = scope.Repository<MailBox>().FirstOrDefault(m => m.MailBoxId == mailBoxId);
+                return mailBox == null ? null : ToDto(mailBox);
+            }
         }
-        
+
+        /// <summary>
+        /// Changes the mailbox's size, forwarding, administrator flag and, when asked, its password
+        /// on the mail server, then its row.
+        /// </summary>
         public MailBoxDto UpdateMailBox(string mailServerType, UpdateMailBoxDto input, ServerRoleDto serverRoleDetailsForMail)
         {
-            var retDto = GetMailBoxDetails(input.MailboxResourceId);
+            var retDto = GetMailBoxDetails(input.MailBoxId);
 
-            // A zero MailboxResourceId is treated as "not found".
-            if (retDto == null || retDto.MailboxResourceId == 0)
+            // A missing mailbox is treated as "not found".
+            if (retDto == null || retDto.MailBoxId == 0)
                 throw new ArgumentException("No Such Record Exists!");
-            
-                ExecuteCommand("mail", null, serverRoleDetailsForMail, null, endPointParameters: new
-			{
-                    mailbox_name = retDto.MailboxName,
-                    mailbox_details = new
-                    {
-                        mailbox_details = new
-                        {
-                            Name = retDto.MailboxName,
-                            Forward = input.IsMailboxEmailForward
-                        },
-                        identifier_to_make = "FromProvider"
-                    },
-                    identifier_type = "UpdateMailbox"
-                });
-           
 
-            return new MailBoxDto { MailboxId = 0 };
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverRoleDetailsForMail.ServerId))
+            {
+                var changed = endpoint.SetUserSettings(new MailboxPDto
+                {
+                    MailServerType = mailServerType,
+                    MailDomainName = retDto.MailDomainName,
+                    MailboxName = retDto.MailBoxName,
+                    Password = input.ChangePassword ? input.Password : null,
+                    MailboxSize = input.MailBoxSize,
+                    ForwardAddress = input.ForwardAddress,
+                    IsDomainAdmin = input.IsDomainAdmin
+                });
+                if (!changed.IsSucceed)
+                {
+                    retDto.IsSuccess = false;
+                    retDto.Message = changed.StatusMessage;
+                    return retDto;
+                }
+            }
+
+            using (var scope = new UnitOfWorkScope())
+            {
+                var mailBox = scope.Repository<MailBox>().GetById(input.MailBoxId);
+                mailBox.MailBoxSize = input.MailBoxSize;
+                mailBox.ForwardAddress = input.ForwardAddress;
+                mailBox.IsDomainAdmin = input.IsDomainAdmin;
+                mailBox.ModifiedBy = input.ApiUserId;
+                scope.Repository<MailBox>().Update(mailBox);
+                scope.Complete();
+                retDto = ToDto(mailBox);
+            }
+            retDto.IsSuccess = true;
+            return retDto;
         }
 
         public StatusDto DeleteMailBox(int apiUserId, int mailBoxId, int serverId, string mailBoxName, string mailDomainName, string mailServerType, ServerRoleDto serverRoleDetailsForMail)
         {
-                    var input = new
-                    {
-						server_id = serverId,
-                        domain_name = mailDomainName, 
-                        username = mailBoxName,
-                        identifier_type = "DeleteMailbox",
-                        domain_name_of_postmaster_mailbox = "",
-                        mail_server_model = mailServerType,
-                        api_user_id = apiUserId
-                    };
-
-					var strCommand = string.Format(@"cd {0} && ./hc3-mail-server admin-delete-user {1}", 
-						QuoteShellArgument(WebConfigurationKeys.HcProMailServerAgentPath), QuoteShellArgument(JsonHelper.ToJson(input)));
-                    var serverBll = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-                    var runAs = new HcRunAsJobRunnerCredentialsDto
-                    {
-                        Username = serverBll.GetByID(serverId).JobRunnerUserName,
-                        Password = serverBll.GetByID(serverId).JobRunnerPassword
-                    };
-                    var serverRoleDetails = new ServerRoleDto
-                    {
-                        JobRunnerCommand = strCommand,
-                        JobRunnerUsername = runAs.Username,
-                        JobRunnerPassword = runAs.Password,
-                        ServerId = serverId
-                    };
-
-                    ExecuteCommand("mail", null, serverRoleDetails, strCommand, endPointParameters: new
-                    {
-                        domain_name = mailDomainName,
-                        username = mailBoxName,
-                        identifier_type = "DeleteMailbox",
-                        domain_name_of_postmaster_mailbox = "",
-                        mail_server_model = mailServerType,
-                        api_user_id = apiUserId
-                    });
-            var statusDto = new StatusDto();
-            statusDto.Status = true;
-            statusDto.MailBoxId = mailBoxId;
-            return statusDto;
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverId))
+            {
+                var deleted = endpoint.DeleteUser(new MailboxPDto { MailServerType = mailServerType, MailDomainName = mailDomainName, MailboxName = mailBoxName });
+                if (!deleted.IsSucceed)
+                {
+                    return new StatusDto { IsSuccess = false, Message = deleted.StatusMessage };
+                }
+            }
+            return DeleteMailBoxOnlyFromDatabase(apiUserId, mailBoxId);
         }
 
+        /// <summary>
+        /// The mailboxes the mail server holds for the domain.
+        /// </summary>
         public ServerMailBoxesListDto GetSystemMailboxesList(int serverId, string mailDomainName, string mailServerType, int serverRoleId)
         {
-            var pc = getProvisioningCredentials(serverId);
-
-            var svrObj = new ServerDto()
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverId))
             {
-                ProvisioningCode = pc.Item2,
-                ServerId = serverId,
-                ServerToken = pc.Item1
-            };
-
-            if (mailServerType == "SmarterMail")
-            {
-                var returnObj = new CommandLine()
-                {
-                    command = WorkflowConstants.MailBoxListCommand,
-                    command_type = "runMailServer",
-                    command_parameters = new
-                    {
-                        get_from_cache = false, domainName = mailDomainName, return_object = "get"
-                    }
-                };
-
-                var execOutput = ExecuteCommand("mail", svrObj, new ServerRoleDto {Roles = null, ServerRoleId = serverRoleId}, JsonHelper.ToJson(returnObj));
-
-                var timeout = new TimeSpan(0, 10, 0);
-                var appServer = GetOperationOutput(execOutput.ApiCacheId, timeout);
-
-                var cacheOutputObj = new
-                {
-                    ret_val = new
-                    {
-                        MailBoxesList = appServer[0].CommandOutput
-                    }
-                };
-
-                var retDto = new ServerMailBoxesListDto()
-                {
-                    ExecutionStatus = execOutput.ExecutionStatus,
-                    ExecutionOutput = execOutput.ExecutionOutput,
-                    ProvisionCode = execOutput.ProvisioningCode,
-                    ProvisionApiUrl = execOutput.ProvisionApiUrl,
-                    CacheId = execOutput.ApiCacheId,
-                    MailBoxesDetails = cacheOutputObj == null ? "" : cacheOutputObj.ret_val.MailBoxesList
-                };
-
-                if (cacheOutputObj == null) retDto.MailBoxesDetails = "";
-
-                var val = ListAll();
-
-                ExecuteIfServerIsInSessionOrThrow(new CResource(), (int)CResourceTypes.MailDomain, GetContextTenant(), Request);
-
-
-                return retDto;
+                var mailboxes = endpoint.GetUserList(new MailDomainPDto { MailServerType = mailServerType, MailDomainName = mailDomainName }).Mailboxes ?? new List<string>();
+                return new ServerMailBoxesListDto { IsSuccess = true, MailBoxes = mailboxes.Select(m => new ServerMailBoxDto { MailBoxName = m }).ToList() };
             }
-
-            if (mailServerType == WorkflowConstants.MailServerModelMDaemon)
-            {
-                var returnObj = new CommandLine()
-                {
-                    command = WorkflowConstants.MailBoxListCommand,
-                    command_type = "runMailServer",
-                    command_parameters = new
-                    {
-                        get_from_cache = false,
-                        domainName = mailDomainName,
-                        return_object = "get",
-                        mail_server_model = mailServerType,
-                        warm_restart_of_sendBridgeAgent = false
-                    }
-                };
-
-                var execOutput = ExecuteCommand("mail", svrObj, new ServerRoleDto {ServerRoleId = serverRoleId}, JsonHelper.ToJson(returnObj));
-
-                var timeout = new TimeSpan(0, 10, 0);
-                var appServer = GetOperationOutput(execOutput.ApiCacheId, timeout);
-
-                var cacheOutputObj = new
-                {
-                    ret_val = new
-                    {
-                        MailBoxesList = appServer[0].CommandOutput
-                    }
-                };
-
-
-                var retDto = new ServerMailBoxesListDto()
-                {
-                    ExecutionStatus = execOutput.ExecutionStatus,
-                    ExecutionOutput = execOutput.ExecutionOutput,
-                    ProvisionCode = execOutput.ProvisioningCode,
-                    ProvisionApiUrl = execOutput.ProvisionApiUrl,
-                    CacheId = execOutput.ApiCacheId,
-                    MailBoxesDetails = cacheOutputObj == null ? "" : cacheOutputObj.ret_val.MailBoxesList
-                };
-
-                if (cacheOutputObj == null) retDto.MailBoxesDetails = "";
-
-                var val = ListAll();
-
-                ExecuteIfServerIsInSessionOrThrow(new CResource(), (int)CResourceTypes.MailDomain, GetContextTenant(), Request);
-
-
-                return retDto;
-            }
-
-            if (mailServerType == WorkflowConstants.MailServerModelHmailServer)
-            {
-                var guid0 = Guid.NewGuid().ToString();
-
-                var returnObj = new CommandLine()
-                {
-                    command = WorkflowConstants.MailBoxListCommand,
-                    command_type = "runMailServer",
-                    command_parameters = new
-                    {
-                        get_from_cache = false,
-                        domainName = mailDomainName,
-                        return_object = "get",
-                        unique_id = guid0,
-                        mail_server_model = mailServerType,
-                        warm_restart_of_sendBridgeAgent = false
-                    }
-                };
-
-                var execOutput = ExecuteCommand("mail", svrObj, new ServerRoleDto {ServerRoleId = serverRoleId}, JsonHelper.ToJson(returnObj));
-
-                var timeout = new TimeSpan(0, 10, 0);
-                var appServer = WaitForCommandResult(guid0, timeout);
-
-                var cacheOutputObj = new
-                {
-                    ret_val = appServer.ToObject<MailBoxesForServer>()
-                };
-
-
-                var retDto = new ServerMailBoxesListDto()
-                {
-                    ExecutionStatus = execOutput.ExecutionStatus,
-                    ExecutionOutput = execOutput.ExecutionOutput,
-                    ProvisionCode = execOutput.ProvisioningCode,
-                    ProvisionApiUrl = execOutput.ProvisionApiUrl,
-                    CacheId = execOutput.ApiCacheId,
-                    MailBoxesDetails = cacheOutputObj == null ? null : cacheOutputObj.ret_val.webmail_accounts
-                };
-
-                if (cacheOutputObj == null) retDto.MailBoxesDetails = null;
-
-                ExecuteIfServerIsInSessionOrThrow(new CResource(), (int)CResourceTypes.MailDomain, GetContextTenant(), Request);
-
-
-                return retDto;
-            }
-
-            var retDto1 = new ServerMailBoxesListDto()
-            {
-                ExecutionStatus = "Failed",
-                ExecutionOutput = "Mail Server Not Found",
-                ProvisionCode = serverId.ToString(),
-                ProvisionApiUrl = "",
-                CacheId = "",
-                MailBoxesDetails = null
-            };
-            return retDto1;
         }
 
         public StatusDto DeleteMailBoxOnlyFromDatabase(int apiUserId, int mailBoxId)
         {
-            var statusDto = new StatusDto();
-
-            return statusDto;
-            
+            using (var scope = new UnitOfWorkScope())
+            {
+                scope.Repository<MailBox>().Delete(mailBoxId);
+                scope.Complete();
+            }
+            return new StatusDto { IsSuccess = true, Message = Messages.MailBoxDeleted };
         }
 
         public SystemMailBoxDto GetSystemMailBoxDetails(int serverId, string mailDomainName, string mailboxName, string mailServerType, ServerRoleDto serverRoleDetailsForMail)
         {
-            CResourceResource containerResourceResource;
-
-            var criteria = new
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverId))
             {
-				server_id = serverId,
-                domain_name = mailDomainName,
-                username = mailboxName,
-                mail_server_model = mailServerType
-            };
-
-            if (mailServerType == "HMailServer")
-            {
-                // This runs "./hc3-mail-server" relative to whatever directory the command
-                // executes in, because no "cd" to an agent path is added.
-                var strCommand = @"./hc3-mail-server admin-get-mailbox " + QuoteShellArgument(JsonHelper.ToJson(criteria));
-
-                var serverBll = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-                var serverDto = serverBll.GetByIDAs<ServerDto>(serverId);
-
-                var execOutput = ExecuteCommand("mail", serverDto, serverRoleDetailsForMail, strCommand);
-
-                var apiCacheJson = GetCommandResultFromCache(execOutput.ApiCacheId);
-                var returnDto = apiCacheJson.ToObject<SystemMailBoxDto>();
-
-                return returnDto;
+                var mailbox = endpoint.GetUserSettings(new MailboxPDto { MailServerType = mailServerType, MailDomainName = mailDomainName, MailboxName = mailboxName });
+                var aliases = endpoint.GetMailboxAliases(new MailboxPDto { MailServerType = mailServerType, MailDomainName = mailDomainName, MailboxName = mailboxName }).Aliases;
+                return mailbox == null
+                    ? new SystemMailBoxDto { IsSuccess = false, Message = Messages.MailBoxNotOnServer }
+                    : new SystemMailBoxDto
+                    {
+                        IsSuccess = true,
+                        UserName = mailbox.MailboxName,
+                        UserDomainAdmin = (short)(mailbox.IsDomainAdmin ? 1 : 0),
+                        MailboxSize = mailbox.MailboxSize,
+                        MailboxForwardAddress = mailbox.ForwardAddress,
+                        MailboxAlias = aliases == null ? null : string.Join(",", aliases)
+                    };
             }
-
-
-            if (mailServerType == "SmarterMail")
-            {
-                var strCommand = @"./hc3-mail-server admin-get-mailbox " + QuoteShellArgument(JsonHelper.ToJson(criteria));
-
-                var serverBll = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-                var serverDto = serverBll.GetByIDAs<ServerDto>(serverId);
-
-                var execOutput = ExecuteCommand("mail", serverDto, serverRoleDetailsForMail, strCommand);
-
-                var apiCacheJson = GetCommandResultFromCache(execOutput.ApiCacheId);
-                var returnDto = apiCacheJson.ToObject<SystemMailBoxDto>();
-
-                return returnDto;
-            }
-
-
-            if (mailServerType == "MDaemon")
-            {
-                var strCommand = @"./hc3-mail-server admin-get-mailbox " + QuoteShellArgument(JsonHelper.ToJson(criteria));
-
-                var serverBll = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-                var serverDto = serverBll.GetByIDAs<ServerDto>(serverId);
-
-                var execOutput = ExecuteCommand("mail", serverDto, serverRoleDetailsForMail, strCommand);
-
-                var apiCacheJson = GetCommandResultFromCache(execOutput.ApiCacheId);
-                var returnDto = apiCacheJson.ToObject<SystemMailBoxDto>();
-
-                return returnDto;
-            }
-
-            throw new ArgumentException("Instance of " + mailServerType + " Not Found");
         }
 
         public StatusDto IsMailBoxNameAvailable(int mailDomainId, string mailBoxName)
         {
-            var statusDto = new StatusDto();
-
-            // Anything from the first "*" onward is dropped before comparing. For example,
-            // "info*old" is checked as "info".
-            var asteriskIndex = mailBoxName.IndexOf("*", StringComparison.Ordinal);
-            if (asteriskIndex >= 0)
+            using (var scope = new UnitOfWorkScope())
             {
-                mailBoxName = mailBoxName.Substring(0, asteriskIndex);
-            }
-
-            using (var uow = new UnitOfWorkScopeLegacy())
-            {
-                var mailboxResourceIds = (from m in uow.dc.CResourceResources
-                    where m.ResourceId == mailDomainId
-                    select m.ResourceKeyId).ToList();
-                var mailDomainResource = uow.dc.CResources.Where(m => m.ResourceId == mailDomainId).ToList();
-                // Each lookup uses index 0, so a missing domain, server resource or server row
-                // throws IndexOutOfRange. That exception is outside the try block below.
-                var mailServerResource = uow.dc.CResources.Where(i =>
-                    i.ResourceKeyId == mailDomainResource[0].ResourceKeyId &&
-                    i.ResourceTypeId == CResourceTypeIds.MailSvr).ToList();
-
-
-                var mailServerIdInStore = mailServerResource[0].ResourceKeyId;
-
-                var mailServerStore = uow.dc.CServerEntities.Where(m => m.ServerId == mailServerIdInStore).ToList();
-                var mailServerObject = mailServerStore[0];
-                var downloadOperationId = api.DownloadOperationId(new DtoValueBase<string>()
-                {
-                    Value = mailServerObject.ProvisioningCode
-                }).Result;
-
-
-                var comOutpuObj = api.GetOperationOutput(new DtoValueBase<string>()
-                {
-                    Value = downloadOperationId
-                }).Result;
-                try
-                {
-                    // Parse the data stream
-                    var dataStream =
-                        JObject.Parse(comOutpuObj.ProvisioningBucketOperation1.CommandOutput).ToObject<object>();
-                    for (var i = 0; i < mailboxResourceIds.Count; i++)
-                    {
-                        var resourceId = mailboxResourceIds[i];
-                        var resource = uow.dc.CResources.Where(m => m.ResourceId == resourceId).ToList();
-                        var name = resource[0].Name;
-
-                        // Comparison is exact and case-sensitive against names of resources linked
-                        // to the domain.
-                        if (name == mailBoxName)
-                        {
-                            // Mailbox Name conflict found
-                            statusDto = new StatusDto
-                            {
-                                Status = false,
-                                ErrorMessage = "Requested mailbox name is not available"
-                            };
-                            return statusDto;
-                        }
-                    }
-
-                    // Exception is thrown before this point in the error case
-                    statusDto = new StatusDto
-                    {
-                        Status = true,
-                        Message = "Requested mailbox name is Avaliable"
-                    };
-                }
-                catch //Parsing exception
-                {
-                    statusDto = new StatusDto
-                    {
-                        Status = false,
-                        ErrorMessage = "Check Parameters or Mail Server Status"
-                    };
-                }
-
-
-                return statusDto;
+                var taken = scope.Repository<MailBox>().FirstOrDefault(m => m.MailDomainId == mailDomainId && string.Equals(m.MailBoxName, mailBoxName, StringComparison.OrdinalIgnoreCase)) != null;
+                return new StatusDto { IsSuccess = !taken, Message = taken ? Messages.MailBoxNotAvailable : null };
             }
         }
 
+        /// <summary>
+        /// Adds input.EmailAddress as an address the mailbox also receives at.
+        /// </summary>
         public StatusDto AddMailboxEmailAddress(string mailServerType, MailBoxDto input, ServerRoleDto serverRoleDetailsForMail)
         {
-            input.Name = input.MailboxName;
-
-            var mailDomainDetails = GetMailDomainDetails(input.MailDomainResourceId);
-            var providerName = mailDomainDetails.ProvisionCode + "-" + mailDomainDetails.CacheId;
-
-            ExecuteCommand("mail", null, serverRoleDetailsForMail, null, endPointParameters:new
-			{
-					domain_name = mailDomainDetails.MailDomainName,
-                    mailbox_details = new
-                    {
-                        mailbox_details = new
-                        {
-                            Name = input.MailboxName
-                        },
-                        alias_email_address = input.EmailAddressToForward
-                    },
-                    identifier_type = "AddMailboxEmailAddress"
-                });
-        
-
-            var statusDto = new StatusDto();
-
-            return statusDto;
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverRoleDetailsForMail.ServerId))
+            {
+                var added = endpoint.CreateMailboxAlias(new MailboxPDto { MailServerType = mailServerType, MailDomainName = input.MailDomainName, MailboxName = input.MailBoxName, MailboxAlias = input.EmailAddress });
+                return new StatusDto { IsSuccess = added.IsSucceed, Message = added.StatusMessage };
+            }
         }
 
         public StatusDto DeleteMailboxEmailAddress(string mailServerType, MailBoxDto input,
             ServerRoleDto serverRoleDetailsForMail)
         {
-            input.Name = input.MailboxName;
-
-            var mailDomainDetails = GetMailDomainDetails(input.MailDomainResourceId);
-            var providerName = mailDomainDetails.ProvisionCode + "-" + mailDomainDetails.CacheId;
-
-            ExecuteCommand("mail", null, serverRoleDetailsForMail, null, endPointParameters:new
-			{
-                    domain_name = mailDomainDetails.MailDomainName,
-                    mailbox_details = new
-                    {
-                        mailbox_details = new
-                        {
-                            Name = input.MailboxName
-                        },
-                        alias_email_address = input.EmailAddressToForward
-                    },
-                    identifier_type = "DeleteMailboxEmailAddress"
-                });
-
-           
-
-            var statusDto = new StatusDto();
-
-            return statusDto;
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverRoleDetailsForMail.ServerId))
+            {
+                var deleted = endpoint.DeleteMailboxAlias(new MailboxPDto { MailServerType = mailServerType, MailDomainName = input.MailDomainName, MailboxName = input.MailBoxName, MailboxAlias = input.EmailAddress });
+                return new StatusDto { IsSuccess = deleted.IsSucceed, Message = deleted.StatusMessage };
+            }
         }
 
         public MailboxAliasesDto ListMailboxEmailAddress(string mailServerType, MailBoxDto input, ServerRoleDto serverRoleDetailsForMail )
         {
-            input.Name = input.MailboxName;
-
-            var mailDomainDetails = GetMailDomainDetails(input.MailDomainResourceId);
-
-            var criteria = new
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverRoleDetailsForMail.ServerId))
             {
-                domain_name = mailDomainDetails.MailDomainName,
-                mailbox_identifiers = new
+                var aliases = endpoint.GetMailboxAliases(new MailboxPDto { MailServerType = mailServerType, MailDomainName = input.MailDomainName, MailboxName = input.MailBoxName }).Aliases ?? new List<string>();
+                return new MailboxAliasesDto
                 {
-                    Name = input.MailboxName
-                },
-                identifier_type = "GetMailBoxMembers"
-            };
-
-			var strCommand = string.Format(@"cd {0} && ./hc3-mail-server admin-list-mailbox-email-aliases {1}", 
-				QuoteShellArgument(mailDomainDetails.MailServerAgentPath), QuoteShellArgument(JsonHelper.ToJson(criteria)));
-            var serverBll = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-            // The domain's ProvisionCode is parsed as a numeric server id. A non-numeric code
-            // throws FormatException.
-            var server = serverBll.GetByID(int.Parse(mailDomainDetails.ProvisionCode));
-            var execOutput = ExecuteCommand("mail", server,  serverRoleDetailsForMail, strCommand);
-
-            var apiCacheJson = GetCommandResultFromCache(execOutput.ApiCacheId);
-            var returnDto = apiCacheJson.ToObject<MailboxAliasesDto>();
-            return returnDto;
+                    IsSuccess = true,
+                    MailBoxId = input.MailBoxId,
+                    MailDomainId = input.MailDomainId,
+                    EmailAddress = aliases.Select(a => new MailboxAliasDto { OwnerId = input.OwnerId, MailDomainId = input.MailDomainId, MailBoxId = input.MailBoxId, EmailAddress = a, MailBoxName = input.MailBoxName, MailDomainName = input.MailDomainName }).ToList()
+                };
+            }
         }
 
         public DistributionListsDto ListAllDistributionList(int serverId, string mailDomainName, string mailServerType, ServerRoleDto serverRoleDetailsForMail, bool rbx = false)
         {
-            var pc = getProvisioningCredentials(serverId);
-
-            var svrObj = new ServerDto()
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverId))
             {
-                ProvisioningCode = pc.Item2,
-                ServerId = serverId,
-                ServerToken = pc.Item1
-            };
-
-            var mailServerSpecificData = new Dictionary<string, string>();
-
-            if (mailServerType != WorkflowConstants.MailServerModelHmailServer)
-            {
-                var returnObj = new CommandLine
+                var lists = endpoint.GetAllLists(new MailDomainPDto { MailServerType = mailServerType, MailDomainName = mailDomainName }).Lists ?? new List<string>();
+                return new DistributionListsDto
                 {
-                    command = WorkflowConstants.DistributionListGetCommand,
-                    command_type = "runMailServer",
-                    command_parameters = new
-                    {
-                        get_from_cache = false,
-                        domainName = mailDomainName,
-                        mail_server_model = mailServerType,
-                        warm_restart_of_sendBridgeAgent = false,
-                    }
+                    IsSuccess = true,
+                    TotalRecords = lists.Count,
+                    DistributionLists = lists.Select(l => new DistributionListDto { DistributionListName = l, MailDomainName = mailDomainName }).ToList()
                 };
-
-                var execOutput = ExecuteCommand("mail", svrObj, serverRoleDetailsForMail, JsonHelper.ToJson(returnObj));
-
-                var appServer = GetCommandResultFromCache(execOutput.ApiCacheId);
-
-                string innerJson = null;
-                if (appServer != null )
-                {
-                    // An absent ret_val becomes "{}". In that case the First() below finds no
-                    // property and throws.
-                    innerJson = appServer.ret_val == null ? "{}" : WorkflowEncryption.DecryptTransaction(appServer.ret_val.ToString());
-                }
-
-                var cacheOutputObj = new
-                {
-                    ret_val =
-                        JObject.Parse(innerJson).Properties().Select(
-                            p =>
-                                p.Name != "MailDistroDetails"
-                                    ? null
-                                    : p.Value.Select(o => o).ToDictionaryTransfer().Select(
-                                        dictionary =>
-                                            dictionary.mailDistroMembers == null
-                                                ? dictionary
-                                                : new
-                                                {
-                                                    dictionary.DistributionListName,
-                                                    dictionary.DistributionListPosition,
-                                                    dictionary.DistributionListType,
-                                                    dictionary.DistributionListSqlFilter,
-                                                    mailDistroMembers =
-                                                        dictionary.mailDistroMembers == null
-                                                            ? null
-                                                            : dictionary.mailDistroMembers.DistributionListMembers
-                                                }).ToArray()
-                                    ).First()
-                };
-
-                string pl;
-                // In rbx mode, a payload is built and the method returns null without returning
-                // the lists.
-                if (rbx)
-                {
-                    pl = JsonHelper.ToJson(new
-                    {
-                        payload = new
-                        {
-                            identifier_type = "AddDistributionList",
-                            mail_domain_name = mailDomainName,
-                            server_token = ServerDto.ServerToken,
-                            server_id = serverId,
-                            endpoint_parameters = new
-                            {
-                                mail_domain_name = mailDomainName,
-                                distribution_list_name = returnObj,
-                                identifier_type = "FromProvider",
-                            },
-                            endpoint = "admin-add-mail-distribution-list"
-                        }
-                    });
-                    return null;
-                }
-
-                var retDto = new DistributionListsDto
-                {
-                    ExecutionStatus = execOutput.ExecutionStatus,
-                    ExecutionOutput = execOutput.ExecutionOutput,
-                    ProvisionCode = execOutput.ProvisioningCode,
-                    ProvisionApiUrl = execOutput.ProvisionApiUrl,
-                    CacheId = execOutput.ApiCacheId,
-                    DistributionLists = cacheOutputObj.ret_val
-                };
-
-                if (cacheOutputObj == null) retDto.DistributionLists = null;
-
-                ExecuteIfServerIsInSessionOrThrow(new CResource(), (int)CResourceTypes.MailDomain, GetContextTenant(), Request);
-
-
-                return retDto;
             }
-
-
-
-            var guid0 = Guid.NewGuid().ToString();
-            var criteria0 = new
-            {
-				server_id =serverId,
-                unique_id = guid0,
-                get_from_cache = false
-            };
-
-			var strCommand0 = string.Format(@"cd {0} && ./hc3-mail-server admin-get-mail-distribution-lists {1}",
-				QuoteShellArgument(ServerDto.MailServerAgentPath), QuoteShellArgument(JsonHelper.ToJson(criteria0)));
-            var serverBll0 = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-            var server0 = serverBll0.GetByID(serverId);
-            var execOutput0 = ExecuteCommand("mail", server0, serverRoleDetailsForMail, strCommand0);
-
-            var cacheOutputObj0 = execOutput0.ApiCacheId;
-            var cacheOutputObj1 = GetCommandResultFromCache(cacheOutputObj0);
-            // The cached result's "message" must be a JSON array, or the cast throws.
-            JArray fmint = (JArray)cacheOutputObj1.message;
-
-            var result = new DistributionListsDto()
-            {
-                ExecutionStatus = execOutput0.ExecutionStatus,
-                ExecutionOutput = execOutput0.ExecutionOutput,
-                ProvisionCode = execOutput0.ProvisioningCode,
-                ProvisionApiUrl = execOutput0.ProvisionApiUrl,
-                CacheId = execOutput0.ApiCacheId,
-                DistributionLists = fmint
-            };
-
-            return result;
         }
 
+        /// <summary>
+        /// Creates the list with its members (the MembersList, or the comma-separated Members).
+        /// </summary>
         public DistributionListDto AddDistributionList(int serverId, string providerName, string mailServerType, DistributionListDto input, ServerRoleDto serverRoleDetailsForMail, bool quotaCheck = true)
         {
-            var criteria0 = "";
-
-            if (mailServerType == WorkflowConstants.MailServerModelHmailServer)
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverId))
             {
-                criteria0 =
-                    JsonHelper.ToJson(new
-                        {
-							server_id = serverId,
-                            domain_name = input.MailDomainResourceId,
-                            distribution_list_name = input.DistributionListName,
-                            identifier_type = "AddDistributionList",
-                            additional_members = input.AdditionalMembers
-                        });
-			}
-            else {
-                criteria0 =
-                    JsonHelper.ToJson(new
-                        {
-							server_id = serverId,
-                            domain_name = input.MailDomainResourceId,
-                            identifier_type = "FromProvider",
-                            distribution_list_name = input.DistributionListName,
-                            mail_server_model = mailServerType,
-                            warm_restart_of_sendBridgeAgent = false,
-                            quota_check = quotaCheck
-                        });
-			}
-
-			var strCommand0 = string.Format(@"cd {0} && ./hc3-mail-server admin-add-mail-distribution-list {1}", 
-				QuoteShellArgument(input.MailServerAgentPath), QuoteShellArgument(criteria0));
-
-            var serverBll0 = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-            var execOutput0 = ExecuteCommand("mail", serverBll0.GetByID(serverId), serverRoleDetailsForMail, strCommand0);
-
-            var result = new DistributionListDto()
-            {
-                ExecutionStatus = execOutput0.ExecutionStatus,
-                ExecutionOutput = execOutput0.ExecutionOutput,
-                ProvisionCode = execOutput0.ProvisioningCode,
-                ProvisionApiUrl = execOutput0.ProvisionApiUrl,
-                CacheId = execOutput0.ApiCacheId
-            };
-
-            return result;
+                var created = endpoint.CreateList(new DistributionListPDto
+                {
+                    MailServerType = mailServerType,
+                    MailDomainName = input.MailDomainName,
+                    ListName = input.DistributionListName,
+                    ListMembers = MembersOf(input)
+                });
+                input.IsSuccess = created.IsSucceed;
+                input.Message = created.StatusMessage;
+                return input;
+            }
         }
+
         public StatusDto DeleteDistributionList(int serverId, string mailDomainName, string listName, string mailServerType, ServerRoleDto serverRoleDetailsForMail)
         {
-            var criteria0 = "";
-
-            if (mailServerType == WorkflowConstants.MailServerModelHmailServer)
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverId))
             {
-                criteria0 =
-                    JsonHelper.ToJson(new
-                    {
-						server_id = serverId,
-                        DomainName = mailDomainName,
-                        identifier_type = "DeleteDistributionList",
-                        DistributionListName = listName
-                    });
-			}
-            else {
-                criteria0 =
-                    JsonHelper.ToJson(new
-                    {
-						server_id = serverId,
-                        DomainName = mailDomainName,
-                        identifier_type = "FromProvider",
-                        DistributionListName = listName,
-                        mail_server_model = mailServerType,
-                        warm_restart_of_sendBridgeAgent = false
-                    });
+                var deleted = endpoint.DeleteList(new DistributionListPDto { MailServerType = mailServerType, MailDomainName = mailDomainName, ListName = listName });
+                return new StatusDto { IsSuccess = deleted.IsSucceed, Message = deleted.StatusMessage };
             }
-
-			var strCommand0 = string.Format(@"cd {0} && ./hc3-mail-server admin-delete-mail-distribution-list {1}", 
-				QuoteShellArgument(ServerDto.MailServerAgentPath), QuoteShellArgument(criteria0));
-
-            var serverBll0 = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-            var execOutput0 = ExecuteCommand("mail", serverBll0.GetByID(serverId), serverRoleDetailsForMail, strCommand0);
-
-            var resultStatus = new StatusDto()
-            {
-                Status = true
-            };
-            return resultStatus;
         }
 
         public DistributionListMembersDto GetDistributionListDetails(int serverId, string mailDomainName, string listName, string mailServerType, ServerRoleDto serverRoleDetailsForMail)
         {
-            var pc = getProvisioningCredentials(serverId);
-
-            var svrObj = new ServerDto()
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverId))
             {
-                ProvisioningCode = pc.Item2,
-                ServerId = serverId,
-                ServerToken = pc.Item1
-            };
-
-            if (mailServerType != WorkflowConstants.MailServerModelHmailServer) {
-                var returnObj = new CommandLine()
-                {
-                    command = WorkflowConstants.DistributionListGetCommand,
-                    command_type = "runMailServer",
-                    command_parameters = new
-                    {
-                        server_id = serverId.ToString(),
-                        get_from_cache = false,
-                        domainName = mailDomainName,
-                        mail_server_model = mailServerType,
-                        warm_restart_of_sendBridgeAgent = false,
-                    }
-                };
-
-                var execOutput = ExecuteCommand("mail", svrObj, serverRoleDetailsForMail, JsonHelper.ToJson(returnObj));
-
-                var appServer = GetOperationOutput(execOutput.ApiCacheId);
-
-                var cacheOutputObj = appServer.FirstOrDefault();
-
-                // convert CommandOutput string to JSON object that already do the transfer for us..    
-
-                return new DistributionListMembersDto
-                {
-                    ExecutionStatus = execOutput.ExecutionStatus,
-                    ExecutionOutput = execOutput.ExecutionOutput,
-                    ProvisionCode = execOutput.ProvisioningCode,
-                    ProvisionApiUrl = execOutput.ProvisionApiUrl,
-                    CacheId = execOutput.ApiCacheId,
-                    DistributionListMembers =
-                        cacheOutputObj == null ? null : cacheOutputObj.CommandOutput.ToDictionaryTransfer() as object[]
-                };
+                var members = endpoint.GetListMembers(new DistributionListPDto { MailServerType = mailServerType, MailDomainName = mailDomainName, ListName = listName }).Members ?? new List<string>();
+                return new DistributionListMembersDto { IsSuccess = true, DistributionListName = listName, MailDomainName = mailDomainName, ListMembers = members };
             }
-
-            var guid0 = Guid.NewGuid().ToString();
-            var criteria0 = new
-            {
-                server_id = serverId,
-                unique_id = guid0,
-                DistributionListName = listName,
-            };
-
-			var strCommand0 = string.Format(@"cd {0} && ./hc3-mail-server admin-get-mail-distribution-list-members {1}",
-				QuoteShellArgument(ServerDto.MailServerAgentPath), QuoteShellArgument(JsonHelper.ToJson(criteria0)));
-            var serverBll0 = GetBll<DAL.Finity.ServerEntityFinityModelContainer>();
-            var server0 = serverBll0.GetByID(serverId);
-            var execOutput0 = ExecuteCommand("mail", server0, serverRoleDetailsForMail, strCommand0);
-
-            var cacheOutputObj0 = execOutput0.ApiCacheId;
-            // The returned cache id is itself parsed as a JSON object holding the real apiCacheId.
-            // That lookup is two steps deep.
-            var idObj = cacheOutputObj0.ToObject<CommandIdJson>();
-            
-            var execOutput1 = execOutput0;
-            var cacheOutputObj1 = GetOperationStatus(idObj.apiCacheId);
-            
-            string retDto0=null;
-            if (cacheOutputObj1 != null)
-            {
-                JObject rss = JObject.Parse(cacheOutputObj1.cached_json);
-                var cachedJson = cacheOutputObj1.cached_json;
-                // The member list is found by following the "message" id from the status into a
-                // second cache entry. A missing link at any step gives null members.
-                var message = cachedJson != null ? (string)rss["message"] : null;
-
-                if (message != null)
-                {
-                    var json = GetCommandResultFromCache(message);
-                    retDto0 = json.message;
-                }
-            }
-            
-            Hc3WorkflowLogger.LogTrace(JsonHelper.ToJson(retDto0));
-
-            return new DistributionListMembersDto
-            {
-                ExecutionStatus = execOutput1.ExecutionStatus,
-                ExecutionOutput = execOutput1.ExecutionOutput,
-                ProvisionCode = execOutput1.ProvisioningCode,
-                ProvisionApiUrl = execOutput1.ProvisionApiUrl,
-                CacheId = execOutput1.ApiCacheId,
-                DistributionListMembers = retDto0 == null ? null : retDto0.ToDictionaryTransfer() as object[]
-            };
         }
 
+        /// <summary>
+        /// Makes the list's members the ones given: the new ones are added, the ones not given any
+        /// more removed.
+        /// </summary>
         public StatusDto UpdateDistributionList(int serverId, string mailServerType, DistributionListDto input, ServerRoleDto serverRoleDetailsForMail)
         {
-            var mailDomainDetails = GetMailDomainDetails(input.MailDomainResourceId);
-
-            var roleGrantedThroughServer = mailDomainDetails.MailServerAgentPath;
-            var strCommand0 = "";
-
-            if (mailServerType == WorkflowConstants.MailServerModelHmailServer) {
-                var criteria0 =
-                    JsonHelper.ToJson(new
-                    {
-						server_id = serverId,
-                        identifier_type = "UpdateDistributionList",
-                        domain_name = mailDomainDetails.MailDomainName,
-                        distribution_list_name = input.DistributionListName,
-                        additional_members = input.AdditionalMembers,
-                        mail_server_model = mailServerType,
-                        server_token = ServerDto.ServerToken 
-                    });
-
-				strCommand0 = string.Format(@"cd {0} && ./hc3-mail-server admin-update-mail-distribution-list {1}", 
-					QuoteShellArgument(roleGrantedThroughServer), QuoteShellArgument(criteria0));
-            }
-            else
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverId))
             {
-                var criteria0 =
-                    JsonHelper.ToJson(new
-                    {
-						server_id = serverId,
-                        identifier_type = "FromProvider",
-                        domain_name = mailDomainDetails.MailDomainName,
-                        distribution_list_name = input.DistributionListName,
-                        additional_members = input.AdditionalMembers,
-                        mail_server_model = mailServerType,
-                        server_token = ServerDto.ServerToken
-                    });
-
-				strCommand0 = string.Format(@"cd {0} && ./hc3-mail-server admin-update-mail-distribution-list {1}", 
-					QuoteShellArgument(roleGrantedThroughServer), QuoteShellArgument(criteria0));
+                var list = new DistributionListPDto { MailServerType = mailServerType, MailDomainName = input.MailDomainName, ListName = input.DistributionListName };
+                var members = MembersOf(input);
+                var held = endpoint.GetListMembers(list).Members ?? new List<string>();
+                foreach (var member in members.Where(m => !held.Contains(m, StringComparer.OrdinalIgnoreCase)))
+                {
+                    list.MemberAddress = member;
+                    var added = endpoint.AddUserToList(list);
+                    if (!added.IsSucceed)
+                        return new StatusDto { IsSuccess = false, Message = added.StatusMessage };
+                }
+                foreach (var member in held.Where(m => !members.Contains(m, StringComparer.OrdinalIgnoreCase)))
+                {
+                    list.MemberAddress = member;
+                    endpoint.RemoveUserFromList(list);
+                }
+                return new StatusDto { IsSuccess = true, Message = Messages.DistributionListUpdated };
             }
-
-            var execOutput = ExecuteCommand("mail", ServerDto, serverRoleDetailsForMail, strCommand0);
-
-            var resultDto = new StatusDto() { Status = true };
-            return resultDto;
         }
 
+        /// <summary>
+        /// The mail domains are kept on their mail servers; the panel's mailboxes follow what each
+        /// mail server holds: one it holds and the panel does not is added, one it lost removed.
+        /// </summary>
         public StatusDto SyncMailboxes()
         {
-            var response = Endpoints.Get("mailbox-manager/sync-mailboxes");
-            Hc3WorkflowLogger.LogTrace(response.RawContent);
-            return new StatusDto {Status = true};
+            List<MailDomain> mailDomains;
+            using (var scope = new UnitOfWorkScope())
+            {
+                mailDomains = scope.Repository<MailDomain>().GetAll().ToList();
+            }
+            foreach (var mailDomain in mailDomains)
+            {
+                var held = GetSystemMailboxesList(mailDomain.ServerId, mailDomain.MailDomainName, mailDomain.ProviderName, mailDomain.ServerRoleId).MailBoxes.Select(m => m.MailBoxName).ToList();
+                using (var scope = new UnitOfWorkScope())
+                {
+                    var stored = scope.Repository<MailBox>().Where(m => m.MailDomainId == mailDomain.MailDomainId).ToList();
+                    foreach (var name in held.Where(n => !stored.Any(m => string.Equals(m.MailBoxName, n, StringComparison.OrdinalIgnoreCase))))
+                    {
+                        scope.Repository<MailBox>().Insert(new MailBox { MailBoxName = name, MailDomainId = mailDomain.MailDomainId, MailDomainName = mailDomain.MailDomainName, OwnerId = mailDomain.OwnerId, ServerRoleId = mailDomain.ServerRoleId, ProviderName = mailDomain.ProviderName });
+                    }
+                    foreach (var mailBox in stored.Where(m => !held.Contains(m.MailBoxName, StringComparer.OrdinalIgnoreCase)))
+                    {
+                        scope.Repository<MailBox>().Delete(mailBox);
+                    }
+                    scope.Complete();
+                }
+            }
+            return new StatusDto { IsSuccess = true };
         }
 
         public StatusDto CreateMailDomainRbx(int serverId, string mailServerType, string mailDomainName, string adminDefaultAlias, string adminEmailAddress, string mailDomainIp, ServerRoleDto serverRoleDetailsForMail)
         {
-            var smarterMailServerSettingsDto = GetMailServerInfo(new InputMailServerSettingsDto
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverId))
             {
-                ServerId = serverId
-            });
-
-            var serverInfo = ServerDto;
-
-            var criteria =
-                JsonHelper.ToJson(new
-                {
-                    server_id = serverId,
-                    domain_name = mailDomainName,
-                    administrator_default_alias = adminDefaultAlias,
-                    administrator_email_address = adminEmailAddress,
-                    mail_domain_ip_address = mailDomainIp,
-                    mail_server_model = WorkflowConstants.MailServerModelSmarterMail,
-                    mail_server_settings = smarterMailServerSettingsDto
-                });
-
-			var payload = string.Format(@"cd {0} && ./hc3-mail-server admin-create-mail-domain {1}", 
-				QuoteShellArgument(serverInfo.MailServerAgentPath), QuoteShellArgument(criteria));
-
-            // The encrypted key is sent alongside the command so the job run can be authorized.
-            // The command is posted synchronously, and the response is not checked.
-            var pAppServerKey =
-                WorkflowEncryption.EncryptDto(WorkflowConstants.EncryptionKey);
-
-            var postTo = new ApiData(new
-            {
-                JobRunnerCommand = payload,
-                JobRunnerCommandKey = pAppServerKey,
-                ExecutingResourceTypeId = 99,
-                ServerId = serverId
-            }).
-                UserApiPostSync("jobRuns");
-
-            return new StatusDto
-            {
-                Status = true
-            };
+                var created = endpoint.CreateMailDomain(new MailServerPDto { MailServerType = mailServerType, MailDomainName = mailDomainName, AdminDefaultAlias = adminDefaultAlias, AdminEmailAddress = adminEmailAddress, MailDomainIp = mailDomainIp });
+                return new StatusDto { IsSuccess = created.IsSucceed, Message = created.StatusMessage };
+            }
         }
 
         public StatusDto CreateMailBoxRbx(int serverId, string mailServerType, string mailDomainName, string mailboxName, string mailboxPassword, bool adminAccount, ServerRoleDto serverRoleDetailsForMail)
         {
-            var smarterMailServerSettingsDto = GetMailServerInfo(new InputMailServerSettingsDto
+            using (var endpoint = Endpoints.GetMailServerEndpoint(serverId))
             {
-                ServerId = serverId
-            });
-
-            var serverInfo = ServerDto;
-
-            var criteria =
-                JsonHelper.ToJson(new
-                {
-                    server_id = serverId,
-                    domain_name = mailDomainName,
-                    username = mailboxName,
-                    password = mailboxPassword,
-                    domain_name_of_postmaster_mailbox = adminAccount ? mailDomainName : "",
-                    is_administrator_mailbox = adminAccount,
-                    is_personal_mailbox = true,
-                    mail_server_model = mailServerType,
-					
-                    IsAutomatedUser = true
-                });
-
-            var command = string.Format(@"cd {0} && ./hc3-mail-server admin-provision-mailbox {1}",
-				QuoteShellArgument(ServerDto.MailServerAgentPath), QuoteShellArgument(criteria));
-
-            var encryptKey = WorkflowEncryption.EncryptDto(WorkflowConstants.EncryptionKey);
-
-            new ApiData(new
-            {
-                JobRunnerCommand = command,
-                JobRunnerCommandKey = encryptKey,
-                ExecutingResourceTypeId = 99,
-                ServerId = serverId,
-				ServerToken = serverInfo.ServerToken,
-                jobRunRequestorId = "10121",
-				server_role_id = 10121,
-            }).UserApiPostSync("jobRuns");
-
-            return new StatusDto
-            {
-                Status = true
-            };
+                var created = endpoint.CreateUser(new MailboxPDto { MailServerType = mailServerType, MailDomainName = mailDomainName, MailboxName = mailboxName, Password = mailboxPassword, IsDomainAdmin = adminAccount });
+                return new StatusDto { IsSuccess = created.IsSucceed, Message = created.StatusMessage };
+            }
         }
 
-        /// <summary>
-        /// Wraps a value in single quotes so a POSIX shell passes it as one literal word. Each
-        /// embedded quote becomes '\'' (close quote, escaped quote, reopen quote), so "it's" is
-        /// emitted as 'it'\''s'. A null value becomes '' (an empty argument), so the argument count
-        /// stays the same.
-        /// </summary>
-        private static string QuoteShellArgument(string value)
+        #region Helpers
+
+        private static MailDomainDto Refused(MailDomainDto input, string message)
         {
-            // Order matters here: quotes inside the value are escaped first, and only then is the
-            // whole value wrapped in quotes.
-            return "'" + (value ?? string.Empty).Replace("'", "'\\''") + "'";
+            input.IsSuccess = false;
+            input.Message = message;
+            return input;
         }
+
+        private static string MailServerTypeOf(ServerRoleDto serverRoleDetailsForMail)
+        {
+            return serverRoleDetailsForMail?.MailRoleSettings?.SelectedMailServerType;
+        }
+
+        private static List<string> MembersOf(DistributionListDto input)
+        {
+            return (input.MembersList != null && input.MembersList.Count > 0
+                    ? input.MembersList
+                    : (input.Members ?? "").Split(new[] { ',', ';', '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList())
+                .Select(m => m.Trim()).Where(m => m.Length > 0).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
+        }
+
+        private static bool Matches(string value, string search)
+        {
+            return string.IsNullOrEmpty(search) || (value ?? "").IndexOf(search, StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        private static IEnumerable<T> Page<T>(IEnumerable<T> rows, PaginationDto page)
+        {
+            var pageSize = page.PageSize > 0 ? page.PageSize : AppSettings.PageSize;
+            var current = page.CurrentPage > 0 ? page.CurrentPage : 1;
+            return rows.Skip((current - 1) * pageSize).Take(pageSize);
+        }
+
+        private static MailDomainDto ToDto(UnitOfWorkScope scope, MailDomain mailDomain)
+        {
+            var dto = mailDomain.MapTo<MailDomainDto>();
+            dto.TotalMailboxes = scope.Repository<MailBox>().Where(m => m.MailDomainId == mailDomain.MailDomainId).Count();
+            return dto;
+        }
+
+        private static MailBoxDto ToDto(MailBox mailBox)
+        {
+            var dto = mailBox.MapTo<MailBoxDto>();
+            dto.Password = null;
+            dto.EmailAddress = mailBox.MailBoxName + "@" + mailBox.MailDomainName;
+            return dto;
+        }
+
+        #endregion
     }
 }
