@@ -106,6 +106,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         /// <summary>
+        /// Answers the status code alone.
+        /// </summary>
+        protected HttpResponseMessage ReturnStatus(HttpStatusCode statusCode)
+        {
+            return Request.CreateResponse(statusCode);
+        }
+
+        /// <summary>
+        /// Answers the status code with the value as its body.
+        /// </summary>
+        protected HttpResponseMessage ReturnStatus<T>(HttpStatusCode statusCode, T value)
+        {
+            return Request.CreateResponse(statusCode, value);
+        }
+
+        /// <summary>
         /// Runs the operation and answers 200 with its result.
         /// </summary>
         protected HttpResponseMessage PerformOperation<TResult>(Func<TResult> operation)

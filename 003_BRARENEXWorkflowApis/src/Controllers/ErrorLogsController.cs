@@ -28,7 +28,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetErrorLogDetail(int errorLogId)
         {
           
-                var errorLog = _errorLogTransaction.Get(errorLogId, ApiUserId);
+                var errorLog = _errorLogTransaction.GetErrorLogDetail(errorLogId);
                 return ReturnStatus(HttpStatusCode.OK, errorLog);
           
         }
@@ -40,7 +40,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetAllErrorLogs([FromUri] ErrorLogSearchDto input)
         {
           
-                var errorLog = _errorLogTransaction.GetAll(ApiUserId, input);
+                var errorLog = _errorLogTransaction.GetAllErrorLogs(input);
                 return ReturnStatus(HttpStatusCode.OK, errorLog);
            
         }

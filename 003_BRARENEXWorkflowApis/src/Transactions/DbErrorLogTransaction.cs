@@ -17,7 +17,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// </summary>
     public class DbErrorLogTransaction : IErrorLogTransaction
     {
-        public AutoMapper.IMapper Mapper { get; set; }
+        /// <summary>
+        /// The error log's maps (ErrorLogProfile), unless another mapper is set.
+        /// </summary>
+        public AutoMapper.IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.ErrorLogProfile>()).CreateMapper();
 
         /// <summary>
         /// Returns null when the record was saved, otherwise the exception message, so callers must
@@ -93,16 +96,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     int skip = (pageNumber - 1) * pageSize;
 
                     var repository = scope.CreateRepository<BRARENEX.DAL.HCBizContext, ErrorLog>();
-                    // Matches only rows whose deleted flag equals Status and whose message equals
-                    // ErrorMessage exactly, newest id first.
-                    var listOfError = repository
-                        .FindBy(t => t.IsDeleted == error.Status && t.ExceptionMsg == error.ExceptionMsg).OrderByDescending(t => t.ErrorLogId)
-                        .Skip(skip)
-                        .Take(pageSize);
+                    // Matches the rows whose deleted flag equals Status and, when a message is
+                    // searched for, whose message equals it exactly, newest id first.
+                    var matching = repository
+                        .FindBy(t => t.IsDeleted == error.Status && (string.IsNullOrEmpty(error.ExceptionMsg) || t.ExceptionMsg == error.ExceptionMsg))
+                        .OrderByDescending(t => t.ErrorLogId).ToList();
+                    var listOfError = matching.Skip(skip).Take(pageSize);
                     ErrorLogListDtos = listOfError.Select(item => Mapper.Map<ErrorLog, ErrorLogDto>(item)).ToList();
-                    // This count runs on the query after Skip and Take, so it is at most the page
-                    // size, not the total matching rows.
-                    count = listOfError.Count();
+                    // The total of the matching rows, for paging.
+                    count = matching.Count;
 
                     AveErrorLog = new ErrorLogsDto
                     {
@@ -154,6 +156,27 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 throw ex;
             }
 
+        }
+
+        /// <summary>
+        /// Soft-deletes every record not yet deleted, recording which API user deleted them.
+        /// </summary>
+        public StatusDto DeleteAll(int apiUserId)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var repository = scope.CreateRepository<BRARENEX.DAL.HCBizContext, ErrorLog>();
+                var logs = repository.FindBy(t => !t.IsDeleted).ToList();
+                foreach (var log in logs)
+                {
+                    log.IsDeleted = true;
+                    log.UpdatedById = apiUserId;
+                    repository.Update(log);
+                }
+                scope.SaveChanges();
+
+                return new StatusDto() { IsSuccess = true, StatusCode = "Success", StatusDetail = logs.Count.ToString() };
+            }
         }
     }
 }

@@ -14,5 +14,6 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         ErrorLogDetailDto GetErrorLogDetail(int errorLogId);
         ErrorLogsDto GetAllErrorLogs(ErrorLogSearchDto error);
         StatusDto DeleteExceptionLog(int apiUserId, int errorLogId);
+        StatusDto DeleteAll(int apiUserId);
     }
 }
