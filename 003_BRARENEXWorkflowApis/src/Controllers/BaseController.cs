@@ -42,6 +42,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : 0;
             }
         }
+        /// <summary>
+        /// The caller's user id, or null when the request carries none.
+        /// </summary>
+        protected int? CurrentApiUserId()
+        {
+            var apiUserId = ApiUserId;
+            return apiUserId == 0 ? (int?)null : apiUserId;
+        }
+
         protected int ConditionalApiUserId
         {
             get
@@ -119,6 +128,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
         protected HttpResponseMessage ReturnStatus<T>(HttpStatusCode statusCode, T value)
         {
             return Request.CreateResponse(statusCode, value);
+        }
+
+        /// <summary>
+        /// Answers 200 with no body.
+        /// </summary>
+        protected HttpResponseMessage OkResponse()
+        {
+            return Request.CreateResponse(HttpStatusCode.OK);
+        }
+
+        /// <summary>
+        /// Answers 200 with the value as its body.
+        /// </summary>
+        protected HttpResponseMessage OkResponse<T>(T value)
+        {
+            return Request.CreateResponse(HttpStatusCode.OK, value);
         }
 
         /// <summary>

@@ -29,6 +29,10 @@ namespace BRARENEX.DAL.Entities
             set { ownerId = value; }
         }
         int replyId = 0;
+        /// <summary>
+        /// The reply's own id, the key of its row.
+        /// </summary>
+        [System.ComponentModel.DataAnnotations.Key]
         public int ReplyId
         {
             get { return replyId; }
