@@ -131,6 +131,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         /// <summary>
+        /// Answers an exception as the controllers' exception filter answers one it does not know:
+        /// 417 with the exception's message.
+        /// </summary>
+        protected HttpResponseMessage GetExceptionResponse(Exception exception)
+        {
+            var messageDto = new TransactionMessageDto { Messages = { exception.Message } };
+            return Request.CreateResponse(HttpStatusCode.ExpectationFailed, messageDto);
+        }
+
+        /// <summary>
         /// Answers 200 with no body.
         /// </summary>
         protected HttpResponseMessage OkResponse()

@@ -43,8 +43,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // ConditionalApiUserId is passed last and IncludeTotalCount decides whether a
                 // total is computed; both come from BaseController, not from the query string.
-                var emailTemplateDto = _emailTemplateTransaction.GetAllEmailTemplates(searchDto.SearchText,searchDto.OrderBy,searchDto.FromDate,
-                    searchDto.ToDate,searchDto.AscOrder,searchDto.PageNumber,searchDto.PageSize,IncludeTotalCount,ConditionalApiUserId);
+                var emailTemplateDto = _emailTemplateTransaction.GetAllEmailTemplates(searchDto ?? new EmailTemplateSearchDto());
                 // The listing is returned as is, with no change to its shape.
                 return Request.CreateResponse(HttpStatusCode.OK, emailTemplateDto);
             }
@@ -52,7 +51,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // Every action logs the exception before turning it into a response, so failures
                 // are recorded even when the client only sees a generic error.
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 // GetExceptionResponse picks the status and body, so callers see one error format
                 // across all actions.
                 return GetExceptionResponse(e);
@@ -74,14 +73,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // Only the body of the input is passed on; the template id comes from the route,
                 // so any Id inside the body is ignored.
-                int result = _emailTemplateTransaction.UpdateEmailTemplate(emailTemplateId,input.Body);
+                input.EmailTemplateId = emailTemplateId;
+                var result = _emailTemplateTransaction.UpdateEmailTemplate(input);
                 // The response carries only the id the transaction returns, not the saved
                 // template.
-                return Request.CreateResponse(HttpStatusCode.OK, new EmailTemplateDto{Id= result});
+                return Request.CreateResponse(HttpStatusCode.OK, result);
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -100,12 +100,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // No check is made here that the template exists; a missing id surfaces through
                 // the catch below.
-                _emailTemplateTransaction.DeleteEmailTemplate(emailTemplateId);
-                return Request.CreateResponse(HttpStatusCode.OK, new DeleteResultDto());
+                var result = _emailTemplateTransaction.DeleteEmailTemplate(emailTemplateId, ApiUserId);
+                return Request.CreateResponse(HttpStatusCode.OK, result);
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -121,12 +121,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // This read has no ValidateModel and no parameters, so it always reaches the
                 // transaction.
-                var emailTemplateSettings = _emailTemplateTransaction.GetEmailTemplatesSettings();
+                var emailTemplateSettings = _emailTemplateTransaction.GetEmailTemplatesSettings(new MailSettingsSearchDto { UserId = ApiUserId });
                 return Request.CreateResponse(HttpStatusCode.OK, emailTemplateSettings);
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -145,12 +145,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // The whole settings list goes in one call; the result is an empty
                 // UpdateResultDto, not the saved values.
-                _emailTemplateTransaction.SaveMailSettings(input);
-                return Request.CreateResponse(HttpStatusCode.OK, new UpdateResultDto());
+                foreach (var item in input.MailSettings ?? new System.Collections.Generic.List<MailSettingsDto>())
+                {
+                    item.ToThisUser = ApiUserId;
+                }
+                var result = _emailTemplateTransaction.SaveMailSettings(input);
+                return Request.CreateResponse(HttpStatusCode.OK, result);
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -169,12 +173,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // Advanced settings are saved by the POST body alone, while the matching GET picks
                 // them by template name in the route.
-                _emailTemplateTransaction.SaveAdvanceMailSettings(input);
-                return Request.CreateResponse(HttpStatusCode.OK, new UpdateResultDto());
+                var result = _emailTemplateTransaction.SaveAdvanceMailSettings(input);
+                return Request.CreateResponse(HttpStatusCode.OK, result);
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -192,12 +196,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // templateName is any non-empty route segment; an unknown name is left for the
                 // transaction to handle.
-                var settings = _emailTemplateTransaction.GetAdvanceMailSettings(templateName);
+                var settings = _emailTemplateTransaction.GetAdvanceMailSettings(ConditionalApiUserId, templateName);
                 return Request.CreateResponse(HttpStatusCode.OK, settings);
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -216,12 +220,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // The POST and GET for delivery settings share one route, and the test send below
                 // uses a sub-path of it.
-                _emailTemplateTransaction.SaveMailDeliverySettings(input);
-                return Request.CreateResponse(HttpStatusCode.OK, new UpdateResultDto());
+                input.UserId = ApiUserId;
+                var result = _emailTemplateTransaction.SaveMailDeliverySettings(input);
+                return Request.CreateResponse(HttpStatusCode.OK, result);
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -237,12 +242,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
             try
             {
                 // Like the other settings reads, this needs no model and takes no input.
-                var mailDeliverySettings = _emailTemplateTransaction.GetMailDeliverySettings();
+                var mailDeliverySettings = _emailTemplateTransaction.GetMailDeliverySettings(ApiUserId);
                 return Request.CreateResponse(HttpStatusCode.OK, mailDeliverySettings);
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -261,12 +266,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // The test mail is sent with the settings posted in the body, not the stored ones,
                 // so new delivery settings can be tried before they are saved.
-                _emailTemplateTransaction.SendMail(input);
-                return Request.CreateResponse(HttpStatusCode.OK, new UpdateResultDto());
+                input.UserId = ApiUserId;
+                var result = _emailTemplateTransaction.SendMail(input);
+                return Request.CreateResponse(HttpStatusCode.OK, result);
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }

@@ -7,6 +7,8 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Common.Exceptions;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Emails;
+using BRARENEX.Workflow.Apis.Models.NatIpAddress;
+using BRARENEX.Workflow.Apis.Transactions.Helper;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,16 +53,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllEmails([FromUri] EmailsSearchDto searchDto)
         {
-            HttpResponseMessage retValue;
-            if (mApiUser.IsAdmin)
+            searchDto = searchDto ?? new EmailsSearchDto();
+            if (!IsHost)
             {
-                retValue = mEmailsTransaction.GetEmails(searchDto);
+                // a user sees the mails sent for it only
+                searchDto.OwnerId = ApiUserId;
             }
-            else
-            {
-                retValue = mEmailsTransaction.GetEmails(searchDto, mApiUser.APIUserId);
-            }
-            return retValue;
+            return OkResponse(mEmailsTransaction.GetAllEmails(searchDto));
         }
 
         [Route("{emailId:int:min(0)}")]
@@ -68,14 +67,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Emails", "DeleteEmail", "emailId")]
         public HttpResponseMessage DeleteEmail(int emailId = 0)
         {
-            if (mApiUser.IsAdmin)
-            {
-                return mEmailsTransaction.DeleteEmail(emailId);
-            }
-            else
-            {
-                return mEmailsTransaction.DeleteEmail(emailId, mApiUser.APIUserId);
-            }
+            return OkResponse(mEmailsTransaction.DeleteEmail(emailId, ApiUserId));
         }
 
         [Route("delete-all")]
@@ -83,14 +75,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Emails", "DeleteAllEmails")]
         public HttpResponseMessage DeleteAllEmails()
         {
-            if (mApiUser.IsAdmin)
-            {
-                return mEmailsTransaction.DeleteAllEmails();
-            }
-            else
-            {
-                return mEmailsTransaction.DeleteAllEmails(mApiUser.APIUserId);
-            }
+            // every mail sent until now
+            return OkResponse(mEmailsTransaction.DeleteSentBefore(DateTime.UtcNow, ApiUserId));
         }
 
         [Route("sent-to/{toaddress}")]
@@ -98,14 +84,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Emails", "DeleteSentToEmail", "toaddress")]
         public HttpResponseMessage DeleteSentToEmail(string toaddress)
         {
-            if (mApiUser.IsAdmin)
-            {
-                return mEmailsTransaction.DeleteSentToEmail(toaddress);
-            }
-            else
-            {
-                return mEmailsTransaction.DeleteSentToEmail(toaddress, mApiUser.APIUserId);
-            }
+            return OkResponse(mEmailsTransaction.DeleteSentToEmail(toaddress, ApiUserId));
         }
 
         [Route("email-type/{emailtype}")]
@@ -113,14 +92,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Emails", "DeleteEmailType", "emailtype")]
         public HttpResponseMessage DeleteEmailType(string emailtype)
         {
-            if (mApiUser.IsAdmin)
-            {
-                return mEmailsTransaction.DeleteEmailType(emailtype);
-            }
-            else
-            {
-                return mEmailsTransaction.DeleteEmailType(emailtype, mApiUser.APIUserId);
-            }
+            return OkResponse(mEmailsTransaction.DeleteEmailType(emailtype, ApiUserId));
         }
 
         [Route("sent-before/{sentbefore}")]
@@ -128,35 +100,23 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Emails", "DeleteSentBefore", "sentbefore")]
         public HttpResponseMessage DeleteSentBefore(DateTime sentbefore)
         {
-            if (mApiUser.IsAdmin)
-            {
-                return mEmailsTransaction.DeleteSentBefore(sentbefore);
-            }
-            else
-            {
-                return mEmailsTransaction.DeleteSentBefore(sentbefore, mApiUser.APIUserId);
-            }
+            return OkResponse(mEmailsTransaction.DeleteSentBefore(sentbefore, ApiUserId));
         }
 
         [Route("{emailId:int:min(1)}", Name = "GetEmailDetails")]
         [HttpGet]
         public HttpResponseMessage GetEmailDetails(int emailId)
         {
-            if (mApiUser.IsAdmin)
-            {
-                return mEmailsTransaction.GetEmailDetails(emailId);
-            }
-            else
-            {
-                return mEmailsTransaction.GetEmailDetails(emailId, mApiUser.APIUserId);
-            }
+            var email = mEmailsTransaction.GetEmailDetails(emailId);
+            // a user reads the mails sent for it only
+            return OkResponse(email != null && (IsHost || email.OwnerId == ApiUserId) ? email : null);
         }
 
         [Route("{emailId:int:min(1)}/resend", Name = "ResendEmail")]
         [HttpPut]
         public HttpResponseMessage ResendEmail(int emailId)
         {
-            return mEmailHelperTransaction.ResendEmail(emailId);
+            return OkResponse(mEmailHelperTransaction.ResendEmail(emailId));
         }
 
         [Route("website", Name = "SendMailForWebsiteCreation")]
@@ -167,14 +127,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
             string webMailUrl = string.Empty;
             string webAdminUrl = string.Empty;
             GetWebMailUrl(input.MailServerId, input.WebsiteName, ref webMailUrl, ref webAdminUrl);
-            bool mailSent = new EmailConfigurationHelpers().SendMailForNewWebsiteCreation(input.Users, input.WebsiteName, webMailUrl, input.WebmailUrl, webAdminUrl, input.WebmailAdminUrl);
+            bool mailSent = new EmailConfigurationHelpers().SendMailForNewWebsiteCreation(input, webMailUrl, webAdminUrl);
             return Request.CreateResponse(HttpStatusCode.OK, mailSent);
         }
 
         public void GetWebMailUrl(int mailServerId, string websiteName, ref string webMailUrl, ref string webAdminUrl)
         {
 
-            MailServersDto mailServer =mServersTransaction.GetMailServerById(mailServerId);
+            var mailServer = mServersTransaction.GetServerDetails(mailServerId);
 
             if (mailServer == null)
             {
@@ -185,13 +145,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             else
             {
-                List<NatIpAddress> natLst = mNatIpAddressTransaction.GetMailServerIpAddressList();
-                NatIpAddress natIp = natLst != null ? natLst.Where(x => x.WebsiteUrl.ToLower() != "unassigned" && x.LocalIp == mailServer.IPAddress).FirstOrDefault() : null;
+                // a mail server behind NAT is reached at its external address
+                var natLst = mNatIpAddressTransaction.GetAllNatIpAddresses(new NatIpAddressSearchDto()).NatIpAddresses;
+                var natIp = natLst != null ? natLst.Where(x => x.InternalIpAddress == mailServer.ServerIp).FirstOrDefault() : null;
                 if (natIp != null)
                 {
-                    var match = Regex.Match(natIp.WebsiteUrl, @"http://(www.)?(.+?).com", RegexOptions.Compiled | RegexOptions.IgnoreCase);
-                    natIp.WebsiteUrl = match.Groups[2].Value;
-                    webMailUrl = "http://" + natIp.WebsiteUrl + ".com" + ":8080";
+                    webMailUrl = "http://" + natIp.ExternalIpAddress + ":8080";
                 }
             }
 

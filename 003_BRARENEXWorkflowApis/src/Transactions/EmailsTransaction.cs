@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using AutoMapper;
 using BRARENEX.DAL;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Emails;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
@@ -13,6 +13,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
 {
     public class EmailsTransaction : TransactionBase, IEmailsTransaction
     {
+        /// <summary>
+        /// Maps with the sent-mail log's profile (EmailsProfile).
+        /// </summary>
+        public EmailsTransaction()
+        {
+            Mapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.EmailsProfile>()).CreateMapper();
+        }
+
         public EmailDto AddUpdateEmail(EmailDto email)
         {
             using (var uowScope = new UnitOfWorkScope())
@@ -94,7 +102,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         DatabaseContext.EmailsToAddressRepository.Add(emailToAddress);
 
                         // Add new email user if this email exists
-                        var user = DatabaseContext.UserRepository.FirstOrDefault(u => u.Username == address);
+                        var user = DatabaseContext.UserRepository.FirstOrDefault(u => u.UserName == address);
                         if (user != null)
                         {
                             if (em.EmailsUserJoins == null || em.EmailsUserJoins.FirstOrDefault(e => e.UserId == user.UserId) == null)
@@ -125,7 +133,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         }
 
                         // Remove user from  EmailsUserJoin
-                        var user = DatabaseContext.UserRepository.FirstOrDefault(u => u.Username == address);
+                        var user = DatabaseContext.UserRepository.FirstOrDefault(u => u.UserName == address);
                         if (user != null)
                         {
                             var emailUserJoin = DatabaseContext.EmailsUserJoinRepository.
@@ -166,21 +174,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     
                     if (toMove == null)
                     {
-                        result.Status.Add(new StatusKeyDto
-                        {
-                            StatusCode = APIStatusCode.EmailWithMatchingEmailIdNotFound,
-                            Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.EmailWithMatchingEmailIdNotFound).Description
-                        });
+                        result.IsSuccess = false;
+                        result.StatusCode = APIStatusCode.EmailWithMatchingEmailIdNotFound.ToString();
+                        result.Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.EmailWithMatchingEmailIdNotFound).Description;
                         return result;
                     }
                     DatabaseContext.EmailRepository.Remove(toMove);
                     uowScope.Commit();
 
-                    result.Status.Add(new StatusKeyDto
-                    {
-                        StatusCode = APIStatusCode.Success,
-                        Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.Success).Description
-                    });
+                    result.IsSuccess = true;
+                    result.StatusCode = APIStatusCode.Success.ToString();
+                    result.Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.Success).Description;
                 }
                 catch (Exception e)
                 {
@@ -205,11 +209,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // when an id is not found.
                     if (!data.Any())
                     {
-                        result.Status.Add(new StatusKeyDto
-                        {
-                            StatusCode = APIStatusCode.EmailWithMatchingEmailIdNotFound,
-                            Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.EmailWithMatchingEmailIdNotFound).Description
-                        });
+                        result.IsSuccess = false;
+                        result.StatusCode = APIStatusCode.EmailWithMatchingEmailIdNotFound.ToString();
+                        result.Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.EmailWithMatchingEmailIdNotFound).Description;
                         return result;
                     }
                     foreach (var toMove in data)
@@ -219,11 +221,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     uowScope.Commit();
 
-                    result.Status.Add(new StatusKeyDto
-                    {
-                        StatusCode = APIStatusCode.Success,
-                        Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.Success).Description
-                    });
+                    result.IsSuccess = true;
+                    result.StatusCode = APIStatusCode.Success.ToString();
+                    result.Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.Success).Description;
                 }
                 catch (Exception e)
                 {
@@ -246,11 +246,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var data = DatabaseContext.EmailRepository.Where(x => x.EmailType.EmailTypeName == emailtype);
                     if (!data.Any())
                     {
-                        result.Status.Add(new StatusKeyDto
-                        {
-                            StatusCode = APIStatusCode.EmailWithMatchingEmailIdNotFound,
-                            Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.EmailWithMatchingEmailIdNotFound).Description
-                        });
+                        result.IsSuccess = false;
+                        result.StatusCode = APIStatusCode.EmailWithMatchingEmailIdNotFound.ToString();
+                        result.Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.EmailWithMatchingEmailIdNotFound).Description;
                         return result;
                     }
                     foreach (var toMove in data)
@@ -260,11 +258,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         
                     uowScope.Commit();
 
-                    result.Status.Add(new StatusKeyDto
-                    {
-                        StatusCode = APIStatusCode.Success,
-                        Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.Success).Description
-                    });
+                    result.IsSuccess = true;
+                    result.StatusCode = APIStatusCode.Success.ToString();
+                    result.Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.Success).Description;
                 }
                 catch (Exception e)
                 {
@@ -288,11 +284,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var data = DatabaseContext.EmailRepository.Where(x => x.DateSent <= sentbefore);
                     if (!data.Any())
                     {
-                        result.Status.Add(new StatusKeyDto
-                        {
-                            StatusCode = APIStatusCode.EmailWithMatchingEmailIdNotFound,
-                            Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.EmailWithMatchingEmailIdNotFound).Description
-                        });
+                        result.IsSuccess = false;
+                        result.StatusCode = APIStatusCode.EmailWithMatchingEmailIdNotFound.ToString();
+                        result.Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.EmailWithMatchingEmailIdNotFound).Description;
                         return result;
                     }
                     foreach (var toMove in data)
@@ -302,11 +296,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     
                     uowScope.Commit();
 
-                    result.Status.Add(new StatusKeyDto
-                    {
-                        StatusCode = APIStatusCode.Success,
-                        Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.Success).Description
-                    });
+                    result.IsSuccess = true;
+                    result.StatusCode = APIStatusCode.Success.ToString();
+                    result.Message = statusKeys.Single(s => s.StatusCode == (int)APIStatusCode.Success).Description;
                 }
                 catch (Exception e)
                 {
@@ -390,7 +382,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     allEmails.Add(emailDto);
                 }
                 emailsDto.Emails = allEmails;
-                emailsDto.ResultCount = searchResult.ResultCount;
+                emailsDto.TotalRecords = searchResult.ResultCount;
             }
 
             return emailsDto;
@@ -413,7 +405,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public void SendEmails()
         {
-            var currJsRunContext = JsRunLogHook.OpenContext(Context.ApiUser.UserName + " | " + this.GetType().FullName + " | start");
+            var currJsRunContext = JsRunLogHook.OpenContext(System.Threading.Thread.CurrentPrincipal.Identity.Name + " | " + this.GetType().FullName + " | start");
 
             List<int> configValues;
 
@@ -465,9 +457,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 // The log context is closed in finally so every opened context gets its end entry,
                 // even when the batch fails.
-                JsRunLogHook.CloseContext(currJsRunContext, Context.ApiUser.UserName + " | " + this.GetType().FullName + " | end");
+                JsRunLogHook.CloseContext(currJsRunContext, System.Threading.Thread.CurrentPrincipal.Identity.Name + " | " + this.GetType().FullName + " | end");
 
             }
+        }
+
+        /// <summary>
+        /// The failure status of an exception: its message, and the entry in the error log.
+        /// </summary>
+        private void StatusCodeHelper(StatusDto result, string message, Exception exception)
+        {
+            result.IsSuccess = false;
+            result.ErrorCode = exception.GetType().Name;
+            result.ErrorDesc = message ?? exception.Message;
+            _logger.Error(result.ErrorDesc, exception);
         }
     }
 }

@@ -79,7 +79,7 @@ namespace BRARENEX.DAL.Core
         private IRepository<EmailTemplate> _emailTemplateRepository;
         private IRepository<TroubleTicketsStats> _troubleTicketsStatsRepository;
         private IRepository<ServerRolesStats> _serverRoleStatsRepository;
-        private IRepository<Email> _messageLogRepository;
+        private IRepository<Entities.Email> _messageLogRepository;
         private IRepository<EmailDeliverySettings> _emailDeliverySettingsRepository;
         private IRepository<DiskUsage> _diskUsageRepository;
         private IRepository<BandWidthUsage> _bandWidthUsageRepository;
@@ -248,7 +248,7 @@ namespace BRARENEX.DAL.Core
         public IRepository<Servers> Servers => default(global::BRARENEX.DAL.Core.Interfaces.IRepository<global::BRARENEX.DAL.Entities.Servers>);
         public IRepository<ControlServers> ControlServers => default(global::BRARENEX.DAL.Core.Interfaces.IRepository<global::BRARENEX.DAL.Entities.ControlServers>);
         public IRepository<ControlServersConfiguredOperations> ControlServersConfiguredOperations => default(global::BRARENEX.DAL.Core.Interfaces.IRepository<global::BRARENEX.DAL.Entities.ControlServersConfiguredOperations>);
-        public IRepository<Email> Emails => default(global::BRARENEX.DAL.Core.Interfaces.IRepository<global::BRARENEX.DAL.Entities.Email>);
+        public IRepository<Entities.Email> Emails => default(global::BRARENEX.DAL.Core.Interfaces.IRepository<global::BRARENEX.DAL.Entities.Email>);
         public IRepository<EmailDeliverySettings> EmailDeliverySettings => default(global::BRARENEX.DAL.Core.Interfaces.IRepository<global::BRARENEX.DAL.Entities.EmailDeliverySettings>);
         public IRepository<ServerRoles> ServerRoles => default(global::BRARENEX.DAL.Core.Interfaces.IRepository<global::BRARENEX.DAL.Entities.ServerRoles>);
         public IRepository<Resource> Resources => default(global::BRARENEX.DAL.Core.Interfaces.IRepository<global::BRARENEX.DAL.Entities.Resource>);

@@ -1,5 +1,6 @@
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.Workflow.Apis.Models.Emails
@@ -36,6 +37,18 @@ namespace BRARENEX.Workflow.Apis.Models.Emails
         [IgnoreDataMember]
         public int ApiUserId { get; set; }
         public bool IsRetryReset { get; set; }
+        public int EmailTypeId { get; set; }
+        /// <summary>
+        /// The sender's full name (first and last name of the owner).
+        /// </summary>
+        public string FromFullName { get; set; }
+        /// <summary>
+        /// Further users and addresses the email goes to, and those to remove from it.
+        /// </summary>
+        public List<int> AdditionalEmailUserIds { get; set; }
+        public List<int> DeletedAdditionalEmailUserIds { get; set; }
+        public List<string> AdditionalEmailsToAddresses { get; set; }
+        public List<string> DeletedAdditionalEmailsToAddresses { get; set; }
 
         public EmailDto()
         {

@@ -1,3 +1,4 @@
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.User;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
@@ -17,5 +18,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         bool SendEmail(string emailTemplateName, UserDto userDetails, object mailData, int ownerId = 0);
 
         string ReplaceTempleteTags(string templeteBody, int userId, object mailData);
+
+        /// <summary>
+        /// Sends a logged email again and records the try.
+        /// </summary>
+        StatusDto ResendEmail(int emailId);
     }
 }

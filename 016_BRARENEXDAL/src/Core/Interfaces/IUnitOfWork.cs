@@ -163,7 +163,7 @@ namespace BRARENEX.DAL.Core.Interfaces
 
         IRepository<GatewayCustomVariable> GatewayCustomVariables { get; }
 
-        IRepository<Email> Emails { get; }
+        IRepository<Entities.Email> Emails { get; }
 
         IRepository<EmailDeliverySettings> EmailDeliverySettings { get; }
 
