@@ -54,11 +54,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 int? apiUserId = CurrentApiUserId();
                 var responseMessage = new HttpResponseMessage();
-                // Unlike the other searches, the page-size bound comes from the backend server
-                // setting. Convert.ToInt32 throws if that value is not numeric, and WrapResponse
-                // receives the exception.
-                searchDto.EnsureValidRange(Convert.ToInt32(ApiContext.BackendServers.NumberRecordsPageSize));
-                var response = _customFieldTransaction.ListAllCustomFields(apiUserId ?? 0, searchDto);
+                // the caller's own fields, one page (the default page size when none is asked)
+                searchDto = searchDto ?? new CustomFieldSearchDto();
+                searchDto.EnsureValidRange();
+                searchDto.OwnerId = apiUserId ?? 0;
+                var response = _customFieldTransaction.ListAllCustomFields(searchDto);
 
                 responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
 
@@ -85,7 +85,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 var responseMessage = new HttpResponseMessage();
 
-                var response = _customFieldTransaction.CreateCustomField(apiUserId ?? 0, input);
+                input.OwnerId = apiUserId ?? 0;
+                var response = _customFieldTransaction.AddCustomField(input);
 
                 responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
 
@@ -108,9 +109,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 int? apiUserId = CurrentApiUserId(); //get from token   
                 var responseMessage = new HttpResponseMessage();
 
-                // The argument order is id, then user, the reverse of the update and delete calls
-                // below.
-                var response = _customFieldTransaction.GetCustomFieldById(customFieldId, apiUserId ?? 0);
+                var response = _customFieldTransaction.GetCustomFieldDetails(customFieldId);
 
                 responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
 
@@ -140,7 +139,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 var responseMessage = new HttpResponseMessage();
 
                 // The route id is the one passed on, so the field updated is the one in the URL.
-                var response = _customFieldTransaction.UpdateCustomField(apiUserId ?? 0, customFieldId, input);
+                input.OwnerId = apiUserId ?? 0;
+                input.CustomFieldId = customFieldId;
+                var response = _customFieldTransaction.UpdateCustomField(input);
 
                 responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
 

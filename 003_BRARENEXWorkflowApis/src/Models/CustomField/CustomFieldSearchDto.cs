@@ -3,9 +3,10 @@ using BRARENEX.Workflow.Apis.Models.Shared;
 namespace BRARENEX.Workflow.Apis.Models.CustomField
 {
     /// <summary>
-    /// Search filter for custom fields. Unlike its siblings, it does not derive from StatusDto.
+    /// Search filter for custom fields, with its paging. Unlike its siblings, it does not derive
+    /// from StatusDto.
     /// </summary>
-    public class CustomFieldSearchDto
+    public class CustomFieldSearchDto : PaginationDto
     {
         #region Properities Section
         /*---------------------------------------------Properities Section--------------------------------------------------*/
