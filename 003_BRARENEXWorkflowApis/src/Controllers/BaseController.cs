@@ -42,6 +42,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : 0;
             }
         }
+        /// <summary>
+        /// The caller's user id, or null when the request carries none.
+        /// </summary>
+        protected int? CurrentApiUserId()
+        {
+            var apiUserId = ApiUserId;
+            return apiUserId == 0 ? (int?)null : apiUserId;
+        }
+
         protected int ConditionalApiUserId
         {
             get
@@ -103,6 +112,48 @@ namespace BRARENEX.Workflow.Apis.Controllers
         protected HttpResponseMessage WrapHttpResponse<TInput, TResult>(TInput input, Func<TInput, TResult> operation)
         {
             return Request.CreateResponse(HttpStatusCode.OK, operation(input));
+        }
+
+        /// <summary>
+        /// Answers the status code alone.
+        /// </summary>
+        protected HttpResponseMessage ReturnStatus(HttpStatusCode statusCode)
+        {
+            return Request.CreateResponse(statusCode);
+        }
+
+        /// <summary>
+        /// Answers the status code with the value as its body.
+        /// </summary>
+        protected HttpResponseMessage ReturnStatus<T>(HttpStatusCode statusCode, T value)
+        {
+            return Request.CreateResponse(statusCode, value);
+        }
+
+        /// <summary>
+        /// Answers an exception as the controllers' exception filter answers one it does not know:
+        /// 417 with the exception's message.
+        /// </summary>
+        protected HttpResponseMessage GetExceptionResponse(Exception exception)
+        {
+            var messageDto = new TransactionMessageDto { Messages = { exception.Message } };
+            return Request.CreateResponse(HttpStatusCode.ExpectationFailed, messageDto);
+        }
+
+        /// <summary>
+        /// Answers 200 with no body.
+        /// </summary>
+        protected HttpResponseMessage OkResponse()
+        {
+            return Request.CreateResponse(HttpStatusCode.OK);
+        }
+
+        /// <summary>
+        /// Answers 200 with the value as its body.
+        /// </summary>
+        protected HttpResponseMessage OkResponse<T>(T value)
+        {
+            return Request.CreateResponse(HttpStatusCode.OK, value);
         }
 
         /// <summary>
