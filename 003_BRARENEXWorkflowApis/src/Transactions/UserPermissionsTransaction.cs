@@ -10,7 +10,7 @@ using System.Net.Http;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
-    public class UserPermissionsTransaction : TransactionBase, IUserPermissionsTransaction
+    public partial class UserPermissionsTransaction : TransactionBase, IUserPermissionsTransaction
     {
 
         /// <summary>

@@ -1,4 +1,5 @@
 using BRARENEX.Workflow.Apis.Constants;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.User;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
@@ -23,5 +24,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Sends the user the text template of the code (by e-mail), to toEmail when it is given.
         /// </summary>
         bool SendTextEmailByCodeAndUser(EnumTextTemplateCode code, EnumTextTemplateType type, int userId, string toEmail = null);
+
+        /// <summary>
+        /// Sends a logged email again and records the try.
+        /// </summary>
+        StatusDto ResendEmail(int emailId);
     }
 }
