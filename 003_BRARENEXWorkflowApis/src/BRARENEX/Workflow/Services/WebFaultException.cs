@@ -25,10 +25,11 @@ namespace BRARENEX.Workflow.Services
 
     /// <summary>
     /// What a fault tells the caller; its message and detail go by the names the panel's status models read
-    /// (ErrorDesc, ErrorDetails).
+    /// (ErrorDesc, ErrorDetails), its status by the back end's (StatusCode), as the panel's Status is a model.
     /// </summary>
     public class FaultExceptionData
     {
+        [JsonProperty("StatusCode")]
         public HttpStatusCode Status { get; set; }
 
         [JsonProperty("ErrorDesc")]
