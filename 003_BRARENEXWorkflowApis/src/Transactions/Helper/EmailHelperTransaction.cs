@@ -8,6 +8,7 @@ using System.Text;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
 using BRARENEX.DAL.Core;
+using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Attributes;
 using BRARENEX.Workflow.Apis.Models.Emails;
@@ -312,6 +313,14 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
         public string ReplaceTempleteTags(string templeteBody, int userId, object mailData)
         {
             return ResplaceparamterByPropertiesName(new StringBuilder(templeteBody ?? string.Empty), mailData, string.Empty).ToString();
+        }
+
+        /// <summary>
+        /// Sends the template named after the code, with the address to send to as mail data.
+        /// </summary>
+        public bool SendTextEmailByCodeAndUser(EnumTextTemplateCode code, EnumTextTemplateType type, int userId, string toEmail = null)
+        {
+            return SendEmail(code.ToString(), userId, new { ToEmail = toEmail });
         }
     }
 }
