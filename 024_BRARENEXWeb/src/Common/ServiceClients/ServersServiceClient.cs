@@ -3,6 +3,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     #region Namespaces
 
     using System;
+    using System.Collections.Generic;
     using System.Net.Http;
     using System.Threading.Tasks;
     using Helpers;
@@ -25,12 +26,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         #region Public Methods and Operators
 
         /// <summary>
-        /// serverId defaults to 0, so a call without arguments still sends a full route ending in
-        /// "/0".
+        /// serverId defaults to 0, so a call without arguments asks for the stats of all servers
+        /// ("servers/stats").
         /// </summary>
         public ServerResourcesReportModel GetServerStats(int serverId = 0)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetServerStats/" + serverId).Result;
+            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + (serverId > 0 ? serverId + "/stats" : "stats")).Result;
             // A non-OK response is handled here and never reaches deserialisation, so the caller
             // gets either a parsed report or an error-flagged one.
             if (jsonResult.StatusCode != System.Net.HttpStatusCode.OK)
@@ -60,7 +61,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // ConfigureAwait(false) lets the continuation run off the captured context, so it does
             // not need the request thread to be free.
-            var response = await ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetServerStats/" + serverId).ConfigureAwait(continueOnCapturedContext: false);
+            var response = await ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + (serverId > 0 ? serverId + "/stats" : "stats")).ConfigureAwait(continueOnCapturedContext: false);
 
             var report = await response.Content.ReadAsAsync<ServerResourcesReportModel>().ConfigureAwait(false);
 
@@ -68,30 +69,30 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Every argument is placed in the path, so an empty rolesType or roleName leaves an empty
-        /// segment between slashes. clusterEnabled is written as "True" or "False" through
-        /// bool.ToString().
+        /// The arguments go in the query string; clusterEnabled is written as "True" or "False"
+        /// through bool.ToString(). The back end answers the list of roles (404 when there is none).
         /// </summary>
         public RolesModel GetRolesNew(string rolesType = "", string roleName = "", bool clusterEnabled = false)
         {
-            // The current user's network id is added as the last path segment, so the service can
-            // scope the returned roles to that user.
+            // The back end scopes the returned roles to the signed-in user of the token.
             var jsonResult =
-               ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetServerRolesNew/" + rolesType + "/" + roleName + "/" + clusterEnabled + "/" + SessionObjects.LoginedUserId).Result;
+               ServiceClient.GetAsync(GetServiceBaseUrl() + "Server-Roles" + Constants.AddQueryParameters("rolesType", rolesType) + "&roleName=" + Uri.EscapeDataString(roleName ?? "") + "&clusterEnabled=" + clusterEnabled).Result;
 
-            var result = jsonResult.Content.ReadAsAsync<RolesModel>().Result;
+            var result = new RolesModel
+            {
+                Roles = jsonResult.IsSuccessStatusCode ? jsonResult.Content.ReadAsAsync<List<RoleModel>>().Result : new List<RoleModel>()
+            };
 
             return result;
         }
 
         /// <summary>
-        /// The search criteria go in a JSON POST body instead of the URL, so any number of filter
-        /// fields can be sent.
+        /// The search criteria go in the query string the route binds them from.
         /// </summary>
         public ServersModel GetAllServers(ServersSearchModel serverDetail)
         {
             var resultJson =
-                ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers/GetAllServers", serverDetail).Result;
+                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers" + SearchQuery(serverDetail)).Result;
 
             var servers = resultJson.Content.ReadAsAsync<ServersModel>().Result;
 
@@ -100,10 +101,8 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public ServersModel GetAllDownServers()
         {
-            // An empty string is posted as the body because this endpoint takes no criteria but is
-            // reached with POST.
             var resultJson =
-                ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers/GetAllDownServers", "").Result;
+                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/down").Result;
 
             var servers = resultJson.Content.ReadAsAsync<ServersModel>().Result;
 
@@ -116,7 +115,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DatabaseServerCustomModel GetAllDatabaseServersInstance(int serverRoleId, string providerName)
         {
-            var resultJson = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetAllDatabaseServersInstance/" + serverRoleId + "/" + providerName).Result;
+            var resultJson = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverRoleId + "/Instance/" + providerName).Result;
 
             var servers = resultJson.Content.ReadAsAsync<DatabaseServerCustomModel>().Result;
 
@@ -126,7 +125,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ServersModel GetLoadBalancerServers(ServersSearchModel serverDetail)
         {
             var resultJson =
-                ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers/GetLoadBalancerServers", serverDetail)
+                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/loadbalancedservers" + SearchQuery(serverDetail))
                     .Result;
 
             var servers = resultJson.Content.ReadAsAsync<ServersModel>().Result;
@@ -140,7 +139,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ServerModel AddServer(ServerModel serverRole)
         {
-            var jsonResult = ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers/AddServer", serverRole).Result;
+            var jsonResult = ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers", serverRole).Result;
 
             var serverId = jsonResult.Content.ReadAsAsync<ServerModel>().Result;
 
@@ -153,18 +152,16 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteServer(int serverId)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/DeleteServer/" + serverId).Result;
+            var jsonResult = ServiceClient.DeleteAsync(GetServiceBaseUrl() + "servers/" + serverId).Result;
 
-            // A body that cannot be parsed as a bool makes this Result throw an aggregate
-            // exception rather than return false.
-            var result = jsonResult.Content.ReadAsAsync<bool>().Result;
+            var result = jsonResult.IsSuccessStatusCode;
 
             return new StatusModel { IsSuccess = result, ErrorDesc = result ? "Server deleted successfully." : "Could not delete server." };
         }
 
         public ServerModel GetServerDetail(int serverId)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetServerDetail/" + serverId).Result;
+            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverId).Result;
 
             var server = jsonResult.Content.ReadAsAsync<ServerModel>().Result;
 
@@ -173,7 +170,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public ServerRolesModel GetAllServerRoles(int serverId)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetAllServerRoles/" + serverId).Result;
+            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverId + "/roles").Result;
 
             var serverRoles = jsonResult.Content.ReadAsAsync<ServerRolesModel>().Result;
 
@@ -186,7 +183,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel AddUpdateServerRole(ServerRoleModel serverRole)
         {
-            var jsonResult = ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers/AddUpdateServerRole", serverRole).Result;
+            var jsonResult = ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers/" + serverRole.ServerId + "/roles/" + serverRole.RoleId, new { ServerRole = serverRole }).Result;
 
             var statusModel = jsonResult.Content.ReadAsAsync<StatusModel>().Result;
 
@@ -198,16 +195,16 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteServerRole(int serverId, int roleId)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/DeleteServerRole/" + serverId + "/" + roleId).Result;
+            var jsonResult = ServiceClient.DeleteAsync(GetServiceBaseUrl() + "servers/" + serverId + "/roles/" + roleId).Result;
 
-            var result = jsonResult.Content.ReadAsAsync<bool>().Result;
+            var result = jsonResult.IsSuccessStatusCode;
 
             return new StatusModel { IsSuccess = result, ErrorDesc = result ? "Server deleted successfully." : "Could not delete server." };
         }
 
         public ServerRoleModel GetServerRoleDetail(int serverId, int roleId)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetServerRoleDetail/" + serverId + "/" +
+            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverId + "/roles/" +
                 roleId).Result;
 
             var serverRole = jsonResult.Content.ReadAsAsync<ServerRoleModel>().Result;
@@ -217,7 +214,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public ServerRoleModel GetWebServerLimitedRoleProperties(int serverRoleId)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetWebServerLimitedRoleProperties/" + serverRoleId).Result;
+            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverRoleId + "/weblimitedrole").Result;
 
             var serverRole = jsonResult.Content.ReadAsAsync<ServerRoleModel>().Result;
 
@@ -227,8 +224,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ServerRoleModel GetOffice365ServerLimitedRoleProperties(int serverRoleId)
         {
             var jsonResult =
-                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetOffice365ServerLimitedRoleProperties/" +
-                                       serverRoleId).Result;
+                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" +
+                                       serverRoleId + "/office365role").Result;
 
             var serverRole = jsonResult.Content.ReadAsAsync<ServerRoleModel>().Result;
 
@@ -255,9 +252,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateServer(ServerUpdateModel updateServerModel)
         {
             var resultJson =
-                ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers/UpdateServer", updateServerModel).Result;
+                ServiceClient.PutAsJsonAsync(GetServiceBaseUrl() + "servers/" + updateServerModel.ServerId, updateServerModel).Result;
 
-            var result = resultJson.Content.ReadAsAsync<bool>().Result;
+            var result = resultJson.IsSuccessStatusCode;
 
             return new StatusModel { IsSuccess = result, ErrorDesc = result ? "Server updated successfully." : "Could not update server." };
         }
@@ -265,7 +262,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public DotNetFrameworkVersionsModel GetDotNetFrameworkVersions(int serverId)
         {
             var jsonResult =
-                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetDotNetFrameworkVersions/" + serverId).Result;
+                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverId + "/dotnet-versions").Result;
 
             var version = jsonResult.Content.ReadAsAsync<DotNetFrameworkVersionsModel>().Result;
 
@@ -277,7 +274,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ServerRolesStatsListModel GetServerRolesStats()
         {
-            var jsonResult = ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers/GetServerRolesStats", string.Empty).Result;
+            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "Server-Roles/stats").Result;
 
             if (jsonResult.IsSuccessStatusCode)
             {
@@ -293,7 +290,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public ServerRoleModel GetSharePointServerLimitedRoleProperties(int serverRoleId)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetSharePointServerLimitedRoleProperties/" + serverRoleId).Result;
+            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverRoleId + "/sharepointrole").Result;
 
             var serverRole = jsonResult.Content.ReadAsAsync<ServerRoleModel>().Result;
 
@@ -301,7 +298,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public ServerRoleModel GetActiveDirectoryRoleProperties(int serverRoleId)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetActiveDirectoryRoleProperties/" + serverRoleId).Result;
+            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverRoleId + "/activedirectoryrole").Result;
 
             var serverRole = jsonResult.Content.ReadAsAsync<ServerRoleModel>().Result;
 
@@ -309,7 +306,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public ServerRoleModel GetExchangeServerLimitedRoleProperties(int serverRoleId)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetExchangeServerLimitedRoleProperties/" + serverRoleId).Result;
+            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverRoleId + "/exchangerole").Result;
 
             var serverRole = jsonResult.Content.ReadAsAsync<ServerRoleModel>().Result;
 
@@ -319,8 +316,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ServerRoleModel GetSkypeServerLimitedRoleProperties(int serverRoleId)
         {
             var jsonResult =
-                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetSkypeServerLimitedRoleProperties/" +
-                                       serverRoleId).Result;
+                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" +
+                                       serverRoleId + "/skyperole").Result;
 
             var serverRole = jsonResult.Content.ReadAsAsync<ServerRoleModel>().Result;
 
@@ -330,7 +327,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public SystemSummaryModel GetProcessorUsageSummary(int serverId)
         {
             var jsonResult =
-                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetProcessorUsageSummary/" + serverId).Result;
+                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverId + "/server-usage/processor").Result;
 
             var summary = jsonResult.Content.ReadAsAsync<SystemSummaryModel>().Result;
 
@@ -340,7 +337,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public RamSummaryModel GetRamUsageSummary(int serverId)
         {
             var jsonResult =
-                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetRamUsageSummary/" + serverId).Result;
+                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverId + "/server-usage/ram").Result;
 
             var summary = jsonResult.Content.ReadAsAsync<RamSummaryModel>().Result;
 
@@ -349,7 +346,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public SystemModel GetServerSummary(int serverId)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/GetServerSummary/" + serverId).Result;
+            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverId + "/server-summary").Result;
 
             var summary = jsonResult.Content.ReadAsAsync<SystemModel>().Result;
 
@@ -361,11 +358,30 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SystemModel RestartServer(int serverId)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/RestartServer/" + serverId).Result;
+            var jsonResult = ServiceClient.PutAsJsonAsync(GetServiceBaseUrl() + "servers/" + serverId + "/restart", string.Empty).Result;
 
             var summary = jsonResult.Content.ReadAsAsync<SystemModel>().Result;
 
             return summary;
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// The search as the query string the servers routes bind it from.
+        /// </summary>
+        private static string SearchQuery(ServersSearchModel search)
+        {
+            search = search ?? new ServersSearchModel();
+            return "?ConfiguredOnly=" + search.ConfiguredOnly
+                   + "&SystemName=" + Uri.EscapeDataString(search.SystemName ?? "")
+                   + "&ServerIp=" + Uri.EscapeDataString(search.ServerIp ?? "")
+                   + "&Platform=" + Uri.EscapeDataString(search.Platform ?? "")
+                   + "&ServerRole=" + Uri.EscapeDataString(search.ServerRole ?? "")
+                   + "&ProviderName=" + Uri.EscapeDataString(search.ProviderName ?? "")
+                   + "&CurrentPage=" + search.CurrentPage + "&PageSize=" + search.PageSize;
         }
 
         #endregion
