@@ -8,9 +8,7 @@ using BRARENEX.Common.Hooks.Interfaces;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Helpers;
 using BRARENEX.Workflow.Apis.Models.ServerInfo;
-using BRARENEX.Workflow.Apis.Providers.Interfaces;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -52,8 +50,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             try
             {
-                // This returns 200 with no body, whatever the query values in serverInfo are.
-                return Request.CreateResponse(HttpStatusCode.OK);
+                // What the agent at the address given (with the credentials given) tells of the server.
+                return Request.CreateResponse(HttpStatusCode.OK, _serverInfoTransaction.GetServerInfo(serverInfo));
             }
             catch (Exception ex)
             {
@@ -89,27 +87,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             try
             {
 
-                // The "*" name asks for every service rather than one. The list is read back from
-                // input.Services, not from output, so the transaction must fill the object it is
-                // given.
-                var input = new UpdateSystemServiceDto
-                {
-                    VariableName = "*",
-                    MachineIp = serverIp
-                };
+                var output = _serverInfoTransaction.GetAllsystemServices(serverIp);
 
-                var output = _serverInfoTransaction.GetSystemServices(input);
-
-                if (output.Success)
+                if (output.IsSuccess)
                 {
                     // The body is the services list only. The success flag and message in output
                     // are not sent to the caller.
-                    return Request.CreateResponse(HttpStatusCode.OK, input.Services);
+                    return Request.CreateResponse(HttpStatusCode.OK, output.SystemServices);
                 }
 
-                // On failure the client still gets whatever input.Services holds, which may be
-                // partial or null, with status 500.
-                return Request.CreateResponse(HttpStatusCode.InternalServerError, input.Services);
+                // On failure the client still gets whatever output.SystemServices holds, which may
+                // be partial or empty, with status 500.
+                return Request.CreateResponse(HttpStatusCode.InternalServerError, output.SystemServices);
             }
             catch (Exception ex)
             {
@@ -132,22 +121,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             try
             {
-                // A null serverIp becomes empty, so MachineIp is never null when it reaches the
+                // A null serverIp becomes empty, so the address is never null when it reaches the
                 // transaction. Empty means the local server.
                 serverIp = serverIp ?? string.Empty;
 
-                // A fresh DTO is built so that only VariableName comes from the body, while the
-                // target machine always comes from the route.
-                var input = new UpdateSystemServiceDto
-                {
-                    VariableName = serviceInfo.VariableName,
-                    MachineIp = serverIp
-                };
-
+                // Only the service name comes from the body, while the target machine always comes
+                // from the route.
                 // Success returns 200 with no body.
-                var output = _serverInfoTransaction.StartSystemService(input);
+                var output = _serverInfoTransaction.StartSystemServices(serviceInfo.ServiceName, serverIp);
 
-                if (output.Success)
+                if (output.IsSuccess)
                 {
                     return Request.CreateResponse(HttpStatusCode.OK);
                 }
@@ -181,15 +164,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             try
             {
                 serverIp = serverIp ?? string.Empty;
-                var input = new UpdateSystemServiceDto
-                {
-                    VariableName = serviceInfo.VariableName,
-                    MachineIp = serverIp
-                };
+                var output = _serverInfoTransaction.StopSystemServices(serviceInfo.ServiceName, serverIp);
 
-                var output = _serverInfoTransaction.StopSystemService(input);
-
-                if (output.Success)
+                if (output.IsSuccess)
                 {
                     return Request.CreateResponse(HttpStatusCode.OK);
                 }
@@ -218,15 +195,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             try
             {
                 serverIp = serverIp ?? string.Empty;
-                var input = new UpdateSystemServiceDto
-                {
-                    VariableName = serviceInfo.VariableName,
-                    MachineIp = serverIp
-                };
+                var output = _serverInfoTransaction.PauseSystemServices(serviceInfo.ServiceName, serverIp);
 
-                var output = _serverInfoTransaction.PauseSystemService(input);
-
-                if (output.Success)
+                if (output.IsSuccess)
                 {
                     return Request.CreateResponse(HttpStatusCode.OK);
                 }
@@ -256,15 +227,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             try
             {
                 serverIp = serverIp ?? string.Empty;
-                var input = new UpdateSystemServiceDto
-                {
-                    VariableName = serviceInfo.VariableName,
-                    MachineIp = serverIp
-                };
+                var output = _serverInfoTransaction.ContinueSystemServices(serviceInfo.ServiceName, serverIp);
 
-                var output = _serverInfoTransaction.ContinueSystemService(input);
-
-                if (output.Success)
+                if (output.IsSuccess)
                 {
                     return Request.CreateResponse(HttpStatusCode.OK);
                 }
@@ -293,15 +258,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             try
             {
                 serverIp = serverIp ?? string.Empty;
-                var input = new UpdateSystemServiceDto
-                {
-                    VariableName = serviceInfo.VariableName,
-                    MachineIp = serverIp
-                };
+                var output = _serverInfoTransaction.RestartSystemServices(serviceInfo.ServiceName, serverIp);
 
-                var output = _serverInfoTransaction.RestartSystemService(input);
-
-                if (output.Success)
+                if (output.IsSuccess)
                 {
                     return Request.CreateResponse(HttpStatusCode.OK);
                 }
@@ -331,15 +290,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             try
             {
                 serverIp = serverIp ?? string.Empty;
-                var input = new UpdateSystemServiceDto
-                {
-                    VariableName = serviceInfo.VariableName,
-                    MachineIp = serverIp
-                };
+                var output = _serverInfoTransaction.SetServiceStatus(serviceInfo.ServiceName, serverIp, 3);
 
-                var output = _serverInfoTransaction.SetServiceStatusManual(input);
-
-                if (output.Success)
+                if (output.IsSuccess)
                 {
                     return Request.CreateResponse(HttpStatusCode.OK);
                 }
@@ -368,15 +321,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             try
             {
                 serverIp = serverIp ?? string.Empty;
-                var input = new UpdateSystemServiceDto
-                {
-                    VariableName = serviceInfo.VariableName,
-                    MachineIp = serverIp
-                };
+                var output = _serverInfoTransaction.SetServiceStatus(serviceInfo.ServiceName, serverIp, 2);
 
-                var output = _serverInfoTransaction.SetServiceStatusAutomatic(input);
-
-                if (output.Success)
+                if (output.IsSuccess)
                 {
                     return Request.CreateResponse(HttpStatusCode.OK);
                 }
@@ -405,16 +352,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             try
             {
                 serverIp = serverIp ?? string.Empty;
-                var input = new UpdateSystemServiceDto
-                {
-                    VariableName = serviceInfo.VariableName,
-                    MachineIp = serverIp
-                };
+                var output = _serverInfoTransaction.SetServiceStatus(serviceInfo.ServiceName, serverIp, 4);
 
-
-                var output = _serverInfoTransaction.SetServiceStatusDisable(input);
-
-                if (output.Success)
+                if (output.IsSuccess)
                 {
                     return Request.CreateResponse(HttpStatusCode.OK);
                 }

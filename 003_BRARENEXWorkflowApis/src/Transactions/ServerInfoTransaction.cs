@@ -4,17 +4,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
     using BRARENEX.Common.Helpers;
     using BRARENEX.Provisioning.Endpoints;
-    using BRARENEX.Workflow.Apis.Commands.Endpoints;
     using BRARENEX.Workflow.Apis.Commands.Rbx;
     using BRARENEX.Workflow.Apis.Commands.ServerInfo;
-    using BRARENEX.Workflow.Apis.Constants.Constants;
-    using BRARENEX.Workflow.Apis.Helpers;
-    using BRARENEX.Workflow.Apis.Models.Endpoints;
     using BRARENEX.Workflow.Apis.Models.Rbx;
     using BRARENEX.Workflow.Apis.Models.ServerInfo;
-    using BRARENEX.Workflow.Apis.Throttles.DataAccessThrottle.Commands.ServerInfo;
     using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-    using BRARENEX.Workflow.Apis.Transactions.ServerInfo.Endpoints;
 
     using Microsoft.Win32.TaskScheduler;
 
@@ -91,5 +85,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public RbxServerSummaryDto AnalyzeRbxServer(RbxBackupPathsDto backupPathsDto)
             => new CompareServerCommand(backupPathsDto).Execute();
+
+        public void LogException(System.Exception ex)
+        {
+            _logger?.LogException(new ErrorLogDto { ExpceptionObj = ex, SourceName = _transectionName, MethodName = ex.TargetSite?.Name });
+        }
     }
 }

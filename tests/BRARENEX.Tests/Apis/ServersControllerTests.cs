@@ -22,8 +22,8 @@ using Xunit;
 namespace BRARENEX.Tests.Apis
 {
     /// <summary>
-    /// The servers routes through the in-memory server to PostgreSQL, with the server-info agent
-    /// stand-in hosted on 127.0.0.1 as the agent of the servers added.
+    /// The servers and server-info routes through the in-memory server to PostgreSQL, with the
+    /// server-info agent stand-in hosted on 127.0.0.1 as the agent of the servers added.
     /// </summary>
     public class ServersControllerTests : IDisposable
     {
@@ -134,6 +134,29 @@ namespace BRARENEX.Tests.Apis
             }
         }
 
+        [Fact]
+        public async Task The_services_of_a_server_are_listed_stopped_and_started_through_its_agent()
+        {
+            using (var server = CreateServer())
+            {
+                await AddServer(server, new JObject { ["SystemName"] = "test-services", ["DisplayName"] = "Services", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.1" });
+
+                var stop = await server.SendAsync(HttpMethod.Put, "server-info/127.0.0.1/system-services/stop",
+                    new StringContent("{\"ServiceName\":\"DnsServerService\"}", Encoding.UTF8, "application/json"), Token);
+                Assert.Equal(HttpStatusCode.OK, stop.StatusCode);
+                var listed = JArray.Parse(await (await server.SendAsync(HttpMethod.Get, "server-info/127.0.0.1/system-services", authToken: Token)).Content.ReadAsStringAsync());
+                Assert.Equal("Stopped", (string)listed.Single(s => (string)s["ServiceName"] == "DnsServerService")["ServiceStatus"]);
+
+                // a disabled service does not start: the agent's answer is the body
+                await server.SendAsync(HttpMethod.Put, "server-info/127.0.0.1/system-services/disable",
+                    new StringContent("{\"ServiceName\":\"DnsServerService\"}", Encoding.UTF8, "application/json"), Token);
+                var start = await server.SendAsync(HttpMethod.Put, "server-info/127.0.0.1/system-services/start",
+                    new StringContent("{\"ServiceName\":\"DnsServerService\"}", Encoding.UTF8, "application/json"), Token);
+                Assert.Equal(HttpStatusCode.InternalServerError, start.StatusCode);
+                Assert.Equal("The service DnsServerService is disabled", JToken.Parse(await start.Content.ReadAsStringAsync()).ToString());
+            }
+        }
+
         #region Helpers
 
         /// <summary>
@@ -147,14 +170,10 @@ namespace BRARENEX.Tests.Apis
             var permissions = new Mock<IUserPermissionsTransaction>();
             permissions.Setup(p => p.ValidateUserRolePermissions(7, It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
             var endpoints = new Mock<IEndpointsTransaction>();
-            endpoints.Setup(e => e.GetServerInfoEndpoint(It.IsAny<int>(), It.IsAny<bool>())).Returns((int serverId, bool isRemote) =>
-            {
-                var port = Scalar(@"SELECT ""port"" FROM ""servers"" WHERE ""serverid"" = " + serverId);
-                var ip = Scalar(@"SELECT ""serverip"" FROM ""servers"" WHERE ""serverid"" = " + serverId);
-                var endpoint = new WinServerInfoEndpoint();
-                endpoint.ConnectTo(new ServiceDetailDto { HostAddress = "http://" + ip + ":" + port });
-                return endpoint;
-            });
+            endpoints.Setup(e => e.GetServerInfoEndpoint(It.IsAny<int>(), It.IsAny<bool>()))
+                .Returns((int serverId, bool isRemote) => ServerInfoEndpoint(@"""serverid"" = " + serverId));
+            endpoints.Setup(e => e.GetServerInfoEndpoint(It.IsAny<string>(), It.IsAny<bool>()))
+                .Returns((string serverIp, bool isRemote) => ServerInfoEndpoint(@"""serverip"" = '" + serverIp + @"' AND ""name"" LIKE 'test-%'"));
 
             var server = new ApiServer(builder =>
             {
@@ -176,6 +195,15 @@ namespace BRARENEX.Tests.Apis
             int serverId = (int)(await Send(server, HttpMethod.Post, "servers", body))["ServerId"];
             Sql(@"UPDATE ""servers"" SET ""port"" = '" + _agentPort + @"' WHERE ""serverid"" = " + serverId);
             return serverId;
+        }
+
+        private static IServerInfoEndpoint ServerInfoEndpoint(string server)
+        {
+            var port = Scalar(@"SELECT ""port"" FROM ""servers"" WHERE " + server);
+            var ip = Scalar(@"SELECT ""serverip"" FROM ""servers"" WHERE " + server);
+            var endpoint = new WinServerInfoEndpoint();
+            endpoint.ConnectTo(new ServiceDetailDto { HostAddress = "http://" + ip + ":" + port });
+            return endpoint;
         }
 
         private static async Task<JObject> Send(ApiServer server, HttpMethod method, string path, JObject body = null)

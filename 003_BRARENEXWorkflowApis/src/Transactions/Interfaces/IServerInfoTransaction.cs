@@ -40,5 +40,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         SystemInfoDto GetInstallPath(string serverIp);
 
         RbxServerSummaryDto AnalyzeRbxServer(RbxBackupPathsDto backupPathsDto);
+
+        /// <summary>
+        /// Records an exception the caller caught in the error log.
+        /// </summary>
+        void LogException(System.Exception ex);
     }
 }

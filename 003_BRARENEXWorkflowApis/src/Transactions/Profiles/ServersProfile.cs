@@ -1,7 +1,9 @@
 using AutoMapper;
 using BRARENEX.Common.Provisioning.Dtos.ServerInfo;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Models.Rbx;
 using BRARENEX.Workflow.Apis.Models.Roles;
+using BRARENEX.Workflow.Apis.Models.ServerInfo;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Servers;
 
@@ -32,6 +34,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
             CreateMap<DiskPDto, DiskDto>();
             CreateMap<SystemPDto, SystemDto>()
                 .ForMember(d => d.DiskList, o => o.Ignore());
+            CreateMap<ServerInfoDto, ServerInfoPDto>();
+            CreateMap<ServerInfoPDto, ServerInfoDto>();
+            CreateMap<SystemServicePDto, SystemServiceDto>();
+            CreateMap<RbxServerSummaryPDto, RbxServerSummaryDto>();
         }
     }
 }
