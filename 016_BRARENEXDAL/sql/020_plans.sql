@@ -354,3 +354,8 @@ FROM "held" h
 LEFT JOIN "resource" r ON NOT h."iscomposite" AND r."resourceid" = h."resourceid"
 LEFT JOIN "cresource" c ON h."iscomposite" AND c."compositeresourceid" = h."resourceid"
 GROUP BY h."userid", h."resourceid", h."iscomposite", r."resourcename", r."systemname", r."displayname", c."displayname";
+
+-- the base OS types a new one is copied from
+INSERT INTO "resourcecomponentprop" ("systemname", "displayname", "resourcecomponentname", "detailvalue", "ownerid", "iswindows", "isdefault", "isactive", "displayindex") VALUES
+    ('Windows', 'Windows Server', 'BaseOsType', 'windows', 1, true, true, true, 1),
+    ('Linux', 'Linux', 'BaseOsType', 'linux', 1, false, false, true, 2);

@@ -127,6 +127,24 @@ namespace BRARENEX.Workflow.Apis.Controllers
             return BRARENEX.Common.Constants.ValidationMessages.GetErrorMessage(member, code);
         }
 
+        /// <summary>
+        /// The answer with the status, and the content when there is one.
+        /// </summary>
+        protected HttpResponseMessage GetResponse(HttpStatusCode statusCode, object content = null)
+        {
+            return content == null ? Request.CreateResponse(statusCode) : Request.CreateResponse(statusCode, content);
+        }
+
+        /// <summary>
+        /// The messages of the action's arguments that did not bind or validate, or an empty
+        /// string when they all did.
+        /// </summary>
+        protected string ValidateArguments()
+        {
+            return string.Join(" ", ModelState.Values.SelectMany(v => v.Errors)
+                .Select(e => string.IsNullOrEmpty(e.ErrorMessage) && e.Exception != null ? e.Exception.Message : e.ErrorMessage));
+        }
+
         protected string GetAndCheckProvider(int ownerId, int cResourceId, string inputProvider, string roleName)
         {
             if (string.IsNullOrEmpty(inputProvider))

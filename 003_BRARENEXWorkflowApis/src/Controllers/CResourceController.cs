@@ -5,6 +5,7 @@ using System.Web.Http;
 using BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.CResource;
+using BRARENEX.Workflow.Apis.Models.Providers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -32,9 +33,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             var hcHolding = _cResourceTransaction.SetupHoldingForCRes(input.OwnerId, 0);
 
-            var provider = GetAndCheckProvider(input.OwnerId, 0, input.Provider, "owner");
+            input.ProviderName = GetAndCheckProvider(input.OwnerId, 0, input.ProviderName, "owner");
+            input.ApiUserId = ApiUserId;
 
-            var cresourceId = CresTransaction.AddCResource(CResourceMapper.ToModel(input, provider), ApiUserId, IsHost, hcHolding);
+            var cresourceId = _cResourceTransaction.AddCResource(input);
             return Request.CreateResponse(HttpStatusCode.OK, cresourceId);
         }
 
@@ -47,16 +49,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             input.OwnerId = IsHost ? input.OwnerId : ApiUserOwnerId;
 
-            bool isAllowed = _userPermTransaction.IsUpdateAllowed(new CResourceDto { OwnerId = input.OwnerId }, ConditionalApiUserId);
+            bool isAllowed = _userPermTransaction.ValidateRights(ConditionalApiUserId, input.OwnerId);
 
             if (!isAllowed)
             {
                 return Request.CreateErrorResponse(HttpStatusCode.BadRequest, ValidationMessages.NotAllowed);
             }
 
-            var provider = GetAndCheckProvider(input.OwnerId, cResourceId, input.Provider, "owner");
+            input.ProviderName = GetAndCheckProvider(input.OwnerId, cResourceId, input.ProviderName, "owner");
+            input.CompositeResourceId = cResourceId;
+            input.ApiUserId = ApiUserId;
 
-            var flag = _cResourceTransaction.UpdateCres(CResourceMapper.UpdateModel(input, cResourceId, provider)) != null;
+            var updated = _cResourceTransaction.UpdateCResource(input);
+            var flag = updated != null && updated.IsSuccess;
 
             return flag
                 ? Request.CreateResponse(HttpStatusCode.OK)
@@ -68,12 +73,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetCResourceDetails(int cResourceId)
         {
-            var result = _cResourceTransaction.GetDetailById(cResourceId);
+            var result = _cResourceTransaction.GetCResourceDetails(cResourceId);
             if (result == null) return Request.CreateResponse(HttpStatusCode.NotFound, ValidationMessages.NotFound);
             if (!IsHost && result.OwnerId != ApiUserOwnerId) return Request.CreateResponse(HttpStatusCode.NotFound, ValidationMessages.NotFound);
             if (result.Providers == null)
             {
-                result.Providers = ProviderTransaction.GetProviders(result.OwnerId).ToArray();
+                result.Providers = ProviderTransaction.GetProviderTypes(new ProviderSearchDto { OwnerId = result.OwnerId }).ProviderTypes.ToArray();
 
             }
             return Request.CreateResponse(HttpStatusCode.OK, result);
@@ -86,9 +91,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("CRess", "DeleteCRes", "cResourceId","")]
         public HttpResponseMessage DeleteCResource(int cResourceId)
         {
-            var result = _cResourceTransaction.Delete(cResourceId, ConditionalApiUserId);
+            var result = _cResourceTransaction.DeleteCResource(cResourceId, ApiUserId);
 
-            return result != null
+            return result != null && result.IsSuccess
             ? Request.CreateResponse(HttpStatusCode.OK, true)
             : Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Unable to delete");
         }
@@ -102,7 +107,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             searchDto.OwnerId = userId;
 
-            var result = _cResourceTransaction.GetPaged(searchDto);
+            var result = _cResourceTransaction.GetAllCResources(searchDto);
 
             return Request.CreateResponse(HttpStatusCode.OK, result);
         }

@@ -51,11 +51,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // An empty or null result is still answered with 200 and an empty list, so clients
             // never have to handle a not-found status for a search.
-            var result = _resourceTrans.GetAllResource(searchDto, ConditionalApiUserId, OwnerId);
-            if (result == null || !result.Any())
-                return GetResponse(HttpStatusCode.OK, new List<IList<ResourceListingDto>>());
+            searchDto = searchDto ?? new ResourceSearchDto();
+            searchDto.OwnerId = ApiUserOwnerId;
+            var result = _resourceTrans.GetAllResources(searchDto);
+            if (result == null || !result.Resources.Any())
+                return GetResponse(HttpStatusCode.OK, new ResourcesDto { Resources = new List<ResourceDto>() });
 
-            return GetResponse(HttpStatusCode.OK, result.ToList());
+            return GetResponse(HttpStatusCode.OK, result);
         }
 
         [Route("")]
@@ -66,8 +68,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // A null result from the transaction is the only failure signal here, and it maps to a
             // 400 with no body.
-            var result = _resourceTrans.SaveResourceWithProperties(input, ConditionalApiUserId, OwnerId);
-            if (result == null)
+            input.OwnerId = ApiUserOwnerId;
+            input.ApiUserId = ApiUserId;
+            var result = _resourceTrans.AddResource(input);
+            if (result == null || !result.IsSuccess)
                 return GetResponse(HttpStatusCode.BadRequest);
 
             return GetResponse(HttpStatusCode.OK, result);
@@ -86,8 +90,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // Both the route id and the body are handed to the transaction; a null result becomes
             // a 400 rather than a 404.
-            var result = _resourceTrans.UpdateResourceWithProperties(addonId, input, ConditionalApiUserId, OwnerId);
-            if (result == null)
+            input.ResourceId = addonId;
+            input.OwnerId = ApiUserOwnerId;
+            input.ApiUserId = ApiUserId;
+            var result = _resourceTrans.UpdateResource(input);
+            if (result == null || !result.IsSuccess)
                 return GetResponse(HttpStatusCode.BadRequest);
 
             return GetResponse(HttpStatusCode.OK, result);
@@ -103,7 +110,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // The transaction returns a plain bool, so any failure, including a missing id,
             // surfaces as a 400 with no message.
-            var result = _resourceTrans.DeleteResource(addonId, ConditionalApiUserId, OwnerId);
+            var result = _resourceTrans.DeleteResource(addonId, ApiUserId).IsSuccess;
             if (!result)
                 return GetResponse(HttpStatusCode.BadRequest);
 
@@ -120,9 +127,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (addonId <= 0)
                 return GetResponse(HttpStatusCode.BadRequest, new { message = "Please provide a valid resource id." });
 
-            // Unlike the listing, the search parameters bound from the query string are not passed
-            // to the transaction here.
-            var result = _resourceTrans.GetResourceDetails(addonId, ConditionalApiUserId, OwnerId);
+            // Of the search parameters bound from the query string, only IsComposite is passed to
+            // the transaction here.
+            var result = _resourceTrans.GetResourceDetails(addonId, ApiUserOwnerId, searchDto != null && searchDto.IsComposite);
             if (result == null)
                 return GetResponse(HttpStatusCode.NotFound, new { message = "No matching resource found" });
 
@@ -138,8 +145,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (string.IsNullOrWhiteSpace(componentName))
                 return GetResponse(HttpStatusCode.BadRequest, new { message = "Please provide a valid component name." });
 
-            // This lookup is scoped by ConditionalApiUserId only; OwnerId is not passed.
-            var virtualMachines = _resourceTrans.GetBaseOsTypes(componentName, ConditionalApiUserId, searchDto);
+            searchDto = searchDto ?? new BaseOsSearchDto();
+            searchDto.ResourceComponentName = componentName;
+            var virtualMachines = _resourceTrans.GetAllResourceComponentProps(searchDto);
             if (virtualMachines == null)
                 return GetResponse(HttpStatusCode.NotFound, new { message = "No matching component found" });
 
@@ -155,8 +163,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (sourceItemId < 0)
                 return GetResponse(HttpStatusCode.BadRequest, new { message = "Please provide a valid resource id." });
 
-            // The value 36 is passed as a fixed second argument on every call.
-            var result = _itemRecurringDurationsTrans.GetItemRecurringDurations(sourceItemId, 36, ConditionalApiUserId, OwnerId);
+            // The item type is always the add-on's.
+            var result = _itemRecurringDurationsTrans.GetItemRecurringDurations(sourceItemId, "addon", ApiUserOwnerId);
             if (result == null)
                 return GetResponse(HttpStatusCode.NotFound, new { message = "No matching recurring duration found" });
 
@@ -167,7 +175,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("recurring-durations")]
         public HttpResponseMessage GetRecurringDurationList()
         {
-            var result = _recurringDurationsTrans.GetRecurringDurationList(ConditionalApiUserId, OwnerId);
+            var result = _recurringDurationsTrans.GetRecurringDurationList(ApiUserOwnerId, "item");
             if (result == null)
                 return GetResponse(HttpStatusCode.NotFound, new { message = "No matching recurring durations found" });
 
@@ -185,8 +193,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetAllBaseOsTypes()
         {
             // As with the add-on listing, no data yields 200 with an empty list.
-            var result = _resourceTrans.GetAllBaseOsTypes(ConditionalApiUserId);
-            if (result == null || !result.Any())
+            var result = _resourceTrans.GetBaseOsTypesList();
+            if (result == null || !result.BaseOsTypes.Any())
                 return GetResponse(HttpStatusCode.OK, new List<IList<object>>());
 
             return GetResponse(HttpStatusCode.OK, result);
@@ -205,7 +213,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (!string.IsNullOrWhiteSpace(validationMessage))
                 return GetResponse(HttpStatusCode.BadRequest, new { Message = validationMessage });
 
-            var result = _resourceTrans.GetBaseOsTypeDetails(baseOsTypeId, ConditionalApiUserId);
+            var result = _resourceTrans.GetBaseOsTypeDetails(baseOsTypeId);
             if (result == null)
                 return GetResponse(HttpStatusCode.NotFound, new { message = "No matching base os type found" });
 
@@ -220,7 +228,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (baseOsTypeId <= 0)
                 return GetResponse(HttpStatusCode.BadRequest, new { message = "Please provide a valid base os type id." });
 
-            var result = _resourceTrans.CopyBaseOsType(baseOsTypeId, ConditionalApiUserId);
+            var result = _resourceTrans.AddUpdateBaseOsType(new BaseOsTypeDto { ResourceComponentPropId = baseOsTypeId }, "copy");
             if (result == null)
                 return GetResponse(HttpStatusCode.NotFound, new { message = "Unable to copy data, please try again." });
 
@@ -234,7 +242,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (baseOsTypeId <= 0)
                 return GetResponse(HttpStatusCode.BadRequest, new { message = "Please provide a valid base os type id." });
 
-            var result = _resourceTrans.EditBaseOsType(baseOsTypeId, ConditionalApiUserId, input);
+            input.ResourceComponentPropId = baseOsTypeId;
+            var result = _resourceTrans.AddUpdateBaseOsType(input);
             if (result == null)
                 return GetResponse(HttpStatusCode.NotFound, new { message = "Unable to edit data, please try again." });
 
@@ -249,7 +258,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return GetResponse(HttpStatusCode.BadRequest, new { message = "Please provide a valid base os type id." });
 
             // Takes no body; the transaction decides the new enabled state from the stored one.
-            var result = _resourceTrans.EnableDisableBaseOsType(baseOsTypeId, ConditionalApiUserId);
+            var result = _resourceTrans.AddUpdateBaseOsType(new BaseOsTypeDto { ResourceComponentPropId = baseOsTypeId }, "enable-disable");
             if (result == null)
                 return GetResponse(HttpStatusCode.NotFound, new { message = "Unable to edit data, please try again." });
 
@@ -263,7 +272,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (baseOsTypeId <= 0)
                 return GetResponse(HttpStatusCode.BadRequest, new { message = "Please provide a valid base os type id." });
 
-            var result = _resourceTrans.DeleteBaseOsType(baseOsTypeId, ConditionalApiUserId);
+            var result = _resourceTrans.DeleteBaseOsType(baseOsTypeId, ApiUserId);
             if (result == null)
                 return GetResponse(HttpStatusCode.NotFound, new { message = "Unable to delete data, please try again." });
 
@@ -281,7 +290,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // No null or empty check: whatever the transaction returns is sent under the key list
             // with a 200.
-            var availableSettings = _userPermTrans.GetUserVmPermissions(userid, ConditionalApiUserId);
+            var availableSettings = _resourceTrans.GetSettingsForAddingVm(userid);
             return GetResponse(HttpStatusCode.OK, new { list = availableSettings });
         }
 
@@ -294,7 +303,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAzureSettingsForAddingVm(int organizationid, int userid)
         {
-            var availableSettings = _userPermTrans.GetUserVmPermissionsForAzure(organizationid, userid, ConditionalApiUserId);
+            var availableSettings = _resourceTrans.GetAzureSettingsForAddingVm(userid, organizationid);
             return GetResponse(HttpStatusCode.OK, new { list = availableSettings });
         }
 
@@ -307,7 +316,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAmazonSettingsForAddingVm(int userid)
         {
-            var availableSettings = _userPermTrans.GetCustomerVmPermissionsForAmazon(userid, ConditionalApiUserId);
+            var availableSettings = _resourceTrans.GetAmazonSettingsForAddingVm(userid);
             return GetResponse(HttpStatusCode.OK, new { list = availableSettings });
         }
         #endregion

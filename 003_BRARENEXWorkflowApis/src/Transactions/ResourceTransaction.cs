@@ -49,7 +49,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (resourceSearchDetails.IsComposite)
                 {
                     resources = scope.Repository<DEntities.CResource>().FindBy(c => c.IsActive
-                            && (resourceSearchDetails.OwnerId == 0 || c.OwnerId == resourceSearchDetails.OwnerId || c.OwnerId == 1)
+                            && (resourceSearchDetails.OwnerId == 0 || c.OwnerId == resourceSearchDetails.OwnerId || c.OwnerId <= 1)
                             && (c.DisplayName ?? string.Empty).IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0)
                         .OrderBy(c => c.DisplayName)
                         .Select(c => ToDto(scope, c, resourceSearchDetails.OwnerId)).ToList();
@@ -546,7 +546,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             Providers = p.Providers
                         }).ToList(),
                     CompositeResources = scope.Repository<DEntities.CResource>().FindBy(c => c.IsActive
-                            && (c.OwnerId == ownerId || c.OwnerId == 1)
+                            && (c.OwnerId == ownerId || c.OwnerId <= 1)
                             && string.Equals(c.CategoryName, categoryName, StringComparison.OrdinalIgnoreCase))
                         .Select(c => new CResourceDto
                         {

@@ -55,5 +55,10 @@ namespace BRARENEX.Workflow.Apis.Models.CResource
 
         public string ResourceComponent { get; set; }
         public string ServerRoleTypes { get; set; }
+
+        /// <summary>
+        /// The providers the resource can be provisioned with.
+        /// </summary>
+        public BRARENEX.Workflow.Apis.Models.Providers.ProviderDto[] Providers { get; set; }
     }
 }
