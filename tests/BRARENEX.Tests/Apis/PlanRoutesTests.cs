@@ -1,0 +1,224 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using Autofac;
+using BRARENEX.Workflow.Apis.Models.User;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using Moq;
+using Newtonsoft.Json.Linq;
+using Npgsql;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The plans, sold plans, composite resources and resource catalogue routes through the
+    /// in-memory server to PostgreSQL, called with a token. The in-memory server has no web host
+    /// context to carry the caller's ids to the controllers, so the caller's account is 0 there:
+    /// the plans are account 0's and the customer sold to is its customer.
+    /// </summary>
+    public class PlanRoutesTests : IDisposable
+    {
+        private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
+        private const string Token = "admin:valid-token";
+
+        public PlanRoutesTests()
+        {
+            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""roleid"") VALUES (9201, 0, 'customer-9201', 3)");
+        }
+
+        public void Dispose()
+        {
+            Sql(@"DELETE FROM ""soldplanbillingdetail"" WHERE soldplanid IN (SELECT soldplanid FROM ""soldplan"" WHERE userid = 9201);
+                  DELETE FROM ""soldplan"" WHERE userid = 9201;
+                  DELETE FROM ""planresource"" WHERE planid IN (SELECT planid FROM ""plan"" WHERE displayname LIKE '%route-test%');
+                  DELETE FROM ""itemrecurringdurations"" WHERE sourceitemid IN (SELECT planid FROM ""plan"" WHERE displayname LIKE '%route-test%');
+                  DELETE FROM ""itembillingdetails"" WHERE sourceitemid IN (SELECT planid FROM ""plan"" WHERE displayname LIKE '%route-test%');
+                  DELETE FROM ""plan"" WHERE displayname LIKE '%route-test%';
+                  DELETE FROM ""cresourceresource"" WHERE compositeresourceid IN (SELECT compositeresourceid FROM ""cresource"" WHERE displayname LIKE 'route-test%');
+                  DELETE FROM ""cresource"" WHERE displayname LIKE 'route-test%';
+                  DELETE FROM ""resource"" WHERE systemname LIKE 'route-test%';
+                  DELETE FROM ""user"" WHERE userid = 9201");
+        }
+
+        [Fact]
+        public async Task A_plan_with_resources_limits_and_prices_is_added_edited_copied_listed_and_deleted()
+        {
+            using (var server = CreateServer())
+            {
+                var websites = Scalar(@"SELECT resourceid FROM ""resource"" WHERE systemname = 'Websites'");
+                var monthly = Scalar(@"SELECT recurringdurationid FROM ""recurringdurations"" WHERE months = 1");
+                var added = await Send(server, HttpMethod.Post, "plans", new JObject
+                {
+                    ["DisplayName"] = "route-test basic", ["Description"] = "two sites", ["IsAvailable"] = true, ["VisibleToUsers"] = true,
+                    ["Resources"] = new JArray(new JObject { ["ResourceId"] = websites, ["Quantity"] = 2 }),
+                    ["BillingDetails"] = new JObject
+                    {
+                        ["SetupPrice"] = 10, ["RecurringDurations"] = new JArray(new JObject { ["RecurringDurationId"] = monthly, ["RecurringPrice"] = 5, ["IsDefault"] = true })
+                    }
+                }, HttpStatusCode.Created);
+                var planId = (int)added["PlanId"];
+
+                await Send(server, HttpMethod.Put, "plans/" + planId, new JObject
+                {
+                    ["DisplayName"] = "route-test standard", ["IsAvailable"] = false,
+                    ["Resources"] = new JArray(new JObject { ["ResourceId"] = websites, ["Quantity"] = 3 })
+                });
+                var read = await Send(server, HttpMethod.Get, "plans/" + planId);
+                Assert.Equal("route-test standard", (string)read["DisplayName"]);
+                Assert.Equal(3, (int)read["Resources"].Single()["Quantity"]);
+
+                var copy = await Send(server, HttpMethod.Post, "plans/" + planId + "/copy", null, HttpStatusCode.Created);
+                Assert.Equal("Copy of route-test standard", (string)copy["DisplayName"]);
+                Assert.Equal(3, (int)copy["Resources"].Single()["Quantity"]);
+
+                var listed = await Send(server, HttpMethod.Get, "plans?DisplayName=route-test&ExactMatch=false");
+                Assert.Equal(2, (int)listed["TotalRecords"]);
+
+                await Send(server, HttpMethod.Delete, "plans/" + copy["PlanId"]);
+                Assert.Equal("0", Scalar(@"SELECT count(*) FROM ""plan"" WHERE planid = " + copy["PlanId"]));
+            }
+        }
+
+        [Fact]
+        public async Task A_plan_without_a_name_is_refused_with_the_models_message()
+        {
+            using (var server = CreateServer())
+            {
+                var response = await server.SendAsync(HttpMethod.Post, "plans", Json(new JObject { ["Description"] = "no name" }), Token);
+
+                Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+                Assert.Contains("The DisplayName field is required.", await response.Content.ReadAsStringAsync());
+            }
+        }
+
+        [Fact]
+        public async Task A_plan_is_sold_edited_disabled_and_switched_and_the_customer_holds_its_limits()
+        {
+            using (var server = CreateServer())
+            {
+                var websites = Scalar(@"SELECT resourceid FROM ""resource"" WHERE systemname = 'Websites'");
+                var small = (int)(await Send(server, HttpMethod.Post, "plans", new JObject
+                {
+                    ["DisplayName"] = "route-test small", ["Resources"] = new JArray(new JObject { ["ResourceId"] = websites, ["Quantity"] = 1 })
+                }, HttpStatusCode.Created))["PlanId"];
+                var large = (int)(await Send(server, HttpMethod.Post, "plans", new JObject
+                {
+                    ["DisplayName"] = "route-test large", ["Resources"] = new JArray(new JObject { ["ResourceId"] = websites, ["Quantity"] = 5 })
+                }, HttpStatusCode.Created))["PlanId"];
+
+                var sold = await Send(server, HttpMethod.Post, "sold-plans", new JObject { ["PlanId"] = small, ["UserName"] = "customer-9201", ["Quantity"] = 2 }, HttpStatusCode.Created);
+                var soldPlanId = (int)sold["SoldPlanId"];
+                Assert.Equal("2", Scalar(@"SELECT allocatedqty FROM ""quotareport"" WHERE userid = 9201 AND resourceid = " + websites));
+
+                await Send(server, HttpMethod.Put, "sold-plans/billingdetail/" + soldPlanId, new JObject { ["Quantity"] = 3, ["RecurringDiscount"] = 10 });
+                await Send(server, HttpMethod.Put, "sold-plans/" + soldPlanId + "/switch/" + large, null);
+                Assert.Equal("15", Scalar(@"SELECT allocatedqty FROM ""quotareport"" WHERE userid = 9201 AND resourceid = " + websites));
+
+                await Send(server, HttpMethod.Put, "sold-plans/" + soldPlanId, new JObject { ["IsDisabled"] = true });
+                var read = await Send(server, HttpMethod.Get, "sold-plans/" + soldPlanId);
+                Assert.True((bool)read["planDetails"]["IsDisabled"]);
+                Assert.Equal("route-test large", (string)read["planDetails"]["PlanName"]);
+                Assert.Equal(10m, (decimal)read["planDetails"]["BillingDetails"]["RecurringDiscount"]);
+                Assert.Equal("0", Scalar(@"SELECT count(*) FROM ""quotareport"" WHERE userid = 9201"));
+
+                var listed = await Send(server, HttpMethod.Get, "sold-plans?UserName=customer-9201");
+                Assert.Equal(soldPlanId, (int)listed["SoldPlans"].Single()["SoldPlanId"]);
+            }
+        }
+
+        [Fact]
+        public async Task Resources_are_defined_bundled_into_a_composite_resource_and_listed()
+        {
+            using (var server = CreateServer())
+            {
+                var added = await Send(server, HttpMethod.Post, "addons", new JObject
+                {
+                    ["SystemName"] = "route-test-ssl", ["DisplayName"] = "SSL certificates", ["DefaultUnit"] = 1,
+                    ["BillingDetails"] = new JObject { ["DefaultSetupPrice"] = 4 }
+                });
+                var resourceId = (int)added["ResourceId"];
+
+                var bundle = await Send(server, HttpMethod.Post, "composite-resources", new JObject
+                {
+                    ["DisplayName"] = "route-test secure site", ["CategoryName"] = "Web",
+                    ["Resources"] = new JArray(new JObject { ["ResourceId"] = resourceId, ["ResourceName"] = "route-test-ssl", ["Quantity"] = 1 })
+                });
+                var bundleId = (int)bundle["CompositeResourceId"];
+                Assert.Equal(resourceId, (int)bundle["Resources"].Single()["ResourceId"]);
+
+                var bundles = await Send(server, HttpMethod.Get, "composite-resources?DisplayName=route-test");
+                Assert.Equal(bundleId, (int)bundles["CompositeResources"].Single()["CompositeResourceId"]);
+                var catalogue = await Send(server, HttpMethod.Get, "addons?ResourceName=route-test");
+                Assert.Equal(4m, (decimal)catalogue["Resources"].Single()["BillingDetails"]["DefaultSetupPrice"]);
+
+                var copied = await Send(server, HttpMethod.Post, "virtualization/base-os-types/" + Scalar(@"SELECT min(resourcecomponentpropid) FROM ""resourcecomponentprop""") + "/copy", null);
+                var copyId = (int)copied["ResourceComponentPropId"];
+                await Send(server, HttpMethod.Put, "virtualization/base-os-types/" + copyId, new JObject { ["DisplayName"] = "route-test OS", ["DetailValue"] = "bsd" });
+                var types = await Send(server, HttpMethod.Get, "virtualization/base-os-types");
+                Assert.Contains("route-test OS", types["BaseOsTypes"].Select(t => (string)t["DisplayName"]));
+                await Send(server, HttpMethod.Delete, "virtualization/base-os-types/" + copyId);
+            }
+        }
+
+        #region Helpers
+
+        /// <summary>
+        /// The in-memory server with a valid token for the host administrator; the transactions of
+        /// other groups that the controllers take but these routes don't use are mocks.
+        /// </summary>
+        private static ApiServer CreateServer()
+        {
+            var tokens = new Mock<ITokenTransaction>();
+            tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 1, UserName = "admin" });
+            return new ApiServer(builder =>
+            {
+                builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
+                builder.RegisterInstance(new Mock<IUserTransaction>().Object).As<IUserTransaction>();
+                builder.RegisterInstance(new Mock<IItemRecurringDurationsTransaction>().Object).As<IItemRecurringDurationsTransaction>();
+                builder.RegisterInstance(new Mock<IRecurringDurationsTransaction>().Object).As<IRecurringDurationsTransaction>();
+                builder.RegisterInstance(new Mock<IInvoiceTransaction>().Object).As<IInvoiceTransaction>();
+                builder.RegisterInstance(new Mock<IBillingReportTransaction>().Object).As<IBillingReportTransaction>();
+                builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>();
+            });
+        }
+
+        private static async Task<JObject> Send(ApiServer server, HttpMethod method, string path, JObject body = null, HttpStatusCode expected = HttpStatusCode.OK)
+        {
+            var response = await server.SendAsync(method, path, body == null ? null : Json(body), Token);
+            var text = response.Content == null ? string.Empty : await response.Content.ReadAsStringAsync();
+            Assert.True(expected == response.StatusCode, response.StatusCode + ": " + text);
+            return text.StartsWith("{") ? JObject.Parse(text) : new JObject();
+        }
+
+        private static StringContent Json(JObject body)
+        {
+            return new StringContent(body.ToString(), Encoding.UTF8, "application/json");
+        }
+
+        private static string Scalar(string sql)
+        {
+            using (var connection = new NpgsqlConnection(ConnectionString))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                return Convert.ToString(command.ExecuteScalar());
+            }
+        }
+
+        private static void Sql(string sql)
+        {
+            using (var connection = new NpgsqlConnection(ConnectionString))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        #endregion
+    }
+}
