@@ -139,12 +139,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var plan = scope.Repository<DEntities.Plan>().GetById(planId);
                 if (plan == null)
                 {
-                    return new StatusDto { IsSuccess = false, StatusCode = "PlanNotFound" };
+                    return new StatusDto { IsSuccess = false, StatusCode = "PlanNotFound", ErrorCode = "PlanNotFound" };
                 }
 
                 if (scope.Repository<DEntities.SoldPlan>().FirstOrDefault(s => s.PlanId == planId) != null)
                 {
-                    return new StatusDto { IsSuccess = false, StatusCode = "PlanIsSold", Message = "The plan is sold and can't be deleted." };
+                    return new StatusDto { IsSuccess = false, StatusCode = "PlanIsSold", ErrorCode = "PlanIsSold", Message = "The plan is sold and can't be deleted.", ErrorDesc = "The plan is sold and can't be deleted." };
                 }
 
                 DeletePlanItems(scope, planId);
@@ -394,8 +394,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         private static PlanDto NameTaken(PlanDto planDetails)
         {
             planDetails.IsSuccess = false;
-            planDetails.StatusCode = "PlanNameExists";
-            planDetails.Message = string.Format("A plan named {0} already exists.", planDetails.DisplayName);
+            planDetails.StatusCode = planDetails.ErrorCode = "PlanNameExists";
+            planDetails.Message = planDetails.ErrorDesc = string.Format("A plan named {0} already exists.", planDetails.DisplayName);
             return planDetails;
         }
 

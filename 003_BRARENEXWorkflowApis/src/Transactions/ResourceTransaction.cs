@@ -88,8 +88,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (!IsNameFree(scope, resource.SystemName, resource.OwnerId, 0))
                 {
                     resource.IsSuccess = false;
-                    resource.StatusCode = "ResourceNameExists";
-                    resource.Message = string.Format("A resource named {0} already exists.", resource.SystemName);
+                    resource.StatusCode = resource.ErrorCode = "ResourceNameExists";
+                    resource.Message = resource.ErrorDesc = string.Format("A resource named {0} already exists.", resource.SystemName);
                     return resource;
                 }
 
@@ -117,13 +117,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var entity = scope.Repository<DEntities.Resource>().GetById(vlan.ResourceId);
                     if (entity == null)
                     {
-                        return new StatusDto { IsSuccess = false, StatusCode = "ResourceNotFound" };
+                        return new StatusDto { IsSuccess = false, StatusCode = "ResourceNotFound", ErrorCode = "ResourceNotFound" };
                     }
                     if (entity.OwnerId == vlan.OwnerId)
                     {
                         if (!IsNameFree(scope, vlan.SystemName, entity.OwnerId, entity.ResourceId))
                         {
-                            return new StatusDto { IsSuccess = false, StatusCode = "ResourceNameExists" };
+                            return new StatusDto { IsSuccess = false, StatusCode = "ResourceNameExists", ErrorCode = "ResourceNameExists" };
                         }
                         CopyResource(vlan, entity);
                         entity.ModifiedBy = vlan.ApiUserId;
@@ -132,7 +132,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
                 else if (scope.Repository<DEntities.CResource>().GetById(vlan.ResourceId) == null)
                 {
-                    return new StatusDto { IsSuccess = false, StatusCode = "ResourceNotFound" };
+                    return new StatusDto { IsSuccess = false, StatusCode = "ResourceNotFound", ErrorCode = "ResourceNotFound" };
                 }
 
                 SaveBillingDetails(scope, vlan);
@@ -152,11 +152,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var resource = scope.Repository<DEntities.Resource>().GetById(userId);
                 if (resource == null)
                 {
-                    return new StatusDto { IsSuccess = false, StatusCode = "ResourceNotFound" };
+                    return new StatusDto { IsSuccess = false, StatusCode = "ResourceNotFound", ErrorCode = "ResourceNotFound" };
                 }
                 if (scope.Repository<DEntities.PlanResource>().FirstOrDefault(p => !p.IsComposite && p.ResourceId == userId) != null)
                 {
-                    return new StatusDto { IsSuccess = false, StatusCode = "ResourceInUse", Message = "A plan holds the resource." };
+                    return new StatusDto { IsSuccess = false, StatusCode = "ResourceInUse", ErrorCode = "ResourceInUse", Message = "A plan holds the resource.", ErrorDesc = "A plan holds the resource." };
                 }
 
                 scope.Execute("DELETE FROM \"itemrecurringdurations\" WHERE sourceitemid = @id AND sourceitemtypeid = @type; "

@@ -113,7 +113,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var soldPlan = scope.Repository<DEntities.SoldPlan>().GetById(soldPlanId);
                 if (soldPlan == null)
                 {
-                    return new SoldPlanStatusDto { IsSuccess = false, StatusCode = "SoldPlanNotFound" };
+                    return new SoldPlanStatusDto { IsSuccess = false, StatusCode = "SoldPlanNotFound", ErrorCode = "SoldPlanNotFound" };
                 }
 
                 scope.Execute("DELETE FROM \"addon\" WHERE soldplanid = @soldPlanId; DELETE FROM \"soldplanbillingdetail\" WHERE soldplanid = @soldPlanId",
@@ -166,7 +166,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var soldPlan = scope.Repository<DEntities.SoldPlan>().GetById(soldPlans.SoldPlanId);
                 if (soldPlan == null)
                 {
-                    return new StatusDto { IsSuccess = false, StatusCode = "SoldPlanNotFound" };
+                    return new StatusDto { IsSuccess = false, StatusCode = "SoldPlanNotFound", ErrorCode = "SoldPlanNotFound" };
                 }
 
                 if (soldPlans.Flag == "switch")
@@ -174,13 +174,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var plan = scope.Repository<DEntities.Plan>().GetById(soldPlans.SwitchToPlanId);
                     if (plan == null || plan.OwnerId != soldPlan.OwnerId)
                     {
-                        return new StatusDto { IsSuccess = false, StatusCode = "PlanNotFound", Message = "The plan was not found among the owner's plans." };
+                        return new StatusDto { IsSuccess = false, StatusCode = "PlanNotFound", ErrorCode = "PlanNotFound", Message = "The plan was not found among the owner's plans.", ErrorDesc = "The plan was not found among the owner's plans." };
                     }
 
                     ResourceQtyViolationReportDto violation;
                     if (!IsQuotaOkForPlan(scope, plan, plan.PlanId, soldPlan.Quantity, soldPlan.Quantity, soldPlan.PlanId, soldPlans.ApiUserId, out violation))
                     {
-                        return new StatusDto { IsSuccess = false, StatusCode = "QuotaExceeded", Message = "The plan's owner does not hold enough of its resources." };
+                        return new StatusDto { IsSuccess = false, StatusCode = "QuotaExceeded", ErrorCode = "QuotaExceeded", Message = "The plan's owner does not hold enough of its resources.", ErrorDesc = "The plan's owner does not hold enough of its resources." };
                     }
 
                     soldPlan.PlanId = plan.PlanId;
@@ -210,7 +210,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var soldPlan = scope.Repository<DEntities.SoldPlan>().GetById(soldPlanBillingDetailDto.SoldPlanId);
                 if (soldPlan == null)
                 {
-                    return new StatusDto { IsSuccess = false, StatusCode = "SoldPlanNotFound" };
+                    return new StatusDto { IsSuccess = false, StatusCode = "SoldPlanNotFound", ErrorCode = "SoldPlanNotFound" };
                 }
 
                 if (soldPlanBillingDetailDto.Quantity > 0 && soldPlanBillingDetailDto.Quantity != soldPlan.Quantity)
@@ -219,7 +219,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     ResourceQtyViolationReportDto violation;
                     if (!IsQuotaOkForPlan(scope, plan, plan.PlanId, soldPlanBillingDetailDto.Quantity, soldPlan.Quantity, plan.PlanId, soldPlanBillingDetailDto.ApiUserId, out violation))
                     {
-                        return new StatusDto { IsSuccess = false, StatusCode = "QuotaExceeded", Message = "The plan's owner does not hold enough of its resources." };
+                        return new StatusDto { IsSuccess = false, StatusCode = "QuotaExceeded", ErrorCode = "QuotaExceeded", Message = "The plan's owner does not hold enough of its resources.", ErrorDesc = "The plan's owner does not hold enough of its resources." };
                     }
                     soldPlan.Quantity = soldPlanBillingDetailDto.Quantity;
                 }
@@ -319,8 +319,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         private static T Refused<T>(T status, string code, string message) where T : StatusDto
         {
             status.IsSuccess = false;
-            status.StatusCode = code;
-            status.Message = message;
+            status.StatusCode = status.ErrorCode = code;
+            status.Message = status.ErrorDesc = message;
             return status;
         }
 
