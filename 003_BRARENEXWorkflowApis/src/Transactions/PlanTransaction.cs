@@ -436,7 +436,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         private static void SavePlanItems(DCore.UnitOfWorkScope scope, PlanDto planDetails)
         {
-            foreach (var resource in planDetails.Resources ?? new List<PlanResourceDto>())
+            // a resource given no quantity is not part of the plan
+            foreach (var resource in (planDetails.Resources ?? new List<PlanResourceDto>()).Where(r => r != null && r.Quantity != 0))
             {
                 scope.Repository<DEntities.PlanResource>().Insert(new DEntities.PlanResource
                 {
@@ -505,16 +506,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
             scope.Repository<DEntities.ItemBillingDetails>().Insert(details);
 
             var durations = scope.Repository<DEntities.RecurringDurations>().GetAll().ToList();
-            foreach (var price in billing.RecurringDurations ?? new List<ItemRecurringDurationsDto>())
+            foreach (var price in (billing.RecurringDurations ?? new List<ItemRecurringDurationsDto>()).Where(p => p != null && p.RecurringPrice > 0))
             {
-                var duration = durations.FirstOrDefault(d => d.RecurringDurationId == price.RecurringDurationId);
+                // a price is for the duration of its id, or, without one, for the duration of its months
+                var duration = durations.FirstOrDefault(d => d.RecurringDurationId == price.RecurringDurationId)
+                               ?? durations.FirstOrDefault(d => price.RecurringDurationId == 0 && d.Months == price.RecurringMonths && d.IsDeleted != true);
                 scope.Repository<DEntities.ItemRecurringDurations>().Insert(new DEntities.ItemRecurringDurations
                 {
                     ItemBillingDetailId = details.ItemBillingDetailId,
                     SourceItemId = sourceItemId,
                     SourceItemTypeId = itemType,
                     OwnerId = ownerId,
-                    RecurringDurationId = price.RecurringDurationId,
+                    RecurringDurationId = duration != null ? duration.RecurringDurationId : price.RecurringDurationId,
                     RecurringMonths = duration != null ? duration.Months : price.RecurringMonths,
                     RecurringDuration = duration != null ? duration.DisplayName : price.RecurringDuration,
                     RecurringPrice = price.RecurringPrice,

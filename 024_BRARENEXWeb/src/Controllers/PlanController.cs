@@ -7,9 +7,7 @@ namespace BRARENEX.Web.Controllers
     using System.Web.Mvc;
     using Attributes.ActionFilter;
     using Common.Enums;
-    using Common.HttpRequest;
     using Common.ServiceClients;
-    using Common.Utilities;
     using Constants;
     using Models.AddOns;
     using Models.BillingConfig;
@@ -27,7 +25,7 @@ namespace BRARENEX.Web.Controllers
 
         public PlanController()
         {
-            this.planServiceClient = new PlanServiceClient(Server.Constants.Abstraction.SystemType.WebApi);
+            this.planServiceClient = new PlanServiceClient();
             this.serversServiceClient = new ServersServiceClient();
             this.usersServiceClient = new UsersServiceClient();
         }
@@ -40,8 +38,8 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListPlans(PlanSearchModel planSearchDetail)
         {
-            planSearchDetail.PlanType = PlanType.Public;
-            return this.PartialView("_ListPlans", this.planServiceClient.SearchPlans(planSearchDetail));
+            planSearchDetail.IsImport = false;
+            return this.PartialView("_ListPlans", this.planServiceClient.GetAllPlans(planSearchDetail));
         }
 
         [HttpGet]
@@ -145,17 +143,16 @@ namespace BRARENEX.Web.Controllers
             });
             var addNewCResource = new CResourceModel()
             {
-                ResourceId = -1,
-                ResourceName = "Add new Resource",
-                IsArchived = false
+                CompositeResourceId = -1,
+                DisplayName = "Add new Resource"
             };
             lstCResourceDetails.Insert(0, addNewCResource);
-            lstCResourceDetails.Add(new CResourceModel() { ResourceId = -1, IsArchived = false });
+            lstCResourceDetails.Add(new CResourceModel() { CompositeResourceId = -1 });
             var roles = lstCResourceDetails.Select(s =>
                                         new AyncComboboxDataOptionModel()
                                         {
-                                            Id = s.ResourceId,
-                                            Text = s.ResourceName
+                                            Value = s.CompositeResourceId.ToString(),
+                                            DisplayName = s.DisplayName
                                         }).ToList();
             return roles;
         }
@@ -163,7 +160,7 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult CResourceResources(int cResourceId)
         {
-            var resourceDetail = this.GetCResourceOptions().FirstOrDefault(x => x.Id == cResourceId);
+            var resourceDetail = this.GetCResourceOptions().FirstOrDefault(x => x.Value == cResourceId.ToString());
 
             this.ViewBag.ResourceDetail = resourceDetail;
 
@@ -219,14 +216,14 @@ namespace BRARENEX.Web.Controllers
         {
             model.ModifiedBy = 1;
             model.ModifiedOn = DateTime.Now;
-            var planDto = this.planServiceClient.UpdatePlanShedule(model);
+            var planDto = this.planServiceClient.UpdatePlan(model);
             if (planDto != null)
             {
-                return this.Json(this.Response(new Response()), JsonRequestBehavior.AllowGet);
+                return this.Json(planDto, JsonRequestBehavior.AllowGet);
             }
             else
             {
-                return this.Json(this.Response(new Response()), JsonRequestBehavior.AllowGet);
+                return this.Json(new StatusModel(), JsonRequestBehavior.AllowGet);
             }
         }
 
@@ -236,28 +233,28 @@ namespace BRARENEX.Web.Controllers
             var planDetails = new PlanModel()
             {
                 PlanId = model.PlanId,
-                PlanName = model.PlanName,
+                DisplayName = model.DisplayName,
                 Description = model.Description,
                 Summary = model.Summary,
                 ModifiedBy = 1,
                 ModifiedOn = DateTime.Now
             };
-            var planDto = this.planServiceClient.UpdatePlanGeneralInfo(planDetails);
+            var planDto = this.planServiceClient.UpdatePlan(planDetails, "general");
             if (planDto != null)
             {
                 this.SetSuccessMessage(PlanMessages.PlanSavedSuccessfully, ToasterPositions.TopCenter, ToasterActions.Show, 5000);
-                return this.Json(this.Response(new Response()), JsonRequestBehavior.AllowGet);
+                return this.Json(planDto, JsonRequestBehavior.AllowGet);
             }
             else
             {
                 this.SetSuccessMessage(PlanMessages.PlanErrorSaved, ToasterPositions.TopCenter, ToasterActions.ErrorShow, 2500);
-                return this.Json(this.Response(new Response()), JsonRequestBehavior.AllowGet);
+                return this.Json(new StatusModel(), JsonRequestBehavior.AllowGet);
             }
         }
 
         public ActionResult DeletePlan(int planId)
         {
-            this.planServiceClient.DeletePlan(new PlanModel { PlanId = planId });
+            this.planServiceClient.DeletePlan(planId);
             this.SetSuccessMessage("", ToasterPositions.TopCenter, ToasterActions.ListHide);
             return new EmptyResult();
         }
@@ -265,11 +262,11 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult ChangePlanStatus(int planId, bool isAvailable)
         {
-            return this.Json(this.Response(this.planServiceClient.ChangePlanStatus(new PlanModel()
+            return this.Json(this.planServiceClient.ChangePlanStatus(new PlanModel()
             {
                 PlanId = planId,
-                IsActive = isAvailable,
-            })), JsonRequestBehavior.AllowGet);
+                IsAvailable = isAvailable,
+            }), JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetAllPlans()
@@ -287,18 +284,15 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult ComparePlan(string selected)
         {
-            return this.View(this.planServiceClient.ComparePlan(selected));
+            return this.View((selected ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(id => this.planServiceClient.GetPlan(int.Parse(id))).Where(plan => plan != null).ToList());
         }
 
         [HttpPost]
         public ActionResult CopyPlan(int planId)
         {
-            var plan = this.planServiceClient.CopyPlan(new PlanLockingModel()
-            {
-                PlanId = planId,
-                CreatedBy = 1
-            });
-            return this.Json(this.Response(plan));
+            var plan = this.planServiceClient.CopyPlan(planId);
+            return this.Json(plan);
         }
 
         [LayoutInjecter(Layouts.List)]
@@ -309,14 +303,74 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListImportPlans(PlanSearchModel planSearchDetail)
         {
-            planSearchDetail.PlanType = PlanType.All;
-            return this.PartialView("_ListImportedPlans", this.planServiceClient.SearchPlans(planSearchDetail));
+            planSearchDetail.IsImport = true;
+            return this.PartialView("_ListImportedPlans", this.planServiceClient.GetAllPlans(planSearchDetail));
         }
+
+        #region Helpers
+
+        /// <summary>
+        /// The lists the plan editor offers: the resources of the catalogue, the composite
+        /// resources and the recurring durations.
+        /// </summary>
+        private void LoadDefaults()
+        {
+            this.LoadResourcesDefaults();
+            this.ViewBag.CompositeResources = this.planServiceClient.GetCResourceListOnPlan(new PlanParameterModel());
+        }
+
+        private void LoadResourcesDefaults()
+        {
+            var resources = new ResourceServiceClient().GetAllResources(new ResourceSearchModel());
+            this.ViewBag.Resources = resources?.Resources ?? new List<ResourceModel>();
+        }
+
+        private void LoadCResourcesDefaults()
+        {
+            this.LoadResourcesDefaults();
+        }
+
+        /// <summary>
+        /// A new plan: available to all users, with no resources and no prices yet.
+        /// </summary>
+        private PlanModel PopulatePlanModel()
+        {
+            return new PlanModel
+            {
+                IsAvailable = true,
+                VisibleToUsers = true,
+                Resources = new List<PlanResourceModel>(),
+                ResourceComponents = new List<PlanResourceComponentModel>(),
+                BillingDetails = new ItemBillingDetailsModel { RecurringDurations = new List<ItemRecurringDurationsModel>() }
+            };
+        }
+
+        /// <summary>
+        /// Leaves a message for the next page the user sees.
+        /// </summary>
+        private void SetSuccessMessage(string message, ToasterPositions position, ToasterActions action, int duration = 0)
+        {
+            this.TempData["ToasterMessage"] = message;
+            this.TempData["ToasterPosition"] = position;
+            this.TempData["ToasterAction"] = action;
+            this.TempData["ToasterDuration"] = duration;
+        }
+
+        /// <summary>
+        /// Writes the servers chosen for the saved plan and shows the plan.
+        /// </summary>
+        private ActionResult SavePlanServers(PlanModel model)
+        {
+            this.planServiceClient.SavePlanServers(model);
+            return this.RedirectToAction("GetDetails", new { planId = model.PlanId });
+        }
+
+        #endregion
 
         [HttpPost]
         public ActionResult SaveIpmortPlan(string selected)
         {
-            return this.Json(this.Response(this.planServiceClient.ImportPlans(selected)));
+            return this.Json(this.planServiceClient.SaveImportPlan(selected));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 
 using System.ComponentModel.DataAnnotations;
@@ -32,5 +33,31 @@ namespace BRARENEX.Web.Models.BillingConfig
         /// Null unless set; readers must allow for that.
         /// </summary>
         public IList<ItemRecurringDurationsModel> RecurringDurations { get; set; }
+
+        /// <summary>
+        /// The setup price less the default setup discount (a percentage).
+        /// </summary>
+        public decimal AppliedSetupCost => SetupPrice * (100 - DefaultSetupDiscount) / 100;
+
+        /// <summary>
+        /// The symbol of the currency the prices are in.
+        /// </summary>
+        public string CurrencySymbol { get; set; } = "$";
+
+        /// <summary>
+        /// The recurring prices, each with its days and its cost per day after the default
+        /// recurring discount.
+        /// </summary>
+        public List<ItemRecurringDurationsModel> RecurringCost =>
+            (RecurringDurations ?? new List<ItemRecurringDurationsModel>()).Select(d => new ItemRecurringDurationsModel
+            {
+                ItemRecurringDurationId = d.ItemRecurringDurationId,
+                RecurringDurationId = d.RecurringDurationId,
+                RecurringMonths = d.RecurringMonths,
+                RecurringPrice = d.RecurringPrice,
+                IsDefault = d.IsDefault,
+                RecurringDuration = d.RecurringDuration,
+                AppliedCostPerDay = d.DayCount == 0 ? 0 : (d.RecurringPrice ?? 0) * (100 - DefaultRecurringDiscount) / 100 / d.DayCount
+            }).ToList();
     }
 }

@@ -16,5 +16,15 @@ namespace BRARENEX.Web.Models.BillingConfig
         public bool IsDefault { get; set; } = true;
         public string RecurringDuration { get; set; }
 
+        /// <summary>
+        /// The days the duration covers: 365 for each whole year and 30 for each further month.
+        /// </summary>
+        public int DayCount => RecurringMonths / 12 * 365 + RecurringMonths % 12 * 30;
+
+        /// <summary>
+        /// The recurring price for one day of the duration, after the item's discount.
+        /// </summary>
+        public decimal AppliedCostPerDay { get; set; }
+
     }
 }

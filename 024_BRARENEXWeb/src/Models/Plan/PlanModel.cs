@@ -19,6 +19,13 @@ namespace BRARENEX.Web.Models.Plan
     {
         private CaptionDelegate Caption { get; set; }
 
+        /// <summary>
+        /// The culture the values are shown in: the request's.
+        /// </summary>
+        private string CurrentCultureName => System.Web.HttpContext.Current != null
+            ? BRARENEX.Web.Common.CultureExtensions.GetThreadCulture(System.Web.HttpContext.Current)
+            : System.Globalization.CultureInfo.CurrentCulture.Name;
+
         public int PlanId { get; set; }
         [LocalizedRequired("add-plan", "JS1")]
         public string DisplayName{ get; set; }
@@ -27,6 +34,7 @@ namespace BRARENEX.Web.Models.Plan
         public string CancelationPolicy { get; set; }
         public bool IsAvailable { get; set; }
         public bool IsPromotional { get { return false; } }
+        [Newtonsoft.Json.JsonIgnore]
         public string SoldInstancesString
         {
             get
@@ -35,6 +43,7 @@ namespace BRARENEX.Web.Models.Plan
             }
         }
 
+        [Newtonsoft.Json.JsonIgnore]
         public string IsAvailableString
         {
             get
@@ -48,10 +57,15 @@ namespace BRARENEX.Web.Models.Plan
         public int SoldInstances { get; set; }
         public string SystemName { get; set; }
         public DateTime DateAdded { get; set; }
+        [Newtonsoft.Json.JsonIgnore]
         public string SetupPriceString
         {
             get
             {
+                if (BillingDetails == null)
+                {
+                    return ViewModelHelper.GetDisplayableValue(0, false, CaptionKeys.TextNone, CurrentCultureName).DisplayableValueString;
+                }
 
                 // Setup cost is divided by 1.333 unless the currency symbol is exactly "$"; for
                 // example 20.00 in another currency shows as about 15.00.
@@ -65,6 +79,7 @@ namespace BRARENEX.Web.Models.Plan
         }
 
        
+        [Newtonsoft.Json.JsonIgnore]
         public string StatusHtml
         {
             get
@@ -74,10 +89,15 @@ namespace BRARENEX.Web.Models.Plan
                    ("green".GetHtmlDisplayName(CurrentCultureName).ToHtmlString());
             }
         }
+        [Newtonsoft.Json.JsonIgnore]
         public string ReccPriceString
         {
             get
             {
+                if (BillingDetails == null)
+                {
+                    return ViewModelHelper.GetDisplayableValue(0, false, CaptionKeys.TextNone, CurrentCultureName).DisplayableValueString;
+                }
                 // Picks the recurring price from the first period found, in the order 30, 90, 180
                 // and 365 days, and otherwise from the whole list; only the first entry is used.
                 List<ItemRecurringDurationsModel> durationsModels = BillingDetails.RecurringCost.Where(z => z.DayCount == 30).ToList();
@@ -95,9 +115,12 @@ namespace BRARENEX.Web.Models.Plan
                 }
                 if (!durationsModels.Any())
                 {
-                    // With an empty RecurringCost list this stays empty and the index below
-                    // throws.
                     durationsModels = BillingDetails.RecurringCost;
+                }
+                if (!durationsModels.Any())
+                {
+                    // With no recurring price at all the plan shows none.
+                    durationsModels = new List<ItemRecurringDurationsModel> { new ItemRecurringDurationsModel() };
                 }
                // Shows a per-day cost with the same 1.333 divisor as the setup price; for example
                // 2.666 per day in a non-"$" currency shows as 2.00.
@@ -114,5 +137,24 @@ namespace BRARENEX.Web.Models.Plan
         public IList<PlanResourceComponentModel> ResourceComponents { get; set; }
         public ItemBillingDetailsModel BillingDetails { get; set; }
         public IList<int> VisibleToUserIds { get; set; }
+
+        /// <summary>
+        /// Who added and last changed the plan, and when (the panel's record of the edit).
+        /// </summary>
+        public int CreatedBy { get; set; }
+        public DateTime CreatedOn { get; set; }
+        public int ModifiedBy { get; set; }
+        public DateTime ModifiedOn { get; set; }
+        public bool IsActive { get; set; }
+        public bool IsArchived { get; set; }
+        public string Summary { get; set; }
+        public string Script { get; set; }
+
+        /// <summary>
+        /// The servers, roles and add-ons chosen on the plan's resources page.
+        /// </summary>
+        public List<PlanServerModel> ActiveServerList { get; set; } = new List<PlanServerModel>();
+        public List<PlanRoleModel> ActiveRoleList { get; set; } = new List<PlanRoleModel>();
+        public List<PlanAddOnModel> ActiveAddonList { get; set; } = new List<PlanAddOnModel>();
     }
 }

@@ -9,5 +9,10 @@ namespace BRARENEX.Web.Models.Resource
         /// </summary>
         public IList<ResourceModel> Resources { get; set; }
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// Whether the resources are active on the server they are listed for.
+        /// </summary>
+        public bool IsActive { get; set; }
     }
 }
