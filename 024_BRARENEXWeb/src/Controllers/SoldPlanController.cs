@@ -12,10 +12,8 @@ using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Plan;
-using Microsoft.Ajax.Utilities;
 using Newtonsoft.Json;
 using BRARENEX.Web.Models.BillingConfig;
-using BRARENEX.Web.Models.Products;
 using BRARENEX.Web.Models.User;
 
 #endregion
@@ -56,65 +54,96 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index(int planid = 0, bool hFlag = false, int userId = 0)
         {
-            return null;
+            return View(new SoldPlanSearchModel { PlanId = planid, UserId = userId });
         }
 
         public PartialViewResult ListSoldPlans(SoldPlanSearchModel plan)
         {
-            return null;
+            return PartialView("_ListSoldPlans", _soldPlanServiceClient.GetAllSoldPlans(plan));
         }
 
         [HttpGet]
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddSoldPlan(int planId = 0, string userName = "", int quantity = 1)
         {
-            return null;
+            ViewBag.PlanDetails = _planServiceClient.GetPlan(planId) ?? new PlanModel();
+            ViewBag.TaxRate = 0;
+            return View(new SoldPlanModel { PlanId = planId, UserName = userName, Quantity = quantity, BillingDetails = new SoldPlanBillingDetailsModel() });
         }
 
+        /// <summary>
+        /// Sells the plan; a sale the back end refuses shows the form again with its reason (by
+        /// the quantity for a quota the seller lacks, else by the user).
+        /// </summary>
         [HttpPost]
         public ActionResult SaveSoldPlan([Bind(Include = "UserName,PlanId,Quantity,BillingDetails")] SoldPlanModel model)
         {
-            return null;
+            var status = _soldPlanServiceClient.AddSoldPlan(model);
+            if (status != null && string.IsNullOrEmpty(status.ErrorCode))
+            {
+                return RedirectToAction("Index", new { planid = model.PlanId });
+            }
+
+            ModelState.AddModelError(status != null && status.ErrorCode == "QuotaExceeded" ? "Quantity" : "UserName",
+                status == null ? Localizer.T("sold-plans", "NotSold") : status.ErrorDesc ?? status.ErrorCode);
+            ViewBag.PlanDetails = _planServiceClient.GetPlan(model.PlanId) ?? new PlanModel();
+            ViewBag.TaxRate = 0;
+            model.BillingDetails = model.BillingDetails ?? new SoldPlanBillingDetailsModel();
+            return View("AddSoldPlan", model);
         }
 
         public ActionResult DeleteSoldPlan(int soldPlanId)
         {
-            return null;
+            _soldPlanServiceClient.DeleteSoldPlan(soldPlanId);
+            return RedirectToAction("Index");
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult GetDetails(int soldplanId)
         {
-            return null;
+            return View(_soldPlanServiceClient.GetSoldPlanDetail(soldplanId));
         }
 
         public ActionResult EnDisableSoldPlan(int soldPlanId, bool isDisabled)
         {
-            return null;
+            _soldPlanServiceClient.UpdateSoldPlan(new SoldPlanModel { SoldPlanId = soldPlanId, IsDisabled = isDisabled });
+            return RedirectToAction("GetDetails", new { soldplanId = soldPlanId });
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditSoldPlan(int soldPlanId)
         {
-            return null;
+            return View(_soldPlanServiceClient.GetSoldPlanDetail(soldPlanId));
         }
 
+        /// <summary>
+        /// Writes the sold plan's quantity, recurring duration and discounts; a change the back end
+        /// refuses shows the form again.
+        /// </summary>
         [HttpPost]
         public ActionResult UpdateSoldPlansBillingDetails(SoldPlanBillingDetailsModel model)
         {
-            return null;
+            var status = _soldPlanServiceClient.UpdateSoldPlanBillingDetails(model);
+            if (status != null && status.IsSuccess)
+            {
+                return RedirectToAction("GetDetails", new { soldplanId = model.SoldPlanId });
+            }
+
+            ModelState.AddModelError("BillingDetails.Quantity", Localizer.T("sold-plans", "NotUpdated"));
+            return View("EditSoldPlan", _soldPlanServiceClient.GetSoldPlanDetail(model.SoldPlanId));
         }
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult SwitchPlans(int soldPlanId)
         {
-            return null;
+            return View(_soldPlanServiceClient.GetSoldPlanDetail(soldPlanId));
         }
 
 
         public PartialViewResult ListSwitchPlans(PlanSearchModel planSearch)
         {
-            return null;
+            planSearch.IsImport = false;
+            return PartialView("_ListSwitchPlans", _planServiceClient.GetAllPlans(planSearch));
         }
 
         /// <summary>
@@ -122,7 +151,8 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult SwitchPlan(int planId, int soldPlanId)
         {
-            return null;
+            _soldPlanServiceClient.SwitchPlan(soldPlanId, planId);
+            return RedirectToAction("GetDetails", new { soldplanId = soldPlanId });
         }
 
         #endregion

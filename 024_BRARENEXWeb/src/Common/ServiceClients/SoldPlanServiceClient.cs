@@ -10,6 +10,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     using BRARENEX.Web.Models.Plan;
     using BRARENEX.Web.Models.Shared;
     using BRARENEX.Web.Resources.Controllers;
+    using Newtonsoft.Json.Linq;
 
     #endregion References
 
@@ -44,12 +45,16 @@ namespace BRARENEX.Web.Common.ServiceClients
                                    .HttpMethod(HttpMethod.Delete).Run();
         }
 
+        /// <summary>
+        /// The back end answers the sold plan as its planDetails.
+        /// </summary>
         public SoldPlanModel GetSoldPlanDetail(int planId)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, SoldPlanController.GetSoldPlanDetails);
             url.AddParameter("soldPlanId", planId);
-            return HttpRequestHelper<SoldPlanModel, object>.Instance.Urlsetting(url)
+            var answer = HttpRequestHelper<JObject, object>.Instance.Urlsetting(url)
                                    .HttpMethod(HttpMethod.Get).Run();
+            return answer?["planDetails"]?.ToObject<SoldPlanModel>();
         }
 
         public SoldPlansModel GetAllSoldPlans(SoldPlanSearchModel planDetail)
@@ -79,8 +84,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, SoldPlanController.UpdateSoldPlanBillingDetails);
             url.AddParameter("soldPlanId", planDetail.SoldPlanId);
-            return HttpRequestHelper<StatusModel, SoldPlanBillingDetailsModel>.Instance.Urlsetting(url, planDetail)
+            // the back end answers whether the details were written
+            var written = HttpRequestHelper<bool, SoldPlanBillingDetailsModel>.Instance.Urlsetting(url, planDetail)
                                    .HttpMethod(HttpMethod.Put).Run();
+            return new StatusModel { IsSuccess = written };
         }
         #endregion Public Methods
     }
