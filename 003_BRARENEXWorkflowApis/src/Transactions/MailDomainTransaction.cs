@@ -432,6 +432,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 input.MailBoxId = entity.MailBoxId;
             }
             input.Password = null;
+            input.MailDomainId = mailDomainDetails.MailDomainId;
+            input.MailDomainName = mailDomainDetails.MailDomainName;
+            input.OwnerId = mailDomainDetails.OwnerId;
             input.EmailAddress = input.MailBoxName + "@" + mailDomainDetails.MailDomainName;
             input.IsSuccess = true;
             return input;
