@@ -15,6 +15,7 @@ namespace BRARENEX.Provisioning.Endpoints.Interfaces
         public const string LoggingEndpointService = "/LoggingService.svc";
         public const string MailServerEndpointService = "/MailServerService.svc";
         public const string Office365EndpointService = "/Office365Service.svc";
+        public const string ServerInfoEndpointService = "/ServerInfoService.svc";
         public const string SharePointServerEndpointService = "/SharePointServerService.svc";
         public const string SkypeEndpointService = "/SkypeService.svc";
         public const string VirtualizationServerEndpointService = "/VirtualizationServerService.svc";
