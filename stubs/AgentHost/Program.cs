@@ -9,10 +9,14 @@ using System.Linq;
 using System.Net;
 using System.ServiceModel;
 using System.Threading;
+using BRARENEX.Provisioning.Endpoints.DatabasesService;
 using BRARENEX.Provisioning.Endpoints.DnsServerService;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.MailServerService;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
+using BRARENEX.Stubs.DatabaseAgent;
 using BRARENEX.Stubs.DnsAgent;
+using BRARENEX.Stubs.MailAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
 using BRARENEX.Stubs.Smtp;
 
@@ -35,6 +39,8 @@ namespace BRARENEX.Stubs.AgentHost
 
             // The agent stand-ins, one line each.
             Host<IDnsServerService>(new DnsAgentStandIn(), ServicePathConstants.DnsServerEndpointService);
+            Host<IDatabasesService>(new DatabaseAgentStandIn(), ServicePathConstants.DatabasesEndpointService);
+            Host<IMailServerService>(new MailAgentStandIn(), ServicePathConstants.MailServerEndpointService);
 
             // Last: the server-info agent holds the services hosted here as the server's system services.
             Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),
