@@ -34,12 +34,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
             get { return _hcConfigurations; }
             set { _hcConfigurations = value; }
         }
+        /// <summary>
+        /// The caller the token check found: as it set it in the web host's context, else (a host
+        /// without one) as the identity it gave the request's principal.
+        /// </summary>
         protected int ApiUserId
         {
             get
             {
                 return HttpContext.Current?.Items[CtxItems.ApiUserId] != null
-                ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : 0;
+                ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : new Transactions.Helper.GeneralHelper().GetUserId(ActionContext);
             }
         }
         /// <summary>
