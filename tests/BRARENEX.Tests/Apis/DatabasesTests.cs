@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using BRARENEX.Provisioning.Endpoints.DatabasesService;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Stubs.DatabaseAgent;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The databases routes through the in-memory server to PostgreSQL and the database agent
+    /// stand-in, on a server whose database role has an SQL Server and a MySQL instance, for a
+    /// customer whose plan holds two databases.
+    /// </summary>
+    public class DatabasesTests : IDisposable
+    {
+        private const int Owner = 25;
+
+        private readonly DatabaseAgentStandIn _agent = new DatabaseAgentStandIn();
+        private readonly HostingServer _server;
+        private readonly int _roleId;
+
+        public DatabasesTests()
+        {
+            _server = new HostingServer((typeof(IDatabasesService), _agent, ServicePathConstants.DatabasesEndpointService));
+            _roleId = _server.AddRole(4, new DatabaseServerRole
+            {
+                SqlInstances = new List<SqlInstance> { new SqlInstance { ServerName = "SQL1", AdminName = "sa", AdminPassword = "sa-secret", DatabasePath = @"D:\Data" } },
+                MySqlInstances = new List<MySqlInstance> { new MySqlInstance { ServerName = "MYSQL1", AdminName = "root", AdminPassword = "root-secret" } }
+            });
+            HostingServer.Sql(@"INSERT INTO ""plan"" (""planid"", ""displayname"", ""ownerid"") VALUES (9001, 'test-db-plan', 1);
+                INSERT INTO ""planresource"" (""planid"", ""resourceid"", ""quantity"") SELECT 9001, ""resourceid"", 2 FROM ""resource"" WHERE ""systemname"" = 'Databases';
+                INSERT INTO ""soldplan"" (""planid"", ""userid"", ""quantity"", ""ownerid"") VALUES (9001, " + Owner + ", 1, 1)");
+        }
+
+        public void Dispose()
+        {
+            HostingServer.Sql(@"DELETE FROM ""databasetask""; DELETE FROM ""databaseusermapping""; DELETE FROM ""databaseuser""; DELETE FROM ""database"";
+                DELETE FROM ""soldplan"" WHERE ""planid"" = 9001; DELETE FROM ""planresource"" WHERE ""planid"" = 9001; DELETE FROM ""plan"" WHERE ""planid"" = 9001");
+            _server.Dispose();
+        }
+
+        [Fact]
+        public async Task Databases_and_a_user_are_made_assigned_backed_up_restored_shrunk_and_deleted_on_the_instances()
+        {
+            int sqlId = (int)(await _server.Ok(HttpMethod.Post, "databases", Database("shopdb", "mssql", "SQL1")))["DatabaseId"];
+            int mySqlId = (int)(await _server.Ok(HttpMethod.Post, "databases", Database("blogdb", "mysql", "MYSQL1")))["DatabaseId"];
+            Assert.True(_agent.InstanceOf(new BRARENEX.Common.Provisioning.Dtos.Databases.DatabaseBasePDto { ServerName = "MYSQL1" }).Databases.ContainsKey("blogdb"));
+            var sql1 = _agent.InstanceOf(new BRARENEX.Common.Provisioning.Dtos.Databases.DatabaseBasePDto { ServerName = "SQL1" });
+            Assert.Equal(100, sql1.Databases["shopdb"].DataFileSize);
+
+            int userId = (int)(await _server.Ok(HttpMethod.Post, "databases/users", new JObject
+            {
+                ["DatabaseUserName"] = "shopuser", ["Password"] = "First-pass1", ["Provider"] = "mssql", ["InstanceName"] = "SQL1", ["ServerRoleId"] = _roleId, ["OwnerId"] = Owner
+            }))["DatabaseUserId"];
+            await _server.Ok(HttpMethod.Put, "databases/" + sqlId + "/assign", new JObject { ["DatabaseUserList"] = new JArray("shopuser") });
+            Assert.Contains("shopuser", sql1.Databases["shopdb"].Logins);
+            Assert.Equal("shopuser", (string)(await _server.Ok(HttpMethod.Get, "databases/" + sqlId))["DatabaseUserList"].Single());
+
+            await _server.Ok(HttpMethod.Put, "databases/users/" + userId + "/change-password", new JObject { ["Password"] = "Second-pass2" });
+            var connected = await _server.Ok(HttpMethod.Post, "databases/" + sqlId + "/connectivity", new JObject { ["DatabaseUserName"] = "shopuser", ["DatabaseUserPassword"] = "Second-pass2" });
+            Assert.True((bool)connected["IsConnected"]);
+
+            var backup = await _server.Ok(HttpMethod.Post, "databases/" + sqlId + "/backup");
+            string file = (string)backup["DatabaseFilePath"];
+            Assert.True(sql1.Backups.ContainsKey(file));
+            sql1.Databases.Remove("shopdb");
+            await _server.Ok(HttpMethod.Post, "databases/" + sqlId + "/restore", new JObject { ["BrowsePath"] = file });
+            Assert.Contains("shopuser", sql1.Databases["shopdb"].Logins);
+            await _server.Ok(HttpMethod.Post, "databases/" + sqlId + "/shrink");
+            Assert.Equal(1, sql1.Databases["shopdb"].Shrinks);
+            var history = await _server.Ok(HttpMethod.Get, "databases/" + sqlId + "/action-history");
+            Assert.Equal(new[] { "Shrink:Completed", "Restore:Completed", "Backup:Completed" }, history["DatabaseTasks"].Select(t => (string)t["TaskName"] + ":" + (string)t["TaskStatus"]));
+
+            await _server.Ok(HttpMethod.Delete, "databases/" + sqlId);
+            await _server.Ok(HttpMethod.Delete, "databases/users/" + userId);
+            Assert.False(sql1.Databases.ContainsKey("shopdb"));
+            Assert.False(sql1.Logins.ContainsKey("shopuser"));
+            var listed = await _server.Ok(HttpMethod.Get, "databases?OwnerId=" + Owner);
+            Assert.Equal(mySqlId, (int)listed["Databases"].Single()["DatabaseId"]);
+        }
+
+        [Fact]
+        public async Task A_database_beyond_the_plans_quota_is_refused_and_not_made()
+        {
+            await _server.Ok(HttpMethod.Post, "databases", Database("one", "mssql", "SQL1"));
+            await _server.Ok(HttpMethod.Post, "databases", Database("two", "mysql", "MYSQL1"));
+
+            var (status, answer) = await _server.Send(HttpMethod.Post, "databases", Database("three", "mssql", "SQL1"));
+
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal("The owner's plans allow no database beyond the 2 held already.", (string)answer["Message"]);
+            Assert.False(_agent.InstanceOf(new BRARENEX.Common.Provisioning.Dtos.Databases.DatabaseBasePDto { ServerName = "SQL1" }).Databases.ContainsKey("three"));
+            Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""database"""));
+        }
+
+        private JObject Database(string name, string provider, string instance)
+        {
+            return new JObject
+            {
+                ["DatabaseName"] = name, ["Provider"] = provider, ["InstanceName"] = instance, ["ServerRoleId"] = _roleId,
+                ["OwnerId"] = Owner, ["WebsiteId"] = 1, ["DataFileSize"] = 100, ["LogFileSize"] = 50
+            };
+        }
+    }
+}
