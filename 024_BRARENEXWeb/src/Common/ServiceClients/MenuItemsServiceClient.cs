@@ -2,35 +2,40 @@
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
+    using BRARENEX.Common.Configurations;
+    using BRARENEX.Common.Helpers;
+    using BRARENEX.Common.HttpRequest.Uri;
     using BRARENEX.Web.Models.CustomMenu;
     using BRARENEX.Web.Models.User;
+    using BRARENEX.Web.Resources.Controllers;
+    using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
     /// <summary>
-    /// Thin wrapper over the back-end MenuItems API. Each method builds the route from BaseUri and
-    /// forwards the call, so route names must match the API controller actions exactly.
+    /// Thin wrapper over the back-end MenuItems API: the panel's menu and the custom menu items;
+    /// each call returns the back end's answer.
     /// </summary>
     public class MenuItemsServiceClient : ServiceClientBase
     {
         public MenuItemsModel GetMenuItems(MenuItemSearchModel menuItem)
         {
-            var _url = BaseUri + "api/MenuItems/GetMenuItems";
-            // The search model goes in the POST body, not the query string, so adding filter
-            // fields needs no change to the URL.
-            return Post<MenuItemSearchModel, MenuItemsModel>(_url, menuItem);
+            // The search model is sent as the query of a GET.
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MenuItemsController.GetAllMenuItems);
+            return HttpRequestHelper<MenuItemsModel, MenuItemSearchModel>.Instance.Urlsetting(url, menuItem)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public MenuItemsModel GetAllMenuItems(MenuItemSearchModel menuDetail)
         {
-            var _url = BaseUri + "api/MenuItems/GetAllMenuItems";
-            return Post<MenuItemSearchModel, MenuItemsModel>(_url, menuDetail);
+            return GetMenuItems(menuDetail);
         }
 
         #region Custom Menu Items
 
         public CustomMenusModel GetAllCustomMenuItems(CustomMenuSearchModel menuDetail)
         {
-            var _url = BaseUri + "api/MenuItems/GetAllCustomMenuItems";
-            return Post<CustomMenuSearchModel, CustomMenusModel>(_url, menuDetail);
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MenuItemsController.GetAllCustomMenus);
+            return HttpRequestHelper<CustomMenusModel, CustomMenuSearchModel>.Instance.Urlsetting(url, menuDetail)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -39,30 +44,33 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public CustomMenuModel AddCustomMenuItem(CustomMenuModel menuItem)
         {
-            var _url = BaseUri + "panel-conf/menu-items/custom";
-            return Post<CustomMenuModel, CustomMenuModel>(_url, menuItem);
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MenuItemsController.AddCustomMenu);
+            return HttpRequestHelper<CustomMenuModel, CustomMenuModel>.Instance.Urlsetting(url, menuItem)
+                                   .HttpMethod(HttpMethod.Post).Run();
         }
 
         public Models.Shared.StatusModel UpdateCustomMenuItem(CustomMenuModel menuItemDetail)
         {
-            var _url = BaseUri + "api/MenuItems/UpdateCustomMenuItem";
-            return Post<CustomMenuModel, Models.Shared.StatusModel>(_url, menuItemDetail);
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MenuItemsController.UpdateCustomMenuItem);
+            url.AddParameter("menuItemId", menuItemDetail.MenuItemId);
+            return HttpRequestHelper<Models.Shared.StatusModel, CustomMenuModel>.Instance.Urlsetting(url, menuItemDetail)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
 
-        /// <summary>
-        /// Deletion goes through a GET with the id in the query string. Any request to this URL,
-        /// including a repeated or prefetched one, asks the API to delete the item.
-        /// </summary>
         public Models.Shared.StatusModel DeleteCustomMenuItem(int menuItemId)
         {
-            var _url = BaseUri + "api/MenuItems/DeleteCustomMenuItem?menuItemId=" + menuItemId;
-            return Get<Models.Shared.StatusModel>(_url);
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MenuItemsController.DeleteCustomMenu);
+            url.AddParameter("menuItemId", menuItemId);
+            return HttpRequestHelper<Models.Shared.StatusModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Delete).Run();
         }
 
         public CustomMenuModel GetCustomMenuItemDetail(int menuItemId)
         {
-            var _url = BaseUri + "api/MenuItems/GetCustomMenuItemDetail?menuItemId=" + menuItemId;
-            return Get<CustomMenuModel>(_url);
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MenuItemsController.GetCustomMenuDetails);
+            url.AddParameter("menuItemId", menuItemId);
+            return HttpRequestHelper<CustomMenuModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         #endregion
