@@ -38,7 +38,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             get
             {
-                return HttpContext.Current.Items[CtxItems.ApiUserId] != null
+                return HttpContext.Current?.Items[CtxItems.ApiUserId] != null
                 ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : 0;
             }
         }
@@ -63,7 +63,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             get
             {
-                return HttpContext.Current.Items[CtxItems.ApiUserName] != null
+                return HttpContext.Current?.Items[CtxItems.ApiUserName] != null
                 ? (string)HttpContext.Current.Items[CtxItems.ApiUserName] : string.Empty;
             }
         }
@@ -71,7 +71,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             get
             {
-                return HttpContext.Current.Items[CtxItems.ApiUserOwnerId] != null
+                return HttpContext.Current?.Items[CtxItems.ApiUserOwnerId] != null
                 ? (int)HttpContext.Current.Items[CtxItems.ApiUserOwnerId] : 0;
             }
         }
@@ -162,6 +162,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
         protected HttpResponseMessage PerformOperation<TResult>(Func<TResult> operation)
         {
             return Request.CreateResponse(HttpStatusCode.OK, operation());
+        }
+
+        /// <summary>
+        /// The shared log of the back end.
+        /// </summary>
+        protected static NLog.Logger Logger => BRARENEX.Common.Logging.LogHelper.Logger;
+
+        /// <summary>
+        /// The text of an error code (BRARENEX.Common.Constants.ErrorConstants) about the member the
+        /// expression names, or the text given when it is not a code.
+        /// </summary>
+        protected string validationMessage(System.Linq.Expressions.Expression<Func<object>> member, string code = BRARENEX.Common.Constants.ErrorConstants.Invalid)
+        {
+            return BRARENEX.Common.Constants.ValidationMessages.GetErrorMessage(member, code);
         }
 
         protected string GetAndCheckProvider(int ownerId, int cResourceId, string inputProvider, string roleName)

@@ -1,0 +1,89 @@
+namespace BRARENEX.Workflow.Apis.Resources
+{
+    /// <summary>
+    /// Texts of the results the DNS, databases and mail domain transactions return; the names are the codes
+    /// their results and logs carry. {n} places are filled with string.Format.
+    /// </summary>
+    public static class Messages
+    {
+        public const string Success = "The operation was completed successfully.";
+
+        public const string Failure = "The operation could not be completed.";
+
+        public const string Error = "An error occurred.";
+
+        public const string DetailedError = "Details:";
+
+        public const string ActionSkipped = " was skipped.";
+
+        public const string DnsZoneExists = "A DNS zone with this name already exists.";
+
+        public const string DnsZoneDbCreate = "The DNS zone was saved.";
+
+        public const string DnsResourceCreate = "The DNS zone could not be created on the DNS server.";
+
+        public const string DnsZoneProvisioningFailed = "The DNS zone could not be provisioned.";
+
+        public const string DnsLoadMailRecordsSkipped = "Loading the mail records of the zone was skipped.";
+
+        public const string WebsiteSettingResellerDnsDeleted = "The reseller DNS settings were deleted.";
+
+        public const string WebsiteSettingResellerDnsDeleteError = "The reseller DNS settings could not be deleted.";
+
+        public const string WebsiteUpdateDnsIpSkipped = "Updating the DNS records to the new IP address was skipped.";
+    
+        public const string QuotaExceeded = "QuotaExceeded";
+
+        public const string DatabaseQuotaExceeded = "The owner's plans allow no database beyond the {0} held already.";
+
+        public const string DatabaseInstanceNotFound = "The server role has no database instance {0}.";
+
+        public const string DatabaseNotOnServer = "The database server holds no database {0}.";
+
+        public const string DatabaseAdditionMessage = "The database was created.";
+
+        public const string DeleteDatabaseMessage = "The database was deleted.";
+
+        public const string DeleteDatabaseUserMessage = "The database user was deleted.";
+
+        public const string AssignDatabaseToUsersMessage = "The database users were assigned.";
+
+        public const string DatabaseUserPasswordChanged = "The password of the database user was changed.";
+
+        public const string DatabaseShrinkMessage = "The database was shrunk.";
+
+        public const string DatabaseBackupMessage = "The database was backed up.";
+
+        public const string DatabaseRestoreMessage = "The database was restored.";
+
+        public const string DatabaseTaskFailed = "The database task failed; its history says why.";
+
+        public const string DatabaseNameAvailable = "The database name is available.";
+
+        public const string DatabaseNameAlreadyExist = "A database named {0} exists already.";
+
+        public const string DatabaseUserNameAvailable = "The database user name is available.";
+
+        public const string DatabaseUserNameAlreadyExist = "A database user named {0} exists already.";
+
+        public const string MailDomainCreated = "The mail domain was created.";
+
+        public const string MailDomainDeleted = "The mail domain was deleted.";
+
+        public const string MailDomainNotAvailable = "Domain is not available";
+
+        public const string WebsiteHasMailDomain = "The website has a mail domain already.";
+
+        public const string MailServerLimitHit = "Server-Limit-Hit-For-MailServerType";
+
+        public const string MailDomainNotOnServer = "The mail server holds no such mail domain.";
+
+        public const string MailBoxDeleted = "The mailbox was deleted.";
+
+        public const string MailBoxNotOnServer = "The mail server holds no such mailbox.";
+
+        public const string MailBoxNotAvailable = "A mailbox of that name exists already.";
+
+        public const string DistributionListUpdated = "The mailing list was changed.";
+    }
+}
