@@ -77,6 +77,19 @@ namespace BRARENEX.Common.Helpers
             get { return Read("ArmDecryptKey"); }
         }
 
+        /// <summary>
+        /// The folder the websites' certificate requests and keys are kept in (appSettings
+        /// "CertificateFolder"; the temporary folder's "certificates" when not set).
+        /// </summary>
+        public static string CertificateFolder
+        {
+            get
+            {
+                var folder = Read("CertificateFolder");
+                return folder.Length > 0 ? folder : System.IO.Path.Combine(System.IO.Path.GetTempPath(), "certificates");
+            }
+        }
+
         private static string Read(string key)
         {
             return ConfigurationManager.AppSettings[key] ?? string.Empty;

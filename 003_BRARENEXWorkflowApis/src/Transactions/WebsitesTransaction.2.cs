@@ -1,5 +1,4 @@
 using System;
-using System.Data.Entity;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -7,37 +6,23 @@ using System.Threading.Tasks;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Logging;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.DbEntities.Workflow;
-using BRARENEX.DAL.Enums;
-using BRARENEX.DAL.Extensions.Workflow;
-using BRARENEX.DAL.Extensions.Workflow.Pocos;
-using BRARENEX.Provisioning.Endpoints.Sitepro;
-using BRARENEX.Providers.IIS;
-using BRARENEX.Providers.FtpUsers;
-using BRARENEX.Providers.SSL;
-using BRARENEX.DNN.CertificateInformation;
-using BRARENEX.Providers.Ftp;
-using BRARENEX.Providers.SharedLibrary;
+using BRARENEX.DAL.Entities;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.Provisioning.Dtos;
+using BRARENEX.Common.Provisioning.Dtos.WebServer;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Applications;
 using BRARENEX.Workflow.Apis.Models.FtpUser;
-using BRARENEX.Workflow.Apis.Models.HostingPackages;
-using BRARENEX.Workflow.Apis.Models.Resources;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
-using BRARENEX.Workflow.Apis.Models.Settings;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Models.Websites;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Amazon;
 using BRARENEX.Workflow.Apis.Models.Website;
 using BRARENEX.Workflow.Apis.Resources;
-using BRARENEX.Workflow.Helpers;
-using Microsoft.Win32.TaskScheduler;
-using Action = Microsoft.Win32.TaskScheduler.Action;
 namespace BRARENEX.Workflow.Apis.Transactions
 {
-    public class WebsitesTransaction : ServicesBaseTransaction, IWebsitesTransaction
+    public partial class WebsitesTransaction : ServicesBaseTransaction, IWebsitesTransaction
     {
 
         public SiteproLaunchDto Sitepro(WebsiteDto websiteDetails, SiteproDto siteproDetails)
@@ -47,51 +32,25 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 throw new ArgumentNullException("Website Details are null");
             }
 
-            using (var uow = GetUnitOfWork())
+            try
             {
-                try
+                // The site builder opens the website for its owner: it is told the site's name and
+                // address and answers the address at which the builder is launched.
+                var siteproResult = SiteproClient.Launch(siteproDetails.Url, siteproDetails.UserName, siteproDetails.Password,
+                    websiteDetails.WebsiteName, websiteDetails.RootFolderPath);
+                if (!siteproResult.IsSuccess)
                 {
-                    var selectedHost = uow.HostingRepository.SingleOrDefault(
-                    where: y => y.Id ==  websiteDetails.HostId,
-                    include: inc => inc.Include(y => y.Servers.Select(z => z.Server.ServerRoles.Select(x => x.ServerRole)))
-                    .Include(y => y.Servers.Select(z => z.Server.ServerDrives)));
-
-                    if (selectedHost == null)
-                    {
-                        throw new ArgumentNullException("Host Not Found");
-                    }
-
-                    var databaseServer = selectedHost.Servers
-                     .FirstOrDefault(y => y.Server.ServerRoles.Any(z => z.ServerRole.Name == ServerRoles.Database))
-                     .Server;
-
-                    var webServer = selectedHost.Servers
-                    .FirstOrDefault(y => y.Server.ServerRoles.Any(z => z.ServerRole.Name == ServerRoles.Web))
-                    .Server;
-                    var databaseConnectionInformation = new DatabaseConnectionInformations();
-                    databaseConnectionInformation.DatabaseUsername = databaseServer.DatabaseUserName;
-                    databaseConnectionInformation.DatabasePassword = databaseServer.DatabasePassword;
-                    databaseConnectionInformation.DatabaseInstance = databaseServer.DatabaseInstanceName;
-                    databaseConnectionInformation.TablePrefix = siteproDetails.TablePrefix;
-                    var siteproResult = SiteProFactory.Instance.Sitepro(siteproDetails.PortalName, siteproDetails.AdminUserName, siteproDetails.AdminPassword,
-                                   siteproDetails.CompanyName, siteproDetails.Description, siteproDetails.CompanyName, siteproDetails.Keywords,
-                                   false, false, false,databaseConnectionInformation);
-                    if (!siteproResult.InstallStatus)
-                    {
-
-                        throw new Exception(siteproResult.ErrorMessage);
-
-                    }
-
-                    return siteproResult;
+                    throw new Exception(siteproResult.Message);
                 }
-                catch (Exception exception)
-                {
-                    // Log exception with details
-                    LogHelper.LogException(ErrorLevel.Error, exception, uow.currentUser.Id);
 
-                    throw;
-                }
+                return siteproResult;
+            }
+            catch (Exception exception)
+            {
+                // Log exception with details
+                _logger?.Error(exception.Message, exception);
+
+                throw;
             }
         }
 
@@ -142,44 +101,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 throw new ArgumentNullException("serverDetails Are Null");
             }
 
-            using (var uow = GetUnitOfWork()) {
-                try {
-                    var currentUserName = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
-                    var siteRequest = new BRARENEX.Providers.IIS.SiteRequest();
+            try {
+                serverRoleDetails.ServerId = serverId;
+                var result = CreateWebsite(websiteDto, serverRoleDetails);
 
-                    siteRequest.ServerName = currentUserName;
-                    siteRequest.SiteName = websiteDto.Name;
-                    siteRequest.SitePort = websiteDto.Port;
-                    siteRequest.EnableSSL = websiteDto.EnableSSL;
-                    siteRequest.WebAppPoolIdentityType = websiteDto.WebApppoolIdentityType.ToString();
-                    siteRequest.WebAppPoolRuntime = websiteDto.WebApppoolRuntime;
-                    siteRequest.WebAppPoolIdentityUsername = websiteDto.WebApppoolUsername;
-                    siteRequest.WebAppPoolPassword = websiteDto.WebApppoolPassword;
-                    siteRequest.ApplicationPath = websiteDto.ApplicationPath;
-                    siteRequest.ApplicationPool = websiteDto.WebAppPool;
-
-                    var result = IISFactory.Instance.CreateIISWebSite(siteRequest);
-
-                    if (!result.Success) {
-                        throw new Exception("Internal Error Occured While Creating Website.Please Contact Support");
-                    }
-
-                    websiteDto.ApplicationPath = result.ApplicationPath;
-                    websiteDto.ServerId = serverId;
-                    websiteDto.ServerRoleId = serverRoleDetails.ServerRoleId;
-                    websiteDto.CreatedById = Convert.ToInt32(uow.currentUser.Id);
-                    websiteDto.ModifiedById = Convert.ToInt32(uow.currentUser.Id);
-                    websiteDto.IsIISConfigured = true;
-                    websiteDto.IsActive = true;
-
-                    return base.CreateWebsite(websiteDto, uow);
+                if (!result.IsSuccess) {
+                    throw new Exception("Internal Error Occured While Creating Website.Please Contact Support");
                 }
-                catch (Exception exception) {
-                    // Log exception with details
-                    LogHelper.LogException(ErrorLevel.Error, exception, uow.currentUser.Id);
 
-                    throw;
-                }
+                return result;
+            }
+            catch (Exception exception) {
+                // Log exception with details
+                _logger?.Error(exception.Message, exception);
+
+                throw;
             }
         }
 
@@ -191,441 +127,244 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 throw new ArgumentNullException("Input Is Null");
             }
 
-            
-
-            using (var uow = GetUnitOfWork())
+            try
             {
-                try
-                {
-                    var website = uow.WebsitesRepository.SingleOrDefault(y => y.Name == input.WebSiteName);
-
-                   var ftpSiteRequest = new FtpUserRequest();
-                    ftpSiteRequest.SiteName = input.WebSiteName;
-                    ftpSiteRequest.SitePort = website.Port;
-                    ftpSiteRequest.WebAppPoolIdentityType = input.IdentityType;
-                    ftpSiteRequest.WebAppPoolIdentityUsername = input.Username;
-                    ftpSiteRequest.WebAppPoolPassword = input.Password;
-                    ftpSiteRequest.ApplicationPath = website.ApplicationPath;
-
-
-                    var ftpUserDetails = FtpUserFactory.Instance.CreateFtpUser(ftpSiteRequest);
-                    if (ftpUserDetails.ErrorMessage == null) { 
-                    input.ServerId = website.ServerId;
-                    input.HostingPackageId = "Rbx";
-                    input.CreatedById = uow.currentUser.Id;
-                    input.ModifiedById = uow.currentUser.Id;
-                    input.IsActive = true;
-                    input.WebSiteId = website.Id;
-
-                    return base.Insert(input, uow);
-                    }
-                    else {
-                        throw new ArgumentNullException("Please Check Usename and Password");
-                     }
+                var ftpUserDetails = AddFtpUser(input);
+                if (ftpUserDetails.IsSuccess) {
+                    return ftpUserDetails;
                 }
-                catch (Exception exception)
-                {
-                    LogHelper.LogException(ErrorLevel.Error, exception, uow.currentUser.Id);
+                else {
+                    throw new ArgumentNullException("Please Check Usename and Password");
+                 }
+            }
+            catch (Exception exception)
+            {
+                _logger?.Error(exception.Message, exception);
 
-                    throw;
-                }
+                throw;
             }
         }
 
         public CSRDto GenerateCSR(CSRDto csrDto) {
-            CSRResult result = null;
+            GenerateCsrPDto result = null;
 
-            using (var uow = GetUnitOfWork()) {
-                try {
-                    result = SSLFactory
-                            .Instance
-                            .GenerateCSR(csrDto.CommonName, csrDto.OrganizationName, csrDto.City, csrDto.Province, csrDto.Country);
+            try {
+                var websiteDetails = GetWebsiteDetails(csrDto.WebsiteId);
+                result = WebServer(websiteDetails.ServerId)
+                        .CreateCsr(new GenerateCsrPDto { CommonName = csrDto.CommonName, OrganizationName = csrDto.OrganizationName, OrganizationalUnit = csrDto.OrganizationalUnit, City = csrDto.City, State = csrDto.State, Country = csrDto.Country.ToString() });
 
-                        try { 
-                            var websiteDetails =
-                            uow.WebsitesRepository
-                                .GetSingle(x => (x.Id == csrDto.WebsiteId));
-                            var certDirectory = FileServices.GetFullPath(FileServices.FileServiceDirectory.certificate, uow.currentUser.Id);
-                            var timeCreated = DateTime.UtcNow.ToString("MM-dd _ hh - mm - ss");
-                            var csrFullPath = GetPathInCertificateDirectory(certDirectory, csrDto.WebsiteId + "_" + websiteDetails.Name + "_" + timeCreated + ".csr");
-                            var keyFullPath = GetPathInCertificateDirectory(certDirectory, csrDto.WebsiteId + "_" + websiteDetails.Name + "_" + timeCreated + ".key");
-                            using (var writer = new StreamWriter(csrFullPath, false)) {
-                                writer.Write(result.CSRContent.ToString());
-                            }
-
-                            using (var writer = new StreamWriter(keyFullPath, false)) {
-                                writer.Write(result.Privatekey.ToString());
-                            }
-                    }
-                    catch (Exception exception) {
-                        LogHelper.LogException(ErrorLevel.Error, exception, uow.currentUser.Id);
-                        throw;
-                    }
-
-                }
-                catch (Exception exception)
-                {
-                    LogHelper.LogException(ErrorLevel.Error, exception, uow.currentUser.Id);
-
-                    throw;
+                if (result == null || string.IsNullOrEmpty(result.CsrContent)) {
+                    return Failed(csrDto, WebsiteMessages.CsrNotCreated);
                 }
 
-                return csrDto;
+                // The request and its key are kept in the certificate folder, under the website's
+                // id and name and the time they were made.
+                var certDirectory = ConfigManager.CertificateFolder;
+                Directory.CreateDirectory(certDirectory);
+                var timeCreated = DateTime.UtcNow.ToString("MM-dd_hh-mm-ss");
+                var csrFullPath = GetPathInCertificateDirectory(certDirectory, csrDto.WebsiteId + "_" + websiteDetails.WebsiteName + "_" + timeCreated + ".csr");
+                var keyFullPath = GetPathInCertificateDirectory(certDirectory, csrDto.WebsiteId + "_" + websiteDetails.WebsiteName + "_" + timeCreated + ".key");
+                using (var writer = new StreamWriter(csrFullPath, false)) {
+                    writer.Write(result.CsrContent);
+                }
+
+                using (var writer = new StreamWriter(keyFullPath, false)) {
+                    writer.Write(result.PrivateKey);
+                }
             }
+            catch (Exception exception)
+            {
+                _logger?.Error(exception.Message, exception);
+
+                throw;
+            }
+
+            csrDto.WebsiteName = GetWebsiteDetails(csrDto.WebsiteId).WebsiteName;
+            csrDto.FileContent = result.CsrContent;
+            csrDto.IsSuccess = true;
+            return csrDto;
         }
 
         public StatusDto InstallCertificate(DedicatedSslDto dedicatedSslDto) {
-            using (var uow = GetUnitOfWork()) {
-                try {
-                    var websiteDetails =
-                        uow.WebsitesRepository
-                            .SingleOrDefault(x => (x.Id == dedicatedSslDto.WebsiteId));
-
-                    var certificateLocationDetails =
-                        uow.ServerSettingsRepository
-                            .SingleOrDefault(x => (x.Id == dedicatedSslDto.CertificateLocationId));
-
-                    VerifyCheck(websiteDetails, certificateLocationDetails, uow);
-                    var websitePath = websiteDetails.ApplicationPath;
-                    if (!websitePath.EndsWith("\\"))
-                    {
-                        websitePath = websitePath + "\\";
-                    }
-
-                    var directoryDomainId = certificateLocationDetails.SettingValue.Split('\n');
-                    string domainId = string.Empty;
-                    if (directoryDomainId.Length > 1) {
-                        domainId = directoryDomainId[1];
-                    }
-
-                    var certDirectory = FileServices.GetFullPath(FileServices.FileServiceDirectory.certificate, uow.currentUser.Id);
-                    #region CACert
-
-
-
-                    var caCertificateName = FileServices.CreateFileName(dedicatedSslDto.SslProvider, dedicatedSslDto.WebsiteId,
-                        caCert: '1');
-                    var caCertificateFullPath = GetPathInCertificateDirectory(certDirectory, caCertificateName);
-
-                    var CAPathPath = websitePath + dedicatedSslDto.SslProvider + "-" + dedicatedSslDto.WebsiteId + "-CA";
-
-                    var CAManageCertificateRequest = new ManageCertificateRequest() {
-                        SiteName = websiteDetails.Name,
-                        CertificatePath = CAPathPath,
-                        CertificateDirectoryId = domainId,
-                        CertificatePassword = dedicatedSslDto.Password,
-                        Certificatetype = "ca-certificate",
-                        CertificateName = caCertificateName,
-
-                    };
-
-                    var CAResult = SSLFactory
-                        .Instance
-                        .ManageCertificate(CAManageCertificateRequest);
-
-                    if (!CAResult.Success) {
-                        throw new Exception("CA Certificate Installation Failed");
-                    }
-
-
-                    var CAFileStream = File.Open(caCertificateFullPath, FileMode.Open);
-
-                    BRARENEX.Workflow.Amazon.BlobService.Instance.StoreBlob(CAFileStream,
-                        BlobService.BlobStorageDirectory.certcontainer, caCertificateName);
-
-                    #endregion
-
-                    #region Host Certificate
-
-                    var hostCertificateName = FileServices.CreateFileName(dedicatedSslDto.SslProvider, dedicatedSslDto.WebsiteId);
-                    var hostCertificateFullPath = GetPathInCertificateDirectory(certDirectory, hostCertificateName);
-
-                    var hostManageCertificateRequest = new ManageCertificateRequest() {
-                        CertificatePath = hostCertificateFullPath,
-                        SiteName = websiteDetails.Name,
-                        CertificatePassword = dedicatedSslDto.Password,
-                        Certificatetype = "certificate"
-                    };
-
-                    var result = SSLFactory
-                        .Instance
-                        .ManageCertificate(hostManageCertificateRequest);
-
-                    if (!result.Success) {
-                        throw new Exception("Host Certificate Installation Installation Failed");
-                    }
-                    var hostFileStream = File.Open(hostCertificateFullPath, FileMode.Open);
-
-                    BRARENEX.Workflow.Amazon.BlobService.Instance.StoreBlob(hostFileStream,
-                        BlobService.BlobStorageDirectory.certcontainer, hostCertificateName);
-                    #endregion
-
-
-
-                }
-                catch (Exception exception) {
-                    LogHelper.LogException(ErrorLevel.Error, exception, uow.currentUser.Id);
-                    throw;
+            try {
+                var websiteDetails = GetWebsiteDetails(dedicatedSslDto.WebsiteId);
+                if (websiteDetails == null) {
+                    return new StatusDto { Message = WebsiteMessages.WebsiteNotFound };
                 }
 
-                return null;
+                var result = WebServer(websiteDetails.ServerId).InstallCertificate(new DedicatedSslPDto
+                {
+                    WebsiteName = websiteDetails.WebsiteName,
+                    CertificateType = dedicatedSslDto.CertificateType,
+                    CertificatePath = dedicatedSslDto.CertificatePath
+                });
+
+                if (result == null || !result.IsSucceed) {
+                    throw new Exception("Host Certificate Installation Installation Failed");
+                }
+
+                using (var scope = new UnitOfWorkScope())
+                {
+                    scope.Execute(@"UPDATE ""website"" SET ""isdedicatedsslenabled"" = true WHERE ""websiteid"" = @id", new { id = websiteDetails.WebsiteId });
+                    scope.Commit();
+                }
+                return ToStatus(result);
+            }
+            catch (Exception exception) {
+                _logger?.Error(exception.Message, exception);
+                throw;
             }
         }
 
 
         public StatusDto UnInstallCertificate(DedicatedSslDto dedicatedSslDto) {
-            using (var uow = GetUnitOfWork()) {
-                try {
-                    var websiteDetails =
-                        uow.WebsitesRepository
-                            .SingleOrDefault(x => (x.Id == dedicatedSslDto.WebsiteId));
-
-                    var certificateLocationDetails =
-                        uow.ServerSettingsRepository
-                            .SingleOrDefault(x => (x.Id == dedicatedSslDto.CertificateLocationId));
-
-                    VerifyCheck(websiteDetails, certificateLocationDetails, uow);
-
-                    var directoryDomainId = certificateLocationDetails.SettingValue.Split('\n');
-                    string domainId = string.Empty;
-                    if (directoryDomainId.Length > 1) {
-                        domainId = directoryDomainId[1];
-                    }
-
-                    var hostCertificateName = FileServices.CreateFileName(dedicatedSslDto.SslProvider, dedicatedSslDto.WebsiteId);
-
-                    var caCertificateName = FileServices.CreateFileName(dedicatedSslDto.SslProvider, dedicatedSslDto.WebsiteId, caCert: '1');
-                    var caFileName = Path.GetFileNameWithoutExtension(caCertificateName);
-
-                    var certificateInformationRequest = new CertificateInformationRequest() {
-                        ServerName = websiteDetails.Name,
-                        IssuedBy = caFileName
-                    };
-                    var containsCertificate = true;
-                    var resultCertificate = CertificateInformationFactory
-                        .Instance
-                        .LoadCertificateInformation(certificateInformationRequest);
-
-                    if (!resultCertificate.Success) {
-                        containsCertificate = false;
-                    }
-
-                    // Remove Required Certificates
-                    if (containsCertificate) {
-                        var caManageCertificateRequest = new ManageCertificateRequest() {
-                            SiteName = websiteDetails.Name,
-                            CertificateDirectoryId = domainId,
-                            CertificateThumbprint = resultCertificate.CertificateInformations.FirstOrDefault(y => y.Issuedby == caFileName).Thumbprint.ToLower(),
-                            Certificatetype = "ca-certificate",
-                        };
-
-                        var resultCA = SSLFactory
-                            .Instance
-                            .ManageCertificate(caManageCertificateRequest);
-
-                        if (!resultCA.Success) {
-                            throw new Exception("CA Certificate Removal Failed");
-                        }
-                    }
-                    BlobService
-                        .Instance
-                        .DeleteBlob(BlobService.BlobStorageDirectory.certcontainer, caCertificateName);
-
-
-                    if (containsCertificate) {
-                        var hostManageCertificateRequest = new ManageCertificateRequest() {
-                            SiteName = websiteDetails.Name,
-                            CertificateDirectoryId = domainId,
-                            CertificateThumbprint =
-                                resultCertificate.CertificateInformations.FirstOrDefault(
-                                    y => y.FriendlyName == hostCertificateName).Thumbprint.ToLower(),
-                            Certificatetype = "certificate",
-                        };
-
-                        var resultHostCert = SSLFactory
-                            .Instance
-                            .ManageCertificate(hostManageCertificateRequest);
-
-                        if (!resultHostCert.Success) {
-                            throw new Exception("Host Certificate Removal Failed");
-                        }
-                    }
-                    BlobService
-                        .Instance
-                        .DeleteBlob(BlobService.BlobStorageDirectory.certcontainer, hostCertificateName);
-
-
+            try {
+                var websiteDetails = GetWebsiteDetails(dedicatedSslDto.WebsiteId);
+                if (websiteDetails == null) {
+                    return new StatusDto { Message = WebsiteMessages.WebsiteNotFound };
                 }
-                catch (Exception exception) {
-                    LogHelper.LogException(ErrorLevel.Error, exception, uow.currentUser.Id);
-                    throw;
+
+                var result = WebServer(websiteDetails.ServerId).UnInstallCertificate(new DedicatedSslPDto { WebsiteName = websiteDetails.WebsiteName });
+
+                if (result == null || !result.IsSucceed) {
+                    throw new Exception("Host Certificate Removal Failed");
                 }
+
+                using (var scope = new UnitOfWorkScope())
+                {
+                    scope.Execute(@"UPDATE ""website"" SET ""isdedicatedsslenabled"" = false WHERE ""websiteid"" = @id", new { id = websiteDetails.WebsiteId });
+                    scope.Commit();
+                }
+                return ToStatus(result);
             }
-
-            return null;
+            catch (Exception exception) {
+                _logger?.Error(exception.Message, exception);
+                throw;
+            }
         }
         public CronJobDto AddCronJob(CronJobDto cronJob, WebsiteDto websiteDetails) {
-            using (var uow = GetUnitOfWork())
+            var response = new CronJobDto();
+            try
             {
-                var response = new CronJobDto();
-                try
+                if (cronJob == null)
                 {
-                   
-                    if (cronJob == null)
-                    {
-                        throw new ArgumentNullException("Cronjob Details Are Null");
-                    }
-
-                    if(websiteDetails == null)
-                    {
-                        websiteDetails = uow.WebsitesRepository.SingleOrDefault(y => y.Id == cronJob.WebsiteId);
-                    }
-                    var rootPath = this.GetRootFolderPath(websiteDetails.Name, websiteDetails.ApplicationPath);
-
-                    if (Environment.MachineName == websiteDetails.Name)
-                    {
-                        rootPath = websiteDetails.ApplicationPath;
-
-                    }
-                    using (var taskService = new TaskService("\\\\" + websiteDetails.Name))
-                    {
-                        var task = taskService.AddTask(cronJob.Name,
-                            new BRARENEX.Common.Provisioning.Dtos.QuartzSchedule(cronJob.CronExpression),
-                            new ExecAction()
-                            {
-                                Path = "php.exe",
-                                Arguments = "cron.php",
-                                WorkingDirectory = rootPath
-
-                            }, "<task-user>", "<task-password>", TaskLogonType.InteractiveTokenOrPassword);
-
-                    }
-
-
-                    response = CreateCronJob(cronJob, uow);
+                    throw new ArgumentNullException("Cronjob Details Are Null");
                 }
-                catch(Exception exception)
+
+                if(websiteDetails == null)
                 {
-                    LogHelper.LogException(ErrorLevel.Error, exception, uow.currentUser.Id);
-                    throw;
+                    websiteDetails = GetWebsiteDetails(cronJob.WebsiteId);
                 }
-                return response;
+
+                var added = WebServer(websiteDetails.ServerId).AddCronJob(ToPDto(cronJob, websiteDetails));
+                if (added == null || !added.IsSucceed)
+                {
+                    return Failed(cronJob, added?.StatusMessage ?? WebsiteMessages.CronJobNotAdded);
+                }
+
+                using (var scope = new UnitOfWorkScope())
+                {
+                    var entity = scope.Repository<CronJob>().Insert(AutoMapper.Mapper.Map<CronJob>(cronJob));
+                    scope.Commit();
+                    response = AutoMapper.Mapper.Map<CronJobDto>(entity);
+                }
+                response.IsSuccess = true;
             }
+            catch(Exception exception)
+            {
+                _logger?.Error(exception.Message, exception);
+                throw;
+            }
+            return response;
         }
         public StatusDto DeleteCronJob(CronJobDto cronJob, WebsiteDto websiteDetails)
         {
-            using (var uow=GetUnitOfWork())
+            var response = new StatusDto();
+            try
             {
-                var response = new StatusDto();
-                try
+                if(cronJob == null)
                 {
-                    if(cronJob == null)
-                    {
-                        throw new ArgumentNullException("Crojob Details are Null");
-                    }
+                    throw new ArgumentNullException("Crojob Details are Null");
+                }
 
-                
-                    if (websiteDetails == null)
-                    {
-                        websiteDetails = uow.WebsitesRepository.SingleOrDefault(x => x.Id == cronJob.WebsiteId);
-                    }
-                    var rootPath = GetRootFolderPath(websiteDetails.Name, websiteDetails.ApplicationPath);
-                    using (var taskService = new TaskService("\\\\" + websiteDetails.Name))
-                    {
-                        taskService.RootFolder.DeleteTask(cronJob.Name);
-                    }
-                    response = DeleteCronJob(cronJob, uow);
-                }
-                catch (Exception exception)
+                if (websiteDetails == null)
                 {
-                    // Log exception with details
-                    LogHelper.LogException(ErrorLevel.Error, exception, uow.currentUser.Id);
-                    throw;
+                    websiteDetails = GetWebsiteDetails(cronJob.WebsiteId);
                 }
-                return response;
+                response = ToStatus(WebServer(websiteDetails.ServerId).DeleteCronJob(ToPDto(cronJob, websiteDetails)));
+                if (response.IsSuccess)
+                {
+                    using (var scope = new UnitOfWorkScope())
+                    {
+                        scope.Repository<CronJob>().Delete(cronJob.CronJobId);
+                        scope.Commit();
+                    }
+                }
             }
+            catch (Exception exception)
+            {
+                // Log exception with details
+                _logger?.Error(exception.Message, exception);
+                throw;
+            }
+            return response;
         }
 
         public CronJobDto GetCronJobDetails(int cronJobId)
         {
-            using (var uow=GetUnitOfWork())
+            using (var scope = new UnitOfWorkScope())
             {
-               
-                try
-                {
-
-                    return Get<CronJobDto>(cronJobId, uow);
-                }catch(Exception exception)
-                {
-                    // Log exception with details
-                    LogHelper.LogException(ErrorLevel.Error, exception, uow.currentUser.Id);
-                    throw;
-                }
+                var cronJob = scope.Repository<CronJob>().GetById(cronJobId);
+                return cronJob == null ? null : AutoMapper.Mapper.Map<CronJobDto>(cronJob);
             }
         }
 
         public CronJobsDto GetAllCronJobs(int websiteId)
         {
-            using (var uow = GetUnitOfWork())
+            using (var scope = new UnitOfWorkScope())
             {
-
-                try
+                var response = new CronJobsDto()
                 {
-                    var response = new CronJobsDto()
-                    {
-                        CronJobs = GetAll<CronJobDto>(uow, x => x.WebsiteId == websiteId && x.IsActive).ToList()
-                    };
-
-                    return response;
-                }
-                catch (Exception exception)
-                {
-                    // Log exception with details
-                    LogHelper.LogException(ErrorLevel.Error, exception, uow.currentUser.Id);
-                    throw;
-                }
+                    CronJobs = scope.Repository<CronJob>().Where(x => x.WebsiteId == websiteId).Select(x => AutoMapper.Mapper.Map<CronJobDto>(x)).ToList(),
+                    IsSuccess = true
+                };
+                response.TotalRecords = response.CronJobs.Count;
+                return response;
             }
         }
 
         public CronJobDto UpdateCronJob(CronJobDto cronJob, WebsiteDto websiteDetails)
         {
-            using (var uow = GetUnitOfWork())
+            try
             {
-                try
+                if (cronJob == null)
                 {
-                    if (cronJob == null)
-                    {
-                        throw new ArgumentNullException("Cron Job Are Null");
-                    }
-
-                    if (websiteDetails == null)
-                    {
-                        websiteDetails = uow.WebsitesRepository.SingleOrDefault(y => y.Id == cronJob.WebsiteId);
-                    }
-                    var rootPath = GetRootFolderPath(websiteDetails.Name, websiteDetails.ApplicationPath);
-                    
-                    using (TaskService ts = new TaskService("\\\\"+websiteDetails.Name))
-                    {
-                        ts.FindTask(cronJob.Name);
-                        Trigger t;
-                        t = new QuartzTrigger(new BRARENEX.Common.Provisioning.Dtos.QuartzSchedule(cronJob.CronExpression))
-                        {
-                           
-                            Enabled = cronJob.IsActive
-                        };
-                        ts.RootFolder.AddTask(cronJob.Name, new TaskDefinition()
-                        {
-                            Triggers = { t },
-                           
-                        });
-                    }
-                    return Update(cronJob, uow);
-                }catch(Exception exception)
-                {
-                    // Log exception with details
-                    LogHelper.LogException(ErrorLevel.Error, exception, uow.currentUser.Id);
-                    throw;
+                    throw new ArgumentNullException("Cron Job Are Null");
                 }
+
+                if (websiteDetails == null)
+                {
+                    websiteDetails = GetWebsiteDetails(cronJob.WebsiteId);
+                }
+
+                var edited = WebServer(websiteDetails.ServerId).EditCronJob(ToPDto(cronJob, websiteDetails));
+                if (edited == null || !edited.IsSucceed)
+                {
+                    return Failed(cronJob, edited?.StatusMessage ?? WebsiteMessages.CronJobNotAdded);
+                }
+                using (var scope = new UnitOfWorkScope())
+                {
+                    scope.Repository<CronJob>().Update(AutoMapper.Mapper.Map<CronJob>(cronJob));
+                    scope.Commit();
+                }
+                cronJob.IsSuccess = true;
+                return cronJob;
+            }
+            catch(Exception exception)
+            {
+                // Log exception with details
+                _logger?.Error(exception.Message, exception);
+                throw;
             }
         }
 
@@ -635,11 +374,29 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return rootPath;
         }
 
+        private static CronJobPDto ToPDto(CronJobDto cronJob, WebsiteDto websiteDetails)
+        {
+            return new CronJobPDto
+            {
+                WebsiteName = websiteDetails.WebsiteName,
+                WebsitePath = websiteDetails.RootFolderPath,
+                UserName = cronJob.UserName,
+                CJCommand = cronJob.CJCommand,
+                OldCJCommand = cronJob.OldCJCommand,
+                CJMinute = cronJob.CJMinute,
+                CJHour = cronJob.CJHour,
+                CJDay = cronJob.CJDay,
+                CJMonth = cronJob.CJMonth,
+                CJWeekDay = cronJob.CJWeekDay,
+                EmailAddress = cronJob.EmailAddress
+            };
+        }
+
         private static string GetPathInCertificateDirectory(string certDirectory, string fileName)
         {
-            var basePath = Path.GetFullPath(string.IsNullOrEmpty(certDirectory) ? "." : certDirectory);
-            var fullPath = Path.GetFullPath(Path.Combine(basePath, fileName));
-            var prefix = basePath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? basePath : basePath + Path.DirectorySeparatorChar;
+            var basePath = System.IO.Path.GetFullPath(string.IsNullOrEmpty(certDirectory) ? "." : certDirectory);
+            var fullPath = System.IO.Path.GetFullPath(System.IO.Path.Combine(basePath, fileName));
+            var prefix = basePath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? basePath : basePath + System.IO.Path.DirectorySeparatorChar;
             if (!fullPath.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
             {
                 throw new ArgumentException("Invalid certificate file name");

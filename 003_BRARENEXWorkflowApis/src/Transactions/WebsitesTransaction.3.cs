@@ -2,7 +2,6 @@ using System.Net.Http.Headers;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
-using BRARENEX.Workflow.Apis.Models.Websites;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Amazon;
 

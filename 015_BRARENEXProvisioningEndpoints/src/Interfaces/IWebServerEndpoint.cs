@@ -161,6 +161,8 @@ namespace BRARENEX.Provisioning.Endpoints.Interfaces
 
         StatusPDto UnInstallSsl(VirtualDirectoryPDto sslVirDir);
 
+        GenerateCsrPDto CreateCsr(GenerateCsrPDto sslHelper);
+
         StatusPDto InstallCertificate(DedicatedSslPDto dedicatedSsl);
 
         StatusPDto UnInstallCertificate(DedicatedSslPDto sslHelper);

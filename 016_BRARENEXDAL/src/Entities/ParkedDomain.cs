@@ -17,5 +17,8 @@ namespace BRARENEX.DAL.Entities
         public int NumberOfUsers { get; set; }
         public int CreatedBy { get; set; }
         public int TotalRecords { get; set; }
+        public int WebsiteId { get; set; }
+        public int AddedBy { get; set; }
+        public int DeletedBy { get; set; }
     }
 }

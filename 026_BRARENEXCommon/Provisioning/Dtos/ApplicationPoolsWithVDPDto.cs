@@ -5,5 +5,7 @@ namespace BRARENEX.Common.Provisioning.Dtos
     [DataContract]
     public class ApplicationPoolsWithVDPDto
     {
+        [DataMember]
+        public System.Collections.Generic.List<ApplicationPoolWithVDPDto> ApplicationPools { get; set; }
     }
 }

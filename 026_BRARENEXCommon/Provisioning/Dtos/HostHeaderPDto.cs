@@ -5,5 +5,19 @@ namespace BRARENEX.Common.Provisioning.Dtos
     [DataContract]
     public class HostHeaderPDto
     {
+        [DataMember]
+        public string WebsiteName { get; set; }
+
+        [DataMember]
+        public string HostHeaderName { get; set; }
+
+        [DataMember]
+        public string IpAddress { get; set; }
+
+        [DataMember]
+        public int Port { get; set; }
+
+        [DataMember]
+        public string WebserverConfigFile { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace BRARENEX.Common.Provisioning.Dtos
     [DataContract]
     public class HostHeadersPDto
     {
+        [DataMember]
+        public System.Collections.Generic.List<HostHeaderPDto> HostHeaders { get; set; }
     }
 }
