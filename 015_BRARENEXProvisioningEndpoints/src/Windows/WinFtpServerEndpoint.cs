@@ -23,8 +23,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         {
             try
             {
-                this.client = new FtpServerService.FtpServerServiceClient();
-                this.client.Endpoint.Address = new EndpointAddress(serviceDetail.ServiceUrl);
+                this.client = new FtpServerService.FtpServerServiceClient(BindingHelper.GetBinding(), new EndpointAddress(serviceDetail.ServiceUrl));
                 this.client.ClientCredentials.UserName.UserName = serviceDetail.ServiceUserName;
                 this.client.ClientCredentials.UserName.Password = serviceDetail.ServicePassword;
             }

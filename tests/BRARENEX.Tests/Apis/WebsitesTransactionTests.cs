@@ -6,9 +6,12 @@ using System.ServiceModel;
 using Autofac;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.FtpServerService;
 using BRARENEX.Provisioning.Endpoints.WebServerService;
 using BRARENEX.Provisioning.Endpoints.Windows;
+using BRARENEX.Stubs.FtpServerAgent;
 using BRARENEX.Stubs.WebServerAgent;
+using BRARENEX.Workflow.Apis.Models.FtpUser;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Website;
 using BRARENEX.Workflow.Apis.Transactions;
@@ -26,10 +29,12 @@ namespace BRARENEX.Tests.Apis
     public class WebsitesTransactionTests : IDisposable
     {
         private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
-        private const string Cleanup = @"DELETE FROM ""hostheader""; DELETE FROM ""parkeddomain""; DELETE FROM ""website""";
+        private const string Cleanup = @"DELETE FROM ""hostheader""; DELETE FROM ""parkeddomain""; DELETE FROM ""ftpuser""; DELETE FROM ""website""";
 
         private readonly WebServerAgentStandIn _agent = new WebServerAgentStandIn();
+        private readonly FtpServerAgentStandIn _ftpAgent = new FtpServerAgentStandIn();
         private readonly ServiceHost _host;
+        private readonly ServiceHost _ftpHost;
         private readonly ApiServer _server;
         private readonly WebsitesTransaction _transaction;
         private readonly WebsiteDto _website;
@@ -42,7 +47,18 @@ namespace BRARENEX.Tests.Apis
             _host.AddServiceEndpoint(typeof(IWebServerService), BindingHelper.GetBinding(), hostAddress + ServicePathConstants.WebServerEndpointService);
             _host.Open();
 
+            string ftpUrl = "http://127.0.0.1:" + FreePort() + "/FtpServerService.svc";
+            _ftpHost = new ServiceHost(_ftpAgent, new Uri(ftpUrl));
+            _ftpHost.AddServiceEndpoint(typeof(IFtpServerService), BindingHelper.GetBinding(), string.Empty);
+            _ftpHost.Open();
+
             var endpoints = new Mock<IEndpointsTransaction>();
+            endpoints.Setup(e => e.GetFtpEndpoint(9)).Returns(() =>
+            {
+                var endpoint = new WinFtpServerEndpoint();
+                endpoint.ConnectTo(new ServiceDetailDto { ServiceUrl = ftpUrl });
+                return endpoint;
+            });
             endpoints.Setup(e => e.GetWebServerEndpoint(9)).Returns(() =>
             {
                 var endpoint = new WinWebServerEndpoint();
@@ -66,6 +82,7 @@ namespace BRARENEX.Tests.Apis
             Sql(Cleanup);
             _server.Dispose();
             _host.Close();
+            _ftpHost.Close();
         }
 
         [Fact]
@@ -166,6 +183,31 @@ namespace BRARENEX.Tests.Apis
             Assert.True(deleted.IsSuccess, deleted.Message);
             Assert.False(_agent.WebsiteExists(new WebsiteExistencePDto { WebsiteName = "shop.example" }).Exists);
             Assert.Equal(0L, Scalar<long>(@"SELECT count(*) FROM ""website""") + Scalar<long>(@"SELECT count(*) FROM ""hostheader"""));
+        }
+
+        [Fact]
+        public void An_ftp_user_is_made_on_the_ftp_server_kept_to_the_website_folder_disabled_and_deleted()
+        {
+            var added = _transaction.AddFtpUser(new FtpUserDto { WebsiteId = _website.WebsiteId, UserName = "Shop_Ftp", Password = "s3cret!", PermittedPath = "/uploads", ApiUserId = 5 });
+            var again = _transaction.AddFtpUser(new FtpUserDto { WebsiteId = _website.WebsiteId, UserName = "shop_ftp", Password = "other" });
+            var tooShort = _transaction.AddFtpUser(new FtpUserDto { WebsiteId = _website.WebsiteId, UserName = "ab", Password = "other" });
+
+            Assert.True(added.IsSuccess, added.Message);
+            Assert.Equal(@"C:\webspace\shop.example\uploads", _ftpAgent.GetUser("shop_ftp").PermittedPath);
+            Assert.Equal("s3cret!", _ftpAgent.GetUser("shop_ftp").Password);
+            Assert.Equal("The FTP user shop_ftp already exists.", again.Message);
+            Assert.False(tooShort.IsSuccess);
+            Assert.Equal("shop_ftp", _transaction.ListAllFtpUsers(new FtpUserSearchDto { WebsiteId = _website.WebsiteId }).FtpUsers.Single().UserName);
+
+            Assert.True(_transaction.UpdateFtpUserStatus(new FtpUserDto { FtpUserId = added.FtpUserId, IsDisabled = 1 }).IsSuccess);
+            Assert.True(_ftpAgent.GetUser("shop_ftp").IsDisabled);
+            Assert.Equal(1, Scalar<int>(@"SELECT ""isdisabled"" FROM ""ftpuser"" WHERE ""ftpuserid"" = " + added.FtpUserId));
+
+            var deleted = _transaction.DeleteFtpUser(1, _transaction.GetFtpUserDetails(added.FtpUserId));
+
+            Assert.True(deleted.IsSuccess, deleted.Message);
+            Assert.Null(_ftpAgent.GetUser("shop_ftp"));
+            Assert.Empty(_transaction.ListAllFtpUsers(new FtpUserSearchDto { WebsiteId = _website.WebsiteId }).FtpUsers);
         }
 
         private static int FreePort()
