@@ -21,22 +21,26 @@ namespace BRARENEX.Provisioning.Endpoints.IOService
                     }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IOServiceClient(string endpointConfigurationName)
+        public IOServiceClient(string endpointConfigurationName) :
+                base(endpointConfigurationName)
         {
                     }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IOServiceClient(string endpointConfigurationName, string remoteAddress)
+        public IOServiceClient(string endpointConfigurationName, string remoteAddress) :
+                base(endpointConfigurationName, remoteAddress)
         {
                     }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IOServiceClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress)
+        public IOServiceClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) :
+                base(endpointConfigurationName, remoteAddress)
         {
                     }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IOServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress)
+        public IOServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) :
+                base(binding, remoteAddress)
         {
                     }
 
