@@ -47,7 +47,7 @@ namespace BRARENEX.Tests.Apis
             _host.AddServiceEndpoint(typeof(IWebServerService), BindingHelper.GetBinding(), hostAddress + ServicePathConstants.WebServerEndpointService);
             _host.Open();
 
-            string ftpUrl = "http://127.0.0.1:" + FreePort() + "/FtpServerService.svc";
+            string ftpUrl = "http://127.0.0.1:" + FreePort() + ServicePathConstants.FtpServerEndpointService;
             _ftpHost = new ServiceHost(_ftpAgent, new Uri(ftpUrl));
             _ftpHost.AddServiceEndpoint(typeof(IFtpServerService), BindingHelper.GetBinding(), string.Empty);
             _ftpHost.Open();
