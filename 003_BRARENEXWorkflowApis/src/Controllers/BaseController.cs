@@ -36,12 +36,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
             get { return _hcConfigurations; }
             set { _hcConfigurations = value; }
         }
+        /// <summary>
+        /// The caller the token check found: as it set it in the web host's context, else (a host
+        /// without one) as the identity it gave the request's principal.
+        /// </summary>
         protected int ApiUserId
         {
             get
             {
                 return HttpContext.Current?.Items[CtxItems.ApiUserId] != null
-                ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : 0;
+                ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : new Transactions.Helper.GeneralHelper().GetUserId(ActionContext);
             }
         }
         /// <summary>
@@ -211,6 +215,24 @@ namespace BRARENEX.Workflow.Apis.Controllers
         protected string validationMessage(System.Linq.Expressions.Expression<Func<object>> member, string code = BRARENEX.Common.Constants.ErrorConstants.Invalid)
         {
             return BRARENEX.Common.Constants.ValidationMessages.GetErrorMessage(member, code);
+        }
+
+        /// <summary>
+        /// The answer with the status, and the content when there is one.
+        /// </summary>
+        protected HttpResponseMessage GetResponse(HttpStatusCode statusCode, object content = null)
+        {
+            return content == null ? Request.CreateResponse(statusCode) : Request.CreateResponse(statusCode, content);
+        }
+
+        /// <summary>
+        /// The messages of the action's arguments that did not bind or validate, or an empty
+        /// string when they all did.
+        /// </summary>
+        protected string ValidateArguments()
+        {
+            return string.Join(" ", ModelState.Values.SelectMany(v => v.Errors)
+                .Select(e => string.IsNullOrEmpty(e.ErrorMessage) && e.Exception != null ? e.Exception.Message : e.ErrorMessage));
         }
 
         protected string GetAndCheckProvider(int ownerId, int cResourceId, string inputProvider, string roleName)
