@@ -30,7 +30,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // A composite resource with zero resources returns a validation status and
                     // never touches the repository.
                     if (_listOfResources.Count == 0)
-                        return new CResourceDto {IsSuccess = false, StatusCode = OperationResults.ValidationErrors, Message = OperationResults.NoResources};
+                        return new CResourceDto {IsSuccess = false, StatusCode = OperationResults.ValidationErrors, Message = OperationResults.NoResources, ErrorCode = OperationResults.ValidationErrors, ErrorDesc = OperationResults.NoResources};
 
                     // The resource is stamped with the caller's ApiUserId, so it records who
                     // created it.
@@ -82,7 +82,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     if (_listOfResources.Count == 0)
                         return new UpdateCResourceDto
                         {
-                            IsSuccess = false, StatusCode = OperationResults.ValidationErrors, Message = OperationResults.NoResources
+                            IsSuccess = false, StatusCode = OperationResults.ValidationErrors, Message = OperationResults.NoResources, ErrorCode = OperationResults.ValidationErrors, ErrorDesc = OperationResults.NoResources
                         };
 
                     var _cResource = _dbContext.CResources.GetById(cResourceDetails.CompositeResourceId);
@@ -190,7 +190,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     var _cResource = _dbContext.CResources.GetById(cResourceId);
                     if (_cResource == null || !_cResource.IsActive)
-                        return new StatusDto {IsSuccess = false, StatusCode = OperationResults.RecordNotFound};
+                        return new StatusDto {IsSuccess = false, StatusCode = OperationResults.RecordNotFound, ErrorCode = OperationResults.RecordNotFound};
 
                     _cResource.IsActive = false;
                     _cResource.ModifiedBy = apiUserId;

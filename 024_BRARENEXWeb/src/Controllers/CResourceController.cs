@@ -1,8 +1,11 @@
 namespace BRARENEX.Web.Controllers
 {
     using System;
+    using System.Collections.Generic;
+    using System.Linq;
     using System.Web.Mvc;
     using Attributes.ActionFilter;
+    using Common;
     using Common.Enums;
     using Common.ServiceClients;
     using Models.CResource;
@@ -44,9 +47,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index()
         {
-            // Every action body returns null, and MVC treats a null result as an empty response,
-            // so each page and JSON endpoint currently renders nothing.
-            return null;
+            return View();
         }
 
         #region CResources
@@ -54,7 +55,7 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListCResources(CResourceSearchModel cResourceSearchDetail)
         {
-            return null;
+            return PartialView("_ListCResources", _cresourceService.GetAllCResources(cResourceSearchDetail ?? new CResourceSearchModel()));
         }
 
         /// <summary>
@@ -66,7 +67,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddCResource()
         {
-            return null;
+            return ShowEditor(new CResourceModel { Resources = new List<CResourceResourceModel>(), ResourceComponents = new List<CResourceResourceComponentsModel>() });
         }
 
         /// <summary>
@@ -78,13 +79,16 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditCResource(int cresId)
         {
-            return null;
+            return ShowEditor(_cresourceService.GetCResourceDetail(cresId));
         }
 
         [HttpGet]
         public ActionResult GetCResourceResources(string categoryName, CResourceModel cresDetails = null)
         {
-            return null;
+            ViewBag.cResDetail = cresDetails;
+            ViewBag.IaasRefId = cresDetails == null ? string.Empty : cresDetails.IaasRefId;
+            var resources = _resourceService.GetAllResources(new ResourceSearchModel { HostingService = categoryName });
+            return PartialView(resources == null ? new List<ResourceModel>() : resources.Resources);
         }
         /// <summary>
         /// Saving has no rights attribute of its own here, unlike the add and edit forms that lead
@@ -93,12 +97,21 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveCResource(CResourceModel model)
         {
-            return null;
+            // a resource given no quantity is not part of the bundle
+            model.Resources = (model.Resources ?? new List<CResourceResourceModel>()).Where(r => r.Quantity > 0).ToList();
+            var status = model.CompositeResourceId > 0 ? _cresourceService.UpdateCResource(model) : _cresourceService.AddCResource(model);
+            if (status != null && string.IsNullOrEmpty(status.ErrorCode) && (model.CompositeResourceId > 0 || ((CResourceModel)status).CompositeResourceId > 0))
+            {
+                return RedirectToAction("Index");
+            }
+            ModelState.AddModelError("DisplayName", status == null || string.IsNullOrEmpty(status.ErrorDesc) ? Localizer.T("add-cres", "NotSaved") : status.ErrorDesc);
+            return ShowEditor(model);
         }
 
         public ActionResult DeleteCResource(int cResId)
         {
-            return null;
+            _cresourceService.DeleteCResource(cResId);
+            return RedirectToAction("Index");
         }
         #endregion
 
@@ -125,25 +138,25 @@ namespace BRARENEX.Web.Controllers
         public JsonResult GetAllCResources(string categoryName, int userId = 0, int osTemplateId = 0,
             bool checkForCustom = false)
         {
-            return null;
+            return Options(categoryName, null, userId);
         }
         [HttpGet]
         public JsonResult GetAllAmazonCResources(int userId = 0)
         {
-            return null;
+            return Options("Amazon", null, userId);
         }
 
         [HttpGet]
         public JsonResult GetAllAzureCResources(string providerName, int userId = 0)
         {
-            return null;
+            return Options("Azure", providerName, userId);
         }
 
         [HttpGet]
         public JsonResult GetWebCResources(string categoryName, string providerName, string resourceName = "", string userName = "", int userId = 0,
             bool checkForCustom = false)
         {
-            return null;
+            return Options(categoryName, providerName, userId);
         }
 
 
@@ -168,7 +181,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult GetDetails(int cResouceId)      
         {
-            return null;
+            return View(_cresourceService.GetCResourceDetail(cResouceId));
         }
         
         /// <summary>
@@ -176,14 +189,18 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public JsonResult GetAllBaseOsTypes(bool isComboBox = true, string providerName = "")
         {
-            return null;
+            var types = _resourceService.GetBaseOsTypesList();
+            var active = (types == null || types.BaseOsTypes == null ? new List<BaseOsTypeModel>() : types.BaseOsTypes.Where(t => t.IsActive).ToList());
+            return isComboBox
+                ? Json(new AyncComboboxDataModel { Data = active.Select(t => new AyncComboboxDataOptionModel { DisplayName = t.DisplayName, Value = t.ResourceComponentPropId.ToString() }).ToList() }, JsonRequestBehavior.AllowGet)
+                : Json(active, JsonRequestBehavior.AllowGet);
         }
 
 
         [HttpGet]
         public JsonResult GetMailCResources(string categoryName, string providerName, string resourceName = "", string userName = "", int userId = 0, bool checkForCustom =false)
         {
-            return null;
+            return Options(categoryName, providerName, userId);
         }
 
         [HttpGet]
@@ -195,7 +212,7 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public JsonResult GetDatabaseCResources(string categoryName, string providerName, string resourceName = "", string userName = "", int userId = 0, bool checkForCustom = false, int databaseId = 0)
         {
-            return null;
+            return Options(categoryName, providerName, userId);
         }
 
         [HttpGet]
@@ -207,27 +224,53 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public JsonResult GetAllSharePointCResources(int userId, string providerName)
         {
-            return null;
+            return Options("SharePoint", providerName, userId);
         }
 
         public JsonResult GetAddVmSettings(int userId, string userName)
         {
-            return null;
+            return Json(_resourceService.GetAddVmSettings(userId), JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetAzureAddVmSettings(int userId, string userName, int organizationId = 0)
         {
-            return null;
+            return Json(_resourceService.GetAzureAddVmSettings(userId, organizationId), JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetAmazonAddVmSettings(int userId, string userName)
         {
-            return null;
+            return Json(_resourceService.GetAmazonAddVmSettings(userId), JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult CheckForCustom(int userId, string providerName, string baseOsTypeName)
         {
             return null;
         }
+
+        #region Helpers
+
+        /// <summary>
+        /// The composite resource editor, with the resources of the catalogue a bundle can hold.
+        /// </summary>
+        private ActionResult ShowEditor(CResourceModel model)
+        {
+            var resources = _resourceService.GetAllResources(new ResourceSearchModel());
+            ViewBag.Resources = resources == null ? new List<ResourceModel>() : resources.Resources;
+            return View("AddCResource", model ?? new CResourceModel());
+        }
+
+        /// <summary>
+        /// The composite resources of a category (and provider) of the user as the options of a
+        /// drop-down.
+        /// </summary>
+        private JsonResult Options(string categoryName, string providerName, int userId)
+        {
+            var cResources = _cresourceService.GetAllCResources(new CResourceSearchModel { CategoryName = categoryName, ProviderName = providerName, OwnerId = userId });
+            var options = (cResources == null || cResources.CompositeResources == null ? new List<CResourceModel>() : cResources.CompositeResources)
+                .Select(c => new AyncComboboxDataOptionModel { DisplayName = c.DisplayName, Value = c.CompositeResourceId.ToString() }).ToList();
+            return Json(new AyncComboboxDataModel { Data = options }, JsonRequestBehavior.AllowGet);
+        }
+
+        #endregion
     }
 }

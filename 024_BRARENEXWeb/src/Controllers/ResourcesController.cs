@@ -4,10 +4,9 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Utilities;
 using BRARENEX.Web.Models.AddOns;
-using BRARENEX.Web.Models.Enums;
 using BRARENEX.Web.Models.Plan;
 using BRARENEX.Web.Models.Reports;
 using BRARENEX.Web.Models.Resource;
@@ -15,8 +14,6 @@ using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Models;
-using BRARENEX.Common.FileTransfer;
-using BRARENEX.Web.Models.ContciergeProduct;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -95,16 +92,14 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index()
         {
-            // Every action in this build returns null; MVC treats a null result as an empty
-            // response, so no view or layout is rendered.
-            return null;
+            return View(new TemplateModel());
         }
         #endregion
         #region Action:ListResources
 
         public PartialViewResult ListResources(ResourceSearchModel resourceSearchDetail)
         {
-            return null;
+            return PartialView("ListResources", _resourceServiceClient.GetAllResources(resourceSearchDetail ?? new ResourceSearchModel()));
         }
         #endregion
         #region Action:AddResource
@@ -116,7 +111,13 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddResource(int resourceid = 0, bool isCResource = false)
         {
-            return null;
+            var model = resourceid > 0
+                ? (AddUpdateResourceModel)_resourceServiceClient.GetResourceDetail(new ResourceSearchModel { ResourceId = resourceid, IsComposite = isCResource })
+                : null;
+            model = model ?? new AddUpdateResourceModel { DefaultUnit = 1, IsComposite = false };
+            model.IsComposite = isCResource;
+            model.BillingDetails = model.BillingDetails ?? new ResourceBillingDetailsModel();
+            return View("AddResource", model);
         }
 
         /// <summary>
@@ -127,15 +128,23 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddResource(AddUpdateResourceModel model)
         {
-
-            return null;
+            // a new resource is added; one that exists (or a composite one) gets its prices written
+            var status = model.ResourceId > 0 ? _resourceServiceClient.UpdateResource(model) : _resourceServiceClient.AddResource(model);
+            if (status != null && string.IsNullOrEmpty(status.ErrorCode))
+            {
+                return RedirectToAction("Index");
+            }
+            ModelState.AddModelError("SystemName", status == null ? Localizer.T("resource-manager", "NotSaved") : status.ErrorDesc ?? status.ErrorCode);
+            model.BillingDetails = model.BillingDetails ?? new ResourceBillingDetailsModel();
+            return View("AddResource", model);
         }
         #endregion
         #region Action:DeleteResource
 
         public ActionResult DeleteResource(int resourceid)
         {
-            return null;
+            _resourceServiceClient.DeleteResource(resourceid);
+            return RedirectToAction("Index");
         }
         #endregion
 
@@ -178,11 +187,11 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult BaseOsTypes()
         {
-            return null;
+            return View(new TemplateModel());
         }
         public PartialViewResult ListBaseOsTypes(PaginationModel type)
         {
-            return null;
+            return PartialView("ListBaseOsTypes", _resourceServiceClient.GetBaseOsTypesList());
         }
 
         /// <summary>
@@ -192,30 +201,36 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult CopyBaseOsType(int baseOsTypeId)
         {
-            return null;
+            var copy = _resourceServiceClient.CopyBaseOsType(baseOsTypeId);
+            return copy != null && copy.ResourceComponentPropId > 0
+                ? RedirectToAction("EditBaseOsType", new { baseOsTypeId = copy.ResourceComponentPropId })
+                : RedirectToAction("BaseOsTypes");
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditBaseOsType(int baseOsTypeId)
         {
-            return null;
+            return View(_resourceServiceClient.GetBaseOsTypeDetail(baseOsTypeId));
         }
 
         [HttpPost]
         public ActionResult UpdateBaseOsType(BaseOsTypeModel input)
         {
-            return null;
+            _resourceServiceClient.UpdateBaseOsType(input);
+            return RedirectToAction("BaseOsTypes");
         }
 
         [HttpPost]
         public ActionResult ChangeBaseOsTypeStatus(int baseOsTypeId)
         {
-            return null;
+            _resourceServiceClient.ChangeBaseOsTypeStatus(baseOsTypeId);
+            return RedirectToAction("BaseOsTypes");
         }
 
         public ActionResult DeleteBaseOsType(int baseOsTypeId)
         {
-            return null;
+            _resourceServiceClient.DeleteBaseOsType(baseOsTypeId);
+            return RedirectToAction("BaseOsTypes");
         }
         #endregion
 
@@ -228,14 +243,28 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult SellResources(string selected)
         {
-            return null;
+            // the resources ticked (ids, composite ones as c<id>), one of each, to be sold on a sold plan
+            var addOns = (selected ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(id => new AddOnResourcesModel
+                {
+                    ResourceId = int.Parse(id.TrimStart('c')),
+                    IsComposite = id.StartsWith("c"),
+                    Quantity = 1
+                }).ToList();
+            return View(new SellAddOnModel { AddOns = addOns });
         }
 
         [HttpPost]
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult SellAddOn(SellAddOnModel model)
         {
-            return null;
+            var status = _addOnServiceClient.AddAddon(model);
+            if (status != null && string.IsNullOrEmpty(status.ErrorCode))
+            {
+                return RedirectToAction("GetDetails", "SoldPlan", new { soldplanId = model.SoldPlanId });
+            }
+            ModelState.AddModelError("SoldPlanId", status == null ? Localizer.T("resource-manager", "NotSold") : status.ErrorDesc ?? status.ErrorCode);
+            return View("SellResources", model);
         }
 
         #endregion

@@ -188,6 +188,35 @@ namespace BRARENEX.Web.Common.ServiceClients
                                    .HttpMethod(HttpMethod.Get).Run();
 
         }
+        /// <summary>
+        /// Adds a copy of the base OS type and returns the copy.
+        /// </summary>
+        public BaseOsTypeModel CopyBaseOsType(int baseOsTypeId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.CopyBaseOsType);
+            url.AddParameter("baseOsTypeId", baseOsTypeId);
+            return HttpRequestHelper<BaseOsTypeModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Post).Run();
+        }
+
+        public BaseOsTypeModel UpdateBaseOsType(BaseOsTypeModel baseOsType)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.UpdateBaseOsType);
+            url.AddParameter("baseOsTypeId", baseOsType.ResourceComponentPropId);
+            return HttpRequestHelper<BaseOsTypeModel, BaseOsTypeModel>.Instance.Urlsetting(url, baseOsType)
+                                   .HttpMethod(HttpMethod.Put).Run();
+        }
+
+        /// <summary>
+        /// Turns the base OS type on or off.
+        /// </summary>
+        public BaseOsTypeModel ChangeBaseOsTypeStatus(int baseOsTypeId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ResourceController.ChangeBaseOsTypeStatus);
+            url.AddParameter("baseOsTypeId", baseOsTypeId);
+            return HttpRequestHelper<BaseOsTypeModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Post).Run();
+        }
         #endregion Public Methods
 
         #region Internal Methods

@@ -17,6 +17,9 @@ namespace BRARENEX.Web.Resources.Controllers
         public const string GetAllBaseOsTypes = "virtualization/base-os-types";
         public const string GetBaseOsTypeDetails = "virtualization/base-os-types/{baseOsTypeId}";
         public const string DeleteBaseOsType = "virtualization/base-os-types/{baseOsTypeId}";
+        public const string UpdateBaseOsType = "virtualization/base-os-types/{baseOsTypeId}";
+        public const string CopyBaseOsType = "virtualization/base-os-types/{baseOsTypeId}/copy";
+        public const string ChangeBaseOsTypeStatus = "virtualization/base-os-types/{baseOsTypeId}/enable-disable";
         public const string GetSettingsForAddingVm = "virtualization/vm-settings-for-add/{userid}";
         public const string GetAzureSettingsForAddingVm = "office365/{organizationid}/azure/vm-settings-for-add/{userid}";
         public const string GetAmazonSettingsForAddingVm = "amazon/vm-settings-for-add/{userid}";
