@@ -9,11 +9,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
     public class PurchasedPlanTransaction : TransactionBase, IPurchasedPlanTransaction
     {
         /// <summary>
-        /// Always returns null whatever the search holds, so callers must handle a null result.
+        /// The plans the user bought (sold to it), of the owner when one is given, whose name holds
+        /// PlanName: the sold plans as the seller sees them.
         /// </summary>
         public SoldPlansDto GetPurchasedPlanDetails(PurchasedPlanSearchDto purchasedPlan)
         {
-            return null;
+            return new SoldPlanTransaction().GetAllSoldPlans(new SoldPlanSearchDto
+            {
+                UserId = purchasedPlan.UserId,
+                OwnerId = purchasedPlan.OwnerId,
+                PlanName = purchasedPlan.PlanName,
+                CurrentPage = purchasedPlan.CurrentPage,
+                PageSize = purchasedPlan.PageSize
+            });
         }
     }
 }
