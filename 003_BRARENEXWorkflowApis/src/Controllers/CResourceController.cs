@@ -103,6 +103,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllCResources([FromUri] CResourceSearchDto searchDto)
         {
+            // a list asked for with no query string binds no search
+            searchDto = searchDto ?? new CResourceSearchDto();
             var userId = IsHost ? searchDto.OwnerId : ApiUserOwnerId;
 
             searchDto.OwnerId = userId;
