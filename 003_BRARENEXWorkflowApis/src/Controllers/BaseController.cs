@@ -77,8 +77,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             get
             {
+                // where there is no web host context, the caller's own account, as the token check
+                // gives it for a user who is not a sub-admin
                 return HttpContext.Current?.Items[CtxItems.ApiUserOwnerId] != null
-                ? (int)HttpContext.Current.Items[CtxItems.ApiUserOwnerId] : 0;
+                ? (int)HttpContext.Current.Items[CtxItems.ApiUserOwnerId] : ApiUserId;
             }
         }
 
