@@ -54,7 +54,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     foreach (var innerItem in innerCategories)
                     {
-                        var innerPermDto = new PermissionCategoryPermissionDto();
+                        // the description and flags go with each permission, as an update writes them back
+                        var innerPermDto = new PermissionCategoryPermissionDto
+                        {
+                            PermissionDescription = innerItem.PERMISSION_DESCRIPTION,
+                            EditableInd = innerItem.EDITABLE_IND,
+                            InheritFlag = innerItem.INHERIT_FLAG
+                        };
                         
                         // A code such as "Vm.Create" gives code "Vm" and sub-category "Create".
                         // Any parts after the second are dropped, so "A.B.C" also yields "A" and

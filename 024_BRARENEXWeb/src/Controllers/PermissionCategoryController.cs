@@ -8,6 +8,8 @@ using BRARENEX.Web.Common;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Common.Constants;
+using BRARENEX.Web.Models.PermissionCategory;
+using BRARENEX.Web.Models.Shared;
 
 
 
@@ -15,21 +17,22 @@ namespace BRARENEX.Web.Controllers
 {
     public class PermissionCategoryController : BaseController
     {
-        /// <summary>
-        /// Never assigned in the shown constructor, so it stays null until something sets it.
-        /// </summary>
         private readonly PermissionCategoryServiceClient permissionCategoryServiceClient;
 
         public PermissionCategoryController()
         {
-            
+            permissionCategoryServiceClient = new PermissionCategoryServiceClient();
         }
 
 
+        /// <summary>
+        /// The page that changes the permission categories' rights, for the role chosen on it.
+        /// </summary>
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddUserRestrictions()
         {
-            return null;
+            ViewBag.Roles = new UserRolesServiceClient().GetAllUserRole();
+            return View(new PermissionModel { Title = "User restrictions" });
         }
 
         /// <summary>
@@ -38,7 +41,12 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveRestriction(PermissionModel inputModel)
         {
-            return null;
+            var status = permissionCategoryServiceClient.SaveRestriction(inputModel);
+            return PartialView("Status", new ErrorMsgModel
+            {
+                IsSuccess = status != null,
+                ErrorDesc = status != null ? "The permissions are saved." : "The permissions could not be saved."
+            });
         }
 
         /// <summary>
@@ -47,7 +55,8 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult CategoryPermissions(int userRoleId)
         {
-            return null;
+            ViewBag.UserRoleId = userRoleId;
+            return PartialView(permissionCategoryServiceClient.GetAllPermisssionCategories(new PermissionCategorySearchModel { UserRoleId = userRoleId }));
         }
 
     }

@@ -45,6 +45,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(new[] { "Create", "Delete" }, web.CategoryPermissions.Select(p => p.SubCategoryName));
             Assert.Equal("Web", web.CategoryPermissions[0].PermissionCode);
             Assert.Equal(9010, web.CategoryPermissions[0].PermissionId);
+            Assert.True(web.CategoryPermissions[0].EditableInd);
         }
 
         [Fact]

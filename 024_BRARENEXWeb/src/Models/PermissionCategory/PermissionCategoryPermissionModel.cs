@@ -16,5 +16,17 @@ namespace BRARENEX.Web.Models.PermissionCategory
         /// Marks this link as changed during editing.
         /// </summary>
         public bool IsModified { get; set; }
+
+        /// <summary>
+        /// The permission as the back end lists and updates it: its code ("Code.SubCategory" split
+        /// in two), name, description, flags and type ("parent" passes InheritFlag on).
+        /// </summary>
+        public string PermissionCode { get; set; }
+        public string SubCategoryName { get; set; }
+        public string PermissionName { get; set; }
+        public string PermissionDescription { get; set; }
+        public bool EditableInd { get; set; }
+        public string PermissionType { get; set; }
+        public bool InheritFlag { get; set; }
     }
 }
