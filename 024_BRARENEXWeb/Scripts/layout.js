@@ -9,3 +9,55 @@ var Layout = {
         }
     }
 };
+
+// Shows the advanced search of a list page (the AdvSearchSection) when its simple search is used; kind 1 hides it.
+Layout.ShowHideAdvSearch = function (element, kind) {
+    if (kind == 1) {
+        $('#AdvSearch').hide();
+    } else {
+        $('#AdvSearch').show();
+    }
+};
+
+// Opens url (a detail page) in the frame's dialog.
+Layout.OpenModelDialog = function (url) {
+    Layout.Loading(true);
+    $('#ModelDialogBody').load(url, function () {
+        Layout.Loading(false);
+        $('#ModelDialog').modal('show');
+    });
+};
+
+// Closes the frame's dialog.
+Layout.CloseModelDialog = function () {
+    $('#ModelDialog').modal('hide');
+    $('#ModelDialogBody').empty();
+};
+
+// Shows a status message above the page: status 1 success, else failure.
+Layout.ShowMainStatusMsg = function (status, message) {
+    $('#MainStatusMsg').html($('<div class="alert"></div>').addClass(status == 1 ? 'alert-success' : 'alert-danger').text(message));
+};
+
+// The lists (Views/Shared/Grid): a page of a list is asked from its postback address with the list's search form.
+var Grid = {
+    // Asks the list anew (its first page) in place of the one in container.
+    Load: function (container, page) {
+        var grid = $(container).find('.hc-grid').addBack('.hc-grid').first();
+        var query = $('#SearchForm').serialize();
+        Layout.Loading(true);
+        $.get(grid.data('url'), (query ? query + '&' : '') + 'CurrentPage=' + page + '&PageSize=' + grid.data('pagesize'), function (html) {
+            grid.replaceWith(html);
+            Layout.Loading(false);
+        });
+    },
+    // Asks the next page's rows and puts them in place of the link to it.
+    More: function (element, page) {
+        var grid = $(element).closest('.hc-grid');
+        var query = $('#SearchForm').serialize();
+        $.get(grid.data('url'), (query ? query + '&' : '') + 'CurrentPage=' + page + '&PageSize=' + grid.data('pagesize'), function (html) {
+            $(element).closest('tr').replaceWith(html);
+        });
+        return false;
+    }
+};

@@ -38,6 +38,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         [HttpPost]
         [AllowAnonymous]
+        [Audit("Tokens", "GenerateToken", "", "input.LoginName")]
         public HttpResponseMessage GenerateToken(AuthenticationDto input)
         {
             // bad credentials end the request with 401 (TokenTransaction.GetToken)

@@ -1,7 +1,9 @@
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System.Net;
 using System.Net.Http;
+using BRARENEX.Workflow.Apis.Models.Widget;
 using System.Web.Http;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -26,6 +28,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public WidgetController(IUserPermissionsTransaction userPermTransaction,
             IWidgetTransaction widgetTransaction)
         {
+            _userPermTransaction = userPermTransaction;
+            _widgetTransaction = widgetTransaction;
         }
 
         #endregion
@@ -40,7 +44,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllWidgets()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _widgetTransaction.GetAllWidgets(new WidgetSearchDto { UserId = ApiUserId }));
         }
 
         #endregion

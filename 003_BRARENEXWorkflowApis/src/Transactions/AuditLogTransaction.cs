@@ -1,9 +1,8 @@
 using System;
 using System.Linq;
 
-using System.Data.SqlClient;
+using Npgsql;
 using BRARENEX.DAL;
-using BRARENEX.DAL.UnitOfWork;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System.Data;
@@ -30,30 +29,30 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 // Parameter order must match the positional placeholders in the EXEC text below;
                 // the procedure binds by position in that list.
-                SqlParameter[] para = new SqlParameter[12];
-                para[0] = new SqlParameter("@Action", audit.Action);
-                para[1] = new SqlParameter("@Controller", audit.Controller);
-                para[2] = new SqlParameter("@Browser", audit.Browser);
-                para[3] = new SqlParameter("@IPAddress", audit.IPAddress);
-                para[4] = new SqlParameter("@Method", audit.Method);
-                para[5] = new SqlParameter("@NetworkAddress", audit.NetworkAddress);
-                para[6] = new SqlParameter("@Operator", audit.Operator);
-                para[7] = new SqlParameter("@Platform", audit.Platform);
-                para[8] = new SqlParameter("@AddedBy", audit.AddedBy);
-                para[9] = new SqlParameter("@VisitorId", audit.VisitorId);
-                para[10] = new SqlParameter("@RequestMapping", audit.RequestMapping);
-                para[11] = new SqlParameter("@ResponseCode", audit.ResponseCode);
+                NpgsqlParameter[] para = new NpgsqlParameter[12];
+                para[0] = new NpgsqlParameter("@Action", audit.ActionName);
+                para[1] = new NpgsqlParameter("@Controller", audit.SourceObjectType);
+                para[2] = new NpgsqlParameter("@Browser", DBNull.Value);
+                para[3] = new NpgsqlParameter("@IPAddress", audit.IPAddress);
+                para[4] = new NpgsqlParameter("@Method", audit.HttpMethod);
+                para[5] = new NpgsqlParameter("@NetworkAddress", DBNull.Value);
+                para[6] = new NpgsqlParameter("@Operator", (object)audit.UserName ?? DBNull.Value);
+                para[7] = new NpgsqlParameter("@Platform", DBNull.Value);
+                para[8] = new NpgsqlParameter("@AddedBy", audit.UserId);
+                para[9] = new NpgsqlParameter("@VisitorId", DBNull.Value);
+                para[10] = new NpgsqlParameter("@RequestMapping", audit.RequestUri);
+                para[11] = new NpgsqlParameter("@ResponseCode", (object)audit.HttpResponseCode ?? DBNull.Value);
                 var result = uowScope.Execute("HC_SP_AddAuditLog @Action, @Controller, @Browser, @IPAddress, @Method, @NetworkAddress, @Operator, @Platform, @AddedBy, @VisitorId, @RequestMapping, @ResponseCode", para);
                 // Only a result of exactly 0 counts as success; any other value, including a row
                 // count, yields FAILED.
                 if (result == 0)
                 {
-                    return new StatusDto() { Status = "SUCCESS", Description = "Audit log added successfully" };
+                    return new StatusDto() { IsSuccess = true, StatusCode = "SUCCESS", Message = "Audit log added successfully" };
                 }
                 else
                 {
 
-                    return new StatusDto() { Status = "FAILED", Description = "Error occurs while adding audit log." };
+                    return new StatusDto() { StatusCode = "FAILED", Message = "Error occurs while adding audit log." };
                 }
 
 
@@ -65,26 +64,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public AuditsDto GetAllAuditLogs(AuditLogSearchDto audit)
         {
-            SqlParameter[] para = new SqlParameter[10];
-            para[0] = new SqlParameter("@UserType", audit.UserType);
-            para[1] = new SqlParameter("@UserId", audit.UserId);
-            para[2] = new SqlParameter("@Controller", audit.Controller);
-            para[3] = new SqlParameter("@Action", audit.Action);
-            para[4] = new SqlParameter("@FromDate", audit.FromDate);
-            para[5] = new SqlParameter("@ToDate", audit.ToDate);
-            para[6] = new SqlParameter("@Hour", audit.Hour);
-            para[7] = new SqlParameter("@PageIndex", audit.PageIndex);
-            para[8] = new SqlParameter("@PageSize", audit.PageSize);
-            // TotalCount is sent as the caller's current value; the result below reads the same
-            // value back from the search object.
-            para[9] = new SqlParameter("@TotalCount", audit.TotalCount);
+            NpgsqlParameter[] para = new NpgsqlParameter[10];
+            para[0] = new NpgsqlParameter("@UserType", (object)audit.Flag ?? DBNull.Value);
+            para[1] = new NpgsqlParameter("@UserId", audit.UserId);
+            para[2] = new NpgsqlParameter("@Controller", DBNull.Value);
+            para[3] = new NpgsqlParameter("@Action", (object)audit.ActionName ?? DBNull.Value);
+            para[4] = new NpgsqlParameter("@FromDate", audit.DateAdded == default(DateTime) ? (object)DBNull.Value : audit.DateAdded.Date);
+            para[5] = new NpgsqlParameter("@ToDate", audit.DateAdded == default(DateTime) ? (object)DBNull.Value : audit.DateAdded.Date.AddDays(1));
+            para[6] = new NpgsqlParameter("@Hour", DBNull.Value);
+            para[7] = new NpgsqlParameter("@PageIndex", audit.CurrentPage);
+            para[8] = new NpgsqlParameter("@PageSize", audit.PageSize);
+            // TotalCount comes back as the procedure's output (the count of all matching rows).
+            para[9] = new NpgsqlParameter("@TotalCount", (object)0) { Direction = ParameterDirection.InputOutput };
 
             using (var uowScope = UOWManager.GetUnitOfWorkScope(BRARENEX.DAL.Transactions.IsolationLevel.Snapshot))
             {
                 var logs = uowScope.Query<AuditLogDto>("HC_SP_GetAuditLogs @UserType, @UserId,@Controller,@Action,@FromDate,@ToDate,@Hour,@PageIndex,@PageSize,@TotalCount", para);
-                // TotalCount.Value throws if the search object's TotalCount is null, so callers
-                // must supply a value.
-                return new AuditsDto() { auditLogs = logs, TotalCount = audit.TotalCount.Value };
+                return new AuditsDto() { AuditList = logs.ToList(), TotalRecords = Convert.ToInt32(para[9].Value) };
             }
         }
         /// <summary>
@@ -93,8 +89,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public AuditLogDto GetAuditLogDetail(int auditLogId)
         {
-            SqlParameter[] para = new SqlParameter[1];
-            para[0] = new SqlParameter("@AuditLogID", auditLogId);
+            NpgsqlParameter[] para = new NpgsqlParameter[1];
+            para[0] = new NpgsqlParameter("@AuditLogID", auditLogId);
 
             using (var uowScope = UOWManager.GetUnitOfWorkScope(BRARENEX.DAL.Transactions.IsolationLevel.Snapshot))
             {

@@ -181,6 +181,11 @@ namespace BRARENEX.DAL.Core
         /// </summary>
         public IEnumerable<T> Query<T>(string sql, params DbParameter[] parameters)
         {
+            var call = Db.ProcedureCall(sql, false);
+            if (call != null)
+            {
+                return QueryProcedure<T>(call, parameters);
+            }
             return Connection.Query<T>(sql, ToDynamic(parameters), Transaction).ToList();
         }
 
@@ -189,9 +194,51 @@ namespace BRARENEX.DAL.Core
             return Connection.Query<T>(sql, param, Transaction).ToList();
         }
 
+        /// <summary>
+        /// Runs SQL text in this unit of work; a procedure called by name (T-SQL's "Name @a, @b") runs as the
+        /// PostgreSQL function of that name and gives the function's result (0 when it returns none).
+        /// </summary>
         public int Execute(string sql, params DbParameter[] parameters)
         {
+            var call = Db.ProcedureCall(sql, true);
+            if (call != null)
+            {
+                var result = Connection.ExecuteScalar(call, ToDynamic(parameters), Transaction);
+                return result == null || result is DBNull ? 0 : Convert.ToInt32(result);
+            }
             return Connection.Execute(sql, ToDynamic(parameters), Transaction);
+        }
+
+        /// <summary>
+        /// The rows of a procedure's function as T; its output parameters take the values of the first row's
+        /// columns of their names.
+        /// </summary>
+        private IEnumerable<T> QueryProcedure<T>(string call, DbParameter[] parameters)
+        {
+            var rows = new List<T>();
+            using (var reader = Connection.ExecuteReader(call, ToDynamic(parameters), Transaction))
+            {
+                var parse = reader.GetRowParser<T>();
+                while (reader.Read())
+                {
+                    if (rows.Count == 0)
+                    {
+                        foreach (var parameter in (parameters ?? new DbParameter[0]).Where(p => p.Direction != ParameterDirection.Input))
+                        {
+                            var name = Db.ParameterName(parameter.ParameterName);
+                            for (var i = 0; i < reader.FieldCount; i++)
+                            {
+                                if (string.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase))
+                                {
+                                    parameter.Value = reader.GetValue(i);
+                                }
+                            }
+                        }
+                    }
+                    rows.Add(parse(reader));
+                }
+            }
+            return rows;
         }
 
         public int Execute(string sql, object param)

@@ -23,34 +23,26 @@ namespace BRARENEX.Web.Controllers
         public ActionResult Index()
         {
             var viewModel = new PaginationModel<WidgetsModel>();
-            viewModel.Parameters = new WidgetsModel
-            {
-                CompanyId = UserProfile.CompanyId == null ? null : UserProfile.CompanyId.Value.ToString(),
-                ContactId = ((int?)UserProfile.ContactId),
-                Email = (UserProfile.Email),
-                UserType = ((int?)UserProfile.UserType),
-                CurrentUtcOffset = UserProfile.CurrentUtcOffset,
-                Language = (UserProfile.Locale),
-                ShowHomePageWidgets = 1, //include only widgets that are enabled as dashboard widgets
-            };
+            // the signed-in user's dashboard widgets, as the back end lists them for the user's role
+            viewModel.Parameters = new WidgetServiceClient().GetAllWidgets() ?? new WidgetsModel();
             var dataCacheProvider = new DataCacheProvider();
             var items = dataCacheProvider.GetCustomMenuItemsByLessHitCount(new CustomMenusModel{MenuParent = MenuParents.MainMenu});
             ViewBag.TopMenuItems = items;
-            viewModel.SortField = "WidgetOrder";
-            viewModel.SortDirection = "DESC";
+            viewModel.SortBy = "WidgetOrder";
+            viewModel.SortOrder = "DESC";
 
             return View(viewModel);
         }
         public PartialViewResult SideMenu()
         {
             IList<ConfigurationItemModel> lstConfigurations = UserHelper.GetConfigDetailsForUser("LEFT_SIDE_MENU_TITLE");
-            ViewBag.MenuTitle = lstConfigurations.Any() ? lstConfigurations.FirstOrDefault().ConfigValue : DefaultValueConstants.LeftSiteMenuTitle;
+            ViewBag.MenuTitle = lstConfigurations.Any() ? lstConfigurations.FirstOrDefault().ItemMetaData.Value : DefaultValueConstants.LeftSiteMenuTitle;
             return PartialView("Partial/_SideMenu");
         }
         public PartialViewResult Head()
         {
             IList<ConfigurationItemModel> lstConfigurations = UserHelper.GetConfigDetailsForUser("LEFT_TOP_MENU_TITLE");
-            ViewBag.SiteTitle = lstConfigurations.Any() ? lstConfigurations.FirstOrDefault().ConfigValue : UserHelper.GetApplicationSetting("COMPANY_NAME");
+            ViewBag.SiteTitle = lstConfigurations.Any() ? lstConfigurations.FirstOrDefault().ItemMetaData.Value : UserHelper.GetApplicationSetting("COMPANY_NAME");
             return PartialView("_Head");
 
         }

@@ -23,7 +23,8 @@ namespace BRARENEX.Web.Controllers
         [AllowAnonymous]
         public ActionResult DynamicJs(string type = null)
         {
-            return null;
+            // the precompiled Views/Scripts/Main.js (its class _Page_Views_Scripts_Main_js_cshtml is found as Main_js)
+            return PartialView("Main_js");
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            Sql(@"DELETE FROM ""token""; DELETE FROM ""user"" WHERE ""userid"" > 1");
+            Sql(@"DELETE FROM ""token""; DELETE FROM ""auditlog""; DELETE FROM ""user"" WHERE ""userid"" > 1");
         }
 
         private static ApiServer CreateServer()

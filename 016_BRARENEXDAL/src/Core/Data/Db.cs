@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using Npgsql;
 
 namespace BRARENEX.DAL.Core.Data
@@ -53,6 +55,33 @@ namespace BRARENEX.DAL.Core.Data
         {
             return new NpgsqlParameter(ParameterName(name), value ?? DBNull.Value);
         }
+
+        /// <summary>
+        /// The PostgreSQL call of a procedure called by name as T-SQL writes it ("[EXEC] Name @a, @b"): the rows of
+        /// the function (SELECT * FROM name(@a, @b)) or, for a scalar, its value (SELECT name(@a, @b)); null when
+        /// the text is not such a call.
+        /// </summary>
+        public static string ProcedureCall(string sql, bool scalar)
+        {
+            var match = _procedureCall.Match(sql ?? string.Empty);
+            if (!match.Success || _sqlKeywords.Contains(match.Groups["name"].Value))
+            {
+                return null;
+            }
+
+            var arguments = Regex.Replace(match.Groups["args"].Value, @"\s+", string.Empty).Replace(",", ", ");
+            var call = Quote(match.Groups["name"].Value) + "(" + arguments + ")";
+            return scalar ? "SELECT " + call : "SELECT * FROM " + call;
+        }
+
+        private static readonly Regex _procedureCall = new Regex(
+            @"^\s*(?:EXEC(?:UTE)?\s+)?(?<name>[A-Za-z_][A-Za-z0-9_]*)(?:\s+(?<args>@\w+(?:\s*,\s*@\w+)*))?\s*;?\s*$",
+            RegexOptions.IgnoreCase);
+
+        private static readonly HashSet<string> _sqlKeywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        {
+            "SELECT", "INSERT", "UPDATE", "DELETE", "WITH", "CALL", "VALUES", "TABLE", "BEGIN", "COMMIT", "ROLLBACK"
+        };
 
         public static string ParameterName(string name)
         {

@@ -13,7 +13,15 @@ namespace BRARENEX.Web.Common.Helpers
         /// </summary>
         public static MvcHtmlString DisplayLabel(this HtmlHelper helper, string displayText, string controlId = "")
         {
-            return null;
+            // a value shown, not edited: the text as it stands (encoded), with the id when one is given
+            var label = new TagBuilder("p");
+            label.AddCssClass("form-control-static");
+            if (!string.IsNullOrEmpty(controlId))
+            {
+                label.MergeAttribute("id", controlId);
+            }
+            label.SetInnerText(displayText ?? string.Empty);
+            return MvcHtmlString.Create(label.ToString());
         }
         /// <summary>
         /// classtoapply is optional and defaults to an empty string.

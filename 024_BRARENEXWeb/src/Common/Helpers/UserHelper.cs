@@ -1,6 +1,10 @@
 using System;
 using System.Collections;
 using System.Linq;
+using System.Collections.Generic;
+using System.Configuration;
+using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Common.Helpers
 {
@@ -13,6 +17,26 @@ namespace BRARENEX.Web.Common.Helpers
         /// The text shown in place of a password.
         /// </summary>
         public const string PasswordMask = "********";
+
+        /// <summary>
+        /// The display settings (configuration items) with this system name, as the back end gives them to the
+        /// signed-in user; none when it gives none.
+        /// </summary>
+        public static IList<ConfigurationItemModel> GetConfigDetailsForUser(string systemName)
+        {
+            var settings = new DisplaySettingsServiceClient().GetDisplaySettings();
+            return (settings?.ConfigurationItems ?? new List<ConfigurationItemModel>())
+                .Where(item => item.SystemName == systemName)
+                .ToList();
+        }
+
+        /// <summary>
+        /// The panel's setting of this name (appSettings).
+        /// </summary>
+        public static string GetApplicationSetting(string key)
+        {
+            return ConfigurationManager.AppSettings[key];
+        }
 
         /// <summary>
         /// Replaces the value of every non-empty string property whose name contains "Password" with

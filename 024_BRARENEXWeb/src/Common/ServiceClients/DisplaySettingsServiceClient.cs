@@ -16,7 +16,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Display, VM web and hybrid mail settings all come back as ConfigurationItemsModel,
             // so one view model shape serves the three groups.
-            var url = GetServiceUrl("Get") + "/Settings/Display";
+            var url = GetServiceUrl("Get") + "/settings/display-settings";
             return Get<ConfigurationItemsModel>(url);
         }
         public StatusModel UpdateDisplaySettings(ConfigurationItemsInputModel settings)

@@ -13,7 +13,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>WidgetsModel</returns>
         public WidgetsModel GetAllWidgets()
         {
-            return GetCommunication().ExecuteServiceGetAsJson<WidgetsModel>("api/ControlPanel/AllWidgets");
+            return GetCommunication().ExecuteServiceGetAsJson<WidgetsModel>("widgets");
 
         }
     }

@@ -1,3 +1,4 @@
+using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Models.Shared;
 using System.Collections.Generic;
 
@@ -26,6 +27,11 @@ namespace BRARENEX.Web.Models.CustomMenu
         /// Count across all pages, not just CustomMenuItems, so the pager can work out the page
         /// total.
         /// </summary>
+        /// <summary>
+        /// The menu the listed items belong to (the main menu: items marked IsMain).
+        /// </summary>
+        public MenuParents MenuParent { get; set; }
+
         private int _TotalRecords;
         public int TotalRecords
         {

@@ -41,4 +41,12 @@ namespace BRARENEX.Web.Models.Shared
         /// </summary>
         public string EmptyRecordMessage { get; set; }
     }
+
+    /// <summary>
+    /// A page of a list whose parameters (what is listed) travel as one model.
+    /// </summary>
+    public class PaginationModel<T> : PaginationModel
+    {
+        public T Parameters { get; set; }
+    }
 }
