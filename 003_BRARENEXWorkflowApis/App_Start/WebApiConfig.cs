@@ -43,11 +43,13 @@ namespace BRARENEX.Workflow.Apis
             #region Container
             var builder = new ContainerBuilder();
 
-            // the controllers, one per request, with the transactions their settable properties ask for
+            // the controllers, one per request, with the transactions their settable properties ask for; a transaction
+            // no class of the build implements yet is handed on as null, so the actions that don't use it still answer
             builder.RegisterAssemblyTypes(assembly)
                 .Where(t => typeof(ApiController).IsAssignableFrom(t) && !t.IsAbstract)
                 .InstancePerRequest()
-                .PropertiesAutowired();
+                .PropertiesAutowired()
+                .WithParameter((p, c) => p.ParameterType.IsInterface && !c.IsRegistered(p.ParameterType), (p, c) => null);
 
             // the transactions, by the interfaces they implement
             builder.RegisterAssemblyTypes(assembly)
