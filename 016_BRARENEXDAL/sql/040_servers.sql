@@ -56,7 +56,8 @@ CREATE TABLE "serverroles" (
     "provisioninguserpassword" text,
     "platformname" text,
     "capacity" integer NOT NULL DEFAULT 0,
-    "guid" text
+    "guid" text,
+    "rdpport" integer
 );
 
 -- The name a role's service is reached by on a server.

@@ -57,6 +57,31 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         /// <summary>
+        /// The caller: its id, and the company it acts for as the customers it may reach.
+        /// </summary>
+        private ApiUserDto CurrentApiUser => new ApiUserDto
+        {
+            UserId = ApiUserId,
+            AccessibleCustomers = new List<AccessibleCustomerDto> { new AccessibleCustomerDto { CompanyId = ApiUserOwnerId } }
+        };
+
+        /// <summary>
+        /// A role's name: at most 100 characters, with no markup.
+        /// </summary>
+        private static bool CheckName(string name)
+        {
+            return name.Length <= 100 && name.IndexOfAny(new[] { '<', '>' }) < 0;
+        }
+
+        /// <summary>
+        /// A role's description: at most 500 characters, with no markup.
+        /// </summary>
+        private static bool CheckDescription(string description)
+        {
+            return description.Length <= 500 && description.IndexOfAny(new[] { '<', '>' }) < 0;
+        }
+
+        /// <summary>
         /// This Api need to return all server roles information by Server Id.
         /// </summary>
         /// <param name="serverId"></param>
@@ -98,7 +123,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetServerRoles(int serverId)
         {
             var callStatus = new HCHttpResult<ActionResultDto>();
-            List<HC_ServerRole> serverRoles = null;
+            IList<ServerRoleDto> serverRoles = null;
             ServerDto serverRolesDto = null;
             HttpStatusCode statusCode;
             try
@@ -111,12 +136,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 // The out status code is not used. A null or empty role list is still returned
                 // with the OK status from IsValidServer.
-                serverRoles = _serverRolesTransaction.GetServerRoles(serverId, out statusCode);
+                serverRoles = _serverRolesTransaction.GetAllServerRoles(serverId, 0, true).ServerRoles;
                 // The response wraps the role list together with the unmanaged customer roles of
                 // the same server.
                 serverRolesDto = new ServerDto
                 {
-                    UnManagedCustomerRoles = _serverResourcesReportTransaction.GetUnManagedCustomerRoles(serverId),
+                    UnManagedCustomerRoles = _serverRolesTransaction.GetAllServerRoles(serverId).ServerRoles.Where(role => role.ServerRoleId == 0).ToList(),
                     ServerRoles = serverRoles
                 };
 
@@ -126,7 +151,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // Any exception, including one from the unmanaged-roles lookup, is logged with the
                 // server id and hides the details behind a bare 500.
-                Logger.Error(string.Concat("Unable to retrieve server roles information for server :", serverId), ex);
+                HcLogger.Error(string.Concat("Unable to retrieve server roles information for server :", serverId), ex);
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
 
@@ -153,12 +178,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     return Request.CreateResponse(httpCallStatus.StatusCode, httpCallStatus.Content);
 
                 // The status and content from the delete are passed through unchanged.
-                var entityStatus = _serverRolesTransaction.DeleteServerRole(serverId, roleId);
-                return Request.CreateResponse(entityStatus.StatusCode, entityStatus.Content);
+                var entityStatus = _serverRolesTransaction.DeleteServerRole(serverId, roleId, CurrentApiUser.UserId);
+                return Request.CreateResponse(entityStatus.IsSuccess ? HttpStatusCode.OK : entityStatus.HttpStatus, entityStatus);
             }
             catch (Exception ex)
             {
-                Logger.Error(string.Concat("Unable to delete a server role for ServerId :", serverId,
+                HcLogger.Error(string.Concat("Unable to delete a server role for ServerId :", serverId,
                     " and Server RoleId :", roleId), ex);
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
@@ -184,7 +209,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // because serverRole is never assigned.
                 if (callStatus.StatusCode == HttpStatusCode.OK)
                 {
-                    serverRole = _serverRolesTransaction.GetServerRole(roleId);
+                    serverRole = _serverRolesTransaction.GetServerRoleDetails(serverId, roleId);
                     // A role that passes validation but cannot be loaded is reported as NotFound,
                     // with a null body.
                     if (serverRole == null)
@@ -195,7 +220,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                Logger.Error(string.Concat("Unable to get the information for serverId:", serverId, " and roleId:", roleId), ex);
+                HcLogger.Error(string.Concat("Unable to get the information for serverId:", serverId, " and roleId:", roleId), ex);
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
         }
@@ -270,9 +295,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     // Add and update share this one call, with the route roleId passed alongside
                     // the body. How the two cases are told apart is decided inside
                     // UpdateServerRole.
-                    statusInfo = _serverRolesTransaction.UpdateServerRole(input,
-                                CurrentApiUser.UserId, roleId);
-                    return Request.CreateResponse(statusInfo.StatusCode, statusInfo.Content);
+                    input.ServerId = serverId;
+                    input.ApiUserId = CurrentApiUser.UserId;
+                    var savedRole = _serverRolesTransaction.AddUpdateServerRole(input, roleId,
+                                _serverRolesTransaction.GetRoleNameByRoleId(CurrentApiUser.UserId, roleId));
+                    return Request.CreateResponse(savedRole.HttpStatus, savedRole);
 
                 }
             }
@@ -284,7 +311,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                Logger.Error(string.Concat("Unable to Add/Update the server role for ServerId:", serverId,
+                HcLogger.Error(string.Concat("Unable to Add/Update the server role for ServerId:", serverId,
                     " and RoleId :", roleId), ex);
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
@@ -322,7 +349,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // The same result object is reused: its status comes from the connectivity test,
                 // and its content is replaced with a fixed message that depends only on whether
                 // that status is OK.
-                callStatus.StatusCode = _databasesTransaction.CheckConnectivityToDatabaseServer(databaseManager);
+                var connectivity = _databasesTransaction.CheckConnectivity(databaseManager);
+                callStatus.StatusCode = connectivity != null && connectivity.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.ServiceUnavailable;
                 callStatus.Content = new ActionResultDto
                 {
                     Description = callStatus.StatusCode == HttpStatusCode.OK ? "Successful connection." : "Unable to establish connection."
@@ -332,7 +360,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                Logger.Error(string.Concat("Unable to establish connectity for the database server ServerId :",
+                HcLogger.Error(string.Concat("Unable to establish connectity for the database server ServerId :",
                     serverId, " and RoleId :", databaseManager.RoleId), ex);
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
@@ -348,7 +376,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetWebServerLimitedRoleProperties(int serverRoleId)
         {
             var callStatus = new HCHttpResult<ActionResultDto>();
-            WebRole role = null;
+            WebServerRole role = null;
             try
             {
                 // Passing 0 as the server id checks the role against the caller's accessible
@@ -361,7 +389,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     HttpStatusCode statusCode;
                     // The status code from the transaction is discarded. The response status is OK
                     // unless the role comes back null, which maps to NotFound.
-                    role = _serverRolesTransaction.GetWebServerLimitedRoleProperties(serverRoleId, out statusCode);
+                    role = _serverRolesTransaction.GetServerRoleDetails(serverRoleId)?.WebRoleSettings;
                 }
                 else
                     return Request.CreateResponse(callStatus.StatusCode);
@@ -374,7 +402,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             catch (Exception ex)
             {
 
-                Logger.Error(string.Concat("Unable to retrieve limited web server properties for ActiveDirectory :", serverRoleId), ex);
+                HcLogger.Error(string.Concat("Unable to retrieve limited web server properties for ActiveDirectory :", serverRoleId), ex);
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
         }
@@ -390,7 +418,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetOffice365ServerLimitedRoleProperties(int serverRoleId)
         {
             var callStatus = new HCHttpResult<ActionResultDto>();
-            O365Role role = null;
+            Office365ServerRole role = null;
             try
             {
                 // Same access check as the web role endpoint: a server id of 0 with the caller's
@@ -402,7 +430,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     HttpStatusCode statusCode;
                     // The out status code is ignored. Only a null result changes the response, to
                     // NotFound.
-                    role = _serverRolesTransaction.GetOffice365ServerLimitedRoleProperties(serverRoleId, out statusCode);
+                    role = _serverRolesTransaction.GetServerRoleDetails(serverRoleId)?.Office365ServerSettings;
                 }
                 else
                     return Request.CreateResponse(callStatus.StatusCode);
@@ -415,7 +443,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             catch (Exception ex)
             {
 
-                Logger.Error(string.Concat("Unable to retrieve limited web server properties for ActiveDirectory :", serverRoleId), ex);
+                HcLogger.Error(string.Concat("Unable to retrieve limited web server properties for ActiveDirectory :", serverRoleId), ex);
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
         }
@@ -430,7 +458,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetSharePointServerLimitedRoleProperties(int serverRoleId)
         {
             var callStatus = new HCHttpResult<ActionResultDto>();
-            SharePointsRole role = null;
+            SharePointServerRole role = null;
             try
             {
                 // Same access check as the other limited-role endpoints. A failure returns the
@@ -440,7 +468,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 if (callStatus.StatusCode == HttpStatusCode.OK)
                 {
                     HttpStatusCode statusCode;
-                    role = _serverRolesTransaction.GetSharePointServerLimitedRoleProperties(serverRoleId, out statusCode);
+                    role = _serverRolesTransaction.GetServerRoleDetails(serverRoleId)?.SharePointRoleSettings;
                 }
                 else
                     return Request.CreateResponse(callStatus.StatusCode);
@@ -453,7 +481,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             catch (Exception ex)
             {
 
-                Logger.Error(string.Concat("Unable to retrieve limited web server properties for ActiveDirectory :", serverRoleId), ex);
+                HcLogger.Error(string.Concat("Unable to retrieve limited web server properties for ActiveDirectory :", serverRoleId), ex);
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
         }
@@ -469,7 +497,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetExchangeServerLimitedRoleProperties(int serverRoleId)
         {
             var callStatus = new HCHttpResult<ActionResultDto>();
-            ExchangeRole role = null;
+            ExchangeServerRole role = null;
             try
             {
                 // Same access check as the other limited-role endpoints, with a server id of 0.
@@ -478,7 +506,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 if (callStatus.StatusCode == HttpStatusCode.OK)
                 {
                     HttpStatusCode statusCode;
-                    role = _serverRolesTransaction.GetExchangeServerLimitedRoleProperties(serverRoleId, out statusCode);
+                    role = _serverRolesTransaction.GetServerRoleDetails(serverRoleId)?.ExchangeRoleSettings;
                 }
                 else
                     return Request.CreateResponse(callStatus.StatusCode);
@@ -491,7 +519,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             catch (Exception ex)
             {
 
-                Logger.Error(string.Concat("Unable to retrieve limited web server properties for ActiveDirectory :", serverRoleId), ex);
+                HcLogger.Error(string.Concat("Unable to retrieve limited web server properties for ActiveDirectory :", serverRoleId), ex);
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
         }
@@ -507,7 +535,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetSkypeServerLimitedRoleProperties(int serverRoleId)
         {
             var callStatus = new HCHttpResult<ActionResultDto>();
-            SkypeRole role = null;
+            SkypeServerRole role = null;
             try
             {
                 // Same access check as the other limited-role endpoints, with a server id of 0.
@@ -516,7 +544,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 if (callStatus.StatusCode == HttpStatusCode.OK)
                 {
                     HttpStatusCode statusCode;
-                    role = _serverRolesTransaction.GetSkypeServerLimitedRoleProperties(serverRoleId, out statusCode);
+                    role = _serverRolesTransaction.GetServerRoleDetails(serverRoleId)?.SkypeRoleSettings;
                 }
                 else
                     return Request.CreateResponse(callStatus.StatusCode);
@@ -529,7 +557,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             catch (Exception ex)
             {
 
-                Logger.Error(string.Concat("Unable to retrieve limited web server properties for ActiveDirectory :", serverRoleId), ex);
+                HcLogger.Error(string.Concat("Unable to retrieve limited web server properties for ActiveDirectory :", serverRoleId), ex);
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
         }
@@ -554,7 +582,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 if (callStatus.StatusCode == HttpStatusCode.OK)
                 {
                     HttpStatusCode statusCode;
-                    role = _serverRolesTransaction.GetActiveDirectoryServerLimitedRoleProperties(serverRoleId, out statusCode);
+                    role = _serverRolesTransaction.GetServerRoleDetails(serverRoleId)?.ActiveDirectoryRoleSettings;
                 }
                 else
                     return Request.CreateResponse(callStatus.StatusCode);
@@ -567,7 +595,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             catch (Exception ex)
             {
 
-                Logger.Error(string.Concat("Unable to retrieve limited web server properties for ActiveDirectory :", serverRoleId), ex);
+                HcLogger.Error(string.Concat("Unable to retrieve limited web server properties for ActiveDirectory :", serverRoleId), ex);
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
         }

@@ -37,5 +37,12 @@ namespace BRARENEX.Workflow.Apis.Resources
         /// {0} is the server name, {1} its VM id.
         /// </summary>
         public const string VmIdOfServerIsNotAssigned = "The server {0} has no virtual machine assigned (VM id {1}).";
+
+        /// <summary>
+        /// {0} is the port, {1} the role already reached at it.
+        /// </summary>
+        public const string RdpPortTakenMessage = "The remote desktop port {0} is already used by the role {1} of this server.";
+
+        public const string NotDatabaseServerRoleMessage = "The role is not a database server role.";
     }
 }

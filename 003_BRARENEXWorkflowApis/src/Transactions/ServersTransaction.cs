@@ -6,6 +6,7 @@ using System.Net;
 using System.Xml.Linq;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Roles;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Servers;
@@ -346,6 +347,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 entity.DisplayName = server.DisplayName;
                 entity.PlatformName = server.Platform;
                 entity.Capacity = serverRole.Capacity;
+                entity.RdpPort = serverRole.ServerRole == null ? entity.RdpPort : serverRole.ServerRole.RdpPort;
                 entity.ModifiedBy = serverRole.ApiUserId;
                 var settings = Settings(serverRole);
                 if (settings != null) entity.ConfigurationXml = ConvertToXml(settings);
@@ -424,6 +426,59 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     .OrderBy(s => s.RoleName).ToList();
                 return new ServerRolesStatsListDto { IsSuccess = true, ServerRolesStats = stats, TotalRecords = stats.Count };
             }
+        }
+
+        #endregion
+
+        #region Checks
+
+        public HCHttpResult<ActionResultDto> IsValidServer(int serverId, TransactionMode mode = TransactionMode.Read)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                return scope.Repository<Servers>().GetById(serverId) != null
+                    ? Result(HttpStatusCode.OK, null)
+                    : Result(HttpStatusCode.NotFound, ResourceStatusCodes.ServerByIdNotFound);
+            }
+        }
+
+        public HCHttpResult<ActionResultDto> IsValidRole(int serverId, int roleId, List<int> customerIds)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var exists = serverId == 0
+                    ? scope.Repository<ServerRoles>().GetById(roleId) != null
+                    : scope.Repository<ServerRoles>().FirstOrDefault(r => r.ServerId == serverId && r.RoleId == roleId) != null
+                      || (scope.Repository<Servers>().GetById(serverId) != null && scope.Repository<Roles>().GetById(roleId) != null);
+                return exists ? Result(HttpStatusCode.OK, null) : Result(HttpStatusCode.NotFound, ResourceStatusCodes.ServerRoleDetailsNotFoundMessage);
+            }
+        }
+
+        public HCHttpResult<ActionResultDto> IsValidRdpPort(int serverId, int serverRoleId, int rdpPort)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var taken = scope.Repository<ServerRoles>().FirstOrDefault(r => r.ServerId == serverId && r.ServerRoleId != serverRoleId && r.RdpPort == rdpPort);
+                return taken == null
+                    ? Result(HttpStatusCode.OK, null)
+                    : Result(HttpStatusCode.Conflict, string.Format(ResourceStatusCodes.RdpPortTakenMessage, rdpPort, taken.RoleName));
+            }
+        }
+
+        public HCHttpResult<ActionResultDto> IsValidDatabaseServerRole(int serverId, int roleId)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var role = scope.Repository<Roles>().GetById(roleId);
+                return role != null && role.SystemName == "DBS"
+                    ? Result(HttpStatusCode.OK, null)
+                    : Result(HttpStatusCode.BadRequest, ResourceStatusCodes.NotDatabaseServerRoleMessage);
+            }
+        }
+
+        private static HCHttpResult<ActionResultDto> Result(HttpStatusCode statusCode, string description)
+        {
+            return new HCHttpResult<ActionResultDto> { StatusCode = statusCode, Content = description == null ? null : new ActionResultDto { Description = description } };
         }
 
         #endregion

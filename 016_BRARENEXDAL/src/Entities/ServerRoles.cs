@@ -80,6 +80,10 @@ namespace BRARENEX.DAL.Entities
         /// property, so the framework type has to be written as System.Guid.
         /// </summary>
         public string Guid { get { return _guid; } set { _guid = value; } }
+        /// <summary>
+        /// The remote desktop port the role is reached at, when it has one.
+        /// </summary>
+        public int? RdpPort { get; set; }
         [System.ComponentModel.DataAnnotations.Schema.NotMapped]
         public bool ConfiguredOnly { get { return _configuredOnly; } set { _configuredOnly = value; } }
 

@@ -157,6 +157,110 @@ namespace BRARENEX.Tests.Apis
             }
         }
 
+        [Fact]
+        public async Task A_server_is_given_roles_with_their_settings_which_are_read_back_and_removed()
+        {
+            using (var server = CreateServer())
+            {
+                int serverId = await AddServer(server, new JObject { ["SystemName"] = "test-roles", ["DisplayName"] = "Roles", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.4" });
+
+                var dns = await Send(server, HttpMethod.Post, "servers/" + serverId + "/roles/3", new JObject
+                {
+                    ["ServerId"] = serverId,
+                    ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["ServerRoleId"] = 0, ["Name"] = "DNS", ["Description"] = "Name server" },
+                    ["DnsRoleSettings"] = new JObject
+                    {
+                        ["SelectedDnsServerType"] = "MsDns", ["PlatForm"] = "windows", ["DnsPath"] = @"C:\Windows\System32\dns", ["NameServer1"] = "ns1.example.test",
+                        ["NameServer2"] = "ns2.example.test", ["EmailAddress"] = "hostmaster@example.test"
+                    }
+                });
+                await Send(server, HttpMethod.Post, "servers/" + serverId + "/roles/4", new JObject
+                {
+                    ["ServerId"] = serverId,
+                    ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["Name"] = "Databases", ["Description"] = "SQL Server and MySQL" },
+                    ["DatabaseRoleSettings"] = new JObject
+                    {
+                        ["SqlInstances"] = new JArray(new JObject { ["ServerName"] = "SQL1", ["IpAddress"] = "127.0.0.4", ["Port"] = "1433", ["AdminName"] = "sa", ["AdminPassword"] = "x" }),
+                        ["MySqlInstances"] = new JArray(new JObject { ["ServerName"] = "MYSQL1", ["IpAddress"] = "127.0.0.4", ["Port"] = "3306", ["AdminName"] = "root", ["AdminPassword"] = "y" })
+                    }
+                });
+
+                var roles = await Send(server, HttpMethod.Get, "servers/" + serverId + "/roles");
+                Assert.Equal(new[] { 3, 4 }, roles["ServerRoles"].Select(r => (int)r["RoleId"]));
+                var read = await Send(server, HttpMethod.Get, "servers/" + serverId + "/roles/3");
+                Assert.Equal("ns1.example.test", (string)read["DnsRoleSettings"]["NameServer1"]);
+                Assert.Equal((int)dns["ServerRoleId"], (int)read["ServerRoleId"]);
+                Assert.Equal("1", Scalar(@"SELECT count(*) FROM ""serverbindings"" WHERE ""serverid"" = " + serverId + @" AND ""bindingname"" = 'DNS'"));
+                var mySql = JObject.Parse(await (await server.SendAsync(HttpMethod.Get, "servers/0/Instance/MySql", authToken: Token)).Content.ReadAsStringAsync());
+                Assert.Equal("MYSQL1", (string)mySql["MySqlInstances"].Single(i => (string)i["IpAddress"] == "127.0.0.4")["ServerName"]);
+
+                await Send(server, HttpMethod.Delete, "servers/" + serverId + "/roles/3");
+                Assert.Equal("0", Scalar(@"SELECT count(*) FROM ""serverroles"" WHERE ""serverid"" = " + serverId + @" AND ""roleid"" = 3"));
+            }
+        }
+
+        [Fact]
+        public async Task A_role_reached_at_a_remote_desktop_port_another_role_of_the_server_uses_is_refused()
+        {
+            using (var server = CreateServer())
+            {
+                int serverId = await AddServer(server, new JObject { ["SystemName"] = "test-rdp", ["DisplayName"] = "Rdp", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.5" });
+                await Send(server, HttpMethod.Post, "servers/" + serverId + "/roles/7", new JObject
+                {
+                    ["ServerId"] = serverId, ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["Name"] = "Hyper-V", ["Description"] = "VMs", ["RdpPort"] = 3389 }
+                });
+
+                var content = new StringContent(new JObject
+                {
+                    ["ServerId"] = serverId, ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["Name"] = "Web", ["Description"] = "Sites", ["RdpPort"] = 3389 }
+                }.ToString(), Encoding.UTF8, "application/json");
+                var response = await server.SendAsync(HttpMethod.Post, "servers/" + serverId + "/roles/1", content, Token);
+
+                Assert.Equal(HttpStatusCode.Conflict, response.StatusCode);
+                Assert.Contains("3389", await response.Content.ReadAsStringAsync());
+            }
+        }
+
+        [Fact]
+        public async Task A_dns_role_without_the_name_servers_its_settings_require_is_refused()
+        {
+            using (var server = CreateServer())
+            {
+                int serverId = await AddServer(server, new JObject { ["SystemName"] = "test-dns2", ["DisplayName"] = "Dns", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.7" });
+                var role = new JObject
+                {
+                    ["ServerId"] = serverId,
+                    ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["Name"] = "DNS", ["Description"] = "Name server" },
+                    ["DnsRoleSettings"] = new JObject { ["SelectedDnsServerType"] = "MsDns", ["PlatForm"] = "windows", ["DnsPath"] = "dns", ["NameServer1"] = "ns1.example.test", ["EmailAddress"] = "hostmaster@example.test" }
+                };
+
+                var refused = await server.SendAsync(HttpMethod.Post, "servers/" + serverId + "/roles/3", new StringContent(role.ToString(), Encoding.UTF8, "application/json"), Token);
+                role["DnsRoleSettings"]["IsSecondaryOnly"] = true;
+                var secondary = await server.SendAsync(HttpMethod.Post, "servers/" + serverId + "/roles/3", new StringContent(role.ToString(), Encoding.UTF8, "application/json"), Token);
+
+                Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+                Assert.Equal(HttpStatusCode.Created, secondary.StatusCode);
+            }
+        }
+
+        [Fact]
+        public async Task A_database_role_whose_server_does_not_answer_is_reported_unreachable()
+        {
+            using (var server = CreateServer())
+            {
+                int serverId = await AddServer(server, new JObject { ["SystemName"] = "test-db", ["DisplayName"] = "Db", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.6" });
+                await Send(server, HttpMethod.Post, "servers/" + serverId + "/roles/4", new JObject
+                {
+                    ["ServerId"] = serverId, ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["Name"] = "Databases", ["Description"] = "SQL" }
+                });
+
+                var response = await server.SendAsync(HttpMethod.Get, "servers/" + serverId + "/roles/Database/Connect?RoleId=4&ServerId=" + serverId + "&IpAddress=127.0.0.6", authToken: Token);
+
+                Assert.Equal(HttpStatusCode.ServiceUnavailable, response.StatusCode);
+                Assert.Equal("Unable to establish connection.", (string)JObject.Parse(await response.Content.ReadAsStringAsync())["Description"]);
+            }
+        }
+
         #region Helpers
 
         /// <summary>
@@ -175,6 +279,11 @@ namespace BRARENEX.Tests.Apis
             endpoints.Setup(e => e.GetServerInfoEndpoint(It.IsAny<string>(), It.IsAny<bool>()))
                 .Returns((string serverIp, bool isRemote) => ServerInfoEndpoint(@"""serverip"" = '" + serverIp + @"' AND ""name"" LIKE 'test-%'"));
 
+            // the database agent answers no connection
+            var databases = new Mock<IDatabasesTransaction>();
+            databases.Setup(d => d.CheckConnectivity(It.IsAny<BRARENEX.Workflow.Apis.Models.Databases.DatabaseBaseDto>()))
+                .Returns(new BRARENEX.Workflow.Apis.Models.Databases.ConnectivityDto { IsSuccess = false });
+
             var server = new ApiServer(builder =>
             {
                 builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
@@ -183,6 +292,9 @@ namespace BRARENEX.Tests.Apis
                 builder.RegisterInstance(endpoints.Object).As<IEndpointsTransaction>();
                 builder.RegisterInstance(new Mock<IWebsitesTransaction>().Object).As<IWebsitesTransaction>();
                 builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>();
+                builder.RegisterInstance(databases.Object).As<IDatabasesTransaction>();
+                builder.RegisterInstance(new Mock<IVirtualizationServerTransaction>().Object).As<IVirtualizationServerTransaction>();
+                builder.RegisterInstance(new Mock<IOrganizationTransaction>().Object).As<IOrganizationTransaction>();
             });
             return server;
         }

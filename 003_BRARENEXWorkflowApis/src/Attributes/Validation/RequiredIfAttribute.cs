@@ -210,12 +210,10 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
             bool isValid;
             if (this.IsSameType(dependentValue, this.comparisonValue))
             {
-                // When the types match, the operator tests the validated value itself against the
-                // comparison value, not the dependent property's value. Empty and NotEmpty cast to
-                // string and throw InvalidCastException for non-string values; the ordering
-                // operators go through Convert.ToDecimal, so a null value becomes 0 (e.g.
-                // GreaterThan with a null value and comparison 5 evaluates 0 > 5, false).
-                isValid = OperatorMetadata.Get(this.Operator).IsValid(value, this.comparisonValue);
+                // When the types match, the operator tests the dependent property's value against
+                // the comparison value; when that holds, the validated value is required.
+                isValid = !OperatorMetadata.Get(this.Operator).IsValid(dependentValue, this.comparisonValue)
+                          || !string.IsNullOrEmpty(Convert.ToString(value));
             }
             else
             {

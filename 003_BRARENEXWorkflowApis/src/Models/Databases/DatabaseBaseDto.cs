@@ -17,6 +17,11 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
         public int ServerId { get; set; }
 
         /// <summary>
+        /// Gets or sets the Id of the server's database server role
+        /// </summary>
+        public int RoleId { get; set; }
+
+        /// <summary>
         /// Gets or sets the cloud provider name
         /// </summary>
         public string Provider { get; set; }

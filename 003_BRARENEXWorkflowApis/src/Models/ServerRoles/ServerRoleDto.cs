@@ -28,6 +28,13 @@ namespace BRARENEX.Workflow.Apis.Models.ServerRoles {
         public string SystemName { get; set; }
         public string DisplayName { get; set; }
         public string PlatformName { get; set; }
+
+        /// <summary>
+        /// The role's name, description and remote desktop port, as a request to add or update the
+        /// role sends them.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public HC_ServerRole ServerRole { get; set; }
         /// <summary>
         /// Settings properties leave the JSON entirely when null instead of appearing as "null",
         /// which keeps the response limited to the roles that apply.

@@ -109,5 +109,14 @@ namespace BRARENEX.Workflow.Apis.Models.Servers
         /// The server's bindings: the role services it offers, by binding name.
         /// </summary>
         public IList<ServerBindingDto> Bindings { get; set; }
+
+        /// <summary>
+        /// The roles the server holds, and the roles of the catalogue it does not hold.
+        /// </summary>
+        [Newtonsoft.Json.JsonProperty(NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public IList<BRARENEX.Workflow.Apis.Models.ServerRoles.ServerRoleDto> ServerRoles { get; set; }
+
+        [Newtonsoft.Json.JsonProperty(NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public IList<BRARENEX.Workflow.Apis.Models.ServerRoles.ServerRoleDto> UnManagedCustomerRoles { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Roles;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Servers;
@@ -93,5 +95,27 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         SystemDto GetServerSummary(int serverId);
 
         StatusDto RestartServer(int serverId);
+
+        /// <summary>
+        /// OK when the server exists, NotFound when it does not.
+        /// </summary>
+        HCHttpResult<ActionResultDto> IsValidServer(int serverId, TransactionMode mode = TransactionMode.Read);
+
+        /// <summary>
+        /// OK when the server holds the role (serverId 0: the server role with the id roleId exists),
+        /// NotFound when it does not. Server roles are the host's: the customers the caller may reach
+        /// do not narrow them.
+        /// </summary>
+        HCHttpResult<ActionResultDto> IsValidRole(int serverId, int roleId, List<int> customerIds);
+
+        /// <summary>
+        /// Conflict when another role of the server is reached at the same remote desktop port.
+        /// </summary>
+        HCHttpResult<ActionResultDto> IsValidRdpPort(int serverId, int serverRoleId, int rdpPort);
+
+        /// <summary>
+        /// BadRequest when the role the server holds is not the database server role.
+        /// </summary>
+        HCHttpResult<ActionResultDto> IsValidDatabaseServerRole(int serverId, int roleId);
     }
 }
