@@ -6,7 +6,9 @@ using System.Web;
 using System.Web.Http;
 using System.Web.UI;
 using System.Xml.Serialization;
+using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
@@ -34,14 +36,27 @@ namespace BRARENEX.Workflow.Apis.Controllers
             get { return _hcConfigurations; }
             set { _hcConfigurations = value; }
         }
+        /// <summary>
+        /// The caller the token check found: as it set it in the web host's context, else (a host
+        /// without one) as the identity it gave the request's principal.
+        /// </summary>
         protected int ApiUserId
         {
             get
             {
                 return HttpContext.Current?.Items[CtxItems.ApiUserId] != null
-                ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : 0;
+                ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : new Transactions.Helper.GeneralHelper().GetUserId(ActionContext);
             }
         }
+        /// <summary>
+        /// The caller's user id, or null when the request carries none.
+        /// </summary>
+        protected int? CurrentApiUserId()
+        {
+            var apiUserId = ApiUserId;
+            return apiUserId == 0 ? (int?)null : apiUserId;
+        }
+
         protected int ConditionalApiUserId
         {
             get
@@ -80,6 +95,39 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         /// <summary>
+        /// True when the caller acts without the owner condition (the host: ConditionalApiUserId is 0).
+        /// </summary>
+        protected bool IsCurrentUserConditionalApiUser
+        {
+            get { return ConditionalApiUserId == 0; }
+        }
+
+        /// <summary>
+        /// Whether the caller's account may act in the role: only the host acts as the managed
+        /// service provider.
+        /// </summary>
+        protected bool IsOwnerAllowedRoleAction(EnumRole role)
+        {
+            return role != EnumRole.Msp || IsHost;
+        }
+
+        /// <summary>
+        /// The address the request came from.
+        /// </summary>
+        protected string GetClientIpAddress()
+        {
+            return HttpContext.Current != null ? HttpContext.Current.Request.UserHostAddress : string.Empty;
+        }
+
+        /// <summary>
+        /// The user name encrypted for the panel's sign-in link.
+        /// </summary>
+        protected string EncriptedRediectUrl(string userName)
+        {
+            return Cryptography.Encrypt(userName, GlobalConstants.Key);
+        }
+
+        /// <summary>
         /// Runs the action and answers what it answers; an exception it throws is answered by the
         /// controller's exception filter (<see cref="UnhandledExceptionAttribute"/>).
         /// </summary>
@@ -106,11 +154,85 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         /// <summary>
+        /// Answers the status code alone.
+        /// </summary>
+        protected HttpResponseMessage ReturnStatus(HttpStatusCode statusCode)
+        {
+            return Request.CreateResponse(statusCode);
+        }
+
+        /// <summary>
+        /// Answers the status code with the value as its body.
+        /// </summary>
+        protected HttpResponseMessage ReturnStatus<T>(HttpStatusCode statusCode, T value)
+        {
+            return Request.CreateResponse(statusCode, value);
+        }
+
+        /// <summary>
+        /// Answers an exception as the controllers' exception filter answers one it does not know:
+        /// 417 with the exception's message.
+        /// </summary>
+        protected HttpResponseMessage GetExceptionResponse(Exception exception)
+        {
+            var messageDto = new TransactionMessageDto { Messages = { exception.Message } };
+            return Request.CreateResponse(HttpStatusCode.ExpectationFailed, messageDto);
+        }
+
+        /// <summary>
+        /// Answers 200 with no body.
+        /// </summary>
+        protected HttpResponseMessage OkResponse()
+        {
+            return Request.CreateResponse(HttpStatusCode.OK);
+        }
+
+        /// <summary>
+        /// Answers 200 with the value as its body.
+        /// </summary>
+        protected HttpResponseMessage OkResponse<T>(T value)
+        {
+            return Request.CreateResponse(HttpStatusCode.OK, value);
+        }
+
+        /// <summary>
         /// Runs the operation and answers 200 with its result.
         /// </summary>
         protected HttpResponseMessage PerformOperation<TResult>(Func<TResult> operation)
         {
             return Request.CreateResponse(HttpStatusCode.OK, operation());
+        }
+
+        /// <summary>
+        /// The shared log of the back end.
+        /// </summary>
+        protected static NLog.Logger Logger => BRARENEX.Common.Logging.LogHelper.Logger;
+
+        /// <summary>
+        /// The text of an error code (BRARENEX.Common.Constants.ErrorConstants) about the member the
+        /// expression names, or the text given when it is not a code.
+        /// </summary>
+        protected string validationMessage(System.Linq.Expressions.Expression<Func<object>> member, string code = BRARENEX.Common.Constants.ErrorConstants.Invalid)
+        {
+            return BRARENEX.Common.Constants.ValidationMessages.GetErrorMessage(member, code);
+        }
+
+        /// <summary>
+        /// The answer with the status, and the content when there is one.
+        /// </summary>
+        protected HttpResponseMessage GetResponse(HttpStatusCode statusCode, object content = null)
+        {
+            return content == null ? Request.CreateResponse(statusCode) : Request.CreateResponse(statusCode, content);
+        }
+
+        /// <summary>
+        /// The messages of the action's arguments that did not bind or validate, or an empty
+        /// string when they all did.
+        /// </summary>
+        protected string ValidateArguments()
+        {
+            return string.Join(" ", ModelState.Values.SelectMany(v => v.Errors)
+                .Select(e => string.IsNullOrEmpty(e.ErrorMessage) && e.Exception != null ? e.Exception.Message : e.ErrorMessage));
         }
 
         protected string GetAndCheckProvider(int ownerId, int cResourceId, string inputProvider, string roleName)

@@ -6,7 +6,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     /// <summary>
     /// Contract for permission checks made before an action runs.
     /// </summary>
-    public interface IUserPermissionsTransaction
+    public partial interface IUserPermissionsTransaction
     {
         /// <summary>
         /// The HTTP method is part of the check, so GET and DELETE on the same menu item can be
@@ -19,5 +19,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         bool CheckIfAllocated(int userId, int cResourceId);
 
         bool ValidateRights(int conditionalApiUserId, int ownerId);
+
+        /// <summary>
+        /// Gives the user its role's restrictions as its own (they can then be changed for it alone).
+        /// </summary>
+        void AssignDefaultPermissionsForUser(int userId);
     }
 }
