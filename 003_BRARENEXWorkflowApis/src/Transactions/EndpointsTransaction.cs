@@ -259,14 +259,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public IServerInfoEndpoint GetServerInfoEndpoint(ServerDto serverDetails)
         {
-            var endpoint = new LinServerInfoEndpoint();
+            IServerInfoEndpoint endpoint = IsLinux(serverDetails.Platform) ? (IServerInfoEndpoint)new LinServerInfoEndpoint() : new WinServerInfoEndpoint();
             return Connect(endpoint, endpoint.ConnectTo, ServiceDetail(serverDetails));
         }
 
+        /// <summary>
+        /// A server not registered yet: its agents answer at the protocol and port the settings name
+        /// for new servers (AgentProtocol, AgentPort).
+        /// </summary>
         public IServerInfoEndpoint GetServerInfoEndpoint(ServerInfoDto serverInfo)
         {
-            var endpoint = new LinServerInfoEndpoint();
-            return Connect(endpoint, endpoint.ConnectTo, ServiceDetail("http", serverInfo.ServerIp, "", "", serverInfo.UserName, serverInfo.UserPassword));
+            IServerInfoEndpoint endpoint = IsLinux(serverInfo.Platform) ? (IServerInfoEndpoint)new LinServerInfoEndpoint() : new WinServerInfoEndpoint();
+            return Connect(endpoint, endpoint.ConnectTo, ServiceDetail(System.Configuration.ConfigurationManager.AppSettings["AgentProtocol"] ?? "http", serverInfo.ServerIp,
+                System.Configuration.ConfigurationManager.AppSettings["AgentPort"], "", serverInfo.UserName, serverInfo.UserPassword));
         }
 
         #endregion

@@ -7,10 +7,8 @@ using System.ServiceModel;
 using System.Text;
 using System.Threading.Tasks;
 using Autofac;
-using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
-using BRARENEX.Provisioning.Endpoints.Windows;
 using BRARENEX.Stubs.ServerInfoAgent;
 using BRARENEX.Workflow.Apis.Models.User;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
@@ -264,8 +262,8 @@ namespace BRARENEX.Tests.Apis
         #region Helpers
 
         /// <summary>
-        /// The in-memory server with a valid token for user 7 who may use every route, and the servers'
-        /// agents reached at their address and port through the Windows server-info endpoint.
+        /// The in-memory server with a valid token for user 7 who may use every route; the transactions
+        /// of other groups the controllers take are mocks.
         /// </summary>
         private ApiServer CreateServer()
         {
@@ -273,12 +271,6 @@ namespace BRARENEX.Tests.Apis
             tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 7 });
             var permissions = new Mock<IUserPermissionsTransaction>();
             permissions.Setup(p => p.ValidateUserRolePermissions(7, It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
-            var endpoints = new Mock<IEndpointsTransaction>();
-            endpoints.Setup(e => e.GetServerInfoEndpoint(It.IsAny<int>(), It.IsAny<bool>()))
-                .Returns((int serverId, bool isRemote) => ServerInfoEndpoint(@"""serverid"" = " + serverId));
-            endpoints.Setup(e => e.GetServerInfoEndpoint(It.IsAny<string>(), It.IsAny<bool>()))
-                .Returns((string serverIp, bool isRemote) => ServerInfoEndpoint(@"""serverip"" = '" + serverIp + @"' AND ""name"" LIKE 'test-%'"));
-
             // the database agent answers no connection
             var databases = new Mock<IDatabasesTransaction>();
             databases.Setup(d => d.CheckConnectivity(It.IsAny<BRARENEX.Workflow.Apis.Models.Databases.DatabaseBaseDto>()))
@@ -289,7 +281,6 @@ namespace BRARENEX.Tests.Apis
                 builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
                 builder.RegisterInstance(new Mock<IUserTransaction>().Object).As<IUserTransaction>();
                 builder.RegisterInstance(permissions.Object).As<IUserPermissionsTransaction>();
-                builder.RegisterInstance(endpoints.Object).As<IEndpointsTransaction>();
                 builder.RegisterInstance(new Mock<IWebsitesTransaction>().Object).As<IWebsitesTransaction>();
                 builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>();
                 builder.RegisterInstance(databases.Object).As<IDatabasesTransaction>();
@@ -307,15 +298,6 @@ namespace BRARENEX.Tests.Apis
             int serverId = (int)(await Send(server, HttpMethod.Post, "servers", body))["ServerId"];
             Sql(@"UPDATE ""servers"" SET ""port"" = '" + _agentPort + @"' WHERE ""serverid"" = " + serverId);
             return serverId;
-        }
-
-        private static IServerInfoEndpoint ServerInfoEndpoint(string server)
-        {
-            var port = Scalar(@"SELECT ""port"" FROM ""servers"" WHERE " + server);
-            var ip = Scalar(@"SELECT ""serverip"" FROM ""servers"" WHERE " + server);
-            var endpoint = new WinServerInfoEndpoint();
-            endpoint.ConnectTo(new ServiceDetailDto { HostAddress = "http://" + ip + ":" + port });
-            return endpoint;
         }
 
         private static async Task<JObject> Send(ApiServer server, HttpMethod method, string path, JObject body = null)
