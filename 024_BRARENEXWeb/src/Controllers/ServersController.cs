@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Databases;
@@ -60,13 +61,21 @@ namespace BRARENEX.Web.Controllers
             return Redirect("/Servers");
         }
 
+        /// <summary>
+        /// The grid of the servers the search finds; without a ConfiguredOnly of its own it lists
+        /// every server, as the Index's search does.
+        /// </summary>
         public PartialViewResult ListServers(ServersSearchModel server)
         {
             if (server == null)
             {
                 server = new ServersSearchModel();
             }
-            return PartialView(server);
+            if (Request.QueryString["ConfiguredOnly"] == null)
+            {
+                server.ConfiguredOnly = false;
+            }
+            return PartialView(_serverServiceClient.GetAllServers(server));
         }
 
         [HttpPost]
@@ -75,10 +84,19 @@ namespace BRARENEX.Web.Controllers
             return Redirect(serverModel.OnPremises ? "/Servers" : "/Infrastructure");
         }
 
+        /// <summary>
+        /// Saves the server; a server the back end refuses shows the form again with its reason.
+        /// </summary>
         [HttpPost]
+        [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddServer(ServerModel serverModel, Dictionary<string, string> serverRoles = null)
         {
-            _serverServiceClient.AddServer(serverModel);
+            var saved = _serverServiceClient.AddServer(serverModel);
+            if (saved == null || saved.ServerId == 0)
+            {
+                ModelState.AddModelError(string.Empty, saved == null || string.IsNullOrEmpty(saved.ErrorDesc) ? Localizer.T("server-manager", "NotSaved") : saved.ErrorDesc);
+                return View("AddServer", serverModel);
+            }
             return Redirect(serverModel.OnPremises ? "/Servers" : "/Infrastructure");
         }
 

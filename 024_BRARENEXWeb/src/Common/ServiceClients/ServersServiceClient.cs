@@ -4,6 +4,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Net.Http;
     using System.Threading.Tasks;
     using Helpers;
@@ -13,6 +14,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     using Models.Servers;
     using Models.Shared;
     using BRARENEX.Web.Models.Roles;
+    using Newtonsoft.Json.Linq;
 
     #endregion
 
@@ -140,6 +142,14 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ServerModel AddServer(ServerModel serverRole)
         {
             var jsonResult = ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers", serverRole).Result;
+
+            if (!jsonResult.IsSuccessStatusCode)
+            {
+                // the back end's refusal: its validation errors, or its message
+                var refusal = JObject.Parse(jsonResult.Content.ReadAsStringAsync().Result);
+                var reasons = (refusal["Errors"] ?? refusal["Messages"] ?? new JArray(refusal["Message"])).Select(e => (string)e);
+                return new ServerModel { IsSuccess = false, ErrorDesc = string.Join(" ", reasons) };
+            }
 
             var serverId = jsonResult.Content.ReadAsAsync<ServerModel>().Result;
 

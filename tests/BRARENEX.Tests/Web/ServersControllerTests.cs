@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using System.Web.Mvc;
+using BRARENEX.Web.Controllers;
+using BRARENEX.Web.Models.Servers;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Web
+{
+    /// <summary>
+    /// The panel's adding of a server through ServersServiceClient to a listener standing in for the
+    /// back end: the server is posted to the servers route, and a server the back end refuses shows
+    /// the form again with the back end's reason.
+    /// </summary>
+    public class ServersControllerTests
+    {
+        private const string BackEnd = "http://127.0.0.1:18582/";
+
+        [Fact]
+        public void A_server_is_posted_to_the_servers_route_and_a_refused_one_shows_the_form_with_the_reason()
+        {
+            var requests = new List<string>();
+            ActionResult added, refused;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var answers = new Queue<KeyValuePair<int, string>>(new[]
+                {
+                    new KeyValuePair<int, string>(200, "{\"ServerId\":12,\"SystemName\":\"web1\"}"),
+                    new KeyValuePair<int, string>(400, "{\"Errors\":[\"The SystemName field is required.\"]}")
+                });
+                var server = Task.Run(() =>
+                {
+                    while (answers.Count > 0)
+                    {
+                        var context = listener.GetContext();
+                        using (var reader = new StreamReader(context.Request.InputStream))
+                            requests.Add(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " " + (string)JObject.Parse(reader.ReadToEnd())["SystemName"]);
+                        var answer = answers.Dequeue();
+                        var body = Encoding.UTF8.GetBytes(answer.Value);
+                        context.Response.StatusCode = answer.Key;
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                added = new ServersController().AddServer(new ServerModel { SystemName = "web1", DisplayName = "Web", ServerIp = "127.0.0.1", Platform = "windows" });
+                refused = new ServersController().AddServer(new ServerModel { DisplayName = "Web", ServerIp = "127.0.0.1", Platform = "windows" });
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(new[] { "POST /servers web1", "POST /servers " }, requests);
+            Assert.Equal("/Servers", Assert.IsType<RedirectResult>(added).Url);
+            var view = Assert.IsType<ViewResult>(refused);
+            Assert.Equal("AddServer", view.ViewName);
+            Assert.Equal("The SystemName field is required.", view.ViewData.ModelState[string.Empty].Errors[0].ErrorMessage);
+        }
+    }
+}
