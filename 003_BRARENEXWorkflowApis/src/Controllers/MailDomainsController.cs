@@ -151,7 +151,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (!HasRights(input.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
             input.ApiUserId = ApiUserId;
-            var mailRole = _serversTransaction.GetServerRoleDetails(input.ServerRoleId);
+            var mailRole = MailRoleOf(input.ServerId);
+            if (mailRole == null)
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
             var imported = _mailDomainTransaction.ImportMailDomain(input, mailRole.Guid, mailRole.ResourceCount, mailRole.Capacity, mailRole);
             return Request.CreateResponse(imported.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, imported);
         }
@@ -168,8 +170,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // mail-server/{serverId}/mail-domains and not under mail-domains. The route Name lets
             // links be generated to it.
             // The mail domains the server's mail role holds that the panel does not hold yet.
-            var mailRole = (_serversTransaction.GetAllServerRoles(serverId, 0, true).ServerRoles ?? new List<ServerRoleDto>())
-                .FirstOrDefault(r => r.MailRoleSettings != null);
+            var mailRole = MailRoleOf(serverId);
             if (mailRole == null)
                 return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
             return Request.CreateResponse(HttpStatusCode.OK, _mailDomainTransaction.ListSystemMailDomains(serverId, mailRole.MailRoleSettings.SelectedMailServerType, mailRole));
@@ -551,6 +552,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
             inputDto = inputDto ?? new InputMailServerSettingsDto();
             inputDto.ServerId = serverId;
             return Request.CreateResponse(HttpStatusCode.OK, _mailDomainTransaction.GetMailServerInfo(inputDto));
+        }
+
+        /// <summary>
+        /// The server's mail role, or null.
+        /// </summary>
+        private ServerRoleDto MailRoleOf(int serverId)
+        {
+            return (_serversTransaction.GetAllServerRoles(serverId, 0, true).ServerRoles ?? new List<ServerRoleDto>())
+                .FirstOrDefault(r => r.MailRoleSettings != null);
         }
 
         /// <summary>
