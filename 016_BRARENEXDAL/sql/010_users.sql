@@ -14,7 +14,24 @@ CREATE TABLE "user" (
     "roleid" integer NOT NULL,
     "isdisabled" integer,
     "isdeleted" boolean NOT NULL DEFAULT false,
-    "issubadmin" boolean NOT NULL DEFAULT false
+    "issubadmin" boolean NOT NULL DEFAULT false,
+    -- what the users jobs keep of a user: who added, changed, disabled or deleted it, its unique code and
+    -- its billing state (default billing profile, balance, status)
+    "description" text,
+    "disabledby" integer,
+    "addedby" integer,
+    "modifiedby" integer,
+    "deletedby" integer,
+    "skipquotacheck" boolean NOT NULL DEFAULT false,
+    "customfieldxml" text,
+    "uniquecode" text,
+    "isbilling" boolean,
+    "billingprofileid" integer NOT NULL DEFAULT 0,
+    "isdefaultcreditcardenabled" boolean,
+    "currentbalance" numeric(18,4),
+    "billingstatus" text,
+    "billingstatusstartdate" timestamp,
+    "billingdate" timestamp
 );
 
 -- the roles a user has (UserRoleEnum: 1 Host, 2 Reseller, 3 Client)
