@@ -38,7 +38,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
         /// <summary>
         /// The caller the token check found: as it set it in the web host's context, else (a host
-        /// without one) as the identity it gave the request's principal.
+        /// without one) as the identity it gave the request's principal, whose account is its own
+        /// (ApiUserOwnerId).
         /// </summary>
         protected int ApiUserId
         {
@@ -78,7 +79,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             get
             {
                 return HttpContext.Current?.Items[CtxItems.ApiUserOwnerId] != null
-                ? (int)HttpContext.Current.Items[CtxItems.ApiUserOwnerId] : 0;
+                ? (int)HttpContext.Current.Items[CtxItems.ApiUserOwnerId] : ApiUserId;
             }
         }
 

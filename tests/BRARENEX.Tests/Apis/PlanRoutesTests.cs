@@ -16,9 +16,8 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// The plans, sold plans, composite resources and resource catalogue routes through the
-    /// in-memory server to PostgreSQL, called with a token. The in-memory server has no web host
-    /// context to carry the caller's ids to the controllers, so the caller's account is 0 there:
-    /// the plans are account 0's and the customer sold to is its customer.
+    /// in-memory server to PostgreSQL, called with the token of the host administrator (user 1):
+    /// the plans are its account's and the customer sold to is its customer.
     /// </summary>
     public class PlanRoutesTests : IDisposable
     {
@@ -27,7 +26,7 @@ namespace BRARENEX.Tests.Apis
 
         public PlanRoutesTests()
         {
-            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""roleid"") VALUES (9201, 0, 'customer-9201', 3)");
+            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""roleid"") VALUES (9201, 1, 'customer-9201', 3)");
         }
 
         public void Dispose()
