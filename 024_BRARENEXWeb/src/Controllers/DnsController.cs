@@ -1,23 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
 using System.Web;
 using System.Web.Mvc;
-using DynamicExpresso;
-using BRARENEX.Common;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Memberships.Helper;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Common.Constant;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Common.StaticMethod;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.Dns;
-using BRARENEX.Web.Models.Management;
-using BRARENEX.Web.Models.UserDatabase;
-using Microsoft.Web.Administration;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -60,30 +52,30 @@ namespace BRARENEX.Web.Controllers
             {
                 var resellerDNSModel = new ResellerDnsModel()
                         {
-                            OwnerId = resellerDnsModel.OwnerId,
-                            ResellerDnsZoneName1 = resellerDnsModel.ResellerDnsZoneName1,
-                            ResellerDnsZoneName2 = resellerDnsModel.ResellerDnsZoneName2,
-                            ResellerIpAddress = resellerDnsModel.ResellerIpAddress
+                            OwnerId = resellerDnsModel.OwnerId > 0 ? resellerDnsModel.OwnerId : UserContext.UserId,
+                            PNameServer = resellerDnsModel.PNameServer,
+                            SNameServer = resellerDnsModel.SNameServer,
+                            NameServer3 = resellerDnsModel.NameServer3,
+                            NameServer4 = resellerDnsModel.NameServer4,
+                            EmailAddress = resellerDnsModel.EmailAddress
                         };
 
-                var errorCode = _dnsServiceClient.SetResellerDns(resellerDNSModel);
+                var result = _dnsServiceClient.SetResellerDns(resellerDNSModel);
 
-                if (errorCode == Score.Data.Constants.ErrorCode.Success)
+                if (result.IsSuccess)
                 {
                     return PartialView("_ResponseMessage");
                 }
-                switch (errorCode)
+                switch (result.ErrorCode)
                 {
-                    case Score.Data.Constants.ErrorCode.DnsZoneExists:
-                        return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ExceptionCannotSaveDNSZoneName) });
-                    case Score.Data.Constants.ErrorCode.InvalidIpAddress:
-                        return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ExceptionInvalidIpAddress) });
+                    case "Conflict":
+                        return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = Localizer.T("dns-zone", "ExceptionCannotSaveDNSZoneName") });
 
                     default:
-                        return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ErrorUnknownErrorsPleaseContactSupport) });
+                        return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = result.ErrorDesc ?? Localizer.T("dns-zone", "ErrorUnknownErrorsPleaseContactSupport") });
                 }
             }
-            return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ErrorUnknownErrorsPleaseContactSupport) });
+            return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = Localizer.T("dns-zone", "ErrorUnknownErrorsPleaseContactSupport") });
         }
 
 
@@ -97,10 +89,10 @@ namespace BRARENEX.Web.Controllers
         /// Used to dislpay dns zones for admin
         /// </summary>
         [LayoutInjecter(Layouts.List)]
-        public ActionResult Index(string userName = Stings.Empty)
+        public ActionResult Index(string userName = "")
         {
             ViewBag.Username = userName;
-            return View(new DnsZoneListingModel { DnsZoneSearchModel = new DnsZoneSearchModel { SelectedUser = userName } });
+            return View(new DnsZoneSearchModel { OwnerName = userName });
         }
 
         /// <summary>
@@ -108,59 +100,11 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public PartialViewResult ListDnsZones(DnsZoneSearchModel searchModel)
         {
-            DnsZoneResult dnsZoneResult = _dnsServiceClient.GetDnsZones(new DnsZoneFilter
-            {
-                FirstRecord = searchModel.FirstRecord,
-                IsPaging = searchModel.IsForExport ? false : true,
-                LastRecord = searchModel.LastRecord,
-                PageNo = searchModel.PageNo,
-                PageSize = searchModel.PageSize,
-                SortDirection = searchModel.SortDirection,
-                SortColumn = searchModel.SortColumn,
-                DnsZoneName = searchModel.DnsZoneName,
-                Comment = searchModel.Comment,
-                SelectedUser = searchModel.SelectedUser,
-                UserId = UserContext.UserId,
-                HierarchyLevel = UserContext.HierarchyLevel,
-                RoleId = UserContext.RoleId
-            });
+            DnsZonesModel dnsZoneResult = _dnsServiceClient.GetDnsZones(searchModel);
 
-
-            var dnsZoneList = new List<DnsZoneModel>();
-            if (dnsZoneResult != null && dnsZoneResult.DnsZones != null)
-            {
-                foreach (var dnsZone in dnsZoneResult.DnsZones)
-                {
-                    dnsZoneList.Add(new DnsZoneModel()
-                    {
-                        DnsZoneId = dnsZone.DnsZoneId,
-                        DnsZoneName = dnsZone.DnsZoneName,
-                        UserName = dnsZone.UserName,
-                        DnsTracode = dnsZone.DnsTracode,
-                        Owner = dnsZone.Owner,
-                        Comment = dnsZone.Comment
-                    });
-                }
-            }
-
-
-            var gridModel = new GridModel<DnsZoneModel>
-            {
-                rows = dnsZoneList,
-                page = searchModel.PageNo,
-                pageSize = searchModel.PageSize,
-                records = dnsZoneResult.TotalCount,
-                SortColumn = searchModel.SortColumn,
-                SortDirection = searchModel.SortDirection
-            };
-            ViewBag.LastSortColumn = string.IsNullOrEmpty(searchModel.SortColumn) ? "Created" : searchModel.SortColumn;
-            ViewBag.LastSortOrder = string.IsNullOrEmpty(searchModel.SortDirection) ? "DESC" : searchModel.SortDirection;
-            if (searchModel.IsForExport == false)
-            {
-                return PartialView("_ListingGridInformation", gridModel);
-            }
-            DynamicExporter.ExportToExcel(gridModel);
-            return null;
+            ViewBag.LastSortColumn = string.IsNullOrEmpty(searchModel.SortBy) ? "Created" : searchModel.SortBy;
+            ViewBag.LastSortOrder = string.IsNullOrEmpty(searchModel.SortOrder) ? "DESC" : searchModel.SortOrder;
+            return PartialView("_ListingGridInformation", dnsZoneResult ?? new DnsZonesModel { DnsZones = new List<DnsZoneModel>() });
         }
 
         /// <summary>
@@ -174,12 +118,16 @@ namespace BRARENEX.Web.Controllers
         {
             var dnsModel = new DnsZoneModel();
             ViewBag.WebSiteDashBoard = webSiteDashBoard;
+            // The servers with a DNS role, one of which holds the zone.
+            ViewBag.DnsServers = (new ServersServiceClient().GetAllServers(new Models.Servers.ServersSearchModel { ServerRole = "DNS", PageSize = 100 })?.Servers
+                                  ?? new List<Models.Servers.ServerModel>()).ToList();
             if (websiteId > 0)
             {
-                var website = _websitesServiceClient.GetWebsite(websiteId, UserContext.UserId);
-                if (website != null && website.Website != null)
+                var website = _websitesServiceClient.GetWebsiteDetails(websiteId);
+                if (website != null)
                 {
-                    dnsModel.DnsZoneName = website.Website.WebsiteName;
+                    dnsModel.DnsZoneName = website.WebsiteName;
+                    dnsModel.WebsiteId = websiteId;
                 }
             }
             return View(dnsModel);
@@ -192,13 +140,13 @@ namespace BRARENEX.Web.Controllers
         /// <param name="webSiteDashBoard">True if funcation called from website dashboard</param>
         /// <param name="errorCode">True if function is called after invalid input from the deatil page</param>
         [LayoutInjecter(Layouts.Detail)]
-        public ActionResult UpdateDnsZone(int dnsZoneId, bool webSiteDashBoard = false, string errorCode = Stings.Empty)
+        public ActionResult UpdateDnsZone(int dnsZoneId, bool webSiteDashBoard = false, string errorCode = "")
         {
-            var dnsZoneDetail = _dnsServiceClient.GetDnsZone(dnsZoneId, UserContext.UserId);
+            var dnsZoneDetail = _dnsServiceClient.GetDnsZone(dnsZoneId);
             ViewBag.WebSiteDashBoard = webSiteDashBoard;
-            if (errorCode != Stings.Empty)
+            if (errorCode != "")
             {
-                SetErrorMessage(errorCode == ErrorCodes.DnsZoneExists ? ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ExceptionCannotSaveDNSZoneName) : ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ErrorUnknownErrorsPleaseContactSupport));
+                ViewBag.ErrorMessage = errorCode == "Conflict" ? Localizer.T("dns-zone", "ExceptionCannotSaveDNSZoneName") : Localizer.T("dns-zone", "ErrorUnknownErrorsPleaseContactSupport");
             }
             return View(dnsZoneDetail);
         }
@@ -214,55 +162,48 @@ namespace BRARENEX.Web.Controllers
                 var dnsZone = new DnsZoneModel()
                     {
                         DnsZoneName = dnsModel.DnsZoneName,
-                        Comment = dnsModel.Comment,
-                        Owner = UserContext.UserId,
+                        ServerRoleId = dnsModel.ServerRoleId,
+                        WebsiteId = dnsModel.WebsiteId,
+                        WebServerIp = dnsModel.WebServerIp,
+                        MailServerIp = dnsModel.MailServerIp,
+                        OwnerId = dnsModel.CreateForMe || dnsModel.OwnerId == 0 ? UserContext.UserId : dnsModel.OwnerId,
                     };
-                var errorCode = _dnsServiceClient.SetDnsZone(dnsZone);
+                var result = _dnsServiceClient.SetDnsZone(dnsZone);
 
-                if (errorCode == Score.Data.Constants.ErrorCode.Success)
+                if (result.IsSuccess)
                 {
                     return PartialView("_ResponseMessage");
                 }
-                switch (errorCode)
-                {
-                    case Score.Data.Constants.ErrorCode.DnsZoneExists:
-                        return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ErrorCouldNotSaveDNSZone) });
-                    default:
-                        return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ErrorUnknownErrorsPleaseContactSupport) });
-                }
+                // The back end's reason (the zone held already, the DNS server's answer) is shown as it comes.
+                return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = result.ErrorDesc ?? Localizer.T("dns-zone", "ErrorCouldNotSaveDNSZone") });
             }
-            return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ErrorUnknownErrorsPleaseContactSupport) });
+            return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = string.Join(" ", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage)) });
         }
 
         /// <summary>
         /// Used to update dns zone
         /// </summary>
-        [HttpPut]
+        [HttpPost]
         public ActionResult UpdateDnsZone(UpdateDnsZoneModel dnsModel)
         {
             if (ModelState.IsValid)
             {
-                var dnsZone = new DnsZoneModel()
+                var dnsZone = new UpdateDnsZoneModel()
                 {
                     DnsZoneId = dnsModel.DnsZoneId,
                     DnsZoneName = dnsModel.DnsZoneName,
-                    Comment = dnsModel.Comment,
-                    Owner = UserContext.UserId,
+                    ZoneSettings = dnsModel.ZoneSettings,
+                    SaveReload = dnsModel.SaveReload,
+                    OwnerId = UserContext.UserId,
                 };
-                var errorCode = _dnsServiceClient.UpdateDnsZone(dnsZone);
-                if (errorCode == Score.Data.Constants.ErrorCode.Success)
+                var result = _dnsServiceClient.UpdateDnsZone(dnsZone);
+                if (result.IsSuccess)
                 {
-                    return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = true, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.SuccessSavedSuccessfully) });
+                    return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = true, Message = Localizer.T("dns-zone", "SuccessSavedSuccessfully") });
                 }
-                switch (errorCode)
-                {
-                    case Score.Data.Constants.ErrorCode.DnsZoneExists:
-                        return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ErrorCannotSaveDNSZoneName) });
-                    default:
-                        break;
-                }
+                return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = result.ErrorDesc ?? Localizer.T("dns-zone", "ErrorCannotSaveDNSZoneName") });
             }
-            return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ErrorUnknownErrorsPleaseContactSupport) });
+            return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = string.Join(" ", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage)) });
         }
 
         /// <summary>
@@ -271,16 +212,12 @@ namespace BRARENEX.Web.Controllers
         /// <param name="dnsZoneId">selectedd record's dnszone Id</param>
         public ActionResult DeleteDnsZone(int dnsZoneId)
         {
-            var errorCode = _dnsServiceClient.DeleteDnsZone(dnsZoneId);
-            switch (errorCode)
+            var result = _dnsServiceClient.DeleteDnsZone(dnsZoneId);
+            if (result.IsSuccess)
             {
-                case Score.Data.Constants.ErrorCode.Success:
-                    return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = true, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.MessageDeleted) });
-                case Score.Data.Constants.ErrorCode.ForeignKeyViolation:
-                    return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ErrorDnsZoneDeleteForeignKey) });
-                default:
-                    return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = ResourceHelper.GetResourceValueByName(ResourceFile.CommonResource, Resource.ErrorUnknownErrorsPleaseContactSupport) });
+                return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = true, Message = Localizer.T("dns-zone", "MessageDeleted") });
             }
+            return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = result.ErrorDesc ?? Localizer.T("dns-zone", "ErrorUnknownErrorsPleaseContactSupport") });
         }
 
 
@@ -291,11 +228,11 @@ namespace BRARENEX.Web.Controllers
         public ActionResult AddWebsiteDnsZone(string dnsZoneName)
         {
             var dnsZone = _dnsServiceClient.GetDnsZoneByName(dnsZoneName);
-            if (dnsZone != null)
+            if (dnsZone != null && dnsZone.DnsZoneId > 0)
             {
                 return Json(new { Message = true, ErrorMessage = string.Empty, Success = true }, JsonRequestBehavior.AllowGet);
             }
-            return Json(new { Message = string.Empty, ErrorMessage = Resources.JsResource.messageNoDnsZone, Success = true }, JsonRequestBehavior.AllowGet);
+            return Json(new { Message = string.Empty, ErrorMessage = Localizer.T("dns-zone", "messageNoDnsZone"), Success = true }, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
@@ -307,9 +244,9 @@ namespace BRARENEX.Web.Controllers
             var dnsZoneListResult = _dnsServiceClient.GetDnsZoneByNameExact(dnsZoneName, websiteId);
             
             var dnsZoneModelResult = new List<DnsZoneModel>();
-            if (dnsZoneListResult != null && dnsZoneListResult.UserDnsZones != null)
+            if (dnsZoneListResult != null && dnsZoneListResult.DnsZones != null)
             {
-                foreach (var userDnsZone in dnsZoneListResult.UserDnsZones)
+                foreach (var userDnsZone in dnsZoneListResult.DnsZones)
                 {
                     var dnsZoneModel = new DnsZoneModel
                     {
@@ -332,12 +269,12 @@ namespace BRARENEX.Web.Controllers
         public PartialViewResult ListUserDnsZones(int userId, string userName)
         {
 
-            var result = _dnsServiceClient.GetOwnerDnsZones(userId, UserContext.UserId);
+            var result = _dnsServiceClient.GetOwnerDnsZones(userId);
 
             var dnsZoneModelResult = new List<DnsZoneModel>();
-            if (result != null && result.UserDnsZones != null)
+            if (result != null && result.DnsZones != null)
             {
-                foreach (var userDnsZone in result.UserDnsZones)
+                foreach (var userDnsZone in result.DnsZones)
                 {
                     var dnsZoneModel = new DnsZoneModel
                     {
