@@ -38,8 +38,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             get
             {
-                return HttpContext.Current?.Items[CtxItems.ApiUserId] != null
-                ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : 0;
+                return CallerItem(CtxItems.ApiUserId) != null
+                ? (int)CallerItem(CtxItems.ApiUserId) : 0;
             }
         }
         /// <summary>
@@ -63,17 +63,31 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             get
             {
-                return HttpContext.Current?.Items[CtxItems.ApiUserName] != null
-                ? (string)HttpContext.Current.Items[CtxItems.ApiUserName] : string.Empty;
+                return CallerItem(CtxItems.ApiUserName) != null
+                ? (string)CallerItem(CtxItems.ApiUserName) : string.Empty;
             }
         }
         protected int ApiUserOwnerId
         {
             get
             {
-                return HttpContext.Current?.Items[CtxItems.ApiUserOwnerId] != null
-                ? (int)HttpContext.Current.Items[CtxItems.ApiUserOwnerId] : 0;
+                return CallerItem(CtxItems.ApiUserOwnerId) != null
+                ? (int)CallerItem(CtxItems.ApiUserOwnerId) : 0;
             }
+        }
+
+        /// <summary>
+        /// A value the token check keeps about the caller: in the request's HttpContext items, else
+        /// (a host without an HttpContext) in the request's properties.
+        /// </summary>
+        private object CallerItem(string key)
+        {
+            object value = HttpContext.Current?.Items[key];
+            if (value == null && Request != null)
+            {
+                Request.Properties.TryGetValue(key, out value);
+            }
+            return value;
         }
 
         protected string GetHostUrl()

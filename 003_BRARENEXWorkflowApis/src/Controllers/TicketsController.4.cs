@@ -4,8 +4,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
 {
     #region Using Directives
 
+    using System;
+    using System.Linq;
+    using System.Net;
     using System.Net.Http;
     using System.Web.Http;
+    using BRARENEX.Common.Logging;
+    using Environment;
+    using Models.Shared;
+    using Transactions.Helper.Emails;
     using Attributes.Filters;
     using Models.Ticket;
     using Transactions.Interfaces;
@@ -52,7 +59,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllStats()
         {
-            return null;
+            var stats = _ticketTransaction.ListStats(new StatsSearchDto { OwnerId = IsHost ? 0 : ApiUserId });
+            return Request.CreateResponse(HttpStatusCode.OK, stats);
         }
         #endregion
 
@@ -67,7 +75,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage GetAllTickets([FromUri] TicketSearchDto input)
         {
-            return null;
+            // the caller's own tickets, or with the flag ClientTickets those opened to it
+            input = input ?? new TicketSearchDto();
+            input.UserId = ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _ticketTransaction.GetAllTickets(input));
         }
 
         /// <summary>
@@ -78,14 +89,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetTicketDetail(int ticketId)
         {
-            return null;
+            var ticket = _ticketTransaction.GetTicketDetail(ticketId);
+            return CanSee(ticket) ? Request.CreateResponse(HttpStatusCode.OK, ticket) : Refused();
         }
 
         [Route("{ticketId:int:min(1)}")]
         [HttpDelete]
         public HttpResponseMessage DeleteTicket(int ticketId)
         {
-            return null;
+            if (!CanSee(_ticketTransaction.GetTicketDetail(ticketId)))
+            {
+                return Refused();
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, _ticketTransaction.DeleteTicket(ticketId, ApiUserId));
         }
 
         /// <summary>
@@ -97,7 +113,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage AddTicket(TicketDto input)
         {
-            return null;
+            // the caller opens the ticket, to its owner
+            input.FromUserId = ApiUserId;
+            input.ToUserId = 0;
+            var ticket = _ticketTransaction.AddTicket(input);
+            if (ticket != null && input.SendEmail)
+            {
+                SendTicketEmail(ticket, ticket.ToUserId);
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, ticket);
         }
 
         /// <summary>
@@ -109,7 +133,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{ticketId:int:min(1)}")]
         public HttpResponseMessage UpdateTicket(TicketDto input)
         {
-            return null;
+            if (!CanSee(_ticketTransaction.GetTicketDetail(input.TicketId)))
+            {
+                return Refused();
+            }
+            input.ModifiedBy = ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _ticketTransaction.UpdateTicket(input));
         }
 
         /// <summary>
@@ -121,7 +150,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage ReplyTicket(int ticketId, TicketResponseDto input)
         {
-            return null;
+            var ticket = _ticketTransaction.GetTicketDetail(ticketId);
+            if (!CanSee(ticket))
+            {
+                return Refused();
+            }
+            input.TicketId = ticketId;
+            input.ResponderId = ApiUserId;
+            input.ResponderName = ApiUserName;
+            var reply = _ticketTransaction.ReplyTicket(input);
+            if (reply != null && ticket.SendEmail)
+            {
+                SendTicketEmail(ticket, ticket.FromUserId == ApiUserId ? ticket.ToUserId : ticket.FromUserId);
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, reply);
         }
 
         [Route("{ticketId:int:min(1)}/replies")]
@@ -129,7 +171,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetTicketReply(int ticketId)
         {
-            return null;
+            if (!CanSee(_ticketTransaction.GetTicketDetail(ticketId)))
+            {
+                return Refused();
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, _ticketTransaction.GetTicketReply(ticketId));
         }
 
         /// <summary>
@@ -141,28 +187,29 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("~/panel-conf/tickets/categories")]
         public HttpResponseMessage AddCategory(CategoryDto input)
         {
-            return null;
+            input.AddedBy = ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _ticketTransaction.AddCategory(input));
         }
 
         [Route("~/panel-conf/tickets/categories/{categoryId:int:min(1)}")]
         [HttpDelete]
         public HttpResponseMessage DeleteCategory(int categoryId)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _ticketTransaction.DeleteCategory(categoryId, ApiUserId));
         }
 
         [Route("~/panel-conf/tickets/categories")]
         [HttpGet]
         public HttpResponseMessage GetAllCategory()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _ticketTransaction.GetAllCategory());
         }
 
         [Route("~/panel-conf/tickets/categories/{categoryId:int:min(1)}")]
         [HttpGet]
         public HttpResponseMessage GetCategoryDetail(int categoryId)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _ticketTransaction.GetCategoryDetail(categoryId));
         }
 
         /// <summary>
@@ -174,7 +221,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Tickets", "AddCategory", "", "input.DisplayName")]
         public HttpResponseMessage UpdateCategory(CategoryDto input)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _ticketTransaction.UpdateCategory(input));
         }
 
         /// <summary>
@@ -187,14 +234,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Tickets", "AddTicketAttachment", "", "input.TicketId")]
         public HttpResponseMessage AddTicketAttachment(AttachmentsDto input)
         {
-            return null;
+            if (!CanSee(_ticketTransaction.GetTicketDetail(input.TicketId)))
+            {
+                return Refused();
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, _ticketTransaction.AddTicketAttachment(input));
         }
 
         [HttpGet]
         [Route("{TicketId:int:min(1)}/attachments")]
         public HttpResponseMessage GetAllAttachments(int ticketId)
         {
-            return null;
+            if (!CanSee(_ticketTransaction.GetTicketDetail(ticketId)))
+            {
+                return Refused();
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, _ticketTransaction.GetAllAttachments(ticketId));
         }
 
         /// <summary>
@@ -204,8 +259,55 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAttachmentDetail(int ticketId, int attachmentId)
         {
-            return null;
+            if (!CanSee(_ticketTransaction.GetTicketDetail(ticketId))
+                || _ticketTransaction.GetAllAttachments(ticketId).Attachments.All(a => a.AttachmentId != attachmentId))
+            {
+                return Refused();
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, _ticketTransaction.GetAttachmentData(attachmentId));
         }
+        #endregion
+        #region [ Private methods ]
+
+        /// <summary>
+        /// A ticket is seen by who opened it, by whom it was opened to, and by the host.
+        /// </summary>
+        private bool CanSee(TicketDto ticket)
+        {
+            return ticket != null && (IsHost || ticket.FromUserId == ApiUserId || ticket.ToUserId == ApiUserId);
+        }
+
+        private HttpResponseMessage Refused()
+        {
+            return Request.CreateResponse(HttpStatusCode.Forbidden, RestStatusCodes.Error.PermissioneDeny);
+        }
+
+        /// <summary>
+        /// Mails the ticket (the TroubleTicket template) to the user; a mail that cannot be sent
+        /// leaves the ticket as it is.
+        /// </summary>
+        private void SendTicketEmail(TicketDto ticket, int userId)
+        {
+            try
+            {
+                _emailHelperTransaction.SendEmail(nameof(TroubleTicket), userId, new TroubleTicket
+                {
+                    Subject = ticket.Subject,
+                    TicketNumber = ticket.TicketNumber,
+                    LoginName = ApiUserName,
+                    IssueDate = ticket.IssueDate.ToString("yyyy-MM-dd HH:mm"),
+                    Priority = ticket.Priority,
+                    Category = ticket.Category,
+                    Status = ticket.TicketStatus,
+                    Details = ticket.Details
+                });
+            }
+            catch (Exception ex)
+            {
+                LogHelper.LogError(ex);
+            }
+        }
+
         #endregion
     }
 }

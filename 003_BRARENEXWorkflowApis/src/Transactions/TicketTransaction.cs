@@ -3,39 +3,58 @@ namespace BRARENEX.Workflow.Apis.Transactions
 {
     using Models.Ticket;
     using Transactions.Interfaces;
+    using System;
     using System.Collections.Generic;
-    using System.Net.Http;
-    using System.Net;
-    using Services;
     using System.Linq;
     using BRARENEX.Workflow.Services;
-    using DAL.Models;
-    using Services.Interfaces;
     using Common.Helpers;
-    using DAL;
+    using BRARENEX.DAL.Core;
+    using BRARENEX.DAL.Entities;
     using Common.Constants;
-    using Common.Provisioning.Dtos;
 
     /// <summary>
-    /// Defines the <see cref="TicketTransaction" />
+    /// Defines the <see cref="TicketTransaction" />: the trouble tickets a user opens to its owner,
+    /// their replies and attachments, and the ticket categories, where they are stored (the data
+    /// kernel), not at another ticket service.
     /// </summary>
     public class TicketTransaction : TransactionBase, ITicketTransaction
     {
+        #region Constants
+
         /// <summary>
-        /// The GetAllTickets
+        /// The statuses a ticket goes through: opened, waiting for its opener, closed.
+        /// </summary>
+        public const string OpenStatus = "Open";
+        public const string PendingStatus = "Pending";
+        public const string ClosedStatus = "Closed";
+
+        #endregion
+
+        /// <summary>
+        /// The GetAllTickets: the tickets the user (input.UserId) opened, or with the flag
+        /// "ClientTickets" those opened to it (all tickets when no user is given), matching the
+        /// number, part of the subject, the status and the category asked for, newest first.
         /// </summary>
         /// <param name="input">The input<see cref="TicketSearchDto"/></param>
         /// <returns>The <see cref="TicketsDto"/></returns>
         public TicketsDto GetAllTickets(TicketSearchDto input)
         {
-            var url = Services.Constants.TicketUrl + input.GetSearchCriteria();
-            var response = HttpService.GetService(url, input.Token);
+            using (var scope = new UnitOfWorkScope())
+            {
+                var clientTickets = string.Equals(input.Flag, "ClientTickets", StringComparison.OrdinalIgnoreCase);
+                var tickets = scope.Repository<TroubleTickets>().FindBy(t =>
+                        (input.UserId == 0 || (clientTickets ? t.ToUserId : t.FromUserId) == input.UserId)
+                        && (string.IsNullOrEmpty(input.TicketNumber) || t.TicketNumber == input.TicketNumber)
+                        && (string.IsNullOrEmpty(input.Subject) || (t.Subject ?? string.Empty).IndexOf(input.Subject, StringComparison.OrdinalIgnoreCase) >= 0)
+                        && (string.IsNullOrEmpty(input.TicketStatus) || t.TicketStatus == input.TicketStatus)
+                        && (string.IsNullOrEmpty(input.Category) || t.Category == input.Category))
+                    .OrderByDescending(t => t.IssueDate).ThenByDescending(t => t.TicketId).ToList();
+                var page = input.PageSize > 0
+                    ? tickets.Skip((Math.Max(input.CurrentPage, 1) - 1) * input.PageSize).Take(input.PageSize)
+                    : tickets;
 
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
-                return null;
-
-            var result = response.HttpResponseMessage.Content.ReadAsAsync<TicketsDto>().Result;
-            return result;
+                return new TicketsDto { IsSuccess = true, Tickets = page.Select(t => Mapper.Map<TicketDto>(t)).ToList(), TotalRecords = tickets.Count };
+            }
         }
 
         /// <summary>
@@ -45,102 +64,159 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>The <see cref="TicketDto"/></returns>
         public TicketDto GetTicketDetail(int ticketId)
         {
-            
-            var url = string.Format(Services.Constants.TicketUrl + "/" + ticketId);
-            var response = HttpService.GetService(url);
-
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
-                return null;
-
-            return response.HttpResponseMessage.Content.ReadAsAsync<TicketDto>().Result;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var ticket = scope.Repository<TroubleTickets>().GetById(ticketId);
+                return ticket == null ? null : Mapper.Map<TicketDto>(ticket);
+            }
         }
 
         /// <summary>
-        /// The DeleteTicket
+        /// The DeleteTicket: the ticket goes with its replies and attachments.
         /// </summary>
         /// <param name="ticketId">The ticketId<see cref="int"/></param>
         /// <param name="userId">The userId<see cref="int"/></param>
         /// <returns>The <see cref="StatusDto"/></returns>
         public StatusDto DeleteTicket(int ticketId, int userId)
         {
-            var url = string.Format($"{Services.Constants.TicketUrl}/{ticketId}?deletedBy={userId}");
-            var response = HttpService.DeleteService(url);
-
             var status = new StatusDto
             {
-                Status = true, Message = Messages.TicketRegisterSuccess
+                IsSuccess = true, Message = Messages.TicketRegisterSuccess
             };
 
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
+            using (var scope = new UnitOfWorkScope())
             {
-                status.Status = false;
-                status.Message = Messages.TicketRegisterFail;
+                var ticket = scope.Repository<TroubleTickets>().GetById(ticketId);
+                if (ticket == null)
+                {
+                    status.IsSuccess = false;
+                    status.Message = Messages.TicketRegisterFail;
+                    return status;
+                }
+
+                scope.Repository<TicketAttachment>().FindBy(a => a.TicketId == ticketId).ToList().ForEach(scope.Repository<TicketAttachment>().Delete);
+                scope.Repository<TicketResponse>().FindBy(r => r.TicketId == ticketId).ToList().ForEach(scope.Repository<TicketResponse>().Delete);
+                scope.Repository<TroubleTickets>().Delete(ticket);
+                scope.Commit();
             }
 
             return status;
         }
 
         /// <summary>
-        /// The AddTicket
+        /// The AddTicket: the ticket is opened now, with a number of its own, to the one given or
+        /// else to its opener's owner; its category is the one of that name.
         /// </summary>
         /// <param name="input">The input<see cref="TicketDto"/></param>
         /// <returns>The <see cref="TicketDto"/></returns>
         public TicketDto AddTicket(TicketDto input)
         {
-            var url = string.Format(Services.Constants.TicketUrl);
-            var response = HttpService.PostService(url, input);
+            using (var scope = new UnitOfWorkScope())
+            {
+                var now = DateTime.UtcNow;
+                var category = scope.Repository<TicketCategories>().FirstOrDefault(c => c.DisplayName == input.Category && c.DeletedBy == 0);
+                // opened to the one given, else to the opener's owner (the host's own tickets to
+                // itself)
+                var opener = input.ToUserId != 0 ? null : scope.Repository<User>().GetById(input.FromUserId);
+                var ticket = new TroubleTickets
+                {
+                    FromUserId = input.FromUserId,
+                    ToUserId = input.ToUserId != 0 ? input.ToUserId : (opener == null || opener.OwnerId == 0 ? input.FromUserId : opener.OwnerId),
+                    UserId = input.FromUserId,
+                    AddedBy = input.FromUserId,
+                    Subject = input.Subject,
+                    Details = input.Details,
+                    TicketStatus = OpenStatus,
+                    Category = input.Category,
+                    CategoryId = category == null ? 0 : category.CategoryId,
+                    Priority = input.Priority,
+                    ClientName = input.ClientName,
+                    SendEmail = input.SendEmail,
+                    IssueDate = now,
+                    DateModified = now
+                };
+                scope.Repository<TroubleTickets>().Insert(ticket);
+                ticket.TicketNumber = now.ToString("yyMMdd") + "-" + ticket.TicketId;
+                scope.Repository<TroubleTickets>().Update(ticket);
+                scope.Commit();
 
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
-                return null;
-
-            return response.HttpResponseMessage.Content.ReadAsAsync<TicketDto>().Result;
+                return Mapper.Map<TicketDto>(ticket);
+            }
         }
 
         /// <summary>
-        /// The UpdateTicket
+        /// The UpdateTicket: its subject, details, status, category and priority, as given.
         /// </summary>
         /// <param name="input">The input<see cref="TicketDto"/></param>
         /// <returns>The <see cref="TicketDto"/></returns>
         public TicketDto UpdateTicket(TicketDto input)
         {
-            var url = string.Format(Services.Constants.TicketUrl + "/" + input.TicketId);
-            var response = HttpService.PutService(url, input);
+            using (var scope = new UnitOfWorkScope())
+            {
+                var ticket = scope.Repository<TroubleTickets>().GetById(input.TicketId);
+                if (ticket == null)
+                    return null;
 
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
-                return null;
-            return response.HttpResponseMessage.Content.ReadAsAsync<TicketDto>().Result;
-
+                ticket.Subject = input.Subject ?? ticket.Subject;
+                ticket.Details = input.Details ?? ticket.Details;
+                ticket.TicketStatus = input.TicketStatus ?? ticket.TicketStatus;
+                ticket.Category = input.Category ?? ticket.Category;
+                ticket.Priority = input.Priority ?? ticket.Priority;
+                ticket.ModifiedBy = input.ModifiedBy;
+                ticket.DateModified = DateTime.UtcNow;
+                scope.Repository<TroubleTickets>().Update(ticket);
+                scope.Commit();
+                return Mapper.Map<TicketDto>(ticket);
+            }
         }
 
         /// <summary>
-        /// The ReplyTicket
+        /// The ReplyTicket: the reply is added to the ticket's thread, which counts it.
         /// </summary>
         /// <param name="input">The input<see cref="TicketResponseDto"/></param>
         /// <returns>The <see cref="TicketResponseDto"/></returns>
         public TicketResponseDto ReplyTicket(TicketResponseDto input)
         {
-            var url = string.Format(Common.Provisioning.Services.Constants.TicketReply);
-            var response = HttpService.PostService(url, input);
+            using (var scope = new UnitOfWorkScope())
+            {
+                var ticket = scope.Repository<TroubleTickets>().GetById(input.TicketId);
+                if (ticket == null)
+                    return null;
 
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
-                return null;
-            return response.HttpResponseMessage.Content.ReadAsAsync<TicketResponseDto>().Result;
+                var response = new TicketResponse
+                {
+                    TicketId = ticket.TicketId,
+                    ResponseTitle = input.ResponseTitle ?? ticket.Subject,
+                    Details = input.Details,
+                    ResponderId = input.ResponderId,
+                    ResponderName = input.ResponderName,
+                    IsEscalated = input.IsEscalated,
+                    DateAdded = DateTime.UtcNow
+                };
+                scope.Repository<TicketResponse>().Insert(response);
+                ticket.TotalResponses++;
+                ticket.DateModified = response.DateAdded;
+                ticket.ModifiedBy = input.ResponderId;
+                scope.Repository<TroubleTickets>().Update(ticket);
+                scope.Commit();
+                return Mapper.Map<TicketResponseDto>(response);
+            }
         }
 
         /// <summary>
-        /// The GetTicketReply
+        /// The GetTicketReply: the ticket's thread, oldest reply first.
         /// </summary>
         /// <param name="ticketId">The ticketId<see cref="int"/></param>
         /// <returns>The <see cref="TicketResponsesDto"/></returns>
         public TicketResponsesDto GetTicketReply(int ticketId)
         {
-            var url = string.Format(Common.Provisioning.Services.Constants.TicketReply + $"/{ticketId}");
-            var response = HttpService.GetService(url);
-
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
-                return null;
-
-            return response.HttpResponseMessage.Content.ReadAsAsync<TicketResponsesDto>().Result;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var responses = scope.Repository<TicketResponse>().FindBy(r => r.TicketId == ticketId)
+                    .OrderBy(r => r.DateAdded).ThenBy(r => r.TicketResponseId)
+                    .Select(r => Mapper.Map<TicketResponseDto>(r)).ToList();
+                return new TicketResponsesDto { IsSuccess = true, TicketResponses = responses, TotalRecords = responses.Count };
+            }
         }
 
         /// <summary>
@@ -150,51 +226,87 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>The <see cref="CategoryDto"/></returns>
         public CategoryDto AddCategory(CategoryDto input)
         {
-            var url = string.Format(Common.Provisioning.Services.Constants.Category);
-            var response = HttpService.PostService(url, input);
-
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
-                return null;
-            return response.HttpResponseMessage.Content.ReadAsAsync<CategoryDto>().Result;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var category = new TicketCategories
+                {
+                    DisplayName = input.DisplayName,
+                    Description = input.Description,
+                    IsInternal = input.IsInternal,
+                    AddedBy = input.AddedBy,
+                    DateAdded = DateTime.UtcNow,
+                    DateModified = DateTime.UtcNow
+                };
+                scope.Repository<TicketCategories>().Insert(category);
+                scope.Commit();
+                return ToDto(category);
+            }
         }
 
         /// <summary>
-        /// The DeleteCategory
+        /// Saves the category's name, description and whether it is internal.
+        /// </summary>
+        public CategoryDto UpdateCategory(CategoryDto input)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var category = scope.Repository<TicketCategories>().FirstOrDefault(c => c.CategoryId == input.CategoryId && c.DeletedBy == 0);
+                if (category == null)
+                    return null;
+
+                category.DisplayName = input.DisplayName;
+                category.Description = input.Description;
+                category.IsInternal = input.IsInternal;
+                category.DateModified = DateTime.UtcNow;
+                scope.Repository<TicketCategories>().Update(category);
+                scope.Commit();
+                return ToDto(category);
+            }
+        }
+
+        /// <summary>
+        /// The DeleteCategory: the category is marked deleted, by whom and when.
         /// </summary>
         /// <param name="categoryId">The categoryId<see cref="int"/></param>
         /// <param name="userId">The userId<see cref="int"/></param>
         /// <returns>The <see cref="StatusDto"/></returns>
         public StatusDto DeleteCategory(int categoryId, int userId)
         {
-            var url = string.Format(Common.Provisioning.Services.Constants.Category + $"/{categoryId}?deletedBy={userId}");
-            var response = HttpService.DeleteService(url);
-
             var status = new StatusDto
             {
-                Status = true, Message = Messages.CategoryDeleteSuccess
+                IsSuccess = true, Message = Messages.CategoryDeleteSuccess
             };
 
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
+            using (var scope = new UnitOfWorkScope())
             {
-                status.Status = false;
-                status.Message = Messages.CategoryDeleteFail;
+                var category = scope.Repository<TicketCategories>().FirstOrDefault(c => c.CategoryId == categoryId && c.DeletedBy == 0);
+                if (category == null)
+                {
+                    status.IsSuccess = false;
+                    status.Message = Messages.CategoryDeleteFail;
+                    return status;
+                }
+                category.DeletedBy = userId;
+                category.DateDeleted = DateTime.UtcNow;
+                scope.Repository<TicketCategories>().Update(category);
+                scope.Commit();
             }
 
             return status;
         }
 
         /// <summary>
-        /// The GetAllCategory
+        /// The GetAllCategory: the categories not deleted, by name.
         /// </summary>
         /// <returns>The <see cref="CategoriesDto"/></returns>
         public CategoriesDto GetAllCategory()
         {
-            var url = Common.Provisioning.Services.Constants.Category;
-            var response = HttpService.GetService(url);
-
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
-                return null;
-            return response.HttpResponseMessage.Content.ReadAsAsync<CategoriesDto>().Result;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var categories = scope.Repository<TicketCategories>().FindBy(c => c.DeletedBy == 0)
+                    .OrderBy(c => c.DisplayName).Select(ToDto).ToList();
+                return new CategoriesDto { IsSuccess = true, Categories = categories, TotalRecords = categories.Count };
+            }
         }
 
         /// <summary>
@@ -204,63 +316,80 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>The <see cref="CategoryDto"/></returns>
         public CategoryDto GetCategoryDetail(int categoryId)
         {
-            var url = Common.Provisioning.Services.Constants.Category + "/" + categoryId;
-            var response = HttpService.GetService(url);
-
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
-                return null;
-            return response.HttpResponseMessage.Content.ReadAsAsync<CategoryDto>().Result;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var category = scope.Repository<TicketCategories>().FirstOrDefault(c => c.CategoryId == categoryId && c.DeletedBy == 0);
+                return category == null ? null : ToDto(category);
+            }
         }
 
         /// <summary>
-        /// The AddTicketAttachment
+        /// The AddTicketAttachment: the files are kept with the ticket (and the reply they came
+        /// with), which counts them.
         /// </summary>
         /// <param name="input">The input<see cref="AttachmentsDto"/></param>
         /// <returns>The <see cref="AttachmentsDto"/></returns>
         public AttachmentsDto AddTicketAttachment(AttachmentsDto input)
         {
-            var url = $"{Common.Provisioning.Services.Constants.TicketAttachment}";
-            var response = HttpService.PostService(url, input);
+            using (var scope = new UnitOfWorkScope())
+            {
+                var ticket = scope.Repository<TroubleTickets>().GetById(input.TicketId);
+                if (ticket == null)
+                    return null;
 
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
-                return null;
-
-            return response.HttpResponseMessage.Content.ReadAsAsync<AttachmentsDto>().Result;
+                var added = new List<AttachmentDto>();
+                foreach (var file in input.Attachments ?? new List<AttachmentDto>())
+                {
+                    var attachment = new TicketAttachment
+                    {
+                        TicketId = ticket.TicketId,
+                        ResponseId = file.ResponseId,
+                        FileName = file.FileName,
+                        FileType = file.FileType,
+                        FileData = file.FileData
+                    };
+                    scope.Repository<TicketAttachment>().Insert(attachment);
+                    added.Add(ToDto(attachment, false));
+                }
+                ticket.TicketAttachments += added.Count;
+                scope.Repository<TroubleTickets>().Update(ticket);
+                scope.Commit();
+                return new AttachmentsDto { IsSuccess = true, TicketId = ticket.TicketId, Attachments = added };
+            }
         }
 
         /// <summary>
-        /// The GetAllAttachments
+        /// The GetAllAttachments: the ticket's files, without their contents.
         /// </summary>
         /// <param name="ticketId">The ticketId<see cref="int"/></param>
         /// <returns>The <see cref="AttachmentsDto"/></returns>
         public AttachmentsDto GetAllAttachments(int ticketId)
         {
-            var url = $"{Common.Provisioning.Services.Constants.TicketAttachment}?ticketId={ticketId}";
-            var response = HttpService.GetService(url);
-
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
-                return null;
-
-            return response.HttpResponseMessage.Content.ReadAsAsync<AttachmentsDto>().Result;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var attachments = scope.Repository<TicketAttachment>().FindBy(a => a.TicketId == ticketId)
+                    .OrderBy(a => a.AttachmentId).Select(a => ToDto(a, false)).ToList();
+                return new AttachmentsDto { IsSuccess = true, TicketId = ticketId, Attachments = attachments };
+            }
         }
 
         /// <summary>
-        /// The GetAttachmentData
+        /// The GetAttachmentData: the file with its contents.
         /// </summary>
         /// <param name="attachmentId">The attachmentId<see cref="int"/></param>
         /// <returns>The <see cref="AttachmentDto"/></returns>
         public AttachmentDto GetAttachmentData(int attachmentId)
         {
-            var url = $"{Common.Provisioning.Services.Constants.TicketAttachment}/{attachmentId}";
-            var response = HttpService.GetService(url);
-
-            if (response.HttpResponseMessage.StatusCode != HttpStatusCode.OK)
-                return null;
-            return response.HttpResponseMessage.Content.ReadAsAsync<AttachmentDto>().Result;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var attachment = scope.Repository<TicketAttachment>().GetById(attachmentId);
+                return attachment == null ? null : ToDto(attachment, true);
+            }
         }
 
         /// <summary>
-        /// The ListStats
+        /// The ListStats: how many of the tickets the owner opened or received (all tickets when
+        /// no owner is given) are open, waiting, closed, and in all.
         /// </summary>
         /// <param name="statsSearchDto">The statsSearchDto<see cref="StatsSearchDto"/></param>
         /// <returns>The <see cref="TroubleTicketsStatsDto"/></returns>
@@ -268,248 +397,52 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = UowProvider.CreateUnitOfWork())
             {
-                var records = new List<int>();
-                var trangularHiringStatusGroupItems = statsSearchDto.TroubleTicketsTangteryGroup.GroupItems.ToList();
-                var opinionStatusGroupItems = statsSearchDto.TroubleTicketsTangteryGroup.GroupItems.ToList();
-                var insuranceStatusGroupItems = statsSearchDto.TroubleTicketsTangteryGroup.GroupItems.ToList();
-
-                #region Top Cards Calculations
-
-                if (statsSearchDto?.TopCardFiltering?.GroupItems?.Any() == true)
-                {
-                    if (statsSearchDto.TopCardFiltering.GroupItems?.Any() == true)
-                    {
-                        foreach (var item in statsSearchDto.TopCardFiltering.GroupItems)
-                        {
-                            switch (item.Id)
-                            {
-                                case 1:
-                                    var newClientsOpinionStatus = OpinionStatusDal.IsNewClient(item.Id);
-                                    records.AddRange(DAL.Methods.GetColumnDataBaseOnRecordId<OpinionStatus, int?>(newClientsOpinionStatus,
-                                        nameof(OpinionStatus.RequestId)));
-                                    break;
-
-                                case 2:
-                                    var newClientsTriangularHiringStatus = TriangularHiringStatusDal.IsNewClient(item.Id);
-                                    records.AddRange(DAL.Methods.GetColumnDataBaseOnRecordId<TriangularHiringStatus, int?>(newClientsTriangularHiringStatus,
-                                        nameof(TriangularHiringStatus.RequestId)));
-                                    break;
-
-                                case 3:
-                                    var newClientInsurance = InsuranceStatusDal.IsNewClient(item.Id);
-                                    records.AddRange(DAL.Methods.GetColumnDataBaseOnRecordId<InsuranceStatus, int?>(newClientInsurance,
-                                        nameof(InsuranceStatus.RequestId)));
-                                    break;
-
-                                case 4:
-                                    var pendingProcessesOpinionStatus = OpinionStatusDal.IsPendingProcess(item.Id);
-                                    records.AddRange(DAL.Methods.GetColumnDataBaseOnRecordId<OpinionStatus, int?>(pendingProcessesOpinionStatus,
-                                        nameof(OpinionStatus.RequestId)));
-                                    break;
-
-                                case 5:
-                                    var pendingProcessesTrangularHiringStatus = TriangularHiringStatusDal.IsPendingProcess(item.Id);
-                                    records.AddRange(DAL.Methods.GetColumnDataBaseOnRecordId<TriangularHiringStatus, int?>(pendingProcessesTrangularHiringStatus,
-                                        nameof(TriangularHiringStatus.RequestId)));
-                                    break;
-
-                                case 6:
-                                    var insurancePendingProcess = InsuranceStatusDal.IsPendingProcess(item.Id);
-                                    records.AddRange(DAL.Methods.GetColumnDataBaseOnRecordId<InsuranceStatus, int?>(insurancePendingProcess,
-                                        nameof(InsuranceStatus.RequestId)));
-                                    break;
-                            }
-                        }
-                    }
-
-                    records = records.Distinct().ToList();
-                }
-
-                #endregion
-
-                #region Insurance Section
-
-                if (statsSearchDto.InsuranceScope?.GroupItems?.Any() == true)
-                {
-                    statsSearchDto.InsuranceScope.GroupItems = statsSearchDto.InsuranceScope.GroupItems.FindAll(item => item.IsSelected);
-                    if (statsSearchDto?.InsuranceScope?.GroupItems?.Any() == true)
-                    {
-                        //Set default value and pick from form
-                        insuranceStatusGroupItems = statsSearchDto.InsuranceScope.GroupItems.ToList();
-                    }
-                }
-
-                if (statsSearchDto?.InsuranceDateRange?.RangeItems?.Any() == true)
-                {
-                    statsSearchDto.InsuranceDateRange.RangeItems = statsSearchDto.InsuranceDateRange.RangeItems.FindAll(item => item.IsSelected);
-
-                    if (statsSearchDto?.InsuranceDateRange?.RangeItems?.Any() == true)
-                    {
-                        var insurance = (int)OpportunityTypeEnum.Insurance;
-                        InsuranceStatusDal.ClientBindUsingDateRange(statsSearchDto.InsuranceDateRange.RangeItems[0].DateRangeFrom, statsSearchDto.InsuranceDateRange.RangeItems[0].DateRangeTo, insurance);
-                        records = Methods.GetColumnDataBaseOnRecordId<InsuranceStatus, int?>(InsuranceStatusDal.GetData(), nameof(InsuranceStatus.RequestId));
-                    }
-
-
-                    if (statsSearchDto?.InsuranceProductGroup?.GroupItems?.Any() == true && records.Any())
-                    {
-                        var insuranceTypeGroupItems = statsSearchDto.InsuranceProductGroup.GroupItems.FindAll(item => item.IsSelected);
-                        var insuranceGroup = insuranceStatusGroupItems.Find(item => item.Id == 1);
-
-                        if (insuranceTypeGroupItems.Any() && insuranceGroup?.IsSelected == true)
-                        {
-                            var data = statsSearchDto.Get(statsSearchDto.InsuranceProductGroup.GroupItems, prop => prop.InsuranceComapny);
-                            InsuranceStatusDal.ClientBindUsingInsuranceProducts(data, records);
-                        }
-                    }
-
-                    if (statsSearchDto?.InsuranceScopeProductGroup?.GroupItems?.Any() == true && records.Any())
-                    {
-                        var scopeTypeGroupItems = statsSearchDto.InsuranceScopeProductGroup.GroupItems.FindAll(item => item.IsSelected);
-                        var insuranceScope = insuranceStatusGroupItems.Find(item => item.Id == 2);
-
-                        if (scopeTypeGroupItems.Any() && insuranceScope?.IsSelected == true)
-                        {
-                            var firstLastItemIds = scopeTypeGroupItems.First().GetMatchingListItemIds(scopeTypeGroupItems.Last().ItemId.GetValueOrDefault(), insuranceScope.Items);
-                            InsuranceStatusDal.ClientBindUsingInsuranceLocation(records, firstLastItemIds.First, firstLastItemIds.Second);
-                        }
-                    }
-
-                    if (statsSearchDto?.SelectedInsuranceCount?.IsSelected == true)
-                    {
-                        InsuranceStatusDal.GetNoOfPersons(statsSearchDto.SelectedInsuranceCount.NoOfPersons);
-                    }
-
-                    if (statsSearchDto?.InsuranceGroupCount?.IsSelected == true)
-                    {
-                        InsuranceStatusDal.GetGroupCount(statsSearchDto.InsuranceGroupCount.NoGroups);
-                    }
-                }
-
-                #endregion
-
-                #region Opinion Section
-
-                if (statsSearchDto?.OpinionScope?.GroupItems?.Any() == true)
-                {
-                    statsSearchDto.OpinionScope.GroupItems = statsSearchDto.OpinionScope.GroupItems.FindAll(item => item.IsSelected == true);
-                    if (statsSearchDto?.OpinionScope?.GroupItems?.Any() == true)
-                    {
-                        //Set default value and pick from form
-                        opinionStatusGroupItems = statsSearchDto.OpinionScope.GroupItems.ToList();
-                    }
-                }
-
-                if (statsSearchDto?.OpinionDateRange?.RangeItems?.Any() == true)
-                {
-                    statsSearchDto.OpinionDateRange.RangeItems = statsSearchDto.OpinionDateRange.RangeItems.FindAll(item => item.IsSelected == true);
-
-
-                    if (statsSearchDto?.OpinionDateRange?.RangeItems?.Any() == true)
-                    {
-                        var opinion = (int)OpportunityTypeEnum.Opinion;
-                        OpinionStatusDal.ClientBindUsingDateRange(statsSearchDto.OpinionDateRange.RangeItems[0].DateRangeFrom,
-                            statsSearchDto.OpinionDateRange.RangeItems[0].DateRangeTo, opinion);
-                        records = Methods.GetColumnDataBaseOnRecordId<OpinionStatus, int?>(OpinionStatusDal.GetData(), nameof(OpinionStatus.RequestId));
-
-                    }
-                    if (statsSearchDto?.OpinionTypeGroup?.GroupItems?.Any() == true && records.Any())
-                    {
-                        var opinionTypeGroupItems = statsSearchDto.OpinionTypeGroup.GroupItems.FindAll(item => item.IsSelected);
-                        var opinionGroup = opinionStatusGroupItems.Find(item => item.Id == 1);
-
-                        if (opinionTypeGroupItems.Any() && opinionGroup?.IsSelected == true)
-                        {
-                            var data = statsSearchDto.Get(statsSearchDto.OpinionTypeGroup.GroupItems, prop => prop.TreatyClassGroup);
-                            OpinionStatusDal.ClientBindUsingInsuranceProducts(data, records);
-                        }
-                    }
-
-                    if (statsSearchDto?.OpinionScopeTypeGroup?.GroupItems?.Any() == true && records.Any())
-                    {
-                        var scopeTypeGroupItems = statsSearchDto.OpinionScopeTypeGroup.GroupItems.FindAll(item => item.IsSelected);
-                        var opinionScopeGroup = opinionStatusGroupItems.Find(item => item.Id == 2);
-
-                        if (scopeTypeGroupItems.Any() && opinionScopeGroup?.IsSelected == true)
-                        {
-                            var firstLastItemIds = scopeTypeGroupItems.First().GetMatchingListItemIds(scopeTypeGroupItems.Last().ItemId.GetValueOrDefault(),
-                                opinionScopeGroup.Items);
-                            OpinionStatusDal.ClientBindUsingInsuranceLocation(records, firstLastItemIds.First,
-                                firstLastItemIds.Second);
-                        }
-                    }
-                    if (statsSearchDto?.SelectedOpinionCount?.IsSelected == true)
-                    {
-                        OpinionStatusDal.GetOpinionClaims(statsSearchDto.SelectedOpinionCount.OpinionClaims);
-                    }
-                }
-
-                #endregion
-
-                #region Triangular Hiring Section
-
-                if (statsSearchDto.TriangularHiringScope?.GroupItems?.Any() == true)
-                {
-                    statsSearchDto.TriangularHiringScope.GroupItems = statsSearchDto.TriangularHiringScope.GroupItems.FindAll(item => item.IsSelected == true);
-                    if (statsSearchDto?.TriangularHiringScope?.GroupItems?.Any() == true)
-                    {
-                        //Set default value and pick from form
-                        trangularHiringStatusGroupItems = statsSearchDto.TriangularHiringScope.GroupItems.ToList();
-                    }
-                }
-
-                if (statsSearchDto?.TriangularHiringDateRange?.RangeItems?.Any() == true)
-                {
-                    statsSearchDto.TriangularHiringDateRange.RangeItems = statsSearchDto.TriangularHiringDateRange.RangeItems.FindAll(item => item.IsSelected == true);
-
-                    if (statsSearchDto?.TriangularHiringDateRange?.RangeItems?.Any() == true)
-                    {
-                        var triangularHiring = (int)OpportunityTypeEnum.TriangularHiring;
-                        TriangularHiringStatusDal.ClientBindUsingDateRange(statsSearchDto.TriangularHiringDateRange.RangeItems[0].DateRangeFrom, statsSearchDto.TriangularHiringDateRange.RangeItems[0].DateRangeTo, triangularHiring);
-                        records = Methods.GetColumnDataBaseOnRecordId<TriangularHiringStatus, int?>(TriangularHiringStatusDal.GetData(), nameof(TriangularHiringStatus.RequestId));
-                    }
-
-                    if (statsSearchDto?.TriangularHiringImmigrationGroup?.GroupItems?.Any() == true && records.Any())
-                    {
-                        var triangularHiringTypeGroupItems = statsSearchDto.TriangularHiringImmigrationGroup.GroupItems.FindAll(item => item.IsSelected);
-                        var triangularHiringGroup = trangularHiringStatusGroupItems.Find(item => item.Id == 1);
-
-                        if (triangularHiringTypeGroupItems.Any() && triangularHiringGroup?.IsSelected == true)
-                        {
-                            var data = statsSearchDto.Get(statsSearchDto.TriangularHiringImmigrationGroup.GroupItems, prop => prop.TreatyClassGroup);
-                            TriangularHiringStatusDal.ClientBindUsingInsuranceProducts(data, records);
-                        }
-                    }
-
-                    if (statsSearchDto?.TriangularHiringJourneyGroup?.GroupItems?.Any() == true && records.Any())
-                    {
-                        var scopeTypeGroupItems = statsSearchDto.TriangularHiringJourneyGroup.GroupItems.FindAll(item => item.IsSelected);
-                        var triangularHiringGroup = trangularHiringStatusGroupItems.Find(item => item.Id == 2);
-
-                        if (scopeTypeGroupItems.Any() && triangularHiringGroup?.IsSelected == true)
-                        {
-                            var firstLastItemIds = scopeTypeGroupItems.First().GetMatchingListItemIds(
-                                scopeTypeGroupItems.Last().ItemId.GetValueOrDefault(),
-                                triangularHiringGroup.Items);
-                            TriangularHiringStatusDal.ClientBindUsingInsuranceLocation(records, firstLastItemIds.First, firstLastItemIds.Second);
-                        }
-                    }
-                }
-
-                #endregion
-
-                var insuranceIds = statsSearchDto.GetMatchingList(insuranceStatusGroupItems, records);
-                var opinionIds = statsSearchDto.GetMatchingList(opinionStatusGroupItems, records);
-                var triangularHiringIds = statsSearchDto.GetMatchingList(trangularHiringStatusGroupItems, records);
+                var tickets = scope.Repository<TroubleTickets>()
+                    .FindBy(t => statsSearchDto.OwnerId == 0 || t.FromUserId == statsSearchDto.OwnerId || t.ToUserId == statsSearchDto.OwnerId)
+                    .ToList();
 
                 return new TroubleTicketsStatsDto
                 {
-                    TotalRequestIds = records,
-                    InsuranceStatusDto = statsSearchDto.MapInsuranceStatus(insuranceIds),
-                    OpinionStatusDto = statsSearchDto.MapOpinionStatus(opinionIds),
-                    TriangularHiringStatusDto = statsSearchDto.MapTriangularHiringStatus(triangularHiringIds)
+                    IsSuccess = true,
+                    OpenTickets = tickets.Count(t => t.TicketStatus == OpenStatus),
+                    PendingTickets = tickets.Count(t => t.TicketStatus == PendingStatus),
+                    ClosedTickets = tickets.Count(t => t.TicketStatus == ClosedStatus),
+                    TotalTickets = tickets.Count
                 };
             }
         }
+
+        #region Private methods
+
+        private static CategoryDto ToDto(TicketCategories category)
+        {
+            return new CategoryDto
+            {
+                IsSuccess = true,
+                CategoryId = category.CategoryId,
+                DisplayName = category.DisplayName,
+                Description = category.Description,
+                IsInternal = category.IsInternal,
+                DateAdded = category.DateAdded,
+                DeletedBy = category.DeletedBy,
+                DateDeleted = category.DateDeleted,
+                AddedBy = category.AddedBy
+            };
+        }
+
+        private static AttachmentDto ToDto(TicketAttachment attachment, bool withData)
+        {
+            return new AttachmentDto
+            {
+                IsSuccess = true,
+                AttachmentId = attachment.AttachmentId,
+                FileName = attachment.FileName,
+                FileType = attachment.FileType,
+                ResponseId = attachment.ResponseId,
+                FileData = withData ? attachment.FileData : null
+            };
+        }
+
+        #endregion
     }
 }

@@ -86,6 +86,7 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
 
                     // the caller as the controllers read it (BaseController.ApiUserId, ApiUserName, ApiUserOwnerId):
                     // the account it acts for is its own, or its owner's for a sub-admin
+                    // (kept in the request's properties too, for a host without an HttpContext)
                     var items = System.Web.HttpContext.Current?.Items;
                     if (items != null)
                     {
@@ -93,6 +94,9 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
                         items[CtxItems.ApiUserName] = userMessages.UserName;
                         items[CtxItems.ApiUserOwnerId] = userMessages.IsSubadmin ? userMessages.OwnerId : userMessages.UserId;
                     }
+                    actionContext.Request.Properties[CtxItems.ApiUserId] = userMessages.UserId;
+                    actionContext.Request.Properties[CtxItems.ApiUserName] = userMessages.UserName;
+                    actionContext.Request.Properties[CtxItems.ApiUserOwnerId] = userMessages.IsSubadmin ? userMessages.OwnerId : userMessages.UserId;
                 }
             }
             var roles = identity.Password.Split(',');

@@ -28,6 +28,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 
         CategoryDto AddCategory(CategoryDto input);
 
+        CategoryDto UpdateCategory(CategoryDto input);
+
         StatusDto DeleteCategory(int categoryId, int userId);
 
         CategoriesDto GetAllCategory();
