@@ -13,7 +13,7 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 namespace BRARENEX.Workflow.Apis.Controllers
 {
     [UnhandledException]
-    public class BaseController : ApiController
+    public partial class BaseController : ApiController
     {
         private ICResourceTransaction _cresTransaction;
         private IProviderTransaction _providerTransaction;

@@ -32,14 +32,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         #endregion
 
         /// <summary>
-        /// All transactions are injected. userTransaction and userPermissionsTransaction also go to
-        /// BaseController, which resolves the owner and API user ids used by every action.
+        /// All transactions are injected; BaseController resolves the owner and API user ids used by every action
+        /// from the request's caller.
         /// </summary>
         public BillingConfigController(IBillingConfigTransaction billingConfigTransaction, ITaxRuleTransaction taxRuleTransaction,
             ICurrencyTransaction currencyTransaction, IUserTransaction userTransaction, IUserPermissionsTransaction userPermissionsTransaction,
             IRecurringDurationsTransaction recurringDurationsTransaction, IItemRecurringDurationsTransaction itemRecurringDurationsTransaction,
             IInvoiceTransaction invoiceTransaction)
-            : base(userTransaction, userPermissionsTransaction)
         {
             this._userTransaction = userTransaction;
             this._userPermissionsTransaction = userPermissionsTransaction;
@@ -61,8 +60,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // Writes are scoped to the caller's owner id, plus ConditionalApiUserId for the
                 // acting API user.
-                var ownerId = GetUserOwnerId();
-                _billingConfigTransaction.AddOrUpdateBillingConfig(input, ownerId, ConditionalApiUserId);
+                input.OwnerId = GetUserOwnerId();
+                input.ApiUserId = ConditionalApiUserId;
+                _billingConfigTransaction.AddOrUpdateBillingConfig(input);
             });
             return ExecutionResult.PostProcess(HttpStatusCode.OK);
         }
@@ -75,10 +75,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             ExecuteMethod(() =>
             {
-                var ownerId = GetUserOwnerId();
-                // The id passed on comes from the body, not from the billingconfigId route
-                // segment; the route value only has to be at least 1 to match.
-                _billingConfigTransaction.UpdateBillingConfig(input.BillingConfigId, input, ownerId, ConditionalApiUserId);
+                // The config written is the owner's, whatever the billingconfigId route segment
+                // says; the route value only has to be at least 1 to match.
+                input.OwnerId = GetUserOwnerId();
+                input.ApiUserId = ConditionalApiUserId;
+                _billingConfigTransaction.AddOrUpdateBillingConfig(input);
             });
 
             return ExecutionResult.PostProcess(HttpStatusCode.OK);
@@ -92,7 +93,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             ExecuteMethod(() =>
             {
                 var ownerId = GetUserOwnerId();
-                return _billingConfigTransaction.GetBillingConfig(ownerId: ownerId, matrixUserId: ConditionalApiUserId);
+                return _billingConfigTransaction.GetBillingConfig(ownerId);
             }, out object result);
             return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
@@ -126,7 +127,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // is saved.
                 var enabled = Convert.ToBoolean(status);
                 var ownerId = GetUserOwnerId();
-                _billingConfigTransaction.UpdateBillingStatus(enabled, ownerId, ConditionalApiUserId);
+                _billingConfigTransaction.SetBillingStatus(enabled, ownerId);
             });
             return ExecutionResult.PostProcess(HttpStatusCode.OK);
         }
@@ -144,7 +145,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // accepted. Anything else throws before the tax status is touched.
                 var enabled = Convert.ToBoolean(status);
                 var ownerId = GetUserOwnerId();
-                _billingConfigTransaction.UpdateBillingTaxStatus(enabled, ownerId, ConditionalApiUserId);
+                _billingConfigTransaction.SetTaxStatus(enabled, ownerId);
             });
             return ExecutionResult.PostProcess(HttpStatusCode.OK);
         }
@@ -162,7 +163,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // else throws before the gateways status is written.
                 var enabled = Convert.ToBoolean(status);
                 var ownerId = GetUserOwnerId();
-                _billingConfigTransaction.UpdateGatewaysStatus(enabled, ownerId, ConditionalApiUserId);
+                _billingConfigTransaction.SetGatewaysStatus(enabled, ownerId);
             });
             return ExecutionResult.PostProcess(HttpStatusCode.OK);
         }
@@ -177,7 +178,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             ExecuteMethod(() =>
             {
                 var ownerId = GetUserOwnerId();
-                return _billingConfigTransaction.GetCurrencyConfig(ownerId, ConditionalApiUserId);
+                return _billingConfigTransaction.GetCurrencyConfig(ownerId);
             }, out object result);
 
             return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
@@ -191,8 +192,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             ExecuteMethod(() =>
             {
-                var ownerId = GetUserOwnerId();
-                _currencyTransaction.UpdateCurrencyConfig(input, ownerId, ConditionalApiUserId);
+                input.OwnerId = GetUserOwnerId();
+                input.ApiUserId = ConditionalApiUserId;
+                _billingConfigTransaction.UpdateCurrencyConfig(input);
             });
             return ExecutionResult.PostProcess(HttpStatusCode.OK);
         }
@@ -210,10 +212,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
            
             ExecuteMethod(() =>
             {
-                var ownerId = GetUserOwnerId();
+                input.OwnerId = GetUserOwnerId();
+                input.ApiUserId = ConditionalApiUserId;
                 // The new id is captured through the closure because this ExecuteMethod overload
                 // returns no result.
-                newTaxRuleId = _taxRuleTransaction.AddTaxRule(input, ownerId, ConditionalApiUserId);
+                newTaxRuleId = _taxRuleTransaction.AddTaxRule(input).TaxRuleId;
             });
          
             return ExecutionResult.PostProcess(HttpStatusCode.Created, new {TaxRuleId = newTaxRuleId});
@@ -228,8 +231,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             ExecuteMethod(() =>
             {
-                var ownerId = GetUserOwnerId();
-                _taxRuleTransaction.UpdateTaxRule(taxRuleId, input, ownerId, ConditionalApiUserId);
+                input.TaxRuleId = taxRuleId;
+                input.OwnerId = GetUserOwnerId();
+                input.ApiUserId = ConditionalApiUserId;
+                _taxRuleTransaction.UpdateTaxRule(input);
             });
             return ExecutionResult.PostProcess(HttpStatusCode.OK);
         }
@@ -239,8 +244,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetTaxRuleDetails(int taxRuleId)
         {
-            // Reads by id with only ConditionalApiUserId; the owner id is not passed.
-            ExecuteMethod(() => _taxRuleTransaction.GetTaxRuleDetails(taxRuleId, ConditionalApiUserId), out object result);
+            // Reads by id alone; the owner id is not passed.
+            ExecuteMethod(() => _taxRuleTransaction.GetTaxRuleDetails(taxRuleId), out object result);
             return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
 
@@ -253,10 +258,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             ExecuteMethod(() =>
             {
-                var ownerId = GetUserOwnerId();
-                // ownerTaxRules defaults to false when the query string omits it and is passed
-                // through unchanged.
-                return _taxRuleTransaction.GetAllTaxRules(ownerId, ConditionalApiUserId, ownerTaxRules);
+                // ownerTaxRules defaults to false when the query string omits it; when true, the
+                // rules listed are those of the owner that bills the caller rather than the caller's own.
+                var ownerId = ownerTaxRules ? _userTransaction.GetUserDetails(GetUserOwnerId()).OwnerId : GetUserOwnerId();
+                return _taxRuleTransaction.GetAllTaxRules(new TaxRuleDto { OwnerId = ownerId });
             }, out object result);
 
             return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
@@ -273,12 +278,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             ExecuteMethod(() =>
             {
-                var ownerId = GetUserOwnerId();
                 // Any exception from the delete is caught here, so it never reaches ExecuteMethod.
                 // The caller gets a bare 400 with no error body, whatever the cause.
                 try
                 {
-                    _taxRuleTransaction.DeleteTaxRule(taxRuleId, ownerId, ConditionalApiUserId);
+                    _taxRuleTransaction.DeleteTaxRule(taxRuleId, ApiUserId);
                 }
                 catch
                 {
@@ -295,7 +299,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetCurrencyDetails(int currencyId)
         {
             // Looked up by id alone, without owner or API user scoping.
-            ExecuteMethod(() => _currencyTransaction.GetCurrency(currencyId), out object result);
+            ExecuteMethod(() => _currencyTransaction.GetCurrencyDetails(currencyId), out object result);
             return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
 
@@ -304,12 +308,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetCurrencies([FromUri] CurrencySearchDto searchDto)
         {
-            ExecuteMethod(() => {
-                var ownerId = GetUserOwnerId();
-               // searchDto is bound from the query string and is null when no matching parameters
-               // are sent.
-               return _currencyTransaction.GetCurrencies(ownerId, ConditionalApiUserId, searchDto);
-            }, out object result);
+            // searchDto is bound from the query string and is null when no matching parameters
+            // are sent; the currencies are the same for every owner.
+            ExecuteMethod(() => _currencyTransaction.GetCurrencies(searchDto), out object result);
             return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
 
@@ -320,7 +321,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // No ValidateModel or Audit is applied, so the body goes to the transaction
             // unvalidated and this update is not audited.
-            ExecuteMethod(() => _currencyTransaction.UpdateCurrency(currencyId, currencyDto));
+            ExecuteMethod(() =>
+            {
+                currencyDto.CurrencyId = currencyId;
+                _currencyTransaction.UpdateCurrency(currencyDto);
+            });
             return ExecutionResult.PostProcess(HttpStatusCode.OK);
         }
 
@@ -329,7 +334,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetRecurringDurationList(string recurringType)
         {
             // recurringType is a free route string, passed through unchecked.
-            ExecuteMethod(() => _recurringDurationsTransaction.GetRecurringDurationList(recurringType), out object result);
+            ExecuteMethod(() => _recurringDurationsTransaction.GetRecurringDurationList(GetUserOwnerId(), recurringType), out object result);
             return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
 
@@ -341,9 +346,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             ExecuteMethod(() =>
             {
-                var ownerId = GetUserOwnerId();
+                input.OwnerId = GetUserOwnerId();
+                input.AddedBy = ConditionalApiUserId;
                 // The transaction's return value becomes the 201 body.
-                return _recurringDurationsTransaction.AddRecurring(input, ownerId, ConditionalApiUserId);
+                return _recurringDurationsTransaction.AddRecurring(input);
             }, out object result);
 
             return ExecutionResult.PostProcess(HttpStatusCode.Created, result);
@@ -357,9 +363,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             ExecuteMethod(() =>
             {
-                var ownerId = GetUserOwnerId();
-                _recurringDurationsTransaction.UpdateRecurring(recurringDurationId, input, ownerId,
-                    ConditionalApiUserId);
+                input.RecurringDurationId = recurringDurationId;
+                input.OwnerId = GetUserOwnerId();
+                input.ModifiedBy = ConditionalApiUserId;
+                _recurringDurationsTransaction.UpdateRecurring(input);
             });
             return ExecutionResult.PostProcess(HttpStatusCode.OK);
         }
@@ -369,7 +376,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetRecurringDurationDetails(int recurringDurationId)
         {
-            ExecuteMethod(() => _recurringDurationsTransaction.GetRecurringDurationDetails(recurringDurationId, ConditionalApiUserId), out object result);
+            ExecuteMethod(() => _recurringDurationsTransaction.GetRecurringDurationDetails(recurringDurationId), out object result);
             return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
 
@@ -380,7 +387,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Deletes by id and API user only. Unlike DeleteTaxRule, exceptions are left to
             // ExecuteMethod.
-            ExecuteMethod(() => _recurringDurationsTransaction.DeleteRecurring(recurringDurationId, ConditionalApiUserId));
+            ExecuteMethod(() => _recurringDurationsTransaction.DeleteRecurring(recurringDurationId, ApiUserId));
             return ExecutionResult.PostProcess(HttpStatusCode.OK);
         }
         [Route("item-recurring-durations/{sourceItemId:int:min(1)}/type-name/{sourceItemType}")]
@@ -392,7 +399,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                // The owner is resolved inside the lambda so that its lookup runs under
                // ExecuteMethod like the transaction call.
-               return _itemRecurringDurationsTransaction.GetItemRecurringDurations(sourceItemId, sourceItemType, GetUserOwnerId(), ConditionalApiUserId);
+               return _itemRecurringDurationsTransaction.GetItemRecurringDurations(sourceItemId, sourceItemType, GetUserOwnerId());
             }, out object result);
           
             return ExecutionResult.PostProcess(HttpStatusCode.OK, result);

@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Exceptions;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Web;
@@ -52,7 +53,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 
                 if (gateways == null)
                 {
-                    throw APIException.RecordNotFound;
+                    throw Exceptions.APIException.RecordNotFound;
                 }                                          
 
                 return Request.CreateResponse(HttpStatusCode.OK, gateways);
@@ -86,7 +87,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 if (gateways == null)
                 {
-                    throw APIException.RecordNotFound;
+                    throw Exceptions.APIException.RecordNotFound;
                 }                
 
                 return Request.CreateResponse(HttpStatusCode.OK, gateways);                
@@ -117,7 +118,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {                
                 // The new id is returned as a string inside an object, so the body looks like
                 // {"Id":"42"} rather than a bare number.
-                var id = _gatewayTransaction.AddGatewaySettings(input);              
+                var id = _gatewayTransaction.AddGatewaySettings(input).GatewayId;              
 
                 var obj = new
                 {
@@ -145,7 +146,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         
         /// <summary>
         /// The route has a gatewayId segment, but the action takes no gatewayId parameter, so the
-        /// value from the URL is not passed to UpdateGateway; only the body is.
+        /// value from the URL is not passed to EditGatewaySettings; only the body is.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Audit("Gateways", "EditGatewaySettings", "", "input.VariableName")]
@@ -161,7 +162,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             int id;
             try
             {
-                id = _gatewayTransaction.UpdateGateway(input);             
+                id = _gatewayTransaction.EditGatewaySettings(input)?.GatewayId ?? 0;             
 
             }
             catch (TimeoutException exception)
@@ -177,11 +178,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 throw GeneralException(exception);
             }
 
-            // UpdateGateway signals a missing gateway with an id of zero or less rather than null;
+            // A missing gateway gives an id of zero rather than a gateway;
             // for example, 0 becomes RecordNotFound and 7 becomes {"Id":"7"} with 200.
             if (id <= 0)
             {                
-                throw APIException.RecordNotFound;
+                throw Exceptions.APIException.RecordNotFound;
             }
 
             var obj = new
@@ -205,10 +206,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             try
             {
-                // Only Success gives 200; any other status falls through past the try and becomes
+                // Only a successful status gives 200; any other status falls through past the try and becomes
                 // a bare 500 with no error detail.
-                var status = _gatewayTransaction.DeleteGateway(gatewayId);
-                if (status == Enums.StatusCode.Success)
+                var status = _gatewayTransaction.DeleteGateway(ApiUserId, gatewayId);
+                if (status.IsSuccess)
                 {
                     response.StatusCode = HttpStatusCode.OK;                    
                     return response;
@@ -245,7 +246,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 if (gateways == null)
                 {
-                    throw APIException.RecordNotFound;
+                    throw Exceptions.APIException.RecordNotFound;
                 }
 
                 return Request.CreateResponse(HttpStatusCode.OK, gateways);
@@ -274,11 +275,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             try
             {
-                var gateways = _gatewayTransaction.GetGatewayConfigVariables(gatewayId);
+                var gateways = _gatewayTransaction.GetGatewayConfigVariables(gatewayId, GetUserOwnerId());
 
                 if (gateways == null)
                 {
-                    throw APIException.RecordNotFound;
+                    throw Exceptions.APIException.RecordNotFound;
                 }
                 return Request.CreateResponse(HttpStatusCode.OK, gateways);
             }
@@ -308,7 +309,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             try
             {
-               var id =  _gatewayTransaction.AddGatewayConfigVariables(input);
+               var id =  _gatewayTransaction.AddGatewayConfigVariables(input).GatewayId;
 
         
                 var obj = new
@@ -345,7 +346,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // userId comes from the route, not from the body, and is passed on beside the
                 // input.
-                var id = _gatewayTransaction.AddUserGatewayConfig(input, userId);
+                var id = _gatewayTransaction.AddUserGatewayConfig(input, userId).GatewayId;
                                               
 
                 var obj = new
@@ -379,9 +380,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             try
             {
-                // The argument order here is userId then gatewayId, the reverse of the action's
-                // own parameter order; swapping them would mix up the two ids.
-                var id = _gatewayTransaction.AddUpdateGatewayCurrencySetting(input, userId, gatewayId);
+                var id = _gatewayTransaction.AddUpdateUserGatewayCurrencySetting(input, gatewayId, userId).GatewayCurrencyId;
 
 
                 var obj = new

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
@@ -22,6 +23,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
         public InvoiceController(IInvoiceTransaction invoiceTransaction, IUserPermissionsTransaction userPermTransaction, IUserTransaction userTransaction, IBillingReportTransaction ibillingReportTransaction, IEmailHelperTransaction emailHelperTransaction)
         {
+            _invoiceTransaction = invoiceTransaction;
+            _userPermTransaction = userPermTransaction;
+            _userTransaction = userTransaction;
+            _ibillingReportTransaction = ibillingReportTransaction;
+            this.emailHelperTransaction = emailHelperTransaction;
         }
 
         [ValidateModel]
@@ -29,7 +35,39 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{invoiceId:int:min(1)}")]
         public HttpResponseMessage GetInvoiceDetails(int invoiceId)
         {
-            return default(HttpResponseMessage);
+            var invoice = _invoiceTransaction.GetInvoiceDetail(invoiceId);
+            return invoice == null
+                ? Request.CreateResponse(HttpStatusCode.NotFound)
+                : Request.CreateResponse(HttpStatusCode.OK, invoice);
+        }
+
+        /// <summary>
+        /// Cancels an invoice that nothing has been paid on (400 with the reason otherwise).
+        /// </summary>
+        [HttpPut]
+        [Route("{invoiceId:int:min(1)}/cancel")]
+        public HttpResponseMessage CancelInvoice(int invoiceId)
+        {
+            return InvoiceResponse(_invoiceTransaction.CancelInvoice(invoiceId, ApiUserId));
+        }
+
+        /// <summary>
+        /// Charges back a paid or partly paid invoice (400 with the reason otherwise).
+        /// </summary>
+        [HttpPut]
+        [Route("{invoiceId:int:min(1)}/charge-back")]
+        public HttpResponseMessage ChargeBackInvoice(int invoiceId)
+        {
+            return InvoiceResponse(_invoiceTransaction.ChargeBackInvoice(invoiceId, ApiUserId));
+        }
+
+        private HttpResponseMessage InvoiceResponse(InvoiceDto invoice)
+        {
+            if (invoice == null)
+            {
+                return Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+            return Request.CreateResponse(invoice.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, invoice);
         }
 
         [ValidateModel]
@@ -37,7 +75,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("unbilledinvoiceItems")]
         public HttpResponseMessage GetUserUnbilledInvoiceItems([FromUri] InvoiceItemSearchDto invoiceItemSearchDto)
         {
-            return default(HttpResponseMessage);
+            // with no user given, the caller's own unbilled items
+            invoiceItemSearchDto = invoiceItemSearchDto ?? new InvoiceItemSearchDto();
+            if (invoiceItemSearchDto.UserId == 0)
+            {
+                invoiceItemSearchDto.UserId = ApiUserId;
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, _invoiceTransaction.GetUserUnbilledInvoiceItems(invoiceItemSearchDto));
         }
 
         /// <summary>
@@ -48,7 +92,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetUnbilledUser([FromUri] InvoiceItemSearchDto searchParams)
         {
-            return default(HttpResponseMessage);
+            // the users the caller (as their owner) has not billed yet
+            searchParams = searchParams ?? new InvoiceItemSearchDto();
+            searchParams.UserId = GetUserOwnerId();
+            return Request.CreateResponse(HttpStatusCode.OK, _invoiceTransaction.GetUnbilledUsers(searchParams));
         }
 
         [ValidateModel]
@@ -56,14 +103,29 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage Invoices([FromUri] InvoiceSearchDto searchDto)
         {
-            return default(HttpResponseMessage);
+            // Flag "my": the invoices the caller was billed; otherwise those the caller (as owner) issued, to one
+            // user when UserId names one
+            searchDto = searchDto ?? new InvoiceSearchDto();
+            if (searchDto.Flag == "my")
+            {
+                searchDto.UserId = ApiUserId;
+                searchDto.OwnerId = 0;
+            }
+            else
+            {
+                searchDto.OwnerId = GetUserOwnerId();
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, _invoiceTransaction.GetInvoices(searchDto));
         }
 
         [HttpPost]
         [Route("manual")]
         public HttpResponseMessage ManualInvoice(ManualInvoiceDto inputInvoiceDto)
         {
-            return default(HttpResponseMessage);
+            inputInvoiceDto.OwnerId = GetUserOwnerId();
+            inputInvoiceDto.ApiUserId = ApiUserId;
+            var invoice = _invoiceTransaction.ManualInvoice(inputInvoiceDto);
+            return Request.CreateResponse(invoice.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, invoice);
         }
 
         [HttpPut]
@@ -71,7 +133,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GenerateTodayInvoice(InvoiceSearchDto invoiceSearchDto)
         {
-            return default(HttpResponseMessage);
+            // the periods of the caller's sold plans that fell due become unbilled items, then each of the
+            // caller's users gets an invoice of its unbilled items
+            var ownerId = GetUserOwnerId();
+            var items = _invoiceTransaction.GenerateRecurringInvoiceItems(ownerId);
+            var invoices = _invoiceTransaction.GenerateTodayInvoices(ownerId);
+            return Request.CreateResponse(HttpStatusCode.OK, new { InvoiceItems = items, Invoices = invoices });
         }
     }
 }

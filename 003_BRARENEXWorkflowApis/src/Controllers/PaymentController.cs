@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Common.Constants;
@@ -92,8 +93,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage Payment(PaymentDto paymentDto)
         {
             // AllowDefaulter keeps this action reachable for a defaulting client, who has to be
-            // able to pay an invoice to clear the default. The body returns null.
-            return null;
+            // able to pay an invoice to clear the default. A declined card is answered 400 with the
+            // gateway's code and text.
+            paymentDto.ApiUserId = ApiUserId;
+            if (paymentDto.UserId == 0)
+            {
+                paymentDto.UserId = ApiUserId;
+            }
+            var response = _paymentTransaction.PayNow(paymentDto);
+            return Request.CreateResponse(response.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, response);
         }
 
         #endregion
@@ -111,7 +119,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [AllowAnonymous]
         public HttpResponseMessage PaymentResponse(PaymentResponseDto paymentResponseDto)
         {
-            return null;
+            // the reply must answer a request this back end sent (its transaction id), which the
+            // transaction checks
+            var status = _paymentTransaction.PaymentResponse(paymentResponseDto.Parameters, paymentResponseDto.ResponseData);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
 
         #endregion
@@ -127,8 +138,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetAllPayments([FromUri]PaymentsSearchDto searchDto)
         {
             // ValidateModel checks the search DTO, bound from the query string, before the body
-            // runs.
-            return null;
+            // runs. With no user given, the caller's payments (and its users' with
+            // IncludeUsersPayments).
+            searchDto = searchDto ?? new PaymentsSearchDto();
+            if (searchDto.UserId == 0)
+            {
+                searchDto.UserId = ApiUserId;
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, _paymentTransaction.GetAllPayments(searchDto));
         }
 
         #endregion
@@ -145,7 +162,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The route constraint int:min(1) means that zero, a negative id or a non-numeric id
             // never reaches this action, so routing rejects them first.
-            return null;
+            var payment = _paymentTransaction.GetPaymentDetails(paymentId);
+            return payment == null
+                ? Request.CreateResponse(HttpStatusCode.NotFound)
+                : Request.CreateResponse(HttpStatusCode.OK, payment);
         }
 
         #endregion
@@ -164,8 +184,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage RegisterPayment(RegisterPaymentsDto registerpaymentDto)
         {
             // Like Payment, this action is marked AllowDefaulter, so it stays open to a defaulting
-            // client. The body returns null.
-            return null;
+            // client.
+            registerpaymentDto.ApiUserId = ApiUserId;
+            var payment = _paymentTransaction.RegisterPayment(registerpaymentDto);
+            return Request.CreateResponse(payment.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, payment);
         }
 
         #endregion

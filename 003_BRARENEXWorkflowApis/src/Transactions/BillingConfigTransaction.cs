@@ -1,444 +1,466 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AutoMapper;
-
-using BRARENEX.DAL.Repository.Contracts;
-using BRARENEX.Common.Logging;
 using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.BillingConfig;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.DAL.Entities;
-using BRARENEX.Workflow.Apis.Providers.Security.Identity;
-using BRARENEX.Provisioning.Endpoints.Identity;
-using BRARENEX.Common.Model;
-using System.Net.Http.Headers;
-using System.Net.Http;
-using Newtonsoft.Json;
-
-using BRARENEX.Common.Hooks.Interfaces;
-using Newtonsoft.Json.Converters;
-using BRARENEX.Workflow.Amazon.Models;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
+    /// <summary>
+    /// The owners' billing settings (billing, gateways and tax on or off, currencies), each user's billing settings,
+    /// tax rules, currencies and recurring durations, kept in the billingconfig, userbillingconfig, taxrule, currency,
+    /// recurringdurations, itembillingdetails and itemrecurringdurations tables.
+    /// </summary>
     public class BillingConfigTransaction : TransactionBase, IBillingConfigTransaction, ITaxRuleTransaction, ICurrencyTransaction, IRecurringDurationsTransaction, IItemRecurringDurationsTransaction
     {
-        public BillingConfigTransaction(ApplicationUserManager appUserManager, ApplicationIdentityManager appIdentityManager, IUnitOfWork unitOfWork, ILogProvider logProvider, AutoMapper.IMapper mapper, ICachingHelper cachingHelper, IConfigHookService configHookService)
-            : base(appIdentityManager, appUserManager, unitOfWork, logProvider, mapper, cachingHelper, configHookService)
-        {
-        }
+        #region "Billing Config"
 
+        /// <summary>
+        /// Writes the owner's billing settings: its active config is updated, or one is added when it has none.
+        /// </summary>
         public BillingConfigDto AddOrUpdateBillingConfig(BillingConfigDto billingConfig)
         {
-            BillingConfig result = _unitOfWork.Repository<BillingConfig>().Query().Filter(a => a.IsActive && a.OwnerId == billingConfig.OwnerId).Get().FirstOrDefault();
-
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var config = FindBillingConfig(scope, billingConfig.OwnerId) ?? new BillingConfig
+                {
+                    OwnerId = billingConfig.OwnerId,
+                    DateAdded = DateTime.UtcNow,
+                    AddedBy = billingConfig.ApiUserId
+                };
+                config.BillingEnabled = billingConfig.BillingEnabled;
+                config.GatewayEnabled = billingConfig.GatewayEnabled;
+                config.InvoicingEnabled = billingConfig.InvoicingEnabled;
+                config.ProratedBilling = billingConfig.ProratedBilling;
+                config.BillingDay = billingConfig.BillingDay;
+                config.BillingHour = billingConfig.BillingHour;
+                config.DecimalPrecision = billingConfig.DecimalPrecision;
+                config.MaxRetry = billingConfig.MaxRetry;
+                config.AutoBilling = billingConfig.AutoBilling;
+                config.BeforeDueAlert = billingConfig.BeforeDueAlert;
+                config.AfterDueAlert = billingConfig.AfterDueAlert;
+                config.GracePeriodEnabled = billingConfig.GracePeriodEnabled;
+                config.GracePeriodDuration = billingConfig.GracePeriodDuration;
+                config.AccessLockEnabled = billingConfig.AccessLockEnabled;
+                config.AccessLockDuration = billingConfig.AccessLockDuration;
+                config.SuspendUsers = billingConfig.SuspendUsers;
+                config.SuspendAfter = billingConfig.SuspendAfter;
+                config.DeleteUsersEnabled = billingConfig.DeleteUsersEnabled;
+                config.DeleteUserDuration = billingConfig.DeleteUserDuration;
+                config.UsageBillingEnabled = billingConfig.UsageBillingEnabled;
+                config.UsagePercentage = billingConfig.UsagePercentage;
+                config.TaxEnabled = billingConfig.TaxEnabled;
+                config.DefaultCurrency = billingConfig.DefaultCurrency;
+                config.GatewayCurrency = billingConfig.GatewayCurrency;
+                config.ExchangeRate = billingConfig.ExchangeRate;
+                SaveBillingConfig(scope, config, billingConfig.ApiUserId);
+                scope.Commit();
+                return ToDto(scope, config);
+            }
         }
 
         /// <summary>
-        /// The procedure returns the billing config along with currency and gateway options; only
-        /// the billing config is returned.
+        /// The owner's billing settings with the users' own ones; null when the owner has none.
         /// </summary>
         public BillingConfigDto GetBillingConfig(int ownerId)
         {
-            var p = new { iOwnerId = ownerId };
-            var result2 = ObjectFactory.DynamicReader(_unitOfWork.Context.ContextManager.ExecuteDynamicList(ObjectFactory.DatabaseProcedureNames.usp_FillBillingConfigForEdit, p));
-            // Each map is set up right before use because the rows arrive as untyped dictionaries.
-            Mapper.CreateMap<Dictionary<string, object>, BillingConfigDto>();
-            var billingConfig = Mapper.Map<BillingConfigDto>(result2.BillingConfig);
-            Mapper.CreateMap<Dictionary<string, object>, CurrencyDto>();
-            var billingCurrencyOptions = Mapper.Map<List<CurrencyDto>>(result2.BillingCurrencyOptions);
-            Mapper.CreateMap<Dictionary<string, object>, GatewayDto>();
-            var gatewayOptions = Mapper.Map<List<GatewayDto>>(result2.GatewayOptions);
-            return billingConfig;
-        }
-
-        /// <summary>
-        /// Reads the active config of owner 1 whatever userId is given; returns null when there is
-        /// none.
-        /// </summary>
-        public UserBillingConfigDto GetUserBillingConfig(int userId)
-        {
-            BillingConfig result = _unitOfWork.Repository<BillingConfig>().Query().Filter(a => a.OwnerId == 1 && a.IsActive).Get().FirstOrDefault();
-
-            if (result != null)
+            using (var scope = new UnitOfWorkScope(true))
             {
-                return new UserBillingConfigDto
-                {
-                    BillingEnable = result.BillingEnable,
-                    Enforce3dSecure = result.Enforce3dSecure ?? false,
-                    CurrencyConfigId = result.CurrencyConfigId
-                };
+                var config = FindBillingConfig(scope, ownerId);
+                return config == null ? null : ToDto(scope, config);
             }
-            return null;
         }
 
         /// <summary>
-        /// Reads the active billing-state durations of owner 1; userId does not affect the query.
-        /// </summary>
-        public UserBillingConfigDto GetUserBillingStateDurations(int userId)
-        {
-            BRARENEX.DAL.Core.UserBillingState result = _unitOfWork.Repository<UserBillingState>().Query().Filter(a => a.OwnerId == 1 && a.IsActive).Get().FirstOrDefault();
-
-            if (result != null)
-            {
-                return new UserBillingConfigDto
-                {
-                    SuspendingDuration = result.SuspendingDuration,
-                    NextAttemptDuration = result.NextAttemptDuration,
-                    DisablingDuration = result.DisablingDuration
-                };
-            }
-            return null;
-        }
-
-        public UserBillingCreditDto UpdateUserBillingConfig(UserBillingCreditDto userBillingConfig)
-        {
-            CreditExpairyConfig result = _unitOfWork.Repository<CreditExpairyConfig>().Query().Filter(a => a.OwnerId == 1 && a.IsActive).Get().FirstOrDefault();
-            return null;
-        }
-
-
-        /// <summary>
-        /// Returns null when no active credit-expiry config exists, and the procedure is then not
-        /// called.
-        /// </summary>
-        public PurchaseLimitDto GetUserPurchaseLimit(int userId)
-        {
-            var creditExpairyConfig = _unitOfWork.Repository<CreditExpairyConfig>().Query().Filter(a => a.IsActive)
-                .Get().FirstOrDefault();
-
-            if (creditExpairyConfig == null)
-            {
-                return null;
-            }
-
-            var utilizationList = ObjectFactory.DynamicReader(_unitOfWork.Context.ContextManager.ExecuteDynamicList(
-               ObjectFactory.DatabaseProcedureNames.usp_CreditUtilizationForTheUser,
-               new
-               {
-                   iOwnerId = CurrentUserDet.OwnerId,
-                   iUserId = userId
-               }));
-
-            return null;
-        }
-
-        /// <summary>
-        /// Only the first result set is read and mapped; if the procedure returns no sets, First()
-        /// throws before the null check runs.
+        /// The billing settings a user sees: those of the owner that bills the user (its currency, precision and
+        /// whether billing is on), and the user's own ones as an owner of users.
         /// </summary>
         public BillingSettingsDto GetUserBillingSettings(int userId)
         {
-            // The settings come from the current user's owner; the userId argument is not passed
-            // to the procedure.
-            var result = ObjectFactory.DynamicReader(_unitOfWork.Context.ContextManager.ExecuteDynamicList(ObjectFactory.DatabaseProcedureNames.usp_GetUserBillingSettings, new
+            using (var scope = new UnitOfWorkScope(true))
             {
-                iOwnerId = CurrentUserDet.OwnerId
-            })).First();
+                var user = scope.Repository<User>().GetById(userId);
+                if (user == null)
+                {
+                    return null;
+                }
 
-            if (result != null && result.Count > 0)
-            {
-                Mapper.CreateMap<Dictionary<string, object>, BillingSettingsDto>();
-                return Mapper.Map<BillingSettingsDto>(result);
+                var ownerConfig = FindBillingConfig(scope, user.OwnerId);
+                var ownConfig = FindBillingConfig(scope, userId) ?? ownerConfig;
+                var settings = new BillingSettingsDto { IsSuccess = true };
+                if (ownConfig != null)
+                {
+                    var currency = scope.Repository<Currency>().GetById(ownConfig.DefaultCurrency);
+                    settings.BillingEnabled = ownConfig.BillingEnabled;
+                    settings.DecimalPrecision = ownConfig.DecimalPrecision;
+                    settings.CurrencySymbol = currency?.DisplaySymbol;
+                    settings.CurrencyCode = currency?.CurrencyCode;
+                    settings.CurrencyName = currency?.CurrencyName;
+                }
+                if (ownerConfig != null)
+                {
+                    var ownerCurrency = scope.Repository<Currency>().GetById(ownerConfig.DefaultCurrency);
+                    settings.OwnerBillingEnabled = ownerConfig.BillingEnabled;
+                    settings.OwnerDecimalPrecision = ownerConfig.DecimalPrecision;
+                    settings.OwnerCurrencySymbol = ownerCurrency?.DisplaySymbol;
+                    settings.OwnerCurrencyCode = ownerCurrency?.CurrencyCode;
+                }
+                settings.BillingStatus = settings.OwnerBillingEnabled ? "Enabled" : "Disabled";
+                return settings;
             }
-            return null;
-
         }
 
         /// <summary>
-        /// The flag and owner go to the stored procedure together with the caller's API user and
-        /// token; the first table it returns is mapped back.
+        /// The user's own billing settings, or, when the user has none, those the user's owner gives its users.
+        /// </summary>
+        public UserBillingConfigDto GetUserBillingConfig(int userId)
+        {
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var userConfig = scope.Repository<UserBillingConfig>().FirstOrDefault(c => c.UserId == userId);
+                if (userConfig != null)
+                {
+                    return ToDto(userConfig);
+                }
+
+                var user = scope.Repository<User>().GetById(userId);
+                var config = user == null ? null : FindBillingConfig(scope, user.OwnerId);
+                if (config == null)
+                {
+                    return null;
+                }
+                return new UserBillingConfigDto
+                {
+                    BillingConfigId = config.BillingConfigId,
+                    UserId = userId,
+                    UserName = user.UserName,
+                    GracePeriodDuration = config.GracePeriodDuration,
+                    AccessLockDuration = config.AccessLockDuration,
+                    SuspendAfter = config.SuspendAfter,
+                    DeleteUserDuration = config.DeleteUserDuration,
+                    UsagePercentage = config.UsagePercentage,
+                    AutoBilling = config.AutoBilling,
+                    InvoiceEnabled = config.InvoicingEnabled,
+                    IsSuccess = true
+                };
+            }
+        }
+
+        /// <summary>
+        /// How long the user's dues may wait before the grace period ends, access is locked, the user is
+        /// suspended and deleted: the user's own durations, or the owner's.
+        /// </summary>
+        public UserBillingConfigDto GetUserBillingStateDurations(int userId)
+        {
+            var config = GetUserBillingConfig(userId);
+            return config == null ? null : new UserBillingConfigDto
+            {
+                UserId = userId,
+                GracePeriodDuration = config.GracePeriodDuration,
+                AccessLockDuration = config.AccessLockDuration,
+                SuspendAfter = config.SuspendAfter,
+                DeleteUserDuration = config.DeleteUserDuration,
+                IsSuccess = true
+            };
+        }
+
+        /// <summary>
+        /// Sets the user's credit limit and default discount; the user gets its own billing settings (a copy of
+        /// its owner's) when it has none.
+        /// </summary>
+        public UserBillingCreditDto UpdateUserBillingConfig(UserBillingCreditDto userBillingConfig)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var repository = scope.Repository<UserBillingConfig>();
+                var userConfig = repository.FirstOrDefault(c => c.UserId == userBillingConfig.UserId);
+                if (userConfig == null)
+                {
+                    var user = scope.Repository<User>().GetById(userBillingConfig.UserId);
+                    if (user == null)
+                    {
+                        return new UserBillingCreditDto { IsSuccess = false, Message = "The user does not exist." };
+                    }
+
+                    var config = FindBillingConfig(scope, user.OwnerId);
+                    userConfig = new UserBillingConfig
+                    {
+                        UserId = user.UserId,
+                        UserName = user.UserName,
+                        BillingConfigId = config?.BillingConfigId ?? 0,
+                        GracePeriodDuration = config?.GracePeriodDuration,
+                        AccessLockDuration = config?.AccessLockDuration,
+                        SuspendAfter = config?.SuspendAfter,
+                        DeleteUserDuration = config?.DeleteUserDuration,
+                        UsagePercentage = config?.UsagePercentage,
+                        AutoBilling = config?.AutoBilling ?? false,
+                        InvoiceEnabled = config?.InvoicingEnabled ?? false
+                    };
+                }
+
+                userConfig.CreditLimit = userBillingConfig.CreditLimit;
+                userConfig.DefaultDiscount = userBillingConfig.DefaultDiscount;
+                if (userConfig.UserConfigId == 0)
+                {
+                    repository.Insert(userConfig);
+                }
+                else
+                {
+                    repository.Update(userConfig);
+                }
+                scope.Commit();
+            }
+
+            userBillingConfig.IsSuccess = true;
+            return userBillingConfig;
+        }
+
+        /// <summary>
+        /// What the user may still buy: its balance (payments less the invoices it was billed, cancelled ones aside)
+        /// with its credit limit on top, and its default discount.
+        /// </summary>
+        public PurchaseLimitDto GetUserPurchaseLimit(int userId)
+        {
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var userConfig = scope.Repository<UserBillingConfig>().FirstOrDefault(c => c.UserId == userId);
+                var paid = scope.Repository<Payment>().FindBy(p => p.UserId == userId && p.IsDeleted == 0).Sum(p => p.AmountToPay);
+                var billed = scope.Repository<Invoice>().FindBy(i => i.UserId == userId && !i.IsDeleted && i.InvoiceStatus != InvoiceTransaction.StatusCancelled)
+                    .Sum(i => i.NetTotalAmount);
+                var balance = paid - billed;
+                var creditLimit = userConfig?.CreditLimit ?? 0;
+                return new PurchaseLimitDto
+                {
+                    UserId = userId,
+                    CurrentBalance = balance,
+                    CreditLimit = creditLimit,
+                    AllowedPurchaseLimit = balance + creditLimit,
+                    DefaultDiscount = userConfig?.DefaultDiscount ?? 0,
+                    IsSuccess = true
+                };
+            }
+        }
+
+        /// <summary>
+        /// Turns billing on or off for the owner and answers its settings.
         /// </summary>
         public BillingConfigDto SetBillingStatus(bool enabled, int ownerId)
         {
-            //Execute Admin Procedure
-            var iApiUserId = CurrentUserDet.ApiUserId;
-            string strApiAccessToken = CurrentUserDet.Token.AccessToken;
-            var result_set = ObjectFactory.DynamicReader(_unitOfWork.Context.ContextManager.ExecuteDynamicList(ObjectFactory.DatabaseProcedureNames.usp_SetBillingStatus, new
-            {
-                iApiUserId = iApiUserId,
-                btFlag = enabled,
-                iOwnerId = ownerId,
-                sApiAccessToken = strApiAccessToken
-
-            }));
-            // A result with no sets counts as a failure and throws, so the caller never gets a
-            // null config.
-            if (result_set != null && result_set.Count > 0)
-            {
-                Mapper.CreateMap<Dictionary<string, object>, BillingConfigDto>();
-                return Mapper.Map<BillingConfigDto>(result_set.Findwhere("TableNumber", 0).tables(0));
-            }
-
-            else
-            {
-                throw new Exception("Failure while submitting the details.");
-            }
-
-        }
-
-        public BillingConfigDto SetGatewaysStatus(bool enabled, int ownerId)
-        {
-            //Execute Admin Procedure
-            var iApiUserId = CurrentUserDet.ApiUserId;
-            string strApiAccessToken = CurrentUserDet.Token.AccessToken;
-            var result_set = ObjectFactory.DynamicReader(_unitOfWork.Context.ContextManager.ExecuteDynamicList(ObjectFactory.DatabaseProcedureNames.usp_SetGatewaysStatus, new
-            {
-                iApiUserId = iApiUserId,
-                btFlag = enabled,
-                iOwnerId = ownerId,
-                sApiAccessToken = strApiAccessToken
-
-            }));
-            // Unlike the billing switch, this also throws when table 0 exists but has no rows.
-            if (result_set != null && result_set.Count > 0 && result_set.Findwhere("TableNumber", 0).Count > 0)
-            {
-                Mapper.CreateMap<Dictionary<string, object>, BillingConfigDto>();
-                return Mapper.Map<BillingConfigDto>(result_set.Findwhere("TableNumber", 0).tables(0));
-            }
-
-            else
-            {
-                throw new Exception("Failure while submitting the details.");
-            }
-
-        }
-
-
-        public BillingConfigDto SetTaxStatus(bool enabled, int ownerId)
-        {
-            //Execute Admin Procedure
-            var iApiUserId = CurrentUserDet.ApiUserId;
-            string strApiAccessToken = CurrentUserDet.Token.AccessToken;
-            var result_set = ObjectFactory.DynamicReader(_unitOfWork.Context.ContextManager.ExecuteDynamicList(ObjectFactory.DatabaseProcedureNames.usp_SetTaxStatus, new
-            {
-                iApiUserId = iApiUserId,
-                btFlag = enabled,
-                iOwnerId = ownerId,
-                sApiAccessToken = strApiAccessToken
-            }));
-            if (result_set != null && result_set.Count > 0 && result_set.Findwhere("TableNumber", 0).Count > 0)
-            {
-                Mapper.CreateMap<Dictionary<string, object>, BillingConfigDto>();
-                return Mapper.Map<BillingConfigDto>(result_set.Findwhere("TableNumber", 0).tables(0));
-            }
-
-            else
-            {
-                throw new Exception("Failure while submitting the details.");
-            }
-
-        }
-
-        public CurrencyConfigDto UpdateCurrencyConfig(CurrencyConfigDto currencyConfig)
-        {
-
-            // Only the active config for the owner is edited; if none exists, a new one is created
-            // for that owner.
-            CurrencyConfig _CurrencyConfig = _unitOfWork.Repository<CurrencyConfig>().Query().Filter(a => a.OwnerId == currencyConfig.OwnerId && a.IsActive).Get().FirstOrDefault();
-            if (_CurrencyConfig == null)
-            {
-                _CurrencyConfig = new CurrencyConfig();
-                _CurrencyConfig.OwnerId = currencyConfig.OwnerId;
-
-            }
-
-            // Each save records the current caller's API user and access token, replacing whatever
-            // the stored config held.
-            _CurrencyConfig.ApiAccessToken = CurrentUserDet.Token.AccessToken;
-            _CurrencyConfig.ApiUserId = CurrentUserDet.ApiUserId;
-            _CurrencyConfig.BillingCurrencyId = currencyConfig.BillingCurrencyId;
-            _CurrencyConfig.CurrencyConversionFactor = currencyConfig.CurrencyConversionFactor;
-            _CurrencyConfig.ExchangePurchaseFrom = currencyConfig.ExchangePurchaseFrom;
-            _CurrencyConfig.ExchangePurchaseTo = currencyConfig.ExchangePurchaseTo;
-            _CurrencyConfig.CurrencyConversionApiId = currencyConfig.CurrencyConversionApiId;
-
-            // A zero Id means the record was not loaded, so the config is inserted and the hook
-            // reports "add"; otherwise it is updated and reports "update".
-            if (_CurrencyConfig.Id == 0)
-            {
-                // The hook is registered before the repository call and only runs after a
-                // successful commit, so listeners never hear of a change that was rolled back.
-                base.RegisterPostCommitSuccessHook((billingConfig1, unitOfWork) =>
-                {
-                    // The closure captures the entity itself, so the hook sees the values assigned
-                    // above, and after an insert it sees the Id given on commit.
-                    _configHookService.TriggerEvent(_CurrencyConfig, "add");
-                });
-                _unitOfWork.Repository<CurrencyConfig>().Insert(_CurrencyConfig);
-            }
-            else
-            {
-                base.RegisterPostCommitSuccessHook((billingConfig1, unitOfWork) =>
-                {
-                    _configHookService.TriggerEvent(_CurrencyConfig, "update");
-                });
-                _unitOfWork.Repository<CurrencyConfig>().Update(_CurrencyConfig);
-            }
-            // A rate update is queued only after the config is saved; if the save fails, no job
-            // starts and the method throws below.
-            if (ExecuteUnitOfWork())
-            {
-                // Only converter type 1 starts the background currency update; any other type just
-                // saves the settings.
-                if (currencyConfig.CurrencyConverter.CurrencyConverterTypeId == 1)
-                {
-                    // Failures while queuing the job are swallowed, so the saved config is still
-                    // returned even when the rate update never starts.
-                    try
-                    {
-                        // This writes the same value the condition above has just checked, so it
-                        // leaves the converter unchanged.
-                        currencyConfig.CurrencyConverter.CurrencyConverterTypeId = 1;
-                        Amazon.Models.EventItem objEventItem = new Amazon.Models.EventItem();
-                        objEventItem.Action = Amazon.Models.SWFActionTypes.ExecuteJob.ToString();
-                        Amazon.Models.SWFJob job = new Amazon.Models.SWFJob();
-                        // The job carries the caller's converter settings as input and runs as an
-                        // ExecuteJob workflow event.
-                        job.JobTypeId = (int)Amazon.Models.SWFJobTypes.CurrencyUpdate;
-                        job.Input = currencyConfig.CurrencyConverter;
-                        objEventItem.AdditionalData = new Amazon.Models.IncomingWebhookData() { Data = job };
-                        // The event type is looked up from the action name, so it must match a
-                        // workflow registered under that name.
-                        objEventItem.EventType = (int)_workflowQueueService.ReturnWorkflowTypeForName(objEventItem.Action);
-                        // The execution context is built from the current user's message context,
-                        // so the background job runs with the caller's trace.
-                        _workflowExecutionService.Execute(objEventItem, new Amazon.Models.ExecutionContext().FromMessageContext(CurrentUserDet.UserTrace.MessageContext));
-                    }
-                    catch { }
-
-                }
-                // After an insert, the caller gets back the new Id given on commit.
-                currencyConfig.Id = _CurrencyConfig.Id;
-                return currencyConfig;
-            }
-
-
-            throw new Exception("Failure while submitting the details.");
+            return SetStatus(ownerId, config => config.BillingEnabled = enabled);
         }
 
         /// <summary>
-        /// Returns whatever the mapper makes of a missing config when the owner has no active one.
+        /// Turns payment through gateways on or off for the owner and answers its settings.
+        /// </summary>
+        public BillingConfigDto SetGatewaysStatus(bool enabled, int ownerId)
+        {
+            return SetStatus(ownerId, config => config.GatewayEnabled = enabled);
+        }
+
+        /// <summary>
+        /// Turns tax on invoices on or off for the owner and answers its settings.
+        /// </summary>
+        public BillingConfigDto SetTaxStatus(bool enabled, int ownerId)
+        {
+            return SetStatus(ownerId, config => config.TaxEnabled = enabled);
+        }
+
+        /// <summary>
+        /// Sets the owner's default and gateway currency and their exchange rate.
+        /// </summary>
+        public CurrencyConfigDto UpdateCurrencyConfig(CurrencyConfigDto currencyConfig)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var config = FindBillingConfig(scope, currencyConfig.OwnerId)
+                             ?? new BillingConfig { OwnerId = currencyConfig.OwnerId, DateAdded = DateTime.UtcNow, AddedBy = currencyConfig.ApiUserId, DecimalPrecision = 2 };
+                config.DefaultCurrency = currencyConfig.DefaultCurrency;
+                config.GatewayCurrency = currencyConfig.GatewayCurrency;
+                config.ExchangeRate = currencyConfig.ExchangeRate;
+                SaveBillingConfig(scope, config, currencyConfig.ApiUserId);
+                scope.Commit();
+                currencyConfig.BillingConfigId = config.BillingConfigId;
+            }
+
+            currencyConfig.IsSuccess = true;
+            return currencyConfig;
+        }
+
+        /// <summary>
+        /// The owner's default and gateway currency and their exchange rate; null when the owner has no settings.
         /// </summary>
         public CurrencyConfigDto GetCurrencyConfig(int ownerId)
         {
-            CurrencyConfig _CurrencyConfig = _unitOfWork.Repository<CurrencyConfig>().Query()
-            
-            .Filter(a => a.OwnerId == ownerId && a.IsActive).Get().FirstOrDefault();
-
-
-            var retVal = Mapper.Map<CurrencyConfigDto>(_CurrencyConfig);
-            return retVal;
-
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var config = FindBillingConfig(scope, ownerId);
+                return config == null ? null : new CurrencyConfigDto
+                {
+                    BillingConfigId = config.BillingConfigId,
+                    OwnerId = ownerId,
+                    DefaultCurrency = config.DefaultCurrency,
+                    GatewayCurrency = config.GatewayCurrency,
+                    ExchangeRate = config.ExchangeRate,
+                    IsSuccess = true
+                };
+            }
         }
+
+        #endregion
 
         #region "Tax Rule"
 
         public TaxRuleDto AddTaxRule(TaxRuleDto taxRule)
         {
-            return null;
-        }
+            using (var scope = new UnitOfWorkScope())
+            {
+                var entity = new TaxRule { OwnerId = taxRule.OwnerId, AddedBy = taxRule.ApiUserId };
+                CopyTaxRule(taxRule, entity);
+                scope.Repository<TaxRule>().Insert(entity);
+                scope.Commit();
+                taxRule.TaxRuleId = entity.TaxRuleId;
+            }
 
-        public StatusDto UpdateTaxRule(TaxRuleDto taxRule)
-        {
-            return null;
+            taxRule.IsSuccess = true;
+            return taxRule;
         }
 
         /// <summary>
-        /// Only active rules are found. The item name is filled in when the linked item exists and
-        /// left unset otherwise.
+        /// Writes the rule's name, rate, place and state; a rule that does not exist is answered with IsSuccess false.
+        /// </summary>
+        public StatusDto UpdateTaxRule(TaxRuleDto taxRule)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var entity = scope.Repository<TaxRule>().GetById(taxRule.TaxRuleId);
+                if (entity == null)
+                {
+                    return new StatusDto { IsSuccess = false, Message = "The tax rule does not exist." };
+                }
+
+                CopyTaxRule(taxRule, entity);
+                entity.ModifiedBy = taxRule.ApiUserId;
+                scope.Repository<TaxRule>().Update(entity);
+                scope.Commit();
+            }
+
+            return new StatusDto { IsSuccess = true };
+        }
+
+        /// <summary>
+        /// The rule; null when there is none.
         /// </summary>
         public TaxRuleDto GetTaxRuleDetails(int taxRuleId)
         {
-            TaxRule taxRule = _unitOfWork.Repository<TaxRule>().Query().Filter(a => a.Id == taxRuleId && a.IsActive).Get().FirstOrDefault();
-            BRARENEX.DAL.Core.Item result1 = null;
-            if (taxRule != null)
+            using (var scope = new UnitOfWorkScope(true))
             {
-                TaxRuleDto taxRuleDto = Mapper.Map<TaxRuleDto>(taxRule);
-                result1 = _unitOfWork.Repository<BRARENEX.DAL.Core.Item>().Query().Filter(a => a.Id == taxRule.ItemId).Get().FirstOrDefault();
-                if (result1 != null)
-                {
-                    taxRuleDto.ItemName = result1.Name;
-                }
-                return taxRuleDto;
+                var taxRule = scope.Repository<TaxRule>().GetById(taxRuleId);
+                return taxRule == null ? null : ToDto(taxRule);
             }
-
-            return null;
         }
 
-
+        /// <summary>
+        /// The rules of the criteria's owner, by name.
+        /// </summary>
         public TaxRulesDto GetAllTaxRules(TaxRuleDto creteria)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var taxRules = scope.Repository<TaxRule>().FindBy(t => t.OwnerId == creteria.OwnerId)
+                    .OrderBy(t => t.TaxRuleName).Select(ToDto).ToList();
+                return new TaxRulesDto { TaxRules = taxRules, TotalRecords = taxRules.Count, IsSuccess = true };
+            }
         }
 
+        /// <summary>
+        /// Deletes the rule; a rule that does not exist throws, for the caller to answer.
+        /// </summary>
         public StatusDto DeleteTaxRule(int taxRuleId, int apiUserId)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var taxRule = scope.Repository<TaxRule>().GetById(taxRuleId);
+                if (taxRule == null)
+                {
+                    throw new InvalidOperationException("The tax rule does not exist.");
+                }
+
+                scope.Repository<TaxRule>().Delete(taxRule);
+                scope.Commit();
+            }
+
+            return new StatusDto { IsSuccess = true };
         }
 
         #endregion
 
         #region "Currency"
 
+        /// <summary>
+        /// The currency; null when there is none or it is deleted.
+        /// </summary>
         public CurrencyDto GetCurrencyDetails(int nCurrencyId)
         {
-            BRARENEX.DAL.Core.Currency currency = _unitOfWork.Repository<BRARENEX.DAL.Core.Currency>().Query().Filter(a => a.Id == nCurrencyId && a.IsActive).Get().FirstOrDefault();
-            if (currency != null)
+            using (var scope = new UnitOfWorkScope(true))
             {
-                return Mapper.Map<CurrencyDto>(currency);
+                var currency = scope.Repository<Currency>().GetById(nCurrencyId);
+                return currency == null || currency.IsDeleted ? null : ToDto(currency);
             }
-            return null;
         }
 
         /// <summary>
-        /// When active is not given, only active currencies are listed; a null search object lists
-        /// all of them, active or not.
+        /// The currencies that are not deleted, by name; the criteria narrow them to those activated (or not) and to
+        /// names holding the given text, one page of them when a page size is given.
         /// </summary>
         public CurrenciesDto GetCurrencies(CurrencySearchDto currency)
         {
-            QueryFluent<BRARENEX.DAL.Core.Currency> qryFluent = _unitOfWork.Repository<BRARENEX.DAL.Core.Currency>().Query();
-            if (currency != null)
+            using (var scope = new UnitOfWorkScope(true))
             {
-                if (currency.Active.HasValue)
+                var currencies = scope.Repository<Currency>().FindBy(c => !c.IsDeleted).AsEnumerable();
+                if (currency != null && currency.IsActivated.HasValue)
                 {
-                    qryFluent = qryFluent.Filter(a => a.IsActive == currency.Active);
+                    currencies = currencies.Where(c => (c.IsActivated ?? false) == currency.IsActivated.Value);
                 }
-                else
+                if (currency != null && !string.IsNullOrEmpty(currency.CurrencyName))
                 {
-                    qryFluent = qryFluent.Filter(a => a.IsActive);
+                    currencies = currencies.Where(c => c.CurrencyName != null && c.CurrencyName.IndexOf(currency.CurrencyName, StringComparison.OrdinalIgnoreCase) >= 0);
                 }
+
+                var list = currencies.OrderBy(c => c.CurrencyName).ToList();
+                var page = list.AsEnumerable();
+                if (currency != null && currency.PageSize > 0)
+                {
+                    page = page.Skip(Math.Max(currency.CurrentPage - 1, 0) * currency.PageSize).Take(currency.PageSize);
+                }
+                return new CurrenciesDto { Currencies = page.Select(ToDto).ToList(), TotalRecords = list.Count, IsSuccess = true };
             }
-            return new CurrenciesDto
-            {
-                Currencies = qryFluent.Get().Select(i => new CurrencyDto
-                {
-                    Id = i.Id,
-                    IsActive = i.IsActive,
-                    IsBaseCurrency = i.IsBaseCurrency,
-                    Title = i.Title,
-                    DecimalPrecision = i.DecimalPrecision,
-                    ISOCode = i.ISOCode,
-                    Name = i.Name,
-                    Symbol = i.Symbol,
-                    SymbolFirst = i.SymbolFirst,
-                    SupportedPaymentType = i.SupportedPaymentType,
-                    XmlIsoCode = i.XmlIsoCode,
-                    Status = Mapper.Map<StatusDto>(new
-                    {
-                        ReturnStatus = i.ApiUserId > 0 ? 1 : 0,
-                        ReturnMessage = i.ApiUserId > 0 ? "" : "Failure while getting currency details. Please try again later."
-                    })
-                }).ToList()
-            };
         }
 
+        /// <summary>
+        /// Writes the currency's code, name, symbol and whether it is activated.
+        /// </summary>
         public StatusDto UpdateCurrency(CurrencyDto currency)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var entity = scope.Repository<Currency>().GetById(currency.CurrencyId);
+                if (entity == null || entity.IsDeleted)
+                {
+                    return new StatusDto { IsSuccess = false, Message = "The currency does not exist." };
+                }
+
+                entity.CurrencyCode = currency.CurrencyCode ?? entity.CurrencyCode;
+                entity.CurrencyName = currency.CurrencyName ?? entity.CurrencyName;
+                entity.DisplaySymbol = currency.DisplaySymbol ?? entity.DisplaySymbol;
+                entity.IsActivated = currency.IsActivated ?? entity.IsActivated;
+                scope.Repository<Currency>().Update(entity);
+                scope.Commit();
+            }
+
+            return new StatusDto { IsSuccess = true };
         }
 
         #endregion
@@ -446,81 +468,299 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region "Recurring Durations"
 
         /// <summary>
-        /// recurringType must be exactly "item" or "rule" (case-sensitive); any other value throws.
+        /// The owner's durations of items ("item") or of billing rules ("rule"), shortest first; any other type
+        /// throws.
         /// </summary>
         public RecurringDurationsDto GetRecurringDurationList(int ownerId, string recurringType)
         {
-            if (recurringType == "item")
+            if (recurringType != "item" && recurringType != "rule")
             {
-                var result = ObjectFactory.DynamicReader(_unitOfWork.Context.ContextManager.ExecuteDynamicList(ObjectFactory.DatabaseProcedureNames.usp_ItemRecurringDurationDropDown, new
-                {
-                    iOwnerId = ownerId
-                }));
-
-                // An empty result throws instead of returning an empty list.
-                if (result != null && result.Count > 0)
-                {
-                    Mapper.CreateMap<Dictionary<string, object>, RecurringDurationsDto>();
-                    return Mapper.Map<RecurringDurationsDto>(result);
-                }
-
-                else
-                {
-                    throw new Exception("Failure while submitting the details.");
-                }
-            }
-            else if (recurringType == "rule")
-            {
-                var result = ObjectFactory.DynamicReader(_unitOfWork.Context.ContextManager.ExecuteDynamicList(ObjectFactory.DatabaseProcedureNames.usp_RecurringDurationDropDown, new
-                {
-                    iOwnerId = ownerId
-                }));
-
-                if (result != null && result.Count > 0)
-                {
-                    Mapper.CreateMap<Dictionary<string, object>, RecurringDurationsDto>();
-                    return Mapper.Map<RecurringDurationsDto>(result);
-                }
-
-                else
-                {
-                    throw new Exception("Failure while submitting the details.");
-                }
+                throw new Exception("Incorrect recurring duration list selected.");
             }
 
-            throw new Exception("Incorrect recurring duration list selected.");
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var durations = scope.Repository<RecurringDurations>()
+                    .FindBy(d => d.OwnerId == ownerId && d.IsDeleted != true && d.RecurringType == recurringType)
+                    .OrderBy(d => d.Months).Select(ToDto).ToList();
+                return new RecurringDurationsDto { RecurringDurations = durations, TotalRecords = durations.Count, IsSuccess = true };
+            }
         }
 
         public RecurringDurationDto AddRecurring(RecurringDurationDto recurringDuration)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var entity = new RecurringDurations
+                {
+                    DisplayName = recurringDuration.DisplayName,
+                    Months = recurringDuration.Months,
+                    RecurringType = recurringDuration.RecurringType ?? "item",
+                    OwnerId = recurringDuration.OwnerId,
+                    IsDeleted = false,
+                    AddedBy = recurringDuration.AddedBy
+                };
+                scope.Repository<RecurringDurations>().Insert(entity);
+                scope.Commit();
+                recurringDuration.RecurringDurationId = entity.RecurringDurationId;
+                recurringDuration.RecurringType = entity.RecurringType;
+            }
+
+            recurringDuration.IsSuccess = true;
+            return recurringDuration;
         }
 
         public StatusDto UpdateRecurring(RecurringDurationDto recurringDuration)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var entity = scope.Repository<RecurringDurations>().GetById(recurringDuration.RecurringDurationId);
+                if (entity == null || entity.IsDeleted == true)
+                {
+                    return new StatusDto { IsSuccess = false, Message = "The recurring duration does not exist." };
+                }
+
+                entity.DisplayName = recurringDuration.DisplayName;
+                entity.Months = recurringDuration.Months;
+                entity.RecurringType = recurringDuration.RecurringType ?? entity.RecurringType;
+                entity.ModifiedBy = recurringDuration.ModifiedBy;
+                scope.Repository<RecurringDurations>().Update(entity);
+                scope.Commit();
+            }
+
+            return new StatusDto { IsSuccess = true };
         }
 
+        /// <summary>
+        /// The duration; null when there is none or it is deleted.
+        /// </summary>
         public RecurringDurationDto GetRecurringDurationDetails(int recurringDurationId)
         {
-            RecurringDuration recurringDuration = _unitOfWork.Repository<RecurringDuration>().Query().Filter(a => a.Id == recurringDurationId && a.IsActive).Get().FirstOrDefault();
-            if (recurringDuration != null)
+            using (var scope = new UnitOfWorkScope(true))
             {
-                return Mapper.Map<RecurringDurationDto>(recurringDuration);
+                var recurringDuration = scope.Repository<RecurringDurations>().GetById(recurringDurationId);
+                return recurringDuration == null || recurringDuration.IsDeleted == true ? null : ToDto(recurringDuration);
             }
-            return null;
         }
 
+        /// <summary>
+        /// Marks the duration deleted; the items priced by it keep it.
+        /// </summary>
         public StatusDto DeleteRecurring(int recurringDurationId, int apiUserId)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var entity = scope.Repository<RecurringDurations>().GetById(recurringDurationId);
+                if (entity == null || entity.IsDeleted == true)
+                {
+                    return new StatusDto { IsSuccess = false, Message = "The recurring duration does not exist." };
+                }
+
+                entity.IsDeleted = true;
+                entity.DeletedBy = apiUserId;
+                scope.Repository<RecurringDurations>().Update(entity);
+                scope.Commit();
+            }
+
+            return new StatusDto { IsSuccess = true };
         }
 
+        /// <summary>
+        /// The prices of an item the owner sells (a "plan", or a "resource" sold as an add-on) with its recurring
+        /// durations; null when the owner gives the item no prices.
+        /// </summary>
         public ItemBillingDetailsDto GetItemRecurringDurations(int sourceItemId, string itemType, int ownerId)
         {
-            return null;
-        }
-    #endregion
+            var itemTypeId = string.Equals(itemType, "plan", StringComparison.OrdinalIgnoreCase) ? 1 : 2;
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var details = scope.Repository<ItemBillingDetails>().FirstOrDefault(d => d.SourceItemId == sourceItemId
+                    && d.SellableItemTypeId == itemTypeId && d.OwnerId == ownerId && !d.IsDeleted);
+                if (details == null)
+                {
+                    return null;
+                }
 
+                return new ItemBillingDetailsDto
+                {
+                    ItemBillingDetailId = details.ItemBillingDetailId,
+                    SetupPrice = details.SetupPrice,
+                    DefaultSetupDiscount = details.DefaultSetupDiscount,
+                    DefaultRecurringDiscount = details.DefaultRecurringDiscount,
+                    PromotionalPrice = details.PromotionalPrice,
+                    PromotionalDurationId = details.PromotionalDurationId,
+                    PromotionalDuration = details.PromotionalDuration,
+                    IsUsageBased = details.IsUsageBased,
+                    RecurringDurations = scope.Repository<ItemRecurringDurations>()
+                        .FindBy(r => r.ItemBillingDetailId == details.ItemBillingDetailId)
+                        .OrderBy(r => r.RecurringMonths)
+                        .Select(r => new ItemRecurringDurationsDto
+                        {
+                            ItemRecurringDurationId = r.ItemRecurringDurationId,
+                            RecurringDurationId = r.RecurringDurationId,
+                            RecurringMonths = r.RecurringMonths,
+                            RecurringPrice = r.RecurringPrice,
+                            IsDefault = r.IsDefault,
+                            RecurringDuration = r.RecurringDuration
+                        }).ToList(),
+                    IsSuccess = true
+                };
+            }
+        }
+
+        #endregion
+
+        #region "Helpers"
+
+        /// <summary>
+        /// The owner's billing settings (its latest, should it have more than one); null when it has none.
+        /// </summary>
+        internal static BillingConfig FindBillingConfig(UnitOfWorkScope scope, int ownerId)
+        {
+            return scope.Repository<BillingConfig>().FindBy(c => c.OwnerId == ownerId)
+                .OrderByDescending(c => c.BillingConfigId).FirstOrDefault();
+        }
+
+        private static void SaveBillingConfig(UnitOfWorkScope scope, BillingConfig config, int apiUserId)
+        {
+            config.DateUpdated = DateTime.UtcNow;
+            config.ModifiedBy = apiUserId;
+            if (config.BillingConfigId == 0)
+            {
+                scope.Repository<BillingConfig>().Insert(config);
+            }
+            else
+            {
+                scope.Repository<BillingConfig>().Update(config);
+            }
+        }
+
+        private BillingConfigDto SetStatus(int ownerId, Action<BillingConfig> change)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var config = FindBillingConfig(scope, ownerId)
+                             ?? new BillingConfig { OwnerId = ownerId, DateAdded = DateTime.UtcNow, AddedBy = ownerId, DecimalPrecision = 2 };
+                change(config);
+                SaveBillingConfig(scope, config, ownerId);
+                scope.Commit();
+                return ToDto(scope, config);
+            }
+        }
+
+        private static BillingConfigDto ToDto(UnitOfWorkScope scope, BillingConfig config)
+        {
+            return new BillingConfigDto
+            {
+                BillingConfigId = config.BillingConfigId,
+                OwnerId = config.OwnerId,
+                BillingEnabled = config.BillingEnabled,
+                GatewayEnabled = config.GatewayEnabled,
+                InvoicingEnabled = config.InvoicingEnabled,
+                ProratedBilling = config.ProratedBilling,
+                BillingDay = config.BillingDay,
+                BillingHour = config.BillingHour,
+                DecimalPrecision = config.DecimalPrecision,
+                MaxRetry = config.MaxRetry,
+                DefaultCurrency = config.DefaultCurrency,
+                GatewayCurrency = config.GatewayCurrency,
+                ExchangeRate = config.ExchangeRate,
+                AutoBilling = config.AutoBilling,
+                BeforeDueAlert = config.BeforeDueAlert,
+                AfterDueAlert = config.AfterDueAlert,
+                GracePeriodEnabled = config.GracePeriodEnabled,
+                GracePeriodDuration = config.GracePeriodDuration,
+                AccessLockEnabled = config.AccessLockEnabled,
+                AccessLockDuration = config.AccessLockDuration,
+                SuspendUsers = config.SuspendUsers,
+                SuspendAfter = config.SuspendAfter,
+                DeleteUsersEnabled = config.DeleteUsersEnabled,
+                DeleteUserDuration = config.DeleteUserDuration,
+                UsageBillingEnabled = config.UsageBillingEnabled,
+                UsagePercentage = config.UsagePercentage,
+                TaxEnabled = config.TaxEnabled,
+                DateAdded = config.DateAdded,
+                UsersBillingConfig = scope.Repository<UserBillingConfig>().FindBy(c => c.BillingConfigId == config.BillingConfigId)
+                    .Select(ToDto).ToList(),
+                IsSuccess = true
+            };
+        }
+
+        private static UserBillingConfigDto ToDto(UserBillingConfig config)
+        {
+            return new UserBillingConfigDto
+            {
+                UserConfigId = config.UserConfigId,
+                BillingConfigId = config.BillingConfigId,
+                UserId = config.UserId,
+                UserName = config.UserName,
+                GracePeriodDuration = config.GracePeriodDuration,
+                AccessLockDuration = config.AccessLockDuration,
+                SuspendAfter = config.SuspendAfter,
+                DeleteUserDuration = config.DeleteUserDuration,
+                UsagePercentage = config.UsagePercentage,
+                AutoBilling = config.AutoBilling,
+                InvoiceEnabled = config.InvoiceEnabled,
+                CreditLimit = config.CreditLimit,
+                DefaultDiscount = config.DefaultDiscount,
+                IsSuccess = true
+            };
+        }
+
+        private static void CopyTaxRule(TaxRuleDto taxRule, TaxRule entity)
+        {
+            entity.TaxRuleName = taxRule.TaxRuleName;
+            entity.TaxRate = taxRule.TaxRate;
+            entity.Country = taxRule.Country;
+            entity.CountryName = taxRule.CountryName;
+            entity.StateId = taxRule.StateId;
+            entity.State = taxRule.State;
+            entity.IsDisabled = taxRule.IsDisabled;
+        }
+
+        private static TaxRuleDto ToDto(TaxRule taxRule)
+        {
+            return new TaxRuleDto
+            {
+                TaxRuleId = taxRule.TaxRuleId,
+                TaxRuleName = taxRule.TaxRuleName,
+                TaxRate = taxRule.TaxRate,
+                Country = taxRule.Country,
+                CountryName = taxRule.CountryName,
+                StateId = taxRule.StateId,
+                State = taxRule.State,
+                OwnerId = taxRule.OwnerId,
+                IsDisabled = taxRule.IsDisabled,
+                IsSuccess = true
+            };
+        }
+
+        private static CurrencyDto ToDto(Currency currency)
+        {
+            return new CurrencyDto
+            {
+                CurrencyId = currency.CurrencyId,
+                CurrencyCode = currency.CurrencyCode,
+                CurrencyName = currency.CurrencyName,
+                DisplaySymbol = currency.DisplaySymbol,
+                IsActivated = currency.IsActivated,
+                IsSuccess = true
+            };
+        }
+
+        private static RecurringDurationDto ToDto(RecurringDurations recurringDuration)
+        {
+            return new RecurringDurationDto
+            {
+                RecurringDurationId = recurringDuration.RecurringDurationId,
+                DisplayName = recurringDuration.DisplayName,
+                Months = recurringDuration.Months,
+                RecurringType = recurringDuration.RecurringType,
+                OwnerId = recurringDuration.OwnerId ?? 0,
+                IsSuccess = true
+            };
+        }
+
+        #endregion
     }
 }

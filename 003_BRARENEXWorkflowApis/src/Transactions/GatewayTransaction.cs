@@ -5,14 +5,11 @@ using BRARENEX.Common.Hooks.Interfaces;
 using BRARENEX.Common;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Services;
 using BRARENEX.Provisioning.Endpoints;
-using BRARENEX.Workflow.Apis.HooksRegistration;
 using BRARENEX.Workflow.Apis.Models.Gateway;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.DAL;
-using BRARENEX.Workflow.DAL.Models;
+using BRARENEX.Workflow.Services.Services;
 #endregion
 #endregion
 namespace BRARENEX.Workflow.Apis.Transactions
@@ -21,7 +18,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
     public partial class GatewayTransaction : TransactionBase, IGatewayTransaction
     {
         #region Auto Generated
-    
+
+        /// <summary>
+        /// Where the gateways are kept.
+        /// </summary>
+        private readonly GatewayService _gatewayService = new GatewayService();
+
         #endregion
     
         #region Constructors

@@ -122,6 +122,10 @@ namespace BRARENEX.DAL.Entities
             get { return modifiedBy; }
             set { modifiedBy = value; }
         }
+        /// <summary>
+        /// When the request was sent.
+        /// </summary>
+        public System.DateTime DateAdded { get; set; }
 
         #endregion Internal Members
         #region Constructors
