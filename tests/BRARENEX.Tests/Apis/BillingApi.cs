@@ -14,8 +14,7 @@ namespace BRARENEX.Tests.Apis
     /// <summary>
     /// The billing routes through the in-memory server as a signed-in caller: the token check accepts the token
     /// "billing-token" as the host administrator's; the users', permissions' and audit log's transactions of other
-    /// groups are stood in for. The in-memory server has no web host to keep the caller's ids for the controllers
-    /// (BaseController.ApiUserId, ApiUserOwnerId), so there the caller's account is 0.
+    /// groups are stood in for.
     /// </summary>
     internal static class BillingApi
     {
@@ -26,7 +25,7 @@ namespace BRARENEX.Tests.Apis
             return new ApiServer(builder =>
             {
                 var tokens = new Mock<ITokenTransaction>();
-                tokens.Setup(t => t.ValidateToken("billing-token", It.IsAny<string>())).Returns(new UserDto { UserId = 1, UserName = "admin" });
+                tokens.Setup(t => t.ValidateToken("billing-token", It.IsAny<string>())).Returns(new UserDto { UserId = 1, UserName = "admin", IsSubadmin = false });
                 builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
                 builder.RegisterInstance(new Mock<IUserTransaction>().Object).As<IUserTransaction>();
                 var permissions = new Mock<IUserPermissionsTransaction>();

@@ -10,15 +10,17 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// Billing settings through the back end's billing routes against PostgreSQL: billing, tax and gateways on or off
-    /// for the caller's account (0 in the in-memory server, an account with no settings until it sets them), its
-    /// currencies and its tax rules.
+    /// for the caller's account (the host's, whose seeded settings have billing off), its currencies and its tax
+    /// rules.
     /// </summary>
     public class BillingConfigTests : IDisposable
     {
         public void Dispose()
         {
             Sql(@"DELETE FROM ""taxrule"";
-                  DELETE FROM ""billingconfig"" WHERE ""ownerid"" <> 1");
+                  DELETE FROM ""billingconfig"" WHERE ""ownerid"" <> 1;
+                  UPDATE ""billingconfig"" SET ""billingenabled"" = false, ""taxenabled"" = false, ""defaultcurrency"" = 1,
+                      ""gatewaycurrency"" = 1, ""exchangerate"" = 1 WHERE ""ownerid"" = 1");
         }
 
         [Fact]
@@ -37,7 +39,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.True((bool)config["TaxEnabled"]);
                 Assert.False((bool)config["GatewayEnabled"]);
                 Assert.Equal(2, (int)config["DefaultCurrency"]);
-                Assert.Equal(1, Convert.ToInt32(Scalar(@"SELECT count(*) FROM ""billingconfig"" WHERE ""ownerid"" = 0 AND ""billingenabled"" AND ""gatewaycurrency"" = 3")));
+                Assert.Equal(1, Convert.ToInt32(Scalar(@"SELECT count(*) FROM ""billingconfig"" WHERE ""ownerid"" = 1 AND ""billingenabled"" AND ""gatewaycurrency"" = 3")));
             }
         }
 

@@ -79,7 +79,7 @@ namespace BRARENEX.Tests.Apis
             }));
 
             var tokens = new Mock<ITokenTransaction>();
-            tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 1 });
+            tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 1, IsSubadmin = false });
             var permissions = new Mock<IUserPermissionsTransaction>();
             permissions.Setup(p => p.ValidateUserRolePermissions(1, "ErrorLogs", It.IsAny<HttpMethod>())).Returns(true);
             using (var server = new ApiServer(builder =>

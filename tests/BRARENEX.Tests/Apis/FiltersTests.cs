@@ -28,7 +28,7 @@ namespace BRARENEX.Tests.Apis
 
         public FiltersTests()
         {
-            _tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = UserId });
+            _tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = UserId, IsSubadmin = false });
             _permissions.Setup(p => p.ValidateUserRolePermissions(UserId, "FiltersProbe", It.IsAny<HttpMethod>())).Returns(true);
         }
 

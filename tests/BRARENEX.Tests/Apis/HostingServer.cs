@@ -54,7 +54,7 @@ namespace BRARENEX.Tests.Apis
                 VALUES ('test-hosting', 'Hosting', 'windows', '127.0.0.1', 'http', '" + port + @"') RETURNING ""serverid""");
 
             var tokens = new Mock<ITokenTransaction>();
-            tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 1, UserName = "admin" });
+            tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 1, UserName = "admin", IsSubadmin = false });
             var permissions = new Mock<IUserPermissionsTransaction>();
             permissions.Setup(p => p.ValidateUserRolePermissions(1, It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
             permissions.Setup(p => p.ValidateRights(It.IsAny<int>(), It.IsAny<int>())).Returns(true);

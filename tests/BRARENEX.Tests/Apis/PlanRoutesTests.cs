@@ -173,7 +173,7 @@ namespace BRARENEX.Tests.Apis
         private static ApiServer CreateServer()
         {
             var tokens = new Mock<ITokenTransaction>();
-            tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 1, UserName = "admin" });
+            tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 1, UserName = "admin", IsSubadmin = false });
             return new ApiServer(builder =>
             {
                 builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();

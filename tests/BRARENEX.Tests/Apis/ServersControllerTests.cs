@@ -268,7 +268,7 @@ namespace BRARENEX.Tests.Apis
         private ApiServer CreateServer()
         {
             var tokens = new Mock<ITokenTransaction>();
-            tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 7 });
+            tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 7, IsSubadmin = false });
             var permissions = new Mock<IUserPermissionsTransaction>();
             permissions.Setup(p => p.ValidateUserRolePermissions(7, It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
             // the database agent answers no connection

@@ -207,24 +207,20 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
             // model binding on that same instance.
             var dependentValue = property.GetValue(validationContext.ObjectInstance);
 
-            bool required;
+            bool isValid;
             if (this.IsSameType(dependentValue, this.comparisonValue))
             {
                 // When the types match, the operator tests the dependent property's value against
-                // the comparison value. Empty and NotEmpty cast to string and throw
-                // InvalidCastException for non-string values; the ordering operators go through
-                // Convert.ToDecimal.
-                required = OperatorMetadata.Get(this.Operator).IsValid(dependentValue, this.comparisonValue);
+                // the comparison value; when that holds, the validated value is required.
+                isValid = !OperatorMetadata.Get(this.Operator).IsValid(dependentValue, this.comparisonValue)
+                          || !string.IsNullOrEmpty(Convert.ToString(value));
             }
             else
             {
-                // On a type mismatch the operator is ignored and the value is required whenever
-                // the dependent property has a value.
-                required = OperatorMetadata.Get(Operator.NotNull).IsValid(dependentValue, null);
+                // On a type mismatch the operator is ignored and the result depends only on
+                // whether the dependent property has a value.
+                isValid = OperatorMetadata.Get(Operator.NotNull).IsValid(dependentValue, null);
             }
-
-            // A required value must be given: null or empty text fails.
-            bool isValid = !required || !string.IsNullOrEmpty(Convert.ToString(value));
 
             if (!isValid)
             {
