@@ -1,9 +1,14 @@
+using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Helper.Enums;
+using BRARENEX.Workflow.Apis.Models.ClusterConfigurations;
+using Newtonsoft.Json;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
@@ -38,13 +43,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         [Route("disk-usage-settings")]
         public HttpResponseMessage GetDiskUseageSettings(bool metadata = true) {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.GetUsageSettings(ApiUserOwnerId, ConfigurationSectionsEnum.DiskUsageSettings));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Route("bandwidth-usage-settings")]
         [HttpGet]
         public HttpResponseMessage GetBandwidthUseageSettings(bool metadata = true) {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.GetUsageSettings(ApiUserOwnerId, ConfigurationSectionsEnum.BandwidthUsageSettings));
         }
         /// <summary>
         /// Audit runs with the "DiskUsageSettings" category; keep it in step with the GET on the
@@ -56,7 +61,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         [HttpPost]
         public HttpResponseMessage SaveDiskUsageSettings(ConfigurationItemsInputDto settings) {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.SaveUsageSettings(ForCaller(settings), ConfigurationSectionsEnum.DiskUsageSettings));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Route("bandwidth-usage-settings")]
@@ -64,13 +69,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         [Audit ( "BandwidthUsageSettings", "SaveBandwidthUsageSettings")]
         public HttpResponseMessage SaveBandwidthUsageSettings(ConfigurationItemsInputDto settings) {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.SaveUsageSettings(ForCaller(settings), ConfigurationSectionsEnum.BandwidthUsageSettings));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [HttpGet]
         [Route("password-complexity")]
         public HttpResponseMessage GetPasswordComplexity(bool metadata = true) {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.GetGeneralSettings(ApiUserOwnerId, ConfigurationSectionsEnum.PasswordComplexity));
         }
         /// <summary>
         /// This save uses PUT, unlike the other saves, which use POST, and it is audited under
@@ -83,13 +88,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("password-complexity")]
         [Audit("DisplaySettings", "UpdatePasswordComplexity")]
         public HttpResponseMessage UpdatePasswordComplexity(ConfigurationItemsInputDto settings) {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.SaveGeneralSettings(ForCaller(settings), ConfigurationSectionsEnum.PasswordComplexity));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Route("general-settings")]
         [HttpGet]
         public HttpResponseMessage GetGeneralSettings(bool metadata = true) {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.GetGeneralSettings(ApiUserOwnerId, ConfigurationSectionsEnum.GeneralSettings));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [ValidateModel]
@@ -97,13 +102,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("general-settings")]
         [HttpPost]
         public HttpResponseMessage SaveGeneralSettings(ConfigurationItemsInputDto settings) {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.SaveGeneralSettings(ForCaller(settings), ConfigurationSectionsEnum.GeneralSettings));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [HttpGet]
         [Route("additional-services")]
         public HttpResponseMessage GetAdditionalServices(bool metadata = true) {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.GetGeneralSettings(ApiUserOwnerId, ConfigurationSectionsEnum.AddionalServices));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Route("additional-services")]
@@ -111,13 +116,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit ( "AdditionalServicesSettings", "SaveAdditionalServices")]
         [HttpPost]
         public HttpResponseMessage SaveAdditionalServices(ConfigurationItemsInputDto settings) {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.SaveGeneralSettings(ForCaller(settings), ConfigurationSectionsEnum.AddionalServices));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Route("host-panel-access")]
         [HttpGet]
         public HttpResponseMessage HostPanelAccess() {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.GetHostPanelAccess());
         }
         /// <summary>
         /// GET, POST and DELETE share "host-panel-access" and differ only by verb.
@@ -128,7 +133,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit ( "Configurations", "PermitHostPanelAccess")]
         [HttpPost]
         public HttpResponseMessage PermitHostPanelAccess(HostPanelAccessListDto input) {
-            return null;
+            input.AddedBy = ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.PermitHostPanelAccess(input));
         }
         /// <summary>
         /// The third Audit argument names "hostPanelAccessId", the value the audit entry is tied
@@ -139,13 +145,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit ( "Configurations", "DeleteHostPanelAccess", "hostPanelAccessId")]
         [HttpDelete]
         public HttpResponseMessage DeleteHostPanelAccess([FromBody] HostPanelAccessDeleteDto input) {
-            return null;
+            // ClearAll removes the whole permission list; else the addresses' permits are reverted.
+            input.ModifiedBy = ApiUserId;
+            var status = input.ClearAll
+                ? _hcConfigurationsTransaction.DeleteHostPanelAccessPermission(input)
+                : _hcConfigurationsTransaction.PermitHostPanelAccessRevert(new HostPanelAccessListDto { IpAddresses = input.IpAddresses, AddedBy = ApiUserId });
+            return Request.CreateResponse(HttpStatusCode.OK, status);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Route("auth-setting-types")]
         [HttpGet]
         public HttpResponseMessage GetAuthSettingTypes() {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.GetAuthSettingTypes(new AuthSettingDto()));
         }
         /// <summary>
         /// The literal segment "active" gives this a distinct route from GetAuthSettingTypes, so it
@@ -155,13 +166,21 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         [Route("auth-setting-types/active")]
         public HttpResponseMessage GetActiveAuthSettingType() {
-            return null;
+            var types = _hcConfigurationsTransaction.GetAuthSettingTypes(new AuthSettingDto());
+            return Request.CreateResponse(HttpStatusCode.OK, types.AuthSettings.FirstOrDefault(t => t.IsActive));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Route("auth-settings")]
         [HttpGet]
         public HttpResponseMessage GetAuthSettings([FromUri] string sectionName, bool metadata = true) {
-            return null;
+            var type = _hcConfigurationsTransaction.GetAuthSettingTypes(new AuthSettingDto { SystemName = sectionName }).AuthSettings.FirstOrDefault();
+            var settings = ToConfigurationItemsInput(type == null ? null : type.SettingValues);
+            return Request.CreateResponse(HttpStatusCode.OK, new ConfigurationItemsDto
+            {
+                ConfigurationName = sectionName,
+                Section = sectionName,
+                ConfigurationItems = ConfigurationItemsDto.Items(settings.ConfigurationItems)
+            });
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Route("auth-settings")]
@@ -169,7 +188,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         [ValidateModel]
         public HttpResponseMessage SaveAuthSettings(ConfigurationItemsInputDto settings, [FromUri] string authType) {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.SaveAuthSettings(ForCaller(settings), authType));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [ValidateModel]
@@ -177,15 +196,31 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("verify-auth-settings")]
         [HttpPost]
         public HttpResponseMessage VerifyAuthSettings(VerifyAuthSettingsDto settings) {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _userTransaction.VerifyAuthSettings(settings));
         }
+        /// <summary>
+        /// The settings as the caller's account saves them.
+        /// </summary>
+        private ConfigurationItemsInputDto ForCaller(ConfigurationItemsInputDto settings)
+        {
+            settings.UserId = ApiUserOwnerId;
+            settings.LoggedInUserId = ApiUserId;
+            return settings;
+        }
+
         /// <summary>
         /// This is static and takes a plain object, so it depends on no controller state and
         /// accepts any parameter shape.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static ConfigurationItemsInputDto ToConfigurationItemsInput(object configurationItemParameter) {
-            return null;
+            var settings = configurationItemParameter as ConfigurationItemsInputDto;
+            if (settings != null)
+            {
+                return settings;
+            }
+            var json = configurationItemParameter as string ?? (configurationItemParameter == null ? null : JsonConvert.SerializeObject(configurationItemParameter));
+            return (string.IsNullOrEmpty(json) ? null : JsonConvert.DeserializeObject<ConfigurationItemsInputDto>(json)) ?? new ConfigurationItemsInputDto();
         }
     }
 }

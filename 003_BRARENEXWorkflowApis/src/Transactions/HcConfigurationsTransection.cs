@@ -4,27 +4,19 @@ using System.Linq;
 using System.Web;
 using System.Security.Cryptography;
 using System.Dynamic;
-using BRARENEX.Patterns.CoreLogic;
 
 using BRARENEX.DAL;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Extensions.Mappings;
-using BRARENEX.DAL.Enums;
 using BRARENEX.DAL.Core;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Hooks.Interfaces;
 
-using BRARENEX.Workflow.Apis.Consent;
-using BRARENEX.Workflow.Apis.Consent.Dtos;
 using BRARENEX.Workflow.Apis.Models.User;
-using BRARENEX.Workflow.Apis.Models.Host;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.BackEndFunctions;
-using BRARENEX.Workflow.Apis.BackEndFunctions.Dtos;
-using BRARENEX.Workflow.Apis.ComSockets;
-using BRARENEX.Workflow.Apis.FunctionLibraries;
 using BRARENEX.Workflow.Apis.Models.ClusterConfigurations;
+using BRARENEX.Workflow.Apis.Helper.Enums;
+using BRARENEX.Workflow.Apis.Models.Notification;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -57,14 +49,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // The stored JSON is parsed once for this check and again when the DTO is
                     // built. A configValue that is not valid JSON fails here rather than falling
                     // back to defaults.
-                    if (CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions != null)
+                    if (CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems != null)
                     {
                         ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                         {
-                            configurationId = setting.configId,
-                            configurationName = setting.configName,
-                            section = setting.section,
-                            itemsDto = CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions.ToList()
+                            ConfigurationId = setting.configId,
+                            ConfigurationName = setting.configName,
+                            Section = setting.section,
+                            ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
                         };
                         return responseDTO;
                     }
@@ -94,7 +86,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 var whereConditions = new Dictionary<string, object>();
 
-                whereConditions.Add("userId", settings.userId);
+                whereConditions.Add("userId", settings.UserId);
                 if (section != null)
                     whereConditions.Add("section", section);
 
@@ -105,20 +97,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // The full input DTO is serialized, including userId and loggedInUserId, not only
                 // customOptions.
                 setting.configValue = settings.ToJson();
-                setting.lastUpdatedByUserId = settings.loggedInUserId;
+                setting.lastUpdatedByUserId = settings.LoggedInUserId;
 
                 // settings.customOptions must be non-null here, or ToArray throws before anything
                 // is saved.
-                _fileLocationConfigurationsRepository.UpdateSettings(settings.userId, settings.loggedInUserId, settings.customOptions.ToArray());
+                _fileLocationConfigurationsRepository.UpdateSettings(settings.UserId, settings.LoggedInUserId, settings.ConfigurationItems.ToArray());
                 unitOfWork.Save();
 
 
                 ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                 {
-                    configurationId = setting.configId,
-                    configurationName = setting.configName,
-                    section = setting.section,
-                    itemsDto = CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions.ToList()
+                    ConfigurationId = setting.configId,
+                    ConfigurationName = setting.configName,
+                    Section = setting.section,
+                    ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
                 };
                 return responseDTO;
             }
@@ -145,14 +137,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 if (setting != null)
                 {
-                    if (CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions != null)
+                    if (CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems != null)
                     {
                         ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                         {
-                            configurationId = setting.configId,
-                            configurationName = setting.configName,
-                            section = setting.section,
-                            itemsDto = CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions.ToList()
+                            ConfigurationId = setting.configId,
+                            ConfigurationName = setting.configName,
+                            Section = setting.section,
+                            ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
                         };
                         return responseDTO;
                     }
@@ -181,7 +173,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 var whereConditions = new Dictionary<string, object>();
 
-                whereConditions.Add("userId", settings.userId);
+                whereConditions.Add("userId", settings.UserId);
                 if (section != null)
                     whereConditions.Add("section", section);
 
@@ -193,28 +185,28 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (setting != null)
                 {
                     setting.configValue = settings.ToJson();
-                    setting.lastUpdatedByUserId = settings.loggedInUserId;
+                    setting.lastUpdatedByUserId = settings.LoggedInUserId;
 
                     // This dereferences customOptions without a null check, while the no-row path
                     // below tolerates null with ?.
-                    _fileLocationConfigurationsRepository.UpdateSettings(settings.userId, settings.loggedInUserId, settings.customOptions.ToArray());
+                    _fileLocationConfigurationsRepository.UpdateSettings(settings.UserId, settings.LoggedInUserId, settings.ConfigurationItems.ToArray());
 
                     unitOfWork.Save();
 
                     ConfigurationItemsDto responseDTOUpdated = new ConfigurationItemsDto
                     {
-                        configurationId = setting.configId,
-                        configurationName = setting.configName,
-                        section = setting.section,
-                        itemsDto = CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions.ToList()
+                        ConfigurationId = setting.configId,
+                        ConfigurationName = setting.configName,
+                        Section = setting.section,
+                        ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
                     };
                     return responseDTOUpdated;
                 }
 
                 ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                 {
-                    section = section,
-                    itemsDto = settings.customOptions?.ToList()
+                    Section = section,
+                    ConfigurationItems = ConfigurationItemsDto.Items(settings.ConfigurationItems)
                 };
                 return responseDTO;
 
@@ -243,14 +235,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (setting != null)
                 {
 
-                    if (CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions != null)
+                    if (CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems != null)
                     {
                         ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                         {
-                            configurationId = setting.configId,
-                            configurationName = setting.configName,
-                            section = setting.section,
-                            itemsDto = CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions.ToList()
+                            ConfigurationId = setting.configId,
+                            ConfigurationName = setting.configName,
+                            Section = setting.section,
+                            ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
                         };
                         return responseDTO;
                     }
@@ -278,7 +270,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 var whereConditions = new Dictionary<string, object>();
 
-                whereConditions.Add("userId", settings.userId);
+                whereConditions.Add("userId", settings.UserId);
                 if (section != null)
                     whereConditions.Add("section", section);
 
@@ -290,34 +282,34 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (setting != null)
                 {
                     setting.configValue = settings.ToJson();
-                    setting.lastUpdatedByUserId = settings.loggedInUserId;
+                    setting.lastUpdatedByUserId = settings.LoggedInUserId;
 
-                    _fileLocationConfigurationsRepository.UpdateGeneralConfigs(settings.userId, settings.loggedInUserId, settings.customOptions.ToArray());
+                    _fileLocationConfigurationsRepository.UpdateGeneralConfigs(settings.UserId, settings.LoggedInUserId, settings.ConfigurationItems.ToArray());
 
                     // commonOptions is optional. When it is null, only the user-specific general
                     // configs are touched.
-                    if (settings.commonOptions != null)
+                    if (settings.CommonOptions != null)
                     {
-                        // Common configs are keyed by loggedInUserId only, not by settings.userId,
+                        // Common configs are keyed by loggedInUserId only, not by settings.UserId,
                         // so they are not scoped to the target user.
-                        _fileLocationConfigurationsRepository.UpdateCommonConfigs(settings.loggedInUserId, settings.commonOptions.ToArray());
+                        _fileLocationConfigurationsRepository.UpdateCommonConfigs(settings.LoggedInUserId, settings.CommonOptions.ToArray());
                     }
                     unitOfWork.Save();
 
                     ConfigurationItemsDto responseDTOUpdated = new ConfigurationItemsDto
                     {
-                        configurationId = setting.configId,
-                        configurationName = setting.configName,
-                        section = setting.section,
-                        itemsDto = CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions.ToList()
+                        ConfigurationId = setting.configId,
+                        ConfigurationName = setting.configName,
+                        Section = setting.section,
+                        ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
                     };
                     return responseDTOUpdated;
                 }
 
                 ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                 {
-                    section = section,
-                    itemsDto = settings.customOptions?.ToList()
+                    Section = section,
+                    ConfigurationItems = ConfigurationItemsDto.Items(settings.ConfigurationItems)
                 };
                 return responseDTO;
 
@@ -333,27 +325,27 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (UnitOfWorkScope unitOfWork = new UnitOfWorkScope(System.Data.IsolationLevel.ReadUncommitted))
             {
                 var whereConditions = new Dictionary<string, object>();
-                whereConditions.Add("configName", ConfigurationSections.VMWebConsole);
+                whereConditions.Add("configName", ConfigurationSectionsEnum.VmWebSetting);
 
                 var repo = unitOfWork.CreateRepository<IHcConfigurationsRepositiory>();
                 var setting = repo.FindBy<configurations>(whereConditions).FirstOrDefault();
 
-                if (setting != null && CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions != null)
+                if (setting != null && CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems != null)
                 {
                     return new ConfigurationItemsDto
                     {
-                        configurationId = setting.configId,
-                        configurationName = setting.configName,
-                        section = ConfigurationSections.VMWebConsole,
-                        itemsDto = CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions.ToList()
+                        ConfigurationId = setting.configId,
+                        ConfigurationName = setting.configName,
+                        Section = ConfigurationSectionsEnum.VmWebSetting,
+                        ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
                     };
                 }
 
                 return new ConfigurationItemsDto
                 {
-                    configurationName = ConfigurationSections.VMWebConsole,
-                    section = ConfigurationSections.VMWebConsole,
-                    itemsDto = new List<ConfigurationItemOptionDto>()
+                    ConfigurationName = ConfigurationSectionsEnum.VmWebSetting,
+                    Section = ConfigurationSectionsEnum.VmWebSetting,
+                    ConfigurationItems = new List<ConfigurationItemDto>()
                 };
             }
         }
@@ -365,7 +357,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (UnitOfWorkScope unitOfWork = new UnitOfWorkScope(System.Data.IsolationLevel.ReadUncommitted))
             {
                 var whereConditions = new Dictionary<string, object>();
-                whereConditions.Add("configName", ConfigurationSections.VMWebConsole);
+                whereConditions.Add("configName", ConfigurationSectionsEnum.VmWebSetting);
 
 
                 var repo = unitOfWork.CreateRepository<IHcConfigurationsRepositiory>();
@@ -375,7 +367,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (setting != null)
                 {
                     setting.configValue = settings.ToJson();
-                    setting.lastUpdatedByUserId = settings.loggedInUserId;
+                    setting.lastUpdatedByUserId = settings.LoggedInUserId;
 
                     unitOfWork.Save();
                 }
@@ -386,13 +378,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // the configName lookup above.
                     configurations systemConfiguration = new configurations
                     {
-                        configName = ConfigurationSections.VMWebConsole,
+                        configName = ConfigurationSectionsEnum.VmWebSetting,
                         configValue = settings.ToJson(),
                         createdDate = DateTime.UtcNow,
-                        createdByUserId = settings.loggedInUserId,
+                        createdByUserId = settings.LoggedInUserId,
                         isArchived = false,
                         isDeleted = false,
-                        lastUpdatedByUserId = settings.loggedInUserId
+                        lastUpdatedByUserId = settings.LoggedInUserId
                     };
                     unitOfWork.Repository<configurations>().Insert(systemConfiguration);
                     unitOfWork.Save();
@@ -405,9 +397,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                 {
-                    configurationName = ConfigurationSections.VMWebConsole,
-                    section = ConfigurationSections.VMWebConsole,
-                    itemsDto = CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions.ToList()
+                    ConfigurationName = ConfigurationSectionsEnum.VmWebSetting,
+                    Section = ConfigurationSectionsEnum.VmWebSetting,
+                    ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
                 };
                 return responseDTO;
 
@@ -459,22 +451,22 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (hostPanelAccessPermission != null)
                 {
                     hostPanelAccessPermission.configValue = input.ToJson();
-                    hostPanelAccessPermission.lastUpdatedByUserId = input.loggedInUserId;
+                    hostPanelAccessPermission.lastUpdatedByUserId = input.AddedBy;
                     // The JSON overwrite and the repository update are committed together by the
                     // single Save below.
-                    _fileLocationConfigurationsRepository.UpdateHostPanelAccessSettings(input.loggedInUserId, input.userIdcollection);
+                    _fileLocationConfigurationsRepository.UpdateHostPanelAccessSettings(input.AddedBy, input.IpAddresses);
 
                     unitOfWork.Save();
 
-                    statusDto.statusCode = 200;
-                    statusDto.message = "Permitted user(s) from accessing Host Panel";
-                    statusDto.status = "success";
+                    statusDto.StatusCode = "200";
+                    statusDto.Message = "Permitted user(s) from accessing Host Panel";
+                    statusDto.IsSuccess = true;
                 }
                 else
                 {
-                    statusDto.statusCode = 200;
-                    statusDto.message = "No results found";
-                    statusDto.status = "success";
+                    statusDto.StatusCode = "200";
+                    statusDto.Message = "No results found";
+                    statusDto.IsSuccess = true;
                 }
                 return statusDto;
             }
@@ -501,20 +493,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (hostPanelAccessPermission != null)
                 {
                     hostPanelAccessPermission.configValue = input.ToJson();
-                    hostPanelAccessPermission.lastUpdatedByUserId = input.loggedInUserId;
-                    _fileLocationConfigurationsRepository.UpdateHostPanelAccessSettingsRevert(input.loggedInUserId, input.userIdcollection);
+                    hostPanelAccessPermission.lastUpdatedByUserId = input.AddedBy;
+                    _fileLocationConfigurationsRepository.UpdateHostPanelAccessSettingsRevert(input.AddedBy, input.IpAddresses);
 
                     unitOfWork.Save();
 
-                    statusDto.statusCode = 200;
-                    statusDto.message = "Deleted the user(s) from permission list";
-                    statusDto.status = "success";
+                    statusDto.StatusCode = "200";
+                    statusDto.Message = "Deleted the user(s) from permission list";
+                    statusDto.IsSuccess = true;
                 }
                 else
                 {
-                    statusDto.statusCode = 200;
-                    statusDto.message = "No results found";
-                    statusDto.status = "success";
+                    statusDto.StatusCode = "200";
+                    statusDto.Message = "No results found";
+                    statusDto.IsSuccess = true;
                 }
                 return statusDto;
             }
@@ -542,9 +534,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // These assignments target a row that is deleted a few lines below, so their
                     // values do not outlive this call.
                     hostPanelAccessPermission.configValue = input.ToJson();
-                    hostPanelAccessPermission.lastUpdatedByUserId = input.loggedInUserId;
+                    hostPanelAccessPermission.lastUpdatedByUserId = input.ModifiedBy;
 
-                    _fileLocationConfigurationsRepository.RevertHostPanelAccessSettings(input.loggedInUserId, input.userIdcollection);
+                    _fileLocationConfigurationsRepository.RevertHostPanelAccessSettings(input.ModifiedBy, input.IpAddresses);
 
                     var whereCondition = new Dictionary<string, object>();
                     whereCondition.Add("configId", hostPanelAccessPermission.configId);
@@ -556,23 +548,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         unitOfWork.Save();
 
-                        statusDto.statusCode = 200;
-                        statusDto.message = "Deleted the user from permitted list";
-                        statusDto.status = "success";
+                        statusDto.StatusCode = "200";
+                        statusDto.Message = "Deleted the user from permitted list";
+                        statusDto.IsSuccess = true;
                     }
                     else
                     {
-                        statusDto.statusCode = 404;
-                        statusDto.message = "something went wrong";
-                        statusDto.status = "failed";
+                        statusDto.StatusCode = "404";
+                        statusDto.Message = "something went wrong";
+                        statusDto.IsSuccess = false;
                     }
 
                 }
                 else
                 {
-                    statusDto.statusCode = 200;
-                    statusDto.message = "No results found";
-                    statusDto.status = "success";
+                    statusDto.StatusCode = "200";
+                    statusDto.Message = "No results found";
+                    statusDto.IsSuccess = true;
                 }
                 return statusDto;
             }
@@ -583,9 +575,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public AuthSettingsDto GetAuthSettingTypes(AuthSettingDto authSettingsDto)
         {
             var whereConditions = new Dictionary<string, object>();
-            if (authSettingsDto.configName != null)
+            if (authSettingsDto.SystemName != null)
             {
-                whereConditions.Add("configName", authSettingsDto.configName);
+                whereConditions.Add("configName", authSettingsDto.SystemName);
             }
             using (UnitOfWorkScope unitOfWork = new UnitOfWorkScope(System.Data.IsolationLevel.ReadUncommitted))
             {
@@ -615,11 +607,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (setting != null)
                 {
                     setting.configValue = settings.ToJson();
-                    setting.lastUpdatedByUserId = settings.loggedInUserId;
+                    setting.lastUpdatedByUserId = settings.LoggedInUserId;
 
                     // The repository update runs before Save in both branches, so both writes land
                     // in the same commit.
-                    _ = repo.UpdateAuthenticationConfigurationSettings(authType, settings.loggedInUserId, settings.customOptions);
+                    _ = repo.UpdateAuthenticationConfigurationSettings(authType, settings.LoggedInUserId, settings.ConfigurationItems);
                     unitOfWork.Save();
                 }
                 else
@@ -630,14 +622,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         configName = authType,
                         configValue = settings.ToJson(),
                         createdDate = DateTime.UtcNow,
-                        createdByUserId = settings.loggedInUserId,
+                        createdByUserId = settings.LoggedInUserId,
                         isArchived = false,
                         isDeleted = false,
-                        lastUpdatedByUserId = settings.loggedInUserId
+                        lastUpdatedByUserId = settings.LoggedInUserId
                     };
                     // In the insert branch the repository update is issued before the new row is
                     // added, so it cannot see that row through the repository.
-                    _ = repo.UpdateAuthenticationConfigurationSettings(authType, settings.loggedInUserId, settings.customOptions);
+                    _ = repo.UpdateAuthenticationConfigurationSettings(authType, settings.LoggedInUserId, settings.ConfigurationItems);
                     unitOfWork.Repository<configurations>().Insert(systemConfiguration);
                     unitOfWork.Save();
                     setting = systemConfiguration;
@@ -647,11 +639,49 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return new ConfigurationItemsDto
                 {
-                    configurationName = authType,
-                    section = authType,
-                    itemsDto = CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).customOptions.ToList()
+                    ConfigurationName = authType,
+                    Section = authType,
+                    ConfigurationItems = ConfigurationItemsDto.Items(CloneableHelpers.FromJson<ConfigurationItemsInputDto>((string)setting.configValue).ConfigurationItems)
                 };
 
+            }
+        }
+    
+        /// <summary>
+        /// The section's items as the panel holds them (the host's stored group of that section,
+        /// else none).
+        /// </summary>
+        private ConfigurationItemsDto GetDefaultValue(string section)
+        {
+            using (var unitOfWork = new UnitOfWorkScope(true))
+            {
+                var hostIds = unitOfWork.Repository<User>().Where(u => u.RoleId == 1 && !u.IsDeleted).Select(u => u.UserId).ToList();
+                var setting = unitOfWork.Repository<configurations>().Where(c => c.section == section && hostIds.Contains(c.userId)).FirstOrDefault();
+                var input = setting == null ? null : CloneableHelpers.FromJson<ConfigurationItemsInputDto>(setting.configValue);
+                return new ConfigurationItemsDto
+                {
+                    ConfigurationName = section,
+                    Section = section,
+                    ConfigurationItems = ConfigurationItemsDto.Items(input == null ? null : input.ConfigurationItems),
+                    IsSuccess = true
+                };
+            }
+        }
+
+        /// <summary>
+        /// The panel's own settings one by one (the host's, else the panel-wide ones) as key/value
+        /// pairs.
+        /// </summary>
+        public IList<DetailKeyValuePairDto> GetConfigurations()
+        {
+            using (var unitOfWork = new UnitOfWorkScope(true))
+            {
+                var hostIds = unitOfWork.Repository<User>().Where(u => u.RoleId == 1 && !u.IsDeleted).Select(u => u.UserId).ToList();
+                return unitOfWork.Repository<HcConfigurations>().Where(c => c.UserId == 0 || hostIds.Contains(c.UserId))
+                    .OrderBy(c => c.UserId == 0 ? 1 : 0)
+                    .GroupBy(c => c.SystemName).Select(g => g.First())
+                    .Select(c => new DetailKeyValuePairDto { Key = c.SystemName, Value = c.Value })
+                    .ToList();
             }
         }
     }

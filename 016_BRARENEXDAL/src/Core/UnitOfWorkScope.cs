@@ -167,6 +167,17 @@ namespace BRARENEX.DAL.Core
             return Repository<T>();
         }
 
+        /// <summary>
+        /// The hand-written repository of an IXRepository interface: the class of the interface's
+        /// assembly that implements it, made on this unit of work.
+        /// </summary>
+        public TRepository CreateRepository<TRepository>() where TRepository : class
+        {
+            var type = typeof(TRepository).Assembly.GetTypes()
+                .First(t => t.IsClass && !t.IsAbstract && typeof(TRepository).IsAssignableFrom(t));
+            return (TRepository)Activator.CreateInstance(type, this);
+        }
+
         public DbConnection GetDbConnection()
         {
             return Connection;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Data.SqlClient;
 using BRARENEX.DAL.Core.Base;
@@ -15,6 +16,12 @@ namespace BRARENEX.DAL.Entities
         {
             
         }
+
+        /// <summary>
+        /// The key of the row (one setting, SystemName, of one user).
+        /// </summary>
+        [Key]
+        public int HcConfigurationId { get; set; }
 
         public string SystemName { get; set; }
         public string SectionName { get; set; }

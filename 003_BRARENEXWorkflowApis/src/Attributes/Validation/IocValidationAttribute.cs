@@ -1,3 +1,4 @@
+using Autofac;
 using System.ComponentModel.DataAnnotations;
 
 namespace BRARENEX.Workflow.Apis.Attributes.Validation
@@ -12,11 +13,12 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
         }
 
         /// <summary>
-        /// Yields default(T): null for reference types, zero or equivalent for value types.
+        /// The back end's T from its container; default(T) where there is no container or T is not in it.
         /// </summary>
         protected T Resolve<T>()
         {
-            return default(T);
+            var container = BRARENEX.Workflow.Services.ServiceProvider.Container;
+            return container != null && container.IsRegistered<T>() ? container.Resolve<T>() : default(T);
         }   
     }
 }

@@ -1,8 +1,7 @@
 namespace BRARENEX.Workflow.Apis.Helper.Enums
 {
     /// <summary>
-    /// Every field here starts as null, so any reader gets null until something assigns it. Nothing
-    /// in this class gives a field a value.
+    /// The sections the panel's settings are stored under, each named as itself.
     /// </summary>
     public static class ConfigurationSectionsEnum
     {
@@ -10,33 +9,33 @@ namespace BRARENEX.Workflow.Apis.Helper.Enums
         /// Fields are mutable and shared across all requests, so a reassignment anywhere changes
         /// the section name for every caller.
         /// </summary>
-        public static string DisplaySettings;
-        public static string DiskUsageSettings;
-        public static string GeneralSettings;
-        public static string BandwidthUsageSettings;
-        public static string ClusterWindowsWeb;
-        public static string ClusterWindowsFtp;
-        public static string ClusterWindowsDns;
-        public static string ClusterWindowsMail;
-        public static string ClusterWindowsExchange;
-        public static string ClusterWindowsDatabase;
-        public static string ClusterWindowsSharepoint;
-        public static string ClusterWindowsBlackBerry;
-        public static string ClusterWindowsCrm;
-        public static string ClusterWindowsVirtualization;
-        public static string ClusterWindowsCommunication;
-        public static string ClusterLinuxWeb;
-        public static string ClusterLinuxFtp;
-        public static string ClusterLinuxDns;
-        public static string ClusterLinuxMail;
-        public static string ClusterLinuxDatabase;
-        public static string ClusterLinuxVirtualization;
-        public static string ClusterIaasVirtualization;
-        public static string ClusterMsOnlineOffice365;
-        public static string PasswordComplexity;
-        public static string VmWebSetting;
-        public static string AddionalServices;
-        public static string HybridSettings;
-        public static string O365NotificationSettings;
+        public static string DisplaySettings = "DisplaySettings";
+        public static string DiskUsageSettings = "DiskUsageSettings";
+        public static string GeneralSettings = "GeneralSettings";
+        public static string BandwidthUsageSettings = "BandwidthUsageSettings";
+        public static string ClusterWindowsWeb = "ClusterWindowsWeb";
+        public static string ClusterWindowsFtp = "ClusterWindowsFtp";
+        public static string ClusterWindowsDns = "ClusterWindowsDns";
+        public static string ClusterWindowsMail = "ClusterWindowsMail";
+        public static string ClusterWindowsExchange = "ClusterWindowsExchange";
+        public static string ClusterWindowsDatabase = "ClusterWindowsDatabase";
+        public static string ClusterWindowsSharepoint = "ClusterWindowsSharepoint";
+        public static string ClusterWindowsBlackBerry = "ClusterWindowsBlackBerry";
+        public static string ClusterWindowsCrm = "ClusterWindowsCrm";
+        public static string ClusterWindowsVirtualization = "ClusterWindowsVirtualization";
+        public static string ClusterWindowsCommunication = "ClusterWindowsCommunication";
+        public static string ClusterLinuxWeb = "ClusterLinuxWeb";
+        public static string ClusterLinuxFtp = "ClusterLinuxFtp";
+        public static string ClusterLinuxDns = "ClusterLinuxDns";
+        public static string ClusterLinuxMail = "ClusterLinuxMail";
+        public static string ClusterLinuxDatabase = "ClusterLinuxDatabase";
+        public static string ClusterLinuxVirtualization = "ClusterLinuxVirtualization";
+        public static string ClusterIaasVirtualization = "ClusterIaasVirtualization";
+        public static string ClusterMsOnlineOffice365 = "ClusterMsOnlineOffice365";
+        public static string PasswordComplexity = "PasswordComplexity";
+        public static string VmWebSetting = "VmWebSetting";
+        public static string AddionalServices = "AddionalServices";
+        public static string HybridSettings = "HybridSettings";
+        public static string O365NotificationSettings = "O365NotificationSettings";
     }
 }

@@ -13,5 +13,16 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         [IgnoreDataMember]
         public int UserId { get; set; }
         public IList<ConfigurationItemInputDto> ConfigurationItems { get; set; }
+
+        /// <summary>
+        /// Items shared by the panel's users, saved with the general settings.
+        /// </summary>
+        public IList<ConfigurationItemInputDto> CommonOptions { get; set; }
+
+        /// <summary>
+        /// The user who saves them, set on the server.
+        /// </summary>
+        [IgnoreDataMember]
+        public int LoggedInUserId { get; set; }
     }
 }

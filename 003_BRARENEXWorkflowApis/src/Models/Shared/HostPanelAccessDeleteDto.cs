@@ -10,5 +10,11 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         /// </summary>
         public List<string> IpAddresses { get; set; }
         public bool ClearAll { get; set; }
+
+        /// <summary>
+        /// The user who removes them, set on the server.
+        /// </summary>
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public int ModifiedBy { get; set; }
     }
 }
