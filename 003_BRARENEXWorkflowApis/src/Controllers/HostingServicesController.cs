@@ -1,6 +1,8 @@
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Models.User;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -44,7 +46,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The "~/" prefix ignores hosting-services, so the URL is
             // /composite-resources/categories. This route lives in this controller even though its
             // path does not match the prefix.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hostingServiceTransaction.GetAllHostingServices(new HostingServiceSearchDto { OwnerId = ApiUserOwnerId }));
         }
 
         #endregion "Public Methods"

@@ -1,18 +1,12 @@
 using System.Security.Cryptography;
 using System.Dynamic;
-using BRARENEX.Patterns.CoreLogic;
 using BRARENEX.DAL;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Extensions.Mappings;
-using BRARENEX.DAL.Enums;
 using BRARENEX.DAL.Core;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Hooks.Interfaces;
 
-using BRARENEX.Workflow.Apis.Consent;
-using BRARENEX.Workflow.Apis.Consent.Dtos;
 using BRARENEX.Workflow.Apis.Models.User;
-using BRARENEX.Workflow.Apis.Models.Host;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Shared;
 

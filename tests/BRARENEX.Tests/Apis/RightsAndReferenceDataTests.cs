@@ -30,7 +30,7 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task The_roles_and_the_reference_lists_answer_from_the_database()
+        public async Task The_roles_the_reference_lists_and_the_hosting_services_answer_from_the_database()
         {
             using (var server = CreateServer())
             {
@@ -42,6 +42,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(new[] { "de-DE" }, (await Get(server, "system-entities/languages/de-DE", token))["Languages"].Select(l => (string)l["LanguageName"]));
                 Assert.Equal(new[] { "Windows", "Linux" }, (await Get(server, "platforms", token))["Platforms"].Select(p => (string)p["SystemName"]));
                 Assert.Equal(new[] { "Apache", "IIS" }, (await Get(server, "providers?RoleName=Web", token))["ProviderTypes"].Select(p => (string)p["SystemName"]));
+                Assert.Equal(new[] { "Databases", "DNS", "Mail", "Websites" }, (await Get(server, "composite-resources/categories", token))["HostingServices"].Select(h => (string)h["DisplayName"]));
             }
         }
 

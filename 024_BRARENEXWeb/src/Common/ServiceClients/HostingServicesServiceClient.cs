@@ -13,7 +13,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     {
         public HostingServicesModel GetHostingServices()
         {
-            var url = GetServiceUrl("Get") + "/Settings/GetHostingServicesConfiguration";
+            var url = GetServiceUrl("Get") + "/composite-resources/categories";
             return Get<HostingServicesModel>(url);
         }
     }

@@ -12,7 +12,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     {
         public PlatformsModel GetPlatforms()
         {
-            var url = GetServiceUrl("Get") + "/Platform/GetPlatformList";
+            var url = GetServiceUrl("Get") + "/platforms";
             return Get<PlatformsModel>(url);
         }
     }
