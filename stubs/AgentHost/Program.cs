@@ -1,6 +1,7 @@
 // AgentHost: one program that stands in, on this machine, for the hosts that can't be had here. It hosts each
 // agent stand-in of stubs/ over WCF (the binding the 015 endpoints use) at AgentAddress + its ServicePathConstants
-// path, and the SMTP stand-in that writes each message it receives to MailFolder. tools/start.sh starts it.
+// path, the SMTP stand-in that writes each message it receives to MailFolder and the card payment gateway
+// stand-in at PaymentGatewayAddress. tools/start.sh starts it.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -13,6 +14,7 @@ using BRARENEX.Provisioning.Endpoints.DnsServerService;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
 using BRARENEX.Stubs.DnsAgent;
+using BRARENEX.Stubs.PaymentGateway;
 using BRARENEX.Stubs.ServerInfoAgent;
 using BRARENEX.Stubs.Smtp;
 
@@ -44,6 +46,10 @@ namespace BRARENEX.Stubs.AgentHost
             string mailFolder = Path.GetFullPath(ConfigurationManager.AppSettings["MailFolder"] ?? ".run/mail");
             new SmtpStandIn(IPAddress.Loopback, smtpPort, mailFolder).Start();
             Console.WriteLine("SMTP stand-in on 127.0.0.1:" + smtpPort + ", messages to " + mailFolder);
+
+            string gatewayAddress = ConfigurationManager.AppSettings["PaymentGatewayAddress"] ?? "http://127.0.0.1:8091/";
+            new PaymentGatewayStandIn(gatewayAddress).Start();
+            Console.WriteLine("Card payment gateway stand-in on " + gatewayAddress + " (declines every card)");
 
             Thread.Sleep(Timeout.Infinite);
         }

@@ -31,7 +31,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         internal const string ItemBilled = "billed";
         internal const string ItemCancelled = "cancelled";
 
-        private const string ItemRecurring = "recurring";
+        internal const string ItemRecurring = "recurring";
+        private const string ItemSetup = "setup";
         private const string ItemManual = "manual";
         private const string ItemUsage = "usage";
 
@@ -246,8 +247,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Adds an unbilled item for each period of a sold plan that has fallen due (its next invoice date is past),
-        /// priced at the plan's recurring price for its duration, and moves the plan's next invoice date on by
-        /// that duration. An API user other than 0 (a timer run) bills only the plans it sold.
+        /// at the plan's recurring price for its duration less its recurring discount, and moves the plan's next
+        /// invoice date on by that duration; a plan billed for the first time also gets an item of the plan's setup
+        /// price less its setup discount. An API user other than 0 (a timer run) bills only the plans it sold.
         /// </summary>
         public string GenerateRecurringInvoiceItems(int apiUserId)
         {
@@ -259,41 +261,26 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 foreach (var soldPlan in soldPlans)
                 {
                     var billing = scope.Repository<SoldPlanBillingDetail>().GetById(soldPlan.SoldPlanId);
-                    if (billing == null || !billing.NextInvoiceDate.HasValue || billing.RecurringPrice <= 0)
+                    if (billing == null || !billing.NextInvoiceDate.HasValue || billing.NextInvoiceDate.Value > now)
                     {
                         continue;
                     }
 
-                    var duration = scope.Repository<RecurringDurations>().GetById(soldPlan.RecurringDurationId);
+                    var quantity = Math.Max(soldPlan.Quantity, 1);
+                    var durationId = billing.RecurringDurationId > 0 ? billing.RecurringDurationId : soldPlan.RecurringDurationId;
+                    var duration = scope.Repository<RecurringDurations>().GetById(durationId);
                     var months = duration != null && duration.Months > 0 ? duration.Months : 1;
-                    while (billing.NextInvoiceDate.Value <= now)
+                    var prices = scope.Repository<ItemBillingDetails>().FirstOrDefault(d => d.SourceItemId == soldPlan.PlanId && d.SellableItemTypeId == 1 && !d.IsDeleted);
+                    if (prices != null && prices.SetupPrice > 0 && !scope.Repository<InvoiceItems>().FindBy(i => i.SourceItemId == soldPlan.SoldPlanId && i.InvoiceItemType == ItemSetup).Any())
+                    {
+                        AddItem(scope, soldPlan, ItemSetup, "Setup price for " + soldPlan.PlanName, prices.SetupPrice, quantity, billing.SetupDiscount, 0, 0, billing.NextInvoiceDate.Value, billing.NextInvoiceDate.Value, apiUserId);
+                        added++;
+                    }
+                    while (billing.RecurringPrice > 0 && billing.NextInvoiceDate.Value <= now)
                     {
                         var from = billing.NextInvoiceDate.Value;
-                        var quantity = Math.Max(soldPlan.Quantity, 1);
-                        var amount = billing.RecurringPrice * quantity;
-                        scope.Repository<InvoiceItems>().Insert(new InvoiceItems
-                        {
-                            UserId = soldPlan.UserId,
-                            Username = soldPlan.UserName,
-                            OwnerId = soldPlan.OwnerId,
-                            SourceItemId = soldPlan.SoldPlanId,
-                            SourceItemName = soldPlan.PlanName,
-                            Description = "Recurring charges for " + soldPlan.PlanName,
-                            Quantity = quantity,
-                            UnitPrice = billing.RecurringPrice,
-                            Months = months,
-                            RecurringDurationId = soldPlan.RecurringDurationId,
-                            FromDate = from,
-                            ToDate = from.AddMonths(months),
-                            SubAmount = amount,
-                            Amount = amount,
-                            TotalAmount = amount,
-                            InvoiceItemType = ItemRecurring,
-                            InvoiceItemStatus = ItemUnbilled,
-                            DateAdded = now,
-                            DateUpdated = now,
-                            AddedBy = apiUserId
-                        });
+                        AddItem(scope, soldPlan, ItemRecurring, "Recurring charges for " + soldPlan.PlanName, billing.RecurringPrice / quantity, quantity,
+                            billing.RecurringDiscount, months, durationId, from, from.AddMonths(months), apiUserId);
                         billing.NextInvoiceDate = from.AddMonths(months);
                         added++;
                     }
@@ -562,6 +549,40 @@ namespace BRARENEX.Workflow.Apis.Transactions
             invoice.NetTotalAmount = invoice.ItemAmount + invoice.TaxAmount;
             scope.Repository<Invoice>().Update(invoice);
             return invoice;
+        }
+
+        /// <summary>
+        /// An unbilled item of a sold plan: its price for the quantity, less the discount (a percentage).
+        /// </summary>
+        private static void AddItem(UnitOfWorkScope scope, SoldPlan soldPlan, string type, string description, decimal unitPrice, int quantity,
+            decimal discountPercent, int months, int durationId, DateTime from, DateTime to, int apiUserId)
+        {
+            var subAmount = unitPrice * quantity;
+            var discount = subAmount * discountPercent / 100m;
+            scope.Repository<InvoiceItems>().Insert(new InvoiceItems
+            {
+                UserId = soldPlan.UserId,
+                Username = soldPlan.UserName,
+                OwnerId = soldPlan.OwnerId,
+                SourceItemId = soldPlan.SoldPlanId,
+                SourceItemName = soldPlan.PlanName,
+                Description = description,
+                Quantity = quantity,
+                UnitPrice = unitPrice,
+                Months = months,
+                RecurringDurationId = durationId,
+                FromDate = from,
+                ToDate = to,
+                SubAmount = subAmount,
+                Discount = discount,
+                Amount = subAmount - discount,
+                TotalAmount = subAmount - discount,
+                InvoiceItemType = type,
+                InvoiceItemStatus = ItemUnbilled,
+                DateAdded = DateTime.UtcNow,
+                DateUpdated = DateTime.UtcNow,
+                AddedBy = apiUserId
+            });
         }
 
         internal static void SetStatus(UnitOfWorkScope scope, Invoice invoice, string status, int updatedBy)

@@ -112,7 +112,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     IsSuccess = true,
                     Url = gateway.GatewayUrl,
-                    Parameters = FormFields(cardGateway.RequestString(paymentDto)),
+                    Parameters = CardGateway.Fields(cardGateway.RequestString(paymentDto)),
                     ResponseData = paymentDto.ID
                 };
             }
@@ -146,7 +146,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 cardGateway = new CardGateway(GatewayService.ToDto(gatewayEntity));
             }
 
-            var body = string.Join("&", arrayList.Select(f => f.Key + "=" + System.Web.HttpUtility.UrlEncode(f.Value)));
+            var body = string.Join("&", arrayList.Select(f => f.Key + "=" + System.Net.WebUtility.UrlEncode(f.Value)));
             var response = Record(requestId, cardGateway.ParseResponse(body, responsedata), responsedata ?? body);
             return new StatusDto { IsSuccess = response.IsSuccess, ErrorCode = response.ErrorCode, Message = response.Message };
         }
@@ -324,6 +324,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         item.DateUpdated = DateTime.UtcNow;
                         scope.Repository<InvoiceItems>().Update(item);
                         balance -= take;
+                        if (take == open && item.InvoiceItemType == InvoiceTransaction.ItemRecurring && item.ToDate.HasValue)
+                        {
+                            PaidTill(scope, item);
+                        }
                     }
                 }
 
@@ -394,16 +398,24 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// A period of a sold plan is paid: the plan is paid till the period's end.
+        /// </summary>
+        private static void PaidTill(UnitOfWorkScope scope, InvoiceItems item)
+        {
+            var billing = scope.Repository<SoldPlanBillingDetail>().GetById(item.SourceItemId);
+            if (billing != null && (!billing.PaidTillDate.HasValue || billing.PaidTillDate < item.ToDate))
+            {
+                billing.PaidTillDate = item.ToDate;
+                billing.PaidStatus = "Paid";
+                scope.Repository<SoldPlanBillingDetail>().Update(billing);
+            }
+        }
+
         private static string CurrencyCode(UnitOfWorkScope scope, int gatewayCurrencyId, int ownerId)
         {
             var currencyId = gatewayCurrencyId > 0 ? gatewayCurrencyId : BillingConfigTransaction.FindBillingConfig(scope, ownerId)?.GatewayCurrency ?? 0;
             return scope.Repository<Currency>().GetById(currencyId)?.CurrencyCode;
-        }
-
-        private static IList<KeyValuePair<string, string>> FormFields(string request)
-        {
-            var fields = System.Web.HttpUtility.ParseQueryString(request ?? string.Empty);
-            return fields.AllKeys.Where(k => k != null).Select(k => new KeyValuePair<string, string>(k, fields[k])).ToList();
         }
 
         private static PaymentDto ToDto(Payment payment)

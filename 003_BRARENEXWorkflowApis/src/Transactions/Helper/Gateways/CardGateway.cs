@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Web;
+using System.Net;
 using BRARENEX.Workflow.Apis.Models.Gateway;
 using BRARENEX.Workflow.Apis.Models.Payments;
 
@@ -68,7 +68,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Gateways
             {
                 Add(fields, variable.FieldName, variable.FieldValue);
             }
-            return string.Join("&", fields.Select(f => f.Key + "=" + HttpUtility.UrlEncode(f.Value)));
+            return string.Join("&", fields.Select(f => f.Key + "=" + WebUtility.UrlEncode(f.Value)));
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Gateways
         {
             var variables = ogatewayConfigVariables?.GatewayConfVariables ?? new List<GatewayConfigVariableDto>();
             return string.Concat(variables.Where(v => v.IsPost && !string.IsNullOrEmpty(v.VariableName))
-                .Select(v => "&" + v.VariableName + "=" + HttpUtility.UrlEncode(v.VariableValue ?? string.Empty)));
+                .Select(v => "&" + v.VariableName + "=" + WebUtility.UrlEncode(v.VariableValue ?? string.Empty)));
         }
 
         /// <summary>
@@ -100,25 +100,45 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Gateways
         /// </summary>
         public override PaymentDto ParseResponse(string parameters, string response = "")
         {
-            var fields = HttpUtility.ParseQueryString(parameters ?? string.Empty);
+            var fields = Fields(parameters);
             var parsed = new GatewaysResponseDto
             {
-                Result = fields[_gateway.ResponseSuccessKeyParameter ?? string.Empty],
-                ErrorCode = fields[_gateway.ErrorCodeKeyParameter ?? string.Empty]
+                Result = Field(fields, _gateway.ResponseSuccessKeyParameter),
+                ErrorCode = Field(fields, _gateway.ErrorCodeKeyParameter)
             };
             var payment = _payment ?? new PaymentDto();
             payment.GatewayResponse = string.IsNullOrEmpty(response) ? parameters : response;
             payment.Result = parsed.Result == _gateway.CodeforResponseSuccess ? "approved" : "declined";
             payment.IsSuccess = payment.Result == "approved";
             payment.ErrorCode = payment.IsSuccess ? null : parsed.ErrorCode;
-            payment.Message = payment.IsSuccess ? null : fields[_gateway.ErrorDescriptionKeyParameter ?? string.Empty];
-            payment.TransactionKey = fields[_gateway.TransactionId ?? string.Empty] ?? payment.ID;
+            payment.Message = payment.IsSuccess ? null : Field(fields, _gateway.ErrorDescriptionKeyParameter);
+            payment.TransactionKey = Field(fields, _gateway.TransactionId) ?? payment.ID;
             return payment;
         }
 
         #endregion
 
         #region Helpers
+
+        /// <summary>
+        /// Form text ("key=value" pairs joined by '&amp;', values URL-encoded) as its fields.
+        /// </summary>
+        public static IList<KeyValuePair<string, string>> Fields(string form)
+        {
+            return (form ?? string.Empty).Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(pair =>
+                {
+                    var separator = pair.IndexOf('=');
+                    return separator < 0
+                        ? new KeyValuePair<string, string>(WebUtility.UrlDecode(pair), string.Empty)
+                        : new KeyValuePair<string, string>(WebUtility.UrlDecode(pair.Substring(0, separator)), WebUtility.UrlDecode(pair.Substring(separator + 1)));
+                }).ToList();
+        }
+
+        private static string Field(IEnumerable<KeyValuePair<string, string>> fields, string name)
+        {
+            return fields.Where(f => f.Key == name).Select(f => f.Value).FirstOrDefault();
+        }
 
         private static void Add(List<KeyValuePair<string, string>> fields, string name, string value)
         {
