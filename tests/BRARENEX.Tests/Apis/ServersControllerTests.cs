@@ -7,10 +7,8 @@ using System.ServiceModel;
 using System.Text;
 using System.Threading.Tasks;
 using Autofac;
-using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
-using BRARENEX.Provisioning.Endpoints.Windows;
 using BRARENEX.Stubs.ServerInfoAgent;
 using BRARENEX.Workflow.Apis.Models.User;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
@@ -22,8 +20,8 @@ using Xunit;
 namespace BRARENEX.Tests.Apis
 {
     /// <summary>
-    /// The servers routes through the in-memory server to PostgreSQL, with the server-info agent
-    /// stand-in hosted on 127.0.0.1 as the agent of the servers added.
+    /// The servers and server-info routes through the in-memory server to PostgreSQL, with the
+    /// server-info agent stand-in hosted on 127.0.0.1 as the agent of the servers added.
     /// </summary>
     public class ServersControllerTests : IDisposable
     {
@@ -134,11 +132,138 @@ namespace BRARENEX.Tests.Apis
             }
         }
 
+        [Fact]
+        public async Task The_services_of_a_server_are_listed_stopped_and_started_through_its_agent()
+        {
+            using (var server = CreateServer())
+            {
+                await AddServer(server, new JObject { ["SystemName"] = "test-services", ["DisplayName"] = "Services", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.1" });
+
+                var stop = await server.SendAsync(HttpMethod.Put, "server-info/127.0.0.1/system-services/stop",
+                    new StringContent("{\"ServiceName\":\"DnsServerService\"}", Encoding.UTF8, "application/json"), Token);
+                Assert.Equal(HttpStatusCode.OK, stop.StatusCode);
+                var listed = JArray.Parse(await (await server.SendAsync(HttpMethod.Get, "server-info/127.0.0.1/system-services", authToken: Token)).Content.ReadAsStringAsync());
+                Assert.Equal("Stopped", (string)listed.Single(s => (string)s["ServiceName"] == "DnsServerService")["ServiceStatus"]);
+
+                // a disabled service does not start: the agent's answer is the body
+                await server.SendAsync(HttpMethod.Put, "server-info/127.0.0.1/system-services/disable",
+                    new StringContent("{\"ServiceName\":\"DnsServerService\"}", Encoding.UTF8, "application/json"), Token);
+                var start = await server.SendAsync(HttpMethod.Put, "server-info/127.0.0.1/system-services/start",
+                    new StringContent("{\"ServiceName\":\"DnsServerService\"}", Encoding.UTF8, "application/json"), Token);
+                Assert.Equal(HttpStatusCode.InternalServerError, start.StatusCode);
+                Assert.Equal("The service DnsServerService is disabled", JToken.Parse(await start.Content.ReadAsStringAsync()).ToString());
+            }
+        }
+
+        [Fact]
+        public async Task A_server_is_given_roles_with_their_settings_which_are_read_back_and_removed()
+        {
+            using (var server = CreateServer())
+            {
+                int serverId = await AddServer(server, new JObject { ["SystemName"] = "test-roles", ["DisplayName"] = "Roles", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.4" });
+
+                var dns = await Send(server, HttpMethod.Post, "servers/" + serverId + "/roles/3", new JObject
+                {
+                    ["ServerId"] = serverId,
+                    ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["ServerRoleId"] = 0, ["Name"] = "DNS", ["Description"] = "Name server" },
+                    ["DnsRoleSettings"] = new JObject
+                    {
+                        ["SelectedDnsServerType"] = "MsDns", ["PlatForm"] = "windows", ["DnsPath"] = @"C:\Windows\System32\dns", ["NameServer1"] = "ns1.example.test",
+                        ["NameServer2"] = "ns2.example.test", ["EmailAddress"] = "hostmaster@example.test"
+                    }
+                });
+                await Send(server, HttpMethod.Post, "servers/" + serverId + "/roles/4", new JObject
+                {
+                    ["ServerId"] = serverId,
+                    ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["Name"] = "Databases", ["Description"] = "SQL Server and MySQL" },
+                    ["DatabaseRoleSettings"] = new JObject
+                    {
+                        ["SqlInstances"] = new JArray(new JObject { ["ServerName"] = "SQL1", ["IpAddress"] = "127.0.0.4", ["Port"] = "1433", ["AdminName"] = "sa", ["AdminPassword"] = "x" }),
+                        ["MySqlInstances"] = new JArray(new JObject { ["ServerName"] = "MYSQL1", ["IpAddress"] = "127.0.0.4", ["Port"] = "3306", ["AdminName"] = "root", ["AdminPassword"] = "y" })
+                    }
+                });
+
+                var roles = await Send(server, HttpMethod.Get, "servers/" + serverId + "/roles");
+                Assert.Equal(new[] { 3, 4 }, roles["ServerRoles"].Select(r => (int)r["RoleId"]));
+                var read = await Send(server, HttpMethod.Get, "servers/" + serverId + "/roles/3");
+                Assert.Equal("ns1.example.test", (string)read["DnsRoleSettings"]["NameServer1"]);
+                Assert.Equal((int)dns["ServerRoleId"], (int)read["ServerRoleId"]);
+                Assert.Equal("1", Scalar(@"SELECT count(*) FROM ""serverbindings"" WHERE ""serverid"" = " + serverId + @" AND ""bindingname"" = 'DNS'"));
+                var mySql = JObject.Parse(await (await server.SendAsync(HttpMethod.Get, "servers/0/Instance/MySql", authToken: Token)).Content.ReadAsStringAsync());
+                Assert.Equal("MYSQL1", (string)mySql["MySqlInstances"].Single(i => (string)i["IpAddress"] == "127.0.0.4")["ServerName"]);
+
+                await Send(server, HttpMethod.Delete, "servers/" + serverId + "/roles/3");
+                Assert.Equal("0", Scalar(@"SELECT count(*) FROM ""serverroles"" WHERE ""serverid"" = " + serverId + @" AND ""roleid"" = 3"));
+            }
+        }
+
+        [Fact]
+        public async Task A_role_reached_at_a_remote_desktop_port_another_role_of_the_server_uses_is_refused()
+        {
+            using (var server = CreateServer())
+            {
+                int serverId = await AddServer(server, new JObject { ["SystemName"] = "test-rdp", ["DisplayName"] = "Rdp", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.5" });
+                await Send(server, HttpMethod.Post, "servers/" + serverId + "/roles/7", new JObject
+                {
+                    ["ServerId"] = serverId, ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["Name"] = "Hyper-V", ["Description"] = "VMs", ["RdpPort"] = 3389 }
+                });
+
+                var content = new StringContent(new JObject
+                {
+                    ["ServerId"] = serverId, ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["Name"] = "Web", ["Description"] = "Sites", ["RdpPort"] = 3389 }
+                }.ToString(), Encoding.UTF8, "application/json");
+                var response = await server.SendAsync(HttpMethod.Post, "servers/" + serverId + "/roles/1", content, Token);
+
+                Assert.Equal(HttpStatusCode.Conflict, response.StatusCode);
+                Assert.Contains("3389", await response.Content.ReadAsStringAsync());
+            }
+        }
+
+        [Fact]
+        public async Task A_dns_role_without_the_name_servers_its_settings_require_is_refused()
+        {
+            using (var server = CreateServer())
+            {
+                int serverId = await AddServer(server, new JObject { ["SystemName"] = "test-dns2", ["DisplayName"] = "Dns", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.7" });
+                var role = new JObject
+                {
+                    ["ServerId"] = serverId,
+                    ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["Name"] = "DNS", ["Description"] = "Name server" },
+                    ["DnsRoleSettings"] = new JObject { ["SelectedDnsServerType"] = "MsDns", ["PlatForm"] = "windows", ["DnsPath"] = "dns", ["NameServer1"] = "ns1.example.test", ["EmailAddress"] = "hostmaster@example.test" }
+                };
+
+                var refused = await server.SendAsync(HttpMethod.Post, "servers/" + serverId + "/roles/3", new StringContent(role.ToString(), Encoding.UTF8, "application/json"), Token);
+                role["DnsRoleSettings"]["IsSecondaryOnly"] = true;
+                var secondary = await server.SendAsync(HttpMethod.Post, "servers/" + serverId + "/roles/3", new StringContent(role.ToString(), Encoding.UTF8, "application/json"), Token);
+
+                Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+                Assert.Equal(HttpStatusCode.Created, secondary.StatusCode);
+            }
+        }
+
+        [Fact]
+        public async Task A_database_role_whose_server_does_not_answer_is_reported_unreachable()
+        {
+            using (var server = CreateServer())
+            {
+                int serverId = await AddServer(server, new JObject { ["SystemName"] = "test-db", ["DisplayName"] = "Db", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.6" });
+                await Send(server, HttpMethod.Post, "servers/" + serverId + "/roles/4", new JObject
+                {
+                    ["ServerId"] = serverId, ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["Name"] = "Databases", ["Description"] = "SQL" }
+                });
+
+                var response = await server.SendAsync(HttpMethod.Get, "servers/" + serverId + "/roles/Database/Connect?RoleId=4&ServerId=" + serverId + "&IpAddress=127.0.0.6", authToken: Token);
+
+                Assert.Equal(HttpStatusCode.ServiceUnavailable, response.StatusCode);
+                Assert.Equal("Unable to establish connection.", (string)JObject.Parse(await response.Content.ReadAsStringAsync())["Description"]);
+            }
+        }
+
         #region Helpers
 
         /// <summary>
-        /// The in-memory server with a valid token for user 7 who may use every route, and the servers'
-        /// agents reached at their address and port through the Windows server-info endpoint.
+        /// The in-memory server with a valid token for user 7 who may use every route; the transactions
+        /// of other groups the controllers take are mocks.
         /// </summary>
         private ApiServer CreateServer()
         {
@@ -146,24 +271,21 @@ namespace BRARENEX.Tests.Apis
             tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 7 });
             var permissions = new Mock<IUserPermissionsTransaction>();
             permissions.Setup(p => p.ValidateUserRolePermissions(7, It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
-            var endpoints = new Mock<IEndpointsTransaction>();
-            endpoints.Setup(e => e.GetServerInfoEndpoint(It.IsAny<int>(), It.IsAny<bool>())).Returns((int serverId, bool isRemote) =>
-            {
-                var port = Scalar(@"SELECT ""port"" FROM ""servers"" WHERE ""serverid"" = " + serverId);
-                var ip = Scalar(@"SELECT ""serverip"" FROM ""servers"" WHERE ""serverid"" = " + serverId);
-                var endpoint = new WinServerInfoEndpoint();
-                endpoint.ConnectTo(new ServiceDetailDto { HostAddress = "http://" + ip + ":" + port });
-                return endpoint;
-            });
+            // the database agent answers no connection
+            var databases = new Mock<IDatabasesTransaction>();
+            databases.Setup(d => d.CheckConnectivity(It.IsAny<BRARENEX.Workflow.Apis.Models.Databases.DatabaseBaseDto>()))
+                .Returns(new BRARENEX.Workflow.Apis.Models.Databases.ConnectivityDto { IsSuccess = false });
 
             var server = new ApiServer(builder =>
             {
                 builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
                 builder.RegisterInstance(new Mock<IUserTransaction>().Object).As<IUserTransaction>();
                 builder.RegisterInstance(permissions.Object).As<IUserPermissionsTransaction>();
-                builder.RegisterInstance(endpoints.Object).As<IEndpointsTransaction>();
                 builder.RegisterInstance(new Mock<IWebsitesTransaction>().Object).As<IWebsitesTransaction>();
                 builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>();
+                builder.RegisterInstance(databases.Object).As<IDatabasesTransaction>();
+                builder.RegisterInstance(new Mock<IVirtualizationServerTransaction>().Object).As<IVirtualizationServerTransaction>();
+                builder.RegisterInstance(new Mock<IOrganizationTransaction>().Object).As<IOrganizationTransaction>();
             });
             return server;
         }
