@@ -14,6 +14,8 @@ using BRARENEX.Web.Models.CustomerSettings;
 using System.Collections.Generic;
 using BRARENEX.Web.Models.Servers;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.ServerInfo;
+using System.Linq;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -27,7 +29,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.List)]
         public ActionResult Index()
         {
-            return null;
+            return View(new SystemServicesModel());
         }
 
         /// <summary>
@@ -36,27 +38,33 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public PartialViewResult ListServices(string serverIp)
         {
-            return null;
+            var services = _servicesServiceClient.GetAllServices(serverIp) ?? new SystemServicesModel();
+            services.RecordParam = serverIp;
+            return PartialView(services);
         }
 
         public ActionResult StopService(string serviceName, string serverIp)
         {
-            return null;
+            var status = _servicesServiceClient.StopService(new SystemServiceModel { ServiceName = serviceName }, serverIp);
+            return Json(status, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult StartService(string serviceName, string serverIp)
         {
-            return null;
+            var status = _servicesServiceClient.StartService(new SystemServiceModel { ServiceName = serviceName }, serverIp);
+            return Json(status, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult PauseService(string serviceName, string serverIp)
         {
-            return null;
+            var status = _servicesServiceClient.PauseService(new SystemServiceModel { ServiceName = serviceName }, serverIp);
+            return Json(status, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ContinueService(string serviceName, string serverIp)
         {
-            return null;
+            var status = _servicesServiceClient.ContinueService(new SystemServiceModel { ServiceName = serviceName }, serverIp);
+            return Json(status, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
@@ -65,7 +73,8 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult RestartService(string serviceName, string serverIp)
         {
-            return null;
+            var status = _servicesServiceClient.RestartService(new SystemServiceModel { ServiceName = serviceName }, serverIp);
+            return Json(status, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
@@ -73,7 +82,11 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public JsonResult GetAllSecondaryServers(string platform = "")
         {
-            return null;
+            var servers = _serversServiceClient.GetAllServers(new ServersSearchModel { Platform = platform, ConfiguredOnly = false });
+            var options = (servers == null || servers.Servers == null ? new List<ServerModel>() : servers.Servers)
+                .Where(server => !string.IsNullOrEmpty(server.ServerIp))
+                .Select(server => new AyncComboboxDataOptionModel { Value = server.ServerIp, DisplayName = server.SystemNameWithIp }).ToList();
+            return Json(options, JsonRequestBehavior.AllowGet);
         }
 
         #endregion Index
@@ -85,17 +98,20 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult SetServiceManual(string serviceName, string serverIp)
         {
-            return null;
+            var status = _servicesServiceClient.SetServiceManual(new SystemServiceModel { ServiceName = serviceName }, serverIp);
+            return Json(status, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult SetServiceAutomatic(string serviceName, string serverIp)
         {
-            return null;
+            var status = _servicesServiceClient.SetServiceAutomatic(new SystemServiceModel { ServiceName = serviceName }, serverIp);
+            return Json(status, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult DisableService(string serviceName, string serverIp)
         {
-            return null;
+            var status = _servicesServiceClient.DisableService(new SystemServiceModel { ServiceName = serviceName }, serverIp);
+            return Json(status, JsonRequestBehavior.AllowGet);
         }
 
         #endregion

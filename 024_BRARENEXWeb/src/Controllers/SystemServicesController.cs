@@ -42,6 +42,8 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public SystemServicesController()
         {
+            _servicesServiceClient = new ServicesServiceClient();
+            _serversServiceClient = new ServersServiceClient();
         }
         #endregion
     }

@@ -21,8 +21,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ServicesController.GetAllServices);
             url.AddParameter("serverIp", serverIP);
-            return HttpRequestHelper<SystemServicesModel, object>.Instance.Urlsetting(url)
+            // the back end answers the list of services alone
+            var services = HttpRequestHelper<System.Collections.Generic.List<SystemServiceModel>, object>.Instance.Urlsetting(url)
                                    .HttpMethod(HttpMethod.Get).Run();
+            return new SystemServicesModel { SystemServices = services };
         }
         /// <summary>
         /// The stop, start, pause, continue and restart calls all share this signature and
@@ -65,8 +67,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, route);
             url.AddParameter("serverIp", serverIp);
-            return HttpRequestHelper<StatusModel, SystemServiceModel>.Instance.Urlsetting(url, serviceInfo)
+            // the back end answers 200 with no body, or its agent's reason as the body
+            var reason = HttpRequestHelper<object, SystemServiceModel>.Instance.Urlsetting(url, serviceInfo)
                                    .HttpMethod(HttpMethod.Put).Run();
+            return new StatusModel { IsSuccess = reason == null, ErrorDesc = reason == null ? null : reason.ToString() };
         }
     }
 }
