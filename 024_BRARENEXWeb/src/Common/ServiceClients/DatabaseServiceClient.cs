@@ -49,8 +49,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public DatabaseModel AddDatabase(DatabaseModel fieldDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.AddDatabase);
-            return HttpRequestHelper<DatabaseModel, DatabaseModel>.Instance.Urlsetting(url, fieldDetail)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<DatabaseModel>(System.Net.Http.HttpMethod.Post, url, fieldDetail);
         }
 
         /// <summary>
@@ -60,8 +59,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.UpdateDatabase);
             url.AddParameter("databaseId", fieldDetail.DatabaseId);
-            return HttpRequestHelper<DatabaseModel, UpdateDatabaseModel>.Instance.Urlsetting(url, fieldDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            return SendStatus<DatabaseModel>(System.Net.Http.HttpMethod.Put, url, fieldDetail);
         }
 
         /// <summary>
@@ -71,8 +69,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.DeleteDatabase);
             url.AddParameter("databaseId", databaseId);
-            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url);
         }
 
         /// <summary>
@@ -93,8 +90,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.AssignUserstoDatabase);
             url.AddParameter("databaseId", model.DatabaseId);
-            return HttpRequestHelper<StatusModel, AssignUserstoDatabaseModel>.Instance.Urlsetting(url, model)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, model);
         }
 
         /// <summary>
@@ -104,8 +100,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.TestDatabaseConnectivity);
             url.AddParameter("databaseId", model.DatabaseId);
-            return HttpRequestHelper<ConnectivityModel, DatabaseConnectivityModel>.Instance.Urlsetting(url, model)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<ConnectivityModel>(System.Net.Http.HttpMethod.Post, url, model);
         }
 
         /// <summary>
@@ -125,8 +120,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel ImportDatabase(ImportDatabaseModel model)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.ImportDatabase);
-            return HttpRequestHelper<StatusModel, ImportDatabaseModel>.Instance.Urlsetting(url, model)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, model);
         }
 
         /// <summary>
@@ -158,8 +152,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.DeleteDatabaseUser);
             url.AddParameter("databaseUserId", databaseUserId);
-            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url);
         }
 
         /// <summary>
@@ -180,8 +173,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The return type is DatabaseModel, not DatabaseUserModel.
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.AddDatabaseUser);
-            return HttpRequestHelper<DatabaseModel, DatabaseUserModel>.Instance.Urlsetting(url, model)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<DatabaseModel>(System.Net.Http.HttpMethod.Post, url, model);
         }
 
         /// <summary>
@@ -191,8 +183,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.ChangePassword);
             url.AddParameter("databaseUserId", model.DatabaseUserId);
-            return HttpRequestHelper<StatusModel, UpdateDatabaseUserModel>.Instance.Urlsetting(url, model)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, model);
         }
 
         /// <summary>
@@ -202,8 +193,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.AssignDatabasestoUser);
             url.AddParameter("databaseUserId", model.DatabaseUserId);
-            return HttpRequestHelper<StatusModel, AssignDatabasestoUserModel>.Instance.Urlsetting(url, model)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, model);
         }
 
         /// <summary>
@@ -224,8 +214,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.BackupDatabase);
             url.AddParameter("databaseId", databaseId);
-            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url);
         }
 
         /// <summary>
@@ -235,8 +224,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.ShrinkDatabase);
             url.AddParameter("databaseId", databaseId);
-            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url);
         }
 
         /// <summary>
@@ -258,8 +246,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DatabaseController.RestoreDatabase);
             url.AddParameter("databaseId", model.DatabaseId);
-            return HttpRequestHelper<StatusModel, RestoreDatabaseModel>.Instance.Urlsetting(url, model)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, model);
         }
 
         #endregion
