@@ -4,14 +4,12 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Messaging;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.MailDomain;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Common.Helpers.WebResult;
-using BRARENEX.Web.Common.Constants;
 namespace BRARENEX.Web.Controllers
 {
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
@@ -29,31 +27,30 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index(string websiteName = "", string userName = "")
         {
-            var viewModel = new MailDomainListModel();
-            if (!string.IsNullOrWhiteSpace(websiteName))
-                viewModel.WebsiteName = websiteName;
-            else viewModel.WebsiteName = StringConstants.AllWebsites;
-            if (!string.IsNullOrWhiteSpace(userName))
-                viewModel.UserName = userName;
-            else viewModel.UserName = StringConstants.AllUsers;
-
-            return View(viewModel);
+            ViewBag.WebsiteName = websiteName;
+            ViewBag.UserName = userName;
+            return View(new MailDomainSearchModel { WebsiteName = websiteName, OwnerName = userName });
         }
 
         public PartialViewResult ListMailDomains(MailDomainSearchModel searchModel)
         {
             var result = mailDomainServiceClient.ListMailDomains(searchModel);
-            return PartialView("_List", result);
+            return PartialView("_List", result ?? new MailDomainsModel { MailDomains = new List<MailDomainModel>() });
         }
 
         [LayoutInjecter(Layouts.Detail)]
         [HttpPost]
         public ActionResult DeleteMailDomain(int mailDomainId, bool? dnsZonesExists = false)
         {
-            var result = new BaseResultModel();
-            result = mailDomainServiceClient.DeleteMailDomain(mailDomainId);
-            if (dnsZonesExists != null &&  (bool)dnsZonesExists)
-                result = mailDomainServiceClient.DeleteDnsZonebyMailDomainId(mailDomainId);
+            // The mail domain's DNS zone goes with it when asked for.
+            var result = mailDomainServiceClient.DeleteMailDomain(mailDomainId);
+            if (result.IsSuccess && dnsZonesExists != null && (bool)dnsZonesExists)
+            {
+                var dnsClient = new DnsServiceClient();
+                var zone = dnsClient.GetDnsZoneByName(mailDomainServiceClient.GetMailDomainDetails(mailDomainId)?.MailDomainName);
+                if (zone != null)
+                    result = dnsClient.DeleteDnsZone(zone.DnsZoneId);
+            }
 
             return Json(result, JsonRequestBehavior.AllowGet);
         }
@@ -75,8 +72,15 @@ namespace BRARENEX.Web.Controllers
             {
                 viewModel.WebSiteDashBoard = webSiteDashBoard;
                 viewModel.WebsiteId = websiteId;
-                viewModel.Mode = DetailPageModes.add;
+                viewModel.CreateForMe = true;
+                if (websiteId > 0)
+                {
+                    viewModel.MailDomainName = websiteServiceClient.GetWebsiteDetails(websiteId)?.WebsiteName;
+                }
             }
+            // The servers with a mail role, and those with a DNS role for the mail records.
+            ViewBag.MailServers = ServersOf("MLS");
+            ViewBag.DnsServers = ServersOf("DNS");
 
             return View("AddMailDomain", viewModel);
         }
@@ -84,12 +88,9 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult DeleteMailDomainWithResources()
         {
-            var result = new BaseResultModel();
-            result.Result = true;
-            result.Message = "The Mail Domain was deleted successfully";
-            result.Operation = OperationResult.Ok;
-            result.ResultCode = "00";
-            result.ReloadPage = true;
+            // The mail domain's mailboxes go with it on its mail server; the page's own post
+            // (DeleteMailDomain) deletes it, so this only answers that the delete may go on.
+            var result = new StatusModel { IsSuccess = true, ErrorDesc = Localizer.T("mail-domain", "Deleted") };
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
@@ -97,14 +98,20 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult CheckResourcesForDeleteMailDomain(int mailDomainId)
         {
-            var result = new BaseResultModel();
-            result = mailDomainServiceClient.CheckResourcesForDeleteMailDomain(mailDomainId);
+            // A mail domain's resources are its mailboxes; the answer says how many go with it.
+            var mailDomain = mailDomainServiceClient.GetMailDomainDetails(mailDomainId);
+            var result = new StatusModel { IsSuccess = mailDomain != null, ErrorDesc = mailDomain == null ? null : mailDomain.TotalMailboxes.ToString() };
             return Json(result, JsonRequestBehavior.AllowGet);
         }
         [HttpPost]
         public ActionResult SetMailDomain(MailDomainModel mailDomainModel)
         {
-            var result = mailDomainServiceClient.SetMailDomain(mailDomainModel, upsert: true);
+            if (!ModelState.IsValid)
+            {
+                return Json(new StatusModel { IsSuccess = false, ErrorDesc = ModelErrors() });
+            }
+            mailDomainModel.OwnerId = mailDomainModel.CreateForMe || mailDomainModel.OwnerId == 0 ? UserContext.UserId : mailDomainModel.OwnerId;
+            var result = mailDomainServiceClient.SetMailDomain(mailDomainModel);
 
             return Json(result, JsonRequestBehavior.AllowGet);
         }
@@ -113,127 +120,91 @@ namespace BRARENEX.Web.Controllers
         {
             ViewBag.WebsiteId = websiteId;
             ViewBag.WebsiteName = websiteName;
-            return PartialView("_DashboardList");
+            return PartialView("_DashboardList", mailDomainServiceClient.ListMailDomains(new MailDomainSearchModel { Websiteid = websiteId, PageSize = 100 }));
         }
 
         public PartialViewResult ListUserMailDomains(int userId, string userName)
         {
             ViewBag.UserId = userId;
             ViewBag.UserName = userName;
-            return PartialView("_DashboardList");
+            return PartialView("_DashboardList", mailDomainServiceClient.ListMailDomains(new MailDomainSearchModel { UserId = userId, PageSize = 100 }));
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult ImportMailDomain()
         {
-            var viewModel = new ImportMailDomainModel();
+            var viewModel = new ImportMailDomainModel { AddForMe = true };
+            ViewBag.MailServers = ServersOf("MLS");
             return View("ImportMailDomain", viewModel);
         }
 
         [HttpPost]
         public ActionResult ImportMailDomain(ImportMailDomainModel model)
         {
-            return RedirectToAction("Index", "MailDomain");
+            model.OwnerId = model.AddForMe || model.OwnerId == 0 ? UserContext.UserId : model.OwnerId;
+            var result = mailDomainServiceClient.ImportMailDomain(model);
+            return Json(result, JsonRequestBehavior.AllowGet);
         }
         [LayoutInjecter(Layouts.List)]
         public ActionResult ListMailDomainForSeletion(int serverId)
         {
-
             var model =
                 mailDomainServiceClient.ListSystemMailDomains(serverId)
-                    .Select(p => new AyncComboboxDataOptionModel(p.DomainName, p.DomainName))
+                    .Select(p => new AyncComboboxDataOptionModel { Value = p.MailDomainName, DisplayName = p.MailDomainName })
                     .ToList();
             return Json(model, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult ListSystemMailDomains(int serverId)
         {
-
-            var model = mailDomainServiceClient.ListSystemMailDomains(serverId).Select(p => new AyncComboboxDataOptionModel(p.DomainName, p.DomainName)).ToList();
+            var model = mailDomainServiceClient.ListSystemMailDomains(serverId).Select(p => new AyncComboboxDataOptionModel { Value = p.MailDomainName, DisplayName = p.MailDomainName }).ToList();
             return Json(model, JsonRequestBehavior.AllowGet);
         }
         public JsonResult ValidateUser(int userId, string userName)
         {
-            switch (userId)
+            // -1 stands for all users; any other id is the user whose mail domains are counted.
+            return Json(new
             {
-                case -2:
-                    return Json(new
-                    {
-                        UnAssigned = StringConstants.Unassigned,
-                        MailDomainCount = websiteServiceClient.GetUnAssignedWebSiteCount()
-                    }, JsonRequestBehavior.AllowGet);
-
-                case -1:
-                    return Json(new
-                    {
-                        AllUsers = StringConstants.AllUsers,
-                        MailDomainCount = mailDomainServiceClient.GetMailDomainCount()
-                    }, JsonRequestBehavior.AllowGet);
-
-                default:
-                    return Json(new
-                    {
-                        UserName = userName,
-                        MailDomainCount = mailDomainServiceClient.ListUserMailDomailCount(userId)
-                    }, JsonRequestBehavior.AllowGet);
-            }
+                UserName = userName,
+                MailDomainCount = mailDomainServiceClient.GetMailDomainCount(userId < 0 ? 0 : userId)
+            }, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult ListAllMailDomainsCombobox()
         {
-            var model = mailDomainServiceClient.ListAllMailDomains(null, null, null).Select(p => new AyncComboboxDataOptionModel(p.Id.ToString(), p.MailBoxName, false)).ToList();
+            var domains = mailDomainServiceClient.ListMailDomains(new MailDomainSearchModel { PageSize = 100 });
+            var model = (domains == null || domains.MailDomains == null ? new List<MailDomainModel>() : domains.MailDomains)
+                .Select(p => new AyncComboboxDataOptionModel { Value = p.MailDomainId.ToString(), DisplayName = p.MailDomainName }).ToList();
             return Json(model, JsonRequestBehavior.AllowGet);
         }
-
-        private int StringToIntConvert(string r)
-        {
-            if (!string.IsNullOrWhiteSpace(r))
-                if (r == StringConstants.Unassigned)
-                    return -2;
-                else if (r == StringConstants.AllUsers)
-                    return -1;
-                else
-                    return int.Parse(r);
-            else return 0;
-        }
-
-
-
-
 
         public JsonResult GetMailDomainDetails(int mailDomainId)
         {
             var result = mailDomainServiceClient.GetMailDomainDetails(mailDomainId);
 
             return Json(result, JsonRequestBehavior.AllowGet);
-
-
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddMailBox(int mailBoxId = 0, int mailDomainId = 0)
         {
             var viewModel = new MailBoxModel();
-
             if (mailBoxId > 0)
             {
-                viewModel = mailDomainServiceClient.GetMailBoxDetails(mailBoxId);
+                viewModel = mailDomainServiceClient.GetMailBoxDetails(mailDomainId, mailBoxId);
             }
-
             else
             {
                 viewModel.MailDomainId = mailDomainId;
-                viewModel.Mode = DetailPageModes.add;
+                viewModel.MailDomainName = mailDomainServiceClient.GetMailDomainDetails(mailDomainId)?.MailDomainName;
             }
-
             return View(viewModel);
         }
 
         [HttpPost]
         public ActionResult SetMailBox(MailBoxModel mailBoxModel)
         {
-            mailBoxModel.UserId = StringToIntConvert(mailBoxModel.UserName);
-            var result = mailDomainServiceClient.SetMailBox(mailBoxModel, true);
+            var result = mailDomainServiceClient.SetMailBox(mailBoxModel);
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
@@ -242,16 +213,14 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult MailBoxIndex(int mailDomainId, string mailDomainName = "")
         {
-            var viewModel = new MailBoxListModel();
-            viewModel.MailDomainId = mailDomainId;
-            viewModel.MailDomainName = mailDomainName;
-            return View(viewModel);
+            ViewBag.MailDomainName = mailDomainName;
+            return View(new MailBoxSearchModel { MailDomainId = mailDomainId });
         }
 
         public PartialViewResult ListMailBoxes(MailBoxSearchModel searchModel)
         {
             var result = mailDomainServiceClient.ListMailBoxes(searchModel);
-            return PartialView("_ListMailBoxes", result);
+            return PartialView("_ListMailBoxes", result ?? new MailBoxesModel { MailBoxes = new List<MailBoxModel>(), MailDomainId = searchModel.MailDomainId });
         }
 
         public ActionResult DeleteMailBox(int mailDomainId, int mailBoxId)
@@ -264,43 +233,42 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditMailBox(int mailBoxId, int mailDomainId = 0)
         {
-            var viewModel = new UpdateMailBoxModel();
-            viewModel = mailDomainServiceClient.GetMailBoxDetails(mailBoxId, mailDomainId);
-
-
-            return View("AddMailBox", viewModel);
+            var mailBox = mailDomainServiceClient.GetMailBoxDetails(mailDomainId, mailBoxId);
+            var viewModel = new UpdateMailBoxModel
+            {
+                MailBoxId = mailBox.MailBoxId, MailDomainId = mailBox.MailDomainId, MailDomainName = mailBox.MailDomainName, MailBoxName = mailBox.MailBoxName,
+                MailBoxSize = mailBox.MailBoxSize, ForwardAddress = mailBox.ForwardAddress, IsDomainAdmin = mailBox.IsDomainAdmin, OwnerId = mailBox.OwnerId
+            };
+            return View("EditMailBox", viewModel);
         }
 
         [HttpPost]
         public ActionResult UpdateMailBox(UpdateMailBoxModel mailBoxModel)
         {
-            mailBoxModel.UserId = StringToIntConvert(mailBoxModel.UserName);
             var result = mailDomainServiceClient.UpdateMailBox(mailBoxModel);
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetAllMailBoxesCombo(int mailDomainId)
         {
-            var model = mailDomainServiceClient.GetAllMailBox(mailDomainId).Where(w => w.PrimaryEmailAddress != null).Select(p => new AyncComboboxDataOptionModel(p.Id.ToString(),
-                p.PrimaryEmailAddress, false)).ToList();
+            var mailBoxes = mailDomainServiceClient.ListMailBoxes(new MailBoxSearchModel { MailDomainId = mailDomainId, PageSize = 100 });
+            var model = (mailBoxes == null || mailBoxes.MailBoxes == null ? new List<MailBoxModel>() : mailBoxes.MailBoxes)
+                .Select(p => new AyncComboboxDataOptionModel { Value = p.MailBoxId.ToString(), DisplayName = p.MailBoxName + "@" + p.MailDomainName }).ToList();
             return Json(model, JsonRequestBehavior.AllowGet);
         }
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult EmailAddressIndex(int mailDomainId, int mailBoxId, string mailBoxName, string mailDomainName)
         {
-            var viewModel = new MailboxAliasListModel();
-            viewModel.MailDomainId = mailDomainId;
-            viewModel.MailBoxId = mailBoxId;
-            viewModel.MailBoxName = mailBoxName;
-            viewModel.MailDomainName = mailDomainName;
-            return View(viewModel);
+            ViewBag.MailBoxName = mailBoxName;
+            ViewBag.MailDomainName = mailDomainName;
+            return View(new MailboxAliasSearchModel { MailDomainId = mailDomainId, MailBoxId = mailBoxId, MailBoxName = mailBoxName });
         }
 
         public PartialViewResult ListEmailAddresses(MailboxAliasSearchModel searchModel)
         {
             var result = mailDomainServiceClient.ListEmailAddresses(searchModel);
-            return PartialView("_ListEmailAddresses", result);
+            return PartialView("_ListEmailAddresses", result ?? new MailboxAliasesModel { MailDomainId = searchModel.MailDomainId, MailBoxId = searchModel.MailBoxId });
         }
 
         [LayoutInjecter(Layouts.Detail)]
@@ -316,11 +284,8 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SetEmailAddress(MailboxAliasModel emailAddressModel)
         {
-
-            var result = mailDomainServiceClient.SetEmailAddress(emailAddressModel, true);
-
-            var jsonResult = new { UpdatedMode = result.UpdatedMode, ResultMessage = result.Message, EmailAddress = emailAddressModel.MailBoxName + "@" + emailAddressModel.MailDomainName };
-
+            var result = mailDomainServiceClient.SetEmailAddress(emailAddressModel);
+            var jsonResult = new { result.IsSuccess, result.ErrorDesc, EmailAddress = emailAddressModel.EmailAddress };
             return Json(jsonResult, JsonRequestBehavior.AllowGet);
         }
 
@@ -335,18 +300,8 @@ namespace BRARENEX.Web.Controllers
         public ActionResult AddDistributionList(int distributionListId = 0, int mailDomainId = 0)
         {
             var viewModel = new DistributionListModel();
-
-            if (distributionListId > 0)
-            {
-                viewModel = mailDomainServiceClient.GetDistributionListDetails(distributionListId);
-            }
-
-            else
-            {
-                viewModel.MailDomainId = mailDomainId;
-                viewModel.Mode = DetailPageModes.add;
-            }
-
+            viewModel.MailDomainId = mailDomainId;
+            viewModel.MailDomainName = mailDomainServiceClient.GetMailDomainDetails(mailDomainId)?.MailDomainName;
             return View(viewModel);
         }
 
@@ -354,26 +309,22 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult SetDistributionList(DistributionListModel distributionListModel)
         {
-
-            var result = mailDomainServiceClient.SetDistributionList(distributionListModel, true);
+            var result = mailDomainServiceClient.SetDistributionList(distributionListModel);
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult DistributionListIndex(int mailDomainId, string mailDomainName)
         {
-            var viewModel = new DistributionListListModel();
-            viewModel.MailDomainId = mailDomainId;
-            viewModel.MailDomainName = mailDomainName;
-            return View(viewModel);
+            ViewBag.MailDomainName = mailDomainName;
+            return View(new DistributionListSearchModel { MailDomainId = mailDomainId });
         }
 
 
         public PartialViewResult ListAllDistributionList(DistributionListSearchModel searchModel)
         {
             var result = mailDomainServiceClient.ListDistributionList(searchModel);
-            return PartialView("_List", result);
-
+            return PartialView("_ListDistributionLists", result ?? new DistributionListsModel { MailDomainId = searchModel.MailDomainId });
         }
 
         public ActionResult DeleteDistributionList(int mailDomainId, string listName)
@@ -385,19 +336,14 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditDistributionList(int distributionListId = 0, int mailDomainId = 0, string listName = "")
         {
-            var viewModel = new DistributionListModel();
-
-            viewModel = mailDomainServiceClient.GetDistributionListDetails(distributionListId, mailDomainId);
-
-
-            return View("AddDistributionList", viewModel);
+            var viewModel = mailDomainServiceClient.GetDistributionListDetails(mailDomainId, listName);
+            return View("EditDistributionList", viewModel);
         }
 
         [HttpPost]
 
         public ActionResult UpdateDistributionList(DistributionListModel distributionListModel)
         {
-
             var result = mailDomainServiceClient.UpdateDistributionList(distributionListModel);
             return Json(result, JsonRequestBehavior.AllowGet);
         }
@@ -405,23 +351,30 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetServerInfo(int serverId, string providersList)
         {
-            var result = mailDomainServiceClient.SetSettingsCommand(serverId, providersList);
-
+            var result = new ServersServiceClient().GetServerDetail(serverId);
             return Json(new
             {
-                ServerId = result.ServerId,
-                ProvisioningHost = result.ProvisioningHost,
-                ProvisioningPassword = result.ProvisioningPassword,
-                ProvisioningPort = result.ProvisioningPort,
-                ProvisioningUsername = result.ProvisioningUsername,
-                RemoteDefaultPath = result.RemoteDefaultPath,
-                RemoteDomainPath = result.RemoteDomainPath,
-                RemoteMailAliasPath = result.RemoteMailAliasPath,
-                RemoteMailBoxPath = result.RemoteMailBoxPath
-
+                ServerId = serverId,
+                ProvisioningHost = result == null ? null : result.ServerIp,
+                ProvidersList = providersList
             }, JsonRequestBehavior.AllowGet);
+        }
 
+        /// <summary>
+        /// The servers holding the role of that system name (MLS mail, DNS).
+        /// </summary>
+        private List<BRARENEX.Web.Models.Servers.ServerModel> ServersOf(string roleName)
+        {
+            return (new ServersServiceClient().GetAllServers(new BRARENEX.Web.Models.Servers.ServersSearchModel { ServerRole = roleName, PageSize = 100 })?.Servers
+                    ?? new List<BRARENEX.Web.Models.Servers.ServerModel>()).ToList();
+        }
 
+        /// <summary>
+        /// The posted form's errors, as one text.
+        /// </summary>
+        private string ModelErrors()
+        {
+            return string.Join(" ", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage));
         }
     }
 }

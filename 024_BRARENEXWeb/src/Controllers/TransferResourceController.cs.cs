@@ -1,28 +1,16 @@
-using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Authentication;
 using BRARENEX.Web.Common;
-using BRARENEX.Web.Common.Constants;
-using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Common.Utility;
-using BRARENEX.Web.Enums;
-using BRARENEX.Web.Models;
-using BRARENEX.Web.Models.Domain;
 using BRARENEX.Web.Models.MailDomain;
-using BRARENEX.Web.Models.Office365;
+using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.TransferResource;
 using BRARENEX.Web.Models.Virtualization;
 using BRARENEX.Web.Models.Website;
-using Microsoft.Ajax.Utilities;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using BRARENEX.Common.Logging;
-using BRARENEX.Web.Common.Helpers;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -42,46 +30,36 @@ namespace BRARENEX.Web.Controllers
 		public ActionResult Index()
 		{
 			var model = new TransferResourceModel();
-			model.ResourceType = (int)ResourcesPackageTypeEnum.Mailbox;
-			List<EnumModel> resourceTypeList = EnumHelper.ToList<ResourcesPackageTypeEnum>().ToList();
-			model.ResourceTypeList = resourceTypeList.Where(x => x.Value == (int)(ResourcesPackageTypeEnum.Mailbox) || x.Value == (int)(ResourcesPackageTypeEnum.Office)).ToList();
-			model.ResourceTypeList.Insert(0, new EnumModel { Value = 0, Text = Constants.DefaultDropdownText });
+			model.ResourceType = ResourceTypes[0];
+			ViewBag.ResourceTypes = ResourceTypes;
 
 			return View(model);
 		}
 		public JsonResult GetAllSelectedResources(string term, int ownerId = 0, bool ownerOnlyResource = false, string resourceType = "")
 		{
-			AutoComplete autocompleteResult = null;
-			int ownerIdOfResource = 0;
-			int ownerOnlyResourceCompare = 0;
+			// The resources of the type that the owner (the signed-in user when none is named) holds
+			// and whose name holds the term, as the page's choices.
+			int ownerIdOfResource = ownerId > 0 ? ownerId : UserContext.UserId;
+			term = term ?? string.Empty;
+			List<AyncComboboxDataOptionModel> autocompleteResult;
 
-			int resourcePackageCompare;
-			int.TryParse(resourceType, out resourcePackageCompare);
-			if (ownerOnlyResource == true)
+			if (resourceType == "MailDomain")
 			{
-				ownerOnlyResourceCompare = (int)ResourceOwnerEnum.Own;
+				var domains = _mailDomainService.ListMailDomains(new MailDomainSearchModel { UserId = ownerIdOfResource, MailDomainName = term, PageSize = 100 });
+				autocompleteResult = (domains == null || domains.MailDomains == null ? new List<MailDomainModel>() : domains.MailDomains)
+					.Select(d => new AyncComboboxDataOptionModel { Value = d.MailDomainId.ToString(), DisplayName = d.MailDomainName }).ToList();
+			}
+			else if (resourceType == "VirtualMachine")
+			{
+				var vms = _vmService.GetAllVms(new VmSearchModel { OwnerId = ownerIdOfResource, DisplayName = term });
+				autocompleteResult = (vms == null || vms.VirtualMachines == null ? new List<VmModel>() : vms.VirtualMachines)
+					.Select(v => new AyncComboboxDataOptionModel { Value = v.VirtualMachineId.ToString(), DisplayName = v.DisplayName }).ToList();
 			}
 			else
 			{
-				ownerOnlyResourceCompare = (int)ResourceOwnerEnum.None;
-			}
-			if (ownerId > 0)
-			{
-				ownerIdOfResource = ownerId;
-			}
-			else
-			{
-				ownerIdOfResource = LoggedUserId;
-			}
-
-
-			if (resourcePackageCompare == (int)ResourcesPackageTypeEnum.Mailbox)
-			{
-				autocompleteResult = _mailDomainService.GetAutoCompleteMailByAccountId(term, ownerIdOfResource, ownerOnlyResourceCompare);
-			}
-			else if  (resourcePackageCompare == (int)ResourcesPackageTypeEnum.Office)
-			{
-				autocompleteResult = _mailDomainService.GetAutoCompleteOffice365ByAccountId(term, ownerIdOfResource, ownerOnlyResourceCompare);
+				var websites = _silverweb.GetAllWebsites(new WebsiteSearchModel { OwnerId = ownerIdOfResource, WebsiteName = term });
+				autocompleteResult = (websites == null || websites.Websites == null ? new List<WebsiteModel>() : websites.Websites)
+					.Select(w => new AyncComboboxDataOptionModel { Value = w.WebsiteId.ToString(), DisplayName = w.WebsiteName }).ToList();
 			}
 
 			return Json(autocompleteResult, JsonRequestBehavior.AllowGet);
@@ -89,51 +67,32 @@ namespace BRARENEX.Web.Controllers
 		[HttpPost]
 		public ActionResult TransferResource(TransferResourceModel model)
 		{
-			var DataList = _mailDomainService.GetDataOfDomainTranserfList(model.TermResource);
-			var NewDatalist = new List<MailDomainModel>();
-			foreach (var item in DataList)
+			// The resource goes to the new owner (the signed-in user when AddForMe) through its
+			// kind's transfer route; the answer is the outcome the page shows.
+			var ownerId = model.AddForMe || model.OwnerId == 0 ? UserContext.UserId : model.OwnerId;
+			StatusModel result;
+			if (model.ResourceType == "MailDomain")
 			{
-				if (item.UserName == model.TermResource)
-				{
-					NewDatalist.Add(item);
-				}
+				result = _mailDomainService.TransferMailDomain(new TransferMailDomainModel { MailDomainId = model.ResourceId, OwnerId = ownerId });
 			}
-			var stringServerId = string.Empty;
-			if (model != null)
+			else if (model.ResourceType == "VirtualMachine")
 			{
-				if ((ResourcesPackageTypeEnum)model.ResourceType == ResourcesPackageTypeEnum.Mailbox)
-				{
-					stringServerId = NewDatalist.FirstOrDefault().ServerIds;
-					model.PackageIdResource = NewDatalist.FirstOrDefault().MailDomainId;
-				}
-				else
-				{
-					stringServerId = NewDatalist.FirstOrDefault().ServerIds;
-					model.PackageIdResource = NewDatalist.FirstOrDefault().Office365OrganizationId;
-				}
-				model.AccountIdFrom = NewDatalist.FirstOrDefault().AccountId;
-				model.ServerIdStringModel = DecryptInt64(stringServerId);
-				model.EmailAddressFrom = NewDatalist.FirstOrDefault().PrimaryEmailAddress;
+				// The client answers the transferred machine, or null when the back end refused.
+				result = _vmService.TransferVm(new TransferVmModel { VirtualMachineId = model.ResourceId, OwnerId = ownerId, ServerRoleId = model.ServerRoleId, AddForMe = model.AddForMe }) == null
+					? new StatusModel { IsSuccess = false, ErrorDesc = Localizer.T("transfer-resource", "Failed") }
+					: new StatusModel { IsSuccess = true };
 			}
-			if (model != null)
+			else
 			{
-				var result = _mailDomainService.TransferDomainByEmailAddress(model);
-				if (result != null && result.Result.ErrorObjects != null && Convert.ToBoolean(result.Result.ErrorObjects[(int)ActionStatusKey.ActionSuccess]) == true)
-				{
-					return JsonResult(true, Constants.TransferResourceSuccess, model);
-				}
-				else if (result != null && result.Result.ErrorObjects != null && Convert.ToBoolean(result.Result.ErrorObjects[(int)ActionStatusKey.StoreNotExists]))
-				{
-					return JsonResult(false, Convert.ToString(result.Result.ErrorObjects[(int)ActionStatusKey.Message]), model);
-				}
-				else if (result != null && result.Result.ErrorObjects != null && Convert.ToInt32(result.Result.ErrorObjects[(int)ActionStatusKey.MessageType]) == (int)MessageType.Information)
-				{
-					var reMessage = Convert.ToString(result.Result.ErrorObjects[(int)ActionStatusKey.Message]);
-					return JsonResult(false, reMessage, model);
-				}
+				result = _silverweb.TransferWebsite(new TransferWebsiteModel { WebsiteId = model.ResourceId, OwnerId = ownerId, ServerRoleId = model.ServerRoleId, AddForMe = model.AddForMe })
+					?? new StatusModel { IsSuccess = false, ErrorDesc = Localizer.T("transfer-resource", "Failed") };
 			}
-			return JsonResult(false, Constants.TransferResourceFailed, model);
-
+			return Json(new { result.IsSuccess, Message = result.IsSuccess ? Localizer.T("transfer-resource", "Transferred") : result.ErrorDesc }, JsonRequestBehavior.AllowGet);
 		}
+
+		/// <summary>
+		/// The kinds of resources a user's can be transferred of.
+		/// </summary>
+		private static readonly string[] ResourceTypes = { "Website", "MailDomain", "VirtualMachine" };
 	}
 }

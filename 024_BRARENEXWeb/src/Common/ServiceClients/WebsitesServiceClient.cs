@@ -508,10 +508,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>WebsiteModel</returns>
         public WebsiteModel TransferWebsite(TransferWebsiteModel vmDetail)
         {
-            // Transfer reuses the PUT on the base Websites route, the same one EditWebsite uses,
-            // differing only in the trailing slash and body type; the service must tell them apart
-            // by payload.
-            return GetCommunication().ExecuteServicePutAsJson<TransferWebsiteModel, WebsiteModel>("api/ControlPanel/Websites/", vmDetail);
+            // The back end's transfer route of the website (WebsitesController, websites/{websiteId}/transfer).
+            return SendStatus<WebsiteModel>(System.Net.Http.HttpMethod.Put,
+                new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BRARENEX.Common.Configurations.WebConfig.ServiceRootUrl, "websites/{websiteId}/transfer").AddParameter("websiteId", vmDetail.WebsiteId), vmDetail);
         }
 
         #region AddFtpUser
