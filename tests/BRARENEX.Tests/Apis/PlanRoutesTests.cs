@@ -16,8 +16,8 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// The plans, sold plans, composite resources and resource catalogue routes through the
-    /// in-memory server to PostgreSQL, called with the token of the host administrator (user 1):
-    /// the plans are its account's and the customer sold to is its customer.
+    /// in-memory server to PostgreSQL, called by the host administrator (user 1) with a token: the
+    /// plans are the host's and the customer sold to is a customer of the host.
     /// </summary>
     public class PlanRoutesTests : IDisposable
     {
@@ -60,6 +60,7 @@ namespace BRARENEX.Tests.Apis
                     }
                 }, HttpStatusCode.Created);
                 var planId = (int)added["PlanId"];
+                Assert.Equal("1", Scalar(@"SELECT ownerid FROM ""plan"" WHERE planid = " + planId));
 
                 await Send(server, HttpMethod.Put, "plans/" + planId, new JObject
                 {
