@@ -40,7 +40,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetAllErrorLogs([FromUri] ErrorLogSearchDto input)
         {
           
-                var errorLog = _errorLogTransaction.GetAllErrorLogs(input);
+                var errorLog = _errorLogTransaction.GetAllErrorLogs(input ?? new ErrorLogSearchDto());
                 return ReturnStatus(HttpStatusCode.OK, errorLog);
            
         }

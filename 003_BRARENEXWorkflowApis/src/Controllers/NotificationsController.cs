@@ -44,6 +44,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 var responseMessage = new HttpResponseMessage();
 
                 // Have to pass the UserId. So, just Replaced NullObject with zero 
+                // a call without a query binds no search
+                searchDto = searchDto ?? new NotificationSearchDto();
                 searchDto.EnsureValidRange();
                 searchDto.UserId = apiUserId ?? 0;
                 var response = _notificationTransaction.ListAllNotifications(searchDto);

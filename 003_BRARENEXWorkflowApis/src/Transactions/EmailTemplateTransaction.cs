@@ -265,7 +265,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 FromAddress = mailSettings.FromAddress
             };
             EmailHelperTransaction.Deliver(email);
-            ResolveType<IEmailsTransaction>().AddUpdateEmail(email);
+            EmailHelperTransaction.Record(ResolveType<IEmailsTransaction>(), email);
 
             return new StatusDto
             {

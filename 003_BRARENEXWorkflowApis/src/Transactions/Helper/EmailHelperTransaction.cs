@@ -102,8 +102,32 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                 EmailBody = ReplaceTempleteTags(template.Body, userDetails.UserId, mailData)
             };
             Deliver(email, delivery);
-            EmailTransaction.AddUpdateEmail(email);
+            Record(EmailTransaction, email);
             return email.EmailStatus;
+        }
+        /// <summary>
+        /// Keeps the email in the sent-mail log (which takes a new email as not yet sent), then
+        /// records whether and when it went out, or why not.
+        /// </summary>
+        internal static void Record(IEmailsTransaction emails, EmailDto email)
+        {
+            var delivered = email.EmailStatus;
+            var sentDate = email.SentDate;
+            var error = email.EmailErrorDescription;
+            emails.AddUpdateEmail(email);
+
+            using (var scope = new UnitOfWorkScope())
+            {
+                var logged = scope.Repository<EmailEntity>().GetById(email.EmailId);
+                logged.Sent = delivered;
+                logged.DateSent = delivered ? sentDate : (DateTime?)null;
+                logged.EmailErrorDescription = error;
+                scope.Repository<EmailEntity>().Update(logged);
+                scope.Commit();
+            }
+            email.EmailStatus = delivered;
+            email.SentDate = sentDate;
+            email.EmailErrorDescription = error;
         }
         /// <summary>
         /// Sends a logged email again through its owner's delivery settings (else the host's) and
