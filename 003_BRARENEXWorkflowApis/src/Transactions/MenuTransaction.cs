@@ -141,7 +141,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             to.DisplayName = from.DisplayName;
             to.Url = from.Url;
             to.ParentMenuItemId = from.ParentMenuItemId;
-            to.ParentMenuItemName = parent == null ? null : parent.DisplayName;
+            to.ParentMenuItemName = parent == null ? from.ParentMenuItemName : parent.DisplayName;
             to.IsMain = from.IsMain;
             to.VisibleToUsers = from.VisibleToUsers;
             to.IconPath = from.IconPath;

@@ -210,12 +210,11 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
             bool isValid;
             if (this.IsSameType(dependentValue, this.comparisonValue))
             {
-                // When the types match, the operator tests the validated value itself against the
-                // comparison value, not the dependent property's value. Empty and NotEmpty cast to
-                // string and throw InvalidCastException for non-string values; the ordering
-                // operators go through Convert.ToDecimal, so a null value becomes 0 (e.g.
-                // GreaterThan with a null value and comparison 5 evaluates 0 > 5, false).
-                isValid = OperatorMetadata.Get(this.Operator).IsValid(value, this.comparisonValue);
+                // When the types match, the operator tests the dependent property's value against
+                // the comparison value, and while that condition holds the validated value must be
+                // given (not null, not blank), as the panel's RequiredIf requires it.
+                isValid = !OperatorMetadata.Get(this.Operator).IsValid(dependentValue, this.comparisonValue)
+                          || (value != null && !string.IsNullOrWhiteSpace(value.ToString()));
             }
             else
             {

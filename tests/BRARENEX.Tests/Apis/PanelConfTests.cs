@@ -1,0 +1,73 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The panel's own configuration through the back end's routes against PostgreSQL: the custom
+    /// fields an owner adds to its users, and the custom menu entries it adds to their menu.
+    /// </summary>
+    public class PanelConfTests : IDisposable
+    {
+        public PanelConfTests()
+        {
+            SupportApi.AddCustomers();
+        }
+
+        public void Dispose()
+        {
+            SupportApi.Sql(@"DELETE FROM ""customfield""; DELETE FROM ""custommenu""");
+            SupportApi.RemoveCustomers();
+        }
+
+        [Fact]
+        public async Task An_owners_custom_fields_are_added_listed_and_deleted_by_it_only()
+        {
+            using (var server = SupportApi.CreateServer())
+            {
+                var added = await server.Send(HttpMethod.Post, "panel-conf/custom-fields", SupportApi.Admin,
+                    new JObject { ["FieldName"] = "VAT number", ["IsBilling"] = true, ["Optional"] = true });
+                var fieldId = (int)added["CustomFieldId"];
+                await server.Send(HttpMethod.Post, "panel-conf/custom-fields", SupportApi.Admin, new JObject { ["FieldName"] = "Department", ["IsGeneral"] = true });
+
+                Assert.Equal(2, (int)(await server.Send(HttpMethod.Get, "panel-conf/custom-fields", SupportApi.Admin))["TotalRecords"]);
+                var billing = await server.Send(HttpMethod.Get, "panel-conf/custom-fields?IsBilling=true", SupportApi.Admin);
+                Assert.Equal("VAT number", (string)Assert.Single(billing["CustomFields"])["FieldName"]);
+                Assert.Empty((await server.Send(HttpMethod.Get, "panel-conf/custom-fields", SupportApi.Customer))["CustomFields"]);
+
+                Assert.Equal("NotFound", (string)(await server.Send(HttpMethod.Delete, "panel-conf/custom-fields/" + fieldId, SupportApi.Customer))["ErrorCode"]);
+                await server.Send(HttpMethod.Delete, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin);
+                Assert.Equal(1, (int)(await server.Send(HttpMethod.Get, "panel-conf/custom-fields", SupportApi.Admin))["TotalRecords"]);
+            }
+        }
+
+        [Fact]
+        public async Task A_custom_menu_entry_for_an_owners_users_is_seen_by_them_and_changed_by_the_owner_only()
+        {
+            using (var server = SupportApi.CreateServer())
+            {
+                var added = await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Admin,
+                    new JObject { ["DisplayName"] = "Status page", ["Url"] = "http://status.example.test", ["IsMain"] = true, ["MyUsers"] = true, ["ParentMenuItemName"] = "Main" });
+                var menuItemId = (int)added["MenuItemId"];
+                await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Stranger,
+                    new JObject { ["DisplayName"] = "Mine", ["Url"] = "http://mine.example.test", ["ParentMenuItemName"] = "Main" });
+
+                var customers = await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom", SupportApi.Customer);
+                Assert.Equal("Status page", (string)Assert.Single(customers["CustomMenuItems"])["DisplayName"]);
+
+                Assert.Equal("NotFound", (string)(await server.Send(HttpMethod.Put, "panel-conf/menu-items/custom/" + menuItemId, SupportApi.Customer,
+                    new JObject { ["DisplayName"] = "Hijacked", ["Url"] = "http://evil.example.test", ["ParentMenuItemName"] = "Main" }))["ErrorCode"]);
+                await server.Send(HttpMethod.Put, "panel-conf/menu-items/custom/" + menuItemId, SupportApi.Admin,
+                    new JObject { ["DisplayName"] = "Status", ["Url"] = "http://status.example.test", ["IsMain"] = true, ["MyUsers"] = true, ["ParentMenuItemName"] = "Main" });
+                Assert.Equal("Status", (string)(await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom/" + menuItemId, SupportApi.Customer))["DisplayName"]);
+
+                await server.Send(HttpMethod.Delete, "panel-conf/menu-items/custom/" + menuItemId, SupportApi.Admin);
+                Assert.Empty((await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom", SupportApi.Customer))["CustomMenuItems"]);
+            }
+        }
+    }
+}
