@@ -47,6 +47,12 @@ namespace BRARENEX.Tests.Apis
             return string.IsNullOrEmpty(text) ? null : JToken.Parse(text);
         }
 
+        /// <summary>
+        /// The host's billing settings as the schema gives them (billing and tax off, US dollars).
+        /// </summary>
+        public const string ResetHostSettings = @"UPDATE ""billingconfig"" SET ""billingenabled"" = false, ""taxenabled"" = false, ""gatewayenabled"" = false,
+            ""decimalprecision"" = 2, ""defaultcurrency"" = 1, ""gatewaycurrency"" = 1, ""exchangerate"" = 1 WHERE ""ownerid"" = 1";
+
         public static void Sql(string sql)
         {
             using (var connection = new NpgsqlConnection(ConnectionString))

@@ -24,7 +24,7 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task An_account_turns_billing_and_tax_on_sets_its_currency_and_reads_them_back()
+        public async Task The_host_turns_billing_and_tax_on_sets_its_currency_and_reads_them_back()
         {
             using (var server = Server())
             {

@@ -10,24 +10,23 @@ using static BRARENEX.Tests.Apis.BillingApi;
 namespace BRARENEX.Tests.Apis
 {
     /// <summary>
-    /// Invoices through the back end's billing/Invoices routes against PostgreSQL. The caller's account (0 in the
-    /// in-memory server) bills its customer 60 and charges a 20 % VAT (its 10 % rule for one country and its disabled
-    /// 3 % one apply to nobody here).
+    /// Invoices through the back end's billing/Invoices routes against PostgreSQL. The host bills its customer 60 in
+    /// euros and charges a 20 % VAT (its 10 % rule for one country and its disabled 3 % one apply to nobody here).
     /// </summary>
     public class InvoiceTests : IDisposable
     {
         public InvoiceTests()
         {
-            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""fullname"", ""roleid"") VALUES (60, 0, 'customer60', 'Customer Sixty', 3);
-                  INSERT INTO ""billingconfig"" (""ownerid"", ""billingenabled"", ""taxenabled"", ""decimalprecision"", ""defaultcurrency"") VALUES (0, true, true, 2, 2);
+            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""fullname"", ""roleid"") VALUES (60, 1, 'customer60', 'Customer Sixty', 3);
+                  UPDATE ""billingconfig"" SET ""billingenabled"" = true, ""taxenabled"" = true, ""defaultcurrency"" = 2 WHERE ""ownerid"" = 1;
                   INSERT INTO ""taxrule"" (""taxrulename"", ""taxrate"", ""ownerid"", ""isdisabled"", ""country"") VALUES
-                      ('VAT', 20, 0, false, NULL), ('Export', 10, 0, false, 5), ('Old levy', 3, 0, true, NULL)");
+                      ('VAT', 20, 1, false, NULL), ('Export', 10, 1, false, 5), ('Old levy', 3, 1, true, NULL)");
         }
 
         public void Dispose()
         {
             Sql(@"DELETE FROM ""invoicetaxdetails""; DELETE FROM ""invoiceitems""; DELETE FROM ""invoice""; DELETE FROM ""payment"";
-                  DELETE FROM ""taxrule""; DELETE FROM ""billingconfig"" WHERE ""ownerid"" <> 1;
+                  DELETE FROM ""taxrule""; " + ResetHostSettings + @";
                   DELETE FROM ""soldplanbillingdetail""; DELETE FROM ""soldplan""; DELETE FROM ""itembillingdetails"";
                   DELETE FROM ""user"" WHERE ""userid"" > 1");
         }
@@ -70,10 +69,10 @@ namespace BRARENEX.Tests.Apis
         public async Task The_due_periods_of_a_sold_plan_become_todays_invoice_with_its_setup_price_and_discount()
         {
             Sql(@"INSERT INTO ""soldplan"" (""soldplanid"", ""planid"", ""planname"", ""userid"", ""username"", ""quantity"", ""ownerid"", ""recurringdurationid"")
-                      VALUES (70, 7, 'Gold', 60, 'customer60', 2, 0, 1);
+                      VALUES (70, 7, 'Gold', 60, 'customer60', 2, 1, 1);
                   INSERT INTO ""soldplanbillingdetail"" (""soldplanid"", ""nextinvoicedate"", ""paidstatus"", ""recurringprice"", ""recurringdurationid"", ""recurringdiscount"", ""setupdiscount"")
                       VALUES (70, now() - interval '1 month' - interval '1 day', 'Unpaid', 20, 1, 10, 50);
-                  INSERT INTO ""itembillingdetails"" (""sourceitemid"", ""sellableitemtypeid"", ""setupprice"", ""ownerid"") VALUES (7, 1, 5, 0)");
+                  INSERT INTO ""itembillingdetails"" (""sourceitemid"", ""sellableitemtypeid"", ""setupprice"", ""ownerid"") VALUES (7, 1, 5, 1)");
             using (var server = Server())
             {
                 Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Put, "billing/Invoices/generatetodayinvoices", new { })).StatusCode);
@@ -94,7 +93,7 @@ namespace BRARENEX.Tests.Apis
         public async Task Unbilled_items_are_listed_for_their_user_and_the_users_that_have_them()
         {
             Sql(@"INSERT INTO ""invoiceitems"" (""userid"", ""username"", ""ownerid"", ""sourceitemname"", ""amount"", ""invoiceitemstatus"")
-                      VALUES (60, 'customer60', 0, 'Gold', 12.5, 'unbilled'), (60, 'customer60', 0, 'Silver', 7.5, 'unbilled')");
+                      VALUES (60, 'customer60', 1, 'Gold', 12.5, 'unbilled'), (60, 'customer60', 1, 'Silver', 7.5, 'unbilled')");
             using (var server = Server())
             {
                 var items = await Json(await Send(server, HttpMethod.Get, "billing/Invoices/unbilledinvoiceItems?UserId=60"));
@@ -110,8 +109,8 @@ namespace BRARENEX.Tests.Apis
         public async Task Only_an_unpaid_invoice_is_cancelled_and_only_a_paid_one_charged_back()
         {
             var transaction = new InvoiceTransaction();
-            var first = transaction.ManualInvoice(new Workflow.Apis.Models.Invoice.ManualInvoiceDto { UserId = 60, Description = "First", InvoiceAmount = 10 }).InvoiceId;
-            var second = transaction.ManualInvoice(new Workflow.Apis.Models.Invoice.ManualInvoiceDto { UserId = 60, Description = "Second", InvoiceAmount = 10 }).InvoiceId;
+            var first = transaction.ManualInvoice(new Workflow.Apis.Models.Invoice.ManualInvoiceDto { UserId = 60, OwnerId = 1, Description = "First", InvoiceAmount = 10 }).InvoiceId;
+            var second = transaction.ManualInvoice(new Workflow.Apis.Models.Invoice.ManualInvoiceDto { UserId = 60, OwnerId = 1, Description = "Second", InvoiceAmount = 10 }).InvoiceId;
             new PaymentTransaction().RegisterPayment(new Workflow.Apis.Models.Payments.RegisterPaymentsDto { UserId = 60, AmountToPay = 12, PaymentTypeId = 1 });
             using (var server = Server())
             {
@@ -134,11 +133,12 @@ namespace BRARENEX.Tests.Apis
         [Fact]
         public void Without_tax_on_an_invoice_is_its_items_rounded_to_the_owners_precision()
         {
-            Sql(@"UPDATE ""billingconfig"" SET ""taxenabled"" = false, ""decimalprecision"" = 1 WHERE ""ownerid"" = 0");
+            Sql(@"UPDATE ""billingconfig"" SET ""taxenabled"" = false, ""decimalprecision"" = 1 WHERE ""ownerid"" = 1");
 
             var invoice = new InvoiceTransaction().ManualInvoice(new Workflow.Apis.Models.Invoice.ManualInvoiceDto
             {
                 UserId = 60,
+                OwnerId = 1,
                 ItemDetail = new System.Collections.Generic.List<Workflow.Apis.Models.Invoice.ManualInvoiceDetailDto>
                 {
                     new Workflow.Apis.Models.Invoice.ManualInvoiceDetailDto { ItemName = "A", ItemPrice = "10.25" },

@@ -14,8 +14,7 @@ namespace BRARENEX.Tests.Apis
     /// <summary>
     /// Payments through the back end's billing/payments routes against PostgreSQL: manual payments settle the
     /// customer's invoices oldest first, a card goes to the gateway (the stand-in this test hosts, which declines
-    /// unless the test sets it to approve). Customer 60 of the caller's account (0 in the in-memory server) owes an
-    /// invoice of 100 (no tax).
+    /// unless the test sets it to approve). The host's customer 60 owes it an invoice of 100 (no tax).
     /// </summary>
     public class PaymentTests : IDisposable
     {
@@ -24,10 +23,10 @@ namespace BRARENEX.Tests.Apis
 
         public PaymentTests()
         {
-            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""roleid"") VALUES (60, 0, 'customer60', 3);
+            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""roleid"") VALUES (60, 1, 'customer60', 3);
                   UPDATE ""gateway"" SET ""gatewayurl"" = '" + GatewayAddress + @"' WHERE ""gatewayid"" = 1;
-                  INSERT INTO ""usergatewayconfig"" (""gatewayconfigvariableid"", ""variablevalue"", ""ownerid"") VALUES (1, 'login60', 0)");
-            _invoiceId = new InvoiceTransaction().ManualInvoice(new ManualInvoiceDto { UserId = 60, Description = "Hosting", InvoiceAmount = 100 }).InvoiceId;
+                  INSERT INTO ""usergatewayconfig"" (""gatewayconfigvariableid"", ""variablevalue"", ""ownerid"") VALUES (1, 'login60', 1)");
+            _invoiceId = new InvoiceTransaction().ManualInvoice(new ManualInvoiceDto { UserId = 60, OwnerId = 1, Description = "Hosting", InvoiceAmount = 100 }).InvoiceId;
         }
 
         public void Dispose()
@@ -121,7 +120,7 @@ namespace BRARENEX.Tests.Apis
             Assert.False(payments.RegisterPayment(new Workflow.Apis.Models.Payments.RegisterPaymentsDto { UserId = 60, AmountToPay = 0 }).IsSuccess);
             payments.RegisterPayment(new Workflow.Apis.Models.Payments.RegisterPaymentsDto { UserId = 60, AmountToPay = 130 });
 
-            var next = new InvoiceTransaction().ManualInvoice(new ManualInvoiceDto { UserId = 60, Description = "Next", InvoiceAmount = 50 });
+            var next = new InvoiceTransaction().ManualInvoice(new ManualInvoiceDto { UserId = 60, OwnerId = 1, Description = "Next", InvoiceAmount = 50 });
 
             Assert.Equal("paid", InvoiceStatus());
             Assert.Equal("partiallypaid", new InvoiceTransaction().GetInvoiceDetail(next.InvoiceId).InvoiceStatus);
