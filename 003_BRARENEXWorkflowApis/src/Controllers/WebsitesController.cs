@@ -2,7 +2,7 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Helpers;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Models.FtpUser;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Servers;
@@ -71,62 +71,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             #region Validate  the conditional ownerId
 
-            if (!ValidateConditionalOwnerId(websiteSearchDto.OwnerId))
+            // The caller's own websites, or those of the owner it names and has rights over.
+            websiteSearchDto = websiteSearchDto ?? new WebsiteSearchDto();
+            websiteSearchDto.OwnerId = websiteSearchDto.OwnerId > 0 ? websiteSearchDto.OwnerId : ConditionalApiUserId;
+            if (!HasRights(websiteSearchDto.OwnerId))
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
             }
 
             #endregion
 
-            var list = _webSitesTransaction.GetAllWebsites(websiteSearchDto, ConditionalApiUserId);
-
-
-
-            int systemUserContext = 0, FtpUserContext = 0;
-
-            if (list != null)
-            {
-                for (int i = 0; i < list.Result.Count; i++)
-                {
-                    if (list.Result[i].RestoreStatus)
-                    {
-                        systemUserContext = _webSitesTransaction.CheckSystemUser(ConditionalApiUserId, new SystemUserDto
-                        {
-                            Skip = 0,
-                            Take = 1,
-                            WebsiteId = list.Result[i].WebsiteId,                          
-                            
-                        });
-
-
-                        FtpUserContext = _webSitesTransaction.CheckFtpUserCount(list.Result[i].WebsiteId, ConditionalApiUserId, new FtpUserSearchDto
-                        {
-                            Skip = 0,
-                            Take = 1,
-
-                        });
-
-
-                        if (systemUserContext > 0 || FtpUserContext > 0)
-                        {
-                            list.Result[i].DisableRestore = "N";
-                        }
-                        else
-                        {
-                            list.Result[i].DisableRestore =  "Y";
-                        }
-                    }
-                    else
-                    {
-                        list.Result[i].DisableRestore = "Y";
-                    }
-                }
-
-
-
-
-            }
-
+            var list = _webSitesTransaction.ListWebsites(websiteSearchDto);
 
             if (list == null)
             {
@@ -146,134 +101,36 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage AddWebsite(WebsiteDto input)
         {
-            var roleLst = new List<int>();
-            roleLst.Add((int)ServerRoles.CFS);
-            var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, input.DestinationServerId, ConditionalApiUserId, roleLst);
-
-
-
-            if (!string.IsNullOrWhiteSpace(input.AccountName))
+            // The website goes on the server of the web role chosen, for the owner named (else the
+            // caller), whose plan must hold one website more.
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
             {
-                input.AccountName = input.AccountName.Trim().ToLower().Replace(" ", "");
-
-
-
-                //Validate duplicate IIS username/password in the datacenter
-                var provisioningServerId = _providersTransaction.GetProviderServer((int)ProviderServices.Provisioning, ConditionalOwnerId, ConditionalApiUserId, null);
-
-
-                if (provisioningServerId != null)
-                {
-                    if (cfsDetails != null && cfsDetails.WindowsUserName != null)
-                    {
-                        input.DataCenterIisApiUrl = cfsDetails.WindowsUserName.ToLower();
-                    }
-                    else
-                    {
-                        return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, "Invalid CFS endpoint");
-                    }
-
-                    bool?
-                    isDuplicateWindowsUser = _serversTransaction.IsDuplicateWindowsUserInDataCenter(input.AccountName.Trim().ToLower(),
-                        input.DataCenterIisApiUrl, ConditionalApiUserId);
-
-
-                    if (isDuplicateWindowsUser == null)
-                    {
-                        return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, "Missing/Invalid datacenter" +
-                                                                                               " IIS url");
-                    }
-
-                    if (isDuplicateWindowsUser == true)
-                    {
-                        return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                            "Windows username already exists in the datacenter");
-                    }
-                    else
-                    {
-                        input.PasswordSalt = HashHelper.GenerateSalt(StaticResources.SaltLength);
-                        input.AccountPassword = HashHelper.GenerateBcryptHash(input.AccountPassword, input.PasswordSalt);
-                    }
-                }
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            input.ApiUserId = ApiUserId;
+            var webRole = _serversTransaction.GetServerRoleDetails(input.ServerRoleId);
+            if (webRole == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, "Invalid web server role");
             }
 
+            var isValidSiteNameAccess = _webSitesTransaction.CheckWebsiteExistence(webRole.ServerId, input.WebsiteName.Trim().ToLowerInvariant());
 
-
-
-
-            var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(input.DestinationServerId, cfsDetails.Ipv4Address, "websites", input.WebsiteName, ConditionalApiUserId);
-
-            if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+            if (isValidSiteNameAccess.Exists)
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                            "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                            "This website name already in use. Please use a different name.");
             }
 
-            var result = _webSitesTransaction.AddWebsite(input, ConditionalApiUserId);
-
-            if (result != null)
-            {
-
-
-                #region Provider Detail
-
-                if (input.AutomationType == AutomationType.Lorravel.ToString() || input.AutomationType == AutomationType.AutoAndLorravel.ToString())
-                {
-                    bool sendmail = false;
-                    var lorravelDbSettings = _customerSettingTransaction.GetAllCustomerSettings(result.Result.WebsiteId, CustomerSettingType.ResourceProfile.ToString(), ConditionalOwnerId, ConditionalApiUserId);
-                    if (lorravelDbSettings == null)
-                    {
-                        lorravelDbSettings = _webSitesTransaction.GetResourceProfile(ConditionalApiUserId);
-                        sendmail = true;
-                    }
-
-                    var serverProvider = _providersTransaction.GetProviderAccount((int)ProviderServices.Lorravel, ConditionalOwnerId, ConditionalApiUserId);
-
-                    string url = serverProvider.ProviderUrl;
-                    string userName = serverProvider.ProviderUsername;
-                    string key = serverProvider.ProviderPassword;
-
-                    var alteroServerHelper = new AlteroServerHelper(url, userName, key);
-                    alteroServerHelper.AddWebsite(input.WebsiteName);
-
-                    if (sendmail)
-                    {
-                        _emailHelperTransaction.SendLorravelEmail(lorravelDbSettings, input.WebsiteName, ConditionalOwnerId, ConditionalApiUserId);
-                    }
-
-
-                    string strServerRole = roleLst[0].ToString();
-
-                    var dnsServerXmlData = _serversTransaction.GetConditionalServerRole(ConditionalOwnerId, ConditionalApiUserId, Convert.ToInt32(input.DestinationServerId), Convert.ToInt32(strServerRole));
-                    if (dnsServerXmlData != null)
-                    {
-                        DnsServer dnsServer = (DnsServer)Utilities.CreateObjectFromXmlString(dnsServerXmlData.ServerDetail, (new DnsServer()).GetType());
-
-                        var adRoles = dnsServer.ServerRole;
-                        string AD = Convert.ToInt32(ServerRoles.AD).ToString();
-                        var ADRoles = adRoles.Find(a => a.RoleId == AD);
-
-                        if (ADRoles != null)
-                        {
-                            HttpResponseMessage httpResponse1 = new IISHelper.IISManagementService().GetDNSDetails(dnsServer.OwnerId.ToString(), dnsServer.APIUserId.ToString(), dnsServer.Ipv4Address, dnsServer.WindowsUserName, Utilities.ConvertBase64Decoding(dnsServer.WindowsPassword), input.WebsiteName);
-
-                            if (httpResponse1 != null && httpResponse1.StatusCode == HttpStatusCode.NotFound)
-                            {
-                                HttpResponseMessage httpResponse2 = new IISHelper.IISManagementService().AddDNSCname(dnsServer.OwnerId.ToString(), dnsServer.APIUserId.ToString(), dnsServer.Ipv4Address, dnsServer.WindowsUserName, Utilities.ConvertBase64Decoding(dnsServer.WindowsPassword), input.WebsiteName, ".sitecloud.example");
-                            }
-                        }
-                    }
-                }
-                #endregion
-            }
-
+            var result = _webSitesTransaction.CreateWebsite(input, webRole);
 
             if (result == null)
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
 
-            return ActionContext.Request.CreateResponse(HttpStatusCode.Created, result);
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
         }
 
         #endregion
@@ -288,7 +145,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetWebsiteDetails(int websiteId)
         {
-            var result = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var result = GetWebsite(websiteId);
 
 
             if (result == null)
@@ -310,26 +167,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteWebsite(int websiteId)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.DeleteWebsite(websiteId, ConditionalApiUserId);
+                var result = _webSitesTransaction.DeleteWebsite(webDetails, ApiUserId);
             }
 
 
@@ -349,26 +194,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage StartSite(int websiteId)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.StartStopSite(websiteId, ConditionalApiUserId, "start");
+                var result = _webSitesTransaction.StartSite(webDetails);
             }
 
             return ActionContext.Request.CreateResponse(HttpStatusCode.OK);
@@ -385,26 +218,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage StopSite(int websiteId)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
+                int serverId = webDetails.ServerId;
 
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.StartStopSite(websiteId, ConditionalApiUserId, "stop");
+                var result = _webSitesTransaction.StopSite(webDetails);
             }
 
 
@@ -426,28 +247,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             #region Validate  the conditional ownerId
 
-            if (!ValidateConditionalOwnerId(websiteSearchDto.OwnerId))
+            if (!HasRights(websiteSearchDto.OwnerId))
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
             }
 
             #endregion
 
-
-            var roleLst = new List<int>();
-            roleLst.Add((int)ServerRoles.CFS);
-            var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, websiteSearchDto.SourceServerId, ConditionalApiUserId, roleLst);
-
-
-            var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(websiteSearchDto.SourceServerId, cfsDetails.Ipv4Address, "websites/", "", ConditionalApiUserId);
-
-            if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200)
-            {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                            "Disk access unavailable" + isValidSiteNameAccess);
-            }
-
-            HttpResponseMessage result = _webSitesTransaction.GetAllWindowsWebsites(websiteSearchDto, ConditionalOwnerId, ConditionalApiUserId);
+            var result = _webSitesTransaction.GetAllSystemWebsites(websiteSearchDto);
 
             return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
         }
@@ -465,22 +272,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             #region Validate  the conditional ownerId
 
-            if (!ValidateConditionalOwnerId(websiteSearchDto.OwnerId))
+            if (!HasRights(websiteSearchDto.OwnerId))
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
             }
 
             #endregion
 
-            HttpResponseMessage result = _webSitesTransaction.GetSystemWebsiteDetails(websiteSearchDto.SourceServerId, websiteSearchDto.DisplayName, ConditionalOwnerId, ConditionalApiUserId);
+            var result = _webSitesTransaction.GetSystemWebsiteDetails(websiteSearchDto);
 
 
-            if (result.StatusCode == HttpStatusCode.NotFound)
+            if (result == null)
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
             }
 
-            return result;
+            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
         }
 
 
@@ -495,7 +302,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage ImportWebsite(ImportWebsiteDto input)
         {
-            var result = _webSitesTransaction.AddWebsite(input, ConditionalApiUserId);
+            input.ApiUserId = ApiUserId;
+            var result = _webSitesTransaction.ImportWebsite(input, _serversTransaction.GetServerRoleDetails(input.ServerRoleId));
             return ActionContext.Request.CreateResponse(HttpStatusCode.Created, result);
         }
 
@@ -514,46 +322,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage TransferWebsite(int websiteId, TransferWebsiteDto input)
         {
-            var source = _webSitesTransaction.WebsiteTransferBackup(websiteId, input);
+            // The website passes to the owner named, who must be one the caller has rights over.
+            var webDetails = GetWebsite(websiteId);
 
-
-            #region Delete SystemUser, FtpUser & resource
-
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
-
-            if (webDetails != null)
+            if (webDetails != null && HasRights(input.OwnerId))
             {
-                var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
-
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var sysUserResult = _webSitesTransaction.DeleteSystemUser(webDetails);
-
-                var FtpUserResult = _webSitesTransaction.DeleteFtpUsers(webDetails);
-
-                //Backup post actions like delete the folder under the Migration folder.
-                var webTransferResult = _webSitesTransaction.WebsiteTransferBackupPostActions(source);
-
-                var result = _webSitesTransaction.DeleteWebsite(websiteId, ConditionalApiUserId);
+                var result = _webSitesTransaction.TransferWebsite(input.OwnerId, webDetails);
+                return ActionContext.Request.CreateResponse(result != null && result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
             }
 
-
-
-
-            return ActionContext.Request.CreateResponse(HttpStatusCode.OK);
-
-            #endregion
+            return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);
 
         }
 
@@ -570,29 +348,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage EnableStats(int websiteId)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
-
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
+                int serverId = webDetails.ServerId;
 
 
 
 
-                var result = _webSitesTransaction.EnableDisableStatistics(websiteId, ConditionalOwnerId, ConditionalApiUserId, "enable");
+                var result = _webSitesTransaction.EnableStats(webDetails, _serversTransaction.GetServerRoleDetails(webDetails.ServerRoleId)?.WebRoleSettings?.StatServerType);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.OK);
         }
@@ -608,27 +374,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage DisableStats(int websiteId)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
 
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-
-                var result = _webSitesTransaction.EnableDisableStatistics(websiteId, ConditionalOwnerId, ConditionalApiUserId, "disable");
+                var result = _webSitesTransaction.DisableStats(webDetails, _serversTransaction.GetServerRoleDetails(webDetails.ServerRoleId)?.WebRoleSettings?.StatServerType);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.OK);
         }
@@ -643,7 +397,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage ViewStats(int websiteId)
         {
-            var statsXml = _webSitesTransaction.ViewStatistics(websiteId, ConditionalOwnerId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
+            if (webDetails == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+            var statsXml = _webSitesTransaction.ViewStats(webDetails, _serversTransaction.GetServerRoleDetails(webDetails.ServerRoleId));
 
             return ActionContext.Request.CreateResponse(HttpStatusCode.OK, statsXml);
         }
@@ -664,10 +423,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage AddSharedSsl(int websiteId, SslDto input)
         {
-            var result = _webSitesTransaction.AddSharedSsl(input, ConditionalOwnerId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
+            if (webDetails == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+            input.WebsiteId = websiteId;
+            input.WebsiteName = webDetails.WebsiteName;
+            input.ServerId = webDetails.ServerId;
+            input.OwnerId = webDetails.OwnerId;
+            input.ApiUserId = ApiUserId;
+            // The site is served under a folder of the web role's shared SSL website.
+            input.SslEnabledWebsite = _serversTransaction.GetServerRoleDetails(webDetails.ServerRoleId)?.WebRoleSettings?.SslEnabledWebsite;
+            var result = _webSitesTransaction.AddSharedSsl(input);
 
 
-            return ActionContext.Request.CreateResponse(HttpStatusCode.Created);
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
         }
 
 
@@ -682,7 +453,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteSharedSsl(int websiteId, int sslId)
         {
-            var result = _webSitesTransaction.DeleteSharedSsl(sslId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
+            var ssl = _webSitesTransaction.GetSharedSslDetails(sslId);
+            if (webDetails != null && ssl != null && ssl.WebsiteId == websiteId)
+            {
+                ssl.ServerId = webDetails.ServerId;
+                var result = _webSitesTransaction.DeleteSharedSsl(ssl);
+            }
 
             return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
         }
@@ -698,7 +475,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllSharedSsls(int websiteId)
         {
-            var result = _webSitesTransaction.GetAllSharedSsls(ConditionalApiUserId);
+            var result = GetWebsite(websiteId) == null ? null : _webSitesTransaction.GetAllSharedSsls(new SslDto { WebsiteId = websiteId });
 
             if (result == null)
             {
@@ -726,11 +503,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage AddDedicatedSsl(int websiteId, DedicatedSslDto input)
         {
-            var result = _webSitesTransaction.AddDedicatedSsl(websiteId, input, ConditionalOwnerId, ConditionalApiUserId);
+            if (GetWebsite(websiteId) == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+            input.WebsiteId = websiteId;
+            var result = _webSitesTransaction.InstallCertificate(input);
 
 
 
-            return ActionContext.Request.CreateResponse(HttpStatusCode.Created);
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
         }
 
 
@@ -746,13 +528,21 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage GenerateCSR(int websiteId, CSRDto input)
         {
-            var result = _webSitesTransaction.GenerateCSR(websiteId, input, ConditionalOwnerId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
+            if (webDetails == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+            input.WebsiteId = websiteId;
+            input.OwnerId = webDetails.OwnerId;
+            input.ApiUserId = ApiUserId;
+            var result = webDetails.IsDedicatedSslEnabled ? input : _webSitesTransaction.GenerateCSR(input);
 
             if (result == null)
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            else if (result == "Certificate exist already for this website") {
+            else if (webDetails.IsDedicatedSslEnabled) {
 
                 return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, "Dedicated ssl is already added for this website!");
             }
@@ -775,7 +565,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteDedicatedSsl(int websiteId)
         {
-            var result = _webSitesTransaction.DeleteDedicatedSsl(websiteId, ConditionalApiUserId);
+            if (GetWebsite(websiteId) != null)
+            {
+                var result = _webSitesTransaction.UnInstallCertificate(new DedicatedSslDto { WebsiteId = websiteId });
+            }
 
             return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
         }
@@ -785,11 +578,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             string altName = "DNS.1=" + domain;
             string altDomain = "";
-            var parkedDomainsResult = _webSitesTransaction.GetAllParkedDomains(websiteId, ConditionalApiUserId);
-            if (parkedDomainsResult != null && parkedDomainsResult.Result != null && parkedDomainsResult.Result.Count > 0)
+            var parkedDomainsResult = _webSitesTransaction.GetAllParkedDomains(new ParkedDomainDto { WebsiteId = websiteId });
+            if (parkedDomainsResult != null && parkedDomainsResult.ParkedDomains != null && parkedDomainsResult.ParkedDomains.Count > 0)
             {
-                altDomain = String.Concat(from p in parkedDomainsResult.Result
-                                          select ",DNS." + (parkedDomainsResult.Result.IndexOf(p) + 2).ToString() + "=" + p.ParkedDomainName);
+                altDomain = String.Concat(from p in parkedDomainsResult.ParkedDomains
+                                          select ",DNS." + (parkedDomainsResult.ParkedDomains.IndexOf(p) + 2).ToString() + "=" + p.ParkedDomainName);
 
                 altName = string.Concat(altName, ",", altDomain);
             }
@@ -824,15 +617,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateIPAddress(int websiteId, IPAddressDto input)
         {
 
-            var result = _webSitesTransaction.UpdateIPAddress(websiteId, input, ConditionalOwnerId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
+            if (webDetails == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+            webDetails.OldIpAdderss = webDetails.IpAddress;
+            webDetails.IpAddress = input.IPAddress;
+            var result = _webSitesTransaction.UpdateIPAddress(webDetails);
             if (result == null)
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            else if (result == "Certificate exist already for this website")
+            else if (!result.IsSuccess)
             {
 
-                return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, "Dedicated ssl is already added for this website!");
+                return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, result);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
         }
@@ -851,11 +651,21 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{websiteId:int:min(1)}")]
         public HttpResponseMessage EditWebsite(int websiteId, WebsiteUpdateDto input)
         {
-            var result = _webSitesTransaction.EditWebsite(websiteId, input, ConditionalOwnerId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
+            if (webDetails == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+            input.WebsiteId = websiteId;
+            var result = _webSitesTransaction.EditWebsite(input, webDetails, _serversTransaction.GetServerRoleDetails(webDetails.ServerRoleId));
 
             if (result == null)
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.InternalServerError);
+            }
+            else if (!result.IsSuccess)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, result);
             }
 
             return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
@@ -877,12 +687,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage AddParkedDomain(int websiteId, ParkedDomainDto input)
         {
-            var result = _webSitesTransaction.AddParkedDomain(input, ConditionalApiUserId);
+            if (GetWebsite(websiteId) == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+            input.WebsiteId = websiteId;
+            input.AddedBy = ApiUserId;
+            var result = _webSitesTransaction.AddParkedDomain(input);
             if (result == null)
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            return ActionContext.Request.CreateResponse(HttpStatusCode.Created, result);
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
         }
 
         /// <summary>
@@ -895,7 +711,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllParkedDomains(int websiteId)
         {
-            var result = _webSitesTransaction.GetAllParkedDomains(websiteId, ConditionalApiUserId);
+            var result = GetWebsite(websiteId) == null ? null : _webSitesTransaction.GetAllParkedDomains(new ParkedDomainDto { WebsiteId = websiteId });
 
 
             if (result == null)
@@ -918,28 +734,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage DeleteParkedDomain(int websiteId, int parkedDomainId)
         {
 
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
 
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                // Only a domain parked on this website.
+                if (_webSitesTransaction.GetParkedDomainDetails(parkedDomainId)?.WebsiteId == websiteId)
                 {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                    var result = _webSitesTransaction.DeleteParkedDomain(parkedDomainId, ApiUserId);
                 }
-
-
-                var result = _webSitesTransaction.DeleteParkedDomain(parkedDomainId, ConditionalApiUserId);
             }
 
 
@@ -966,12 +774,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage AddHostHeader(int websiteId, HostHeaderDto input)
         {
-            var result = _webSitesTransaction.AddHostHeader(input, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
+            if (webDetails == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+            input.WebsiteId = websiteId;
+            input.WebsiteName = webDetails.WebsiteName;
+            var result = _webSitesTransaction.AddHostHeader(webDetails.ServerId, input, ApiUserId, 0);
             if (result == null)
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            return ActionContext.Request.CreateResponse(HttpStatusCode.Created, result);
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
         }
 
         /// <summary>
@@ -983,7 +798,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllHostHeaders(int websiteId)
         {
-            var result = _webSitesTransaction.GetAllHostHeaders(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
+            var result = webDetails == null ? null : _webSitesTransaction.GetAllHostHeaders(webDetails.ServerId, new HostHeaderDto { WebsiteId = websiteId, WebsiteName = webDetails.WebsiteName });
 
             if (result == null)
             {
@@ -1004,27 +820,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteHostHeader(int websiteId, string hostHeaderName)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.DeleteHostHeader(hostHeaderName, ConditionalApiUserId);
+                var result = _webSitesTransaction.DeleteHostHeader(serverId, new HostHeaderDto { WebsiteId = websiteId, WebsiteName = websiteName, HostHeaderName = hostHeaderName });
             }
 
             return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
@@ -1047,32 +851,23 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage AddVirtualDirectory(int websiteId, VirtualDirectoryDto input)
         {
 
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.AddVirtualDirectory(input, ConditionalApiUserId);
+                input.WebsiteId = websiteId;
+                input.WebsiteName = websiteName;
+                var result = _webSitesTransaction.AddVirtualDirectory(serverId, input);
 
 
 
                 if (result != null)
                 {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Created, result);
+                    return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
                 }
             }
 
@@ -1096,32 +891,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage UpdateVirtualDirectory(int websiteId, VirtualDirectoryDto input)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
+                int serverId = webDetails.ServerId;
 
 
-                var result = _webSitesTransaction.UpdateVirtualDirectory(input, ConditionalOwnerId, ConditionalApiUserId);
+                var result = _webSitesTransaction.MapVirDirToNewPath(serverId, websiteName, input.VirtualDirectoryName, input.VirDirectoryRootPath);
 
 
 
                 if (result != null)
                 {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Created, result);
+                    return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
                 }
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.InternalServerError);
@@ -1136,15 +921,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllVirtualDirectories(int websiteId)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
             if (webDetails != null)
             {
-                if (webDetails.OSVersion != ((int)OSVersion.Windows2008).ToString())
-                {
-                    var iisVirtualDetails = _webSitesTransaction.GetVirtualDirectorDetailsFromIIS(webDetails, ConditionalOwnerId, ConditionalApiUserId);
-                }
-                var result = _webSitesTransaction.GetAllVirtualDirectories(websiteId, ConditionalApiUserId);
+                var result = _webSitesTransaction.GetAllVirtualDirectories(webDetails.ServerId, webDetails.WebsiteName);
                 return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);
@@ -1160,8 +941,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetVirtualDirectoryDetails(int websiteId, string virtualDirectoryName)
         {
-            var result = _webSitesTransaction.GetVirtualDirectoryDetails(virtualDirectoryName, ConditionalApiUserId);
-            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
+            var webDetails = GetWebsite(websiteId);
+            var result = webDetails == null ? null : _webSitesTransaction.GetVirtualDirectoryDetails(webDetails.ServerId, webDetails.WebsiteName, virtualDirectoryName);
+            return ActionContext.Request.CreateResponse(result == null ? HttpStatusCode.NotFound : HttpStatusCode.OK, result);
         }
 
         /// <summary>
@@ -1175,37 +957,26 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{websiteId:int:min(1)}/virtual-directories/vdName/{virtualDirectoryName}")]
         public HttpResponseMessage DeleteVirtualDirectory(int websiteId, string virtualDirectoryName)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
+                var result = _webSitesTransaction.DeleteVirtualDirectory(serverId, websiteName, virtualDirectoryName);
 
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+
+
+                if (result != null)
                 {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.DeleteVirtualDirectories(virtualDirectoryName, ConditionalOwnerId, ConditionalApiUserId);
-
-
-
-                if (result != null && !string.IsNullOrWhiteSpace(result.Result))
-                {
-                    if (result.Result == "Success")
+                    if (result.IsSuccess)
                     {
                         return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
                     }
 
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, result.Result);
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, result.Message);
                 }
             }
 
@@ -1231,7 +1002,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage ChangeSysUserPassword(int websiteId, SysUserChangePasswordDto input)
         {
 
-            var result = _webSitesTransaction.ChangeSysUserPassword(input, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
+            if (webDetails == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+            input.WebsiteId = websiteId;
+            input.WebsiteName = webDetails.WebsiteName;
+            input.ServerId = webDetails.ServerId;
+            var result = _webSitesTransaction.ChangeSysUserPassword(input);
             return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent, result);
         }
 
@@ -1251,28 +1030,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetApplicationPool(int websiteId)
         {
 
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
 
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-
-                var result = _webSitesTransaction.GetApplicationPool(webDetails, ConditionalApiUserId);
+                var result = _webSitesTransaction.GetAllApplicationPool(serverId, websiteName);
                 return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);
@@ -1288,28 +1055,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{websiteId:int:min(1)}/app-pools/{appPoolName}")]
         public HttpResponseMessage GetApplicationPoolDetails(int websiteId, string appPoolName)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
             if (webDetails != null)
             {
 
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
 
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-
-                var result = _webSitesTransaction.GetApplicationPoolDetails(webDetails, appPoolName, ConditionalApiUserId);
+                var result = _webSitesTransaction.GetApplicationPoolDetails(serverId, new ApplicationPoolDto { ApplicationPoolName = appPoolName });
                 return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);
@@ -1328,29 +1083,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateApplicationPoolDetails(int websiteId, ApplicationPoolDto input)
         {
 
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
 
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-
-                _webSitesTransaction.UpdateApplicationPoolDetails(input, ConditionalApiUserId);
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
+                var result = _webSitesTransaction.UpdateApplicationPoolDetails(serverId, input);
+                return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.NoContent : HttpStatusCode.BadRequest, result);
             }
 
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);
@@ -1364,26 +1107,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage RecycleApplicationPool(int websiteId, string appPoolName)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
 
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-
-                _webSitesTransaction.RecycleApplicationPool(webDetails, appPoolName, ConditionalApiUserId);
+                _webSitesTransaction.RecycleApplicationPool(serverId, websiteName, appPoolName);
                 return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);
@@ -1399,10 +1130,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{websiteId:int:min(1)}/app-pools/{appPoolName}/process-info", Name = "GetApplicationPoolProcessInfo")]
         public HttpResponseMessage GetApplicationPoolProcessInfo(int websiteId, string appPoolName)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
             if (webDetails != null)
             {
-                var result = _webSitesTransaction.GetApplicationPoolProcessInfoDetails(webDetails, appPoolName, ConditionalApiUserId);
+                var result = _webSitesTransaction.GetApplicationPoolProcessInfo(webDetails.ServerId, appPoolName);
                 return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
@@ -1425,25 +1156,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage SaveUrlRedirectionSettings(int websiteId, UrlRedirectionDto input)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var xmlString = _webSitesTransaction.SaveUrlRedirectionSettings(webDetails, input, ConditionalApiUserId);
+                var xmlString = _webSitesTransaction.SaveUrlRedirectionSettings(input, webDetails);
                 return ActionContext.Request.CreateResponse(HttpStatusCode.OK, xmlString);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);
@@ -1458,10 +1177,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetUrlRedirectionSettings(int websiteId)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
             if (webDetails != null)
             {
-                var result = _webSitesTransaction.GetUrlRedirectionSettings(webDetails, ConditionalApiUserId);
+                var result = _webSitesTransaction.GetUrlRedirectionSettings(webDetails);
                 if (result != null)
                 {
                     return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
@@ -1485,27 +1204,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage SaveAccessPermissionsSettings(int websiteId, AccessPermissionDto input)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
-
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
+                int serverId = webDetails.ServerId;
 
 
 
-                var result = _webSitesTransaction.SaveAccessPermissionsSettings(webDetails, input, ConditionalApiUserId);
+                var result = _webSitesTransaction.SaveAccessPermissionsSettings(input, webDetails);
 
                 if (result != null)
                 {
@@ -1524,10 +1231,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAccessPermissionsSettings(int websiteId)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
             if (webDetails != null)
             {
-                var result = _webSitesTransaction.GetAccessPermissionsSettings(webDetails, ConditionalApiUserId);
+                var result = _webSitesTransaction.GetAccessPermissionsSettings(webDetails);
                 if (result != null)
                 {
                     return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
@@ -1555,26 +1262,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage UpdateCustomErrors(int websiteId, CustomErrorDto input)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
             if (webDetails != null)
             {
 
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
+                int serverId = webDetails.ServerId;
 
 
-                var result = _webSitesTransaction.UpdateCustomErrors(webDetails, input, ConditionalApiUserId);
-                return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
+                input.WebsiteId = websiteId;
+                input.WebsiteName = websiteName;
+                var result = _webSitesTransaction.UpdateCustomErrors(serverId, input);
+                return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
             }
 
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);
@@ -1589,10 +1288,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetCustomErrorsList(int websiteId)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
             if (webDetails != null)
             {
-                var result = _webSitesTransaction.GetCustomErrorsList(webDetails, ConditionalApiUserId);
+                var result = _webSitesTransaction.GetCustomErrorsList(webDetails);
                 return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
             }
 
@@ -1616,31 +1315,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage AddFtpUser(int websiteId, FtpUserDto input)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
+                input.WebsiteId = websiteId;
+                input.ApiUserId = ApiUserId;
+                var result = _webSitesTransaction.AddFtpUser(input);
 
-
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.AddFtpUser(input, ConditionalApiUserId);
-
-                return ActionContext.Request.CreateResponse(HttpStatusCode.Created, result);
+                return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
             }
 
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);
@@ -1656,7 +1343,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage ListAllFtpUsers(int websiteId, [FromUri]FtpUserSearchDto searchDto)
         {
-            var result = _webSitesTransaction.ListAllFtpUsers(websiteId, ConditionalApiUserId, searchDto);
+            if (GetWebsite(websiteId) == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+            searchDto = searchDto ?? new FtpUserSearchDto();
+            searchDto.WebsiteId = websiteId;
+            var result = _webSitesTransaction.ListAllFtpUsers(searchDto);
             return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
         }
 
@@ -1670,9 +1363,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetFtpUserDetail(int websiteId, int ftpUserId)
         {
-            var result = _webSitesTransaction.GetFtpUserDetail(ftpUserId, ConditionalOwnerId, ConditionalApiUserId);
+            var result = GetFtpUser(websiteId, ftpUserId);
 
-            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
+            return ActionContext.Request.CreateResponse(result == null ? HttpStatusCode.NotFound : HttpStatusCode.OK, result);
         }
 
         /// <summary>
@@ -1688,27 +1381,21 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{websiteId:int:min(1)}/ftp-users/{ftpUserId:int:min(1)}/status")]
         public HttpResponseMessage UpdateFtpUserStatus(int websiteId, int ftpUserId, UpdateFtpUserStatusDto input)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                var ftpUser = GetFtpUser(websiteId, ftpUserId);
+                if (ftpUser == null)
                 {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
                 }
-
-                var result = _webSitesTransaction.UpdateFtpUserStatus(ftpUserId, input, ConditionalOwnerId, ConditionalApiUserId);
+                ftpUser.IsDisabled = input.IsDisabled;
+                var result = _webSitesTransaction.UpdateFtpUserStatus(ftpUser);
 
 
                 if (result == null)
@@ -1736,29 +1423,21 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{websiteId:int:min(1)}/ftp-users/{ftpUserId:int:min(1)}")]
         public HttpResponseMessage UpdateFtpUserPassword(int websiteId, int ftpUserId, UpdateFtpUserPasswordDto input)
         {
-            input.WebsiteId = websiteId;
+            input.FtpUserId = ftpUserId;
 
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                if (GetFtpUser(websiteId, ftpUserId) == null)
                 {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
                 }
-
-                var result = _webSitesTransaction.UpdateFtpUserPassword(ftpUserId, input, ConditionalOwnerId, ConditionalApiUserId);
+                var result = _webSitesTransaction.UpdateFtpUserPassword(input);
 
 
                 if (result == null)
@@ -1788,26 +1467,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{websiteId:int:min(1)}/ftp-users/{ftpUserId:int:min(1)}/permissions")]
         public HttpResponseMessage UpdateFtpUserPermission(int websiteId, int ftpUserId, UpdateFtpUserPermissionDto input)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                var ftpUser = GetFtpUser(websiteId, ftpUserId);
+                if (ftpUser == null)
                 {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
                 }
-
-                var result = _webSitesTransaction.UpdateFtpUserPermission(ftpUserId, input, ConditionalOwnerId, ConditionalApiUserId);
+                var result = _webSitesTransaction.UpdateFtpUserPermission(input, ftpUser, websiteName);
                 if (result == null)
                 {
                     return ActionContext.Request.CreateResponse(HttpStatusCode.InternalServerError);
@@ -1827,28 +1500,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("FtpUser", "DeleteFtpUser", "ftpUserId", "")]
         [HttpDelete]
         [Route("{websiteId:int:min(1)}/ftp-users/{ftpUserId:int:min(1)}")]
-        public HttpResponseMessage DeleteFtpUser(int ftpUserId)
+        public HttpResponseMessage DeleteFtpUser(int websiteId, int ftpUserId)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(ftpUserId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.DeleteFtpUser(ftpUserId, ConditionalOwnerId, ConditionalApiUserId);
+                var ftpUser = GetFtpUser(websiteId, ftpUserId);
+                var result = ftpUser == null ? null : _webSitesTransaction.DeleteFtpUser(ApiUserId, ftpUser);
 
                 if (result == null)
                 {
@@ -1872,7 +1535,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetDotNetInstalledVersions(int websiteId, [FromUri]string vdirName="") 
         {
-            var versions = _webSitesTransaction.GetDotNetInstalledVersions(websiteId,vdirName);
+            var webDetails = GetWebsite(websiteId);
+            var versions = webDetails == null ? null : _webSitesTransaction.GetDotNetInstalledVersions(webDetails.ServerId, webDetails.WebsiteName, vdirName);
             return Request.CreateResponse(HttpStatusCode.OK, versions);
         }
 
@@ -1891,28 +1555,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage Scripting(int websiteId, ScriptingInputModel input, string scriptingType)
         {
 
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
             if (webDetails != null)
             {
                 
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.Scripting(websiteId, input, webDetails, scriptingType, ConditionalApiUserId);
+                var scripting = new ScriptingDto { WebsiteId = websiteId, WebsiteName = websiteName, ApplicationPoolName = webDetails.ApplicationPoolName, VirtualDirectoryName = input.VirtualDirectoryName,
+                    ManagedRuntimeVersion = input.DotNetVersion, PHPVersion = input.PHPVersion, IsEnabled = input.IsEnabled, ApiUserId = ApiUserId };
+                var result = input.IsEnabled ? _webSitesTransaction.InstallScripting(serverId, scripting, scriptingType)
+                    : _webSitesTransaction.UnInstallScripting(serverId, scripting, scriptingType);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
         }
@@ -1931,7 +1585,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage RecycleWebsiteApplicationPool(int websiteId)
         {
-            var result = _webSitesTransaction.RecycleWebsiteApplicationPool(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
+            var result = webDetails == null ? null : _webSitesTransaction.RecycleApplicationPool(webDetails.ServerId, webDetails.WebsiteName);
             return ActionContext.Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -1945,28 +1600,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{websiteId:int:min(1)}/restore-default")]
         public HttpResponseMessage RestoreDefault(int websiteId)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
+
+                var result = _webSitesTransaction.RestoreDefault(webDetails);
 
 
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.RestoreDefault(webDetails, ConditionalApiUserId);
-
-
-                if (result != null && result.Count > 0)
+                if (result != null && result.IsSuccess)
                 {
                     return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
                 }
@@ -1985,28 +1628,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetSystemUsers(int websiteId)
         {
 
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
 
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-
-                var result = _webSitesTransaction.GetSystemUsers(webDetails, ConditionalApiUserId);
+                var result = _webSitesTransaction.ListSystemUsers(webDetails);
                 return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);
@@ -2030,29 +1661,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage AddCronJob(int websiteId, CronJobDto input)
         {
 
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.AddCronJob(input, ConditionalApiUserId);
-                return ActionContext.Request.CreateResponse(HttpStatusCode.Created, result);
+                input.WebsiteId = websiteId;
+                input.AddedBy = ApiUserId;
+                var result = _webSitesTransaction.AddCronJob(input, webDetails);
+                return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
             }
 
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);
@@ -2068,10 +1688,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetAllCronJobs(int websiteId)
         {
 
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
             if (webDetails != null)
             {
-                var result = _webSitesTransaction.GetAllCronJobs(websiteId, ConditionalOwnerId, ConditionalApiUserId);
+                var result = _webSitesTransaction.GetAllCronJobs(websiteId);
                 return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);
@@ -2088,25 +1708,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteCronJob(int websiteId, int cronJobId)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.DeleteCronJob(cronJobId, ConditionalOwnerId, ConditionalApiUserId);
+                var cronJob = _webSitesTransaction.GetCronJobDetails(cronJobId);
+                var result = cronJob == null || cronJob.WebsiteId != websiteId ? null : _webSitesTransaction.DeleteCronJob(cronJob, webDetails);
 
 
                 if (result != null)
@@ -2130,27 +1739,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{websiteId:int:min(1)}/cronjob/{cronJobId:int:min(1)}")]
         public HttpResponseMessage UpdateCronJob(int websiteId, int cronJobId, CronJobDto input)
         {
-            var webDetails = _webSitesTransaction.GetWebsiteDetails(websiteId, ConditionalApiUserId);
+            var webDetails = GetWebsite(websiteId);
 
 
             if (webDetails != null)
             {
                 var websiteName = webDetails.WebsiteName;
-                int? serverId = webDetails.DestinationServerId;
-                var roleLst = new List<int>();
-                roleLst.Add((int)ServerRoles.CFS);
-                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                int serverId = webDetails.ServerId;
 
-
-                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails.Ipv4Address, "websites", websiteName, ConditionalApiUserId);
-
-                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
-                {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
-                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
-                }
-
-                var result = _webSitesTransaction.UpdateCronJob(input, ConditionalApiUserId);
+                input.CronJobId = cronJobId;
+                input.WebsiteId = websiteId;
+                input.ModifiedBy = ApiUserId;
+                var result = _webSitesTransaction.GetCronJobDetails(cronJobId)?.WebsiteId != websiteId ? null : _webSitesTransaction.UpdateCronJob(input, webDetails);
 
                 if (result != null)
                 {
@@ -2170,8 +1770,40 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{websiteId:int:min(1)}/cronjob/{cronJobId:int:min(1)}", Name = "GetCronJobDetails)")]
         public HttpResponseMessage GetCronJobDetails(int websiteId, int cronJobId)
         {
-            var result = _webSitesTransaction.GetCronJobDetails(cronJobId, ConditionalOwnerId, ConditionalApiUserId);
-            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
+            var result = GetWebsite(websiteId) == null ? null : _webSitesTransaction.GetCronJobDetails(cronJobId);
+            return ActionContext.Request.CreateResponse(result == null || result.WebsiteId != websiteId ? HttpStatusCode.NotFound : HttpStatusCode.OK, result);
+        }
+
+        #endregion
+
+        #region Rights
+
+        /// <summary>
+        /// The website with this id when the caller has rights over its owner; null when there is
+        /// none or the caller has no rights over it.
+        /// </summary>
+        private WebsiteDto GetWebsite(int websiteId)
+        {
+            var website = _webSitesTransaction.GetWebsiteDetails(websiteId);
+            return website != null && HasRights(website.OwnerId) ? website : null;
+        }
+
+        /// <summary>
+        /// The FTP user with this id when it belongs to this website and the caller has rights
+        /// over the website.
+        /// </summary>
+        private FtpUserDto GetFtpUser(int websiteId, int ftpUserId)
+        {
+            var ftpUser = _webSitesTransaction.GetFtpUserDetails(ftpUserId);
+            return ftpUser != null && ftpUser.WebsiteId == websiteId && GetWebsite(websiteId) != null ? ftpUser : null;
+        }
+
+        /// <summary>
+        /// Whether the caller may act for this owner: itself, or the host or reseller above it.
+        /// </summary>
+        private bool HasRights(int ownerId)
+        {
+            return ApiUserId != 0 && (ownerId == 0 || ownerId == ApiUserId || _userPermTransaction.ValidateRights(ConditionalApiUserId, ownerId));
         }
 
         #endregion

@@ -179,6 +179,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
 
                 websiteDto.Status = "Started";
+                // A new site has no certificate of its own yet.
+                websiteDto.IsDedicatedSslEnabled = false;
                 websiteDto.DateAdded = DateTime.UtcNow;
                 websiteDto.ExpiryDate = DateTime.UtcNow.AddYears(1);
                 var entity = websites.Insert(AutoMapper.Mapper.Map<Website>(websiteDto));
@@ -459,6 +461,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public StatusDto UpdateIPAddress(WebsiteDto websiteDto)
         {
+            var bindingError = ValidateBinding(websiteDto.IpAddress, 80);
+            if (bindingError != null)
+            {
+                return new StatusDto { Message = bindingError };
+            }
             var webServer = WebServer(websiteDto.ServerId);
             var headers = webServer.GetHostHeaders(new HostHeaderPDto { WebsiteName = websiteDto.WebsiteName })?.HostHeaders ?? new List<HostHeaderPDto>();
             foreach (var header in headers)
@@ -536,10 +543,27 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #region Transfer Website
 
+        /// <summary>
+        /// The website and its FTP users pass to the new owner, whose plan must hold
+        /// one website more; the site stays where it is on its web server.
+        /// </summary>
         public WebsiteDto TransferWebsite(int newOwnerId, WebsiteDto websiteDto)
         {
-            return null;
-
+            using (var scope = new UnitOfWorkScope())
+            {
+                var held = scope.Repository<Website>().Where(w => w.OwnerId == newOwnerId).Count();
+                if (!IsQuotaOk(new UnitOfWork(), newOwnerId, ResourceWebsites, (held + 1).ToString(), websiteDto.ApiUserId))
+                {
+                    return Failed(websiteDto, WebsiteMessages.WebsiteQuotaExceeded);
+                }
+                scope.Execute(@"UPDATE ""website"" SET ""ownerid"" = @owner WHERE ""websiteid"" = @id; UPDATE ""ftpuser"" SET ""ownerid"" = @owner WHERE ""websiteid"" = @id",
+                    new { owner = newOwnerId, id = websiteDto.WebsiteId });
+                scope.Commit();
+            }
+            websiteDto.OwnerId = newOwnerId;
+            websiteDto.IsSuccess = true;
+            websiteDto.Message = WebsiteMessages.WebsiteUpdated;
+            return websiteDto;
         }
 
         #endregion

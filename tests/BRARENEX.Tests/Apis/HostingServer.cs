@@ -101,7 +101,7 @@ namespace BRARENEX.Tests.Apis
         {
             var content = body == null ? null : new StringContent(body.ToString(), Encoding.UTF8, "application/json");
             var response = await _server.SendAsync(method, path, content, Token);
-            var text = await response.Content.ReadAsStringAsync();
+            var text = response.Content == null ? null : await response.Content.ReadAsStringAsync();
             return (response.StatusCode, string.IsNullOrEmpty(text) ? null : JToken.Parse(text));
         }
 

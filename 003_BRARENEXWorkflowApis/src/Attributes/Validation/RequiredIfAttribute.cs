@@ -210,12 +210,12 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
             bool isValid;
             if (this.IsSameType(dependentValue, this.comparisonValue))
             {
-                // When the types match, the operator tests the validated value itself against the
-                // comparison value, not the dependent property's value. Empty and NotEmpty cast to
+                // When the types match, the field is required while the dependent property's value
+                // compares to the comparison value as the operator says. Empty and NotEmpty cast to
                 // string and throw InvalidCastException for non-string values; the ordering
-                // operators go through Convert.ToDecimal, so a null value becomes 0 (e.g.
-                // GreaterThan with a null value and comparison 5 evaluates 0 > 5, false).
-                isValid = OperatorMetadata.Get(this.Operator).IsValid(value, this.comparisonValue);
+                // operators go through Convert.ToDecimal.
+                isValid = !OperatorMetadata.Get(this.Operator).IsValid(dependentValue, this.comparisonValue)
+                          || (value is string text ? !string.IsNullOrEmpty(text) : value != null);
             }
             else
             {

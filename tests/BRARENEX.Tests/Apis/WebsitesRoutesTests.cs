@@ -1,0 +1,132 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using BRARENEX.Common.Provisioning.Dtos;
+using BRARENEX.Provisioning.Endpoints.FtpServerService;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.WebServerService;
+using BRARENEX.Stubs.FtpServerAgent;
+using BRARENEX.Stubs.WebServerAgent;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The websites routes through the in-memory server to PostgreSQL and the web server and FTP
+    /// agent stand-ins, on a server with a web role, for a customer whose plan holds one website.
+    /// </summary>
+    public class WebsitesRoutesTests : IDisposable
+    {
+        private const int Owner = 35;
+
+        private readonly WebServerAgentStandIn _agent = new WebServerAgentStandIn();
+        private readonly FtpServerAgentStandIn _ftpAgent = new FtpServerAgentStandIn();
+        private readonly HostingServer _server;
+        private readonly int _roleId;
+
+        public WebsitesRoutesTests()
+        {
+            _server = new HostingServer((typeof(IWebServerService), _agent, ServicePathConstants.WebServerEndpointService),
+                (typeof(IFtpServerService), _ftpAgent, ServicePathConstants.FtpServerEndpointService));
+            _roleId = _server.AddRole(1, new WebServerRole { Webspace = @"D:\webspace", SelectedWebServerType = "IIS", SslEnabledWebsite = "ssl.host.example" });
+            HostingServer.Sql(@"INSERT INTO ""plan"" (""planid"", ""displayname"", ""ownerid"") VALUES (9002, 'test-web-plan', 1);
+                INSERT INTO ""planresource"" (""planid"", ""resourceid"", ""quantity"") SELECT 9002, ""resourceid"", 1 FROM ""resource"" WHERE ""systemname"" = 'Websites';
+                INSERT INTO ""soldplan"" (""planid"", ""userid"", ""quantity"", ""ownerid"") VALUES (9002, " + Owner + ", 1, 1)");
+        }
+
+        public void Dispose()
+        {
+            HostingServer.Sql(@"DELETE FROM ""hostheader""; DELETE FROM ""parkeddomain""; DELETE FROM ""ssl""; DELETE FROM ""ftpuser""; DELETE FROM ""website"";
+                DELETE FROM ""soldplan"" WHERE ""planid"" = 9002; DELETE FROM ""planresource"" WHERE ""planid"" = 9002; DELETE FROM ""plan"" WHERE ""planid"" = 9002");
+            _server.Dispose();
+        }
+
+        private Task<JToken> AddWebsite(string name) => _server.Ok(HttpMethod.Post, "websites", Website(name));
+
+        private JObject Website(string name) => new JObject { ["WebsiteName"] = name, ["ServerRoleId"] = _roleId, ["OwnerId"] = Owner };
+
+        [Fact]
+        public async Task A_website_is_made_on_the_web_role_server_bound_stopped_started_edited_and_deleted()
+        {
+            int websiteId = (int)(await AddWebsite("Shop.Example"))["WebsiteId"];
+            Assert.Equal(@"D:\webspace\shop.example\wwwroot", _agent.GetVirtualDirectoryInfo(new VirtualDirectoryPDto { WebsiteName = "shop.example", VirtualDirectoryName = "/" }).VirDirectoryRootPath);
+            Assert.Equal("shop.example", (string)(await _server.Ok(HttpMethod.Get, "websites?OwnerId=" + Owner))["Websites"].Single()["WebsiteName"]);
+
+            // the name the web server holds is refused with the code's message; a second site is
+            // beyond the plan
+            var (takenStatus, taken) = await _server.Send(HttpMethod.Post, "websites", Website("shop.example"));
+            Assert.Equal(HttpStatusCode.Conflict, takenStatus);
+            Assert.Equal("This website name already in use. Please use a different name.", (string)taken);
+            var (overStatus, over) = await _server.Send(HttpMethod.Post, "websites", Website("blog.example"));
+            Assert.Equal(HttpStatusCode.BadRequest, overStatus);
+            Assert.Equal("The plan allows no more websites.", (string)over["Message"]);
+
+            await _server.Ok(HttpMethod.Post, "websites/" + websiteId + "/host-headers", new JObject { ["HostHeaderName"] = "store.example", ["Port"] = 8080 });
+            var (portStatus, _) = await _server.Send(HttpMethod.Post, "websites/" + websiteId + "/host-headers", new JObject { ["HostHeaderName"] = "a.example", ["Port"] = 0x10000 });
+            Assert.Equal(HttpStatusCode.BadRequest, portStatus);
+            var headers = await _server.Ok(HttpMethod.Get, "websites/" + websiteId + "/host-headers");
+            Assert.Equal(new[] { "shop.example", "www.shop.example", "store.example" }, headers["HostHeaders"].Select(h => (string)h["HostHeaderName"]));
+            await _server.Ok(HttpMethod.Delete, "websites/" + websiteId + "/host-headers/store.example");
+            Assert.Equal(2, _agent.GetHostHeaders(new HostHeaderPDto { WebsiteName = "shop.example" }).HostHeaders.Count);
+
+            await _server.Ok(HttpMethod.Put, "websites/" + websiteId + "/stop");
+            Assert.Equal("Stopped", _agent.GetSiteStatus(new WebsiteStatePDto { WebsiteName = "shop.example" }).State);
+            await _server.Ok(HttpMethod.Put, "websites/" + websiteId + "/start");
+            Assert.Equal("Started", HostingServer.Scalar<string>(@"SELECT ""status"" FROM ""website"" WHERE ""websiteid"" = " + websiteId));
+
+            var (ipStatus, _) = await _server.Send(HttpMethod.Put, "websites/" + websiteId, new JObject { ["IpAddress"] = "192.0.2" });
+            Assert.Equal(HttpStatusCode.BadRequest, ipStatus);
+            await _server.Ok(HttpMethod.Put, "websites/" + websiteId + "/ipaddress", new JObject { ["IPAddress"] = "192.0.2.7" });
+            Assert.All(_agent.GetHostHeaders(new HostHeaderPDto { WebsiteName = "shop.example" }).HostHeaders, h => Assert.Equal("192.0.2.7", h.IpAddress));
+
+            await _server.Ok(HttpMethod.Delete, "websites/" + websiteId);
+            Assert.False(_agent.WebsiteExists(new WebsiteExistencePDto { WebsiteName = "shop.example" }).Exists);
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""website"""));
+        }
+
+        [Fact]
+        public async Task A_websites_parked_domains_directories_redirect_errors_pool_ssl_and_ftp_users_are_added_listed_and_deleted()
+        {
+            int websiteId = (int)(await AddWebsite("shop.example"))["WebsiteId"];
+            _agent.CreateWebsite(new WebsitePDto { WebsiteName = "ssl.host.example" });
+            string site = "websites/" + websiteId;
+
+            int parkedId = (int)(await _server.Ok(HttpMethod.Post, site + "/parked-domains", new JObject { ["ParkedDomainName"] = "shop.example.net" }))["ParkedDomainId"];
+            Assert.Equal("shop.example.net", (string)(await _server.Ok(HttpMethod.Get, site + "/parked-domains"))["ParkedDomains"].Single()["ParkedDomainName"]);
+            await _server.Ok(HttpMethod.Delete, site + "/parked-domains/" + parkedId);
+            Assert.Empty((await _server.Ok(HttpMethod.Get, site + "/parked-domains"))["ParkedDomains"]);
+
+            await _server.Ok(HttpMethod.Post, site + "/virtual-directories", new JObject { ["WebsiteName"] = "shop.example", ["VirtualDirectoryName"] = "blog" });
+            Assert.Contains("blog", (await _server.Ok(HttpMethod.Get, site + "/virtual-directories"))["VirtualDirectories"].Select(d => (string)d["VirtualDirectoryName"]));
+            await _server.Ok(HttpMethod.Delete, site + "/virtual-directories/vdName/blog");
+            Assert.Null(_agent.GetVirtualDirectoryInfo(new VirtualDirectoryPDto { WebsiteName = "shop.example", VirtualDirectoryName = "blog" }));
+
+            await _server.Ok(HttpMethod.Post, site + "/url-redirection", new JObject { ["EnableRedirectUrl"] = true, ["RedirectUrl"] = "https://shop.example.net/" });
+            Assert.Equal("https://shop.example.net/", (string)(await _server.Ok(HttpMethod.Get, site + "/url-redirection"))["RedirectUrl"]);
+
+            await _server.Ok(HttpMethod.Post, site + "/custom-errors", new JObject { ["WebsiteName"] = "shop.example", ["HttpError"] = "404", ["Type"] = "File", ["Contents"] = "404.html" });
+            var (errorStatus, _) = await _server.Send(HttpMethod.Post, site + "/custom-errors", new JObject { ["WebsiteName"] = "shop.example", ["HttpError"] = "200", ["Type"] = "File" });
+            Assert.Equal(HttpStatusCode.BadRequest, errorStatus);
+            Assert.Equal("404.html", (string)(await _server.Ok(HttpMethod.Get, site + "/custom-errors"))["CustomErrors"].Single()["Contents"]);
+
+            await _server.Ok(HttpMethod.Post, site + "/app-pools", new JObject { ["ApplicationPoolName"] = "shop.example", ["ManagedRuntimeVersion"] = "v4.0", ["ManagedRuntimeVersionUpdate"] = true });
+            Assert.Equal("v4.0", (string)(await _server.Ok(HttpMethod.Get, site + "/app-pools/shop.example"))["ManagedRuntimeVersion"]);
+
+            await _server.Ok(HttpMethod.Post, site + "/shared-ssl", new JObject { ["SslName"] = "shop", ["SslPath"] = @"D:\webspace\shop.example\wwwroot" });
+            Assert.NotNull(_agent.GetVirtualDirectoryInfo(new VirtualDirectoryPDto { WebsiteName = "ssl.host.example", VirtualDirectoryName = "shop" }));
+            int sslId = (int)(await _server.Ok(HttpMethod.Get, site + "/shared-ssl"))["Ssls"].Single()["SslId"];
+            await _server.Ok(HttpMethod.Delete, site + "/shared-ssl/" + sslId);
+            var csr = await _server.Ok(HttpMethod.Post, site + "/dedicated-ssl/csr", new JObject { ["CommonName"] = "shop.example", ["OrganizationName"] = "Shop", ["OrganizationalUnit"] = "Web", ["City"] = "Oslo", ["State"] = "Oslo", ["Country"] = 1 });
+            Assert.Contains("CERTIFICATE REQUEST", (string)csr["FileContent"]);
+
+            int ftpUserId = (int)(await _server.Ok(HttpMethod.Post, site + "/ftp-users", new JObject { ["WebsiteId"] = websiteId, ["UserName"] = "shop_ftp", ["Password"] = "s3cret!", ["PermittedPath"] = "/" }))["FtpUserId"];
+            Assert.Equal("shop_ftp", (string)(await _server.Ok(HttpMethod.Get, site + "/ftp-users"))["FtpUsers"].Single()["UserName"]);
+            await _server.Ok(HttpMethod.Delete, site + "/ftp-users/" + ftpUserId);
+            Assert.Null(_ftpAgent.GetUser("shop_ftp"));
+        }
+    }
+}
