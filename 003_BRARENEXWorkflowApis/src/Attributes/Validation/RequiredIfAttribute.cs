@@ -210,12 +210,10 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
             bool isValid;
             if (this.IsSameType(dependentValue, this.comparisonValue))
             {
-                // When the types match, the field is required while the dependent property's value
-                // compares to the comparison value as the operator says. Empty and NotEmpty cast to
-                // string and throw InvalidCastException for non-string values; the ordering
-                // operators go through Convert.ToDecimal.
+                // When the types match, the operator tests the dependent property's value against
+                // the comparison value; when that holds, the validated value is required.
                 isValid = !OperatorMetadata.Get(this.Operator).IsValid(dependentValue, this.comparisonValue)
-                          || (value is string text ? !string.IsNullOrEmpty(text) : value != null);
+                          || !string.IsNullOrEmpty(Convert.ToString(value));
             }
             else
             {
