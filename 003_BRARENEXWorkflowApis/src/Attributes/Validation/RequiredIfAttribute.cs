@@ -165,8 +165,15 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
         /// <param name="dependentProperty">The dependent property.</param>
         /// <param name="dependentValue">The dependent value.</param>
         /// <param name="errorCode">The error code.</param>
+        /// <remarks>
+        /// RequiredIf(property, Operator.X, value) binds here too (three arguments and no optional
+        /// one); the operator and the value it names are then taken as such.
+        /// </remarks>
         public RequiredIfAttribute(string dependentProperty, object dependentValue, string errorCode)
-            : this(dependentProperty, Operator.NotNull, dependentValue, errorCode)
+            : this(dependentProperty,
+                   dependentValue is Operator ? (Operator)dependentValue : Operator.NotNull,
+                   dependentValue is Operator ? errorCode : dependentValue,
+                   dependentValue is Operator ? "10000000" : errorCode)
         {
         }
 
@@ -194,6 +201,11 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
         /// <param name="value">The value to check.</param>
         /// <param name="validationContext">The context.</param>
         /// <returns></returns>
+        private static string AsText(object data)
+        {
+            return data is bool ? ((bool)data ? "1" : "0") : Convert.ToString(data, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         protected override ValidationResult IsValid(object value, ValidationContext validationContext)
         {
             // Only public instance properties are found; a misspelled or non-public name yields
@@ -207,21 +219,26 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
             // model binding on that same instance.
             var dependentValue = property.GetValue(validationContext.ObjectInstance);
 
-            bool isValid;
+            bool required;
             if (this.IsSameType(dependentValue, this.comparisonValue))
             {
                 // When the types match, the operator tests the dependent property's value against
-                // the comparison value, and while that condition holds the validated value must be
-                // given (not null, not blank), as the panel's RequiredIf requires it.
-                isValid = !OperatorMetadata.Get(this.Operator).IsValid(dependentValue, this.comparisonValue)
-                          || (value != null && !string.IsNullOrWhiteSpace(value.ToString()));
+                // the comparison value. Empty and NotEmpty cast to string and throw
+                // InvalidCastException for non-string values; the ordering operators go through
+                // Convert.ToDecimal.
+                required = OperatorMetadata.Get(this.Operator).IsValid(dependentValue, this.comparisonValue);
             }
             else
             {
-                // On a type mismatch the operator is ignored and the result depends only on
-                // whether the dependent property has a value.
-                isValid = OperatorMetadata.Get(Operator.NotNull).IsValid(dependentValue, null);
+                // On a type mismatch (a flag or a number against its text, e.g. true against "1")
+                // the two are compared as text, a flag as 1 or 0; a dependent property without a
+                // value requires nothing.
+                required = dependentValue != null && this.comparisonValue != null
+                           && OperatorMetadata.Get(this.Operator).IsValid(AsText(dependentValue), AsText(this.comparisonValue));
             }
+
+            // A required value must be given: null or empty text fails.
+            bool isValid = !required || !string.IsNullOrEmpty(Convert.ToString(value));
 
             if (!isValid)
             {
