@@ -4,19 +4,19 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Common.Constants.Common;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Helpers;
-using BRARENEX.Web.Common.Resources;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Invoice;
-using BRARENEX.Web.Models.Reports;
-using BRARENEX.Web.Models.Setting;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Common.Constants;
 
 namespace BRARENEX.Web.Controllers
 {
+    /// <summary>
+    /// Invoices through the back end's billing/Invoices routes: those the signed-in owner issued and those it was
+    /// billed, an invoice's detail (cancel and charge-back), the unbilled items and the users that have them, and
+    /// today's invoices.
+    /// </summary>
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
     public class InvoiceController : BaseController
     {
@@ -31,123 +31,160 @@ namespace BRARENEX.Web.Controllers
         }
 
         #region "Invoice Details"
+        /// <summary>
+        /// An invoice with what can be done to it (cancel, charge back, pay).
+        /// </summary>
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index(int invoiceid)
         {
-            var invoiceModel = _invoiceServiceClient.GetInvoice(CurrentUserId, invoiceid);
-            invoiceModel.Countries = _userServiceClient.GetCountryList(null, null, CurrentUserGuid).ToList();
-            ViewBag.SystemCountryId = AppConfiguration.SystemCountryId;
+            var invoiceModel = Invoice(invoiceid);
+            if (invoiceModel == null)
+            {
+                throw new HttpException(404, "The invoice you are looking for is not available.");
+            }
+            ViewBag.StatusMessage = TempData["InvoiceStatus"];
             return View(invoiceModel);
         }
+
+        [HttpPost]
         public ActionResult CancelInvoice(int invoiceid)
         {
-            _invoiceServiceClient.CancelInvoice(CurrentUserId, invoiceid);
-            return null;
+            TempData["InvoiceStatus"] = Outcome(_invoiceServiceClient.CancelInvoice(invoiceid), "Cancelled");
+            return RedirectToAction("Index", new { invoiceid });
         }
+
+        [HttpPost]
         public ActionResult ChargeBackInvoice(int invoiceid)
         {
-            _invoiceServiceClient.ChargeBackInvoice(CurrentUserId, invoiceid);
-            return null;
+            TempData["InvoiceStatus"] = Outcome(_invoiceServiceClient.ChargeBackInvoice(invoiceid), "ChargedBack");
+            return RedirectToAction("Index", new { invoiceid });
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult GetInvoiceDetails(InvoiceSearchModel invoiceListSearch)
         {
-            var invoiceModel = _invoiceServiceClient.GetInvoice(CurrentUserId, invoiceListSearch.InvoiceID);
-            invoiceModel.UnitRate_Total = invoiceModel.InvoiceDetails.Sum(i => i.UnitRate) ?? 0;
-            invoiceModel.Quantity_Total = invoiceModel.InvoiceDetails.Sum(i => i.Quantity) ?? 0;
-            invoiceModel.Amount_Total = invoiceModel.InvoiceDetails.Sum(i => i.Amount) ?? 0;
-            invoiceModel.VATAmount_Total = invoiceModel.InvoiceDetails.Sum(i => i.VATAmount) ?? 0;
-            invoiceModel.TotalAmount_Total = invoiceModel.InvoiceDetails.Sum(i => i.TotalAmount) ?? 0;
-            invoiceModel.HomeCenters = _userServiceClient.GetUserHomeAddress(CurrentUserId, (int)UserRoles.HomeCentre).Where(a=>a.RoleId == (int)UserRoles.HomeCentre).OrderBy(x => x.FullName).ToList();
+            var invoiceModel = Invoice(invoiceListSearch.InvoiceId);
             ViewBag.IsSearch = 1;
             return PartialView("InvoiceDetails", invoiceModel);
         }
 
+        /// <summary>
+        /// A user's unbilled items (the signed-in user's when none is given).
+        /// </summary>
         [LayoutInjecter(Layouts.Detail)]
-        public ActionResult UnbilledInvoiceItems(InvoiceSearchModel invoiceListSearch)
+        public ActionResult UnbilledInvoiceItems(InvoiceSearchModel invoiceListSearch, string userName = "")
         {
-            var invoiceSearch = _invoiceServiceClient.GetUnbilledInvoiceItems(CurrentUserId, invoiceListSearch.FormatUnbilledInvoiceSearch());
-            invoiceSearch.Total_UnitRate = invoiceSearch.UnbilledInvoiceItems.Sum(i => i.UnitRate) ?? 0;
-            invoiceSearch.Total_Quantity = invoiceSearch.UnbilledInvoiceItems.Sum(i => i.Quantity) ?? 0;
-            invoiceSearch.Total_Amount = invoiceSearch.UnbilledInvoiceItems.Sum(i => i.Amount) ?? 0;
-            invoiceSearch.Total_VATAmount = invoiceSearch.UnbilledInvoiceItems.Sum(i => i.VATAmount) ?? 0;
-            invoiceSearch.Total_TotalAmount = invoiceSearch.UnbilledInvoiceItems.Sum(i => i.TotalAmount) ?? 0;
-            return PartialView("InvoiceDetails", invoiceSearch);
+            var items = UnbilledItems(invoiceListSearch);
+            ViewBag.UserName = userName;
+            return View("UnbilledInvoiceItems", items);
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult MyUnbilledInvoiceItems(InvoiceSearchModel invoiceListSearch)
         {
-            var invoiceSearch = _invoiceServiceClient.GetUnbilledInvoiceItems(CurrentUserId, invoiceListSearch.FormatUnbilledInvoiceSearch());
-            return PartialView("InvoiceDetails", invoiceSearch);
+            invoiceListSearch.UserId = UserContext.UserId;
+            ViewBag.hFlag = invoiceListSearch.hFlag;
+            return View("MyUnbilledInvoiceItems", UnbilledItems(invoiceListSearch));
         }
         #endregion
-        #region "Home Centre - Invoices"
+        #region "Invoices the owner issued"
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult InvoicesListIndex(InvoiceSearchModel invoiceListSearch)
         {
-            invoiceListSearch.InvoiceListUrl = Url.Action("InvoicesList", "Invoice");
-            invoiceListSearch.MyInvoicesUrl = Url.Action("InvoicesListIndex", "Invoice");
+            ViewBag.StatusMessage = TempData["InvoiceStatus"];
             return View(invoiceListSearch);
         }
 
         public PartialViewResult InvoicesList(InvoiceSearchModel invoiceListSearch)
         {
-            var invoices = _invoiceServiceClient.GetInvoicesList(CurrentUserId, invoiceListSearch.FormatInvoicesListSearch());
-            ViewBag.IsSearch = invoiceListSearch.IsSearch;
-            return PartialView("InvoicesList", invoices);
+            invoiceListSearch.Flag = null;
+            return PartialView("InvoicesList", List(invoiceListSearch));
+        }
+
+        /// <summary>
+        /// Today's invoices of the signed-in owner's users.
+        /// </summary>
+        [HttpPost]
+        public ActionResult GenerateTodayInvoices()
+        {
+            TempData["InvoiceStatus"] = Outcome(_invoiceServiceClient.GenerateTodayInvoices(), "InvoicesGenerated");
+            return RedirectToAction("InvoicesListIndex");
         }
 
         #endregion
 
-        #region "Home Carer - Invoices"
+        #region "Invoices the user was billed"
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult MyInvoicesIndex(InvoiceSearchModel invoiceListSearch)
         {
-            invoiceListSearch.InvoiceListUrl = Url.Action("MyInvoicesList", "Invoice");
             return View(invoiceListSearch);
         }
 
         public PartialViewResult MyInvoicesList(InvoiceSearchModel invoiceListSearch)
         {
-            if (AppConfiguration.IsOsMobile)
-            {
-                invoiceListSearch.FilterDateFrom = @System.DateTime.Now.AddMonths(-3).ToShortDateString();
-                invoiceListSearch.FilterDateTo = @System.DateTime.Now.AddHours(timezoneOffset).ToString();
-            }
-                var invoices = _invoiceServiceClient.GetInvoicesList(CurrentUserId, invoiceListSearch.FormatInvoicesListSearch());
-
-            ViewBag.IsSearch = invoiceListSearch.IsSearch;
-            return PartialView("MyInvoicesList", invoices);
+            invoiceListSearch.Flag = "my";
+            return PartialView("MyInvoicesList", List(invoiceListSearch));
         }
         #endregion
 
-        #region "Home Carer - Unbilled Users"
+        #region "Unbilled Users"
         [LayoutInjecter(Layouts.List)]
         public ActionResult UnbilledUsersIndex(InvoiceSearchModel user)
         {
-            user.DatasourceListSearchUrl = Url.Action("UnbilledUsersList", "Invoice");
-            return View(user);
+            return View("UnbilledUsersIndex", new TemplateModel());
         }
         public PartialViewResult UnbilledUsersList(InvoiceSearchModel invoiceSearchModel)
         {
-
-            var users = _invoiceServiceClient.GetUnbilledUsers(user =>
-            {
-                user.FilterUserId = CurrentUserId;
-                user.FilterText1 = invoiceSearchModel.FirstName;
-                user.Page = invoiceSearchModel.PageNumber;
-                user.PageSize = invoiceSearchModel.PageSize;
-                user.SortColumn = invoiceSearchModel.SortColumn;
-                user.SortOrder = invoiceSearchModel.SortOrder;
-            }, CurrentUserGuid);
-
-            ViewBag.IsSearch = invoiceSearchModel.IsSearch;
-            return PartialView("InvoicesUsersList", users);
+            var users = _invoiceServiceClient.GetUnbilledUsers(invoiceSearchModel) ?? new UnbilledUsersModel();
+            users.UnbilledUsers = users.UnbilledUsers ?? new List<UnbilledUserModel>();
+            return PartialView("UnbilledUsersList", users);
         }
+        #endregion
+
+        #region Helpers
+
+        /// <summary>
+        /// The invoice with its totals over its items; null when there is none.
+        /// </summary>
+        private InvoiceModel Invoice(int invoiceId)
+        {
+            var invoiceModel = _invoiceServiceClient.GetInvoiceDetails(invoiceId);
+            if (invoiceModel == null)
+            {
+                return null;
+            }
+            invoiceModel.InvoiceDetails = invoiceModel.InvoiceDetails ?? new List<InvoiceDetailModel>();
+            invoiceModel.TaxRules = invoiceModel.TaxRules ?? new List<Models.BillingConfig.TaxRuleModel>();
+            return invoiceModel;
+        }
+
+        private InvoicesListModel List(InvoiceSearchModel search)
+        {
+            var invoices = _invoiceServiceClient.GetInvoices(search) ?? new InvoicesListModel();
+            invoices.Invoices = invoices.Invoices ?? new List<InvoiceListModel>();
+            invoices.CurrentPage = search.CurrentPage;
+            invoices.PageSize = search.PageSize;
+            return invoices;
+        }
+
+        private InvoiceItemsModel UnbilledItems(InvoiceSearchModel search)
+        {
+            var items = _invoiceServiceClient.GetUnbilledInvoiceItems(search) ?? new InvoiceItemsModel();
+            items.InvoiceDetails = items.InvoiceDetails ?? new List<InvoiceDetailModel>();
+            ViewBag.UnbilledAmount = items.InvoiceDetails.Sum(i => i.Amount);
+            return items;
+        }
+
+        /// <summary>
+        /// What the page says of a call: done, or the back end's reason.
+        /// </summary>
+        private static string Outcome(StatusModel status, string doneKey)
+        {
+            return status != null && status.IsSuccess ? Localizer.T("billing", doneKey) : status == null ? Localizer.T("billing", "NotDone") : status.ErrorDesc ?? status.ErrorCode;
+        }
+
         #endregion
     }
 }

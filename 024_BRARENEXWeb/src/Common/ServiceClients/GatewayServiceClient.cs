@@ -29,19 +29,19 @@ namespace BRARENEX.Web.Common.ServiceClients
                                    .HttpMethod(HttpMethod.Get).Run();
         }
 
+        /// <summary>
+        /// The back end answers the new gateway's id (as Id).
+        /// </summary>
         public GatewayModel AddGatewaySettings(GatewayModel gatewaysettings)
         {
-            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.AddGatewaySettings);
-            return HttpRequestHelper<GatewayModel, GatewayModel>.Instance.Urlsetting(url, gatewaysettings)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<GatewayModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.AddGatewaySettings), gatewaysettings);
         }
 
         public StatusModel EditGatewaySettings(GatewayModel gatewaysettings)
         {
             // The gateway's GatewayId fills the route.
-            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.EditGatewaySettings);
-            return HttpRequestHelper<StatusModel, GatewayModel>.Instance.Urlsetting(url, gatewaysettings)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.EditGatewaySettings).AddParameter("gatewayId", gatewaysettings.GatewayId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, gatewaysettings);
         }
 
         public UserGatewaysModel GetUserGateways(UserGatewaySearchModel gatewaySearch)
@@ -63,8 +63,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.SetUserGatewayConfig);
             url.AddParameter("userId", userId);
-            return HttpRequestHelper<StatusModel, GatewayConfigVariablesModel>.Instance.Urlsetting(url, gatewayconfig)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, gatewayconfig);
         }
 
         /// <summary>
@@ -76,24 +75,21 @@ namespace BRARENEX.Web.Common.ServiceClients
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.SetUserGatewayCurrencySetting);
             url.AddParameter("gatewayId", gatewayId);
             url.AddParameter("userId", userId);
-            return HttpRequestHelper<StatusModel, GatewayCurrencySettingModel>.Instance.Urlsetting(url, gatewayconfig)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, gatewayconfig);
         }
 
         public StatusModel AddGatewayConfigVariables(GatewayConfigVariablesModel gatewayConfig, int gatewayId)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.AddGatewayConfigVariables);
             url.AddParameter("gatewayId", gatewayId);
-            return HttpRequestHelper<StatusModel, GatewayConfigVariablesModel>.Instance.Urlsetting(url, gatewayConfig)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, gatewayConfig);
         }
 
         public StatusModel DeleteGateway(int gatewayId)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, GatewayController.DeleteGateway);
             url.AddParameter("gatewayId", gatewayId);
-            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url);
         }
     }
 }

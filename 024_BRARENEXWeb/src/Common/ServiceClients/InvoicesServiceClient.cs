@@ -1,60 +1,53 @@
 using fastJSON;
 using fastJSON.Extension;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.Invoice;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Each method sets ApiUrl and then posts, so the route is fixed before every call rather than
-    /// kept from an earlier method on the same instance.
+    /// Invoices on the back end's billing/Invoices routes; each method names its route before it calls, so the
+    /// route is fixed before every call rather than kept from an earlier method on the same instance.
     /// </summary>
     public class InvoicesServiceClient : ServiceClientBase
     {
+        private const string Invoices = "billing/Invoices";
+
         public InvoiceModel GetInvoiceDetails(int invoiceId)
         {
-            // The body is only the serialized invoice id; the route alone decides what the service
-            // does with it.
-            base.ApiUrl = "invoice/invoice-details";
-
-            var response = CallPostMethod(invoiceId.SerializeToString());
-            // ResponseData is turned back into text and parsed again, so the JSON field names must
-            // match InvoiceModel's members.
-            return fastJSON.JSON.ToObject<InvoiceModel>(response.ResponseData.ToString());
-
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Invoices + "/{invoiceId}").AddParameter("invoiceId", invoiceId);
+            return HttpRequestHelper<InvoiceModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
-        /// Cancel and charge-back send the same bare id as the details call. Only the route tells
-        /// them apart, so a wrong route string acts on the invoice in a different way.
+        /// Cancel and charge-back name the invoice in the route alone; the back end refuses (IsSuccess false, its
+        /// reason in ErrorDesc) an invoice it can't cancel or charge back.
         /// </summary>
         public InvoiceModel CancelInvoice(int invoiceId)
         {
-            base.ApiUrl = "invoice/cancel-invoice";
-
-            var response = CallPostMethod(invoiceId.SerializeToString());
-            return fastJSON.JSON.ToObject<InvoiceModel>(response.ResponseData.ToString());
-
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Invoices + "/{invoiceId}/cancel").AddParameter("invoiceId", invoiceId);
+            return SendStatus<InvoiceModel>(System.Net.Http.HttpMethod.Put, url);
         }
 
         public InvoiceModel ChargeBackInvoice(int invoiceId)
         {
-            base.ApiUrl = "invoice/charge-back-invoice";
-
-            var response = CallPostMethod(invoiceId.SerializeToString());
-            return fastJSON.JSON.ToObject<InvoiceModel>(response.ResponseData.ToString());
-
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Invoices + "/{invoiceId}/charge-back").AddParameter("invoiceId", invoiceId);
+            return SendStatus<InvoiceModel>(System.Net.Http.HttpMethod.Put, url);
         }
 
         /// <summary>
-        /// The base "invoice" route takes a search model and returns a list, not a single invoice.
+        /// The base route takes a search model (as the query of a GET) and returns a list, not a single invoice:
+        /// the invoices the signed-in user issued, or with Flag "my" those it was billed.
         /// </summary>
         public InvoicesListModel GetInvoices(InvoiceSearchModel billingReportSearchModel)
         {
-            base.ApiUrl = "invoice";
-
-            var response = CallPostMethod(billingReportSearchModel.SerializeToString());
-            return fastJSON.JSON.ToObject<InvoicesListModel>(response.ResponseData.ToString());
-
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Invoices);
+            return HttpRequestHelper<InvoicesListModel, InvoiceSearchModel>.Instance.Urlsetting(url, billingReportSearchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public ManualInvoiceModel ManualInvoice(ManualInvoiceModel manualInvoiceModel)
@@ -72,20 +65,26 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public InvoiceItemsModel GetUnbilledInvoiceItems(InvoiceSearchModel billingReportSearchModel)
         {
-            base.ApiUrl = "invoice/unbilled-invoiceitems";
-
-            var response = CallPostMethod(billingReportSearchModel.SerializeToString());
-            return fastJSON.JSON.ToObject<InvoiceItemsModel>(response.ResponseData.ToString());
-
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Invoices + "/unbilledinvoiceItems");
+            return HttpRequestHelper<InvoiceItemsModel, InvoiceSearchModel>.Instance.Urlsetting(url, billingReportSearchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         public UnbilledUsersModel GetUnbilledUsers(InvoiceSearchModel invoiceitemSearchModel)
         {
-            base.ApiUrl = "invoice/get-unbilled-users";
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Invoices + "/unbilled-users");
+            return HttpRequestHelper<UnbilledUsersModel, InvoiceSearchModel>.Instance.Urlsetting(url, invoiceitemSearchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
+        }
 
-            var response = CallPostMethod(invoiceitemSearchModel.SerializeToString());
-            return fastJSON.JSON.ToObject<UnbilledUsersModel>(response.ResponseData.ToString());
-
+        /// <summary>
+        /// The due periods of the signed-in owner's sold plans become unbilled items, and each of its users gets
+        /// today's invoice of its unbilled items.
+        /// </summary>
+        public Models.Shared.StatusModel GenerateTodayInvoices()
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Invoices + "/generatetodayinvoices");
+            return SendStatus<Models.Shared.StatusModel>(System.Net.Http.HttpMethod.Put, url, new InvoiceSearchModel());
         }
     }
 

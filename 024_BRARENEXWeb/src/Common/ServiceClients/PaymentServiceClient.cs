@@ -1,41 +1,58 @@
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.Payment;
 using BRARENEX.Web.Models.Shared;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// All payment calls return null, including the pay and register calls, so callers cannot tell
-    /// success from failure through the result.
+    /// Payments on the back end's billing/payments routes. The pay and register calls answer IsSuccess from the
+    /// back end's status, so callers can tell a declined card or a refused amount (ErrorDesc) from a payment made.
     /// </summary>
     public class PaymentServiceClient : ServiceClientBase
     {
+        private const string Payments = "billing/payments";
+
         public PaymentModel GetPaymentDetails(int paymentId)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Payments + "/{paymentId}").AddParameter("paymentId", paymentId);
+            return HttpRequestHelper<PaymentModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
+        /// <summary>
+        /// Pays with a card through the model's gateway.
+        /// </summary>
         public PaymentResponseModel PayNow(PaymentModel paymentConfigModel)
         {
-            return null;
+            return SendStatus<PaymentResponseModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(WebConfig.ServiceRootUrl, Payments), paymentConfigModel);
         }
 
         public PaymentResponseModel RegisterPayment(RegisterPaymentModel registerPaymentModel)
         {
-            return null;
+            return SendStatus<PaymentResponseModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(WebConfig.ServiceRootUrl, Payments + "/registerpayment"), registerPaymentModel);
         }
 
         /// <summary>
-        /// Internal, so only code in this assembly can confirm a manual payment; it returns null
-        /// for every response passed in.
+        /// Internal, so only code in this assembly can confirm a payment made at an HTML gateway: it hands the
+        /// gateway's reply on to the back end.
         /// </summary>
         internal StatusModel ConfirmManualPayment(PaymentResponseModel paymentResponseModel)
         {
-            return null;
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(WebConfig.ServiceRootUrl, Payments + "/payment-response"), paymentResponseModel);
         }
 
+        /// <summary>
+        /// The payments of the search's user (the signed-in user when none), with its users' when
+        /// IncludeUsersPayments is set, and the cards the gateways declined.
+        /// </summary>
         public PaymentsModel GetAllPayments(PaymentSearchModel payment)
         {
-            return null;
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Payments + "/all-payments");
+            return HttpRequestHelper<PaymentsModel, PaymentSearchModel>.Instance.Urlsetting(url, payment)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
     }
 }

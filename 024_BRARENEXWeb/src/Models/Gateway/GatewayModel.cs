@@ -21,9 +21,9 @@ namespace BRARENEX.Web.Models.Gateway
         [LocalizedRequired("edit-gateway", "JS0")]
         public string GatewayName { get; set; }
 
-        public string GatewayNameString { get; }
-        public string GatewayNameWithImage { get; }
-        public string IsConfiguredString { get; }
+        public string GatewayNameString { get { return GatewayName ?? string.Empty; } }
+        public string GatewayNameWithImage { get { return GatewayName ?? string.Empty; } }
+        public string IsConfiguredString { get { return IsConfigured ? BRARENEX.Web.Common.Localizer.T("edit-gateway", "Yes") : string.Empty; } }
 
         public bool IsActivated { get; set; }
 
@@ -102,6 +102,6 @@ namespace BRARENEX.Web.Models.Gateway
         /// </summary>
         public IList<GatewayCustomVariableModel> GatewayCustomVariables { get; set; }
         public string AcceptedCreditCardTypes { get; set; }
-        public string DisplayAcceptedCreditCards { get; }
+        public string DisplayAcceptedCreditCards { get { return AcceptedCreditCardTypes ?? string.Empty; } }
     }
 }

@@ -74,5 +74,22 @@ namespace BRARENEX.Web.Models.Payment
         public IList<GatewayCustomVariableModel> GatewayVariables { get; set; }
         public bool BillingDashboardFlag { get; set; }
         public bool CustomerReportFlag { get; set; }
+
+        /// <summary>
+        /// An amount of the owner's currency in the currency of the user the model is for, at the user's exchange
+        /// rate (ExchangeRate, none when it is 0), to two places.
+        /// </summary>
+        private decimal ConvertCurrency(decimal amount, int userId)
+        {
+            return decimal.Round(ExchangeRate > 0 ? amount * ExchangeRate : amount, 2);
+        }
+
+        /// <summary>
+        /// A card type's name as it is shown (title case); empty for none.
+        /// </summary>
+        private static string GetCreditCardTypeName(string creditCardTypeName)
+        {
+            return string.IsNullOrWhiteSpace(creditCardTypeName) ? String.Empty : BRARENEX.Common.Helpers.StringHelper.TitleCase(creditCardTypeName);
+        }
     }
 }

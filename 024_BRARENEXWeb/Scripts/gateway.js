@@ -1,0 +1,60 @@
+// The payment gateway pages (Gateway/Index and its grid ListGateways, EditGateway, CustomizeGateway): the grid's
+// buttons go to a gateway's pages by the row's gateway id; the forms' sections are shown and hidden.
+GatewayManager.prototype.RowId = function (element) {
+    return $(element).closest('tr').data('gatewayid');
+};
+
+// Keeps the grid's container, to show the list anew after a delete.
+GatewayManager.prototype.BindGatewayGrid = function (container) {
+    this.GridContainer = container;
+};
+
+GatewayManager.prototype.AddGateway = function (element, isHtml) {
+    location.href = '/Gateway/EditGateway?gatewayId=0&htmlFlag=' + (String(isHtml).toLowerCase() === 'true');
+};
+
+GatewayManager.prototype.EditGateway = function (element) {
+    location.href = '/Gateway/EditGateway?gatewayId=' + this.RowId(element);
+};
+
+// A gateway's variables (step 2 of its settings).
+GatewayManager.prototype.ConfigureGateway = function (element) {
+    location.href = '/Gateway/CustomizeGateway?gatewayid=' + this.RowId(element);
+};
+
+GatewayManager.prototype.GatewayCurrencySetting = function (element) {
+    location.href = '/Gateway/GatewayCurrencySetting?gatewayId=' + this.RowId(element);
+};
+
+GatewayManager.prototype.DeleteGateway = function (element) {
+    var self = this;
+    if (!confirm($(element).text() + '?')) {
+        return;
+    }
+    $.get('/Gateway/DeleteGateway', { gatewayId: this.RowId(element) }, function () {
+        Grid.Load(self.GridContainer, 1);
+    });
+};
+
+// EditGateway: the card expiry as one field (the upper row) or as month and year (the lower rows), as the page's
+// showupper and showlower say.
+GatewayManager.prototype.ShowHide = function () {
+    $('.rUpper').toggle($('#showupper').val() === 'true');
+    $('.rLower').toggle($('#showlower').val() === 'true');
+};
+
+// CustomizeGateway: the value row is for a variable with a fixed value only.
+GatewayManager.prototype.ShowHideConfigVarRow = function () {
+    $('#varval').closest('.form-group').toggle($('#hasfixed').is(':checked'));
+};
+
+// CustomizeGateway: the variable typed in the add row is saved with the others.
+GatewayManager.prototype.AddConfigVariables = function () {
+    $('#CustomizeGateway').submit();
+};
+
+// CustomizeGateway: the variable of the row is left out of the variables saved.
+GatewayManager.prototype.DelCustomVar = function (index) {
+    $('#CustomizeGateway').find('[name^="GatewayConfVariables[' + index + ']"]').remove();
+    $('#CustomizeGateway').submit();
+};
