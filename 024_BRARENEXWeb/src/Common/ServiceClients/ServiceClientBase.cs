@@ -3,6 +3,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     #region Namespaces
 
     using System;
+    using BRARENEX.Common.Helpers;
     using System.Net;
     using System.Net.Http;
     using System.Net.Http.Formatting;
@@ -105,6 +106,14 @@ namespace BRARENEX.Web.Common.ServiceClients
                     // The token comes straight from app settings, not from AuthToken, so a value
                     // assigned to AuthToken is not sent here.
                     _serviceClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", ConfigurationManager.AppSettings.Get(WebConstants.SETTING_USER_SERVICE_TOKEN_KEY));
+                }
+
+                // The token of the request being served, read each time the client is used, as Client does.
+                _serviceClient.DefaultRequestHeaders.Remove(ServiceAuthentication.HeaderName);
+                var authToken = ServiceAuthentication.GetHeaderValue();
+                if (authToken != null)
+                {
+                    _serviceClient.DefaultRequestHeaders.TryAddWithoutValidation(ServiceAuthentication.HeaderName, authToken);
                 }
 
                 return _serviceClient;
