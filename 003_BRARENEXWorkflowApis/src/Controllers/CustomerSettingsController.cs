@@ -1,6 +1,7 @@
 using AutoMapper;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Provisioning.Endpoints;
@@ -37,7 +38,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage SaveDedicatedServerSettingByUser(int userId, DedicatedServerSettingsDto input)
         {
-            return null;
+            input.UserId = userId;
+            return Request.CreateResponse(HttpStatusCode.OK, _customerSettingTransaction.SaveDedicatedServerSettingByUser(input));
         }
 
         /// <summary>
@@ -50,21 +52,23 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage SaveDedicatedServerSettingByServer(int serverId, DedicatedServerSettingsDto input)
         {
-            return null;
+            input.ServerId = serverId;
+            var saved = _customerSettingTransaction.SaveDedicatedServerSettingByServer(input);
+            return Request.CreateResponse(saved.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.NotFound, saved);
         }
 
         [Route("{userId:int:min(1)}/dedicated-server/byuser")]
         [HttpGet]
         public HttpResponseMessage GetDedicatedServerSettingsByUser(int userId)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _customerSettingTransaction.GetAllDedicatedServerSettings(new DedicatedServerSettingsDto { UserId = userId }));
         }
 
         [Route("{serverId:int:min(1)}/dedicated-server/byserver")]
         [HttpGet]
         public HttpResponseMessage GetDedicatedServerSettingsByServer(int serverId)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _customerSettingTransaction.GetAllDedicatedServerSettings(new DedicatedServerSettingsDto { ServerId = serverId }));
         }
 
         [Route("{userId:int:min(1)}/load-balancer-settings")]
@@ -73,7 +77,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage SaveLoadBalancerSetting(int userId, LoadBalancerSettingDto input)
         {
-            return null;
+            input.UserId = userId;
+            return Request.CreateResponse(HttpStatusCode.OK, _customerSettingTransaction.SaveLoadBalancerSetting(input));
         }
 
         /// <summary>
@@ -83,7 +88,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetLoadBalancerSettings(int userId)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _customerSettingTransaction.GetLoadBalancerSettings(userId));
         }
     }
 }

@@ -8,6 +8,11 @@ namespace BRARENEX.DAL.Entities
     /// </summary>
     public class DedicatedServerSetting : BusinessBaseObject
     {
+        /// <summary>
+        /// The row's key: one row for each server dedicated to a user.
+        /// </summary>
+        public int DedicatedServerSettingId { get; set; }
+
         public int ServerId { get; set; }
         public int ParentId { get; set; }
         public int UserId { get; set; }

@@ -259,6 +259,35 @@ namespace BRARENEX.Tests.Apis
             }
         }
 
+        [Fact]
+        public async Task Servers_dedicated_to_a_customer_and_its_load_balancer_choice_are_saved_and_read()
+        {
+            using (var server = CreateServer())
+            {
+                int first = await AddServer(server, new JObject { ["SystemName"] = "test-ded1", ["DisplayName"] = "Ded 1", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.8" });
+                int second = await AddServer(server, new JObject { ["SystemName"] = "test-ded2", ["DisplayName"] = "Ded 2", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.9" });
+
+                await Send(server, HttpMethod.Post, "customer-settings/9101/dedicated-server/byuser", new JObject
+                {
+                    ["AssignedServers"] = new JArray(new JObject { ["ServerId"] = first, ["IsSelected"] = true }, new JObject { ["ServerId"] = second, ["IsSelected"] = true })
+                });
+                // a save replaces the former choice
+                await Send(server, HttpMethod.Post, "customer-settings/9101/dedicated-server/byuser", new JObject
+                {
+                    ["AssignedServers"] = new JArray(new JObject { ["ServerId"] = second, ["IsSelected"] = true }, new JObject { ["ServerId"] = first, ["IsSelected"] = false })
+                });
+                var byUser = await Send(server, HttpMethod.Get, "customer-settings/9101/dedicated-server/byuser");
+                var byServer = await Send(server, HttpMethod.Get, "customer-settings/" + second + "/dedicated-server/byserver");
+                await Send(server, HttpMethod.Post, "customer-settings/9101/load-balancer-settings", new JObject { ["UserLBSId"] = second, ["UserLBSName"] = "test-ded2" });
+                var loadBalancer = await Send(server, HttpMethod.Get, "customer-settings/9101/load-balancer-settings");
+
+                Assert.Equal(second, (int)byUser["AssignedServers"].Single()["ServerId"]);
+                Assert.Equal(9101, (int)byServer["AssignedUsers"].Single()["UserId"]);
+                Assert.Equal("test-ded2", (string)loadBalancer["UserLBSName"]);
+                Sql(@"DELETE FROM ""dedicatedserversetting"" WHERE ""userid"" = 9101; DELETE FROM ""loadbalancersetting"" WHERE ""userid"" = 9101");
+            }
+        }
+
         #region Helpers
 
         /// <summary>
