@@ -15,7 +15,7 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 namespace BRARENEX.Workflow.Apis.Controllers
 {
     [UnhandledException]
-    public class BaseController : ApiController
+    public partial class BaseController : ApiController
     {
         private ICResourceTransaction _cresTransaction;
         private IProviderTransaction _providerTransaction;
@@ -38,14 +38,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
         /// <summary>
         /// The caller the token check found: as it set it in the web host's context, else (a host
-        /// without one) as the identity it gave the request's principal.
+        /// without one) as the identity it gave the request's principal, whose account is its own
+        /// (ApiUserOwnerId).
         /// </summary>
         protected int ApiUserId
         {
             get
             {
-                return HttpContext.Current?.Items[CtxItems.ApiUserId] != null
-                ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : new Transactions.Helper.GeneralHelper().GetUserId(ActionContext);
+                return CallerItem(CtxItems.ApiUserId) != null
+                ? (int)CallerItem(CtxItems.ApiUserId) : 0;
             }
         }
         /// <summary>
@@ -69,19 +70,31 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             get
             {
-                return HttpContext.Current?.Items[CtxItems.ApiUserName] != null
-                ? (string)HttpContext.Current.Items[CtxItems.ApiUserName] : string.Empty;
+                return CallerItem(CtxItems.ApiUserName) != null
+                ? (string)CallerItem(CtxItems.ApiUserName) : string.Empty;
             }
         }
         protected int ApiUserOwnerId
         {
             get
             {
-                // where there is no web host context, the caller's own account, as the token check
-                // gives it for a user who is not a sub-admin
-                return HttpContext.Current?.Items[CtxItems.ApiUserOwnerId] != null
-                ? (int)HttpContext.Current.Items[CtxItems.ApiUserOwnerId] : ApiUserId;
+                return CallerItem(CtxItems.ApiUserOwnerId) != null
+                ? (int)CallerItem(CtxItems.ApiUserOwnerId) : 0;
             }
+        }
+
+        /// <summary>
+        /// A value the token check keeps about the caller: in the request's HttpContext items, else
+        /// (a host without an HttpContext) in the request's properties.
+        /// </summary>
+        private object CallerItem(string key)
+        {
+            object value = HttpContext.Current?.Items[key];
+            if (value == null && Request != null)
+            {
+                Request.Properties.TryGetValue(key, out value);
+            }
+            return value;
         }
 
         protected string GetHostUrl()
