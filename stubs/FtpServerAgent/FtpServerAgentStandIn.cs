@@ -1,9 +1,11 @@
 // Stand-in for the FTP server provisioning agent (the IIS FTP agent behind IFtpServerService that
 // WinFtpServerEndpoint calls over WCF). It keeps the FTP users it is told about (password, folder,
-// rights, disabled or not) in memory and answers from them; nothing reaches a real FTP server.
+// rights, disabled or not) and the FTP sites it is told to make in memory and answers from them;
+// nothing reaches a real FTP server.
 // Operations no job calls are refused.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ServiceModel;
 using System.Threading.Tasks;
 using BRARENEX.Common.Provisioning.Dtos;
@@ -18,6 +20,7 @@ namespace BRARENEX.Stubs.FtpServerAgent
         #region Class Variables
 
         private readonly Dictionary<string, FtpUserPDto> _users = new Dictionary<string, FtpUserPDto>(StringComparer.OrdinalIgnoreCase);
+        private readonly SortedSet<string> _sites = new SortedSet<string>(StringComparer.OrdinalIgnoreCase);
 
         #endregion
 
@@ -97,14 +100,28 @@ namespace BRARENEX.Stubs.FtpServerAgent
 
         #endregion
 
+        #region Sites
+
+        public StatusPDto CreateFtpSite(FtpSitePDto ftpManager)
+        {
+            lock (_sites)
+                return _sites.Add(ftpManager.SiteName) ? Status(true, "FTP site created") : Status(false, "FTP site " + ftpManager.SiteName + " already exists");
+        }
+
+        public FtpSitesPDto GetFtpSiteList(string ftpServerType)
+        {
+            lock (_sites)
+                return new FtpSitesPDto { FtpSites = _sites.Select(name => new FtpSitePDto { SiteName = name }).ToList() };
+        }
+
+        #endregion
+
         #region Operations no job calls
 
-        public StatusPDto CreateFtpSite(FtpSitePDto ftpManager) => throw new NotSupportedException("CreateFtpSite is not kept by the FTP server stand-in");
         public StatusPDto DeleteFtpSite(FtpSitePDto ftpManager) => throw new NotSupportedException("DeleteFtpSite is not kept by the FTP server stand-in");
         public FtpResultPDto FtpSiteExists(FtpSitePDto ftpManager) => throw new NotSupportedException("FtpSiteExists is not kept by the FTP server stand-in");
         public FtpSitePDto GetFtpInfo(FtpSitePDto ftpManager) => throw new NotSupportedException("GetFtpInfo is not kept by the FTP server stand-in");
         public StatusPDto UpdateFtpInfo(FtpSitePDto ftpManager) => throw new NotSupportedException("UpdateFtpInfo is not kept by the FTP server stand-in");
-        public FtpSitesPDto GetFtpSiteList(string ftpServerType) => throw new NotSupportedException("GetFtpSiteList is not kept by the FTP server stand-in");
         public FtpResultPDto GetFtpVersion(string ftpServerType) => throw new NotSupportedException("GetFtpVersion is not kept by the FTP server stand-in");
         public StatusPDto SetFtpPermissions(FolderSecurityPDto folderSecurity) => throw new NotSupportedException("SetFtpPermissions is not kept by the FTP server stand-in");
 

@@ -338,6 +338,33 @@ namespace BRARENEX.Stubs.WebServerAgent
 
         #endregion
 
+        #region The server
+
+        /// <summary>
+        /// The IPv4 addresses of the machine the stand-in runs on.
+        /// </summary>
+        public ServerGarvarenPDto GetServerIpList(ServerIpPDto serverIp)
+        {
+            var addresses = System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()
+                .SelectMany(n => n.GetIPProperties().UnicastAddresses)
+                .Where(a => a.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                .Select(a => a.Address.ToString()).Distinct();
+            return new ServerGarvarenPDto { ServerGarvarenList = addresses.Select(ip => new ServerIpPDto { IpAddress = ip }).ToList() };
+        }
+
+        public ServerWebsitesPDto GetServerWebsites()
+        {
+            lock (_sites)
+                return new ServerWebsitesPDto { WebsiteNames = _sites.Keys.OrderBy(n => n).ToList() };
+        }
+
+        /// <summary>
+        /// The machine the stand-in runs on belongs to no domain: it knows no domain controller.
+        /// </summary>
+        public DomainControllersPDto GetDomainControllers() => new DomainControllersPDto { DomainControllers = new List<string>() };
+
+        #endregion
+
         #region Helpers
 
         private Site Find(string websiteName)
@@ -357,9 +384,6 @@ namespace BRARENEX.Stubs.WebServerAgent
 
         public UserPermissionsPDto GetAclPermissions(string folderPath) => throw new NotSupportedException("GetAclPermissions is not kept by the web server stand-in");
         public SystemUsersPDto ListSystemUsers(string dcName) => throw new NotSupportedException("ListSystemUsers is not kept by the web server stand-in");
-        public ServerGarvarenPDto GetServerIpList(ServerIpPDto serverIp) => throw new NotSupportedException("GetServerIpList is not kept by the web server stand-in");
-        public ServerWebsitesPDto GetServerWebsites() => throw new NotSupportedException("GetServerWebsites is not kept by the web server stand-in");
-        public DomainControllersPDto GetDomainControllers() => throw new NotSupportedException("GetDomainControllers is not kept by the web server stand-in");
         public StatusPDto RestoreDefault(WebsitePDto websitePDto) => throw new NotSupportedException("RestoreDefault is not kept by the web server stand-in");
         public AnonymousUserPDto CreateSiteAnonymousUser(AnonymousUserPDto anonymousUserPDto) => throw new NotSupportedException("CreateSiteAnonymousUser is not kept by the web server stand-in");
         public StatusPDto ChangeUserPassword(AnonymousUserPDto anonymousUserPDto) => throw new NotSupportedException("ChangeUserPassword is not kept by the web server stand-in");

@@ -5,7 +5,7 @@ using BRARENEX.Workflow.Apis.Models.WebServer;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Logging;
-using BRARENEX.Workflow.Apis.Helpers;
+using BRARENEX.Workflow.Apis.Models.Servers;
 using Newtonsoft.Json;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 
@@ -49,7 +49,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             try
             {
-                var server = _serversTransaction.GetSelected(serverId);
+                var server = _serversTransaction.GetServerDetails(serverId);
                 // ValidateServerObject returns a response when the server fails its checks, and
                 // that response is sent as is; null means the server may be used and the website
                 // lookup goes ahead.
@@ -64,11 +64,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                // The failure is logged with the controller's full and short type names, the
-                // serverId serialised as JSON (for example {"serverId":5}) and the formatted
-                // exception; the caller gets only a bare 500 with no details.
-                LogHelper.LogError(Request, string.Format(ExceptionMessages.ErrorMessage, this.GetType().FullName,
-                    this.GetType().Name, JsonConvert.SerializeObject(new { serverId }), ex.AsFormattedString()));
+                // The failure is logged; the caller gets only a bare 500 with no details.
+                LogHelper.LogError(ex);
                 return Request.CreateResponse(System.Net.HttpStatusCode.InternalServerError);
             }
         }
@@ -84,7 +81,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // This action has no try/catch, unlike the id-based ones, so a failure here is not
             // logged by this controller and is left to the Web API pipeline.
-            var garvaren = _webServerTransaction.GetServerGarvaren(serverIpDto);
+            var garvaren = _webServerTransaction.GetServerGarvarenList(serverIpDto);
             return Request.CreateResponse(System.Net.HttpStatusCode.OK, garvaren);
         }
 
@@ -139,9 +136,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                // Only serverRoleId is logged with the exception; the response body stays empty.
-                LogHelper.LogError(Request, string.Format(ExceptionMessages.ErrorMessage, this.GetType().FullName,
-                    this.GetType().Name, JsonConvert.SerializeObject(new { serverRoleId }), ex.AsFormattedString()));
+                // Only the exception is logged; the response body stays empty.
+                LogHelper.LogError(ex);
                 return Request.CreateResponse(System.Net.HttpStatusCode.InternalServerError);
             }
         }
@@ -167,10 +163,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                LogHelper.LogError(Request, string.Format(ExceptionMessages.ErrorMessage, this.GetType().FullName,
-                    this.GetType().Name, JsonConvert.SerializeObject(new { serverRoleId }), ex.AsFormattedString()));
+                LogHelper.LogError(ex);
                 return Request.CreateResponse(System.Net.HttpStatusCode.InternalServerError);
             }
+        }
+
+        /// <summary>
+        /// The answer for a server that can't be used: 404 when there is none; null when it may be.
+        /// </summary>
+        private HttpResponseMessage ValidateServerObject(ServerDto server)
+        {
+            return server == null ? Request.CreateResponse(System.Net.HttpStatusCode.NotFound) : null;
         }
     }
 }

@@ -1,5 +1,8 @@
 namespace BRARENEX.Workflow.Apis.Transactions
 {
+    using System.Collections.Generic;
+    using System.Linq;
+    using BRARENEX.Common.Provisioning.Dtos.FtpServer;
     using Interfaces;
     using Models.FtpServer;
 
@@ -21,9 +24,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </value>
         public IEndpointsTransaction Endpoints
         {
-            // Endpoints is assigned through this property, not a constructor, and stays null until
-            // something sets it.
-            get { return this.endpoints; }
+            // Endpoints is assigned through this property, not a constructor; until something sets
+            // it, the container's is taken.
+            get { return this.endpoints ?? (this.endpoints = ResolveType<IEndpointsTransaction>()); }
             set { this.endpoints = value; }
         }
 
@@ -37,6 +40,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // The listing runs inside ExecuteFunc from TransactionBase, the same as the other
             // transaction entry points.
             return this.ExecuteFunc(() => this.GetRemoteFtpSiteList(ftpSiteDto));
+        }
+
+        /// <summary>
+        /// The sites of the server's FTP server of the type asked for.
+        /// </summary>
+        private FtpSitesDto GetRemoteFtpSiteList(FtpSiteDto ftpSiteDto)
+        {
+            var sites = this.Endpoints.GetFtpEndpoint(ftpSiteDto.ServerId).GetFtpSiteList(ftpSiteDto.FtpServerType);
+            return new FtpSitesDto
+            {
+                FtpSites = (sites?.FtpSites ?? new List<FtpSitePDto>())
+                    .Select(site => new FtpSiteDto { ServerId = ftpSiteDto.ServerId, FtpServerType = ftpSiteDto.FtpServerType, SiteName = site.SiteName, IsSuccess = true }).ToList(),
+                IsSuccess = sites != null
+            };
         }
     }
 }

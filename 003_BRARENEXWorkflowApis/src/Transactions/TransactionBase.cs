@@ -131,6 +131,22 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
+        /// Runs a transaction's entry point; a failure is written to the error log and thrown on.
+        /// </summary>
+        protected T ExecuteFunc<T>(Func<T> func)
+        {
+            try
+            {
+                return func();
+            }
+            catch (Exception ex)
+            {
+                _logger?.Error("Errors in Transaction code : " + _transectionName, ex);
+                throw;
+            }
+        }
+
+        /// <summary>
         /// This method will determine these is a BRARENEX error code in error message
         /// </summary>
         /// <param name="exMessage"></param>

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
-using BRARENEX.Web.Common.Attributes;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Controllers.Base;
-using BRARENEX.Web.Models.RemoteControl.CmdModels;
 using BRARENEX.Web.Models.ServerRoles;
 using BRARENEX.Web.Models.Shared;
 
@@ -22,23 +19,18 @@ namespace BRARENEX.Web.Controllers
 
         public WebServerController()
         {
-            _serverService = new WebServerServiceClient(BaseModel, Db);
+            _serverService = new WebServerServiceClient();
         }
 
         public JsonResult GetServerWebsites(string serverId)
         {
             var websites = _serverService.GetServerWebsites(serverId);
 
-            // Each website becomes an option whose id is WebsiteId, whose label is Domain, and
-            // whose description rides along as custom-add-data.
+            // Each website becomes an option whose value and label are its name.
             var result = Json(websites.Select(role => new AyncComboboxDataOptionModel
             {
-                DataColumn = new List<KeyValuePair<string, object>>
-                {
-                    new KeyValuePair<string, object>("custom-add-data", role.Description)
-                },
-                ItemId = role.WebsiteId,
-                ItemName = role.Domain
+                DisplayName = role.WebsiteName,
+                Value = role.WebsiteName
             }), JsonRequestBehavior.AllowGet);
 
             return result;
@@ -69,19 +61,15 @@ namespace BRARENEX.Web.Controllers
             {
                 var item = new AyncComboboxDataOptionModel();
 
-                // A null role or the none placeholder still produces an option, but an empty one,
-                // so the JSON array keeps one entry per returned role.
-                if (role != null && role.Id != DomainControllerModel.NoneDomianControllerId)
+                // A null or nameless entry still produces an option, but an empty one, so the JSON
+                // array keeps one entry per returned domain controller.
+                if (role != null && !string.IsNullOrEmpty(role.Name))
                 {
                     anyDcFound = true;
                     item = new AyncComboboxDataOptionModel
                     {
-                        DataColumn = new List<KeyValuePair<string, object>>
-                        {
-                            new KeyValuePair<string, object>("custom-add-data", role.Host)
-                        },
-                        ItemId = role.Volume,
-                        ItemName = role.Host
+                        DisplayName = role.Name,
+                        Value = role.Name
                     };
                 }
 

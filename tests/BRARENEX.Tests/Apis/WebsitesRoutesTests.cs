@@ -128,5 +128,25 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Delete, site + "/ftp-users/" + ftpUserId);
             Assert.Null(_ftpAgent.GetUser("shop_ftp"));
         }
+
+        [Fact]
+        public async Task The_web_server_routes_answer_the_servers_websites_addresses_and_ftp_sites()
+        {
+            await AddWebsite("shop.example");
+            _agent.CreateWebsite(new WebsitePDto { WebsiteName = "Default Web Site" });
+            _ftpAgent.CreateFtpSite(new BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto { SiteName = "Default FTP Site" });
+            int serverId = _server.ServerId;
+
+            Assert.Equal(new[] { "shop.example" }, (await _server.Ok(HttpMethod.Get, "web-server/" + serverId + "/websites"))["ServerWebsitesList"].Select(w => (string)w["WebsiteName"]));
+            Assert.Equal(new[] { "Default Web Site", "shop.example" }, (await _server.Ok(HttpMethod.Get, "web-server/websites?ServerId=" + serverId))["ServerWebsitesList"].Select(w => (string)w["WebsiteName"]));
+            Assert.Contains("127.0.0.1", (await _server.Ok(HttpMethod.Get, "web-server/GarvaRen?ServerId=" + serverId))["ServerGarvarenList"].Select(ip => (string)ip["IpAddress"]));
+            Assert.Empty((await _server.Ok(HttpMethod.Get, "web-server/domain-controllers?ServerId=" + serverId))["DomainControllersList"]);
+            Assert.Equal("Default FTP Site", (string)(await _server.Ok(HttpMethod.Get, "ftp-server/sites?ServerId=" + serverId + "&FtpServerType=MSFTP"))["FtpSites"].Single()["SiteName"]);
+
+            // an address a website is bound to is no longer free
+            int websiteId = HostingServer.Scalar<int>(@"SELECT ""websiteid"" FROM ""website""");
+            await _server.Ok(HttpMethod.Put, "websites/" + websiteId + "/ipaddress", new JObject { ["IPAddress"] = "127.0.0.1" });
+            Assert.DoesNotContain("127.0.0.1", (await _server.Ok(HttpMethod.Get, "web-server/" + _roleId + "/freeips"))["ServerGarvarenList"].Select(ip => (string)ip["IpAddress"]));
+        }
     }
 }

@@ -7,6 +7,12 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     /// </summary>
     public interface IWebServerTransaction
     {
+        ServerWebsitesDto GetAllWebsites(int serverId);
+
+        ServerGarvarenDto GetNamebasedGarvaren(int serverRoleId);
+
+        ServerGarvarenDto GetFreeGarvaren(int serverRoleId);
+
         ServerGarvarenDto GetServerGarvarenList(ServerIpDto serverIpDto);
 
         ServerWebsitesDto GetServerWebsites(ServerWebsiteDto serverWebsiteDto);

@@ -5,14 +5,15 @@ using BRARENEX.Web.Models.Shared;
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Site listing is sent as a POST with the filter model in the body, not as a query string.
+    /// Site listing is a GET of the back end's ftp-server/sites with the server and FTP server type
+    /// in the query string.
     /// </summary>
     public class FtpServerServiceClient : ServiceClientBase
     {
         public FtpSitesModel GetFtpServerSites(FtpSiteModel ftpSiteModel)
         {
-            var url = GetServiceUrl("Post") + "/api/ftpservers/getftpserversites";
-            return PostAsync<FtpSitesModel>(url, ftpSiteModel);
+            var url = GetServiceUrl("Get") + "/ftp-server/sites?ServerId=" + ftpSiteModel.ServerId + "&FtpServerType=" + ftpSiteModel.FtpServerType;
+            return Get<FtpSitesModel>(url);
         }       
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.Common.Provisioning.Dtos.WebServer
@@ -5,5 +6,10 @@ namespace BRARENEX.Common.Provisioning.Dtos.WebServer
     [DataContract]
     public class ServerGarvarenPDto
     {
+        /// <summary>
+        /// The IPv4 addresses the web server's machine answers at.
+        /// </summary>
+        [DataMember]
+        public List<ServerIpPDto> ServerGarvarenList { get; set; }
     }
 }
