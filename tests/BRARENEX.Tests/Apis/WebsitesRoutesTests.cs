@@ -123,7 +123,7 @@ namespace BRARENEX.Tests.Apis
             var csr = await _server.Ok(HttpMethod.Post, site + "/dedicated-ssl/csr", new JObject { ["CommonName"] = "shop.example", ["OrganizationName"] = "Shop", ["OrganizationalUnit"] = "Web", ["City"] = "Oslo", ["State"] = "Oslo", ["Country"] = 1 });
             Assert.Contains("CERTIFICATE REQUEST", (string)csr["FileContent"]);
 
-            int ftpUserId = (int)(await _server.Ok(HttpMethod.Post, site + "/ftp-users", new JObject { ["WebsiteId"] = websiteId, ["UserName"] = "shop_ftp", ["Password"] = "s3cret!", ["PermittedPath"] = "/" }))["FtpUserId"];
+            int ftpUserId = (int)(await _server.Ok(HttpMethod.Post, site + "/ftp-users", new JObject { ["WebsiteId"] = websiteId, ["UserName"] = "shop_ftp", ["Password"] = "S3cret!pw", ["PermittedPath"] = "/" }))["FtpUserId"];
             Assert.Equal("shop_ftp", (string)(await _server.Ok(HttpMethod.Get, site + "/ftp-users"))["FtpUsers"].Single()["UserName"]);
             await _server.Ok(HttpMethod.Delete, site + "/ftp-users/" + ftpUserId);
             Assert.Null(_ftpAgent.GetUser("shop_ftp"));
