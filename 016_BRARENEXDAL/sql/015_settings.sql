@@ -166,13 +166,15 @@ INSERT INTO "configurations" ("configname", "section", "userid", "configvalue", 
     ('DiskUsageSettings', 'DiskUsageSettings', 1, '{"ConfigurationItems":[{"SystemName":"DiskUsageThreshold","Value":"90"}]}', false),
     ('BandwidthUsageSettings', 'BandwidthUsageSettings', 1, '{"ConfigurationItems":[{"SystemName":"BandwidthUsageThreshold","Value":"90"}]}', false),
     ('AddionalServices', 'AddionalServices', 1, '{"ConfigurationItems":[{"SystemName":"SpamFilter","Value":"false"}]}', false),
+    ('DisplaySettings', 'DisplaySettings', 1, '{"ConfigurationItems":[{"SystemName":"LEFT_SIDE_MENU_TITLE","Value":"Control Panel"},{"SystemName":"LEFT_TOP_MENU_TITLE","Value":"BRARENEX"}]}', false),
     ('HostPanelAccessPermission', NULL, 0, '{}', false),
     ('Panel', 'AuthSettings', 0, '{"ConfigurationItems":[]}', false),
     ('ActiveDirectory', 'AuthSettings', 0, '{"ConfigurationItems":[{"SystemName":"DomainController","Value":""},{"SystemName":"ADAdmin","Value":""},{"SystemName":"RootOU","Value":""}]}', true);
 INSERT INTO "hcconfigurations" ("systemname", "userid", "value") VALUES
     ('HostUrl', 1, 'http://127.0.0.1:8081'), ('SupportEmail', 1, 'admin@localhost'),
     ('MinimumLength', 1, '8'), ('UppercaseLetters', 1, '1'), ('LowercaseLetters', 1, '1'), ('Numbers', 1, '1'), ('SpecialCharacters', 1, '1'),
-    ('DiskUsageThreshold', 1, '90'), ('BandwidthUsageThreshold', 1, '90'), ('SpamFilter', 1, 'false');
+    ('DiskUsageThreshold', 1, '90'), ('BandwidthUsageThreshold', 1, '90'), ('SpamFilter', 1, 'false'),
+    ('LEFT_SIDE_MENU_TITLE', 1, 'Control Panel'), ('LEFT_TOP_MENU_TITLE', 1, 'BRARENEX');
 
 -- Addresses permitted the host panel (BRARENEX.DAL.Entities.HostPanelAccess).
 CREATE TABLE "hostpanelaccess" (

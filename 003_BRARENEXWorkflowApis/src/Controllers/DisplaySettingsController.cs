@@ -1,6 +1,8 @@
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Helper.Enums;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
@@ -48,7 +50,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Resolves to settings/display-settings. GET and PUT share this path and are told
             // apart only by HTTP verb, so a route change must be made on both actions together.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.GetDisplaySettings(ApiUserId, ConfigurationSectionsEnum.DisplaySettings));
         }
 
         /// <summary> 
@@ -62,8 +64,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateDisplaySettings(ConfigurationItemsInputDto settings)
         {
             // ValidateModel runs before this body, so an invalid ConfigurationItemsInputDto should
-            // never reach it.
-            return null;
+            // never reach it. The settings saved are the caller's own.
+            settings.UserId = ApiUserId;
+            settings.LoggedInUserId = ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.UpdateDisplaySettings(settings, ConfigurationSectionsEnum.DisplaySettings));
         }
 
         /// <summary> 

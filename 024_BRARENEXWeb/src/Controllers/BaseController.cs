@@ -116,6 +116,22 @@ namespace BRARENEX.Web.Controllers
         {
         }
         /// <summary>
+        /// Answers an AJAX call with whether it succeeded and the message to show.
+        /// </summary>
+        protected JsonResult JsonResult(bool success, string message = null)
+        {
+            return Json(new { success, message }, JsonRequestBehavior.AllowGet);
+        }
+
+        /// <summary>
+        /// JsonResult with the success message, or a failure message when it did not succeed.
+        /// </summary>
+        protected JsonResult GetJsonResponseMessage(bool success, string successMessage)
+        {
+            return JsonResult(success, success ? successMessage : "The request could not be completed.");
+        }
+
+        /// <summary>
         /// The panel's own address (appSettings "BaseURL").
         /// </summary>
         protected string GetPanelBrowserUrl()

@@ -59,10 +59,10 @@ namespace BRARENEX.Web.Controllers
         {
             var configurationItems = itemValues.Select(i => new ConfigurationItemInputModel()
             {
-                KeyName = i.Key,
+                SystemName = i.Key,
                 Value = i.Value.Trim()
             }).ToList();
-            var success = _configurationServiceClient.UpdateConfigurations(configurationItems);
+            var success = _configurationServiceClient.SaveBandwidthUsageSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems }) != null;
             if (success)
                 return JsonResult(success, UIConstants.ConfigSaveSuccessMessage);
 
@@ -95,10 +95,10 @@ namespace BRARENEX.Web.Controllers
         {
             var configurationItems = itemValues.Select(i => new ConfigurationItemInputModel()
             {
-                KeyName = i.Key,
+                SystemName = i.Key,
                 Value = i.Value.Trim()
             }).ToList();
-            var isSaved = _configurationServiceClient.UpdateConfigurations(configurationItems);
+            var isSaved = _configurationServiceClient.SaveDiskUsageSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems }) != null;
             if (isSaved)
                 return JsonResult(true, UIConstants.ConfigSaveSuccessMessage);
 
@@ -117,7 +117,7 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult DiskUsageUsersList([Bind(Exclude = "Months,Flag,OwnerId")]UsageSearchModel usageModel)
         {
-            var viewModel = _usersServiceClient.GetDiskUsageUsers(usageModel);
+            var viewModel = _configurationServiceClient.DiskUsageUsersList(usageModel);
             return PartialView("_DiskUsageUsersList", viewModel);
         }
         #endregion
@@ -132,7 +132,7 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult BandwidthUsageUsersList([Bind(Exclude = "Months,Flag,OwnerId")]UsageSearchModel usageModel)
         {
-            var viewModel = _usersServiceClient.GetBandwidthUsageUsers(usageModel);
+            var viewModel = _configurationServiceClient.BandwidthUsageUsersList(usageModel);
             return PartialView("_BandwidthUsageUsersList", viewModel);
         }
 
@@ -145,7 +145,7 @@ namespace BRARENEX.Web.Controllers
             ViewBag.SearchParams = new UsageSearchModel()
             {
                 OwnerId = userId,
-                Flag = hflag
+                Flag = hflag.ToString()
             };
             ViewBag.PageHeader = userName + " Disk Usage Graph";
             return View();
@@ -157,9 +157,9 @@ namespace BRARENEX.Web.Controllers
             var searchModel = new UsageSearchModel()
             {
                 OwnerId = userId,
-                Flag = flag.ToLower() == "true" ? true : false
+                Flag = (flag.ToLower() == "true").ToString()
             };
-            var result = _usersServiceClient.GetDiskUsageListbyUser(searchModel);
+            var result = _configurationServiceClient.DiskSpaceGraph(searchModel).DiskReport;
             var model = PrepareUsagePercentage(result);
             return PartialView("~/Views/Configuration/_GraphView.cshtml", model);
         }
@@ -206,7 +206,7 @@ namespace BRARENEX.Web.Controllers
             ViewBag.SearchParams = new UsageSearchModel()
             {
                 OwnerId = userId,
-                Flag = hflag
+                Flag = hflag.ToString()
             };
             ViewBag.PageHeader = userName + " " + UIConstants.BandwidthUsageGraph;
             return View();
@@ -226,7 +226,7 @@ namespace BRARENEX.Web.Controllers
                 OwnerId = userId,
                 Months = months
             };
-            var model = _usersServiceClient.GetBandwidthUsageForUsers(searchModel);
+            var model = _configurationServiceClient.BandwidthGraph(searchModel).BandwidthReport;
             return PartialView("~/Views/Configuration/_GraphView.cshtml", model);
         }
 
@@ -242,9 +242,9 @@ namespace BRARENEX.Web.Controllers
             var searchModel = new UsageSearchModel()
             {
                 OwnerId = userId,
-                Flag = flag.ToLower() == "true" ? true : false
+                Flag = (flag.ToLower() == "true").ToString()
             };
-            var result = _usersServiceClient.GetDiskUsageListbyUser(searchModel);
+            var result = _configurationServiceClient.DiskSpaceGraph(searchModel).DiskReport;
             var model = PrepareUsagePercentage(result);
             return PartialView("~/Views/Configuration/_GraphView.cshtml", model);
         }
@@ -270,13 +270,13 @@ namespace BRARENEX.Web.Controllers
         public ActionResult PermitHostPanelAccess(HostPanelAccessModel model)
         {
             bool isPermitted;
-            if (model.Type == UIConstants.PermitAll && model.IpAddress == UIConstants.Any)
+            if (model.AccessType == UIConstants.PermitAll && model.IpAddress == UIConstants.Any)
             {
-                isPermitted = _configurationServiceClient.PermitHostPanelAllAccess();
+                isPermitted = _configurationServiceClient.PermitHostPanelAccess(new HostPanelAccessListModel { IpAddresses = new List<string> { UIConstants.Any }, AccessType = UIConstants.PermitAll }) != null;
             }
             else
             {
-                isPermitted = _configurationServiceClient.PermitHostPanelAccess(model);
+                isPermitted = _configurationServiceClient.PermitHostPanelAccess(new HostPanelAccessListModel { IpAddresses = new List<string> { model.IpAddress }, AccessType = model.AccessType }) != null;
             }
 
             return isPermitted ? JsonResult(true) : JsonResult(false);
@@ -288,7 +288,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult DeleteAllHostPanelAccess()
         {
-            var success = _configurationServiceClient.DeleteAllHostPanelAccess();
+            var success = _configurationServiceClient.DeleteHostPanelAccess(new HostPanelAccessDeleteModel { ClearAll = true }) != null;
             return GetJsonResponseMessage(success, UIConstants.HostPanelPermissionSettingSuccess);
         }
 
@@ -300,7 +300,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult DeleteHostPanelAccess(string ipAddress, string accessType)
         {
-            var success = _configurationServiceClient.DeleteHostPanelAccess(ipAddress, accessType);
+            var success = _configurationServiceClient.DeleteHostPanelAccess(new HostPanelAccessDeleteModel { IpAddresses = new List<string> { ipAddress }, ClearAll = false }) != null;
             return GetJsonResponseMessage(success, UIConstants.HostPanelPermissionSettingSuccess);
         }
         #endregion
@@ -330,10 +330,10 @@ namespace BRARENEX.Web.Controllers
         {
             var configurationItems = itemValues.Select(i => new ConfigurationItemInputModel()
             {
-                KeyName = i.Key,
+                SystemName = i.Key,
                 Value = i.Value.Trim()
             }).ToList();
-            var success = _configurationServiceClient.UpdateConfigurations(configurationItems);
+            var success = _configurationServiceClient.UpdatePasswordComplexity(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems }) != null;
             return GetJsonResponseMessage(success, UIConstants.ConfigSaveSuccessMessage);
         }
         #endregion
@@ -346,7 +346,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult GeneralSettings()
         {
-            var model = _configurationServiceClient.GeneralSettings();
+            var model = _configurationServiceClient.GetGeneralSettings();
             return View(model);
         }
 
@@ -360,10 +360,10 @@ namespace BRARENEX.Web.Controllers
         {
             var configurationItems = itemValues.Select(i => new ConfigurationItemInputModel()
             {
-                KeyName = i.Key,
+                SystemName = i.Key,
                 Value = i.Value.Trim()
             }).ToList();
-            var success = _configurationServiceClient.UpdateConfigurations(configurationItems);
+            var success = _configurationServiceClient.SaveGeneralSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems }) != null;
             return GetJsonResponseMessage(success, UIConstants.ConfigSaveSuccessMessage);
         }
         #endregion
@@ -377,7 +377,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult GetAdditionalServices()
         {
-            var model = _configurationServiceClient.GetAdditionalServices();
+            var model = _configurationServiceClient.GetAddionalServicesSettings();
             return View(model);
         }
 
@@ -391,10 +391,10 @@ namespace BRARENEX.Web.Controllers
         {
             var configurationItems = itemValues.Select(i => new ConfigurationItemInputModel()
             {
-                KeyName = i.Key,
+                SystemName = i.Key,
                 Value = i.Value.Trim()
             }).ToList();
-            var success = _configurationServiceClient.UpdateConfigurations(configurationItems);
+            var success = _configurationServiceClient.SaveAddionalServicesSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems }) != null;
             return GetJsonResponseMessage(success, UIConstants.ConfigSaveSuccessMessage);
         }
         #endregion
@@ -408,7 +408,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AuthenticationSettings()
         {
-            var model = _configurationServiceClient.GetAuthenticationSettings();
+            var model = _configurationServiceClient.GetAuthSettingTypes();
             return View(model);
         }
 
@@ -422,10 +422,11 @@ namespace BRARENEX.Web.Controllers
         {
             var configurationItems = itemValues.Select(i => new ConfigurationItemInputModel()
             {
-                KeyName = i.Key,
+                SystemName = i.Key,
                 Value = i.Value.Trim()
             }).ToList();
-            var success = _configurationServiceClient.UpdateConfigurations(configurationItems);
+            // the form names the authentication type the settings are of (AuthType) among its values
+            var success = _configurationServiceClient.SaveAuthSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems.Where(i => i.SystemName != "AuthType").ToList() }, itemValues["AuthType"]) != null;
             return GetJsonResponseMessage(success, UIConstants.ConfigSaveSuccessMessage);
         }
 
@@ -436,7 +437,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public PartialViewResult GetAuthSettingSection(string sectionName)
         {
-            var configurationItems = _configurationServiceClient.GetAuthSettingItems(sectionName);
+            var configurationItems = _configurationServiceClient.GetAuthSettings(sectionName);
             return PartialView("_PartialAuthSettingSection", configurationItems);
         }
 
@@ -500,12 +501,12 @@ namespace BRARENEX.Web.Controllers
         {
             if (list != null)
             {
-                var totalSum = list.Select(item => item.ResourceValue).ToList().Sum();
+                var totalSum = list.Select(item => item.Value).ToList().Sum();
                 foreach (var item in list)
                 {
                     if (totalSum > 0)
                     {
-                        double value = item.ResourceValue;
+                        double value = item.Value;
                         item.Percentage = Math.Round((value / totalSum) * 100, 2);
                     }
                     else

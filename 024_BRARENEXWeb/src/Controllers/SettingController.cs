@@ -1,8 +1,6 @@
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Common.ViewEntities;
-using BRARENEX.Web.Common.Utils;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.Setting;
 using BRARENEX.Web.Models.Shared;
@@ -38,7 +36,7 @@ namespace BRARENEX.Web.Controllers
 
             var responseResult = new
             {
-                success = result.IsSucceed,
+                success = result.IsSuccess,
                 result
             };
 
@@ -49,15 +47,15 @@ namespace BRARENEX.Web.Controllers
         {
             var countryModel = new CountryModel();
 
-            var countryList = _settingsServiceClient.GetCountries(countryModel);
+            var countryList = _settingsServiceClient.GetAllCountries(countryModel).Countries;
 
             var responseResult = new
             {
                 success = true,
-                results = countryList.Select(role => new AyncComboboxDataOptionModel
+                Data = countryList.Select(role => new AyncComboboxDataOptionModel
                 {
-                    Id = role.CountryID,
-                    Name = role.CountryName
+                    Value = role.CountryId.ToString(),
+                    DisplayName = role.CountryName
                 })
             };
 
@@ -68,14 +66,14 @@ namespace BRARENEX.Web.Controllers
         public JsonResult GetAllLanguages()
         {
             var languageModel = new LanguageModel();
-            var languageList = _settingsServiceClient.GetLanguages(languageModel);
+            var languageList = _settingsServiceClient.GetAllLanguages().Languages;
             var responseResult = new
             {
                 success = true,
-                results = languageList.Select(role => new AyncComboboxDataOptionModel
+                Data = languageList.Select(role => new AyncComboboxDataOptionModel
                 {
-                    Id = role.SystemLanguageID,
-                    Name = role.LanguageName
+                    Value = role.LanguageId.ToString(),
+                    DisplayName = role.LanguageName
                 })
             };
             return Json(responseResult, JsonRequestBehavior.AllowGet);
@@ -83,15 +81,15 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetStates(int countryId)
         {
-            var allStates = _settingsServiceClient.GetStates(countryId);
+            var allStates = _settingsServiceClient.GetAllStates(countryId).States;
 
             var responseResult = new
             {
                 success = true,
-                results = allStates.Select(role => new AyncComboboxDataOptionModel
+                Data = allStates.Select(role => new AyncComboboxDataOptionModel
                 {
-                    Id = role.StateId,
-                    Name = role.StateName
+                    Value = role.StateId.ToString(),
+                    DisplayName = role.StateName
                 })
             };
 
@@ -101,15 +99,14 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetCreditCardTypeId(long crdeitCardNo)
         {
-            var CardTypeId = Utility.GetCardTypeID(crdeitCardNo);
+            var CardTypeId = _settingsServiceClient.GetCreditCardTypeId(crdeitCardNo).CreditCardTypeId;
 
             return Json(CardTypeId, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult UpdateProgress(int recordId, string module)
         {
-            var moduleAction = (ModulesEnum) Enum.Parse(typeof (ModulesEnum), module);
-            var progress = _settingsServiceClient.GetModuleProgress(recordId, moduleAction);
+            var progress = _settingsServiceClient.ProgressBar(new ProgressBarSearchModel { RecordId = recordId, Module = module });
 
             return Json(progress, JsonRequestBehavior.AllowGet);
         }

@@ -24,6 +24,10 @@ namespace BRARENEX.Tests.Apis
                 WHERE ""section"" = 'GeneralSettings';
             UPDATE ""hcconfigurations"" SET ""value"" = 'admin@localhost' WHERE ""userid"" = 1 AND ""systemname"" = 'SupportEmail';
             UPDATE ""configurations"" SET ""isarchived"" = (""configname"" <> 'Panel') WHERE ""section"" = 'AuthSettings';
+            UPDATE ""configurations"" SET ""configvalue"" = '{""ConfigurationItems"":[{""SystemName"":""LEFT_SIDE_MENU_TITLE"",""Value"":""Control Panel""},{""SystemName"":""LEFT_TOP_MENU_TITLE"",""Value"":""BRARENEX""}]}'
+                WHERE ""section"" = 'DisplaySettings';
+            UPDATE ""hcconfigurations"" SET ""value"" = CASE ""systemname"" WHEN 'LEFT_TOP_MENU_TITLE' THEN 'BRARENEX' ELSE 'Control Panel' END
+                WHERE ""userid"" = 1 AND ""systemname"" IN ('LEFT_SIDE_MENU_TITLE', 'LEFT_TOP_MENU_TITLE');
             DELETE FROM ""hostpanelaccess"";
             DELETE FROM ""configurations"" WHERE ""configname"" = 'HostPanelAccessPermission';
             INSERT INTO ""configurations"" (""configname"", ""configvalue"") VALUES ('HostPanelAccessPermission', '{}');";
@@ -101,6 +105,21 @@ namespace BRARENEX.Tests.Apis
 
                 Assert.Equal("ActiveDirectory", (string)(await Read(server, "panel-conf/auth-setting-types/active", token))["SystemName"]);
                 Assert.Equal("dc1.example.com", Value(await Read(server, "panel-conf/auth-settings?sectionName=ActiveDirectory", token), "DomainController"));
+            }
+        }
+
+        [Fact]
+        public async Task The_host_reads_and_saves_its_display_settings()
+        {
+            using (var server = CreateServer())
+            {
+                var token = await SignIn(server, "admin", "admin123");
+                Assert.Equal("BRARENEX", Value(await Read(server, "settings/display-settings", token), "LEFT_TOP_MENU_TITLE"));
+
+                var saved = await Send(server, HttpMethod.Put, "settings/display-settings", token, Items(("LEFT_SIDE_MENU_TITLE", "Menu"), ("LEFT_TOP_MENU_TITLE", "Hosting")));
+                Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
+                Assert.Equal("Hosting", Value(await Read(server, "settings/display-settings", token), "LEFT_TOP_MENU_TITLE"));
+                Assert.Equal("Hosting", Row("SELECT value FROM hcconfigurations WHERE userid = 1 AND systemname = 'LEFT_TOP_MENU_TITLE'"));
             }
         }
 

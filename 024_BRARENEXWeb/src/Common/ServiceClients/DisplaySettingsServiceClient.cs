@@ -21,10 +21,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public StatusModel UpdateDisplaySettings(ConfigurationItemsInputModel settings)
         {
-            var url = GetServiceUrl("Post") + "/Settings/UpdateDisplaySettings";
-            // Despite its name, PostAsync is returned directly as a StatusModel, so this call
-            // completes before the method returns.
-            return PostAsync<StatusModel>(url, settings);
+            // The back end saves them with a PUT on the route it reads them from.
+            var url = GetServiceUrl("Put") + "/settings/display-settings";
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<StatusModel>(MakePUTrequest(url, Newtonsoft.Json.JsonConvert.SerializeObject(settings)));
         }
         public UserSettingsModel GetUserSettings()
         {

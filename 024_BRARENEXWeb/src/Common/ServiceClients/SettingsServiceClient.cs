@@ -2,6 +2,7 @@ using System;
 using BRARENEX.Common.HttpRequest;
 using System.Net.Http;
 using BRARENEX.Web.Models.Setting;
+using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.UserRole;
 using BRARENEX.Web.Models.Gateway;
 using BRARENEX.Common;
@@ -152,6 +153,15 @@ namespace BRARENEX.Web.Common.ServiceClients
             UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixGetResourceProvisioningTypes);
             //Call Get
             return HttpClient<TypeItemsModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// Sets the number of grid records a page shows for the signed-in user's session.
+        /// </summary>
+        public StatusModel UpdatePageRecord(int page)
+        {
+            SessionObjects.RecordsPerPage = page;
+            return new StatusModel { IsSuccess = true };
         }
 
         /// <summary>

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using BRARENEX.Web.Models.Configurations;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.User;
 using BRARENEX.Common.HttpRequest;
@@ -461,6 +464,29 @@ namespace BRARENEX.Web.Common.ServiceClients
             //Call Get
             var users = HttpClient<UsersModel>.RetrieveData(uriBuilder);
             return users == null || users.Users == null || users.Users.Count == 0 ? 0 : users.Users[0].Id;
+        }
+
+        /// <summary>
+        /// The user's largest disk users of the module (the disk usage report), the largest first.
+        /// </summary>
+        public IList<UsageModel> ListTopResourceDiskUsage(int userId, string moduleName, int pageSize)
+        {
+            var report = new ConfigurationServiceClient().DiskSpaceGraph(new UsageSearchModel { OwnerId = userId, ModuleName = moduleName, Flag = false.ToString() });
+            return Top(report == null ? null : report.DiskReport, pageSize);
+        }
+
+        /// <summary>
+        /// The user's largest bandwidth users of the module (the bandwidth usage report), the largest first.
+        /// </summary>
+        public IList<UsageModel> ListTopResourceBandwidthUsage(int userId, string moduleName, int pageSize)
+        {
+            var report = new ConfigurationServiceClient().BandwidthGraph(new UsageSearchModel { OwnerId = userId, ModuleName = moduleName, Flag = false.ToString() });
+            return Top(report == null ? null : report.BandwidthReport, pageSize);
+        }
+
+        private static IList<UsageModel> Top(IList<UsageModel> usages, int count)
+        {
+            return (usages ?? new List<UsageModel>()).OrderByDescending(u => u.Value).Take(count).ToList();
         }
     }
 }
