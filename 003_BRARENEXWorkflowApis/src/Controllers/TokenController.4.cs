@@ -57,11 +57,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         /// <summary>
-        /// ValidateModel is applied although the only input is a plain query-string value.
+        /// ValidateModel is applied although the only input is a plain query-string value. AllowDefaulter: the
+        /// panel asks with the token alone (no user name yet) when it signs a user in by it (SSO), as it reads the
+        /// user's details (panel-users/{id}).
         /// </summary>
         [ValidateModel]
         [Route("")]
         [HttpGet]
+        [AllowDefaulter]
         public HttpResponseMessage GetTokenDetails([FromUri] string token)
         {
             var tokenDetail = _tokenTransaction.GetTokenDetails(token);

@@ -150,7 +150,11 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         private void ExpireAuthCookie()
         {
-            FormsAuthentication.SignOut();
+            Response.Cookies.Add(new HttpCookie(FormsAuthentication.FormsCookieName, string.Empty)
+            {
+                Expires = DateTime.Now.AddDays(-1),
+                Path = FormsAuthentication.FormsCookiePath
+            });
         }
 
         /// <summary>

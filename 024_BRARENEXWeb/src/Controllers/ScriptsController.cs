@@ -23,7 +23,12 @@ namespace BRARENEX.Web.Controllers
         [AllowAnonymous]
         public ActionResult DynamicJs(string type = null)
         {
-            // the precompiled Views/Scripts/Main.js (its class _Page_Views_Scripts_Main_js_cshtml is found as Main_js)
+            // the password rules the script hands on (as the session has them after sign-in), then the precompiled
+            // Views/Scripts/Main.js (its class _Page_Views_Scripts_Main_js_cshtml is found as Main_js)
+            using (var identityGeneralService = new Common.IdentityGeneralService())
+            {
+                ViewBag.PassWordComplexity = identityGeneralService.GetPasswordRulesAndRegistrationControlData();
+            }
             return PartialView("Main_js");
         }
 

@@ -52,7 +52,8 @@ namespace BRARENEX.Tests.Apis
                 var authToken = (string)token["AuthToken"];
                 Assert.False(string.IsNullOrEmpty(authToken));
 
-                var detail = await server.SendAsync(HttpMethod.Get, "auth-tokens?token=" + authToken, authToken: "admin:" + authToken);
+                // asked with the token alone, as the panel does when it signs a user in by a token (SSO)
+                var detail = await server.SendAsync(HttpMethod.Get, "auth-tokens?token=" + authToken, authToken: authToken);
                 Assert.Equal(HttpStatusCode.OK, detail.StatusCode);
                 Assert.Equal(1, (int)JObject.Parse(await detail.Content.ReadAsStringAsync())["UserId"]);
             }

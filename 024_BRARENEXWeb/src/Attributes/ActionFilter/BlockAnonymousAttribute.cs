@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Web;
 using System.Web.Mvc;
+using BRARENEX.Common.Constants;
 using BRARENEX.Common.Logging;
 
 namespace BRARENEX.Web.Attributes.ActionFilter
@@ -18,6 +19,16 @@ namespace BRARENEX.Web.Attributes.ActionFilter
         {
             LogUtils.LogMessage(LogType.Logical, DateTime.Now.ToFullDetailsTime());
             base.OnAuthorization(filterContext);
+        }
+
+        /// <summary>
+        /// Signed in: the sign-in cookie and the session sign-in started (its user), which a restart of the panel
+        /// loses.
+        /// </summary>
+        protected override bool AuthorizeCore(HttpContextBase httpContext)
+        {
+            return base.AuthorizeCore(httpContext) && httpContext.Session != null
+                   && httpContext.Session[CommonConstants.LoginedUserIdPropertyName] != null;
         }
 
         public static string RemoveQueryStringByKey(string url, string key)
