@@ -1,6 +1,7 @@
 // AgentHost: one program that stands in, on this machine, for the hosts that can't be had here. It hosts each
 // agent stand-in of stubs/ over WCF (the binding the 015 endpoints use) at AgentAddress + its ServicePathConstants
-// path, and the SMTP stand-in that writes each message it receives to MailFolder. tools/start.sh starts it.
+// path, the SMTP stand-in that writes each message it receives to MailFolder and the card payment gateway
+// stand-in at PaymentGatewayAddress. tools/start.sh starts it.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -9,10 +10,19 @@ using System.Linq;
 using System.Net;
 using System.ServiceModel;
 using System.Threading;
+using BRARENEX.Provisioning.Endpoints.DatabasesService;
 using BRARENEX.Provisioning.Endpoints.DnsServerService;
+using BRARENEX.Provisioning.Endpoints.FtpServerService;
+using BRARENEX.Provisioning.Endpoints.WebServerService;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.MailServerService;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
+using BRARENEX.Stubs.DatabaseAgent;
 using BRARENEX.Stubs.DnsAgent;
+using BRARENEX.Stubs.MailAgent;
+using BRARENEX.Stubs.FtpServerAgent;
+using BRARENEX.Stubs.PaymentGateway;
+using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
 using BRARENEX.Stubs.Smtp;
 
@@ -35,6 +45,10 @@ namespace BRARENEX.Stubs.AgentHost
 
             // The agent stand-ins, one line each.
             Host<IDnsServerService>(new DnsAgentStandIn(), ServicePathConstants.DnsServerEndpointService);
+            Host<IDatabasesService>(new DatabaseAgentStandIn(), ServicePathConstants.DatabasesEndpointService);
+            Host<IMailServerService>(new MailAgentStandIn(), ServicePathConstants.MailServerEndpointService);
+            Host<IWebServerService>(new WebServerAgentStandIn(), ServicePathConstants.WebServerEndpointService);
+            Host<IFtpServerService>(new FtpServerAgentStandIn(), ServicePathConstants.FtpServerEndpointService);
 
             // Last: the server-info agent holds the services hosted here as the server's system services.
             Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),
@@ -44,6 +58,10 @@ namespace BRARENEX.Stubs.AgentHost
             string mailFolder = Path.GetFullPath(ConfigurationManager.AppSettings["MailFolder"] ?? ".run/mail");
             new SmtpStandIn(IPAddress.Loopback, smtpPort, mailFolder).Start();
             Console.WriteLine("SMTP stand-in on 127.0.0.1:" + smtpPort + ", messages to " + mailFolder);
+
+            string gatewayAddress = ConfigurationManager.AppSettings["PaymentGatewayAddress"] ?? "http://127.0.0.1:8091/";
+            new PaymentGatewayStandIn(gatewayAddress).Start();
+            Console.WriteLine("Card payment gateway stand-in on " + gatewayAddress + " (declines every card)");
 
             Thread.Sleep(Timeout.Infinite);
         }

@@ -6,14 +6,16 @@ using System.Web;
 using System.Web.Http;
 using System.Web.UI;
 using System.Xml.Serialization;
+using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
     [UnhandledException]
-    public class BaseController : ApiController
+    public partial class BaseController : ApiController
     {
         private ICResourceTransaction _cresTransaction;
         private IProviderTransaction _providerTransaction;
@@ -34,12 +36,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
             get { return _hcConfigurations; }
             set { _hcConfigurations = value; }
         }
+        /// <summary>
+        /// The caller the token check found: as it set it in the web host's context, else (a host
+        /// without one) as the identity it gave the request's principal, whose account is its own
+        /// (ApiUserOwnerId).
+        /// </summary>
         protected int ApiUserId
         {
             get
             {
-                return HttpContext.Current?.Items[CtxItems.ApiUserId] != null
-                ? (int)HttpContext.Current.Items[CtxItems.ApiUserId] : 0;
+                return CallerItem(CtxItems.ApiUserId) != null
+                ? (int)CallerItem(CtxItems.ApiUserId) : 0;
             }
         }
         /// <summary>
@@ -63,17 +70,31 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             get
             {
-                return HttpContext.Current?.Items[CtxItems.ApiUserName] != null
-                ? (string)HttpContext.Current.Items[CtxItems.ApiUserName] : string.Empty;
+                return CallerItem(CtxItems.ApiUserName) != null
+                ? (string)CallerItem(CtxItems.ApiUserName) : string.Empty;
             }
         }
         protected int ApiUserOwnerId
         {
             get
             {
-                return HttpContext.Current?.Items[CtxItems.ApiUserOwnerId] != null
-                ? (int)HttpContext.Current.Items[CtxItems.ApiUserOwnerId] : 0;
+                return CallerItem(CtxItems.ApiUserOwnerId) != null
+                ? (int)CallerItem(CtxItems.ApiUserOwnerId) : 0;
             }
+        }
+
+        /// <summary>
+        /// A value the token check keeps about the caller: in the request's HttpContext items, else
+        /// (a host without an HttpContext) in the request's properties.
+        /// </summary>
+        private object CallerItem(string key)
+        {
+            object value = HttpContext.Current?.Items[key];
+            if (value == null && Request != null)
+            {
+                Request.Properties.TryGetValue(key, out value);
+            }
+            return value;
         }
 
         protected string GetHostUrl()
@@ -86,6 +107,39 @@ namespace BRARENEX.Workflow.Apis.Controllers
         protected bool IsHost
         {
             get { return ApiUserOwnerId == 1; }
+        }
+
+        /// <summary>
+        /// True when the caller acts without the owner condition (the host: ConditionalApiUserId is 0).
+        /// </summary>
+        protected bool IsCurrentUserConditionalApiUser
+        {
+            get { return ConditionalApiUserId == 0; }
+        }
+
+        /// <summary>
+        /// Whether the caller's account may act in the role: only the host acts as the managed
+        /// service provider.
+        /// </summary>
+        protected bool IsOwnerAllowedRoleAction(EnumRole role)
+        {
+            return role != EnumRole.Msp || IsHost;
+        }
+
+        /// <summary>
+        /// The address the request came from.
+        /// </summary>
+        protected string GetClientIpAddress()
+        {
+            return HttpContext.Current != null ? HttpContext.Current.Request.UserHostAddress : string.Empty;
+        }
+
+        /// <summary>
+        /// The user name encrypted for the panel's sign-in link.
+        /// </summary>
+        protected string EncriptedRediectUrl(string userName)
+        {
+            return Cryptography.Encrypt(userName, GlobalConstants.Key);
         }
 
         /// <summary>
@@ -176,6 +230,24 @@ namespace BRARENEX.Workflow.Apis.Controllers
         protected string validationMessage(System.Linq.Expressions.Expression<Func<object>> member, string code = BRARENEX.Common.Constants.ErrorConstants.Invalid)
         {
             return BRARENEX.Common.Constants.ValidationMessages.GetErrorMessage(member, code);
+        }
+
+        /// <summary>
+        /// The answer with the status, and the content when there is one.
+        /// </summary>
+        protected HttpResponseMessage GetResponse(HttpStatusCode statusCode, object content = null)
+        {
+            return content == null ? Request.CreateResponse(statusCode) : Request.CreateResponse(statusCode, content);
+        }
+
+        /// <summary>
+        /// The messages of the action's arguments that did not bind or validate, or an empty
+        /// string when they all did.
+        /// </summary>
+        protected string ValidateArguments()
+        {
+            return string.Join(" ", ModelState.Values.SelectMany(v => v.Errors)
+                .Select(e => string.IsNullOrEmpty(e.ErrorMessage) && e.Exception != null ? e.Exception.Message : e.ErrorMessage));
         }
 
         protected string GetAndCheckProvider(int ownerId, int cResourceId, string inputProvider, string roleName)

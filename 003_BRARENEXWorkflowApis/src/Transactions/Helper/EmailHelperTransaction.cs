@@ -8,6 +8,7 @@ using System.Text;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
 using BRARENEX.DAL.Core;
+using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Attributes;
 using BRARENEX.Workflow.Apis.Models.Emails;
@@ -102,8 +103,32 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                 EmailBody = ReplaceTempleteTags(template.Body, userDetails.UserId, mailData)
             };
             Deliver(email, delivery);
-            EmailTransaction.AddUpdateEmail(email);
+            Record(EmailTransaction, email);
             return email.EmailStatus;
+        }
+        /// <summary>
+        /// Keeps the email in the sent-mail log (which takes a new email as not yet sent), then
+        /// records whether and when it went out, or why not.
+        /// </summary>
+        internal static void Record(IEmailsTransaction emails, EmailDto email)
+        {
+            var delivered = email.EmailStatus;
+            var sentDate = email.SentDate;
+            var error = email.EmailErrorDescription;
+            emails.AddUpdateEmail(email);
+
+            using (var scope = new UnitOfWorkScope())
+            {
+                var logged = scope.Repository<EmailEntity>().GetById(email.EmailId);
+                logged.Sent = delivered;
+                logged.DateSent = delivered ? sentDate : (DateTime?)null;
+                logged.EmailErrorDescription = error;
+                scope.Repository<EmailEntity>().Update(logged);
+                scope.Commit();
+            }
+            email.EmailStatus = delivered;
+            email.SentDate = sentDate;
+            email.EmailErrorDescription = error;
         }
         /// <summary>
         /// Sends a logged email again through its owner's delivery settings (else the host's) and
@@ -312,6 +337,14 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
         public string ReplaceTempleteTags(string templeteBody, int userId, object mailData)
         {
             return ResplaceparamterByPropertiesName(new StringBuilder(templeteBody ?? string.Empty), mailData, string.Empty).ToString();
+        }
+
+        /// <summary>
+        /// Sends the template named after the code, with the address to send to as mail data.
+        /// </summary>
+        public bool SendTextEmailByCodeAndUser(EnumTextTemplateCode code, EnumTextTemplateType type, int userId, string toEmail = null)
+        {
+            return SendEmail(code.ToString(), userId, new { ToEmail = toEmail });
         }
     }
 }
