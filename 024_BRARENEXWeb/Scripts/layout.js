@@ -61,3 +61,11 @@ var Grid = {
         return false;
     }
 };
+
+// Loads the side menu and the head of the signed-in frame anew (after a change they show).
+Layout.RefreshSideMenu = function () {
+    $('#SideMenu').load(_BaseUrl + 'Home/SideMenu');
+};
+Layout.RefreshHeadMenu = function () {
+    $('#HeadMenu').load(_BaseUrl + 'Home/Head');
+};
