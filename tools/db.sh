@@ -5,7 +5,8 @@
 # Connection: Host=127.0.0.1;Port=5432;Username=brarenex;Password=brarenex
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
-pg_ctlcluster 15 main status >/dev/null 2>&1 || pg_ctlcluster 15 main start
+# the server outlives this script: it gets none of the caller's open files (a run lock held through flock would stay held)
+pg_ctlcluster 15 main status >/dev/null 2>&1 || pg_ctlcluster 15 main start 3>&- 4>&- 5>&- 6>&- 7>&- 8>&- 9>&-
 for i in $(seq 1 30); do pg_isready -q -h 127.0.0.1 -p 5432 && break; sleep 1; done
 psql_su() { su postgres -c "psql -v ON_ERROR_STOP=1 -qtA $*"; }
 [ "$(psql_su "-c \"SELECT 1 FROM pg_roles WHERE rolname='brarenex'\"")" = "1" ] ||
