@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants;
@@ -43,17 +44,18 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult GetAllCategory()
         {
-            return null;
+            return View();
         }
 
         public PartialViewResult ListCategories(CategorySearchModel searchModel)
         {
-            return null;
+            return PartialView("_ListCategories", _ticketsServiceClient.GetAllCategory());
         }
 
         public ActionResult DeleteCategory(int categoryId)
         {
-            return null;
+            _ticketsServiceClient.DeleteCategory(categoryId);
+            return RedirectToAction("GetAllCategory");
         }
 
         /// <summary>
@@ -63,14 +65,14 @@ namespace BRARENEX.Web.Controllers
         [HttpPut]
         public ActionResult UpdateCategory(CategoryModel input)
         {
-            return null;
+            return Json(_ticketsServiceClient.UpdateCategory(input));
         }
 
         [HttpGet]
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult GetCategoryDetail(int categoryId)
         {
-            return null;
+            return View("AddCategory", _ticketsServiceClient.GetCategoryDetail(categoryId) ?? new CategoryModel());
         }
 
         /// <summary>
@@ -79,19 +81,32 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveCategory(CategoryModel categoryModel)
         {
-            return null;
+            if (!ModelState.IsValid)
+            {
+                return View("AddCategory", "_DetailLayout", categoryModel);
+            }
+            if (categoryModel.CategoryId > 0)
+            {
+                _ticketsServiceClient.UpdateCategory(categoryModel);
+            }
+            else
+            {
+                _ticketsServiceClient.AddCategory(categoryModel);
+            }
+            return RedirectToAction("GetAllCategory");
         }
 
         [HttpGet]
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddCategory()
         {
-            return null;
+            return View(new CategoryModel());
         }
 
         public JsonResult GetAllTicketCategories()
         {
-            return null;
+            var categories = _ticketsServiceClient.GetAllCategory();
+            return Json(categories == null || categories.Categories == null ? new List<CategoryModel>() : categories.Categories, JsonRequestBehavior.AllowGet);
         }
 
 
@@ -100,19 +115,22 @@ namespace BRARENEX.Web.Controllers
         #region Ticket
         public JsonResult GetTicketStatus()
         {
-            return null;
+            return Json(_settingsServiceClient.GetTicketStatus(), JsonRequestBehavior.AllowGet);
         }
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult GetAllMyTickets()
         {
-            return null;
+            return View();
         }
 
 
         public PartialViewResult ListMyTickets(TicketSearchModel searchModel)
         {
-            return null;
+            // the tickets the signed-in user opened
+            searchModel = searchModel ?? new TicketSearchModel();
+            searchModel.Flag = null;
+            return PartialView("_ListTickets", _ticketsServiceClient.GetAllTickets(searchModel));
         }
 
         /// <summary>
@@ -120,7 +138,8 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult DeleteTicket(int ticketId)
         {
-            return null;
+            _ticketsServiceClient.DeleteTicket(ticketId);
+            return RedirectToAction("GetAllMyTickets");
         }
 
         /// <summary>
@@ -128,40 +147,72 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult CloseTicket(int ticketId)
         {
-            return null;
+            var ticket = _ticketsServiceClient.GetTicketDetail(ticketId);
+            if (ticket != null && ticket.TicketId > 0)
+            {
+                ticket.TicketStatus = "Closed";
+                _ticketsServiceClient.UpdateTicket(ticket);
+            }
+            return RedirectToAction("ShowTicketDetails", new { ticketId });
         }
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult GetAllClientTickets()
         {
-            return null;
+            return View();
         }
 
         public PartialViewResult ListClientTickets(TicketSearchModel searchModel)
         {
-            return null;
+            // the tickets opened to the signed-in user
+            searchModel = searchModel ?? new TicketSearchModel();
+            searchModel.Flag = "ClientTickets";
+            return PartialView("_ListTickets", _ticketsServiceClient.GetAllTickets(searchModel));
         }
 
         public PartialViewResult ListUserTickets(int userId)
         {
-            return null;
+            // the tickets the user opened to the signed-in user
+            var tickets = _ticketsServiceClient.GetAllTickets(new TicketSearchModel { Flag = "ClientTickets" }) ?? new TicketsModel();
+            tickets.Tickets = (tickets.Tickets ?? new List<TicketModel>()).Where(t => t.FromUserId == userId).ToList();
+            tickets.TotalRecords = tickets.Tickets.Count;
+            return PartialView("_ListTickets", tickets);
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult NewTicket()
         {
-            return null;
+            return View(new TicketModel());
         }
 
         public ActionResult SendNewTicket(TicketModel newTicket)
         {
-            return null;
+            if (!ModelState.IsValid)
+            {
+                return View("NewTicket", "_DetailLayout", newTicket);
+            }
+            var ticket = _ticketsServiceClient.AddTicket(newTicket);
+            if (ticket == null || ticket.TicketId == 0)
+            {
+                ModelState.AddModelError("", ticket == null || string.IsNullOrEmpty(ticket.ErrorDesc) ? "The ticket was not opened." : ticket.ErrorDesc);
+                return View("NewTicket", "_DetailLayout", newTicket);
+            }
+            return RedirectToAction("ShowTicketDetails", new { ticketId = ticket.TicketId });
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ViewResult ShowTicketDetails(int ticketId)
         {
-            return null;
+            // the ticket with its thread and its files; one the signed-in user may not see comes back empty
+            var ticket = _ticketsServiceClient.GetTicketDetail(ticketId) ?? new TicketModel();
+            if (ticket.TicketId > 0)
+            {
+                var responses = _ticketsServiceClient.GetTicketReply(ticketId);
+                var attachments = _ticketsServiceClient.GetTicketAtachments(ticketId);
+                ticket.TicketResponses = responses == null || responses.TicketResponses == null ? new List<TicketResponseModel>() : responses.TicketResponses;
+                ticket.Attachments = attachments == null || attachments.Attachments == null ? new List<AttachmentModel>() : attachments.Attachments;
+            }
+            return View(ticket);
         }
 
         /// <summary>
@@ -170,7 +221,11 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SendTicketResponse(TicketResponseModel ticketResponse)
         {
-            return null;
+            if (!string.IsNullOrWhiteSpace(ticketResponse.Details))
+            {
+                _ticketsServiceClient.ReplyTicket(ticketResponse);
+            }
+            return RedirectToAction("ShowTicketDetails", new { ticketId = ticketResponse.TicketId });
         }
 
         #endregion
@@ -179,7 +234,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Browse)]
         public ActionResult Attachments(int ticketId)
         {
-            return null;
+            return View(_ticketsServiceClient.GetTicketAtachments(ticketId) ?? new AttachmentsModel { TicketId = ticketId });
         }
         /// <summary>
         /// The model binder fills files from the posted form fields named files. It holds one entry
@@ -187,11 +242,34 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult UploadAttachments(AttachmentsModel model, IEnumerable<HttpPostedFileBase> files)
         {
-            return null;
+            // each posted file with its name, type and contents
+            model.Attachments = new List<AttachmentModel>();
+            foreach (var file in (files ?? new List<HttpPostedFileBase>()).Where(f => f != null && f.ContentLength > 0))
+            {
+                using (var reader = new System.IO.BinaryReader(file.InputStream))
+                {
+                    model.Attachments.Add(new AttachmentModel
+                    {
+                        FileName = System.IO.Path.GetFileName(file.FileName),
+                        FileType = file.ContentType,
+                        FileData = reader.ReadBytes(file.ContentLength)
+                    });
+                }
+            }
+            if (model.Attachments.Any())
+            {
+                _ticketsServiceClient.AddTicketAtachment(model);
+            }
+            return RedirectToAction("ShowTicketDetails", new { ticketId = model.TicketId });
         }
         public FileContentResult DownloadAttachments(int ticketId, int attachmentId)
         {
-            return null;
+            var attachment = _ticketsServiceClient.GetAttachmentData(ticketId, attachmentId);
+            if (attachment == null || attachment.FileData == null)
+            {
+                return null;
+            }
+            return File(attachment.FileData, string.IsNullOrEmpty(attachment.FileType) ? "application/octet-stream" : attachment.FileType, attachment.FileName);
         }
         #endregion
     }

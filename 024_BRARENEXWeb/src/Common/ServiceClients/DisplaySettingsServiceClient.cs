@@ -26,9 +26,13 @@ namespace BRARENEX.Web.Common.ServiceClients
             // completes before the method returns.
             return PostAsync<StatusModel>(url, settings);
         }
+        /// <summary>
+        /// The signed-in user's settings are its display settings (the back end serves no other
+        /// route for them).
+        /// </summary>
         public UserSettingsModel GetUserSettings()
         {
-            var url = GetServiceUrl("Get") + "/Settings/User";
+            var url = GetServiceUrl("Get") + "/settings/display-settings";
             return Get<UserSettingsModel>(url);
         }
         public ConfigurationItemsModel GetVmWebSetting()
