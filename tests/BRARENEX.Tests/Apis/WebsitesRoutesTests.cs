@@ -123,10 +123,30 @@ namespace BRARENEX.Tests.Apis
             var csr = await _server.Ok(HttpMethod.Post, site + "/dedicated-ssl/csr", new JObject { ["CommonName"] = "shop.example", ["OrganizationName"] = "Shop", ["OrganizationalUnit"] = "Web", ["City"] = "Oslo", ["State"] = "Oslo", ["Country"] = 1 });
             Assert.Contains("CERTIFICATE REQUEST", (string)csr["FileContent"]);
 
-            int ftpUserId = (int)(await _server.Ok(HttpMethod.Post, site + "/ftp-users", new JObject { ["WebsiteId"] = websiteId, ["UserName"] = "shop_ftp", ["Password"] = "s3cret!", ["PermittedPath"] = "/" }))["FtpUserId"];
+            int ftpUserId = (int)(await _server.Ok(HttpMethod.Post, site + "/ftp-users", new JObject { ["WebsiteId"] = websiteId, ["UserName"] = "shop_ftp", ["Password"] = "S3cret!pw", ["PermittedPath"] = "/" }))["FtpUserId"];
             Assert.Equal("shop_ftp", (string)(await _server.Ok(HttpMethod.Get, site + "/ftp-users"))["FtpUsers"].Single()["UserName"]);
             await _server.Ok(HttpMethod.Delete, site + "/ftp-users/" + ftpUserId);
             Assert.Null(_ftpAgent.GetUser("shop_ftp"));
+        }
+
+        [Fact]
+        public async Task The_web_server_routes_answer_the_servers_websites_addresses_and_ftp_sites()
+        {
+            await AddWebsite("shop.example");
+            _agent.CreateWebsite(new WebsitePDto { WebsiteName = "Default Web Site" });
+            _ftpAgent.CreateFtpSite(new BRARENEX.Common.Provisioning.Dtos.FtpServer.FtpSitePDto { SiteName = "Default FTP Site" });
+            int serverId = _server.ServerId;
+
+            Assert.Equal(new[] { "shop.example" }, (await _server.Ok(HttpMethod.Get, "web-server/" + serverId + "/websites"))["ServerWebsitesList"].Select(w => (string)w["WebsiteName"]));
+            Assert.Equal(new[] { "Default Web Site", "shop.example" }, (await _server.Ok(HttpMethod.Get, "web-server/websites?ServerId=" + serverId))["ServerWebsitesList"].Select(w => (string)w["WebsiteName"]));
+            Assert.Contains("127.0.0.1", (await _server.Ok(HttpMethod.Get, "web-server/GarvaRen?ServerId=" + serverId))["ServerGarvarenList"].Select(ip => (string)ip["IpAddress"]));
+            Assert.Empty((await _server.Ok(HttpMethod.Get, "web-server/domain-controllers?ServerId=" + serverId))["DomainControllersList"]);
+            Assert.Equal("Default FTP Site", (string)(await _server.Ok(HttpMethod.Get, "ftp-server/sites?ServerId=" + serverId + "&FtpServerType=MSFTP"))["FtpSites"].Single()["SiteName"]);
+
+            // an address a website is bound to is no longer free
+            int websiteId = HostingServer.Scalar<int>(@"SELECT ""websiteid"" FROM ""website""");
+            await _server.Ok(HttpMethod.Put, "websites/" + websiteId + "/ipaddress", new JObject { ["IPAddress"] = "127.0.0.1" });
+            Assert.DoesNotContain("127.0.0.1", (await _server.Ok(HttpMethod.Get, "web-server/" + _roleId + "/freeips"))["ServerGarvarenList"].Select(ip => (string)ip["IpAddress"]));
         }
     }
 }
