@@ -319,3 +319,7 @@ CREATE TABLE "ticketattachment" (
     "ticketid" integer NOT NULL REFERENCES "troubletickets" ("ticketid"),
     "responseid" integer NOT NULL DEFAULT 0
 );
+
+-- The host's display settings (settings/display-settings): the titles of the panel's head and side menu.
+INSERT INTO "configurations" ("configname", "section", "userid", "configvalue", "isarchived") VALUES
+    ('DisplaySettings', 'DisplaySettings', 1, '{"ConfigurationItems":[{"SystemName":"LEFT_TOP_MENU_TITLE","Value":"BRARENEX"},{"SystemName":"LEFT_SIDE_MENU_TITLE","Value":"Menu"}]}', false);

@@ -1,6 +1,8 @@
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Helper.Enums;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
@@ -48,7 +50,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Resolves to settings/display-settings. GET and PUT share this path and are told
             // apart only by HTTP verb, so a route change must be made on both actions together.
-            return null;
+            // The caller's account's settings, else the host's.
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.GetDisplaySettings(ApiUserOwnerId, ConfigurationSectionsEnum.DisplaySettings));
         }
 
         /// <summary> 
@@ -63,7 +66,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // ValidateModel runs before this body, so an invalid ConfigurationItemsInputDto should
             // never reach it.
-            return null;
+            settings.UserId = ApiUserOwnerId;
+            settings.LoggedInUserId = ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.UpdateDisplaySettings(settings, ConfigurationSectionsEnum.DisplaySettings));
         }
 
         /// <summary> 

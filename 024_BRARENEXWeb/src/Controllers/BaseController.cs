@@ -100,9 +100,13 @@ namespace BRARENEX.Web.Controllers
         {
             return null;
         }
+        /// <summary>
+        /// The outcome of an AJAX form for the page's script: whether it succeeded, the message to
+        /// show and what the page does next.
+        /// </summary>
         protected ActionResult JsStatusMessage(bool status, string statusMessage, bool? closeDialog = null, bool? refresh = false, bool? hideMsg = false, bool? refreshHeadMenue = false, string jsFunc = "")
         {
-            return null;
+            return Json(new { Status = status, StatusMessage = statusMessage, CloseDialog = closeDialog, Refresh = refresh, HideMsg = hideMsg, RefreshHeadMenue = refreshHeadMenue, JsFunc = jsFunc }, JsonRequestBehavior.AllowGet);
         }
         protected ActionResult JsStatusMessage(bool status, string statusMessage, int? recordId, bool? closeDialog = null, string additionalParam = "")
         {

@@ -60,7 +60,9 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddCustomField(int customFieldId = default(int))
         {
-            CustomFieldModel customFieldModel = new CustomFieldModel();
+            CustomFieldModel customFieldModel = customFieldId > 0
+                ? _customFieldServiceClient.GetCustomFieldDetail(customFieldId) ?? new CustomFieldModel()
+                : new CustomFieldModel();
             return View(customFieldModel);
         }
 
@@ -72,7 +74,19 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SetCustomField(CustomFieldModel customFieldModel)
         {
-            return null;
+            if (!ModelState.IsValid)
+            {
+                return View("AddCustomField", "_DetailLayout", customFieldModel);
+            }
+            var saved = customFieldModel.CustomFieldId > 0
+                ? _customFieldServiceClient.UpdateCustomField(customFieldModel)
+                : _customFieldServiceClient.AddCustomField(customFieldModel);
+            if (saved == null || saved.CustomFieldId == 0)
+            {
+                ModelState.AddModelError("", saved == null || string.IsNullOrEmpty(saved.ErrorDesc) ? "The custom field was not saved." : saved.ErrorDesc);
+                return View("AddCustomField", "_DetailLayout", customFieldModel);
+            }
+            return RedirectToAction("Index");
         }
 
 

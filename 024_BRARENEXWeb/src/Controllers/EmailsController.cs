@@ -21,23 +21,24 @@ namespace BRARENEX.Web.Controllers
 
         public EmailsController()
         {
-
+            _emailsServiceClient = new EmailsServiceClient();
         }
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.List)]
         public ActionResult Index()
         {
-            return null;
+            return View();
         }
 
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.List)]
         public ActionResult UnsentEmails()
         {
-            return null;
+            // the sent-mail log, where a mail that did not go out is resent
+            return View("Index");
         }
 
         public PartialViewResult ListEmails(EmailSearchModel emailSearchDetail)
         {
-            return null;
+            return PartialView("_ListEmails", _emailsServiceClient.GetAllEmails(emailSearchDetail ?? new EmailSearchModel()));
         }
 
         /// <summary>
@@ -46,12 +47,14 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult DeleteEmail(int emailId = 0)
         {
-            return null;
+            _emailsServiceClient.DeleteEmail(emailId);
+            return RedirectToAction("Index");
         }
 
         public ActionResult DeleteSentToEmail(string toaddress)
         {
-            return null;
+            _emailsServiceClient.DeleteSentToEmail(toaddress);
+            return RedirectToAction("Index");
         }
 
         /// <summary>
@@ -60,35 +63,39 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult DeleteSentBefore(DateTime sentbefore)
         {
-           return null;
+           _emailsServiceClient.DeleteSentBefore(sentbefore);
+            return RedirectToAction("Index");
         }
 
         //For deleting Emails one month earlier
         public ActionResult Delete1MonthBefore(DateTime sentbefore)
         {
-            return null;
+            _emailsServiceClient.DeleteSentBefore(sentbefore.AddMonths(-1));
+            return RedirectToAction("Index");
         }
 
         //For deleting Emails two months earlier
         public ActionResult Delete2MonthBefore(DateTime sentbefore)
         {
-            return null;
+            _emailsServiceClient.DeleteSentBefore(sentbefore.AddMonths(-2));
+            return RedirectToAction("Index");
         }
 
         public ActionResult DeleteEmailType(string emailtype)
         {
-            return null;
+            _emailsServiceClient.DeleteEmailType(emailtype);
+            return RedirectToAction("Index");
         }
 
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.Browse)]
         public ActionResult GetEmailDetails(int emailId)
         {
-            return null;
+            return View(_emailsServiceClient.GetEmailDetail(emailId) ?? new EmailModel());
         }
 
         public JsonResult ResendEmail(int emailId)
         {
-            return null;
+            return Json(_emailsServiceClient.ResendEmail(emailId), JsonRequestBehavior.AllowGet);
         }
     }
 }

@@ -27,7 +27,10 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult NewMessage()
         {
-            return View();
+            // the users the message can go to
+            var users = new UsersServiceClient().GetAllUsers(new Models.User.UsersSearchModel());
+            ViewBag.Users = users == null || users.Users == null ? new System.Collections.Generic.List<Models.User.UserModel>() : users.Users;
+            return View(new NewMessageModel());
         }
 
         //Ajax
@@ -65,7 +68,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult ReceivedMessages()
         {
-            return View();
+            return View(new TemplateModel());
         }
 
         //Ajax

@@ -1,3 +1,7 @@
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.BillingConfig;
 using BRARENEX.Web.Models.IO;
@@ -21,10 +25,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public StatusModel UpdateDisplaySettings(ConfigurationItemsInputModel settings)
         {
-            var url = GetServiceUrl("Post") + "/Settings/UpdateDisplaySettings";
-            // Despite its name, PostAsync is returned directly as a StatusModel, so this call
-            // completes before the method returns.
-            return PostAsync<StatusModel>(url, settings);
+            // the back end saves them with a PUT on the route it reads them from
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, "settings/display-settings");
+            return HttpRequestHelper<StatusModel, ConfigurationItemsInputModel>.Instance.Urlsetting(url, settings)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
         /// <summary>
         /// The signed-in user's settings are its display settings (the back end serves no other

@@ -10,7 +10,7 @@ namespace BRARENEX.Web.Models.CustomField
     {
         public CustomFieldModel()
         {
-           
+            Captions = CaptionInstance;
         }
         private CaptionDelegate Captions { get; set; }
 
@@ -28,7 +28,6 @@ namespace BRARENEX.Web.Models.CustomField
         {
             get
             {
-                // Reading this needs Captions to be set, or it throws a NullReferenceException.
                 return Captions("customfields", "ProfileFlagDisplayName");
             }
         }
