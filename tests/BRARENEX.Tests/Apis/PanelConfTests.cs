@@ -9,7 +9,8 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// The panel's own configuration through the back end's routes against PostgreSQL: the custom
-    /// fields an owner adds to its users, and the custom menu entries it adds to their menu.
+    /// fields an owner adds to its users, the custom menu entries it adds to their menu, and the
+    /// display settings.
     /// </summary>
     public class PanelConfTests : IDisposable
     {
@@ -21,6 +22,7 @@ namespace BRARENEX.Tests.Apis
         public void Dispose()
         {
             SupportApi.Sql(@"DELETE FROM ""customfield""; DELETE FROM ""custommenu""");
+            SupportApi.Sql(@"UPDATE ""configurations"" SET ""configvalue"" = '{""ConfigurationItems"":[{""SystemName"":""LEFT_TOP_MENU_TITLE"",""Value"":""BRARENEX""},{""SystemName"":""LEFT_SIDE_MENU_TITLE"",""Value"":""Menu""}]}' WHERE ""section"" = 'DisplaySettings' AND ""userid"" = 1");
             SupportApi.RemoveCustomers();
         }
 
@@ -67,6 +69,28 @@ namespace BRARENEX.Tests.Apis
 
                 await server.Send(HttpMethod.Delete, "panel-conf/menu-items/custom/" + menuItemId, SupportApi.Admin);
                 Assert.Empty((await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom", SupportApi.Customer))["CustomMenuItems"]);
+            }
+        }
+
+        [Fact]
+        public async Task The_hosts_display_settings_are_saved_and_read_by_its_customers_too()
+        {
+            using (var server = SupportApi.CreateServer())
+            {
+                await server.Send(HttpMethod.Put, "settings/display-settings", SupportApi.Admin, new JObject
+                {
+                    ["UserId"] = SupportApi.CustomerId,
+                    ["ConfigurationItems"] = new JArray(new JObject { ["SystemName"] = "LEFT_TOP_MENU_TITLE", ["Value"] = "Acme hosting" })
+                });
+
+                // saved for the caller's account whatever user the body names; a customer without its own reads the host's
+                foreach (var token in new[] { SupportApi.Admin, SupportApi.Customer })
+                {
+                    var settings = await server.Send(HttpMethod.Get, "settings/display-settings", token);
+                    var item = Assert.Single(settings["ConfigurationItems"]);
+                    Assert.Equal("LEFT_TOP_MENU_TITLE", (string)item["SystemName"]);
+                    Assert.Equal("Acme hosting", (string)item["ItemMetaData"]["Value"]);
+                }
             }
         }
     }
