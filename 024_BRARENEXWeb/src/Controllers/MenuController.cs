@@ -3,13 +3,12 @@ using System.Linq;
 using System.Web.Mvc;
 using System.Web.UI;
 using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.CacheProviders;
 using BRARENEX.Web.Models.CustomMenu;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Extensions;
 using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Common.StateProviders;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Common.Constants;
 
@@ -19,16 +18,22 @@ namespace BRARENEX.Web.Controllers
     public class MenuController : BaseController
     {
         private readonly MenuItemsServiceClient _menuItemsServiceClient;
+
+        /// <summary>
+        /// The captions of the custom menu pages, and the language the panel falls back to.
+        /// </summary>
+        private const string MenuItemHead = "menuitem-manager";
+        private const string CultureString = "en";
         public new PartialViewResult Language()
         {
-            ConfigItemModel configItem =
-                _menuItemsServiceClient.EndpointName.GetConfigDetails(new NullableValue<bool>(), "APP_LANGUAGES");
+            // the languages the display settings offer (APP_LANGUAGES, codes separated by commas)
+            var configItem = UserHelper.GetConfigDetailsForUser("APP_LANGUAGES").FirstOrDefault();
             var languages = new List<string>();
-            if (configItem.ConfigItemTypeId == 3)
+            if (configItem != null)
             {
-                if (!string.IsNullOrWhiteSpace(configItem.ConfigValue))
+                if (!string.IsNullOrWhiteSpace(configItem.ItemMetaData?.Value))
                 {
-                    languages = configItem.ConfigValue.Split(',').ToList();
+                    languages = configItem.ItemMetaData.Value.Split(',').ToList();
                 }
                 if (!languages.Contains("en"))
                 {
@@ -36,8 +41,7 @@ namespace BRARENEX.Web.Controllers
                 }
             }
             ViewBag.Languages = languages;
-            ViewBag.SelectedCulture = CultureManager.GetCurrentCulture() ??
-                                      Translations.CultureString;
+            ViewBag.SelectedCulture = SessionObjects.Language ?? CultureString;
 
             return PartialView("_Language");
         }
@@ -58,7 +62,7 @@ namespace BRARENEX.Web.Controllers
         public PartialViewResult ListCustomMenuItems(CustomMenuSearchModel menuItems)
         {
             ViewBag.Action = "Edit";
-            return PartialView("CustomMenu/_Partial/_ListCustomMenu");
+            return PartialView("CustomMenu/_Partial/_ListCustomMenu", _menuItemsServiceClient.GetAllCustomMenuItems(menuItems ?? new CustomMenuSearchModel()));
         }
 
         [HttpGet]
@@ -66,44 +70,48 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddCustomMenuItem(int menuItemid = 0)
         {
-            ViewBag.PageTitle = string.Format(Translations.Create__0_, Translations.Menu_Item);
+            ViewBag.PageTitle = Localizer.T(MenuItemHead, "CreateMenuItem");
             ViewBag.Action = "Create";
             if (menuItemid != 0)
             {
-                ViewBag.PageTitle = string.Format(Translations.Edit__0_, Translations.Menu_Item);
+                ViewBag.PageTitle = Localizer.T(MenuItemHead, "EditMenuItem");
                 ViewBag.Action = "Edit";
-                var menuItemDetails = UserHelper.MaskPasswords(_menuItemsServiceClient.EndpointName.GetMenuItem(menuItemid));
+                var menuItemDetails = UserHelper.MaskPasswords(_menuItemsServiceClient.GetCustomMenuItemDetail(menuItemid));
                 return View("CustomMenu/Manage", menuItemDetails);
             }
-            return View("CustomMenu/Manage");
+            return View("CustomMenu/Manage", new CustomMenuModel());
         }
 
+        [HttpPost]
+        [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddCustomMenuItem(CustomMenuModel model)
         {
             bool errorOccured;
-            ViewBag.PageTitle = string.Format(Translations.Create__0_, Translations.Menu_Item);
+            ViewBag.PageTitle = Localizer.T(MenuItemHead, "CreateMenuItem");
 
             ViewBag.Action = "Create";
             if (model.MenuItemId != 0)
             {
-                ViewBag.PageTitle = string.Format(Translations.Edit__0_, Translations.Menu_Item);
+                ViewBag.PageTitle = Localizer.T(MenuItemHead, "EditMenuItem");
                 ViewBag.Action = "Edit";
             }
-            model.DisplayOrder = model.DisplayOrder * 10;
-            model.Names.RemoveAll(x => string.IsNullOrEmpty(x.MenuItemName));
-            if (model.IsValid)
+            if (ModelState.IsValid)
             {
-                var userMenuItemSaved = UserHelper.MaskPasswords(_menuItemsServiceClient.EndpointName.SaveMenuItem(model, UserHelper.GetUserId, UserHelper.GetClientIp, out errorOccured));
+                // a new entry is added, an existing one updated; the back end's refusal stays on the form
+                var userMenuItemSaved = UserHelper.MaskPasswords(model.MenuItemId != 0
+                    ? _menuItemsServiceClient.UpdateCustomMenuItem(model)
+                    : _menuItemsServiceClient.AddCustomMenuItem(model));
+                errorOccured = userMenuItemSaved != null && !userMenuItemSaved.IsSuccess;
 
-                if (userMenuItemSaved == null)
+                if (userMenuItemSaved == null || errorOccured)
                 {
-                    ModelState.AddModelError("ERROR", Translations.ERROR_OCCURED);
+                    ModelState.AddModelError("ERROR", userMenuItemSaved == null || string.IsNullOrEmpty(userMenuItemSaved.ErrorDesc) ? Localizer.T(MenuItemHead, "ERROR_OCCURED") : userMenuItemSaved.ErrorDesc);
                 }
                 else if (!errorOccured)
                 {
                     var dataCacheProvider = new DataCacheProvider();
                     dataCacheProvider.InvalidateCustomMenuItemCache(true);
-                    return new RedirectResult(Url.Action("Index", CoreConstants.METHOD_MENU));
+                    return new RedirectResult(Url.Action("Index", "Menu"));
                 }
             }
             return View("CustomMenu/Manage", model);
@@ -111,28 +119,29 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteCustomMenuItem(int menuItemId)
         {
-            var errorOccured = _menuItemsServiceClient.EndpointName.DeleteMenuItem(menuItemId);
+            var deleted = _menuItemsServiceClient.DeleteCustomMenuItem(menuItemId);
+            var errorOccured = deleted == null || !deleted.IsSuccess;
             if (errorOccured)
-                TempData["UserMessage"] = Translations.ERROR_OCCURED;
+                TempData["UserMessage"] = Localizer.T(MenuItemHead, "ERROR_OCCURED");
             else
             {
                 var dataCacheProvider = new DataCacheProvider();
                 dataCacheProvider.InvalidateCustomMenuItemCache(true);
             }
-            return RedirectToAction(CoreConstants.METHOD_LIST_PLANS);
+            return RedirectToAction("Index");
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult GetCustomMenuItemDetails(int menuItemId)
         {
-            var userMenuItem = _menuItemsServiceClient.EndpointName.GetMenuItem(menuItemId);
-            return View("CustomMenu/Manage", userMenuItem.Names.Where(x => x.CultureCode.Equals(Translations.CultureString)).FirstOrDefault());
+            var userMenuItem = _menuItemsServiceClient.GetCustomMenuItemDetail(menuItemId);
+            return View("CustomMenu/Manage", userMenuItem);
         }
 
         public ActionResult Redirect(int menuItemId)
         {
-            var menuItem = _menuItemsServiceClient.EndpointName.GetMenuItem(menuItemId);
-            string url = menuItem.CustomMenuUrl;
+            var menuItem = _menuItemsServiceClient.GetCustomMenuItemDetail(menuItemId);
+            string url = menuItem.Url;
             return Redirect(url);
         }
     }
