@@ -135,7 +135,9 @@ namespace BRARENEX.Web.Controllers
             {
                 return JsStatusMessage(false, "The message center did not answer.");
             }
-            return JsStatusMessage(status.IsSuccess, status.IsSuccess ? "Done." : status.ErrorDesc, closeDialog: status.IsSuccess, refresh: status.IsSuccess);
+            // a refusal may come with a success status and its error code
+            var success = status.IsSuccess && string.IsNullOrEmpty(status.ErrorCode);
+            return JsStatusMessage(success, success ? "Done." : status.ErrorDesc, closeDialog: success, refresh: success);
         }
 
         /// <summary>

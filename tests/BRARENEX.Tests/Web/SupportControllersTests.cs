@@ -80,13 +80,18 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
-        public void A_logged_mail_is_resent_through_its_resend_route()
+        public void A_logged_mail_is_resent_through_its_resend_route_and_one_not_sent_again_gives_the_reason()
         {
-            var result = Call(() => new EmailsController().ResendEmail(7), "{\"IsSuccess\":true}", out var method, out var path, out _);
+            var result = Call(() => new EmailsController().ResendEmail(7), "{\"StatusCode\":\"Success\"}", out var method, out var path, out _);
 
             Assert.Equal("PUT", method);
             Assert.Equal("/panel-email-conf/emails/7/resend", path);
             Assert.True(Assert.IsType<StatusModel>(result.Data).IsSuccess);
+
+            var refused = Call(() => new EmailsController().ResendEmail(7), "{\"StatusCode\":\"NotSent\",\"ErrorDesc\":\"No mail delivery settings.\"}", out _, out _, out _);
+            var status = Assert.IsType<StatusModel>(refused.Data);
+            Assert.False(status.IsSuccess);
+            Assert.Equal("No mail delivery settings.", status.ErrorDesc);
         }
     }
 }

@@ -77,8 +77,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, EmailsController.ResendEmail);
             url.AddParameter("emailId", emailId);
-            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            var status = SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url);
+            // a mail that did not go out again comes back with the reason
+            status.IsSuccess = status.IsSuccess && string.IsNullOrEmpty(status.ErrorCode) && string.IsNullOrEmpty(status.ErrorDesc);
+            return status;
         }
 
         /// <summary>

@@ -10,15 +10,15 @@ using BRARENEX.Web.Resources.Controllers;
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Messages between panel users through the back end's message-center routes.
+    /// Messages between panel users through the back end's message-center routes; an add, change
+    /// or delete reads its outcome from the answer's status.
     /// </summary>
     public class MessageCenterServiceClient : ServiceClientBase
     {
         public NewMessageModel AddNewMessage(NewMessageModel newMessage)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MessageCenterController.AddNewMessage);
-            return HttpRequestHelper<NewMessageModel, NewMessageModel>.Instance.Urlsetting(url, newMessage)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<NewMessageModel>(System.Net.Http.HttpMethod.Post, url, newMessage);
         }
 
         public MessagesModel ListSentMessages()
@@ -44,8 +44,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MessageCenterController.DeleteMessage);
             url.AddParameter("messageId", messageId);
-            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url);
         }
 
         public MessageRepliesModel MessageDetails(int messageId)
@@ -60,16 +59,16 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The reply's MessageId fills the route.
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MessageCenterController.AddMessageReply);
-            return HttpRequestHelper<MessageReplyModel, MessageReplyModel>.Instance.Urlsetting(url, messageReplies)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            url.AddParameter("messageId", messageReplies.MessageId);
+            return SendStatus<MessageReplyModel>(System.Net.Http.HttpMethod.Post, url, messageReplies);
         }
 
         public StatusModel ChangeMessageStatus(NewMessageModel messageModel)
         {
             // The message's MessageId fills the route.
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MessageCenterController.ChangeMessageStatus);
-            return HttpRequestHelper<StatusModel, NewMessageModel>.Instance.Urlsetting(url, messageModel)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("messageId", messageModel.MessageId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, messageModel);
         }
 
         public NewMessageModel GetMessageDetail(int messageId)
