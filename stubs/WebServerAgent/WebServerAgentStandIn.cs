@@ -1,7 +1,8 @@
 // Stand-in for the web server provisioning agent (the IIS agent behind IWebServerService that
 // WinWebServerEndpoint calls over WCF). It keeps the websites it is told about, with their host
-// headers, virtual directories, custom errors, certificates and the application pools, in memory and
-// answers from them; nothing reaches a real web server. Operations no job calls are refused.
+// headers, virtual directories, custom errors, certificates and the application pools, and the users'
+// rights on folders, in memory and answers from them; nothing reaches a real web server. Operations no
+// job calls are refused.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,6 +34,7 @@ namespace BRARENEX.Stubs.WebServerAgent
         private readonly Dictionary<string, Site> _sites = new Dictionary<string, Site>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, ApplicationPoolPDto> _pools = new Dictionary<string, ApplicationPoolPDto>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, int> _recycles = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, Dictionary<string, FolderSecurityPDto>> _acls = new Dictionary<string, Dictionary<string, FolderSecurityPDto>>(StringComparer.OrdinalIgnoreCase);
 
         #endregion
 
@@ -338,6 +340,36 @@ namespace BRARENEX.Stubs.WebServerAgent
 
         #endregion
 
+        #region Folder rights
+
+        public UserPermissionsPDto GetAclPermissions(string folderPath)
+        {
+            lock (_acls)
+            {
+                Dictionary<string, FolderSecurityPDto> acl;
+                var users = _acls.TryGetValue(folderPath ?? string.Empty, out acl) ? acl.Values.ToList() : new List<FolderSecurityPDto>();
+                return new UserPermissionsPDto { FolderPath = folderPath, UserPermissions = users };
+            }
+        }
+
+        /// <summary>
+        /// Gives the user these rights on the folder; no rights take the user off the folder.
+        /// </summary>
+        public StatusPDto SetPermissions(FolderSecurityPDto folderSecurity)
+        {
+            lock (_acls)
+            {
+                Dictionary<string, FolderSecurityPDto> acl;
+                if (!_acls.TryGetValue(folderSecurity.FolderPath ?? string.Empty, out acl))
+                    _acls[folderSecurity.FolderPath ?? string.Empty] = acl = new Dictionary<string, FolderSecurityPDto>(StringComparer.OrdinalIgnoreCase);
+                if (string.IsNullOrEmpty(folderSecurity.Permission)) acl.Remove(folderSecurity.UserName);
+                else acl[folderSecurity.UserName] = folderSecurity;
+                return Status(true, "Rights set");
+            }
+        }
+
+        #endregion
+
         #region The server
 
         /// <summary>
@@ -382,7 +414,6 @@ namespace BRARENEX.Stubs.WebServerAgent
 
         #region Operations no job calls
 
-        public UserPermissionsPDto GetAclPermissions(string folderPath) => throw new NotSupportedException("GetAclPermissions is not kept by the web server stand-in");
         public SystemUsersPDto ListSystemUsers(string dcName) => throw new NotSupportedException("ListSystemUsers is not kept by the web server stand-in");
         public StatusPDto RestoreDefault(WebsitePDto websitePDto) => throw new NotSupportedException("RestoreDefault is not kept by the web server stand-in");
         public AnonymousUserPDto CreateSiteAnonymousUser(AnonymousUserPDto anonymousUserPDto) => throw new NotSupportedException("CreateSiteAnonymousUser is not kept by the web server stand-in");
@@ -403,7 +434,6 @@ namespace BRARENEX.Stubs.WebServerAgent
         public StatusPDto AddIsaApiFilter(ScriptingPDto scriptingPDto) => throw new NotSupportedException("AddIsaApiFilter is not kept by the web server stand-in");
         public StatusPDto RemoveIsaApiFilter(ScriptingPDto scriptingPDto) => throw new NotSupportedException("RemoveIsaApiFilter is not kept by the web server stand-in");
         public StatusPDto DeleteAnonymousUser(AnonymousUserPDto anonymousUserPDto) => throw new NotSupportedException("DeleteAnonymousUser is not kept by the web server stand-in");
-        public StatusPDto SetPermissions(FolderSecurityPDto folderSecurity) => throw new NotSupportedException("SetPermissions is not kept by the web server stand-in");
         public StatusPDto CreateStatsSite(WebStatPDto statsPDto) => throw new NotSupportedException("CreateStatsSite is not kept by the web server stand-in");
         public StatusPDto UpdateSiteStats(WebStatPDto statsPDto) => throw new NotSupportedException("UpdateSiteStats is not kept by the web server stand-in");
         public StatusPDto DeleteStatsSite(WebStatPDto statsPDto) => throw new NotSupportedException("DeleteStatsSite is not kept by the web server stand-in");

@@ -1465,19 +1465,56 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #region GetAclPermissions
 
+        /// <summary>
+        /// The users' rights on a folder of the web server.
+        /// </summary>
         public UserPermissionsDto GetAclPermissions(int serverId, string folderPath)
         {
-
-            return null;
+            var acl = WebServer(serverId).GetAclPermissions(folderPath);
+            return new UserPermissionsDto
+            {
+                IsSuccess = acl != null,
+                ModifiedPath = folderPath,
+                UserPermissions = (acl?.UserPermissions ?? new List<FolderSecurityPDto>())
+                    .Select(p => new UserPermissionDto { UserName = p.UserName, Permission = p.Permission, ApplyTo = p.ApplyTo }).ToList()
+            };
         }
 
         #endregion
         #region SetAclPermissions
 
 
+        /// <summary>
+        /// Gives the trustee (or each user named) the rights asked for on the folder: the final
+        /// permission when one is given, else the rights ticked.
+        /// </summary>
         public ReturnPermissionsStatusDto SetAclPermissions(int serverId, PermissionsDto permissionsDto)
         {
-            return null;
+            var rights = permissionsDto.PermissionsToSet;
+            var permission = !string.IsNullOrEmpty(permissionsDto.FinalPermission) ? permissionsDto.FinalPermission
+                : rights == null ? string.Empty
+                : string.Join(",", new[] { rights.FullControl ? "FullControl" : null, rights.Modify ? "Modify" : null, rights.Read ? "Read" : null,
+                    rights.Write ? "Write" : null, rights.Execute ? "Execute" : null, rights.Delete ? "Delete" : null }.Where(r => r != null));
+            var users = (permissionsDto.Users ?? new List<string>()).Concat(new[] { permissionsDto.Trustee }).Where(u => !string.IsNullOrEmpty(u)).Distinct().ToList();
+            var result = new ReturnPermissionsStatusDto { FolderPath = permissionsDto.FolderPath, Permission = permission, ApplyTo = permissionsDto.Inheritence };
+            if (users.Count == 0)
+            {
+                result.Message = "No user is named.";
+                return result;
+            }
+            var webServer = WebServer(serverId);
+            foreach (var user in users)
+            {
+                var set = ToStatus(webServer.SetPermissions(new FolderSecurityPDto { FolderPath = permissionsDto.FolderPath, UserName = user, Permission = permission, ApplyTo = permissionsDto.Inheritence }));
+                if (!set.IsSuccess)
+                {
+                    result.Message = set.Message;
+                    return result;
+                }
+            }
+            result.UserName = string.Join(",", users);
+            result.IsSuccess = true;
+            return result;
         }
 
         #endregion
