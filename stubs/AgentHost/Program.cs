@@ -10,15 +10,19 @@ using System.Linq;
 using System.Net;
 using System.ServiceModel;
 using System.Threading;
+using BRARENEX.Provisioning.Endpoints.ActiveDirectoryService;
 using BRARENEX.Provisioning.Endpoints.DatabasesService;
 using BRARENEX.Provisioning.Endpoints.DnsServerService;
+using BRARENEX.Provisioning.Endpoints.ExchangeServerService;
 using BRARENEX.Provisioning.Endpoints.FtpServerService;
 using BRARENEX.Provisioning.Endpoints.WebServerService;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.MailServerService;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
+using BRARENEX.Stubs.ActiveDirectoryAgent;
 using BRARENEX.Stubs.DatabaseAgent;
 using BRARENEX.Stubs.DnsAgent;
+using BRARENEX.Stubs.ExchangeAgent;
 using BRARENEX.Stubs.MailAgent;
 using BRARENEX.Stubs.FtpServerAgent;
 using BRARENEX.Stubs.PaymentGateway;
@@ -49,6 +53,8 @@ namespace BRARENEX.Stubs.AgentHost
             Host<IMailServerService>(new MailAgentStandIn(), ServicePathConstants.MailServerEndpointService);
             Host<IWebServerService>(new WebServerAgentStandIn(), ServicePathConstants.WebServerEndpointService);
             Host<IFtpServerService>(new FtpServerAgentStandIn(), ServicePathConstants.FtpServerEndpointService);
+            Host<IActiveDirectoryService>(new ActiveDirectoryAgentStandIn(), ServicePathConstants.ActiveDirectoryEndpointService);
+            Host<IExchangeServerService>(new ExchangeAgentStandIn(), ServicePathConstants.ExchangeServerEndpointService);
 
             // Last: the server-info agent holds the services hosted here as the server's system services.
             Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),

@@ -1,5 +1,6 @@
 using BRARENEX.Workflow.Apis.Models.ActiveDirectory;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System.Net;
 using System.Net.Http;
@@ -41,7 +42,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             ExchangeSettingsDto exchangeSettings)
         {
             Bootstrapper.HcEvent(typeof(ActiveDirectoryController), Hooks.Constants.HooksEvents.BEFORE_EXECUTION);
-            var organizationalUnits = activeDirectoryTransaction.GetAllOrganizationalUnits(exchangeSettings);
+            var organizationalUnits = activeDirectoryTransaction.GetChildOUs(exchangeSettings, exchangeSettings.ParentOU);
 
             if (organizationalUnits == null)
             {
@@ -62,7 +63,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage CheckADConnectivity(
             ExchangeSettingsDto exchangeSettings)
         {
-            var connected = activeDirectoryTransaction.CheckAdConnectivity(exchangeSettings);
+            var connected = activeDirectoryTransaction.CheckADConnectivity(exchangeSettings).IsSuccess;
             var checkConnectionResponse = new ADConnectivityResponseDto
             {
                 IsConnected = connected
@@ -81,8 +82,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             int organizationId,
             [FromUri] OrganizationalUnitDto organizationalUnitDto)
         {
-            var organizationalUnits = activeDirectoryTransaction.GetAllChildOrganizationalUnits(organizationId,
-                organizationalUnitDto);
+            var organizationalUnits = activeDirectoryTransaction.GetSubOUs(organizationId,
+                ConditionalApiUserId);
 
             if (organizationalUnits == null)
             {
@@ -106,17 +107,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetActiveDirectoryDomainControllers(
             ActiveDirectorySettingsDto adSettings)
         {
-            var domainControllerNames = new ADBindingResponse();
-            var adConnection = activeDirectoryTransaction.CheckAdConnectivity(
+            var domainControllerNames = new DomainControllerListDto();
+            var adConnection = activeDirectoryTransaction.CheckADConnectivity(
                 new ExchangeSettingsDto
                 {
-                    DomainName = adSettings.DomainName,
-                    UserName = adSettings.UserName,
-                    Password = adSettings.Password
-                });
+                    ServerIp = adSettings.ServerIp,
+                    DomainController = adSettings.DomainController,
+                    ADAdmin = adSettings.ADAdmin,
+                    ADPassword = adSettings.ADAdminPassword
+                }).IsSuccess;
 
             if (adConnection)
-                domainControllerNames = activeDirectoryTransaction.GetAllActiveDirectoryDomainControllers(adSettings);
+                domainControllerNames = activeDirectoryTransaction.GetDomainControllers(adSettings);
 
             return Request.CreateResponse(HttpStatusCode.OK, domainControllerNames);
         }
@@ -145,18 +147,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             var result = activeDirectoryTransaction.AddTrustedActiveDirectory(input);
 
-            if (!result.SuccessState)
+            if (!result.IsSuccess)
             {
                 Bootstrapper.HcEvent(input, Hooks.Constants.HooksEvents.BEFORE_ERROR);
 
-                if (result.ClassName == Constants.NAME_ALREADY_EXISTS)
+                if (result.ErrorCode == Constants.GlobalConstants.NAME_ALREADY_EXISTS)
                 {
                     Bootstrapper.HcEvent(input, Hooks.Constants.HooksEvents.BEFORE_ERROR);
                     return Request.CreateResponse(HttpStatusCode.Conflict);
                 }
 
                 var modelStateErrors = new ModelStateDictionary();
-                modelStateErrors.AddModelError(result.ClassName, result.MessageDetail);
+                modelStateErrors.AddModelError(result.ErrorCode, result.Message);
 
                 return Request.CreateResponse(HttpStatusCode.BadRequest, modelStateErrors);
             }
@@ -166,7 +168,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 StatusCode = (int)HttpStatusCode.Created,
                 Message = Resources.Messages.AddedSuccessfully,
-                Url = this.ToUrlHelper().Link("GetTrustedActiveDirectoryDetails", new { activeDirectoryTrustId = result.ActiveDirectoryId })
+                Url = Url.Link("GetTrustedActiveDirectoryDetails", new { activeDirectoryTrustId = result.ActiveDirectoryTrustId })
             };
 
             return Request.CreateResponse(HttpStatusCode.Created, successResponse);
@@ -196,21 +198,21 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             var result = activeDirectoryTransaction.EditTrustedActiveDirectory(input);
 
-            if (!result.SuccessState)
+            if (!result.IsSuccess)
             {
                 Bootstrapper.HcEvent(result, Hooks.Constants.HooksEvents.BEFORE_ERROR);
-                if (result.ClassName == Constants.NAME_ALREADY_EXISTS)
+                if (result.ErrorCode == Constants.GlobalConstants.NAME_ALREADY_EXISTS)
                 {
                     Bootstrapper.HcEvent(result, Hooks.Constants.HooksEvents.BEFORE_ERROR);
                     return Request.CreateResponse(HttpStatusCode.Conflict);
                 }
-                if (result.ClassName == Constants.OBJECT_NOT_FOUND)
+                if (result.ErrorCode == Constants.GlobalConstants.OBJECT_NOT_FOUND)
                 {
                     Bootstrapper.HcEvent(result, Hooks.Constants.HooksEvents.BEFORE_ERROR);
                     return Request.CreateResponse(HttpStatusCode.NotFound);
                 }
                 var modelStateErrors = new ModelStateDictionary();
-                modelStateErrors.AddModelError(result.ClassName, result.MessageDetail);
+                modelStateErrors.AddModelError(result.ErrorCode, result.Message);
 
                 return Request.CreateResponse(HttpStatusCode.BadRequest, modelStateErrors);
             }
@@ -219,7 +221,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 StatusCode = (int)HttpStatusCode.OK,
                 Message = Resources.Messages.UpdatedSuccessfully,
-                Url = this.ToUrlHelper().Link("GetTrustedActiveDirectoryDetails", new { activeDirectoryTrustId = result.ActiveDirectoryId })
+                Url = Url.Link("GetTrustedActiveDirectoryDetails", new { activeDirectoryTrustId = result.ActiveDirectoryTrustId })
             };
 
             return Request.CreateResponse(HttpStatusCode.OK, successResponse);
@@ -251,7 +253,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetTrustedActiveDirectoryDetails(
             int activeDirectoryTrustId)
         {
-            var activeDirectory = activeDirectoryTransaction.GetTrustedActiveDirectoryDetailsById(
+            var activeDirectory = activeDirectoryTransaction.GetTrustedActiveDirectoryDetails(
                 activeDirectoryTrustId);
 
             return Request.CreateResponse(HttpStatusCode.OK, activeDirectory);
@@ -269,13 +271,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             var response = activeDirectoryTransaction.DeleteTrustedActiveDirectory(activeDirectoryTrustId);
 
-            if (!response.SuccessState)
+            if (!response.IsSuccess)
             {
-                if (response.ClassName == Constants.USED_IN_ANOTHER_TABLE)
+                if (response.ErrorCode == Constants.GlobalConstants.USED_IN_ANOTHER_TABLE)
                 {
                     return Request.CreateResponse(HttpStatusCode.Conflict);
                 }
-                if (response.ClassName == Constants.OBJECT_NOT_FOUND)
+                if (response.ErrorCode == Constants.GlobalConstants.OBJECT_NOT_FOUND)
                 {
                     return Request.CreateResponse(HttpStatusCode.NotFound);
                 }
@@ -298,7 +300,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             Bootstrapper.HcEvent(typeof(ActiveDirectoryController), Hooks.Constants.HooksEvents.BEFORE_EXECUTION);
             var trustedActiveDirectory =
-                organizationTransaction.GetActiveDirectoryTrustOrganizations(activeDirectoryTrustId);
+                activeDirectoryTransaction.GetActiveDirectoryTrustOrganizations(activeDirectoryTrustId);
 
             if (trustedActiveDirectory == null)
             {
@@ -323,7 +325,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             int activeDirectoryTrustId,
             ActiveDirectoryTrustOrganizationListDto input)
         {
-            var conflictedUsers = organizationTransaction.AddOrganizationsForActiveDirectory(activeDirectoryTrustId, input);
+            input.ActiveDirectoryTrustId = activeDirectoryTrustId;
+            var conflictedUsers = activeDirectoryTransaction.AddRemoveTrustOrganizations(input);
             return Request.CreateResponse(HttpStatusCode.OK, conflictedUsers);
         }
         #endregion

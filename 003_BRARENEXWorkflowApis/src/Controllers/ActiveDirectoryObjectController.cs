@@ -8,7 +8,10 @@ using BRARENEX.Workflow.Apis.Models.ServerResourcesReport;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System;
 using System.Linq;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Transactions;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -70,7 +73,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // The user is looked up by ConditionalApiUser and its result is read at once, so that
             // lookup must return a user object.
-            var userId = _userPermTransaction.GetUserObjectByUserName(ConditionalApiUser).Result.UserId;
+            var userId = _userPermTransaction.GetUserObjectByUserName(ApiUserName).Result.UserId;
             // For the user with id 1, the method returns before any capacity is worked out. The
             // result then holds only RoleId, and both capacity fields keep their default values.
             if (userId == 1)
@@ -166,16 +169,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The user is checked by SystemName before it is created. A match returns the
             // already-exists response, and nothing is added.
-            var exists = _activeDirectoryTransaction.ActiveDirectoryUserAlreadyExists(input.SystemName);
-            if (exists.Userexists)
+            input.ActiveDirectoryObjectType = ActiveDirectoryObjectTransaction.UserType;
+            if (ObjectExists(input.ActiveDirectoryObjectType, input.OrganizationId, o => string.Equals(o.SystemName, input.SystemName, StringComparison.OrdinalIgnoreCase)))
             {
                 return AlreadyExists("User with same name already exists");
             }
 
             // This runs only after the duplicate check has passed.
-            var resultDto = _activeDirectoryTransaction.AddActiveDirectoryUser(input);
+            var resultDto = AddObject(input);
             // The response is 201 Created and points to the GetActiveDirectoryObjectDetails route.
-            return Request.BuildResponse(resultDto, string.Format("Domain with Id: {0} was updated.", input.PartitionName), "GetActiveDirectoryObjectDetails", HttpStatusCode.Created);
+            return Request.BuildResponse(resultDto, string.Format("Domain with Id: {0} was updated.", input.SystemName), "GetActiveDirectoryObjectDetails", HttpStatusCode.Created);
         }
 
 
@@ -215,7 +218,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetActiveDirectoryObjectGeneralProperties(int userId)
         {
             // The route constraint only lets positive user ids reach this lookup.
-            var resultDto = _activeDirectoryTransaction.GetActiveDirectoryObjectGeneralProperties(userId);
+            var details = _activeDirectoryTransaction.GetActiveDirectoryObjectDetails(userId);
+            var resultDto = details == null ? null : _activeDirectoryTransaction.GetActiveDirectoryObjectGeneralProfile(details);
             return Request.BuildResponse(resultDto);
 
         }
@@ -236,8 +240,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The route id overwrites any ADObjectId in the body, so the URL decides which object
             // is updated.
-            userProfileDto.ADObjectId = userId;
-            var resultDto = _activeDirectoryTransaction.UpdateActiveDirectoryObjectGeneralProperties(userProfileDto);
+            userProfileDto.UserId = userId;
+            var resultDto = UpdateGeneralProperties(userProfileDto);
             return Request.BuildResponse(resultDto, string.Format("Domain assigned to organization"), "GetActiveDirectoryObjectGeneralProperties", HttpStatusCode.OK);
 
         }
@@ -258,8 +262,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The route id overwrites the body's ADObjectId, so the password change always applies
             // to the user in the URL.
-            userProfileDto.ADObjectId = userId;
-            var resultDto = _activeDirectoryTransaction.ChangeActiveDirectoryUserPassword(userProfileDto);
+            userProfileDto.UserId = userId;
+            var details = _activeDirectoryTransaction.GetActiveDirectoryObjectDetails(userId, ActiveDirectoryObjectTransaction.UserType);
+            if (details != null)
+            {
+                userProfileDto.ServerRoleId = details.ServerRoleId;
+                userProfileDto.OrganizationId = details.OrganizationId;
+                userProfileDto.UserName = details.UPN;
+            }
+            var resultDto = details == null ? null : _activeDirectoryTransaction.ChangeUserPassword(details.DistinguishedName, userProfileDto);
             return Request.BuildResponse(resultDto, string.Format("Password Changed"), "GetActiveDirectoryObjectGeneralProperties", HttpStatusCode.OK);
         }
 
@@ -279,9 +290,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
             ActiveDirectoryObjectStatusDto statusDto)
         {
             // The object id in the status body is replaced by the route user id before the update.
-            statusDto.ObjectId = userId;
+            statusDto.UserId = userId;
 
-            var resultDto = _activeDirectoryTransaction.UpdateActiveDirectoryUserStatus(statusDto);
+            var details = _activeDirectoryTransaction.GetActiveDirectoryObjectDetails(userId, ActiveDirectoryObjectTransaction.UserType);
+            var resultDto = details == null ? null : _activeDirectoryTransaction.EnableDisableActiveDirectoryObject(details.ServerRoleId, details.UPN, details.DistinguishedName, statusDto);
             return Request.BuildResponse(resultDto, string.Format("Domain assigned to organization"),
                 "GetActiveDirectoryObjectGeneralProperties", HttpStatusCode.OK);
 
@@ -317,7 +329,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // ValidateModel runs before this line, so the search criteria bound from the query
             // string have already been checked.
-            var resultDto = _activeDirectoryTransaction.GetAllActiveDirectoryUsers(searchDto);
+            searchDto = searchDto ?? new ActiveDirectoryObjectSearchDto();
+            searchDto.ActiveDirectoryObjectType = ActiveDirectoryObjectTransaction.UserType;
+            var resultDto = _activeDirectoryTransaction.GetAllActiveDirectoryObjects(searchDto);
 
             return Request.BuildResponse(resultDto);
         }
@@ -352,15 +366,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The contact is checked by its Mail value, not by its name. A match stops the request
             // before anything is added.
-            var exists = _activeDirectoryTransaction.ActiveDirectoryContactAlreadyExists(input.Mail);
-            if (exists.Exists)
+            input.ActiveDirectoryObjectType = ActiveDirectoryObjectTransaction.ContactType;
+            if (ObjectExists(input.ActiveDirectoryObjectType, input.OrganizationId, o => !string.IsNullOrEmpty(input.Email) && string.Equals(o.Email, input.Email, StringComparison.OrdinalIgnoreCase)))
             {
                 return AlreadyExists("User with same name already exists");
             }
 
             // This is reached only when no contact with the same Mail exists.
-            var resultDto = _activeDirectoryTransaction.AddActiveDirectoryContact(input);
-            return Request.BuildResponse(resultDto, string.Format("Domain with Id: {0} was updated.", input.PartitionName), "GetActiveDirectoryObjectDetails", HttpStatusCode.Created);
+            var resultDto = AddObject(input);
+            return Request.BuildResponse(resultDto, string.Format("Domain with Id: {0} was updated.", input.DisplayName), "GetActiveDirectoryObjectDetails", HttpStatusCode.Created);
         }
 
 
@@ -394,7 +408,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The search criteria come from the query string, as for users, and have been
             // validated by ValidateModel.
-            var resultDto = _activeDirectoryTransaction.GetAllActiveDirectoryContacts(searchDto);
+            searchDto = searchDto ?? new ActiveDirectoryObjectSearchDto();
+            searchDto.ActiveDirectoryObjectType = ActiveDirectoryObjectTransaction.ContactType;
+            var resultDto = _activeDirectoryTransaction.GetAllActiveDirectoryObjects(searchDto);
 
             return Request.BuildResponse(resultDto);
         }
@@ -447,7 +463,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetActiveDirectoryContactGeneralProperties(int contactId)
         {
             // This is the same general-properties lookup that the user route uses.
-            var resultDto = _activeDirectoryTransaction.GetActiveDirectoryObjectGeneralProperties(contactId);
+            var details = _activeDirectoryTransaction.GetActiveDirectoryObjectDetails(contactId);
+            var resultDto = details == null ? null : _activeDirectoryTransaction.GetActiveDirectoryObjectGeneralProfile(details);
             return Request.BuildResponse(resultDto);
 
         }
@@ -468,8 +485,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Contacts share the general-profile update with users. The contact id from the route
             // becomes the ADObjectId.
-            userProfileDto.ADObjectId = contactId;
-            var resultDto = _activeDirectoryTransaction.UpdateActiveDirectoryObjectGeneralProperties(userProfileDto);
+            userProfileDto.UserId = contactId;
+            var resultDto = UpdateGeneralProperties(userProfileDto);
             return Request.BuildResponse(resultDto, string.Format("Domain assigned to organization"), "GetActiveDirectoryObjectGeneralProperties", HttpStatusCode.OK);
 
         }
@@ -504,15 +521,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The duplicate check for a group uses the contact lookup on Mail. A match returns the
             // group already-exists message.
-            var exists = _activeDirectoryTransaction.ActiveDirectoryContactAlreadyExists(input.Mail);
-            if (exists.Exists)
+            input.ActiveDirectoryObjectType = ActiveDirectoryObjectTransaction.GroupType;
+            if (ObjectExists(input.ActiveDirectoryObjectType, input.OrganizationId, o => !string.IsNullOrEmpty(input.Email) && string.Equals(o.Email, input.Email, StringComparison.OrdinalIgnoreCase)))
             {
                 return AlreadyExists("Group with same name already exists");
             }
 
             // This is reached only when the Mail check finds no match.
-            var resultDto = _activeDirectoryTransaction.AddActiveDirectoryGroups(input);
-            return Request.BuildResponse(resultDto, string.Format("Domain with Id: {0} was updated.", input.PartitionName), "GetActiveDirectoryObjectDetails", HttpStatusCode.Created);
+            var resultDto = AddObject(input);
+            return Request.BuildResponse(resultDto, string.Format("Domain with Id: {0} was updated.", input.DisplayName), "GetActiveDirectoryObjectDetails", HttpStatusCode.Created);
         }
         /// <summary>
         /// Search Domain groups and framework level info
@@ -543,7 +560,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetAllActiveDirectoryGroups([FromUri] ActiveDirectoryObjectSearchDto searchDto)
         {
             // Groups use the same search object and validation as users and contacts.
-            var resultDto = _activeDirectoryTransaction.GetAllActiveDirectoryGroups(searchDto);
+            searchDto = searchDto ?? new ActiveDirectoryObjectSearchDto();
+            searchDto.ActiveDirectoryObjectType = ActiveDirectoryObjectTransaction.GroupType;
+            var resultDto = _activeDirectoryTransaction.GetAllActiveDirectoryObjects(searchDto);
 
             return Request.BuildResponse(resultDto);
         }
@@ -554,7 +573,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetActiveDirectoryGroupDetails(int groupId)
         {
             // Groups have their own details lookup, unlike users and contacts, which share one.
-            var resultDto = _activeDirectoryTransaction.GetActiveDirectoryGroupDetails(groupId);
+            var resultDto = _activeDirectoryTransaction.GetActiveDirectoryObjectDetails(groupId, ActiveDirectoryObjectTransaction.GroupType);
 
             return Request.BuildResponse(resultDto);
         }
@@ -572,18 +591,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("groups/{groupId:int:min(1)}/members", Name = "UpdateGroupMembers")]
         public HttpResponseMessage UpdateGroupMembers(int groupId, GroupMembersDto input)
         {
-            // AdObjectId is optional. When it is null, AdObjectIdList is left as the request
-            // supplied it and reaches the transaction unchanged.
-            if (input.AdObjectId != null)
+            // The group comes only from the route. The body supplies only the members' addresses.
+            var group = _activeDirectoryTransaction.GetActiveDirectoryObjectDetails(groupId, ActiveDirectoryObjectTransaction.GroupType);
+            if (group != null)
             {
-                // ToList makes a copy of the ids at this point, so the transaction reads the list
-                // form.
-                var adObjectList = input.AdObjectId.ToList();
-                input.AdObjectIdList = adObjectList;
+                input.GroupName = group.SystemName;
+                input.GroupOUPath = group.OU;
+                input.ServerRoleId = group.ServerRoleId;
+                input.OrganizationId = group.OrganizationId;
             }
-
-            // The group id comes only from the route. The body supplies only the member ids.
-            var resultDto = _activeDirectoryTransaction.UpdateGroupMembers(groupId, input);
+            var resultDto = group == null ? null : _activeDirectoryTransaction.UpdateGroupMembers(input);
             return Request.BuildResponse(resultDto, string.Format("Group with id: {0} has been updated", groupId), "GetActiveDirectoryGroupDetails", HttpStatusCode.OK);
 
         }
@@ -601,21 +618,70 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("groups/{groupId:int:min(1)}/admin", Name = "UpdateGroupAdmin")]
         public HttpResponseMessage UpdateGroupAdmin(int groupId, GroupAdminDto input)
         {
-            // When no members are sent, AdObjectIdList is left as it came in the request.
-            if (input.MemebersDto != null)
+            // The group comes only from the route. The body names who manages it.
+            var group = _activeDirectoryTransaction.GetActiveDirectoryObjectDetails(groupId, ActiveDirectoryObjectTransaction.GroupType);
+            if (group != null)
             {
-
-                // Each member's ADObjectId is cast to int. This cast throws if any member's id has
-                // no value.
-                var adObjectList = input.MemebersDto.Select(x => (int)x.ADObjectId).ToList();
-                input.AdObjectIdList = adObjectList;
+                input.GroupName = group.SystemName;
+                input.GroupDn = group.DistinguishedName;
+                input.GroupOUPath = group.OU;
+                input.ServerRoleId = group.ServerRoleId;
+                input.OrganizationId = group.OrganizationId;
             }
-
-            // The calling user is passed along with the group and the admin list, so the
-            // transaction knows who made the change.
-            var resultDto = _activeDirectoryTransaction.UpdateGroupAdmin(groupId, input, ConditionalApiUser);
+            var resultDto = group == null ? null : _activeDirectoryTransaction.UpdateGroupAdmin(input);
             return Request.BuildResponse(resultDto, string.Format("Group with id: {0} has been updated", groupId), "GetActiveDirectoryGroupDetails", HttpStatusCode.OK);
         }
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Makes the object in its organization (one the caller has rights over) on the
+        /// organization's role; null when there is no such organization.
+        /// </summary>
+        private ActiveDirectoryObjectDto AddObject(ActiveDirectoryObjectDto input)
+        {
+            var organization = _organizationTransaction.GetOrganizationDetails(input.OrganizationId);
+            if (organization == null || (organization.OwnerId != ApiUserId && !_userPermTransaction.ValidateRights(ConditionalApiUserId, organization.OwnerId)))
+            {
+                return null;
+            }
+            input.ApiUserId = input.AddedBy = ApiUserId;
+            return _activeDirectoryTransaction.AddActiveDirectoryObject(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId));
+        }
+
+        /// <summary>
+        /// Whether the organization holds an object of that type the test matches.
+        /// </summary>
+        private bool ObjectExists(int objectType, int organizationId, Func<ActiveDirectoryObjectDto, bool> match)
+        {
+            var objects = _activeDirectoryTransaction.GetAllActiveDirectoryObjects(new ActiveDirectoryObjectSearchDto { ActiveDirectoryObjectType = objectType, OrganizationId = organizationId });
+            return objects.ActiveDirectoryObjects.Any(match);
+        }
+
+        /// <summary>
+        /// Writes the general properties of the user or contact the profile names.
+        /// </summary>
+        private StatusDto UpdateGeneralProperties(ActiveDirectoryGeneralProfileDto userProfileDto)
+        {
+            var details = _activeDirectoryTransaction.GetActiveDirectoryObjectDetails(userProfileDto.UserId);
+            if (details == null)
+            {
+                return null;
+            }
+            userProfileDto.ServerRoleId = details.ServerRoleId;
+            userProfileDto.OrganizationId = details.OrganizationId;
+            return _activeDirectoryTransaction.UpdateGeneralProperties(details.DistinguishedName, userProfileDto);
+        }
+
+        /// <summary>
+        /// 409: an object of that name or address exists already.
+        /// </summary>
+        private HttpResponseMessage AlreadyExists(string message)
+        {
+            return Request.CreateResponse(HttpStatusCode.Conflict, new StatusDto { IsSuccess = false, Message = message });
+        }
+
         #endregion
     }
 }

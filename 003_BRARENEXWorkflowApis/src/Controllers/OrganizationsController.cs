@@ -3,8 +3,12 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Organization;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.ServerResourcesReport;
+using BRARENEX.Workflow.Apis.Resources;
+using BRARENEX.Workflow.Apis.Transactions;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System;
 using System.ComponentModel.DataAnnotations;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 
@@ -55,7 +59,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllOrganizations([FromUri] OrganizationSearchDto orgSearch)
         {
-            return null;
+            return Organizations(orgSearch, null);
         }
 
         /// <summary>
@@ -67,7 +71,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetOrganizationDetails(int organizationId)
         {
-            return null;
+            var organization = GetOrganization(organizationId);
+            if (organization == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+            }
+            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, organization);
         }
 
         [Route("import")]
@@ -76,7 +85,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Organizations", "ImportOrganization", "", "input.SystemName")]
         public HttpResponseMessage ImportOrganization(ImportOrganizationDto input)
         {
-            return null;
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            input.ApiUserId = input.AddedBy = ApiUserId;
+            return Created(_organizationTransaction.ImportOrganization(input, _serversTransaction.GetServerRoleDetails(input.ServerRoleId)));
         }
 
         [Route("exchange")]
@@ -85,7 +100,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Organizations", "AddExchangeOrganization", "", "input.SystemName")]
         public HttpResponseMessage AddExchangeOrganization(OrganizationDto input)
         {
-            return null;
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            input.ApiUserId = input.AddedBy = ApiUserId;
+            return Created(_organizationTransaction.AddVirtualOrganization(input, _serversTransaction.GetServerRoleDetails(input.ServerRoleId)));
         }
 
         /// <summary>
@@ -98,7 +119,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Organizations", "DeleteExchangeOrganization", "organizationId", "")]
         public HttpResponseMessage DeleteExchangeOrganization(int organizationId)
         {
-            return null;
+            return Deleted(organizationId, _organizationTransaction.DeleteExchangeOrganization);
         }
 
         [Route("exchange")]
@@ -106,7 +127,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllExchangeOrganizations([FromUri] OrganizationSearchDto orgSearch)
         {
-            return null;
+            return Organizations(orgSearch, OrganizationTransaction.ExchangeRole);
         }
 
         [Route("{organizationId:int:min(0)}/exchange/mailboxes")]
@@ -114,7 +135,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllExchangeSystemMailboxes(int organizationId)
         {
-            return null;
+            var organization = GetOrganization(organizationId);
+            if (organization == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+            }
+            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, _organizationTransaction.GetAllListsOfUserMailboxWithDetails(organization.ServerRoleId, organization.SystemName, organization.OUPath));
         }
 
         [Route("sharepoint")]
@@ -122,7 +148,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllSharePointOrganizations([FromUri] OrganizationSearchDto orgSearch)
         {
-            return null;
+            return Organizations(orgSearch, OrganizationTransaction.SharePointRole);
         }
 
         [Route("sharepoint")]
@@ -131,7 +157,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Organizations", "AddSharePointOrganization", "", "input.SystemName")]
         public HttpResponseMessage AddSharePointOrganization(SharePointOrganizationDto input)
         {
-            return null;
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            input.ApiUserId = ApiUserId;
+            return Created(_organizationTransaction.AddSharePointOrganization(input, _serversTransaction.GetServerRoleDetails(input.ServerRoleId)));
         }
 
         [Route("{organizationId:int:min(0)}/sharepoint")]
@@ -140,7 +172,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Organizations", "DeleteSharePointOrganization", "organizationId", "")]
         public HttpResponseMessage DeleteSharePointOrganization(int organizationId)
         {
-            return null;
+            return Deleted(organizationId, _organizationTransaction.DeleteSharePointOrganization);
         }
 
         [Route("skype")]
@@ -148,7 +180,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllSkypeOrganizations([FromUri] OrganizationSearchDto orgSearch)
         {
-            return null;
+            return Organizations(orgSearch, OrganizationTransaction.SkypeRole);
         }
 
         [Route("skype")]
@@ -157,7 +189,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Organizations", "AddSkypeOrganization", "", "input.SystemName")]
         public HttpResponseMessage AddSkypeOrganization(SkypeOrganizationDto input)
         {
-            return null;
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            input.ApiUserId = ApiUserId;
+            return Created(_organizationTransaction.AddSkypeOrganization(input, _serversTransaction.GetServerRoleDetails(input.ServerRoleId)));
         }
 
         [Route("{organizationId:int:min(0)}/skype")]
@@ -166,7 +204,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Organizations", "DeleteSkypeOrganization", "organizationId", "")]
         public HttpResponseMessage DeleteSkypeOrganization(int organizationId)
         {
-            return null;
+            return Deleted(organizationId, _organizationTransaction.DeleteSkypeOrganization);
         }
 
         /// <summary>
@@ -177,7 +215,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetExistingOrganizationUsers(int organizationId, [FromUri] OrganizationAdUsersSearchDto orgAdUsersSearchDto)
         {
-            return null;
+            var organization = GetOrganization(organizationId);
+            if (organization == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+            }
+            orgAdUsersSearchDto = orgAdUsersSearchDto ?? new OrganizationAdUsersSearchDto();
+            var serverRoleId = orgAdUsersSearchDto.ServerRoleId > 0 ? orgAdUsersSearchDto.ServerRoleId : organization.ServerRoleId;
+            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, _organizationTransaction.GetExistingOrganizationUsers(serverRoleId, organizationId, orgAdUsersSearchDto.ActiveDirectoryTrustId));
         }
 
         /// <summary>
@@ -188,7 +233,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetOrganizationADGroups(int organizationId, [FromUri] OrganizationExistingRecipientsDto organizationExistingRecipients)
         {
-            return null;
+            var organization = GetOrganization(organizationId);
+            if (organization == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+            }
+            organizationExistingRecipients = organizationExistingRecipients ?? new OrganizationExistingRecipientsDto();
+            organizationExistingRecipients.OrganizationId = organizationId;
+            organizationExistingRecipients.OrganizationName = organization.SystemName;
+            organizationExistingRecipients.ServerRoleId = organizationExistingRecipients.ServerRoleId > 0 ? organizationExistingRecipients.ServerRoleId : organization.ServerRoleId;
+            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, _organizationTransaction.GetOrganizationADGroups(organizationExistingRecipients));
         }
 
         [Route("active-directory")]
@@ -196,7 +250,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllActiveDirectoryOrganizations([FromUri] OrganizationSearchDto orgSearch)
         {
-            return null;
+            return Organizations(orgSearch, OrganizationTransaction.ActiveDirectoryRole);
         }
 
         [Route("active-directory")]
@@ -205,7 +259,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Organizations", "AddActiveDirectoryOrganization", "", "input.SystemName")]
         public HttpResponseMessage AddActiveDirectoryOrganization(ActiveDirectoryOrganizationDto input)
         {
-            return null;
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId))
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            input.ApiUserId = input.AddedBy = ApiUserId;
+            return Created(_organizationTransaction.AddActiveDirectoryOrganization(input, _serversTransaction.GetServerRoleDetails(input.ServerRoleId)));
         }
 
         /// <summary>
@@ -217,7 +277,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Organizations", "AddActiveDirectorySubOrganization", "", "input.SystemName")]
         public HttpResponseMessage AddActiveDirectorySubOrganization(ActiveDirectorySubOrganizationDto input)
         {
-            return null;
+            var organization = GetOrganization(input.OrganizationId);
+            if (organization == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+            }
+            input.OwnerId = organization.OwnerId;
+            input.ApiUserId = input.AddedBy = ApiUserId;
+            return Created(_organizationTransaction.AddActiveDirectorySubOrganization(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId)));
         }
 
         [Route("{organizationId:int:min(0)}/active-directory")]
@@ -226,7 +293,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Organizations", "DeleteActiveDirectoryOrganization", "organizationId", "")]
         public HttpResponseMessage DeleteActiveDirectoryOrganization(int organizationId)
         {
-            return null;
+            return Deleted(organizationId, _organizationTransaction.DeleteActiveDirectoryOrganization);
         }
 
         /// <summary>
@@ -236,8 +303,73 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage TriggerOrganizationSync(int organizationId)
         {
-            return null;
+            var organization = GetOrganization(organizationId);
+            if (organization == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+            }
+            var result = _exchangeServicesTransaction.SyncExchangeResources(ApiUserId, false, organizationId);
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
         }
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// The organizations of the owner searched for (else the caller's) on roles of that kind
+        /// (all kinds when null).
+        /// </summary>
+        private HttpResponseMessage Organizations(OrganizationSearchDto orgSearch, string roleName)
+        {
+            orgSearch = orgSearch ?? new OrganizationSearchDto();
+            orgSearch.OwnerId = orgSearch.OwnerId > 0 ? orgSearch.OwnerId : ConditionalApiUserId;
+            if (!HasRights(orgSearch.OwnerId))
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            orgSearch.RoleName = roleName ?? orgSearch.RoleName;
+            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, _organizationTransaction.GetAllOrganizations(orgSearch));
+        }
+
+        /// <summary>
+        /// The organization, when the caller has rights over its owner; else null.
+        /// </summary>
+        private OrganizationDto GetOrganization(int organizationId)
+        {
+            var organization = _organizationTransaction.GetOrganizationDetails(organizationId);
+            return organization != null && HasRights(organization.OwnerId) ? organization : null;
+        }
+
+        /// <summary>
+        /// A made organization (201), or the transaction's refusal (400).
+        /// </summary>
+        private HttpResponseMessage Created<T>(T result) where T : StatusDto
+        {
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
+        }
+
+        /// <summary>
+        /// Deletes an organization the caller has rights over through the role's delete.
+        /// </summary>
+        private HttpResponseMessage Deleted(int organizationId, Func<OrganizationDeleteDto, StatusDto> delete)
+        {
+            var organization = GetOrganization(organizationId);
+            if (organization == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+            }
+            var result = delete(new OrganizationDeleteDto { OrganizationId = organizationId, OwnerId = organization.OwnerId, ServerRoleId = organization.ServerRoleId, OuPath = organization.OUPath, OrganizationName = organization.SystemName, ApiUserId = ApiUserId });
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
+        }
+
+        /// <summary>
+        /// Whether the caller may act for this owner: itself, or the host or reseller above it.
+        /// </summary>
+        private bool HasRights(int ownerId)
+        {
+            return ApiUserId != 0 && (ownerId == 0 || ownerId == ApiUserId || _userPermissionsTransaction.ValidateRights(ConditionalApiUserId, ownerId));
+        }
+
         #endregion
     }
 }

@@ -85,5 +85,29 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string MailBoxNotAvailable = "A mailbox of that name exists already.";
 
         public const string DistributionListUpdated = "The mailing list was changed.";
+
+        public const string OrganizationExists = "An organization with this name exists already.";
+
+        public const string OrganizationNotFound = "There is no such organization.";
+
+        public const string OrganizationNotOnServer = "The server holds no such organization.";
+
+        public const string OrganizationDeleted = "The organization was deleted.";
+
+        public const string NotAnExchangeRole = "The server role is not an Exchange role.";
+
+        public const string NotAnActiveDirectoryRole = "The server role is not an Active Directory role.";
+
+        public const string TrustExists = "A trusted Active Directory of this name exists already.";
+
+        public const string TrustNotFound = "There is no such trusted Active Directory.";
+
+        public const string TrustInUse = "The trusted Active Directory is used by organizations.";
+
+        public const string AddedSuccessfully = "Added successfully.";
+
+        public const string UpdatedSuccessfully = "Updated successfully.";
+
+        public const string InvalidRootOu = "The root OU must be a distinguished name (OU=…,DC=…).";
     }
 }

@@ -1,121 +1,83 @@
 using System;
-using AutoMapper;
-using BRARENEX.Common.Helpers;
+using System.Linq;
 using BRARENEX.Common.Provisioning.Dtos;
+using BRARENEX.Common.Provisioning.Dtos.Exchange;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
-using BRARENEX.Provisioning.Endpoints.Queries;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
+    /// <summary>
+    /// Base of the Exchange recipient transactions: the organization a recipient belongs to, the
+    /// Exchange server of its role, and the lookups they share.
+    /// </summary>
     public class ExchangeBaseTransaction : ServicesBaseTransaction
     {
         /// <summary>
-        /// Returns null when the domain lookup fails or yields no domain data, and throws when the
-        /// list lookup fails.
+        /// The Exchange mail domain of that name the owner holds, or null.
         /// </summary>
         protected ExchangeMailDomain GetMailDomainDetail(string maildomainName, int ownerId)
         {
-            BRARENEX.Workflow.Apis.Models.Response mailDomainresponse = GetMailDomain(maildomainName, ownerId);
-
-            if (mailDomainresponse.StatusType == BRARENEX.Workflow.Apis.Utilities.Common.StatusType.SUCCESS)
+            using (var scope = new UnitOfWorkScope())
             {
-                // The list lookup only gates success; its data is never read. A failure here
-                // throws, while a failed single-domain lookup falls through to null.
-                BRARENEX.Workflow.Apis.Models.Response mailDomainListResponse = new ExchangeMailDomainTransaction().GetExchangeMailDomains(ownerId);   
-
-                if (mailDomainListResponse.StatusType != BRARENEX.Workflow.Apis.Utilities.Common.StatusType.SUCCESS)
-                {
-                    throw new InvalidOperationException("Workflow.GetMailDomainDetail call failed: " + mailDomainListResponse.StatusText);
-                }
-
-                // Always true at this point, because any non-success list response has already
-                // thrown above.
-                if (mailDomainListResponse.StatusType == BRARENEX.Workflow.Apis.Utilities.Common.StatusType.SUCCESS)
-                {
-                    // The domain detail is read from the first item of the single-domain lookup,
-                    // not from the list response. An empty DataList throws here instead of
-                    // returning null.
-                    var exchangeMailDomain = mailDomainresponse.ResultFiled.DataList[0] as GetExchangeMailDomainResult;
-                    if (exchangeMailDomain != null && exchangeMailDomain.ExchangeDomains != null)
-                    {
-                        ExchangeMailDomain exchMailDomain = new ExchangeMailDomain();
-
-                        exchMailDomain.DomainName = exchangeMailDomain.ExchangeDomains.MailDomain;
-                        exchMailDomain.AccountName = exchangeMailDomain.ExchangeDomains.AccountName;
-                        exchMailDomain.Password = exchangeMailDomain.ExchangeDomains.AccountPassword;
-
-                        return exchMailDomain;
-                    }
-                }
+                return scope.Repository<ExchangeMailDomain>().FirstOrDefault(d => string.Equals(d.MailDomain, maildomainName, StringComparison.OrdinalIgnoreCase) && d.OwnerId == ownerId);
             }
-            return null;
         }
 
         protected Organization GetOrganizationDetail(int organizationId)
         {
-            BRARENEX.Workflow.Apis.Models.Response organizationresponse = GetOrganization(organizationId);
-
-            if (organizationresponse.StatusType == BRARENEX.Workflow.Apis.Utilities.Common.StatusType.SUCCESS)
+            using (var scope = new UnitOfWorkScope())
             {
-                return organizationresponse.ResultFiled.DataObject as Organization;
+                return scope.Repository<Organization>().GetById(organizationId);
             }
-            return null;
         }
 
         protected Country GetCountryDetail(int countryId)
         {
-            BRARENEX.Workflow.Apis.Models.Response countryResponse = GetCountryById(countryId);
-
-            if (countryResponse.StatusType == BRARENEX.Workflow.Apis.Utilities.Common.StatusType.SUCCESS)
+            using (var scope = new UnitOfWorkScope())
             {
-                return countryResponse.ResultFiled.DataObject as Country;
+                return scope.Repository<Country>().GetById(countryId);
             }
-            return null;
         }
-        
+
         protected Int32 GetCountryId(string countryName)
         {
-            BRARENEX.Workflow.Apis.Models.Response countryResponse = GetCountryByCommonName(countryName);
-
-            // The type test keeps the cast below from yielding null, so CountryId is only read
-            // from an actual Country.
-            if (countryResponse.StatusType == BRARENEX.Workflow.Apis.Utilities.Common.StatusType.SUCCESS &&
-                countryResponse.ResultFiled.DataObject is Country)
+            using (var scope = new UnitOfWorkScope())
             {
-                Country countryById = countryResponse.ResultFiled.DataObject as Country;
-
-                return countryById.CountryId;
+                // Zero signals "not found" and must not be treated as a real country id by callers.
+                return scope.Repository<Country>().FirstOrDefault(c => string.Equals(c.CountryName, countryName, StringComparison.OrdinalIgnoreCase))?.CountryId ?? 0;
             }
-            // Zero signals "not found" and must not be treated as a real country id by callers.
-            return 0;
         }
 
         protected Int32 GetCountryIdByAbbreviation(string abbreviation)
         {
-            BRARENEX.Workflow.Apis.Models.Response countryResponse = GetCountryByAbbreviation(abbreviation);
-
-            if (countryResponse.StatusType == BRARENEX.Workflow.Apis.Utilities.Common.StatusType.SUCCESS &&
-                countryResponse.ResultFiled.DataObject is Country)
+            using (var scope = new UnitOfWorkScope())
             {
-                Country countryById = countryResponse.ResultFiled.DataObject as Country;
-
-                return countryById.CountryId;
+                // Returns zero when no country has the abbreviation, the same as GetCountryId.
+                return scope.Repository<Country>().FirstOrDefault(c => string.Equals(c.Abbrivation, abbreviation, StringComparison.OrdinalIgnoreCase))?.CountryId ?? 0;
             }
-            // Returns zero on failure or on a non-Country result, the same as GetCountryId.
-            return 0;
         }
 
+        /// <summary>
+        /// The organization's OU and the OU a recipient goes in: the sub-OU of that name under it,
+        /// or the organization's own OU when no sub-OU is named; null for an unknown organization.
+        /// </summary>
         protected OrganizationalUnitPathDto GetOuPath(string subOu, int organizationId)
         {
-            BRARENEX.Workflow.Apis.Models.Response ouPathResponse = GetOuPaths(subOu, organizationId);
-
-            if (ouPathResponse.StatusType == BRARENEX.Workflow.Apis.Utilities.Common.StatusType.SUCCESS)
+            var organization = GetOrganizationDetail(organizationId);
+            if (organization == null)
             {
-                return ouPathResponse.ResultFiled.DataObject as OrganizationalUnitPathDto;
+                return null;
             }
-            return null;
+            return new OrganizationalUnitPathDto
+            {
+                RootOuPath = organization.OUPath,
+                OrganizationOuPath = string.IsNullOrEmpty(subOu) ? organization.OUPath : "OU=" + subOu + "," + organization.OUPath
+            };
         }
 
         /// <summary>
@@ -126,6 +88,53 @@ namespace BRARENEX.Workflow.Apis.Transactions
         protected bool IsCResourceAllowed(int mailboxSize, int cResourcesMailboxSize)
         {
             return mailboxSize < cResourcesMailboxSize;
+        }
+
+        /// <summary>
+        /// The Exchange server of the organization's role; each settings object given gets the
+        /// role's domain controller, account and root OU.
+        /// </summary>
+        protected IExchangeServerEndpoint ExchangeOf(Organization organization, params ExchangeSettingsPDto[] settings)
+        {
+            var servers = ResolveType<IServersTransaction>();
+            var role = servers.GetServerRoleDetails(organization.ServerRoleId);
+            var exchange = role?.ExchangeRoleSettings;
+            if (exchange == null)
+            {
+                throw new InvalidOperationException(Resources.Messages.NotAnExchangeRole);
+            }
+            foreach (var pdto in settings)
+            {
+                pdto.HostName = exchange.HostName;
+                pdto.DomainController = exchange.DomainController;
+                pdto.AdminName = exchange.AdministratorLogin;
+                pdto.AdminPassword = exchange.AdministratorPassword;
+                pdto.RootOU = exchange.RootOu;
+            }
+            return new EndpointsTransaction().GetExchangeServerEndpoint(servers.GetServerDetails(role.ServerId));
+        }
+
+        /// <summary>
+        /// The result for an agent's answer: success, or failure with its message.
+        /// </summary>
+        protected static StatusDto StatusOf(StatusPDto answer)
+        {
+            return answer != null && answer.IsSucceed
+                ? new StatusDto { IsSuccess = true, Message = answer.StatusMessage }
+                : Refused(answer?.StatusMessage ?? Resources.Messages.Failure);
+        }
+
+        protected static StatusDto Refused(string message)
+        {
+            return new StatusDto { IsSuccess = false, ErrorCode = message, Message = message };
+        }
+
+        /// <summary>
+        /// The page of a list the paging asks for: CurrentPage counts from 1, a page size of 0 takes all.
+        /// </summary>
+        protected static System.Collections.Generic.IEnumerable<T> Page<T>(System.Collections.Generic.IList<T> items, PaginationDto paging)
+        {
+            return paging == null || paging.PageSize <= 0 ? items : items.Skip((Math.Max(paging.CurrentPage, 1) - 1) * paging.PageSize).Take(paging.PageSize);
         }
     }
 }

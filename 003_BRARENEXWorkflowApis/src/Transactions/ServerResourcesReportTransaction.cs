@@ -1,5 +1,10 @@
 namespace BRARENEX.Workflow.Apis.Transactions
 {
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using BRARENEX.DAL.Core;
+    using BRARENEX.DAL.Entities;
     using Interfaces;
     using Models.ServerResourcesReport;
 
@@ -14,6 +19,30 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public ServerResourcesReportDto GetServerResources(int serverId)
         {
             return null;
+        }
+
+        /// <summary>
+        /// No licence is held here (the licence server can't be reached and grants nothing), so
+        /// the licence grants no role slots; each role a server has takes one slot of it.
+        /// </summary>
+        public ServersResourcesDetailsReportDto GetServersResourcesDetailsReport()
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var servers = scope.Repository<ServerRoles>().GetAll().GroupBy(r => r.ServerId)
+                    .Select(g => new ServerSlotsDto { ServerId = g.Key, ServerRoles = g.Select(r => new ServerRoleSlotDto { RoleId = r.RoleId, ServerId = r.ServerId, UsedSlot = 1 }).ToList() })
+                    .ToList();
+                return new ServersResourcesDetailsReportDto
+                {
+                    IsSuccess = true,
+                    Result = new ServersResourcesDetailsDto { RolesList = new List<LicenseRoleDto>(), VmsList = servers }
+                };
+            }
+        }
+
+        public LicenseRoleDto GetRoleInLicense(IList<LicenseRoleDto> roles, int serverRoleId, string category)
+        {
+            return (roles ?? new List<LicenseRoleDto>()).FirstOrDefault(r => r.RoleId == serverRoleId && string.Equals(r.Category, category, StringComparison.OrdinalIgnoreCase));
         }
     }
 }

@@ -7,6 +7,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using BRARENEX.DAL.Entities;
 using System.Net.Http;
+using System.Threading.Tasks;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -111,6 +112,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public bool ValidateRightsOnSpecifiedUser(int apiUserId, int userId)
         {
             return true;
+        }
+
+        /// <summary>
+        /// The user of that name, or null.
+        /// </summary>
+        public Task<UserDto> GetUserObjectByUserName(string userName)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var user = scope.Repository<User>().FirstOrDefault(u => string.Equals(u.UserName, userName, System.StringComparison.OrdinalIgnoreCase));
+                return Task.FromResult(user == null ? null : new UserDto { UserId = user.UserId, UserName = user.UserName, IsSubadmin = user.IsSubadmin });
+            }
         }
     }
 }

@@ -11,7 +11,7 @@ namespace BRARENEX.DAL.Entities
         public int ExchangeMailboxId { get; set; }
         public int DomainId { get; set; }
         public Guid MailboxId { get; set; }
-        public int MailboxType { get; set; }
+        public string MailboxType { get; set; }
         public string AccountName { get; set; }
         public string Company { get; set; }
         public string DisplayName { get; set; }
@@ -50,5 +50,18 @@ namespace BRARENEX.DAL.Entities
         public string LastAdminActionPerformed { get; set; }
         public int CreatedBy { get; set; }
         public int LastModifiedBy { get; set; }
+
+        /// <summary>
+        /// Where the mailbox lives: its organization, owner and Exchange server role, its quota in
+        /// MB and the organizational unit (sub-OU path) it was made in.
+        /// </summary>
+        public int OrganizationId { get; set; }
+        public int OwnerId { get; set; }
+        public int ServerRoleId { get; set; }
+        public string UserPrincipalName { get; set; }
+        public string MailDomainName { get; set; }
+        public int MailboxSize { get; set; }
+        public int CResourceId { get; set; }
+        public string SubOU { get; set; }
     }
 }

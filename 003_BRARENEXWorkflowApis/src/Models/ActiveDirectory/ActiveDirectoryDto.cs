@@ -34,5 +34,20 @@ namespace BRARENEX.Workflow.Apis.Models.ActiveDirectory
         public int AddedBy { get; set; }
         public int OrganizationCount { get; set; }
         public bool IsDeleted { get; set; }
+
+        /// <summary>
+        /// What IsValidTrustedActiveDirectory answers for a valid trust.
+        /// </summary>
+        public const string EmptyError = "";
+
+        /// <summary>
+        /// The message of what makes the trust invalid (a root OU that is not a distinguished
+        /// name), or EmptyError.
+        /// </summary>
+        public static string IsValidTrustedActiveDirectory(ActiveDirectoryDto input)
+        {
+            var rootOu = input?.RootOU ?? "";
+            return rootOu.IndexOf("DC=", System.StringComparison.OrdinalIgnoreCase) >= 0 ? EmptyError : Resources.Messages.InvalidRootOu;
+        }
     }
 }

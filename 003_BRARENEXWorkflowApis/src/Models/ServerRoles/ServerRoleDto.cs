@@ -96,5 +96,12 @@ namespace BRARENEX.Workflow.Apis.Models.ServerRoles {
         public string Guid { get; set; }
         [IgnoreDataMember]
         public int ResourceCount { get; set; }
+
+        /// <summary>
+        /// The licence's slots of the role not yet taken, and those its servers leave.
+        /// </summary>
+        public int AvailableCapacity { get; set; }
+
+        public int RoleCapacityLeft { get; set; }
     }
 }

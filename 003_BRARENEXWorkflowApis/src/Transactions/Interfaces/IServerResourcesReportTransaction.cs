@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BRARENEX.Workflow.Apis.Models.ServerResourcesReport;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
@@ -8,5 +9,15 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     public interface IServerResourcesReportTransaction
     {
         ServerResourcesReportDto GetServerResources(int serverId);
+
+        /// <summary>
+        /// The role slots the licence grants and the slots the servers' roles take.
+        /// </summary>
+        ServersResourcesDetailsReportDto GetServersResourcesDetailsReport();
+
+        /// <summary>
+        /// The licence's role of that id in the category, or null.
+        /// </summary>
+        LicenseRoleDto GetRoleInLicense(IList<LicenseRoleDto> roles, int serverRoleId, string category);
     }
 }

@@ -1,5 +1,7 @@
 using BRARENEX.Workflow.Apis.Models.PermissionCategory;
 using System.Net.Http;
+using System.Threading.Tasks;
+using BRARENEX.Workflow.Apis.Models.User;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 {
@@ -24,5 +26,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Gives the user its role's restrictions as its own (they can then be changed for it alone).
         /// </summary>
         void AssignDefaultPermissionsForUser(int userId);
+
+        /// <summary>
+        /// The user of that name, or null.
+        /// </summary>
+        Task<UserDto> GetUserObjectByUserName(string userName);
     }
 }

@@ -2,8 +2,13 @@ using System.Runtime.Serialization;
 
 namespace BRARENEX.Common.Provisioning.Dtos.ActiveDirectory
 {
+    /// <summary>
+    /// A group whose members are asked for.
+    /// </summary>
     [DataContract]
-    public class ActiveDirectoryGroupMemberInputPDto
+    public class ActiveDirectoryGroupMemberInputPDto : ActiveDirectorySettingsPDto
     {
+        [DataMember]
+        public string GroupDistinguishedName { get; set; }
     }
 }
