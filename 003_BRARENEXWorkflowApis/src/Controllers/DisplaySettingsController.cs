@@ -50,7 +50,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Resolves to settings/display-settings. GET and PUT share this path and are told
             // apart only by HTTP verb, so a route change must be made on both actions together.
-            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.GetDisplaySettings(ApiUserId, ConfigurationSectionsEnum.DisplaySettings));
+            // The caller's account's settings, else the host's.
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.GetDisplaySettings(ApiUserOwnerId, ConfigurationSectionsEnum.DisplaySettings));
         }
 
         /// <summary> 
@@ -64,8 +65,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateDisplaySettings(ConfigurationItemsInputDto settings)
         {
             // ValidateModel runs before this body, so an invalid ConfigurationItemsInputDto should
-            // never reach it. The settings saved are the caller's own.
-            settings.UserId = ApiUserId;
+            // never reach it.
+            settings.UserId = ApiUserOwnerId;
             settings.LoggedInUserId = ApiUserId;
             return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.UpdateDisplaySettings(settings, ConfigurationSectionsEnum.DisplaySettings));
         }

@@ -1,3 +1,7 @@
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
+using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.BillingConfig;
 using BRARENEX.Web.Models.IO;
@@ -21,13 +25,18 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public StatusModel UpdateDisplaySettings(ConfigurationItemsInputModel settings)
         {
-            // The back end saves them with a PUT on the route it reads them from.
-            var url = GetServiceUrl("Put") + "/settings/display-settings";
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<StatusModel>(MakePUTrequest(url, Newtonsoft.Json.JsonConvert.SerializeObject(settings)));
+            // the back end saves them with a PUT on the route it reads them from
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, "settings/display-settings");
+            return HttpRequestHelper<StatusModel, ConfigurationItemsInputModel>.Instance.Urlsetting(url, settings)
+                                   .HttpMethod(HttpMethod.Put).Run();
         }
+        /// <summary>
+        /// The signed-in user's settings are its display settings (the back end serves no other
+        /// route for them).
+        /// </summary>
         public UserSettingsModel GetUserSettings()
         {
-            var url = GetServiceUrl("Get") + "/Settings/User";
+            var url = GetServiceUrl("Get") + "/settings/display-settings";
             return Get<UserSettingsModel>(url);
         }
         public ConfigurationItemsModel GetVmWebSetting()
