@@ -162,6 +162,8 @@ INSERT INTO "emailtemplate" ("displayname", "systemname", "subject", "body", "us
      '<p>Ticket {{ticket_number}} ({{ticket_category}}, {{ticket_priority}}) of {{login_name}}, opened {{issue_date}}, is {{ticket_status}}.</p><p>{{ticket_details}}</p><p>{{ticket_access_url}}</p>', 1, 1),
     ('User password', 'UserPassword', 'Your login',
      '<p>Your login name: {{login_name}}</p>{{details_start_get_password}}<p>Your password: {{login_password}}</p>{{details_end_get_password}}', 1, 1),
+    ('Password confirmation', 'PasswordConfirmation', 'Your login',
+     '<p>Your login name: {{item_name}}</p><p>To set a new password, open {{link}}</p>', 1, 1),
     ('Website created', 'DomainCreation', 'Your website {{domain_name}}',
      '<p>Your website {{domain_name}} ({{domain_ip}}) is ready: {{domain_access}}</p><!--ftp_start--><p>FTP: {{ftpuser_name}} / {{ftpuser_password}}</p><!--ftp_end--><!--mail_start--><p>Mail domain {{maildomain_name}} on {{mailserver_ip}}; webmail {{Email_Client_Url}}, admin {{Email_Admin_Url}}</p><!--mail_end--><!--dns_start--><p>DNS zone {{dnszone_name}} on {{dnsserver_ip}}</p><!--dns_end--><!--ftpsite_start--><p>FTP site {{ftp_site_address}}</p><!--ftpsite_end-->', 1, 1);
 

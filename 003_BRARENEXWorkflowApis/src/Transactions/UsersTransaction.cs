@@ -730,7 +730,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             var confirmationHash = Cryptography.Encrypt(urlQuery, GlobalConstants.Key);
             AddToken(user.UserId, confirmationHash, TimeSpan.FromDays(1));
-            EmailHelper.SendEmail(EnumTextTemplateCode.PasswordConfirmation.ToString(), user.UserId, new { ConfirmationHash = confirmationHash });
+            // the mail names the login and links the back end's confirmation route (passwords/{confirmationHash}/confirm)
+            var request = System.Web.HttpContext.Current?.Request;
+            var link = (request == null ? string.Empty : request.Url.GetLeftPart(UriPartial.Authority) + request.ApplicationPath.TrimEnd('/'))
+                       + "/panel-users/passwords/" + Uri.EscapeDataString(confirmationHash) + "/confirm";
+            EmailHelper.SendEmail(EnumTextTemplateCode.PasswordConfirmation.ToString(), user.UserId,
+                new Helper.Emails.ConfirmationMail { ItemName = user.UserName, Link = link });
             return new StatusDto { IsSuccess = true };
         }
 

@@ -24,7 +24,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            Sql(@"DELETE FROM ""token""; DELETE FROM ""auditlog""; DELETE FROM ""user"" WHERE ""userid"" > 1");
+            Sql(@"DELETE FROM ""token""; DELETE FROM ""auditlog""; DELETE FROM ""email""; DELETE FROM ""user"" WHERE ""userid"" > 1");
         }
 
         private static ApiServer CreateServer()
@@ -69,6 +69,30 @@ namespace BRARENEX.Tests.Apis
                 var response = await SignIn(server, loginName, password);
 
                 Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+            }
+        }
+
+        [Fact]
+        public async Task A_forgotten_login_is_mailed_to_the_accounts_address_and_an_unknown_one_refused()
+        {
+            using (var server = new ApiServer())
+            {
+                var response = await server.SendAsync(HttpMethod.Get, "panel-users/passwords/admin/request");
+                var unknown = await server.SendAsync(HttpMethod.Get, "panel-users/passwords/nobody/request");
+
+                Assert.Equal(HttpStatusCode.NoContent, response.StatusCode);
+                Assert.NotEqual(HttpStatusCode.NoContent, unknown.StatusCode);
+                // the mail is logged as it goes out through the seeded delivery settings, with the login and its link
+                using (var connection = new NpgsqlConnection(ConnectionString))
+                {
+                    connection.Open();
+                    using (var command = new NpgsqlCommand(@"SELECT ""toaddress"" || ' ' || ""emailbody"" FROM ""email""", connection))
+                    {
+                        var mail = (string)command.ExecuteScalar();
+                        Assert.StartsWith("admin@localhost <p>Your login name: admin</p>", mail);
+                        Assert.Contains("/panel-users/passwords/", mail);
+                    }
+                }
             }
         }
 
