@@ -1,40 +1,29 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web;
-using System.Web.Helpers;
 using System.Web.Mvc;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Filters;
-using BRARENEX.Web.Models.Account;
 using BRARENEX.Web.Models.BillingConfig;
 using BRARENEX.Web.Models.Currency;
-using BRARENEX.Web.Models.Gateway;
-using BRARENEX.Web.Models.PartnerCompany;
-using BRARENEX.Web.Models.Permission;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models.Shared;
-using HC.Common.HC.BillingConfiguration;
-using HC.CustomException;
-using System.Dynamic;
-using Newtonsoft.Json.Linq;
-using HC.Common.Constants;
-using HC.Common.Enums;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Attributes.ActionFilter;
 
 namespace BRARENEX.Web.Controllers
 {
+    /// <summary>
+    /// The signed-in owner's billing settings through the back end's billing routes: billing, tax and gateways on
+    /// or off, its currencies, its recurring durations and a user's credit limit and discount.
+    /// </summary>
     public partial class BillingConfigController : BaseController
     {
         #region "Fields"
-
         private readonly BillingConfigServiceClient _billingConfigServiceClient;
         private readonly CurrenciesServiceClient _currenciesServiceClient;
-
         #endregion
-        #region "Constructor"
 
+        #region "Constructor"
         /// <summary>
         /// Initializes a new instance of the <see cref="BillingConfigController" /> class.
         /// </summary>
@@ -43,78 +32,32 @@ namespace BRARENEX.Web.Controllers
             _billingConfigServiceClient = new BillingConfigServiceClient();
             _currenciesServiceClient = new CurrenciesServiceClient();
         }
-
         #endregion
+
         #region "Actions"
 
         #region Billing Config and Stats
 
         /// <summary>
-        /// Configures the billing.
+        /// Billing configurations index: whether billing, tax and gateways are on, and the currencies.
         /// </summary>
         /// <returns></returns>
-        [LayoutInjecter(Layouts.Detail)]
-        public ActionResult ConfigureBilling()
-        {
-            var response = (GeneralConfiguration)_billingConfigServiceClient.GetBillingConfigWithDefaultCurrency(LanguageId);
-            ConfigureBilling_Init(response);
-
-            return View();
-        }
-
-        /// <summary>
-        /// Sets the billing configuration.
-        /// </summary>
-        /// <param name="billingConfig">The billing configuration.</param>
-        /// <returns></returns>
-        [HttpPost]
-        public ActionResult SetBillingConfiguration(BillingConfigModel billingConfig)
-        {
-            var response = _billingConfigServiceClient.SetBillingConfiguration(LanguageId, billingConfig.objJsonConvert<GeneralConfiguration>());
-
-            if (!ModelState.IsValid)
-                return Json(ModelState.AsKendoGridResult().Errors);
-
-            return RedirectToAction("Index", new { Message = "AddSuccessfully" });
-        }
-
-        /// <summary>
-        /// Billing configurations index.
-        /// </summary>
-        /// <returns></returns>
-        [ValidateRights("BillingConfig-AddOrUpdateBillingConfig", PermissionActions.Logout)]
         [HttpGet]
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult Index()
         {
-            var response = (GeneralConfiguration)_billingConfigServiceClient.GetBillingConfigWithDefaultCurrency(LanguageId);
-           
-            return View("ConfigureBilling",response);
-        }
-
-        /// <summary>
-        /// Billings the stats.
-        /// </summary>
-        /// <returns></returns>
-        public ActionResult BillingStats()
-        {
-            ViewBag.Title = this.Resource("Engine-BillingStats");
-            return View();
+            var config = _billingConfigServiceClient.GetBillingConfig() ?? new BillingConfigModel();
+            var currency = _billingConfigServiceClient.GetCurrencyConfig() ?? new BillingConfigCurrencyModel();
+            currency.Currencies = _currenciesServiceClient.GetAllCurrencies(new CurrencySearchModel()) ?? new CurrenciesModel();
+            currency.Currencies.Currencies = currency.Currencies.Currencies ?? new List<CurrencyModel>();
+            ViewBag.Currency = currency;
+            ViewBag.StatusMessage = TempData["BillingStatus"];
+            return View("Index", config);
         }
 
         #endregion
 
-        #region Billing Activation 
-
-        /// <summary>
-        /// Billings the config.
-        /// </summary>
-        /// <returns></returns>
-        public ActionResult BillingConfig()
-        {            
-            BillingConfigData(ConfigEnum.Config);
-            return View();
-        }
+        #region Billing Activation
 
         /// <summary>
         /// Sets the billing status.
@@ -124,20 +67,8 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SetBillingStatus(String status)
         {
-            var response = _billingConfigServiceClient.SetBillingStatus(Convert.ToBoolean(status));
-
-            var isActive = this.Resource("Sys-Active");
-            var isDisActive = this.Resource("Sys-DisActive");
-
-            var isActiveStatus = response ? isActive :isDisActive;
-            var log = String.Format(this.Resource("Sys-LogModify",Resource("Engine-Billing"), isActiveStatus ));
-
-            SaveLog(LogTypes.Update, log);
-
-
-
-
-            return RedirectToAction("BillingStats");
+            _billingConfigServiceClient.SetBillingStatus(Convert.ToBoolean(status).ToString());
+            return RedirectToAction("Index");
         }
 
         /// <summary>
@@ -148,16 +79,8 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SetGatewaysStatus(String status)
         {
-            var response = _billingConfigServiceClient.SetGatewaysStatus(Convert.ToBoolean(status));
-
-            var isActive = this.Resource("Sys-Active");
-            var isDisActive = this.Resource("Sys-DisActive");
-
-            var isActiveStatus = response ? isActive : isDisActive;
-            var log = String.Format(this.Resource("Sys-LogModify", Resource("Engine-Gateways"), isActiveStatus));
-
-            SaveLog(LogTypes.Update, log);
-            return RedirectToAction("BillingStats");
+            _billingConfigServiceClient.SetGatewaysStatus(Convert.ToBoolean(status).ToString());
+            return RedirectToAction("Index");
         }
 
         /// <summary>
@@ -168,34 +91,12 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SetTaxStatus(String status)
         {
-            var response = _billingConfigServiceClient.SetTaxStatus(Convert.ToBoolean(status));
-
-            var isActive = this.Resource("Sys-Active");
-            var isDisActive = this.Resource("Sys-DisActive");
-
-            var isActiveStatus = response ? isActive : isDisActive;
-            var log = String.Format(this.Resource("Sys-LogModify", Resource("Engine-Tax"), isActiveStatus));
-
-            SaveLog(LogTypes.Update, log);
-            return RedirectToAction("BillingStats");
+            _billingConfigServiceClient.SetTaxStatus(Convert.ToBoolean(status).ToString());
+            return RedirectToAction("Index");
         }
-
         #endregion
 
         #region Currency Config
-        /// <summary>
-        /// Currencies the configurations.
-        /// </summary>
-        /// <returns></returns>
-        [LayoutInjecter(Layouts.Detail)]
-        public ActionResult CurrencyConfigurations()
-        {
-            var response = _currenciesServiceClient.GetLogicalCurrencies(LanguageId).objCopyTo<List<CurrencyConfig>, List<BillingConfigCurrencyModel>>();
-            var list = response.Select(s =>s.objCopyTo<BillingConfigCurrencyModel, CurrenciesModel>()).ToList();
-
-            var currenciesDataSoruce= new CurrenciesModel { Currencies = list };
-            return View(currenciesDataSoruce);
-        }
 
         /// <summary>
         /// Updates the currency configuration.
@@ -205,33 +106,25 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult UpdateCurrencyConfig(BillingConfigCurrencyModel currencyConfigModel)
         {
-            var response = _billingConfigServiceClient.ConfigCurrency(currencyConfigModel.objCopyTo<BillingConfigCurrencyModel, CurrencyConfig>());
-            var isSuccessful = response > 0;
-
-            var isActive = this.Resource("Sys-Active");
-            var isDisActive = this.Resource("Sys-DisActive");
-
-            var isActiveStatus = isSuccessful ? isActive : isDisActive;
-            var log = String.Format(this.Resource("Sys-LogModify", currencyConfigModel.Currency, isActiveStatus));
-
-            SaveLog(LogTypes.Update, log);
-
-            return Json(this.objJsonResult(isSuccessful));
+            _billingConfigServiceClient.UpdateCurrencyConfig(currencyConfigModel);
+            TempData["BillingStatus"] = Localizer.T("billing", "CurrencySaved");
+            return RedirectToAction("Index");
         }
         #endregion
 
         #region  User Settings
 
         /// <summary>
-        /// Users the config.
+        /// A user's credit limit and default discount.
         /// </summary>
         /// <param name="userId">The user identifier.</param>
         /// <returns></returns>
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult UserBillingSettings(Int32 userId)
         {
-            UserBillingSettings_Init(userId);
-            return View();
+            var settings = _billingConfigServiceClient.GetUserBillingConfig(userId) ?? new UpdateUserBillingSettingsModel();
+            settings.UserId = userId;
+            return View(settings);
         }
 
         /// <summary>
@@ -240,80 +133,47 @@ namespace BRARENEX.Web.Controllers
         /// <param name="userBillingConfig">The user billing configuration.</param>
         /// <returns></returns>
         [HttpPost]
+        [LayoutInjecter(Layouts.Detail)]
         public ActionResult UpdateUserBillingConfig(UpdateUserBillingSettingsModel userBillingConfig)
         {
-            var response = _billingConfigServiceClient.UpdateUserBillingConfig(userBillingConfig.objJsonConvert<UpdateUserBillingSettingsData>());
-            return Json(this.objJsonResult(response));
+            if (!ModelState.IsValid)
+            {
+                return View("UserBillingSettings", userBillingConfig);
+            }
+            _billingConfigServiceClient.UpdateUserBillingConfig(userBillingConfig);
+            TempData["BillingStatus"] = Localizer.T("billing", "UserBillingSaved");
+            return RedirectToAction("Index");
         }
-
         #endregion
 
         #region RecurringManager
 
         /// <summary>
-        /// Gets the recurring durations.
-        /// </summary>
-        /// <param name="recurringType">Type of the recurring.</param>
-        /// <returns></returns>
-        public JsonResult GetRecurringDurations(string recurringType)
-        {
-            var response = _billingConfigServiceClient.GetRecurringDurations();
-            var durations = response.Select(recurrings => new AyncComboboxDataOptionModel { value = recurrings.DurationDays.ToString(), text = recurrings.DurationType }).ToList();
-
-            return Json(durations, JsonRequestBehavior.AllowGet);
-        }
-
-        /// <summary>
-        /// Recurle manager.
+        /// The owner's recurring durations of items and adding one.
         /// </summary>
         /// <returns></returns>
         [LayoutInjecter(Layouts.List)]
         public ActionResult RecurringManagerIndex()
         {
-            ViewBag.Title = this.Resource("Engine-RecurringManager");
-
-            var recurringDurationSearchModel = new RecurringDurationsSearchModel { StatusId = (int)ActivationStatus.NotActivated };
-            ViewBag.SearchModel = recurringDurationSearchModel;
-
-            return View();
+            var durations = _billingConfigServiceClient.GetRecurringDurationList("item") ?? new RecurringDurationsModel();
+            durations.RecurringDurations = durations.RecurringDurations ?? new List<RecurringDurationModel>();
+            return View(durations);
         }
 
         /// <summary>
-        /// Lists the recurring.
-        /// </summary>
-        /// <param name="recurringDurationsSearchModel">The recurring durations search model.</param>
-        /// <returns></returns>
-        public PartialViewResult ListRecurring(RecurringDurationsSearchModel recurringDurationsSearchModel)
-        {
-            var responseData = _billingConfigServiceClient.RecurringDurationSearch(recurringDurationsSearchModel.objJsonConvert<RecurringDurationsSearchData>());
-            return PartialView("_ListRecurring", responseData);
-        }
-
-        /// <summary>
-        /// Adds the recurring.
-        /// </summary>
-        /// <param name="recurringDurationModel">The recurring duration model.</param>
-        /// <returns></returns>
-        [LayoutInjecter(Layouts.Detail)]
-        public ActionResult AddRecurring(RecurringDurationModel recurringDurationModel)
-        {
-            return View(recurringDurationModel);
-        }
-
-        /// <summary>
-        /// Adds the recurring.
+        /// Adds the recurring duration; one the back end refuses (no name, no months) is shown with its reason.
         /// </summary>
         /// <param name="recurringDurationModel">The recurring duration model.</param>
         /// <returns></returns>
         [HttpPost]
-        [LayoutInjecter(Layouts.Detail)]
         public ActionResult SetRecurringDetail(RecurringDurationModel recurringDurationModel)
         {
-            var response = _billingConfigServiceClient.SetRecurringDetail(recurringDurationModel.objJsonConvert<RecurringDurationData>());
-            var log = recurringDurationModel.FromJsonString() ? String.Format(this.Resource("Engine-RecurringManager"), recurringDurationModel.DurationType) : String.Format(this.Resource("Engine-RecurringManager"), this.Resource("Sys-New"));
-            if (response)
-                SaveLog(recurringDurationModel.FromJsonString() ? LogTypes.Update : LogTypes.Add, log);
-            return Json(ModelState.AsKendoGridResult());
+            recurringDurationModel.RecurringType = "item";
+            var added = string.IsNullOrWhiteSpace(recurringDurationModel.DisplayName) || recurringDurationModel.Months <= 0
+                ? null
+                : _billingConfigServiceClient.AddRecurring(recurringDurationModel);
+            TempData["RecurringStatus"] = added == null ? Localizer.T("billing", "RecurringRequired") : null;
+            return RedirectToAction("RecurringManagerIndex");
         }
 
         /// <summary>
@@ -321,40 +181,34 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         /// <param name="recurringDurationId">The recurring duration identifier.</param>
         /// <returns></returns>
+        [HttpPost]
         public ActionResult DeleteRecurring(int recurringDurationId)
         {
-            var response = _billingConfigServiceClient.DeleteRecurringDuration(recurringDurationId);
-            var log = String.Format(this.Resource("Engine-RecurringManager"), this.Resource("Sys-Delete"));
-            if (response)
-                SaveLog(LogTypes.Delete, log);
-            return Json(this.objJsonResult(response).AsKendoGridResult(), JsonRequestBehavior.AllowGet);
+            _billingConfigServiceClient.DeleteRecurring(recurringDurationId);
+            return RedirectToAction("RecurringManagerIndex");
         }
-
         #endregion
 
         #region RecurringResources
 
         /// <summary>
-        /// Gets the item recurring durations.
+        /// Gets the item recurring durations, for the recurring duration combobox of the sold plan page (which
+        /// names the item itemid and itemtype).
         /// </summary>
-        /// <param name="sourceItemId">The source item identifier.</param>
-        /// <param name="sourceItemType">Type of the source item.</param>
+        /// <param name="itemId">The source item identifier.</param>
+        /// <param name="itemType">Type of the source item.</param>
         /// <returns></returns>
-        public JsonResult GetItemRecurringDurations(int sourceItemId, string sourceItemType)
+        public JsonResult GetItemRecurringDurations(int itemId, string itemType)
         {
-            var Recurrings = _billingConfigServiceClient.GetItemRecurringDurations(sourceItemId, sourceItemType);
-            var durations = new List<AyncComboboxDataOptionModel>() { new AyncComboboxDataOptionModel() { value = "null", text = Resource("Sys-ChooseItem") } };
-            if (Recurrings != null && Recurrings.Any())
-                durations = Recurrings.Select(recurrings => new AyncComboboxDataOptionModel { value = recurrings.DurationId.ToString(), text = recurrings.DurationName }).ToList();
+            var recurrings = _billingConfigServiceClient.GetItemRecurringDurations(itemId, itemType)?.RecurringDurations;
+            var durations = new List<AyncComboboxDataOptionModel>() { new AyncComboboxDataOptionModel() { Value = "null", DisplayName = Localizer.T("billing", "ChooseItem") } };
+            if (recurrings != null && recurrings.Any())
+                durations = recurrings.Select(recurring => new AyncComboboxDataOptionModel { Value = recurring.RecurringDurationId.ToString(), DisplayName = recurring.RecurringDuration }).ToList();
             return Json(durations, JsonRequestBehavior.AllowGet);
         }
 
         #endregion
 
         #endregion
-
-
-
-
     }
 }

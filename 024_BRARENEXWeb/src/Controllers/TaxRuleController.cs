@@ -79,6 +79,7 @@ namespace BRARENEX.Web.Controllers
 
 		        if (result == null || result.IsSuccess == false)
 		        {
+                    ViewBag.StatusMessage = result?.ErrorDesc;
                     return View("AddTaxRules", taxRuleModel);
 				}
 

@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using System.Web.Mvc;
+using BRARENEX.Web.Controllers;
+using BRARENEX.Web.Models.BillingConfig;
+using BRARENEX.Web.Models.Shared;
+using Xunit;
+
+namespace BRARENEX.Tests.Web
+{
+    /// <summary>
+    /// The panel's billing settings through TaxRulesServiceClient and BillingConfigServiceClient to a listener
+    /// standing in for the back end's billing routes: a tax rule the back end refuses is shown again with its
+    /// reason and a saved one is read back by its new id; a recurring duration without months is refused before
+    /// any call, and an item's recurring durations are offered to the sold plan page's combobox.
+    /// </summary>
+    public class BillingConfigControllerTests
+    {
+        private const string BackEnd = "http://127.0.0.1:18582/";
+
+        private static List<string> Serve(Queue<KeyValuePair<int, string>> answers, System.Action calls)
+        {
+            var requests = new List<string>();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    while (answers.Count > 0)
+                    {
+                        var context = listener.GetContext();
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
+                        var answer = answers.Dequeue();
+                        var body = Encoding.UTF8.GetBytes(answer.Value);
+                        context.Response.StatusCode = answer.Key;
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+                calls();
+                Assert.True(server.Wait(10000));
+            }
+            return requests;
+        }
+
+        [Fact]
+        public void A_refused_tax_rule_shows_the_reason_and_a_saved_one_is_read_back_by_its_new_id()
+        {
+            ActionResult refused = null, saved = null;
+            var requests = Serve(new Queue<KeyValuePair<int, string>>(new[]
+            {
+                new KeyValuePair<int, string>(400, "{\"Message\":\"The tax rule VAT exists already\"}"),
+                new KeyValuePair<int, string>(201, "{\"TaxRuleId\":7}"),
+                new KeyValuePair<int, string>(200, "{\"TaxRuleId\":7,\"TaxRuleName\":\"VAT\",\"TaxRate\":20.5}")
+            }), () =>
+            {
+                refused = new TaxRuleController().SetTaxRuleDetail(new TaxRuleModel { TaxRuleName = "VAT", TaxRate = 20.5m });
+                saved = new TaxRuleController().SetTaxRuleDetail(new TaxRuleModel { TaxRuleName = "VAT", TaxRate = 20.5m });
+            });
+
+            Assert.Equal(new[] { "POST /billing/tax-rules", "POST /billing/tax-rules", "GET /billing/tax-rules/7" }, requests);
+            var again = Assert.IsType<ViewResult>(refused);
+            Assert.Equal("AddTaxRules", again.ViewName);
+            Assert.Equal("The tax rule VAT exists already", again.ViewBag.StatusMessage);
+            var rule = (TaxRuleModel)Assert.IsType<ViewResult>(saved).Model;
+            Assert.Equal(7, rule.TaxRuleId);
+            Assert.Equal(20.5m, rule.TaxRate);
+        }
+
+        [Fact]
+        public void A_recurring_duration_without_months_is_refused_one_with_months_is_added_and_an_items_durations_are_offered()
+        {
+            var controller = new BillingConfigController();
+            JsonResult offered = null;
+            var requests = Serve(new Queue<KeyValuePair<int, string>>(new[]
+            {
+                new KeyValuePair<int, string>(201, "{\"RecurringDurationId\":3,\"DisplayName\":\"Quarterly\",\"Months\":3}"),
+                new KeyValuePair<int, string>(200, "{\"ItemBillingDetailId\":4,\"RecurringDurations\":[{\"RecurringDurationId\":3,\"RecurringMonths\":3,\"RecurringDuration\":\"Quarterly\"}]}")
+            }), () =>
+            {
+                controller.SetRecurringDetail(new RecurringDurationModel { DisplayName = "Quarterly" });
+                Assert.NotNull(controller.TempData["RecurringStatus"]);
+                controller.SetRecurringDetail(new RecurringDurationModel { DisplayName = "Quarterly", Months = 3 });
+                offered = controller.GetItemRecurringDurations(5, "plan");
+            });
+
+            Assert.Equal(new[] { "POST /billing/recurring-durations", "GET /billing/item-recurring-durations/5/type-name/plan" }, requests);
+            Assert.Null(controller.TempData["RecurringStatus"]);
+            var option = Assert.Single((List<AyncComboboxDataOptionModel>)offered.Data);
+            Assert.Equal("3", option.Value);
+            Assert.Equal("Quarterly", option.DisplayName);
+        }
+    }
+}
