@@ -7,6 +7,7 @@ using BRARENEX.Workflow.Apis.Models.BandWidthUsage;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.Report;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 
@@ -38,8 +39,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
             IQuotaReportTransaction quotaReportTransaction, IUserPermissionsTransaction userPermTransaction, IBillingReportTransaction billingReportTransaction,
             IUserTransaction userTransaction, IExchangeServerReportTransaction exchangeServerReportTransaction, IInvoiceTransaction invoiceTransaction)
         {
-
-
+            _diskUsageTransaction = diskUsageTransaction;
+            _bandWidthUsageTransaction = bandWidthUsageTransaction;
+            _quotaReportTransaction = quotaReportTransaction;
+            _userPermissionsTransaction = userPermTransaction;
+            _billingReportTransaction = billingReportTransaction;
+            _userTransaction = userTransaction;
+            _exchangeServerReportTransaction = exchangeServerReportTransaction;
+            _invoiceTransaction = invoiceTransaction;
         }
 
 
@@ -285,31 +292,45 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("billing/{userId:int:min(0)}/client-invoice-stats")]
         public HttpResponseMessage GetUserInvoiceStats(int userId)
         {
-            return null;
+            // 0 is the caller itself
+            ExecuteMethod(() => _billingReportTransaction.GetUserInvoiceStats(userId == 0 ? ApiUserId : userId), out object result);
+            return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
 
         [HttpGet, Route("billing/{userId:int:min(0)}/child-stats")]
         public HttpResponseMessage GetChildbillingStats(int userId)
         {
-            return null;
+            ExecuteMethod(() => _billingReportTransaction.GetOwnerbillingStats(userId == 0 ? ApiUserId : userId), out object result);
+            return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
 
         [HttpGet, Route("billing/{userId:int:min(0)}/user-stats")]
         public HttpResponseMessage GetUserbillingStats(int userId)
         {
-            return null;
+            ExecuteMethod(() => _billingReportTransaction.GetUserbillingStats(userId == 0 ? ApiUserId : userId), out object result);
+            return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
 
         [HttpGet, Route("billing/customer-report")]
         public HttpResponseMessage GetBillingReport([FromUri] BillingReportSearchDto searchParams)
         {
-            return null;
+            ExecuteMethod(() =>
+            {
+                // the caller's own users unless a user is named
+                searchParams = searchParams ?? new BillingReportSearchDto();
+                if (searchParams.UserId == 0 && searchParams.OwnerId == 0)
+                {
+                    searchParams.OwnerId = GetUserOwnerId();
+                }
+                return _billingReportTransaction.GetBillingReport(searchParams);
+            }, out object result);
+            return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
 
         [HttpGet, Route("billing/incomestats/daily")]
         public HttpResponseMessage GetDailyIncomeStats()
         {
-            return null;
+            return BillingStats(_billingReportTransaction.GetIncomeStats, "daily");
         }
 
         /// <summary>
@@ -319,19 +340,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("billing/incomestats/monthy")]
         public HttpResponseMessage GetMonthlyIncomeStats()
         {
-            return null;
+            return BillingStats(_billingReportTransaction.GetIncomeStats, "monthly");
         }
 
         [HttpGet, Route("billing/incomestats/weekly")]
         public HttpResponseMessage GetWeeklyIncomeStats()
         {
-            return null;
+            return BillingStats(_billingReportTransaction.GetIncomeStats, "weekly");
         }
 
         [HttpGet, Route("billing/cashflow/daily")]
         public HttpResponseMessage GetDailyCashFlowStats()
         {
-            return null;
+            return BillingStats(_billingReportTransaction.GetCashFlowStats, "daily");
         }
 
         /// <summary>
@@ -341,19 +362,25 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("billing/cashflow/monthy")]
         public HttpResponseMessage GetMonthlyCashFlowStats()
         {
-            return null;
+            return BillingStats(_billingReportTransaction.GetCashFlowStats, "monthly");
         }
 
         [HttpGet, Route("billing/cashflow/weekly")]
         public HttpResponseMessage GetWeeklyCashFlowStats()
         {
-            return null;
+            return BillingStats(_billingReportTransaction.GetCashFlowStats, "weekly");
         }
 
         [ValidateModel, HttpGet, Route("billing/filters")]
         public HttpResponseMessage GetAllFilterBillingReports([FromUri] BillingFilterReportSearchDto searchDto)
         {
-            return null;
+            ExecuteMethod(() =>
+            {
+                searchDto = searchDto ?? new BillingFilterReportSearchDto();
+                searchDto.UserId = searchDto.UserId == 0 ? ApiUserId : searchDto.UserId;
+                return _billingReportTransaction.GetUserBillingFilterReports(searchDto);
+            }, out object result);
+            return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
 
         /// <summary>
@@ -363,14 +390,26 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel, Audit("Report", "AddBillingReportsFilter", "input.BillingReportGroupId", ""), HttpPost, Route("billing/filters")]
         public HttpResponseMessage AddBillingReportsFilter(BillingFilterReportDto input)
         {
-            return null;
+            ExecuteMethod(() =>
+            {
+                input.BillingFilterReportId = 0;
+                input.UserId = ApiUserId;
+                return _billingReportTransaction.AddBillingReportFilter(input);
+            }, out object result);
+            return ExecutionResult.PostProcess(HttpStatusCode.Created, result);
         }
 
         [HttpPut, ValidateModel, Audit("Report", "UpdateBillingReportFilter", "filterId", ""),
             Route("billing/filters/{filterId:int:min(1)}")]
         public HttpResponseMessage UpdateBillingReportFilter(int filterId, BillingFilterReportDto input)
         {
-            return null;
+            ExecuteMethod(() =>
+            {
+                input.BillingFilterReportId = filterId;
+                input.UserId = ApiUserId;
+                return _billingReportTransaction.AddBillingReportFilter(input);
+            }, out object result);
+            return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
 
         /// <summary>
@@ -380,7 +419,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel, HttpGet, Route("billing/filters/{reportId:int:min(1)}")]
         public HttpResponseMessage GetBillingReportFilterDetail(int reportId)
         {
-            return null;
+            var report = _billingReportTransaction.GetBillingReportFilterDetail(reportId);
+            return report == null ? Request.CreateResponse(HttpStatusCode.NotFound) : Request.CreateResponse(HttpStatusCode.OK, report);
+        }
+
+        /// <summary>
+        /// The caller's income or cash flow by day, week or month.
+        /// </summary>
+        private HttpResponseMessage BillingStats(System.Func<BillingStatsSearchDto, BiilingStatsReportDto> stats, string duration)
+        {
+            ExecuteMethod(() => stats(new BillingStatsSearchDto { OwnerId = ApiUserId, Duration = duration }), out object result);
+            return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
     }
 }

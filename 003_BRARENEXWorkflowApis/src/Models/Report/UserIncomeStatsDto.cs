@@ -12,4 +12,13 @@ namespace BRARENEX.Workflow.Apis.Models.Report
         /// </summary>
         public List<UserIncomeStatsDurationWiseDto> IncomeStats { get; set; }
     }
+
+    /// <summary>
+    /// One user's income by period, as BiilingStatsDurationWiseDto gives an owner's.
+    /// </summary>
+    public class UserIncomeStatsDurationWiseDto : StatusDto
+    {
+        public int UserId { get; set; }
+        public List<BiilingStateDurationDto> IncomeStats { get; set; }
+    }
 }
