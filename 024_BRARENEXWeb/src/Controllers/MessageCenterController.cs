@@ -27,7 +27,10 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult NewMessage()
         {
-            return View();
+            // the users the message can go to
+            var users = new UsersServiceClient().GetAllUsers(new Models.User.UsersSearchModel());
+            ViewBag.Users = users == null || users.Users == null ? new System.Collections.Generic.List<Models.User.UserModel>() : users.Users;
+            return View(new NewMessageModel());
         }
 
         //Ajax
@@ -65,7 +68,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult ReceivedMessages()
         {
-            return View();
+            return View(new TemplateModel());
         }
 
         //Ajax
@@ -132,7 +135,9 @@ namespace BRARENEX.Web.Controllers
             {
                 return JsStatusMessage(false, "The message center did not answer.");
             }
-            return JsStatusMessage(status.IsSuccess, status.IsSuccess ? "Done." : status.ErrorDesc, closeDialog: status.IsSuccess, refresh: status.IsSuccess);
+            // a refusal may come with a success status and its error code
+            var success = status.IsSuccess && string.IsNullOrEmpty(status.ErrorCode);
+            return JsStatusMessage(success, success ? "Done." : status.ErrorDesc, closeDialog: success, refresh: success);
         }
 
         /// <summary>
