@@ -1,4 +1,3 @@
-using System;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
@@ -21,7 +20,7 @@ namespace BRARENEX.Tests.Apis
     {
         public const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
 
-        public static ApiServer Server(Action<ContainerBuilder> more = null)
+        public static ApiServer Server()
         {
             return new ApiServer(builder =>
             {
@@ -33,7 +32,6 @@ namespace BRARENEX.Tests.Apis
                 permissions.Setup(p => p.ValidateUserRolePermissions(It.IsAny<int>(), It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
                 builder.RegisterInstance(permissions.Object).As<IUserPermissionsTransaction>();
                 builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>();
-                more?.Invoke(builder);
             });
         }
 

@@ -3,11 +3,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Autofac;
 using BRARENEX.Workflow.Apis.Models.Invoice;
 using BRARENEX.Workflow.Apis.Transactions;
-using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using Moq;
 using Xunit;
 using static BRARENEX.Tests.Apis.BillingApi;
 
@@ -15,8 +12,7 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// The billing reports through the back end's reports routes against PostgreSQL, from the host's customer 61
-    /// who owes it an invoice of 100 and has paid 40 of it. The usage, quota and Exchange report transactions the
-    /// controller also takes belong to other groups and are stood in for.
+    /// who owes it an invoice of 100 and has paid 40 of it.
     /// </summary>
     public class BillingReportTests : IDisposable
     {
@@ -32,21 +28,10 @@ namespace BRARENEX.Tests.Apis
                   DELETE FROM ""billingfilterreport""; DELETE FROM ""user"" WHERE ""userid"" > 1");
         }
 
-        private static ApiServer ReportServer()
-        {
-            return Server(builder =>
-            {
-                builder.RegisterInstance(new Mock<IDiskUsageTransaction>().Object).As<IDiskUsageTransaction>();
-                builder.RegisterInstance(new Mock<IBandWidthUsageTransaction>().Object).As<IBandWidthUsageTransaction>();
-                builder.RegisterInstance(new Mock<IQuotaReportTransaction>().Object).As<IQuotaReportTransaction>();
-                builder.RegisterInstance(new Mock<IExchangeServerReportTransaction>().Object).As<IExchangeServerReportTransaction>();
-            });
-        }
-
         [Fact]
         public async Task The_customer_report_and_cash_flow_show_the_invoice_the_payment_and_what_is_due()
         {
-            using (var server = ReportServer())
+            using (var server = Server())
             {
                 Assert.Equal(HttpStatusCode.Created, (await Send(server, HttpMethod.Post, "billing/payments/registerpayment", new { UserId = 61, PaymentTypeId = 1, AmountToPay = 40m })).StatusCode);
 
@@ -69,7 +54,7 @@ namespace BRARENEX.Tests.Apis
         [Fact]
         public async Task A_billing_report_filter_is_kept_for_its_user_edited_and_a_missing_one_is_not_found()
         {
-            using (var server = ReportServer())
+            using (var server = Server())
             {
                 var added = await Send(server, HttpMethod.Post, "reports/billing/filters", new { BillingReportGroupId = 2, ReportName = "Defaulters", DisplayName = "Defaulters", FilterUrl = "due=30" });
                 Assert.Equal(HttpStatusCode.Created, added.StatusCode);
