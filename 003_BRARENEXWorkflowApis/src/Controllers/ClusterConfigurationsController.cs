@@ -1,7 +1,13 @@
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.ClusterConfigurations;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
 using System.Net.Http;
+using BRARENEX.Common.Constants;
+using Newtonsoft.Json;
 using System.Web.Http;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -40,7 +46,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateWindowsDnsClusterConfigurations(WinClusterDns dnsClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.WinClusterDns), dnsClusterConfiguration.IsActive, dnsClusterConfiguration);
         }
 
         [Route("windows/web")]
@@ -48,7 +54,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateWindowsWebClusterConfigurations(WinClusterWeb webClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.WinClusterWeb), webClusterConfiguration.IsActive, webClusterConfiguration);
         }
 
         [Route("windows/mail")]
@@ -56,7 +62,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateWindowsMailClusterConfigurations(WinClusterMail mailClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.WinClusterMail), mailClusterConfiguration.IsActive, mailClusterConfiguration);
         }
 
         [Route("windows/database")]
@@ -64,7 +70,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateWindowsDatabaseClusterConfigurations(WinClusterDatabase databaseClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.WinClusterDatabase), databaseClusterConfiguration.IsActive, databaseClusterConfiguration);
         }
 
         [Route("windows/virtualization")]
@@ -72,7 +78,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateWindowsVirtualizationClusterConfigurations(WinClusterVirtualization virtualizationClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.WinClusterVirtualization), virtualizationClusterConfiguration.IsActive, virtualizationClusterConfiguration);
         }
 
         #region SharePoint
@@ -85,7 +91,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateSharePointClusterConfigurations(ClusterSharePoint sharePointClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.ClusterSharePoint), sharePointClusterConfiguration.IsActive, sharePointClusterConfiguration);
         }
         #endregion
         #endregion
@@ -96,7 +102,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateLinuxDnsClusterConfigurations(LinClusterDns dnsClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.LinClusterDns), dnsClusterConfiguration.IsActive, dnsClusterConfiguration);
         }
 
         [Route("linux/web")]
@@ -104,7 +110,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateLinuxWebClusterConfigurations(LinClusterWeb webClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.LinClusterWeb), webClusterConfiguration.IsActive, webClusterConfiguration);
         }
 
         [Route("linux/mail")]
@@ -112,7 +118,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateLinuxMailClusterConfigurations(LinClusterMail mailClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.LinClusterMail), mailClusterConfiguration.IsActive, mailClusterConfiguration);
         }
 
         [Route("linux/database")]
@@ -120,7 +126,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateLinuxDatabaseClusterConfigurations(LinClusterDatabase databaseClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.LinClusterDatabase), databaseClusterConfiguration.IsActive, databaseClusterConfiguration);
         }
 
         [Route("linux/virtualization")]
@@ -128,7 +134,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateLinuxVirtualizationClusterConfigurations(LinClusterVirtualization virtualizationClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.LinClusterVirtualization), virtualizationClusterConfiguration.IsActive, virtualizationClusterConfiguration);
         }
         #endregion
 
@@ -141,7 +147,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateRemoteVirtualizationClusterConfigurations(RemoteClusterVirtualization virtualizationClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.RemoteClusterVirtualization), virtualizationClusterConfiguration.IsActive, virtualizationClusterConfiguration);
         }
         #endregion
         #region Exchange
@@ -154,7 +160,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateExchangeClusterConfigurations(ClusterExchange exchangeClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.ClusterExchange), exchangeClusterConfiguration.IsActive, exchangeClusterConfiguration);
         }
         #endregion
 
@@ -165,7 +171,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateSkypeClusterConfigurations(ClusterSkype skypeClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.ClusterSkype), skypeClusterConfiguration.IsActive, skypeClusterConfiguration);
         }
         #endregion
         #region Microsoft Active Directory
@@ -175,7 +181,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateActiveDirectoryClusterConfigurations(ClusterActiveDirectory activeDirectoryClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.ClusterActiveDirectory), activeDirectoryClusterConfiguration.IsActive, activeDirectoryClusterConfiguration);
         }
         #endregion
 
@@ -186,7 +192,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateAmazonClusterConfigurations(ClusterAmazon amazonClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.ClusterAmazon), amazonClusterConfiguration.IsActive, amazonClusterConfiguration);
         }
         #endregion
 
@@ -201,7 +207,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateCloudVirtualizationConfigurations(CloudClusterVirtualization virClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.CloudClusterVirtualization), virClusterConfiguration.IsActive, virClusterConfiguration);
         }
         #endregion
 
@@ -215,7 +221,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage UpdateCloudMsOnlineConfigurations(ClusterMsOnline msOnlineClusterConfiguration)
         {
-            return null;
+            return SaveClusterConfiguration(nameof(ClusterConfigurationsDto.ClusterMsOnline), msOnlineClusterConfiguration.IsActive, msOnlineClusterConfiguration);
         }
         #endregion
 
@@ -228,7 +234,65 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage ListClusterConfigurations([FromUri] ClusterConfigurationSearchDto searchDto)
         {
-            return null;
+            var configurations = _clusterConfigurationsTransaction.ListCluterConfigurations(searchDto ?? new ClusterConfigurationSearchDto());
+            foreach (var configuration in configurations.ClusterConfigurations)
+            {
+                var block = _clusters.FirstOrDefault(c => c.Value.OnPremisses == configuration.OnPremisses
+                                                          && string.Equals(c.Value.PlatformName, configuration.PlatformName, StringComparison.OrdinalIgnoreCase)
+                                                          && string.Equals(c.Value.RoleName, configuration.RoleName, StringComparison.OrdinalIgnoreCase));
+                if (block.Key == null || string.IsNullOrEmpty(configuration.ProvidersList))
+                    continue;
+                var property = typeof(ClusterConfigurationsDto).GetProperty(block.Key);
+                var settings = JsonConvert.DeserializeObject(configuration.ProvidersList, property.PropertyType);
+                property.PropertyType.GetProperty("ServerRoleConfigured")?.SetValue(settings, configuration.ServerRoleConfigured);
+                property.SetValue(configurations, settings);
+            }
+            configurations.IsSuccess = true;
+            return Request.CreateResponse(HttpStatusCode.OK, configurations);
         }
+
+        #region Helpers
+
+        /// <summary>
+        /// Where each block of ClusterConfigurationsDto is kept: on premises or not, the platform and the role.
+        /// </summary>
+        private static readonly Dictionary<string, (bool OnPremisses, string PlatformName, string RoleName)> _clusters =
+            new Dictionary<string, (bool, string, string)>
+            {
+                [nameof(ClusterConfigurationsDto.WinClusterDns)] = (true, "windows", nameof(UserRoles.DNS)),
+                [nameof(ClusterConfigurationsDto.WinClusterWeb)] = (true, "windows", nameof(UserRoles.WEBSERVER)),
+                [nameof(ClusterConfigurationsDto.WinClusterMail)] = (true, "windows", nameof(UserRoles.MLS)),
+                [nameof(ClusterConfigurationsDto.WinClusterDatabase)] = (true, "windows", nameof(UserRoles.DBS)),
+                [nameof(ClusterConfigurationsDto.WinClusterVirtualization)] = (true, "windows", nameof(UserRoles.VM)),
+                [nameof(ClusterConfigurationsDto.ClusterSharePoint)] = (true, "windows", nameof(UserRoles.SPS)),
+                [nameof(ClusterConfigurationsDto.LinClusterDns)] = (true, "linux", nameof(UserRoles.DNS)),
+                [nameof(ClusterConfigurationsDto.LinClusterWeb)] = (true, "linux", nameof(UserRoles.WEBSERVER)),
+                [nameof(ClusterConfigurationsDto.LinClusterMail)] = (true, "linux", nameof(UserRoles.MLS)),
+                [nameof(ClusterConfigurationsDto.LinClusterDatabase)] = (true, "linux", nameof(UserRoles.DBS)),
+                [nameof(ClusterConfigurationsDto.LinClusterVirtualization)] = (true, "linux", nameof(UserRoles.VM)),
+                [nameof(ClusterConfigurationsDto.RemoteClusterVirtualization)] = (true, "remote", nameof(UserRoles.VM)),
+                [nameof(ClusterConfigurationsDto.ClusterExchange)] = (true, "windows", nameof(UserRoles.EXS)),
+                [nameof(ClusterConfigurationsDto.ClusterSkype)] = (true, "windows", nameof(UserRoles.SFB)),
+                [nameof(ClusterConfigurationsDto.ClusterActiveDirectory)] = (true, "windows", nameof(UserRoles.AD)),
+                [nameof(ClusterConfigurationsDto.ClusterAmazon)] = (false, "amazon", nameof(UserRoles.AMS)),
+                [nameof(ClusterConfigurationsDto.CloudClusterVirtualization)] = (false, "azure", nameof(UserRoles.IAAS)),
+                [nameof(ClusterConfigurationsDto.ClusterMsOnline)] = (false, "office365", nameof(UserRoles.O365))
+            };
+
+        /// <summary>
+        /// Saves the block's settings as the caller when it is active, and deletes its configuration when not.
+        /// </summary>
+        private HttpResponseMessage SaveClusterConfiguration(string block, bool isActive, object settings)
+        {
+            var cluster = _clusters[block];
+            var status = isActive
+                ? _clusterConfigurationsTransaction.AddUpdateClusterConfigurations(ApiUserId, cluster.OnPremisses, cluster.PlatformName, cluster.RoleName, JsonConvert.SerializeObject(settings))
+                : _clusterConfigurationsTransaction.DeleteClusterConfigurations(ApiUserId, cluster.OnPremisses, cluster.PlatformName, cluster.RoleName);
+            status.IsSuccess = status.ReturnCode >= 0;
+            status.HttpStatus = status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.InternalServerError;
+            return Request.CreateResponse(status.HttpStatus, status);
+        }
+
+        #endregion
     }
 }

@@ -5,10 +5,10 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
+using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
+using Npgsql;
 using System.Linq;
-using BRARENEX.Workflow.Apis.Models.Domain;
-using BRARENEX.Workflow.Apis.Models.Provider;
 using BRARENEX.Common.Constants;
 using Newtonsoft.Json;
 using BRARENEX.Common.Provisioning.Dtos;
@@ -37,12 +37,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 scope.SetAutoComplete();
                 statusDto = new StatusDto();
 
-                var parameters = new List<SqlParameter>();
-                parameters.Add(new SqlParameter("@pAddedBy", SqlDbType.Int) { Value = addedBy });
-                parameters.Add(new SqlParameter("@pOnPremisses", SqlDbType.Bit) { Value = onPremisses });
-                parameters.Add(new SqlParameter("@pPlatformName", SqlDbType.VarChar) { Value = platformName });
-                parameters.Add(new SqlParameter("@pRoleName", SqlDbType.VarChar) { Value = roleName });
-                parameters.Add(new SqlParameter("@pProviderList", SqlDbType.VarChar) { Value = providerList });
+                var parameters = new List<NpgsqlParameter>();
+                parameters.Add(new NpgsqlParameter("@pAddedBy", DbType.Int32) { Value = addedBy });
+                parameters.Add(new NpgsqlParameter("@pOnPremisses", DbType.Boolean) { Value = onPremisses });
+                parameters.Add(new NpgsqlParameter("@pPlatformName", DbType.String) { Value = platformName });
+                parameters.Add(new NpgsqlParameter("@pRoleName", DbType.String) { Value = roleName });
+                parameters.Add(new NpgsqlParameter("@pProviderList", DbType.String) { Value = providerList });
 
                 var outParameters = new Dictionary<string, object>();
 
@@ -92,11 +92,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 statusDto = new StatusDto();
 
-                var parameters = new List<SqlParameter>();
-                parameters.Add(new SqlParameter("@pDeletedBy", SqlDbType.Int) { Value = deletedBy });
-                parameters.Add(new SqlParameter("@pOnPremisses", SqlDbType.Bit) { Value = onPremisses });
-                parameters.Add(new SqlParameter("@pPlatformName", SqlDbType.VarChar) { Value = platformName });
-                parameters.Add(new SqlParameter("@pRoleName", SqlDbType.VarChar) { Value = roleName });
+                var parameters = new List<NpgsqlParameter>();
+                parameters.Add(new NpgsqlParameter("@pDeletedBy", DbType.Int32) { Value = deletedBy });
+                parameters.Add(new NpgsqlParameter("@pOnPremisses", DbType.Boolean) { Value = onPremisses });
+                parameters.Add(new NpgsqlParameter("@pPlatformName", DbType.String) { Value = platformName });
+                parameters.Add(new NpgsqlParameter("@pRoleName", DbType.String) { Value = roleName });
 
                 var outParameters = new Dictionary<string, object>();
 
@@ -137,7 +137,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         searchDto.Sort,
                         searchDto.PageIndex,
                         searchDto.PageSize,
-                        out int totalRecordCount, searchDto.OnPremisses, searchDto.CheckOnPremises).ToList();
+                        out int totalRecordCount, searchDto.OnPremises, searchDto.CheckOnPremises).ToList();
 
                 responseDto = new ClusterConfigurationsDto
                 {
@@ -164,7 +164,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         searchDto.Sort,
                         searchDto.PageIndex,
                         searchDto.PageSize,
-                        out int totalRecordCount, searchDto.OnPremisses, searchDto.CheckOnPremises).ToList();
+                        out int totalRecordCount, searchDto.OnPremises, searchDto.CheckOnPremises).ToList();
 
                 responseDto = new ClusterConfigurationsDto
                 {
@@ -175,5 +175,100 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             return responseDto;
         }
+
+        #region Data
+
+        /// <summary>
+        /// A unit of work over the workflow database, with the named repositories the lists read.
+        /// </summary>
+        private WorkflowScope CreateReadOnlyWorkflowScope()
+        {
+            return new WorkflowScope();
+        }
+
+        /// <summary>
+        /// Runs the procedure (its PostgreSQL function) in the current unit of work with the
+        /// parameters in their order; the response holds its return value.
+        /// </summary>
+        private StoredProcResponse ExecuteStoredProc(string procName, List<NpgsqlParameter> parameters, out Dictionary<string, object> outParameters)
+        {
+            var returnValue = UnitOfWorkScope.Current.Execute(procName + " " + string.Join(", ", parameters.Select(p => p.ParameterName)), parameters.ToArray());
+            outParameters = parameters.Where(p => p.Direction != ParameterDirection.Input).ToDictionary(p => p.ParameterName, p => p.Value);
+            return new StoredProcResponse { ReturnValue = returnValue };
+        }
+
+        /// <summary>
+        /// The provisioning endpoints registered for clusters (provisioningendpoint table).
+        /// </summary>
+        private ProvisioningEndpoints GetProvisioingEndpoints()
+        {
+            return new ProvisioningEndpoints();
+        }
+
+        private class StoredProcResponse
+        {
+            public object ReturnValue { get; set; }
+        }
+
+        private class WorkflowScope : UnitOfWorkScope
+        {
+            public WorkflowScope Repositories => this;
+
+            public ClusterConfigurationsRepository ClusterConfigurations => new ClusterConfigurationsRepository(Repository<ClusterConfiguration>());
+        }
+
+        /// <summary>
+        /// The cluster configurations not deleted, filtered, sorted and paged in memory.
+        /// </summary>
+        private class ClusterConfigurationsRepository
+        {
+            private readonly Repository<ClusterConfiguration> _repository;
+
+            public ClusterConfigurationsRepository(Repository<ClusterConfiguration> repository)
+            {
+                _repository = repository;
+            }
+
+            public IEnumerable<ClusterConfiguration> GetAllClusterConfigurations(string searchText, string sort, int pageIndex, int pageSize, out int totalRecordCount, bool onPremisses, bool checkOnPremises)
+            {
+                var configurations = _repository.Where(c => c.DeletedBy == null && (!checkOnPremises || c.OnPremisses == onPremisses)
+                                                            && (string.IsNullOrEmpty(searchText)
+                                                                || (c.RoleName ?? string.Empty).IndexOf(searchText, StringComparison.OrdinalIgnoreCase) >= 0
+                                                                || (c.PlatformName ?? string.Empty).IndexOf(searchText, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();
+                totalRecordCount = configurations.Count;
+                var sorted = string.Equals(sort, "PlatformName", StringComparison.OrdinalIgnoreCase)
+                    ? configurations.OrderBy(c => c.PlatformName).ThenBy(c => c.RoleName)
+                    : configurations.OrderBy(c => c.RoleName).ThenBy(c => c.PlatformName);
+                return pageSize > 0 ? sorted.Skip(Math.Max(pageIndex, 0) * pageSize).Take(pageSize) : sorted;
+            }
+
+            /// <summary>
+            /// The same list without the configurations' stored settings.
+            /// </summary>
+            public IEnumerable<ClusterConfiguration> GetAllLimitedClusterConfigurations(string searchText, string sort, int pageIndex, int pageSize, out int totalRecordCount, bool onPremisses, bool checkOnPremises)
+            {
+                var configurations = GetAllClusterConfigurations(searchText, sort, pageIndex, pageSize, out totalRecordCount, onPremisses, checkOnPremises).ToList();
+                configurations.ForEach(c => { c.ProvidersList = null; c.ConfigurationXml = null; });
+                return configurations;
+            }
+        }
+
+        private class ProvisioningEndpoints
+        {
+            public void AddUpdate(ProvisioningEndpointDto endpoint)
+            {
+                Delete(endpoint.EntityName);
+                UnitOfWorkScope.Current.Execute(@"INSERT INTO ""provisioningendpoint"" (""entitytype"", ""entityname"", ""rolename"", ""username"", ""eventpublishendpoint"", ""datapublishendpoint"", ""notificationpublishendpoint"")
+                    VALUES (@EntityType, @EntityName, @RoleName, @UserName, @EventPublishEndpoint, @DataPublishEndpoint, @NotificationPublishEndpoint)", endpoint);
+            }
+
+            public void Delete(string entityName)
+            {
+                UnitOfWorkScope.Current.Execute(@"DELETE FROM ""provisioningendpoint"" WHERE ""entitytype"" = @EntityType AND ""entityname"" = @EntityName",
+                    new { EntityType = (int)EntityTypes.Cluster, EntityName = entityName });
+            }
+        }
+
+        #endregion
     }
 }

@@ -3,8 +3,6 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.DAL;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.Models;
-using BRARENEX.Workflow.Amazon.Rest;
 using BRARENEX.Workflow.Apis.Models.ControlServers;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;

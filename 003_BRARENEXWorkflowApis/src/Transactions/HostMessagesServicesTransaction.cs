@@ -1,5 +1,4 @@
 using AutoMapper;
-using BRARENEX.Workflow.Apis.Models.HostMessages;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Microsoft.Win32.TaskScheduler;

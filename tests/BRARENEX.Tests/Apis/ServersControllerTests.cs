@@ -288,6 +288,29 @@ namespace BRARENEX.Tests.Apis
             }
         }
 
+        [Fact]
+        public async Task Cluster_configurations_are_saved_read_back_with_their_role_configured_and_removed_when_inactive()
+        {
+            using (var server = CreateServer())
+            {
+                int serverId = await AddServer(server, new JObject { ["SystemName"] = "test-cluster", ["DisplayName"] = "Cluster", ["Platform"] = "windows", ["ServerIp"] = "127.0.0.10" });
+                Sql(@"INSERT INTO ""serverroles"" (""roleid"", ""serverid"", ""rolename"") VALUES (3, " + serverId + ", 'DNS')");
+
+                await Send(server, HttpMethod.Post, "cluster-configurations/windows/dns", new JObject { ["DnsProvidersList"] = new JArray("MsDns"), ["IsActive"] = true });
+                await Send(server, HttpMethod.Post, "cluster-configurations/windows/web", new JObject { ["IsActive"] = true, ["Php"] = true, ["DefaultDocuments"] = "index.php" });
+                var listed = await Send(server, HttpMethod.Get, "cluster-configurations");
+
+                Assert.Equal("MsDns", (string)listed["WinClusterDns"]["DnsProvidersList"].Single());
+                Assert.True((bool)listed["WinClusterDns"]["ServerRoleConfigured"]);
+                Assert.Equal("index.php", (string)listed["WinClusterWeb"]["DefaultDocuments"]);
+                Assert.False((bool)listed["WinClusterWeb"]["ServerRoleConfigured"]);
+
+                await Send(server, HttpMethod.Post, "cluster-configurations/windows/dns", new JObject { ["DnsProvidersList"] = new JArray("MsDns"), ["IsActive"] = false });
+                Assert.Null((await Send(server, HttpMethod.Get, "cluster-configurations"))["WinClusterDns"]);
+                Sql(@"DELETE FROM ""clusterconfiguration""");
+            }
+        }
+
         #region Helpers
 
         /// <summary>

@@ -45,6 +45,25 @@ namespace BRARENEX.Workflow.Apis.Models.ClusterConfigurations
             }
         }
 
+        /// <summary>
+        /// Whether OnPremises filters at all; without it the configurations of both kinds are listed.
+        /// </summary>
+        public bool CheckOnPremises { get; set; }
+
+        /// <summary>
+        /// Matched against the role and platform names; empty lists all.
+        /// </summary>
+        public string SearchText { get; set; }
+
+        public string Sort { get; set; }
+
+        public int PageIndex { get; set; }
+
+        /// <summary>
+        /// 0 lists every configuration on one page.
+        /// </summary>
+        public int PageSize { get; set; }
+
         public ClusterConfigurationSearchDto()
         {
         }

@@ -1,4 +1,6 @@
 using BRARENEX.Workflow.Apis.Models.Shared;
+using System.Collections.Generic;
+using BRARENEX.DAL.Entities;
 using Newtonsoft.Json;
 
 namespace BRARENEX.Workflow.Apis.Models.ClusterConfigurations
@@ -70,5 +72,13 @@ namespace BRARENEX.Workflow.Apis.Models.ClusterConfigurations
 
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public ClusterAmazon ClusterAmazon { get; set; }
+
+        /// <summary>
+        /// The configurations of the page listed, and how many there are on all pages.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public List<ClusterConfiguration> ClusterConfigurations { get; set; }
+
+        public int TotalRecordCount { get; set; }
     }
 }

@@ -36,5 +36,10 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         /// </summary>
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string Message { get; set; }
+        /// <summary>
+        /// What the procedure behind the outcome returned (-1 when it gave nothing); not sent when 0.
+        /// </summary>
+        [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public int ReturnCode { get; set; }
     }
 }

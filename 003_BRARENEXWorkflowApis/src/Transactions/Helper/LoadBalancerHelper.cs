@@ -5,21 +5,15 @@ using Autofac.Features.AttributeFilters;
 using System.Runtime.CompilerServices;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Hooks.Interfaces;
-using BRARENEX.Common.Logging.Interfaces;
 using BRARENEX.DAL.Core;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Servers;
-using BRARENEX.Workflow.Apis.Services.Interfaces;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System;
 using System.Collections.Generic;
 using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Controllers;
-using BRARENEX.Workflow.Apis.Filters;
-using BRARENEX.Workflow.Apis.Services;
-using BRARENEX.Workflow.Apis.Transactions.Transactions;
 using Newtonsoft.Json;
-using BRARENEX.Common.Provisioning.Dtos.Database;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Helper
 {
