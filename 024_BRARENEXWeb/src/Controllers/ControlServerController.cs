@@ -2,17 +2,10 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Web.Mvc;
-using Dlp.Common;
-using BRARENEX.Common.FileTransfer;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Errors;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Filters;
-using BRARENEX.Web.Models.AutoComplete;
 using BRARENEX.Web.Models.ControlServer;
-using BRARENEX.Web.Models.Group;
-using BRARENEX.Web.Models.Server;
 using BRARENEX.Web.Models.User;
 using BRARENEX.Web.Models.UserRole;
 using System;
@@ -22,9 +15,7 @@ using System.Web;
 using System.Net.Http;
 using System.Net.Http.Formatting;
 using System.Net.Http.Headers;
-using BRARENEX.Web.Models.AppMaster;
 using System.Web.UI;
-using BRARENEX.Web.Models.ProvisioningServer;
 namespace BRARENEX.Web.Controllers
 {
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]

@@ -1,10 +1,7 @@
 using System.Linq;
 using System.Web.Mvc;
-using BRARENEX.Servers.BLL;
 using BRARENEX.Web.Attributes;
-using BRARENEX.Web.Common.Helpers.Helpers;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Ioc;
 using BRARENEX.Web.Models.Roles;
 using BRARENEX.Web.Models.ServerResourcesReport;
 using BRARENEX.Web.Models.ServerRoles;
