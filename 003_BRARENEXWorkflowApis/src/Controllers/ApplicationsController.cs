@@ -55,15 +55,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
 		#region SpamExperts
 		/// <summary>
 		/// ValidateModel checks the query-bound search DTO before the transaction runs. The result
-		/// is mapped to the list DTO before it is returned.
+		/// is the list DTO as the transaction returns it.
 		/// </summary>
 		[HttpGet, ValidateModel]
 		[Route("spamexperts")]
 		public HttpResponseMessage GetAllSpamExpertsDomains([FromUri] SpamExpertsDomainsSearchDto domainsSearchDto)
 		{
-			var result = _exgmailDomainTransaction.SearchAllSpamExpDomains(domainsSearchDto);
+			var result = _applicationsTransaction.GetAllSpamExpertsDomains(domainsSearchDto);
 
-			return JsonHttpStatusResult(Mapper.Map<SpamExpertsDomainsDetailsListDto>(result));
+			return ReturnStatus(HttpStatusCode.OK, result);
 		}
 
         /// <summary>
@@ -76,21 +76,28 @@ namespace BRARENEX.Workflow.Apis.Controllers
 		{
 			// The current resource owner and user are passed along with the DTO to the
 			// transaction.
-			var response = _exgmailDomainTransaction.EnableSpamExpertsDomain(enableMailDto, GetCurrentResourceOwner(), GetCurrentUser());
-			return JsonHttpStatusResult(response, HttpStatusCode.Created);
+			var response = _applicationsTransaction.EnableSpamExpertsDomain(new SpamExpertsDomainDto
+			{
+				MailDomainId = enableMailDto.MailDomainId,
+				MailDomainName = string.IsNullOrEmpty(enableMailDto.MailDomainName) ? enableMailDto.MailDomain : enableMailDto.MailDomainName,
+				OwnerId = ConditionalApiUserId,
+				AddedBy = ApiUserId
+			});
+			return ReturnStatus(HttpStatusCode.Created, response);
 		}
 
 		/// <summary>
 		/// Audited with the mailDomainName route value as the logged key. Returns 400 with an empty
-		/// body whenever the transaction reports false, and 200 otherwise.
+		/// body whenever the transaction reports false, and 200 with the web access otherwise.
 		/// </summary>
 		[Audit("applications", "RefreshOCA", "", "mailDomainName")]
 		[HttpPut, Route("spamexperts/{mailDomainName}/refresh-webaccess")]
 		public HttpResponseMessage RefreshOCA(string mailDomainName)
 		{
-			if (!_exgmailDomainTransaction.RefreshOCA(mailDomainName, GetCurrentUser())) return JsonHttpStatusResult(null,HttpStatusCode.BadRequest);
+			var webAccess = _applicationsTransaction.RefreshOCA(new SpamExpertsDomainDto { MailDomainName = mailDomainName, OwnerId = ConditionalApiUserId, ApiUserId = ApiUserId });
+			if (!webAccess.IsSuccess) return ReturnStatus(HttpStatusCode.BadRequest);
 
-			return JsonHttpStatusResult(null, HttpStatusCode.OK);
+			return ReturnStatus(HttpStatusCode.OK, webAccess);
 		}
 
 
@@ -102,8 +109,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
 		[Route("spamexperts/{spamexpertsDomainId:int}", Name = "GetSpamExpertsDomainsDetails"), HttpGet]
 		public HttpResponseMessage GetSpamExpertsDomainsDetails(int spamexpertsDomainId)
 		{
-			var val = _exgmailDomainTransaction.GetSpamExpertsDomainsDetails(spamexpertsDomainId);
-			return JsonHttpStatusResult(val);
+			var val = _applicationsTransaction.GetSpamExpertsDomainsDetails(spamexpertsDomainId);
+			return ReturnStatus(HttpStatusCode.OK, val);
 		}
 
 		/// <summary>
@@ -114,7 +121,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 		[Route("spamexperts/{spamExpertsDomainId:int:min(1)}"), HttpDelete]
 		public HttpResponseMessage DisableSpamExpertsDomain(int spamExpertsDomainId)
 		{
-			return JsonHttpStatusResult(_exgmailDomainTransaction.DisableSpamExpertsDomain(spamExpertsDomainId));
+			return ReturnStatus(HttpStatusCode.OK, _applicationsTransaction.DisableSpamExpertsDomain(new SpamExpertsDomainDto { SpamExpertsDomainId = spamExpertsDomainId, DeletedBy = ApiUserId }));
 			#endregion
 		}
 	}

@@ -74,7 +74,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(_microServiceAPI, ApplicationsController.GetAllSpamExpertsDomains);
             var spamExpertsDomainsResult = HttpRequestHelper<SpamExpertsDomainsModel, SpamExpertsDomainsSearchModel>.Instance.Urlsetting(url, domainsSearch)
-                                         .HttpMethod(HttpMethod.Post).Run();
+                                         .HttpMethod(HttpMethod.Get).Run();
             return spamExpertsDomainsResult;
         }
 
@@ -87,19 +87,19 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Takes the mail domain name, not an id, and sends it as a GET query value.
+        /// Takes the mail domain name, not an id, and sends it in the route of the PUT.
         /// </summary>
         public SpamExpertsWebAccessModel RefreshOCA(string mailDomainName)
         {
             var url = new HcUriBuilder(_microServiceAPI, ApplicationsController.RefreshOCA);
             url.AddParameter("mailDomainName", mailDomainName);
             var result = HttpRequestHelper<SpamExpertsWebAccessModel, object>.Instance.Urlsetting(url)
-                                         .HttpMethod(HttpMethod.Get).Run();
+                                         .HttpMethod(HttpMethod.Put).Run();
             return result;
         }
 
         /// <summary>
-        /// Disabling goes over GET with the id in the query, while enabling POSTs a full model and
+        /// Disabling goes over DELETE with the id in the route, while enabling POSTs a full model and
         /// returns the domain.
         /// </summary>
         public StatusModel DisableSpamExpertsDomain(int spamExpertsDomainId)
@@ -107,7 +107,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             var url = new HcUriBuilder(_microServiceAPI, ApplicationsController.DisableSpamExpertsDomain);
             url.AddParameter("spamExpertsDomainId", spamExpertsDomainId);
             var result = HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                         .HttpMethod(HttpMethod.Get).Run();
+                                         .HttpMethod(HttpMethod.Delete).Run();
             return result;
         }
     }

@@ -133,7 +133,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.AntiSpam
         {
             // Credentials and domain are inserted without URL encoding, so characters like & or #
             // in them change the query.
-            return $"https://api.ne01.spamexperts.com/api/2.0/json.php?user={(cfg.AntseApiCredUname)}&key={(cfg.AntseApiCredPass)}&_cmd={action}&service_domain={SERVICE_DOMAIN}&{other}";
+            return $"{(cfg.APIURL ?? "").TrimEnd('/')}/api/2.0/json.php?user={(cfg.AntseApiCredUname)}&key={(cfg.AntseApiCredPass)}&_cmd={action}&service_domain={SERVICE_DOMAIN}&{other}";
         }
 
         private StatusDto ParseResponse(String message) {
