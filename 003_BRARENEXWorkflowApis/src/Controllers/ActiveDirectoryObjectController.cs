@@ -679,7 +679,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// </summary>
         private HttpResponseMessage AlreadyExists(string message)
         {
-            return Request.CreateResponse(HttpStatusCode.Conflict, new StatusDto { IsSuccess = false, Message = message });
+            return Request.CreateResponse(HttpStatusCode.Conflict, new StatusDto { IsSuccess = false, ErrorCode = message, Message = message });
         }
 
         #endregion

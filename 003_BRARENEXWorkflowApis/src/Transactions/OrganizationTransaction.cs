@@ -498,7 +498,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Deletes an Active Directory organization: its OU with all it holds, then the
-        /// organization.
+        /// organization and the users, contacts and groups kept for it.
         /// </summary>
         public StatusDto DeleteActiveDirectoryOrganization(OrganizationDeleteDto orgDelDto)
         {
@@ -514,6 +514,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (deleted == null || !deleted.IsSucceed)
                 {
                     return Refused(deleted?.StatusMessage ?? Messages.Failure);
+                }
+                // the users, contacts and groups went with the OU
+                foreach (var adObject in scope.Repository<ActiveDirectoryObject>().Where(o => o.OrganizationId == organization.OrganizationId).ToList())
+                {
+                    scope.Repository<ActiveDirectoryObject>().Delete(adObject);
                 }
                 scope.Repository<Organization>().Delete(organization);
                 scope.Commit();

@@ -1,6 +1,7 @@
 #region
 
 using System;
+using System.Collections.Generic;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
@@ -24,6 +25,15 @@ namespace BRARENEX.Web.Controllers
 
 	    #endregion
 
+        #region Constructor
+
+        public ActiveDirectoryContactsController()
+        {
+            _activeDirectoryContactsServiceClient = new ActiveDirectoryContactsServiceClient();
+        }
+
+        #endregion
+
 		#region Action Results
 
         #region General Profile
@@ -33,7 +43,8 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult Dashboard(int id, string subOuName = "")
         {
-            return null;
+            // The contact's page: its details and general profile.
+            return EditActiveDirectoryUser(id);
         }
         #endregion
 
@@ -43,13 +54,15 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
 	    public ActionResult Index(int organizationId, string organizationName, bool fromSubOus = false, string subOuName = "")
         {
-            return null;
+            ViewBag.OrganizationName = organizationName;
+            return View(new ActiveDirectoryObjectSearchModel { OrganizationId = organizationId, SubOuName = subOuName, CurrentPage = 1 });
         }
 
 
         public PartialViewResult ListActiveDirectoryContacts(ActiveDirectoryObjectSearchModel searchModel)
         {
-            return null;
+            var result = _activeDirectoryContactsServiceClient.GetAllActiveDirectoryContacts(searchModel);
+            return PartialView("_List", result ?? new ActiveDirectoryContactListModel { ActiveDirectoryObjects = new List<ActiveDirectoryContactModel>() });
         }
         #endregion
 
@@ -61,7 +74,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ViewResult AddActiveDirectoryContact(int organizationId, string subOuName = "")
         {
-            return null;
+            return View(new ActiveDirectoryContactModel { OrganizationId = organizationId, SubOuName = subOuName });
         }
 
         /// <summary>
@@ -69,9 +82,20 @@ namespace BRARENEX.Web.Controllers
         /// overload above.
         /// </summary>
         [HttpPost]
+        [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddActiveDirectoryContact(ActiveDirectoryContactModel model) 
         {
-            return null;
+            if (!ModelState.IsValid)
+            {
+                return View(model);
+            }
+            var result = _activeDirectoryContactsServiceClient.AddActiveDirectoryContact(model);
+            if (result == null || !result.IsSuccess)
+            {
+                ModelState.AddModelError(string.Empty, result?.ErrorDesc ?? result?.ErrorCode ?? "The contact was not added.");
+                return View(model);
+            }
+            return RedirectToAction("Index", new { organizationId = model.OrganizationId, organizationName = result.OrganizationName, subOuName = model.SubOuName });
         }
 
         #endregion
@@ -81,7 +105,20 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditActiveDirectoryUser(int id)
         {
-            return null;
+            var contact = _activeDirectoryContactsServiceClient.GetActiveDirectoryContactDetail(id);
+            if (contact == null)
+            {
+                return HttpNotFound();
+            }
+            var profile = _activeDirectoryContactsServiceClient.GetContactGeneralProfile(id);
+            return View("EditActiveDirectoryUser", new EditActiveDirectoryContactModel
+            {
+                ContactId = id,
+                ActiveDirectoryObjectId = id,
+                OrganizationId = contact.OrganizationId,
+                SystemName = contact.DisplayName,
+                GeneralProfile = profile?.GeneralProfile ?? new ActiveDirectoryGeneralProfileModel { ContactId = id }
+            });
         }
 
         /// <summary>
@@ -89,9 +126,16 @@ namespace BRARENEX.Web.Controllers
         /// link is followed or a page is reloaded.
         /// </summary>
         [HttpPost]
+        [LayoutInjecter(Layouts.Detail)]
         public ActionResult UpdateGeneralProfile(EditActiveDirectoryContactModel model) 
         {
-            return null;
+            var result = _activeDirectoryContactsServiceClient.UpdateGeneralProfile(model);
+            if (result == null || !result.IsSuccess)
+            {
+                ModelState.AddModelError(string.Empty, result?.ErrorDesc ?? result?.ErrorCode ?? "The profile was not changed.");
+                return View("EditActiveDirectoryUser", model);
+            }
+            return RedirectToAction("Index", new { organizationId = model.OrganizationId });
         }
 
         #endregion
@@ -100,7 +144,8 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteActiveDirectoryContact(int id)
         {
-            return null;
+            var result = _activeDirectoryContactsServiceClient.DeleteActiveDirectoryContact(id);
+            return Json(result ?? new BRARENEX.Web.Models.Shared.StatusModel { IsSuccess = false }, JsonRequestBehavior.AllowGet);
         }
 
         #endregion
@@ -109,7 +154,8 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult ActiveDirectoryContactGeneralProfile(int contactId)
         {
-            return null;
+            var profile = _activeDirectoryContactsServiceClient.GetContactGeneralProfile(contactId);
+            return PartialView("_GeneralProfile", profile?.GeneralProfile ?? new ActiveDirectoryGeneralProfileModel { ContactId = contactId });
         }
 
         #endregion

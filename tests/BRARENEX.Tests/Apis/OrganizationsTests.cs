@@ -125,6 +125,9 @@ namespace BRARENEX.Tests.Apis
             Assert.Null(_directory.ObjectOf("jsmith@contoso.example"));
             (status, _) = await _server.Send(HttpMethod.Get, "active-directory/users/" + userId);
             Assert.Equal(HttpStatusCode.NotFound, status);
+
+            await _server.Ok(HttpMethod.Delete, "organizations/" + organizationId + "/active-directory");
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""activedirectoryobject"""));
         }
 
         [Fact]

@@ -57,13 +57,13 @@ namespace BRARENEX.Web.Common.ServiceClients
             return result;
         }
 
-        public ActiveDirectoryGeneralProfileModel GetContactGeneralProfile(int userId)
+        public EditActiveDirectoryContactModel GetContactGeneralProfile(int userId)
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryContactsController.GetContactGeneralProfile);
             url.AddParameter("userId", userId);
             // "Contact" selects the contact branch of the shared general profile endpoint.
             url.AddParameter("type", "Contact");
-            var result = HttpRequestHelper<ActiveDirectoryGeneralProfileModel, object>.Instance.Urlsetting(url)
+            var result = HttpRequestHelper<EditActiveDirectoryContactModel, object>.Instance.Urlsetting(url)
                                      .HttpMethod(HttpMethod.Get).Run();
             return result;
         }
