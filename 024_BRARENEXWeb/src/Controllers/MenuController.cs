@@ -101,7 +101,7 @@ namespace BRARENEX.Web.Controllers
                 var userMenuItemSaved = UserHelper.MaskPasswords(model.MenuItemId != 0
                     ? _menuItemsServiceClient.UpdateCustomMenuItem(model)
                     : _menuItemsServiceClient.AddCustomMenuItem(model));
-                errorOccured = userMenuItemSaved != null && !userMenuItemSaved.IsSuccess;
+                errorOccured = userMenuItemSaved != null && (!userMenuItemSaved.IsSuccess || !string.IsNullOrEmpty(userMenuItemSaved.ErrorCode));
 
                 if (userMenuItemSaved == null || errorOccured)
                 {
@@ -120,7 +120,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult DeleteCustomMenuItem(int menuItemId)
         {
             var deleted = _menuItemsServiceClient.DeleteCustomMenuItem(menuItemId);
-            var errorOccured = deleted == null || !deleted.IsSuccess;
+            var errorOccured = deleted == null || !deleted.IsSuccess || !string.IsNullOrEmpty(deleted.ErrorCode);
             if (errorOccured)
                 TempData["UserMessage"] = Localizer.T(MenuItemHead, "ERROR_OCCURED");
             else

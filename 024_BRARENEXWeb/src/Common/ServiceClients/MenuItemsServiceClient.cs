@@ -40,29 +40,27 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         /// <summary>
         /// Returns the model the API sends back rather than a status, so callers can read values
-        /// the server filled in on the added item.
+        /// the server filled in on the added item. An add, update or delete reads its outcome from
+        /// the answer's status.
         /// </summary>
         public CustomMenuModel AddCustomMenuItem(CustomMenuModel menuItem)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MenuItemsController.AddCustomMenu);
-            return HttpRequestHelper<CustomMenuModel, CustomMenuModel>.Instance.Urlsetting(url, menuItem)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<CustomMenuModel>(System.Net.Http.HttpMethod.Post, url, menuItem);
         }
 
         public Models.Shared.StatusModel UpdateCustomMenuItem(CustomMenuModel menuItemDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MenuItemsController.UpdateCustomMenuItem);
             url.AddParameter("menuItemId", menuItemDetail.MenuItemId);
-            return HttpRequestHelper<Models.Shared.StatusModel, CustomMenuModel>.Instance.Urlsetting(url, menuItemDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            return SendStatus<Models.Shared.StatusModel>(System.Net.Http.HttpMethod.Put, url, menuItemDetail);
         }
 
         public Models.Shared.StatusModel DeleteCustomMenuItem(int menuItemId)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, MenuItemsController.DeleteCustomMenu);
             url.AddParameter("menuItemId", menuItemId);
-            return HttpRequestHelper<Models.Shared.StatusModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            return SendStatus<Models.Shared.StatusModel>(System.Net.Http.HttpMethod.Delete, url);
         }
 
         public CustomMenuModel GetCustomMenuItemDetail(int menuItemId)
