@@ -14,7 +14,8 @@ namespace BRARENEX.Tests.Web
 {
     /// <summary>
     /// The panel's support pages through their service clients to a listener standing in for the
-    /// back end: a new ticket opened and shown, a logged mail resent.
+    /// back end: a new ticket opened and shown, a logged mail resent, a message sent and a reply
+    /// refused.
     /// </summary>
     public class SupportControllersTests
     {
@@ -92,6 +93,23 @@ namespace BRARENEX.Tests.Web
             var status = Assert.IsType<StatusModel>(refused.Data);
             Assert.False(status.IsSuccess);
             Assert.Equal("No mail delivery settings.", status.ErrorDesc);
+        }
+
+        [Fact]
+        public void A_message_sent_reads_as_done_and_a_refused_reply_gives_the_back_ends_reason()
+        {
+            var sent = Call(() => new MessageCenterController().SendNewMessage(new BRARENEX.Web.Models.MessageCenter.NewMessageModel { MessageSubject = "Maintenance", MessageDetails = "Tonight", ToUserId = 50 }),
+                "{\"MessageId\":3}", out var method, out var path, out _);
+            Assert.Equal("POST", method);
+            Assert.Equal("/message-center", path);
+            Assert.True((bool)JObject.FromObject(Assert.IsType<JsonResult>(sent).Data)["Status"]);
+
+            var refused = Call(() => new MessageCenterController().SendMessageReply(new BRARENEX.Web.Models.MessageCenter.MessageReplyModel { MessageId = 3, ReplyDetails = "Thanks" }),
+                "{\"ErrorCode\":\"NotFound\",\"ErrorDesc\":\"The message 3 was not found.\"}", out _, out path, out _);
+            Assert.Equal("/message-center/3/message-replies", path);
+            var answer = JObject.FromObject(Assert.IsType<JsonResult>(refused).Data);
+            Assert.False((bool)answer["Status"]);
+            Assert.Equal("The message 3 was not found.", (string)answer["StatusMessage"]);
         }
     }
 }
