@@ -28,11 +28,9 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index()
         {
-            var model = new ServersSearchModel
-            {
-                ConfiguredOnly = false
-            };
-            return View(model);
+            // the page (Servers/Index) is a template page that sets its own title; the servers'
+            // grid it renders (ListServers) takes the search
+            return View(new TemplateModel());
         }
 
         [LayoutInjecter(Layouts.Detail)]
