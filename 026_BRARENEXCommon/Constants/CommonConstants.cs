@@ -149,5 +149,23 @@ namespace BRARENEX.Common.Constants
         /// Session key of the name of the signed-in user's role.
         /// </summary>
         public const string UserRolePropertyName = "UserRole";
+
+        #region Operations
+
+        public const string NatIpAddressNotFound = "The NAT address mapping was not found.";
+        public const string NatIpAddressNotFoundCode = "NatIpAddressNotFound";
+        public const string UnauthorisedApiUser = "The user may not change this server's settings.";
+        public const string UnauthorisedApiUserCode = "UnauthorisedApiUser";
+        public const string Success = "Success";
+
+        /// <summary>
+        /// The platform name of Linux servers, the folder of the panel's address files under a
+        /// server's sites root, and the folder the panel's commands run in on a server.
+        /// </summary>
+        public const string Linux = "linux";
+        public const string IpAddressManager = "IpAddressManager";
+        public const string HcRoot = "/";
+
+        #endregion
     }
 }

@@ -1,7 +1,7 @@
 // AgentHost: one program that stands in, on this machine, for the hosts that can't be had here. It hosts each
 // agent stand-in of stubs/ over WCF (the binding the 015 endpoints use) at AgentAddress + its ServicePathConstants
 // path, the SMTP stand-in that writes each message it receives to MailFolder and the card payment gateway
-// stand-in at PaymentGatewayAddress. tools/start.sh starts it.
+// stand-in at PaymentGatewayAddress and the licence service stand-in at LicenseServiceAddress. tools/start.sh starts it.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -26,6 +26,7 @@ using BRARENEX.Stubs.ExchangeAgent;
 using BRARENEX.Stubs.MailAgent;
 using BRARENEX.Stubs.FtpServerAgent;
 using BRARENEX.Stubs.PaymentGateway;
+using BRARENEX.Stubs.LicenseService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
 using BRARENEX.Stubs.Smtp;
@@ -68,6 +69,10 @@ namespace BRARENEX.Stubs.AgentHost
             string gatewayAddress = ConfigurationManager.AppSettings["PaymentGatewayAddress"] ?? "http://127.0.0.1:8091/";
             new PaymentGatewayStandIn(gatewayAddress).Start();
             Console.WriteLine("Card payment gateway stand-in on " + gatewayAddress + " (declines every card)");
+
+            string licenseAddress = ConfigurationManager.AppSettings["LicenseServiceAddress"] ?? "http://127.0.0.1:8092/";
+            new LicenseServiceStandIn(licenseAddress).Start();
+            Console.WriteLine("Licence service stand-in on " + licenseAddress + " (refuses every request)");
 
             Thread.Sleep(Timeout.Infinite);
         }

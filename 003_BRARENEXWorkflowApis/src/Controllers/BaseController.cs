@@ -195,6 +195,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         /// <summary>
+        /// Answers the status with the content as its body and the message as its reason phrase.
+        /// </summary>
+        protected HttpResponseMessage ApiResponse(HttpStatusCode statusCode, string message, object content)
+        {
+            var response = Request.CreateResponse(statusCode, content);
+            response.ReasonPhrase = message;
+            return response;
+        }
+
+        /// <summary>
         /// Answers 200 with no body.
         /// </summary>
         protected HttpResponseMessage OkResponse()

@@ -17,6 +17,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
         public LicenseController(ILicenseTransaction licenseTransaction, IUserPermissionsTransaction userPermTransaction, IServersTransaction iServersTransaction)
         {
+            _licenseTransaction = licenseTransaction;
+            _userPermTransaction = userPermTransaction;
+            _iServersTransaction = iServersTransaction;
         }
 
         /// <summary>
@@ -29,7 +32,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage SetLicenseKey(LicenseDto input)
         {
-            return default(HttpResponseMessage);
+            // a key set with Activate is activated at once
+            Server(input.ServerId);
+            return PerformOperation(() => input.Activate ? _licenseTransaction.ActivateLicenseKey(input) : _licenseTransaction.SetLicenseKey(input));
         }
 
         [Audit("License", "DeActivateLicenseKey", "serverId", "")]
@@ -38,7 +43,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage DeActivateLicenseKey(int serverId)
         {
-            return default(HttpResponseMessage);
+            var server = Server(serverId);
+            return PerformOperation(() => _licenseTransaction.DeActivateLicenseKey(server.Guid, server.ServerIp));
         }
 
         /// <summary>
@@ -49,7 +55,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetLicenseDetail(int serverId)
         {
-            return default(HttpResponseMessage);
+            var server = Server(serverId);
+            var license = _licenseTransaction.GetLicenseDetail(server.Guid);
+            license.ServerId = serverId;
+            return OkResponse(license);
         }
 
         [Audit("License", "UpgradeLicense", "serverId", "")]
@@ -58,7 +67,21 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{serverId:int:min(1)}/upgrade")]
         public HttpResponseMessage UpgradeLicense(int serverId)
         {
-            return default(HttpResponseMessage);
+            var server = Server(serverId);
+            return PerformOperation(() => _licenseTransaction.UpgradeLicense(server.ServerIp, server.Guid));
+        }
+
+        /// <summary>
+        /// The server the licence is for; a server that does not exist is answered 404.
+        /// </summary>
+        private Models.Servers.ServerDto Server(int serverId)
+        {
+            var server = _iServersTransaction.GetServerDetails(serverId, true);
+            if (server == null)
+            {
+                throw new HttpResponseException(Request.CreateResponse(System.Net.HttpStatusCode.NotFound, Resources.ResourceStatusCodes.ServerByIdNotFound));
+            }
+            return server;
         }
     }
 }

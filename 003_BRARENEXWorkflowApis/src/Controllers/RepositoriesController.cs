@@ -57,33 +57,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         [HttpPost]
         [ValidateModel]
-        [Audit("Servers", "AddServer", "", "input.SystemName")]
+        [Audit("Repositories", "AddRepository", "", "input.RepositoryName")]
         public HttpResponseMessage AddRepository(RepositoryDto input)
         {
-            #region Sanity Testing
-
-            // SystemName must arrive as "server.instance\database"; for "sql01.main\crm" this
-            // yields server "sql01", instance "main" and database "crm". A server name that itself
-            // contains a dot produces more than two parts and is rejected.
-            var serverAndType = input.SystemName.Split('.');
-            // The check runs before indexing so that a name without exactly one dot returns a bad
-            // request instead of an index exception.
-            this.ThrowBadRequestResponseIf(() => serverAndType.Length != 2,"Bad SystemName, format should be 'xxx.xxx'");
-            var serverName = serverAndType[0];
-            var instanceAndDatabase = serverAndType[1].Split('\\');
-            // Exactly one backslash is required after the dot; "sql01.main" alone yields one part
-            // and is rejected here.
-            this.ThrowBadRequestResponseIf(() => instanceAndDatabase.Length != 2, "Bad SystemName, format should be 'xxx\\xxx'");
-            var instanceName = instanceAndDatabase[0];
-            var databaseName = instanceAndDatabase[1];
-            // SystemName is overwritten with the server part only, so the audit value and anything
-            // read later see the split form, not the full input.
-            input.SystemName = serverName;
-            input.InstanceName = instanceName;
-            input.DbName = databaseName;
-            #endregion
-
-            var response = this.respositoryTransaction.AddRepository(input);
+            var response = this.respositoryTransaction.AddUpdateRepository(input);
             return this.ApiResponse(HttpStatusCode.Created, "Sucessfully added repository", response);
         }
 
@@ -96,10 +73,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Repositories","DeleteRepository","repositoryId","")]
         public HttpResponseMessage DeleteRepository(int repositoryId)
         {
-            // The transaction result is not returned; the client always receives an empty body on
-            // success.
-            var response = this.respositoryTransaction.DeleteRepository(repositoryId);
-            return this.ApiResponse(HttpStatusCode.OK, "Deleted repository sucessfully.", "");
+            var response = this.respositoryTransaction.DeleteRepository(repositoryId, ApiUserId);
+            return this.ApiResponse(HttpStatusCode.OK, "Deleted repository sucessfully.", response);
         }
     }
 }

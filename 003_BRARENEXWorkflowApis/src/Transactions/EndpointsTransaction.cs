@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using BRARENEX.DAL;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.Linux;
@@ -275,5 +279,48 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         #endregion
+
+        #region Shell
+
+        /// <summary>
+        /// Runs the commands, one after another, in the folder on the server through its Linux
+        /// agent (module "shell", action "run"; the agent answers &lt;output&gt; and &lt;error&gt;).
+        /// The task has finished when it is handed back: its Status is completed and its Result
+        /// holds what the commands wrote.
+        /// </summary>
+        public ShellCommandTask RunHcShellCommand(int serverId, List<string> commands, string platform, string workingDirectory = "")
+        {
+            var parameters = new List<PacketParam> { new PacketParam("platform", platform), new PacketParam("path", workingDirectory) };
+            parameters.AddRange((commands ?? new List<string>()).Select(command => new PacketParam("command", command, true)));
+            var answer = XDocument.Parse(new LinuxBase().ExecuteLinuxCommand("shell", "run", parameters, ServiceDetail(ServerById(serverId)).HostAddress));
+            var result = new ShellCommandResult
+            {
+                StandardOutput = answer.Descendants("output").Select(n => n.Value).FirstOrDefault() ?? string.Empty,
+                StandardError = answer.Descendants("error").Select(n => n.Value).FirstOrDefault() ?? string.Empty
+            };
+            return new ShellCommandTask
+            {
+                Status = new Status { IsCompleted = 1, Description = result.StandardError.Length == 0 ? "Success" : result.StandardError },
+                Result = result
+            };
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Commands run on a server (EndpointsTransaction.RunHcShellCommand): their state and, once
+    /// completed, what they wrote.
+    /// </summary>
+    public class ShellCommandTask
+    {
+        public Status Status { get; set; }
+        public ShellCommandResult Result { get; set; }
+    }
+
+    public class ShellCommandResult
+    {
+        public string StandardOutput { get; set; }
+        public string StandardError { get; set; }
     }
 }

@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
 using BRARENEX.Common.Constants;
+using BRARENEX.Common.Exceptions;
 using BRARENEX.DAL;
 using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Models.NatIpAddress;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
@@ -13,6 +15,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
 {
     public class NatIpAddressTransaction : TransactionBase, INatIpAddressTransaction
     {
+        /// <summary>
+        /// The maps between the NAT mappings and their DTOs.
+        /// </summary>
+        public new IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.OperationsProfile>()).CreateMapper();
+
         public NatIpAddressDto AddNatIpAddress(NatIpAddressDto natipAddressDetails)
         {
             try
@@ -50,7 +57,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     natIpAddress.IsDeleted = true;
                     repository.Update(natIpAddress);
                     unitOfWork.SaveChanges();
-                    return new StatusDto { Status = CommonConstants.Success };
+                    return new StatusDto { IsSuccess = true };
                 }
             }
             catch (Exception exception)
@@ -67,26 +74,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 using (var unitOfWork = new UnitOfWork())
                 {
                     var repository = unitOfWork.Repository<NatIpAddress>();
-                    var conditionalFilters = new List<Tuple<string, string, int?>>();
-
-                    if (searchDetails.OwnerId > 0)
-                    {
-                        conditionalFilters.Add(new Tuple<string, string, int?>(CommonConstants.ConditionalOperatorEquals, "Server.OwnerId", searchDetails.OwnerId));
-                    }
-                    if (searchDetails.ServerId > 0)
-                    {
-                        conditionalFilters.Add(new Tuple<string, string, int?>(CommonConstants.ConditionalOperatorEquals, "ServerId", searchDetails.ServerId));
-                    }
-                    conditionalFilters.Add(new Tuple<string, string, int?>(CommonConstants.ConditionalOperatorEquals, "IsDeleted", 0));
-                    searchDetails.Page = searchDetails.Page ?? CommonConstants.DefaultStartPage;
-                    searchDetails.PageSize = searchDetails.PageSize ?? CommonConstants.DefaultPageSize;
-                    var query =
-                    repository.Query()
-                            .Where(x => conditionalFilters.Count == 0 || conditionalFilters.All(y => y.Item1 == CommonConstants.ConditionalOperatorEquals && CommonConstants.GetProperty(x, y.Item2).ToString() == y.Item3.ToString()));
+                    searchDetails.EnsureValidRange();
+                    var query = repository.Query()
+                        .Where(x => x.IsDeleted == false)
+                        .Where(x => searchDetails.ServerId <= 0 || x.ServerId == searchDetails.ServerId)
+                        .Where(x => string.IsNullOrEmpty(searchDetails.ExternalIpAddress) || x.ExternalIpAddress == searchDetails.ExternalIpAddress)
+                        .Where(x => string.IsNullOrEmpty(searchDetails.InternalIpAddress) || x.InternalIpAddress == searchDetails.InternalIpAddress)
+                        .OrderBy(x => x.NatId).ToList();
                     return new NatIpAddressesDto
                     {
-                        NatIpAddressList = Mapper.Map<IList<NatIpAddressListDto>>(query.Skip((searchDetails.Page.Value - 1) * searchDetails.PageSize.Value).Take(searchDetails.PageSize.Value)),
-                        TotalNatIpAddressCount = query.Count()
+                        IsSuccess = true,
+                        NatIpAddresses = Mapper.Map<IList<NatIpAddressDto>>(query.Skip((searchDetails.CurrentPage - 1) * searchDetails.PageSize).Take(searchDetails.PageSize)),
+                        TotalRecords = query.Count
                     };
                 }
             }

@@ -147,6 +147,35 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
+        /// Refuses the request with the message when the condition does not hold (code: the refusal's
+        /// name among the constants).
+        /// </summary>
+        protected void AssertCondition(bool condition, string message, string code)
+        {
+            if (!condition)
+            {
+                throw new BRARENEX.Common.Exceptions.BadRequestException(message);
+            }
+        }
+
+        /// <summary>
+        /// A failure of a transaction's entry point: written to the error log and thrown on.
+        /// </summary>
+        protected void HandleException(Exception exception)
+        {
+            _logger?.Error("Errors in Transaction code : " + _transectionName, exception);
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(exception).Throw();
+        }
+
+        /// <summary>
+        /// The value of the named public property of obj (null when obj is null).
+        /// </summary>
+        protected static object GetProperty(object obj, string propertyName)
+        {
+            return obj?.GetType().GetProperty(propertyName)?.GetValue(obj);
+        }
+
+        /// <summary>
         /// This method will determine these is a BRARENEX error code in error message
         /// </summary>
         /// <param name="exMessage"></param>

@@ -114,6 +114,14 @@ namespace BRARENEX.DAL.Core
             return GetMany(predicate);
         }
 
+        /// <summary>
+        /// All rows of the table, to be refined with LINQ in memory (Query().Where(…)).
+        /// </summary>
+        public IQueryable<T> Query()
+        {
+            return Entities;
+        }
+
         public T FirstOrDefault(Expression<Func<T, bool>> predicate)
         {
             return Entities.FirstOrDefault(predicate);

@@ -431,6 +431,14 @@ namespace BRARENEX.DAL.Core
         }
 
         /// <summary>
+        /// The generic repository of an entity table (unitOfWork.Repository&lt;T&gt;()).
+        /// </summary>
+        public Repository<T> Repository<T>() where T : class, new()
+        {
+            return GenericRepository<T>();
+        }
+
+        /// <summary>
         /// The rows of an entity table that match the predicate, read in this unit of work's scope
         /// when it has opened one, else in the current scope, else in a short scope of its own (so
         /// a unit of work used only for reads holds no connection).

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using BRARENEX.DAL.Core.Base;
 
@@ -112,6 +113,12 @@ namespace BRARENEX.DAL.Entities
         public string NatIpOld { get; set; }
         public string Notes { get; set; }
 
+
+        /// <summary>
+        /// When the mapping was added; a deleted one is kept, marked IsDeleted.
+        /// </summary>
+        public DateTimeOffset? CreatedDate { get; set; }
+        public bool IsDeleted { get; set; }
 
         public override bool MapData(DataRow row)
         {

@@ -65,8 +65,6 @@ namespace BRARENEX.Tests.Apis
                 builder.RegisterInstance(users.Object).As<IUserTransaction>();
                 builder.RegisterInstance(permissions.Object).As<IUserPermissionsTransaction>();
                 builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>();
-                // the sent-mail log's controller holds the NAT addresses' transaction, which no test here reaches
-                builder.RegisterInstance(new Mock<INatIpAddressTransaction>().Object).As<INatIpAddressTransaction>();
             });
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.ActiveDirectory;
 using BRARENEX.Web.Models.Repositories;
 using BRARENEX.Web.Models.Shared;
@@ -17,18 +18,17 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RepositoriesModel GetAllRepositories(RepositorySearchModel repoSearch)
         {
-            // Query string begins with a space before "?"; "&text=" is always sent, and when the
-            // search is null or blank it is sent unchanged, so null yields an empty value.
-            // Example: offset 0, start 20, size 10, text " docs " gives "
-            // ?offset=0&jtStartIndex=20&jtPageSize=10&text=docs".
-            var data = " ?offset" + "=" + repoSearch.Offset +
+            // "&text=" is always sent, and when the search is null or blank it is sent unchanged,
+            // so null yields an empty value. Example: offset 0, start 20, size 10, text " docs "
+            // gives "?offset=0&jtStartIndex=20&jtPageSize=10&text=docs".
+            var data = "?offset" + "=" + repoSearch.Offset +
                 "&jtStartIndex" + "=" + repoSearch.jTStartIndex +
                 "&jtPageSize" + "=" + repoSearch.jTPageSize +
                 "&text" + "=" + (!string.IsNullOrWhiteSpace(repoSearch.SearchString) ? repoSearch.SearchString.Trim() : repoSearch.SearchString);
 
             // The search text is appended without URL encoding, so "&", "#" or "=" in it would
             // split or cut the query.
-            var response = MakeGETrequest("api/repositories" + data);
+            var response = MakeGETrequest("repositories" + data);
             var repositories = Parser.Parse<RepositoriesModel>(response);
 
             return repositories;
@@ -45,9 +45,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public RepositoryModel AddRepository(RepositoryModel input)
         {
             // The body is the whole input model as JSON, and the reply is parsed as the created
-            // repository.
-            var response = MakePOSTrequest("api/repositories", Parser.GetJsonString(input));
-            return Parser.Parse<RepositoryModel>(response);
+            // repository; a refusal carries the back end's reason as ErrorDesc.
+            return SendStatus<RepositoryModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(GetServiceBaseUrl(), "repositories"), input);
         }
 
         /// <summary>
@@ -58,9 +57,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteRepository(int repositoryId)
         {
-            // The id goes straight into the path; zero or negative ids are not rejected here.
-            var response = MakeDELETErequest("api/repositories/" + repositoryId);
-            return Parser.Parse<StatusModel>(response);
+            // The id goes straight into the path; zero or negative ids are not rejected here. A
+            // repository that is not found is answered with its reason.
+            var status = SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new HcUriBuilder(GetServiceBaseUrl(), "repositories/" + repositoryId));
+            status.IsSuccess = status.IsSuccess && string.IsNullOrEmpty(status.ErrorDesc);
+            return status;
 
         }
 
@@ -72,7 +73,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RepositoryModel GetRepositoryDetail(int repositoryId)
         {
-            var response = MakeGETrequest("api/repositories/" + repositoryId);
+            var response = MakeGETrequest("repositories/" + repositoryId);
             var repositoryData = Parser.Parse<RepositoryModel>(response);
             return repositoryData;
         }

@@ -1,0 +1,71 @@
+using System.Configuration;
+using System.Net.Http;
+using System.Text;
+using BRARENEX.Workflow.Apis.Models.License;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using Newtonsoft.Json;
+
+namespace BRARENEX.Workflow.Apis.Transactions
+{
+    /// <summary>
+    /// A server's product licence: each request goes to the vendor's licence service (the
+    /// LicenseServiceUrl setting), whose answer is the licence's state; nothing is granted here.
+    /// </summary>
+    public class LicenseTransaction : TransactionBase, ILicenseTransaction
+    {
+        #region Licence key
+
+        public LicenseDto SetLicenseKey(LicenseDto licenseDto)
+        {
+            return Ask<LicenseDto>("set-key", licenseDto);
+        }
+
+        public LicenseDto ActivateLicenseKey(LicenseDto licenseDto)
+        {
+            return Ask<LicenseDto>("activate", licenseDto);
+        }
+
+        public StatusDto DeActivateLicenseKey(string serverGuid, string serverIP)
+        {
+            return Ask<StatusDto>("deactivate", new { ServerGuid = serverGuid, ServerIp = serverIP });
+        }
+
+        public LicenseDto GetLicenseDetail(string serverGuid)
+        {
+            return Ask<LicenseDto>("detail", new { ServerGuid = serverGuid });
+        }
+
+        public StatusDto CheckServerLisenceStatus(CheckLicenseDto checkLicenseDto)
+        {
+            return Ask<StatusDto>("check", checkLicenseDto);
+        }
+
+        public StatusDto UpgradeLicense(string serverIp, string serverGuid)
+        {
+            return Ask<StatusDto>("upgrade", new { ServerGuid = serverGuid, ServerIp = serverIp });
+        }
+
+        #endregion
+
+        #region Licence service
+
+        /// <summary>
+        /// Posts the request to the licence service's action and reads its answer; an answer that
+        /// is not a success is handed back as it came (IsSuccess false, with its reason).
+        /// </summary>
+        private static T Ask<T>(string action, object request) where T : StatusDto, new()
+        {
+            var url = (ConfigurationManager.AppSettings["LicenseServiceUrl"] ?? string.Empty).TrimEnd('/') + "/" + action;
+            using (var client = new HttpClient())
+            {
+                var response = client.PostAsync(url, new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json")).Result;
+                var answer = JsonConvert.DeserializeObject<T>(response.Content.ReadAsStringAsync().Result) ?? new T();
+                answer.IsSuccess = answer.IsSuccess && response.IsSuccessStatusCode;
+                return answer;
+            }
+        }
+
+        #endregion
+    }
+}
