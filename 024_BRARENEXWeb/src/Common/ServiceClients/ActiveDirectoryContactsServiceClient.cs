@@ -33,19 +33,15 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ActiveDirectoryContactModel AddActiveDirectoryContact(ActiveDirectoryContactModel orgData)
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryContactsController.AddActiveDirectoryContact);
-            var result = HttpRequestHelper<ActiveDirectoryContactModel, ActiveDirectoryContactModel>.Instance.Urlsetting(url, orgData)
-                                         .HttpMethod(HttpMethod.Post).Run();
-            return result;
+            // the back end sends no success flag: the outcome is the answer's status
+            return SendStatus<ActiveDirectoryContactModel>(System.Net.Http.HttpMethod.Post, url, orgData);
         }
 
         public StatusModel DeleteActiveDirectoryContact(int id)
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryContactsController.DeleteActiveDirectoryContactById);
-            // The anonymous object's property name "id" becomes the parameter name the service
-            // reads.
-            var result = HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url, new { id })
-                                         .HttpMethod(HttpMethod.Delete).Run();
-            return result;
+            url.AddParameter("id", id);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url);
         }
 
         public ActiveDirectoryContactModel GetActiveDirectoryContactDetail(int id)
@@ -75,9 +71,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateGeneralProfile(EditActiveDirectoryContactModel model)
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryContactsController.UpdateGeneralProfile);
-            var result = HttpRequestHelper<StatusModel, EditActiveDirectoryContactModel>.Instance.Urlsetting(url, model)
-                                     .HttpMethod(HttpMethod.Put).Run();
-            return result;
+            url.AddParameter("contactId", model.ContactId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, model);
         }
     }
 }
