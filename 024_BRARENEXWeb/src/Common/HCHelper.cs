@@ -31,8 +31,8 @@ namespace BRARENEX.Web.Common
 
         /// <summary>
         /// The status is passed by reference so the caller receives any error. A token the back end issued
-        /// starts the signed-in session: the token first (the call for the user's details carries it), then the
-        /// user's values (<see cref="SessionObjects.InitSession"/>).
+        /// starts the signed-in session: the token first (the calls for the user's details carry it), then the
+        /// user, settings and billing values (<see cref="SessionObjects.InitSession"/>).
         /// </summary>
         public static void ValidateUserAndInitSession(TokenModel tokenDetail, ref ErrorMsgModel status)
         {
@@ -56,12 +56,12 @@ namespace BRARENEX.Web.Common
                 return;
             }
 
-            // the user's own settings and billing are not read here: no back-end route serves the user settings
-            // (DisplaySettingsServiceClient.GetUserSettings), and InitSession reads the billing after them
             SessionObjects.InitSession(new UserDetailsModel
             {
                 AuthToken = tokenDetail.AuthToken,
-                UserInfo = user
+                UserInfo = user,
+                UserSettings = new DisplaySettingsServiceClient().GetUserSettings(),
+                BillingConfig = usersServiceClient.GetUserBillingSettings(user.UserId)
             });
             SessionObjects.UserRoleSystemName = user.UserRoleSystemName;
             status.IsSuccess = true;
