@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -145,11 +146,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit ( "Configurations", "DeleteHostPanelAccess", "hostPanelAccessId")]
         [HttpDelete]
         public HttpResponseMessage DeleteHostPanelAccess([FromBody] HostPanelAccessDeleteDto input) {
-            // ClearAll removes the whole permission list; else the addresses' permits are reverted.
+            // ClearAll removes the whole permission list; else the addresses' permits are reverted
+            // and the list keeps the others (the revert stores the list it is given).
             input.ModifiedBy = ApiUserId;
+            var permitted = _hcConfigurationsTransaction.GetHostPanelAccess().IpAddresses ?? new List<string>();
             var status = input.ClearAll
                 ? _hcConfigurationsTransaction.DeleteHostPanelAccessPermission(input)
-                : _hcConfigurationsTransaction.PermitHostPanelAccessRevert(new HostPanelAccessListDto { IpAddresses = input.IpAddresses, AddedBy = ApiUserId });
+                : _hcConfigurationsTransaction.PermitHostPanelAccessRevert(new HostPanelAccessListDto { IpAddresses = permitted.Where(ip => input.IpAddresses == null || !input.IpAddresses.Contains(ip)).ToList(), AddedBy = ApiUserId });
             return Request.CreateResponse(HttpStatusCode.OK, status);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -42,7 +42,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         void UpdateHostPanelAccessSettings(int addedBy, IList<string> ipAddresses);
 
         /// <summary>
-        /// Takes the addresses' permits back.
+        /// Takes back the permits of the addresses the list (the one left after a revert) no longer holds.
         /// </summary>
         void UpdateHostPanelAccessSettingsRevert(int addedBy, IList<string> ipAddresses);
 
@@ -146,7 +146,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public void UpdateHostPanelAccessSettingsRevert(int addedBy, IList<string> ipAddresses)
         {
-            RevertHostPanelAccessSettings(addedBy, ipAddresses ?? new List<string>());
+            var entries = _scope.Repository<HostPanelAccess>();
+            foreach (var entry in entries.GetAll().Where(e => ipAddresses == null || !ipAddresses.Contains(e.IpAddress)).ToList())
+            {
+                entries.Delete(entry);
+            }
         }
 
         public void RevertHostPanelAccessSettings(int modifiedBy, IList<string> ipAddresses)

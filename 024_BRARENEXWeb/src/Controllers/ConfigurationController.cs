@@ -276,7 +276,11 @@ namespace BRARENEX.Web.Controllers
             }
             else
             {
-                isPermitted = _configurationServiceClient.PermitHostPanelAccess(new HostPanelAccessListModel { IpAddresses = new List<string> { model.IpAddress }, AccessType = model.AccessType }) != null;
+                // the back end stores the list it is sent: the addresses permitted so far and this one
+                var permitted = _configurationServiceClient.HostPanelAccess();
+                var ipAddresses = permitted != null && permitted.IpAddresses != null ? permitted.IpAddresses.Where(ip => ip != model.IpAddress).ToList() : new List<string>();
+                ipAddresses.Add(model.IpAddress);
+                isPermitted = _configurationServiceClient.PermitHostPanelAccess(new HostPanelAccessListModel { IpAddresses = ipAddresses, AccessType = model.AccessType }) != null;
             }
 
             return isPermitted ? JsonResult(true) : JsonResult(false);

@@ -82,6 +82,7 @@ namespace BRARENEX.Tests.Apis
 
                 await Send(server, HttpMethod.Delete, "panel-conf/host-panel-access", token, new JObject { ["IpAddresses"] = new JArray("192.0.2.10") });
                 Assert.Equal("192.0.2.11", Row("SELECT string_agg(ipaddress, ',') FROM hostpanelaccess"));
+                Assert.Equal(new[] { "192.0.2.11" }, (await Read(server, "panel-conf/host-panel-access", token))["IpAddresses"].Select(ip => (string)ip));
 
                 await Send(server, HttpMethod.Delete, "panel-conf/host-panel-access", token, new JObject { ["ClearAll"] = true });
                 Assert.Equal("0|0", Row("SELECT (SELECT count(*) FROM hostpanelaccess), (SELECT count(*) FROM configurations WHERE configname = 'HostPanelAccessPermission')"));
