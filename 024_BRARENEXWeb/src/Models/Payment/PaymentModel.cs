@@ -19,6 +19,11 @@ namespace BRARENEX.Web.Models.Payment
         public int SelectedProfileId { get; set; }
 
         public int PaymentId { get; set; }
+
+        /// <summary>
+        /// The gateway's reason of a declined card, as the back end's payment history gives it.
+        /// </summary>
+        public string Message { get; set; }
         public int BillingProfileId { get; set; }
         public string CreditCardType { get; set; }
         public string TransactionKey { get; set; }
