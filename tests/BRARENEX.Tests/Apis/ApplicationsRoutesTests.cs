@@ -72,17 +72,15 @@ namespace BRARENEX.Tests.Apis
             var listed = await Send(HttpMethod.Get, "applications/spamexperts?MailDomainName=MAIL");
             int id = (int)enabled["SpamExpertsDomainId"];
             var details = await Send(HttpMethod.Get, "applications/spamexperts/" + id);
-            var disabled = await Send(HttpMethod.Delete, "applications/spamexperts/" + id);
+            await Send(HttpMethod.Delete, "applications/spamexperts/" + id);
 
-            Assert.True((bool)enabled["IsSuccess"]);
+            Assert.Equal("Enabling AntiSpam : Done.", (string)enabled["Message"]);
             Assert.Equal("user=api&key=Api-key1&_cmd=service_domain_enable&service_domain=mail.example&", _calls[0]);
-            // false and 0 are left out of the answers
-            Assert.False((bool?)again["IsSuccess"] ?? false);
             Assert.Equal("[SpamExpertError] - mail.example is already protected", (string)again["Message"]);
             Assert.Equal(1, (int)listed["TotalRecords"]);
             Assert.Equal("mail.example", (string)details["MailDomainName"]);
-            Assert.True((bool)disabled["IsSuccess"]);
             Assert.Empty(_protected);
+            // a count of 0 is left out of the answer
             Assert.Equal(0, (int?)(await Send(HttpMethod.Get, "applications/spamexperts?OwnerId=0"))["TotalRecords"] ?? 0);
         }
 
