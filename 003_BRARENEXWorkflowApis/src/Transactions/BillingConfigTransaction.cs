@@ -574,37 +574,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var itemTypeId = string.Equals(itemType, "plan", StringComparison.OrdinalIgnoreCase) ? 1 : 2;
             using (var scope = new UnitOfWorkScope(true))
             {
-                var details = scope.Repository<ItemBillingDetails>().FirstOrDefault(d => d.SourceItemId == sourceItemId
-                    && d.SellableItemTypeId == itemTypeId && d.OwnerId == ownerId && !d.IsDeleted);
-                if (details == null)
-                {
-                    return null;
-                }
-
-                return new ItemBillingDetailsDto
-                {
-                    ItemBillingDetailId = details.ItemBillingDetailId,
-                    SetupPrice = details.SetupPrice,
-                    DefaultSetupDiscount = details.DefaultSetupDiscount,
-                    DefaultRecurringDiscount = details.DefaultRecurringDiscount,
-                    PromotionalPrice = details.PromotionalPrice,
-                    PromotionalDurationId = details.PromotionalDurationId,
-                    PromotionalDuration = details.PromotionalDuration,
-                    IsUsageBased = details.IsUsageBased,
-                    RecurringDurations = scope.Repository<ItemRecurringDurations>()
-                        .FindBy(r => r.ItemBillingDetailId == details.ItemBillingDetailId)
-                        .OrderBy(r => r.RecurringMonths)
-                        .Select(r => new ItemRecurringDurationsDto
-                        {
-                            ItemRecurringDurationId = r.ItemRecurringDurationId,
-                            RecurringDurationId = r.RecurringDurationId,
-                            RecurringMonths = r.RecurringMonths,
-                            RecurringPrice = r.RecurringPrice,
-                            IsDefault = r.IsDefault,
-                            RecurringDuration = r.RecurringDuration
-                        }).ToList(),
-                    IsSuccess = true
-                };
+                return PlanTransaction.GetBillingDetails(scope, sourceItemId, itemTypeId, ownerId);
             }
         }
 

@@ -534,12 +534,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// An item's prices, its recurring durations by their months; null when it has none.
+        /// An item's prices (those of the owner given), its recurring durations by their months; null when it has none.
         /// </summary>
-        internal static ItemBillingDetailsDto GetBillingDetails(DCore.UnitOfWorkScope scope, int sourceItemId, int itemType)
+        internal static ItemBillingDetailsDto GetBillingDetails(DCore.UnitOfWorkScope scope, int sourceItemId, int itemType, int? ownerId = null)
         {
             var details = scope.Repository<DEntities.ItemBillingDetails>()
-                .FirstOrDefault(d => d.SourceItemId == sourceItemId && d.SellableItemTypeId == itemType && !d.IsDeleted);
+                .FirstOrDefault(d => d.SourceItemId == sourceItemId && d.SellableItemTypeId == itemType && !d.IsDeleted
+                    && (ownerId == null || d.OwnerId == ownerId));
             if (details == null)
             {
                 return null;
