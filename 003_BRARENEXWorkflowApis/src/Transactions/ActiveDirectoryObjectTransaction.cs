@@ -52,7 +52,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var organization = scope.Repository<Organization>().GetById(activeDirectoryObjectDto.OrganizationId);
                 if (organization == null)
                 {
-                    return Refuse(activeDirectoryObjectDto, Messages.OrganizationNotFound);
+                    return OrganizationTransaction.Refuse(activeDirectoryObjectDto, Messages.OrganizationNotFound);
                 }
                 var dto = activeDirectoryObjectDto;
                 dto.SystemName = string.IsNullOrEmpty(dto.SystemName) ? dto.DisplayName : dto.SystemName;
@@ -79,7 +79,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
                 if (string.IsNullOrEmpty(dto.DistinguishedName))
                 {
-                    return Refuse(dto, Messages.Failure);
+                    return OrganizationTransaction.Refuse(dto, Messages.Failure);
                 }
 
                 var entity = new ActiveDirectoryObject
@@ -126,7 +126,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var entity = scope.Repository<ActiveDirectoryObject>().GetById(adObjectId);
                 if (entity == null)
                 {
-                    return Refused(Messages.Failure);
+                    return OrganizationTransaction.Refused(Messages.Failure);
                 }
                 var endpoint = ActiveDirectoryOf(ServerRole(entity.ServerRoleId), new ActiveDirectorySettingsPDto(), out var settings);
                 var deleted = entity.ActiveDirectoryObjectType == UserType
@@ -134,7 +134,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     : endpoint.DeleteActiveDirectoryObject(Settings(new ActiveDirectoryObjectPDto { DistinguishedName = entity.DistinguishedName }, settings));
                 if (deleted == null || !deleted.IsSucceed)
                 {
-                    return Refused(deleted?.StatusMessage ?? Messages.Failure);
+                    return OrganizationTransaction.Refused(deleted?.StatusMessage ?? Messages.Failure);
                 }
                 scope.Repository<ActiveDirectoryObject>().Delete(entity);
                 scope.Commit();
@@ -156,8 +156,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 && (searchDetails.OrganizationId == 0 || o.OrganizationId == searchDetails.OrganizationId)
                                 && (searchDetails.OwnerId == 0 || o.OwnerId == searchDetails.OwnerId)
                                 && (searchDetails.ServerRoleId == 0 || o.ServerRoleId == searchDetails.ServerRoleId)
-                                && Matches(o.SystemName, searchDetails.SystemName) && Matches(o.DisplayName, searchDetails.DisplayName)
-                                && Matches(o.Email, searchDetails.Email) && Matches(o.OU, searchDetails.SubOuName))
+                                && OrganizationTransaction.Matches(o.SystemName, searchDetails.SystemName) && OrganizationTransaction.Matches(o.DisplayName, searchDetails.DisplayName)
+                                && OrganizationTransaction.Matches(o.Email, searchDetails.Email) && OrganizationTransaction.Matches(o.OU, searchDetails.SubOuName))
                     .OrderBy(o => o.DisplayName, StringComparer.OrdinalIgnoreCase).ToList();
                 var page = searchDetails.PageSize > 0 ? objects.Skip((Math.Max(searchDetails.CurrentPage, 1) - 1) * searchDetails.PageSize).Take(searchDetails.PageSize) : objects;
                 return new ActiveDirectoryObjectListDto { IsSuccess = true, ActiveDirectoryObjects = page.Select(o => ToDto(scope, o)).ToList(), TotalRecords = objects.Count };
@@ -212,7 +212,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }, settings));
             if (updated == null || !updated.IsSucceed)
             {
-                return Refused(updated?.StatusMessage ?? Messages.Failure);
+                return OrganizationTransaction.Refused(updated?.StatusMessage ?? Messages.Failure);
             }
             if (!string.IsNullOrEmpty(profile.DisplayName))
             {
@@ -228,7 +228,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             var endpoint = ActiveDirectoryOf(ServerRole(userPassDto.ServerRoleId), new ActiveDirectorySettingsPDto(), out var settings);
             var changed = endpoint.SetUserPassword(Settings(new ActiveDirectoryUserPDto { DistinguishedName = userDn, UserPrincipalName = userPassDto.UserName, Password = userPassDto.Password }, settings));
-            return changed != null && changed.IsSucceed ? new StatusDto { IsSuccess = true, Message = Messages.Success } : Refused(changed?.StatusMessage ?? Messages.Failure);
+            return changed != null && changed.IsSucceed ? new StatusDto { IsSuccess = true, Message = Messages.Success } : OrganizationTransaction.Refused(changed?.StatusMessage ?? Messages.Failure);
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var changed = statusDto.IsDisabled ? endpoint.DisableUserAccount(user) : endpoint.EnableUserAccount(user);
             if (changed == null || !changed.IsSucceed)
             {
-                return Refused(changed?.StatusMessage ?? Messages.Failure);
+                return OrganizationTransaction.Refused(changed?.StatusMessage ?? Messages.Failure);
             }
             Change(statusDto.UserId, o => o.IsDisabled = statusDto.IsDisabled);
             return new StatusDto { IsSuccess = true, Message = Messages.Success };
@@ -258,7 +258,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 GroupDistinguishedName = "CN=" + input.GroupName + "," + input.GroupOUPath,
                 Members = (input.RecipientsAddresses ?? new List<string>()).ToList()
             }, settings));
-            return updated != null && updated.IsSucceed ? new StatusDto { IsSuccess = true, Message = Messages.Success } : Refused(updated?.StatusMessage ?? Messages.Failure);
+            return updated != null && updated.IsSucceed ? new StatusDto { IsSuccess = true, Message = Messages.Success } : OrganizationTransaction.Refused(updated?.StatusMessage ?? Messages.Failure);
         }
 
         /// <summary>
@@ -272,28 +272,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 GroupDistinguishedName = input.GroupDn ?? "CN=" + input.GroupName + "," + input.GroupOUPath,
                 ManagedBy = input.ManagedBy
             }, settings));
-            return updated != null && updated.IsSucceed ? new StatusDto { IsSuccess = true, Message = Messages.Success } : Refused(updated?.StatusMessage ?? Messages.Failure);
+            return updated != null && updated.IsSucceed ? new StatusDto { IsSuccess = true, Message = Messages.Success } : OrganizationTransaction.Refused(updated?.StatusMessage ?? Messages.Failure);
         }
 
         #region Private Methods
-
-        private static bool Matches(string value, string search)
-        {
-            return string.IsNullOrEmpty(search) || (value ?? "").IndexOf(search, StringComparison.OrdinalIgnoreCase) >= 0;
-        }
-
-        private static T Refuse<T>(T result, string message) where T : StatusDto
-        {
-            result.IsSuccess = false;
-            result.ErrorCode = message;
-            result.Message = message;
-            return result;
-        }
-
-        private static StatusDto Refused(string message)
-        {
-            return new StatusDto { IsSuccess = false, ErrorCode = message, Message = message };
-        }
 
         private static void Change(int adObjectId, Action<ActiveDirectoryObject> change)
         {

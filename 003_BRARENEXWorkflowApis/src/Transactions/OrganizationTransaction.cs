@@ -542,12 +542,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #region Private Methods
 
-        private static bool Matches(string value, string search)
+        internal static bool Matches(string value, string search)
         {
             return string.IsNullOrEmpty(search) || (value ?? "").IndexOf(search, StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
-        private static T Refuse<T>(T result, string message) where T : StatusDto
+        internal static T Refuse<T>(T result, string message) where T : StatusDto
         {
             result.IsSuccess = false;
             result.ErrorCode = message;
@@ -555,7 +555,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return result;
         }
 
-        private static StatusDto Refused(string message)
+        internal static StatusDto Refused(string message)
         {
             return new StatusDto { IsSuccess = false, ErrorCode = message, Message = message };
         }
