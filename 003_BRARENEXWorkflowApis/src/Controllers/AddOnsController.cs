@@ -1,13 +1,11 @@
-using System;
-using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
-using BRARENEX.Provisioning.Endpoints;
-using BRARENEX.Workflow.Apis.Attributes;
+using BRARENEX.Common.Constants;
+using BRARENEX.Common.Exceptions;
+using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.AddOns;
-using BRARENEX.Workflow.Apis.Models.Invoice;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -41,114 +39,36 @@ namespace BRARENEX.Workflow.Apis.Controllers
             _billBillingReportTransaction = biilBillingReportTransaction;
         }
 
+        /// <summary>
+        /// Sells add-ons on a sold plan; only the sold plan's owner (or the host) sells on it. A
+        /// refused sale (a missing resource, the owner holding too little) is answered 400 with
+        /// its reason.
+        /// </summary>
         [HttpPost]
         [Audit("AddOns", "SellAddOn", "", "planId")]
         [ValidateModel]
         [Route("")]
         public HttpResponseMessage SellAddOn(SellAddonDto input)
         {
-            return WrapHttpResponse(input, _ =>
-            {
-                var soldPlan = _soldPlanTransaction.GetSoldPlanById(input.soldPlanId);
-                var addon = _addonsTransaction.GetAddonById(input.addOnId);
-                var reseller = addon.addOnReseller;
-
-                var taxRate = Convert.ToDecimal(reseller.resellerTaxes.Sum(tax => tax.taxRate));
-                var stateTaxDetails = reseller.resellerTaxes[0];
-                var countryTaxDetails = reseller.resellerTaxes[1];
-
-                var soldAddOn =
-                    _addonsTransaction.SellAddOn(new SoldAddonDto()
-                    {
-                        AddonId = addon.AddOnId,
-                        SoldPlanId = soldPlan.socketSoftwareId,
-                        PlanBillendDate = input.billEndDate.ToDateTime().Date,
-                        PlanBillStartDate = input.billStartDate.ToDateTime().Date,
-                        Cost = addon.Cost,
-                        TaxRate = taxRate,
-                        TaxLabel = null,
-                        TransactionDate = DateTime.Now.GetUtcDateTimeFromLocalDate().Date,
-                        Quantity = input.quantity,
-                        ApiUserId = input.apiUserId
-                    });
-
-                var taxDetails = new InvoiceTaxDetailsDto
-                {
-                    stateTax = Convert.ToDecimal(stateTaxDetails.taxRate),
-                    stateTaxLabel = stateTaxDetails.taxDescription,
-                    countryTax = Convert.ToDecimal(countryTaxDetails.taxRate),
-                    countryTaxLabel = countryTaxDetails.taxDescription
-                };
-
-                var invoiceSubDto = new InvoiceSubDto
-                {
-                    invDate = DateTime.Now,
-                    subTotal = Convert.ToDecimal(addon.Cost) * input.quantity,
-                    shippingCost = 0,
-                    tax = Convert.ToDecimal(taxRate),
-                    grandTotal = (Convert.ToDecimal(addon.Cost) * input.quantity * taxRate),
-                    taxDetails = taxDetails,
-                    nextInvoiceDate = DateTime.Now.AddMonths(1)
-                };
-
-                var invoiceDetails = new InvoiceDetailDto
-                {
-                    giftUnits = 0,
-                    billedUnits = addon.unit,
-                    quantity = input.quantity,
-                    price = Convert.ToDecimal(addon.Cost),
-                    type = "ADDON",
-                    invItemId = 4,
-                    planId = int.Parse(Convert.ToString(addon.AddOnId))
-                };
-
-                var invoice = _billBillingReportTransaction.AddInvoiceRecord(soldPlan, addon.name,
-                    input.billStartDate.ToDateTimeOrNull(), input.billEndDate.ToDateTimeOrNull(), false,
-                    invoiceSubDto, invoiceDetails);
-
-                _emailHelperTransaction.SendAddOnPurchaseLog(input.apiUserId, new AddOnPurchaseDto
-                {
-                    addonCost = Convert.ToDecimal(addon.Cost),
-                    addonDescription = addon.description,
-                    addonName = addon.name,
-                    addonUnit = addon.unit,
-                    quantity = input.quantity,
-                    socketPlanNumber = soldPlan.planNumber,
-                    connectivityPartner = soldPlan.partner.name,
-                    invoiceDate = invoiceSubDto.invDate,
-                    invoiceNumber = invoice.invoiceNumber.GetValueOrDefault(),
-                    invoiceTotal = invoiceSubDto.grandTotal,
-                    billStartDate = input.billStartDate.ToDateTimeOrNull(),
-                    billEndDate = input.billEndDate.ToDateTimeOrNull(),
-                    externalId = soldPlan.externalId,
-                    addonTotal = invoiceDetails.quantity * invoiceDetails.price,
-                    addonTaxes = invoiceSubDto.taxDetails.ToList().ConvertAll(z => new AddOnTaxDetail()
-                    {
-                        taxLabel = z.label,
-                        taxRate = z.value
-                    }),
-                    planCostDetails = invoiceSubDto.details.ToList().ConvertAll(z => new AddOnDetail
-                    {
-                        description = Convert.ToString(z.planId),
-                        quantity = z.quantity,
-                        rate = z.price
-                    }),
-                    planTaxes = invoiceSubDto.taxDetails.ToList().ConvertAll(z => new AddOnTaxDetail
-                    {
-                        taxLabel = z.label,
-                        taxRate = z.value
-                    })
-                });
-                return soldAddOn;
-            });
+            if (input == null)
+                throw new ValidationException(ErrorConstants.BadRequest, new[] { ValidationMessages.GetErrorMessage(() => input, ErrorConstants.Required) });
+            CheckOwner(input.SoldPlanId, "Write");
+            input.ApiUserId = ApiUserId;
+            var soldAddOn = _addonsTransaction.SellAddon(input);
+            return Request.CreateResponse(soldAddOn.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, soldAddOn);
         }
 
+        /// <summary>
+        /// The add-ons sold on the caller's sold plans (on all of them for the host).
+        /// </summary>
         [HttpGet]
         [ValidateModel]
         [Route("")]
         public HttpResponseMessage GetAllSoldAddOns([FromUri] SellAddonSearchDto searchDto)
         {
-            return WrapHttpResponse(searchDto, soldPlanSearchDto => _addonsTransaction.GetAllSoldAddOns(searchDto));
+            searchDto = searchDto ?? new SellAddonSearchDto();
+            searchDto.OwnerId = ConditionalApiUserId;
+            return WrapHttpResponse(searchDto, _addonsTransaction.GetAllAddons);
         }
 
         [HttpDelete]
@@ -156,14 +76,21 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("AddOns", "DeleteSoldAddon", "soldAddOnId", "")]
         public HttpResponseMessage DeleteSoldAddon(int soldAddOnId)
         {
-            return WrapHttpResponse(soldAddOnId, _ => _addonsTransaction.DeleteSoldAddOn(soldAddOnId));
+            CheckOwner(SoldPlanOf(soldAddOnId), "Delete");
+            var result = _addonsTransaction.DeleteAddon(soldAddOnId, ApiUserId);
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
         }
 
+        /// <summary>
+        /// The sold add-on, to its sold plan's owner and customer.
+        /// </summary>
         [Route("{soldAddOnId:int:min(1)}", Name = "GetSoldAddonDetails")]
         [HttpGet]
         public HttpResponseMessage GetSoldAddonDetails(int soldAddOnId)
         {
-            return WrapHttpResponse(soldAddOnId, _ => _addonsTransaction.GetSoldAddOnDetails(soldAddOnId));
+            if (!_userPermTransaction.CheckSoldPlanAccess(ConditionalApiUserId, SoldPlanOf(soldAddOnId)))
+                throw new UserNotAuthorizedException(validationMessage(null, ErrorConstants.InvalidAccess));
+            return WrapHttpResponse(soldAddOnId, _addonsTransaction.GetSoldAddonDetails);
         }
 
         [HttpPut]
@@ -172,7 +99,37 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage UpdateSoldAddOn(int soldAddOnId, AddUpdateSoldAddOnDto input)
         {
-            return WrapHttpResponse(input, _ => _addonsTransaction.UpdateSoldAddon(soldAddOnId, input));
+            CheckOwner(SoldPlanOf(soldAddOnId), "Update");
+            input = input ?? new AddUpdateSoldAddOnDto();
+            input.SoldAddOnId = soldAddOnId;
+            input.ApiUserId = ApiUserId;
+            var result = _addonsTransaction.UpdateSoldAddOn(input);
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
         }
+
+        #region Helpers
+
+        /// <summary>
+        /// The sold plan a sold add-on is sold on (0 when there is no such add-on).
+        /// </summary>
+        private int SoldPlanOf(int soldAddOnId)
+        {
+            var soldAddOn = _addonsTransaction.GetSoldAddonDetails(soldAddOnId);
+            if (soldAddOn == null)
+                throw new EntityNotFoundException(validationMessage(() => soldAddOnId));
+            return soldAddOn.SoldPlanId;
+        }
+
+        /// <summary>
+        /// Refuses the caller who is neither the host nor the sold plan's owner.
+        /// </summary>
+        private void CheckOwner(int soldPlanId, string right)
+        {
+            var conditionalApiUserId = ConditionalApiUserId;
+            if (conditionalApiUserId != 0 && _userPermTransaction.GetOwnerIdBySoldPlanId(soldPlanId) != conditionalApiUserId)
+                throw new UserNotAuthorizedException(string.Format(ValidationMessages.InvalidRights, right));
+        }
+
+        #endregion
     }
 }

@@ -1,477 +1,274 @@
-using BRARENEX.Common.Constants;
-using AutoMapper;
-using BRARENEX.Common.Provisioning.Dtos;
-using BRARENEX.Provisioning.Core;
-using BRARENEX.Provisioning.Core.Constants;
-using BRARENEX.DAL.Core.Exceptions;
-using BRARENEX.DAL.Core;
-using BRARENEX.Provisioning.DAL.DataModel;
-using BRARENEX.Provisioning.DataModel.QueryParams;
-using BRARENEX.Workflow.Apis.Models.AddOns;
-using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Provisioning.Endpoints;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Web.Http;
-using System.Xml.Linq;
+using BRARENEX.Workflow.Apis.Models.AddOns;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using DCore = BRARENEX.DAL.Core;
+using DEntities = BRARENEX.DAL.Entities;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// Sells, updates, deletes and looks up add-ons sold on a subscription. When a quantity
-    /// changes, it also changes the resource quotas of the matching account product.
+    /// Sells, updates, deletes and looks up add-ons (resources and composite resources) sold on a
+    /// sold plan. The customer holds an add-on's quantity as it holds the plan's limits (the quota
+    /// report); the sold plan's owner must hold that much itself unless it is the host.
     /// </summary>
     public class AddOnsTransaction : TransactionBase, IAddOnsTransaction
     {
-        /// <summary>
-        /// PaymentTransaction.
-        /// </summary>
-        /// <value>The payment transaction.</value>
-        public IPaymentTransaction PaymentTransaction { get; set; }
+        #region Constants
 
         /// <summary>
-        /// Sells the addon.
+        /// Role id of the host (UserRoleEnum.Host), which is not bound by a quota.
         /// </summary>
-        /// <param name="sellAddOnDetail">The sell addon detail.</param>
-        /// <returns>SellAddonDto.</returns>
-        public SellAddonDto SellAddon(SellAddonDto sellAddOnDetail)
+        private const int HostRoleId = 1;
+
+        #endregion
+
+        #region Sold add-ons
+
+        /// <summary>
+        /// Sells the add-ons on the sold plan. Refused (IsSuccess false, a StatusCode and Message)
+        /// when the sold plan or a resource is missing, or the plan's owner does not hold enough of
+        /// a resource (ViolationResource tells which); then none is sold.
+        /// </summary>
+        public SellAddonDto SellAddon(SellAddonDto addOn)
         {
-            using (var unitOfWork = this.GetUnitOfWork())
+            using (var scope = new DCore.UnitOfWorkScope())
             {
-
-                var soldAddon = Mapper.Map<SellAddon>(sellAddOnDetail);
-                if (sellAddOnDetail.IsFreeStanding)
-                {//used while selling just addon
-                    soldAddon.Status = Convert.ToString((int)ProvisioningEnums.SoldAddOnStatus.Success);
-                    unitOfWork.Repositories.REST.Addons.SellAddon(soldAddon);
-                }
-                else
-                {//used while selling addon with license
-
-                    // The record is saved as InProgress before quotas are touched. If the quota
-                    // update throws, the add-on stays stored in that state, because the exception
-                    // leaves before the Success save.
-                    soldAddon.Status = Convert.ToString((int)ProvisioningEnums.SoldAddOnStatus.InProgress);
-                    unitOfWork.Repositories.REST.Addons.SellAddon(soldAddon);
-                    if (sellAddOnDetail.Quantity > 0)
-                    {
-                        try
-                        {
-                            // Only the quantity this add-on adds is sent, with zero usage. A quota
-                            // breach comes back as QuotaViolationException and is turned into a
-                            // 400 validation response.
-                            unitOfWork.Repositories.REST.Addons.AddUpdateResourceQuantitiesForProduct(enProductId: (int)sellAddOnDetail.AccountProductId, resources: new ResourceQtyDtos()
-                            {
-                                Resources = new System.Collections.Generic.List<ResourceQtyDto>()
-                                {
-                                    new ResourceQtyDto  {
-                                        resourceName = sellAddOnDetail.ResourceName,
-                                        resourceQty = (int)sellAddOnDetail.Quantity,
-                                        UsageQty = 0
-                                    }
-                                }
-                            });
-
-                            soldAddon.Status = Convert.ToString((int)ProvisioningEnums.SoldAddOnStatus.Success);
-                            // This is the second save of the same record. It moves the status from
-                            // InProgress to Success only after the resource quantities were
-                            // accepted.
-                            unitOfWork.Repositories.REST.Addons.SellAddon(soldAddon);//called again to update the status after succesful resource updation
-                        }
-                        catch (QuotaViolationException qve)
-                        {
-                            var resourceQtyViolationReportDto = new ResourceQtyViolationReportDto();
-
-                            CreateQuotaViolationReportDto(qve, ref resourceQtyViolationReportDto);
-
-                            // The thrown response carries the parsed violations and takes the
-                            // place of a return value. The InProgress record written above is not
-                            // rolled back here.
-                            throw HttpExceptionProvider.GetHttpResponseException(HttpStatusCode.BadRequest, ExceptionTypes.VALIDATION, resourceQtyViolationReportDto);
-                        }
-                    }
-                    else
-                    {
-                        soldAddon.Status = Convert.ToString((int)ProvisioningEnums.SoldAddOnStatus.Success);
-                        unitOfWork.Repositories.REST.Addons.SellAddon(soldAddon);
-                    }
-                }
-                // Pay-as-you-go add-ons get a cost entry whether or not they are free-standing.
-                // Cost must have a value, because .Value throws on null.
-                if (soldAddon.IsPayAsYouGo)
+                var soldPlan = scope.Repository<DEntities.SoldPlan>().GetById(addOn.SoldPlanId);
+                if (soldPlan == null)
                 {
-                    // The polling count is frequency times count. For example, a frequency of 4
-                    // and a count of 3 give 12. The returned status is not used.
-                    StatusDto status = AddOpexForCost(cost: sellAddOnDetail.Cost.Value, pollingFrequency: HCProvisioningConfiguration.Instance.AddonCostPollingFrequency, resourceId: (int)ResourceEnum.PlanAddOn, objectId: soldAddon.Id, pollingCount: (HCProvisioningConfiguration.Instance.AddonCostPollingFrequency * HCProvisioningConfiguration.Instance.AddonCostPollingCount), isRetry: false);
+                    return Refused(addOn, "SoldPlanNotFound", "The sold plan was not found.");
                 }
 
-                return Mapper.Map<SellAddonDto>(soldAddon);
+                addOn.SoldAddOnIDs = new List<int>();
+                foreach (var item in addOn.AddOns ?? new List<AddOnResourcesDto>())
+                {
+                    var name = ResourceName(scope, item.ResourceId, item.IsComposite);
+                    if (name == null)
+                    {
+                        return Refused(addOn, "ResourceNotFound", "The resource was not found.");
+                    }
+
+                    ResourceQtyViolationReportDto violation;
+                    if (!IsQuotaOkForOwner(scope, soldPlan.OwnerId, name, item.Quantity, 0, addOn.ApiUserId, out violation))
+                    {
+                        addOn.ViolationResource = violation;
+                        return Refused(addOn, "QuotaExceeded", string.Format("The plan's owner does not hold enough {0}.", name));
+                    }
+
+                    var soldAddOn = new DEntities.Addon
+                    {
+                        SoldPlanId = soldPlan.SoldPlanId,
+                        ResourceId = item.ResourceId,
+                        IsComposite = item.IsComposite,
+                        Quantity = item.Quantity,
+                        DisplayName = name,
+                        Name = name,
+                        SoldAddOnName = name,
+                        PlanName = soldPlan.PlanName,
+                        SoldPlanName = soldPlan.PlanName,
+                        UserId = soldPlan.UserId,
+                        UserName = soldPlan.UserName,
+                        OwnerId = soldPlan.OwnerId,
+                        IsAutomatic = item.IsAutomatic,
+                        AddedBy = addOn.ApiUserId,
+                        ModifiedBy = addOn.ApiUserId,
+                        DateAdded = DateTime.UtcNow,
+                        DateModified = DateTime.UtcNow
+                    };
+                    scope.Repository<DEntities.Addon>().Insert(soldAddOn);
+                    addOn.SoldAddOnIDs.Add(soldAddOn.SoldAddOnId);
+                }
+
+                scope.Commit();
+                addOn.SoldAddOnId = addOn.SoldAddOnIDs.FirstOrDefault();
+                addOn.IsSuccess = true;
+                addOn.StatusCode = "Success";
+                return addOn;
             }
         }
 
         /// <summary>
-        /// Updates the sold add on.
+        /// Updates the sold add-on's quantity (BillingDetails.Quantity). Refused when the sold
+        /// add-on is missing or the plan's owner does not hold the added quantity.
         /// </summary>
-        /// <param name="soldplanaddon">The soldplanaddon.</param>
-        /// <returns>StatusDto.</returns>
         public StatusDto UpdateSoldAddOn(AddUpdateSoldAddOnDto soldplanaddon)
         {
-            using (var unitOfWork = this.GetUnitOfWork())
+            using (var scope = new DCore.UnitOfWorkScope())
             {
-
-                var addon = unitOfWork.Repositories.REST.Addons.GetAllSoldAddonById(soldplanaddon.Id);
-
-                // Quotas are adjusted only when the new quantity is positive. A zero or negative
-                // quantity skips the adjustment, but the fields below are still overwritten.
-                if (soldplanaddon.Quantity > 0)
+                var soldAddOn = scope.Repository<DEntities.Addon>().GetById(soldplanaddon.SoldAddOnId);
+                if (soldAddOn == null)
                 {
-                    if (addon.Addon.IsResourceAffected)
-                    {
-                        var resourceList = new List<ResourceQtyDto>()
-                                {
-                                    new ResourceQtyDto  {
-                                        // This is the delta between the new and stored quantities.
-                                        // For example, raising 5 to 8 sends +3, and lowering 8 to
-                                        // 5 sends -3. The stored quantity is only replaced further
-                                        // down, so it must still hold the old value here.
-                                        resourceName = soldplanaddon.ResourceName,
-                                        resourceQty = ((int)(soldplanaddon.Quantity-addon.Quantity)),
-                                        UsageQty = 0
-                                    }
-                                };
-
-                        var products = unitOfWork.Repositories.REST.AccountProducts.GetProductByAppSubscriptionId((int)addon.AppSubscriptionId);
-
-                        // With several products on the subscription, the plan type picks which one
-                        // receives the quota. Plan types not listed in the switch adjust no
-                        // product. A missing HCM or Recruitment product makes FirstOrDefault
-                        // return null, and .Id then throws.
-                        if (products.Count > 1)
-                        {
-                            var planEnum = (HCProductTelemetryProcedureTypes)addon.AppSubscription.Plan.PlanTypeId;
-
-                            switch (planEnum)
-                            {
-                                case HCProductTelemetryProcedureTypes.HRS:
-                                case HCProductTelemetryProcedureTypes.EnterpriseOnPremise:
-                                    var hcmProduct = products.FirstOrDefault(x => x.SubscriptionProduct.ProductId == ((int)BRARENEX.Provisioning.Endpoints.Products.HCM));
-
-                                    AddUpdateResourceQuantities(unitOfWork, resourceList, hcmProduct.Id);
-
-                                    break;
-
-                                case HCProductTelemetryProcedureTypes.T4:
-                                    var recruitmentProduct = products.FirstOrDefault(x => x.SubscriptionProduct.ProductId == ((int)BRARENEX.Provisioning.Endpoints.Products.Recruitment));
-
-                                    AddUpdateResourceQuantities(unitOfWork, resourceList, recruitmentProduct.Id);
-
-                                    break;
-                            }
-
-
-                        }
-                        else if (products.Count == 1)
-                        {
-                            AddUpdateResourceQuantities(unitOfWork, resourceList, products.First().Id);
-                        }                        
-
-                        addon.Status = Convert.ToString((int)ProvisioningEnums.SoldAddOnStatus.Success);
-                        unitOfWork.Repositories.REST.Addons.UpdateSoldAddOn(addon);
-                    }
-                    else
-                    {
-                        addon.Status = Convert.ToString((int)ProvisioningEnums.SoldAddOnStatus.Success);
-                        unitOfWork.Repositories.REST.Addons.UpdateSoldAddOn(addon);
-                    }
+                    return Refused(new StatusDto(), "SoldAddOnNotFound", "The sold add-on was not found.");
                 }
 
-                // The incoming values are copied onto the loaded entity so that fields absent from
-                // the DTO keep their stored values. The returned status comes from this final
-                // save.
-                addon.AddonId = soldplanaddon.AddonId;
-                addon.Quantity = soldplanaddon.Quantity;
-                addon.ExpiryDate = soldplanaddon.ExpiryDate;
-                addon.PurchaseDate = soldplanaddon.PurchaseDate;
-                addon.AdditionalAttributes = soldplanaddon.AdditionalAttributes;
-                addon.AddOnAttributes = soldplanaddon.AddOnAttributes;
-                addon.IsCloseProgress = soldplanaddon.IsCloseProgress;
-                addon.Cost = soldplanaddon.Cost;
-                addon.PaymentGatewayCustomerId = soldplanaddon.PaymentGatewayCustomerId;
-                addon.IsCustomerDefaultProfile = soldplanaddon.IsCustomerDefaultProfile;
-                addon.PaymentStatusId = soldplanaddon.PaymentStatusId;
-                addon.PaymentGatewayId = soldplanaddon.PaymentGatewayId;
-                addon.PaymentGatewayCreditCardId = soldplanaddon.PaymentGatewayCreditCardId;
-                addon.PaymentProfileId = soldplanaddon.PaymentProfileId;
-                addon.ModifiedBy = soldplanaddon.ModifiedBy;
-                addon.IsPayAsYouGo = soldplanaddon.IsPayAsYouGo;
-
-                var data = unitOfWork.Repositories.REST.Addons.UpdateSoldAddOn(addon);
-                if (addon.IsPayAsYouGo)
+                var quantity = soldplanaddon.BillingDetails == null ? soldAddOn.Quantity : soldplanaddon.BillingDetails.Quantity;
+                if (quantity <= 0)
                 {
-                    // The plan polling settings are used here, while selling uses the add-on
-                    // polling settings.
-                    var statusDto = AddOpexForCost(cost: addon.Cost.Value, pollingFrequency: 
-                        HCProvisioningConfiguration.Instance.PlanCostPollingFrequency, 
-                        resourceId: (int)ResourceEnum.PlanAddOn, objectId: addon.Id, 
-                        pollingCount: (HCProvisioningConfiguration.Instance.PlanCostPollingFrequency * HCProvisioningConfiguration.Instance.PlanCostPollingCount), isRetry: false);
+                    return Refused(new StatusDto(), "InvalidQuantity", "The quantity must be more than 0.");
                 }
 
-                return new StatusDto { Status = (GlobalConstants.TransactionStatus)data.Status };
+                ResourceQtyViolationReportDto violation;
+                if (!IsQuotaOkForOwner(scope, soldAddOn.OwnerId, soldAddOn.DisplayName, quantity, soldAddOn.Quantity, soldplanaddon.ApiUserId, out violation))
+                {
+                    return Refused(new StatusDto(), "QuotaExceeded", string.Format("The plan's owner does not hold enough {0}.", soldAddOn.DisplayName));
+                }
+
+                soldAddOn.Quantity = quantity;
+                soldAddOn.ModifiedBy = soldplanaddon.ApiUserId;
+                soldAddOn.DateModified = DateTime.UtcNow;
+                scope.Repository<DEntities.Addon>().Update(soldAddOn);
+                scope.Commit();
+                return new StatusDto { IsSuccess = true, StatusCode = "Success", StatusDetail = soldAddOn.SoldAddOnId.ToString() };
             }
         }
 
         /// <summary>
-        /// Creates the quota violation report dto.
+        /// The add-ons sold on the owner's sold plans (all of them for OwnerId 0), newest first,
+        /// narrowed by plan, sold plan, sold add-on and the names holding the text given, one page
+        /// of them when PageSize is set.
         /// </summary>
-        /// <param name="qve">The qve.</param>
-        /// <param name="resourceQtyViolationReportDto">The resource qty violation report dto.</param>
-        private void CreateQuotaViolationReportDto(QuotaViolationException qve, ref ResourceQtyViolationReportDto resourceQtyViolationReportDto)
-        {
-            // The exception's XML is read in one of three shapes. Single has one violation under
-            // Violations. Multiple has one child per violation. Consolidated is an entity with
-            // Name, Id and ProductId that wraps its own child violations. Any other violation type
-            // adds nothing to the report.
-            switch (qve.ViolationType)
-            {
-                case EnViolationType.Single:
-                    var violationSingleXML = qve.GetQuotaViolationException();
-
-                    var violationSingleDto = GetResourceQtyViolationDto(violationSingleXML.Element("Violations"));
-
-                    resourceQtyViolationReportDto.Violations.Add(violationSingleDto);
-                    break;
-
-                case EnViolationType.Multiple:
-                    var violationMultipleXML = qve.GetQuotaViolationException();
-
-                    var violations = violationMultipleXML.Element("Violations").Elements();
-
-                    foreach (var item in violations)
-                    {
-                        var violationMultipleDto = GetResourceQtyViolationDto(item);
-
-                        resourceQtyViolationReportDto.Violations.Add(violationMultipleDto);
-                    }
-
-                    break;
-
-                case EnViolationType.Consolidated:
-                    var xML = qve.GetQuotaViolationException();
-
-                    var violationConsolidatedDto = new ResourceQtyViolationDto();
-
-                    // A missing element makes Element return null, and .Value then throws.
-                    // Guid.Parse throws on a malformed Id.
-                    violationConsolidatedDto.EntityName = xML.Element("Name").Value;
-                    violationConsolidatedDto.Id = Guid.Parse(xML.Element("Id").Value);
-                    violationConsolidatedDto.ProductId = (EnProductId)xML.Element("ProductId").Value.ParseInt();
-                    violationConsolidatedDto.Violations = new List<ResourceQtyViolationDto>();
-
-                    var childViolations = xML.Element("Violations").Elements();
-
-                    foreach (var item in childViolations)
-                    {
-                        var violationEntityDto = GetResourceQtyViolationDto(item);
-
-                        violationConsolidatedDto.Violations.Add(violationEntityDto);
-                    }
-
-                    resourceQtyViolationReportDto.Violations.Add(violationConsolidatedDto);
-                    break;
-            }
-        }
-
-        /// <summary>
-        /// Gets the resource qty violation dto.
-        /// </summary>
-        /// <param name="RootElement">The root element.</param>
-        /// <returns>ResourceQtyViolationDto.</returns>
-        private ResourceQtyViolationDto GetResourceQtyViolationDto(XElement RootElement)
-        {
-            // Every child element listed here must be present, and Id must be a valid Guid.
-            // Otherwise this throws while the error response is being built.
-            var violationDto = new ResourceQtyViolationDto();
-
-            violationDto.Name = RootElement.Element("Name").Value;
-            violationDto.Id = Guid.Parse(RootElement.Element("Id").Value);
-            violationDto.ActualQty = RootElement.Element("ActualQty").Value.ParseInt();
-            violationDto.AppliedQty = RootElement.Element("AppliedQty").Value.ParseInt();
-            violationDto.RetryCount = RootElement.Element("RetryCount").Value.ParseInt();
-            violationDto.ProductId = (EnProductId)RootElement.Element("ProductId").Value.ParseInt();
-
-            return violationDto;
-        }
-
-        /// <summary>
-        /// Gets all addons.
-        /// </summary>
-        /// <param name="addOns">The add ons.</param>
-        /// <returns>SellAddonsDto.</returns>
         public SellAddonsDto GetAllAddons(SellAddonSearchDto addOns)
         {
-            using (var unitOfWork = this.GetUnitOfWork())
+            using (var scope = new DCore.UnitOfWorkScope(true))
             {
-                // The search DTO is mapped to the repository's query parameter type before
-                // querying.
-                var dataModel = Mapper.Map<AddonSearchParam>(addOns);
+                var planIds = addOns.PlanId == 0
+                    ? null
+                    : new HashSet<int>(scope.Repository<DEntities.SoldPlan>().FindBy(s => s.PlanId == addOns.PlanId).Select(s => s.SoldPlanId));
+                var soldAddOns = scope.Repository<DEntities.Addon>().FindBy(a =>
+                        (addOns.OwnerId == 0 || a.OwnerId == addOns.OwnerId)
+                        && (planIds == null || planIds.Contains(a.SoldPlanId))
+                        && (addOns.SoldPlanId == 0 || a.SoldPlanId == addOns.SoldPlanId)
+                        && (addOns.SoldAddOnId == 0 || a.SoldAddOnId == addOns.SoldAddOnId)
+                        && Holds(a.DisplayName, addOns.SoldAddOnName)
+                        && Holds(a.PlanName, addOns.SoldPlanName)
+                        && Holds(a.UserName, addOns.UserName))
+                    .OrderByDescending(a => a.SoldAddOnId).ToList();
 
-                var sellAddons = unitOfWork.Repositories.REST.Addons.GetAllAddons(dataModel);
-
-                return PrepareForDto(sellAddons);
+                var page = addOns.PageSize > 0
+                    ? soldAddOns.Skip((Math.Max(addOns.CurrentPage, 1) - 1) * addOns.PageSize).Take(addOns.PageSize)
+                    : soldAddOns;
+                return new SellAddonsDto { SoldAddonList = page.Select(ToDto).ToList(), TotalRecords = soldAddOns.Count, IsSuccess = true };
             }
         }
 
         /// <summary>
-        /// Gets the addon details.
+        /// The sold add-on as a sale of one add-on on its sold plan; null when there is none.
         /// </summary>
-        /// <param name="soldAddOnId">The sold add on id.</param>
-        /// <returns>SellAddonDto.</returns>
         public SellAddonDto GetAddonDetails(int soldAddOnId)
         {
-            using (var unitOfWork = this.GetUnitOfWork())
+            var soldAddOn = GetSoldAddonDetails(soldAddOnId);
+            return soldAddOn == null ? null : new SellAddonDto
             {
-                var sellAddon = unitOfWork.Repositories.REST.Addons.GetAddonDetails(soldAddOnId);
-
-                return PrepareForDto(sellAddon);
-            }
+                SoldAddOnId = soldAddOn.SoldAddOnId,
+                SoldPlanId = soldAddOn.SoldPlanId,
+                AddOns = new List<AddOnResourcesDto> { soldAddOn },
+                IsSuccess = true
+            };
         }
 
         /// <summary>
-        /// Gets the sold addon details.
+        /// The sold add-on; null when there is none.
         /// </summary>
-        /// <param name="soldAddOnId">The sold add on id.</param>
-        /// <returns>SoldAddOnDto.</returns>
         public SoldAddOnDto GetSoldAddonDetails(int soldAddOnId)
         {
-            using (var unitOfWork = this.GetUnitOfWork())
+            using (var scope = new DCore.UnitOfWorkScope(true))
             {
-                var soldAddon = unitOfWork.Repositories.REST.Addons.GetAllSoldAddonById(soldAddOnId);
-
-                return Mapper.Map<SoldAddOnDto>(soldAddon);
+                var soldAddOn = scope.Repository<DEntities.Addon>().GetById(soldAddOnId);
+                return soldAddOn == null ? null : ToDto(soldAddOn);
             }
         }
 
         /// <summary>
-        /// Deletes the addon.
+        /// Deletes the sold add-on; the customer no longer holds its quantity.
         /// </summary>
-        /// <param name="addonId">The addon id.</param>
-        /// <param name="apiUserId">The api user id.</param>
-        /// <returns>SoldAddonStatusDto.</returns>
         public SoldAddonStatusDto DeleteAddon(int addonId, int apiUserId)
         {
-            using (var unitOfWork = this.GetUnitOfWork())
+            using (var scope = new DCore.UnitOfWorkScope())
             {
-                // The unit of work is given the sold add-on id, which is the value looked up here.
-                var soldAddon = unitOfWork.Repositories.REST.Addons.GetAllSoldAddonById(addonId);
-
-                // When the quantity is zero or less, no quota or consumption checks run and the
-                // record is deleted outright.
-                if (soldAddon.Quantity > 0)
+                var soldAddOn = scope.Repository<DEntities.Addon>().GetById(addonId);
+                if (soldAddOn == null)
                 {
-                    if (soldAddon.Addon.IsResourceAffected)
-                    {
-                        // UPDATE RESOURCE QUANTITIES
-
-                        var resourceList = new List<ResourceQtyDto>()
-                                {
-                                    new ResourceQtyDto  {
-                                        // A negative delta of the whole quantity hands the
-                                        // add-on's resources back to the product. For example, a
-                                        // quantity of 5 sends -5.
-                                        resourceName = soldAddon.Addon.ResourceName,
-                                        resourceQty = ((int)(-soldAddon.Quantity)),
-                                        UsageQty = 0
-                                    }
-                                };
-
-                        var products = unitOfWork.Repositories.REST.AccountProducts.GetProductByAppSubscriptionId((int)soldAddon.AppSubscriptionId);
-
-                        if (products.Count > 1)
-                        {
-                            var planEnum = (HCProductTelemetryProcedureTypes)soldAddon.AppSubscription.Plan.PlanTypeId;
-
-                            switch (planEnum)
-                            {
-                                case HCProductTelemetryProcedureTypes.HRS:
-                                case HCProductTelemetryProcedureTypes.EnterpriseOnPremise:
-                                    var hcmProduct = products.FirstOrDefault(x => x.SubscriptionProduct.ProductId == ((int)BRARENEX.Provisioning.Endpoints.Products.HCM));
-
-                                    AddUpdateResourceQuantities(unitOfWork, resourceList, hcmProduct.Id);
-
-                                    break;
-
-                                case HCProductTelemetryProcedureTypes.T4:
-                                    var recruitmentProduct = products.FirstOrDefault(x => x.SubscriptionProduct.ProductId == ((int)BRARENEX.Provisioning.Endpoints.Products.Recruitment));
-
-                                    AddUpdateResourceQuantities(unitOfWork, resourceList, recruitmentProduct.Id);
-
-                                    break;
-                            }
-
-
-                        }
-                        else if (products.Count == 1)
-                        {
-                            AddUpdateResourceQuantities(unitOfWork, resourceList, products.First().Id);
-                        }
-
-                        // UPDATE STATUS TO DELETED
-
-                        soldAddon.Status = Convert.ToString((int)ProvisioningEnums.SoldAddOnStatus.Deleted);
-
-                        // The record is marked Deleted before the consumption check below. If that
-                        // check throws, the quota has already been reduced and the status saved as
-                        // Deleted.
-                        unitOfWork.Repositories.REST.Addons.UpdateSoldAddOn(soldAddon);
-                    }
-
-                    // Only the part of the quantity beyond what the plan provides leads to
-                    // resource destruction and row deletion. When the quantity is at or under the
-                    // plan amount, a resource-affected add-on stays as a Deleted-status record,
-                    // and any other add-on is left untouched.
-                    var planQty = unitOfWork.Repositories.REST.Plans.GetPlanAddonQuantityAdvanceByAppSubscriptionId((int)soldAddon.AppSubscription.Id, soldAddon.AddonId);
-
-                    if (soldAddon.Quantity > planQty)
-                    {
-                        var rsqty = unitOfWork.Repositories.REST.ResourceQuantities.GetResourceQuantityConsumptionByAppSubscriptionId((int)soldAddon.AppSubscription.Id);
-
-                        // The consumption map is indexed by resource name. A name absent from it
-                        // throws KeyNotFoundException.
-                        if (rsqty[soldAddon.Addon.ResourceName] >= soldAddon.Quantity)
-                        {
-                            //destroy db
-                            var data = unitOfWork.Repositories.REST.AccountLicenses.DestroyResourcebyAppsubscriptionId((int)soldAddon.AppSubscription.Id, soldAddon.Addon.ResourceName, HCProvisioningConfiguration.Instance.DatabaseRetryCount);
-
-                            // A status of 1 from the destroy call is the only value treated as
-                            // success before the sold add-on row is removed.
-                            if (data.Status == 1)
-                            {
-                                unitOfWork.Repositories.REST.Addons.DeleteSoldAddOn(addonId);
-                            }
-                            else
-                            {
-                                throw new Exception("Error while deleting addons. Please contact system administrator");
-                            }
-
-                        }
-                        else
-                        {
-                            throw new Exception("Cannot remove this addon as it has been consumed. Please contact system administrator");
-                        }
-                    }
-                }
-                else
-                {
-                    unitOfWork.Repositories.REST.Addons.DeleteSoldAddOn(addonId);
+                    return Refused(new SoldAddonStatusDto(), "SoldAddOnNotFound", "The sold add-on was not found.");
                 }
 
-                // Success is returned on every path that does not throw, including when nothing
-                // was deleted.
-                return new SoldAddonStatusDto { Status = GlobalConstants.TransactionStatus.SUCCESS };
+                scope.Repository<DEntities.Addon>().Delete(soldAddOn);
+                scope.Commit();
+                return new SoldAddonStatusDto { IsSuccess = true, StatusCode = "Success", StatusDetail = addonId.ToString() };
             }
         }
+
+        #endregion
+
+        #region Helpers
+
+        private static T Refused<T>(T status, string code, string message) where T : StatusDto
+        {
+            status.IsSuccess = false;
+            status.StatusCode = status.ErrorCode = code;
+            status.Message = status.ErrorDesc = message;
+            return status;
+        }
+
+        private static bool Holds(string value, string text)
+        {
+            return string.IsNullOrEmpty(text) || (value ?? string.Empty).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        /// <summary>
+        /// Whether the owner holds quantity of the resource when existingQuantity of it is given
+        /// up; the host is not bound by a quota.
+        /// </summary>
+        private bool IsQuotaOkForOwner(DCore.UnitOfWorkScope scope, int ownerId, string resourceName, int quantity, int existingQuantity,
+            int apiUserId, out ResourceQtyViolationReportDto violation)
+        {
+            violation = new ResourceQtyViolationReportDto { ViolatedResources = new List<ResourceQtyViolationDto>() };
+            var owner = scope.Repository<DEntities.User>().GetById(ownerId);
+            if (owner == null || owner.RoleId == HostRoleId)
+            {
+                return true;
+            }
+            return IsQuotaOk(new DCore.UnitOfWork(scope), ownerId, resourceName, string.Empty, string.Empty, string.Empty,
+                quantity.ToString(), existingQuantity.ToString(), out violation, apiUserId);
+        }
+
+        /// <summary>
+        /// A resource's name as the quota report gives it (a composite resource's display name,
+        /// else the resource's name or system name); null when there is no such resource.
+        /// </summary>
+        private static string ResourceName(DCore.UnitOfWorkScope scope, int resourceId, bool isComposite)
+        {
+            if (isComposite)
+            {
+                var cResource = scope.Repository<DEntities.CResource>().GetById(resourceId);
+                return cResource == null ? null : cResource.DisplayName;
+            }
+            var resource = scope.Repository<DEntities.Resource>().GetById(resourceId);
+            return resource == null ? null : resource.ResourceName ?? resource.SystemName;
+        }
+
+        private static SoldAddOnDto ToDto(DEntities.Addon soldAddOn)
+        {
+            return new SoldAddOnDto
+            {
+                SoldAddOnId = soldAddOn.SoldAddOnId,
+                SoldPlanId = soldAddOn.SoldPlanId,
+                ResourceId = soldAddOn.ResourceId,
+                IsComposite = soldAddOn.IsComposite,
+                Quantity = soldAddOn.Quantity,
+                DisplayName = soldAddOn.DisplayName,
+                Type = soldAddOn.IsComposite ? "Composite" : "Resource",
+                PlanName = soldAddOn.PlanName,
+                UserName = soldAddOn.UserName,
+                UnitSize = soldAddOn.UnitSize,
+                DateAdded = soldAddOn.DateAdded,
+                BillingMethod = soldAddOn.BillingMethod,
+                IsSuccess = true
+            };
+        }
+
+        #endregion
     }
 }

@@ -23,6 +23,7 @@ namespace BRARENEX.Tests.Apis
     {
         private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
         private const string Token = "admin:valid-token";
+        private const string CustomerToken = "customer-9201:customer-token";
 
         public PlanRoutesTests()
         {
@@ -31,7 +32,8 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            Sql(@"DELETE FROM ""soldplanbillingdetail"" WHERE soldplanid IN (SELECT soldplanid FROM ""soldplan"" WHERE userid = 9201);
+            Sql(@"DELETE FROM ""addon"" WHERE userid = 9201;
+                  DELETE FROM ""soldplanbillingdetail"" WHERE soldplanid IN (SELECT soldplanid FROM ""soldplan"" WHERE userid = 9201);
                   DELETE FROM ""soldplan"" WHERE userid = 9201;
                   DELETE FROM ""planresource"" WHERE planid IN (SELECT planid FROM ""plan"" WHERE displayname LIKE '%route-test%');
                   DELETE FROM ""itemrecurringdurations"" WHERE sourceitemid IN (SELECT planid FROM ""plan"" WHERE displayname LIKE '%route-test%');
@@ -131,6 +133,67 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task An_add_on_is_sold_on_a_sold_plan_edited_listed_and_deleted_and_the_customer_holds_it()
+        {
+            using (var server = CreateServer())
+            {
+                var websites = Scalar(@"SELECT resourceid FROM ""resource"" WHERE systemname = 'Websites'");
+                var planId = (int)(await Send(server, HttpMethod.Post, "plans", new JObject
+                {
+                    ["DisplayName"] = "route-test add-on base", ["Resources"] = new JArray(new JObject { ["ResourceId"] = websites, ["Quantity"] = 1 })
+                }, HttpStatusCode.Created))["PlanId"];
+                var soldPlanId = (int)(await Send(server, HttpMethod.Post, "sold-plans", new JObject { ["PlanId"] = planId, ["UserName"] = "customer-9201", ["Quantity"] = 1 }, HttpStatusCode.Created))["SoldPlanId"];
+
+                var sold = await Send(server, HttpMethod.Post, "sold-addons", new JObject
+                {
+                    ["SoldPlanId"] = soldPlanId, ["AddOns"] = new JArray(new JObject { ["ResourceId"] = websites, ["IsComposite"] = false, ["Quantity"] = 2 })
+                }, HttpStatusCode.Created);
+                var soldAddOnId = (int)sold["SoldAddOnId"];
+                Assert.Equal("3", Scalar(@"SELECT allocatedqty FROM ""quotareport"" WHERE userid = 9201 AND resourceid = " + websites));
+
+                await Send(server, HttpMethod.Put, "sold-addons/" + soldAddOnId, new JObject { ["BillingDetails"] = new JObject { ["Quantity"] = 4 } });
+                var listed = await Send(server, HttpMethod.Get, "sold-addons?SoldPlanId=" + soldPlanId);
+                Assert.Equal(4, (int)listed["SoldAddonList"].Single()["Quantity"]);
+                Assert.Equal("5", Scalar(@"SELECT allocatedqty FROM ""quotareport"" WHERE userid = 9201 AND resourceid = " + websites));
+
+                await Send(server, HttpMethod.Delete, "sold-addons/" + soldAddOnId);
+                Assert.Equal("1", Scalar(@"SELECT allocatedqty FROM ""quotareport"" WHERE userid = 9201 AND resourceid = " + websites));
+            }
+        }
+
+        [Fact]
+        public async Task A_customer_buys_a_plan_shown_to_it_unpaid_and_one_not_shown_is_refused()
+        {
+            using (var server = CreateServer())
+            {
+                var monthly = Scalar(@"SELECT recurringdurationid FROM ""recurringdurations"" WHERE months = 1");
+                var shown = (int)(await Send(server, HttpMethod.Post, "plans", new JObject
+                {
+                    ["DisplayName"] = "route-test shop", ["IsAvailable"] = true, ["VisibleToUsers"] = true,
+                    ["BillingDetails"] = new JObject { ["RecurringDurations"] = new JArray(new JObject { ["RecurringDurationId"] = monthly, ["RecurringPrice"] = 7, ["IsDefault"] = true }) }
+                }, HttpStatusCode.Created))["PlanId"];
+                var hidden = (int)(await Send(server, HttpMethod.Post, "plans", new JObject
+                {
+                    ["DisplayName"] = "route-test hidden", ["IsAvailable"] = true, ["VisibleToUsers"] = false
+                }, HttpStatusCode.Created))["PlanId"];
+
+                var store = await Send(server, HttpMethod.Get, "purchased-plans/plans?DisplayName=route-test", null, HttpStatusCode.OK, CustomerToken);
+                Assert.Equal(new[] { shown }, store["Plans"].Select(p => (int)p["PlanId"]));
+
+                var bought = await Send(server, HttpMethod.Post, "purchased-plans", new JObject { ["PlanId"] = shown, ["Quantity"] = 1 }, HttpStatusCode.Created, CustomerToken);
+                var soldPlanId = (int)bought["SoldPlanId"];
+                var listed = await Send(server, HttpMethod.Get, "purchased-plans", null, HttpStatusCode.OK, CustomerToken);
+                Assert.Equal(soldPlanId, (int)listed["SoldPlans"].Single()["SoldPlanId"]);
+                var read = await Send(server, HttpMethod.Get, "purchased-plans/" + soldPlanId, null, HttpStatusCode.OK, CustomerToken);
+                Assert.Equal("Unpaid", (string)read["BillingDetails"]["PaidStatus"]);
+                Assert.Equal(7m, (decimal)read["BillingDetails"]["RecurringPrice"]);
+
+                var refused = await Send(server, HttpMethod.Post, "purchased-plans", new JObject { ["PlanId"] = hidden, ["Quantity"] = 1 }, HttpStatusCode.BadRequest, CustomerToken);
+                Assert.Equal("PlanNotAvailable", (string)refused["ErrorCode"]);
+            }
+        }
+
+        [Fact]
         public async Task Resources_are_defined_bundled_into_a_composite_resource_and_listed()
         {
             using (var server = CreateServer())
@@ -174,6 +237,7 @@ namespace BRARENEX.Tests.Apis
         {
             var tokens = new Mock<ITokenTransaction>();
             tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 1, UserName = "admin", IsSubadmin = false });
+            tokens.Setup(t => t.ValidateToken("customer-token", It.IsAny<string>())).Returns(new UserDto { UserId = 9201, UserName = "customer-9201", IsSubadmin = false });
             return new ApiServer(builder =>
             {
                 builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
@@ -186,9 +250,9 @@ namespace BRARENEX.Tests.Apis
             });
         }
 
-        private static async Task<JObject> Send(ApiServer server, HttpMethod method, string path, JObject body = null, HttpStatusCode expected = HttpStatusCode.OK)
+        private static async Task<JObject> Send(ApiServer server, HttpMethod method, string path, JObject body = null, HttpStatusCode expected = HttpStatusCode.OK, string token = Token)
         {
-            var response = await server.SendAsync(method, path, body == null ? null : Json(body), Token);
+            var response = await server.SendAsync(method, path, body == null ? null : Json(body), token);
             var text = response.Content == null ? string.Empty : await response.Content.ReadAsStringAsync();
             Assert.True(expected == response.StatusCode, response.StatusCode + ": " + text);
             return text.StartsWith("{") ? JObject.Parse(text) : new JObject();

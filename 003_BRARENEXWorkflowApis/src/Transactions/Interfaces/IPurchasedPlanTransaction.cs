@@ -11,5 +11,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Returns sold plans matching the search.
         /// </summary>
         SoldPlansDto GetPurchasedPlanDetails(PurchasedPlanSearchDto purchasedPlan);
+
+        /// <summary>
+        /// Returns the plans the user may buy.
+        /// </summary>
+        PlansDto GetPlansToPurchase(int userId, PlanSearchDto searchDetails);
     }
 }
