@@ -1,15 +1,16 @@
-using System;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Helpers;
 using BRARENEX.Web.Models.AddOns;
-using BRARENEX.Web.Services.POCOs.Response.AddOn;
+using BRARENEX.Web.Models.Plan;
 
 namespace BRARENEX.Web.Controllers
 {
+    /// <summary>
+    /// The add-ons sold on the signed-in user's sold plans: listed, their quantity edited, deleted.
+    /// They are sold from the resource catalogue (Resources/SellResources).
+    /// </summary>
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
     public class AddOnController : BaseController
     {
@@ -19,18 +20,19 @@ namespace BRARENEX.Web.Controllers
             addonServiceClient = new AddOnServiceClient();
         }
         [LayoutInjecter(Layouts.List)]
-        public ActionResult Index()
+        public ActionResult Index(int soldPlanId = 0)
         {
-            return View();
+            return View(new SellAddonSearchModel { SoldPlanId = soldPlanId });
         }
         public PartialViewResult ListSoldAddons(SellAddonSearchModel addon)
         {
-            return PartialView("_SoldAddonList", new SellAddonSearchModel(addonServiceClient.GetAllSoldAddOns(addon)));
+            return PartialView("_SoldAddonList", addonServiceClient.GetAllSoldAddOns(addon ?? new SellAddonSearchModel()) ?? new SellAddonsModel());
         }
 
         public ActionResult DeleteAddOn(int soldaddonid)
         {
-            bool isSuccess = addonServiceClient.DeleteSoldAddon(soldaddonid);
+            var status = addonServiceClient.DeleteAddon(soldaddonid);
+            bool isSuccess = status != null && string.IsNullOrEmpty(status.ErrorCode);
             if (isSuccess)
                 return new JsonResult() { Data = new { Message = "Sold AddOn Deleted Successfully" } };
             else
@@ -41,45 +43,22 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditSoldAddOn(int soldaddonid)
         {
-            ViewBag.IsEditable = _userauth.HasAccess(soldaddonid, EntityEnum.SoldAddOn.ToString(), AccessLevels.DataAccess);
-            ViewBag.HasDeleteAccess = _userauth.HasAccess(soldaddonid, EntityEnum.SoldAddOn.ToString(), AccessLevels.Delete);
-            var service = new CompanyServiceClient().GetCompanyNames();
-            var soldaddon = new AddUpdateSoldAddOnModel(addonServiceClient.GetSoldAddon(soldaddonid));
-            foreach (var item in service)
+            var soldaddon = addonServiceClient.GetSoldAddonDetail(soldaddonid);
+            ViewBag.SoldAddOn = soldaddon;
+            return View(new AddUpdateSoldAddOnModel
             {
-                soldaddon.Companies.Add(new Web.Models.SmartList(item.CompanyId, item.CompanyName));
-                //Available addons based on ID 
-                if (soldaddon.SoldAddon.CompanyId == item.CompanyId) {
-                    foreach (var item2 in item.Services[0].AddOns) {
-                        soldaddon.SoldAddon.CompanyServiceAddOnCosts.Add(new CompanyServiceAddOnCost { AddOnId = item2.AddOnId, AddOnName = item2.AddOnName });
-                    }
-                    foreach (var item2 in item.Services[0].Currencies) {
-                        soldaddon.SoldAddon.Currencies.Add(new Web.Common.Models.Currency.Currency { CurrencyId = item2.CurrencyId, Code = item2.Code, Name = item2.Name });
-                    }
-                }
-            }
-           return View(soldaddon);
+                SoldAddOnId = soldaddonid,
+                BillingDetails = new SoldItemBillingDetailsModel { Quantity = soldaddon == null ? 0 : soldaddon.Quantity }
+            });
         }
         [HttpPost]
         public ActionResult AddUpdateSoldAddOn(AddUpdateSoldAddOnModel model)
         {
-            if (model.SoldAddOnId == 0)
-            {
-                var message = addonServiceClient.AddSoldAddon(model.GetAddSFPPocoFromModel());
-                return new JsonResult() { Data = new { Message = "AddOn added Sucessfully!.", ItemId = message.EntityId} };
-            }
+            var returnMessage = addonServiceClient.UpdateSoldAddon(model);
+            if (returnMessage == null || !string.IsNullOrEmpty(returnMessage.ErrorCode))
+                return new JsonResult() { Data = new { Message = returnMessage == null ? "AddOn update failed!." : returnMessage.ErrorDesc ?? returnMessage.ErrorCode } };
             else
-            {
-                EditSoldAddonResponse returnMessage = addonServiceClient.UpdateSoldAddon(model.GetUpdateSFPPocoFromModel());
-                if(returnMessage.Validated==false && returnMessage.Message== "ItemCompanyEmpty")
-                    return new JsonResult() { Data = new { Message = "AddOn can't have an empty company!." } };
-                else if(returnMessage.Validated == false && returnMessage.Message == "ItemCompanyServicesEmpty")
-                    return new JsonResult() { Data = new { Message = "AddOn can't have selected company empty of services!." } };
-                else if(returnMessage.Validated == false && returnMessage.Message == "ItemListAddOnEmpty")
-                    return new JsonResult() { Data = new { Message = "AddOn can't have an empty AddOn!." } };
-                else
-                    return new JsonResult() { Data = new { Message = "AddOn updated Sucessfully!." } };
-            }
+                return new JsonResult() { Data = new { Message = "AddOn updated Sucessfully!." } };
         }
     }
 }

@@ -6,8 +6,8 @@ namespace BRARENEX.Web.Common.ServiceClients
     using BRARENEX.Web.Models.Shared;
 
     /// <summary>
-    /// Wrapper for the PurchasedPlan API. Lookups by id use GET with a query string; listing and
-    /// purchase send the model as a POST body.
+    /// Wrapper for the PurchasedPlan API (prefix "purchased-plans"): the lists and lookups are GETs with
+    /// a query string; a purchase sends the model as a POST body.
     /// </summary>
     public class PurchasedPlanServiceClient : ServiceClientBase
     {
@@ -15,24 +15,35 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public SoldPlansModel GetAllSoldPlans(PurchasedPlanModel userDetail)
         {
-            var _url = BaseUri + "api/PurchasedPlan/GetAllSoldPlans";
-            return Post<PurchasedPlanModel, SoldPlansModel>(_url, userDetail);
+            var _url = BaseUri + "purchased-plans?PlanName=" + System.Uri.EscapeDataString(userDetail.PlanName ?? string.Empty)
+                       + "&CurrentPage=" + userDetail.CurrentPage + "&PageSize=" + userDetail.PageSize;
+            return Get<SoldPlansModel>(_url);
         }
 
         public SoldPlanModel GetPurchasedPlanDetail(int soldPlanId)
         {
-            var _url = BaseUri + "api/PurchasedPlan/GetPurchasedPlanDetail?soldPlanId=" + soldPlanId;
+            var _url = BaseUri + "purchased-plans/" + soldPlanId;
             return Get< SoldPlanModel>(_url);
         }
 
         /// <summary>
-        /// The result comes back as a StatusModel, so callers must check it rather than assume the
-        /// purchase went through.
+        /// The plans the signed-in user may buy.
         /// </summary>
-        public StatusModel PurchaseNow(PurchasedPlanModel planModel)
+        public PlansModel GetPlansToPurchase(PlanSearchModel searchDetail)
         {
-            var _url = BaseUri + "api/PurchasedPlan/PurchaseNow";
-            return Post<PurchasedPlanModel, StatusModel>(_url, planModel);
+            var _url = BaseUri + "purchased-plans/plans?DisplayName=" + System.Uri.EscapeDataString(searchDetail.DisplayName ?? string.Empty)
+                       + "&CurrentPage=" + searchDetail.CurrentPage + "&PageSize=" + searchDetail.PageSize;
+            return Get<PlansModel>(_url);
+        }
+
+        /// <summary>
+        /// The result comes back as a StatusModel (the sold plan when it went through), so callers
+        /// must check it rather than assume the purchase went through.
+        /// </summary>
+        public SoldPlanModel PurchaseNow(PurchasedPlanModel planModel)
+        {
+            var _url = BaseUri + "purchased-plans";
+            return Post<PurchasedPlanModel, SoldPlanModel>(_url, planModel);
         }
 
         #endregion
