@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Models.AddOns;
 using BRARENEX.Workflow.Apis.Models.BillingConfig;
 using BRARENEX.Workflow.Apis.Models.Plan;
 using BRARENEX.Workflow.Apis.Transactions;
@@ -33,7 +34,8 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            Sql(@"DELETE FROM ""soldplanbillingdetail"" WHERE soldplanid IN (SELECT soldplanid FROM ""soldplan"" WHERE userid IN (9101, 9102, 9103));
+            Sql(@"DELETE FROM ""addon"" WHERE userid IN (9101, 9102, 9103);
+                  DELETE FROM ""soldplanbillingdetail"" WHERE soldplanid IN (SELECT soldplanid FROM ""soldplan"" WHERE userid IN (9101, 9102, 9103));
                   DELETE FROM ""soldplan"" WHERE userid IN (9101, 9102, 9103);
                   DELETE FROM ""planresource"" WHERE planid IN (SELECT planid FROM ""plan"" WHERE displayname LIKE 'sold-test-%');
                   DELETE FROM ""itemrecurringdurations"" WHERE sourceitemid IN (SELECT planid FROM ""plan"" WHERE displayname LIKE 'sold-test-%');
@@ -63,6 +65,23 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("QuotaExceeded", transaction.UpdateSoldPlanBillingDetails(new SoldPlanBillingDetailDto { SoldPlanId = sold.SoldPlanId, Quantity = 3 }).StatusCode);
             Assert.True(transaction.UpdateSoldPlan(new SoldPlansIsDisabled { SoldPlanId = sold.SoldPlanId, IsDisabled = true }).IsSuccess);
             Assert.Empty(Holdings(ResellersCustomer));
+        }
+
+        [Fact]
+        public void A_reseller_sells_add_ons_only_within_what_it_holds()
+        {
+            var transaction = new SoldPlanTransaction();
+            transaction.AddSoldPlan(new SoldPlanDto { PlanId = AddPlan("sold-test-host", 1, 2), UserId = Reseller, Quantity = 1 });
+            var soldPlanId = transaction.AddSoldPlan(new SoldPlanDto { PlanId = AddPlan("sold-test-reseller", Reseller, 1), UserId = ResellersCustomer, Quantity = 1 }).SoldPlanId;
+            var addOns = new AddOnsTransaction();
+
+            var overQuota = addOns.SellAddon(new SellAddonDto { SoldPlanId = soldPlanId, AddOns = new List<AddOnResourcesDto> { new AddOnResourcesDto { ResourceId = _websites, IsComposite = false, Quantity = 2 } } });
+            var sold = addOns.SellAddon(new SellAddonDto { SoldPlanId = soldPlanId, AddOns = new List<AddOnResourcesDto> { new AddOnResourcesDto { ResourceId = _websites, IsComposite = false, Quantity = 1 } } });
+
+            Assert.Equal("QuotaExceeded", overQuota.StatusCode);
+            Assert.True(sold.IsSuccess);
+            Assert.Equal(new[] { "2|0|2", "2|2|0" }, Holdings(ResellersCustomer).Concat(Holdings(Reseller)));
+            Assert.Equal("QuotaExceeded", addOns.UpdateSoldAddOn(new AddUpdateSoldAddOnDto { SoldAddOnId = sold.SoldAddOnId, BillingDetails = new SoldAddOnBillingDetailDto { Quantity = 2 } }).StatusCode);
         }
 
         [Fact]
