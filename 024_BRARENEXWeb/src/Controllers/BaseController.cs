@@ -51,6 +51,15 @@ namespace BRARENEX.Web.Controllers
         {
             return null;
         }
+        /// <summary>
+        /// The action's partial view with the options of the editor control it renders (in
+        /// ViewBag.ViewOptions) and the data the control shows as its model.
+        /// </summary>
+        protected PartialViewResult PartialView(object viewOptions, object modelDataOptions)
+        {
+            ViewBag.ViewOptions = viewOptions;
+            return PartialView(modelDataOptions);
+        }
         protected ActionResult ReturnView()
         {
             return null;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes;
@@ -18,9 +19,7 @@ namespace BRARENEX.Web.Controllers
 
         public RolesController()
         {
-            // Built in the constructor from the session's "CompanyId", so a missing key fails
-            // every action of this controller.
-            this.serversServiceClient = new ServersServiceClient(this.Session["CompanyId"].ToString(), this.User.Identity.Name);
+            this.serversServiceClient = new ServersServiceClient();
         }
 
         /// <summary>
@@ -119,12 +118,20 @@ namespace BRARENEX.Web.Controllers
             return PartialView(viewOptions: viewOptions, modelDataOptions: roleList);
         }
 
+        /// <summary>
+        /// The roles of the catalogue of the given server type (every role when none is given).
+        /// </summary>
+        private IList<RoleModel> GetRolesModels(string roleType)
+        {
+            return this.serversServiceClient.GetRolesNew(roleType).Roles;
+        }
+
         private AyncComboboxDataOptionModel ParseRoleForCombobox(RoleModel role)
         {
             return new AyncComboboxDataOptionModel
             {
-                Value = role.RoleId,
-                Text = role.RoleName
+                Value = role.RoleId.ToString(),
+                DisplayName = role.DisplayName
             };
         }
 

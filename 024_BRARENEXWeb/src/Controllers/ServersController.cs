@@ -8,6 +8,7 @@ using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Databases;
 using BRARENEX.Web.Models.Repositories;
 using BRARENEX.Web.Models.ServerInfo;
+using BRARENEX.Web.Models.ServerRoles;
 using BRARENEX.Web.Models.Servers;
 using BRARENEX.Web.Models.Shared;
 
@@ -76,9 +77,32 @@ namespace BRARENEX.Web.Controllers
             return PartialView(_serverServiceClient.GetAllServers(server));
         }
 
+        /// <summary>
+        /// Gives the server the roles ticked on its roles editor (serverRoles: the role's id and
+        /// "true" when ticked) and takes away those it holds that are not; the first refusal of
+        /// the back end is answered with its reason.
+        /// </summary>
         [HttpPost]
         public ActionResult SaveRoles(ServerModel serverModel, Dictionary<string, string> serverRoles)
         {
+            var catalogue = _serverServiceClient.GetRolesNew().Roles;
+            var held = _serverServiceClient.GetServerRoleTypes(serverModel.ServerId);
+            foreach (var role in serverRoles ?? new Dictionary<string, string>())
+            {
+                int roleId;
+                var catalogueRole = int.TryParse(role.Key, out roleId) ? catalogue.FirstOrDefault(r => r.RoleId == roleId) : null;
+                if (catalogueRole == null)
+                    continue;
+                var ticked = role.Value != null && role.Value.Split(',').Contains("true");
+                var holds = held.Any(r => r.SelectedRoleId == roleId);
+                StatusModel status = null;
+                if (ticked && !holds)
+                    status = _serverServiceClient.AddUpdateServerRole(new ServerRoleModel { ServerId = serverModel.ServerId, RoleId = roleId, SystemName = catalogueRole.SystemName, DisplayName = catalogueRole.DisplayName });
+                else if (!ticked && holds)
+                    status = _serverServiceClient.DeleteServerRole(serverModel.ServerId, roleId);
+                if (status != null && !status.IsSuccess)
+                    return JsStatusMessage(false, string.IsNullOrEmpty(status.ErrorDesc) ? Localizer.T("server-manager", "NotSaved") : status.ErrorDesc);
+            }
             return Redirect(serverModel.OnPremises ? "/Servers" : "/Infrastructure");
         }
 
@@ -102,7 +126,9 @@ namespace BRARENEX.Web.Controllers
         public ActionResult EditServerRole(int targetServerId, string platform, bool isAddServer = false)
         {
             var model = _serverServiceClient.GetServerDetail(targetServerId);
-            return View(model);
+            // the server's roles editor is the EditServer page, with the server roles' catalogue
+            model.RolesType = string.IsNullOrEmpty(model.RolesType) ? "ServerRoles" : model.RolesType;
+            return View("EditServer", model);
         }
 
         public JsonResult GetServerInfo(string serverIp, string platform, string userName, string userPassword, bool isRepository = false)

@@ -61,5 +61,46 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("AddServer", view.ViewName);
             Assert.Equal("The SystemName field is required.", view.ViewData.ModelState[string.Empty].Errors[0].ErrorMessage);
         }
+
+        [Fact]
+        public void The_roles_ticked_on_the_roles_editor_are_given_to_the_server_and_those_unticked_taken_away()
+        {
+            var requests = new List<string>();
+            ActionResult saved;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    for (var i = 0; i < 4; i++)
+                    {
+                        var context = listener.GetContext();
+                        string input;
+                        using (var reader = new StreamReader(context.Request.InputStream))
+                            input = reader.ReadToEnd();
+                        var path = context.Request.Url.AbsolutePath;
+                        requests.Add(context.Request.HttpMethod + " " + path + (input.Length > 0 ? " " + (string)JObject.Parse(input)["ServerRole"]["Name"] : ""));
+                        var answer = path == "/Server-Roles"
+                            ? "[{\"RoleId\":1,\"SystemName\":\"WEBSERVER\",\"DisplayName\":\"Web Server\"},{\"RoleId\":3,\"SystemName\":\"DNS\",\"DisplayName\":\"DNS Server\"}]"
+                            : path == "/servers/5/roles" && context.Request.HttpMethod == "GET"
+                                ? "{\"ServerId\":5,\"ServerRoles\":[{\"RoleId\":1,\"ServerRoleId\":8},{\"RoleId\":3,\"ServerRoleId\":0}]}"
+                                : "{}";
+                        var body = Encoding.UTF8.GetBytes(answer);
+                        context.Response.StatusCode = context.Request.HttpMethod == "POST" ? 201 : 200;
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                saved = new ServersController().SaveRoles(new ServerModel { ServerId = 5, OnPremises = true },
+                    new Dictionary<string, string> { { "1", "false" }, { "3", "true,false" } });
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(new[] { "GET /Server-Roles", "GET /servers/5/roles", "DELETE /servers/5/roles/1", "POST /servers/5/roles/3 DNS" }, requests);
+            Assert.Equal("/Servers", Assert.IsType<RedirectResult>(saved).Url);
+        }
     }
 }

@@ -188,14 +188,35 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// The roles the server holds (those of its role list with a server role of their own),
+        /// each naming the catalogue role it is in SelectedRoleId.
+        /// </summary>
+        public IList<ServerRoleModel> GetServerRoleTypes(int serverId)
+        {
+            var held = (GetAllServerRoles(serverId).ServerRoles ?? new List<ServerRoleModel>()).Where(r => r.ServerRoleId > 0).ToList();
+            foreach (var role in held)
+            {
+                role.SelectedRoleId = role.RoleId;
+                role.RoleType = role.RoleType ?? role.SystemName;
+                role.ResourceName = role.DisplayName;
+            }
+            return held;
+        }
+
+        /// <summary>
         /// Adding and updating share one endpoint. The service decides which to do from the posted
-        /// model, and its own StatusModel is passed through unchanged.
+        /// model, and its own StatusModel is passed through, done as the answer's status says (the
+        /// back end writes no success flag; a refusal without a body gives the answer's reason). The role's settings go beside its
+        /// ServerRole (its name and description, which the route requires), as the route reads them.
         /// </summary>
         public StatusModel AddUpdateServerRole(ServerRoleModel serverRole)
         {
-            var jsonResult = ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers/" + serverRole.ServerId + "/roles/" + serverRole.RoleId, new { ServerRole = serverRole }).Result;
+            var input = Newtonsoft.Json.Linq.JObject.FromObject(serverRole);
+            input["ServerRole"] = Newtonsoft.Json.Linq.JObject.FromObject(new { serverRole.ServerId, serverRole.ServerRoleId, Name = serverRole.SystemName ?? serverRole.RoleType, Description = serverRole.DisplayName ?? serverRole.SystemName ?? serverRole.RoleType });
+            var jsonResult = ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers/" + serverRole.ServerId + "/roles/" + serverRole.RoleId, input).Result;
 
-            var statusModel = jsonResult.Content.ReadAsAsync<StatusModel>().Result;
+            var statusModel = jsonResult.Content.ReadAsAsync<StatusModel>().Result ?? new StatusModel { ErrorDesc = jsonResult.ReasonPhrase };
+            statusModel.IsSuccess = jsonResult.IsSuccessStatusCode;
 
             return statusModel;
         }

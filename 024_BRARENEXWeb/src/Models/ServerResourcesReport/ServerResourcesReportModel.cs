@@ -101,6 +101,15 @@ namespace BRARENEX.Web.Models.ServerResourcesReport
     /// </summary>
     /// <value>The resources.</value>
     public IList<ServerResourceModel> Resources { get; set; }
+
+    /// <summary>
+    /// The roles of the catalogue offered on the server's roles editor.
+    /// </summary>
+    public IList<BRARENEX.Web.Models.Roles.RoleModel> Roles { get; set; }
+    /// <summary>
+    /// The roles the server holds.
+    /// </summary>
+    public IList<BRARENEX.Web.Models.ServerRoles.ServerRoleModel> ServerRoles { get; set; }
   }
 
   /// <summary>

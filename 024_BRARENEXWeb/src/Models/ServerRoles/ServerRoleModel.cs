@@ -16,6 +16,13 @@ namespace BRARENEX.Web.Models.ServerRoles
         public string DisplayName { get; set; }
         public string RoleType { get; set; }
         /// <summary>
+        /// The role of the catalogue that the server holds, and the names it is shown by on the
+        /// server's roles editor (its resource name where the editor lists resources).
+        /// </summary>
+        public int SelectedRoleId { get; set; }
+        public string RoleDisplayName { get; set; }
+        public string ResourceName { get; set; }
+        /// <summary>
         /// ConfigurationXml is kept as raw text next to the typed settings objects. The shown code
         /// never syncs the two, so they can disagree.
         /// </summary>
