@@ -96,9 +96,9 @@ namespace BRARENEX.Web.Controllers
 		{
 
 			// each section posted is saved (or, not active, removed) through its route; the
-			// providers' empty boxes are not providers
-			foreach (var section in typeof(ClusterSettingsModel).GetProperties().Select(p => p.GetValue(input)).Where(v => v != null && !(v is string) && !(v is bool)))
-				foreach (var list in section.GetType().GetProperties().Select(p => p.GetValue(section)).OfType<List<string>>())
+			// providers' empty boxes are not providers (the models' write-only Status is no section)
+			foreach (var section in typeof(ClusterSettingsModel).GetProperties().Where(p => p.CanRead).Select(p => p.GetValue(input)).Where(v => v != null && !(v is string) && !(v is bool)))
+				foreach (var list in section.GetType().GetProperties().Where(p => p.CanRead).Select(p => p.GetValue(section)).OfType<List<string>>())
 					list.RemoveAll(string.IsNullOrWhiteSpace);
 
 			var statuses = new List<StatusModel>
