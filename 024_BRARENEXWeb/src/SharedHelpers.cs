@@ -24,7 +24,9 @@ namespace ASP
         /// <param name="labelCss">extra classes of the caption</param>
         /// <param name="rowId">id of the row, for scripts that show or hide it</param>
         /// <param name="helpText">help text shown under the control</param>
-        public static MvcHtmlString RenderFormRow(string label, object control, object validation = null, bool showMandatory = false, string controlText = "", string labelCss = "", string rowId = "", string helpText = "")
+        /// <param name="textboxoptions">the control is a text box editor with options of its own (a password
+        /// editor): it is held in a control container, as the server pages hold their password editors</param>
+        public static MvcHtmlString RenderFormRow(string label, object control, object validation = null, bool showMandatory = false, string controlText = "", string labelCss = "", string rowId = "", string helpText = "", bool textboxoptions = false)
         {
             var row = new TagBuilder("div");
             row.AddCssClass("form-group");
@@ -35,7 +37,7 @@ namespace ASP
 
             var content = new TagBuilder("div");
             content.AddCssClass("col-sm-8");
-            content.InnerHtml = ToHtml(control)
+            content.InnerHtml = (textboxoptions ? "<span class=\"control-container\">" + ToHtml(control) + "</span>" : ToHtml(control))
                 + (string.IsNullOrEmpty(controlText) ? "" : " <span class=\"control-text\">" + HttpUtility.HtmlEncode(controlText) + "</span>")
                 + ToHtml(validation)
                 + (string.IsNullOrEmpty(helpText) ? "" : "<span class=\"help-text\">" + HttpUtility.HtmlEncode(helpText) + "</span>");
