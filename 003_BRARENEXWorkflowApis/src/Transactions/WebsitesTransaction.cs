@@ -141,7 +141,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 // The owner's plan must hold one website more than the owner already has.
                 var held = websites.Where(w => w.OwnerId == websiteDto.OwnerId).Count();
-                if (!IsQuotaOk(new UnitOfWork(), websiteDto.OwnerId, ResourceWebsites, (held + 1).ToString(), websiteDto.ApiUserId))
+                if (!IsQuotaOk(new UnitOfWork(scope), websiteDto.OwnerId, ResourceWebsites, (held + 1).ToString(), websiteDto.ApiUserId))
                 {
                     return Failed(websiteDto, WebsiteMessages.WebsiteQuotaExceeded);
                 }

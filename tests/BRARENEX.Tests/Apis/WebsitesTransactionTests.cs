@@ -29,7 +29,9 @@ namespace BRARENEX.Tests.Apis
     public class WebsitesTransactionTests : IDisposable
     {
         private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
-        private const string Cleanup = @"DELETE FROM ""hostheader""; DELETE FROM ""parkeddomain""; DELETE FROM ""ftpuser""; DELETE FROM ""website""";
+        private const string Cleanup = @"DELETE FROM ""hostheader""; DELETE FROM ""parkeddomain""; DELETE FROM ""ftpuser""; DELETE FROM ""website"";
+            DELETE FROM ""soldplan"" WHERE ""userid"" = 5; DELETE FROM ""planresource"" WHERE ""planid"" IN (SELECT ""planid"" FROM ""plan"" WHERE ""displayname"" = 'Web two');
+            DELETE FROM ""plan"" WHERE ""displayname"" = 'Web two'";
 
         private readonly WebServerAgentStandIn _agent = new WebServerAgentStandIn();
         private readonly FtpServerAgentStandIn _ftpAgent = new FtpServerAgentStandIn();
@@ -83,6 +85,30 @@ namespace BRARENEX.Tests.Apis
             _server.Dispose();
             _host.Close();
             _ftpHost.Close();
+        }
+
+        [Fact]
+        public void A_website_is_made_on_the_web_server_role_with_its_bindings_while_the_sold_plan_has_room_for_it()
+        {
+            // Owner 5 already has shop.example; the plan sold to them holds two websites.
+            int planId = Scalar<int>(@"INSERT INTO ""plan"" (""displayname"") VALUES ('Web two') RETURNING ""planid""");
+            Sql(@"INSERT INTO ""planresource"" (""resourceid"", ""quantity"", ""planid"") VALUES ((SELECT ""resourceid"" FROM ""resource"" WHERE ""systemname"" = 'Websites'), 2, " + planId + @");
+                  INSERT INTO ""soldplan"" (""planid"", ""userid"", ""ownerid"", ""quantity"") VALUES (" + planId + ", 5, 1, 1)");
+            var role = new ServerRoleDto { ServerId = 9, ServerRoleId = 90, ServerIp = "127.0.0.1", WebRoleSettings = new WebServerRole { Webspace = @"C:\webspace" } };
+
+            var created = _transaction.CreateWebsite(new WebsiteDto { WebsiteName = "Blog.Example", OwnerId = 5, IpAddress = "192.0.2.20" }, role);
+            var overQuota = _transaction.CreateWebsite(new WebsiteDto { WebsiteName = "third.example", OwnerId = 5 }, role);
+
+            Assert.True(created.IsSuccess, created.Message);
+            var site = _agent.GetSiteInfo(new WebsitePDto { WebsiteName = "blog.example" });
+            Assert.Equal(@"C:\webspace\blog.example\wwwroot", site.WwwFolder);
+            Assert.Equal(new[] { "blog.example", "www.blog.example" }, _agent.GetHostHeaders(new HostHeaderPDto { WebsiteName = "blog.example" }).HostHeaders.Select(h => h.HostHeaderName + "").ToArray());
+            Assert.All(_agent.GetHostHeaders(new HostHeaderPDto { WebsiteName = "blog.example" }).HostHeaders, h => Assert.Equal("192.0.2.20:80", h.IpAddress + ":" + h.Port));
+            Assert.Equal("blog.example", _transaction.GetWebsiteDetails(created.WebsiteId).WebsiteName);
+            Assert.Equal(2L, Scalar<long>(@"SELECT count(*) FROM ""hostheader"" WHERE ""websiteid"" = " + created.WebsiteId));
+            Assert.False(overQuota.IsSuccess);
+            Assert.Equal("The plan allows no more websites.", overQuota.Message);
+            Assert.False(_agent.WebsiteExists(new WebsiteExistencePDto { WebsiteName = "third.example" }).Exists);
         }
 
         [Fact]
