@@ -1,7 +1,8 @@
 // Stand-in for the web server provisioning agent (the IIS agent behind IWebServerService that
 // WinWebServerEndpoint calls over WCF). It keeps the websites it is told about, with their host
-// headers, virtual directories, custom errors, certificates and the application pools, in memory and
-// answers from them; nothing reaches a real web server. Operations no job calls are refused.
+// headers, virtual directories, custom errors, certificates and the application pools, and the users'
+// rights on folders, in memory and answers from them; nothing reaches a real web server. Operations no
+// job calls are refused.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,6 +34,7 @@ namespace BRARENEX.Stubs.WebServerAgent
         private readonly Dictionary<string, Site> _sites = new Dictionary<string, Site>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, ApplicationPoolPDto> _pools = new Dictionary<string, ApplicationPoolPDto>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, int> _recycles = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, Dictionary<string, FolderSecurityPDto>> _acls = new Dictionary<string, Dictionary<string, FolderSecurityPDto>>(StringComparer.OrdinalIgnoreCase);
 
         #endregion
 
@@ -338,6 +340,63 @@ namespace BRARENEX.Stubs.WebServerAgent
 
         #endregion
 
+        #region Folder rights
+
+        public UserPermissionsPDto GetAclPermissions(string folderPath)
+        {
+            lock (_acls)
+            {
+                Dictionary<string, FolderSecurityPDto> acl;
+                var users = _acls.TryGetValue(folderPath ?? string.Empty, out acl) ? acl.Values.ToList() : new List<FolderSecurityPDto>();
+                return new UserPermissionsPDto { FolderPath = folderPath, UserPermissions = users };
+            }
+        }
+
+        /// <summary>
+        /// Gives the user these rights on the folder; no rights take the user off the folder.
+        /// </summary>
+        public StatusPDto SetPermissions(FolderSecurityPDto folderSecurity)
+        {
+            lock (_acls)
+            {
+                Dictionary<string, FolderSecurityPDto> acl;
+                if (!_acls.TryGetValue(folderSecurity.FolderPath ?? string.Empty, out acl))
+                    _acls[folderSecurity.FolderPath ?? string.Empty] = acl = new Dictionary<string, FolderSecurityPDto>(StringComparer.OrdinalIgnoreCase);
+                if (string.IsNullOrEmpty(folderSecurity.Permission)) acl.Remove(folderSecurity.UserName);
+                else acl[folderSecurity.UserName] = folderSecurity;
+                return Status(true, "Rights set");
+            }
+        }
+
+        #endregion
+
+        #region The server
+
+        /// <summary>
+        /// The IPv4 addresses of the machine the stand-in runs on.
+        /// </summary>
+        public ServerGarvarenPDto GetServerIpList(ServerIpPDto serverIp)
+        {
+            var addresses = System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()
+                .SelectMany(n => n.GetIPProperties().UnicastAddresses)
+                .Where(a => a.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                .Select(a => a.Address.ToString()).Distinct();
+            return new ServerGarvarenPDto { ServerGarvarenList = addresses.Select(ip => new ServerIpPDto { IpAddress = ip }).ToList() };
+        }
+
+        public ServerWebsitesPDto GetServerWebsites()
+        {
+            lock (_sites)
+                return new ServerWebsitesPDto { WebsiteNames = _sites.Keys.OrderBy(n => n).ToList() };
+        }
+
+        /// <summary>
+        /// The machine the stand-in runs on belongs to no domain: it knows no domain controller.
+        /// </summary>
+        public DomainControllersPDto GetDomainControllers() => new DomainControllersPDto { DomainControllers = new List<string>() };
+
+        #endregion
+
         #region Helpers
 
         private Site Find(string websiteName)
@@ -355,11 +414,7 @@ namespace BRARENEX.Stubs.WebServerAgent
 
         #region Operations no job calls
 
-        public UserPermissionsPDto GetAclPermissions(string folderPath) => throw new NotSupportedException("GetAclPermissions is not kept by the web server stand-in");
         public SystemUsersPDto ListSystemUsers(string dcName) => throw new NotSupportedException("ListSystemUsers is not kept by the web server stand-in");
-        public ServerGarvarenPDto GetServerIpList(ServerIpPDto serverIp) => throw new NotSupportedException("GetServerIpList is not kept by the web server stand-in");
-        public ServerWebsitesPDto GetServerWebsites() => throw new NotSupportedException("GetServerWebsites is not kept by the web server stand-in");
-        public DomainControllersPDto GetDomainControllers() => throw new NotSupportedException("GetDomainControllers is not kept by the web server stand-in");
         public StatusPDto RestoreDefault(WebsitePDto websitePDto) => throw new NotSupportedException("RestoreDefault is not kept by the web server stand-in");
         public AnonymousUserPDto CreateSiteAnonymousUser(AnonymousUserPDto anonymousUserPDto) => throw new NotSupportedException("CreateSiteAnonymousUser is not kept by the web server stand-in");
         public StatusPDto ChangeUserPassword(AnonymousUserPDto anonymousUserPDto) => throw new NotSupportedException("ChangeUserPassword is not kept by the web server stand-in");
@@ -379,7 +434,6 @@ namespace BRARENEX.Stubs.WebServerAgent
         public StatusPDto AddIsaApiFilter(ScriptingPDto scriptingPDto) => throw new NotSupportedException("AddIsaApiFilter is not kept by the web server stand-in");
         public StatusPDto RemoveIsaApiFilter(ScriptingPDto scriptingPDto) => throw new NotSupportedException("RemoveIsaApiFilter is not kept by the web server stand-in");
         public StatusPDto DeleteAnonymousUser(AnonymousUserPDto anonymousUserPDto) => throw new NotSupportedException("DeleteAnonymousUser is not kept by the web server stand-in");
-        public StatusPDto SetPermissions(FolderSecurityPDto folderSecurity) => throw new NotSupportedException("SetPermissions is not kept by the web server stand-in");
         public StatusPDto CreateStatsSite(WebStatPDto statsPDto) => throw new NotSupportedException("CreateStatsSite is not kept by the web server stand-in");
         public StatusPDto UpdateSiteStats(WebStatPDto statsPDto) => throw new NotSupportedException("UpdateSiteStats is not kept by the web server stand-in");
         public StatusPDto DeleteStatsSite(WebStatPDto statsPDto) => throw new NotSupportedException("DeleteStatsSite is not kept by the web server stand-in");

@@ -139,12 +139,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var plan = scope.Repository<DEntities.Plan>().GetById(planId);
                 if (plan == null)
                 {
-                    return new StatusDto { IsSuccess = false, StatusCode = "PlanNotFound" };
+                    return new StatusDto { IsSuccess = false, StatusCode = "PlanNotFound", ErrorCode = "PlanNotFound" };
                 }
 
                 if (scope.Repository<DEntities.SoldPlan>().FirstOrDefault(s => s.PlanId == planId) != null)
                 {
-                    return new StatusDto { IsSuccess = false, StatusCode = "PlanIsSold", Message = "The plan is sold and can't be deleted." };
+                    return new StatusDto { IsSuccess = false, StatusCode = "PlanIsSold", ErrorCode = "PlanIsSold", Message = "The plan is sold and can't be deleted.", ErrorDesc = "The plan is sold and can't be deleted." };
                 }
 
                 DeletePlanItems(scope, planId);
@@ -394,8 +394,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         private static PlanDto NameTaken(PlanDto planDetails)
         {
             planDetails.IsSuccess = false;
-            planDetails.StatusCode = "PlanNameExists";
-            planDetails.Message = string.Format("A plan named {0} already exists.", planDetails.DisplayName);
+            planDetails.StatusCode = planDetails.ErrorCode = "PlanNameExists";
+            planDetails.Message = planDetails.ErrorDesc = string.Format("A plan named {0} already exists.", planDetails.DisplayName);
             return planDetails;
         }
 
@@ -436,7 +436,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         private static void SavePlanItems(DCore.UnitOfWorkScope scope, PlanDto planDetails)
         {
-            foreach (var resource in planDetails.Resources ?? new List<PlanResourceDto>())
+            // a resource given no quantity is not part of the plan
+            foreach (var resource in (planDetails.Resources ?? new List<PlanResourceDto>()).Where(r => r != null && r.Quantity != 0))
             {
                 scope.Repository<DEntities.PlanResource>().Insert(new DEntities.PlanResource
                 {
@@ -505,16 +506,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
             scope.Repository<DEntities.ItemBillingDetails>().Insert(details);
 
             var durations = scope.Repository<DEntities.RecurringDurations>().GetAll().ToList();
-            foreach (var price in billing.RecurringDurations ?? new List<ItemRecurringDurationsDto>())
+            foreach (var price in (billing.RecurringDurations ?? new List<ItemRecurringDurationsDto>()).Where(p => p != null && p.RecurringPrice > 0))
             {
-                var duration = durations.FirstOrDefault(d => d.RecurringDurationId == price.RecurringDurationId);
+                // a price is for the duration of its id, or, without one, for the duration of its months
+                var duration = durations.FirstOrDefault(d => d.RecurringDurationId == price.RecurringDurationId)
+                               ?? durations.FirstOrDefault(d => price.RecurringDurationId == 0 && d.Months == price.RecurringMonths && d.IsDeleted != true);
                 scope.Repository<DEntities.ItemRecurringDurations>().Insert(new DEntities.ItemRecurringDurations
                 {
                     ItemBillingDetailId = details.ItemBillingDetailId,
                     SourceItemId = sourceItemId,
                     SourceItemTypeId = itemType,
                     OwnerId = ownerId,
-                    RecurringDurationId = price.RecurringDurationId,
+                    RecurringDurationId = duration != null ? duration.RecurringDurationId : price.RecurringDurationId,
                     RecurringMonths = duration != null ? duration.Months : price.RecurringMonths,
                     RecurringDuration = duration != null ? duration.DisplayName : price.RecurringDuration,
                     RecurringPrice = price.RecurringPrice,
@@ -531,12 +534,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// An item's prices, its recurring durations by their months; null when it has none.
+        /// An item's prices (those of the owner given), its recurring durations by their months; null when it has none.
         /// </summary>
-        internal static ItemBillingDetailsDto GetBillingDetails(DCore.UnitOfWorkScope scope, int sourceItemId, int itemType)
+        internal static ItemBillingDetailsDto GetBillingDetails(DCore.UnitOfWorkScope scope, int sourceItemId, int itemType, int? ownerId = null)
         {
             var details = scope.Repository<DEntities.ItemBillingDetails>()
-                .FirstOrDefault(d => d.SourceItemId == sourceItemId && d.SellableItemTypeId == itemType && !d.IsDeleted);
+                .FirstOrDefault(d => d.SourceItemId == sourceItemId && d.SellableItemTypeId == itemType && !d.IsDeleted
+                    && (ownerId == null || d.OwnerId == ownerId));
             if (details == null)
             {
                 return null;

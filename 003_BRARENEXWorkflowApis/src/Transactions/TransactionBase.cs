@@ -131,6 +131,51 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
+        /// Runs a transaction's entry point; a failure is written to the error log and thrown on.
+        /// </summary>
+        protected T ExecuteFunc<T>(Func<T> func)
+        {
+            try
+            {
+                return func();
+            }
+            catch (Exception ex)
+            {
+                _logger?.Error("Errors in Transaction code : " + _transectionName, ex);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Refuses the request with the message when the condition does not hold (code: the refusal's
+        /// name among the constants).
+        /// </summary>
+        protected void AssertCondition(bool condition, string message, string code)
+        {
+            if (!condition)
+            {
+                throw new BRARENEX.Common.Exceptions.BadRequestException(message);
+            }
+        }
+
+        /// <summary>
+        /// A failure of a transaction's entry point: written to the error log and thrown on.
+        /// </summary>
+        protected void HandleException(Exception exception)
+        {
+            _logger?.Error("Errors in Transaction code : " + _transectionName, exception);
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(exception).Throw();
+        }
+
+        /// <summary>
+        /// The value of the named public property of obj (null when obj is null).
+        /// </summary>
+        protected static object GetProperty(object obj, string propertyName)
+        {
+            return obj?.GetType().GetProperty(propertyName)?.GetValue(obj);
+        }
+
+        /// <summary>
         /// This method will determine these is a BRARENEX error code in error message
         /// </summary>
         /// <param name="exMessage"></param>

@@ -179,6 +179,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
 
                 websiteDto.Status = "Started";
+                // A new site has no certificate of its own yet.
+                websiteDto.IsDedicatedSslEnabled = false;
                 websiteDto.DateAdded = DateTime.UtcNow;
                 websiteDto.ExpiryDate = DateTime.UtcNow.AddYears(1);
                 var entity = websites.Insert(AutoMapper.Mapper.Map<Website>(websiteDto));
@@ -459,6 +461,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public StatusDto UpdateIPAddress(WebsiteDto websiteDto)
         {
+            var bindingError = ValidateBinding(websiteDto.IpAddress, 80);
+            if (bindingError != null)
+            {
+                return new StatusDto { Message = bindingError };
+            }
             var webServer = WebServer(websiteDto.ServerId);
             var headers = webServer.GetHostHeaders(new HostHeaderPDto { WebsiteName = websiteDto.WebsiteName })?.HostHeaders ?? new List<HostHeaderPDto>();
             foreach (var header in headers)
@@ -536,10 +543,27 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #region Transfer Website
 
+        /// <summary>
+        /// The website and its FTP users pass to the new owner, whose plan must hold
+        /// one website more; the site stays where it is on its web server.
+        /// </summary>
         public WebsiteDto TransferWebsite(int newOwnerId, WebsiteDto websiteDto)
         {
-            return null;
-
+            using (var scope = new UnitOfWorkScope())
+            {
+                var held = scope.Repository<Website>().Where(w => w.OwnerId == newOwnerId).Count();
+                if (!IsQuotaOk(new UnitOfWork(), newOwnerId, ResourceWebsites, (held + 1).ToString(), websiteDto.ApiUserId))
+                {
+                    return Failed(websiteDto, WebsiteMessages.WebsiteQuotaExceeded);
+                }
+                scope.Execute(@"UPDATE ""website"" SET ""ownerid"" = @owner WHERE ""websiteid"" = @id; UPDATE ""ftpuser"" SET ""ownerid"" = @owner WHERE ""websiteid"" = @id",
+                    new { owner = newOwnerId, id = websiteDto.WebsiteId });
+                scope.Commit();
+            }
+            websiteDto.OwnerId = newOwnerId;
+            websiteDto.IsSuccess = true;
+            websiteDto.Message = WebsiteMessages.WebsiteUpdated;
+            return websiteDto;
         }
 
         #endregion
@@ -1441,19 +1465,56 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #region GetAclPermissions
 
+        /// <summary>
+        /// The users' rights on a folder of the web server.
+        /// </summary>
         public UserPermissionsDto GetAclPermissions(int serverId, string folderPath)
         {
-
-            return null;
+            var acl = WebServer(serverId).GetAclPermissions(folderPath);
+            return new UserPermissionsDto
+            {
+                IsSuccess = acl != null,
+                ModifiedPath = folderPath,
+                UserPermissions = (acl?.UserPermissions ?? new List<FolderSecurityPDto>())
+                    .Select(p => new UserPermissionDto { UserName = p.UserName, Permission = p.Permission, ApplyTo = p.ApplyTo }).ToList()
+            };
         }
 
         #endregion
         #region SetAclPermissions
 
 
+        /// <summary>
+        /// Gives the trustee (or each user named) the rights asked for on the folder: the final
+        /// permission when one is given, else the rights ticked.
+        /// </summary>
         public ReturnPermissionsStatusDto SetAclPermissions(int serverId, PermissionsDto permissionsDto)
         {
-            return null;
+            var rights = permissionsDto.PermissionsToSet;
+            var permission = !string.IsNullOrEmpty(permissionsDto.FinalPermission) ? permissionsDto.FinalPermission
+                : rights == null ? string.Empty
+                : string.Join(",", new[] { rights.FullControl ? "FullControl" : null, rights.Modify ? "Modify" : null, rights.Read ? "Read" : null,
+                    rights.Write ? "Write" : null, rights.Execute ? "Execute" : null, rights.Delete ? "Delete" : null }.Where(r => r != null));
+            var users = (permissionsDto.Users ?? new List<string>()).Concat(new[] { permissionsDto.Trustee }).Where(u => !string.IsNullOrEmpty(u)).Distinct().ToList();
+            var result = new ReturnPermissionsStatusDto { FolderPath = permissionsDto.FolderPath, Permission = permission, ApplyTo = permissionsDto.Inheritence };
+            if (users.Count == 0)
+            {
+                result.Message = "No user is named.";
+                return result;
+            }
+            var webServer = WebServer(serverId);
+            foreach (var user in users)
+            {
+                var set = ToStatus(webServer.SetPermissions(new FolderSecurityPDto { FolderPath = permissionsDto.FolderPath, UserName = user, Permission = permission, ApplyTo = permissionsDto.Inheritence }));
+                if (!set.IsSuccess)
+                {
+                    result.Message = set.Message;
+                    return result;
+                }
+            }
+            result.UserName = string.Join(",", users);
+            result.IsSuccess = true;
+            return result;
         }
 
         #endregion

@@ -100,9 +100,13 @@ namespace BRARENEX.Web.Controllers
         {
             return null;
         }
+        /// <summary>
+        /// The outcome of an AJAX form for the page's script: whether it succeeded, the message to
+        /// show and what the page does next.
+        /// </summary>
         protected ActionResult JsStatusMessage(bool status, string statusMessage, bool? closeDialog = null, bool? refresh = false, bool? hideMsg = false, bool? refreshHeadMenue = false, string jsFunc = "")
         {
-            return null;
+            return Json(new { Status = status, StatusMessage = statusMessage, CloseDialog = closeDialog, Refresh = refresh, HideMsg = hideMsg, RefreshHeadMenue = refreshHeadMenue, JsFunc = jsFunc }, JsonRequestBehavior.AllowGet);
         }
         protected ActionResult JsStatusMessage(bool status, string statusMessage, int? recordId, bool? closeDialog = null, string additionalParam = "")
         {
@@ -115,6 +119,22 @@ namespace BRARENEX.Web.Controllers
         protected override void OnException(ExceptionContext filterContext)
         {
         }
+        /// <summary>
+        /// Answers an AJAX call with whether it succeeded and the message to show.
+        /// </summary>
+        protected JsonResult JsonResult(bool success, string message = null)
+        {
+            return Json(new { success, message }, JsonRequestBehavior.AllowGet);
+        }
+
+        /// <summary>
+        /// JsonResult with the success message, or a failure message when it did not succeed.
+        /// </summary>
+        protected JsonResult GetJsonResponseMessage(bool success, string successMessage)
+        {
+            return JsonResult(success, success ? successMessage : "The request could not be completed.");
+        }
+
         /// <summary>
         /// The panel's own address (appSettings "BaseURL").
         /// </summary>
