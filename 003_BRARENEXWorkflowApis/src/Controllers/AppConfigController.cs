@@ -3,6 +3,7 @@ using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Applications;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -35,29 +36,31 @@ namespace BRARENEX.Workflow.Apis.Controllers
             SiteproDto sitepro)
         {
             //no access for non admin users to enable/disable applications
-            if (sitepro != null && sitepro.IsEnabled != sitepro.IsEnabledOriginalValue && sitepro.IsEnabled &&
-                sitepro.ApiUserId > 0)
+            if (sitepro != null && sitepro.IsEnable != this.applicationsTransaction.GetSiteproDetails(ApiUserId).IsEnable && sitepro.IsEnable &&
+                ApiUserId > 0)
             {
-                if (!userPermTransaction.IsAdminUser(sitepro.ApiUserId))
-                    return Request.CreateResponse(HttpStatusCode.Forbidden, Common.FORBIDDEN);
+                if (!userPermTransaction.IsAdminUser(ApiUserId))
+                    return Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
 
             }
+            // the settings saved are the caller's own (the DTO's UserId is not read from the body)
+            if (sitepro != null) sitepro.UserId = ApiUserId;
             if (this.applicationsTransaction.IsApplicationHosted("sitepro"))
             {
-                var siteproResponse = this.applicationsTransaction.SaveSiteproconf(sitepro);
+                var siteproResponse = this.applicationsTransaction.SaveSiteproConf(sitepro);
 
-                if (!siteproResponse.SuccessState)
+                if (!siteproResponse.IsSuccess)
                 {
-                    if (siteproResponse.ClassName == Constants.OBJECT_NOT_FOUND)
-                        return Request.CreateResponse(HttpStatusCode.Forbidden, Common.FORBIDDEN);
+                    if (siteproResponse.ErrorCode == Constants.GlobalConstants.OBJECT_NOT_FOUND)
+                        return Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
 
                     return Request.CreateResponse(HttpStatusCode.BadRequest, siteproResponse);
                 }
-                Bootstrapper.HcEvent(this.applicationsTransaction.GetSiteproDetails(), Hooks.Constants.HooksEvents.AFTER_EXECUTION);
+                Bootstrapper.HcEvent(this.applicationsTransaction.GetSiteproDetails(sitepro.UserId), Hooks.Constants.HooksEvents.AFTER_EXECUTION);
 
                 return Request.CreateResponse(HttpStatusCode.OK, siteproResponse);
             }
-            return Request.CreateResponse(HttpStatusCode.BadRequest, siteproConfigProperties.SiteproNotHosted);
+            return Request.CreateResponse(HttpStatusCode.BadRequest, StaticResources.SiteproNotHosted);
         }
         /// <summary>
         /// Gets siteprotransaction details
@@ -71,11 +74,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (userId > 0)
             {
                 if (!userPermTransaction.IsAdminUser(userId))
-                    return Request.CreateResponse(HttpStatusCode.Forbidden, Common.FORBIDDEN);
+                    return Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
             }
-            Bootstrapper.HcEvent(this.applicationsTransaction.GetSiteproDetails(), Hooks.Constants.HooksEvents.AFTER_EXECUTION);
+            Bootstrapper.HcEvent(this.applicationsTransaction.GetSiteproDetails(userId), Hooks.Constants.HooksEvents.AFTER_EXECUTION);
 
-            return Request.CreateResponse(HttpStatusCode.OK, this.applicationsTransaction.GetSiteproDetails());
+            return Request.CreateResponse(HttpStatusCode.OK, this.applicationsTransaction.GetSiteproDetails(userId));
         }
 
         /// <summary>
@@ -87,20 +90,21 @@ namespace BRARENEX.Workflow.Apis.Controllers
             SpamExpertsConfigDto spamExperts)
         {
             //no access for non admin users to enable/disable applications
-            if (spamExperts != null && spamExperts.IsEnabled != spamExperts.IsEnabledOriginalValue && spamExperts.IsEnabled &&
-                spamExperts.ApiUserId > 0)
+            if (spamExperts != null && spamExperts.IsEnable != this.applicationsTransaction.GetSpamExpertsDetails(ApiUserId).IsEnable && spamExperts.IsEnable &&
+                ApiUserId > 0)
             {
-                if (!userPermTransaction.IsAdminUser(spamExperts.ApiUserId))
-                    return Request.CreateResponse(HttpStatusCode.Forbidden, Common.FORBIDDEN);
+                if (!userPermTransaction.IsAdminUser(ApiUserId))
+                    return Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
 
             }
 
+            if (spamExperts != null) spamExperts.UserId = ApiUserId;
             var spamExpertsResponse = this.applicationsTransaction.SaveSpamExpertsConf(spamExperts);
 
-            if (!spamExpertsResponse.SuccessState)
+            if (!spamExpertsResponse.IsSuccess)
             {
-                if (spamExpertsResponse.ClassName == Constants.OBJECT_NOT_FOUND)
-                    return Request.CreateResponse(HttpStatusCode.Forbidden, Common.FORBIDDEN);
+                if (spamExpertsResponse.ErrorCode == Constants.GlobalConstants.OBJECT_NOT_FOUND)
+                    return Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
                 return Request.CreateResponse(HttpStatusCode.BadRequest, spamExpertsResponse);
             }
             return Request.CreateResponse(HttpStatusCode.OK, spamExpertsResponse);
@@ -117,10 +121,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (userId > 0)
             {
                 if (!userPermTransaction.IsAdminUser(userId))
-                    return Request.CreateResponse(HttpStatusCode.Forbidden, Common.FORBIDDEN);
+                    return Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
             }
             Bootstrapper.HcEvent(null, Hooks.Constants.HooksEvents.AFTER_EXECUTION);
-            return Request.CreateResponse(HttpStatusCode.OK, this.applicationsTransaction.GetSpamExpertsDetails());
+            return Request.CreateResponse(HttpStatusCode.OK, this.applicationsTransaction.GetSpamExpertsDetails(userId));
         }
     }
 }

@@ -7,6 +7,8 @@ namespace BRARENEX.Workflow.Apis.Resources
     /// </summary>
     public static class StaticResources
     {
+        public const string SiteproNotHosted = "The site builder is not offered by this panel.";
+
         public const string UnAtuthorizedAccessMessage = "You are not authorized to access this resource.";
 
         public const string OpenSSLCSRConf = @"[req]

@@ -85,6 +85,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 };
             }
         }
+        public bool IsApplicationHosted(string applicationName)
+        {
+            var hosted = System.Configuration.ConfigurationManager.AppSettings["HostedApplications"] ?? string.Empty;
+            return hosted.Split(',').Any(a => string.Equals(a.Trim(), applicationName, StringComparison.OrdinalIgnoreCase));
+        }
         #endregion Sitepro
         #region SpamExperts
         public SpamExpertsConfigDto SaveSpamExpertsConf(SpamExpertsConfigDto spamExperts)

@@ -115,6 +115,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
+        /// Whether the user administers users of their own: the host (role Msp) or a reseller.
+        /// </summary>
+        public bool IsAdminUser(int userId)
+        {
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var user = scope.Repository<User>().FirstOrDefault(u => u.UserId == userId);
+                return user != null && (user.RoleId == (int)BRARENEX.Workflow.Apis.Constants.EnumRole.Msp || user.RoleId == (int)BRARENEX.Workflow.Apis.Constants.EnumRole.Reseller);
+            }
+        }
+
+        /// <summary>
         /// The user of that name, or null.
         /// </summary>
         public Task<UserDto> GetUserObjectByUserName(string userName)

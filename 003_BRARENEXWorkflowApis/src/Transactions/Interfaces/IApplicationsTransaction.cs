@@ -10,6 +10,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     {
         SiteproDto SaveSiteproConf(SiteproDto sitepro);
         SiteproDto GetSiteproDetails(int userId);
+        /// <summary>
+        /// Whether the panel offers the application (its name in the HostedApplications setting).
+        /// </summary>
+        bool IsApplicationHosted(string applicationName);
         SpamExpertsConfigDto SaveSpamExpertsConf(SpamExpertsConfigDto spamExperts);
         SpamExpertsConfigDto GetSpamExpertsDetails(int userId);
         SpamExpertsDomainsDto GetAllSpamExpertsDomains(SpamExpertsDomainsSearchDto domainsSearch);

@@ -21,6 +21,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         bool CheckIfAllocated(int userId, int cResourceId);
 
         bool ValidateRights(int conditionalApiUserId, int ownerId);
+        bool IsAdminUser(int userId);
 
         /// <summary>
         /// Gives the user its role's restrictions as its own (they can then be changed for it alone).

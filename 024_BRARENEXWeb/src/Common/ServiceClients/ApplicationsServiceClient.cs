@@ -29,7 +29,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(_microServiceAPI, ApplicationsController.SaveSiteproConf);
             var response = HttpRequestHelper<SiteproModel, SiteproModel>.Instance.Urlsetting(url, sitepro)
-                                            .HttpMethod(HttpMethod.Post).Run();
+                                            .HttpMethod(HttpMethod.Put).Run();
             return response;
         }
 
@@ -46,7 +46,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(_microServiceAPI, ApplicationsController.SaveSpamExpertsConf);
             var response = HttpRequestHelper<SpamExpertsConfigModel, SpamExpertsConfigModel>.Instance.Urlsetting(url, spamExpertsConfig)
-                                 .HttpMethod(HttpMethod.Post).Run();
+                                 .HttpMethod(HttpMethod.Put).Run();
             return response;
         }
 
