@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using Constants = BRARENEX.Common.Constants;
@@ -6,6 +10,8 @@ using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.IO;
 using BRARENEX.Workflow.Apis.Models.Website;
 using BRARENEX.Workflow.Apis.Models.WebsiteIO;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -48,7 +54,28 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Because of the min(1) route constraint, a websiteId of 0 or less never reaches this
             // action. Such requests find no matching route.
-            return null;
+            var website = GetWebsite(websiteId);
+            if (website == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            websiteContents = websiteContents ?? new WebsiteFilesSearchDto();
+            var folder = SitePath(website, websiteContents.BasePath);
+            var result = _ioTransaction.GetSubFoldersStructure(new FileFolderSearchDto { BasePath = folder, SkipFiles = websiteContents.SkipFiles });
+            if (result.IsSuccess)
+            {
+                // the folder tree (folders only, at every depth), or the folder's own folders and files;
+                // each path relative to the website's folder
+                result.SubFolderStructure = result.SubFolderStructure
+                    .Where(f => websiteContents.SkipFiles ? f.ObjectType != "File" : Path.GetDirectoryName(f.FullPath) == folder.TrimEnd('/', '\\'))
+                    .ToList();
+                foreach (var item in result.SubFolderStructure)
+                {
+                    item.FullPath = ExtractRelativeFilePath(item.FullPath, website.RootFolderPath);
+                }
+                result.CurrentPath = ExtractRelativeFilePath(folder, website.RootFolderPath);
+            }
+            return Answer(result);
         }
 
         /// <summary>
@@ -62,7 +89,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // This action shares the POST verb with Upload. The extra "new" segment is what routes
             // a request here instead of there.
-            return null;
+            var website = GetWebsite(websiteId);
+            if (website == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            var input = new IOOperationDto { BasePath = SitePath(website, inputDto.BasePath), ObjectName = inputDto.ObjectName };
+            return Answer(inputDto.IsFile ? _ioTransaction.CreateFile(input) : _ioTransaction.CreateFolder(0, input.FullPath));
         }
 
         /// <summary>
@@ -76,7 +109,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The path io is shared with GetAllFilesAndFolders and Delete. Only the HTTP verb
             // decides which of the three actions runs.
-            return null;
+            var website = GetWebsite(websiteId);
+            if (website == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            return Answer(_ioTransaction.SaveBinaryFileContent(new FileContentInputDto { BasePath = SitePath(website, inputDto.BasePath), FileName = inputDto.FileName, IsBinary = true, BinaryData = inputDto.BinaryData }));
         }
 
 
@@ -90,7 +128,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The path io/content is shared with Download. PUT selects this action, and GET
             // selects Download.
-            return null;
+            var website = GetWebsite(websiteId);
+            if (website == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            return Answer(_ioTransaction.SaveFileContent(new FileContentInputDto { BasePath = SitePath(website, inputDto.BasePath), FileName = inputDto.FileName, TextData = inputDto.TextData }));
         }
 
         /// <summary>
@@ -104,7 +147,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The input is bound from the query string, so its fields must be sent as URI
             // parameters, not in a body.
-            return null;
+            var website = GetWebsite(websiteId);
+            if (website == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            return Answer(_ioTransaction.GetFileContent(new FileContentInputDto { BasePath = SitePath(website, inputDto.BasePath), FileName = inputDto.ObjectName, IsBinary = inputDto.Binary }));
         }
 
 
@@ -116,7 +164,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{websiteId:int:min(1)}/io/rename"), HttpPut]
         public HttpResponseMessage Rename( int websiteId, [FromBody] WebsiteObjectRenameDto inputDto)
         {
-            return null;
+            var website = GetWebsite(websiteId);
+            if (website == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            var input = new RenameObjectDto { BasePath = SitePath(website, inputDto.BasePath), ObjectName = inputDto.ObjectName, ObjectNewName = inputDto.ObjectNewName };
+            return Answer(inputDto.IsFile ? _ioTransaction.RenameFile(input) : _ioTransaction.RenameFolder(input));
         }
 
         /// <summary>
@@ -128,7 +182,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage Zip(int websiteId, [FromBody] WebsiteFilesZipDto inputDto)
         {
             // Zip and Unzip both use PUT and differ only by their last path segment.
-            return null;
+            var website = GetWebsite(websiteId);
+            if (website == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            var folder = SitePath(website, inputDto.BasePath);
+            var archive = DoesFileHaveAnExtension(inputDto.ArchieveName) ? inputDto.ArchieveName : inputDto.ArchieveName + ".zip";
+            return Answer(_ioTransaction.Zip(new FilesZipDto { FilesPath = inputDto.FilesName.Select(f => Path.Combine(folder, f)).ToList(), ZipPath = Path.Combine(folder, archive) }));
         }
 
         /// <summary>
@@ -139,7 +200,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{websiteId:int:min(1)}/io/unzip"), HttpPut]
         public HttpResponseMessage Unzip(int websiteId, [FromBody] WebsiteIoDto inputDto)
         {
-            return null;
+            var website = GetWebsite(websiteId);
+            if (website == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            return Answer(_ioTransaction.UnZip(new IOOperationDto { BasePath = SitePath(website, inputDto.BasePath), ObjectName = inputDto.ObjectName }));
         }
 
         /// <summary>
@@ -153,7 +219,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The input comes from the query string because DELETE requests are often sent without
             // a body.
-            return null;
+            var website = GetWebsite(websiteId);
+            if (website == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            var path = Path.Combine(SitePath(website, inputDto.BasePath), inputDto.ObjectName);
+            return Answer(inputDto.IsFile ? _ioTransaction.DeleteFile(0, path) : _ioTransaction.DeleteFolder(0, path));
         }
 
         /// <summary>
@@ -167,7 +239,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // GET and PUT share the io/permissions path. The GET action reads its PermissionsDto
             // from the URI, while the PUT action reads it from the body.
-            return null;
+            var website = GetWebsite(websiteId);
+            if (website == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            var result = _webSiteTransaction.GetAclPermissions(website.ServerId, SitePath(website, input.FolderPath));
+            return ActionContext.Request.CreateResponse(result == null ? HttpStatusCode.NotFound : HttpStatusCode.OK, result);
         }
 
         /// <summary>
@@ -179,7 +257,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut, Route("{websiteId:int:min(1)}/io/permissions")]
         public HttpResponseMessage SetAclPermission(int websiteId, [FromBody] PermissionsDto inputDto)
         {
-            return null;
+            var website = GetWebsite(websiteId);
+            if (website == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            inputDto.WebsiteId = websiteId;
+            inputDto.FolderPath = SitePath(website, inputDto.FolderPath);
+            return Answer(_webSiteTransaction.SetAclPermissions(website.ServerId, inputDto));
         }
 
 
@@ -194,7 +279,41 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // This action is separate from Download: it uses the io/download path and a
             // FileTransferDto, not a WebsiteContentInputDto.
-            return null;
+            var website = GetWebsite(websiteId);
+            if (website == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+            }
+            inputDto.ServerId = 0;
+            inputDto.DestinationPath = SitePath(website, inputDto.DestinationPath);
+            return Answer(_ioTransaction.DownloadFile(inputDto));
+        }
+
+        /// <summary>
+        /// The website, when the caller has rights over its owner (else null).
+        /// </summary>
+        private WebsiteDto GetWebsite(int websiteId)
+        {
+            var website = _webSiteTransaction.GetWebsiteDetails(websiteId);
+            return website != null && ApiUserId != 0 && (website.OwnerId == ApiUserId || _userPermTransaction.ValidateRights(ConditionalApiUserId, website.OwnerId)) ? website : null;
+        }
+
+        /// <summary>
+        /// The folder of the website's folder the relative path names (the website's folder for none).
+        /// </summary>
+        private static string SitePath(WebsiteDto website, string relativePath)
+        {
+            return Path.Combine(website.RootFolderPath, (relativePath ?? string.Empty).TrimStart('/', '\\'));
+        }
+
+        /// <summary>
+        /// The operation's result: 200 when it was done, else 400 (500 when the server failed).
+        /// </summary>
+        private HttpResponseMessage Answer(StatusDto result)
+        {
+            var statusCode = result.IsSuccess ? HttpStatusCode.OK
+                : result.HttpStatus == HttpStatusCode.InternalServerError ? HttpStatusCode.InternalServerError : HttpStatusCode.BadRequest;
+            return ActionContext.Request.CreateResponse(statusCode, result);
         }
 
         /// <summary>
@@ -205,7 +324,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <returns></returns>
         private string ExtractRelativeFilePath(string requestPath, string baseApiPath)
         {
-            return null;
+            var path = requestPath ?? string.Empty;
+            var basePath = (baseApiPath ?? string.Empty).TrimEnd('/', '\\');
+            return path.StartsWith(basePath, StringComparison.OrdinalIgnoreCase) ? path.Substring(basePath.Length).TrimStart('/', '\\') : path;
         }
 
         /// <summary>
@@ -215,7 +336,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <returns></returns>
         private bool DoesFileHaveAnExtension(string filepath)
         {
-            return true;
+            return !string.IsNullOrEmpty(Path.GetExtension(filepath));
         }
     }
 }

@@ -16,14 +16,12 @@ using Newtonsoft.Json;
 using BRARENEX.Common.Logging;
 using System.Diagnostics;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.DataContext;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Amazon;
 using BRARENEX.Workflow.Apis.Models.IO;
-using BRARENEX.Workflow.Apis.Models.Provision.Accounting;
 using BRARENEX.Workflow.Apis.Models.Rbx;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Helpers;
@@ -36,6 +34,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
     {
         #region Properties
         public IEndpointsTransaction Endpoints { get; set; }
+
+        /// <summary>
+        /// This program, whose account the file operations run as (in the logs of a failed one).
+        /// </summary>
+        private const string SystemName = "BRARENEX";
+
+        /// <summary>
+        /// The caller the token check found (0 and empty outside a request), for the logs.
+        /// </summary>
+        private static int CurrentUserId => System.Web.HttpContext.Current?.Items[Attributes.Filters.CtxItems.ApiUserId] as int? ?? 0;
+
+        private static string CurrentUserFullName => System.Web.HttpContext.Current?.Items[Attributes.Filters.CtxItems.ApiUserName] as string ?? string.Empty;
         #endregion
 
         #region Methods
@@ -48,41 +58,41 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 try
                 {
-                    var resultDirs = FileSystemHelper.GetFoldersRecursively(fileFolderDto.FolderPath);
-                    operationResult.FileFoldersName = resultDirs;
-                    operationResult.CurrentPath = fileFolderDto.FolderPath;
-                    operationResult.ErrorMessage = "";
-                    operationResult.Status = OperationResults.Success;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    var resultDirs = FileSystemHelper.GetFoldersRecursively(fileFolderDto.BasePath);
+                    operationResult.SubFolderStructure = resultDirs;
+                    operationResult.CurrentPath = fileFolderDto.BasePath;
+                    operationResult.ErrorDesc = "";
+                    operationResult.IsSuccess = true;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
 
                 }
                 catch (UnauthorizedAccessException ex)
                 {
                     LogException.LogDebug(ex, "Did not have permission to access the server:" + fileFolderDto.ServerId + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName));
-                    operationResult.ErrorMessage = "Did not have permission to access the selected folder";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "Did not have permission to access the selected folder";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                 }
                 catch (DirectoryNotFoundException ex)
                 {
                     LogException.LogDebug(ex, " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName));
-                    operationResult.ErrorMessage = "The current path:" + fileFolderDto.FolderPath + " couldn't be found on the server.";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "The current path:" + fileFolderDto.BasePath + " couldn't be found on the server.";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                 }
                 catch (FileNotFoundException ex)
                 {
-                    LogException.LogDebug(ex, "File - " + fileFolderDto.FolderPath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName));
-                    operationResult.ErrorMessage = "The following server:" + fileFolderDto.FolderPath + " couldn't be found.";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    LogException.LogDebug(ex, "File - " + fileFolderDto.BasePath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName));
+                    operationResult.ErrorDesc = "The following server:" + fileFolderDto.BasePath + " couldn't be found.";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                 }
                 catch (Exception ex)
                 {
-                    LogException.LogDebug(ex, "Path - " + fileFolderDto.FolderPath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName));
-                    operationResult.ErrorMessage = "An error occured while communicating with the server while deleting this file";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    LogException.LogDebug(ex, "Path - " + fileFolderDto.BasePath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName));
+                    operationResult.ErrorDesc = "An error occured while communicating with the server while deleting this file";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                 }
 
                 return operationResult;
@@ -100,23 +110,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     if (server == 0)
                     {
-                        operationResult.FileFoldersName = new List<string>() {@"C:\", @"D:\"};
+                        operationResult.SubFolderStructure = DriveInfo.GetDrives().Select(d => new FileFolderDto { ObjectType = "Folder", Name = d.Name, FullPath = d.Name }).ToList();
                     }
                     else
                     {
-                        operationResult.FileFoldersName = new List<string>() { @"C:\", @"D:\" };
+                        operationResult.SubFolderStructure = DriveInfo.GetDrives().Select(d => new FileFolderDto { ObjectType = "Folder", Name = d.Name, FullPath = d.Name }).ToList();
                     }
 
-                    operationResult.Status = OperationResults.Success;
-                    operationResult.ErrorMessage = "";
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.IsSuccess = true;
+                    operationResult.ErrorDesc = "";
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                 }
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex, "Exception:{0}  User: {1} ServerId {2}", ex.Message, SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName), server);
-                    operationResult.ErrorMessage = "An error occured while communicating with the server";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "An error occured while communicating with the server";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                 }
 
                 return operationResult;
@@ -137,46 +147,46 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     if (serverId == 0)
                     {
-                        var dir = Path.GetDirectoryName(inputDto.FilePath);
+                        var dir = Path.GetDirectoryName(inputDto.FullPath);
                         if (!Directory.Exists(dir)) FileSystemHelper.CreateFolder(dir);
-                        FileSystemHelper.CreateFile(inputDto.FilePath);
+                        FileSystemHelper.CreateFile(inputDto.FullPath);
                     }
                     else
                     {
                         // If the path doesn't exist, we create it
-                        var pathExist = FileSystemHelper.FolderExists($"{ip}{Path.GetDirectoryName(inputDto.FilePath)}");
+                        var pathExist = FileSystemHelper.FolderExists($"{ip}{Path.GetDirectoryName(inputDto.FullPath)}");
                         if (!pathExist)
                         {
-                            FileSystemHelper.CreateFolder($"{ip}{Path.GetDirectoryName(inputDto.FilePath)}");
+                            FileSystemHelper.CreateFolder($"{ip}{Path.GetDirectoryName(inputDto.FullPath)}");
 
                         }
-                        FileSystemHelper.CreateFile($"{ip}{inputDto.FilePath}");
+                        FileSystemHelper.CreateFile($"{ip}{inputDto.FullPath}");
                     }
 
-                    operationResult.Status = OperationResults.Success;
-                    operationResult.ErrorMessage = "";
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.IsSuccess = true;
+                    operationResult.ErrorDesc = "";
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                 }
                 catch (FileNotFoundException ex)
                 {
-                    LogException.LogDebug(ex, "File - " + inputDto.FilePath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + " ServerId {$serverId}");
-                    operationResult.ErrorMessage = "The following server:" + inputDto.FilePath + " couldn't be found.";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    LogException.LogDebug(ex, "File - " + inputDto.FullPath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + " ServerId {$serverId}");
+                    operationResult.ErrorDesc = "The following server:" + inputDto.FullPath + " couldn't be found.";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                 }
                 catch (IOException ex)
                 {
-                    LogException.LogDebug(ex, "File - " + inputDto.FilePath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + " ServerId {$serverId}");
-                    operationResult.ErrorMessage = "File couldn't be created";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    LogException.LogDebug(ex, "File - " + inputDto.FullPath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + " ServerId {$serverId}");
+                    operationResult.ErrorDesc = "File couldn't be created";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                 }
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex, ex.Message + " " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + " ServerId {$serverId}" + "\r\n" + ex.InnerException);
-                    operationResult.ErrorMessage = "An error occured while communicating with the server while creating this file";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.InternalServerError;
+                    operationResult.ErrorDesc = "An error occured while communicating with the server while creating this file";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.InternalServerError;
                     return operationResult;
                 }
 
@@ -192,7 +202,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 StatusDto operationResult;
                 var serverId = inputDto.ServerId;
 
-                operationResult = CreateFolder(serverId, inputDto.FilePath);
+                operationResult = CreateFolder(serverId, inputDto.FullPath);
 
                 return operationResult;
 
@@ -213,7 +223,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     if (serverId == 0)
                     {
-                        var dir = Path.GetDirectoryName(folderPath);
+                        var dir = folderPath;
                         if (!Directory.Exists(dir)) FileSystemHelper.CreateFolder(dir);
 
                     }
@@ -235,23 +245,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 catch (IOException ex)
                 {
                     LogException.LogDebug(ex, ex.Message + " " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + " ServerId {$serverId}");
-                    operationResult.ErrorMessage = "Folder cannot be created";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "Folder cannot be created";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex, ex.Message + " " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + " ServerId {$serverId}");
-                    operationResult.ErrorMessage = "An error occured while creating this folder('" + folderPath + "')";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "An error occured while creating this folder('" + folderPath + "')";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
 
-                operationResult.Status = OperationResults.Success;
-                operationResult.ErrorMessage = "";
-                operationResult.StatusCode = HttpStatusCode.OK;
+                operationResult.IsSuccess = true;
+                operationResult.ErrorDesc = "";
+                operationResult.HttpStatus = HttpStatusCode.OK;
 
                 logger.LogInfo(@"End processing request - {serverId} - {folderPath}");
 
@@ -271,44 +281,44 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     if (serverId == 0)
                     {
-                        var dir = inputDto.FilePath.Substring(0, inputDto.FilePath.LastIndexOf(@"\", StringComparison.Ordinal));
-                        FileSystemHelper.RenameFile($"{dir}{@"\"}{inputDto.FileOldPath}", $"{dir}{@"\"}{inputDto.FileNewPath}");
+                        var dir = inputDto.BasePath;
+                        FileSystemHelper.RenameFile(Path.Combine(dir, inputDto.ObjectName), Path.Combine(dir, inputDto.ObjectNewName));
                     }
                     else
                     {
                         // Check if the file to rename exists
-                        var pathExists = FileSystemHelper.FileExists($"{ip}{inputDto.FileOldPath}");
+                        var pathExists = FileSystemHelper.FileExists($"{ip}{inputDto.FullPath}");
                         if (!pathExists)
                         {
-                            operationResult.ErrorMessage = $"Couldn't find original file named '{"Yolo"}'";
-                            operationResult.Status = OperationResults.Error;
-                            operationResult.StatusCode = HttpStatusCode.OK;
+                            operationResult.ErrorDesc = $"Couldn't find original file named '{"Yolo"}'";
+                            operationResult.IsSuccess = false;
+                            operationResult.HttpStatus = HttpStatusCode.OK;
                             return operationResult;
                         }
 
-                        var destPathExists = FileSystemHelper.FileExists($"{ip}{inputDto.FileNewPath}");
+                        var destPathExists = FileSystemHelper.FileExists($"{ip}{inputDto.NewPath}");
                         if (!destPathExists)
                         {
-                            operationResult.ErrorMessage = $"New file path couldn't be found '{"Yolo"}'";
-                            operationResult.Status = OperationResults.Error;
-                            operationResult.StatusCode = HttpStatusCode.OK;
+                            operationResult.ErrorDesc = $"New file path couldn't be found '{"Yolo"}'";
+                            operationResult.IsSuccess = false;
+                            operationResult.HttpStatus = HttpStatusCode.OK;
                             return operationResult;
                         }
 
                         // Rename Path
-                        FileSystemHelper.RenameFile($"{ip}{inputDto.FileOldPath}", $"{ip}{inputDto.FileNewPath}");
+                        FileSystemHelper.RenameFile($"{ip}{inputDto.FullPath}", $"{ip}{inputDto.NewPath}");
                     }
 
-                    operationResult.Status = OperationResults.Success;
-                    operationResult.ErrorMessage = "";
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.IsSuccess = true;
+                    operationResult.ErrorDesc = "";
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                 }
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex, ex.Message + " " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + " ServerId {$serverId}");
-                    operationResult.ErrorMessage = "An error occured while renaming the folder";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "An error occured while renaming the folder";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                 }
 
                 return operationResult;
@@ -329,49 +339,49 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     if (serverId == 0)
                     {
-                        var directoryInfo = new DirectoryInfo(Path.GetDirectoryName(inputDto.FileOldPath));
+                        var directoryInfo = new DirectoryInfo(Path.GetDirectoryName(inputDto.FullPath));
                         if (!directoryInfo.Exists) FileSystemHelper.CreateFolder(directoryInfo.FullName);
-                        var destDirectoryInfo = new DirectoryInfo(Path.GetDirectoryName(inputDto.FileNewPath));
+                        var destDirectoryInfo = new DirectoryInfo(Path.GetDirectoryName(inputDto.NewPath));
                         if (!destDirectoryInfo.Exists) FileSystemHelper.CreateFolder(destDirectoryInfo.FullName);
 
-                        FileSystemHelper.RenameDirectory(inputDto.FileOldPath, inputDto.FileNewPath);
+                        FileSystemHelper.RenameDirectory(inputDto.FullPath, inputDto.NewPath);
                     }
                     else
                     {
                         // Check if the folder to rename exists
-                        var pathExists = FileSystemHelper.FolderExists($"{ip}{inputDto.FilePath}{inputDto.FileOldName}");
+                        var pathExists = FileSystemHelper.FolderExists($"{ip}{inputDto.FullPath}");
                         if (!pathExists)
                         {
-                            operationResult.ErrorMessage = $"Couldn't find original folder named '{""}'";
-                            operationResult.Status = OperationResults.Error;
-                            operationResult.StatusCode = HttpStatusCode.OK;
+                            operationResult.ErrorDesc = $"Couldn't find original folder named '{""}'";
+                            operationResult.IsSuccess = false;
+                            operationResult.HttpStatus = HttpStatusCode.OK;
                             return operationResult;
                         }
 
-                        var destPathExists = FileSystemHelper.FolderExists($"{ip}{inputDto.FilePath}{inputDto.FileNewName}");
+                        var destPathExists = FileSystemHelper.FolderExists($"{ip}{inputDto.NewPath}");
                         if (destPathExists)
                         {
-                            operationResult.ErrorMessage = $"Folder already exists '{""}'";
-                            operationResult.Status = OperationResults.Error;
-                            operationResult.StatusCode = HttpStatusCode.OK;
+                            operationResult.ErrorDesc = $"Folder already exists '{""}'";
+                            operationResult.IsSuccess = false;
+                            operationResult.HttpStatus = HttpStatusCode.OK;
                             return operationResult;
                         }
 
                         // Rename Path
-                        FileSystemHelper.RenameDirectory($"{ip}{inputDto.FilePath}{inputDto.FileOldName}", $"{ip}{inputDto.FilePath}{inputDto.FileNewName}");
+                        FileSystemHelper.RenameDirectory($"{ip}{inputDto.FullPath}", $"{ip}{inputDto.NewPath}");
                     }
 
-                    operationResult.Status = OperationResults.Success;
-                    operationResult.ErrorMessage = "";
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.IsSuccess = true;
+                    operationResult.ErrorDesc = "";
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                 }
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex, ex.Message + " " + SecurityHelper.GetUsernameFromConfigs(SystemName) +
                     " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + " ServerId {$serverId}");
-                    operationResult.ErrorMessage = "An error occured while renaming the folder";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.InternalServerError;
+                    operationResult.ErrorDesc = "An error occured while renaming the folder";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.InternalServerError;
                     return operationResult;
                 }
 
@@ -385,7 +395,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var operationResult = new StatusDto();
 
-                FileSystemHelper.DeleteFile(inputDto.FilePath);
+                FileSystemHelper.DeleteFile(inputDto.FullPath);
 
                 return operationResult;
             }
@@ -405,16 +415,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             FileSystemHelper.DeleteFile(filePath);
                             operationResult = new StatusDto
                             {
-                                StatusCode = HttpStatusCode.OK,
-                                Status = OperationResults.Success
+                                HttpStatus = HttpStatusCode.OK,
+                                IsSuccess = true
                             };
                             return operationResult;
                         }
                         operationResult = new StatusDto
                         {
-                            Status = OperationResults.Error,
-                            StatusCode = HttpStatusCode.NotFound,
-                            ErrorMessage = String.Empty
+                            IsSuccess = false,
+                            HttpStatus = HttpStatusCode.NotFound,
+                            ErrorDesc = String.Empty
                         };
                         return operationResult;
                     }
@@ -423,9 +433,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         LogException.LogDebug(ex);
                         operationResult = new StatusDto
                         {
-                            ErrorMessage = $"An error occured while deleting this file '{filePath}'",
-                            StatusCode = HttpStatusCode.InternalServerError,
-                            Status = OperationResults.Error
+                            ErrorDesc = $"An error occured while deleting this file '{filePath}'",
+                            HttpStatus = HttpStatusCode.InternalServerError,
+                            IsSuccess = false
                         };
                         return operationResult;
                     }
@@ -456,50 +466,50 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     if (FileSystemHelper.FileExists(path))
                     {
-                        operationResult.ErrorMessage = "";
-                        operationResult.StatusCode = HttpStatusCode.OK;
-                        operationResult.Status = OperationResults.Success;
+                        operationResult.ErrorDesc = "";
+                        operationResult.HttpStatus = HttpStatusCode.OK;
+                        operationResult.IsSuccess = true;
 
                         return operationResult;
                     }
 
                     if (FileSystemHelper.FolderExists(path))
                     {
-                        operationResult.ErrorMessage = "";
-                        operationResult.StatusCode = HttpStatusCode.OK;
-                        operationResult.Status = OperationResults.Success;
+                        operationResult.ErrorDesc = "";
+                        operationResult.HttpStatus = HttpStatusCode.OK;
+                        operationResult.IsSuccess = true;
 
                         return operationResult;
                     }
 
-                    operationResult.ErrorMessage = "File/Folder doesn't exist";
-                    operationResult.StatusCode = HttpStatusCode.OK;
-                    operationResult.Status = OperationResults.Error;
+                    operationResult.ErrorDesc = "File/Folder doesn't exist";
+                    operationResult.HttpStatus = HttpStatusCode.OK;
+                    operationResult.IsSuccess = false;
                     return operationResult;
                 }
 
                 if (FileSystemHelper.FileExists($"{serverIp}{path}"))
                 {
-                    operationResult.ErrorMessage = "";
-                    operationResult.StatusCode = HttpStatusCode.OK;
-                    operationResult.Status = OperationResults.Success;
+                    operationResult.ErrorDesc = "";
+                    operationResult.HttpStatus = HttpStatusCode.OK;
+                    operationResult.IsSuccess = true;
 
                     return operationResult;
                 }
 
                 if (FileSystemHelper.FolderExists($"{serverIp}{path}"))
                 {
-                    operationResult.ErrorMessage = "";
-                    operationResult.StatusCode = HttpStatusCode.OK;
-                    operationResult.Status = OperationResults.Success;
+                    operationResult.ErrorDesc = "";
+                    operationResult.HttpStatus = HttpStatusCode.OK;
+                    operationResult.IsSuccess = true;
 
                     return operationResult;
                 }
 
 
-                operationResult.ErrorMessage = "File/Folder doesn't exist";
-                operationResult.StatusCode = HttpStatusCode.OK;
-                operationResult.Status = OperationResults.Error;
+                operationResult.ErrorDesc = "File/Folder doesn't exist";
+                operationResult.HttpStatus = HttpStatusCode.OK;
+                operationResult.IsSuccess = false;
                 return operationResult;
             }
         }
@@ -513,12 +523,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var operationResult = new StatusDto();
                 if (serverId == 0)
                 {
-                    operationResult = DeleteFolder(serverId, inputDto.FilePath);
+                    operationResult = DeleteFolder(serverId, inputDto.FullPath);
                 }
                 else
                 {
-                    if (FileSystemHelper.FolderExists(inputDto.FilePath))
-                        FileSystemHelper.DeleteFolder(inputDto.FilePath);
+                    if (FileSystemHelper.FolderExists(inputDto.FullPath))
+                        FileSystemHelper.DeleteFolder(inputDto.FullPath);
                 }
 
                 return operationResult;
@@ -546,31 +556,31 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     catch (UnauthorizedAccessException ex)
                     {
                         LogException.LogDebug(ex, "File - " + path + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + @" ServerId {$serverId}");
-                        operationResult.ErrorMessage = "Did not have permission to access the selected file";
-                        operationResult.Status = OperationResults.Error;
-                        operationResult.StatusCode = HttpStatusCode.OK;
+                        operationResult.ErrorDesc = "Did not have permission to access the selected file";
+                        operationResult.IsSuccess = false;
+                        operationResult.HttpStatus = HttpStatusCode.OK;
                         return operationResult;
                     }
                     catch (DirectoryNotFoundException ex)
                     {
                         LogException.LogDebug(ex, "File - " + path + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + @" ServerId {$serverId}");
-                        operationResult.ErrorMessage = "The following folder:" + path + " couldn't be found.";
-                        operationResult.Status = OperationResults.Error;
-                        operationResult.StatusCode = HttpStatusCode.OK;
+                        operationResult.ErrorDesc = "The following folder:" + path + " couldn't be found.";
+                        operationResult.IsSuccess = false;
+                        operationResult.HttpStatus = HttpStatusCode.OK;
                         return operationResult;
                     }
                     catch (Exception ex)
                     {
                         LogException.LogDebug(ex, "File - " + path + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + @" ServerId {$serverId}");
-                        operationResult.ErrorMessage = ex.Message.Contains("because it is being used by another process") ? "The process cannot access the folder because it's being used by another process or another program on the server" : "An error occured while communicating with the server while deleting this file";
-                        operationResult.Status = OperationResults.Error;
-                        operationResult.StatusCode = HttpStatusCode.InternalServerError;
+                        operationResult.ErrorDesc = ex.Message.Contains("because it is being used by another process") ? "The process cannot access the folder because it's being used by another process or another program on the server" : "An error occured while communicating with the server while deleting this file";
+                        operationResult.IsSuccess = false;
+                        operationResult.HttpStatus = HttpStatusCode.InternalServerError;
                         return operationResult;
                     }
 
-                    operationResult.Status = OperationResults.Success;
-                    operationResult.ErrorMessage = "";
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.IsSuccess = true;
+                    operationResult.ErrorDesc = "";
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
 
@@ -586,27 +596,45 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 try
                 {
+                    // each file (a folder with its content) as an entry of the archive, which replaces one there
+                    if (FileSystemHelper.FileExists(inputDto.ZipPath)) FileSystemHelper.DeleteFile(inputDto.ZipPath);
+                    using (var archive = ZipFile.Open(inputDto.ZipPath, ZipArchiveMode.Create))
+                    {
+                        foreach (var path in inputDto.FilesPath)
+                        {
+                            if (FileSystemHelper.FolderExists(path))
+                            {
+                                var root = Path.GetDirectoryName(path.TrimEnd('\\', '/'));
+                                foreach (var file in Directory.GetFiles(path, "*", SearchOption.AllDirectories))
+                                    archive.CreateEntryFromFile(file, file.Substring(root.Length).TrimStart('\\', '/').Replace('\\', '/'));
+                            }
+                            else
+                            {
+                                archive.CreateEntryFromFile(path, Path.GetFileName(path));
+                            }
+                        }
+                    }
                 }
                 catch (FileNotFoundException ex)
                 {
                     LogException.LogDebug(ex, "File - " + inputDto.ZipPath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " ServerId {$serverId}");
-                    operationResult.ErrorMessage = "The following server:" + inputDto.ZipPath + " couldn't be found.";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "The following server:" + inputDto.ZipPath + " couldn't be found.";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex, "File - " + inputDto.FilesPath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " ServerId {$serverId}");
-                    operationResult.ErrorMessage = "An error occured while communicating with the server while zipping this file";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "An error occured while communicating with the server while zipping this file";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
 
-                operationResult.Status = OperationResults.Success;
-                operationResult.ErrorMessage = "";
-                operationResult.StatusCode = HttpStatusCode.OK;
+                operationResult.IsSuccess = true;
+                operationResult.ErrorDesc = "";
+                operationResult.HttpStatus = HttpStatusCode.OK;
 
                 return operationResult;
             }
@@ -620,28 +648,28 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 try
                 {
-                    ZipFile.ExtractToDirectory(inputDto.FilePath, inputDto.DestinationFilePath);
+                    ZipFile.ExtractToDirectory(inputDto.FullPath, inputDto.BasePath);
                 }
                 catch (FileNotFoundException ex)
                 {
-                    LogException.LogDebug(ex, "File - " + inputDto.FilePath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + @" ServerId {$serverId}");
-                    operationResult.ErrorMessage = "The following server:" + inputDto.FilePath + " couldn't be found.";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    LogException.LogDebug(ex, "File - " + inputDto.FullPath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + @" ServerId {$serverId}");
+                    operationResult.ErrorDesc = "The following server:" + inputDto.FullPath + " couldn't be found.";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
                 catch (Exception ex)
                 {
-                    LogException.LogDebug(ex, "File - " + inputDto.FilePath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + " ServerId {$serverId}");
-                    operationResult.ErrorMessage = "An error occured while communicating with the server while unziping this file";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    LogException.LogDebug(ex, "File - " + inputDto.FullPath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + " ServerId {$serverId}");
+                    operationResult.ErrorDesc = "An error occured while communicating with the server while unziping this file";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
 
-                operationResult.Status = OperationResults.Success;
-                operationResult.ErrorMessage = "";
-                operationResult.StatusCode = HttpStatusCode.OK;
+                operationResult.IsSuccess = true;
+                operationResult.ErrorDesc = "";
+                operationResult.HttpStatus = HttpStatusCode.OK;
 
                 return operationResult;
             }
@@ -658,24 +686,24 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     if (serverId == 0)
                     {
-                        operationResult.Content = FileSystemHelper.ReadFileContent(inputDto.FilePath);
+                        operationResult.TextData = FileSystemHelper.ReadFileContent(inputDto.FullPath);
                     }
 
 
                 }
                 catch (Exception ex)
                 {
-                    LogException.LogDebug(ex, inputDto.FilePath + " " + (SecurityHelper.GetUsernameFromConfigs(SystemName)) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + @" ServerId {$serverId}");
-                    operationResult.ErrorMessage = "An error occured while reading this file";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    LogException.LogDebug(ex, inputDto.FullPath + " " + (SecurityHelper.GetUsernameFromConfigs(SystemName)) + " UserId: " + CurrentUserId + " UserFullname: " + CurrentUserFullName + @" ServerId {$serverId}");
+                    operationResult.ErrorDesc = "An error occured while reading this file";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
 
                     return operationResult;
                 }
 
-                operationResult.Status = OperationResults.Success;
-                operationResult.ErrorMessage = "";
-                operationResult.StatusCode = HttpStatusCode.OK;
+                operationResult.IsSuccess = true;
+                operationResult.ErrorDesc = "";
+                operationResult.HttpStatus = HttpStatusCode.OK;
 
                 return operationResult;
             }
@@ -692,9 +720,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     if (serverId == 0)
                     {
-                        if (FileSystemHelper.FileExists(inputDto.FilePath))
+                        if (FileSystemHelper.FileExists(inputDto.FullPath))
                         {
-                            FileSystemHelper.SaveFileContent(inputDto.FilePath, inputDto.Content);
+                            FileSystemHelper.SaveFileContent(inputDto.FullPath, inputDto.TextData);
                         }
 
                     }
@@ -703,16 +731,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex);
-                    operationResult.ErrorMessage = "An error occured while editing this file, make sure that the file isn't opened in another application. (For Linux servers: Don't use firefox or Chrome)";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "An error occured while editing this file, make sure that the file isn't opened in another application. (For Linux servers: Don't use firefox or Chrome)";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
 
                     return operationResult;
                 }
 
-                operationResult.Status = OperationResults.Success;
-                operationResult.ErrorMessage = "";
-                operationResult.StatusCode = HttpStatusCode.OK;
+                operationResult.IsSuccess = true;
+                operationResult.ErrorDesc = "";
+                operationResult.HttpStatus = HttpStatusCode.OK;
 
                 return operationResult;
             }
@@ -729,23 +757,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     if (serverId == 0)
                     {
-                        FileSystemHelper.SaveBinaryFileContent(inputDto.FilePath, inputDto.Content);
+                        FileSystemHelper.SaveBinaryFileContent(inputDto.FullPath, inputDto.BinaryData);
                     }
 
                 }
                 catch (Exception ex)
                 {
-                    LogException.LogDebug(ex, "File - " + inputDto.FilePath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " ServerId {$serverId}");
-                    operationResult.ErrorMessage = "An error occured while editing this file";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    LogException.LogDebug(ex, "File - " + inputDto.FullPath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " ServerId {$serverId}");
+                    operationResult.ErrorDesc = "An error occured while editing this file";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
 
                     return operationResult;
                 }
 
-                operationResult.Status = OperationResults.Success;
-                operationResult.ErrorMessage = "";
-                operationResult.StatusCode = HttpStatusCode.OK;
+                operationResult.IsSuccess = true;
+                operationResult.ErrorDesc = "";
+                operationResult.HttpStatus = HttpStatusCode.OK;
 
                 return operationResult;
             }
@@ -760,62 +788,62 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 try
                 {
-                    FilePath filePath = new FilePath(inputDto.FilesPath);
+                    FilePath filePath = new FilePath(inputDto.SourcePath);
 
                     logger.LogInfo($"serverId {serverId} : inputDto {JsonConvert.SerializeObject(inputDto)}");
 
                     if (serverId == 0)
                     {
-                        if (FileSystemHelper.FileExists(inputDto.FilesPath) || FileSystemHelper.FolderExists(inputDto.FilesPath))
+                        if (FileSystemHelper.FileExists(inputDto.SourcePath) || FileSystemHelper.FolderExists(inputDto.SourcePath))
                         {
                             logger.LogInfo("START");
-                            String exepath = inputDto.ZipPath;
-                            FilePath.ZipFile(@"" + filePath.FilesDir + "\\" + filePath.whenbox + "", exepath);
+                            String exepath = inputDto.DestinationPath;
+                            FilePath.ZipFile(Path.Combine(filePath.FilesDir, filePath.whenbox), exepath);
                             logger.LogInfo("END");
 
                             operationResult = new StatusDto
                             {
-                                StatusCode = HttpStatusCode.OK,
-                                Status = OperationResults.Success
+                                HttpStatus = HttpStatusCode.OK,
+                                IsSuccess = true
                             };
                             return operationResult;
                         }
                         operationResult = new StatusDto
                         {
-                            ErrorMessage = String.Empty,
-                            StatusCode = HttpStatusCode.NotFound,
-                            Status = OperationResults.Error
+                            ErrorDesc = String.Empty,
+                            HttpStatus = HttpStatusCode.NotFound,
+                            IsSuccess = false
                         };
                         return operationResult;
                     }
                     else
                     {
                         logger.LogInfo("Checking folderpath locale");
-                        if (FileSystemHelper.FileExists(inputDto.FilesPath))
+                        if (FileSystemHelper.FileExists(inputDto.SourcePath))
                         {
                             logger.LogInfo("START");
-                            String exepath = inputDto.ZipPath;
-                            FilePath.ZipFile(@"" + filePath.FilesDir + "\\" + filePath.whenbox + "", exepath);
+                            String exepath = inputDto.DestinationPath;
+                            FilePath.ZipFile(Path.Combine(filePath.FilesDir, filePath.whenbox), exepath);
                             logger.LogInfo("END");
                             
                             operationResult = new StatusDto
                             {
-                                StatusCode = HttpStatusCode.OK,
-                                Status = OperationResults.Success
+                                HttpStatus = HttpStatusCode.OK,
+                                IsSuccess = true
                             };
                             return operationResult;
                         }
                         else
                         {
                             logger.LogInfo("Checking folderpath unc");
-                            if (FileSystemHelper.FolderExists(@"IP" + ip + inputDto.FilesPath))
+                            if (FileSystemHelper.FolderExists(@"IP" + ip + inputDto.SourcePath))
                             {
-                                ZipFile.CreateFromDirectory(@"IP" + ip + inputDto.FilesPath, inputDto.ZipPath);
+                                ZipFile.CreateFromDirectory(@"IP" + ip + inputDto.SourcePath, inputDto.DestinationPath);
 
                                 operationResult = new StatusDto
                                 {
-                                    StatusCode = HttpStatusCode.OK,
-                                    Status = OperationResults.Success
+                                    HttpStatus = HttpStatusCode.OK,
+                                    IsSuccess = true
                                 };
                                 return operationResult;
                             }
@@ -823,32 +851,32 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                         operationResult = new StatusDto
                         {
-                            Status = OperationResults.Error,
-                            StatusCode = HttpStatusCode.NotFound,
-                            ErrorMessage = String.Empty
+                            IsSuccess = false,
+                            HttpStatus = HttpStatusCode.NotFound,
+                            ErrorDesc = String.Empty
                         };
                     }
                 }
                 catch (IOException ex)
                 {
-                    LogException.LogDebug(ex, "File - " + inputDto.FilesPath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " ServerId {$serverId}");
-                    operationResult.ErrorMessage = "The following server:" + inputDto.ZipPath + " couldn't be found.";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    LogException.LogDebug(ex, "File - " + inputDto.SourcePath + " - " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " User: " + SecurityHelper.GetUsernameFromConfigs(SystemName) + " ServerId {$serverId}");
+                    operationResult.ErrorDesc = "The following server:" + inputDto.DestinationPath + " couldn't be found.";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex);
-                    operationResult.ErrorMessage = "An error occured while communicating with the server while zipping this folder '" + inputDto.FilesPath + "'";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "An error occured while communicating with the server while zipping this folder '" + inputDto.SourcePath + "'";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
 
-                operationResult.Status = OperationResults.Success;
-                operationResult.ErrorMessage = "";
-                operationResult.StatusCode = HttpStatusCode.OK;
+                operationResult.IsSuccess = true;
+                operationResult.ErrorDesc = "";
+                operationResult.HttpStatus = HttpStatusCode.OK;
 
                 return operationResult;
             }
@@ -871,15 +899,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex, $@"CopyFile - filePath:{filePath}");
-                    response.ErrorMessage = "Couldn't copy file";
-                    response.Status = OperationResults.Error;
-                    response.StatusCode = HttpStatusCode.OK;
+                    response.ErrorDesc = "Couldn't copy file";
+                    response.IsSuccess = false;
+                    response.HttpStatus = HttpStatusCode.OK;
                     return response;
                 }
 
-                response.Status = OperationResults.Success;
-                response.ErrorMessage = "";
-                response.StatusCode = HttpStatusCode.OK;
+                response.IsSuccess = true;
+                response.ErrorDesc = "";
+                response.HttpStatus = HttpStatusCode.OK;
 
                 return response;
             }
@@ -901,9 +929,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex);
-                    operationResult.ErrorMessage = $"Source path isn't a URL {inputDto.SourcePath}";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = $"Source path isn't a URL {inputDto.SourcePath}";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
 
                     return operationResult;
                 }
@@ -918,18 +946,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex);
-                    operationResult.ErrorMessage = "Request took too much time, please try again and retry within couple of seconds";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "Request took too much time, please try again and retry within couple of seconds";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
 
                     return operationResult;
                 }
 
                 if (!response.IsSuccessStatusCode)
                 {
-                    operationResult.ErrorMessage = $"File is not available at this URL {inputDto.SourcePath}";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = $"File is not available at this URL {inputDto.SourcePath}";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
 
                     return operationResult;
                 }
@@ -940,17 +968,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         if (FileSystemHelper.FolderExists(inputDto.DestinationPath))
                         {
-                            operationResult.ErrorMessage = "Cannot write file, there is already a folder with the same name at the destination";
-                            operationResult.Status = OperationResults.Error;
-                            operationResult.StatusCode = HttpStatusCode.OK;
+                            operationResult.ErrorDesc = "Cannot write file, there is already a folder with the same name at the destination";
+                            operationResult.IsSuccess = false;
+                            operationResult.HttpStatus = HttpStatusCode.OK;
 
                             return operationResult;
                         }
                         if (FileSystemHelper.FileExists(inputDto.DestinationPath))
                         {
-                            operationResult.ErrorMessage = "File already exists at destination with the same name";
-                            operationResult.Status = OperationResults.Error;
-                            operationResult.StatusCode = HttpStatusCode.OK;
+                            operationResult.ErrorDesc = "File already exists at destination with the same name";
+                            operationResult.IsSuccess = false;
+                            operationResult.HttpStatus = HttpStatusCode.OK;
 
                             return operationResult;
                         }
@@ -958,43 +986,43 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         FileSystemHelper.DownloadFile(inputDto.SourcePath, inputDto.DestinationPath);
                         if (FileSystemHelper.FileExists(inputDto.DestinationPath))
                         {
-                            operationResult.ErrorMessage = "";
-                            operationResult.Status = OperationResults.Success;
-                            operationResult.StatusCode = HttpStatusCode.OK;
+                            operationResult.ErrorDesc = "";
+                            operationResult.IsSuccess = true;
+                            operationResult.HttpStatus = HttpStatusCode.OK;
 
                             return operationResult;
                         }
 
-                        operationResult.ErrorMessage = "File couldn't be saved at destination";
-                        operationResult.Status = OperationResults.Error;
-                        operationResult.StatusCode = HttpStatusCode.OK;
+                        operationResult.ErrorDesc = "File couldn't be saved at destination";
+                        operationResult.IsSuccess = false;
+                        operationResult.HttpStatus = HttpStatusCode.OK;
 
                         return operationResult;
                     }
                     catch (DirectoryNotFoundException ex)
                     {
                         LogException.LogDebug(ex);
-                        operationResult.ErrorMessage = "Source/destination folder doesn't exist";
-                        operationResult.Status = OperationResults.Error;
-                        operationResult.StatusCode = HttpStatusCode.OK;
+                        operationResult.ErrorDesc = "Source/destination folder doesn't exist";
+                        operationResult.IsSuccess = false;
+                        operationResult.HttpStatus = HttpStatusCode.OK;
 
                         return operationResult;
                     }
                     catch (UnauthorizedAccessException ex)
                     {
                         LogException.LogDebug(ex);
-                        operationResult.ErrorMessage = "You don't have the required permission to access this folder";
-                        operationResult.Status = OperationResults.Error;
-                        operationResult.StatusCode = HttpStatusCode.OK;
+                        operationResult.ErrorDesc = "You don't have the required permission to access this folder";
+                        operationResult.IsSuccess = false;
+                        operationResult.HttpStatus = HttpStatusCode.OK;
 
                         return operationResult;
                     }
                     catch (Exception ex)
                     {
                         LogException.LogDebug(ex);
-                        operationResult.ErrorMessage = "An error occured while downloading this file: " + inputDto.SourcePath;
-                        operationResult.Status = OperationResults.Error;
-                        operationResult.StatusCode = HttpStatusCode.OK;
+                        operationResult.ErrorDesc = "An error occured while downloading this file: " + inputDto.SourcePath;
+                        operationResult.IsSuccess = false;
+                        operationResult.HttpStatus = HttpStatusCode.OK;
 
                         return operationResult;
                     }
@@ -1018,35 +1046,35 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     xml.XmlResolver = null;
                     xml.Load(fiePath);
 
-                    operationResult.Status = OperationResults.Success;
-                    operationResult.ErrorMessage = "";
-                    operationResult.StatusCode = HttpStatusCode.OK;
-                    operationResult.XmlFileData = xml.InnerXml;
+                    operationResult.IsSuccess = true;
+                    operationResult.ErrorDesc = "";
+                    operationResult.HttpStatus = HttpStatusCode.OK;
+                    operationResult.XmlData = xml.InnerXml;
                     return operationResult;
                 }
                 catch (FileNotFoundException ex)
                 {
                     LogException.LogDebug(ex, "File - " + fiePath + " was not found. " + SecurityHelper.GetUsernameFromConfigs(SystemName));
-                    operationResult.ErrorMessage = "File was not found";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "File was not found";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
                 catch (XmlException ex)
                 {
                     LogException.LogDebug(ex, "File - " + fiePath + " has incorrect Xml format. " + SecurityHelper.GetUsernameFromConfigs(SystemName));
-                    operationResult.ErrorMessage = "Xml couldn't be parsed";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "Xml couldn't be parsed";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex);
                     logger.LogError($@"Exception: {ex}");
-                    operationResult.ErrorMessage = "An error occured while creating the link";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "An error occured while creating the link";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
             }
@@ -1058,9 +1086,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var operationResult = new RbxDirectoryInfoDto
                 {
-                    Status = OperationResults.Error,
-                    StatusCode = HttpStatusCode.OK,
-                    ErrorMessage = string.Empty
+                    IsSuccess = false,
+                    HttpStatus = HttpStatusCode.OK,
+                    ErrorDesc = string.Empty
                 };
 
                 try
@@ -1078,15 +1106,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex);
-                    operationResult.ErrorMessage = $@"Error:{ex.Message}";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.InternalServerError;
+                    operationResult.ErrorDesc = $@"Error:{ex.Message}";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.InternalServerError;
                     return operationResult;
                 }
 
-                operationResult.Status = OperationResults.Success;
-                operationResult.ErrorMessage = string.Empty;
-                operationResult.StatusCode = HttpStatusCode.OK;
+                operationResult.IsSuccess = true;
+                operationResult.ErrorDesc = string.Empty;
+                operationResult.HttpStatus = HttpStatusCode.OK;
 
                 return operationResult;
             }
@@ -1098,9 +1126,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var operationResult = new StatusDto
                 {
-                    Status = OperationResults.Error,
-                    StatusCode = HttpStatusCode.OK,
-                    ErrorMessage = string.Empty
+                    IsSuccess = false,
+                    HttpStatus = HttpStatusCode.OK,
+                    ErrorDesc = string.Empty
                 };
                 try
                 {
@@ -1116,15 +1144,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex);
-                    operationResult.ErrorMessage = $@"Error:{ex.Message}";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.InternalServerError;
+                    operationResult.ErrorDesc = $@"Error:{ex.Message}";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.InternalServerError;
                     return operationResult;
                 }
 
-                operationResult.Status = OperationResults.Success;
-                operationResult.ErrorMessage = string.Empty;
-                operationResult.StatusCode = HttpStatusCode.OK;
+                operationResult.IsSuccess = true;
+                operationResult.ErrorDesc = string.Empty;
+                operationResult.HttpStatus = HttpStatusCode.OK;
 
                 return operationResult;
             }
@@ -1136,38 +1164,49 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var operationResult = new StatusDto
                 {
-                    Status = OperationResults.Error,
-                    StatusCode = HttpStatusCode.OK,
-                    ErrorMessage = string.Empty
+                    IsSuccess = false,
+                    HttpStatus = HttpStatusCode.OK,
+                    ErrorDesc = string.Empty
                 };
 
                 try
                 {
                     if (serverId == 0)
                     {
-
+                        // the folder zipped beside it, the archive sent to the FTP server's folder
+                        var zipPath = ftpCredentials.FolderPath.TrimEnd('\\', '/') + ".zip";
+                        FilePath.ZipFile(ftpCredentials.FolderPath, zipPath);
+                        var request = (FtpWebRequest)WebRequest.Create($"ftp://{ftpCredentials.Server}:{(ftpCredentials.Port == 0 ? 21 : ftpCredentials.Port)}/{Path.GetFileName(zipPath)}");
+                        request.Method = WebRequestMethods.Ftp.UploadFile;
+                        request.Credentials = new NetworkCredential(ftpCredentials.UserName, ftpCredentials.Password);
+                        using (var stream = request.GetRequestStream())
+                        using (var file = File.OpenRead(zipPath))
+                        {
+                            file.CopyTo(stream);
+                        }
+                        using (request.GetResponse()) { }
                     }
                     else
                     {
                         operationResult = new StatusDto
                         {
-                            Status = OperationResults.Success,
-                            StatusCode = HttpStatusCode.OK
+                            IsSuccess = true,
+                            HttpStatus = HttpStatusCode.OK
                         };
                     }
                 }
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex);
-                    operationResult.ErrorMessage = $@"Error:{ex.Message}";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.InternalServerError;
+                    operationResult.ErrorDesc = $@"Error:{ex.Message}";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.InternalServerError;
                     return operationResult;
                 }
 
-                operationResult.Status = OperationResults.Success;
-                operationResult.ErrorMessage = string.Empty;
-                operationResult.StatusCode = HttpStatusCode.OK;
+                operationResult.IsSuccess = true;
+                operationResult.ErrorDesc = string.Empty;
+                operationResult.HttpStatus = HttpStatusCode.OK;
 
                 return operationResult;
             }
@@ -1179,15 +1218,25 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var operationResult = new StatusDto
                 {
-                    Status = OperationResults.Error,
-                    StatusCode = HttpStatusCode.OK,
-                    ErrorMessage = string.Empty
+                    IsSuccess = false,
+                    HttpStatus = HttpStatusCode.OK,
+                    ErrorDesc = string.Empty
                 };
 
                 try
                 {
                     if (serverId == 0)
                     {
+                        // the dump appears once the server has written it (a minute at most), then it is copied
+                        for (var i = 0; i < 60 && !FileSystemHelper.FileExists(fullPath); i++) System.Threading.Thread.Sleep(1000);
+                        if (!FileSystemHelper.FileExists(fullPath))
+                        {
+                            operationResult.ErrorDesc = $@"The file {fullPath} was not made";
+                            return operationResult;
+                        }
+                        if (overWrite || !FileSystemHelper.FileExists(newPath)) FileSystemHelper.CopyFile(fullPath, newPath);
+                        if (deleteAfterCopy) FileSystemHelper.DeleteFile(fullPath);
+                        operationResult.IsSuccess = true;
                     }
                     else
                     {
@@ -1201,9 +1250,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     LogException.LogDebug(ex);
                     operationResult = new StatusDto
                     {
-                        Status = OperationResults.Error,
-                        ErrorMessage = $@"An error occured while trying to wait for a file {fullPath}",
-                        StatusCode = HttpStatusCode.InternalServerError
+                        IsSuccess = false,
+                        ErrorDesc = $@"An error occured while trying to wait for a file {fullPath}",
+                        HttpStatus = HttpStatusCode.InternalServerError
                     };
 
                     return operationResult;
@@ -1217,9 +1266,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var operationResult = new StatusDto
                 {
-                    Status = OperationResults.Error,
-                    StatusCode = HttpStatusCode.OK,
-                    ErrorMessage = String.Empty
+                    IsSuccess = false,
+                    HttpStatus = HttpStatusCode.OK,
+                    ErrorDesc = String.Empty
                 };
 
                 try
@@ -1229,23 +1278,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         FileSystemHelper.CopyFilesRecursively(sourcePath, targetPath);
                         operationResult = new StatusDto
                         {
-                            StatusCode = HttpStatusCode.OK,
-                            Status = OperationResults.Success
+                            HttpStatus = HttpStatusCode.OK,
+                            IsSuccess = true
                         };
                     }
                 }
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex);
-                    operationResult.ErrorMessage = "An error occured while copying a folder";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.OK;
+                    operationResult.ErrorDesc = "An error occured while copying a folder";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.OK;
                     return operationResult;
                 }
 
-                operationResult.Status = OperationResults.Success;
-                operationResult.ErrorMessage = "";
-                operationResult.StatusCode = HttpStatusCode.OK;
+                operationResult.IsSuccess = true;
+                operationResult.ErrorDesc = "";
+                operationResult.HttpStatus = HttpStatusCode.OK;
 
                 return operationResult;
             }
@@ -1257,32 +1306,32 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var operationResult = new StatusDto
                 {
-                    Status = OperationResults.Error,
-                    StatusCode = HttpStatusCode.OK,
-                    ErrorMessage = String.Empty
+                    IsSuccess = false,
+                    HttpStatus = HttpStatusCode.OK,
+                    ErrorDesc = String.Empty
                 };
 
                 try
                 {
                     if (serverId == 0)
                     {
-                        FileSystemHelper.CopyFilesRecursively(inputDto.ExtractedWebSpacePath, inputDto.WebSpacePath);
-                        operationResult.Status = OperationResults.Success;
-                        operationResult.StatusCode = HttpStatusCode.OK;
+                        FileSystemHelper.CopyFilesRecursively(inputDto.FolderPath, inputDto.WebRootPath);
+                        operationResult.IsSuccess = true;
+                        operationResult.HttpStatus = HttpStatusCode.OK;
                         return operationResult;
                     }
 
-                    operationResult.ErrorMessage = $@"Not working for remote endpoints";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.NotFound;
+                    operationResult.ErrorDesc = $@"Not working for remote endpoints";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.NotFound;
                     return operationResult;
                 }
                 catch (Exception ex)
                 {
                     LogException.LogDebug(ex);
-                    operationResult.ErrorMessage = "An error occured while copying a folder";
-                    operationResult.Status = OperationResults.Error;
-                    operationResult.StatusCode = HttpStatusCode.InternalServerError;
+                    operationResult.ErrorDesc = "An error occured while copying a folder";
+                    operationResult.IsSuccess = false;
+                    operationResult.HttpStatus = HttpStatusCode.InternalServerError;
                     return operationResult;
                 }
             }
@@ -1365,8 +1414,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                         return new RbxBackupFoldersDto
                         {
-                            ErrorMessage = "",
-                            Status = OperationResults.Success
+                            ErrorDesc = "",
+                            IsSuccess = true
                         };
                     }
 
@@ -1377,8 +1426,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     LogException.LogDebug(ex);
                     return new RbxBackupFoldersDto
                     {
-                        ErrorMessage = "An error occured while creating backup folders",
-                        Status = OperationResults.Error
+                        ErrorDesc = "An error occured while creating backup folders",
+                        IsSuccess = false
                     };
                 }
             }
@@ -1401,7 +1450,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             logger.LogWarn($@"DNS Server Powershell Error : {dnsResult.Item3}");
                             return new StatusDto
                             {
-                                Status = OperationResults.Error
+                                IsSuccess = false
                             };
                         }
 
@@ -1409,8 +1458,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                         return new StatusDto
                         {
-                            StatusCode = HttpStatusCode.OK,
-                            Status = OperationResults.Success
+                            HttpStatus = HttpStatusCode.OK,
+                            IsSuccess = true
                         };
                     }
 
@@ -1421,7 +1470,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     LogException.LogDebug(ex);
                     return new StatusDto
                     {
-                        Status = OperationResults.Error
+                        IsSuccess = false
                     };
                 }
             }
@@ -1441,8 +1490,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     LogException.LogDebug(new ValidationException($@"Backup type '{input.CurrentBackupType}' not valid"));
                     return new RbxRestoreServerDto
                     {
-                        ErrorMessage = $@"Backup type '{input.CurrentBackupType}' not valid",
-                        Status = OperationResults.Error
+                        ErrorDesc = $@"Backup type '{input.CurrentBackupType}' not valid",
+                        IsSuccess = false
                     };
                 }
 
@@ -1456,8 +1505,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             $@"Backup mysql file '{input.MysqlBackupFolderPath}\{input.CurrentBackupFolder.TrimEnd('\\')}' with (File size: {fileData0.Length}) should be >= {input.MinMySqlSize}"));
                         return new RbxRestoreServerDto
                         {
-                            ErrorMessage = $@"Backup mysql file with size '{fileData0.Length}'",
-                            Status = OperationResults.Error
+                            ErrorDesc = $@"Backup mysql file with size '{fileData0.Length}'",
+                            IsSuccess = false
                         };
                     }
                 }
@@ -1470,8 +1519,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         $@"Backup folder '{input.WebSpaceBackupFolderPath}{input.CurrentBackupFolder.TrimEnd('\\')}' with (Size: {fileData1.Item1}) should be >= {input.MinWebspaceSize}"));
                     return new RbxRestoreServerDto
                     {
-                        ErrorMessage = $@"Backup mysql file with size '{fileData1.Item1}'",
-                        Status = OperationResults.Error
+                        ErrorDesc = $@"Backup mysql file with size '{fileData1.Item1}'",
+                        IsSuccess = false
                     };
                 }
 
@@ -1479,8 +1528,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return new RbxRestoreServerDto
                 {
-                    ErrorMessage = "",
-                    Status = OperationResults.Success
+                    ErrorDesc = "",
+                    IsSuccess = true
                 };
             }
         }
@@ -1490,7 +1539,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var logger = new Logger())
             {
                 logger.LogInfo("CheckUncConnectivity");
-                var netUseParams = $@"{QuoteArgument(input.DriveLetter)} {QuoteArgument(input.UncPath)} {QuoteArgument(input.UncPassword)} /user:{QuoteArgument(input.UncLogin)}";
+                var netUseParams = $@"{QuoteArgument(input.DriveLetter)} {QuoteArgument(input.UncPath)} {QuoteArgument(input.UserPassword)} /user:{QuoteArgument(input.UserName)}";
 
                 try
                 {
@@ -1501,8 +1550,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         return new StatusDto
                         {
-                            Status = OperationResults.Error,
-                            ErrorMessage = $@"Drive connection error : {Environment.NewLine}{Environment.NewLine}{String.Join(@" ", netUseParams)}"
+                            IsSuccess = false,
+                            ErrorDesc = $@"Drive connection error : {System.Environment.NewLine}{System.Environment.NewLine}{String.Join(@" ", netUseParams)}"
                         };
                     }
 
@@ -1512,20 +1561,56 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     logger.LogInfo("isDriveConnected2");
                     return new StatusDto
                     {
-                        Status = isDriveConnectedResult ? OperationResults.Success : OperationResults.Error,
-                        ErrorMessage = isDriveConnectedResult ? string.Empty : $@"Drive connection error : {Environment.NewLine}{Environment.NewLine}{String.Join("", netUseParams)}"
+                        IsSuccess = isDriveConnectedResult,
+                        ErrorDesc = isDriveConnectedResult ? string.Empty : $@"Drive connection error : {System.Environment.NewLine}{System.Environment.NewLine}{String.Join("", netUseParams)}"
                     };
                 }
                 catch (Exception ex)
                 {
-                    LogException.LogDebug(new Exception($@"Drive connection error params : {Environment.NewLine}{Environment.NewLine}{input.DriveLetter} {input.UncPath} /user:{input.UncLogin}", ex));
+                    LogException.LogDebug(new Exception($@"Drive connection error params : {System.Environment.NewLine}{System.Environment.NewLine}{input.DriveLetter} {input.UncPath} /user:{input.UserName}", ex));
                     return new StatusDto
                     {
-                        Status = OperationResults.Error,
-                        ErrorMessage = $@"Drive connection error params: {Environment.NewLine}{Environment.NewLine}{String.Join(@" ", netUseParams)}"
+                        IsSuccess = false,
+                        ErrorDesc = $@"Drive connection error params: {System.Environment.NewLine}{System.Environment.NewLine}{String.Join(@" ", netUseParams)}"
                     };
                 }
             }
+        }
+
+        /// <summary>
+        /// Connects the share as a drive (net use with the parameters given): whether it was done
+        /// within the time given (milliseconds).
+        /// </summary>
+        private static Task<bool> isDriveConnected(string netUseParams, int timeout)
+        {
+            return Task.Run(() =>
+            {
+                try
+                {
+                    using (var process = Process.Start(new ProcessStartInfo("net", "use " + netUseParams) { UseShellExecute = false, CreateNoWindow = true }))
+                    {
+                        if (!process.WaitForExit(timeout))
+                        {
+                            process.Kill();
+                            return false;
+                        }
+                        return process.ExitCode == 0;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    LogException.LogDebug(ex);
+                    return false;
+                }
+            });
+        }
+
+        /// <summary>
+        /// What the address answers a GET.
+        /// </summary>
+        private static Task<HttpResponseMessage> GetAsyncResult(HttpClient client, string url)
+        {
+            return client.GetAsync(url);
         }
 
         private static string QuoteArgument(string value)
@@ -1571,8 +1656,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     LogException.LogDebug(ex);
                     return new StatusDto
                     {
-                        Status = OperationResults.Error,
-                        ErrorMessage = $@"Couldn't connect to ftp server : {Environment.NewLine}{Environment.NewLine}{ex.Message}"
+                        IsSuccess = false,
+                        ErrorDesc = $@"Couldn't connect to ftp server : {System.Environment.NewLine}{System.Environment.NewLine}{ex.Message}"
                     };
                 }
             }
@@ -1658,8 +1743,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                         return new StatusDto
                         {
-                            StatusCode = HttpStatusCode.OK,
-                            Status = OperationResults.Success
+                            HttpStatus = HttpStatusCode.OK,
+                            IsSuccess = true
                         };
                     }
 
@@ -1670,7 +1755,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     LogException.LogDebug(ex);
                     return new StatusDto
                     {
-                        Status = OperationResults.Error
+                        IsSuccess = false
                     };
                 }
             }
@@ -1686,7 +1771,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         logger.LogInfo("GetOldWebspacePath");
                         var xmlFileData = ReadXmlFile(webserverBackupFilePath);
-                        if (xmlFileData.Status == OperationResults.Error)
+                        if (!xmlFileData.IsSuccess)
                         {
                             logger.LogError("Error get Xml file");
                             return "";
@@ -1694,7 +1779,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                         logger.LogInfo("Getting webspace path");
                         var serializer = new XmlSerializer(typeof(USASShared));
-                        using (TextReader reader = new StringReader(xmlFileData.XmlFileData))
+                        using (TextReader reader = new StringReader(xmlFileData.XmlData))
                         {
                             if (serializer.Deserialize(reader) is USASShared uSASShared)
                             {
@@ -1724,22 +1809,22 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var xmlFileData = ReadXmlFile(mysqlDump);
                 var xmlFileDataBlank = ReadXmlFile(mysqlDump + ".blank");
 
-                if (xmlFileData.Status == OperationResults.Error || xmlFileDataBlank.Status == OperationResults.Error)
+                if (!xmlFileData.IsSuccess || !xmlFileDataBlank.IsSuccess)
                 {
                     return new RbxXmlDto
                     {
-                        ErrorMessage = "Couldn't read the xml file",
-                        Status = OperationResults.Error
+                        ErrorDesc = "Couldn't read the xml file",
+                        IsSuccess = false
                     };
                 }
 
-                var xdoc = XDocument.Parse(xmlFileData.XmlFileData);
+                var xdoc = XDocument.Parse(xmlFileData.XmlData);
                 var webspaceDump = xdoc.Descendants()?.Where(d => d.Name.LocalName == "WebspaceDump").Descendants();
 
                 return new RbxXmlDto
                 {
-                    ErrorMessage = String.Empty,
-                    Status = OperationResults.Success,
+                    ErrorDesc = String.Empty,
+                    IsSuccess = true,
                     MissingArchives = null,
                     HostVersion = xdoc.Descendants()?.FirstOrDefault(d => d.Name.LocalName == "RbxVersion")?.Value,
                     PartialWebspaceSize = xdoc.Descendants()?.FirstOrDefault(d => d.Name.LocalName == "PartialWebspaceSize")?.Value,

@@ -10,5 +10,9 @@ namespace BRARENEX.Workflow.Apis.Models.IO
         /// </summary>
         public IList<FileFolderDto> SubFolderStructure { get; set; }
         public string WebsiteProvider { get; set; }
+        /// <summary>
+        /// The folder whose structure this is.
+        /// </summary>
+        public string CurrentPath { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using BRARENEX.Workflow.Apis.Models.Shared;
+using System;
 using System.IO;
 
 namespace BRARENEX.Workflow.Apis.Models.IO
@@ -16,5 +17,9 @@ namespace BRARENEX.Workflow.Apis.Models.IO
         /// The directories.
         /// </value>
         public DirectoryInfo[] Directories { get; set; }
+        /// <summary>
+        /// When the folder was last written to.
+        /// </summary>
+        public DateTime DirectoryModificationTime { get; set; }
     }
 }

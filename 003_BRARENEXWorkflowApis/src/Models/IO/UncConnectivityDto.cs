@@ -37,5 +37,9 @@ namespace BRARENEX.Workflow.Apis.Models.IO
         /// The user password.
         /// </value>
         public string UserPassword { get; set; }
+        /// <summary>
+        /// The drive letter the share is connected as.
+        /// </summary>
+        public string DriveLetter { get; set; }
     }
 }

@@ -13,5 +13,15 @@ namespace BRARENEX.Workflow.Apis.Models.Rbx
         public string BackupPath { get; set; }
 
         public IList<string> Roles { get; set; }
+        /// <summary>
+        /// The backup checked (its type: full, differential or transaction, and folder), where the
+        /// MySQL and webspace backups are kept, and the least size each must have.
+        /// </summary>
+        public string CurrentBackupType { get; set; }
+        public string CurrentBackupFolder { get; set; }
+        public string MysqlBackupFolderPath { get; set; }
+        public string WebSpaceBackupFolderPath { get; set; }
+        public long MinMySqlSize { get; set; }
+        public long MinWebspaceSize { get; set; }
     }
 }

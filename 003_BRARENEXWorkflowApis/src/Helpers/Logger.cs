@@ -1,0 +1,32 @@
+using System;
+using BRARENEX.Common.Logging;
+
+namespace BRARENEX.Workflow.Apis.Helpers
+{
+    /// <summary>
+    /// The log of one request of the file and folder operations (IOTransaction): its lines go to the
+    /// shared logger, and are written out when the request ends (Dispose).
+    /// </summary>
+    public sealed class Logger : IDisposable
+    {
+        public void LogInfo(string message)
+        {
+            LogHelper.Logger.Info(message);
+        }
+
+        public void LogWarn(string message)
+        {
+            LogHelper.Logger.Warn(message);
+        }
+
+        public void LogError(string message)
+        {
+            LogHelper.Logger.Error(message);
+        }
+
+        public void Dispose()
+        {
+            NLog.LogManager.Flush();
+        }
+    }
+}
