@@ -167,5 +167,12 @@ namespace BRARENEX.Common.Constants
         public const string HcRoot = "/";
 
         #endregion
+
+        public const string DomainTLDNotFound = "The TLD was not found.";
+        public const string DomainTLDNotFoundCode = "DomainTLDNotFound";
+        public const string DomainTLDDeleted = "The TLD {0} was deleted.";
+        public const string DomainTLDDeletedCode = "DomainTLDDeleted";
+        public const string DomainRegistrantNotFound = "The registrar was not found.";
+        public const string DomainRegistrantNotFoundCode = "DomainRegistrantNotFound";
     }
 }

@@ -27,6 +27,7 @@ using BRARENEX.Stubs.MailAgent;
 using BRARENEX.Stubs.FtpServerAgent;
 using BRARENEX.Stubs.PaymentGateway;
 using BRARENEX.Stubs.LicenseService;
+using BRARENEX.Stubs.RegistrarService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
 using BRARENEX.Stubs.Smtp;
@@ -73,6 +74,10 @@ namespace BRARENEX.Stubs.AgentHost
             string licenseAddress = ConfigurationManager.AppSettings["LicenseServiceAddress"] ?? "http://127.0.0.1:8092/";
             new LicenseServiceStandIn(licenseAddress).Start();
             Console.WriteLine("Licence service stand-in on " + licenseAddress + " (refuses every request)");
+
+            string registrarAddress = ConfigurationManager.AppSettings["RegistrarServiceAddress"] ?? "http://127.0.0.1:8093/";
+            new RegistrarServiceStandIn(registrarAddress).Start();
+            Console.WriteLine("Domain registrar stand-in on " + registrarAddress);
 
             Thread.Sleep(Timeout.Infinite);
         }

@@ -7,6 +7,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     using Attributes.Filters;
     using Common.Constants.Enums;
     using Models.DomainRegistrants;
+    using Models.Shared;
     using Transactions.Interfaces;
 
     /// <summary>
@@ -45,31 +46,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllDomainRegistrants([FromUri] DomainRegistrantSearchDto searchDto)
         {
-            int errorCode;
-            // Only the search, sort and paging fields are copied into the shared search options;
-            // the registrant id goes straight to the transaction.
-            var searchOptions = new BaseSearch<string>
-            {
-                Search = searchDto.Search,
-                SortCol = searchDto.SortCol,
-                SortOrder = searchDto.SortOrder,
-                StartIndex = searchDto.StartIndex,
-                PageSize = searchDto.PageSize
-            };
+            var data = domainRegistrantsTransaction.GetAllDomainRegistrants(searchDto ?? new DomainRegistrantSearchDto());
 
-            // Despite the action name, this lists configurations for searchDto.RegistrantId; the
-            // result is materialised first, then search, sort and paging run in memory through
-            // AsQueryable.
-            var data = domainRegistrantsTransaction.GetAllDomainRegistrantConfigs(searchDto.RegistrantId, out errorCode).AsQueryable().ApplyQuickRequestOptions(searchOptions);
-
-            // Permissions are read for the domain configuration page, not the registrant page used
-            // by the update action.
-            var permissionSet = userPermissionsTransaction.GetUserPermission(PagesMeta.DomainConfig.Id);
-
-            // Only records the caller's permission set accepts for the domain configuration page
-            // are returned, and this filter runs after paging, so a page can hold fewer rows than
-            // PageSize asks for.
-            return new HttpResponseMessage(HttpStatusCode.OK).CreateResponse(permissionSet.ValidRecords(data));
+return OkResponse(data);
         }
 
         /// <summary>
@@ -81,11 +60,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetDomainRegistrantDetails(int registrantId)
         {
-            int errorCode;
-            // The response is 200 OK even when the transaction sets an error code, so callers must
-            // judge success from the returned data.
-            var data = domainRegistrantsTransaction.GetDomainRegistrantDetails(registrantId, out errorCode);
-            return new HttpResponseMessage(HttpStatusCode.OK).CreateResponse(data);
+            var data = domainRegistrantsTransaction.GetAllDomainRegistrants(new DomainRegistrantSearchDto { DomainRegId = registrantId }).DomainRegistrants.FirstOrDefault();
+            return data == null ? ReturnStatus(HttpStatusCode.NotFound, new StatusDto { ErrorDesc = Common.Constants.CommonConstants.DomainRegistrantNotFound }) : OkResponse(data);
         }
 
         /// <summary>
@@ -99,21 +75,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetDomainRegistrantConfiguration(int registrantId, [FromUri] DomainRegistrantSearchDto searchDto)
         {
-            int errorCode;
-            var searchOptions = new BaseSearch<string>
-            {
-                Search = searchDto.Search,
-                SortCol = searchDto.SortCol,
-                SortOrder = searchDto.SortOrder,
-                StartIndex = searchDto.StartIndex,
-                PageSize = searchDto.PageSize
-            };
 
             // The route allows registrantId 0, unlike the details and delete routes, which require
             // at least 1.
-            var data = domainRegistrantsTransaction.ManageDomainRegistrantConfigs(registrantId, out errorCode).AsQueryable().ApplyQuickRequestOptions(searchOptions);
+            searchDto = searchDto ?? new DomainRegistrantSearchDto();
+            searchDto.DomainRegId = registrantId;
+            var data = domainRegistrantsTransaction.GetDomainRegistrantConfiguration(searchDto, IsHost);
 
-            return new HttpResponseMessage(HttpStatusCode.OK).CreateResponse(data);
+            return OkResponse(data);
         }
         #endregion
 
@@ -129,12 +98,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("configuration")]
         public HttpResponseMessage AddDomainRegistrantConfiguration(DomainRegistrantConfigurationDto input)
         {
-            int errorCode;
-            // The error code set by the transaction is not returned; the body carries only what
-            // the transaction gave back.
-            var data = domainRegistrantsTransaction.AddDomainRegistrantConfiguration(input, out errorCode);
-
-            return new HttpResponseMessage(HttpStatusCode.OK).CreateResponse(data);
+            // The body carries only what the transaction gave back.
+            var data = domainRegistrantsTransaction.AddDomainRegistrantConfiguration(input);
+            return data.IsSuccess ? OkResponse(data) : ReturnStatus(HttpStatusCode.NotFound, data);
         }
         #endregion
 
@@ -151,10 +117,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("privacy")]
         public HttpResponseMessage SetDomainRegistrantPrivacy(DomainRegistrantPrivacyDto input)
         {
-            int errorCode;
-            var data = domainRegistrantsTransaction.SetDomainRegistrantPrivacy(input, out errorCode);
-
-            return new HttpResponseMessage(HttpStatusCode.OK).CreateResponse(data);
+            input.ApiUserId = ApiUserId;
+            var data = domainRegistrantsTransaction.SetDomainPrivacy(input);
+            return OkResponse(data);
         }
         #endregion
 
@@ -170,21 +135,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetDomainRegistrantPrivacy(int registrantId, [FromUri] DomainRegistrantPrivacySearchDto searchDto)
         {
-            int errorCode;
 
-            var searchOptions = new BaseSearch<string>
-            {
-                Search = searchDto.Search,
-                SortCol = searchDto.SortCol,
-                SortOrder = searchDto.SortOrder,
-                StartIndex = searchDto.StartIndex,
-                PageSize = searchDto.PageSize
-            };
 
             // Privacy rows get the same in-memory search and paging as configurations, with no
             // permission filtering.
-            var data = domainRegistrantsTransaction.GetDomainRegistrantPrivacyDetails(registrantId, out errorCode).AsQueryable().ApplyQuickRequestOptions(searchOptions);
-            return new HttpResponseMessage(HttpStatusCode.OK).CreateResponse(data);
+            searchDto = searchDto ?? new DomainRegistrantPrivacySearchDto();
+            searchDto.DomainRegId = registrantId;
+            var data = domainRegistrantsTransaction.GetDomainPrivacySettings(searchDto);
+            return OkResponse(data);
         }
         #endregion
 
@@ -199,23 +157,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteRegistrant(int registrantId)
         {
-            int errorCode;
-
-            // The flag starts false so that any result other than true is reported as a failure.
-            var response = new ChangeStatus
-            {
-                success = false
-            };
-
-            // The response is always 200 OK; callers must read the success flag, which is true
-            // only when the transaction reports the delete took effect.
-            var result = this.domainRegistrantsTransaction.DeleteRegistrant(registrantId, out errorCode);
-            if (result)
-            {
-                response.success = true;
-            }
-
-            return new HttpResponseMessage(HttpStatusCode.OK).CreateResponse(response);
+            // An unknown registrant is answered 404 with the transaction's reason.
+            var result = this.domainRegistrantsTransaction.DeleteRegistrant(registrantId, ApiUserId);
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.NotFound, result);
         }
         #endregion
 
@@ -232,14 +176,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{registrantId:int:min(1)}")]
         public HttpResponseMessage UpdateDomainRegistrant(int registrantId, DomainRegistrantEnableDisableDto input)
         {
-            int errorCode;
-
-            // The whole input is serialized to JSON and handed to the transaction with the
-            // registrant page id and the conditional API user, so that layer decides what to
-            // enable or disable.
-            var result = domainRegistrantsTransaction.EnableDisableDomainRegistrant(registrantId, JSerializer.Serialize(input), PagesMeta.DomaiRegistrant.Id, input.ConditionalApiUserId, out errorCode);
-
-            return new HttpResponseMessage(HttpStatusCode.OK).CreateResponse(result);
+            // The registrant of the route is enabled or disabled as the input says.
+            input.DomainRegId = registrantId;
+            input.ApiUserId = ApiUserId;
+            var result = domainRegistrantsTransaction.ActivateDeActivateRegistrant(input);
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.NotFound, result);
         }
         #endregion
     }

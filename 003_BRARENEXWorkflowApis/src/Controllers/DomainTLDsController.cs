@@ -5,6 +5,7 @@ using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.DomainTLDs;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 #endregion
@@ -71,18 +72,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetAllDomainTLDs([FromUri] DomainTLDSearchDto searchDto) => this.ProcessRequest(() =>
         {
             //Get records
-            PaginationDto<TLDResponseDto, DomainTLDSearchDto> retValue = _domainTldTransaction.GetAllDomainTLDs(searchDto);
+            DomainTLDsDto retValue = _domainTldTransaction.GetAllDomainTLDs(searchDto);
 
             // An empty page is answered as 404 with a true success flag, the same convention as
             // the registration list.
-            if (retValue != null && retValue.TotalCount > 0)
+            if (retValue != null && retValue.TotalRecords > 0)
             {
                 //Set success message
-                return ArtmisResponse(HttpStatusCode.OK, true, string.Empty, retValue);
+                return ApiResponse(HttpStatusCode.OK, string.Empty, retValue);
             }
 
             //Set no records found status
-            return ArtmisResponse(HttpStatusCode.NotFound, true, CommonMessages.NoRecordsFound);
+            return ApiResponse(HttpStatusCode.NotFound, CommonMessages.NoRecordsFound, null);
         });
 
         /// <summary>
@@ -104,16 +105,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // TLD routes take no user id, so every caller passing the rights filter acts on the
             // global TLD list.
-            TLDResponseDto retValue = _domainTldTransaction.AddTLD(input);
+            DomainTLDDto retValue = _domainTldTransaction.AddTLD(input);
 
             if (retValue != null)
             {
                 // Creation answers 201 with the new record in the body.
-                return ArtmisResponse(HttpStatusCode.Created, true, CommonMessages.RecordSaveSuccess, retValue);
+                return ApiResponse(HttpStatusCode.Created, CommonMessages.RecordSaveSuccess, retValue);
             }
 
             // Any failure, including a duplicate name, is reported as 400.
-            return ArtmisResponse(HttpStatusCode.BadRequest, false, CommonMessages.RecordSaveFailed);
+            return ApiResponse(HttpStatusCode.BadRequest, CommonMessages.RecordSaveFailed, null);
         });
 
         /// <summary>
@@ -135,16 +136,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateTLD(int tldId, DomainTLDDto input) => this.ProcessRequest(() =>
         {
             // The id comes from the route; the body supplies only the fields to update.
-            bool retValue = _domainTldTransaction.UpdateTLD(tldId, input);
+            input.TLDId = tldId;
+            DomainTLDDto retValue = _domainTldTransaction.UpdateTLD(input);
 
-            if (retValue)
+            if (retValue != null)
             {
                 // String.Format without arguments leaves the message as it is.
-                return ArtmisResponse(HttpStatusCode.OK, true, string.Format(CommonMessages.RecordSaveSuccess), retValue);
+                return ApiResponse(HttpStatusCode.OK, string.Format(CommonMessages.RecordSaveSuccess), retValue);
             }
 
             // An unknown TLD id and a failed update both give 400.
-            return ArtmisResponse(HttpStatusCode.BadRequest, false, CommonMessages.RecordSaveFailed);
+            return ApiResponse(HttpStatusCode.BadRequest, CommonMessages.RecordSaveFailed, null);
         });
 
         /// <summary>
@@ -165,16 +167,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Deletion is not scoped to any user and runs for any caller who passes the rights
             // filter.
-            bool retValue = _domainTldTransaction.DeleteTLD(tldId);
+            StatusDto retValue = _domainTldTransaction.DeleteTLD(tldId, ApiUserId);
 
-            if (retValue)
+            if (retValue.IsSuccess)
             {
                 // The body carries only the boolean outcome.
-                return ArtmisResponse(HttpStatusCode.OK, true, string.Format(CommonMessages.RecordDeleteSuccess), retValue);
+                return ApiResponse(HttpStatusCode.OK, string.Format(CommonMessages.RecordDeleteSuccess), retValue);
             }
 
             // An unknown TLD id and a refused delete both give 400.
-            return ArtmisResponse(HttpStatusCode.BadRequest, false, CommonMessages.RecordDeleteFailed);
+            return ApiResponse(HttpStatusCode.BadRequest, CommonMessages.RecordDeleteFailed, null);
         });
 
         /// <summary>
@@ -195,17 +197,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Details are returned as a separate type from the list items, so changing one does
             // not change the other.
-            TLDDetailsResponseDto retValue = _domainTldTransaction.GetTLDDetails(tldId);
+            DomainTLDDto retValue = _domainTldTransaction.GetTLDDetails(tldId);
 
             // Only a null result gives 404; there is no other failure path in this route.
             if (retValue == null)
             {
                 // Same convention as the list routes: 404 with a true success flag.
-                return ArtmisResponse(HttpStatusCode.NotFound, true, CommonMessages.NoRecordsFound);
+                return ApiResponse(HttpStatusCode.NotFound, CommonMessages.NoRecordsFound, null);
             }
 
             //Set success message
-            return ArtmisResponse(HttpStatusCode.OK, true, string.Empty, retValue);
+            return ApiResponse(HttpStatusCode.OK, string.Empty, retValue);
         });
 
         /// <summary>
@@ -222,18 +224,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetTLDAllPrices([FromUri] DomainTLDSearchDto searchDto) => this.ProcessRequest(() =>
         {
             //Get records
-            PaginationDto<DomainTLDPriceResponseDto, DomainTLDSearchDto> retValue = _domainTldPricesTransaction.GetAllDomainTLDPrices(searchDto);
+            DomainTLDPricesDto retValue = _domainTldPricesTransaction.GetTLDAllPrices(searchDto);
 
             // No prices and a null result are both answered as 404, so clients cannot tell an
             // empty filter result from a failure.
-            if (retValue != null && retValue.TotalCount > 0)
+            if (retValue != null && retValue.DomainTLDPrices.Count > 0)
             {
                 //Set success message
-                return ArtmisResponse(HttpStatusCode.OK, true, string.Empty, retValue);
+                return ApiResponse(HttpStatusCode.OK, string.Empty, retValue);
             }
 
             //Set no records found status
-            return ArtmisResponse(HttpStatusCode.NotFound, true, CommonMessages.NoRecordsFound);
+            return ApiResponse(HttpStatusCode.NotFound, CommonMessages.NoRecordsFound, null);
         });
 
         #endregion

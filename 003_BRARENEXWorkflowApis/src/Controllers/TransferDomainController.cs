@@ -1,9 +1,11 @@
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using AutoMapper;
 using Autofac;
 using BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.TransferedDomain;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
@@ -31,6 +33,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// </summary>
         public TransferDomainController(ITransferedDomainTransaction transferedDomainTransaction, IUserPermissionsTransaction userPermTransaction)
         {
+            _transferedDomainTransaction = transferedDomainTransaction;
+            _userPermTransaction = userPermTransaction;
         }
 
         #endregion Constructors
@@ -44,7 +48,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllTransferDomain([FromUri] TransferedDomainSearchDto searchDto)
         {
-            return null;
+            return OkResponse(_transferedDomainTransaction.GetAllTransferedDomains(searchDto ?? new TransferedDomainSearchDto()));
         }
 
 
@@ -60,7 +64,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("TransferDomain", "AddTransferDomain", "", "input.DomainName")]
         public HttpResponseMessage AddTransferDomain(TransferedDomainDto input)
         {
-            return null;
+            // The registrar's refusal (an unknown domain, an account already holding it) is answered 400 with its reason.
+            input.ApiUserId = ApiUserId;
+            var result = _transferedDomainTransaction.AddTransferedDomain(input);
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
         }
 
 
@@ -73,7 +80,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("TransferDomain", "DeleteDomain", "domainId", "")]
         public HttpResponseMessage DeleteTransferedDomain(int domainId)
         {
-            return null;
+            var result = _transferedDomainTransaction.DeleteTransferedDomain(domainId, ApiUserId);
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.NotFound, result);
         }
 
 
@@ -85,7 +93,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetTransferedDomainDetails(int domainId)
         {
-            return null;
+            var result = _transferedDomainTransaction.GetTransferedDomainDetails(domainId);
+            return result == null ? ReturnStatus(HttpStatusCode.NotFound, new StatusDto { ErrorDesc = ValidationMessages.NotFound }) : OkResponse(result);
         }
 
     }

@@ -15,22 +15,13 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using BRARENEX.Common.Logging;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.DAL.Models;
-using BRARENEX.DAL.Entity.Models;
 using BRARENEX.Workflow.Apis.Models.DomainTLDs;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models;
-using BRARENEX.Workflow.Apis.Models.BlackListGarvaren;
-using BRARENEX.Workflow.Apis.Models.History;
-using BRARENEX.Workflow.Apis.Models.Setting.ContactLists;
-using BRARENEX.Common.BackgroundQueue;
-using BRARENEX.Common.BackgroundQueue.Helpers;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Workflow.Apis.Models.CardManagement;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Provisioning.Dtos.Endoints;
-using BRARENEX.Provisioning.Endpoints.EndpointsContext.Interfaces;
-using BRARENEX.Provisioning.Endpoints.EndpointsContext.Manager.Interfaces;
+using BRARENEX.DAL.Entities;
 
 
 namespace BRARENEX.Workflow.Apis.Transactions
@@ -38,14 +29,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
     public class DomainTLDsTransaction : TransactionBase, IDomainTLDsTransaction
     {
 
-        public IEndpointsTransaction Endpoints { get; set; }
+        public IEndpointsTransaction Endpoints { get; set; } = new EndpointsTransaction();
+
+        /// <summary>
+        /// The open unit of work of the call and the TLDs and ordered domains in it.
+        /// </summary>
+        private UnitOfWorkScope _unitOfWork => UnitOfWorkScope.Current;
+        private Repository<DomainTLDs> _domainTLDRepository => _unitOfWork.Repository<DomainTLDs>();
+        private Repository<DomainList> _domainListRepository => _unitOfWork.Repository<DomainList>();
 
 
         public DomainTLDsDto GetAllDomainTLDs(DomainTLDSearchDto searchDto)
         {
-            using (UnitOfWorkScope unitOfWorkScope = new UnitOfWorkScope(new ZenneRelUnitOfWork(), System.Data.IsolationLevel.ReadUncommitted))
+            using (UnitOfWorkScope unitOfWorkScope = new UnitOfWorkScope(System.Data.IsolationLevel.ReadUncommitted))
             {
-                var query = _domainTLDRepository.FetchAllAsQuerable(false, searchDto.ParentAccountId);
+                var query = _domainTLDRepository.AsQueryable().Where(r => !r.IsDeleted);
 
 
                 query = query.Where(r => r.IsMissingDLD != true);
@@ -53,16 +51,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 if (searchDto.SearchString != null)
                 {
-                    query = query.Where(r => r.Name.Contains(searchDto.SearchString));
+                    query = query.Where(r => r.TLDName.Contains(searchDto.SearchString));
                 }
 
                 if (searchDto.IsAZ == true)
                 {
-                    query = query.OrderBy(r => r.Name);
+                    query = query.OrderBy(r => r.TLDName);
                 }
                 else if (searchDto.IsZA == true)
                 {
-                    query = query.OrderByDescending(r => r.Name);
+                    query = query.OrderByDescending(r => r.TLDName);
                 }
                 else if (searchDto.IsUpdatedCount == true)
                 {
@@ -71,9 +69,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 else query = query.OrderByDescending(r => r.InsertedDate);
 
                 var count = query.Count();
-                query = query.Skip(searchDto.Skip).Take(searchDto.Take);
-                var result = Mapper.Map<DomainTLDsDto>(query.ToList());
-                result.TotalCount = count;
+                searchDto.EnsureValidRange();
+                query = query.Skip((searchDto.CurrentPage - 1) * searchDto.PageSize).Take(searchDto.PageSize);
+                var result = AutoMapper.Mapper.Map<DomainTLDsDto>(query.ToList());
+                result.TotalRecords = count;
                 return result;
             }
         }
@@ -82,25 +81,26 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public DomainTLDDto AddTLD(DomainTLDDto tldDto)
         {
-            using (UnitOfWorkScope unitOfWorkScope = new UnitOfWorkScope(new ZenneRelUnitOfWork(), System.Data.IsolationLevel.ReadUncommitted))
+            using (UnitOfWorkScope unitOfWorkScope = new UnitOfWorkScope(System.Data.IsolationLevel.ReadUncommitted))
             {
 
-                var modelMapped = Mapper.Map<DomainTLD>(tldDto);
+                var modelMapped = AutoMapper.Mapper.Map<DomainTLDs>(tldDto);
 
-                modelMapped.Name = tldDto.Name;
+                modelMapped.TLDName = tldDto.TLDName;
                 modelMapped.Description = tldDto.Description;
                 modelMapped.IsActive = tldDto.IsActive;
                 modelMapped.IsStarred = tldDto.IsStarred;
 
-                GetEndpointsByTransaction().AddDomainPrices(new DomainTLDPriceDto
+                Endpoints.AddDomainPrices(new DomainTLDPriceDto
                 {
-                    TLD = tldDto.Name
+                    TLDName = tldDto.TLDName
                 });
 
                 _domainTLDRepository.Insert(modelMapped);
+                SavePrices(modelMapped, tldDto.TLDPrices);
                 _unitOfWork.SaveChanges();
 
-                tldDto.Id = modelMapped.Id;
+                tldDto.TLDId = modelMapped.TLDId;
 
                 return tldDto;
 
@@ -113,27 +113,27 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public DomainTLDDto UpdateTLD(DomainTLDDto tldDto)
         {
-            using (UnitOfWorkScope unitOfWorkScope = new UnitOfWorkScope(new ZenneRelUnitOfWork(), System.Data.IsolationLevel.ReadUncommitted))
+            using (UnitOfWorkScope unitOfWorkScope = new UnitOfWorkScope(System.Data.IsolationLevel.ReadUncommitted))
             {
 
-                var tldEntity = _domainTLDRepository.FetchAll(false, tldDto.ParentAccountId).AsQueryable().Where(t => t.Id == tldDto.Id).FirstOrDefault();
+                var tldEntity = _domainTLDRepository.AsQueryable().Where(t => !t.IsDeleted && t.TLDId == tldDto.TLDId).FirstOrDefault();
 
                 bool isNewTLD = false;
-                if (!_domainTLDRepository.CheckExistsByName(false, tldDto.ParentAccountId, tldDto.Name.ToLower()))
+                if (!_domainTLDRepository.AsQueryable().Any(t => !t.IsDeleted && t.TLDName.ToLower() == tldDto.TLDName.ToLower()))
                 {
                     isNewTLD = true;
                 }
 
 
-                string oldTLD = tldEntity.Name;
+                string oldTLD = tldEntity.TLDName;
 
 
-                tldEntity.Name = tldDto.Name;
+                tldEntity.TLDName = tldDto.TLDName;
                 tldEntity.Price = tldDto.Price;
-                tldEntity.RenewCost = tldDto.RenewCost;
+                tldEntity.RenewalPrice = tldDto.RenewalPrice;
                 tldEntity.MaxYear = tldDto.MaxYear;
                 tldEntity.MinYear = tldDto.MinYear;
-                tldEntity.TransferCost = tldDto.TransferCost;
+                tldEntity.TransferPrice = tldDto.TransferPrice;
                 tldEntity.RestoreCost = tldDto.RestoreCost;
                 tldEntity.Description = tldDto.Description;
                 tldEntity.IsActive = tldDto.IsActive;
@@ -157,18 +157,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
 
                 _domainTLDRepository.Update(tldEntity);
-                _unitOfWork.SaveChanges(tldDto.ApiUserId);
+                SavePrices(tldEntity, tldDto.TLDPrices);
+                _unitOfWork.SaveChanges();
 
 
                 if (isNewTLD == true)
                 {
                     try
                     {
-                        GetEndpointsByTransaction().AddDomainPrices(new DomainTLDPriceDto
+                        Endpoints.AddDomainPrices(new DomainTLDPriceDto
                         {
-                            TLD = tldDto.Name
+                            TLDName = tldDto.TLDName
                         });
-                        _unitOfWork.SaveChanges(tldDto.ApiUserId);
+                        _unitOfWork.SaveChanges();
                     }
                     catch { }
                 }
@@ -176,9 +177,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     try
                     {
-                        var tld = _domainTLDRepository.FetchAllAsQuerable(false, tldDto.ParentAccountId).Where(r => r.Id == tldDto.Id).FirstOrDefault();
+                        var tld = _domainTLDRepository.AsQueryable().Where(r => !r.IsDeleted && r.TLDId == tldDto.TLDId).FirstOrDefault();
 
-                        _unitOfWork.SaveChanges(tldDto.ApiUserId);
+                        _unitOfWork.SaveChanges();
                     }
                     catch { }
 
@@ -186,7 +187,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (isSyncDomainsInList == true)
                 {
 
-                    var domainList = _domainListRepository.FetchAll(false, tldDto.ParentAccountId).AsQueryable().Where(t => t.DomainTLDId == tldDto.Id && t.OrderId != null).ToList();
+                    var domainList = _domainListRepository.AsQueryable().Where(t => t.DomainTLDId == tldDto.TLDId && t.OrderId != null).ToList();
                     foreach (var item in domainList)
                     {
                         try
@@ -201,7 +202,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 completePromotionsPricesRequestDto.FilterByPricingArray = new List<NameComRequestFilterByPricing>();
                                 NameComRequestFilterByPricing nameComPromotionPriceRequestDto = new NameComRequestFilterByPricing()
                                 {
-                                    Tld = tldDto.Name.Replace(".", ""),
+                                    Tld = tldDto.TLDName.Replace(".", ""),
                                     MinPeriod = item.PeriodYear,
                                     MaxPeriod = item.PeriodYear,
                                     PricingType = 4,
@@ -213,7 +214,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 if (promotionPricesResult.PromotionsFilterResult?.FirstOrDefault()?.Prices?.Length > 0)
                                 {
 
-                                    var promotionItemPriceRestore = promotionPricesResult.PromotionsFilterResult?.FirstOrDefault().Prices.Where(r => r.Tld == tldDto.Name.Replace(".", "")).FirstOrDefault().RestorePricingClassPrice / 1000;
+                                    var promotionItemPriceRestore = promotionPricesResult.PromotionsFilterResult?.FirstOrDefault().Prices.Where(r => r.Tld == tldDto.TLDName.Replace(".", "")).FirstOrDefault().RestorePricingClassPrice / 1000;
 
                                     if (promotionItemPriceRestore != null)
                                     {
@@ -231,13 +232,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             else if (item.OperationType.ToLower() == "transfer" && tldDto.Transfer == true)
                             {
 
-                                item.SalePrice = tldDto.TransferCost;
+                                item.SalePrice = tldDto.TransferPrice;
 
                                 NameComPromotionPriceRequestDto completePromotionsPricesRequestDto = new NameComPromotionPriceRequestDto();
                                 completePromotionsPricesRequestDto.FilterByPricingArray = new List<NameComRequestFilterByPricing>();
                                 NameComRequestFilterByPricing nameComPromotionPriceRequestDto = new NameComRequestFilterByPricing()
                                 {
-                                    Tld = tldDto.Name.Replace(".", ""),
+                                    Tld = tldDto.TLDName.Replace(".", ""),
                                     MinPeriod = item.PeriodYear,
                                     MaxPeriod = item.PeriodYear,
                                     PricingType = 2,
@@ -249,7 +250,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 if (promotionPricesResult.PromotionsFilterResult?.FirstOrDefault()?.Prices?.Length > 0)
                                 {
 
-                                    var promotionItemPriceTransfer = promotionPricesResult.PromotionsFilterResult?.FirstOrDefault().Prices.Where(r => r.Tld == tldDto.Name.Replace(".", "")).FirstOrDefault().TransferPricingClassPrice / 1000;
+                                    var promotionItemPriceTransfer = promotionPricesResult.PromotionsFilterResult?.FirstOrDefault().Prices.Where(r => r.Tld == tldDto.TLDName.Replace(".", "")).FirstOrDefault().TransferPricingClassPrice / 1000;
 
                                     if (promotionItemPriceTransfer != null)
                                     {
@@ -270,7 +271,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 completePromotionsPricesRequestDto.FilterByPricingArray = new List<NameComRequestFilterByPricing>();
                                 NameComRequestFilterByPricing nameComPromotionPriceRequestDto = new NameComRequestFilterByPricing()
                                 {
-                                    Tld = tldDto.Name.Replace(".", ""),
+                                    Tld = tldDto.TLDName.Replace(".", ""),
                                     MinPeriod = item.PeriodYear,
                                     MaxPeriod = item.PeriodYear,
                                     PricingType = 0,
@@ -286,7 +287,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 if (promotionPricesResult.PromotionsFilterResult?.FirstOrDefault()?.Prices?.Length > 0)
                                 {
 
-                                    var promotionItemPriceRegistered = promotionPricesResult.PromotionsFilterResult?.FirstOrDefault().Prices.Where(r => r.Tld == tldDto.Name.Replace(".", "")).FirstOrDefault().RegistrationPricingClassPrice / 1000;
+                                    var promotionItemPriceRegistered = promotionPricesResult.PromotionsFilterResult?.FirstOrDefault().Prices.Where(r => r.Tld == tldDto.TLDName.Replace(".", "")).FirstOrDefault().RegistrationPricingClassPrice / 1000;
 
                                     if (promotionItemPriceRegistered != null)
                                     {
@@ -303,7 +304,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             }
 
                             _domainListRepository.Update(item);
-                            _unitOfWork.SaveChanges(tldDto.ApiUserId);
+                            _unitOfWork.SaveChanges();
 
                         }
                         catch { }
@@ -314,7 +315,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 }
 
-                tldDto.Id = tldEntity.Id;
+                tldDto.TLDId = tldEntity.TLDId;
 
                 return tldDto;
 
@@ -327,34 +328,32 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public StatusDto DeleteTLD(int tldId, int apiUserId)
         {
-            using (UnitOfWorkScope unitOfWorkScope = new UnitOfWorkScope(new ZenneRelUnitOfWork(), System.Data.IsolationLevel.ReadUncommitted))
+            using (UnitOfWorkScope unitOfWorkScope = new UnitOfWorkScope(System.Data.IsolationLevel.ReadUncommitted))
             {
 
-                var tldEntity = _domainTLDRepository.FetchAllAsQuerable().Where(r => r.Id == tldId).FirstOrDefault();
+                var tldEntity = _domainTLDRepository.AsQueryable().Where(r => !r.IsDeleted && r.TLDId == tldId).FirstOrDefault();
 
 
                 if (tldEntity == null)
                 {
                     return new StatusDto
                     {
-                        IsSucceed = false,
-                        Status = StatusCode.DomainTLDNotFound,
-                        Title = StatusTexts.DomainTLDNotFoundTitle,
-                        Description = StatusTexts.DomainTLDNotFoundDescription
+                        IsSuccess = false,
+                        StatusCode = CommonConstants.DomainTLDNotFoundCode,
+                        Message = CommonConstants.DomainTLDNotFound
                     };
                 }
 
                 _domainTLDRepository.Delete(tldEntity);
-                _unitOfWork.SaveChanges(apiUserId);
+                _unitOfWork.SaveChanges();
 
-                GetEndpointsByTransaction().DeleteDomainTLD(tldEntity);
+                Endpoints.DeleteDomainTLD(tldEntity);
 
                 var result = new StatusDto
                 {
-                    IsSucceed = true,
-                    Status = StatusCode.DomainTLDDeletedSuccessfully,
-                    Title = StatusTexts.DomainTLDDeletedSuccessfullyTitle,
-                    Description = StatusTexts.DomainTLDDeletedSuccessfullyDescription.FormatString(tldEntity.Name)
+                    IsSuccess = true,
+                    StatusCode = CommonConstants.DomainTLDDeletedCode,
+                    Message = string.Format(CommonConstants.DomainTLDDeleted, tldEntity.TLDName)
                 };
 
                 return result;
@@ -367,18 +366,54 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public DomainTLDDto GetTLDDetails(int tldId)
         {
-            using (UnitOfWorkScope unitOfWorkScope = new UnitOfWorkScope(new ZenneRelUnitOfWork(), System.Data.IsolationLevel.ReadUncommitted))
+            using (UnitOfWorkScope unitOfWorkScope = new UnitOfWorkScope(System.Data.IsolationLevel.ReadUncommitted))
             {
-                var query = _domainTLDRepository.FetchAllAsQuerable().Where(r => r.Id == tldId).FirstOrDefault();
+                var query = _domainTLDRepository.AsQueryable().Where(r => !r.IsDeleted && r.TLDId == tldId).FirstOrDefault();
 
-                var result = Mapper.Map<DomainTLDDto>(query);
-                
+                var result = AutoMapper.Mapper.Map<DomainTLDDto>(query);
+                if (result != null)
+                {
+                    result.TLDPrices = AutoMapper.Mapper.Map<IList<DomainTLDPriceDto>>(_unitOfWork.Repository<DomainTLDPrices>()
+                        .Where(p => p.TLDId == tldId && !p.IsDeleted).OrderBy(p => p.IsRenewPrice).ThenBy(p => p.Year).ToList());
+                }
                 return result;
             }
         }
 
 
  
+
+        #region Private Methods
+
+        /// <summary>
+        /// Keeps the TLD's registration and renewal prices by number of years as the form sent
+        /// them (none sent leaves the stored ones as they are).
+        /// </summary>
+        private void SavePrices(DomainTLDs tld, IList<DomainTLDPriceDto> prices)
+        {
+            if (prices == null)
+            {
+                return;
+            }
+            var priceRepository = _unitOfWork.Repository<DomainTLDPrices>();
+            foreach (var stored in priceRepository.Where(p => p.TLDId == tld.TLDId).ToList())
+            {
+                priceRepository.Delete(stored);
+            }
+            foreach (var price in prices)
+            {
+                priceRepository.Insert(new DomainTLDPrices
+                {
+                    TLDId = tld.TLDId,
+                    TLDName = tld.TLDName,
+                    Year = price.Year,
+                    Price = price.Price,
+                    IsRenewPrice = price.IsRenewPrice
+                });
+            }
+        }
+
+        #endregion
     }
 
 }

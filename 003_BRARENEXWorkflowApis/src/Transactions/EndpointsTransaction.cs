@@ -20,7 +20,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// connected to the agent at the server's address, protocol://ip:port. The caller owns the
     /// endpoint and disposes it.
     /// </summary>
-    public class EndpointsTransaction : TransactionBase, IEndpointsTransaction
+    public partial class EndpointsTransaction : TransactionBase, IEndpointsTransaction
     {
         #region Servers
 

@@ -68,6 +68,17 @@ namespace BRARENEX.DAL.Entities
         public System.Double TenYearsPrice { get; set; }
         public System.Boolean IsUpdate { get; set; }
         public System.Boolean IsDeleted { get; set; }
+        public int MinYear { get; set; }
+        public int MaxYear { get; set; }
+        public System.Double RestoreCost { get; set; }
+        public System.String Description { get; set; }
+        public System.Boolean IsActive { get; set; }
+        public System.Boolean IsStarred { get; set; }
+        public System.Boolean Transfer { get; set; }
+        public System.Boolean IsSyncDomainsInList { get; set; }
+        public int UpdatedCount { get; set; }
+        public System.DateTime? InsertedDate { get; set; }
+        public System.Boolean? IsMissingDLD { get; set; }
         /// <summary>
         /// These are nullable so that a record can exist without a recorded user for that action.
         /// </summary>

@@ -27,6 +27,20 @@ namespace BRARENEX.Workflow.Apis.Models.DomainTLDs
         public double RenewalPrice { get; set; }
         public double TransferPrice { get; set; }
         public IList<DomainTLDPriceDto> TLDPrices { get; set; }
+        public int MinYear { get; set; }
+        public int MaxYear { get; set; }
+        public double RestoreCost { get; set; }
+        public string Description { get; set; }
+        public bool IsActive { get; set; }
+        public bool IsStarred { get; set; }
+        /// <summary>
+        /// Whether the TLD is offered for incoming transfers.
+        /// </summary>
+        public bool Transfer { get; set; }
+        /// <summary>
+        /// Whether the update carries the TLD's new prices to the domains ordered under it.
+        /// </summary>
+        public bool IsSyncDomainsInList { get; set; }
 
         /// <summary>
         /// Excluded from data-contract serialization, so it is never read from or written to the

@@ -15,7 +15,7 @@ namespace BRARENEX.Workflow.Apis.Models.DomainTLDs
     {
         #region Public Properties
 
-        public IList<DomainTLDPriceDto> DomainTLDPrices { get; set; }
+        public IList<DomainTLDPriceDto> DomainTLDPrices { get; set; } = new List<DomainTLDPriceDto>();
 
         public int TotalRecords { get; set; }
 

@@ -21,6 +21,13 @@ namespace BRARENEX.Workflow.Apis.Models.DomainTLDs
         public int UserId { get; set; }
         public int DomainRegId { get; set; }
         public int TLDId { get; set; }
+        /// <summary>
+        /// Part of the TLD's name (the list) or the TLDs' names separated by commas (the prices).
+        /// </summary>
+        public string SearchString { get; set; }
+        public bool IsAZ { get; set; }
+        public bool IsZA { get; set; }
+        public bool IsUpdatedCount { get; set; }
 
         #endregion
     }

@@ -9,7 +9,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     /// Contract for getting client endpoints to provisioning services on remote servers, found by
     /// IP, server id, server role id or server details.
     /// </summary>
-    public interface IEndpointsTransaction
+    public partial interface IEndpointsTransaction
     {
         IVirtualizationEndpoint GetVirtualizationEndpoint(string serverIp);
         /// <summary>

@@ -75,12 +75,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.DomainRegistration
         protected string SetBaseURL(string accountId, string accountPassword, string szCommandName, string isTest)
         {
             string sUrl;
-            // Only the exact string "1" selects the http test address; any other value, including
-            // null, uses the https live address.
-            if (isTest == "1")
-                sUrl = "http://reseller.enom.com/interface.asp?";
-            else
-                sUrl = "https://reseller.enom.com/interface.asp?";
+            // The registrar's interface answers at the RegistrarServiceUrl setting, its test
+            // accounts (isTest "1") as its live ones.
+            sUrl = (System.Configuration.ConfigurationManager.AppSettings["RegistrarServiceUrl"] ?? string.Empty).TrimEnd('/') + "/interface.asp?";
 
             // Credentials are URL-encoded so characters such as & or = in a password cannot split
             // the query string.

@@ -4,6 +4,8 @@ using BRARENEX.Common.Guard;
 using BRARENEX.Workflow.Apis.Models.DomainRegistration;
 using BRARENEX.Workflow.Apis.Models.TransferedDomain;
 using System;
+using System.Linq;
+using System.Xml.Linq;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Web;
@@ -11,9 +13,9 @@ using System.Web;
 namespace BRARENEX.Workflow.Apis.Transactions.Helper.DomainRegistration
 {
     /// <summary>
-    /// Registrar adapter for one provider behind DomainRegistrationBase. Every override below
-    /// returns null whatever the input, so callers get no result from this adapter and must treat
-    /// null as that case rather than as an error string.
+    /// Registrar adapter for eNom's reseller interface behind DomainRegistrationBase: transfer
+    /// orders and their status. The other overrides return null whatever the input, so callers get
+    /// no result from them and must treat null as that case rather than as an error string.
     /// </summary>
     public class Enom : DomainRegistrationBase
     {
@@ -53,9 +55,14 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.DomainRegistration
             return null;
         }
 
+        /// <summary>
+        /// The status of the account's transfer order, or null when the registrar knows no such order.
+        /// </summary>
         public override String GetOrderStatus(DomainDto inputDto)
         {
-            return null;
+            string url = SetBaseURL(_settings.AccountLoginId, _settings.AccountPassword, "TP_GetOrder", _settings.IsTest);
+            AddParams("TransferOrderID", inputDto.OrderId.ToString(), ref url);
+            return (string)Ask(url, "TP_GetOrder").Root.Element("transferorder")?.Element("statusdesc");
         }
 
         public override String PurchaseService(DomainDto inputDto)
@@ -84,12 +91,26 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.DomainRegistration
         }
 
         /// <summary>
-        /// Returns null rather than a TransferedDomainDto, so any caller reading the result must
-        /// check for null first.
+        /// Orders the transfer of the domain into the account with its EPP key (AuthInfo); the
+        /// answer carries the registrar's order id and its status, or the reason it was refused.
         /// </summary>
         public override TransferedDomainDto TransferDomain(DomainDto inputDto)
         {
-            return null;
+            string url = SetBaseURL(_settings.AccountLoginId, _settings.AccountPassword, "TP_CreateOrder", _settings.IsTest);
+            AddParams("OrderType", "Autoverification", ref url);
+            AddParams("DomainCount", "1", ref url);
+            AddParams("SLD1", inputDto.DomainName, ref url);
+            AddParams("TLD1", inputDto.TopLevelDomain, ref url);
+            AddParams("AuthInfo1", inputDto.AuthInfo, ref url);
+            var answer = Ask(url, "TP_CreateOrder");
+            var order = answer.Root.Element("transferorder");
+            return new TransferedDomainDto
+            {
+                IsSuccess = order != null,
+                ErrorDesc = order == null ? ErrorText(answer) : null,
+                TransferOrderId = order == null ? 0 : (int)order.Element("transferorderid"),
+                Status = order == null ? null : (string)order.Element("statusdesc")
+            };
         }
 
         /// <summary>
@@ -120,5 +141,29 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.DomainRegistration
         {
             return null;
         }
+
+        #region Private Methods
+
+        /// <summary>
+        /// Sends the command and reads the registrar's XML answer.
+        /// </summary>
+        private static XDocument Ask(string url, string command)
+        {
+            using (var client = new HttpClient())
+            {
+                return XDocument.Parse(client.GetStringAsync(url).Result);
+            }
+        }
+
+        /// <summary>
+        /// The registrar's reason for an error answer (its command's ErrorInfo section).
+        /// </summary>
+        private static string ErrorText(XDocument answer)
+        {
+            var errors = answer.Root.Elements().FirstOrDefault(e => e.Name.LocalName.EndsWith(".ErrorInfo"));
+            return errors == null ? ErrorCode.GetEnumDescription((int)Common.Constants.Enums.ErrorCode.ApiCommandURLException) : string.Join(" ", errors.Elements().Select(e => e.Value));
+        }
+
+        #endregion
     }
 }

@@ -1,0 +1,283 @@
+// Stand-in for the domain registrars' HTTP APIs the back end calls (the RegistrarServiceUrl setting): the eNom
+// reseller interface (GET interface.asp?UID=..&PW=..&Command=..; XML answers, an error as a <Command.ErrorInfo>
+// section) that registers domains and orders incoming transfers, and the JSON price API (POST tlds/add,
+// tlds/delete, tlds/prices, promotions) that prices the TLDs it sells. It keeps the TLDs with their prices and
+// promotions, the registry's domains (account, years, EPP key) and the transfer orders in memory and answers from
+// them. A TLD's price and promotions are what the program hosting it sets (none: 0 and no promotion).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace BRARENEX.Stubs.RegistrarService
+{
+    public class RegistrarServiceStandIn
+    {
+        #region Class Variables
+
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly object _lock = new object();
+        private readonly Dictionary<string, double> _tlds = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, double[]> _promotions = new Dictionary<string, double[]>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, Domain> _domains = new Dictionary<string, Domain>(StringComparer.OrdinalIgnoreCase);
+        private readonly List<TransferOrder> _transfers = new List<TransferOrder>();
+
+        #endregion
+
+        #region Nested Types
+
+        /// <summary>
+        /// A domain of the registry: the account holding it, its years and its EPP (auth) key.
+        /// </summary>
+        public class Domain
+        {
+            public string Name { get; set; }
+            public string Account { get; set; }
+            public int Years { get; set; }
+            public string EppKey { get; set; }
+        }
+
+        /// <summary>
+        /// An incoming transfer ordered by an account, and how it ended.
+        /// </summary>
+        public class TransferOrder
+        {
+            public int OrderId { get; set; }
+            public string Domain { get; set; }
+            public string Account { get; set; }
+            public string Status { get; set; }
+        }
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// A registrar answering at the prefix (for example http://127.0.0.1:8093/).
+        /// </summary>
+        public RegistrarServiceStandIn(string prefix)
+        {
+            _listener.Prefixes.Add(prefix);
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        public void Start()
+        {
+            _listener.Start();
+            new Thread(Listen) { IsBackground = true }.Start();
+        }
+
+        public void Stop()
+        {
+            _listener.Close();
+        }
+
+        /// <summary>
+        /// The registrar's price of one year's registration under the TLD.
+        /// </summary>
+        public void SetPrice(string tld, double price)
+        {
+            lock (_lock) _tlds[tld.TrimStart('.')] = price;
+        }
+
+        /// <summary>
+        /// The TLD's promotion prices (registration, transfer, restore) in thousandths.
+        /// </summary>
+        public void SetPromotion(string tld, double registration, double transfer, double restore)
+        {
+            lock (_lock) _promotions[tld.TrimStart('.')] = new[] { registration, transfer, restore };
+        }
+
+        public IList<string> Tlds
+        {
+            get { lock (_lock) return _tlds.Keys.ToList(); }
+        }
+
+        public Domain GetDomain(string name)
+        {
+            lock (_lock) return _domains.TryGetValue(name, out var domain) ? domain : null;
+        }
+
+        public IList<TransferOrder> Transfers
+        {
+            get { lock (_lock) return _transfers.ToList(); }
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        private void Listen()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = _listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                try
+                {
+                    Answer(context);
+                }
+                catch (Exception)
+                {
+                    context.Response.Abort();
+                }
+            }
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            string path = context.Request.Url.AbsolutePath.Trim('/');
+            string answer, type;
+            if (path.Equals("interface.asp", StringComparison.OrdinalIgnoreCase))
+            {
+                answer = Interface(context.Request.QueryString);
+                type = "text/xml";
+            }
+            else
+            {
+                string body;
+                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                {
+                    body = reader.ReadToEnd();
+                }
+                lock (_lock)
+                {
+                    answer = JsonConvert.SerializeObject(PriceApi(path, string.IsNullOrEmpty(body) ? new JObject() : JObject.Parse(body)));
+                }
+                type = "application/json";
+            }
+            byte[] bytes = Encoding.UTF8.GetBytes(answer);
+            context.Response.ContentType = type;
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        /// <summary>
+        /// The JSON price API.
+        /// </summary>
+        private object PriceApi(string action, JObject request)
+        {
+            string tld = ((string)request["Tld"] ?? string.Empty).TrimStart('.');
+            switch (action)
+            {
+                case "tlds/add":
+                    if (!_tlds.ContainsKey(tld))
+                    {
+                        _tlds[tld] = 0;
+                    }
+                    return new { Message = "The TLD " + tld + " is priced." };
+                case "tlds/delete":
+                    return new { Message = _tlds.Remove(tld) ? "The TLD " + tld + " is no longer priced." : "The TLD " + tld + " is not priced." };
+                case "tlds/prices":
+                    return _tlds.TryGetValue(tld, out var price)
+                        ? (object)new { TLDName = tld, Year = 1, Price = price }
+                        : new { TLDName = tld, Year = 1, Price = 0, Message = "The TLD " + tld + " is not priced." };
+                case "promotions":
+                    var results = new List<object>();
+                    foreach (var filter in request["FilterByPricingArray"] ?? new JArray())
+                    {
+                        string filterTld = ((string)filter["Tld"] ?? string.Empty).TrimStart('.');
+                        results.Add(new
+                        {
+                            Prices = _promotions.TryGetValue(filterTld, out var promotion)
+                                ? new[] { new { Tld = filterTld, RegistrationPricingClassPrice = promotion[0], TransferPricingClassPrice = promotion[1], RestorePricingClassPrice = promotion[2] } }
+                                : new object[0]
+                        });
+                    }
+                    return new { PromotionsFilterResult = results };
+                default:
+                    return new { Message = "Unknown action " + action + "." };
+            }
+        }
+
+        /// <summary>
+        /// The eNom-style reseller interface: one command a request.
+        /// </summary>
+        private string Interface(System.Collections.Specialized.NameValueCollection query)
+        {
+            string command = query["Command"] ?? string.Empty;
+            string account = query["UID"] ?? string.Empty;
+            string domainName = (query["SLD"] ?? query["SLD1"] ?? string.Empty) + "." + (query["TLD"] ?? query["TLD1"] ?? string.Empty).TrimStart('.');
+            lock (_lock)
+            {
+                switch (command.ToLowerInvariant())
+                {
+                    case "purchase":
+                        if (_domains.ContainsKey(domainName))
+                        {
+                            return Error(command, "Domain name not available");
+                        }
+                        int years = int.TryParse(query["NumYears"], out var n) && n > 0 ? n : 1;
+                        _domains[domainName] = new Domain { Name = domainName, Account = account, Years = years, EppKey = Guid.NewGuid().ToString("N").Substring(0, 12) };
+                        return Response(command, "<RRPCode>200</RRPCode><RRPText>Command completed successfully</RRPText><OrderID>" + (_domains.Count + 1000) + "</OrderID>");
+                    case "tp_createorder":
+                        var order = new TransferOrder { OrderId = _transfers.Count + 1, Domain = domainName, Account = account };
+                        if (!_domains.TryGetValue(domainName, out var held))
+                        {
+                            return Error(command, "The domain " + domainName + " is not registered");
+                        }
+                        if (held.Account == account)
+                        {
+                            return Error(command, "The domain " + domainName + " is already held by this account");
+                        }
+                        if (held.EppKey != query["AuthInfo1"])
+                        {
+                            order.Status = "Cancelled: invalid EPP key";
+                        }
+                        else
+                        {
+                            held.Account = account;
+                            held.EppKey = Guid.NewGuid().ToString("N").Substring(0, 12);
+                            order.Status = "Completed";
+                        }
+                        _transfers.Add(order);
+                        return Response(command, TransferOrderXml(order));
+                    case "tp_getorder":
+                        var found = _transfers.FirstOrDefault(t => t.OrderId.ToString() == query["TransferOrderID"] && t.Account == account);
+                        return found == null ? Error(command, "Transfer order not found") : Response(command, TransferOrderXml(found));
+                    default:
+                        return Error(command, "Unknown command");
+                }
+            }
+        }
+
+        private static string TransferOrderXml(TransferOrder order)
+        {
+            return "<transferorder><transferorderid>" + order.OrderId + "</transferorderid><sld>" + SecurityElement.Escape(order.Domain)
+                   + "</sld><statusdesc>" + SecurityElement.Escape(order.Status) + "</statusdesc></transferorder>";
+        }
+
+        private static string Response(string command, string content)
+        {
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><interface-response><Command>" + SecurityElement.Escape(command.ToUpperInvariant()) + "</Command>"
+                   + content + "<ErrCount>0</ErrCount><Done>true</Done></interface-response>";
+        }
+
+        private static string Error(string command, string text)
+        {
+            string section = SecurityElement.Escape(command) + ".ErrorInfo";
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><interface-response><Command>" + SecurityElement.Escape(command.ToUpperInvariant()) + "</Command><"
+                   + section + "><Err1>" + SecurityElement.Escape(text) + "</Err1></" + section + "><ErrCount>1</ErrCount><errors><Err1>" + SecurityElement.Escape(text)
+                   + "</Err1></errors><Done>true</Done></interface-response>";
+        }
+
+        #endregion
+    }
+}
