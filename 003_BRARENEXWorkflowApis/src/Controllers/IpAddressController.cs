@@ -31,8 +31,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage AddIpAddress(IpAddressDto input)
         {
             
-                var model = Transform.ToModel<IpAddressDto, IpAddress>(input);
-                model.ApiUserId = ApiUserId;
+                input.ApiUserId = ApiUserId;
 
                 // if external has no value, then internal is by default false
                 if (input.External == null || input.External == false)
@@ -45,9 +44,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     input.Internal = false;
                 }
                 //The api layer which is public, should also provide a way to add GarvaRen to the public network,so keeping the parameter
-                model.Internal = (bool)input.Internal;
-                var responseUri = _ipAddressTransaction.Add(model);
-                return Request.CreateResponse(HttpStatusCode.OK, responseUri);
+                var responseUri = _ipAddressTransaction.AddIpAddress(input, (bool)input.Internal);
+                return Request.CreateResponse(responseUri.IsSuccess ? HttpStatusCode.OK : responseUri.HttpStatus, responseUri);
            
 
         }
@@ -58,8 +56,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage DeleteIpAddress(int ipAddressId)
         {
          
-                _ipAddressTransaction.Delete(ipAddressId, ApiUserId);
-                return ReturnStatus(HttpStatusCode.OK);
+                var status = _ipAddressTransaction.DeleteIpAddress(ipAddressId, ApiUserId);
+                return ReturnStatus(status.IsSuccess ? HttpStatusCode.OK : status.HttpStatus, status);
            
 
         }
@@ -70,7 +68,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetAllIpAddresses([FromUri] IpAddressSearchDto searchDto)
         {
 
-            var result = _ipAddressTransaction.GetAll(ApiUserId, searchDto.FreeSearch,searchDto.Take,searchDto.Skip,searchDto.Sortings,searchDto.Filters);
+            var result = _ipAddressTransaction.GetAllIpAddresses(searchDto ?? new IpAddressSearchDto());
                
             return ReturnStatus(HttpStatusCode.OK, result);
 
@@ -81,8 +79,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetIpAddressDetail(int ipAddressId)
         {
 
-            var result = _ipAddressTransaction.Get(ipAddressId, ApiUserId); ;
-            return ReturnStatus(HttpStatusCode.OK, result);
+            var result = _ipAddressTransaction.GetIpAddressDetails(ipAddressId);
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : result.HttpStatus, result);
 
         }
     }

@@ -1,7 +1,10 @@
 using BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Virtualization;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 
@@ -47,7 +50,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // FromUri binds the search fields from the query string, so a GET with no query still
             // reaches this action.
-            return null;
+            var result = _osTemplatesTransaction.GetAllOsTemplates(searchDto ?? new VmOsTemplateSearchDto());
+            return Answer(result);
         }
 
         /// <summary>
@@ -61,7 +65,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage AddOsTemplate(VmOsTemplateDto input)
         {
-            return null;
+            input.OsTemplateId = 0;
+            input.ApiUserId = ApiUserId;
+            return Answer(_osTemplatesTransaction.AddUpdateOsTemplate(input));
         }
 
         /// <summary>
@@ -76,7 +82,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage UpdateOsTemplate(int osTemplateId, VmOsTemplateDto input)
         {
-            return null;
+            input.OsTemplateId = osTemplateId;
+            input.ApiUserId = ApiUserId;
+            return Answer(_osTemplatesTransaction.AddUpdateOsTemplate(input));
         }
 
         /// <summary>
@@ -88,7 +96,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetOsTemplateDetails(int osTemplateId)
         {
-            return null;
+            var result = _osTemplatesTransaction.GetOsTemplateDetails(osTemplateId);
+            return result.OsTemplateId == 0 && result.StatusCode == StatusCodes.Status0Ok
+                ? ReturnStatus(HttpStatusCode.NotFound, result)
+                : Answer(result);
         }
 
         /// <summary>
@@ -101,7 +112,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("os-templates/{osTemplateId:int:min(1)}")]
         public HttpResponseMessage DeleteOsTemplate(int osTemplateId)
         {
-            return null;
+            return Answer(_osTemplatesTransaction.DeleteOsTemplate(osTemplateId, ApiUserId));
+        }
+
+        /// <summary>
+        /// The transaction's result, as OK when its status code says done and as a failure otherwise.
+        /// </summary>
+        private HttpResponseMessage Answer<T>(T result) where T : StatusDto
+        {
+            var done = result.StatusCode == StatusCodes.Status0Ok;
+            result.IsSuccess = done;
+            return ReturnStatus(done ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
         }
     }
 }

@@ -2,6 +2,7 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using NLog;
+using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web.Http;
@@ -26,6 +27,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public VLANsController(IVLANTransaction vLANTransaction,
             IUserPermissionsTransaction userPermTransaction)
         {
+            _vLANTransaction = vLANTransaction;
+            _userPermTransaction = userPermTransaction;
         }
 
         #endregion
@@ -38,7 +41,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage AddVLAN(VLANDto input)
         {
-            return null;
+            input.ApiUserId = ApiUserId;
+            var result = _vLANTransaction.AddVLAN(input);
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : result.HttpStatus, result);
         }
 
         #endregion
@@ -55,7 +60,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage UpdateVLAN(int vLANId, VLANDto input)
         {
-            return null;
+            input.VLANId = vLANId;
+            input.ApiUserId = ApiUserId;
+            var result = _vLANTransaction.UpdateVLAN(input);
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : result.HttpStatus, result);
         }
 
         #endregion
@@ -70,7 +78,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetVLANDetails(int vLANId)
         {
-            return null;
+            var result = _vLANTransaction.GetVLANDetails(vLANId);
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : result.HttpStatus, result);
         }
 
         #endregion
@@ -85,7 +94,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllVLANs([FromUri] VLANSearchDto searchDto)
         {
-            return null;
+            var result = _vLANTransaction.GetAllVLANs(searchDto ?? new VLANSearchDto());
+            return ReturnStatus(HttpStatusCode.OK, result);
         }
 
         #endregion
@@ -101,7 +111,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{vLANId:int:min(1)}")]
         public HttpResponseMessage DeleteVLAN(int vLanId)
         {
-            return null;
+            var result = _vLANTransaction.DeleteVLAN(ApiUserId, vLanId);
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : result.HttpStatus, result);
         }
 
         #endregion
@@ -112,7 +123,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage AssignVLANs2User(int userId, VLANSPublicPrivateDto input)
         {
-            return null;
+            input.UserId = userId;
+            var result = _vLANTransaction.AssignVLANs2User(input);
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : result.HttpStatus, result);
         }
 
         #endregion
@@ -127,7 +140,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{vLANId:int:min(1)}/user/{userId:int:min(1)}")]
         public HttpResponseMessage DeleteAssignedVLAN(int vLANId, int userId)
         {
-            return null;
+            var result = _vLANTransaction.DeleteAssignedVLAN(vLANId, userId);
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : result.HttpStatus, result);
         }
 
         #endregion

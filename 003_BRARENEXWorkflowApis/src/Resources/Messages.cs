@@ -109,5 +109,51 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string UpdatedSuccessfully = "Updated successfully.";
 
         public const string InvalidRootOu = "The root OU must be a distinguished name (OU=…,DC=…).";
+
+        public const string IpAddressAdded = "The IP address was added.";
+
+        public const string IpAddressNotValid = "The IP address is not valid.";
+
+        public const string IpAddressNotFound = "The IP address was not found.";
+
+        public const string IpAddressDeleted = "The IP address was deleted.";
+
+        public const string VLANAdded = "The VLAN was added.";
+
+        public const string VLANNotFound = "The VLAN was not found.";
+
+        public const string VLANUpdated = "The VLAN was updated.";
+
+        public const string VLANDeleted = "The VLAN was deleted.";
+
+        public const string VLANAssigned = "The VLANs were assigned to the user.";
+
+        public const string VLANUnassigned = "The VLAN was taken from the user.";
+
+        public const string VirtualMachineAdded = "The virtual machine was created.";
+
+        public const string VirtualMachineUpdated = "The virtual machine was updated.";
+
+        public const string VirtualMachineDeleted = "The virtual machine was deleted.";
+
+        public const string VirtualMachineNotFound = "The virtual machine was not found.";
+
+        public const string VirtualMachineOperationUnknown = "The virtual machine has no such operation.";
+
+        public const string OsTemplateNotFound = "The OS template was not found.";
+
+        public const string VirtualDiskNotFound = "The virtual disk was not found on the server.";
+
+        public const string IpAddressAssigned = "The IP addresses were assigned to the virtual machine.";
+
+        public const string IpAddressReleased = "The IP address went back to its pool.";
+
+        public const string IpAddressPoolEmpty = "The server's pool has too few free IP addresses.";
+
+        public const string SnapshotNotFound = "The snapshot was not found.";
+
+        public const string SnapshotApplied = "The virtual machine went back to the snapshot.";
+
+        public const string SnapshotDeleted = "The snapshot was deleted.";
     }
 }

@@ -4,7 +4,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
     using System;
     using BRARENEX.DAL.Core;
-    using BRARENEX.Workflow.Apis.Entities.Virtualization;
+    using BRARENEX.DAL.Entities;
     using BRARENEX.Workflow.Apis.Mappers.Shared;
     using BRARENEX.Workflow.Apis.Mappers.Virtualization;
     using BRARENEX.Workflow.Apis.Models.Shared;
@@ -12,7 +12,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using BRARENEX.Workflow.Apis.Repository.Virtualization;
     using BRARENEX.Workflow.Apis.Resources;
     using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-    using BRARENEX.Common.Helpers;
+    using BRARENEX.Common.Logging;
 
     #endregion
 
@@ -64,8 +64,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     }
 
                     // set the status
-                    osTemplatesDtos.Status = StatusCodes.Status0Ok;
-                    osTemplatesDtos.StatusMessage = StatusCodes.Status0OkMessage;
+                    osTemplatesDtos.StatusCode = StatusCodes.Status0Ok;
+                    osTemplatesDtos.Message = StatusCodes.Status0OkMessage;
                     // Returning inside the using block disposes the scope before the caller sees
                     // the DTO.
                     return osTemplatesDtos;
@@ -74,12 +74,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
             catch (Exception e)
             {
                 // if there are any exceptions, set the attributes
-                osTemplatesDtos.Status = StatusCodes.Status2OperationFailed;
+                osTemplatesDtos.StatusCode = StatusCodes.Status2OperationFailed;
                 // On failure the DTO may hold a partly filled array from before the exception.
-                osTemplatesDtos.StatusMessage = StatusCodes.Status2OperationFailedMessage;
+                osTemplatesDtos.Message = StatusCodes.Status2OperationFailedMessage;
 
                 // log the errors
-                LoggingHelper.LogError("Get All OS templates failed.", e);
+                LogHelper.Logger.Error(e, "Get All OS templates failed.");
             }
 
             // return the status
@@ -111,66 +111,73 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         if (businessObject == null)
                         {
                             // set and return the status
-                            osTemplate.Status = StatusCodes.Status2OperationFailed;
+                            osTemplate.StatusCode = StatusCodes.Status2OperationFailed;
                             // Unknown id is reported as a failure with its own message and is not
                             // logged, unlike thrown errors.
-                            osTemplate.StatusMessage = "Os template is incorrect";
+                            osTemplate.Message = "Os template is incorrect";
 
                             return osTemplate;
                         }
+                    }
 
-                        // initialize a generic object 
-                        var businessObjectGen = new object();
-                        businessObjectGen = businessObject;
+                    // initialize a generic object 
+                    var businessObjectGen = new object();
+                    businessObjectGen = businessObject;
 
-                        // map the dto object to business object
-                        var mapper = new ModelMapper(new VmOsTemplateMapperConfiguration());
-                        businessObject.OsTemplateId = osTemplate.OsTemplateId;
-                        // Map into the same instance through the object-typed alias: fields the
-                        // mapper configuration sets land on businessObject, and the explicit
-                        // assignments below then overwrite whatever it mapped for those members.
-                        mapper.MapToEntity(osTemplate, businessObjectGen);
+                    // map the dto object to business object
+                    var mapper = new ModelMapper(new VmOsTemplateMapperConfiguration());
+                    businessObject.OsTemplateId = osTemplate.OsTemplateId;
+                    // Map into the same instance through the object-typed alias: fields the
+                    // mapper configuration sets land on businessObject, and the explicit
+                    // assignments below then overwrite whatever it mapped for those members.
+                    mapper.MapToEntity(osTemplate, businessObjectGen);
 
-                        // set the update audit information
-                        businessObject.OsTemplateConfigurationState = (sbyte)osTemplate.OsTemplateConfigurationState;
-                        businessObject.SshEnabled = Convert.ToByte(osTemplate.SshEnabled);
-                        businessObject.SshLoginDetails = (sbyte)osTemplate.SshLoginDetails;
-                        businessObject.ScriptsEnabled = Convert.ToByte(osTemplate.ScriptsEnabled );
-                        businessObject.PowerControlEnabled = Convert.ToByte(osTemplate.PowerControlEnabled);
-                        businessObject.ShutdownEnabled = Convert.ToByte(osTemplate.ShutdownEnabled);
-                        businessObject.PowerOffEnabled  = Convert.ToByte(osTemplate.PowerOffEnabled);
-                        businessObject.ResizingSupported  = Convert.ToByte(osTemplate.ResizingSupported);
-                        businessObject.PauseUnpauseResumeSupported = Convert.ToByte(osTemplate.PauseUnpauseResumeSupported );
-                        businessObject.HibernateResumeSupported = Convert.ToByte(osTemplate.HibernateResumeSupported);
-                        businessObject.LiveMigrationSupported = Convert.ToByte(osTemplate.LiveMigrationSupported);
-                        businessObject.LiveBackupSupported = Convert.ToByte(osTemplate.LiveBackupSupported );
-                        businessObject.SecurityGroupSupported  = Convert.ToByte(osTemplate.SecurityGroupSupported);
-                        businessObject.NetworkSpeedAdjustable = Convert.ToByte(osTemplate.NetworkSpeedAdjustable);
-                        businessObject.NetworkSettingAdjustable = Convert.ToByte(osTemplate.NetworkSettingAdjustable );
-                        businessObject.ConsoleSupported  = Convert.ToByte(osTemplate.ConsoleSupported);
-                        businessObject.OsTemplateStatus = osTemplate.OsTemplateStatus;
-                        // Both the added and modified audit fields are overwritten on every
-                        // update, so the stored original creator and creation time are replaced by
-                        // the current API user and UTC time.
-                        businessObject.AddedBy =
-                            businessObject.ModifiedBy = osTemplate.ApiUserId;
-                        businessObject.AddedDate =
-                            businessObject.ModifiedDate = auditDateTime;
+                    // set the update audit information
+                    businessObject.OsTemplateConfigurationState = (sbyte)osTemplate.OsTemplateConfigurationState;
+                    businessObject.SshEnabled = Convert.ToByte(osTemplate.SshEnabled);
+                    businessObject.SshLoginDetails = (sbyte)osTemplate.SshLoginDetails;
+                    businessObject.ScriptsEnabled = Convert.ToByte(osTemplate.ScriptsEnabled );
+                    businessObject.PowerControlEnabled = Convert.ToByte(osTemplate.PowerControlEnabled);
+                    businessObject.ShutdownEnabled = Convert.ToByte(osTemplate.ShutdownEnabled);
+                    businessObject.PowerOffEnabled  = Convert.ToByte(osTemplate.PowerOffEnabled);
+                    businessObject.ResizingSupported  = Convert.ToByte(osTemplate.ResizingSupported);
+                    businessObject.PauseUnpauseResumeSupported = Convert.ToByte(osTemplate.PauseUnpauseResumeSupported );
+                    businessObject.HibernateResumeSupported = Convert.ToByte(osTemplate.HibernateResumeSupported);
+                    businessObject.LiveMigrationSupported = Convert.ToByte(osTemplate.LiveMigrationSupported);
+                    businessObject.LiveBackupSupported = Convert.ToByte(osTemplate.LiveBackupSupported );
+                    businessObject.SecurityGroupSupported  = Convert.ToByte(osTemplate.SecurityGroupSupported);
+                    businessObject.NetworkSpeedAdjustable = Convert.ToByte(osTemplate.NetworkSpeedAdjustable);
+                    businessObject.NetworkSettingAdjustable = Convert.ToByte(osTemplate.NetworkSettingAdjustable );
+                    businessObject.ConsoleSupported  = Convert.ToByte(osTemplate.ConsoleSupported);
+                    businessObject.OsTemplateStatus = osTemplate.OsTemplateStatus;
+                    // Both the added and modified audit fields are overwritten on every
+                    // update, so the stored original creator and creation time are replaced by
+                    // the current API user and UTC time.
+                    businessObject.AddedBy =
+                        businessObject.ModifiedBy = osTemplate.ApiUserId;
+                    businessObject.AddedDate =
+                        businessObject.ModifiedDate = auditDateTime;
+
+                    // a new template is added; one read above is written back by Save
+                    if (osTemplate.OsTemplateId <= 0)
+                    {
+                        osTemplateRepository.AddOsTemplate(businessObject);
                     }
 
                     // save the changes
                     osTemplateRepository.Save();
+                    osTemplate.OsTemplateId = businessObject.OsTemplateId;
 
                     // set the status
-                    osTemplate.Status = StatusCodes.Status0Ok;
-                    osTemplate.StatusMessage = StatusCodes.Status0OkMessage;
+                    osTemplate.StatusCode = StatusCodes.Status0Ok;
+                    osTemplate.Message = StatusCodes.Status0OkMessage;
                 }
             }
             catch (Exception e)
             {
                 // set the status
-                osTemplate.Status = StatusCodes.Status2OperationFailed;
-                osTemplate.StatusMessage = StatusCodes.Status2OperationFailedMessage;
+                osTemplate.StatusCode = StatusCodes.Status2OperationFailed;
+                osTemplate.Message = StatusCodes.Status2OperationFailedMessage;
 
                 // log the error
                 var errorMessage = osTemplate.OsTemplateId <= 0
@@ -178,7 +185,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     : "Os template update operation failed";
 
                 // log the error
-                LoggingHelper.LogError(errorMessage, e);
+                LogHelper.Logger.Error(e, errorMessage);
             }
 
             // return the status
@@ -211,19 +218,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     }
 
                     // set the status
-                    osTemplateDetails.Status = StatusCodes.Status0Ok;
-                    osTemplateDetails.StatusMessage = StatusCodes.Status0OkMessage;
+                    osTemplateDetails.StatusCode = StatusCodes.Status0Ok;
+                    osTemplateDetails.Message = StatusCodes.Status0OkMessage;
                     return osTemplateDetails;
                 }
             }
             catch (Exception e)
             {
                 // if there are any exceptions, set the attributes
-                osTemplateDetails.Status = StatusCodes.Status2OperationFailed;
-                osTemplateDetails.StatusMessage = StatusCodes.Status2OperationFailedMessage;
+                osTemplateDetails.StatusCode = StatusCodes.Status2OperationFailed;
+                osTemplateDetails.Message = StatusCodes.Status2OperationFailedMessage;
 
                 // log the errors
-                LoggingHelper.LogError("Get OS template details failed.", e);
+                LogHelper.Logger.Error(e, "Get OS template details failed.");
             }
 
             // return the status
@@ -252,29 +259,30 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     if (osTemplateInformation == null)
                     {
                         // set and return the status
-                        status.Status = StatusCodes.Status2OperationFailed;
-                        status.StatusMessage = "Os template is incorrect";
+                        status.StatusCode = StatusCodes.Status2OperationFailed;
+                        status.Message = "Os template is incorrect";
 
                         return status;
                     }
 
                     // delete the record
                     templateRepository.DeleteOsTemplate(osTemplateInformation);
+                    templateRepository.Save();
 
                     // set the status
-                    status.Status = StatusCodes.Status0Ok;
-                    status.StatusMessage = StatusCodes.Status0OkMessage;
+                    status.StatusCode = StatusCodes.Status0Ok;
+                    status.Message = StatusCodes.Status0OkMessage;
                     return status;
                 }
             }
             catch (Exception e)
             {
                 // set the status
-                status.Status = StatusCodes.Status2OperationFailed;
-                status.StatusMessage = StatusCodes.Status2OperationFailedMessage;
+                status.StatusCode = StatusCodes.Status2OperationFailed;
+                status.Message = StatusCodes.Status2OperationFailedMessage;
 
                 // log the errors
-                LoggingHelper.LogError("OS template delete operation failed.", e);
+                LogHelper.Logger.Error(e, "OS template delete operation failed.");
             }
 
             // return the status

@@ -8,6 +8,8 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
+    using Repository = BRARENEX.DAL.Entities.Repository;
+
     /// <summary>
     /// Holds the repository operations: the remote file stores' addresses and credentials, kept in
     /// the repository table.

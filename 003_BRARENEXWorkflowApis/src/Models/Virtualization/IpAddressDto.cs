@@ -70,6 +70,14 @@ namespace BRARENEX.Workflow.Apis.Models.Virtualization
         [IgnoreDataMember]
         public int ApiUserId { get; set; }
 
+        /// <summary>
+        /// Whether the address is of the public network (true unless told otherwise) or of the
+        /// internal one.
+        /// </summary>
+        public bool? External { get; set; }
+
+        public bool? Internal { get; set; }
+
         #endregion
 }
 }

@@ -98,6 +98,27 @@ namespace BRARENEX.Workflow.Apis.Models.Virtualization
         public int RoleId { get; set; }
 
         /// <summary>
+        /// What the template lets a machine made from it do; stored as the OS template's flags.
+        /// </summary>
+        public int OsTemplateConfigurationState { get; set; }
+        public bool SshEnabled { get; set; }
+        public int SshLoginDetails { get; set; }
+        public bool ScriptsEnabled { get; set; }
+        public bool PowerControlEnabled { get; set; }
+        public bool ShutdownEnabled { get; set; }
+        public bool PowerOffEnabled { get; set; }
+        public bool ResizingSupported { get; set; }
+        public bool PauseUnpauseResumeSupported { get; set; }
+        public bool HibernateResumeSupported { get; set; }
+        public bool LiveMigrationSupported { get; set; }
+        public bool LiveBackupSupported { get; set; }
+        public bool SecurityGroupSupported { get; set; }
+        public bool NetworkSpeedAdjustable { get; set; }
+        public bool NetworkSettingAdjustable { get; set; }
+        public bool ConsoleSupported { get; set; }
+        public string OsTemplateStatus { get; set; }
+
+        /// <summary>
         /// Compares value with the number in otherValue, the value of the property otherPropertyName:
         /// -1 when value is not below it (or it is not a number); when value is below it, 1 if the
         /// context validates that other property, else 0.

@@ -1,0 +1,17 @@
+namespace BRARENEX.Workflow.Apis.Resources
+{
+    /// <summary>
+    /// The status codes (and their texts) the OS templates transaction puts in its results'
+    /// StatusCode and Message: 0 done, 2 failed.
+    /// </summary>
+    public static class StatusCodes
+    {
+        public const string Status0Ok = "0";
+
+        public const string Status0OkMessage = "The operation was completed successfully.";
+
+        public const string Status2OperationFailed = "2";
+
+        public const string Status2OperationFailedMessage = "The operation could not be completed.";
+    }
+}
