@@ -16,7 +16,7 @@ using BRARENEX.Provisioning.Endpoints.ExchangeServerService;
 namespace BRARENEX.Stubs.ExchangeAgent
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public class ExchangeAgentStandIn : IExchangeServerService
+    public partial class ExchangeAgentStandIn : IExchangeServerService
     {
         #region Class Variables
 
@@ -781,7 +781,6 @@ namespace BRARENEX.Stubs.ExchangeAgent
         public ExchangeServerListPDto GetPublicFolderServers(ExchangeSettingsPDto exchangeSettingsPDto) => throw new NotSupportedException("GetPublicFolderServers is not kept by the Exchange stand-in");
         public StatusPDto ImportOrganizationMailDomain(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("ImportOrganizationMailDomain is not kept by the Exchange stand-in");
         public StatusPDto DeleteMailDomainRecipients(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("DeleteMailDomainRecipients is not kept by the Exchange stand-in");
-        public StatusPDto UpdateMailDomainType(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("UpdateMailDomainType is not kept by the Exchange stand-in");
         public ExchangeMailboxDetailsPDto GetDisabledMailboxDetails(ExchangeMailboxSettingsPDto mailboxInfo) => throw new NotSupportedException("GetDisabledMailboxDetails is not kept by the Exchange stand-in");
         public StatusPDto CreateExchangeDatabaseEx(ExchangeDatabasePDto mbxDatbasePDto) => throw new NotSupportedException("CreateExchangeDatabaseEx is not kept by the Exchange stand-in");
         public StatusPDto DeleteExchangeDatabase(ExchangeDatabasePDto mbxDatbasePDto) => throw new NotSupportedException("DeleteExchangeDatabase is not kept by the Exchange stand-in");

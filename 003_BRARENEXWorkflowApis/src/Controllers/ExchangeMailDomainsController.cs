@@ -7,6 +7,9 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Organization;
 using NLog;
 using System.Linq;
+using System.Net;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Resources;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Common.Helpers;
@@ -134,7 +137,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // string via FromUri, so a request without query parameters still reaches the action.
             // ValidateModel runs before the body, and ValidateRights on the class applies to this
             // and every other action here.
-            return null;
+            exgMdSearch = exgMdSearch ?? new ExchangeMailDomainSearchDto();
+            exgMdSearch.OwnerId = exgMdSearch.OwnerId > 0 ? exgMdSearch.OwnerId : ConditionalApiUserId;
+            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, ExchangeMailDomainTransaction.GetAllExchangemailDomains(exgMdSearch));
         }
         
         /// <summary>
@@ -150,7 +155,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The audit entry for a new domain is keyed by the path "input.MailDomain" rather than
             // by a route id, because no id exists before the domain is created. Renaming the
             // MailDomain property on ExchangeMailDomainDto changes what that path refers to.
-            return null;
+            input.ApiUserId = input.AddedBy = ApiUserId;
+            var result = ExchangeMailDomainTransaction.AddOrganizationMailDomain(input, null);
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
         }
 
         /// <summary>
@@ -165,7 +172,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // this route, so values below zero do not reach this action. This action is named
             // GetExchangemailDomainDetails and, unlike the others, carries no ValidateModel
             // attribute.
-            return null;
+            var mailDomain = ExchangeMailDomainTransaction.GetExchangemailDomainDetails(exgMaildomainId);
+            return mailDomain == null
+                ? ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.MailDomainNotOnServer)
+                : ActionContext.Request.CreateResponse(HttpStatusCode.OK, mailDomain);
         }
         /// <summary>
         /// EditExchangeMailDomain
@@ -182,7 +192,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // must stay identical in the route template, the method parameter and the Audit
             // attribute. The same route template serves GET, PUT and DELETE, and the HTTP verb
             // attribute selects the action.
-            return null;
+            input.MailDomainId = exgMaildomainId;
+            input.UpdatedBy = ApiUserId;
+            return Answer(ExchangeMailDomainTransaction.UpdateMailDomainType(input));
         }
 
         /// <summary>
@@ -198,7 +210,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The delete action is audited by the same "exgMaildomainId" parameter as edit, so the
             // audit records for one domain share one key. The min(0) constraint also applies here,
             // so an id of zero is accepted by routing and negative ids are not.
-            return null;
+            return Answer(ExchangeMailDomainTransaction.DeleteOrganizationMailDomain(exgMaildomainId, ApiUserId));
         }
 
         /// <summary>
@@ -217,8 +229,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // so removing it would give two PUT actions with the same template. The audit action
             // name "EnableDisableExchangeMailDomain" keeps these changes apart from ordinary edits
             // in the trail.
-            return null;
+            input.MailDomainId = exgMaildomainId;
+            input.UpdatedBy = ApiUserId;
+            return Answer(ExchangeMailDomainTransaction.EnableDisableMailDomain(input));
         }
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// The transaction's status: 200 when it succeeded, else 400 with its message.
+        /// </summary>
+        private HttpResponseMessage Answer(StatusDto result)
+        {
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
+        }
+
         #endregion
     }
 }

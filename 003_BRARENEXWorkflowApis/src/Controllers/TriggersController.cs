@@ -1,3 +1,4 @@
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using AutoMapper;
@@ -30,6 +31,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// </summary>
         public TriggersController(ITriggersTransaction triggersTransaction, IUserPermissionsTransaction userPermTransaction)
         {
+            _triggersTransaction = triggersTransaction;
+            _userPermTransaction = userPermTransaction;
         }
 
         #endregion Constructors
@@ -46,7 +49,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // [FromUri] fills the search object from the query string. It is bound even when no
             // query parameters are sent.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _triggersTransaction.GetAllTriggers(searchDto));
         }
 
 
@@ -62,7 +65,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Triggers", "AddTrigger", "input.TriggerName", "")]
         public HttpResponseMessage AddTrigger(TriggerDto input)
         {
-            return null;
+            input.ApiUserId = ApiUserId;
+            var result = _triggersTransaction.AddTrigger(input);
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
         }
 
 
@@ -80,7 +85,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The route id is bound from the URI and the input from the body. Each source is bound
             // separately.
-            return null;
+            input.TriggerId = triggerId;
+            input.ApiUserId = ApiUserId;
+            var result = _triggersTransaction.UpdateTrigger(input);
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
         }
 
 
@@ -93,7 +101,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetTriggerDetails(int triggerId)
         {
-            return null;
+            var trigger = _triggersTransaction.GetTriggerDetails(triggerId);
+            return trigger == null ? Request.CreateResponse(HttpStatusCode.NotFound) : Request.CreateResponse(HttpStatusCode.OK, trigger);
         }
 
 
@@ -106,7 +115,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Triggers", "DeleteTrigger", "triggerId", "")]
         public HttpResponseMessage DeleteTrigger(int triggerId)
         {
-            return null;
+            var result = _triggersTransaction.DeleteTrigger(triggerId, ApiUserId);
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.NotFound, result);
         }
 
         /// <summary>
@@ -117,7 +127,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("entities")]
         public HttpResponseMessage GetAllTriggerEntities()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _triggersTransaction.GetAllTriggerEntities());
         }
 
         /// <summary>
@@ -128,7 +138,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("tags/{triggerEntityId:int:min(1)}")]
         public HttpResponseMessage GetTriggerTags(int triggerEntityId, [FromUri] TriggerTagsSearchDto searchDto)
         {
-            return null;
+            searchDto = searchDto ?? new TriggerTagsSearchDto();
+            searchDto.TriggerEntityId = triggerEntityId;
+            return Request.CreateResponse(HttpStatusCode.OK, _triggersTransaction.GetAllTriggerTags(searchDto));
         }
 
         /// <summary>
@@ -139,7 +151,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("actions/{triggerEntityId:int:min(1)}")]
         public HttpResponseMessage GetTriggerActions(int triggerEntityId, [FromUri] TriggerSearchDto searchDto)
         {
-            return null;
+            searchDto = searchDto ?? new TriggerSearchDto();
+            searchDto.TriggerEntityId = triggerEntityId;
+            return Request.CreateResponse(HttpStatusCode.OK, _triggersTransaction.GetAllTriggerActions(searchDto));
         }
 
 

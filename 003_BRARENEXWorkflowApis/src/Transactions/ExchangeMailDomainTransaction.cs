@@ -1,11 +1,12 @@
 using BRARENEX.DAL.Core;
-using BRARENEX.Workflow.Apis.Hooks.Interfaces;
+
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Constants.Constants;
-using System.Net;
+
+using System.Linq;
+using BRARENEX.Workflow.Apis.Resources;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -13,7 +14,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// Service layer for mail domains that keeps the database and the mail server in step, for
     /// on-premise organizations and for cloud office tenants.
     /// </summary>
-    public class ExchangeMailDomainTransaction : ExchangeBaseTransaction, IExchangeMailDomainTransaction
+    public partial class ExchangeMailDomainTransaction : ExchangeBaseTransaction, IExchangeMailDomainTransaction
     {
         #region Variables
 
@@ -58,7 +59,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 returnResult =
                     new ExchangeMailDomainsDto() {
-                        Domains = component
+                        ExchangeMailDomains = Page(component, exgaMailDomainSearch).ToList(),
+                        TotalRecords = component.Count
                     };
 
                 scope.Complete();
@@ -70,69 +72,35 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public ExchangeMailDomainDto AddOrganizationMailDomain(ExchangeMailDomainDto maildomainDto, ServerRoleDto serverRoleDetails)
         {
-            StatusDto Statusdto = new StatusDto();
             using (var scope = new UnitOfWorkScope())
             {
-                var exchangeServer = Components.GetRFServerDetails(scope, maildomainDto.ServerRoleId);   
+                var exchangeServer = Components.GetRFServerDetails(scope, maildomainDto.OrganizationId);
+                if (exchangeServer == null)
+                {
+                    return Refused(maildomainDto, Messages.OrganizationNotFound);
+                }
                 // Copied onto the DTO before the server call so that both the operation and the
-                // later database write see the organization server id.
-                maildomainDto.ExchangeOrganizationID = exchangeServer.OrganizationServerId;
-                if (maildomainDto.IsRelay)
+                // later database write see the organization's server role.
+                maildomainDto.ServerRoleId = exchangeServer.ServerRoleId;
+                // The check is scoped by name, server role and organization, not by name alone.
+                if (!Components.IsonPremiseRelayDomainExists(scope, maildomainDto.MailDomain, maildomainDto.ServerRoleId, exchangeServer.OrganizationId))
                 {
-                    // Only relay domains are checked for duplicates; the check is scoped by name,
-                    // server role and organization, not by name alone.
-                    if (!Components.IsonPremiseRelayDomainExists(scope, maildomainDto.Name, maildomainDto.ServerRoleId, exchangeServer.OrganizationId))
+                    var component = Operations.AddOrganizationMailDomain(maildomainDto, exchangeServer);
+                    // The domain row is written only when the mail server accepted it.
+                    if (component.IsSuccess)
                     {
-                        var component = Operations.AddOrganizationMailDomain(maildomainDto, serverRoleDetails);
-                        // Any code other than InternalServerError, NoServer or ServerDown counts
-                        // as success, so the domain row is written only when the mail server
-                        // accepted it.
-                        if (component.Message.Code != ResponseCodes.InternalServerError && component.Message.Code != ResponseCodes.NoServer && component.Message.Code != ResponseCodes.ServerDown)
-                        {
-                            Statusdto.StatusId = component.ExchangeMailDomainId;
-                            // The database record takes the id returned by the mail server, which
-                            // keeps the two sides keyed alike.
-                            maildomainDto.ExgMaildomainId = component.ExchangeMailDomainId;
-                            AddExchangeMailDomainData(maildomainDto, Statusdto, scope);
-                            return component;
-                        }
-                        else
-                        {
-                            // On a server failure nothing is written, and the server's response is
-                            // returned to the caller unchanged.
-                            scope.Complete();
-                            return component;
-                        }
-                    }
-                    else
-                    {
-                        return new ExchangeMailDomainDto()
-                        {
-                            Message = new MessageDto()
-                            {
-                                Message = "Duplicate Domain Name",
-                                Code = ResponseCodes.InternalServerError
-                            },
-                        };
-                    }
-                }
-                else
-                {
-                    // Non-relay domains go straight to the mail server without a duplicate check.
-                    var component = Operations.AddOrganizationMailDomain(maildomainDto, serverRoleDetails);
-                    if (component.Message.Code != ResponseCodes.InternalServerError && component.Message.Code != ResponseCodes.NoServer && component.Message.Code != ResponseCodes.ServerDown)
-                    {
-                        Statusdto.StatusId = component.ExchangeMailDomainId;
-                        maildomainDto.ExgMaildomainId = component.ExchangeMailDomainId;
-                        AddExchangeMailDomainData(maildomainDto, Statusdto, scope);
-                        return component;
-                    }
-                    else
-                    {
+                        AddExchangeMailDomainData(maildomainDto, exchangeServer, scope);
                         scope.Complete();
-                        return component;
+                        maildomainDto.IsSuccess = true;
+                        maildomainDto.Message = component.Message;
+                        Triggers?.FireTigger(maildomainDto.ServerRoleId, maildomainDto);
+                        return maildomainDto;
                     }
+                    // On a server failure nothing is written, and the server's answer is
+                    // returned to the caller.
+                    return Refused(maildomainDto, component.Message);
                 }
+                return Refused(maildomainDto, Messages.MailDomainNotAvailable);
             }
         }
 
@@ -140,11 +108,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = new UnitOfWorkScope())
             {
+                var mailDomain = Components.GetExchangemailDomainDetails(scope, mailDomainId);
+                if (mailDomain == null)
+                {
+                    return Refused(Messages.MailDomainNotOnServer);
+                }
                 // The server result is not read, so the database removal runs whatever the mail
                 // server answered.
-                var component = Operations.DeleteOrganizationMailDomain(mailDomainId);
-                
-                return Components.RemoveExchangemailDomain(scope, mailDomainId, deletedBy);
+                var component = Operations.DeleteOrganizationMailDomain(mailDomain);
+
+                var status = Components.RemoveExchangemailDomain(scope, mailDomainId, deletedBy);
+                scope.Complete();
+                Triggers?.FireTigger(mailDomain.ServerRoleId, mailDomain);
+                return status;
             } 
         }
 
@@ -152,19 +128,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = new UnitOfWorkScope())
             {
-                var component = Operations.UpdateMailDomainType(maildomainDto);
+                var component = Operations.UpdateMailDomainType(scope, maildomainDto);
                 // The database is changed only when the mail server answers OK; otherwise the
                 // server's message and status are passed back.
-                if(HttpStatusCode.OK == component.Message.Code)
+                if(component.IsSuccess)
                 {
-                   return Components.UpdateMailDomainType(scope, maildomainDto);
+                   var status = Components.UpdateMailDomainType(scope, maildomainDto);
+                   scope.Complete();
+                   return status;
                 }
 
-                return new StatusDto()
-                {
-                    Message=component.Message,
-                    StatusId=component.Status
-                };
+                return component;
                 
             } 
         }
@@ -182,12 +156,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 returnResult = Components.EnableDisableMailDomain(scope, maildomainDto);
                 // Here the order is reversed: the database goes first, and the server is told only
-                // when a positive id comes back. The server call's result is not inspected, so the
-                // caller always gets the database status.
-                if(returnResult.StatusId > 0)
+                // when the row changed. The server call's result is not inspected, so the caller
+                // always gets the database status.
+                if(returnResult.IsSuccess)
                 {
-                    Operations.UpdateMailDomainType(maildomainDto);
+                    Operations.UpdateMailDomainType(scope, maildomainDto);
                 }
+                scope.Complete();
             }
 
             return returnResult;
@@ -197,74 +172,27 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region Offic365
         public Office365MailDomainDto AddOffice365MailDomain(Office365MailDomainDto maildomainDto)
         {
-            StatusDto Statusdto = new StatusDto();
-
             using (var scope = new UnitOfWorkScope())
             {
-                var exchangeServer = Components.GetRFServerDetails(scope, maildomainDto.ServerRoleId);
-                if(maildomainDto.IsRelay)
+                var exchangeServer = Components.GetRFServerDetails(scope, maildomainDto.OrganizationId);
+                if (exchangeServer == null)
                 {
-                    // Duplicate check for relay cloud domains, scoped by name, server role and
-                    // organization.
-                    if (!Components.IsOffice365DomainExists(scope, maildomainDto.Name, maildomainDto.ServerRoleId, exchangeServer.OrganizationId))
-                    {
-                        // Cloud domains are always stored unverified; VerifyOffice365MailDomain is
-                        // the path that changes this.
-                        maildomainDto.IsVerified = false;
-                        Statusdto = Components.AddOffice365MailDomain(scope, maildomainDto);
-                        // Set after the insert, so the insert does not see it; only
-                        // AddExchangeMailDomainData uses it.
-                        maildomainDto.ExchangeOrganizationID = exchangeServer.OrganizationServerId;
-                        // Extra domain data is written only when the insert returned a positive
-                        // id, for example 42; an id of 0 or less skips it.
-                        if (Statusdto.StatusId > 0)
-                        {
-                            maildomainDto.ExgMaildomainId = Statusdto.StatusId;
-                            AddExchangeMailDomainData(maildomainDto, Statusdto, scope);
-                        }
-                        // The reply always carries OK, so only ExgMaildomainId shows whether the
-                        // insert produced a row.
-                        return new Office365MailDomainDto()
-                        {
-                            Message = new MessageDto()
-                            {
-                                Message = "Success",
-                                Code = HttpStatusCode.OK
-                            },
-                            ExgMaildomainId = Statusdto.StatusId
-                        };
-                    }
-                    else
-                    {
-                        return new Office365MailDomainDto()
-                        {
-                            Message = new MessageDto()
-                            {
-                                Message = "Duplicate Domain Name",
-                                Code = ResponseCodes.InternalServerError
-                            },
-                        };
-                    }
+                    return Refused(maildomainDto, Messages.OrganizationNotFound);
                 }
-                // Non-relay cloud domains follow the same insert steps but skip the duplicate
-                // check.
+                // Duplicate check for cloud domains, scoped by name, server role and organization.
+                if (Components.IsOffice365DomainExists(scope, maildomainDto.MailDomain, maildomainDto.ServerRoleId, exchangeServer.OrganizationId))
+                {
+                    return Refused(maildomainDto, Messages.MailDomainNotAvailable);
+                }
+                // Cloud domains are always stored unverified; VerifyOffice365MailDomain is the
+                // path that changes this.
                 maildomainDto.IsVerified = false;
-                Statusdto = Components.AddOffice365MailDomain(scope, maildomainDto);
-                maildomainDto.ExchangeOrganizationID = exchangeServer.OrganizationServerId;
-                if (Statusdto.StatusId > 0)
-                {
-                    maildomainDto.ExgMaildomainId = Statusdto.StatusId;
-                    AddExchangeMailDomainData(maildomainDto, Statusdto, scope);
-                }
-                return new Office365MailDomainDto()
-                {
-                    Message = new MessageDto()
-                    {
-                        Message = "Success",
-                        Code = HttpStatusCode.OK
-                    },
-                    ExgMaildomainId = Statusdto.StatusId
-                };
+                var status = Components.AddOffice365MailDomain(scope, maildomainDto, exchangeServer);
+                scope.Complete();
+                maildomainDto.MailDomainId = status.ReturnCode;
+                maildomainDto.IsSuccess = true;
+                maildomainDto.Message = Messages.Success;
+                return maildomainDto;
             }
         }
 
@@ -272,7 +200,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = new UnitOfWorkScope())
             {
-                return Components.DeleteOffice365MailDomain(scope, mailDomainId, deletedBy);
+                var status = Components.RemoveExchangemailDomain(scope, mailDomainId, deletedBy);
+                scope.Complete();
+                return status;
             }
         }
 
@@ -280,7 +210,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = new UnitOfWorkScope())
             {
-                return Components.VerifyOffice365MailDomain(scope, mailDomainId);
+                var status = Components.VerifyOffice365MailDomain(scope, mailDomainId);
+                scope.Complete();
+                return status;
             }
         }
 

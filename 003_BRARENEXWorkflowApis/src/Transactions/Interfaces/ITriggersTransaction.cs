@@ -24,9 +24,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 
         /// <summary>
         /// Takes an untyped source object, so the compiler cannot check what is passed; returns
-        /// only success or failure.
+        /// only success or failure. The action done is the calling method's name.
         /// </summary>
-        bool FireTigger(int serverRoleId, object sourceDto);
+        bool FireTigger(int serverRoleId, object sourceDto, [System.Runtime.CompilerServices.CallerMemberName] string actionMethod = "");
 
         StatusDto DeleteTrigger(int triggerId, int apiUserId);
     }

@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Xml.Linq;
+using BRARENEX.Provisioning.Endpoints.ExchangeServerService;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Stubs.ExchangeAgent;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Workflow.Apis.Resources;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The accepted domains and triggers routes through the in-memory server to PostgreSQL and the
+    /// Exchange agent stand-in, on a server with an Exchange role.
+    /// </summary>
+    public class ExchangeConfTests : IDisposable
+    {
+        private const string RootOu = "OU=Hosting,DC=corp,DC=example";
+
+        private readonly ExchangeAgentStandIn _exchange = new ExchangeAgentStandIn();
+        private readonly HostingServer _server;
+        private readonly int _roleId;
+
+        public ExchangeConfTests()
+        {
+            _server = new HostingServer((typeof(IExchangeServerService), _exchange, ServicePathConstants.ExchangeServerEndpointService));
+            _roleId = _server.AddRole(8, new ExchangeServerRole { HostName = "ex1.corp.example", DomainController = "dc1.corp.example", RootOu = RootOu, AdministratorLogin = "administrator", AdministratorPassword = "Secret-1" });
+        }
+
+        public void Dispose()
+        {
+            HostingServer.Sql(@"DELETE FROM ""triggers""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""organization""");
+            _server.Dispose();
+        }
+
+        private async Task<int> Organization(string name, string domain)
+        {
+            return (int)(await _server.Ok(HttpMethod.Post, "organizations/exchange", new JObject { ["SystemName"] = name, ["ServerRoleId"] = _roleId, ["DefaultDomain"] = domain }))["OrganizationId"];
+        }
+
+        [Fact]
+        public async Task An_accepted_domain_is_added_made_default_listed_and_deleted()
+        {
+            int organizationId = await Organization("fabrikam", "fabrikam.example");
+
+            var added = await _server.Ok(HttpMethod.Post, "exchange/mail-domains", new JObject { ["MailDomain"] = "sales.example", ["OrganizationId"] = organizationId, ["MailDomainType"] = "Authoritative" });
+            int domainId = (int)added["MailDomainId"];
+            Assert.Equal(new[] { "fabrikam.example", "sales.example" }, _exchange.OrganizationOf("fabrikam").Domains);
+            Assert.False(HostingServer.Scalar<bool>(@"SELECT ""isprimary"" FROM ""exchangemaildomain"" WHERE ""maildomainid"" = " + domainId));
+
+            await _server.Ok(HttpMethod.Put, "exchange/mail-domains/" + domainId, new JObject { ["MailDomainId"] = domainId, ["MailDomainType"] = "Default" });
+            Assert.Equal("sales.example", _exchange.OrganizationOf("fabrikam").Domains.First());
+            Assert.Equal("sales.example", HostingServer.Scalar<string>(@"SELECT ""defaultdomain"" FROM ""organization"" WHERE ""organizationid"" = " + organizationId));
+
+            await _server.Ok(HttpMethod.Put, "exchange/mail-domains/" + domainId, new JObject { ["MailDomainId"] = domainId, ["MailDomainType"] = "InternalRelay" });
+            Assert.Equal("InternalRelay", _exchange.DomainTypeOf("sales.example"));
+
+            var list = await _server.Ok(HttpMethod.Get, "exchange/mail-domains?OrganizationId=" + organizationId);
+            Assert.Equal("Default", (string)list["ExchangeMailDomains"].Single()["MailDomainType"]);
+
+            await _server.Ok(HttpMethod.Delete, "exchange/mail-domains/" + domainId);
+            Assert.Equal(new[] { "fabrikam.example" }, _exchange.OrganizationOf("fabrikam").Domains);
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildomain"""));
+            var (status, _) = await _server.Send(HttpMethod.Get, "exchange/mail-domains/" + domainId);
+            Assert.Equal(HttpStatusCode.NotFound, status);
+        }
+
+        [Fact]
+        public async Task A_domain_already_accepted_or_of_no_organization_is_refused()
+        {
+            int organizationId = await Organization("fabrikam", "fabrikam.example");
+            await _server.Ok(HttpMethod.Post, "exchange/mail-domains", new JObject { ["MailDomain"] = "sales.example", ["OrganizationId"] = organizationId });
+
+            var (status, answer) = await _server.Send(HttpMethod.Post, "exchange/mail-domains", new JObject { ["MailDomain"] = "SALES.example", ["OrganizationId"] = organizationId });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(Messages.MailDomainNotAvailable, (string)answer["Message"]);
+
+            // the server refuses a domain another organization accepts, and nothing is kept
+            (status, _) = await _server.Send(HttpMethod.Post, "exchange/mail-domains", new JObject { ["MailDomain"] = "fabrikam.example", ["OrganizationId"] = organizationId });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+
+            (status, answer) = await _server.Send(HttpMethod.Post, "exchange/mail-domains", new JObject { ["MailDomain"] = "other.example", ["OrganizationId"] = 999999 });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(Messages.OrganizationNotFound, (string)answer["Message"]);
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildomain"""));
+        }
+
+        [Fact]
+        public async Task A_trigger_is_added_on_an_entity_and_action_listed_changed_and_deleted()
+        {
+            var entity = (await _server.Ok(HttpMethod.Get, "exchange/triggers/entities"))["TriggerEntities"].Single();
+            int entityId = (int)entity["TriggerEntityId"];
+            Assert.Equal("ExchangeMailDomain", (string)entity["EntityName"]);
+            var actions = (await _server.Ok(HttpMethod.Get, "exchange/triggers/actions/" + entityId))["TriggerActions"];
+            Assert.Contains("AddOrganizationMailDomain", actions.Select(a => (string)a["ActionMethod"]));
+            var tags = (await _server.Ok(HttpMethod.Get, "exchange/triggers/tags/" + entityId))["TriggersTags"];
+            Assert.Contains("{MailDomain}", tags.Select(t => (string)t["TriggerTag"]));
+
+            var trigger = new JObject { ["TriggerName"] = "announce", ["TriggerAt"] = "AddOrganizationMailDomain", ["Command"] = "echo {MailDomain}", ["TriggerEntityId"] = entityId, ["ServerRoleId"] = _roleId, ["IsForAllOrganization"] = true };
+            int triggerId = (int)(await _server.Ok(HttpMethod.Post, "exchange/triggers", trigger))["TriggerId"];
+            Assert.Equal("ExchangeMailDomain", HostingServer.Scalar<string>(@"SELECT ""entityname"" FROM ""triggers"" WHERE ""triggerid"" = " + triggerId));
+
+            trigger["Command"] = "echo added {MailDomain}";
+            await _server.Ok(HttpMethod.Put, "exchange/triggers/" + triggerId, trigger);
+            Assert.Equal("echo added {MailDomain}", (string)(await _server.Ok(HttpMethod.Get, "exchange/triggers/" + triggerId))["Command"]);
+            Assert.Equal(triggerId, (int)(await _server.Ok(HttpMethod.Get, "exchange/triggers?TriggerEntityId=" + entityId))["Triggers"].Single()["TriggerId"]);
+
+            trigger["TriggerEntityId"] = 999;
+            var (status, _) = await _server.Send(HttpMethod.Post, "exchange/triggers", trigger);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+
+            await _server.Ok(HttpMethod.Delete, "exchange/triggers/" + triggerId);
+            (status, _) = await _server.Send(HttpMethod.Get, "exchange/triggers/" + triggerId);
+            Assert.Equal(HttpStatusCode.NotFound, status);
+        }
+
+        [Fact]
+        public async Task A_trigger_fires_with_its_tags_filled_when_its_action_is_done_on_its_entity_for_its_organization()
+        {
+            // the Linux agent of another server with an Exchange role: the commands it is told to run
+            var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            int serverId = HostingServer.Scalar<int>(@"INSERT INTO ""servers"" (""name"", ""displayname"", ""platform"", ""serverip"", ""protocol"", ""port"")
+                VALUES ('test-agent', 'Agent', 'linux', '127.0.0.1', 'http', '" + port + @"') RETURNING ""serverid""");
+            int roleId = _server.AddRole(8, new ExchangeServerRole { HostName = "ex2.corp.example" });
+            HostingServer.Sql(@"UPDATE ""serverroles"" SET ""serverid"" = " + serverId + @" WHERE ""serverroleid"" = " + roleId);
+            var commands = new List<string>();
+            var agent = new HttpListener();
+            agent.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            agent.Start();
+            var answering = Task.Run(() =>
+            {
+                while (agent.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = agent.GetContext(); } catch { return; }
+                    var packet = XDocument.Parse(new StreamReader(context.Request.InputStream).ReadToEnd());
+                    lock (commands)
+                        commands.AddRange(packet.Descendants("param").Where(p => (string)p.Attribute("name") == "command").Select(p => p.Value));
+                    var answer = System.Text.Encoding.UTF8.GetBytes("<result><output>done</output></result>");
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                }
+            });
+            try
+            {
+                await _server.Ok(HttpMethod.Post, "exchange/triggers", new JObject { ["TriggerName"] = "on add", ["TriggerAt"] = "AddOrganizationMailDomain", ["Command"] = "echo {MailDomain} of {OrganizationName}", ["TriggerEntityId"] = 1, ["ServerRoleId"] = roleId, ["OrganizationId"] = 7 });
+                await _server.Ok(HttpMethod.Post, "exchange/triggers", new JObject { ["TriggerName"] = "other org", ["TriggerAt"] = "AddOrganizationMailDomain", ["Command"] = "echo other", ["TriggerEntityId"] = 1, ["ServerRoleId"] = roleId, ["OrganizationId"] = 8 });
+                await _server.Ok(HttpMethod.Post, "exchange/triggers", new JObject { ["TriggerName"] = "on delete", ["TriggerAt"] = "DeleteOrganizationMailDomain", ["Command"] = "echo gone {MailDomain}", ["TriggerEntityId"] = 1, ["ServerRoleId"] = roleId, ["IsForAllOrganization"] = true });
+                var triggers = new BRARENEX.Workflow.Apis.Transactions.TriggersTransaction();
+                var domain = new BRARENEX.Workflow.Apis.Models.Exchange.ExchangeMailDomainDto { MailDomain = "sales.example", OrganizationName = "fabrikam", OrganizationId = 7 };
+
+                Assert.True(triggers.FireTigger(roleId, domain, "AddOrganizationMailDomain"));
+                Assert.True(triggers.FireTigger(_roleId, domain, "AddOrganizationMailDomain"));
+                Assert.True(triggers.FireTigger(roleId, new BRARENEX.Workflow.Apis.Models.Exchange.Office365MailDomainDto { MailDomain = "cloud.example", OrganizationId = 7 }, "AddOrganizationMailDomain"));
+                lock (commands)
+                    Assert.Equal(new[] { "echo sales.example of fabrikam" }, commands);
+
+                Assert.True(triggers.FireTigger(roleId, domain, "DeleteOrganizationMailDomain"));
+                lock (commands)
+                    Assert.Equal(new[] { "echo sales.example of fabrikam", "echo gone sales.example" }, commands);
+
+                agent.Stop();
+                Assert.False(triggers.FireTigger(roleId, domain, "DeleteOrganizationMailDomain"));
+            }
+            finally
+            {
+                agent.Close();
+                HostingServer.Sql(@"DELETE FROM ""serverroles"" WHERE ""serverroleid"" = " + roleId + @"; DELETE FROM ""servers"" WHERE ""serverid"" = " + serverId);
+            }
+        }
+    }
+}
