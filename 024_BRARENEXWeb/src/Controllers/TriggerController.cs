@@ -5,7 +5,6 @@ using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Models.Route;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Triggers;
 
@@ -18,7 +17,7 @@ namespace BRARENEX.Web.Controllers
 
         public TriggerController()
         {
-            _triggerServiceClient = new TriggerServiceClient(BaseApiUrl, AccessToken);
+            _triggerServiceClient = new TriggerServiceClient();
         }
 
         [LayoutInjecter(Layouts.List)]
@@ -29,14 +28,9 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListTriggers(TriggerSearchModel searchModel)
         {
-            var response = _triggerServiceClient.GetTriggers(searchModel);
-            var viewModel = new TriggersAjaxViewModel
-            {
-                Triggers = response.Data,
-                TotalNumberOfItems = response.TotalDataCount
-            };
+            var response = _triggerServiceClient.GetTriggers(searchModel ?? new TriggerSearchModel());
 
-            return PartialView("_TriggerList", viewModel);
+            return PartialView("_TriggerList", response);
         }
 
         [LayoutInjecter(Layouts.Detail)]
@@ -48,7 +42,7 @@ namespace BRARENEX.Web.Controllers
             if (triggerId != 0)
             {
                 viewModel = _triggerServiceClient.GetTrigger(triggerId);
-                viewModel.TriggerTags = _triggerServiceClient.GetTriggerTags(viewModel.EntityId);
+                viewModel.TriggerTags = _triggerServiceClient.GetTriggerTags(viewModel.TriggerEntityId);
             }
             else
             {
@@ -60,9 +54,6 @@ namespace BRARENEX.Web.Controllers
                     }
                 };
             }
-
-            viewModel.ApiUrl = BaseApiUrl;
-            viewModel.AccessToken = AccessToken;
 
             return View(viewModel);
         }
@@ -107,8 +98,8 @@ namespace BRARENEX.Web.Controllers
             {
                 entities = entities.Select(role => new AyncComboboxDataOptionModel
                 {
-                    Text = role.Name,
-                    Value = role.EntityId.ToString()
+                    DisplayName = role.EntityName,
+                    Value = role.TriggerEntityId.ToString()
                 })
             }, JsonRequestBehavior.AllowGet);
         }
@@ -121,8 +112,8 @@ namespace BRARENEX.Web.Controllers
             {
                 actions = actions.Select(role => new AyncComboboxDataOptionModel
                 {
-                    Text = role.Name,
-                    Value = role.TriggerActionId.ToString()
+                    DisplayName = role.DisplayName,
+                    Value = role.ActionMethod
                 })
             }, JsonRequestBehavior.AllowGet);
         }

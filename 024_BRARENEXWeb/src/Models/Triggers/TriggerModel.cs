@@ -139,5 +139,10 @@ namespace BRARENEX.Web.Models.Triggers
                 return TriggerAt == "Server Creation" ? "Server Creation" : "Network/Internet";
             }
         }
+
+        /// <summary>
+        /// The tags of the trigger's entity that its command may hold.
+        /// </summary>
+        public System.Collections.Generic.IList<TriggerTagModel> TriggerTags { get; set; }
     }
 }
