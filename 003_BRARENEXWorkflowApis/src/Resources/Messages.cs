@@ -109,5 +109,19 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string UpdatedSuccessfully = "Updated successfully.";
 
         public const string InvalidRootOu = "The root OU must be a distinguished name (OU=…,DC=…).";
+
+        public const string Office365RoleNotFound = "The organization's Office 365 server role was not found.";
+
+        public const string Office365SubscriptionNotFound = "There is no such Office 365 subscription.";
+
+        public const string Office365SubscriptionNotAdded = "Office 365 added none of the subscriptions.";
+
+        public const string Office365SubscriptionSuspended = "The subscription is suspended.";
+
+        public const string Office365SubscriptionResumed = "The subscription is active again.";
+
+        public const string Office365OfferNotFound = "There is no such Office 365 offer.";
+
+        public const string Office365PartnerNotFound = "Office 365 knows no partner of this MPN id.";
     }
 }

@@ -7,10 +7,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region Services
 
         /// <summary>
-        /// Must be set before any service method runs, because every provider call in this class
-        /// goes through it.
+        /// The id of the user the transaction works for.
         /// </summary>
-        public IEndpointsTransaction Endpoints { get; set; }
+        public int UserId { get; set; }
+
+        private IEndpointsTransaction _endpoints;
+
+        /// <summary>
+        /// Every provider call in this class goes through it.
+        /// </summary>
+        public IEndpointsTransaction Endpoints
+        {
+            get { return _endpoints ?? (_endpoints = new EndpointsTransaction()); }
+            set { _endpoints = value; }
+        }
 
         #endregion
     }

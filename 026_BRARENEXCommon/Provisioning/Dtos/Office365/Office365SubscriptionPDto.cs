@@ -13,5 +13,14 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
 
         [DataMember]
         public int UserId { get; set; }
+
+        [DataMember]
+        public string ResourceName { get; set; }
+
+        [DataMember]
+        public int Quantity { get; set; }
+
+        [DataMember]
+        public string SubscriptionMSOLId { get; set; }
     }
 }

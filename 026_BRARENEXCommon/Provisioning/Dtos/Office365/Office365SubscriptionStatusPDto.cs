@@ -10,5 +10,17 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
 
         [DataMember]
         public int UserId { get; set; }
+
+        [DataMember]
+        public int OrgId { get; set; }
+
+        [DataMember]
+        public string TenantDomainName { get; set; }
+
+        [DataMember]
+        public string SubscriptionMSOLId { get; set; }
+
+        [DataMember]
+        public bool IsActive { get; set; }
     }
 }

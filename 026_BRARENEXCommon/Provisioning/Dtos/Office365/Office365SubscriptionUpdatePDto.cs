@@ -5,5 +5,19 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
     [DataContract]
     public class Office365SubscriptionUpdatePDto
     {
+        [DataMember]
+        public int OrgId { get; set; }
+
+        [DataMember]
+        public string TenantDomainName { get; set; }
+
+        [DataMember]
+        public int UserId { get; set; }
+
+        [DataMember]
+        public string SubscriptionMSOLId { get; set; }
+
+        [DataMember]
+        public int Quantity { get; set; }
     }
 }
