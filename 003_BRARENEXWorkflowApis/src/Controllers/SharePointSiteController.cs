@@ -5,7 +5,10 @@ using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.ServerResourcesReport;
+using BRARENEX.Workflow.Apis.Models.Organization;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.SharePoint;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Common.Logging;
 
@@ -55,41 +58,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage AddSharePointSite(SharePointSiteDto input)
         {
-             int userId = Request.GetRequestContext().Principal.Identity.GetUserId<int>();
-             // The project id is passed as 0 here because the target project is not known until
-             // the organization and resource have been validated.
-             int conditionalApiUserId = GetConditionalApiUserId(Roles.SharePointRolesArray,0, Request);
-             var organization = TransactionValidator.ValidateOrganization(input.OrganizationId,_organizationTransaction);
-             // Only a sub site keeps a parent; for any other config type the parent id is dropped
-             // so that later lookups and the stored record cannot point at a stale parent.
-             int? parentId = input.SPConfigTypeId == SharePointConfigTypes.SUB_SITE ? input.SPParentId : null;
-             // A sub site is authorised against its parent site as a SharePoint site owner, while
-             // a top level site is authorised against the organization itself. When parentId is
-             // null, Convert.ToInt32 returns 0, but that branch is only taken for sub sites.
-             TransactionValidator.ValidateUserCumOwnerOrOrganizationById(_serverResourceTransaction, userId, input.SPConfigTypeId == SharePointConfigTypes.SUB_SITE ? Convert.ToInt32(parentId) : input.OrganizationId, conditionalApiUserId, input.SPConfigTypeId == SharePointConfigTypes.SUB_SITE ? OwnerTypes.SharePointSite : OwnerTypes.Organization);
-             // The last argument is true for every config type except sub sites, so a null
-             // parentId is passed only when the caller is not creating a sub site.
-             var serverResourceReport = TransactionValidator.ValidateResourceById(_serverResourceTransaction, parentId, !(SharePointConfigTypes.SUB_SITE == input.SPConfigTypeId));
-             // This chain assumes the report holds a SHAREPOINT role with a resource on the
-             // report's own server. If either FirstOrDefault finds nothing, the next member access
-             // throws NullReferenceException instead of returning a 4xx response.
-             var serverResource = serverResourceReport.Roles.Where(r => r.ServerRoleId == ServerRoles.SHAREPOINT).FirstOrDefault().ServerResources.Where(r => r.ServerId == serverResourceReport.ServerId).FirstOrDefault();
-             // The DTO is overwritten with validated, server side values (organization, project,
-             // server) so that client supplied ids are not persisted.
-             input.OrganizationId = organization.OrganizationId;
-             input.ProjectId = serverResourceReport.ProjectId;
-             input.ServerId = Convert.ToInt32(serverResourceReport.ServerId);
-             // This repeats the parent rule from the earlier check so that the stored record never
-             // carries a parent for a non sub site.
-             input.SPParentId = input.SPConfigTypeId == SharePointConfigTypes.SUB_SITE ? input.SPParentId : null;
-             string newSiteUrl = input.GetNewSiteUrl();
-             // The duplicate check is scoped by organization, project and the server's parent
-             // together with the computed URL, so it must run after the URL has been built.
-             TransactionValidator.ValidateSpHostAlreadyExists(organization.OrganizationId, serverResourceReport.ProjectId, serverResource.ServersList.ParentId, newSiteUrl, _serverResourceTransaction, input.SPConfigTypeId);
-             var sharepointSiteDto = _sharePointSiteTransaction.AddSharePointSite(input, userId, newSiteUrl);
-             return new HttpResponseMessage(HttpStatusCode.Created);
-            
-            
+            var organization = GetOrganization(input.OrganizationId);
+            if (organization == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+            }
+            input.ApiUserId = input.AddedBy = ApiUserId;
+            return Created(_sharePointSiteTransaction.AddSharePointSite(input, _serverTransaction.GetServerRoleDetails(organization.ServerRoleId)));
         }
 
         /// <summary>
@@ -105,13 +80,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetSharePointSiteDetails(int sharePointSiteId)
         {
-             int userId = Request.GetRequestContext().Principal.Identity.GetUserId<int>();
-             int conditionalApiUserId = GetConditionalApiUserId(Roles.SharePointRolesArray,0, Request);
-             // Ownership is checked before the site is loaded, so a caller without rights is
-             // rejected before the site's existence is revealed.
-             TransactionValidator.ValidateUserCumOwnerOrOrganizationById(_serverResourceTransaction, userId, sharePointSiteId, conditionalApiUserId, OwnerTypes.SharePointSite);
-             var sharepointSiteDto = TransactionValidator.ValidateSharePointSite(sharePointSiteId, _sharePointSiteTransaction);
-             return new HttpResponseMessage(HttpStatusCode.OK) { Content = CreateJsonStringContent(sharepointSiteDto) };
+            var sharepointSiteDto = GetSite(sharePointSiteId);
+            if (sharepointSiteDto == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
+            return new HttpResponseMessage(HttpStatusCode.OK) { Content = CreateJsonStringContent(sharepointSiteDto) };
         }
 
         /// <summary>
@@ -127,17 +101,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllSharePointSites([FromUri]SharePointSiteSearchDto searchDto)
         {
-             int userId = Request.GetRequestContext().Principal.Identity.GetUserId<int>();
-             // A listing has no route id, so the project comes from the caller's own permissions
-             // and is used to scope both the conditional user and the search.
-             var projectId = _userPermisssionTransaction.GetProjectId(userId);
-             searchDto.ConditionalApiUserId = GetConditionalApiUserId(Roles.SharePointRolesArray, projectId, Request);
-             // The validator returns the search object it checked, and that returned instance
-             // replaces the one bound from the URI.
-             searchDto = TransactionValidator.ValidateSharePointSiteSearch(searchDto, projectId);
-             var sharepointSiteDto = _sharePointSiteTransaction.GetAllSharePointSites(searchDto);
-             return new HttpResponseMessage(HttpStatusCode.OK) { Content = CreateJsonStringContent(sharepointSiteDto) };
-            
+            searchDto = searchDto ?? new SharePointSiteSearchDto();
+            if (searchDto.OrganizationId > 0 && GetOrganization(searchDto.OrganizationId) == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+            }
+            // Without an organization, the caller's own sites are listed.
+            searchDto.OwnerId = searchDto.OrganizationId > 0 ? 0 : ApiUserId;
+            searchDto.ParentSiteId = 0;
+            var sharepointSiteDto = _sharePointSiteTransaction.GetAllSharePointSites(searchDto);
+            return new HttpResponseMessage(HttpStatusCode.OK) { Content = CreateJsonStringContent(sharepointSiteDto) };
         }
 
         /// <summary>
@@ -154,20 +127,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{sharePointSiteId:int:min(1)}/subsites")]
         [HttpGet]
         public HttpResponseMessage GetAllSharePointSubSites([FromUri]SharePointSiteSearchDto searchDto, int sharePointSiteId)
-        {  
-             int userId = Request.GetRequestContext().Principal.Identity.GetUserId<int>();
-             int conditionalApiUserId = GetConditionalApiUserId(Roles.SharePointRolesArray, 0, Request);
-             // The true flag is also passed when adding or deleting a sub site, which presumably
-             // selects a different validation mode for the id.
-             var sharePointSite = TransactionValidator.ValidateSharePointSite(sharePointSiteId, _sharePointSiteTransaction, true);
-             searchDto = TransactionValidator.ValidateSharePointSiteSearch(searchDto, sharePointSite.ProjectId, sharePointSiteId);
-             // This is set after validation because the validator returns a new search object,
-             // which would otherwise lose this value.
-             searchDto.ConditionalApiUserId = conditionalApiUserId;
-             TransactionValidator.ValidateUserCumOwnerOrOrganizationById(_serverResourceTransaction, userId, sharePointSiteId, conditionalApiUserId, OwnerTypes.SharePointSite);
-             var sharepointSiteDto = _sharePointSiteTransaction.GetAllSharePointSites(searchDto);
-             return new HttpResponseMessage(HttpStatusCode.OK) { Content = CreateJsonStringContent(sharepointSiteDto) };
-
+        {
+            var sharePointSite = GetSite(sharePointSiteId);
+            if (sharePointSite == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
+            searchDto = searchDto ?? new SharePointSiteSearchDto();
+            searchDto.OrganizationId = sharePointSite.OrganizationId;
+            searchDto.OwnerId = 0;
+            searchDto.ParentSiteId = sharePointSiteId;
+            var sharepointSiteDto = _sharePointSiteTransaction.GetAllSharePointSites(searchDto);
+            return new HttpResponseMessage(HttpStatusCode.OK) { Content = CreateJsonStringContent(sharepointSiteDto) };
         }
 
         /// <summary>
@@ -187,33 +158,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage AddSharePointSubSite(SharePointSubSiteDto input, int sharePointSiteId)
         {
-             int userId = Request.GetRequestContext().Principal.Identity.GetUserId<int>();
-             int conditionalApiUserId = GetConditionalApiUserId(Roles.SharePointRolesArray, 0, Request);
-             // The parent site is loaded first because its project id and URL are needed to build
-             // the sub site.
-             var spSite = TransactionValidator.ValidateSharePointSite(sharePointSiteId, _sharePointSiteTransaction,true);
-             TransactionValidator.ValidateUserCumOwnerOrOrganizationById(_serverResourceTransaction, userId, sharePointSiteId, conditionalApiUserId, OwnerTypes.SharePointSite);
-             var organization = TransactionValidator.ValidateOrganization(input.OrganizationId, _organizationTransaction);
-             // The resource report is looked up by the parent site id, so the sub site inherits
-             // the parent's server.
-             var serverResourceReport = TransactionValidator.ValidateResourceById(_serverResourceTransaction, sharePointSiteId, false);
-             // This relies on the same assumption as in AddSharePointSite: the SHAREPOINT role and
-             // a matching server resource must exist, or a NullReferenceException is thrown.
-             var serverResource = serverResourceReport.Roles.Where(r => r.ServerRoleId == ServerRoles.SHAREPOINT).FirstOrDefault().ServerResources.Where(r => r.ServerId == serverResourceReport.ServerId).FirstOrDefault();
-             input.OrganizationId = organization.OrganizationId;
-             input.ProjectId = spSite.ProjectId;
-             input.ServerId = Convert.ToInt32(serverResourceReport.ServerId);
-             // The parent and config type are forced from the route, so a body value cannot attach
-             // the sub site elsewhere or change its kind.
-             input.SPParentId = sharePointSiteId;
-             input.SPConfigTypeId = SharePointConfigTypes.SUB_SITE;
-             // The new URL is derived from the parent site's URL.
-             string newSiteUrl = input.GetNewSiteUrl(spSite.SPSiteUrl);
-             // Unlike AddSharePointSite, no config type is passed here.
-             TransactionValidator.ValidateSpHostAlreadyExists(organization.OrganizationId, spSite.ProjectId, serverResource.ServersList.ParentId, newSiteUrl, _serverResourceTransaction);
-             var sharepointSiteDto = _sharePointSiteTransaction.AddSharePointSite(input, userId, newSiteUrl);
-             return new HttpResponseMessage(HttpStatusCode.Created);
-
+            if (GetSite(sharePointSiteId) == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
+            // The parent is the route's site, so a body value cannot attach the subsite elsewhere.
+            input.ParentSiteId = sharePointSiteId;
+            input.IsSubSite = true;
+            input.ApiUserId = ApiUserId;
+            return Created(_sharePointSiteTransaction.AddSharePointSubSite(input));
         }
 
         /// <summary>
@@ -230,14 +183,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetAllSharePointSiteRoles(int sharePointSiteId)
         {
-             int userId = Request.GetRequestContext().Principal.Identity.GetUserId<int>();
-             int conditionalApiUserId = GetConditionalApiUserId(Roles.SharePointRolesArray, 0, Request);
-             var roleReport = TransactionValidator.ValidateResourceById(_serverResourceTransaction, sharePointSiteId, false);
-             TransactionValidator.ValidateUserCumOwnerOrOrganizationById(_serverResourceTransaction, userId, sharePointSiteId, conditionalApiUserId, OwnerTypes.SharePointSite);
-             // Entries of sub site type are filtered out, so only roles that are not sub sites are
-             // returned.
-             var roles = roleReport.Roles.Where(role => SharePointConfigTypes.SUB_SITE != role.SPSiteType).ToList();
-             return new HttpResponseMessage(HttpStatusCode.OK) { Content = CreateJsonStringContent(roles) };
+            var site = GetSite(sharePointSiteId);
+            if (site == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
+            var roles = _sharePointSiteTransaction.GetSharePointSiteRoles(site);
+            return new HttpResponseMessage(HttpStatusCode.OK) { Content = CreateJsonStringContent(roles) };
         }
 
         /// <summary>
@@ -253,15 +205,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{sharePointSiteId:int:min(1)}", Name = "DeleteSharePointSite")]
         public HttpResponseMessage DeleteSharePointSite(int sharePointSiteId)
         {
-             int userId = Request.GetRequestContext().Principal.Identity.GetUserId<int>();
-             int conditionalApiUserId = GetConditionalApiUserId(Roles.SharePointRolesArray, 0, Request);
-             TransactionValidator.ValidateUserCumOwnerOrOrganizationById(_serverResourceTransaction, userId, sharePointSiteId, conditionalApiUserId, OwnerTypes.SharePointSite);
-             // Existence is validated after authorisation, and the transaction's own boolean
-             // result still decides between 200 and 404.
-             TransactionValidator.ValidateSharePointSite(sharePointSiteId, _sharePointSiteTransaction);
-             var status = _sharePointSiteTransaction.DeleteSharePointSite(sharePointSiteId);
-             // A false result from the delete becomes 404 rather than an error status.
-             return new HttpResponseMessage(status ? HttpStatusCode.OK : HttpStatusCode.NotFound);
+            return Deleted(sharePointSiteId);
         }
 
         /// <summary>
@@ -277,13 +221,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{sharePointSubSiteId:int:min(1)}/subsites", Name = "DeleteSharePointSubSite")]
         public HttpResponseMessage DeleteSharePointSubSite(int sharePointSubSiteId)
         {
-             int userId = Request.GetRequestContext().Principal.Identity.GetUserId<int>();
-             int conditionalApiUserId = GetConditionalApiUserId(Roles.SharePointRolesArray, 0, Request);
-             // Unlike the site delete, existence is checked before ownership here.
-             TransactionValidator.ValidateSharePointSite(sharePointSubSiteId, _sharePointSiteTransaction, true);
-             TransactionValidator.ValidateUserCumOwnerOrOrganizationById(_serverResourceTransaction, userId, sharePointSubSiteId, conditionalApiUserId, OwnerTypes.SharePointSite);
-             var status = _sharePointSiteTransaction.DeleteSharePointSubSite(sharePointSubSiteId);
-             return new HttpResponseMessage(status ? HttpStatusCode.OK : HttpStatusCode.NotFound);
+            return Deleted(sharePointSubSiteId);
         }
 
         /// <summary>
@@ -300,12 +238,59 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{sharePointSiteId:int:min(1)}/stats")]
         public HttpResponseMessage GetSharePointSiteStats(int sharePointSiteId)
         {
-             int userId = Request.GetRequestContext().Principal.Identity.GetUserId<int>();
-             int conditionalApiUserId = GetConditionalApiUserId(Roles.SharePointRolesArray,0, Request);
-             TransactionValidator.ValidateUserCumOwnerOrOrganizationById(_serverResourceTransaction, userId, sharePointSiteId, conditionalApiUserId, OwnerTypes.SharePointSite);
-             // The stats endpoint returns the same validated site DTO as the details endpoint.
-             var sharepointSiteDto = TransactionValidator.ValidateSharePointSite(sharePointSiteId, _sharePointSiteTransaction);
-             return new HttpResponseMessage(HttpStatusCode.OK) { Content = CreateJsonStringContent(sharepointSiteDto) };
+            var site = GetSite(sharePointSiteId);
+            if (site == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
+            var stats = _sharePointSiteTransaction.GetSharePointSiteStats(site);
+            return new HttpResponseMessage(HttpStatusCode.OK) { Content = CreateJsonStringContent(stats) };
         }
+
+        #region Helpers
+
+        /// <summary>
+        /// The organization, when the caller has rights over its owner.
+        /// </summary>
+        private OrganizationDto GetOrganization(int organizationId)
+        {
+            var organization = _organizationTransaction.GetOrganizationDetails(organizationId);
+            return organization != null && HasRights(organization.OwnerId) ? organization : null;
+        }
+
+        /// <summary>
+        /// The site, when the caller has rights over its owner.
+        /// </summary>
+        private SharePointSiteDto GetSite(int sharePointSiteId)
+        {
+            var site = _sharePointSiteTransaction.GetSharePointSiteDetails(sharePointSiteId);
+            return site != null && HasRights(site.OwnerId) ? site : null;
+        }
+
+        private bool HasRights(int ownerId)
+        {
+            return ApiUserId != 0 && (ownerId == 0 || ownerId == ApiUserId || _userPermisssionTransaction.ValidateRights(ConditionalApiUserId, ownerId));
+        }
+
+        /// <summary>
+        /// A made site (201), or the transaction's refusal (400).
+        /// </summary>
+        private HttpResponseMessage Created<T>(T result) where T : StatusDto
+        {
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
+        }
+
+        private HttpResponseMessage Deleted(int sharePointSiteId)
+        {
+            var site = GetSite(sharePointSiteId);
+            if (site == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
+            var status = _sharePointSiteTransaction.DeleteSharePointSite(new SharePointSiteDeleteDto { SPSiteId = sharePointSiteId, ApiUserId = ApiUserId, OwnerId = site.OwnerId, OrganizationId = site.OrganizationId, SiteUrl = site.SiteUrl, ServerRoleId = site.ServerRoleId, IsSubSIte = site.IsSubSite });
+            return ActionContext.Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
+        }
+
+        #endregion
     }
 }

@@ -1,0 +1,105 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.SharePointServerService;
+using BRARENEX.Stubs.SharePointAgent;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Workflow.Apis.Resources;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The SharePoint sites routes through the in-memory server to PostgreSQL and the SharePoint agent
+    /// stand-in, for an organization whose owner's plan holds one site collection.
+    /// </summary>
+    public class SharePointSitesTests : IDisposable
+    {
+        private const int Owner = 26;
+
+        private readonly SharePointAgentStandIn _agent = new SharePointAgentStandIn();
+        private readonly HostingServer _server;
+        private readonly int _roleId;
+        private readonly int _organizationId;
+
+        public SharePointSitesTests()
+        {
+            _server = new HostingServer((typeof(ISharePointServerService), _agent, ServicePathConstants.SharePointServerEndpointService));
+            _roleId = _server.AddRole(6, new SharePointServerRole { HostName = "sp1.corp.example", AdminUserName = "administrator", AdminUserPassword = "Secret-1", DefaultWebApp = "http://sp1.corp.example" });
+            HostingServer.Sql(@"INSERT INTO ""plan"" (""planid"", ""displayname"", ""ownerid"") VALUES (9101, 'test-sp-plan', 1);
+                INSERT INTO ""planresource"" (""planid"", ""resourceid"", ""quantity"") SELECT 9101, ""resourceid"", 1 FROM ""resource"" WHERE ""systemname"" = 'SharePointSites';
+                INSERT INTO ""soldplan"" (""planid"", ""userid"", ""quantity"", ""ownerid"") VALUES (9101, " + Owner + ", 1, 1)");
+            _organizationId = (int)_server.Ok(HttpMethod.Post, "organizations/sharepoint", new JObject { ["SystemName"] = "contoso", ["ServerRoleId"] = _roleId, ["OwnerId"] = Owner, ["DomainName"] = "contoso.example" }).Result["OrganizationId"];
+        }
+
+        public void Dispose()
+        {
+            HostingServer.Sql(@"DELETE FROM ""sharepointsite""; DELETE FROM ""organization"";
+                DELETE FROM ""soldplan"" WHERE ""planid"" = 9101; DELETE FROM ""planresource"" WHERE ""planid"" = 9101; DELETE FROM ""plan"" WHERE ""planid"" = 9101");
+            _server.Dispose();
+        }
+
+        [Fact]
+        public async Task A_site_collection_and_a_subsite_are_made_on_the_farm_listed_and_deleted()
+        {
+            int siteId = (int)(await _server.Ok(HttpMethod.Post, "sharepoint/sites", Site("intranet")))["SPSiteId"];
+            var made = _agent.SiteOf("http://intranet.contoso.example");
+            Assert.Equal("Intranet", made.Title);
+            Assert.Equal("jsmith", made.OwnerLogin);
+            Assert.Equal(400, made.WarningStorage);
+            Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT ""totalsharepointsites"" FROM ""organization"" WHERE ""organizationid"" = " + _organizationId));
+
+            await _server.Ok(HttpMethod.Post, "sharepoint/sites/" + siteId + "/subsites", new JObject
+            {
+                ["SPHostHeader"] = "hr", ["SiteTitle"] = "HR", ["LanguageId"] = 1033, ["SiteTemplateId"] = "STS#0", ["OrganizationId"] = _organizationId, ["ServerRoleId"] = _roleId
+            });
+            Assert.Equal("HR", _agent.SiteOf("http://intranet.contoso.example/hr").Title);
+
+            var sites = await _server.Ok(HttpMethod.Get, "sharepoint/sites?OrganizationId=" + _organizationId);
+            Assert.Equal("http://intranet.contoso.example", (string)sites["SPSites"].Single()["SiteUrl"]);
+            var subsites = await _server.Ok(HttpMethod.Get, "sharepoint/sites/" + siteId + "/subsites");
+            Assert.Equal("http://intranet.contoso.example/hr", (string)subsites["SPSites"].Single()["SiteUrl"]);
+            Assert.Contains("Full Control", (await _server.Ok(HttpMethod.Get, "sharepoint/sites/" + siteId + "/roles"))["SharePointRoles"].Select(r => (string)r["RoleName"]));
+            Assert.Equal(500, (int)(await _server.Ok(HttpMethod.Get, "sharepoint/sites/" + siteId + "/stats"))["StorageMaximumLevel"]);
+
+            await _server.Ok(HttpMethod.Delete, "sharepoint/sites/" + siteId);
+            Assert.Null(_agent.SiteOf("http://intranet.contoso.example"));
+            Assert.Null(_agent.SiteOf("http://intranet.contoso.example/hr"));
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""sharepointsite"""));
+            Assert.Equal(0, HostingServer.Scalar<int>(@"SELECT ""totalsharepointsites"" FROM ""organization"" WHERE ""organizationid"" = " + _organizationId));
+        }
+
+        [Fact]
+        public async Task A_site_without_a_name_at_a_taken_address_or_beyond_the_plans_quota_is_refused()
+        {
+            var (status, answer) = await _server.Send(HttpMethod.Post, "sharepoint/sites", Site(""));
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Contains("SPHostHeader", answer.ToString());
+
+            await _server.Ok(HttpMethod.Post, "sharepoint/sites", Site("intranet"));
+            (status, answer) = await _server.Send(HttpMethod.Post, "sharepoint/sites", Site("INTRANET"));
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(string.Format(SharePointMessages.SiteExists, "http://intranet.contoso.example"), (string)answer["Message"]);
+
+            (status, answer) = await _server.Send(HttpMethod.Post, "sharepoint/sites", Site("extranet"));
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(string.Format(SharePointMessages.SiteQuotaExceeded, 1), (string)answer["Message"]);
+            Assert.Null(_agent.SiteOf("http://extranet.contoso.example"));
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""sharepointsite"""));
+        }
+
+        private JObject Site(string hostHeader)
+        {
+            return new JObject
+            {
+                ["OrganizationId"] = _organizationId, ["SPHostHeader"] = hostHeader, ["SPDomain"] = "contoso.example", ["ServerRoleId"] = _roleId,
+                ["LanguageId"] = 1033, ["SiteTemplateId"] = "STS#0", ["SiteTitle"] = "Intranet", ["SharePointUserName"] = "jsmith",
+                ["SharePointUserPassword"] = "Secret-1", ["DatabaseStorageSize"] = 500, ["DatabaseWarningEmailPercentage"] = 80
+            };
+        }
+    }
+}
