@@ -1,7 +1,6 @@
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Utilities;
 using BRARENEX.Web.Models.SharePoint;
 using BRARENEX.Web.Models.Common;
 using System;
@@ -51,30 +50,8 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListSharePointSites(SharePointSitesSearchModel searchModel)
         {
-            if (searchModel == null)
-            {
-                ViewBag.ListingMode = ListingModes.List;
-                return PartialView("_SharepointSitesList", new List<SharePointSitesSearchModel>());
-            }
-
-            var result = _sharepointsiteService.GetSharePointSitesList(searchModel);
-            ListSharePointSitesModel sharepointSites = new ListSharePointSitesModel();
-            sharepointSites.Sites = result;
-            if (sharepointSites.Sites.TotalItemCount > 0 && result.Any())
-            {
-                sharepointSites.ResultCount = result.TotalItemCount;
-            }
-            else
-            {
-                sharepointSites.ResultCount = sharepointSites.Sites.TotalItemCount;
-            }
-
-            ViewBag.isSearch = searchModel.isSearch;
-            ViewBag.ListingMode = ListingModes.List;
-            ViewBag.Title = "List";
-            ViewBag.PageSize = ConfigUtility.PageSizeSPSites;
-            return PartialView("_SharepointSitesList", sharepointSites);
-
+            var sharepointSites = _sharepointsiteService.GetAllSites(searchModel ?? new SharePointSitesSearchModel());
+            return PartialView("_SharepointSitesList", sharepointSites ?? new SharePointSitesModel { SPSites = new List<SharePointSiteModel>() });
         }
 
         [ValidateRights("Organizations-AddSharePointOrganization", PermissionActions.Alert)]
@@ -89,7 +66,7 @@ namespace BRARENEX.Web.Controllers
             }
             if (isSharePointSiteGrid)
             {
-                spSiteModel.IsSharePointGrid = isSharePointSiteGrid;
+                spSiteModel.IsSharePointSiteGrid = isSharePointSiteGrid;
             }
             return View("AddEditSharePointSite", spSiteModel);
         }
@@ -97,139 +74,82 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveSharePointSite(SharePointSiteModel inputModel)
         {
-            SharePointSiteBO inputBo = inputModel.CreateFrom();
-            SharePointSiteBO resultModel = _sharepointsiteService.SaveSharePointSite(inputBo);
-            var siteId = resultModel.Id;
-            if (resultModel.Id != null && siteId > 0)
+            var resultModel = _sharepointsiteService.AddSite(inputModel);
+            if (resultModel == null || !resultModel.IsSuccess)
             {
-                resultModel.Id = null;
+                // The back end's refusal (a missing field, an address in use, the plan's quota) is shown on the form.
+                ModelState.AddModelError(string.Empty, resultModel?.ErrorDesc ?? resultModel?.ErrorCode ?? "The SharePoint site was not added.");
+                return View("AddEditSharePointSite", inputModel);
             }
-            SharePointSiteModel resultModelFinal = new SharePointSiteModel().CreateFrom(resultModel);
-            resultModelFinal.OrganizationId = inputModel.OrganizationId;
-            resultModelFinal.IsSharePointGrid = inputModel.IsSharePointGrid;
-            if (siteId < 0)
+            TempData["SharePointAddedMsg"] = "SharePoint site added successfully";
+            if (inputModel.IsSharePointSiteGrid && resultModel.SPSiteId > 0)
             {
-                resultModelFinal.IsDuplicate = true;
-                return View("AddEditSharePointSite", resultModelFinal);
+                return RedirectToAction("SubSiteIndex", "SharePointSites", new { siteId = resultModel.SPSiteId });
             }
-            else
-            {
-                MessageModel message = new MessageModel();
-                message.SuccessMessage = "SharePoint site added successfully";
-                message.MessageType = GenericMessages.success;
-                TempData["SharePointAddedMsg"] = message;
-                if (inputModel.IsSharePointGrid)
-                {
-                    return RedirectToAction("SubSiteIndex", "SharePointSites", new { siteId = siteId });
-                }
-                else
-                {
-                    return RedirectToAction("Index", Pages.Organization, new { id = inputModel.OrganizationId });
-                }
-            }
-            
+            return RedirectToAction("Index", "SharePointSites", new { organizationId = inputModel.OrganizationId });
         }
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult SubSiteIndex(int siteId)
         {
-            var result = _sharepointsiteService.GetSharePointSite(siteId);
+            var result = _sharepointsiteService.GetSiteDetail(siteId);
             ViewBag.siteId = siteId;
-            ViewBag.siteName = result.Name;
+            ViewBag.siteName = result?.SiteTitle;
+            ViewBag.OrganizationId = result?.OrganizationId ?? 0;
+            ViewBag.Title = result?.SiteUrl;
             return View("List");
         }
 
         public PartialViewResult ListSharePointSubSites(SharePointSubSitesSearchModel searchModel)
         {
-            if (searchModel == null)
-            {
-                ViewBag.ListingMode = ListingModes.List;
-                return PartialView("_SharePointSubSitesList", new List<SharePointSubSitesSearchModel>());
-            }
-
-            var result = _sharepointsiteService.GetSharePointSubSitesList(searchModel);
-            ListSharePointSubSitesModel sharepointSubSites = new ListSharePointSubSitesModel();
-            sharepointSubSites.SubSites = result;
-            if (sharepointSubSites.SubSites.TotalItemCount > 0 && result.Any())
-            {
-                sharepointSubSites.ResultCount = result.TotalItemCount;
-            }
-            else
-            {
-                sharepointSubSites.ResultCount = sharepointSubSites.SubSites.TotalItemCount;
-            }
-            ViewBag.isSearch = searchModel.isSearch;
-            ViewBag.ListingMode = ListingModes.List;
-            ViewBag.Title = "List";
-            ViewBag.PageSize = ConfigUtility.PageSizeSPSites;
-            return PartialView("_SharePointSubSitesList", sharepointSubSites);
-
+            var sharepointSubSites = searchModel == null || searchModel.SiteId == 0 ? null : _sharepointsiteService.GetAllSubSites(searchModel);
+            return PartialView("_SharePointSubSitesList", sharepointSubSites ?? new SharePointSubSitesModel { SPSites = new List<SharePointSubSiteModel>() });
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ViewResult AddSharePointSubSite(int siteId)
         {
+            var site = _sharepointsiteService.GetSiteDetail(siteId);
             SharePointSubSiteModel inputModel = new SharePointSubSiteModel();
-            inputModel.SiteId = siteId;
+            inputModel.ParentSiteId = siteId;
+            inputModel.OrganizationId = site?.OrganizationId ?? 0;
+            inputModel.ServerRoleId = site?.ServerRoleId ?? 0;
             return View("AddEditSharePointSubSite", inputModel);
         }
 
         [HttpPost]
         public ActionResult SaveSharePointSubSite(SharePointSubSiteModel inputModel)
         {
-            SharePointSubSiteBO inputBo = inputModel.CreateFrom();
-            SharePointSubSiteBO resultModel = _sharepointsiteService.SaveSharePointSubSite(inputBo);
-            var subSiteId = resultModel.Id;
-            if (resultModel.Id != null && subSiteId > 0)
+            var resultModel = _sharepointsiteService.AddSharePointSubSite(inputModel);
+            if (resultModel == null || !resultModel.IsSuccess)
             {
-                resultModel.Id = null;
+                ModelState.AddModelError(string.Empty, resultModel?.ErrorDesc ?? resultModel?.ErrorCode ?? "The SharePoint sub-site was not added.");
+                return View("AddEditSharePointSubSite", inputModel);
             }
-            SharePointSubSiteModel resultModelFinal = new SharePointSubSiteModel().CreateFrom(resultModel);
-            resultModelFinal.SiteId = inputModel.SiteId;
-            if (subSiteId < 0)
-            {
-                resultModelFinal.IsDuplicate = true;
-                return View("AddEditSharePointSubSite", resultModelFinal);
-            }
-            else
-            {
-                MessageModel message = new MessageModel();
-                message.SuccessMessage = "SharePoint sub-site added successfully";
-                message.MessageType = GenericMessages.success;
-                TempData["SharePointSubSiteAddedMsg"] = message;
-                return RedirectToAction("SubSiteIndex", "SharePointSites",new { @siteId = inputModel.SiteId });
-            }
+            TempData["SharePointSubSiteAddedMsg"] = "SharePoint sub-site added successfully";
+            return RedirectToAction("SubSiteIndex", "SharePointSites", new { @siteId = inputModel.ParentSiteId });
         }
 
         public ActionResult DeleteSite(int spsiteId)
         {
-            _sharepointsiteService.DeleteSharePointSite(spsiteId);
-            return RedirectToAction("Index", new { organizationId = 0 });
-
+            var site = _sharepointsiteService.GetSiteDetail(spsiteId);
+            _sharepointsiteService.DeleteSite(spsiteId);
+            return RedirectToAction("Index", new { organizationId = site?.OrganizationId ?? 0 });
         }
         public ActionResult DeleteSubSite(int spsiteId)
         {
-            int siteId = _sharepointsiteService.DeleteSharePointSubSite(spsiteId);
-            return RedirectToAction("SubSiteIndex", new { siteId = siteId });
-
+            var subSite = _sharepointsiteService.GetSubSiteDetail(spsiteId);
+            _sharepointsiteService.DeleteSite(spsiteId);
+            return RedirectToAction("SubSiteIndex", new { siteId = subSite?.ParentSiteId ?? 0 });
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ViewResult UsageInfo(int siteId)
         {
-            SharePointUsageInfoModel uiModel = new SharePointUsageInfoModel();
-            uiModel.SiteId = siteId;
-            uiModel.SitesList = _sharepointsiteService.GetSharePointSubSiteUsageByDaysCount(new GetAllSubSitesUsageByDaysCountRequestModel() { SiteId = siteId, NoOfDays = ConfigUtility.UsageInNoOfDays }).ToList();
-            if (uiModel.SitesList.Count > 0)
-            {
-                var firstSite = uiModel.SitesList[0];
-                uiModel.Name = firstSite.Name;
-                uiModel.CollectionUrl = firstSite.SiteCollectionUrl;
-                uiModel.StatusText = firstSite.SpSiteStatus;
-                uiModel.OrgName = firstSite.OrganizationName;
-                uiModel.DepartmentName = firstSite.ComponentName;
-                uiModel.Sharepoint_UsageUrl = firstSite.Sp_UsageUrl;
-            }
+            SharePointUsageInfoModel uiModel = _sharepointsiteService.GetSiteStats(siteId) ?? new SharePointUsageInfoModel();
+            var site = _sharepointsiteService.GetSiteDetail(siteId);
+            uiModel.SPSiteId = siteId;
+            uiModel.SiteName = site?.SiteTitle;
             return View("SharePointUsageInfo", uiModel);
         }
         #endregion

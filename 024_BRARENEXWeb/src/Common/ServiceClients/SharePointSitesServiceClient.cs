@@ -1,7 +1,8 @@
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using BRARENEX.Web.Common.Constants;
+using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Constants;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.SharePoint;
 
@@ -14,27 +15,18 @@ namespace BRARENEX.Web.Common.ServiceClients
     {
         #region Public_Methods
 
-        /// <summary>
-        /// Blocks on Result until the body is read and deserialized into the site model.
-        /// </summary>
         public SharePointSiteModel GetSiteDetail(int siteId)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_SITE_DETAIL + "?siteId=" + siteId;
-            HttpResponseMessage output = Get(serviceUrl);
-            // The status code is captured but never examined before the body is parsed.
+            HttpResponseMessage output = GetResponse(ApiRoutes.SharePointSites.GetById(siteId));
             HttpStatusCode response = output.StatusCode;
-            SharePointSiteModel _Output = output.Content.ReadAsAsync<SharePointSiteModel>().Result;
+            SharePointSiteModel _Output = GetResultModel<SharePointSiteModel>(output);
             return _Output;
         }
 
-        /// <summary>
-        /// Search criteria go in the body, so listing uses POST.
-        /// </summary>
         public SharePointSitesModel GetAllSites(SharePointSitesSearchModel searchModel)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_ALL_SITES;
-            HttpResponseMessage output = Post(serviceUrl, searchModel);
-            SharePointSitesModel _Output = output.Content.ReadAsAsync<SharePointSitesModel>().Result;
+            HttpResponseMessage output = GetResponse(ApiRoutes.SharePointSites.GetAll, searchModel);
+            SharePointSitesModel _Output = GetResultModel<SharePointSitesModel>(output);
             return _Output;
         }
 
@@ -43,10 +35,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointSiteModel AddSite(SharePointSiteModel inputModel)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.ADD_SITE;
-            HttpResponseMessage output = Post(serviceUrl, inputModel);
-            SharePointSiteModel _Output = output.Content.ReadAsAsync<SharePointSiteModel>().Result;
-            return _Output;
+            // the back end sends no success flag: the outcome is the answer's status
+            return SendStatus<SharePointSiteModel>(HttpMethod.Post, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SharePointSites.Add.Route), inputModel);
         }
 
         /// <summary>
@@ -54,51 +44,39 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointSubSitesModel GetAllSubSites(SharePointSubSitesSearchModel searchModel)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_ALL_SUBSITES;
-            HttpResponseMessage output = Post(serviceUrl, searchModel);
-            SharePointSubSitesModel _Output = output.Content.ReadAsAsync<SharePointSubSitesModel>().Result;
+            HttpResponseMessage output = GetResponse(ApiRoutes.SharePointSites.GetAllSubSites, searchModel);
+            SharePointSubSitesModel _Output = GetResultModel<SharePointSubSitesModel>(output);
             return _Output;
         }
 
         public SharePointSubSiteModel AddSharePointSubSite(SharePointSubSiteModel inputModel)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.ADD_SUBSITE;
-            HttpResponseMessage output = Post(serviceUrl, inputModel);
-            SharePointSubSiteModel _Output = output.Content.ReadAsAsync<SharePointSubSiteModel>().Result;
-            return _Output;
+            // the back end sends no success flag: the outcome is the answer's status
+            var url = new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SharePointSites.AddSubSite.Route);
+            url.AddParameter("ParentSiteId", inputModel.ParentSiteId);
+            return SendStatus<SharePointSubSiteModel>(HttpMethod.Post, url, inputModel);
         }
 
         /// <summary>
-        /// The site id is in the query string and the POST carries no body.
+        /// The site id is part of the route, so the delete carries no body; a subsite is deleted the same way.
         /// </summary>
         public StatusModel DeleteSite(int siteId)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.DELETE_SP_SITE + "?siteId=" + siteId;
-            HttpResponseMessage output = Post(serviceUrl, null);
-            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
-            return _Output;
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SharePointSites.Delete(siteId).Route));
         }
 
-        /// <summary>
-        /// Statistics are keyed by a subsite id, not a top-level site id.
-        /// </summary>
         public SharePointUsageInfoModel GetSiteStats(int subSiteId)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_STATS + "?subSiteId=" + subSiteId;
-            HttpResponseMessage output = Get(serviceUrl);
-            SharePointUsageInfoModel _Output = output.Content.ReadAsAsync<SharePointUsageInfoModel>().Result;
+            HttpResponseMessage output = GetResponse(ApiRoutes.SharePointSites.GetStats(subSiteId));
+            SharePointUsageInfoModel _Output = GetResultModel<SharePointUsageInfoModel>(output);
             return _Output;
         }
 
-        /// <summary>
-        /// As with GetSiteDetail, the status code is read but not used.
-        /// </summary>
         public SharePointSubSiteModel GetSubSiteDetail(int subSiteId)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPSites.BASE_SHARE_POINT_SITE_URL + Actions.SPSites.GET_SUBSITE_DETAIL + "?subSiteId=" + subSiteId;
-            HttpResponseMessage output = Get(serviceUrl);
+            HttpResponseMessage output = GetResponse(ApiRoutes.SharePointSites.GetById(subSiteId));
             HttpStatusCode response = output.StatusCode;
-            SharePointSubSiteModel _Output = output.Content.ReadAsAsync<SharePointSubSiteModel>().Result;
+            SharePointSubSiteModel _Output = GetResultModel<SharePointSubSiteModel>(output);
             return _Output;
         }
 
