@@ -60,6 +60,14 @@ namespace BRARENEX.Web.Controllers
             ViewBag.ViewOptions = viewOptions;
             return PartialView(modelDataOptions);
         }
+        /// <summary>
+        /// The named partial view with its model: declared here so that a view's name and model
+        /// do not bind to the overload above.
+        /// </summary>
+        protected internal new PartialViewResult PartialView(string viewName, object model)
+        {
+            return base.PartialView(viewName, model);
+        }
         protected ActionResult ReturnView()
         {
             return null;
