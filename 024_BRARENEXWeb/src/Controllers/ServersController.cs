@@ -78,13 +78,21 @@ namespace BRARENEX.Web.Controllers
         }
 
         /// <summary>
-        /// Gives the server the roles ticked on its roles editor (serverRoles: the role's id and
-        /// "true" when ticked) and takes away those it holds that are not; the first refusal of
-        /// the back end is answered with its reason.
+        /// Saves the EditServer page: the account the server's agents are reached with and what its
+        /// agent told on Connect (its build, whether it is the primary server), when the page gives
+        /// them; then gives the server the roles ticked on its roles editor (serverRoles: the role's
+        /// id and "true" when ticked) and takes away those it holds that are not. The first refusal
+        /// of the back end is answered with its reason.
         /// </summary>
         [HttpPost]
         public ActionResult SaveRoles(ServerModel serverModel, Dictionary<string, string> serverRoles)
         {
+            if (!string.IsNullOrEmpty(serverModel.UserName) && !string.IsNullOrEmpty(serverModel.UserPassword))
+            {
+                var updated = _serverServiceClient.UpdateServer(new ServerUpdateModel { ServerId = serverModel.ServerId, UserName = serverModel.UserName, UserPassword = serverModel.UserPassword, BuildNumber = serverModel.BuildNumber, IsPrimary = serverModel.IsPrimary });
+                if (!updated.IsSuccess)
+                    return JsStatusMessage(false, updated.ErrorDesc);
+            }
             var catalogue = _serverServiceClient.GetRolesNew().Roles;
             var held = _serverServiceClient.GetServerRoleTypes(serverModel.ServerId);
             foreach (var role in serverRoles ?? new Dictionary<string, string>())

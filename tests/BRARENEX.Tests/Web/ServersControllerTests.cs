@@ -63,7 +63,7 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
-        public void The_roles_ticked_on_the_roles_editor_are_given_to_the_server_and_those_unticked_taken_away()
+        public void The_server_page_saves_the_account_and_gives_the_server_the_roles_ticked_and_takes_away_those_unticked()
         {
             var requests = new List<string>();
             ActionResult saved;
@@ -73,14 +73,14 @@ namespace BRARENEX.Tests.Web
                 listener.Start();
                 var server = Task.Run(() =>
                 {
-                    for (var i = 0; i < 4; i++)
+                    for (var i = 0; i < 5; i++)
                     {
                         var context = listener.GetContext();
                         string input;
                         using (var reader = new StreamReader(context.Request.InputStream))
                             input = reader.ReadToEnd();
                         var path = context.Request.Url.AbsolutePath;
-                        requests.Add(context.Request.HttpMethod + " " + path + (input.Length > 0 ? " " + (string)JObject.Parse(input)["ServerRole"]["Name"] : ""));
+                        requests.Add(context.Request.HttpMethod + " " + path + (input.Length > 0 ? " " + (string)(JObject.Parse(input)["ServerRole"] ?? JObject.Parse(input))[input.Contains("ServerRole") ? "Name" : "UserName"] : ""));
                         var answer = path == "/Server-Roles"
                             ? "[{\"RoleId\":1,\"SystemName\":\"WEBSERVER\",\"DisplayName\":\"Web Server\"},{\"RoleId\":3,\"SystemName\":\"DNS\",\"DisplayName\":\"DNS Server\"}]"
                             : path == "/servers/5/roles" && context.Request.HttpMethod == "GET"
@@ -94,12 +94,12 @@ namespace BRARENEX.Tests.Web
                     }
                 });
 
-                saved = new ServersController().SaveRoles(new ServerModel { ServerId = 5, OnPremises = true },
+                saved = new ServersController().SaveRoles(new ServerModel { ServerId = 5, OnPremises = true, UserName = "administrator", UserPassword = "secret", BuildNumber = "b1" },
                     new Dictionary<string, string> { { "1", "false" }, { "3", "true,false" } });
                 Assert.True(server.Wait(10000));
             }
 
-            Assert.Equal(new[] { "GET /Server-Roles", "GET /servers/5/roles", "DELETE /servers/5/roles/1", "POST /servers/5/roles/3 DNS" }, requests);
+            Assert.Equal(new[] { "PUT /servers/5 administrator", "GET /Server-Roles", "GET /servers/5/roles", "DELETE /servers/5/roles/1", "POST /servers/5/roles/3 DNS" }, requests);
             Assert.Equal("/Servers", Assert.IsType<RedirectResult>(saved).Url);
         }
     }

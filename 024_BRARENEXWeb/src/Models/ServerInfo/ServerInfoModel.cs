@@ -32,5 +32,18 @@ namespace BRARENEX.Web.Models.ServerInfo
         public string UserPassword { get; set; }
 
         public bool IsRepository { get; set; }
+
+        /// <summary>
+        /// The release of the agent that answered (none when no agent answered).
+        /// </summary>
+        public System.DateTime? ReleaseDate { get; set; }
+
+        /// <summary>
+        /// The agent's build and whether the server is the primary one, under the names the
+        /// server pages' Connect reads (a server whose agent gives no build is not connected).
+        /// </summary>
+        public string BuildNo => ReleaseDate.HasValue ? ReleaseDate.Value.ToString("yyyyMMdd.HHmm") : null;
+
+        public bool IsPrimary => PrimaryServer;
     }
 }
