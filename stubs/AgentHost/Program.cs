@@ -19,6 +19,7 @@ using BRARENEX.Provisioning.Endpoints.WebServerService;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.MailServerService;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
+using BRARENEX.Provisioning.Endpoints.SharePointServerService;
 using BRARENEX.Stubs.ActiveDirectoryAgent;
 using BRARENEX.Stubs.DatabaseAgent;
 using BRARENEX.Stubs.DnsAgent;
@@ -27,8 +28,10 @@ using BRARENEX.Stubs.MailAgent;
 using BRARENEX.Stubs.FtpServerAgent;
 using BRARENEX.Stubs.PaymentGateway;
 using BRARENEX.Stubs.LicenseService;
+using BRARENEX.Stubs.RegistrarService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
+using BRARENEX.Stubs.SharePointAgent;
 using BRARENEX.Stubs.Smtp;
 
 namespace BRARENEX.Stubs.AgentHost
@@ -56,6 +59,7 @@ namespace BRARENEX.Stubs.AgentHost
             Host<IFtpServerService>(new FtpServerAgentStandIn(), ServicePathConstants.FtpServerEndpointService);
             Host<IActiveDirectoryService>(new ActiveDirectoryAgentStandIn(), ServicePathConstants.ActiveDirectoryEndpointService);
             Host<IExchangeServerService>(new ExchangeAgentStandIn(), ServicePathConstants.ExchangeServerEndpointService);
+            Host<ISharePointServerService>(new SharePointAgentStandIn(), ServicePathConstants.SharePointServerEndpointService);
 
             // Last: the server-info agent holds the services hosted here as the server's system services.
             Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),
@@ -73,6 +77,10 @@ namespace BRARENEX.Stubs.AgentHost
             string licenseAddress = ConfigurationManager.AppSettings["LicenseServiceAddress"] ?? "http://127.0.0.1:8092/";
             new LicenseServiceStandIn(licenseAddress).Start();
             Console.WriteLine("Licence service stand-in on " + licenseAddress + " (refuses every request)");
+
+            string registrarAddress = ConfigurationManager.AppSettings["RegistrarServiceAddress"] ?? "http://127.0.0.1:8093/";
+            new RegistrarServiceStandIn(registrarAddress).Start();
+            Console.WriteLine("Domain registrar stand-in on " + registrarAddress);
 
             Thread.Sleep(Timeout.Infinite);
         }
