@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using BRARENEX.Web.Common;
 using System.Web;
 using System.Web.Mvc;
 using System.Security.Principal;
@@ -19,15 +21,19 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.Detail)]
         public ActionResult DedicatedServerSettings(Int32 userId)
         {
-            // MVC turns a null ActionResult into an empty response, so this page currently renders
-            // nothing.
-            return null;
+            // the customer's dedicated servers, ticked among the servers to choose from
+            var model = _customerSettingsServiceClient.GetDedicatedServerSettingsByUser(userId);
+            model.UserId = userId;
+            return View(model);
         }
 
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.Detail)]
         public ActionResult DedicatedServerSettingsbyServer(Int32 serverId)
         {
-            return null;
+            // the customers the server is dedicated to
+            var model = _customerSettingsServiceClient.GetDedicatedServerSettingsByServer(serverId);
+            model.ServerId = serverId;
+            return View(model);
         }
         #endregion
 
@@ -39,7 +45,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult SaveDedicatedServerSettingsbyServer(Int32 serverId, DedicatedServerSettingsModel dedicatedServerSettings)
         {
-            return null;
+            return SaveStatus(_customerSettingsServiceClient.SaveDedicatedServerSettingsByServer(serverId, dedicatedServerSettings));
         }
 
         /// <summary>
@@ -48,7 +54,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveDedicatedServerSettings(Int32 userId, DedicatedServerSettingsModel dedicatedServerSettings)
         {
-            return null;
+            return SaveStatus(_customerSettingsServiceClient.SaveDedicatedServerSettingsByUser(userId, dedicatedServerSettings));
         }
         #endregion Ajax Calls
 
@@ -60,7 +66,10 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.Detail)]
         public ActionResult LoadBalancerSettings(Int32 userId)
         {
-            return null;
+            var model = _customerSettingsServiceClient.GetLoadBalancerSettings(userId) ?? new LoadBalancerSettingModel();
+            model.UserId = userId;
+            ViewBag.LoadBalancers = LoadBalancers();
+            return View(model);
         }
         #endregion
 
@@ -72,13 +81,24 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public JsonResult GetLoadBalancerSettings(Int32 userId)
         {
-            return null;
+            return Json(_customerSettingsServiceClient.GetLoadBalancerSettings(userId), JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost]
         public ActionResult SaveLoadBalancerSettings(Int32 userId, LoadBalancerSettingModel loadBalancerSetting)
         {
-            return null;
+            // a missing choice shows the page again with the model's message; the back end's
+            // refusal with its reason
+            var status = ModelState.IsValid ? SaveLoadBalancer(userId, loadBalancerSetting) : null;
+            if (status == null || !status.IsSuccess)
+            {
+                if (status != null)
+                    ModelState.AddModelError(string.Empty, string.IsNullOrEmpty(status.ErrorDesc) ? Localizer.T("customer-settings", "NotSaved") : status.ErrorDesc);
+                loadBalancerSetting.UserId = userId;
+                ViewBag.LoadBalancers = LoadBalancers();
+                return View("LoadBalancerSettings", loadBalancerSetting);
+            }
+            return RedirectToAction("LoadBalancerSettings", new { userId });
         }
 
         /// <summary>
@@ -88,10 +108,43 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public JsonResult SaveUserLoadBalancerSettings(Int32 userId, LoadBalancerSettingModel loadBalancerSetting)
         {
-            return null;
+            return (JsonResult)SaveStatus(SaveLoadBalancer(userId, loadBalancerSetting));
         }
         #endregion Ajax Calls
 
         #endregion Load Balancer
+
+        #region Private Methods
+
+        /// <summary>
+        /// A save's outcome for the page's script: its status and the message to show.
+        /// </summary>
+        private ActionResult SaveStatus(BRARENEX.Web.Models.Shared.StatusModel status)
+        {
+            return JsStatusMessage(status.IsSuccess, status.IsSuccess ? Localizer.T("customer-settings", "Saved")
+                : string.IsNullOrEmpty(status.ErrorDesc) ? Localizer.T("customer-settings", "NotSaved") : status.ErrorDesc);
+        }
+
+        /// <summary>
+        /// The servers a customer's sites can be balanced on (the web servers).
+        /// </summary>
+        private System.Collections.Generic.IList<BRARENEX.Web.Models.Servers.ServerModel> LoadBalancers()
+        {
+            var servers = _serversServiceClient.GetLoadBalancerServers(new BRARENEX.Web.Models.Servers.ServersSearchModel());
+            return servers == null || servers.Servers == null ? new System.Collections.Generic.List<BRARENEX.Web.Models.Servers.ServerModel>() : servers.Servers;
+        }
+
+        /// <summary>
+        /// Saves the load balancer chosen by its name, with the id of the server of that name.
+        /// </summary>
+        private BRARENEX.Web.Models.Shared.StatusModel SaveLoadBalancer(int userId, LoadBalancerSettingModel loadBalancerSetting)
+        {
+            var chosen = LoadBalancers().FirstOrDefault(s => s.SystemName == loadBalancerSetting.UserLBSName);
+            if (chosen != null)
+                loadBalancerSetting.UserLBSId = chosen.ServerId;
+            return _customerSettingsServiceClient.SaveLoadBalancerSetting(userId, loadBalancerSetting);
+        }
+
+        #endregion
     }
 }

@@ -33,6 +33,8 @@ namespace BRARENEX.Web.Controllers
         /// from an action.
         /// </summary>
         private readonly CustomerSettingsServiceClient _customerSettingsServiceClient;
+
+        private readonly ServersServiceClient _serversServiceClient = new ServersServiceClient();
         #region Constructor
 
         /// <summary>
@@ -41,6 +43,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public CustomerSettingsController()
         {
+            _customerSettingsServiceClient = new CustomerSettingsServiceClient();
         }
         #endregion
     }
