@@ -64,7 +64,7 @@ namespace BRARENEX.Web.Controllers
             return PartialView(viewOptions: viewOptions, modelDataOptions: roleList);
         }
 
-        public JsonResult GetRolesCombo(bool resourceName = false)
+        public ActionResult GetRolesCombo(bool resourceName = false)
         {
             var sPresentationStartRow = this.Request.QueryString["skip"];
             var sPresentationEndRow = this.Request.QueryString["take"];
@@ -90,9 +90,9 @@ namespace BRARENEX.Web.Controllers
                     ReferenceLoopHandling = ReferenceLoopHandling.Ignore
                 });
 
-            // The payload is a pre-serialized JSON string wrapped again by Json(), so the client
-            // parses twice.
-            return Json(dataOptions, JsonRequestBehavior.AllowGet);
+            // the serialized list is the answer as it is (the pages read an array of Value and
+            // DisplayName, which Json() of the string would hand them as one string)
+            return Content(dataOptions, "application/json");
         }
 
 
