@@ -28,6 +28,8 @@ using BRARENEX.Stubs.MailAgent;
 using BRARENEX.Stubs.FtpServerAgent;
 using BRARENEX.Stubs.PaymentGateway;
 using BRARENEX.Stubs.LicenseService;
+using BRARENEX.Stubs.SiteBuilder;
+using BRARENEX.Stubs.SpamFilter;
 using BRARENEX.Stubs.RegistrarService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
@@ -81,6 +83,14 @@ namespace BRARENEX.Stubs.AgentHost
             string registrarAddress = ConfigurationManager.AppSettings["RegistrarServiceAddress"] ?? "http://127.0.0.1:8093/";
             new RegistrarServiceStandIn(registrarAddress).Start();
             Console.WriteLine("Domain registrar stand-in on " + registrarAddress);
+
+            string spamFilterAddress = ConfigurationManager.AppSettings["SpamFilterAddress"] ?? "http://127.0.0.1:8094/";
+            new SpamFilterStandIn(spamFilterAddress).Start();
+            Console.WriteLine("Spam filter stand-in on " + spamFilterAddress);
+
+            string siteBuilderAddress = ConfigurationManager.AppSettings["SiteBuilderAddress"] ?? "http://127.0.0.1:8095/";
+            new SiteBuilderStandIn(siteBuilderAddress).Start();
+            Console.WriteLine("Site builder stand-in on " + siteBuilderAddress);
 
             Thread.Sleep(Timeout.Infinite);
         }

@@ -9,6 +9,7 @@ using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Models.Applications;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -47,9 +48,26 @@ namespace BRARENEX.Workflow.Apis.Controllers
 		[Route("~websites/{websiteId:int:min(1)}/sitepro")]
 		public HttpResponseMessage Sitepro(int websiteId)
 		{
-			
-
-			return null;
+			// the website, for a caller with rights over its owner, opened in the site builder its
+			// owner's settings (or the host's) name, when they have it turned on
+			var website = _webSiteTransaction.GetWebsiteDetails(websiteId);
+			if (website == null || ApiUserId == 0 || (website.OwnerId != ApiUserId && !_userPermTransaction.ValidateRights(ConditionalApiUserId, website.OwnerId)))
+			{
+				return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+			}
+			var sitepro = _applicationsTransaction.GetSiteproDetails(website.OwnerId);
+			if (!sitepro.IsEnable || string.IsNullOrEmpty(sitepro.Url))
+			{
+				return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, StaticResources.SiteproNotEnabled);
+			}
+			try
+			{
+				return ActionContext.Request.CreateResponse(HttpStatusCode.OK, _webSiteTransaction.Sitepro(website, sitepro));
+			}
+			catch (System.Exception exception)
+			{
+				return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, exception.Message);
+			}
 		}
 
 		#region SpamExperts

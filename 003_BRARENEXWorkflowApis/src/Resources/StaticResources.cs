@@ -9,6 +9,8 @@ namespace BRARENEX.Workflow.Apis.Resources
     {
         public const string SiteproNotHosted = "The site builder is not offered by this panel.";
 
+        public const string SiteproNotEnabled = "The site builder is not turned on for the website's owner.";
+
         public const string UnAtuthorizedAccessMessage = "You are not authorized to access this resource.";
 
         public const string OpenSSLCSRConf = @"[req]

@@ -60,6 +60,15 @@ namespace BRARENEX.Web.Controllers
             ViewBag.ViewOptions = viewOptions;
             return PartialView(modelDataOptions);
         }
+
+        /// <summary>
+        /// The named partial view with its model, as the controllers ask for it by name (the
+        /// overload above would otherwise take the name for the editor's options).
+        /// </summary>
+        protected new PartialViewResult PartialView(string viewName, object model)
+        {
+            return base.PartialView(viewName, model);
+        }
         protected ActionResult ReturnView()
         {
             return null;

@@ -6,7 +6,10 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.WebServerService;
+using BRARENEX.Stubs.SiteBuilder;
 using BRARENEX.Stubs.WebServerAgent;
+using BRARENEX.Workflow.Apis.Models.Applications;
+using BRARENEX.Workflow.Apis.Transactions;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -24,6 +27,7 @@ namespace BRARENEX.Tests.Apis
         private readonly string _webspace = Path.Combine(Path.GetTempPath(), "brarenex-io-" + Guid.NewGuid().ToString("N"));
         private readonly HostingServer _server;
         private readonly string _site;
+        private readonly int _websiteId;
 
         public WebsiteIORoutesTests()
         {
@@ -33,12 +37,13 @@ namespace BRARENEX.Tests.Apis
                 INSERT INTO ""planresource"" (""planid"", ""resourceid"", ""quantity"") SELECT 9003, ""resourceid"", 1 FROM ""resource"" WHERE ""systemname"" = 'Websites';
                 INSERT INTO ""soldplan"" (""planid"", ""userid"", ""quantity"", ""ownerid"") VALUES (9003, 36, 1, 1)");
             int websiteId = (int)_server.Ok(HttpMethod.Post, "websites", new JObject { ["WebsiteName"] = "files.example", ["ServerRoleId"] = roleId, ["OwnerId"] = 36 }).Result["WebsiteId"];
+            _websiteId = websiteId;
             _site = "websites/" + websiteId + "/io";
         }
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""hostheader""; DELETE FROM ""website"";
+            HostingServer.Sql(@"DELETE FROM ""hostheader""; DELETE FROM ""website""; DELETE FROM ""siteproconfig"";
                 DELETE FROM ""soldplan"" WHERE ""planid"" = 9003; DELETE FROM ""planresource"" WHERE ""planid"" = 9003; DELETE FROM ""plan"" WHERE ""planid"" = 9003");
             _server.Dispose();
             if (Directory.Exists(_webspace)) Directory.Delete(_webspace, true);
@@ -83,6 +88,32 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.BadRequest, deleteStatus);
             Assert.NotEqual(HttpStatusCode.OK, renameStatus);
             Assert.True(Directory.Exists(Path.Combine(_webspace, "files.example", "logs")));
+        }
+
+        [Fact]
+        public async Task A_website_is_opened_in_the_site_builder_once_its_owner_turned_it_on()
+        {
+            var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            listener.Stop();
+            var builder = new SiteBuilderStandIn(address);
+            builder.Start();
+            try
+            {
+                var (offStatus, off) = await _server.Send(HttpMethod.Get, "applications/sitepro/" + _websiteId);
+                new ApplicationsTransaction().SaveSiteproConf(new SiteproDto { UserId = 36, Url = address, UserName = "builder", Password = "Builder-1", IsEnable = true });
+                var launched = await _server.Ok(HttpMethod.Get, "applications/sitepro/" + _websiteId);
+
+                Assert.Equal(HttpStatusCode.BadRequest, offStatus);
+                Assert.Equal("The site builder is not turned on for the website's owner.", (string)off);
+                Assert.Equal(address + "editor/files.example", (string)launched["APIURL"]);
+                Assert.Equal(Path.Combine(_webspace, "files.example"), builder.Sites["files.example"]);
+            }
+            finally
+            {
+                builder.Stop();
+            }
         }
     }
 }
