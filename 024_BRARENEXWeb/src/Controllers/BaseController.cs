@@ -60,12 +60,11 @@ namespace BRARENEX.Web.Controllers
             ViewBag.ViewOptions = viewOptions;
             return PartialView(modelDataOptions);
         }
-
         /// <summary>
-        /// The named partial view with its model, as the controllers ask for it by name (the
-        /// overload above would otherwise take the name for the editor's options).
+        /// The named partial view with its model: declared here so that a view's name and model
+        /// do not bind to the overload above.
         /// </summary>
-        protected new PartialViewResult PartialView(string viewName, object model)
+        protected internal new PartialViewResult PartialView(string viewName, object model)
         {
             return base.PartialView(viewName, model);
         }
