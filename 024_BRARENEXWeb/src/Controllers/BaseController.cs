@@ -97,9 +97,12 @@ namespace BRARENEX.Web.Controllers
             jsonSerializerSettings.Converters.Add(new BooleanJsonConverter());
             return JsonConvert.DeserializeObject<T>(json.Replace("\r\n", "&nbsp"), jsonSerializerSettings);
         }
+        /// <summary>
+        /// Sends the page of an AJAX form to the address (a script the form's request runs).
+        /// </summary>
         protected ActionResult JsRedirectToAction(string url)
         {
-            return null;
+            return JavaScript("window.location.href = " + JsonConvert.SerializeObject(url) + ";");
         }
         protected ActionResult JsRedirectToAction(string url, bool modelDialog, string gridPrefixName = "")
         {

@@ -1,24 +1,15 @@
 using System;
-using System.Net;
-using System.Net.Http.Headers;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web.Mvc;
-using System.Web.Security;
-using BRARENEX.Common;
-using BRARENEX.Common.DayCalculations;
-using BRARENEX.Common.DbConstants;
-using BRARENEX.Common.FileTransfer;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Common.Enums;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Common.Structures.StateDataObject;
-using BRARENEX.Web.Common.Structures.WidgetManagement;
-using BRARENEX.Web.Constants;
-using BRARENEX.Web.ErrorLogging;
-using BRARENEX.Web.Extensions;
-using BRARENEX.Web.Management.Packages;
-using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.DomainTLDs;
-using MVCProject.Filters;
+using BRARENEX.Web.Models.Shared;
+using Newtonsoft.Json;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -47,211 +38,118 @@ namespace BRARENEX.Web.Controllers
         #region Actions
 
         #region Domain TLDs
+
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.List)]
         public ActionResult Index(int registrantId = 0)
         {
-            // Without view access to the registrant widget, the page redirects to the access error
-            // screen instead of rendering.
-            if (CheckWidgetAccess(WidgetType.Registrant, "s3registrant"))
+            // The TLDs are the host's: anyone else is sent to the error page instead.
+            if (SessionObjects.IsHost)
             {
-                // The registrant can arrive either as the "id" query value or as the registrantId
-                // route value.
-                var getCgwyKeyValue = ControllerContext.HttpContext.Request.QueryString["id"];
-                DomainTLDSearchModel searchModel = new DomainTLDSearchModel();
-
-                if (getCgwyKeyValue != null)
-                    searchModel.RegistrantId = int.Parse(getCgwyKeyValue);
-
-                // A positive registrantId overrides the "id" query value. At zero, the query
-                // value, or the model default, stays in place.
-                if (registrantId > 0)
-                    searchModel.RegistrantId = registrantId;
-
-                return View("Index", searchModel);
+                // The page lists every TLD, the registrant's among them; its add button adds one for
+                // the registrant when one is given.
+                ViewBag.RegistrantId = registrantId;
+                return View("Index", new TemplateModel());
             }
             else
             {
-                return RedirectToAction("Index", "UIErrors", new { accessType = WidgetActionType.View });
+                return RedirectToAction("Index", "Error");
             }
-          
         }
-        
+
         public PartialViewResult ListDomainTLDs(DomainTLDSearchModel searchModel)
         {
-            // When access is denied or the service returns nothing, an empty search model is
-            // rendered, so the partial view always gets a model.
-            if (CheckWidgetAccess(WidgetType.Registrant, "listDomaintlds", WidgetActionType.View))
-            {
-                var request = new ModelRequestMapper<DomainTLDSearchModel>().GetRequestData(RoutingType.Domains.ToString(), "ListDomainTLDsResult", Request.HttpMethod, searchModel);
-
-                // The registrant id is appended to the mapped path, so the service lists only that
-                // registrant's extensions. With none supplied, the model's default id is sent.
-                request.Path = request.Path + "&id=" + searchModel.RegistrantId.ToString();
-
-                var response = _dsPoco.ListDomainTLDsResult(request, AuthToken);
-                if (response != null)
-                {
-
-                    return PartialView("ListDomainTLDs", response.Item);
-                }
-                else
-                {
-                    return PartialView("ListDomainTLDs", new DomainTLDSearchModel());
-                }
-            }
-            else
-            {
-                return PartialView("ListDomainTLDs", new DomainTLDSearchModel());
-            }
+            // When access is denied or the service returns nothing, an empty list is rendered, so
+            // the partial view always gets a model.
+            searchModel = searchModel ?? new DomainTLDSearchModel();
+            var response = SessionObjects.IsHost ? _dsPoco.GetAllDomainTLDs(searchModel) : null;
+            response = response ?? new DomainTLDsModel();
+            response.DomainTLDs = response.DomainTLDs ?? new List<DomainTLDModel>();
+            response.CurrentPage = searchModel.CurrentPage;
+            response.PageSize = searchModel.PageSize;
+            response.SortBy = searchModel.SortBy;
+            response.SortOrder = searchModel.SortOrder;
+            return PartialView("ListDomainTLDs", response);
         }
 
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.Detail)]
-        public ActionResult AddTLD(int tldId = 0,int registrantId=0)
+        public ActionResult AddTLD(int tldId = 0, int registrantId = 0)
         {
-            try
+            if (SessionObjects.IsHost)
             {
-                // A tldId of 0 means a new extension and needs Add rights. Any other value opens
-                // an existing one and needs Edit rights.
-                if (CheckWidgetAccess(WidgetType.Registrant, "domainTLD", ((tldId == 0) ? WidgetActionType.Add : WidgetActionType.Edit)))
+                // A tldId of 0 means a new extension, any other value opens an existing one; a page
+                // opened for a registrant stamps that registrant onto the model.
+                var response = tldId > 0 ? _dsPoco.GetTLDDetails(tldId) : null;
+                response = response ?? new DomainTLDModel();
+                response.TLDPrices = response.TLDPrices ?? new List<DomainTLDPriceModel>();
+                if (registrantId > 0)
                 {
-                    var request = new ModelRequestMapper<DomainTLDModel>().GetRequestData(RoutingType.Domains.ToString(), "AddTLD", Request.HttpMethod);
-                    var response = _dsPoco.AddTLD(request, AuthToken, tldId);
-
-                    // This block runs only when the page is opened for a specific registrant. It
-                    // stamps that registrant onto the model and clears any service message so none
-                    // shows on the form.
-                    if (registrantId > 0)
-                    {
-
-                        if (response == null)
-                            response = new WebResponse<DomainTLDModel>();
-                        response.Message = response.Message ?? new Message();
-
-                        response.Message.Code = 0;
-                        response.Message.Text = string.Empty;
-                        response.Item.RegistrantId = registrantId;
-                    }
-
-
-
-                    // If the service returned no response, the view gets a blank model.
-                    return View((response != null) ? response.Item : new DomainTLDModel());
+                    response.DomainRegId = registrantId;
                 }
-                else
-                {
-                    return RedirectToAction("Index", "UIErrors", new
-                    {
-                        accessType = WidgetActionType.View,
-                        actionStatus = CommonstatusModel.ActionStatus,
-                        message = CommonstatusModel.Message
-                    });
-                }
+                return View(response);
             }
-            catch (Exception)
+            else
             {
-                 // Any exception here sends the user back to the registrant list instead of an
-                 // error page.
-                 return RedirectToAction("Index", "Registrants");
+                return RedirectToAction("Index", "Error");
             }
         }
-        
+
+        /// <summary>
+        /// Saves the TLD with the prices the form's rows hold (Price0/Year0… for registration,
+        /// RenewPrice0/RenewYear0… for renewal); the
+        /// page goes back to the list, or shows the reason the panel or the back end refused it.
+        /// </summary>
         [HttpPost]
         public ActionResult AddTLD(DomainTLDModel inputModel, FormCollection inputData)
         {
-            try
+            // Price and RenewalPrice are the form's entry fields of a new price row, empty when saved.
+            ModelState.Remove("Price");
+            ModelState.Remove("RenewalPrice");
+            if (!ModelState.IsValid)
             {
-                // The hidden "hdntldID" form field decides between Edit rights (greater than 0)
-                // and Add rights (0 or less). If the field cannot be parsed, the catch below
-                // redirects.
-                if (int.Parse(inputData.Get("hdntldID")) > 0 ? CheckWidgetAccess(WidgetType.Widget, "Widgets", WidgetActionType.Edit) : CheckWidgetAccess(WidgetType.Widget, "Widgets", WidgetActionType.Add))
-                {
-                    var statusModel = new StatusModel() { ActionStatus = ActionStatus.Fail };
-                    var request = new WebRequest<DomainTLDModel>();
-                    request.Item = inputModel;
-                    // The registrant id is appended to the path, so the saved extension is tied to
-                    // that registrant.
-                    request.Path = new ModelRequestMapper<DomainTLDModel>().GetRequestData(RoutingType.Domains.ToString(), "AddTLD", Request.HttpMethod).Path + "&id=" + inputModel.RegistrantId;
-
-                    var response = _dsPoco.AddTLD(request, AuthToken, inputModel.DomainTLDId);
-
-                    if (response == null)
-                        response = new WebResponse<DomainTLDModel>();
-                    response.Message = response.Message ?? new Message();
-
-                    // The posted PackageId is copied back onto the returned item whenever the
-                    // service returns one.
-                    if (response.Item != null)
-                        response.Item.PackageId = inputModel.PackageId;
-
-                    statusModel.ActionStatus = (response.HttpStatusCode == HttpStatusCode.OK ? ActionStatus.Success : ActionStatus.Fail);
-                    // The message is sent to the client as "code#text", for example "0#Saved". The
-                    // text is then cleared on the response.
-                    statusModel.Message = response.Message.Code + "#" + response.Message.Text;
-                    response.Message.Text = string.Empty;
-
-                    // A successful call whose message contains "InProgress" is reported as a
-                    // warning rather than a success.
-                    if (statusModel.ActionStatus == ActionStatus.Success && statusModel.Message.Contains("InProgress"))
-                    {
-                        statusModel.ActionStatus = ActionStatus.Warning;
-                    }
-
-                    return Json(statusModel);
-                }
-                else
-                {
-                    return RedirectToAction("Index", "UIErrors", new
-                    {
-                        accessType = WidgetActionType.View,
-                        actionStatus = CommonstatusModel.ActionStatus,
-                        message = CommonstatusModel.Message
-                    });
-                }
+                return ShowStatus(string.Join(" ", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage)));
             }
-            catch (Exception)
-            {
-                return RedirectToAction("Index", "Registrants");
-            }
+            inputModel.TLDPrices = ReadPrices(inputData, "Price", "Year", false)
+                .Concat(ReadPrices(inputData, "RenewPrice", "RenewYear", true)).ToList();
+            var response = _dsPoco.SaveTLD(inputModel);
+            return response.IsSuccess
+                ? JsRedirectToAction("/DomainTLD")
+                : ShowStatus(response.ErrorDesc ?? response.ErrorCode);
         }
 
         public ActionResult DeleteTLD(int tldId)
         {
-
-            try
-            {
-                // Deleting needs Delete rights on the registrant widget, whatever the HTTP method.
-                if (CheckWidgetAccess(WidgetType.Registrant, "domainTLD", WidgetActionType.Delete))
-                {
-                    var request = new ModelRequestMapper<DomainTLDModel>()
-                                             .GetRequestData(RoutingType.Domains.ToString(), "DeleteTLD", Request.HttpMethod);
-
-                    var response = _dsPoco.DeleteTldResult<DomainTLDModel>(request, AuthToken, tldId);
-
-                    if (response == null)
-                        response = new WebResponse<DomainTLDModel>();
-                    response.Message = response.Message ?? new Message();
-
-                    // The deleted item is returned as JSON. GET is allowed, so a plain link can
-                    // trigger the delete.
-                    return Json(response != null ? response.Item : new DomainTLDModel(), JsonRequestBehavior.AllowGet);
-                }
-                else
-                {
-                    return RedirectToAction("Index", "UIErrors", new
-                    {
-                        accessType = WidgetActionType.View,
-                        actionStatus = CommonstatusModel.ActionStatus,
-                        message = CommonstatusModel.Message
-                    });
-                }
-            }
-            catch (Exception)
-            {
-                return RedirectToAction("Index", "Registrants");
-            }
+            // Deleting is the host's, whatever the HTTP method.
+            var response = SessionObjects.IsHost ? _dsPoco.DeleteTLD(tldId) : null;
+            // The outcome is returned as JSON. GET is allowed, so a plain link can trigger the delete.
+            return Json(new { isSucceed = response != null && response.IsSuccess }, JsonRequestBehavior.AllowGet);
         }
 
         #endregion
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Shows the reason a save was refused above the page (a script the form's request runs).
+        /// </summary>
+        private ActionResult ShowStatus(string message)
+        {
+            return JavaScript("Layout.ShowMainStatusMsg(0, " + JsonConvert.SerializeObject(message) + ");");
+        }
+
+        private static IEnumerable<DomainTLDPriceModel> ReadPrices(FormCollection inputData, string priceName, string yearName, bool isRenewPrice)
+        {
+            foreach (var key in inputData.AllKeys.Where(k => k != null && Regex.IsMatch(k, "^" + priceName + "[0-9]+$")))
+            {
+                if (double.TryParse(inputData[key], NumberStyles.Any, CultureInfo.InvariantCulture, out var price)
+                    && int.TryParse(inputData[yearName + key.Substring(priceName.Length)], out var year))
+                {
+                    yield return new DomainTLDPriceModel { Price = price, Year = year, IsRenewPrice = isRenewPrice };
+                }
+            }
+        }
+
         #endregion
     }
 }
