@@ -19,6 +19,7 @@ using BRARENEX.Provisioning.Endpoints.WebServerService;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.MailServerService;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
+using BRARENEX.Provisioning.Endpoints.VirtualizationServerService;
 using BRARENEX.Stubs.ActiveDirectoryAgent;
 using BRARENEX.Stubs.DatabaseAgent;
 using BRARENEX.Stubs.DnsAgent;
@@ -30,6 +31,7 @@ using BRARENEX.Stubs.LicenseService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
 using BRARENEX.Stubs.Smtp;
+using BRARENEX.Stubs.VirtualizationAgent;
 
 namespace BRARENEX.Stubs.AgentHost
 {
@@ -56,6 +58,7 @@ namespace BRARENEX.Stubs.AgentHost
             Host<IFtpServerService>(new FtpServerAgentStandIn(), ServicePathConstants.FtpServerEndpointService);
             Host<IActiveDirectoryService>(new ActiveDirectoryAgentStandIn(), ServicePathConstants.ActiveDirectoryEndpointService);
             Host<IExchangeServerService>(new ExchangeAgentStandIn(), ServicePathConstants.ExchangeServerEndpointService);
+            Host<IVirtualizationServerService>(new VirtualizationAgentStandIn(), ServicePathConstants.VirtualizationServerEndpointService);
 
             // Last: the server-info agent holds the services hosted here as the server's system services.
             Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),

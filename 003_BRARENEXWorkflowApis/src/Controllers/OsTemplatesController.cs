@@ -36,7 +36,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             IUserPermissionsTransaction userPermTransaction,
             IVirtualizationServerTransaction virtualizationServerTransaction)
         {
-            
+            _osTemplatesTransaction = osTemplatesTransaction;
+            _userPermTransaction = userPermTransaction;
+            _virtualizationServerTransaction = virtualizationServerTransaction;
         }
 
         /// <summary>

@@ -9,6 +9,7 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.VirtualizationServer;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Newtonsoft.Json;
+using NLog;
 using Newtonsoft.Json.Linq;
 
 #endregion
@@ -55,18 +56,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("Connect")]
         public HttpResponseMessage CheckConnection(VirtualizationServerDto virtualizationServerDto) {
             try {
-                // Checked before contacting the agent, so a host without the agent gets 200 with
-                // an explanatory message rather than an error status. Callers must read the
-                // message body, not only the status code.
-                if(!_endpointTransaction.GetAll(virtualizationServerDto.ServerId).Data.IsAgentInstalled)
-                    return Request.CreateResponse(HttpStatusCode.OK, new { Message = " Zentrix Agent is not installed on the server" });
-                var agentResponse = _virtualizationServerTransaction.GetInfo(virtualizationServerDto);
-                // Null Data is read as the agent being unreachable, whatever Status says; a
-                // non-null Data with a failed Status is a 500 carrying the agent's message.
-                if (agentResponse.Data != null)
+                var agentResponse = _virtualizationServerTransaction.CheckConnection(virtualizationServerDto);
+                // A null answer is read as the agent being unreachable; an answer with a failed
+                // status is a 500 carrying the agent's message.
+                if (agentResponse != null)
                 {
-                    return agentResponse.Status == ResponseStatus.Success
-                        ? Request.CreateResponse(HttpStatusCode.OK, agentResponse.Data)
+                    return agentResponse.IsSuccess
+                        ? Request.CreateResponse(HttpStatusCode.OK, agentResponse)
                         : Request.CreateResponse(HttpStatusCode.InternalServerError, new { agentResponse.Message });
                 }
 
@@ -94,7 +90,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // Whatever the transaction returns is sent with 200, including a failure result or
             // null.
-            var result = _serverInfoTransaction.GetVirtualSwitch(virtualizationServerDto);
+            var result = _virtualizationServerTransaction.ListVirtualSwitches(virtualizationServerDto);
 
             return Request.CreateResponse(HttpStatusCode.OK, result);
 
@@ -104,7 +100,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage ListDataStores([FromUri]VirtualizationServerDto virtualizationServerDto)
         {
-            var result = _serverInfoTransaction.GetDataStores(virtualizationServerDto);
+            var result = _virtualizationServerTransaction.ListDataStores(virtualizationServerDto);
             return Request.CreateResponse(HttpStatusCode.OK, result);
 
         }
@@ -118,7 +114,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetInspectDisk(int osTemplateId) {
 
-            var restResult = _virtualizationServerTransaction.InspectDiskTemplate(osTemplateId);
+            var restResult = _virtualizationServerTransaction.GetInspectDisk(osTemplateId);
             return Request.CreateResponse(HttpStatusCode.OK, restResult);
         }
 

@@ -3,6 +3,13 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using System.Net.NetworkInformation;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.VirtualizationServerService;
+using BRARENEX.Stubs.VirtualizationAgent;
+using BRARENEX.Workflow.Apis.Models.SnapShot;
+using BRARENEX.Workflow.Apis.Models.Virtualization;
+using BRARENEX.Workflow.Apis.Transactions;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -14,11 +21,17 @@ namespace BRARENEX.Tests.Apis
     /// </summary>
     public class VirtualizationTests : IDisposable
     {
-        private readonly HostingServer _server = new HostingServer();
+        private readonly VirtualizationAgentStandIn _agent = new VirtualizationAgentStandIn();
+        private readonly HostingServer _server;
+
+        public VirtualizationTests()
+        {
+            _server = new HostingServer((typeof(IVirtualizationServerService), _agent, ServicePathConstants.VirtualizationServerEndpointService));
+        }
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""ipaddress""; DELETE FROM ""vlan""; DELETE FROM ""vmostemplate""");
+            HostingServer.Sql(@"DELETE FROM ""ipaddress""; DELETE FROM ""vlan""; DELETE FROM ""vmostemplate""; DELETE FROM ""snapshots""; DELETE FROM ""virtualmachine""");
             _server.Dispose();
         }
 
@@ -82,6 +95,93 @@ namespace BRARENEX.Tests.Apis
 
             await _server.Ok(HttpMethod.Delete, "virtualization/vlans/" + vlanId);
             Assert.Empty((await _server.Ok(HttpMethod.Get, "virtualization/vlans"))["VLANList"]);
+        }
+
+        [Fact]
+        public async Task An_os_template_is_added_read_changed_listed_and_deleted()
+        {
+            var template = new JObject
+            {
+                ["DisplayName"] = "Windows 2019", ["VhdPath"] = @"D:\templates\w2019.vhdx", ["AdminName"] = "Administrator", ["OsAdminPassword"] = "Secret-1", ["ServerId"] = _server.ServerId,
+                ["IsWindows"] = true, ["TemplateSize"] = 40, ["IsDynamicMemoryEnabled"] = false, ["ResizingSupported"] = true
+            };
+            int templateId = (int)(await _server.Ok(HttpMethod.Post, "virtualization/os-templates", template))["OsTemplateId"];
+            var details = await _server.Ok(HttpMethod.Get, "virtualization/os-templates/" + templateId);
+            Assert.Equal("Windows 2019", (string)details["DisplayName"]);
+            Assert.True((bool)details["ResizingSupported"]);
+            Assert.False((bool)details["SshEnabled"]);
+
+            template["DisplayName"] = "Windows 2019 DC";
+            await _server.Ok(HttpMethod.Put, "virtualization/os-templates/" + templateId, template);
+            var listed = await _server.Ok(HttpMethod.Get, "virtualization/os-templates?ServerId=" + _server.ServerId);
+            Assert.Equal(new[] { "Windows 2019 DC" }, listed["OsTemplates"].Select(t => (string)t["DisplayName"]).ToArray());
+
+            await _server.Ok(HttpMethod.Delete, "virtualization/os-templates/" + templateId);
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "virtualization/os-templates/" + templateId)).Status);
+            Assert.Equal(HttpStatusCode.BadRequest, (await _server.Send(HttpMethod.Put, "virtualization/os-templates/" + templateId, template)).Status);
+        }
+
+        [Fact]
+        public async Task The_hypervisor_is_probed_for_its_connection_switches_and_data_stores()
+        {
+            await _server.Ok(HttpMethod.Post, "virtualization-server/Connect", new JObject { ["ServerIp"] = "127.0.0.1" });
+            var switches = await _server.Ok(HttpMethod.Get, "virtualization-server/virtual-switches?ServerIp=127.0.0.1");
+            Assert.Equal(NetworkInterface.GetAllNetworkInterfaces().Select(n => n.Name).OrderBy(n => n), switches["VirtualSwitches"].Select(w => (string)w["Name"]).OrderBy(n => n));
+            var stores = await _server.Ok(HttpMethod.Get, "virtualization-server/data-stores?ServerIp=127.0.0.1");
+            Assert.Contains("/", stores["DataStores"].Select(d => (string)d["Name"]));
+        }
+
+        /// <summary>
+        /// A virtual machine of the server's agent made from a template, with the first free public
+        /// address of the pool; the next one finds the pool empty; deleting the first gives the
+        /// address back.
+        /// </summary>
+        [Fact]
+        public void A_machine_takes_an_address_from_the_pool_and_gives_it_back_when_deleted()
+        {
+            int templateId = HostingServer.Scalar<int>(@"INSERT INTO ""vmostemplate"" (""displayname"", ""vhdpath"", ""serverid"") VALUES ('Debian', 'D:\debian.vhdx', " + _server.ServerId + @") RETURNING ""vmostemplateid""");
+            HostingServer.Sql(@"INSERT INTO ""ipaddress"" (""ipaddress"", ""iptype"", ""serverid"") VALUES ('10.0.0.5', 'Public', " + _server.ServerId + ")");
+            var transaction = new VirtualizationServerTransaction();
+            var first = transaction.AddVirtualMachine(new AddVmDto { ServerId = _server.ServerId, OwnerId = 5, DisplayName = "web1", OsTemplateId = templateId, RamSize = 2048, CpuCores = 2, HardDriveSize = 40, IsAssignPublicIPAddress = true }, null, true, false);
+            Assert.True(first.IsSuccess, first.Message);
+            var machine = _agent.MachineOf("web1");
+            Assert.Equal(new[] { "10.0.0.5" }, machine.IpAddresses.Select(a => a.IpAddress).ToArray());
+            Assert.Equal("web1", HostingServer.Scalar<string>(@"SELECT ""virtualmachinename"" FROM ""ipaddress"""));
+
+            var second = transaction.AddVirtualMachine(new AddVmDto { ServerId = _server.ServerId, OwnerId = 5, DisplayName = "web2", OsTemplateId = templateId, IsAssignPublicIPAddress = true }, null, true, false);
+            Assert.False(second.IsSuccess);
+            Assert.Equal(HttpStatusCode.PreconditionFailed, second.HttpStatus);
+
+            Assert.True(transaction.DeleteVirtualMachine(null, new VirtualMachineDto { VirtualMachineId = first.VirtualMachineId }).IsSuccess);
+            Assert.Null(_agent.MachineOf("web1"));
+            Assert.Equal(0, HostingServer.Scalar<int>(@"SELECT ""virtualmachineid"" FROM ""ipaddress"""));
+        }
+
+        [Fact]
+        public void A_machine_is_powered_resized_and_taken_back_to_its_snapshot()
+        {
+            int templateId = HostingServer.Scalar<int>(@"INSERT INTO ""vmostemplate"" (""displayname"", ""vhdpath"", ""serverid"") VALUES ('Debian', 'D:\debian.vhdx', " + _server.ServerId + @") RETURNING ""vmostemplateid""");
+            var transaction = new VirtualizationServerTransaction();
+            int vmId = transaction.AddVirtualMachine(new AddVmDto { ServerId = _server.ServerId, DisplayName = "db1", OsTemplateId = templateId, RamSize = 1024, CpuCores = 1, HardDriveSize = 20 }, null, true, false).VirtualMachineId;
+            var vm = new VirtualMachineDto { VirtualMachineId = vmId };
+
+            Assert.True(transaction.ShutDownVirtualMachine(null, vm).IsSuccess);
+            Assert.Equal(VirtualizationAgentStandIn.Off, _agent.MachineOf("db1").State);
+            Assert.Equal("Off", HostingServer.Scalar<string>(@"SELECT ""vmstatus"" FROM ""virtualmachine"""));
+            // only a running machine restarts: the agent's refusal is the answer
+            Assert.False(transaction.RestartVirtualMachine(null, vm).IsSuccess);
+            Assert.True(transaction.StartVirtualMachine(null, vm).IsSuccess);
+
+            var snapshot = transaction.TakeSnapShot(new SnapShotDetailDto { VirtualMachineId = vmId, SnapShotName = "before" });
+            Assert.True(transaction.UpdateVirtualMachine(null, new UpdateVmDto { VirtualMachineId = vmId, RamSize = 4096, CpuCores = 4, HardDriveSize = 60 }).IsSuccess);
+            Assert.Equal(4096, _agent.MachineOf("db1").Settings.RamSize);
+            Assert.False(transaction.UpdateVirtualMachine(null, new UpdateVmDto { VirtualMachineId = vmId, RamSize = 4096, CpuCores = 4, HardDriveSize = 10 }).IsSuccess);
+
+            Assert.True(transaction.ApplySnapShot(new SnapShotDetailDto { VirtualMachineId = vmId, SnapShotId = snapshot.SnapShotId }).IsSuccess);
+            Assert.Equal(1024, _agent.MachineOf("db1").Settings.RamSize);
+            Assert.True(transaction.DeleteSnapShot(vmId, snapshot.SnapShotId, 1).IsSuccess);
+            Assert.Empty(_agent.MachineOf("db1").Snapshots);
+            Assert.Empty(transaction.ListSnapShots(vmId).SnapShotList);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.Common.Provisioning.Dtos.IO
@@ -5,5 +6,7 @@ namespace BRARENEX.Common.Provisioning.Dtos.IO
     [DataContract]
     public class FileFoldersPDto
     {
+        [DataMember]
+        public List<FileFolderPDto> SubFolderStructure { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.Common.Provisioning.Dtos.VirtualizationServer
@@ -5,5 +6,7 @@ namespace BRARENEX.Common.Provisioning.Dtos.VirtualizationServer
     [DataContract]
     public class VirtualMachineListPDto
     {
+        [DataMember]
+        public List<VirtualMachinePDto> VirtualMachines { get; set; }
     }
 }

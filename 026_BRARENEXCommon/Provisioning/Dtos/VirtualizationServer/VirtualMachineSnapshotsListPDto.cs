@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.Common.Provisioning.Dtos.VirtualizationServer
@@ -5,5 +6,7 @@ namespace BRARENEX.Common.Provisioning.Dtos.VirtualizationServer
     [DataContract]
     public class VirtualMachineSnapshotsListPDto
     {
+        [DataMember]
+        public List<VirtualMachineSnapshot> Snapshots { get; set; }
     }
 }

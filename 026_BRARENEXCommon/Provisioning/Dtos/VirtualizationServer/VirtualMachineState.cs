@@ -5,5 +5,7 @@ namespace BRARENEX.Common.Provisioning.Dtos.VirtualizationServer
     [DataContract]
     public class VirtualMachineState
     {
+        [DataMember]
+        public string State { get; set; }
     }
 }

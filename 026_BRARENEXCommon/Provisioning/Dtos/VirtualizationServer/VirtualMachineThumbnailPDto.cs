@@ -5,5 +5,7 @@ namespace BRARENEX.Common.Provisioning.Dtos.VirtualizationServer
     [DataContract]
     public class VirtualMachineThumbnailPDto
     {
+        [DataMember]
+        public string Thumbnail { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.Common.Provisioning.Dtos.VirtualizationServer
@@ -5,5 +6,10 @@ namespace BRARENEX.Common.Provisioning.Dtos.VirtualizationServer
     [DataContract]
     public class VmIpAddressesPDto
     {
+        [DataMember]
+        public string VirtualMachineGuid { get; set; }
+
+        [DataMember]
+        public List<VMIPAddressPDto> IpAddresses { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.Common.Provisioning.Dtos.IO.VirtualizationIO
@@ -5,5 +6,7 @@ namespace BRARENEX.Common.Provisioning.Dtos.IO.VirtualizationIO
     [DataContract]
     public class VpsBandwidthUsageReocordsListPDto
     {
+        [DataMember]
+        public List<VpsBandwidthUsageRecordPDto> VpsBandwidthRecords { get; set; }
     }
 }
