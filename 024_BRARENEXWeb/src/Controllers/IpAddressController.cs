@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
@@ -17,7 +19,7 @@ namespace BRARENEX.Web.Controllers
         
         public IpAddressController()
         {
-
+            _ipAddressServiceClient = new IpAddressServiceClient();
         }
         
         #region IpAddresses
@@ -29,36 +31,42 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult PrivateIpAddresses()
         {
-            return View();
+            return View(_ipAddressServiceClient.GetAllIpAddresses(new IpAddressSearchModel { IpType = PrivateType }));
         }
 
         public PartialViewResult ListPrivateIpAddresses(IpAddressSearchModel ipAddressSearchDetail)
         {
-            return PartialView();
+            ipAddressSearchDetail = ipAddressSearchDetail ?? new IpAddressSearchModel();
+            ipAddressSearchDetail.IpType = PrivateType;
+            return PartialView(_ipAddressServiceClient.GetAllIpAddresses(ipAddressSearchDetail));
         }
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult PublicIpAddresses()
         {
-            return View();
+            return View(_ipAddressServiceClient.GetAllIpAddresses(new IpAddressSearchModel { IpType = PublicType }));
         }
 
         public PartialViewResult ListPublicIpAddresses(IpAddressSearchModel ipAddressSearchDetail)
         {
-            return PartialView();
+            ipAddressSearchDetail = ipAddressSearchDetail ?? new IpAddressSearchModel();
+            ipAddressSearchDetail.IpType = PublicType;
+            return PartialView(_ipAddressServiceClient.GetAllIpAddresses(ipAddressSearchDetail));
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddPublicIpAddress()
         {
-            return PartialView();
+            ViewBag.Servers = Servers();
+            return PartialView(new IpAddressModel { IpType = PublicType });
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddPrivateIpAddress()
         {
             // Private addresses reuse the public add view, so that view has to serve both kinds.
-            return PartialView("AddPublicIpAddress");
+            ViewBag.Servers = Servers();
+            return PartialView("AddPublicIpAddress", new IpAddressModel { IpType = PrivateType });
         }
 
         /// <summary>
@@ -67,13 +75,39 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveIpAddress(IpAddressModel model)
         {
-            return null;
+            if (!ModelState.IsValid)
+            {
+                return JsStatusMessage(false, string.Join(" ", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage)));
+            }
+            var result = _ipAddressServiceClient.AddIpAddress(model);
+            return result != null && result.IpAddressId > 0
+                ? JsStatusMessage(true, "The IP address was added.")
+                : JsStatusMessage(false, result != null && !string.IsNullOrEmpty(result.ErrorDesc) ? result.ErrorDesc : "The IP address could not be added.");
         }
 
         public ActionResult DeleteIpAddress(int ipAddressId)
         {
-            return null;
-        } 
+            var result = _ipAddressServiceClient.DeleteIpAddress(ipAddressId);
+            // the back end sends no success flag: a refusal carries its error description
+            return result != null && string.IsNullOrEmpty(result.ErrorDesc)
+                ? JsStatusMessage(true, "The IP address was deleted.")
+                : JsStatusMessage(false, result != null && !string.IsNullOrEmpty(result.ErrorDesc) ? result.ErrorDesc : "The IP address could not be deleted.");
+        }
+
+        /// <summary>
+        /// The servers an address's pool can belong to.
+        /// </summary>
+        private static SelectList Servers()
+        {
+            var servers = new ServersServiceClient().GetAllServers(new Models.Servers.ServersSearchModel());
+            return new SelectList(servers == null || servers.Servers == null ? new List<Models.Servers.ServerModel>() : servers.Servers, "ServerId", "SystemNameWithIp");
+        }
+
+        /// <summary>
+        /// The pools by the type the back end stores with each address.
+        /// </summary>
+        private const string PublicType = "Public";
+        private const string PrivateType = "Private";
         #endregion
     }
 }

@@ -44,7 +44,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index()
         {
-            return View();
+            return View(_vmServiceClient.GetAllOsTemplates(new VmOsTemplateSearchModel()));
         }
 
         #endregion
@@ -57,7 +57,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public PartialViewResult ListOsTemplates(VmOsTemplateSearchModel osTemplate)
         {
-            var result = new VmOsTemplatesModel();
+            var result = _vmServiceClient.GetAllOsTemplates(osTemplate ?? new VmOsTemplateSearchModel());
             return PartialView("List/_List", result);
         }
 
@@ -68,7 +68,8 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddOsTemplate()
         {
-            return View();
+            ViewBag.Servers = Servers();
+            return View(new VmOsTemplateModel { IsDynamicMemoryEnabled = false });
         }
 
         #endregion
@@ -77,7 +78,8 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditOsTemplate(int osTemplateId)
         {
-            var data = new VmOsTemplateModel();
+            var data = _vmServiceClient.GetOsTemplateDetails(osTemplateId);
+            ViewBag.Servers = Servers();
             // Edit reuses the AddOsTemplate view, so the form's post goes to the AddOsTemplate
             // POST action.
             return View("AddOsTemplate",data);
@@ -88,11 +90,23 @@ namespace BRARENEX.Web.Controllers
         #region AddOsTemplate
 
         [HttpPost]
+        [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddOsTemplate(VmOsTemplateModel osTemplateModel)
         {
+            var result = !ModelState.IsValid ? null
+                : osTemplateModel.OsTemplateId > 0 ? _vmServiceClient.UpdateOsTemplate(osTemplateModel) : _vmServiceClient.AddOsTemplate(osTemplateModel);
+            if (result == null || result.OsTemplateId <= 0)
+            {
+                if (ModelState.IsValid)
+                {
+                    ModelState.AddModelError("", "The OS template could not be saved.");
+                }
+                ViewBag.Servers = Servers();
+                return View("AddOsTemplate", osTemplateModel);
+            }
             // Redirecting after the post means a browser refresh reloads the details page instead
             // of resubmitting the form.
-            return RedirectToAction("ShowOsTemplateDetails", new { osTemplateId = 10 });
+            return RedirectToAction("ShowOsTemplateDetails", new { osTemplateId = result.OsTemplateId });
         }
 
         #endregion
@@ -101,6 +115,7 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteOsTemplate(int osTemplateId)
         {
+            _vmServiceClient.DeleteOsTemplate(osTemplateId);
             return RedirectToAction("Index");
         }
 
@@ -112,7 +127,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult ShowOsTemplateDetails(int osTemplateId)
         {
-            var data = new VmOsTemplateModel();
+            var data = _vmServiceClient.GetOsTemplateDetails(osTemplateId);
             return View(data);
         }
 
@@ -130,5 +145,14 @@ namespace BRARENEX.Web.Controllers
         #endregion
 
         #endregion
+
+        /// <summary>
+        /// The servers a template's disk can be on.
+        /// </summary>
+        private static SelectList Servers()
+        {
+            var servers = new ServersServiceClient().GetAllServers(new Models.Servers.ServersSearchModel());
+            return new SelectList(servers == null || servers.Servers == null ? new List<Models.Servers.ServerModel>() : servers.Servers, "ServerId", "SystemNameWithIp");
+        }
 	}
 }

@@ -3,19 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using HC.Common.Constants;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Common.Settings;
-using BRARENEX.Web.HC.Common.Settings;
-using LanguageHelper.Resources;
-using BRARENEX.Web.Models.Designation;
 using BRARENEX.Web.Models.Permission;
 using BRARENEX.Web.Models.VLAN;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.User;
-using Microsoft.Ajax.Utilities;
 using System.Web.UI;
 
 namespace BRARENEX.Web.Controllers
@@ -28,65 +23,82 @@ namespace BRARENEX.Web.Controllers
         private readonly PermissionsServiceClient _permissionServiceClient;
         private readonly SettingsServiceClient _settingsSetviceClient;
 
+        public VLANController()
+        {
+            _serviceClient = new VLANsServiceClient();
+            _permissionServiceClient = new PermissionsServiceClient();
+            _settingsSetviceClient = new SettingsServiceClient();
+        }
+
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index()
         {
-            return View();
+            return View(_serviceClient.GetAllVLANs(new VLANsSearchModel()));
         }
 
         public PartialViewResult ListVLANs(VLANsSearchModel vlan)
         {
-            return PartialView(vlan);
+            return PartialView(_serviceClient.GetAllVLANs(vlan ?? new VLANsSearchModel()));
         }
 
         [LayoutInjecter(Layouts.Detail)]
         [HttpGet]
         public ActionResult AddVLAN(int vlanid = 0)
         {
-            var model = new VLANModel();
+            var model = vlanid > 0 ? _serviceClient.GetVLANDetail(vlanid) : new VLANModel();
 
             model.Id = vlanid;
             return View(model);
         }
 
-        [LayoutInjecter(Layouts.Detail)]
+        /// <summary>
+        /// Adds the VLAN, or changes the one the form's Id names; the answer is shown on the page.
+        /// </summary>
         [HttpPost]
         public ActionResult AddVLAN(VLANModel model)
         {
             if (!ModelState.IsValid)
             {
-                return View(model);
+                return JsStatusMessage(false, string.Join(" ", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage)));
             }
             var vlan = model;
+            StatusModel status;
             if (model.Id > 0)
             {
-                var Status = _serviceClient.UpdateVLAN(vlan, GetFromSession<int>("UserId"));
-                SetMessageForDisplay(Status.Message.Description, Status.Message.MessageType);
+                vlan.VLANId = model.Id;
+                status = _serviceClient.UpdateVLAN(vlan);
             }
 
             else
             {
-                var Status = _serviceClient.CreateVLAN(vlan, GetFromSession<int>("UserId"));
-                SetMessageForDisplay(Status.Message.Description, Status.Message.MessageType);
+                status = _serviceClient.AddVLAN(vlan);
             }
 
-            return RedirectToAction("Index");
+            // the back end sends no success flag: an answer (the client returns none for a refusal)
+            // without an error description is a success
+            return status != null && string.IsNullOrEmpty(status.ErrorDesc)
+                ? JsStatusMessage(true, model.Id > 0 ? "The VLAN was updated." : "The VLAN was added.")
+                : JsStatusMessage(false, status != null && !string.IsNullOrEmpty(status.ErrorDesc) ? status.ErrorDesc : "The VLAN could not be saved.");
         }
         public ActionResult DeleteVLAN(int vlanId)
         {
-            var status = _serviceClient.DeleteVLAN(vlanId,
-                GetFromSession<int>(SessionKeys.UserId));
-            SetMessageForDisplay(status.Message.Description, status.Message.MessageType);
-            return RedirectToAction("Index");
+            var status = _serviceClient.DeleteVLAN(vlanId);
+            return JsStatusMessage(status != null && string.IsNullOrEmpty(status.ErrorDesc), status != null && string.IsNullOrEmpty(status.ErrorDesc) ? "The VLAN was deleted." : "The VLAN could not be deleted.");
         }
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AssignVLAN()
         {
-            return View();
+            return View(_serviceClient.GetAllVLANs(new VLANsSearchModel()));
         }
-        public ActionResult UserVLans(string userName)
+
+        /// <summary>
+        /// The VLANs given to the user named (the user's id travels with the name).
+        /// </summary>
+        public ActionResult UserVLans(string userName, int userId = 0)
         {
-            return View();
+            ViewBag.UserName = userName;
+            ViewBag.UserId = userId;
+            return View(_serviceClient.GetAllVLANs(new VLANsSearchModel { UserId = userId }));
         }
 
         [HttpPost]
@@ -94,40 +106,37 @@ namespace BRARENEX.Web.Controllers
         {
             var modelToSave = new AssignVLANsModel()
             {
-                VLANId = assignVlaNs.VLANId,
+                PublicVLANList = assignVlaNs.PublicVLANList,
+                PrivateVLANList = assignVlaNs.PrivateVLANList,
                 UserId = assignVlaNs.UserId
             };
 
-            var status = _serviceClient.AssignVLAN(modelToSave);
-            var message = new MessageStatusModel(status);
+            var status = _serviceClient.AssignVLANs2User(modelToSave);
             return Json(
-                message.MessageType == MessageTypes.Success
-                    ? (object)new { IsSuccess = true, AssignVLANId = status.ItemId }
-                    : new { IsSuccess = false, Errors = message.GeMessageDescription() });
+                status != null && string.IsNullOrEmpty(status.ErrorDesc)
+                    ? (object)new { IsSuccess = true }
+                    : new { IsSuccess = false, Errors = status != null && !string.IsNullOrEmpty(status.ErrorDesc) ? status.ErrorDesc : "The VLANs could not be assigned." });
         }
 
         public ActionResult DeleteAssignedVLAN(int vlanId, int userId, string userName)
         {
 
-            var status = _serviceClient.DeleteAssignVlan(vlanId, userId);
-            SetMessageForDisplay(status.Message.Description, status.Message.MessageType);
-            return RedirectToAction("UserVlans", new
-            {
-                userName = userName
-            });
+            var status = _serviceClient.DeleteAssignedVLAN(vlanId, userId);
+            return JsStatusMessage(status != null && string.IsNullOrEmpty(status.ErrorDesc), status != null && string.IsNullOrEmpty(status.ErrorDesc) ? "The VLAN was taken from " + userName + "." : "The VLAN could not be taken from " + userName + ".");
         }
         public JsonResult GetUserAssignedVLansCombo(int ownerId, string vLanType)
         {
-            var vlans = _serviceClient.GetUserAssignedVLans();
-            vlans = string.IsNullOrEmpty(vLanType) ? vlans : vlans.ToList().FindAll(role => role.VLANType.Equals(vLanType, System.StringComparison.CurrentCultureIgnoreCase));
+            var vlans = (IEnumerable<VLANModel>)_serviceClient.GetAllVLANs(new VLANsSearchModel { UserId = ownerId })?.VLANList ?? new List<VLANModel>();
+            vlans = string.IsNullOrEmpty(vLanType) ? vlans : vlans.ToList().FindAll(role => role.VLANTypeDisplayName.Equals(vLanType, System.StringComparison.CurrentCultureIgnoreCase));
             var listToReturn = vlans
-               .Select(role => new AyncComboboxDataOptionModel(role.VLANId,
-                   role.Name,
-                   role.IsBuildIn || role.OwnerId > 0 || ownerId == 0
-                       ? $"{role.Name}"
-                       : $"{role.Name} (Public)",
-                   $"{role.Name}",
-                   role.IsBuildIn)).Distinct();
+               .Select(role => new AyncComboboxDataOptionModel
+               {
+                   Value = role.VLANId.ToString(),
+                   DisplayName = ownerId == 0
+                       ? $"{role.VLANName} (Public)"
+                       : $"{role.VLANName}",
+                   Tag = role.VLANName
+               }).Distinct();
             return Json(new
             {
                 results = listToReturn,
@@ -141,9 +150,9 @@ namespace BRARENEX.Web.Controllers
         [OutputCache(NoStore = true, Duration = 0, VaryByParam = "None")]
         public JsonResult IsVLANNameAvailable([Bind(Include = "VLANName")] VLANModel model)
         {
-            var VLanName = _serviceClient.GetVLAN(model.VLANName);
+            var available = _serviceClient.IsVLANNameAvailable(model.VLANName);
 
-            if (VLanName != null)
+            if (available != null && !available.IsSuccess)
             {
                 return Json("VLAN Name Aleady exists", JsonRequestBehavior.AllowGet);
             }
