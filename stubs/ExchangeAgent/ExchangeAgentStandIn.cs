@@ -754,20 +754,6 @@ namespace BRARENEX.Stubs.ExchangeAgent
 
         #region Operations no job calls
 
-        public MailboxStatusPDto SetupOrganizationJournalRule(JournalRulePDto journalRulePDto) => throw new NotSupportedException("SetupOrganizationJournalRule is not kept by the Exchange stand-in");
-        public StatusPDto RemoveOrganizationJournalRule(JournalRulePDto journalRulePDto) => throw new NotSupportedException("RemoveOrganizationJournalRule is not kept by the Exchange stand-in");
-        public StatusPDto UpdateOrganizationJournalRule(JournalRulePDto journalRulePDto) => throw new NotSupportedException("UpdateOrganizationJournalRule is not kept by the Exchange stand-in");
-        public JournalRulePDto GetOrganizationJournalRule(JournalRulePDto journalRulePDto) => throw new NotSupportedException("GetOrganizationJournalRule is not kept by the Exchange stand-in");
-        public StatusPDto AddOrganizationDisclaimer(ExchangeMailDisclaimerPDto mailDisclaimerPDto) => throw new NotSupportedException("AddOrganizationDisclaimer is not kept by the Exchange stand-in");
-        public StatusPDto RemoveOrganizationDisclaimer(OrganizationPDto orgPdto) => throw new NotSupportedException("RemoveOrganizationDisclaimer is not kept by the Exchange stand-in");
-        public StatusPDto UpdateOrganizationDisclaimer(ExchangeMailDisclaimerPDto mailDisclaimerPDto) => throw new NotSupportedException("UpdateOrganizationDisclaimer is not kept by the Exchange stand-in");
-        public ExchangeMailDisclaimerListPDto GetOrganizationDisclaimer(OrganizationPDto orgPdto) => throw new NotSupportedException("GetOrganizationDisclaimer is not kept by the Exchange stand-in");
-        public StatusPDto EnableDisableOrganizationDisclaimer(ExchangeMailDisclaimerPDto mailDisclaimerPDto) => throw new NotSupportedException("EnableDisableOrganizationDisclaimer is not kept by the Exchange stand-in");
-        public StatusPDto AddOrganizationBlockedDomainsRule(BlockedDomainsRulePDto blockedDomainsRulePDto) => throw new NotSupportedException("AddOrganizationBlockedDomainsRule is not kept by the Exchange stand-in");
-        public StatusPDto RemoveOrganizationBlockedDomainsRule(BlockedDomainsRulePDto blockedDomainsRulePDto) => throw new NotSupportedException("RemoveOrganizationBlockedDomainsRule is not kept by the Exchange stand-in");
-        public StatusPDto UpdateOrganizationBlockedDomainsRule(BlockedDomainsRulePDto blockedDomainsRulePDto) => throw new NotSupportedException("UpdateOrganizationBlockedDomainsRule is not kept by the Exchange stand-in");
-        public BlockedDomainsRulePDto GetOrganizationBlockedDomainsRule(BlockedDomainsRulePDto blockedDomainsRulePDto) => throw new NotSupportedException("GetOrganizationBlockedDomainsRule is not kept by the Exchange stand-in");
-        public StatusPDto EnableDisableOrganizationBlockedDomainsRule(BlockedDomainsRulePDto blockedDomainsRulePDto) => throw new NotSupportedException("EnableDisableOrganizationBlockedDomainsRule is not kept by the Exchange stand-in");
         public StatusPDto CreatePublicFolderMailbox(ExchangePFSettingPDto pfInfo, bool bIsExcludedFromServingHierarchy) => throw new NotSupportedException("CreatePublicFolderMailbox is not kept by the Exchange stand-in");
         public StatusPDto DeletePublicFolderMailbox(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("DeletePublicFolderMailbox is not kept by the Exchange stand-in");
         public ExchAdvancePropertiesPDto GetPFMailboxSettings(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("GetPFMailboxSettings is not kept by the Exchange stand-in");

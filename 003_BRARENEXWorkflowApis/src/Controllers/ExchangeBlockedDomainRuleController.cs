@@ -64,7 +64,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                    {
                        // The owner id comes from the validated context, not from the request body,
                        // so the caller cannot choose which owner the rule is stored under.
-                       var result = _exchangeblockedDomainRuleTransaction.AddBlockedDomainRule(input, a.OwnerId, a.OrganizationId);
+                       var result = _exchangeblockedDomainRuleTransaction.AddBlockedDomainRule(Of(input, a));
                        return result;
                    });
 
@@ -102,7 +102,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 {
                     // searchDto goes through unchanged, so paging, sorting and column filters are
                     // applied by the transaction, not here.
-                    var result = _exchangeblockedDomainRuleTransaction.GetBlockedDomainRuleList(a.OwnerId, a.OrganizationId, searchDto);
+                    var result = _exchangeblockedDomainRuleTransaction.GetAllBlockedDomainRules(searchDto);
                     return result;
                 });
 
@@ -139,8 +139,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                                                            _userPermissionsTransaction, (a) =>
                                                                                    _exchangeblockedDomainRuleTransaction.
                                                                                    DeleteBlockedDomainRule(
-                                                                                       a.OwnerId,
-                                                                                       a.OrganizationId));
+                                                                                       a.OrganizationId,
+                                                                                       ApiUserId));
             // The route constraint min(1) rejects ids of zero or less before this action runs. Any
             // failure past that point is reported as a 500.
             if (response.Status == AppResponseStatus.Failed)
@@ -168,7 +168,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // rule id appears in the route.
             var response = UserPermissionValidationService.ValidatePermissions(organizationId, input, _organizationTransaction,
                                                                                _userPermissionsTransaction,
-                                                                               (a) => _exchangeblockedDomainRuleTransaction.EnableDisableExchangeBlockedDomainRule(a.OwnerId, a.OrganizationId, input));
+                                                                               (a) => _exchangeblockedDomainRuleTransaction.EnableDisableBlockedDomainRule(Of(input, a)));
             // The same mapping applies as for the other actions: a failed status gives a 500 with
             // the envelope, and success gives the bare result.
             if (response.Status == AppResponseStatus.Failed)
@@ -199,7 +199,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 {
                     // The owner and organization passed on both come from the validated context
                     // returned by the permission check.
-                    var result = _exchangeblockedDomainRuleTransaction.UpdateBlockedDomainRule(input, a.OwnerId, a.OrganizationId);
+                    var result = _exchangeblockedDomainRuleTransaction.UpdateBlockedDomainRule(Of(input, a));
                     return result;
                 });
             // Failure returns the envelope with a 500. Success returns the transaction's result
@@ -231,7 +231,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var response = UserPermissionValidationService.ValidatePermissions(organizationId, new {},
                 _organizationTransaction, _userPermissionsTransaction, (a) =>
                 {
-                    var result = _exchangeblockedDomainRuleTransaction.GetBlockedDomainRuleDetails(a.OwnerId, a.OrganizationId);
+                    var result = _exchangeblockedDomainRuleTransaction.GetBlockedDomainRuleDetails(a.OrganizationId);
                     return result;
                 });
 
@@ -245,5 +245,28 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.OK, response.Result);
             }
         }
+
+        #region Private Methods
+
+        /// <summary>
+        /// The input for the organization checked, by the caller.
+        /// </summary>
+        private ExchangeBlockedDomainRuleDto Of(ExchangeBlockedDomainRuleDto input, OrganizationPermission organization)
+        {
+            input.OrganizationId = organization.OrganizationId;
+            input.OwnerId = organization.OwnerId;
+            input.ApiUserId = ApiUserId;
+            return input;
+        }
+
+        private ExchangeBlockedDomainEnableDisableDto Of(ExchangeBlockedDomainEnableDisableDto input, OrganizationPermission organization)
+        {
+            input.OrganizationId = organization.OrganizationId;
+            input.OwnerId = organization.OwnerId;
+            input.ApiUserId = ApiUserId;
+            return input;
+        }
+
+        #endregion
     }
 }

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
@@ -28,6 +29,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                             IOrganizationTransaction orgTransaction,
                                             IQueuedOperationTransaction queuedOperationTransaction)
         {
+            _exchangeJournalRuleTransaction = exchangeJournalRuleTransaction;
+            _userPermissionsTransaction = userPermTransaction;
+            _organizationTransaction = orgTransaction;
+            _queuedOperationTransaction = queuedOperationTransaction;
         }
 
         /// <summary>
@@ -46,7 +51,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The route constraint int:min(1) means an organizationId of 0 or below never matches
             // this route, so it is never model-validated here. Audit records
             // input.JournalingMailbox rather than organizationId.
-            return null;
+            return Answer(organizationId, organization =>
+            {
+                input.OrganizationId = organization.OrganizationId;
+                input.OwnerId = organization.OwnerId;
+                input.ApiUserId = ApiUserId;
+                return _exchangeJournalRuleTransaction.SetupOrganizationJournalRule(input);
+            });
         }
 
         /// <summary>
@@ -61,7 +72,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
            // This route has no organizationId segment. Any filtering comes from searchDto, which
            // is bound from the query string because of [FromUri].
-           return null;
+           searchDto = searchDto ?? new ExchangeJournalRuleSearchDto();
+           return Answer(searchDto.OrganizationId, organization => _exchangeJournalRuleTransaction.GetAllJournalRules(searchDto));
         }
 
         /// <summary>
@@ -77,7 +89,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The rule is addressed by organization id alone, and no rule id appears in the route.
             // The audit entry records only organizationId.
-            return null;
+            return Answer(organizationId, organization => _exchangeJournalRuleTransaction.DeleteJournalRule(organization.OrganizationId, ApiUserId));
         }
 
         /// <summary>
@@ -94,7 +106,29 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The enable or disable state travels in the body. The audit entry logs
             // organizationId, not that state.
-            return null;
+            return Answer(organizationId, organization =>
+            {
+                input.OrganizationId = organization.OrganizationId;
+                input.OwnerId = organization.OwnerId;
+                input.ApiUserId = ApiUserId;
+                return _exchangeJournalRuleTransaction.EnableDisableJournalRule(input);
+            });
         }
+
+        #region Private Methods
+
+        /// <summary>
+        /// The action's answer for an organization the caller has rights over, as its siblings
+        /// answer: 500 with the reason when refused, else 200 with the result.
+        /// </summary>
+        private HttpResponseMessage Answer<T>(int organizationId, System.Func<OrganizationPermission, T> action)
+        {
+            var response = UserPermissionValidationService.ValidatePermissions(organizationId, organizationId, _organizationTransaction, _userPermissionsTransaction, action);
+            return response.Status == AppResponseStatus.Failed
+                ? Request.CreateResponse(HttpStatusCode.InternalServerError, response)
+                : Request.CreateResponse(HttpStatusCode.OK, response.Result);
+        }
+
+        #endregion
     }
 }

@@ -56,7 +56,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var response = UserPermissionValidationService.ValidatePermissions(organizationId, input, _organizationTransaction,
                     _userPermissionsTransaction, (a) =>
                     {
-                        var result = _exchangeMialDisclaimerTransaction.AddMailDisclaimer(input, a.OwnerId, a.OrganizationId);
+                        var result = _exchangeMialDisclaimerTransaction.AddMailDisclaimer(Of(input, a));
                         return result;
                     });
             // Failure returns a 500 with the full envelope. Success returns the result, which the
@@ -81,13 +81,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllExchangeMailDisclaimers(int organizationId, [FromUri] ExchangeMailDisclaimerSearchDto searchDto)
         {
-            // The organization-users variant of the check is used here. It receives the
-            // organization id from searchDto, not from the organizationId route parameter.
+            // The organization-users variant of the check is used here, for the organization of
+            // the route, which the search takes.
+            searchDto = searchDto ?? new ExchangeMailDisclaimerSearchDto();
+            searchDto.OrganizationId = organizationId;
             var response = UserPermissionValidationService.ValidatePermissionOfOrganizationUsers(searchDto.OrganizationId, searchDto,
                 _organizationTransaction, _userPermissionsTransaction, (a) =>
                 {
                     // Filtering, sorting and paging travel inside searchDto to the transaction.
-                    var result = _exchangeMialDisclaimerTransaction.GetAllMailDisclaimers(a.OwnerId, a.OrganizationId, searchDto);
+                    var result = _exchangeMialDisclaimerTransaction.GetAllMailDisclaimers(searchDto);
                     return result;
                 });
 
@@ -125,8 +127,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                                                            _userPermissionsTransaction, (a) =>
                                                                                    _exchangeMialDisclaimerTransaction.
                                                                                    DeleteMailDisclaimer(
-                                                                                       a.OwnerId,
-                                                                                       a.OrganizationId));
+                                                                                       a.OrganizationId,
+                                                                                       ApiUserId));
             // Ids of zero or less never reach this action, because of the min(1) route constraint.
             if (response.Status == AppResponseStatus.Failed)
                 return Request.CreateResponse(HttpStatusCode.InternalServerError, response);
@@ -153,7 +155,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // state comes from the DTO.
             var response = UserPermissionValidationService.ValidatePermissions(organizationId, input, _organizationTransaction,
                                _userPermissionsTransaction,
-                               (a) => _exchangeMialDisclaimerTransaction.EnableDisableExchangeMailDisclaimer(a.OwnerId, a.OrganizationId, input));
+                               (a) => _exchangeMialDisclaimerTransaction.EnableDisableMailDisclaimer(Of(input, a)));
             // Failure returns the envelope with a 500. Success returns the bare result.
             if (response.Status == AppResponseStatus.Failed)
                 return Request.CreateResponse(HttpStatusCode.InternalServerError, response);
@@ -183,7 +185,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 {
                     // The owner and organization come from the validated context, not from the
                     // body.
-                    var result = _exchangeMialDisclaimerTransaction.UpdateMailDisclaimer(input, a.OwnerId, a.OrganizationId);
+                    var result = _exchangeMialDisclaimerTransaction.UpdateMailDisclaimer(Of(input, a));
                     // The result is wrapped, so clients receive an object with a mailDisclaimer
                     // property instead of the bare value. Callers depend on that shape.
                     return new { mailDisclaimer = result };
@@ -198,5 +200,28 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.OK, response.Result);
             }
         }
+
+        #region Private Methods
+
+        /// <summary>
+        /// The input for the organization checked, by the caller.
+        /// </summary>
+        private ExchangeMailDisclaimerDto Of(ExchangeMailDisclaimerDto input, OrganizationPermission organization)
+        {
+            input.OrganizationId = organization.OrganizationId;
+            input.OwnerId = organization.OwnerId;
+            input.ApiUserId = ApiUserId;
+            return input;
+        }
+
+        private ExchangeMailDisclaimerEnableDisableDto Of(ExchangeMailDisclaimerEnableDisableDto input, OrganizationPermission organization)
+        {
+            input.OrganizationId = organization.OrganizationId;
+            input.OwnerId = organization.OwnerId;
+            input.ApiUserId = ApiUserId;
+            return input;
+        }
+
+        #endregion
     }
 }

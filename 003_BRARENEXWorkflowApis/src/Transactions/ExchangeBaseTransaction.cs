@@ -130,6 +130,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
+        /// The input handed back as refused, with the reason.
+        /// </summary>
+        protected static T Refused<T>(T dto, string message) where T : StatusDto
+        {
+            dto.IsSuccess = false;
+            dto.ErrorCode = message;
+            dto.Message = message;
+            return dto;
+        }
+
+        /// <summary>
         /// The page of a list the paging asks for: CurrentPage counts from 1, a page size of 0 takes all.
         /// </summary>
         protected static System.Collections.Generic.IEnumerable<T> Page<T>(System.Collections.Generic.IList<T> items, PaginationDto paging)

@@ -1,10 +1,11 @@
 using System;
-using BRARENEX.Common.Constants;
-using BRARENEX.Common.Logging;
-using BRARENEX.Common.Models.Integration;
-using BRARENEX.Common.Provisioning.Dtos;
+using System.Linq;
+using BRARENEX.Common.Provisioning.Dtos.Exchange;
+using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Transactions
@@ -15,75 +16,43 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// </summary>
     public class ExchangeBlockedDomainRuleTransaction : ExchangeBaseTransaction, IExchangeBlockedDomainRuleTransaction
     {
+        public const string RuleCannotBeEmpty = "Blocked domain rule cannot be empty.";
+
         public IEndpointsTransaction Endpoints { get; set; }
         public ITriggersTransaction Triggers { get; set; }
 
         /// <summary>
-        /// Stores the rule, then queues one endpoint to save it to the mail server and, when the
-        /// rule is active, a second endpoint to enable it.
+        /// Saves the rule to the organization's Exchange server and, when the rule is active,
+        /// enables it there; then stores it.
         /// </summary>
         public ExchangeBlockedDomainRuleDto AddBlockedDomainRule(ExchangeBlockedDomainRuleDto blockedDomainRuleDetails)
         {
-            using (UnitOfWorkScope)
+            using (var scope = new UnitOfWorkScope())
             {
-                try
+                if (blockedDomainRuleDetails == null || string.IsNullOrWhiteSpace(blockedDomainRuleDetails.RuleName))
+                    return Refused(blockedDomainRuleDetails ?? new ExchangeBlockedDomainRuleDto(), RuleCannotBeEmpty);
+                var organization = scope.Repository<Organization>().GetById(blockedDomainRuleDetails.OrganizationId);
+                if (organization == null)
+                    return Refused(blockedDomainRuleDetails, Messages.OrganizationNotFound);
+
+                // Save blocked domain to Exchange
+                var pdto = ToPDto(blockedDomainRuleDetails, organization, false);
+                var exchange = ExchangeOf(organization, pdto);
+                var saved = StatusOf(exchange.AddOrganizationBlockedDomainsRule(pdto));
+                if (!saved.IsSuccess)
+                    return Refused(blockedDomainRuleDetails, saved.Message);
+                // Taken from the caller's input, so an inactive request only saves the rule.
+                if (blockedDomainRuleDetails.Enabled)
                 {
-                    // Checked inside the try so the error is logged before rethrowing, but the
-                    // catch block then dereferences the same null argument.
-                    if (blockedDomainRuleDetails == null)
-                        throw new NullReferenceException("Blocked domain rule cannot be empty.");
-
-                    // Only the organization id and current user are passed; other fields of the
-                    // incoming rule are not used when creating it.
-                    var blockedDomainRule = Organization.ExchangeBlockedDomains.AddBlockedDomainRule(blockedDomainRuleDetails.OrganizationId, User.UserId);
-
-                    // Save blocked domain to Exchange
-                    var createExchangeBlockedDomainRuleIntegrationRequestDetails =
-                        ExchangeIntegration.CreateExchangeBlockedDomainRuleRequestModel(blockedDomainRule, true);
-                    // The request model built with true is the save request; the enable request
-                    // below reuses the same stored rule with false.
-                    var createExchangeBlockedDomainRuleIntegrationRequestContent =
-                        ExchangeIntegration.CreateExchangeBlockedDomainRuleRequestContent(
-                            createExchangeBlockedDomainRuleIntegrationRequestDetails);
-
-                    // Save Exchange blocked domains to Azure
-                    var exchangeBlockedDomainIntegrationEndpoint =
-                        ExchangeIntegration.CreateExchangeBlockedDomainIntegrationEndpoint(createExchangeBlockedDomainRuleIntegrationRequestContent,
-                            HCOrganization, EndpointLocationType.ServiceDesk);
-                    // The enable endpoint is queued after this one, so the save job is created
-                    // before the enable job.
-                    Endpoints.CreateEndpointForWorkflow(exchangeBlockedDomainIntegrationEndpoint);
-
-                    // Taken from the caller's input, not from the stored rule, so an inactive
-                    // request queues only the save job.
-                    if (blockedDomainRuleDetails.IsActive)
-                    {
-                        // Enable Exchange blocked domains
-                        var enableExchangeBlockedDomainRuleIntegrationRequestContent =
-                            ExchangeIntegration.CreateExchangeBlockedDomainRuleRequestContent(
-                                ExchangeIntegration.CreateExchangeBlockedDomainRuleRequestModel(blockedDomainRule, false));
-
-                            // Enable Exchange blocked rules in Azure
-                            var exchangeBlockedDomainToEnableIntegrationEndpoint =
-                            ExchangeIntegration.CreateExchangeBlockedDomainIntegrationEndpoint(enableExchangeBlockedDomainRuleIntegrationRequestContent,
-                                HCOrganization, EndpointLocationType.ServiceDesk);
-                            Endpoints.CreateEndpointForWorkflow(exchangeBlockedDomainToEnableIntegrationEndpoint);
-                    }
-
-                    // Returns the stored rule, so values set during creation are reflected to the
-                    // caller.
-                    return blockedDomainRule.ToExchangeBlockedDomainRuleDto();
+                    pdto.Enabled = true;
+                    exchange.EnableDisableOrganizationBlockedDomainsRule(pdto);
                 }
-                catch (Exception ex)
-                {
-                    // Errors are recorded with organization, subscription and user details before
-                    // being rethrown to the caller.
-                    ErrorLog.AddNewErrorLog(new ErrorLogDto(blockedDomainRuleDetails.OrganizationId, SubscriptionId, null, null, null,
-                        null, null, null, null, User.Ext_RefUserID, User.DisplayName, null, null), ex);
-                    Logger.log(LogLevelType.ERROR, ex);
 
-                    throw;
-                }
+                var blockedDomainRule = new ExchangeBlockedDomainRule { OrganizationId = organization.OrganizationId, OwnerId = organization.OwnerId, AddedBy = blockedDomainRuleDetails.ApiUserId };
+                Fill(blockedDomainRule, blockedDomainRuleDetails);
+                scope.Repository<ExchangeBlockedDomainRule>().Insert(blockedDomainRule);
+                scope.Commit();
+                return ToDto(blockedDomainRule);
             }
         }
 
@@ -93,156 +62,141 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public ExchangeBlockedDomainRuleDto UpdateBlockedDomainRule(ExchangeBlockedDomainRuleDto blockedDomainRuleDetails)
         {
-            using (UnitOfWorkScope)
+            using (var scope = new UnitOfWorkScope())
             {
-                try
-                {
-                    if (blockedDomainRuleDetails == null)
-                        throw new NullReferenceException("Blocked domain rule cannot be empty.");
+                if (blockedDomainRuleDetails == null || string.IsNullOrWhiteSpace(blockedDomainRuleDetails.RuleName))
+                    return Refused(blockedDomainRuleDetails ?? new ExchangeBlockedDomainRuleDto(), RuleCannotBeEmpty);
+                var rules = scope.Repository<ExchangeBlockedDomainRule>();
+                var blockedDomainRule = rules.FirstOrDefault(r => r.OrganizationId == blockedDomainRuleDetails.OrganizationId);
+                var organization = blockedDomainRule == null ? null : scope.Repository<Organization>().GetById(blockedDomainRule.OrganizationId);
+                if (organization == null)
+                    return Refused(blockedDomainRuleDetails, Messages.Failure);
 
-                    var blockedDomainRule = Organization.ExchangeBlockedDomains.UpdateBlockedDomainRule(blockedDomainRuleDetails, User.UserId);
+                var pdto = ToPDto(blockedDomainRuleDetails, organization, blockedDomainRuleDetails.Enabled);
+                var saved = StatusOf(ExchangeOf(organization, pdto).UpdateOrganizationBlockedDomainsRule(pdto));
+                if (!saved.IsSuccess)
+                    return Refused(blockedDomainRuleDetails, saved.Message);
 
-                    // Save blocked domain to Exchange
-                    var createExchangeBlockedDomainRuleIntegrationRequestDetails =
-                        ExchangeIntegration.CreateExchangeBlockedDomainRuleRequestModel(blockedDomainRule, true);
-                    var createExchangeBlockedDomainRuleIntegrationRequestContent =
-                        ExchangeIntegration.CreateExchangeBlockedDomainRuleRequestContent(
-                            createExchangeBlockedDomainRuleIntegrationRequestDetails);
-
-                    // Save Exchange blocked domains to Azure
-                    var exchangeBlockedDomainIntegrationEndpoint =
-                        ExchangeIntegration.CreateExchangeBlockedDomainIntegrationEndpoint(createExchangeBlockedDomainRuleIntegrationRequestContent,
-                            HCOrganization, EndpointLocationType.ServiceDesk);
-                    Endpoints.CreateEndpointForWorkflow(exchangeBlockedDomainIntegrationEndpoint);
-
-                    // Enable job is queued only for active rules; updating a rule to inactive does
-                    // not queue a disable job here.
-                    if (blockedDomainRuleDetails.IsActive)
-                    {
-                        // Enable Exchange blocked domains
-                        var enableExchangeBlockedDomainRuleIntegrationRequestContent =
-                            ExchangeIntegration.CreateExchangeBlockedDomainRuleRequestContent(
-                                ExchangeIntegration.CreateExchangeBlockedDomainRuleRequestModel(blockedDomainRule, false));
-
-                            // Enable Exchange blocked rules in Azure
-                            var exchangeBlockedDomainToEnableIntegrationEndpoint =
-                            ExchangeIntegration.CreateExchangeBlockedDomainIntegrationEndpoint(enableExchangeBlockedDomainRuleIntegrationRequestContent,
-                                HCOrganization, EndpointLocationType.ServiceDesk);
-                            Endpoints.CreateEndpointForWorkflow(exchangeBlockedDomainToEnableIntegrationEndpoint);
-                    }
-
-                    return blockedDomainRule.ToExchangeBlockedDomainRuleDto();
-                }
-                catch (Exception ex)
-                {
-                    ErrorLog.AddNewErrorLog(new ErrorLogDto(blockedDomainRuleDetails.OrganizationId, SubscriptionId, null, null, null,
-                        null, null, null, null, User.Ext_RefUserID, User.DisplayName, null, null), ex);
-                    Logger.log(LogLevelType.ERROR, ex);
-
-                    throw;
-                }
+                Fill(blockedDomainRule, blockedDomainRuleDetails);
+                blockedDomainRule.ModifiedBy = blockedDomainRuleDetails.ApiUserId;
+                rules.Update(blockedDomainRule);
+                scope.Commit();
+                return ToDto(blockedDomainRule);
             }
         }
 
         /// <summary>
-        /// Wraps the matching rules in a list container; a null search object is rejected.
+        /// Wraps the matching rules in a list container.
         /// </summary>
         public ExchangeBlockedDomainRulesDto GetAllBlockedDomainRules(ExchangeBlockedDomainRuleSearchDto searchDto)
         {
-            using (UnitOfWorkScope)
+            searchDto = searchDto ?? new ExchangeBlockedDomainRuleSearchDto();
+            using (var scope = new UnitOfWorkScope())
             {
-                try
+                var blockedDomainRules = scope.Repository<ExchangeBlockedDomainRule>()
+                    .Where(r => (searchDto.OrganizationId == 0 || r.OrganizationId == searchDto.OrganizationId) && (searchDto.OwnerId == 0 || r.OwnerId == searchDto.OwnerId))
+                    .OrderBy(r => r.RuleName).ToList();
+                return new ExchangeBlockedDomainRulesDto
                 {
-                    if (searchDto == null)
-                        throw new NullReferenceException("Blocked domain rule search parameters cannot be empty.");
-
-                    var blockedDomainRules = Organization.ExchangeBlockedDomains.GetAllBlockedDomainRules(searchDto);
-
-                    return new ExchangeBlockedDomainRulesDto
-                    {
-                        ExchangeBlockedDomainRules = blockedDomainRules.ToExchangeBlockedDomainRuleDtoList()
-                    };
-                }
-                catch (Exception ex)
-                {
-                    ErrorLog.AddNewErrorLog(new ErrorLogDto(), ex);
-                    Logger.log(LogLevelType.ERROR, ex);
-                    throw;
-                }
+                    IsSuccess = true,
+                    TotalRecords = blockedDomainRules.Count,
+                    BlockedDomainRules = Page(blockedDomainRules, searchDto).Select(ToDto).ToList()
+                };
             }
         }
 
         /// <summary>
-        /// Returns a status instead of throwing, so callers must check Status; no mail server job
-        /// is queued for the delete.
+        /// Returns a status instead of throwing, so callers must check it.
         /// </summary>
         public StatusDto DeleteBlockedDomainRule(int organizationId, int apiUserId)
         {
-            using (UnitOfWorkScope)
+            using (var scope = new UnitOfWorkScope())
             {
-                try
-                {
-                    Organization.ExchangeBlockedDomains.DeleteBlockedDomainRule(organizationId, apiUserId);
-                    return new StatusDto { Status = true };
-                }
-                catch (Exception ex)
-                {
-                    ErrorLog.AddNewErrorLog(new ErrorLogDto(), ex);
-                    Logger.log(LogLevelType.ERROR, ex);
-
-                    // The exception message is passed back to the caller in the status.
-                    return new StatusDto { Status = false, StatusMessage = ex.Message };
-                }
+                var rules = scope.Repository<ExchangeBlockedDomainRule>();
+                var blockedDomainRule = rules.FirstOrDefault(r => r.OrganizationId == organizationId);
+                var organization = scope.Repository<Organization>().GetById(organizationId);
+                if (blockedDomainRule == null || organization == null)
+                    return Refused(Messages.Failure);
+                var pdto = new BlockedDomainsRulePDto { OrganizationName = organization.SystemName, RuleName = blockedDomainRule.RuleName };
+                ExchangeOf(organization, pdto).RemoveOrganizationBlockedDomainsRule(pdto);
+                rules.Delete(blockedDomainRule);
+                scope.Commit();
+                return new StatusDto { IsSuccess = true, Message = Messages.Success };
             }
         }
 
         /// <summary>
-        /// Only the stored rule is switched on or off; no endpoint is queued for the mail server
-        /// here.
+        /// Switches the stored rule and the server's on or off.
         /// </summary>
         public StatusDto EnableDisableBlockedDomainRule(ExchangeBlockedDomainEnableDisableDto input)
         {
-            using (UnitOfWorkScope)
+            using (var scope = new UnitOfWorkScope())
             {
-                try
-                {
-                    if (input == null)
-                        throw new NullReferenceException("Blocked domain rule cannot be empty.");
-
-                    Organization.ExchangeBlockedDomains.EnableDisableBlockedDomainRule(input, User.UserId);
-                    return new StatusDto { Status = true };
-                }
-                catch (Exception ex)
-                {
-                    ErrorLog.AddNewErrorLog(new ErrorLogDto(), ex);
-                    Logger.log(LogLevelType.ERROR, ex);
-
-                    return new StatusDto { Status = false, StatusMessage = ex.Message };
-                }
+                var rules = scope.Repository<ExchangeBlockedDomainRule>();
+                var blockedDomainRule = input == null ? null : rules.FirstOrDefault(r => r.OrganizationId == input.OrganizationId);
+                var organization = blockedDomainRule == null ? null : scope.Repository<Organization>().GetById(blockedDomainRule.OrganizationId);
+                if (organization == null)
+                    return Refused(input == null ? RuleCannotBeEmpty : Messages.Failure);
+                var pdto = new BlockedDomainsRulePDto { OrganizationName = organization.SystemName, RuleName = blockedDomainRule.RuleName, Enabled = input.Enabled };
+                var status = StatusOf(ExchangeOf(organization, pdto).EnableDisableOrganizationBlockedDomainsRule(pdto));
+                if (!status.IsSuccess)
+                    return status;
+                blockedDomainRule.Enabled = input.Enabled;
+                blockedDomainRule.ModifiedBy = input.ApiUserId;
+                rules.Update(blockedDomainRule);
+                scope.Commit();
+                return status;
             }
         }
 
         /// <summary>
-        /// Looks up the rule by organization id; lookup errors are logged and rethrown.
+        /// Looks up the rule by organization id; null when it has none.
         /// </summary>
         public ExchangeBlockedDomainRuleDto GetBlockedDomainRuleDetails(int organizationId)
         {
-            using (UnitOfWorkScope)
+            using (var scope = new UnitOfWorkScope())
             {
-                try
-                {
-                    var blockedDomainRule = Organization.ExchangeBlockedDomains.GetBlockedDomainRuleDetails(organizationId);
-
-                    return blockedDomainRule.ToExchangeBlockedDomainRuleDto();
-                }
-                catch (Exception ex)
-                {
-                    ErrorLog.AddNewErrorLog(new ErrorLogDto(), ex);
-                    Logger.log(LogLevelType.ERROR, ex);
-                    throw;
-                }
+                var blockedDomainRule = scope.Repository<ExchangeBlockedDomainRule>().FirstOrDefault(r => r.OrganizationId == organizationId);
+                return blockedDomainRule == null ? null : ToDto(blockedDomainRule);
             }
         }
 
+        private static BlockedDomainsRulePDto ToPDto(ExchangeBlockedDomainRuleDto rule, Organization organization, bool enabled)
+        {
+            return new BlockedDomainsRulePDto
+            {
+                OrganizationName = organization.SystemName,
+                RuleName = rule.RuleName,
+                SentToScope = rule.SentToScope,
+                FromAddressMatchesPatterns = rule.FromAddressMatchesPatterns,
+                RejectMessageReasonText = rule.RejectMessageReasonText,
+                Enabled = enabled
+            };
+        }
+
+        private static void Fill(ExchangeBlockedDomainRule blockedDomainRule, ExchangeBlockedDomainRuleDto details)
+        {
+            blockedDomainRule.RuleName = details.RuleName;
+            blockedDomainRule.SentToScope = details.SentToScope;
+            blockedDomainRule.FromAddressMatchesPatterns = details.FromAddressMatchesPatterns;
+            blockedDomainRule.RejectMessageReasonText = details.RejectMessageReasonText;
+            blockedDomainRule.Enabled = details.Enabled;
+        }
+
+        private static ExchangeBlockedDomainRuleDto ToDto(ExchangeBlockedDomainRule rule)
+        {
+            return new ExchangeBlockedDomainRuleDto
+            {
+                IsSuccess = true,
+                BlockedDomainId = rule.BlockedDomainId,
+                RuleName = rule.RuleName,
+                SentToScope = rule.SentToScope,
+                FromAddressMatchesPatterns = rule.FromAddressMatchesPatterns,
+                RejectMessageReasonText = rule.RejectMessageReasonText,
+                Enabled = rule.Enabled,
+                OwnerId = rule.OwnerId,
+                OrganizationId = rule.OrganizationId
+            };
+        }
     }
 }

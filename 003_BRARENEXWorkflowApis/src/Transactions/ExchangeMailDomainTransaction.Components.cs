@@ -68,14 +68,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
             scope.Repository<Organization>().Update(organization);
         }
 
-        private static T Refused<T>(T dto, string message) where T : StatusDto
-        {
-            dto.IsSuccess = false;
-            dto.ErrorCode = message;
-            dto.Message = message;
-            return dto;
-        }
-
         private static ExchangeMailDomainDto ToDto(ExchangeMailDomain mailDomain)
         {
             return mailDomain == null ? null : new ExchangeMailDomainDto

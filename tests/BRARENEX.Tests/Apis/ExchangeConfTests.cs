@@ -36,7 +36,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""triggers""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""triggers""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""exchangeblockeddomainrule""; DELETE FROM ""exchangejournalrule""; DELETE FROM ""exchangemaildisclaimer""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -177,6 +177,63 @@ namespace BRARENEX.Tests.Apis
                 agent.Close();
                 HostingServer.Sql(@"DELETE FROM ""serverroles"" WHERE ""serverroleid"" = " + roleId + @"; DELETE FROM ""servers"" WHERE ""serverid"" = " + serverId);
             }
+        }
+
+        [Fact]
+        public async Task A_blocked_domains_rule_is_added_changed_switched_listed_and_deleted_and_one_without_a_name_refused()
+        {
+            int organizationId = await Organization("fabrikam", "fabrikam.example");
+            var rules = "exchange/organizations/" + organizationId + "/blocked-domain-rules";
+
+            var (status, answer) = await _server.Send(HttpMethod.Post, rules, new JObject { ["RuleName"] = "", ["FromAddressMatchesPatterns"] = "spam.example" });
+            Assert.Equal(HttpStatusCode.InternalServerError, status);
+            Assert.Equal("Blocked domain rule cannot be empty.", (string)answer["Message"]);
+            Assert.Null(_exchange.BlockedDomainsRuleOf("fabrikam"));
+
+            await _server.Ok(HttpMethod.Post, rules, new JObject { ["RuleName"] = "block spam", ["FromAddressMatchesPatterns"] = "spam.example", ["RejectMessageReasonText"] = "Blocked", ["Enabled"] = true });
+            Assert.True(_exchange.BlockedDomainsRuleOf("fabrikam").Enabled);
+            await _server.Ok(HttpMethod.Put, rules, new JObject { ["OrganizationId"] = organizationId, ["RuleName"] = "block spam", ["FromAddressMatchesPatterns"] = "spam.example;junk.example", ["Enabled"] = true });
+            Assert.Equal("spam.example;junk.example", _exchange.BlockedDomainsRuleOf("fabrikam").FromAddressMatchesPatterns);
+            await _server.Ok(HttpMethod.Put, rules + "/enable-disable", new JObject { ["Enabled"] = false });
+            Assert.False(_exchange.BlockedDomainsRuleOf("fabrikam").Enabled);
+            Assert.False(HostingServer.Scalar<bool>(@"SELECT ""enabled"" FROM ""exchangeblockeddomainrule"""));
+            Assert.Equal("spam.example;junk.example", (string)(await _server.Ok(HttpMethod.Get, rules))["FromAddressMatchesPatterns"]);
+            Assert.Equal("block spam", (string)(await _server.Ok(HttpMethod.Get, "exchange/organizations/blocked-domain-rules?OrganizationId=" + organizationId))["BlockedDomainRules"].Single()["RuleName"]);
+
+            await _server.Ok(HttpMethod.Delete, rules);
+            Assert.Null(_exchange.BlockedDomainsRuleOf("fabrikam"));
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangeblockeddomainrule"""));
+        }
+
+        [Fact]
+        public async Task A_journal_rule_and_a_disclaimer_are_set_up_switched_listed_and_deleted()
+        {
+            int organizationId = await Organization("fabrikam", "fabrikam.example");
+            var journal = "exchange/organizations/" + organizationId + "/journal-rules";
+            var (status, _) = await _server.Send(HttpMethod.Post, journal, new JObject { ["JournalingMailboxPassword"] = "Secret-1", ["MailboxSize"] = "1024" });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+
+            await _server.Ok(HttpMethod.Post, journal, new JObject { ["JournalRuleName"] = "all mail", ["JournalingMailbox"] = "journal@fabrikam.example", ["JournalingMailboxPassword"] = "Secret-1", ["MailboxSize"] = "1024" });
+            Assert.Equal("journal@fabrikam.example", _exchange.JournalRuleOf("fabrikam").JournalingMailbox);
+            await _server.Ok(HttpMethod.Put, journal + "/enable-disable", new JObject { ["EnableJournalRule"] = false });
+            Assert.False(_exchange.JournalRuleOf("fabrikam").Enabled);
+            var rules = await _server.Ok(HttpMethod.Get, "exchange/organizations/journal-rules?OrganizationId=" + organizationId);
+            Assert.False((bool)rules["JournalRules"].Single()["IsEnabled"]);
+            await _server.Ok(HttpMethod.Delete, journal);
+            Assert.Null(_exchange.JournalRuleOf("fabrikam"));
+
+            var disclaimers = "exchange/organizations/" + organizationId + "/mail-disclaimers";
+            await _server.Ok(HttpMethod.Post, disclaimers, new JObject { ["DisplayName"] = "legal", ["DisclaimerText"] = "Confidential", ["Location"] = "Append", ["FallbackAction"] = "Wrap" });
+            Assert.Equal("Confidential", _exchange.DisclaimerOf("fabrikam").DisclaimerText);
+            await _server.Ok(HttpMethod.Put, disclaimers, new JObject { ["DisplayName"] = "legal", ["DisclaimerText"] = "Private", ["Location"] = "Prepend" });
+            await _server.Ok(HttpMethod.Put, disclaimers + "/enable-disable", new JObject { ["IsDisabled"] = true });
+            Assert.True(_exchange.DisclaimerOf("fabrikam").IsDisabled);
+            Assert.Equal("Private", _exchange.DisclaimerOf("fabrikam").DisclaimerText);
+            var list = await _server.Ok(HttpMethod.Get, disclaimers);
+            Assert.Equal("Prepend", (string)list["MailDisclaimers"].Single()["Location"]);
+            await _server.Ok(HttpMethod.Delete, disclaimers);
+            Assert.Null(_exchange.DisclaimerOf("fabrikam"));
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildisclaimer"""));
         }
     }
 }
