@@ -1,25 +1,29 @@
 using System;
-using System.Collections.Specialized;
+using System.Collections.Generic;
 using System.Web.Mvc;
 using System.Linq;
-using BRARENEX.Common.Constants.Error;
-using BRARENEX.Common.Constants.Location;
-using BRARENEX.Common.Constants.ValidationErrors;
-using BRARENEX.Common.Extensions;
-using BRARENEX.Core.Models;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Extensions;
+using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Exchange;
+using BRARENEX.Web.Models.Setting;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.ServiceClients;
 
 namespace BRARENEX.Web.Controllers
 {
 	[SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
 	public class ExchangeBlockedDomainRuleController : BaseController
 	{
+		private readonly ExchangeBlockedDomainRuleServiceClient _exchangeBlockedDomainRuleServiceClient;
+		private readonly SettingsServiceClient _settingsServiceClient;
+
+		public ExchangeBlockedDomainRuleController()
+		{
+			_exchangeBlockedDomainRuleServiceClient = new ExchangeBlockedDomainRuleServiceClient();
+			_settingsServiceClient = new SettingsServiceClient();
+		}
+
 		#region Action
 
 		#region Index Page
@@ -32,45 +36,16 @@ namespace BRARENEX.Web.Controllers
 		{
 			//default parameter
 			var searchModel = new ExchangeBlockedDomainReulesSearchModel();
-			if (organizationId > 0)
-			{
-				searchModel.ignoredOrgId = -1;
-			}
-			else
-			{
-				organizationId = AccountClaimModel.UserGlobalOrganizationId;
-			}
+			searchModel.OrganizationId = organizationId;
 
-			if (searchModel.ItemList == null)
-			{
-				searchModel.ItemList = new System.Collections.Generic.List<ExchangeBlockedDomainRuleModel>();
-			}
-
-			// Organization
-			var organizationAsignedList = new NameValueCollection(){
-                {"organizationAssigned","1"}
-            };
-
-			var organizationUnassignedList = new NameValueCollection(){
-                {"organizationUnassigned","1"}
-            };
-
-			var model = new ExchangeBlockedDomainRuleMainModel
-			{
-				SearchModel = searchModel,
-				OrganizationId = organizationId,
-				IncludeOrg = organizationAsignedList.Count == 0 ? Contents.Empty : organizationAsignedList.ToJsonString(),
-				ExcludeOrg = organizationUnassignedList.Count == 0 ? Contents.Empty : organizationUnassignedList.ToJsonString(),
-			};
-
-			return View(model);
+			return View(searchModel);
 		}
 		#endregion
 
 		#region Search Page
 		public PartialViewResult ListBlockedDomains(ExchangeBlockedDomainReulesSearchModel searchModel)
 		{
-			return PartialView("_ExchangeBlockedDomainRuleList", searchModel);
+			return PartialView("_ExchangeBlockedDomainRuleList", _exchangeBlockedDomainRuleServiceClient.GetExchangeBlockedDomainRules(searchModel));
 		}
 		#endregion
 		#region Add Page
@@ -84,24 +59,11 @@ namespace BRARENEX.Web.Controllers
 		[ValidateRights("ExchangeBlockedDomainRule-AddExchangeBlockedDomainRule", PermissionActions.Alert)]
 		public ActionResult AddBlockedDomain(int organizationId)
 		{
-			var system = ClaimModel.SystemName;
 			var model = new ExchangeBlockedDomainRuleModel()
 			{
-				Organization = new Models.Shared.AyncComboboxDataOptionModel
-				{
-					Value = Conversion.TryCastInteger(organizationId).ToString(),
-					Text = ClaimModel.Organizations?.FirstOrDefault(n => n.Id == organizationId)?.Name
-				}
+				OrganizationId = organizationId,
+				IsUpdate = false
 			};
-
-			var organizationList = system == SystemNames.Hcm ? this.ListOrganizationLocation(organizationId) : this.ListOrganization(2575);
-			model.Organization = new AyncComboboxDataOptionModel
-			{
-				Text = ClaimModel.Organizations?.FirstOrDefault(n => n.Id == organizationId)?.Name,
-				Value = organizationId.ToString()
-			};
-
-			ViewBag.OrganizationList = organizationList;
 
 			return View(model);
 		}
@@ -109,37 +71,20 @@ namespace BRARENEX.Web.Controllers
 		[HttpPost]
 		public ActionResult AddBlockedDomain(ExchangeBlockedDomainRuleModel model)
 		{
-			var response = new ServiceResult<bool>();
-			model.IsEnabled = true;
+			model.Enabled = true;
 			TryValidateModel(model);
 			if (ModelState.IsValid)
 			{
-				response = ExchangeBlockedDomainRuleServiceClient.EditExchangeBlockedDomain(model);
-				if (response.Code == ErrorCodes.Error)
+				var response = _exchangeBlockedDomainRuleServiceClient.AddExchangeBlockedDomain(model);
+				if (response == null || !response.IsSuccess)
 				{
-					if (BRARENEX.Common.FileTransfer.FileTransfer.CheckIfExceptionIsCausedByBadStream(response.Exception))
-					{
-						throw response.Exception;
-					}
-
-					ModelState.AddModelError(string.Empty, response.Message);
+					ModelState.AddModelError(string.Empty, response == null ? string.Empty : response.ErrorDesc);
 				}
 			}
 			if (ModelState.IsValid)
 			{
-				return RedirectToAction(Conventions.Url.Index, Conventions.Controllers.ExchangeBlockedDomainRule);
+				return RedirectToAction("Index", new { organizationId = model.OrganizationId });
 			}
-
-			InitDomainError(model);
-
-			var organizationList = this.ListOrganizationLocation(model.OrganizationId);
-			model.Organization = new AyncComboboxDataOptionModel
-			{
-				Text = ClaimModel.Organizations?.FirstOrDefault(n => n.Id == model.OrganizationId)?.Name,
-				Value = model.OrganizationId.ToString()
-			};
-
-			ViewBag.OrganizationList = organizationList;
 
 			return View(model);
 		}
@@ -154,7 +99,7 @@ namespace BRARENEX.Web.Controllers
 		[LayoutInjecter(Layouts.Detail)]
 		public ActionResult EditBlockedDomain(int organizationId)
 		{
-			var model = ExchangeBlockedDomainRuleServiceClient.GetExchangeBlockedDomain(organizationId);
+			var model = _exchangeBlockedDomainRuleServiceClient.GetExchangeBlockedDomain(organizationId);
 			if (model == null)
 			{
 				return RedirectToAction("AccessDenied", "User", new
@@ -163,25 +108,7 @@ namespace BRARENEX.Web.Controllers
 				});
 			}
 
-			if (string.IsNullOrEmpty(model.BlockedDomain))
-			{
-				model.BlockedSenderDomain = new AyncComboboxDataOptionModel
-				{
-					Value = null,
-					Text = null
-				};
-			}
-			else
-			{
-				model.BlockedSenderDomain = new AyncComboboxDataOptionModel
-				{
-					Value = Conversion.TryCastInteger(model.BlockedDomain).ToString(),
-					Text = model.BlockedDomain
-				};
-			}
-
-			ViewBag.OrganizationList = this.ListOrganizationLocation(model.OrganizationId);
-
+			model.IsUpdate = true;
 			return View(model);
 		}
 
@@ -193,40 +120,22 @@ namespace BRARENEX.Web.Controllers
 		[HttpPost]
 		public ActionResult EditBlockedDomain(ExchangeBlockedDomainRuleModel model)
 		{
-			var response = new ServiceResult<bool>();
-
-			model.IsEnabled = true;
+			model.Enabled = true;
 			TryValidateModel(model);
 
 			if (ModelState.IsValid)
 			{
-				response = ExchangeBlockedDomainRuleServiceClient.EditExchangeBlockedDomain(model);
-				if (response.Code == ErrorCodes.Error)
+				var response = _exchangeBlockedDomainRuleServiceClient.EditExchangeBlockedDomain(model);
+				if (response == null || !response.IsSuccess)
 				{
-					if (BRARENEX.Common.FileTransfer.FileTransfer.CheckIfExceptionIsCausedByBadStream(response.Exception))
-					{
-						throw response.Exception;
-					}
-
-					ModelState.AddModelError(string.Empty, response.Message);
+					ModelState.AddModelError(string.Empty, response == null ? string.Empty : response.ErrorDesc);
 				}
 			}
 
 			if (ModelState.IsValid)
 			{
-				return RedirectToAction(Conventions.Url.Index, Conventions.Controllers.ExchangeBlockedDomainRule);
+				return RedirectToAction("Index", new { organizationId = model.OrganizationId });
 			}
-
-			InitDomainError(model);
-
-			var organizationList = this.ListOrganizationLocation(model.OrganizationId);
-			model.Organization = new AyncComboboxDataOptionModel
-			{
-				Text = ClaimModel.Organizations?.FirstOrDefault(n => n.Id == model.OrganizationId)?.Name,
-				Value = model.OrganizationId.ToString()
-			};
-
-			ViewBag.OrganizationList = organizationList;
 
 			return View(model);
 		}
@@ -235,16 +144,16 @@ namespace BRARENEX.Web.Controllers
 		#region Delete Page
 		public ActionResult DeleteBlockedDomain(int organizationId)
 		{
-			ExchangeBlockedDomainRuleServiceClient.DeleteExchangeBlockedDomain(organizationId);
-			return RedirectToAction(Conventions.Url.Index, Conventions.Controllers.ExchangeBlockedDomainRule);
+			_exchangeBlockedDomainRuleServiceClient.DeleteExchangeBlockedDomain(organizationId);
+			return RedirectToAction("Index", new { organizationId = organizationId });
 		}
 		#endregion
 
 		#region EnDisable Page
 		public ActionResult EnDisableBlockedDomain(int organizationId, bool isEnabled)
 		{
-			ExchangeBlockedDomainRuleServiceClient.UpdateEnableExchangeBlockedDomain(organizationId, isEnabled);
-			return RedirectToAction(Conventions.Url.Index, Conventions.Controllers.ExchangeBlockedDomainRule);
+			_exchangeBlockedDomainRuleServiceClient.UpdateEnableExchangeBlockedDomain(organizationId, isEnabled);
+			return RedirectToAction("Index", new { organizationId = organizationId });
 		}
 		#endregion
 
@@ -255,7 +164,12 @@ namespace BRARENEX.Web.Controllers
 		/// <returns></returns>
 		public JsonResult GetExchangeBlockedDomainRuleRecipientLocation()
 		{
-			return this.ListExchangeBlockedDomainRuleRecipientLocation();
+			var locations = _settingsServiceClient.GetExchangeBlockedDomainRuleRecipientLocation();
+			return Json((locations == null || locations.TypeItems == null ? new List<TypeItemModel>() : locations.TypeItems).Select(l => new AyncComboboxDataOptionModel
+			{
+				Value = l.SystemName,
+				DisplayName = l.DisplayName
+			}), JsonRequestBehavior.AllowGet);
 		}
 		#endregion
 		#endregion

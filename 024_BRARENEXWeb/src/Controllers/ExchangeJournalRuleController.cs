@@ -1,8 +1,7 @@
-using BRARENEX.Exchange.Services.DataContracts;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.CustomExceptions;
+using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Shared;
 using System;
@@ -16,65 +15,25 @@ namespace BRARENEX.Web.Controllers
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
     public class ExchangeJournalRuleController : BaseController
     {
+        private readonly ExchangeJournalRuleServiceClient _exchangeJournalRuleServiceClient;
+
+        public ExchangeJournalRuleController()
+        {
+            _exchangeJournalRuleServiceClient = new ExchangeJournalRuleServiceClient();
+        }
         
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index(int organizationId)
         {
             ExchangeJournalRuleSearchModel searchModel = new ExchangeJournalRuleSearchModel();
+            searchModel.OrganizationId = organizationId;
             return View(searchModel);
         }
 
         public PartialViewResult ListJournalRules(ExchangeJournalRuleSearchModel searchModel)
         {
-            var organizationId = UserManager.GetCurrentUser().LoginName == "mailadmin@tenant.example" ? 33 : UserManager.GetCurrentExchangeOrganization();
-            var dataResult = ExchangeManager.ListAllJournalRules(organizationId);
-            var modelResult = new List<ExchangeJournalRuleModel>();
-            if (dataResult.ExgWebServicesJournalingRuleDataContracts.IsAny())
-            {
-                foreach (var data in dataResult.ExgWebServicesJournalingRuleDataContracts)
-                {
-                    modelResult.Add(new ExchangeJournalRuleModel()
-                    {
-                        AddedByUcs = dataResult.AddedByUcs,
-                        Enabled = data.Enabled,
-                        Id = data.Id,
-                        JournalEmailAddress = data.JournalEmailAddress,
-                        Name = data.Name,
-                        OrganizationId = data.ExchangeOrganizationId,
-                    });
-                }
-            }
-            if (dataResult.ExchangeJournalings.IsAny())
-            {
-                foreach (var data in dataResult.ExchangeJournalings)
-                {
-                    modelResult.Add(new ExchangeJournalRuleModel()
-                    {
-                        AddedByUcs = dataResult.AddedByUcs,
-                        Enabled = true,
-                        Id = 0,
-                        JournalEmailAddress = data.Jnaddress,
-                        Name = data.ExgUser.Name,
-                        OrganizationId = data.ExchangeOrganizationId,
-                    });
-                }
-            }
-            if (dataResult.ExgJournalingRuleDataContracts.IsAny())
-            {
-                foreach (var data in dataResult.ExgJournalingRuleDataContracts)
-                {
-                    modelResult.Add(new ExchangeJournalRuleModel()
-                    {
-                        AddedByUcs = dataResult.AddedByUcs,
-                        Enabled = data.Enabled,
-                        Id = data.Id,
-                        JournalEmailAddress = data.Destination,
-                        Name = data.Name,
-                        OrganizationId = data.ExchangeOrganizationId,
-                    });
-                }
-            }
-            return PartialView(modelResult);
+            // The organization's journal rules as the back end lists them.
+            return PartialView(_exchangeJournalRuleServiceClient.GetAllExchangeJournalRules(searchModel));
         }
 
 
@@ -94,35 +53,41 @@ namespace BRARENEX.Web.Controllers
         {
             if (ModelState.IsValid)
             {
-                ExchangeManager.AddJournalRule(model);
+                // the journal mailbox's password is the form's Password
+                model.JournalingMailboxPassword = model.Password;
+                _exchangeJournalRuleServiceClient.AddExchangeJournalRule(model);
 
-                return RedirectToAction("Index", new { organizationId = model.OrganizationId, organizationName = model.OrganizationName });
+                return RedirectToAction("Index", new { organizationId = model.OrganizationId });
             }
             return View(model);
         }
 
 
+        /// <summary>
+        /// The back end keeps one journal rule per organization and deletes it by the
+        /// organization, so journalRuleId is not sent.
+        /// </summary>
         public ActionResult DeleteJournalRule(int journalRuleId, int organizationId)
         {
-            ExchangeManager.DeleteJournalRule(journalRuleId);
+            _exchangeJournalRuleServiceClient.DeleteExchangeJournalRule(organizationId);
             return RedirectToAction("Index", new { organizationId = organizationId});
         }
 
         public ActionResult EnDisableJournalRule(int journalRuleId, bool isEnabled, int organizationId)
         {
-            ExchangeManager.EnDisableJournalRule(journalRuleId, isEnabled);
+            _exchangeJournalRuleServiceClient.EnableDisableExchangeJournalRule(new ExchangeJournalRuleModel { OrganizationId = organizationId, EnableJournalRule = isEnabled });
             return RedirectToAction("Index", new { organizationId = organizationId });
         }
 
         public JsonResult ListAllMailboxes(int organizationId)
         {
            
-            var data = ExchangeManager.ListAllExchangeMailboxes(organizationId, null, null, 0, 100, true);
+            var data = new ExgMailboxServiceClient().GetAllExgMailboxs(new ExgMailboxSearchModel { OrganizationId = organizationId, CurrentPage = 1, PageSize = 100 });
 
-            return Json(data.Collection.Select(role => new AyncComboboxDataOptionModel()
+            return Json((data == null || data.Mailboxes == null ? new List<ExgMailboxModel>() : data.Mailboxes).Select(role => new AyncComboboxDataOptionModel()
             {
-                Value = role.Email.ToString(),
-                Name = role.Name
+                Value = role.EmailAddress,
+                DisplayName = role.DisplayName
 
             }), JsonRequestBehavior.AllowGet);
         }

@@ -1,15 +1,12 @@
-using BRARENEX.Common.FileTransfer;
-using BRARENEX.Exchange.Services.Contracts;
-using BRARENEX.Exchange.Services.DataContracts;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.CustomExceptions;
-using BRARENEX.Web.Helpers;
+using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Shared;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 
@@ -18,54 +15,29 @@ namespace BRARENEX.Web.Controllers
    [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
     public class ExchangeMailDisclaimerController : BaseController
     {
+        private readonly ExchangeMailDisclaimerServiceClient _exchangeMailDisclaimerServiceClient;
+
+        public ExchangeMailDisclaimerController()
+        {
+            _exchangeMailDisclaimerServiceClient = new ExchangeMailDisclaimerServiceClient();
+        }
         
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index(int organizationId, string organizationName)
         {
             ExchangeMailDisclaimerSearchModel searchModel = new ExchangeMailDisclaimerSearchModel();
+            searchModel.OrganizationId = organizationId;
             if (!string.IsNullOrEmpty(organizationName))
             {
-                searchModel.OrganizationName = organizationName;
+                ViewBag.OrganizationName = organizationName;
             }
             return View(searchModel);
         }
 
         public PartialViewResult ListMailDisclaimers(ExchangeMailDisclaimerSearchModel searchModel)
         {
-            var organizationId = UserManager.GetCurrentUser().LoginName == "mailadmin@tenant.example" ? 33 : UserManager.GetCurrentExchangeOrganization();
-            var dataResult = ExchangeManager.ListMailDisclaimers(organizationId);
-            var modelResult = new List<ExchangeMailDisclaimerModel>();
-            if (dataResult.IsAny())
-            {
-                foreach (var data in dataResult)
-                {
-                    modelResult.Add(new ExchangeMailDisclaimerModel()
-                    {
-                        OrganizationId = data.ExchangeOrganizationDataContractId,
-                        OrganizationName = data.OrganizationName,
-                        InternalText = data.InternalSenderAdminnotification,
-                        ExternalText = data.ExternalSenderAdminnotification,
-                        Enabled = data.Enabled,
-                        StateOrder = data.ExchangeOrganizationDataContractId
-                    });
-                }
-            }
-            else
-            {
-                organizationId = ExchangeOrganizationDataContract.Get().Id;
-                ViewBag.OrganizationId = organizationId;
-                modelResult.Add(new ExchangeMailDisclaimerModel()
-                {
-                    OrganizationId = organizationId,
-                    OrganizationName = organizationId == 33 ? "NOC CMS Mail Sunucusu" : ExchangeOrganizationDataContract.Get().Name,
-                    InternalText = null,
-                    ExternalText = null,
-                    Enabled = true,
-                    StateOrder = 2
-                });
-            }
-            
-            return PartialView(modelResult);
+            // The organization's disclaimers as the back end lists them.
+            return PartialView(_exchangeMailDisclaimerServiceClient.GetAllExchangeMailDisclaimer(searchModel));
         }
 
         [HttpGet]
@@ -73,23 +45,19 @@ namespace BRARENEX.Web.Controllers
         [ValidateRights("ExchangeMailDisclaimer-AddExchangeMailDisclaimer", PermissionActions.Alert)]
         public ActionResult AddMailDisclaimer(int organizationId, bool isUpdate = false)
         {
-            ExchangeMailDisclaimerModel model = new ExchangeMailDisclaimerModel();
+            ExchangeMailDisclaimerModel model = null;
             if (isUpdate)
             {
-                var dataResult = ExchangeManager.GetMailDisclaimer(organizationId);
-                if (dataResult != null)
+                // An organization has one disclaimer: the one the back end lists for it is edited.
+                var dataResult = _exchangeMailDisclaimerServiceClient.GetAllExchangeMailDisclaimer(new ExchangeMailDisclaimerSearchModel { OrganizationId = organizationId });
+                if (dataResult != null && dataResult.MailDisclaimers != null)
                 {
-                    model.OrganizationId = dataResult.OrganizationId;
-                    model.InternalText = dataResult.InternalSenderAdminnotification;
-                    model.ExternalText = dataResult.ExternalSenderAdminnotification;
-                    model.Enabled = dataResult.Enabled;
-                    model.OrganizationName = dataResult.OrganizationName;
+                    model = dataResult.MailDisclaimers.FirstOrDefault();
                 }
             }
-            else
-            {
-                model.OrganizationId = organizationId;
-            }
+            model = model ?? new ExchangeMailDisclaimerModel();
+            model.OrganizationId = organizationId;
+            model.IsUpdate = isUpdate && model.DisplayName != null;
             return View(model);
         }
 
@@ -98,9 +66,16 @@ namespace BRARENEX.Web.Controllers
         {
             if (ModelState.IsValid)
             {
-                ExchangeManager.AddMailDisclaimer(model);
+                if (model.IsUpdate)
+                {
+                    _exchangeMailDisclaimerServiceClient.UpdateExchangeMailDisclaimer(model);
+                }
+                else
+                {
+                    _exchangeMailDisclaimerServiceClient.AddExchangeMailDisclaimer(model);
+                }
 
-                return RedirectToAction("Index", new { organizationId = model.OrganizationId, organizationName = model.OrganizationName });
+                return RedirectToAction("Index", new { organizationId = model.OrganizationId });
             }
             return View(model);
         }
@@ -108,13 +83,13 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteMailDisclaimer(int organizationId)
         {
-            ExchangeManager.DeleteMailDisclaimer(organizationId);
+            _exchangeMailDisclaimerServiceClient.DeleteJMailDisclaimer(organizationId);
             return RedirectToAction("Index", new { organizationId = organizationId });
         }
 
         public ActionResult EnDisableMailDisclaimer(bool isDisabled, int organizationId)
         {
-            ExchangeManager.EnDisableMailDisclaimer(isDisabled, organizationId);
+            _exchangeMailDisclaimerServiceClient.EnableDisableMailDisclaimer(new ExchangeMailDisclaimerModel { OrganizationId = organizationId, IsDisabled = isDisabled });
             return RedirectToAction("Index", new { organizationId = organizationId });
         }
     }
