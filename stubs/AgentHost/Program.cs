@@ -18,11 +18,13 @@ using BRARENEX.Provisioning.Endpoints.FtpServerService;
 using BRARENEX.Provisioning.Endpoints.WebServerService;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.MailServerService;
+using BRARENEX.Provisioning.Endpoints.Office365Service;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
 using BRARENEX.Stubs.ActiveDirectoryAgent;
 using BRARENEX.Stubs.DatabaseAgent;
 using BRARENEX.Stubs.DnsAgent;
 using BRARENEX.Stubs.ExchangeAgent;
+using BRARENEX.Stubs.Office365Agent;
 using BRARENEX.Stubs.MailAgent;
 using BRARENEX.Stubs.FtpServerAgent;
 using BRARENEX.Stubs.PaymentGateway;
@@ -56,6 +58,7 @@ namespace BRARENEX.Stubs.AgentHost
             Host<IFtpServerService>(new FtpServerAgentStandIn(), ServicePathConstants.FtpServerEndpointService);
             Host<IActiveDirectoryService>(new ActiveDirectoryAgentStandIn(), ServicePathConstants.ActiveDirectoryEndpointService);
             Host<IExchangeServerService>(new ExchangeAgentStandIn(), ServicePathConstants.ExchangeServerEndpointService);
+            Host<IOffice365Service>(new Office365AgentStandIn(), ServicePathConstants.Office365EndpointService);
 
             // Last: the server-info agent holds the services hosted here as the server's system services.
             Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),

@@ -7,10 +7,13 @@ using AutoMapper;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Helper.Enums;
+using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.Office365;
 using BRARENEX.Workflow.Apis.Models.Office365Skype;
 using BRARENEX.Workflow.Apis.Models.Organization;
 using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -73,22 +76,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllO365Organizations([FromUri]O365OrganizationSearchDto orgSearch)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            // Panel users are scoped to the customer they act for, while API users are scoped to
-            // themselves. Both ids are passed on so the transaction can check ownership against
-            // the right account.
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
             // A GET with no query string binds orgSearch to null. An empty search object is used
             // instead, so the assignment on the next line cannot throw.
             if (orgSearch == null) orgSearch = new O365OrganizationSearchDto();
-            // The search is stamped with the current UTC time on the server. Date-based filtering
-            // downstream therefore never depends on the caller's clock or time zone.
-            orgSearch.UtcToday = DateTime.UtcNow;
-            var data = _iOrganizationTransaction.GetAllO365Organizations(apiUserId, conditionalApiUserId, orgSearch);
-            // The two mapping targets differ, so the response shape depends on IsMetaDataRequired.
-            // The cast to object lets both branches of the conditional share one type.
-            var list = orgSearch.IsMetaDataRequired ? (object)Mapper.Map<O365OrganizationWithMetaData>(data) : Mapper.Map<O365Organization>(data);
-            return ResponseMessage(list);
+            // Callers other than the host see their own organizations unless they name an owner they act for.
+            orgSearch.OwnerId = orgSearch.OwnerId > 0 ? orgSearch.OwnerId : ConditionalApiUserId;
+            if (!HasRights(orgSearch.OwnerId)) return Forbidden();
+            return ResponseMessage(_iOrganizationTransaction.GetAllO365Organizations(orgSearch));
         }
 
         /// <summary>
@@ -102,60 +96,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AddO365Organizations", "", "input.SystemName")]
         public HttpResponseMessage AddO365Organizations(O365OrganizationDto input)
         {
-            try
-            {
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            if (!HasRights(input.OwnerId)) return Forbidden();
+            input.ApiUserId = ApiUserId;
+            var response = _iOrganizationTransaction.AddOffice365Organization(input, _iServersTransaction.GetServerRoleDetails(input.ServerRoleId));
+            if (!response.IsSuccess)
+                return ResponseMessage(response);
 
-                var apiUserId = ApiContext.ApiUserId;
-
-                // The mapped entity is corrected below before it is saved. These assignments come
-                // after the mapping, so a client can never set these fields through the DTO.
-                var model = Mapper.Map<DAL.Models.O365Organization>(input);
-                // A new organization never starts with an ERP link, whatever the input carries.
-                model.ErpOrganizationId = null;
-                model.IsDeleted = false;
-                model.IsSuspended = false;
-                // When no domain prefix is supplied, the SystemId as sent is used. This happens
-                // before SystemId is lowercased, so the prefix keeps the caller's casing. For
-                // example, SystemId "Acme" gives DomainPrefix "Acme" and SystemId "acme".
-                model.DomainPrefix = input.DomainPrefix ?? input.SystemId;
-                // The created and last-updated dates are set to the same instant by the chained
-                // assignment.
-                model.CreatedDate = model.LastUpdatedDate = DateTime.UtcNow;
-                model.PartnerCode = input.ResellerId;
-                // SystemId is stored in lower case. This throws if SystemId is null, and the catch
-                // below rewraps that exception.
-                model.SystemId = input.SystemId.ToLower();
-
-                // A new server takes precedence over an existing one. If both are null, a null
-                // server id is passed on.
-                var serverId = input.NewServerId ?? input.ExistingServerId;
-
-                var response = _iOrganizationTransaction.AddO365Organizations(apiUserId, ApiContext.PanelUserId, model, serverId, input.O365SubscriptionId);
-                // A BadGateway failure is returned as it stands. Any other failure is returned by
-                // the next check in the same way, so the two branches currently behave
-                // identically.
-                if (response.IsFailure && response.HttpStatusMessage == HttpStatusCode.BadGateway)
-                    return ResponseMessage(response);
-
-                if (response.IsFailure)
-                    return ResponseMessage(response);
-
-
-                // The update runs only after a successful add. It persists the item the add
-                // returned, and the id it gives back is the one reported to the caller.
-                var id = _iOrganizationTransaction.UpdateO365Organization(apiUserId, response.Item);
-
-                return ResponseMessage(new { OrganizationId = id, input.SystemName });
-
-            }
-            catch (Exception ex)
-            {
-                // The exception is rethrown as a plain Exception whose message is the original
-                // message plus the inner exception's text. The original type and stack trace are
-                // not kept.
-                throw new Exception(ex.Message + " " + ex.InnerException);
-            }
-
+            return ResponseMessage(new { response.OrganizationId, input.SystemName, response.OrganizationMSOLId, response.DefaultDomain });
         }
 
         /// <summary>
@@ -169,10 +117,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "DeleteO365Organization", "organizationId", "")]
         public HttpResponseMessage DeleteO365Organization(int organizationId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iOrganizationTransaction.DeleteOrganization(apiUserId, ApiContext.PanelUserId, organizationId);
-
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            return ResponseMessage(_iOrganizationTransaction.DeleteOffice365Organization(organizationId, ApiUserId));
         }
 
         /// <summary>
@@ -184,44 +130,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetO365OrganizationDetails(int organizationId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-
-            // Only this lookup receives ApiVersion and the panel-user flag, so the data returned
-            // can vary with the API version in use.
-            var data = _iOrganizationTransaction.GetO365Organization(apiUserId, conditionalApiUserId, organizationId, ApiVersion, ApiContext.IsPanelUser);
-
-
-            var list = Mapper.Map<O365Organization>(data);
-
-            // The group SharePoint setting wins over the Office 365 SharePoint setting. The
-            // null-conditional operators let a missing organization fall through to the else
-            // branch without throwing.
-            if (data?.GroupSharepointSetting != null)
-            {
-                list.BasicSharepointSettings = Mapper.Map<SharepointSettingBasics>(data.GroupSharepointSetting);
-            }
-            else
-            {
-                // This line can be reached with data null. Then null is handed to the mapper, so
-                // what BasicSharepointSettings receives depends on how the mapper treats a null
-                // source.
-                list.BasicSharepointSettings = Mapper.Map<SharepointSettingBasics>(data?.Office365SharepointSetting);
-            }
-
-            if (data != null)
-            {
-                // Billing status comes from a long optional navigation chain. Any null link, or an
-                // empty cycle list, gives a default BillingCycleStatus instead of null.
-                // FirstOrDefault takes whichever cycle the collection yields first, because no
-                // ordering is applied.
-                list.BillingCycleStatus = data.O365Subscription?.O365AzureSubscription?.Offer?.Customer?.Customer?.Office365CustomerBillingCycles?.Select(c => new BillingCycleStatus
-                {
-                    Status = c.CycleStatus,
-                    Date = c.CreatedDate
-                }).FirstOrDefault() ?? new BillingCycleStatus();
-            }
-            return ResponseMessage(list);
+            var data = _iOrganizationTransaction.GetOffice365OrganizationDetails(organizationId);
+            if (!data.IsSuccess || !HasRights(data.OwnerId)) return NotFound(Messages.OrganizationNotFound);
+            return ResponseMessage(data);
         }
         #endregion
 
@@ -254,13 +165,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetOffice365SkypeOrganizationDetails(int organizationId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            // Read endpoints here pass both the caller id and the scoped customer id. The update
-            // endpoints below pass only the caller id.
-            var data = _iSkypeOrganizationTransaction.GetOrganizationSkypeDefaultDetails(apiUserId, conditionalApiUserId, organizationId);
-            var metadata = Mapper.Map<O365SkypeOrganizationDetails>(data);
-            return ResponseMessage(metadata);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            return ResponseMessage(_iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationDetails(organizationId));
         }
         /// <summary>
         /// Updates the office365 skype organization privacy configuration.
@@ -274,9 +180,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "UpdateOffice365OrganizationPrivacySettings", "", "")]
         public HttpResponseMessage UpdateOffice365OrganizationPrivacySettings(int organizationId, SkypeOnlinePrivacyConfigDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iSkypeOrganizationTransaction.UpdateSkypeOrganizationPrivacyConfig(apiUserId, organizationId, input);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            input.OrganizationId = organizationId;
+            return ResponseMessage(_iSkypeOrganizationTransaction.UpdateOrganizationPrivacyConfiguration(input));
         }
 
         /// <summary>
@@ -291,9 +197,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "UpdateOffice365OrganizationMeetingSettings", "", "")]
         public HttpResponseMessage UpdateOffice365OrganizationMeetingSettings(int organizationId, SkypeOnlineMeetingConfigDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iSkypeOrganizationTransaction.UpdateSkypeOrganizationMeetingConfig(apiUserId, organizationId, input);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            input.OrganizationId = organizationId;
+            return ResponseMessage(_iSkypeOrganizationTransaction.UpdateOrganizationMeetingConfiguration(input));
         }
 
         /// <summary>
@@ -308,9 +214,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "UpdateOffice365OrganizationPushNotificationSettings", "", "")]
         public HttpResponseMessage UpdateOffice365OrganizationPushNotificationSettings(int organizationId, SkypeOnlinePushNotificationConfigDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iSkypeOrganizationTransaction.UpdateSkypeOrganizationPushNotificationConfig(apiUserId, organizationId, input);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            input.OrganizationId = organizationId;
+            return ResponseMessage(_iSkypeOrganizationTransaction.UpdateOrganizationPushNotificationConfiguration(input));
         }
 
         /// <summary>
@@ -322,10 +228,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetOffice365SkypeOrganizationPrivacySettings(int organizationId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var response = _iSkypeOrganizationTransaction.GetPrivacyConfiguration(apiUserId, conditionalApiUserId, organizationId);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            return ResponseMessage(_iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationPrivacyConfiguration(organizationId));
         }
 
         /// <summary>
@@ -337,10 +241,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetOffice365SkypeOrganizationMeetingSettings(int organizationId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var response = _iSkypeOrganizationTransaction.GetMeetingConfiguration(apiUserId, conditionalApiUserId, organizationId);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            return ResponseMessage(_iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationMeetingConfiguration(organizationId));
         }
 
         /// <summary>
@@ -352,10 +254,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetOffice365SkypeOrganizationNotificationSettings(int organizationId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var response = _iSkypeOrganizationTransaction.GetPushNotificationConfiguration(apiUserId, conditionalApiUserId, organizationId);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            return ResponseMessage(_iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationPushNotificatioConfiguration(organizationId));
         }
 
         /// <summary>
@@ -368,14 +268,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetOffice365SUserPolicies(int organizationId, [FromUri] SkypeOnlineUserPolicyDto userPolicy)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-
-            // userPolicy is bound from the query string and dereferenced without a null check. A
-            // request without query parameters may therefore fail here.
-            var data = _iSkypeOrganizationTransaction.GetO365Policy(apiUserId, conditionalApiUserId, organizationId, userPolicy.PolicyType);
-
-            return ResponseMessage(data);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            userPolicy = userPolicy ?? new SkypeOnlineUserPolicyDto();
+            userPolicy.OrganizationId = organizationId;
+            return ResponseMessage(_iSkypeUserTransaction.GetSkypeOnlineUserPolicies(userPolicy));
         }
 
         /// <summary>
@@ -390,11 +286,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AddAllowedFederatedDomain", "", "")]
         public HttpResponseMessage AddAllowedFederatedDomain(int organizationId, SkypeOnlineFederatedDomainDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            // The allowed-domain add and remove actions share the same route and verb, and so do
-            // the blocked-domain pair. Route resolution alone cannot tell these actions apart.
-            var response = _iSkypeOrganizationTransaction.AddAllowedFederatedDomain(apiUserId, organizationId, input);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            input.OrganizationId = organizationId;
+            return ResponseMessage(_iSkypeOrganizationTransaction.AddAllowedFederatedDomain(input));
         }
 
         /// <summary>
@@ -409,9 +303,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AddBlockedFederatedDomain", "", "")]
         public HttpResponseMessage AddBlockedFederatedDomain(int organizationId, SkypeOnlineFederatedDomainDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iSkypeOrganizationTransaction.AddBlockedFederatedDomain(apiUserId, organizationId, input);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            input.OrganizationId = organizationId;
+            return ResponseMessage(_iSkypeOrganizationTransaction.AddBlockedFederatedDomain(input));
         }
 
         /// <summary>
@@ -426,9 +320,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "RemoveAllowedFederatedDomain", "", "")]
         public HttpResponseMessage RemoveAllowedFederatedDomain(int organizationId, SkypeOnlineFederatedDomainDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iSkypeOrganizationTransaction.RemoveAllowedFederatedDomain(apiUserId, organizationId, input);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            input.OrganizationId = organizationId;
+            return ResponseMessage(_iSkypeOrganizationTransaction.RemoveAllowedFederatedDomain(input));
         }
 
         /// <summary>
@@ -443,9 +337,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "RemoveBlockedFederatedDomain", "", "")]
         public HttpResponseMessage RemoveBlockedFederatedDomain(int organizationId, SkypeOnlineFederatedDomainDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iSkypeOrganizationTransaction.RemoveBlockedFederatedDomain(apiUserId, organizationId, input);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            input.OrganizationId = organizationId;
+            return ResponseMessage(_iSkypeOrganizationTransaction.RemoveBlockedFederatedDomain(input));
         }
 
         /// <summary>
@@ -457,9 +351,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllowedFederatedDomains(int organizationId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iSkypeOrganizationTransaction.GetAllowedFederatedDomains(apiUserId, organizationId);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            return ResponseMessage(_iSkypeOrganizationTransaction.GetAllowedFederatedDomains(organizationId));
         }
 
         /// <summary>
@@ -471,9 +364,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetBlockedFederatedDomains(int organizationId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iSkypeOrganizationTransaction.GetBlockedFederatedDomains(apiUserId, organizationId);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            return ResponseMessage(_iSkypeOrganizationTransaction.GetBlockedFederatedDomains(organizationId));
         }
 
         /// <summary>
@@ -488,9 +380,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "UpdateFederationSettings", "", "")]
         public HttpResponseMessage UpdateFederationSettings(int organizationId, SkypeOnlineFederationSettingsDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iSkypeOrganizationTransaction.UpdateSkypeOrganizationFederationSettings(apiUserId, organizationId, input);
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            input.OrganizationId = organizationId;
+            return ResponseMessage(_iSkypeOrganizationTransaction.UpdateFederationSettings(input));
         }
 
         #endregion
@@ -507,18 +399,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AddO365Users", "", "input.SystemName")]
         public HttpResponseMessage AddO365Users(O365UserDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            // Panel users act for their customer. Everyone else acts as themselves. The same
-            // fallback is used by the licence endpoints below.
-            var client = ApiContext.PanelUserCustomerId ?? apiUserId;
-
-            var model = Mapper.Map<DAL.Models.O365UserProfile>(input);
-
-            // The organization id is taken from the body, not from the {organizationId} route
-            // segment. The two values are not compared.
-            var response = _iO365UserTransaction.AddO365Users(apiUserId, ApiContext.PanelUserId, client, input.O365OrganizationId, input.Password, model, input.LicenseOptions);
-
-            return ResponseMessage(response);
+            var organization = O365Organization(input.OrganizationId);
+            if (organization == null) return NotFound(Messages.OrganizationNotFound);
+            input.ApiUserId = ApiUserId;
+            input.OwnerId = organization.OwnerId;
+            return ResponseMessage(_iO365UserTransaction.AddO365User(input, _iServersTransaction.GetServerRoleDetails(organization.ServerRoleId)));
         }
 
 
@@ -535,12 +420,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AddO365UserLicenses", "", "")]
         public HttpResponseMessage AddO365UserLicenses(int organizationId, int userId, O365UpdateLicenseDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var client = ApiContext.PanelUserCustomerId ?? ApiContext.ApiUserId;
-
-            var response = _iO365UserTransaction.AddO365UserLicenses(apiUserId, client, ApiContext.PanelUserId, input, organizationId, userId);
-
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            input.OrganizationId = organizationId;
+            input.O365UserId = userId;
+            input.AddedBy = ApiUserId;
+            return ResponseMessage(_iO365UserTransaction.AddO365UserLicenses(input));
         }
 
         /// <summary>
@@ -556,12 +440,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "RemoveO365UserLicenses", "", "")]
         public HttpResponseMessage RemoveO365UserLicenses(int organizationId, int userId, [FromBody]O365UpdateLicenseDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var client = ApiContext.PanelUserCustomerId ?? ApiContext.ApiUserId;
-
-            var response = _iO365UserTransaction.RemoveO365UserLicenses(apiUserId, client, ApiContext.PanelUserId, input, organizationId, userId);
-
-            return ResponseMessage(response);
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            input.OrganizationId = organizationId;
+            input.O365UserId = userId;
+            input.AddedBy = ApiUserId;
+            return ResponseMessage(_iO365UserTransaction.RemoveO365UserLicenses(input));
         }
 
         /// <summary>
@@ -576,9 +459,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "DeleteO365Users", "", "input.SystemName")]
         public HttpResponseMessage DeleteO365Users(int organizationId, int userId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iO365UserTransaction.DeleteO365User(apiUserId, ApiContext.PanelUserId, organizationId, userId);
-            return ResponseMessage(response);
+            var organization = O365Organization(organizationId);
+            if (organization == null) return NotFound(Messages.OrganizationNotFound);
+            var user = _iO365UserTransaction.GetO365UserDetails(userId);
+            if (user == null || user.OrganizationId != organizationId) return NotFound(Messages.Office365UserNotFound);
+            user.DeletedBy = ApiUserId;
+            return ResponseMessage(_iO365UserTransaction.DeleteO365User(user));
         }
 
         /// <summary>
@@ -592,28 +478,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllO365Users(int organizationId, [FromUri] O365UserSearchDto searchDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-
-            // The search DTO is converted to the data-layer search model before the query runs.
-            var data = _iO365UserTransaction.GetAllO365Users(apiUserId, organizationId, O365UserModelMapper.ToDal(searchDto));
-            var model = data.ToModel();
-
-            // Skype details are fetched only for users listed in data.SkypeOnlineUsers. If that
-            // list is null, a null array is passed on.
-            var skypeUsers = _iSkypeUserTransaction.UsersDetailsFromSkype(data.SkypeOnlineUsers?.Select(c => new Models.Office365.Office365User { UserPrincipalName = c.O365UserEmail }).ToArray(), organizationId);
-
-            // Each listed user is paired with the Skype record whose principal name matches,
-            // compared without regard to case. When there is no match, skype is null. The lookup
-            // is linear per user, so the cost grows with both list sizes.
-            var metaData = model.ResultSet.Select(item => new
-            {
-                o365User = item,
-                skype = skypeUsers.Result.ResultSet.FirstOrDefault(c => c.UserPrincipalName.EqualsIgnoreCase(item.UserPrincipalName))
-            });
-
-            // TotalCount comes from the unpaged query result, not from the number of items in this
-            // page.
-            return ResponseMessage(new Result<dynamic>(metaData, model.TotalCount));
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            searchDto = searchDto ?? new O365UserSearchDto();
+            searchDto.OrganizationId = organizationId;
+            return ResponseMessage(_iO365UserTransaction.GetAllO365Users(searchDto));
         }
 
         /// <summary>
@@ -626,11 +494,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetO365UserDetails(int o365UserId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var data = _iO365UserTransaction.GetO365User(apiUserId, o365UserId);
-            var model = data.ToModel();
-
-            return ResponseMessage(model);
+            var data = _iO365UserTransaction.GetO365UserDetails(o365UserId);
+            if (data == null || O365Organization(data.OrganizationId) == null) return NotFound(Messages.Office365UserNotFound);
+            return ResponseMessage(data);
         }
 
         /// <summary>
@@ -644,15 +510,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetO365UserSkypeDetails(int organizationId, int o365UserId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            // The user is loaded first to get the email address, because Skype calls are keyed by
-            // principal name rather than by the panel's user id. A missing user throws on
-            // data.O365UserEmail.
-            var data = _iO365UserTransaction.GetO365User(apiUserId, o365UserId);
-            var metaData = this._iO365UserTransaction.GetUserSkypeInformation(apiUserId, conditionalApiUserId, organizationId,
-                       new Models.Office365.Office365User { UserPrincipalName = data.O365UserEmail });
-            return ResponseMessage(metaData);
+            var data = O365User(organizationId, o365UserId);
+            if (data == null) return NotFound(Messages.Office365UserNotFound);
+            return ResponseMessage(_iSkypeUserTransaction.GetSkypeUserDetials(data));
         }
 
         /// <summary>
@@ -668,9 +528,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "ChangeO365UserPassword", "", "")]
         public HttpResponseMessage ChangeO365UserPassword(int organizationId, int o365UserId, Office365UserPasswordDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iO365UserTransaction.ChangeO365UserPassword(apiUserId, organizationId, o365UserId, input.Password);
-            return ResponseMessage(response);
+            if (O365User(organizationId, o365UserId) == null) return NotFound(Messages.Office365UserNotFound);
+            input.UserId = o365UserId;
+            return ResponseMessage(_iO365UserTransaction.ChangeO365UserPassword(input));
         }
         #endregion
 
@@ -687,14 +547,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetUserAudioVideoStatus(int organizationId, int o365UserId, SkypeOnlineUserAudioVideoSettingsDto userAudioVideoSettingsDto)
         {
-            // userAudioVideoSettingsDto has no [FromUri] on this GET, so Web API tries to bind
-            // this complex type from the body.
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var data = _iO365UserTransaction.GetO365User(apiUserId, o365UserId);
-
-            var response = _iSkypeUserTransaction.GetUserOrganizationAudioVideoStatus(apiUserId, conditionalApiUserId, new Models.Office365.Office365User { UserPrincipalName = data.O365UserEmail }, organizationId, userAudioVideoSettingsDto);
-            return ResponseMessage(response);
+            if (O365User(organizationId, o365UserId) == null) return NotFound(Messages.Office365UserNotFound);
+            return ResponseMessage(_iSkypeUserTransaction.GetUserAudioVideoStatus(userAudioVideoSettingsDto ?? new SkypeOnlineUserAudioVideoSettingsDto()));
         }
 
 
@@ -711,12 +565,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "UpdateUserAudioVideoStatus", "", "")]
         public HttpResponseMessage UpdateUserAudioVideoStatus(int organizationId, int o365UserId, SkypeOnlineUserAudioVideoSettingsDto userAudioVideoSettingsDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var data = _iO365UserTransaction.GetO365User(apiUserId, o365UserId);
-
-            var response = _iSkypeUserTransaction.UpdateUserAudioVideoStatus(apiUserId, conditionalApiUserId, new Models.Office365.Office365User { UserPrincipalName = data.O365UserEmail }, organizationId, userAudioVideoSettingsDto);
-            return ResponseMessage(response);
+            if (O365User(organizationId, o365UserId) == null) return NotFound(Messages.Office365UserNotFound);
+            return ResponseMessage(_iSkypeUserTransaction.UpdateUserAudioVideoStatus(userAudioVideoSettingsDto));
         }
         /// <summary>
         /// Assigns the voice policy to user.
@@ -731,15 +581,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AssignVoicePolicyToUser", "", "")]
         public HttpResponseMessage AssignVoicePolicyToUser(int organizationId, int o365UserId, SkypeOnlineUserPolicyDto userPolicyDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var data = _iO365UserTransaction.GetO365User(apiUserId, o365UserId);
-
-            // Every policy endpoint below calls the same method with the caller-supplied
-            // PolicyType. The route name does not limit which policy type is assigned. The
-            // trailing 1 is passed to each of them unchanged.
-            var response = _iSkypeUserTransaction.AssignPolicyToUser(apiUserId, conditionalApiUserId, userPolicyDto.PolicyType, new Models.Office365.Office365User { UserPrincipalName = data.O365UserEmail, PolicyPackageName = userPolicyDto.PolicyName }, organizationId, 1);
-            return ResponseMessage(response);
+            var data = O365User(organizationId, o365UserId);
+            if (data == null) return NotFound(Messages.Office365UserNotFound);
+            userPolicyDto.OrganizationId = organizationId;
+            userPolicyDto.UserId = o365UserId;
+            userPolicyDto.UserName = data.UserName;
+            return ResponseMessage(_iSkypeUserTransaction.AssignVoicePolicyToUser(userPolicyDto));
         }
 
         /// <summary>
@@ -755,12 +602,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AssignDialPlanPolicyToUser", "", "")]
         public HttpResponseMessage AssignDialPlanPolicyToUser(int organizationId, int o365UserId, SkypeOnlineUserPolicyDto userPolicyDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var data = _iO365UserTransaction.GetO365User(apiUserId, o365UserId);
-
-            var response = _iSkypeUserTransaction.AssignPolicyToUser(apiUserId, conditionalApiUserId, userPolicyDto.PolicyType, new Models.Office365.Office365User { UserPrincipalName = data.O365UserEmail, PolicyPackageName = userPolicyDto.PolicyName }, organizationId, 1);
-            return ResponseMessage(response);
+            var data = O365User(organizationId, o365UserId);
+            if (data == null) return NotFound(Messages.Office365UserNotFound);
+            userPolicyDto.OrganizationId = organizationId;
+            userPolicyDto.UserId = o365UserId;
+            userPolicyDto.UserName = data.UserName;
+            return ResponseMessage(_iSkypeUserTransaction.AssignDialPlanPolicyToUser(userPolicyDto));
         }
 
         /// <summary>
@@ -776,12 +623,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AssignConferencingPolicyToUser", "", "")]
         public HttpResponseMessage AssignConferencingPolicyToUser(int organizationId, int o365UserId, SkypeOnlineUserPolicyDto userPolicyDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var data = _iO365UserTransaction.GetO365User(apiUserId, o365UserId);
-
-            var response = _iSkypeUserTransaction.AssignPolicyToUser(apiUserId, conditionalApiUserId, userPolicyDto.PolicyType, new Models.Office365.Office365User { UserPrincipalName = data.O365UserEmail, PolicyPackageName = userPolicyDto.PolicyName }, organizationId, 1);
-            return ResponseMessage(response);
+            var data = O365User(organizationId, o365UserId);
+            if (data == null) return NotFound(Messages.Office365UserNotFound);
+            userPolicyDto.OrganizationId = organizationId;
+            userPolicyDto.UserId = o365UserId;
+            userPolicyDto.UserName = data.UserName;
+            return ResponseMessage(_iSkypeUserTransaction.AssignConferencingPolicyToUser(userPolicyDto));
         }
 
         /// <summary>
@@ -797,12 +644,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AssignExternalAccessPolicyToUser", "", "")]
         public HttpResponseMessage AssignExternalAccessPolicyToUser(int organizationId, int o365UserId, SkypeOnlineUserPolicyDto userPolicyDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var data = _iO365UserTransaction.GetO365User(apiUserId, o365UserId);
-
-            var response = _iSkypeUserTransaction.AssignPolicyToUser(apiUserId, conditionalApiUserId, userPolicyDto.PolicyType, new Models.Office365.Office365User { UserPrincipalName = data.O365UserEmail, PolicyPackageName = userPolicyDto.PolicyName }, organizationId, 1);
-            return ResponseMessage(response);
+            var data = O365User(organizationId, o365UserId);
+            if (data == null) return NotFound(Messages.Office365UserNotFound);
+            userPolicyDto.OrganizationId = organizationId;
+            userPolicyDto.UserId = o365UserId;
+            userPolicyDto.UserName = data.UserName;
+            return ResponseMessage(_iSkypeUserTransaction.AssignExternalAccessPolicyToUser(userPolicyDto));
         }
 
         /// <summary>
@@ -818,12 +665,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AssignArchivingPolicyToUser", "", "")]
         public HttpResponseMessage AssignArchivingPolicyToUser(int organizationId, int o365UserId, SkypeOnlineUserPolicyDto userPolicyDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var data = _iO365UserTransaction.GetO365User(apiUserId, o365UserId);
-
-            var response = _iSkypeUserTransaction.AssignPolicyToUser(apiUserId, conditionalApiUserId, userPolicyDto.PolicyType, new Models.Office365.Office365User { UserPrincipalName = data.O365UserEmail, PolicyPackageName = userPolicyDto.PolicyName }, organizationId, 1);
-            return ResponseMessage(response);
+            var data = O365User(organizationId, o365UserId);
+            if (data == null) return NotFound(Messages.Office365UserNotFound);
+            userPolicyDto.OrganizationId = organizationId;
+            userPolicyDto.UserId = o365UserId;
+            userPolicyDto.UserName = data.UserName;
+            return ResponseMessage(_iSkypeUserTransaction.AssignArchivingPolicyToUser(userPolicyDto));
         }
 
         /// <summary>
@@ -839,12 +686,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AssignLocationPolicyToUser", "", "")]
         public HttpResponseMessage AssignLocationPolicyToUser(int organizationId, int o365UserId, SkypeOnlineUserPolicyDto userPolicyDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var data = _iO365UserTransaction.GetO365User(apiUserId, o365UserId);
-
-            var response = _iSkypeUserTransaction.AssignPolicyToUser(apiUserId, conditionalApiUserId, userPolicyDto.PolicyType, new Models.Office365.Office365User { UserPrincipalName = data.O365UserEmail, PolicyPackageName = userPolicyDto.PolicyName }, organizationId, 1);
-            return ResponseMessage(response);
+            var data = O365User(organizationId, o365UserId);
+            if (data == null) return NotFound(Messages.Office365UserNotFound);
+            userPolicyDto.OrganizationId = organizationId;
+            userPolicyDto.UserId = o365UserId;
+            userPolicyDto.UserName = data.UserName;
+            return ResponseMessage(_iSkypeUserTransaction.AssignLocationPolicyToUser(userPolicyDto));
         }
 
         /// <summary>
@@ -860,12 +707,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AssignClientPolicyToUser", "", "")]
         public HttpResponseMessage AssignClientPolicyToUser(int organizationId, int o365UserId, SkypeOnlineUserPolicyDto userPolicyDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var data = _iO365UserTransaction.GetO365User(apiUserId, o365UserId);
-
-            var response = _iSkypeUserTransaction.AssignPolicyToUser(apiUserId, conditionalApiUserId, userPolicyDto.PolicyType, new Models.Office365.Office365User { UserPrincipalName = data.O365UserEmail, PolicyPackageName = userPolicyDto.PolicyName }, organizationId, 1);
-            return ResponseMessage(response);
+            var data = O365User(organizationId, o365UserId);
+            if (data == null) return NotFound(Messages.Office365UserNotFound);
+            userPolicyDto.OrganizationId = organizationId;
+            userPolicyDto.UserId = o365UserId;
+            userPolicyDto.UserName = data.UserName;
+            return ResponseMessage(_iSkypeUserTransaction.AssignClientPolicyToUser(userPolicyDto));
         }
 
         /// <summary>
@@ -881,12 +728,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AssignMobilityPolicyToUser", "", "")]
         public HttpResponseMessage AssignMobilityPolicyToUser(int organizationId, int o365UserId, SkypeOnlineUserPolicyDto userPolicyDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var data = _iO365UserTransaction.GetO365User(apiUserId, o365UserId);
-
-            var response = _iSkypeUserTransaction.AssignPolicyToUser(apiUserId, conditionalApiUserId, userPolicyDto.PolicyType, new Models.Office365.Office365User { UserPrincipalName = data.O365UserEmail, PolicyPackageName = userPolicyDto.PolicyName }, organizationId, 1);
-            return ResponseMessage(response);
+            var data = O365User(organizationId, o365UserId);
+            if (data == null) return NotFound(Messages.Office365UserNotFound);
+            userPolicyDto.OrganizationId = organizationId;
+            userPolicyDto.UserId = o365UserId;
+            userPolicyDto.UserName = data.UserName;
+            return ResponseMessage(_iSkypeUserTransaction.AssignMobilityPolicyToUser(userPolicyDto));
         }
         #endregion
 
@@ -903,18 +750,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllSubscriptions(int organizationId, [FromUri]SubscriptionSearchDto subSearchDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var data = _iO365SubscriptionTransaction.GetO365Subscription(apiUserId, conditionalApiUserId, organizationId, subSearchDto);
-            // serverRoleId is echoed back from the query. This throws if subSearchDto was not
-            // bound.
-            var metadata = new
-            {
-                subscriptions = Mapper.Map<Subscription[]>(data.ResultSet),
-                o365Organization = Mapper.Map<O365Organization>(data.O365Organization),
-                serverRoleId = subSearchDto.ServerRoleId
-            };
-            return ResponseMessage(new Result<dynamic>(metadata, data.TotalCount));
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            subSearchDto = subSearchDto ?? new SubscriptionSearchDto();
+            subSearchDto.OrganizationId = organizationId;
+            return ResponseMessage(_iO365SubscriptionTransaction.ListO365Subscription(subSearchDto));
         }
 
 
@@ -929,13 +768,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AddO365Subscription", "", "")]
         public HttpResponseMessage AddO365Subscription(SubscriptionListDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var list = Mapper.Map<DAL.Models.O365Subscription[]>(input.Subscriptions);
             // The organization id is read from the body, not from the route.
-            var response = _iO365SubscriptionTransaction.AddO365Subscription(apiUserId, ApiContext.PanelUserId, input.O365OrganizationId, list);
-
-
-            return ResponseMessage(response);
+            var organization = O365Organization(input.OrganizationId);
+            if (organization == null) return NotFound(Messages.OrganizationNotFound);
+            return ResponseMessage(_iO365SubscriptionTransaction.AddNewO365Subscription(input, organization));
         }
 
 
@@ -954,11 +790,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "UpdateO365Subscription", "input.O365SubscriptionId", "")]
         public HttpResponseMessage UpdateO365Subscription(int subscriptionId, SubscriptionDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var model = Mapper.Map<DAL.Models.O365Subscription>(input);
-
-            var response = _iO365SubscriptionTransaction.UpdateO365Subscription(apiUserId, ApiContext.PanelUserId, subscriptionId, model);
-            return ResponseMessage(response);
+            var organization = SubscriptionOrganization(subscriptionId);
+            if (organization == null) return NotFound(Messages.Office365SubscriptionNotFound);
+            input.O365SubscriptionId = subscriptionId;
+            return ResponseMessage(_iO365SubscriptionTransaction.UpdateO365Subscription(input, organization));
         }
 
         /// <summary>
@@ -971,10 +806,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetO365SubscriptionDetails(int subscriptionId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var data = _iO365SubscriptionTransaction.GetO365Subscription(apiUserId, subscriptionId);
-            var model = Mapper.Map<Subscription>(data);
-            return ResponseMessage(model);
+            if (SubscriptionOrganization(subscriptionId) == null) return NotFound(Messages.Office365SubscriptionNotFound);
+            return ResponseMessage(_iO365SubscriptionTransaction.GetO365SubscriptionDetails(subscriptionId));
         }
 
         /// <summary>
@@ -988,11 +821,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "ResumeO365SubscriptionActivationStatus", "input.O365SubscriptionId", "")]
         public HttpResponseMessage ResumeO365SubscriptionActivationStatus(int subscriptionId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            // Resume and suspend share one transaction method. Passing false lifts the suspension,
-            // and passing true applies it.
-            var response = _iO365SubscriptionTransaction.SuspendO365Subscription(apiUserId, ApiContext.PanelUserId, subscriptionId, false);
-            return ResponseMessage(response);
+            var organization = SubscriptionOrganization(subscriptionId);
+            if (organization == null) return NotFound(Messages.Office365SubscriptionNotFound);
+            // Resume and suspend share one transaction method: Activate true lifts the suspension,
+            // false applies it.
+            return ResponseMessage(_iO365SubscriptionTransaction.UpdateO365SubscriptionActivationStatus(
+                new SubscriptionStatusDto { O365SubscriptionId = subscriptionId, OrganizationId = organization.OrganizationId, Activate = true }, organization));
         }
 
         /// <summary>
@@ -1006,9 +840,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "SuspendO365SubscriptionActivationStatus", "input.O365SubscriptionId", "")]
         public HttpResponseMessage SuspendO365SubscriptionActivationStatus(int subscriptionId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iO365SubscriptionTransaction.SuspendO365Subscription(apiUserId, ApiContext.PanelUserId, subscriptionId, true);
-            return ResponseMessage(response);
+            var organization = SubscriptionOrganization(subscriptionId);
+            if (organization == null) return NotFound(Messages.Office365SubscriptionNotFound);
+            // Resume and suspend share one transaction method: Activate true lifts the suspension,
+            // false applies it.
+            return ResponseMessage(_iO365SubscriptionTransaction.UpdateO365SubscriptionActivationStatus(
+                new SubscriptionStatusDto { O365SubscriptionId = subscriptionId, OrganizationId = organization.OrganizationId, Activate = false }, organization));
         }
         #endregion
 
@@ -1024,16 +861,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllExgPfMailBoxes(int organizationId)
         {
-            var userProfileId = ApiContext.ApiUserId;
-
-            // The results are materialised with ToArray before they are projected into DTOs. The
-            // transaction is therefore queried once, before the mapping runs.
-            var data = this._iOrganizationTransaction.GetAllExgPfMailBoxes(userProfileId, null, organizationId)
-                .ToArray()
-                .Select(x => new O365ExgPfMailBoxDto(x));
-
-            // The response carries the item count alongside the data.
-            return ResponseMessage(data, ResponseOption.ObjectWithCount);
+            var organization = O365Organization(organizationId);
+            if (organization == null) return NotFound(Messages.OrganizationNotFound);
+            return ResponseMessage(_iOrganizationTransaction.GetAllOffice365OrganizationPfMailboxes(new Office365PfMailboxSearchDto
+            {
+                OrganizaionId = organizationId,
+                OrganizationMSOLId = organization.OrganizationMSOLId,
+                ServerRoleId = organization.ServerRoleId
+            }));
         }
 
 
@@ -1052,12 +887,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetO365OrganizationActiveSyncPolicies(int organizationId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-
-            // The null argument leaves out the scoped customer id that other reads pass.
-            var data = _iOrganizationTransaction.GetO365OrganizationPolicies(apiUserId, null, organizationId).ToArray();
-
-            return ResponseMessage(data.Select(c => new O365ActiveSyncPolicyDto(c)));
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            return ResponseMessage(_iOrganizationTransaction.GetOrganizationAllActiveSyncPolicies(organizationId));
         }
         #endregion
 
@@ -1070,13 +901,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("offers")]
         [ValidateModel]
         [HttpGet]
-        public HttpResponseMessage GetOffice365Offers()
+        public HttpResponseMessage GetOffice365Offers(string category = null, int serverRoleId = 0)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            // Offers are scoped by the panel customer id only. For non-panel callers this argument
-            // is null, not the API user id.
-            var data = _iAzureTransaction.GetOffice365Offers(apiUserId, ApiContext.PanelUserCustomerId);
-            return ResponseMessage(data);
+            return ResponseMessage(_iOrganizationTransaction.GetOffice365Offers(category, serverRoleId));
         }
        
         /// <summary>
@@ -1090,9 +917,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AddUpdateOffice365Offers", "", "input.Region")]
         public HttpResponseMessage AddUpdateOffice365Offers(Office365OffersDto input)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iAzureTransaction.AddUpdateOffice365Offers(apiUserId, ApiContext.PanelUserId, input);
-            return ResponseMessage(response);
+            input.OwnerId = ApiUserId;
+            input.AddedBy = ApiUserId;
+            return ResponseMessage(_iOrganizationTransaction.AddUpdateOffice365Offers(input));
         }
 
         /// <summary>
@@ -1103,11 +930,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         [HttpPut]
         [Audit("O365Organizations", "UpdateOffersBillingCycle", "", "")]
-        public HttpResponseMessage UpdateOffersBillingCycle()
+        public HttpResponseMessage UpdateOffersBillingCycle(string category = null, int serverRoleId = 0)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iAzureTransaction.UpdateOffersBillingCycle(apiUserId, ApiContext.PanelUserId);
-            return ResponseMessage(response);
+            return ResponseMessage(_iOrganizationTransaction.UpdateOffersBillingCycle(category, serverRoleId));
         }
 
         /// <summary>
@@ -1120,9 +945,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "DeleteOffice365Offers", "", "offerId")]
         public HttpResponseMessage DeleteOffice365Offers(string offerId)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var response = _iAzureTransaction.DeleteOffice365Offers(apiUserId, ApiContext.PanelUserId, offerId);
-            return ResponseMessage(response);
+            return ResponseMessage(_iOrganizationTransaction.DeleteOffice365Offers(offerId, ApiUserId));
         }
 
         #endregion
@@ -1140,12 +963,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("customers")]
         public HttpResponseMessage GetOffice365Customers([FromUri]GetO365CustomerDto customerDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            // The method name is spelled this way in the transaction interface, so it must be
-            // called as written.
-            var data = _iAzureTransaction.GetOffice365Coustomers(apiUserId, conditionalApiUserId, customerDto.ServerRoleId);
-            return ResponseMessage(new { subscriptions = data });
+            customerDto.OwnerId = ConditionalApiUserId;
+            return ResponseMessage(new { subscriptions = _iOrganizationTransaction.GetAllO365Customers(customerDto) });
         }
 
         /// <summary>
@@ -1159,10 +978,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "ImportOffice365Customer", "input.ServerRoleId", "")]
         public HttpResponseMessage ImportOffice365Customer(O365CustomerDto customerDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            // The panel customer id is passed as it stands, so for API users it is null.
-            var response = _iAzureTransaction.ImportOffice365Customer(apiUserId, ApiContext.PanelUserId, customerDto.ServerRoleId, ApiContext.PanelUserCustomerId);
-            return ResponseMessage(response);
+            customerDto.OwnerId = customerDto.OwnerId > 0 ? customerDto.OwnerId : ApiUserId;
+            if (!HasRights(customerDto.OwnerId)) return Forbidden();
+            customerDto.AddedBy = ApiUserId;
+            return ResponseMessage(_iOrganizationTransaction.ImportO365Customers(customerDto));
         }
 
 
@@ -1181,14 +1000,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage GetOffice365WebTemplates([FromUri]SharePointGetWebTemplateDto webTemplateDto)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            // The organization id is read from the bound DTO, not from the route segment.
-            var data = _iPanelUserTransaction.GetOffice365SharePointWebTemplates(apiUserId, null, webTemplateDto.OrganizationId, webTemplateDto.SearchString);
-
-
-            var metadata = Mapper.Map<O365SpWebTemplate>(data.ResultSet);
-            return ResponseMessage(new Result<O365SpWebTemplate>(metadata, data.TotalCount));
-
+            if (O365Organization(webTemplateDto.OrganizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            return ResponseMessage(_iO365SharepointSiteTransaction.GetOffice365WebTemplates(webTemplateDto));
         }
 
         #endregion
@@ -1204,14 +1017,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetO365NotiSettings(bool metadata = true)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            var data = _iCustomerSettingTransaction.GetO365OrganizationNotificationSettings(apiUserId, conditionalApiUserId);
-
-            // With metadata true, the settings are mapped to DTOs and wrapped by ResponseMessage.
-            // With false, the raw data is returned with 200 OK and no wrapper.
-            return metadata ? ResponseMessage(Mapper.Map<ConfigurationItemDto[]>(data)) :
-                                              Request.CreateResponse(HttpStatusCode.OK, data);
+            var data = HcConfigurations.GetGeneralSettings(ApiUserOwnerId, ConfigurationSectionsEnum.O365NotificationSettings);
+            return metadata ? ResponseMessage(data) : Request.CreateResponse(HttpStatusCode.OK, data.ConfigurationItems);
         }
 
         /// <summary>
@@ -1223,11 +1030,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage SaveO365NotiSettings(ConfigurationItemsInputDto settings)
         {
-            var apiUserId = ApiContext.ApiUserId;
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            _iCustomerSettingTransaction.AddUpdateO365OrganizationNotificationSettings(apiUserId, conditionalApiUserId, settings);
-            // The saved input is echoed back. Nothing is re-read after the save.
-            return ResponseMessage(settings);
+            settings.UserId = ApiUserOwnerId;
+            return ResponseMessage(HcConfigurations.SaveGeneralSettings(settings, ConfigurationSectionsEnum.O365NotificationSettings));
         }
         #endregion
 
@@ -1242,11 +1046,67 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("reseller-relationship-url")]
         public HttpResponseMessage GetO365RelationshipUrl(int serverRoleId = 0)
         {
-            var conditionalApiUserId = ApiContext.IsPanelUser ? ApiContext.PanelUserCustomerId : ApiContext.ApiUserId;
-            // A serverRoleId of 0 is the default when the query omits it.
-            var data = _iServerResourceTransaction.GetO365SetupUrl(ApiContext.ApiUserId, conditionalApiUserId, serverRoleId);
-            return ResponseMessage(data);
+            return ResponseMessage(_iOrganizationTransaction.GetResellerRelationshipUrl(serverRoleId));
         }
+        #endregion
+
+
+        #region Helpers
+
+        /// <summary>
+        /// The answer of a transaction: 400 with a refusal, else 200 with what it gave.
+        /// </summary>
+        private HttpResponseMessage ResponseMessage(object result)
+        {
+            var status = result as StatusDto;
+            return Request.CreateResponse(status != null && !status.IsSuccess ? HttpStatusCode.BadRequest : HttpStatusCode.OK, result);
+        }
+
+        private HttpResponseMessage NotFound(string message)
+        {
+            return Request.CreateResponse(HttpStatusCode.NotFound, message);
+        }
+
+        private HttpResponseMessage Forbidden()
+        {
+            return Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
+        }
+
+        /// <summary>
+        /// Whether the caller may act for this owner: itself, or the host or reseller above it.
+        /// </summary>
+        private bool HasRights(int ownerId)
+        {
+            return ApiUserId != 0 && (ownerId == 0 || ownerId == ApiUserId || _iUserPermissionsTransaction.ValidateRights(ConditionalApiUserId, ownerId));
+        }
+
+        /// <summary>
+        /// The Office 365 organization, when the caller has rights over its owner; else null.
+        /// </summary>
+        private O365OrganizationDto O365Organization(int organizationId)
+        {
+            var organization = _iOrganizationTransaction.GetO365OrganizationDetails(organizationId);
+            return organization.IsSuccess && HasRights(organization.OwnerId) ? organization : null;
+        }
+
+        /// <summary>
+        /// The Office 365 user of the organization, when the caller has rights over it; else null.
+        /// </summary>
+        private O365UserDto O365User(int organizationId, int o365UserId)
+        {
+            var user = O365Organization(organizationId) == null ? null : _iO365UserTransaction.GetO365UserDetails(o365UserId);
+            return user != null && user.OrganizationId == organizationId ? user : null;
+        }
+
+        /// <summary>
+        /// The organization of the subscription, when the caller has rights over it; else null.
+        /// </summary>
+        private O365OrganizationDto SubscriptionOrganization(int subscriptionId)
+        {
+            var subscription = _iO365SubscriptionTransaction.GetO365SubscriptionDetails(subscriptionId);
+            return subscription == null ? null : O365Organization(subscription.OrganizationId);
+        }
+
         #endregion
 
         #endregion

@@ -123,5 +123,7 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string Office365OfferNotFound = "There is no such Office 365 offer.";
 
         public const string Office365PartnerNotFound = "Office 365 knows no partner of this MPN id.";
+
+        public const string Office365UserNotFound = "There is no such Office 365 user.";
     }
 }

@@ -1,33 +1,18 @@
-using BRARENEX.Common.Constants;
-using BRARENEX.Common.Domain;
-using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Hooks.Interfaces;
-using BRARENEX.Common.Provisioning.DataContracts;
-using BRARENEX.Common.Provisioning.Dtos.Exchange;
 using BRARENEX.Common.Provisioning.Dtos.Office365;
-using BRARENEX.Common.Provisioning.Dtos.Office365.ActiveDirectorySync;
-using BRARENEX.Common.Provisioning.Dtos.Office365.PfMailboxes;
-using BRARENEX.Common.Provisioning.Exceptions;
-using BRARENEX.Common.Services;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.Crud.Factory;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Exchange;
-using BRARENEX.Workflow.Apis.Models.ExchangeServer;
-using BRARENEX.Workflow.Apis.Models.O365.ActiveDirectorySync;
 using BRARENEX.Workflow.Apis.Models.Office365;
 using BRARENEX.Workflow.Apis.Models.Office365Skype;
 using BRARENEX.Workflow.Apis.Models.Organization;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
-using BRARENEX.Workflow.Apis.Models.Setting;
 using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Interfaces;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Http;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -38,6 +23,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
     public partial class OrganizationTransaction : Office365BaseTransaction, IOrganizationTransaction
     {
         /// <summary>
+        /// The role name the Office 365 organizations are kept under.
+        /// </summary>
+        public const string Office365Role = "Office365";
+
+        /// <summary>
         /// Transfers the ownership of an office 365 organization to a partner
         /// </summary>
         /// <param name="newOwnerId"></param>
@@ -45,147 +35,31 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public TransferO365OrganizationResponseDto TransferO365Organization(int newOwnerId, O365OrganizationDto organizationDetails)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            using (var scope = new UnitOfWorkScope())
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-                var apiUserRepository = DalFactory.GetRepository<IAPIUserRepository>(dbContext);
-                var orgDb = organizationsRepo.FirstOrDefault(o => o.OrganisationID == organizationDetails.OrganizationId);
+                var orgDb = Office365Organization(scope, organizationDetails.OrganizationId);
+                if (orgDb == null)
+                {
+                    return Refuse(new TransferO365OrganizationResponseDto(), Messages.OrganizationNotFound);
+                }
 
-                #region Change Ownership in MySQL
                 // A newOwnerId of 0, or one equal to the current owner, skips the transfer and
                 // reports success.
-                if (newOwnerId != 0 && orgDb.APIUserID != newOwnerId)
+                if (newOwnerId != 0 && orgDb.OwnerId != newOwnerId)
                 {
-                    // get userlicence data for the new user
-                    var userLicenseData = organizationDetails.UsersLicenses;
-                    // With no licences supplied, they are rebuilt from stored plans. The key is
-                    // the SKU GUID and the value is the serialised service plans.
-                    if (userLicenseData == null || userLicenseData.Count == 0)
+                    // transfer the org and its subscriptions to the new owner
+                    orgDb.OwnerId = newOwnerId;
+                    orgDb.OwnerName = scope.Repository<User>().GetById(newOwnerId)?.UserName;
+                    scope.Repository<Organization>().Update(orgDb);
+                    foreach (var subscription in scope.Repository<O365Subscription>().Where(s => s.OrganizationId == orgDb.OrganizationId).ToList())
                     {
-                        var planList = organizationsRepo.GetSubscriptionPlanSkuIds(organizationDetails.OrganizationId);
-                        userLicenseData = new Common.Provisioning.DataContracts.CloudLicences() { };
-                        foreach (var plan in planList)
-                        {
-                            var plannedLicense = new License();
-                            plannedLicense.SkuId = new Guid(plan.Key);
-                            plannedLicense.Services = BRARENEX.Common.Helpers.Helper.ParseObjectFromString<Common.Provisioning.DataContracts.CloudLicenceServicePlans>(plan.Value);
-                            userLicenseData.Add(plannedLicense);
-                        }
+                        subscription.OwnerId = newOwnerId;
+                        scope.Repository<O365Subscription>().Update(subscription);
                     }
-
-                    // transfer the org and its plans to the new owner
-                    organizationsRepo.TransferOrganizationAndPlansToNewOwner(organizationDetails.OrganizationId, newOwnerId);
-
-                    // get the new user
-                    var newOwner = apiUserRepository.FirstOrDefault(x => x.APIUserID == newOwnerId);
-
-                    // verify and try to enable the service plans for the new owner
-                    try
-                    {
-                        APIUserApi apiUser = new APIUserApi();
-                        CloudAccountTransaction tran = new CloudAccountTransaction();
-
-                        // get the new user's details
-                        var u = new BRARENEX.Provisioning.Endpoints.Providers.Office365.Client().GetCredentialsUserDetails(new BRARENEX.Provisioning.Endpoints.Providers.Office365.AccountCredentialsDto()
-                        {
-                            Username = "service.account@tenant.example",
-                            Password = "<password>"
-                        });
-
-                        // get the cloud user's licences
-                        var userLicence = tran.GetCloudUserTenantDetails(u);
-                        
-
-                        // enable the service plans where it is not already enabled
-                        var newUserLicence = tran.EnableCloudLicenses(new Common.Provisioning.DataContracts.CloudLicenceAssignment()
-                        {
-                            Username = newOwner.Username,
-                            ServicePlans = userLicenseData,
-                            Password = newOwner.Password
-                        });
-
-                        // get the plans 
-                        foreach (var l in userLicenseData)
-                        {
-                            // Single throws unless the SKU appears exactly once. That throw
-                            // triggers the rollback.
-                            var originalSkuPlan = userLicence.Single(x => x.SkuId == l.SkuId.ToString());
-                            string originalPlanList = null;
-
-                            // get the original plan list
-                            if (string.IsNullOrEmpty(BRARENEX.Common.Helpers.Helper.StringifyObject(originalSkuPlan.Services)))
-                            {
-                                originalPlanList = newUserLicence.Single(x => x.SkuId == l.SkuId.ToString()).AvailablePlans;
-                            }
-                            else
-                            {
-                                // continue with old plans
-                                originalPlanList = originalSkuPlan.AvailablePlans;
-                            }
-
-                            // -------------------------------------------------------------------
-                            // NOTE: datajob consideration
-                            //      for user invisibility. Service plans which were available before
-                            //      the owner transfer must be removed from the licence object, else 
-                            //      the downstream API will attempt to activate an inactive plan again
-                            // -------------------------------------------------------------------
-                            // remove service plans which are not in the original service plans available
-                            l.Services.RemoveAll(ys => !originalPlanList.Split('|').Any(z => z == ys.ServicePlanId.ToString()));
-                        }
-                        
-                        // change the license options
-                        BRARENEX.Common.Provisioning.DataContracts.CloudAccountResponse resp = tran.SetUserLicenses(
-                            new Common.Provisioning.DataContracts.CloudAccountLicenseOperations() {
-                                LicensePlans =userLicenseData, LicensesRequest = new Common.Provisioning.DataContracts.LicensesDataRequest()
-                                {
-                                    UPN = u.Items[0].UserPrincipalName,
-                                    MsolPassword = newOwner.Password
-                                }
-                            });
-
-                        // change the license options
-                        BRARENEX.Common.Provisioning.DataContracts.CloudAccountResponse resp1 = tran.SetUserLicenses(
-                            new Common.Provisioning.DataContracts.CloudAccountLicenseOperations() {
-                                LicensePlans =userLicenseData, LicensesRequest = new Common.Provisioning.DataContracts.LicensesDataRequest()
-                                {
-                                    UPN = u.Items[0].UserPrincipalName,
-                                    MsolPassword = "<password>"
-                                }
-                            });
-
-
-                        
-
-                    }
-                    catch(Exception ex)
-                    {
-                        // transfer was not successfully in the cloud
-                        Common.Services.LoggingService.Log(ex);
-
-                        // get the original owner
-                        var owner = apiUserRepository.FirstOrDefault(x => x.APIUserID == orgDb.APIUserID);
-
-                        // re-transfer the org and its plans to the original owner
-                        organizationsRepo.TransferOrganizationAndPlansToNewOwner(organizationDetails.OrganizationId, owner.APIUserID);
-
-                        // The rollback response has Status true but carries an error code and the
-                        // original owner's contact details.
-                        return new TransferO365OrganizationResponseDto()
-                        {
-                            Status = new StatusDto() {
-                                ErrorCode = ErrorCodes.InsufficientAzureNucPermissionError,
-                                Message = $"{owner.APIUser2.Email}: { owner.APIUser2.FirstName} {owner.APIUser2.LastName}", Status = true
-                            },
-                            NewOwnerDetails = newOwner
-                        };
-                    }
-
-                    // update cloud details of the user - FC
-                    organizationsRepo.UpdateCloudDetailsOfFCUser(orgDb.Name, orgDb.Password, newOwner.ExpertCloudUsername, newOwner.ExpertCloudPassword, newOwnerId);
+                    scope.Commit();
                 }
-                #endregion
 
-                return new TransferO365OrganizationResponseDto() { Status = new StatusDto() { Message = "", Status = true }, NewOwnerDetails = null };
+                return new TransferO365OrganizationResponseDto { IsSuccess = true, Message = Messages.UpdatedSuccessfully };
             }
         }
 
@@ -196,12 +70,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public O365OrganizationsDto GetAllO365Organizations(O365OrganizationSearchDto orgSearch)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            using (var scope = new UnitOfWorkScope())
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-
                 // build the query to serach the organisations
-                return organizationsRepo.SearchO365Organizations(orgSearch, orgSearch.ServerRoleId);
+                var organizations = scope.Repository<Organization>().Where(o => o.IsO365Organization
+                        && (orgSearch.OwnerId == 0 || o.OwnerId == orgSearch.OwnerId)
+                        && Matches(o.SystemName, orgSearch.SystemName) && Matches(o.Name, orgSearch.Companyname))
+                    .OrderBy(o => o.SystemName).ToList();
+                return new O365OrganizationsDto
+                {
+                    IsSuccess = true,
+                    Organizations = organizations.Select(o => ToO365Dto(scope, o)).ToList(),
+                    TotalRecords = organizations.Count
+                };
             }
         }
 
@@ -212,86 +93,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public O365OrganizationDto GetOffice365OrganizationDetails(int organizationId)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            using (var scope = new UnitOfWorkScope())
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-                var pfMailboxRepo = DalFactory.GetRepository<IPfMailboxRepository>(dbContext);
-
-                // build the query to serach the organisations
-                var organization = organizationsRepo.Get(o => o.OrganisationID == organizationId);
-                var organizationDetails = organizationsRepo.GetO365OrganizationDetails(organizationId);
-                string planProgress;
-
-                var orgPlans = organizationsRepo.GetAllPlanOrganizations(organizationId);
-
-                var pfAssignedMailboxesCount = pfMailboxRepo.GetOrganizationPublicFolderMataMailboxesCount(organizationId);
-                var pfPendingMailboxesCount = pfMailboxRepo.GetOrganizationPublicFolderAvailableMataMailboxesCount(organizationId);
-                var pfBillingMailboxesCount = pfMailboxRepo.GetOrganizationPublicFolderMpMailboxesCount(organizationId);
-
-                // consider plan progress
-                if (!organization.Plans.Any())
+                var organization = Office365Organization(scope, organizationId);
+                if (organization == null)
                 {
-                    planProgress = "Not Ready";
-                }
-                else
-                {
-                    if (organization.Plans.Any(x => x.Initialized == false))
-                    {
-                        planProgress = "Not Ready";
-                    }
-                    else
-                    {
-                        if (organization.Plans.Any(x => x.IsPreviewing == true && x.Initialized == true))
-                        {
-                            planProgress = "SubscriptionSetup";
-                        }
-                        else
-                        {
-                            if (orgPlans.Any(x => x.LastLogAction == CBMSActions.Provisioning && (new[] { "InProgress", "Executing" }).Contains(x.LastLogStatus)))
-                            {
-                                planProgress = "Subscription Sync";
-                            }
-                            else
-                            {
-                                planProgress = "Normal";
-                            }
-                        }
-                    }
+                    return Refuse(new O365OrganizationDto(), Messages.OrganizationNotFound);
                 }
 
-
-                // The repository result is replaced here. Only its quota, name, domain, user and
-                // sync fields are carried over.
-                organizationDetails = new O365OrganizationDto()
-                {
-                    ChargesByCsp = organization.OwnerCharges,
-                    AssignedMailboxesCount = pfAssignedMailboxesCount,
-                    PendingMailboxesCount = pfPendingMailboxesCount,
-                    BillingMailboxesCount = pfBillingMailboxesCount,
-                    MailboxesFreePortion = organizationDetails.MailboxesFreePortion.GetValueOrDefault(0),
-                    MailboxesQuotaLimit = organizationDetails.MailboxesQuotaLimit.GetValueOrDefault(0),
-                    Organization = new OrganizationDto()
-                    {
-                        OrganizationName = organizationDetails.Name,
-                        OrganizationDomain = organizationDetails.ADName,
-                        NumberOfUsers = organizationDetails.NumberOfUsers,
-                        DirSyncEnabled = organizationDetails.DirSyncEnabled.GetValueOrDefault(false),
-                        OrganizationApiId = organizationDetails.APIUserID.GetValueOrDefault(),
-                        PasswordNeverExpires = organizationsRepo.GetOrganizationPreference(organizationDetails.OrganizationId).PasswordNeverExpires.GetValueOrDefault(false),
-                        IsPlanSetupComplete = planProgress == "Normal" || planProgress == "Pending Service Offer Assignment",
-                        PlanProgress = planProgress,
-                        NumberOfSubscriptions = organization.TotalQuota ?? 0,
-                        IsPerUserQuota = organization.IsPerUserQuota.GetValueOrDefault(false),
-                        Settings = new OrganizationSettingsDto() {
-                            RequestOneDriveUrl = organization.RequestOneDriveUrl,
-                            O365OrganizationPortalDomain = organization.O365OrganizationPortalDomain,
-                            EndPoint = new EndpointSettingsDto() {
-                                CanUpdateEndpointEnabledVariables = organization.CanUpdateEndpointEnabledVariables
-                            }
-                        }
-                    }
-                };
-
+                var organizationDetails = ToO365Dto(scope, organization);
+                organizationDetails.Subscriptions = ResolveType<IO365SubscriptionTransaction>()
+                    .ListO365Subscription(new SubscriptionSearchDto { OrganizationId = organizationId }).Subscriptions;
                 return organizationDetails;
             }
         }
@@ -304,69 +116,34 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public StatusDto DeleteOffice365Organization(int organizationId, int apiUserId)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            using (var scope = new UnitOfWorkScope())
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-                var pfMailboxRepository = DalFactory.GetRepository<IPfMailboxRepository>(dbContext);
-
-                var orgToDelete = organizationsRepo.FirstOrDefault(o => o.OrganisationID == organizationId);
-                if (orgToDelete != null)
+                var orgToDelete = Office365Organization(scope, organizationId);
+                if (orgToDelete == null)
                 {
-                    // Failures in the remote and tenant cleanup are logged, and the database
-                    // delete still runs.
-                    try
-                    {
-                        pfMailboxRepository.DeleteOrganizationPublicFolderMataMailboxes(organizationId);
-
-                        // delete the mailboxvalidatorLogActionDal if not already deleted
-                        organizationsRepo.DeleteOrganizationMailboxValidatorLogAction(new MailboxValidatorLogAction()
-                        {
-                            TenantId = orgToDelete.APIUserID.GetValueOrDefault(),
-                            OrganisationId = organizationId,
-                            SubscriptionId = organizationId,
-                            RequestedFeatures = new[] { CBMSActions.Deleting },
-                            ServerRoleId = 6
-                        });
-
-                        #region Task-1: Delete from Service API
-                        // check to desible sharepoint tenantics
-                        organizationsRepo.DeleteOrganizationExchangeMailOnMicrosoftTenant(new SharepointAddExchangeMailOnMicrosoftDtoO365
-                        {
-                            organizationName = orgToDelete.Name,
-                            StorageMaximumResourceStorage = orgToDelete.DiskRetentionQuota ?? 5,
-                            SharingCapability = (EnumSharingCapabilities?)orgToDelete.SharingCapabilities ?? EnumSharingCapabilities.ExistingExternalUserSharingOnly
-                        });
-
-                        // delete the organisation from the API client +++ but make sure 
-                        // to do that only if the organisation does not have any more plans...
-                        organizationsRepo.DeleteOrganization(new OrganizationDeleteDto()
-                        {
-                            OrganizationId = organizationId,
-                            OOrganizationId = 0,
-                            MailboxIds = null,
-                            Skip = false
-                        });
-                        #endregion
-                    }
-                    catch (Exception ex)
-                    {
-                        LoggingService.Log(ex);
-                    }
-                    #region Task-2: Delete from Database
-
-                    return DeleteOrganizationFromDb(new OrganizationDeleteDto()
-                    {
-                        OrganizationId = organizationId,
-                        OOrganizationId = apiUserId,
-                        MailboxIds = null,
-                        Skip = false,
-                        ServerRoleId = 6
-                    });
-
-                    #endregion
+                    return Refused(Messages.OrganizationNotFound);
                 }
 
-                return new StatusDto() { Status = false, ErrorCode = "-1", Message = "Unable to deletemailbox" };
+                #region Task-1: Delete from Office 365
+                var settings = new Office365CspSettingsPDto();
+                var response = Office365Of(ServerRole(orgToDelete.ServerRoleId), settings)
+                    .DeleteOffice365Organization(new Office365DeleteOrganizationPDto { Settings = settings, CustomerId = orgToDelete.OrganizationMSOLId });
+                if (response == null || !response.IsSucceed)
+                {
+                    return Refused(response?.StatusMessage ?? Messages.Failure);
+                }
+                #endregion
+
+                #region Task-2: Delete from Database
+                foreach (var subscription in scope.Repository<O365Subscription>().Where(s => s.OrganizationId == organizationId).ToList())
+                {
+                    scope.Repository<O365Subscription>().Delete(subscription);
+                }
+                scope.Repository<Organization>().Delete(orgToDelete);
+                scope.Commit();
+                #endregion
+
+                return new StatusDto { IsSuccess = true, Message = Messages.OrganizationDeleted };
             }
         }
 
@@ -377,12 +154,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public O365OrganizationDto GetO365OrganizationDetails(int organizationId)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            using (var scope = new UnitOfWorkScope())
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-
-                // build the query to serach the organisations
-                return organizationsRepo.GetO365OrganizationDetails(organizationId);
+                var organization = Office365Organization(scope, organizationId);
+                return organization == null ? Refuse(new O365OrganizationDto(), Messages.OrganizationNotFound) : ToO365Dto(scope, organization);
             }
         }
 
@@ -394,32 +169,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public StatusDto CheckOffice365Connectivity(string serverIp, Office365ServerRole serverDetails)
         {
-            PSConnParams psParams = JsonConvert.DeserializeObject<PSConnParams>(serverDetails.PsConnParams);
-            // The PowerShell password is taken from the CSV connectivity field rather than the
-            // stored parameters.
-            psParams.Passwd = serverDetails.CsvConnectivityInformation;
-            StatusDto results = null;
+            var results = Endpoints.GetOffice365Endpoint(serverIp).CheckConnectivity(CspSettings(serverDetails, new Office365CspSettingsPDto()));
 
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            // Either way a fresh status is returned. Only the error code from the check
+            // survives on failure.
+            if (results == null || !results.IsSucceed)
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-
-                // test the connection now now...
-                results = organizationsRepo.CheckO365Connectivity(psParams, serverDetails.PsConnUrl);
-
-                // Either way a fresh status is returned. Only the error code from the check
-                // survives on failure.
-                if (!results.Status)
-                {
-                    results = new StatusDto() { Status = false, ErrorCode = results.ErrorCode, Message = "Unable to connect to Office 365" };
-                }
-                else
-                {
-                    results = new StatusDto() { Status = true, ErrorCode = "0", Message = "Successfully connected to Office 365" };
-                }
+                return new StatusDto() { IsSuccess = false, ErrorCode = results?.StatusCode.ToString(), Message = "Unable to connect to Office 365" };
             }
-
-            return results;
+            return new StatusDto() { IsSuccess = true, ErrorCode = "0", Message = "Successfully connected to Office 365" };
         }
 
         /// <summary>
@@ -430,13 +188,22 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public Office365OffersDto GetOffice365Offers(string category, int serverRoleId)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            var settings = new Office365CspSettingsPDto();
+            var offers = Office365Of(ServerRole(serverRoleId), settings).GetOffers(new Office365GetOfferPDto { Settings = settings, Category = category });
+            return new Office365OffersDto
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-
-                // build the query to serach the organisations
-                return organizationsRepo.SearchO365Offers(category, serverRoleId);
-            }
+                IsSuccess = offers != null,
+                Offers = (offers?.Offers ?? new List<Office365OfferPDto>()).Select(o => new Office365OfferDto
+                {
+                    OfferId = o.OfferId,
+                    Name = o.Name,
+                    Description = o.Description,
+                    Category = o.Category,
+                    SupportedBillingCycles = o.SupportedBillingCycles ?? new List<string>(),
+                    MaxQuantity = o.MaxQuantity,
+                    IsUsageBased = o.IsUsageBased
+                }).ToList()
+            };
         }
 
         /// <summary>
@@ -446,55 +213,32 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public Office365OfferDto AddUpdateOffice365Offers(Office365OffersDto offersList)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            using (var scope = new UnitOfWorkScope())
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-                var newOffersList = new Office365OffersDto();
-
-                // check for default offers
-                var defaultOffer = organizationsRepo.FirstOrDefault(o => o.IsDefault == true);
-                // Offers are processed only if at least one is flagged latest. Otherwise the list
-                // stays empty and First below throws.
-                if (offersList.Any(o => o.IsLatest == true))
+                Office365OfferDto last = null;
+                // loop through each of the offer and keep it, or update the one kept
+                foreach (var o in offersList.Offers)
                 {
-                    // loop through each of the offer and update their categories
-                    foreach (var o in offersList)
-                    {
-                        // get existing offer
-                        var existingOffer = organizationsRepo.FirstOrDefault(a => a.OfferIdentifier == o.OfferIdentifier && a.ServerRoleId == o.ServerRoleId);
-                        if (existingOffer == null)
-                        {
-                            // add new..
-                            o.OfferIdentifier = System.Guid.NewGuid().ToString();
-
-                            var response = organizationsRepo.AddUpdateOffice365Offer(o);
-
-                            newOffersList.Add(new Office365OfferDto()
-                            {
-                                OfferId = response.EnrollmentSkuId,
-                                OfferIdentifier = (o.Category == "Business" || o.Category == "Enterprise") ? response.BusinessOfferID : response.OfferIdentifier,
-                                OfferName = response.OfferName
-                            });
-                        }
-                        else
-                        {
-                            // Existing offers are recategorised as Business if latest, else
-                            // Enterprise.
-                            existingOffer.Category = o.IsLatest ? "Business" : "Enterprise";
-                            organizationsRepo.AddUpdateOffice365Offer(existingOffer);
-
-                            newOffersList.Add(new Office365OfferDto()
-                            {
-                                OfferId = existingOffer.EnrollmentSkuId,
-                                OfferIdentifier = (o.Category == "Business" || o.Category == "Enterprise") ? existingOffer.BusinessOfferID : existingOffer.OfferIdentifier,
-                                OfferName = existingOffer.OfferName
-                            });
-                        }
-                    }
+                    var existingOffer = scope.Repository<O365Offer>().FirstOrDefault(a => a.OfferId == o.OfferId && a.OwnerId == offersList.OwnerId);
+                    var offer = existingOffer ?? new O365Offer { OfferId = o.OfferId, OwnerId = offersList.OwnerId, AddedBy = offersList.AddedBy };
+                    offer.Name = o.Name;
+                    offer.Description = o.Description;
+                    offer.Category = o.Category;
+                    offer.BillingCycle = o.SupportedBillingCycles.FirstOrDefault();
+                    offer.MaxQuantity = o.MaxQuantity;
+                    offer.IsUsageBased = o.IsUsageBased;
+                    offer.ResourceId = o.ResourceId;
+                    offer.TenantId = offersList.TenantId;
+                    if (existingOffer == null)
+                        scope.Repository<O365Offer>().Insert(offer);
+                    else
+                        scope.Repository<O365Offer>().Update(offer);
+                    last = o;
                 }
+                scope.Commit();
 
-                // return the default offer/first of the response list
-                return newOffersList.Where(a => defaultOffer != null && a.OfferIdentifier == defaultOffer.OfferIdentifier).FirstOrDefault() ?? newOffersList.First();
+                // return the last offer of the list
+                return last == null ? Refuse(new Office365OfferDto(), Messages.Office365OfferNotFound) : Done(last);
             }
         }
 
@@ -506,13 +250,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public StatusDto UpdateOffersBillingCycle(string category, int serverRoleId)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            // the billing cycle of each offer kept becomes the first that Office 365 supports for it now
+            var offers = GetOffice365Offers(category, serverRoleId).Offers;
+            using (var scope = new UnitOfWorkScope())
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-
-                // build the query to serach the organisations
-                return organizationsRepo.UpdateO365OffersBillingCycle(category, serverRoleId);
+                foreach (var kept in scope.Repository<O365Offer>().Where(k => offers.Any(o => o.OfferId == k.OfferId)).ToList())
+                {
+                    kept.BillingCycle = offers.First(o => o.OfferId == kept.OfferId).SupportedBillingCycles.FirstOrDefault();
+                    scope.Repository<O365Offer>().Update(kept);
+                }
+                scope.Commit();
             }
+            return new StatusDto { IsSuccess = true, Message = Messages.UpdatedSuccessfully };
         }
 
         /// <summary>
@@ -523,18 +272,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public StatusDto DeleteOffice365Offers(string offerId, int ownerId)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            using (var scope = new UnitOfWorkScope())
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-
-                // get the team offer id
-                var offerDetails = organizationsRepo.GetOffice365OfferById(offerId, ownerId);
-                var response = organizationsRepo.DeleteOffice365Offers(offerDetails.OfferIdentifier);
-
-                // finally, also delete from solrivel
-                new SubscriptionApi().DeleteOffers(offerDetails.ServerRoleId, offerDetails.OfferIdentifier);
-
-                return new StatusDto() { Status = true };
+                var offerDetails = scope.Repository<O365Offer>().FirstOrDefault(o => o.OfferId == offerId && o.OwnerId == ownerId);
+                if (offerDetails == null)
+                {
+                    return Refused(Messages.Office365OfferNotFound);
+                }
+                scope.Repository<O365Offer>().Delete(offerDetails);
+                scope.Commit();
+                return new StatusDto() { IsSuccess = true, Message = Messages.Success };
             }
         }
 
@@ -545,64 +292,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public O365CustomerListDto GetAllO365Customers(GetO365CustomerDto customerDto)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
-            {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-
-                O365CustomerListDto allOrganizations = new O365CustomerListDto() { };
-
-
-                // With a name, the search runs locally on role 6. Without one, the customer is
-                // looked up live, and failures leave the list empty.
-                if (!string.IsNullOrEmpty(customerDto.OrganizationName))
-                {
-                    // PAGE
-                    {
-                        allOrganizations =
-                            organizationsRepo.SearchO365Organizations(new SharepointOrganizationSearchDto()
-                            {
-                                PageId = customerDto.PageId,
-                                PageSize = customerDto.PageSize,
-                                OrganizationName = customerDto.OrganizationName
-                            }, 6);
-                    }
-                }
-                else
-                {
-                    var o365OrganizationTransaction = new CloudOrganizationTransaction();
-                    try
-                    {
-                        var customer = o365OrganizationTransaction.CheckO365OrganizationDetails(new O365OrganizationPDto()
-                        {
-                            CustomerId = customerDto.CustomerId,
-                            CustomerDomainName = customerDto.CustomerName,
-                            AdminUsername = string.Empty,
-                            AdminPassword = string.Empty
-                        });
-
-                        allOrganizations.Add(new O365CustomerDto()
-                        {
-                            CustomerName = customer.DisplayName,
-                            CustomerDomainName = customer.MsolDirSyncConfig && customer.CloudDomains.Where(c => c.IsDefault == true).FirstOrDefault() != null ? customer.CloudDomains.Where(c => c.IsDefault == true).FirstOrDefault().Domain : customer.DisplayName,
-                            CountryId = MapCountryCode(customer.CountryLetterCode),
-                            LicensesOnHide = false,
-                            CustomerId = customer.ObjectId
-                        });
-
-                        // add to observer for this AsmCustomerId
-                        var observer = new ProvisioningHelperService(ConfigurationService.Get("DefaultPlanForO365ObserverId").ToInt32());
-                        observer.GenerateMicrosoftProvisioningEvent(new NotificationRegistration() { NotificationType = NotificationType.PartnerGetCustomers }, customer);
-                    }
-                    catch (Exception)
-                    {
-                        // Silence should be adopted as the UX can see this 
-                        // silent exception and can display accordingly...
-                    }
-                }
-
-
-                return allOrganizations;
-            }
+            var settings = new Office365CspSettingsPDto();
+            var customers = Office365Of(ServerRole(customerDto.ServerRoleId), settings).GetAllCustomers(settings);
+            // With a name, only the customers whose company name holds it are listed.
+            var allOrganizations = (customers?.Customers ?? new List<Office365OrganizationPDto>())
+                .Where(c => Matches(c.CompanyName, customerDto.CompanyName))
+                .Select(c => new O365CustomerDto { CompanyName = c.CompanyName, TenantId = c.CustomerId, ServerRoleId = customerDto.ServerRoleId, OwnerId = customerDto.OwnerId })
+                .ToList();
+            return new O365CustomerListDto { IsSuccess = true, Organizations = allOrganizations, TotalRecords = allOrganizations.Count };
         }
 
         /// <summary>
@@ -612,89 +309,28 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public O365OrganizationDto ImportO365Customers(O365CustomerDto customerDto)
         {
-            // get Domain and Country Letter
-            var replaceCountryCode = ConfigurationService.Get("ReplaceCountryCode" + customerDto.CountryId, string.Empty);
-            // The country-specific fragment configured for this country is removed from the
-            // domain. With no setting, the domain is left as is.
-            customerDto.CustomerDomainName = customerDto.CustomerDomainName.Replace(replaceCountryCode, string.Empty);
-
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            var role = ServerRole(customerDto.ServerRoleId);
+            var settings = new Office365CspSettingsPDto();
+            var customer = Office365Of(role, settings).GetCustomerDetails(new Office365OrganizationPDto { Settings = settings, CustomerId = customerDto.TenantId });
+            if (customer == null)
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-                var o365OrganizationTransaction = new CloudOrganizationTransaction();
-                var plansService = new PlansService();
-                var organizationHooks = new OrganizationHooks();
+                return Refuse(new O365OrganizationDto(), Messages.OrganizationNotFound);
+            }
 
-                var organization = organizationsRepo.FirstOrDefault(a => a.OrganisationID == customerDto.OrganizationInfo.OrganizationId);
-
-                // get the dir sync payload
-                var dirsyncInfo = new CloudDirectorySyncDto() { };
-
-                // A failed dir sync lookup is ignored, and the empty payload is used below.
-                try
+            using (var scope = new UnitOfWorkScope())
+            {
+                // If the organisation is kept already, it is returned as it stands.
+                var existing = scope.Repository<Organization>().FirstOrDefault(o => o.IsO365Organization && o.OrganizationMSOLId == customer.CustomerId);
+                if (existing != null)
                 {
-                    // get the dir sync payload
-                    dirsyncInfo = organizationsRepo.RetrieveDirSyncInformation(customerDto.CustomerId, false, organization.Organisation2.APIUserID);
-                }
-                catch (Exception ex)
-                {
-                    // unable to refresh the credentials... 
-                    // no impact for now
+                    return ToO365Dto(scope, existing);
                 }
 
-                // get the sku and azure groups
-                var aRes = dirsyncInfo.LinkedCloudSubscriptions[0].AllSkus.FirstOrDefault(a => a.SkuId.ToString().ToLower().StartsWith("be9f04ed-"));
-
-                // get all user details
-                var allCloudUsers = organizationsRepo.GetCloudUserTenantDetails(aRes.SubscribedServicePlans, customerDto.OrganizationInfo.Service, customerDto.OrganizationInfo.Subscription);
-
-                // now onwards, create organisation and licences
-                var createDto = MapCustomerToOrgDto(customerDto);
-                SubscribedServicePlan[] allPlans;
-
-                try
-                {
-                    allPlans = organizationsRepo.CreateOrganization(createDto, dirsyncInfo, customerDto.OrganizationInfo.Service, customerDto.OrganizationInfo.Subscription);
-                }
-                catch (ApiProcessingException ex)
-                {
-                    // If the organisation already exists, its plans are attached and the method
-                    // returns early, without notifying observers.
-                    if (ex.Message == CloudOrganizationTransaction.ErrorOrganizationExists)
-                    {
-                        // add existing plans
-                        allPlans = organizationsRepo.AddExistingPlansToOrganisation(createDto.OrganizationId, dirsyncInfo, customerDto.OrganizationInfo.Service, customerDto.OrganizationInfo.Subscription, true);
-
-                        return new O365OrganizationDto() { OrganizationId = createDto.OrganizationId };
-                    }
-                    else
-                    {
-                        throw ex;
-                    }
-                }
-                catch (Exception ex)
-                {
-                    throw ex;
-                }
-
-                var organizationID = createDto.OrganizationId;
-
-                organizationHooks.NotifyObservers(customerDto.PlanId, new CopiedProvisioningEvent(customerDto.PlanId, dirsyncInfo, allCloudUsers, null, false, allPlans));
-
-                var org = organizationsRepo.FirstOrDefault(n => n.OrganisationID == organizationID);
-
-                return new O365OrganizationDto()
-                {
-                    OrganizationId = org.OrganisationID,
-                    Organization = new OrganizationDto()
-                    {
-                        OrganizationName = org.Name,
-                        OrganizationDomain = org.OrganizationDomain,
-                        OwnerId = org.APIUserID,
-                        PlanId = customerDto.PlanId
-                    },
-                    AssignedMailboxesCount = 0
-                };
+                var organization = NewOrganization(scope, customer.DomainPrefix ?? customer.CompanyName, customerDto.OwnerId, customerDto.AddedBy, Office365Role, role);
+                Fill(organization, customer);
+                scope.Repository<Organization>().Insert(organization);
+                scope.Commit();
+                return ToO365Dto(scope, organization);
             }
         }
 
@@ -705,63 +341,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public ExchangePfMailboxesDto GetAllOffice365OrganizationPfMailboxes(Office365PfMailboxSearchDto o365PfMailboxSearchDto)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            using (var scope = new UnitOfWorkScope())
             {
-                var pfMailboxRepo = DalFactory.GetRepository<IPfMailboxRepository>(dbContext);
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-
-                var org = organizationsRepo.Get(o => o.OrganisationID == o365PfMailboxSearchDto.OrganizationId);
-
-                var orgPfMatamailboxesSearchResults = pfMailboxRepo.SearchOrganizationPublicFolders((int)o365PfMailboxSearchDto.OrganizationId);
-
-                // The list holds 0 by default, so the exclusion list is never empty.
-                var excludedMailboxIds = new long[1] { 0 };
-                if (orgPfMatamailboxesSearchResults.PublicFolders.Any())
+                // the organization's public folder mailboxes
+                var pfMailboxes = scope.Repository<ExgMailbox>().Where(m => m.OrganizationId == o365PfMailboxSearchDto.OrganizaionId
+                                                                         && m.MailboxType == "PublicFolder").ToList();
+                return new ExchangePfMailboxesDto
                 {
-                    excludedMailboxIds = orgPfMatamailboxesSearchResults.PublicFolders.Select(a => a.PublicFolderId).ToArray();
-                }
-
-                // This is a 1-based page. For example, page 3 with size 20 skips 40 rows.
-                var skip = (o365PfMailboxSearchDto.PageId - 1) * o365PfMailboxSearchDto.PageSize;
-                var take = o365PfMailboxSearchDto.PageSize;
-                var pfMailboxSearchResults = pfMailboxRepo.SearchOrganizationPublicFolders(skip, take, (int)o365PfMailboxSearchDto.OrganizationId,
-                                                                             excludedMailboxIds);
-
-                var finalPfMailboxList = new List<PublicFolderBaseDto>() { };
-
-                foreach (var pfMailbox in pfMailboxSearchResults.PublicFolders)
-                {
-                    finalPfMailboxList.Add(new PublicFolderBaseDto()
+                    IsSuccess = true,
+                    PfMailboxes = pfMailboxes.Select(m => new ExchangePfMailboxDto
                     {
-                        PublicFolderId = pfMailbox.PublicFolderId,
-                        Name = pfMailbox.Name,
-                        PublicFolderName = pfMailbox.Name,
-                        Email = pfMailbox.PublicFolderEmail,
-                        Fullname = pfMailbox.Name,
-                        Firstname = pfMailbox.Name,
-                        Lastname = pfMailbox.Name,
-                        MailboxDatabase = null,
-                        MailboxSize = pfMailbox.MailboxSize,
-                        ServerName = pfMailbox.ServerName,
-                        Type = pfMailbox.PublicFolderType,
-                        SyncStatus = 1,
-                        ForwardRule = null,
-                        ADGroupId = pfMailbox.ADGroupId,
-                        EmailAddresses = "",
-                        StorageLimitStatusEnum = ""
-                    });
-                }
-                return new ExchangePfMailboxesDto()
-                {
-                    status = new StatusDto()
-                    {
-                        Status = true
-                    },
-                    mailboxes = finalPfMailboxList,
-                    pagingParams = new PagingParamsDto()
-                    {
-                        total = pfMailboxSearchResults.TotalCount
-                    }
+                        ServerRoleId = o365PfMailboxSearchDto.ServerRoleId,
+                        PfMailboxName = m.DisplayName,
+                        PrimarySmtpAddress = m.EmailAddress
+                    }).ToList(),
+                    TotalRecords = pfMailboxes.Count
                 };
             }
         }
@@ -773,14 +367,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public Office365PartnerListDto GetPartners(int serverRoleId)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            var settings = new Office365CspSettingsPDto();
+            var partners = Office365Of(ServerRole(serverRoleId), settings).GetPartners(settings);
+            return new Office365PartnerListDto
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-                var partners = organizationsRepo.GetPartners(serverRoleId);
-
-                // return the result
-                return partners;
-            }
+                IsSuccess = partners != null,
+                Partners = (partners?.Partners ?? new List<Office365PartnerMpnProfile>())
+                    .Select(p => new Office365PartnerDto { Id = p.Id, MpnId = p.MpnId, Name = p.PartnerName, Location = p.Location, RelationshipType = p.RelationshipType, State = p.State }).ToList()
+            };
         }
 
         /// <summary>
@@ -791,14 +385,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public Office365PartnerMpnProfileDto GetPartnerByMpnId(int serverRoleId, string mpnId)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
-            {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-                var partnerDetails = organizationsRepo.GetPartnerByMpnId(serverRoleId, mpnId);
-
-                // return the result
-                return partnerDetails;
-            }
+            var settings = new Office365CspSettingsPDto();
+            var partner = Office365Of(ServerRole(serverRoleId), settings).GetPartnerByMpnId(new Office365PartnerMpnProfile { Settings = settings, MpnId = mpnId });
+            return partner == null
+                ? Refuse(new Office365PartnerMpnProfileDto { ServerRoleId = serverRoleId, MpnId = mpnId }, Messages.Office365PartnerNotFound)
+                : new Office365PartnerMpnProfileDto { IsSuccess = true, ServerRoleId = serverRoleId, MpnId = partner.MpnId, PartnerName = partner.PartnerName };
         }
 
         /// <summary>
@@ -808,11 +399,152 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public O365ResellerRelationshipUrlDto GetResellerRelationshipUrl(int serverRoleId)
         {
-            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            var settings = new Office365CspSettingsPDto();
+            var url = Office365Of(ServerRole(serverRoleId), settings).GetRelationshipRequestUrl(settings);
+            return new O365ResellerRelationshipUrlDto { IsSuccess = url != null, RelationshipUrl = url?.Url };
+        }
+
+        /// <summary>
+        /// Adds the customer's organization (tenant) in Office 365 through the partner account of the role, and keeps it.
+        /// </summary>
+        public O365OrganizationDto AddOffice365Organization(O365OrganizationDto orgInfo, ServerRoleDto serverRoleDetails)
+        {
+            using (var scope = new UnitOfWorkScope())
             {
-                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
-                return organizationsRepo.GetResellerRelationshipUrl(serverRoleId);
+                if (Existing(scope, orgInfo.SystemName, Office365Role) != null)
+                {
+                    return Refuse(orgInfo, Messages.OrganizationExists);
+                }
+
+                var settings = new Office365CspSettingsPDto();
+                var customer = Office365Of(serverRoleDetails, settings).AddOffice365Organization(new Office365OrganizationPDto
+                {
+                    Settings = settings,
+                    CompanyName = orgInfo.SystemName,
+                    DomainPrefix = orgInfo.PrimaryDomainPrefix,
+                    DefaultDomain = orgInfo.DefaultDomain,
+                    Region = orgInfo.Region,
+                    FirstName = orgInfo.FirstName,
+                    LastName = orgInfo.LastName,
+                    EmailAddress = orgInfo.EmailAddress,
+                    PhoneNumber = orgInfo.PhoneNumber,
+                    AddressLine1 = orgInfo.AddressLine1,
+                    AddressLine2 = orgInfo.AddressLine2,
+                    City = orgInfo.City,
+                    State = orgInfo.State,
+                    ZipCode = orgInfo.ZipCode
+                });
+                if (customer == null || string.IsNullOrEmpty(customer.CustomerId))
+                {
+                    return Refuse(orgInfo, Messages.Failure);
+                }
+
+                var organization = NewOrganization(scope, orgInfo.SystemName, orgInfo.OwnerId, orgInfo.ApiUserId, Office365Role, serverRoleDetails);
+                Fill(organization, customer);
+                scope.Repository<Organization>().Insert(organization);
+                scope.Commit();
+                orgInfo.OrganizationId = organization.OrganizationId;
+                orgInfo.OrganizationMSOLId = organization.OrganizationMSOLId;
+                orgInfo.PrimaryDomainPrefix = organization.PrimaryDomainPrefix;
+                orgInfo.DefaultDomain = organization.DefaultDomain;
+                orgInfo.IsSuccess = true;
+                return orgInfo;
             }
         }
+
+        #region Office 365 helpers
+
+        private static Organization Office365Organization(UnitOfWorkScope scope, int organizationId)
+        {
+            var organization = scope.Repository<Organization>().GetById(organizationId);
+            return organization != null && organization.IsO365Organization ? organization : null;
+        }
+
+        private static T Done<T>(T result) where T : StatusDto
+        {
+            result.IsSuccess = true;
+            return result;
+        }
+
+        /// <summary>
+        /// The tenant as Office 365 gave it, on the organization kept for it.
+        /// </summary>
+        private static void Fill(Organization organization, Office365OrganizationPDto customer)
+        {
+            organization.IsO365Organization = true;
+            organization.IsMSOLOrganization = true;
+            organization.Name = customer.CompanyName ?? organization.Name;
+            organization.OrganizationMSOLId = customer.CustomerId;
+            organization.PrimaryDomainPrefix = customer.DomainPrefix;
+            organization.DefaultDomain = customer.DefaultDomain;
+            organization.DomainName = customer.DefaultDomain;
+            organization.Region = customer.Region;
+            organization.FirstName = customer.FirstName;
+            organization.LastName = customer.LastName;
+            organization.EmailAddress = customer.EmailAddress;
+            organization.PhoneNumber = customer.PhoneNumber;
+            organization.AddressLine1 = customer.AddressLine1;
+            organization.AddressLine2 = customer.AddressLine2;
+            organization.City = customer.City;
+            organization.ZipCode = customer.ZipCode;
+        }
+
+        private static O365OrganizationDto ToO365Dto(UnitOfWorkScope scope, Organization organization)
+        {
+            return new O365OrganizationDto
+            {
+                IsSuccess = true,
+                OrganizationId = organization.OrganizationId,
+                OwnerId = organization.OwnerId,
+                OwnerName = organization.OwnerName,
+                ServerRoleId = organization.ServerRoleId,
+                ServerName = organization.ServerName,
+                Provider = organization.RoleName,
+                SystemName = organization.SystemName,
+                Region = organization.Region,
+                DefaultDomain = organization.DefaultDomain,
+                AddressLine1 = organization.AddressLine1,
+                AddressLine2 = organization.AddressLine2,
+                City = organization.City,
+                FirstName = organization.FirstName,
+                LastName = organization.LastName,
+                EmailAddress = organization.EmailAddress,
+                PhoneNumber = organization.PhoneNumber,
+                ZipCode = organization.ZipCode,
+                OrganizationMSOLId = organization.OrganizationMSOLId,
+                PrimaryDomainPrefix = organization.PrimaryDomainPrefix,
+                IsResourceSync = organization.IsResourceSync,
+                TotalMailDomains = organization.TotalMailDomains,
+                TotalMailboxes = scope.Repository<ExgMailbox>().Where(m => m.OrganizationId == organization.OrganizationId).Count(),
+                TotalOffice365Users = organization.TotalOffice365Users,
+                TotalSubscriptions = scope.Repository<O365Subscription>().Where(s => s.OrganizationId == organization.OrganizationId && !s.IsDeleted).Count()
+            };
+        }
+
+        /// <summary>
+        /// The partner account of the role's Office 365 settings, for the calls to Office 365.
+        /// </summary>
+        private static Office365CspSettingsPDto CspSettings(Office365ServerRole office365, Office365CspSettingsPDto settings)
+        {
+            settings.UserName = office365.CSPUserName;
+            settings.Password = office365.CSPUserPassword;
+            settings.ApplicationId = office365.ApplicationId;
+            settings.ApplicationSecret = office365.ApplicationSecret;
+            settings.ApplicationDomain = office365.ApplicationDomain;
+            settings.PartnerServiceApiRoot = office365.PartnerServiceApiRoot;
+            settings.DomainSuffix = office365.DomainSuffix;
+            return settings;
+        }
+
+        /// <summary>
+        /// The Office 365 endpoint of the role's server, with the role's partner account in the settings given.
+        /// </summary>
+        private IOffice365Endpoint Office365Of(ServerRoleDto role, Office365CspSettingsPDto settings)
+        {
+            CspSettings(role?.Office365ServerSettings ?? throw new InvalidOperationException(Messages.Office365RoleNotFound), settings);
+            return Endpoints.GetOffice365Endpoint(ResolveType<IServersTransaction>().GetServerDetails(role.ServerId));
+        }
+
+        #endregion Office 365 helpers
     }
 }

@@ -25,7 +25,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// sites and users made in it. The rows go through the data kernel. The Office 365 tenants are in
     /// OrganizationTransaction.Office365.cs.
     /// </summary>
-    public partial class OrganizationTransaction : TransactionBase, IOrganizationTransaction
+    public partial class OrganizationTransaction : Office365BaseTransaction, IOrganizationTransaction
     {
         #region Role names
 

@@ -5,5 +5,7 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
     [DataContract]
     public class RelationshipRequestUrlPDto
     {
+        [DataMember]
+        public string Url { get; set; }
     }
 }

@@ -1,0 +1,127 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.Office365Service;
+using BRARENEX.Stubs.Office365Agent;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Workflow.Apis.Resources;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The Office 365 routes (office365/…) through the in-memory server to PostgreSQL and the Office 365 agent
+    /// stand-in, on a server with an Office 365 role.
+    /// </summary>
+    public class Office365Tests : IDisposable
+    {
+        private readonly Office365AgentStandIn _office365 = new Office365AgentStandIn();
+        private readonly HostingServer _server;
+        private readonly int _roleId;
+
+        public Office365Tests()
+        {
+            _server = new HostingServer((typeof(IOffice365Service), _office365, ServicePathConstants.Office365EndpointService));
+            _roleId = _server.AddRole(11, new Office365ServerRole { CSPUserName = "partner@csp.example", CSPUserPassword = "Secret-1", ApplicationId = "app-1" });
+        }
+
+        public void Dispose()
+        {
+            HostingServer.Sql(@"DELETE FROM ""o365subscription""; DELETE FROM ""organization""");
+            _server.Dispose();
+        }
+
+        private JObject Tenant(string name, string prefix)
+        {
+            return new JObject
+            {
+                ["SystemName"] = name, ["ServerRoleId"] = _roleId, ["OwnerId"] = 1, ["Provider"] = "Office365", ["Region"] = "US",
+                ["PrimaryDomainPrefix"] = prefix, ["DefaultDomain"] = prefix + ".example", ["AddressLine1"] = "1 Main St", ["City"] = "Springfield",
+                ["State"] = "IL", ["ZipCode"] = "62701", ["FirstName"] = "Ada", ["LastName"] = "Lovelace", ["EmailAddress"] = "ada@" + prefix + ".example",
+                ["PhoneNumber"] = "555-0100"
+            };
+        }
+
+        [Fact]
+        public async Task A_tenant_is_added_in_Office_365_listed_shown_and_deleted()
+        {
+            var made = await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("contoso", "contoso"));
+            int organizationId = (int)made["OrganizationId"];
+            var tenant = _office365.Tenants.Values.Single();
+            Assert.Equal("contoso.onmicrosoft.com", tenant.Customer.DefaultDomain);
+            Assert.Equal(tenant.Customer.CustomerId, HostingServer.Scalar<string>(@"SELECT ""organizationmsolid"" FROM ""organization"" WHERE ""iso365organization"" AND ""organizationid"" = " + organizationId));
+
+            var list = await _server.Ok(HttpMethod.Get, "office365/organizations");
+            Assert.Equal("contoso", (string)list["Organizations"].Single()["SystemName"]);
+            var details = await _server.Ok(HttpMethod.Get, "office365/organizations/" + organizationId);
+            Assert.Equal("contoso.onmicrosoft.com", (string)details["DefaultDomain"]);
+
+            await _server.Ok(HttpMethod.Delete, "office365/organizations/" + organizationId);
+            Assert.Empty(_office365.Tenants);
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""organization"""));
+        }
+
+        [Fact]
+        public async Task A_tenant_without_its_contact_or_with_a_name_in_use_is_refused()
+        {
+            var incomplete = Tenant("fabrikam", "fabrikam");
+            incomplete.Remove("EmailAddress");
+            var (status, answer) = await _server.Send(HttpMethod.Post, "office365/organizations", incomplete);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Contains("EmailAddress", answer.ToString());
+
+            await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("fabrikam", "fabrikam"));
+            (status, answer) = await _server.Send(HttpMethod.Post, "office365/organizations", Tenant("fabrikam", "fabrikam2"));
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(Messages.OrganizationExists, (string)answer["Message"]);
+            Assert.Single(_office365.Tenants);
+
+            (status, _) = await _server.Send(HttpMethod.Delete, "office365/organizations/999999");
+            Assert.Equal(HttpStatusCode.NotFound, status);
+        }
+
+        [Fact]
+        public async Task A_subscription_is_added_its_quantity_changed_suspended_and_resumed()
+        {
+            int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("tailspin", "tailspin")))["OrganizationId"];
+            var added = await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/subscriptions",
+                new JObject { ["OrganizationId"] = organizationId, ["Subscriptions"] = new JArray(new JObject { ["ResourceName"] = "Office 365 E3", ["ResourceId"] = 1, ["Quantity"] = 5, ["OrganizationId"] = organizationId }) });
+            int subscriptionId = (int)added["Subscriptions"].Single()["O365SubscriptionId"];
+            var held = _office365.Tenants.Values.Single().Subscriptions.Values.Single();
+            Assert.Equal(5, held.Quantity);
+
+            await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId, new JObject { ["ResourceId"] = 1, ["Quantity"] = 8, ["OrganizationId"] = organizationId });
+            Assert.Equal(8, held.Quantity);
+            Assert.Equal(8, HostingServer.Scalar<int>(@"SELECT ""quantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+
+            await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId + "/suspend");
+            Assert.False(held.IsActive);
+            Assert.False(HostingServer.Scalar<bool>(@"SELECT ""isactive"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+            await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId + "/resume");
+            Assert.True(held.IsActive);
+
+            var list = await _server.Ok(HttpMethod.Get, "office365/" + organizationId + "/subscriptions");
+            Assert.Equal(8, (int)list["Subscriptions"].Single()["Quantity"]);
+        }
+
+        [Fact]
+        public async Task A_quantity_out_of_range_or_an_unknown_subscription_is_refused()
+        {
+            int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("litware", "litware")))["OrganizationId"];
+            var added = await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/subscriptions",
+                new JObject { ["OrganizationId"] = organizationId, ["Subscriptions"] = new JArray(new JObject { ["ResourceName"] = "Office 365 E1", ["ResourceId"] = 1, ["Quantity"] = 2, ["OrganizationId"] = organizationId }) });
+            int subscriptionId = (int)added["Subscriptions"].Single()["O365SubscriptionId"];
+
+            var (status, _) = await _server.Send(HttpMethod.Put, "office365/subscriptions/" + subscriptionId, new JObject { ["ResourceId"] = 1, ["Quantity"] = 0, ["OrganizationId"] = organizationId });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(2, _office365.Tenants.Values.Single().Subscriptions.Values.Single().Quantity);
+
+            (status, _) = await _server.Send(HttpMethod.Put, "office365/subscriptions/999999/suspend");
+            Assert.Equal(HttpStatusCode.NotFound, status);
+        }
+    }
+}
