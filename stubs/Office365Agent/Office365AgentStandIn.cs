@@ -1,6 +1,7 @@
 // Stand-in for the Office 365 provisioning agent (the agent behind IOffice365Service that WinOffice365Endpoint calls
 // over WCF, which reaches the partner service and the customers' tenants). It keeps the tenants (customers) it adds,
-// each with its subscriptions (offer, number of licences, active or suspended), in memory and answers from them; the
+// each with its subscriptions (offer, number of licences, active or suspended) and its users (password, licences
+// held, no more of a subscription than its quantity), in memory and answers from them; the
 // partner's catalogue of offers is the host's setting Office365Offers. No Microsoft service is reached. Operations no
 // job calls are refused.
 using System;
@@ -31,13 +32,25 @@ namespace BRARENEX.Stubs.Office365Agent
         }
 
         /// <summary>
-        /// A customer's tenant, the partner account that added it, and its subscriptions by their ids.
+        /// A user of a tenant with the subscriptions whose licences it holds.
+        /// </summary>
+        public class User
+        {
+            public string DisplayName { get; set; }
+            public string Password { get; set; }
+            public HashSet<string> Licences { get; } = new HashSet<string>();
+        }
+
+        /// <summary>
+        /// A customer's tenant, the partner account that added it, its subscriptions by their ids and its users by
+        /// their user principal names.
         /// </summary>
         public class Tenant
         {
             public string Partner { get; set; }
             public Office365OrganizationPDto Customer { get; set; }
             public Dictionary<string, Subscription> Subscriptions { get; } = new Dictionary<string, Subscription>();
+            public Dictionary<string, User> Users { get; } = new Dictionary<string, User>(StringComparer.OrdinalIgnoreCase);
         }
 
         private readonly Dictionary<string, Tenant> _tenants = new Dictionary<string, Tenant>();
@@ -66,6 +79,32 @@ namespace BRARENEX.Stubs.Office365Agent
         {
             return subscriptionId != null && TenantOf(domain).Subscriptions.TryGetValue(subscriptionId, out var subscription)
                 ? subscription : throw new FaultException("The tenant " + domain + " has no subscription " + subscriptionId + ".");
+        }
+
+        private Tenant CustomerOf(string customerId)
+        {
+            return customerId != null && _tenants.TryGetValue(customerId, out var tenant) ? tenant : throw new FaultException("There is no tenant " + customerId + ".");
+        }
+
+        private static User UserOf(Tenant tenant, string userPrincipalName)
+        {
+            return tenant.Users.TryGetValue(userPrincipalName ?? string.Empty, out var user) ? user : throw new FaultException("There is no user " + userPrincipalName + ".");
+        }
+
+        /// <summary>
+        /// Gives the user a licence of each subscription named; refused when a subscription has none left (its
+        /// quantity is held by as many users) or is suspended.
+        /// </summary>
+        private static void Assign(Tenant tenant, User user, IEnumerable<string> subscriptionIds)
+        {
+            foreach (var id in (subscriptionIds ?? Enumerable.Empty<string>()).Where(i => !user.Licences.Contains(i)))
+            {
+                if (!tenant.Subscriptions.TryGetValue(id, out var subscription) || !subscription.IsActive)
+                    throw new FaultException("There is no active subscription " + id + ".");
+                if (tenant.Users.Values.Count(u => u.Licences.Contains(id)) >= subscription.Quantity)
+                    throw new FaultException("The subscription " + subscription.Offer + " has no licence left.");
+                user.Licences.Add(id);
+            }
         }
 
         #endregion
@@ -333,11 +372,46 @@ namespace BRARENEX.Stubs.Office365Agent
             }
         }
         public Task<Office365SubscriptionStatusPDto> UpdateOrganizationSubscriptionStatusAsync(Office365SubscriptionStatusPDto subscription) => Task.FromResult(UpdateOrganizationSubscriptionStatus(subscription));
-        public Office365UserAccountPDto AddUserAccount(Office365UserAccountPDto user) => throw new NotSupportedException("AddUserAccount is not kept by the Office 365 stand-in");
+        public Office365UserAccountPDto AddUserAccount(Office365UserAccountPDto user)
+        {
+            lock (_tenants)
+            {
+                var tenant = CustomerOf(user.CustomerId);
+                if (tenant.Users.ContainsKey(user.UserPrincipalName))
+                    throw new FaultException("The user " + user.UserPrincipalName + " exists already.");
+                var account = new User { DisplayName = user.DisplayName, Password = user.Password };
+                Assign(tenant, account, user.SubscriptionIds);
+                user.UserId = Guid.NewGuid().ToString();
+                user.Settings = null;
+                user.Password = null;
+                tenant.Users[user.UserPrincipalName] = account;
+                return user;
+            }
+        }
         public Task<Office365UserAccountPDto> AddUserAccountAsync(Office365UserAccountPDto user) => Task.FromResult(AddUserAccount(user));
-        public Office365DeleteUserPDto DeleteUserAccount(Office365DeleteUserPDto user) => throw new NotSupportedException("DeleteUserAccount is not kept by the Office 365 stand-in");
+        public Office365DeleteUserPDto DeleteUserAccount(Office365DeleteUserPDto user)
+        {
+            lock (_tenants)
+            {
+                if (!CustomerOf(user.CustomerId).Users.Remove(user.UserPrincipalName ?? string.Empty))
+                    throw new FaultException("There is no user " + user.UserPrincipalName + ".");
+                user.Settings = null;
+                return user;
+            }
+        }
         public Task<Office365DeleteUserPDto> DeleteUserAccountAsync(Office365DeleteUserPDto user) => Task.FromResult(DeleteUserAccount(user));
-        public Office365UserLicencesPDto UpdateUserAccountLicenses(Office365UserLicencesPDto licenses) => throw new NotSupportedException("UpdateUserAccountLicenses is not kept by the Office 365 stand-in");
+        public Office365UserLicencesPDto UpdateUserAccountLicenses(Office365UserLicencesPDto licenses)
+        {
+            lock (_tenants)
+            {
+                var tenant = CustomerOf(licenses.CustomerId);
+                var account = UserOf(tenant, licenses.UserPrincipalName);
+                account.Licences.ExceptWith(licenses.RemoveSubscriptionIds ?? new List<string>());
+                Assign(tenant, account, licenses.AddSubscriptionIds);
+                licenses.Settings = null;
+                return licenses;
+            }
+        }
         public Task<Office365UserLicencesPDto> UpdateUserAccountLicensesAsync(Office365UserLicencesPDto licenses) => Task.FromResult(UpdateUserAccountLicenses(licenses));
         public Office365OffersPDto GetOffers(Office365GetOfferPDto category)
         {
@@ -354,7 +428,17 @@ namespace BRARENEX.Stubs.Office365Agent
             return new RelationshipRequestUrlPDto { Url = OperationContext.Current?.IncomingMessageHeaders.To?.GetLeftPart(UriPartial.Authority) + "/office365/relationship?partner=" + Uri.EscapeDataString(settings?.ApplicationId ?? string.Empty) };
         }
         public Task<RelationshipRequestUrlPDto> GetRelationshipRequestUrlAsync(Office365CspSettingsPDto settings) => Task.FromResult(GetRelationshipRequestUrl(settings));
-        public StatusPDto ChangeUserAccountPassword(Office365UserPasswordPDto user) => throw new NotSupportedException("ChangeUserAccountPassword is not kept by the Office 365 stand-in");
+        public StatusPDto ChangeUserAccountPassword(Office365UserPasswordPDto user)
+        {
+            lock (_tenants)
+            {
+                var tenant = CustomerOf(user.CustomerId);
+                var ok = tenant.Users.TryGetValue(user.UserPrincipalName ?? string.Empty, out var account) && !string.IsNullOrEmpty(user.Password);
+                if (ok)
+                    account.Password = user.Password;
+                return Status(ok, "There is no user " + user.UserPrincipalName + ", or the password is empty.");
+            }
+        }
         public Task<StatusPDto> ChangeUserAccountPasswordAsync(Office365UserPasswordPDto user) => Task.FromResult(ChangeUserAccountPassword(user));
         public Office365OrganizationPDto GetCustomerDetails(Office365OrganizationPDto settings)
         {

@@ -125,5 +125,11 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string Office365PartnerNotFound = "Office 365 knows no partner of this MPN id.";
 
         public const string Office365UserNotFound = "There is no such Office 365 user.";
+
+        public const string Office365UserExists = "The tenant has a user of this name already.";
+
+        public const string Office365UserDeleted = "The Office 365 user is deleted.";
+
+        public const string Office365NoLicenceLeft = "The subscription {0} has no licence left.";
     }
 }

@@ -5,15 +5,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Net;
-    using System.Net.Http;
-    using AutoMapper;
+    using BRARENEX.Common.Provisioning.Dtos.Office365;
+    using BRARENEX.Provisioning.Endpoints.Interfaces;
     using DAL.Core;
-    using DAL.Provisioning;
-    using Helpers;
-    using Models.Constants;
+    using DAL.Entities;
+    using Models.Organization;
     using Models.Office365;
-    using Models.Resources;
     using Models.ServerRoles;
     using Models.Shared;
     using Resources;
@@ -25,51 +22,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
     {
         #region Properties
 
-        /// <summary>
-        /// Endpoints Transaction
-        /// </summary>
-        public Interfaces.IEndpointsTransaction Endpoints { get; set; } = new EndpointsTransaction ();
+        private Interfaces.IEndpointsTransaction _endpoints;
 
         /// <summary>
-        /// License Transaction
+        /// Gets or sets the Endpoint transaction.
         /// </summary>
+        public Interfaces.IEndpointsTransaction Endpoints
+        {
+            get { return _endpoints ?? (_endpoints = new EndpointsTransaction()); }
+            set { _endpoints = value; }
+        }
+
         public Interfaces.ILicenseTransaction License { get; set; } = new LicenseTransaction ();
 
         #endregion
-
-        #region Get Domain
-
-        /// <summary>
-        /// Gets the exchange mail domain matching the mail address provided.
-        /// </summary>
-        /// <param name="mailAddress">email address String.</param>
-        /// <param name="userId">UserId</param>
-        /// <returns>returns the matching exchange mail domain.</returns>
-        private DAL.Entities.ExchangeMailDomain GetExchangeDomain (string mailAddress, int userId)
-        {
-            mailAddress = mailAddress.ToLower ();
-            string userDomain = mailAddress.Substring (mailAddress.IndexOf ("@", System.StringComparison.OrdinalIgnoreCase) + 1);
-            System.Collections.Generic.List<DAL.Entities.ExchangeMailDomain> allDomains;
-            using (UnitOfWorkScope scope = new UnitOfWorkScope ())
-            {
-                allDomains = scope.ExchangeDomains.Repository ().ToList ();
-            }
-            List<DAL.Entities.ExchangeMailDomain> foundDom = allDomains.Where (s => s.DomainName == userDomain || s.DomainName.Contains (userDomain)).ToList ();
-
-            if (foundDom.Count > 0)
-                return foundDom.First ();
-
-            string exMailDomain = System.Convert.ToString (System.Configuration.ConfigurationManager.AppSettings.Get ("O365DummyDomain" + userId));
-            userDomain = userDomain + "." + exMailDomain;
-
-            foundDom = allDomains.Where (s => s.DomainName == userDomain || s.DomainName.Contains (userDomain)).ToList ();
-
-            return foundDom.Count > 0 ? foundDom.First () : null;
-        }
-
-        #endregion
-
-        #region O365 User Methods
 
         /// <summary>
         /// Adds the office365 user.
@@ -79,123 +45,64 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>The created Office 365 user.</returns>
         public O365UserDto AddO365User (O365UserDto o365User, ServerRoleDto serverRoleDetails)
         {
-            O365UserDto modifiedUser = new O365UserDto ();
-
-            BRARENEX.Common.Provisioning.Dtos.Office365.Office365UserPDto provO365User = new BRARENEX.Common.Provisioning.Dtos.Office365.Office365UserPDto
+            using (var scope = new UnitOfWorkScope())
             {
-                DisplayName = o365User.DisplayName,
-                FirstName = o365User.FirstName,
-                LastName = o365User.LastName,
-                Upn = o365User.Upn,
-                Password = o365User.Password,
-                UsageLocation = BRARENEX.Common.Constants.Office365.DefaultUserUsageLocation
-            };
+                var organization = Office365Organization(scope, o365User.OrganizationId);
+                if (organization == null)
+                    return Refuse(o365User, Messages.OrganizationNotFound);
 
-            DAL.Entities.ExchangeMailDomain organizationDomain = GetExchangeDomain (o365User.Upn, o365User.UserId);
+                // The user's name is taken in the domain given, else in the tenant's own domain.
+                var domain = string.IsNullOrEmpty(o365User.MailDomainName) ? organization.DefaultDomain : o365User.MailDomainName;
+                var upn = o365User.UserName.Contains("@") ? o365User.UserName : o365User.UserName + "@" + domain;
+                if (scope.Repository<O365User>().FirstOrDefault(u => u.OrganizationId == organization.OrganizationId && !u.IsDeleted && u.UserPrincipalName == upn) != null)
+                    return Refuse(o365User, Messages.Office365UserExists);
 
-            DAL.Entities.TenantEnterprise office365TenantDetails = Assets.O365TenantDetails (o365User.SuborgId);
+                var subscriptions = Subscriptions(scope, organization.OrganizationId, o365User.UserSubscriptions);
+                var refused = LicencesLeft(subscriptions);
+                if (refused != null)
+                    return Refuse(o365User, refused);
 
-            DAL.Entities.VirtualAppliance virtualAppliance = Assets.VirtualApplianceDetails (o365User.VirtualApplianceId);
-
-            DAL.Entities.WorkOrder workOrderDetails;
-
-            using (UnitOfWorkScope scope = new UnitOfWorkScope ())
-            {
-                workOrderDetails = scope.WorkOrders.GetById (o365User.WorkOrderId);
-            }
-
-            WorkOrderDetails (workOrderDetails);
-
-            DAL.Entities.CloudScriptHistory history = CreateServerHistory (virtualAppliance, workOrderDetails, serverRoleDetails.SubscriptionId, serverRoleDetails.ServerRoleId, string.Empty);
-
-            // Split Company Domain(SMTP) from UPN.
-            string[] userUpn = provO365User.Upn.Split ('@');
-
-            if (userUpn.Length == 2)
-                // after adding '@' assign companydomain to vm.companydomain
-                provO365User.Upn = userUpn[0];
-
-            Common.Hooks.Interfaces.IComponentRepository <ProvisionHooks.IO365UserHook> entities = Hooks.O365.AddO365User (new ProvisionHooks.O365UserProvHookDto ()
-            {
-                o365UserDetails = provO365User,
-                OfficeDomainName = organizationDomain.DomainName,
-                TenantDetail = office365TenantDetails,
-                AppVersion = virtualAppliance.AppVersion,
-                AutoProvMailDomain = false,
-                AutoProvPowerShellEnv = false,
-                SaleforceOrganisationId = workOrderDetails.CompanyId
-            }, history, serverRoleDetails);
-
-            if (entities.IsSuccess ())
-            {
-                this.CreateDiskEntry(o365User.SizeQuota);
-                DAL.Entities.O365User o365UserEntity = new DAL.Entities.O365User ();
-                AgentResourceRequest.Repository.O365UserAgentHook eventArg = entities.Data as AgentResourceRequest.Repository.O365UserAgentHook;
-
-                DAL.Entities.TaskHistory taskHistory = eventArg.ResourceHistory.TaskHistories.OrderByDescending (s => s.Created).ToList ().First ();
-
-                modifiedUser.ResourceId = eventArg.ResourceHistory.ResourceId;
-
-                modifiedUser.WorkOrderId = eventArg.ResourceHistory.WorkOrderId;
-
-                modifiedUser.SubscriptionId = o365User.SubscriptionId;
-
-                modifiedUser.SuborgId = o365User.SuborgId;
-
-                modifiedUser.VirtualApplianceId = eventArg.ResourceHistory.VirtualApplianceId;
-
-                modifiedUser.PrimaryEmail = o365User.Upn;
-
-                o365UserEntity.VirtualAppliance = virtualAppliance;
-
-                o365UserEntity.TaskHistory = taskHistory;
-
-                o365UserEntity.ResourceId = modifiedUser.ResourceId;
-
-                o365UserEntity.WorkOrderId = modifiedUser.WorkOrderId;
-
-                o365UserEntity.SubscriptionId = modifiedUser.SubscriptionId;
-
-                o365UserEntity.SuborgId = modifiedUser.SuborgId;
-
-                o365UserEntity.VirtualApplianceId = modifiedUser.VirtualApplianceId;
-
-                o365UserEntity.Active = true;
-
-                ConfigQuantity nConfigQuantity = ConfigQuantity.Zero;
-
-                if (System.Convert.ToInt32 (o365User.SizeQuota) >= ValidationSettings.Office365Settings.IssueWarningQuota.MinValue)
+                var settings = new Office365CspSettingsPDto();
+                var account = Office365Of(serverRoleDetails ?? ServerRole(organization.ServerRoleId), settings).AddUserAccount(new Office365UserAccountPDto
                 {
-                    nConfigQuantity = ConfigQuantity.Two;
-                    o365UserEntity.Upn = modifiedUser.PrimaryEmail;
-                    modifiedUser.PrimaryEmail = ValidationSettings.Office365Settings.TempDomainUpn + ValidationSettings.Office365Settings.TempDomainName;
-                }
+                    Settings = settings,
+                    CustomerId = organization.OrganizationMSOLId,
+                    UserPrincipalName = upn,
+                    DisplayName = o365User.DisplayName,
+                    FirstName = o365User.FirstName,
+                    LastName = o365User.LastName,
+                    Password = o365User.Password,
+                    UsageLocation = organization.Region,
+                    SubscriptionIds = subscriptions.Select(sub => sub.SubscriptionMSOLId).ToList()
+                });
 
-                o365UserEntity.IssueWarningQuota = System.Convert.ToInt32 (o365User.SizeQuota) * (int)nConfigQuantity;
-
-                o365UserEntity.ProhibitSendQuota = System.Convert.ToInt32 (o365User.SizeQuota) * (int)nConfigQuantity;
-
-                o365UserEntity.ProhibitSendReceiveQuota = System.Convert.ToInt32 (o365User.SizeQuota) * (int)nConfigQuantity;
-
-                o365UserEntity.Upn = modifiedUser.PrimaryEmail;
-
-                o365UserEntity.DirectorySyncEnabled = false;
-
-                o365UserEntity.ExchangeDomain = organizationDomain;
-
-                using (UnitOfWorkScope scope = new UnitOfWorkScope ())
+                var entity = scope.Repository<O365User>().Add(new O365User
                 {
-                    scope.O365UsersScope.Repository().Add (o365UserEntity);
+                    UserName = o365User.UserName,
+                    DisplayName = o365User.DisplayName,
+                    FirstName = o365User.FirstName,
+                    LastName = o365User.LastName,
+                    OwnerId = organization.OwnerId,
+                    OrganizationId = organization.OrganizationId,
+                    OrganizationName = organization.SystemName,
+                    ServerRoleId = organization.ServerRoleId,
+                    MSOLId = account.UserId,
+                    MailDomainName = domain,
+                    UserPrincipalName = upn,
+                    Email = upn,
+                    UsageLocation = organization.Region,
+                    O365SubscriptionIds = string.Join(",", subscriptions.Select(sub => sub.O365SubscriptionId)),
+                    AddedBy = o365User.ApiUserId,
+                    StartDate = DateTime.UtcNow
+                });
+                Consume(scope, subscriptions, 1);
+                scope.Commit();
 
-                    this.UpdateResourceLicense (scope.O365Subscriptions.Repository().AsQueryable(), o365User.SubscriptionId);
-
-                    entities.STransaction = scope;
-                }
-
-                modifiedUser.O365UserId = o365UserEntity.O365UserId;
+                var added = ToDto(entity);
+                added.IsSuccess = true;
+                added.Message = Messages.AddedSuccessfully;
+                return added;
             }
-
-            return modifiedUser;
         }
 
         /// <summary>
@@ -205,105 +112,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>lisr of the Office 365 users.</returns>
         public O365UserListDto GetAllO365Users (O365UserSearchDto userSearch)
         {
-            O365UserListDto pagedRes = new O365UserListDto();
-            int suborgId = userSearch.SuborgId;
-
-            var org = new Helpers.Organizations ();
-
-            List<int> suborgIdList = org.GetParentSubOrgs (suborgId, false);
-
-            System.Collections.Generic.List<DAL.Entities.O365User> o365Users;
-
-            using (UnitOfWorkScope scope = new UnitOfWorkScope ())
+            using (var scope = new UnitOfWorkScope())
             {
-                if (userSearch.FilterType == null)
-                {
-                    // get list of users by suborg and virtual applicances
-                    o365Users = scope.O365UsersScope.Repository ().AsQueryable ().
-                                            Where (o => (userSearch.IsOrganization ? userSearch.EnterpriseId == o.SubOrg.TenantId : suborgIdList.Contains (o.SuborgId))).
-                                            ToList ();
-                }
-                else
-                {
-                    // get list of users by suborg, virtual applicances and filter type
-                     o365Users = scope.O365UsersScope.Repository ().
-                                        AsQueryable ().
-                                        Where (o =>
-                                                (userSearch.IsOrganization ? userSearch.EnterpriseId == o.SubOrg.TenantId : suborgIdList.Contains (o.SuborgId)) &&
-                                                (o.SubscriptionId == null
-                                                  || (userSearch.FilterType == 1 && o.Subscription.SubscriptionAlias.Contains (userSearch.FilterText))
-                                                  || (userSearch.FilterType == 2 && o.Upn.Contains (userSearch.FilterText)))).ToList ();
-                }
+                var users = scope.Repository<O365User>().Where(u => !u.IsDeleted && u.OrganizationId == userSearch.OrganizationId
+                    && (string.IsNullOrEmpty(userSearch.Username) || (userSearch.ExactMatch ? u.UserName == userSearch.Username : OrganizationTransaction.Matches(u.UserPrincipalName, userSearch.Username))))
+                    .OrderBy(u => u.UserName).ToList();
+                return new O365UserListDto { IsSuccess = true, Users = users.Select(ToDto).ToList(), TotalRecords = users.Count };
             }
-
-            if (o365Users != null && o365Users.Count > 0)
-            {
-                if (userSearch.Direction == BRARENEX.Common.Constants.Enumerations.SortDirection.Desc)
-                {
-
-                    switch (userSearch.Field)
-                    {
-                        case "Name":
-                        {
-                            o365Users = o365Users.OrderByDescending (o => o.DisplayName).ToList ();
-                            break;
-                        }
-                        case "WorkOrderId":
-                            {
-                                o365Users = o365Users.OrderByDescending(o => o.WorkOrderId).ToList();
-                                break;
-                            }
-                        case "Id":
-                        {
-                            o365Users = o365Users.OrderByDescending (o => o.O365UserId).ToList ();
-                            break;
-                        }
-                        default:
-                        {
-                            o365Users = o365Users.OrderByDescending (o => o.WorkOrderId).ToList ();
-                            break;
-                        }
-                    }
-                }
-                else
-                    // Direction = BRARENEX.Common.Constants.Enumerations.SortDirection.Asc
-                {
-                    switch (userSearch.Field)
-                    {
-                        case "Name":
-                        {
-                            o365Users = o365Users.OrderBy (o => o.DisplayName).ToList ();
-                            break;
-                        }
-                        case "WorkOrderId":
-                            {
-                                o365Users = o365Users.OrderBy(o => o.WorkOrderId).ToList();
-                                break;
-                            }
-                        case "Id":
-                        {
-                            o365Users = o365Users.OrderBy (o => o.O365UserId).ToList ();
-                            break;
-                        }
-                        default:
-                        {
-                            o365Users = o365Users.OrderBy (o => o.WorkOrderId).ToList ();
-                            break;
-                        }
-                    }
-
-                }
-
-                pagedRes.O365Users = o365Users.Skip ((userSearch.PageNumber - 1) * userSearch.PageSize).Take (userSearch.PageSize);
-
-                pagedRes.TotalRecords = o365Users.Count;
-
-                pagedRes.CurrentPage = userSearch.PageNumber;
-
-                pagedRes.PageSize = userSearch.PageSize;
-            }
-
-            return pagedRes;
         }
 
         /// <summary>
@@ -313,73 +128,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Status Message</returns>
         public StatusDto AddO365UserLicenses (O365UpdateLicenseDto o365User)
         {
-            O365UserDto modifiedUser = new O365UserDto ();
-
-            BRARENEX.Common.Provisioning.Dtos.Office365.Office365UserPDto provO365User = new BRARENEX.Common.Provisioning.Dtos.Office365.Office365UserPDto
-            {
-                DisplayName = o365User.DisplayName,
-                LicenseSkuPartNumber = o365User.LicenseSkuPartNumber,
-                CrmEnvironmentCode = o365User.CrmEnvironmentCode,
-                UsageLocation = BRARENEX.Common.Constants.Office365.DefaultUserUsageLocation,
-                ExchangeMailDomain = o365User.ExchangeDomain
-            };
-
-            DAL.Entities.O365User o365UserEntity;
-
-            DAL.Entities.TenantEnterprise ent;
-
-            using (UnitOfWorkScope scope = new UnitOfWorkScope ())
-            {
-                o365UserEntity = scope.O365UsersScope.Repository ().AsQueryable ()
-                                                        .FirstOrDefault (sb => sb.O365UserId == modifiedUser.O365UserId);
-
-                ent = scope.O365UsersScope.Repository ().AsQueryable ()
-                                                     .FirstOrDefault (sb => sb.SubOrg.TenantId == o365User.EnterpriseId)?.SubOrg.Tenant;
-
-                o365UserEntity.Upn = o365User.OldUpn;
-
-                o365UserEntity.VirtualAppliance = scope.VirtualAppliances.GetById (o365User.VirtualApplianceId);
-
-                o365UserEntity.DisplayName = o365User.DisplayName;
-            }
-
-            string[] tempUpn = o365User.OldUpn.Split ('@');
-
-            var org = new Helpers.Organizations ();
-
-            if (tempUpn.Length == 2)
-            {
-                org.EditLicenseOrDelegateUpnWithMailDomain (ref provO365User, o365User.OldUpn, o365User.ExchangeDomain);
-            }
-
-            // get plan guid using select license details
-            Dictionary<string, object> planGuid = License.SelectLicenseDetails (o365User.LicenseSkuPartNumber);
-
-            provO365User.LicGuid = planGuid.Count > 0 ? System.Convert.ToString (planGuid[nameof (provO365User.LicGuid)]).Split (',')[0] : string.Empty;
-
-            //for update the license func call
-            Common.Hooks.Interfaces.IComponentRepository <ProvisionHooks.IO365UserHook> secondaryEntities = Hooks.O365.UpdateLicense (new ProvisionHooks.O365UserProvHookDto ()
-            {
-                o365UserDetails = provO365User,
-                TenantDetail = ent
-            });
-
-            //for active license func call
-            Common.Hooks.Interfaces.IComponentRepository <ProvisionHooks.IO365UserHook> thirdEntities = Hooks.O365.AssignLicense (new ProvisionHooks.O365UserProvHookDto ()
-            {
-                o365UserDetails = provO365User,
-                TenantDetail = ent
-            });
-
-            StatusDto status = new StatusDto
-            {
-                Fields = new Dictionary<string, string>
-                {
-                    { nameof (HttpStatusCode).ToLower (), HttpStatusCode.BadRequest.ToString () },
-                    { nameof (status.Message).ToLower (), VerificationResources.Office365UserFailedToLicense }
-                }
-            };
-            return secondaryEntities.IsSuccess () && thirdEntities.IsSuccess () ? LicenseSuccessDetails (o365User, provO365User.LicGuid, thirdEntities) : status;
+            return ChangeLicences(o365User, true);
         }
 
         /// <summary>
@@ -389,66 +138,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Status Message</returns>
         public StatusDto RemoveO365UserLicenses (O365UpdateLicenseDto o365User)
         {
-            O365UserDto modifiedUser = new O365UserDto ();
-
-            BRARENEX.Common.Provisioning.Dtos.Office365.Office365UserPDto provO365User = new BRARENEX.Common.Provisioning.Dtos.Office365.Office365UserPDto
-            {
-                DisplayName = o365User.DisplayName
-            };
-
-            DAL.Entities.O365User o365UserEntity;
-
-            DAL.Entities.TenantEnterprise ent;
-
-            using (UnitOfWorkScope scope = new UnitOfWorkScope ())
-            {
-                o365UserEntity = scope.O365UsersScope.Repository ().AsQueryable ().FirstOrDefault (sb => sb.O365UserId == modifiedUser.O365UserId);
-
-                ent = scope.O365UsersScope.Repository ().AsQueryable ().FirstOrDefault (sb => sb.SubOrg.TenantId == o365User.EnterpriseId)?.SubOrg.Tenant;
-            }
-
-            // change User Upn In task manager
-            string[] tempUpn = o365User.OldUpn.Split ('@');
-
-            System.Diagnostics.Debug.Assert (o365UserEntity != null, nameof (o365UserEntity) + " != null");
-
-            o365UserEntity.Upn = o365User.OldUpn;
-
-            if (tempUpn.Length == 2)
-            {
-                var org = new Helpers.Organizations ();
-                org.EditLicenseOrDelegateUpnWithMailDomain (ref provO365User, o365User.OldUpn, o365User.ExchangeDomain);
-            }
-
-            // get plan guid using select license details
-            Dictionary<string, object> planGuid = License.SelectLicenseDetails (o365User.LicenseSkuPartNumber);
-
-            provO365User.LicGuid = planGuid.Count > 0 ? Convert.ToString (planGuid[nameof (provO365User.LicGuid)]).Split (',')[0] : string.Empty;
-
-            //to dLicensed func call( remove)
-            Common.Hooks.Interfaces.IComponentRepository <ProvisionHooks.IO365UserHook> secondaryEntities = Hooks.O365.UnAssignLicense (new ProvisionHooks.O365UserProvHookDto ()
-            {
-                o365UserDetails = provO365User,
-                TenantDetail = ent
-            });
-
-            //for Delete func call
-            Common.Hooks.Interfaces.IComponentRepository <ProvisionHooks.IO365UserHook> thirdEntities = Hooks.O365.DeleteLicense (new ProvisionHooks.O365UserProvHookDto ()
-            {
-                o365UserDetails = provO365User,
-                TenantDetail = ent
-            });
-
-            StatusDto status = new StatusDto
-            {
-                Fields = new Dictionary<string, string>
-                {
-                    { nameof (HttpStatusCode).ToLower (), HttpStatusCode.BadRequest.ToString () },
-                    { nameof (status.Message).ToLower (), VerificationResources.Office365UserFailedToUnLicense }
-                }
-            };
-
-            return secondaryEntities.IsSuccess () && thirdEntities.IsSuccess () ? LicenseSuccessDetails (o365User, provO365User.LicGuid, thirdEntities) : status;
+            return ChangeLicences(o365User, false);
         }
 
         /// <summary>
@@ -458,125 +148,27 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Status Message</returns>
         public StatusDto DeleteO365User (O365UserDto o365User)
         {
-            DAL.Entities.O365User o365UserEntity;
-            DAL.Entities.TenantEnterprise ent;
-
-            using (UnitOfWorkScope scope = new UnitOfWorkScope ())
+            using (var scope = new UnitOfWorkScope())
             {
-                ent = scope.O365UsersScope.Repository ().AsQueryable ().
-                                                            FirstOrDefault (sb => sb.SubOrg.TenantId == o365User.EnterpriseId)?.SubOrg.Tenant;
-                o365UserEntity = scope.O365UsersScope.Repository ().AsQueryable ().
-                                                        FirstOrDefault (sb => sb.O365UserId == o365User.O365UserId && sb.WorkOrderId == o365User.WorkOrderId);
-                if (o365UserEntity != null)
+                var user = scope.Repository<O365User>().FirstOrDefault(u => u.O365UserId == o365User.O365UserId && !u.IsDeleted);
+                var organization = user == null ? null : Office365Organization(scope, user.OrganizationId);
+                if (organization == null)
+                    return OrganizationTransaction.Refused(Messages.Office365UserNotFound);
+
+                var settings = new Office365CspSettingsPDto();
+                Office365Of(ServerRole(organization.ServerRoleId), settings).DeleteUserAccount(new Office365DeleteUserPDto
                 {
-                    DAL.Entities.User user = scope.Users.GetById (o365User.UserId);
-
-                    o365UserEntity.ModifiedBy = user;
-
-                    o365UserEntity.IsDeleting = true;
-                }
-            }
-
-            BRARENEX.Common.Provisioning.Dtos.Office365.Office365UserPDto provO365User = new BRARENEX.Common.Provisioning.Dtos.Office365.Office365UserPDto
-            {
-                DisplayName = o365User.DisplayName
-            };
-
-            var org = new Helpers.Organizations ();
-            org.EditLicenseOrDelegateUpnWithMailDomain (ref provO365User, o365UserEntity.Upn, o365UserEntity.ExchangeDomain.DomainName);
-
-            Common.Hooks.Interfaces.IComponentRepository <ProvisionHooks.IO365UserHook> secondaryEntities = Hooks.O365.DeleteO365User (
-                new ProvisionHooks.O365UserProvHookDto ()
-                {
-                    o365UserDetails = provO365User,
-                    OfficeDomainName = null,
-                    TenantDetail = ent,
-                    AppVersion = null,
-                    AutoProvMailDomain = false,
-                    AutoProvPowerShellEnv = false,
-                    SaleforceOrganisationId = null
+                    Settings = settings,
+                    CustomerId = organization.OrganizationMSOLId,
+                    UserPrincipalName = user.UserPrincipalName
                 });
 
-            StatusDto status = new StatusDto
-            {
-                Fields = new Dictionary<string, string>
-                {
-                    { nameof (HttpStatusCode).ToLower (), HttpStatusCode.BadRequest.ToString () },
-                    { nameof (status.Message).ToLower (), VerificationResources.Office365UserFailedToDelete }
-                }
-            };
-
-            if (!secondaryEntities.IsSuccess ())
-            {
-                return status;
+                // the user's licences go back to their subscriptions
+                Consume(scope, Subscriptions(scope, user.OrganizationId, Ids(user.O365SubscriptionIds)), -1);
+                scope.Repository<O365User>().Delete(user);
+                scope.Commit();
+                return new StatusDto { IsSuccess = true, Message = Messages.Office365UserDeleted };
             }
-
-            AgentResourceRequest.Repository.O365UserAgentHook eventArg = secondaryEntities.Data as AgentResourceRequest.Repository.O365UserAgentHook;
-
-            if (eventArg == null)
-            {
-                throw new NullReferenceException ("Task Status Repository is returning null");
-            }
-
-            StatusDto msg = new StatusDto
-            {
-                Fields = new Dictionary<string, string>
-                {
-                    { nameof (HttpStatusCode).ToLower (), (System.Convert.ToInt32 (HttpStatusCode.OK)).ToString () },
-                    { nameof (msg.Message).ToLower (), "O365User deleted successfully" }
-                }
-            };
-            //delete quotaFactor using subscription ID
-            this.RemoveSubscriptionQuota (o365UserEntity.VirtualApplianceId, vcOSTypes.QuotaFactor.Office365);
-
-            Int64 task = eventArg.TaskStatusId;
-
-            DAL.Entities.TaskStore taskStatus;
-
-            System.TimeSpan timeout = System.TimeSpan.FromSeconds (30);
-
-            System.Threading.CancellationToken cancellationToken = new System.Threading.CancellationTokenSource (timeout).Token;
-
-            int count = 0;
-
-            do
-            {
-                using (UnitOfWorkScope scope = new UnitOfWorkScope ())
-                {
-                    taskStatus = scope.TaskStore.GetById (task);
-                }
-
-                if (cancellationToken.IsCancellationRequested)
-                {
-                    return status;
-                }
-
-                count++;
-
-                if (taskStatus.Status != false && count < 15)
-                {
-                    continue;
-                }
-
-                using (UnitOfWorkScope scope = new UnitOfWorkScope ())
-                {
-                    taskStatus = scope.TaskStore.GetById (task);
-                    if (!taskStatus.Status)
-                    {
-                        scope.TaskStore.Remove (taskStatus);
-                        scope.CloudHistory.Repository().Remove (scope.CloudHistory.GetById (eventArg.ResourceHistory.TaskId));
-                    }
-                    else
-                    {
-                        return status;
-                    }
-                }
-
-                if (HttpStatusCode.OK.ToString () == Convert.ToString (secondaryEntities.StatusCode))
-                    return msg;
-
-                return status;
-            } while (true);
         }
 
         /// <summary>
@@ -586,48 +178,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Office 365 User details object.</returns>
         public O365UserDto GetO365UserDetails (int o365UserId)
         {
-            O365UserDto response;
-
-            using (UnitOfWorkScope scope = new UnitOfWorkScope ())
+            using (var scope = new UnitOfWorkScope())
             {
-                var details = scope.O365UsersScope.Repository().AsQueryable().
-                                FirstOrDefault (i => i.WorkOrderId == o365UserId || i.O365UserId == o365UserId);
-
-                if (details != null)
-                {
-                    response = Mapper.Map<DAL.Entities.O365User, O365UserDto> (details);
-                }
-                else
-                {
-                    return null;
-                }
-
-                response.SuborgId = details.SuborgId;
-
-                response.VirtualApplianceId = details.VirtualApplianceId;
-
-                response.SubscriptionId = details.SubscriptionId ?? 0;
-
-                response.O365Subscriptions = Mapper.Map<System.Collections.Generic.ICollection<DAL.Entities.O365Subscription>, System.Collections.Generic.List<O365SubscriptionDto>>(details.O365Subscriptions);
-
-                response.IsDelegatedUser = details.IsDelegatedUser;
-
-                response.Upn = details.Upn;
-
-                if (details.ExchangeDomain != null && details.IsDelegatedUser != true)
-                    response.DelegatedFrom = System.Convert.ToString (details.ExchangeDomain.O365User?.WorkOrderId);
-                else
-                    response.DelegatedTo = System.Convert.ToString(details.DelegatedOrders.WorkOrderId);
-
-                response.IsDirectorySynced = details.DirectorySyncEnabled;
-
-                if (details.ProhibitSendQuota != null)
-                    response.SizeQuota = ((System.Convert.ToInt16 (details.ProhibitSendQuota) / System.Convert.ToInt16 (ConfigQuantity.Two)) / System.Convert.ToInt16 (Office365UserSettings.SizeQuotaPack)).ToString();
+                var user = scope.Repository<O365User>().FirstOrDefault(u => u.O365UserId == o365UserId && !u.IsDeleted);
+                return user == null ? null : ToDto(user);
             }
-
-            response.O365Licenses = Enum.GetValues (typeof (Office365UserSettings.Office365LicensePack)).Cast<Office365UserSettings.Office365LicensePack> ().Select (x => x.ToString()).ToList();
-
-            return response;
         }
 
         /// <summary>
@@ -637,58 +192,155 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Status Message</returns>
         public StatusDto ChangeO365UserPassword (Office365UserPasswordDto office365UserPasswordDto)
         {
-            DAL.Entities.O365User o365UserEntity;
-
-            using (UnitOfWorkScope scope = new UnitOfWorkScope ())
+            using (var scope = new UnitOfWorkScope())
             {
-                o365UserEntity = scope.O365UsersScope.Repository ().AsQueryable ().
-                                                    FirstOrDefault(s => s.O365UserId == office365UserPasswordDto.O365UserId);
-            }
+                var user = scope.Repository<O365User>().FirstOrDefault(u => u.O365UserId == office365UserPasswordDto.UserId && !u.IsDeleted);
+                var organization = user == null ? null : Office365Organization(scope, user.OrganizationId);
+                if (organization == null)
+                    return OrganizationTransaction.Refused(Messages.Office365UserNotFound);
 
-            if (o365UserEntity != null)
-            {
-                DAL.Entities.WorkOrder workOrder;
-
-                using (UnitOfWorkScope scope = new UnitOfWorkScope ())
+                var settings = new Office365CspSettingsPDto();
+                var changed = Office365Of(ServerRole(organization.ServerRoleId), settings).ChangeUserAccountPassword(new Office365UserPasswordPDto
                 {
-                    workOrder = scope.WorkOrders.GetById(o365UserEntity.WorkOrderId);
+                    Settings = settings,
+                    CustomerId = organization.OrganizationMSOLId,
+                    UserPrincipalName = user.UserPrincipalName,
+                    Password = office365UserPasswordDto.Password
+                });
+                return changed != null && changed.IsSucceed
+                    ? new StatusDto { IsSuccess = true, Message = Messages.UpdatedSuccessfully }
+                    : OrganizationTransaction.Refused(changed?.StatusMessage ?? Messages.Failure);
+            }
+        }
+
+        #region Helpers
+
+        /// <summary>
+        /// Assigns (or removes) the licences of the subscriptions named to the user, in Office 365 and in the
+        /// subscriptions' counts of licences in use; a licence beyond a subscription's quantity is refused.
+        /// </summary>
+        private StatusDto ChangeLicences(O365UpdateLicenseDto o365User, bool assign)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var user = scope.Repository<O365User>().FirstOrDefault(u => u.O365UserId == o365User.O365UserId && !u.IsDeleted && u.OrganizationId == o365User.OrganizationId);
+                var organization = user == null ? null : Office365Organization(scope, user.OrganizationId);
+                if (organization == null)
+                    return OrganizationTransaction.Refused(Messages.Office365UserNotFound);
+
+                var held = Ids(user.O365SubscriptionIds);
+                var named = (o365User.UserLicenses ?? new List<int>()).Where(id => assign ? !held.Contains(id) : held.Contains(id)).Distinct().ToList();
+                var subscriptions = Subscriptions(scope, user.OrganizationId, named);
+                if (subscriptions.Count != named.Count)
+                    return OrganizationTransaction.Refused(Messages.Office365SubscriptionNotFound);
+                if (assign)
+                {
+                    var refused = LicencesLeft(subscriptions);
+                    if (refused != null)
+                        return OrganizationTransaction.Refused(refused);
                 }
 
-                // Get VA details using virtual appliance ID 
-                DAL.Entities.VirtualAppliance virtualAppliance = Assets.VirtualApplianceDetails (o365UserEntity.VirtualApplianceId);
-
-                BRARENEX.Common.Provisioning.Dtos.Office365.Office365UserPDto provO365User = new BRARENEX.Common.Provisioning.Dtos.Office365.Office365UserPDto
+                var settings = new Office365CspSettingsPDto();
+                Office365Of(ServerRole(organization.ServerRoleId), settings).UpdateUserAccountLicenses(new Office365UserLicencesPDto
                 {
-                    Upn = o365UserEntity.Upn,
-                    Password = office365UserPasswordDto.Password
-                };
+                    Settings = settings,
+                    CustomerId = organization.OrganizationMSOLId,
+                    UserPrincipalName = user.UserPrincipalName,
+                    AddSubscriptionIds = assign ? subscriptions.Select(sub => sub.SubscriptionMSOLId).ToList() : new List<string>(),
+                    RemoveSubscriptionIds = assign ? new List<string>() : subscriptions.Select(sub => sub.SubscriptionMSOLId).ToList()
+                });
 
-                // Create task history record
-                DAL.Entities.CloudScriptHistory history = CreateServerHistory (virtualAppliance, workOrder, office365UserPasswordDto.SubscriptionId, 0, string.Empty);
-
-                //for changing Password call
-                Common.Hooks.Interfaces.IComponentRepository <ProvisionHooks.IO365UserHook> entities = Hooks.O365.UpdatePassword (new ProvisionHooks.O365UserProvHookDto ()
-                {
-                    o365UserDetails = provO365User,
-                    AppVersion = virtualAppliance.AppVersion
-                }, history);
-
-                AgentResourceRequest.Repository.O365UserAgentHook result = entities.Data as AgentResourceRequest.Repository.O365UserAgentHook;
-
-                return result.TaskStatus;
+                user.O365SubscriptionIds = string.Join(",", assign ? held.Concat(named) : held.Except(named));
+                user.ModifiedBy = o365User.AddedBy;
+                scope.Repository<O365User>().Update(user);
+                Consume(scope, subscriptions, assign ? 1 : -1);
+                scope.Commit();
+                return new StatusDto { IsSuccess = true, Message = Messages.UpdatedSuccessfully };
             }
+        }
 
-            else
+        private static List<int> Ids(string ids)
+        {
+            return (ids ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList();
+        }
+
+        private static List<O365Subscription> Subscriptions(UnitOfWorkScope scope, int organizationId, IEnumerable<int> ids)
+        {
+            var named = (ids ?? Enumerable.Empty<int>()).ToList();
+            return scope.Repository<O365Subscription>().Where(sub => sub.OrganizationId == organizationId && !sub.IsDeleted && named.Contains(sub.O365SubscriptionId)).ToList();
+        }
+
+        /// <summary>
+        /// Null when each subscription has a licence left (and is active), else why not.
+        /// </summary>
+        private static string LicencesLeft(IEnumerable<O365Subscription> subscriptions)
+        {
+            var full = subscriptions.FirstOrDefault(sub => !sub.IsActive || sub.ConsumedQuantity >= sub.Quantity);
+            return full == null ? null : string.Format(Messages.Office365NoLicenceLeft, full.ResourceName);
+        }
+
+        private static void Consume(UnitOfWorkScope scope, IEnumerable<O365Subscription> subscriptions, int count)
+        {
+            foreach (var sub in subscriptions)
             {
-                return new StatusDto
-                {
-                    Fields = new Dictionary<string, string>
-                    {
-                        { nameof (HttpStatusCode).ToLower (), HttpStatusCode.BadRequest.ToString () },
-                        { nameof (ValidationResources.TaskQueueStatus).ToLower(), ValidationResources.Office365UserFailed }
-                    }
-                };
+                sub.ConsumedQuantity = Math.Max(0, sub.ConsumedQuantity + count);
+                scope.Repository<O365Subscription>().Update(sub);
             }
+        }
+
+        private static Organization Office365Organization(UnitOfWorkScope scope, int organizationId)
+        {
+            var organization = scope.Repository<Organization>().GetById(organizationId);
+            return organization != null && organization.IsO365Organization ? organization : null;
+        }
+
+        private static T Refuse<T>(T result, string message) where T : StatusDto
+        {
+            return OrganizationTransaction.Refuse(result, message);
+        }
+
+        private ServerRoleDto ServerRole(int serverRoleId)
+        {
+            return ResolveType<Interfaces.IServersTransaction>().GetServerRoleDetails(serverRoleId);
+        }
+
+        /// <summary>
+        /// The Office 365 endpoint of the role's server, with the role's partner account in the settings given.
+        /// </summary>
+        private IOffice365Endpoint Office365Of(ServerRoleDto role, Office365CspSettingsPDto settings)
+        {
+            var office365 = role?.Office365ServerSettings ?? throw new InvalidOperationException(Messages.Office365RoleNotFound);
+            settings.UserName = office365.CSPUserName;
+            settings.Password = office365.CSPUserPassword;
+            settings.ApplicationId = office365.ApplicationId;
+            settings.ApplicationSecret = office365.ApplicationSecret;
+            settings.ApplicationDomain = office365.ApplicationDomain;
+            settings.PartnerServiceApiRoot = office365.PartnerServiceApiRoot;
+            settings.DomainSuffix = office365.DomainSuffix;
+            return Endpoints.GetOffice365Endpoint(ResolveType<Interfaces.IServersTransaction>().GetServerDetails(role.ServerId));
+        }
+
+        private static O365UserDto ToDto(O365User user)
+        {
+            return new O365UserDto
+            {
+                O365UserId = user.O365UserId,
+                UserName = user.UserName,
+                DisplayName = user.DisplayName,
+                FirstName = user.FirstName,
+                LastName = user.LastName,
+                OrganizationId = user.OrganizationId,
+                OrganizationName = user.OrganizationName,
+                MSOLId = user.MSOLId,
+                MailDomainName = user.MailDomainName,
+                EmailAddress = user.UserPrincipalName,
+                ServerRoleId = user.ServerRoleId,
+                AddedBy = user.AddedBy,
+                ModifiedBy = user.ModifiedBy,
+                OwnerId = user.OwnerId,
+                O365SubscriptionIds = user.O365SubscriptionIds,
+                UserSubscriptions = Ids(user.O365SubscriptionIds)
+            };
         }
 
         #endregion

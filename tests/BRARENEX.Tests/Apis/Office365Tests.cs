@@ -31,7 +31,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""o365subscription""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -122,6 +122,74 @@ namespace BRARENEX.Tests.Apis
 
             (status, _) = await _server.Send(HttpMethod.Put, "office365/subscriptions/999999/suspend");
             Assert.Equal(HttpStatusCode.NotFound, status);
+        }
+
+        private async Task<(int OrganizationId, int SubscriptionId)> TenantWithSubscription(string name, int quantity)
+        {
+            int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant(name, name)))["OrganizationId"];
+            var added = await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/subscriptions",
+                new JObject { ["OrganizationId"] = organizationId, ["Subscriptions"] = new JArray(new JObject { ["ResourceName"] = "Office 365 E3", ["ResourceId"] = 1, ["Quantity"] = quantity, ["OrganizationId"] = organizationId }) });
+            return (organizationId, (int)added["Subscriptions"].Single()["O365SubscriptionId"]);
+        }
+
+        private static JObject User(int organizationId, string tenant, string name, params int[] subscriptions)
+        {
+            return new JObject
+            {
+                ["OrganizationId"] = organizationId, ["UserName"] = name, ["DisplayName"] = name, ["FirstName"] = name, ["LastName"] = "Doe",
+                ["Password"] = "Secret-1", ["MailDomainName"] = tenant + ".onmicrosoft.com", ["UserSubscriptions"] = new JArray(subscriptions)
+            };
+        }
+
+        [Fact]
+        public async Task A_user_is_added_with_a_licence_its_licence_removed_and_assigned_its_password_changed_and_deleted()
+        {
+            var (organizationId, subscriptionId) = await TenantWithSubscription("wingtip", 1);
+            var added = await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/users", User(organizationId, "wingtip", "alice", subscriptionId));
+            int userId = (int)added["O365UserId"];
+            var tenant = _office365.Tenants.Values.Single();
+            var msolSubscription = tenant.Subscriptions.Keys.Single();
+            Assert.Contains(msolSubscription, tenant.Users["alice@wingtip.onmicrosoft.com"].Licences);
+            Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT ""consumedquantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+
+            var licences = new JObject { ["UserLicenses"] = new JArray(subscriptionId) };
+            await _server.Ok(HttpMethod.Delete, "office365/" + organizationId + "/users/" + userId + "/licenses", licences);
+            Assert.Empty(tenant.Users["alice@wingtip.onmicrosoft.com"].Licences);
+            Assert.Equal(0, HostingServer.Scalar<int>(@"SELECT ""consumedquantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+            await _server.Ok(HttpMethod.Put, "office365/" + organizationId + "/users/" + userId + "/licenses", licences);
+            Assert.Contains(msolSubscription, tenant.Users["alice@wingtip.onmicrosoft.com"].Licences);
+
+            await _server.Ok(HttpMethod.Put, "office365/" + organizationId + "/users/" + userId + "/password", new JObject { ["Password"] = "Secret-2" });
+            Assert.Equal("Secret-2", tenant.Users["alice@wingtip.onmicrosoft.com"].Password);
+            var list = await _server.Ok(HttpMethod.Get, "office365/" + organizationId + "/users");
+            Assert.Equal("alice@wingtip.onmicrosoft.com", (string)list["Users"].Single()["EmailAddress"]);
+
+            await _server.Ok(HttpMethod.Delete, "office365/" + organizationId + "/users/" + userId);
+            Assert.Empty(tenant.Users);
+            Assert.Equal(0, HostingServer.Scalar<int>(@"SELECT ""consumedquantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""o365user"""));
+        }
+
+        [Fact]
+        public async Task A_licence_beyond_the_subscriptions_quantity_or_of_a_suspended_subscription_is_refused()
+        {
+            var (organizationId, subscriptionId) = await TenantWithSubscription("northwind", 1);
+            await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/users", User(organizationId, "northwind", "alice", subscriptionId));
+
+            var (status, answer) = await _server.Send(HttpMethod.Post, "office365/" + organizationId + "/users", User(organizationId, "northwind", "bob", subscriptionId));
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(string.Format(Messages.Office365NoLicenceLeft, "Office 365 E3"), (string)answer["Message"]);
+            Assert.Single(_office365.Tenants.Values.Single().Users);
+
+            int bobId = (int)(await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/users", User(organizationId, "northwind", "bob")))["O365UserId"];
+            (status, _) = await _server.Send(HttpMethod.Put, "office365/" + organizationId + "/users/" + bobId + "/licenses", new JObject { ["UserLicenses"] = new JArray(subscriptionId) });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+
+            await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId, new JObject { ["ResourceId"] = 1, ["Quantity"] = 2, ["OrganizationId"] = organizationId });
+            await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId + "/suspend");
+            (status, _) = await _server.Send(HttpMethod.Put, "office365/" + organizationId + "/users/" + bobId + "/licenses", new JObject { ["UserLicenses"] = new JArray(subscriptionId) });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT ""consumedquantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
         }
     }
 }

@@ -5,5 +5,16 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
     [DataContract]
     public class Office365UserPasswordPDto
     {
+        [DataMember]
+        public Office365CspSettingsPDto Settings { get; set; }
+
+        [DataMember]
+        public string CustomerId { get; set; }
+
+        [DataMember]
+        public string UserPrincipalName { get; set; }
+
+        [DataMember]
+        public string Password { get; set; }
     }
 }
