@@ -162,5 +162,13 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string Office365SubscriptionResumed = "The subscription is active again.";
         public const string Office365OfferNotFound = "There is no such Office 365 offer.";
         public const string Office365PartnerNotFound = "Office 365 knows no partner of this MPN id.";
+
+        public const string Office365UserNotFound = "There is no such Office 365 user.";
+
+        public const string Office365UserExists = "The tenant has a user of this name already.";
+
+        public const string Office365UserDeleted = "The Office 365 user is deleted.";
+
+        public const string Office365NoLicenceLeft = "The subscription {0} has no licence left.";
     }
 }
