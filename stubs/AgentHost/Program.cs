@@ -20,6 +20,7 @@ using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.MailServerService;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
 using BRARENEX.Provisioning.Endpoints.SharePointServerService;
+using BRARENEX.Provisioning.Endpoints.SkypeService;
 using BRARENEX.Stubs.ActiveDirectoryAgent;
 using BRARENEX.Stubs.DatabaseAgent;
 using BRARENEX.Stubs.DnsAgent;
@@ -31,6 +32,7 @@ using BRARENEX.Stubs.LicenseService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
 using BRARENEX.Stubs.SharePointAgent;
+using BRARENEX.Stubs.SkypeAgent;
 using BRARENEX.Stubs.Smtp;
 
 namespace BRARENEX.Stubs.AgentHost
@@ -59,6 +61,7 @@ namespace BRARENEX.Stubs.AgentHost
             Host<IActiveDirectoryService>(new ActiveDirectoryAgentStandIn(), ServicePathConstants.ActiveDirectoryEndpointService);
             Host<IExchangeServerService>(new ExchangeAgentStandIn(), ServicePathConstants.ExchangeServerEndpointService);
             Host<ISharePointServerService>(new SharePointAgentStandIn(), ServicePathConstants.SharePointServerEndpointService);
+            Host<ISkypeService>(new SkypeAgentStandIn(), ServicePathConstants.SkypeEndpointService);
 
             // Last: the server-info agent holds the services hosted here as the server's system services.
             Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),

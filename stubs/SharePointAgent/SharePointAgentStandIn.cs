@@ -2,7 +2,8 @@
 // that WinSharePointServerEndpoint calls over WCF). It keeps the site collections and subsites it is
 // told to make (title, template, locale, owner, storage quota) in memory and answers from them; no
 // SharePoint farm is reached. A site URL is held by one site only; deleting a site deletes its
-// subsites. Operations no job calls are refused.
+// subsites. It keeps each site's users (login, display name, e-mail, password, permission levels) too.
+// Operations no job calls are refused.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,6 +34,11 @@ namespace BRARENEX.Stubs.SharePointAgent
 
         private readonly Dictionary<string, SharePointSitePDto> _sites = new Dictionary<string, SharePointSitePDto>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>
+        /// The users of each site (by its URL), by their login.
+        /// </summary>
+        private readonly Dictionary<string, Dictionary<string, SharePointUserPDto>> _users = new Dictionary<string, Dictionary<string, SharePointUserPDto>>(StringComparer.OrdinalIgnoreCase);
+
         #endregion
 
         #region Class Methods
@@ -47,6 +53,34 @@ namespace BRARENEX.Stubs.SharePointAgent
                 SharePointSitePDto site;
                 return siteUrl != null && _sites.TryGetValue(siteUrl.TrimEnd('/'), out site) ? site : null;
             }
+        }
+
+        /// <summary>
+        /// The user of the site with the login, or null.
+        /// </summary>
+        public SharePointUserPDto UserOf(string siteUrl, string loginName)
+        {
+            lock (_sites)
+            {
+                Dictionary<string, SharePointUserPDto> users;
+                SharePointUserPDto user;
+                return siteUrl != null && loginName != null && _users.TryGetValue(siteUrl.TrimEnd('/'), out users) && users.TryGetValue(loginName, out user) ? user : null;
+            }
+        }
+
+        private Dictionary<string, SharePointUserPDto> UsersOf(string siteUrl)
+        {
+            var url = siteUrl?.TrimEnd('/');
+            if (url == null || !_sites.ContainsKey(url))
+            {
+                return null;
+            }
+            Dictionary<string, SharePointUserPDto> users;
+            if (!_users.TryGetValue(url, out users))
+            {
+                _users[url] = users = new Dictionary<string, SharePointUserPDto>(StringComparer.OrdinalIgnoreCase);
+            }
+            return users;
         }
 
         private static StatusPDto Status(bool succeeded, string message)
@@ -90,6 +124,7 @@ namespace BRARENEX.Stubs.SharePointAgent
                 foreach (var key in _sites.Keys.Where(k => k.Equals(url, StringComparison.OrdinalIgnoreCase) || k.StartsWith(url + "/", StringComparison.OrdinalIgnoreCase)).ToList())
                 {
                     _sites.Remove(key);
+                    _users.Remove(key);
                 }
                 return Status(true, "Site deleted.");
             }
@@ -137,24 +172,95 @@ namespace BRARENEX.Stubs.SharePointAgent
 
         #endregion
 
+        #region Users
+
+        public SharePointUserPDto AddSharePointUser(SharePointUserPDto user)
+        {
+            lock (_sites)
+            {
+                var users = UsersOf(user?.SiteUrl);
+                StatusPDto status = users == null ? Status(false, "No site exists at " + user?.SiteUrl + ".")
+                    : string.IsNullOrWhiteSpace(user.LoginName) ? Status(false, "A login name is required.")
+                    : users.ContainsKey(user.LoginName) ? Status(false, "The user " + user.LoginName + " is a user of the site already.")
+                    : Status(true, "User added.");
+                if (status.IsSucceed)
+                {
+                    user.Roles = user.Roles ?? new List<string>();
+                    user.AdminPassword = null;
+                    users[user.LoginName] = user;
+                }
+                user.IsSucceed = status.IsSucceed;
+                user.StatusCode = status.StatusCode;
+                user.StatusMessage = status.StatusMessage;
+                return user;
+            }
+        }
+
+        /// <summary>
+        /// Changes what is given of the user: display name, e-mail, password, permission levels.
+        /// </summary>
+        public StatusPDto UpdateSharePointUser(SharePointUserPDto user)
+        {
+            lock (_sites)
+            {
+                var kept = UserOf(user?.SiteUrl, user?.LoginName);
+                if (kept == null)
+                {
+                    return Status(false, "No user " + user?.LoginName + " exists at " + user?.SiteUrl + ".");
+                }
+                kept.DisplayName = user.DisplayName ?? kept.DisplayName;
+                kept.Email = user.Email ?? kept.Email;
+                kept.Password = user.Password ?? kept.Password;
+                kept.Roles = user.Roles ?? kept.Roles;
+                return Status(true, "User updated.");
+            }
+        }
+
+        public SharePointRoleListPDto GetSharePointUserRoles(SharePointUserPDto user)
+        {
+            var kept = UserOf(user?.SiteUrl, user?.LoginName);
+            return new SharePointRoleListPDto
+            {
+                IsSucceed = kept != null,
+                Roles = (kept?.Roles ?? new List<string>()).ToDictionary(r => r, r => _siteRoles.ContainsKey(r) ? _siteRoles[r] : null)
+            };
+        }
+
+        public StatusPDto DeleteSharePointUser(SharePointUserDeletePDto user)
+        {
+            lock (_sites)
+            {
+                var users = UsersOf(user?.SiteUrl);
+                return users != null && user.LoginName != null && users.Remove(user.LoginName)
+                    ? Status(true, "User deleted.")
+                    : Status(false, "No user " + user?.LoginName + " exists at " + user?.SiteUrl + ".");
+            }
+        }
+
+        public SharePointUserListPDto GetSharePointSiteUsers(SharePointSitePDto site)
+        {
+            lock (_sites)
+            {
+                var users = UsersOf(site?.SiteUrl);
+                return new SharePointUserListPDto { IsSucceed = users != null, Users = users == null ? new List<SharePointUserPDto>() : users.Values.ToList() };
+            }
+        }
+
+        #endregion
+
         #region Not kept by the stand-in
 
         public SharePointWebApplicationListPDto GetSharePointWebApplications(SharePointServerSettingsPDto sharePointSettingsPDto) => throw new NotSupportedException("GetSharePointWebApplications is not kept by the SharePoint stand-in");
         public SharePointWebTemplateListPDto GetSharePointWebTemplates(SharePointLocalePDto locale) => throw new NotSupportedException("GetSharePointWebTemplates is not kept by the SharePoint stand-in");
         public SharePointLocaleListPDto GetSharePointLocales(SharePointServerSettingsPDto sharePointSettingsPDto) => throw new NotSupportedException("GetSharePointLocales is not kept by the SharePoint stand-in");
-        public SharePointUserPDto AddSharePointUser(SharePointUserPDto user) => throw new NotSupportedException("AddSharePointUser is not kept by the SharePoint stand-in");
         public SharePointGroupPDto AddSharePointSiteGroup(SharePointGroupPDto group) => throw new NotSupportedException("AddSharePointSiteGroup is not kept by the SharePoint stand-in");
         public SharePointGroupListPDto GetSharePointSiteGroups(SharePointSitePDto site) => throw new NotSupportedException("GetSharePointSiteGroups is not kept by the SharePoint stand-in");
         public SharePointUserListPDto GetSharePointGroupUsers(SharePointGroupPDto group) => throw new NotSupportedException("GetSharePointGroupUsers is not kept by the SharePoint stand-in");
         public SharePointRoleListPDto GetSharePointGroupRoles(SharePointGroupPDto group) => throw new NotSupportedException("GetSharePointGroupRoles is not kept by the SharePoint stand-in");
-        public StatusPDto UpdateSharePointUser(SharePointUserPDto user) => throw new NotSupportedException("UpdateSharePointUser is not kept by the SharePoint stand-in");
-        public SharePointRoleListPDto GetSharePointUserRoles(SharePointUserPDto user) => throw new NotSupportedException("GetSharePointUserRoles is not kept by the SharePoint stand-in");
-        public StatusPDto DeleteSharePointUser(SharePointUserDeletePDto user) => throw new NotSupportedException("DeleteSharePointUser is not kept by the SharePoint stand-in");
         public StatusPDto DeleteSharePointGroup(SharePointGroupPDto group) => throw new NotSupportedException("DeleteSharePointGroup is not kept by the SharePoint stand-in");
         public StatusPDto AddSharePointGroupUsers(SharePointGroupPDto group) => throw new NotSupportedException("AddSharePointGroupUsers is not kept by the SharePoint stand-in");
         public StatusPDto RemoveSharePointGroupUsers(SharePointGroupPDto group) => throw new NotSupportedException("RemoveSharePointGroupUsers is not kept by the SharePoint stand-in");
         public StatusPDto UpdateSharePointGroupRoles(SharePointGroupPDto group) => throw new NotSupportedException("UpdateSharePointGroupRoles is not kept by the SharePoint stand-in");
-        public SharePointUserListPDto GetSharePointSiteUsers(SharePointSitePDto site) => throw new NotSupportedException("GetSharePointSiteUsers is not kept by the SharePoint stand-in");
 
         #endregion
 

@@ -16,5 +16,11 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string SiteQuotaExceeded = "The owner's plans allow no SharePoint site beyond the {0} held already.";
 
         public const string SiteDeleted = "The SharePoint site was deleted.";
+
+        public const string UserNotFound = "There is no such SharePoint user.";
+
+        public const string UserExists = "{0} is a user of the site already.";
+
+        public const string UserDeleted = "The SharePoint user was deleted.";
     }
 }

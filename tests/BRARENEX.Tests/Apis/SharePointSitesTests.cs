@@ -38,7 +38,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""sharepointsite""; DELETE FROM ""organization"";
+            HostingServer.Sql(@"DELETE FROM ""sharepointuser""; DELETE FROM ""sharepointsite""; DELETE FROM ""organization"";
                 DELETE FROM ""soldplan"" WHERE ""planid"" = 9101; DELETE FROM ""planresource"" WHERE ""planid"" = 9101; DELETE FROM ""plan"" WHERE ""planid"" = 9101");
             _server.Dispose();
         }
@@ -90,6 +90,33 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(string.Format(SharePointMessages.SiteQuotaExceeded, 1), (string)answer["Message"]);
             Assert.Null(_agent.SiteOf("http://extranet.contoso.example"));
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""sharepointsite"""));
+        }
+
+        [Fact]
+        public async Task A_user_is_added_to_a_site_with_roles_its_roles_and_password_changed_and_deleted()
+        {
+            int siteId = (int)(await _server.Ok(HttpMethod.Post, "sharepoint/sites", Site("intranet")))["SPSiteId"];
+            var user = new JObject
+            {
+                ["UserName"] = "ann@contoso.example", ["DisplayName"] = "Ann", ["CreateNewUser"] = true, ["UserEmailAddress"] = "ann@contoso.example",
+                ["UserPassword"] = "Secret-1", ["SharePointRoles"] = new JArray(new JObject { ["RoleName"] = "Read" })
+            };
+            int userId = (int)(await _server.Ok(HttpMethod.Post, "sharepoint/sites/" + siteId + "/users", user))["SPUserId"];
+            var made = _agent.UserOf("http://intranet.contoso.example", "ann@contoso.example");
+            Assert.Equal(new[] { "Read" }, made.Roles);
+            var (status, answer) = await _server.Send(HttpMethod.Post, "sharepoint/sites/" + siteId + "/users", user);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(string.Format(SharePointMessages.UserExists, "ann@contoso.example"), (string)answer["Message"]);
+
+            Assert.Equal("Ann", (string)(await _server.Ok(HttpMethod.Get, "sharepoint/sites/" + siteId + "/users"))["SPUsers"].Single()["DisplayName"]);
+            await _server.Ok(HttpMethod.Post, "sharepoint/sites/" + siteId + "/users/" + userId + "/roles", new JObject { ["SharePointRoles"] = new JArray(new JObject { ["RoleName"] = "Edit" }, new JObject { ["RoleName"] = "Design" }) });
+            Assert.Equal(new[] { "Edit", "Design" }, (await _server.Ok(HttpMethod.Get, "sharepoint/sites/" + siteId + "/users/" + userId + "/roles"))["SharePointRoles"].Select(r => (string)r["RoleName"]));
+            await _server.Ok(HttpMethod.Put, "sharepoint/sites/" + siteId + "/users/" + userId + "/change-password", new JObject { ["Password"] = "Secret-2" });
+            Assert.Equal("Secret-2", made.Password);
+
+            await _server.Ok(HttpMethod.Delete, "sharepoint/sites/" + siteId + "/users/" + userId);
+            Assert.Null(_agent.UserOf("http://intranet.contoso.example", "ann@contoso.example"));
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""sharepointuser"""));
         }
 
         private JObject Site(string hostHeader)
