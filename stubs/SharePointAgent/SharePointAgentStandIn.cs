@@ -2,7 +2,8 @@
 // that WinSharePointServerEndpoint calls over WCF). It keeps the site collections and subsites it is
 // told to make (title, template, locale, owner, storage quota) in memory and answers from them; no
 // SharePoint farm is reached. A site URL is held by one site only; deleting a site deletes its
-// subsites. It keeps each site's users (login, display name, e-mail, password, permission levels) too.
+// subsites. It keeps each site's users (login, display name, e-mail, password, permission levels) and
+// groups (description, owner, permission levels, members) too.
 // Operations no job calls are refused.
 using System;
 using System.Collections.Generic;
@@ -83,6 +84,56 @@ namespace BRARENEX.Stubs.SharePointAgent
             return users;
         }
 
+        /// <summary>
+        /// The groups of each site (by its URL), by their name.
+        /// </summary>
+        private readonly Dictionary<string, Dictionary<string, SharePointGroupPDto>> _groups = new Dictionary<string, Dictionary<string, SharePointGroupPDto>>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// The group of the site with the name, or null.
+        /// </summary>
+        public SharePointGroupPDto GroupOf(string siteUrl, string groupName)
+        {
+            lock (_sites)
+            {
+                Dictionary<string, SharePointGroupPDto> groups;
+                SharePointGroupPDto group;
+                return siteUrl != null && groupName != null && _groups.TryGetValue(siteUrl.TrimEnd('/'), out groups) && groups.TryGetValue(groupName, out group) ? group : null;
+            }
+        }
+
+        private Dictionary<string, SharePointGroupPDto> GroupsOf(string siteUrl)
+        {
+            var url = siteUrl?.TrimEnd('/');
+            if (url == null || !_sites.ContainsKey(url))
+            {
+                return null;
+            }
+            Dictionary<string, SharePointGroupPDto> groups;
+            if (!_groups.TryGetValue(url, out groups))
+            {
+                _groups[url] = groups = new Dictionary<string, SharePointGroupPDto>(StringComparer.OrdinalIgnoreCase);
+            }
+            return groups;
+        }
+
+        /// <summary>
+        /// Changes the kept group the given one names; refuses a group or site unknown.
+        /// </summary>
+        private StatusPDto ChangeGroup(SharePointGroupPDto group, Action<SharePointGroupPDto> change)
+        {
+            lock (_sites)
+            {
+                var kept = GroupOf(group?.SiteUrl, group?.GroupName);
+                if (kept == null)
+                {
+                    return Status(false, "No group " + group?.GroupName + " exists at " + group?.SiteUrl + ".");
+                }
+                change(kept);
+                return Status(true, "Group updated.");
+            }
+        }
+
         private static StatusPDto Status(bool succeeded, string message)
         {
             return new StatusPDto { IsSucceed = succeeded, StatusCode = succeeded ? ResponseStatus.Success : ResponseStatus.Error, StatusMessage = message };
@@ -125,6 +176,7 @@ namespace BRARENEX.Stubs.SharePointAgent
                 {
                     _sites.Remove(key);
                     _users.Remove(key);
+                    _groups.Remove(key);
                 }
                 return Status(true, "Site deleted.");
             }
@@ -248,19 +300,87 @@ namespace BRARENEX.Stubs.SharePointAgent
 
         #endregion
 
+        #region Groups
+
+        public SharePointGroupPDto AddSharePointSiteGroup(SharePointGroupPDto group)
+        {
+            lock (_sites)
+            {
+                var groups = GroupsOf(group?.SiteUrl);
+                StatusPDto status = groups == null ? Status(false, "No site exists at " + group?.SiteUrl + ".")
+                    : string.IsNullOrWhiteSpace(group.GroupName) ? Status(false, "A group name is required.")
+                    : groups.ContainsKey(group.GroupName) ? Status(false, "The group " + group.GroupName + " exists already.")
+                    : Status(true, "Group added.");
+                if (status.IsSucceed)
+                {
+                    group.Roles = group.Roles ?? new List<string>();
+                    group.Members = group.Members ?? new List<string>();
+                    group.AdminPassword = null;
+                    groups[group.GroupName] = group;
+                }
+                group.IsSucceed = status.IsSucceed;
+                group.StatusCode = status.StatusCode;
+                group.StatusMessage = status.StatusMessage;
+                return group;
+            }
+        }
+
+        public SharePointGroupListPDto GetSharePointSiteGroups(SharePointSitePDto site)
+        {
+            lock (_sites)
+            {
+                var groups = GroupsOf(site?.SiteUrl);
+                return new SharePointGroupListPDto { IsSucceed = groups != null, Groups = groups == null ? new List<SharePointGroupPDto>() : groups.Values.ToList() };
+            }
+        }
+
+        public SharePointUserListPDto GetSharePointGroupUsers(SharePointGroupPDto group)
+        {
+            var kept = GroupOf(group?.SiteUrl, group?.GroupName);
+            return new SharePointUserListPDto
+            {
+                IsSucceed = kept != null,
+                Users = (kept?.Members ?? new List<string>()).Select(m => UserOf(group.SiteUrl, m) ?? new SharePointUserPDto { SiteUrl = group.SiteUrl, LoginName = m }).ToList()
+            };
+        }
+
+        public SharePointRoleListPDto GetSharePointGroupRoles(SharePointGroupPDto group)
+        {
+            var kept = GroupOf(group?.SiteUrl, group?.GroupName);
+            return new SharePointRoleListPDto
+            {
+                IsSucceed = kept != null,
+                Roles = (kept?.Roles ?? new List<string>()).ToDictionary(r => r, r => _siteRoles.ContainsKey(r) ? _siteRoles[r] : null)
+            };
+        }
+
+        public StatusPDto DeleteSharePointGroup(SharePointGroupPDto group)
+        {
+            lock (_sites)
+            {
+                var groups = GroupsOf(group?.SiteUrl);
+                return groups != null && group.GroupName != null && groups.Remove(group.GroupName)
+                    ? Status(true, "Group deleted.")
+                    : Status(false, "No group " + group?.GroupName + " exists at " + group?.SiteUrl + ".");
+            }
+        }
+
+        public StatusPDto AddSharePointGroupUsers(SharePointGroupPDto group) =>
+            ChangeGroup(group, kept => kept.Members = kept.Members.Union(group.Members ?? new List<string>(), StringComparer.OrdinalIgnoreCase).ToList());
+
+        public StatusPDto RemoveSharePointGroupUsers(SharePointGroupPDto group) =>
+            ChangeGroup(group, kept => kept.Members = kept.Members.Except(group.Members ?? new List<string>(), StringComparer.OrdinalIgnoreCase).ToList());
+
+        public StatusPDto UpdateSharePointGroupRoles(SharePointGroupPDto group) =>
+            ChangeGroup(group, kept => kept.Roles = group.Roles ?? new List<string>());
+
+        #endregion
+
         #region Not kept by the stand-in
 
         public SharePointWebApplicationListPDto GetSharePointWebApplications(SharePointServerSettingsPDto sharePointSettingsPDto) => throw new NotSupportedException("GetSharePointWebApplications is not kept by the SharePoint stand-in");
         public SharePointWebTemplateListPDto GetSharePointWebTemplates(SharePointLocalePDto locale) => throw new NotSupportedException("GetSharePointWebTemplates is not kept by the SharePoint stand-in");
         public SharePointLocaleListPDto GetSharePointLocales(SharePointServerSettingsPDto sharePointSettingsPDto) => throw new NotSupportedException("GetSharePointLocales is not kept by the SharePoint stand-in");
-        public SharePointGroupPDto AddSharePointSiteGroup(SharePointGroupPDto group) => throw new NotSupportedException("AddSharePointSiteGroup is not kept by the SharePoint stand-in");
-        public SharePointGroupListPDto GetSharePointSiteGroups(SharePointSitePDto site) => throw new NotSupportedException("GetSharePointSiteGroups is not kept by the SharePoint stand-in");
-        public SharePointUserListPDto GetSharePointGroupUsers(SharePointGroupPDto group) => throw new NotSupportedException("GetSharePointGroupUsers is not kept by the SharePoint stand-in");
-        public SharePointRoleListPDto GetSharePointGroupRoles(SharePointGroupPDto group) => throw new NotSupportedException("GetSharePointGroupRoles is not kept by the SharePoint stand-in");
-        public StatusPDto DeleteSharePointGroup(SharePointGroupPDto group) => throw new NotSupportedException("DeleteSharePointGroup is not kept by the SharePoint stand-in");
-        public StatusPDto AddSharePointGroupUsers(SharePointGroupPDto group) => throw new NotSupportedException("AddSharePointGroupUsers is not kept by the SharePoint stand-in");
-        public StatusPDto RemoveSharePointGroupUsers(SharePointGroupPDto group) => throw new NotSupportedException("RemoveSharePointGroupUsers is not kept by the SharePoint stand-in");
-        public StatusPDto UpdateSharePointGroupRoles(SharePointGroupPDto group) => throw new NotSupportedException("UpdateSharePointGroupRoles is not kept by the SharePoint stand-in");
 
         #endregion
 

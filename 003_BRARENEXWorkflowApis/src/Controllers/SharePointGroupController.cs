@@ -2,12 +2,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
 {
     using System.Collections.Generic;
     using System.Linq;
+    using System.Net;
     using System.Net.Http;
     using System.Web.Http;
 
     using Attributes.Filters;
 
     using Models.SharePoint;
+    using Resources;
     using Transactions.Interfaces;
 
     /// <summary>
@@ -38,9 +40,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 IOrganizationTransaction organizationTransaction,
                 ISharePointSiteTransaction sharePointSiteTransaction)
         {
-            // The transactions are supplied by the dependency injection container. The
-            // organization, site and user permission transactions are stored but not used by any
-            // action in this class.
+            // The transactions are supplied by the dependency injection container.
             this.sharePointGroupTransaction = sharePointGroupTransaction;
             this.userPermTransaction = userPermTransaction;
             this.organizationTransaction = organizationTransaction;
@@ -59,10 +59,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage AddSharePointGroup(int siteId, SharePointGroupDto input)
         {
-            this.sharePointGroupTransaction.AddSharePointGroup(siteId, input);
-            // An empty response carries the default status of 200 OK. Failures from the
-            // transaction reach the client only as exceptions raised inside it.
-            return this.Request.CreateResponse();
+            var site = GetSite(siteId);
+            if (site == null)
+            {
+                return this.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
+            input.SiteId = siteId.ToString();
+            input.ApiUserId = input.AddedBy = ApiUserId;
+            return Answer(this.sharePointGroupTransaction.AddSharePointGroup(input), HttpStatusCode.Created);
         }
 
         /// <summary>
@@ -75,10 +79,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetSharePointGroups(int siteId)
         {
-            // The sequence is materialized here, so any deferred enumeration runs before the
-            // response is created.
-            var sharePointGroups = this.sharePointGroupTransaction.GetSharePointGroups(siteId).ToList();
-            return this.Request.CreateResponse(sharePointGroups);
+            var site = GetSite(siteId);
+            if (site == null)
+            {
+                return this.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
+            return Answer(this.sharePointGroupTransaction.GetSharePointSiteGroups(site), HttpStatusCode.OK);
         }
 
         /// <summary>
@@ -92,10 +98,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteSharePointGroups(int siteId, string groupName)
         {
+            var site = GetSite(siteId);
+            if (site == null)
+            {
+                return this.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
             // The group name comes from the URL segment, so names with characters that are not
             // allowed in a path cannot be targeted by this route.
-            this.sharePointGroupTransaction.DeleteSharePointGroup(siteId, groupName);
-            return this.Request.CreateResponse();
+            return Answer(this.sharePointGroupTransaction.DeleteSharePointGroup(new SharePointGroupDeleteDto { GroupName = groupName, SiteUrl = site.SiteUrl, ServerRoleId = site.ServerRoleId, OrganizationId = site.OrganizationId, ApiUserId = ApiUserId }), HttpStatusCode.OK);
         }
 
         /// <summary>
@@ -109,8 +119,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetSharePointGroupRoles(int siteId, string groupName)
         {
-            var roleList = this.sharePointGroupTransaction.GetSharePointGroupRoles(siteId, groupName);
-            return this.Request.CreateResponse(roleList);
+            var site = GetSite(siteId);
+            if (site == null)
+            {
+                return this.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
+            return Answer(this.sharePointGroupTransaction.GetSharePointGroupRoles(Group(siteId, groupName)), HttpStatusCode.OK);
         }
 
         /// <summary>
@@ -125,10 +139,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage UpdateSharePointGroupRoles(int siteId, string groupName, SharePointRoleListDto roleList)
         {
-            // PUT hands the whole role list to AddRolesToSharePointGroup. Whether roles not in the
-            // list are removed depends on that transaction, not on this action.
-            this.sharePointGroupTransaction.AddRolesToSharePointGroup(siteId, groupName, roleList);
-            return this.Request.CreateResponse();
+            var site = GetSite(siteId);
+            if (site == null)
+            {
+                return this.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
+            // PUT hands the whole role list to the transaction, which gives the group those roles
+            // in place of the ones it held.
+            var group = Group(siteId, groupName);
+            group.SharePointRoles = roleList?.SharePointRoles;
+            return Answer(this.sharePointGroupTransaction.UpdateSharePointGroupRoles(group), HttpStatusCode.OK);
         }
 
         /// <summary>
@@ -142,44 +162,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetSharePointGroupUsers(int siteId, string groupName)
         {
-            var userList = sharePointGroupTransaction.GetSharePointGroupMembers(siteId, groupName);
-            // Only members whose principal type is User are looked up in the directory, so the
-            // list below covers just those ids. Security groups never take part in the lookup, and
-            // other principal types go into the list unfiltered.
-            var apiUserIds = userList.Where(x => x.SharePointUserType == (int)PrincipalType.User).Select(x => x.UserUniqueId).ToList();
-
-            // Only select api users
-            var apiUserList = sharePointGroupTransaction.GetSharePointOKTAUsers<DtoApiUser>(apiUserIds);
-            var userListDto = new List<SharePointGroupMemberDto>();
-
-            // The output keeps the order and count of the members returned for the group. Each
-            // member adds exactly one entry, so an empty group gives an empty list.
-            foreach (var user in userList)
+            var site = GetSite(siteId);
+            if (site == null)
             {
-                // Security groups are passed through as returned because they were never looked up
-                // in the directory.
-                if (user.SharePointUserType == (int)PrincipalType.SecurityGroup)
-                {
-                    userListDto.Add(user);
-                }
-                else
-                {
-                    // Members are matched by comparing the directory user's ApiUserId, as a
-                    // string, with the member's UserUniqueId. This is a linear search per member,
-                    // so the cost grows with members times directory users.
-                    var apiUser = apiUserList.FirstOrDefault(x => x.ApiUserId.ToString() == user.UserUniqueId);
-                    // The new DTO carries only the e-mail and the principal type. Any other member
-                    // fields are not copied for these entries, unlike security groups, which are
-                    // passed through whole.
-                    userListDto.Add(new SharePointGroupMemberDto()
-                    {
-                        Email = apiUser == null ? user.Email : apiUser.Email,
-                        SharePointUserType = user.SharePointUserType
-                    });
-                }
+                return this.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
             }
-
-            return this.Request.CreateResponse(userListDto);
+            return Answer(this.sharePointGroupTransaction.GetSharePointGroupUsers(Group(siteId, groupName)), HttpStatusCode.OK);
         }
 
         /// <summary>
@@ -194,8 +182,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage AddSharePointGroupUsers(int siteId, string groupName, SharePointGroupMemberListDto userList)
         {
-            this.sharePointGroupTransaction.AddSharePointGroupMembers(siteId, groupName, userList);
-            return this.Request.CreateResponse();
+            var site = GetSite(siteId);
+            if (site == null)
+            {
+                return this.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
+            return Answer(this.sharePointGroupTransaction.AddSharePointGroupUsers(Members(siteId, groupName, userList)), HttpStatusCode.OK);
         }
 
         /// <summary>
@@ -210,10 +202,47 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage RemoveSharePointGroupUsers(int siteId, string groupName, [FromBody] SharePointGroupMemberListDto userList)
         {
+            var site = GetSite(siteId);
+            if (site == null)
+            {
+                return this.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
             // The member list to remove is read from the body of a DELETE request, so clients must
             // send a body with this verb.
-            this.sharePointGroupTransaction.RemoveSharePointGroupMembers(siteId, groupName, userList);
-            return this.Request.CreateResponse();
+            return Answer(this.sharePointGroupTransaction.RemoveSharePointGroupUsers(Members(siteId, groupName, userList)), HttpStatusCode.OK);
         }
+
+        #region Helpers
+
+        /// <summary>
+        /// The site, when the caller has rights over its owner.
+        /// </summary>
+        private SharePointSiteDto GetSite(int siteId)
+        {
+            var site = this.sharePointSiteTransaction.GetSharePointSiteDetails(siteId);
+            return site != null && ApiUserId != 0 && (site.OwnerId == 0 || site.OwnerId == ApiUserId || this.userPermTransaction.ValidateRights(ConditionalApiUserId, site.OwnerId)) ? site : null;
+        }
+
+        private static SharePointGroupDto Group(int siteId, string groupName)
+        {
+            return new SharePointGroupDto { SiteId = siteId.ToString(), GroupName = groupName };
+        }
+
+        private static SharePointGroupDto Members(int siteId, string groupName, SharePointGroupMemberListDto userList)
+        {
+            var group = Group(siteId, groupName);
+            group.SharePointUsersLogin = (userList?.SharePointGroupMembers ?? new List<SharePointGroupMemberDto>()).Select(m => m.UserLogin).ToList();
+            return group;
+        }
+
+        /// <summary>
+        /// The transaction's result with the status given, or its refusal (400).
+        /// </summary>
+        private HttpResponseMessage Answer<T>(T result, HttpStatusCode status) where T : Models.Shared.StatusDto
+        {
+            return this.Request.CreateResponse(result.IsSuccess ? status : HttpStatusCode.BadRequest, result);
+        }
+
+        #endregion
     }
 }

@@ -29,22 +29,25 @@ namespace BRARENEX.Web.Controllers
 		[LayoutInjecter(Layouts.List)]
 		public ActionResult Index(int organizationId, string organizationName)
     {
-      return null;
+      ViewBag.OrganizationName = organizationName;
+      return View("Index", new SkypeSIPDomainSearchModel { OrganizationId = organizationId, CurrentPage = 1 });
     }
 
     public PartialViewResult ListSIPDomains(SkypeSIPDomainSearchModel searchModel)
     {
-      return null;
+      var sipDomains = _SkypeSIPDomainsServiceClient.GetAllSkypeSIPDomains(searchModel ?? new SkypeSIPDomainSearchModel());
+      return PartialView("_ListSIPDomains", sipDomains ?? new SkypeSIPDomainsModel { SipDomains = new List<SkypeSIPDomainModel>() });
     }
 
     public ActionResult DeleteSIPDomain(int sipdomainId)
     {
-      return null;
+      return Json(_SkypeSIPDomainsServiceClient.DeleteSkypeSIPDomain(sipdomainId), JsonRequestBehavior.AllowGet);
     }
 
     public JsonResult ListAllSIPDomains(int organizationId)
     {
-      return null;
+      var sipDomains = _SkypeSIPDomainsServiceClient.GetAllSkypeSIPDomains(new SkypeSIPDomainSearchModel { OrganizationId = organizationId });
+      return Json(sipDomains?.SipDomains ?? new List<SkypeSIPDomainModel>(), JsonRequestBehavior.AllowGet);
     }
   }
 }

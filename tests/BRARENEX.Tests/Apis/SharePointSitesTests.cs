@@ -119,6 +119,28 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""sharepointuser"""));
         }
 
+        [Fact]
+        public async Task A_group_is_made_on_a_site_with_roles_and_members_changed_and_deleted()
+        {
+            int siteId = (int)(await _server.Ok(HttpMethod.Post, "sharepoint/sites", Site("intranet")))["SPSiteId"];
+            string groups = "sharepoint/sites/" + siteId + "/groups";
+            await _server.Ok(HttpMethod.Post, groups, new JObject { ["GroupName"] = "Editors", ["Description"] = "Site editors", ["SharePointRoles"] = new JArray(new JObject { ["RoleName"] = "Edit" }) });
+            var made = _agent.GroupOf("http://intranet.contoso.example", "Editors");
+            Assert.Equal(new[] { "Edit" }, made.Roles);
+            var (status, _) = await _server.Send(HttpMethod.Post, groups, new JObject { ["GroupName"] = "", ["Description"] = "none" });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+
+            await _server.Ok(HttpMethod.Put, groups + "/Editors/group-members", new JObject { ["SharePointGroupMembers"] = new JArray(new JObject { ["UserLogin"] = "ann@contoso.example" }, new JObject { ["UserLogin"] = "bob@contoso.example" }) });
+            await _server.Ok(HttpMethod.Delete, groups + "/Editors/group-members", new JObject { ["SharePointGroupMembers"] = new JArray(new JObject { ["UserLogin"] = "bob@contoso.example" }) });
+            Assert.Equal("ann@contoso.example", (string)(await _server.Ok(HttpMethod.Get, groups + "/Editors/group-members"))["SPUsers"].Single()["UserName"]);
+            await _server.Ok(HttpMethod.Put, groups + "/Editors/roles", new JObject { ["SharePointRoles"] = new JArray(new JObject { ["RoleName"] = "Contribute" }) });
+            Assert.Equal("Contribute", (string)(await _server.Ok(HttpMethod.Get, groups + "/Editors/roles"))["SharePointRoles"].Single()["RoleName"]);
+            Assert.Equal("Editors", (string)(await _server.Ok(HttpMethod.Get, groups))["SharePointGroups"].Single()["GroupName"]);
+
+            await _server.Ok(HttpMethod.Delete, groups + "/Editors");
+            Assert.Null(_agent.GroupOf("http://intranet.contoso.example", "Editors"));
+        }
+
         private JObject Site(string hostHeader)
         {
             return new JObject

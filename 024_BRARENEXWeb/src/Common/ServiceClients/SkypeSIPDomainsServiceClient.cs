@@ -5,6 +5,8 @@ using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Constants;
 using BRARENEX.Web.Models.ActiveDirectory;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
@@ -12,7 +14,7 @@ using BRARENEX.Web.Models.Skype;
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Client for SIP domain endpoints; single domains are addressed under "sip-domain/{id}".
+    /// Client for SIP domain endpoints (skype/sip-domains); single domains are addressed by their id.
     /// </summary>
     public class SkypeSIPDomainsServiceClient : ServiceClientBase
     {
@@ -20,16 +22,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkypeSIPDomainsModel GetAllSkypeSIPDomains(SkypeSIPDomainSearchModel orgSearch)
         {
-            // Search text is lower-cased and trimmed; blank text becomes null and is sent as an
-            // empty "&text=". Example: " Corp.Example " gives "&text=corp.example".
-            var data = " ?offset" + "=" + orgSearch.Offset +
-                "&jtStartIndex" + "=" + orgSearch.jTStartIndex +
-                "&jtPageSize" + "=" + orgSearch.jTPageSize +
-                "&text" + "=" + (!string.IsNullOrWhiteSpace(orgSearch.SIPDomainName) ? orgSearch.SIPDomainName.ToLower().Trim() : null);
-            // The text is not URL encoded before being appended.
-            var response = MakeGETrequest("api/skype-sip-domains" + data);
-            var sipDomains = Parser.Parse<SkypeSIPDomainsModel>(response);
-
+            // Search text is lower-cased and trimmed; blank text is left out.
+            orgSearch.SIPDomainName = !string.IsNullOrWhiteSpace(orgSearch.SIPDomainName) ? orgSearch.SIPDomainName.ToLower().Trim() : null;
+            var sipDomains = GetResultModel<SkypeSIPDomainsModel>(GetResponse(ApiRoutes.SkypeSipDomains.GetAll, orgSearch));
             return sipDomains;
         }
 
@@ -37,9 +32,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkypeSIPDomainModel AddSkypeSIPDomain(SkypeSIPDomainModel orgData)
         {
-            // The body is the domain model as JSON; the reply is parsed as the stored domain.
-            var response = MakePOSTrequest("api/skype-sip-domains/sip-domain", Parser.GetJsonString(orgData));
-            return Parser.Parse<SkypeSIPDomainModel>(response);
+            // The body is the domain model as JSON; the back end sends no success flag: the outcome is the answer's status.
+            return SendStatus<SkypeSIPDomainModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SkypeSipDomains.Add.Route), orgData);
         }
 
 
@@ -52,8 +46,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteSkypeSIPDomain(int sipDomainId)
         {
             // The id is put in the path unchecked, so zero or negative values are sent as is.
-            var response = MakeDELETErequest("api/skype-sip-domains/sip-domain/" + sipDomainId);
-            return Parser.Parse<StatusModel>(response);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SkypeSipDomains.ById(sipDomainId).Route));
 
         }
 
@@ -65,8 +58,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkypeSIPDomainModel GetSkypeSkypeSIPDomainDetail(int sipDomainId)
         {
-            var response = MakeGETrequest("api/skype-sip-domains/sip-domain/" + sipDomainId);
-            var rolesData = Parser.Parse<SkypeSIPDomainModel>(response);
+            var rolesData = GetResultModel<SkypeSIPDomainModel>(GetResponse(ApiRoutes.SkypeSipDomains.ById(sipDomainId)));
             return rolesData;
         }
     }
