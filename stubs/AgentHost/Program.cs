@@ -22,6 +22,7 @@ using BRARENEX.Provisioning.Endpoints.Office365Service;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
 using BRARENEX.Provisioning.Endpoints.SharePointServerService;
 using BRARENEX.Provisioning.Endpoints.VirtualizationServerService;
+using BRARENEX.Provisioning.Endpoints.SkypeService;
 using BRARENEX.Stubs.ActiveDirectoryAgent;
 using BRARENEX.Stubs.DatabaseAgent;
 using BRARENEX.Stubs.DnsAgent;
@@ -37,6 +38,7 @@ using BRARENEX.Stubs.RegistrarService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
 using BRARENEX.Stubs.SharePointAgent;
+using BRARENEX.Stubs.SkypeAgent;
 using BRARENEX.Stubs.Smtp;
 using BRARENEX.Stubs.VirtualizationAgent;
 
@@ -68,6 +70,7 @@ namespace BRARENEX.Stubs.AgentHost
             Host<ISharePointServerService>(new SharePointAgentStandIn(), ServicePathConstants.SharePointServerEndpointService);
             Host<IVirtualizationServerService>(new VirtualizationAgentStandIn(), ServicePathConstants.VirtualizationServerEndpointService);
             Host<IOffice365Service>(new Office365AgentStandIn(), ServicePathConstants.Office365EndpointService);
+            Host<ISkypeService>(new SkypeAgentStandIn(), ServicePathConstants.SkypeEndpointService);
 
             // Last: the server-info agent holds the services hosted here as the server's system services.
             Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),
