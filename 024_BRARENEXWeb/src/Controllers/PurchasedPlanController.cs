@@ -82,7 +82,7 @@ namespace BRARENEX.Web.Controllers
             {
                 return RedirectToAction("PurchasePlanDetails", new { soldplanId = result.SoldPlanId });
             }
-            ModelState.AddModelError("PlanId", result == null ? Localizer.T("purchased-plans", "NotPurchased") : result.ErrorDesc ?? result.ErrorCode);
+            ModelState.AddModelError("PlanId", (result == null ? null : result.ErrorDesc ?? result.ErrorCode) ?? Localizer.T("purchased-plans", "NotPurchased"));
             ViewBag.Plan = _planServiceClient.GetPlan(model.PlanId);
             return View("PurchaseAPlanDetails", model);
         }
