@@ -417,7 +417,8 @@ namespace BRARENEX.Stubs.VirtualizationAgent
         }
 
         /// <summary>
-        /// A picture of the machine's screen: a PNG-less text of its name and state, base64.
+        /// The machine's screen as the stand-in can tell it (no picture is drawn): its name, state
+        /// and the size asked for, base64.
         /// </summary>
         public VirtualMachineThumbnailPDto GetVmThumbnail(VirtualMachineThumbnailInputPDto thumbnailPDto)
         {

@@ -51,6 +51,23 @@ namespace BRARENEX.Web.Controllers
         {
             return null;
         }
+        /// <summary>
+        /// The action's partial view with the options of the editor control it renders (in
+        /// ViewBag.ViewOptions) and the data the control shows as its model.
+        /// </summary>
+        protected PartialViewResult PartialView(object viewOptions, object modelDataOptions)
+        {
+            ViewBag.ViewOptions = viewOptions;
+            return PartialView(modelDataOptions);
+        }
+        /// <summary>
+        /// The named partial view with its model: declared here so that a view's name and model
+        /// do not bind to the overload above.
+        /// </summary>
+        protected internal new PartialViewResult PartialView(string viewName, object model)
+        {
+            return base.PartialView(viewName, model);
+        }
         protected ActionResult ReturnView()
         {
             return null;
