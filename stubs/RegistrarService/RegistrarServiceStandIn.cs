@@ -227,6 +227,13 @@ namespace BRARENEX.Stubs.RegistrarService
                         int years = int.TryParse(query["NumYears"], out var n) && n > 0 ? n : 1;
                         _domains[domainName] = new Domain { Name = domainName, Account = account, Years = years, EppKey = Guid.NewGuid().ToString("N").Substring(0, 12) };
                         return Response(command, "<RRPCode>200</RRPCode><RRPText>Command completed successfully</RRPText><OrderID>" + (_domains.Count + 1000) + "</OrderID>");
+                    case "getdomaininfo":
+                        if (!_domains.TryGetValue(domainName, out var info) || info.Account != account)
+                        {
+                            return Error(command, "The domain " + domainName + " is not held by this account");
+                        }
+                        return Response(command, "<GetDomainInfo><domainname>" + SecurityElement.Escape(info.Name) + "</domainname><expiration>" + info.Years
+                                                 + " years</expiration><AuthInfo>" + SecurityElement.Escape(info.EppKey) + "</AuthInfo></GetDomainInfo>");
                     case "tp_createorder":
                         var order = new TransferOrder { OrderId = _transfers.Count + 1, Domain = domainName, Account = account };
                         if (!_domains.TryGetValue(domainName, out var held))

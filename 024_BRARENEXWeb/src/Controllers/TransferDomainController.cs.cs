@@ -1,21 +1,10 @@
-using System;
 using System.Collections.Generic;
-using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Common.Utility;
-using BRARENEX.Web.Models.Domain;
-using BRARENEX.Web.Authentication;
-using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Common;
-using BRARENEX.Web.Enums;
-using BRARENEX.Web.Models;
-using BRARENEX.Web.Models.TransferResource;
+using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Models.DomainRegistrant;
 using BRARENEX.Web.Models.TransferDomain;
-using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Constants;
 namespace BRARENEX.Web.Controllers
 {
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
@@ -31,75 +20,77 @@ namespace BRARENEX.Web.Controllers
         {
             return View(new TransferedDomainSearchModel());
         }
+
+        /// <summary>
+        /// The signed-in user's transfers.
+        /// </summary>
         public PartialViewResult ListTransferDomains(TransferedDomainSearchModel searchModel)
         {
-            var ownerOnlyQuery = (searchModel.MyAssets) ? (int)ResourceOwnerEnum.Own : (int)ResourceOwnerEnum.None;
-            ListDataTable = _trasferDomainService.SearchTransferedDomain(searchModel, LoggedUserId, ownerOnlyQuery);
-            return PartialView(Constants.TransferDomainList);
+            var transfers = _trasferDomainService.SearchTransferedDomain(searchModel ?? new TransferedDomainSearchModel(), UserContext.UserId) ?? new TransferedDomainsModel();
+            transfers.TransferedDomains = transfers.TransferedDomains ?? new List<TransferedDomainModel>();
+            return PartialView("ListTransferDomains", transfers);
         }
 
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.Detail)]
         public ActionResult TransferDomain()
         {
-            return View(new TransferedDomainModel());
+            return TransferDomainForm(new TransferedDomainModel());
         }
 
+        /// <summary>
+        /// Orders the transfer at the registrar chosen; the form shows the outcome (the registrar's status of
+        /// the order, or its reason for refusing), or the fields the form still lacks.
+        /// </summary>
         [HttpPost]
         public ActionResult TransferDomain(TransferedDomainModel inputModel)
         {
-
-            if (inputModel.TransferedDomainId.HasValue && inputModel.TransferedDomainId.Value > 0)
+            if (!ModelState.IsValid)
             {
-                TransferedDomainModel queryResult = _trasferDomainService.GetTransferDomainByTransferDomainId(inputModel.TransferedDomainId.Value);
-
+                return TransferDomainForm(inputModel);
+            }
+            if (inputModel.TransferId > 0)
+            {
+                TransferedDomainModel queryResult = _trasferDomainService.GetTransferDomainByTransferDomainId(inputModel.TransferId);
                 if (queryResult != null)
                 {
-                    TempData["MessageTransferDomainExists"] = Constants.DomainNameExists;
+                    TempData["MessageTransferDomainExists"] = Localizer.T("transfer-domain", "DomainNameExists");
                     return RedirectToAction("TransferDomain");
                 }
             }
-            ActionStatus resultAddDomain = _trasferDomainService.SaveTransferDomain(inputModel, LoggedUserId);
-            if (resultAddDomain.ActionSuccess)
+            var resultAddDomain = _trasferDomainService.SaveTransferDomain(inputModel, UserContext.UserId);
+            if (resultAddDomain.IsSuccess)
             {
-                TempData["MessageTransferDomain"] = Constants.TransferDomainMessageSuccess;
+                TempData["MessageTransferDomain"] = Localizer.T("transfer-domain", "TransferDomainMessageSuccess") + " " + resultAddDomain.Status;
             }
             else
             {
-                TempData["MessageTransferDomainFailure"] = Constants.TransferDomainMessageFailure;
+                TempData["MessageTransferDomainFailure"] = Localizer.T("transfer-domain", "TransferDomainMessageFailure") + " " + resultAddDomain.ErrorDesc;
             }
-
             return RedirectToAction("TransferDomain");
         }
 
-
         public ActionResult DeleteTransferDomain(int transferId)
         {
-            ActionStatus result = _trasferDomainService.DeleteTransferDomain(transferId);
-            if (result.ActionSuccess)
+            var result = _trasferDomainService.DeleteTransferDomain(transferId);
+            var message = Localizer.T("transfer-domain", result.IsSuccess ? "DeleteSuccessMessage" : "DeleteErrorMessage");
+            if (Request.IsAjaxRequest())
             {
-                if (Request.Headers[Constants.XRequestedWith] != null && Request.Headers[Constants.XRequestedWith] != null && Request.Headers[Constants.XRequestedWith] == Constants.OldSiteAuto)
-                {
-                    return Json("{\"success\":true,\"message\":\"" + Constants.DeleteSuccessMessage + "\"}", JsonRequestBehavior.AllowGet);
-                }
-                else
-                {
-                    TempData["MessageTransferDomain"] = Constants.DeleteSuccessMessage;
+                return Json(new { success = result.IsSuccess, message = message }, JsonRequestBehavior.AllowGet);
+            }
+            TempData[result.IsSuccess ? "MessageTransferDomain" : "MessageTransferDomainFailure"] = message;
+            return RedirectToAction("Index");
+        }
 
-                    return RedirectToAction("Index");
-                }
-            }
-            else
-            {
-                if (Request.Headers[Constants.XRequestedWith] != null && Request.Headers[Constants.XRequestedWith] != null && Request.Headers[Constants.XRequestedWith] == Constants.OldSiteAuto)
-                {
-                    return Json("{\"success\":false,\"message\":\"" + Constants.DeleteErrorMessage + "\"}", JsonRequestBehavior.AllowGet);
-                }
-                else
-                {
-                    Statusler.Add(ToUserActionStatus(result));
-                }
-                return RedirectToAction("Index");
-            }
+        /// <summary>
+        /// The transfer form with the registrars to order it at.
+        /// </summary>
+        private ActionResult TransferDomainForm(TransferedDomainModel model)
+        {
+            var registrants = _trasferDomainService.GetDomainRegistrants();
+            ViewBag.Registrants = registrants == null || registrants.DomainRegistrants == null
+                ? new List<DomainRegistrantModel>()
+                : registrants.DomainRegistrants;
+            return View("TransferDomain", model);
         }
     }
 }
