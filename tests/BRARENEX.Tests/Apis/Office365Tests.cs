@@ -1,0 +1,195 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.Office365Service;
+using BRARENEX.Stubs.Office365Agent;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Workflow.Apis.Resources;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The Office 365 routes (office365/…) through the in-memory server to PostgreSQL and the Office 365 agent
+    /// stand-in, on a server with an Office 365 role.
+    /// </summary>
+    public class Office365Tests : IDisposable
+    {
+        private readonly Office365AgentStandIn _office365 = new Office365AgentStandIn();
+        private readonly HostingServer _server;
+        private readonly int _roleId;
+
+        public Office365Tests()
+        {
+            _server = new HostingServer((typeof(IOffice365Service), _office365, ServicePathConstants.Office365EndpointService));
+            _roleId = _server.AddRole(11, new Office365ServerRole { CSPUserName = "partner@csp.example", CSPUserPassword = "Secret-1", ApplicationId = "app-1" });
+        }
+
+        public void Dispose()
+        {
+            HostingServer.Sql(@"DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""organization""");
+            _server.Dispose();
+        }
+
+        private JObject Tenant(string name, string prefix)
+        {
+            return new JObject
+            {
+                ["SystemName"] = name, ["ServerRoleId"] = _roleId, ["OwnerId"] = 1, ["Provider"] = "Office365", ["Region"] = "US",
+                ["PrimaryDomainPrefix"] = prefix, ["DefaultDomain"] = prefix + ".example", ["AddressLine1"] = "1 Main St", ["City"] = "Springfield",
+                ["State"] = "IL", ["ZipCode"] = "62701", ["FirstName"] = "Ada", ["LastName"] = "Lovelace", ["EmailAddress"] = "ada@" + prefix + ".example",
+                ["PhoneNumber"] = "555-0100"
+            };
+        }
+
+        [Fact]
+        public async Task A_tenant_is_added_in_Office_365_listed_shown_and_deleted()
+        {
+            var made = await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("contoso", "contoso"));
+            int organizationId = (int)made["OrganizationId"];
+            var tenant = _office365.Tenants.Values.Single();
+            Assert.Equal("contoso.onmicrosoft.com", tenant.Customer.DefaultDomain);
+            Assert.Equal(tenant.Customer.CustomerId, HostingServer.Scalar<string>(@"SELECT ""organizationmsolid"" FROM ""organization"" WHERE ""iso365organization"" AND ""organizationid"" = " + organizationId));
+
+            var list = await _server.Ok(HttpMethod.Get, "office365/organizations");
+            Assert.Equal("contoso", (string)list["Organizations"].Single()["SystemName"]);
+            var details = await _server.Ok(HttpMethod.Get, "office365/organizations/" + organizationId);
+            Assert.Equal("contoso.onmicrosoft.com", (string)details["DefaultDomain"]);
+
+            await _server.Ok(HttpMethod.Delete, "office365/organizations/" + organizationId);
+            Assert.Empty(_office365.Tenants);
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""organization"""));
+        }
+
+        [Fact]
+        public async Task A_tenant_without_its_contact_or_with_a_name_in_use_is_refused()
+        {
+            var incomplete = Tenant("fabrikam", "fabrikam");
+            incomplete.Remove("EmailAddress");
+            var (status, answer) = await _server.Send(HttpMethod.Post, "office365/organizations", incomplete);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Contains("EmailAddress", answer.ToString());
+
+            await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("fabrikam", "fabrikam"));
+            (status, answer) = await _server.Send(HttpMethod.Post, "office365/organizations", Tenant("fabrikam", "fabrikam2"));
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(Messages.OrganizationExists, (string)answer["Message"]);
+            Assert.Single(_office365.Tenants);
+
+            (status, _) = await _server.Send(HttpMethod.Delete, "office365/organizations/999999");
+            Assert.Equal(HttpStatusCode.NotFound, status);
+        }
+
+        [Fact]
+        public async Task A_subscription_is_added_its_quantity_changed_suspended_and_resumed()
+        {
+            int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("tailspin", "tailspin")))["OrganizationId"];
+            var added = await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/subscriptions",
+                new JObject { ["OrganizationId"] = organizationId, ["Subscriptions"] = new JArray(new JObject { ["ResourceName"] = "Office 365 E3", ["ResourceId"] = 1, ["Quantity"] = 5, ["OrganizationId"] = organizationId }) });
+            int subscriptionId = (int)added["Subscriptions"].Single()["O365SubscriptionId"];
+            var held = _office365.Tenants.Values.Single().Subscriptions.Values.Single();
+            Assert.Equal(5, held.Quantity);
+
+            await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId, new JObject { ["ResourceId"] = 1, ["Quantity"] = 8, ["OrganizationId"] = organizationId });
+            Assert.Equal(8, held.Quantity);
+            Assert.Equal(8, HostingServer.Scalar<int>(@"SELECT ""quantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+
+            await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId + "/suspend");
+            Assert.False(held.IsActive);
+            Assert.False(HostingServer.Scalar<bool>(@"SELECT ""isactive"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+            await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId + "/resume");
+            Assert.True(held.IsActive);
+
+            var list = await _server.Ok(HttpMethod.Get, "office365/" + organizationId + "/subscriptions");
+            Assert.Equal(8, (int)list["Subscriptions"].Single()["Quantity"]);
+        }
+
+        [Fact]
+        public async Task A_quantity_out_of_range_or_an_unknown_subscription_is_refused()
+        {
+            int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("litware", "litware")))["OrganizationId"];
+            var added = await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/subscriptions",
+                new JObject { ["OrganizationId"] = organizationId, ["Subscriptions"] = new JArray(new JObject { ["ResourceName"] = "Office 365 E1", ["ResourceId"] = 1, ["Quantity"] = 2, ["OrganizationId"] = organizationId }) });
+            int subscriptionId = (int)added["Subscriptions"].Single()["O365SubscriptionId"];
+
+            var (status, _) = await _server.Send(HttpMethod.Put, "office365/subscriptions/" + subscriptionId, new JObject { ["ResourceId"] = 1, ["Quantity"] = 0, ["OrganizationId"] = organizationId });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(2, _office365.Tenants.Values.Single().Subscriptions.Values.Single().Quantity);
+
+            (status, _) = await _server.Send(HttpMethod.Put, "office365/subscriptions/999999/suspend");
+            Assert.Equal(HttpStatusCode.NotFound, status);
+        }
+
+        private async Task<(int OrganizationId, int SubscriptionId)> TenantWithSubscription(string name, int quantity)
+        {
+            int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant(name, name)))["OrganizationId"];
+            var added = await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/subscriptions",
+                new JObject { ["OrganizationId"] = organizationId, ["Subscriptions"] = new JArray(new JObject { ["ResourceName"] = "Office 365 E3", ["ResourceId"] = 1, ["Quantity"] = quantity, ["OrganizationId"] = organizationId }) });
+            return (organizationId, (int)added["Subscriptions"].Single()["O365SubscriptionId"]);
+        }
+
+        private static JObject User(int organizationId, string tenant, string name, params int[] subscriptions)
+        {
+            return new JObject
+            {
+                ["OrganizationId"] = organizationId, ["UserName"] = name, ["DisplayName"] = name, ["FirstName"] = name, ["LastName"] = "Doe",
+                ["Password"] = "Secret-1", ["MailDomainName"] = tenant + ".onmicrosoft.com", ["UserSubscriptions"] = new JArray(subscriptions)
+            };
+        }
+
+        [Fact]
+        public async Task A_user_is_added_with_a_licence_its_licence_removed_and_assigned_its_password_changed_and_deleted()
+        {
+            var (organizationId, subscriptionId) = await TenantWithSubscription("wingtip", 1);
+            var added = await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/users", User(organizationId, "wingtip", "alice", subscriptionId));
+            int userId = (int)added["O365UserId"];
+            var tenant = _office365.Tenants.Values.Single();
+            var msolSubscription = tenant.Subscriptions.Keys.Single();
+            Assert.Contains(msolSubscription, tenant.Users["alice@wingtip.onmicrosoft.com"].Licences);
+            Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT ""consumedquantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+
+            var licences = new JObject { ["UserLicenses"] = new JArray(subscriptionId) };
+            await _server.Ok(HttpMethod.Delete, "office365/" + organizationId + "/users/" + userId + "/licenses", licences);
+            Assert.Empty(tenant.Users["alice@wingtip.onmicrosoft.com"].Licences);
+            Assert.Equal(0, HostingServer.Scalar<int>(@"SELECT ""consumedquantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+            await _server.Ok(HttpMethod.Put, "office365/" + organizationId + "/users/" + userId + "/licenses", licences);
+            Assert.Contains(msolSubscription, tenant.Users["alice@wingtip.onmicrosoft.com"].Licences);
+
+            await _server.Ok(HttpMethod.Put, "office365/" + organizationId + "/users/" + userId + "/password", new JObject { ["Password"] = "Secret-2" });
+            Assert.Equal("Secret-2", tenant.Users["alice@wingtip.onmicrosoft.com"].Password);
+            var list = await _server.Ok(HttpMethod.Get, "office365/" + organizationId + "/users");
+            Assert.Equal("alice@wingtip.onmicrosoft.com", (string)list["Users"].Single()["EmailAddress"]);
+
+            await _server.Ok(HttpMethod.Delete, "office365/" + organizationId + "/users/" + userId);
+            Assert.Empty(tenant.Users);
+            Assert.Equal(0, HostingServer.Scalar<int>(@"SELECT ""consumedquantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""o365user"""));
+        }
+
+        [Fact]
+        public async Task A_licence_beyond_the_subscriptions_quantity_or_of_a_suspended_subscription_is_refused()
+        {
+            var (organizationId, subscriptionId) = await TenantWithSubscription("northwind", 1);
+            await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/users", User(organizationId, "northwind", "alice", subscriptionId));
+
+            var (status, answer) = await _server.Send(HttpMethod.Post, "office365/" + organizationId + "/users", User(organizationId, "northwind", "bob", subscriptionId));
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(string.Format(Messages.Office365NoLicenceLeft, "Office 365 E3"), (string)answer["Message"]);
+            Assert.Single(_office365.Tenants.Values.Single().Users);
+
+            int bobId = (int)(await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/users", User(organizationId, "northwind", "bob")))["O365UserId"];
+            (status, _) = await _server.Send(HttpMethod.Put, "office365/" + organizationId + "/users/" + bobId + "/licenses", new JObject { ["UserLicenses"] = new JArray(subscriptionId) });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+
+            await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId, new JObject { ["ResourceId"] = 1, ["Quantity"] = 2, ["OrganizationId"] = organizationId });
+            await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId + "/suspend");
+            (status, _) = await _server.Send(HttpMethod.Put, "office365/" + organizationId + "/users/" + bobId + "/licenses", new JObject { ["UserLicenses"] = new JArray(subscriptionId) });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT ""consumedquantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+        }
+    }
+}
