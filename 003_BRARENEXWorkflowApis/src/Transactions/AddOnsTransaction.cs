@@ -29,8 +29,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Sells the add-ons on the sold plan. Refused (IsSuccess false, a StatusCode and Message)
-        /// when the sold plan or a resource is missing, or the plan's owner does not hold enough of
-        /// a resource (ViolationResource tells which); then none is sold.
+        /// when the sold plan or a resource is missing, a quantity is not more than 0, or the plan's
+        /// owner does not hold enough of a resource (ViolationResource tells which); then none is
+        /// sold.
         /// </summary>
         public SellAddonDto SellAddon(SellAddonDto addOn)
         {
@@ -49,6 +50,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     if (name == null)
                     {
                         return Refused(addOn, "ResourceNotFound", "The resource was not found.");
+                    }
+                    if (item.Quantity <= 0)
+                    {
+                        return Refused(addOn, "InvalidQuantity", "The quantity must be more than 0.");
                     }
 
                     ResourceQtyViolationReportDto violation;

@@ -150,6 +150,11 @@ namespace BRARENEX.Tests.Apis
                 }, HttpStatusCode.Created);
                 var soldAddOnId = (int)sold["SoldAddOnId"];
                 Assert.Equal("3", Scalar(@"SELECT allocatedqty FROM ""quotareport"" WHERE userid = 9201 AND resourceid = " + websites));
+                var none = await Send(server, HttpMethod.Post, "sold-addons", new JObject
+                {
+                    ["SoldPlanId"] = soldPlanId, ["AddOns"] = new JArray(new JObject { ["ResourceId"] = websites, ["IsComposite"] = false, ["Quantity"] = 0 })
+                }, HttpStatusCode.BadRequest);
+                Assert.Equal("InvalidQuantity", (string)none["ErrorCode"]);
 
                 await Send(server, HttpMethod.Put, "sold-addons/" + soldAddOnId, new JObject { ["BillingDetails"] = new JObject { ["Quantity"] = 4 } });
                 var listed = await Send(server, HttpMethod.Get, "sold-addons?SoldPlanId=" + soldPlanId);
