@@ -259,11 +259,11 @@ namespace BRARENEX.Web.Controllers
         public ActionResult SellAddOn(SellAddOnModel model)
         {
             var status = _addOnServiceClient.AddAddon(model);
-            if (status != null && string.IsNullOrEmpty(status.ErrorCode))
+            if (status != null && string.IsNullOrEmpty(status.ErrorCode) && status.SoldAddOnId > 0)
             {
                 return RedirectToAction("GetDetails", "SoldPlan", new { soldplanId = model.SoldPlanId });
             }
-            ModelState.AddModelError("SoldPlanId", status == null ? Localizer.T("resource-manager", "NotSold") : status.ErrorDesc ?? status.ErrorCode);
+            ModelState.AddModelError("SoldPlanId", (status == null ? null : status.ErrorDesc ?? status.ErrorCode) ?? Localizer.T("resource-manager", "NotSold"));
             return View("SellResources", model);
         }
 

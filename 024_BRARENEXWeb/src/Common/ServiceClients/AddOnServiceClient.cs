@@ -25,10 +25,14 @@ namespace BRARENEX.Web.Common.ServiceClients
                                    .HttpMethod(HttpMethod.Get).Run();
         }
 
-        public StatusModel AddAddon(SellAddOnModel resourceDetail)
+        /// <summary>
+        /// The sale as the back end answers it: the first sold add-on's SoldAddOnId when sold, else
+        /// the refusal (with ErrorCode and ErrorDesc when it gives a reason).
+        /// </summary>
+        public SellAddOnModel AddAddon(SellAddOnModel resourceDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, AddOnController.AddAddon);
-            return HttpRequestHelper<StatusModel, SellAddOnModel>.Instance.Urlsetting(url, resourceDetail)
+            return HttpRequestHelper<SellAddOnModel, SellAddOnModel>.Instance.Urlsetting(url, resourceDetail)
                                    .HttpMethod(HttpMethod.Post).Run();
         }
 
