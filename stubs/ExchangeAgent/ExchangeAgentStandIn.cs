@@ -171,9 +171,6 @@ namespace BRARENEX.Stubs.ExchangeAgent
             }
         }
 
-        public ExchangeDatabaseListPDto GetMailboxDatabases(ExchangeSettingsPDto settings) =>
-            new ExchangeDatabaseListPDto { Databases = new List<string> { "Mailbox Database 01" } };
-
         public ActiveSyncPolicyListPDto GetAllActiveSyncPoliciesSettings(ExchangeSettingsPDto settings)
         {
             lock (_recipients)
@@ -754,11 +751,6 @@ namespace BRARENEX.Stubs.ExchangeAgent
 
         #region Operations no job calls
 
-        public StatusPDto CreatePublicFolderMailbox(ExchangePFSettingPDto pfInfo, bool bIsExcludedFromServingHierarchy) => throw new NotSupportedException("CreatePublicFolderMailbox is not kept by the Exchange stand-in");
-        public StatusPDto DeletePublicFolderMailbox(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("DeletePublicFolderMailbox is not kept by the Exchange stand-in");
-        public ExchAdvancePropertiesPDto GetPFMailboxSettings(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("GetPFMailboxSettings is not kept by the Exchange stand-in");
-        public StatusPDto UpdatePFMailboxSettings(ExchangePFSettingPDto pfInfo, ExchAdvancePropertiesPDto oProperties) => throw new NotSupportedException("UpdatePFMailboxSettings is not kept by the Exchange stand-in");
-        public ExchangeRecipientListPDto GetPublicFolderMailboxes(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("GetPublicFolderMailboxes is not kept by the Exchange stand-in");
         public ExchangeRecipientListPDto GetPublicFolderMailboxesEx(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("GetPublicFolderMailboxesEx is not kept by the Exchange stand-in");
         public StatusPDto CheckPublicFolderExists(OrganizationalUnitPDto orgUnitPDto) => throw new NotSupportedException("CheckPublicFolderExists is not kept by the Exchange stand-in");
         public ExchangeServerListPDto GetClientAccessServers(ExchangeSettingsPDto exchangeSettingsPDto) => throw new NotSupportedException("GetClientAccessServers is not kept by the Exchange stand-in");
@@ -768,24 +760,13 @@ namespace BRARENEX.Stubs.ExchangeAgent
         public StatusPDto ImportOrganizationMailDomain(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("ImportOrganizationMailDomain is not kept by the Exchange stand-in");
         public StatusPDto DeleteMailDomainRecipients(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("DeleteMailDomainRecipients is not kept by the Exchange stand-in");
         public ExchangeMailboxDetailsPDto GetDisabledMailboxDetails(ExchangeMailboxSettingsPDto mailboxInfo) => throw new NotSupportedException("GetDisabledMailboxDetails is not kept by the Exchange stand-in");
-        public StatusPDto CreateExchangeDatabaseEx(ExchangeDatabasePDto mbxDatbasePDto) => throw new NotSupportedException("CreateExchangeDatabaseEx is not kept by the Exchange stand-in");
-        public StatusPDto DeleteExchangeDatabase(ExchangeDatabasePDto mbxDatbasePDto) => throw new NotSupportedException("DeleteExchangeDatabase is not kept by the Exchange stand-in");
-        public StatusPDto MountExchangeDatabase(ExchangeDatabasePDto mbxDatbasePDto) => throw new NotSupportedException("MountExchangeDatabase is not kept by the Exchange stand-in");
-        public StatusPDto DismountExchangeDatabase(ExchangeDatabasePDto mbxDatbasePDto) => throw new NotSupportedException("DismountExchangeDatabase is not kept by the Exchange stand-in");
         public ExchangeOrganizationListPDto SyncOrgMailboxDatabase(ExchangeOrganizationListPDto orgLis) => throw new NotSupportedException("SyncOrgMailboxDatabase is not kept by the Exchange stand-in");
         public ExchangeGenericReportListPDto CreateGenericReport(ExchangeGenericReportInputPDto exgGenericReportPDto) => throw new NotSupportedException("CreateGenericReport is not kept by the Exchange stand-in");
         public ExchangeMailboxesProtocolListPDto GetUserListWithProtocolDetails(ExchangeOrganizationPDto orgDetails) => throw new NotSupportedException("GetUserListWithProtocolDetails is not kept by the Exchange stand-in");
-        public StatusPDto UpdateOutlookAnywhere(OutlookAnywhrPDto outLookPDto) => throw new NotSupportedException("UpdateOutlookAnywhere is not kept by the Exchange stand-in");
-        public OutlookAnywhrListPDto GetOutlookAnywhereServers(OutlookAnywhrPDto outlookAnywhrPDto) => throw new NotSupportedException("GetOutlookAnywhereServers is not kept by the Exchange stand-in");
         public StatusPDto SetPublicFolderPermissionsForUser(ExchangeMailboxSettingsPDto mbxSettingsPDto) => throw new NotSupportedException("SetPublicFolderPermissionsForUser is not kept by the Exchange stand-in");
         public StatusPDto SetPFPermissionForDomainUsers(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("SetPFPermissionForDomainUsers is not kept by the Exchange stand-in");
         public StatusPDto AddUsersToJournalDistributionGroup(JournalRulePDto journalRulePDto) => throw new NotSupportedException("AddUsersToJournalDistributionGroup is not kept by the Exchange stand-in");
         public StatusPDto AddUsersInBlockedDomainsRuleDG(ExchangeOrganizationPDto orgPdto) => throw new NotSupportedException("AddUsersInBlockedDomainsRuleDG is not kept by the Exchange stand-in");
-        public ActiveSyncPolicyPDto GetActiveSyncPolicySettings(ActiveSyncPolicySettingPDto activeSyncPolicy) => throw new NotSupportedException("GetActiveSyncPolicySettings is not kept by the Exchange stand-in");
-        public StatusPDto UpdateActiveSyncPolicySettings(ActiveSyncPolicySettingPDto activeSyncPolicy, ActiveSyncPolicyPDto asProperties) => throw new NotSupportedException("UpdateActiveSyncPolicySettings is not kept by the Exchange stand-in");
-        public StatusPDto CreateActiveSyncPolicy(ActiveSyncPolicySettingPDto activeSyncPolicy, ActiveSyncPolicyPDto asProperties) => throw new NotSupportedException("CreateActiveSyncPolicy is not kept by the Exchange stand-in");
-        public StatusPDto DeleteActiveSyncPolicy(ActiveSyncPolicySettingPDto activeSyncPolicy) => throw new NotSupportedException("DeleteActiveSyncPolicy is not kept by the Exchange stand-in");
-        public StatusPDto MakeActiveSyncPolicyAsDefault(ActiveSyncPolicySettingPDto activeSyncPolicy) => throw new NotSupportedException("MakeActiveSyncPolicyAsDefault is not kept by the Exchange stand-in");
         public ExchangeBulkUpdateUserListPDto UpdateBulkUserSettings(ExchangeBulkUpdateUserListPDto mailboxInfo) => throw new NotSupportedException("UpdateBulkUserSettings is not kept by the Exchange stand-in");
         public ExchangeRecipientListPDto GetUserListWithAs(ExchangeMailboxAdditionalSetingsPDto mailboxAdditionalSetingsPDto) => throw new NotSupportedException("GetUserListWithAs is not kept by the Exchange stand-in");
 

@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Http;
 using BRARENEX.Workflow.Apis.Models.Organization;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Resources;
@@ -20,6 +22,44 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         #endregion
+
+        #region Answers
+
+        /// <summary>
+        /// A read's answer: 200 with what it found, 404 when nothing, 500 with the error when it
+        /// failed.
+        /// </summary>
+        protected HttpResponseMessage TryCatchGetResponseMessage<T>(Func<T> read)
+        {
+            return Answer(read, false);
+        }
+
+        /// <summary>
+        /// A change's answer: 200 with its status, 400 with the reason of a refusal, 500 with the
+        /// error when it failed.
+        /// </summary>
+        protected HttpResponseMessage TryCatchRequestWithApplyContext<T>(Func<T> change) where T : StatusDto
+        {
+            return Answer(change, true);
+        }
+
+        private HttpResponseMessage Answer<T>(Func<T> action, bool isChange)
+        {
+            try
+            {
+                var result = action();
+                var status = result as StatusDto;
+                return result == null ? Request.CreateResponse(HttpStatusCode.NotFound)
+                    : Request.CreateResponse(isChange && !status.IsSuccess ? HttpStatusCode.BadRequest : HttpStatusCode.OK, result);
+            }
+            catch (Exception exception)
+            {
+                Logger.Error(exception);
+                return Request.CreateResponse(HttpStatusCode.InternalServerError, new StatusDto { Message = exception.Message });
+            }
+        }
+
+        #endregion
     }
 
     public enum AppResponseStatus
@@ -29,10 +69,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
     }
 
     /// <summary>
-    /// An action's outcome: Failed with its reason, or Success with what it answered.
+    /// An action's outcome: Failed with its reason, or Success with what it answered (the answer's
+    /// HTTP status tells the caller which).
     /// </summary>
     public class AppResponse
     {
+        [System.Runtime.Serialization.IgnoreDataMember]
         public AppResponseStatus Status { get; set; }
         public string Message { get; set; }
         public object Result { get; set; }

@@ -48,7 +48,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // same value an explicit "/0" gives, because that route allows min(0). The transaction
             // therefore gets no way to tell "no user" apart from user 0. The search filters come
             // from the query string, and ValidateModel checks them before this runs.
-            return TryCatchGetResponseMessage(()=> _exchangeTransaction.GetAllExgMailBoxesDB(searchDto,serverRoleId,userId));
+            return TryCatchGetResponseMessage(()=> _exchangeTransaction.GetAllExchangeMailboxDatabases(new ExgMailboxDatabaseSearchDto { ServerRoleId = serverRoleId, UserId = userId, UserName = searchDto?.UserName }));
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // reaches the transaction, so any other field on the DTO is ignored here. Reads use
             // TryCatchGetResponseMessage, while every write goes through
             // TryCatchRequestWithApplyContext; keep new writes on the latter.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.AssignMailBoxDB2User(userId, input.Databases));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.AssignMailboxDatabase2User(new AssignExgMailboxDatabasesDto { UserId = userId, MailboxDatabases = input.MailboxDatabases, AddedBy = ApiUserId }));
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The DTO comes first and the server role second, which is the reverse of the route
             // order. Keep this order when adding overloads on the transaction, since both are
             // plain ints or objects and a swap may still compile.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.AddExgMailboxDatabase(mailboxDto, serverRoleId));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.AddMailboxDatabase(Of(mailboxDto, d => d.ServerRoleId = serverRoleId)));
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // This is a PUT to the collection route with no name in the path. The database to
             // change is identified only by the body, so the Audit attribute reads the name from
             // the DTO rather than from the route.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateExgMailboxDatabase(pfMailboxDto, serverRoleId));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateMailboxDatabase(Of(pfMailboxDto, d => { d.ServerRoleId = serverRoleId; d.ApiUserId = ApiUserId; })));
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The database name comes from a route segment. A name containing "/" or other
             // reserved path characters cannot reach this action unless it is encoded by the
             // caller.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.DeleteExgMailboxDatabase(mailboxDatabaseName, serverRoleId));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.DeleteMailboxDatabase(new ExgUpdateMailboxDatabaseDto { MailboxDatabaseName = mailboxDatabaseName, ServerRoleId = serverRoleId, ApiUserId = ApiUserId }));
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Unlike the other server-role routes, this one accepts serverRoleId 0 as well as
             // userId 0. Zero is passed straight through to the transaction, so raising either
             // constraint to min(1) changes which requests are accepted.
-            return TryCatchGetResponseMessage(()=> _exchangeTransaction.GetAllExgPfMailBoxes(serverRoleId, userId));
+            return TryCatchGetResponseMessage(()=> _exchangeTransaction.GetAllExchangePfMailboxes(new ExchangePfMailboxSearchDto { ServerRoleId = serverRoleId, UserId = userId }));
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost, Route("{serverRoleId:int:min(1)}/public-folder-mailboxes"), ValidateModel, Audit("ExgConfs", "AddExgPfMailBox", "", "pfMailboxDto.PfMailboxName")]
         public HttpResponseMessage AddExgPfMailBox(int serverRoleId, ExchangePfMailboxDto pfMailboxDto)
         {
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.AddExgPfMailBox(pfMailboxDto, serverRoleId));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.AddExchangePfMailbox(Of(pfMailboxDto, d => { d.ServerRoleId = serverRoleId; d.ApiUserId = ApiUserId; })));
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut, Route("{serverRoleId:int:min(1)}/public-folder-mailboxes"), ValidateModel, Audit("ExgConfs", "UpdateExgPfMailBox", "", "pfMailboxDto.PfMailboxName")]
         public HttpResponseMessage UpdateExgPfMailBox(int serverRoleId, UpdateExchangePfMailboxDto pfMailboxDto)
         {
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateExgPfMailBox(pfMailboxDto, serverRoleId));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateExchangePfMailbox(Of(pfMailboxDto, d => { d.ServerRoleId = serverRoleId; d.ApiUserId = ApiUserId; })));
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The public folder mailbox name is taken from the path. The same encoding rule
             // applies here as for mailbox database names.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.DeleteExgPfMailBox(pfMailboxName, serverRoleId));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.DeleteExchangePfMailbox(new ExchangePfMailboxDto { PfMailboxName = pfMailboxName, ServerRoleId = serverRoleId, ApiUserId = ApiUserId }));
         }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // This route has no ValidateModel, so an invalid body is not rejected before the
             // transaction runs. The audit key is the UserId taken from the body, not a route
             // value.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.AssignExgPfMailBoxes(pfMailboxDto, serverRoleId));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.AssignExchangePfMailbox2User(Of(pfMailboxDto, d => { d.ServerRoleId = serverRoleId; d.ApiUserId = ApiUserId; })));
         }
         #region ActiveSync
 
@@ -184,7 +184,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // FromUri on a simple int changes nothing here, because the value is already bound
             // from the route template.
-            return TryCatchGetResponseMessage(()=> _exchangeTransaction.ActiveSyncPolicies(serverRoleId));
+            return TryCatchGetResponseMessage(()=> _exchangeTransaction.GetAllActiveSyncPolicies(serverRoleId));
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The controller names this action AddActiveSyncPolicy, but the transaction method is
             // AddASyncPolicy. Searches by one name will not find the other.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.AddASyncPolicy(policyDto, serverRoleId));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.AddActiveSyncPolicy(Of(policyDto, d => d.ServerRoleId = serverRoleId)));
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut, Route("{serverRoleId:int:min(1)}/activesync-policies"), ValidateModel, Audit("ExgConfs", "UpdateActiveSyncPolicy", "", "policyDto.Name")]
         public HttpResponseMessage UpdateActiveSyncPolicy(int serverRoleId, ActiveSyncPolicyDto policyDto)
         {
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateActiveSyncPolicy(policyDto, serverRoleId));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateActiveSyncPolicy(Of(policyDto, d => d.ServerRoleId = serverRoleId)));
         }
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The literal "set-default" segment shares the {policyName} position with the GET and
             // DELETE routes. They stay apart only because this one is PUT. Adding a PUT on
             // {policyName} would make the two routes ambiguous.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.SetDefaultASyncPolicy(policyDto, serverRoleId));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.SetActiveSyncPolicyAsDefault(Of(policyDto, d => d.ServerRoleId = serverRoleId)));
         }
 
         /// <summary>
@@ -236,7 +236,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // This call takes serverRoleId before the name, unlike the add and update calls, which
             // take the DTO first.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.DeleteActiveSyncPolicy(serverRoleId, policyName));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.DeleteActiveSyncPolicy(new DefaultASyncPolicyDto { ServerRoleId = serverRoleId, Name = policyName }));
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // A policy name that matches "set-default" is still served here for GET, because that
             // literal route only exists for PUT.
-            return TryCatchGetResponseMessage(()=> _exchangeTransaction.GetActiveSyncPolicy(serverRoleId, policyName));
+            return TryCatchGetResponseMessage(()=> _exchangeTransaction.GetActiveSyncPolicy(new DefaultASyncPolicyDto { ServerRoleId = serverRoleId, Name = policyName }));
         }
         #endregion
 
@@ -266,7 +266,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // When the casServer segment is omitted, the transaction receives an empty string, not
             // null. An empty value therefore means "no server given" to the transaction.
-            return TryCatchGetResponseMessage(()=> _exchangeTransaction.GetOutlookAnywhereServers(serverRoleId, casServer));
+            return TryCatchGetResponseMessage(()=> _exchangeTransaction.GetOutlookAnywhereServers(new OutlookAnywhrDto { ServerRoleId = serverRoleId, CasServer = casServer }));
         }
 
         /// <summary>
@@ -278,7 +278,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateOutlookAnywhere(int serverRoleId, OutlookAnywhrDto outlookAnywhr)
         {
             // The Outlook Anywhere body is passed on without any attribute checking it first.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateOutlookAnywhere(outlookAnywhr, serverRoleId));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateOutlookAnywhere(Of(outlookAnywhr, d => { d.ServerRoleId = serverRoleId; d.ApiUserId = ApiUserId; })));
         }
         #endregion
         #region Organizations
@@ -306,7 +306,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The route Name is used to generate links to this action. Renaming it breaks any link
             // built from it. This GET allows organizationId 0, while the PUT routes below require
             // at least 1.
-            return TryCatchGetResponseMessage(()=> _exchangeTransaction.GetOrganizationSyncDetails(organizationId));
+            return TryCatchGetResponseMessage(()=> _exchangeTransaction.GetOrganizationDetails(organizationId));
         }
 
         /// <summary>
@@ -320,7 +320,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The controller method name and the transaction method name differ. Saving sync for
             // the mailbox database is done by UpdateMailboxDatabaseSync.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateMailboxDatabaseSync(organizationId, input));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateOrganizationSyncStatus(Sync(organizationId, input, ExgConfTransaction.MailboxDatabaseSync)));
         }
 
         /// <summary>
@@ -335,7 +335,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // All three organization PUTs take the same ExgUpdateOrganizationADSyncDto. Which
             // setting changes depends only on the route and the transaction method, not on the
             // shape of the body.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateResourceSyncStatus(organizationId, input));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateOrganizationSyncStatus(Sync(organizationId, input, ExgConfTransaction.ResourceSync)));
         }
         /// <summary>
         /// UpdateADSyncStatus
@@ -348,8 +348,30 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Same DTO as the resource-sync route. A body sent to the wrong one of these two
             // routes still binds, and it updates the other setting.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateADSyncStatus(organizationId, input));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.UpdateOrganizationSyncStatus(Sync(organizationId, input, ExgConfTransaction.ADSync)));
         }
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// The input with the route's values set on it.
+        /// </summary>
+        private static T Of<T>(T input, System.Action<T> set) where T : class, new()
+        {
+            input = input ?? new T();
+            set(input);
+            return input;
+        }
+
+        /// <summary>
+        /// The organization's sync change the route names.
+        /// </summary>
+        private ExgUpdateOrganizationADSyncDto Sync(int organizationId, ExgUpdateOrganizationADSyncDto input, string flag)
+        {
+            return Of(input, d => { d.OrganizationId = organizationId; d.Flag = flag; d.ApiUserId = ApiUserId; });
+        }
+
         #endregion
     }
 }

@@ -1,32 +1,28 @@
-using BRARENEX.Common.Hooks.Interfaces;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BRARENEX.Common.Provisioning.Dtos;
+using BRARENEX.Common.Provisioning.Dtos.Exchange;
+using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using AutoMapper;
-using AutoMapper.QueryableExtensions;
 using BRARENEX.DAL.Core;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// Every member here returns null, so callers get null rather than an empty DTO or a failed
-    /// StatusDto and must check for null before reading any result.
+    /// The configuration of an Exchange server role: its mailbox databases and public folder
+    /// mailboxes (and which of them each user may use), ActiveSync policies and Outlook Anywhere,
+    /// all on the role's Exchange server, and the sync settings of its organizations.
     /// </summary>
-    public class ExgConfTransaction : TransactionBase, IExgConfTransaction
+    public class ExgConfTransaction : ExchangeBaseTransaction, IExgConfTransaction
     {
 
         #region Configurations
 
-        /// <summary>
-        /// This field is never assigned or read, and the Endpoints property below keeps its own
-        /// separate value, so setting Endpoints leaves this field null.
-        /// </summary>
-        private IEndpointsTransaction _endpoints;
-
-        /// <summary>
-        /// Auto-property with a public setter; its value does not flow into the _endpoints field.
-        /// </summary>
         public IEndpointsTransaction Endpoints { get; set; }
 
         #endregion
@@ -35,226 +31,265 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region Mailbox Database Transactions
 
         /// <summary>
-        /// Get list of Exchange Mailbox Databases
+        /// The mailbox databases of the role's Exchange server; for a user, the ones assigned to
+        /// the user.
         /// </summary>
-        /// <param name="exchange"></param>
-        /// <returns></returns>
         public ExgMailboxDatabasesDto GetAllExchangeMailboxDatabases(ExgMailboxDatabaseSearchDto exchange)
         {
-
-            // The search argument is not read, so a null or empty search gives the same null
-            // result as any other.
-            return null;
+            var pdto = new ExchangeSettingsPDto();
+            var names = ExchangeOf(Role(exchange.ServerRoleId), pdto).GetMailboxDatabases(pdto)?.Databases ?? new List<string>();
+            using (var scope = new UnitOfWorkScope())
+            {
+                var assigned = exchange.UserId > 0
+                    ? scope.Repository<ExgMailboxDatabase>().Where(d => d.UserId == exchange.UserId && d.ServerRoleId == exchange.ServerRoleId).ToList()
+                    : new List<ExgMailboxDatabase>();
+                var databases = exchange.UserId > 0
+                    ? assigned.Where(d => names.Contains(d.MailBoxDatabaseName, StringComparer.OrdinalIgnoreCase)).Select(d => new ExgMailboxDatabaseDto
+                    {
+                        MailboxDatabaseId = d.MailBoxDatabaseId, MailboxDatabaseName = d.MailBoxDatabaseName, ServerRoleId = d.ServerRoleId, UserId = d.UserId,
+                        IsForMailBoxDB = d.IsForMailBoxDB, IsForArchiveMailboxDB = d.IsForArchiveMailboxDB, Mounted = true
+                    }).ToList()
+                    : names.Select(n => new ExgMailboxDatabaseDto { MailboxDatabaseName = n, ServerRoleId = exchange.ServerRoleId, IsForMailBoxDB = true, Mounted = true }).ToList();
+                return new ExgMailboxDatabasesDto { IsSuccess = true, MailboxDatabases = databases, TotalRecords = databases.Count };
+            }
         }
 
         /// <summary>
         /// Add mailbox database
         /// </summary>
-        /// <param name="exchangePfMailboxDto"></param>
-        /// <returns></returns>
         public StatusDto AddMailboxDatabase(ExgAddMailboxDatabaseDto exchangePfMailboxDto)
         {
-
-            // No database is created; a null StatusDto comes back instead of a success or failure
-            // status.
-            return null;
+            var pdto = new ExchangeDatabasePDto
+            {
+                DatabaseName = exchangePfMailboxDto.MailboxDatabaseName, DatabasePath = exchangePfMailboxDto.DatabasePath,
+                LogFolderPath = exchangePfMailboxDto.LogFolderPath, ServerName = exchangePfMailboxDto.MailboxSever, Mount = exchangePfMailboxDto.Mount
+            };
+            return StatusOf(ExchangeOf(Role(exchangePfMailboxDto.ServerRoleId), pdto).CreateExchangeDatabaseEx(pdto));
         }
 
         /// <summary>
-        /// Update mailbox database
+        /// Update mailbox database: mounts or dismounts it.
         /// </summary>
-        /// <param name="exchangePfMailboxDto"></param>
-        /// <returns></returns>
         public StatusDto UpdateMailboxDatabase(ExgUpdateMailboxDatabaseDto exchangePfMailboxDto)
         {
-            return null;
+            var pdto = new ExchangeDatabasePDto { DatabaseName = exchangePfMailboxDto.MailboxDatabaseName, Mount = exchangePfMailboxDto.Mount };
+            var exchange = ExchangeOf(Role(exchangePfMailboxDto.ServerRoleId), pdto);
+            return StatusOf(exchangePfMailboxDto.Mount ? exchange.MountExchangeDatabase(pdto) : exchange.DismountExchangeDatabase(pdto));
         }
 
         /// <summary>
-        /// Delete mailbox database
+        /// Delete mailbox database, and the users' assignments of it
         /// </summary>
-        /// <param name="exchangePfMailboxDto"></param>
-        /// <returns></returns>
         public StatusDto DeleteMailboxDatabase(ExgUpdateMailboxDatabaseDto exchangePfMailboxDto)
         {
-
-            return null;
+            var pdto = new ExchangeDatabasePDto { DatabaseName = exchangePfMailboxDto.MailboxDatabaseName };
+            var status = StatusOf(ExchangeOf(Role(exchangePfMailboxDto.ServerRoleId), pdto).DeleteExchangeDatabase(pdto));
+            if (status.IsSuccess)
+            {
+                using (var scope = new UnitOfWorkScope())
+                {
+                    scope.Execute(@"DELETE FROM ""exgmailboxdatabase"" WHERE ""serverroleid"" = @serverRoleId AND lower(""mailboxdatabasename"") = lower(@name)",
+                        new { serverRoleId = exchangePfMailboxDto.ServerRoleId, name = exchangePfMailboxDto.MailboxDatabaseName });
+                    scope.Commit();
+                }
+            }
+            return status;
         }
 
         /// <summary>
-        /// Assing mailbox database to a user
+        /// The databases a user may use, in place of those assigned before on the same roles.
         /// </summary>
-        /// <param name="exgDB"></param>
-        /// <returns></returns>
-        public StatusDto AssignMailboxDatabase2User(AssignExgMailboxDatabasesDto exgDB)
+        public StatusDto AssignMailboxDatabase2User(AssignExgMailboxDatabasesDto exchange)
         {
-            // The input is ignored and no assignment is made, so a null or duplicate request is
-            // not rejected.
-            return null;
-        }
-        #endregion
-
-        #region Exchange Servers 
-
-        /// <summary>
-        /// Get Active sync policies
-        /// </summary>
-        /// <param name="serverRoleId"></param>
-        /// <returns></returns>
-        public ActiveSyncPoliciesDto GetAllActiveSyncPolicies(int serverRoleId)
-        {
-
-            // serverRoleId is not checked, so zero, negative or unknown role ids all yield null.
-            return null;
-        }
-
-        /// <summary>
-        /// Get ActiveSync Policy
-        /// </summary>
-        /// <param name="exchangeDto"></param>
-        /// <returns></returns>
-        public ActiveSyncPolicyDto GetActiveSyncPolicy(DefaultASyncPolicyDto exchangeDto)
-        {
-
-            // Returns null, so a caller cannot tell a missing policy from any other outcome.
-            return null;
-        }
-
-        /// <summary>
-        /// Add active sync policy
-        /// </summary>
-        /// <param name="exchangeDto"></param>
-        /// <returns></returns>
-        public StatusDto AddActiveSyncPolicy(ActiveSyncPolicyDto exchangeDto)
-        {
-            return null;
-        }
-
-        /// <summary>
-        /// Update active sync policy
-        /// </summary>
-        /// <param name="exchangeDto"></param>
-        /// <returns></returns>
-        public StatusDto UpdateActiveSyncPolicy(ActiveSyncPolicyDto exchangeDto)
-        {
-           
-            return null;
-        }
-
-        /// <summary>
-        /// Set active sync policy as default
-        /// </summary>
-        /// <param name="exchangeDto"></param>
-        /// <returns></returns>
-        public StatusDto SetActiveSyncPolicyAsDefault(DefaultASyncPolicyDto exchangeDto)
-        {
-
-            // No policy becomes default, so an earlier default is neither replaced nor cleared.
-            return null;
-        }
-
-        /// <summary>
-        /// Delete active sync policy
-        /// </summary>
-        /// <param name="exchangeDto"></param>
-        /// <returns></returns>
-        public StatusDto DeleteActiveSyncPolicy(DefaultASyncPolicyDto exchangeDto)
-        {
-            // Nothing is deleted, and null is returned whether or not the policy exists.
-            return null;
+            var databases = exchange.MailboxDatabases ?? new List<AssignExchangeDatabaseDto>();
+            using (var scope = new UnitOfWorkScope())
+            {
+                foreach (var serverRoleId in databases.Select(d => d.ServerRoleId).Distinct())
+                {
+                    scope.Execute(@"DELETE FROM ""exgmailboxdatabase"" WHERE ""userid"" = @userId AND ""serverroleid"" = @serverRoleId", new { userId = exchange.UserId, serverRoleId });
+                }
+                foreach (var database in databases)
+                {
+                    scope.Repository<ExgMailboxDatabase>().Insert(new ExgMailboxDatabase
+                    {
+                        UserId = exchange.UserId, ServerRoleId = database.ServerRoleId, MailBoxDatabaseName = database.MailboxDatabaseName,
+                        IsForMailBoxDB = database.IsForMailBoxDB, IsForArchiveMailboxDB = database.IsForArchiveMailboxDB, AddedBy = exchange.AddedBy
+                    });
+                }
+                scope.Commit();
+            }
+            return new StatusDto { IsSuccess = true, Message = Messages.Success };
         }
 
         #endregion
 
-        #region Exchange Public folder mailbox section
-        /// <summary>
-        /// Get Exchange public folder mailboxes
-        /// </summary>
-        /// <param name="exchangePfMailboxSearchDto"></param>
-        /// <returns></returns>
-        public ExchangePfMailboxesDto GetAllExchangePfMailboxes(ExchangePfMailboxSearchDto exchangePfMailboxSearchDto)
-        {
+        #region Public Folder Mailbox
 
-            // The search DTO is not read; paging or filtering values have no effect on the null
-            // result.
-            return null;
-        }
-
-        /// <summary>
-        ///  Add Exchange public folder mailbox
-        /// </summary>
-        /// <param name="exchangePfMailboxDto"></param>
-        /// <returns></returns>
         public StatusDto AddExchangePfMailbox(ExchangePfMailboxDto exchangePfMailboxDto)
         {
-
-            return null;
+            var pdto = new ExchangePFSettingPDto { Name = exchangePfMailboxDto.PfMailboxName, MailboxName = exchangePfMailboxDto.PfMailboxName, EmailAddress = exchangePfMailboxDto.PrimarySmtpAddress, Path = exchangePfMailboxDto.MailboxDatabase };
+            return StatusOf(ExchangeOf(Role(exchangePfMailboxDto.ServerRoleId), pdto).CreatePublicFolderMailbox(pdto, exchangePfMailboxDto.ExcludeFromServingHierarchy));
         }
 
-        /// <summary>
-        ///  Update Exchange public folder mailbox
-        /// </summary>
-        /// <param name="exchangePfMailboxDto"></param>
-        /// <returns></returns>
         public StatusDto UpdateExchangePfMailbox(UpdateExchangePfMailboxDto exchangePfMailboxDto)
         {
-
-            return null;
+            var pdto = new ExchangePFSettingPDto { Name = exchangePfMailboxDto.PfMailboxName, MailboxName = exchangePfMailboxDto.PfMailboxName };
+            // a mailbox that serves no hierarchy is kept out of the address book as well
+            return StatusOf(ExchangeOf(Role(exchangePfMailboxDto.ServerRoleId), pdto).UpdatePFMailboxSettings(pdto, new ExchAdvancePropertiesPDto { HideFromAddressBook = exchangePfMailboxDto.ExcludeFromServingHierarchy }));
         }
 
         /// <summary>
-        /// Delete Exchange public folder mailbox
+        /// Deletes the public folder mailbox and the users' assignments of it.
         /// </summary>
-        /// <param name="exchangePfMailboxDto"></param>
-        /// <returns></returns>
         public StatusDto DeleteExchangePfMailbox(ExchangePfMailboxDto exchangePfMailboxDto)
         {
-
-            return null;
+            var pdto = new ExchangePFSettingPDto { Name = exchangePfMailboxDto.PfMailboxName, MailboxName = exchangePfMailboxDto.PfMailboxName };
+            var status = StatusOf(ExchangeOf(Role(exchangePfMailboxDto.ServerRoleId), pdto).DeletePublicFolderMailbox(pdto));
+            if (status.IsSuccess)
+            {
+                using (var scope = new UnitOfWorkScope())
+                {
+                    scope.Execute(@"DELETE FROM ""exchangepfmailbox"" WHERE ""serverroleid"" = @serverRoleId AND lower(""pfmailboxname"") = lower(@name)",
+                        new { serverRoleId = exchangePfMailboxDto.ServerRoleId, name = exchangePfMailboxDto.PfMailboxName });
+                    scope.Commit();
+                }
+            }
+            return status;
         }
 
         /// <summary>
-        /// Assing public folder mailbox to a user
+        /// The public folder mailboxes of the role's Exchange server; with AssignedOnly, those
+        /// assigned to the user.
         /// </summary>
-        /// <param name="exchangePfMailboxDto"></param>
-        /// <returns></returns>
+        public ExchangePfMailboxesDto GetAllExchangePfMailboxes(ExchangePfMailboxSearchDto exchangePfMailboxSearchDto)
+        {
+            var pdto = new ExchangePFSettingPDto();
+            var names = (ExchangeOf(Role(exchangePfMailboxSearchDto.ServerRoleId), pdto).GetPublicFolderMailboxes(pdto)?.Recipients ?? new Dictionary<string, string>()).Values.ToList();
+            if (exchangePfMailboxSearchDto.UserId > 0 && exchangePfMailboxSearchDto.AssignedOnly)
+            {
+                using (var scope = new UnitOfWorkScope())
+                {
+                    var assigned = scope.Repository<ExchangePfMailbox>().Where(p => p.UserId == exchangePfMailboxSearchDto.UserId && p.ServerRoleId == exchangePfMailboxSearchDto.ServerRoleId).Select(p => p.PfMailboxName).ToList();
+                    names = names.Where(n => assigned.Contains(n, StringComparer.OrdinalIgnoreCase)).ToList();
+                }
+            }
+            var mailboxes = names.Select(n => new ExchangePfMailboxDto { PfMailboxName = n, ServerRoleId = exchangePfMailboxSearchDto.ServerRoleId }).ToList();
+            return new ExchangePfMailboxesDto { IsSuccess = true, PfMailboxes = mailboxes, TotalRecords = mailboxes.Count };
+        }
+
+        /// <summary>
+        /// The public folder mailboxes a user may use on the role, in place of those before.
+        /// </summary>
         public StatusDto AssignExchangePfMailbox2User(AssignExchangePfMailboxDto exchangePfMailboxDto)
         {
+            using (var scope = new UnitOfWorkScope())
+            {
+                scope.Execute(@"DELETE FROM ""exchangepfmailbox"" WHERE ""userid"" = @userId AND ""serverroleid"" = @serverRoleId", new { userId = exchangePfMailboxDto.UserId, serverRoleId = exchangePfMailboxDto.ServerRoleId });
+                foreach (var name in exchangePfMailboxDto.PfMailboxes ?? new List<string>())
+                {
+                    scope.Execute(@"INSERT INTO ""exchangepfmailbox"" (""pfmailboxname"", ""userid"", ""serverroleid"", ""addedby"") VALUES (@name, @userId, @serverRoleId, @addedBy)",
+                        new { name, userId = exchangePfMailboxDto.UserId, serverRoleId = exchangePfMailboxDto.ServerRoleId, addedBy = exchangePfMailboxDto.ApiUserId });
+                }
+                scope.Commit();
+            }
+            return new StatusDto { IsSuccess = true, Message = Messages.Success };
+        }
 
-            // No mailbox is assigned; the argument is ignored even when null.
-            return null;
+        #endregion
+
+        #region Active Sync Policy
+
+        public ActiveSyncPoliciesDto GetAllActiveSyncPolicies(int serverRoleId)
+        {
+            var pdto = new ExchangeSettingsPDto();
+            var exchange = ExchangeOf(Role(serverRoleId), pdto);
+            var list = exchange.GetAllActiveSyncPoliciesSettings(pdto);
+            var policies = (list?.Policies ?? new List<string>()).Select(name =>
+            {
+                var setting = new ActiveSyncPolicySettingPDto { PolicyName = name };
+                ExchangeOf(Role(serverRoleId), setting);
+                var policy = ToDto(exchange.GetActiveSyncPolicySettings(setting) ?? new ActiveSyncPolicyPDto { Name = name }, serverRoleId);
+                policy.IsDefault = string.Equals(name, list.DefaultPolicy, StringComparison.OrdinalIgnoreCase);
+                return policy;
+            }).ToList();
+            return new ActiveSyncPoliciesDto { IsSuccess = true, ActiveSyncPolicies = policies };
+        }
+
+        public ActiveSyncPolicyDto GetActiveSyncPolicy(DefaultASyncPolicyDto exchangeDto)
+        {
+            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
+            var policy = ExchangeOf(Role(exchangeDto.ServerRoleId), setting).GetActiveSyncPolicySettings(setting);
+            return policy == null ? null : ToDto(policy, exchangeDto.ServerRoleId);
+        }
+
+        public StatusDto AddActiveSyncPolicy(ActiveSyncPolicyDto exchangeDto)
+        {
+            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
+            return StatusOf(ExchangeOf(Role(exchangeDto.ServerRoleId), setting).CreateActiveSyncPolicy(setting, ToPDto(exchangeDto)));
+        }
+
+        public StatusDto UpdateActiveSyncPolicy(ActiveSyncPolicyDto exchangeDto)
+        {
+            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
+            return StatusOf(ExchangeOf(Role(exchangeDto.ServerRoleId), setting).UpdateActiveSyncPolicySettings(setting, ToPDto(exchangeDto)));
+        }
+
+        public StatusDto SetActiveSyncPolicyAsDefault(DefaultASyncPolicyDto exchangeDto)
+        {
+            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
+            return StatusOf(ExchangeOf(Role(exchangeDto.ServerRoleId), setting).MakeActiveSyncPolicyAsDefault(setting));
+        }
+
+        public StatusDto DeleteActiveSyncPolicy(DefaultASyncPolicyDto exchangeDto)
+        {
+            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
+            return StatusOf(ExchangeOf(Role(exchangeDto.ServerRoleId), setting).DeleteActiveSyncPolicy(setting));
         }
 
         #endregion
 
         #region Outlook Availability
 
-        /// <summary>
-        /// No Outlook Anywhere setting is changed; the result is null rather than a status.
-        /// </summary>
         public StatusDto UpdateOutlookAnywhere(OutlookAnywhrDto outlookAnywhrDto)
         {
-            return null;
+            var pdto = new OutlookAnywhrPDto
+            {
+                CasServer = outlookAnywhrDto.CasServer, ExternalHostName = outlookAnywhrDto.HostName, AuthenticationMode = outlookAnywhrDto.AuthenticationMode,
+                SslOffloading = outlookAnywhrDto.SslOffloading, IpAddress = outlookAnywhrDto.IpAddress, RPCPath = outlookAnywhrDto.RPCPath
+            };
+            return StatusOf(ExchangeOf(Role(outlookAnywhrDto.ServerRoleId), pdto).UpdateOutlookAnywhere(pdto));
         }
 
         /// <summary>
-        /// Private helper that GetOutlookAnywhereServers does not call; it ignores its argument and
-        /// returns null.
+        /// One client access server's Outlook Anywhere as the list shows it.
         /// </summary>
         private OutlookAnywhrListDto GetOutlookAnywhrList(BRARENEX.Common.Provisioning.Dtos.Exchange.OutlookAnywhrPDto outlookAnywhrs)
         {
-
-            return null;
+            return new OutlookAnywhrListDto
+            {
+                OutlookAnywhrList = new List<OutlookAnywhrDto>
+                {
+                    new OutlookAnywhrDto
+                    {
+                        CasServer = outlookAnywhrs.CasServer, HostName = outlookAnywhrs.ExternalHostName, AuthenticationMode = outlookAnywhrs.AuthenticationMode,
+                        SslOffloading = outlookAnywhrs.SslOffloading, IpAddress = outlookAnywhrs.IpAddress, RPCPath = outlookAnywhrs.RPCPath
+                    }
+                },
+                ServerCount = 1
+            };
         }
 
         /// <summary>
-        /// Returns null directly without building a list, so an empty server list and a missing
-        /// result look the same.
+        /// Outlook Anywhere on the role's client access servers, or on the one named.
         /// </summary>
         public OutlookAnywhrListDto GetOutlookAnywhereServers(OutlookAnywhrDto outlookAnywhrDto)
         {
-
-            return null;
+            var pdto = new OutlookAnywhrPDto { CasServer = outlookAnywhrDto.CasServer };
+            var servers = (ExchangeOf(Role(outlookAnywhrDto.ServerRoleId), pdto).GetOutlookAnywhereServers(pdto)?.Servers ?? new List<OutlookAnywhrPDto>())
+                .Where(s => string.IsNullOrEmpty(outlookAnywhrDto.CasServer) || string.Equals(s.CasServer, outlookAnywhrDto.CasServer, StringComparison.OrdinalIgnoreCase))
+                .SelectMany(s => GetOutlookAnywhrList(s).OutlookAnywhrList).ToList();
+            servers.ForEach(s => s.ServerRoleId = outlookAnywhrDto.ServerRoleId);
+            return new OutlookAnywhrListDto { IsSuccess = true, OutlookAnywhrList = servers, ServerCount = servers.Count };
         }
         #endregion
 
@@ -262,30 +297,120 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #region AdSync
         /// <summary>
-        /// The search argument is ignored, so no organizations are listed and no paging is applied.
+        /// The Exchange organizations with their sync settings, of the role or owner searched.
         /// </summary>
         public OrganizationsSyncDto GetAllExchangeOrganizations(OrganizationSyncSearchDto orgSearch)
         {
-            return null;
-
+            orgSearch = orgSearch ?? new OrganizationSyncSearchDto();
+            using (var scope = new UnitOfWorkScope())
+            {
+                var organizations = scope.Repository<Organization>().Where(o => string.Equals(o.RoleName, orgSearch.RoleName ?? OrganizationTransaction.ExchangeRole, StringComparison.OrdinalIgnoreCase)
+                        && (orgSearch.ServerRoleId == 0 || o.ServerRoleId == orgSearch.ServerRoleId) && (orgSearch.OwnerId == 0 || o.OwnerId == orgSearch.OwnerId))
+                    .OrderBy(o => o.SystemName).Select(ToDto).ToList();
+                return new OrganizationsSyncDto { IsSuccess = true, Organizations = organizations, TotalRecords = organizations.Count };
+            }
         }
 
-        /// <summary>
-        /// organizationId is not looked up, so an unknown or zero id returns the same null as a
-        /// valid one.
-        /// </summary>
         public OrganizationSyncDto GetOrganizationDetails(int organizationId)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var organization = scope.Repository<Organization>().GetById(organizationId);
+                return organization == null ? null : ToDto(organization);
+            }
         }
 
         /// <summary>
-        /// The organization's sync status is left unchanged; null is returned for any input.
+        /// Changes what the flag names: the mailbox database new mailboxes go to, the resource
+        /// sync or the Active Directory sync (both for any other flag).
         /// </summary>
         public StatusDto UpdateOrganizationSyncStatus(ExgUpdateOrganizationADSyncDto inputDto)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var organization = scope.Repository<Organization>().GetById(inputDto.OrganizationId);
+                if (organization == null)
+                {
+                    return Refused(Messages.OrganizationNotFound);
+                }
+                switch (inputDto.Flag)
+                {
+                    case MailboxDatabaseSync:
+                        organization.MailboxDatabaseName = inputDto.MailboxDatabaseName;
+                        break;
+                    case ResourceSync:
+                        organization.IsResourceSync = inputDto.IsResourceSync;
+                        break;
+                    case ADSync:
+                        organization.IsADSync = inputDto.IsADSync;
+                        break;
+                    default:
+                        organization.IsResourceSync = inputDto.IsResourceSync;
+                        organization.IsADSync = inputDto.IsADSync;
+                        break;
+                }
+                organization.ModifiedBy = inputDto.ApiUserId;
+                scope.Repository<Organization>().Update(organization);
+                scope.Commit();
+                return new StatusDto { IsSuccess = true, Message = Messages.UpdatedSuccessfully };
+            }
         }
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// The flags of UpdateOrganizationSyncStatus.
+        /// </summary>
+        public const string MailboxDatabaseSync = "MailboxDatabase";
+        public const string ResourceSync = "ResourceSync";
+        public const string ADSync = "ADSync";
+
+        /// <summary>
+        /// The role as an organization of it, for ExchangeOf.
+        /// </summary>
+        private static Organization Role(int serverRoleId)
+        {
+            return new Organization { ServerRoleId = serverRoleId };
+        }
+
+        private static OrganizationSyncDto ToDto(Organization organization)
+        {
+            return new OrganizationSyncDto
+            {
+                OrganizationId = organization.OrganizationId, SystemName = organization.SystemName, ServerRoleId = organization.ServerRoleId,
+                MailboxDatabaseId = organization.MailboxDatabaseId, MailboxDatabaseName = organization.MailboxDatabaseName, FirstMailbox = organization.FirstMailbox,
+                IsADSync = organization.IsADSync, IsResourceSync = organization.IsResourceSync, IsDatabaseSync = !string.IsNullOrEmpty(organization.MailboxDatabaseName),
+                OUPath = organization.OUPath
+            };
+        }
+
+        private static ActiveSyncPolicyPDto ToPDto(ActiveSyncPolicyDto policy)
+        {
+            return new ActiveSyncPolicyPDto
+            {
+                Name = policy.Name, DevicePolicyRefreshInterval = policy.DevicePolicyRefreshInterval, AllowNonProvisionableDevices = policy.AllowNonProvisionableDevices,
+                DevicePasswordEnabled = policy.DevicePasswordEnabled, AlphanumericDevicePasswordRequired = policy.AlphanumericDevicePasswordRequired,
+                MaxInactivityTimeDeviceLock = policy.MaxInactivityTimeDeviceLock, MinDevicePasswordLength = policy.MinDevicePasswordLength,
+                PasswordRecoveryEnabled = policy.PasswordRecoveryEnabled, RequireDeviceEncryption = policy.RequireDeviceEncryption, AttachmentsEnabled = policy.AttachmentsEnabled,
+                AllowSimpleDevicePassword = policy.AllowSimpleDevicePassword, DevicePasswordExpiration = policy.DevicePasswordExpiration,
+                DevicePasswordHistory = policy.DevicePasswordHistory, IsDefault = policy.IsDefault
+            };
+        }
+
+        private static ActiveSyncPolicyDto ToDto(ActiveSyncPolicyPDto policy, int serverRoleId)
+        {
+            return new ActiveSyncPolicyDto
+            {
+                Name = policy.Name, DevicePolicyRefreshInterval = policy.DevicePolicyRefreshInterval, AllowNonProvisionableDevices = policy.AllowNonProvisionableDevices,
+                DevicePasswordEnabled = policy.DevicePasswordEnabled, AlphanumericDevicePasswordRequired = policy.AlphanumericDevicePasswordRequired,
+                MaxInactivityTimeDeviceLock = policy.MaxInactivityTimeDeviceLock, MinDevicePasswordLength = policy.MinDevicePasswordLength,
+                PasswordRecoveryEnabled = policy.PasswordRecoveryEnabled, RequireDeviceEncryption = policy.RequireDeviceEncryption, AttachmentsEnabled = policy.AttachmentsEnabled,
+                AllowSimpleDevicePassword = policy.AllowSimpleDevicePassword, DevicePasswordExpiration = policy.DevicePasswordExpiration,
+                DevicePasswordHistory = policy.DevicePasswordHistory, IsDefault = policy.IsDefault, ServerRoleId = serverRoleId
+            };
+        }
+
         #endregion
     }
 }

@@ -36,7 +36,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""triggers""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""exchangeblockeddomainrule""; DELETE FROM ""exchangejournalrule""; DELETE FROM ""exchangemaildisclaimer""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""triggers""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""exchangeblockeddomainrule""; DELETE FROM ""exchangejournalrule""; DELETE FROM ""exchangemaildisclaimer""; DELETE FROM ""exgmailboxdatabase""; DELETE FROM ""exchangepfmailbox""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -234,6 +234,57 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Delete, disclaimers);
             Assert.Null(_exchange.DisclaimerOf("fabrikam"));
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildisclaimer"""));
+        }
+
+        [Fact]
+        public async Task The_mailbox_databases_of_an_Exchange_role_are_added_dismounted_assigned_to_a_user_and_deleted()
+        {
+            var databases = "exchange/" + _roleId + "/mailbox-databases";
+            Assert.Equal("Mailbox Database 01", (string)(await _server.Ok(HttpMethod.Get, databases))["MailboxDatabases"].Single()["MailboxDatabaseName"]);
+            await _server.Ok(HttpMethod.Post, databases, new JObject { ["MailboxDatabaseName"] = "DB02", ["DatabasePath"] = @"D:\DB02\DB02.edb", ["LogFolderPath"] = @"D:\DB02\Logs", ["MailboxSever"] = "ex1" });
+            Assert.True(_exchange.DatabaseOf("DB02").Mount);
+            var (status, _) = await _server.Send(HttpMethod.Post, databases, new JObject { ["MailboxDatabaseName"] = "DB02", ["LogFolderPath"] = "L", ["MailboxSever"] = "ex1" });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            await _server.Ok(HttpMethod.Put, databases, new JObject { ["MailboxDatabaseName"] = "DB02", ["Mount"] = false });
+            Assert.False(_exchange.DatabaseOf("DB02").Mount);
+
+            await _server.Ok(HttpMethod.Post, "exchange/mailbox-databases/1/assign", new JObject { ["MailboxDatabases"] = new JArray(new JObject { ["MailboxDatabaseName"] = "DB02", ["ServerRoleId"] = _roleId, ["IsForMailBoxDB"] = true }) });
+            Assert.Equal("DB02", (string)(await _server.Ok(HttpMethod.Get, databases + "/1"))["MailboxDatabases"].Single()["MailboxDatabaseName"]);
+            Assert.Equal(2, (await _server.Ok(HttpMethod.Get, databases))["MailboxDatabases"].Count());
+
+            await _server.Ok(HttpMethod.Delete, databases + "/DB02");
+            Assert.Null(_exchange.DatabaseOf("DB02"));
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exgmailboxdatabase"""));
+        }
+
+        [Fact]
+        public async Task ActiveSync_policies_Outlook_Anywhere_and_an_organizations_sync_are_set_on_the_role()
+        {
+            var policies = "exchange/" + _roleId + "/activesync-policies";
+            await _server.Ok(HttpMethod.Post, policies, new JObject { ["Name"] = "Phones", ["DevicePasswordEnabled"] = true, ["MinDevicePasswordLength"] = "6" });
+            await _server.Ok(HttpMethod.Put, policies + "/set-default", new JObject { ["Name"] = "Phones" });
+            var list = (await _server.Ok(HttpMethod.Get, policies))["ActiveSyncPolicies"];
+            Assert.True((bool)list.Single(p => (string)p["Name"] == "Phones")["IsDefault"]);
+            Assert.Equal("6", (string)(await _server.Ok(HttpMethod.Get, policies + "/Phones"))["MinDevicePasswordLength"]);
+            var (status, _) = await _server.Send(HttpMethod.Delete, policies + "/Phones");
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            await _server.Ok(HttpMethod.Delete, policies + "/Default");
+            Assert.Single((await _server.Ok(HttpMethod.Get, policies))["ActiveSyncPolicies"]);
+
+            var outlook = "exchange/" + _roleId + "/outlook-anywhere";
+            Assert.Equal("ex1.corp.example", (string)(await _server.Ok(HttpMethod.Get, outlook))["OutlookAnywhrList"].Single()["CasServer"]);
+            await _server.Ok(HttpMethod.Put, outlook, new JObject { ["CasServer"] = "ex1.corp.example", ["HostName"] = "mail.fabrikam.example", ["AuthenticationMode"] = "NTLM" });
+            Assert.Equal("mail.fabrikam.example", (string)(await _server.Ok(HttpMethod.Get, outlook + "/ex1.corp.example"))["OutlookAnywhrList"].Single()["HostName"]);
+
+            int organizationId = await Organization("fabrikam", "fabrikam.example");
+            HostingServer.Sql(@"UPDATE ""organization"" SET ""isadsync"" = true, ""isresourcesync"" = true");
+            Assert.Equal("fabrikam", (string)(await _server.Ok(HttpMethod.Get, "exchange/organizations-settings?ServerRoleId=" + _roleId))["Organizations"].Single()["SystemName"]);
+            await _server.Ok(HttpMethod.Put, "exchange/organizations-settings/" + organizationId + "/ad-sync", new JObject { ["IsADSync"] = false, ["IsResourceSync"] = false });
+            await _server.Ok(HttpMethod.Put, "exchange/organizations-settings/" + organizationId, new JObject { ["MailboxDatabaseName"] = "Mailbox Database 01" });
+            var organization = await _server.Ok(HttpMethod.Get, "exchange/organizations-settings/" + organizationId);
+            Assert.False((bool)organization["IsADSync"]);
+            Assert.True((bool)organization["IsResourceSync"]);
+            Assert.Equal("Mailbox Database 01", (string)organization["MailboxDatabaseName"]);
         }
     }
 }
