@@ -45,6 +45,17 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("False", message.NewValue);
         }
 
+        [Fact]
+        public void ExchangeMailDomainModel_ShowsADisabledAndAnEnabledDomainApart()
+        {
+            var domain = new BRARENEX.Web.Models.Exchange.ExchangeMailDomainModel();
+            Assert.Equal("Disabled", domain.Status);
+
+            domain.IsDisabled = false;
+
+            Assert.Equal("Enabled", domain.Status);
+        }
+
         #endregion
     }
 }

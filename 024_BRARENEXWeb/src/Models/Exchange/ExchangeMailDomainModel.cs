@@ -123,10 +123,10 @@ namespace BRARENEX.Web.Models.Exchange
 			// a model whose flag is never assigned reports the Disabled caption.
 			get
 			{
-				// Both branches look up the same page and key under "add-exgdomain". The third
-				// argument is the only thing that differs between the disabled and enabled cases,
-				// so keep the two calls aligned when editing either one.
-				return IsDisabled ? Web.Common.Localizer.T("add-exgdomain", "JS3") : Web.Common.Localizer.T("add-exgdomain", "JS3");
+				// Both branches look up the same page under "add-exgdomain". The key is the only
+				// thing that differs between the disabled and enabled cases, so keep the two calls
+				// aligned when editing either one.
+				return IsDisabled ? Web.Common.Localizer.T("add-exgdomain", "JS3") : Web.Common.Localizer.T("add-exgdomain", "JS6");
 			}
 		}
 		/// <summary>
