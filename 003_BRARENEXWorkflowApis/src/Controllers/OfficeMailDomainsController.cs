@@ -11,7 +11,10 @@ using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using AutoMapper.QueryableExtensions;
 using System.Data.SqlClient;
+using System.Net;
 using System.Transactions;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Resources;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -64,7 +67,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost, Route("mail-domains")]
         public HttpResponseMessage AddOffice365MailDomain(Office365MailDomainDto input)
         {
-            return null;
+            var organization = _organizationTransaction.GetO365OrganizationDetails(input.OrganizationId);
+            if (!organization.IsSuccess || !HasRights(organization.OwnerId))
+                return Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+            input.ServerRoleId = organization.ServerRoleId;
+            input.OwnerId = organization.OwnerId;
+            input.ApiUserId = input.AddedBy = ApiUserId;
+            var result = _mailDomainTransaction.AddOffice365MailDomain(input);
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
         }
 
         /// <summary>
@@ -79,7 +89,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The int:min(0) route constraint means this action is only reached with a
             // non-negative integer id. A negative or non-numeric segment matches no route, so it
             // never gets here.
-            return null;
+            if (MailDomain(exgMaildomainId) == null)
+                return Request.CreateResponse(HttpStatusCode.NotFound, Messages.MailDomainNotOnServer);
+            return Answer(_mailDomainTransaction.DeleteOffice365MailDomain(exgMaildomainId, ApiUserId));
         }
 
         /// <summary>
@@ -95,7 +107,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // only the HTTP verb (PUT here, DELETE there) tells them apart. Changing either verb
             // would make the two routes collide. The id is guaranteed to be zero or more by the
             // route constraint.
-            return null;
+            if (MailDomain(exgMaildomainId) == null)
+                return Request.CreateResponse(HttpStatusCode.NotFound, Messages.MailDomainNotOnServer);
+            return Answer(_mailDomainTransaction.VerifyOffice365MailDomain(exgMaildomainId));
         }
 
         /// <summary>
@@ -108,7 +122,33 @@ namespace BRARENEX.Workflow.Apis.Controllers
            // Unlike the add, delete and verify actions, this read-only action carries no Audit or
            // ValidateModel attribute. It still passes the class-level rights check, and the route
            // constraint ensures the id is zero or more.
-           return null;
+           var record = MailDomain(exgMaildomainId);
+           return record == null
+               ? Request.CreateResponse(HttpStatusCode.NotFound, Messages.MailDomainNotOnServer)
+               : Request.CreateResponse(HttpStatusCode.OK, record);
+        }
+
+        private HttpResponseMessage Answer(StatusDto result)
+        {
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
+        }
+
+        /// <summary>
+        /// Whether the caller may act for this owner: itself, or the host or reseller above it.
+        /// </summary>
+        private bool HasRights(int ownerId)
+        {
+            return ApiUserId != 0 && (ownerId == 0 || ownerId == ApiUserId || _userPermTransaction.ValidateRights(ConditionalApiUserId, ownerId));
+        }
+
+        /// <summary>
+        /// The Office 365 mail domain with its DNS record, when the caller has rights over its organization; else null.
+        /// </summary>
+        private Office365MailDomainDto MailDomain(int mailDomainId)
+        {
+            var record = _mailDomainTransaction.GetMailDomainDnsRecord(mailDomainId);
+            var organization = record == null ? null : _organizationTransaction.GetO365OrganizationDetails(record.OrganizationId);
+            return organization != null && organization.IsSuccess && HasRights(organization.OwnerId) ? record : null;
         }
     }
 }

@@ -49,18 +49,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var organization = Office365Organization(scope, o365User.OrganizationId);
                 if (organization == null)
-                    return Refuse(o365User, Messages.OrganizationNotFound);
+                    return Refuse(new O365UserDto { UserName = o365User.UserName, OrganizationId = o365User.OrganizationId }, Messages.OrganizationNotFound);
 
                 // The user's name is taken in the domain given, else in the tenant's own domain.
                 var domain = string.IsNullOrEmpty(o365User.MailDomainName) ? organization.DefaultDomain : o365User.MailDomainName;
+                // A user is made only in the tenant's own domain or in one of its mail domains that is verified.
+                if (!string.Equals(domain, organization.DefaultDomain, StringComparison.OrdinalIgnoreCase)
+                    && scope.Repository<ExchangeMailDomain>().FirstOrDefault(d => d.OrganizationId == organization.OrganizationId && d.IsO365Maildomain && d.IsVerified
+                                                                             && string.Equals(d.MailDomain, domain, StringComparison.OrdinalIgnoreCase)) == null)
+                    return Refuse(new O365UserDto { UserName = o365User.UserName, OrganizationId = o365User.OrganizationId }, Messages.Office365MailDomainNotVerified);
                 var upn = o365User.UserName.Contains("@") ? o365User.UserName : o365User.UserName + "@" + domain;
                 if (scope.Repository<O365User>().FirstOrDefault(u => u.OrganizationId == organization.OrganizationId && !u.IsDeleted && u.UserPrincipalName == upn) != null)
-                    return Refuse(o365User, Messages.Office365UserExists);
+                    return Refuse(new O365UserDto { UserName = o365User.UserName, OrganizationId = o365User.OrganizationId }, Messages.Office365UserExists);
 
                 var subscriptions = Subscriptions(scope, organization.OrganizationId, o365User.UserSubscriptions);
                 var refused = LicencesLeft(subscriptions);
                 if (refused != null)
-                    return Refuse(o365User, refused);
+                    return Refuse(new O365UserDto { UserName = o365User.UserName, OrganizationId = o365User.OrganizationId }, refused);
 
                 var settings = new Office365CspSettingsPDto();
                 var account = Office365Of(serverRoleDetails ?? ServerRole(organization.ServerRoleId), settings).AddUserAccount(new Office365UserAccountPDto

@@ -31,7 +31,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -190,6 +190,30 @@ namespace BRARENEX.Tests.Apis
             (status, _) = await _server.Send(HttpMethod.Put, "office365/" + organizationId + "/users/" + bobId + "/licenses", new JObject { ["UserLicenses"] = new JArray(subscriptionId) });
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT ""consumedquantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+        }
+
+        [Fact]
+        public async Task A_mail_domain_is_added_with_its_DNS_record_verified_for_users_and_removed()
+        {
+            var (organizationId, _) = await TenantWithSubscription("adatum", 1);
+            var added = await _server.Ok(HttpMethod.Post, "office365/mail-domains", new JObject { ["MailDomain"] = "adatum.example", ["OrganizationId"] = organizationId });
+            int mailDomainId = (int)added["MailDomainId"];
+            var record = await _server.Ok(HttpMethod.Get, "office365/mail-domains/" + mailDomainId + "/dnsrecord");
+            Assert.False((bool)record["IsVerified"]);
+            Assert.False(string.IsNullOrEmpty((string)record["DnsTxtRecord"]));
+
+            var user = User(organizationId, "adatum", "carol");
+            user["MailDomainName"] = "adatum.example";
+            var (status, answer) = await _server.Send(HttpMethod.Post, "office365/" + organizationId + "/users", user);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(Messages.Office365MailDomainNotVerified, (string)answer["Message"]);
+
+            await _server.Ok(HttpMethod.Put, "office365/mail-domains/" + mailDomainId);
+            await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/users", user);
+            Assert.True(_office365.Tenants.Values.Single().Users.ContainsKey("carol@adatum.example"));
+
+            await _server.Ok(HttpMethod.Delete, "office365/mail-domains/" + mailDomainId);
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildomain"""));
         }
     }
 }
