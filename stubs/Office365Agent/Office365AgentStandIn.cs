@@ -1,7 +1,8 @@
 // Stand-in for the Office 365 provisioning agent (the agent behind IOffice365Service that WinOffice365Endpoint calls
 // over WCF, which reaches the partner service and the customers' tenants). It keeps the tenants (customers) it adds,
 // each with its subscriptions (offer, number of licences, active or suspended) and its users (password, licences
-// held, no more of a subscription than its quantity), in memory and answers from them; the
+// held, no more of a subscription than its quantity) and its Skype Online settings (privacy, meeting, push
+// notifications, federation with its allowed and blocked domains), in memory and answers from them; the
 // partner's catalogue of offers is the host's setting Office365Offers. No Microsoft service is reached. Operations no
 // job calls are refused.
 using System;
@@ -51,6 +52,12 @@ namespace BRARENEX.Stubs.Office365Agent
             public Office365OrganizationPDto Customer { get; set; }
             public Dictionary<string, Subscription> Subscriptions { get; } = new Dictionary<string, Subscription>();
             public Dictionary<string, User> Users { get; } = new Dictionary<string, User>(StringComparer.OrdinalIgnoreCase);
+            public SkypeOnlinePrivacyConfigPDto Privacy { get; set; }
+            public SkypeOnlineMeetingConfigPDto Meeting { get; set; }
+            public SkypeOnlinePushNotificationConfigPDto Push { get; set; }
+            public SkypeOnlineFederationSettingsPDto Federation { get; set; }
+            public HashSet<string> Allowed { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            public HashSet<string> Blocked { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         }
 
         private readonly Dictionary<string, Tenant> _tenants = new Dictionary<string, Tenant>();
@@ -105,6 +112,13 @@ namespace BRARENEX.Stubs.Office365Agent
                     throw new FaultException("The subscription " + subscription.Offer + " has no licence left.");
                 user.Licences.Add(id);
             }
+        }
+
+        private static StatusPDto Federate(HashSet<string> domains, string domain, bool add)
+        {
+            if (string.IsNullOrWhiteSpace(domain))
+                return Status(false, "The domain is required.");
+            return Status(add ? domains.Add(domain) : domains.Remove(domain), add ? "The domain is listed already." : "The domain is not listed.");
         }
 
         #endregion
@@ -611,19 +625,62 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<SharePointOnlineGroupListPDto> GetSharePointSiteGroupsAsync(SharePointOnlineSitePDto site) => Task.FromResult(GetSharePointSiteGroups(site));
         public SharePointOnlineUserListPDto GetSharePointGroupUsers(SharePointOnlineGroupPDto group) => throw new NotSupportedException("GetSharePointGroupUsers is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineUserListPDto> GetSharePointGroupUsersAsync(SharePointOnlineGroupPDto group) => Task.FromResult(GetSharePointGroupUsers(group));
-        public SkypeOnlineTenantDetailsPDto GetSkypeTenantDetails(SkypeOnlineSettingsPDto settings) => throw new NotSupportedException("GetSkypeTenantDetails is not kept by the Office 365 stand-in");
+        public SkypeOnlineTenantDetailsPDto GetSkypeTenantDetails(SkypeOnlineSettingsPDto settings)
+        {
+            lock (_tenants)
+            {
+                var tenant = CustomerOf(settings.CustomerId);
+                return new SkypeOnlineTenantDetailsPDto { TenantId = settings.CustomerId, DisplayName = tenant.Customer.CompanyName, RegistrarPool = "sippool." + tenant.Customer.DefaultDomain };
+            }
+        }
         public Task<SkypeOnlineTenantDetailsPDto> GetSkypeTenantDetailsAsync(SkypeOnlineSettingsPDto settings) => Task.FromResult(GetSkypeTenantDetails(settings));
-        public StatusPDto UpdateTenantPrivacyConfiguration(SkypeOnlinePrivacyConfigPDto settings) => throw new NotSupportedException("UpdateTenantPrivacyConfiguration is not kept by the Office 365 stand-in");
+        public StatusPDto UpdateTenantPrivacyConfiguration(SkypeOnlinePrivacyConfigPDto settings)
+        {
+            lock (_tenants)
+            {
+                CustomerOf(settings.CustomerId).Privacy = settings;
+                settings.Settings = null;
+                return Status(true, null);
+            }
+        }
         public Task<StatusPDto> UpdateTenantPrivacyConfigurationAsync(SkypeOnlinePrivacyConfigPDto settings) => Task.FromResult(UpdateTenantPrivacyConfiguration(settings));
-        public StatusPDto UpdateTenantMeetingConfiguration(SkypeOnlineMeetingConfigPDto settings) => throw new NotSupportedException("UpdateTenantMeetingConfiguration is not kept by the Office 365 stand-in");
+        public StatusPDto UpdateTenantMeetingConfiguration(SkypeOnlineMeetingConfigPDto settings)
+        {
+            lock (_tenants)
+            {
+                CustomerOf(settings.CustomerId).Meeting = settings;
+                settings.Settings = null;
+                return Status(true, null);
+            }
+        }
         public Task<StatusPDto> UpdateTenantMeetingConfigurationAsync(SkypeOnlineMeetingConfigPDto settings) => Task.FromResult(UpdateTenantMeetingConfiguration(settings));
-        public StatusPDto UpdateTenantPushNotificationServiceStatus(SkypeOnlinePushNotificationConfigPDto settings) => throw new NotSupportedException("UpdateTenantPushNotificationServiceStatus is not kept by the Office 365 stand-in");
+        public StatusPDto UpdateTenantPushNotificationServiceStatus(SkypeOnlinePushNotificationConfigPDto settings)
+        {
+            lock (_tenants)
+            {
+                CustomerOf(settings.CustomerId).Push = settings;
+                settings.Settings = null;
+                return Status(true, null);
+            }
+        }
         public Task<StatusPDto> UpdateTenantPushNotificationServiceStatusAsync(SkypeOnlinePushNotificationConfigPDto settings) => Task.FromResult(UpdateTenantPushNotificationServiceStatus(settings));
-        public SkypeOnlinePrivacyConfigPDto GetTenantPrivacyConfiguration(SkypeOnlineSettingsPDto settings) => throw new NotSupportedException("GetTenantPrivacyConfiguration is not kept by the Office 365 stand-in");
+        public SkypeOnlinePrivacyConfigPDto GetTenantPrivacyConfiguration(SkypeOnlineSettingsPDto settings)
+        {
+            lock (_tenants)
+                return CustomerOf(settings.CustomerId).Privacy ?? new SkypeOnlinePrivacyConfigPDto { CustomerId = settings.CustomerId };
+        }
         public Task<SkypeOnlinePrivacyConfigPDto> GetTenantPrivacyConfigurationAsync(SkypeOnlineSettingsPDto settings) => Task.FromResult(GetTenantPrivacyConfiguration(settings));
-        public SkypeOnlineMeetingConfigPDto GetTenantMeetingConfiguration(SkypeOnlineSettingsPDto settings) => throw new NotSupportedException("GetTenantMeetingConfiguration is not kept by the Office 365 stand-in");
+        public SkypeOnlineMeetingConfigPDto GetTenantMeetingConfiguration(SkypeOnlineSettingsPDto settings)
+        {
+            lock (_tenants)
+                return CustomerOf(settings.CustomerId).Meeting ?? new SkypeOnlineMeetingConfigPDto { CustomerId = settings.CustomerId };
+        }
         public Task<SkypeOnlineMeetingConfigPDto> GetTenantMeetingConfigurationAsync(SkypeOnlineSettingsPDto settings) => Task.FromResult(GetTenantMeetingConfiguration(settings));
-        public SkypeOnlinePushNotificationConfigPDto GetTenantPushNotificationServiceStatus(SkypeOnlineSettingsPDto settings) => throw new NotSupportedException("GetTenantPushNotificationServiceStatus is not kept by the Office 365 stand-in");
+        public SkypeOnlinePushNotificationConfigPDto GetTenantPushNotificationServiceStatus(SkypeOnlineSettingsPDto settings)
+        {
+            lock (_tenants)
+                return CustomerOf(settings.CustomerId).Push ?? new SkypeOnlinePushNotificationConfigPDto { CustomerId = settings.CustomerId };
+        }
         public Task<SkypeOnlinePushNotificationConfigPDto> GetTenantPushNotificationServiceStatusAsync(SkypeOnlineSettingsPDto settings) => Task.FromResult(GetTenantPushNotificationServiceStatus(settings));
         public StatusPDto UpdateUserAudioVideoStatus(SkypeOnlineUserAudioVideoSettingsPDto settings) => throw new NotSupportedException("UpdateUserAudioVideoStatus is not kept by the Office 365 stand-in");
         public Task<StatusPDto> UpdateUserAudioVideoStatusAsync(SkypeOnlineUserAudioVideoSettingsPDto settings) => Task.FromResult(UpdateUserAudioVideoStatus(settings));
@@ -631,19 +688,51 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<SkypeOnlineUserAudioVideoSettingsPDto> GetUserAudioVideoStatusAsync(SkypeOnlineUserAudioVideoSettingsPDto settings) => Task.FromResult(GetUserAudioVideoStatus(settings));
         public SkypeOnlineUserDetailsPDto GetSkypeUserDetails(SkypeOnlineUserPDto settings) => throw new NotSupportedException("GetSkypeUserDetails is not kept by the Office 365 stand-in");
         public Task<SkypeOnlineUserDetailsPDto> GetSkypeUserDetailsAsync(SkypeOnlineUserPDto settings) => Task.FromResult(GetSkypeUserDetails(settings));
-        public StatusPDto AddAllowedFederatedDomain(SkypeOnlineFederatedDomainPDto domain) => throw new NotSupportedException("AddAllowedFederatedDomain is not kept by the Office 365 stand-in");
+        public StatusPDto AddAllowedFederatedDomain(SkypeOnlineFederatedDomainPDto domain)
+        {
+            lock (_tenants)
+                return Federate(CustomerOf(domain.CustomerId).Allowed, domain.FederatedDomainName, true);
+        }
         public Task<StatusPDto> AddAllowedFederatedDomainAsync(SkypeOnlineFederatedDomainPDto domain) => Task.FromResult(AddAllowedFederatedDomain(domain));
-        public StatusPDto AddBlockedFederatedDomain(SkypeOnlineFederatedDomainPDto domain) => throw new NotSupportedException("AddBlockedFederatedDomain is not kept by the Office 365 stand-in");
+        public StatusPDto AddBlockedFederatedDomain(SkypeOnlineFederatedDomainPDto domain)
+        {
+            lock (_tenants)
+                return Federate(CustomerOf(domain.CustomerId).Blocked, domain.FederatedDomainName, true);
+        }
         public Task<StatusPDto> AddBlockedFederatedDomainAsync(SkypeOnlineFederatedDomainPDto domain) => Task.FromResult(AddBlockedFederatedDomain(domain));
-        public SkypeOnlineFederatedDomainListPDto GetAllowedFederatedDomains(SkypeOnlineSettingsPDto settings) => throw new NotSupportedException("GetAllowedFederatedDomains is not kept by the Office 365 stand-in");
+        public SkypeOnlineFederatedDomainListPDto GetAllowedFederatedDomains(SkypeOnlineSettingsPDto settings)
+        {
+            lock (_tenants)
+                return new SkypeOnlineFederatedDomainListPDto { FederatedDomains = CustomerOf(settings.CustomerId).Allowed.OrderBy(d => d).ToList() };
+        }
         public Task<SkypeOnlineFederatedDomainListPDto> GetAllowedFederatedDomainsAsync(SkypeOnlineSettingsPDto settings) => Task.FromResult(GetAllowedFederatedDomains(settings));
-        public SkypeOnlineFederatedDomainListPDto GetBlockedFederatedDomains(SkypeOnlineSettingsPDto settings) => throw new NotSupportedException("GetBlockedFederatedDomains is not kept by the Office 365 stand-in");
+        public SkypeOnlineFederatedDomainListPDto GetBlockedFederatedDomains(SkypeOnlineSettingsPDto settings)
+        {
+            lock (_tenants)
+                return new SkypeOnlineFederatedDomainListPDto { FederatedDomains = CustomerOf(settings.CustomerId).Blocked.OrderBy(d => d).ToList() };
+        }
         public Task<SkypeOnlineFederatedDomainListPDto> GetBlockedFederatedDomainsAsync(SkypeOnlineSettingsPDto settings) => Task.FromResult(GetBlockedFederatedDomains(settings));
-        public StatusPDto RemoveBlockedFederatedDomain(SkypeOnlineFederatedDomainPDto domain) => throw new NotSupportedException("RemoveBlockedFederatedDomain is not kept by the Office 365 stand-in");
+        public StatusPDto RemoveBlockedFederatedDomain(SkypeOnlineFederatedDomainPDto domain)
+        {
+            lock (_tenants)
+                return Federate(CustomerOf(domain.CustomerId).Blocked, domain.FederatedDomainName, false);
+        }
         public Task<StatusPDto> RemoveBlockedFederatedDomainAsync(SkypeOnlineFederatedDomainPDto domain) => Task.FromResult(RemoveBlockedFederatedDomain(domain));
-        public StatusPDto RemoveAllowedFederatedDomain(SkypeOnlineFederatedDomainPDto domain) => throw new NotSupportedException("RemoveAllowedFederatedDomain is not kept by the Office 365 stand-in");
+        public StatusPDto RemoveAllowedFederatedDomain(SkypeOnlineFederatedDomainPDto domain)
+        {
+            lock (_tenants)
+                return Federate(CustomerOf(domain.CustomerId).Allowed, domain.FederatedDomainName, false);
+        }
         public Task<StatusPDto> RemoveAllowedFederatedDomainAsync(SkypeOnlineFederatedDomainPDto domain) => Task.FromResult(RemoveAllowedFederatedDomain(domain));
-        public StatusPDto UpdateFederationSettings(SkypeOnlineFederationSettingsPDto settings) => throw new NotSupportedException("UpdateFederationSettings is not kept by the Office 365 stand-in");
+        public StatusPDto UpdateFederationSettings(SkypeOnlineFederationSettingsPDto settings)
+        {
+            lock (_tenants)
+            {
+                CustomerOf(settings.CustomerId).Federation = settings;
+                settings.Settings = null;
+                return Status(true, null);
+            }
+        }
         public Task<StatusPDto> UpdateFederationSettingsAsync(SkypeOnlineFederationSettingsPDto settings) => Task.FromResult(UpdateFederationSettings(settings));
         public StatusPDto AssignVoicePolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => throw new NotSupportedException("AssignVoicePolicyToUser is not kept by the Office 365 stand-in");
         public Task<StatusPDto> AssignVoicePolicyToUserAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(AssignVoicePolicyToUser(userPolicy));

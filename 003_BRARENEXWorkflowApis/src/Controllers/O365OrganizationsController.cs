@@ -315,7 +315,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <param name="input">The input.</param>
         /// <returns>HttpResponseMessage.</returns>
         [Route("organizations/{organizationId:int:min(1)}/skype-federation/allowed-domains")]
-        [HttpPut]
+        [HttpDelete]
         [ValidateModel]
         [Audit("O365Organizations", "RemoveAllowedFederatedDomain", "", "")]
         public HttpResponseMessage RemoveAllowedFederatedDomain(int organizationId, SkypeOnlineFederatedDomainDto input)
@@ -332,7 +332,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <param name="input">The input.</param>
         /// <returns>HttpResponseMessage.</returns>
         [Route("organizations/{organizationId:int:min(1)}/skype-federation/blocked-domains")]
-        [HttpPut]
+        [HttpDelete]
         [ValidateModel]
         [Audit("O365Organizations", "RemoveBlockedFederatedDomain", "", "")]
         public HttpResponseMessage RemoveBlockedFederatedDomain(int organizationId, SkypeOnlineFederatedDomainDto input)

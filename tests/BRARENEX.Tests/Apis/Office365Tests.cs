@@ -215,5 +215,25 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Delete, "office365/mail-domains/" + mailDomainId);
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildomain"""));
         }
+
+        [Fact]
+        public async Task A_tenants_Skype_Online_settings_and_federated_domains_are_changed_in_Office_365_and_read_back()
+        {
+            int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("fourthcoffee", "fourthcoffee")))["OrganizationId"];
+            string skype = "office365/organizations/" + organizationId + "/skype";
+            await _server.Ok(HttpMethod.Put, skype + "-privacy", new JObject { ["EnablePrivacyMode"] = true, ["AutoInitiateContacts"] = true });
+            await _server.Ok(HttpMethod.Put, skype + "-meeting", new JObject { ["HelpUrl"] = "http://help.fourthcoffee.example", ["PstnCallersBypassLobby"] = true });
+            Assert.True(_office365.Tenants.Values.Single().Privacy.EnablePrivacyMode);
+            Assert.True((bool)(await _server.Ok(HttpMethod.Get, skype + "-privacy"))["AutoInitiateContacts"]);
+            Assert.Equal("http://help.fourthcoffee.example", (string)(await _server.Ok(HttpMethod.Get, skype + "-meeting"))["HelpUrl"]);
+
+            var domain = new JObject { ["FederatedDomainName"] = "partner.example" };
+            await _server.Ok(HttpMethod.Put, skype + "-federation/allowed-domains", domain);
+            var (status, _) = await _server.Send(HttpMethod.Put, skype + "-federation/allowed-domains", domain);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal("partner.example", (string)(await _server.Ok(HttpMethod.Get, skype + "-federation/allowed-domains"))["FederatedDomains"].Single()["FederatedDomainName"]);
+            await _server.Ok(HttpMethod.Delete, skype + "-federation/allowed-domains", domain);
+            Assert.Empty(_office365.Tenants.Values.Single().Allowed);
+        }
     }
 }
