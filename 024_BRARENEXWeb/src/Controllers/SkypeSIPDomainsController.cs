@@ -36,7 +36,7 @@ namespace BRARENEX.Web.Controllers
     public PartialViewResult ListSIPDomains(SkypeSIPDomainSearchModel searchModel)
     {
       var sipDomains = _SkypeSIPDomainsServiceClient.GetAllSkypeSIPDomains(searchModel ?? new SkypeSIPDomainSearchModel());
-      return PartialView("_ListSIPDomains", sipDomains ?? new SkypeSIPDomainsModel { SipDomains = new List<SkypeSIPDomainModel>() });
+      return PartialView("ListSIPDomains", sipDomains ?? new SkypeSIPDomainsModel { SipDomains = new List<SkypeSIPDomainModel>() });
     }
 
     public ActionResult DeleteSIPDomain(int sipdomainId)
