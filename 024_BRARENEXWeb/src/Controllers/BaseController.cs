@@ -60,6 +60,14 @@ namespace BRARENEX.Web.Controllers
             ViewBag.ViewOptions = viewOptions;
             return PartialView(modelDataOptions);
         }
+        /// <summary>
+        /// The named partial view with its model: declared here so that a view's name and model
+        /// do not bind to the overload above.
+        /// </summary>
+        protected internal new PartialViewResult PartialView(string viewName, object model)
+        {
+            return base.PartialView(viewName, model);
+        }
         protected ActionResult ReturnView()
         {
             return null;
@@ -97,9 +105,12 @@ namespace BRARENEX.Web.Controllers
             jsonSerializerSettings.Converters.Add(new BooleanJsonConverter());
             return JsonConvert.DeserializeObject<T>(json.Replace("\r\n", "&nbsp"), jsonSerializerSettings);
         }
+        /// <summary>
+        /// Sends the page of an AJAX form to the address (a script the form's request runs).
+        /// </summary>
         protected ActionResult JsRedirectToAction(string url)
         {
-            return null;
+            return JavaScript("window.location.href = " + JsonConvert.SerializeObject(url) + ";");
         }
         protected ActionResult JsRedirectToAction(string url, bool modelDialog, string gridPrefixName = "")
         {
