@@ -156,3 +156,10 @@ CREATE TABLE "exchangepfmailbox" (
     "upgradelockapplieddatetime" timestamp NOT NULL DEFAULT now(),
     PRIMARY KEY ("pfmailboxname", "userid", "serverroleid")
 );
+
+-- The host's Exchange hybrid settings (section HybridSettings): the on-premises server the migration endpoints name and
+-- the tenant domain mail of migrated mailboxes is delivered to.
+INSERT INTO "configurations" ("configname", "section", "userid", "configvalue", "isarchived") VALUES
+    ('HybridSettings', 'HybridSettings', 1, '{"ConfigurationItems":[{"SystemName":"MigrationEndpointServer","Value":""},{"SystemName":"TargetDeliveryDomain","Value":""}]}', false);
+INSERT INTO "hcconfigurations" ("systemname", "userid", "value") VALUES
+    ('MigrationEndpointServer', 1, ''), ('TargetDeliveryDomain', 1, '');

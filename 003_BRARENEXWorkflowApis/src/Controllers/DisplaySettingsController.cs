@@ -109,7 +109,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The leading "~/" discards the "settings" prefix, so this resolves to
             // /exchange-hybrid-settings at the site root rather than under settings.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.GetDisplaySettings(ApiUserOwnerId, ConfigurationSectionsEnum.HybridSettings));
         }
 
         /// <summary> 
@@ -124,7 +124,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Shares the root-level path with the GET above. Moving one without the other splits
             // the read and write URLs.
-            return null;
+            settings.UserId = ApiUserOwnerId;
+            settings.LoggedInUserId = ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.UpdateDisplaySettings(settings, ConfigurationSectionsEnum.HybridSettings));
         }
 
         #endregion "Public Methods"

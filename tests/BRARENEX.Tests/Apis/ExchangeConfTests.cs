@@ -286,5 +286,25 @@ namespace BRARENEX.Tests.Apis
             Assert.True((bool)organization["IsResourceSync"]);
             Assert.Equal("Mailbox Database 01", (string)organization["MailboxDatabaseName"]);
         }
+
+        [Fact]
+        public async Task The_Exchange_hybrid_settings_are_read_and_changed()
+        {
+            try
+            {
+                var settings = (await _server.Ok(HttpMethod.Get, "exchange-hybrid-settings"))["ConfigurationItems"];
+                Assert.Contains("TargetDeliveryDomain", settings.Select(i => (string)i["SystemName"]));
+
+                await _server.Ok(HttpMethod.Put, "exchange-hybrid-settings", new JObject { ["ConfigurationItems"] = new JArray(
+                    new JObject { ["SystemName"] = "MigrationEndpointServer", ["Value"] = "ex1.corp.example" },
+                    new JObject { ["SystemName"] = "TargetDeliveryDomain", ["Value"] = "fabrikam.mail.example" }) });
+                settings = (await _server.Ok(HttpMethod.Get, "exchange-hybrid-settings"))["ConfigurationItems"];
+                Assert.Equal("fabrikam.mail.example", (string)settings.Single(i => (string)i["SystemName"] == "TargetDeliveryDomain")["ItemMetaData"]["Value"]);
+            }
+            finally
+            {
+                HostingServer.Sql(@"UPDATE ""configurations"" SET ""configvalue"" = '{""ConfigurationItems"":[{""SystemName"":""MigrationEndpointServer"",""Value"":""""},{""SystemName"":""TargetDeliveryDomain"",""Value"":""""}]}' WHERE ""section"" = 'HybridSettings'; UPDATE ""hcconfigurations"" SET ""value"" = '' WHERE ""systemname"" IN ('MigrationEndpointServer', 'TargetDeliveryDomain')");
+            }
+        }
     }
 }

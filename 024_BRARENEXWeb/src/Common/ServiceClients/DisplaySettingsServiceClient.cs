@@ -57,12 +57,12 @@ namespace BRARENEX.Web.Common.ServiceClients
             return PostAsync<StatusModel>(url, settings);
         }
         public ConfigurationItemsModel GetExgHybridSettings() {
-            var url = GetServiceUrl("Get") + "/Settings/ExgHybrid";
+            var url = GetServiceUrl("Get") + "/exchange-hybrid-settings";
             return Get<ConfigurationItemsModel>(url);
         }
         public StatusModel UpdateExgHybridSettings(ConfigurationItemsInputModel settings) {
-            var url = GetServiceUrl("Post") + "/Settings/UpdateExgHybridSettings";
-            return PostAsync<StatusModel>(url, settings);
+            // the back end saves them with a PUT on the route it reads them from
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new HcUriBuilder(WebConfig.ServiceRootUrl, "exchange-hybrid-settings"), settings);
         }
     }
 }
