@@ -21,6 +21,8 @@ using BRARENEX.Provisioning.Endpoints.MailServerService;
 using BRARENEX.Provisioning.Endpoints.Office365Service;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
 using BRARENEX.Provisioning.Endpoints.SharePointServerService;
+using BRARENEX.Provisioning.Endpoints.VirtualizationServerService;
+using BRARENEX.Provisioning.Endpoints.SkypeService;
 using BRARENEX.Stubs.ActiveDirectoryAgent;
 using BRARENEX.Stubs.DatabaseAgent;
 using BRARENEX.Stubs.DnsAgent;
@@ -30,11 +32,15 @@ using BRARENEX.Stubs.MailAgent;
 using BRARENEX.Stubs.FtpServerAgent;
 using BRARENEX.Stubs.PaymentGateway;
 using BRARENEX.Stubs.LicenseService;
+using BRARENEX.Stubs.SiteBuilder;
+using BRARENEX.Stubs.SpamFilter;
 using BRARENEX.Stubs.RegistrarService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
 using BRARENEX.Stubs.SharePointAgent;
+using BRARENEX.Stubs.SkypeAgent;
 using BRARENEX.Stubs.Smtp;
+using BRARENEX.Stubs.VirtualizationAgent;
 
 namespace BRARENEX.Stubs.AgentHost
 {
@@ -61,8 +67,10 @@ namespace BRARENEX.Stubs.AgentHost
             Host<IFtpServerService>(new FtpServerAgentStandIn(), ServicePathConstants.FtpServerEndpointService);
             Host<IActiveDirectoryService>(new ActiveDirectoryAgentStandIn(), ServicePathConstants.ActiveDirectoryEndpointService);
             Host<IExchangeServerService>(new ExchangeAgentStandIn(), ServicePathConstants.ExchangeServerEndpointService);
-            Host<IOffice365Service>(new Office365AgentStandIn(), ServicePathConstants.Office365EndpointService);
             Host<ISharePointServerService>(new SharePointAgentStandIn(), ServicePathConstants.SharePointServerEndpointService);
+            Host<IVirtualizationServerService>(new VirtualizationAgentStandIn(), ServicePathConstants.VirtualizationServerEndpointService);
+            Host<IOffice365Service>(new Office365AgentStandIn(), ServicePathConstants.Office365EndpointService);
+            Host<ISkypeService>(new SkypeAgentStandIn(), ServicePathConstants.SkypeEndpointService);
 
             // Last: the server-info agent holds the services hosted here as the server's system services.
             Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),
@@ -84,6 +92,14 @@ namespace BRARENEX.Stubs.AgentHost
             string registrarAddress = ConfigurationManager.AppSettings["RegistrarServiceAddress"] ?? "http://127.0.0.1:8093/";
             new RegistrarServiceStandIn(registrarAddress).Start();
             Console.WriteLine("Domain registrar stand-in on " + registrarAddress);
+
+            string spamFilterAddress = ConfigurationManager.AppSettings["SpamFilterAddress"] ?? "http://127.0.0.1:8094/";
+            new SpamFilterStandIn(spamFilterAddress).Start();
+            Console.WriteLine("Spam filter stand-in on " + spamFilterAddress);
+
+            string siteBuilderAddress = ConfigurationManager.AppSettings["SiteBuilderAddress"] ?? "http://127.0.0.1:8095/";
+            new SiteBuilderStandIn(siteBuilderAddress).Start();
+            Console.WriteLine("Site builder stand-in on " + siteBuilderAddress);
 
             Thread.Sleep(Timeout.Infinite);
         }
