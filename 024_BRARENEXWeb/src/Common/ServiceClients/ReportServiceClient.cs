@@ -2,15 +2,19 @@
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
+    using BRARENEX.Common.Configurations;
+    using BRARENEX.Common.Helpers;
+    using BRARENEX.Common.HttpRequest.Uri;
     using BRARENEX.Web.Models.ExchangeServer;
     using BRARENEX.Web.Models.Reports;
     using BRARENEX.Web.Models.Shared;
+    using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
     /// <summary>
     /// Wrapper for the Report API covering quota, billing, income, expenses, invoices, mail server
     /// statistics, custom and dynamic reports, and report filters. Every method only builds a URL
-    /// from BaseUri and calls Get or Post, so the route text must match the API action name
-    /// exactly.
+    /// from BaseUri and calls Get or Post, so the route text must match the API route exactly
+    /// (the billing ones are the back end's reports/billing routes).
     /// </summary>
     public class ReportServiceClient : ServiceClientBase
     {
@@ -43,8 +47,9 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public BillingReportsModel GetBillingReport(BillingReportSearchModel billingReportSearchModel)
         {
-            var _url = BaseUri + "api/Report/GetBillingReport";
-            return Post<BillingReportSearchModel, BillingReportsModel>(_url, billingReportSearchModel);
+            var _url = new HcUriBuilder(WebConfig.ServiceRootUrl, "reports/billing/customer-report");
+            return HttpRequestHelper<BillingReportsModel, BillingReportSearchModel>.Instance.Urlsetting(_url, billingReportSearchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         #endregion
@@ -73,13 +78,13 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public OwnerbillingStatsTowardChildsModel GetOwnerbillingStatsTowardsChild(int userId)
         {
-            var _url = BaseUri + "api/Report/GetOwnerbillingStatsTowardsChild?userId=" + userId;
+            var _url = BaseUri + "reports/billing/" + userId + "/child-stats";
             return Get<OwnerbillingStatsTowardChildsModel>(_url);
         }
 
         public UserbillingStatsTowardOwnerModel GetUserbillingStatsTowardOwner(int userId)
         {
-            var _url = BaseUri + "api/Report/GetUserbillingStatsTowardOwner?userId=" + userId;
+            var _url = BaseUri + "reports/billing/" + userId + "/user-stats";
             return Get<UserbillingStatsTowardOwnerModel>(_url);
         }
         #endregion
@@ -94,7 +99,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public InvoiceStatsModel GetClientInvoiceStats(int userId)
         {
-            var _url = BaseUri + "api/Report/GetClientInvoiceStats?userId=" + userId;
+            var _url = BaseUri + "reports/billing/" + userId + "/client-invoice-stats";
             return Get<InvoiceStatsModel>(_url);
         }
         #endregion
@@ -305,7 +310,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public BillingStatsReportModel GetDailyIncomeStats()
         {
-            var _url = BaseUri + "api/Report/GetDailyIncomeStats";
+            var _url = BaseUri + "reports/billing/incomestats/daily";
             return Get<BillingStatsReportModel>(_url);
         }
 
@@ -328,7 +333,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public BillingStatsReportModel GetWeeklyIncomeStats()
         {
-            var _url = BaseUri + "api/Report/GetWeeklyIncomeStats";
+            var _url = BaseUri + "reports/billing/incomestats/weekly";
             return Get<BillingStatsReportModel>(_url);
         }
 
@@ -338,7 +343,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public BillingStatsReportModel GetMonthlyIncomeStats()
         {
-            var _url = BaseUri + "api/Report/GetMonthlyIncomeStats";
+            var _url = BaseUri + "reports/billing/incomestats/monthy";
             return Get<BillingStatsReportModel>(_url);
         }
 
@@ -349,7 +354,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public BillingStatsReportModel GetDailyCashFlowStats()
         {
-            var _url = BaseUri + "api/Report/GetDailyCashFlowStats";
+            var _url = BaseUri + "reports/billing/cashflow/daily";
             return Get<BillingStatsReportModel>(_url);
         }
 
@@ -360,7 +365,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public BillingStatsReportModel GetWeeklyCashFlowStats()
         {
-            var _url = BaseUri + "api/Report/GetWeeklyCashFlowStats";
+            var _url = BaseUri + "reports/billing/cashflow/weekly";
             return Get<BillingStatsReportModel>(_url);
         }
 
@@ -370,7 +375,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public BillingStatsReportModel GetMonthlyCashFlowStats()
         {
-            var _url = BaseUri + "api/Report/GetMonthlyCashFlowStats";
+            var _url = BaseUri + "reports/billing/cashflow/monthy";
             return Get<BillingStatsReportModel>(_url);
         }
 
@@ -386,8 +391,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public BillingFilterReportsModel GetAllBillingFilterReports(BillingFilterReportSearchModel searchModel)
         {
-            var _url = BaseUri + "api/Report/GetAllBillingFilterReports";
-            return Post<BillingFilterReportSearchModel, BillingFilterReportsModel>(_url, searchModel);
+            var _url = new HcUriBuilder(WebConfig.ServiceRootUrl, "reports/billing/filters");
+            return HttpRequestHelper<BillingFilterReportsModel, BillingFilterReportSearchModel>.Instance.Urlsetting(_url, searchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -397,7 +403,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public BillingFilterReportModel AddBillingReportFilter(BillingFilterReportModel filterModel)
         {
-            var _url = BaseUri + "api/Report/AddBillingReportFilter";
+            var _url = BaseUri + "reports/billing/filters";
             // Same pattern as AddDynamicReportFilter, but posts to the billing filter route with
             // the billing filter model.
             return Post<BillingFilterReportModel, BillingFilterReportModel>(_url, filterModel);
@@ -410,7 +416,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public BillingFilterReportModel GetBillingReportFilterDetails(int reportId)
         {
-            var _url = BaseUri + "api/Report/GetBillingReportFilterDetails?reportId=" + reportId;
+            var _url = BaseUri + "reports/billing/filters/" + reportId;
             return Get<BillingFilterReportModel>(_url);
         }
         #endregion
