@@ -88,9 +88,20 @@ namespace BRARENEX.Web.Controllers
         {
             return null;
         }
+        /// <summary>
+        /// The named partial view rendered with its model, as HTML text (for a part of a page
+        /// that a view shows as it is).
+        /// </summary>
         protected string RenderViewToString(string viewName, object model)
         {
-            return null;
+            ViewData.Model = model;
+            using (var writer = new System.IO.StringWriter())
+            {
+                var view = ViewEngines.Engines.FindPartialView(ControllerContext, viewName);
+                view.View.Render(new ViewContext(ControllerContext, view.View, ViewData, TempData, writer), writer);
+                view.ViewEngine.ReleaseView(ControllerContext, view.View);
+                return writer.ToString();
+            }
         }
         /// <summary>
         /// The raw JSON text is rewritten before parsing, so every CRLF pair becomes the literal
@@ -161,6 +172,22 @@ namespace BRARENEX.Web.Controllers
         protected string GetPanelBrowserUrl()
         {
             return System.Configuration.ConfigurationManager.AppSettings["BaseURL"];
+        }
+
+        /// <summary>
+        /// Writes an exception an action caught to the panel's log.
+        /// </summary>
+        protected void LogException(Exception exception)
+        {
+            LogHelper.LogError(exception);
+        }
+
+        /// <summary>
+        /// The message of an exception an action caught, as a page shows it in its status line.
+        /// </summary>
+        protected string FormatExceptionForView(Exception exception)
+        {
+            return HttpUtility.HtmlEncode(exception.Message);
         }
     }
 }

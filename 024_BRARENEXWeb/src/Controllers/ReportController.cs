@@ -6,19 +6,16 @@ using System.Configuration;
 using System.Linq;
 using System.Security;
 using System.Web.Mvc;
-using BRARENEX.Common.FileTransfer.ServiceContracts;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.Helpers;
-using BRARENEX.Web.Common.Infrastructure;
-using BRARENEX.Web.Common.ResponseMessages;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Common.ServiceContracts;
 using BRARENEX.Web.Models.ExchangeServer;
+using BRARENEX.Web.Models.Invoice;
+using BRARENEX.Web.Models.Plan;
 using BRARENEX.Web.Models.Reports;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.User;
-using BRARENEX.Web.Mvc.Html;
 using Microsoft.CSharp.RuntimeBinder;
 using Newtonsoft.Json.Linq;
 
@@ -40,6 +37,19 @@ namespace BRARENEX.Web.Controllers
         private readonly SoldPlanServiceClient _sps;
         private readonly PurchasedPlanServiceClient _pps;
         private readonly UsersServiceClient _usc;
+
+        public ReportController()
+        {
+            _reportServiceClient = new ReportServiceClient();
+            _rs = new ResourceServiceClient();
+            _ps = new PlanServiceClient();
+            _bcs = new BillingConfigServiceClient();
+            _pms = new PaymentServiceClient();
+            _ivs = new InvoicesServiceClient();
+            _sps = new SoldPlanServiceClient();
+            _pps = new PurchasedPlanServiceClient();
+            _usc = new UsersServiceClient();
+        }
 
         #endregion Service Implementation.
 
@@ -111,13 +121,13 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult BillingReport(BillingReportSearchModel user)
         {
-            user.SubHeader = this.RenderPartialViewToString("_BillingReportMenuItems", new List<MenuItemModel>());
-            user.FilterReportSubHeader = this.RenderPartialViewToString("_BillingFilterMenuItems", _rs.GetBillingFilterReportList().Select(i => new MultiBCModel
+            user.SubHeader = RenderViewToString("_BillingReportMenuItems", new List<MenuItemModel>());
+            user.FilterReportSubHeader = RenderViewToString("_BillingFilterMenuItems", _reportServiceClient.GetAllBillingFilterReports(new BillingFilterReportSearchModel()).BillingFilterReports.Select(i => new MultiBCModel
             {
-                BusinessCasesTitle = i.ReportFilterName,
-                BusinessCasesActionLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("BillingFilterReports",
-                    "Report", new { groupId = i.FrequencyFilterId,groupName=i.ReportFilterName }),
-            }).ToList().OrderBy(i => i.BusinessCasesTitle));
+                Display = i.DisplayName,
+                Url = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("BillingFilterReports",
+                    "Report", new { groupId = i.BillingReportGroupId,groupName=i.DisplayName }),
+            }).ToList().OrderBy(i => i.Display));
             return View("BillingReport", user);
         }
 
@@ -125,9 +135,9 @@ namespace BRARENEX.Web.Controllers
         {
             try
             {
-                var billingReport = _pms.GetBillingReport(billingReportSearch);
-                ViewBag.CurrentPageIndex = billingReportSearch.PageIndex;
-                return PartialView("_BillingReportList", billingReport.BillingReportList);
+                var billingReport = _reportServiceClient.GetBillingReport(billingReportSearch);
+                ViewBag.CurrentPageIndex = billingReportSearch.CurrentPage;
+                return PartialView("_BillingReportList", billingReport.BillingReports);
             }
             catch (Exception exception)
             {
@@ -198,7 +208,7 @@ namespace BRARENEX.Web.Controllers
             switch (billingStatsSearch.AccessType)
             {
                 case 1:
-                    billingStatsSummary = _pms.GetTotalInvoicesSummary(billingStatsSearch);
+                    billingStatsSummary = _reportServiceClient.GetClientInvoiceStats(billingStatsSearch.UserId);
                     return PartialView("_TotalInvoicesSummary", billingStatsSummary);
 
                 case 2:
@@ -232,7 +242,7 @@ namespace BRARENEX.Web.Controllers
             switch (billingStatsSearch.AccessType)
             {
                 case 1:
-                    billingStatsSummary = _pms.GetTotalInvoicesSummary(billingStatsSearch);
+                    billingStatsSummary = _reportServiceClient.GetClientInvoiceStats(billingStatsSearch.UserId);
                     return PartialView("_TotalInvoicesSummary", billingStatsSummary);
 
                 case 2:
@@ -299,7 +309,7 @@ namespace BRARENEX.Web.Controllers
             billingReportSearch.ReportType = "RecentPaymentsByUsers";
             billingReportSearch.RecordCount = 5;
             billingReportSearch.IsFilterView = false;
-            var _usersSearch = new UserSearchModel();
+            var _usersSearch = new UsersSearchModel();
             _usersSearch.AccessType = 1;
             _usersSearch.SortBy = "Name";
             _usersSearch.SortDirection = "Desc";
@@ -309,8 +319,8 @@ namespace BRARENEX.Web.Controllers
             _usersSearch.SearchString = "";
             _usersSearch.SearchValue = "Active";
             billingReportSearch.UsersSearch = _usersSearch;
-            var billingReport = _pms.GetBillingReport(billingReportSearch);
-            return PartialView("_ListPaymentsByUsers", billingReport.BillingReportList);
+            var billingReport = _reportServiceClient.GetBillingReport(billingReportSearch);
+            return PartialView("_ListPaymentsByUsers", billingReport.BillingReports);
         }
 
         public ActionResult RecentUserInvoices(BillingReportSearchModel billingReportSearch)
@@ -318,7 +328,7 @@ namespace BRARENEX.Web.Controllers
             billingReportSearch.ReportType = "RecentUserInvoices";
             billingReportSearch.RecordCount = 5;
             billingReportSearch.IsFilterView = false;
-            var _usersSearch = new UserSearchModel();
+            var _usersSearch = new UsersSearchModel();
             _usersSearch.AccessType = 1;
             _usersSearch.SortBy = "Name";
             _usersSearch.SortDirection = "Desc";
@@ -328,8 +338,8 @@ namespace BRARENEX.Web.Controllers
             _usersSearch.SearchString = "";
             _usersSearch.SearchValue = "InActive";
             billingReportSearch.UsersSearch = _usersSearch;
-            var billingReport = _pms.GetBillingReport(billingReportSearch);
-            return PartialView("_ListUserInvoices", billingReport.BillingReportList);
+            var billingReport = _reportServiceClient.GetBillingReport(billingReportSearch);
+            return PartialView("_ListUserInvoices", billingReport.BillingReports);
         }
 
         public ActionResult RecentInvoicesReceivedByMe(BillingReportSearchModel billingReportSearch)
@@ -337,7 +347,7 @@ namespace BRARENEX.Web.Controllers
             billingReportSearch.ReportType = "RecentInvoicesReceivedByMe";
             billingReportSearch.RecordCount = 5;
             billingReportSearch.IsFilterView = false;
-            var _usersSearch = new UserSearchModel();
+            var _usersSearch = new UsersSearchModel();
             _usersSearch.AccessType = 1;
             _usersSearch.SortBy = "Name";
             _usersSearch.SortDirection = "Desc";
@@ -347,8 +357,8 @@ namespace BRARENEX.Web.Controllers
             _usersSearch.SearchString = "";
             _usersSearch.SearchValue = "Pending";
             billingReportSearch.UsersSearch = _usersSearch;
-            var billingReport = _pms.GetBillingReport(billingReportSearch);
-            return PartialView("_ListInvoicesReceivedByMe", billingReport.BillingReportList);
+            var billingReport = _reportServiceClient.GetBillingReport(billingReportSearch);
+            return PartialView("_ListInvoicesReceivedByMe", billingReport.BillingReports);
         }
 
         public ActionResult RecentPaymentsByMe(BillingStatsSearchModel billingStatsSearch)
@@ -394,15 +404,15 @@ namespace BRARENEX.Web.Controllers
         #region Filter Reports
         public ActionResult BillingFilterReports(int groupId,string groupName="")
         {
-            var billingFilterReport = _ls.GetBillingFilterReports(new BillingFilterReportSearchModel
+            var billingFilterReport = _reportServiceClient.GetAllBillingFilterReports(new BillingFilterReportSearchModel
             {
-                FilterGroupId = groupId,
+                BillingReportGroupId = groupId,
 
             });
             var model = new BillingFilterReport
             {
                 BillingFilterReports = billingFilterReport.BillingFilterReports,
-                AddBillingFilterReportModel = new AddBillingFilterReportModel { FrequencyFilterId = groupId, ReportName = "No Name", MonthlyFlag = false, IsRecentFilterReport = false },
+                AddBillingFilterReportModel = new AddBillingFilterReportModel { BillingReportGroupId = groupId, ReportName = "No Name", MonthlyFlag = false, IsRecentFilterReport = false },
                 GroupName=groupName
             };
             ViewBag.HideAddNewLink = false;
@@ -414,7 +424,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult AddCustomerFilterReport(int grouptId, int userId)
         {
             ViewBag.HideAddNewLink = true;
-            var _usersSearch = new UserSearchModel();
+            var _usersSearch = new UsersSearchModel();
             _usersSearch.AccessType = 1;
             _usersSearch.SortBy = "Name";
             _usersSearch.SortDirection = "Desc";
@@ -433,15 +443,15 @@ namespace BRARENEX.Web.Controllers
         {
             try
             {
-                var billingFilterReport = _ls.GetBillingFilterReports(new BillingFilterReportSearchModel
+                var billingFilterReport = _reportServiceClient.GetAllBillingFilterReports(new BillingFilterReportSearchModel
                 {
-                    FilterGroupId = user.FrequencyFilterId,
+                    BillingReportGroupId = user.BillingReportGroupId,
 
                 });
                 var model = new BillingFilterReport
                 {
                     BillingFilterReports = billingFilterReport.BillingFilterReports,
-                    AddBillingFilterReportModel = new AddBillingFilterReportModel { FrequencyFilterId = user.FrequencyFilterId, ReportName = "No Name", MonthlyFlag = true, FilterId = 0, IsRecentFilterReport = false, UserId = user.UserId }
+                    AddBillingFilterReportModel = new AddBillingFilterReportModel { BillingReportGroupId = user.BillingReportGroupId, ReportName = "No Name", MonthlyFlag = true, UserBillingReportId = 0, IsRecentFilterReport = false, UserId = user.UserId }
                 };
                 return View("BillingFilterReports", model);
             }
@@ -497,7 +507,7 @@ namespace BRARENEX.Web.Controllers
 
                 IList<MenuItemModel> otherFilterColumns = ConvertColumnsToMultiBCModel(AppendOtherFilterColumns(columns));
 
-                string _otherFilters = RenderPartialViewToString("_ReportColumns", otherFilterColumns);
+                string _otherFilters = RenderViewToString("_ReportColumns", otherFilterColumns);
 
                 ViewBag.Columns = _otherFilters;
                 ViewBag.MailBoxFilter = exgReportModel.MailboxRoleIDs;
@@ -509,7 +519,7 @@ namespace BRARENEX.Web.Controllers
                 exgReportModel.ReportId = 0;
             }
 
-            string mlbBCItems = RenderPartialViewToString("_MNU", GetMailBoxRoles());
+            string mlbBCItems = RenderViewToString("_MNU", GetMailBoxRoles());
 
             ViewBag.MailBoxRoles = mlbBCItems;
             ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("ExchangeCustomReportIndex",
@@ -561,10 +571,10 @@ namespace BRARENEX.Web.Controllers
 
                 IList<MenuItemModel> otherFilterColumns = ConvertColumnsToMultiBCModel(AppendOtherFilterColumns(columns));
 
-                string _otherFilters = RenderPartialViewToString("_ReportColumns", otherFilterColumns);
+                string _otherFilters = RenderViewToString("_ReportColumns", otherFilterColumns);
 
                 ViewBag.Columns = _otherFilters;
-                ViewBag.MailBoxRoles = RenderPartialViewToString("_MNU", mailboxRoles);
+                ViewBag.MailBoxRoles = RenderViewToString("_MNU", mailboxRoles);
                 ViewBag.MailBoxFilter = exgReportModel.MailboxRoleIDs;
                 ViewBag.Sucess = true;
                 ViewBag.Added = false;
@@ -663,7 +673,7 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DynamicReports(int groupId, string reportGroup = "")
         {
-            var dynamicReports = _rs.GetDynamicReports(new DynamicReportsSearchModel { FilterGroupId = groupId, RecordCount = -1 }).ReportsList;
+            var dynamicReports = _reportServiceClient.GetAllDynamicReports(new DynamicReportsSearchModel { GroupId = groupId, RecordCount = -1 }).DynamicReports;
             var model = new DynamicReports
             {
                 DynamicReportsList = dynamicReports,
@@ -688,8 +698,8 @@ namespace BRARENEX.Web.Controllers
         {
             try
             {
-                var reports = _rs.GetDynamicReports(report);
-                ViewBag.TotalCount = reports.TotalCount;
+                var reports = _reportServiceClient.GetAllDynamicReports(report);
+                ViewBag.TotalCount = reports.TotalRecords;
                 ViewBag.PageSize = report.PageSize;
                 return PartialView("_DynamicReports", reports);
             }

@@ -42,6 +42,18 @@ namespace BRARENEX.Web.Models.Reports
 
         public DateTime? FromDate { get; set; }
 
+        /// <summary>
+        /// Which of the billing dashboard's summaries the page shows (1 all invoices, 2 paid, 3
+        /// pending, 4 outgoing, 5 incoming, 6 tax).
+        /// </summary>
+        public int AccessType { get; set; }
+
+        /// <summary>
+        /// The report's menus, rendered, that the report page shows above its list.
+        /// </summary>
+        public string SubHeader { get; set; }
+        public string FilterReportSubHeader { get; set; }
+
 
 
 

@@ -13,5 +13,11 @@ namespace BRARENEX.Web.Models.Reports
         public string UserName { get; set; }
 
         public string Flag { get; set; }
+
+        /// <summary>
+        /// Which summary of the user's billing is asked for (1 all invoices, 2 paid, 3 pending, 4
+        /// outgoing, 5 incoming, else the tax).
+        /// </summary>
+        public int AccessType { get; set; }
     }
 }
