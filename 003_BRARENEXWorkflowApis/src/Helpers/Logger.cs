@@ -24,6 +24,14 @@ namespace BRARENEX.Workflow.Apis.Helpers
             LogHelper.Logger.Error(message);
         }
 
+        /// <summary>
+        /// Writes the exception to the shared log at the level given.
+        /// </summary>
+        public static void log(LogLevelType level, Exception exception)
+        {
+            LogHelper.Logger.Log(level == LogLevelType.ERROR ? NLog.LogLevel.Error : NLog.LogLevel.Info, exception, exception.Message);
+        }
+
         public void Dispose()
         {
             NLog.LogManager.Flush();

@@ -49,6 +49,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// Logs the exception with the entry's source and method; null when it was logged, else the
+        /// reason it was not.
+        /// </summary>
+        public string AddNewErrorLog(ErrorLogDto loggerDto, Exception exception)
+        {
+            loggerDto.ExpceptionObj = exception;
+            return LogException(loggerDto);
+        }
+
         public ErrorLogDetailDto GetErrorLogDetail(int errorLogId)
         {
             try

@@ -403,6 +403,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return result;
         }
 
+        /// <summary>
+        /// The emails not sent yet, oldest first, at most count of them, as one page.
+        /// </summary>
+        public List<EmailsDto> GetUnProcessesdEmails(int count)
+        {
+            using (new UnitOfWorkScope())
+            {
+                var emails = DatabaseContext.EmailRepository.Take(count).Select(e => Mapper.Map<EmailDto>(e)).ToList();
+                return new List<EmailsDto> { new EmailsDto { Emails = emails, TotalRecords = emails.Count } };
+            }
+        }
+
         public void SendEmails()
         {
             var currJsRunContext = JsRunLogHook.OpenContext(System.Threading.Thread.CurrentPrincipal.Identity.Name + " | " + this.GetType().FullName + " | start");

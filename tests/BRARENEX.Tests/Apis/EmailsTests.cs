@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using BRARENEX.Stubs.Smtp;
+using BRARENEX.Workflow.Apis.Transactions;
 using BRARENEX.Workflow.Apis.Transactions.Helper;
 using BRARENEX.Workflow.Apis.Transactions.Helper.Emails;
 using Newtonsoft.Json.Linq;
@@ -97,6 +98,30 @@ namespace BRARENEX.Tests.Apis
 
                 await server.Send(HttpMethod.Delete, "panel-email-conf/emails/" + emailId, SupportApi.Admin);
                 Assert.Equal(1, (int)(await server.Send(HttpMethod.Get, "panel-email-conf/emails", SupportApi.Admin))["TotalRecords"]);
+            }
+        }
+
+        [Fact]
+        public async Task The_mail_service_sends_the_unsent_mails_and_marks_them_sent()
+        {
+            using (var server = SupportApi.CreateServer())
+            {
+                await server.Send(HttpMethod.Post, "panel-email-conf/mail-deilvery-settings", SupportApi.Admin, new JObject
+                {
+                    ["MailDeliveryType"] = "SMTP", ["SmtpServer"] = "127.0.0.1", ["SmtpPort"] = SmtpPort, ["FromAddress"] = "panel@example.test"
+                });
+                SupportApi.Sql(@"INSERT INTO ""email"" (""toaddress"", ""emailsubject"", ""emailbody"", ""sent"", ""dateadded"") VALUES
+                                 ('one@example.test', 'First', 'one', false, now()), ('two@example.test', 'Second', 'two', false, now()),
+                                 ('old@example.test', 'Sent', 'old', true, now())");
+
+                var status = new EmailServicesTransaction(new EmailsTransaction(), new DbErrorLogTransaction(), new EmailHelperTransaction()).SendEmails();
+
+                Assert.True(status.IsSuccess);
+                var mails = Mails();
+                Assert.Equal(2, mails.Length);
+                Assert.Contains(mails, m => m.Contains("one@example.test"));
+                Assert.DoesNotContain(mails, m => m.Contains("old@example.test"));
+                Assert.All((await server.Send(HttpMethod.Get, "panel-email-conf/emails", SupportApi.Admin))["Emails"], e => Assert.True((bool)e["EmailStatus"]));
             }
         }
 

@@ -30,6 +30,8 @@ namespace BRARENEX.Tests.Apis
         {
             Sql(@"DELETE FROM ""token"" WHERE ""userid"" IN (SELECT ""userid"" FROM ""user"" WHERE ""username"" LIKE 'test-%');
                   DELETE FROM ""userbillingprofile"" WHERE ""userid"" IN (SELECT ""userid"" FROM ""user"" WHERE ""username"" LIKE 'test-%');
+                  DELETE FROM ""userprofile"" WHERE ""userid"" IN (SELECT ""userid"" FROM ""user"" WHERE ""username"" LIKE 'test-%');
+                  DELETE FROM ""customfield"";
                   DELETE FROM ""user"" WHERE ""username"" LIKE 'test-%'");
         }
 
@@ -131,6 +133,30 @@ namespace BRARENEX.Tests.Apis
         /// <summary>
         /// The in-memory server; the audit log (another group's) is not the subject here.
         /// </summary>
+        [Fact]
+        public async Task A_custom_field_is_filled_on_a_users_profile_and_read_back()
+        {
+            using (var server = CreateServer())
+            {
+                var token = await SignIn(server, "admin", "admin123");
+                var field = JObject.Parse(await (await Send(server, HttpMethod.Post, "panel-conf/custom-fields", token,
+                    new JObject { ["FieldName"] = "Department", ["IsGeneral"] = true })).Content.ReadAsStringAsync());
+                var userId = Add(new UsersTransaction(), "test-cf1", 3, 1);
+
+                var saved = await Send(server, HttpMethod.Put, "panel-users/" + userId + "/general-profile", token, new JObject
+                {
+                    ["FirstName"] = "Ann", ["LastName"] = "Lee", ["Country"] = 1, ["State"] = "CA", ["City"] = "Fresno", ["StreetAddress"] = "1 Main St",
+                    ["EmailAddress"] = "ann@example.com", ["PhoneNo"] = "555-0100", ["CustomFields"] = new JArray(new JObject { ["CustomFieldId"] = field["CustomFieldId"], ["Value"] = "Sales & <Support>" })
+                });
+                Assert.Equal(HttpStatusCode.NoContent, saved.StatusCode);
+
+                var profile = JObject.Parse(await (await Send(server, HttpMethod.Get, "panel-users/" + userId + "/general-profile", token)).Content.ReadAsStringAsync());
+                var value = Assert.Single(profile["CustomFields"]);
+                Assert.Equal((int)field["CustomFieldId"], (int)value["CustomFieldId"]);
+                Assert.Equal("Sales & <Support>", (string)value["Value"]);
+            }
+        }
+
         internal static ApiServer CreateServer()
         {
             return new ApiServer(builder => builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>());

@@ -22,5 +22,6 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         StatusDto DeleteSentBefore(System.DateTime sentbefore, int apiUserId);
         void SendEmails();
+        System.Collections.Generic.List<EmailsDto> GetUnProcessesdEmails(int count);
     }
 }

@@ -11,6 +11,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Returns a string instead of a status.
         /// </summary>
         string LogException(ErrorLogDto loggerDto);
+        string AddNewErrorLog(ErrorLogDto loggerDto, System.Exception exception);
         ErrorLogDetailDto GetErrorLogDetail(int errorLogId);
         ErrorLogsDto GetAllErrorLogs(ErrorLogSearchDto error);
         StatusDto DeleteExceptionLog(int apiUserId, int errorLogId);
