@@ -26,6 +26,7 @@ CREATE TABLE "userprofile" (
     "state" text,
     "city" text,
     "streetaddress" text,
+    "streetaddress2" text,
     "postalcode" text,
     "phoneno" text,
     "faxno" text,

@@ -215,10 +215,6 @@ CREATE TABLE "customfield" (
     "isgeneral" boolean NOT NULL DEFAULT false
 );
 
--- a user's custom field values are kept in its general profile (users/{id}/general-profile); the profile
--- (userprofile, 015_settings.sql) also keeps the second street line UserProfile writes
-ALTER TABLE "userprofile" ADD COLUMN "streetaddress2" text;
-
 -- the panel's menu entries (a tree by ParentMenuItemId, of a menu type) and the custom menu
 -- entries an owner adds for itself, its users or all users
 CREATE TABLE "menuitem" (
