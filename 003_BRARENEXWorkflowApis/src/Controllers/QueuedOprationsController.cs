@@ -5,6 +5,7 @@ using System.Web.Http;
 using BRARENEX.Common.Logging;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.QueuedOperation;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -55,12 +56,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // The hashId in the route is the only thing that picks the operation; no user id
                 // or owner check is made here.
-                _queuedOperationTransaction.UpdateQueuedOperation(hashId,input);
+                input.ConfirmationHash = hashId;
+                _queuedOperationTransaction.UpdateQueuedOperation(input);
                 return Request.CreateResponse(HttpStatusCode.OK, new UpdateResultDto());
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -79,20 +81,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
             try
             {
                 // The permission lookup uses role id 0; only UserRole is read from the result.
-                var userPermDto = _userPermTransaction.GetUserPermissionDto(ConditionalApiUserId, 0);
-
+                
                 // Super admins skip the owner check; everyone else must pass
                 // ValidateUserOwnerAccess against the owner of the operation's user.
-                if (userPermDto.UserRole != (int) AuthUserRole.SuperAdmin)
+                if (!IsCurrentUserConditionalApiUser)
                 {
                     // The operation is loaded only for the owner check; a super admin starts it by
                     // id alone.
                     var operationDto = _queuedOperationTransaction.GetQueuedOperationDetails(queuedOperationId);
-                    var opsUser = _userTransaction.GetUserBasicInfoDtoById(operationDto.ApiUserId);
+                    var opsUser = _userTransaction.GetUserDetails(operationDto.ApiUserId);
 
                     // A denied caller gets status 421 with an ExceptionResultDto, not 403, and the
                     // operation is left as it was.
-                    if (!_userPermTransaction.ValidateUserOwnerAccess(ConditionalApiUserId, opsUser.OwnerId))
+                    if (!_userPermTransaction.ValidateRights(ConditionalApiUserId, opsUser.OwnerId))
                         return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode) 421,
                             new ExceptionResultDto
                             {
@@ -107,7 +108,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -127,16 +128,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // Same gate as start: a super admin skips it, any other caller must have owner
                 // access.
-                var userPermDto = _userPermTransaction.GetUserPermissionDto(ConditionalApiUserId, 0);
-
-                if (userPermDto.UserRole != (int)AuthUserRole.SuperAdmin)
+                
+                if (!IsCurrentUserConditionalApiUser)
                 {
                     // If the operation or its user is missing, the failure surfaces through the
                     // catch below.
                     var operationDto = _queuedOperationTransaction.GetQueuedOperationDetails(queuedOperationId);
-                    var opsUser = _userTransaction.GetUserBasicInfoDtoById(operationDto.ApiUserId);
+                    var opsUser = _userTransaction.GetUserDetails(operationDto.ApiUserId);
 
-                    if (!_userPermTransaction.ValidateUserOwnerAccess(ConditionalApiUserId, opsUser.OwnerId))
+                    if (!_userPermTransaction.ValidateRights(ConditionalApiUserId, opsUser.OwnerId))
                         return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to cancel this queued operation." });
                 }
                 // The id returned by the transaction is echoed back in a QueuedOperationsDto.
@@ -145,7 +145,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -163,16 +163,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // Unlike start and cancel, the operation is loaded before the role check because
                 // its details are also the response.
-                var userPermDto = _userPermTransaction.GetUserPermissionDto(ConditionalApiUserId, 0);
-                var operationDto = _queuedOperationTransaction.GetQueuedOperationDetails(queuedOperationId);
+                                var operationDto = _queuedOperationTransaction.GetQueuedOperationDetails(queuedOperationId);
                 // For non-super-admins the same owner rule gates reading as gates starting.
-                if (userPermDto.UserRole != (int)AuthUserRole.SuperAdmin)
+                if (!IsCurrentUserConditionalApiUser)
                 {
-                    var opsUser = _userTransaction.GetUserBasicInfoDtoById(operationDto.ApiUserId);
+                    var opsUser = _userTransaction.GetUserDetails(operationDto.ApiUserId);
 
                     // A denied read returns 421, so the details are only sent after the check
                     // passes.
-                    if (!_userPermTransaction.ValidateUserOwnerAccess(ConditionalApiUserId, opsUser.OwnerId))
+                    if (!_userPermTransaction.ValidateRights(ConditionalApiUserId, opsUser.OwnerId))
                         return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to read this queued operation." });
                 }
                 
@@ -180,7 +179,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -197,18 +196,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // Here the requested ApiUserId itself goes to ValidateUserOwnerAccess, not its
                 // owner; with no ApiUserId there is no check.
-                if(searchDto.ApiUserId.HasValue && _userPermTransaction.ValidateUserOwnerAccess(ConditionalApiUserId, searchDto.ApiUserId.Value) == false)
+                if(searchDto.ApiUserId.HasValue && _userPermTransaction.ValidateRights(ConditionalApiUserId, searchDto.ApiUserId.Value) == false)
                     return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to read queued operations of specific user." });
 
                 // The second argument is always null; the user filter is passed last as
                 // searchDto.ApiUserId.
-                var queuedOperationDto = _queuedOperationTransaction.GetAllQueuedOperations(searchDto.SearchText, null, searchDto.OrderBy, searchDto.AscOrder, searchDto.FromDate, searchDto.ToDate, searchDto.State, searchDto.Type, searchDto.Retries,
-                    searchDto.PageNumber, searchDto.PageSize, IncludeTotalCount,searchDto.ApiUserId);
+                var queuedOperationDto = _queuedOperationTransaction.GetAllQueuedOperations(searchDto);
                 return Request.CreateResponse(HttpStatusCode.OK, queuedOperationDto);
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }
@@ -228,19 +226,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // Delete has no super admin shortcut: every caller, super admins included, must
                 // pass the owner check.
                 var operationDto = _queuedOperationTransaction.GetQueuedOperationDetails(queuedOperationId);
-                var opsUser = _userTransaction.GetUserBasicInfoDtoById(operationDto.ApiUserId);
+                var opsUser = _userTransaction.GetUserDetails(operationDto.ApiUserId);
 
                 // A denied delete returns 421 before anything is removed.
-                if (!_userPermTransaction.ValidateUserOwnerAccess(ConditionalApiUserId, opsUser.OwnerId))
+                if (!_userPermTransaction.ValidateRights(ConditionalApiUserId, opsUser.OwnerId))
                     return Request.CreateResponse<ExceptionResultDto>((HttpStatusCode)421, new ExceptionResultDto { Code = 421, Message = "This user is not allowed to delete this queued operation." });
 
                 // Reached only after the owner check passes.
-                _queuedOperationTransaction.DeleteQueuedOperation(queuedOperationId);
+                _queuedOperationTransaction.DeleteQueuedOperation(ConditionalApiUserId, queuedOperationId);
                 return Request.CreateResponse(HttpStatusCode.OK, new DeleteResultDto());
             }
             catch (Exception e)
             {
-                LogUtil.Error(e);
+                LogHelper.LogError(e);
                 return GetExceptionResponse(e);
             }
         }

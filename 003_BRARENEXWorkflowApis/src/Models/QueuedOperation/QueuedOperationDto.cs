@@ -106,6 +106,11 @@ namespace BRARENEX.Workflow.Apis.Models.QueuedOperation
         /// </summary>
         public int TotalRecords { get; set; }
 
+        /// <summary>
+        /// The operation a start or a cancel changed; 0 when none was.
+        /// </summary>
+        public int QueuedOperationId { get; set; }
+
         #endregion
 		
 				
@@ -125,6 +130,11 @@ namespace BRARENEX.Workflow.Apis.Models.QueuedOperation
         /// can send it in the request and it appears in serialized output.
         /// </summary>
         public Int32 OwnerId { get; set; } 
+
+        /// <summary>
+        /// Only the operations this user queued, when given.
+        /// </summary>
+        public int? ApiUserId { get; set; }
         /// <summary>
         /// Gets or Sets ConfirmationHash
         /// </summary>

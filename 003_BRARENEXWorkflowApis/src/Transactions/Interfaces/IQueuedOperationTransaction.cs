@@ -50,5 +50,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// <param name="userId">The user identifier.</param>
         /// <returns></returns>
         StatusDto IsUserScheduledForAdvancedDelete(int userId);
+
+        int StartQueuedOperation(int queuedOperationId);
+
+        int CancelQueuedOperation(int queuedOperationId);
     }
 }

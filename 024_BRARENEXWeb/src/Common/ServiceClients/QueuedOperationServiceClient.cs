@@ -6,8 +6,8 @@ namespace BRARENEX.Web.Common.ServiceClients
     using BRARENEX.Web.Models.Shared;
 
     /// <summary>
-    /// Wrapper for the background job queue API. Start, cancel and delete each change state through
-    /// a GET with the id in the query string, so every call to those URLs acts on the job.
+    /// Wrapper for the background job queue API (the back end's queued-operations routes): start,
+    /// cancel and confirm are PUTs, delete a DELETE, each on the operation's own route.
     /// </summary>
     public class QueuedOperationServiceClient : ServiceClientBase
     {
@@ -17,8 +17,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateQueuedOperation(QueuedOperationModel queuedOperationDetail)
         {
-            var _url = BaseUri + "api/QueuedOperation/UpdateQueuedOperation";
-            return Post<QueuedOperationModel, StatusModel>(_url, queuedOperationDetail);
+            var _url = BaseUri + "queued-operations/" + System.Uri.EscapeDataString(queuedOperationDetail.ConfirmationHash ?? string.Empty) + "/confirm";
+            return Parse<StatusModel>(MakePUTrequest(_url, Newtonsoft.Json.JsonConvert.SerializeObject(queuedOperationDetail)));
         }
 
         /// <summary>
@@ -27,25 +27,25 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel StartQueuedOperation(int queuedOperationId)
         {
-            var _url = BaseUri + "api/QueuedOperation/StartQueuedOperation?queuedOperationId=" + queuedOperationId;
-            return Get< StatusModel>(_url);
+            var _url = BaseUri + "queued-operations/" + queuedOperationId + "/start";
+            return Changed(MakePUTrequest(_url, null));
         }
 
         public StatusModel CancelQueuedOperation(int queuedOperationId)
         {
-            var _url = BaseUri + "api/QueuedOperation/CancelQueuedOperation?queuedOperationId=" + queuedOperationId;
-            return Get<StatusModel>(_url);
+            var _url = BaseUri + "queued-operations/" + queuedOperationId + "/cancel";
+            return Changed(MakePUTrequest(_url, null));
         }
 
         public StatusModel DeleteQueuedOperation(int queuedOperationId)
         {
-            var _url = BaseUri + "api/QueuedOperation/DeleteQueuedOperation?queuedOperationId=" + queuedOperationId;
-            return Get<StatusModel>(_url);
+            var _url = BaseUri + "queued-operations/" + queuedOperationId;
+            return Parse<StatusModel>(MakeDELETErequest(_url));
         }
 
         public QueuedOperationModel GetQueuedOperationDetail(int queuedOperationId)
         {
-            var _url = BaseUri + "api/QueuedOperation/GetQueuedOperationDetail?queuedOperationId=" + queuedOperationId;
+            var _url = BaseUri + "queued-operations/" + queuedOperationId;
             return Get<QueuedOperationModel>(_url);
         }
 
@@ -54,8 +54,23 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public QueuedOperationsModel GetAllQueuedOperations(QueuedOperationSearchModel queuedOperationDetail)
         {
-            var _url = BaseUri + "api/QueuedOperation/GetAllQueuedOperations";
-            return Post<QueuedOperationSearchModel, QueuedOperationsModel>(_url, queuedOperationDetail);
+            var _url = BaseUri + "queued-operations?CurrentPage=" + queuedOperationDetail.CurrentPage + "&PageSize=" + queuedOperationDetail.PageSize
+                + "&QueuedBy=" + queuedOperationDetail.QueuedBy;
+            return Get<QueuedOperationsModel>(_url);
+        }
+
+        /// <summary>
+        /// A start or a cancel succeeded when the back end answers the operation it changed.
+        /// </summary>
+        private static StatusModel Changed(string answer)
+        {
+            var changed = Parse<QueuedOperationModel>(answer);
+            return new StatusModel { IsSuccess = changed != null && changed.QueuedOperationId > 0 };
+        }
+
+        private static T Parse<T>(string answer)
+        {
+            return string.IsNullOrWhiteSpace(answer) ? default(T) : Newtonsoft.Json.JsonConvert.DeserializeObject<T>(answer);
         }
     }
 }
