@@ -170,5 +170,7 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string Office365UserDeleted = "The Office 365 user is deleted.";
 
         public const string Office365NoLicenceLeft = "The subscription {0} has no licence left.";
+
+        public const string Office365MailDomainNotVerified = "The domain is not one of the tenant's verified mail domains.";
     }
 }

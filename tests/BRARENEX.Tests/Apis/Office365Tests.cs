@@ -31,7 +31,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -190,6 +190,50 @@ namespace BRARENEX.Tests.Apis
             (status, _) = await _server.Send(HttpMethod.Put, "office365/" + organizationId + "/users/" + bobId + "/licenses", new JObject { ["UserLicenses"] = new JArray(subscriptionId) });
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT ""consumedquantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+        }
+
+        [Fact]
+        public async Task A_mail_domain_is_added_with_its_DNS_record_verified_for_users_and_removed()
+        {
+            var (organizationId, _) = await TenantWithSubscription("adatum", 1);
+            var added = await _server.Ok(HttpMethod.Post, "office365/mail-domains", new JObject { ["MailDomain"] = "adatum.example", ["OrganizationId"] = organizationId });
+            int mailDomainId = (int)added["MailDomainId"];
+            var record = await _server.Ok(HttpMethod.Get, "office365/mail-domains/" + mailDomainId + "/dnsrecord");
+            Assert.False((bool)record["IsVerified"]);
+            Assert.False(string.IsNullOrEmpty((string)record["DnsTxtRecord"]));
+
+            var user = User(organizationId, "adatum", "carol");
+            user["MailDomainName"] = "adatum.example";
+            var (status, answer) = await _server.Send(HttpMethod.Post, "office365/" + organizationId + "/users", user);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(Messages.Office365MailDomainNotVerified, (string)answer["Message"]);
+
+            await _server.Ok(HttpMethod.Put, "office365/mail-domains/" + mailDomainId);
+            await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/users", user);
+            Assert.True(_office365.Tenants.Values.Single().Users.ContainsKey("carol@adatum.example"));
+
+            await _server.Ok(HttpMethod.Delete, "office365/mail-domains/" + mailDomainId);
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildomain"""));
+        }
+
+        [Fact]
+        public async Task A_tenants_Skype_Online_settings_and_federated_domains_are_changed_in_Office_365_and_read_back()
+        {
+            int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("fourthcoffee", "fourthcoffee")))["OrganizationId"];
+            string skype = "office365/organizations/" + organizationId + "/skype";
+            await _server.Ok(HttpMethod.Put, skype + "-privacy", new JObject { ["EnablePrivacyMode"] = true, ["AutoInitiateContacts"] = true });
+            await _server.Ok(HttpMethod.Put, skype + "-meeting", new JObject { ["HelpUrl"] = "http://help.fourthcoffee.example", ["PstnCallersBypassLobby"] = true });
+            Assert.True(_office365.Tenants.Values.Single().Privacy.EnablePrivacyMode);
+            Assert.True((bool)(await _server.Ok(HttpMethod.Get, skype + "-privacy"))["AutoInitiateContacts"]);
+            Assert.Equal("http://help.fourthcoffee.example", (string)(await _server.Ok(HttpMethod.Get, skype + "-meeting"))["HelpUrl"]);
+
+            var domain = new JObject { ["FederatedDomainName"] = "partner.example" };
+            await _server.Ok(HttpMethod.Put, skype + "-federation/allowed-domains", domain);
+            var (status, _) = await _server.Send(HttpMethod.Put, skype + "-federation/allowed-domains", domain);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal("partner.example", (string)(await _server.Ok(HttpMethod.Get, skype + "-federation/allowed-domains"))["FederatedDomains"].Single()["FederatedDomainName"]);
+            await _server.Ok(HttpMethod.Delete, skype + "-federation/allowed-domains", domain);
+            Assert.Empty(_office365.Tenants.Values.Single().Allowed);
         }
     }
 }
