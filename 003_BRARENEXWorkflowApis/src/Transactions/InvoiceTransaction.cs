@@ -177,8 +177,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         UserName = i.UserName,
                         PlanName = items[i.InvoiceId].Select(item => item.SourceItemName).FirstOrDefault(),
                         DateAdded = i.DateAdded,
-                        NetTotalAmount = i.NetTotalAmount,
-                        TotalAmount = i.NetTotalAmount,
+                        // in cents, as the panel's invoice list reads its amounts (ConvertFromUSDCents)
+                        NetTotalAmount = i.NetTotalAmount * 100,
+                        TotalAmount = i.NetTotalAmount * 100,
                         InvoiceStatusId = i.InvoiceStatusId,
                         InvoiceStatus = i.InvoiceStatus,
                         Description = i.Description,

@@ -62,6 +62,8 @@ namespace BRARENEX.Tests.Apis
 
                 var list = await Json(await Send(server, HttpMethod.Get, "billing/Invoices"));
                 Assert.Equal(invoiceId, (int)Assert.Single(list["Invoices"])["InvoiceId"]);
+                // the list's amounts are cents, as the panel's list shows them (ConvertFromUSDCents)
+                Assert.Equal(18066m, (decimal)list["Invoices"][0]["NetTotalAmount"]);
             }
         }
 
