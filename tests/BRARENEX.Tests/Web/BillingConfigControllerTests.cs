@@ -1,10 +1,14 @@
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading.Tasks;
 using System.Web.Mvc;
 using BRARENEX.Web.Controllers;
 using BRARENEX.Web.Models.BillingConfig;
+using BRARENEX.Web.Models.Gateway;
+using BRARENEX.Web.Models.Payment;
 using BRARENEX.Web.Models.Shared;
 using Xunit;
 
@@ -93,6 +97,22 @@ namespace BRARENEX.Tests.Web
             var option = Assert.Single((List<AyncComboboxDataOptionModel>)offered.Data);
             Assert.Equal("3", option.Value);
             Assert.Equal("Quarterly", option.DisplayName);
+        }
+
+        [Fact]
+        public void An_empty_required_field_of_a_tax_rule_a_gateway_or_a_payment_is_refused_with_its_message()
+        {
+            var taxRule = new TaxRuleModel { TaxRate = 12.5m, IsExisting = "1" };
+            var gateway = new GatewayModel { GatewayName = "Card gateway", GatewayUrl = "http://127.0.0.1:8091/" };
+            var refused = new List<ValidationResult>();
+
+            Validator.TryValidateObject(taxRule, new ValidationContext(taxRule), refused, true);
+            Validator.TryValidateObject(gateway, new ValidationContext(gateway), refused, true);
+
+            Assert.Equal(new[] { "Enter the tax rule name.", "Enter the customer id variable." }, refused.Select(r => r.ErrorMessage).ToArray());
+            // a payment registered without its amount (the binder asks the property's required check for the message)
+            var amount = (RequiredAttribute)typeof(RegisterPaymentModel).GetProperty("AmountToPay").GetCustomAttributes(typeof(RequiredAttribute), false).Single();
+            Assert.Equal("Enter the amount.", amount.FormatErrorMessage("AmountToPay"));
         }
     }
 }
