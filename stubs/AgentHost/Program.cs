@@ -1,7 +1,8 @@
 // AgentHost: one program that stands in, on this machine, for the hosts that can't be had here. It hosts each
 // agent stand-in of stubs/ over WCF (the binding the 015 endpoints use) at AgentAddress + its ServicePathConstants
 // path, the SMTP stand-in that writes each message it receives to MailFolder and the card payment gateway
-// stand-in at PaymentGatewayAddress and the licence service stand-in at LicenseServiceAddress. tools/start.sh starts it.
+// stand-in at PaymentGatewayAddress, the licence service stand-in at LicenseServiceAddress and the registrar, spam
+// filter and site builder stand-ins at their addresses (HTTP). tools/start.sh starts it.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
