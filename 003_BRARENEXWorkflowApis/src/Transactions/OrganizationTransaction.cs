@@ -612,6 +612,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
             dto.OWAAccess = "Yes";
             var mailboxes = scope.Repository<ExgMailbox>().Where(m => m.OrganizationId == organization.OrganizationId).ToList();
             dto.TotalMailboxes = mailboxes.Count(m => !IsResourceMailbox(m.MailboxType));
+            var directoryObjects = scope.Repository<ActiveDirectoryObject>().Where(o => o.OrganizationId == organization.OrganizationId).Select(o => o.ActiveDirectoryObjectType).ToList();
+            dto.TotalAdUsers = directoryObjects.Count(t => t == ActiveDirectoryObjectTransaction.UserType);
+            dto.TotalAdContacts = directoryObjects.Count(t => t == ActiveDirectoryObjectTransaction.ContactType);
+            dto.TotalAdGroups = directoryObjects.Count(t => t == ActiveDirectoryObjectTransaction.GroupType);
             dto.OUPath = organization.OUPath;
             dto.IsSuccess = true;
             return dto;

@@ -120,6 +120,9 @@ namespace BRARENEX.Tests.Apis
             int groupId = (int)(await _server.Ok(HttpMethod.Post, "active-directory/groups", new JObject { ["SystemName"] = "staff", ["DisplayName"] = "Staff", ["Email"] = "staff@contoso.example", ["OrganizationId"] = organizationId }))["ActiveDirectoryObjectId"];
             await _server.Ok(HttpMethod.Put, "active-directory/groups/" + groupId + "/members", new JObject { ["RecipientsAddresses"] = new JArray("jsmith@contoso.example") });
             Assert.Equal(new[] { "jsmith@contoso.example" }, _directory.ObjectOf("CN=staff,OU=contoso," + RootOu).Members);
+            await _server.Ok(HttpMethod.Post, "active-directory/contacts", new JObject { ["SystemName"] = "alee", ["DisplayName"] = "Ann Lee", ["Email"] = "alee@fabrikam.example", ["OrganizationId"] = organizationId });
+            var stats = await _server.Ok(HttpMethod.Get, "organizations/" + organizationId);
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { (int)stats["TotalAdUsers"], (int)stats["TotalAdGroups"], (int)stats["TotalAdContacts"] });
 
             await _server.Ok(HttpMethod.Delete, "active-directory/objects/" + userId);
             Assert.Null(_directory.ObjectOf("jsmith@contoso.example"));
