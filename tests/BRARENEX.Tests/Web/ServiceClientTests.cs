@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.ActiveDirectory;
 using BRARENEX.Web.Models.Auth;
+using BRARENEX.Web.Models.Website;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -113,6 +114,25 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("GET", detail.Item2.Method);
             Assert.Equal("/auth-tokens?token=abc", detail.Item2.Path);
             Assert.Equal(1, detail.Item1.UserId);
+        }
+
+        /// <summary>
+        /// The website the DNS zone and mail domain pages start from, and the owner's websites the
+        /// transfer page offers, come from the back end's websites routes.
+        /// </summary>
+        [Fact]
+        public void GetWebsiteDetailsAndGetAllWebsites_ReadTheWebsitesRoutes()
+        {
+            var client = new WebsitesServiceClient();
+
+            var details = Exchange(() => client.GetWebsiteDetails(7), "{\"WebsiteId\":7,\"WebsiteName\":\"shop.example\"}");
+            var list = Exchange(() => client.GetAllWebsites(new WebsiteSearchModel { OwnerId = 5, WebsiteName = "shop" }),
+                "{\"Websites\":[{\"WebsiteId\":7,\"WebsiteName\":\"shop.example\"}],\"TotalRecords\":1}");
+
+            Assert.Equal("GET /websites/7", details.Item2.Method + " " + details.Item2.Path);
+            Assert.Equal("shop.example", details.Item1.WebsiteName);
+            Assert.StartsWith("/websites?ownerId=5&websiteName=shop&", list.Item2.Path);
+            Assert.Equal(7, list.Item1.Websites[0].WebsiteId);
         }
     }
 }

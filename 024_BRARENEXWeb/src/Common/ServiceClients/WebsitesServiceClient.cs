@@ -389,8 +389,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Every filter is always sent, even when empty, so the service sees "websiteName="
             // rather than a missing key. Values are not encoded, so a name containing '&' breaks
-            // the query. The sort field (SortBy) goes as orderBy and the page (CurrentPage) as page.
-            return GetCommunication().ExecuteServiceGetAsJson<WebsitesModel>("api/ControlPanel/Websites/?websiteName=" + websiteDetail.WebsiteName + "&whmAssigned=" + websiteDetail.WHMAssigned + "&webSpace=" + websiteDetail.WebSpace + "&page=" + websiteDetail.CurrentPage + "&pageSize=" + websiteDetail.PageSize + "&orderBy=" + websiteDetail.SortBy + "");
+            // the query. The owner's websites (the caller's when 0) on the websites route.
+            return GetCommunication().ExecuteServiceGetAsJson<WebsitesModel>("websites?ownerId=" + websiteDetail.OwnerId + "&websiteName=" + websiteDetail.WebsiteName + "&whmAssigned=" + websiteDetail.WHMAssigned + "&webSpace=" + websiteDetail.WebSpace + "&currentPage=" + websiteDetail.CurrentPage + "&pageSize=" + websiteDetail.PageSize + "&sortBy=" + websiteDetail.SortBy + "");
         }
 
         /// <summary>
@@ -400,10 +400,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>WebsiteModel</returns>
         public WebsiteModel GetWebsiteDetails(int websiteId)
         {
-            // This route begins with '/' while most others do not; how the base address joins with
-            // each form depends on the communication layer, so keep each route's leading character
-            // as it is.
-            return GetCommunication().ExecuteServiceGetAsJson<WebsiteModel>("/api/ControlPanel/Websites/GetWebsiteDetail/?websiteId=" + websiteId);
+            return GetCommunication().ExecuteServiceGetAsJson<WebsiteModel>("websites/" + websiteId);
         }
 
         /// <summary>
