@@ -53,7 +53,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public StatusDto DeleteSharePointGroup(SharePointGroupDeleteDto groupDeleteDto)
         {
             return OnFarm(groupDeleteDto.SiteUrl, (endpoint, role, site) =>
-                Done(endpoint.DeleteSharePointGroup(Settings(role, new SharePointGroupPDto { SiteUrl = site.SiteUrl, GroupName = groupDeleteDto.GroupName }))));
+                Done(endpoint.DeleteSharePointGroup(SharePointSiteTransaction.Settings(role, new SharePointGroupPDto { SiteUrl = site.SiteUrl, GroupName = groupDeleteDto.GroupName }))));
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var list = new SharePointGroupListDto { SharePointGroups = new List<SharePointGroupDto>() };
             var status = OnFarm(spSiteDto.SPSiteId.ToString(), (endpoint, role, site) =>
             {
-                var groups = endpoint.GetSharePointSiteGroups(Settings(role, new SharePointSitePDto { SiteUrl = site.SiteUrl }));
+                var groups = endpoint.GetSharePointSiteGroups(SharePointSiteTransaction.Settings(role, new SharePointSitePDto { SiteUrl = site.SiteUrl }));
                 list.SharePointGroups = (groups?.Groups ?? new List<SharePointGroupPDto>()).Select(g => new SharePointGroupDto
                 {
                     GroupName = g.GroupName,
@@ -90,7 +90,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var list = new SharePointUserListDto { SPUsers = new List<SharePointUserDto>() };
             var status = OnFarm(sharePointGroupDto.SiteId, (endpoint, role, site) =>
             {
-                var users = endpoint.GetSharePointGroupUsers(Settings(role, new SharePointGroupPDto { SiteUrl = site.SiteUrl, GroupName = sharePointGroupDto.GroupName }));
+                var users = endpoint.GetSharePointGroupUsers(SharePointSiteTransaction.Settings(role, new SharePointGroupPDto { SiteUrl = site.SiteUrl, GroupName = sharePointGroupDto.GroupName }));
                 list.SPUsers = (users?.Users ?? new List<SharePointUserPDto>())
                     .Select(u => new SharePointUserDto { UserName = u.LoginName, UserLogin = u.LoginName, DisplayName = u.DisplayName, UserEmailAddress = u.Email, SiteId = site.SPSiteId, SiteUrl = site.SiteUrl }).ToList();
                 return Done(users);
@@ -107,7 +107,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var list = new SharePointRoleListDto { SharePointRoles = new List<SharePointRoleDto>() };
             var status = OnFarm(sharePointGroupDto.SiteId, (endpoint, role, site) =>
             {
-                var roles = endpoint.GetSharePointGroupRoles(Settings(role, new SharePointGroupPDto { SiteUrl = site.SiteUrl, GroupName = sharePointGroupDto.GroupName }));
+                var roles = endpoint.GetSharePointGroupRoles(SharePointSiteTransaction.Settings(role, new SharePointGroupPDto { SiteUrl = site.SiteUrl, GroupName = sharePointGroupDto.GroupName }));
                 list.SharePointRoles = (roles?.Roles ?? new Dictionary<string, string>()).Select(r => new SharePointRoleDto { RoleName = r.Key, Description = r.Value }).ToList();
                 return Done(roles);
             });
@@ -159,7 +159,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         private static SharePointGroupPDto Group(ServerRoleDto role, SharePointSiteDto site, SharePointGroupDto group)
         {
-            return Settings(role, new SharePointGroupPDto
+            return SharePointSiteTransaction.Settings(role, new SharePointGroupPDto
             {
                 SiteUrl = site.SiteUrl,
                 GroupName = group.GroupName,
@@ -181,14 +181,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
             result.ErrorCode = status.ErrorCode;
             result.Message = status.IsSuccess ? null : status.Message;
             return result;
-        }
-
-        private static T Settings<T>(ServerRoleDto role, T settings) where T : SharePointServerSettingsPDto
-        {
-            settings.HostName = role.SharePointRoleSettings.HostName;
-            settings.AdminName = role.SharePointRoleSettings.AdminUserName;
-            settings.AdminPassword = role.SharePointRoleSettings.AdminUserPassword;
-            return settings;
         }
 
         #endregion

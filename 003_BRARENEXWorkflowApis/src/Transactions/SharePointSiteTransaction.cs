@@ -396,7 +396,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// The settings given, filled with the farm's host and account of the SharePoint role.
         /// </summary>
-        private static T Settings<T>(ServerRoleDto role, T settings) where T : SharePointServerSettingsPDto
+        internal static T Settings<T>(ServerRoleDto role, T settings) where T : SharePointServerSettingsPDto
         {
             settings.HostName = role.SharePointRoleSettings.HostName;
             settings.AdminName = role.SharePointRoleSettings.AdminUserName;

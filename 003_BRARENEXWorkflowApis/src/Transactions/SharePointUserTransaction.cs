@@ -61,7 +61,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
                 using (var endpoint = Endpoints.GetSharePointServerEndpoint(role.ServerIp))
                 {
-                    var added = endpoint.AddSharePointUser(Settings(role, new SharePointUserPDto
+                    var added = endpoint.AddSharePointUser(SharePointSiteTransaction.Settings(role, new SharePointUserPDto
                     {
                         SiteUrl = site.SiteUrl,
                         LoginName = sharePointUserDto.UserName,
@@ -134,7 +134,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             return OnFarm(deleteDto.SPUserId, (endpoint, role, site, user) =>
             {
-                var deleted = endpoint.DeleteSharePointUser(Settings(role, new SharePointUserDeletePDto { SiteUrl = site.SiteUrl, LoginName = user.UserName }));
+                var deleted = endpoint.DeleteSharePointUser(SharePointSiteTransaction.Settings(role, new SharePointUserDeletePDto { SiteUrl = site.SiteUrl, LoginName = user.UserName }));
                 if (deleted == null || !deleted.IsSucceed)
                 {
                     return OrganizationTransaction.Refused(deleted?.StatusMessage ?? Messages.Failure);
@@ -158,7 +158,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var roles = new SharePointRoleListDto { SharePointRoles = new List<SharePointRoleDto>() };
             var status = OnFarm(sharePointUserDto.SPUserId, (endpoint, role, site, user) =>
             {
-                var held = endpoint.GetSharePointUserRoles(Settings(role, new SharePointUserPDto { SiteUrl = site.SiteUrl, LoginName = user.UserName }));
+                var held = endpoint.GetSharePointUserRoles(SharePointSiteTransaction.Settings(role, new SharePointUserPDto { SiteUrl = site.SiteUrl, LoginName = user.UserName }));
                 roles.SharePointRoles = (held?.Roles ?? new Dictionary<string, string>()).Select(r => new SharePointRoleDto { RoleName = r.Key, Description = r.Value }).ToList();
                 return new StatusDto { IsSuccess = held != null && held.IsSucceed, Message = held?.StatusMessage };
             });
@@ -173,7 +173,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public StatusDto UpdateSharePointUser(SharePointUserDto sharePointUserDto)
         {
-            return OnFarm(sharePointUserDto.SPUserId, (endpoint, role, site, user) => Updated(endpoint.UpdateSharePointUser(Settings(role, new SharePointUserPDto
+            return OnFarm(sharePointUserDto.SPUserId, (endpoint, role, site, user) => Updated(endpoint.UpdateSharePointUser(SharePointSiteTransaction.Settings(role, new SharePointUserPDto
             {
                 SiteUrl = site.SiteUrl,
                 LoginName = user.UserName,
@@ -183,7 +183,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public StatusDto ChangeSharePointUserPassword(SharePointUserDto sharePointUserDto)
         {
-            return OnFarm(sharePointUserDto.SPUserId, (endpoint, role, site, user) => Updated(endpoint.UpdateSharePointUser(Settings(role, new SharePointUserPDto
+            return OnFarm(sharePointUserDto.SPUserId, (endpoint, role, site, user) => Updated(endpoint.UpdateSharePointUser(SharePointSiteTransaction.Settings(role, new SharePointUserPDto
             {
                 SiteUrl = site.SiteUrl,
                 LoginName = user.UserName,
@@ -198,7 +198,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             return OnFarm(userProfileDto.SPUserId, (endpoint, role, site, user) =>
             {
-                var status = Updated(endpoint.UpdateSharePointUser(Settings(role, new SharePointUserPDto
+                var status = Updated(endpoint.UpdateSharePointUser(SharePointSiteTransaction.Settings(role, new SharePointUserPDto
                 {
                     SiteUrl = site.SiteUrl,
                     LoginName = user.UserName,
@@ -295,14 +295,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
         private static List<string> RoleNames(IList<SharePointRoleDto> roles)
         {
             return (roles ?? new List<SharePointRoleDto>()).Where(r => !string.IsNullOrWhiteSpace(r.RoleName)).Select(r => r.RoleName).ToList();
-        }
-
-        private static T Settings<T>(ServerRoleDto role, T settings) where T : SharePointServerSettingsPDto
-        {
-            settings.HostName = role.SharePointRoleSettings.HostName;
-            settings.AdminName = role.SharePointRoleSettings.AdminUserName;
-            settings.AdminPassword = role.SharePointRoleSettings.AdminUserPassword;
-            return settings;
         }
 
         private static SharePointUserDto ToDto(SharePointUser user)
