@@ -359,3 +359,14 @@ GROUP BY h."userid", h."resourceid", h."iscomposite", r."resourcename", r."syste
 INSERT INTO "resourcecomponentprop" ("systemname", "displayname", "resourcecomponentname", "detailvalue", "ownerid", "iswindows", "isdefault", "isactive", "displayindex") VALUES
     ('Windows', 'Windows Server', 'BaseOsType', 'windows', 1, true, true, true, 1),
     ('Linux', 'Linux', 'BaseOsType', 'linux', 1, false, false, true, 2);
+
+-- Custom menu entries' links (MenuTransaction's batches, K6): the tags, locations, teams, care teams and
+-- users an entry is linked to, in the CM schema its T-SQL names; getutcdate() is the T-SQL function
+-- those batches call.
+CREATE OR REPLACE FUNCTION getutcdate() RETURNS timestamp LANGUAGE sql AS $$ SELECT (now() AT TIME ZONE 'utc')::timestamp $$;
+CREATE SCHEMA IF NOT EXISTS cm;
+CREATE TABLE cm.menutags (menuid integer NOT NULL, tagid bigint NOT NULL, createdby bigint, createdon timestamp, isarchived integer NOT NULL DEFAULT 0);
+CREATE TABLE cm.menulocations (menuid integer NOT NULL, locationid bigint NOT NULL, createdby bigint, createdon timestamp, isarchived integer NOT NULL DEFAULT 0);
+CREATE TABLE cm.menuteams (menuid integer NOT NULL, teamid bigint NOT NULL, createdby bigint, createdon timestamp, isarchived integer NOT NULL DEFAULT 0);
+CREATE TABLE cm.menucareteams (menuid integer NOT NULL, careteamid bigint NOT NULL, createdby bigint, createdon timestamp, isarchived integer NOT NULL DEFAULT 0);
+CREATE TABLE cm.menuusers (menuid integer NOT NULL, userid bigint NOT NULL, createdby bigint, createdon timestamp, isarchived integer NOT NULL DEFAULT 0);

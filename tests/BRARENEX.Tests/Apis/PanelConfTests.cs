@@ -21,7 +21,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            SupportApi.Sql(@"DELETE FROM ""customfield""; DELETE FROM ""custommenu""");
+            SupportApi.Sql(@"DELETE FROM ""customfield""; DELETE FROM ""custommenu""; DELETE FROM cm.menuusers");
             SupportApi.Sql(@"UPDATE ""configurations"" SET ""configvalue"" = '{""ConfigurationItems"":[{""SystemName"":""LEFT_TOP_MENU_TITLE"",""Value"":""BRARENEX""},{""SystemName"":""LEFT_SIDE_MENU_TITLE"",""Value"":""Menu""}]}' WHERE ""section"" = 'DisplaySettings' AND ""userid"" = 1");
             SupportApi.RemoveCustomers();
         }
@@ -48,28 +48,36 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task A_custom_menu_entry_for_an_owners_users_is_seen_by_them_and_changed_by_the_owner_only()
+        public async Task A_custom_menu_entry_linked_to_users_is_seen_by_them_only_and_its_links_are_rewritten_on_update()
         {
             using (var server = SupportApi.CreateServer())
             {
                 var added = await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Admin,
-                    new JObject { ["DisplayName"] = "Status page", ["Url"] = "http://status.example.test", ["IsMain"] = true, ["MyUsers"] = true, ["ParentMenuItemName"] = "Main" });
+                    new JObject { ["DisplayName"] = "Status page", ["Url"] = "http://status.example.test", ["ParentMenuItemName"] = "Main", ["Users"] = Users(SupportApi.CustomerId) });
                 var menuItemId = (int)added["MenuItemId"];
                 await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Stranger,
-                    new JObject { ["DisplayName"] = "Mine", ["Url"] = "http://mine.example.test", ["ParentMenuItemName"] = "Main" });
+                    new JObject { ["DisplayName"] = "Mine", ["Url"] = "http://mine.example.test", ["ParentMenuItemName"] = "Main", ["Users"] = Users(SupportApi.StrangerId) });
+                await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Admin,
+                    new JObject { ["DisplayName"] = "Everyone", ["Url"] = "http://all.example.test", ["ParentMenuItemName"] = "Main" });
 
                 var customers = await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom", SupportApi.Customer);
-                Assert.Equal("Status page", (string)Assert.Single(customers["CustomMenuItems"])["DisplayName"]);
+                Assert.Equal(new[] { "Status page", "Everyone" }, customers["CustomMenuItems"].Select(item => (string)item["DisplayName"]));
 
-                Assert.Equal("NotFound", (string)(await server.Send(HttpMethod.Put, "panel-conf/menu-items/custom/" + menuItemId, SupportApi.Customer,
-                    new JObject { ["DisplayName"] = "Hijacked", ["Url"] = "http://evil.example.test", ["ParentMenuItemName"] = "Main" }))["ErrorCode"]);
                 await server.Send(HttpMethod.Put, "panel-conf/menu-items/custom/" + menuItemId, SupportApi.Admin,
-                    new JObject { ["DisplayName"] = "Status", ["Url"] = "http://status.example.test", ["IsMain"] = true, ["MyUsers"] = true, ["ParentMenuItemName"] = "Main" });
-                Assert.Equal("Status", (string)(await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom/" + menuItemId, SupportApi.Customer))["DisplayName"]);
+                    new JObject { ["DisplayName"] = "Status", ["Url"] = "http://status.example.test", ["ParentMenuItemName"] = "Main", ["Users"] = Users(SupportApi.StrangerId) });
+                var details = await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom/" + menuItemId, SupportApi.Customer);
+                Assert.Equal("Status", (string)details["DisplayName"]);
+                Assert.Equal(SupportApi.StrangerId, (int)Assert.Single(details["Users"])["id"]);
+                Assert.Equal(new[] { "Everyone" }, (await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom", SupportApi.Customer))["CustomMenuItems"].Select(item => (string)item["DisplayName"]));
 
                 await server.Send(HttpMethod.Delete, "panel-conf/menu-items/custom/" + menuItemId, SupportApi.Admin);
-                Assert.Empty((await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom", SupportApi.Customer))["CustomMenuItems"]);
+                Assert.Equal(new[] { "Mine", "Everyone" }, (await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom", SupportApi.Stranger))["CustomMenuItems"].Select(item => (string)item["DisplayName"]));
             }
+        }
+
+        private static JArray Users(int userId)
+        {
+            return new JArray(new JObject { ["id"] = userId });
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
 using System.Web.Compilation;
 using AutoMapper;
 using BRARENEX.Workflow.Apis.Attributes;
@@ -23,6 +24,35 @@ namespace BRARENEX.Workflow.Apis.Models.User
         /// Sort key for showing entries in order.
         /// </summary>
         public int Displayindex { get; set; }
+
+        #region Menu tree (MenuTransaction)
+
+        /// <summary>
+        /// The names the menu tree is built under (MenuTransaction); each of the first five is
+        /// the member above of another name.
+        /// </summary>
+        [IgnoreDataMember]
+        public int Id { get { return MenuItemId; } set { MenuItemId = value; } }
+        [IgnoreDataMember]
+        public string Name { get { return SystemName; } set { SystemName = value; } }
+        [IgnoreDataMember]
+        public string DisplayText { get { return DisplayName; } set { DisplayName = value; } }
+        [IgnoreDataMember]
+        public string Icon { get { return CssClasses; } set { CssClasses = value; } }
+        [IgnoreDataMember]
+        public int? Weight { get { return Displayindex; } set { Displayindex = value ?? 0; } }
+        public int? ActivityId { get; set; }
+        public bool? IsRestricted { get; set; }
+        public string RouterLink { get; set; }
+        public string MenuLocationIds { get; set; }
+        public int? UnReadComments { get; set; }
+        public string PrimaryColor { get; set; }
+        public string SecondaryColor { get; set; }
+        public bool? ShowInPalette { get; set; }
+        public int? LastModifiedBy { get; set; }
+        public List<MenuItemDto> SubMenu { get; set; } = new List<MenuItemDto>();
+
+        #endregion
     }
 
     /// <summary>
@@ -33,6 +63,10 @@ namespace BRARENEX.Workflow.Apis.Models.User
         public string MenuType { set; get; }
         public int UserId { set; get; }
         public int ApiUserId { get; set; }
+        /// <summary>
+        /// When false, the menu answers every ShowInPalette flag cleared.
+        /// </summary>
+        public bool CanShowItemsInPalette { get; set; }
     }
 
     /// <summary>
@@ -40,6 +74,6 @@ namespace BRARENEX.Workflow.Apis.Models.User
     /// </summary>
     public class MenuItemsDto : StatusDto
     {
-        public IList<MenuItemDto> MenuItems { set; get; }
+        public List<MenuItemDto> MenuItems { set; get; }
     }
 }

@@ -1,0 +1,2 @@
+-- The start of each batch of custom menu link statements (MenuTransaction): the INSERT and
+-- DELETE statements on the CM.Menu* tables follow.
