@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 using System.Data;
 using System.Runtime.CompilerServices;
+
+using BRARENEX.DAL.Core;
 
 namespace BRARENEX.DAL.Core.Base
 {
@@ -11,8 +14,22 @@ namespace BRARENEX.DAL.Core.Base
     /// so the column's runtime type must match exactly.
     /// </summary>
     [Serializable]
-    public abstract class BusinessBaseObject
+    public abstract class BusinessBaseObject : IOperationResult
     {
+        #region Outcome
+
+        /// <summary>
+        /// Set by the repository calls that answer the entity in place of throwing (SafeInsert,
+        /// SafeUpdate, SoftDelete by id) when the call failed, with the reason.
+        /// </summary>
+        [NotMapped]
+        public bool IsError { get; set; }
+
+        [NotMapped]
+        public string ErrorMessage { get; set; }
+
+        #endregion
+
         #region Change tracking
 
         /// <summary>
