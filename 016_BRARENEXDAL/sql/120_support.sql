@@ -212,7 +212,18 @@ CREATE TABLE "customfield" (
     "optional" boolean NOT NULL DEFAULT false,
     "tag" text,
     "isbilling" boolean NOT NULL DEFAULT false,
-    "isgeneral" boolean NOT NULL DEFAULT false
+    "isgeneral" boolean NOT NULL DEFAULT false,
+    -- CustomFieldTransaction's columns (K7)
+    "parentcustomfieldid" integer,
+    "affinitygroupfield" text,
+    "apiuserid" integer NOT NULL DEFAULT 0,
+    "showonticket" boolean,
+    "productid" integer,
+    "workspaceid" integer,
+    "createdate" timestamp NOT NULL DEFAULT now(),
+    "updatedate" timestamp,
+    "customchilddatapairs" text,
+    "isdeleted" boolean NOT NULL DEFAULT false
 );
 
 -- the panel's menu entries (a tree by ParentMenuItemId, of a menu type) and the custom menu

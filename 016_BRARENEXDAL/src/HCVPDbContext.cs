@@ -29,6 +29,8 @@ namespace BRARENEX.DAL
 
         public Repository<PlanResource> PlanResources => Scope.Repository<PlanResource>();
 
+        public Repository<CustomField> CustomFields => Scope.Repository<CustomField>();
+
         private UnitOfWorkScope Scope => UnitOfWorkScope.Current ?? (_ownScope = _ownScope ?? new UnitOfWorkScope(true));
 
         #endregion
@@ -61,6 +63,31 @@ namespace BRARENEX.DAL
                 ? matches.OrderByDescending(c => property.GetValue(c))
                 : matches.OrderBy(c => property.GetValue(c));
             return pageSize > 0 ? sorted.Skip((Math.Max(currentPage, 1) - 1) * pageSize).Take(pageSize).ToList() : sorted.ToList();
+        }
+
+        /// <summary>
+        /// The custom fields not deleted of the product (or of the parent vendor's product) and
+        /// workspace given (any, when not given), of the affinity group given, whose name holds
+        /// the name given, sorted by sortColumn (the field name by default) and paged when
+        /// pageSize is set; count is the number of all matches.
+        /// </summary>
+        public IEnumerable<CustomField> ProcCustomFieldsGet(int? productId, int? workspaceId, int? parentVendorProductId, string affinityGroupField,
+            string customFieldName, int pageNumber, int pageSize, string sortColumn, string sortDirection, ref int count)
+        {
+            var name = customFieldName ?? string.Empty;
+            var matches = CustomFields.FindBy(f => !f.IsDeleted
+                    && (productId == null || f.ProductId == productId || (parentVendorProductId != null && f.ProductId == parentVendorProductId))
+                    && (workspaceId == null || f.WorkspaceId == workspaceId)
+                    && (string.IsNullOrEmpty(affinityGroupField) || string.Equals(f.AffinityGroupField, affinityGroupField, StringComparison.OrdinalIgnoreCase))
+                    && (name.Length == 0 || (f.FieldName ?? string.Empty).IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0))
+                .ToList();
+            count = matches.Count;
+
+            var property = typeof(CustomField).GetProperty(string.IsNullOrEmpty(sortColumn) ? "FieldName" : sortColumn) ?? typeof(CustomField).GetProperty("FieldName");
+            var sorted = string.Equals(sortDirection, "desc", StringComparison.OrdinalIgnoreCase)
+                ? matches.OrderByDescending(f => property.GetValue(f))
+                : matches.OrderBy(f => property.GetValue(f));
+            return pageSize > 0 ? sorted.Skip((Math.Max(pageNumber, 1) - 1) * pageSize).Take(pageSize).ToList() : sorted.ToList();
         }
 
         #endregion

@@ -50,6 +50,22 @@ namespace BRARENEX.DAL.Entities
         ///</summary >
         public bool IsGeneral { get; set; }
 
+        /// <summary>
+        /// The field as CustomFieldTransaction writes it: its parent field, affinity group, the
+        /// product and workspace it belongs to, whether tickets show it, its child pairs (JSON),
+        /// the user who added it, when, and whether it is deleted.
+        ///</summary >
+        public int? ParentCustomFieldId { get; set; }
+        public string AffinityGroupField { get; set; }
+        public int ApiUserId { get; set; }
+        public bool? ShowOnTicket { get; set; }
+        public int? ProductId { get; set; }
+        public int? WorkspaceId { get; set; }
+        public DateTime CreateDate { get; set; }
+        public DateTime? UpdateDate { get; set; }
+        public string CustomChildDataPairs { get; set; }
+        public bool IsDeleted { get; set; }
+
         #endregion
 
         #region Public Methods

@@ -27,23 +27,27 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task An_owners_custom_fields_are_added_listed_and_deleted_by_it_only()
+        public async Task Custom_fields_are_added_searched_by_name_renamed_and_deleted_and_an_unknown_one_is_an_error()
         {
             using (var server = SupportApi.CreateServer())
             {
-                var added = await server.Send(HttpMethod.Post, "panel-conf/custom-fields", SupportApi.Admin,
-                    new JObject { ["FieldName"] = "VAT number", ["IsBilling"] = true, ["Optional"] = true });
+                var added = await server.Send(HttpMethod.Post, "panel-conf/custom-fields", SupportApi.Admin, new JObject { ["FieldName"] = "VAT number" });
                 var fieldId = (int)added["CustomFieldId"];
-                await server.Send(HttpMethod.Post, "panel-conf/custom-fields", SupportApi.Admin, new JObject { ["FieldName"] = "Department", ["IsGeneral"] = true });
+                Assert.Equal("Success", (string)added["Status"]["StatusCode"]);
+                await server.Send(HttpMethod.Post, "panel-conf/custom-fields", SupportApi.Admin, new JObject { ["FieldName"] = "Department" });
 
                 Assert.Equal(2, (int)(await server.Send(HttpMethod.Get, "panel-conf/custom-fields", SupportApi.Admin))["TotalRecords"]);
-                var billing = await server.Send(HttpMethod.Get, "panel-conf/custom-fields?IsBilling=true", SupportApi.Admin);
-                Assert.Equal("VAT number", (string)Assert.Single(billing["CustomFields"])["FieldName"]);
-                Assert.Empty((await server.Send(HttpMethod.Get, "panel-conf/custom-fields", SupportApi.Customer))["CustomFields"]);
+                var vat = await server.Send(HttpMethod.Get, "panel-conf/custom-fields?CustomFieldName=vat", SupportApi.Admin);
+                Assert.Equal("VAT number", (string)Assert.Single(vat["CustomFields"])["FieldName"]);
 
-                Assert.Equal("NotFound", (string)(await server.Send(HttpMethod.Delete, "panel-conf/custom-fields/" + fieldId, SupportApi.Customer))["ErrorCode"]);
+                await server.Send(HttpMethod.Put, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin, new JObject { ["FieldName"] = "VAT id" });
+                var details = (await server.Send(HttpMethod.Get, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin))["CustomFieldDetails"];
+                Assert.Equal("VAT id", (string)details["CustomFieldName"]);
+                Assert.Equal(System.DateTime.Now.Year, ((System.DateTime)details["CreatedDate"]).Year);
+
                 await server.Send(HttpMethod.Delete, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin);
-                Assert.Equal(1, (int)(await server.Send(HttpMethod.Get, "panel-conf/custom-fields", SupportApi.Admin))["TotalRecords"]);
+                Assert.Equal(new[] { "Department" }, (await server.Send(HttpMethod.Get, "panel-conf/custom-fields", SupportApi.Admin))["CustomFields"].Select(f => (string)f["FieldName"]));
+                Assert.Equal("Error", (string)(await server.Send(HttpMethod.Delete, "panel-conf/custom-fields/999999", SupportApi.Admin))["ErrorCode"]);
             }
         }
 

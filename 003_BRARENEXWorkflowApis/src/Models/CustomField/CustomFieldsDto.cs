@@ -1,3 +1,5 @@
+using System.Runtime.Serialization;
+using BRARENEX.Common.Provisioning.Results;
 using System.Collections.Generic;
 using BRARENEX.Workflow.Apis.Models.Shared;
 namespace BRARENEX.Workflow.Apis.Models.CustomField
@@ -10,8 +12,16 @@ namespace BRARENEX.Workflow.Apis.Models.CustomField
     {
         #region Properities Section
         /*---------------------------------------------Properities Section--------------------------------------------------*/
-        public IList<CustomFieldDto> CustomFields { get; set; }
+        public IEnumerable<CustomFieldDetailsDto> CustomFields { get; set; }
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// The status of the listing, and the count of all matches under the name the
+        /// transaction writes it.
+        /// </summary>
+        public OperationStatus Status { get; set; }
+        [IgnoreDataMember]
+        public int TotalCount { get { return TotalRecords; } set { TotalRecords = value; } }
         #endregion Properities Section
     }
 }
