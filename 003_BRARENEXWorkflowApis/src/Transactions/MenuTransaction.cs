@@ -11,6 +11,7 @@ using System.Net.Http;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
 using BRARENEX.DAL.Services.Domain.Interfaces.Menu;
+using BRARENEX.DAL.Services.Models.DTO;
 using System.IO;
 using BRARENEX.Common.Helpers;
 
@@ -177,9 +178,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var customMenuData = menuService.AddMenuCustomItems(menuItemDto);               
                 var connection = (NpgsqlConnection)unitOfWork.GetDbConnection();
                 // The batch starts with the text of Scripts/CustomMenu.sql, so the file must exist
-                // under the web root or ReadAllText throws. The web root is the app domain's base
-                // folder (HostingEnvironment.MapPath, outside a web host, swaps Mono's application
-                // configuration for the web one).
+                // under the web root or ReadAllText throws.
+                // The web root is the app domain's base folder (HostingEnvironment.MapPath, outside
+                // a web host, swaps Mono's application configuration for the web one).
                 var path = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Scripts"), "CustomMenu.sql");
                 var query = File.ReadAllText(path);                                
                 // The id the service returns is the one written into every link row, and a null
