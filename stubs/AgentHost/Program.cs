@@ -35,6 +35,7 @@ using BRARENEX.Stubs.PaymentGateway;
 using BRARENEX.Stubs.LicenseService;
 using BRARENEX.Stubs.SiteBuilder;
 using BRARENEX.Stubs.SpamFilter;
+using BRARENEX.Stubs.TicketService;
 using BRARENEX.Stubs.RegistrarService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
@@ -101,6 +102,10 @@ namespace BRARENEX.Stubs.AgentHost
             string siteBuilderAddress = ConfigurationManager.AppSettings["SiteBuilderAddress"] ?? "http://127.0.0.1:8095/";
             new SiteBuilderStandIn(siteBuilderAddress).Start();
             Console.WriteLine("Site builder stand-in on " + siteBuilderAddress);
+
+            string ticketServiceAddress = ConfigurationManager.AppSettings["TicketServiceAddress"] ?? "http://127.0.0.1:8096/";
+            new TicketServiceStandIn(ticketServiceAddress).Start();
+            Console.WriteLine("Ticket service stand-in on " + ticketServiceAddress);
 
             Thread.Sleep(Timeout.Infinite);
         }
