@@ -113,9 +113,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage AddTicket(TicketDto input)
         {
-            // the caller opens the ticket, to its owner
+            // the caller opens the ticket, to its owner (the host's own tickets to itself)
+            var opener = _userTransaction.GetUserDetails(ApiUserId);
             input.FromUserId = ApiUserId;
-            input.ToUserId = 0;
+            input.ToUserId = opener == null || opener.OwnerId == 0 ? ApiUserId : opener.OwnerId;
             var ticket = _ticketTransaction.AddTicket(input);
             if (ticket != null && input.SendEmail)
             {

@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using BRARENEX.Stubs.Smtp;
+using BRARENEX.Stubs.TicketService;
 using BRARENEX.Workflow.Apis.Transactions;
 using BRARENEX.Workflow.Apis.Transactions.Helper;
 using BRARENEX.Workflow.Apis.Transactions.Helper.Emails;
@@ -23,6 +24,7 @@ namespace BRARENEX.Tests.Apis
         private const int SmtpPort = 2626;
         private static readonly string MailFolder = Path.Combine(Path.GetTempPath(), "brarenex-tests-mail");
         private static SmtpStandIn _smtp;
+        private readonly TicketServiceStandIn _ticketService = new TicketServiceStandIn("http://127.0.0.1:18596/");
 
         public EmailsTests()
         {
@@ -36,6 +38,7 @@ namespace BRARENEX.Tests.Apis
                 File.Delete(file);
             }
             SupportApi.AddCustomers();
+            _ticketService.Start();
             SupportApi.Sql(@"CREATE TABLE IF NOT EXISTS ""emailtests_saved"" AS SELECT * FROM ""emailtemplate"";
                              CREATE TABLE IF NOT EXISTS ""emailtests_delivery"" AS SELECT * FROM ""emaildeliverysettings""");
         }
@@ -45,7 +48,8 @@ namespace BRARENEX.Tests.Apis
             SupportApi.Sql(@"UPDATE ""emailtemplate"" t SET ""body"" = s.""body"" FROM ""emailtests_saved"" s WHERE s.""emailtemplateid"" = t.""emailtemplateid"";
                              DELETE FROM ""emaildeliverysettings""; INSERT INTO ""emaildeliverysettings"" SELECT * FROM ""emailtests_delivery"";
                              DROP TABLE ""emailtests_saved""; DROP TABLE ""emailtests_delivery"";
-                             DELETE FROM ""email""; DELETE FROM ""emailtype""; DELETE FROM ""troubletickets""");
+                             DELETE FROM ""email""; DELETE FROM ""emailtype""");
+            _ticketService.Stop();
             SupportApi.RemoveCustomers();
         }
 

@@ -3,26 +3,30 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
+using BRARENEX.Stubs.TicketService;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace BRARENEX.Tests.Apis
 {
     /// <summary>
-    /// Trouble tickets through the back end's routes against PostgreSQL: a customer of the host
+    /// Trouble tickets through the back end's routes, kept at the ticket service (its stand-in): a customer of the host
     /// opens a ticket with an attachment, the host replies, both read the thread, the customer
     /// closes it; another customer sees none of it.
     /// </summary>
     public class TicketsControllerTests : IDisposable
     {
+        private readonly TicketServiceStandIn _ticketService = new TicketServiceStandIn("http://127.0.0.1:18596/");
+
         public TicketsControllerTests()
         {
             SupportApi.AddCustomers();
+            _ticketService.Start();
         }
 
         public void Dispose()
         {
-            SupportApi.Sql(@"DELETE FROM ""ticketattachment""; DELETE FROM ""ticketresponse""; DELETE FROM ""troubletickets""");
+            _ticketService.Stop();
             SupportApi.RemoveCustomers();
         }
 

@@ -36,6 +36,26 @@ namespace BRARENEX.Workflow.Apis.Models.Ticket
         [IgnoreDataMember]
         public int UserId { get; set; }
 
+        /// <summary>
+        /// The caller's token, passed on to the ticket service; filled on the server.
+        /// </summary>
+        [IgnoreDataMember]
+        public string Token { get; set; }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The search as the query string the ticket service's tickets are asked with.
+        /// </summary>
+        public string GetSearchCriteria()
+        {
+            return "?UserId=" + UserId + "&Flag=" + HttpUtility.UrlEncode(Flag) + "&TicketNumber=" + HttpUtility.UrlEncode(TicketNumber)
+                + "&Subject=" + HttpUtility.UrlEncode(Subject) + "&TicketStatus=" + HttpUtility.UrlEncode(TicketStatus)
+                + "&Category=" + HttpUtility.UrlEncode(Category) + "&CurrentPage=" + CurrentPage + "&PageSize=" + PageSize;
+        }
+
         #endregion
     }
 }
