@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+
+namespace BRARENEX.Workflow.Apis.Transactions
+{
+    /// <summary>
+    /// Helpers the transactions share.
+    /// </summary>
+    public static class CommonHelper
+    {
+        /// <summary>
+        /// The values of an enum, as numbers.
+        /// </summary>
+        public static List<int> GetEnumList<T>() where T : struct
+        {
+            return Enum.GetValues(typeof(T)).Cast<object>().Select(Convert.ToInt32).ToList();
+        }
+
+        /// <summary>
+        /// The [Description] of the enum member of the value, else its name (the value itself when no member has it).
+        /// </summary>
+        public static string GetEnumDescriptionByValue(Type enumType, int value)
+        {
+            var name = Enum.GetName(enumType, value);
+            if (name == null)
+                return value.ToString();
+            var description = enumType.GetField(name).GetCustomAttribute<DescriptionAttribute>();
+            return description != null ? description.Description : name;
+        }
+    }
+}
