@@ -424,11 +424,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         /// <summary>
-        /// The caller's income or cash flow by day, week or month.
+        /// The caller's income or cash flow by day (weekly too) or month, of all its billing reports (-1).
         /// </summary>
         private HttpResponseMessage BillingStats(System.Func<BillingStatsSearchDto, BiilingStatsReportDto> stats, string duration)
         {
-            ExecuteMethod(() => stats(new BillingStatsSearchDto { OwnerId = ApiUserId, Duration = duration }), out object result);
+            ExecuteMethod(() => stats(new BillingStatsSearchDto
+            {
+                OwnerId = ApiUserId,
+                Duration = duration,
+                ToDuration = duration == "monthly" ? BillingStatsDuration.Month : BillingStatsDuration.Date,
+                BillingIds = new System.Collections.Generic.List<int> { -1 }
+            }), out object result);
             return ExecutionResult.PostProcess(HttpStatusCode.OK, result);
         }
     }

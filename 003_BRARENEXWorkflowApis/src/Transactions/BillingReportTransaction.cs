@@ -1,462 +1,1191 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
+using System.Net.Http;
+using Npgsql;
+using System.Data;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using BRARENEX.Workflow.Apis.Models.Iaas;
 using BRARENEX.Workflow.Apis.Models.Report;
+using Newtonsoft.Json;
+using NLog;
+using BRARENEX.Common.Constants;
+using BRARENEX.Workflow.Apis.Extensions;
+using BRARENEX.Workflow.Apis.Models;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// Serves billing figures for an owner or a user, computed from the invoices, their items, the payments and the
-    /// sold plans; and the billing report filters users keep (billingfilterreport). Every read opens its own
-    /// read-only scope, except AddBillingReportFilter, which opens a writable one.
+    /// Serves billing figures for an owner or a user, from HCOContext (accounts and machines) and
+    /// HCBilling (reports and filter mappings). Every read opens its own read-only scope, except
+    /// AddBillingReportFilter, which opens a writable one.
     /// </summary>
     public class BillingReportTransaction : TransactionBase, IBillingReportTransaction
     {
         /// <summary>
-        /// A line for each user: the one the search names, or the users of the owner it names (all users when it
-        /// names neither), by name: their sold plans, invoices, payments, balance, credit limit and what is unbilled,
-        /// paid and due; one page of them when a page size is given.
+        /// Fills either the owner view or the user view. An id of 0 means "not given". If both ids
+        /// are set, the user branch runs second and sets the owner fields back to null, so only the
+        /// user view is returned. If both are 0, only an empty MachineType is returned.
         /// </summary>
         public BillingReportsDto GetBillingReport(BillingReportSearchDto billingReportSearch)
         {
-            using (var scope = new UnitOfWorkScope(true))
+            var billingReportByOwnerDto = new BillingReportsDto();
+            billingReportByOwnerDto.MachineType = new MachineTypeDto();
+            if (billingReportSearch.OwnerId != 0)
             {
-                var users = scope.Repository<User>().FindBy(u => !u.IsDeleted
-                    && (billingReportSearch.UserId == 0 || u.UserId == billingReportSearch.UserId)
-                    && (billingReportSearch.OwnerId == 0 || u.OwnerId == billingReportSearch.OwnerId)
-                    && (string.IsNullOrEmpty(billingReportSearch.UserName) || (u.UserName ?? string.Empty).IndexOf(billingReportSearch.UserName, StringComparison.OrdinalIgnoreCase) >= 0))
-                    .OrderBy(u => u.UserName).ToList();
-                var data = Data.Read(scope);
-                var page = billingReportSearch.PageSize > 0
-                    ? users.Skip(Math.Max(billingReportSearch.CurrentPage - 1, 0) * billingReportSearch.PageSize).Take(billingReportSearch.PageSize)
-                    : users;
-                return new BillingReportsDto
-                {
-                    BillingReports = page.Select(u =>
-                    {
-                        var invoices = data.Invoices.Where(i => i.UserId == u.UserId).ToList();
-                        var paid = data.Payments.Where(p => p.UserId == u.UserId).Sum(p => p.AmountToPay);
-                        return new BillingReportDto
-                        {
-                            UserId = u.UserId,
-                            UserName = u.UserName,
-                            TotalSoldPlans = data.SoldPlans.Count(p => p.UserId == u.UserId),
-                            TotalInvoices = invoices.Count,
-                            Balance = paid - data.Items.Where(i => i.UserId == u.UserId).Sum(i => i.AmontAdjuestedInPayerCurrency ?? 0),
-                            TotalPaymentsReceived = paid,
-                            CreditLimit = data.UserConfigs.Where(c => c.UserId == u.UserId).Select(c => c.CreditLimit).FirstOrDefault(),
-                            TotalInvoiceAmounts = invoices.Where(i => i.InvoiceStatus != InvoiceTransaction.StatusCancelled).Sum(i => i.NetTotalAmount),
-                            TotalUnbilledAmount = data.Items.Where(i => i.UserId == u.UserId && !i.InvoiceId.HasValue && i.InvoiceItemStatus == InvoiceTransaction.ItemUnbilled).Sum(i => i.Amount),
-                            TotalPaidInvoicesAmount = invoices.Where(i => i.InvoiceStatus == InvoiceTransaction.StatusPaid).Sum(i => i.NetTotalAmount),
-                            TotalDueInvoicesAmount = invoices.Where(Open).Sum(i => OpenAmount(data, i)),
-                            IsSuccess = true
-                        };
-                    }).ToList(),
-                    TotalRecords = users.Count,
-                    IsSuccess = true
-                };
+                // The owner view and the user view are kept mutually exclusive: whichever branch
+                // runs clears the other one's fields.
+                billingReportByOwnerDto.MachineType.MachineTypeByMachine = null;
+                billingReportByOwnerDto.MachineType.MachineTypeByOwner = GetMachineTypeCountWithOwnerId(null, billingReportSearch.OwnerId);
+                billingReportByOwnerDto.BillingReportByOwner = GetOwnerBillingReport(null, billingReportSearch.OwnerId);
+                billingReportByOwnerDto.BillingReportByUser = null;
             }
+            if (billingReportSearch.UserId != 0)
+            {
+                billingReportByOwnerDto.MachineType.MachineTypeByMachine = GetMachineTypeCountWithUserId(null, billingReportSearch.UserId);
+                billingReportByOwnerDto.MachineType.MachineTypeByOwner = null;
+                billingReportByOwnerDto.BillingReportByUser = GetUserBillingReport(null, billingReportSearch.UserId);
+                billingReportByOwnerDto.BillingReportByOwner = null;
+            }
+            return billingReportByOwnerDto;
         }
 
         /// <summary>
-        /// The counts and amounts of the invoices the owner issued, by status.
+        /// The -1 and the null passed on are the same call shape that GetUserInvoiceStats uses. The
+        /// list holds at most the one owner with this id, and is empty if there is none.
         /// </summary>
         public InvoiceStatsDto GetOwnerInvoiceStats(int ownerId)
         {
-            using (var scope = new UnitOfWorkScope(true))
+            using (var scope = DbContextScopeFactory.CreateReadOnly())
             {
-                return InvoiceStats(scope.Repository<Invoice>().FindBy(i => i.OwnerId == ownerId && !i.IsDeleted).ToList());
+                var owners = scope.DbContexts.Get<HCOContext>().Owners.Where(x => x.Id == ownerId).ToList();
+                // The stats are taken as of the current UTC time.
+                return GenerateOwnerInvoiceChildStats(-1, ownerId, null, DateTime.UtcNow, owners);
             }
         }
 
-        /// <summary>
-        /// The counts and amounts of the invoices the user was billed, by status.
-        /// </summary>
         public InvoiceStatsDto GetUserInvoiceStats(int userId)
         {
-            using (var scope = new UnitOfWorkScope(true))
+            using (var scope = DbContextScopeFactory.CreateReadOnly())
             {
-                return InvoiceStats(scope.Repository<Invoice>().FindBy(i => i.UserId == userId && !i.IsDeleted).ToList());
+                var users = scope.DbContexts.Get<HCOContext>().Users.Where(x => x.Id == userId).ToList();
+                return GenerateUserInvoiceChildStats(-1, userId, null, DateTime.UtcNow, users);
             }
         }
 
         /// <summary>
-        /// What the owner earns: its invoices (count, amount and taxes, cancelled ones aside), what is still due on
-        /// them, the payments its users made and the plans it sold with their recurring prices.
+        /// The outstanding amount comes from the owner's Billing record, or 0 if there is none.
+        /// There is also one count for every BillingInvoiceStatus value, so a status with no
+        /// reports still appears with a count of 0.
         /// </summary>
         public IncomeStatsDto GetOwnerIncomeStats(int ownerId)
         {
-            using (var scope = new UnitOfWorkScope(true))
+            var incomeStatsDto = new IncomeStatsDto();
+            using (var scope = DbContextScopeFactory.CreateReadOnly())
             {
-                var data = Data.Read(scope);
-                var invoices = data.Invoices.Where(i => i.OwnerId == ownerId && i.InvoiceStatus != InvoiceTransaction.StatusCancelled).ToList();
-                var soldPlans = data.SoldPlans.Where(p => p.OwnerId == ownerId && p.IsDisabled != true).ToList();
-                return new IncomeStatsDto
+                var owners = scope.DbContexts.Get<HCOContext>().Owners.Where(x => x.Id == ownerId).ToList();
+                // The owner must exist. FirstOrDefault on an empty list gives null, and reading
+                // Billing from it throws.
+                var outstandingAmount = owners.FirstOrDefault().Billing == null ? 0 : owners.FirstOrDefault().Billing.Outstanding;
+                // This call uses local DateTime.Now, while the invoice date fields below are built
+                // from UTC.
+                incomeStatsDto.BillingReports = GenerateOutstandingAmount(-1, ownerId, null, DateTime.Now, owners, outstandingAmount);
+                var billingInvocieStatus = CommonHelper.GetEnumList<BillingInvoiceStatus>();
+                var billingReports = scope.DbContexts.Get<HCBilling>().BillingReports.Where(x => x.OwnerID == ownerId).ToList();
+                // Every status row carries the same NextInvoiceDate and BillingDueDays, because
+                // both depend only on the clock.
+                incomeStatsDto.InvoiceStatus = billingInvocieStatus.Select(x => new InvoiceStatusDto
                 {
-                    TotalInvoiceAmounts = invoices.Count,
-                    TotalRevenue = invoices.Sum(i => i.NetTotalAmount),
-                    IncomeDue = invoices.Where(Open).Sum(i => OpenAmount(data, i)),
-                    TotalPaymentsReceived = data.Payments.Where(p => p.OwnerId == ownerId).Sum(p => p.AmountToPay),
-                    TotalSubscriptionsCount = soldPlans.Count,
-                    TotalSubscriptionsAmount = soldPlans.Sum(p => RecurringPrice(data, p)),
-                    TotalTaxes = invoices.Sum(i => i.TaxAmount),
-                    IsSuccess = true
-                };
+                    InvoiceStatusId = x,
+                    InvoiceCount = billingReports.Count(y => y.InvoiceStatus == x),
+                    InvoiceStatusName = CommonHelper.GetEnumDescriptionByValue(typeof(BillingInvoiceStatus), x),
+                    NextInvoiceDate = DateTime.UtcNow.Month == 12 ? new DateTime(DateTime.UtcNow.Year + 1, 1, 1) : new DateTime(DateTime.UtcNow.Year, DateTime.UtcNow.Month + 1, 1),
+                    BillingDueDays = (new DateTime(DateTime.UtcNow.Year, DateTime.UtcNow.Month, DateTime.DaysInMonth(DateTime.UtcNow.Year, DateTime.UtcNow.Month)) - DateTime.UtcNow).Days
+                }).ToList();
             }
+            return incomeStatsDto;
         }
 
         /// <summary>
-        /// The user's funds: what it was invoiced (and the taxes), what of its payments it spent on invoices and
-        /// what remains, and the plans it holds with their recurring prices.
+        /// Available funds come from the user's Billing balance, or 0 when there is none. The
+        /// reserved machine volume is the sum of BillingAmount over the subscription machines on
+        /// the sites returned by UsersAsocciatedWithOwner. Every other usage figure is set to 0.
         /// </summary>
         public FundsStatsDto GetUserFundsStats(int userId)
         {
-            using (var scope = new UnitOfWorkScope(true))
+            var fundsStatsDto = new FundsStatsDto();
+            using (var scope = DbContextScopeFactory.CreateReadOnly())
             {
-                var data = Data.Read(scope);
-                var invoices = data.Invoices.Where(i => i.UserId == userId && i.InvoiceStatus != InvoiceTransaction.StatusCancelled).ToList();
-                var paid = data.Payments.Where(p => p.UserId == userId).Sum(p => p.AmountToPay);
-                var consumed = data.Items.Where(i => i.UserId == userId).Sum(i => i.AmontAdjuestedInPayerCurrency ?? 0);
-                var soldPlans = data.SoldPlans.Where(p => p.UserId == userId && p.IsDisabled != true).ToList();
-                return new FundsStatsDto
-                {
-                    TotalInvoiceAmounts = invoices.Sum(i => i.NetTotalAmount),
-                    ConsumedFunds = consumed,
-                    RemainingFunds = paid - consumed,
-                    TotalTaxes = invoices.Sum(i => i.TaxAmount),
-                    TotalPaymentsDone = paid,
-                    TotalSubscriptionsCount = soldPlans.Count,
-                    TotalSubscriptionsAmount = soldPlans.Sum(p => RecurringPrice(data, p)),
-                    IsSuccess = true
-                };
+                var users = scope.DbContexts.Get<HCOContext>().Users.Where(x => x.Id == userId).ToList();
+                // The user must exist. An empty list makes FirstOrDefault return null, and reading
+                // Billing from it throws.
+                fundsStatsDto.AvailableFunds = users.FirstOrDefault().Billing == null ? 0 : users.FirstOrDefault().Billing.Balance;
+                var userSiteIds = UsersAsocciatedWithOwner(userId);
+                // Contains is run against the site-id list. If that list is empty, no machines
+                // match and Reserved sums to 0.
+                var machines = scope.DbContexts.Get<HCOContext>().Machines.Where(x => userSiteIds.Contains(x.SiteID)).ToList();
+                fundsStatsDto.InMachineVolume.Reserved = machines.Where(x => x.IsSubscription).Sum(x => x.BillingAmount);
+                fundsStatsDto.InMachineVolume.Used = 0;
+                fundsStatsDto.InMachineStorage.Reserved = 0;
+                fundsStatsDto.InMachineStorage.Used = 0;
             }
+            return fundsStatsDto;
         }
 
         /// <summary>
-        /// The factor by which the user's owner converts its prices into what its default gateway charges (the
-        /// gateway's multiplier), for machine pricing, licensing and transactions alike; 1 when the owner has no
-        /// default gateway.
-        /// </summary>
-        public UsersMultiplierDto GetUsersMultiplier(int userId)
-        {
-            using (var scope = new UnitOfWorkScope(true))
-            {
-                var user = scope.Repository<User>().GetById(userId);
-                var gateway = user == null ? null : scope.Repository<UserGateway>().FirstOrDefault(g => g.OwnerId == user.OwnerId && g.IsDefault);
-                var multiplier = gateway != null && gateway.Multiplier > 0 ? gateway.Multiplier : 1;
-                return new UsersMultiplierDto
-                {
-                    machinePricingMultiplier = multiplier,
-                    licensingMultiplier = multiplier,
-                    transactionMultiplier = multiplier,
-                    IsSuccess = user != null
-                };
-            }
-        }
-
-        /// <summary>
-        /// What the owner's users owe it and paid it: the open items of its invoices (their amount and taxes), the
-        /// recurring prices of the plans it sold, the payments it received, all it invoiced, and what its users have
-        /// paid and not yet spent.
+        /// Builds two windows, one starting an hour ago and one starting half an hour ago. Each
+        /// window holds the owner's own usage and one entry for every id in toadIds that
+        /// GenerateOwnerStats returns for that window.
         /// </summary>
         public OwnerbillingStatsTowardChildsDto GetOwnerbillingStats(int ownerId)
         {
-            using (var scope = new UnitOfWorkScope(true))
+            var dtNow = DateTime.UtcNow;
+            // Despite the name, this is one hour in the past, not the next hour.
+            var dtNextHour = dtNow.AddHours(-1);
+            // This is thirty minutes in the past. Both windows are anchored to the same dtNow, so
+            // their ends line up.
+            var dtNextHalfHour = dtNow.AddMinutes(-30);
+            var ownerStatsTowardChild = new OwnerbillingStatsTowardChildsDto();
+            using (var scope = DbContextScopeFactory.CreateReadOnly())
             {
-                var data = Data.Read(scope);
-                var invoices = data.Invoices.Where(i => i.OwnerId == ownerId && i.InvoiceStatus != InvoiceTransaction.StatusCancelled).ToList();
-                var open = data.Items.Where(i => i.OwnerId == ownerId && i.InvoiceId.HasValue && invoices.Any(v => v.InvoiceId == i.InvoiceId && Open(v))
-                                                 && (i.AmontAdjuestedInPayerCurrency ?? 0) < i.TotalAmount).ToList();
-                var users = data.Users.Where(u => u.OwnerId == ownerId).Select(u => u.UserId).ToList();
-                return new OwnerbillingStatsTowardChildsDto
+                //last one hour
+                var owners = scope.DbContexts.Get<HCOContext>().Owners.Where(x => x.Id == ownerId).ToList();
+                var partnerOwnerStats = GenerateOwnerStats(-1, ownerId, null, dtNextHour, owners);
+                ownerStatsTowardChild.HourStats.PartnerSelfStats.CpuCores = partnerOwnerStats.totalCoresUsage;
+                ownerStatsTowardChild.HourStats.PartnerSelfStats.Ram = partnerOwnerStats.totalRamUsage;
+                ownerStatsTowardChild.HourStats.PartnerSelfStats.StorageAllocationGb = partnerOwnerStats.totalStorageAllocationUsage;
+                // The children are looked up again for each id with the same start time. This
+                // keeps each child entry on the same window as the owner's own figures.
+                foreach (var toadId in partnerOwnerStats.toadIds)
                 {
-                    TotalRecievableItems = open.Count,
-                    TotalRecievableAmount = open.Sum(i => i.TotalAmount - (i.AmontAdjuestedInPayerCurrency ?? 0)),
-                    TotalTaxesOnRecievableAmount = open.Sum(i => i.TaxAmount),
-                    TotalSoldSubscriptionsAmount = data.SoldPlans.Where(p => p.OwnerId == ownerId && p.IsDisabled != true).Sum(p => RecurringPrice(data, p)),
-                    TotalReceipts = data.Payments.Where(p => p.OwnerId == ownerId).Sum(p => p.AmountToPay),
-                    TotalSalesAmount = invoices.Sum(i => i.NetTotalAmount),
-                    CustomersWalletAmount = users.Sum(u => Math.Max(Balance(data, u), 0)),
-                    IsSuccess = true
-                };
+                    var totalOwnerStatsWithChild = GetOwnerBillingStats(owners, dtNextHour, toadId);
+                    ownerStatsTowardChild.HourStats.ChildPartners.Add(totalOwnerStatsWithChild);
+                }
+                //last 30 minutes
+                var partnerOwnerStatsLastMinutes = GenerateOwnerStats(-1, ownerId, null, dtNextHalfHour, owners);
+                ownerStatsTowardChild.HalfHourStats.PartnerSelfStats.CpuCores = partnerOwnerStatsLastMinutes.totalCoresUsage;
+                ownerStatsTowardChild.HalfHourStats.PartnerSelfStats.Ram = partnerOwnerStatsLastMinutes.totalRamUsage;
+                ownerStatsTowardChild.HalfHourStats.PartnerSelfStats.StorageAllocationGb = partnerOwnerStatsLastMinutes.totalStorageAllocationUsage;
+                foreach (var toadId in partnerOwnerStatsLastMinutes.toadIds)
+                {
+                    var totalOwnerStatsWithChild = GetOwnerBillingStats(owners, dtNextHalfHour, toadId);
+                    ownerStatsTowardChild.HalfHourStats.ChildPartners.Add(totalOwnerStatsWithChild);
+                }
             }
+            return ownerStatsTowardChild;
         }
 
         /// <summary>
-        /// What the user owes its owner and paid: the open items of its invoices (their amount and taxes), the
-        /// recurring prices of the plans it holds, its payments, all it was invoiced, what it has paid and not yet
-        /// spent, and what is not yet billed.
+        /// This mirrors GetOwnerbillingStats for a user: the figures for the last hour and the last
+        /// half hour, plus one entry for every id in toadIds.
         /// </summary>
         public UserbillingStatsTowardOwnerDto GetUserbillingStats(int userId)
         {
-            using (var scope = new UnitOfWorkScope(true))
+            var dtNow = DateTime.UtcNow;
+            // One hour before dtNow, despite the name.
+            var dtNextHour = dtNow.AddHours(-1);
+            var dtNextHalfHour = dtNow.AddMinutes(-30);
+            var userStatsTowardChild = new UserbillingStatsTowardOwnerDto();
+            using (var scope = DbContextScopeFactory.CreateReadOnly())
             {
-                var data = Data.Read(scope);
-                var invoices = data.Invoices.Where(i => i.UserId == userId && i.InvoiceStatus != InvoiceTransaction.StatusCancelled).ToList();
-                var open = data.Items.Where(i => i.UserId == userId && i.InvoiceId.HasValue && invoices.Any(v => v.InvoiceId == i.InvoiceId && Open(v))
-                                                 && (i.AmontAdjuestedInPayerCurrency ?? 0) < i.TotalAmount).ToList();
-                return new UserbillingStatsTowardOwnerDto
+                //last one hour
+                var users = scope.DbContexts.Get<HCOContext>().Users.Where(x => x.Id == userId).ToList();
+                var partnerUserStats = GenerateUserStats(-1, userId, null, dtNextHour, users);
+                userStatsTowardChild.HourStats.UserSelfStats.CpuCores = partnerUserStats.totalCoresUsage;
+                userStatsTowardChild.HourStats.UserSelfStats.Ram = partnerUserStats.totalRamUsage;
+                userStatsTowardChild.HourStats.UserSelfStats.StorageAllocationGb = partnerUserStats.totalStorageAllocationUsage;
+                foreach (var toadId in partnerUserStats.toadIds)
                 {
-                    TotalPayableItems = open.Count,
-                    TotalPayableAmount = open.Sum(i => i.TotalAmount - (i.AmontAdjuestedInPayerCurrency ?? 0)),
-                    TotalTaxesOnPayableAmount = open.Sum(i => i.TaxAmount),
-                    TotalPurchasedSubscriptionsAmount = data.SoldPlans.Where(p => p.UserId == userId && p.IsDisabled != true).Sum(p => RecurringPrice(data, p)),
-                    TotalPayments = data.Payments.Where(p => p.UserId == userId).Sum(p => p.AmountToPay),
-                    TotalPurchasedAmount = invoices.Sum(i => i.NetTotalAmount),
-                    WalletAmount = Balance(data, userId),
-                    TotalUnbilledAmount = data.Items.Where(i => i.UserId == userId && !i.InvoiceId.HasValue && i.InvoiceItemStatus == InvoiceTransaction.ItemUnbilled).Sum(i => i.Amount),
-                    IsSuccess = true
+                    var totalUserStatsWithChild = GetUserBillingStats(users, dtNextHour, toadId);
+                    userStatsTowardChild.HourStats.UserPartners.Add(totalUserStatsWithChild);
+                }
+                //last 30 minutes
+                var partnerUserStatsLastMinutes = GenerateUserStats(-1, userId, null, dtNextHalfHour, users);
+                userStatsTowardChild.HalfHourStats.UserSelfStats.CpuCores = partnerUserStatsLastMinutes.totalCoresUsage;
+                userStatsTowardChild.HalfHourStats.UserSelfStats.Ram = partnerUserStatsLastMinutes.totalRamUsage;
+                userStatsTowardChild.HalfHourStats.UserSelfStats.StorageAllocationGb = partnerUserStatsLastMinutes.totalStorageAllocationUsage;
+                foreach (var toadId in partnerUserStatsLastMinutes.toadIds)
+                {
+                    var totalUserStatsWithChild = GetUserBillingStats(users, dtNextHalfHour, toadId);
+                    userStatsTowardChild.HalfHourStats.UserPartners.Add(totalUserStatsWithChild);
+                }
+            }
+            return userStatsTowardChild;
+        }
+
+        /// <summary>
+        /// Builds one tile for every requested billing id. Any duration other than Hour is treated
+        /// as Date; Month is not handled separately.
+        /// </summary>
+        public BiilingStatsReportDto GetIncomeStats(BillingStatsSearchDto billingStatsSearchDto)
+        {
+            var statsTiles = new BiilingStatsReportDto();
+            // BillingIds must not be null, because Select on null throws.
+            if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Hour)
+            {
+                statsTiles.BillingStates = billingStatsSearchDto.BillingIds.Select(x => new BiilingStateDurationDto
+                {
+                    BillingId = x,
+                    BillingStatsDurationWiseData = GetBillingStatsDurationWiseData(billingStatsSearchDto.OwnerId, x, 4, 8, DateTime.UtcNow, BillingStatsDuration.Hour)
+                }).ToList();
+            }
+            else
+            {
+                statsTiles.BillingStates = billingStatsSearchDto.BillingIds.Select(x => new BiilingStateDurationDto
+                {
+                    BillingId = x,
+                    BillingStatsDurationWiseData = GetBillingStatsDurationWiseData(billingStatsSearchDto.OwnerId, x, 4, 8, DateTime.UtcNow, BillingStatsDuration.Date)
+                }).ToList();
+            }
+            return statsTiles;
+        }
+
+        /// <summary>
+        /// Builds one cash-flow point per billing id from the stored procedure's rows. The range is
+        /// walked slot by slot in hours, days or months, and slots with no row are filled with a
+        /// zero entry marked Id -100.
+        /// </summary>
+        public BiilingStatsReportDto GetCashFlowStats(BillingStatsSearchDto billingStatsSearchDto)
+        {
+            using (var scope = DbContextScopeFactory.CreateReadOnly())
+            {
+                // Both ends are cut back to midnight. An Hour range therefore starts at 00:00 of
+                // the from day, and the walk stops at 00:00 of the to day.
+                var toDateWithHourMinute = billingStatsSearchDto.ToDateWithTime?.Date;
+                var fromDateWithHourMin = billingStatsSearchDto.FromDateWithTime?.Date;
+                // Only FromDateWithTime is tested. When it is null, both ends become midnight of
+                // yesterday in UTC, so a day walk covers a single slot.
+                if (billingStatsSearchDto.FromDateWithTime == null)
+                {
+                    toDateWithHourMinute = DateTime.UtcNow.Date.AddDays(-1);
+                    fromDateWithHourMin = DateTime.UtcNow.Date.AddDays(-1);
+                }
+                var billingIds = billingStatsSearchDto.BillingIds;
+                var statsTiles = new BiilingStatsReportDto();
+                var queryResult = scope.DbContexts.Get<HCBilling>().Database.SqlQuery<BiilingStatsDurationWiseDto>(
+                                        "Sp_GetIncomeWithBillingIds @OwnerId, @BillingIds, @FromDate, @ToDate, @DurationType", new NpgsqlParameter[]{
+                                            new NpgsqlParameter("@OwnerId",  billingStatsSearchDto.OwnerId),
+                                            new NpgsqlParameter("@BillingIds",  string.Join(",", billingIds)),
+                                            new NpgsqlParameter("@FromDate",  fromDateWithHourMin),
+                                            new NpgsqlParameter("@ToDate", toDateWithHourMinute),
+                                            new NpgsqlParameter("@DurationType",  billingStatsSearchDto.ToDuration.ToString())
+                                        }).
+                                        Select(y => new
+                                        {
+                                            Date = y.Date,
+                                            BillingId = y.BillingId,
+                                            BillingAmount = y.BillingAmount,
+                                            BillingName = y.BillingName
+                                        }).ToList();
+
+                // For hourly data, rows are grouped by hour of day and day of month only. Rows
+                // from the same hour and day in different months fall into one group. Each group
+                // keeps the first row's date, id and name, with the amounts summed.
+                if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Hour)
+                {
+                    // The grouping ignores BillingId, so with several ids a group takes the id of
+                    // its first row. Rows of other ids in that group are then found only under
+                    // that id in the filter below.
+                    queryResult = queryResult.GroupBy(x => new { x.Date.Hour, x.Date.Day }).Select(group => new
+                    {
+                        Date = group.FirstOrDefault().Date,
+                        BillingId = group.FirstOrDefault().BillingId,
+                        BillingAmount = group.Sum(y => y.BillingAmount),
+                        BillingName = group.FirstOrDefault().BillingName,
+                    }).ToList();
+                }
+
+                // The start is saved so that each billing id walks the range again from the same
+                // point.
+                var startDateWithHourMin = fromDateWithHourMin;
+                foreach (var billingId in billingIds)
+                {
+                    fromDateWithHourMin = startDateWithHourMin;
+                    List<BillingReports> invoiceDetail;
+                    // The second BillingId test makes the -1 wildcard unreachable: only rows whose
+                    // id equals billingId are kept. Rows are kept in the order the procedure
+                    // returned them, and the walk below depends on that order being by date.
+                    invoiceDetail = queryResult.Where(x =>
+                    (billingId == -1 || x.BillingId == billingId)
+                     && (fromDateWithHourMin == null || x.Date >= fromDateWithHourMin) && (x.Date <= toDateWithHourMinute)
+                    && x.BillingId == billingId).Select(x => new BillingReports
+                    {
+                        TotalCost = x.BillingAmount,
+                        Id = x.BillingId,
+                        Name = x.BillingName,
+                        BillingAmount = x.BillingAmount,
+                        ToBeInvoicedDate = x.Date,
+                    }).ToList();
+                    // An id with no rows in range is skipped entirely and gets no tile.
+                    if (invoiceDetail.Count == 0)
+                        continue;
+                    // A cursor into invoiceDetail that moves forward only when the current slot's
+                    // month and day match the next row.
+                    int billingReportIndex = 0;
+                    while (fromDateWithHourMin <= toDateWithHourMinute)
+                    {
+                        BillingReports invoiceChildStats = new BillingReports();
+                        // Once the rows run out, a blank BillingReports with a default date is
+                        // used. It never matches a slot, so every later slot becomes a zero
+                        // filler.
+                        if (invoiceDetail.Count > billingReportIndex)
+                        {
+                            invoiceChildStats = invoiceDetail[billingReportIndex];
+                        }
+                        // Only month and day are compared, not hour or year. In an Hour walk, the
+                        // first slot of a day consumes that day's row, and the remaining slots of
+                        // the day become fillers.
+                        if (invoiceChildStats.ToBeInvoicedDate.Month == fromDateWithHourMin.Value.Date.Month
+                            && invoiceChildStats.ToBeInvoicedDate.Day == fromDateWithHourMin.Value.Date.Day
+                            )
+                        {
+                            billingReportIndex++;
+                        }
+                        else
+                        {
+                            // A filler slot. An Id of -100 is how the branch below recognises it.
+                            invoiceChildStats = new BillingReports
+                            {
+                                TotalCost = 0,
+                                BillingAmount = 0,
+                                ToBeInvoicedDate = fromDateWithHourMin.Value,
+                                Id = -100
+                            };
+                        }
+
+                        var billingState = new BiilingStateDurationDto();
+                        // Each billing id has at most one entry in BillingStates. The first slot
+                        // creates it, and every later slot replaces its data, so after the walk it
+                        // holds only the last slot's values.
+                        if (statsTiles.BillingStates.Where(z => z.BillingId == billingId).Count() == 0)
+                        {
+                            billingState = new BiilingStateDurationDto();
+
+                            billingState.BillingId = billingId;
+                            billingState.BillingStatsDurationWiseData = new BiilingStatsDurationWiseDto
+                            {
+                                TotalHits = Convert.ToInt32(invoiceChildStats.TotalCost),
+                                Initial = Convert.ToInt32(invoiceChildStats.BillingAmount),
+                                ParentInvoice = new BillingReports { TotalCost = Convert.ToInt32(invoiceChildStats.BillingAmount) }
+                            };
+
+                            if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Hour)
+                            {
+                                // Every duration sets Date the same way: the parent invoice's date
+                                // if there is one, otherwise the row's own date.
+                                billingState.BillingStatsDurationWiseData.Date = invoiceChildStats.ParentInvoice != null ?
+                                    invoiceChildStats.ParentInvoice.ToBeInvoicedDate : invoiceChildStats.ToBeInvoicedDate;
+                            }
+                            else if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Date)
+                            {
+                                billingState.BillingStatsDurationWiseData.Date = invoiceChildStats.ParentInvoice != null ?
+                                    invoiceChildStats.ParentInvoice.ToBeInvoicedDate : invoiceChildStats.ToBeInvoicedDate;
+                            }
+                            else if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Month)
+                            {
+                                billingState.BillingStatsDurationWiseData.Date = invoiceChildStats.ParentInvoice != null ?
+                                    invoiceChildStats.ParentInvoice.ToBeInvoicedDate : invoiceChildStats.ToBeInvoicedDate;
+                            }
+                            statsTiles.BillingStates.Add(billingState);
+                        }
+                        else
+                        {
+                            // This branch applies only to a filler slot that falls exactly on
+                            // midnight. In a Date or Month walk that means every filler, since the
+                            // start is always at midnight.
+                            if (fromDateWithHourMin.Value.Hour == 0 && fromDateWithHourMin.Value.Minute == 0
+                                 && invoiceChildStats.Id == -100)
+                            {
+                                // For a filler with no parent, TotalCost is 0, so this assigns 0.
+                                invoiceChildStats.TotalCost = invoiceChildStats.ParentInvoice != null ?
+                                    invoiceChildStats.ParentInvoice.BillingAmount : Convert.ToInt32(invoiceChildStats.TotalCost);
+
+                                // This replaces the existing entry's data outright and keeps a
+                                // reference to it, so the Date set below lands on the stored
+                                // object.
+                                var bill = statsTiles.BillingStates.Where(z => z.BillingId == billingId).FirstOrDefault().BillingStatsDurationWiseData
+                                   = new BiilingStatsDurationWiseDto
+                                   {
+                                       TotalHits = Convert.ToInt32(invoiceChildStats.ParentInvoice != null ?
+                                                    invoiceChildStats.ParentInvoice.TotalCost : invoiceChildStats.TotalCost),
+                                       Initial = Convert.ToInt32(invoiceChildStats.BillingAmount),
+                                       Day = invoiceChildStats.ToBeInvoicedDate.Day,
+                                       Date = invoiceChildStats.ToBeInvoicedDate,
+                                       ParentInvoice = new BillingReports { TotalCost = Convert.ToInt32(invoiceChildStats.TotalCost) }
+                                   };
+                                if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Hour)
+                                {
+                                    bill.Date = invoiceChildStats.ParentInvoice != null ?
+                                    invoiceChildStats.ParentInvoice.ToBeInvoicedDate : invoiceChildStats.ToBeInvoicedDate;
+                                }
+                                else if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Date)
+                                {
+                                    bill.Date = invoiceChildStats.ParentInvoice != null ?
+                                    invoiceChildStats.ParentInvoice.ToBeInvoicedDate : invoiceChildStats.ToBeInvoicedDate;
+                                }
+                                else if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Month)
+                                {
+                                    bill.Date = invoiceChildStats.ParentInvoice != null ?
+                                    invoiceChildStats.ParentInvoice.ToBeInvoicedDate : invoiceChildStats.ToBeInvoicedDate;
+                                }
+                            }
+                            else
+                            {
+                                // For matched rows and non-midnight fillers, the entry's data is
+                                // replaced again. This data has no Date until the block below sets
+                                // it.
+                                statsTiles.BillingStates.Where(z => z.BillingId == billingId).FirstOrDefault().BillingStatsDurationWiseData
+                                    = new BiilingStatsDurationWiseDto
+                                    {
+                                        TotalHits = Convert.ToInt32(invoiceChildStats.ParentInvoice != null ?
+                                                    invoiceChildStats.ParentInvoice.TotalCost : invoiceChildStats.TotalCost),
+                                        Initial = Convert.ToInt32(invoiceChildStats.ParentInvoice != null ?
+                                                    invoiceChildStats.ParentInvoice.BillingAmount : invoiceChildStats.BillingAmount),
+                                        Day = invoiceChildStats.ToBeInvoicedDate.Day,
+                                        ParentInvoice = new BillingReports { TotalCost = Convert.ToInt32(invoiceChildStats.BillingAmount) },
+                                    };
+                                if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Hour)
+                                {
+                                    statsTiles.BillingStates.Where(z => z.BillingId == billingId).FirstOrDefault().BillingStatsDurationWiseData.Date = invoiceChildStats.ParentInvoice != null ?
+                                            invoiceChildStats.ParentInvoice.ToBeInvoicedDate : invoiceChildStats.ToBeInvoicedDate;
+                                }
+                                else if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Date)
+                                {
+                                    statsTiles.BillingStates.Where(z => z.BillingId == billingId).FirstOrDefault().BillingStatsDurationWiseData.Date = invoiceChildStats.ParentInvoice != null ?
+                                            invoiceChildStats.ParentInvoice.ToBeInvoicedDate : invoiceChildStats.ToBeInvoicedDate;
+                                }
+                                else if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Month)
+                                {
+                                    statsTiles.BillingStates.Where(z => z.BillingId == billingId).FirstOrDefault().BillingStatsDurationWiseData.Date = invoiceChildStats.ParentInvoice != null ?
+                                            invoiceChildStats.ParentInvoice.ToBeInvoicedDate : invoiceChildStats.ToBeInvoicedDate;
+                                }
+                            }
+                        }
+
+                        // This advances the cursor by one unit of the chosen duration. Any other
+                        // duration value would leave the cursor where it is, and the while loop
+                        // would never end.
+                        if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Hour)
+                        {
+                            fromDateWithHourMin = fromDateWithHourMin.Value.AddHours(1);
+                        }
+                        else if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Date)
+                        {
+                            fromDateWithHourMin = fromDateWithHourMin.Value.AddDays(1);
+                        }
+                        else if (billingStatsSearchDto.ToDuration == BillingStatsDuration.Month)
+                        {
+                            // AddMonths clamps to the end of the month: Jan 31 plus one month
+                            // gives Feb 28 or 29, and later steps stay on that day.
+                            fromDateWithHourMin = fromDateWithHourMin.Value.AddMonths(1);
+                        }
+
+                    }
+                }
+                return statsTiles;
+            }
+        }
+
+        /// <summary>
+        /// Sums BillingAmount over the given reports into TotalHits. Initial and
+        /// ParentInvoice.TotalCost both take the matching account's Billing balance, or 0 when
+        /// there is no account or no Billing record.
+        /// </summary>
+        private BiilingStatsDurationWiseDto GetBillingStatsDurationWiseData(BillingStatsSearchDurationWiseDto searchDurationWise)
+        {
+            var hcOAccount = searchDurationWise.HCPAccounts.Where(z => z.Id == searchDurationWise.OwnerId).FirstOrDefault();
+            var initial = hcOAccount != null && hcOAccount.Billing != null ? hcOAccount?.Billing?.Balance : 0;
+            return new BiilingStatsDurationWiseDto
+            {
+                TotalHits = Convert.ToInt32(searchDurationWise.HCPBillingReports.Sum(x => x.BillingAmount)),
+                Initial = Convert.ToInt32(initial),
+                ParentInvoice = new BillingReports
+                {
+                    TotalCost = Convert.ToInt32(initial)
+                }
+            };
+        }
+
+        /// <summary>
+        /// Returns an empty DTO when the user or the user's owner is missing or deleted. The
+        /// machine multiplier comes from the user, and the licensing and transaction multipliers
+        /// come from the owner.
+        /// </summary>
+        public UsersMultiplierDto GetUsersMultiplier(int userId)
+        {
+
+            using (var scope = DbContextScopeFactory.CreateReadOnly())
+            {
+                var usersMultipiler = new UsersMultiplierDto();
+                var user = scope.DbContexts.Get<HCOContext>().Users.Where(x => x.Id == userId && !x.IsDeleted).ToList().FirstOrDefault();
+                if (user != null)
+                {
+                    var owner = scope.DbContexts.Get<HCOContext>().Owners.Where(x => x.Id == user.OwnerID && !x.IsDeleted).ToList().FirstOrDefault();
+                    if (owner != null)
+                    {
+                        usersMultipiler.machinePricingMultiplier = user.MachinePricingMultiplier;
+                        usersMultipiler.licensingMultiplier = owner.LicensingMultiplier;
+                        usersMultipiler.transactionMultiplier = owner.TransactionMultiplier;
+
+                    }
+                }
+                return usersMultipiler;
+            }
+        }
+
+        public BillingFilterReportsDto GetUserBillingFilterReports(BillingFilterReportSearchDto searchDto)
+        {
+            using (var scope = DbContextScopeFactory.CreateReadOnly())
+            {
+                // A UserId of 0 loads every billing report. The whole set is read into memory
+                // before it is paged.
+                IEnumerable<BillingReports> totalBilling = scope.DbContexts.Get<HCBilling>().BillingReports.Where(x =>
+                (searchDto.UserId == 0 || x.UserID == searchDto.UserId)
+                ).ToList();
+                var currentDate = DateTime.UtcNow;
+                var nextMonthDate = DateTime.UtcNow.AddMonths(1);
+                // The page count is rounded up, so 45 reports with a page size of 10 gives 5
+                // pages. The count covers every report, not just one page.
+                var totalPages = Math.Ceiling((double)totalBilling.Count() / searchDto.PageSize);
+                // All filter mappings are loaded once and matched in memory by ReportReferenceId.
+                var filters = scope.DbContexts.Get<HCBilling>().CustomReportFilterMapping.ToList();
+                var reportedFilterDtos = totalBilling.Select(x => new BillingFilterReportDto
+                {
+                    Id = x.Id,
+                    Name = x.Name,
+                    Description = x.Description,
+                    OwnerId = x.OwnerID,
+                    ReportId = x.ReportReferenceId,
+                    Attribute1 = x.Attribute1,
+                    Attribute2 = x.Attribute2,
+                    Attribute3 = x.Attribute3,
+                    FilterItems = filters.Where(f => f.RecordId == x.ReportReferenceId).Select(f =>
+                        new BillingFilterReportItemDto
+                        {
+                            NextBillingCost = 0,
+                            CurrentBillingCost = 0,
+                            FilterName = GetBillingFilterTypeByValue(f.CustomFilterId),
+                            FilterType = f.CustomFilterId,
+                        }).ToList(),
+                    NextBillingCost = 0,
+                    CurrentBillingCost = 0,
+                }).OrderBy(x => x.Id).Skip(searchDto.PageSize * searchDto.CurrentPage).Take(searchDto.PageSize).ToList();
+
+                // The cost shares below are worked out against the user view only, so
+                // BillingReportByOwner is null here.
+                BillingReportsDto billingReportsDto = GetBillingReport(new BillingReportSearchDto()
+                {
+                    UserId = searchDto.UserId
+                });
+
+                foreach (var budget in reportedFilterDtos)
+                {
+                    // These running totals belong to one report. Each child adds its share, and
+                    // the filter gets the running sum so far.
+                    float currentBillingCost = 0;
+                    float nextBillingCost = 0;
+
+                    decimal billingReportByUserCurrentCost = 0;
+                    decimal billingReportByUserNextCost = 0;
+
+
+                    decimal billingReportByOwnerCurrentCost = 0;
+                    decimal billingReportByOwnerNextCost = 0;
+                    foreach (var filter in budget.FilterItems)
+                    {
+                        switch (filter.FilterType)
+                        {
+                            // Filter type 1 splits the user's costs across dependent child users.
+                            // Only dependents whose ParentUserId equals their own Id are included.
+                            case 1:
+                                {
+                                    if (searchDto.UserId != null)
+                                    {
+                                        filter.UserId = searchDto.UserId;
+                                        var listOfDependentUserIds = scope.DbContexts.Get<HCOContext>().UserListOfDependentUsers.Where(x => x.UserId == searchDto.UserId).Select(x => x.DependentChildUserID).ToList();
+                                        var users = scope.DbContexts.Get<HCOContext>().Users.Where(y => listOfDependentUserIds.Contains(y.Id) && y.ParentUserId == y.Id).ToList();
+                                        filter.ChildUsers = users.Select(y => new BillingFilterChildUserDto
+                                        {
+                                            NextBillingCost = 0,
+                                            CurrentBillingCost = 0,
+                                            Email = y.Email,
+                                            Name = y.Name,
+                                            SiteId = y.SiteID,
+                                            UserId = y.Id,
+                                        }).ToList();
+                                        //Get total cost
+                                        billingReportByUserCurrentCost = Convert.ToDecimal(billingReportsDto.BillingReportByUser
+                                            .Select(x => x.TotalCost).Sum());
+                                        // The "next" total covers reports due from now up to the
+                                        // same time one month ahead, both ends included.
+                                        billingReportByUserNextCost = Convert.ToDecimal(billingReportsDto.BillingReportByUser
+                                            .Where(x => x.DueDate >= currentDate && x.DueDate <= nextMonthDate)
+                                            .Select(x => x.TotalCost).Sum());
+                                        //Get current and next due date cost
+                                        foreach (var childUser in filter.ChildUsers)
+                                        {
+                                            var totalUserCost = Convert.ToDecimal(billingReportsDto.BillingReportByUser
+                                                .Where(x => x.UserId == childUser.UserId)
+                                            .Select(x => x.TotalCost).Sum());
+                                            var totalChildUserDueDateCost = Convert.ToDecimal(billingReportsDto.BillingReportByUser
+                                                .Where(x => x.DueDate >= currentDate && x.DueDate <= nextMonthDate && x.UserId == childUser.UserId)
+                                            .Select(x => x.TotalCost).Sum());
+                                            //Percentage
+                                            if (billingReportByUserCurrentCost != 0)
+                                            {
+                                                // The child's share of the user's total cost as a
+                                                // percentage: 50 out of 200 gives 25.
+                                                float currentUserCost = (float)((totalUserCost / billingReportByUserCurrentCost) * 100);
+                                                childUser.CurrentBillingCost = currentUserCost;
+                                                currentBillingCost += currentUserCost;
+                                                filter.CurrentBillingCost = currentBillingCost;
+
+                                                // The next-period share is rounded to a whole number
+                                                // half to even, so 33.5 becomes 34 and 32.5 becomes
+                                                // 32. It stays 0 when nothing is due in that month.
+                                                float nextUserCost = billingReportByUserNextCost != 0 ? Convert.ToInt32((totalChildUserDueDateCost / billingReportByUserNextCost) * 100) : 0;
+                                                childUser.NextBillingCost = nextUserCost;
+                                                nextBillingCost += nextUserCost;
+                                                filter.NextBillingCost = nextBillingCost;
+                                            }
+                                            else
+                                            {
+                                                childUser.CurrentBillingCost = 0;
+                                                currentBillingCost += 0;
+                                                filter.CurrentBillingCost = currentBillingCost;
+
+                                                childUser.NextBillingCost = 0;
+                                                nextBillingCost += 0;
+                                                filter.NextBillingCost = nextBillingCost;
+                                            }
+                                        }
+                                    }
+                                    break;
+                                }
+                            // Filter type 2 reads BillingReportByOwner. GetBillingReport was
+                            // called with only a UserId, which leaves that list null.
+                            case 2:
+                                {
+                                    if (searchDto.OwnerId != null)
+                                    {
+                                        filter.OwnerId = searchDto.OwnerId;
+                                        // Dependents are still looked up by UserId here, not by
+                                        // OwnerId.
+                                        var listOfDependentUserIds = scope.DbContexts.Get<HCOContext>().UserListOfDependentUsers.Where(x => x.UserId == searchDto.UserId).Select(x => x.DependentChildUserID).ToList();
+                                        var users = scope.DbContexts.Get<HCOContext>().Users.Where(y => listOfDependentUserIds.Contains(y.Id) && y.ParentUserId == y.Id).ToList();
+                                        filter.ChildUsers = users.Select(y => new BillingFilterChildUserDto
+                                        {
+                                            NextBillingCost = 0,
+                                            CurrentBillingCost = 0,
+                                            Email = y.Email,
+                                            Name = y.Name,
+                                            SiteId = y.SiteID,
+                                            UserId = y.Id,
+                                        }).ToList();
+                                        //Get total cost
+                                        billingReportByOwnerCurrentCost = Convert.ToDecimal(billingReportsDto.BillingReportByOwner
+                                            .Select(x => x.TotalCost).Sum());
+                                        billingReportByOwnerNextCost = Convert.ToDecimal(billingReportsDto.BillingReportByOwner
+                                            .Where(x => x.DueDate >= currentDate && x.DueDate <= nextMonthDate)
+                                            .Select(x => x.TotalCost).Sum());
+                                        //Get current and next due date cost
+                                        foreach (var childUser in filter.ChildUsers)
+                                        {
+                                            var totalUserCost = Convert.ToDecimal(billingReportsDto.BillingReportByOwner
+                                                .Where(x => x.UserId == childUser.UserId)
+                                            .Select(x => x.TotalCost).Sum());
+                                            var totalChildUserDueDateCost = Convert.ToDecimal(billingReportsDto.BillingReportByOwner
+                                                .Where(x => x.DueDate >= currentDate && x.DueDate <= nextMonthDate && x.UserId == childUser.UserId)
+                                            .Select(x => x.TotalCost).Sum());
+                                            //Percentage
+                                            if (billingReportByOwnerCurrentCost != 0)
+                                            {
+                                                float currentUserCost = (float)((totalUserCost / billingReportByOwnerCurrentCost) * 100);
+                                                childUser.CurrentBillingCost = currentUserCost;
+                                                currentBillingCost += currentUserCost;
+                                                filter.CurrentBillingCost = currentBillingCost;
+
+                                                float nextUserCost = billingReportByOwnerNextCost != 0 ? Convert.ToInt32((totalChildUserDueDateCost / billingReportByOwnerNextCost) * 100) : 0;
+                                                childUser.NextBillingCost = nextUserCost;
+                                                nextBillingCost += nextUserCost;
+                                                filter.NextBillingCost = nextBillingCost;
+                                            }
+                                            else
+                                            {
+                                                childUser.CurrentBillingCost = 0;
+                                                currentBillingCost += 0;
+                                                filter.CurrentBillingCost = currentBillingCost;
+
+                                                childUser.NextBillingCost = 0;
+                                                nextBillingCost += 0;
+                                                filter.NextBillingCost = nextBillingCost;
+                                            }
+                                        }
+                                    }
+                                    break;
+                                }
+                            // Any other filter type keeps the zero costs it was given when it was
+                            // built.
+                            default:
+                                break;
+                        }
+                    }
+                }
+                return new BillingFilterReportsDto
+                {
+                    BillingFilterReport = reportedFilterDtos,
+                    PageSize = searchDto.PageSize,
+                    CurrentPage = searchDto.CurrentPage,
+                    TotalCount = totalBilling.Count(),
+                    TotalPages = totalPages,
                 };
             }
         }
 
         /// <summary>
-        /// The owner's (or, with a user given, the user's) income: the amounts of its invoices (cancelled ones
-        /// aside) by day of the last ReportDays days (30 unless given), by week ("weekly") or by month ("monthly").
-        /// </summary>
-        public BiilingStatsReportDto GetIncomeStats(BillingStatsSearchDto billingStatsSearchDto)
-        {
-            using (var scope = new UnitOfWorkScope(true))
-            {
-                var amounts = scope.Repository<Invoice>().FindBy(i => !i.IsDeleted && i.InvoiceStatus != InvoiceTransaction.StatusCancelled
-                        && (billingStatsSearchDto.UserId == 0 ? i.OwnerId == billingStatsSearchDto.OwnerId : i.UserId == billingStatsSearchDto.UserId))
-                    .Select(i => new KeyValuePair<DateTime, decimal>(i.DateAdded ?? i.DateUpdated, i.NetTotalAmount));
-                return DurationWise(billingStatsSearchDto, amounts);
-            }
-        }
-
-        /// <summary>
-        /// The money the owner (or, with a user given, the user) received: its users' payments, by day, week or month
-        /// as for the income.
-        /// </summary>
-        public BiilingStatsReportDto GetCashFlowStats(BillingStatsSearchDto billingStatsSearchDto)
-        {
-            using (var scope = new UnitOfWorkScope(true))
-            {
-                var amounts = scope.Repository<Payment>().FindBy(p => p.IsDeleted == 0
-                        && (billingStatsSearchDto.UserId == 0 ? p.OwnerId == billingStatsSearchDto.OwnerId : p.UserId == billingStatsSearchDto.UserId))
-                    .Select(p => new KeyValuePair<DateTime, decimal>(p.DateAdded, p.AmountToPay));
-                return DurationWise(billingStatsSearchDto, amounts);
-            }
-        }
-
-        /// <summary>
-        /// The billing report filters a user keeps (all users' when none is given), of one group when it is given,
-        /// in their display order; one page of them when a page size is given.
-        /// </summary>
-        public BillingFilterReportsDto GetUserBillingFilterReports(BillingFilterReportSearchDto searchDto)
-        {
-            using (var scope = new UnitOfWorkScope(true))
-            {
-                var reports = scope.Repository<BillingFilterReport>().FindBy(r => (searchDto.UserId == 0 || r.UserId == searchDto.UserId)
-                        && (searchDto.BillingReportGroupId == 0 || r.BillingReportGroupId == searchDto.BillingReportGroupId))
-                    .OrderBy(r => r.DisplayIndex).ThenBy(r => r.BillingFilterReportId).ToList();
-                var page = searchDto.PageSize > 0
-                    ? reports.Skip(Math.Max(searchDto.CurrentPage - 1, 0) * searchDto.PageSize).Take(searchDto.PageSize)
-                    : reports;
-                return new BillingFilterReportsDto { BillingFilterReports = page.Select(ToDto).ToList(), TotalRecords = reports.Count, IsSuccess = true };
-            }
-        }
-
-        /// <summary>
-        /// Keeps a billing report filter for its user: a new one (no id) is added at the end of its group, an
-        /// existing one is written.
+        /// Returns null when a billing report already uses this ReportId (within the given owner,
+        /// unless OwnerId is 0). Otherwise the input is returned as it was given.
         /// </summary>
         public BillingFilterReportDto AddBillingReportFilter(BillingFilterReportDto userBillingReportDto)
         {
-            using (var scope = new UnitOfWorkScope())
+            using (var scope = DbContextScopeFactory.Create())
             {
-                var repository = scope.Repository<BillingFilterReport>();
-                var report = userBillingReportDto.BillingFilterReportId > 0 ? repository.GetById(userBillingReportDto.BillingFilterReportId) : null;
-                if (report == null)
+                IEnumerable<BillingReports> billingReports = scope.DbContexts.Get<HCBilling>().BillingReports.Where(x =>
+                (userBillingReportDto.OwnerId == 0 || x.OwnerID == userBillingReportDto.OwnerId)
+                && x.ReportReferenceId == userBillingReportDto.ReportId).ToList();
+                if (billingReports == null || billingReports.Count() > 0)
                 {
-                    report = new BillingFilterReport
-                    {
-                        UserId = userBillingReportDto.UserId,
-                        BillingReportGroupId = userBillingReportDto.BillingReportGroupId,
-                        DisplayIndex = repository.FindBy(r => r.UserId == userBillingReportDto.UserId && r.BillingReportGroupId == userBillingReportDto.BillingReportGroupId).Count() + 1
-                    };
+                    return null;
                 }
-                report.UserName = userBillingReportDto.UserName;
-                report.ReportName = userBillingReportDto.ReportName;
-                report.DisplayName = userBillingReportDto.DisplayName;
-                report.ReportDescription = userBillingReportDto.ReportDescription;
-                report.FilterUrl = userBillingReportDto.FilterUrl;
-                report.ReportUrl = userBillingReportDto.ReportUrl;
-                report.IsDefault = userBillingReportDto.IsDefault;
-                if (report.BillingFilterReportId == 0)
-                {
-                    repository.Insert(report);
-                }
-                else
-                {
-                    repository.Update(report);
-                }
-                scope.Commit();
-                return ToDto(report);
+                return userBillingReportDto;
             }
         }
 
         /// <summary>
-        /// The billing report filter; null when there is none.
+        /// Returns null when no report has this ReportReferenceId. If several match, the first one
+        /// returned is used.
         /// </summary>
         public BillingFilterReportDto GetBillingReportFilterDetail(int reportId)
         {
-            using (var scope = new UnitOfWorkScope(true))
+            using (var scope = DbContextScopeFactory.CreateReadOnly())
             {
-                var report = scope.Repository<BillingFilterReport>().GetById(reportId);
-                return report == null ? null : ToDto(report);
+                var billingReport = scope.DbContexts.Get<HCBilling>().BillingReports.Where(x => x.ReportReferenceId == reportId).FirstOrDefault();
+                if (billingReport == null)
+                    return null;
+
+                var reportedFilterDtos = new BillingFilterReportDto
+                {
+                    Id = billingReport.Id,
+                    Name = billingReport.Name,
+                    Description = billingReport.Description,
+                    OwnerId = billingReport.OwnerID,
+                    ReportId = billingReport.ReportReferenceId,
+                    Attribute1 = billingReport.Attribute1,
+                    Attribute2 = billingReport.Attribute2,
+                    Attribute3 = billingReport.Attribute3,
+                    FilterItems = scope.DbContexts.Get<HCBilling>().CustomReportFilterMapping.Where(f => f.RecordId == billingReport.ReportReferenceId).ToList().Select(f =>
+                        new BillingFilterReportItemDto
+                        {
+                            NextBillingCost = 0,
+                            CurrentBillingCost = 0,
+                            FilterName = GetBillingFilterTypeByValue(f.CustomFilterId),
+                            FilterType = f.CustomFilterId,
+                        }).ToList(),
+                    NextBillingCost = 0,
+                    CurrentBillingCost = 0,
+                };
+
+                // Cost shares come from the report's own user, not from the caller.
+                BillingReportsDto billingReportsDto = GetBillingReport(new BillingReportSearchDto()
+                {
+                    UserId = billingReport.UserID
+                });
+
+                var currentDate = DateTime.UtcNow;
+                var nextMonthDate = DateTime.UtcNow.AddMonths(1);
+                // These totals are shared across all filter items of the report. A later filter's
+                // running sum therefore carries on from the earlier filters' shares.
+                float currentBillingCost = 0;
+                float nextBillingCost = 0;
+
+                decimal billingReportByUserCurrentCost = 0;
+                decimal billingReportByUserNextCost = 0;
+
+
+                decimal billingReportByOwnerCurrentCost = 0;
+                decimal billingReportByOwnerNextCost = 0;
+                foreach (var filter in reportedFilterDtos.FilterItems)
+                {
+                    switch (filter.FilterType)
+                    {
+                        // The same split by dependent child user as in
+                        // GetUserBillingFilterReports, keyed on the report's UserID.
+                        case 1:
+                            {
+                                if (billingReport.UserID != null)
+                                {
+                                    filter.UserId = billingReport.UserID;
+                                    var listOfDependentUserIds = scope.DbContexts.Get<HCOContext>().UserListOfDependentUsers.Where(x => x.UserId == billingReport.UserID).Select(x => x.DependentChildUserID).ToList();
+                                    var users = scope.DbContexts.Get<HCOContext>().Users.Where(y => listOfDependentUserIds.Contains(y.Id) && y.ParentUserId == y.Id).ToList();
+                                    filter.ChildUsers = users.Select(y => new BillingFilterChildUserDto
+                                    {
+                                        NextBillingCost = 0,
+                                        CurrentBillingCost = 0,
+                                        Email = y.Email,
+                                        Name = y.Name,
+                                        SiteId = y.SiteID,
+                                        UserId = y.Id,
+                                    }).ToList();
+                                    //Get total cost
+                                    billingReportByUserCurrentCost = Convert.ToDecimal(billingReportsDto.BillingReportByUser
+                                        .Select(x => x.TotalCost).Sum());
+                                    billingReportByUserNextCost = Convert.ToDecimal(billingReportsDto.BillingReportByUser
+                                        .Where(x => x.DueDate >= currentDate && x.DueDate <= nextMonthDate)
+                                        .Select(x => x.TotalCost).Sum());
+                                    //Get current and next due date cost
+                                    foreach (var childUser in filter.ChildUsers)
+                                    {
+                                        var totalUserCost = Convert.ToDecimal(billingReportsDto.BillingReportByUser
+                                            .Where(x => x.UserId == childUser.UserId)
+                                        .Select(x => x.TotalCost).Sum());
+                                        var totalChildUserDueDateCost = Convert.ToDecimal(billingReportsDto.BillingReportByUser
+                                            .Where(x => x.DueDate >= currentDate && x.DueDate <= nextMonthDate && x.UserId == childUser.UserId)
+                                        .Select(x => x.TotalCost).Sum());
+                                        //Percentage
+                                        if (billingReportByUserCurrentCost != 0)
+                                        {
+                                            // The same percentage as before: a child's cost
+                                            // divided by the user's total, times 100.
+                                            float currentUserCost = (float)((totalUserCost / billingReportByUserCurrentCost) * 100);
+                                            childUser.CurrentBillingCost = currentUserCost;
+                                            currentBillingCost += currentUserCost;
+                                            filter.CurrentBillingCost = currentBillingCost;
+
+                                            // Rounded half to even to a whole number, and 0 when
+                                            // nothing is due in the next month.
+                                            float nextUserCost = billingReportByUserNextCost != 0 ? Convert.ToInt32((totalChildUserDueDateCost / billingReportByUserNextCost) * 100) : 0;
+                                            childUser.NextBillingCost = nextUserCost;
+                                            nextBillingCost += nextUserCost;
+                                            filter.NextBillingCost = nextBillingCost;
+                                        }
+                                        else
+                                        {
+                                            childUser.CurrentBillingCost = 0;
+                                            currentBillingCost += 0;
+                                            filter.CurrentBillingCost = currentBillingCost;
+
+                                            childUser.NextBillingCost = 0;
+                                            nextBillingCost += 0;
+                                            filter.NextBillingCost = nextBillingCost;
+                                        }
+                                    }
+                                }
+                                break;
+                            }
+                        // Filter type 2 reads BillingReportByOwner. The GetBillingReport call
+                        // above passes only a UserId, which leaves that list null.
+                        case 2:
+                            {
+                                if (billingReport.OwnerID != null)
+                                {
+                                    filter.OwnerId = billingReport.OwnerID;
+                                    // Dependents come from the report's UserID even on the owner
+                                    // path.
+                                    var listOfDependentUserIds = scope.DbContexts.Get<HCOContext>().UserListOfDependentUsers.Where(x => x.UserId == billingReport.UserID).Select(x => x.DependentChildUserID).ToList();
+                                    var users = scope.DbContexts.Get<HCOContext>().Users.Where(y => listOfDependentUserIds.Contains(y.Id) && y.ParentUserId == y.Id).ToList();
+                                    filter.ChildUsers = users.Select(y => new BillingFilterChildUserDto
+                                    {
+                                        NextBillingCost = 0,
+                                        CurrentBillingCost = 0,
+                                        Email = y.Email,
+                                        Name = y.Name,
+                                        SiteId = y.SiteID,
+                                        UserId = y.Id,
+                                    }).ToList();
+                                    //Get total cost
+                                    billingReportByOwnerCurrentCost = Convert.ToDecimal(billingReportsDto.BillingReportByOwner
+                                        .Select(x => x.TotalCost).Sum());
+                                    billingReportByOwnerNextCost = Convert.ToDecimal(billingReportsDto.BillingReportByOwner
+                                        .Where(x => x.DueDate >= currentDate && x.DueDate <= nextMonthDate)
+                                        .Select(x => x.TotalCost).Sum());
+                                    //Get current and next due date cost
+                                    foreach (var childUser in filter.ChildUsers)
+                                    {
+                                        var totalUserCost = Convert.ToDecimal(billingReportsDto.BillingReportByOwner
+                                            .Where(x => x.UserId == childUser.UserId)
+                                        .Select(x => x.TotalCost).Sum());
+                                        var totalChildUserDueDateCost = Convert.ToDecimal(billingReportsDto.BillingReportByOwner
+                                            .Where(x => x.DueDate >= currentDate && x.DueDate <= nextMonthDate && x.UserId == childUser.UserId)
+                                        .Select(x => x.TotalCost).Sum());
+                                        //Percentage
+                                        if (billingReportByOwnerCurrentCost != 0)
+                                        {
+                                            float currentUserCost = (float)((totalUserCost / billingReportByOwnerCurrentCost) * 100);
+                                            childUser.CurrentBillingCost = currentUserCost;
+                                            currentBillingCost += currentUserCost;
+                                            filter.CurrentBillingCost = currentBillingCost;
+
+                                            float nextUserCost = billingReportByOwnerNextCost != 0 ? Convert.ToInt32((totalChildUserDueDateCost / billingReportByOwnerNextCost) * 100) : 0;
+                                            childUser.NextBillingCost = nextUserCost;
+                                            nextBillingCost += nextUserCost;
+                                            filter.NextBillingCost = nextBillingCost;
+                                        }
+                                        else
+                                        {
+                                            childUser.CurrentBillingCost = 0;
+                                            currentBillingCost += 0;
+                                            filter.CurrentBillingCost = currentBillingCost;
+
+                                            childUser.NextBillingCost = 0;
+                                            nextBillingCost += 0;
+                                            filter.NextBillingCost = nextBillingCost;
+                                        }
+                                    }
+                                }
+                                break;
+                            }
+                        default:
+                            break;
+                    }
+                }
+
+                return reportedFilterDtos;
             }
         }
+
 
         #region Helpers
 
         /// <summary>
-        /// The rows the figures are computed from, read once.
+        /// The machines of the sites of the owner's users, counted by type.
         /// </summary>
-        private class Data
+        private List<MachineTypeCountDto> GetMachineTypeCountWithOwnerId(UnitOfWorkScope scope, int ownerId)
         {
-            public List<User> Users;
-            public List<Invoice> Invoices;
-            public List<InvoiceItems> Items;
-            public List<Payment> Payments;
-            public List<SoldPlan> SoldPlans;
-            public List<SoldPlanBillingDetail> SoldPlanBilling;
-            public List<UserBillingConfig> UserConfigs;
-
-            public static Data Read(UnitOfWorkScope scope)
+            using (scope == null ? DbContextScopeFactory.CreateReadOnly() : null)
             {
-                return new Data
-                {
-                    Users = scope.Repository<User>().FindBy(u => !u.IsDeleted).ToList(),
-                    Invoices = scope.Repository<Invoice>().FindBy(i => !i.IsDeleted).ToList(),
-                    Items = scope.Repository<InvoiceItems>().FindBy(i => !i.IsDeleted).ToList(),
-                    Payments = scope.Repository<Payment>().FindBy(p => p.IsDeleted == 0).ToList(),
-                    SoldPlans = scope.Repository<SoldPlan>().GetAll().ToList(),
-                    SoldPlanBilling = scope.Repository<SoldPlanBillingDetail>().GetAll().ToList(),
-                    UserConfigs = scope.Repository<UserBillingConfig>().GetAll().ToList()
-                };
+                var context = UnitOfWorkScope.Current.DbContexts.Get<HCOContext>();
+                var siteIds = context.Users.Where(x => x.OwnerID == ownerId && !x.IsDeleted).Select(x => x.SiteID).ToList();
+                return MachineTypeCount(context.Machines.Where(x => siteIds.Contains(x.SiteID)));
             }
         }
 
-        private static bool Open(Invoice invoice)
+        /// <summary>
+        /// The machines of the user's sites and of the sites of the users it owns, counted by type.
+        /// </summary>
+        private List<MachineTypeCountDto> GetMachineTypeCountWithUserId(UnitOfWorkScope scope, int userId)
         {
-            return invoice.InvoiceStatus == InvoiceTransaction.StatusDue || invoice.InvoiceStatus == InvoiceTransaction.StatusPartiallyPaid;
+            using (scope == null ? DbContextScopeFactory.CreateReadOnly() : null)
+            {
+                var siteIds = UsersAsocciatedWithOwner(userId);
+                return MachineTypeCount(UnitOfWorkScope.Current.DbContexts.Get<HCOContext>().Machines.Where(x => siteIds.Contains(x.SiteID)));
+            }
+        }
+
+        private static List<MachineTypeCountDto> MachineTypeCount(IEnumerable<Machine> machines)
+        {
+            return machines.GroupBy(x => x.MachineType).Select(g => new MachineTypeCountDto { MachineType = g.Key, Count = g.Count() }).ToList();
         }
 
         /// <summary>
-        /// What is still to be paid on the invoice.
+        /// A line for each billing report the owner billed its users: the user, the report's cost and due date.
         /// </summary>
-        private static decimal OpenAmount(Data data, Invoice invoice)
+        private List<BillingReportDto> GetOwnerBillingReport(UnitOfWorkScope scope, int ownerId)
         {
-            return invoice.NetTotalAmount - data.Items.Where(i => i.InvoiceId == invoice.InvoiceId).Sum(i => i.AmontAdjuestedInPayerCurrency ?? 0);
+            using (scope == null ? DbContextScopeFactory.CreateReadOnly() : null)
+            {
+                var reports = UnitOfWorkScope.Current.DbContexts.Get<HCBilling>().BillingReports.Where(x => x.OwnerID == ownerId).ToList();
+                return BillingReportLines(reports);
+            }
         }
 
-        private static decimal Balance(Data data, int userId)
+        /// <summary>
+        /// A line for each billing report of the user and of the users that depend on it.
+        /// </summary>
+        private List<BillingReportDto> GetUserBillingReport(UnitOfWorkScope scope, int userId)
         {
-            return data.Payments.Where(p => p.UserId == userId).Sum(p => p.AmountToPay)
-                   - data.Items.Where(i => i.UserId == userId).Sum(i => i.AmontAdjuestedInPayerCurrency ?? 0);
+            using (scope == null ? DbContextScopeFactory.CreateReadOnly() : null)
+            {
+                var userIds = UnitOfWorkScope.Current.DbContexts.Get<HCOContext>().UserListOfDependentUsers.Where(x => x.UserId == userId).Select(x => x.DependentChildUserID).ToList();
+                userIds.Add(userId);
+                var reports = UnitOfWorkScope.Current.DbContexts.Get<HCBilling>().BillingReports.Where(x => userIds.Contains(x.UserID)).ToList();
+                return BillingReportLines(reports);
+            }
         }
 
-        private static decimal RecurringPrice(Data data, SoldPlan soldPlan)
+        private static List<BillingReportDto> BillingReportLines(IEnumerable<BillingReports> reports)
         {
-            var billing = data.SoldPlanBilling.FirstOrDefault(b => b.SoldPlanId == soldPlan.SoldPlanId);
-            return billing == null ? 0 : billing.RecurringPrice * Math.Max(soldPlan.Quantity, 1);
+            var users = UnitOfWorkScope.Current.DbContexts.Get<HCOContext>().Users.ToList();
+            return reports.OrderBy(x => x.ToBeInvoicedDate).Select(x => new BillingReportDto
+            {
+                UserId = x.UserID,
+                UserName = users.Where(u => u.Id == x.UserID).Select(u => u.Name).FirstOrDefault(),
+                TotalInvoices = 1,
+                TotalInvoiceAmounts = x.TotalCost,
+                TotalCost = x.TotalCost,
+                DueDate = x.DueDate,
+                IsSuccess = true
+            }).ToList();
         }
 
-        private static InvoiceStatsDto InvoiceStats(IList<Invoice> invoices)
+        /// <summary>
+        /// The counts and amounts by status of the billing reports the owner (one of the owners given) billed up to
+        /// the date, of one billing id (-1: all) and one user (null: all).
+        /// </summary>
+        private InvoiceStatsDto GenerateOwnerInvoiceChildStats(int billingId, int ownerId, int? userId, DateTime date, List<Account> owners)
         {
-            Func<string, IEnumerable<Invoice>> of = status => invoices.Where(i => i.InvoiceStatus == status);
+            if (!owners.Any(x => x.Id == ownerId))
+                return new InvoiceStatsDto();
+            return InvoiceStats(ReportsUpTo(billingId, date).Where(x => x.OwnerID == ownerId && (userId == null || x.UserID == userId)).ToList());
+        }
+
+        /// <summary>
+        /// The counts and amounts by status of the billing reports the user (one of the users given) was billed up
+        /// to the date, of one billing id (-1: all) and one owner (null: all).
+        /// </summary>
+        private InvoiceStatsDto GenerateUserInvoiceChildStats(int billingId, int userId, int? ownerId, DateTime date, List<Account> users)
+        {
+            if (!users.Any(x => x.Id == userId))
+                return new InvoiceStatsDto();
+            return InvoiceStats(ReportsUpTo(billingId, date).Where(x => x.UserID == userId && (ownerId == null || x.OwnerID == ownerId)).ToList());
+        }
+
+        private static IEnumerable<BillingReports> ReportsUpTo(int billingId, DateTime date)
+        {
+            return UnitOfWorkScope.Current.DbContexts.Get<HCBilling>().BillingReports
+                .Where(x => (billingId == -1 || x.Id == billingId) && x.ToBeInvoicedDate <= date);
+        }
+
+        private static InvoiceStatsDto InvoiceStats(IList<BillingReports> reports)
+        {
+            Func<BillingInvoiceStatus, IEnumerable<BillingReports>> of = status => reports.Where(x => x.InvoiceStatus == (int)status);
             return new InvoiceStatsDto
             {
-                TotalInvoices = invoices.Count,
-                TotalInvoiceAmounts = invoices.Sum(i => i.NetTotalAmount),
-                TotalDueInvoices = of(InvoiceTransaction.StatusDue).Count(),
-                TotalDueInvoicesAmount = of(InvoiceTransaction.StatusDue).Sum(i => i.NetTotalAmount),
-                TotalPaidInvoices = of(InvoiceTransaction.StatusPaid).Count(),
-                TotalPaidInvoicesAmount = of(InvoiceTransaction.StatusPaid).Sum(i => i.NetTotalAmount),
-                TotalPartiallyPaidInvoices = of(InvoiceTransaction.StatusPartiallyPaid).Count(),
-                TotalPartiallyPaidInvoicesAmount = of(InvoiceTransaction.StatusPartiallyPaid).Sum(i => i.NetTotalAmount),
-                TotalCancelledInvoices = of(InvoiceTransaction.StatusCancelled).Count(),
-                TotalCancelledInvoicesAmount = of(InvoiceTransaction.StatusCancelled).Sum(i => i.NetTotalAmount),
-                TotalChargedBackInvoices = of(InvoiceTransaction.StatusChargeBack).Count(),
-                TotalChargedBackInvoicesAmount = of(InvoiceTransaction.StatusChargeBack).Sum(i => i.NetTotalAmount),
+                TotalInvoices = reports.Count,
+                TotalInvoiceAmounts = reports.Sum(x => x.TotalCost),
+                TotalDueInvoices = of(BillingInvoiceStatus.Due).Count(),
+                TotalDueInvoicesAmount = of(BillingInvoiceStatus.Due).Sum(x => x.TotalCost),
+                TotalPaidInvoices = of(BillingInvoiceStatus.Paid).Count(),
+                TotalPaidInvoicesAmount = of(BillingInvoiceStatus.Paid).Sum(x => x.TotalCost),
+                TotalPartiallyPaidInvoices = of(BillingInvoiceStatus.PartiallyPaid).Count(),
+                TotalPartiallyPaidInvoicesAmount = of(BillingInvoiceStatus.PartiallyPaid).Sum(x => x.TotalCost),
+                TotalCancelledInvoices = of(BillingInvoiceStatus.Cancelled).Count(),
+                TotalCancelledInvoicesAmount = of(BillingInvoiceStatus.Cancelled).Sum(x => x.TotalCost),
+                TotalChargedBackInvoices = of(BillingInvoiceStatus.ChargeBack).Count(),
+                TotalChargedBackInvoicesAmount = of(BillingInvoiceStatus.ChargeBack).Sum(x => x.TotalCost),
                 IsSuccess = true
             };
         }
 
         /// <summary>
-        /// Sums the amounts by period: each of the last ReportDays days (30 unless given) as "yyyy-MM-dd", each
-        /// week ("weekly", by its Monday) or each month ("monthly", "yyyy-MM") of the last twelve; periods with
-        /// nothing show 0.
+        /// The owner's billing reports still open (due or partially paid) up to the date, of one billing id (-1: all)
+        /// and one user (null: all), each under a parent that carries the owner's whole outstanding amount.
         /// </summary>
-        private static BiilingStatsReportDto DurationWise(BillingStatsSearchDto search, IEnumerable<KeyValuePair<DateTime, decimal>> amounts)
+        private List<BillingReports> GenerateOutstandingAmount(int billingId, int ownerId, int? userId, DateTime date, List<Account> owners, decimal outstandingAmount)
         {
-            var today = DateTime.UtcNow.Date;
-            Func<DateTime, DateTime> period;
-            string format;
-            List<DateTime> periods;
-            if (string.Equals(search.Duration, "monthly", StringComparison.OrdinalIgnoreCase))
-            {
-                period = d => new DateTime(d.Year, d.Month, 1);
-                format = "yyyy-MM";
-                periods = Enumerable.Range(0, 12).Select(m => period(today).AddMonths(m - 11)).ToList();
-            }
-            else if (string.Equals(search.Duration, "weekly", StringComparison.OrdinalIgnoreCase))
-            {
-                period = d => d.Date.AddDays(-(((int)d.DayOfWeek + 6) % 7));
-                format = "yyyy-MM-dd";
-                periods = Enumerable.Range(0, 12).Select(w => period(today).AddDays(7 * (w - 11))).ToList();
-            }
-            else
-            {
-                var days = search.ReportDays > 0 ? search.ReportDays : 30;
-                period = d => d.Date;
-                format = "yyyy-MM-dd";
-                periods = Enumerable.Range(0, days).Select(d => today.AddDays(d - days + 1)).ToList();
-            }
+            var parent = new BillingReports { OwnerID = ownerId, TotalCost = outstandingAmount, BillingAmount = outstandingAmount, ToBeInvoicedDate = date };
+            return ReportsUpTo(billingId, date).Where(x => owners.Any(o => o.Id == x.OwnerID) && x.OwnerID == ownerId && (userId == null || x.UserID == userId)
+                    && (x.InvoiceStatus == (int)BillingInvoiceStatus.Due || x.InvoiceStatus == (int)BillingInvoiceStatus.PartiallyPaid))
+                .Select(x => { x.ParentInvoice = parent; return x; }).ToList();
+        }
 
-            var sums = amounts.GroupBy(a => period(a.Key)).ToDictionary(g => g.Key, g => g.Sum(a => a.Value));
-            return new BiilingStatsReportDto
+        /// <summary>
+        /// The sites of the account and of the accounts it owns.
+        /// </summary>
+        private List<int> UsersAsocciatedWithOwner(int userId)
+        {
+            return UnitOfWorkScope.Current.DbContexts.Get<HCOContext>().Users.Where(x => !x.IsDeleted && (x.Id == userId || x.OwnerID == userId))
+                .Select(x => x.SiteID).Distinct().ToList();
+        }
+
+        /// <summary>
+        /// What the machines the owner (one of the owners given) added on its site since the time given use, and the
+        /// ids of the owner's child partners (the accounts it owns).
+        /// </summary>
+        private (int totalCoresUsage, decimal totalRamUsage, decimal totalStorageAllocationUsage, List<int> toadIds) GenerateOwnerStats(int billingId, int ownerId, int? userId, DateTime from, List<Account> owners)
+        {
+            var context = UnitOfWorkScope.Current.DbContexts.Get<HCOContext>();
+            var usage = MachineUsage(owners.Where(x => x.Id == ownerId), from);
+            var toadIds = context.Users.Where(x => x.OwnerID == ownerId && x.Id != ownerId && !x.IsDeleted && (userId == null || x.Id == userId)).Select(x => x.Id).ToList();
+            return (usage.CpuCores, usage.Ram, usage.StorageAllocationGb, toadIds);
+        }
+
+        /// <summary>
+        /// What the machines the user (one of the users given) added on its site since the time given use, and the
+        /// ids of the users that depend on it.
+        /// </summary>
+        private (int totalCoresUsage, decimal totalRamUsage, decimal totalStorageAllocationUsage, List<int> toadIds) GenerateUserStats(int billingId, int userId, int? ownerId, DateTime from, List<Account> users)
+        {
+            var context = UnitOfWorkScope.Current.DbContexts.Get<HCOContext>();
+            var usage = MachineUsage(users.Where(x => x.Id == userId && (ownerId == null || x.OwnerID == ownerId)), from);
+            var toadIds = context.UserListOfDependentUsers.Where(x => x.UserId == userId).Select(x => x.DependentChildUserID).ToList();
+            return (usage.CpuCores, usage.Ram, usage.StorageAllocationGb, toadIds);
+        }
+
+        /// <summary>
+        /// The usage of a child partner of one of the owners given since the time given.
+        /// </summary>
+        private PartnerUsageStatsDto GetOwnerBillingStats(List<Account> owners, DateTime from, int toadId)
+        {
+            var children = UnitOfWorkScope.Current.DbContexts.Get<HCOContext>().Users.Where(x => x.Id == toadId && owners.Any(o => o.Id == x.OwnerID)).ToList();
+            return PartnerUsage(toadId, MachineUsage(children, from));
+        }
+
+        /// <summary>
+        /// The usage of a user that depends on one of the users given, since the time given.
+        /// </summary>
+        private PartnerUsageStatsDto GetUserBillingStats(List<Account> users, DateTime from, int toadId)
+        {
+            var context = UnitOfWorkScope.Current.DbContexts.Get<HCOContext>();
+            var userIds = users.Select(x => x.Id).ToList();
+            var dependents = context.Users.Where(x => x.Id == toadId
+                && context.UserListOfDependentUsers.Any(d => userIds.Contains(d.UserId) && d.DependentChildUserID == toadId)).ToList();
+            return PartnerUsage(toadId, MachineUsage(dependents, from));
+        }
+
+        private static UsageStatsDto MachineUsage(IEnumerable<Account> accounts, DateTime from)
+        {
+            var siteIds = accounts.Select(x => x.SiteID).ToList();
+            var machines = UnitOfWorkScope.Current.DbContexts.Get<HCOContext>().Machines.Where(x => siteIds.Contains(x.SiteID) && x.DateAdded >= from).ToList();
+            return new UsageStatsDto
             {
-                BillingStatsReport = new List<BiilingStatsDurationWiseDto>
-                {
-                    new BiilingStatsDurationWiseDto
-                    {
-                        UserId = search.UserId,
-                        BiilingStats = periods.Select(p => new BiilingStateDurationDto
-                        {
-                            DateText = p.ToString(format, CultureInfo.InvariantCulture),
-                            Amount = sums.TryGetValue(p, out var sum) ? sum : 0
-                        }).ToList(),
-                        IsSuccess = true
-                    }
-                },
-                IsSuccess = true
+                CpuCores = machines.Sum(x => x.CpuCores),
+                Ram = machines.Sum(x => x.Ram),
+                StorageAllocationGb = machines.Sum(x => x.StorageAllocationGb)
             };
         }
 
-        private static BillingFilterReportDto ToDto(BillingFilterReport report)
+        private static PartnerUsageStatsDto PartnerUsage(int partnerId, UsageStatsDto usage)
         {
-            return new BillingFilterReportDto
+            return new PartnerUsageStatsDto { PartnerId = partnerId, CpuCores = usage.CpuCores, Ram = usage.Ram, StorageAllocationGb = usage.StorageAllocationGb };
+        }
+
+        /// <summary>
+        /// The owner's billing reports of one billing id (-1: all) invoiced in the last periods × unitsPerPeriod
+        /// hours (or days, for Date) before the date, summed against the owner's balance.
+        /// </summary>
+        private BiilingStatsDurationWiseDto GetBillingStatsDurationWiseData(int ownerId, int billingId, int periods, int unitsPerPeriod, DateTime date, BillingStatsDuration duration)
+        {
+            using (var scope = DbContextScopeFactory.CreateReadOnly())
             {
-                BillingFilterReportId = report.BillingFilterReportId,
-                UserId = report.UserId,
-                BillingReportGroupId = report.BillingReportGroupId,
-                UserName = report.UserName,
-                ReportName = report.ReportName,
-                DisplayName = report.DisplayName,
-                ReportDescription = report.ReportDescription,
-                FilterUrl = report.FilterUrl,
-                ReportUrl = report.ReportUrl,
-                DisplayIndex = report.DisplayIndex,
-                IsDefault = report.IsDefault,
-                IsSuccess = true
-            };
+                var from = duration == BillingStatsDuration.Hour ? date.AddHours(-periods * unitsPerPeriod) : date.AddDays(-periods * unitsPerPeriod);
+                var data = GetBillingStatsDurationWiseData(new BillingStatsSearchDurationWiseDto
+                {
+                    OwnerId = ownerId,
+                    HCPAccounts = scope.DbContexts.Get<HCOContext>().Owners.Where(x => x.Id == ownerId).ToList(),
+                    HCPBillingReports = scope.DbContexts.Get<HCBilling>().BillingReports.Where(x => x.OwnerID == ownerId
+                        && (billingId == -1 || x.Id == billingId) && x.ToBeInvoicedDate >= from && x.ToBeInvoicedDate <= date).ToList()
+                });
+                data.BillingId = billingId;
+                data.Date = date;
+                return data;
+            }
+        }
+
+        private static string GetBillingFilterTypeByValue(int value)
+        {
+            return CommonHelper.GetEnumDescriptionByValue(typeof(BillingFilterType), value);
         }
 
         #endregion

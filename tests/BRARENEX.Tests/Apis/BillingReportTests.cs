@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using BRARENEX.Workflow.Apis.Models.Invoice;
+using BRARENEX.Workflow.Apis.Models.Report;
 using BRARENEX.Workflow.Apis.Transactions;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using static BRARENEX.Tests.Apis.BillingApi;
 
@@ -12,7 +15,7 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// The billing reports through the back end's reports routes against PostgreSQL, from the host's customer 61
-    /// who owes it an invoice of 100 and has paid 40 of it.
+    /// whom it billed an invoice of 100.
     /// </summary>
     public class BillingReportTests : IDisposable
     {
@@ -25,48 +28,76 @@ namespace BRARENEX.Tests.Apis
         public void Dispose()
         {
             Sql(@"DELETE FROM ""invoicetaxdetails""; DELETE FROM ""invoiceitems""; DELETE FROM ""invoice""; DELETE FROM ""payment"";
-                  DELETE FROM ""billingfilterreport""; DELETE FROM ""user"" WHERE ""userid"" > 1");
+                  DELETE FROM ""customreportfiltermapping""; DELETE FROM ""userlistofdependentusers""; DELETE FROM ""user"" WHERE ""userid"" > 1");
         }
 
         [Fact]
-        public async Task The_customer_report_and_cash_flow_show_the_invoice_the_payment_and_what_is_due()
+        public async Task The_customer_report_invoice_stats_and_income_show_the_owners_invoice_and_its_part_payment()
         {
             using (var server = Server())
             {
                 Assert.Equal(HttpStatusCode.Created, (await Send(server, HttpMethod.Post, "billing/payments/registerpayment", new { UserId = 61, PaymentTypeId = 1, AmountToPay = 40m })).StatusCode);
 
-                var report = await Json(await Send(server, HttpMethod.Get, "reports/billing/customer-report?UserName=customer61"));
-                var line = Assert.Single(report["BillingReports"]);
-                Assert.Equal(100m, (decimal)line["TotalInvoiceAmounts"]);
-                Assert.Equal(40m, (decimal)line["TotalPaymentsReceived"]);
-                Assert.Equal(60m, (decimal)line["TotalDueInvoicesAmount"]);
+                var report = await Json(await Send(server, HttpMethod.Get, "reports/billing/customer-report?OwnerId=1"));
+                var line = Assert.Single(report["BillingReportByOwner"]);
+                Assert.Equal(61, (int)line["UserId"]);
+                Assert.Equal(100m, (decimal)line["TotalCost"]);
+                Assert.Empty(report["MachineType"]["MachineTypeByOwner"]);
+                Assert.Null(report["BillingReportByUser"]);
 
-                var cashFlow = await Json(await Send(server, HttpMethod.Get, "reports/billing/cashflow/daily"));
-                var days = cashFlow["BillingStatsReport"][0]["BiilingStats"];
-                Assert.Equal(30, days.Count());
-                Assert.Equal(40m, days.Sum(d => (decimal)d["Amount"]));
+                var stats = await Json(await Send(server, HttpMethod.Get, "reports/billing/61/client-invoice-stats"));
+                Assert.Equal(1, (int)stats["TotalInvoices"]);
+                Assert.Equal(1, (int)stats["TotalPartiallyPaidInvoices"]);
+                Assert.Equal(100m, (decimal)stats["TotalPartiallyPaidInvoicesAmount"]);
 
                 var income = await Json(await Send(server, HttpMethod.Get, "reports/billing/incomestats/monthy"));
-                Assert.Equal(100m, (decimal)income["BillingStatsReport"][0]["BiilingStats"].Last()["Amount"]);
+                var tile = Assert.Single(income["BillingStates"]);
+                Assert.Equal(-1, (int)tile["BillingId"]);
+                Assert.Equal(100, (int)tile["BillingStatsDurationWiseData"]["TotalHits"]);
             }
         }
 
         [Fact]
-        public async Task A_billing_report_filter_is_kept_for_its_user_edited_and_a_missing_one_is_not_found()
+        public void The_cash_flow_walks_the_days_and_keeps_the_last_days_income_of_each_billing_id()
         {
+            var invoiceId = Convert.ToInt32(Scalar(@"SELECT ""invoiceid"" FROM ""invoice"" WHERE ""userid"" = 61"));
+            var today = DateTime.UtcNow.Date;
+            var stats = new BillingReportTransaction().GetCashFlowStats(new BillingStatsSearchDto
+            {
+                OwnerId = 1,
+                BillingIds = new List<int> { invoiceId, invoiceId + 1 },
+                ToDuration = BillingStatsDuration.Date,
+                FromDateWithTime = today.AddDays(-2),
+                ToDateWithTime = today
+            });
+
+            var tile = Assert.Single(stats.BillingStates);
+            Assert.Equal(invoiceId, tile.BillingId);
+            Assert.Equal(100, tile.BillingStatsDurationWiseData.TotalHits);
+            Assert.Equal(today, tile.BillingStatsDurationWiseData.Date.Date);
+        }
+
+        [Fact]
+        public async Task A_billing_reports_child_user_filter_gives_each_dependent_its_share_and_a_used_report_id_is_refused()
+        {
+            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""roleid"", ""emailaddress"") VALUES (62, 1, 'customer62', 3, 'c62@example.com');
+                  INSERT INTO ""userlistofdependentusers"" (""userid"", ""dependentchilduserid"") VALUES (61, 62);
+                  INSERT INTO ""customreportfiltermapping"" (""recordid"", ""customfilterid"") VALUES (0, 1)");
+            new InvoiceTransaction().ManualInvoice(new ManualInvoiceDto { UserId = 62, OwnerId = 1, Description = "Hosting", InvoiceAmount = 50 });
             using (var server = Server())
             {
-                var added = await Send(server, HttpMethod.Post, "reports/billing/filters", new { BillingReportGroupId = 2, ReportName = "Defaulters", DisplayName = "Defaulters", FilterUrl = "due=30" });
-                Assert.Equal(HttpStatusCode.Created, added.StatusCode);
-                var id = (int)(await Json(added))["BillingFilterReportId"];
+                var reports = await Json(await Send(server, HttpMethod.Get, "reports/billing/filters?UserId=61&PageSize=10"));
+                var report = Assert.Single(reports["BillingFilterReport"]);
+                var filter = Assert.Single(report["FilterItems"]);
+                Assert.Equal(1, (int)filter["FilterType"]);
+                var child = Assert.Single(filter["ChildUsers"]);
+                Assert.Equal(62, (int)child["UserId"]);
+                Assert.Equal(33.33, (double)child["CurrentBillingCost"], 2);
 
-                await Send(server, HttpMethod.Put, "reports/billing/filters/" + id, new { BillingReportGroupId = 2, ReportName = "Defaulters", DisplayName = "Overdue", FilterUrl = "due=60" });
-                var filters = await Json(await Send(server, HttpMethod.Get, "reports/billing/filters?BillingReportGroupId=2"));
-                var filter = Assert.Single(filters["BillingFilterReports"]);
-                Assert.Equal("Overdue", (string)filter["DisplayName"]);
-                Assert.Equal(1, (int)filter["UserId"]);
-
-                Assert.Equal(HttpStatusCode.NotFound, (await Send(server, HttpMethod.Get, "reports/billing/filters/" + (id + 1))).StatusCode);
+                var refused = await Json(await Send(server, HttpMethod.Post, "reports/billing/filters", new { ReportId = 0 }));
+                Assert.True(refused == null || refused.Type == JTokenType.Null);
+                Assert.Equal(5, (int)(await Json(await Send(server, HttpMethod.Post, "reports/billing/filters", new { ReportId = 5 })))["ReportId"]);
+                Assert.Equal(HttpStatusCode.NotFound, (await Send(server, HttpMethod.Get, "reports/billing/filters/5")).StatusCode);
             }
         }
     }

@@ -1,3 +1,4 @@
+using BRARENEX.DAL.Entities;
 using System;
 using System.Collections.Generic;
 using System.Web;
@@ -15,6 +16,14 @@ namespace BRARENEX.Workflow.Apis.Models.Report
         /// One entry per period for this resource; null unless assigned.
         /// </summary>
         public List<BiilingStateDurationDto> BiilingStats { get; set; }
+        public int TotalHits { get; set; }
+        public int Initial { get; set; }
+        public BillingReports ParentInvoice { get; set; }
+        public DateTime Date { get; set; }
+        public int Day { get; set; }
+        public int BillingId { get; set; }
+        public decimal BillingAmount { get; set; }
+        public string BillingName { get; set; }
     }
 
 
@@ -25,6 +34,8 @@ namespace BRARENEX.Workflow.Apis.Models.Report
         /// Period label kept as text, so it sorts and compares as a string, not as a date.
         /// </summary>
         public string DateText { get; set; }
+        public int BillingId { get; set; }
+        public BiilingStatsDurationWiseDto BillingStatsDurationWiseData { get; set; }
     }
 
 }

@@ -11,5 +11,6 @@ namespace BRARENEX.Workflow.Apis.Models.Report
         /// No initializer, so this stays null until a list is assigned.
         /// </summary>
         public List<BiilingStatsDurationWiseDto> BillingStatsReport { get; set; }
+        public List<BiilingStateDurationDto> BillingStates { get; set; } = new List<BiilingStateDurationDto>();
     }
 }

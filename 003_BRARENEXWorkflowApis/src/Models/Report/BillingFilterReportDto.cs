@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Models.Report
@@ -22,5 +23,16 @@ namespace BRARENEX.Workflow.Apis.Models.Report
         public string ReportUrl { get; set; }
         public int DisplayIndex { get; set; }
         public bool IsDefault { get; set; }
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public int OwnerId { get; set; }
+        public int ReportId { get; set; }
+        public string Attribute1 { get; set; }
+        public string Attribute2 { get; set; }
+        public string Attribute3 { get; set; }
+        public List<BillingFilterReportItemDto> FilterItems { get; set; }
+        public float NextBillingCost { get; set; }
+        public float CurrentBillingCost { get; set; }
     }
 }

@@ -8,7 +8,15 @@ namespace BRARENEX.Workflow.Apis.Models.Report
     /// </summary>
     public class BillingFilterReportsDto : StatusDto
     {
-        public IList<BillingFilterReportDto> BillingFilterReports { get; set; }
-        public int TotalRecords { get; set; }
+        /// <summary>
+        /// The page of reports, under the name the panel reads.
+        /// </summary>
+        public IList<BillingFilterReportDto> BillingFilterReports => BillingFilterReport ?? new List<BillingFilterReportDto>();
+        public int TotalRecords => TotalCount;
+        public List<BillingFilterReportDto> BillingFilterReport { get; set; }
+        public int PageSize { get; set; }
+        public int CurrentPage { get; set; }
+        public int TotalCount { get; set; }
+        public double TotalPages { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Models.Report
@@ -18,5 +19,7 @@ namespace BRARENEX.Workflow.Apis.Models.Report
         public decimal TotalUnbilledAmount { get; set; }
         public decimal TotalPaidInvoicesAmount { get; set; }
         public decimal TotalDueInvoicesAmount { get; set; }
+        public decimal TotalCost { get; set; }
+        public DateTime? DueDate { get; set; }
     }
 }

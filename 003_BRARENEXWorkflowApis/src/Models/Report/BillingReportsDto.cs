@@ -8,7 +8,17 @@ namespace BRARENEX.Workflow.Apis.Models.Report
     /// </summary>
     public class BillingReportsDto : StatusDto
     {
-        public List<BillingReportDto> BillingReports { get; set; }
-        public int TotalRecords { get; set; }
+        /// <summary>
+        /// The lines of the view the search gave (the user's, else the owner's), as the panel reads them.
+        /// </summary>
+        public List<BillingReportDto> BillingReports => BillingReportByUser ?? BillingReportByOwner;
+        public int TotalRecords => BillingReports?.Count ?? 0;
+
+        /// <summary>
+        /// The machine types counted for the owner or for the user the search names.
+        /// </summary>
+        public MachineTypeDto MachineType { get; set; }
+        public List<BillingReportDto> BillingReportByOwner { get; set; }
+        public List<BillingReportDto> BillingReportByUser { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Web;
 using System.Web.Mvc.Async;
@@ -29,5 +31,9 @@ namespace BRARENEX.Workflow.Apis.Models.Report
 
         [IgnoreDataMember]
         public int ReportDays { get; set; }
+        public BillingStatsDuration ToDuration { get; set; }
+        public List<int> BillingIds { get; set; }
+        public DateTime? ToDateWithTime { get; set; }
+        public DateTime? FromDateWithTime { get; set; }
     }
 }

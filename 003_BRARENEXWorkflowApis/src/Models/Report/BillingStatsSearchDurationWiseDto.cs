@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using BRARENEX.DAL.Entities;
 using System.Runtime.Serialization;
 using System.Web;
 using System.Web.Mvc.Async;
@@ -30,5 +32,10 @@ namespace BRARENEX.Workflow.Apis.Models.Report
 
         [IgnoreDataMember]
         public string ResourceDisplayName { get; set; }
+        public int OwnerId { get; set; }
+        [IgnoreDataMember]
+        public List<Account> HCPAccounts { get; set; }
+        [IgnoreDataMember]
+        public List<BillingReports> HCPBillingReports { get; set; }
     }
 }

@@ -21,5 +21,8 @@ namespace BRARENEX.Workflow.Apis.Models.Report
         public int TotalSubscriptionsCount { get; set; }
         public decimal TotalSubscriptionsAmount { get; set; }
         #endregion
+        public decimal AvailableFunds { get; set; }
+        public MachineUsageDto InMachineVolume { get; set; } = new MachineUsageDto();
+        public MachineUsageDto InMachineStorage { get; set; } = new MachineUsageDto();
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using BRARENEX.DAL.Entities;
 #region Usings
 using System.Web;
 using System.ComponentModel.DataAnnotations;
@@ -21,5 +23,7 @@ namespace BRARENEX.Workflow.Apis.Models.Report
         public decimal TotalSubscriptionsAmount { get; set; }
         public decimal TotalTaxes { get; set; }
         #endregion
+        public List<BillingReports> BillingReports { get; set; }
+        public List<InvoiceStatusDto> InvoiceStatus { get; set; }
     }
 }

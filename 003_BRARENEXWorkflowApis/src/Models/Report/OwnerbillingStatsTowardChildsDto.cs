@@ -21,5 +21,10 @@ namespace BRARENEX.Workflow.Apis.Models.Report
         public decimal TotalSalesAmount { get; set; }
 
         public decimal CustomersWalletAmount { get; set; }
+        /// <summary>
+        /// The owner's own usage and its child partners' over the last hour and the last half hour.
+        /// </summary>
+        public PartnerStatsDto HourStats { get; set; } = new PartnerStatsDto();
+        public PartnerStatsDto HalfHourStats { get; set; } = new PartnerStatsDto();
     }
 }

@@ -28,5 +28,7 @@ namespace BRARENEX.Workflow.Apis.Models.Report
         /// Amount not yet billed, kept apart from the payable totals.
         /// </summary>
         public decimal TotalUnbilledAmount { get; set; }
+        public UserStatsDto HourStats { get; set; } = new UserStatsDto();
+        public UserStatsDto HalfHourStats { get; set; } = new UserStatsDto();
     }
 }
