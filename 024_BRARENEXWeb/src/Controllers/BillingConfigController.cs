@@ -1,29 +1,35 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Web;
+using System.Web.Helpers;
 using System.Web.Mvc;
+using BRARENEX.Common.Logging;
 using BRARENEX.Web.Common;
+using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.BillingConfig;
 using BRARENEX.Web.Models.Currency;
+using BRARENEX.Web.Models.Gateway;
+using BRARENEX.Web.Models.Permission;
 using BRARENEX.Web.Models.Shared;
+using System.Dynamic;
+using Newtonsoft.Json.Linq;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Attributes.ActionFilter;
 
 namespace BRARENEX.Web.Controllers
 {
-    /// <summary>
-    /// The signed-in owner's billing settings through the back end's billing routes: billing, tax and gateways on
-    /// or off, its currencies, its recurring durations and a user's credit limit and discount.
-    /// </summary>
     public partial class BillingConfigController : BaseController
     {
         #region "Fields"
+
         private readonly BillingConfigServiceClient _billingConfigServiceClient;
         private readonly CurrenciesServiceClient _currenciesServiceClient;
-        #endregion
 
+        #endregion
         #region "Constructor"
+
         /// <summary>
         /// Initializes a new instance of the <see cref="BillingConfigController" /> class.
         /// </summary>
@@ -32,32 +38,78 @@ namespace BRARENEX.Web.Controllers
             _billingConfigServiceClient = new BillingConfigServiceClient();
             _currenciesServiceClient = new CurrenciesServiceClient();
         }
-        #endregion
 
+        #endregion
         #region "Actions"
 
         #region Billing Config and Stats
 
         /// <summary>
-        /// Billing configurations index: whether billing, tax and gateways are on, and the currencies.
+        /// Configures the billing.
         /// </summary>
         /// <returns></returns>
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult ConfigureBilling()
+        {
+            var response = _billingConfigServiceClient.GetBillingConfig() ?? new BillingConfigModel();
+            ConfigureBilling_Init(response);
+
+            return View();
+        }
+
+        /// <summary>
+        /// Sets the billing configuration.
+        /// </summary>
+        /// <param name="billingConfig">The billing configuration.</param>
+        /// <returns></returns>
+        [HttpPost]
+        public ActionResult SetBillingConfiguration(BillingConfigModel billingConfig)
+        {
+            var response = _billingConfigServiceClient.AddOrUpdateBillingConfig(billingConfig);
+
+            if (!ModelState.IsValid)
+                return Json(ModelState.AsKendoGridResult().Errors);
+
+            return RedirectToAction("Index", new { Message = "AddSuccessfully" });
+        }
+
+        /// <summary>
+        /// Billing configurations index.
+        /// </summary>
+        /// <returns></returns>
+        [ValidateRights("BillingConfig-AddOrUpdateBillingConfig", PermissionActions.Logout)]
         [HttpGet]
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult Index()
         {
-            var config = _billingConfigServiceClient.GetBillingConfig() ?? new BillingConfigModel();
-            var currency = _billingConfigServiceClient.GetCurrencyConfig() ?? new BillingConfigCurrencyModel();
-            currency.Currencies = _currenciesServiceClient.GetAllCurrencies(new CurrencySearchModel()) ?? new CurrenciesModel();
-            currency.Currencies.Currencies = currency.Currencies.Currencies ?? new List<CurrencyModel>();
-            ViewBag.Currency = currency;
-            ViewBag.StatusMessage = TempData["BillingStatus"];
-            return View("Index", config);
+            var response = _billingConfigServiceClient.GetBillingConfig() ?? new BillingConfigModel();
+           
+            return View("ConfigureBilling",response);
+        }
+
+        /// <summary>
+        /// Billings the stats.
+        /// </summary>
+        /// <returns></returns>
+        public ActionResult BillingStats()
+        {
+            ViewBag.Title = this.Resource("Engine-BillingStats");
+            return View();
         }
 
         #endregion
 
-        #region Billing Activation
+        #region Billing Activation 
+
+        /// <summary>
+        /// Billings the config.
+        /// </summary>
+        /// <returns></returns>
+        public ActionResult BillingConfig()
+        {            
+            BillingConfigData(ConfigEnum.Config);
+            return View();
+        }
 
         /// <summary>
         /// Sets the billing status.
@@ -67,8 +119,20 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SetBillingStatus(String status)
         {
-            _billingConfigServiceClient.SetBillingStatus(Convert.ToBoolean(status).ToString());
-            return RedirectToAction("Index");
+            var response = _billingConfigServiceClient.SetBillingStatus(Convert.ToBoolean(status).ToString())?.BillingEnabled == true;
+
+            var isActive = this.Resource("Sys-Active");
+            var isDisActive = this.Resource("Sys-DisActive");
+
+            var isActiveStatus = response ? isActive :isDisActive;
+            var log = String.Format(this.Resource("Sys-LogModify",Resource("Engine-Billing"), isActiveStatus ));
+
+            SaveLog(LogTypes.Update, log);
+
+
+
+
+            return RedirectToAction("BillingStats");
         }
 
         /// <summary>
@@ -79,8 +143,16 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SetGatewaysStatus(String status)
         {
-            _billingConfigServiceClient.SetGatewaysStatus(Convert.ToBoolean(status).ToString());
-            return RedirectToAction("Index");
+            var response = _billingConfigServiceClient.SetGatewaysStatus(Convert.ToBoolean(status).ToString())?.GatewayEnabled == true;
+
+            var isActive = this.Resource("Sys-Active");
+            var isDisActive = this.Resource("Sys-DisActive");
+
+            var isActiveStatus = response ? isActive : isDisActive;
+            var log = String.Format(this.Resource("Sys-LogModify", Resource("Engine-Gateways"), isActiveStatus));
+
+            SaveLog(LogTypes.Update, log);
+            return RedirectToAction("BillingStats");
         }
 
         /// <summary>
@@ -91,12 +163,34 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SetTaxStatus(String status)
         {
-            _billingConfigServiceClient.SetTaxStatus(Convert.ToBoolean(status).ToString());
-            return RedirectToAction("Index");
+            var response = _billingConfigServiceClient.SetTaxStatus(Convert.ToBoolean(status).ToString())?.TaxEnabled == true;
+
+            var isActive = this.Resource("Sys-Active");
+            var isDisActive = this.Resource("Sys-DisActive");
+
+            var isActiveStatus = response ? isActive : isDisActive;
+            var log = String.Format(this.Resource("Sys-LogModify", Resource("Engine-Tax"), isActiveStatus));
+
+            SaveLog(LogTypes.Update, log);
+            return RedirectToAction("BillingStats");
         }
+
         #endregion
 
         #region Currency Config
+        /// <summary>
+        /// Currencies the configurations.
+        /// </summary>
+        /// <returns></returns>
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult CurrencyConfigurations()
+        {
+            var response = _currenciesServiceClient.GetAllCurrencies(new CurrencySearchModel())?.Currencies ?? new List<CurrencyModel>();
+            var list = response.ToList();
+
+            var currenciesDataSoruce= new CurrenciesModel { Currencies = list };
+            return View(currenciesDataSoruce);
+        }
 
         /// <summary>
         /// Updates the currency configuration.
@@ -106,25 +200,33 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult UpdateCurrencyConfig(BillingConfigCurrencyModel currencyConfigModel)
         {
-            _billingConfigServiceClient.UpdateCurrencyConfig(currencyConfigModel);
-            TempData["BillingStatus"] = Localizer.T("billing", "CurrencySaved");
-            return RedirectToAction("Index");
+            var response = _billingConfigServiceClient.UpdateCurrencyConfig(currencyConfigModel);
+            var isSuccessful = response?.ErrorCode == null;
+
+            var isActive = this.Resource("Sys-Active");
+            var isDisActive = this.Resource("Sys-DisActive");
+
+            var isActiveStatus = isSuccessful ? isActive : isDisActive;
+            var log = String.Format(this.Resource("Sys-LogModify", currencyConfigModel.DefaultCurrency, isActiveStatus));
+
+            SaveLog(LogTypes.Update, log);
+
+            return Json(this.objJsonResult(isSuccessful));
         }
         #endregion
 
         #region  User Settings
 
         /// <summary>
-        /// A user's credit limit and default discount.
+        /// Users the config.
         /// </summary>
         /// <param name="userId">The user identifier.</param>
         /// <returns></returns>
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult UserBillingSettings(Int32 userId)
         {
-            var settings = _billingConfigServiceClient.GetUserBillingConfig(userId) ?? new UpdateUserBillingSettingsModel();
-            settings.UserId = userId;
-            return View(settings);
+            UserBillingSettings_Init(userId);
+            return View();
         }
 
         /// <summary>
@@ -133,47 +235,82 @@ namespace BRARENEX.Web.Controllers
         /// <param name="userBillingConfig">The user billing configuration.</param>
         /// <returns></returns>
         [HttpPost]
-        [LayoutInjecter(Layouts.Detail)]
         public ActionResult UpdateUserBillingConfig(UpdateUserBillingSettingsModel userBillingConfig)
         {
-            if (!ModelState.IsValid)
-            {
-                return View("UserBillingSettings", userBillingConfig);
-            }
-            _billingConfigServiceClient.UpdateUserBillingConfig(userBillingConfig);
-            TempData["BillingStatus"] = Localizer.T("billing", "UserBillingSaved");
-            return RedirectToAction("Index");
+            var response = _billingConfigServiceClient.UpdateUserBillingConfig(userBillingConfig);
+            return Json(this.objJsonResult(response));
         }
+
         #endregion
 
         #region RecurringManager
 
         /// <summary>
-        /// The owner's recurring durations of items and adding one.
+        /// Gets the recurring durations.
+        /// </summary>
+        /// <param name="recurringType">Type of the recurring.</param>
+        /// <returns></returns>
+        public JsonResult GetRecurringDurations(string recurringType)
+        {
+            var response = _billingConfigServiceClient.GetRecurringDurationList(recurringType)?.RecurringDurations ?? new List<RecurringDurationModel>();
+            var durations = response.Select(recurrings => new AyncComboboxDataOptionModel { Value = recurrings.Months.ToString(), DisplayName = recurrings.DisplayName }).ToList();
+
+            return Json(durations, JsonRequestBehavior.AllowGet);
+        }
+
+        /// <summary>
+        /// Recurle manager.
         /// </summary>
         /// <returns></returns>
         [LayoutInjecter(Layouts.List)]
         public ActionResult RecurringManagerIndex()
         {
-            var durations = _billingConfigServiceClient.GetRecurringDurationList("item") ?? new RecurringDurationsModel();
-            durations.RecurringDurations = durations.RecurringDurations ?? new List<RecurringDurationModel>();
-            return View(durations);
+            ViewBag.Title = this.Resource("Engine-RecurringManager");
+
+            var recurringDurationSearchModel = new RecurringDurationsSearchModel { StatusId = (int)ActivationStatus.NotActivated };
+            ViewBag.SearchModel = recurringDurationSearchModel;
+
+            return View();
         }
 
         /// <summary>
-        /// Adds the recurring duration; one the back end refuses (no name, no months) is shown with its reason.
+        /// Lists the recurring.
+        /// </summary>
+        /// <param name="recurringDurationsSearchModel">The recurring durations search model.</param>
+        /// <returns></returns>
+        public PartialViewResult ListRecurring(RecurringDurationsSearchModel recurringDurationsSearchModel)
+        {
+            var responseData = _billingConfigServiceClient.GetRecurringDurationList("item");
+            return PartialView("_ListRecurring", responseData);
+        }
+
+        /// <summary>
+        /// Adds the recurring.
+        /// </summary>
+        /// <param name="recurringDurationModel">The recurring duration model.</param>
+        /// <returns></returns>
+        [LayoutInjecter(Layouts.Detail)]
+        public ActionResult AddRecurring(RecurringDurationModel recurringDurationModel)
+        {
+            return View(recurringDurationModel);
+        }
+
+        /// <summary>
+        /// Adds the recurring.
         /// </summary>
         /// <param name="recurringDurationModel">The recurring duration model.</param>
         /// <returns></returns>
         [HttpPost]
+        [LayoutInjecter(Layouts.Detail)]
         public ActionResult SetRecurringDetail(RecurringDurationModel recurringDurationModel)
         {
-            recurringDurationModel.RecurringType = "item";
-            var added = string.IsNullOrWhiteSpace(recurringDurationModel.DisplayName) || recurringDurationModel.Months <= 0
-                ? null
-                : _billingConfigServiceClient.AddRecurring(recurringDurationModel);
-            TempData["RecurringStatus"] = added == null ? Localizer.T("billing", "RecurringRequired") : null;
-            return RedirectToAction("RecurringManagerIndex");
+            var response = recurringDurationModel.FromJsonString() ? _billingConfigServiceClient.UpdateRecurring(recurringDurationModel)?.ErrorCode == null : _billingConfigServiceClient.AddRecurring(recurringDurationModel)?.RecurringDurationId > 0;
+            var log = recurringDurationModel.FromJsonString() ? String.Format(this.Resource("Engine-RecurringManager"), recurringDurationModel.DisplayName) : String.Format(this.Resource("Engine-RecurringManager"), this.Resource("Sys-New"));
+            if (response)
+                SaveLog(recurringDurationModel.FromJsonString() ? LogTypes.Update : LogTypes.Add, log);
+            else
+                ModelState.AddModelError("DisplayName", Resource("RecurringRequired"));
+            return Json(ModelState.AsKendoGridResult());
         }
 
         /// <summary>
@@ -181,33 +318,94 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         /// <param name="recurringDurationId">The recurring duration identifier.</param>
         /// <returns></returns>
-        [HttpPost]
         public ActionResult DeleteRecurring(int recurringDurationId)
         {
-            _billingConfigServiceClient.DeleteRecurring(recurringDurationId);
-            return RedirectToAction("RecurringManagerIndex");
+            var response = _billingConfigServiceClient.DeleteRecurring(recurringDurationId)?.ErrorCode == null;
+            var log = String.Format(this.Resource("Engine-RecurringManager"), this.Resource("Sys-Delete"));
+            if (response)
+                SaveLog(LogTypes.Delete, log);
+            return Json(this.objJsonResult(response).AsKendoGridResult(), JsonRequestBehavior.AllowGet);
         }
+
         #endregion
 
         #region RecurringResources
 
         /// <summary>
-        /// Gets the item recurring durations, for the recurring duration combobox of the sold plan page (which
-        /// names the item itemid and itemtype).
+        /// Gets the item recurring durations (the sold plan page's combobox names the item itemid and itemtype).
         /// </summary>
-        /// <param name="itemId">The source item identifier.</param>
-        /// <param name="itemType">Type of the source item.</param>
+        /// <param name="sourceItemId">The source item identifier.</param>
+        /// <param name="sourceItemType">Type of the source item.</param>
         /// <returns></returns>
-        public JsonResult GetItemRecurringDurations(int itemId, string itemType)
+        public JsonResult GetItemRecurringDurations([Bind(Prefix = "itemid")] int sourceItemId, [Bind(Prefix = "itemtype")] string sourceItemType)
         {
-            var recurrings = _billingConfigServiceClient.GetItemRecurringDurations(itemId, itemType)?.RecurringDurations;
-            var durations = new List<AyncComboboxDataOptionModel>() { new AyncComboboxDataOptionModel() { Value = "null", DisplayName = Localizer.T("billing", "ChooseItem") } };
-            if (recurrings != null && recurrings.Any())
-                durations = recurrings.Select(recurring => new AyncComboboxDataOptionModel { Value = recurring.RecurringDurationId.ToString(), DisplayName = recurring.RecurringDuration }).ToList();
+            var Recurrings = _billingConfigServiceClient.GetItemRecurringDurations(sourceItemId, sourceItemType)?.RecurringDurations;
+            var durations = new List<AyncComboboxDataOptionModel>() { new AyncComboboxDataOptionModel() { Value = "null", DisplayName = Resource("Sys-ChooseItem") } };
+            if (Recurrings != null && Recurrings.Any())
+                durations = Recurrings.Select(recurrings => new AyncComboboxDataOptionModel { Value = recurrings.RecurringDurationId.ToString(), DisplayName = recurrings.RecurringDuration }).ToList();
             return Json(durations, JsonRequestBehavior.AllowGet);
         }
 
         #endregion
+
+        #endregion
+
+
+
+
+
+        #region Helpers
+
+        /// <summary>
+        /// The page's settings: the owner's billing configuration as the page's model.
+        /// </summary>
+        private void ConfigureBilling_Init(BillingConfigModel response)
+        {
+            ViewBag.Title = Resource("Engine-ConfigureBilling");
+            ViewData.Model = response;
+        }
+
+        /// <summary>
+        /// The user's credit limit and default discount as the page's model.
+        /// </summary>
+        private void UserBillingSettings_Init(int userId)
+        {
+            var settings = _billingConfigServiceClient.GetUserBillingConfig(userId) ?? new UpdateUserBillingSettingsModel();
+            settings.UserId = userId;
+            ViewData.Model = settings;
+        }
+
+        /// <summary>
+        /// The part of the owner's billing configuration the page shows: the switches (Config), or the currencies
+        /// with the default and gateway currency (Currency).
+        /// </summary>
+        private void BillingConfigData(ConfigEnum config)
+        {
+            ViewBag.BillingConfig = _billingConfigServiceClient.GetBillingConfig() ?? new BillingConfigModel();
+            if (config == ConfigEnum.Currency)
+            {
+                var currency = _billingConfigServiceClient.GetCurrencyConfig() ?? new BillingConfigCurrencyModel();
+                currency.Currencies = _currenciesServiceClient.GetAllCurrencies(new CurrencySearchModel()) ?? new CurrenciesModel();
+                ViewBag.Currency = currency;
+            }
+        }
+
+        /// <summary>
+        /// The billing caption of the key in the page's language, with the values put in its places.
+        /// </summary>
+        private string Resource(string key, params object[] args)
+        {
+            var text = Localizer.T("billing", key);
+            return args.Length == 0 ? text : String.Format(text, args);
+        }
+
+        /// <summary>
+        /// Writes a change made on the billing pages to the panel's log.
+        /// </summary>
+        private void SaveLog(LogTypes logType, string log)
+        {
+            LogHelper.Logger.Info("{0}: {1}", logType, log);
+        }
 
         #endregion
     }

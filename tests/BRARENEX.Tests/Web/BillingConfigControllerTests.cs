@@ -5,6 +5,7 @@ using System.Net;
 using System.Text;
 using System.Threading.Tasks;
 using System.Web.Mvc;
+using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Controllers;
 using BRARENEX.Web.Models.BillingConfig;
 using BRARENEX.Web.Models.Gateway;
@@ -17,8 +18,8 @@ namespace BRARENEX.Tests.Web
     /// <summary>
     /// The panel's billing settings through TaxRulesServiceClient and BillingConfigServiceClient to a listener
     /// standing in for the back end's billing routes: a tax rule the back end refuses is shown again with its
-    /// reason and a saved one is read back by its new id; a recurring duration without months is refused before
-    /// any call, and an item's recurring durations are offered to the sold plan page's combobox.
+    /// reason and a saved one is read back by its new id; a recurring duration the back end refuses is answered with
+    /// the reason, and an item's recurring durations are offered to the sold plan page's combobox.
     /// </summary>
     public class BillingConfigControllerTests
     {
@@ -76,24 +77,24 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
-        public void A_recurring_duration_without_months_is_refused_one_with_months_is_added_and_an_items_durations_are_offered()
+        public void A_recurring_duration_the_back_end_refuses_shows_the_reason_one_it_adds_is_saved_and_an_items_durations_are_offered()
         {
-            var controller = new BillingConfigController();
-            JsonResult offered = null;
+            JsonResult refused = null, added = null, offered = null;
             var requests = Serve(new Queue<KeyValuePair<int, string>>(new[]
             {
-                new KeyValuePair<int, string>(201, "{\"RecurringDurationId\":3,\"DisplayName\":\"Quarterly\",\"Months\":3}"),
+                new KeyValuePair<int, string>(400, "{\"IsSuccess\":false,\"Message\":\"Enter the months.\"}"),
+                new KeyValuePair<int, string>(201, "{\"RecurringDurationId\":3,\"DisplayName\":\"Quarterly\",\"Months\":3,\"IsSuccess\":true}"),
                 new KeyValuePair<int, string>(200, "{\"ItemBillingDetailId\":4,\"RecurringDurations\":[{\"RecurringDurationId\":3,\"RecurringMonths\":3,\"RecurringDuration\":\"Quarterly\"}]}")
             }), () =>
             {
-                controller.SetRecurringDetail(new RecurringDurationModel { DisplayName = "Quarterly" });
-                Assert.NotNull(controller.TempData["RecurringStatus"]);
-                controller.SetRecurringDetail(new RecurringDurationModel { DisplayName = "Quarterly", Months = 3 });
-                offered = controller.GetItemRecurringDurations(5, "plan");
+                refused = (JsonResult)new BillingConfigController().SetRecurringDetail(new RecurringDurationModel { DisplayName = "Quarterly" });
+                added = (JsonResult)new BillingConfigController().SetRecurringDetail(new RecurringDurationModel { DisplayName = "Quarterly", Months = 3 });
+                offered = new BillingConfigController().GetItemRecurringDurations(5, "plan");
             });
 
-            Assert.Equal(new[] { "POST /billing/recurring-durations", "GET /billing/item-recurring-durations/5/type-name/plan" }, requests);
-            Assert.Null(controller.TempData["RecurringStatus"]);
+            Assert.Equal(new[] { "POST /billing/recurring-durations", "POST /billing/recurring-durations", "GET /billing/item-recurring-durations/5/type-name/plan" }, requests);
+            Assert.Single(((KendoGridResult)refused.Data).Errors["DisplayName"]);
+            Assert.Empty(((KendoGridResult)added.Data).Errors);
             var option = Assert.Single((List<AyncComboboxDataOptionModel>)offered.Data);
             Assert.Equal("3", option.Value);
             Assert.Equal("Quarterly", option.DisplayName);

@@ -4,9 +4,10 @@ using System.Web;
 namespace BRARENEX.Web.Models.BillingConfig
 {
     /// <summary>
-    /// Adds nothing to PaginationModel, so a search carries only the paging values.
+    /// The paging values and the status of the durations searched for.
     /// </summary>
     public class RecurringDurationsSearchModel:PaginationModel
     {
+        public int StatusId { get; set; }
     }
 }
