@@ -166,7 +166,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetOffice365SkypeOrganizationDetails(int organizationId)
         {
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
-            return ResponseMessage(_iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationDetails(organizationId));
+            var data = _iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationDetails(organizationId);
+            return ResponseMessage(data);
         }
         /// <summary>
         /// Updates the office365 skype organization privacy configuration.
@@ -180,9 +181,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "UpdateOffice365OrganizationPrivacySettings", "", "")]
         public HttpResponseMessage UpdateOffice365OrganizationPrivacySettings(int organizationId, SkypeOnlinePrivacyConfigDto input)
         {
+            var apiUserId = ApiUserId;
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
             input.OrganizationId = organizationId;
-            return ResponseMessage(_iSkypeOrganizationTransaction.UpdateOrganizationPrivacyConfiguration(input));
+            input.ModifiedByUserId = apiUserId;
+            var response = _iSkypeOrganizationTransaction.UpdateOrganizationPrivacyConfiguration(input);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -197,9 +201,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "UpdateOffice365OrganizationMeetingSettings", "", "")]
         public HttpResponseMessage UpdateOffice365OrganizationMeetingSettings(int organizationId, SkypeOnlineMeetingConfigDto input)
         {
+            var apiUserId = ApiUserId;
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
             input.OrganizationId = organizationId;
-            return ResponseMessage(_iSkypeOrganizationTransaction.UpdateOrganizationMeetingConfiguration(input));
+            input.ModifiedByUserId = apiUserId;
+            var response = _iSkypeOrganizationTransaction.UpdateOrganizationMeetingConfiguration(input);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -214,9 +221,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "UpdateOffice365OrganizationPushNotificationSettings", "", "")]
         public HttpResponseMessage UpdateOffice365OrganizationPushNotificationSettings(int organizationId, SkypeOnlinePushNotificationConfigDto input)
         {
+            var apiUserId = ApiUserId;
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
             input.OrganizationId = organizationId;
-            return ResponseMessage(_iSkypeOrganizationTransaction.UpdateOrganizationPushNotificationConfiguration(input));
+            input.ModifiedByUserId = apiUserId;
+            var response = _iSkypeOrganizationTransaction.UpdateOrganizationPushNotificationConfiguration(input);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -229,7 +239,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetOffice365SkypeOrganizationPrivacySettings(int organizationId)
         {
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
-            return ResponseMessage(_iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationPrivacyConfiguration(organizationId));
+            var response = _iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationPrivacyConfiguration(organizationId);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -242,7 +253,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetOffice365SkypeOrganizationMeetingSettings(int organizationId)
         {
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
-            return ResponseMessage(_iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationMeetingConfiguration(organizationId));
+            var response = _iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationMeetingConfiguration(organizationId);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -255,7 +267,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetOffice365SkypeOrganizationNotificationSettings(int organizationId)
         {
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
-            return ResponseMessage(_iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationPushNotificatioConfiguration(organizationId));
+            var response = _iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationPushNotificatioConfiguration(organizationId);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -286,9 +299,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AddAllowedFederatedDomain", "", "")]
         public HttpResponseMessage AddAllowedFederatedDomain(int organizationId, SkypeOnlineFederatedDomainDto input)
         {
+            var apiUserId = ApiUserId;
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
             input.OrganizationId = organizationId;
-            return ResponseMessage(_iSkypeOrganizationTransaction.AddAllowedFederatedDomain(input));
+            input.CreatedByUserId = apiUserId;
+            var response = _iSkypeOrganizationTransaction.AddAllowedFederatedDomain(input);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -303,9 +319,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AddBlockedFederatedDomain", "", "")]
         public HttpResponseMessage AddBlockedFederatedDomain(int organizationId, SkypeOnlineFederatedDomainDto input)
         {
+            var apiUserId = ApiUserId;
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
             input.OrganizationId = organizationId;
-            return ResponseMessage(_iSkypeOrganizationTransaction.AddBlockedFederatedDomain(input));
+            input.CreatedByUserId = apiUserId;
+            var response = _iSkypeOrganizationTransaction.AddBlockedFederatedDomain(input);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -322,7 +341,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
             input.OrganizationId = organizationId;
-            return ResponseMessage(_iSkypeOrganizationTransaction.RemoveAllowedFederatedDomain(input));
+            var response = _iSkypeOrganizationTransaction.RemoveAllowedFederatedDomain(input);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -339,7 +359,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
             input.OrganizationId = organizationId;
-            return ResponseMessage(_iSkypeOrganizationTransaction.RemoveBlockedFederatedDomain(input));
+            var response = _iSkypeOrganizationTransaction.RemoveBlockedFederatedDomain(input);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -352,7 +373,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetAllowedFederatedDomains(int organizationId)
         {
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
-            return ResponseMessage(_iSkypeOrganizationTransaction.GetAllowedFederatedDomains(organizationId));
+            var response = _iSkypeOrganizationTransaction.GetAllowedFederatedDomains(organizationId);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -365,7 +387,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetBlockedFederatedDomains(int organizationId)
         {
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
-            return ResponseMessage(_iSkypeOrganizationTransaction.GetBlockedFederatedDomains(organizationId));
+            var response = _iSkypeOrganizationTransaction.GetBlockedFederatedDomains(organizationId);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -380,9 +403,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "UpdateFederationSettings", "", "")]
         public HttpResponseMessage UpdateFederationSettings(int organizationId, SkypeOnlineFederationSettingsDto input)
         {
+            var apiUserId = ApiUserId;
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
             input.OrganizationId = organizationId;
-            return ResponseMessage(_iSkypeOrganizationTransaction.UpdateFederationSettings(input));
+            input.ModifiedByUserId = apiUserId;
+            var response = _iSkypeOrganizationTransaction.UpdateFederationSettings(input);
+            return ResponseMessage(response);
         }
 
         #endregion
@@ -1054,12 +1080,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         #region Helpers
 
         /// <summary>
-        /// The answer of a transaction: 400 with a refusal, else 200 with what it gave.
+        /// The answer of a transaction: 400 with a refusal (a Failure or Error status, or not IsSuccess with a message or
+        /// error code saying why), else 200 with what it gave.
         /// </summary>
         private HttpResponseMessage ResponseMessage(object result)
         {
             var status = result as StatusDto;
-            return Request.CreateResponse(status != null && !status.IsSuccess ? HttpStatusCode.BadRequest : HttpStatusCode.OK, result);
+            var refused = status != null && (status.Status == StatusCodes.Failure || status.Status == StatusCodes.Error
+                || (status.Status == null && !status.IsSuccess && (status.Message != null || status.ErrorCode != null)));
+            return Request.CreateResponse(refused ? HttpStatusCode.BadRequest : HttpStatusCode.OK, result);
         }
 
         private HttpResponseMessage NotFound(string message)

@@ -13,5 +13,14 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string Status2OperationFailed = "2";
 
         public const string Status2OperationFailedMessage = "The operation could not be completed.";
+
+        /// <summary>
+        /// A StatusDto's Status: done, failed, or refused as the request stands.
+        /// </summary>
+        public const string Success = "Success";
+
+        public const string Failure = "Failure";
+
+        public const string Error = "Error";
     }
 }

@@ -4,14 +4,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
     using System;
     using System.Linq;
-    using BRARENEX.Common.Provisioning.Dtos;
-    using BRARENEX.Common.Provisioning.Dtos.Office365;
-    using BRARENEX.Provisioning.Endpoints.Interfaces;
+    using AutoMapper;
     using DAL.Core;
-    using DAL.Entities;
+    using DAL.Models;
+    using Common.Constants;
+    using Helpers.Exceptions;
     using Models.Shared;
     using Models.Office365Skype;
     using Interfaces;
+    using Provisioning.Endpoints;
     using Resources;
 
     #endregion
@@ -63,6 +64,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// The mapper of the Skype Online settings (Office365SkypeProfile).
+        /// </summary>
+        public new IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.Office365SkypeProfile>()).CreateMapper();
+
         #endregion
 
         #region Skype Configurations
@@ -74,18 +80,72 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Returns Failure or Success.</returns>
         public Office365SkypeOrganizationDetailsDto GetOffice365SkypeOrganizationDetails(int organizationId)
         {
-            var details = Tenant(organizationId, (endpoint, settings, customerId) => endpoint.GetSkypeTenantDetails(new SkypeOnlineSettingsPDto { Settings = settings, CustomerId = customerId }), out var organization);
-            return new Office365SkypeOrganizationDetailsDto
+            // Filled from five separate tables; any part with no row for the organization is
+            // whatever the mapper yields for a missing source.
+            Office365SkypeOrganizationDetailsDto office365SkypeDto = new Office365SkypeOrganizationDetailsDto();
+
+            try
             {
-                IsSuccess = true,
-                OrganizationName = organization.SystemName,
-                TenantId = details.TenantId,
-                DisplayName = details.DisplayName,
-                Description = details.Description,
-                ExperiencePolicy = details.ExperiencePolicy,
-                IsMNC = details.IsMNC,
-                RegistrarPool = details.RegistrarPool
-            };
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    //// Get Organzation Skype details.
+
+                    var skypeDetail = scope.OrganizationSkypeDetailRepository
+                        .GetMany(uig => uig.OrgId == organizationId)
+                        .FirstOrDefault();
+
+                    var skypeDetailDto = Mapper.Map<OrganizationSkypeDetail, SkypeDetailsDto>(skypeDetail);
+
+                    //// Get Organzation Skype Online Policy details.
+
+                    var skypeOnlinePolicyDetail = scope.OrganizationSkypeOnlinePolicyDetailRepository
+                        .GetMany(uig => uig.OrgId == organizationId)
+                        .FirstOrDefault();
+
+                    var skypeOnlinePolicyDetailDto = Mapper.Map<OrganizationSkypeOnlinePolicyDetail, SkypeOnlinePolicyDetailsDto>(skypeOnlinePolicyDetail);
+
+                    //// Get Organzation Skype Privacy Configuration.
+
+                    var skypeOnlinePrivacyConfigDetails = scope.SkypeOnlinePrivacySettingsRepository
+                        .GetMany(skyS => skyS.OrgId == organizationId)
+                        .FirstOrDefault();
+
+                    var skypeOnlinePrivacyConfigDetailsDto = Mapper.Map<SkypeOnlinePrivacySettings, SkypeOnlinePrivacyConfigDto>(skypeOnlinePrivacyConfigDetails);
+
+                    //// Get Organzation Skype Meeting Configuration.
+
+                    var skypeOnlineMeetingConfigDetails = scope.SkypeOnlineMeetingSettingRepository
+                        .GetMany(skyS => skyS.OrgId == organizationId)
+                        .FirstOrDefault();
+
+                    var skypeOnlineMeetingConfigDetailsDto = Mapper.Map<SkypeOnlineMeetingSetting, SkypeOnlineMeetingConfigDto>(skypeOnlineMeetingConfigDetails);
+
+                    //// Get Organzation Skype Push Notification Configuration.
+
+                    var skypeOnlinePushNotificationConfigDetails = scope.SkypeOnlineNotificationSettingRepository
+                        .GetMany(skyS => skyS.OrgId == organizationId)
+                        .FirstOrDefault();
+
+                    var skypeOnlinePushNotificationConfigDetailsDto = Mapper.Map<SkypeOnlineNotificationSetting, SkypeOnlinePushNotificationConfigDto>(skypeOnlinePushNotificationConfigDetails);
+
+                    //// Fill Common Data.
+                    
+                    office365SkypeDto.OrganizationSkypeDetailsDto = skypeDetailDto;
+                    office365SkypeDto.OrganizationSkypeOnlinePolicyDetailsDto = skypeOnlinePolicyDetailDto;
+                    office365SkypeDto.SkypeOnlinePrivacyConfigDto = skypeOnlinePrivacyConfigDetailsDto;
+                    office365SkypeDto.SkypeOnlineMeetingConfigDto = skypeOnlineMeetingConfigDetailsDto;
+                    office365SkypeDto.SkypeOnlinePushNotificationConfigDto = skypeOnlinePushNotificationConfigDetailsDto;
+
+                    return office365SkypeDto;
+                }
+            }
+            catch (HCException hcexception)
+            {
+                // On an HCException the caller gets an empty details object rather than the error,
+                // so callers cannot tell "no data" from "lookup failed".
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, organizationId.ToString());
+                return new Office365SkypeOrganizationDetailsDto();
+            }
         }
 
         /// <summary>
@@ -97,14 +157,53 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </returns>
         public StatusDto UpdateOrganizationPrivacyConfiguration(SkypeOnlinePrivacyConfigDto privacyConfigDto)
         {
-            return Status(Tenant(privacyConfigDto.OrganizationId, (endpoint, settings, customerId) => endpoint.UpdateTenantPrivacyConfiguration(new SkypeOnlinePrivacyConfigPDto
+            try
             {
-                Settings = settings, CustomerId = customerId,
-                EnablePrivacyMode = privacyConfigDto.EnablePrivacyMode,
-                AutoInitiateContacts = privacyConfigDto.AutoInitiateContacts,
-                PublishLocationDataDefault = privacyConfigDto.PublishLocationDataDefault,
-                DisplayPublishedPhotoDefault = privacyConfigDto.DisplayPublishedPhotoDefault
-            }), out _));
+                var orgCode = string.Empty;
+
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    // At most one privacy settings row per organization is expected; only the
+                    // first match is read and updated.
+                    var existingSettings = scope.SkypeOnlinePrivacySettingsRepository
+                        .GetMany(x => x.OrgId == privacyConfigDto.OrganizationId)
+                        .FirstOrDefault();
+
+                    // With no existing row, nothing is pushed or saved, yet the method still
+                    // reports Success with an empty UniqueId.
+                    if (existingSettings != null)
+                    {
+                        //// Call Of Skype Endpoint Method. 
+                        Endpoints.SkypeOnlinePrivacyConfiguration(privacyConfigDto);
+
+                        // The organization code is returned as UniqueId so the caller can identify
+                        // which organization was changed.
+                        OrganizationDetail organization = scope.OrganizationDetailRepository.Get(privacyConfigDto.OrganizationId);
+                        orgCode = organization.OrgCode;
+
+                        existingSettings.GuestMessagingEnabled = privacyConfigDto.GuestMessagingEnabled;
+                        existingSettings.ExternalMessagingEnabled = privacyConfigDto.ExternalMessagingEnabled;
+                        existingSettings.PublicMessagingEnabled = privacyConfigDto.PublicMessagingEnabled;
+                        existingSettings.FileTransferEnabled = privacyConfigDto.FileTransferEnabled;
+                        existingSettings.ExternalFileTransferEnabled = privacyConfigDto.ExternalFileTransferEnabled;
+                        existingSettings.MarkReadReceiptEnabled = privacyConfigDto.MarkReadReceiptEnabled;
+                        existingSettings.ModifiedByUserId = privacyConfigDto.ModifiedByUserId;
+                        // Modification times are stored in UTC, as in every update in this class.
+                        existingSettings.ModifiedDate = DateTime.UtcNow;
+                        scope.SkypeOnlinePrivacySettingsRepository.Update(existingSettings);
+                        scope.Save();
+                    }
+                }
+
+                // orgCode is still empty here when no settings row existed.
+                var status = new StatusDto { Status = StatusCodes.Success, UniqueId = orgCode };
+                return status;
+            }
+            catch (HCException hcexception)
+            {
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, privacyConfigDto.OrganizationId.ToString());
+                return new StatusDto { Status = StatusCodes.Failure, ResponseMessage = hcexception.FirstMessage };
+            }
         }
 
         /// <summary>
@@ -116,20 +215,54 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </returns>
         public StatusDto UpdateOrganizationMeetingConfiguration(SkypeOnlineMeetingConfigDto meetingConfigDto)
         {
-            return Status(Tenant(meetingConfigDto.OrganizationId, (endpoint, settings, customerId) => endpoint.UpdateTenantMeetingConfiguration(new SkypeOnlineMeetingConfigPDto
+            try
             {
-                Settings = settings, CustomerId = customerId,
-                AdmitAnonymousUsersByDefault = meetingConfigDto.AdmitAnonymousUsersByDefault,
-                AssignedConferenceTypeByDefault = meetingConfigDto.AssignedConferenceTypeByDefault,
-                CustomFooterText = meetingConfigDto.CustomFooterText,
-                DesignateAsPresenter = meetingConfigDto.DesignateAsPresenter,
-                EnableAssignedConferenceType = meetingConfigDto.EnableAssignedConferenceType,
-                HelpUrl = meetingConfigDto.HelpUrl,
-                LegalUrl = meetingConfigDto.LegalUrl,
-                LogoUrl = meetingConfigDto.LogoUrl,
-                PstnCallersBypassLobby = meetingConfigDto.PstnCallersBypassLobby,
-                RequireRoomSystemsAuthorization = meetingConfigDto.RequireRoomSystemsAuthorization
-            }), out _));
+                var orgCode = string.Empty;
+
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    // At most one meeting settings row per organization is expected; only the
+                    // first match is read and updated.
+                    var existingSettings = scope.SkypeOnlineMeetingSettingRepository
+                        .GetMany(x => x.OrgId == meetingConfigDto.OrganizationId)
+                        .FirstOrDefault();
+
+                    // With no existing row, nothing is pushed or saved, yet the method still
+                    // reports Success with an empty UniqueId.
+                    if (existingSettings != null)
+                    {
+                        //// Call Of Skype Endpoint Method.
+                        Endpoints.SkypeOnlineMeetingConfiguration(meetingConfigDto);
+
+                        OrganizationDetail organization = scope.OrganizationDetailRepository.Get(meetingConfigDto.OrganizationId);
+                        orgCode = organization.OrgCode;
+
+                        existingSettings.AnonymousUserAutomaticAdmissionEnabled = meetingConfigDto.AnonymousUserAutomaticAdmissionEnabled;
+                        existingSettings.DialInEnabled = meetingConfigDto.DialInEnabled;
+                        existingSettings.AnonymousUsersCanStartMeeting = meetingConfigDto.AnonymousUsersCanStartMeeting;
+                        existingSettings.AllowExternalUsersToJoinMeeting = meetingConfigDto.AllowExternalUsersToJoinMeeting;
+                        existingSettings.AutomaticallyAdmitParticipants = meetingConfigDto.AutomaticallyAdmitParticipants;
+                        existingSettings.AutomaticallyAdmittedPeople = meetingConfigDto.AutomaticallyAdmittedPeople;
+                        // The DTO's MeetingInvitationsText is stored in the
+                        // MeetingInvitationsPartialInformationForAnonymous column; the names
+                        // differ on purpose of mapping and must be kept in step if either side is
+                        // renamed.
+                        existingSettings.MeetingInvitationsPartialInformationForAnonymous = meetingConfigDto.MeetingInvitationsText;
+                        existingSettings.ModifiedByUserId = meetingConfigDto.ModifiedByUserId;
+                        existingSettings.ModifiedDate = DateTime.UtcNow;
+                        scope.SkypeOnlineMeetingSettingRepository.Update(existingSettings);
+                        scope.Save();
+                    }
+                }
+
+                StatusDto status = new StatusDto { Status = StatusCodes.Success, UniqueId = orgCode };
+                return status;
+            }
+             catch (HCException hcexception)
+            {
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, meetingConfigDto.OrganizationId.ToString());
+                return new StatusDto { Status = StatusCodes.Failure, ResponseMessage = hcexception.FirstMessage };
+            }
         }
 
         /// <summary>
@@ -141,12 +274,53 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </returns>
         public StatusDto UpdateOrganizationPushNotificationConfiguration(SkypeOnlinePushNotificationConfigDto notifyConfigDto)
         {
-            return Status(Tenant(notifyConfigDto.OrganizationId, (endpoint, settings, customerId) => endpoint.UpdateTenantPushNotificationServiceStatus(new SkypeOnlinePushNotificationConfigPDto
+            try
             {
-                Settings = settings, CustomerId = customerId,
-                EnableApplePushNotificationService = notifyConfigDto.EnableApplePushNotificationService,
-                EnableMicrosoftPushNotificationService = notifyConfigDto.EnableMicrosoftPushNotificationService
-            }), out _));
+                var orgCode = string.Empty;
+
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    // At most one notification settings row per organization is expected; only the
+                    // first match is read and updated.
+                    var existingSettings = scope.SkypeOnlineNotificationSettingRepository
+                        .GetMany(x => x.OrgId == notifyConfigDto.OrganizationId)
+                        .FirstOrDefault();
+
+                    // With no existing row, nothing is pushed or saved, yet the method still
+                    // reports Success with an empty UniqueId.
+                    if (existingSettings != null)
+                    {
+                        //// Call Of Skype Endpoint Method.
+                        Endpoints.SkypeOnlinePushNotificationUpdate(notifyConfigDto);
+
+                        OrganizationDetail organization = scope.OrganizationDetailRepository.Get(notifyConfigDto.OrganizationId);
+                        orgCode = organization.OrgCode;
+
+                        // Each missed-item flag is stored together with its own email text; the
+                        // three pairs are copied as given, without checking that text is present
+                        // when a flag is on.
+                        existingSettings.CallInvitationsEnabled = notifyConfigDto.CallInvitationsEnabled;
+                        existingSettings.MissedMessageEmailsEnabled = notifyConfigDto.MissedMessageEmailsEnabled;
+                        existingSettings.MissedMessageEmailsText = notifyConfigDto.MissedMessageEmailsText;
+                        existingSettings.MissedMeetingEmailsEnabled = notifyConfigDto.MissedMeetingEmailsEnabled;
+                        existingSettings.MissedMeetingEmailsText = notifyConfigDto.MissedMeetingEmailsText;
+                        existingSettings.MissedCallEmailsEnabled = notifyConfigDto.MissedCallEmailsEnabled;
+                        existingSettings.MissedCallEmailsText = notifyConfigDto.MissedCallEmailsText;
+                        existingSettings.ModifiedByUserId = notifyConfigDto.ModifiedByUserId;
+                        existingSettings.ModifiedDate = DateTime.UtcNow;
+                        scope.SkypeOnlineNotificationSettingRepository.Update(existingSettings);
+                        scope.Save();
+                    }
+                }
+
+                var status = new StatusDto { Status = StatusCodes.Success, UniqueId = orgCode };
+                return status;
+            }
+             catch (HCException hcexception)
+            {
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, notifyConfigDto.OrganizationId.ToString());
+                return new StatusDto { Status = StatusCodes.Failure, ResponseMessage = hcexception.FirstMessage };
+            }
         }
 
         /// <summary>
@@ -156,16 +330,29 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public SkypeOnlinePrivacyConfigDto GetOffice365SkypeOrganizationPrivacyConfiguration(int organizationId)
         {
-            var config = Tenant(organizationId, (endpoint, settings, customerId) => endpoint.GetTenantPrivacyConfiguration(new SkypeOnlineSettingsPDto { Settings = settings, CustomerId = customerId }), out _);
-            return new SkypeOnlinePrivacyConfigDto
+            // This empty object is returned only when an HCException is caught.
+            SkypeOnlinePrivacyConfigDto skypeOnlinePrivacyConfigDto = new SkypeOnlinePrivacyConfigDto();
+
+            try
             {
-                IsSuccess = true,
-                OrganizationId = organizationId,
-                EnablePrivacyMode = config.EnablePrivacyMode,
-                AutoInitiateContacts = config.AutoInitiateContacts,
-                PublishLocationDataDefault = config.PublishLocationDataDefault,
-                DisplayPublishedPhotoDefault = config.DisplayPublishedPhotoDefault
-            };
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    //// Get Organzation Skype Privacy Configuration.
+
+                    var skypeOnlinePrivacyConfigDetails = scope.SkypeOnlinePrivacySettingsRepository
+                        .GetMany(skyS => skyS.OrgId == organizationId)
+                        .FirstOrDefault();
+
+                    var skypeOnlinePrivacyConfigDetailsDto = Mapper.Map<SkypeOnlinePrivacySettings, SkypeOnlinePrivacyConfigDto>(skypeOnlinePrivacyConfigDetails);
+
+                    return skypeOnlinePrivacyConfigDetailsDto;
+                }
+            }
+            catch (HCException hcexception)
+            {
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, organizationId.ToString());
+                return skypeOnlinePrivacyConfigDto;
+            }
         }
 
         /// <summary>
@@ -175,22 +362,30 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public SkypeOnlineMeetingConfigDto GetOffice365SkypeOrganizationMeetingConfiguration(int organizationId)
         {
-            var config = Tenant(organizationId, (endpoint, settings, customerId) => endpoint.GetTenantMeetingConfiguration(new SkypeOnlineSettingsPDto { Settings = settings, CustomerId = customerId }), out _);
-            return new SkypeOnlineMeetingConfigDto
+            // This empty object is returned only when an HCException is caught.
+            SkypeOnlineMeetingConfigDto skypeOnlineMeetingConfigDto = new SkypeOnlineMeetingConfigDto();
+
+            try
             {
-                IsSuccess = true,
-                OrganizationId = organizationId,
-                AdmitAnonymousUsersByDefault = config.AdmitAnonymousUsersByDefault,
-                AssignedConferenceTypeByDefault = config.AssignedConferenceTypeByDefault,
-                CustomFooterText = config.CustomFooterText,
-                DesignateAsPresenter = config.DesignateAsPresenter,
-                EnableAssignedConferenceType = config.EnableAssignedConferenceType,
-                HelpUrl = config.HelpUrl,
-                LegalUrl = config.LegalUrl,
-                LogoUrl = config.LogoUrl,
-                PstnCallersBypassLobby = config.PstnCallersBypassLobby,
-                RequireRoomSystemsAuthorization = config.RequireRoomSystemsAuthorization
-            };
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    //// Get Organzation Skype Meeting Configuration.
+
+                    var skypeOnlineMeetingConfigDetails = scope.SkypeOnlineMeetingSettingRepository
+                        .GetMany(skyS => skyS.OrgId == organizationId)
+                        .FirstOrDefault();
+
+                    var skypeOnlineMeetingConfigDetailsDto = Mapper.Map<SkypeOnlineMeetingSetting, SkypeOnlineMeetingConfigDto>(skypeOnlineMeetingConfigDetails);
+
+                    return skypeOnlineMeetingConfigDetailsDto;
+                }
+            }
+           
+            catch (HCException hcexception)
+            {
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, organizationId.ToString());
+                return skypeOnlineMeetingConfigDto;
+            }
         }
 
         /// <summary>
@@ -200,15 +395,34 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public SkypeOnlinePushNotificationConfigDto GetOffice365SkypeOrganizationPushNotificatioConfiguration(int organizationId)
         {
-            var config = Tenant(organizationId, (endpoint, settings, customerId) => endpoint.GetTenantPushNotificationServiceStatus(new SkypeOnlineSettingsPDto { Settings = settings, CustomerId = customerId }), out _);
-            return new SkypeOnlinePushNotificationConfigDto
+            // This empty object is returned only when an HCException is caught.
+            SkypeOnlinePushNotificationConfigDto skypeOnlinePushNotificationConfigDto = new SkypeOnlinePushNotificationConfigDto();
+
+            try
             {
-                IsSuccess = true,
-                OrganizationId = organizationId,
-                EnableApplePushNotificationService = config.EnableApplePushNotificationService,
-                EnableMicrosoftPushNotificationService = config.EnableMicrosoftPushNotificationService
-            };
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    //// Get Organzation Skype Push Notification Configuration.
+
+                    var skypeOnlinePushNotificationConfigDetails = scope.SkypeOnlineNotificationSettingRepository
+                        .GetMany(skyS => skyS.OrgId == organizationId)
+                        .FirstOrDefault();
+
+                    var skypeOnlinePushNotificationConfigDetailsDto = Mapper.Map<SkypeOnlineNotificationSetting, SkypeOnlinePushNotificationConfigDto>(skypeOnlinePushNotificationConfigDetails);
+
+                    return skypeOnlinePushNotificationConfigDetailsDto;
+                }
+            }
+            catch (HCException hcexception)
+            {
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, organizationId.ToString());
+                return skypeOnlinePushNotificationConfigDto;
+            }
         }
+
+        #endregion
+
+        #region Federation Methods
 
         /// <summary>
         /// Adds the allowed federated domain.
@@ -217,11 +431,66 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Return Failure or Success.</returns>
         public StatusDto AddAllowedFederatedDomain(SkypeOnlineFederatedDomainDto federatedDomainDto)
         {
-            return Status(Tenant(federatedDomainDto.OrganizationId, (endpoint, settings, customerId) => endpoint.AddAllowedFederatedDomain(new SkypeOnlineFederatedDomainPDto
+            StatusDto status = new StatusDto();
+
+            try
             {
-                Settings = settings, CustomerId = customerId,
-                FederatedDomainName = federatedDomainDto.FederatedDomainName
-            }), out _));
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    var orgCode = string.Empty;
+
+                    // Domains are matched by exact equality on the stored string within the same
+                    // organization.
+                    var federatedDomainSetting = scope.SkypeOnlineAllowedDomainsRepository
+                        .GetMany(fc => fc.Domain == federatedDomainDto.FederatedDomainName && fc.OrgId == federatedDomainDto.OrganizationId)
+                        .FirstOrDefault();
+
+                    // A domain may not be both allowed and blocked for one organization, so the
+                    // blocked list is checked first.
+                    var blockedDomaindetails = scope.SkypeOnlineBlockedDomainRepository.GetMany(fcd => fcd.OrgId == federatedDomainDto.OrganizationId && fcd.Domain == federatedDomainDto.FederatedDomainName);
+
+                    // Error, distinct from Failure, tells the caller the domain is already on the
+                    // opposite list; nothing is pushed or saved.
+                    if (blockedDomaindetails.Any())
+                    {
+                        status.Status = StatusCodes.Error;
+                        return status;
+                    }
+                    else
+                    {
+                        // When the domain is already allowed, nothing is pushed or saved and the
+                        // returned status has no Status or UniqueId set.
+                        if (federatedDomainSetting == null)
+                        {
+                            //// Call Of Skype Endpoint Method.
+                            Endpoints.AddAllowedFederatedDomain(federatedDomainDto);
+
+                            OrganizationDetail organization = scope.OrganizationDetailRepository.Get(federatedDomainDto.OrganizationId);
+                            orgCode = organization.OrgCode;
+
+                            var skypeOnlineAllowedDomain = Mapper.Map<SkypeOnlineFederatedDomainDto, SkypeOnlineAllowedDomain>(federatedDomainDto);
+                            // A new row takes its creating user as its modifying user so both
+                            // columns are filled from the start.
+                            skypeOnlineAllowedDomain.ModifiedByUserId = federatedDomainDto.CreatedByUserId;
+                            skypeOnlineAllowedDomain.ModifiedDate = DateTime.UtcNow;
+                            scope.SkypeOnlineAllowedDomainsRepository.Insert(skypeOnlineAllowedDomain);
+                            scope.Save();
+
+                            status.UniqueId = orgCode;
+                            status.Status = StatusCodes.Success;
+                        }
+                    }
+                }
+            }
+           
+            catch (HCException hcexception)
+            {
+                // Failure is returned without a response message here, unlike the update methods.
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, federatedDomainDto.OrganizationId.ToString());
+                status.Status = StatusCodes.Failure;
+            }
+
+            return status;
         }
 
         /// <summary>
@@ -231,11 +500,62 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Return Failure or Success.</returns>
         public StatusDto AddBlockedFederatedDomain(SkypeOnlineFederatedDomainDto federatedDomainDto)
         {
-            return Status(Tenant(federatedDomainDto.OrganizationId, (endpoint, settings, customerId) => endpoint.AddBlockedFederatedDomain(new SkypeOnlineFederatedDomainPDto
+            StatusDto status = new StatusDto();
+            
+            try
             {
-                Settings = settings, CustomerId = customerId,
-                FederatedDomainName = federatedDomainDto.FederatedDomainName
-            }), out _));
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    var orgCode = string.Empty;
+
+                    var federatedDomainSetting = scope.SkypeOnlineBlockedDomainRepository
+                        .GetMany(fc => fc.Domain == federatedDomainDto.FederatedDomainName && fc.OrgId == federatedDomainDto.OrganizationId)
+                        .FirstOrDefault();
+
+                    // Despite its name, this query reads the allowed list: a domain may not be
+                    // blocked while it is allowed for the same organization.
+                    var blockedDomaindetails = scope.SkypeOnlineAllowedDomainsRepository.GetMany(fcd => fcd.OrgId == federatedDomainDto.OrganizationId && fcd.Domain == federatedDomainDto.FederatedDomainName);
+
+                    // Error signals that the domain is already allowed; nothing is pushed or
+                    // saved.
+                    if (blockedDomaindetails.Any())
+                    {
+                        status.Status = StatusCodes.Error;
+                        return status;
+                    }
+                    else
+                    {
+                        // When the domain is already blocked, nothing is pushed or saved and the
+                        // returned status has no Status or UniqueId set.
+                        if (federatedDomainSetting == null)
+                        {
+                            //// Call Of Skype Endpoint Method.
+                            Endpoints.AddBlockedFederatedDomain(federatedDomainDto);
+
+                            OrganizationDetail organization = scope.OrganizationDetailRepository.Get(federatedDomainDto.OrganizationId);
+                            orgCode = organization.OrgCode;
+
+                            var skypeOnlineBlockedDomain = Mapper.Map<SkypeOnlineFederatedDomainDto, SkypeOnlineBlockedDomain>(federatedDomainDto);
+                            // A new row takes its creating user as its modifying user so both
+                            // columns are filled from the start.
+                            skypeOnlineBlockedDomain.ModifiedByUserId = federatedDomainDto.CreatedByUserId;
+                            skypeOnlineBlockedDomain.ModifiedDate = DateTime.UtcNow;
+                            scope.SkypeOnlineBlockedDomainRepository.Insert(skypeOnlineBlockedDomain);
+                            scope.Save();
+
+                            status.UniqueId = orgCode;
+                            status.Status = StatusCodes.Success;
+                        }
+                    }
+                }
+            }
+            catch (HCException hcexception)
+            {
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, federatedDomainDto.OrganizationId.ToString());
+                status.Status = StatusCodes.Failure;
+            }
+
+            return status;
         }
 
         /// <summary>
@@ -245,13 +565,46 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Returns success or failure.</returns>
         public SkypeOnlineFederatedDomainListDto GetAllowedFederatedDomains(int organizationId)
         {
-            var domains = Tenant(organizationId, (endpoint, settings, customerId) => endpoint.GetAllowedFederatedDomains(new SkypeOnlineSettingsPDto { Settings = settings, CustomerId = customerId }), out _);
-            return new SkypeOnlineFederatedDomainListDto
+            SkypeOnlineFederatedDomainListDto  skypeOnlineFederatedDomainList = new SkypeOnlineFederatedDomainListDto();
+          
+            try
             {
-                IsSuccess = true,
-                FederatedDomains = (domains?.FederatedDomains ?? new System.Collections.Generic.List<string>())
-                    .Select(d => new SkypeOnlineFederatedDomainDto { OrganizationId = organizationId, FederatedDomainName = d }).ToList()
-            };
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    // Federation mode comes from the organization's first policy row; with no row
+                    // it is the default value of its type.
+                    var skypeFederationMode = scope.OrganizationSkypeOnlinePolicyDetailRepository.GetMany(u => u.OrgId == organizationId)
+                                                                                                 .Select(u => u.FederationMode)
+                                                                                                 .FirstOrDefault();
+                    skypeOnlineFederatedDomainList.OrgId = organizationId;
+                    skypeOnlineFederatedDomainList.FederationMode = skypeFederationMode;
+
+                    // Only users not marked as trash are counted.
+                    var skypeUsers = scope.SkypeOnlineUserRepository.GetMany(u => u.OrgId == organizationId && !u.Trash);
+
+                    var allowedFederatedDomainlist = scope.SkypeOnlineAllowedDomainsRepository
+                        .GetMany(pd => pd.OrgId == organizationId)
+                        .Select(pd => new SkypeOnlineFederatedDomainDetailsDto
+                        {
+                            Domain = pd.Domain,
+                            CreatedByUserId = pd.CreatedByUserId,
+                            ModifiedByUserId = pd.ModifiedByUserId,
+                            UserCount = skypeUsers != null ? skypeUsers.Count() : 0
+                        })
+                        .ToList();
+
+                    skypeOnlineFederatedDomainList.FederatedDomainDetails = allowedFederatedDomainlist;
+
+                    return skypeOnlineFederatedDomainList;
+                }
+            }
+             catch (HCException hcexception)
+            {
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, organizationId.ToString());
+                // On an HCException a fresh empty list object is returned, with OrgId and
+                // FederationMode left at their defaults even if they had been set.
+                return new SkypeOnlineFederatedDomainListDto();
+            }
         }
 
         /// <summary>
@@ -261,13 +614,46 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Returns success or failure.</returns>
         public SkypeOnlineFederatedDomainListDto GetBlockedFederatedDomains(int organizationId)
         {
-            var domains = Tenant(organizationId, (endpoint, settings, customerId) => endpoint.GetBlockedFederatedDomains(new SkypeOnlineSettingsPDto { Settings = settings, CustomerId = customerId }), out _);
-            return new SkypeOnlineFederatedDomainListDto
+            SkypeOnlineFederatedDomainListDto skypeOnlineFederatedDomainList = new SkypeOnlineFederatedDomainListDto();
+           
+            try
             {
-                IsSuccess = true,
-                FederatedDomains = (domains?.FederatedDomains ?? new System.Collections.Generic.List<string>())
-                    .Select(d => new SkypeOnlineFederatedDomainDto { OrganizationId = organizationId, FederatedDomainName = d }).ToList()
-            };
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    // Federation mode comes from the organization's first policy row; with no row
+                    // it is the default value of its type.
+                    var skypeFederationMode = scope.OrganizationSkypeOnlinePolicyDetailRepository.GetMany(u => u.OrgId == organizationId)
+                                                                                                 .Select(u => u.FederationMode)
+                                                                                                 .FirstOrDefault();
+                    skypeOnlineFederatedDomainList.OrgId = organizationId;
+                    skypeOnlineFederatedDomainList.FederationMode = skypeFederationMode;
+
+                    // Only users not marked as trash are counted.
+                    var skypeUsers = scope.SkypeOnlineUserRepository.GetMany(u => u.OrgId == organizationId && !u.Trash);
+
+                    var blockedFederatedDomainlist = scope.SkypeOnlineBlockedDomainRepository
+                        .GetMany(pd => pd.OrgId == organizationId)
+                        .Select(pd => new SkypeOnlineFederatedDomainDetailsDto
+                        {
+                            Domain = pd.Domain,
+                            CreatedByUserId = pd.CreatedByUserId,
+                            ModifiedByUserId = pd.ModifiedByUserId,
+                            UserCount = skypeUsers != null ? skypeUsers.Count() : 0
+                        })
+                        .ToList();
+
+                    skypeOnlineFederatedDomainList.FederatedDomainDetails = blockedFederatedDomainlist;
+
+                    return skypeOnlineFederatedDomainList;
+                }
+            }
+             catch (HCException hcexception)
+            {
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, organizationId.ToString());
+                // On an HCException a fresh empty list object is returned, with OrgId and
+                // FederationMode left at their defaults.
+                return new SkypeOnlineFederatedDomainListDto();
+            }
         }
 
         /// <summary>
@@ -277,11 +663,43 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Returns success or failure.</returns>
         public StatusDto RemoveAllowedFederatedDomain(SkypeOnlineFederatedDomainDto federatedDomainDto)
         {
-            return Status(Tenant(federatedDomainDto.OrganizationId, (endpoint, settings, customerId) => endpoint.RemoveAllowedFederatedDomain(new SkypeOnlineFederatedDomainPDto
+            StatusDto status = new StatusDto();
+
+            try
             {
-                Settings = settings, CustomerId = customerId,
-                FederatedDomainName = federatedDomainDto.FederatedDomainName
-            }), out _));
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    //// Call Of Skype Endpoint Method.
+                    Endpoints.RemoveAllowedFederatedDomain(federatedDomainDto);
+
+                    var removeAllowedDomain = scope.SkypeOnlineAllowedDomainsRepository
+                        .GetMany(u => u.OrgId == federatedDomainDto.OrganizationId && u.Domain == federatedDomainDto.FederatedDomainName)
+                        .FirstOrDefault();
+
+                    // The row is deleted through a new object holding only the Id, so only the key
+                    // of the found row is used for the delete.
+                    SkypeOnlineAllowedDomain skypeonline = new SkypeOnlineAllowedDomain();
+                    skypeonline.Id = removeAllowedDomain.Id;
+                    scope.SkypeOnlineAllowedDomainsRepository.Delete(skypeonline);
+                    scope.Save();
+                    // The organization code is read through the loaded row's navigation property
+                    // after the save.
+                    status.UniqueId = removeAllowedDomain.OrganizationDetail.OrgCode;
+                    status.Status = StatusCodes.Success;
+                }
+            }
+            catch (HCException hcexception)
+            {
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, federatedDomainDto.OrganizationId.ToString());
+                //// If already removed, then ignore the failure.
+                if (status.Status != StatusCodes.Success)
+                {
+                    status.Status = StatusCodes.Failure;
+                    status.ResponseMessage = hcexception.FirstMessage;
+                }
+            }
+
+            return status;
         }
 
         /// <summary>
@@ -291,11 +709,43 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Return Failure or Success.</returns>
         public StatusDto RemoveBlockedFederatedDomain(SkypeOnlineFederatedDomainDto federatedDomainDto)
         {
-            return Status(Tenant(federatedDomainDto.OrganizationId, (endpoint, settings, customerId) => endpoint.RemoveBlockedFederatedDomain(new SkypeOnlineFederatedDomainPDto
+            StatusDto status = new StatusDto();
+
+            try
             {
-                Settings = settings, CustomerId = customerId,
-                FederatedDomainName = federatedDomainDto.FederatedDomainName
-            }), out _));
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    //// Call Of Skype Endpoint Method.
+                    Endpoints.RemoveBlockedFederatedDomain(federatedDomainDto);
+
+                    var blockedDomain = scope.SkypeOnlineBlockedDomainRepository
+                        .GetMany(u => u.OrgId == federatedDomainDto.OrganizationId && u.Domain == federatedDomainDto.FederatedDomainName)
+                        .FirstOrDefault();
+
+                    // The row is deleted through a new object holding only the Id of the found
+                    // row.
+                    SkypeOnlineBlockedDomain skypeBlocked = new SkypeOnlineBlockedDomain();
+                    skypeBlocked.Id = blockedDomain.Id;
+                    scope.SkypeOnlineBlockedDomainRepository.Delete(skypeBlocked);
+                    scope.Save();
+                    // The organization code is read through the loaded row's navigation property
+                    // after the save.
+                    status.UniqueId = blockedDomain.OrganizationDetail.OrgCode;
+                    status.Status = StatusCodes.Success;
+                }
+            }
+            catch (HCException hcexception)
+            {
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, federatedDomainDto.OrganizationId.ToString());
+                //// If already removed, then ignore the failure.
+                if (status.Status != StatusCodes.Success)
+                {
+                    status.Status = StatusCodes.Failure;
+                    status.ResponseMessage = hcexception.FirstMessage;
+                }
+            }
+
+            return status;
         }
 
         /// <summary>
@@ -305,52 +755,41 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Retuns Success or Failure</returns>
         public StatusDto UpdateFederationSettings(SkypeOnlineFederationSettingsDto settings)
         {
-            return Status(Tenant(settings.OrganizationId, (endpoint, csp, customerId) => endpoint.UpdateFederationSettings(new SkypeOnlineFederationSettingsPDto
+            StatusDto status = new StatusDto();
+            
+            try
             {
-                Settings = csp, CustomerId = customerId,
-                AllowFederatedUsers = settings.AllowFederatedUsers,
-                AllowPublicUsers = settings.AllowPublicUsers
-            }), out _));
-        }
+                using (UnitOfWorkScope scope = new UnitOfWorkScope())
+                {
+                    //// Call Of Skype Endpoint Method.
+                    Endpoints.SkypeOnlineFederationSettingActivation(settings);
 
-        #endregion
+                    // The organization's first policy row holds the federation mode that the list
+                    // methods report.
+                    var record = scope.OrganizationSkypeOnlinePolicyDetailRepository
+                        .GetMany(u => u.OrgId == settings.OrganizationId)
+                        .FirstOrDefault();
 
-        #region Helpers
-
-        /// <summary>
-        /// Asks Office 365 about the Office 365 organization's tenant (its customer id), through the Office 365 endpoint of
-        /// its role with the role's partner account.
-        /// </summary>
-        private T Tenant<T>(int organizationId, Func<IOffice365Endpoint, Office365CspSettingsPDto, string, T> call, out Organization organization)
-        {
-            using (var scope = new UnitOfWorkScope())
-            {
-                organization = scope.Repository<Organization>().GetById(organizationId);
+                    record.ModifiedByUserId = settings.ModifiedByUserId;
+                    record.ModifiedDate = DateTime.UtcNow;
+                    // Only the mode and the audit columns change; the allowed and blocked domain
+                    // lists are left as they are.
+                    record.FederationMode = settings.FederationMode;
+                    scope.OrganizationSkypeOnlinePolicyDetailRepository.Update(record);
+                    scope.Save();
+                    // The organization code is read through the policy row's navigation property.
+                    status.UniqueId = record.OrganizationDetail.OrgCode;
+                    status.Status = StatusCodes.Success;
+                }
             }
-            if (organization == null || !organization.IsO365Organization)
-                throw new InvalidOperationException(Messages.OrganizationNotFound);
-
-            var servers = ResolveType<IServersTransaction>();
-            var role = servers.GetServerRoleDetails(organization.ServerRoleId);
-            var office365 = role?.Office365ServerSettings ?? throw new InvalidOperationException(Messages.Office365RoleNotFound);
-            var settings = new Office365CspSettingsPDto
+             catch (HCException hcexception)
             {
-                UserName = office365.CSPUserName,
-                Password = office365.CSPUserPassword,
-                ApplicationId = office365.ApplicationId,
-                ApplicationSecret = office365.ApplicationSecret,
-                ApplicationDomain = office365.ApplicationDomain,
-                PartnerServiceApiRoot = office365.PartnerServiceApiRoot,
-                DomainSuffix = office365.DomainSuffix
-            };
-            return call(Endpoints.GetOffice365Endpoint(servers.GetServerDetails(role.ServerId)), settings, organization.OrganizationMSOLId);
-        }
-
-        private static StatusDto Status(StatusPDto status)
-        {
-            return status != null && status.IsSucceed
-                ? new StatusDto { IsSuccess = true, Message = Messages.UpdatedSuccessfully }
-                : new StatusDto { IsSuccess = false, Message = status?.StatusMessage ?? Messages.Failure };
+                hcexception.TryLog(Constants.LogFileName, Constants.TypeDatabase, settings.OrganizationId.ToString());
+                status.Status = StatusCodes.Failure;
+                status.ResponseMessage = hcexception.FirstMessage;
+            }
+                   
+            return status;
         }
 
         #endregion

@@ -74,6 +74,14 @@ namespace BRARENEX.DAL.Core
         }
 
         /// <summary>
+        /// The row with this key, as the named repositories read one (scope.XRepository.Get(id)).
+        /// </summary>
+        public T Get(int id)
+        {
+            return GetById(id);
+        }
+
+        /// <summary>
         /// EF-style read: an optional filter and ordering; related properties are not loaded, so
         /// includeProperties is not used.
         /// </summary>

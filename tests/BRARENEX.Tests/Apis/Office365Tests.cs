@@ -31,7 +31,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""skypeonlineprivacysettings""; DELETE FROM ""skypeonlinealloweddomain""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -217,23 +217,30 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task A_tenants_Skype_Online_settings_and_federated_domains_are_changed_in_Office_365_and_read_back()
+        public async Task A_tenants_kept_Skype_Online_settings_are_changed_in_Office_365_and_its_federated_domains_kept()
         {
             int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("fourthcoffee", "fourthcoffee")))["OrganizationId"];
             string skype = "office365/organizations/" + organizationId + "/skype";
-            await _server.Ok(HttpMethod.Put, skype + "-privacy", new JObject { ["EnablePrivacyMode"] = true, ["AutoInitiateContacts"] = true });
-            await _server.Ok(HttpMethod.Put, skype + "-meeting", new JObject { ["HelpUrl"] = "http://help.fourthcoffee.example", ["PstnCallersBypassLobby"] = true });
+
+            // with no settings kept for the organization, nothing is sent or saved
+            await _server.Ok(HttpMethod.Put, skype + "-privacy", new JObject { ["EnablePrivacyMode"] = true, ["GuestMessagingEnabled"] = true });
+            Assert.False(_office365.Tenants.Values.Single().Privacy?.EnablePrivacyMode ?? false);
+
+            HostingServer.Sql(@"INSERT INTO ""skypeonlineprivacysettings"" (""orgid"") VALUES (" + organizationId + ")");
+            var changed = await _server.Ok(HttpMethod.Put, skype + "-privacy", new JObject { ["EnablePrivacyMode"] = true, ["GuestMessagingEnabled"] = true });
+            Assert.Equal("fourthcoffee", (string)changed["UniqueId"]);
             Assert.True(_office365.Tenants.Values.Single().Privacy.EnablePrivacyMode);
-            Assert.True((bool)(await _server.Ok(HttpMethod.Get, skype + "-privacy"))["AutoInitiateContacts"]);
-            Assert.Equal("http://help.fourthcoffee.example", (string)(await _server.Ok(HttpMethod.Get, skype + "-meeting"))["HelpUrl"]);
+            Assert.True((bool)(await _server.Ok(HttpMethod.Get, skype + "-privacy"))["GuestMessagingEnabled"]);
 
             var domain = new JObject { ["FederatedDomainName"] = "partner.example" };
-            await _server.Ok(HttpMethod.Put, skype + "-federation/allowed-domains", domain);
-            var (status, _) = await _server.Send(HttpMethod.Put, skype + "-federation/allowed-domains", domain);
-            Assert.Equal(HttpStatusCode.BadRequest, status);
-            Assert.Equal("partner.example", (string)(await _server.Ok(HttpMethod.Get, skype + "-federation/allowed-domains"))["FederatedDomains"].Single()["FederatedDomainName"]);
+            Assert.Equal("Success", (string)(await _server.Ok(HttpMethod.Put, skype + "-federation/allowed-domains", domain))["Status"]);
+            var (status, answer) = await _server.Send(HttpMethod.Put, skype + "-federation/blocked-domains", domain);
+            Assert.Equal("Error", (string)answer["Status"]);
+            Assert.Empty(_office365.Tenants.Values.Single().Blocked);
+            Assert.Equal("partner.example", (string)(await _server.Ok(HttpMethod.Get, skype + "-federation/allowed-domains"))["FederatedDomainDetails"].Single()["Domain"]);
             await _server.Ok(HttpMethod.Delete, skype + "-federation/allowed-domains", domain);
             Assert.Empty(_office365.Tenants.Values.Single().Allowed);
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypeonlinealloweddomain"""));
         }
     }
 }

@@ -44,5 +44,18 @@ namespace BRARENEX.Workflow.Apis.Models.Office365Skype
         /// Default Onpremise registrar pool associated with the organization when users are created. (Enterprise Voice)
         /// </summary>
         public string RegistrarPool { get; set; }
+
+        /// <summary>
+        /// The Skype Online details, policy and settings kept for the organization.
+        /// </summary>
+        public SkypeDetailsDto OrganizationSkypeDetailsDto { get; set; }
+
+        public SkypeOnlinePolicyDetailsDto OrganizationSkypeOnlinePolicyDetailsDto { get; set; }
+
+        public SkypeOnlinePrivacyConfigDto SkypeOnlinePrivacyConfigDto { get; set; }
+
+        public SkypeOnlineMeetingConfigDto SkypeOnlineMeetingConfigDto { get; set; }
+
+        public SkypeOnlinePushNotificationConfigDto SkypeOnlinePushNotificationConfigDto { get; set; }
     }
 }

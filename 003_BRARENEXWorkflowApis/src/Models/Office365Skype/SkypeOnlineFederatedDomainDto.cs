@@ -19,5 +19,10 @@ namespace BRARENEX.Workflow.Apis.Models.Office365Skype
         /// The domain whose users with whom federation with Skype for Business Online is being established.
         /// </summary>
         public string FederatedDomainName { get; set; }
+
+        /// <summary>
+        /// The user who adds the domain.
+        /// </summary>
+        public int CreatedByUserId { get; set; }
     }
 }

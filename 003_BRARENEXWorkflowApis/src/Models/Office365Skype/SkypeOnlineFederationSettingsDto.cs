@@ -26,5 +26,15 @@ namespace BRARENEX.Workflow.Apis.Models.Office365Skype
         public bool AllowPublicUsers { get; set; }
 
         /* Dropping TreatDiscoveredPartnersAsUnverified since its only updated in the lync servers for OnPrem */
+
+        /// <summary>
+        /// The federation mode kept for the organization.
+        /// </summary>
+        public string FederationMode { get; set; }
+
+        /// <summary>
+        /// The user who changes the settings.
+        /// </summary>
+        public int ModifiedByUserId { get; set; }
     }
 }

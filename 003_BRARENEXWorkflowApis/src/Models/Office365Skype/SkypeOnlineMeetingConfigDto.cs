@@ -67,5 +67,28 @@ namespace BRARENEX.Workflow.Apis.Models.Office365Skype
         /// Indicates whether enable authentication to devices is required.
         /// </summary>
         public bool RequireRoomSystemsAuthorization { get; set; }
+
+        /// <summary>
+        /// The meeting settings kept for the organization; MeetingInvitationsText is kept as the
+        /// partial information anonymous invitees see.
+        /// </summary>
+        public bool AnonymousUserAutomaticAdmissionEnabled { get; set; }
+
+        public bool DialInEnabled { get; set; }
+
+        public bool AnonymousUsersCanStartMeeting { get; set; }
+
+        public bool AllowExternalUsersToJoinMeeting { get; set; }
+
+        public bool AutomaticallyAdmitParticipants { get; set; }
+
+        public string AutomaticallyAdmittedPeople { get; set; }
+
+        public string MeetingInvitationsText { get; set; }
+
+        /// <summary>
+        /// The user who changes the settings.
+        /// </summary>
+        public int ModifiedByUserId { get; set; }
     }
 }

@@ -35,5 +35,25 @@ namespace BRARENEX.Workflow.Apis.Models.Office365Skype
         /// Publish the photo for the user by default.
         /// </summary>
         public bool DisplayPublishedPhotoDefault { get; set; }
+
+        /// <summary>
+        /// The messaging and file transfer settings kept for the organization.
+        /// </summary>
+        public bool GuestMessagingEnabled { get; set; }
+
+        public bool ExternalMessagingEnabled { get; set; }
+
+        public bool PublicMessagingEnabled { get; set; }
+
+        public bool FileTransferEnabled { get; set; }
+
+        public bool ExternalFileTransferEnabled { get; set; }
+
+        public bool MarkReadReceiptEnabled { get; set; }
+
+        /// <summary>
+        /// The user who changes the settings.
+        /// </summary>
+        public int ModifiedByUserId { get; set; }
     }
 }

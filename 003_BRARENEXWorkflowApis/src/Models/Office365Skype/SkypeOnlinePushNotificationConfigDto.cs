@@ -24,5 +24,28 @@ namespace BRARENEX.Workflow.Apis.Models.Office365Skype
         /// Indicates whether the service is enabled.
         /// </summary>
         public bool EnableMicrosoftPushNotificationService { get; set; }
+
+        /// <summary>
+        /// The notification settings kept for the organization: call invitations, and the emails of
+        /// missed messages, meetings and calls with their texts.
+        /// </summary>
+        public bool CallInvitationsEnabled { get; set; }
+
+        public bool MissedMessageEmailsEnabled { get; set; }
+
+        public string MissedMessageEmailsText { get; set; }
+
+        public bool MissedMeetingEmailsEnabled { get; set; }
+
+        public string MissedMeetingEmailsText { get; set; }
+
+        public bool MissedCallEmailsEnabled { get; set; }
+
+        public string MissedCallEmailsText { get; set; }
+
+        /// <summary>
+        /// The user who changes the settings.
+        /// </summary>
+        public int ModifiedByUserId { get; set; }
     }
 }

@@ -41,5 +41,14 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         /// </summary>
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
         public int ReturnCode { get; set; }
+        /// <summary>
+        /// The outcome as a StatusCodes text (Success, Failure, Error), the code of what it concerned and the cause of a failure.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string Status { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string UniqueId { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string ResponseMessage { get; set; }
     }
 }

@@ -1,0 +1,32 @@
+using System;
+
+namespace BRARENEX.DAL.Models
+{
+    /// <summary>
+    /// The Skype Online meeting settings of an Office 365 organization.
+    /// </summary>
+    public class SkypeOnlineMeetingSetting
+    {
+        public int Id { get; set; }
+
+        public int OrgId { get; set; }
+
+        public bool AnonymousUserAutomaticAdmissionEnabled { get; set; }
+
+        public bool DialInEnabled { get; set; }
+
+        public bool AnonymousUsersCanStartMeeting { get; set; }
+
+        public bool AllowExternalUsersToJoinMeeting { get; set; }
+
+        public bool AutomaticallyAdmitParticipants { get; set; }
+
+        public string AutomaticallyAdmittedPeople { get; set; }
+
+        public string MeetingInvitationsPartialInformationForAnonymous { get; set; }
+
+        public int ModifiedByUserId { get; set; }
+
+        public DateTime ModifiedDate { get; set; }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+
+namespace BRARENEX.DAL.Models
+{
+    /// <summary>
+    /// The Skype Online privacy (messaging and file transfer) settings of an Office 365 organization.
+    /// </summary>
+    public class SkypeOnlinePrivacySettings
+    {
+        public int Id { get; set; }
+
+        public int OrgId { get; set; }
+
+        public bool GuestMessagingEnabled { get; set; }
+
+        public bool ExternalMessagingEnabled { get; set; }
+
+        public bool PublicMessagingEnabled { get; set; }
+
+        public bool FileTransferEnabled { get; set; }
+
+        public bool ExternalFileTransferEnabled { get; set; }
+
+        public bool MarkReadReceiptEnabled { get; set; }
+
+        public int ModifiedByUserId { get; set; }
+
+        public DateTime ModifiedDate { get; set; }
+    }
+}
