@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using AutoMapper;
+using BRARENEX.Common.Constants;
 using BRARENEX.Common.Provisioning.Dtos.Office365;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
@@ -10,6 +13,7 @@ using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
+#pragma warning disable CS0108 // 'O365SubscriptionTransaction.DataGateway' hides inherited member 'Office365Transaction.DataGateway'. Use the new keyword if hiding was intended.
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     public partial class O365SubscriptionTransaction
@@ -18,21 +22,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public SubscriptionListDto ListO365Subscription(SubscriptionSearchDto o365Subscription)
         {
-            // The organization's subscriptions (or the owner's, or all) that are not deleted.
-            using (var _ouow = new UnitOfWorkScope())
-            {
-                var _o365SubscriptionsEntities = _ouow.Repository<O365Subscription>().Where(sub => !sub.IsDeleted
-                    && (o365Subscription.OrganizationId == 0 || sub.OrganizationId == o365Subscription.OrganizationId)
-                    && (o365Subscription.OwnerId == 0 || sub.OwnerId == o365Subscription.OwnerId)).ToList();
+            // The navigation paths are loaded with each record so the mapped list can carry the
+            // organisation links and the user.
+            var _o365SubscriptionsEntities = DataGateway.GetRecords<O365Subscription>(o365Subscription.Criteria, o365Subscription.Pager, new[] { "OrganizationToO365Subscriptions", "User" });
+            var _o365SubList = Mapper.Map<SubscriptionListDto>(_o365SubscriptionsEntities);
 
-                return new SubscriptionListDto
-                {
-                    OrganizationId = o365Subscription.OrganizationId,
-                    TotalRecords = _o365SubscriptionsEntities.Count,
-                    Subscriptions = _o365SubscriptionsEntities.Select(ToDto).ToList(),
-                    IsSuccess = true
-                };
-            }
+            return _o365SubList;
         }
 
         public SubscriptionListDto AddNewO365Subscription(SubscriptionListDto subListDto, O365OrganizationDto orgInfo)
@@ -115,11 +110,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public SubscriptionDto GetO365SubscriptionDetails(int subscriptionId)
         {
-            using (var _ouow = new UnitOfWorkScope())
-            {
-                var _subDetails = _ouow.Repository<O365Subscription>().FirstOrDefault(sub => sub.O365SubscriptionId == subscriptionId && !sub.IsDeleted);
-                return _subDetails == null ? null : ToDto(_subDetails);
-            }
+            var _subDetails = DataGateway.Get<O365Subscription>(sub => sub.O365SubscriptionId == subscriptionId);
+
+            return Mapper.Map<SubscriptionDto>(_subDetails);
         }
 
         public StatusDto UpdateO365SubscriptionActivationStatus(SubscriptionStatusDto subStatusDto, O365OrganizationDto orgInfo)
@@ -206,3 +199,4 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #endregion
     }
 }
+#pragma warning restore CS0108 // 'O365SubscriptionTransaction.DataGateway' hides inherited member 'Office365Transaction.DataGateway'. Use the new keyword if hiding was intended.

@@ -22,6 +22,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
             set { _endpoints = value; }
         }
 
+        /// <summary>
+        /// The subscriptions' records, as the service methods read them.
+        /// </summary>
+        public Helper.DataGateway DataGateway { get; } = new Helper.DataGateway();
+
+        /// <summary>
+        /// The mapper of the subscriptions (Office365SubscriptionProfile).
+        /// </summary>
+        public new AutoMapper.IMapper Mapper { get; set; } = new AutoMapper.MapperConfiguration(cfg => cfg.AddProfile<Profiles.Office365SubscriptionProfile>()).CreateMapper();
+
         #endregion
     }
 }

@@ -119,6 +119,18 @@ namespace BRARENEX.Workflow.Apis.Models.Organization
         /// An omitted date binds to DateTime.MinValue, not null.
         /// </summary>
         public DateTime ExpireDate { get; set; }
+
+        /// <summary>
+        /// The subscriptions sought: the organization's and the owner's, where given.
+        /// </summary>
+        [IgnoreDataMember]
+        public BRARENEX.DAL.Entities.O365Subscription Criteria => new BRARENEX.DAL.Entities.O365Subscription { OrganizationId = OrganizationId, OwnerId = OwnerId };
+
+        /// <summary>
+        /// The page sought (this search's paging).
+        /// </summary>
+        [IgnoreDataMember]
+        public PaginationDto Pager => this;
     }
 
     public class O365OrganizationSearchDto : PaginationDto
