@@ -4,10 +4,12 @@ using System.Threading.Tasks;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.ServerResourcesReport;
-using System.Linq;
+using BRARENEX.Workflow.Apis.Constants;
+using BRARENEX.Workflow.Apis.Models.PermissionCategory;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Models.SharePoint;
 using BRARENEX.Workflow.Apis.Resources;
+using System.Linq;
+using BRARENEX.Workflow.Apis.Models.SharePoint;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Newtonsoft.Json;
 using System.Net;
@@ -46,15 +48,120 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage AddSharePointUser(int siteId, SharePointUserDto input)
         {
-            var site = GetSite(siteId);
-            if (site == null)
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+                bool hasPermission = false;
+
+                SharePointServerComponentsListDto serverDetais = null;
+                var componentTransaction = ((Task<SharePointServerComponentsListDto>)_sharePointSiteTransaction.GetSharePointSiteDetailsTransaction(siteId)).Result;
+                if (componentTransaction != null && componentTransaction.ResultCode.Equals(TransactionStatus.Success))
+                {
+                    serverDetais = (SharePointServerComponentsListDto)componentTransaction.Result;
+                }
+                if (serverDetais != null)
+                {
+                    if (serverDetais.ServerId != null && !Convert.ToBoolean(serverDetais.ServerId))
+                    {
+                        //check permission
+                        hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.Create))?.Result ?? false;
+                        if(!hasPermission)
+                        {
+                            var permAssignmentList = ((Task<PermittedResourceListDto>)_userPermTransaction.GetPermittedProperties(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement))?.Result ?? null;
+                            if (permAssignmentList != null)
+                            {
+                                var permList = permAssignmentList.PermissionAssigned.Where(ta => ta.FeatureType == EnumFeatureType.Create && (ta.OwnerId == serverDetais.CreatedById || ta.OwnerId == UserInfo.ConditionalApiUserId)).ToList();
+                                hasPermission = permList?.Count > 0;
+                            }
+                        }
+                    }
+                    else
+                    {
+                        //check permission
+                        hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(),
+                            UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.Create))?.Result ?? false;
+                    }
+                }
+                else
+                {
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "sitedetails",
+                        Message = "No site found for given id"
+                    }),
+                                          HttpStatusCode.OK, isJsonResponse: true);
+                }
+                if (!hasPermission)
+                {
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "addsharepointuser",
+                        Message = "User doesn't have permission to add SharePoint User.",
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                }
+                else
+                {
+                    var result = ((Task<int>)_sharePointUserTransaction.SaveSharePointUser(input, siteId,
+                        UserInfo.ConditionalApiUserId))
+                        .Result;
+                    var status = (TransactionStatus)result;
+
+                    switch (status)
+                    {
+                        case TransactionStatus.Success:
+                            return CreateResponse(JsonConvert.SerializeObject(new
+                            {
+                                Fields = "addsharepointuser",
+                                Message = ApiResponseMessages.SharePointUser.SuccessAdd
+                            }), HttpStatusCode.OK, isJsonResponse: true);
+
+                        case TransactionStatus.Failed:
+                            return CreateResponse(JsonConvert.SerializeObject(new
+                            {
+                                Fields = "addsharepointuser,sharepointsite",
+                                Message = MessagesAndLabelResources.ReadResourceByName(TransactionStatus.InvalidServerRole.ToString(), Thread.CurrentThread.CurrentCulture.Name)
+                        }),
+                            HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                        case TransactionStatus.UnknownError:
+                            return CreateResponse(JsonConvert.SerializeObject(new
+                            {
+                                Fields = "addsharepointuser",
+                                Message = ApiResponseMessages.SharePointUser.UnknownFailed
+                            }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                        case TransactionStatus.NotFound:
+                            return CreateResponse(JsonConvert.SerializeObject(new
+                            {
+                                Fields = "addsharepointuser,sharepointsite",
+                                Message = MessagesAndLabelResources.ReadResourceByName(TransactionStatus.NotFound.ToString(), Thread.CurrentThread.CurrentCulture.Name)
+                        }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                        case TransactionStatus.DataDuplication:
+                            return CreateResponse(JsonConvert.SerializeObject(new
+                            {
+                                Fields = "addsharepointuser",
+                                Message = ApiResponseMessages.SharePointUser.Duplicate
+                            }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                        case TransactionStatus.MaxLimit:
+                            return CreateResponse(JsonConvert.SerializeObject(new
+                            {
+                                Fields = "addsharepointuser,sharepointsite",
+                                Message = MessagesAndLabelResources.ReadResourceByName(TransactionStatus.MaxLimit.ToString(), Thread.CurrentThread.CurrentCulture.Name)
+                        }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                        case TransactionStatus.AdminUserLoginMissingOnSite:
+                            return CreateResponse(JsonConvert.SerializeObject(new
+                            {
+                                Fields = "addsharepointuser.username/password",
+                                Message =  ApiResponseMessages.SharePoint.AdminUserLogin
+                            }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                        case TransactionStatus.AdminUserLoginWrongOnSite:
+                            return CreateResponse(JsonConvert.SerializeObject(new
+                            {
+                                Fields = "addsharepointuser.username/password",
+                                Message = ApiResponseMessages.SharePoint.AdminUserLoginNotPresent
+                            }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                        default:
+                            break;
+                    }
+                }
+                return CreateResponse(JsonConvert.SerializeObject(new { Fields = "addsharepointuser", Message = ApiResponseMessages.SharePointUser.UnknownFailed }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
             }
-            input.SiteId = siteId;
-            input.OrganizationId = site.OrganizationId;
-            input.ApiUserId = input.AddedBy = ApiUserId;
-            return Answer(_sharePointUserTransaction.AddSharePointUser(input, _serversTransaction.GetServerRoleDetails(site.ServerRoleId)), HttpStatusCode.Created);
         }
 
 
@@ -62,12 +169,87 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("sites/{siteId:int:min(1)}/users/{sharePointUserId:int:min(1)}", Name = "GetSharePointUserDetails")]
         public HttpResponseMessage GetSharePointUserDetails(int sharePointUserId, int siteId = 0)
         {
-            var user = GetUser(siteId, sharePointUserId);
-            if (user == null)
+            var result = ((Task<dynamic>)_sharePointUserTransaction.GetSharePointUserDetailsTransaction(sharePointUserId)).Result;
+
+
+            if (((TransactionStatus)result.ResultCode).Equals(TransactionStatus.Success))
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.UserNotFound);
+                if (result.Result != null)
+                {
+                    bool hasPermission = false;
+
+                    SharePointServerComponentsListDto serverDetais = null;
+                    var componentTransaction = ((Task<SharePointServerComponentsListDto>)_sharePointSiteTransaction.GetSharePointSiteDetailsTransaction(siteId)).Result;
+                    if (componentTransaction != null && componentTransaction.ResultCode.Equals(TransactionStatus.Success))
+                    {
+                        serverDetais = (SharePointServerComponentsListDto)componentTransaction.Result;
+                    }
+                    if (serverDetais != null)
+                    {
+                        if (serverDetais.ServerId != null && !Convert.ToBoolean(serverDetais.ServerId))
+                        {
+                            //check permission
+                            hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.Create))?.Result ?? false;
+                            if(!hasPermission)
+                            {
+                                var permAssignmentList = ((Task<PermittedResourceListDto>)_userPermTransaction.GetPermittedProperties(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement))?.Result ?? null;
+                                if (permAssignmentList != null)
+                                {
+                                    var permList = permAssignmentList.PermissionAssigned.Where(ta => ta.FeatureType == EnumFeatureType.View && (ta.OwnerId == serverDetais.CreatedById || ta.OwnerId == UserInfo.ConditionalApiUserId)).ToList();
+                                    hasPermission = permList?.Count > 0;
+                                }
+                            }
+                        }
+                        else
+                        {
+                            //check permission
+                            hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(),
+                                UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.View))?.Result ?? false;
+                        }
+                    }
+                    else
+                    {
+                        return CreateResponse(JsonConvert.SerializeObject(new
+                        {
+                            Fields = "sitedetails",
+                            Message = "No site found for given id"
+                        }),
+                                              HttpStatusCode.OK, isJsonResponse: true);
+                    }
+                    if (!hasPermission)
+                    {
+                        return CreateResponse(JsonConvert.SerializeObject(new
+                        {
+                            Fields = "getsharepointuserdetails",
+                            Message = "User doesn't have permission to view SharePoint User details",
+                        }),
+                                              HttpStatusCode.OK, isJsonResponse: true);
+                    }
+
+
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Result = result.Result,
+                        Message = ApiResponseMessages.SharePointUser.SuccessGet
+                    }), HttpStatusCode.OK, isJsonResponse: true);
+                }
+                else
+                {
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "getsharepointuserdetails",
+                        Message = ApiResponseMessages.SharePointUser.SuccessGetNoresult
+                    }), HttpStatusCode.OK, isErrorOccured: false, isJsonResponse: true);
+                }
             }
-            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, user);
+            else
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "getsharepointuserdetails",
+                    Message = ApiResponseMessages.SharePointUser.UnknownFailed
+                }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+            }
         }
 
         [HttpGet]
@@ -75,51 +257,356 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("sites/{siteId:int:min(1)}/users")]
         public HttpResponseMessage GetSharePointUsers(int siteId, [FromUri] SharePointUserSearchDto searchDto)
         {
-            var site = GetSite(siteId);
-            if (site == null)
+            var result = ((Task<dynamic>)_sharePointUserTransaction.GetSharePointUsersList(siteId, searchDto)).Result;
+
+
+            if (((TransactionStatus)result.TResult.ResultCode).Equals(TransactionStatus.Success))
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+                if (result.TResult.Result != null)
+                {
+                    bool hasPermission = false;
+
+                    SharePointServerComponentsListDto serverDetais = null;
+                    var componentTransaction = ((Task<SharePointServerComponentsListDto>)_sharePointSiteTransaction.GetSharePointSiteDetailsTransaction(siteId)).Result;
+                    if (componentTransaction != null && componentTransaction.ResultCode.Equals(TransactionStatus.Success))
+                    {
+                        serverDetais = (SharePointServerComponentsListDto)componentTransaction.Result;
+                    }
+                    if (serverDetais != null)
+                    {
+                        if (serverDetais.ServerId != null && !Convert.ToBoolean(serverDetais.ServerId))
+                        {
+                            //check permission
+                            hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.Create))?.Result ?? false;
+                            if(!hasPermission)
+                            {
+                                var permAssignmentList = ((Task<PermittedResourceListDto>)_userPermTransaction.GetPermittedProperties(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement))?.Result ?? null;
+                                if (permAssignmentList != null)
+                                {
+                                    var permList = permAssignmentList.PermissionAssigned.Where(ta => ta.FeatureType == EnumFeatureType.View && (ta.OwnerId == serverDetais.CreatedById || ta.OwnerId == UserInfo.ConditionalApiUserId)).ToList();
+                                    hasPermission = permList?.Count > 0;
+                                }
+                            }
+                        }
+                        else
+                        {
+                            //check permission
+                            hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(),
+                                UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.View))?.Result ?? false;
+                        }
+                    }
+                    else
+                    {
+                        return CreateResponse(JsonConvert.SerializeObject(new
+                        {
+                            Fields = "sitedetails",
+                            Message = "No site found for given id"
+                        }),
+                                              HttpStatusCode.OK, isJsonResponse: true);
+                    }
+                    if (!hasPermission)
+                    {
+                        return CreateResponse(JsonConvert.SerializeObject(new
+                        {
+                            Fields = "getsharepointusers",
+                            Message = "You don't have permission to view SharePoint Users",
+                        }),
+                                              HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                    }
+
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Result = result.TResult.Result,
+                        DisplayCriteria = result.DisplayCriteria,
+                        TotalCount = result.TotalRecords
+                    }), HttpStatusCode.OK, isJsonResponse: true);
+                }
+                else
+                {
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "getsharepointusers",
+                        Message = ApiResponseMessages.SharePointUser.SuccessGetNoresult
+                    }), HttpStatusCode.OK, isErrorOccured: false, isJsonResponse: true);
+                }
             }
-            searchDto = searchDto ?? new SharePointUserSearchDto();
-            searchDto.SPSiteId = siteId;
-            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, _sharePointUserTransaction.GetAllSharePointUsers(searchDto));
+            else
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "getsharepointusers",
+                    Message = ApiResponseMessages.SharePointUser.UnknownFailed
+                }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+            }
         }
 
         [HttpDelete]
         [Route("sites/{siteId:int:min(1)}/users/{userId:int:min(1)}", Name = "DeleteSharePointSiteUser")]
         public HttpResponseMessage DeleteSharePointSiteUser(int siteId, int userId)
         {
-            var user = GetUser(siteId, userId);
-            if (user == null)
+            bool hasPermission = false;
+
+            SharePointServerComponentsListDto serverDetais = null;
+            var componentTransaction = ((Task<SharePointServerComponentsListDto>)_sharePointSiteTransaction.GetSharePointSiteDetailsTransaction(siteId)).Result;
+            if (componentTransaction != null && componentTransaction.ResultCode.Equals(TransactionStatus.Success))
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.UserNotFound);
+                serverDetais = (SharePointServerComponentsListDto)componentTransaction.Result;
             }
-            return Answer(_sharePointUserTransaction.DeleteSharePointUser(new SharePointUserDeleteDto { SPUserId = userId, ApiUserId = ApiUserId, OrganizationId = user.OrganizationId, OwnerId = user.OwnerId, UserName = user.UserName }), HttpStatusCode.OK);
+            if (serverDetais != null)
+            {
+                if (serverDetais.ServerId != null && !Convert.ToBoolean(serverDetais.ServerId))
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.Owner))?.Result ?? false;
+                    if(!hasPermission)
+                    {
+                        var permAssignmentList = ((Task<PermittedResourceListDto>)_userPermTransaction.GetPermittedProperties(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement))?.Result ?? null;
+                        if (permAssignmentList != null)
+                        {
+                            var permList = permAssignmentList.PermissionAssigned.Where(ta => ta.FeatureType == EnumFeatureType.Owner && (ta.OwnerId == serverDetais.CreatedById || ta.OwnerId == UserInfo.ConditionalApiUserId)).ToList();
+                            hasPermission = permList?.Count > 0;
+                        }
+                    }
+                }
+                else
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.Delete))?.Result ?? false;
+                }
+            }
+            else
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "sitedetails",
+                    Message = "No site found for given id"
+                }),
+                                      HttpStatusCode.OK, isJsonResponse: true);
+            }
+            if (!hasPermission)
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "deletesharepointuser",
+                    Message = "User doesn't have permission to delete SharePoint User",
+                }),
+                HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+            }
+
+            var result = ((Task<int>)_sharePointUserTransaction.RemoveSharePointUser(userId, siteId))
+                .Result;
+
+            switch ((TransactionStatus)result)
+            {
+                case TransactionStatus.Success:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "deletesharepointuser",
+                        Message = ApiResponseMessages.SharePointUser.SuccessDelete
+                    }), HttpStatusCode.OK, isJsonResponse: true);
+                case TransactionStatus.NotFound:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "deletesharepointuser",
+                        Message = ApiResponseMessages.SharePointUser.SuccessDeleteNoresult
+                    }), HttpStatusCode.OK, isJsonResponse: true);
+                case TransactionStatus.Failed:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "sharepointuser",
+                        Message = TransactionStatus.Failed.ToString()
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.UnknownError:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "deletesharepointuser",
+                        Message = ApiResponseMessages.SharePointUser.UnknownFailed
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                default:
+                    break;
+            }
+
+            return CreateResponse(JsonConvert.SerializeObject(new
+            {
+                Fields = "deletesharepointuser",
+                Message = ApiResponseMessages.SharePointUser.UnknownFailed
+            }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
         }
 
         [Route("sites/{siteId:int:min(1)}/users/{userId:int:min(1)}/roles", Name = "GetSharePointUserRoles")]
         [HttpGet]
         public HttpResponseMessage GetSharePointUserRoles(int siteId, int userId)
         {
-            var user = GetUser(siteId, userId);
-            if (user == null)
+            bool hasPermission = false;
+            SharePointServerComponentsListDto serverDetais = null;
+            var componentTransaction = ((Task<SharePointServerComponentsListDto>)_sharePointSiteTransaction.GetSharePointSiteDetailsTransaction(siteId)).Result;
+            if (componentTransaction != null && componentTransaction.ResultCode.Equals(TransactionStatus.Success))
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.UserNotFound);
+                serverDetais = (SharePointServerComponentsListDto)componentTransaction.Result;
             }
-            return Answer(_sharePointUserTransaction.GetSharePointUserRoles(user), HttpStatusCode.OK);
+            if (serverDetais != null)
+            {
+                if (serverDetais.ServerId != null && !Convert.ToBoolean(serverDetais.ServerId))
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.View))?.Result ?? false;
+                    if(!hasPermission)
+                    {
+                        var permAssignmentList = ((Task<PermittedResourceListDto>)_userPermTransaction.GetPermittedProperties(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement))?.Result ?? null;
+                        if (permAssignmentList != null)
+                        {
+                            var permList = permAssignmentList.PermissionAssigned.Where(ta => ta.FeatureType == EnumFeatureType.View && (ta.OwnerId == serverDetais.CreatedById || ta.OwnerId == UserInfo.ConditionalApiUserId)).ToList();
+                            hasPermission = permList?.Count > 0;
+                        }
+                    }
+                }
+                else
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.View))?.Result ?? false;
+                }
+            }
+            else
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "sitedetails",
+                    Message = "No site found for given id"
+                }),
+                                      HttpStatusCode.OK, isJsonResponse: true);
+            }
+            if (!hasPermission)
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "getsharepointuserroles",
+                    Message = "You don't have permission to view SharePoint User roles",
+                }),
+                                      HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+            }
+
+            IList<SharePointRoleDto> result = ((Task<IList<SharePointRoleDto>>)_sharePointUserTransaction.GetSharePointUserRoles(siteId, userId)).Result;
+
+
+            return CreateResponse(JsonConvert.SerializeObject(new
+            {
+                Result = result
+            }), HttpStatusCode.OK, isJsonResponse: true);
         }
 
         [Route("sites/{siteId:int:min(1)}/users/{userId:int:min(1)}/roles", Name = "UpdateSharePointUserRoles")]
         [HttpPost]
         public HttpResponseMessage UpdateSharePointUserRoles(int siteId, int userId, SharePointRoleListDto roleList)
         {
-            var user = GetUser(siteId, userId);
-            if (user == null)
+            bool hasPermission = false;
+
+            SharePointServerComponentsListDto serverDetais = null;
+            var componentTransaction = ((Task<SharePointServerComponentsListDto>)_sharePointSiteTransaction.GetSharePointSiteDetailsTransaction(siteId)).Result;
+            if (componentTransaction != null && componentTransaction.ResultCode.Equals(TransactionStatus.Success))
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.UserNotFound);
+                serverDetais = (SharePointServerComponentsListDto)componentTransaction.Result;
             }
-            user.SharePointRoles = roleList?.SharePointRoles;
-            return Answer(_sharePointUserTransaction.UpdateSharePointUser(user), HttpStatusCode.OK);
+            if (serverDetais != null)
+            {
+                if (serverDetais.ServerId != null && !Convert.ToBoolean(serverDetais.ServerId))
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.Modify))?.Result ?? false;
+                    if(!hasPermission)
+                    {
+                        var permAssignmentList = ((Task<PermittedResourceListDto>)_userPermTransaction.GetPermittedProperties(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement))?.Result ?? null;
+                        if (permAssignmentList != null)
+                        {
+                            var permList = permAssignmentList.PermissionAssigned.Where(ta => ta.FeatureType == EnumFeatureType.Modify && (ta.OwnerId == serverDetais.CreatedById || ta.OwnerId == UserInfo.ConditionalApiUserId)).ToList();
+                            hasPermission = permList?.Count > 0;
+                        }
+                    }
+                }
+                else
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.Modify))?.Result ?? false;
+                }
+            }
+            else
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "sitedetails",
+                    Message = "No site found for given id"
+                }),
+                                      HttpStatusCode.OK, isJsonResponse: true);
+            }
+            if (!hasPermission)
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "updatesharepointuserroles",
+                    Message = "User doesn't have permission to Update SharePoint User roles",
+                }),
+                                      HttpStatusCode.OK, isJsonResponse: true);
+            }
+
+            var result = ((Task<int>)_sharePointUserTransaction.UpdateSharePointUserRoles(siteId, userId,
+                roleList.SharePointRoles))
+                .Result;
+            var status = (TransactionStatus)result;
+
+            switch (status)
+            {
+                case TransactionStatus.Success:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "updatesharepointuserroles",
+                        Message = ApiResponseMessages.SharePointUser.SuccessUpdateProfile
+                    }), HttpStatusCode.OK, isJsonResponse: true);
+
+                case TransactionStatus.Failed:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "updatesharepointuserroles,sharepointsite",
+                        Message = MessagesAndLabelResources.ReadResourceByName(TransactionStatus.InvalidServerRole.ToString(), Thread.CurrentThread.CurrentCulture.Name)
+                    }),
+                        HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.UnknownError:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "updatesharepointuserroles",
+                        Message = ApiResponseMessages.SharePointUser.UnknownFailed
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.NotFound:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "updatesharepointuserroles,sharepointsite",
+                        Message = MessagesAndLabelResources.ReadResourceByName(TransactionStatus.NotFound.ToString(), Thread.CurrentThread.CurrentCulture.Name)
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.DataDuplication:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "updatesharepointuserroles",
+                        Message = ApiResponseMessages.SharePointUser.DuplicateDisplayName
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.AdminUserLoginMissingOnSite:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "addsharepointuser.username/password",
+                        Message = ApiResponseMessages.SharePoint.AdminUserLogin
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.AdminUserLoginWrongOnSite:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "addsharepointuser.username/password",
+                        Message = ApiResponseMessages.SharePoint.AdminUserLoginNotPresent
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                default:
+                    break;
+            }
+
+            return CreateResponse(JsonConvert.SerializeObject(new
+            {
+                Fields = "updatesharepointuserroles",
+                Message = ApiResponseMessages.SharePointUser.UnknownFailed
+            }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
         }
 
         [Route("sites/{siteId:int:min(1)}/users/{userId:int:min(1)}/change-password", Name = "ChangeSharePointUserPassword")]
@@ -127,13 +614,121 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage ChangeSharePointUserPassword(int siteId, int userId,
             SharePointUserChangePasswordDto passwordDto)
         {
-            var user = GetUser(siteId, userId);
-            if (user == null)
+            bool hasPermission = false;
+
+            SharePointServerComponentsListDto serverDetais = null;
+            var componentTransaction = ((Task<SharePointServerComponentsListDto>)_sharePointSiteTransaction.GetSharePointSiteDetailsTransaction(siteId)).Result;
+            if (componentTransaction != null && componentTransaction.ResultCode.Equals(TransactionStatus.Success))
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.UserNotFound);
+                serverDetais = (SharePointServerComponentsListDto)componentTransaction.Result;
             }
-            user.UserPassword = passwordDto?.Password;
-            return Answer(_sharePointUserTransaction.ChangeSharePointUserPassword(user), HttpStatusCode.OK);
+            if (serverDetais != null)
+            {
+                if (serverDetais.ServerId != null && !Convert.ToBoolean(serverDetais.ServerId))
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.Modify))?.Result ?? false;
+                    if(!hasPermission)
+                    {
+                        var permAssignmentList = ((Task<PermittedResourceListDto>)_userPermTransaction.GetPermittedProperties(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement))?.Result ?? null;
+                        if (permAssignmentList != null)
+                        {
+                            var permList = permAssignmentList.PermissionAssigned.Where(ta => ta.FeatureType == EnumFeatureType.Modify && (ta.OwnerId == serverDetais.CreatedById || ta.OwnerId == UserInfo.ConditionalApiUserId)).ToList();
+                            hasPermission = permList?.Count > 0;
+                        }
+                    }
+                }
+                else
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.Modify))?.Result ?? false;
+                }
+            }
+            else
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "sitedetails",
+                    Message = "No site found for given id"
+                }),
+                                      HttpStatusCode.OK, isJsonResponse: true);
+            }
+            if (!hasPermission)
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "changesharepointuserpassword",
+                    Message = "User doesn't have permission to Update SharePoint User password",
+                }),
+                                      HttpStatusCode.OK, isJsonResponse: true);
+            }
+
+            var result = ((Task<int>)_sharePointUserTransaction.ChangePassword(userId, siteId,
+                passwordDto.Password, passwordDto.IsOverrideAdminResetRestriction))
+                .Result;
+            var status = (TransactionStatus)result;
+
+            switch (status)
+            {
+                case TransactionStatus.Success:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "changesharepointuserpassword",
+                        Message = ApiResponseMessages.SharePointUser.SuccessUpdateProfile
+                    }), HttpStatusCode.OK, isJsonResponse: true);
+
+                case TransactionStatus.Failed:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "changesharepointuserpassword,sharepointsite",
+                        Message = MessagesAndLabelResources.ReadResourceByName(TransactionStatus.Failed.ToString(), Thread.CurrentThread.CurrentCulture.Name)
+                    }),
+                        HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.UnknownError:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "changesharepointuserpassword",
+                        Message = ApiResponseMessages.SharePointUser.UnknownFailed
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.NotFound:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "changesharepointuserpassword",
+                        Message = MessagesAndLabelResources.ReadResourceByName(TransactionStatus.NotFound.ToString(), Thread.CurrentThread.CurrentCulture.Name)
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.BadRequest:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "changesharepointuserpassword",
+                        Message = MessagesAndLabelResources.ReadResourceByName(TransactionStatus.BadRequest.ToString(), Thread.CurrentThread.CurrentCulture.Name)
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.DataDuplication:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "changesharepointuserpassword",
+                        Message = MessagesAndLabelResources.ReadResourceByName(TransactionStatus.DataDuplication.ToString(), Thread.CurrentThread.CurrentCulture.Name)
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.AdminUserLoginMissingOnSite:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "addsharepointuser.username/password",
+                        Message = ApiResponseMessages.SharePoint.AdminUserLogin
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.AdminUserLoginWrongOnSite:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "addsharepointuser.username/password",
+                        Message = ApiResponseMessages.SharePoint.AdminUserLoginNotPresent
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                default:
+                    break;
+            }
+
+            return CreateResponse(JsonConvert.SerializeObject(new
+            {
+                Fields = "changesharepointuserpassword",
+                Message = ApiResponseMessages.SharePointUser.UnknownFailed
+            }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
         }
 
         [HttpPut]
@@ -141,14 +736,115 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateSharePointUserProperties(int siteId, int userId,
             SharePointGeneralProfileDto userProfileDto)
         {
-            var user = GetUser(siteId, userId);
-            if (user == null)
+            bool hasPermission = false;
+
+            SharePointServerComponentsListDto serverDetais = null;
+            var componentTransaction = ((Task<SharePointServerComponentsListDto>)_sharePointSiteTransaction.GetSharePointSiteDetailsTransaction(siteId)).Result;
+            if (componentTransaction != null && componentTransaction.ResultCode.Equals(TransactionStatus.Success))
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.UserNotFound);
+                serverDetais = (SharePointServerComponentsListDto)componentTransaction.Result;
             }
-            userProfileDto.SPUserId = userId;
-            userProfileDto.SiteId = siteId;
-            return Answer(_sharePointUserTransaction.UpdateSharePointUserProperties(userProfileDto), HttpStatusCode.OK);
+            if (serverDetais != null)
+            {
+                if (serverDetais.ServerId != null && !Convert.ToBoolean(serverDetais.ServerId))
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.Modify))?.Result ?? false;
+                    if(!hasPermission)
+                    {
+                        var permAssignmentList = ((Task<PermittedResourceListDto>)_userPermTransaction.GetPermittedProperties(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement))?.Result ?? null;
+                        if (permAssignmentList != null)
+                        {
+                            var permList = permAssignmentList.PermissionAssigned.Where(ta => ta.FeatureType == EnumFeatureType.Modify && (ta.OwnerId == serverDetais.CreatedById || ta.OwnerId == UserInfo.ConditionalApiUserId)).ToList();
+                            hasPermission = permList?.Count > 0;
+                        }
+                    }
+                }
+                else
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.Modify))?.Result ?? false;
+                }
+            }
+            else
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "sitedetails",
+                    Message = "No site found for given id"
+                }),
+                                      HttpStatusCode.OK, isJsonResponse: true);
+            }
+            if (!hasPermission)
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "updatesharepointuserproperties",
+                    Message = "User doesn't have permission to Update SharePoint User profile properties",
+                }),
+                                      HttpStatusCode.OK, isJsonResponse: true);
+            }
+
+            var result = ((Task<int>)_sharePointUserTransaction.UpdateProfileProperties(userProfileDto, userId,
+                siteId))
+                .Result;
+            var status = (TransactionStatus)result;
+
+            switch (status)
+            {
+                case TransactionStatus.Success:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "updatesharepointuserproperties",
+                        Message = ApiResponseMessages.SharePointUser.SuccessUpdateProfile
+                    }), HttpStatusCode.OK, isJsonResponse: true);
+
+                case TransactionStatus.Failed:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "updatesharepointuserproperties,sharepointsite",
+                        Message = MessagesAndLabelResources.ReadResourceByName(TransactionStatus.InvalidServerRole.ToString(), Thread.CurrentThread.CurrentCulture.Name)
+                    }),
+                        HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.UnknownError:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "updatesharepointuserproperties",
+                        Message = ApiResponseMessages.SharePointUser.UnknownFailed
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.NotFound:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "updatesharepointuserproperties,sharepointsite",
+                        Message = MessagesAndLabelResources.ReadResourceByName(TransactionStatus.NotFound.ToString(), Thread.CurrentThread.CurrentCulture.Name)
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.DataDuplication:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "updatesharepointuserproperties",
+                        Message = MessagesAndLabelResources.ReadResourceByName(TransactionStatus.DataDuplication.ToString(), Thread.CurrentThread.CurrentCulture.Name)
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.AdminUserLoginMissingOnSite:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "addsharepointuser.username/password",
+                        Message = ApiResponseMessages.SharePoint.AdminUserLogin
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                case TransactionStatus.AdminUserLoginWrongOnSite:
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "addsharepointuser.username/password",
+                        Message = ApiResponseMessages.SharePoint.AdminUserLoginNotPresent
+                    }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+                default:
+                    break;
+            }
+
+            return CreateResponse(JsonConvert.SerializeObject(new
+            {
+                Fields = "updatesharepointuserproperties",
+                Message = ApiResponseMessages.SharePointUser.UnknownFailed
+            }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
         }
 
 
@@ -156,59 +852,155 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetSharePointUserProperties(int siteId, int userId)
         {
-            var user = GetUser(siteId, userId);
-            if (user == null)
+            bool hasPermission = false;
+            SharePointServerComponentsListDto serverDetais = null;
+            var componentTransaction = ((Task<SharePointServerComponentsListDto>)_sharePointSiteTransaction.GetSharePointSiteDetailsTransaction(siteId)).Result;
+            if (componentTransaction != null && componentTransaction.ResultCode.Equals(TransactionStatus.Success))
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.UserNotFound);
+                serverDetais = (SharePointServerComponentsListDto)componentTransaction.Result;
             }
-            return Answer(_sharePointUserTransaction.GetSharePointUserProperties(new SharePointGeneralProfileDto { SPUserId = userId, SiteId = siteId }), HttpStatusCode.OK);
+            if (serverDetais != null)
+            {
+                if (serverDetais.ServerId != null && !Convert.ToBoolean(serverDetais.ServerId))
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.View))?.Result ?? false;
+                    if(!hasPermission)
+                    {
+                        var permAssignmentList = ((Task<PermittedResourceListDto>)_userPermTransaction.GetPermittedProperties(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement))?.Result ?? null;
+                        if (permAssignmentList != null)
+                        {
+                            var permList = permAssignmentList.PermissionAssigned.Where(ta => ta.FeatureType == EnumFeatureType.View && (ta.OwnerId == serverDetais.CreatedById || ta.OwnerId == UserInfo.ConditionalApiUserId)).ToList();
+                            hasPermission = permList?.Count > 0;
+                        }
+                    }
+                }
+                else
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.View))?.Result ?? false;
+                }
+            }
+            else
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "sitedetails",
+                    Message = "No site found for given id"
+                }),
+                                      HttpStatusCode.OK, isJsonResponse: true);
+            }
+            if (!hasPermission)
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "getsharepointuserproperties",
+                    Message = "You don't have permission to view SharePoint User profile properties",
+                }),
+                                      HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+            }
+
+            var result = ((Task<dynamic>)_sharePointUserTransaction.GetUserGeneralProfileDtail(siteId, userId)).Result;
+
+            if (((TransactionStatus)result.TResult.ResultCode).Equals(TransactionStatus.Success))
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Parameters = result
+                }), HttpStatusCode.OK, isJsonResponse: true);
+            }
+            else
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "getsharepointuserproperties",
+                    Message = ApiResponseMessages.SharePointUser.UnknownFailed
+                }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+            }
         }
 		
 		[Route("sites/{siteId:int:min(1)}/users/existing", Name = "GetExistingSharePointUsers")]
         [HttpGet]
         public HttpResponseMessage GetExistingSharePointUsers(int siteId)
         {
-            var site = GetSite(siteId);
-            if (site == null)
+			 bool hasPermission = false;
+            SharePointServerComponentsListDto serverDetais = null;
+            var componentTransaction = ((Task<SharePointServerComponentsListDto>)_sharePointSiteTransaction.GetSharePointSiteDetailsTransaction(siteId)).Result;
+            if (componentTransaction != null && componentTransaction.ResultCode.Equals(TransactionStatus.Success))
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+                serverDetais = (SharePointServerComponentsListDto)componentTransaction.Result;
             }
-            return Answer(_sharePointUserTransaction.GetExistingSharePointUsers(new ExistingSharePointUserDto { SiteId = siteId, OrganizationId = site.OrganizationId, OwnerId = site.OwnerId, ServerRoleId = site.ServerRoleId }), HttpStatusCode.OK);
+            if (serverDetais != null)
+            {
+                if (serverDetais.ServerId != null && !Convert.ToBoolean(serverDetais.ServerId))
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.View))?.Result ?? false;
+                    if(!hasPermission)
+                    {
+                        var permAssignmentList = ((Task<PermittedResourceListDto>)_userPermTransaction.GetPermittedProperties(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement))?.Result ?? null;
+                        if (permAssignmentList != null)
+                        {
+                            var permList = permAssignmentList.PermissionAssigned.Where(ta => ta.FeatureType == EnumFeatureType.View && (ta.OwnerId == serverDetais.CreatedById || ta.OwnerId == UserInfo.ConditionalApiUserId)).ToList();
+                            hasPermission = permList?.Count > 0;
+                        }
+                    }
+                }
+                else
+                {
+                    //check permission
+                    hasPermission  = ((Task<bool>)_userPermTransaction.CheckPermission(serverDetais.Server.OrganizationId.GetValueOrDefault(), UserInfo.ConditionalApiUserId, UserInfo.Role, EnumFeaturePermissionMappings.SharePointManagement, EnumFeatureType.View))?.Result ?? false;
+                }
+            }
+            else
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "sitedetails",
+                    Message = "No site found for given id"
+                }),
+                                      HttpStatusCode.OK, isJsonResponse: true);
+            }
+            if (!hasPermission)
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "getsharepointusers",
+                    Message = "You don't have permission to view SharePoint Users",
+                }),
+                                      HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+            }
+			
+			
+			
+            var result = ((Task<dynamic>)_sharePointUserTransaction.GetExistingSharePointUsersList(siteId, UserInfo.ConditionalApiUserId, UserInfo.Role)).Result;
+
+            if (((TransactionStatus)result.ResultCode).Equals(TransactionStatus.Success))
+            {
+                if (result.Result != null)
+                {
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Result = result.Result
+                    }), HttpStatusCode.OK, isJsonResponse: true);
+                }
+                else
+                {
+                    return CreateResponse(JsonConvert.SerializeObject(new
+                    {
+                        Fields = "getsharepointusers",
+                        Message = ApiResponseMessages.SharePointUser.SuccessGetNoresult
+                    }), HttpStatusCode.OK, isErrorOccured: false, isJsonResponse: true);
+                }
+            }
+            else
+            {
+                return CreateResponse(JsonConvert.SerializeObject(new
+                {
+                    Fields = "getsharepointusers",
+                    Message = ApiResponseMessages.SharePointUser.UnknownFailed
+                }), HttpStatusCode.OK, isErrorOccured: true, isJsonResponse: true);
+            }
         }
-
-        #region Helpers
-
-        /// <summary>
-        /// The site, when the caller has rights over its owner.
-        /// </summary>
-        private SharePointSiteDto GetSite(int siteId)
-        {
-            var site = _sharePointSiteTransaction.GetSharePointSiteDetails(siteId);
-            return site != null && HasRights(site.OwnerId) ? site : null;
-        }
-
-        /// <summary>
-        /// The user of the site (any site when siteId is 0), when the caller has rights over its owner.
-        /// </summary>
-        private SharePointUserDto GetUser(int siteId, int userId)
-        {
-            var user = _sharePointUserTransaction.GetSharePointUserDetails(userId);
-            return user != null && (siteId == 0 || user.SiteId == siteId) && HasRights(user.OwnerId) ? user : null;
-        }
-
-        private bool HasRights(int ownerId)
-        {
-            return ApiUserId != 0 && (ownerId == 0 || ownerId == ApiUserId || _userPermTransaction.ValidateRights(ConditionalApiUserId, ownerId));
-        }
-
-        /// <summary>
-        /// The transaction's result with the status given, or its refusal (400).
-        /// </summary>
-        private HttpResponseMessage Answer<T>(T result, HttpStatusCode status) where T : StatusDto
-        {
-            return ActionContext.Request.CreateResponse(result.IsSuccess ? status : HttpStatusCode.BadRequest, result);
-        }
-
-        #endregion
     }
 }

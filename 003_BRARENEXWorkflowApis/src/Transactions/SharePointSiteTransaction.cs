@@ -209,6 +209,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+
+        public System.Threading.Tasks.Task<SharePointServerComponentsListDto> GetSharePointSiteDetailsTransaction(int sharePointSiteId)
+        {
+            var site = GetSharePointSiteDetails(sharePointSiteId);
+            return System.Threading.Tasks.Task.FromResult(site == null ? new SharePointServerComponentsListDto { ResultCode = TransactionStatus.NotFound }
+                : new SharePointServerComponentsListDto
+                {
+                    ResultCode = TransactionStatus.Success,
+                    Result = new SharePointServerComponentsListDto
+                    {
+                        ResultCode = TransactionStatus.Success,
+                        ServerId = site.ServerRoleId,
+                        Server = new SharePointServerComponentDto { OrganizationId = site.OrganizationId },
+                        CreatedById = site.AddedBy
+                    }
+                });
+        }
         #endregion
 
         #region Delete Sharepoint Site

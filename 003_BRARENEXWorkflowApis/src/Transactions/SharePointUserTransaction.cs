@@ -2,9 +2,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using BRARENEX.Common.Provisioning.Dtos.SharePoint;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
@@ -253,7 +255,151 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #endregion
 
+        #region The users' actions' forms
+
+        public Task<int> SaveSharePointUser(SharePointUserDto sharePointUserDto, int siteId, int apiUserId)
+        {
+            SharePointSite site;
+            using (var scope = new UnitOfWorkScope())
+            {
+                site = scope.Repository<SharePointSite>().GetById(siteId);
+            }
+            if (site == null)
+            {
+                return Code(TransactionStatus.NotFound);
+            }
+            sharePointUserDto.SiteId = siteId;
+            sharePointUserDto.OrganizationId = site.OrganizationId;
+            sharePointUserDto.ApiUserId = sharePointUserDto.AddedBy = apiUserId;
+            var status = AddSharePointUser(sharePointUserDto, ServerRole(site.ServerRoleId));
+            return status.Message == string.Format(SharePointMessages.UserExists, sharePointUserDto.UserName) ? Code(TransactionStatus.DataDuplication) : Code(status);
+        }
+
+        public Task<dynamic> GetSharePointUserDetailsTransaction(int sharePointUserId)
+        {
+            return Task.FromResult<dynamic>(new TransactionResultDto { ResultCode = TransactionStatus.Success, Result = GetSharePointUserDetails(sharePointUserId) });
+        }
+
+        public Task<dynamic> GetSharePointUsersList(int siteId, SharePointUserSearchDto searchDto)
+        {
+            searchDto = searchDto ?? new SharePointUserSearchDto();
+            searchDto.SPSiteId = siteId;
+            var users = GetAllSharePointUsers(searchDto);
+            return Task.FromResult<dynamic>(new TransactionListResultDto
+            {
+                TResult = new TransactionResultDto { ResultCode = TransactionStatus.Success, Result = users.SPUsers },
+                DisplayCriteria = searchDto,
+                TotalRecords = users.TotalRecords
+            });
+        }
+
+        public Task<int> RemoveSharePointUser(int sharePointUserId, int siteId)
+        {
+            var user = UserOfSite(siteId, sharePointUserId);
+            return user == null ? Code(TransactionStatus.NotFound)
+                : Code(DeleteSharePointUser(new SharePointUserDeleteDto { SPUserId = sharePointUserId, OrganizationId = user.OrganizationId, OwnerId = user.OwnerId, UserName = user.UserName }));
+        }
+
+        public Task<IList<SharePointRoleDto>> GetSharePointUserRoles(int siteId, int sharePointUserId)
+        {
+            var user = UserOfSite(siteId, sharePointUserId);
+            return Task.FromResult(user == null ? new List<SharePointRoleDto>() : GetSharePointUserRoles(user).SharePointRoles);
+        }
+
+        public Task<int> UpdateSharePointUserRoles(int siteId, int sharePointUserId, IList<SharePointRoleDto> roles)
+        {
+            var user = UserOfSite(siteId, sharePointUserId);
+            if (user == null)
+            {
+                return Code(TransactionStatus.NotFound);
+            }
+            user.SharePointRoles = roles;
+            return Code(UpdateSharePointUser(user));
+        }
+
+        public Task<int> ChangePassword(int sharePointUserId, int siteId, string newPassword, bool isOverrideAdminResetRestriction)
+        {
+            var user = UserOfSite(siteId, sharePointUserId);
+            if (user == null)
+            {
+                return Code(TransactionStatus.NotFound);
+            }
+            using (var scope = new UnitOfWorkScope())
+            {
+                var site = scope.Repository<SharePointSite>().GetById(siteId);
+                if (!isOverrideAdminResetRestriction && string.Equals(site?.SiteLoginName, user.UserName, StringComparison.OrdinalIgnoreCase))
+                {
+                    return Code(TransactionStatus.BadRequest);
+                }
+            }
+            user.UserPassword = newPassword;
+            return Code(ChangeSharePointUserPassword(user));
+        }
+
+        public Task<int> UpdateProfileProperties(SharePointGeneralProfileDto userProfileDto, int sharePointUserId, int siteId)
+        {
+            if (UserOfSite(siteId, sharePointUserId) == null)
+            {
+                return Code(TransactionStatus.NotFound);
+            }
+            userProfileDto.SPUserId = sharePointUserId;
+            userProfileDto.SiteId = siteId;
+            return Code(UpdateSharePointUserProperties(userProfileDto));
+        }
+
+        public Task<dynamic> GetUserGeneralProfileDtail(int siteId, int sharePointUserId)
+        {
+            var profile = UserOfSite(siteId, sharePointUserId) == null ? null
+                : GetSharePointUserProperties(new SharePointGeneralProfileDto { SPUserId = sharePointUserId, SiteId = siteId });
+            return Task.FromResult<dynamic>(new TransactionListResultDto
+            {
+                TResult = new TransactionResultDto { ResultCode = profile != null && profile.IsSuccess ? TransactionStatus.Success : TransactionStatus.NotFound, Result = profile },
+                TotalRecords = profile == null ? 0 : 1
+            });
+        }
+
+        /// <summary>
+        /// The caller (its id and role) is the one the action has checked.
+        /// </summary>
+        public Task<dynamic> GetExistingSharePointUsersList(int siteId, int apiUserId, EnumRole role)
+        {
+            SharePointSite site;
+            using (var scope = new UnitOfWorkScope())
+            {
+                site = scope.Repository<SharePointSite>().GetById(siteId);
+            }
+            var users = site == null ? null
+                : GetExistingSharePointUsers(new ExistingSharePointUserDto { SiteId = siteId, OrganizationId = site.OrganizationId, OwnerId = site.OwnerId, ServerRoleId = site.ServerRoleId });
+            return Task.FromResult<dynamic>(new TransactionResultDto { ResultCode = users == null ? TransactionStatus.NotFound : TransactionStatus.Success, Result = users?.Users });
+        }
+
+        #endregion
+
         #region Helpers
+
+        /// <summary>
+        /// The user kept with the id on that site, or null.
+        /// </summary>
+        private SharePointUserDto UserOfSite(int siteId, int sharePointUserId)
+        {
+            var user = GetSharePointUserDetails(sharePointUserId);
+            return user != null && user.SiteId == siteId ? user : null;
+        }
+
+        /// <summary>
+        /// The status's code: done, or what refused it (an unknown site or user, a role that is no SharePoint role, the farm).
+        /// </summary>
+        private static Task<int> Code(StatusDto status)
+        {
+            return Code(status.IsSuccess ? TransactionStatus.Success
+                : status.Message == SharePointMessages.SiteNotFound || status.Message == SharePointMessages.UserNotFound ? TransactionStatus.NotFound
+                : status.Message == SharePointMessages.NotASharePointRole ? TransactionStatus.Failed : TransactionStatus.UnknownError);
+        }
+
+        private static Task<int> Code(TransactionStatus status)
+        {
+            return Task.FromResult((int)status);
+        }
 
         private ServerRoleDto ServerRole(int serverRoleId)
         {

@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using Autofac;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Models.User;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Moq;
@@ -58,6 +59,7 @@ namespace BRARENEX.Tests.Apis
             var permissions = new Mock<IUserPermissionsTransaction>();
             permissions.Setup(p => p.ValidateUserRolePermissions(1, It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
             permissions.Setup(p => p.ValidateRights(It.IsAny<int>(), It.IsAny<int>())).Returns(true);
+            permissions.Setup(p => p.CheckPermission(It.IsAny<int>(), It.IsAny<int>(), It.IsAny<EnumRole>(), It.IsAny<EnumFeaturePermissionMappings>(), It.IsAny<EnumFeatureType>())).ReturnsAsync(true);
             _server = new ApiServer(builder =>
             {
                 builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();

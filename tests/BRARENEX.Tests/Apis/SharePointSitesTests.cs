@@ -101,20 +101,19 @@ namespace BRARENEX.Tests.Apis
                 ["UserName"] = "ann@contoso.example", ["DisplayName"] = "Ann", ["CreateNewUser"] = true, ["UserEmailAddress"] = "ann@contoso.example",
                 ["UserPassword"] = "Secret-1", ["SharePointRoles"] = new JArray(new JObject { ["RoleName"] = "Read" })
             };
-            int userId = (int)(await _server.Ok(HttpMethod.Post, "sharepoint/sites/" + siteId + "/users", user))["SPUserId"];
+            Assert.Equal(ApiResponseMessages.SharePointUser.SuccessAdd, (string)(await _server.Ok(HttpMethod.Post, "sharepoint/sites/" + siteId + "/users", user))["Message"]);
+            int userId = HostingServer.Scalar<int>(@"SELECT ""spuserid"" FROM ""sharepointuser""");
             var made = _agent.UserOf("http://intranet.contoso.example", "ann@contoso.example");
             Assert.Equal(new[] { "Read" }, made.Roles);
-            var (status, answer) = await _server.Send(HttpMethod.Post, "sharepoint/sites/" + siteId + "/users", user);
-            Assert.Equal(HttpStatusCode.BadRequest, status);
-            Assert.Equal(string.Format(SharePointMessages.UserExists, "ann@contoso.example"), (string)answer["Message"]);
+            Assert.Equal(ApiResponseMessages.SharePointUser.Duplicate, (string)(await _server.Ok(HttpMethod.Post, "sharepoint/sites/" + siteId + "/users", user))["Message"]);
 
-            Assert.Equal("Ann", (string)(await _server.Ok(HttpMethod.Get, "sharepoint/sites/" + siteId + "/users"))["SPUsers"].Single()["DisplayName"]);
+            Assert.Equal("Ann", (string)(await _server.Ok(HttpMethod.Get, "sharepoint/sites/" + siteId + "/users"))["Result"].Single()["DisplayName"]);
             await _server.Ok(HttpMethod.Post, "sharepoint/sites/" + siteId + "/users/" + userId + "/roles", new JObject { ["SharePointRoles"] = new JArray(new JObject { ["RoleName"] = "Edit" }, new JObject { ["RoleName"] = "Design" }) });
-            Assert.Equal(new[] { "Edit", "Design" }, (await _server.Ok(HttpMethod.Get, "sharepoint/sites/" + siteId + "/users/" + userId + "/roles"))["SharePointRoles"].Select(r => (string)r["RoleName"]));
+            Assert.Equal(new[] { "Edit", "Design" }, (await _server.Ok(HttpMethod.Get, "sharepoint/sites/" + siteId + "/users/" + userId + "/roles"))["Result"].Select(r => (string)r["RoleName"]));
             await _server.Ok(HttpMethod.Put, "sharepoint/sites/" + siteId + "/users/" + userId + "/change-password", new JObject { ["Password"] = "Secret-2" });
             Assert.Equal("Secret-2", made.Password);
 
-            await _server.Ok(HttpMethod.Delete, "sharepoint/sites/" + siteId + "/users/" + userId);
+            Assert.Equal(ApiResponseMessages.SharePointUser.SuccessDelete, (string)(await _server.Ok(HttpMethod.Delete, "sharepoint/sites/" + siteId + "/users/" + userId))["Message"]);
             Assert.Null(_agent.UserOf("http://intranet.contoso.example", "ann@contoso.example"));
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""sharepointuser"""));
         }

@@ -14,5 +14,10 @@ namespace BRARENEX.Workflow.Apis.Models.SharePoint
         /// </summary>
         [Required]
         public string Password { get; set; }
+
+        /// <summary>
+        /// Lets the site's administrator login have its password changed too.
+        /// </summary>
+        public bool IsOverrideAdminResetRestriction { get; set; }
     }
 }

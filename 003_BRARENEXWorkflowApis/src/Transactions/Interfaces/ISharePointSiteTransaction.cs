@@ -53,5 +53,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         #region GetSharePointSiteStats
         SharePointSiteDetailDto GetSharePointSiteStats(SharePointSiteDto sharePointSiteDto);
         #endregion
+
+        /// <summary>
+        /// The site as its users' actions check it (SharePointServerComponentsListDto inside the lookup's outcome).
+        /// </summary>
+        System.Threading.Tasks.Task<SharePointServerComponentsListDto> GetSharePointSiteDetailsTransaction(int sharePointSiteId);
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
@@ -39,5 +42,32 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// SharePoint users.
         /// </summary>
         ActiveDirectoryUsersListDto GetExistingSharePointUsers(ExistingSharePointUserDto orgDto);
+
+        #region The users' actions' forms (a TransactionStatus code, or the outcome with what was found)
+
+        Task<int> SaveSharePointUser(SharePointUserDto sharePointUserDto, int siteId, int apiUserId);
+
+        Task<dynamic> GetSharePointUserDetailsTransaction(int sharePointUserId);
+
+        Task<dynamic> GetSharePointUsersList(int siteId, SharePointUserSearchDto searchDto);
+
+        Task<int> RemoveSharePointUser(int sharePointUserId, int siteId);
+
+        Task<IList<SharePointRoleDto>> GetSharePointUserRoles(int siteId, int sharePointUserId);
+
+        Task<int> UpdateSharePointUserRoles(int siteId, int sharePointUserId, IList<SharePointRoleDto> roles);
+
+        /// <summary>
+        /// The site's administrator login keeps its password unless the restriction is overridden.
+        /// </summary>
+        Task<int> ChangePassword(int sharePointUserId, int siteId, string newPassword, bool isOverrideAdminResetRestriction);
+
+        Task<int> UpdateProfileProperties(SharePointGeneralProfileDto userProfileDto, int sharePointUserId, int siteId);
+
+        Task<dynamic> GetUserGeneralProfileDtail(int siteId, int sharePointUserId);
+
+        Task<dynamic> GetExistingSharePointUsersList(int siteId, int apiUserId, EnumRole role);
+
+        #endregion
     }
 }
