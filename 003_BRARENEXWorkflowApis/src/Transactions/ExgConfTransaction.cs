@@ -1,3 +1,11 @@
+using BRARENEX.Common.Hooks.Interfaces;
+using BRARENEX.Workflow.Apis.Models.Exchange;
+using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using AutoMapper;
+using AutoMapper.QueryableExtensions;
+using BRARENEX.DAL.Core;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -5,11 +13,6 @@ using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.Exchange;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Resources;
-using BRARENEX.Workflow.Apis.Models.Exchange;
-using BRARENEX.Workflow.Apis.Models.ExchangeServer;
-using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.DAL.Core;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -23,6 +26,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #region Configurations
 
+        /// <summary>
+        /// This field is never assigned or read, and the Endpoints property below keeps its own
+        /// separate value, so setting Endpoints leaves this field null.
+        /// </summary>
+        private IEndpointsTransaction _endpoints;
+
+        /// <summary>
+        /// Auto-property with a public setter; its value does not flow into the _endpoints field.
+        /// </summary>
         public IEndpointsTransaction Endpoints { get; set; }
 
         #endregion
@@ -31,9 +43,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region Mailbox Database Transactions
 
         /// <summary>
-        /// The mailbox databases of the role's Exchange server; for a user, the ones assigned to
-        /// the user.
+        /// Get list of Exchange Mailbox Databases
         /// </summary>
+        /// <param name="exchange"></param>
+        /// <returns></returns>
         public ExgMailboxDatabasesDto GetAllExchangeMailboxDatabases(ExgMailboxDatabaseSearchDto exchange)
         {
             var pdto = new ExchangeSettingsPDto();
@@ -57,6 +70,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// Add mailbox database
         /// </summary>
+        /// <param name="exchangePfMailboxDto"></param>
+        /// <returns></returns>
         public StatusDto AddMailboxDatabase(ExgAddMailboxDatabaseDto exchangePfMailboxDto)
         {
             var pdto = new ExchangeDatabasePDto
@@ -68,8 +83,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Update mailbox database: mounts or dismounts it.
+        /// Update mailbox database
         /// </summary>
+        /// <param name="exchangePfMailboxDto"></param>
+        /// <returns></returns>
         public StatusDto UpdateMailboxDatabase(ExgUpdateMailboxDatabaseDto exchangePfMailboxDto)
         {
             var pdto = new ExchangeDatabasePDto { DatabaseName = exchangePfMailboxDto.MailboxDatabaseName, Mount = exchangePfMailboxDto.Mount };
@@ -78,8 +95,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Delete mailbox database, and the users' assignments of it
+        /// Delete mailbox database
         /// </summary>
+        /// <param name="exchangePfMailboxDto"></param>
+        /// <returns></returns>
         public StatusDto DeleteMailboxDatabase(ExgUpdateMailboxDatabaseDto exchangePfMailboxDto)
         {
             var pdto = new ExchangeDatabasePDto { DatabaseName = exchangePfMailboxDto.MailboxDatabaseName };
@@ -97,70 +116,120 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// The databases a user may use, in place of those assigned before on the same roles.
+        /// Assing mailbox database to a user
         /// </summary>
-        public StatusDto AssignMailboxDatabase2User(AssignExgMailboxDatabasesDto exchange)
+        /// <param name="exgDB"></param>
+        /// <returns></returns>
+        public StatusDto AssignMailboxDatabase2User(AssignExgMailboxDatabasesDto exgDB)
         {
-            var databases = exchange.MailboxDatabases ?? new List<AssignExchangeDatabaseDto>();
+            var databases = exgDB.MailboxDatabases ?? new List<AssignExchangeDatabaseDto>();
             using (var scope = new UnitOfWorkScope())
             {
                 foreach (var serverRoleId in databases.Select(d => d.ServerRoleId).Distinct())
                 {
-                    scope.Execute(@"DELETE FROM ""exgmailboxdatabase"" WHERE ""userid"" = @userId AND ""serverroleid"" = @serverRoleId", new { userId = exchange.UserId, serverRoleId });
+                    scope.Execute(@"DELETE FROM ""exgmailboxdatabase"" WHERE ""userid"" = @userId AND ""serverroleid"" = @serverRoleId", new { userId = exgDB.UserId, serverRoleId });
                 }
                 foreach (var database in databases)
                 {
                     scope.Repository<ExgMailboxDatabase>().Insert(new ExgMailboxDatabase
                     {
-                        UserId = exchange.UserId, ServerRoleId = database.ServerRoleId, MailBoxDatabaseName = database.MailboxDatabaseName,
-                        IsForMailBoxDB = database.IsForMailBoxDB, IsForArchiveMailboxDB = database.IsForArchiveMailboxDB, AddedBy = exchange.AddedBy
+                        UserId = exgDB.UserId, ServerRoleId = database.ServerRoleId, MailBoxDatabaseName = database.MailboxDatabaseName,
+                        IsForMailBoxDB = database.IsForMailBoxDB, IsForArchiveMailboxDB = database.IsForArchiveMailboxDB, AddedBy = exgDB.AddedBy
                     });
                 }
                 scope.Commit();
             }
             return new StatusDto { IsSuccess = true, Message = Messages.Success };
         }
+        #endregion
+
+        #region Exchange Servers 
+
+        /// <summary>
+        /// Get Active sync policies
+        /// </summary>
+        /// <param name="serverRoleId"></param>
+        /// <returns></returns>
+        public ActiveSyncPoliciesDto GetAllActiveSyncPolicies(int serverRoleId)
+        {
+            var pdto = new ExchangeSettingsPDto();
+            var exchange = ExchangeOf(Role(serverRoleId), pdto);
+            var list = exchange.GetAllActiveSyncPoliciesSettings(pdto);
+            var policies = (list?.Policies ?? new List<string>()).Select(name =>
+            {
+                var setting = new ActiveSyncPolicySettingPDto { PolicyName = name };
+                ExchangeOf(Role(serverRoleId), setting);
+                var policy = ToDto(exchange.GetActiveSyncPolicySettings(setting) ?? new ActiveSyncPolicyPDto { Name = name }, serverRoleId);
+                policy.IsDefault = string.Equals(name, list.DefaultPolicy, StringComparison.OrdinalIgnoreCase);
+                return policy;
+            }).ToList();
+            return new ActiveSyncPoliciesDto { IsSuccess = true, ActiveSyncPolicies = policies };
+        }
+
+        /// <summary>
+        /// Get ActiveSync Policy
+        /// </summary>
+        /// <param name="exchangeDto"></param>
+        /// <returns></returns>
+        public ActiveSyncPolicyDto GetActiveSyncPolicy(DefaultASyncPolicyDto exchangeDto)
+        {
+            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
+            var policy = ExchangeOf(Role(exchangeDto.ServerRoleId), setting).GetActiveSyncPolicySettings(setting);
+            return policy == null ? null : ToDto(policy, exchangeDto.ServerRoleId);
+        }
+
+        /// <summary>
+        /// Add active sync policy
+        /// </summary>
+        /// <param name="exchangeDto"></param>
+        /// <returns></returns>
+        public StatusDto AddActiveSyncPolicy(ActiveSyncPolicyDto exchangeDto)
+        {
+            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
+            return StatusOf(ExchangeOf(Role(exchangeDto.ServerRoleId), setting).CreateActiveSyncPolicy(setting, ToPDto(exchangeDto)));
+        }
+
+        /// <summary>
+        /// Update active sync policy
+        /// </summary>
+        /// <param name="exchangeDto"></param>
+        /// <returns></returns>
+        public StatusDto UpdateActiveSyncPolicy(ActiveSyncPolicyDto exchangeDto)
+        {
+            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
+            return StatusOf(ExchangeOf(Role(exchangeDto.ServerRoleId), setting).UpdateActiveSyncPolicySettings(setting, ToPDto(exchangeDto)));
+        }
+
+        /// <summary>
+        /// Set active sync policy as default
+        /// </summary>
+        /// <param name="exchangeDto"></param>
+        /// <returns></returns>
+        public StatusDto SetActiveSyncPolicyAsDefault(DefaultASyncPolicyDto exchangeDto)
+        {
+            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
+            return StatusOf(ExchangeOf(Role(exchangeDto.ServerRoleId), setting).MakeActiveSyncPolicyAsDefault(setting));
+        }
+
+        /// <summary>
+        /// Delete active sync policy
+        /// </summary>
+        /// <param name="exchangeDto"></param>
+        /// <returns></returns>
+        public StatusDto DeleteActiveSyncPolicy(DefaultASyncPolicyDto exchangeDto)
+        {
+            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
+            return StatusOf(ExchangeOf(Role(exchangeDto.ServerRoleId), setting).DeleteActiveSyncPolicy(setting));
+        }
 
         #endregion
 
-        #region Public Folder Mailbox
-
-        public StatusDto AddExchangePfMailbox(ExchangePfMailboxDto exchangePfMailboxDto)
-        {
-            var pdto = new ExchangePFSettingPDto { Name = exchangePfMailboxDto.PfMailboxName, MailboxName = exchangePfMailboxDto.PfMailboxName, EmailAddress = exchangePfMailboxDto.PrimarySmtpAddress, Path = exchangePfMailboxDto.MailboxDatabase };
-            return StatusOf(ExchangeOf(Role(exchangePfMailboxDto.ServerRoleId), pdto).CreatePublicFolderMailbox(pdto, exchangePfMailboxDto.ExcludeFromServingHierarchy));
-        }
-
-        public StatusDto UpdateExchangePfMailbox(UpdateExchangePfMailboxDto exchangePfMailboxDto)
-        {
-            var pdto = new ExchangePFSettingPDto { Name = exchangePfMailboxDto.PfMailboxName, MailboxName = exchangePfMailboxDto.PfMailboxName };
-            // a mailbox that serves no hierarchy is kept out of the address book as well
-            return StatusOf(ExchangeOf(Role(exchangePfMailboxDto.ServerRoleId), pdto).UpdatePFMailboxSettings(pdto, new ExchAdvancePropertiesPDto { HideFromAddressBook = exchangePfMailboxDto.ExcludeFromServingHierarchy }));
-        }
-
+        #region Exchange Public folder mailbox section
         /// <summary>
-        /// Deletes the public folder mailbox and the users' assignments of it.
+        /// Get Exchange public folder mailboxes
         /// </summary>
-        public StatusDto DeleteExchangePfMailbox(ExchangePfMailboxDto exchangePfMailboxDto)
-        {
-            var pdto = new ExchangePFSettingPDto { Name = exchangePfMailboxDto.PfMailboxName, MailboxName = exchangePfMailboxDto.PfMailboxName };
-            var status = StatusOf(ExchangeOf(Role(exchangePfMailboxDto.ServerRoleId), pdto).DeletePublicFolderMailbox(pdto));
-            if (status.IsSuccess)
-            {
-                using (var scope = new UnitOfWorkScope())
-                {
-                    scope.Execute(@"DELETE FROM ""exchangepfmailbox"" WHERE ""serverroleid"" = @serverRoleId AND lower(""pfmailboxname"") = lower(@name)",
-                        new { serverRoleId = exchangePfMailboxDto.ServerRoleId, name = exchangePfMailboxDto.PfMailboxName });
-                    scope.Commit();
-                }
-            }
-            return status;
-        }
-
-        /// <summary>
-        /// The public folder mailboxes of the role's Exchange server; with AssignedOnly, those
-        /// assigned to the user.
-        /// </summary>
+        /// <param name="exchangePfMailboxSearchDto"></param>
+        /// <returns></returns>
         public ExchangePfMailboxesDto GetAllExchangePfMailboxes(ExchangePfMailboxSearchDto exchangePfMailboxSearchDto)
         {
             var pdto = new ExchangePFSettingPDto();
@@ -178,8 +247,54 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// The public folder mailboxes a user may use on the role, in place of those before.
+        ///  Add Exchange public folder mailbox
         /// </summary>
+        /// <param name="exchangePfMailboxDto"></param>
+        /// <returns></returns>
+        public StatusDto AddExchangePfMailbox(ExchangePfMailboxDto exchangePfMailboxDto)
+        {
+            var pdto = new ExchangePFSettingPDto { Name = exchangePfMailboxDto.PfMailboxName, MailboxName = exchangePfMailboxDto.PfMailboxName, EmailAddress = exchangePfMailboxDto.PrimarySmtpAddress, Path = exchangePfMailboxDto.MailboxDatabase };
+            return StatusOf(ExchangeOf(Role(exchangePfMailboxDto.ServerRoleId), pdto).CreatePublicFolderMailbox(pdto, exchangePfMailboxDto.ExcludeFromServingHierarchy));
+        }
+
+        /// <summary>
+        ///  Update Exchange public folder mailbox
+        /// </summary>
+        /// <param name="exchangePfMailboxDto"></param>
+        /// <returns></returns>
+        public StatusDto UpdateExchangePfMailbox(UpdateExchangePfMailboxDto exchangePfMailboxDto)
+        {
+            var pdto = new ExchangePFSettingPDto { Name = exchangePfMailboxDto.PfMailboxName, MailboxName = exchangePfMailboxDto.PfMailboxName };
+            // a mailbox that serves no hierarchy is kept out of the address book as well
+            return StatusOf(ExchangeOf(Role(exchangePfMailboxDto.ServerRoleId), pdto).UpdatePFMailboxSettings(pdto, new ExchAdvancePropertiesPDto { HideFromAddressBook = exchangePfMailboxDto.ExcludeFromServingHierarchy }));
+        }
+
+        /// <summary>
+        /// Delete Exchange public folder mailbox
+        /// </summary>
+        /// <param name="exchangePfMailboxDto"></param>
+        /// <returns></returns>
+        public StatusDto DeleteExchangePfMailbox(ExchangePfMailboxDto exchangePfMailboxDto)
+        {
+            var pdto = new ExchangePFSettingPDto { Name = exchangePfMailboxDto.PfMailboxName, MailboxName = exchangePfMailboxDto.PfMailboxName };
+            var status = StatusOf(ExchangeOf(Role(exchangePfMailboxDto.ServerRoleId), pdto).DeletePublicFolderMailbox(pdto));
+            if (status.IsSuccess)
+            {
+                using (var scope = new UnitOfWorkScope())
+                {
+                    scope.Execute(@"DELETE FROM ""exchangepfmailbox"" WHERE ""serverroleid"" = @serverRoleId AND lower(""pfmailboxname"") = lower(@name)",
+                        new { serverRoleId = exchangePfMailboxDto.ServerRoleId, name = exchangePfMailboxDto.PfMailboxName });
+                    scope.Commit();
+                }
+            }
+            return status;
+        }
+
+        /// <summary>
+        /// Assing public folder mailbox to a user
+        /// </summary>
+        /// <param name="exchangePfMailboxDto"></param>
+        /// <returns></returns>
         public StatusDto AssignExchangePfMailbox2User(AssignExchangePfMailboxDto exchangePfMailboxDto)
         {
             using (var scope = new UnitOfWorkScope())
@@ -197,59 +312,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #endregion
 
-        #region Active Sync Policy
-
-        public ActiveSyncPoliciesDto GetAllActiveSyncPolicies(int serverRoleId)
-        {
-            var pdto = new ExchangeSettingsPDto();
-            var exchange = ExchangeOf(Role(serverRoleId), pdto);
-            var list = exchange.GetAllActiveSyncPoliciesSettings(pdto);
-            var policies = (list?.Policies ?? new List<string>()).Select(name =>
-            {
-                var setting = new ActiveSyncPolicySettingPDto { PolicyName = name };
-                ExchangeOf(Role(serverRoleId), setting);
-                var policy = ToDto(exchange.GetActiveSyncPolicySettings(setting) ?? new ActiveSyncPolicyPDto { Name = name }, serverRoleId);
-                policy.IsDefault = string.Equals(name, list.DefaultPolicy, StringComparison.OrdinalIgnoreCase);
-                return policy;
-            }).ToList();
-            return new ActiveSyncPoliciesDto { IsSuccess = true, ActiveSyncPolicies = policies };
-        }
-
-        public ActiveSyncPolicyDto GetActiveSyncPolicy(DefaultASyncPolicyDto exchangeDto)
-        {
-            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
-            var policy = ExchangeOf(Role(exchangeDto.ServerRoleId), setting).GetActiveSyncPolicySettings(setting);
-            return policy == null ? null : ToDto(policy, exchangeDto.ServerRoleId);
-        }
-
-        public StatusDto AddActiveSyncPolicy(ActiveSyncPolicyDto exchangeDto)
-        {
-            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
-            return StatusOf(ExchangeOf(Role(exchangeDto.ServerRoleId), setting).CreateActiveSyncPolicy(setting, ToPDto(exchangeDto)));
-        }
-
-        public StatusDto UpdateActiveSyncPolicy(ActiveSyncPolicyDto exchangeDto)
-        {
-            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
-            return StatusOf(ExchangeOf(Role(exchangeDto.ServerRoleId), setting).UpdateActiveSyncPolicySettings(setting, ToPDto(exchangeDto)));
-        }
-
-        public StatusDto SetActiveSyncPolicyAsDefault(DefaultASyncPolicyDto exchangeDto)
-        {
-            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
-            return StatusOf(ExchangeOf(Role(exchangeDto.ServerRoleId), setting).MakeActiveSyncPolicyAsDefault(setting));
-        }
-
-        public StatusDto DeleteActiveSyncPolicy(DefaultASyncPolicyDto exchangeDto)
-        {
-            var setting = new ActiveSyncPolicySettingPDto { PolicyName = exchangeDto.Name };
-            return StatusOf(ExchangeOf(Role(exchangeDto.ServerRoleId), setting).DeleteActiveSyncPolicy(setting));
-        }
-
-        #endregion
-
         #region Outlook Availability
 
+        /// <summary>
+        /// Outlook Anywhere of a client access server of the role, changed on its Exchange server.
+        /// </summary>
         public StatusDto UpdateOutlookAnywhere(OutlookAnywhrDto outlookAnywhrDto)
         {
             var pdto = new OutlookAnywhrPDto
@@ -311,6 +378,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// The organization's sync settings, or null for an unknown id.
+        /// </summary>
         public OrganizationSyncDto GetOrganizationDetails(int organizationId)
         {
             using (var scope = new UnitOfWorkScope())
@@ -356,6 +426,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
         #endregion
+    
 
         #region Private Methods
 
