@@ -10,5 +10,13 @@ namespace BRARENEX.DAL.Core
         {
             return new UnitOfWorkScope();
         }
+
+        /// <summary>
+        /// The unit of work of this scope, for the repositories made on it (scope.CreateUnitOfWork()).
+        /// </summary>
+        public UnitOfWorkScope CreateUnitOfWork()
+        {
+            return this;
+        }
     }
 }
