@@ -1,9 +1,15 @@
 using BRARENEX.Common.Constants;
+using BRARENEX.Common.Provisioning.Dtos;
+using BRARENEX.Common.Provisioning.Dtos.Databases;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Databases;
 using BRARENEX.Workflow.Apis.Models.Emails;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -30,11 +36,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         private readonly IServersTransaction _serversTransaction;
         private readonly IProviderTransaction _providerTransaction;
         private readonly ICustomerSettingTransaction _customerSettingTransaction;
+        private readonly IEndpointsTransaction _endpointsTransaction;
         public DatabasesController(IDatabasesTransaction databaseTransaction, IUserPermissionsTransaction userPermTransaction,
             IUserTransaction userTransaction, IWebsitesTransaction websitesTransaction, IEmailHelperTransaction emailHelperTransaction,
-            IServersTransaction serversTransaction, IProviderTransaction providerTransaction, ICustomerSettingTransaction customerSettingTransaction
+            IServersTransaction serversTransaction, IProviderTransaction providerTransaction, ICustomerSettingTransaction customerSettingTransaction,
+            IEndpointsTransaction endpointsTransaction
             )
         {
+            _endpointsTransaction = endpointsTransaction;
             _databasesTransaction = databaseTransaction;
             _userPermissionsTransaction = userPermTransaction;
             _userTransaction = userTransaction;
@@ -73,14 +82,26 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage AddDatabase(DatabaseDto input)
         {
-            // A database the owner's plans leave no room for, or that the instance refuses, is
-            // answered 400 with the reason (and the quota report).
+            // The database is made on the role's instance first; one the instance refuses is
+            // answered 400 with the reason, and is not stored.
             input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
             if (!HasRights(input.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
             input.ApiUserId = ApiUserId;
+            string serverIp = null;
+            int serverId = 0;
+            var credentials = _databasesTransaction.GetDatabaseCredentials(input.ServerRoleId, input.InstanceName, input.Provider, ref serverIp, ref serverId);
+            input.DatabasePath = string.IsNullOrEmpty(input.DatabasePath) ? credentials.DatabasePath : input.DatabasePath;
+            var created = _databasesTransaction.AddDatabaseRbx(serverId, 0, credentials.ServerName, input.Provider, input.DatabaseName,
+                input.DatabasePath, credentials.AdminName, credentials.AdminPassword, input.DataFileSize, input.LogFileSize);
+            if (!created.IsSuccess)
+                return Request.CreateResponse(HttpStatusCode.BadRequest, created);
+            input.DatabaseServerId = serverId;
+            input.InstanceName = credentials.ServerName;
             var database = _databasesTransaction.AddDatabase(input);
-            return Request.CreateResponse(database.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, database);
+            database.IsSuccess = true;
+            database.Message = created.Message;
+            return Request.CreateResponse(HttpStatusCode.Created, database);
         }        
         [Route("{databaseId:int:min(1)}")]
         [HttpGet]
@@ -91,6 +112,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
             if (!HasRights(database.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            database.DatabaseUserList = AssignedUsers(databaseId).Select(u => u.DatabaseUserName).OrderBy(n => n).ToList();
             return Request.CreateResponse(HttpStatusCode.OK, database);
         }
         [ValidateModel]
@@ -105,6 +127,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (!HasRights(database.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
             input.DatabaseId = databaseId;
+            input.OwnerId = database.OwnerId;
+            input.CResourceId = database.CResourceId;
             input.ApiUserId = ApiUserId;
             return Request.CreateResponse(HttpStatusCode.OK, _databasesTransaction.UpdateDatabase(input, database));
         }
@@ -118,6 +142,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
             if (!HasRights(database.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            // Dropped on its instance first; one the instance does not drop stays.
+            var dropped = OnInstance(database.ServerRoleId, database.InstanceName, database.Provider, (endpoint, credentials) =>
+            {
+                credentials.DatabaseName = database.DatabaseName;
+                return endpoint.DeleteDatabase(credentials);
+            });
+            if (!dropped.IsSuccess)
+                return Request.CreateResponse(HttpStatusCode.BadRequest, dropped);
             var status = _databasesTransaction.DeleteDatabase(ApiUserId, database);
             return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
@@ -132,8 +164,23 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
             if (!HasRights(database.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            // The users named (the owner's users of the database's instance) become its users: each
+            // new one is given the database on the instance, each one not named any more loses it.
             input.DatabaseId = databaseId;
+            input.ServerRoleId = database.ServerRoleId;
+            var users = _databasesTransaction.ListAllDatabaseUsers(new DatabaseUserSearchDto { OwnerId = database.OwnerId, ServerRoleId = database.ServerRoleId, InstanceName = database.InstanceName, PageSize = int.MaxValue }).DatabaseUsers;
+            var assigned = AssignedUsers(databaseId).Select(u => u.DatabaseUserId).ToList();
+            var named = users.Where(u => (input.DatabaseUserList ?? new List<string>()).Contains(u.DatabaseUserName, StringComparer.OrdinalIgnoreCase)).ToList();
+            var given = OnInstance(database.ServerRoleId, database.InstanceName, database.Provider, (endpoint, credentials) =>
+                ChangeLogins(endpoint, credentials, users.Where(u => named.Contains(u) != assigned.Contains(u.DatabaseUserId)), u => database.DatabaseName, u => u.DatabaseUserName, named.Contains));
+            if (!given.IsSuccess)
+                return Request.CreateResponse(HttpStatusCode.BadRequest, given);
+            input.UserIds = named.Select(u => u.DatabaseUserId).Where(id => !assigned.Contains(id)).ToList();
+            input.Assign = false;
             var status = _databasesTransaction.AssignUsersToDatabase(input);
+            input.UserIds = assigned.Where(id => !named.Any(u => u.DatabaseUserId == id)).ToList();
+            input.Assign = true;
+            _databasesTransaction.AssignUsersToDatabase(input);
             return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         [ValidateModel]
@@ -170,6 +217,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             if (!HasRights(searchDto.OwnerId > 0 ? searchDto.OwnerId : ConditionalApiUserId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            searchDto.EnsureValidRange();
+            searchDto.ServerInstanceId = InstancePosition(searchDto.ServerRoleId, searchDto.InstanceName);
             return Request.CreateResponse(HttpStatusCode.OK, _databasesTransaction.ListSystemDatabases(searchDto));
         }
         [ValidateModel]
@@ -224,8 +273,25 @@ namespace BRARENEX.Workflow.Apis.Controllers
             input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
             if (!HasRights(input.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            // The login is made on the role's instance first; then the databases named are assigned.
+            DatabaseBasePDto instance = null;
+            var created = OnInstance(input.ServerRoleId, input.InstanceName, input.Provider, (endpoint, credentials) =>
+            {
+                instance = credentials;
+                credentials.DatabaseUserName = input.DatabaseUserName;
+                credentials.DatabaseUserPassword = input.Password;
+                return endpoint.CreateLogin(credentials);
+            });
+            if (!created.IsSuccess)
+                return Request.CreateResponse(HttpStatusCode.BadRequest, created);
+            input.InstanceName = instance.ServerName;
             var databaseUser = _databasesTransaction.AddDatabaseUser(input);
-            return Request.CreateResponse(databaseUser.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, databaseUser);
+            if (input.DatabaseList != null && input.DatabaseList.Count > 0)
+            {
+                AssignDatabases(_databasesTransaction.GetDatabaseUserDetails(databaseUser.DatabaseUserId), new AssignDatabasestoUserDto { DatabaseList = input.DatabaseList });
+            }
+            databaseUser.IsSuccess = true;
+            return Request.CreateResponse(HttpStatusCode.Created, databaseUser);
         }       
         [Route("users/{databaseUserId:int:min(1)}")]
         [HttpGet]
@@ -236,6 +302,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
             if (!HasRights(databaseUser.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            databaseUser.DatabaseList = AssignedDatabases(databaseUserId).Select(d => d.DatabaseName).OrderBy(n => n).ToList();
             return Request.CreateResponse(HttpStatusCode.OK, databaseUser);
         }
         /// <summary>
@@ -253,9 +320,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
             if (!HasRights(databaseUser.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            // The password is changed on the user's instance.
             databaseUser.Password = input.Password;
+            var changed = OnInstance(databaseUser.ServerRoleId, databaseUser.InstanceName, databaseUser.Provider, (endpoint, credentials) =>
+            {
+                credentials.DatabaseUserName = databaseUser.DatabaseUserName;
+                credentials.DatabaseUserPassword = input.Password;
+                return endpoint.ChangeUserPassword(credentials);
+            });
+            if (!changed.IsSuccess)
+                return Request.CreateResponse(HttpStatusCode.BadRequest, changed);
             var status = _databasesTransaction.UpdateDatabaseUser(databaseUser);
-            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
+            status.IsSuccess = true;
+            status.Message = Messages.DatabaseUserPasswordChanged;
+            return Request.CreateResponse(HttpStatusCode.OK, status);
         }
         /// <summary>
         /// This audit entry records a user deletion under the "DeleteDatabase" action, keyed by
@@ -271,6 +349,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
             if (!HasRights(databaseUser.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            // Dropped on its instance first.
+            var dropped = OnInstance(databaseUser.ServerRoleId, databaseUser.InstanceName, databaseUser.Provider, (endpoint, credentials) =>
+            {
+                credentials.DatabaseUserName = databaseUser.DatabaseUserName;
+                return endpoint.DeleteLogin(credentials);
+            });
+            if (!dropped.IsSuccess)
+                return Request.CreateResponse(HttpStatusCode.BadRequest, dropped);
             var status = _databasesTransaction.DeleteDatabaseUser(ApiUserId, databaseUser);
             return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
@@ -285,8 +371,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
             if (!HasRights(databaseUser.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
-            input.DatabaseUserId = databaseUserId;
-            var status = _databasesTransaction.AssignDatabasestoUser(input);
+            var status = AssignDatabases(databaseUser, input);
             return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         [ValidateModel]
@@ -296,6 +381,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             if (!HasRights(searchDto.OwnerId > 0 ? searchDto.OwnerId : ConditionalApiUserId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
+            searchDto.EnsureValidRange();
+            searchDto.ServerInstanceId = InstancePosition(searchDto.ServerRoleId, searchDto.InstanceName);
             return Request.CreateResponse(HttpStatusCode.OK, _databasesTransaction.ListSystemDatabaseUsers(searchDto));
         }
         [ValidateModel]
@@ -383,6 +470,84 @@ namespace BRARENEX.Workflow.Apis.Controllers
         private bool HasRights(int ownerId)
         {
             return ApiUserId != 0 && (ownerId == 0 || ownerId == ApiUserId || _userPermissionsTransaction.ValidateRights(ConditionalApiUserId, ownerId));
+        }
+
+        /// <summary>
+        /// The position (from 1) of the SQL Server instance of that name in the role; 0 (the
+        /// role's first) when none is named or the role has none of that name.
+        /// </summary>
+        private int InstancePosition(int serverRoleId, string instanceName)
+        {
+            var instances = _serversTransaction.GetServerRoleDetails(serverRoleId)?.DatabaseRoleSettings?.SqlInstances ?? new List<Models.ServerRoles.SqlInstance>();
+            return instances.FindIndex(i => string.Equals(i.ServerName, instanceName, StringComparison.OrdinalIgnoreCase)) + 1;
+        }
+
+        private IList<DatabaseUserDto> AssignedUsers(int databaseId)
+        {
+            return _databasesTransaction.GetAssignedDatabases(new DatabaseUserSearchDto { DatabaseId = databaseId }).DatabaseUsers;
+        }
+
+        private IList<DatabaseDto> AssignedDatabases(int databaseUserId)
+        {
+            return _databasesTransaction.GetAssignedDatabaseUsers(new DatabaseSearchDto { DatabaseUserId = databaseUserId }).Databases;
+        }
+
+        /// <summary>
+        /// The databases named (the owner's databases of the user's instance) become the user's:
+        /// the user is given each new one on the instance and loses each one not named any more.
+        /// </summary>
+        private StatusDto AssignDatabases(DatabaseUserDto databaseUser, AssignDatabasestoUserDto input)
+        {
+            input.DatabaseUserId = databaseUser.DatabaseUserId;
+            input.ServerRoleId = databaseUser.ServerRoleId;
+            var databases = _databasesTransaction.ListAllDatabases(new DatabaseSearchDto { OwnerId = databaseUser.OwnerId, ServerRoleId = databaseUser.ServerRoleId, InstanceName = databaseUser.InstanceName, PageSize = int.MaxValue }).Databases;
+            var assigned = AssignedDatabases(databaseUser.DatabaseUserId).Select(d => d.DatabaseId).ToList();
+            var named = databases.Where(d => (input.DatabaseList ?? new List<string>()).Contains(d.DatabaseName, StringComparer.OrdinalIgnoreCase)).ToList();
+            var given = OnInstance(databaseUser.ServerRoleId, databaseUser.InstanceName, databaseUser.Provider, (endpoint, credentials) =>
+                ChangeLogins(endpoint, credentials, databases.Where(d => named.Contains(d) != assigned.Contains(d.DatabaseId)), d => d.DatabaseName, d => databaseUser.DatabaseUserName, named.Contains));
+            if (!given.IsSuccess)
+                return given;
+            input.DatabaseIds = named.Select(d => d.DatabaseId).Where(id => !assigned.Contains(id)).ToList();
+            input.Assign = false;
+            var status = _databasesTransaction.AssignDatabasestoUser(input);
+            input.DatabaseIds = assigned.Where(id => !named.Any(d => d.DatabaseId == id)).ToList();
+            input.Assign = true;
+            _databasesTransaction.AssignDatabasestoUser(input);
+            return status;
+        }
+
+        /// <summary>
+        /// Gives each login its database on the instance (add true) or takes it back; the first
+        /// refusal ends it.
+        /// </summary>
+        private static StatusPDto ChangeLogins<T>(IDatabasesEndpoint endpoint, DatabaseBasePDto credentials, IEnumerable<T> changes,
+            Func<T, string> databaseName, Func<T, string> userName, Func<T, bool> add)
+        {
+            foreach (var change in changes)
+            {
+                credentials.DatabaseName = databaseName(change);
+                credentials.DatabaseUserName = userName(change);
+                var changed = add(change) ? endpoint.AddLoginToDatabase(credentials) : endpoint.RemoveLoginFromDatabase(credentials);
+                if (!changed.IsSucceed)
+                    return changed;
+            }
+            return new StatusPDto { IsSucceed = true };
+        }
+
+        /// <summary>
+        /// Runs work on the databases endpoint of the server that holds the role's instance, with
+        /// the instance's administrator.
+        /// </summary>
+        private StatusDto OnInstance(int serverRoleId, string instanceName, string provider, Func<IDatabasesEndpoint, DatabaseBasePDto, StatusPDto> work)
+        {
+            string serverIp = null;
+            int serverId = 0;
+            var credentials = _databasesTransaction.GetDatabaseCredentials(serverRoleId, instanceName, provider, ref serverIp, ref serverId);
+            using (var endpoint = _endpointsTransaction.GetDatabasesEndpoint(serverId))
+            {
+                var result = work(endpoint, credentials);
+                return new StatusDto { IsSuccess = result.IsSucceed, Message = result.StatusMessage };
+            }
         }
     }
 }

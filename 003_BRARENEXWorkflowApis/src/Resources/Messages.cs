@@ -40,31 +40,9 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         public const string DatabaseNotOnServer = "The database server holds no database {0}.";
 
-        public const string DatabaseAdditionMessage = "The database was created.";
-
-        public const string DeleteDatabaseMessage = "The database was deleted.";
-
-        public const string DeleteDatabaseUserMessage = "The database user was deleted.";
-
-        public const string AssignDatabaseToUsersMessage = "The database users were assigned.";
-
         public const string DatabaseUserPasswordChanged = "The password of the database user was changed.";
 
-        public const string DatabaseShrinkMessage = "The database was shrunk.";
-
-        public const string DatabaseBackupMessage = "The database was backed up.";
-
-        public const string DatabaseRestoreMessage = "The database was restored.";
-
         public const string DatabaseTaskFailed = "The database task failed; its history says why.";
-
-        public const string DatabaseNameAvailable = "The database name is available.";
-
-        public const string DatabaseNameAlreadyExist = "A database named {0} exists already.";
-
-        public const string DatabaseUserNameAvailable = "The database user name is available.";
-
-        public const string DatabaseUserNameAlreadyExist = "A database user named {0} exists already.";
 
         public const string MailDomainCreated = "The mail domain was created.";
 

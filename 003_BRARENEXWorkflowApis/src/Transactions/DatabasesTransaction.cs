@@ -1,10 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using AutoMapper;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using BRARENEX.Common.Exceptions;
 using BRARENEX.Common.Logging;
+using BRARENEX.Common.Provisioning.Constants;
+using BRARENEX.Common.Provisioning.Constants.Server;
 using BRARENEX.Common.Provisioning.Dtos.Databases;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
+using Entities = BRARENEX.DAL.Entities;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Workflow.Apis.Extensions;
 using BRARENEX.Workflow.Apis.Models.Databases;
@@ -12,13 +19,18 @@ using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using BRARENEX.Workflow.Apis.Factory;
+using BRARENEX.Workflow.Apis.Helpers;
+using BRARENEX.Workflow.Apis.Managers.Databases.Interfaces;
+using BRARENEX.Workflow.Apis.Providers.WinRmProvider;
+using BRARENEX.Workflow.Apis.Providers.WinRmProvider.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// Wraps database and database-user workflows. Rows go through the data kernel inside a
-    /// UnitOfWorkScope, and work on the database servers goes through the databases endpoint of
-    /// the server that holds the role's instance.
+    /// Wraps database and database-user workflows. Database rows go through DatabasesRepository
+    /// inside a UnitOfWorkScope, and work on live servers goes through provisioning endpoints or
+    /// WinRM PowerShell managers.
     /// </summary>
     public class DatabasesTransaction : TransactionBase, IDatabasesTransaction
     {
@@ -41,12 +53,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
         private const string FailedStatus = "Failed";
 
         /// <summary>
-        /// Every provisioning call in this class goes through the Endpoints getter, which makes
-        /// the transaction the first time it is read.
+        /// The endpoints a caller set, or the ones the Endpoints getter made when first read;
+        /// every provisioning call in this class goes through the getter.
         /// </summary>
         private IEndpointsTransaction _endpoints;
 
         #endregion
+
+        /// <summary>
+        /// Maps the databases, their users and tasks between their DTOs and entities.
+        /// </summary>
+        public new IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.DatabaseProfile>()).CreateMapper();
 
         #region Properties
 
@@ -54,7 +71,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             get
             {
-                return _endpoints ?? (_endpoints = new EndpointsTransaction());
+                return GetProperty(() => new EndpointsTransaction());
             }
             set
             {
@@ -67,92 +84,52 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region IDatabasesTransaction Implementation
 
         /// <summary>
-        /// Connects to the database named with the administrator (or login) given.
+        /// The manager argument is passed to itself, cast to IDatabaseManager, so a DTO that does
+        /// not implement that interface throws InvalidCastException.
         /// </summary>
         public ConnectivityDto CheckConnectivity(DatabaseBaseDto databaseManager)
         {
-            using (var endpoint = Endpoints.GetDatabasesEndpoint(databaseManager.ServerId))
-            {
-                var result = endpoint.CheckConnectivity(new DatabaseBasePDto
-                {
-                    Provider = databaseManager.Provider,
-                    ServerName = databaseManager.ServerName,
-                    IpAddress = databaseManager.IpAddress,
-                    Port = databaseManager.Port,
-                    DatabaseName = databaseManager.DatabaseName,
-                    AdminName = databaseManager.AdminName,
-                    AdminPassword = databaseManager.AdminPassword
-                });
-                return new ConnectivityDto { IsSuccess = true, IsConnected = result.IsConnected, Message = result.Message };
-            }
+            return databaseManager.CheckConnectivity((IDatabaseManager) databaseManager);
         }
 
         public DatabasesDto ListAllDatabases(DatabaseSearchDto searchDto)
         {
+            IEnumerable<DatabaseDto> result;
+            List<string> lstHeaders;
+
             using (var scope = new UnitOfWorkScope())
             {
-                // The databases a user is assigned to, when the search names one.
-                var assigned = searchDto.DatabaseUserId == 0 ? null
-                    : new HashSet<int>(scope.Repository<DatabaseUserMapping>().Where(m => m.UserId == searchDto.DatabaseUserId).Select(m => m.DatabaseId));
-                var databases = scope.Repository<Database>().Where(d => !d.DeleteFlag
-                        && (searchDto.OwnerId == 0 || d.OwnerId == searchDto.OwnerId)
-                        && (searchDto.WebsiteId == 0 || d.WebsiteId == searchDto.WebsiteId)
-                        && (searchDto.ServerRoleId == 0 || d.ServerRoleId == searchDto.ServerRoleId)
-                        && (assigned == null || assigned.Contains(d.DatabaseId))
-                        && Matches(d.DatabaseName, searchDto.DatabaseName) && Matches(d.Provider, searchDto.Provider)
-                        && Matches(d.InstanceName, searchDto.InstanceName) && Matches(d.WebsiteName, searchDto.WebsiteName)
-                        && Matches(d.OwnerName, searchDto.OwnerName) && Matches(d.ServerName, searchDto.ServerName))
-                    .OrderByDescending(d => d.DatabaseId).ToList();
+                var unitOfWork = scope.CreateUnitOfWork();
+                var repositry = new DatabasesRepository(unitOfWork);
+                result = repositry.ListAllDatabases(searchDto);
+                lstHeaders = repositry.ListDatabaseHeaders();
 
-                var page = Page(databases, searchDto).Select(d => ToDto(scope, d)).ToList();
-                return new DatabasesDto { IsSuccess = true, Databases = page, TotalRecords = databases.Count };
+                // Mapping happens inside the scope so that any deferred query behind result runs
+                // while the unit of work is still open.
+                result = Mapper.Map<IEnumerable<DatabaseDto>>(result);
+                scope.Complete();
             }
+
+            return new DatabasesDto { Databases = result.ToList(), Headers = lstHeaders };
         }
 
         /// <summary>
-        /// Creates the database on the role's instance and stores it, unless the owner's plans
-        /// leave no room for one more database or the instance refuses it. The entity id exists
-        /// only after the insert, which is why it is copied back onto the input afterwards.
+        /// The entity id exists only after SaveChanges, which is why it is copied back onto the
+        /// input afterwards.
         /// </summary>
         public DatabaseDto AddDatabase(DatabaseDto input)
         {
             using (var scope = new UnitOfWorkScope())
             {
-                var held = scope.Repository<Database>().Where(d => d.OwnerId == input.OwnerId && !d.DeleteFlag).Count();
-                ResourceQtyViolationReportDto violation;
-                if (!IsQuotaOk(Uow, input.OwnerId, DatabasesResourceName, "", "", "", (held + 1).ToString(), "0", out violation, input.ApiUserId))
-                {
-                    input.ViolationResourcesReport = violation;
-                    input.IsSuccess = false;
-                    input.StatusCode = Messages.QuotaExceeded;
-                    input.Message = string.Format(Messages.DatabaseQuotaExceeded, held);
-                    return input;
-                }
-
-                string serverIp = null;
-                int serverId = 0;
-                var credentials = GetDatabaseCredentials(input.ServerRoleId, input.InstanceName, input.Provider, ref serverIp, ref serverId);
-                var created = AddDatabaseRbx(serverId, 0, credentials.ServerName, input.Provider, input.DatabaseName,
-                    string.IsNullOrEmpty(input.DatabasePath) ? credentials.DatabasePath : input.DatabasePath,
-                    credentials.AdminName, credentials.AdminPassword, input.DataFileSize, input.LogFileSize);
-                if (!created.IsSuccess)
-                {
-                    input.IsSuccess = false;
-                    input.Message = created.Message;
-                    return input;
-                }
-
-                var entity = input.MapTo<Database>();
-                entity.DatabaseServerId = serverId;
-                entity.InstanceName = credentials.ServerName;
-                entity.DatabasePath = entity.DatabasePath ?? credentials.DatabasePath;
-                entity.AddedBy = input.ApiUserId;
-                scope.Repository<Database>().Insert(entity);
-                scope.Complete();
+                var unitOfWork = scope.CreateUnitOfWork();
+                var databasesRepository = new DatabasesRepository(unitOfWork);
+                var entity = Mapper.Map<Entities.Database>(input);
+                databasesRepository.Add(entity);
+                unitOfWork.SaveChanges();
 
                 input.DatabaseId = entity.DatabaseId;
-                input.IsSuccess = true;
-                input.Message = Messages.DatabaseAdditionMessage;
+
+                scope.Complete();
             }
             return input;
         }
@@ -161,169 +138,198 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = new UnitOfWorkScope())
             {
-                var database = scope.Repository<Database>().FirstOrDefault(d => d.DatabaseId == databaseId && !d.DeleteFlag);
-                return database == null ? null : ToDto(scope, database);
+                var unitOfWork = scope.CreateUnitOfWork();
+                var repositry = new DatabasesRepository(unitOfWork);
+                var database = repositry.GetById(databaseId);
+                DatabaseDto result = Mapper.Map<DatabaseDto>(database);
+                scope.Complete();
+                return result;
             }
         }
 
         /// <summary>
-        /// Maps the update onto the loaded entity so that only the sizes change, then saves. The
-        /// returned DTO reflects the saved entity, not the raw input.
+        /// Maps the update onto the loaded entity so that only the tracked object changes, then
+        /// saves. The returned DTO reflects the saved entity, not the raw input.
         /// </summary>
         public DatabaseDto UpdateDatabase(UpdateDatabaseDto input, DatabaseDto databasedetails)
         {
             using (var scope = new UnitOfWorkScope())
             {
-                var db = scope.Repository<Database>().GetById(input.DatabaseId);
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                var db = databasesRepository.GetDatabaseDetails(input.DatabaseId);
 
-                db.DataFileSize = input.DataFileSize;
-                db.LogFileSize = input.LogFileSize;
-                db.ModifiedBy = input.ApiUserId;
-                scope.Repository<Database>().Update(db);
+                Mapper.Map(input, db);
 
-                var dvm = ToDto(scope, db);
+                databasesRepository.Save();
+
+                var dvm = Mapper.Map<DatabaseDto>(db);
 
                 scope.Complete();
-                dvm.IsSuccess = true;
                 return dvm;
             }
         }
 
         /// <summary>
-        /// The database is dropped on its instance; its row is kept, marked deleted by apiUserId,
-        /// with the assignments of its users removed.
+        /// This is a soft delete. Only the entity status is changed to deleted by apiUserId, and
+        /// the row stays in place.
         /// </summary>
-        public StatusDto DeleteDatabase(int apiUserId, DatabaseDto input)
+        public StatusDto DeleteDatabase(int apiUserId,DatabaseDto input)
         {
             var statusDto = new StatusDto();
 
             using (var scope = new UnitOfWorkScope())
             {
-                var database = scope.Repository<Database>().GetById(input.DatabaseId);
-                string serverIp = null;
-                int serverId = 0;
-                var credentials = GetDatabaseCredentials(database.ServerRoleId, database.InstanceName, database.Provider, ref serverIp, ref serverId);
-                credentials.DatabaseName = database.DatabaseName;
-                using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
-                {
-                    var deleted = endpoint.DeleteDatabase(credentials);
-                    if (!deleted.IsSucceed)
-                    {
-                        statusDto.IsSuccess = false;
-                        statusDto.Message = deleted.StatusMessage;
-                        return statusDto;
-                    }
-                }
-
-                database.DeleteFlag = true;
-                database.ModifiedBy = apiUserId;
-                scope.Repository<Database>().Update(database);
-                foreach (var mapping in scope.Repository<DatabaseUserMapping>().Where(m => m.DatabaseId == database.DatabaseId).ToList())
-                {
-                    scope.Repository<DatabaseUserMapping>().Delete(mapping);
-                }
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                var database = databasesRepository.GetDatabaseDetails(input.DatabaseId);
+                databasesRepository.UpdateEntityStatus(database, ConstEntityStatuses.DatabaseEntityId, ConstEntityStatuses.DeletedEntityStatus, apiUserId);
+                databasesRepository.Save();
 
                 scope.Complete();
             }
 
             statusDto.IsSuccess = true;
-            statusDto.Message = Messages.DeleteDatabaseMessage;
+            statusDto.Message = ConstStatusMessages.DeleteDatabaseWindowsMessage;
             return statusDto;
         }
 
         /// <summary>
-        /// Makes the users named the database's users: each one not assigned yet is given the
-        /// database on the instance, and each assigned one not named any more loses it. Users are
-        /// the owner's users of the same role and instance.
+        /// Runs the add or delete for every user id in a single unit of work, with one Save at the
+        /// end. When Assign is false, a mapping is added only if none exists yet, so repeated ids
+        /// create no duplicates. When Assign is true, the existing record is passed to Delete.
         /// </summary>
         public StatusDto AssignUsersToDatabase(AssignUserstoDatabaseDto input)
         {
             var statusDto = new StatusDto();
             using (var scope = new UnitOfWorkScope())
             {
-                var database = scope.Repository<Database>().GetById(input.DatabaseId);
-                var names = new HashSet<string>(input.DatabaseUserList ?? new List<string>(), StringComparer.OrdinalIgnoreCase);
-                var users = scope.Repository<DatabaseUser>().Where(u => !u.DeleteFlag && u.OwnerId == database.OwnerId
-                    && u.ServerRoleId == database.ServerRoleId && u.InstanceName == database.InstanceName).ToList();
-                var mappings = scope.Repository<DatabaseUserMapping>().Where(m => m.DatabaseId == database.DatabaseId).ToList();
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
 
-                string serverIp = null;
-                int serverId = 0;
-                var credentials = GetDatabaseCredentials(database.ServerRoleId, database.InstanceName, database.Provider, ref serverIp, ref serverId);
-                credentials.DatabaseName = database.DatabaseName;
-                using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
+                foreach (var userId in input.UserIds)
                 {
-                    foreach (var user in users)
+                    var record = databasesRepository.GetDatabaseUserMapping(input.ServerRoleId, input.DatabaseId, userId);
+                    if (input.Assign == false)
                     {
-                        var record = mappings.FirstOrDefault(m => m.UserId == user.DatabaseUserId);
-                        credentials.DatabaseUserName = user.DatabaseUserName;
-                        if (names.Contains(user.DatabaseUserName) && record == null)
-                        {
-                            var added = endpoint.AddLoginToDatabase(credentials);
-                            if (!added.IsSucceed)
+                        if (record == null)
+                            databasesRepository.Add(new Entities.DatabaseUserMapping()
                             {
-                                statusDto.IsSuccess = false;
-                                statusDto.Message = added.StatusMessage;
-                                return statusDto;
-                            }
-                            scope.Repository<DatabaseUserMapping>().Insert(new DatabaseUserMapping
-                            {
-                                DatabaseId = database.DatabaseId,
-                                UserId = user.DatabaseUserId,
-                                ServerRoleId = database.ServerRoleId
+                                DatabaseId = input.DatabaseId,
+                                UserId = userId,
+                                ServerRoleId = input.ServerRoleId
                             });
-                        }
-                        else if (!names.Contains(user.DatabaseUserName) && record != null)
-                        {
-                            endpoint.RemoveLoginFromDatabase(credentials);
-                            scope.Repository<DatabaseUserMapping>().Delete(record);
-                        }
+                    }
+                    else
+                    {
+                        databasesRepository.Delete(record);
                     }
                 }
+
+                // The save result is assigned here, but Status is set to true again after the
+                // scope closes.
+                statusDto.IsSuccess = databasesRepository.Save() > Decimal.Zero ? true : false;
 
                 scope.Complete();
             }
 
             statusDto.IsSuccess = true;
-            statusDto.Message = Messages.AssignDatabaseToUsersMessage;
+            statusDto.Message = ConstStatusMessages.AssignDatabaseToUsersWindowsMessage;
 
             return statusDto;
         }
 
-        /// <summary>
-        /// The databases the user of searchDto.DatabaseUserId is assigned to.
-        /// </summary>
         public DatabasesDto GetAssignedDatabaseUsers(DatabaseSearchDto searchDto)
         {
-            return ListAllDatabases(new DatabaseSearchDto { DatabaseUserId = searchDto.DatabaseUserId, OwnerId = searchDto.OwnerId, PageSize = int.MaxValue });
+            IEnumerable<DatabaseDto> result;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var dbMappingRepository = new DatabaseUserMappingRepository(scope.CreateUnitOfWork());
+                result = dbMappingRepository.GetAssignedDatabaseUsers(searchDto);
+                // Mapped inside the scope so that any deferred enumeration finishes before the
+                // unit of work is disposed.
+                result = Mapper.Map<IEnumerable<DatabaseDto>>(result);
+                scope.Complete();
+            }
+
+            return new DatabasesDto { Databases = result.ToList() };
         }
 
-        /// <summary>
-        /// The databases of the role's instance that the panel does not hold yet (or holds as
-        /// deleted), which can be imported.
-        /// </summary>
         public DatabasesDto ListSystemDatabases(ImportDatabaseSearchDto searchDto)
         {
-            string serverIp = null;
-            int serverId = 0;
-            var databaseBasePDto = GetDatabaseCredentials(searchDto.ServerRoleId, searchDto.InstanceName, searchDto.Provider, ref serverIp, ref serverId);
+            var instanceData = CacheHelper.GetCachedServerInstanceDetails(searchDto.ServerInstanceId, searchDto.ServerRoleId);
+            IEnumerable<string> instanceDatabases;
 
-            List<string> instanceDatabases;
-            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
+            // searchDto.ServerInstanceId is passed as the serverId ref argument, so after this
+            // call it holds the credential's ServerId. That value is the one compared against
+            // InstanceId in the matches below.
+            var databasePDto = GetDatabaseCredentials(searchDto.ServerRoleId, instanceData.CompleteInstanceName,
+                ConstDatabases.DatabaseEngine, ref searchDto.ServerIp, ref searchDto.ServerInstanceId);
+
+            DatabaseBasePDto databaseBasePDto =
+                Mapper.Map<Web.Entities.InstanceDetail, DatabaseBasePDto>(instanceData, databasePDto);
+
+
+            var endpoint = Endpoints.GetProvisioningServersEndpoint(ProvisioningUrlTypes.ListSystemDatabases);
+            var response = endpoint.StartProvisioningProcess(endpoint.ConnectionDetail, databaseBasePDto);
+
+            if (response.Status && response.Value != null)
             {
-                instanceDatabases = endpoint.GetDatabases(databaseBasePDto).Databases ?? new List<string>();
+                // The endpoint returns the names as a JSON string array. A value of any other
+                // shape throws here.
+                var returnSer = JsonConvert.DeserializeObject<List<string>>(response.Value.ToString());
+                instanceDatabases = returnSer;
+            }
+            else
+            {
+                throw new ProvisioningException(((int)ServerEnumerations.ServerProcessingSteps.ListSystemDatabaseFailed).ToString());
+
             }
 
             using (var scope = new UnitOfWorkScope())
             {
-                var existing = scope.Repository<Database>().Where(d => !d.DeleteFlag && d.ServerRoleId == searchDto.ServerRoleId
-                    && d.InstanceName == databaseBasePDto.ServerName).Select(d => d.DatabaseName).ToList();
-                var finalList = instanceDatabases
-                    .Where(name => !existing.Contains(name, StringComparer.OrdinalIgnoreCase) && Matches(name, searchDto.DatabaseName))
-                    .Select(name => new DatabaseDto { DatabaseName = name, Provider = searchDto.Provider, InstanceName = databaseBasePDto.ServerName, ServerRoleId = searchDto.ServerRoleId })
-                    .ToList();
-                return new DatabasesDto { IsSuccess = true, Databases = finalList, TotalRecords = finalList.Count };
-            }
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                IEnumerable<DatabaseDto> existingDatabases = databasesRepository.ListAllDatabases(searchDto);
+                existingDatabases = Mapper.Map<IEnumerable<DatabaseDto>>(existingDatabases).ToList();
+
+                // Builds one row per database name reported by the server. IsImported and
+                // IsDeleted match on name and instance together, so IsDeleted can only be true
+                // where IsImported is also true. ImportedServerName matches on name alone and
+                // takes the first hit from any instance, or null if none.
+                var finalList =
+                    instanceDatabases.Select(m => new DatabaseDto()
+                        {
+                            DatabaseName = m,
+                            IsImported =
+                                existingDatabases.Any(
+                                    db => (db.DatabaseName == m) && db.InstanceId == searchDto.ServerInstanceId),
+                            IsDeleted =
+                                existingDatabases.Any(
+                                    db =>
+                                        (db.DatabaseName == m) && (db.IsDeleted) && db.InstanceId == searchDto.ServerInstanceId),
+                            ImportedServerName =
+                                existingDatabases.Where(db => (db.DatabaseName == m))
+                                                 .Select(db => db.ServerName)
+                                                 .FirstOrDefault()
+                        }
+                        ).ToList();
+
+                // Count is the full number of server-side names, taken before paging, so a client
+                // can show the total while receiving only one page.
+                int count = finalList.Count;
+                // For an export, Take(count) keeps every row. Otherwise only the first Length rows
+                // are returned, always starting from the first name whatever the page number.
+                if (searchDto.IsExport.HasValue && searchDto.IsExport.Value)
+                    finalList = finalList.Take(count).ToList();
+                else
+                    finalList = finalList.Take(searchDto.PageSize).ToList();
+
+
+                scope.Complete();
+
+                return new DatabasesDto()
+                    {
+                        Databases = finalList,
+                        TotalRecords = count
+                    };
+            };
         }
 
         /// <summary>
@@ -406,7 +412,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             AddDatabaseTask(input);
 
             statusDto.IsSuccess = shrunk.IsSucceed;
-            statusDto.Message = shrunk.IsSucceed ? Messages.DatabaseShrinkMessage : shrunk.StatusMessage;
+            statusDto.Message = shrunk.IsSucceed ? ConstStatusMessages.DatabaseShrinkMessage : shrunk.StatusMessage;
 
             return statusDto;
 
@@ -424,7 +430,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             statusDto.IsSuccess = RunPendingTasks(BackupTask, apiUserId, (task, database, credentials, serverId) =>
                 BackupMasterDatabaseRbx(serverId, database.DatabaseName, task.DatabaseFilePath, "", credentials.ServerName, credentials.AdminName, credentials.AdminPassword));
-            statusDto.Message = statusDto.IsSuccess ? Messages.DatabaseBackupMessage : Messages.DatabaseTaskFailed;
+            statusDto.Message = statusDto.IsSuccess ? ConstStatusMessages.DatabaseBackupMessage : Messages.DatabaseTaskFailed;
             return statusDto;
 
             #endregion
@@ -440,8 +446,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
             #region Restore DB
 
             statusDto.IsSuccess = RunPendingTasks(RestoreTask, apiUserId, (task, database, credentials, serverId) =>
-                RestoreDatabaseRbx(serverId, task.DatabaseFilePath, database.MapTo<DatabaseDto>()));
-            statusDto.Message = statusDto.IsSuccess ? Messages.DatabaseRestoreMessage : Messages.DatabaseTaskFailed;
+            {
+                var dbDetails = database.MapTo<DatabaseDto>();
+                dbDetails.DatabaseServerName = credentials.ServerName;
+                dbDetails.AdminName = credentials.AdminName;
+                dbDetails.AdminPassword = credentials.AdminPassword;
+                return RestoreDatabaseRbx(serverId, task.DatabaseFilePath, dbDetails);
+            });
+            statusDto.Message = statusDto.IsSuccess ? ConstStatusMessages.DatabaseRestoreMessage : Messages.DatabaseTaskFailed;
             return statusDto;
 
 
@@ -450,26 +462,38 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// The administrator of the role's instance: an SQL Server instance, or a MySQL one when
-        /// databaseType is mysql, found by its name (the role's first when no name is given). The
-        /// ref arguments are outputs: serverId is always overwritten with the role's server, while
-        /// serverIp is filled only when the caller passed null or empty, so a caller-supplied IP
-        /// wins.
+        /// Loads the admin credentials for an instance and decrypts them in place before returning.
+        /// The ref arguments are outputs: serverId is always overwritten with the stored ServerId,
+        /// while serverIp is filled only when the caller passed null or empty, so a caller-supplied
+        /// IP wins.
         /// </summary>
         public DatabaseBasePDto GetDatabaseCredentials(int serverRoleId, string completeInstanceName, string databaseType, ref string serverIp, ref int serverId)
         {
-            var role = ResolveType<IServersTransaction>().GetServerRoleDetails(serverRoleId);
-            var settings = role.DatabaseRoleSettings ?? new DatabaseServerRole();
-            var isMySql = string.Equals(databaseType, "mysql", StringComparison.OrdinalIgnoreCase);
-            var instances = isMySql
-                ? (settings.MySqlInstances ?? new List<MySqlInstance>()).Select(i => new DatabaseBasePDto { ServerName = i.ServerName, IpAddress = i.IpAddress, Port = i.Port, AdminName = i.AdminName, AdminPassword = i.AdminPassword, DatabasePath = i.InstallPath })
-                : (settings.SqlInstances ?? new List<SqlInstance>()).Select(i => new DatabaseBasePDto { ServerName = i.ServerName, IpAddress = i.IpAddress, Port = i.Port, AdminName = i.AdminName, AdminPassword = i.AdminPassword, DatabasePath = i.DatabasePath });
-            var databaseBase = instances.FirstOrDefault(i => string.IsNullOrEmpty(completeInstanceName) || string.Equals(i.ServerName, completeInstanceName, StringComparison.OrdinalIgnoreCase))
-                               ?? throw new Exception(string.Format(Messages.DatabaseInstanceNotFound, completeInstanceName));
-            databaseBase.Provider = isMySql ? "mysql" : "mssql";
-            serverId = role.ServerId;
-            if (string.IsNullOrEmpty(serverIp)) serverIp = string.IsNullOrEmpty(databaseBase.IpAddress) ? role.ServerIp : databaseBase.IpAddress;
-            return databaseBase;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                var databaseBase = databasesRepository.GetDatabaseCredentials(serverRoleId, completeInstanceName, ConstEntityStatuses.DatabaseEntityId, databaseType);
+
+                scope.Complete();
+
+                // The repository returns the password encrypted, and every endpoint and mapping
+                // downstream expects plain text, so decryption happens once here.
+                databaseBase.AdminPassword = EncrDecr.Decrypt(databaseBase.AdminPassword);
+
+                serverId = databaseBase.ServerId;
+                if (string.IsNullOrEmpty(serverIp)) serverIp = databaseBase.ServerIpAddress;
+
+                // Resource names are lower-cased before the test, so "_PASSWORD" and "_Password"
+                // also match. Every other resource attribute is returned exactly as stored.
+                foreach (var r in databaseBase.Resource)
+                {
+                    string value = r.ResourceName.ToLower();
+                    if (value.Contains("_password"))
+                        r.ResourceAttribute = EncrDecr.Decrypt(r.ResourceAttribute);
+                }
+
+                return databaseBase;
+            }
         }
 
         /// <summary>
@@ -480,89 +504,95 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public DatabaseRootPath GetSqlRootPath(int serverId, DatabaseBasePDto databaseBase)
         {
             databaseBase.ConnectionType = "remote";
-            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
+            var endpoint = Endpoints.GetProvisioningServersEndpoint(ProvisioningUrlTypes.GetSqlServerRootDirectory);
+            var response = endpoint.StartProvisioningProcess(endpoint.ConnectionDetail, databaseBase);
+
+            if (response.Status && response.Value != null)
             {
-                DatabaseRootPath path = endpoint.GetRootPath(databaseBase) ?? new DatabaseRootPath();
+                // The response value must be JSON matching DatabaseRootPath.
+                DatabaseRootPath path = JsonConvert.DeserializeObject<DatabaseRootPath>(response.Value.ToString());
                 path.ServerId = serverId;
+
                 return path;
+            }
+            else
+            {
+                // Any failure status or null value becomes a ProvisioningException whose message
+                // is the numeric processing-step code, not readable text.
+                throw new ProvisioningException(((int)ServerEnumerations.ServerProcessingSteps.GetSqlServerRootDirectory).ToString());
+
             }
         }
 
         /// <summary>
-        /// A name is available while no database the panel holds on the role's instance has it;
-        /// names are compared without regard to case.
+        /// Availability is judged only on the rows the repository returns for this active,
+        /// non-deleted, page-1, length-10 search. Names are compared with ==, so the check is
+        /// case-sensitive.
         /// </summary>
         public StatusDto IsDatabaseNameAvailable(string databaseName,int serverRoleId, string instanceName)
         {
+            ImportDatabaseSearchDto searchDto = new ImportDatabaseSearchDto()
+            {
+                StatusCodeId = ConstLookups.ACTIVE,
+                CurrentPage = 1,
+                PageSize = 10,
+                ServerRoleId = serverRoleId,
+                InstanceName = instanceName,
+                IsDeleted = false
+            };
             StatusDto statusDto = new StatusDto();
+            // Status stays false with no message when the mapped list is null.
+            statusDto.IsSuccess = false;
+
             using (var scope = new UnitOfWorkScope())
             {
-                statusDto.IsSuccess = !scope.Repository<Database>().Where(d => !d.DeleteFlag && d.ServerRoleId == serverRoleId
-                    && (string.IsNullOrEmpty(instanceName) || d.InstanceName == instanceName)
-                    && string.Equals(d.DatabaseName, databaseName, StringComparison.OrdinalIgnoreCase)).Any();
-                statusDto.Message = statusDto.IsSuccess ? Messages.DatabaseNameAvailable : String.Format(Messages.DatabaseNameAlreadyExist, databaseName);
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                IEnumerable<DatabaseDto> existingDatabases = databasesRepository.ListAllDatabases(searchDto);
+                    
+                existingDatabases = Mapper.Map<IEnumerable<DatabaseDto>>(existingDatabases).ToList();
+                if (null != existingDatabases)
+                {
+                    statusDto.IsSuccess = !existingDatabases.Any(m => m.DatabaseName == databaseName);
+                    statusDto.Message = statusDto.IsSuccess ? ConstNotificationMessages.DatabaseNameAvailable : String.Format(ConstNotificationMessages.DatabaseNameAlreadyExist, databaseName);
+                }
             }
             return statusDto;
         }
 
         public DatabaseUsersDto ListAllDatabaseUsers(DatabaseUserSearchDto searchDto)
         {
+            IEnumerable<DatabaseUserDto> result;
+            List<string> lstHeaders;
+
             using (var scope = new UnitOfWorkScope())
             {
-                // The users assigned to a database, when the search names one.
-                var assigned = searchDto.DatabaseId == 0 ? null
-                    : new HashSet<int>(scope.Repository<DatabaseUserMapping>().Where(m => m.DatabaseId == searchDto.DatabaseId).Select(m => m.UserId));
-                var users = scope.Repository<DatabaseUser>().Where(u => !u.DeleteFlag
-                        && (searchDto.OwnerId == 0 || u.OwnerId == searchDto.OwnerId)
-                        && (searchDto.ServerRoleId == 0 || u.ServerRoleId == searchDto.ServerRoleId)
-                        && (assigned == null || assigned.Contains(u.DatabaseUserId))
-                        && Matches(u.DatabaseUserName, searchDto.DatabaseUserName) && Matches(u.Provider, searchDto.Provider)
-                        && Matches(u.InstanceName, searchDto.InstanceName) && Matches(u.OwnerName, searchDto.OwnerName)
-                        && Matches(u.ServerName, searchDto.ServerName))
-                    .OrderByDescending(u => u.DatabaseUserId).ToList();
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                result = databasesRepository.ListAllDatabaseUsers(searchDto);
+                lstHeaders = databasesRepository.ListDatabaseUsersHeaders();
+                result = Mapper.Map<IEnumerable<DatabaseUserDto>>(result);
 
-                var page = Page(users, searchDto).Select(u => ToDto(scope, u)).ToList();
-                return new DatabaseUsersDto { IsSuccess = true, DatabaseUsers = page, TotalRecords = users.Count };
+                scope.Complete();
             }
+
+            return new DatabaseUsersDto { DatabaseUsers = result.ToList(), Headers = lstHeaders };
         }
 
         /// <summary>
-        /// Creates the login on the role's instance and stores the user, then assigns it the
-        /// databases named. The id is read only after the insert has assigned it.
+        /// The id is read only after Save has assigned it.
         /// </summary>
         public DatabaseUserDto AddDatabaseUser(DatabaseUserDto input)
         {
-            string serverIp = null;
-            int serverId = 0;
-            var credentials = GetDatabaseCredentials(input.ServerRoleId, input.InstanceName, input.Provider, ref serverIp, ref serverId);
-            credentials.DatabaseUserName = input.DatabaseUserName;
-            credentials.DatabaseUserPassword = input.Password;
-            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
-            {
-                var created = endpoint.CreateLogin(credentials);
-                if (!created.IsSucceed)
-                {
-                    input.IsSuccess = false;
-                    input.Message = created.StatusMessage;
-                    return input;
-                }
-            }
-
             using (var scope = new UnitOfWorkScope())
             {
-                var entity = input.MapTo<DatabaseUser>();
-                entity.InstanceName = credentials.ServerName;
-                entity.CreateOn = entity.UpdatedOn = DateTime.Now;
-                scope.Repository<DatabaseUser>().Insert(entity);
-                scope.Complete();
-                input.DatabaseUserId = entity.DatabaseUserId;
-            }
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                var entity = Mapper.Map<Entities.DatabaseUser>(input);
+                databasesRepository.Add(entity);
+                databasesRepository.Save();
 
-            if (input.DatabaseList != null && input.DatabaseList.Count > 0)
-            {
-                AssignDatabasestoUser(new AssignDatabasestoUserDto { DatabaseUserId = input.DatabaseUserId, DatabaseList = input.DatabaseList });
+                input.DatabaseUserId = entity.DatabaseUserId;
+
+                scope.Complete();
             }
-            input.IsSuccess = true;
             return input;
         }
 
@@ -570,202 +600,257 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = new UnitOfWorkScope())
             {
-                var databaseUser = scope.Repository<DatabaseUser>().FirstOrDefault(u => u.DatabaseUserId == databaseUserId && !u.DeleteFlag);
-                return databaseUser == null ? null : ToDto(scope, databaseUser);
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                var databaseUser = databasesRepository.GetDatabaseUser(databaseUserId);
+                DatabaseUserDto result = Mapper.Map<DatabaseUserDto>(databaseUser);
+                scope.Complete();
+                return result;
             }
         }
 
-        /// <summary>
-        /// Changes the user's password on its instance.
-        /// </summary>
         public StatusDto UpdateDatabaseUser(DatabaseUserDto input)
         {
             var statusDto = new StatusDto();
             using (var scope = new UnitOfWorkScope())
             {
-                var db = scope.Repository<DatabaseUser>().GetById(input.DatabaseUserId);
-                string serverIp = null;
-                int serverId = 0;
-                var credentials = GetDatabaseCredentials(db.ServerRoleId, db.InstanceName, db.Provider, ref serverIp, ref serverId);
-                credentials.DatabaseUserName = db.DatabaseUserName;
-                credentials.DatabaseUserPassword = input.Password;
-                using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
-                {
-                    var changed = endpoint.ChangeUserPassword(credentials);
-                    statusDto.IsSuccess = changed.IsSucceed;
-                    statusDto.Message = changed.IsSucceed ? Messages.DatabaseUserPasswordChanged : changed.StatusMessage;
-                }
-                if (statusDto.IsSuccess)
-                {
-                    db.UpdatedOn = DateTime.Now;
-                    scope.Repository<DatabaseUser>().Update(db);
-                    scope.Complete();
-                }
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                var db = databasesRepository.GetDatabaseUser(input.DatabaseUserId);
+
+                Mapper.Map(input, db);
+
+                databasesRepository.Save();
+
+                scope.Complete();
             }
+
             return statusDto;
         }
 
         /// <summary>
-        /// Drops the login on its instance; the row is kept, marked deleted, with its assignments
-        /// removed.
+        /// Soft delete of a database user through its entity status. The row is kept.
         /// </summary>
         public StatusDto DeleteDatabaseUser(int apiUserId, DatabaseUserDto input)
         {
             var statusDto = new StatusDto();
+
             using (var scope = new UnitOfWorkScope())
             {
-                var user = scope.Repository<DatabaseUser>().GetById(input.DatabaseUserId);
-                string serverIp = null;
-                int serverId = 0;
-                var credentials = GetDatabaseCredentials(user.ServerRoleId, user.InstanceName, user.Provider, ref serverIp, ref serverId);
-                credentials.DatabaseUserName = user.DatabaseUserName;
-                using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
-                {
-                    var deleted = endpoint.DeleteLogin(credentials);
-                    if (!deleted.IsSucceed)
-                    {
-                        statusDto.IsSuccess = false;
-                        statusDto.Message = deleted.StatusMessage;
-                        return statusDto;
-                    }
-                }
-                user.DeleteFlag = true;
-                user.ModifiedBy = apiUserId;
-                scope.Repository<DatabaseUser>().Update(user);
-                foreach (var mapping in scope.Repository<DatabaseUserMapping>().Where(m => m.UserId == user.DatabaseUserId).ToList())
-                {
-                    scope.Repository<DatabaseUserMapping>().Delete(mapping);
-                }
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                var database = databasesRepository.GetDatabaseUser(input.DatabaseUserId);
+                databasesRepository.UpdateEntityStatus(database, ConstEntityStatuses.DatabaseUserEntityId, ConstEntityStatuses.DeletedEntityStatus, apiUserId);
+                databasesRepository.Save();
+
                 scope.Complete();
             }
+
             statusDto.IsSuccess = true;
-            statusDto.Message = Messages.DeleteDatabaseUserMessage;
+            statusDto.Message = ConstStatusMessages.DeleteDatabaseUserWindowsMessage;
             return statusDto;
         }
 
         /// <summary>
-        /// Mirrors AssignUsersToDatabase with the roles reversed: the databases named become the
-        /// user's databases.
+        /// Mirrors AssignUsersToDatabase with the roles reversed: one user and many database ids, a
+        /// single Save at the end, and no duplicate mapping when Assign is false.
         /// </summary>
         public StatusDto AssignDatabasestoUser(AssignDatabasestoUserDto input)
         {
-            var statusDto = new StatusDto { IsSuccess = true, Message = Messages.AssignDatabaseToUsersMessage };
-            var names = new HashSet<string>(input.DatabaseList ?? new List<string>(), StringComparer.OrdinalIgnoreCase);
-            List<Database> databases;
-            DatabaseUser user;
+            var statusDto = new StatusDto();
             using (var scope = new UnitOfWorkScope())
             {
-                user = scope.Repository<DatabaseUser>().GetById(input.DatabaseUserId);
-                databases = scope.Repository<Database>().Where(d => !d.DeleteFlag && d.OwnerId == user.OwnerId
-                    && d.ServerRoleId == user.ServerRoleId && d.InstanceName == user.InstanceName).ToList();
-            }
-            foreach (var database in databases)
-            {
-                var userNames = ListAllDatabaseUsers(new DatabaseUserSearchDto { DatabaseId = database.DatabaseId, PageSize = int.MaxValue })
-                    .DatabaseUsers.Select(u => u.DatabaseUserName).ToList();
-                var isAssigned = userNames.Contains(user.DatabaseUserName, StringComparer.OrdinalIgnoreCase);
-                if (names.Contains(database.DatabaseName) != isAssigned)
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+
+                foreach (var databaseId in input.DatabaseIds)
                 {
-                    if (isAssigned) userNames.Remove(user.DatabaseUserName);
-                    else userNames.Add(user.DatabaseUserName);
-                    statusDto = AssignUsersToDatabase(new AssignUserstoDatabaseDto { DatabaseId = database.DatabaseId, DatabaseUserList = userNames });
-                    if (!statusDto.IsSuccess)
+                    var record = databasesRepository.GetDatabaseUserMapping(input.ServerRoleId, databaseId, input.DatabaseUserId);
+                    if (input.Assign == false)
                     {
-                        return statusDto;
+                        if (record == null)
+                            databasesRepository.Add(new Entities.DatabaseUserMapping()
+                                {
+                                    DatabaseId = databaseId,
+                                    UserId = input.DatabaseUserId,
+                                    ServerRoleId = input.ServerRoleId
+                                });
                     }
+                    else
+                    {
+                        databasesRepository.Delete(record);
+                    }
+                }
+
+                statusDto.IsSuccess = databasesRepository.Save() > Decimal.Zero ? true : false;
+
+                scope.Complete();
+            }
+
+            statusDto.IsSuccess = true;
+            statusDto.Message = ConstStatusMessages.AssignDatabaseToUsersWindowsMessage;
+
+            return statusDto;
+        }
+
+        public DatabaseUsersDto GetAssignedDatabases(DatabaseUserSearchDto searchDto)
+        {
+            IEnumerable<DatabaseUserDto> result;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var dbMappingRepository = new DatabaseUserMappingRepository(scope.CreateUnitOfWork());
+                result = dbMappingRepository.GetAssignedDatabases(searchDto);
+                result = Mapper.Map<IEnumerable<DatabaseUserDto>>(result);
+                scope.Complete();
+            }
+
+            return new DatabaseUsersDto { DatabaseUsers = result.ToList() };
+        }
+
+        public DatabaseUsersDto ListSystemDatabaseUsers(ImportDatabaseSearchDto searchDto)
+        {
+            var instanceData = CacheHelper.GetCachedServerInstanceDetails(searchDto.ServerInstanceId, searchDto.ServerRoleId);
+            IEnumerable<string> instanceDatabaseUsers;
+
+            // searchDto.ServerInstanceId is the ref target for serverId here too, so it holds the
+            // credential's ServerId when the rows below are matched.
+            var databasePDto = GetDatabaseCredentials(searchDto.ServerRoleId, instanceData.CompleteInstanceName,
+                ConstDatabases.DatabaseEngine, ref searchDto.ServerIp, ref searchDto.ServerInstanceId);
+
+            DatabaseBasePDto databaseBasePDto =
+                Mapper.Map<Web.Entities.InstanceDetail, DatabaseBasePDto>(instanceData, databasePDto);
+
+
+            var endpoint = Endpoints.GetProvisioningServersEndpoint(ProvisioningUrlTypes.ListSystemDatabaseUsers);
+            var response = endpoint.StartProvisioningProcess(endpoint.ConnectionDetail, databaseBasePDto);
+
+            if (response.Status && response.Value != null)
+            {
+                // Expects a JSON string array of user names from the endpoint.
+                var returnSer = JsonConvert.DeserializeObject<List<string>>(response.Value.ToString());
+                instanceDatabaseUsers = returnSer;
+            }
+            else
+            {
+                throw new ProvisioningException(((int)ServerEnumerations.ServerProcessingSteps.ListSystemDatabaseUserFailed).ToString());
+
+            }
+
+            using (var scope = new UnitOfWorkScope())
+            {
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                IEnumerable<DatabaseUserDto> existingDatabaseUsers = databasesRepository.ListAllDatabaseUsers(searchDto);
+                existingDatabaseUsers = Mapper.Map<IEnumerable<DatabaseUserDto>>(existingDatabaseUsers).ToList();
+
+                // Same matching rules as ListSystemDatabases, keyed on DatabaseUserName. IsDeleted
+                // implies IsImported, and ImportedServerName ignores the instance.
+                var finalList =
+                    instanceDatabaseUsers.Select(m => new DatabaseUserDto()
+                    {
+                        DatabaseUserName = m,
+                        IsImported =
+                            existingDatabaseUsers.Any(
+                                db => (db.DatabaseUserName == m) && db.InstanceId == searchDto.ServerInstanceId),
+                        IsDeleted =
+                            existingDatabaseUsers.Any(
+                                db =>
+                                    (db.DatabaseUserName == m) && (db.IsDeleted) && db.InstanceId == searchDto.ServerInstanceId),
+                        ImportedServerName =
+                            existingDatabaseUsers.Where(db => (db.DatabaseUserName == m))
+                                             .Select(db => db.ServerName)
+                                             .FirstOrDefault()
+                    }
+                    ).ToList();
+
+                // Count is the total before paging. An export returns every row, while other
+                // requests keep only the first Length rows.
+                int count = finalList.Count;
+                if (searchDto.IsExport.HasValue && searchDto.IsExport.Value)
+                    finalList = finalList.Take(count).ToList();
+                else
+                    finalList = finalList.Take(searchDto.PageSize).ToList();
+
+
+                scope.Complete();
+
+                return new DatabaseUsersDto()
+                {
+                    DatabaseUsers = finalList,
+                    TotalRecords = count
+                };
+            };
+        }
+
+        /// <summary>
+        /// Same rules as IsDatabaseNameAvailable: active, non-deleted rows from a page-1, length-10
+        /// search, with a case-sensitive name comparison.
+        /// </summary>
+        public StatusDto IsDatabaseUserNameAvailable(string databaseUserName, int serverRoleId, string instanceName)
+        {
+            DatabaseUserSearchDto searchDto = new DatabaseUserSearchDto()
+            {
+                StatusCodeId = ConstLookups.ACTIVE,
+                CurrentPage = 1,
+                PageSize = 10,
+                ServerRoleId = serverRoleId,
+                InstanceName = instanceName,
+                IsDeleted = false
+            };
+            StatusDto statusDto = new StatusDto();
+            statusDto.IsSuccess = false;
+
+            using (var scope = new UnitOfWorkScope())
+            {
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                IEnumerable<DatabaseUserDto> existingDatabases = databasesRepository.ListAllDatabaseUsers(searchDto);
+
+                existingDatabases = Mapper.Map<IEnumerable<DatabaseUserDto>>(existingDatabases).ToList();
+                if (null != existingDatabases)
+                {
+                    statusDto.IsSuccess = !existingDatabases.Any(m => m.DatabaseUserName == databaseUserName);
+                    statusDto.Message = statusDto.IsSuccess ? ConstNotificationMessages.DatabaseUserNameAvailable : String.Format(ConstNotificationMessages.DatabaseUserNameAlreadyExist, databaseUserName);
                 }
             }
             return statusDto;
         }
 
         /// <summary>
-        /// The users assigned to the database of searchDto.DatabaseId.
-        /// </summary>
-        public DatabaseUsersDto GetAssignedDatabases(DatabaseUserSearchDto searchDto)
-        {
-            return ListAllDatabaseUsers(new DatabaseUserSearchDto { DatabaseId = searchDto.DatabaseId, OwnerId = searchDto.OwnerId, PageSize = int.MaxValue });
-        }
-
-        /// <summary>
-        /// The logins of the role's instance that the panel does not hold yet.
-        /// </summary>
-        public DatabaseUsersDto ListSystemDatabaseUsers(ImportDatabaseSearchDto searchDto)
-        {
-            string serverIp = null;
-            int serverId = 0;
-            var databaseBasePDto = GetDatabaseCredentials(searchDto.ServerRoleId, searchDto.InstanceName, searchDto.Provider, ref serverIp, ref serverId);
-            List<string> instanceDatabaseUsers;
-            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
-            {
-                instanceDatabaseUsers = endpoint.GetUserList(databaseBasePDto).Users ?? new List<string>();
-            }
-
-            using (var scope = new UnitOfWorkScope())
-            {
-                var existing = scope.Repository<DatabaseUser>().Where(u => !u.DeleteFlag && u.ServerRoleId == searchDto.ServerRoleId
-                    && u.InstanceName == databaseBasePDto.ServerName).Select(u => u.DatabaseUserName).ToList();
-                var finalList = instanceDatabaseUsers
-                    .Where(name => !existing.Contains(name, StringComparer.OrdinalIgnoreCase) && !string.Equals(name, databaseBasePDto.AdminName, StringComparison.OrdinalIgnoreCase))
-                    .Select(name => new DatabaseUserDto { DatabaseUserName = name, Provider = searchDto.Provider, InstanceName = databaseBasePDto.ServerName, ServerRoleId = searchDto.ServerRoleId })
-                    .ToList();
-                return new DatabaseUsersDto { IsSuccess = true, DatabaseUsers = finalList, TotalRecords = finalList.Count };
-            }
-        }
-
-        /// <summary>
-        /// Same rule as IsDatabaseNameAvailable, for the users of the role's instance.
-        /// </summary>
-        public StatusDto IsDatabaseUserNameAvailable(string databaseUserName, int serverRoleId, string instanceName)
-        {
-            StatusDto statusDto = new StatusDto();
-            using (var scope = new UnitOfWorkScope())
-            {
-                statusDto.IsSuccess = !scope.Repository<DatabaseUser>().Where(u => !u.DeleteFlag && u.ServerRoleId == serverRoleId
-                    && (string.IsNullOrEmpty(instanceName) || u.InstanceName == instanceName)
-                    && string.Equals(u.DatabaseUserName, databaseUserName, StringComparison.OrdinalIgnoreCase)).Any();
-                statusDto.Message = statusDto.IsSuccess ? Messages.DatabaseUserNameAvailable : String.Format(Messages.DatabaseUserNameAlreadyExist, databaseUserName);
-            }
-            return statusDto;
-        }
-
-        /// <summary>
-        /// Records a task of the database's action history; its id is valid only after the insert.
+        /// The task entity is built by the repository, and its id is valid only after Save.
         /// </summary>
         public DatabaseTaskDto AddDatabaseTask(DatabaseTaskDto input)
         {
             using (var scope = new UnitOfWorkScope())
             {
-                var entity = input.MapTo<DatabaseTask>();
-                entity.DateAdded = entity.DateModified = DateTime.Now;
-                entity.TaskStatus = entity.TaskStatus ?? PendingStatus;
-                scope.Repository<DatabaseTask>().Insert(entity);
-                scope.Complete();
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                var entity = databasesRepository.CreateDatabaseTask(input);
+                databasesRepository.Save();
+
                 input.DatabaseTaskId = entity.DatabaseTaskId;
-                input.TaskStatus = entity.TaskStatus;
+
+                scope.Complete();
             }
-            input.IsSuccess = true;
             return input;
         }
 
         public DatabaseTasksDto ListAllDatabaseTasks(DatabaseTaskSearchDto searchDto)
         {
+            IEnumerable<DatabaseTaskDto> result;
+            List<string> lstHeaders;
+
             using (var scope = new UnitOfWorkScope())
             {
-                var tasks = scope.Repository<DatabaseTask>().Where(t => t.DatabaseId == searchDto.DatabaseId)
-                    .OrderByDescending(t => t.DatabaseTaskId).ToList();
-                return new DatabaseTasksDto
-                {
-                    IsSuccess = true,
-                    DatabaseId = searchDto.DatabaseId,
-                    TotalRecords = tasks.Count,
-                    DatabaseTasks = Page(tasks, searchDto).Select(t => t.MapTo<DatabaseTaskDto>()).ToList()
-                };
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                result = databasesRepository.ListAllDatabaseTasks(searchDto);
+                lstHeaders = databasesRepository.ListDatabaseTasksHeaders();
+
+                result = Mapper.Map<IEnumerable<DatabaseTaskDto>>(result);
+                scope.Complete();
             }
+
+            return new DatabaseTasksDto { DatabaseTasks = result.ToList(), Headers = lstHeaders };
         }
 
         /// <summary>
-        /// Creates the database on the instance with the file sizes given (MB). Status is true only
-        /// when the instance reports that it created it; the message says why not otherwise.
+        /// Runs the AddSqlDatabase PowerShell script on the SQL WinRM manager. Status is true only
+        /// when the call succeeded and the first output line parses to JSON with both Status and
+        /// ExecutionOutput.ExecutionStatus true. Otherwise it stays false, including when no SQL
+        /// manager exists. The message is set whatever the outcome.
         /// </summary>
         public StatusDto AddDatabaseRbx(int serverId, int databaseId, string databaseServerName, string provider, string databaseName,
             string databasePath, string adminName, string adminPassword, double maxMdfSize, double maxLdfSize)
@@ -773,33 +858,70 @@ namespace BRARENEX.Workflow.Apis.Transactions
             StatusDto statusDto = new StatusDto();
             statusDto.IsSuccess = false;
 
-            #region Add Database
+            WinRmInputDto dto = new WinRmInputDto();
 
-            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
-            {
-                var created = endpoint.CreateDatabase(new CreateDatabasePDto
-                {
-                    ServerName = databaseServerName,
-                    Provider = provider,
-                    DatabaseName = databaseName,
-                    DatabasePath = databasePath,
-                    AdminName = adminName,
-                    AdminPassword = adminPassword,
-                    DataFileSize = (int)maxMdfSize,
-                    LogFileSize = (int)maxLdfSize
-                });
-                statusDto.IsSuccess = created.IsSucceed;
-                statusDto.Message = created.IsSucceed ? Messages.DatabaseAdditionMessage : created.StatusMessage;
-            }
+            #region Credentials
+
+            dto.ServerId = serverId;
+            dto.InstanceName = databaseServerName;
+            dto.DatabaseName = databaseName;
+            dto.DatabasePath = databasePath;
+            dto.UserName = adminName;
+            dto.Password = adminPassword;
+            dto.MaxMdfSize = maxMdfSize;
+            dto.MaxLdfSize = maxLdfSize;
 
             #endregion
+
+            // The factory is called again just below. Both results have to be non-null before any
+            // script runs.
+            if (WinRmRbxManagerFactory.GetManager(EnumServer.ServerRoles.Sql.ToString()) != null)
+            {
+                #region Add Sql Database
+
+                IWinRmManager dbManager =
+                    WinRmRbxManagerFactory.GetManager(EnumServer.ServerRoles.Sql.ToString());
+
+                if (dbManager != null)
+                {
+                    WinRmOutputDto outputDto =
+                        dbManager.CallPowerShellScript(WinRmEnums.PowershellScript.AddSqlDatabase, dto);
+
+                    if (outputDto.Status)
+                    {
+                        if (outputDto.Output != null)
+                        {
+                            // Only the first output line is parsed. Missing JSON members surface
+                            // as runtime binder exceptions rather than as a false status.
+                            dynamic elements =
+                                Newtonsoft.Json.JsonConvert.DeserializeObject<System.Dynamic.ExpandoObject>(outputDto.Output.FirstOrDefault());
+
+                            #region Set Execution Status
+
+                            bool executionStatus = elements.Status;
+
+                            if (executionStatus)
+                            {
+                                if (elements.ExecutionOutput.ExecutionStatus)
+                                    statusDto.IsSuccess = true;
+                            }
+
+                            #endregion
+                        }
+                    }
+                }
+
+                #endregion
+            }
+
+            statusDto.Message = ConstStatusMessages.DatabaseAdditionMessage;
 
             return statusDto;
         }
 
         /// <summary>
-        /// Same outcome rules as AddDatabaseRbx, for a backup of the database to targetPath +
-        /// backupFileName.
+        /// Same outcome rules as AddDatabaseRbx, using the BackupSqlDatabase script. backupFileName
+        /// travels as SourcePath, and serverName fills both InstanceName and ServerName.
         /// </summary>
         public StatusDto BackupMasterDatabaseRbx(int serverId, string databaseName, string backupFileName, string targetPath,
             string serverName, string adminName, string adminPassword)
@@ -807,50 +929,125 @@ namespace BRARENEX.Workflow.Apis.Transactions
             StatusDto statusDto = new StatusDto();
             statusDto.IsSuccess = false;
 
-            #region Backup Database
+            WinRmInputDto dto = new WinRmInputDto();
 
-            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
-            {
-                var backedUp = endpoint.BackupDatabase(new BackupDatabasePDto
-                {
-                    DatabaseName = databaseName,
-                    ServerName = serverName,
-                    AdminName = adminName,
-                    AdminPassword = adminPassword,
-                    BackupFilePath = targetPath + backupFileName
-                });
-                statusDto.IsSuccess = backedUp.IsSucceed;
-                statusDto.Message = backedUp.IsSucceed ? Messages.DatabaseBackupMessage : backedUp.StatusMessage;
-            }
+            #region Credentials
+
+            dto.ServerId = serverId;
+            dto.SourcePath = backupFileName;
+            dto.TargetPath = targetPath;
+            dto.DatabaseName = databaseName;
+            dto.InstanceName = dto.ServerName = serverName;
+            dto.UserName = adminName;
+            dto.Password = adminPassword;
 
             #endregion
+
+            if (WinRmRbxManagerFactory.GetManager(EnumServer.ServerRoles.Sql.ToString()) != null)
+            {
+                #region Backup Sql Database
+
+                IWinRmManager dbManager =
+                    WinRmRbxManagerFactory.GetManager(EnumServer.ServerRoles.Sql.ToString());
+
+                if (dbManager != null)
+                {
+                    WinRmOutputDto outputDto =
+                        dbManager.CallPowerShellScript(WinRmEnums.PowershellScript.BackupSqlDatabase, dto);
+
+                    if (outputDto.Status)
+                    {
+                        if (outputDto.Output != null)
+                        {
+                            dynamic elements =
+                                Newtonsoft.Json.JsonConvert.DeserializeObject<System.Dynamic.ExpandoObject>(outputDto.Output.FirstOrDefault());
+
+                            #region Set Execution Status
+
+                            bool executionStatus = elements.Status;
+
+                            if (executionStatus)
+                            {
+                                if (elements.ExecutionOutput.ExecutionStatus)
+                                    statusDto.IsSuccess = true;
+                            }
+
+                            #endregion
+
+                        }
+                    }
+                }
+
+                #endregion
+            }
+
+            statusDto.Message = ConstStatusMessages.DatabaseAdditionMessage;
 
             return statusDto;
         }
 
         /// <summary>
-        /// Same outcome rules as AddDatabaseRbx, for a restore of the database from sourcePath.
-        /// Instance and admin credentials come from the role of dbDetails.
+        /// Same outcome rules as AddDatabaseRbx, using the RestoreSqlDatabase script. Instance,
+        /// server, path and admin credentials all come from dbDetails.
         /// </summary>
         public StatusDto RestoreDatabaseRbx(int serverId, string sourcePath, DatabaseDto dbDetails)
         {
             StatusDto statusDto = new StatusDto();
             statusDto.IsSuccess = false;
 
-            #region Restore Database
+            WinRmInputDto dto = new WinRmInputDto();
 
-            string serverIp = null;
-            var credentials = GetDatabaseCredentials(dbDetails.ServerRoleId, dbDetails.InstanceName, dbDetails.Provider, ref serverIp, ref serverId);
-            credentials.DatabaseName = dbDetails.DatabaseName;
-            credentials.BackupFilePath = sourcePath;
-            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
-            {
-                var restored = endpoint.RestoreDatabase(credentials);
-                statusDto.IsSuccess = restored.IsSucceed;
-                statusDto.Message = restored.IsSucceed ? Messages.DatabaseRestoreMessage : restored.StatusMessage;
-            }
+            #region Credentials
+
+            dto.ServerId = serverId;
+            dto.SourcePath = sourcePath;
+            dto.DatabaseName = dbDetails.DatabaseName;
+            dto.DatabasePath = dbDetails.DatabasePath;
+            dto.InstanceName = dto.ServerName = dbDetails.DatabaseServerName;
+            dto.UserName = dbDetails.AdminName;
+            dto.Password = dbDetails.AdminPassword;
 
             #endregion
+
+            if (WinRmRbxManagerFactory.GetManager(EnumServer.ServerRoles.Sql.ToString()) != null)
+            {
+                #region Restore Sql Database
+
+                IWinRmManager dbManager =
+                    WinRmRbxManagerFactory.GetManager(EnumServer.ServerRoles.Sql.ToString());
+
+                if (dbManager != null)
+                {
+                    WinRmOutputDto outputDto =
+                        dbManager.CallPowerShellScript(WinRmEnums.PowershellScript.RestoreSqlDatabase, dto);
+
+                    if (outputDto.Status)
+                    {
+                        if (outputDto.Output != null)
+                        {
+                            dynamic elements =
+                                Newtonsoft.Json.JsonConvert.DeserializeObject<System.Dynamic.ExpandoObject>(outputDto.Output.FirstOrDefault());
+
+                            #region Set Execution Status
+
+                            bool executionStatus = elements.Status;
+
+                            if (executionStatus)
+                            {
+                                if (elements.ExecutionOutput.ExecutionStatus)
+                                    statusDto.IsSuccess = true;
+                            }
+
+                            #endregion
+
+                        }
+                    }
+                }
+
+                #endregion
+            }
+
+            statusDto.Message = ConstStatusMessages.DatabaseRestoreMessage;
 
             return statusDto;
         }
@@ -859,34 +1056,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #region Methods
 
+        /// <summary>
+        /// The endpoints transaction set or made before, or the one create makes when there is none.
+        /// </summary>
+        private IEndpointsTransaction GetProperty(Func<IEndpointsTransaction> create)
+        {
+            return _endpoints ?? (_endpoints = create());
+        }
+
         private static bool Matches(string value, string search)
         {
             return string.IsNullOrEmpty(search) || (value ?? "").IndexOf(search, StringComparison.OrdinalIgnoreCase) >= 0;
-        }
-
-        private static IEnumerable<T> Page<T>(IEnumerable<T> rows, PaginationDto page)
-        {
-            var pageSize = page.PageSize > 0 ? page.PageSize : AppSettings.PageSize;
-            var current = page.CurrentPage > 0 ? page.CurrentPage : 1;
-            return rows.Skip((current - 1) * pageSize).Take(pageSize);
-        }
-
-        private static DatabaseDto ToDto(UnitOfWorkScope scope, Database database)
-        {
-            var dto = database.MapTo<DatabaseDto>();
-            var userIds = scope.Repository<DatabaseUserMapping>().Where(m => m.DatabaseId == database.DatabaseId).Select(m => m.UserId).ToList();
-            dto.DatabaseUserList = scope.Repository<DatabaseUser>().Where(u => userIds.Contains(u.DatabaseUserId) && !u.DeleteFlag)
-                .Select(u => u.DatabaseUserName).OrderBy(n => n).ToList();
-            return dto;
-        }
-
-        private static DatabaseUserDto ToDto(UnitOfWorkScope scope, DatabaseUser user)
-        {
-            var dto = user.MapTo<DatabaseUserDto>();
-            var databaseIds = scope.Repository<DatabaseUserMapping>().Where(m => m.UserId == user.DatabaseUserId).Select(m => m.DatabaseId).ToList();
-            dto.DatabaseList = scope.Repository<Database>().Where(d => databaseIds.Contains(d.DatabaseId) && !d.DeleteFlag)
-                .Select(d => d.DatabaseName).OrderBy(n => n).ToList();
-            return dto;
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             providerType = providerType ?? new ProviderSearchDto();
             using (var scope = new UnitOfWorkScope(true))
             {
-                var providers = scope.Repository<Providers>()
+                var providers = scope.Repository<DAL.Entities.Providers>()
                     .Where(p => (string.IsNullOrEmpty(providerType.RoleName) || p.RoleName == providerType.RoleName)
                                 && (string.IsNullOrEmpty(providerType.ProviderType) || p.ProviderType == providerType.ProviderType))
                     .OrderBy(p => p.DisplayName).ToList();

@@ -15,8 +15,7 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// The databases routes through the in-memory server to PostgreSQL and the database agent
-    /// stand-in, on a server whose database role has an SQL Server and a MySQL instance, for a
-    /// customer whose plan holds two databases.
+    /// stand-in, on a server whose database role has an SQL Server and a MySQL instance.
     /// </summary>
     public class DatabasesTests : IDisposable
     {
@@ -34,15 +33,11 @@ namespace BRARENEX.Tests.Apis
                 SqlInstances = new List<SqlInstance> { new SqlInstance { ServerName = "SQL1", AdminName = "sa", AdminPassword = "sa-secret", DatabasePath = @"D:\Data" } },
                 MySqlInstances = new List<MySqlInstance> { new MySqlInstance { ServerName = "MYSQL1", AdminName = "root", AdminPassword = "root-secret" } }
             });
-            HostingServer.Sql(@"INSERT INTO ""plan"" (""planid"", ""displayname"", ""ownerid"") VALUES (9001, 'test-db-plan', 1);
-                INSERT INTO ""planresource"" (""planid"", ""resourceid"", ""quantity"") SELECT 9001, ""resourceid"", 2 FROM ""resource"" WHERE ""systemname"" = 'Databases';
-                INSERT INTO ""soldplan"" (""planid"", ""userid"", ""quantity"", ""ownerid"") VALUES (9001, " + Owner + ", 1, 1)");
         }
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""databasetask""; DELETE FROM ""databaseusermapping""; DELETE FROM ""databaseuser""; DELETE FROM ""database"";
-                DELETE FROM ""soldplan"" WHERE ""planid"" = 9001; DELETE FROM ""planresource"" WHERE ""planid"" = 9001; DELETE FROM ""plan"" WHERE ""planid"" = 9001");
+            HostingServer.Sql(@"DELETE FROM ""databasetask""; DELETE FROM ""databaseusermapping""; DELETE FROM ""databaseuser""; DELETE FROM ""database""");
             _server.Dispose();
         }
 
@@ -87,17 +82,26 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task A_database_beyond_the_plans_quota_is_refused_and_not_made()
+        public async Task A_database_the_instance_refuses_is_answered_400_and_not_stored()
         {
             await _server.Ok(HttpMethod.Post, "databases", Database("one", "mssql", "SQL1"));
-            await _server.Ok(HttpMethod.Post, "databases", Database("two", "mysql", "MYSQL1"));
 
-            var (status, answer) = await _server.Send(HttpMethod.Post, "databases", Database("three", "mssql", "SQL1"));
+            var (status, _) = await _server.Send(HttpMethod.Post, "databases", Database("one", "mssql", "SQL1"));
 
             Assert.Equal(HttpStatusCode.BadRequest, status);
-            Assert.Equal("The owner's plans allow no database beyond the 2 held already.", (string)answer["Message"]);
-            Assert.False(_agent.InstanceOf(new BRARENEX.Common.Provisioning.Dtos.Databases.DatabaseBasePDto { ServerName = "SQL1" }).Databases.ContainsKey("three"));
-            Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""database"""));
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""database"""));
+        }
+
+        [Fact]
+        public async Task The_instances_databases_are_listed_with_those_the_panel_holds_marked_imported()
+        {
+            await _server.Ok(HttpMethod.Post, "databases", Database("shopdb", "mssql", "SQL1"));
+            _agent.InstanceOf(new BRARENEX.Common.Provisioning.Dtos.Databases.DatabaseBasePDto { ServerName = "SQL1" }).Databases["legacy"] = new DatabaseAgentStandIn.Database();
+
+            var listed = await _server.Ok(HttpMethod.Get, "databases/system?ServerRoleId=" + _roleId + "&InstanceName=SQL1");
+
+            var imported = listed["Databases"].ToDictionary(d => (string)d["DatabaseName"], d => (bool)d["IsImported"]);
+            Assert.Equal(new Dictionary<string, bool> { ["shopdb"] = true, ["legacy"] = false }, imported);
         }
 
         private JObject Database(string name, string provider, string instance)

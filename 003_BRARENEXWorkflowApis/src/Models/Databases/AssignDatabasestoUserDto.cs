@@ -20,5 +20,12 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
         public string Provider { get; set; }
         public string DatabaseUserName { get; set; }
         public int ServerRoleId { get; set; }
+        /// <summary>
+        /// The databases to assign the user to (Assign false) or to take it from (Assign true).
+        /// </summary>
+        [IgnoreDataMember]
+        public List<int> DatabaseIds { get; set; }
+        [IgnoreDataMember]
+        public bool Assign { get; set; }
     }
 }

@@ -22,5 +22,12 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
         public string InstanceName { get; set; }
         public string Provider { get; set; }
         public int ServerRoleId { get; set; }
+        /// <summary>
+        /// The database users to assign (Assign false) or to take back (Assign true).
+        /// </summary>
+        [IgnoreDataMember]
+        public List<int> UserIds { get; set; }
+        [IgnoreDataMember]
+        public bool Assign { get; set; }
     }
 }

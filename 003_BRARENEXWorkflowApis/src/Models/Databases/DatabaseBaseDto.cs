@@ -1,7 +1,10 @@
 namespace BRARENEX.Workflow.Apis.Models.Databases
 {
+    using BRARENEX.Common.Provisioning.Dtos.Databases;
     using BRARENEX.Workflow.Apis.Attributes;
+    using BRARENEX.Workflow.Apis.Managers.Databases.Interfaces;
     using BRARENEX.Workflow.Apis.Models.Shared;
+    using BRARENEX.Workflow.Apis.Transactions;
 
     /// <summary>
     /// Shared connection details for a database and its server. Port is held as a string, not a
@@ -9,7 +12,7 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
     /// the password in the form that attribute expects rather than storing or logging it as plain
     /// text.
     /// </summary>
-    public class DatabaseBaseDto : StatusDto
+    public class DatabaseBaseDto : StatusDto, IDatabaseManager
     {
         /// <summary>
         /// Gets or sets the Id of the Database Server
@@ -56,5 +59,27 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
         /// </summary>
         [Encrypt]
         public string AdminPassword { get; set; }
+
+        /// <summary>
+        /// Connects to the database named on the server of ServerId, through its databases agent.
+        /// </summary>
+        public ConnectivityDto CheckConnectivity(IDatabaseManager databaseManager)
+        {
+            var manager = (DatabaseBaseDto)databaseManager;
+            using (var endpoint = new EndpointsTransaction().GetDatabasesEndpoint(manager.ServerId))
+            {
+                var result = endpoint.CheckConnectivity(new DatabaseBasePDto
+                {
+                    Provider = manager.Provider,
+                    ServerName = manager.ServerName,
+                    IpAddress = manager.IpAddress,
+                    Port = manager.Port,
+                    DatabaseName = manager.DatabaseName,
+                    AdminName = manager.AdminName,
+                    AdminPassword = manager.AdminPassword
+                });
+                return new ConnectivityDto { IsSuccess = true, IsConnected = result.IsConnected, Message = result.Message };
+            }
+        }
     }
 }

@@ -118,6 +118,17 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
         public string ServerName { get; set; }
 
         /// <summary>
+        /// The instance and its administrator, as a restore on the instance reads them; set on the
+        /// server, never sent.
+        /// </summary>
+        [IgnoreDataMember]
+        public string DatabaseServerName { get; set; }
+        [IgnoreDataMember]
+        public string AdminName { get; set; }
+        [IgnoreDataMember]
+        public string AdminPassword { get; set; }
+
+        /// <summary>
         /// Gets or sets the user id of the api user
         /// </summary>
         [IgnoreDataMember]
@@ -133,5 +144,14 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
         /// Gets or sets the disk space allocated to a website in percentage
         /// </summary>
         public decimal DiskSpaceUsage { get; set; }
+
+        /// <summary>
+        /// In a list of an instance's own rows: whether the panel holds it (and holds it deleted),
+        /// the server that holds the one of that name, and the server that holds the instance.
+        /// </summary>
+        public bool IsImported { get; set; }
+        public bool IsDeleted { get; set; }
+        public string ImportedServerName { get; set; }
+        public int InstanceId { get; set; }
     }
 }

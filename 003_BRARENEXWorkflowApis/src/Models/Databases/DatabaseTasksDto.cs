@@ -11,5 +11,9 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
         /// Counts all matching tasks, which can exceed the number in DatabaseTasks.
         /// </summary>
         public int TotalRecords { get; set; }
+        /// <summary>
+        /// The names of the list's columns.
+        /// </summary>
+        public List<string> Headers { get; set; }
     }
 }

@@ -43,5 +43,14 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string ServerName { get; set; }
         public int DatabaseId { get; set; }
+
+        /// <summary>
+        /// In a list of an instance's own rows: whether the panel holds it (and holds it deleted),
+        /// the server that holds the one of that name, and the server that holds the instance.
+        /// </summary>
+        public bool IsImported { get; set; }
+        public bool IsDeleted { get; set; }
+        public string ImportedServerName { get; set; }
+        public int InstanceId { get; set; }
     }
 }

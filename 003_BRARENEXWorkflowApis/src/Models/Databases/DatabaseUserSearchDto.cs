@@ -24,6 +24,13 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
         public int ServerRoleId { get; set; }
         public string InstanceName { get; set; }
         /// <summary>
+        /// ConstLookups.ACTIVE lists only the rows not deleted; IsDeleted lists the deleted ones instead.
+        /// </summary>
+        [IgnoreDataMember]
+        public int StatusCodeId { get; set; }
+        [IgnoreDataMember]
+        public bool IsDeleted { get; set; }
+        /// <summary>
         /// Defaults to false when omitted, as any bool does.
         /// </summary>
         public bool OnlyDirectUsers { get; set; }

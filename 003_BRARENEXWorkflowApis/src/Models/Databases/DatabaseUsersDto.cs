@@ -11,5 +11,9 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
     {
         public IList<DatabaseUserDto> DatabaseUsers { get; set; }
         public int TotalRecords { get; set; }
+        /// <summary>
+        /// The names of the list's columns.
+        /// </summary>
+        public List<string> Headers { get; set; }
     }
 }

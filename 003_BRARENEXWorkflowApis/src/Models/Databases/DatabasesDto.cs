@@ -19,5 +19,10 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
         /// Gets or sets the total records matching the criteria without pagination
         /// </summary>
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// The names of the list's columns
+        /// </summary>
+        public List<string> Headers { get; set; }
     }
 }

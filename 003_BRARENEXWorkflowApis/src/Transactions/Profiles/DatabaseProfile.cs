@@ -15,6 +15,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
             CreateMap<DatabaseDto, Database>().ReverseMap();
             CreateMap<DatabaseUserDto, DatabaseUser>().ReverseMap();
             CreateMap<DatabaseTaskDto, DatabaseTask>().ReverseMap();
+            CreateMap<UpdateDatabaseDto, Database>();
+            CreateMap<Web.Entities.InstanceDetail, BRARENEX.Common.Provisioning.Dtos.Databases.DatabaseBasePDto>();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
             CreateMap<Country, CountryDto>();
             CreateMap<State, StateDto>();
             CreateMap<Platform, PlatformDto>();
-            CreateMap<Providers, ProviderDto>();
+            CreateMap<DAL.Entities.Providers, ProviderDto>();
         }
     }
 }

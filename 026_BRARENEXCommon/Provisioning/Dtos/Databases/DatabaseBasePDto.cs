@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.Common.Provisioning.Dtos.Databases
@@ -59,5 +60,25 @@ namespace BRARENEX.Common.Provisioning.Dtos.Databases
         /// </summary>
         [DataMember]
         public string BackupFilePath { get; set; }
+
+        /// <summary>
+        /// The server that holds the instance, its address, and the instance's settings by name
+        /// (the *_password ones encrypted where they are read); kept by the workflow, not sent.
+        /// </summary>
+        public int ServerId { get; set; }
+
+        public string ServerIpAddress { get; set; }
+
+        public List<DatabaseResourcePDto> Resource { get; set; }
+    }
+
+    /// <summary>
+    /// One setting of a database instance: its name and value.
+    /// </summary>
+    public class DatabaseResourcePDto
+    {
+        public string ResourceName { get; set; }
+
+        public string ResourceAttribute { get; set; }
     }
 }

@@ -1,0 +1,13 @@
+namespace BRARENEX.Common.Provisioning.Constants.Server
+{
+    public static class EnumServer
+    {
+        /// <summary>
+        /// The server roles whose scripts a manager runs.
+        /// </summary>
+        public enum ServerRoles
+        {
+            Sql
+        }
+    }
+}
