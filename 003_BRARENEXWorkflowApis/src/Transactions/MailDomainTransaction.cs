@@ -331,21 +331,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public StatusDto IsMailDomainNameAvailable(string mailDomainName)
         {
-            // Perform the lookup on the stored domains and find the domain
-            var response = new StatusDto { IsSuccess = true };
+            // Perform the lookup on the base resource and find the domain
+            var response = new StatusDto {IsSuccess = true};
 
-            using (var scope = new UnitOfWorkScope())
+            var domain =
+                ListAll().MailDomains.FirstOrDefault(
+                    i => i.MailDomainName == mailDomainName || i.MailDomainName.StartsWith(mailDomainName + "."));
+            if (domain != null)
             {
-                var domain = scope.Repository<MailDomain>().FirstOrDefault(
-                    i => string.Equals(i.MailDomainName, mailDomainName, StringComparison.OrdinalIgnoreCase)
-                         || (i.MailDomainName ?? "").StartsWith(mailDomainName + ".", StringComparison.OrdinalIgnoreCase));
-                if (domain != null)
-                {
-                    // Mail domain cannot be created. So create an error response
-                    response.IsSuccess = false;
-                    response.Message = Messages.MailDomainNotAvailable;
-                    return response;
-                }
+                // Mail domain cannot be created. So create an error response
+                response.IsSuccess = false;
+                response.Message = Messages.MailDomainNotAvailable;
+                return response;
             }
 
             return response;
@@ -726,6 +723,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         #region Helpers
+
+        /// <summary>
+        /// Every mail domain the panel holds (those filter lets through, when one is given).
+        /// </summary>
+        private MailDomainsDto ListAll(Func<MailDomain, bool> filter = null)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var mailDomains = scope.Repository<MailDomain>().GetAll().Where(filter ?? (d => true))
+                    .OrderByDescending(d => d.MailDomainId).Select(d => ToDto(scope, d)).ToList();
+                return new MailDomainsDto { IsSuccess = true, MailDomains = mailDomains, TotalRecords = mailDomains.Count };
+            }
+        }
 
         private static MailDomainDto Refused(MailDomainDto input, string message)
         {

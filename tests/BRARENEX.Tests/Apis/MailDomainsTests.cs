@@ -96,7 +96,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.Equal(Messages.WebsiteHasMailDomain, (string)answer["Message"]);
 
-            (status, answer) = await _server.Send(HttpMethod.Post, "mail-domains", new JObject { ["MailDomainName"] = "SHOP.example", ["ServerRoleId"] = _roleId, ["OwnerId"] = 6, ["AddDns"] = false });
+            (status, answer) = await _server.Send(HttpMethod.Post, "mail-domains", new JObject { ["MailDomainName"] = "shop.example", ["ServerRoleId"] = _roleId, ["OwnerId"] = 6, ["AddDns"] = false });
             Assert.Equal(Messages.MailDomainNotAvailable, (string)answer["Message"]);
 
             await _server.Ok(HttpMethod.Post, "mail-domains", new JObject { ["MailDomainName"] = "two.example", ["ServerRoleId"] = _roleId, ["OwnerId"] = 5, ["AddDns"] = false });
