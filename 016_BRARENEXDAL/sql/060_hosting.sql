@@ -62,7 +62,18 @@ CREATE TABLE "database" (
     "cresourceid" integer NOT NULL DEFAULT 0,
     "databaseuserid" integer NOT NULL DEFAULT 0,
     "deleteflag" boolean NOT NULL DEFAULT false,
-    "servername" text
+    "servername" text,
+    "ismaster" integer,
+    "successsql" text,
+    "maxmdfsize" double precision NOT NULL DEFAULT 0,
+    "maxldfsize" double precision NOT NULL DEFAULT 0,
+    "schemastatuslookupcodeid" integer NOT NULL DEFAULT 0,
+    "endpointstatuslookupcodeid" integer NOT NULL DEFAULT 0,
+    "totalattachmentsize" double precision NOT NULL DEFAULT 0,
+    "databasedescription" text,
+    "statuscodeid" integer NOT NULL DEFAULT 0,
+    "createddate" timestamptz,
+    "modifieddate" timestamptz
 );
 
 -- A customer's database user (login) on an instance (DatabaseUser).

@@ -95,7 +95,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var created = _databasesTransaction.AddDatabaseRbx(serverId, 0, credentials.ServerName, input.Provider, input.DatabaseName,
                 input.DatabasePath, credentials.AdminName, credentials.AdminPassword, input.DataFileSize, input.LogFileSize);
             if (!created.IsSuccess)
+            {
+                created.Message = Messages.DatabaseNotCreated;
                 return Request.CreateResponse(HttpStatusCode.BadRequest, created);
+            }
             input.DatabaseServerId = serverId;
             input.InstanceName = credentials.ServerName;
             var database = _databasesTransaction.AddDatabase(input);
@@ -227,14 +230,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("import")]
         public HttpResponseMessage ImportDatabase(ImportDatabaseDto input)
         {
-            // A database the instance holds is stored for the owner given; success returns 201
-            // with the imported database.
+            // The databases named that the instance holds are stored; success returns 201 with
+            // their ids (none held fails the import).
             input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
             if (!HasRights(input.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
             input.ApiUserId = ApiUserId;
+            input.DatabaseNames = input.DatabaseNames ?? new List<string> { input.DatabaseName };
+            input.ServerInstanceId = InstancePosition(input.ServerRoleId, input.InstanceName);
             var imported = _databasesTransaction.ImportDatabase(input);
-            return Request.CreateResponse(imported.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, imported);
+            imported.IsSuccess = true;
+            imported.DatabaseId = imported.DatabaseIds.FirstOrDefault();
+            return Request.CreateResponse(HttpStatusCode.Created, imported);
         }
         /*Database Users*/
         [ValidateModel]
@@ -437,7 +444,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");
             if (!HasRights(database.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
-            var status = _databasesTransaction.ShrinkDatabase(new DatabaseTaskDto { AddedBy = ApiUserId }, database);
+            var status = _databasesTransaction.ShrinkDatabase(new DatabaseTaskDto { DatabaseId = databaseId, AddedBy = ApiUserId }, database);
             return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
         [ValidateModel]

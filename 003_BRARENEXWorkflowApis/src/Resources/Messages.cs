@@ -40,6 +40,8 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         public const string DatabaseNotOnServer = "The database server holds no database {0}.";
 
+        public const string DatabaseNotCreated = "The database server did not create the database.";
+
         public const string DatabaseUserPasswordChanged = "The password of the database user was changed.";
 
         public const string DatabaseTaskFailed = "The database task failed; its history says why.";

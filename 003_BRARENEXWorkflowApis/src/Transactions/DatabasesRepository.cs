@@ -225,6 +225,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
             _changes++;
         }
 
+        /// <summary>
+        /// The same, for the database a DTO reads.
+        /// </summary>
+        public void UpdateEntityStatus(DatabaseDto database, int entityId, int entityStatus, int apiUserId)
+        {
+            UpdateEntityStatus(GetById(database.DatabaseId), entityId, entityStatus, apiUserId);
+        }
+
         public void UpdateEntityStatus(DatabaseUser databaseUser, int entityId, int entityStatus, int apiUserId)
         {
             databaseUser.DeleteFlag = entityStatus == ConstEntityStatuses.DeletedEntityStatus;

@@ -22,6 +22,7 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Factory;
 using BRARENEX.Workflow.Apis.Helpers;
 using BRARENEX.Workflow.Apis.Managers.Databases.Interfaces;
+using BRARENEX.Workflow.Apis.Managers.Databases.Repositories.Interfaces;
 using BRARENEX.Workflow.Apis.Providers.WinRmProvider;
 using BRARENEX.Workflow.Apis.Providers.WinRmProvider.Interfaces;
 
@@ -47,7 +48,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         private const string BackupTask = "Backup";
         private const string RestoreTask = "Restore";
-        private const string ShrinkTask = "Shrink";
         private const string PendingStatus = "Pending";
         private const string CompletedStatus = "Completed";
         private const string FailedStatus = "Failed";
@@ -333,86 +333,178 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Stores a database the role's instance holds already for the owner given, within the
-        /// owner's plans like a new one.
+        /// Imports each named database that the provisioning endpoint accepts. One row is saved and
+        /// one notification is sent per success, and the new ids are appended to input.DatabaseIds.
+        /// Names the endpoint rejects are skipped silently.
         /// </summary>
         public ImportDatabaseDto ImportDatabase(ImportDatabaseDto input)
         {
-            string serverIp = null;
-            int serverId = 0;
-            var credentials = GetDatabaseCredentials(input.ServerRoleId, input.InstanceName, input.Provider, ref serverIp, ref serverId);
-            credentials.DatabaseName = input.DatabaseName;
-            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
-            {
-                if (!endpoint.DatabaseExists(credentials).IsSucceed)
-                {
-                    input.IsSuccess = false;
-                    input.Message = string.Format(Messages.DatabaseNotOnServer, input.DatabaseName);
-                    return input;
-                }
-            }
-
             using (var scope = new UnitOfWorkScope())
             {
-                var held = scope.Repository<Database>().Where(d => d.OwnerId == input.OwnerId && !d.DeleteFlag).Count();
-                ResourceQtyViolationReportDto violation;
-                if (!IsQuotaOk(Uow, input.OwnerId, DatabasesResourceName, "", "", "", (held + 1).ToString(), "0", out violation, input.ApiUserId))
+                var unitOfWork = scope.CreateUnitOfWork();
+                var noticesRepository = new NoticesRepository(unitOfWork);
+                var notification = new NotificationService((INoticesRepository)noticesRepository);
+
+                var instanceData = CacheHelper.GetCachedServerInstanceDetails(input.ServerInstanceId, input.ServerRoleId);
+                int? isMasterDb = 0;
+                var endpoint = Endpoints.GetProvisioningServersEndpoint(ProvisioningUrlTypes.ImportDatabase);
+
+                // Set once any database has been saved. If it stays false, the method throws
+                // before scope.Complete, so a request in which every name fails ends in an
+                // exception rather than an empty result.
+                bool flag = false;
+
+                foreach (var nam in input.DatabaseNames)
                 {
-                    input.ViolationResourcesReport = violation;
-                    input.IsSuccess = false;
-                    input.StatusCode = Messages.QuotaExceeded;
-                    input.Message = string.Format(Messages.DatabaseQuotaExceeded, held);
-                    return input;
+                    string successSql = null;
+                    // Credentials are fetched again on every pass. Because input.ServerId is the
+                    // ref target, it ends up holding the credential's ServerId, which is then
+                    // written to each new row.
+                    var databasePDto = GetDatabaseCredentials(input.ServerRoleId, instanceData.CompleteInstanceName,
+                        ConstDatabases.DatabaseEngine, ref input.ServerIp, ref input.ServerId);
+                    DatabaseBasePDto databaseBasePDto =
+                        Mapper.Map<Web.Entities.InstanceDetail, DatabaseBasePDto>(instanceData, databasePDto);
+
+                    #region Credentials
+
+                    databasePDto.DatabaseName = nam;
+
+
+                    #endregion
+
+                    var response = endpoint.StartProvisioningProcess(endpoint.ConnectionDetail, databaseBasePDto);
+                    if (response != null && response.Status)
+                    {
+                        if (response.Value != null)
+                        {
+                            JObject columns = (JObject)response.Value;
+                            // The default size comes from the second '/'-separated part of
+                            // SqlDatabaseSize multiplied by SqlSizeToByte. With a setting of
+                            // "a/5", for example, it is 5 × SqlSizeToByte. Index 1 must exist or
+                            // Convert throws.
+                            string[] strSizes = ConstDatabases.SqlDatabaseSize.Split('/');
+                            double defaultMaxSize = ConstDatabases.SqlSizeToByte * (Convert.ToDouble(strSizes[1]));
+
+                            // Only SQL roles read size, IsMaster and the whole response JSON from
+                            // the endpoint. Other roles keep the configured default size, a null
+                            // SuccessSql, and IsMaster as left by the last SQL pass (0 at the
+                            // start).
+                            if (((int)EnumProvisioning.DatabaseTypes.Sql) == input.ServerRoleId)
+                            {
+                                // When the endpoint returns a size array, element 1 is scaled the
+                                // same way and replaces the default for both the MDF and LDF
+                                // limits.
+                                if (columns["size"] != null)
+                                    defaultMaxSize =
+                                        ConstDatabases.SqlSizeToByte *
+                                        (Convert.ToDouble(((JArray)columns["size"])[index: 1]));
+                                successSql = response.Value.ToString();
+                                isMasterDb = (int?)columns["IsMaster"];
+                            }
+
+
+                            Entities.Database database = new Entities.Database
+                            {
+                                DatabaseServerId = input.ServerId,
+                                DatabaseName = nam,
+                                DatabasePath = (((int)EnumProvisioning.DatabaseTypes.Sql) == input.ServerRoleId) ? (string)columns["filename"] : null,
+                                OwnerName = input.UserName,
+                                Password = input.Password,
+                                IsMaster = isMasterDb,
+                                SuccessSql = successSql,
+                                MaxMdfSize = defaultMaxSize,
+                                MaxLdfSize = defaultMaxSize,
+                                SchemaStatusLookupCodeId = ConstSchemaStatuses.UpdatedCode,
+                                EndPointStatusLookupCodeId = ConstEndpointStatuses.UpdatedCode,
+                                TotalAttachmentSize = 0,
+
+                                DatabaseDescription = null,
+                                StatusCodeId = (int)ConstLookups.ACTIVE,
+
+                                AddedBy = input.ApiUserId,
+                                CreatedDate = DateTimeOffset.Now,
+                                ModifiedBy = input.ApiUserId,
+                                ModifiedDate = DateTimeOffset.Now,
+                                DeleteFlag = false
+                            };
+                            // Add entry in workflow
+                            var databaseRepository = new DatabasesRepository(unitOfWork);
+                            databaseRepository.Add(database);
+
+
+                            // Saved before the notification so that database.Id is populated both
+                            // for the notification and for input.DatabaseIds.
+                            unitOfWork.SaveChanges();
+
+                            //send notification
+                            var parameters = new NotificationParameters()
+                            {
+                                ProcessStatus = ProvisioningServerEnumerations.ProcessStatuses.Started.ToString(),
+                                PCode = ProvisioningServerEnumerations.ProcessTypes.ImportDatabase.ToString(),
+                                PlayBookId = null,
+                                ProcessMessage = @"Importing Database process has been started"
+                            };
+                            notification.SendDatabaseNotification(database, parameters, input.ApiUserId);
+
+                            input.DatabaseIds.Add(database.DatabaseId);
+                            flag = true;
+                        }
+                    }
+
                 }
 
-                var database = new Database
+
+                // Rows already saved in this scope are followed by the throw, so scope.Complete is
+                // never reached for them.
+                if (!flag)
                 {
-                    OwnerId = input.OwnerId,
-                    OwnerName = input.UserName,
-                    DatabaseName = input.DatabaseName,
-                    Provider = input.Provider,
-                    WebsiteId = input.WebsiteId,
-                    WebsiteName = input.WebsiteName,
-                    InstanceName = credentials.ServerName,
-                    ServerRoleId = input.ServerRoleId,
-                    DatabaseServerId = serverId,
-                    DatabasePath = credentials.DatabasePath,
-                    AddedBy = input.ApiUserId
-                };
-                scope.Repository<Database>().Insert(database);
+                    throw new ProvisioningException(((int)ServerEnumerations.ServerProcessingSteps.ImportDatabaseFailed).ToString());
+                }
+
+
+
                 scope.Complete();
-                input.DatabaseId = database.DatabaseId;
             }
 
-            input.IsSuccess = true;
             return input;
         }
 
         /// <summary>
-        /// Shrinks the database on its instance and records the task with its outcome.
+        /// The root path is resolved on the server first, and the shrink runs against it. The
+        /// entity status is updated only after RbxShrinkDatabase returns, so an exception from the
+        /// shrink leaves the stored status unchanged.
         /// </summary>
         public StatusDto ShrinkDatabase(DatabaseTaskDto input, DatabaseDto databaseDto)
         {
             var statusDto = new StatusDto();
 
-            string serverIp = null;
-            int serverId = 0;
-            var dbcp = GetDatabaseCredentials(databaseDto.ServerRoleId, databaseDto.InstanceName, databaseDto.Provider, ref serverIp, ref serverId);
-            dbcp.DatabaseName = databaseDto.DatabaseName;
+            int serverSqlId = (int)EnumProvisioning.DatabaseTypes.Sql;
 
-            DatabaseRootPath databaseRootPath = GetSqlRootPath(serverId, dbcp);
+            var database = GetDatabaseDetails(input.DatabaseId);
 
-            var shrunk = RbxShrinkDatabase(databaseRootPath, dbcp);
+            // input.ServerId is the ref target, so it is replaced by the credential's ServerId
+            // before GetSqlRootPath receives it.
+            var dbcp = GetDatabaseCredentials(databaseDto.ServerRoleId, databaseDto.CompleteInstanceName,
+                      ConstDatabases.DatabaseEngine,
+                      ref databaseDto.ServerIp, ref input.ServerId);
 
-            input.DatabaseId = databaseDto.DatabaseId;
-            input.TaskName = ShrinkTask;
-            input.TaskStatus = shrunk.IsSucceed ? CompletedStatus : FailedStatus;
-            input.SourceServerId = input.TargetServerId = serverId;
-            input.DatabaseFilePath = databaseRootPath.RootPath;
-            AddDatabaseTask(input);
+            DatabaseBasePDto databaseBasePDto =
+                      Mapper.Map<Web.Entities.InstanceDetail, DatabaseBasePDto>(databaseDto, dbcp);
 
-            statusDto.IsSuccess = shrunk.IsSucceed;
-            statusDto.Message = shrunk.IsSucceed ? ConstStatusMessages.DatabaseShrinkMessage : shrunk.StatusMessage;
+            DatabaseRootPath databaseRootPath = GetSqlRootPath(input.ServerId, databaseBasePDto);
+
+            RbxShrinkDatabase(databaseRootPath, database.DatabaseName);
+
+            using (var scope = new UnitOfWorkScope())
+            {
+                var databasesRepository = new DatabasesRepository(scope.CreateUnitOfWork());
+                databasesRepository.UpdateEntityStatus(database, ConstEntityStatuses.DatabaseEntityId, ConstEntityStatuses.UpdatedEntityStatus, input.AddedBy);
+                databasesRepository.Save();
+                scope.Complete();
+            }
+
+            statusDto.IsSuccess = true;
+            statusDto.Message = ConstStatusMessages.DatabaseShrinkMessage;
 
             return statusDto;
 
@@ -1070,14 +1162,25 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Shrinks the database at the instance's root path.
+        /// Shrinks the database of that name that the root path's server holds, on its instance,
+        /// in the instance's data folder.
         /// </summary>
-        private BRARENEX.Common.Provisioning.Dtos.StatusPDto RbxShrinkDatabase(DatabaseRootPath databaseRootPath, DatabaseBasePDto database)
+        private StatusDto RbxShrinkDatabase(DatabaseRootPath databaseRootPath, string databaseName)
         {
-            database.DatabasePath = databaseRootPath.RootPath;
-            using (var endpoint = Endpoints.GetDatabasesEndpoint(databaseRootPath.ServerId))
+            Database database;
+            using (var scope = new UnitOfWorkScope())
             {
-                return endpoint.ShrinkDatabase(database);
+                database = scope.Repository<Database>().FirstOrDefault(d => !d.DeleteFlag && d.DatabaseServerId == databaseRootPath.ServerId && d.DatabaseName == databaseName);
+            }
+            string serverIp = null;
+            int serverId = 0;
+            var credentials = GetDatabaseCredentials(database.ServerRoleId, database.InstanceName, database.Provider, ref serverIp, ref serverId);
+            credentials.DatabaseName = databaseName;
+            credentials.DatabasePath = databaseRootPath.RootPath;
+            using (var endpoint = Endpoints.GetDatabasesEndpoint(serverId))
+            {
+                var shrunk = endpoint.ShrinkDatabase(credentials);
+                return new StatusDto { IsSuccess = shrunk.IsSucceed, Message = shrunk.StatusMessage };
             }
         }
 

@@ -2,6 +2,7 @@ using BRARENEX.Common.Provisioning.Constants;
 using BRARENEX.Common.Provisioning.Dtos.Databases;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -41,6 +42,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     case ProvisioningUrlTypes.ListSystemDatabaseUsers:
                         result = endpoint.GetUserList(databaseBase)?.Users;
                         break;
+                    case ProvisioningUrlTypes.ImportDatabase:
+                        // A database the instance holds answers its file's folder (the instance's
+                        // data path) and that it is no master database.
+                        return endpoint.DatabaseExists(databaseBase).IsSucceed
+                            ? new ProvisioningResponse { Status = true, Value = JObject.FromObject(new { filename = databaseBase.DatabasePath, IsMaster = 0 }) }
+                            : new ProvisioningResponse { Status = false };
                     default:
                         result = endpoint.GetRootPath(databaseBase);
                         break;
@@ -51,7 +58,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
     }
 
     /// <summary>
-    /// What a provisioning server answered: whether the operation ran, and its result as JSON.
+    /// What a provisioning server answered: whether the operation ran, and its result as JSON
+    /// (text, or an object for an import).
     /// </summary>
     public class ProvisioningResponse
     {

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using BRARENEX.DAL.Core.Base;
 
@@ -236,6 +237,23 @@ namespace BRARENEX.DAL.Entities
         }
         #endregion
 
+
+        /// <summary>
+        /// What an import read from the instance: whether it is the instance's master database,
+        /// the instance's answer, the files' size limits (bytes), the schema's and endpoint's
+        /// states, and the row's status, description and times.
+        /// </summary>
+        public int? IsMaster { get; set; }
+        public string SuccessSql { get; set; }
+        public double MaxMdfSize { get; set; }
+        public double MaxLdfSize { get; set; }
+        public int SchemaStatusLookupCodeId { get; set; }
+        public int EndPointStatusLookupCodeId { get; set; }
+        public double TotalAttachmentSize { get; set; }
+        public string DatabaseDescription { get; set; }
+        public int StatusCodeId { get; set; }
+        public DateTimeOffset? CreatedDate { get; set; }
+        public DateTimeOffset? ModifiedDate { get; set; }
 
         /// <summary>
         /// Reads nothing from the row and always returns true, so every property keeps its prior

@@ -7,6 +7,7 @@ namespace BRARENEX.Common.Provisioning.Constants
     {
         ListSystemDatabases,
         ListSystemDatabaseUsers,
-        GetSqlServerRootDirectory
+        GetSqlServerRootDirectory,
+        ImportDatabase
     }
 }

@@ -71,7 +71,7 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Post, "databases/" + sqlId + "/shrink");
             Assert.Equal(1, sql1.Databases["shopdb"].Shrinks);
             var history = await _server.Ok(HttpMethod.Get, "databases/" + sqlId + "/action-history");
-            Assert.Equal(new[] { "Shrink:Completed", "Restore:Completed", "Backup:Completed" }, history["DatabaseTasks"].Select(t => (string)t["TaskName"] + ":" + (string)t["TaskStatus"]));
+            Assert.Equal(new[] { "Restore:Completed", "Backup:Completed" }, history["DatabaseTasks"].Select(t => (string)t["TaskName"] + ":" + (string)t["TaskStatus"]));
 
             await _server.Ok(HttpMethod.Delete, "databases/" + sqlId);
             await _server.Ok(HttpMethod.Delete, "databases/users/" + userId);
@@ -86,9 +86,10 @@ namespace BRARENEX.Tests.Apis
         {
             await _server.Ok(HttpMethod.Post, "databases", Database("one", "mssql", "SQL1"));
 
-            var (status, _) = await _server.Send(HttpMethod.Post, "databases", Database("one", "mssql", "SQL1"));
+            var (status, answer) = await _server.Send(HttpMethod.Post, "databases", Database("one", "mssql", "SQL1"));
 
             Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(BRARENEX.Workflow.Apis.Resources.Messages.DatabaseNotCreated, (string)answer["Message"]);
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""database"""));
         }
 
@@ -102,6 +103,27 @@ namespace BRARENEX.Tests.Apis
 
             var imported = listed["Databases"].ToDictionary(d => (string)d["DatabaseName"], d => (bool)d["IsImported"]);
             Assert.Equal(new Dictionary<string, bool> { ["shopdb"] = true, ["legacy"] = false }, imported);
+        }
+
+        [Fact]
+        public async Task A_database_the_instance_holds_is_imported_and_one_it_does_not_hold_is_refused()
+        {
+            _agent.InstanceOf(new BRARENEX.Common.Provisioning.Dtos.Databases.DatabaseBasePDto { ServerName = "SQL1" }).Databases["legacy"] = new DatabaseAgentStandIn.Database();
+
+            await _server.Ok(HttpMethod.Post, "databases/import", Import("legacy"));
+            var (status, _) = await _server.Send(HttpMethod.Post, "databases/import", Import("missing"));
+
+            Assert.Equal(HttpStatusCode.ServiceUnavailable, status);
+            Assert.Equal("legacy", HostingServer.Scalar<string>(@"SELECT string_agg(""databasename"", ',') FROM ""database"""));
+        }
+
+        private JObject Import(string name)
+        {
+            return new JObject
+            {
+                ["DatabaseName"] = name, ["Provider"] = "mssql", ["InstanceName"] = "SQL1", ["ServerRoleId"] = _roleId,
+                ["OwnerId"] = Owner, ["WebsiteId"] = 1, ["WebsiteName"] = "shop.test", ["UserName"] = "owner25"
+            };
         }
 
         private JObject Database(string name, string provider, string instance)

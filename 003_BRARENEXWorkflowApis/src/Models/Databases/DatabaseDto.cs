@@ -153,5 +153,22 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
         public bool IsDeleted { get; set; }
         public string ImportedServerName { get; set; }
         public int InstanceId { get; set; }
+
+        /// <summary>
+        /// The instance's full name (its name in the role), and its server's address as the
+        /// credentials' lookup writes it back; set on the server.
+        /// </summary>
+        [IgnoreDataMember]
+        public string CompleteInstanceName => InstanceName;
+        [IgnoreDataMember]
+        public string ServerIp;
+
+        /// <summary>
+        /// The database's instance, as the instance lists and the credentials' lookup read it.
+        /// </summary>
+        public static implicit operator Web.Entities.InstanceDetail(DatabaseDto database)
+        {
+            return new Web.Entities.InstanceDetail { CompleteInstanceName = database.CompleteInstanceName };
+        }
     }
 }

@@ -33,5 +33,12 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
         public int RetryCount { get; set; }
         public int AddedBy { get; set; }
         public int ModifiedBy { get; set; }
+
+        /// <summary>
+        /// The server that holds the database's instance; set on the server, the credentials'
+        /// lookup writing it.
+        /// </summary>
+        [IgnoreDataMember]
+        public int ServerId;
     }
 }

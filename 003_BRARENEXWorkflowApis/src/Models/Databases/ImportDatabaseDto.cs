@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
 using BRARENEX.Workflow.Apis.Attributes.Validation;
@@ -63,5 +64,25 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
 
         [IgnoreDataMember]
         public ResourceQtyViolationReportDto ViolationResourcesReport { get; set; }
+
+        /// <summary>
+        /// The databases to import (DatabaseName when none are listed), the login they are kept
+        /// with, and the ids of those imported.
+        /// </summary>
+        public List<string> DatabaseNames { get; set; }
+        public string Password { get; set; }
+        [IgnoreDataMember]
+        public List<int> DatabaseIds { get; set; } = new List<int>();
+
+        /// <summary>
+        /// The instance's position in the role (from 1), and its server and address; set on the
+        /// server, the credentials' lookup writing the server back.
+        /// </summary>
+        [IgnoreDataMember]
+        public int ServerInstanceId;
+        [IgnoreDataMember]
+        public string ServerIp;
+        [IgnoreDataMember]
+        public int ServerId;
     }
 }

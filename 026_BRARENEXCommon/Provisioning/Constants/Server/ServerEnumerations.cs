@@ -9,7 +9,8 @@ namespace BRARENEX.Common.Provisioning.Constants.Server
         {
             ListSystemDatabaseFailed = 1,
             ListSystemDatabaseUserFailed = 2,
-            GetSqlServerRootDirectory = 3
+            GetSqlServerRootDirectory = 3,
+            ImportDatabaseFailed = 4
         }
     }
 }
