@@ -188,3 +188,9 @@ CREATE TABLE "spamexpertsdomain" (
     "uuid" text,
     "updatedby" integer NOT NULL DEFAULT 0
 );
+
+-- The central file server role, whose share holds the websites' folders (a website's actions check its
+-- folder there when the website's server holds the role).
+INSERT INTO "roles" ("roleid", "systemname", "displayname", "platform", "servertype", "remoteonly", "isactiveclustersettings", "displayindex", "providerselection") VALUES
+    (15, 'CFS', 'Central File Server', 'windows', 'ServerRoles', false, false, 15, 'Cfs');
+SELECT setval(pg_get_serial_sequence('"roles"', 'roleid'), 15);

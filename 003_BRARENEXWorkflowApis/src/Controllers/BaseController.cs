@@ -66,6 +66,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
         }
 
+        /// <summary>
+        /// The account the caller acts in: none (0) for the host, else the caller's owner.
+        /// </summary>
+        protected int ConditionalOwnerId
+        {
+            get
+            {
+                return this.IsHost ? 0 : ApiUserOwnerId;
+            }
+        }
+
         protected string ApiUserName
         {
             get

@@ -2,10 +2,12 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Helpers;
 using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Models.FtpUser;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Servers;
+using BRARENEX.Workflow.Apis.Models.SystemUser;
 using BRARENEX.Workflow.Apis.Models.Website;
 using BRARENEX.Workflow.Apis.Models.WebServer;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
@@ -74,7 +76,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The caller's own websites, or those of the owner it names and has rights over.
             websiteSearchDto = websiteSearchDto ?? new WebsiteSearchDto();
             websiteSearchDto.OwnerId = websiteSearchDto.OwnerId > 0 ? websiteSearchDto.OwnerId : ConditionalApiUserId;
-            if (!HasRights(websiteSearchDto.OwnerId))
+            if (!ValidateConditionalOwnerId(websiteSearchDto.OwnerId))
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
             }
@@ -82,6 +84,53 @@ namespace BRARENEX.Workflow.Apis.Controllers
             #endregion
 
             var list = _webSitesTransaction.ListWebsites(websiteSearchDto);
+
+
+
+            int systemUserContext = 0, FtpUserContext = 0;
+
+            if (list != null)
+            {
+                for (int i = 0; i < list.Websites.Count; i++)
+                {
+                    if (list.Websites[i].RestoreStatus)
+                    {
+                        systemUserContext = _webSitesTransaction.CheckSystemUser(ConditionalApiUserId, new SystemUserDto
+                        {
+                            Skip = 0,
+                            Take = 1,
+                            WebsiteId = list.Websites[i].WebsiteId,                          
+                            
+                        });
+
+
+                        FtpUserContext = _webSitesTransaction.CheckFtpUserCount(list.Websites[i].WebsiteId, ConditionalApiUserId, new FtpUserSearchDto
+                        {
+                            Skip = 0,
+                            Take = 1,
+
+                        });
+
+
+                        if (systemUserContext > 0 || FtpUserContext > 0)
+                        {
+                            list.Websites[i].DisableRestore = "N";
+                        }
+                        else
+                        {
+                            list.Websites[i].DisableRestore =  "Y";
+                        }
+                    }
+                    else
+                    {
+                        list.Websites[i].DisableRestore = "Y";
+                    }
+                }
+
+
+
+
+            }
 
             if (list == null)
             {
@@ -104,7 +153,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The website goes on the server of the web role chosen, for the owner named (else the
             // caller), whose plan must hold one website more.
             input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
-            if (!HasRights(input.OwnerId))
+            if (!ValidateConditionalOwnerId(input.OwnerId))
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
             }
@@ -115,9 +164,21 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, "Invalid web server role");
             }
 
-            var isValidSiteNameAccess = _webSitesTransaction.CheckWebsiteExistence(webRole.ServerId, input.WebsiteName.Trim().ToLowerInvariant());
+            var roleLst = new List<int>();
+            roleLst.Add((int)ServerRoles.CFS);
+            var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, webRole.ServerId, ConditionalApiUserId, roleLst);
 
-            if (isValidSiteNameAccess.Exists)
+            var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(webRole.ServerId, cfsDetails?.ServerIp, "websites", input.WebsiteName, ConditionalApiUserId);
+
+            if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                            "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+            }
+
+            var websiteExistence = _webSitesTransaction.CheckWebsiteExistence(webRole.ServerId, input.WebsiteName.Trim().ToLowerInvariant());
+
+            if (websiteExistence.Exists)
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
                             "This website name already in use. Please use a different name.");
@@ -173,6 +234,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 var result = _webSitesTransaction.DeleteWebsite(webDetails, ApiUserId);
             }
@@ -200,6 +273,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 var result = _webSitesTransaction.StartSite(webDetails);
             }
@@ -225,6 +310,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
 
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
+
                 var result = _webSitesTransaction.StopSite(webDetails);
             }
 
@@ -247,12 +344,26 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             #region Validate  the conditional ownerId
 
-            if (!HasRights(websiteSearchDto.OwnerId))
+            if (!ValidateConditionalOwnerId(websiteSearchDto.OwnerId))
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
             }
 
             #endregion
+
+
+            var roleLst = new List<int>();
+            roleLst.Add((int)ServerRoles.CFS);
+            var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, websiteSearchDto.ServerId, ConditionalApiUserId, roleLst);
+
+
+            var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(websiteSearchDto.ServerId, cfsDetails?.ServerIp, "websites/", "", ConditionalApiUserId);
+
+            if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                            "Disk access unavailable" + isValidSiteNameAccess);
+            }
 
             var result = _webSitesTransaction.GetAllSystemWebsites(websiteSearchDto);
 
@@ -272,7 +383,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             #region Validate  the conditional ownerId
 
-            if (!HasRights(websiteSearchDto.OwnerId))
+            if (!ValidateConditionalOwnerId(websiteSearchDto.OwnerId))
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
             }
@@ -325,8 +436,23 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The website passes to the owner named, who must be one the caller has rights over.
             var webDetails = GetWebsite(websiteId);
 
-            if (webDetails != null && HasRights(input.OwnerId))
+            if (webDetails != null && ValidateConditionalOwnerId(input.OwnerId))
             {
+                var websiteName = webDetails.WebsiteName;
+                int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
+
                 var result = _webSitesTransaction.TransferWebsite(input.OwnerId, webDetails);
                 return ActionContext.Request.CreateResponse(result != null && result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
             }
@@ -354,6 +480,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
 
 
@@ -380,6 +518,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
 
                 var result = _webSitesTransaction.DisableStats(webDetails, _serversTransaction.GetServerRoleDetails(webDetails.ServerRoleId)?.WebRoleSettings?.StatServerType);
@@ -741,6 +891,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
 
                 // Only a domain parked on this website.
@@ -827,6 +989,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 var result = _webSitesTransaction.DeleteHostHeader(serverId, new HostHeaderDto { WebsiteId = websiteId, WebsiteName = websiteName, HostHeaderName = hostHeaderName });
             }
@@ -858,6 +1032,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 input.WebsiteId = websiteId;
                 input.WebsiteName = websiteName;
@@ -898,6 +1083,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
 
                 var result = _webSitesTransaction.MapVirDirToNewPath(serverId, websiteName, input.VirtualDirectoryName, input.VirDirectoryRootPath);
@@ -964,6 +1159,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 var result = _webSitesTransaction.DeleteVirtualDirectory(serverId, websiteName, virtualDirectoryName);
 
@@ -1037,6 +1243,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
 
                 var result = _webSitesTransaction.GetAllApplicationPool(serverId, websiteName);
@@ -1062,6 +1280,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
 
                 var result = _webSitesTransaction.GetApplicationPoolDetails(serverId, new ApplicationPoolDto { ApplicationPoolName = appPoolName });
@@ -1090,6 +1320,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
 
                 var result = _webSitesTransaction.UpdateApplicationPoolDetails(serverId, input);
@@ -1112,6 +1354,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
 
                 _webSitesTransaction.RecycleApplicationPool(serverId, websiteName, appPoolName);
@@ -1161,6 +1415,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 var xmlString = _webSitesTransaction.SaveUrlRedirectionSettings(input, webDetails);
                 return ActionContext.Request.CreateResponse(HttpStatusCode.OK, xmlString);
@@ -1209,6 +1475,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
 
 
@@ -1268,6 +1546,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
 
                 input.WebsiteId = websiteId;
@@ -1322,6 +1610,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 input.WebsiteId = websiteId;
                 input.ApiUserId = ApiUserId;
@@ -1388,6 +1690,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 var ftpUser = GetFtpUser(websiteId, ftpUserId);
                 if (ftpUser == null)
@@ -1432,6 +1746,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 if (GetFtpUser(websiteId, ftpUserId) == null)
                 {
@@ -1474,6 +1800,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 var ftpUser = GetFtpUser(websiteId, ftpUserId);
                 if (ftpUser == null)
@@ -1509,6 +1846,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 var ftpUser = GetFtpUser(websiteId, ftpUserId);
                 var result = ftpUser == null ? null : _webSitesTransaction.DeleteFtpUser(ApiUserId, ftpUser);
@@ -1562,6 +1910,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 var scripting = new ScriptingDto { WebsiteId = websiteId, WebsiteName = websiteName, ApplicationPoolName = webDetails.ApplicationPoolName, VirtualDirectoryName = input.VirtualDirectoryName,
                     ManagedRuntimeVersion = input.DotNetVersion, PHPVersion = input.PHPVersion, IsEnabled = input.IsEnabled, ApiUserId = ApiUserId };
@@ -1605,6 +1966,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 var result = _webSitesTransaction.RestoreDefault(webDetails);
 
@@ -1635,6 +2008,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
 
                 var result = _webSitesTransaction.ListSystemUsers(webDetails);
@@ -1668,6 +2053,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 input.WebsiteId = websiteId;
                 input.AddedBy = ApiUserId;
@@ -1713,6 +2111,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 var cronJob = _webSitesTransaction.GetCronJobDetails(cronJobId);
                 var result = cronJob == null || cronJob.WebsiteId != websiteId ? null : _webSitesTransaction.DeleteCronJob(cronJob, webDetails);
@@ -1746,6 +2156,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 var websiteName = webDetails.WebsiteName;
                 int serverId = webDetails.ServerId;
+                var roleLst = new List<int>();
+                roleLst.Add((int)ServerRoles.CFS);
+                var cfsDetails = _serversTransaction.GetServer(ConditionalOwnerId, serverId, ConditionalApiUserId, roleLst);
+
+
+                var isValidSiteNameAccess = _serversTransaction.ValidateSiteAccess(serverId, cfsDetails?.ServerIp, "websites", websiteName, ConditionalApiUserId);
+
+                if (isValidSiteNameAccess != null && isValidSiteNameAccess != 200 && isValidSiteNameAccess != 404)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.Conflict,
+                                "This website name already in use. Please use a different name." + isValidSiteNameAccess);
+                }
 
                 input.CronJobId = cronJobId;
                 input.WebsiteId = websiteId;
@@ -1785,7 +2207,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         private WebsiteDto GetWebsite(int websiteId)
         {
             var website = _webSitesTransaction.GetWebsiteDetails(websiteId);
-            return website != null && HasRights(website.OwnerId) ? website : null;
+            return website != null && ValidateConditionalOwnerId(website.OwnerId) ? website : null;
         }
 
         /// <summary>
@@ -1801,7 +2223,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <summary>
         /// Whether the caller may act for this owner: itself, or the host or reseller above it.
         /// </summary>
-        private bool HasRights(int ownerId)
+        private bool ValidateConditionalOwnerId(int ownerId)
         {
             return ApiUserId != 0 && (ownerId == 0 || ownerId == ApiUserId || _userPermTransaction.ValidateRights(ConditionalApiUserId, ownerId));
         }

@@ -119,6 +119,36 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        public ServerDto GetServer(int ownerId, int? serverId, int apiUserId, List<int> roleIds)
+        {
+            if (serverId == null) return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var holdsRole = scope.Repository<ServerRoles>().Where(r => r.ServerId == serverId.Value).Any(r => roleIds.Contains(r.RoleId));
+                return holdsRole ? GetServerDetails(serverId.Value) : null;
+            }
+        }
+
+        public int? ValidateSiteAccess(int? serverId, string ipAddress, string folderName, string siteName, int apiUserId)
+        {
+            if (serverId == null || string.IsNullOrEmpty(ipAddress)) return null;
+            var path = $@"\\{ipAddress}\{folderName.TrimEnd('/', '\\')}\{siteName}";
+            try
+            {
+                if (!System.IO.Directory.Exists(path)) return (int)HttpStatusCode.NotFound;
+                System.IO.Directory.GetFileSystemEntries(path);
+                return (int)HttpStatusCode.OK;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return (int)HttpStatusCode.Forbidden;
+            }
+            catch (Exception)
+            {
+                return (int)HttpStatusCode.InternalServerError;
+            }
+        }
+
         public ServerDto GetServerByServerId(int serverId, bool isRemote, bool withBindings)
         {
             using (var scope = new UnitOfWorkScope())

@@ -12,6 +12,7 @@ using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Workflow.Apis.Models.FtpUser;
+using BRARENEX.Workflow.Apis.Models.SystemUser;
 using BRARENEX.Workflow.Apis.Models.License;
 using BRARENEX.Workflow.Apis.Models.MailDomain;
 using BRARENEX.Workflow.Apis.Models.Plan;
@@ -1297,6 +1298,25 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     .OrderBy(u => u.UserName).Select(ToDto).ToList();
                 return new FtpUsersDto { FtpUsers = users, TotalRecords = users.Count, IsSuccess = true };
             }
+        }
+
+        /// <summary>
+        /// How many of the website's system users the search takes (after those it passes over).
+        /// </summary>
+        public int CheckSystemUser(int apiUserId, SystemUserDto systemUserDto)
+        {
+            var website = GetWebsiteDetails(systemUserDto.WebsiteId);
+            var users = website == null ? null : ListSystemUsers(website)?.SystemUsers;
+            return users == null ? 0 : users.Skip(systemUserDto.Skip).Take(systemUserDto.Take).Count();
+        }
+
+        /// <summary>
+        /// How many of the website's FTP users the search takes (after those it passes over).
+        /// </summary>
+        public int CheckFtpUserCount(int websiteId, int apiUserId, FtpUserSearchDto searchDto)
+        {
+            searchDto.WebsiteId = websiteId;
+            return ListAllFtpUsers(searchDto).FtpUsers.Skip(searchDto.Skip).Take(searchDto.Take).Count();
         }
         #endregion
         #region AddFtpUser

@@ -89,6 +89,16 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_website_on_a_central_file_server_has_its_folder_looked_up_on_the_share_and_an_action_goes_on_when_it_is_not_there()
+        {
+            int websiteId = (int)(await AddWebsite("shop.example"))["WebsiteId"];
+            HostingServer.Sql(@"INSERT INTO ""serverroles"" (""roleid"", ""serverid"", ""serverip"", ""displayname"") VALUES (15, " + _server.ServerId + @", '127.0.0.1', 'test cfs')");
+
+            await _server.Ok(HttpMethod.Put, "websites/" + websiteId + "/stop");
+            Assert.Equal("Stopped", _agent.GetSiteStatus(new WebsiteStatePDto { WebsiteName = "shop.example" }).State);
+        }
+
+        [Fact]
         public async Task A_websites_parked_domains_directories_redirect_errors_pool_ssl_and_ftp_users_are_added_listed_and_deleted()
         {
             int websiteId = (int)(await AddWebsite("shop.example"))["WebsiteId"];

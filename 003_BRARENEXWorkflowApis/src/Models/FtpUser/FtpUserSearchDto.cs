@@ -11,5 +11,11 @@ namespace BRARENEX.Workflow.Apis.Models.FtpUser
         public string PermittedPath { get; set; }
         public int UserId { get; set; }
         public int ServerId { get; set; }
+
+        /// <summary>
+        /// The users to pass over and the most to count (a count of one or none tells whether any is there).
+        /// </summary>
+        public int Skip { get; set; }
+        public int Take { get; set; }
     }
 }

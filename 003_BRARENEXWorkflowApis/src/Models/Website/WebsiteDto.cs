@@ -121,5 +121,12 @@ namespace BRARENEX.Workflow.Apis.Models.Website
         public bool IsDedicatedSslEnabled { get; set; } = true;
         
         public int MailDomainId { get; set; }
+
+        /// <summary>
+        /// Whether the website is marked to be restored; the websites list then offers the restore
+        /// (DisableRestore "N") only when the website has a system or FTP user, else not ("Y").
+        /// </summary>
+        public bool RestoreStatus { get; set; }
+        public string DisableRestore { get; set; }
     }
 }

@@ -28,6 +28,17 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         ServerDto GetServerDetails(int serverId, bool withLicensingDetail = false);
 
         /// <summary>
+        /// The server of this id when it holds one of the roles given (role ids); else null.
+        /// </summary>
+        ServerDto GetServer(int ownerId, int? serverId, int apiUserId, List<int> roleIds);
+
+        /// <summary>
+        /// How the server at this address answers for the folder siteName under folderName on its
+        /// share: 200 reachable, 404 not there, 403 refused, 500 failed; null with no server to ask.
+        /// </summary>
+        int? ValidateSiteAccess(int? serverId, string ipAddress, string folderName, string siteName, int apiUserId);
+
+        /// <summary>
         /// The server with this id, with its bindings of the given kind (remote or not); null when
         /// there is none. withBindings false leaves Bindings unset.
         /// </summary>

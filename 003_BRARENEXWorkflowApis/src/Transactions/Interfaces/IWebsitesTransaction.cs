@@ -1,5 +1,6 @@
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.Workflow.Apis.Models.FtpUser;
+using BRARENEX.Workflow.Apis.Models.SystemUser;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Website;
@@ -72,6 +73,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         StatusDto AddIsaApiFilter(int serverId, ScriptingDto scriptingDto);
         StatusDto RemoveIsaApiFilter(int serverId, ScriptingDto scriptingDto);
         FtpUsersDto ListAllFtpUsers(FtpUserSearchDto searchDto);
+        int CheckSystemUser(int apiUserId, SystemUserDto systemUserDto);
+        int CheckFtpUserCount(int websiteId, int apiUserId, FtpUserSearchDto searchDto);
         FtpUserDto AddFtpUser(FtpUserDto input);
         FtpUserDto GetFtpUserDetails(int ftpUserId);
         StatsDto UpdateFtpUserPassword(UpdateFtpUserPasswordDto input);

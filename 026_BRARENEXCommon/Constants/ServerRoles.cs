@@ -1,0 +1,13 @@
+namespace BRARENEX.Common.Constants
+{
+    /// <summary>
+    /// The roles a server can be given, by their ids in the roles table.
+    /// </summary>
+    public enum ServerRoles
+    {
+        /// <summary>
+        /// The central file server, whose share holds the websites' folders.
+        /// </summary>
+        CFS = 15
+    }
+}
