@@ -10,6 +10,8 @@ using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.MailDomain;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Common.Helpers.WebResult;
+using BRARENEX.Web.Common.Constants;
 namespace BRARENEX.Web.Controllers
 {
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
@@ -27,15 +29,21 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index(string websiteName = "", string userName = "")
         {
-            ViewBag.WebsiteName = websiteName;
-            ViewBag.UserName = userName;
-            return View(new MailDomainSearchModel { WebsiteName = websiteName, OwnerName = userName });
+            var viewModel = new MailDomainListModel();
+            if (!string.IsNullOrWhiteSpace(websiteName))
+                viewModel.WebsiteName = websiteName;
+            else viewModel.WebsiteName = StringConstants.AllWebsites;
+            if (!string.IsNullOrWhiteSpace(userName))
+                viewModel.UserName = userName;
+            else viewModel.UserName = StringConstants.AllUsers;
+
+            return View(viewModel);
         }
 
         public PartialViewResult ListMailDomains(MailDomainSearchModel searchModel)
         {
             var result = mailDomainServiceClient.ListMailDomains(searchModel);
-            return PartialView("_List", result ?? new MailDomainsModel { MailDomains = new List<MailDomainModel>() });
+            return PartialView("_List", result);
         }
 
         [LayoutInjecter(Layouts.Detail)]
@@ -88,9 +96,12 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult DeleteMailDomainWithResources()
         {
-            // The mail domain's mailboxes go with it on its mail server; the page's own post
-            // (DeleteMailDomain) deletes it, so this only answers that the delete may go on.
-            var result = new StatusModel { IsSuccess = true, ErrorDesc = Localizer.T("mail-domain", "Deleted") };
+            var result = new BaseResultModel();
+            result.Result = true;
+            result.Message = "The Mail Domain was deleted successfully";
+            result.Operation = OperationResult.Ok;
+            result.ResultCode = "00";
+            result.ReloadPage = true;
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
@@ -133,7 +144,8 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult ImportMailDomain()
         {
-            var viewModel = new ImportMailDomainModel { AddForMe = true };
+            var viewModel = new ImportMailDomainModel();
+            viewModel.AddForMe = true;
             ViewBag.MailServers = ServersOf("MLS");
             return View("ImportMailDomain", viewModel);
         }
@@ -162,12 +174,29 @@ namespace BRARENEX.Web.Controllers
         }
         public JsonResult ValidateUser(int userId, string userName)
         {
-            // -1 stands for all users; any other id is the user whose mail domains are counted.
-            return Json(new
+            switch (userId)
             {
-                UserName = userName,
-                MailDomainCount = mailDomainServiceClient.GetMailDomainCount(userId < 0 ? 0 : userId)
-            }, JsonRequestBehavior.AllowGet);
+                case -2:
+                    return Json(new
+                    {
+                        UnAssigned = StringConstants.Unassigned,
+                        MailDomainCount = websiteServiceClient.GetUnAssignedWebSiteCount()
+                    }, JsonRequestBehavior.AllowGet);
+
+                case -1:
+                    return Json(new
+                    {
+                        AllUsers = StringConstants.AllUsers,
+                        MailDomainCount = mailDomainServiceClient.GetMailDomainCount()
+                    }, JsonRequestBehavior.AllowGet);
+
+                default:
+                    return Json(new
+                    {
+                        UserName = userName,
+                        MailDomainCount = mailDomainServiceClient.ListUserMailDomailCount(userId)
+                    }, JsonRequestBehavior.AllowGet);
+            }
         }
 
         public JsonResult ListAllMailDomainsCombobox()
@@ -213,8 +242,10 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult MailBoxIndex(int mailDomainId, string mailDomainName = "")
         {
-            ViewBag.MailDomainName = mailDomainName;
-            return View(new MailBoxSearchModel { MailDomainId = mailDomainId });
+            var viewModel = new MailBoxListModel();
+            viewModel.MailDomainId = mailDomainId;
+            viewModel.MailDomainName = mailDomainName;
+            return View(viewModel);
         }
 
         public PartialViewResult ListMailBoxes(MailBoxSearchModel searchModel)
@@ -260,9 +291,12 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult EmailAddressIndex(int mailDomainId, int mailBoxId, string mailBoxName, string mailDomainName)
         {
-            ViewBag.MailBoxName = mailBoxName;
-            ViewBag.MailDomainName = mailDomainName;
-            return View(new MailboxAliasSearchModel { MailDomainId = mailDomainId, MailBoxId = mailBoxId, MailBoxName = mailBoxName });
+            var viewModel = new MailboxAliasListModel();
+            viewModel.MailDomainId = mailDomainId;
+            viewModel.MailBoxId = mailBoxId;
+            viewModel.MailBoxName = mailBoxName;
+            viewModel.MailDomainName = mailDomainName;
+            return View(viewModel);
         }
 
         public PartialViewResult ListEmailAddresses(MailboxAliasSearchModel searchModel)
@@ -316,8 +350,10 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult DistributionListIndex(int mailDomainId, string mailDomainName)
         {
-            ViewBag.MailDomainName = mailDomainName;
-            return View(new DistributionListSearchModel { MailDomainId = mailDomainId });
+            var viewModel = new DistributionListListModel();
+            viewModel.MailDomainId = mailDomainId;
+            viewModel.MailDomainName = mailDomainName;
+            return View(viewModel);
         }
 
 

@@ -75,9 +75,17 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// How many mail domains the user holds (all the caller sees for 0).
+        /// How many mail domains the caller sees.
         /// </summary>
-        public int GetMailDomainCount(int userId = 0)
+        public int GetMailDomainCount()
+        {
+            return ListUserMailDomailCount(0);
+        }
+
+        /// <summary>
+        /// How many mail domains the user holds (all that the caller sees for 0).
+        /// </summary>
+        public int ListUserMailDomailCount(int userId)
         {
             var domains = ListMailDomains(new MailDomainSearchModel { UserId = userId, PageSize = 1 });
             return domains == null ? 0 : domains.TotalRecords;

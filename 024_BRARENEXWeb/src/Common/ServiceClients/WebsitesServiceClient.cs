@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Web;
 using System.Net.Http;
 using BRARENEX.Web.Models.Shared;
@@ -391,6 +392,15 @@ namespace BRARENEX.Web.Common.ServiceClients
             // rather than a missing key. Values are not encoded, so a name containing '&' breaks
             // the query. The owner's websites (the caller's when 0) on the websites route.
             return GetCommunication().ExecuteServiceGetAsJson<WebsitesModel>("websites?ownerId=" + websiteDetail.OwnerId + "&websiteName=" + websiteDetail.WebsiteName + "&whmAssigned=" + websiteDetail.WHMAssigned + "&webSpace=" + websiteDetail.WebSpace + "&currentPage=" + websiteDetail.CurrentPage + "&pageSize=" + websiteDetail.PageSize + "&sortBy=" + websiteDetail.SortBy + "");
+        }
+
+        /// <summary>
+        /// How many of the websites the caller sees belong to no user.
+        /// </summary>
+        public int GetUnAssignedWebSiteCount()
+        {
+            var websites = GetAllWebsites(new WebsiteSearchModel { CurrentPage = 1, PageSize = 1000 });
+            return websites == null || websites.Websites == null ? 0 : websites.Websites.Count(w => w.OwnerId == 0);
         }
 
         /// <summary>
