@@ -6,6 +6,7 @@ using System.Web.Mvc;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common;
+using BRARENEX.Web.Common.Constant;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models;
@@ -89,7 +90,7 @@ namespace BRARENEX.Web.Controllers
         /// Used to dislpay dns zones for admin
         /// </summary>
         [LayoutInjecter(Layouts.List)]
-        public ActionResult Index(string userName = "")
+        public ActionResult Index(string userName = Stings.Empty)
         {
             ViewBag.Username = userName;
             return View(new DnsZoneSearchModel { OwnerName = userName });
@@ -140,11 +141,11 @@ namespace BRARENEX.Web.Controllers
         /// <param name="webSiteDashBoard">True if funcation called from website dashboard</param>
         /// <param name="errorCode">True if function is called after invalid input from the deatil page</param>
         [LayoutInjecter(Layouts.Detail)]
-        public ActionResult UpdateDnsZone(int dnsZoneId, bool webSiteDashBoard = false, string errorCode = "")
+        public ActionResult UpdateDnsZone(int dnsZoneId, bool webSiteDashBoard = false, string errorCode = Stings.Empty)
         {
             var dnsZoneDetail = _dnsServiceClient.GetDnsZone(dnsZoneId);
             ViewBag.WebSiteDashBoard = webSiteDashBoard;
-            if (errorCode != "")
+            if (errorCode != Stings.Empty)
             {
                 ViewBag.ErrorMessage = errorCode == "Conflict" ? Localizer.T("dns-zone", "ExceptionCannotSaveDNSZoneName") : Localizer.T("dns-zone", "ErrorUnknownErrorsPleaseContactSupport");
             }
@@ -228,7 +229,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult AddWebsiteDnsZone(string dnsZoneName)
         {
             var dnsZone = _dnsServiceClient.GetDnsZoneByName(dnsZoneName);
-            if (dnsZone != null && dnsZone.DnsZoneId > 0)
+            if (dnsZone != null)
             {
                 return Json(new { Message = true, ErrorMessage = string.Empty, Success = true }, JsonRequestBehavior.AllowGet);
             }
@@ -244,9 +245,9 @@ namespace BRARENEX.Web.Controllers
             var dnsZoneListResult = _dnsServiceClient.GetDnsZoneByNameExact(dnsZoneName, websiteId);
             
             var dnsZoneModelResult = new List<DnsZoneModel>();
-            if (dnsZoneListResult != null && dnsZoneListResult.DnsZones != null)
+            if (dnsZoneListResult != null && dnsZoneListResult.UserDnsZones != null)
             {
-                foreach (var userDnsZone in dnsZoneListResult.DnsZones)
+                foreach (var userDnsZone in dnsZoneListResult.UserDnsZones)
                 {
                     var dnsZoneModel = new DnsZoneModel
                     {
@@ -272,9 +273,9 @@ namespace BRARENEX.Web.Controllers
             var result = _dnsServiceClient.GetOwnerDnsZones(userId);
 
             var dnsZoneModelResult = new List<DnsZoneModel>();
-            if (result != null && result.DnsZones != null)
+            if (result != null && result.UserDnsZones != null)
             {
-                foreach (var userDnsZone in result.DnsZones)
+                foreach (var userDnsZone in result.UserDnsZones)
                 {
                     var dnsZoneModel = new DnsZoneModel
                     {

@@ -65,21 +65,23 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <summary>
         /// The zones of the website whose names hold that name.
         /// </summary>
-        public DnsZonesModel GetDnsZoneByNameExact(string dnsZoneName, int websiteId)
+        public UserDnsZonesModel GetDnsZoneByNameExact(string dnsZoneName, int websiteId)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DnsController.ListAllDnsZones);
             url.AddParameter("DnsZoneName", dnsZoneName);
             url.AddParameter("WebsiteId", websiteId);
-            return HttpRequestHelper<DnsZonesModel, object>.Instance.Urlsetting(url)
+            var zones = HttpRequestHelper<DnsZonesModel, object>.Instance.Urlsetting(url)
                                    .HttpMethod(HttpMethod.Get).Run();
+            return zones == null ? null : new UserDnsZonesModel { UserDnsZones = zones.DnsZones };
         }
 
         /// <summary>
         /// The owner's zones.
         /// </summary>
-        public DnsZonesModel GetOwnerDnsZones(int ownerId)
+        public UserDnsZonesModel GetOwnerDnsZones(int ownerId)
         {
-            return GetDnsZones(new DnsZoneSearchModel { OwnerId = ownerId, PageSize = int.MaxValue });
+            var zones = GetDnsZones(new DnsZoneSearchModel { OwnerId = ownerId, PageSize = int.MaxValue });
+            return zones == null ? null : new UserDnsZonesModel { UserDnsZones = zones.DnsZones };
         }
 
         /// <summary>
