@@ -80,6 +80,7 @@ namespace BRARENEX.Web.Controllers
             {
                 viewModel.WebSiteDashBoard = webSiteDashBoard;
                 viewModel.WebsiteId = websiteId;
+                viewModel.Mode = DetailPageModes.add;
                 viewModel.CreateForMe = true;
                 if (websiteId > 0)
                 {
@@ -225,6 +226,7 @@ namespace BRARENEX.Web.Controllers
             else
             {
                 viewModel.MailDomainId = mailDomainId;
+                viewModel.Mode = DetailPageModes.add;
                 viewModel.MailDomainName = mailDomainServiceClient.GetMailDomainDetails(mailDomainId)?.MailDomainName;
             }
             return View(viewModel);

@@ -25,6 +25,11 @@ namespace BRARENEX.Web.Models.MailDomain
 
         public int MailDomainId { get; set; }
 
+        /// <summary>
+        /// The detail page's mode (add for a new mailbox).
+        /// </summary>
+        public BRARENEX.Web.Common.Enums.DetailPageModes Mode { get; set; }
+
         public string MailDomainName { get; set; }
 
         [LocalizedRequired("add-user", "JS2")]

@@ -51,6 +51,11 @@ namespace BRARENEX.Web.Models.MailDomain
         public int DnsServerRoleId { get; set; }
         public int TotalMailboxes { get; set; }
         public bool WebSiteDashBoard { get; set; }
+
+        /// <summary>
+        /// The detail page's mode (add for a new mail domain).
+        /// </summary>
+        public BRARENEX.Web.Common.Enums.DetailPageModes Mode { get; set; }
         /// <summary>
         /// The mail server IP is required only when AddDns is set, because a DNS zone needs an
         /// address to point to.
