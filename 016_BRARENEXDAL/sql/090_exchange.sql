@@ -52,7 +52,19 @@ CREATE TABLE "organization" (
     "primarydomainprefix" text,
     "organizationsuffix" text,
     "typeid" integer NOT NULL DEFAULT 0,
-    "countryid" integer NOT NULL DEFAULT 0
+    "countryid" integer NOT NULL DEFAULT 0,
+    "state" text,
+    "activedirectorytrustid" integer,
+    "delete" boolean NOT NULL DEFAULT false,
+    "resellerid" integer,
+    "exchangeversionid" integer,
+    "status" text,
+    "modifieddate" timestamp,
+    "recipientmanagementsetid" uuid,
+    "customsettings" text,
+    "retentionpolicyid" text,
+    "skypepolicyid" text,
+    "siteid" text
 );
 
 -- A user (1), contact (2) or group (3) of an organization in Active Directory (ActiveDirectoryObject).
@@ -164,3 +176,7 @@ CREATE TABLE "exgmailbox" (
 -- the resource plans give of Exchange mailboxes (their quota)
 INSERT INTO "resource" ("systemname", "displayname", "resourcename", "resourcetype", "ownerid", "displayindex", "defaultvalue", "defaultunit") VALUES
     ('ExchangeMailboxes', 'Exchange mailboxes', 'ExchangeMailboxes', 'Exchange', 1, 20, 1, 1);
+
+-- Whether a plan is set up for the organization it serves (the organization jobs initialise an
+-- organization's plan; the plan table is in 020_plans.sql).
+ALTER TABLE "plan" ADD COLUMN "initialized" boolean;

@@ -283,6 +283,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
             }
             input.OwnerId = organization.OwnerId;
+            input.SystemName = organization.SystemName;
             input.ApiUserId = input.AddedBy = ApiUserId;
             return Created(_organizationTransaction.AddActiveDirectorySubOrganization(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId)));
         }

@@ -1,5 +1,6 @@
 using BRARENEX.Common.Provisioning.Dtos.Office365;
 using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Crud.Factory;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Exchange;
@@ -70,19 +71,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public O365OrganizationsDto GetAllO365Organizations(O365OrganizationSearchDto orgSearch)
         {
-            using (var scope = new UnitOfWorkScope())
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+
                 // build the query to serach the organisations
-                var organizations = scope.Repository<Organization>().Where(o => o.IsO365Organization
-                        && (orgSearch.OwnerId == 0 || o.OwnerId == orgSearch.OwnerId)
-                        && Matches(o.SystemName, orgSearch.SystemName) && Matches(o.Name, orgSearch.Companyname))
-                    .OrderBy(o => o.SystemName).ToList();
-                return new O365OrganizationsDto
-                {
-                    IsSuccess = true,
-                    Organizations = organizations.Select(o => ToO365Dto(scope, o)).ToList(),
-                    TotalRecords = organizations.Count
-                };
+                return organizationsRepo.SearchO365Organizations(orgSearch, orgSearch.ServerRoleId);
             }
         }
 
@@ -154,10 +148,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public O365OrganizationDto GetO365OrganizationDetails(int organizationId)
         {
-            using (var scope = new UnitOfWorkScope())
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                var organization = Office365Organization(scope, organizationId);
-                return organization == null ? Refuse(new O365OrganizationDto(), Messages.OrganizationNotFound) : ToO365Dto(scope, organization);
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+
+                // build the query to serach the organisations
+                return organizationsRepo.GetO365OrganizationDetails(organizationId);
             }
         }
 
@@ -188,22 +184,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public Office365OffersDto GetOffice365Offers(string category, int serverRoleId)
         {
-            var settings = new Office365CspSettingsPDto();
-            var offers = Office365Of(ServerRole(serverRoleId), settings).GetOffers(new Office365GetOfferPDto { Settings = settings, Category = category });
-            return new Office365OffersDto
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                IsSuccess = offers != null,
-                Offers = (offers?.Offers ?? new List<Office365OfferPDto>()).Select(o => new Office365OfferDto
-                {
-                    OfferId = o.OfferId,
-                    Name = o.Name,
-                    Description = o.Description,
-                    Category = o.Category,
-                    SupportedBillingCycles = o.SupportedBillingCycles ?? new List<string>(),
-                    MaxQuantity = o.MaxQuantity,
-                    IsUsageBased = o.IsUsageBased
-                }).ToList()
-            };
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+
+                // build the query to serach the organisations
+                return organizationsRepo.SearchO365Offers(category, serverRoleId);
+            }
         }
 
         /// <summary>
@@ -367,14 +354,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public Office365PartnerListDto GetPartners(int serverRoleId)
         {
-            var settings = new Office365CspSettingsPDto();
-            var partners = Office365Of(ServerRole(serverRoleId), settings).GetPartners(settings);
-            return new Office365PartnerListDto
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                IsSuccess = partners != null,
-                Partners = (partners?.Partners ?? new List<Office365PartnerMpnProfile>())
-                    .Select(p => new Office365PartnerDto { Id = p.Id, MpnId = p.MpnId, Name = p.PartnerName, Location = p.Location, RelationshipType = p.RelationshipType, State = p.State }).ToList()
-            };
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+                var partners = organizationsRepo.GetPartners(serverRoleId);
+
+                // return the result
+                return partners;
+            }
         }
 
         /// <summary>
@@ -385,11 +372,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public Office365PartnerMpnProfileDto GetPartnerByMpnId(int serverRoleId, string mpnId)
         {
-            var settings = new Office365CspSettingsPDto();
-            var partner = Office365Of(ServerRole(serverRoleId), settings).GetPartnerByMpnId(new Office365PartnerMpnProfile { Settings = settings, MpnId = mpnId });
-            return partner == null
-                ? Refuse(new Office365PartnerMpnProfileDto { ServerRoleId = serverRoleId, MpnId = mpnId }, Messages.Office365PartnerNotFound)
-                : new Office365PartnerMpnProfileDto { IsSuccess = true, ServerRoleId = serverRoleId, MpnId = partner.MpnId, PartnerName = partner.PartnerName };
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            {
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+                var partnerDetails = organizationsRepo.GetPartnerByMpnId(serverRoleId, mpnId);
+
+                // return the result
+                return partnerDetails;
+            }
         }
 
         /// <summary>
@@ -399,9 +389,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public O365ResellerRelationshipUrlDto GetResellerRelationshipUrl(int serverRoleId)
         {
-            var settings = new Office365CspSettingsPDto();
-            var url = Office365Of(ServerRole(serverRoleId), settings).GetRelationshipRequestUrl(settings);
-            return new O365ResellerRelationshipUrlDto { IsSuccess = url != null, RelationshipUrl = url?.Url };
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            {
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+                return organizationsRepo.GetResellerRelationshipUrl(serverRoleId);
+            }
         }
 
         /// <summary>
@@ -454,7 +446,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #region Office 365 helpers
 
-        private static Organization Office365Organization(UnitOfWorkScope scope, int organizationId)
+        internal static Organization Office365Organization(UnitOfWorkScope scope, int organizationId)
         {
             var organization = scope.Repository<Organization>().GetById(organizationId);
             return organization != null && organization.IsO365Organization ? organization : null;
@@ -489,7 +481,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             organization.ZipCode = customer.ZipCode;
         }
 
-        private static O365OrganizationDto ToO365Dto(UnitOfWorkScope scope, Organization organization)
+        internal static O365OrganizationDto ToO365Dto(UnitOfWorkScope scope, Organization organization)
         {
             return new O365OrganizationDto
             {
@@ -541,8 +533,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         private IOffice365Endpoint Office365Of(ServerRoleDto role, Office365CspSettingsPDto settings)
         {
+            return Office365Of(ResolveType<IServersTransaction>(), Endpoints, role, settings);
+        }
+
+        internal static IOffice365Endpoint Office365Of(IServersTransaction servers, IEndpointsTransaction endpoints, ServerRoleDto role, Office365CspSettingsPDto settings)
+        {
             CspSettings(role?.Office365ServerSettings ?? throw new InvalidOperationException(Messages.Office365RoleNotFound), settings);
-            return Endpoints.GetOffice365Endpoint(ResolveType<IServersTransaction>().GetServerDetails(role.ServerId));
+            return endpoints.GetOffice365Endpoint(servers.GetServerDetails(role.ServerId));
         }
 
         #endregion Office 365 helpers

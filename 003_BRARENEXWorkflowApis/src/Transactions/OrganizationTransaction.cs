@@ -1,9 +1,12 @@
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.ActiveDirectory;
 using BRARENEX.Common.Provisioning.Dtos.Exchange;
+using BRARENEX.Common.Services;
 using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Crud.Factory;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Workflow.Apis.Helper.Enums;
 using BRARENEX.Workflow.Apis.Models.ActiveDirectory;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.Organization;
@@ -85,18 +88,35 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public OrganizationsDto GetAllOrganizations(OrganizationSearchDto orgSearch)
         {
-            using (var scope = new UnitOfWorkScope())
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                var organizations = scope.Repository<Organization>().GetAll()
-                    .Where(o => (orgSearch.OwnerId == 0 || o.OwnerId == orgSearch.OwnerId)
-                                && (orgSearch.OrganizationId == 0 || o.OrganizationId == orgSearch.OrganizationId)
-                                && (orgSearch.ServerRoleId == 0 || o.ServerRoleId == orgSearch.ServerRoleId)
-                                && (string.IsNullOrEmpty(orgSearch.RoleName) || string.Equals(o.RoleName, orgSearch.RoleName, StringComparison.OrdinalIgnoreCase))
-                                && Matches(o.SystemName, orgSearch.SystemName) && Matches(o.OwnerName, orgSearch.OwnerName) && Matches(o.ServerName, orgSearch.ServerName))
-                    .OrderBy(o => o.SystemName, StringComparer.OrdinalIgnoreCase).ToList();
-                var skip = orgSearch.PageSize > 0 ? (Math.Max(orgSearch.CurrentPage, 1) - 1) * orgSearch.PageSize : 0;
-                var page = orgSearch.PageSize > 0 ? organizations.Skip(skip).Take(orgSearch.PageSize) : organizations;
-                return new OrganizationsDto { IsSuccess = true, Organizations = page.Select(o => ToDto(scope, o)).ToList(), TotalRecords = organizations.Count };
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+
+                // build the query to serach the organisations
+                var searchResults = organizationsRepo.SearchOrganizations(orgSearch);
+
+                searchResults.Organizations.ToList().ForEach(o =>
+                {
+                    // Organisations missing a state or city are returned unchanged.
+                    if (o.State == null) return;
+                    if (o.City == null) return;
+
+                    // City is overwritten with the state's display name, but only when the state
+                    // lookup succeeds.
+                    var state = GetState(o.CountryID.GetValueOrDefault(), o.State);
+                    if (state != null)
+                    {
+                        o.City = state.StateName;
+                    }
+
+                    // State is overwritten with the country name, or with an empty string when no
+                    // country matches. For example State "NSW" with country 1 becomes City = the
+                    // NSW state name and State = that country's name.
+                    var country = GetCountry(o.CountryID.GetValueOrDefault());
+                    o.State = country != null ? country.CountryName : "";
+                });
+
+                return searchResults;
             }
         }
 
@@ -107,72 +127,132 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public StatusDto DeleteVirtualOrganization(OrganizationDto organizationDetails)
         {
-            using (var scope = new UnitOfWorkScope())
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                // A missing organisation still yields success, so repeated deletes do not fail.
-                var organization = scope.Repository<Organization>().GetById(organizationDetails.OrganizationId);
-                if (organization != null)
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+
+                // find the organization to completely erase
+                var org = organizationsRepo.FirstOrDefault(o => o.OrganizationId == organizationDetails.OrganizationId);
+                // A missing organisation still yields Status = true, so repeated deletes do not
+                // fail.
+                if (org != null)
                 {
-                    scope.Repository<Organization>().Delete(organization);
+                    organizationsRepo.Delete(org);
+
+                    // save the changes in one go
+                    dbContext.Save();
                 }
-                scope.Commit();
-                return new StatusDto { IsSuccess = true, Message = Messages.Success };
+
+                return new StatusDto() { IsSuccess = true };
             }
         }
 
         /// <summary>
-        /// Checks the existence of the virtual organization: success when the owner has an
-        /// organization of that name on the same kind of role.
+        /// Checks the existence of the virtual organization
         /// </summary>
         /// <param name="organizationDetails"></param>
         /// <returns></returns>
         public StatusDto CheckVirtualOrganizationExistence(OrganizationDto organizationDetails)
         {
-            using (var scope = new UnitOfWorkScope())
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                var exists = Existing(scope, organizationDetails.SystemName, organizationDetails.RoleName ?? ExchangeRole) != null;
-                return new StatusDto { IsSuccess = exists, Message = exists ? Messages.OrganizationExists : Messages.OrganizationNotFound };
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+                var planRepo = DalFactory.GetRepository<IPlanRepository>(dbContext);
+
+                var status = new StatusDto() { IsSuccess = false };
+
+                // find the organization to check for existence
+                var existingOrg = organizationsRepo.FirstOrDefault(o => o.OwnerId == organizationDetails.OwnerId && o.Name == organizationDetails.SystemName);
+                // An existing organisation returns true before the plan is checked.
+                if (existingOrg != null)
+                {
+                    status.IsSuccess = true;
+                    return status;
+                }
+
+                // find the plan for this trust
+                var planDal = planRepo.FirstOrDefault(p => p.OwnerId == organizationDetails.OwnerId && p.SystemName == organizationDetails.PlanName);
+                // The plan must exist when the organisation does not. As a side effect, its id is
+                // written back into the caller's DTO.
+                if (planDal == null)
+                {
+                    throw new Exception(ErrorCodes.PlanNotFound);
+                }
+
+                organizationDetails.PlanId = planDal.PlanId;
+
+                return status;
             }
         }
 
         /// <summary>
-        /// Retrieves the users of the organisation's OU on the Active Directory role's domain
-        /// controller.
+        /// Retrieves the organisation's AD users list
         /// </summary>
         /// <param name="serverRoleId"></param>
         /// <param name="orgnizationName"></param>
         /// <returns></returns>
         public ExchangeRecipientListDto GetOrganizationADUsers(int serverRoleId, string orgnizationName)
         {
-            var organization = Find(o => o.ServerRoleId == serverRoleId && string.Equals(o.SystemName, orgnizationName, StringComparison.OrdinalIgnoreCase));
-            if (organization == null)
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                return new ExchangeRecipientListDto { IsSuccess = false, Message = Messages.OrganizationNotFound };
+                var exchangeServerRepo = DalFactory.GetRepository<IExchangeServerRepository>(dbContext);
+
+                #region Get users from FC DB
+
+                // retrieve the server credentails and provision the organisation
+                var organizationDetails = exchangeServerRepo.GetOrganizationRecipients(orgnizationName);
+                // Without stored credentials the downstream call is skipped and an empty list is
+                // returned.
+                if (organizationDetails != null && organizationDetails.Credentials != null)
+                {
+                    organizationDetails.SyncConfig = new Common.Provisioning.DataContracts.SyncConfig()
+                    {
+                        IsDirSync = false
+                    };
+
+                    var result = new UsersSyncProvTransaction() { SyncEndpoint = "GetExistingUsers" }
+                        .ApiClient().Post<OrganizationDto, ExchangeRecipientListDto>(organizationDetails);
+
+                    // add the exclude flags...
+                    result.users.organizationName = orgnizationName;
+                    // The organisation context is copied onto the result so the caller can submit
+                    // the selection back without another lookup.
+                    result.users.selectedActiveDirectoryTrustId = organizationDetails.CustomSettings.ActiveDirectoryTrustID;
+                    result.users.selectedOrganizationId = organizationDetails.OrganizationId;
+                    result.users.serverProviderId = serverRoleId;
+
+                    return result;
+                }
+
+                #endregion
+
+                return new ExchangeRecipientListDto();
             }
-            var pdto = ActiveDirectoryOrganization(organization);
-            return RecipientsOf(ActiveDirectoryOf(organization.ServerRoleId, pdto).GetOrganizationADUsers(pdto));
         }
 
         /// <summary>
-        /// Retrieves the organisation's AD users ("adusers") or groups (any other list type).
+        /// Retrieves the organisation's AD groups
         /// </summary>
         /// <param name="recipientsDto"></param>
         /// <returns></returns>
         public ExchangeRecipientListDto GetOrganizationADGroups(OrganizationExistingRecipientsDto recipientsDto)
         {
-            var organization = GetOrganization(recipientsDto.OrganizationId);
-            if (organization == null)
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                return new ExchangeRecipientListDto { IsSuccess = false, Message = Messages.OrganizationNotFound };
+                var exchangeServerRepo = DalFactory.GetRepository<IExchangeServerRepository>(dbContext);
+
+                // get the ad user and groups list for this organisation from local database 
+                if (recipientsDto.ListType == "adusers")
+                {
+                    var result = exchangeServerRepo.GetOrganizatonADUsersList(recipientsDto.OrganizationId, recipientsDto.ServerRoleId, recipientsDto.ActiveDirectoryTrustId);
+                    return result;
+                }
+                else
+                {
+                    var result = exchangeServerRepo.GetOrganizatonADGroupsList(recipientsDto);
+                    return result;
+                }
             }
-            var pdto = ActiveDirectoryOrganization(organization);
-            var endpoint = ActiveDirectoryOf(organization.ServerRoleId, pdto);
-            var list = RecipientsOf(recipientsDto.ListType == "adusers" ? endpoint.GetOrganizationADUsers(pdto) : endpoint.GetOrganizationADGroups(pdto, recipientsDto.ListType));
-            if (!string.IsNullOrEmpty(recipientsDto.Searchvalue))
-            {
-                list.ExchangeRecipients = list.ExchangeRecipients.Where(r => Matches(r.EmailAddress, recipientsDto.Searchvalue) || Matches(r.DisplayName, recipientsDto.Searchvalue)).ToList();
-            }
-            return list;
         }
 
         /// <summary>
@@ -182,26 +262,32 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public OrganizationDto GetOrganizationDetails(int organizationId)
         {
-            return GetOrganizationDetails(organizationId, null);
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            {
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+                var organizationDetails = organizationsRepo.GetOrganizationDetails(organizationId);
+
+                // Credentials are cleared before the DTO leaves this method. The two-argument
+                // overload below returns them as loaded.
+                organizationDetails?.Credentials = null;
+                return organizationDetails;
+            }
         }
 
         /// <summary>
-        /// Gets the organization details, of that role kind when one is named; null when there is
-        /// no such organization.
+        /// Gets the organization details.
         /// </summary>
         /// <param name="organizationId">The organization identifier.</param>
         /// <param name="roleName">Name of the role.</param>
         /// <returns></returns>
         public OrganizationDto GetOrganizationDetails(int organizationId, string roleName)
         {
-            using (var scope = new UnitOfWorkScope())
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                var organization = scope.Repository<Organization>().GetById(organizationId);
-                if (organization == null || (!string.IsNullOrEmpty(roleName) && !string.Equals(organization.RoleName, roleName, StringComparison.OrdinalIgnoreCase)))
-                {
-                    return null;
-                }
-                return ToDto(scope, organization);
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+                var organizationDetails = organizationsRepo.GetOrganizationDetails(organizationId, roleName);
+
+                return organizationDetails;
             }
         }
 
@@ -328,58 +414,97 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 organization.IsResourceSync = orgInfo.IsResourceSync;
                 scope.Repository<Organization>().Insert(organization);
                 scope.Commit();
-                return ToDto(scope, organization);
+                return DalFactory.GetRepository<IOrganizationRepository>(scope).GetOrganizationDetails(organization.OrganizationId);
             }
         }
 
         /// <summary>
-        /// Deletes an Exchange organization: on the Exchange server first (its recipients go with
-        /// it), then the organization and its mailboxes are dropped.
+        /// Deletes an Exchange organization
         /// </summary>
         /// <param name="orgDelDto"></param>
         /// <returns></returns>
         public StatusDto DeleteExchangeOrganization(OrganizationDeleteDto orgDelDto)
         {
-            using (var scope = new UnitOfWorkScope())
+            try
             {
-                var organization = scope.Repository<Organization>().GetById(orgDelDto.OrganizationId);
-                if (organization == null)
+                #region Task-1: Delete from Service API
+
+                // The remote delete runs first. If it throws, the database delete below is skipped
+                // and the status is false.
+                using (var dbContext = UnitOfWorkScopeCreator.Create())
                 {
-                    return Refused(Messages.OrganizationNotFound);
+                    var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+
+                    #region Get organization detailsfrom organization Id
+
+                    var orgResult = organizationsRepo.GetOrganizationDetails(orgDelDto.OrganizationId);
+                    // An unknown organisation id skips the remote call but still goes through the
+                    // database delete.
+                    if (orgResult != null)
+                    {
+                        #region Get powershell connection
+
+                        // call the server proxy api and deletes the users to from server
+                        var orgDetailsDto = new OrganizationDto() { Credentials = orgResult.Credentials };
+
+                        #endregion
+
+                        #region Connect powershell url
+
+                        // call the Exchange API to delete the organisation
+                        var deleteOrgDetailsDto = new DeleteSyncProvTransaction() { SyncEndpoint = "DeleteExchangeOrganization" }
+                            .ApiClient().Post<OrganizationDto, OrganizationDeleteResponse>(orgDetailsDto);
+
+                        #endregion
+                    }
+
+                    #endregion
                 }
-                var pdto = new ExchangeOrganizationPDto { OrganizationName = organization.SystemName, OrganizationalUnit = organization.OUPath, MailDomainName = organization.DefaultDomain };
-                var deleted = ExchangeOf(ServerRole(organization.ServerRoleId), pdto).DeleteVirtualOrganization(pdto);
-                if (deleted == null || !deleted.IsSucceed)
-                {
-                    return Refused(deleted?.StatusMessage ?? Messages.Failure);
-                }
-                foreach (var mailbox in scope.Repository<ExgMailbox>().Where(m => m.OrganizationId == organization.OrganizationId).ToList())
-                {
-                    scope.Repository<ExgMailbox>().Delete(mailbox);
-                }
-                scope.Repository<Organization>().Delete(organization);
-                scope.Commit();
-                return new StatusDto { IsSuccess = true, Message = Messages.OrganizationDeleted };
+
+                #endregion
+
+                #region Task-2: Delete from Database
+
+                DeleteOrganizationFromDb(orgDelDto);
+
+                #endregion
+
+                return new StatusDto() { IsSuccess = true };
             }
+            catch (Exception ex)
+            {
+                LoggingService.Log(ex);
+            }
+
+            return new StatusDto() { IsSuccess = false, ErrorCode = "-1", Message = "Unable to deletemailbox" };
         }
 
         /// <summary>
-        /// The ActiveSync mailbox policies of the organization's Exchange server.
+        /// Retrieves the organisation's ActiveSync policy
         /// </summary>
+        /// <param name="organizationId"></param>
+        /// <returns></returns>
         public ActiveSyncPoliciesDto GetOrganizationAllActiveSyncPolicies(int organizationId)
         {
-            var organization = GetOrganization(organizationId);
-            if (organization == null)
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                return new ActiveSyncPoliciesDto { IsSuccess = false, Message = Messages.OrganizationNotFound };
+                var exchangeServerRepo = DalFactory.GetRepository<IExchangeServerRepository>(dbContext);
+
+                #region Get users from FC DB
+
+                // retrieve the server credentails and provision the organisation
+                var organizationDetails = exchangeServerRepo.GetOrganizationRecipients(organizationId);
+                organizationDetails.SyncConfig = new Common.Provisioning.DataContracts.SyncConfig()
+                {
+                    IsDirSync = false
+                };
+
+                // call the downstream server to get the AD users data for the organisation
+                return new UsersSyncProvTransaction() { SyncEndpoint = "GetMailboxPolicies" }
+                    .ApiClient().Post<OrganizationDto, ActiveSyncPoliciesDto>(organizationDetails);
+
+                #endregion
             }
-            var pdto = new ExchangeSettingsPDto();
-            var policies = ExchangeOf(ServerRole(organization.ServerRoleId), pdto).GetAllActiveSyncPoliciesSettings(pdto);
-            return new ActiveSyncPoliciesDto
-            {
-                IsSuccess = policies != null,
-                ActiveSyncPolicies = (policies?.Policies ?? new List<string>()).Select(p => new ActiveSyncPolicyDto { Name = p }).ToList()
-            };
         }
 
         /// <summary>
@@ -404,9 +529,66 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// Deletes the share point organization
+        /// </summary>
+        /// <param name="orgDelDto"></param>
+        /// <returns></returns>
         public StatusDto DeleteSharePointOrganization(OrganizationDeleteDto orgDelDto)
         {
-            return DeleteKept(orgDelDto.OrganizationId, SharePointRole);
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            {
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+                var planRepo = DalFactory.GetRepository<IPlanRepository>(dbContext);
+
+                try
+                {
+                    #region Delete from Service API
+                    #region Get organization details from organization Id
+
+                    var orgResult = organizationsRepo.GetOrganizationDetails(orgDelDto.OrganizationId);
+                    if (orgResult != null)
+                    {
+                        #region Final proxy calls
+
+                        // Credentials are looked up by the creation log. Without them the remote
+                        // delete is skipped and only the database is cleaned.
+                        var credentialDal = organizationsRepo.GetOrganizationRecipients(orgResult.CreationLog);
+                        if (credentialDal != null && credentialDal.Credentials != null)
+                        {
+                            // call the server proxy api and deletes the users to from server
+                            var orgDetailsDto = new OrganizationDto() { Credentials = credentialDal.Credentials };
+
+                            // call the Exchange API to delete the organisation
+                            var deleteOrgDetailsDto = new DeleteSyncProvTransaction() { SyncEndpoint = "DeleteSharePointOrganization" }
+                                .ApiClient().Post<OrganizationDto, OrganizationDeleteResponse>(orgDetailsDto);
+                        }
+
+                        #endregion
+                    }
+
+                    // delete all the plans for this organization...
+                    foreach (var p in organizationsRepo.GetAll(o => o.OrganizationId == orgDelDto.OrganizationId).SelectMany(o => o.Plans))
+                    {
+                        planRepo.Delete(p);
+                    }
+
+                    #endregion
+                    #endregion
+
+                    #region Delete from Database
+
+                    return DeleteOrganizationFromDb(orgDelDto);
+
+                    #endregion
+                }
+                catch (Exception ex)
+                {
+                    LoggingService.Log(ex);
+                }
+
+                return new StatusDto() { IsSuccess = false, ErrorCode = "-1", Message = "Unable to deletemailbox" };
+            }
         }
 
         /// <summary>
@@ -431,99 +613,471 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// Deletes the skype organization
+        /// </summary>
+        /// <param name="orgDelDto"></param>
+        /// <returns></returns>
         public StatusDto DeleteSkypeOrganization(OrganizationDeleteDto orgDelDto)
         {
-            return DeleteKept(orgDelDto.OrganizationId, SkypeRole);
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
+            {
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+                var planRepo = DalFactory.GetRepository<IPlanRepository>(dbContext);
+
+                try
+                {
+                    #region Delete from Service API
+
+                    #region Get organization details from organization Id
+
+                    var orgResult = organizationsRepo.GetOrganizationDetails(orgDelDto.OrganizationId);
+                    if (orgResult != null)
+                    {
+                        #region Final proxy calls
+
+                        // Same order as the SharePoint delete: remote delete if credentials exist,
+                        // then plans, then the organisation row.
+                        var credentialDal = organizationsRepo.GetOrganizationRecipients(orgResult.CreationLog);
+                        if (credentialDal != null && credentialDal.Credentials != null)
+                        {
+                            // call the server proxy api and deletes the users to from server
+                            var orgDetailsDto = new OrganizationDto() { Credentials = credentialDal.Credentials };
+
+                            // call the Exchange API to delete the organisation
+                            var deleteOrgDetailsDto = new DeleteSyncProvTransaction() { SyncEndpoint = "DeleteSkypeOrganization" }
+                                .ApiClient().Post<OrganizationDto, OrganizationDeleteResponse>(orgDetailsDto);
+                        }
+
+                        #endregion
+                    }
+
+                    // delete all the plans for this organization...
+                    foreach (var p in organizationsRepo.GetAll(o => o.OrganizationId == orgDelDto.OrganizationId).SelectMany(o => o.Plans))
+                    {
+                        planRepo.Delete(p);
+                    }
+
+                    #endregion
+
+                    #endregion
+
+                    #region Delete from Database
+
+                    return DeleteOrganizationFromDb(orgDelDto);
+
+                    #endregion
+                }
+                catch (Exception ex)
+                {
+                    LoggingService.Log(ex);
+                }
+
+                return new StatusDto() { IsSuccess = false, ErrorCode = "-1", Message = "Unable to deletemailbox" };
+            }
         }
 
         /// <summary>
-        /// Makes an organization's organizational unit under the Active Directory role's root OU,
-        /// its users' UPN suffix the organization suffix, and keeps it.
+        /// Import an ad organisation and its users and plans
         /// </summary>
         /// <param name="orgInfo"></param>
         /// <param name="serverRoleDetails"></param>
         /// <returns></returns>
         public ActiveDirectoryOrganizationDto AddActiveDirectoryOrganization(ActiveDirectoryOrganizationDto orgInfo, ServerRoleDto serverRoleDetails)
         {
-            using (var scope = new UnitOfWorkScope())
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                if (Existing(scope, orgInfo.SystemName, ActiveDirectoryRole) != null)
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+                var apiUserRepository = DalFactory.GetRepository<IAPIUserRepository>(dbContext);
+                var plansService = new PlansService();
+                var organizationHooks = new OrganizationHooks();
+
+                #region Create Organization in Database
+
+                // check for existing organization in the subscription plan
+                var existingOrganization = organizationsRepo.FirstOrDefault(x => x.OwnerId == orgInfo.OwnerId && x.Name == orgInfo.SystemName);
+
+                if (existingOrganization == null)
                 {
-                    return Refuse(orgInfo, Messages.OrganizationExists);
+                    #region Add organization in database
+
+                    // map the organisation
+                    var newOrgEntity = new Common.Provisioning.Dtos.Settings.OrganisationDto()
+                    {
+                        OwnerId = orgInfo.OwnerId, ServerRoleId = orgInfo.ServerRoleId, RoleName = ActiveDirectoryRole, AddedBy = orgInfo.ApiUserId,
+                        ActiveDirectoryTrustId = orgInfo.ActiveDirectoryTrustId,
+                        APIUser = new Common.Provisioning.Dtos.Account.APIUserDto()
+                        {
+                            APIUserKey = Guid.NewGuid(),
+                            APIUserSecret = Guid.NewGuid().ToString(),
+                        },
+                        City = orgInfo.City,
+                        CountryId = orgInfo.CountryId,
+                        Delete = false,
+                        ResellerId = orgInfo.ResellerId,
+                        ExchangeVersionID = orgInfo.ServerRoleId == 2 ? 1 : orgInfo.ServerRoleId == 3 ? 2 : (int?)null,
+                        Name = orgInfo.SystemName,
+                        State = orgInfo.State,
+                        Status = "Active",
+                        ModifiedDate = DateTime.UtcNow,
+                        RecipientManagementSetId = new Guid(orgInfo.Users.RecipientManagementSetId),
+                        CustomSettings = BRARENEX.Common.Helpers.Helper.StringifyObject(new OrganizationCustomSettings()
+                        {
+                            OrganizationOwnerDetails = orgInfo.OrganizationOwnerDetails
+                        })
+                    };
+
+                    // get the api user via the owner id
+                    var orgOwner = apiUserRepository.FirstOrDefault(x => x.UserId == orgInfo.OwnerId);
+                    // Unlike the import path, a missing owner is tolerated here and the parent id
+                    // is just left unset.
+                    if(orgOwner != null)
+                    {
+                        newOrgEntity.APIUser.ParentAPIUserID = orgOwner.OwnerId;
+                    }
+
+                    // save the organization
+                    orgInfo.OrganizationId = organizationsRepo.AddUpdateOrganization(newOrgEntity).OrganizationId;
+
+                    #endregion
                 }
-                var pdto = new ActiveDirectoryOrganizationPDto { OrganizationName = orgInfo.SystemName, DomainName = orgInfo.OrganizationSuffix ?? orgInfo.DomainName };
-                var endpoint = ActiveDirectoryOf(serverRoleDetails, pdto);
-                pdto.OrganizationalUnit = "OU=" + orgInfo.SystemName + "," + pdto.RootOU;
-                var made = endpoint.CreateActiveDirectoryOrganization(pdto);
-                if (made == null || !made.IsSucceed)
+                else
                 {
-                    return Refuse(orgInfo, made?.StatusMessage ?? Messages.Failure);
+                    orgInfo.OrganizationId = existingOrganization.OrganizationId;
+
+                    // On an existing organisation, only the RM set and the policy for the server
+                    // role are updated. Any failure is ignored.
+                    try
+                    {
+                        // organization already exists - only update the RM policy id
+                        existingOrganization.RecipientManagementSetId = new Guid(orgInfo.Users.RecipientManagementSetId);
+
+                        switch (serverRoleDetails.ServerRoleId)
+                        {
+                            // Role 2 stores a retention policy, role 3 a Skype policy and role 4 a
+                            // site id, all from MailboxPolicyId.
+                            case 2:
+                                existingOrganization.RetentionPolicyId = orgInfo.MailboxPolicyId;
+                                break;
+                            case 3:
+                                existingOrganization.SkypePolicyId = orgInfo.MailboxPolicyId;
+                                break;
+                            case 4:
+                                existingOrganization.SiteId = orgInfo.MailboxPolicyId;
+                                break;
+                        }
+
+                        // update the organisation id
+                        organizationsRepo.AddUpdateOrganization(existingOrganization);
+                    }
+                    catch(Exception)
+                    {
+                        // unable to update retention policy :(
+                    }
                 }
-                var organization = NewOrganization(scope, orgInfo.SystemName, orgInfo.OwnerId, orgInfo.ApiUserId, ActiveDirectoryRole, serverRoleDetails);
-                organization.OUPath = pdto.OrganizationalUnit;
-                organization.DomainName = orgInfo.DomainName;
-                organization.OrganizationSuffix = pdto.DomainName;
-                scope.Repository<Organization>().Insert(organization);
-                scope.Commit();
-                orgInfo.OrganizationId = organization.OrganizationId;
+
+                #endregion
+
+                #region Organization plans
+
+                // Dir sync organisations point to themselves as the AD organisation and get plans.
+                // The other branch creates a second organisation record.
+                if (serverRoleDetails.SyncConfig.IsDirSync)
+                {
+                    #region self-reference to this org to this ad 
+
+                    orgInfo.ActiveDirectoryOrganizationId = orgInfo.OrganizationId;
+
+                    #endregion
+
+                    #region Create a externally managed (Dir Sync) organization
+
+                    // uodate the recipient management instance now..
+                    var result = new MailboxSyncProvTransaction() { SyncEndpoint = "SetExchangeRecipientManagement" }
+                        .ApiClient().Post<ActiveDirectoryOrganizationDto, ActiveDirectoryOrganizationDto>(orgInfo);
+
+                    // retrieve complete plans information for the organization
+                    var userLicenseData = organizationsRepo.SearchUserPlans(new UserPlanSearchDto()
+                    {
+                        PageId = 1,
+                        PageSize = 99999,
+                        ServerRoleId = serverRoleDetails.ServerRoleId,
+                        PartnerId = orgInfo.ResellerId,
+                        PlanId = orgInfo.PlanId
+                    }, true, 0);
+
+                    // find the plan for this trust
+                    var planDal = GetPlan(orgInfo.PlanId);
+
+                    if (planDal != null)
+                    {
+                        // check if the plan is initialized
+                        if (planDal == null || planDal.Initialized == false)
+                        {
+                            if (planDal == null)
+                            {
+                                planDal = new DAL.Entities.Plan();
+                                planDal.PlanId = orgInfo.PlanId;
+                            }
+
+                            planDal.Initialized = true;
+                            UpdateOrAddDalPlan(planDal);
+                        }
+                    }
+
+                    #region Add plans in database
+
+                    // get the add-ons...for exchange
+                    var additionalFeatures = new List<Provisioning.DataContracts.Platform>() { };
+                    // Only role 2 gets the archive, encryption and public folder add-ons.
+                    if (serverRoleDetails.ServerRoleId == 2)
+                    {
+                        additionalFeatures.Add(new Provisioning.DataContracts.Platform() { Id = "exchangemailarchive" });
+                        additionalFeatures.Add(new Provisioning.DataContracts.Platform() { Id = "exchangeencryption" });
+                        additionalFeatures.Add(new Provisioning.DataContracts.Platform() { Id = "exchangepublicfolder" });
+                    }
+
+                    var startCounter = SetupNewPlans(orgInfo.OwnerId, orgInfo.OrganizationId, orgInfo.PlanId, orgInfo.UseAutoMapping, serverRoleDetails.ServerRoleId, userLicenseData.userLicenses, additionalFeatures);
+                    NotifyPlanIsReady(orgInfo.PlanId, plansService);
+
+                    #endregion
+
+                    #endregion
+                }
+                else
+                {
+                    #region Create an in-house managed organization
+
+                    // create an entity to save the db changes
+                    // save the organization
+                    orgInfo.ActiveDirectoryOrganizationId = organizationsRepo.AddUpdateOrganization(new Common.Provisioning.Dtos.Settings.OrganisationDto()
+                    {
+                        OwnerId = orgInfo.OwnerId, ServerRoleId = orgInfo.ServerRoleId, RoleName = ActiveDirectoryRole, AddedBy = orgInfo.ApiUserId,
+                        ActiveDirectoryTrustId = orgInfo.ActiveDirectoryTrustId,
+                        City = orgInfo.City,
+                        CountryId = orgInfo.CountryId,
+                        Delete = false,
+                        ResellerId = orgInfo.ResellerId,
+                        ExchangeVersionID = orgInfo.ServerRoleId == 2 ? 1 : orgInfo.ServerRoleId == 3 ? 2 : (int?)null,
+                        Name = orgInfo.SystemName,
+                        State = orgInfo.State,
+                        Status = "Active",
+                        ModifiedDate = DateTime.UtcNow,
+                        RecipientManagementSetId = Guid.NewGuid()
+                    }).OrganizationId;
+
+                    // find the plan for this trust
+                    var planRepo = DalFactory.GetRepository<IPlanRepository>(dbContext);
+                    var planDal = planRepo.FirstOrDefault(x => x.OwnerId == orgInfo.OwnerId && x.SystemName == orgInfo.SystemName);
+
+                    #endregion
+                }
+                #endregion
+
                 orgInfo.IsSuccess = true;
                 return orgInfo;
             }
         }
 
         /// <summary>
-        /// Makes a sub-OU of an Active Directory organization's OU.
+        /// Import an active directory sub organisation and its users and plans
         /// </summary>
         /// <param name="orgInfo"></param>
         /// <param name="serverRoleDetails"></param>
         /// <returns></returns>
         public ActiveDirectorySubOrganizationDto AddActiveDirectorySubOrganization(ActiveDirectorySubOrganizationDto orgInfo, ServerRoleDto serverRoleDetails)
         {
-            var organization = GetOrganization(orgInfo.OrganizationId);
-            if (organization == null)
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                return Refuse(orgInfo, Messages.OrganizationNotFound);
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+                var apiUserRepository = DalFactory.GetRepository<IAPIUserRepository>(dbContext);
+                var plansService = new PlansService();
+                var organizationHooks = new OrganizationHooks();
+
+                #region Create Organization in Database
+
+                // check for existing organization in the subscription plan
+                var existingOrganization = organizationsRepo.FirstOrDefault(x => x.OwnerId == orgInfo.OwnerId && x.Name == orgInfo.SystemName);
+                if (existingOrganization == null)
+                {
+                    #region Add organization in database
+
+                    // get the api user via the owner id
+                    var orgOwner = apiUserRepository.FirstOrDefault(x => x.UserId == orgInfo.OwnerId);
+
+                    // create an entity to save the db changes
+                    // save the organization
+                    var org = organizationsRepo.AddUpdateOrganization(new Common.Provisioning.Dtos.Settings.OrganisationDto()
+                    {
+                        OwnerId = orgInfo.OwnerId, ServerRoleId = serverRoleDetails.ServerRoleId, RoleName = ActiveDirectoryRole, AddedBy = orgInfo.ApiUserId,
+                        ActiveDirectoryTrustId = orgInfo.ActiveDirectoryTrustId,
+                        APIUser = new Common.Provisioning.Dtos.Account.APIUserDto()
+                        {
+                            APIUserKey = Guid.NewGuid(),
+                            APIUserSecret = Guid.NewGuid().ToString(),
+                            ParentAPIUserID = orgOwner.OwnerId
+                        },
+                        City = orgInfo.City,
+                        CountryId = orgInfo.CountryId,
+                        Delete = false,
+                        ResellerId = orgInfo.ResellerId,
+                        ExchangeVersionID = serverRoleDetails.ServerRoleId == 2 ? 1 : serverRoleDetails.ServerRoleId == 3 ? 2 : (int?)null,
+                        Name = orgInfo.SystemName,
+                        State = orgInfo.State,
+                        Status = "Active",
+                        ModifiedDate = DateTime.UtcNow,
+                        RecipientManagementSetId = new Guid(orgInfo.RecipientManagementSetId)
+                    });
+
+                    orgInfo.OrganizationId = org.OrganizationId;
+
+                    #endregion
+                }
+                else
+                {
+                    orgInfo.OrganizationId = existingOrganization.OrganizationId;
+
+                    try
+                    {
+                        // organization already exists - only update the RM policy id
+                        existingOrganization.RecipientManagementSetId = new Guid(orgInfo.RecipientManagementSetId);
+
+                        switch (serverRoleDetails.ServerRoleId)
+                        {
+                            case 2:
+                                existingOrganization.RetentionPolicyId = orgInfo.MailboxPolicyId;
+                                break;
+                            case 3:
+                                existingOrganization.SkypePolicyId = orgInfo.MailboxPolicyId;
+                                break;
+                            case 4:
+                                existingOrganization.SiteId = orgInfo.MailboxPolicyId;
+                                break;
+                        }
+
+                        // update the organisation id
+                        organizationsRepo.AddUpdateOrganization(existingOrganization);
+                    }
+                    catch (Exception)
+                    {
+                        // unable to update retention policy :(
+                    }
+                }
+
+                #endregion
+
+                #region Organization plans
+
+                #region Create an in-house managed organization
+
+                // uodate the recipient management instance now..
+                var result = new MailboxSyncProvTransaction() { SyncEndpoint = "SetExchangeRecipientManagement" }
+                    .ApiClient().Post<ActiveDirectorySubOrganizationDto, ActiveDirectorySubOrganizationDto>(orgInfo);
+
+                // retrieve complete plans information for the organization
+                var userLicenseData = organizationsRepo.SearchUserPlans(new UserPlanSearchDto()
+                {
+                    PageId = 1,
+                    PageSize = 99999,
+                    ServerRoleId = serverRoleDetails.ServerRoleId,
+                    PartnerId = orgInfo.ResellerId,
+                    PlanId = orgInfo.PlanId
+                }, true, 0);
+
+                // find the plan for this trust
+                var planDal = GetPlan(orgInfo.PlanId);
+
+                if (planDal != null)
+                {
+                    // check if the plan is initialized
+                    if (planDal == null || planDal.Initialized == false)
+                    {
+                        if (planDal == null)
+                        {
+                            planDal = new DAL.Entities.Plan();
+                            planDal.PlanId = orgInfo.PlanId;
+                        }
+
+                        planDal.Initialized = true;
+                        UpdateOrAddDalPlan(planDal);
+                    }
+                }
+
+                #region Add plans in database
+
+                var startCounter = SetupNewPlans(orgInfo.OwnerId, orgInfo.OrganizationId, 
+                    orgInfo.PlanId, orgInfo.UseAutoMapping, serverRoleDetails.ServerRoleId, 
+                    userLicenseData.userLicenses, null);
+
+                NotifyPlanIsReady(orgInfo.PlanId, plansService);
+
+                #endregion
+
+                #endregion
+
+                #endregion
+
+                orgInfo.IsSuccess = true;
+                return orgInfo;
             }
-            var pdto = new ActiveDirectoryOrganizationPDto { OrganizationName = organization.SystemName, OrganizationalUnit = "OU=" + orgInfo.OUName + "," + organization.OUPath, DomainName = organization.OrganizationSuffix };
-            var made = ActiveDirectoryOf(serverRoleDetails ?? ServerRole(organization.ServerRoleId), pdto).CreateActiveDirectoryOrganization(pdto);
-            if (made == null || !made.IsSucceed)
-            {
-                return Refuse(orgInfo, made?.StatusMessage ?? Messages.Failure);
-            }
-            orgInfo.SystemName = organization.SystemName;
-            orgInfo.IsSuccess = true;
-            orgInfo.Message = pdto.OrganizationalUnit;
-            return orgInfo;
         }
 
         /// <summary>
-        /// Deletes an Active Directory organization: its OU with all it holds, then the
-        /// organization and the users, contacts and groups kept for it.
+        /// Deletes an active directory organization
         /// </summary>
+        /// <param name="orgDelDto"></param>
+        /// <returns></returns>
         public StatusDto DeleteActiveDirectoryOrganization(OrganizationDeleteDto orgDelDto)
         {
-            using (var scope = new UnitOfWorkScope())
+            try
             {
-                var organization = scope.Repository<Organization>().GetById(orgDelDto.OrganizationId);
-                if (organization == null || !string.Equals(organization.RoleName, ActiveDirectoryRole, StringComparison.OrdinalIgnoreCase))
+                #region Task-1: Delete from Service API
+                using (var dbContext = UnitOfWorkScopeCreator.Create())
                 {
-                    return Refused(Messages.OrganizationNotFound);
+                    var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+                    var planRepo = DalFactory.GetRepository<IPlanRepository>(dbContext);
+
+                    StatusDto result = new StatusDto() { IsSuccess = false };
+
+                    #region Get organization detailsfrom organization Id
+
+                    var orgResult = organizationsRepo.GetOrganizationDetails(orgDelDto.OrganizationId);
+                    if (orgResult != null)
+                    {
+                        #region  final proxy calls
+
+                        var credentialDal = organizationsRepo.GetOrganizationRecipients(orgResult.CreationLog);
+                        if (credentialDal != null && credentialDal.Credentials != null)
+                        {
+                            #region Delete organization
+
+                            // call the server proxy api and deletes the organisation
+                            var orgDetailsDto = new OrganizationDto() { Credentials = credentialDal.Credentials };
+
+                            // call the Exchange API to delete the organisation
+                            var deleteOrgDetailsDto = new DeleteSyncProvTransaction() { SyncEndpoint = "DeleteExchangeOrganization" }
+                            .ApiClient().Post<OrganizationDto, OrganizationDeleteResponse>(orgDetailsDto);
+                            #endregion
+                        }
+                        #endregion
+                    }
+
+                    #endregion
+
+                    #region Task-2: Delete from Database
+
+                    return DeleteOrganizationFromDb(orgDelDto);
+
+                    #endregion
                 }
-                var pdto = ActiveDirectoryOrganization(organization);
-                var deleted = ActiveDirectoryOf(organization.ServerRoleId, pdto).DeleteActiveDirectoryOrganization(pdto);
-                if (deleted == null || !deleted.IsSucceed)
-                {
-                    return Refused(deleted?.StatusMessage ?? Messages.Failure);
-                }
-                // the users, contacts and groups went with the OU
-                foreach (var adObject in scope.Repository<ActiveDirectoryObject>().Where(o => o.OrganizationId == organization.OrganizationId).ToList())
-                {
-                    scope.Repository<ActiveDirectoryObject>().Delete(adObject);
-                }
-                scope.Repository<Organization>().Delete(organization);
-                scope.Commit();
-                return new StatusDto { IsSuccess = true, Message = Messages.OrganizationDeleted };
+                #endregion
             }
+            catch (Exception ex)
+            {
+                LoggingService.Log(ex);
+            }
+
+            return new StatusDto() { IsSuccess = false, ErrorCode = "-1", Message = "Unable to deletemailbox" };
         }
 
         /// <summary>
@@ -566,22 +1120,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                                                       && string.Equals(o.RoleName, roleName, StringComparison.OrdinalIgnoreCase));
         }
 
-        private static Organization GetOrganization(int organizationId)
-        {
-            using (var scope = new UnitOfWorkScope())
-            {
-                return scope.Repository<Organization>().GetById(organizationId);
-            }
-        }
-
-        private static Organization Find(Func<Organization, bool> predicate)
-        {
-            using (var scope = new UnitOfWorkScope())
-            {
-                return scope.Repository<Organization>().GetAll().FirstOrDefault(predicate);
-            }
-        }
-
         /// <summary>
         /// A new organization of the owner on the role (not yet stored), named after its owner and
         /// the role's server.
@@ -602,43 +1140,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             };
         }
 
-        /// <summary>
-        /// The organization as the routes give it, with the recipients it holds counted.
-        /// </summary>
-        private OrganizationDto ToDto(UnitOfWorkScope scope, Organization organization)
-        {
-            var dto = Mapper.Map<OrganizationDto>(organization);
-            dto.Provider = organization.RoleName;
-            dto.OWAAccess = "Yes";
-            var mailboxes = scope.Repository<ExgMailbox>().Where(m => m.OrganizationId == organization.OrganizationId).ToList();
-            dto.TotalMailboxes = mailboxes.Count(m => !IsResourceMailbox(m.MailboxType));
-            var directoryObjects = scope.Repository<ActiveDirectoryObject>().Where(o => o.OrganizationId == organization.OrganizationId).Select(o => o.ActiveDirectoryObjectType).ToList();
-            dto.TotalAdUsers = directoryObjects.Count(t => t == ActiveDirectoryObjectTransaction.UserType);
-            dto.TotalAdContacts = directoryObjects.Count(t => t == ActiveDirectoryObjectTransaction.ContactType);
-            dto.TotalAdGroups = directoryObjects.Count(t => t == ActiveDirectoryObjectTransaction.GroupType);
-            dto.OUPath = organization.OUPath;
-            dto.IsSuccess = true;
-            return dto;
-        }
-
         internal static bool IsResourceMailbox(string mailboxType)
         {
             return string.Equals(mailboxType, "Room", StringComparison.OrdinalIgnoreCase) || string.Equals(mailboxType, "Equipment", StringComparison.OrdinalIgnoreCase);
-        }
-
-        private StatusDto DeleteKept(int organizationId, string roleName)
-        {
-            using (var scope = new UnitOfWorkScope())
-            {
-                var organization = scope.Repository<Organization>().GetById(organizationId);
-                if (organization == null || !string.Equals(organization.RoleName, roleName, StringComparison.OrdinalIgnoreCase))
-                {
-                    return Refused(Messages.OrganizationNotFound);
-                }
-                scope.Repository<Organization>().Delete(organization);
-                scope.Commit();
-                return new StatusDto { IsSuccess = true, Message = Messages.OrganizationDeleted };
-            }
         }
 
         private ServerRoleDto ServerRole(int serverRoleId)
@@ -648,18 +1152,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         private IExchangeServerEndpoint ExchangeOf(ServerRoleDto role, ExchangeSettingsPDto pdto)
         {
+            return ExchangeOf(ResolveType<IServersTransaction>(), Endpoints, role, pdto);
+        }
+
+        internal static IExchangeServerEndpoint ExchangeOf(IServersTransaction servers, IEndpointsTransaction endpoints, ServerRoleDto role, ExchangeSettingsPDto pdto)
+        {
             var exchange = role?.ExchangeRoleSettings ?? throw new InvalidOperationException(Messages.NotAnExchangeRole);
             pdto.HostName = exchange.HostName;
             pdto.DomainController = exchange.DomainController;
             pdto.AdminName = exchange.AdministratorLogin;
             pdto.AdminPassword = exchange.AdministratorPassword;
             pdto.RootOU = exchange.RootOu;
-            return Endpoints.GetExchangeServerEndpoint(ResolveType<IServersTransaction>().GetServerDetails(role.ServerId));
-        }
-
-        private static ActiveDirectoryOrganizationPDto ActiveDirectoryOrganization(Organization organization)
-        {
-            return new ActiveDirectoryOrganizationPDto { OrganizationName = organization.SystemName, OrganizationalUnit = organization.OUPath, DomainName = organization.OrganizationSuffix };
+            return endpoints.GetExchangeServerEndpoint(servers.GetServerDetails(role.ServerId));
         }
 
         private IActiveDirectoryEndpoint ActiveDirectoryOf(int serverRoleId, ActiveDirectorySettingsPDto pdto)
@@ -673,6 +1177,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         private IActiveDirectoryEndpoint ActiveDirectoryOf(ServerRoleDto role, ActiveDirectorySettingsPDto pdto)
         {
+            return ActiveDirectoryOf(ResolveType<IServersTransaction>(), Endpoints, role, pdto);
+        }
+
+        internal static IActiveDirectoryEndpoint ActiveDirectoryOf(IServersTransaction servers, IEndpointsTransaction endpoints, ServerRoleDto role, ActiveDirectorySettingsPDto pdto)
+        {
             var directory = role?.ActiveDirectoryRoleSettings;
             var exchange = role?.ExchangeRoleSettings;
             if (directory == null && exchange == null)
@@ -683,16 +1192,102 @@ namespace BRARENEX.Workflow.Apis.Transactions
             pdto.AdminName = directory?.ADAdmin ?? exchange.DomainAdministrator;
             pdto.AdminPassword = directory?.ADAdminPassword ?? exchange.DomainPassword;
             pdto.RootOU = directory?.RootOu ?? exchange.RootOu;
-            return Endpoints.GetActiveDirectoryEndpoint(ResolveType<IServersTransaction>().GetServerDetails(role.ServerId));
+            return endpoints.GetActiveDirectoryEndpoint(servers.GetServerDetails(role.ServerId));
         }
 
-        private static ExchangeRecipientListDto RecipientsOf(ExchangeRecipientListPDto recipients)
+        /// <summary>
+        /// The state of the country by its code or name, or null.
+        /// </summary>
+        private static State GetState(int countryId, string state)
         {
-            return new ExchangeRecipientListDto
+            using (var scope = new UnitOfWorkScope())
             {
-                IsSuccess = recipients != null,
-                ExchangeRecipients = (recipients?.Recipients ?? new Dictionary<string, string>()).Select(r => new ExchangeRecipientDto { EmailAddress = r.Key, DisplayName = r.Value }).ToList()
-            };
+                return scope.Repository<State>().FirstOrDefault(s => s.CountryId == countryId && (s.StateCode == state || s.StateName == state));
+            }
+        }
+
+        private static Country GetCountry(int countryId)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                return scope.Repository<Country>().GetById(countryId);
+            }
+        }
+
+        /// <summary>
+        /// The plan, or null.
+        /// </summary>
+        private static Plan GetPlan(int planId)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                return scope.Repository<Plan>().GetById(planId);
+            }
+        }
+
+        private static void UpdateOrAddDalPlan(Plan plan)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                scope.Repository<Plan>().AddOrUpdate(plan);
+                scope.Commit();
+            }
+        }
+
+        /// <summary>
+        /// Sets the organization's plan up: the features it is added (add-ons) become resources of the
+        /// plan; the number of the plan's licences and features. Nothing without such a plan.
+        /// </summary>
+        private static int SetupNewPlans(int ownerId, int organizationId, int planId, bool useAutoMapping, int serverRoleId, List<UserLicenseDto> userLicenses, List<Provisioning.DataContracts.Platform> additionalFeatures)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                if (scope.Repository<Plan>().GetById(planId) == null)
+                {
+                    return 0;
+                }
+                var resources = scope.Repository<PlanResource>().Where(r => r.PlanId == planId).ToList();
+                foreach (var feature in (additionalFeatures ?? new List<Provisioning.DataContracts.Platform>()).Where(f => !resources.Any(r => r.SystemName == f.Id)))
+                {
+                    scope.Repository<PlanResource>().Insert(new PlanResource { PlanId = planId, SystemName = feature.Id, DisplayName = feature.Id, Quantity = 1 });
+                }
+                scope.Commit();
+                return userLicenses.Count + (additionalFeatures?.Count ?? 0);
+            }
+        }
+
+        /// <summary>
+        /// The plan is ready for its organization: the plans service initialises it.
+        /// </summary>
+        private static void NotifyPlanIsReady(int planId, PlansService plansService)
+        {
+            plansService.InitialisePlan(planId);
+        }
+
+        /// <summary>
+        /// Drops the organization and what is kept for it (its mailboxes and directory objects).
+        /// </summary>
+        private StatusDto DeleteOrganizationFromDb(OrganizationDeleteDto orgDelDto)
+        {
+            using (var scope = UnitOfWorkScopeCreator.Create())
+            {
+                var organization = scope.Repository<Organization>().GetById(orgDelDto.OrganizationId);
+                if (organization == null)
+                {
+                    return Refused(Messages.OrganizationNotFound);
+                }
+                foreach (var mailbox in scope.Repository<ExgMailbox>().Where(m => m.OrganizationId == organization.OrganizationId).ToList())
+                {
+                    scope.Repository<ExgMailbox>().Delete(mailbox);
+                }
+                foreach (var adObject in scope.Repository<ActiveDirectoryObject>().Where(o => o.OrganizationId == organization.OrganizationId).ToList())
+                {
+                    scope.Repository<ActiveDirectoryObject>().Delete(adObject);
+                }
+                scope.Repository<Organization>().Delete(organization);
+                scope.Commit();
+                return new StatusDto { IsSuccess = true, Message = Messages.OrganizationDeleted };
+            }
         }
 
         #endregion

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
 using System.Data;
 using BRARENEX.DAL.Core.Base;
 
@@ -931,6 +933,24 @@ namespace BRARENEX.DAL.Entities
         public string Name { get; set; }
         public int TypeId { get; set; }
         public int CountryId { get; set; }
+        public string State { get; set; }
+        public int? ActiveDirectoryTrustId { get; set; }
+        public bool Delete { get; set; }
+        public int? ResellerId { get; set; }
+        public int? ExchangeVersionID { get; set; }
+        public string Status { get; set; }
+        public DateTime? ModifiedDate { get; set; }
+        public Guid? RecipientManagementSetId { get; set; }
+        public string CustomSettings { get; set; }
+        public string RetentionPolicyId { get; set; }
+        public string SkypePolicyId { get; set; }
+        public string SiteId { get; set; }
+
+        /// <summary>
+        /// The subscription plans of the organization: its owner's plans named after it.
+        /// </summary>
+        [NotMapped]
+        public List<Plan> Plans { get; set; } = new List<Plan>();
 
         /// <summary>
         /// This method is used to map data from data row to the actual business entity.

@@ -27,6 +27,10 @@ namespace BRARENEX.DAL.Entities
         public int SoldInstances { get; set; }
         public string SystemName { get; set; }
         public DateTime DateAdded { get; set; }
+        /// <summary>
+        /// Whether the plan is set up for the organization it serves (null: not known yet).
+        /// </summary>
+        public bool? Initialized { get; set; }
         public string Flag { get; set; }
 
         /// <summary>

@@ -80,17 +80,18 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task An_organization_without_a_name_or_with_a_name_in_use_is_refused()
+        public async Task An_organization_without_a_name_is_refused_and_one_with_its_name_is_the_same()
         {
             var (status, answer) = await _server.Send(HttpMethod.Post, "organizations/active-directory", new JObject { ["SystemName"] = "", ["ServerRoleId"] = _roleId, ["OrganizationSuffix"] = "contoso.example" });
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.Contains("SystemName", answer.ToString());
 
-            await _server.Ok(HttpMethod.Post, "organizations/active-directory", new JObject { ["SystemName"] = "contoso", ["ServerRoleId"] = _roleId, ["OrganizationSuffix"] = "contoso.example" });
-            (status, answer) = await _server.Send(HttpMethod.Post, "organizations/active-directory", new JObject { ["SystemName"] = "contoso", ["ServerRoleId"] = _roleId, ["OrganizationSuffix"] = "contoso.example" });
-            Assert.Equal(HttpStatusCode.BadRequest, status);
-            Assert.Equal(Messages.OrganizationExists, (string)answer["Message"]);
+            // the owner's organization of that name is taken again, its recipient management set and policy updated
+            var made = await _server.Ok(HttpMethod.Post, "organizations/active-directory", new JObject { ["SystemName"] = "contoso", ["ServerRoleId"] = _roleId, ["OrganizationSuffix"] = "contoso.example" });
+            var again = await _server.Ok(HttpMethod.Post, "organizations/active-directory", new JObject { ["SystemName"] = "contoso", ["ServerRoleId"] = _roleId, ["OrganizationSuffix"] = "contoso.example", ["Users"] = new JObject { ["RecipientManagementSetId"] = "6f1c1f58-7a1b-4f0e-9b61-2a8d8f0c2e11" } });
+            Assert.Equal((int)made["OrganizationId"], (int)again["OrganizationId"]);
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""organization"""));
+            Assert.Equal("6f1c1f58-7a1b-4f0e-9b61-2a8d8f0c2e11", HostingServer.Scalar<Guid>(@"SELECT ""recipientmanagementsetid"" FROM ""organization""").ToString());
 
             (status, _) = await _server.Send(HttpMethod.Delete, "organizations/999999/active-directory");
             Assert.Equal(HttpStatusCode.NotFound, status);

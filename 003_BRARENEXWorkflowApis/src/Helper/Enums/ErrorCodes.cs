@@ -44,6 +44,7 @@ namespace BRARENEX.Workflow.Apis.Helper.Enums
         /// </summary>
         public const String AdvDeleteRequired = "ADV_DELETE_REQUIRED";
         public const String LicenseViolation = "LICENSE_VIOLATION";
+        public const String PlanNotFound = "PLAN_NOT_FOUND";
 
         /// <summary>
         /// Runs once before first use; fields left unassigned here would stay null.

@@ -17,5 +17,17 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// </summary>
         [IgnoreDataMember]
         public int OwnerId { get; set; }
+        /// <summary>
+        /// The organization the users were read from, so that a selection can be sent back.
+        /// </summary>
+        public ExchangeRecipientUsersDto users { get; set; } = new ExchangeRecipientUsersDto();
+    }
+
+    public class ExchangeRecipientUsersDto
+    {
+        public string organizationName { get; set; }
+        public int? selectedActiveDirectoryTrustId { get; set; }
+        public int selectedOrganizationId { get; set; }
+        public int serverProviderId { get; set; }
     }
 }

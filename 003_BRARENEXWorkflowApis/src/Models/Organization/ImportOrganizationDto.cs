@@ -1,3 +1,4 @@
+using System;
 using BRARENEX.Workflow.Apis.Attributes.Validation;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System.ComponentModel.DataAnnotations;
@@ -49,6 +50,23 @@ namespace BRARENEX.Workflow.Apis.Models.Organization
         [RequiredIf("OrganizationId", Operator.LessThan, 1, "10000000")]
         public string OrganizationSuffix { get; set; }
         public int OwnerId { get; set; }
+        public int? ActiveDirectoryTrustId { get; set; }
+        public string City { get; set; }
+        public int CountryId { get; set; }
+        public int? ResellerId { get; set; }
+        public string State { get; set; }
+        public string MailboxPolicyId { get; set; }
+        public string OrganizationOwnerDetails { get; set; }
+        /// <summary>
+        /// The users' recipient management set (a new one unless the caller names it).
+        /// </summary>
+        public ActiveDirectoryOrganizationUsersDto Users { get; set; } = new ActiveDirectoryOrganizationUsersDto();
+        public int PlanId { get; set; }
+        public bool UseAutoMapping { get; set; }
+        /// <summary>
+        /// The organization the directory is kept for (this one when its directory is synchronised).
+        /// </summary>
+        public int ActiveDirectoryOrganizationId { get; set; }
         [IgnoreDataMember]
         public int AddedBy { get; set; }
         [IgnoreDataMember]
@@ -68,11 +86,31 @@ namespace BRARENEX.Workflow.Apis.Models.Organization
         public string OUName { get; set; }
         public string SystemName { get; set; }
         public int OwnerId { get; set; }
+        public int? ActiveDirectoryTrustId { get; set; }
+        public string City { get; set; }
+        public int CountryId { get; set; }
+        public int? ResellerId { get; set; }
+        public string State { get; set; }
+        public string MailboxPolicyId { get; set; }
+        /// <summary>
+        /// The recipient management set (a new one unless the caller names it).
+        /// </summary>
+        public string RecipientManagementSetId { get; set; } = Guid.NewGuid().ToString();
+        public int PlanId { get; set; }
+        public bool UseAutoMapping { get; set; }
         [IgnoreDataMember]
         public int AddedBy { get; set; }
         [IgnoreDataMember]
         public int ApiUserId { get; set; }
         [IgnoreDataMember]
         public ResourceQtyViolationReportDto ViolationResourcesReport { get; set; }
+    }
+
+    /// <summary>
+    /// The users of a directory organization: the recipient management set they are kept in.
+    /// </summary>
+    public class ActiveDirectoryOrganizationUsersDto
+    {
+        public string RecipientManagementSetId { get; set; } = Guid.NewGuid().ToString();
     }
 }

@@ -121,5 +121,44 @@ namespace BRARENEX.Workflow.Apis.Models.Organization
 
         [IgnoreDataMember]
         public string OrganizationSuffix { get; set; }
+
+        public string State { get; set; }
+
+        public int? CountryID { get; set; }
+
+        /// <summary>
+        /// The subscription plan named for the organization, and its id once found.
+        /// </summary>
+        public string PlanName { get; set; }
+
+        public int PlanId { get; set; }
+
+        /// <summary>
+        /// How the organization is reached on the server of its role (server side only).
+        /// </summary>
+        [IgnoreDataMember]
+        [JsonIgnore]
+        public OrganizationCredentialsDto Credentials { get; set; }
+
+        /// <summary>
+        /// The name the organization was made under on its server.
+        /// </summary>
+        [IgnoreDataMember]
+        [JsonIgnore]
+        public string CreationLog { get; set; }
+
+        /// <summary>
+        /// How the organization's directory is kept when the server is asked about it.
+        /// </summary>
+        [IgnoreDataMember]
+        [JsonIgnore]
+        public BRARENEX.Common.Provisioning.DataContracts.SyncConfig SyncConfig { get; set; }
+
+        /// <summary>
+        /// The settings the organization keeps as text.
+        /// </summary>
+        [IgnoreDataMember]
+        [JsonIgnore]
+        public OrganizationCustomSettings CustomSettings { get; set; }
     }
 }

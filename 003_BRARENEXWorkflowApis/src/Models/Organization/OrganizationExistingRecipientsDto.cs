@@ -13,6 +13,7 @@ namespace BRARENEX.Workflow.Apis.Models.Organization
 
         [Required]
         public int OrganizationId { get; set; }
+        public int ActiveDirectoryTrustId { get; set; }
         public string OrganizationName { get; set; }
         
        

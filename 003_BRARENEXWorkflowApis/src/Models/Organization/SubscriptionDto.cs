@@ -123,6 +123,8 @@ namespace BRARENEX.Workflow.Apis.Models.Organization
 
     public class O365OrganizationSearchDto : PaginationDto
     {
+        public int ServerRoleId { get; set; }
+
         public int OwnerId { get; set; }
 
         public string SystemName { get; set; }

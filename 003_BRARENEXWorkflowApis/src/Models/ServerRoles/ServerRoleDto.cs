@@ -63,6 +63,14 @@ namespace BRARENEX.Workflow.Apis.Models.ServerRoles {
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public ActiveDirectoryRole ActiveDirectoryRoleSettings { get; set; }
 
+        /// <summary>
+        /// How the role's organizations are kept: an Active Directory role's in the directory of its
+        /// domain controller (synchronised with it).
+        /// </summary>
+        [JsonIgnore]
+        [IgnoreDataMember]
+        public BRARENEX.Common.Provisioning.DataContracts.SyncConfig SyncConfig => new BRARENEX.Common.Provisioning.DataContracts.SyncConfig { IsDirSync = ActiveDirectoryRoleSettings != null };
+
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public CrmServerRole CrmRoleSettings { get; set; }
 

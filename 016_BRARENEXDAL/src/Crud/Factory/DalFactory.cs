@@ -3,13 +3,16 @@ using BRARENEX.DAL.Core;
 namespace BRARENEX.DAL.Crud.Factory
 {
     /// <summary>
-    /// Opens the unit of work the data calls of a transaction run in (UnitOfWorkScopeCreator.Create()).
+    /// Opens the unit of work the data calls of a transaction run in (UnitOfWorkScopeCreator.Create()):
+    /// what its repositories write is kept when it closes.
     /// </summary>
     public static class UnitOfWorkScopeCreator
     {
         public static UnitOfWorkScope Create()
         {
-            return new UnitOfWorkScope();
+            var scope = new UnitOfWorkScope();
+            scope.SetAutoComplete();
+            return scope;
         }
     }
 
