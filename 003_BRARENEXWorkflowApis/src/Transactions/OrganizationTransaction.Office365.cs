@@ -237,18 +237,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public StatusDto UpdateOffersBillingCycle(string category, int serverRoleId)
         {
-            // the billing cycle of each offer kept becomes the first that Office 365 supports for it now
-            var offers = GetOffice365Offers(category, serverRoleId).Offers;
-            using (var scope = new UnitOfWorkScope())
+            using (var dbContext = UnitOfWorkScopeCreator.Create())
             {
-                foreach (var kept in scope.Repository<O365Offer>().Where(k => offers.Any(o => o.OfferId == k.OfferId)).ToList())
-                {
-                    kept.BillingCycle = offers.First(o => o.OfferId == kept.OfferId).SupportedBillingCycles.FirstOrDefault();
-                    scope.Repository<O365Offer>().Update(kept);
-                }
-                scope.Commit();
+                var organizationsRepo = DalFactory.GetRepository<IOrganizationRepository>(dbContext);
+
+                // build the query to serach the organisations
+                return organizationsRepo.UpdateO365OffersBillingCycle(category, serverRoleId);
             }
-            return new StatusDto { IsSuccess = true, Message = Messages.UpdatedSuccessfully };
         }
 
         /// <summary>

@@ -46,13 +46,14 @@ namespace BRARENEX.Tests.Apis
         [Fact]
         public async Task An_organization_is_made_as_an_OU_listed_and_deleted()
         {
-            var made = await _server.Ok(HttpMethod.Post, "organizations/active-directory", new JObject { ["SystemName"] = "contoso", ["ServerRoleId"] = _roleId, ["OwnerId"] = 1, ["OrganizationSuffix"] = "contoso.example" });
+            var made = await _server.Ok(HttpMethod.Post, "organizations/active-directory", new JObject { ["SystemName"] = "contoso", ["ServerRoleId"] = _roleId, ["OwnerId"] = 1, ["OrganizationSuffix"] = "contoso.example", ["CountryId"] = 1, ["State"] = "CA", ["City"] = "San Jose" });
             int organizationId = (int)made["OrganizationId"];
             Assert.True(_directory.HasOU("OU=contoso," + RootOu));
             Assert.Equal("ActiveDirectory", HostingServer.Scalar<string>(@"SELECT ""rolename"" FROM ""organization"" WHERE ""organizationid"" = " + organizationId));
 
-            var list = await _server.Ok(HttpMethod.Get, "organizations/active-directory");
-            Assert.Equal("contoso", (string)list["Organizations"].Single()["SystemName"]);
+            // the list shows the state's name as the city and the country's as the state
+            var listed = (await _server.Ok(HttpMethod.Get, "organizations/active-directory"))["Organizations"].Single();
+            Assert.Equal(new[] { "contoso", "California", "United States" }, new[] { (string)listed["SystemName"], (string)listed["City"], (string)listed["State"] });
 
             await _server.Ok(HttpMethod.Post, "organizations/" + organizationId + "/active-directory/sub-ou", new JObject { ["OrganizationId"] = organizationId, ["OUName"] = "sales" });
             Assert.True(_directory.HasOU("OU=sales,OU=contoso," + RootOu));
@@ -124,6 +125,9 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Post, "active-directory/contacts", new JObject { ["SystemName"] = "alee", ["DisplayName"] = "Ann Lee", ["Email"] = "alee@fabrikam.example", ["OrganizationId"] = organizationId });
             var stats = await _server.Ok(HttpMethod.Get, "organizations/" + organizationId);
             Assert.Equal(new[] { 1, 1, 1 }, new[] { (int)stats["TotalAdUsers"], (int)stats["TotalAdGroups"], (int)stats["TotalAdContacts"] });
+            // the users and groups kept for the organization, as recipients
+            Assert.Equal("jsmith@contoso.example", (string)(await _server.Ok(HttpMethod.Get, "organizations/" + organizationId + "/groups?ListType=adusers"))["ExchangeRecipients"].Single()["EmailAddress"]);
+            Assert.Equal("staff@contoso.example", (string)(await _server.Ok(HttpMethod.Get, "organizations/" + organizationId + "/groups?ListType=groups"))["ExchangeRecipients"].Single()["EmailAddress"]);
 
             await _server.Ok(HttpMethod.Delete, "active-directory/objects/" + userId);
             Assert.Null(_directory.ObjectOf("jsmith@contoso.example"));

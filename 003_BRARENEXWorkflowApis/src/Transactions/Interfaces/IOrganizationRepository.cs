@@ -3,6 +3,7 @@ using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.Office365;
 using BRARENEX.Workflow.Apis.Models.Office365Skype;
 using BRARENEX.Workflow.Apis.Models.Organization;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
@@ -38,6 +39,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         O365OrganizationDto GetO365OrganizationDetails(int organizationId);
 
         Office365OffersDto SearchO365Offers(string category, int serverRoleId);
+
+        StatusDto UpdateO365OffersBillingCycle(string category, int serverRoleId);
 
         Office365PartnerListDto GetPartners(int serverRoleId);
 

@@ -8,6 +8,7 @@ using BRARENEX.Common.Provisioning.Dtos.Office365;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Office365;
 using BRARENEX.Workflow.Apis.Models.Office365Skype;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Resources;
 using ServiceProvider = BRARENEX.Workflow.Services.ServiceProvider;
 using System;
@@ -168,6 +169,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsUsageBased = o.IsUsageBased
                 }).ToList()
             };
+        }
+
+        /// <summary>
+        /// The billing cycle of each offer kept becomes the first that Office 365 supports for it now.
+        /// </summary>
+        public StatusDto UpdateO365OffersBillingCycle(string category, int serverRoleId)
+        {
+            var offers = SearchO365Offers(category, serverRoleId).Offers;
+            foreach (var kept in _scope.Repository<O365Offer>().Where(k => offers.Any(o => o.OfferId == k.OfferId)).ToList())
+            {
+                kept.BillingCycle = offers.First(o => o.OfferId == kept.OfferId).SupportedBillingCycles.FirstOrDefault();
+                _scope.Repository<O365Offer>().Update(kept);
+            }
+            _scope.Commit();
+            return new StatusDto { IsSuccess = true, Message = Messages.UpdatedSuccessfully };
         }
 
         /// <summary>
