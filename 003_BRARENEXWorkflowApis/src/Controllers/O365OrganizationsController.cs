@@ -118,7 +118,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage DeleteO365Organization(int organizationId)
         {
             if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
-            return ResponseMessage(_iOrganizationTransaction.DeleteOffice365Organization(organizationId, ApiUserId));
+            var response = _iOrganizationTransaction.DeleteOffice365Organization(organizationId, ApiUserId);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -425,11 +426,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "AddO365Users", "", "input.SystemName")]
         public HttpResponseMessage AddO365Users(O365UserDto input)
         {
+            // The organization id is taken from the body, not from the {organizationId} route
+            // segment. The two values are not compared.
             var organization = O365Organization(input.OrganizationId);
             if (organization == null) return NotFound(Messages.OrganizationNotFound);
             input.ApiUserId = ApiUserId;
             input.OwnerId = organization.OwnerId;
-            return ResponseMessage(_iO365UserTransaction.AddO365User(input, _iServersTransaction.GetServerRoleDetails(organization.ServerRoleId)));
+            var response = _iO365UserTransaction.AddO365User(input, _iServersTransaction.GetServerRoleDetails(organization.ServerRoleId));
+            return ResponseMessage(response);
         }
 
 
@@ -450,7 +454,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             input.OrganizationId = organizationId;
             input.O365UserId = userId;
             input.AddedBy = ApiUserId;
-            return ResponseMessage(_iO365UserTransaction.AddO365UserLicenses(input));
+            var response = _iO365UserTransaction.AddO365UserLicenses(input);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -470,7 +475,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             input.OrganizationId = organizationId;
             input.O365UserId = userId;
             input.AddedBy = ApiUserId;
-            return ResponseMessage(_iO365UserTransaction.RemoveO365UserLicenses(input));
+            var response = _iO365UserTransaction.RemoveO365UserLicenses(input);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -490,7 +496,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var user = _iO365UserTransaction.GetO365UserDetails(userId);
             if (user == null || user.OrganizationId != organizationId) return NotFound(Messages.Office365UserNotFound);
             user.DeletedBy = ApiUserId;
-            return ResponseMessage(_iO365UserTransaction.DeleteO365User(user));
+            var response = _iO365UserTransaction.DeleteO365User(user);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -556,7 +563,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             if (O365User(organizationId, o365UserId) == null) return NotFound(Messages.Office365UserNotFound);
             input.UserId = o365UserId;
-            return ResponseMessage(_iO365UserTransaction.ChangeO365UserPassword(input));
+            var response = _iO365UserTransaction.ChangeO365UserPassword(input);
+            return ResponseMessage(response);
         }
         #endregion
 
@@ -574,7 +582,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetUserAudioVideoStatus(int organizationId, int o365UserId, SkypeOnlineUserAudioVideoSettingsDto userAudioVideoSettingsDto)
         {
             if (O365User(organizationId, o365UserId) == null) return NotFound(Messages.Office365UserNotFound);
-            return ResponseMessage(_iSkypeUserTransaction.GetUserAudioVideoStatus(userAudioVideoSettingsDto ?? new SkypeOnlineUserAudioVideoSettingsDto()));
+            var response = _iSkypeUserTransaction.GetUserAudioVideoStatus(userAudioVideoSettingsDto ?? new SkypeOnlineUserAudioVideoSettingsDto());
+            return ResponseMessage(response);
         }
 
 
@@ -592,7 +601,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateUserAudioVideoStatus(int organizationId, int o365UserId, SkypeOnlineUserAudioVideoSettingsDto userAudioVideoSettingsDto)
         {
             if (O365User(organizationId, o365UserId) == null) return NotFound(Messages.Office365UserNotFound);
-            return ResponseMessage(_iSkypeUserTransaction.UpdateUserAudioVideoStatus(userAudioVideoSettingsDto));
+            var response = _iSkypeUserTransaction.UpdateUserAudioVideoStatus(userAudioVideoSettingsDto);
+            return ResponseMessage(response);
         }
         /// <summary>
         /// Assigns the voice policy to user.
@@ -612,7 +622,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             userPolicyDto.OrganizationId = organizationId;
             userPolicyDto.UserId = o365UserId;
             userPolicyDto.UserName = data.UserName;
-            return ResponseMessage(_iSkypeUserTransaction.AssignVoicePolicyToUser(userPolicyDto));
+            var response = _iSkypeUserTransaction.AssignVoicePolicyToUser(userPolicyDto);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -633,7 +644,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             userPolicyDto.OrganizationId = organizationId;
             userPolicyDto.UserId = o365UserId;
             userPolicyDto.UserName = data.UserName;
-            return ResponseMessage(_iSkypeUserTransaction.AssignDialPlanPolicyToUser(userPolicyDto));
+            var response = _iSkypeUserTransaction.AssignDialPlanPolicyToUser(userPolicyDto);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -654,7 +666,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             userPolicyDto.OrganizationId = organizationId;
             userPolicyDto.UserId = o365UserId;
             userPolicyDto.UserName = data.UserName;
-            return ResponseMessage(_iSkypeUserTransaction.AssignConferencingPolicyToUser(userPolicyDto));
+            var response = _iSkypeUserTransaction.AssignConferencingPolicyToUser(userPolicyDto);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -675,7 +688,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             userPolicyDto.OrganizationId = organizationId;
             userPolicyDto.UserId = o365UserId;
             userPolicyDto.UserName = data.UserName;
-            return ResponseMessage(_iSkypeUserTransaction.AssignExternalAccessPolicyToUser(userPolicyDto));
+            var response = _iSkypeUserTransaction.AssignExternalAccessPolicyToUser(userPolicyDto);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -696,7 +710,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             userPolicyDto.OrganizationId = organizationId;
             userPolicyDto.UserId = o365UserId;
             userPolicyDto.UserName = data.UserName;
-            return ResponseMessage(_iSkypeUserTransaction.AssignArchivingPolicyToUser(userPolicyDto));
+            var response = _iSkypeUserTransaction.AssignArchivingPolicyToUser(userPolicyDto);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -717,7 +732,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             userPolicyDto.OrganizationId = organizationId;
             userPolicyDto.UserId = o365UserId;
             userPolicyDto.UserName = data.UserName;
-            return ResponseMessage(_iSkypeUserTransaction.AssignLocationPolicyToUser(userPolicyDto));
+            var response = _iSkypeUserTransaction.AssignLocationPolicyToUser(userPolicyDto);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -738,7 +754,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             userPolicyDto.OrganizationId = organizationId;
             userPolicyDto.UserId = o365UserId;
             userPolicyDto.UserName = data.UserName;
-            return ResponseMessage(_iSkypeUserTransaction.AssignClientPolicyToUser(userPolicyDto));
+            var response = _iSkypeUserTransaction.AssignClientPolicyToUser(userPolicyDto);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -759,7 +776,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             userPolicyDto.OrganizationId = organizationId;
             userPolicyDto.UserId = o365UserId;
             userPolicyDto.UserName = data.UserName;
-            return ResponseMessage(_iSkypeUserTransaction.AssignMobilityPolicyToUser(userPolicyDto));
+            var response = _iSkypeUserTransaction.AssignMobilityPolicyToUser(userPolicyDto);
+            return ResponseMessage(response);
         }
         #endregion
 
@@ -797,7 +815,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The organization id is read from the body, not from the route.
             var organization = O365Organization(input.OrganizationId);
             if (organization == null) return NotFound(Messages.OrganizationNotFound);
-            return ResponseMessage(_iO365SubscriptionTransaction.AddNewO365Subscription(input, organization));
+            var response = _iO365SubscriptionTransaction.AddNewO365Subscription(input, organization);
+            return ResponseMessage(response);
         }
 
 
@@ -819,7 +838,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var organization = SubscriptionOrganization(subscriptionId);
             if (organization == null) return NotFound(Messages.Office365SubscriptionNotFound);
             input.O365SubscriptionId = subscriptionId;
-            return ResponseMessage(_iO365SubscriptionTransaction.UpdateO365Subscription(input, organization));
+            var response = _iO365SubscriptionTransaction.UpdateO365Subscription(input, organization);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -851,8 +871,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (organization == null) return NotFound(Messages.Office365SubscriptionNotFound);
             // Resume and suspend share one transaction method: Activate true lifts the suspension,
             // false applies it.
-            return ResponseMessage(_iO365SubscriptionTransaction.UpdateO365SubscriptionActivationStatus(
-                new SubscriptionStatusDto { O365SubscriptionId = subscriptionId, OrganizationId = organization.OrganizationId, Activate = true }, organization));
+            var response = _iO365SubscriptionTransaction.UpdateO365SubscriptionActivationStatus(
+                new SubscriptionStatusDto { O365SubscriptionId = subscriptionId, OrganizationId = organization.OrganizationId, Activate = true }, organization);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -870,8 +891,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (organization == null) return NotFound(Messages.Office365SubscriptionNotFound);
             // Resume and suspend share one transaction method: Activate true lifts the suspension,
             // false applies it.
-            return ResponseMessage(_iO365SubscriptionTransaction.UpdateO365SubscriptionActivationStatus(
-                new SubscriptionStatusDto { O365SubscriptionId = subscriptionId, OrganizationId = organization.OrganizationId, Activate = false }, organization));
+            var response = _iO365SubscriptionTransaction.UpdateO365SubscriptionActivationStatus(
+                new SubscriptionStatusDto { O365SubscriptionId = subscriptionId, OrganizationId = organization.OrganizationId, Activate = false }, organization);
+            return ResponseMessage(response);
         }
         #endregion
 
@@ -945,7 +967,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             input.OwnerId = ApiUserId;
             input.AddedBy = ApiUserId;
-            return ResponseMessage(_iOrganizationTransaction.AddUpdateOffice365Offers(input));
+            var response = _iOrganizationTransaction.AddUpdateOffice365Offers(input);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -958,7 +981,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "UpdateOffersBillingCycle", "", "")]
         public HttpResponseMessage UpdateOffersBillingCycle(string category = null, int serverRoleId = 0)
         {
-            return ResponseMessage(_iOrganizationTransaction.UpdateOffersBillingCycle(category, serverRoleId));
+            var response = _iOrganizationTransaction.UpdateOffersBillingCycle(category, serverRoleId);
+            return ResponseMessage(response);
         }
 
         /// <summary>
@@ -971,7 +995,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("O365Organizations", "DeleteOffice365Offers", "", "offerId")]
         public HttpResponseMessage DeleteOffice365Offers(string offerId)
         {
-            return ResponseMessage(_iOrganizationTransaction.DeleteOffice365Offers(offerId, ApiUserId));
+            var response = _iOrganizationTransaction.DeleteOffice365Offers(offerId, ApiUserId);
+            return ResponseMessage(response);
         }
 
         #endregion
@@ -1007,7 +1032,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             customerDto.OwnerId = customerDto.OwnerId > 0 ? customerDto.OwnerId : ApiUserId;
             if (!HasRights(customerDto.OwnerId)) return Forbidden();
             customerDto.AddedBy = ApiUserId;
-            return ResponseMessage(_iOrganizationTransaction.ImportO365Customers(customerDto));
+            var response = _iOrganizationTransaction.ImportO365Customers(customerDto);
+            return ResponseMessage(response);
         }
 
 
