@@ -6,6 +6,11 @@ namespace BRARENEX.Common.Constants
     public static class CommonConstants
     {
         /// <summary>
+        /// The Result of an Office 365 call that succeeded.
+        /// </summary>
+        public const string SuccessResult = "Success";
+
+        /// <summary>
         /// Session key of the token the back end issued to the signed-in user.
         /// </summary>
         public const string UserTokenPropertyName = "UserToken";

@@ -838,6 +838,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var organization = SubscriptionOrganization(subscriptionId);
             if (organization == null) return NotFound(Messages.Office365SubscriptionNotFound);
             input.O365SubscriptionId = subscriptionId;
+            // Office 365 knows the subscription by the id it gave it.
+            input.SubscriptionMSOLId = _iO365SubscriptionTransaction.GetO365SubscriptionDetails(subscriptionId).SubscriptionMSOLId;
             var response = _iO365SubscriptionTransaction.UpdateO365Subscription(input, organization);
             return ResponseMessage(response);
         }
@@ -1106,14 +1108,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         #region Helpers
 
         /// <summary>
-        /// The answer of a transaction: 400 with a refusal (a Failure or Error status, or not IsSuccess with a message or
-        /// error code saying why), else 200 with what it gave.
+        /// The answer of a transaction: 400 with a refusal (a Failure or Error status, or not IsSuccess with a message,
+        /// error code or result saying why), else 200 with what it gave.
         /// </summary>
         private HttpResponseMessage ResponseMessage(object result)
         {
             var status = result as StatusDto;
             var refused = status != null && (status.Status == StatusCodes.Failure || status.Status == StatusCodes.Error
-                || (status.Status == null && !status.IsSuccess && (status.Message != null || status.ErrorCode != null)));
+                || (status.Status == null && !status.IsSuccess && (status.Message != null || status.ErrorCode != null || status.Result != null)));
             return Request.CreateResponse(refused ? HttpStatusCode.BadRequest : HttpStatusCode.OK, result);
         }
 

@@ -90,10 +90,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Sends a change to the Office 365 organization's tenant (its customer id) through the Office 365 endpoint of
-        /// its role with the role's partner account; a refusal is raised with the agent's message.
+        /// Sends a change to the Office 365 organization's tenant; a refusal is raised with the agent's message.
         /// </summary>
         private void SkypeTenant(int organizationId, Func<IOffice365Endpoint, Office365CspSettingsPDto, string, StatusPDto> call)
+        {
+            var status = Office365Tenant(organizationId, call);
+            if (status == null || !status.IsSucceed)
+                throw new HCException(status?.StatusMessage ?? Messages.Failure);
+        }
+
+        /// <summary>
+        /// Calls Office 365 about the Office 365 organization's tenant (its customer id), through the Office 365 endpoint
+        /// of its role with the role's partner account.
+        /// </summary>
+        private T Office365Tenant<T>(int organizationId, Func<IOffice365Endpoint, Office365CspSettingsPDto, string, T> call)
         {
             Organization organization;
             using (var scope = new UnitOfWorkScope())
@@ -115,9 +125,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 PartnerServiceApiRoot = office365.PartnerServiceApiRoot,
                 DomainSuffix = office365.DomainSuffix
             };
-            var status = call(GetOffice365Endpoint(Servers.GetServerDetails(role.ServerId)), settings, organization.OrganizationMSOLId);
-            if (status == null || !status.IsSucceed)
-                throw new HCException(status?.StatusMessage ?? Messages.Failure);
+            return call(GetOffice365Endpoint(Servers.GetServerDetails(role.ServerId)), settings, organization.OrganizationMSOLId);
         }
 
         #endregion

@@ -81,31 +81,32 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public StatusDto UpdateO365Subscription(SubscriptionDto subDto, O365OrganizationDto orgInfo)
         {
-            using (var _ouow = new UnitOfWorkScope())
+            StatusDto _statusDto = new StatusDto();
+            var _o365SubDtoList = Mapper.Map<Office365SubscriptionPDto>(subDto);
+            _o365SubDtoList.OrgId = orgInfo.OrganizationId;
+            _o365SubDtoList.TenantDomainName = orgInfo.DefaultDomain;
+            _o365SubDtoList.UserId = UserId;
+
+            Office365BaseDto<bool> _response = Endpoints.O365Subscription.UpdateSubscriptionInO365(subDto.SubscriptionMSOLId, _o365SubDtoList, orgInfo.MsolUserName, null, orgInfo.MsolPassword);
+
+            // The local licence count changes only when the provider reports Data as true. The
+            // returned status is still taken from Result either way.
+            if (_response.Data)
             {
-                var _subscription = _ouow.Repository<O365Subscription>().FirstOrDefault(sub => sub.O365SubscriptionId == subDto.O365SubscriptionId && !sub.IsDeleted);
-                if (_subscription == null)
-                    return new StatusDto { IsSuccess = false, Message = Messages.Office365SubscriptionNotFound };
-
-                var _o365SubDtoList = new Office365SubscriptionUpdatePDto
+                using (var _ouow = DataGateway.BeginUnitOfWorkScope())
                 {
-                    OrgId = orgInfo.OrganizationId,
-                    TenantDomainName = orgInfo.DefaultDomain,
-                    UserId = UserId,
-                    SubscriptionMSOLId = _subscription.SubscriptionMSOLId,
-                    Quantity = subDto.Quantity
-                };
-                var _response = Office365Of(orgInfo).UpdateOrganizationSubscription(_o365SubDtoList);
-
-                // The local licence count changes only when the provider confirms the new quantity.
-                if (_response == null)
-                    return new StatusDto { IsSuccess = false, Message = Messages.Failure };
-
-                _subscription.Quantity = _response.Quantity;
-                _ouow.Repository<O365Subscription>().Update(_subscription);
-                _ouow.Commit();
-                return new StatusDto { IsSuccess = true, Message = Messages.UpdatedSuccessfully };
+                    // Rows are matched by AzureSubscriptionID rather than the local Id, so every
+                    // local row with that provider id gets the new quantity.
+                    DataGateway.Update<O365Subscription>(new { Quantity = _o365SubDtoList.Quantity }, new { SubscriptionMSOLId = _o365SubDtoList.SubscriptionMSOLId });
+                }
             }
+
+            // Status is true only when Result equals SuccessResult exactly. Any other text,
+            // including null, gives false.
+            _statusDto.IsSuccess = _response.Result == CommonConstants.SuccessResult ? true : false ;
+            _statusDto.Result = _response.Result;
+
+            return _statusDto;
         }
 
         public SubscriptionDto GetO365SubscriptionDetails(int subscriptionId)

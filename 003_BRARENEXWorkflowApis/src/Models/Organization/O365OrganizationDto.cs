@@ -96,5 +96,15 @@ namespace BRARENEX.Workflow.Apis.Models.Organization
         public bool IsResourceSync { get; set; } = true;
 
         public string BillingCycleType { get; set; }
+
+        /// <summary>
+        /// The tenant administrator's sign-in, for the subscription calls that take one (the partner account of
+        /// the organization's role reaches the tenant without it); not sent.
+        /// </summary>
+        [JsonIgnore]
+        public string MsolUserName { get; set; }
+
+        [JsonIgnore]
+        public string MsolPassword { get; set; }
     }
 }

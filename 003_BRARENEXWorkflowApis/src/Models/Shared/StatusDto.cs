@@ -50,5 +50,10 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         public string UniqueId { get; set; }
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string ResponseMessage { get; set; }
+        /// <summary>
+        /// The remote service's answer as it gave it (its Result text).
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string Result { get; set; }
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Data;
+using Dapper;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Helper
@@ -15,6 +16,42 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
     /// </summary>
     public class DataGateway
     {
+        /// <summary>
+        /// A unit of work for the gateway's calls made while it is open; it is completed when it ends.
+        /// </summary>
+        public UnitOfWorkScope BeginUnitOfWorkScope()
+        {
+            var scope = new UnitOfWorkScope();
+            scope.SetAutoComplete();
+            return scope;
+        }
+
+        /// <summary>
+        /// Sets the columns named in values (their values) on every record whose columns named in where hold
+        /// where's values; answers how many records changed.
+        /// </summary>
+        public int Update<T>(object values, object where) where T : class, new()
+        {
+            var parameters = new DynamicParameters();
+            var set = values.GetType().GetProperties().Select((p, i) =>
+            {
+                parameters.Add("s" + i, p.GetValue(values));
+                return Db.Quote(p.Name) + " = @s" + i;
+            }).ToList();
+            var match = where.GetType().GetProperties().Select((p, i) =>
+            {
+                parameters.Add("w" + i, p.GetValue(where));
+                return Db.Quote(p.Name) + " = @w" + i;
+            }).ToList();
+            using (var scope = new UnitOfWorkScope())
+            {
+                var rows = scope.Execute("UPDATE " + EntityMap.For(typeof(T)).Table + " SET " + string.Join(", ", set)
+                                         + " WHERE " + string.Join(" AND ", match), parameters);
+                scope.Commit();
+                return rows;
+            }
+        }
+
         /// <summary>
         /// The first record that matches, or null.
         /// </summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using AutoMapper;
+using BRARENEX.Common.Provisioning.Dtos.Office365;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Models.Organization;
 
@@ -7,13 +8,14 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
 {
     /// <summary>
     /// AutoMapper profile for the Office 365 subscriptions that O365SubscriptionTransaction reads (a list of
-    /// them is the list's Subscriptions and its TotalRecords).
+    /// them is the list's Subscriptions and its TotalRecords) and sends to Office 365.
     /// </summary>
     public class Office365SubscriptionProfile : Profile
     {
         public Office365SubscriptionProfile()
         {
             CreateMap<O365Subscription, SubscriptionDto>();
+            CreateMap<SubscriptionDto, Office365SubscriptionPDto>();
             CreateMap<List<O365Subscription>, SubscriptionListDto>()
                 .ForMember(d => d.Subscriptions, o => o.MapFrom(s => s))
                 .ForMember(d => d.TotalRecords, o => o.MapFrom(s => s.Count));
