@@ -6,6 +6,11 @@ namespace BRARENEX.Common.Constants
     public static class CommonConstants
     {
         /// <summary>
+        /// Marks a resource that is on all the managed data centers.
+        /// </summary>
+        public const string _ALLINONE = "ALLINONE";
+
+        /// <summary>
         /// Session key of the token the back end issued to the signed-in user.
         /// </summary>
         public const string UserTokenPropertyName = "UserToken";

@@ -1,17 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
+using BRARENEX.Common.Constants;
+using BRARENEX.Common.Helpers;
+using BRARENEX.Common.Logging;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
-using BRARENEX.Workflow.Apis.Models.Organization;
+using BRARENEX.Workflow.Apis.Constants;
+using BRARENEX.Workflow.Apis.Enums;
+using BRARENEX.Workflow.Apis.Helpers;
+using BRARENEX.Workflow.Apis.Models;
+using BRARENEX.Workflow.Apis.Models.Response.Skype;
+using BRARENEX.Workflow.Apis.Models.ServerResourcesReport;
 using BRARENEX.Workflow.Apis.Models.Skype;
-using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
     /// <summary>
     /// Manages an organization's SIP domains: add, list, view and delete. Every action here runs
-    /// behind ValidateRights.
+    /// behind ValidateRights. Add and delete only queue work. Most failures still come back as HTTP
+    /// 200, with the real outcome in the body's Status.Code, so callers must read the body rather
+    /// than the HTTP status.
     /// </summary>
     [ValidateRights]
     [System.Web.Http.RoutePrefix("skype/sip-domains")]
@@ -48,14 +60,108 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [System.Web.Http.Route("")]
         public HttpResponseMessage AddSkypeSipDomain(SkypeSipDomainDto input)
         {
-            var organization = GetOrganization(input.OrganizationId);
-            if (organization == null)
+            // UserDatacenter carries a JSON array of server ids, for example "[3,7]". An empty
+            // array means no servers, and then the ownership loop below has nothing to reject.
+            var servers = JsonHelper.JsonDeserialize<List<int>>(input.UserDatacenter);
+            var allServers = _serversTransaction.GetAllowedServerIds(OrganizationId, ApiUserInformation);
+
+            // The loop returns on the first requested server that is not in the allowed set. For
+            // example, with allowed {3,5} and a request of [3,7], the reply is a 400 naming 7.
+            // When GetAllowedServerIds gives null, the filter is false for every server and no
+            // server is rejected.
+            foreach (var server in servers.Where(server => allServers != null && !allServers.Contains(server)))
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+                return Request.CreateResponse(HttpStatusCode.BadRequest, "Invalid server" + server);
             }
-            input.ApiUserId = input.AddedBy = ApiUserId;
-            var sipDomain = _skypeSipDomainTransaction.AddSipDomain(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId));
-            return ActionContext.Request.CreateResponse(sipDomain.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, sipDomain);
+
+            // A lookup by name within this organization comes first, so an existing name gets a
+            // 400 before any validation or transaction work.
+            var sipDomainResponse = _skypeSipDomainTransaction.GetSipDomainByName(input.SIPDomainName, OrganizationId);
+
+            if (sipDomainResponse == null)
+            {
+                long jobId;
+                // Validation supplies the jobId shown in the queued message. When validation
+                // fails, the reply is HTTP 200 with an Accepted code and a generic message, not an
+                // error status.
+                if (!Validation(input, out jobId))
+                {
+                    return Request.CreateResponse(HttpStatusCode.OK, new SkypeSipDomainResponse
+                        {
+                            Status = new ResponseStatus
+                            {
+                                Code = HttpStatusCode.Accepted.ToString(),
+                                UserMessage = string.Format("SipDomain Failed SipDomain Validation Please check log"),
+                                DeveloperMessage = string.Empty
+                            }
+                        });
+                }
+
+                Guid? transactionId = null;
+                // For an OrganizationId of zero or less, the active-transaction step is skipped
+                // entirely. Add then receives an empty transaction id instead of a Guid string.
+                if (OrganizationId > 0)
+                {
+                   var result = _organizationTransaction.IsTransactionActive(OrganizationId);
+                    if (result.Code == HttpStatusCode.OK)
+                    {
+                        var dcList = DataHelper.GetDcList();
+
+                        transactionId = _organizationTransaction.CreateOrDeleteDuplicateRecords(dcList,servers, input.SIPDomainName, OrganizationId, 1,
+                            ApiUserInformation.UserId, TransactionType.SkypeSipDomain, true);
+                        
+                        // A null transaction id stops the add before anything is stored. This
+                        // keeps a domain record from being created without its tracking
+                        // transaction.
+                        if (transactionId == null)
+                        {
+                            LoggerHelper.LogApi("Unable to create transaction id for Skype SipDomain on Organization, Please try again, Organization Id: " + OrganizationId);
+                            return Request.CreateResponse(HttpStatusCode.OK, new SkypeSipDomainResponse
+                            {
+                                Status = new ResponseStatus
+                                {
+                                    Code = HttpStatusCode.Accepted.ToString(),
+                                    UserMessage = "Unable to create transaction id Skype SipDomain on the Organization, Please try again, Organization Id: " + OrganizationId,
+                                    DeveloperMessage = string.Empty
+                                }
+                            });
+                        }
+
+                    }
+                    else
+                    {
+                        LoggerHelper.LogApi("There was some issue processing your request, Please try again: ");
+                        return Request.CreateResponse(HttpStatusCode.OK, new SkypeSipDomainResponse
+                        {
+                            Status = new ResponseStatus
+                            {
+                                Code = HttpStatusCode.Accepted.ToString(),
+                                UserMessage = "There was some issue processing your request, Please try again, Organization Id: " + OrganizationId,
+                                DeveloperMessage = string.Empty
+                            }
+                        });
+                    }
+                }
+                // The transaction Guid is passed as a string. When no transaction was created, an
+                // empty string is passed instead.
+                var skypeSipDomainServer = _skypeSipDomainTransaction.Add(input, OrganizationId, transactionId != null ? transactionId.ToString() : string.Empty);
+                var response = new SkypeSipDomainResponse
+                {
+                    Status = new ResponseStatus
+                        {
+                            Code = HttpStatusCode.Accepted.ToString(),
+                            UserMessage = string.Format("Skype SipDomain Addition Has Been Queued. Job id: {0}", jobId),
+                            DeveloperMessage = string.Empty
+                        },
+                    SkypeSipDomain = skypeSipDomainServer,
+                };
+
+                LoggerHelper.LogApi("Skype SipDomain Addition Has Been Queued. Job id: {0}", jobId);
+                
+                return Request.CreateResponse(HttpStatusCode.OK, response);
+            }
+
+            return Request.CreateResponse(HttpStatusCode.BadRequest, "SipDomain: " + input.SIPDomainName + " already exists");
         }
 
         #endregion AddSipDomain
@@ -70,14 +176,32 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [System.Web.Http.HttpGet]
         public HttpResponseMessage ListSipDomains([FromUri]SkypeSipDomainSearchDto searchDetails)
         {
-            searchDetails = searchDetails ?? new SkypeSipDomainSearchDto();
-            if (searchDetails.OrganizationId > 0 && GetOrganization(searchDetails.OrganizationId) == null)
+           // All servers visible to the caller are gathered first, so the listing is limited to
+           // their data centers.
+           var allServers = _serversTransaction.GetAllServersUnderApiUser(OrganizationId, ApiUserInformation);
+
+            var allDataCenterIDs = _serversTransaction.GetAllExternalVirtualRoles(allServers);
+
+            // Any message from the external virtual role lookup counts as failure, even when data
+            // center ids are also present. The failure goes out as HTTP 200, with BadRequest in
+            // the body and the messages joined with ", " for developers.
+            if (allDataCenterIDs == null || allDataCenterIDs.Messages.Any())
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+                return Request.CreateResponse(HttpStatusCode.OK, new AllUnmanagedServersResponse
+                {
+                    Status = new ResponseStatus
+                    {
+                        Code = HttpStatusCode.BadRequest.ToString(),
+                        UserMessage = "Unable to get response for external virtual role from Orchestrator",
+                        DeveloperMessage = allDataCenterIDs != null ? string.Join(", ", allDataCenterIDs.Messages) : string.Empty
+                    }
+                });
             }
-            // Without an organization, the caller's own SIP domains are listed.
-            searchDetails.OwnerId = searchDetails.OrganizationId > 0 ? 0 : ApiUserId;
-            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, _skypeSipDomainTransaction.ListSipDomains(searchDetails));
+            
+            // Only domains in this organization and in the caller's data centers are searched.
+            var sipDomainResponse = _skypeSipDomainTransaction.Search(searchDetails, OrganizationId, allDataCenterIDs.DataCenterIds); 
+
+            return Request.CreateResponse(HttpStatusCode.OK, sipDomainResponse);
         }
 
         #endregion ListSipDomain
@@ -91,12 +215,41 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [System.Web.Http.HttpGet]
         public HttpResponseMessage GetSipDomainDetails(int sipDomainId)
         {
-            var sipDomain = GetSipDomain(sipDomainId);
-            if (sipDomain == null)
+            // Ownership is checked before the lookup, so a domain id from another organization
+            // gets a 400 and its details are never read.
+            var result = _skypeSipDomainTransaction.IsSipDomainBelongsToOrg(sipDomainId, OrganizationId);
+            if (result == false)
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SkypeMessages.SipDomainNotFound);
+                return Request.CreateResponse(HttpStatusCode.BadRequest, "SipDomainID doesn't belong to the User Organization");
             }
-            return ActionContext.Request.CreateResponse(HttpStatusCode.OK, sipDomain);
+            var skypeSipDomain = _skypeSipDomainTransaction.GetSipDomainById(sipDomainId);
+
+            if (skypeSipDomain != null)
+            {
+                var serverRolesResponse = _skypeSipDomainTransaction.GetAllManagedDataCenter();
+                // The ALLINONE marker is expanded so the client sees each managed data center key
+                // instead of the marker.
+                if (skypeSipDomain.Roles.Contains(CommonConstants._ALLINONE))
+                {
+                    skypeSipDomain.Roles = serverRolesResponse.Keys.ToList();
+                }
+
+                var response = new SkypeSipDomainResponse
+                {
+                    Status = new ResponseStatus
+                    {
+                        Code = HttpStatusCode.OK.ToString(),
+                        UserMessage = "Skype SipDomain Query Successful",
+                        DeveloperMessage = string.Empty
+                    },
+                    SkypeSipDomain = skypeSipDomain,
+                };
+                return Request.CreateResponse(HttpStatusCode.OK, response);
+            }
+
+            // A missing domain still returns HTTP 200, with a plain string body instead of a
+            // response object.
+            return Request.CreateResponse(HttpStatusCode.OK, "No Data found for SipDomain: " + sipDomainId);
         }
 
         #endregion GetSipDomainDetails
@@ -110,12 +263,128 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [System.Web.Http.HttpDelete]
         public HttpResponseMessage DeleteSipDomain(int sipDomainId)
         {
-            if (GetSipDomain(sipDomainId) == null)
+
+            // Ownership is checked first, the same way as in GetSipDomainDetails.
+            var result = _skypeSipDomainTransaction.IsSipDomainBelongsToOrg(sipDomainId, OrganizationId);
+            if (result == false)
             {
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, SkypeMessages.SipDomainNotFound);
+                return Request.CreateResponse(HttpStatusCode.BadRequest, "SipDomainID doesn't belong to the User Organization");
             }
-            var status = _skypeSipDomainTransaction.DeleteSipDomain(new SkypeSipDomainDeleteDto { SIPDomainId = sipDomainId, DeleteBy = ApiUserId });
-            return ActionContext.Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
+            long jobid;
+            Guid? transactionId = null;
+
+
+            // For an OrganizationId of zero or less, the permission, license and transaction
+            // checks are all skipped, and the delete goes straight to queueing.
+            if (OrganizationId > 0)
+            {
+                var orgResult = _organizationTransaction.IsTransactionActive(OrganizationId);
+                if (orgResult.Code == HttpStatusCode.OK)
+                {
+                    // Entity-level rights are checked on this one domain id. When they are
+                    // lacking, the reply is a real 403.
+                    if (_userPermissionsTransaction.CheckEntityLevelPermissions(new List<int> { sipDomainId }, ApiUserInformation))
+                    {
+                        var license = orgResult.License;
+                        var activeRuleEngine = _organizationTransaction.CountActiveRuleEngine(OrganizationId);
+                        if (activeRuleEngine.Code == HttpStatusCode.OK)
+                        {
+                            var totalReservedTransaction = activeRuleEngine.ActiveRuleEngine;
+                            // A delete is reserved only while the active count is strictly below
+                            // the licensed limit. With a limit of 5 and 5 active, the request is
+                            // refused; with 4 active, it proceeds.
+                            if (totalReservedTransaction < license.TotalAllowedActivity)
+                            {
+                                transactionId = _organizationTransaction.CreateOrDeleteDuplicatebyId(new List<int> { sipDomainId }, OrganizationId, 1,
+                                    ApiUserInformation.UserId, TransactionType.Sip, false);
+                            }
+                            else
+                            {
+                                LoggerHelper.LogApi("There was some issue processing your request, Please try again: ");
+                                return Request.CreateResponse(HttpStatusCode.OK, new SkypeSipDomainResponse
+                                {
+                                    Status = new ResponseStatus
+                                    {
+                                        Code = HttpStatusCode.Accepted.ToString(),
+                                        UserMessage = "There was some issue processing your request, Please try again, Organization Id: " + OrganizationId,
+                                        DeveloperMessage = string.Empty
+                                    }
+                                });
+                            }
+                        }
+                        else
+                        {
+                            LoggerHelper.LogApi("Unable to retrieve activity count for Organization, Please try again, Organization Id: " + OrganizationId);
+                            return Request.CreateResponse(HttpStatusCode.OK, new SkypeSipDomainResponse
+                            {
+                                Status = new ResponseStatus
+                                {
+                                    Code = HttpStatusCode.Accepted.ToString(),
+                                    UserMessage = "Unable to retrieve activity count for Organization, Please try again, Organization Id: " + OrganizationId,
+                                    DeveloperMessage = string.Empty
+                                }
+                            });
+                        }
+                        // A null transaction id here means the reservation could not be made, so
+                        // nothing is queued.
+                        if (transactionId == null)
+                        {
+                            LoggerHelper.LogApi("Unable to create transaction id for delete Skype SipDomain on Organization, Please try again, Organization Id: " + OrganizationId);
+                            return Request.CreateResponse(HttpStatusCode.OK, new SkypeSipDomainResponse
+                            {
+                                Status = new ResponseStatus
+                                {
+                                    Code = HttpStatusCode.Accepted.ToString(),
+                                    UserMessage = "Unable to create transaction id Skype SipDomain on the Organization, Please try again, Organization Id: " + OrganizationId,
+                                    DeveloperMessage = string.Empty
+                                }
+                            });
+                        }
+
+                    }
+                    else
+                    {
+                        return Request.CreateResponse(HttpStatusCode.Forbidden, "Insufficient rights for the user");
+                    }
+                }
+                else
+                {
+                    LoggerHelper.LogApi("There was some issue processing your request, Please try again: ");
+                    return Request.CreateResponse(HttpStatusCode.OK, new SkypeSipDomainResponse
+                    {
+                        Status = new ResponseStatus
+                        {
+                            Code = HttpStatusCode.Accepted.ToString(),
+                            UserMessage = "There was some issue processing your request, Please try again, Organization Id: " + OrganizationId,
+                            DeveloperMessage = string.Empty
+                        }
+                    });
+                }
+            }
+            // The domain is read again after the transaction step. Its stored TransactionId, not
+            // the one just created above, is what tracks the queued job.
+            var sipDomain = _skypeSipDomainTransaction.GetSipDomainById(sipDomainId);
+            // The Guid constructor throws when TransactionId is null or not in Guid format, so a
+            // domain stored with an empty transaction id cannot be queued for deletion.
+            var sipTrackId = new Guid(sipDomain.TransactionId);
+            _skypeSipDomainTransaction.QueueSipDomainJob(sipTrackId, sipDomainId, OrganizationId);
+
+            jobid = 1;
+
+            var response = new SkypeSipDomainResponse
+            {
+                Status = new ResponseStatus
+                {
+                    Code = HttpStatusCode.Accepted.ToString(),
+                    UserMessage = string.Format("Skype SipDomain Delete Request Has Been Queued, Job id: {0}", jobid),
+                    DeveloperMessage = string.Empty
+                }
+            };
+
+            // The logged and returned job id both come from jobid as set just above.
+            LoggerHelper.LogApi("Skype SipDomain Delete Request Has Been Queued, Job id: {0}", jobid);
+            return Request.CreateResponse(HttpStatusCode.OK, response);
+
         }
 
         #endregion DeleteSipDomain
@@ -123,26 +392,40 @@ namespace BRARENEX.Workflow.Apis.Controllers
         #region Helpers
 
         /// <summary>
-        /// The organization, when the caller has rights over its owner.
+        /// The organization the request names (its OrganizationId query value or the OrganizationId of its input).
         /// </summary>
-        private OrganizationDto GetOrganization(int organizationId)
+        private int OrganizationId
         {
-            var organization = _organizationTransaction.GetOrganizationDetails(organizationId);
-            return organization != null && HasRights(organization.OwnerId) ? organization : null;
+            get
+            {
+                var query = ActionContext.Request.GetQueryNameValuePairs().FirstOrDefault(p => string.Equals(p.Key, "OrganizationId", StringComparison.OrdinalIgnoreCase));
+                int organizationId;
+                if (int.TryParse(query.Value, out organizationId))
+                {
+                    return organizationId;
+                }
+                return ActionContext.ActionArguments.Values.Where(a => a != null)
+                    .Select(a => a.GetType().GetProperty("OrganizationId")?.GetValue(a) as int?).FirstOrDefault(id => id.HasValue) ?? 0;
+            }
+        }
+
+        private ApiUserDto ApiUserInformation
+        {
+            get { return new ApiUserDto { UserId = ApiUserId }; }
         }
 
         /// <summary>
-        /// The SIP domain, when the caller has rights over its owner.
+        /// A SIP domain needs a name; the add's job id comes back.
         /// </summary>
-        private SkypeSipDomainDto GetSipDomain(int sipDomainId)
+        private bool Validation(SkypeSipDomainDto input, out long jobId)
         {
-            var sipDomain = _skypeSipDomainTransaction.GetSipDomainDetails(sipDomainId);
-            return sipDomain != null && HasRights(sipDomain.OwnerId) ? sipDomain : null;
-        }
-
-        private bool HasRights(int ownerId)
-        {
-            return ApiUserId != 0 && (ownerId == 0 || ownerId == ApiUserId || _userPermissionsTransaction.ValidateRights(ConditionalApiUserId, ownerId));
+            jobId = 1;
+            if (string.IsNullOrWhiteSpace(input.SIPDomainName))
+            {
+                LoggerHelper.LogApi("SipDomain Failed SipDomain Validation: no SIP domain name, Organization Id: " + OrganizationId);
+                return false;
+            }
+            return true;
         }
 
         #endregion

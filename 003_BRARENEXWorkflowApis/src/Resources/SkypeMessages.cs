@@ -1,20 +1,22 @@
 namespace BRARENEX.Workflow.Apis.Resources
 {
     /// <summary>
-    /// Texts of the results the Skype for Business transactions return; the names are the codes their results carry.
+    /// Messages of the Skype for Business SIP domains.
     /// </summary>
     public static class SkypeMessages
     {
-        public const string NotASkypeOrganization = "There is no such Skype organization.";
-
-        public const string NotASkypeRole = "The organization's server role is not a Skype for Business role.";
-
         public const string SipDomainRequired = "A SIP domain name is required.";
 
-        public const string SipDomainExists = "The SIP domain {0} exists already.";
+        public const string ModalityInvalid = "The modality must be 0 (Invite Future), 1 (Server Invite), 2 (Federated) or 3 (Admin).";
 
-        public const string SipDomainNotFound = "There is no such SIP domain.";
+        public const string UniqueSipDomain = "The SIP domain exists already.";
 
-        public const string SipDomainDeleted = "The SIP domain was deleted.";
+        public const string ServerInvalid = "There is no such server.";
+
+        public const string ServerPoolMismatch = "The server is not in the pool.";
+
+        public const string SipDomainInvalid = "There is no such SIP domain.";
+
+        public const string PoolIdMismatch = "There is no such pool.";
     }
 }

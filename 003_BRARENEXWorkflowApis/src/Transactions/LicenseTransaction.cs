@@ -1,6 +1,7 @@
 using System.Configuration;
 using System.Net.Http;
 using System.Text;
+using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Workflow.Apis.Models.License;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
@@ -44,6 +45,30 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public StatusDto UpgradeLicense(string serverIp, string serverGuid)
         {
             return Ask<StatusDto>("upgrade", new { ServerGuid = serverGuid, ServerIp = serverIp });
+        }
+
+        /// <summary>
+        /// The licence service says whether the pool's licence holds the service; a refusal is thrown with its reason.
+        /// </summary>
+        public void CheckServiceAdded(int poolId, int service)
+        {
+            var answer = Ask<StatusDto>("service", new { PoolId = poolId, Service = service });
+            if (!answer.IsSuccess)
+            {
+                throw new HCBusinessRuleException(answer.ErrorDesc ?? answer.Message ?? "The licence does not hold the service.");
+            }
+        }
+
+        public LicenseDto GetActivityLicense(int organizationId)
+        {
+            return Ask<LicenseDto>("activity", new { OrganizationId = organizationId });
+        }
+
+        /// <summary>
+        /// Nothing is held between requests.
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         #endregion

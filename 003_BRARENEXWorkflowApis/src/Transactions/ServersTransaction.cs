@@ -604,5 +604,33 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         #endregion
+
+        #region Data centers
+
+        /// <summary>
+        /// Every server kept in servers.
+        /// </summary>
+        public List<int> GetAllowedServerIds(int organizationId, BRARENEX.Workflow.Apis.Models.ApiUserDto apiUser)
+        {
+            return GetAllServersUnderApiUser(organizationId, apiUser);
+        }
+
+        public List<int> GetAllServersUnderApiUser(int organizationId, BRARENEX.Workflow.Apis.Models.ApiUserDto apiUser)
+        {
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                return scope.Repository<Servers>().Entities.Select(s => s.ServerId).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Each server is its own data center.
+        /// </summary>
+        public BRARENEX.Workflow.Apis.Models.ServerResourcesReport.DataCenterIdsDto GetAllExternalVirtualRoles(List<int> serverIds)
+        {
+            return new BRARENEX.Workflow.Apis.Models.ServerResourcesReport.DataCenterIdsDto { DataCenterIds = serverIds.ToList() };
+        }
+
+        #endregion
     }
 }

@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Linq;
-using BRARENEX.Common.Provisioning.Dtos.Skype;
+using BRARENEX.Common.Constants;
+using AutoMapper;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Exceptions;
+using BRARENEX.Workflow.Apis.Helpers.Exceptions;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Skype;
@@ -12,8 +17,8 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// Adds, deletes, lists and reads the SIP domains of Skype organizations, on the organization's
-    /// Skype role and in skypesipdomains.
+    /// Adds, deletes, lists and reads SIP domains for a server pool. Add and delete each run in one
+    /// RepeatableRead scope, so a failed check or call rolls back everything written in that scope.
     /// </summary>
     public class SkypeSipDomainTransaction : TransactionBase, ISkypeSipDomainTransaction
     {
@@ -22,13 +27,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
 
         public ILicenseTransaction License { get; set; }
-        private IEndpointsTransaction _endpoints;
-
-        public IEndpointsTransaction Endpoints
-        {
-            get { return _endpoints ?? (_endpoints = new EndpointsTransaction()); }
-            set { _endpoints = value; }
-        }
+        public IEndpointsTransaction Endpoints { get; set; }
 
         /// <summary>
         /// Maps a validated modality code to the endpoint modality name that AddSipDomain writes
@@ -58,108 +57,300 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region AddSipDomain  : To add sip domain.
 
         /// <summary>
-        /// Adds a SIP domain to a Skype organization on its Skype role, with its meeting simple URL
-        /// (https://the role's simple URL host/the domain); a blank or taken domain is refused.
+        /// Requires a non-empty SIP domain that is not already stored, a modality from 0 to 3, and
+        /// an existing server whose pool equals sipDomainDto.PoolId. It stores the domain, then
+        /// creates one endpoint for each modality name on every server in the pool.
         /// </summary>
         public SkypeSipDomainDto AddSipDomain(SkypeSipDomainDto sipDomainDto, ServerRoleDto serverRoleDetails)
         {
-            var domainName = (sipDomainDto.SIPDomainName ?? string.Empty).Trim().ToLowerInvariant();
-            if (domainName.Length == 0)
+            using (var scope = ObjSkypeSipDomainService.ObjUnitOfWork.CreateTransactionScope(IsolationLevel.RepeatableRead))
             {
-                return OrganizationTransaction.Refuse(sipDomainDto, SkypeMessages.SipDomainRequired);
-            }
-            using (var scope = new UnitOfWorkScope())
-            {
-                var organization = scope.Repository<Organization>().GetById(sipDomainDto.OrganizationId);
-                if (organization == null || !string.Equals(organization.RoleName, OrganizationTransaction.SkypeRole, StringComparison.OrdinalIgnoreCase))
+                #region
+                // The licence check runs first, so a pool without the SIP domain service is
+                // rejected before any input is validated. The License instance is disposed when
+                // this block ends.
+                using (var licenceTransaction = License)
                 {
-                    return OrganizationTransaction.Refuse(sipDomainDto, SkypeMessages.NotASkypeOrganization);
+                    licenceTransaction.CheckServiceAdded(serverRoleDetails.SfbPoolId, (int)sfbServices.SkypeSipDomain);
                 }
-                var role = serverRoleDetails?.SkypeRoleSettings != null ? serverRoleDetails : ServerRole(organization.ServerRoleId);
-                if (role?.SkypeRoleSettings == null)
+                #endregion
+
+                #region validation
+                //Validate as an optional SIP domain is to be added.
+                if (string.IsNullOrEmpty(sipDomainDto.SipDomain))
                 {
-                    return OrganizationTransaction.Refuse(sipDomainDto, SkypeMessages.NotASkypeRole);
+                    throw new HCBusinessRuleException(SkypeMessages.SipDomainRequired);
                 }
-                var domains = scope.Repository<SkypeSipDomains>();
-                if (domains.FirstOrDefault(d => string.Equals(d.SIPDomainName, domainName, StringComparison.OrdinalIgnoreCase)) != null)
+
+                //Validate the modality length
+                //0: Invite Future; 1: Server Invite; 2: Federated; 3: Admin.
+                if (sipDomainDto.Modality < 0 || sipDomainDto.Modality > 3)
                 {
-                    return OrganizationTransaction.Refuse(sipDomainDto, string.Format(SkypeMessages.SipDomainExists, domainName));
+                    //Modality value is > 3 which is not possible as 0 to 3 modalities only can be there.
+                    throw new HCBusinessRuleException(SkypeMessages.ModalityInvalid);
                 }
-                var settings = role.SkypeRoleSettings;
-                var domainPDto = Settings(role, new SkypeSipDomainPDto
+
+                //Check for SIP Domain uniqueness.
+                SkypeSipDomains uniqueSipDomainExist = ObjSkypeSipDomainService.GetUniqueSipDomain(sipDomainDto.SipDomain);
+
+                // The uniqueness lookup takes only the domain name, so a name already used in any
+                // pool is rejected.
+                if (uniqueSipDomainExist != null)
                 {
-                    DomainName = domainName,
-                    SimpleUrl = "https://" + (string.IsNullOrEmpty(settings.SimpleUrlHostHeader) ? "meet." + domainName : settings.SimpleUrlHostHeader) + "/" + domainName
-                });
-                using (var endpoint = Endpoints.GetSkypeEndpoint(role.ServerIp))
-                {
-                    var added = endpoint.AddSipDomain(domainPDto);
-                    if (added == null || !added.IsSucceed)
-                    {
-                        return OrganizationTransaction.Refuse(sipDomainDto, added?.StatusMessage ?? Messages.Failure);
-                    }
-                    var simpleUrl = endpoint.AddSimpleUrl(domainPDto);
-                    if (simpleUrl == null || !simpleUrl.IsSucceed)
-                    {
-                        endpoint.DeleteSipDomain(domainPDto);
-                        return OrganizationTransaction.Refuse(sipDomainDto, simpleUrl?.StatusMessage ?? Messages.Failure);
-                    }
+                    throw new HCBusinessRuleException(SkypeMessages.UniqueSipDomain);
                 }
-                var domain = new SkypeSipDomains
+
+                //Check for valid ServerId.
+                var serverExists = ObjserverManagementService.ExistsByServerId(sipDomainDto.ServerId);
+                if (!serverExists)
                 {
-                    SIPDomainName = domainName,
-                    OrganizationId = organization.OrganizationId,
-                    OrganizationName = organization.SystemName,
-                    ServerRoleId = role.ServerRoleId,
-                    OwnerId = organization.OwnerId,
-                    OwnerName = organization.OwnerName,
-                    MeetSimpleURL = domainPDto.SimpleUrl,
-                    AddedBy = sipDomainDto.ApiUserId,
-                    CreatedDate = DateTime.Now
+                    throw new HCValidationException(SkypeMessages.ServerInvalid);
+                }
+
+                //validate that the Pool and Server Ids match.
+                var poolId = ObjserverManagementService.GetServerById(sipDomainDto.ServerId).SfbPoolId;
+                // A server from another pool is rejected, because endpoints are created on the
+                // servers of PoolId and not on the given server alone.
+                if (poolId != sipDomainDto.PoolId)
+                {
+                    throw new HCValidationException(SkypeMessages.ServerPoolMismatch);
+                }
+                #endregion
+                
+                #region
+                // The list always holds the chosen modality. "Unified Messaging" is added second
+                // only when the pool has at least one Exchange server, so it has one or two
+                // entries.
+                var modalityList = new List<string>();
+                modalityList.Add(BuildModalityList(sipDomainDto.Modality));
+
+                var exchangeServerList = ObjSfbPoolService.GetExchangeServers(sipDomainDto.PoolId);
+
+                if (exchangeServerList.Count > 0)
+                {
+                    modalityList.Add("Unified Messaging");
+                }
+                //Add SIP domain.
+                var sdomain = new SkypeSipDomainDto()
+                {
+                    PoolId = sipDomainDto.PoolId,
+                    ServerId =  sipDomainDto.ServerId,
+                    Modality = sipDomainDto.Modality,
+                    SipDomain = sipDomainDto.SipDomain
                 };
-                domains.Insert(domain);
-                scope.Commit();
-                var result = ToDto(domain);
-                result.Message = Messages.AddedSuccessfully;
-                return result;
+                
+                // The domain row is written before the endpoints. If an endpoint call throws, the
+                // scope is not completed and this insert is rolled back too.
+                var resultStatus = ObjSkypeSipDomainService.AddSkypeSipDomain(sdomain);
+
+                var serverList = ObjserverManagementService.GetServerIdsByPoolId(sipDomainDto.PoolId);
+               
+                #region insert endpoint details
+                // Endpoint count is modalities times servers. For example, 2 modalities on a pool
+                // of 3 servers gives 6 endpoints, each using its modality name as the display
+                // name.
+                if (modalityList.Count > 0)
+                {
+                    foreach (var _modality in modalityList)
+                    {
+                        foreach (var _server in serverList)
+                        {
+                             var _skypeEndpointRequest = new SkypeEndpointDto
+                            {
+                                Type = "SkypeEndpoint",
+                                AccessEdge = 0,
+                                ApplicationId = 0,
+                                DeploymentState = 0,
+                                DisplayName = _modality,
+                                DynamicRegistrar = 0,
+                                Modality = _modality,
+                                SipDomain = sipDomainDto.SipDomain,
+                                UserName = string.Empty,
+                                IsNew = true,
+                                IsSkupeSip = true,
+                                PageSize = 10,
+                                PageNumber = 1,
+                                SortField = "",
+                                SortOrder = 1,
+                                
+                                ServerId = _server.ServerId
+                            };
+                             // The Endpoints instance is disposed after each call, once per server
+                             // and modality.
+                             using (var _service = Endpoints)
+                             {
+                                 _service.AddSkypeEndpoint(_skypeEndpointRequest);
+                             }
+                        }
+                    }
+                }
+
+                #endregion
+                // Complete is reached only when every endpoint was added. Any exception before
+                // this point rolls back the whole add.
+                scope.Complete();
+                return resultStatus;
+                #endregion
+                
             }
         }
+        
 
         #endregion
 
         #region DeleteSskypeSipDomain : To delete skype SIP domain.
 
         /// <summary>
-        /// Removes the SIP domain and its simple URL from the deployment, then its row.
+        /// Delete a SIP domain
         /// </summary>
+        /// <param name="deleteSipDomain">SIP Domain to be deleted</param>
+        /// <returns>Delete status</returns>
         public StatusDto DeleteSipDomain(SkypeSipDomainDeleteDto deleteSipDomain)
         {
-            using (var scope = new UnitOfWorkScope())
+            // The endpoint deletion and the domain deletion share this scope, so either both are
+            // committed or neither is.
+            using (var scope = ObjSkypeSipDomainService.ObjUnitOfWork.CreateTransactionScope(IsolationLevel.RepeatableRead))
             {
-                var domains = scope.Repository<SkypeSipDomains>();
-                var domain = domains.GetById(deleteSipDomain.SIPDomainId);
-                if (domain == null)
+                //Validate SIP domain Id.
+                if (!(ObjSkypeSipDomainService.IsById(deleteSipDomain.SipDomainId)))
                 {
-                    return OrganizationTransaction.Refused(SkypeMessages.SipDomainNotFound);
+                    throw new HCNotFoundException(SkypeMessages.SipDomainInvalid);
                 }
-                var role = ServerRole(domain.ServerRoleId);
-                if (role?.SkypeRoleSettings == null)
+
+                //Delete Endpoints
+                StatusDto _statusDto;
+                ServerRoleDto serverRoleDetails;
+
+                SkypeSipDomains skp = ObjSkypeSipDomainService.GetSkypeSipDomainBySipDomainId(deleteSipDomain.SipDomainId);
+
+                // Each branch matches endpoints by the name BuildModalityList gives the stored
+                // modality code, or by "Unified Messaging". Endpoints are read by the domain's
+                // ServerId only. A modality outside 0 to 3 deletes no endpoint, but the domain row
+                // is still removed.
+                if (skp.Modality == 0)
                 {
-                    return OrganizationTransaction.Refused(SkypeMessages.NotASkypeRole);
-                }
-                using (var endpoint = Endpoints.GetSkypeEndpoint(role.ServerIp))
-                {
-                    var domainPDto = Settings(role, new SkypeSipDomainPDto { DomainName = domain.SIPDomainName, SimpleUrl = domain.MeetSimpleURL });
-                    var deleted = endpoint.DeleteSipDomain(domainPDto);
-                    if (deleted == null || !deleted.IsSucceed)
+                    var endpoint = ObjSkypeEndpointService.GetSkypeEndpoints(skp.ServerId);
+
+                    if (endpoint != null)
                     {
-                        return OrganizationTransaction.Refused(deleted?.StatusMessage ?? Messages.Failure);
+                        foreach (var _modality in endpoint)
+                        {
+                            // The break deletes only the first endpoint in list order that matches
+                            // either name, so one endpoint is removed per call.
+                            if (_modality.Modality == "Invite Future" || _modality.Modality == "Unified Messaging")
+                            {
+                                // The result is assigned but not read afterwards in this method.
+                                serverRoleDetails = Endpoints.MapEndpointModelToServerRoleModel(_modality);
+
+                                // The endpoint's server role is looked up because DeleteEndpoint
+                                // needs it together with the id.
+                                var sfbEndpoint = ObjSFBEndpointService.GetById(_modality.EndpointId);
+
+                                _statusDto = Endpoints.DeleteEndpoint(new EndpointDeleteDto()
+                                {
+                                    EndpointId = _modality.EndpointId,
+                                    ServerRole = sfbEndpoint.ServerRole
+                                });
+                                break;
+                            }
+
+
+                        }
+
                     }
-                    endpoint.RemoveSimpleUrl(domainPDto);
                 }
-                domains.Delete(domain);
-                scope.Commit();
-                return new StatusDto { IsSuccess = true, Message = SkypeMessages.SipDomainDeleted };
+
+                else if (skp.Modality == 1)
+                {
+                    var endpoint = ObjSkypeEndpointService.GetSkypeEndpoints(skp.ServerId);
+
+                    if (endpoint != null)
+                    {
+                        foreach (var _modality in endpoint)
+                        {
+                            if (_modality.Modality == "Server Invite" || _modality.Modality == "Unified Messaging")
+                            {
+                                serverRoleDetails = Endpoints.MapEndpointModelToServerRoleModel(_modality);
+
+                                var sfbEndpoint = ObjSFBEndpointService.GetById(_modality.EndpointId);
+
+                                _statusDto = Endpoints.DeleteEndpoint(new EndpointDeleteDto()
+                                {
+                                    EndpointId = _modality.EndpointId,
+                                    ServerRole = sfbEndpoint.ServerRole
+                                });
+                                break;
+                            }
+
+
+                        }
+
+                    }
+                }
+
+
+                else if (skp.Modality == 2)
+                {
+                    var endpoint = ObjSkypeEndpointService.GetSkypeEndpoints(skp.ServerId);
+
+                    if (endpoint != null)
+                    {
+                        foreach (var _modality in endpoint)
+                        {
+                            if (_modality.Modality == "Federated" || _modality.Modality == "Unified Messaging")
+                            {
+                                serverRoleDetails = Endpoints.MapEndpointModelToServerRoleModel(_modality);
+
+                                var sfbEndpoint = ObjSFBEndpointService.GetById(_modality.EndpointId);
+
+                                _statusDto = Endpoints.DeleteEndpoint(new EndpointDeleteDto()
+                                {
+                                    EndpointId = _modality.EndpointId,
+                                    ServerRole = sfbEndpoint.ServerRole
+                                });
+                                break;
+                            }
+
+
+                        }
+
+                    }
+                }
+
+                else if (skp.Modality == 3)
+                {
+                    var endpoint = ObjSkypeEndpointService.GetSkypeEndpoints(skp.ServerId);
+
+                    if (endpoint != null)
+                    {
+                        foreach (var _modality in endpoint)
+                        {
+                            if (_modality.Modality == "Admin" || _modality.Modality == "Unified Messaging")
+                            {
+                                serverRoleDetails = Endpoints.MapEndpointModelToServerRoleModel(_modality);
+
+                                var sfbEndpoint = ObjSFBEndpointService.GetById(_modality.EndpointId);
+
+                                _statusDto = Endpoints.DeleteEndpoint(new EndpointDeleteDto()
+                                {
+                                    EndpointId = _modality.EndpointId,
+                                    ServerRole = sfbEndpoint.ServerRole
+                                });
+                                break;
+                            }
+
+
+                        }
+
+                    }
+                }
+
+                //Delete SIP domain
+                var status = ObjSkypeSipDomainService.DeleteSkypeSipDomain(deleteSipDomain);
+                // Reached only after the endpoint deletion and the domain deletion have both
+                // returned.
+                scope.Complete();
+                return status;
             }
         }
 
@@ -168,73 +359,120 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region List Skype SIP domains : To list sky pe SIP domains.
 
         /// <summary>
-        /// The SIP domains of an organization (or of an owner), filtered by name and paged.
+        /// Rejects an unknown pool with a not-found error. No transaction scope is opened because
+        /// this only reads.
         /// </summary>
         public SkypeSipDomainListDto ListSipDomains(SkypeSipDomainSearchDto searchDetails)
         {
-            using (var scope = new UnitOfWorkScope())
+            //Validate Pool Id.
+            if (!(ObjSfbPoolService.ExistsById(searchDetails.PoolId)))
             {
-                var domains = scope.Repository<SkypeSipDomains>().Where(d => (searchDetails.OrganizationId == 0 || d.OrganizationId == searchDetails.OrganizationId)
-                                                                           && (searchDetails.OwnerId == 0 || d.OwnerId == searchDetails.OwnerId)
-                                                                           && OrganizationTransaction.Matches(d.SIPDomainName, searchDetails.SIPDomainName))
-                    .OrderBy(d => d.SIPDomainName).ToList();
-                var page = searchDetails.PageSize > 0 ? domains.Skip(Math.Max(searchDetails.CurrentPage - 1, 0) * searchDetails.PageSize).Take(searchDetails.PageSize) : domains;
-                return new SkypeSipDomainListDto { IsSuccess = true, SipDomains = page.Select(ToDto).ToList(), TotalRecords = domains.Count };
+                throw new HCNotFoundException(SkypeMessages.PoolIdMismatch);
             }
+
+
+            return ObjSkypeSipDomainService.ListSkypeSipDomains(searchDetails);
+
         }
         #endregion
 
         #region GetSipDomainDetails : To get SIP domain details.
 
         /// <summary>
-        /// The SIP domain kept with the id, or null.
+        /// An unknown id raises a not-found error instead of returning null.
         /// </summary>
         public SkypeSipDomainDto GetSipDomainDetails(int sipDomainId)
         {
-            using (var scope = new UnitOfWorkScope())
+            //Validate SIP domain Id.
+            if (!(ObjSkypeSipDomainService.IsById(sipDomainId)))
             {
-                var domain = scope.Repository<SkypeSipDomains>().GetById(sipDomainId);
-                return domain == null ? null : ToDto(domain);
+                throw new HCNotFoundException(SkypeMessages.SipDomainInvalid);
             }
+
+            return ObjSkypeSipDomainService.GetSipDomain(sipDomainId);
+
         }
 
         #endregion
 
-        #region Helpers
+        #region Organization SIP domains : the jobs the controller queues.
 
-        private ServerRoleDto ServerRole(int serverRoleId)
+        public SkypeSipDomainDto GetSipDomainByName(string sipDomainName, int organizationId)
         {
-            return ResolveType<IServersTransaction>().GetServerRoleDetails(serverRoleId);
+            var domain = ObjSkypeSipDomainService.GetUniqueSipDomain(sipDomainName);
+            return domain != null && domain.OrganizationId == organizationId ? ObjSkypeSipDomainService.GetSipDomain(domain.SIPDomainId) : null;
         }
 
         /// <summary>
-        /// The settings given, filled with the deployment's host, pool and account of the Skype role.
+        /// Adds the SIP domain on its pool (behind the pool's licence), then records its organization and transaction.
         /// </summary>
-        internal static T Settings<T>(ServerRoleDto role, T settings) where T : SkypeServerSettingsPDto
+        public SkypeSipDomainDto Add(SkypeSipDomainDto sipDomainDto, int organizationId, string transactionId)
         {
-            settings.HostName = role.SkypeRoleSettings.HostName;
-            settings.ServerPool = role.SkypeRoleSettings.ServerPool;
-            settings.AdminName = role.SkypeRoleSettings.AdministratorLogin;
-            settings.AdminPassword = role.SkypeRoleSettings.AdministratorPassword;
-            return settings;
+            SkypeSipDomainDto added;
+            JoinTransactions();
+            try
+            {
+                added = AddSipDomain(sipDomainDto, new ServerRoleDto { SfbPoolId = sipDomainDto.PoolId, ServerId = sipDomainDto.ServerId });
+            }
+            catch (HCException ex)
+            {
+                return new SkypeSipDomainDto { SIPDomainName = sipDomainDto.SIPDomainName, OrganizationId = organizationId, Message = ex.Message };
+            }
+            using (var scope = new UnitOfWorkScope())
+            {
+                var domain = scope.Repository<SkypeSipDomains>().GetById(added.SIPDomainId);
+                domain.OrganizationId = organizationId;
+                domain.TransactionId = transactionId;
+                domain.AddedBy = sipDomainDto.AddedBy;
+                scope.Repository<SkypeSipDomains>().Update(domain);
+                scope.Commit();
+            }
+            return GetSipDomainById(added.SIPDomainId);
         }
 
-        private static SkypeSipDomainDto ToDto(SkypeSipDomains domain)
+        public SkypeSipDomainListDto Search(SkypeSipDomainSearchDto searchDetails, int organizationId, List<int> dataCenterIds)
         {
-            return new SkypeSipDomainDto
+            searchDetails.OrganizationId = organizationId;
+            return ObjSkypeSipDomainService.ListSkypeSipDomains(searchDetails, dataCenterIds);
+        }
+
+        public bool IsSipDomainBelongsToOrg(int sipDomainId, int organizationId)
+        {
+            var domain = ObjSkypeSipDomainService.GetSkypeSipDomainBySipDomainId(sipDomainId);
+            return domain != null && domain.OrganizationId == organizationId;
+        }
+
+        public SkypeSipDomainDto GetSipDomainById(int sipDomainId)
+        {
+            var domain = ObjSkypeSipDomainService.GetSipDomain(sipDomainId);
+            if (domain != null)
             {
-                SIPDomainId = domain.SIPDomainId,
-                SIPDomainName = domain.SIPDomainName,
-                OrganizationId = domain.OrganizationId,
-                OrganizationName = domain.OrganizationName,
-                ServerRoleId = domain.ServerRoleId,
-                OwnerId = domain.OwnerId,
-                OwnerName = domain.OwnerName,
-                MeetSimpleURL = domain.MeetSimpleURL,
-                UserCount = domain.UserCount,
-                AddedBy = domain.AddedBy,
-                IsSuccess = true
-            };
+                domain.Roles = new List<string> { domain.ServerId == 0 ? CommonConstants._ALLINONE : domain.ServerId.ToString() };
+            }
+            return domain;
+        }
+
+        public Dictionary<string, string> GetAllManagedDataCenter()
+        {
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                return scope.Repository<Servers>().Entities.ToDictionary(s => s.ServerId.ToString(), s => s.Name);
+            }
+        }
+
+        public void QueueSipDomainJob(Guid sipTrackId, int sipDomainId, int organizationId)
+        {
+            JoinTransactions();
+            DeleteSipDomain(new SkypeSipDomainDeleteDto { SipDomainId = sipDomainId });
+        }
+
+        /// <summary>
+        /// The licence and endpoint transactions the jobs run through, from the container.
+        /// </summary>
+        private void JoinTransactions()
+        {
+            License = License ?? ResolveType<ILicenseTransaction>();
+            Endpoints = Endpoints ?? ResolveType<IEndpointsTransaction>();
         }
 
         #endregion

@@ -47,6 +47,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public IMapper Mapper { get; set; }
 
+        // The SIP domains' data (skypesipdomains, the pools' servers, the endpoints).
+        protected SkypeSipDomainService ObjSkypeSipDomainService { get; } = new SkypeSipDomainService();
+        protected ServerManagementService ObjserverManagementService { get; } = new ServerManagementService();
+        protected SfbPoolService ObjSfbPoolService { get; } = new SfbPoolService();
+        protected SkypeEndpointService ObjSkypeEndpointService { get; } = new SkypeEndpointService();
+        protected SkypeEndpointService ObjSFBEndpointService => ObjSkypeEndpointService;
+
         /// <summary>
         /// A unit of work for the transactions that read through Uow.FindBy&lt;T&gt;(…): each read
         /// runs in the current scope or a short one of its own, so nothing is left to dispose.

@@ -28,5 +28,13 @@ namespace BRARENEX.DAL.Entities
         public int AddedBy { get; set; }
 
         public DateTime CreatedDate { get; set; }
+
+        public int PoolId { get; set; }
+
+        public int ServerId { get; set; }
+
+        public int Modality { get; set; }
+
+        public string TransactionId { get; set; }
     }
 }

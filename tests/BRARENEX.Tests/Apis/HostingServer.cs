@@ -59,6 +59,7 @@ namespace BRARENEX.Tests.Apis
             var permissions = new Mock<IUserPermissionsTransaction>();
             permissions.Setup(p => p.ValidateUserRolePermissions(1, It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
             permissions.Setup(p => p.ValidateRights(It.IsAny<int>(), It.IsAny<int>())).Returns(true);
+            permissions.Setup(p => p.CheckEntityLevelPermissions(It.IsAny<System.Collections.Generic.List<int>>(), It.IsAny<BRARENEX.Workflow.Apis.Models.ApiUserDto>())).Returns(true);
             permissions.Setup(p => p.CheckPermission(It.IsAny<int>(), It.IsAny<int>(), It.IsAny<EnumRole>(), It.IsAny<EnumFeaturePermissionMappings>(), It.IsAny<EnumFeatureType>())).ReturnsAsync(true);
             _server = new ApiServer(builder =>
             {

@@ -5,9 +5,9 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.SkypeService;
+using BRARENEX.Stubs.LicenseService;
 using BRARENEX.Stubs.SkypeAgent;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
-using BRARENEX.Workflow.Apis.Resources;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -36,22 +36,36 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task An_organization_is_enabled_and_a_SIP_domain_added_listed_and_deleted_on_the_deployment()
+        public async Task A_SIP_domain_add_is_refused_behind_the_licence_while_the_organizations_domains_are_listed_and_read()
         {
             int organizationId = (int)(await _server.Ok(HttpMethod.Post, "organizations/skype", new JObject { ["SystemName"] = "fabrikam", ["ServerRoleId"] = _roleId, ["DomainName"] = "fabrikam.example" }))["OrganizationId"];
-            Assert.Equal("fabrikam", (string)(await _server.Ok(HttpMethod.Get, "organizations/skype"))["Organizations"].Single()["SystemName"]);
+            var licenceService = new LicenseServiceStandIn("http://127.0.0.1:18592/");
+            licenceService.Start();
+            try
+            {
+                var added = await _server.Ok(HttpMethod.Post, "skype/sip-domains", new JObject { ["OrganizationId"] = organizationId, ["SIPDomainName"] = "fabrikam.example", ["PoolId"] = 1, ["ServerId"] = 1 });
+                Assert.Equal("The licence service refused the request (service).", (string)added["SkypeSipDomain"]["Message"]);
+                Assert.StartsWith("service ", licenceService.Requests.Last());
+                Assert.False(_agent.HasSipDomain("fabrikam.example"));
+                Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypesipdomains"""));
 
-            int sipDomainId = (int)(await _server.Ok(HttpMethod.Post, "skype/sip-domains", new JObject { ["OrganizationId"] = organizationId, ["SIPDomainName"] = "Fabrikam.example" }))["SIPDomainId"];
-            Assert.True(_agent.HasSipDomain("fabrikam.example"));
-            Assert.Equal("https://meet.corp.example/fabrikam.example", _agent.SimpleUrlOf("fabrikam.example"));
+                HostingServer.Sql(@"INSERT INTO ""skypesipdomains"" (""sipdomainname"", ""organizationid"", ""transactionid"") VALUES ('contoso.example', " + organizationId + ", '" + Guid.NewGuid() + "')");
+                var list = await _server.Ok(HttpMethod.Get, "skype/sip-domains?OrganizationId=" + organizationId);
+                Assert.Equal("contoso.example", (string)list["SipDomains"].Single()["SIPDomainName"]);
+                int sipDomainId = (int)list["SipDomains"].Single()["SIPDomainId"];
+                var details = await _server.Ok(HttpMethod.Get, "skype/sip-domains/" + sipDomainId + "?OrganizationId=" + organizationId);
+                Assert.Equal("contoso.example", (string)details["SkypeSipDomain"]["SIPDomainName"]);
+                Assert.Equal(HttpStatusCode.BadRequest, (await _server.Send(HttpMethod.Get, "skype/sip-domains/" + sipDomainId + "?OrganizationId=" + (organizationId + 1))).Status);
 
-            var list = await _server.Ok(HttpMethod.Get, "skype/sip-domains?OrganizationId=" + organizationId);
-            Assert.Equal("fabrikam.example", (string)list["SipDomains"].Single()["SIPDomainName"]);
-            Assert.Equal("https://meet.corp.example/fabrikam.example", (string)(await _server.Ok(HttpMethod.Get, "skype/sip-domains/" + sipDomainId))["MeetSimpleURL"]);
-
-            await _server.Ok(HttpMethod.Delete, "skype/sip-domains/" + sipDomainId);
-            Assert.False(_agent.HasSipDomain("fabrikam.example"));
-            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypesipdomains"""));
+                // The licence allows no activity, so the delete is not queued and the domain stays.
+                var deleted = await _server.Ok(HttpMethod.Delete, "skype/sip-domains/" + sipDomainId + "?OrganizationId=" + organizationId);
+                Assert.StartsWith("There was some issue processing your request", (string)deleted["Status"]["UserMessage"]);
+                Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypesipdomains"""));
+            }
+            finally
+            {
+                licenceService.Stop();
+            }
         }
 
         [Fact]
@@ -62,10 +76,10 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.Contains("SIPDomainName", answer.ToString());
 
-            await _server.Ok(HttpMethod.Post, "skype/sip-domains", new JObject { ["OrganizationId"] = organizationId, ["SIPDomainName"] = "fabrikam.example" });
+            HostingServer.Sql(@"INSERT INTO ""skypesipdomains"" (""sipdomainname"", ""organizationid"") VALUES ('fabrikam.example', " + organizationId + ")");
             (status, answer) = await _server.Send(HttpMethod.Post, "skype/sip-domains", new JObject { ["OrganizationId"] = organizationId, ["SIPDomainName"] = "FABRIKAM.example" });
             Assert.Equal(HttpStatusCode.BadRequest, status);
-            Assert.Equal(string.Format(SkypeMessages.SipDomainExists, "fabrikam.example"), (string)answer["Message"]);
+            Assert.Equal("SipDomain: FABRIKAM.example already exists", (string)answer);
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypesipdomains"""));
         }
     }

@@ -22,6 +22,11 @@ namespace BRARENEX.Workflow.Apis.Models.License
     public int ServerId { get; set; }
 
     /// <summary>
+    /// How many activities (jobs) the licence lets an organization run at once, as the licence service answers.
+    /// </summary>
+    public int TotalAllowedActivity { get; set; }
+
+    /// <summary>
     /// License Key for which tenant is activation
     /// </summary>
     [Required]

@@ -24,6 +24,10 @@ namespace BRARENEX.Workflow.Apis.Models.ServerRoles {
         public int ServerId { get; set; }
 
         public int ServerRoleId { get; set; }
+        /// <summary>
+        /// The Skype for Business pool the role is for.
+        /// </summary>
+        public int SfbPoolId { get; set; }
         public string ServerIp { get; set; }
         public string SystemName { get; set; }
         public string DisplayName { get; set; }

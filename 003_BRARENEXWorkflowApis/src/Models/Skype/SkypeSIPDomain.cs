@@ -42,6 +42,34 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public int ApiUserId { get; set; }
         [IgnoreDataMember]
         public ResourceQtyViolationReportDto ViolationResourcesReport { get; set; }
+
+        /// <summary>
+        /// The SIP domain name under the name the pool's transactions use.
+        /// </summary>
+        [IgnoreDataMember]
+        public string SipDomain { get { return SIPDomainName; } set { SIPDomainName = value; } }
+
+        /// <summary>
+        /// The Skype for Business pool, one of its servers and the modality (0: Invite Future; 1: Server Invite; 2: Federated; 3: Admin).
+        /// </summary>
+        public int PoolId { get; set; }
+        public int ServerId { get; set; }
+        public int Modality { get; set; }
+
+        /// <summary>
+        /// The servers (data centers) asked for, as a JSON array of server ids ("[3,7]"); none by default.
+        /// </summary>
+        public string UserDatacenter { get; set; } = "[]";
+
+        /// <summary>
+        /// The data centers the domain is on (the ALLINONE marker for all of them).
+        /// </summary>
+        public List<string> Roles { get; set; }
+
+        /// <summary>
+        /// The transaction that tracks the domain's jobs.
+        /// </summary>
+        public string TransactionId { get; set; }
     }
 
     /// <summary>
@@ -53,6 +81,7 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public string SIPDomainName { get; set; }
         public int OrganizationId { get; set; }
         public int OwnerId { get; set; }
+        public int PoolId { get; set; }
 
     }
 
@@ -70,5 +99,8 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public int SIPDomainId { get; set; }
         [IgnoreDataMember]
         public int DeleteBy { get; set; }
+
+        [IgnoreDataMember]
+        public int SipDomainId { get { return SIPDomainId; } set { SIPDomainId = value; } }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using BRARENEX.Workflow.Apis.Models.License;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Virtualization;
@@ -8,7 +9,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     /// Contract for license key set, activation, deactivation, status and upgrade, keyed by server
     /// GUID and IP.
     /// </summary>
-    public interface ILicenseTransaction
+    public interface ILicenseTransaction : IDisposable
     {
         LicenseDto SetLicenseKey(LicenseDto licenseDto);
         LicenseDto ActivateLicenseKey(LicenseDto licenseDto);
@@ -20,6 +21,16 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         LicenseDto GetLicenseDetail(string serverGuid);
         StatusDto CheckServerLisenceStatus(CheckLicenseDto checkLicenseDto);
         StatusDto UpgradeLicense(string serverIp, string serverGuid);
+
+        /// <summary>
+        /// Refuses (throws) unless the pool's licence holds the service.
+        /// </summary>
+        void CheckServiceAdded(int poolId, int service);
+
+        /// <summary>
+        /// The organization's licence: how many activities (jobs) it may run at once.
+        /// </summary>
+        LicenseDto GetActivityLicense(int organizationId);
 
     }
 }

@@ -117,5 +117,17 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// BadRequest when the role the server holds is not the database server role.
         /// </summary>
         HCHttpResult<ActionResultDto> IsValidDatabaseServerRole(int serverId, int roleId);
+
+        /// <summary>
+        /// The servers the caller may put an organization's resources on (null: any).
+        /// </summary>
+        List<int> GetAllowedServerIds(int organizationId, BRARENEX.Workflow.Apis.Models.ApiUserDto apiUser);
+
+        List<int> GetAllServersUnderApiUser(int organizationId, BRARENEX.Workflow.Apis.Models.ApiUserDto apiUser);
+
+        /// <summary>
+        /// The data centers of the servers, or messages saying why they could not be had.
+        /// </summary>
+        BRARENEX.Workflow.Apis.Models.ServerResourcesReport.DataCenterIdsDto GetAllExternalVirtualRoles(List<int> serverIds);
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Skype;
@@ -19,5 +21,34 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         SkypeSipDomainDto GetSipDomainDetails(int sipDomainId);
 
         StatusDto DeleteSipDomain(SkypeSipDomainDeleteDto deleteSipDomain);
+
+        /// <summary>
+        /// The organization's SIP domain with the name, or null.
+        /// </summary>
+        SkypeSipDomainDto GetSipDomainByName(string sipDomainName, int organizationId);
+
+        /// <summary>
+        /// Runs the add of the organization's SIP domain, tracked by the transaction id; a refusal comes back in Message.
+        /// </summary>
+        SkypeSipDomainDto Add(SkypeSipDomainDto sipDomainDto, int organizationId, string transactionId);
+
+        SkypeSipDomainListDto Search(SkypeSipDomainSearchDto searchDetails, int organizationId, List<int> dataCenterIds);
+
+        bool IsSipDomainBelongsToOrg(int sipDomainId, int organizationId);
+
+        /// <summary>
+        /// The SIP domain with the data centers it is on, or null.
+        /// </summary>
+        SkypeSipDomainDto GetSipDomainById(int sipDomainId);
+
+        /// <summary>
+        /// The managed data centers by id, with their names.
+        /// </summary>
+        Dictionary<string, string> GetAllManagedDataCenter();
+
+        /// <summary>
+        /// Runs the delete of the SIP domain that the transaction tracks.
+        /// </summary>
+        void QueueSipDomainJob(Guid sipTrackId, int sipDomainId, int organizationId);
     }
 }
