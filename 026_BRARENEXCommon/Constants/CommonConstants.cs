@@ -9,6 +9,8 @@ namespace BRARENEX.Common.Constants
         /// The Result of an Office 365 call that succeeded.
         /// </summary>
         public const string SuccessResult = "Success";
+        /// Marks a resource that is on all the managed data centers.
+        public const string _ALLINONE = "ALLINONE";
 
         /// <summary>
         /// Session key of the token the back end issued to the signed-in user.
