@@ -7,6 +7,7 @@ using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Newtonsoft.Json;
 
@@ -46,12 +47,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 if (input.ParentEntityCode == EntitiesAlias.Organization)
                 {
-                    _organizationTransaction.ValidateOrganization(input.ParentEntityId);
+                    _userPermissionsTransaction.CheckUserPermissions(apiUserId, input.ParentEntityId, EntitiesAlias.Organization);
                 }
 
                 //Primary Key
                 input.ExchangeMailContactId = 0;
-                int exchangeMailContactId = _exchangeMailContactTransaction.AddExchangeMailContact(input, false, apiUserId);
+                input.ApiUserId = apiUserId;
+                int exchangeMailContactId = Succeeded(_exchangeMailContactTransaction.AddExchangeMailContact(input)).ExchangeMailContactId;
 
                 //Standard API Response Section - Standard response types are in this section
                 ServiceMessage successResponse = new ServiceMessage
@@ -87,17 +89,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 int userId = searchDto.ConditionalApiUserId != 0 ? searchDto.ConditionalApiUserId : apiUserId;
 
-                ExchangeMailContactModelDto exchangeMailContacts =
-                    _exchangeMailContactTransaction.FetchAllExchangeMailContacts(searchDto, userId, out totalCount);
+                ExchangeMailContactsDto exchangeMailContacts =
+                    _exchangeMailContactTransaction.GetAllExchangeMailContacts(searchDto);
+                totalCount = exchangeMailContacts.TotalRecords;
 
 
-                if (searchDto.Page != 0)
+                if (searchDto.CurrentPage != 0)
                 {
-                    exchangeMailContacts.TotalCount = totalCount;
-                    exchangeMailContacts.Page = searchDto.Page;
+                    exchangeMailContacts.TotalRecords = (int)totalCount;
+                    exchangeMailContacts.Page = searchDto.CurrentPage;
                     exchangeMailContacts.PageSize = searchDto.PageSize;
-                    exchangeMailContacts.OrderBy = searchDto.OrderBy;
-                    exchangeMailContacts.OrderByDirection = searchDto.OrderByDirection;
+                    exchangeMailContacts.OrderBy = searchDto.SortBy;
+                    exchangeMailContacts.OrderByDirection = searchDto.SortOrder;
                 }
 
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeMailContacts);
@@ -127,7 +130,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
 
                 ExchangeMailContactDto exchangeMailContacts =
-                    _exchangeMailContactTransaction.FetchExchangeMailContactDetails(mailContactId, userId);
+                    _exchangeMailContactTransaction.GetExchangeMailContactDetails(mailContactId);
 
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeMailContacts);
 
@@ -156,7 +159,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
                 ExchangeRecipientListDto applicationRolesMap =
-                    _exchangeMailContactTransaction.FetchMailContactAcceptedSenders(mailContactId, userId);
+                    _exchangeMailContactTransaction.GetMailContactAcceptedSenders(mailContactId);
 
                 response = Request.CreateResponse(HttpStatusCode.OK, applicationRolesMap);
             }
@@ -184,8 +187,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                ExchangeRecipientListDto acceptedSenders =
-                    _exchangeMailContactTransaction.AddMailContactAcceptedSenders(mailContactId, contactDet, userId);
+                contactDet.RecipientId = mailContactId;
+                StatusDto acceptedSenders =
+                    Succeeded(_exchangeMailContactTransaction.AddContactAcceptedSenders(contactDet));
 
                 response = Request.CreateResponse(HttpStatusCode.OK, acceptedSenders);
 
@@ -221,8 +225,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                ExchangeRecipientListDto unMappedSenders =
-                    _exchangeMailContactTransaction.RemoveMailContactAcceptedSenders(mailContactId, contactDet, userId);
+                contactDet.RecipientId = mailContactId;
+                StatusDto unMappedSenders =
+                    Succeeded(_exchangeMailContactTransaction.RemoveContactAcceptedSenders(contactDet));
 
                 response = Request.CreateResponse(HttpStatusCode.OK, unMappedSenders);
 
@@ -259,7 +264,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
                 ExchangeRecipientListDto applicationRolesMap =
-                    _exchangeMailContactTransaction.FetchMailContactRejectedSenders(mailContactId, userId);
+                    _exchangeMailContactTransaction.GetMailContactRejectedSenders(mailContactId);
 
                 response = Request.CreateResponse(HttpStatusCode.OK, applicationRolesMap);
             }
@@ -289,8 +294,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                ExchangeRecipientListDto addRejectedSendersDet =
-                    _exchangeMailContactTransaction.AddMailContactRejectedSenders(mailContactId, contactDet, userId);
+                contactDet.RecipientId = mailContactId;
+                StatusDto addRejectedSendersDet =
+                    Succeeded(_exchangeMailContactTransaction.AddContactRejectedSenders(contactDet));
 
                 response = Request.CreateResponse(HttpStatusCode.OK, addRejectedSendersDet);
 
@@ -328,8 +334,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                ExchangeRecipientListDto applicationRolesMap =
-                    _exchangeMailContactTransaction.RemoveMailContactRejectedSenders(mailContactId, contactDet, userId);
+                contactDet.RecipientId = mailContactId;
+                StatusDto applicationRolesMap =
+                    Succeeded(_exchangeMailContactTransaction.RemoveContactRejectedSenders(contactDet));
 
                 response = Request.CreateResponse(HttpStatusCode.OK, applicationRolesMap);
 
@@ -365,8 +372,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                ExchangeRecipientAddressListDto emailAddresses = 
-                    _exchangeMailContactTransaction.FetchMailContactEmailAddresses(mailContactId, userId);
+                RecipientEmailAddressesDto emailAddresses = 
+                    _exchangeMailContactTransaction.GetContactEmailAddresses(mailContactId);
 
                 response = Request.CreateResponse(HttpStatusCode.OK, emailAddresses);
             }
@@ -395,8 +402,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                ExchangeRecipientAddressListDto emailAddresses = 
-                    _exchangeMailContactTransaction.AddMailContactEmailAddress(mailContactId, contactDet, userId);
+                contactDet.RecipientId = mailContactId;
+                StatusDto emailAddresses =
+                    Succeeded(_exchangeMailContactTransaction.AddContactEmailAddress(contactDet));
 
                 response = Request.CreateResponse(HttpStatusCode.OK, emailAddresses);
 
@@ -433,8 +441,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                ExchangeRecipientAddressListDto emailAddresses =
-                    _exchangeMailContactTransaction.DeleteMailContactEmailAddress(mailContactId, contactDet, userId);
+                contactDet.RecipientId = mailContactId;
+                StatusDto emailAddresses =
+                    Succeeded(_exchangeMailContactTransaction.RemoveContactEmailAddress(contactDet));
 
                 response = Request.CreateResponse(HttpStatusCode.OK, emailAddresses);
 
@@ -471,8 +480,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                ExchangeRecipientAddressListDto primaryEmailAddress =
-                    _exchangeMailContactTransaction.SetMailContactPrimaryEmailAddress(mailContactId, contactDet, userId);
+                contactDet.RecipientId = mailContactId;
+                StatusDto primaryEmailAddress =
+                    Succeeded(_exchangeMailContactTransaction.SetContactPrimaryEmailAddress(contactDet));
 
 
                 response = Request.CreateResponse(HttpStatusCode.OK, primaryEmailAddress);
@@ -510,8 +520,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                ExchangeRecipientAddressListDto externalEmailAddress =
-                    _exchangeMailContactTransaction.SetMailContactExternalEmailAddress(mailContactId, contactDet, userId);
+                contactDet.RecipientId = mailContactId;
+                StatusDto externalEmailAddress =
+                    Succeeded(_exchangeMailContactTransaction.SetContactExternalEmailAddress(contactDet));
 
 
                 response = Request.CreateResponse(HttpStatusCode.OK, externalEmailAddress);
@@ -548,7 +559,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
                 ExchangeMailContactGeneralPropertiesDto generalSettings =
-                    _exchangeMailContactTransaction.FetchMailContactGeneralSettings(mailContactId, userId);
+                    _exchangeMailContactTransaction.GetMailContactGeneralSettings(mailContactId);
 
                 response = Request.CreateResponse(HttpStatusCode.OK, generalSettings);
 
@@ -578,7 +589,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
 
-                _exchangeMailContactTransaction.UpdateMailContactGeneralSettings(mailContactId, contactDet, userId);
+                contactDet.ExchangeMailContactId = mailContactId;
+                Succeeded(_exchangeMailContactTransaction.UpdateMailContactGeneralSettings(contactDet));
 
 
                 //Standard API Response Section - Standard response types are in this section
@@ -613,7 +625,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
                 ExchangeMailContactAdvancedPropertiesDto advancedSettings =
-                    _exchangeMailContactTransaction.FetchMailContactAdvancedSettings(mailContactId, userId);
+                    _exchangeMailContactTransaction.GetMailContactAdvanceedSettings(mailContactId);
 
                 response = Request.CreateResponse(HttpStatusCode.OK, advancedSettings);
 
@@ -643,7 +655,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                _exchangeMailContactTransaction.UpdateMailContactAdvancedSettings(mailContactId, contactDet, userId);
+                contactDet.ExchangeMailContactId = mailContactId;
+                Succeeded(_exchangeMailContactTransaction.UpdateMailContactAdvancedSettings(contactDet));
 
 
                 //Standard API Response Section - Standard response types are in this section
@@ -679,7 +692,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
                 input.ModifiedByESS = apiUserId;
-                _exchangeMailContactTransaction.UpdateMailContactActivation(mailContactId, input);
+                input.ExchangeMailContactId = mailContactId;
+                Succeeded(_exchangeMailContactTransaction.UpdateExchangeMailContact(input));
 
 
                 //Standard API Response Section - Standard response types are in this section
@@ -714,7 +728,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                _exchangeMailContactTransaction.DeleteMailContact(mailContactId, userId);
+                Succeeded(_exchangeMailContactTransaction.DeleteMailContact(mailContactId, userId));
 
                 //Standard API Response Section - Standard response types are in this section
                 ServiceMessage successResponse = new ServiceMessage

@@ -94,6 +94,10 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         public const string OrganizationDeleted = "The organization was deleted.";
 
+        public const string MailContactExists = "The organization has a mail contact of this address already.";
+
+        public const string MailContactNotFound = "There is no such mail contact.";
+
         public const string NotAnExchangeRole = "The server role is not an Exchange role.";
 
         public const string NotAnActiveDirectoryRole = "The server role is not an Active Directory role.";

@@ -1,14 +1,10 @@
 using System.Net.Http;
 using BRARENEX.Common;
 using BRARENEX.Common.Helpers;
-using BRARENEX.Common.Logging.Interfaces;
 using BRARENEX.DAL;
 using BRARENEX.Workflow.Apis.Models.Exchange;
-using BRARENEX.Workflow.Apis.Models.ExchangeMailbox;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Models.VirtualMachine;
-using BRARENEX.Workflow.Apis.Shared.Constants;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Provisioning.Endpoints;
 

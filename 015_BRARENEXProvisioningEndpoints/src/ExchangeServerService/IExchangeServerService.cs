@@ -11,6 +11,8 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
     public interface IExchangeServerService
     {
         [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/DeleteContact", ReplyAction="http://tempuri.org/IExchangeServerService/DeleteContactResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto DeleteContact(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeContactSettingPDto contactInfo);
+        [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/DeleteContact", ReplyAction="http://tempuri.org/IExchangeServerService/DeleteContactResponse")]
         System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> DeleteContactAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeContactSettingPDto contactInfo);
         
         [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/DisableContact", ReplyAction="http://tempuri.org/IExchangeServerService/DisableContactResponse")]
@@ -809,9 +811,6 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         BRARENEX.Common.Provisioning.Dtos.Exchange.ExchGeneralPropertiesPDto CreateContact(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeContactSettingPDto contactInfo);
         [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/CreateContact", ReplyAction="http://tempuri.org/IExchangeServerService/CreateContactResponse")]
         System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.ExchGeneralPropertiesPDto> CreateContactAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeContactSettingPDto contactInfo);
-        
-        [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/DeleteContact", ReplyAction="http://tempuri.org/IExchangeServerService/DeleteContactResponse")]
-        BRARENEX.Common.Provisioning.Dtos.StatusPDto DeleteContact(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeContactSettingPDto contactInfo);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/RemoveUserSendOnBehalfUsers", ReplyAction="http://tempuri.org/IExchangeServerService/RemoveUserSendOnBehalfUsersResponse")]
         BRARENEX.Common.Provisioning.Dtos.StatusPDto RemoveUserSendOnBehalfUsers(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);

@@ -102,6 +102,7 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
             var roles = identity.Password.Split(',');
             var principal = new GenericPrincipal(genericIdentity, roles);
             System.Threading.Thread.CurrentPrincipal = principal;
+            actionContext.RequestContext.Principal = principal;
             base.OnAuthorization(actionContext);
         }
 

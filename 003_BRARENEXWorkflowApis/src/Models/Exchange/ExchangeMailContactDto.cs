@@ -62,5 +62,20 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public string SubOU { get; set; }
 
         public string OrganizationMSOLId { get; set; }
+
+        /// <summary>
+        /// The entity a contact is added under (its organization), as the rights check reads it.
+        /// </summary>
+        [IgnoreDataMember]
+        public string ParentEntityCode => BRARENEX.Workflow.Apis.Constants.EntitiesAlias.Organization;
+
+        [IgnoreDataMember]
+        public int ParentEntityId => OrganizationId;
+
+        /// <summary>
+        /// The user who changed it (the caller), never read from the request body.
+        /// </summary>
+        [IgnoreDataMember]
+        public int ModifiedByESS { get; set; }
     }
 }

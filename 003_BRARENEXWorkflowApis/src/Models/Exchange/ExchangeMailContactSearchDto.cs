@@ -26,5 +26,15 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public int OwnerId { get; set; }
 
         public int OrganizationId { get; set; }
+
+        /// <summary>
+        /// The user the list is read for when the caller names one; else the caller.
+        /// </summary>
+        public int ConditionalApiUserId { get; set; }
+
+        /// <summary>
+        /// The entity the contacts are listed under (their organization), as the rights check reads it.
+        /// </summary>
+        public string ParentEntityCode => BRARENEX.Workflow.Apis.Constants.EntitiesAlias.Organization;
     }
 }

@@ -12,5 +12,16 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public List<ExchangeMailContactDto> ContactsList { get; set; }
 
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// The paging the list was asked with, handed back with it.
+        /// </summary>
+        public int Page { get; set; }
+
+        public int PageSize { get; set; }
+
+        public string OrderBy { get; set; }
+
+        public string OrderByDirection { get; set; }
     }
 }

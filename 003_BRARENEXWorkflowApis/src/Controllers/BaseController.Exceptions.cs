@@ -1,0 +1,38 @@
+using System;
+using System.Net.Http;
+using System.Runtime.ExceptionServices;
+using BRARENEX.Common.Exceptions;
+using BRARENEX.Workflow.Apis.Models.Shared;
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    /// <summary>
+    /// The failures of the actions that catch their exceptions (HandleException), answered by the
+    /// controllers' exception filter (UnhandledExceptionAttribute).
+    /// </summary>
+    public partial class BaseController
+    {
+        /// <summary>
+        /// Logs the failure and throws it on, with its stack, for the exception filter to answer
+        /// (an action that keeps its response instead of this one still answers the failure).
+        /// </summary>
+        protected HttpResponseMessage HandleException(Exception exception)
+        {
+            Logger.Error(exception);
+            ExceptionDispatchInfo.Capture(exception).Throw();
+            throw exception;
+        }
+
+        /// <summary>
+        /// A transaction's result; its refusal is thrown as a bad request with its message.
+        /// </summary>
+        protected static T Succeeded<T>(T status) where T : StatusDto
+        {
+            if (status == null || !status.IsSuccess)
+            {
+                throw new BadRequestException(status?.Message ?? Resources.Messages.Failure);
+            }
+            return status;
+        }
+    }
+}
