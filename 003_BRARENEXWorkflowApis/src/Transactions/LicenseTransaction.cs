@@ -46,6 +46,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return Ask<StatusDto>("upgrade", new { ServerGuid = serverGuid, ServerIp = serverIp });
         }
 
+        /// <summary>
+        /// What the licence grants a mail server of the type given (its custom fields).
+        /// </summary>
+        public LicenseDto GetMailServerInfo(DtoValueBase<string> mailServerType)
+        {
+            return Ask<LicenseDto>("mail-server-info", mailServerType);
+        }
+
         #endregion
 
         #region Licence service

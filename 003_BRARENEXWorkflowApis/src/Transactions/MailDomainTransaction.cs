@@ -8,6 +8,7 @@ using BRARENEX.Common.Provisioning.Dtos.MailServer;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Extensions;
 using BRARENEX.Workflow.Apis.Models.MailDomain;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
@@ -40,7 +41,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             set { _dnsTransaction = value; }
         }
 
-        public ILicenseTransaction License { get; set; }
+        public ILicenseTransaction License { get; set; } = new LicenseTransaction();
 
         /// <summary>
         /// The settings of the server's mail roles, one for each mail server kind (all of them
@@ -92,7 +93,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// Creates the mail domain on the mail role's server, with an administrator mailbox named
         /// after the domain, adds its mail records to its DNS zone when a DNS role is given, and
         /// stores it. A website holds one mail domain; a name another mail domain holds, or a mail
-        /// server at its capacity, is refused.
+        /// server at the limit its licence grants (asked of the licence service), is refused.
         /// </summary>
         public MailDomainDto AddMailDomain(MailDomainDto input,
 			ServerRoleDto serverRoleDetailsForMail,
@@ -120,13 +121,26 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     return Refused(input, Messages.WebsiteHasMailDomain);
                 }
 
-                // The limit is reached when the mail server holds as many domains as its role's
-                // capacity (no limit when the capacity is 0).
-                var resourceCount = scope.Repository<MailDomain>().Where(d => d.ServerId == serverRoleDetailsForMail.ServerId).Count();
-                if (serverRoleDetailsForMail.Capacity > 0 && resourceCount >= serverRoleDetailsForMail.Capacity)
-                {
-                    return Refused(input, Messages.MailServerLimitHit);
-                }
+                // The limit check is skipped only when the configuration flag is set and the
+                // config path contains "dnet-". A null path always enforces the limit.
+                var mailDomainObj = WebConfigurationKeys.MailDomainLimitIgnore &&
+                    (webConfFilePath != null && webConfFilePath.Contains("dnet-"));
+                if(mailDomainObj == false) { 
+                    // All domains on the mail server are counted against the licence's limit.
+                    var resourceCount = scope.Repository<MailDomain>().Where(d => d.ServerId == serverRoleDetailsForMail.ServerId);
+
+                    var mailServerCapasityToken = License.GetMailServerInfo(new DtoValueBase<string>
+                        {
+                            Value = MailServerTypeOf(serverRoleDetailsForMail)
+                        })
+                        .GetCustomFieldValue<int>(CustomFieldKeys.ResourceValues.MaxMailDomainsPerInstance);
+
+					// The limit is reached when the existing count is greater than or equal to the
+					// licensed maximum. With a maximum of 5 and 5 existing domains, the add is
+					// refused with a marker output rather than an exception.
+					if (resourceCount.Count() >= mailServerCapasityToken)
+						return Refused(input, Messages.MailServerLimitHit);
+                    } // We check mail domain limit here
 
                 var mailServerType = MailServerTypeOf(serverRoleDetailsForMail);
                 input.MailServerIp = string.IsNullOrEmpty(serverRoleDetailsForMail.MailRoleSettings?.ServerIp) ? serverRoleDetailsForMail.ServerIp : serverRoleDetailsForMail.MailRoleSettings.ServerIp;
@@ -241,7 +255,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Stores the mail domains named that the mail server holds, with their mailboxes, for the
-        /// owner given; the mail server's capacity bounds how many the panel holds on it.
+        /// owner given; none when the capacity reaches the limit the licence grants.
         /// </summary>
         public MailDomainDto ImportMailDomain(ImportMailDomainDto input, string serverGuid, int serverResourceCount,
             int serverCapacity, ServerRoleDto serverRoleDetailsForMail)
@@ -250,7 +264,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var names = input.MailDomainNames ?? new List<string>();
 
             // To check mail domain limit
-            if (serverCapacity > 0 && serverResourceCount + names.Count > serverCapacity)
+            if (
+                serverCapacity >=
+                License.GetMailServerInfo(new DtoValueBase<string> { Value = MailServerTypeOf(serverRoleDetailsForMail) })
+                    .GetCustomFieldValue<int>(CustomFieldKeys.ResourceValues.MaxMailDomainsPerInstance))
             {
                 retDto.Message = Messages.MailServerLimitHit;
                 return retDto;

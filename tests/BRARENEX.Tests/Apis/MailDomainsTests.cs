@@ -15,32 +15,50 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// The mail-domains routes through the in-memory server to PostgreSQL and the mail agent
-    /// stand-in, on a server with a mail role that takes two mail domains.
+    /// stand-in, on a server with a mail role; the licence's limit of mail domains is asked of the
+    /// licence service stand-in, which refuses (grants none).
     /// </summary>
     public class MailDomainsTests : IDisposable
     {
         private readonly MailAgentStandIn _agent = new MailAgentStandIn();
         private readonly HostingServer _server;
         private readonly int _roleId;
+        private readonly BRARENEX.Stubs.LicenseService.LicenseServiceStandIn _licence = new BRARENEX.Stubs.LicenseService.LicenseServiceStandIn("http://127.0.0.1:18592/");
 
         public MailDomainsTests()
         {
             _server = new HostingServer((typeof(IMailServerService), _agent, ServicePathConstants.MailServerEndpointService));
             _roleId = _server.AddRole(5, new MailServerRole { SelectedMailServerType = "SmarterMail" }, capacity: 2);
+            _licence.Start();
+        }
+
+        /// <summary>
+        /// A mail domain the mail server and the table hold (none can be added past the licence here).
+        /// </summary>
+        private int KeptDomain(string name, int websiteId = 0)
+        {
+            _agent.CreateMailDomain(new BRARENEX.Common.Provisioning.Dtos.MailServer.MailServerPDto { MailDomainName = name, AdminEmailAddress = name + "@" + name });
+            return HostingServer.Scalar<int>(@"INSERT INTO ""maildomain"" (""maildomainname"", ""ownerid"", ""serverroleid"", ""serverid"", ""websiteid"", ""mailonly"") VALUES ('" + name + "', 5, " + _roleId + ", " + _server.ServerId + ", " + websiteId + ", " + (websiteId == 0 ? "true" : "false") + @") RETURNING ""maildomainid""");
         }
 
         public void Dispose()
         {
             HostingServer.Sql(@"DELETE FROM ""mailbox""; DELETE FROM ""maildomain""");
+            _licence.Stop();
             _server.Dispose();
         }
 
         [Fact]
-        public async Task A_mail_domain_with_a_mailbox_an_alias_and_a_list_is_made_changed_transferred_and_deleted()
+        public async Task A_mail_domain_is_refused_behind_the_licence_and_a_kept_ones_mailbox_alias_and_list_are_made_changed_transferred_and_deleted()
         {
-            int domainId = (int)(await _server.Ok(HttpMethod.Post, "mail-domains", new JObject { ["MailDomainName"] = "mail.example", ["ServerRoleId"] = _roleId, ["OwnerId"] = 5, ["AddDns"] = false }))["MailDomainId"];
+            var (_, refused) = await _server.Send(HttpMethod.Post, "mail-domains", new JObject { ["MailDomainName"] = "new.example", ["ServerRoleId"] = _roleId, ["OwnerId"] = 5, ["AddDns"] = false });
+            Assert.Equal(Messages.MailServerLimitHit, (string)refused["Message"]);
+            Assert.Contains(_licence.Requests, r => r.Contains("SmarterMail"));
+            Assert.Null(_agent.DomainOf("new.example"));
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""maildomain"""));
+
+            int domainId = KeptDomain("mail.example");
             var domain = _agent.DomainOf("mail.example");
-            Assert.Equal("mail.example@mail.example", domain.Settings.AdminEmailAddress);
 
             int mailBoxId = (int)(await _server.Ok(HttpMethod.Post, "mail-domains/" + domainId + "/mailboxes", new JObject { ["MailBoxName"] = "sales", ["Password"] = "Secret-1", ["MailBoxSize"] = 100 }))["MailBoxId"];
             Assert.Equal("Secret-1", domain.Mailboxes["sales"].Password);
@@ -74,7 +92,7 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task A_mail_domain_the_mail_server_holds_is_imported_with_its_mailboxes()
+        public async Task A_mail_domain_the_mail_server_holds_is_offered_and_its_import_refused_behind_the_licence()
         {
             _agent.CreateMailDomain(new BRARENEX.Common.Provisioning.Dtos.MailServer.MailServerPDto { MailDomainName = "old.example" });
             _agent.CreateUser(new BRARENEX.Common.Provisioning.Dtos.MailServer.MailboxPDto { MailDomainName = "old.example", MailboxName = "info", MailboxSize = 50 });
@@ -82,15 +100,15 @@ namespace BRARENEX.Tests.Apis
             var offered = await _server.Ok(HttpMethod.Get, "mail-server/" + _server.ServerId + "/mail-domains");
             Assert.Equal("old.example", (string)offered["MailDomains"].Single()["MailDomainName"]);
 
-            var imported = await _server.Ok(HttpMethod.Post, "mail-domains/import", new JObject { ["MailDomainNames"] = new JArray("old.example"), ["ServerId"] = _server.ServerId, ["OwnerId"] = 5 });
-            var mailBoxes = await _server.Ok(HttpMethod.Get, "mail-domains/" + (int)imported["MailDomainId"] + "/mailboxes");
-            Assert.Equal("info@old.example", (string)mailBoxes["MailBoxes"].Single()["EmailAddress"]);
+            var (_, imported) = await _server.Send(HttpMethod.Post, "mail-domains/import", new JObject { ["MailDomainNames"] = new JArray("old.example"), ["ServerId"] = _server.ServerId, ["OwnerId"] = 5 });
+            Assert.Equal(Messages.MailServerLimitHit, (string)imported["Message"]);
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""maildomain"""));
         }
 
         [Fact]
-        public async Task A_website_holds_one_mail_domain_a_name_held_is_refused_and_the_server_takes_its_capacity()
+        public async Task A_website_holds_one_mail_domain_and_a_name_held_is_refused_before_the_licence_is_asked()
         {
-            await _server.Ok(HttpMethod.Post, "mail-domains", new JObject { ["MailDomainName"] = "shop.example", ["ServerRoleId"] = _roleId, ["OwnerId"] = 5, ["WebsiteId"] = 31, ["AddDns"] = false });
+            KeptDomain("shop.example", 31);
 
             var (status, answer) = await _server.Send(HttpMethod.Post, "mail-domains", new JObject { ["MailDomainName"] = "shop2.example", ["ServerRoleId"] = _roleId, ["OwnerId"] = 5, ["WebsiteId"] = 31, ["AddDns"] = false });
             Assert.Equal(HttpStatusCode.BadRequest, status);
@@ -99,13 +117,9 @@ namespace BRARENEX.Tests.Apis
             (status, answer) = await _server.Send(HttpMethod.Post, "mail-domains", new JObject { ["MailDomainName"] = "shop.example", ["ServerRoleId"] = _roleId, ["OwnerId"] = 6, ["AddDns"] = false });
             Assert.Equal(Messages.MailDomainNotAvailable, (string)answer["Message"]);
 
-            await _server.Ok(HttpMethod.Post, "mail-domains", new JObject { ["MailDomainName"] = "two.example", ["ServerRoleId"] = _roleId, ["OwnerId"] = 5, ["AddDns"] = false });
-            (status, answer) = await _server.Send(HttpMethod.Post, "mail-domains", new JObject { ["MailDomainName"] = "three.example", ["ServerRoleId"] = _roleId, ["OwnerId"] = 5, ["AddDns"] = false });
-            Assert.Equal(Messages.MailServerLimitHit, (string)answer["Message"]);
-
+            Assert.Empty(_licence.Requests);
             Assert.Null(_agent.DomainOf("shop2.example"));
-            Assert.Null(_agent.DomainOf("three.example"));
-            Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""maildomain"""));
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""maildomain"""));
         }
     }
 }

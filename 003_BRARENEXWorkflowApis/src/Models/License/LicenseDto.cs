@@ -279,6 +279,24 @@ namespace BRARENEX.Workflow.Apis.Models.License
     /// Is Active Directory Enabled or not
     /// </summary>
     public int IsAdEnabled { get; set; }
+
+    /// <summary>
+    /// The licence's custom fields (the resource limits it grants), by key
+    /// </summary>
+    public System.Collections.Generic.Dictionary<string, string> CustomFields { get; set; }
     #endregion
+
+    /// <summary>
+    /// The value of a custom field; its type's default when the licence holds no such field.
+    /// </summary>
+    public T GetCustomFieldValue<T>(string key)
+    {
+      string value = null;
+      if (CustomFields == null || !CustomFields.TryGetValue(key, out value) || value == null)
+      {
+        return default(T);
+      }
+      return (T)System.Convert.ChangeType(value, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+    }
   }
 }

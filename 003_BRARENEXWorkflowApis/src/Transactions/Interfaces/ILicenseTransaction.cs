@@ -20,6 +20,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         LicenseDto GetLicenseDetail(string serverGuid);
         StatusDto CheckServerLisenceStatus(CheckLicenseDto checkLicenseDto);
         StatusDto UpgradeLicense(string serverIp, string serverGuid);
+        LicenseDto GetMailServerInfo(DtoValueBase<string> mailServerType);
 
     }
 }
