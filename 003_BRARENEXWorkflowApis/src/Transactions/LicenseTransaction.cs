@@ -69,6 +69,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public void Dispose()
         {
+        /// What the licence grants a mail server of the type given (its custom fields).
+        public LicenseDto GetMailServerInfo(DtoValueBase<string> mailServerType)
+            return Ask<LicenseDto>("mail-server-info", mailServerType);
         }
 
         #endregion

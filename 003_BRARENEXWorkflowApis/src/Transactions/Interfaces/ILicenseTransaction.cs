@@ -21,6 +21,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         LicenseDto GetLicenseDetail(string serverGuid);
         StatusDto CheckServerLisenceStatus(CheckLicenseDto checkLicenseDto);
         StatusDto UpgradeLicense(string serverIp, string serverGuid);
+        LicenseDto GetMailServerInfo(DtoValueBase<string> mailServerType);
 
         /// <summary>
         /// Refuses (throws) unless the pool's licence holds the service.
