@@ -69,8 +69,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public void Dispose()
         {
+        }
+
+        /// <summary>
         /// What the licence grants a mail server of the type given (its custom fields).
+        /// </summary>
         public LicenseDto GetMailServerInfo(DtoValueBase<string> mailServerType)
+        {
             return Ask<LicenseDto>("mail-server-info", mailServerType);
         }
 
