@@ -30,7 +30,7 @@ namespace BRARENEX.Workflow.Apis.Models.CustomField
         /// <summary>
         /// The status of the operation that answered the field.
         /// </summary>
-        public OperationStatus Status { get; set; }
+        public new OperationStatus Status { get; set; }
 
         /// <summary>
         /// The user the field is for: OwnerId under the name CustomFieldTransaction reads.

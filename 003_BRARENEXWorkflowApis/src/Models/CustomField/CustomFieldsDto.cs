@@ -19,7 +19,7 @@ namespace BRARENEX.Workflow.Apis.Models.CustomField
         /// The status of the listing, and the count of all matches under the name the
         /// transaction writes it.
         /// </summary>
-        public OperationStatus Status { get; set; }
+        public new OperationStatus Status { get; set; }
         [IgnoreDataMember]
         public int TotalCount { get { return TotalRecords; } set { TotalRecords = value; } }
         #endregion Properities Section
