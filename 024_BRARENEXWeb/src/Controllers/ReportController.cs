@@ -7,11 +7,13 @@ using System.Linq;
 using System.Security;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.ExchangeServer;
 using BRARENEX.Web.Models.Invoice;
+using BRARENEX.Web.Models.Payment;
 using BRARENEX.Web.Models.Plan;
 using BRARENEX.Web.Models.Reports;
 using BRARENEX.Web.Models.Shared;
@@ -70,7 +72,7 @@ namespace BRARENEX.Web.Controllers
                 });
 
                 ViewBag.DetailFlag = detailFlag;
-                return View("GetQuotaReport", quotaSummary.Quotas);
+                return View("GetQuotaReport", quotaSummary.ReportResources);
             }
             catch (Exception exception)
             {
@@ -100,10 +102,10 @@ namespace BRARENEX.Web.Controllers
         {
             try
             {
-                var reports = _reportServiceClient.GetQuotaReport(reportSearchModel);
-                if (reports.Quotas != null && reports.Quotas.Count > 0)
+                var reports = _reportServiceClient.GetQuotaReport(new QuotaReportSearchModel { UserId = reportSearchModel.UserId });
+                if (reports.ReportResources != null && reports.ReportResources.Count > 0)
                 {
-                    ViewBag.TotalCount = reports.Quotas[0].TotalCount;
+                    ViewBag.TotalCount = reports.ReportResources.Count;
                     ViewBag.PageSize = reportSearchModel.PageSize;
                 }
                 return PartialView("_QuotaReports", reports);
@@ -212,25 +214,25 @@ namespace BRARENEX.Web.Controllers
                     return PartialView("_TotalInvoicesSummary", billingStatsSummary);
 
                 case 2:
-                    billingStatsSummary = new BillingStatsSummaryModel() { PaidMoney = _ivs.GetPaidInvoicesMoney(new InvoiceSearchModel() { UserId = billingStatsSearch.UserId }) };
+                    billingStatsSummary = new BillingStatsSummaryModel() { PaidMoney = _reportServiceClient.GetClientInvoiceStats(billingStatsSearch.UserId).TotalPaidInvoicesAmount };
                     return PartialView("_PaidInvoicesSummary", billingStatsSummary);
 
                 case 3:
                     billingStatsSearch.SoldPlansSearch.UserId = billingStatsSearch.UserId;
-                    billingStatsSummary = _bcs.GetSearchSoldPlansSummary(billingStatsSearch.SoldPlansSearch);
+                    billingStatsSummary = _sps.GetAllSoldPlans(billingStatsSearch.SoldPlansSearch);
                     return PartialView("_PendingPaymentsSummary", billingStatsSummary);
 
                 case 4:
-                    var myInvoice = _ivs.GetOutgoingStats(new InvoiceSearchModel { UserId = billingStatsSearch.UserId });
+                    var myInvoice = _reportServiceClient.GetUserbillingStatsTowardOwner(billingStatsSearch.UserId);
                     return PartialView("_OutgoingFromMeSummary", myInvoice);
 
                 case 5:
-                    var incommingInvoice = _ivs.GetIncomingStats(new InvoiceSearchModel { UserId = billingStatsSearch.UserId });
+                    var incommingInvoice = _reportServiceClient.GetOwnerbillingStatsTowardsChild(billingStatsSearch.UserId);
                     return PartialView("_IncomingToMeSummary", incommingInvoice);
 
                 default:
                     var breakdown = new PurchasedPlanModel { UserId = billingStatsSearch.UserId };
-                    var taxBreakDown = _bcs.GetTaxBreakDown(breakdown);
+                    var taxBreakDown = _reportServiceClient.GetOwnerbillingStatsTowardsChild(breakdown.UserId);
                     return PartialView("_TaxSummary", taxBreakDown);
             }
         }
@@ -246,25 +248,25 @@ namespace BRARENEX.Web.Controllers
                     return PartialView("_TotalInvoicesSummary", billingStatsSummary);
 
                 case 2:
-                    billingStatsSummary = new BillingStatsSummaryModel() { PaidMoney = _ivs.GetPaidInvoicesMoney(new InvoiceSearchModel() { UserId = billingStatsSearch.UserId }) };
+                    billingStatsSummary = new BillingStatsSummaryModel() { PaidMoney = _reportServiceClient.GetClientInvoiceStats(billingStatsSearch.UserId).TotalPaidInvoicesAmount };
                     return PartialView("_PaidInvoicesSummary", billingStatsSummary);
 
                 case 3:
                     billingStatsSearch.SoldPlansSearch.UserId = billingStatsSearch.UserId;
-                    billingStatsSummary = _bcs.GetSearchSoldPlansSummary(billingStatsSearch.SoldPlansSearch);
+                    billingStatsSummary = _sps.GetAllSoldPlans(billingStatsSearch.SoldPlansSearch);
                     return PartialView("_PendingPaymentsSummary", billingStatsSummary);
 
                 case 4:
-                    var myInvoice = _ivs.GetOutgoingStats(new InvoiceSearchModel { UserId = billingStatsSearch.UserId });
+                    var myInvoice = _reportServiceClient.GetUserbillingStatsTowardOwner(billingStatsSearch.UserId);
                     return PartialView("_OutgoingFromMeSummary", myInvoice);
 
                 case 5:
-                    var incommingInvoice = _ivs.GetIncomingStats(new InvoiceSearchModel { UserId = billingStatsSearch.UserId });
+                    var incommingInvoice = _reportServiceClient.GetOwnerbillingStatsTowardsChild(billingStatsSearch.UserId);
                     return PartialView("_IncomingToMeSummary", incommingInvoice);
 
                 default:
                     var breakdown = new PurchasedPlanModel { UserId = billingStatsSearch.UserId };
-                    var taxBreakDown = _bcs.GetTaxBreakDown(breakdown);
+                    var taxBreakDown = _reportServiceClient.GetOwnerbillingStatsTowardsChild(breakdown.UserId);
                     return PartialView("_TaxSummary", taxBreakDown);
             }
         }
@@ -273,28 +275,28 @@ namespace BRARENEX.Web.Controllers
         {
             if (Common.Helpers.Common.IsAccessingVendorProfile())
             {
-                var pendingPaymentsSummary = _bcs.GetPendingPaymentsSummary(new PendingPaymentsSummarySearchModel { UserId = billingStatsSearch.UserId });
+                var pendingPaymentsSummary = _ivs.GetInvoices(new InvoiceSearchModel { UserId = billingStatsSearch.UserId });
 
                 return PartialView("_PendingPaymentsByServers", pendingPaymentsSummary);
             }
-            var myInvoice = _ivs.GetOutgoingStats(new InvoiceSearchModel { UserId = billingStatsSearch.UserId });
+            var myInvoice = _reportServiceClient.GetUserbillingStatsTowardOwner(billingStatsSearch.UserId);
             return PartialView("_PendingPayments", myInvoice);
         }
 
         public ActionResult PendingPayments()
         {
-            var pendingPaymentsSummary = _bcs.GetPendingPaymentsSummary(new PendingPaymentsSummarySearchModel());
+            var pendingPaymentsSummary = _ivs.GetInvoices(new InvoiceSearchModel());
             return PartialView("_PendingPaymentsByServers", pendingPaymentsSummary);
         }
 
         public ActionResult TaxReceived()
         {
-            var taxBreakDown = _bcs.GetTaxBreakDown(new PurchasedPlanModel());
+            var taxBreakDown = _reportServiceClient.GetOwnerbillingStatsTowardsChild(new PurchasedPlanModel().UserId);
             return PartialView("_TaxReceived", taxBreakDown);
         }
         public ActionResult PaymentsReceived()
         {
-            var paidPaymentsUserWise = _usc.GetPaidPaymentsSummary(new InvoiceSearchModel());
+            var paidPaymentsUserWise = _pms.GetAllPayments(new PaymentSearchModel());
             return PartialView("_PaymentsReceivedByUsers", paidPaymentsUserWise);
         }
         public ActionResult TotalOutgoingSubscriptions()
@@ -312,9 +314,9 @@ namespace BRARENEX.Web.Controllers
             var _usersSearch = new UsersSearchModel();
             _usersSearch.AccessType = 1;
             _usersSearch.SortBy = "Name";
-            _usersSearch.SortDirection = "Desc";
+            _usersSearch.SortOrder = "Desc";
             _usersSearch.PageSize = 10;
-            _usersSearch.PageIndex = 1;
+            _usersSearch.CurrentPage = 1;
             _usersSearch.TotalCount = 10;
             _usersSearch.SearchString = "";
             _usersSearch.SearchValue = "Active";
@@ -331,9 +333,9 @@ namespace BRARENEX.Web.Controllers
             var _usersSearch = new UsersSearchModel();
             _usersSearch.AccessType = 1;
             _usersSearch.SortBy = "Name";
-            _usersSearch.SortDirection = "Desc";
+            _usersSearch.SortOrder = "Desc";
             _usersSearch.PageSize = 10;
-            _usersSearch.PageIndex = 1;
+            _usersSearch.CurrentPage = 1;
             _usersSearch.TotalCount = 10;
             _usersSearch.SearchString = "";
             _usersSearch.SearchValue = "InActive";
@@ -350,9 +352,9 @@ namespace BRARENEX.Web.Controllers
             var _usersSearch = new UsersSearchModel();
             _usersSearch.AccessType = 1;
             _usersSearch.SortBy = "Name";
-            _usersSearch.SortDirection = "Desc";
+            _usersSearch.SortOrder = "Desc";
             _usersSearch.PageSize = 10;
-            _usersSearch.PageIndex = 1;
+            _usersSearch.CurrentPage = 1;
             _usersSearch.TotalCount = 10;
             _usersSearch.SearchString = "";
             _usersSearch.SearchValue = "Pending";
@@ -364,8 +366,8 @@ namespace BRARENEX.Web.Controllers
         public ActionResult RecentPaymentsByMe(BillingStatsSearchModel billingStatsSearch)
         {
             billingStatsSearch.PaymentsSearch.RecordCount = 5;
-            var paymentsSummay = _usc.GetPaymentsSummary(new InvoiceSearchModel() { PageSize = int.MaxValue, SortBy = "DateEntered", SortDirection = "desc", UserId = billingStatsSearch.UserId, SearchString = "Outgoing", RecordCount = 5 });
-            return PartialView("_ListRecentPaymentsByMe", paymentsSummay.InvoiceModel);
+            var paymentsSummay = _pms.GetAllPayments(new PaymentSearchModel() { PageSize = int.MaxValue, SortBy = "DateEntered", SortOrder = "desc", UserId = billingStatsSearch.UserId, Flag = "Outgoing", RecordCount = 5 });
+            return PartialView("_ListRecentPaymentsByMe", paymentsSummay.Payments);
         }
 
         public ActionResult RecentSoldPlansByUser(BillingStatsSearchModel billingStatsSearch)
@@ -373,22 +375,22 @@ namespace BRARENEX.Web.Controllers
             billingStatsSearch.SoldPlansSearch.RecordCount = 5;
             billingStatsSearch.SoldPlansSearch.SearchCondition = "UserPaymentStatus";
             billingStatsSearch.SoldPlansSearch.SearchString = "Pending";
-            IList<VendorSoldPlanModel> IlstRecentSoldPlansByUser = _ps.GetVendorSearchSoldPlansSummaries(billingStatsSearch.SoldPlansSearch).VendorSoldPlansList;
+            IList<SoldPlanModel> IlstRecentSoldPlansByUser = _sps.GetAllSoldPlans(billingStatsSearch.SoldPlansSearch).SoldPlans;
             return PartialView("_ListRecentSoldPlansByUser", IlstRecentSoldPlansByUser);
         }
 
         public ActionResult RecentPurchasePlansByMe()
         {
-            var purchasePlanSearchModel = new PurchasedPlanSearchModel
+            var purchasePlanSearchModel = new PurchasedPlanModel
             {
                 RecordCount = 5,
                 PageSize = 5,
                 SortBy = "DateEntered",
-                SortDirection = "Desc",
-                PageIndex = 1,
+                SortOrder = "Desc",
+                CurrentPage = 1,
                 SearchString = "Active"
             };
-            IList<VendorServersSummaryModel> IlstRecentPurchasePlansByMe = _ps.GetPurchasedPlanSearch(purchasePlanSearchModel).VendorServersList;
+            IList<SoldPlanModel> IlstRecentPurchasePlansByMe = _pps.GetAllSoldPlans(purchasePlanSearchModel).SoldPlans;
             return PartialView("_ListRecentPurchasePlansByMe", IlstRecentPurchasePlansByMe);
         }
 
@@ -427,9 +429,9 @@ namespace BRARENEX.Web.Controllers
             var _usersSearch = new UsersSearchModel();
             _usersSearch.AccessType = 1;
             _usersSearch.SortBy = "Name";
-            _usersSearch.SortDirection = "Desc";
+            _usersSearch.SortOrder = "Desc";
             _usersSearch.PageSize = 10;
-            _usersSearch.PageIndex = 1;
+            _usersSearch.CurrentPage = 1;
             _usersSearch.TotalCount = 10;
             _usersSearch.SearchString = "";
             _usersSearch.SearchValue = "Active";
@@ -465,14 +467,14 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult ExchangeServerUsageReport()
         {
-            ExchangeReportSearchModel exchangeServerOverriew = GetExchangeServerOverview();
+            MailboxStatsReportModel exchangeServerOverriew = GetExchangeServerOverview();
             return View("ExchangeUsageReport", exchangeServerOverriew);
         }
 
         public ActionResult ExchangeServerMailboxStatsReport(MailboxReportSearchModel search)
         {
-            IList<MailboxReportModel> exgMailboxList = _ex.GetMailBoxServersReport(search);
-            ViewBag.CurrentPageIndex = search.PageIndex;
+            IList<ExchangeMailboxReportModel> exgMailboxList = _reportServiceClient.GetExchangeServerMailboxListReport(search).Mailboxes;
+            ViewBag.CurrentPageIndex = search.CurrentPage;
             return PartialView("_MailBoxStatsReport", exgMailboxList);
         }
 
@@ -486,8 +488,8 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult ExchangeServerMailboxListReport(MailboxReportSearchModel search)
         {
-            IList<MailboxReportModel> exgMailboxList = _ex.GetMailBoxServersReport(search);
-            ViewBag.CurrentPageIndex = search.PageIndex;
+            IList<ExchangeMailboxReportModel> exgMailboxList = _reportServiceClient.GetExchangeServerMailboxListReport(search).Mailboxes;
+            ViewBag.CurrentPageIndex = search.CurrentPage;
             return PartialView("_MailBoxList", exgMailboxList);
         }
 
@@ -502,8 +504,8 @@ namespace BRARENEX.Web.Controllers
 
             if (reportId != 0)
             {
-                exgReportModel = _ex.GetCustomeReport(new ExchangeCustomReportModel { ReportId = reportId });
-                columns = _ex.GetReportColumns(exgReportModel.MailboxRoleIDsList);
+                exgReportModel = _reportServiceClient.GetCustomReportDetails(reportId);
+                columns = _reportServiceClient.GetReportColumns(exgReportModel.MailboxRoleIDsList).ToList<MenuItemModel>();
 
                 IList<MenuItemModel> otherFilterColumns = ConvertColumnsToMultiBCModel(AppendOtherFilterColumns(columns));
 
@@ -532,7 +534,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveExchangeCustomReport(ExchangeCustomReportModel exgReportModel, FormCollection inputData)
         {
-            var columns = _ex.GetReportColumns(exgReportModel.MailboxRoleIDsList);
+            var columns = _reportServiceClient.GetReportColumns(exgReportModel.MailboxRoleIDsList);
             if (columns.GroupBy(test => test.TranslatedName).Any(grp => grp.Count() > 1))
             {
                 ViewBag.StatusClass = "failure_message";
@@ -559,11 +561,11 @@ namespace BRARENEX.Web.Controllers
             }
             else
             {
-                exgSelectedcolumns = _ex.GetCustomReportColumns(new ExchangeCustomColumnsModel { ReportId = exgReportModel.ReportId });
+                exgSelectedcolumns = _reportServiceClient.GetCustomReportDetails(exgReportModel.ReportId).ColumnNames;
             }
 
             exgReportModel.ColumnNames = exgSelectedcolumns;
-            ExchangeCustomReportModel report = _ex.SaveCustomReport(exgReportModel);
+            ExchangeCustomReportModel report = _reportServiceClient.SaveExchangeCustomReport(exgReportModel);
 
             if (exgReportModel.ReportId == 0)
             {
@@ -599,10 +601,10 @@ namespace BRARENEX.Web.Controllers
         {
             try
             {
-                var reports = _ex.GetCustomeReports(customeReportSearch);
-                if (reports.CustomReports != null && reports.CustomReports.Count > 0)
+                var reports = _reportServiceClient.GetAllExchangeCustomReports(customeReportSearch);
+                if (reports.ExchangeCustomReports != null && reports.ExchangeCustomReports.Count > 0)
                 {
-                    ViewBag.TotalCount = reports.CustomReports[0].TotalCount;
+                    ViewBag.TotalCount = reports.TotalRecords;
                     ViewBag.PageSize = customeReportSearch.PageSize;
                 }
                 return PartialView("_ListExchangeCustomReports", reports);
@@ -621,8 +623,8 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult GenerateCustomReport(int reportId)
         {
-            var report = _ex.GetCustomeReport(new ExchangeCustomReportModel { ReportId = reportId });
-            var reportData = _ex.GenerateCustomReport(new ExchangeCustomReportModel { ReportId = reportId });
+            var report = _reportServiceClient.GetCustomReportDetails(reportId);
+            var reportData = _reportServiceClient.CreateGenericReport(reportId);
             ViewBag.ReportData = reportData;
             ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("ExchangeCustomReportIndex",
                     "Report");
@@ -631,13 +633,13 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteCustomReport(int reportId)
         {
-            _ex.DeleteCustomReport(new ExchangeCustomReportModel { ReportId = reportId });
+            _reportServiceClient.DeleteCustomReport(reportId);
             return null;
         }
 
         public FileContentResult DownloadCSV(int reportId)
         {
-            var reportData = _ex.GenerateCustomReportText(new ExchangeCustomReportModel { ReportId = reportId, DownloadFlag = true });
+            var reportData = _reportServiceClient.GenerateCustomReportText(new ExchangeCustomReportModel { ReportId = reportId, DownloadFlag = true });
             var fileName = reportData.Replace("<HTML>\n<BODY>", "").Replace("</BODY>\n</HTML>", "").Replace("&nbsp;", "");
             byte[] fileBytes = System.Text.Encoding.ASCII.GetBytes(fileName);
             const string fileType = "Application/Text";
@@ -647,7 +649,7 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DownloadXML(int reportId)
         {
-            var reportData = _ex.GenerateCustomReportText(new ExchangeCustomReportModel { ReportId = reportId, DownloadFlag = true, DownloadType = "XML" });
+            var reportData = _reportServiceClient.GenerateCustomReportText(new ExchangeCustomReportModel { ReportId = reportId, DownloadFlag = true, DownloadType = "XML" });
             byte[] xmlBytes = System.Text.Encoding.UTF8.GetBytes((reportData ?? string.Empty) + Environment.NewLine);
 
             return File(
@@ -715,8 +717,8 @@ namespace BRARENEX.Web.Controllers
 
         public FileContentResult DownloadReport(string dynamicReportName, int filterId = 0)
         {
-            var report = _rs.GetReport(new DynamicReportsSearchModel { SearchString = dynamicReportName, FilterCollection = filterId != 0 ? new List<DynamicReportFilterModel> { new DynamicReportFilterModel { FilterId = filterId, FilterValue = string.Empty, ColumnName = string.Empty, ColumnDataType = string.Empty } } : new List<DynamicReportFilterModel>() }).ReportsList;
-            var reportDtlsDic = (IDictionary<string, object>)report[0].ReportData;
+            var report = _reportServiceClient.GetDynamicReport(new DynamicReportsSearchModel { SearchString = dynamicReportName, FilterCollection = filterId != 0 ? new List<DynamicReportFilterModel> { new DynamicReportFilterModel { FilterId = filterId, FilterValue = string.Empty, ColumnName = string.Empty, ColumnDataType = string.Empty } } : new List<DynamicReportFilterModel>() }).Report;
+            var reportDtlsDic = (IDictionary<string, object>)report[0];
             var buffer = new System.Text.StringBuilder();
             const string comma = ",";
             const string newLine = "\n";
@@ -759,7 +761,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult EditFilter(int reportId, int filterId)
         {
             ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("ReportIndex", "Report", new { reportId = reportId, dynamicReportName = "User Login" });
-            var filters = _rs.GetReportFilters(new DynamicReportFilterSearchModel { ReportId = reportId, FilterId = filterId, SortBy = "UFT.DynamicReportsFilterId", SortDirection = "asc" }).Filters;
+            var filters = _reportServiceClient.GetAllReportFilters(reportId).Filters.Where(f => f.FilterId == filterId).ToList();
             ViewBag.Message = "Edit";
             return filters.Count <= 0 ? View("~/Views/Report/AddEditFilter.cshtml") : View("~/Views/Report/AddEditFilter.cshtml", filters[0]);
         }
@@ -767,21 +769,21 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddUpdateFilter(DynamicReportFilterModel filterModel)
         {
-            IList<DynamicReportsColumnsModel> columnsList = _rs.GetDynamicAssignColumns(new DynamicAssignColumnsSearchModel { ReportId = filterModel.ReportId }).AssignedColumns;
-            DynamicReportFilterModel model = columnsList.Where(assignColumn => assignColumn.ColumnName == filterModel.ColumnName).Select(dynamicColumn => new DynamicReportFilterModel { ReportId = dynamicColumn.ReportId, ColumnId = dynamicColumn.DynamicReportColumnId, ColumnName = dynamicColumn.ColumnName, ColumnDataType = dynamicColumn.DataTypeName, FilterValue = filterModel.FilterValue, FilterId = filterModel.FilterId }).First();
-            var result = _rs.AddUpdateReportFilter(model);
+            IList<DynamicReportColumnModel> columnsList = _reportServiceClient.GetDynamicReportColumns(filterModel.ReportId).DynamicReportsColumn;
+            DynamicReportFilterModel model = columnsList.Where(assignColumn => assignColumn.ColumnAlias == filterModel.ColumnName).Select(dynamicColumn => new DynamicReportFilterModel { ReportId = dynamicColumn.DynamicReportId, ColumnId = dynamicColumn.ColoumnId, ColumnName = dynamicColumn.ColumnAlias, ColumnDataType = dynamicColumn.ColumnType, FilterValue = filterModel.FilterValue, FilterId = filterModel.FilterId }).First();
+            var result = _reportServiceClient.AddDynamicReportFilter(model);
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetAllReportFilters(int reportId)
         {
-            var filters = _rs.GetReportFilters(new DynamicReportFilterSearchModel { ReportId = reportId, PageSize = int.MaxValue, SortBy = "UFT.DynamicReportsFilterId", SortDirection = "asc" }).Filters;
+            var filters = _reportServiceClient.GetAllReportFilters(reportId).Filters;
             return Json(filters, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult DeleteDynamicReportFilter(int reportId, int filterId)
         {
-            var actionStatus = _rs.DeleteDynamicReportFilter(new DynamicReportFilterSearchModel { ReportId = reportId, FilterId = filterId });
+            var actionStatus = _reportServiceClient.DeleteDynamicReportFilter(reportId, filterId);
             return Json(actionStatus, JsonRequestBehavior.AllowGet);
         }
 
@@ -790,5 +792,89 @@ namespace BRARENEX.Web.Controllers
         #endregion Dynamic Reports
 
         #endregion Actions
+
+        #region Private Methods
+
+        /// <summary>
+        /// The page of a report that failed: the exception logged and its message shown under the page's title.
+        /// </summary>
+        private ActionResult DisplayUserExceptionMessage(Exception exception, string pageName, string title, string header)
+        {
+            LogException(exception);
+            ViewBag.PageName = pageName;
+            ViewBag.Title = title;
+            ViewBag.PageHead = header;
+            return View("~/Views/Shared/Status.cshtml", new ErrorMsgModel { Title = title, ErrorDesc = FormatExceptionForView(exception), IsSuccess = false });
+        }
+
+        /// <summary>
+        /// The quota reports page's search: the signed-in user's users, first page.
+        /// </summary>
+        private void LoadQuotaReports(ReportsSearchModel reportSearchModel)
+        {
+            reportSearchModel.UserId = SessionObjects.LoginedUserId;
+            reportSearchModel.CurrentPage = 1;
+            reportSearchModel.PageSize = 20;
+            ViewBag.ReportSearchModel = reportSearchModel;
+        }
+
+        /// <summary>
+        /// The billing stats of the signed-in user with the dashboard's summaries as its sub-menu (one for each access type).
+        /// </summary>
+        private BillingStatsSearchModel GetBillingFilterSubHeader(int accessType, string subHeaderName)
+        {
+            var model = Common.Helpers.Common.SetAccessType(0);
+            model.AccessType = accessType;
+            model.Title = Localizer.T("billing-report", subHeaderName);
+            model.MenuItems = new[] { "TotalInvoicesSummary", "PaidInvoicesSummary", "PendingInvoicesSummary", "OutgoingFromMeSummary", "IncomingToMeSummary", "TaxSummary" }
+                .Select((page, i) => new MenuItemModel
+                {
+                    SystemName = page,
+                    DisplayName = Localizer.T("billing-report", page),
+                    Url = Url.Action("UserBillingDashboard", "Report", new { AccessType = i + 1, UserId = model.UserId })
+                }).ToList();
+            return model;
+        }
+
+        /// <summary>
+        /// The mailbox statistics of all Exchange mailbox servers.
+        /// </summary>
+        private MailboxStatsReportModel GetExchangeServerOverview()
+        {
+            return _reportServiceClient.GetExchangeServerMailboxStatsReport(0);
+        }
+
+        /// <summary>
+        /// The Exchange mailbox servers as the menu items of the report's role filter.
+        /// </summary>
+        private IList<MenuItemModel> GetMailBoxRoles()
+        {
+            return new ExchangeServerServiceClient().GetExchangeMbxServers(0).ExchangeServers
+                .Select(server => new MenuItemModel { SystemName = server.HostName, DisplayName = server.HostName })
+                .ToList();
+        }
+
+        /// <summary>
+        /// The columns of the selected roles, each shown once under its translated name.
+        /// </summary>
+        private IList<MenuItemModel> AppendOtherFilterColumns(IEnumerable<MenuItemModel> columns)
+        {
+            return columns.OfType<ExchReportColumnModel>()
+                .GroupBy(column => column.TranslatedName)
+                .Select(group => group.First())
+                .ToList<MenuItemModel>();
+        }
+
+        /// <summary>
+        /// The columns as the check boxes of the report page's column menu (the column's name as its value).
+        /// </summary>
+        private IList<MenuItemModel> ConvertColumnsToMultiBCModel(IList<MenuItemModel> columns)
+        {
+            return columns.OfType<ExchReportColumnModel>()
+                .Select(column => new MenuItemModel { SystemName = column.ColumnName, DisplayName = column.TranslatedName, LanguageTag = column.ServerRoleId.ToString() })
+                .ToList();
+        }
+
+        #endregion Private Methods
     }
 }

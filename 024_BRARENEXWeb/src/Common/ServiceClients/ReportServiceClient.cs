@@ -2,6 +2,10 @@
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Xml;
+    using System.Xml.Linq;
     using BRARENEX.Common.Configurations;
     using BRARENEX.Common.Helpers;
     using BRARENEX.Common.HttpRequest.Uri;
@@ -23,8 +27,9 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public QuotaReportModel GetQuotaReport(QuotaReportSearchModel quotaReportSearchModel)
         {
-            var _url = BaseUri + "api/Report/GetQuotaReport";
-            return Post<QuotaReportSearchModel, QuotaReportModel>(_url, quotaReportSearchModel);
+            var _url = new HcUriBuilder(WebConfig.ServiceRootUrl, "reports/quota");
+            return HttpRequestHelper<QuotaReportModel, QuotaReportSearchModel>.Instance.Urlsetting(_url, quotaReportSearchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
         /// <summary>
@@ -263,8 +268,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public DynamicReportsListModel GetAllDynamicReports(DynamicReportsSearchModel searchModel)
         {
-            var _url = BaseUri + "api/Report/GetAllDynamicReports";
-            return Post<DynamicReportsSearchModel, DynamicReportsListModel>(_url, searchModel);
+            var _url = new HcUriBuilder(WebConfig.ServiceRootUrl, "reports/dynamic-reports");
+            return HttpRequestHelper<DynamicReportsListModel, DynamicReportsSearchModel>.Instance.Urlsetting(_url, searchModel)
+                                   .HttpMethod(HttpMethod.Get).Run();
         }
 
 
@@ -420,6 +426,40 @@ namespace BRARENEX.Web.Common.ServiceClients
             return Get<BillingFilterReportModel>(_url);
         }
         #endregion
+
+        /// <summary>
+        /// The columns an Exchange custom report can show for the selected mailbox server roles: the fields of a
+        /// role's mailbox list report, once for each role (so two roles give columns of the same name).
+        /// </summary>
+        public IList<ExchReportColumnModel> GetReportColumns(IList<int> mailboxRoleIds)
+        {
+            return (from roleId in mailboxRoleIds ?? new List<int>()
+                    from property in typeof(ExchangeMailboxReportModel).GetProperties().Where(p => p.DeclaringType == typeof(ExchangeMailboxReportModel))
+                    select new ExchReportColumnModel
+                    {
+                        ColumnName = property.Name,
+                        TranslatedName = System.Text.RegularExpressions.Regex.Replace(property.Name, "(?<=[a-z])(?=[A-Z])", " "),
+                        ServerRoleId = roleId
+                    }).ToList();
+        }
+
+        /// <summary>
+        /// The result of an Exchange custom report as text to download: its records as comma separated lines, or as
+        /// an XML document when DownloadType is "XML".
+        /// </summary>
+        public string GenerateCustomReportText(ExchangeCustomReportModel exgReportModel)
+        {
+            var records = CreateGenericReport(exgReportModel.ReportId)?.Records ?? new List<Dictionary<string, string>>();
+            if (exgReportModel.DownloadType == "XML")
+            {
+                return new XElement("Report", records.Select(record => new XElement("Record",
+                    record.Select(field => new XElement(XmlConvert.EncodeName(field.Key), field.Value))))).ToString();
+            }
+            var columns = records.SelectMany(record => record.Keys).Distinct().ToList();
+            var lines = new[] { string.Join(",", columns) }
+                .Concat(records.Select(record => string.Join(",", columns.Select(c => record.TryGetValue(c, out var value) ? value : string.Empty))));
+            return string.Join("\n", lines);
+        }
 
         #region ************* FILTER STUFF****************
 

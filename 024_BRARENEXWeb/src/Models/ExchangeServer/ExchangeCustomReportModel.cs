@@ -32,6 +32,14 @@ namespace BRARENEX.Web.Models.ExchangeServer
         /// Output fields are name/value pairs attached to the report.
         /// </summary>
         public IList<ExchangeCustomReportOutputFieldModel> ExchangeCustomReportOutputFields { get; set; }
+        /// <summary>
+        /// The mailbox server roles the report reads, as ids and as the comma list the page's filter keeps.
+        /// </summary>
+        public List<int> MailboxRoleIDsList { get; set; } = new List<int>();
+        public string MailboxRoleIDs { get; set; }
+        public IList<ExchReportColumnModel> ColumnNames { get; set; }
+        public bool DownloadFlag { get; set; }
+        public string DownloadType { get; set; }
 
         public string ServerIp { get; set; }
 

@@ -20,6 +20,8 @@ namespace BRARENEX.Web.Models.Invoice
     {
         #region Properties
 
+        public string SearchString { get; set; }
+
         /// <summary>
         /// Gets or sets the User identifier.
         /// </summary>

@@ -7,6 +7,7 @@ namespace BRARENEX.Web.Models.Plan
     public class PurchasedPlanModel : PaginationModel
     {
         public int UserId { get; set; }
+        public string SearchString { get; set; }
         public string PlanName { get; set; }
         public int OwnerId { get; set; }
         public int PlanId { get; set; }

@@ -24,6 +24,8 @@ namespace BRARENEX.Web.Models.Plan
         /// </summary>
         private Nullable<DateTime> searchDate;
         public int PlanId { get => planId; set => planId = value; }
+        public string SearchCondition { get; set; }
+        public string SearchString { get; set; }
         public int SoldPlanId { get => soldPlanId; set => soldPlanId = value; }
         public int UserId { get => userId; set => userId = value; }
         public string UserName { get => userName; set => userName = value; }

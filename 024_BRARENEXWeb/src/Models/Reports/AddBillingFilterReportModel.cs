@@ -20,6 +20,8 @@ namespace BRARENEX.Web.Models.Reports
         public string ReportName { get; set; }
         public string FilterUrl { get; set; }
         public bool IsEdit { get; set; } = true;
+        public bool MonthlyFlag { get; set; }
+        public bool IsRecentFilterReport { get; set; }
 
     }
 }

@@ -47,6 +47,9 @@ namespace BRARENEX.Web.Models.Reports
         /// pending, 4 outgoing, 5 incoming, 6 tax).
         /// </summary>
         public int AccessType { get; set; }
+        public string ReportType { get; set; }
+        public bool IsFilterView { get; set; }
+        public BRARENEX.Web.Models.User.UsersSearchModel UsersSearch { get; set; }
 
         /// <summary>
         /// The report's menus, rendered, that the report page shows above its list.

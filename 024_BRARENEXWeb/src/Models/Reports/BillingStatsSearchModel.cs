@@ -19,5 +19,7 @@ namespace BRARENEX.Web.Models.Reports
         /// outgoing, 5 incoming, else the tax).
         /// </summary>
         public int AccessType { get; set; }
+        public BRARENEX.Web.Models.Plan.SoldPlanSearchModel SoldPlansSearch { get; set; } = new BRARENEX.Web.Models.Plan.SoldPlanSearchModel();
+        public BRARENEX.Web.Models.Invoice.InvoiceSearchModel PaymentsSearch { get; set; } = new BRARENEX.Web.Models.Invoice.InvoiceSearchModel();
     }
 }

@@ -24,5 +24,10 @@ namespace BRARENEX.Web.Models.Reports
         public IList<string> Value1 { get; set; }
         public IList<string> Value2 { get; set; }
         public bool IsEdit { get; set; }
+        public int ReportId { get; set; }
+        public int ColumnId { get; set; }
+        public string ColumnName { get; set; }
+        public string ColumnDataType { get; set; }
+        public string FilterValue { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 namespace BRARENEX.Web.Models.Reports
 {
+    using System.Collections.Generic;
     using BRARENEX.Web.Models.Shared;
 
     /// <summary>
@@ -16,6 +17,8 @@ namespace BRARENEX.Web.Models.Reports
 
 
         public string DynamicReportName { get; set; }
+        public string SearchString { get; set; }
+        public List<DynamicReportFilterModel> FilterCollection { get; set; }
 
     }
 }

@@ -24,6 +24,10 @@ namespace BRARENEX.Web.Models.Shared
         /// </summary>
         public int CurrentPage { get; set; }
         public int PageSize { get; set; }
+        /// <summary>
+        /// The number of rows a list answers (its first page only), as the dashboards' "recent" lists ask.
+        /// </summary>
+        public int RecordCount { get => PageSize; set => PageSize = value; }
         public int RecordId { get; set; }
         public bool RefreshRow { get; set; }
         public string RecordParam { get; set; }

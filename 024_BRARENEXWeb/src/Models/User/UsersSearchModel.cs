@@ -28,6 +28,10 @@ namespace BRARENEX.Web.Models.User
         public string LastName { get; set; }
         public string Company { get; set; }
         public string EmailAddress { get; set; }
+        public int AccessType { get; set; }
+        public int TotalCount { get; set; }
+        public string SearchString { get; set; }
+        public string SearchValue { get; set; }
         public string Flag { get; set; }
 
         public bool? DirectChild { get; set; }
