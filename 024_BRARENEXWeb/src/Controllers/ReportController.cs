@@ -296,7 +296,7 @@ namespace BRARENEX.Web.Controllers
         }
         public ActionResult PaymentsReceived()
         {
-            var paidPaymentsUserWise = _pms.GetAllPayments(new PaymentSearchModel());
+            var paidPaymentsUserWise = _pms.GetAllPayments(new PaymentSearchModel { IncludeUsersPayments = true });
             return PartialView("_PaymentsReceivedByUsers", paidPaymentsUserWise);
         }
         public ActionResult TotalOutgoingSubscriptions()
