@@ -8,6 +8,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     using System.Xml.Linq;
     using BRARENEX.Common.Configurations;
     using BRARENEX.Common.Helpers;
+    using BRARENEX.Common.Helpers.Strings;
     using BRARENEX.Common.HttpRequest.Uri;
     using BRARENEX.Web.Models.ExchangeServer;
     using BRARENEX.Web.Models.Reports;
@@ -438,7 +439,7 @@ namespace BRARENEX.Web.Common.ServiceClients
                     select new ExchReportColumnModel
                     {
                         ColumnName = property.Name,
-                        TranslatedName = System.Text.RegularExpressions.Regex.Replace(property.Name, "(?<=[a-z])(?=[A-Z])", " "),
+                        TranslatedName = property.Name.SplitCapital(),
                         ServerRoleId = roleId
                     }).ToList();
         }
