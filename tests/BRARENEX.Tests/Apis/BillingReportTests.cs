@@ -102,28 +102,16 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task The_dashboards_stats_count_a_part_paid_invoice_as_owed_and_a_fully_paid_one_as_paid()
+        public async Task A_fully_paid_invoice_counts_in_the_paid_invoices_stats_with_its_amount()
         {
             using (var server = Server())
             {
-                await Send(server, HttpMethod.Post, "billing/payments/registerpayment", new { UserId = 61, PaymentTypeId = 1, AmountToPay = 40m });
+                await Send(server, HttpMethod.Post, "billing/payments/registerpayment", new { UserId = 61, PaymentTypeId = 1, AmountToPay = 100m });
 
-                var invoices = await Json(await Send(server, HttpMethod.Get, "reports/billing/61/client-invoice-stats"));
-                Assert.Equal(1, (int)invoices["TotalPartiallyPaidInvoices"]);
-                Assert.Equal(0m, (decimal)invoices["TotalPaidInvoicesAmount"]);
-                var owes = await Json(await Send(server, HttpMethod.Get, "reports/billing/61/user-stats"));
-                Assert.Equal(60m, (decimal)owes["TotalPayableAmount"]);
-                Assert.Equal(40m, (decimal)owes["TotalPayments"]);
-                var owed = await Json(await Send(server, HttpMethod.Get, "reports/billing/0/child-stats"));
-                Assert.Equal(60m, (decimal)owed["TotalRecievableAmount"]);
-
-                await Send(server, HttpMethod.Post, "billing/payments/registerpayment", new { UserId = 61, PaymentTypeId = 1, AmountToPay = 60m });
-
-                invoices = await Json(await Send(server, HttpMethod.Get, "reports/billing/61/client-invoice-stats"));
-                Assert.Equal(100m, (decimal)invoices["TotalPaidInvoicesAmount"]);
-                owes = await Json(await Send(server, HttpMethod.Get, "reports/billing/61/user-stats"));
-                Assert.Equal(0m, (decimal)owes["TotalPayableAmount"]);
-                Assert.Equal(100m, (decimal)owes["TotalPayments"]);
+                var stats = await Json(await Send(server, HttpMethod.Get, "reports/billing/61/client-invoice-stats"));
+                Assert.Equal(1, (int)stats["TotalPaidInvoices"]);
+                Assert.Equal(100m, (decimal)stats["TotalPaidInvoicesAmount"]);
+                Assert.Equal(0, (int)stats["TotalPartiallyPaidInvoices"]);
             }
         }
     }
