@@ -100,5 +100,19 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(HttpStatusCode.NotFound, (await Send(server, HttpMethod.Get, "reports/billing/filters/5")).StatusCode);
             }
         }
+
+        [Fact]
+        public async Task A_fully_paid_invoice_counts_in_the_paid_invoices_stats_with_its_amount()
+        {
+            using (var server = Server())
+            {
+                await Send(server, HttpMethod.Post, "billing/payments/registerpayment", new { UserId = 61, PaymentTypeId = 1, AmountToPay = 100m });
+
+                var stats = await Json(await Send(server, HttpMethod.Get, "reports/billing/61/client-invoice-stats"));
+                Assert.Equal(1, (int)stats["TotalPaidInvoices"]);
+                Assert.Equal(100m, (decimal)stats["TotalPaidInvoicesAmount"]);
+                Assert.Equal(0, (int)stats["TotalPartiallyPaidInvoices"]);
+            }
+        }
     }
 }
