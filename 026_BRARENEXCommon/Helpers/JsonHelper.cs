@@ -1,5 +1,3 @@
-using Newtonsoft.Json;
-
 namespace BRARENEX.Common.Helpers
 {
     /// <summary>
@@ -12,7 +10,7 @@ namespace BRARENEX.Common.Helpers
         /// </summary>
         public static T JsonDeserialize<T>(string json)
         {
-            return string.IsNullOrWhiteSpace(json) ? default(T) : JsonConvert.DeserializeObject<T>(json);
+            return string.IsNullOrWhiteSpace(json) ? default(T) : Helper.ParseObjectFromString<T>(json);
         }
     }
 }
