@@ -81,6 +81,36 @@ namespace BRARENEX.DAL
         public System.DateTime LastDate { get; set; }
         public System.DateTime LastEndDate { get; set; }
         public System.DateTime LastStartDate { get; set; }
+
+        /// <summary>
+        /// The server whose websites' logs are rotated, how (active, archived logs kept for
+        /// MaxLogAge days, logs over MaxLogSizeMb archived, sent to the remote log host), when it
+        /// runs by itself (AutomaticChecked, every AutomaticHour hours and AutomaticMinutes minutes)
+        /// and when it last ran.
+        /// </summary>
+        public int ServerId { get; set; }
+        public bool Active { get; set; }
+        public int MaxLogAge { get; set; }
+        public int MaxLogSizeMb { get; set; }
+        public bool HasRemoteLogging { get; set; }
+        public bool AutomaticChecked { get; set; }
+        public int AutomaticHour { get; set; }
+        public int AutomaticMinutes { get; set; }
+        public System.DateTimeOffset CreatedDate { get; set; }
+        public System.DateTimeOffset? LastLogRotationRun { get; set; }
+        public bool IsDeleted { get; set; }
+
+        private LogRotationServer _server;
+
+        /// <summary>
+        /// The server, read when first asked for.
+        /// </summary>
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        public LogRotationServer Server
+        {
+            get { return _server ?? (_server = LogRotationServer.Of(ServerId)); }
+            set { _server = value; }
+        }
 		#endregion
 
 		#region Methods

@@ -164,6 +164,15 @@ namespace BRARENEX.Common.Constants
         public const string UnauthorisedApiUser = "The user may not change this server's settings.";
         public const string UnauthorisedApiUserCode = "UnauthorisedApiUser";
         public const string Success = "Success";
+        public const string Failure = "Failure";
+        public const string LogRotationNotFound = "The log rotation settings were not found.";
+        public const string LogRotationNotFoundCode = "LogRotationNotFound";
+        public const string RotateLogSuccessfull = "The websites' logs were rotated.";
+
+        /// <summary>
+        /// The folder of a web server's websites' log files ({0} the server's address, {1} its user).
+        /// </summary>
+        public const string GetWebSiteLogFiles = "/home/{1}/logs";
 
         /// <summary>
         /// The platform name of Linux servers, the folder of the panel's address files under a

@@ -15,5 +15,13 @@ namespace BRARENEX.Common.Logging
         {
             return time.ToString("yyyy-MM-dd HH:mm:ss.fff zzz", CultureInfo.InvariantCulture);
         }
+
+        /// <summary>
+        /// Writes a transaction call's structured entry at the info level.
+        /// </summary>
+        public static void Log(this NLog.Logger logger, LogDto log)
+        {
+            logger.Info(log.ToString());
+        }
     }
 }

@@ -24,6 +24,7 @@ using BRARENEX.Provisioning.Endpoints.ServerInfoService;
 using BRARENEX.Provisioning.Endpoints.SharePointServerService;
 using BRARENEX.Provisioning.Endpoints.VirtualizationServerService;
 using BRARENEX.Provisioning.Endpoints.SkypeService;
+using BRARENEX.Provisioning.Endpoints.LoggingService;
 using BRARENEX.Stubs.ActiveDirectoryAgent;
 using BRARENEX.Stubs.DatabaseAgent;
 using BRARENEX.Stubs.DnsAgent;
@@ -43,6 +44,7 @@ using BRARENEX.Stubs.SharePointAgent;
 using BRARENEX.Stubs.SkypeAgent;
 using BRARENEX.Stubs.Smtp;
 using BRARENEX.Stubs.VirtualizationAgent;
+using BRARENEX.Stubs.LoggingAgent;
 
 namespace BRARENEX.Stubs.AgentHost
 {
@@ -73,6 +75,7 @@ namespace BRARENEX.Stubs.AgentHost
             Host<IVirtualizationServerService>(new VirtualizationAgentStandIn(), ServicePathConstants.VirtualizationServerEndpointService);
             Host<IOffice365Service>(new Office365AgentStandIn(), ServicePathConstants.Office365EndpointService);
             Host<ISkypeService>(new SkypeAgentStandIn(), ServicePathConstants.SkypeEndpointService);
+            Host<ILoggingService>(new LoggingAgentStandIn(), ServicePathConstants.LoggingEndpointService);
 
             // Last: the server-info agent holds the services hosted here as the server's system services.
             Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),

@@ -38,6 +38,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             IUserPermissionsTransaction userPermTransaction,
             IUserTransaction userTransaction)
         {
+            _logRotationTransaction = logRotationTransaction;
+            _userPermTransaction = userPermTransaction;
+            _userTransaction = userTransaction;
         }
 
         #endregion Constructors
@@ -55,7 +58,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("LogRotations", "AddLogRotation", "", "input.DisplayName")]
         public HttpResponseMessage AddLogRotation(LogRotationDto input)
         {
-            return null;
+            return PerformOperation(() => _logRotationTransaction.AddLogRotation(input));
         }
 
 
@@ -68,7 +71,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("LogRotation", "GetLogRotationDetail", "ownerId", "")]
         public HttpResponseMessage GetLogRotationDetail()
         {
-            return null;
+            return PerformOperation(() => _logRotationTransaction.GetLogRotationSettings(ApiUserId));
         }
 
 
@@ -83,7 +86,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("LogRotation", "UpdateLogRotation", "", "")]
         public HttpResponseMessage UpdateLogRotation(LogRotationDto input)
         {
-            return null;
+            return PerformOperation(() => _logRotationTransaction.UpdateLogRotation(input));
         }
 
 
@@ -96,7 +99,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("LogRotation", "DeleteLogRotation", "ownerId", "")]
         public HttpResponseMessage DeleteLogRotation()
         {
-            return null;
+            // the caller's settings, the only ones it has
+            var logRotation = _logRotationTransaction.GetLogRotationSettings(ApiUserId);
+            return PerformOperation(() => _logRotationTransaction.DeleteLogRotation(ApiUserId, logRotation?.LogRotationId ?? 0));
         }
 
     }

@@ -25,6 +25,14 @@ namespace BRARENEX.Workflow.Apis.Helpers
         }
 
         /// <summary>
+        /// Writes a transaction call's structured entry.
+        /// </summary>
+        public void Log(LogDto log)
+        {
+            LogHelper.Logger.Log(log);
+        }
+
+        /// <summary>
         /// Writes the exception to the shared log at the level given.
         /// </summary>
         public static void log(LogLevelType level, Exception exception)

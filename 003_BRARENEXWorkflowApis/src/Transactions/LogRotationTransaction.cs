@@ -9,12 +9,12 @@ using System.Linq;
 using BRARENEX.DAL;
 using BRARENEX.DAL.Core;
 using BRARENEX.Common.Helpers;
-using Microsoft.Win32.TaskScheduler;
 using BRARENEX.Workflow.Apis.Helpers;
+using BRARENEX.Workflow.Apis.Models.Website;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
-    public class LogRotationTransaction : TransactionBase, ILogRotationTransaction
+    public partial class LogRotationTransaction : TransactionBase, ILogRotationTransaction
     {
         private IEndpointsTransaction _endpoints = null;
         private IWebsitesTransaction _websitesTransaction = null;
@@ -164,7 +164,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         //Remove archived logs older than the maximum log age
                         commandInput.Add(string.Format("find {0} -type f -name '*.bz2' -mtime +{1} -exec rm {{}} \\;", logFilePath, logRotation.MaxLogAge));
                         //Start get websites
-                        IList<WebsiteListDto> websites = WebsitesTransaction.GetWebsitesDetail(logRotation.OwnerId);
+                        IList<WebsiteDto> websites = WebsitesTransaction.ListWebsites(new WebsiteSearchDto { OwnerId = logRotation.OwnerId }).Websites;
                         if (websites==null || !websites.Any())
                         {
                             return new StatusDto { Status = CommonConstants.Failure };
@@ -180,7 +180,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         status = UpdateLogRotationRun(logRotation.LogRotationId, CommonConstants.Success, CommonConstants.RotateLogSuccessfull, logRotation);
                     }
                 }
-                return new StatusDto { Status = CommonConstants.Success, StatusDescription=CommonConstants.RotateLogSuccessfull };
+                return new StatusDto { Status = CommonConstants.Success, StatusDetail=CommonConstants.RotateLogSuccessfull };
                 //End get logrotations
             }
             catch (Exception exception)
@@ -203,7 +203,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 repository.Update(logRotation);
                 unitOfWork.SaveChanges();
             }
-            return new StatusDto { Status = status, StatusDescription = statusDescription };
+            return new StatusDto { Status = status, StatusDetail = statusDescription };
         }
     }
 }

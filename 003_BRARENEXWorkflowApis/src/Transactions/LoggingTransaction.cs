@@ -10,7 +10,6 @@ using BRARENEX.Workflow.Apis.Models.Logging;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Models.Storage;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -20,7 +19,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// </summary>
     public class LoggingTransaction : TransactionBase, ILoggingTransaction
     {
-        public IEndpointsTransaction Endpoints { get; set; }
+        public IEndpointsTransaction Endpoints { get; set; } = new EndpointsTransaction();
 
         #region Interface Methods
 
@@ -92,6 +91,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         dao.LoggingValueIds.Add(value.Id);
                     }
+                    _uow.Repo<CreateLoggingNodeDao>().Create(dao);
+                    _uow.Save();
                 }
                 else
                 {
@@ -264,12 +265,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             // Any path supplied in the incoming DTO is replaced by this fixed path before the
             // read.
-            fileDto.FilePath = "C:\\Tfs\\DraviLioSolution\\BRARENEX.Workflow.Services\\bin\\Debug\\Logs\\BRARENEX.Workflow.Services.log";
-            fileDto.FileContents = command.GetFlatFileContents(fileDto.FilePath);
+            fileDto.LogFilePath = "C:\\Tfs\\DraviLioSolution\\BRARENEX.Workflow.Services\\bin\\Debug\\Logs\\BRARENEX.Workflow.Services.log";
+            fileDto.LogFileContent = command.GetFlatFileContents(fileDto.LogFilePath);
 
-            log.AddValue("filePath", fileDto.FilePath);
+            log.AddValue("filePath", fileDto.LogFilePath);
             // The whole file contents are added to the log entry, so its size grows with the file.
-            log.AddValue("fileContents", fileDto.FileContents);
+            log.AddValue("fileContents", fileDto.LogFileContent);
             Logger.Log(log);
 
             return fileDto;
@@ -288,12 +289,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
             endpoints.ExternalLogContext = log;
             var command = endpoints.CreateServerCommunication();
 
-            fileDto.FilePath = "C:\\Tfs\\DraviLioSolution\\BRARENEX.Workflow.Services\\bin\\Debug\\Logs\\BRARENEX.Workflow.Services.log";
+            fileDto.LogFilePath = "C:\\Tfs\\DraviLioSolution\\BRARENEX.Workflow.Services\\bin\\Debug\\Logs\\BRARENEX.Workflow.Services.log";
             // FileContents holds the result of DeleteFlatFileContents, not the file text.
-            fileDto.FileContents = command.DeleteFlatFileContents(fileDto.FilePath);
+            fileDto.LogFileContent = command.DeleteFlatFileContents(fileDto.LogFilePath);
 
-            log.AddValue("filePath", fileDto.FilePath);
-            log.AddValue("fileContents", fileDto.FileContents);
+            log.AddValue("filePath", fileDto.LogFilePath);
+            log.AddValue("fileContents", fileDto.LogFileContent);
             Logger.Log(log);
             return new StatusDto();
         }

@@ -37,7 +37,7 @@ using System.Xml.Serialization;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
-    public class TransactionBase
+    public class TransactionBase : IDisposable
     {
         protected string _transectionName;
         protected IErrorLogTransaction _logger;
@@ -59,6 +59,34 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// runs in the current scope or a short one of its own, so nothing is left to dispose.
         /// </summary>
         protected UnitOfWork Uow => new UnitOfWork();
+
+        private UnitOfWork _unitOfWorkOfLife;
+
+        /// <summary>
+        /// The unit of work of the transactions that hold one for their lifetime (_uow.Repo&lt;T&gt;(),
+        /// _uow.Save()): opened on first use, ended with the transaction (what was not saved is rolled back).
+        /// </summary>
+        protected UnitOfWork _uow => _unitOfWorkOfLife ?? (_unitOfWorkOfLife = new UnitOfWork());
+
+        void IDisposable.Dispose()
+        {
+            _unitOfWorkOfLife?.Dispose();
+            _unitOfWorkOfLife = null;
+        }
+
+        /// <summary>
+        /// The shared log, which the transactions write their structured entries to (Logger.Log(log)).
+        /// </summary>
+        protected static BRARENEX.Workflow.Apis.Helpers.Logger Logger { get; } = new BRARENEX.Workflow.Apis.Helpers.Logger();
+
+        /// <summary>
+        /// Names the transaction and the call a structured log entry is written for.
+        /// </summary>
+        protected void UpdateLogger(string methodName, LogDto log)
+        {
+            log.Source = _transectionName;
+            log.Method = methodName;
+        }
 
         /// <summary>
         /// The unit of work the caller has opened (the innermost live UnitOfWorkScope), which the

@@ -20,8 +20,7 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         {
             try
             {
-                this.client = new LoggingServiceClient();
-                this.client.Endpoint.Address = new EndpointAddress(serviceDetail.ServiceUrl);
+                this.client = new LoggingServiceClient(BindingHelper.GetBinding(), new EndpointAddress(serviceDetail.ServiceUrl));
                 this.client.ClientCredentials.UserName.UserName = serviceDetail.ServiceUserName;
                 this.client.ClientCredentials.UserName.Password = serviceDetail.ServicePassword;
             }

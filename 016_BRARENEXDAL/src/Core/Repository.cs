@@ -135,6 +135,31 @@ namespace BRARENEX.DAL.Core
             return Entities.FirstOrDefault(predicate);
         }
 
+        /// <summary>
+        /// The first row that matches the filter, with what include loads (include: t => t.Include(...)).
+        /// </summary>
+        public T FirstOrDefault(Expression<Func<T, bool>> filter, Func<IQueryable<T>, IQueryable<T>> include = null)
+        {
+            return Where(filter, include).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The rows that match the filter, with what include loads.
+        /// </summary>
+        public IEnumerable<T> Where(Expression<Func<T, bool>> filter, Func<IQueryable<T>, IQueryable<T>> include = null)
+        {
+            var rows = Entities.Where(filter);
+            return include == null ? rows : include(rows);
+        }
+
+        /// <summary>
+        /// The first row of the table, or null.
+        /// </summary>
+        public T GetFirst()
+        {
+            return GetAll().FirstOrDefault();
+        }
+
         public T SingleOrDefault(Expression<Func<T, bool>> predicate)
         {
             return Entities.SingleOrDefault(predicate);

@@ -31,5 +31,18 @@ namespace BRARENEX.Workflow.Apis.Models.LogRotation
         public int AddedBy { get; set; }
 
         public int ModifiedBy { get; set; }
+
+        /// <summary>
+        /// The server whose websites' logs are rotated and how (see LogRotation).
+        /// </summary>
+        public int ServerId { get; set; }
+        public bool Active { get; set; }
+        public int MaxLogAge { get; set; }
+        public int MaxLogSizeMb { get; set; }
+        public bool HasRemoteLogging { get; set; }
+        public bool AutomaticChecked { get; set; }
+        public int AutomaticHour { get; set; }
+        public int AutomaticMinutes { get; set; }
+        public System.DateTimeOffset? LastLogRotationRun { get; set; }
     }
 }

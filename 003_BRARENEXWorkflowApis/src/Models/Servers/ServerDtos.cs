@@ -26,6 +26,10 @@ namespace BRARENEX.Workflow.Apis.Models.Servers
     
     public class DefaultServerBindingDto: StatusDto
     {
+        /// <summary>
+        /// The server bound (LoggingTransaction's endpoint context).
+        /// </summary>
+        public int ServerId { get; set; }
         public string BindingName { get; set; }
         public string Protocol { get; set; }
         public string Endpoint { get; set; }
