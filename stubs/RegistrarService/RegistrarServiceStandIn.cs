@@ -1,9 +1,11 @@
 // Stand-in for the domain registrars' HTTP APIs the back end calls (the RegistrarServiceUrl setting): the eNom
 // reseller interface (GET interface.asp?UID=..&PW=..&Command=..; XML answers, an error as a <Command.ErrorInfo>
-// section) that registers domains and orders incoming transfers, and the JSON price API (POST tlds/add,
-// tlds/delete, tlds/prices, promotions) that prices the TLDs it sells. It keeps the TLDs with their prices and
-// promotions, the registry's domains (account, years, EPP key) and the transfer orders in memory and answers from
-// them. A TLD's price and promotions are what the program hosting it sets (none: 0 and no promotion).
+// section) that checks, registers, renews, locks and deletes domains, changes their name servers, contacts and
+// password, emails their EPP key to the registrant and orders incoming transfers, and the JSON price API (POST
+// tlds/add, tlds/delete, tlds/prices, promotions) that prices the TLDs it sells. It keeps the TLDs with their
+// prices and promotions, the registry's domains (account, years, EPP key, lock, name servers, contacts) and the
+// transfer orders in memory and answers from them; the EPP key's mail goes to the SMTP server of the SmtpPort
+// setting on this machine where its host has one. A TLD's price and promotions are what the program hosting it sets (none: 0 and no promotion).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,6 +43,19 @@ namespace BRARENEX.Stubs.RegistrarService
             public string Account { get; set; }
             public int Years { get; set; }
             public string EppKey { get; set; }
+            public bool Locked { get; set; }
+            public string Password { get; set; }
+            public List<string> NameServers { get; set; } = new List<string>();
+
+            /// <summary>
+            /// The contacts (Registrant, Admin, Tech, AuxBilling), each its fields by name.
+            /// </summary>
+            public Dictionary<string, Dictionary<string, string>> Contacts { get; set; } = new Dictionary<string, Dictionary<string, string>>();
+
+            /// <summary>
+            /// The addresses the EPP key was emailed to.
+            /// </summary>
+            public List<string> EppKeyEmailedTo { get; set; } = new List<string>();
         }
 
         /// <summary>
@@ -226,6 +241,8 @@ namespace BRARENEX.Stubs.RegistrarService
                         }
                         int years = int.TryParse(query["NumYears"], out var n) && n > 0 ? n : 1;
                         _domains[domainName] = new Domain { Name = domainName, Account = account, Years = years, EppKey = Guid.NewGuid().ToString("N").Substring(0, 12) };
+                        SetContacts(_domains[domainName], query);
+                        _domains[domainName].NameServers = Enumerable.Range(1, 12).Select(index => query["NS" + index]).Where(server => !string.IsNullOrEmpty(server)).ToList();
                         return Response(command, "<RRPCode>200</RRPCode><RRPText>Command completed successfully</RRPText><OrderID>" + (_domains.Count + 1000) + "</OrderID>");
                     case "getdomaininfo":
                         if (!_domains.TryGetValue(domainName, out var info) || info.Account != account)
@@ -234,6 +251,30 @@ namespace BRARENEX.Stubs.RegistrarService
                         }
                         return Response(command, "<GetDomainInfo><domainname>" + SecurityElement.Escape(info.Name) + "</domainname><expiration>" + info.Years
                                                  + " years</expiration><AuthInfo>" + SecurityElement.Escape(info.EppKey) + "</AuthInfo></GetDomainInfo>");
+                    case "check":
+                        var names = (query["TLD"] ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
+                            .Select(t => query["SLD"] + "." + t.Trim().TrimStart('.')).ToList();
+                        return Response(command, string.Concat(names.Select((name, index) => "<Domain" + (index + 1) + ">" + SecurityElement.Escape(name) + "</Domain" + (index + 1) + "><RRPCode" + (index + 1) + ">"
+                                                                                     + (_domains.ContainsKey(name) ? "211" : "210") + "</RRPCode" + (index + 1) + ">"))
+                                                 + "<DomainCount>" + names.Count + "</DomainCount>");
+                    case "extend":
+                    case "getreglock":
+                    case "setreglock":
+                    case "modifyns":
+                    case "getcontacts":
+                    case "contacts":
+                    case "synchauthinfo":
+                    case "setpassword":
+                    case "deleteregistration":
+                        if (query["DomainName"] != null)
+                        {
+                            domainName = query["DomainName"];
+                        }
+                        if (!_domains.TryGetValue(domainName, out var domain) || domain.Account != account)
+                        {
+                            return Error(command, "The domain " + domainName + " is not held by this account");
+                        }
+                        return Response(command, Manage(command.ToLowerInvariant(), domain, query));
                     case "tp_createorder":
                         var order = new TransferOrder { OrderId = _transfers.Count + 1, Domain = domainName, Account = account };
                         if (!_domains.TryGetValue(domainName, out var held))
@@ -262,6 +303,89 @@ namespace BRARENEX.Stubs.RegistrarService
                     default:
                         return Error(command, "Unknown command");
                 }
+            }
+        }
+
+        /// <summary>
+        /// A command on a domain the account holds: renewal, lock, name servers, contacts, password, the
+        /// EPP key emailed to the registrant, deletion.
+        /// </summary>
+        private string Manage(string command, Domain domain, System.Collections.Specialized.NameValueCollection query)
+        {
+            switch (command)
+            {
+                case "extend":
+                    domain.Years += int.TryParse(query["NumYears"] ?? query["NumYear"], out var years) && years > 0 ? years : 1;
+                    return "<RRPText>Command completed successfully</RRPText><Extension>successful</Extension><expiration>" + domain.Years + " years</expiration>";
+                case "getreglock":
+                    return "<reg-lock>" + (domain.Locked ? 1 : 0) + "</reg-lock>";
+                case "setreglock":
+                    domain.Locked = query["Lock"] == "1";
+                    return "<RegistrarLock>" + (domain.Locked ? "ACTIVE" : "REGISTRAR-LOCK") + "</RegistrarLock>";
+                case "modifyns":
+                    domain.NameServers = Enumerable.Range(1, 12).Select(index => query["NS" + index]).Where(server => !string.IsNullOrEmpty(server)).ToList();
+                    return "<RRPText>Command completed successfully</RRPText>";
+                case "getcontacts":
+                    return "<GetContacts>" + string.Concat(domain.Contacts.Select(c => "<" + c.Key + ">" + string.Concat(c.Value.Select(f => "<" + f.Key + ">" + SecurityElement.Escape(f.Value) + "</" + f.Key + ">")) + "</" + c.Key + ">")) + "</GetContacts>";
+                case "contacts":
+                    SetContacts(domain, query);
+                    return "<RRPText>Command completed successfully</RRPText>";
+                case "setpassword":
+                    domain.Password = query["NewDomainPassword"];
+                    return "<RRPText>Command completed successfully</RRPText>";
+                case "synchauthinfo":
+                    var to = domain.Contacts.TryGetValue("Registrant", out var registrant) && registrant.TryGetValue("EmailAddress", out var address) ? address : null;
+                    if (string.IsNullOrEmpty(to))
+                    {
+                        return "<RRPText>The registrant has no email address</RRPText>";
+                    }
+                    domain.EppKeyEmailedTo.Add(to);
+                    SendEppKey(domain, to);
+                    return "<RRPText>The EPP key was emailed to the registrant</RRPText>";
+                default:
+                    _domains.Remove(domain.Name);
+                    return "<RRPText>Command completed successfully</RRPText><DomainDeleted>True</DomainDeleted>";
+            }
+        }
+
+        /// <summary>
+        /// Keeps each contact the request gives (its fields named Registrant..., Admin..., Tech..., AuxBilling...).
+        /// </summary>
+        private static void SetContacts(Domain domain, System.Collections.Specialized.NameValueCollection query)
+        {
+            foreach (var type in new[] { "Registrant", "Admin", "Tech", "AuxBilling" })
+            {
+                var fields = query.AllKeys.Where(k => k != null && k.StartsWith(type) && !string.IsNullOrEmpty(query[k]) && k != "RegistrantUserID")
+                    .ToDictionary(k => ContactField(k.Substring(type.Length)), k => query[k]);
+                if (fields.Count > 0)
+                {
+                    domain.Contacts[type] = fields;
+                }
+            }
+        }
+
+        /// <summary>
+        /// A contact's field as the registrar answers it (FName, LName; the others as asked).
+        /// </summary>
+        private static string ContactField(string field)
+        {
+            return field == "FirstName" ? "FName" : field == "LastName" ? "LName" : field;
+        }
+
+        /// <summary>
+        /// Mails the EPP key to the registrant through the SMTP server of the SmtpPort setting on this
+        /// machine, where the program hosting the stand-in has one.
+        /// </summary>
+        private static void SendEppKey(Domain domain, string to)
+        {
+            var port = System.Configuration.ConfigurationManager.AppSettings["SmtpPort"];
+            if (string.IsNullOrEmpty(port))
+            {
+                return;
+            }
+            using (var client = new System.Net.Mail.SmtpClient("127.0.0.1", int.Parse(port)))
+            {
+                client.Send("registrar@localhost", to, "The EPP key of " + domain.Name, "The EPP (transfer) key of " + domain.Name + " is " + domain.EppKey + ".");
             }
         }
 

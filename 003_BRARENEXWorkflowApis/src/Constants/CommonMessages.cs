@@ -10,5 +10,8 @@ namespace BRARENEX.Workflow.Apis
         public const string RecordSaveFailed = "The record could not be saved.";
         public const string RecordDeleteSuccess = "The record was deleted.";
         public const string RecordDeleteFailed = "The record could not be deleted.";
+        public const string DomainAvailabilityCheckFailed = "The domain's availability could not be checked.";
+        public const string EPPCodeSentSuccessfully = "The domain's EPP code was sent to its registrant.";
+        public const string EPPCodeSendFailed = "The domain's EPP code could not be sent.";
     }
 }

@@ -65,13 +65,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetAllRegisteredDomains([FromUri] RegisteredDomainSearchDto searchDto) => this.ProcessRequest(() =>
         {
             //Get records
-            PaginationDto<RegisteredDomainResponseDto, RegisteredDomainSearchDto> retValue =
+            RegisteredDomainsDto retValue =
                     _domainRegistrationTransaction.GetAllRegisteredDomains(searchDto,
-                            rd => rd.DomainRegistrationEndpoint.UserProfileId == ApiUserId);
+                            rd => rd.EnomChannelId == ApiUserId || rd.UserId == ApiUserId);
 
             // A null result and an empty page are both reported as 404, not as 200 with an empty
             // list, so callers cannot tell "no matches" from "nothing returned".
-            if (retValue != null && retValue.TotalCount > 0)
+            if (retValue != null && retValue.TotalRecords > 0)
             {
                 //Set success message
                 return ArtmisResponse(HttpStatusCode.OK, true, string.Empty, retValue);
@@ -94,7 +94,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Availability needs no ownership scope, so no user id is passed, unlike every
             // per-registration route in this controller.
-            RegisteredDomainAvailabilityResponseDto retValue = _domainRegistrationTransaction.CheckDomainAvailability(domainName);
+            DomainAvailabilityReturnDto retValue = _domainRegistrationTransaction.CheckDomainAvailability(domainName);
             // A non-null result means the check ran, not that the name is free; the availability
             // itself travels inside the returned object.
             if (retValue != null)
@@ -131,9 +131,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             input.ApiUserId = ApiUserId;
 
             // A null return means the registration did not happen and is answered as 400 below.
-            RegisteredDomainResponseDto retValue = _domainRegistrationTransaction.RegisterDomain(input);
+            RegisteredDomainDto retValue = _domainRegistrationTransaction.RegisterDomain(input);
 
-            if (retValue != null)
+            if (retValue != null && retValue.RegistrationId > 0)
             {
                 // Created is returned with the new record in the body; no Location header is set
                 // here even though the details route is named.
@@ -162,7 +162,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The user id is passed with the registration id so that a registration owned by
             // someone else comes back as not found rather than exposing its details.
-            RegisteredDomainResponseDto retValue =
+            RegisteredDomainDto retValue =
                     _domainRegistrationTransaction.GetRegisteredDomainDetails(registrationId, ApiUserId);
 
             // A missing record and one belonging to another user both land here as 404.
@@ -321,7 +321,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage DeleteRegisteredDomain(int registrationId) => this.ProcessRequest(() =>
         {
             // Deletion is limited to the caller's own registrations by passing the user id.
-            bool retValue = _domainRegistrationTransaction.DeleteRegisteredDomain(registrationId, ApiUserId);
+            bool retValue = _domainRegistrationTransaction.DeleteRegisteredDomain(registrationId, ApiUserId).IsSuccess;
 
             if (retValue)
             {
@@ -383,7 +383,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetWhoIsDetails(int registrationId) => this.ProcessRequest(() =>
         {
             // Contact details are fetched scoped to the caller through the user id.
-            WhoIsContactDetailsResponseDto retValue =
+            DomainContactsDto retValue =
                     _domainRegistrationTransaction.GetWhoIsDetails(registrationId, ApiUserId);
 
             // A read reuses the save-success message for its 200 response.
@@ -420,7 +420,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             input.ApiUserId = ApiUserId;
 
             // A null return means the import failed and is answered as 400 below.
-            AddRegisteredDomainResponseDto retValue = _domainRegistrationTransaction.AddDomain(input);
+            AddRegisteredDomainDto retValue = _domainRegistrationTransaction.AddDomain(input);
 
             if (retValue != null)
             {

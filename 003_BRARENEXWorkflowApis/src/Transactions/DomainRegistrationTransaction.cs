@@ -14,7 +14,7 @@ using BRARENEX.Common.Constants;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
-    public class DomainRegistrationTransaction : TransactionBase, IDomainRegistrationTransaction
+    public partial class DomainRegistrationTransaction : TransactionBase, IDomainRegistrationTransaction
     {
         public IEndpointsTransaction Endpoints { get; set; }
 
@@ -116,7 +116,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
             }
 
-            predicate = i => i.Id == id;
+            predicate = i => i.CountryId == id;
             return countries.FirstOrDefault(predicate);
         }
 
@@ -142,9 +142,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
 
 
-            statePredicate = (State i) => i.Name == stateName;
+            statePredicate = (State i) => i.StateName == stateName;
             state = states.FirstOrDefault(statePredicate);
-            return state != null ? state.SubdivisionCode : "";
+            return state != null ? state.StateCode : "";
 
 
         }
@@ -185,7 +185,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 IEnumerable<RegisteredDomains> all = uow.RegisteredDomainRepository.FindBy(predicate);
                 result.Domains.TotalRecords = all.Count();
                 all = all
-                    .OrderByDescending(i => i.Id)
+                    .OrderByDescending(i => i.RegisteredDomainId)
                     .Skip(searchDto.DisplayStart)
                     .Take(searchDto.DisplayLength);
 
@@ -237,7 +237,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 using (uow)
                 {
-                    predicate = t => t.Id == domain.Id;
+                    predicate = t => t.RegisteredDomainId == domain.RegisteredDomainId;
                     var tranaction = uow.RegisteredDomainRepository.FirstOrDefaultByInclude(predicate, t => t.DomainTransactions);
                     tranaction.IsDeleted = true;
                     uow.RegisteredDomainRepository.Update(tranaction);
@@ -259,12 +259,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     request.PropertyCollection.Add("OutputType", "XML");
                     var response = Endpoints.DeleteRegisteredDomain(request);
 
-                    predicate = t => t.Id == domain.Id;
+                    predicate = t => t.RegisteredDomainId == domain.RegisteredDomainId;
                     var tranaction = uow.RegisteredDomainRepository.FirstOrDefaultByInclude(predicate, t => t.DomainTransactions);
                     tranaction.IsDeleted = true;
                     uow.RegisteredDomainRepository.Update(tranaction);
                     uow.CommitChanges();
-                    result.Status = 1;
+                    result.IsSuccess = true;
                     result.Message = response.ResultCollection[0];
 
                 }
@@ -319,8 +319,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     inputDto.Tld = domainParts[1];
             }
 
-            request.PropertyCollection.Add("UID", inputDto.UserId);
-            request.PropertyCollection.Add("PW", inputDto.UserPassword);
+            var registrarDetails = this.GetRegistrarCredentials(inputDto.UserId, ResourceHelpers.DefaultCulture);
+            request.PropertyCollection.Add("UID", registrarDetails.ResellerRegistrars.UseSSL != "False" ? registrarDetails.ResellerRegistrars.UserId : registrarDetails.DefaultRegistrars.UserId);
+            request.PropertyCollection.Add("PW", registrarDetails.ResellerRegistrars.UseSSL != "False" ? registrarDetails.ResellerRegistrars.Password : registrarDetails.DefaultRegistrars.Password);
             request.PropertyCollection.Add("SLD", inputDto.Domain);
             request.PropertyCollection.Add("TLD", inputDto.Tld);
             request.PropertyCollection.Add("OutputType", "XML");
@@ -350,13 +351,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 using (uow = new UnitOfWorkScope())
                 {
-                    predicate = i => $"{inputDto.Domain}.{i.TLD}" == item;
+                    predicate = i => $"{inputDto.Domain}.{i.TLDName}" == item;
                     var a = uow.DomainTldRepository.FindBy(predicate);
                     if (a.Any())
                     {
                         listItem = new DomainAvailabilityDetailsDto();
                         available.Add(item);
-                        listItem.TopLevelDomain = a.FirstOrDefault().TLD;
+                        listItem.TopLevelDomain = a.FirstOrDefault().TLDName;
                         listItem.PurchasePrice = DomainHelper.GetDomainPriceApi(listItem.TopLevelDomain.Replace(".", ""), inputDto.CultureId, inputDto.LocationId, ServiceTypes.DomainPurchase);
                         listItem.AnnualRenewalPrice = DomainHelper.GetDomainPriceApi(listItem.TopLevelDomain.Replace(".", ""), inputDto.CultureId, inputDto.LocationId, ServiceTypes.DomainAnnualRenewal);
                         result.Items.Add(listItem);
@@ -374,12 +375,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             Endpoints = Endpoints ?? new EndpointsTransaction();
             var request = new RequestDto();
-            request.PropertyCollection.Add("UID", inputDto.UserId);
-            request.PropertyCollection.Add("PW", inputDto.UserPassword);
-            request.PropertyCollection.Add("SLD", inputDto.Sld);
-            request.PropertyCollection.Add("TLD", inputDto.Tld);
-            request.PropertyCollection.Add("NumYears", inputDto.NumOfYears.ToString());
-            request.PropertyCollection.Add("OrderNum", inputDto.OrderNo);
+            var registrarDetails = this.GetRegistrarCredentials(inputDto.ApiUserId, ResourceHelpers.DefaultCulture);
+            request.PropertyCollection.Add("UID", registrarDetails.ResellerRegistrars.UseSSL != "False" ? registrarDetails.ResellerRegistrars.UserId : registrarDetails.DefaultRegistrars.UserId);
+            request.PropertyCollection.Add("PW", registrarDetails.ResellerRegistrars.UseSSL != "False" ? registrarDetails.ResellerRegistrars.Password : registrarDetails.DefaultRegistrars.Password);
+            request.PropertyCollection.Add("SLD", inputDto.SecondLevelDomain);
+            request.PropertyCollection.Add("TLD", inputDto.TopLevelDomain);
+            request.PropertyCollection.Add("NumYears", inputDto.RegisterDuration.ToString());
+            request.PropertyCollection.Add("OrderNum", inputDto.OrderId);
 
             request.PropertyCollection.Add("RegistrantFirstName", inputDto.RegistrantFirstName);
             request.PropertyCollection.Add("RegistrantLastName", inputDto.RegistrantLastName);
@@ -430,7 +432,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             request.PropertyCollection.Add("RegistrantAddress2", inputDto.RegistrantAddress2);
 
-            request.PropertyCollection.Add("SingleOrderId", inputDto.OrderNo);
+            request.PropertyCollection.Add("SingleOrderId", inputDto.OrderId);
             request.PropertyCollection.Add("OutputType", "XML");
 
             var response = Endpoints.RegisterDomain(request);
@@ -438,6 +440,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             if (response.ResultCollection.Count > 0)
             {
                 inputDto.ResultCollection = response.ResultCollection;
+                SaveRegisteredDomain(inputDto, response);
             }
             else
             {
@@ -486,7 +489,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public StatusDto SetDomainLockStatus(DomainLockStatusDto inputDto)
         {
             var result = new StatusDto();
-            result.Status = 0;
+            result.IsSuccess = false;
             Endpoints = Endpoints ?? new EndpointsTransaction();
             var request = new RequestDto();
             request.PropertyCollection.Add("UID", inputDto.UserId);
@@ -500,7 +503,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             if (response.ResultCollection.Count > 0)
             {
-                result.Status = 1;
+                result.IsSuccess = true;
                 result.Message = response.ResultCollection[0];
             }
             else
@@ -702,7 +705,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var response = Endpoints.ChangeNameServer(request);
             if (response.ResultCollection.Count > 0)
             {
-                result.Status = 1;
+                result.IsSuccess = true;
                 result.Message = response.ResultCollection[0];
             }
             else
@@ -881,7 +884,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var response = Endpoints.EmailEppKeyToRegistrant(request);
             if (response.ResultCollection.Count > 0)
             {
-                result.Status = 1;
+                result.IsSuccess = true;
                 result.Message = response.ResultCollection[0];
             }
             else
@@ -921,7 +924,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             if (response.ResultCollection.Count > 0)
             {
 
-                result.Status = 1;
+                result.IsSuccess = true;
                 result.Message = response.ResultCollection[0];
             }
             else
@@ -946,7 +949,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var response = Endpoints.ExtendDuration(request);
             if (response.ResultCollection.Count > 0)
             {
-                result.Status = 1;
+                result.IsSuccess = true;
                 result.Message = response.ResultCollection[0];
             }
             else

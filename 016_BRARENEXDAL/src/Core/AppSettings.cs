@@ -18,5 +18,25 @@ namespace BRARENEX.DAL.Core
                 return int.TryParse(ConfigurationManager.AppSettings["PageSize"], out pageSize) && pageSize > 0 ? pageSize : 10;
             }
         }
+
+        /// <summary>
+        /// The settings as one object (AppSettings.Instance.HostUserId).
+        /// </summary>
+        public static AppSettingsInstance Instance { get; } = new AppSettingsInstance();
+    }
+
+    public class AppSettingsInstance
+    {
+        /// <summary>
+        /// The host administrator's user id (the HostUserId setting, else the seed administrator's 1).
+        /// </summary>
+        public int HostUserId
+        {
+            get
+            {
+                int hostUserId;
+                return int.TryParse(ConfigurationManager.AppSettings["HostUserId"], out hostUserId) && hostUserId > 0 ? hostUserId : 1;
+            }
+        }
     }
 }

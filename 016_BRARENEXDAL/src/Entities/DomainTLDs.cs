@@ -49,6 +49,10 @@ namespace BRARENEX.DAL.Entities
         public int UserId { get; set; }
         public int DomainRegId { get; set; }
         public System.String TLDName { get; set; }
+        /// <summary>
+        /// The registrar's extra attributes a domain under this TLD asks for at registration.
+        /// </summary>
+        public System.String ExtendedAttributes { get; set; }
         public System.String DomainRegistrar { get; set; }
         /// <summary>
         /// Prices are binary doubles, so sums can pick up rounding. For example, 0.1 + 0.2 gives

@@ -11,7 +11,7 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// The domain routes through the in-memory server to PostgreSQL and the registrar stand-in: TLDs and
-    /// their prices, the registrar accounts and incoming transfers.
+    /// their prices, the registrar accounts, domains registered and incoming transfers.
     /// </summary>
     public class DomainsTests : IDisposable
     {
@@ -31,6 +31,7 @@ namespace BRARENEX.Tests.Apis
                 DELETE FROM ""domainregistrantconfiguration"" WHERE ""userid"" <> 0;
                 DELETE FROM ""domainregistrantprivacy"";
                 DELETE FROM ""transfereddomains"";
+                DELETE FROM ""registereddomains"";
                 UPDATE ""domainregistrants"" SET ""userid"" = 0, ""configured"" = false, ""activated"" = false");
         }
 
@@ -158,6 +159,36 @@ namespace BRARENEX.Tests.Apis
 
                 await server.Send(HttpMethod.Delete, "transfer-domain/" + (int)ordered["TransferId"], SupportApi.Admin);
                 await server.Send(HttpMethod.Get, "transfer-domain/" + (int)ordered["TransferId"], SupportApi.Admin, expected: HttpStatusCode.NotFound);
+            }
+        }
+
+        [Fact]
+        public async Task A_domain_registered_for_a_customer_is_renewed_its_EPP_key_emailed_and_its_contacts_read_at_the_registrar()
+        {
+            SupportApi.Sql(@"INSERT INTO ""domainregistrantconfiguration"" (""domainregid"", ""userid"", ""variablename"", ""variablevalue"") VALUES
+                (1, 1, 'AccountLoginId', 'reseller'), (1, 1, 'AccountPassword', 'secret')");
+            using (var server = SupportApi.CreateServer())
+            {
+                var domain = new JObject
+                {
+                    ["UserId"] = 1, ["SecondLevelDomain"] = "mine", ["TopLevelDomain"] = "testreg", ["RegisterDuration"] = 2,
+                    ["RegistrantFirstName"] = "Ann", ["RegistrantLastName"] = "Owner", ["RegistrantEmailAddress"] = "ann@example.test"
+                };
+                var registered = await server.Send(HttpMethod.Post, "domain-registration", SupportApi.Admin, domain, HttpStatusCode.Created);
+                int registrationId = (int)registered["RegistrationId"];
+                await server.Send(HttpMethod.Post, "domain-registration", SupportApi.Admin, domain, HttpStatusCode.BadRequest);
+
+                await server.Send(HttpMethod.Put, "domain-registration/" + registrationId + "/domain-renew", SupportApi.Admin, new JObject { ["RegisterDuration"] = 1 });
+                await server.Send(HttpMethod.Put, "domain-registration/" + registrationId + "/email-eppcode", SupportApi.Admin, new JObject());
+                var whois = await server.Send(HttpMethod.Get, "domain-registration/" + registrationId + "/whois-contact", SupportApi.Admin);
+                var listed = await server.Send(HttpMethod.Get, "domain-registration", SupportApi.Admin);
+                await server.Send(HttpMethod.Put, "domain-registration/" + (registrationId + 1) + "/domain-renew", SupportApi.Admin, new JObject { ["RegisterDuration"] = 1 }, HttpStatusCode.BadRequest);
+
+                var held = _registrar.GetDomain("mine.testreg");
+                Assert.Equal("reseller 3", held.Account + " " + held.Years);
+                Assert.Equal(new[] { "ann@example.test" }, held.EppKeyEmailedTo);
+                Assert.Equal("Ann ann@example.test", (string)whois["RegistrantContact"]["FName"] + " " + (string)whois["RegistrantContact"]["EmailAddress"]);
+                Assert.Equal("mine.testreg 3", (string)listed["RegisteredDomains"][0]["DomainName"] + " " + (int)listed["RegisteredDomains"][0]["RegisterDuration"]);
             }
         }
 

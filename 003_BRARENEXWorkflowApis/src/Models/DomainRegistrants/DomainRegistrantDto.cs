@@ -16,5 +16,7 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistrants
         /// </summary>
         public Boolean Configured { get; set; } = true;
         public Boolean Activated { get; set; } = true;
+        public RegistrantDetailsDto RegistrantDetails { get; set; }
+        public bool UseCustomerDetails { get; set; }
     }
 }

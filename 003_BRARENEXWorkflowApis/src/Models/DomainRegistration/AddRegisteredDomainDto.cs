@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
@@ -22,5 +23,8 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
          [IgnoreDataMember]
         public int ApiUserId { get; set; }
         public int UserId { get; set; }
+        public string UserPassword { get; set; }
+        public string Tld { get; set; }
+        public List<string> ResultCollection { get; set; }
     }
 }

@@ -21,5 +21,10 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
         public int DomainRegId { get; set; }
 
         #endregion
+        public string Domain { get; set; }
+        public string Tld { get; set; }
+        public string UserPassword { get; set; }
+        public int CultureId { get; set; }
+        public int LocationId { get; set; }
     }
 }

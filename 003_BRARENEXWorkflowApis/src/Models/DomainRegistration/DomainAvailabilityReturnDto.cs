@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Web;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
@@ -15,5 +16,7 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
         public int UserId { get; set; }
         public int DomainRegId { get; set; }
         public int TLDId { get; set; }
+        public List<DomainAvailabilityDetailsDto> Items { get; set; }
+        public List<string> Registered { get; set; }
     }
 }

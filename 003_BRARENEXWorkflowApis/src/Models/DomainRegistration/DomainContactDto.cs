@@ -25,5 +25,18 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
         public string StateProvince { get; set; }
         public string DomainName { get; set; }
         public int RegistrationId { get; set; }
+        public string UserId { get; set; }
+        public string UserPassword { get; set; }
+        public string SecondLevelDomain { get; set; }
+        public string TopLevelDomain { get; set; }
+        public string RegistrantEmailAddress { get; set; }
+        public string RegistrantFirstName { get; set; }
+        public string RegistrantLastName { get; set; }
+        public string RegistrantJobTitle { get; set; }
+        public string RegistrantAddress1 { get; set; }
+        public string RegistrantPhone { get; set; }
+        public string RegistrantPostalCode { get; set; }
+        public string RegistrantCity { get; set; }
+        public string RegistrantCountry { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Web;
 
@@ -70,5 +71,26 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
         public bool IsProtected { get; set; }
       
 
+
+        #region Registrar request
+        public string UserId { get; set; }
+        public string UserPassword { get; set; }
+        public string SecondLevelDomain { get; set; }
+        public string EndUserIP { get; set; }
+        public string PurchaseOrderType { get; set; }
+        public string TransferDomainCommand { get; set; }
+        public string NameServer1 { get; set; }
+        public string NameServer2 { get; set; }
+        public string TransferOrderDetailID { get; set; }
+        public string TransferFlag { get; set; }
+        public string AutoRenew { get; set; }
+        public string EppCode { get; set; }
+        public int BasicDomainService { get; set; }
+        public int NumYear { get; set; }
+        public int ListingPosition { get; set; }
+        public int NumberItem { get; set; }
+        public Dictionary<string, string> OrderDetails { get; set; }
+        public ResponseDto ServiceResponse { get; set; } = new ResponseDto();
+        #endregion
     }
 }

@@ -10,6 +10,10 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
     public class RegisteredDomainSearchDto : PaginationDto
     {
         public int OwnerId { get; set; }
+        public int ChannelId { get; set; }
+        public int CultureId { get; set; }
+        public int DisplayStart { get; set; }
+        public int DisplayLength { get; set; }
     }
 
     public class DomainChangePasswordDto : StatusDto
@@ -17,6 +21,13 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
         public int RegistrationId { get; set; }
         public string Password { get; set; }
         
+        public string UserId { get; set; }
+        public string UserPassword { get; set; }
+        public string SecondLevelDomain { get; set; }
+        public string TopLevelDomain { get; set; }
+        public string DomainPassword { get; set; }
+        public string NewDomainPassword { get; set; }
+        public ResponseDto ServiceResponse { get; set; } = new ResponseDto();
     }
 
     public class DomainNameServersDto : StatusDto
@@ -29,12 +40,33 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
         /// </summary>
         public string PNameServer { get; set; }
         public string SNameServer { get; set; }
+        public string UserId { get; set; }
+        public string UserPassword { get; set; }
+        public string SecondLevelDomain { get; set; }
+        public string TopLevelDomain { get; set; }
+        public string NsName1 { get; set; }
+        public string NsName2 { get; set; }
+        public string NsName3 { get; set; } = string.Empty;
+        public string NsName4 { get; set; } = string.Empty;
+        public string NsName5 { get; set; } = string.Empty;
+        public string NsName6 { get; set; } = string.Empty;
+        public string NsName7 { get; set; } = string.Empty;
+        public string NsName8 { get; set; } = string.Empty;
+        public string NsName9 { get; set; } = string.Empty;
+        public string NsName10 { get; set; } = string.Empty;
+        public string NsName11 { get; set; } = string.Empty;
+        public string NsName12 { get; set; } = string.Empty;
     }
 
     public class DomainLockStatusDto : StatusDto
     {
         public int RegistrationId { get; set; }
         public string LockStatus { get; set; }
+        public string UserId { get; set; }
+        public string UserPassword { get; set; }
+        public string SecondLevelDomain { get; set; }
+        public string TopLevelDomain { get; set; }
+        public int BasicDomainService { get; set; }
     }
 
     public class DomainRenewDto : StatusDto
@@ -50,6 +82,10 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
         /// </summary>
         [IgnoreDataMember]
         public int ApiUserId { get; set; }
+        public string UserId { get; set; }
+        public string UserPassword { get; set; }
+        public string Domain { get; set; }
+        public string Tld { get; set; }
     }
     public class DomainContactsDto : StatusDto
     {
@@ -75,6 +111,11 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
         [IgnoreDataMember]
         public int ExpirationYear { get; set; }
 
+        public DomainContactDto Registrant { get; set; }
+        public DomainContactDto Administration { get; set; }
+        public DomainContactDto AuxBilling { get; set; }
+        public DomainContactDto Technical { get; set; }
+        public ResponseDto ServiceResponse { get; set; } = new ResponseDto();
     }
     
 }

@@ -31,5 +31,11 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
         public string IsTest { get; set; }
 
         #endregion
+
+        /// <summary>
+        /// The user's own (reseller's) registrar account and the host's, as the registrar's settings hold them.
+        /// </summary>
+        public RegistrarAccountDto ResellerRegistrars { get; set; } = new RegistrarAccountDto();
+        public RegistrarAccountDto DefaultRegistrars { get; set; } = new RegistrarAccountDto();
     }
 }

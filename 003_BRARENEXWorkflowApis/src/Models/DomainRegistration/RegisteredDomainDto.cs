@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Net.Mime;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System.Runtime.Serialization;
@@ -74,5 +75,54 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
         [IgnoreDataMember]
         public int ApiUserId { get; set; }
 
+
+        #region Registrar request
+        public string ExtendedAttributes { get; set; }
+        public string UserPassword { get; set; }
+        public int? EnomChannelId { get; set; }
+        public int? CultureId { get; set; }
+        public DomainRegistrants.DomainRegistrantDto Registrant { get; set; }
+        public List<string> ResultCollection { get; set; }
+        public string RegistrantFirstName { get; set; }
+        public string RegistrantLastName { get; set; }
+        public string RegistrantAddress1 { get; set; }
+        public string RegistrantAddress2 { get; set; }
+        public string RegistrantEmailAddress { get; set; }
+        public string RegistrantPhone { get; set; }
+        public string RegistrantCity { get; set; }
+        public string RegistrantState { get; set; }
+        public string RegistrantCountry { get; set; }
+        public string RegistrantPostalCode { get; set; }
+        public string AuxBillingFirstName { get; set; }
+        public string AuxBillingLastName { get; set; }
+        public string AuxBillingAddress1 { get; set; }
+        public string AuxBillingAddress2 { get; set; }
+        public string AuxBillingEmailAddress { get; set; }
+        public string AuxBillingPhone { get; set; }
+        public string AuxBillingCity { get; set; }
+        public string AuxBillingState { get; set; }
+        public string AuxBillingCountry { get; set; }
+        public string AuxBillingPostalCode { get; set; }
+        public string TechFirstName { get; set; }
+        public string TechLastName { get; set; }
+        public string TechAddress1 { get; set; }
+        public string TechAddress2 { get; set; }
+        public string TechEmailAddress { get; set; }
+        public string TechPhone { get; set; }
+        public string TechCity { get; set; }
+        public string TechState { get; set; }
+        public string TechCountry { get; set; }
+        public string TechPostalCode { get; set; }
+        public string AdminFirstName { get; set; }
+        public string AdminLastName { get; set; }
+        public string AdminAddress1 { get; set; }
+        public string AdminAddress2 { get; set; }
+        public string AdminEmailAddress { get; set; }
+        public string AdminPhone { get; set; }
+        public string AdminCity { get; set; }
+        public string AdminState { get; set; }
+        public string AdminCountry { get; set; }
+        public string AdminPostalCode { get; set; }
+        #endregion
     }
 }

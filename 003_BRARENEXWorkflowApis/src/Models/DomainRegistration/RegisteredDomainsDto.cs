@@ -11,5 +11,8 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
         /// page, so the two can differ.
         /// </summary>
         public int TotalRecords { get; set; }
+        public RegisteredDomainsPageDto Domains { get; set; } = new RegisteredDomainsPageDto();
+        public DomainRegistrationSettingsDto Registrar { get; set; }
+        public DomainRegistrants.DomainRegistrantDto Registrant { get; set; }
     }
 }

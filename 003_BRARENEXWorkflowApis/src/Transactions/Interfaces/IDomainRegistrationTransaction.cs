@@ -1,3 +1,6 @@
+using System;
+using System.Linq.Expressions;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Models.DomainRegistration;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
@@ -42,5 +45,30 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Returns the added record, so callers read generated values from the result.
         /// </summary>
         AddRegisteredDomainDto AddDomain(AddRegisteredDomainDto inputDto);
+
+        #region Routes
+
+        /// <summary>
+        /// The registered domains matching the predicate (not deleted), a page of them.
+        /// </summary>
+        RegisteredDomainsDto GetAllRegisteredDomains(RegisteredDomainSearchDto searchDto, Expression<Func<RegisteredDomains, bool>> predicate);
+        DomainAvailabilityReturnDto CheckDomainAvailability(string domainName);
+
+        /// <summary>
+        /// A domain's details, null unless the user registered it or it is registered for the user;
+        /// so for the members below, which answer false.
+        /// </summary>
+        RegisteredDomainDto GetRegisteredDomainDetails(int registrationId, int apiUserId);
+        bool ChangePassword(int registrationId, DomainChangePasswordDto inputDto, int apiUserId);
+        bool ChangeNameServers(int registrationId, DomainNameServersDto inputDto, int apiUserId);
+        bool ChangeDomainLockStatus(int registrationId, DomainLockStatusDto inputDto, int apiUserId);
+        bool EmailEPPCode(int registrationId, int apiUserId);
+        bool RenewDomain(int registrationId, DomainRenewDto inputDto, int apiUserId);
+        DomainContactsDto GetWhoIsDetails(int registrationId, int apiUserId);
+        bool AdministrativeContact(int registrationId, DomainContactDto inputDto, int apiUserId);
+        bool TechnicalContact(int registrationId, DomainContactDto inputDto, int apiUserId);
+        bool RegistrantContact(int registrationId, DomainContactDto inputDto, int apiUserId);
+
+        #endregion
     }
 }
