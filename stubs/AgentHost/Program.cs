@@ -36,6 +36,7 @@ using BRARENEX.Stubs.LicenseService;
 using BRARENEX.Stubs.SiteBuilder;
 using BRARENEX.Stubs.SpamFilter;
 using BRARENEX.Stubs.TicketService;
+using BRARENEX.Stubs.S3Service;
 using BRARENEX.Stubs.RegistrarService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
@@ -106,6 +107,10 @@ namespace BRARENEX.Stubs.AgentHost
             string ticketServiceAddress = ConfigurationManager.AppSettings["TicketServiceAddress"] ?? "http://127.0.0.1:8096/";
             new TicketServiceStandIn(ticketServiceAddress).Start();
             Console.WriteLine("Ticket service stand-in on " + ticketServiceAddress);
+
+            string s3ServiceAddress = ConfigurationManager.AppSettings["S3ServiceAddress"] ?? "http://127.0.0.1:8097/";
+            new S3ServiceStandIn(s3ServiceAddress).Start();
+            Console.WriteLine("Amazon S3 stand-in on " + s3ServiceAddress);
 
             Thread.Sleep(Timeout.Infinite);
         }

@@ -1,6 +1,10 @@
 #region snippet_basic_import
 
+using System.Net;
 using System.Net.Http;
+using BRARENEX.Common.Constants;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Resources;
 using System.Web.Http;
 using Autofac;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
@@ -43,7 +47,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage ListAmazonOsTemplates([FromUri]CloudOsTemplateSearchDto input)
         {
-            return null;
+            input = input ?? new CloudOsTemplateSearchDto();
+            input.ProviderName = string.IsNullOrEmpty(input.ProviderName) ? "Amazon" : input.ProviderName;
+            return Answer(_cloudOsTemplatesTransaction.ListCloudOsTemplates(input));
         }
         #endregion snippet_amazoncloud_list
 
@@ -58,7 +64,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Amazon", "AddAmazonOsTemplate", "", "input.DisplayName")]
         public HttpResponseMessage AddAmazonOsTemplate(CloudOsTemplateDto input)
         {
-            return null;
+            input.CloudOsTemplateId = 0;
+            input.ApiUserId = ApiUserId;
+            input.ProviderName = string.IsNullOrEmpty(input.ProviderName) ? "Amazon" : input.ProviderName;
+            return Answer(_cloudOsTemplatesTransaction.AddUpdateCloudOsTemplate(input));
         }
         #endregion snippet_amazoncloud_add
 
@@ -73,7 +82,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Amazon", "UpdateAmazonOsTemplate", "", "input.DisplayName")]
         public HttpResponseMessage UpdateAmazonOsTemplate(int cloudOsTemplateId, CloudOsTemplateDto input)
         {
-            return null;
+            input.CloudOsTemplateId = cloudOsTemplateId;
+            input.ApiUserId = ApiUserId;
+            input.ProviderName = string.IsNullOrEmpty(input.ProviderName) ? "Amazon" : input.ProviderName;
+            return Answer(_cloudOsTemplatesTransaction.AddUpdateCloudOsTemplate(input));
         }
         #endregion snippet_amazoncloud_update
 
@@ -86,7 +98,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAmazonOsTemplateDetails(int cloudOsTemplateId)
         {
-            return null;
+            var result = _cloudOsTemplatesTransaction.GetCloudOsTemplateDetails(cloudOsTemplateId);
+            return result.CloudOsTemplateId == 0 && result.StatusCode == StatusCodes.Status0Ok
+                ? ReturnStatus(HttpStatusCode.NotFound, result)
+                : Answer(result);
         }
         #endregion snippet_amazoncloud_getDetails
 
@@ -100,7 +115,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Amazon", "DeleteAmazonOsTemplate", "cloudOsTemplateId", "")]
         public HttpResponseMessage DeleteAmazonOsTemplate(int cloudOsTemplateId)
         {
-            return null;
+            return Answer(_cloudOsTemplatesTransaction.DeleteCloudOsTemplate(cloudOsTemplateId, ApiUserId));
         }
         #endregion snippet_azureazure_delete
 
@@ -113,10 +128,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{cloudOsTemplateId:int:min(1)}/inpect-disk", Name = "AmazonInspectDisk")]
         public HttpResponseMessage AmazonInspectDisk(int cloudOsTemplateId)
         {
-            return null;
+            var result = _cloudOsTemplatesTransaction.InspectAmazonDisk(cloudOsTemplateId);
+            return result == null ? ReturnStatus(HttpStatusCode.NotFound) : ReturnStatus(HttpStatusCode.OK, result);
         }
         #endregion snippet_azureazure_inspect
 
+        /// <summary>
+        /// The transaction's result, as OK when its status code says done and as a failure otherwise.
+        /// </summary>
+        private HttpResponseMessage Answer<T>(T result) where T : StatusDto
+        {
+            var done = result.StatusCode == StatusCodes.Status0Ok;
+            result.IsSuccess = done;
+            return ReturnStatus(done ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
+        }
     }
 
 }

@@ -1,6 +1,10 @@
 #region snippet_basic_import
 
+using System.Net;
 using System.Net.Http;
+using BRARENEX.Common.Constants;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Resources;
 using System.Web.Http;
 using Autofac;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
@@ -39,7 +43,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage ListAzureOsTemplates([FromUri]CloudOsTemplateSearchDto input)
         {
-            return null;
+            input = input ?? new CloudOsTemplateSearchDto();
+            input.ProviderName = string.IsNullOrEmpty(input.ProviderName) ? CloudVirtualizationConstants.Azure : input.ProviderName;
+            return Answer(_cloudOsTemplatesTransaction.ListCloudOsTemplates(input));
         }
         #endregion snippet_azureazure_list
 
@@ -54,7 +60,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Azure", "AddAzureOsTemplate", "", "input.DisplayName")]
         public HttpResponseMessage AddAzureOsTemplate(CloudOsTemplateDto input)
         {
-            return null;
+            input.CloudOsTemplateId = 0;
+            input.ApiUserId = ApiUserId;
+            input.ProviderName = string.IsNullOrEmpty(input.ProviderName) ? CloudVirtualizationConstants.Azure : input.ProviderName;
+            return Answer(_cloudOsTemplatesTransaction.AddUpdateCloudOsTemplate(input));
         }
         #endregion snippet_azureazure_add
 
@@ -69,7 +78,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Azure", "UpdateAzureOsTemplate", "", "input.DisplayName")]
         public HttpResponseMessage UpdateAzureOsTemplate(int cloudOsTemplateId, CloudOsTemplateDto input)
         {
-            return null;
+            input.CloudOsTemplateId = cloudOsTemplateId;
+            input.ApiUserId = ApiUserId;
+            input.ProviderName = string.IsNullOrEmpty(input.ProviderName) ? CloudVirtualizationConstants.Azure : input.ProviderName;
+            return Answer(_cloudOsTemplatesTransaction.AddUpdateCloudOsTemplate(input));
         }
         #endregion snippet_azureazure_update
 
@@ -82,7 +94,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAzureOsTemplateDetails(int cloudOsTemplateId)
         {
-            return null;
+            var result = _cloudOsTemplatesTransaction.GetCloudOsTemplateDetails(cloudOsTemplateId);
+            return result.CloudOsTemplateId == 0 && result.StatusCode == StatusCodes.Status0Ok
+                ? ReturnStatus(HttpStatusCode.NotFound, result)
+                : Answer(result);
         }
         #endregion snippet_azureazure_getDetails
 
@@ -95,8 +110,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Azure", "DeleteAzureOsTemplate", "cloudOsTemplateId", "")]
         public HttpResponseMessage DeleteAzureOsTemplate(int cloudOsTemplateId)
         {
-            return null;
+            return Answer(_cloudOsTemplatesTransaction.DeleteCloudOsTemplate(cloudOsTemplateId, ApiUserId));
         }
         #endregion snippet_azureazure_delete
+
+        /// <summary>
+        /// The transaction's result, as OK when its status code says done and as a failure otherwise.
+        /// </summary>
+        private HttpResponseMessage Answer<T>(T result) where T : StatusDto
+        {
+            var done = result.StatusCode == StatusCodes.Status0Ok;
+            result.IsSuccess = done;
+            return ReturnStatus(done ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
+        }
     }
 }
