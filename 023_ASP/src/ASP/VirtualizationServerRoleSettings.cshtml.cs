@@ -797,7 +797,7 @@ namespace ASP {
                     userPassword: userPassword,
                     serverApiUrl: serverApiUrl
                 },function (data) {
-                    $(data).each(function () {
+                    $(data.Data).each(function () {
                             var option = $('<option />');
                             if (""");
             
@@ -841,7 +841,7 @@ namespace ASP {
                     serverApiUrl: serverApiUrl
                 }, function (data) {
 
-                    $(data).each(function () {
+                    $(data.Data).each(function () {
                             var option = $('<option />');
                             if (""");
             

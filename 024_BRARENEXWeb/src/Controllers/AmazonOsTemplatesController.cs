@@ -17,20 +17,18 @@ namespace BRARENEX.Web.Controllers
     [SessionState(SessionStateBehavior.ReadOnly)]
     public class AmazonOsTemplatesController : BaseController
     {
-        /// <summary>
-        /// Never assigned in the shown constructor, so it stays null; any action that uses it must
-        /// first give it a value.
-        /// </summary>
         private readonly AmazonServiceClient amazonServiceClient;
         private readonly ProvidersServiceClient providersServiceClient;
 
         public AmazonOsTemplatesController()
         {
+            amazonServiceClient = new AmazonServiceClient();
+            providersServiceClient = new ProvidersServiceClient();
         }
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index()
         {
-            return null;
+            return View(amazonServiceClient.GetAllAmazonOsTemplates(new CloudOsTemplateSearchModel()));
         }
 
         /// <summary>
@@ -39,29 +37,35 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public PartialViewResult ListOsTemplates(CloudOsTemplateSearchModel osTemplate)
         {
-            return null;
-            
+            return PartialView("List/_List", amazonServiceClient.GetAllAmazonOsTemplates(osTemplate ?? new CloudOsTemplateSearchModel()));
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddOsTemplate()
         {
-            return null;
+            return View(new CloudOsTemplateModel());
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditOsTemplate(int osTemplateId)
         {
-            return null;
+            return View("AddOsTemplate", amazonServiceClient.GetAmazonOsTemplateDetails(osTemplateId));
         }
 
         /// <summary>
         /// Takes the POST of the add form, with the same name as the GET form action.
         /// </summary>
         [HttpPost]
+        [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddOsTemplate(CloudOsTemplateModel osTemplateModel)
         {
-           return null;
+            var result = osTemplateModel.CloudOsTemplateId > 0 ? amazonServiceClient.UpdateAmazonOsTemplate(osTemplateModel) : amazonServiceClient.AddAmazonOsTemplate(osTemplateModel);
+            if (result == null || result.CloudOsTemplateId <= 0)
+            {
+                ModelState.AddModelError("", result?.ErrorDesc ?? "The OS template could not be saved.");
+                return View("AddOsTemplate", osTemplateModel);
+            }
+            return RedirectToAction("ShowOsTemplateDetails", new { osTemplateId = result.CloudOsTemplateId });
         }
 
         /// <summary>
@@ -69,16 +73,15 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult DeleteOsTemplate(int osTemplateId)
         {
-
-            return null;
+            amazonServiceClient.DeleteAmazonOsTemplate(osTemplateId);
+            return RedirectToAction("Index");
         }
 
         [HttpGet]
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult ShowOsTemplateDetails(int osTemplateId)
         {
-            return null;
-
+            return View(amazonServiceClient.GetAmazonOsTemplateDetails(osTemplateId));
         }
     }
 }

@@ -1,11 +1,8 @@
-using BRARENEX.Common.FileTransfer;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Helper;
 using BRARENEX.Web.Models.Encryption;
 using BRARENEX.Web.Models.ServerRoles;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Virtualization;
-using Microsoft.Web.Administration;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,7 +29,17 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult CheckVirtualizationServerConnection(string serverIp, string virtualizationServerName, string vmServerType, string serverApiUrl, string version, string userName, string userPassword)
         {
-            return Json("", JsonRequestBehavior.AllowGet);
+            StatusModel status = _virtualizationServiceClient.CheckConnection(new VirtualizationServerModel
+            {
+                ServerAddress = virtualizationServerName,
+                ServerIp = serverIp,
+                APIUrl = serverApiUrl,
+                Type = vmServerType,
+                AuthUser = userName,
+                AuthPass = new PasswordEncryption().EncryptPassword(userPassword),
+                Version = int.TryParse(version, out int versionNumber) ? versionNumber : 0
+            });
+            return Json(new { isConnected = status.IsSuccess ? "true" : "false", status.ErrorCode }, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetDataStores(string serverIp, string virtualizationServerName, string vmServerType, string serverApiUrl, string version, string userName, string userPassword)
@@ -43,23 +50,23 @@ namespace BRARENEX.Web.Controllers
             {
                 VirtualizationServer = new VirtualizationServerModel
                 {
-                    ServerName = virtualizationServerName,
+                    ServerAddress = virtualizationServerName,
                     ServerIp = serverIp,
-                    ServerApiUrl = serverApiUrl,
-                    VmServerType = vmServerType,
-                    UserName = userName,
-                    UserPassword = new PasswordEncryption().EncryptPassword(userPassword),
-                    Version = version
+                    APIUrl = serverApiUrl,
+                    Type = vmServerType,
+                    AuthUser = userName,
+                    AuthPass = new PasswordEncryption().EncryptPassword(userPassword),
+                    Version = int.TryParse(version, out int versionNumber) ? versionNumber : 0
                 }
             });
 
-            // A null StoreId becomes an empty string, so every option has a non-null Value.
+            // A null DataStoreId becomes an empty string, so every option has a non-null Value.
             return Json(new
             {
                 Data = dataStores.Select(role => new AyncComboboxDataOptionModel()
                 {
-                    Text = role.StoreName,
-                    Value = role.StoreId ?? "",
+                    DisplayName = role.Name,
+                    Value = role.DataStoreId ?? "",
                     IsSelected = false,
                     Tag = "",
                     ValueEventAttributeKey = "",
@@ -73,7 +80,7 @@ namespace BRARENEX.Web.Controllers
                                               // datastores and is told apart by its Tag.
                                               // TotalRecordCount counts only the real stores, so 3
                                               // datastores give 4 options with a count of 3.
-                                              Text = "<Creates New Datastore>",
+                                              DisplayName = "<Creates New Datastore>",
                                               Value = "No",
                                               IsSelected = false,
                                               Tag = "CreatesNewDatastore",
@@ -92,13 +99,13 @@ namespace BRARENEX.Web.Controllers
             {
                 VirtualizationServer = new VirtualizationServerModel
                 {
-                    ServerName = virtualizationServerName,
+                    ServerAddress = virtualizationServerName,
                     ServerIp = serverIp,
-                    ServerApiUrl = serverApiUrl,
-                    VmServerType = vmServerType,
-                    UserName = userName,
-                    UserPassword = new PasswordEncryption().EncryptPassword(userPassword),
-                    Version = version
+                    APIUrl = serverApiUrl,
+                    Type = vmServerType,
+                    AuthUser = userName,
+                    AuthPass = new PasswordEncryption().EncryptPassword(userPassword),
+                    Version = int.TryParse(version, out int versionNumber) ? versionNumber : 0
                 }
             });
 
@@ -106,8 +113,8 @@ namespace BRARENEX.Web.Controllers
             // string.
             return Json(new { Data = switches.Select(role => new AyncComboboxDataOptionModel()
             {
-                Text = role.NetworkSwitchName,
-                Value = role.NetworkSwitchName ?? "",
+                DisplayName = role.Name,
+                Value = role.Name ?? "",
                 IsSelected = false,
                 Tag = "",
                 ValueEventAttributeKey = "",

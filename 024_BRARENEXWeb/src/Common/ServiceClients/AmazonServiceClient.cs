@@ -34,9 +34,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>All Amazon OS Templates</returns>
         public CloudOsTemplatesModel GetAllAmazonOsTemplates(CloudOsTemplateSearchModel input)
         {
-            // The trailing slash in the route is part of the path string; keep it consistent with
-            // the Add and Update routes of the same controller.
-            var result = HTTPPostASync<CloudOsTemplateSearchModel, CloudOsTemplatesModel>("AmazonOsTemplate/GetAllOsTemplates/", input);
+            // The search's set values go into the query of a GET.
+            var uri = new System.UriBuilder(APIUrl + Constants.SERVICE_CLIENT_AMAZON_OS_TEMPLATES_URL);
+            BRARENEX.Common.HttpRequest.HttpClient<CloudOsTemplateSearchModel>.AddFilterParams(ref uri, input);
+            var result = Get<CloudOsTemplatesModel>(uri.Uri.ToString());
             return result;
         }
 
@@ -47,7 +48,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>Amazon OSTemplate</returns>
         public CloudOsTemplateModel AddAmazonOsTemplate(CloudOsTemplateModel osTemplate)
         {
-            var result = HTTPPostASync<CloudOsTemplateModel, CloudOsTemplateModel>("AmazonOsTemplate/AddOsTemplate/", osTemplate);
+            var result = HTTPPostASync<CloudOsTemplateModel, CloudOsTemplateModel>(Constants.SERVICE_CLIENT_AMAZON_OS_TEMPLATES_URL, osTemplate);
             return result;
         }
 
@@ -58,7 +59,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>Amazon Os Template</returns>
         public CloudOsTemplateModel UpdateAmazonOsTemplate(CloudOsTemplateModel osTemplate)
         {
-            var result = HTTPPostASync<CloudOsTemplateModel, CloudOsTemplateModel>("AmazonOsTemplate/UpdateOsTemplate/", osTemplate);
+            var result = Client.PutAsJsonAsync(Constants.SERVICE_CLIENT_AMAZON_OS_TEMPLATES_URL + "/" + osTemplate.CloudOsTemplateId, osTemplate).Result.Content.ReadAsAsync<CloudOsTemplateModel>().Result;
             return result;
         }
 
@@ -69,9 +70,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>Status</returns>
         public StatusModel DeleteAmazonOsTemplate(int osTemplateId)
         {
-            // The id is appended to the query string and no body is sent; an int needs no URL
-            // encoding, so a zero or negative id still reaches the backend unchanged.
-            var result = HTTPPostASync<StatusModel>("AmazonOsTemplate/DeleteOsTemplate?osTemplateId=" + osTemplateId, null);
+            // The id is the route's last segment and no body is sent.
+            var result = Client.DeleteAsync(Constants.SERVICE_CLIENT_AMAZON_OS_TEMPLATES_URL + "/" + osTemplateId).Result.Content.ReadAsAsync<StatusModel>().Result;
             return result;
         }
 
@@ -82,9 +82,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>Amazon OsTemplate Details</returns>
         public CloudOsTemplateModel GetAmazonOsTemplateDetails(int osTemplateId)
         {
-            // Reads use POST like every other call here, so the backend route must accept POST for
-            // this lookup.
-            var result = HTTPPostASync<CloudOsTemplateModel>("AmazonOsTemplate/GetOsTemplateDetails?osTemplateId=" + osTemplateId, null);
+            var result = Get<CloudOsTemplateModel>(Constants.SERVICE_CLIENT_AMAZON_OS_TEMPLATES_URL + "/" + osTemplateId);
             return result;
         }
 
@@ -96,7 +94,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The lookup is keyed by the template id, not a disk id, so a template must exist
             // before its disk details can be read.
-            var result = HTTPPostASync<VHDDetailsModel>("AmazonOsTemplate/GetDiskDetails?osTemplateId=" + osTemplateId, null);
+            var result = Get<VHDDetailsModel>(Constants.SERVICE_CLIENT_AMAZON_OS_TEMPLATES_URL + "/" + osTemplateId + "/inpect-disk");
             return result;
         }
     }

@@ -138,6 +138,10 @@ namespace BRARENEX.Web.Common.ServiceClients
             public const string SERVICE_CLIENT_REBOOT_VM_URL = "virtualization/virtual-machines/{0}/reboot";
             public const string SERVICE_CLIENT_SHUTDOWN_VM_URL = "virtualization/virtual-machines/{0}/shutdown";
             public const string SERVICE_CLIENT_GET_VIRTUAL_MACHINE_STATUS_URL = "virtualization/virtual-machines/{0}/state";
+            public const string SERVICE_CLIENT_CHECK_VIRTUALIZATION_SERVER_CONNECTION_URL = "virtualization-server/Connect";
+            public const string SERVICE_CLIENT_GET_DATA_STORES_URL = "virtualization-server/data-stores";
+            public const string SERVICE_CLIENT_GET_VIRTUAL_SWITCHES_URL = "virtualization-server/virtual-switches";
+            public const string SERVICE_CLIENT_AMAZON_OS_TEMPLATES_URL = "amazon/os-templates";
 
             #endregion
         }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Formatting;
 using BRARENEX.Web.Models.Shared;
@@ -6,6 +8,7 @@ using BRARENEX.Web.Models.Virtualization;
 using BRARENEX.Common.HttpRequest;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Models.SnapShot;
+using BRARENEX.Web.Models.ServerRoles;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
@@ -161,6 +164,32 @@ namespace BRARENEX.Web.Common.ServiceClients
             return null;
         }
 
+
+        /// <summary>
+        /// The data stores of the request's virtualization server, as its agent lists them; none
+        /// when the back end answers no list.
+        /// </summary>
+        public List<DataStore> GetDataStores(VmExtendedModel vmExtendedModel)
+        {
+            var uri = new UriBuilder(APIUrl + Constants.SERVICE_CLIENT_GET_DATA_STORES_URL);
+            HttpClient<VirtualizationServerModel>.AddFilterParams(ref uri, vmExtendedModel.VirtualizationServer);
+            HttpResponseMessage httpResponse = Client.GetAsync(uri.Uri).Result;
+            var dataStores = httpResponse.IsSuccessStatusCode ? httpResponse.Content.ReadAsAsync<DataStoreListModel>().Result : null;
+            return dataStores?.DataStores?.ToList() ?? new List<DataStore>();
+        }
+
+        /// <summary>
+        /// The network switches of the request's virtualization server, as its agent lists them;
+        /// none when the back end answers no list.
+        /// </summary>
+        public List<VirtualSwitchModel> GetVirtualizationNetworkSwitches(VmExtendedModel vmExtendedModel)
+        {
+            var uri = new UriBuilder(APIUrl + Constants.SERVICE_CLIENT_GET_VIRTUAL_SWITCHES_URL);
+            HttpClient<VirtualizationServerModel>.AddFilterParams(ref uri, vmExtendedModel.VirtualizationServer);
+            HttpResponseMessage httpResponse = Client.GetAsync(uri.Uri).Result;
+            var switches = httpResponse.IsSuccessStatusCode ? httpResponse.Content.ReadAsAsync<VirtualSwitchListModel>().Result : null;
+            return switches?.VirtualSwitches?.ToList() ?? new List<VirtualSwitchModel>();
+        }
 
         /// <summary>
         /// GetSystemVirtualMachines
