@@ -117,7 +117,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             var result = action(new OrganizationPermission { OwnerId = organization.OwnerId, OrganizationId = organization.OrganizationId });
             var status = result as StatusDto;
-            return status != null && !status.IsSuccess
+            // A result answering by its API status code (200 when done) succeeds by that code.
+            return status != null && !status.IsSuccess && status.ApiStatusCode != (int)System.Net.HttpStatusCode.OK
                 ? new AppResponse { Status = AppResponseStatus.Failed, Message = status.Message, Result = result }
                 : new AppResponse { Status = AppResponseStatus.Success, Result = result };
         }

@@ -37,6 +37,11 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string Message { get; set; }
         /// <summary>
+        /// The API status code of the outcome (ApiStatusCodes, or the HTTP status it answers).
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public int? ApiStatusCode { get; set; }
+        /// <summary>
         /// What the procedure behind the outcome returned (-1 when it gave nothing); not sent when 0.
         /// </summary>
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]

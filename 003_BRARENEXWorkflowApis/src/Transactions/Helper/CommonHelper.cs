@@ -30,5 +30,35 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var description = enumType.GetField(name).GetCustomAttribute<DescriptionAttribute>();
             return description != null ? description.Description : name;
         }
+
+        /// <summary>
+        /// The value the call answers, or null when it throws.
+        /// </summary>
+        public static T? GetTryResult<T>(Func<T> call, T? whenFailed = null) where T : struct
+        {
+            try
+            {
+                return call();
+            }
+            catch (Exception)
+            {
+                return whenFailed;
+            }
+        }
+
+        /// <summary>
+        /// The object the call answers, or null when it throws.
+        /// </summary>
+        public static T GetTryResult<T>(Func<T> call) where T : class
+        {
+            try
+            {
+                return call();
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
     }
 }
