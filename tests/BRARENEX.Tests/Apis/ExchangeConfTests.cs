@@ -213,14 +213,19 @@ namespace BRARENEX.Tests.Apis
             var (status, _) = await _server.Send(HttpMethod.Post, journal, new JObject { ["JournalingMailboxPassword"] = "Secret-1", ["MailboxSize"] = "1024" });
             Assert.Equal(HttpStatusCode.BadRequest, status);
 
-            await _server.Ok(HttpMethod.Post, journal, new JObject { ["JournalRuleName"] = "all mail", ["JournalingMailbox"] = "journal@fabrikam.example", ["JournalingMailboxPassword"] = "Secret-1", ["MailboxSize"] = "1024" });
-            Assert.Equal("journal@fabrikam.example", _exchange.JournalRuleOf("fabrikam").JournalingMailbox);
-            await _server.Ok(HttpMethod.Put, journal + "/enable-disable", new JObject { ["EnableJournalRule"] = false });
-            Assert.False(_exchange.JournalRuleOf("fabrikam").Enabled);
+            long resourceId = HostingServer.Scalar<long>(@"SELECT ""resourceid"" FROM ""resource"" WHERE ""systemname"" = 'ExchangeMailboxes'");
+            var rule = new JObject { ["JournalRuleName"] = "all mail", ["JournalingMailbox"] = "journal@fabrikam.example", ["JournalingMailboxPassword"] = "Secret-1", ["MailboxSize"] = "1024", ["MessageAddress"] = "journal@fabrikam.example" };
+            rule["ResourceId"] = 999999;
+            (status, _) = await _server.Send(HttpMethod.Post, journal, rule);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            rule["ResourceId"] = resourceId;
+            await _server.Ok(HttpMethod.Post, journal, rule);
+            Assert.Equal("journal@fabrikam.example", HostingServer.Scalar<string>(@"SELECT ""messageaddress"" FROM ""exchangejournalrule"" WHERE ""resourceid"" = " + resourceId));
+            await _server.Ok(HttpMethod.Put, journal + "/enable-disable", new JObject { ["ResourceId"] = resourceId, ["IsEnabled"] = false });
             var rules = await _server.Ok(HttpMethod.Get, "exchange/organizations/journal-rules?OrganizationId=" + organizationId);
             Assert.False((bool)rules["JournalRules"].Single()["IsEnabled"]);
             await _server.Ok(HttpMethod.Delete, journal);
-            Assert.Null(_exchange.JournalRuleOf("fabrikam"));
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangejournalrule"""));
 
             var disclaimers = "exchange/organizations/" + organizationId + "/mail-disclaimers";
             await _server.Ok(HttpMethod.Post, disclaimers, new JObject { ["DisplayName"] = "legal", ["DisclaimerText"] = "Confidential", ["Location"] = "Append", ["FallbackAction"] = "Wrap" });

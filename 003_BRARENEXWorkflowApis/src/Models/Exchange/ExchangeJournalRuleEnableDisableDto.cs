@@ -7,6 +7,13 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
     {
         public bool EnableJournalRule { get; set; }
 
+        /// <summary>
+        /// The resource the rule is set up for, and the state to give it (EnableDisableJournalRule).
+        /// </summary>
+        public int ResourceId { get; set; }
+
+        public bool IsEnabled { get; set; }
+
         public int OrganizationId { get; set; }
 
         /// <summary>
