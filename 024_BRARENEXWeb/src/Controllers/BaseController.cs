@@ -39,6 +39,14 @@ namespace BRARENEX.Web.Controllers
             }
         }
 
+        /// <summary>
+        /// The countries the back end keeps (system entities).
+        /// </summary>
+        protected System.Collections.Generic.IList<BRARENEX.Web.Models.Setting.CountryModel> GetAllCountry()
+        {
+            return new BRARENEX.Web.Common.ServiceClients.SettingsServiceClient().GetAllCountries().Countries ?? new System.Collections.Generic.List<BRARENEX.Web.Models.Setting.CountryModel>();
+        }
+
         public string T(string head, string key)
         {
             return null;

@@ -1,16 +1,13 @@
 namespace BRARENEX.Web.Controllers
 {
     using BRARENEX.Common.Constants;
-    using BRARENEX.Common.FileTransfer;
     using BRARENEX.Web.Attributes.ActionFilter;
     using BRARENEX.Web.Common.Constants;
     using BRARENEX.Web.Common.Enums;
     using BRARENEX.Web.Common.ServiceClients;
-    using BRARENEX.Web.Common.Utils;
     using BRARENEX.Web.Models.Office365;
     using BRARENEX.Web.Models.Setting;
     using BRARENEX.Web.Models.Shared;
-    using BRARENEX.Web.Util;
     using System;
     using System.Linq;
     using System.Threading.Tasks;
@@ -36,9 +33,9 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddOffice365User(Office365UserModel model)
         {
-            Task<Office365UserModel> response = _office365UserServiceClient.AddOffice365UserAsync(model);
+            Task<Office365UserModel> response = Task.FromResult(_office365UserServiceClient.AddUser(model));
 
-            model.UsageLocationCountry = GetAllCountry().Where(x => x.CountryId == model.UsageLocationId).FirstOrDefault();
+            model.UsageLocationCountry = GetAllCountry().Where(x => x.Abbrivation == model.UsageLocation).FirstOrDefault();
 
             ViewBag.OrganizationId = model.OrganizationId;
 
@@ -50,7 +47,7 @@ namespace BRARENEX.Web.Controllers
         {            
             ViewBag.OrganizationId = organizationId;
                         
-            Task<Office365UserModel> response = _office365UserServiceClient.GetOffice365UserAsync(userId);
+            Task<Office365UserModel> response = Task.FromResult(_office365UserServiceClient.GetUserDetail(userId));
 
             return View("AddUser", response.Result);
                        
@@ -67,23 +64,23 @@ namespace BRARENEX.Web.Controllers
 
             //For initial page set, Get Page = 1 and RecordIndicator=0
             search.PageModel = new BRARENEX.Web.Models.Shared.PageModel(1, WebConstants.DefaultPageSize, 0);
-            Task<Office365UserSearchModel> response = _office365UserServiceClient.GetOffice365UsersAsync(search);
+            Task<O365UsersModel> response = Task.FromResult(_office365UserServiceClient.GetAllUsers(search));
 
             return View(response.Result);
         }
                        
         public PartialViewResult ListUsers(Office365UserSearchModel searchModel)
         {
-            Task<Office365UserSearchModel> response = _office365UserServiceClient.GetOffice365UsersAsync(searchModel);
+            Task<O365UsersModel> response = Task.FromResult(_office365UserServiceClient.GetAllUsers(searchModel));
 
             return PartialView("List", response.Result);
         }
               
         public ActionResult DeleteUser(int o365UserId, int organizationId)
         {
-            Task<Office365UserModel> response = _office365UserServiceClient.DeleteOffice365UserAsync(o365UserId);
+            Task<StatusModel> response = Task.FromResult(_office365UserServiceClient.DeleteUser(o365UserId, organizationId));
 
-            if (response.Result != null && (bool)response.Result.DeleteSucceeded)
+            if (response.Result != null && (bool)response.Result.IsSuccess)
             {
                 return Json(new { success = true, o365UserId = o365UserId });
             }
@@ -98,7 +95,7 @@ namespace BRARENEX.Web.Controllers
             Office365UserPasswordModel model = new Office365UserPasswordModel();
 
             model.OrganizationId = organizationId;
-            model.o365UserId = userId;
+            model.UserId = userId;
             model.ChangePasswordAtNextLogon = false;          
                                    
 
@@ -113,9 +110,9 @@ namespace BRARENEX.Web.Controllers
             if (model != null)
             {
 
-                Task<Office365UserPasswordModel> response = _office365UserServiceClient.ChangeUserPasswordAsync(model);
+                Task<StatusModel> response = Task.FromResult(_office365UserServiceClient.ChangeUserPassword(model));
 
-                if(response != null && ((Office365UserPasswordModel)(response.Result)).Successed == true)
+                if(response != null && ((StatusModel)(response.Result)).IsSuccess == true)
                 {
                     return RedirectToAction("Index", new { organizationId = model.OrganizationId });
                 }
@@ -132,7 +129,7 @@ namespace BRARENEX.Web.Controllers
         public JsonResult GetCountries()
         {
             var countries = GetAllCountry()
-                            .Select(x => new AyncComboboxDataOptionModel(x.CountryId, x.Name, x.CountryId.ToString()));
+                            .Select(x => new AyncComboboxDataOptionModel { DisplayName = x.CountryName, Value = x.Abbrivation });
             return Json(countries, JsonRequestBehavior.AllowGet);
         }
 
@@ -141,7 +138,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult SkypeSettings(int organizationId, int userId)
         {
 
-            Task<Office365UserModel> response = _office365UserServiceClient.GetOffice365UserAsync(userId);
+            Task<Office365UserModel> response = Task.FromResult(_office365UserServiceClient.GetUserDetail(userId));
             
             bool hasLicense = false;
 
@@ -161,14 +158,14 @@ namespace BRARENEX.Web.Controllers
                 }
             }                      
 
-            return View(new BRARENEX.Web.Models.Office365.UpdateSkypeUserPolicyModel { o365UserId = userId, OrganizationId = organizationId, HasLicence = hasLicense });
+            return View(new BRARENEX.Web.Models.Office365.UpdateSkypeUserPolicyModel { UserId = userId, OrganizationId = organizationId, HasLicence = hasLicense });
         }
        
         public JsonResult UpdateSkypeUserPolicy(UpdateSkypeUserPolicyModel updateSkypeUserPolicyModel)
         {
-            Task<bool> response = _office365UserServiceClient.UpdateSkypeUserPolicyAsync(updateSkypeUserPolicyModel);
+            Task<bool> response = Task.FromResult(_office365UserServiceClient.UpdateUserVoicePolicy(updateSkypeUserPolicyModel).IsSuccess);
                         
-            return Json(new {  o365UserId = updateSkypeUserPolicyModel.o365UserId, Successed = response.Result } , JsonRequestBehavior.AllowGet);
+            return Json(new {  o365UserId = updateSkypeUserPolicyModel.UserId, Successed = response.Result } , JsonRequestBehavior.AllowGet);
         }
 
         [LayoutInjecter(Layouts.Detail)]
@@ -177,7 +174,7 @@ namespace BRARENEX.Web.Controllers
 
             ViewBag.OrganizationId = organizationId;
                                     
-            Task<Office365UserModel> response = _office365UserServiceClient.GetOffice365UserAsync(userId);
+            Task<Office365UserModel> response = Task.FromResult(_office365UserServiceClient.GetUserDetail(userId));
                         
             return View("Office365UserSkypeDashboard", response.Result);
 

@@ -19,5 +19,10 @@ namespace BRARENEX.Web.Common.Constants
         /// Shown when a record was changed.
         /// </summary>
         public const string UPDATE_SUCCESS_MSG = "The record was updated.";
+
+        /// <summary>
+        /// Rows of a list's first page.
+        /// </summary>
+        public const int DefaultPageSize = 10;
     }
 }

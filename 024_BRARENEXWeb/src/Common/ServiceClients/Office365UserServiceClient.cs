@@ -20,7 +20,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var orgJson = JsonConvert.SerializeObject(orgData, serializerSettings);
-            var response = PostDataAsync("o365-user/add", null, orgJson).Result;
+            var response = PostDataAsync(string.Format("office365/{0}/users", orgData.OrganizationId), null, orgJson).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -36,7 +36,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var orgJson = JsonConvert.SerializeObject(orgData, serializerSettings);
-            var response = PostDataAsync("o365-user/change-user-password", null, orgJson).Result;
+            var response = PutDataAsync(string.Format("office365/{0}/users/{1}/password", orgData.OrganizationId, orgData.UserId), null, orgJson).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -47,14 +47,13 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The search model is serialized but not sent with the GET, so paging or filter values in
-        /// it have no effect on the reply.
+        /// The users of the search model's organization, the page it asks for.
         /// </summary>
         public O365UsersModel GetAllUsers(Office365UserSearchModel userSearch)
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var userJson = JsonConvert.SerializeObject(userSearch, serializerSettings);
-            var response = GetDataAsync("o365-users/all", null).Result;
+            var response = GetDataAsync(string.Format("office365/{0}/users?CurrentPage={1}&PageSize={2}", userSearch.OrganizationId, userSearch.CurrentPage, userSearch.PageSize), null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -66,7 +65,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public Office365UserModel GetUserDetail(int userId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync(string.Format("o365-user/{0}", userId), null).Result;
+            var response = GetDataAsync(string.Format("office365/users/{0}", userId), null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -77,13 +76,12 @@ namespace BRARENEX.Web.Common.ServiceClients
 
 
         /// <summary>
-        /// orgId is accepted but not used; only userId reaches the path. The delete is issued as a
-        /// GET.
+        /// The user userId of the organization orgId is deleted.
         /// </summary>
         public StatusModel DeleteUser(int userId, int orgId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync(string.Format("o365-user/{0}/delete", userId), null).Result;
+            var response = DeleteDataAsync(string.Format("office365/{0}/users/{1}", orgId, userId), null, null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -99,7 +97,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var dataJson = JsonConvert.SerializeObject(model, serializerSettings);
-            var response = PostDataAsync("o365-user/license/add", null, dataJson).Result;
+            var response = PutDataAsync(string.Format("office365/{0}/users/{1}/licenses", model.OrganizationId, model.O365UserId), null, dataJson).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -112,7 +110,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var dataJson = JsonConvert.SerializeObject(model, serializerSettings);
-            var response = PostDataAsync("o365-user/license/remove", null, dataJson).Result;
+            var response = DeleteDataAsync(string.Format("office365/{0}/users/{1}/licenses", model.OrganizationId, model.O365UserId), null, dataJson).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;

@@ -35,6 +35,22 @@ namespace BRARENEX.Web.Common.ServiceClients
             return SendDataAsync(HttpMethod.Post, route, json);
         }
 
+        /// <summary>
+        /// Puts the JSON text json (no body when null) to route, as <see cref="PostDataAsync"/>.
+        /// </summary>
+        protected Task<HttpResponseMessage> PutDataAsync(string route, string database, string json)
+        {
+            return SendDataAsync(HttpMethod.Put, route, json);
+        }
+
+        /// <summary>
+        /// Deletes route, with the JSON text json as body when not null, as <see cref="PostDataAsync"/>.
+        /// </summary>
+        protected Task<HttpResponseMessage> DeleteDataAsync(string route, string database, string json)
+        {
+            return SendDataAsync(HttpMethod.Delete, route, json);
+        }
+
         #endregion
 
         #region JSON

@@ -72,6 +72,24 @@ namespace BRARENEX.Web.Models.Office365
         public bool IsUpdate { get; set; } = true;
 
         public string UsageLocation { get; set; }
+
+        /// <summary>
+        /// The country of UsageLocation (its abbreviation), as the page shows it.
+        /// </summary>
+        public BRARENEX.Web.Models.Setting.CountryModel UsageLocationCountry { get; set; }
+
+        /// <summary>
+        /// The licences Office 365 assigned the user, by SKU part number.
+        /// </summary>
+        public IList<O365AssignedLicenseModel> AssignedLicenses { get; set; }
+    }
+
+    /// <summary>
+    /// One licence assigned to an Office 365 user.
+    /// </summary>
+    public class O365AssignedLicenseModel
+    {
+        public string SkuPartNumber { get; set; }
     }
 
     public class O365UsersModel : PaginationModel
@@ -97,6 +115,15 @@ namespace BRARENEX.Web.Models.Office365
         /// Defaults to false; a search is exact only when the caller sets it.
         /// </summary>
         public bool ExactMatch { get; set; } = false;
+
+        /// <summary>
+        /// The page asked for: its number and size become CurrentPage and PageSize.
+        /// </summary>
+        public PageModel PageModel
+        {
+            get { return new PageModel(CurrentPage, PageSize, 0); }
+            set { CurrentPage = value.Page; PageSize = value.PageSize; }
+        }
     }
 
     public class Office365UserPasswordModel : TemplateModel
@@ -128,6 +155,11 @@ namespace BRARENEX.Web.Models.Office365
         public int UserId { get; set; }
 
         public string UserName { get; set; }        
+
+        /// <summary>
+        /// Whether the user is to change the password at the next sign-in.
+        /// </summary>
+        public bool ChangePasswordAtNextLogon { get; set; }
     }
 
     public class O365UpdateLicenseModel : TemplateModel

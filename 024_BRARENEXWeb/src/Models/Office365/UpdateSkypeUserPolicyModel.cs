@@ -14,6 +14,10 @@ namespace BRARENEX.Web.Models.Office365
         public string UserName { get; set; }
         public string PolicyName { get; set; }
         public int OrganizationId { get; set; }
+        /// <summary>
+        /// Whether the user holds the Skype for Business Online licence the policies need.
+        /// </summary>
+        public bool HasLicence { get; set; }
 
         #endregion
     }
