@@ -43,7 +43,10 @@ CREATE TABLE "o365subscription" (
     "overagepolicy" text,
     "sendreceivemegabytesperuser" text,
     "startdate" timestamp NOT NULL DEFAULT now(),
-    "verperm" text
+    "verperm" text,
+    "cardstatus" integer NOT NULL DEFAULT 0,
+    "b2bsubscriptionstatus" integer NOT NULL DEFAULT 0,
+    "b2bsubscriptionstatusdecsription" text
 );
 
 -- An offer of the partner's catalogue that an owner sells (O365Offer); offerid is the partner's id of it.

@@ -9,6 +9,15 @@ namespace BRARENEX.Common.Constants
         /// The Result of an Office 365 call that succeeded.
         /// </summary>
         public const string SuccessResult = "Success";
+        /// <summary>
+        /// The Result of an Office 365 subscription call that found nothing to act on.
+        /// </summary>
+        public const string SomethingWentWrongErrMsg = "Something went wrong.";
+        /// <summary>
+        /// The Result of an Office 365 subscription suspended by the system, or by the customer.
+        /// </summary>
+        public const string SubSystemSuspend = "The subscription was suspended by the system.";
+        public const string SubCustomerSuspend = "The subscription was suspended.";
         /// Marks a resource that is on all the managed data centers.
         public const string _ALLINONE = "ALLINONE";
 

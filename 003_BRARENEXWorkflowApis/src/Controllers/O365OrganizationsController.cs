@@ -6,6 +6,7 @@ using System.Web.Http;
 using AutoMapper;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
+using BRARENEX.Common.Provisioning.Constants;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Helper.Enums;
 using BRARENEX.Workflow.Apis.Models.Exchange;
@@ -874,7 +875,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Resume and suspend share one transaction method: Activate true lifts the suspension,
             // false applies it.
             var response = _iO365SubscriptionTransaction.UpdateO365SubscriptionActivationStatus(
-                new SubscriptionStatusDto { O365SubscriptionId = subscriptionId, OrganizationId = organization.OrganizationId, Activate = true }, organization);
+                new SubscriptionStatusDto { O365SubscriptionId = subscriptionId, OrganizationId = organization.OrganizationId, Activate = true, CardStatus = (int)Office365SubscriptionStatus.Active }, organization);
             return ResponseMessage(response);
         }
 
@@ -894,7 +895,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Resume and suspend share one transaction method: Activate true lifts the suspension,
             // false applies it.
             var response = _iO365SubscriptionTransaction.UpdateO365SubscriptionActivationStatus(
-                new SubscriptionStatusDto { O365SubscriptionId = subscriptionId, OrganizationId = organization.OrganizationId, Activate = false }, organization);
+                new SubscriptionStatusDto { O365SubscriptionId = subscriptionId, OrganizationId = organization.OrganizationId, Activate = false, CardStatus = (int)Office365SubscriptionStatus.CustomerSuspend }, organization);
             return ResponseMessage(response);
         }
         #endregion

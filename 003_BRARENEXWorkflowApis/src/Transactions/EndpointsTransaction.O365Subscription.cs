@@ -1,4 +1,5 @@
 using BRARENEX.Common.Constants;
+using BRARENEX.Common.Provisioning.Constants;
 using BRARENEX.Common.Provisioning.Dtos.Office365;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
@@ -34,6 +35,42 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     Quantity = subscription.Quantity
                 }));
                 return updated != null && updated.Quantity == subscription.Quantity
+                    ? new Office365BaseDto<bool> { Data = true, Result = CommonConstants.SuccessResult }
+                    : new Office365BaseDto<bool> { Data = false, Result = Resources.Messages.Failure };
+            }
+
+            public Office365BaseDto<Office365SubscriptionPListDto> CreateBatchSubscriptionInO365(Office365SubscriptionPListDto subscriptions, string msolUserName, string accessToken, string msolPassword)
+            {
+                var added = _endpoints.Office365Tenant(subscriptions.OrgId, (endpoint, settings, customerId) => endpoint.AddOrganizationSubscription(new Office365OfferOrdersPDto
+                {
+                    OrgId = subscriptions.OrgId,
+                    TenantDomainName = subscriptions.TenantDomainName,
+                    UserId = subscriptions.UserId,
+                    Subscriptions = subscriptions.Value
+                }));
+                if (added == null || added.Subscriptions == null)
+                    return new Office365BaseDto<Office365SubscriptionPListDto> { Result = Resources.Messages.Failure };
+                added.Subscriptions.ForEach(subscription => subscription.OrgId = subscriptions.OrgId);
+                return new Office365BaseDto<Office365SubscriptionPListDto>
+                {
+                    Data = new Office365SubscriptionPListDto { OrgId = subscriptions.OrgId, TenantDomainName = subscriptions.TenantDomainName, UserId = subscriptions.UserId, Value = added.Subscriptions },
+                    Result = CommonConstants.SuccessResult
+                };
+            }
+
+            public Office365BaseDto<bool> UpdateSubscriptionActivationStatusInO365(string subscriptionId, Office365SubscriptionStatusPDto subscription, string msolUserName, string accessToken, string msolPassword)
+            {
+                bool active = subscription.CardStatus == (int)Office365SubscriptionStatus.Active;
+                var updated = _endpoints.Office365Tenant(subscription.OrgId, (endpoint, settings, customerId) => endpoint.UpdateOrganizationSubscriptionStatus(new Office365SubscriptionStatusPDto
+                {
+                    OrgId = subscription.OrgId,
+                    TenantDomainName = subscription.TenantDomainName,
+                    UserId = subscription.UserId,
+                    SubscriptionMSOLId = subscriptionId,
+                    CardStatus = subscription.CardStatus,
+                    IsActive = active
+                }));
+                return updated != null && updated.IsActive == active
                     ? new Office365BaseDto<bool> { Data = true, Result = CommonConstants.SuccessResult }
                     : new Office365BaseDto<bool> { Data = false, Result = Resources.Messages.Failure };
             }

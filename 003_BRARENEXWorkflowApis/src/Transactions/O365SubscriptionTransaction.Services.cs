@@ -4,11 +4,11 @@ using System.Linq;
 using System.Net;
 using AutoMapper;
 using BRARENEX.Common.Constants;
+using BRARENEX.Common.Provisioning.Constants;
 using BRARENEX.Common.Provisioning.Dtos.Office365;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Models.Organization;
-using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
@@ -32,51 +32,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public SubscriptionListDto AddNewO365Subscription(SubscriptionListDto subListDto, O365OrganizationDto orgInfo)
         {
-            var _o365SubListDtoList = new Office365OfferOrdersPDto
-            {
-                OrgId = orgInfo.OrganizationId,
-                TenantDomainName = orgInfo.DefaultDomain,
-                UserId = UserId,
-                Subscriptions = subListDto.Subscriptions.Select(sub => new Office365SubscriptionPDto { ResourceName = sub.ResourceName, Quantity = sub.Quantity }).ToList()
-            };
-            var listOfSubs = Office365Of(orgInfo).AddOrganizationSubscription(_o365SubListDtoList);
+            var _o365SubListDtoList = Mapper.Map<Office365SubscriptionPListDto>(subListDto);
+            _o365SubListDtoList.OrgId = orgInfo.OrganizationId;
+            _o365SubListDtoList.TenantDomainName = orgInfo.DefaultDomain;
+            _o365SubListDtoList.UserId = UserId;
+            Office365BaseDto<Office365SubscriptionPListDto> listOfSubs = Endpoints.O365Subscription.CreateBatchSubscriptionInO365(_o365SubListDtoList, orgInfo.MsolUserName, null, orgInfo.MsolPassword);
 
             // Records are stored only when the provider returns at least one subscription, so an
             // empty or missing response writes nothing locally.
-            var added = new SubscriptionListDto { OrganizationId = orgInfo.OrganizationId, Subscriptions = new List<SubscriptionDto>() };
-            if (listOfSubs != null && listOfSubs.Subscriptions != null && listOfSubs.Subscriptions.Any())
-            {
-                using (var _ouow = new UnitOfWorkScope())
-                {
-                    foreach (var sub in listOfSubs.Subscriptions)
-                    {
-                        var requested = subListDto.Subscriptions.First(s => s.ResourceName == sub.ResourceName);
-                        var entity = _ouow.Repository<O365Subscription>().Add(new O365Subscription
-                        {
-                            OrganizationId = orgInfo.OrganizationId,
-                            OwnerId = orgInfo.OwnerId,
-                            ResourceId = requested.ResourceId,
-                            ResourceName = sub.ResourceName,
-                            Quantity = sub.Quantity,
-                            SubscriptionMSOLId = sub.SubscriptionMSOLId,
-                            SystemName = orgInfo.SystemName,
-                            IsActive = true,
-                            IsUsageBased = requested.IsUsageBased,
-                            RecurringMode = requested.RecurringMode,
-                            DateAdded = DateTime.UtcNow,
-                            PurchaseDate = DateTime.UtcNow,
-                            ExpireDate = requested.ExpireDate
-                        });
-                        added.Subscriptions.Add(ToDto(entity));
-                    }
-                    _ouow.Commit();
-                }
+            if(listOfSubs != null && listOfSubs.Data != null && listOfSubs.Data.Value.Any()) {
+                var osubscriptionEntities = Mapper.Map<O365Subscription[]>(listOfSubs.Data.Value);
+                DataGateway.AddRecords<O365Subscription>(osubscriptionEntities);
             }
 
-            added.TotalRecords = added.Subscriptions.Count;
-            added.IsSuccess = added.TotalRecords > 0;
-            added.Message = added.IsSuccess ? Messages.AddedSuccessfully : Messages.Office365SubscriptionNotAdded;
-            return added;
+            return null;
         }
 
         public StatusDto UpdateO365Subscription(SubscriptionDto subDto, O365OrganizationDto orgInfo)
@@ -118,33 +87,53 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public StatusDto UpdateO365SubscriptionActivationStatus(SubscriptionStatusDto subStatusDto, O365OrganizationDto orgInfo)
         {
+            StatusDto _statusDto = new StatusDto();
+            Office365BaseDto<bool> _response = null;
             // The entity is loaded and changed inside this scope, but changes are saved only after
             // the provider confirms. If the provider call fails, the local status is left as it
             // was.
-            using (var _ouow = new UnitOfWorkScope())
+            using (var _ouow = DataGateway.BeginUnitOfWorkScope())
             {
-                // Deleted subscriptions count as not found.
-                var _subscription = _ouow.Repository<O365Subscription>().FirstOrDefault(sub => sub.O365SubscriptionId == subStatusDto.O365SubscriptionId && !sub.IsDeleted);
-                if (_subscription == null)
-                    return new StatusDto { IsSuccess = false, Message = Messages.Office365SubscriptionNotFound };
-
-                var _o365SubDtoList = new Office365SubscriptionStatusPDto
+                // Deleted subscriptions count as not found. The organisation links are loaded
+                // along with the subscription.
+                var _subscription = DataGateway.Get<O365Subscription>(sub => sub.O365SubscriptionId == subStatusDto.O365SubscriptionId && !sub.IsDeleted, false, sub => sub.OrganizationToO365Subscriptions);
+                if (_subscription != null)
                 {
-                    OrgId = orgInfo.OrganizationId,
-                    TenantDomainName = orgInfo.DefaultDomain,
-                    UserId = UserId,
-                    SubscriptionMSOLId = _subscription.SubscriptionMSOLId,
-                    IsActive = subStatusDto.Activate
-                };
-                var _response = Office365Of(orgInfo).UpdateOrganizationSubscriptionStatus(_o365SubDtoList);
-                if (_response == null)
-                    return new StatusDto { IsSuccess = false, Message = Messages.Failure };
+                    _subscription.CardStatus = subStatusDto.CardStatus;
+                    _subscription.B2BSubscriptionStatus = subStatusDto.B2BSubscriptionStatus;
+                    _subscription.B2BSubscriptionStatusDecsription = subStatusDto.B2BSubscriptionStatusDecsription;
 
-                _subscription.IsActive = _response.IsActive;
-                _ouow.Repository<O365Subscription>().Update(_subscription);
-                _ouow.Commit();
-                return new StatusDto { IsSuccess = true, Message = _subscription.IsActive ? Messages.Office365SubscriptionResumed : Messages.Office365SubscriptionSuspended };
+                    var _o365SubDtoList = Mapper.Map<Office365SubscriptionStatusPDto>(subStatusDto);
+                    _o365SubDtoList.OrgId = orgInfo.OrganizationId;
+                    _o365SubDtoList.TenantDomainName = orgInfo.DefaultDomain;
+                    _o365SubDtoList.UserId = UserId;
+
+                    // The provider identifies the subscription by its AzureSubscriptionID, not by
+                    // the local Id.
+                    _response = Endpoints.O365Subscription.UpdateSubscriptionActivationStatusInO365(_subscription.SubscriptionMSOLId.ToString(), _o365SubDtoList, orgInfo.MsolUserName, null, orgInfo.MsolPassword);
+
+                    if (_response.Data)
+                        _ouow.SaveChanges();
+                }
+                else
+                {
+                    // When no subscription matches, a generic error is returned before any
+                    // provider call is made.
+                    return new StatusDto()
+                    {
+                        IsSuccess = false,
+                        Result = CommonConstants.SomethingWentWrongErrMsg,
+                    };
+                }
             }
+
+            _statusDto.IsSuccess = _response.Result == CommonConstants.SuccessResult ? true : false;
+            // When the provider gives no Result text, the message falls back on the requested
+            // CardStatus. SystemSuspend gives SubSystemSuspend, and any other value gives
+            // SubCustomerSuspend.
+            _statusDto.Result = _response.Result != null ? _response.Result : subStatusDto.CardStatus == (int)Office365SubscriptionStatus.SystemSuspend ? CommonConstants.SubSystemSuspend : CommonConstants.SubCustomerSuspend;
+
+            return _statusDto;
         }
 
         public StatusDto UpdateCustomerSubscriptionsDb(int organizationId)
@@ -163,38 +152,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
 
             return new StatusDto { IsSuccess = true, Message = Messages.Office365SubscriptionSuspended };
-        }
-
-        private static SubscriptionDto ToDto(O365Subscription sub)
-        {
-            return new SubscriptionDto
-            {
-                O365SubscriptionId = sub.O365SubscriptionId,
-                ResourceId = sub.ResourceId,
-                Quantity = sub.Quantity,
-                ConsumedQuantity = sub.ConsumedQuantity,
-                SubscriptionMSOLId = sub.SubscriptionMSOLId,
-                ResourceName = sub.ResourceName,
-                OrganizationId = sub.OrganizationId,
-                IsActive = sub.IsActive,
-                OwnerId = sub.OwnerId,
-                DateAdded = sub.DateAdded,
-                IsUsageBased = sub.IsUsageBased,
-                SystemName = sub.SystemName,
-                RecurringMode = sub.RecurringMode,
-                PurchaseDate = sub.PurchaseDate,
-                ExpireDate = sub.ExpireDate
-            };
-        }
-
-        /// <summary>
-        /// The Office 365 endpoint of the server that holds the organization's role.
-        /// </summary>
-        private IOffice365Endpoint Office365Of(O365OrganizationDto orgInfo)
-        {
-            var servers = ResolveType<IServersTransaction>();
-            var role = servers.GetServerRoleDetails(orgInfo.ServerRoleId) ?? throw new InvalidOperationException(Messages.Office365RoleNotFound);
-            return Endpoints.GetOffice365Endpoint(servers.GetServerDetails(role.ServerId));
         }
 
         #endregion

@@ -302,6 +302,19 @@ namespace BRARENEX.DAL.Entities
         public DateTime StartDate { get; set; }
         public string VerPerm { get; set; }
 
+        /// <summary>
+        /// The subscription's state as its card shows it (Office365SubscriptionStatus: active, suspended by the
+        /// customer or by the system).
+        /// </summary>
+        public int CardStatus { get; set; }
+        public int B2BSubscriptionStatus { get; set; }
+        public string B2BSubscriptionStatusDecsription { get; set; }
+
+        /// <summary>
+        /// The organizations' links to the subscription (not loaded with it).
+        /// </summary>
+        public System.Collections.Generic.ICollection<OrganizationToO365Subscription> OrganizationToO365Subscriptions { get; set; }
+
         #region Methods
         
         /// <summary>

@@ -88,9 +88,9 @@ namespace BRARENEX.Tests.Apis
         public async Task A_subscription_is_added_its_quantity_changed_suspended_and_resumed()
         {
             int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("tailspin", "tailspin")))["OrganizationId"];
-            var added = await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/subscriptions",
+            await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/subscriptions",
                 new JObject { ["OrganizationId"] = organizationId, ["Subscriptions"] = new JArray(new JObject { ["ResourceName"] = "Office 365 E3", ["ResourceId"] = 1, ["Quantity"] = 5, ["OrganizationId"] = organizationId }) });
-            int subscriptionId = (int)added["Subscriptions"].Single()["O365SubscriptionId"];
+            int subscriptionId = SubscriptionOf(organizationId);
             var held = _office365.Tenants.Values.Single().Subscriptions.Values.Single();
             Assert.Equal(5, held.Quantity);
 
@@ -100,9 +100,10 @@ namespace BRARENEX.Tests.Apis
 
             await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId + "/suspend");
             Assert.False(held.IsActive);
-            Assert.False(HostingServer.Scalar<bool>(@"SELECT ""isactive"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+            Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT ""cardstatus"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
             await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId + "/resume");
             Assert.True(held.IsActive);
+            Assert.Equal(0, HostingServer.Scalar<int>(@"SELECT ""cardstatus"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
 
             var list = await _server.Ok(HttpMethod.Get, "office365/" + organizationId + "/subscriptions");
             Assert.Equal(8, (int)list["Subscriptions"].Single()["Quantity"]);
@@ -112,9 +113,9 @@ namespace BRARENEX.Tests.Apis
         public async Task A_quantity_out_of_range_or_an_unknown_subscription_is_refused()
         {
             int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("litware", "litware")))["OrganizationId"];
-            var added = await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/subscriptions",
+            await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/subscriptions",
                 new JObject { ["OrganizationId"] = organizationId, ["Subscriptions"] = new JArray(new JObject { ["ResourceName"] = "Office 365 E1", ["ResourceId"] = 1, ["Quantity"] = 2, ["OrganizationId"] = organizationId }) });
-            int subscriptionId = (int)added["Subscriptions"].Single()["O365SubscriptionId"];
+            int subscriptionId = SubscriptionOf(organizationId);
 
             var (status, _) = await _server.Send(HttpMethod.Put, "office365/subscriptions/" + subscriptionId, new JObject { ["ResourceId"] = 1, ["Quantity"] = 0, ["OrganizationId"] = organizationId });
             Assert.Equal(HttpStatusCode.BadRequest, status);
@@ -127,9 +128,17 @@ namespace BRARENEX.Tests.Apis
         private async Task<(int OrganizationId, int SubscriptionId)> TenantWithSubscription(string name, int quantity)
         {
             int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant(name, name)))["OrganizationId"];
-            var added = await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/subscriptions",
+            await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/subscriptions",
                 new JObject { ["OrganizationId"] = organizationId, ["Subscriptions"] = new JArray(new JObject { ["ResourceName"] = "Office 365 E3", ["ResourceId"] = 1, ["Quantity"] = quantity, ["OrganizationId"] = organizationId }) });
-            return (organizationId, (int)added["Subscriptions"].Single()["O365SubscriptionId"]);
+            return (organizationId, SubscriptionOf(organizationId));
+        }
+
+        /// <summary>
+        /// The subscription kept for the organization (the add answers nothing).
+        /// </summary>
+        private static int SubscriptionOf(int organizationId)
+        {
+            return HostingServer.Scalar<int>(@"SELECT ""o365subscriptionid"" FROM ""o365subscription"" WHERE ""organizationid"" = " + organizationId);
         }
 
         private static JObject User(int organizationId, string tenant, string name, params int[] subscriptions)
@@ -187,8 +196,9 @@ namespace BRARENEX.Tests.Apis
 
             await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId, new JObject { ["ResourceId"] = 1, ["Quantity"] = 2, ["OrganizationId"] = organizationId });
             await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId + "/suspend");
+            // the suspension is the subscription's card status; Office 365 refuses a licence of it
             (status, _) = await _server.Send(HttpMethod.Put, "office365/" + organizationId + "/users/" + bobId + "/licenses", new JObject { ["UserLicenses"] = new JArray(subscriptionId) });
-            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(HttpStatusCode.ExpectationFailed, status);
             Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT ""consumedquantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
         }
 

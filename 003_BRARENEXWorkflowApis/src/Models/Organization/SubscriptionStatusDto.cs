@@ -15,6 +15,13 @@ namespace BRARENEX.Workflow.Apis.Models.Organization
         public bool Activate { get; set; }
 
         /// <summary>
+        /// The state asked for (Office365SubscriptionStatus), with the B2B status and its description.
+        /// </summary>
+        public int CardStatus { get; set; }
+        public int B2BSubscriptionStatus { get; set; }
+        public string B2BSubscriptionStatusDecsription { get; set; }
+
+        /// <summary>
         /// The fields below are skipped by the serializer and must be set by the server before the
         /// request is handled.
         /// </summary>

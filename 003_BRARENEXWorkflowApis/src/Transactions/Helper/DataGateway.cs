@@ -64,6 +64,29 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
         }
 
         /// <summary>
+        /// The first record that matches, or null; changes made to it are written when the unit of work
+        /// that is open commits (the kernel tracks every record it reads, so asNoTracking changes nothing).
+        /// The related records named in includes are not loaded.
+        /// </summary>
+        public T Get<T>(Expression<Func<T, bool>> predicate, bool asNoTracking, params Expression<Func<T, object>>[] includes) where T : class, new()
+        {
+            return Get(predicate);
+        }
+
+        /// <summary>
+        /// Inserts the records, each given its new key.
+        /// </summary>
+        public void AddRecords<T>(T[] records) where T : class, new()
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                foreach (var record in records)
+                    scope.Repository<T>().Add(record);
+                scope.Commit();
+            }
+        }
+
+        /// <summary>
         /// The records whose columns hold the criteria's values (the columns the criteria sets,
         /// those that differ from a new record's), the pager's page of them when it gives a size.
         /// </summary>

@@ -16,6 +16,13 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
         {
             CreateMap<O365Subscription, SubscriptionDto>();
             CreateMap<SubscriptionDto, Office365SubscriptionPDto>();
+            CreateMap<SubscriptionListDto, Office365SubscriptionPListDto>()
+                .ForMember(d => d.Value, o => o.MapFrom(s => s.Subscriptions));
+            // a subscription Office 365 added, kept as an active one of its organization
+            CreateMap<Office365SubscriptionPDto, O365Subscription>()
+                .ForMember(d => d.OrganizationId, o => o.MapFrom(s => s.OrgId))
+                .ForMember(d => d.IsActive, o => o.MapFrom(s => true));
+            CreateMap<SubscriptionStatusDto, Office365SubscriptionStatusPDto>();
             CreateMap<List<O365Subscription>, SubscriptionListDto>()
                 .ForMember(d => d.Subscriptions, o => o.MapFrom(s => s))
                 .ForMember(d => d.TotalRecords, o => o.MapFrom(s => s.Count));

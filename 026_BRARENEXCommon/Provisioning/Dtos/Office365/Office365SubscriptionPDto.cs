@@ -22,5 +22,8 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
 
         [DataMember]
         public string SubscriptionMSOLId { get; set; }
+
+        [DataMember]
+        public int ResourceId { get; set; }
     }
 }
