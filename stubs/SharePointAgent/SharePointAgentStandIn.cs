@@ -4,7 +4,8 @@
 // SharePoint farm is reached. A site URL is held by one site only; deleting a site deletes its
 // subsites. It keeps each site's users (login, display name, e-mail, password, permission levels) and
 // groups (description, owner, permission levels, members) too.
-// Operations no job calls are refused.
+// Operations no job calls are refused. The farm's web applications, languages and site templates are in
+// SharePointAgentStandIn.Farm.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,7 +18,7 @@ using BRARENEX.Provisioning.Endpoints.SharePointServerService;
 namespace BRARENEX.Stubs.SharePointAgent
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public class SharePointAgentStandIn : ISharePointServerService
+    public partial class SharePointAgentStandIn : ISharePointServerService
     {
         #region Class Variables
 
@@ -378,9 +379,6 @@ namespace BRARENEX.Stubs.SharePointAgent
 
         #region Not kept by the stand-in
 
-        public SharePointWebApplicationListPDto GetSharePointWebApplications(SharePointServerSettingsPDto sharePointSettingsPDto) => throw new NotSupportedException("GetSharePointWebApplications is not kept by the SharePoint stand-in");
-        public SharePointWebTemplateListPDto GetSharePointWebTemplates(SharePointLocalePDto locale) => throw new NotSupportedException("GetSharePointWebTemplates is not kept by the SharePoint stand-in");
-        public SharePointLocaleListPDto GetSharePointLocales(SharePointServerSettingsPDto sharePointSettingsPDto) => throw new NotSupportedException("GetSharePointLocales is not kept by the SharePoint stand-in");
 
         #endregion
 

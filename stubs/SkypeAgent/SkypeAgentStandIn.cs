@@ -1,7 +1,7 @@
 // Stand-in for the Skype for Business server provisioning agent (the agent behind ISkypeService that
 // WinSkypeEndpoint calls over WCF). It keeps the SIP domains it is told to add, each with its meeting
 // simple URL, in memory and answers from them; no Skype for Business deployment is reached. A SIP domain
-// is held once. Operations no job calls are refused.
+// is held once. Operations no job calls are refused. The response groups are in SkypeAgentStandIn.ResponseGroups.cs.
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
@@ -13,7 +13,7 @@ using BRARENEX.Provisioning.Endpoints.SkypeService;
 namespace BRARENEX.Stubs.SkypeAgent
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public class SkypeAgentStandIn : ISkypeService
+    public partial class SkypeAgentStandIn : ISkypeService
     {
         #region Class Variables
 
@@ -131,10 +131,6 @@ namespace BRARENEX.Stubs.SkypeAgent
         public SkypeUserForwardingSettingsPDto GetSkypeUserForwardingSettings(SkypeUserPDto user) => throw new NotSupportedException("GetSkypeUserForwardingSettings is not kept by the Skype for Business stand-in");
         public SkypeBulkUsersListPDto GetBulkUserCreationFeasibility(SkypeBulkUsersListPDto bulkUsers) => throw new NotSupportedException("GetBulkUserCreationFeasibility is not kept by the Skype for Business stand-in");
         public SkypeBulkUsersListPDto CreateBulkUsers(SkypeBulkUsersListPDto bulkUsers) => throw new NotSupportedException("CreateBulkUsers is not kept by the Skype for Business stand-in");
-        public StatusPDto AddResponseGroup(SkypeResponseGroupPDto group) => throw new NotSupportedException("AddResponseGroup is not kept by the Skype for Business stand-in");
-        public StatusPDto DeleteResponseGroup(SkypeResponseGroupPDto group) => throw new NotSupportedException("DeleteResponseGroup is not kept by the Skype for Business stand-in");
-        public StatusPDto UpdateResponseGroup(SkypeResponseGroupPDto group) => throw new NotSupportedException("UpdateResponseGroup is not kept by the Skype for Business stand-in");
-        public SkypeResponseGroupPDto GetResponseGroup(SkypeResponseGroupPDto group) => throw new NotSupportedException("GetResponseGroup is not kept by the Skype for Business stand-in");
         public SkypeApplicationServiceListPDto GetApplicationServices(SkypeServerSettingsPDto skypeSettingsPDto) => throw new NotSupportedException("GetApplicationServices is not kept by the Skype for Business stand-in");
         public StatusPDto AddResponseQueue(SkypeResponseQueuePDto queue) => throw new NotSupportedException("AddResponseQueue is not kept by the Skype for Business stand-in");
         public StatusPDto DeleteResponseQueue(SkypeResponseQueuePDto queue) => throw new NotSupportedException("DeleteResponseQueue is not kept by the Skype for Business stand-in");

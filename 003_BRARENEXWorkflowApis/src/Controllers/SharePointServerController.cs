@@ -2,7 +2,12 @@
 
 using BRARENEX.Workflow.Apis.Models.SharePointServer;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System.Globalization;
+using System.Linq;
+using System.Net;
 using System.Net.Http;
+using System.Threading;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 
@@ -48,7 +53,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("connect", Name = "CheckSharePointServerConnectivity")]
         public HttpResponseMessage CheckConnection([FromBody] SharePointSettingsDto sharePointSettings)
         {
-            return null;
+            if (sharePointSettings == null)
+            {
+                return Request.CreateResponse(HttpStatusCode.BadRequest, new StatusDto { Message = "The SharePoint server's settings are required." });
+            }
+            var status = SharePointServerTransaction.CheckSharePointServerConnectivity(sharePointSettings);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -56,7 +66,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("web-applications", Name = "GetSharePointWebApplications")]
         public HttpResponseMessage GetSharePointWebApplications([FromBody] SharePointSettingsDto sharePointSettings)
         {
-            return null;
+            if (sharePointSettings == null)
+            {
+                return Request.CreateResponse(HttpStatusCode.BadRequest, new StatusDto { Message = "The SharePoint server's settings are required." });
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, SharePointServerTransaction.GetSharePointWebApplications(sharePointSettings));
         }
 
         /// <summary>
@@ -69,7 +83,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{serverRoleId:min(1)}/web-applications", Name = "GetSharePointServerWebApplications")]
         public HttpResponseMessage GetSharePointServerWebApplications([FromUri] int serverRoleId)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, SharePointServerTransaction.GetSharePointWebApplications(serverRoleId));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -77,7 +91,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{serverRoleId:min(1)}/locales", Name = "GetSharePointServerLocales")]
         public HttpResponseMessage GetSharePointServerLocales([FromUri] int serverRoleId)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, SharePointServerTransaction.GetSharePointLocales(serverRoleId));
         }
 
         /// <summary>
@@ -89,7 +103,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{serverRoleId:min(1)}/locales/{localeId}/web-templates", Name = "GetSharePointServerWebTemplates")]
         public HttpResponseMessage GetSharePointServerWebTemplates([FromUri] int serverRoleId, [FromUri] string localeId)
         {
-            return null;
+            // the templates are those of the request's culture, so the locale asked for becomes the request's culture
+            int lcid;
+            if (!int.TryParse(localeId, out lcid) || !CultureInfo.GetCultures(CultureTypes.AllCultures).Any(c => c.LCID == lcid))
+            {
+                return Request.CreateResponse(HttpStatusCode.BadRequest, new StatusDto { Message = "The locale " + localeId + " is not a locale id (LCID)." });
+            }
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo(lcid);
+            return Request.CreateResponse(HttpStatusCode.OK, SharePointServerTransaction.GetSharePointWebTemplates(new SharePointWebTemplateDto { ServerRoleId = serverRoleId, Lcid = localeId }));
         }
     }
 }

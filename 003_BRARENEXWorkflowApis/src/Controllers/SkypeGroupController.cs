@@ -45,7 +45,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             var skypeServer = input.SkypeServersList?.FirstOrDefault();
             if (skypeServer == null)
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, null);
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, (HttpError)null);
 
             //Get skypeGroup With same name
             var skypeGroup = _skypeGroupTransaction.GetSkypeGroupByName(skypeServer.OrganizationId, input.ResponseGroupName);
@@ -104,7 +104,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     EwsPassword = input.EwsPassword,
                     SkypeServersList = skypeServersList
                 };
-                input.SkypeGroupId = _skypeGroupTransaction.Add(skypeGroupEntity);
+                input.SkypeGroupId = _skypeGroupTransaction.AddResponseGroup(skypeGroupEntity).SkypeGroupId;
             }
             else
             {
@@ -134,7 +134,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var serverObj = _skypeGroupTransaction.ListSkypeGroups(searchDetails);
 
             if (serverObj == null)
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, null);
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, (HttpError)null);
 
             return Request.CreateResponse(HttpStatusCode.OK, serverObj);
         }
@@ -143,10 +143,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{skypeResponseGroupId:int:min(1)}", Name = "GetSkypeGroupDetails")]
         public HttpResponseMessage GetSkypeGroupDetails(int skypeResponseGroupId)
         {
-            var skypeServerEntity = _skypeGroupTransaction.GetSkypeGroupById(skypeResponseGroupId);
+            var skypeServerEntity = _skypeGroupTransaction.GetSkypeGroupDetails(skypeResponseGroupId);
             if (skypeServerEntity == null)
             {
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, null);
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, (HttpError)null);
             }
 
             return Request.CreateResponse(HttpStatusCode.OK, skypeServerEntity);
@@ -156,13 +156,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteSkypeGroup(int skypeResponseGroupId)
         {
-            var skypeGroupServer = _skypeGroupTransaction.GetSkypeGroupById(skypeResponseGroupId);
+            var skypeGroupServer = _skypeGroupTransaction.GetSkypeGroupDetails(skypeResponseGroupId);
             if (skypeGroupServer == null)
             {
-                return Request.CreateErrorResponse(System.Net.HttpStatusCode.NotFound, null);
+                return Request.CreateErrorResponse(System.Net.HttpStatusCode.NotFound, (HttpError)null);
             }
 
-            _skypeGroupTransaction.Delete(skypeResponseGroupId);
+            _skypeGroupTransaction.DeleteSkypeGroup(new SkypeGroupDeleteDto { ResponseGroupId = skypeResponseGroupId });
 
             return Request.CreateResponse(System.Net.HttpStatusCode.OK); ;
         }
@@ -171,13 +171,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{skypeResponseGroupId:int:min(1)}/properties", Name = "UpdateSkypeGroupProperties")]
         public HttpResponseMessage UpdateSkypeGroupProperties(int skypeResponseGroupId, SkypeGroupDto skypeGroupDto)
         {
-            var skypeGroupDto1 = _skypeGroupTransaction.GetSkypeGroupById(skypeResponseGroupId);
+            var skypeGroupDto1 = _skypeGroupTransaction.GetSkypeGroupDetails(skypeResponseGroupId);
             if (skypeGroupDto1 == null)
             {
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, null);
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, (HttpError)null);
             }
 
-            _skypeGroupTransaction.UpdateProperties(skypeResponseGroupId, skypeGroupDto.EwsUrl, skypeGroupDto.EwsLogin, skypeGroupDto.EwsPassword, skypeGroupDto.Password);
+            skypeGroupDto.SkypeGroupId = skypeResponseGroupId;
+            _skypeGroupTransaction.UpdateResponseGroupProperties(skypeGroupDto);
 
             return Request.CreateResponse(HttpStatusCode.OK, new { SkypeGroupId = skypeResponseGroupId });
         }
@@ -186,10 +187,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{skypeResponseGroupId:int:min(1)}/properties", Name = "GetSkypeGroupProperties")]
         public HttpResponseMessage GetSkypeGroupProperties(int skypeResponseGroupId)
         {
-            var skypeGroupDto = _skypeGroupTransaction.GetSkypeGroupById(skypeResponseGroupId);
+            var skypeGroupDto = _skypeGroupTransaction.GetSkypeGroupDetails(skypeResponseGroupId);
             if (skypeGroupDto == null)
             {
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, null);
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, (HttpError)null);
             }
 
             return Request.CreateResponse(HttpStatusCode.OK, skypeGroupDto);

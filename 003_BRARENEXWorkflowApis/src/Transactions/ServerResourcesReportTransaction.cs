@@ -21,6 +21,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return null;
         }
 
+        public IList<Models.Skype.ServerResourcesDto> GetServerResourcesReportListWithUsageByIp(string ip, DateTime from, DateTime to)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                return scope.Repository<Servers>().Where(s => s.ServerIp == ip)
+                    .Select(s => new Models.Skype.ServerResourcesDto { ServerId = s.ServerId, ServerName = s.DisplayName, Ip = s.ServerIp })
+                    .ToList();
+            }
+        }
+
         /// <summary>
         /// No licence is held here (the licence server can't be reached and grants nothing), so
         /// the licence grants no role slots; each role a server has takes one slot of it.

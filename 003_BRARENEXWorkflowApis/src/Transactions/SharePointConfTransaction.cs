@@ -1,12 +1,8 @@
 using System.Net.Http;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Logging;
-using BRARENEX.Common.Logging.Interfaces;
 using BRARENEX.DAL.Core;
 using BRARENEX.Provisioning.Endpoints.Constants;
-using BRARENEX.Workflow.Apis.Common.Constants.HttpMessages;
-using BRARENEX.Workflow.Apis.Common.Helpers.ActionHelpers.Interfaces;
-using BRARENEX.Workflow.Apis.Common.Helpers.FileHelpers.Interfaces;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using SPModels = BRARENEX.Workflow.Apis.Models.SharePointServer;
 using Shared = BRARENEX.Workflow.Apis.Models.Shared;
@@ -17,9 +13,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// Transaction for listing a user's web applications and for assigning or revoking them.
     /// Endpoints is set from outside and must be non-null before any method runs.
     /// </summary>
-    public class SharePointConfTransaction : TransactionBase, ISharePointConfTransaction
+    public partial class SharePointConfTransaction : TransactionBase, ISharePointConfTransaction
     {
         public IEndpointsTransaction Endpoints { get; set; }
+
+        /// <summary>
+        /// The container builds the transactions by their constructors, so the endpoints are handed on here.
+        /// </summary>
+        public SharePointConfTransaction()
+        {
+            Endpoints = new EndpointsTransaction();
+        }
 
         public SPModels.SharePointUserWebApplicationListDto GetUserSPWebApplications(SPModels.SharePointUserWebApplicationSearchDto webAppSearch)
         {
@@ -72,7 +76,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     .Id;
 
                 // A null UserSPWebApps throws here, before either upload runs.
-                foreach (var webAppToBeAssigned in assignWebAppDto.UserSPWebApps)
+                foreach (var webAppToBeAssigned in assignWebAppDto.SharePointWebApplications)
                 {
                     // Each item takes the server role of the request, overwriting any value it
                     // carried.

@@ -2,13 +2,8 @@ using System.Net.Http;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
-using BRARENEX.Common.Logging.Interfaces;
 using BRARENEX.DAL.Core;
 using BRARENEX.Provisioning.Endpoints.Constants;
-using BRARENEX.Workflow.Apis.Common.Constants.HttpMessages;
-using BRARENEX.Workflow.Apis.Common.Constants.SharePoint;
-using BRARENEX.Workflow.Apis.Common.Helpers.ActionHelpers.Interfaces;
-using BRARENEX.Workflow.Apis.Common.Helpers.CommonHelpers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using SPModels = BRARENEX.Workflow.Apis.Models.SharePointServer;
 using Shared = BRARENEX.Workflow.Apis.Models.Shared;
@@ -22,6 +17,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
     public class SharePointServerTransaction : TransactionBase, ISharePointServerTransaction
     {
         public IEndpointsTransaction Endpoints { get; set; }
+
+        /// <summary>
+        /// The container builds the transactions by their constructors, so the endpoints are handed on here.
+        /// </summary>
+        public SharePointServerTransaction()
+        {
+            Endpoints = new EndpointsTransaction();
+        }
 
         /// <summary>
         /// Hides the base check with new, so a caller typed as TransactionBase gets only the base

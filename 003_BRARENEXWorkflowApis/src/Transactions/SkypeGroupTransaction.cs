@@ -116,6 +116,22 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return  ResponseGroupFactory.UpdateResponseGroupProperties(skypeGroupDto);
             }
         }
+
+        public SkypeGroupDto GetSkypeGroupByName(int organizationId, string responseGroupName)
+        {
+            using (var unitOfWorkScope = new UnitOfWorkScope())
+            {
+                return ResponseGroupFactory.GetSkypeGroupByName(organizationId, responseGroupName);
+            }
+        }
+
+        public StatusDto UpdateGroupSkypeServers(SkypeGroupDto skypeGroupDto)
+        {
+            using (var unitOfWorkScope = new UnitOfWorkScope())
+            {
+                return ResponseGroupFactory.UpdateGroupSkypeServers(skypeGroupDto);
+            }
+        }
     }
 
 }

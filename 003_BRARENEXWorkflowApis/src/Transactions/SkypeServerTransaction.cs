@@ -1,3 +1,7 @@
+using System;
+using BRARENEX.Common.Provisioning.Dtos.Skype;
+using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Skype;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
@@ -91,6 +95,41 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             return null;
         }
+        #endregion
+
+        #region Response group servers
+
+        public StatusDto ConnectToSkypeServer(SkypeServerDto skypeServer)
+        {
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(skypeServer.Ip))
+            {
+                var status = endpoint.CheckConnectivity(new SkypeServerSettingsPDto { HostName = skypeServer.ServerName, AdminName = skypeServer.Username, AdminPassword = skypeServer.Password });
+                if (status == null || !status.IsSucceed)
+                {
+                    throw new InvalidOperationException(status?.StatusMessage ?? "The Skype for Business server did not answer.");
+                }
+                return new StatusDto { IsSuccess = true, Message = status.StatusMessage };
+            }
+        }
+
+        public SkypeServerDto GetSkypeServerByIp(int organizationId, string ip)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var server = scope.Repository<SkypeGroupServer>().FirstOrDefault(s => s.OrganizationId == organizationId && s.Ip == ip);
+                return server == null ? null : new SkypeServerDto
+                {
+                    Id = server.SkypeServerId,
+                    SkypeServerId = server.SkypeServerId,
+                    SkypeGroupId = server.ResponseGroupId,
+                    OrganizationId = server.OrganizationId,
+                    ServerName = server.ServerName,
+                    Ip = server.Ip,
+                    Username = server.Username
+                };
+            }
+        }
+
         #endregion
     }
 }

@@ -67,6 +67,33 @@ namespace BRARENEX.Workflow.Apis.Transactions
         protected UnitOfWorkScope _Request => UnitOfWorkScope.Current;
 
         /// <summary>
+        /// The lines gathered about the portal service call this transaction serves (UtilityWrite.LogPortalService).
+        /// </summary>
+        protected LogLine LogLine { get; } = new LogLine();
+
+        /// <summary>
+        /// The request this transaction serves, named in its log lines.
+        /// </summary>
+        protected string ControllerContext => System.Web.HttpContext.Current?.Request.RawUrl;
+
+        /// <summary>
+        /// The culture of the request this transaction serves (its language's templates, formats).
+        /// </summary>
+        protected System.Globalization.CultureInfo CultureInfo => System.Globalization.CultureInfo.CurrentUICulture;
+
+        /// <summary>
+        /// The first step of a SharePoint server's set-up: whether the SharePoint agent of its role answers
+        /// with the farm's account. The set-up goes on (Started) when it does and is Cancelled when not.
+        /// </summary>
+        public StatusDto CheckSharePointServerConnectivity(Models.SharePointServer.SharePointSettingsDto sharePointSettingsDto)
+        {
+            var status = ConfiguratorActionHelper.CloseExtraOpenedSharePointSites(sharePointSettingsDto.ApplicationName,
+                sharePointSettingsDto.ServerRoleId > 0 ? sharePointSettingsDto.ServerRoleId : sharePointSettingsDto.ProvisioningEventLog?.ServerRoleId ?? 0, 0);
+            status.Status = status.IsSuccess ? SetupStatus.Started : SetupStatus.Cancelled;
+            return status;
+        }
+
+        /// <summary>
         /// Opens the units of work of the transactions that ask a provider for them (UowProvider.CreateUnitOfWork()).
         /// </summary>
         protected BRARENEX.Workflow.Services.Interfaces.IUowProvider UowProvider { get; } = new BRARENEX.Workflow.Services.Services.UowProvider();

@@ -20,5 +20,24 @@ namespace BRARENEX.Workflow.Apis.Models.SharePointServer
         /// </summary>
         [IgnoreDataMember]
         public int AddedBy { get; set; }
+
+        public int OrganizationId { get; set; }
+
+        public int ServerRoleId { get; set; }
+
+        /// <summary>
+        /// The user's SharePoint login the web applications are assigned to.
+        /// </summary>
+        public string UserName { get; set; }
+
+        /// <summary>
+        /// The web applications to assign to the user (put on the farm as given).
+        /// </summary>
+        public IList<SharePointUserWebApplicationDto> WebAppAssignMethodBody { get; set; }
+
+        /// <summary>
+        /// The web applications to take from the user (put on the farm marked deleted).
+        /// </summary>
+        public IList<SharePointUserWebApplicationDto> WebAppRevokeMethodBody { get; set; }
     }
 }

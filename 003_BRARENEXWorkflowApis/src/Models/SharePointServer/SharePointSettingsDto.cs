@@ -37,5 +37,22 @@ namespace BRARENEX.Workflow.Apis.Models.SharePointServer
         public bool WebRole { get; set; } = true;
 
         public string WebApplication { get; set; }
+
+        /// <summary>
+        /// The SharePoint server role the settings are for.
+        /// </summary>
+        public int ServerRoleId { get; set; }
+
+        /// <summary>
+        /// The web application whose connection is checked.
+        /// </summary>
+        public string ApplicationName { get; set; }
+
+        /// <summary>
+        /// Whether a failed check undoes the changes made for it.
+        /// </summary>
+        public bool RevertUserChanges { get; set; }
+
+        public ProvisioningEventLogDto ProvisioningEventLog { get; set; } = new ProvisioningEventLogDto();
     }
 }

@@ -28,5 +28,10 @@ namespace BRARENEX.Workflow.Apis.Models.SharePointServer
         public string ServerIp { get; set; }
 
         public string ServerName { get; set; }
+
+        /// <summary>
+        /// Whether the web application is assigned to the user asked about.
+        /// </summary>
+        public bool IsAssigned { get; set; }
     }
 }

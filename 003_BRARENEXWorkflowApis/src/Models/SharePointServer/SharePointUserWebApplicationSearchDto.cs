@@ -14,5 +14,19 @@ namespace BRARENEX.Workflow.Apis.Models.SharePointServer
 
         [IgnoreDataMember]
         public int ServerRoleId { get; set; }
+
+        public int OrganizationId { get; set; }
+
+        public int? ProjectId { get; set; }
+
+        /// <summary>
+        /// The user's SharePoint login.
+        /// </summary>
+        public string UserName { get; set; }
+
+        /// <summary>
+        /// The body of the list request: the name, or part of it, of the web applications asked about (all when empty).
+        /// </summary>
+        public string MethodBody { get; set; }
     }
 }

@@ -55,5 +55,11 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         /// </summary>
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string Result { get; set; }
+
+        /// <summary>
+        /// The results of the requests a step made so far, one an item (none until one is made).
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public System.Collections.Generic.List<StatusDto> Items { get; set; }
     }
 }

@@ -59,6 +59,23 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public string DistributionGroupAddress { get; set; }
 
         public List<string> EnterpriseVoiceUsers { get; set; }
+
+        public int SkypeGroupId { get; set; }
+
+        public string UserName { get; set; }
+
+        public string Password { get; set; }
+
+        public string EwsUrl { get; set; }
+
+        public string EwsLogin { get; set; }
+
+        public string EwsPassword { get; set; }
+
+        /// <summary>
+        /// The Skype servers the response group is on (the first names its organization).
+        /// </summary>
+        public List<SkypeServerDto> SkypeServersList { get; set; }
         
         /// <summary>
         /// Internal quota report, never serialized to the caller.

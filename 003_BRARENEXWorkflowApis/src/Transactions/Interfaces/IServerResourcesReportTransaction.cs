@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using BRARENEX.Workflow.Apis.Models.ServerResourcesReport;
 
@@ -19,5 +20,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// The licence's role of that id in the category, or null.
         /// </summary>
         LicenseRoleDto GetRoleInLicense(IList<LicenseRoleDto> roles, int serverRoleId, string category);
+
+        /// <summary>
+        /// The resources of the managed servers at that address over the period.
+        /// </summary>
+        IList<BRARENEX.Workflow.Apis.Models.Skype.ServerResourcesDto> GetServerResourcesReportListWithUsageByIp(string ip, DateTime from, DateTime to);
     }
 }

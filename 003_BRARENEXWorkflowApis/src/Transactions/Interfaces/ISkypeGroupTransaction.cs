@@ -23,5 +23,15 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         SkypeGroupDto GetResponseGroupProperties(int groupId);
 
         StatusDto UpdateResponseGroupProperties(SkypeGroupDto skypeGroupDto);
+
+        /// <summary>
+        /// The organization's response group of that name, or null.
+        /// </summary>
+        SkypeGroupDto GetSkypeGroupByName(int organizationId, string responseGroupName);
+
+        /// <summary>
+        /// Adds the servers given to the response group's servers.
+        /// </summary>
+        StatusDto UpdateGroupSkypeServers(SkypeGroupDto skypeGroupDto);
     }
 }

@@ -39,5 +39,15 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         SkypeApplicationServicesListDto GetApplicationServices(SkypeSettingsDto skypeSettingsDto);
 
         SkypeTimeZoneListDto GetTimeZones(int serverRoleId);
+
+        /// <summary>
+        /// Connects to the Skype for Business server at the address and login given; throws when it can't.
+        /// </summary>
+        StatusDto ConnectToSkypeServer(SkypeServerDto skypeServer);
+
+        /// <summary>
+        /// The organization's response group server at that address, or null.
+        /// </summary>
+        SkypeServerDto GetSkypeServerByIp(int organizationId, string ip);
     }
 }

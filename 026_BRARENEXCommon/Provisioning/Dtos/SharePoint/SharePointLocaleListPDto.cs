@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.Common.Provisioning.Dtos.SharePoint
@@ -5,5 +6,7 @@ namespace BRARENEX.Common.Provisioning.Dtos.SharePoint
     [DataContract]
     public class SharePointLocaleListPDto
     {
+        [DataMember]
+        public List<SharePointLocalePDto> Locales { get; set; }
     }
 }

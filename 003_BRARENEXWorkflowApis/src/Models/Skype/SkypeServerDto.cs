@@ -1,0 +1,25 @@
+namespace BRARENEX.Workflow.Apis.Models.Skype
+{
+    /// <summary>
+    /// A Skype for Business server of an organization's response groups: its address and the login the
+    /// panel connects with.
+    /// </summary>
+    public class SkypeServerDto
+    {
+        public int Id { get; set; }
+
+        public int SkypeServerId { get; set; }
+
+        public int SkypeGroupId { get; set; }
+
+        public int OrganizationId { get; set; }
+
+        public string ServerName { get; set; }
+
+        public string Ip { get; set; }
+
+        public string Username { get; set; }
+
+        public string Password { get; set; }
+    }
+}

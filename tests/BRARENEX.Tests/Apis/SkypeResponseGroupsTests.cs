@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.SkypeService;
+using BRARENEX.Stubs.SkypeAgent;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// An organization's Skype response groups, through the in-memory server to PostgreSQL and the Skype for
+    /// Business agent stand-in on the group's server.
+    /// </summary>
+    public class SkypeResponseGroupsTests : IDisposable
+    {
+        private readonly SkypeAgentStandIn _agent = new SkypeAgentStandIn();
+        private readonly HostingServer _server;
+
+        public SkypeResponseGroupsTests()
+        {
+            _server = new HostingServer((typeof(ISkypeService), _agent, ServicePathConstants.SkypeEndpointService));
+        }
+
+        public void Dispose()
+        {
+            HostingServer.Sql(@"DELETE FROM ""skypegroupserver""; DELETE FROM ""skypegroup""");
+            _server.Dispose();
+        }
+
+        private static JObject Group(string name)
+        {
+            return new JObject
+            {
+                ["ResponseGroupName"] = name,
+                ["OrganizationId"] = 7,
+                ["Description"] = "Help desk",
+                ["EwsUrl"] = "https://mail.fabrikam.example/EWS/Exchange.asmx",
+                ["SkypeServersList"] = new JArray { new JObject { ["Ip"] = "127.0.0.1", ["ServerName"] = "sfb1", ["Username"] = "administrator", ["Password"] = "Secret-1", ["OrganizationId"] = 7 } }
+            };
+        }
+
+        [Fact]
+        public async Task A_response_group_is_added_on_its_server_listed_read_and_deleted()
+        {
+            var added = await _server.Ok(HttpMethod.Post, "skype/response-groups", Group("helpdesk"));
+            int groupId = (int)added["SkypeGroupId"];
+            Assert.True(groupId > 0);
+            Assert.True(_agent.HasResponseGroup("helpdesk"));
+            Assert.Equal("sfb1", HostingServer.Scalar<string>(@"SELECT ""servername"" FROM ""skypegroupserver"" WHERE ""responsegroupid"" = " + groupId));
+
+            var list = await _server.Ok(HttpMethod.Get, "skype/response-groups?OrganizationId=7");
+            Assert.Equal("helpdesk", (string)list["SkypeGroups"].Single()["ResponseGroupName"]);
+            var details = await _server.Ok(HttpMethod.Get, "skype/response-groups/" + groupId + "/properties");
+            Assert.Equal("https://mail.fabrikam.example/EWS/Exchange.asmx", (string)details["EwsUrl"]);
+
+            await _server.Ok(HttpMethod.Delete, "skype/response-groups/" + groupId);
+            Assert.False(_agent.HasResponseGroup("helpdesk"));
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "skype/response-groups/" + groupId)).Status);
+        }
+
+        [Fact]
+        public async Task A_response_group_without_a_name_or_a_server_is_refused_and_a_taken_name_adds_no_second_group()
+        {
+            var nameless = Group("x");
+            nameless.Remove("ResponseGroupName");
+            Assert.Equal(HttpStatusCode.BadRequest, (await _server.Send(HttpMethod.Post, "skype/response-groups", nameless)).Status);
+            var serverless = Group("helpdesk");
+            serverless["SkypeServersList"] = new JArray();
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Post, "skype/response-groups", serverless)).Status);
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypegroup"""));
+
+            await _server.Ok(HttpMethod.Post, "skype/response-groups", Group("helpdesk"));
+            await _server.Ok(HttpMethod.Post, "skype/response-groups", Group("HELPDESK"));
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypegroup"""));
+        }
+    }
+}
