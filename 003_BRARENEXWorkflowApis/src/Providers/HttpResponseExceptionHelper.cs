@@ -1,7 +1,7 @@
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
-using BRARENEX.Shared.Enum;
+using BRARENEX.Workflow.Apis.Models.Shared.Enums;
 
 namespace BRARENEX.Workflow.Apis.Providers
 {

@@ -11,7 +11,7 @@ using BRARENEX.Workflow.Apis.Providers;
 using BRARENEX.Workflow.Apis.Queries;
 using BRARENEX.Workflow.Apis.Queries.Exchange;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Shared.Enum;
+using BRARENEX.Workflow.Apis.Models.Shared.Enums;
 using BRARENEX.DAL.Entities;
 
 namespace BRARENEX.Workflow.Apis.Transactions

@@ -1,5 +1,5 @@
 using System;
-using BRARENEX.Shared.Enum;
+using BRARENEX.Workflow.Apis.Models.Shared.Enums;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;

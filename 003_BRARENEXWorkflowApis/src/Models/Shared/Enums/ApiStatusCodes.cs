@@ -1,4 +1,4 @@
-namespace BRARENEX.Shared.Enum
+namespace BRARENEX.Workflow.Apis.Models.Shared.Enums
 {
     /// <summary>
     /// The codes a call answers its caller with (HttpResponseExceptionHelper turns a refusal into
