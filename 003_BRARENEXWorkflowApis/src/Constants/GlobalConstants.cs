@@ -17,5 +17,10 @@ namespace BRARENEX.Workflow.Apis.Constants
         public const string NAME_ALREADY_EXISTS = "NameAlreadyExists";
         public const string OBJECT_NOT_FOUND = "ObjectNotFound";
         public const string USED_IN_ANOTHER_TABLE = "UsedInAnotherTable";
+
+        /// <summary>
+        /// The operation type of a control server's PKI tool.
+        /// </summary>
+        public const string PKI = "PKI";
     }
 }

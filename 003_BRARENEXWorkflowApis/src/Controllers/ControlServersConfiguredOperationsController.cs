@@ -5,6 +5,7 @@ using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.ControlServers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Constants;
+using BRARENEX.Workflow.Apis.Extensions;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -57,7 +58,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <returns></returns>
         [Route("configred-operation", Name = ApiRoutes.Defaults.GetAllControlServersConfiguredOperations)]
         public HttpResponseMessage GetAllControlServersConfiguredOperations([FromUri]ControlServersConfiguredOperationSearchDto searchDto) =>
-            PerformOperation(() => _iControlserversconfiguredoperationTransaction.GetAllControlServersConfiguredOperations(searchDto, ApiUserId));
+            PerformOperation(() => _iControlserversconfiguredoperationTransaction.GetAllControlServersConfiguredOperation(searchDto));
 
         /// <summary>
         ///     Returns Provisioning Servers list.
@@ -66,7 +67,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <returns></returns>
         [Route("provisioning-servers", Name = ApiRoutes.Defaults.GetAllProvisioningServers)]
         public HttpResponseMessage GetAllProvisioningServers([FromUri]ControlServers2ProvisioningServerSearchDto searchDto) =>
-            PerformOperation(() => _iControlserversconfiguredoperationTransaction.GetAllProvisioningServers(searchDto, ApiUserId));
+            PerformOperation(() => _iControlserversconfiguredoperationTransaction.GetAllProvisioningServers(searchDto));
 
         /// <summary>
         ///     Returns Provisioning Servers details.
@@ -77,7 +78,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{controlserverId:int:min(1)}/provisioning-servers/{serverid:int:min(0)}", Name = ApiRoutes.Defaults.GetProvisioningServerDetails)]
         [HttpGet]
         public HttpResponseMessage GetProvisioningServerDetails(int controlserverId, int serverid) =>
-          PerformOperation(() => _iControlserversconfiguredoperationTransaction.GetProvisioningServerDetails(controlserverId, serverid, ApiUserId));
+          PerformOperation(() => _iControlserversconfiguredoperationTransaction.GetProvisioningServersDetails(controlserverId, serverid));
 
         /// <summary>
         ///     Adds/Updates Control server configured Operations.
@@ -87,7 +88,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("configuretask")]
         [HttpPost, Audit(TableNames.ControlServersConfiguredOperations, nameof(AddUpdateControlServerConfiguredOperation), "", "input.ControlServerId"), ValidateModel]
         public HttpResponseMessage AddUpdateControlServerConfiguredOperation([FromBody]ControlServersConfiguredOperationsDto input) =>
-          PerformOperation(() => _iControlserversconfiguredoperationTransaction.AddUpdateControlServerConfiguredOperation(input, ApiUserId));
+          PerformOperation(() => _iControlserversconfiguredoperationTransaction.AddUpdateControlServerConfiguredOperation(input));
 
         /// <summary>
         ///     Update Control server All configured Operations.
@@ -96,7 +97,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <returns></returns>
         [HttpPost, Audit(TableNames.ControlServersConfiguredOperations, nameof(UpdateControlServerAllConfiguredOperation), "", "input.ControlServerId"), Route("{controlserverId:int:min(1)}/updateallconfiguretask"), ValidateModel]
         public HttpResponseMessage UpdateControlServerAllConfiguredOperation(ControlServerDto input) =>
-          PerformOperation(() => _controlServerTransaction.UpdateControlServer(input, ApiUserId));
+          PerformOperation(() => _controlServerTransaction.UpdateControlServer(input.MapTo<ControlServerUpdateDto>()));
 
         /// <summary>
         ///     Adds/Updates Control server general Operation.
@@ -105,7 +106,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <returns></returns>
         [Route("generaloperation"), HttpPost, Audit(TableNames.ControlServersConfiguredOperations, nameof(AddUpdateControlServerGeneralOperation), "", "input.ControlServerId"), ValidateModel]
         public HttpResponseMessage AddUpdateControlServerGeneralOperation([FromBody]ControlServersConfiguredOperationsDto input) =>
-          PerformOperation(() => _iControlserversconfiguredoperationTransaction.AddUpdateControlServerGeneralOperation(input, ApiUserId));
+          PerformOperation(() => _iControlserversconfiguredoperationTransaction.AddUpdateControlServerGeneralOperation(input));
 
         /// <summary>
         ///     Deletes the Control server configured Operation.
@@ -115,7 +116,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <returns></returns>
         [HttpDelete, Route("{controlServerId:int:min(1)}/{serverid:int:min(0)}"), Audit(TableNames.ControlServersConfiguredOperations, nameof(DeleteControlServerConfiguredOperation), "controlserverid", "")]
         public HttpResponseMessage DeleteControlServerConfiguredOperation(int controlserverid,int serverid) =>
-            PerformOperation(() => _iControlserversconfiguredoperationTransaction.DeleteControlServerConfiguredOperation(controlserverid, serverid, ApiUserId));
+            PerformOperation(() => _iControlserversconfiguredoperationTransaction.DeleteControlServerConfiguredOperation(new ControlServersConfiguredOperationSearchDto { ControlServerId = controlserverid, ShortCode = serverid }));
         #endregion
     }
 }

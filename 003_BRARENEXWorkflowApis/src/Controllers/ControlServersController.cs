@@ -6,6 +6,8 @@ using System.Web.Http;
 using System.Web.Http.Description;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
+using BRARENEX.Common.Enums;
+using BRARENEX.Workflow.Apis.Extensions;
 using System.Web.UI;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.ControlServers;
@@ -51,15 +53,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
 		[Audit("ControlServers", "AddControlServer", "", "input.SystemName")]
 		public HttpResponseMessage AddControlServer(ControlServerDto input)
 		{
-			ApiServices.ValidateUserRights(Enums.eFeatures.ControlServers.GetDescription(), Enums.eActions.ControlServersWrite.GetDescription());
+			ApiServices.ValidateUserRights(Enums.eFeatures.ControlServers.ToDescriptionString(), Enums.eActions.ControlServersWrite.ToDescriptionString());
 
 			ApiServices.ValidateUserAccessDataRights(
-				Enums.eFeatures.ControlServers.GetDescription(),
-				Enums.eActions.ControlServersWrite.GetDescription(),
-				Enums.eResellerOptionName.ControlServerCountPerReseller.GetDescription(), input.ResellerId);
+				Enums.eFeatures.ControlServers.ToDescriptionString(),
+				Enums.eActions.ControlServersWrite.ToDescriptionString(),
+				Enums.eResellerOptionName.ControlServerCountPerReseller.ToDescriptionString(), input.ResellerId);
 
 			// create the control server 
-			var controlServer = _controlserversTransaction.AddControlServer(input).MapTo<ControlServerListDto>();
+			var controlServer = _controlserversTransaction.AddUpdateControlServer(input).MapTo<ControlServerDto>();
 			return Request.CreateResponse(HttpStatusCode.OK, controlServer);
 		}
 
@@ -74,11 +76,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
 		[Route("{controlserverId:int:min(1)}", Name = "GetControlServerDetails")]
 		public HttpResponseMessage GetControlServerDetails(int controlserverId)
 		{
-			ApiServices.ValidateUserRights(Enums.eFeatures.ControlServers.GetDescription(), Enums.eActions.ControlServersRead.GetDescription());
-			ApiServices.ValidateUserAccessRights(Enums.eFeatures.ControlServers.GetDescription(), Enums.eActions.ControlServersRead.GetDescription(), controlserverId, Enums.eResourceType.ControlServers);
+			ApiServices.ValidateUserRights(Enums.eFeatures.ControlServers.ToDescriptionString(), Enums.eActions.ControlServersRead.ToDescriptionString());
+			ApiServices.ValidateUserAccessRights(Enums.eFeatures.ControlServers.ToDescriptionString(), Enums.eActions.ControlServersRead.ToDescriptionString(), controlserverId, Enums.eResourceType.ControlServers);
 			ApiServices.ValidateResourceWithTenancy(AccessTokenDetails, Enums.eTenancyInterfaces.BusinessAssetManagement, x => x.ControlServers.Where(srv => srv.ID == controlserverId).FirstOrDefault());
 
-			var controlserver = _controlserversTransaction.GetControlServerWithResources(controlserverId).MapTo<ControlServerWithResources>();
+			var controlserver = _controlserversTransaction.GetControlServerDetails(controlserverId).MapTo<ControlServerDto>();
 			return Request.CreateResponse(HttpStatusCode.OK, controlserver);
 		}
 
@@ -93,13 +95,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
 		[Route("", Name = "GetAllControlServers")]
 		public HttpResponseMessage GetAllControlServers([FromUri]ControlServersSearchDto searchDto)
 		{
-			ApiServices.ValidateUserRights(Enums.eFeatures.ControlServers.GetDescription(), Enums.eActions.ControlServersRead.GetDescription());
+			ApiServices.ValidateUserRights(Enums.eFeatures.ControlServers.ToDescriptionString(), Enums.eActions.ControlServersRead.ToDescriptionString());
 
 			ApiServices.ValidateUserAccessRights(
-				Enums.eFeatures.ControlServers.GetDescription(),
-				Enums.eActions.ControlServersRead.GetDescription());
+				Enums.eFeatures.ControlServers.ToDescriptionString(),
+				Enums.eActions.ControlServersRead.ToDescriptionString());
 
-			var controlservers = _controlserversTransaction.GetControlServersList(searchDto).MapTo<List<ControlServerListDto>>();
+			var controlservers = _controlserversTransaction.GetAllControlServers(searchDto).MapTo<ControlServersDto>();
 			return Request.CreateResponse(HttpStatusCode.OK, controlservers);
 		}
 
@@ -116,9 +118,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
 		[ValidateModel]
 		public HttpResponseMessage UpdateControlServerCredentials(int controlserverId, ControlServerCredentialsUpdateDto credentialsUpdate)
 		{
-			ApiServices.ValidateUserRights(Enums.eFeatures.ControlServers.GetDescription(), Enums.eActions.ControlServersWrite.GetDescription());
-			ApiServices.ValidateUserAccessRights(Enums.eFeatures.ControlServers.GetDescription(), Enums.eActions.ControlServersWrite.GetDescription(), controlserverId, Enums.eResourceType.ControlServers);
-			var controlserver = _controlserversTransaction.UpdateControlServersCrendentials(controlserverId, credentialsUpdate).MapTo<ControlServerListDto>();
+			ApiServices.ValidateUserRights(Enums.eFeatures.ControlServers.ToDescriptionString(), Enums.eActions.ControlServersWrite.ToDescriptionString());
+			ApiServices.ValidateUserAccessRights(Enums.eFeatures.ControlServers.ToDescriptionString(), Enums.eActions.ControlServersWrite.ToDescriptionString(), controlserverId, Enums.eResourceType.ControlServers);
+			var controlserver = _controlserversTransaction.UpdateControlServerCredentials(credentialsUpdate).MapTo<ControlServerDto>();
 			return Request.CreateResponse(HttpStatusCode.OK, controlserver);
 		}
 
@@ -135,10 +137,26 @@ namespace BRARENEX.Workflow.Apis.Controllers
 		[Audit("ControlServers", "UpdateControlServer", "", "controlserverId")]
 		public HttpResponseMessage UpdateControlServer(int controlserverId, ControlServerUpdateDto controlserverUpdate)
 		{
-			ApiServices.ValidateUserRights(Enums.eFeatures.ControlServers.GetDescription(), Enums.eActions.ControlServersWrite.GetDescription());
-			ApiServices.ValidateUserAccessRights(Enums.eFeatures.ControlServers.GetDescription(), Enums.eActions.ControlServersWrite.GetDescription(), controlserverId, Enums.eResourceType.ControlServers);
-			var controlserver = _controlserversTransaction.UpdateControlServer(controlserverId, controlserverUpdate).MapTo<ControlServerListDto>();
+			ApiServices.ValidateUserRights(Enums.eFeatures.ControlServers.ToDescriptionString(), Enums.eActions.ControlServersWrite.ToDescriptionString());
+			ApiServices.ValidateUserAccessRights(Enums.eFeatures.ControlServers.ToDescriptionString(), Enums.eActions.ControlServersWrite.ToDescriptionString(), controlserverId, Enums.eResourceType.ControlServers);
+			var controlserver = _controlserversTransaction.UpdateControlServer(controlserverUpdate).MapTo<ControlServerDto>();
 			return Request.CreateResponse(HttpStatusCode.OK, controlserver);
+		}
+
+		/// <summary>
+		/// Deletes the control server (the panel's delete of a control server)
+		/// </summary>
+		/// <param name="controlserverId">Control Server ID</param>
+		/// <response code="200">OK</response>
+		/// <response code="403">User has no rights for service</response>
+		[HttpDelete]
+		[Route("{controlserverId:int:min(1)}")]
+		[Audit("ControlServers", "DeleteControlServer", "", "controlserverId")]
+		public HttpResponseMessage DeleteControlServer(int controlserverId)
+		{
+			ApiServices.ValidateUserRights(Enums.eFeatures.ControlServers.ToDescriptionString(), Enums.eActions.ControlServersWrite.ToDescriptionString());
+			ApiServices.ValidateUserAccessRights(Enums.eFeatures.ControlServers.ToDescriptionString(), Enums.eActions.ControlServersWrite.ToDescriptionString(), controlserverId, Enums.eResourceType.ControlServers);
+			return Request.CreateResponse(HttpStatusCode.OK, _controlserversTransaction.DeleteControlServer(controlserverId));
 		}
 
 		/// <summary>
@@ -151,7 +169,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 		[Route("provisioning-servers", Name = "GetProvisioningServers")]
 		public HttpResponseMessage GetProvisioningServers([FromUri]ProvisioningServersSearchDto serversSearch)
 		{
-			return Request.CreateResponse(HttpStatusCode.OK, _controlserversTransaction.GetProvisioningServersList().MapTo<List<ProvisioningServerDto>>());
+			return Request.CreateResponse(HttpStatusCode.OK, _controlserversTransaction.GetProvisioningServers(serversSearch).MapTo<ProvisioningServersDto>());
 		}
 	}
 }

@@ -71,9 +71,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     // On update, ingredients are neither added nor replaced; only the operation
                     // row and its control-server link change.
-                    foreach (var optingredientsDto in csconfigoperation.Operations)
+                    foreach (var optingredientsDto in csconfigoperation.ControlServersConfiguredOperation)
                     {
-                        optingredientsDto.ControlServersConfiguredOperationID = csconfigoperation.ID;
+                        optingredientsDto.ControlServerConfiguredOperationId = csconfigoperation.ID;
                         this.UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().AddControlServersConfiguredOperationIngredient(optingredientsDto);
                     }
                     this.UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().AddControlServer2ConfiguredOperation(csconfigoperation);
@@ -87,7 +87,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
                  
             }
-            return new StatusDto() {IsSucceed = true};
+            return new StatusDto() {IsSuccess = true};
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
 
                     ControlServerToolsStatus csStatus = new ControlServerToolsStatus();
-                    csStatus.OperationType = Constants.PKI;
+                    csStatus.OperationType = Constants.GlobalConstants.PKI;
                     csStatus.AbsolutePath = @"E:\Software\Dev Teams\Provision control Server 1.0 beta\NP PKI Loader(Testing)-V1.05_v9\PKI\NP Pki - Test(Generate)-V1.05_v9.exe";
                     csStatus.HasCommandLineArgumentsForGenerate = false;
                     csStatus.HasCommandLineArgumentsForInject = true;
@@ -147,9 +147,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
 
                     this.UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().AddControlServerConfiguredOperation(csconfigoperation);
-                    foreach (var optingredientsDto in csconfigoperation.Operations)
+                    foreach (var optingredientsDto in csconfigoperation.ControlServersConfiguredOperation)
                     {
-                        optingredientsDto.ControlServersConfiguredOperationID = csconfigoperation.ID;
+                        optingredientsDto.ControlServerConfiguredOperationId = csconfigoperation.ID;
                         this.UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().AddControlServersConfiguredOperationIngredient(optingredientsDto);
                     }
                     this.UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().AddControlServer2ConfiguredOperation(csconfigoperation);
@@ -157,13 +157,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // This is a separate if, not an else: when the add branch above has set a non-zero
                 // ID, an operation that has ingredients is then updated in the same call. With no
                 // ingredients an existing operation is never updated.
-                if (csconfigoperation.Operations.Any() && csconfigoperation.ID != 0) //found on database
+                if (csconfigoperation.ControlServersConfiguredOperation.Any() && csconfigoperation.ID != 0) //found on database
                 {
                     this.UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().UpdateControlServerConfiguredOperation(csconfigoperation);
                     this.UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().UpdateControlServer2ConfiguredOperation(csconfigoperation);
                 }
             }
-            return new StatusDto() {IsSucceed = true};
+            return new StatusDto() {IsSuccess = true};
         }
 
         public StatusDto DeleteControlServerConfiguredOperation(ControlServersConfiguredOperationSearchDto serversSearch)
@@ -180,7 +180,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().DeleteControlServerConfiguredOperation(operationsDto);
                 UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().DeleteControlServerConfiguredOperationIngredient(operationsDto);
                 UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().DeleteControlServer2ConfiguredOperation(operationsDto);
-                return new StatusDto() {IsSucceed = true};
+                return new StatusDto() {IsSuccess = true};
             }
 
         }
@@ -193,7 +193,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var scope = new UnitOfWorkScope())
             {
                 UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().UpdateAllControlServerOperation(controlserverId);
-                return new StatusDto(){IsSucceed = true};
+                return new StatusDto(){IsSuccess = true};
             }
         }
 

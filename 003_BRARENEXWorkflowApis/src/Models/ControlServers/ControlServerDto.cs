@@ -182,5 +182,10 @@ namespace BRARENEX.Workflow.Apis.Models.ControlServers
         ///   <c>true</c> if this instance is primary; otherwise, <c>false</c>.
         /// </value>
         public bool IsPrimary { get; set; }
+
+        /// <summary>
+        /// The reseller the control server is added for (0: the host's).
+        /// </summary>
+        public int ResellerId { get; set; }
     }
 }

@@ -38,5 +38,10 @@ namespace BRARENEX.Workflow.Apis.Models.ControlServers
         /// The control server operation identifier.
         /// </value>
         public int ControlServerOperationId { get; set; }
+
+        /// <summary>
+        /// The configured operation's id, as the delete route gives it.
+        /// </summary>
+        public int ShortCode { get; set; }
     }
 }

@@ -42,5 +42,12 @@ namespace BRARENEX.Workflow.Apis.Models.ControlServers
         /// </summary>
         [IgnoreDataMember]
         public int ControlServerConfiguredOperationId { get; set; }
+
+        public string ExecutingCommand { get; set; }
+        public string ExecutingPath { get; set; }
+        public bool HasOutputArguments { get; set; }
+        public string OutputGenerationPath { get; set; }
+        public int RecordsCount { get; set; }
+        public string OutputParameterType { get; set; }
     }
 }

@@ -22,5 +22,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Looks up the control server credentials for the given provisioning server id.
         /// </summary>
         ControlServerDto GetControlServerToServerCredentials(int serverid);
+
+        /// <summary>
+        /// Deletes the control server with the operations configured on it (the panel's delete).
+        /// </summary>
+        Models.Shared.StatusDto DeleteControlServer(int controlserverId);
     }
 }

@@ -1,0 +1,29 @@
+using AutoMapper;
+using BRARENEX.DAL.Core;
+using BRARENEX.Workflow.Apis.Models.ControlServers;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+
+namespace BRARENEX.Workflow.Apis.Transactions
+{
+    public partial class ControlServersConfiguredOperationTransaction
+    {
+        public ControlServersConfiguredOperationTransaction()
+        {
+            Mapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.ControlServersProfile>()).CreateMapper();
+        }
+
+        /// <summary>
+        /// The unit of work the repositories are asked of; they work in the scope the caller opened.
+        /// </summary>
+        private UnitOfWork UnitOfWork => Uow;
+
+        /// <summary>
+        /// Saves the general operation (with its tools' state) once, before the add or update that
+        /// follows; it then has its id, so the update of an operation with ingredients applies to it.
+        /// </summary>
+        private void SaveGeneralOperation(ControlServersConfiguredOperationsDto csconfigoperation)
+        {
+            this.UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().AddControlServerConfiguredOperation(csconfigoperation);
+        }
+    }
+}
