@@ -8,6 +8,7 @@ using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.ControlServer;
 using BRARENEX.Web.Models.User;
 using BRARENEX.Web.Models.UserRole;
+using BRARENEX.Web.Models.Servers;
 using System;
 using NLog;
 using BRARENEX.Web.Constants;
@@ -19,7 +20,7 @@ using System.Web.UI;
 namespace BRARENEX.Web.Controllers
 {
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
-    public class ControlServerController : BaseController
+    public partial class ControlServerController : BaseController
     {
         private readonly ControlServerServiceClient _controlServerServiceClient;
         private readonly ServersServiceClient _serversServiceClient;
@@ -43,16 +44,16 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListControlServers(ControlServerSearchModel searchModel)
         {
-            JqGridResponse response = _controlServerServiceClient.ListServerLists(searchModel, searchModel.SortingName, searchModel.SortingOrder, searchModel.BeginIndex, searchModel.PageSize);
+            JqGridResponse response = _controlServerServiceClient.ListServerLists(searchModel, searchModel.SortBy, searchModel.SortOrder, searchModel.CurrentPage, searchModel.PageSize);
             JqGridResponse finalResponse = new JqGridResponse();
             foreach (ControlServerSearchModel item in response.rows)
             {
                 ManageControlServersModel model = new ManageControlServersModel();
                 model.Server = new ServerModel();
                 model.Id = item.ControlServerId;
-                model.Server.Id = item.ServerId;
-                model.Server.Name = item.ServerName; ;
-                model.Server.IP = item.ServerIP;
+                model.Server.ServerId = item.ServerId;
+                model.Server.SystemName = item.ServerName; ;
+                model.Server.ServerIp = item.ServerIP;
                 model.Active = item.Active;
                 model.UserName = item.UserName;
                 if (item.NETBIOSName != null)
@@ -87,7 +88,7 @@ namespace BRARENEX.Web.Controllers
             PopulateBackupTypesDropdown();
             ControlServerModel model = _controlServerServiceClient.GetControlServerModel(controlServerId);
             PopulateProvisioningServerDropdown(model.ServerId);
-            model.IP = _serversServiceClient.GetServerIPByServerId(model.ServerId);
+            model.ControlServerIP = _serversServiceClient.GetServerIPByServerId(model.ServerId);
             return View("AddControlServer", model);
         }
 
@@ -100,11 +101,11 @@ namespace BRARENEX.Web.Controllers
             }
             ControlServerUpdateModel model = new ControlServerUpdateModel();
             ControlServerModel controlServer = new ControlServerModel();
-            controlServer.Id = controlServerId;
+            controlServer.ControlServerId = controlServerId;
             ProvisioningServerModel provisioningServer = new ProvisioningServerModel();
-            provisioningServer.Id = provisioningServerId;
-            provisioningServer.ServerName = provisioningServerName;
-            provisioningServer.IP = provisioningServerIP;
+            provisioningServer.ServerId = provisioningServerId;
+            provisioningServer.ProvisioningServerDisplayName = provisioningServerName;
+            provisioningServer.ProvisioningServerIP = provisioningServerIP;
             model.ControlServer = controlServer;
             model.ProvisioningServer = provisioningServer;
             PopulateServerDropdown();
@@ -132,11 +133,11 @@ namespace BRARENEX.Web.Controllers
 
             if (modelList.Count != 0)
             {
-                if (modelList[0].Id == controlServerId)
+                if (modelList[0].ControlServerId == controlServerId)
                 {
                     ControlServerUpdateModel model = new ControlServerUpdateModel();
                     ControlServerModel controlserver = new ControlServerModel();
-                    controlserver.Id = controlServerId;
+                    controlserver.ControlServerId = controlServerId;
                     model.ControlServer = controlserver;
                     model.ProvisioningServer = new ProvisioningServerModel();
                     PopulateServerDropdown();
@@ -174,7 +175,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult ChangePassword(ControlServerCredentialsUpdateModel model)
         {
-            ControlServerUpdateResult result = _controlServerServiceClient.ChangeControlServerPassword(model.ControlServerId, model.UserName, model.NewPassword);
+            ControlServerUpdateResult result = _controlServerServiceClient.ChangeControlServerPassword(model.ControlServerId, model.UserName, model.Password);
             return Json(new { result });
         }
 
@@ -201,7 +202,7 @@ namespace BRARENEX.Web.Controllers
                     tempUser.FirstName = dUser.GivenName;
                     tempUser.LastName = dUser.Surname;
                     tempUser.UserName = dUser.SamAccountName;
-                    tempUser.Roles = roles.Where(item => item.Domain == dUser.Enterprise).Select(x => new UserRoleModel { RoleId = x.RoleId, RoleName = x.Role }).ToList();
+                    tempUser.Roles = roles.Where(item => item.Domain == dUser.Enterprise).Select(x => new UserRoleModel { RoleId = x.RoleId, DisplayName = x.Role }).ToList();
                     tempUser.ExternalIdentifier = string.Format("{0}|{1}", dUser.Sid.ToString(), dUser.Enterprise);
                     if (tempUser.Roles != null && tempUser.Roles.Count() > 0)
                     {
@@ -221,7 +222,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult ProvisioningServersGrid(int provisioningServerId, int controlServerId, string flag)
         {
             ProvisioningServerModel model = new ProvisioningServerModel();
-            model.Id = provisioningServerId;
+            model.ServerId = provisioningServerId;
             model.ControlServerId = controlServerId;
             model.Flag = flag;
             return PartialView("_ProvisioningServersGrid", model);
@@ -230,7 +231,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult ManageGeneralOperationPartial(int provisioningServerId, int controlServerId, string flag)
         {
             ProvisioningServerModel model = new ProvisioningServerModel();
-            model.Id = provisioningServerId;
+            model.ServerId = provisioningServerId;
             model.ControlServerId = controlServerId;
             model.Flag = flag;
             return PartialView("_ManageGeneralOperationPartial", model);
@@ -245,7 +246,7 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ManageControlServersList(ControlServersConfiguredOperationSearchModel searchModel)
         {
-            JqGridResponse response = _controlServerServiceClient.ListAllConfiguredProvisioningServers(searchModel, searchModel.SortingName, searchModel.SortingOrder, searchModel.BeginIndex, searchModel.PageSize);
+            JqGridResponse response = _controlServerServiceClient.ListAllConfiguredProvisioningServers(searchModel, searchModel.SortBy, searchModel.SortOrder, searchModel.CurrentPage, searchModel.PageSize);
             JqGridResponse finalResponse = new JqGridResponse();
             foreach (ControlServersConfiguredOperationSearchModel item in response.rows)
             {

@@ -416,5 +416,35 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         #endregion
+
+        #region Control servers
+
+        /// <summary>
+        /// The address of the server; null for none (0).
+        /// </summary>
+        public string GetServerIPByServerId(int serverId)
+        {
+            return serverId > 0 ? GetServerDetail(serverId)?.ServerIp : null;
+        }
+
+        /// <summary>
+        /// Every managed server, configured or not.
+        /// </summary>
+        public List<ServerModel> ListAllServers()
+        {
+            return (GetAllServers(new ServersSearchModel { ConfiguredOnly = false }).Servers ?? new List<ServerModel>()).ToList();
+        }
+
+        /// <summary>
+        /// The servers the control server can provision.
+        /// </summary>
+        public List<Models.ControlServer.ProvisioningServerModel> ListProvisioningServersByCSId(int controlServerId, string flag)
+        {
+            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "control-servers/provisioning-servers?ControlServerId=" + controlServerId + "&Flag=" + flag).Result;
+            var servers = jsonResult.IsSuccessStatusCode ? jsonResult.Content.ReadAsAsync<Models.ControlServer.ProvisioningServersModel>().Result : null;
+            return servers?.ProvisioningServers?.ToList() ?? new List<Models.ControlServer.ProvisioningServerModel>();
+        }
+
+        #endregion
     }
 }

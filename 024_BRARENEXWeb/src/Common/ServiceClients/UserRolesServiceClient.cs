@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using BRARENEX.Common.HttpRequest;
 using System.Net.Http;
 using BRARENEX.Web.Models.UserRole;
@@ -21,6 +22,17 @@ namespace BRARENEX.Web.Common.ServiceClients
             UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserRoles + "?flag=" + flag);
             //Call Get
             return HttpClient<UserRolesModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// The user roles a module's users are given (the panel's roles are all the User module's), as roles of the domain.
+        /// </summary>
+        public System.Collections.Generic.List<UserRolesByDomainModel> GetUserRolesByModule(int module, string domain)
+        {
+            var roles = GetAllUserRole();
+            return (roles?.UserRoles ?? new System.Collections.Generic.List<UserRoleModel>())
+                .Select(r => new UserRolesByDomainModel { RoleId = r.RoleId, Role = r.DisplayName ?? r.SystemName, Domain = domain ?? "" })
+                .ToList();
         }
     }
 }

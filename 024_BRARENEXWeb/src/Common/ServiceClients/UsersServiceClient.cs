@@ -488,5 +488,35 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             return (usages ?? new List<UsageModel>()).OrderByDescending(u => u.Value).Take(count).ToList();
         }
+
+        #region Users with their roles
+
+        /// <summary>
+        /// The panel's users, each with its role.
+        /// </summary>
+        public List<UserModel> ListAllUsers()
+        {
+            return WithRoles(GetAllUsers(new UsersSearchModel()));
+        }
+
+        /// <summary>
+        /// The users whose name holds the term, each with its role.
+        /// </summary>
+        public List<UserModel> GetUserRolesAutoComplete(string term)
+        {
+            return WithRoles(GetAllUsers(new UsersSearchModel { UserName = term }));
+        }
+
+        private static List<UserModel> WithRoles(UsersModel users)
+        {
+            var list = (users?.Users ?? new List<UserModel>()).ToList();
+            foreach (var user in list.Where(u => u.RoleId > 0 && u.Roles.Count == 0))
+            {
+                user.Roles.Add(new Models.UserRole.UserRoleModel { RoleId = user.RoleId, DisplayName = user.RoleName, Domain = "" });
+            }
+            return list;
+        }
+
+        #endregion
     }
 }

@@ -92,6 +92,17 @@ namespace BRARENEX.Web.Models.ControlServer
         
         public int ServerId { get; set; }
 
+        #region The list's row
+
+        public string ServerName { get; set; }
+        public string ServerIP { get; set; }
+        public bool Active { get; set; }
+        public string UserName { get; set; }
+        public string NETBIOSName { get; set; }
+        public string Description { get; set; }
+
+        #endregion
+
     }
 
     /// <summary>
@@ -102,6 +113,11 @@ namespace BRARENEX.Web.Models.ControlServer
         public int UserId { get; set; }
         
         public int ControlServerId { get; set; }
+
+        /// <summary>
+        /// The account the control server is reached with.
+        /// </summary>
+        public string UserName { get; set; }
         
         public string FriendlyName { get; set; }
         

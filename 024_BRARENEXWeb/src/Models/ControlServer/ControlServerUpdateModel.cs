@@ -55,5 +55,22 @@ namespace BRARENEX.Web.Models.ControlServer
         /// </summary>
         public string UserName { get; set; }
 
+        #region What the control server page saves together
+
+        public ControlServerModel ControlServer { get; set; }
+        public ProvisioningServerModel ProvisioningServer { get; set; }
+
+        /// <summary>
+        /// The general operation the control server runs for the provisioning server.
+        /// </summary>
+        public ControlServersOperationModel GeneralOperation { get; set; }
+
+        /// <summary>
+        /// The repository the operation writes to.
+        /// </summary>
+        public BRARENEX.Web.Models.Repositories.RepositoryModel BackupRepository { get; set; }
+
+        #endregion
+
     }
 }

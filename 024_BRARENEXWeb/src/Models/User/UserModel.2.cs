@@ -45,6 +45,18 @@ namespace BRARENEX.Web.Models.User
         public string OwnerName { get; set; }
         public string AddedbyName { get; set; }		
         public string FullName { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+
+        /// <summary>
+        /// Who the user is in a directory ("sid|domain"), or "name|" for a panel user.
+        /// </summary>
+        public string ExternalIdentifier { get; set; }
+
+        /// <summary>
+        /// The user's roles (its role in the panel).
+        /// </summary>
+        public System.Collections.Generic.List<UserRole.UserRoleModel> Roles { get; set; } = new System.Collections.Generic.List<UserRole.UserRoleModel>();
         public string RoleName { get; set; }
         /// <summary>
         /// Upper-cased copy of RoleName for display; stays null when RoleName is null instead of

@@ -20,6 +20,11 @@ namespace BRARENEX.Web.Models.UserRole
         public int RoleId { get; set; }
         public string SystemName { get; set; }        
         public string DisplayName { get; set; }
+
+        /// <summary>
+        /// The directory domain the role belongs to; "" for the panel's own roles.
+        /// </summary>
+        public string Domain { get; set; } = "";
         public bool IsSubAdminRole { get; set; }
         public string Flag { get; set; }
         #endregion Properties
