@@ -1,15 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
-using BRARENEX.Enterprises.BLL;
 using BRARENEX.Web.Attributes;
 using BRARENEX.Web.Common.Helpers;
-using BRARENEX.Web.Common.Helpers.Helpers;
-using BRARENEX.Web.Common.Helpers.Models;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Ioc;
 using BRARENEX.Web.Models.Providers;
-using BRARENEX.Web.Models.Resources;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
 
@@ -23,9 +18,8 @@ namespace BRARENEX.Web.Controllers
 
         public ProvidersController()
         {
-            // Runs at construction, so every action is scoped to the company and user of the
-            // current request; a session without "CompanyId" throws here.
-            this.providersServiceClient = new ProvidersServiceClient(this.Session["CompanyId"].ToString(), this.User.Identity.Name);
+            // made without the session, which a controller has no access to while it is constructed
+            this.providersServiceClient = new ProvidersServiceClient();
         }
 
         public JsonResult GetProviderTypes()
@@ -36,7 +30,7 @@ namespace BRARENEX.Web.Controllers
             var viewModelProviderTypes = providerTypes.Select((string item) => new AyncComboboxDataOptionModel
             {
                 Value = item,
-                Text = item
+                DisplayName = item
             }).ToList();
 
             // The JSON is serialized to a string first, and Json() then wraps that string, so the
@@ -120,8 +114,8 @@ namespace BRARENEX.Web.Controllers
 
             var viewModelProviders = results.Select((ProviderModel role) => new AyncComboboxDataOptionModel
             {
-                Value = role.Id,
-                Text = role.Name
+                Value = role.SystemName,
+                DisplayName = role.DisplayName
             }).ToList();
 
             var dataOptions = JsonConvert.SerializeObject(viewModelProviders, Formatting.Indented,

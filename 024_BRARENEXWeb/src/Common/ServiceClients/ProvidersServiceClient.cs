@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using BRARENEX.Common.HttpRequest;
 using BRARENEX.Common.Logging;
@@ -37,6 +39,25 @@ namespace BRARENEX.Web.Common.ServiceClients
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// The kinds of provider the panel knows (a server's, a virtualization's...), each once.
+        /// </summary>
+        public List<string> GetProviderTypes()
+        {
+            var providers = GetProviderTypes(new ProviderModel());
+            return (providers?.ProviderTypes ?? new List<ProviderModel>())
+                .Select(p => p.ProviderType).Where(t => !string.IsNullOrEmpty(t)).Distinct().ToList();
+        }
+
+        /// <summary>
+        /// The providers of a server role (all of them when none is named).
+        /// </summary>
+        public List<ProviderModel> GetProviders(string serverRole, bool configuredOnly)
+        {
+            var providers = GetProviderTypes(new ProviderModel { RoleName = serverRole, ConfiguredOnly = configuredOnly });
+            return (providers?.ProviderTypes ?? new List<ProviderModel>()).ToList();
         }
     }
 }

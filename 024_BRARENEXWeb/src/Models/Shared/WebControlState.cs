@@ -14,6 +14,17 @@ namespace BRARENEX.Web.Models.Shared
         public string OnControlChangeAsyncGridClientFunction { get; set; }
 
         public string ParentControlMode { get; set; }
+
+        public string OnBindControlAsyncCheckboxListClientFunction { get; set; }
+
+        public string OnControlChangeAsyncCheckboxListClientFunction { get; set; }
+
+        /// <summary>
+        /// The table and the resource the control's values belong to.
+        /// </summary>
+        public string TableName { get; set; }
+
+        public string Resource { get; set; }
     }
 
     /// <summary>
