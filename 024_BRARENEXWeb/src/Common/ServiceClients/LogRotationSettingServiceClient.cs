@@ -10,7 +10,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The backend returns the stored setting, which callers should prefer over the
             // submitted one.
-            var result = this.HTTPPostASync<LogRotationSettingModel, LogRotationSettingModel>("LogRotationSetting/AddLogRotationSetting", fieldDetail);
+            var result = this.HTTPPostASync<LogRotationSettingModel, LogRotationSettingModel>("log-rotation", fieldDetail);
             return result;
         }
 
@@ -19,7 +19,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public LogRotationSettingModel UpdateLogRotationSetting(LogRotationSettingModel fieldDetail)
         {
-            var result = this.HTTPPostASync<LogRotationSettingModel, LogRotationSettingModel>("LogRotationSetting/UpdateLogRotationSetting", fieldDetail);
+            var result = JsonConvert.DeserializeObject<LogRotationSettingModel>(this.MakePUTrequest("log-rotation", JsonConvert.SerializeObject(fieldDetail)));
             return result;
         }
 
@@ -28,7 +28,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteLogRotationSetting()
         {
-            return this.HTTPPostASync<StatusModel>("LogRotationSetting/DeleteLogRotationSetting");
+            return JsonConvert.DeserializeObject<StatusModel>(this.MakeDELETErequest("log-rotation"));
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public LogRotationSettingModel GetLogRotationSettingDetail()
         {
             // No input is sent; the backend returns its one current setting.
-            var result = this.HTTPPostASync<LogRotationSettingModel>("LogRotationSetting/GetLogRotationSettingDetail");
+            var result = this.Get<LogRotationSettingModel>("log-rotation");
             return result;
         }
     }

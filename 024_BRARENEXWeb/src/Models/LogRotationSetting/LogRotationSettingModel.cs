@@ -14,6 +14,7 @@ namespace BRARENEX.Web.Models.LogRotationSetting
         private CaptionDelegate Caption { get; set; }
         public int LogRotationId { get; set; }
         public int OwnerId { get; set; }
+        [Newtonsoft.Json.JsonProperty("Active")]
         public bool IsEnable { get; set; } = true;
         public string ConditionType { get; set; }
         public string ActionType { get; set; }
@@ -21,7 +22,9 @@ namespace BRARENEX.Web.Models.LogRotationSetting
         /// SizeLimit, DaysLimit and FileCountLimit are plain ints with no range checks here, so
         /// zero or negatives pass through.
         /// </summary>
+        [Newtonsoft.Json.JsonProperty("MaxLogSizeMb")]
         public int SizeLimit { get; set; }
+        [Newtonsoft.Json.JsonProperty("MaxLogAge")]
         public int DaysLimit { get; set; }
         public int FileCountLimit { get; set; }
     }
