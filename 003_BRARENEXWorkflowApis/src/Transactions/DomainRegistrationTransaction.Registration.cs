@@ -19,11 +19,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         private UnitOfWorkScope _uow;
 
         /// <summary>
-        /// The transaction's unit of work; a disposed one is opened anew.
+        /// The transaction's unit of work: the one it opened, while open; else the scope open around
+        /// the call, or a new one (which the caller's using disposes).
         /// </summary>
         protected UnitOfWorkScope uow
         {
-            get => _uow == null || _uow.IsDisposed ? (_uow = new UnitOfWorkScope()) : _uow;
+            get => _uow == null || _uow.IsDisposed ? (_uow = UnitOfWorkScope.Current ?? new UnitOfWorkScope()) : _uow;
             set => _uow = value;
         }
 

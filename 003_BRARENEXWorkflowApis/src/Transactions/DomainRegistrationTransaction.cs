@@ -351,7 +351,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 using (uow = new UnitOfWorkScope())
                 {
-                    predicate = i => $"{inputDto.Domain}.{i.TLDName}" == item;
+                    predicate = i => $"{inputDto.Domain}.{i.TLDName.TrimStart('.')}" == item;
                     var a = uow.DomainTldRepository.FindBy(predicate);
                     if (a.Any())
                     {

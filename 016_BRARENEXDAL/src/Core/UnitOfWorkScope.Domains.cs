@@ -17,9 +17,9 @@ namespace BRARENEX.DAL.Core
         public Repository<State> StateRepository => Repository<State>();
 
         /// <summary>
-        /// Whether the scope is disposed (its connection closed).
+        /// Whether the scope, or the outermost scope it runs in, is disposed (its connection closed).
         /// </summary>
-        public bool IsDisposed => _disposed;
+        public bool IsDisposed => _disposed || _root._disposed;
 
         public void CommitChanges()
         {

@@ -174,6 +174,8 @@ namespace BRARENEX.Tests.Apis
                     ["UserId"] = 1, ["SecondLevelDomain"] = "mine", ["TopLevelDomain"] = "testreg", ["RegisterDuration"] = 2,
                     ["RegistrantFirstName"] = "Ann", ["RegistrantLastName"] = "Owner", ["RegistrantEmailAddress"] = "ann@example.test"
                 };
+                SupportApi.Sql(@"INSERT INTO ""domaintlds"" (""tldname"", ""price"", ""renewalprice"") VALUES ('.testreg', 9, 11)");
+                var free = await server.Send(HttpMethod.Get, "domain-registration/check-availabilty/mine.testreg", SupportApi.Admin);
                 var registered = await server.Send(HttpMethod.Post, "domain-registration", SupportApi.Admin, domain, HttpStatusCode.Created);
                 int registrationId = (int)registered["RegistrationId"];
                 await server.Send(HttpMethod.Post, "domain-registration", SupportApi.Admin, domain, HttpStatusCode.BadRequest);
@@ -182,13 +184,16 @@ namespace BRARENEX.Tests.Apis
                 await server.Send(HttpMethod.Put, "domain-registration/" + registrationId + "/email-eppcode", SupportApi.Admin, new JObject());
                 var whois = await server.Send(HttpMethod.Get, "domain-registration/" + registrationId + "/whois-contact", SupportApi.Admin);
                 var listed = await server.Send(HttpMethod.Get, "domain-registration", SupportApi.Admin);
+                var details = await server.Send(HttpMethod.Get, "domain-registration/" + registrationId, SupportApi.Admin);
                 await server.Send(HttpMethod.Put, "domain-registration/" + (registrationId + 1) + "/domain-renew", SupportApi.Admin, new JObject { ["RegisterDuration"] = 1 }, HttpStatusCode.BadRequest);
 
                 var held = _registrar.GetDomain("mine.testreg");
+                Assert.Equal(".testreg 9 11", (string)free["Items"][0]["TopLevelDomain"] + " " + (double)free["Items"][0]["PurchasePrice"] + " " + (double)free["Items"][0]["AnnualRenewalPrice"]);
                 Assert.Equal("reseller 3", held.Account + " " + held.Years);
                 Assert.Equal(new[] { "ann@example.test" }, held.EppKeyEmailedTo);
                 Assert.Equal("Ann ann@example.test", (string)whois["RegistrantContact"]["FName"] + " " + (string)whois["RegistrantContact"]["EmailAddress"]);
                 Assert.Equal("mine.testreg 3", (string)listed["RegisteredDomains"][0]["DomainName"] + " " + (int)listed["RegisteredDomains"][0]["RegisterDuration"]);
+                Assert.Equal("mine.testreg 1", (string)details["DomainName"] + " " + (int)details["UserId"]);
             }
         }
 
