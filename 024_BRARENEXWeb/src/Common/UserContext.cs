@@ -1,3 +1,4 @@
+using System.Web;
 namespace BRARENEX.Web.Common
 {
     /// <summary>
@@ -22,6 +23,13 @@ namespace BRARENEX.Web.Common
         public int RoleId { get; set; }
 
         /// <summary>
+        /// The registrar (its id) of the panel's own address, once a page found it (kept in the session).
+        /// </summary>
+        public int? UserRegistrarId { get; set; }
+
+        internal const string UserRegistrarIdPropertyName = "UserRegistrarId";
+
+        /// <summary>
         /// The signed-in user's values from the session.
         /// </summary>
         public static UserContext FromSession()
@@ -30,7 +38,8 @@ namespace BRARENEX.Web.Common
             {
                 UserId = SessionObjects.LoginedUserId,
                 UserName = SessionObjects.UserName,
-                RoleId = SessionObjects.UserRoleId
+                RoleId = SessionObjects.UserRoleId,
+                UserRegistrarId = HttpContext.Current?.Session?[UserRegistrarIdPropertyName] as int?
             };
         }
     }

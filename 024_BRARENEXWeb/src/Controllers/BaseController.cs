@@ -189,5 +189,16 @@ namespace BRARENEX.Web.Controllers
         {
             return HttpUtility.HtmlEncode(exception.Message);
         }
+
+        /// <summary>
+        /// Whether the address (a registrar's) is of the host the panel is reached at in this session.
+        /// </summary>
+        protected bool IsSessionDomain(string url)
+        {
+            System.Uri uri;
+            return !string.IsNullOrEmpty(url) && Request?.Url != null
+                   && System.Uri.TryCreate(url.Contains("://") ? url : "http://" + url, System.UriKind.Absolute, out uri)
+                   && string.Equals(uri.Host, Request.Url.Host, System.StringComparison.OrdinalIgnoreCase);
+        }
     }
 }

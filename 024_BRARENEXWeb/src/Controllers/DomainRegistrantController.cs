@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Logger;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Common.Validation;
 using Microsoft.CSharp.RuntimeBinder;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.DisplayObjects;
-using BRARENEX.Web.Common.Encryptions;
 using BRARENEX.Web.Common.Exceptions;
-using BRARENEX.Web.Common.Helper.CentralizedLogging.Logger;
 using BRARENEX.Web.Models;
-using BRARENEX.Web.Models.BinCode;
 using BRARENEX.Web.Models.Common;
 using BRARENEX.Web.Models.DomainRegistrant;
 using BRARENEX.Web.Models.Shared;
@@ -132,7 +127,7 @@ namespace BRARENEX.Web.Controllers
             var item = _DomainRegistrantServiceClient.GetDomainRegistrants();
             var asyncComboboxDataOptions = (from role in item.Rows select new AyncComboboxDataOptionModel
             {
-                Text = role.RegistrarName, Value = role.RegistrantUrl, Data = role.RegistrarLogo
+                DisplayName = role.RegistrarName, Value = role.RegistrantUrl, Tag = role.RegistrarLogo
             }).ToList();
 
             return Json(asyncComboboxDataOptions, JsonRequestBehavior.AllowGet);

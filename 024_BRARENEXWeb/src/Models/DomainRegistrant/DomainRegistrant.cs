@@ -1,3 +1,4 @@
+using BRARENEX.Web.Common.DisplayObjects;
 using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Shared;
 using System.Collections.Generic;
@@ -46,6 +47,11 @@ namespace BRARENEX.Web.Models.DomainRegistrant
         public int DomainRegId { get; set; }
 
         public string Flag { get; set; }
+
+        /// <summary>
+        /// How many registrars the search found.
+        /// </summary>
+        public int TotalRecords { get; set; }
     }
 }
 #endregion
@@ -96,6 +102,60 @@ namespace BRARENEX.Web.Models.DomainRegistrant
         public string RegistrantName { get; set; }
 
         public string VariableType { get; set; }
+
+        #region The registrar account's page
+
+        public int UserId { get; set; }
+
+        /// <summary>
+        /// The registrar's id (DomainRegId) as the pages and list rows name it.
+        /// </summary>
+        public int RegistrantId { get; set; }
+
+        public string RegistrarName { get; set; }
+
+        /// <summary>
+        /// The registrar's type (its registrar name in the panel).
+        /// </summary>
+        public string RegistrarLogo { get; set; }
+
+        /// <summary>
+        /// The registrar's web address.
+        /// </summary>
+        public string RegistrantUrl { get; set; }
+
+        public bool IsActive { get; set; }
+
+        /// <summary>
+        /// "add" or "edit", as the form was posted.
+        /// </summary>
+        public string Mode { get; set; }
+
+        public BreadCrumbs BreadCrumbs { get; set; }
+
+        /// <summary>
+        /// The registrars, for the page's choice of one.
+        /// </summary>
+        public IList<DomainRegistrantConfigurationModel> ListDomainRegistrantModel { get; set; }
+
+        /// <summary>
+        /// The registrar's variables with the user's values.
+        /// </summary>
+        public IList<DomainRegistrantConfigurationModel> Variables { get; set; } = new List<DomainRegistrantConfigurationModel>();
+
+        #endregion
+    }
+
+    /// <summary>
+    /// The registrars' list page: its columns and title, and the registrars as rows.
+    /// </summary>
+    public class DomainRegistrantListModel : TemplateModel
+    {
+        public ListViewConfiguration ListConfig { get; set; }
+
+        public BreadCrumbs BreadCrumbs { get; set; }
+
+        public IList<DomainRegistrantConfigurationModel> Rows { get; set; } = new List<DomainRegistrantConfigurationModel>();
     }
 }
 #endregion

@@ -34,5 +34,26 @@ namespace BRARENEX.Web.Models.DomainRegistrant
                 public double RenewalPrice  {get; set;}
 		    
             	
+
+        #region The privacy page
+
+        /// <summary>
+        /// "add" or "edit", as the form was posted.
+        /// </summary>
+        public string Mode { get; set; }
+
+        public BRARENEX.Web.Common.DisplayObjects.BreadCrumbs BreadCrumbs { get; set; }
+
+        /// <summary>
+        /// The registrars, for the page's choice of one.
+        /// </summary>
+        public System.Collections.Generic.IList<DomainRegistrantConfigurationModel> ListDomainRegistrantModel { get; set; }
+
+        /// <summary>
+        /// The privacy prices at the registrar of the panel's own address, as JSON.
+        /// </summary>
+        public string RegistrarPrivacyDetails { get; set; }
+
+        #endregion
     }
 }
