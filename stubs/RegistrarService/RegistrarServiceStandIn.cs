@@ -326,7 +326,7 @@ namespace BRARENEX.Stubs.RegistrarService
                     domain.NameServers = Enumerable.Range(1, 12).Select(index => query["NS" + index]).Where(server => !string.IsNullOrEmpty(server)).ToList();
                     return "<RRPText>Command completed successfully</RRPText>";
                 case "getcontacts":
-                    return "<GetContacts>" + string.Concat(domain.Contacts.Select(c => "<" + c.Key + ">" + string.Concat(c.Value.Select(f => "<" + f.Key + ">" + SecurityElement.Escape(f.Value) + "</" + f.Key + ">")) + "</" + c.Key + ">")) + "</GetContacts>";
+                    return "<GetContacts>" + string.Concat(domain.Contacts.Select(c => "<" + ContactSection(c.Key) + ">" + string.Concat(c.Value.Select(f => "<" + f.Key + ">" + SecurityElement.Escape(f.Value) + "</" + f.Key + ">")) + "</" + ContactSection(c.Key) + ">")) + "</GetContacts>";
                 case "contacts":
                     SetContacts(domain, query);
                     return "<RRPText>Command completed successfully</RRPText>";
@@ -362,6 +362,14 @@ namespace BRARENEX.Stubs.RegistrarService
                     domain.Contacts[type] = fields;
                 }
             }
+        }
+
+        /// <summary>
+        /// A contact's section in the answer (Registrant, Administration, Technical, AuxBilling).
+        /// </summary>
+        private static string ContactSection(string type)
+        {
+            return type == "Admin" ? "Administration" : type == "Tech" ? "Technical" : type;
         }
 
         /// <summary>

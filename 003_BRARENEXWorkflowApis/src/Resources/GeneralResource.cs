@@ -44,11 +44,11 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         #endregion
 
-        #region The registrar's contact sections
+        #region The registrar's contact sections (each named as the contact it holds)
 
         public const string HC_EnomResponseRegistrantString = "Registrant";
-        public const string HC_EnomResponseTechString = "Tech";
-        public const string HC_EnomResponseAdminString = "Admin";
+        public const string HC_EnomResponseTechString = "Technical";
+        public const string HC_EnomResponseAdminString = "Administration";
         public const string HC_EnomResponseAuxBillingString = "AuxBilling";
 
         #endregion

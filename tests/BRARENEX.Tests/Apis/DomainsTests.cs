@@ -182,6 +182,8 @@ namespace BRARENEX.Tests.Apis
 
                 await server.Send(HttpMethod.Put, "domain-registration/" + registrationId + "/domain-renew", SupportApi.Admin, new JObject { ["RegisterDuration"] = 1 });
                 await server.Send(HttpMethod.Put, "domain-registration/" + registrationId + "/email-eppcode", SupportApi.Admin, new JObject());
+                await server.Send(HttpMethod.Put, "domain-registration/" + registrationId + "/technical-contact", SupportApi.Admin,
+                    new JObject { ["FName"] = "Tor", ["LName"] = "Tech", ["EmailAddress"] = "tech@example.test" });
                 var whois = await server.Send(HttpMethod.Get, "domain-registration/" + registrationId + "/whois-contact", SupportApi.Admin);
                 var listed = await server.Send(HttpMethod.Get, "domain-registration", SupportApi.Admin);
                 var details = await server.Send(HttpMethod.Get, "domain-registration/" + registrationId, SupportApi.Admin);
@@ -191,7 +193,8 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(".testreg 9 11", (string)free["Items"][0]["TopLevelDomain"] + " " + (double)free["Items"][0]["PurchasePrice"] + " " + (double)free["Items"][0]["AnnualRenewalPrice"]);
                 Assert.Equal("reseller 3", held.Account + " " + held.Years);
                 Assert.Equal(new[] { "ann@example.test" }, held.EppKeyEmailedTo);
-                Assert.Equal("Ann ann@example.test", (string)whois["RegistrantContact"]["FName"] + " " + (string)whois["RegistrantContact"]["EmailAddress"]);
+                Assert.Equal("Ann ann@example.test Tor tech@example.test", (string)whois["RegistrantContact"]["FName"] + " " + (string)whois["RegistrantContact"]["EmailAddress"]
+                                                                      + " " + (string)whois["TechnicalContact"]["FName"] + " " + (string)whois["TechnicalContact"]["EmailAddress"]);
                 Assert.Equal("mine.testreg 3", (string)listed["RegisteredDomains"][0]["DomainName"] + " " + (int)listed["RegisteredDomains"][0]["RegisterDuration"]);
                 Assert.Equal("mine.testreg 1", (string)details["DomainName"] + " " + (int)details["UserId"]);
             }
