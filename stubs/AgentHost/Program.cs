@@ -109,7 +109,7 @@ namespace BRARENEX.Stubs.AgentHost
             Console.WriteLine("Ticket service stand-in on " + ticketServiceAddress);
 
             string s3ServiceAddress = ConfigurationManager.AppSettings["S3ServiceAddress"] ?? "http://127.0.0.1:8097/";
-            new S3ServiceStandIn(s3ServiceAddress).Start();
+            new S3ServiceStandIn(s3ServiceAddress, ConfigurationManager.AppSettings["S3AccessKeyId"] ?? "brarenex").Start();
             Console.WriteLine("Amazon S3 stand-in on " + s3ServiceAddress);
 
             Thread.Sleep(Timeout.Infinite);

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
@@ -31,7 +32,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("details")]
         public HttpResponseMessage GetAmazonSettings([FromBody] AmazonDto input)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _amazonTransaction.GetAmazonSettings(input));
         }
     }
 }

@@ -20,7 +20,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public AmazonDetailsDto GetAmazonSettings(AmazonDto input)
         {
             AmazonDetailsDto model = new AmazonDetailsDto();
-            model.Status = AmazonOperation.GetAmazonSettings(input.AccessKey, input.SecretKey);
+            model.Status = AmazonOperation.GetAmazonSettings(input.AccessKeyId, input.SecretAccessKey);
             return model;
         }
     }

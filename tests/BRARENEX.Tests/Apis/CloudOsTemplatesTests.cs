@@ -11,7 +11,8 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// The cloud OS templates (Amazon AMIs, Azure images) through the in-memory server to
-    /// PostgreSQL, and an Amazon template's disk image inspected in the S3 stand-in.
+    /// PostgreSQL, an Amazon template's disk image inspected in the S3 stand-in, and an Amazon
+    /// account's keys checked there.
     /// </summary>
     public class CloudOsTemplatesTests : IDisposable
     {
@@ -68,6 +69,13 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("os-images/centos/disk1.vhd", (string)disk["VHDPath"]);
             Assert.Equal("1536", (string)disk["FileSize"]);
             Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "amazon/os-templates/" + missing + "/inpect-disk")).Status);
+        }
+
+        [Fact]
+        public async Task Amazon_takes_the_accounts_access_keys_and_refuses_others()
+        {
+            Assert.Equal("Success", (string)(await _server.Ok(HttpMethod.Post, "amazon/details", new JObject { ["AccessKeyId"] = "brarenex", ["SecretAccessKey"] = "brarenex" }))["Status"]);
+            Assert.Equal("Failure", (string)(await _server.Ok(HttpMethod.Post, "amazon/details", new JObject { ["AccessKeyId"] = "AKIAWRONG", ["SecretAccessKey"] = "x" }))["Status"]);
         }
     }
 }
