@@ -9,5 +9,10 @@ namespace BRARENEX.Common.Constants
         /// Message of the error raised when a step is registered without the action that runs it.
         /// </summary>
         public const string SetExceptionMsg = "The step's Execute action must be set.";
+
+        /// <summary>
+        /// Given to a server's agent as the password when its settings hold none.
+        /// </summary>
+        public const string DecrptKeyForNotProvidingPassword = "NoPasswordProvided";
     }
 }

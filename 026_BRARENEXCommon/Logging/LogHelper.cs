@@ -25,5 +25,21 @@ namespace BRARENEX.Common.Logging
         {
             _logger.Error(exception, exception == null ? null : exception.Message);
         }
+
+        /// <summary>
+        /// Writes the message to the shared log as an error.
+        /// </summary>
+        public static void LogError(string message)
+        {
+            _logger.Error(message);
+        }
+
+        /// <summary>
+        /// Writes the message to the shared log as information.
+        /// </summary>
+        public static void LogInfo(string message)
+        {
+            _logger.Info(message);
+        }
     }
 }

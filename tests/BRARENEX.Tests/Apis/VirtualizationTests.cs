@@ -10,6 +10,9 @@ using BRARENEX.Stubs.VirtualizationAgent;
 using BRARENEX.Workflow.Apis.Models.SnapShot;
 using BRARENEX.Workflow.Apis.Models.Virtualization;
 using BRARENEX.Workflow.Apis.Transactions;
+using BRARENEX.Workflow.Apis.Transactions.Helper.Virtualization;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Common.Provisioning.Dtos.VirtualizationServer;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -182,6 +185,25 @@ namespace BRARENEX.Tests.Apis
             Assert.True(transaction.DeleteSnapShot(vmId, snapshot.SnapShotId, 1).IsSuccess);
             Assert.Empty(_agent.MachineOf("db1").Snapshots);
             Assert.Empty(transaction.ListSnapShots(vmId).SnapShotList);
+        }
+
+        [Fact]
+        public void The_hyperv_helper_puts_a_template_under_the_roles_root_path_and_reads_its_disk_back_as_dynamic()
+        {
+            _server.AddRole(7, new VirtualizationServerRole { VirtualMachineRootPath = @"D:\VMs", AdministratorLogin = "administrator", AdministratorPassword = "Secret-1", ExternalNetworkName = "external", PreferredDns = "10.0.0.2" });
+            var hyperV = (HyperV)VirtualizationFactory.CreateVirtulizationServerObject(new EndpointsTransaction(), "hyperv");
+            string targetPath = null;
+
+            var imported = hyperV.ImportOsTemplate(new VirtualMachinePDto { VirtualServerId = _server.ServerId, VmOSTemplateImageFileName = "w2019.vhdx", HardDriveSize = 40 },
+                new VirtualMachineDto { Name = "web01", VirtualMachineId = 3 }, hyperV.GetVirtualizationEndpoint(_server.ServerId), ref targetPath);
+
+            Assert.True(imported.IsSuccess);
+            Assert.Equal(@"D:\VMs\web01\w2019.vhdx", targetPath);
+            var disk = hyperV.GetVhdDetails(new VirtualMachinePDto { VirtualServerId = _server.ServerId, VirtualHardDrivePath = targetPath });
+            Assert.Equal("Dynamic", disk.Type);
+            Assert.Equal(40L * 1024 * 1024 * 1024, disk.MaxInternalSize);
+            // a server the panel does not have: no agent
+            Assert.Null(hyperV.GetVirtualizationEndpoint(_server.ServerId + 1000));
         }
     }
 }

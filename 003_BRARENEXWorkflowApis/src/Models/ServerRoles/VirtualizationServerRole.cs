@@ -33,6 +33,11 @@ namespace BRARENEX.Workflow.Apis.Models.ServerRoles
 
         public string VirtualMachineRootPath { get; set; }
 
+        /// <summary>
+        /// The virtualization server these settings are of, when the caller knows it.
+        /// </summary>
+        public int VirtualizationServerId { get; set; }
+
         [Required]
         public string ExternalNetworkName { get; set; }
 

@@ -28,6 +28,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
             CreateMap<DataStoreListPDto, DataStoreListDto>();
             CreateMap<FileFolderPDto, FileFolderDto>();
             CreateMap<VpsBandwidthUsageRecordPDto, VpsBandwidthUsageRecordDto>();
+            // the Hyper-V helper's disk details (a copy it marks Dynamic or Fixed) and an agent's status
+            CreateMap<VHDDetails, VHDDetails>();
+            CreateMap<StatusPDto, Models.Shared.StatusDto>().ForMember(d => d.IsSuccess, o => o.MapFrom(s => s.IsSucceed)).ForMember(d => d.Message, o => o.MapFrom(s => s.StatusMessage)).ForMember(d => d.StatusCode, o => o.Ignore());
             CreateMap<VHDDetails, VHDDetailsDto>().ForMember(d => d.VHDPath, o => o.MapFrom(s => s.Path))
                 .ForMember(d => d.MaxInternalSize, o => o.MapFrom(s => s.MaxInternalSize.ToString()))
                 .ForMember(d => d.FileSize, o => o.MapFrom(s => s.FileSize.ToString()));

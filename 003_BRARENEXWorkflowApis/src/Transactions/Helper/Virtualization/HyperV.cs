@@ -1,6 +1,7 @@
 using AutoMapper;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
+using BRARENEX.Common.Logging;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.VirtualizationServer;
 using BRARENEX.Provisioning.Endpoints;
@@ -66,25 +67,24 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Virtualization
             if (pathDetails != null)
             {
                 string vmRootPath = pathDetails.VmRootPath;
-                var statusPdto = serviceEndpoint.ImportOSTemplate(vmPDto.VmOSTemplateImageFileName, virtualMachineDto.HostName, virtualMachineDto.Id, out targetPathFinal, vmRootPath, vmPDto.EVMDiskTypeResource.DiskCapacityInBytes);
+                var statusPdto = serviceEndpoint.ImportOSTemplate(vmPDto.VmOSTemplateImageFileName, virtualMachineDto.Name, virtualMachineDto.VirtualMachineId, out targetPathFinal, vmRootPath, vmPDto.HardDriveSize * 1024L * 1024 * 1024);
                 // targetPath is assigned only when the root path is found; otherwise the caller's
                 // value is left as it was.
                 targetPath = targetPathFinal;
                 statusDto = Mapper.Map<StatusDto>(statusPdto);
                 // Mapper.Map may return null if the endpoint returned no status, which would make
                 // this check throw.
-                if (statusDto.Status)
+                if (statusDto.IsSuccess)
                     LogHelper.LogInfo("Os template done  with status =  " + statusDto.Message);
                 else
                     LogHelper.LogError("Os template failed with message " + statusDto.Message);
             }
             else
             {
-                // A missing root path gives a failed status with Id 0 instead of an exception.
+                // A missing root path gives a failed status instead of an exception.
                 statusDto = new StatusDto
                 {
-                    Status = false,
-                    Id = 0,
+                    IsSuccess = false,
                     Message = "Os Template Failed, Root Path not found, VirtualizationServerId = " + vmPDto.VirtualServerId
                 };
             }
@@ -110,7 +110,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Virtualization
                         var virServiceEndpoint = _endpoints.VirtualizationEndpoint(serverAuthPDto.Username, serverPass, serverAuthPDto.Endpoint, virtualServerPDto.VmRootPath, virtualServerPDto.VmVhdPath);
                         if (virServiceEndpoint != null)
                         {
-                            var resourcePDto = virServiceEndpoint.GetVirtualizationBandwidthUsage(bandwidthSettingsPDto);
+                            var resourcePDto = _endpoints.GetIOEndpoint(serverId).ParseForUsedBandwidth(bandwidthSettingsPDto);
                             return resourcePDto;
                         }
                     }
@@ -155,7 +155,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Virtualization
         }
 
         /// <summary>
-        /// Returns the endpoint's result, or null when connection details are missing.
+        /// Returns the copied disk's path, or null when connection details are missing or the copy failed.
         /// </summary>
         public string CopyVhd(VirtualMachinePDto virtualMachinePDto)
         {
@@ -171,8 +171,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Virtualization
                         var virServiceEndpoint = _endpoints.VirtualizationEndpoint(serverAuthPDto.Username, serverPass, serverAuthPDto.Endpoint, virtualServerPDto.VmRootPath, virtualServerPDto.VmVhdPath);
                         if (virServiceEndpoint != null)
                         {
-                            var resourcePDto = virServiceEndpoint.CopyVHD(virtualMachinePDto);
-                            return resourcePDto;
+                            var resourcePDto = virServiceEndpoint.CopyVhd(virtualMachinePDto);
+                            return resourcePDto.IsSucceed ? virtualMachinePDto.VirtualHardDrivePath : null;
                         }
                     }
                 }
@@ -224,16 +224,16 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Virtualization
                         var virServiceEndpoint = _endpoints.VirtualizationEndpoint(serverAuthPDto.Username, serverPass, serverAuthPDto.Endpoint, virtualServerPDto.VmRootPath, virtualServerPDto.VmVhdPath);
                         if (virServiceEndpoint != null)
                         {
-                            var resourcePDto = virServiceEndpoint.GetVHDDetails(virtualMachinePDto);
+                            var resourcePDto = virServiceEndpoint.GetVhdDetails(virtualMachinePDto);
                             if (resourcePDto != null)
                             {
                                 var resourceDto = Mapper.Map<VHDDetails>(resourcePDto);
-                                // Any positive CapacityInBytes marks the disk Dynamic; zero or
-                                // less marks it Fixed.
-                                resourceDto.DiskType = resourceDto.CapacityInBytes > 0 ? DiskType.Dynamic : DiskType.Fixed;
-                                // A non-positive MaximumCapacity falls back to CapacityInBytes;
-                                // for example 0 and 10737418240 give 10737418240.
-                                resourceDto.MaximumCapacity = resourceDto.MaximumCapacity > 0 ? resourceDto.MaximumCapacity : resourceDto.CapacityInBytes;
+                                // Any positive FileSize marks the disk Dynamic; zero or less
+                                // marks it Fixed.
+                                resourceDto.Type = resourceDto.FileSize > 0 ? "Dynamic" : "Fixed";
+                                // A non-positive MaxInternalSize falls back to FileSize; for
+                                // example 0 and 10737418240 give 10737418240.
+                                resourceDto.MaxInternalSize = resourceDto.MaxInternalSize > 0 ? resourceDto.MaxInternalSize : resourceDto.FileSize;
                                 return resourceDto;
                             }
                         }
