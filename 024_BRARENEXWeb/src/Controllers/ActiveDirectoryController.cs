@@ -74,7 +74,9 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetSubOus(int organizationId, string parentPath)
         {
-            return null;
+            // the sub-OUs of the organization (under parentPath when one is given)
+            var subOus = _activeDirectoryServiceClient.GetSubOrganizationUnits(organizationId)?.OrganizationalUnits ?? new List<OrganizationalUnitModel>();
+            return Json(subOus.Where(ou => string.IsNullOrEmpty(parentPath) || (ou.Path ?? string.Empty).EndsWith("," + parentPath, StringComparison.OrdinalIgnoreCase)).ToList(), JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetActiveDirectoryDomainControllers(string serverIp, string serverType, string hostName, string userName, string userPassword)
@@ -96,7 +98,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult ActiveDirectoryTrust()
         {
-            return null;
+            return View(new ActiveDirectorySearchModel { CurrentPage = 1 });
         }
 
         /// <summary>
@@ -105,24 +107,40 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public PartialViewResult ListActiveDirectoryTrust(ActiveDirectorySearchModel searchModel)
         {
-            return null;
+            var trusts = _activeDirectoryServiceClient.GetAllActiveDirectoryTrusts(searchModel);
+            return PartialView("ListActiveDirectoryTrust", trusts ?? new ActiveDirectoryListModel { ActiveDirectoryList = new List<ActiveDirectoryModel>() });
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddActiveDirectoryTrust()
         {
-            return null;
+            ViewBag.ServerRoles = ActiveDirectoryRoles();
+            return View("AddActiveDirectoryTrust", new ActiveDirectoryModel());
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditActiveDirectoryTrust(int adTrustId)
         {
-            return null;
+            var trust = _activeDirectoryServiceClient.GetActiveDirectoryTrustDetails(adTrustId);
+            if (trust == null)
+            {
+                return HttpNotFound();
+            }
+            trust.IsEdit = true;
+            ViewBag.ServerRoles = ActiveDirectoryRoles();
+            return View("AddActiveDirectoryTrust", trust);
         }
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult ListTrustOrgnizations(int adTrustId)
         {
-            return null;
+            var trustOrganizations = _activeDirectoryServiceClient.GetActiveDirectoryTrustOrganizations(adTrustId) ?? new ActiveDirectoryTrustOrganizationListModel();
+            trustOrganizations.ActiveDirectoryTrustId = adTrustId;
+            trustOrganizations.Organizations = trustOrganizations.Organizations ?? new List<ActiveDirectoryTrustOrganizationModel>();
+            // the organizations that can be put on the trust: the Active Directory organizations it has not
+            var organizations = _activeDirectoryServiceClient.GetActiveDirectoryOrganizations(new ActiveDirectoryOrganizationSearchModel { CurrentPage = 1 })?.Organizations ?? new List<ActiveDirectoryOrganizationModel>();
+            ViewBag.Organizations = organizations.Where(o => trustOrganizations.Organizations.All(t => t.OrganizationId != o.OrganizationId))
+                .Select(o => new ActiveDirectoryTrustOrganizationModel { OrganizationId = o.OrganizationId, OrganizationName = o.SystemName }).ToList();
+            return View("ListTrustOrgnizations", trustOrganizations);
         }
 
         /// <summary>
@@ -131,13 +149,31 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddUpdateActiveDirectoryTrust(ActiveDirectoryModel adModel)
         {
-            return null;
+            var result = ModelState.IsValid
+                ? (adModel.IsEdit ? _activeDirectoryServiceClient.UpdateActiveDirectoryTrust(adModel) : _activeDirectoryServiceClient.AddActiveDirectoryTrust(adModel))
+                : null;
+            if (result == null || !result.IsSuccess)
+            {
+                if (result != null)
+                {
+                    ModelState.AddModelError(string.Empty, result.ErrorDesc ?? result.ErrorCode);
+                }
+                ViewBag.ServerRoles = ActiveDirectoryRoles();
+                return View("AddActiveDirectoryTrust", adModel);
+            }
+            return RedirectToAction("ActiveDirectoryTrust");
         }
 
         [HttpPost]
         public ActionResult AddUpdateTrustOrganizations(ActiveDirectoryTrustOrganizationListModel adOrgModel)
         {
-            return null;
+            adOrgModel.Organizations = adOrgModel.Organizations ?? new List<ActiveDirectoryTrustOrganizationModel>();
+            var result = _activeDirectoryServiceClient.AddRemoveTrustOrganizations(adOrgModel);
+            if (result == null || !result.IsSuccess)
+            {
+                TempData["TrustOrganizationsError"] = result?.ErrorDesc ?? result?.ErrorCode;
+            }
+            return RedirectToAction("ListTrustOrgnizations", new { adTrustId = adOrgModel.ActiveDirectoryTrustId });
         }
 
         /// <summary>
@@ -150,7 +186,8 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteActiveDirectoryTrust(int adTrustId)
         {
-            return null;
+            var result = _activeDirectoryServiceClient.DeleteActiveDirectoryTrust(adTrustId);
+            return Json(result ?? new StatusModel { IsSuccess = false }, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult RenderResultMessage(string success, string errorCode, string closeDialogue, string hideMsg)
@@ -160,18 +197,22 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetActiveDirectoryTrust(int organizationId)
         {
-            return null;
+            var trusts = _activeDirectoryServiceClient.GetAllActiveDirectoryTrusts(new ActiveDirectorySearchModel { OrganizationId = organizationId });
+            return Json(trusts?.ActiveDirectoryList ?? new List<ActiveDirectoryModel>(), JsonRequestBehavior.AllowGet);
         }
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult Organizations(string userName = "")
         {
-            return null;
+            ViewBag.UserName = userName;
+            return View(new ActiveDirectoryOrganizationSearchModel { CurrentPage = 1, PageSize = 10, OwnerName = userName });
         }
 
         public PartialViewResult ListOrganizations(ActiveDirectoryOrganizationSearchModel orgSearch)
         {
-            return null;
+            orgSearch.CurrentPage = Math.Max(orgSearch.CurrentPage, 1);
+            var organizations = _activeDirectoryServiceClient.GetActiveDirectoryOrganizations(orgSearch);
+            return PartialView("ListOrganizations", organizations ?? new ActiveDirectoryOrganizationsModel { Organizations = new List<ActiveDirectoryOrganizationModel>() });
         }
 
         /// <summary>
@@ -182,18 +223,34 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ViewResult AddOrganization(int organizationId = 0, bool isDomainGrid = false)
         {
-            return null;
+            ViewBag.ServerRoles = ActiveDirectoryRoles();
+            return View("AddOrganization", new ActiveDirectoryOrganizationModel { OrganizationId = organizationId, IsDomainGrid = isDomainGrid, AddForMe = true });
         }
 
         public ActionResult DeleteOrganization(int organizationId)
         {
-            return null;
+            var result = new ActiveDirectoryOrganizationServiceClient().DeleteOrganization(organizationId);
+            return Json(result ?? new StatusModel { IsSuccess = false }, JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost]
         public ActionResult AddOrganization(ActiveDirectoryOrganizationModel inputModel)
         {
-            return null;
+            if (!ModelState.IsValid)
+            {
+                ViewBag.ServerRoles = ActiveDirectoryRoles();
+                return View("AddOrganization", inputModel);
+            }
+            // the organization's name is its system name (its OU) on the domain controller
+            inputModel.SystemName = string.IsNullOrEmpty(inputModel.SystemName) ? inputModel.OrganizationName : inputModel.SystemName;
+            var result = new ActiveDirectoryOrganizationServiceClient().AddOrganizations(inputModel);
+            if (result == null || !result.IsSuccess)
+            {
+                ModelState.AddModelError(string.Empty, result?.ErrorDesc ?? result?.ErrorCode ?? "The organization was not added.");
+                ViewBag.ServerRoles = ActiveDirectoryRoles();
+                return View("AddOrganization", inputModel);
+            }
+            return RedirectToAction("Organizations");
         }
 
         /// <summary>
@@ -202,12 +259,16 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult SubOus(int organizationId, string organizationName, string subOuDn = "")
         {
-            return null;
+            ViewBag.OrganizationName = organizationName;
+            return View(new ActiveDirectoryOrganizationSearchModel { OrganizationId = organizationId, OrganizationName = organizationName, DistinguishedName = subOuDn, CurrentPage = 1 });
         }
 
         public PartialViewResult ListSubOus(ActiveDirectoryOrganizationSearchModel orgSearch)
         {
-            return null;
+            var subOus = _activeDirectoryServiceClient.GetSubOrganizationUnits(orgSearch.OrganizationId);
+            ViewBag.OrganizationId = orgSearch.OrganizationId;
+            ViewBag.OrganizationName = orgSearch.OrganizationName;
+            return PartialView("ListSubOus", subOus ?? new OrganizationalUnitListModel { OrganizationalUnits = new List<OrganizationalUnitModel>() });
         }
 
         /// <summary>
@@ -217,7 +278,8 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ViewResult AddSubOu(int organizationId = 0, string organizationName = "", string subOu = "")
         {
-            return null;
+            ViewBag.OrganizationName = organizationName;
+            return View("AddSubOu", new ActiveDirectorySubOuModel { OrganizationId = organizationId, SystemName = organizationName, OUName = subOu });
         }
 
         public ActionResult DeleteSubOu(int organizationId, string OuDn)
@@ -228,7 +290,18 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddSubOu(ActiveDirectorySubOuModel inputModel)
         {
-            return null;
+            ViewBag.OrganizationName = inputModel.SystemName;
+            if (!ModelState.IsValid)
+            {
+                return View("AddSubOu", inputModel);
+            }
+            var result = _activeDirectoryServiceClient.AddActiveDirectorySubOu(inputModel);
+            if (result == null || !result.IsSuccess)
+            {
+                ModelState.AddModelError(string.Empty, result?.ErrorDesc ?? result?.ErrorCode ?? "The sub-OU was not added.");
+                return View("AddSubOu", inputModel);
+            }
+            return RedirectToAction("SubOus", new { organizationId = inputModel.OrganizationId, organizationName = inputModel.SystemName });
         }
 
         public ActionResult GetStats(string serverRole = "")
@@ -251,6 +324,15 @@ namespace BRARENEX.Web.Controllers
         private ResourceStatsModel BuildResourceUsageStats(IGrouping<string, QuotaResourceModel> resourceGroup)
         {
             return null;
+        }
+
+        /// <summary>
+        /// The servers holding the Active Directory role, one choice for each role (its id).
+        /// </summary>
+        private SelectList ActiveDirectoryRoles()
+        {
+            var servers = _serversServiceClient.GetAllServers(new ServersSearchModel { ServerRole = "AD", PageSize = 100 })?.Servers ?? new List<ServerModel>();
+            return new SelectList(servers.Select(server => new { server.ServerRoleId, Name = server.DisplayName + (string.IsNullOrEmpty(server.ServerIp) ? string.Empty : " (" + server.ServerIp + ")") }), "ServerRoleId", "Name");
         }
 
         #endregion

@@ -24,7 +24,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// </summary>
     public class OrganizationRepository : Repository<Organization>, IOrganizationRepository
     {
-        private static readonly IMapper _mapper = new MapperConfiguration(cfg => cfg.CreateMap<Organization, OrganizationDto>()).CreateMapper();
+        // the organization's own status ("Active") is not the answer's status text
+        private static readonly IMapper _mapper = new MapperConfiguration(cfg => cfg.CreateMap<Organization, OrganizationDto>().ForMember(d => d.Status, o => o.Ignore())).CreateMapper();
         private readonly UnitOfWorkScope _scope;
 
         public OrganizationRepository(UnitOfWorkScope scope) : base(scope)

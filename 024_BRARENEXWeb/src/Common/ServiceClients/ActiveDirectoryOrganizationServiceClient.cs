@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.ActiveDirectory;
 using BRARENEX.Web.Models.Shared;
 
@@ -44,10 +45,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActiveDirectoryOrganizationModel AddOrganizations(ActiveDirectoryOrganizationModel orgData)
         {
-            // The body is the organization model as JSON; the reply is parsed as the stored
+            // The body is the organization model as JSON; the reply is read as the stored
             // organization.
-            var response = MakePOSTrequest("api/organizations/organization", Parser.GetJsonString(orgData));
-            return Parser.Parse<ActiveDirectoryOrganizationModel>(response);
+            // the back end sends no success flag: the outcome is the answer's status
+            return SendStatus<ActiveDirectoryOrganizationModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(BaseUri, "organizations/active-directory"), orgData);
         }
 
         /// <summary>
@@ -59,8 +60,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteOrganization(int organizationId)
         {
             // The id goes into the path as is; zero or negative ids are passed on unchecked.
-            var response = MakeDELETErequest("api/organizations/organization/" + organizationId);
-            return Parser.Parse<StatusModel>(response);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new HcUriBuilder(BaseUri, "organizations/" + organizationId + "/active-directory"));
 
         }
 

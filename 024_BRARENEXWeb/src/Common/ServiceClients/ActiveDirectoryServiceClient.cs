@@ -1,3 +1,4 @@
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Models.ActiveDirectory;
 using BRARENEX.Web.Models.ExchangeServer;
@@ -28,9 +29,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         //Get sub organization units
         public OrganizationalUnitListModel GetSubOrganizationUnits(int organizationId)
         {
-            // This overload posts a null body, so the server receives only organizationId. The
-            // overload below adds a selected parent OU to narrow the result.
-            var subOrganizationUnits = PostResponse<OrganizationalUnitListModel>(string.Format("{0}?organizationId={1}", GetControllerAction<ActiveDirectoryController>(a => a.GetSubOrgUnits()), organizationId), null, ConstantSqlDbNames.InventoryDb);
+            // This overload sends no body, so the server receives only organizationId (in the
+            // path). The overload below adds a selected parent OU to narrow the result.
+            var subOrganizationUnits = GetResponse<OrganizationalUnitListModel>(string.Format("{0}/{1}", GetControllerAction<ActiveDirectoryController>(a => a.GetSubOrgUnits()), organizationId), ConstantSqlDbNames.InventoryDb);
             return subOrganizationUnits.GenericResult;
         }
 
@@ -52,39 +53,39 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public ActiveDirectoryModel AddActiveDirectoryTrust(ActiveDirectoryModel adTrustModel)
         {
-            var adTrusts = PostResponse<ActiveDirectoryModel>(GetControllerAction<ActiveDirectoryController>(a => a.AdTrustAdd()), adTrustModel, ConstantSqlDbNames.InventoryDb);
-            return adTrusts.GenericResult;
+            // the back end sends no success flag: the outcome is the answer's status
+            return SendStatus<ActiveDirectoryModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(BaseUri, GetControllerAction<ActiveDirectoryController>(a => a.AdTrustAdd())), adTrustModel);
         }
 
         public ActiveDirectoryModel UpdateActiveDirectoryTrust(ActiveDirectoryModel adTrustModel)
         {
-            var adTrusts = PostResponse<ActiveDirectoryModel>(GetControllerAction<ActiveDirectoryController>(a => a.AdTrustUpdate()), adTrustModel, ConstantSqlDbNames.InventoryDb);
-            return adTrusts.GenericResult;
+            return SendStatus<ActiveDirectoryModel>(System.Net.Http.HttpMethod.Put, new HcUriBuilder(BaseUri, GetControllerAction<ActiveDirectoryController>(a => a.AdTrustUpdate())), adTrustModel);
         }
 
         public ActiveDirectoryListModel GetAllActiveDirectoryTrusts(ActiveDirectorySearchModel searchModel)
         {
-            var adTrusts = PostResponse<ActiveDirectoryListModel>(GetControllerAction<ActiveDirectoryController>(a => a.AdTrustsAllList()), searchModel, ConstantSqlDbNames.InventoryDb);
+            // the back end's trusts list reads the role and organization from the query
+            var adTrusts = GetResponse<ActiveDirectoryListModel>(string.Format("{0}?ServerRoleId={1}&OrganizationId={2}", GetControllerAction<ActiveDirectoryController>(a => a.AdTrustsAllList()), searchModel.ServerRoleId, searchModel.OrganizationId), ConstantSqlDbNames.InventoryDb);
             return adTrusts.GenericResult;
         }
 
         public ActiveDirectoryModel GetActiveDirectoryTrustDetails(int adTrustId)
         {
-            var adTrustEdit = GetResponse<ActiveDirectoryModel>(string.Format("{0}?adTrustId={1}", GetControllerAction<ActiveDirectoryController>(a => a.AdTrustDetails()), adTrustId), ConstantSqlDbNames.InventoryDb);
+            var adTrustEdit = GetResponse<ActiveDirectoryModel>(new HcUriBuilder(BaseUri, GetControllerAction<ActiveDirectoryController>(a => a.AdTrustDetails())).AddParameter("activeDirectoryTrustId", adTrustId).Uri.ToString(), ConstantSqlDbNames.InventoryDb);
             return adTrustEdit.GenericResult;
         }
 
         public StatusModel DeleteActiveDirectoryTrust(int adTrustId)
         {
-            var adTrustDetail = GetResponse<StatusModel>(string.Format("{0}?adTrustId={1}", GetControllerAction<ActiveDirectoryController>(a => a.AdTrustDelete()), adTrustId), ConstantSqlDbNames.InventoryDb);
-            return adTrustDetail.GenericResult;
+            // a trust that organizations still use is refused (409)
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new HcUriBuilder(BaseUri, GetControllerAction<ActiveDirectoryController>(a => a.AdTrustDelete())).AddParameter("activeDirectoryTrustId", adTrustId));
         }
 
         public ActiveDirectoryTrustOrganizationListModel GetActiveDirectoryTrustOrganizations(int adTrustId)
         {
             // The trust organisations are fetched with a GET by id, while assigning them below is
             // a POST of the whole list model.
-            var adTrustOrganizations = GetResponse<ActiveDirectoryTrustOrganizationListModel>(string.Format("{0}?adTrustId={1}", GetControllerAction<ActiveDirectoryController>(a => a.AdTrustOrganizations()), adTrustId), ConstantSqlDbNames.InventoryDb);
+            var adTrustOrganizations = GetResponse<ActiveDirectoryTrustOrganizationListModel>(new HcUriBuilder(BaseUri, GetControllerAction<ActiveDirectoryController>(a => a.AdTrustOrganizations())).AddParameter("activeDirectoryTrustId", adTrustId).Uri.ToString(), ConstantSqlDbNames.InventoryDb);
             return adTrustOrganizations.GenericResult;
         }
 
@@ -92,23 +93,22 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The full list model is posted in one call, which both adds and removes trust
             // organisations, so the list sent should hold the complete intended assignment.
-            var result = PostResponse<StatusModel>(GetControllerAction<ActiveDirectoryController>(a => a.AdTrustOrgsAssign()), adTrustModel, ConstantSqlDbNames.InventoryDb);
-            return result.GenericResult;
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(BaseUri, GetControllerAction<ActiveDirectoryController>(a => a.AdTrustOrgsAssign())).AddParameter("activeDirectoryTrustId", adTrustModel.ActiveDirectoryTrustId), adTrustModel);
         }
 
         public ActiveDirectoryOrganizationsModel GetActiveDirectoryOrganizations(ActiveDirectoryOrganizationSearchModel model)
         {
-            var adOrganizations = PostResponse<ActiveDirectoryOrganizationsModel>(GetControllerAction<ActiveDirectoryController>(a => a.AdTrustOrgsAllList()), model, ConstantSqlDbNames.InventoryDb);
+            // the back end's organizations search reads the page and the name sought from the query
+            var adOrganizations = GetResponse<ActiveDirectoryOrganizationsModel>(string.Format("{0}?CurrentPage={1}&PageSize={2}&SystemName={3}", GetControllerAction<ActiveDirectoryController>(a => a.AdTrustOrgsAllList()), model.CurrentPage, model.PageSize, System.Web.HttpUtility.UrlEncode(model.SearchName ?? model.SystemName ?? string.Empty)), ConstantSqlDbNames.InventoryDb);
             return adOrganizations.GenericResult;
         }
 
         //OrganizationUnit
         public ActiveDirectorySubOuModel AddActiveDirectorySubOu(ActiveDirectorySubOuModel input)
         {
-            // The OU is created through the AdCreateOrg action, and the server returns the
-            // resulting model.
-            var model = PostResponse<ActiveDirectorySubOuModel>(GetControllerAction<ActiveDirectoryController>(a => a.AdCreateOrg()), input, ConstantSqlDbNames.InventoryDb);
-            return model.GenericResult;
+            // The OU is created through the AdCreateOrg action (the organization's id in its
+            // path); the outcome is the answer's status.
+            return SendStatus<ActiveDirectorySubOuModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(BaseUri, GetControllerAction<ActiveDirectoryController>(a => a.AdCreateOrg())).AddParameter("organizationId", input.OrganizationId), input);
         }
     }
 }

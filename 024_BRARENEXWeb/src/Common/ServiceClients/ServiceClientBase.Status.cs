@@ -22,7 +22,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <summary>
         /// Sends input (as JSON; no body when null) to the route and reads the answer as T, with
         /// IsSuccess from the answer's status. A refusal's reason is the ErrorDesc: the back end's
-        /// message, its model errors, or its plain text.
+        /// message, its model errors, its plain text or its model state's errors.
         /// </summary>
         protected T SendStatus<T>(HttpMethod method, HcUriBuilder route, object input = null) where T : StatusModel, new()
         {
@@ -38,10 +38,22 @@ namespace BRARENEX.Web.Common.ServiceClients
                     result.ErrorDesc = result.ErrorDesc
                                        ?? (answer is JObject && answer["Message"] != null ? (string)answer["Message"] : null)
                                        ?? (answer is JObject && answer["Errors"] is JArray ? string.Join(" ", answer["Errors"].Select(e => (string)e)) : null)
-                                       ?? (answer is JValue ? (string)answer : null);
+                                       ?? (answer is JValue ? (string)answer : null)
+                                       ?? ModelStateErrors(answer);
                 }
                 return result;
             }
+        }
+
+        /// <summary>
+        /// The errors of a model state the back end answered as it stands (each field with its
+        /// Errors' ErrorMessage), as one text; null when there are none.
+        /// </summary>
+        private static string ModelStateErrors(JToken answer)
+        {
+            var errors = (answer as JObject)?.Properties().Where(p => p.Value is JObject && p.Value["Errors"] is JArray)
+                .SelectMany(p => p.Value["Errors"].Select(e => (string)e["ErrorMessage"])).Where(e => !string.IsNullOrEmpty(e)).ToList();
+            return errors == null || errors.Count == 0 ? null : string.Join(" ", errors);
         }
 
         #endregion

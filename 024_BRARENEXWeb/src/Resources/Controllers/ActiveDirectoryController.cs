@@ -4,10 +4,9 @@ namespace BRARENEX.Web.Resources.Controllers
     /// Routes of the back end's directory settings (ActiveDirectoryController, prefix
     /// "active-directory") and directory organizations (OrganizationsController, prefix
     /// "organizations"), read through GetControllerAction: each method gives the route of one
-    /// action. The client adds the ids as query values; the back end reads a trust's id from the
-    /// path ("active-directory/trust/{activeDirectoryTrustId}", ".../{activeDirectoryTrustId}/organizations")
-    /// and an organization's from "sub-ous/{organizationId}" and
-    /// "organizations/{organizationId}/active-directory/sub-ou".
+    /// action. A trust's id goes in the path ("active-directory/trust/{activeDirectoryTrustId}",
+    /// ".../{activeDirectoryTrustId}/organizations"), as does an organization's ("sub-ous/{organizationId}",
+    /// "organizations/{organizationId}/active-directory/sub-ou").
     /// </summary>
     public class ActiveDirectoryController
     {
@@ -48,22 +47,22 @@ namespace BRARENEX.Web.Resources.Controllers
 
         public string AdTrustDetails()
         {
-            return "active-directory/trust";
+            return "active-directory/trust/{activeDirectoryTrustId}";
         }
 
         public string AdTrustDelete()
         {
-            return "active-directory/trust";
+            return "active-directory/trust/{activeDirectoryTrustId}";
         }
 
         public string AdTrustOrganizations()
         {
-            return "active-directory/trust/organizations";
+            return "active-directory/trust/{activeDirectoryTrustId}/organizations";
         }
 
         public string AdTrustOrgsAssign()
         {
-            return "active-directory/trust/organizations";
+            return "active-directory/trust/{activeDirectoryTrustId}/organizations";
         }
 
         public string AdTrustOrgsAllList()
@@ -73,7 +72,7 @@ namespace BRARENEX.Web.Resources.Controllers
 
         public string AdCreateOrg()
         {
-            return "organizations/active-directory/sub-ou";
+            return "organizations/{organizationId}/active-directory/sub-ou";
         }
     }
 }
