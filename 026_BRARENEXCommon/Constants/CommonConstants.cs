@@ -9,6 +9,15 @@ namespace BRARENEX.Common.Constants
         /// The Result of an Office 365 call that succeeded.
         /// </summary>
         public const string SuccessResult = "Success";
+        /// <summary>
+        /// The Result of an Office 365 subscription call that found nothing to act on.
+        /// </summary>
+        public const string SomethingWentWrongErrMsg = "Something went wrong.";
+        /// <summary>
+        /// The Result of an Office 365 subscription suspended by the system, or by the customer.
+        /// </summary>
+        public const string SubSystemSuspend = "The subscription was suspended by the system.";
+        public const string SubCustomerSuspend = "The subscription was suspended.";
         /// Marks a resource that is on all the managed data centers.
         public const string _ALLINONE = "ALLINONE";
 
@@ -164,6 +173,15 @@ namespace BRARENEX.Common.Constants
         public const string UnauthorisedApiUser = "The user may not change this server's settings.";
         public const string UnauthorisedApiUserCode = "UnauthorisedApiUser";
         public const string Success = "Success";
+        public const string Failure = "Failure";
+        public const string LogRotationNotFound = "The log rotation settings were not found.";
+        public const string LogRotationNotFoundCode = "LogRotationNotFound";
+        public const string RotateLogSuccessfull = "The websites' logs were rotated.";
+
+        /// <summary>
+        /// The folder of a web server's websites' log files ({0} the server's address, {1} its user).
+        /// </summary>
+        public const string GetWebSiteLogFiles = "/home/{1}/logs";
 
         /// <summary>
         /// The platform name of Linux servers, the folder of the panel's address files under a
