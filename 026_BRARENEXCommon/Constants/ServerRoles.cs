@@ -6,6 +6,11 @@ namespace BRARENEX.Common.Constants
     public enum ServerRoles
     {
         /// <summary>
+        /// No role: the settings are taken as given, not from a role kept.
+        /// </summary>
+        NotDefined = 0,
+
+        /// <summary>
         /// The central file server, whose share holds the websites' folders.
         /// </summary>
         CFS = 15

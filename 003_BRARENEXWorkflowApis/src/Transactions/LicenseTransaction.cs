@@ -1,5 +1,6 @@
 using System.Configuration;
 using System.Net.Http;
+using System.Collections.Generic;
 using System.Text;
 using BRARENEX.Workflow.Apis.Exceptions;
 using BRARENEX.Workflow.Apis.Models.License;
@@ -77,6 +78,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public LicenseDto GetMailServerInfo(DtoValueBase<string> mailServerType)
         {
             return Ask<LicenseDto>("mail-server-info", mailServerType);
+        }
+
+        /// <summary>
+        /// The modules the licence entitles the user to; a refusal entitles to none.
+        /// </summary>
+        public EntitlementsDto GetEntitlements(int userId)
+        {
+            var answer = Ask<EntitlementsDto>("entitlements", new { UserId = userId });
+            if (!answer.IsSuccess)
+            {
+                answer.Entitlements = new List<EntitlementDto>();
+            }
+            return answer;
         }
 
         #endregion

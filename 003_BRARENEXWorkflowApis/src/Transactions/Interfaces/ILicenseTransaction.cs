@@ -24,6 +24,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         LicenseDto GetMailServerInfo(DtoValueBase<string> mailServerType);
 
         /// <summary>
+        /// The modules the licence entitles the user to (none when the licence service refuses).
+        /// </summary>
+        EntitlementsDto GetEntitlements(int userId);
+
+        /// <summary>
         /// Refuses (throws) unless the pool's licence holds the service.
         /// </summary>
         void CheckServiceAdded(int poolId, int service);
