@@ -103,8 +103,6 @@ namespace BRARENEX.Stubs.ExchangeAgent
         public StatusPDto CheckConnectivity(ExchangeSettingsPDto settings) =>
             string.IsNullOrEmpty(settings.DomainController) ? Status(false, "No domain controller given") : Status(true, "Connected to " + settings.HostName);
 
-        public DomainControllerListPDto GetDomainControllers(ExchangeSettingsPDto settings) => new DomainControllerListPDto();
-
         public StatusPDto CreateVirtualOrganization(ExchangeOrganizationPDto orgInfo)
         {
             lock (_recipients)
@@ -753,10 +751,6 @@ namespace BRARENEX.Stubs.ExchangeAgent
 
         public ExchangeRecipientListPDto GetPublicFolderMailboxesEx(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("GetPublicFolderMailboxesEx is not kept by the Exchange stand-in");
         public StatusPDto CheckPublicFolderExists(OrganizationalUnitPDto orgUnitPDto) => throw new NotSupportedException("CheckPublicFolderExists is not kept by the Exchange stand-in");
-        public ExchangeServerListPDto GetClientAccessServers(ExchangeSettingsPDto exchangeSettingsPDto) => throw new NotSupportedException("GetClientAccessServers is not kept by the Exchange stand-in");
-        public ExchangeServerListPDto GetExchangeServers(ExchangeSettingsPDto exchangeSettingsPDto) => throw new NotSupportedException("GetExchangeServers is not kept by the Exchange stand-in");
-        public ExchangeServerListPDto GetMailboxServers(ExchangeSettingsPDto exchangeSettingsPDto) => throw new NotSupportedException("GetMailboxServers is not kept by the Exchange stand-in");
-        public ExchangeServerListPDto GetPublicFolderServers(ExchangeSettingsPDto exchangeSettingsPDto) => throw new NotSupportedException("GetPublicFolderServers is not kept by the Exchange stand-in");
         public StatusPDto ImportOrganizationMailDomain(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("ImportOrganizationMailDomain is not kept by the Exchange stand-in");
         public StatusPDto DeleteMailDomainRecipients(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("DeleteMailDomainRecipients is not kept by the Exchange stand-in");
         public ExchangeMailboxDetailsPDto GetDisabledMailboxDetails(ExchangeMailboxSettingsPDto mailboxInfo) => throw new NotSupportedException("GetDisabledMailboxDetails is not kept by the Exchange stand-in");

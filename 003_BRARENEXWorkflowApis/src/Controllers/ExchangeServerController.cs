@@ -7,14 +7,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
     using System.Net.Http;
     using System.Web.Http;
 
-    using Autofac.Integration.WebApi;
-
     using AutoMapper;
 
     using BRARENEX.Common.Constants;
     using BRARENEX.Common.Helpers.Extensions;
     using BRARENEX.Common.Logging;
     using BRARENEX.Workflow.Apis.Attributes.Filters;
+    using BRARENEX.Workflow.Apis.Exceptions;
+    using BRARENEX.Workflow.Apis.Helpers;
     using BRARENEX.Workflow.Apis.Models.ExchangeServer;
     using BRARENEX.Workflow.Apis.Models.Servers;
     using BRARENEX.Workflow.Apis.Models.Shared;
@@ -48,7 +48,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // given, not a stored role, whatever the client sent.
                 exchangeSettings.ServerRoleId = (int)ServerRoles.NotDefined;
 
-                var exchangeConnectResult = this._exchangeServerTransaction.TestServerMailboxDatabaseSetting(exchangeSettings);
+                var exchangeConnectResult = this._exchangeServerTransaction.CheckExchangeServerConnectivity(exchangeSettings);
 
                 return HttpResponses.Ok(exchangeConnectResult);
             }
@@ -81,7 +81,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // controllers.
                 exchangeSettings.ServerRoleId = (int)ServerRoles.NotDefined;
 
-                var cmdletOutput = this._exchangeServerTransaction.GetAdServerSettings(exchangeSettings);
+                var cmdletOutput = this._exchangeServerTransaction.GetExchangeDomainControllers(exchangeSettings);
 
                 return HttpResponses.Ok(cmdletOutput);
             }
@@ -142,7 +142,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // public-folder servers.
                 exchangeSettings.ServerRoleId = (int)ServerRoles.NotDefined;
 
-                var cmdletOutput = this._exchangeServerTransaction.GetPublicFolderServers(exchangeSettings);
+                var cmdletOutput = this._exchangeServerTransaction.GetExchangePublicFolderServers(exchangeSettings);
 
                 return HttpResponses.Ok(cmdletOutput);
             }

@@ -21,7 +21,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// and the bindings the roles are reached by; the usage summaries, restart and .NET versions come
     /// from the server's agents through the endpoints transaction.
     /// </summary>
-    public class ServersTransaction : TransactionBase, IServersTransaction
+    public partial class ServersTransaction : TransactionBase, IServersTransaction
     {
         #region Properties
 

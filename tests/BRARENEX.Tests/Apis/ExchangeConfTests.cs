@@ -206,6 +206,31 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task The_Exchange_servers_are_asked_of_the_agent_and_the_role_settings_refused_behind_the_licence()
+        {
+            var servers = await _server.Ok(HttpMethod.Get, "exchange-server/" + _roleId + "/mbx-servers");
+            Assert.Equal("ex1.corp.example", (string)servers["ExchangeServers"].Single()["HostName"]);
+            var settings = new JObject { ["ServerIp"] = "127.0.0.1", ["Host"] = "ex1.corp.example", ["User"] = "administrator", ["Password"] = "Secret-1", ["DomainController"] = "dc1.corp.example" };
+            var controllers = await _server.Ok(HttpMethod.Post, "exchange-server/domaincontrollers", settings);
+            Assert.Equal("dc1.corp.example", (string)controllers["DomainControllers"].Single()["Fqdn"]);
+            settings["DomainController"] = "";
+            Assert.Equal("No domain controller given", (string)(await _server.Ok(HttpMethod.Post, "exchange-server/connect", settings))["Message"]);
+            Assert.Equal(HttpStatusCode.Unauthorized, (await _server.Send(HttpMethod.Post, "exchange-server/servers", new JObject { ["ServerIp"] = "10.255.255.1" })).Status);
+
+            var licenceService = new BRARENEX.Stubs.LicenseService.LicenseServiceStandIn("http://127.0.0.1:18592/");
+            licenceService.Start();
+            try
+            {
+                Assert.Equal(HttpStatusCode.Unauthorized, (await _server.Send(HttpMethod.Get, "exchange-server/" + _roleId + "/server-settings")).Status);
+                Assert.StartsWith("entitlements ", licenceService.Requests.Last());
+            }
+            finally
+            {
+                licenceService.Stop();
+            }
+        }
+
+        [Fact]
         public async Task A_journal_rule_and_a_disclaimer_are_set_up_switched_listed_and_deleted()
         {
             int organizationId = await Organization("fabrikam", "fabrikam.example");

@@ -22,5 +22,10 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// </summary>
         public bool WebRole { get; set; } = true;
         public string ParentOU { get; set; }
+
+        /// <summary>
+        /// The Exchange role kept whose settings these are (ServerRoles.NotDefined: the settings as given).
+        /// </summary>
+        public int ServerRoleId { get; set; }
     }
 }

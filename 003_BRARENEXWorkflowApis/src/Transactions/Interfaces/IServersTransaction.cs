@@ -82,6 +82,12 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         ServerRoleDto GetServerRoleDetails(int serverRoleId);
 
+        /// <summary>
+        /// The settings of the Exchange role kept under the id (its passwords left out), read for
+        /// a signed-in user; null when there is no such role or no user.
+        /// </summary>
+        IEnumerable<ServerSettingDto> GetServerSettingListEx(int serverRoleId, int userId);
+
         StatusDto UpdateServerCredentials(ServerUpdateDto updateServerDto);
 
         string GetRoleNameByRoleId(int userId, int roleId);

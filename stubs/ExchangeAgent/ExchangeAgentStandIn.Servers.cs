@@ -1,0 +1,57 @@
+// Stand-in for the Exchange server provisioning agent, its servers: the one Exchange server it stands for (the host it is
+// asked at, on the machine it runs on), a mailbox, client access and public folder server at once, with Outlook Anywhere
+// enabled when it is kept for that host; the domain controller it is told to use.
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using BRARENEX.Common.Provisioning.Dtos.Exchange;
+
+namespace BRARENEX.Stubs.ExchangeAgent
+{
+    public partial class ExchangeAgentStandIn
+    {
+        #region Servers
+
+        public DomainControllerListPDto GetDomainControllers(ExchangeSettingsPDto settings)
+        {
+            var answer = new DomainControllerListPDto();
+            if (!string.IsNullOrEmpty(settings.DomainController))
+                answer.DomainControllers.Add(new DomainControllerPDto { Name = settings.DomainController.Split('.')[0], Fqdn = settings.DomainController });
+            return answer;
+        }
+
+        public ExchangeServerListPDto GetExchangeServers(ExchangeSettingsPDto settings) => Servers(settings);
+
+        public ExchangeServerListPDto GetMailboxServers(ExchangeSettingsPDto settings) => Servers(settings);
+
+        public ExchangeServerListPDto GetClientAccessServers(ExchangeSettingsPDto settings) => Servers(settings);
+
+        public ExchangeServerListPDto GetPublicFolderServers(ExchangeSettingsPDto settings) => Servers(settings);
+
+        private ExchangeServerListPDto Servers(ExchangeSettingsPDto settings)
+        {
+            var name = string.IsNullOrEmpty(settings.HostName) ? Environment.MachineName : settings.HostName;
+            var address = Dns.GetHostAddresses(Dns.GetHostName()).FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork);
+            lock (_recipients)
+            {
+                var answer = new ExchangeServerListPDto();
+                answer.ExchangeServers.Add(new ExchangeServerPDto
+                {
+                    Name = name.Split('.')[0],
+                    Fqdn = name,
+                    HostName = name,
+                    Domain = name.Contains('.') ? name.Substring(name.IndexOf('.') + 1) : null,
+                    IpAddress = address?.ToString(),
+                    IsMailboxServer = "True",
+                    IsClientAccessServer = "True",
+                    IsPublicFolderServer = "True",
+                    OutLookAnywhereEnabled = _outlookAnywhere.ContainsKey(name)
+                });
+                return answer;
+            }
+        }
+
+        #endregion
+    }
+}
