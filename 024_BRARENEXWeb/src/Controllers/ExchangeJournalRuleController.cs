@@ -45,6 +45,7 @@ namespace BRARENEX.Web.Controllers
             ExchangeJournalRuleModel model = new ExchangeJournalRuleModel();
             
             model.OrganizationId = organizationId;
+            ViewBag.Resources = ResourceList();
             return View(model);
         }
 
@@ -59,7 +60,17 @@ namespace BRARENEX.Web.Controllers
 
                 return RedirectToAction("Index", new { organizationId = model.OrganizationId });
             }
+            ViewBag.Resources = ResourceList();
             return View(model);
+        }
+
+        /// <summary>
+        /// The resources a journal rule can be set up for, as the back end lists them.
+        /// </summary>
+        private static SelectList ResourceList()
+        {
+            var resources = new ResourceServiceClient().GetAllResources(new BRARENEX.Web.Models.Resource.ResourceSearchModel())?.Resources ?? new List<BRARENEX.Web.Models.Resource.ResourceModel>();
+            return new SelectList(resources, "ResourceId", "DisplayName");
         }
 
 
@@ -75,7 +86,9 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult EnDisableJournalRule(int journalRuleId, bool isEnabled, int organizationId)
         {
-            _exchangeJournalRuleServiceClient.EnableDisableExchangeJournalRule(new ExchangeJournalRuleModel { OrganizationId = organizationId, EnableJournalRule = isEnabled });
+            // the back end switches the rule by the resource it is set up for
+            var rule = _exchangeJournalRuleServiceClient.GetAllExchangeJournalRules(new ExchangeJournalRuleSearchModel { OrganizationId = organizationId })?.JournalRules?.FirstOrDefault(r => r.JournalMailboxId == journalRuleId);
+            _exchangeJournalRuleServiceClient.EnableDisableExchangeJournalRule(new ExchangeJournalRuleModel { OrganizationId = organizationId, EnableJournalRule = isEnabled, IsEnabled = isEnabled, ResourceId = rule?.ResourceId ?? 0 });
             return RedirectToAction("Index", new { organizationId = organizationId });
         }
 

@@ -20,6 +20,11 @@ namespace BRARENEX.Web.Models.Exchange
         public int JournalMailboxId { get; set; }
 
         /// <summary>
+        ///     The resource the rule is set up for (the back end refuses one it does not hold)
+        /// </summary>
+        public int ResourceId { get; set; }
+
+        /// <summary>
         ///     The Mailbox Journaling mailbox
         /// </summary>
         [LocalizedRequired("add-journalrule", "JS4")]
