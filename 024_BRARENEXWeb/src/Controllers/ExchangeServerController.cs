@@ -8,7 +8,6 @@ using System.Web;
 using System.Web.SessionState;
 using BRARENEX.Web.Common.Utils;
 using BRARENEX.Web.Models;
-using Resources;
 using BRARENEX.Common.Constants;
 
 using BRARENEX.Web.Common.Utils.Exchange;

@@ -188,6 +188,21 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// Every server with each role it holds (one row a role, ServerTypeId the role's id).
+        /// </summary>
+        public IList<BRARENEX.Web.Models.Firewalls> GetServers()
+        {
+            var servers = GetAllServers(new ServersSearchModel { ConfiguredOnly = false, CurrentPage = 1, PageSize = 1000 })?.Servers ?? new List<ServerModel>();
+            return servers.SelectMany(server => GetServerRoleTypes(server.ServerId).Select(role => new BRARENEX.Web.Models.Firewalls
+            {
+                ServerId = server.ServerId,
+                ServerName = server.SystemName,
+                ServerIP = server.ServerIp,
+                ServerTypeId = role.RoleId
+            })).ToList();
+        }
+
+        /// <summary>
         /// The roles the server holds (those of its role list with a server role of their own),
         /// each naming the catalogue role it is in SelectedRoleId.
         /// </summary>
