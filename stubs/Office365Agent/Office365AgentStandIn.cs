@@ -1,8 +1,9 @@
 // Stand-in for the Office 365 provisioning agent (the agent behind IOffice365Service that WinOffice365Endpoint calls
 // over WCF, which reaches the partner service and the customers' tenants). It keeps the tenants (customers) it adds,
 // each with its subscriptions (offer, number of licences, active or suspended) and its users (password, licences
-// held, no more of a subscription than its quantity) and its Skype Online settings (privacy, meeting, push
-// notifications, federation with its allowed and blocked domains), in memory and answers from them; the
+// held, no more of a subscription than its quantity, audio and video disabled or not, the Skype Online policies
+// granted) and its Skype Online settings (privacy, meeting, push notifications, federation with its allowed and
+// blocked domains), in memory and answers from them; the
 // partner's catalogue of offers is the host's setting Office365Offers. No Microsoft service is reached. Operations no
 // job calls are refused.
 using System;
@@ -40,6 +41,11 @@ namespace BRARENEX.Stubs.Office365Agent
             public string DisplayName { get; set; }
             public string Password { get; set; }
             public HashSet<string> Licences { get; } = new HashSet<string>();
+            public bool AudioVideoDisabled { get; set; }
+            /// <summary>
+            /// The Skype Online policy granted of each kind (Voice, DialPlan, Conferencing, …); none: the global one.
+            /// </summary>
+            public Dictionary<string, string> Policies { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -114,6 +120,32 @@ namespace BRARENEX.Stubs.Office365Agent
             }
         }
 
+        /// <summary>
+        /// The user of the tenant, or null when the tenant has none of that name.
+        /// </summary>
+        private User SkypeUserOf(string customerId, string userPrincipalName)
+        {
+            return CustomerOf(customerId).Users.TryGetValue(userPrincipalName ?? string.Empty, out var user) ? user : null;
+        }
+
+        /// <summary>
+        /// Grants the user the policy of the kind named; no name puts the user back on the global policy.
+        /// </summary>
+        private StatusPDto Grant(SkypeOnlineUserPolicyPDto userPolicy, string kind)
+        {
+            lock (_tenants)
+            {
+                var user = SkypeUserOf(userPolicy.CustomerId, userPolicy.UserPrincipalName);
+                if (user == null)
+                    return Status(false, "There is no user " + userPolicy.UserPrincipalName + ".");
+                if (string.IsNullOrWhiteSpace(userPolicy.PolicyName))
+                    user.Policies.Remove(kind);
+                else
+                    user.Policies[kind] = userPolicy.PolicyName;
+                return Status(true, null);
+            }
+        }
+
         private static StatusPDto Federate(HashSet<string> domains, string domain, bool add)
         {
             if (string.IsNullOrWhiteSpace(domain))
@@ -129,7 +161,24 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<SkypeOnlinePolicyListPDto> GetBroadcastMeetingPoliciesAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(GetBroadcastMeetingPolicies(userPolicy));
         public SkypeOnlinePolicyListPDto GetOnlineDialOutPolicies(SkypeOnlineUserPolicyPDto userPolicy) => throw new NotSupportedException("GetOnlineDialOutPolicies is not kept by the Office 365 stand-in");
         public Task<SkypeOnlinePolicyListPDto> GetOnlineDialOutPoliciesAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(GetOnlineDialOutPolicies(userPolicy));
-        public SkypeOnlineUserPoliciesListPDto GetSkypeOnlineUserPolicies(SkypeOnlineUserPolicyPDto userPolicy) => throw new NotSupportedException("GetSkypeOnlineUserPolicies is not kept by the Office 365 stand-in");
+        public SkypeOnlineUserPoliciesListPDto GetSkypeOnlineUserPolicies(SkypeOnlineUserPolicyPDto userPolicy)
+        {
+            lock (_tenants)
+            {
+                var tenant = CustomerOf(userPolicy.CustomerId);
+                SkypeOnlinePolicyListPDto Granted(string kind) => new SkypeOnlinePolicyListPDto
+                {
+                    Policies = tenant.Users.Values.Select(u => u.Policies.TryGetValue(kind, out var name) ? name : null).Where(n => n != null)
+                        .Distinct(StringComparer.OrdinalIgnoreCase).OrderBy(n => n).Select(n => new SkypeOnlinePolicyPDto { Name = n, DisplayName = n }).ToList()
+                };
+                return new SkypeOnlineUserPoliciesListPDto
+                {
+                    VoicePolicies = Granted("Voice"), DialPlanPolicies = Granted("DialPlan"), ConferencingPolicies = Granted("Conferencing"),
+                    ExternalAccessPolicies = Granted("ExternalAccess"), ArchivingPolicies = Granted("Archiving"), LocationPolicies = Granted("Location"),
+                    ClientPolicies = Granted("Client"), MobilityPolicies = Granted("Mobility")
+                };
+            }
+        }
         public Task<SkypeOnlineUserPoliciesListPDto> GetSkypeOnlineUserPoliciesAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(GetSkypeOnlineUserPolicies(userPolicy));
         public StatusPDto CreateExchangeMigrationEndpoint(ExchangeSettingsPDto cred, ExchangeMigrationEndpointPDto endpointInfo) => throw new NotSupportedException("CreateExchangeMigrationEndpoint is not kept by the Office 365 stand-in");
         public Task<StatusPDto> CreateExchangeMigrationEndpointAsync(ExchangeSettingsPDto cred, ExchangeMigrationEndpointPDto endpointInfo) => Task.FromResult(CreateExchangeMigrationEndpoint(cred, endpointInfo));
@@ -682,11 +731,44 @@ namespace BRARENEX.Stubs.Office365Agent
                 return CustomerOf(settings.CustomerId).Push ?? new SkypeOnlinePushNotificationConfigPDto { CustomerId = settings.CustomerId };
         }
         public Task<SkypeOnlinePushNotificationConfigPDto> GetTenantPushNotificationServiceStatusAsync(SkypeOnlineSettingsPDto settings) => Task.FromResult(GetTenantPushNotificationServiceStatus(settings));
-        public StatusPDto UpdateUserAudioVideoStatus(SkypeOnlineUserAudioVideoSettingsPDto settings) => throw new NotSupportedException("UpdateUserAudioVideoStatus is not kept by the Office 365 stand-in");
+        public StatusPDto UpdateUserAudioVideoStatus(SkypeOnlineUserAudioVideoSettingsPDto settings)
+        {
+            lock (_tenants)
+            {
+                var user = SkypeUserOf(settings.CustomerId, settings.UserPrincipalName);
+                if (user == null)
+                    return Status(false, "There is no user " + settings.UserPrincipalName + ".");
+                user.AudioVideoDisabled = settings.AudioVideoDisabled;
+                return Status(true, null);
+            }
+        }
         public Task<StatusPDto> UpdateUserAudioVideoStatusAsync(SkypeOnlineUserAudioVideoSettingsPDto settings) => Task.FromResult(UpdateUserAudioVideoStatus(settings));
-        public SkypeOnlineUserAudioVideoSettingsPDto GetUserAudioVideoStatus(SkypeOnlineUserAudioVideoSettingsPDto settings) => throw new NotSupportedException("GetUserAudioVideoStatus is not kept by the Office 365 stand-in");
+        public SkypeOnlineUserAudioVideoSettingsPDto GetUserAudioVideoStatus(SkypeOnlineUserAudioVideoSettingsPDto settings)
+        {
+            lock (_tenants)
+            {
+                var user = UserOf(CustomerOf(settings.CustomerId), settings.UserPrincipalName);
+                return new SkypeOnlineUserAudioVideoSettingsPDto { CustomerId = settings.CustomerId, UserPrincipalName = settings.UserPrincipalName, AudioVideoDisabled = user.AudioVideoDisabled };
+            }
+        }
         public Task<SkypeOnlineUserAudioVideoSettingsPDto> GetUserAudioVideoStatusAsync(SkypeOnlineUserAudioVideoSettingsPDto settings) => Task.FromResult(GetUserAudioVideoStatus(settings));
-        public SkypeOnlineUserDetailsPDto GetSkypeUserDetails(SkypeOnlineUserPDto settings) => throw new NotSupportedException("GetSkypeUserDetails is not kept by the Office 365 stand-in");
+        public SkypeOnlineUserDetailsPDto GetSkypeUserDetails(SkypeOnlineUserPDto settings)
+        {
+            lock (_tenants)
+            {
+                var user = UserOf(CustomerOf(settings.CustomerId), settings.UserPrincipalName);
+                string Policy(string kind) => user.Policies.TryGetValue(kind, out var name) ? name : null;
+                return new SkypeOnlineUserDetailsPDto
+                {
+                    UserPrincipalName = settings.UserPrincipalName,
+                    SipAddress = "sip:" + settings.UserPrincipalName,
+                    AudioVideoDisabled = user.AudioVideoDisabled,
+                    VoicePolicy = Policy("Voice"), DialPlan = Policy("DialPlan"), ConferencingPolicy = Policy("Conferencing"),
+                    ExternalAccessPolicy = Policy("ExternalAccess"), ArchivingPolicy = Policy("Archiving"), LocationPolicy = Policy("Location"),
+                    ClientPolicy = Policy("Client"), MobilityPolicy = Policy("Mobility")
+                };
+            }
+        }
         public Task<SkypeOnlineUserDetailsPDto> GetSkypeUserDetailsAsync(SkypeOnlineUserPDto settings) => Task.FromResult(GetSkypeUserDetails(settings));
         public StatusPDto AddAllowedFederatedDomain(SkypeOnlineFederatedDomainPDto domain)
         {
@@ -734,21 +816,21 @@ namespace BRARENEX.Stubs.Office365Agent
             }
         }
         public Task<StatusPDto> UpdateFederationSettingsAsync(SkypeOnlineFederationSettingsPDto settings) => Task.FromResult(UpdateFederationSettings(settings));
-        public StatusPDto AssignVoicePolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => throw new NotSupportedException("AssignVoicePolicyToUser is not kept by the Office 365 stand-in");
+        public StatusPDto AssignVoicePolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => Grant(userPolicy, "Voice");
         public Task<StatusPDto> AssignVoicePolicyToUserAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(AssignVoicePolicyToUser(userPolicy));
-        public StatusPDto AssignDialPlanPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => throw new NotSupportedException("AssignDialPlanPolicyToUser is not kept by the Office 365 stand-in");
+        public StatusPDto AssignDialPlanPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => Grant(userPolicy, "DialPlan");
         public Task<StatusPDto> AssignDialPlanPolicyToUserAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(AssignDialPlanPolicyToUser(userPolicy));
-        public StatusPDto AssignConferencingPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => throw new NotSupportedException("AssignConferencingPolicyToUser is not kept by the Office 365 stand-in");
+        public StatusPDto AssignConferencingPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => Grant(userPolicy, "Conferencing");
         public Task<StatusPDto> AssignConferencingPolicyToUserAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(AssignConferencingPolicyToUser(userPolicy));
-        public StatusPDto AssignExternalAccessPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => throw new NotSupportedException("AssignExternalAccessPolicyToUser is not kept by the Office 365 stand-in");
+        public StatusPDto AssignExternalAccessPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => Grant(userPolicy, "ExternalAccess");
         public Task<StatusPDto> AssignExternalAccessPolicyToUserAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(AssignExternalAccessPolicyToUser(userPolicy));
-        public StatusPDto AssignArchivingPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => throw new NotSupportedException("AssignArchivingPolicyToUser is not kept by the Office 365 stand-in");
+        public StatusPDto AssignArchivingPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => Grant(userPolicy, "Archiving");
         public Task<StatusPDto> AssignArchivingPolicyToUserAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(AssignArchivingPolicyToUser(userPolicy));
-        public StatusPDto AssignLocationPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => throw new NotSupportedException("AssignLocationPolicyToUser is not kept by the Office 365 stand-in");
+        public StatusPDto AssignLocationPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => Grant(userPolicy, "Location");
         public Task<StatusPDto> AssignLocationPolicyToUserAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(AssignLocationPolicyToUser(userPolicy));
-        public StatusPDto AssignClientPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => throw new NotSupportedException("AssignClientPolicyToUser is not kept by the Office 365 stand-in");
+        public StatusPDto AssignClientPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => Grant(userPolicy, "Client");
         public Task<StatusPDto> AssignClientPolicyToUserAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(AssignClientPolicyToUser(userPolicy));
-        public StatusPDto AssignMobilityPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => throw new NotSupportedException("AssignMobilityPolicyToUser is not kept by the Office 365 stand-in");
+        public StatusPDto AssignMobilityPolicyToUser(SkypeOnlineUserPolicyPDto userPolicy) => Grant(userPolicy, "Mobility");
         public Task<StatusPDto> AssignMobilityPolicyToUserAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(AssignMobilityPolicyToUser(userPolicy));
         public SkypeOnlinePolicyListPDto GetConferencingPolicies(SkypeOnlineUserPolicyPDto userPolicy) => throw new NotSupportedException("GetConferencingPolicies is not kept by the Office 365 stand-in");
         public Task<SkypeOnlinePolicyListPDto> GetConferencingPoliciesAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(GetConferencingPolicies(userPolicy));

@@ -583,7 +583,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetUserAudioVideoStatus(int organizationId, int o365UserId, SkypeOnlineUserAudioVideoSettingsDto userAudioVideoSettingsDto)
         {
             if (O365User(organizationId, o365UserId) == null) return NotFound(Messages.Office365UserNotFound);
-            var response = _iSkypeUserTransaction.GetUserAudioVideoStatus(userAudioVideoSettingsDto ?? new SkypeOnlineUserAudioVideoSettingsDto());
+            userAudioVideoSettingsDto = userAudioVideoSettingsDto ?? new SkypeOnlineUserAudioVideoSettingsDto();
+            userAudioVideoSettingsDto.OrganizationId = organizationId;
+            userAudioVideoSettingsDto.UserId = o365UserId;
+            var response = _iSkypeUserTransaction.GetUserAudioVideoStatus(userAudioVideoSettingsDto);
             return ResponseMessage(response);
         }
 
@@ -602,6 +605,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateUserAudioVideoStatus(int organizationId, int o365UserId, SkypeOnlineUserAudioVideoSettingsDto userAudioVideoSettingsDto)
         {
             if (O365User(organizationId, o365UserId) == null) return NotFound(Messages.Office365UserNotFound);
+            userAudioVideoSettingsDto.OrganizationId = organizationId;
+            userAudioVideoSettingsDto.UserId = o365UserId;
             var response = _iSkypeUserTransaction.UpdateUserAudioVideoStatus(userAudioVideoSettingsDto);
             return ResponseMessage(response);
         }

@@ -103,7 +103,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// Calls Office 365 about the Office 365 organization's tenant (its customer id), through the Office 365 endpoint
         /// of its role with the role's partner account.
         /// </summary>
-        private T Office365Tenant<T>(int organizationId, Func<IOffice365Endpoint, Office365CspSettingsPDto, string, T> call)
+        internal T Office365Tenant<T>(int organizationId, Func<IOffice365Endpoint, Office365CspSettingsPDto, string, T> call)
         {
             Organization organization;
             using (var scope = new UnitOfWorkScope())

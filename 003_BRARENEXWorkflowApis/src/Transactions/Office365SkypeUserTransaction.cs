@@ -2,12 +2,10 @@ using BRARENEX.Common.Hooks.Interfaces;
 using BRARENEX.DAL.Core;
 using BRARENEX.Workflow.Apis.Commands.Office365;
 using BRARENEX.Workflow.Apis.Commands.Office365Skype;
-using BRARENEX.Workflow.Apis.Common.Helpers;
 using BRARENEX.Workflow.Apis.Constants;
 using BRARENEX.Workflow.Apis.Models.Office365Skype;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Transactions.Interfaces.Hooks.Licensing;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {

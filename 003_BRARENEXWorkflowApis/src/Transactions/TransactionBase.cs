@@ -54,6 +54,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         protected SkypeEndpointService ObjSkypeEndpointService { get; } = new SkypeEndpointService();
         protected SkypeEndpointService ObjSFBEndpointService => ObjSkypeEndpointService;
 
+        // The Office 365 tenants' PowerShell commands (Skype Online users): posted to the authenticated
+        // endpoint with the settings they run with.
+        protected Commands.Office365.AuthEndpoint AuthEndpoint { get; } = new Commands.Office365.AuthEndpoint();
+        protected Commands.Office365.PsSettings PsSettings { get; } = new Commands.Office365.PsSettings();
+
         /// <summary>
         /// A unit of work for the transactions that read through Uow.FindBy&lt;T&gt;(…): each read
         /// runs in the current scope or a short one of its own, so nothing is left to dispose.

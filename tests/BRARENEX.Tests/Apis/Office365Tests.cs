@@ -227,6 +227,30 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_users_Skype_Online_policy_is_granted_audio_and_video_disabled_and_shown_and_an_unknown_user_refused()
+        {
+            var (organizationId, subscriptionId) = await TenantWithSubscription("fourthcoffee", 1);
+            int userId = (int)(await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/users", User(organizationId, "fourthcoffee", "alice", subscriptionId)))["O365UserId"];
+            string user = "office365/" + organizationId + "/users/" + userId;
+
+            await _server.Ok(HttpMethod.Put, user + "/voice-policy", new JObject { ["UserName"] = "alice", ["PolicyName"] = "Tag:InternationalCallsAllowed" });
+            await _server.Ok(HttpMethod.Put, user + "/audio-video-status", new JObject { ["UserName"] = "alice", ["AudioVideoDisabled"] = true });
+            var held = _office365.Tenants.Values.Single().Users["alice@fourthcoffee.onmicrosoft.com"];
+            Assert.Equal("Tag:InternationalCallsAllowed", held.Policies["Voice"]);
+            Assert.True(held.AudioVideoDisabled);
+
+            var details = await _server.Ok(HttpMethod.Get, user + "/skype");
+            Assert.Equal("sip:alice@fourthcoffee.onmicrosoft.com", (string)details["SipAddress"]);
+            Assert.Equal("Tag:InternationalCallsAllowed", (string)details["VoicePolicy"]);
+            Assert.True((bool)(await _server.Ok(HttpMethod.Get, user + "/audio-video-status"))["AudioVideoDisabled"]);
+            var policies = await _server.Ok(HttpMethod.Get, "office365/organizations/" + organizationId + "/user-policies?UserId=" + userId);
+            Assert.Equal("Tag:InternationalCallsAllowed", (string)policies["VoicePolicies"]["Policies"].Single()["Name"]);
+
+            var (status, _) = await _server.Send(HttpMethod.Put, "office365/" + organizationId + "/users/999999/voice-policy", new JObject { ["UserName"] = "alice", ["PolicyName"] = "Tag:InternationalCallsAllowed" });
+            Assert.Equal(HttpStatusCode.NotFound, status);
+        }
+
+        [Fact]
         public async Task A_tenants_kept_Skype_Online_settings_are_changed_in_Office_365_and_its_federated_domains_kept()
         {
             int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("fourthcoffee", "fourthcoffee")))["OrganizationId"];

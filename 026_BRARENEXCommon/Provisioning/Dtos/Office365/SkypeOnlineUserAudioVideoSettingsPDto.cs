@@ -5,5 +5,16 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
     [DataContract]
     public class SkypeOnlineUserAudioVideoSettingsPDto
     {
+        [DataMember]
+        public Office365CspSettingsPDto Settings { get; set; }
+
+        [DataMember]
+        public string CustomerId { get; set; }
+
+        [DataMember]
+        public string UserPrincipalName { get; set; }
+
+        [DataMember]
+        public bool AudioVideoDisabled { get; set; }
     }
 }

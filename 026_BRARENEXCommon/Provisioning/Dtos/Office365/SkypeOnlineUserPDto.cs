@@ -5,5 +5,13 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
     [DataContract]
     public class SkypeOnlineUserPDto
     {
+        [DataMember]
+        public Office365CspSettingsPDto Settings { get; set; }
+
+        [DataMember]
+        public string CustomerId { get; set; }
+
+        [DataMember]
+        public string UserPrincipalName { get; set; }
     }
 }
