@@ -37,7 +37,7 @@ using System.Xml.Serialization;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
-    public class TransactionBase
+    public class TransactionBase : IDisposable
     {
         protected string _transectionName;
         protected IErrorLogTransaction _logger;
@@ -65,11 +65,66 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         protected UnitOfWork Uow => new UnitOfWork();
 
+        private UnitOfWork _unitOfWorkOfLife;
+
+        /// <summary>
+        /// The unit of work of the transactions that hold one for their lifetime (_uow.Repo&lt;T&gt;(),
+        /// _uow.Save()): opened on first use, ended with the transaction (what was not saved is rolled back).
+        /// </summary>
+        protected UnitOfWork _uow => _unitOfWorkOfLife ?? (_unitOfWorkOfLife = new UnitOfWork());
+
+        void IDisposable.Dispose()
+        {
+            _unitOfWorkOfLife?.Dispose();
+            _unitOfWorkOfLife = null;
+        }
+
+        /// <summary>
+        /// The shared log, which the transactions write their structured entries to (Logger.Log(log)).
+        /// </summary>
+        protected static BRARENEX.Workflow.Apis.Helpers.Logger Logger { get; } = new BRARENEX.Workflow.Apis.Helpers.Logger();
+
+        /// <summary>
+        /// Names the transaction and the call a structured log entry is written for.
+        /// </summary>
+        protected void UpdateLogger(string methodName, LogDto log)
+        {
+            log.Source = _transectionName;
+            log.Method = methodName;
+        }
+
         /// <summary>
         /// The unit of work the caller has opened (the innermost live UnitOfWorkScope), which the
         /// transactions read and write through as _Request.
         /// </summary>
         protected UnitOfWorkScope _Request => UnitOfWorkScope.Current;
+
+        /// <summary>
+        /// The lines gathered about the portal service call this transaction serves (UtilityWrite.LogPortalService).
+        /// </summary>
+        protected LogLine LogLine { get; } = new LogLine();
+
+        /// <summary>
+        /// The request this transaction serves, named in its log lines.
+        /// </summary>
+        protected string ControllerContext => System.Web.HttpContext.Current?.Request.RawUrl;
+
+        /// <summary>
+        /// The culture of the request this transaction serves (its language's templates, formats).
+        /// </summary>
+        protected System.Globalization.CultureInfo CultureInfo => System.Globalization.CultureInfo.CurrentUICulture;
+
+        /// <summary>
+        /// The first step of a SharePoint server's set-up: whether the SharePoint agent of its role answers
+        /// with the farm's account. The set-up goes on (Started) when it does and is Cancelled when not.
+        /// </summary>
+        public StatusDto CheckSharePointServerConnectivity(Models.SharePointServer.SharePointSettingsDto sharePointSettingsDto)
+        {
+            var status = ConfiguratorActionHelper.CloseExtraOpenedSharePointSites(sharePointSettingsDto.ApplicationName,
+                sharePointSettingsDto.ServerRoleId > 0 ? sharePointSettingsDto.ServerRoleId : sharePointSettingsDto.ProvisioningEventLog?.ServerRoleId ?? 0, 0);
+            status.Status = status.IsSuccess ? SetupStatus.Started : SetupStatus.Cancelled;
+            return status;
+        }
 
         /// <summary>
         /// Opens the units of work of the transactions that ask a provider for them (UowProvider.CreateUnitOfWork()).
