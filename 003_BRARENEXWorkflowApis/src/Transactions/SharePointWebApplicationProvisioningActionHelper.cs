@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
 using System.Threading;
 using BRARENEX.Common.Provisioning.Dtos.SharePoint;
+using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.SharePointServer;
@@ -31,6 +34,28 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public const string CloseSharePointSiteMessage = "close the opened sites";
         public const string HttpProtocol = "http://";
         public const string LocalHostSpsProtocol = "sps://";
+        public const string ImportWebApplicationMessage = "put the user's web applications";
+    }
+
+    public static class ConstRegex
+    {
+        /// <summary>
+        /// The host of an address (its first group).
+        /// </summary>
+        public const string ExtractUrlHostRegExPattern = @"^[A-Za-z][A-Za-z0-9+.-]*://([^/:?#]+)";
+    }
+
+    public static class FileNameHelper
+    {
+        /// <summary>
+        /// The host of the address the request was sent to, by the pattern (its first group); empty outside a request.
+        /// </summary>
+        public static string GetUrlHost(string pattern)
+        {
+            var url = System.Web.HttpContext.Current?.Request.Url.ToString() ?? string.Empty;
+            var match = System.Text.RegularExpressions.Regex.Match(url, pattern);
+            return match.Success ? match.Groups[1].Value : string.Empty;
+        }
     }
 
     public static class TimeConstants
@@ -59,7 +84,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #endregion
 
-        public static SharePointWebApplicationListDto ListSharePointWebApplications(int serverRoleId, int endpointId, string methodBody = null)
+        public static SharePointWebApplicationListDto ListSharePointWebApplications(int serverRoleId, int endpointId)
         {
             var applications = OnFarm(serverRoleId, (endpoint, settings) => endpoint.GetSharePointWebApplications(settings));
             return new SharePointWebApplicationListDto
@@ -113,6 +138,129 @@ namespace BRARENEX.Workflow.Apis.Transactions
             });
             return statusDto;
         }
+
+        #region Users' web applications
+
+        /// <summary>
+        /// The farm's web applications whose name holds the request's body (all when it is empty), none of them yet
+        /// marked assigned.
+        /// </summary>
+        public static SharePointUserWebApplicationListDto ListSharePointWebApplications(int serverRoleId, int endpointId, string methodBody)
+        {
+            var applications = ListSharePointWebApplications(serverRoleId, endpointId).SharePointWebApplications
+                .Where(a => string.IsNullOrEmpty(methodBody) || (a.Name ?? string.Empty).IndexOf(methodBody, StringComparison.OrdinalIgnoreCase) >= 0)
+                .Select(a => new SharePointUserWebApplicationDto { SharePointWebApplicationName = a.Name, ServerRoleId = serverRoleId })
+                .ToList();
+            return new SharePointUserWebApplicationListDto { SharePointUserWebApplications = applications, TotalRecords = applications.Count, IsSuccess = true };
+        }
+
+        /// <summary>
+        /// The web applications assigned to the user (by login) on the server role.
+        /// </summary>
+        public static List<SharePointUserWebApplicationDto> AssignedWebApplications(int serverRoleId, string userName)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                return scope.Repository<SharePointUserWebApplication>()
+                    .Where(w => w.ServerRoleId == serverRoleId && !w.IsDeleted && string.Equals(w.UserName, userName, StringComparison.OrdinalIgnoreCase))
+                    .Select(w => new SharePointUserWebApplicationDto
+                    {
+                        SharePointWebApplicationId = w.SharePointWebApplicationId,
+                        SharePointWebApplicationName = w.SharePointWebApplicationName,
+                        ServerRoleId = w.ServerRoleId,
+                        UserId = w.UserId,
+                        AddedBy = w.AddedBy,
+                        ServerIp = w.ServerIp,
+                        ServerName = w.ServerName,
+                        IsAssigned = true
+                    }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Marks the web applications of the list the user holds on the server role as assigned.
+        /// </summary>
+        public static SharePointUserWebApplicationListDto AppendAssignedWebApplicationList(SharePointUserWebApplicationListDto webApplications, int serverRoleId, string userName, int endpointId)
+        {
+            var assigned = AssignedWebApplications(serverRoleId, userName);
+            foreach (var webApplication in webApplications.SharePointUserWebApplications)
+            {
+                var held = assigned.FirstOrDefault(a => string.Equals(a.SharePointWebApplicationName, webApplication.SharePointWebApplicationName, StringComparison.OrdinalIgnoreCase));
+                if (held != null)
+                {
+                    webApplication.SharePointWebApplicationId = held.SharePointWebApplicationId;
+                    webApplication.UserId = held.UserId;
+                    webApplication.AddedBy = held.AddedBy;
+                    webApplication.IsAssigned = true;
+                }
+            }
+            return webApplications;
+        }
+
+        /// <summary>
+        /// The web application is on the farm of its server role: its server's address and name.
+        /// </summary>
+        public static void SetTargetWebApplication(SharePointUserWebApplicationDto webApplication, int endpointId)
+        {
+            var role = new ServersTransaction().GetServerRoleDetails(webApplication.ServerRoleId > 0 ? webApplication.ServerRoleId : endpointId)
+                       ?? throw new InvalidOperationException("The SharePoint server role " + webApplication.ServerRoleId + " was not found.");
+            webApplication.ServerIp = role.ServerIp;
+            webApplication.ServerName = role.SharePointRoleSettings?.HostName;
+        }
+
+        /// <summary>
+        /// Puts the user's (configPath's) web applications of the body on the farm's configuration the panel keeps:
+        /// each is assigned, or revoked when marked deleted; a web application the farm does not serve is refused.
+        /// The result of each is added to the status's items and answered.
+        /// </summary>
+        public static List<StatusDto> UploadFiles2SharePointServer(ref StatusDto statusDto, int serverRoleId, IList<SharePointUserWebApplicationDto> methodBody,
+            string targetHost, int endpointId, HttpMethod httpAction = null, string configPath = null)
+        {
+            var results = new List<StatusDto>();
+            var served = ListSharePointWebApplications(serverRoleId, endpointId).SharePointWebApplications.Select(a => a.Name).ToList();
+            // the rows are written in the caller's unit of work, which is committed with them
+            var ownScope = UnitOfWorkScope.Current == null ? new UnitOfWorkScope() : null;
+            var scope = ownScope ?? UnitOfWorkScope.Current;
+            try
+            {
+                var repository = scope.Repository<SharePointUserWebApplication>();
+                foreach (var webApplication in methodBody ?? new List<SharePointUserWebApplicationDto>())
+                {
+                    if (!webApplication.IsDeleted && !served.Contains(webApplication.SharePointWebApplicationName, StringComparer.OrdinalIgnoreCase))
+                    {
+                        results.Add(new StatusDto { IsSuccess = false, Message = "The farm serves no web application " + webApplication.SharePointWebApplicationName + "." });
+                        continue;
+                    }
+                    var row = repository.FirstOrDefault(w => w.ServerRoleId == serverRoleId && string.Equals(w.UserName, configPath, StringComparison.OrdinalIgnoreCase)
+                                                             && string.Equals(w.SharePointWebApplicationName, webApplication.SharePointWebApplicationName, StringComparison.OrdinalIgnoreCase));
+                    if (row == null)
+                    {
+                        if (webApplication.IsDeleted)
+                        {
+                            continue;
+                        }
+                        row = new SharePointUserWebApplication { ServerRoleId = serverRoleId, UserName = configPath, SharePointWebApplicationName = webApplication.SharePointWebApplicationName };
+                        repository.Insert(row);
+                    }
+                    row.UserId = webApplication.UserId;
+                    row.AddedBy = webApplication.AddedBy;
+                    row.ServerIp = webApplication.ServerIp;
+                    row.ServerName = webApplication.ServerName;
+                    row.IsDeleted = webApplication.IsDeleted;
+                    repository.Update(row);
+                    results.Add(new StatusDto { IsSuccess = true, Message = (webApplication.IsDeleted ? "Revoked " : "Assigned ") + webApplication.SharePointWebApplicationName + " for " + configPath + "." });
+                }
+                scope.Commit();
+            }
+            finally
+            {
+                ownScope?.Dispose();
+            }
+            (statusDto.Items ?? (statusDto.Items = new List<StatusDto>())).AddRange(results);
+            return results;
+        }
+
+        #endregion
     }
 
     public static class ConfiguratorActionHelper
@@ -161,6 +309,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
             statusDto.Status = SetupStatus.Cancelled;
             statusDto.Message = area + ": could not " + action + ". " + last?.Message;
             return false;
+        }
+
+        /// <summary>
+        /// The step succeeded when every request the status holds did; else the status says which failed.
+        /// </summary>
+        public static void ValidateStatusResultFromSPServer(ref StatusDto statusDto, List<StatusDto> responses, string area, string action)
+        {
+            var failed = (statusDto.Items ?? new List<StatusDto>()).Where(i => !i.IsSuccess).ToList();
+            statusDto.IsSuccess = !failed.Any();
+            statusDto.Message = failed.Any() ? area + ": could not " + action + ". " + string.Join(" ", failed.Select(f => f.Message)) : null;
         }
 
         public static void ValidateStatusResult(ref StatusDto statusDto, StatusDto response, string area, string action)

@@ -30,6 +30,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
+            HostingServer.Sql(@"DELETE FROM ""sharepointuserwebapplication""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -53,6 +54,34 @@ namespace BRARENEX.Tests.Apis
             var (status, answer) = await _server.Send(HttpMethod.Post, "sharepoint-server/connect", new JObject { ["ServerRoleId"] = _roleId, ["ApplicationName"] = "Intranet" });
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.Contains("The web application Intranet was not found", answer.ToString());
+        }
+
+        [Fact]
+        public async Task A_users_web_applications_are_assigned_listed_and_overwritten_and_one_the_farm_does_not_serve_is_refused()
+        {
+            int organizationId = HostingServer.Scalar<int>(@"INSERT INTO ""organization"" (""systemname"", ""ownerid"") VALUES ('fabrikam', 1) RETURNING ""organizationid""");
+            await _server.Ok(HttpMethod.Post, "sharepoint/web-applications/1/assign", new JObject
+            {
+                ["OrganizationId"] = organizationId, ["ServerRoleId"] = _roleId, ["UserName"] = "jdoe",
+                ["SharePointWebApplications"] = new JArray { new JObject { ["SharePointWebApplicationName"] = "SharePoint - 80" } }
+            });
+            Assert.Equal("sp1.corp.example", HostingServer.Scalar<string>(@"SELECT ""servername"" FROM ""sharepointuserwebapplication"" WHERE ""username"" = 'jdoe' AND NOT ""isdeleted"""));
+
+            var list = await _server.Ok(HttpMethod.Get, "sharepoint/" + _roleId + "/web-applications/1?OrganizationId=" + organizationId + "&UserName=jdoe");
+            Assert.True((bool)list["SharePointUserWebApplications"].Single()["IsAssigned"]);
+
+            // the assignment overwrites: none given, the one held is revoked
+            await _server.Ok(HttpMethod.Post, "sharepoint/web-applications/1/assign", new JObject { ["OrganizationId"] = organizationId, ["ServerRoleId"] = _roleId, ["UserName"] = "jdoe" });
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""sharepointuserwebapplication"" WHERE ""isdeleted"""));
+
+            var refused = await _server.Send(HttpMethod.Post, "sharepoint/web-applications/1/assign", new JObject
+            {
+                ["OrganizationId"] = organizationId, ["ServerRoleId"] = _roleId, ["UserName"] = "jdoe",
+                ["SharePointWebApplications"] = new JArray { new JObject { ["SharePointWebApplicationName"] = "Intranet" } }
+            });
+            Assert.Equal(HttpStatusCode.NotFound, refused.Status);
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""sharepointuserwebapplication"" WHERE ""isdeleted"""));
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "sharepoint/" + _roleId + "/web-applications/1?OrganizationId=" + (organizationId + 1))).Status);
         }
     }
 }
