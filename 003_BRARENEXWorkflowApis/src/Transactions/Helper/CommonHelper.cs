@@ -58,10 +58,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
             catch (Exception)
             {
                 return null;
+            }
+        }
+
+        /// <summary>
         /// The operation type a short code stands for: the name the control servers' operations of
         /// that code are kept under, else the code itself.
+        /// </summary>
         public static string GetOperationTypeByShortCode(int shortCode)
+        {
             using (var scope = new BRARENEX.DAL.Core.UnitOfWorkScope(true))
+            {
                 return scope.Query<string>("SELECT name FROM controlserversconfiguredoperation WHERE shortcode = @shortCode ORDER BY id LIMIT 1",
                            new { shortCode }).FirstOrDefault() ?? shortCode.ToString();
             }
