@@ -4,7 +4,9 @@ using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Environment;
+using BRARENEX.Workflow.Apis.Helpers;
 using BRARENEX.Workflow.Apis.Models.IO;
+using BRARENEX.Workflow.Apis.Models.IO.Browse;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Common;
 
@@ -12,7 +14,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 {
     [RoutePrefix("io")]
     [ValidateRights]
-    public partial class IOController : ApiController
+    public partial class IOController : BaseController
     {
         private readonly IIOTransaction _ioTransaction;
         private readonly IVirtualizationServerTransaction _virtualizationServerTransaction;
@@ -42,19 +44,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
                             ApiUserId)
                             .FirstOrDefault();
 
-                        var server = _serversTransaction.Get(virtualizationServer.ServerId, ApiUserId);
+                        var server = _serversTransaction.GetServerDetails(virtualizationServer.ServerId);
 
-                        var password = Misc.Decrypt(server.Password, ApiEnvironment.Key);
+                        var password = Misc.Decrypt(server.UserPassword, ApiEnvironment.Key);
 
-                        var uncPath = server.IsUnc
-                            ?  Misc.UncCombine(server.Hostname,
-                                serverRole.RootPath)
+                        var uncPath = server.IsRemote
+                            ?  Misc.UncCombine(server.ServerIp,
+                                serverRole.VirtualizationRoleSettings.VirtualMachineRootPath)
                             : "";
 
 
                         tempPath = Misc.UncCombine(uncPath, fileFolder.Path);
 
-                        if (!osPakHelper.CheckImagePathExistsAndAccessble(tempPath, server.Username, password))
+                        if (!osPakHelper.CheckImagePathExistsAndAccessble(tempPath, server.UserName, password))
                         {
                             return ReturnStatus(HttpStatusCode.Forbidden);
                         }
@@ -113,10 +115,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
             model.ApiUserId = ApiUserId;
             model.EncryptKey = ApiEnvironment.Key;
             model.Hostname = string.IsNullOrWhiteSpace(input.Hostname)
-                ? _serversTransaction.Get(serverId, ApiUserId).Hostname
+                ? _serversTransaction.GetServerDetails(serverId).ServerIp
                 : input.Hostname;
             var response = _ioTransaction.UncConnectivity(model);
-            return ReturnStatus(response.StatusCode, response.Data);
+            return ReturnStatus(response.StatusCode, response.Content);
 
         }
 
@@ -132,13 +134,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
             model.ApiUserId = ApiUserId;
             model.EncryptKey = ApiEnvironment.Key;
             model.Hostname = string.IsNullOrWhiteSpace(input.Hostname)
-                ? _serversTransaction.Get(serverId, ApiUserId).Hostname
+                ? _serversTransaction.GetServerDetails(serverId).ServerIp
                 : input.Hostname;
             model.Path = string.IsNullOrWhiteSpace(input.Path)
                 ? "/"
                 : input.Path;
             var response = _ioTransaction.FtpConnectivity(model);
-            return ReturnStatus(response.StatusCode, response.Data);
+            return ReturnStatus(response.StatusCode, response.Content);
 
         }
     }

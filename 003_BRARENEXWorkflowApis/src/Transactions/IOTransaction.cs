@@ -1643,6 +1643,37 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return builder.ToString();
         }
 
+        public Models.ServerRoles.ServerRoleDto GetServerRole(int serverRoleId, int apiUserId)
+        {
+            return new ServersTransaction().GetServerRoleDetails(serverRoleId);
+        }
+
+        /// <summary>
+        /// The share of the request's host (or the path it names) checked:
+        /// 200 when it could be reached, 400 with the reason when not.
+        /// </summary>
+        public Models.HCHttpResult<StatusDto> UncConnectivity(UncConnectivity model)
+        {
+            if (!string.IsNullOrWhiteSpace(model.Hostname) && (model.UncPath == null || !model.UncPath.StartsWith(@"\\")))
+                model.UncPath = Misc.UncCombine(model.Hostname, model.UncPath);
+            return ToHttpResult(CheckUncConnectivity(model));
+        }
+
+        public Models.HCHttpResult<StatusDto> FtpConnectivity(FtpConnectivity model)
+        {
+            if (string.IsNullOrWhiteSpace(model.FtpServer)) model.FtpServer = model.Hostname;
+            return ToHttpResult(CheckFtpConnectivity(model));
+        }
+
+        private static Models.HCHttpResult<StatusDto> ToHttpResult(StatusDto status)
+        {
+            return new Models.HCHttpResult<StatusDto>
+            {
+                StatusCode = status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest,
+                Content = status
+            };
+        }
+
         public StatusDto CheckFtpConnectivity(FtpConnectivityDto input)
         {
             using (var logger = new Logger())

@@ -281,6 +281,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return new VmAddUpdateResultDto { IsSuccess = true, VirtualMachineId = vm.VirtualMachineId, HttpStatus = HttpStatusCode.OK, Message = Messages.VirtualMachineUpdated };
         }
 
+        public IEnumerable<ServerRoles> GetWhere(string propertyName, object value, int apiUserId)
+        {
+            var property = typeof(ServerRoles).GetProperty(propertyName);
+            using (var scope = new UnitOfWorkScope())
+            {
+                return scope.Repository<ServerRoles>().GetAll().Where(r => Equals(property.GetValue(r), value)).ToList();
+            }
+        }
+
         public VirtualMachineDto GetVirtualMachineDetails(int virtualMachineId, bool thumbnail = false)
         {
             var vm = Machine(virtualMachineId);

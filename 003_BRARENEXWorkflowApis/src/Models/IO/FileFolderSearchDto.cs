@@ -16,6 +16,11 @@ namespace BRARENEX.Workflow.Apis.Models.IO
             IsVirtualization = true;
         }
         public string BasePath { get; set; }
+        /// <summary>
+        /// The server role whose folders are browsed ("serverrole:ID", or the id alone), and the folder under its root.
+        /// </summary>
+        public string FreeSearch { get; set; }
+        public string Path { get; set; }
         public bool LatestOnly { get; set; }
         public bool SkipFolders { get; set; }
         public bool SkipFiles { get; set; }

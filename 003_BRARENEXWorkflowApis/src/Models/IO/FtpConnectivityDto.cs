@@ -22,6 +22,11 @@ namespace BRARENEX.Workflow.Apis.Models.IO
         /// </value>
         public string FtpServer { get; set; }
         /// <summary>
+        /// The server's address (the server's own when left empty) and the folder to reach ("/" when left empty).
+        /// </summary>
+        public string Hostname { get; set; }
+        public string Path { get; set; }
+        /// <summary>
         /// Gets set the server port.
         /// </summary>
         /// <value>

@@ -24,6 +24,10 @@ namespace BRARENEX.Workflow.Apis.Models.IO
         /// </value>
         public string UncPath { get; set; }
         /// <summary>
+        /// The server's address the share is reached at (the server's own when left empty).
+        /// </summary>
+        public string Hostname { get; set; }
+        /// <summary>
         /// Gets and sets UserName.
         /// </summary>
         /// <value>

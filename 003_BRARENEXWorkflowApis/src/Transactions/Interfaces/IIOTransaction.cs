@@ -1,5 +1,7 @@
+using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.IO;
 using BRARENEX.Workflow.Apis.Models.Rbx;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
@@ -54,6 +56,13 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         RbxRestoreServerDto CheckRbxBackupExistence(RbxBackupExistenceDto input);
         StatusDto CheckUncConnectivity(UncConnectivityDto input);
         StatusDto CheckFtpConnectivity(FtpConnectivityDto input);
+        /// <summary>
+        /// The server role whose folders are browsed; the share and FTP checks as the controller
+        /// hands them on, answered with their HTTP status.
+        /// </summary>
+        ServerRoleDto GetServerRole(int serverRoleId, int apiUserId);
+        HCHttpResult<StatusDto> UncConnectivity(UncConnectivity model);
+        HCHttpResult<StatusDto> FtpConnectivity(FtpConnectivity model);
         /// <summary>
         /// The FTP and UNC credentials default to empty strings, so callers pass only the set that
         /// matches the backup type.

@@ -34,6 +34,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// <summary>
         /// thumbnail defaults to false.
         /// </summary>
+        /// <summary>
+        /// The servers' roles whose member of the given name holds the value.
+        /// </summary>
+        System.Collections.Generic.IEnumerable<BRARENEX.DAL.Entities.ServerRoles> GetWhere(string propertyName, object value, int apiUserId);
         VirtualMachineDto GetVirtualMachineDetails(int virtualMachineId, bool thumbnail = false);
 
         StatusDto DeleteVirtualMachine(ServerRoleDto serverRoleSettings, VirtualMachineDto vmDetails);
