@@ -37,6 +37,11 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string Message { get; set; }
         /// <summary>
+        /// The API status code of the outcome (ApiStatusCodes, or the HTTP status it answers).
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public int? ApiStatusCode { get; set; }
+        /// <summary>
         /// What the procedure behind the outcome returned (-1 when it gave nothing); not sent when 0.
         /// </summary>
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
@@ -55,5 +60,11 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         /// </summary>
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string Result { get; set; }
+
+        /// <summary>
+        /// The results of the requests a step made so far, one an item (none until one is made).
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public System.Collections.Generic.List<StatusDto> Items { get; set; }
     }
 }
