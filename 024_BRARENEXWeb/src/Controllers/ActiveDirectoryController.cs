@@ -69,7 +69,15 @@ namespace BRARENEX.Web.Controllers
         public JsonResult GetOUs(string host, string adAdmin, string adPassword,
             string serverId,string serverRoleId, string selected, string domainController, string selectedExchangeServerType, string serverIp, string activeDirectoryMode, bool webRole = false, string parentOu = "")
         {
-            return null;
+            // the OUs right under parentOu on the domain controller reached through the server's agent,
+            // the one selected marked
+            var settings = new ExchangeSettingsModel
+            {
+                Host = host, ServerIp = serverIp, ServerRoleId = serverRoleId, DomainController = domainController, ADAdmin = adAdmin, ADPassword = adPassword,
+                ExchangeServerType = selectedExchangeServerType, WebRole = webRole, ParentOU = parentOu
+            };
+            var ous = _activeDirectoryServiceClient.GetChildOrganizationalUnits(settings, parentOu)?.OrganizationalUnits ?? new List<OrganizationalUnitModel>();
+            return Json(ous.Select(ou => new { ou.Name, ou.Path, Selected = string.Equals(ou.Path, selected, StringComparison.OrdinalIgnoreCase) }).ToList(), JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetSubOus(int organizationId, string parentPath)
@@ -81,7 +89,9 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetActiveDirectoryDomainControllers(string serverIp, string serverType, string hostName, string userName, string userPassword)
         {
-            return null;
+            // the domain controllers of the domain the host belongs to, as combobox choices
+            var controllers = _activeDirectoryServiceClient.GetActiveDirectoryDomainControllers(new ActiveDirectorySettingsModel { ServerIp = serverIp, DomainController = hostName, ADAdmin = userName, ADAdminPassword = userPassword });
+            return Json((controllers?.DomainControllers ?? new List<DomainControllerModel>()).Select(dc => new AyncComboboxDataOptionModel { DisplayName = dc.Name, Value = dc.Fqdn }).ToList(), JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult GetChildren(int organizationId, string parentPath)

@@ -15,7 +15,8 @@ namespace BRARENEX.Tests.Web
     /// The panel's Active Directory organizations through ActiveDirectoryController and its service
     /// clients to a listener standing in for the back end's organizations and active-directory
     /// routes: the organizations are listed, one is added, a refusal shows on the form with the
-    /// Active Directory servers to choose from, a sub-OU is added and the sub-OUs listed.
+    /// Active Directory servers to choose from, a sub-OU is added and the sub-OUs listed, the OUs of a
+    /// domain controller and its domain's controllers are answered.
     /// </summary>
     public class ActiveDirectoryControllerTests
     {
@@ -26,6 +27,7 @@ namespace BRARENEX.Tests.Web
         {
             var requests = new List<string>();
             ActionResult listed, added, refused, subOuAdded, subOus;
+            JsonResult ous, controllers;
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(BackEnd);
@@ -37,7 +39,9 @@ namespace BRARENEX.Tests.Web
                     new KeyValuePair<int, string>(409, "{\"Message\":\"Organization already exists\"}"),
                     new KeyValuePair<int, string>(200, "{\"Servers\":[{\"ServerRoleId\":4,\"DisplayName\":\"dc1\",\"ServerIp\":\"127.0.0.1\"}],\"TotalRecords\":1}"),
                     new KeyValuePair<int, string>(201, "{\"OrganizationId\":5,\"OUName\":\"sales\"}"),
-                    new KeyValuePair<int, string>(200, "{\"OrganizationalUnits\":[{\"Name\":\"sales\",\"Path\":\"OU=sales,OU=contoso,DC=corp\"}]}")
+                    new KeyValuePair<int, string>(200, "{\"OrganizationalUnits\":[{\"Name\":\"sales\",\"Path\":\"OU=sales,OU=contoso,DC=corp\"}]}"),
+                    new KeyValuePair<int, string>(200, "{\"OrganizationalUnits\":[{\"Name\":\"Tenants\",\"Path\":\"OU=Tenants,DC=corp\"},{\"Name\":\"Staff\",\"Path\":\"OU=Staff,DC=corp\"}]}"),
+                    new KeyValuePair<int, string>(200, "{\"DomainControllers\":[{\"Name\":\"dc1\",\"Fqdn\":\"dc1.corp\"}]}")
                 });
                 var server = Task.Run(() =>
                 {
@@ -64,13 +68,15 @@ namespace BRARENEX.Tests.Web
                 refused = new ActiveDirectoryController().AddOrganization(organization);
                 subOuAdded = new ActiveDirectoryController().AddSubOu(new ActiveDirectorySubOuModel { OrganizationId = 5, SystemName = "contoso", OUName = "sales" });
                 subOus = new ActiveDirectoryController().ListSubOus(new ActiveDirectoryOrganizationSearchModel { OrganizationId = 5 });
+                ous = new ActiveDirectoryController().GetOUs("dc1.corp", "administrator", "Secret-1", "1", "4", "OU=Staff,DC=corp", "dc1.corp", "", "127.0.0.1", "", false, "DC=corp");
+                controllers = new ActiveDirectoryController().GetActiveDirectoryDomainControllers("127.0.0.1", "windows", "dc1.corp", "administrator", "Secret-1");
                 Assert.True(server.Wait(10000));
             }
 
             Assert.Equal(new[]
             {
                 "GET /organizations/active-directory", "POST /organizations/active-directory fabrikam", "POST /organizations/active-directory fabrikam", "GET /servers",
-                "POST /organizations/5/active-directory/sub-ou", "GET /active-directory/sub-ous/5"
+                "POST /organizations/5/active-directory/sub-ou", "GET /active-directory/sub-ous/5", "POST /active-directory/ous", "POST /active-directory/domain-controllers"
             }, requests);
             var organizations = (ActiveDirectoryOrganizationsModel)Assert.IsType<PartialViewResult>(listed).Model;
             Assert.Equal("contoso", Assert.Single(organizations.Organizations).SystemName);
@@ -80,6 +86,9 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("4", Assert.Single((SelectList)form.ViewBag.ServerRoles).Value);
             Assert.Equal("SubOus", Assert.IsType<RedirectToRouteResult>(subOuAdded).RouteValues["action"]);
             Assert.Equal("OU=sales,OU=contoso,DC=corp", Assert.Single(((OrganizationalUnitListModel)Assert.IsType<PartialViewResult>(subOus).Model).OrganizationalUnits).Path);
+            // the OUs under the parent asked, the one selected marked; the domain controllers as choices
+            Assert.Equal("[{\"Name\":\"Tenants\",\"Path\":\"OU=Tenants,DC=corp\",\"Selected\":false},{\"Name\":\"Staff\",\"Path\":\"OU=Staff,DC=corp\",\"Selected\":true}]", Newtonsoft.Json.JsonConvert.SerializeObject(ous.Data));
+            Assert.Contains("\"Value\":\"dc1.corp\"", Newtonsoft.Json.JsonConvert.SerializeObject(controllers.Data));
         }
 
         [Fact]
