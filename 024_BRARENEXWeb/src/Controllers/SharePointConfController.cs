@@ -18,6 +18,11 @@ namespace BRARENEX.Web.Controllers
         private readonly ActiveDirectoryServiceClient _activeDirectoryServiceClient;
         private readonly ServersServiceClient _serversServiceClient;
 
+        public SharePointConfController()
+        {
+            _sharePointServerServiceClient = new SharePointConfServiceClient();
+        }
+
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult SharePointWebApplications()
         {
@@ -42,13 +47,11 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetSharePointServerLocales(int serverRoleId)
         {
-            // A null JsonResult produces an empty body, not a JSON null, so callers must handle a
-            // response with no content.
-            return null;
+            return Json(_sharePointServerServiceClient.GetSharePointServerLocales(serverRoleId), JsonRequestBehavior.AllowGet);
         }
         public JsonResult GetSharePointServerWebTemplates(int serverRoleId, int lcId)
         {
-            return null;
+            return Json(_sharePointServerServiceClient.GetSharePointServerWebTemplates(serverRoleId, lcId), JsonRequestBehavior.AllowGet);
         }
     }
 }

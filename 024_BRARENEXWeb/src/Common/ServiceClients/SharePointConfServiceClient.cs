@@ -44,13 +44,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The path begins with the role id and contains literal spaces, so it depends on the HTTP
-        /// client escaping them and on the backend route matching the escaped text.
+        /// The languages of the site templates of the role's SharePoint farm.
         /// </summary>
         public SharePointLocaleListModel GetSharePointServerLocales(int serverRoleId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync(serverRoleId + "/sharepoint/get regional settings", null).Result;
+            var response = GetDataAsync("sharepoint-server/" + serverRoleId + "/locales", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -60,13 +59,13 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// lcId sits between "sharepoint" and the action segment, giving a path such as
-        /// "3/sharepoint/1033/get site collection templates" for role 3 and locale id 1033.
+        /// The site templates of the farm in a language, e.g. "sharepoint-server/3/locales/1033/web-templates" for role 3
+        /// and locale id 1033.
         /// </summary>
         public SharePointWebTemplateListModel GetSharePointServerWebTemplates(int serverRoleId, int lcId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync(serverRoleId + "/sharepoint/" + lcId + "/get site collection templates", null).Result;
+            var response = GetDataAsync("sharepoint-server/" + serverRoleId + "/locales/" + lcId + "/web-templates", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;

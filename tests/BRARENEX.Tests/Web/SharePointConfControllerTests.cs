@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using System.Web.Mvc;
+using BRARENEX.Web.Controllers;
+using BRARENEX.Web.Models.SharePointSettingsModel;
+using Xunit;
+
+namespace BRARENEX.Tests.Web
+{
+    /// <summary>
+    /// The panel's SharePoint languages and site templates of a server role, asked through SharePointConfServiceClient
+    /// of a listener standing in for the back end.
+    /// </summary>
+    public class SharePointConfControllerTests
+    {
+        private const string BackEnd = "http://127.0.0.1:18582/";
+
+        [Fact]
+        public void The_languages_and_the_templates_of_a_language_are_asked_at_the_SharePoint_server_routes()
+        {
+            var requests = new List<string>();
+            JsonResult locales, templates;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    foreach (var answer in new[] { "{\"SharePointLocales\":[{\"Lcid\":\"1036\",\"DisplayName\":\"French (France)\"}]}", "{\"SharePointWebTemplates\":[{\"TemplateId\":\"STS#0\",\"Name\":\"Site d'équipe\"}]}" })
+                    {
+                        var context = listener.GetContext();
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
+                        var body = Encoding.UTF8.GetBytes(answer);
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                var controller = new SharePointConfController();
+                locales = controller.GetSharePointServerLocales(3);
+                templates = controller.GetSharePointServerWebTemplates(3, 1036);
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(new[] { "GET /sharepoint-server/3/locales", "GET /sharepoint-server/3/locales/1036/web-templates" }, requests);
+            Assert.Equal("French (France)", Assert.IsType<SharePointLocaleListModel>(locales.Data).SharePointLocales[0].DisplayName);
+            Assert.Equal("STS#0", Assert.IsType<SharePointWebTemplateListModel>(templates.Data).SharePointWebTemplates[0].TemplateId);
+        }
+    }
+}
