@@ -24,6 +24,7 @@ using BRARENEX.Provisioning.Endpoints.ServerInfoService;
 using BRARENEX.Provisioning.Endpoints.SharePointServerService;
 using BRARENEX.Provisioning.Endpoints.VirtualizationServerService;
 using BRARENEX.Provisioning.Endpoints.SkypeService;
+using BRARENEX.Provisioning.Endpoints.LoggingService;
 using BRARENEX.Stubs.ActiveDirectoryAgent;
 using BRARENEX.Stubs.DatabaseAgent;
 using BRARENEX.Stubs.DnsAgent;
@@ -36,6 +37,7 @@ using BRARENEX.Stubs.LicenseService;
 using BRARENEX.Stubs.SiteBuilder;
 using BRARENEX.Stubs.SpamFilter;
 using BRARENEX.Stubs.TicketService;
+using BRARENEX.Stubs.S3Service;
 using BRARENEX.Stubs.RegistrarService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
@@ -43,6 +45,7 @@ using BRARENEX.Stubs.SharePointAgent;
 using BRARENEX.Stubs.SkypeAgent;
 using BRARENEX.Stubs.Smtp;
 using BRARENEX.Stubs.VirtualizationAgent;
+using BRARENEX.Stubs.LoggingAgent;
 
 namespace BRARENEX.Stubs.AgentHost
 {
@@ -73,6 +76,7 @@ namespace BRARENEX.Stubs.AgentHost
             Host<IVirtualizationServerService>(new VirtualizationAgentStandIn(), ServicePathConstants.VirtualizationServerEndpointService);
             Host<IOffice365Service>(new Office365AgentStandIn(), ServicePathConstants.Office365EndpointService);
             Host<ISkypeService>(new SkypeAgentStandIn(), ServicePathConstants.SkypeEndpointService);
+            Host<ILoggingService>(new LoggingAgentStandIn(), ServicePathConstants.LoggingEndpointService);
 
             // Last: the server-info agent holds the services hosted here as the server's system services.
             Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),
@@ -106,6 +110,10 @@ namespace BRARENEX.Stubs.AgentHost
             string ticketServiceAddress = ConfigurationManager.AppSettings["TicketServiceAddress"] ?? "http://127.0.0.1:8096/";
             new TicketServiceStandIn(ticketServiceAddress).Start();
             Console.WriteLine("Ticket service stand-in on " + ticketServiceAddress);
+
+            string s3ServiceAddress = ConfigurationManager.AppSettings["S3ServiceAddress"] ?? "http://127.0.0.1:8097/";
+            new S3ServiceStandIn(s3ServiceAddress).Start();
+            Console.WriteLine("Amazon S3 stand-in on " + s3ServiceAddress);
 
             Thread.Sleep(Timeout.Infinite);
         }

@@ -43,5 +43,35 @@ namespace BRARENEX.Workflow.Apis.Transactions
                            new { shortCode }).FirstOrDefault() ?? shortCode.ToString();
             }
         }
+
+        /// <summary>
+        /// The value the call answers, or null when it throws.
+        /// </summary>
+        public static T? GetTryResult<T>(Func<T> call, T? whenFailed = null) where T : struct
+        {
+            try
+            {
+                return call();
+            }
+            catch (Exception)
+            {
+                return whenFailed;
+            }
+        }
+
+        /// <summary>
+        /// The object the call answers, or null when it throws.
+        /// </summary>
+        public static T GetTryResult<T>(Func<T> call) where T : class
+        {
+            try
+            {
+                return call();
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
     }
 }
