@@ -2,6 +2,7 @@
 // calls over WCF) of a managed server. It describes the machine it runs on (name, operating system,
 // disks, memory and processor, read from the system), keeps the system services it is told about with
 // their state in memory, and counts a restart as a new start of the server; nothing is restarted or stopped.
+// Key pairs it is handed are kept in memory under their path.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -25,6 +26,7 @@ namespace BRARENEX.Stubs.ServerInfoAgent
         private DateTime _startedAt = DateTime.UtcNow;
         private int _restarts;
         private string _servicePackUpdateDate;
+        private readonly Dictionary<string, string> _keyPairs = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         #endregion
 
@@ -134,6 +136,18 @@ namespace BRARENEX.Stubs.ServerInfoAgent
             _startedAt = DateTime.UtcNow;
             int restarts = Interlocked.Increment(ref _restarts);
             return new StatusPDto { IsSucceed = true, StatusCode = ResponseStatus.Success, StatusMessage = "Server restarted (" + restarts + ")" };
+        }
+
+        /// <summary>
+        /// The key pair's content is kept in memory under its path; it is written to no file.
+        /// </summary>
+        public StatusPDto SaveKeyPair(string keyPairName, string keyPairPath, string keyPairContent)
+        {
+            lock (_keyPairs)
+            {
+                _keyPairs[keyPairPath] = keyPairContent;
+            }
+            return new StatusPDto { IsSucceed = true, StatusCode = ResponseStatus.Success, StatusMessage = "Key pair " + keyPairName + " saved" };
         }
 
         public string GetInstallerPath() => AppDomain.CurrentDomain.BaseDirectory;

@@ -42,33 +42,33 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // Invalid query parameters are answered with 412 rather than 400.
                 if (!ModelState.IsValid)
                 {
-                    return GetResponseMessage(HttpStatusCode.PreconditionFailed, ModelState);
+                    return ReturnStatus(HttpStatusCode.PreconditionFailed, ModelState);
                 }
 
 
                 // Access is checked for the token's user in the solution role section, with zero
                 // for both numeric arguments.
-                var hasAccess = _IUserPermissionsTransaction.HasAccess(TokenUserId, false, RoleSection.SolutionRole, 0,
+                var hasAccess = _IUserPermissionsTransaction.HasAccess(ApiUserId, false, RoleSection.SolutionRole, 0,
                     0, RoleSubSection.SolutionInstanceArtifacts);
 
 
                 if (hasAccess.Equals(HttpStatusCode.OK))
                 {
                     // Load key value pairs
-                    var pairs = _iKeyValuePairTransaction.GetKeyValues(searchDto);
+                    var pairs = _iKeyValuePairTransaction.GetAllKeyValuePairs(searchDto);
                     statusCode = HttpStatusCode.OK;
                     message = GenericConstants.KeyPairGetMessage;
                     // An empty result set is answered with 204 and the no-content message instead
                     // of 200.
-                    if (pairs.TotalRecordsCount == 0)
+                    if (pairs.TotalRecords == 0)
                     {
                         statusCode = HttpStatusCode.NoContent;
                         message = GenericConstants.NoContentMessage;
                     }
                     // return response
-                    return GetResponseMessage(statusCode, pairs, message);
+                    return ApiResponse(statusCode, message, pairs);
                 }
-                return GetResponseMessage(hasAccess);
+                return ReturnStatus(hasAccess);
             }
             catch (Exception exception)
             {
@@ -87,9 +87,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             try
             {
-                var loggedUserId = TokenUserId;
+                var loggedUserId = ApiUserId;
                 var key = Constants.ApiUrls.KeyValuePair;
-                var userRoleId = RoleId;
+                var userRoleId = (int)UserInfo.Role;
                 var pair = _iKeyValuePairTransaction.FirstOrDefault(e => e.KeyValuePairName == input.KeyValuePairName,exclude: true);
                 // If the name, path or content is empty or only whitespace, the request is
                 // rejected with 400.
@@ -97,7 +97,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     String.IsNullOrWhiteSpace(input.KeyValuePairPath) ||
                     String.IsNullOrWhiteSpace(input.KeyValuePairContent))
                 {
-                    return GetResponseMessage(HttpStatusCode.BadRequest);
+                    return ReturnStatus(HttpStatusCode.BadRequest);
                 }
                 // An existing pair with the same name gives 409. The reason phrase is set on the
                 // response directly rather than through GetResponseMessage.
@@ -115,26 +115,26 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 if (hasAccess.Equals(HttpStatusCode.OK))
                 {
-                    var keyValuePair = Mapper.Map<Data.Models.GenericTableUtility>(input);
+                    var keyValuePair = Mapper.Map<DAL.Entities.GenericTableUtility>(input);
                     var servers =
                         _iServersTransaction.GetAllEnabledServersWithOwnerNameAndSearchParameter(keyValuePair.Id,
                             key);
                     // Servers may come back null or with no records; keys are pushed only when at
                     // least one enabled server matched. The key pair is saved in either case.
-                    if (servers != null && servers.TotalRecordsCount > 0)
+                    if (servers != null && servers.TotalRecords > 0)
                     {
-                        var keyServers = Mapper.Map<Data.Models.Servers[]>(servers.Data);
+                        var keyServers = Mapper.Map<DAL.Entities.Servers[]>(servers.Servers);
                         _iServersTransaction.SyncKeyPairsToServer(keyServers, userRoleId, loggedUserId);
                     }
 
                     // The insert runs after the push to servers, so if the push throws, nothing is
                     // saved and the exception handler builds the response.
                     _iKeyValuePairTransaction.Insert(keyValuePair);
-                    return GetResponseMessage(HttpStatusCode.Created, input, GenericConstants.KeyPairCreatedMessage);
+                    return ApiResponse(HttpStatusCode.Created, GenericConstants.KeyPairCreatedMessage, input);
                 }
                 // An access result that carries an error maps to 401. Any other refusal maps to
                 // 403.
-                return GetResponseMessage(hasAccess.HasError() ? HttpStatusCode.Unauthorized : HttpStatusCode.Forbidden);
+                return ReturnStatus(hasAccess.HasError() ? HttpStatusCode.Unauthorized : HttpStatusCode.Forbidden);
             }
             catch (Exception ex)
             {

@@ -574,6 +574,43 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #endregion
 
+        #region Key pairs
+
+        public ServersDto GetAllEnabledServersWithOwnerNameAndSearchParameter(int id, string searchParameter)
+        {
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var servers = scope.Repository<Servers>()
+                    .Where(s => (id == 0 || s.ServerId == id) && !string.Equals(s.Status, "Disabled", StringComparison.OrdinalIgnoreCase)
+                                && (s.Providers ?? string.Empty).IndexOf(searchParameter, StringComparison.OrdinalIgnoreCase) >= 0)
+                    .Select(ToDto).ToList();
+                return new ServersDto { Servers = servers, TotalRecords = servers.Count, IsSuccess = true };
+            }
+        }
+
+        public void SyncKeyPairsToServer(Servers[] servers, int userRoleId, int userId)
+        {
+            List<GenericTableUtility> pairs;
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                pairs = scope.Repository<GenericTableUtility>().GetAll().ToList();
+            }
+            foreach (var server in servers)
+            {
+                using (var endpoint = Endpoints.GetServerInfoEndpoint(AutoMapper.Mapper.Map<ServerDto>(server)))
+                {
+                    foreach (var pair in pairs)
+                    {
+                        var status = endpoint.SaveKeyPair(pair.KeyValuePairName, pair.KeyValuePairPath, pair.KeyValuePairContent);
+                        if (status == null || !status.IsSucceed)
+                            throw new InvalidOperationException(status == null ? "The server's agent did not answer" : status.StatusMessage);
+                    }
+                }
+            }
+        }
+
+        #endregion
+
         #region Private Methods
 
         private static ServerDto ToDto(Servers server)

@@ -137,5 +137,26 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return Task.FromResult(user == null ? null : new UserDto { UserId = user.UserId, UserName = user.UserName, IsSubadmin = user.IsSubadmin });
             }
         }
+
+        /// <summary>
+        /// OK when the user may use the section: 401 for a user that does not exist, 403 when the
+        /// section (or adminOnly) asks for the host administrator or a reseller and the user is
+        /// neither, or when an owner or resource is given that the user holds no rights on. The
+        /// sub-section narrows nothing further.
+        /// </summary>
+        public System.Net.HttpStatusCode HasAccess(int userId, bool adminOnly, BRARENEX.Workflow.Apis.Models.RoleSection section, int ownerId = 0,
+            int cResourceId = 0, BRARENEX.Workflow.Apis.Models.RoleSubSection subSection = BRARENEX.Workflow.Apis.Models.RoleSubSection.None)
+        {
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                if (scope.Repository<User>().FirstOrDefault(u => u.UserId == userId) == null)
+                    return System.Net.HttpStatusCode.Unauthorized;
+            }
+            if ((adminOnly || section == BRARENEX.Workflow.Apis.Models.RoleSection.AdminUserRole) && !IsAdminUser(userId))
+                return System.Net.HttpStatusCode.Forbidden;
+            if ((ownerId != 0 && !ValidateRights(userId, ownerId)) || (cResourceId != 0 && !CheckIfAllocated(userId, cResourceId)))
+                return System.Net.HttpStatusCode.Forbidden;
+            return System.Net.HttpStatusCode.OK;
+        }
     }
 }

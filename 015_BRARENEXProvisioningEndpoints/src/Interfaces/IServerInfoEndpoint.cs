@@ -130,5 +130,10 @@ namespace BRARENEX.Provisioning.Endpoints.Interfaces
         /// </summary>
         /// <returns>success or failure.</returns>
         StatusPDto RestartServer();
+
+        /// <summary>
+        /// Keeps a key pair (its file at the path, with the content) on the server.
+        /// </summary>
+        StatusPDto SaveKeyPair(string keyPairName, string keyPairPath, string keyPairContent);
     }
 }

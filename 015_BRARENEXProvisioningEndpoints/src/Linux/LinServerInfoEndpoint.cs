@@ -91,6 +91,14 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
     public SystemPDto GetServerSummary() { return (SystemPDto) null; }
 
         public StatusPDto RestartServer() { return (StatusPDto) null; }
+
+        /// <summary>
+        /// The Linux endpoint has no server-info agent to keep a key pair: it answers a failure.
+        /// </summary>
+        public StatusPDto SaveKeyPair(string keyPairName, string keyPairPath, string keyPairContent)
+        {
+            return new StatusPDto { IsSucceed = false, StatusMessage = "No key pairs are kept on a Linux server" };
+        }
         public RbxServerSummaryPDto RbxAnalyzeWebServer(string backupPath)
         {
             return default(RbxServerSummaryPDto);

@@ -105,6 +105,9 @@ namespace BRARENEX.Provisioning.Endpoints.ServerInfoService {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BRARENEX.Common.Provisioning.Dtos.ServerInfo.DiskPDto))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(BRARENEX.Common.Provisioning.Dtos.ServerInfo.SystemPDto))]
         BRARENEX.Common.Provisioning.Dtos.StatusPDto RestartServer();
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IServerInfoService/SaveKeyPair", ReplyAction="http://tempuri.org/IServerInfoService/SaveKeyPairResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto SaveKeyPair(string keyPairName, string keyPairPath, string keyPairContent);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IServerInfoService/RestartServer", ReplyAction="http://tempuri.org/IServerInfoService/RestartServerResponse")]
         System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RestartServerAsync();

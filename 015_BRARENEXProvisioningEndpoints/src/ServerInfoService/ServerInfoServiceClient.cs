@@ -185,6 +185,10 @@ namespace BRARENEX.Provisioning.Endpoints.ServerInfoService {
             return base.Channel.RestartServer();
         }
 
+        public BRARENEX.Common.Provisioning.Dtos.StatusPDto SaveKeyPair(string keyPairName, string keyPairPath, string keyPairContent) {
+            return base.Channel.SaveKeyPair(keyPairName, keyPairPath, keyPairContent);
+        }
+
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RestartServerAsync() {
             return base.Channel.RestartServerAsync();

@@ -113,6 +113,11 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
             return ServerInfoServiceClient.RestartServer();
         }
 
+        public StatusPDto SaveKeyPair(string keyPairName, string keyPairPath, string keyPairContent)
+        {
+            return ServerInfoServiceClient.SaveKeyPair(keyPairName, keyPairPath, keyPairContent);
+        }
+
         #endregion
 
         #region IDisposable Members

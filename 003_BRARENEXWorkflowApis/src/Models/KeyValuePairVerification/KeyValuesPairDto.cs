@@ -29,6 +29,11 @@ namespace BRARENEX.Workflow.Apis.Models.KeyValuePairVerification
 
         public int KeyValuePairId { get; set; }
         public string KeyValuePairName { get; set; }
+        /// <summary>
+        /// The path of the key pair's file on a server.
+        /// </summary>
+        public string KeyValuePairPath { get; set; }
+        public string KeyValuePairContent { get; set; }
         public string ProviderName { get; set; }
         /// <summary>
         /// Carries the key file contents in the payload.

@@ -14,5 +14,12 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// receives the result.
         /// </summary>
         KeyValuePairVerificationDto CreateKeyValuePair(string accessKeyId, string secretKey,string regionName,string platformName, int roleId, KeyValuePairVerificationDto keyValuePairDto);
+
+        /// <summary>
+        /// The first kept key pair the predicate matches, or null; exclude leaves out its content.
+        /// </summary>
+        BRARENEX.DAL.Entities.GenericTableUtility FirstOrDefault(System.Linq.Expressions.Expression<System.Func<BRARENEX.DAL.Entities.GenericTableUtility, bool>> predicate, bool exclude = false);
+
+        void Insert(BRARENEX.DAL.Entities.GenericTableUtility keyValuePair);
     }
 }

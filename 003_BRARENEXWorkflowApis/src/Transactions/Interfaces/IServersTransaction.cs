@@ -140,5 +140,15 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// The data centers of the servers, or messages saying why they could not be had.
         /// </summary>
         BRARENEX.Workflow.Apis.Models.ServerResourcesReport.DataCenterIdsDto GetAllExternalVirtualRoles(List<int> serverIds);
+
+        /// <summary>
+        /// The servers not disabled whose providers name the search parameter (with an id, that server only).
+        /// </summary>
+        ServersDto GetAllEnabledServersWithOwnerNameAndSearchParameter(int id, string searchParameter);
+
+        /// <summary>
+        /// Hands the kept key pairs to each server's server-info agent; throws when one refuses.
+        /// </summary>
+        void SyncKeyPairsToServer(BRARENEX.DAL.Entities.Servers[] servers, int userRoleId, int userId);
     }
 }

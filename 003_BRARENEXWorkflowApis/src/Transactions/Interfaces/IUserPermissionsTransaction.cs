@@ -32,5 +32,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// The user of that name, or null.
         /// </summary>
         Task<UserDto> GetUserObjectByUserName(string userName);
+
+        System.Net.HttpStatusCode HasAccess(int userId, bool adminOnly, BRARENEX.Workflow.Apis.Models.RoleSection section, int ownerId = 0,
+            int cResourceId = 0, BRARENEX.Workflow.Apis.Models.RoleSubSection subSection = BRARENEX.Workflow.Apis.Models.RoleSubSection.None);
     }
 }
