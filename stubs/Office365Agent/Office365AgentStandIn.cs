@@ -2,7 +2,7 @@
 // over WCF, which reaches the partner service and the customers' tenants). It keeps the tenants (customers) it adds,
 // each with its subscriptions (offer, number of licences, active or suspended) and its users (password, licences
 // held, no more of a subscription than its quantity, audio and video disabled or not, the Skype Online policies
-// granted) and its Skype Online settings (privacy, meeting, push notifications, federation with its allowed and
+// granted, the SharePoint Online sites' users with their groups) and its Skype Online settings (privacy, meeting, push notifications, federation with its allowed and
 // blocked domains), in memory and answers from them; the
 // partner's catalogue of offers is the host's setting Office365Offers. No Microsoft service is reached. Operations no
 // job calls are refused.
@@ -64,6 +64,7 @@ namespace BRARENEX.Stubs.Office365Agent
             public SkypeOnlineFederationSettingsPDto Federation { get; set; }
             public HashSet<string> Allowed { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             public HashSet<string> Blocked { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            public Dictionary<string, Dictionary<string, string>> SiteUsers { get; } = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
         }
 
         private readonly Dictionary<string, Tenant> _tenants = new Dictionary<string, Tenant>();
@@ -662,9 +663,23 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<StatusPDto> UpdateSharePointGroupRolesAsync(SharePointOnlineUpdateGroupRolesPDto group) => Task.FromResult(UpdateSharePointGroupRoles(group));
         public SharePointOnlineRoleListPDto GetSharePointGroupRoles(SharePointOnlineGroupPDto group) => throw new NotSupportedException("GetSharePointGroupRoles is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineRoleListPDto> GetSharePointGroupRolesAsync(SharePointOnlineGroupPDto group) => Task.FromResult(GetSharePointGroupRoles(group));
-        public StatusPDto CreateSharePointUser(SharePointOnlineUserPDto user) => throw new NotSupportedException("CreateSharePointUser is not kept by the Office 365 stand-in");
+        public StatusPDto CreateSharePointUser(SharePointOnlineUserPDto user)
+        {
+            var tenant = CustomerOf(user.CustomerId);
+            UserOf(tenant, user.UserName);
+            if (!tenant.SiteUsers.TryGetValue(user.SiteUrl ?? string.Empty, out var users))
+                tenant.SiteUsers[user.SiteUrl ?? string.Empty] = users = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            if (users.ContainsKey(user.UserName))
+                return Status(false, "The user " + user.UserName + " is already on the site " + user.SiteUrl + ".");
+            users[user.UserName] = user.GroupName;
+            return Status(true, null);
+        }
         public Task<StatusPDto> CreateSharePointUserAsync(SharePointOnlineUserPDto user) => Task.FromResult(CreateSharePointUser(user));
-        public StatusPDto DeleteSharePointUser(SharePointOnlineUserPDto user) => throw new NotSupportedException("DeleteSharePointUser is not kept by the Office 365 stand-in");
+        public StatusPDto DeleteSharePointUser(SharePointOnlineUserPDto user)
+        {
+            var removed = CustomerOf(user.CustomerId).SiteUsers.TryGetValue(user.SiteUrl ?? string.Empty, out var users) && users.Remove(user.UserName ?? string.Empty);
+            return Status(removed, "The user " + user.UserName + " is not on the site " + user.SiteUrl + ".");
+        }
         public Task<StatusPDto> DeleteSharePointUserAsync(SharePointOnlineUserPDto user) => Task.FromResult(DeleteSharePointUser(user));
         public SharePointOnlineUserPDto GetSharePointUserDetails(SharePointOnlineUserPDto user) => throw new NotSupportedException("GetSharePointUserDetails is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineUserPDto> GetSharePointUserDetailsAsync(SharePointOnlineUserPDto user) => Task.FromResult(GetSharePointUserDetails(user));

@@ -53,6 +53,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
             IOffice365SharePointSiteTransaction sharePointSiteTransaction,
             IO365UserTransaction o365UserTransaction)
         {
+            _sharePointUserTransaction = sharePointUserTransaction;
+            _userPermissionsTransaction = userPermTransaction;
+            _organizationTransaction = organizationTransaction;
+            _sharePointSiteTransaction = sharePointSiteTransaction;
+            _o365UserTransaction = o365UserTransaction;
         }
 
         /// <summary>
@@ -66,7 +71,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         [Route("sharepoint-sites/{siteId:int:min(1)}/sharepoint-users")]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public HttpResponseMessage AddOffice365SharePointUser(int siteId, Office365SharePointUserDto input) => null;
+        public HttpResponseMessage AddOffice365SharePointUser(int siteId, Office365SharePointUserDto input)
+        {
+            var site = _sharePointSiteTransaction.GetOffice365SharePointSiteDetails(siteId);
+            if (site == null || site.OrganizationId == 0)
+                return ActionContext.Request.CreateResponse(System.Net.HttpStatusCode.NotFound, Resources.SharePointMessages.SiteNotFound);
+            input.SiteId = siteId;
+            input.SiteUrl = site.SiteUrl;
+            input.OrganizationId = site.OrganizationId;
+            input.OwnerId = site.OwnerId;
+            input.AddedBy = input.ApiUserId = ApiUserId;
+            return ResponseMessage(_sharePointUserTransaction.AddOffice365SharePointUser(input));
+        }
 
         /// <summary>
         /// Gets the office365 SharePoint user.
@@ -77,7 +93,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("sharepoint-sites/{siteId:int:min(1)}/sharepoint-users/{sharePointUserId:int:min(1)}", Name = "GetOffice365SharePointUserDetails")]
         [HttpGet]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public HttpResponseMessage GetOffice365SharePointUserDetails(int sharePointUserId, int siteId = 0) => null;
+        public HttpResponseMessage GetOffice365SharePointUserDetails(int sharePointUserId, int siteId = 0)
+            => ResponseMessage(_sharePointUserTransaction.GetOffice365SharePointUserDetails(sharePointUserId));
 
         /// <summary>
         /// gets all office 365 sharepoint users(only sharepoint users not o365 graph users)
@@ -89,7 +106,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("sharepoint-sites/{siteId:int:min(1)}/sharepoint-users")]
         [HttpGet]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public HttpResponseMessage GetOffice365SharePointUsers(int siteId, [FromUri] Office365SharePointUserSearchDto searchDto) => null;
+        public HttpResponseMessage GetOffice365SharePointUsers(int siteId, [FromUri] Office365SharePointUserSearchDto searchDto)
+        {
+            searchDto = searchDto ?? new Office365SharePointUserSearchDto();
+            searchDto.SPSiteId = siteId;
+            return ResponseMessage(_sharePointUserTransaction.GetAllOffice365SharePointUsers(searchDto));
+        }
 
         /// <summary>
         /// Deletes office 365 SharePoint site user.
@@ -100,6 +122,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("sharepoint-sites/{siteId:int:min(1)}/sharepoint-users/{userId:int:min(1)}", Name = "DeleteOffice365SharePointSiteUser")]
         [HttpDelete]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public HttpResponseMessage DeleteOffice365SharePointSiteUser(int siteId, int userId) => null;
+        public HttpResponseMessage DeleteOffice365SharePointSiteUser(int siteId, int userId)
+            => ResponseMessage(_sharePointUserTransaction.DeleteOffice365SharePointUser(new Office365SharePointUserDeleteDto { SPUserId = userId, ApiUserId = ApiUserId }));
+
+        /// <summary>
+        /// The answer of the transaction: 200 with what it gave, 400 with its refusal.
+        /// </summary>
+        private HttpResponseMessage ResponseMessage(Models.Shared.StatusDto result)
+        {
+            return Request.CreateResponse(result.IsSuccess ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest, result);
+        }
     }
 }

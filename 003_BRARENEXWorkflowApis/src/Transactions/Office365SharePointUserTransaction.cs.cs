@@ -1,12 +1,11 @@
+using System.Linq;
 using System.Dynamic;
 using AutoMapper;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.Data.StoredProcedures;
 using BRARENEX.Workflow.Amazon;
-using BRARENEX.Workflow.Apis.Models.Exceptions;
 using BRARENEX.Workflow.Apis.Models.License;
 using BRARENEX.Workflow.Apis.Models.Office365;
 using BRARENEX.Workflow.Apis.Models.Organization;
@@ -14,9 +13,6 @@ using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using DynamicExpresso;
 using BRARENEX.Common.Logging;
-using BRARENEX.Workflow.Apis.Hooks.Shared;
-using BRARENEX.Workflow.Apis.Infrastructure.ApiClient.Provisioning;
-using BRARENEX.Workflow.Apis.Models.Endpoints;
 using Newtonsoft.Json;
 
 namespace BRARENEX.Workflow.Apis.Transactions
@@ -29,8 +25,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
     {
         #region private members
         /// <summary>
-        /// These fields hold whatever was last assigned through Endpoints and License and stay null
-        /// until something sets them, so a caller must assign both before relying on them.
+        /// These fields hold whatever was last assigned through Endpoints and License; Endpoints
+        /// makes the program's EndpointsTransaction when none was assigned.
         /// </summary>
         private IEndpointsTransaction endpointsTransaction;
         private ILicenseTransaction licenseTransaction;
@@ -43,7 +39,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public IEndpointsTransaction Endpoints
         {
-            get { return endpointsTransaction; }
+            get { return endpointsTransaction ?? (endpointsTransaction = new EndpointsTransaction()); }
             set { endpointsTransaction = value; }
         }
         /// <summary>
@@ -61,7 +57,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         private BRARENEX.DAL.Entities.Organization GetOrganization(int organizationId)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var organization = scope.Repository<BRARENEX.DAL.Entities.Organization>().GetById(organizationId);
+                return organization != null && organization.IsO365Organization ? organization : null;
+            }
+        }
+
+        private static Office365SharePointUserDto ToDto(BRARENEX.DAL.Models.Office365SharePointUser user)
+        {
+            return new Office365SharePointUserDto
+            {
+                IsSuccess = true, SPUserId = user.Id, Office365UserId = user.Office365UserId, UserName = user.UserName,
+                DisplayName = user.DisplayName, GroupName = user.GroupName, OrganizationId = user.OrganizationId,
+                SiteId = user.SiteId, SiteUrl = user.SiteUrl, OwnerId = user.OwnerId
+            };
         }
         #endregion
         #region CRUD methods
@@ -71,7 +81,32 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public Office365SharePointUserDto AddOffice365SharePointUser(Office365SharePointUserDto sharePointUserDto)
         {
-            return null;
+            if (GetOrganization(sharePointUserDto.OrganizationId) == null)
+                return OrganizationTransaction.Refuse(sharePointUserDto, Resources.Messages.OrganizationNotFound);
+            using (var scope = new UnitOfWorkScope())
+            {
+                var o365User = scope.Repository<BRARENEX.DAL.Entities.O365User>().FirstOrDefault(u => u.O365UserId == sharePointUserDto.Office365UserId
+                    && u.OrganizationId == sharePointUserDto.OrganizationId && !u.IsDeleted);
+                if (o365User == null)
+                    return OrganizationTransaction.Refuse(sharePointUserDto, Resources.Messages.Office365UserNotFound);
+                var userName = o365User.UserPrincipalName ?? o365User.UserName;
+                try
+                {
+                    Endpoints.CreateOffice365SharePointUser(sharePointUserDto.OrganizationId, sharePointUserDto.SiteUrl, userName, sharePointUserDto.GroupName);
+                }
+                catch (Helpers.Exceptions.HCException ex)
+                {
+                    return OrganizationTransaction.Refuse(sharePointUserDto, ex.Message);
+                }
+                var user = scope.Repository<BRARENEX.DAL.Models.Office365SharePointUser>().Add(new BRARENEX.DAL.Models.Office365SharePointUser
+                {
+                    OrganizationId = sharePointUserDto.OrganizationId, SiteId = sharePointUserDto.SiteId, SiteUrl = sharePointUserDto.SiteUrl,
+                    Office365UserId = o365User.O365UserId, UserName = userName, DisplayName = o365User.DisplayName,
+                    GroupName = sharePointUserDto.GroupName, OwnerId = sharePointUserDto.OwnerId, AddedBy = sharePointUserDto.AddedBy
+                });
+                scope.Commit();
+                return ToDto(user);
+            }
         }
 
         /// <summary>
@@ -81,7 +116,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Returns Office365 SharePoint users</returns>
         public Office365SharePointUserListDto GetAllOffice365SharePointUsers(Office365SharePointUserSearchDto searchDetails)
         {
-            return null;
+            searchDetails.EnsureValidRange();
+            using (var scope = new UnitOfWorkScope())
+            {
+                var users = scope.Repository<BRARENEX.DAL.Models.Office365SharePointUser>().Where(u => u.SiteId == searchDetails.SPSiteId
+                    && (searchDetails.OrganizationId == 0 || u.OrganizationId == searchDetails.OrganizationId)
+                    && (string.IsNullOrEmpty(searchDetails.UserName) || OrganizationTransaction.Matches(u.UserName, searchDetails.UserName)))
+                    .OrderBy(u => u.UserName).ToList();
+                return new Office365SharePointUserListDto
+                {
+                    IsSuccess = true, TotalRecords = users.Count,
+                    SpUsers = users.Skip((searchDetails.CurrentPage - 1) * searchDetails.PageSize).Take(searchDetails.PageSize).Select(ToDto).ToList()
+                };
+            }
         }
 
         /// <summary>
@@ -91,7 +138,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Returns SharePointUser details</returns>
         public Office365SharePointUserDto GetOffice365SharePointUserDetails(int sharePointUserId)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var user = scope.Repository<BRARENEX.DAL.Models.Office365SharePointUser>().GetById(sharePointUserId);
+                return user == null ? OrganizationTransaction.Refuse(new Office365SharePointUserDto(), Resources.Messages.Office365UserNotFound) : ToDto(user);
+            }
         }
 
         /// <summary>
@@ -100,7 +151,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns>Returns status</returns>
         public StatusDto DeleteOffice365SharePointUser(Office365SharePointUserDeleteDto deleteDto)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var user = scope.Repository<BRARENEX.DAL.Models.Office365SharePointUser>().GetById(deleteDto.SPUserId);
+                if (user == null)
+                    return OrganizationTransaction.Refused(Resources.Messages.Office365UserNotFound);
+                try
+                {
+                    Endpoints.DeleteOffice365SharePointUser(user.OrganizationId, user.SiteUrl, user.UserName);
+                }
+                catch (Helpers.Exceptions.HCException ex)
+                {
+                    return OrganizationTransaction.Refused(ex.Message);
+                }
+                scope.Repository<BRARENEX.DAL.Models.Office365SharePointUser>().Delete(user);
+                scope.Commit();
+                return new StatusDto { IsSuccess = true, Message = Resources.Messages.Success };
+            }
         }
 
         #endregion

@@ -5,5 +5,19 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
     [DataContract]
     public class SharePointOnlineUserPDto
     {
+        [DataMember]
+        public Office365CspSettingsPDto Settings { get; set; }
+
+        [DataMember]
+        public string CustomerId { get; set; }
+
+        [DataMember]
+        public string SiteUrl { get; set; }
+
+        [DataMember]
+        public string UserName { get; set; }
+
+        [DataMember]
+        public string GroupName { get; set; }
     }
 }
