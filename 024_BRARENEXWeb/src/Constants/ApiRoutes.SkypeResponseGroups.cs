@@ -28,6 +28,16 @@ namespace BRARENEX.Web.Constants
             {
                 return new ApiRoute(HttpMethod.Get, "skype/response-groups/" + System.Uri.EscapeDataString(groupId) + "/properties");
             }
+
+            public static ApiRoute Organization(int organizationId)
+            {
+                return new ApiRoute(HttpMethod.Get, "organizations/" + organizationId);
+            }
+
+            public static ApiRoute SkypeRole(int serverRoleId)
+            {
+                return new ApiRoute(HttpMethod.Get, "servers/" + serverRoleId + "/skyperole");
+            }
         }
     }
 }

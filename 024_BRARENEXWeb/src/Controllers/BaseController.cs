@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Dynamic;
 using System.Web;
 using System.Web.Mvc;
@@ -164,6 +165,16 @@ namespace BRARENEX.Web.Controllers
         protected JsonResult JsonResult(bool success, string message = null)
         {
             return Json(new { success, message }, JsonRequestBehavior.AllowGet);
+        }
+
+        /// <summary>
+        /// Answers a form refused by its model's rules: nothing saved, the page's container (updateTargetId) shown
+        /// again with the errors.
+        /// </summary>
+        protected JsonResult RefreshPage(string updateTargetId)
+        {
+            var errors = ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage);
+            return Json(new { success = false, status = false, isValid = false, updateTargetId, message = string.Join(" ", errors) }, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>

@@ -30,6 +30,7 @@ namespace BRARENEX.Web.Controllers
 
         public SkypeResponseGroupController()
         {
+            _skypeResponseGroupServiceClient = new SkypeResponseGroupServiceClient();
         }
 
         #endregion
@@ -39,13 +40,13 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index(int organizationId, string organizationName)
         {
-            SkypeGroupSearchModel searchModel= new SkypeGroupSearchModel();
+            SkypeGroupSearchModel searchModel= new SkypeGroupSearchModel { OrganizationId = organizationId };
             return View(searchModel);
         }
 
         public PartialViewResult ListSkypeResponseGroups(SkypeGroupSearchModel searchModel)
         {
-            SkypeGroupSearchModel listModel = new SkypeGroupSearchModel();
+            SkypeGroupListModel listModel = _skypeResponseGroupServiceClient.GetAllResponseGroup(searchModel);
             return PartialView(PartialViewNames.SkypeResponseGroupTable, listModel);
         }
 
@@ -60,7 +61,7 @@ namespace BRARENEX.Web.Controllers
 
             if (groupId > 0)
             {
-                var serviceModel = _skypeResponseGroupServiceClient.GetResponseGroupById(groupId);
+                var serviceModel = _skypeResponseGroupServiceClient.GetResponseGroupDetail(groupId);
                 
                 if (serviceModel != null)
                 {
@@ -80,19 +81,20 @@ namespace BRARENEX.Web.Controllers
             }
 
             var serviceModel = model.ToServiceModel<SkypeGroupModel, SkypeGroupDetailServiceModel>();
+            serviceModel.SkypeServersList = model.ResponseGroupId == 0 ? _skypeResponseGroupServiceClient.GetOrganizationSkypeServers(model.OrganizationId) : null;
 
-            var result = model.SkypeResponseGroupId == null ? _skypeResponseGroupServiceClient.AddResponseGroup(serviceModel) :
+            var result = model.ResponseGroupId == 0 ? _skypeResponseGroupServiceClient.AddResponseGroup(serviceModel) :
                                                                 _skypeResponseGroupServiceClient.UpdateResponseGroup(serviceModel);
 
-            var success = result.IsExecutedSuccessfully == true;
+            var success = result.IsSuccess == true;
 
             var message = string.Format(success ? ValidationMessages.SkypeGroupAddSuccess : ValidationMessages.ActionFailed,
-                                        HttpUtility.HtmlEncode(model.DisplayName),
-                                        model.SkypeResponseGroupId == 0 ? "add" : "updated");
+                                        HttpUtility.HtmlEncode(model.ResponseGroupName),
+                                        model.ResponseGroupId == 0 ? "add" : "updated");
 
             var action = success ? JsExecutionActions.WebGridReload : JsExecutionActions.ThrowException;
 
-            var callBackFunction = success ? model.SkypeResponseGroupId == 0 ? JsCallBackFunctions.GoToManageAddResponseGroupPage : JsCallBackFunctions.GoToManageUpdateResponseGroupPage :
+            var callBackFunction = success ? model.ResponseGroupId == 0 ? JsCallBackFunctions.GoToManageAddResponseGroupPage : JsCallBackFunctions.GoToManageUpdateResponseGroupPage :
                                                 JsCallBackFunctions.GoToManageForEditResponseGroupPage;
 
             return Json(new
@@ -110,23 +112,23 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteResponseGroup(int groupId)
         {
-            var recipientInfo = _skypeResponseGroupServiceClient.GetResponseGroupById(groupId);
-            var result = _skypeResponseGroupServiceClient.DeleteResponseGroupAsync(groupId).Result;
-            var isValid = result.IsExecutedSuccessfully == true;
-            var message = (isValid == true) ? "Response Group '" + HttpUtility.HtmlEncode(recipientInfo.DisplayName) + "' deleted successfully." : result.Messages[0];
+            var recipientInfo = _skypeResponseGroupServiceClient.GetResponseGroupDetail(groupId);
+            var result = _skypeResponseGroupServiceClient.DeleteResponseGroup(groupId);
+            var isValid = result.IsSuccess == true;
+            var message = (isValid == true) ? "Response Group '" + HttpUtility.HtmlEncode(recipientInfo.ResponseGroupName) + "' deleted successfully." : result.ErrorDesc;
             return Content(message);
         }
 
         public JsonResult GetRoutingMethod()
         {
-            var models = EnumHelper<RoutingMethodType>.GetValues().Select(role => new AyncComboboxDataOptionModel { Value = role.GetHashCode(), Text = role.ToString() });
+            var models = EnumHelper<RoutingMethodType>.GetValues().Select(role => new AyncComboboxDataOptionModel { Value = role.GetHashCode().ToString(), DisplayName = role.ToString() });
 
             return Json(models, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult GetParticipationPolicy()
         {
-            var models = EnumHelper<ParticipationPolicyType>.GetValues().Select(role => new AyncComboboxDataOptionModel { Value = role.GetHashCode(), Text = role.ToString() });
+            var models = EnumHelper<ParticipationPolicyType>.GetValues().Select(role => new AyncComboboxDataOptionModel { Value = role.GetHashCode().ToString(), DisplayName = role.ToString() });
 
             return Json(models, JsonRequestBehavior.AllowGet);
         }
@@ -147,7 +149,7 @@ namespace BRARENEX.Web.Controllers
         {
             var serviceModel = recipientsModel.ToServiceModel<UserMailboxRecipientsModel, UserMailboxRecipientsServiceModel>();
             serviceModel.Page = serviceModel.Page - 1;
-            serviceModel.OrganizationId = CurrentOrganizationId;
+            serviceModel.OrganizationId = recipientsModel.Id;
 
             var dataList = _skypeResponseGroupServiceClient.GetVoiceEnabledUsers(serviceModel);
 

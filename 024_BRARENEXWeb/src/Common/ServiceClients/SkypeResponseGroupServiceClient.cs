@@ -1,7 +1,12 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using BRARENEX.Web.Constants;
+using BRARENEX.Web.Models.Exchange;
+using BRARENEX.Web.Models.ServerRoles;
 using BRARENEX.Web.Models.Skype;
+using Newtonsoft.Json.Linq;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Common.ServiceClients
@@ -30,7 +35,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public SkypeGroupModel AddResponseGroup(SkypeGroupModel orgData)
         {
             HttpResponseMessage response = GetResponse(ApiRoutes.SkypeResponseGroups.Add, orgData);
-            return GetResultModel<SkypeGroupModel>(response);
+            return WithStatus(response, GetResultModel<SkypeGroupModel>(response));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -38,17 +43,17 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The group id travels inside the route, so no request body is sent.
             HttpResponseMessage response = GetResponse(ApiRoutes.SkypeResponseGroups.Delete(groupId));
-            return GetResultModel<StatusModel>(response);
+            return WithStatus(response, GetResultModel<StatusModel>(response));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SkypeGroupModel GetResponseGroupDetail(int groupId)
+        public SkypeGroupDetailServiceModel GetResponseGroupDetail(int groupId)
         {
             // This route builder takes the id as a string, unlike Delete, which takes the int
             // directly.
             HttpResponseMessage response =
                 GetResponse(ApiRoutes.SkypeResponseGroups.GetResponseGroupDetail(groupId.ToString()));
-            return GetResultModel<SkypeGroupModel>(response);
+            return GetResultModel<SkypeGroupDetailServiceModel>(response);
         }
 
         /// <summary>
@@ -76,8 +81,49 @@ namespace BRARENEX.Web.Common.ServiceClients
             // The whole model is sent, so fields left unset on it reach the API as their default
             // values.
             HttpResponseMessage response = GetResponse(ApiRoutes.SkypeResponseGroups.UpdateResponseGroup, model);
-            return GetResultModel<StatusModel>(response);
+            return WithStatus(response, GetResultModel<StatusModel>(response));
 
+        }
+
+        /// <summary>
+        /// The Skype for Business server of the organization's Skype role, as the back end takes it with a response group
+        /// (its address and administrator); none when the organization or its role is not found.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public List<SkypeGroupServerModel> GetOrganizationSkypeServers(int organizationId)
+        {
+            var organization = GetResultModel<JObject>(GetResponse(ApiRoutes.SkypeResponseGroups.Organization(organizationId)));
+            var serverRoleId = organization == null ? 0 : (int?)organization["ServerRoleId"] ?? 0;
+            var role = serverRoleId > 0 ? GetResultModel<SkypeServerRole>(GetResponse(ApiRoutes.SkypeResponseGroups.SkypeRole(serverRoleId))) : null;
+            return role == null ? new List<SkypeGroupServerModel>() : new List<SkypeGroupServerModel>
+            {
+                new SkypeGroupServerModel { Ip = role.ServerIp, ServerName = role.HostName, Username = role.AdministratorLogin, Password = role.AdministratorPassword, OrganizationId = organizationId }
+            };
+        }
+
+        /// <summary>
+        /// The organization's Skype users with enterprise voice, as recipients a response group can hold.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PageResultModel<UserMailboxRecipientsServiceModel> GetVoiceEnabledUsers(UserMailboxRecipientsServiceModel searchModel)
+        {
+            var users = GetResultModel<JObject>(GetResponse(ApiRoutes.SkypeUsers.GetAll, new { searchModel.OrganizationId, EnterpriseVoiceEnabled = true, CurrentPage = searchModel.Page, searchModel.PageSize }));
+            var voiceUsers = (users?["result"] as JArray ?? new JArray()).Where(u => (bool?)u["EnterpriseVoiceEnabled"] == true).ToList();
+            searchModel.ExchangeRecipients = voiceUsers.Select(u => new RecipientModel { DisplayName = (string)u["DisplayName"], EmailAddress = (string)u["SIPAddress"] }).ToList();
+            searchModel.TotalRecords = (int?)users?["totalCount"] ?? voiceUsers.Count;
+            return new PageResultModel<UserMailboxRecipientsServiceModel> { PageResult = searchModel };
+        }
+
+        /// <summary>
+        /// The answer's success from its HTTP status (the back end writes no flag), with its reason when refused.
+        /// </summary>
+        private static T WithStatus<T>(HttpResponseMessage response, T result) where T : StatusModel, new()
+        {
+            result = result ?? new T();
+            result.IsSuccess = response.IsSuccessStatusCode;
+            if (!result.IsSuccess)
+                result.ErrorDesc = result.ErrorDesc ?? response.StatusCode.ToString();
+            return result;
         }
 
         #endregion Skype Response Group
