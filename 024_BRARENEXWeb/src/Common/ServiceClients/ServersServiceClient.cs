@@ -188,6 +188,21 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// Every server with each role it holds (one row a role, ServerTypeId the role's id).
+        /// </summary>
+        public IList<BRARENEX.Web.Models.Firewalls> GetServers()
+        {
+            var servers = GetAllServers(new ServersSearchModel { ConfiguredOnly = false, CurrentPage = 1, PageSize = 1000 })?.Servers ?? new List<ServerModel>();
+            return servers.SelectMany(server => GetServerRoleTypes(server.ServerId).Select(role => new BRARENEX.Web.Models.Firewalls
+            {
+                ServerId = server.ServerId,
+                ServerName = server.SystemName,
+                ServerIP = server.ServerIp,
+                ServerTypeId = role.RoleId
+            })).ToList();
+        }
+
+        /// <summary>
         /// The roles the server holds (those of its role list with a server role of their own),
         /// each naming the catalogue role it is in SelectedRoleId.
         /// </summary>
@@ -413,6 +428,36 @@ namespace BRARENEX.Web.Common.ServiceClients
                    + "&ServerRole=" + Uri.EscapeDataString(search.ServerRole ?? "")
                    + "&ProviderName=" + Uri.EscapeDataString(search.ProviderName ?? "")
                    + "&CurrentPage=" + search.CurrentPage + "&PageSize=" + search.PageSize;
+        }
+
+        #endregion
+
+        #region Control servers
+
+        /// <summary>
+        /// The address of the server; null for none (0).
+        /// </summary>
+        public string GetServerIPByServerId(int serverId)
+        {
+            return serverId > 0 ? GetServerDetail(serverId)?.ServerIp : null;
+        }
+
+        /// <summary>
+        /// Every managed server, configured or not.
+        /// </summary>
+        public List<ServerModel> ListAllServers()
+        {
+            return (GetAllServers(new ServersSearchModel { ConfiguredOnly = false }).Servers ?? new List<ServerModel>()).ToList();
+        }
+
+        /// <summary>
+        /// The servers the control server can provision.
+        /// </summary>
+        public List<Models.ControlServer.ProvisioningServerModel> ListProvisioningServersByCSId(int controlServerId, string flag)
+        {
+            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "control-servers/provisioning-servers?ControlServerId=" + controlServerId + "&Flag=" + flag).Result;
+            var servers = jsonResult.IsSuccessStatusCode ? jsonResult.Content.ReadAsAsync<Models.ControlServer.ProvisioningServersModel>().Result : null;
+            return servers?.ProvisioningServers?.ToList() ?? new List<Models.ControlServer.ProvisioningServerModel>();
         }
 
         #endregion
