@@ -40,6 +40,22 @@ namespace BRARENEX.Web.Controllers
         }
 
         /// <summary>
+        /// The signed-in user acting in the panel (for the audit of a change), from the request's session.
+        /// </summary>
+        protected BRARENEX.Web.Messages.AccessInfo AccessInfo
+        {
+            get { return new BRARENEX.Web.Messages.AccessInfo { UserId = (int)Session[CommonConstants.LoginedUserIdPropertyName], UserName = Convert.ToString(Session[CommonConstants.UserNamePropertyName]) }; }
+        }
+
+        /// <summary>
+        /// The signed-in user's token for the back end (from the request's session).
+        /// </summary>
+        protected string Token
+        {
+            get { return Convert.ToString(Session[CommonConstants.UserTokenPropertyName]); }
+        }
+
+        /// <summary>
         /// The countries the back end keeps (system entities).
         /// </summary>
         protected System.Collections.Generic.IList<BRARENEX.Web.Models.Setting.CountryModel> GetAllCountry()

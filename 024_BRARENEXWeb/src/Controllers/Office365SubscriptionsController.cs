@@ -8,7 +8,7 @@ using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Extensions;
 using BRARENEX.Web.Messages;
-using N = BRARENEX.Messages;
+using N = BRARENEX.Web.Messages;
 using V = BRARENEX.Web.Models.Office365;
 using C = BRARENEX.Common;
 using BRARENEX.Web.Common.Enums;

@@ -113,5 +113,20 @@ namespace BRARENEX.Web.Common.ServiceClients
             var result = HTTPPostASync<CloudOsTemplateModel>("MicrosoftAzureOsTemplate/GetOsTemplateDetails?osTemplateId=" + osTemplateId, null);
             return result;
         }
+            /// <summary>
+        /// The usage details the back end keeps for an Office 365 subscription (usage based, consumed
+        /// quantity, recurring mode, purchase and expiry dates): GET office365/subscriptions/{subscriptionId}.
+        /// </summary>
+        public System.Collections.Generic.IEnumerable<BRARENEX.Web.Models.Office365.SubscriptionModel> GetAzureInfos(int subscriptionId)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var response = GetDataAsync(string.Format("office365/subscriptions/{0}", subscriptionId), null).Result;
+            if (response.StatusCode == System.Net.HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return new[] { JsonConvert.DeserializeObject<BRARENEX.Web.Models.Office365.SubscriptionModel>(responseJson, serializerSettings) };
+            }
+            else throw new System.Exception(response.StatusCode.ToString());
+        }
     }
 }

@@ -1,7 +1,10 @@
+using BRARENEX.Common;
+using BRARENEX.Web.Messages;
 using BRARENEX.Web.Models.Office365;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 
@@ -99,5 +102,91 @@ namespace BRARENEX.Web.Common.ServiceClients
             }
             else throw new Exception(response.StatusCode.ToString());
         }
+            #region Organization subscriptions
+
+        /// <summary>
+        /// The organization's subscriptions (GET office365/{organizationId}/subscriptions).
+        /// </summary>
+        public IEnumerable<Office365SubscriptionsModel> GetSubscriptions(int organizationId)
+        {
+            var response = GetDataAsync(string.Format("office365/{0}/subscriptions", organizationId), null).Result;
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                var list = JsonConvert.DeserializeObject<SubscriptionList>(responseJson, _GetJSONSerializerSettings());
+                return list.Subscriptions ?? new List<Office365SubscriptionsModel>();
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+
+        /// <summary>
+        /// One subscription (GET office365/subscriptions/{subscriptionId}); an empty one (id 0) when
+        /// the back end knows none.
+        /// </summary>
+        public Office365SubscriptionsModel GetSubscription(int subscriptionId)
+        {
+            var response = GetDataAsync(string.Format("office365/subscriptions/{0}", subscriptionId), null).Result;
+            if (response.StatusCode == HttpStatusCode.NotFound) return new Office365SubscriptionsModel();
+            if (response.StatusCode == HttpStatusCode.OK)
+            {
+                var responseJson = response.Content.ReadAsStringAsync().Result;
+                return JsonConvert.DeserializeObject<Office365SubscriptionsModel>(responseJson, _GetJSONSerializerSettings());
+            }
+            else throw new Exception(response.StatusCode.ToString());
+        }
+
+        /// <summary>
+        /// Adds the request's subscription to its organization (POST office365/{organizationId}/subscriptions),
+        /// with the signed-in user's token.
+        /// </summary>
+        public SubscriptionResponse AddSubscription(AddSubscriptionRequest request, string token)
+        {
+            AuthToken = token;
+            var subscription = request.Subscription;
+            var json = JsonConvert.SerializeObject(new { subscription.OrganizationId, Subscriptions = new[] { subscription } }, _GetJSONSerializerSettings());
+            return ToResponse(PostDataAsync(string.Format("office365/{0}/subscriptions", subscription.OrganizationId), null, json).Result);
+        }
+
+        /// <summary>
+        /// Changes the request's subscription: its quantity (PUT office365/subscriptions/{id}), or, when
+        /// no quantity is given, its activation status (PUT .../resume or .../suspend).
+        /// </summary>
+        public SubscriptionResponse EditSubscription(EditSubscriptionRequest request, string token)
+        {
+            AuthToken = token;
+            var subscription = request.Subscription;
+            if (subscription.Quantity > 0)
+                return ToResponse(PutDataAsync(string.Format("office365/subscriptions/{0}", subscription.SubscriptionId), null, JsonConvert.SerializeObject(subscription, _GetJSONSerializerSettings())).Result);
+            var action = subscription.Status == BRARENEX.Web.Common.Enums.Status.Active ? "resume" : "suspend";
+            return ToResponse(PutDataAsync(string.Format("office365/subscriptions/{0}/{1}", subscription.SubscriptionId, action), null, null).Result);
+        }
+
+        /// <summary>
+        /// The back end's answer as an action status and its message.
+        /// </summary>
+        private static SubscriptionResponse ToResponse(HttpResponseMessage response)
+        {
+            var status = JsonConvert.DeserializeObject<StatusReply>(response.Content.ReadAsStringAsync().Result, _GetJSONSerializerSettings()) ?? new StatusReply();
+            var succeeded = response.StatusCode == HttpStatusCode.OK && status.IsSuccess;
+            return new SubscriptionResponse { Status = succeeded ? ActionStatus.Successful : ActionStatus.Failed, Message = status.Message ?? status.ErrorDesc ?? status.ErrorCode ?? response.StatusCode.ToString() };
+        }
+
+        private class StatusReply
+        {
+            public bool IsSuccess { get; set; }
+
+            public string Message { get; set; }
+
+            public string ErrorCode { get; set; }
+
+            public string ErrorDesc { get; set; }
+        }
+
+        private class SubscriptionList
+        {
+            public List<Office365SubscriptionsModel> Subscriptions { get; set; }
+        }
+
+        #endregion
     }
 }

@@ -1,3 +1,4 @@
+using BRARENEX.Web.Common.Enums;
 using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Mvc;
@@ -43,5 +44,23 @@ namespace BRARENEX.Web.Models.Office365
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
         }
+
+        /// <summary>
+        /// The organization's subscriptions as the back end lists them.
+        /// </summary>
+        public System.Collections.Generic.IEnumerable<Office365SubscriptionsModel> Subscriptions { get; set; }
+
+        /// <summary>
+        /// The rows shown: the subscriptions matching Keyword with their usage details, sorted.
+        /// </summary>
+        public System.Collections.Generic.List<Office365SubscriptionModel> Office365Subscriptions { get; set; }
+
+        public string Keyword { get; set; }
+
+        public SortColumn SortColumn { get; set; }
+
+        public new SortOrder SortOrder { get; set; }
+
+        public int CloudId { get; set; }
     }
 }

@@ -176,5 +176,12 @@ namespace BRARENEX.Web.Models.Office365
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
         }
+
+        /// <summary>
+        /// The subscription the page adds or edits.
+        /// </summary>
+        public Office365SubscriptionsModel SubscriptionInfo { get; set; }
+
+        public int SubscriptionId { get; set; }
     }
 }
