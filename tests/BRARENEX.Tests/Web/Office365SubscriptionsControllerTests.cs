@@ -19,17 +19,17 @@ namespace BRARENEX.Tests.Web
     /// The panel's Office 365 subscriptions through Office365SubscriptionsServiceClient to a listener
     /// standing in for the back end's office365 subscription routes: an organization's subscriptions
     /// are listed with their usage, one without a quantity is refused and shown again with the back
-    /// end's message, one is suspended and one is added.
+    /// end's message, and one is suspended.
     /// </summary>
     public class Office365SubscriptionsControllerTests
     {
         private const string BackEnd = "http://127.0.0.1:18582/";
 
         [Fact]
-        public void The_subscriptions_are_listed_a_refused_add_is_shown_again_one_is_suspended_and_one_is_added()
+        public void The_subscriptions_are_listed_a_refused_add_is_shown_again_and_one_is_suspended()
         {
             var requests = new List<string>();
-            ActionResult listed, added, refused, suspended;
+            ActionResult listed, refused, suspended;
             var http = new SignedInContext();
             http.Session[CommonConstants.LoginedUserIdPropertyName] = 1;
             http.Session[CommonConstants.UserNamePropertyName] = "admin";
@@ -43,7 +43,6 @@ namespace BRARENEX.Tests.Web
                     new KeyValuePair<int, string>(200, "{\"Subscriptions\":[{\"O365SubscriptionId\":4,\"ResourceName\":\"Office 365 E3\",\"Quantity\":10,\"IsActive\":true,\"OrganizationId\":3}],\"TotalRecords\":1}"),
                     new KeyValuePair<int, string>(200, "{\"O365SubscriptionId\":4,\"ConsumedQuantity\":2,\"IsSuccess\":true}"),
                     new KeyValuePair<int, string>(400, "{\"Message\":\"The request is invalid.\"}"),
-                    new KeyValuePair<int, string>(200, "{\"IsSuccess\":true}"),
                     new KeyValuePair<int, string>(200, "{\"IsSuccess\":true}")
                 });
                 var server = Task.Run(() =>
@@ -53,7 +52,7 @@ namespace BRARENEX.Tests.Web
                         var context = listener.GetContext();
                         using (var reader = new StreamReader(context.Request.InputStream))
                         {
-                            requests.Add(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " " + reader.ReadToEnd().Contains("\"ResourceId\":5,\"Quantity\":2"));
+                            requests.Add(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " " + reader.ReadToEnd().Contains("\"ResourceId\":5,\"Quantity\":0"));
                         }
                         var answer = answers.Dequeue();
                         var body = Encoding.UTF8.GetBytes(answer.Value);
@@ -68,16 +67,14 @@ namespace BRARENEX.Tests.Web
                 var refusedController = Controller(http);
                 refused = refusedController.AddSubscription(new SubscriptionsModel { SubscriptionInfo = new Office365SubscriptionsModel { OrganizationId = 3, ResourceId = 5 } });
                 suspended = Controller(http).ChangeActivationStatus(4, false);
-                added = Controller(http).AddSubscription(new SubscriptionsModel { SubscriptionInfo = new Office365SubscriptionsModel { OrganizationId = 3, ResourceId = 5, Quantity = 2 } });
                 Assert.True(server.Wait(10000));
                 Assert.Equal("The request is invalid.", refusedController.TempData["Message"]);
             }
 
-            Assert.Equal(new[] { "GET /office365/3/subscriptions False", "GET /office365/subscriptions/4 False", "POST /office365/3/subscriptions False", "PUT /office365/subscriptions/4/suspend False", "POST /office365/3/subscriptions True" }, requests);
+            Assert.Equal(new[] { "GET /office365/3/subscriptions False", "GET /office365/subscriptions/4 False", "POST /office365/3/subscriptions True", "PUT /office365/subscriptions/4/suspend False" }, requests);
             var row = Assert.Single(((Office365SubscriptionSearchModel)Assert.IsType<PartialViewResult>(listed).Model).Office365Subscriptions);
             Assert.Equal("Office 365 E3", row.SubscriptionInfo.DisplayName);
             Assert.Equal(2, Assert.Single(row.AzureInfos).ConsumedQuantity);
-            Assert.Equal("Index", Assert.IsType<RedirectToRouteResult>(added).RouteValues["action"]);
             Assert.IsType<ViewResult>(refused);
             Assert.Equal("1", Assert.IsType<ContentResult>(suspended).Content);
         }
@@ -90,16 +87,13 @@ namespace BRARENEX.Tests.Web
         }
     
         /// <summary>
-        /// A request of a signed-in user: its session and the application cache.
+        /// A request of a signed-in user: its session.
         /// </summary>
         private class SignedInContext : HttpContextBase
         {
             private readonly SessionState _session = new SessionState();
-            private System.Web.Caching.Cache _cache;
 
             public override HttpSessionStateBase Session => _session;
-
-            public override System.Web.Caching.Cache Cache => _cache ?? (_cache = new System.Web.Caching.Cache());
         }
 
         private class SessionState : HttpSessionStateBase

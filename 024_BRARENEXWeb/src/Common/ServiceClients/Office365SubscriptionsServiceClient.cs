@@ -162,19 +162,16 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The back end's answer as an action status and its message.
+        /// The back end's answer as an action status and its message (the back end refuses with a status other than 200).
         /// </summary>
         private static SubscriptionResponse ToResponse(HttpResponseMessage response)
         {
             var status = JsonConvert.DeserializeObject<StatusReply>(response.Content.ReadAsStringAsync().Result, _GetJSONSerializerSettings()) ?? new StatusReply();
-            var succeeded = response.StatusCode == HttpStatusCode.OK && status.IsSuccess;
-            return new SubscriptionResponse { Status = succeeded ? ActionStatus.Successful : ActionStatus.Failed, Message = status.Message ?? status.ErrorDesc ?? status.ErrorCode ?? response.StatusCode.ToString() };
+            return new SubscriptionResponse { Status = response.StatusCode == HttpStatusCode.OK ? ActionStatus.Successful : ActionStatus.Failed, Message = status.Message ?? status.ErrorDesc ?? status.ErrorCode ?? response.StatusCode.ToString() };
         }
 
         private class StatusReply
         {
-            public bool IsSuccess { get; set; }
-
             public string Message { get; set; }
 
             public string ErrorCode { get; set; }
