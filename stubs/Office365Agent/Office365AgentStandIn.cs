@@ -2,7 +2,7 @@
 // over WCF, which reaches the partner service and the customers' tenants). It keeps the tenants (customers) it adds,
 // each with its subscriptions (offer, number of licences, active or suspended) and its users (password, licences
 // held, no more of a subscription than its quantity, audio and video disabled or not, the Skype Online policies
-// granted, the SharePoint Online sites' users with their groups) and its Skype Online settings (privacy, meeting, push notifications, federation with its allowed and
+// granted, the SharePoint Online sites' users with their groups), its Exchange Online mail contacts (name, display name, address) and its Skype Online settings (privacy, meeting, push notifications, federation with its allowed and
 // blocked domains), in memory and answers from them; the
 // partner's catalogue of offers is the host's setting Office365Offers. No Microsoft service is reached. Operations no
 // job calls are refused.
@@ -65,6 +65,7 @@ namespace BRARENEX.Stubs.Office365Agent
             public HashSet<string> Allowed { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             public HashSet<string> Blocked { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, Dictionary<string, string>> SiteUsers { get; } = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+            public Dictionary<string, ExchangeContactSettingPDto> Contacts { get; } = new Dictionary<string, ExchangeContactSettingPDto>(StringComparer.OrdinalIgnoreCase);
         }
 
         private readonly Dictionary<string, Tenant> _tenants = new Dictionary<string, Tenant>();
@@ -211,9 +212,26 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<StatusPDto> RemoveListSendAsPermissionAsync(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto permissionUsers) => Task.FromResult(RemoveListSendAsPermission(groupInfo, permissionUsers));
         public ExchangePermissionUserListPDto GetListSendAsPermission(ExchangeGroupSettingPDto groupInfo) => throw new NotSupportedException("GetListSendAsPermission is not kept by the Office 365 stand-in");
         public Task<ExchangePermissionUserListPDto> GetListSendAsPermissionAsync(ExchangeGroupSettingPDto groupInfo) => Task.FromResult(GetListSendAsPermission(groupInfo));
-        public StatusPDto CreateContact(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("CreateContact is not kept by the Office 365 stand-in");
+        public StatusPDto CreateContact(ExchangeContactSettingPDto contactInfo)
+        {
+            lock (_tenants)
+            {
+                var contacts = CustomerOf(contactInfo.CustomerId).Contacts;
+                if (string.IsNullOrEmpty(contactInfo.ExternalEmailAddress) || contacts.ContainsKey(contactInfo.ExternalEmailAddress))
+                    return Status(false, "The tenant has a contact " + contactInfo.ExternalEmailAddress + " already, or no address was given.");
+                contacts[contactInfo.ExternalEmailAddress] = new ExchangeContactSettingPDto
+                {
+                    Name = contactInfo.Name, DisplayName = contactInfo.DisplayName, ExternalEmailAddress = contactInfo.ExternalEmailAddress
+                };
+                return Status(true, null);
+            }
+        }
         public Task<StatusPDto> CreateContactAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(CreateContact(contactInfo));
-        public StatusPDto DeleteContact(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("DeleteContact is not kept by the Office 365 stand-in");
+        public StatusPDto DeleteContact(ExchangeContactSettingPDto contactInfo)
+        {
+            lock (_tenants)
+                return Status(CustomerOf(contactInfo.CustomerId).Contacts.Remove(contactInfo.ExternalEmailAddress ?? string.Empty), "The tenant has no contact " + contactInfo.ExternalEmailAddress + ".");
+        }
         public Task<StatusPDto> DeleteContactAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(DeleteContact(contactInfo));
         public StatusPDto DisableContact(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("DisableContact is not kept by the Office 365 stand-in");
         public Task<StatusPDto> DisableContactAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(DisableContact(contactInfo));

@@ -4,10 +4,8 @@ using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Exchange;
-using BRARENEX.Workflow.Apis.Services.SharePoint.Interfaces;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
-using BRARENEX.Workflow.Apis.Services.ExchangeServer.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -33,8 +31,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost, Route("")]
         public HttpResponseMessage AddExchangeMailContact(ExchangeMailContactDto input)
         {   
-            var response = _exchangeMailContactTransaction.addMailContact(
-                input.ToMailContactDaoModel(GetConnectionId())
+            input.ApiUserId = ApiUserId;
+            var response = _exchangeMailContactTransaction.AddExchangeMailContact(
+                input
                 );
 
             return Request.CreateResponse(HttpStatusCode.OK, response);
@@ -46,15 +45,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllExchangeMailContacts([FromUri] ExchangeMailContactSearchDto searchDto)
         {
-            var result = _exchangeMailContactTransaction.getAllExchangeMailContacts(searchDto.TextToSearch, GetConnectionId()).ToDto();
+            var result = _exchangeMailContactTransaction.GetAllExchangeMailContacts(searchDto);
             if (result != null) { 
-                foreach (var mailContact in result.DataCollection)
+                foreach (var mailContact in result.ContactsList)
                 {
                     mailContact.CanUserEdit = _userPermissionsTransaction.CanUserEditResource(
                         mailContact.CreatedByApiUserId,
-                        searchDto.ApiUserId,
+                        ApiUserId,
                         mailContact.OrganizationId,
-                        HttpRouteData);
+                        ControllerContext.RouteData);
                 }
             }
             return Request.CreateResponse(
@@ -66,11 +65,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("{mailContactId:int:min(1)}", Name = "GetOffice365MailContactDetails")]
         public HttpResponseMessage GetOffice365MailContactDetails(int mailContactId)
         {
-            var mailContact = _exchangeMailContactTransaction.GetOffice365ContactById(mailContactId);
+            var mailContact = _exchangeMailContactTransaction.GetExchangeMailContactDetails(mailContactId);
             
             return Request.CreateResponse(
                 HttpStatusCode.OK,
-                mailContact.ToDto()
+                mailContact
                 );
         }
         [ValidateModel]
@@ -81,7 +80,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             
             return Request.CreateResponse(
                 HttpStatusCode.OK,
-                _exchangeMailContactTransaction.GetMailContactAcceptedUsers(mailContactId).ToDto(mailContactId)
+                _exchangeMailContactTransaction.GetMailContactAcceptedSenders(mailContactId)
                 );
         }
         [ValidateModel]
@@ -91,7 +90,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
                 HttpStatusCode.OK,
-                _exchangeMailContactTransaction.Office365AddMailContactAcceptedUsers(mailContactId, contactDet.ToDaoModel()).ToDto(mailContactId, false)
+                _exchangeMailContactTransaction.AddContactAcceptedSenders(contactDet.ForRecipient(mailContactId))
                 );
         }
 
@@ -102,7 +101,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
               HttpStatusCode.OK,
-              _exchangeMailContactTransaction.Office365RemoveMailContactAcceptedUsers(mailContactId, contactDet.ToDaoModel()).ToDto(mailContactId, false)
+              _exchangeMailContactTransaction.RemoveContactAcceptedSenders(contactDet.ForRecipient(mailContactId))
               );
         }
 
@@ -113,7 +112,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetMailContactRejectedSenders(int mailContactId)
         {
-            var usersdto = _exchangeMailContactTransaction.GetMailContactRejectedUsers(mailContactId).ToDto(mailContactId, false);
+            var usersdto = _exchangeMailContactTransaction.GetMailContactRejectedSenders(mailContactId);
 
             return Request.CreateResponse(
                 HttpStatusCode.OK,
@@ -128,7 +127,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
                 HttpStatusCode.OK,
-                _exchangeMailContactTransaction.Office365AddMailContactRejectedUsers(mailContactId, contactDet.ToDaoModel()).ToDto(mailContactId, true)
+                _exchangeMailContactTransaction.AddContactRejectedSenders(contactDet.ForRecipient(mailContactId))
                 );
         }
 
@@ -140,7 +139,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
               HttpStatusCode.OK,
-              _exchangeMailContactTransaction.Office365RemoveMailContactRejectedUsers(mailContactId, contactDet.ToDaoModel()).ToDto(mailContactId, true)
+              _exchangeMailContactTransaction.RemoveContactRejectedSenders(contactDet.ForRecipient(mailContactId))
               );
         }
         [ValidateModel]
@@ -150,7 +149,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
                 HttpStatusCode.OK,
-                _exchangeMailContactTransaction.GetEmailAddresses(mailContactId).ToDto()
+                _exchangeMailContactTransaction.GetContactEmailAddresses(mailContactId)
                 );
         }
 
@@ -163,7 +162,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
                 HttpStatusCode.OK,
-                _exchangeMailContactTransaction.Office365AddMailContactEmailAddress(mailContactId, contactDet.ToDaoModel()).ToDto()
+                _exchangeMailContactTransaction.AddContactEmailAddress(contactDet.ForRecipient(mailContactId))
                 );
         }
 
@@ -174,7 +173,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
               HttpStatusCode.OK,
-              _exchangeMailContactTransaction.Office365DeleteMailContactEmailAddress(mailContactId, contactDet.ToDaoModel()).ToDto()
+              _exchangeMailContactTransaction.RemoveContactEmailAddress(contactDet.ForRecipient(mailContactId))
               );
         }
 
@@ -185,7 +184,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
               HttpStatusCode.OK,
-              _exchangeMailContactTransaction.Office365SetMailContactPrimaryEmailAddress(mailContactId, contactDet.ToDaoModel()).ToDto()
+              _exchangeMailContactTransaction.SetContactPrimaryEmailAddress(contactDet.ForRecipient(mailContactId))
               );
         }
 
@@ -196,7 +195,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
               HttpStatusCode.OK,
-              _exchangeMailContactTransaction.Office365SetMailContactExternalEmailAddress(mailContactId, contactDet.ToDaoModel()).ToDto()
+              _exchangeMailContactTransaction.SetContactExternalEmailAddress(contactDet.ForRecipient(mailContactId))
               );
         }
         [ValidateModel]
@@ -206,7 +205,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
                 HttpStatusCode.OK,
-                _exchangeMailContactTransaction.GetContactGeneralSettings(mailContactId).ToDto()
+                _exchangeMailContactTransaction.GetMailContactGeneralSettings(mailContactId)
                 );
         }
 
@@ -217,7 +216,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
                 HttpStatusCode.OK,
-                _exchangeMailContactTransaction.Office365UpdateMailContactGeneralSettings(mailContactId, contactDet.ToDaoModel()).ToDto()
+                _exchangeMailContactTransaction.UpdateMailContactGeneralSettings(contactDet.ForContact(mailContactId))
                 );
         }
         [ValidateModel]
@@ -227,7 +226,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
                 HttpStatusCode.OK,
-                _exchangeMailContactTransaction.GetMailContactAdvancedSettings(mailContactId).ToDto()
+                _exchangeMailContactTransaction.GetMailContactAdvanceedSettings(mailContactId)
                 );
         }
         [Route("{mailContactId:int:min(1)}/advanced-properties")]
@@ -238,7 +237,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
                 HttpStatusCode.OK,
-               _exchangeMailContactTransaction.Office365UpdateMailContactAdvancedSettings(mailContactId, contactDet.ToDaoModel()).ToDto()
+               _exchangeMailContactTransaction.UpdateMailContactAdvancedSettings(contactDet.ForContact(mailContactId))
                 );
 
         }
@@ -249,7 +248,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return Request.CreateResponse(
                 HttpStatusCode.OK,
-                _exchangeMailContactTransaction.removeMailContact(mailContactId)
+                _exchangeMailContactTransaction.DeleteMailContact(mailContactId, ApiUserId)
                 );
         }
     }

@@ -1,5 +1,9 @@
 using System;
 using System.Data.SqlClient;
+using System.Linq;
+using BRARENEX.Common.Provisioning.Dtos.Office365;
+using BRARENEX.Workflow.Apis.Helpers.Exceptions;
+using BRARENEX.Workflow.Apis.Resources;
 using AutoMapper;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
@@ -66,6 +70,44 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return null;
         }
 
+        /// <summary>
+        /// The input handed back as refused, with the reason.
+        /// </summary>
+        private static T Refused<T>(T dto, string message) where T : StatusDto
+        {
+            dto.IsSuccess = false;
+            dto.ErrorCode = message;
+            dto.Message = message;
+            return dto;
+        }
+
+        private static bool Matches(string value, string filter)
+        {
+            return string.IsNullOrEmpty(filter) || (value ?? string.Empty).IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        private static ExchangeMailContactDto ToDto(ExchangeMailContact contact, Organization organization)
+        {
+            return new ExchangeMailContactDto
+            {
+                ExchangeMailContactId = contact.ExchangeMailContactId,
+                OrganizationId = contact.OrganizationId,
+                OrganizationName = organization?.Name,
+                OwnerId = contact.OwnerId,
+                ContactName = contact.ContactName,
+                FirstName = contact.FirstName,
+                LastName = contact.LastName,
+                DisplayName = contact.DisplayName,
+                ExternalEmailAddress = contact.ExternalEmailAddress,
+                PrimaryEmailAddress = contact.PrimaryEmailAddress,
+                ServerRoleId = organization?.ServerRoleId ?? 0,
+                HiddenFromAddressLists = contact.HiddenFromAddressLists,
+                IsDisabled = contact.IsDisabled,
+                OrganizationMSOLId = organization?.OrganizationMSOLId,
+                CreatedByApiUserId = contact.AddedBy
+            };
+        }
+
         #endregion Private Members
 
 
@@ -77,7 +119,45 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="mailContactDto">The mail contact.</param>
         public ExchangeMailContactDto AddExchangeMailContact(ExchangeMailContactDto mailContactDto)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var organization = scope.Repository<Organization>().GetById(mailContactDto.OrganizationId);
+                if (organization == null || !organization.IsO365Organization)
+                    return Refused(mailContactDto, Messages.OrganizationNotFound);
+                if (scope.Repository<ExchangeMailContact>().FirstOrDefault(c => c.OrganizationId == organization.OrganizationId && string.Equals(c.ExternalEmailAddress, mailContactDto.ExternalEmailAddress, StringComparison.OrdinalIgnoreCase)) != null)
+                    return Refused(mailContactDto, Messages.MailContactExists);
+                var displayName = string.IsNullOrEmpty(mailContactDto.DisplayName) ? mailContactDto.FirstName + " " + mailContactDto.LastName : mailContactDto.DisplayName;
+                try
+                {
+                    (Endpoints ?? new EndpointsTransaction()).CreateOffice365MailContact(organization.OrganizationId, new ExchangeContactSettingPDto
+                    {
+                        Name = mailContactDto.ContactName, DisplayName = displayName, ExternalEmailAddress = mailContactDto.ExternalEmailAddress
+                    });
+                }
+                catch (HCException exception)
+                {
+                    return Refused(mailContactDto, exception.Message);
+                }
+                var contact = new ExchangeMailContact
+                {
+                    OrganizationId = organization.OrganizationId,
+                    OwnerId = organization.OwnerId,
+                    ContactName = mailContactDto.ContactName,
+                    FirstName = mailContactDto.FirstName,
+                    LastName = mailContactDto.LastName,
+                    DisplayName = displayName,
+                    ExternalEmailAddress = mailContactDto.ExternalEmailAddress,
+                    PrimaryEmailAddress = mailContactDto.ExternalEmailAddress,
+                    HiddenFromAddressLists = mailContactDto.HiddenFromAddressLists,
+                    AddedBy = mailContactDto.ApiUserId
+                };
+                scope.Repository<ExchangeMailContact>().Insert(contact);
+                scope.Complete();
+                var added = ToDto(contact, organization);
+                added.IsSuccess = true;
+                added.Message = Messages.Success;
+                return added;
+            }
         }
 
 
@@ -86,7 +166,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public ExchangeMailContactsDto GetAllExchangeMailContacts(ExchangeMailContactSearchDto searchDetails)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var organization = scope.Repository<Organization>().GetById(searchDetails.OrganizationId);
+                var contacts = scope.Repository<ExchangeMailContact>()
+                    .Where(c => c.OrganizationId == searchDetails.OrganizationId && (searchDetails.OwnerId == 0 || c.OwnerId == searchDetails.OwnerId)
+                                && Matches(c.DisplayName, searchDetails.DisplayName) && Matches(c.ExternalEmailAddress, searchDetails.ExternalEmailAddress))
+                    .OrderBy(c => c.DisplayName)
+                    .ToList();
+                var page = searchDetails.PageSize <= 0 ? contacts : contacts.Skip((Math.Max(searchDetails.CurrentPage, 1) - 1) * searchDetails.PageSize).Take(searchDetails.PageSize);
+                return new ExchangeMailContactsDto { IsSuccess = true, TotalRecords = contacts.Count, ContactsList = page.Select(c => ToDto(c, organization)).ToList() };
+            }
         }
 
 
@@ -96,7 +186,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactId">The contact identifier.</param>
         public ExchangeMailContactDto GetExchangeMailContactDetails(int contactId)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var contact = scope.Repository<ExchangeMailContact>().GetById(contactId);
+                if (contact == null)
+                    return Refused(new ExchangeMailContactDto { ExchangeMailContactId = contactId }, Messages.MailContactNotFound);
+                var details = ToDto(contact, scope.Repository<Organization>().GetById(contact.OrganizationId));
+                details.IsSuccess = true;
+                return details;
+            }
         }
 
         /// <summary>
@@ -240,7 +338,26 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="apiUserId">The API user identifier.</param>
         public StatusDto DeleteMailContact(int contactId, int apiUserId)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var contact = scope.Repository<ExchangeMailContact>().GetById(contactId);
+                if (contact == null)
+                    return Refused(new StatusDto(), Messages.MailContactNotFound);
+                try
+                {
+                    (Endpoints ?? new EndpointsTransaction()).DeleteOffice365MailContact(contact.OrganizationId, new ExchangeContactSettingPDto
+                    {
+                        Name = contact.ContactName, DisplayName = contact.DisplayName, ExternalEmailAddress = contact.ExternalEmailAddress
+                    });
+                }
+                catch (HCException exception)
+                {
+                    return Refused(new StatusDto(), exception.Message);
+                }
+                scope.Repository<ExchangeMailContact>().Delete(contact);
+                scope.Complete();
+                return new StatusDto { IsSuccess = true, Message = Messages.Success };
+            }
         }
 
         #endregion Mail Contacts Management

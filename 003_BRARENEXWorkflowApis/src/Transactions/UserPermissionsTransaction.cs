@@ -107,6 +107,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             return true;
         }
+
+        public bool CanUserEditResource(int createdByApiUserId, int apiUserId, int organizationId, System.Web.Http.Routing.IHttpRouteData routeData)
+        {
+            if (apiUserId != 0 && apiUserId == createdByApiUserId)
+                return true;
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var organization = scope.Repository<Organization>().GetById(organizationId);
+                return organization != null && ValidateRights(apiUserId, organization.OwnerId);
+            }
+        }
         // Checks if the API user has rights over the specified user.
         [ExcludeFromCodeCoverage]
         public bool ValidateRightsOnSpecifiedUser(int apiUserId, int userId)

@@ -64,6 +64,16 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public string OrganizationMSOLId { get; set; }
 
         /// <summary>
+        /// The API user who added the contact.
+        /// </summary>
+        public int CreatedByApiUserId { get; set; }
+
+        /// <summary>
+        /// Whether the caller of the list may change the contact.
+        /// </summary>
+        public bool CanUserEdit { get; set; }
+
+        /// <summary>
         /// The entity a contact is added under (its organization), as the rights check reads it.
         /// </summary>
         [IgnoreDataMember]

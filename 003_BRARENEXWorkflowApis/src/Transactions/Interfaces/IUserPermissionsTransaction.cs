@@ -21,6 +21,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         bool CheckIfAllocated(int userId, int cResourceId);
 
         bool ValidateRights(int conditionalApiUserId, int ownerId);
+
+        /// <summary>
+        /// Whether the user may change a resource of the organization: the user who added it, or one with rights over the organization's owner.
+        /// </summary>
+        bool CanUserEditResource(int createdByApiUserId, int apiUserId, int organizationId, System.Web.Http.Routing.IHttpRouteData routeData);
         bool IsAdminUser(int userId);
 
         /// <summary>
