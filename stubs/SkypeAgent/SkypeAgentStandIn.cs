@@ -118,8 +118,6 @@ namespace BRARENEX.Stubs.SkypeAgent
         #region Not kept by the stand-in
 
         public SkypeRegistrarPoolListPDto GetRegistrarPools(SkypeServerSettingsPDto skypeSettingsPDto) => throw new NotSupportedException("GetRegistrarPools is not kept by the Skype for Business stand-in");
-        public StatusPDto AddFederatedSipDomain(SkypeFederatedDomainPDto domain) => throw new NotSupportedException("AddFederatedSipDomain is not kept by the Skype for Business stand-in");
-        public StatusPDto DeleteFederatedSipDomain(SkypeFederatedDomainPDto domain) => throw new NotSupportedException("DeleteFederatedSipDomain is not kept by the Skype for Business stand-in");
         public SkypeFederatedDomainListPDto GetFederatedSipDomains(SkypeServerSettingsPDto skypeSettingsPDto) => throw new NotSupportedException("GetFederatedSipDomains is not kept by the Skype for Business stand-in");
         public SkypeUserPoliciesListPDto GetSkypeUserPolicies(SkypeServerSettingsPDto skypeSettingsPDto) => throw new NotSupportedException("GetSkypeUserPolicies is not kept by the Skype for Business stand-in");
         public StatusPDto AddSkypeUser(SkypeUserAdvancedSettingsPDto user) => throw new NotSupportedException("AddSkypeUser is not kept by the Skype for Business stand-in");

@@ -3,18 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using AutoMapper;
-using BRARENEX.Common.Provisioning.Dtos.Shared;
 using BRARENEX.Common.Provisioning.Dtos.Skype;
-using BRARENEX.Common.Provisioning.Expressions.Skype;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entity;
-using BRARENEX.Provisioning.Endpoints.Core;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Skype;
-using BRARENEX.Workflow.Apis.Models.Quota;
 using BRARENEX.Workflow.Apis.Addons.Helpers;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Types;
+using SkypeFederatedDomainSimpleDto = BRARENEX.Workflow.Apis.Models.Skype.SkypeFederatedDomainDto;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -188,5 +186,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
             } 
         }
         //-------------------------------------------------
+
+        #region Data
+
+        private Repository<SkypeFederatedDomain> FederatedDomainRepo => DatabaseContext.Repository<SkypeFederatedDomain>();
+
+        private ServerEndpointRepository ServerRepo { get; } = new ServerEndpointRepository();
+
+        private ServerEndpointRepository ServiceRepo => ServerRepo;
+
+        /// <summary>
+        /// The Skype users of the server role's SIP domains, with their SIP addresses.
+        /// </summary>
+        private List<T> GetUsersFromAd<T>(int serverRoleId) where T : SkypeUser, new()
+        {
+            return DatabaseContext.Repository<T>().FindBy(u => u.ServerRoleId == serverRoleId).ToList();
+        }
+
+        #endregion
     }
 }

@@ -212,6 +212,15 @@ namespace BRARENEX.DAL.Core
             return Insert(entity);
         }
 
+        /// <summary>
+        /// Writes the changes and commits the unit of work the repository's scope is part of (at its
+        /// outermost scope), so what was written stays whatever the scope does next.
+        /// </summary>
+        public void Commit()
+        {
+            _scope.Root.Commit();
+        }
+
         public T Create(T entity)
         {
             return Insert(entity);

@@ -9,5 +9,9 @@ namespace BRARENEX.DAL.Entities
     public class SkypeUser : BusinessBaseObject
     {
         public int SkypeUserId { get; set; }
+
+        public string SipAddress { get; set; }
+
+        public int ServerRoleId { get; set; }
     }
 }

@@ -66,5 +66,14 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         /// </summary>
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public System.Collections.Generic.List<StatusDto> Items { get; set; }
+
+        [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public int StatusId { get; set; }
+        [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public int SubStatusId { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string ServiceProvider { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public System.DateTime? TransactionDate { get; set; }
     }
 }

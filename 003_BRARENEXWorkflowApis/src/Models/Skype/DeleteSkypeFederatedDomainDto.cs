@@ -35,5 +35,11 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </value>
         [IgnoreDataMember]
         public int ServerRoleId { get; set; }
+
+        /// <summary>
+        /// The server role's endpoint the domain was federated through (the endpoint's id is the role's).
+        /// </summary>
+        [IgnoreDataMember]
+        public int ServerEndpointId { get { return ServerRoleId; } set { ServerRoleId = value; } }
 	}
 }

@@ -34,6 +34,7 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
     /// </summary>
     public enum sfbServices
     {
-        SkypeSipDomain = 1
+        SkypeSipDomain = 1,
+        SkypeFederatedDomain = 2
     }
 }

@@ -26,5 +26,10 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// The total records.
         /// </value>
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// The server role's own SIP domain (the domain of its administrator account).
+        /// </summary>
+        public string DefaultDomain { get; set; }
     }
 }
