@@ -33,6 +33,16 @@ namespace BRARENEX.Web.Common.ServiceClients
             return new ApiResponse { StatusCode = response.StatusCode, ResponseData = body ?? string.Empty };
         }
 
+        /// <summary>
+        /// Gets ApiUrl and returns the back end's status and body.
+        /// </summary>
+        protected ApiResponse CallGetMethod()
+        {
+            var response = SendText(HttpMethod.Get, ApiUrl, null);
+            var body = ReadText(response);
+            return new ApiResponse { StatusCode = response.StatusCode, ResponseData = body ?? string.Empty };
+        }
+
         #endregion
     }
 }

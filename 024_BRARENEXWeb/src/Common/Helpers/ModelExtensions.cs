@@ -1,0 +1,67 @@
+using System.Linq;
+using BRARENEX.Web.Models.Exchange;
+using BRARENEX.Web.Models.Setting;
+using BRARENEX.Web.Models.Shared;
+using Newtonsoft.Json;
+
+namespace BRARENEX.Web.Common.Helpers
+{
+    /// <summary>
+    /// Copies and conversions of the panel's models: values of one model copied onto another by
+    /// property name, a model through JSON, a row as a combobox option.
+    /// </summary>
+    public static class ModelExtensions
+    {
+        /// <summary>
+        /// Copies each readable property of source onto the writable property of target with the
+        /// same name and type.
+        /// </summary>
+        public static T InjectFrom<T>(this T target, object source)
+        {
+            if (target == null || source == null)
+            {
+                return target;
+            }
+
+            var sourceProperties = source.GetType().GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0);
+            foreach (var sourceProperty in sourceProperties)
+            {
+                var targetProperty = target.GetType().GetProperty(sourceProperty.Name);
+                if (targetProperty != null && targetProperty.CanWrite && targetProperty.PropertyType == sourceProperty.PropertyType)
+                {
+                    targetProperty.SetValue(target, sourceProperty.GetValue(source));
+                }
+            }
+
+            return target;
+        }
+
+        /// <summary>
+        /// Fills the model from the information the back end answered.
+        /// </summary>
+        public static T Initialize<T>(this T model, object information)
+        {
+            return model.InjectFrom(information);
+        }
+
+        public static string ToJson(this object value)
+        {
+            return JsonConvert.SerializeObject(value);
+        }
+
+        public static T ParseTo<T>(this string json)
+        {
+            return JsonConvert.DeserializeObject<T>(json);
+        }
+
+        public static AyncComboboxDataOptionModel GetDataOption(this ExchangeMailDomainModel model)
+        {
+            return new AyncComboboxDataOptionModel { Value = model.MailDomainId.ToString(), DisplayName = model.MailDomain };
+        }
+
+        public static AyncComboboxDataOptionModel GetDataOption(this TypeItemModel model)
+        {
+            return new AyncComboboxDataOptionModel { Value = model.TypeItemId.ToString(), DisplayName = model.DisplayName };
+        }
+    }
+}
