@@ -25,6 +25,11 @@ namespace BRARENEX.Web.Controllers
         private readonly ExgMailDomainServiceClient _maildomainClient;
         private readonly OrganizationServiceClient _organizationClient;
 
+        /// <summary>
+        /// Messages shown on the next page (after a redirect).
+        /// </summary>
+        private PageMessages Messages => new PageMessages(TempData);
+
         #endregion
 
         #region Constructor
@@ -42,7 +47,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult Index(int organizationId, string organizationName)
         {
             ExchangeMailDomainSearchModel mailDomainSearchModel = new ExchangeMailDomainSearchModel();
-            var organizationInformation = _organizationClient.GetById(organizationId);
+            var organizationInformation = _organizationClient.GetExchangeOrganizationsDetail(organizationId);
 
             if (organizationInformation != null)
             {
@@ -62,16 +67,15 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListMailDomains(ExchangeMailDomainSearchModel exgMdSearch)
         {
-            var result = _maildomainClient.GetSearchResult(exgMdSearch.ToMaildomainsSearch());
+            var result = _maildomainClient.GetAllExchangeMailDomains(exgMdSearch);
 
-            var searchModel = result.ToModel();
+            var searchModel = result ?? new ExchangeMailDomainsModel();
 
-            exgMdSearch.InjectFrom(searchModel);
             exgMdSearch.ExgMailDomains = new List<ExchangeMailDomainModel>();
 
-            if (searchModel.ExgMailDomain != null && searchModel.ExgMailDomain.Items != null)
-                exgMdSearch.ExgMailDomains.AddRange(searchModel.ExgMailDomain.Items.ToModels());
-            exgMdSearch.GridSettings.PagerSetting.TotalItemCount = result.TotalCount;
+            if (searchModel.ExchangeMailDomains != null)
+                exgMdSearch.ExgMailDomains.AddRange(searchModel.ExchangeMailDomains);
+            exgMdSearch.GridSettings.PagerSetting.TotalItemCount = searchModel.TotalRecords;
 
             return PartialView(exgMdSearch);
         }
@@ -92,7 +96,7 @@ namespace BRARENEX.Web.Controllers
             detailModel.IsMaildomainGrid = isMaildomainGrid;
             detailModel.OrganizationId = organizationId;
 
-            var organizationInformation = _organizationClient.GetById(organizationId);
+            var organizationInformation = _organizationClient.GetExchangeOrganizationsDetail(organizationId);
             if (organizationInformation!=null)
             {
                 var organizationModel = new OrganizationModel();
@@ -121,7 +125,7 @@ namespace BRARENEX.Web.Controllers
                 return View(ModelState);
             }
 
-            var organizationInformation = _organizationClient.GetById(maildomainData.OrganizationId);
+            var organizationInformation = _organizationClient.GetExchangeOrganizationsDetail(maildomainData.OrganizationId);
             if (organizationInformation != null &&organizationInformation.Type != Integration.Enums.OrganizationType.Customer)
             {
                 Messages.Add(ResourceManager.GetResource(ResourceKeys.InvalidOrganizatonCRMType), MessageType.Error);
@@ -129,7 +133,7 @@ namespace BRARENEX.Web.Controllers
             }
 
 
-            var maildomainInformation = maildomainData.ToJson().ParseTo<ExchangeMailDomainInformation>();
+            var maildomainInformation = maildomainData.ToJson().ParseTo<ExchangeMailDomainModel>();
             maildomainInformation.IsVerified = false;
 
             var createResult = _maildomainClient.Create(maildomainInformation);
@@ -164,10 +168,10 @@ namespace BRARENEX.Web.Controllers
         #region DropDown Construct
         public JsonResult ListAllMailDomains(int organizationId, bool isVerified =false)
         {
-            var results = _maildomainClient.GetAll(MaildomainAll.Value);
-            IEnumerable<ExchangeMailDomainModel> maildomain = results.ToModels();
+            var results = _maildomainClient.GetAllExchangeMailDomains(new ExchangeMailDomainSearchModel { OrganizationId = organizationId });
+            IEnumerable<ExchangeMailDomainModel> maildomain = results.ExchangeMailDomains ?? new List<ExchangeMailDomainModel>();
 
-            var isOrgValid = _organizationClient.GetById(organizationId);
+            var isOrgValid = _organizationClient.GetExchangeOrganizationsDetail(organizationId);
             if (isOrgValid == null || isOrgValid.Type != Integration.Enums.OrganizationType.Customer)
             {
                 return Json(new
@@ -178,7 +182,7 @@ namespace BRARENEX.Web.Controllers
             }
             else
             {
-                maildomain = maildomain.Where(role => Convert.ToInt32(role.IsDisabled) == (Int32)Status.Passive && (role.OrganizationId == organizationId) && (role.IsVerified == isVerified));
+                maildomain = maildomain.Where(role => Convert.ToInt32(role.IsDisabled) == (Int32)Status.Active && (role.OrganizationId == organizationId) && (role.IsVerified == isVerified));
 
                 return Json(new
                 {
@@ -192,8 +196,8 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult ListAllMailDomainsCombobox(string term, int organizationId, bool isVerified=false)
         {
-            var results = _maildomainClient.GetAll(MaildomainAll.Value);
-            IEnumerable<ExchangeMailDomainModel> maildomain = results.ToModels();
+            var results = _maildomainClient.GetAllExchangeMailDomains(new ExchangeMailDomainSearchModel { OrganizationId = organizationId });
+            IEnumerable<ExchangeMailDomainModel> maildomain = results.ExchangeMailDomains ?? new List<ExchangeMailDomainModel>();
 
             if (organizationId == 0)
             {
@@ -206,7 +210,7 @@ namespace BRARENEX.Web.Controllers
             }
             else
             {
-                var isOrgValid = _organizationClient.GetById(organizationId);
+                var isOrgValid = _organizationClient.GetExchangeOrganizationsDetail(organizationId);
                 if (isOrgValid == null || isOrgValid.Type != Integration.Enums.OrganizationType.Customer)
                 {
                     Messages.Add(ResourceManager.GetResource(ResourceKeys.InvalidOrganizatonCRMType), MessageType.Error);
@@ -218,7 +222,7 @@ namespace BRARENEX.Web.Controllers
                 }
                 else
                 {
-                    maildomain = maildomain.Where(role => Convert.ToInt32(role.IsDisabled) == (Int32)Status.Passive && (string.IsNullOrEmpty(term) || (role.Name != null && role.Name.Contains(term))) && (role.IsVerified == isVerified) && (role.OrganizationId == organizationId));
+                    maildomain = maildomain.Where(role => Convert.ToInt32(role.IsDisabled) == (Int32)Status.Active && (string.IsNullOrEmpty(term) || (role.MailDomain != null && role.MailDomain.Contains(term))) && (role.IsVerified == isVerified) && (role.OrganizationId == organizationId));
 
                     return Json(new
                     {
@@ -234,8 +238,8 @@ namespace BRARENEX.Web.Controllers
             IEnumerable<int> filter = new[] { (Int32)ExchangeDomainType.hotmailcom, (Int32)ExchangeDomainType.hotmailnl, (Int32)ExchangeDomainType.customer };
             var results = filter.Select(role => new TypeItemModel
             {
-                Key = (int)role,
-                Value = ResourceManager.GetEnum(role)
+                TypeItemId = (int)role,
+                DisplayName = ResourceManager.GetEnum((ExchangeDomainType)role)
             });
 
             return Json(new
@@ -253,14 +257,14 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ViewResult EditMailDomain(int mailDomainId)
         {
-            var exgMailDomainInfo = _maildomainClient.GetById(mailDomainId);
+            var exgMailDomainInfo = _maildomainClient.GetExchangeMaildomainDetail(mailDomainId);
             var exgMailDomainModel = new ExchangeMailDomainModel();
             exgMailDomainModel.Initialize(exgMailDomainInfo);
 
             exgMailDomainModel.OrganizationModel = new OrganizationModel();
-            exgMailDomainModel.OrganizationModel.Name = string.Empty;
+            exgMailDomainModel.OrganizationModel.SystemName = string.Empty;
 
-            var organizationInformation = _organizationClient.GetById(exgMailDomainInfo.OrganizationId);
+            var organizationInformation = _organizationClient.GetExchangeOrganizationsDetail(exgMailDomainInfo.OrganizationId);
             if (organizationInformation != null)
             {
                 var organizationModel = new OrganizationModel();
@@ -282,14 +286,14 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult UpdateExchangeMailDomain(ExchangeMailDomainModel maildomainData)
         {
-            var organizationInformation = _organizationClient.GetById(maildomainData.OrganizationId);
+            var organizationInformation = _organizationClient.GetExchangeOrganizationsDetail(maildomainData.OrganizationId);
             if (organizationInformation != null && organizationInformation.Type != Integration.Enums.OrganizationType.Customer)
             {
                 Messages.Add(ResourceManager.GetResource(ResourceKeys.InvalidOrganizatonCRMType), MessageType.Error);
                 return RedirectToAction(ActionKeys.EditMailDomain, ControllerKeys.Maildomain, new { mailDomainId = maildomainData.Id });
             }
 
-            var updateMailDomainInfo = maildomainData.ToJson().ParseTo<ExchangeMailDomainInformation>();
+            var updateMailDomainInfo = maildomainData.ToJson().ParseTo<ExchangeMailDomainModel>();
 
             var updateResult = _maildomainClient.Update(updateMailDomainInfo);
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Web;
+using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Shared;
@@ -13,22 +14,27 @@ namespace BRARENEX.Web.Common.ServiceClients
     /// </summary>
     public class ExgMailDomainServiceClient : ServiceClientBase
     {
+        /// <summary>
+        /// The back end's refusal of a name it already keeps.
+        /// </summary>
+        private const string MailDomainNotAvailable = "Domain is not available";
+
         public ExchangeMailDomainsModel GetAllExchangeMailDomains(ExchangeMailDomainSearchModel exgMdSearch)
         {
-            var allExgMailDomains = PostResponse<ExchangeMailDomainsModel>(GetControllerAction<ExchangeMailDomainController>(a => a.List()), exgMdSearch, ConstantSqlDbNames.ExchangeDb);
+            var allExgMailDomains = GetResponse<ExchangeMailDomainsModel>(string.Format("{0}?OrganizationId={1}&MailDomain={2}&CurrentPage={3}&PageSize={4}&IsVerified={5}", GetControllerAction<ExchangeMailDomainController>(a => a.List()), exgMdSearch.OrganizationId, HttpUtility.UrlEncode(exgMdSearch.MailDomain ?? string.Empty), exgMdSearch.CurrentPage, exgMdSearch.PageSize, exgMdSearch.IsVerified), ConstantSqlDbNames.ExchangeDb);
             return allExgMailDomains.GenericResult;
         }
 
         public ExchangeMailDomainModel AddExgMailDomain(ExchangeMailDomainModel exgMailDomain)
         {
             var mailDomainModel = PostResponse<ExchangeMailDomainModel>(GetControllerAction<ExchangeMailDomainController>(a => a.Add()), exgMailDomain, ConstantSqlDbNames.ExchangeDb);
-            return mailDomainModel.GenericResult;
+            return Answered(mailDomainModel);
         }
         public ExchangeMailDomainModel GetExchangeMaildomainDetail(int exgMaildomainId)
         {
             // Detail lookup and editing share the Edit action's route: the detail lookup is a GET
-            // with mailDomainId in the query, and the edit is a POST with the model in the body.
-            var model = GetResponse<ExchangeMailDomainModel>(string.Format("{0}?mailDomainId={1}", GetControllerAction<ExchangeMailDomainController>(a => a.Edit()), exgMaildomainId), ConstantSqlDbNames.ExchangeDb);
+            // of the domain's id, and the edit is a PUT to it with the model in the body.
+            var model = GetResponse<ExchangeMailDomainModel>(string.Format("{0}/{1}", GetControllerAction<ExchangeMailDomainController>(a => a.Edit()), exgMaildomainId), ConstantSqlDbNames.ExchangeDb);
             return model.GenericResult;
         }
 
@@ -36,22 +42,83 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The server sends back the edited model, so callers should read the returned values
             // rather than the ones they sent.
-            var mailDomainModel = PostResponse<ExchangeMailDomainModel>(GetControllerAction<ExchangeMailDomainController>(a => a.Edit()), exgMailDomain, ConstantSqlDbNames.ExchangeDb);
-            return mailDomainModel.GenericResult;
+            var mailDomainModel = PutResponse<ExchangeMailDomainModel>(string.Format("{0}/{1}", GetControllerAction<ExchangeMailDomainController>(a => a.Edit()), exgMailDomain.MailDomainId), exgMailDomain);
+            return Answered(mailDomainModel);
         }
 
         public StatusModel DeleteExgMailDomain(int mailDomainId)
         {
-            var exgMailDomain = GetResponse<StatusModel>(string.Format("{0}?mailDomainId={1}", GetControllerAction<ExchangeMailDomainController>(a => a.Delete()), mailDomainId), ConstantSqlDbNames.ExchangeDb);
-            return exgMailDomain.GenericResult;
+            var exgMailDomain = DeleteResponse<StatusModel>(string.Format("{0}/{1}", GetControllerAction<ExchangeMailDomainController>(a => a.Delete()), mailDomainId));
+            return Answered(exgMailDomain);
         }
 
         public StatusModel EnableDisableMailDomain(UpdateMailDomainModel exgMailDomain)
         {
             // One endpoint handles both enabling and disabling, and the target state is carried
             // inside UpdateMailDomainModel.
-            var statusModel = PostResponse<StatusModel>(GetControllerAction<ExchangeMailDomainController>(a => a.EnableDisableMailDomain()), exgMailDomain, ConstantSqlDbNames.ExchangeDb);
-            return statusModel.GenericResult;
+            var statusModel = PutResponse<StatusModel>(string.Format(GetControllerAction<ExchangeMailDomainController>(a => a.EnableDisableMailDomain()), exgMailDomain.MailDomainId), exgMailDomain);
+            return Answered(statusModel);
+        }
+
+        /// <summary>
+        /// Adds the domain; NotUnique when the back end finds the name already kept.
+        /// </summary>
+        public CreateResult Create(ExchangeMailDomainModel exgMailDomain)
+        {
+            var result = AddExgMailDomain(exgMailDomain);
+            return result != null && result.IsSuccess ? CreateResult.Success
+                : result != null && result.ErrorCode == MailDomainNotAvailable ? CreateResult.NotUnique : CreateResult.Failed;
+        }
+
+        public UpdateResult Update(ExchangeMailDomainModel exgMailDomain)
+        {
+            var result = EditExgMailDomain(exgMailDomain);
+            return result != null && result.IsSuccess ? UpdateResult.Success : UpdateResult.Failed;
+        }
+
+        /// <summary>
+        /// Deletes the domain; null when the back end knows no such domain.
+        /// </summary>
+        public ExchangeMailDomainResultModel Delete(int mailDomainId)
+        {
+            var mailDomain = GetExchangeMaildomainDetail(mailDomainId);
+            if (mailDomain == null || mailDomain.MailDomainId == 0)
+            {
+                return null;
+            }
+
+            var status = DeleteExgMailDomain(mailDomainId);
+            return new ExchangeMailDomainResultModel { OrganizationId = mailDomain.OrganizationId, DeleteResult = status != null && status.IsSuccess ? DeleteResult.Success : DeleteResult.Failed };
+        }
+
+        /// <summary>
+        /// Disables an enabled domain and enables a disabled one; null when the back end knows no
+        /// such domain.
+        /// </summary>
+        public ExchangeMailDomainResultModel EnableDisable(int mailDomainId)
+        {
+            var mailDomain = GetExchangeMaildomainDetail(mailDomainId);
+            if (mailDomain == null || mailDomain.MailDomainId == 0)
+            {
+                return null;
+            }
+
+            var status = EnableDisableMailDomain(new UpdateMailDomainModel { MailDomainId = mailDomainId, MailDomainType = mailDomain.MailDomainType, IsDisabled = !mailDomain.IsDisabled });
+            return new ExchangeMailDomainResultModel { OrganizationId = mailDomain.OrganizationId, MailDomainChangeStateResult = status != null && status.IsSuccess ? MailDomainChangeStateResult.Success : MailDomainChangeStateResult.Failed };
+        }
+
+        /// <summary>
+        /// The back end's answer, a success when its HTTP status is (its refusals are 400, and its
+        /// answers don't carry IsSuccess on every success).
+        /// </summary>
+        private static T Answered<T>(ServiceResponse<T> response) where T : StatusModel
+        {
+            if (response.GenericResult != null)
+            {
+                response.GenericResult.IsSuccess = (int)response.StatusCode >= 200 && (int)response.StatusCode < 300;
+            }
+
+            return response.GenericResult;
         }
     }
 }

@@ -51,10 +51,10 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public OrganizationModel GetExchangeOrganizationsDetail(int organizationId)
         {
-            base.ApiUrl = "organization/detail";
+            base.ApiUrl = "organizations/" + organizationId;
 
-            var response = CallPostMethod(organizationId.SerializeToString());
-            return fastJSON.JSON.ToObject<OrganizationModel>(response.ResponseData.ToString());
+            var response = CallGetMethod();
+            return response.StatusCode != System.Net.HttpStatusCode.OK ? null : fastJSON.JSON.ToObject<OrganizationModel>(response.ResponseData.ToString());
 
         }
 

@@ -134,6 +134,22 @@ namespace BRARENEX.Web.Models.Exchange
 		/// </summary>
 		/// <value><c>true</c> if this instance is maildomain grid; otherwise, <c>false</c>.</value>
 		public bool IsMaildomainGrid { get; set; } = true;
+		/// <summary>
+		/// Gets or sets a value indicating whether the domain's ownership is verified.
+		/// </summary>
+		public bool IsVerified { get; set; }
+		/// <summary>
+		/// Gets or sets how the detail page shows the domain (adding or changing).
+		/// </summary>
+		public DetailsViewModel DetailsViewModel { get; set; }
+		/// <summary>
+		/// Gets or sets the organization the domain belongs to.
+		/// </summary>
+		public Organizations.OrganizationModel OrganizationModel { get; set; }
+		/// <summary>
+		/// Gets or sets a value indicating whether the add page opens again after saving.
+		/// </summary>
+		public bool SaveAndContinue { get; set; }
 	}
 	/// <summary>
 	/// Class ExchangeMailDomainsModel.
@@ -217,5 +233,13 @@ namespace BRARENEX.Web.Models.Exchange
 		/// </summary>
 		/// <value><c>true</c> if this instance is verified; otherwise, <c>false</c>.</value>
 		public bool IsVerified { get => _isVerified; set => _isVerified = value; }
+		/// <summary>
+		/// Gets the grid settings of the list page.
+		/// </summary>
+		public GridSettingsModel GridSettings { get; } = new GridSettingsModel();
+		/// <summary>
+		/// Gets or sets the mail domains found.
+		/// </summary>
+		public List<ExchangeMailDomainModel> ExgMailDomains { get; set; }
 	}
 }

@@ -40,5 +40,10 @@ namespace BRARENEX.Web.Models.Organizations
         public int TotalMailDomains { get; set; }
 
         public int TotalMailboxes { get; set; }
+
+        /// <summary>
+        /// Whose the organization is; every organization the back end keeps is a customer's.
+        /// </summary>
+        public Integration.Enums.OrganizationType Type { get; set; }
     }
 }

@@ -30,7 +30,7 @@ namespace BRARENEX.Web.Resources.Controllers
 
         public string EnableDisableMailDomain()
         {
-            return "exchange/mail-domains/enable-disable";
+            return "exchange/mail-domains/{0}/enable-disable";
         }
     }
 }
