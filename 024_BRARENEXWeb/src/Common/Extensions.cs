@@ -157,6 +157,22 @@ namespace BRARENEX.Web.Common
             T result;
             return Enum.TryParse(value, true, out result) && Enum.IsDefined(typeof(T), result) ? result : default(T);
         }
+
+        /// <summary>
+        /// The number of pages the rows fill, pageSize a page.
+        /// </summary>
+        public static int CalculatePageCount(this int totalRecords, int pageSize)
+        {
+            return pageSize <= 0 ? 1 : (int)Math.Ceiling(totalRecords / (double)pageSize);
+        }
+
+        /// <summary>
+        /// The model state's errors, field by field (a field's messages in one text), as the forms show them.
+        /// </summary>
+        public static Dictionary<string, string> ToHCErrors(this ModelStateDictionary modelState)
+        {
+            return modelState.Where(m => m.Value.Errors.Count > 0).ToDictionary(m => m.Key, m => string.Join(" ", m.Value.Errors.Select(e => e.ErrorMessage)));
+        }
     }
 
 }

@@ -5,7 +5,7 @@ using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Extensions;
+using static BRARENEX.Web.Common.Extensions;
 using BRARENEX.Web.Common.FilterModels;
 #region ServiceClient Regions
 using BRARENEX.Web.Common.ServiceClients;
@@ -57,16 +57,16 @@ namespace BRARENEX.Web.Controllers
 		{
 			// The first load always asks for page 1, and the sub-OU name is sent only when
 			// fromSubOus is true; otherwise an empty string is passed even if subOuName was given.
-			ActiveDirectoryObjectsModel activeDirectoryGroupsModel = _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroups(
+			ActiveDirectoryGroupsModel activeDirectoryGroupsModel = _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroups(
 				((UserModel)CurrentUser).UserId, organizationId, 1, !fromSubOus ? string.Empty : subOuName, LocalSearchDataGridSessionWrapper.DefaultPageSize, LocalSearchDataGridSessionWrapper.ADOrderBy, LocalSearchDataGridSessionWrapper.ADSortDirection);
 			ActiveDirectoryObjectSearchModel searchModel = new ActiveDirectoryObjectSearchModel();
-			searchModel.PageNum = LocalSearchDataGridSessionWrapper.DefaultPageNum;
-			searchModel.OrderBy = LocalSearchDataGridSessionWrapper.ADOrderBy;
-			searchModel.SortDirection = LocalSearchDataGridSessionWrapper.ADSortDirection;
+			searchModel.CurrentPage = LocalSearchDataGridSessionWrapper.DefaultPageNum;
+			searchModel.SortBy = LocalSearchDataGridSessionWrapper.ADOrderBy;
+			searchModel.SortOrder = LocalSearchDataGridSessionWrapper.ADSortDirection;
 			searchModel.Type = SearchType.Dialog;
 			searchModel.ContainerId = LocalSearchDataGridSessionWrapper.ADContainerId;
-			searchModel.EmptyDataMessage = Resources.NoActiveDirectoryGroupsforOrganization;
-			searchModel.OrganisationId = organizationId;
+			searchModel.EmptyDataMessage = Properties.Resources.NoActiveDirectoryGroupsforOrganization;
+			searchModel.OrganizationId = organizationId;
 			searchModel.IsHiddenSearchBox = true;
 			searchModel.IsHiddenBackButton = true;
 			searchModel.PageSize = LocalSearchDataGridSessionWrapper.DefaultPageSize;
@@ -76,9 +76,9 @@ namespace BRARENEX.Web.Controllers
 
 			// Page count is set only when the total exceeds one page; with zero or a single page
 			// of groups PageCount stays at its default and no pager count is computed.
-			if (activeDirectoryGroupsModel.TotalCount > LocalSearchDataGridSessionWrapper.DefaultPageSize)
+			if (activeDirectoryGroupsModel.TotalRecords > LocalSearchDataGridSessionWrapper.DefaultPageSize)
 			{
-				searchModel.PageCount = activeDirectoryGroupsModel.TotalCount.CalculatePageCount(LocalSearchDataGridSessionWrapper.DefaultPageSize);
+				searchModel.PageCount = activeDirectoryGroupsModel.TotalRecords.CalculatePageCount(LocalSearchDataGridSessionWrapper.DefaultPageSize);
 			}
 
 			ViewBag.Search = searchModel;
@@ -91,8 +91,8 @@ namespace BRARENEX.Web.Controllers
 			ViewBag.Search = searchModel;
 			// Paging, sorting and sub-OU come from the posted search model, which is also put in
 			// ViewBag so the partial renders the same paging state.
-			ActiveDirectoryObjectsModel activeDirectoryGroupsModel = _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroups(
-				((UserModel)CurrentUser).UserId, searchModel.OrganisationId, searchModel.PageNum, searchModel.SubOuName, searchModel.PageSize, searchModel.OrderBy, searchModel.SortDirection);
+			ActiveDirectoryGroupsModel activeDirectoryGroupsModel = _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroups(
+				((UserModel)CurrentUser).UserId, searchModel.OrganizationId, searchModel.CurrentPage, searchModel.SubOuName, searchModel.PageSize, searchModel.SortBy, searchModel.SortOrder);
 
 			return PartialView(AppViews.List, activeDirectoryGroupsModel);
 		}
@@ -136,7 +136,7 @@ namespace BRARENEX.Web.Controllers
 					}
 					else
 					{
-						SetAlertMessage(@Resources.Messages.Error, AlertMessageType.Danger, commonResponseModel.Message);
+						SetAlertMessage(@Resources.Messages.Error, MessageType.Danger, commonResponseModel.Message);
 						return Json(new { result = false,});
 					}
 
@@ -175,7 +175,7 @@ namespace BRARENEX.Web.Controllers
 					}
 					else
 					{
-						SetAlertMessage(@Resources.Messages.Error, AlertMessageType.Danger, commonResponseModel.Message);
+						SetAlertMessage(@Resources.Messages.Error, MessageType.Danger, commonResponseModel.Message);
 						return Json(new { result = false, });
 					}
 				}
@@ -190,11 +190,11 @@ namespace BRARENEX.Web.Controllers
 			CommonResponseModel commonResponseModel = _activeDirectoryGroupsServiceClient.Delete(((UserModel)CurrentUser).UserId, id);
 			if (commonResponseModel.Status)
 			{
-				SetAlertMessage(@Resources.Messages.Success, AlertMessageType.Success, @Resources.Messages.DeleteSuccessMessage);
+				SetAlertMessage(@Resources.Messages.Success, MessageType.Success, @Resources.Messages.DeleteSuccessMessage);
 			}
 			else
 			{
-				SetAlertMessage(@Resources.Messages.Error, AlertMessageType.Danger, commonResponseModel.Message);
+				SetAlertMessage(@Resources.Messages.Error, MessageType.Danger, commonResponseModel.Message);
 			}
 			// Always returns result = true, even when the delete failed; the outcome reaches the
 			// user only through the alert message set above, so the client should not treat result
@@ -224,7 +224,7 @@ namespace BRARENEX.Web.Controllers
 				}
 				else
 				{
-					SetAlertMessage(@Resources.Messages.Error, AlertMessageType.Danger, commonResponseModel.Message);
+					SetAlertMessage(@Resources.Messages.Error, MessageType.Danger, commonResponseModel.Message);
 					return Json(new { result = false, });
 				}
 			}
@@ -250,7 +250,7 @@ namespace BRARENEX.Web.Controllers
 				}
 				else
 				{
-					SetAlertMessage(@Resources.Messages.Error, AlertMessageType.Danger, commonResponseModel.Message);
+					SetAlertMessage(@Resources.Messages.Error, MessageType.Danger, commonResponseModel.Message);
 					return Json(new { result = false, });
 				}
 			}
@@ -280,7 +280,7 @@ namespace BRARENEX.Web.Controllers
 			UserMailboxRecipientsModel recipientsModel = _activeDirectoryGroupsServiceClient.GetActiveDirectoryGroupAdmins(((UserModel)CurrentUser).UserId, id, null, searchModel.OrderBy, searchModel.SortDirection, searchModel.ADFiletrModel);
 			// The IDs already returned are copied into ExistingUserIdArray so the selection view
 			// can mark current administrators; with an empty ResultList the array is empty.
-			searchModel.ExistingUserIdArray = recipientsModel.ResultList.Select(model => model.UserId).ToArray();
+			searchModel.ExistingUserIdArray = recipientsModel.ExchangeRecipients.Select(model => model.UserId).ToArray();
 			ViewBag.Search = searchModel;
 			return View(AppViews.ListRadioSelection, recipientsModel);
 		}
@@ -303,7 +303,7 @@ namespace BRARENEX.Web.Controllers
 
 			// Current members are collected here so the checkbox list can pre-check them; an empty
 			// result yields an empty array.
-			searchModel.ExistingUserIdArray = recipientsModel.ResultList.Select(model => model.UserId).ToArray();
+			searchModel.ExistingUserIdArray = recipientsModel.ExchangeRecipients.Select(model => model.UserId).ToArray();
 
 			ViewBag.Search = searchModel;
 

@@ -35,8 +35,12 @@ namespace BRARENEX.Web.Controllers
         {
             get
             {
-                var userContext = UserContext;
-                return new UserModel { UserId = userContext.UserId, UserName = userContext.UserName, RoleId = userContext.RoleId, RoleName = SessionObjects.UserRole };
+                // the request's session, as AccessInfo reads it
+                return new UserModel
+                {
+                    UserId = Convert.ToInt32(Session[CommonConstants.LoginedUserIdPropertyName]), UserName = Convert.ToString(Session[CommonConstants.UserNamePropertyName]),
+                    RoleId = Convert.ToInt32(Session[CommonConstants.UserRoleIdPropertyName]), RoleName = Convert.ToString(Session[CommonConstants.UserRolePropertyName])
+                };
             }
         }
 
@@ -191,6 +195,15 @@ namespace BRARENEX.Web.Controllers
         {
             var errors = ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage);
             return Json(new { success = false, status = false, isValid = false, updateTargetId, message = string.Join(" ", errors) }, JsonRequestBehavior.AllowGet);
+        }
+
+        /// <summary>
+        /// An alert for the next page the user sees: its caption, kind (the alert's style) and text.
+        /// </summary>
+        protected void SetAlertMessage(string title, BRARENEX.Web.Common.Enums.MessageType type, string message)
+        {
+            TempData["AlertMessage"] = title + ": " + message;
+            TempData["AlertType"] = type.ToString().ToLowerInvariant();
         }
 
         /// <summary>

@@ -120,6 +120,9 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("Secret-2", made.Info.Password);
 
             int groupId = (int)(await _server.Ok(HttpMethod.Post, "active-directory/groups", new JObject { ["SystemName"] = "staff", ["DisplayName"] = "Staff", ["Email"] = "staff@contoso.example", ["OrganizationId"] = organizationId }))["ActiveDirectoryObjectId"];
+            // a group without a name is refused (the domain controller makes none)
+            (status, _) = await _server.Send(HttpMethod.Post, "active-directory/groups", new JObject { ["OrganizationId"] = organizationId });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
             await _server.Ok(HttpMethod.Put, "active-directory/groups/" + groupId + "/members", new JObject { ["RecipientsAddresses"] = new JArray("jsmith@contoso.example") });
             Assert.Equal(new[] { "jsmith@contoso.example" }, _directory.ObjectOf("CN=staff,OU=contoso," + RootOu).Members);
             await _server.Ok(HttpMethod.Post, "active-directory/contacts", new JObject { ["SystemName"] = "alee", ["DisplayName"] = "Ann Lee", ["Email"] = "alee@fabrikam.example", ["OrganizationId"] = organizationId });

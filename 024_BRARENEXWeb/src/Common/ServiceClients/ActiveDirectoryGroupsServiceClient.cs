@@ -10,13 +10,15 @@ namespace BRARENEX.Web.Common.ServiceClients
     using BRARENEX.Common.HttpRequest.Uri;
     using BRARENEX.Common.Logging;
     using BRARENEX.Web.Common.Helpers;
+    using BRARENEX.Web.Common.FilterModels;
     using BRARENEX.Web.Models.ActiveDirectory;
+    using BRARENEX.Web.Models.Exchange;
     using BRARENEX.Web.Models.Shared;
     using BRARENEX.Web.Resources.Controllers;
 
     /// <summary>
-    /// Each method builds a URL on the groups service base address and forwards one call; results
-    /// come back as returned by the request helper.
+    /// Each method builds a URL on the groups service base address and forwards one call; reads come
+    /// back as returned by the request helper, changes with their outcome from the answer's status.
     /// </summary>
     public class ActiveDirectoryGroupsServiceClient : ServiceClientBase
     {
@@ -38,9 +40,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ActiveDirectoryGroupModel AddActiveDirectoryGroup(ActiveDirectoryGroupModel orgData)
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.AddActiveDirectoryGroup);
-            var result = HttpRequestHelper<ActiveDirectoryGroupModel, ActiveDirectoryGroupModel>.Instance.Urlsetting(url, orgData)
-                                         .HttpMethod(HttpMethod.Post).Run();
-            return result;
+            // the back end sends no success flag on a refusal: the outcome is the answer's status
+            return SendStatus<ActiveDirectoryGroupModel>(System.Net.Http.HttpMethod.Post, url, orgData);
         }
 
         /// <summary>
@@ -50,11 +51,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteActiveDirectoryGroup(int userId)
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.DeleteActiveDirectoryGroupById);
-            // Passed as an anonymous object through Urlsetting rather than AddParameter, so how it
-            // reaches the DELETE request depends on the helper.
-            var result = HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url, new { userId })
-                                         .HttpMethod(HttpMethod.Delete).Run();
-            return result;
+            url.AddParameter("userId", userId);
+            // the back end sends no success flag: the outcome is the answer's status
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url);
         }
 
         public ActiveDirectoryGroupModel GetActiveDirectoryGroupDetail(int groupId)
@@ -82,9 +81,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateGeneralProfile(ActiveDirectoryGeneralProfileModel model)
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.UpdateGeneralProfile);
-            var result = HttpRequestHelper<StatusModel, ActiveDirectoryGeneralProfileModel>.Instance.Urlsetting(url, model)
-                                     .HttpMethod(HttpMethod.Put).Run();
-            return result;
+            url.AddParameter("userId", model.UserId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, model);
         }
 
         public StatusModel EnableDisableGroup(ActiveDirectoryUserStatusModel inputModel)
@@ -96,27 +94,121 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// groupId is not sent; the service must identify the group from the model itself.
+        /// The group is the route's groupId; the model gives its members.
         /// </summary>
         public StatusModel UpdateGroupMembers(int groupId, GroupMembersModel model)
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.UpdateGroupMembers);
             url.AddParameter("groupId", groupId);
-            var result = HttpRequestHelper<StatusModel, GroupMembersModel>.Instance.Urlsetting(url, model)
-                                     .HttpMethod(HttpMethod.Put).Run();
-            return result;
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, model);
         }
 
         /// <summary>
-        /// As with members, groupId is not used; only the model is posted.
+        /// The group is the route's groupId; the model gives who manages it.
         /// </summary>
         public StatusModel UpdateGroupAdmin(int groupId, GroupAdminModel model)
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.UpdateGroupAdmin);
             url.AddParameter("groupId", groupId);
-            var result = HttpRequestHelper<StatusModel, GroupAdminModel>.Instance.Urlsetting(url, model)
-                                     .HttpMethod(HttpMethod.Put).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, model);
+        }
+
+        #region The groups pages' calls
+
+        /// <summary>
+        /// The group shown on its dashboard. The signed-in user (userId) is known to the back end by
+        /// the request's token, as for every call of this client.
+        /// </summary>
+        public ActiveDirectoryGroupModel GetActiveDirectoryGroupDashboardModel(int userId, int groupId)
+        {
+            return GetActiveDirectoryGroupDetail(groupId);
+        }
+
+        public ActiveDirectoryGroupModel GetActiveDirectoryGroup(int userId, int groupId)
+        {
+            return GetActiveDirectoryGroupDetail(groupId);
+        }
+
+        /// <summary>
+        /// One page of the organization's groups (of the sub-OU, when one is named).
+        /// </summary>
+        public ActiveDirectoryGroupsModel GetActiveDirectoryGroups(int userId, int organizationId, int pageNum, string subOuName, int pageSize, string orderBy, string sortDirection)
+        {
+            return GetAllActiveDirectoryGroups(new ActiveDirectoryObjectSearchModel
+            {
+                OrganizationId = organizationId, CurrentPage = pageNum, SubOuName = subOuName, PageSize = pageSize, SortBy = orderBy, SortOrder = sortDirection
+            });
+        }
+
+        public CommonResponseModel AddActiveDirectoryGroup(int userId, ActiveDirectoryGroupModel model)
+        {
+            return CommonResponseModel.From(AddActiveDirectoryGroup(model));
+        }
+
+        public CommonResponseModel UpdateGeneralProfile(int userId, ActiveDirectoryGeneralProfileModel model)
+        {
+            return CommonResponseModel.From(UpdateGeneralProfile(model));
+        }
+
+        public CommonResponseModel Delete(int userId, int id)
+        {
+            return CommonResponseModel.From(DeleteActiveDirectoryGroup(id));
+        }
+
+        /// <summary>
+        /// The group's members become the addresses of the model's RecipientsAddresses.
+        /// </summary>
+        public CommonResponseModel UpdateGroupMembers(int userId, ActiveDirectoryGroupModel model)
+        {
+            return CommonResponseModel.From(UpdateGroupMembers(model.ActiveDirectoryObjectId, new GroupMembersModel { RecipientsAddresses = model.RecipientsAddresses, SubOuName = model.SubOuName }));
+        }
+
+        /// <summary>
+        /// The group comes to be managed by the model's ManagedBy.
+        /// </summary>
+        public CommonResponseModel UpdateGroupAdmin(int userId, ActiveDirectoryGroupModel model)
+        {
+            return CommonResponseModel.From(UpdateGroupAdmin(model.ActiveDirectoryObjectId, new GroupAdminModel { ManagedBy = model.ManagedBy, SubOuName = model.SubOuName }));
+        }
+
+        /// <summary>
+        /// The users of the group's organization, to choose who manages the group.
+        /// </summary>
+        public UserMailboxRecipientsModel GetActiveDirectoryGroupAdmins(int userId, int groupId, string subOuName, string orderBy, string sortDirection, ActiveDirectoryFilterModel filter)
+        {
+            return GetOrganizationUsers(groupId);
+        }
+
+        /// <summary>
+        /// The users of the group's organization, to choose the group's members.
+        /// </summary>
+        public UserMailboxRecipientsModel GetActiveDirectoryGroupMembers(int userId, int groupId, string subOuName, string orderBy, string sortDirection, ActiveDirectoryFilterModel filter)
+        {
+            return GetOrganizationUsers(groupId);
+        }
+
+        /// <summary>
+        /// The Active Directory users of the group's organization, as recipients; none for a group
+        /// the back end doesn't know.
+        /// </summary>
+        private UserMailboxRecipientsModel GetOrganizationUsers(int groupId)
+        {
+            var group = GetActiveDirectoryGroupDetail(groupId);
+            if (group == null || group.OrganizationId == 0)
+            {
+                return new UserMailboxRecipientsModel { ExchangeRecipients = new System.Collections.Generic.List<RecipientModel>() };
+            }
+            var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.GetOrganizationADUsers);
+            url.AddParameter("organizationId", group.OrganizationId);
+            url.AddParameter("ListType", "adusers");
+            var result = HttpRequestHelper<UserMailboxRecipientsModel, object>.Instance.Urlsetting(url)
+                                     .HttpMethod(HttpMethod.Get).Run() ?? new UserMailboxRecipientsModel();
+            result.Id = groupId;
+            result.OrganizationId = group.OrganizationId;
+            result.ExchangeRecipients = result.ExchangeRecipients ?? new System.Collections.Generic.List<RecipientModel>();
             return result;
         }
+
+        #endregion
     }
 }

@@ -1,3 +1,4 @@
+using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.ActiveDirectory
@@ -18,5 +19,20 @@ namespace BRARENEX.Web.Models.ActiveDirectory
         /// Text the objects are searched for.
         /// </summary>
         public string SearchText { get; set; }
+
+        #region Grid
+        /// <summary>
+        /// How the grid of the objects shows: where it renders, its caption when empty, what it hides.
+        /// </summary>
+        public SearchType Type { get; set; }
+        public string ContainerId { get; set; }
+        public string EmptyDataMessage { get; set; }
+        public bool IsHiddenSearchBox { get; set; }
+        public bool IsHiddenBackButton { get; set; }
+        public bool IsVirtualScroll { get; set; }
+        public bool FlagShowAlias { get; set; }
+        public string OrganizationName { get; set; }
+        public int PageCount { get; set; }
+        #endregion
     }
 }

@@ -26,5 +26,10 @@ namespace BRARENEX.Web.Models.Exchange
         public string RecipientName { get; set; }
 
         public string UserEmailAddress { get; set; }
+
+        /// <summary>
+        /// The id of the recipient's directory object, by which a selection marks those already chosen.
+        /// </summary>
+        public int UserId { get; set; }
     }
 }

@@ -15,5 +15,6 @@ namespace BRARENEX.Web.Resources.Controllers
         public const string EnableDisableGroup = "active-directory/users/{userId}/status";
         public const string UpdateGroupMembers = "active-directory/groups/{groupId}/members";
         public const string UpdateGroupAdmin = "active-directory/groups/{groupId}/admin";
+        public const string GetOrganizationADUsers = "organizations/{organizationId}/groups";
     }
 }
