@@ -16,5 +16,23 @@ namespace BRARENEX.Web.Common
         {
             get { return ConfigurationManager.AppSettings["OutputDateString"] ?? DefaultOutputDateString; }
         }
+
+        /// <summary>
+        /// The values of a server's logging settings as the panel sets them.
+        /// </summary>
+        public static class LoggingValues
+        {
+            /// <summary>
+            /// Where a server's info log is sent besides its file: a message queue, a search
+            /// index, both ("RabbitMq, ElasticSearch") or neither.
+            /// </summary>
+            [System.Flags]
+            public enum DebugLogLevel
+            {
+                None = 0,
+                RabbitMq = 1,
+                ElasticSearch = 2
+            }
+        }
     }
 }

@@ -101,6 +101,16 @@ namespace BRARENEX.Web.Common.ServiceClients
             return servers;
         }
 
+        /// <summary>
+        /// The servers of a platform ("" for every platform), as a grid's data: the configured ones
+        /// unless allServers asks for every one.
+        /// </summary>
+        public KendoGridResult GetGridData(bool allServers, string platform)
+        {
+            var servers = GetAllServers(new ServersSearchModel { Platform = platform, ConfiguredOnly = !allServers });
+            return (servers?.Servers ?? new List<ServerModel>()).AsKendoGridResult();
+        }
+
         public ServersModel GetAllDownServers()
         {
             var resultJson =
