@@ -18,7 +18,7 @@ using BRARENEX.Web.Models.User;
 
 namespace BRARENEX.Web.Controllers
 {
-    public class BaseController : Controller
+    public partial class BaseController : Controller
     {
         /// <summary>
         /// The signed-in user (from the session).

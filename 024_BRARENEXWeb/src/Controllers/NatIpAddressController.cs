@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using HC.Common.HC.Constants;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Constant;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Common.ViewModels;
-using BRARENEX.Web.Common.ViewModels.NAT;
 using BRARENEX.Web.Constants;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.NatIpAddress;
@@ -85,7 +83,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult DeleteNatIpAddress(int natipAddressId)
         {
             var result = _natIpAddressServiceClient.DeleteNatIpAddress(natipAddressId);
-            if (result == true)
+            if (result != null && string.IsNullOrEmpty(result.ErrorCode))
             {
                 return Json(ResponseConstants.Success, JsonRequestBehavior.AllowGet);
             }

@@ -37,7 +37,7 @@ namespace BRARENEX.Web.Common.ActionResultFilters
         {
             var done = status != null && status.IsSuccess;
             return new TransientJsonResult(status, JsonResultType.Default, done)
-                .WithTransientMessage(done ? successType.ToString() : status?.ErrorDesc ?? status?.ErrorCode, done ? successType : TransientMessageType.Error);
+                .WithTransientMessage(done ? "The changes were saved." : status?.ErrorDesc ?? status?.ErrorCode, done ? successType : TransientMessageType.Error);
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace BRARENEX.Web.Common.ActionResultFilters
         /// </summary>
         public static FileContentResult ToFileContentResult(this LogFileModel logFile)
         {
-            return new FileContentResult(Encoding.UTF8.GetBytes(logFile?.LogFileContent ?? string.Empty), "text/plain")
+            return new TextFileContentResult(Encoding.UTF8.GetBytes(logFile?.LogFileContent ?? string.Empty))
             {
                 FileDownloadName = logFile?.LogFileName
             };

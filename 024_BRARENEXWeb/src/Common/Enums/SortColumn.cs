@@ -17,11 +17,16 @@ namespace BRARENEX.Web.Common.Enums
     }
 
     /// <summary>
-    /// Whether a subscription is active or suspended.
+    /// Whether a subscription is active or suspended; the states of a managed server that leave it
+    /// out of the lists of servers to work on.
     /// </summary>
     public enum Status
     {
         Active,
-        InActive
+        InActive,
+        Incomplete,
+        Cancelled,
+        Archived,
+        Deleted
     }
 }

@@ -1,5 +1,9 @@
+using System.Net.Http;
+using System.Text;
 using fastJSON;
 using fastJSON.Extension;
+using BRARENEX.Service.LicenseService.Input;
+using BRARENEX.Service.LicenseService.Output;
 using BRARENEX.Web.Models.License;
 using BRARENEX.Web.Models.Shared;
 
@@ -16,7 +20,9 @@ namespace BRARENEX.Web.Common.ServiceClients
             base.ApiUrl = "license";
 
             var response = CallPostMethod(licenseModel.SerializeToString());
-            return fastJSON.JSON.ToObject<LicenseModel>(response.ResponseData.ToString());
+            var license = fastJSON.JSON.ToObject<LicenseModel>(response.ResponseData.ToString()) ?? new LicenseModel();
+            license.IsSuccess = response.StatusCode == System.Net.HttpStatusCode.OK && string.IsNullOrEmpty(license.ErrorCode);
+            return license;
 
         }
 
@@ -26,10 +32,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeActivateLicense(int serverId)
         {
-            base.ApiUrl = "license/deactivate-license";
+            base.ApiUrl = "license/" + serverId + "/deactivate";
 
-            var response = CallPostMethod(serverId.SerializeToString());
-            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
+            return ReadStatus(ServiceClient.PutAsync(GetServiceBaseUrl() + ApiUrl, new StringContent(string.Empty, Encoding.UTF8, "application/json")).Result);
 
         }
 
@@ -39,20 +44,75 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public LicenseModel GetLicenseDetail(int serverId)
         {
-            base.ApiUrl = "license/license-detail";
+            base.ApiUrl = "license/" + serverId;
 
-            var response = CallPostMethod(serverId.SerializeToString());
-            return fastJSON.JSON.ToObject<LicenseModel>(response.ResponseData.ToString());
+            var response = ServiceClient.GetAsync(GetServiceBaseUrl() + ApiUrl).Result;
+            return fastJSON.JSON.ToObject<LicenseModel>(response.Content.ReadAsStringAsync().Result);
 
         }
 
         public StatusModel UpgradeLicense(int serverId)
         {
-            base.ApiUrl = "license/upgrade-license";
+            base.ApiUrl = "license/" + serverId + "/upgrade";
 
-            var response = CallPostMethod(serverId.SerializeToString());
-            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
+            return ReadStatus(ServiceClient.PutAsync(GetServiceBaseUrl() + ApiUrl, new StringContent(string.Empty, Encoding.UTF8, "application/json")).Result);
 
+        }
+
+        /// <summary>
+        /// The key kept for the server and whether it is activated (a licence the service holds
+        /// as valid).
+        /// </summary>
+        public LicenseKeyOutput GetByServerId(GetByIdInput input)
+        {
+            var license = GetLicenseDetail(input.Id);
+            return new LicenseKeyOutput { Key = license?.LicenseKey, IsLicenseActivated = license != null && license.IsValid };
+        }
+
+        /// <summary>
+        /// Keeps the key for the server; the user who sets it is the licence's contact.
+        /// </summary>
+        public LicenseServiceOutput SetKey(SetKeyInput input)
+        {
+            return LicenseServiceOutput.From(SetLicenseKey(WithContact(new LicenseModel { ServerId = input.ServerId, LicenseKey = input.Key }, input.CreatedByUserId)));
+        }
+
+        /// <summary>
+        /// Activates the key for the server; the signed-in user is the licence's contact.
+        /// </summary>
+        public LicenseServiceOutput ActiveteLicense(ActiveteLicenseInput input)
+        {
+            var license = new LicenseModel { ServerId = input.ServerId, LicenseKey = input.License, Activate = true };
+            return LicenseServiceOutput.From(SetLicenseKey(WithContact(license, Common.SessionObjects.LoginedUserId)));
+        }
+
+        public LicenseServiceOutput DeActiveteLicense(GetByIdInput input)
+        {
+            return LicenseServiceOutput.From(DeActivateLicense(input.Id));
+        }
+
+        public LicenseServiceOutput UpgradeLicense(GetByIdInput input)
+        {
+            return LicenseServiceOutput.From(UpgradeLicense(input.Id));
+        }
+
+        private static LicenseModel WithContact(LicenseModel license, int userId)
+        {
+            var user = new UsersServiceClient().GetUserDetail(userId);
+            license.ContactName = user?.UserName;
+            license.EmailAddress = user?.EmailAddress;
+            return license;
+        }
+
+        /// <summary>
+        /// The back end's answer to a change: done when it answers 200 with no error code, else
+        /// its error (the licence service's refusal).
+        /// </summary>
+        private static StatusModel ReadStatus(HttpResponseMessage response)
+        {
+            var status = fastJSON.JSON.ToObject<StatusModel>(response.Content.ReadAsStringAsync().Result) ?? new StatusModel();
+            status.IsSuccess = response.IsSuccessStatusCode && string.IsNullOrEmpty(status.ErrorCode);
+            return status;
         }
     }
 

@@ -28,6 +28,17 @@ namespace BRARENEX.Web.Common.ServiceClients
                                    .HttpMethod(HttpMethod.Delete).Run();
         }
 
+        /// <summary>
+        /// One page of the mappings the list page's search asks for; the pager gets the number
+        /// found.
+        /// </summary>
+        public System.Collections.Generic.IEnumerable<NatIpAddressModel> GetAll(BRARENEX.Web.Common.ViewModels.DataSourceManager<NatIpAddressSearchModel> request)
+        {
+            var natIpAddresses = GetAllNatIpAddresses(request.Model);
+            request.Pager.Total = natIpAddresses?.TotalRecords ?? 0;
+            return natIpAddresses?.NatIpAddresses ?? new System.Collections.Generic.List<NatIpAddressModel>();
+        }
+
         public NatIpAddressesModel GetAllNatIpAddresses(NatIpAddressSearchModel searchDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, NatIpAddressController.GetAllNatIpAddresses);

@@ -111,6 +111,14 @@ namespace BRARENEX.Web.Common.ServiceClients
             return (servers?.Servers ?? new List<ServerModel>()).AsKendoGridResult();
         }
 
+        /// <summary>
+        /// The server the input names.
+        /// </summary>
+        public ServerModel GetById(BRARENEX.Service.LicenseService.Input.GetByIdInput input)
+        {
+            return GetServerDetail(input.Id);
+        }
+
         public ServersModel GetAllDownServers()
         {
             var resultJson =

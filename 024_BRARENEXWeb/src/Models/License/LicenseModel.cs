@@ -342,5 +342,23 @@ namespace BRARENEX.Web.Models.License
             get;
             set;
         }
+
+        /// <summary>
+        /// The server the licence is for, and whether its key is activated.
+        /// </summary>
+        public LicenseServerModel ServersModel { get; set; } = new LicenseServerModel();
+
+        public bool IsLicenseActivated { get; set; }
+
+        /// <summary>
+        /// The address, domain and hardware (processor code, MAC address) a key is activated for.
+        /// </summary>
+        public string Ip { get; set; }
+
+        public string DomainName { get; set; }
+
+        public string CPUCode { get; set; }
+
+        public string MacAddress { get; set; }
     }
 }

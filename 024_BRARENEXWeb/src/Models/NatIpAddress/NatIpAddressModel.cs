@@ -74,5 +74,26 @@ namespace BRARENEX.Web.Models.NatIpAddress
         public int Limit { [System.Runtime.CompilerServices.CompilerGenerated] get; [System.Runtime.CompilerServices.CompilerGenerated] set; }
 
         public string IpType { [System.Runtime.CompilerServices.CompilerGenerated] get; [System.Runtime.CompilerServices.CompilerGenerated] set; }
+
+        /// <summary>
+        /// The servers the mapping may be made on.
+        /// </summary>
+        public System.Collections.Generic.List<BRARENEX.Web.Models.Servers.ServerModel> Servers { get; set; }
+
+        public BRARENEX.Web.Common.Enums.ActionType ActionType { get; set; }
+
+        /// <summary>
+        /// Whether the external address is found by the server itself; null when the form leaves
+        /// it out.
+        /// </summary>
+        public bool? NatAutoGenerate { get; set; }
+
+        /// <summary>
+        /// The subnet or address the mapping is for, and the message the network page shows with
+        /// it.
+        /// </summary>
+        public string IpAddress { get; set; }
+
+        public string Message { get; set; }
     }
 }

@@ -17,5 +17,15 @@ namespace BRARENEX.Web.Models.NatIpAddress
         /// Count across all pages, not the size of NatIpAddresses.
         /// </summary>
         public int TotalRecords { [System.Runtime.CompilerServices.CompilerGenerated] get; [System.Runtime.CompilerServices.CompilerGenerated] set; }
+
+        /// <summary>
+        /// The count of the list page, as its pager gives it.
+        /// </summary>
+        public int TotalCount { get; set; }
+
+        /// <summary>
+        /// The layout of the list's pages.
+        /// </summary>
+        public string Layout { get; set; }
     }
 }

@@ -20,6 +20,18 @@ namespace BRARENEX.Web.Models.Servers
 
         }  
 
+        /// <summary>
+        /// A server of the host the user works on, for a list to choose from.
+        /// </summary>
+        public ServerModel(BRARENEX.Web.Common.Helpers.WorkServer server)
+        {
+            ServerId = server.ServerId;
+            SystemName = server.SystemName;
+            ServerIp = server.ServerIp;
+            Platform = server.Platform;
+            Status = server.Status;
+        }
+
         #endregion
 
         #region Properties
