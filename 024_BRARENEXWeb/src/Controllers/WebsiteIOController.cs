@@ -7,14 +7,11 @@ using System.Web.Mvc;
 using System.Web.SessionState;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Common.Collections;
-using BRARENEX.Web.Common.Constants.Languages;
-using BRARENEX.Web.Common.Controllers;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Filters;
 using BRARENEX.Web.Models.IO;
+using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Website;
 using BRARENEX.Web.Models.WebsiteIO;
 
@@ -47,10 +44,10 @@ namespace BRARENEX.Web.Controllers
                     data = _client.FileList(websiteFilesSearch.WebsiteId);
                 }
                 WebsiteFilesSearchModel searchModel = !string.IsNullOrEmpty(Request.Params["path"])
-                    ? new WebsiteFilesSearchModel(Request.Params["path"], webSite?.Catalog, websiteFilesSearch.WebsiteId, websiteFilesSearch.PageNumber, websiteFilesSearch.Keyword, "Path", "asc")
+                    ? new WebsiteFilesSearchModel(Request.Params["path"], webSite?.RootFolderPath, websiteFilesSearch.WebsiteId, websiteFilesSearch.PageNumber, websiteFilesSearch.Keyword, "Path", "asc")
                     : new WebsiteFilesSearchModel("/", websiteFilesSearch.WebsiteId, websiteFilesSearch.Keyword);
-                ViewBag.BasePath = searchModel.Path;
-                ViewBag.WebsiteRoot = webSite?.Catalog;
+                ViewBag.BasePath = searchModel.BasePath;
+                ViewBag.WebsiteRoot = webSite?.RootFolderPath;
                 ViewBag.WebsiteId = websiteFilesSearch.WebsiteId.ToString();
                 data.PageSize = ViewBag.Size;
                 ViewBag.Count = data.Count;
@@ -68,7 +65,7 @@ namespace BRARENEX.Web.Controllers
             {
                 var webSite = WebSitesList.WsModels[websiteId];
                 var data = new SearchDataOutModel<FileFolderModel>(new ResultOutModel<List<FileFolderModel>>() { ResultData = new List<FileFolderModel>(), Count = 0 }, PublicHelper.GetPageSize());
-                if (null != webSite && IsWithinCatalog(webSite.Catalog, newBasePath))
+                if (null != webSite && IsWithinCatalog(webSite.RootFolderPath, newBasePath))
                 {
                     webSite.BasePath = newBasePath;
                     data = _client.FileList(websiteId);
@@ -113,10 +110,10 @@ namespace BRARENEX.Web.Controllers
                     data = _client.FileList(websiteId);
                 }
                 WebsiteFilesSearchModel searchModel = !string.IsNullOrEmpty(Request.Params["path"])
-                    ? new WebsiteFilesSearchModel(Request.Params["path"], null != webSite ? webSite.Catalog : null, websiteId)
-                    : new WebsiteFilesSearchModel(null, null == webSite ? null : webSite.Catalog, websiteId);
-                ViewBag.BasePath = searchModel.Path;
-                ViewBag.WebsiteRoot = null == webSite ? null : webSite.Catalog;
+                    ? new WebsiteFilesSearchModel(Request.Params["path"], null != webSite ? webSite.RootFolderPath : null, websiteId)
+                    : new WebsiteFilesSearchModel(null, null == webSite ? null : webSite.RootFolderPath, websiteId);
+                ViewBag.BasePath = searchModel.BasePath;
+                ViewBag.WebsiteRoot = null == webSite ? null : webSite.RootFolderPath;
                 return PartialView("LeftWrapper", data);
             }
         }
@@ -133,19 +130,19 @@ namespace BRARENEX.Web.Controllers
                     data = _client.FileList(websiteFilesSearch.WebsiteId);
                     foreach (var item in data.ResultData)
                     {
-                        item.BasePath = item.Path;
+                        item.BasePath = item.FullPath;
                         item.DisplayText = item.Name;
                     }
                 }
                 WebsiteFilesSearchModel searchModel = !string.IsNullOrEmpty(Request.Params["path"])
-                    ? new WebsiteFilesSearchModel(Request.Params["path"], null != webSite ? webSite.Catalog : null, websiteFilesSearch.WebsiteId, websiteFilesSearch.PageNumber, websiteFilesSearch.Keyword, "Path", "asc")
+                    ? new WebsiteFilesSearchModel(Request.Params["path"], null != webSite ? webSite.RootFolderPath : null, websiteFilesSearch.WebsiteId, websiteFilesSearch.PageNumber, websiteFilesSearch.Keyword, "Path", "asc")
                     : new WebsiteFilesSearchModel("/", websiteFilesSearch.WebsiteId, websiteFilesSearch.Keyword);
                 data.PageSize = PublicHelper.GetPageSize();
-                ViewBag.BasePath = searchModel.Path;
+                ViewBag.BasePath = searchModel.BasePath;
                 ViewBag.WebsiteId = websiteFilesSearch.WebsiteId.ToString();
                 if (null != webSite)
-                    ViewBag.WebsiteRoot = webSite.Catalog;
-                var viewHtml = HttpHelper.RenderPartialViewToString(this, "LeftFolder", data);
+                    ViewBag.WebsiteRoot = webSite.RootFolderPath;
+                var viewHtml = RenderViewToString("LeftFolder", data);
                 return Json(new
                 {
                     Html = viewHtml,
@@ -175,10 +172,10 @@ namespace BRARENEX.Web.Controllers
 
                 var message = result == null
                     ? $"There was an internal system error. Please check logs."
-                    : (result.Success ? "Rename done." : result.Message);
+                    : (result.IsSuccess ? "Rename done." : result.ErrorDesc);
                 return Json(new
                 {
-                    Success = result == null ? false : result.Success,
+                    Success = result == null ? false : result.IsSuccess,
                     Message = message,
                 }, JsonRequestBehavior.AllowGet);
             }
@@ -190,15 +187,15 @@ namespace BRARENEX.Web.Controllers
         {
             {
                 ViewBag.Title = "Create/Edit done.";
-                var result = _client.CreateEdit(websiteId, model);
+                var result = _client.CreateNew(websiteId, model);
                 return Json(new
                 {
-                    Success = result == null ? false : result.Success,
-                    Message = result == null ? "There is internal system error. Please check logs." : (result.Success ? string.Concat("Create/Edit done.<br/>",
-                    result.Message,
+                    Success = result == null ? false : result.IsSuccess,
+                    Message = result == null ? "There is internal system error. Please check logs." : (result.IsSuccess ? string.Concat("Create/Edit done.<br/>",
+                    result.ErrorDesc,
                     "<br/>",
-                    Path.Combine(model.Path, model.FileName)
-                    ) : result.Message),
+                    Path.Combine(model.BasePath, model.ObjectName)
+                    ) : result.ErrorDesc),
                 }, JsonRequestBehavior.AllowGet);
             }
         }
@@ -212,8 +209,8 @@ namespace BRARENEX.Web.Controllers
                 var result = _client.Delete(websiteId, model);
                 return Json(new
                 {
-                    Success = result == null ? false : result.Success,
-                    Message = result == null ? "There is internal system error. Please check logs." : (result.Success ? "Delete done." : result.Message),
+                    Success = result == null ? false : result.IsSuccess,
+                    Message = result == null ? "There is internal system error. Please check logs." : (result.IsSuccess ? "Delete done." : result.ErrorDesc),
                 }, JsonRequestBehavior.AllowGet);
             }
         }
@@ -227,8 +224,8 @@ namespace BRARENEX.Web.Controllers
                 var result = _client.Unzip(websiteId, model);
                 return Json(new
                 {
-                    Success = result == null ? false : result.Success,
-                    Message = result == null ? "There is internal system error. Please check logs." : (result.Success ? "Unzip done." : result.Message),
+                    Success = result == null ? false : result.IsSuccess,
+                    Message = result == null ? "There is internal system error. Please check logs." : (result.IsSuccess ? "Unzip done." : result.ErrorDesc),
                 }, JsonRequestBehavior.AllowGet);
             }
         }
@@ -238,17 +235,17 @@ namespace BRARENEX.Web.Controllers
         public JsonResult Zip(int websiteId, WebsiteFilesZipModel model)
         {
             {
-                var file = System.IO.Path.Combine(model.Path, model.FileName);
+                var file = System.IO.Path.Combine(model.BasePath, model.ArchieveName);
                 ViewBag.Title = "Zip done.";
-                FileContentModel result;
-                if (model.HasMultiple(model.FileNames))
-                    result = _client.ZipMultiple(websiteId, model);
+                StatusModel result;
+                if (model.HasMultiple(model.FilesName))
+                    result = _client.Zip(websiteId, model);
                 else
-                    result = _client.ZipSingle(websiteId, new WebsiteObjectRenameModel(model.Path, $"{file}.zip", $"{file}"));
+                    result = _client.ZipSingle(websiteId, new WebsiteObjectRenameModel(model.BasePath, $"{file}.zip", $"{file}"));
                 return Json(new
                 {
-                    Success = result == null ? false : result.Success,
-                    Message = result == null ? "There is internal system error. Please check logs." : (result.Success ? "Zip done." : result.Message),
+                    Success = result == null ? false : result.IsSuccess,
+                    Message = result == null ? "There is internal system error. Please check logs." : (result.IsSuccess ? "Zip done." : result.ErrorDesc),
                 }, JsonRequestBehavior.AllowGet);
             }
         }
@@ -260,28 +257,28 @@ namespace BRARENEX.Web.Controllers
         {
             {
                 CurrentPage.SetSubTitle("File View");
-                ViewBag.WebsiteId = model.Path.EndsWith(".html") ? websiteId : 0;
+                ViewBag.WebsiteId = model.BasePath.EndsWith(".html") ? websiteId : 0;
                 FileContentOutModel result = _client.GetFileContent(websiteId, model);
                 if (Request.IsAjaxRequest())
                     return Json(new
                     {
-                        Success = result != null && result.Success,
-                        Message = result != null ? (result.Success ? "Get Data done." : result.Message) : "There is internal system error. Please check logs.",
-                        Data = result == null ? string.Empty : result.Content
+                        Success = result != null && result.IsSuccess,
+                        Message = result != null ? (result.IsSuccess ? "Get Data done." : result.ErrorDesc) : "There is internal system error. Please check logs.",
+                        Data = result == null ? string.Empty : result.TextData
                     }, JsonRequestBehavior.AllowGet);
                 if (result == null)
                 {
                     ViewBag.Title = "Get Data failed";
                     return View("SingleMessage", result);
                 }
-                if (!result.Success)
+                if (!result.IsSuccess)
                 {
                     return View("SingleMessage",
                         new
                         {
                             Id = 0,
-                            TitleValue = result.Message,
-                            Success = result.Success,
+                            TitleValue = result.ErrorDesc,
+                            Success = result.IsSuccess,
                             Layout = "_PopUp"
                         });
                 }
@@ -289,38 +286,38 @@ namespace BRARENEX.Web.Controllers
                 {
                     case "PageHtml":
                         {
-                            ViewBag.Title = "Page Manager HTML Editor for " + model.FileName;
+                            ViewBag.Title = "Page Manager HTML Editor for " + model.ObjectName;
                             var webSite = WebSitesList.WsModels[websiteId];
                             return View("PageEdit",
-                                new PageEditModel(model.Id, model.FileName, result.Text,
-                                    model.FullPath, result.Success)
+                                new PageEditModel(model.Id, model.ObjectName, result.TextData,
+                                    model.FullPath, result.IsSuccess)
                                 {
-                                    Title = $"{webSite.Domain} - {model.FileName}"
+                                    Title = $"{webSite.WebsiteName} - {model.ObjectName}"
                                 });
                         }
                     case "Css":
                         {
-                            ViewBag.Title = "Page Manager CSS Editor for " + model.FileName;
-                            var viewModel = new WebsiteObjectModel(websiteId, model.Id, model.FileName, result.Text,
+                            ViewBag.Title = "Page Manager CSS Editor for " + model.ObjectName;
+                            var viewModel = new WebsiteObjectModel(websiteId, model.Id, model.ObjectName, result.TextData,
                                 model.FullPath);
                             return View("EditCss", viewModel);
                         }
                     case "Js":
                         {
-                            ViewBag.Title = "Page Manager Javascript Editor for " + model.FileName;
-                            var jsmodel = new WebsiteObjectModel(websiteId, model.Id, model.FileName, result.Text,
+                            ViewBag.Title = "Page Manager Javascript Editor for " + model.ObjectName;
+                            var jsmodel = new WebsiteObjectModel(websiteId, model.Id, model.ObjectName, result.TextData,
                                 model.FullPath);
                             return View("EditText", jsmodel);
                         }
                     default:
                         {
-                            ViewBag.Title = "Page Manager Text Editor for " + model.FileName;
+                            ViewBag.Title = "Page Manager Text Editor for " + model.ObjectName;
                             var webSite = WebSitesList.WsModels[websiteId];
                             return View("TextEdit",
-                                new PageEditModel(model.Id, model.FileName, result.Text,
-                                    model.FullPath, result.Success)
+                                new PageEditModel(model.Id, model.ObjectName, result.TextData,
+                                    model.FullPath, result.IsSuccess)
                                 {
-                                    Title = $"{webSite.Domain} - {model.FileName}"
+                                    Title = $"{webSite.WebsiteName} - {model.ObjectName}"
                                 });
                         }
                 }
@@ -334,55 +331,55 @@ namespace BRARENEX.Web.Controllers
         {
             {
                 ViewBag.Title = "Code Editing";
-                ViewBag.WebsiteId = model.Path.EndsWith(".html") ? websiteId : 0;
+                ViewBag.WebsiteId = model.BasePath.EndsWith(".html") ? websiteId : 0;
                 var result = _client.GetFileContent(websiteId, model);
                 if (result == null)
                     return View("ErrorMessage", result);
-                if (!result.Success)
+                if (!result.IsSuccess)
                     return View("Error",
                         new
                         {
                             Id = 0,
-                            TitleValue = result.Message,
-                            Success = result.Success,
+                            TitleValue = result.ErrorDesc,
+                            Success = result.IsSuccess,
                             Layout = "_PopUp"
                         });
                 switch (result.FileType)
                 {
                     case "PageHtml":
                         {
-                            ViewBag.Title = "Page Manager HTML Editor for " + model.FileName;
+                            ViewBag.Title = "Page Manager HTML Editor for " + model.ObjectName;
                             var webSite = WebSitesList.WsModels[websiteId];
                             return View("PageEdit",
-                                new PageEditModel(model.Id, model.FileName, result.Text,
-                                    model.FullPath, result.Success)
+                                new PageEditModel(model.Id, model.ObjectName, result.TextData,
+                                    model.FullPath, result.IsSuccess)
                                 {
-                                    Title = $"{webSite.Domain} - {model.FileName}"
+                                    Title = $"{webSite.WebsiteName} - {model.ObjectName}"
                                 });
                         }
                     case "Css":
                         {
-                            ViewBag.Title = "Page Manager CSS Editor for " + model.FileName;
-                            var viewModel = new WebsiteObjectModel(websiteId, model.Id, model.FileName, result.Text,
+                            ViewBag.Title = "Page Manager CSS Editor for " + model.ObjectName;
+                            var viewModel = new WebsiteObjectModel(websiteId, model.Id, model.ObjectName, result.TextData,
                                 model.FullPath);
                             return View("EditCss", viewModel);
                         }
                     case "Js":
                         {
-                            ViewBag.Title = "Page Manager Javascript Editor for " + model.FileName;
-                            var jsmodel = new WebsiteObjectModel(websiteId, model.Id, model.FileName, result.Text,
+                            ViewBag.Title = "Page Manager Javascript Editor for " + model.ObjectName;
+                            var jsmodel = new WebsiteObjectModel(websiteId, model.Id, model.ObjectName, result.TextData,
                                 model.FullPath);
                             return View("EditText", jsmodel);
                         }
                     default:
                         {
-                            ViewBag.Title = "Page Manager Text Editor for " + model.FileName;
+                            ViewBag.Title = "Page Manager Text Editor for " + model.ObjectName;
                             var webSite = WebSitesList.WsModels[websiteId];
                             return View("TextEdit",
-                                new PageEditModel(model.Id, model.FileName, result.Text,
-                                    model.FullPath, result.Success)
+                                new PageEditModel(model.Id, model.ObjectName, result.TextData,
+                                    model.FullPath, result.IsSuccess)
                                 {
-                                    Title = $"{webSite.Domain} - {model.FileName}"
+                                    Title = $"{webSite.WebsiteName} - {model.ObjectName}"
                                 });
                         }
                 }
@@ -405,9 +402,9 @@ namespace BRARENEX.Web.Controllers
         public FileContentResult Download(int websiteId, WebsiteIoModel model)
         {
             {
-                var result = _client.Download(websiteId, model);
-                if (result != null && result.Success && null != result.Content)
-                    return File(result.Content, "application/octet-stream", model.FileName);
+                var result = _client.GetFileContent(websiteId, model);
+                if (result != null && result.IsSuccess && null != result.BinaryData)
+                    return File(result.BinaryData, "application/octet-stream", model.ObjectName);
                 return null;
             }
         }
@@ -421,13 +418,13 @@ namespace BRARENEX.Web.Controllers
             {
                 ViewBag.WebsiteId = websiteid;
                 var webSite = WebSitesList.WsModels[websiteid];
-                var webSiteCatalog = null != webSite ? webSite.Catalog : Path.GetRandomFileName();
+                var webSiteCatalog = null != webSite ? webSite.RootFolderPath : Path.GetRandomFileName();
                 string extPath;
                 if (string.IsNullOrEmpty(path) || path.Equals("/"))
                     extPath = webSiteCatalog;
                 else
                     extPath = Path.GetFileName(Path.Combine(webSiteCatalog, path));
-                return View("Upload", new WebsiteFileUploadModel(null != webSite ? webSite.Catalog : string.Empty, extPath));
+                return View("Upload", new WebsiteFileUploadModel(null != webSite ? webSite.RootFolderPath : string.Empty, extPath));
             }
         }
 
@@ -439,15 +436,15 @@ namespace BRARENEX.Web.Controllers
         {
             {
                 ViewBag.Title = "Upload file(s) done.";
-                FileContentModel result = _client.Save(model, files);
+                StatusModel result = _client.Save(model, files);
                 return View("SingleResultMessage",
                     new
                     {
                         Id = 0,
-                        TitleValue = result == null ? "There is internal system error. Please check logs." : (result.Success ? "Successful." : result.Message),
-                        Success = result == null ? false : result.Success,
-                        ReturnPath = result == null ? "/" : model.Path,
-                        DisplayTextValue = result == null ? "There is internal system error. Please check logs." : (result.Success ? "Successful." : result.Message),
+                        TitleValue = result == null ? "There is internal system error. Please check logs." : (result.IsSuccess ? "Successful." : result.ErrorDesc),
+                        Success = result == null ? false : result.IsSuccess,
+                        ReturnPath = result == null ? "/" : model.BasePath,
+                        DisplayTextValue = result == null ? "There is internal system error. Please check logs." : (result.IsSuccess ? "Successful." : result.ErrorDesc),
                         Layout = "_PopUp"
                     });
             }

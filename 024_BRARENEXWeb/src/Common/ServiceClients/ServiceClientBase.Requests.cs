@@ -112,6 +112,22 @@ namespace BRARENEX.Web.Common.ServiceClients
             return ToServiceResponse<T>(Send(HttpMethod.Get, route, null));
         }
 
+        /// <summary>
+        /// Puts input to route.
+        /// </summary>
+        protected ServiceResponse<T> PutResponse<T>(string route, object input)
+        {
+            return ToServiceResponse<T>(Send(HttpMethod.Put, route, input));
+        }
+
+        /// <summary>
+        /// Deletes route.
+        /// </summary>
+        protected ServiceResponse<T> DeleteResponse<T>(string route)
+        {
+            return ToServiceResponse<T>(Send(HttpMethod.Delete, route, null));
+        }
+
         #endregion
 
         #region Text calls

@@ -13,6 +13,14 @@ namespace BRARENEX.Web.Models.IO
         public string Name { get; set; }
 
         public string FullPath { get; set; }
+        /// <summary>
+        /// The folder a click on the item in the folder tree opens.
+        /// </summary>
+        public string BasePath { get; set; }
+        /// <summary>
+        /// The text the folder tree shows for the item.
+        /// </summary>
+        public string DisplayText { get; set; }
 
         public DateTime CreationTime { get; set; }
 

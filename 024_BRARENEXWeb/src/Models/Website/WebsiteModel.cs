@@ -16,6 +16,11 @@ namespace BRARENEX.Web.Models.Website
 
         public string OwnerName { get; set; }
 
+        /// <summary>
+        /// The folder of the website the file manager shows, relative to RootFolderPath.
+        /// </summary>
+        public string BasePath { get; set; }
+
         public string IpAddress
         {
             set

@@ -8,6 +8,28 @@ namespace BRARENEX.Web.Models.WebsiteIO
     /// </summary>
     public class FileContentOutModel : TemplateModel
     {
+        /// <summary>
+        /// The editor the file opens in, by its extension: "PageHtml", "Css", "Js" or "Text".
+        /// </summary>
+        public string FileType
+        {
+            get
+            {
+                switch ((System.IO.Path.GetExtension(ObjectName) ?? string.Empty).ToLowerInvariant())
+                {
+                    case ".html":
+                    case ".htm":
+                        return "PageHtml";
+                    case ".css":
+                        return "Css";
+                    case ".js":
+                        return "Js";
+                    default:
+                        return "Text";
+                }
+            }
+        }
+
 
         /// <summary>
         /// Gets or sets BinaryData.

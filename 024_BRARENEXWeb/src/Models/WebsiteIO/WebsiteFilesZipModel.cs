@@ -7,6 +7,14 @@ namespace BRARENEX.Web.Models.WebsiteIO
     /// </summary>
     public class WebsiteFilesZipModel
     {
+        /// <summary>
+        /// Whether more than one file or folder is named.
+        /// </summary>
+        public bool HasMultiple(IList<string> fileNames)
+        {
+            return fileNames != null && fileNames.Count > 1;
+        }
+
 
         /// <summary>
         /// Gets or sets BasePath.

@@ -7,6 +7,17 @@ namespace BRARENEX.Web.Models.WebsiteIO
     /// </summary>
     public class WebsiteIoModel
     {
+        /// <summary>
+        /// Gets or sets the id of the page being edited.
+        /// </summary>
+        public int Id { get; set; }
+        /// <summary>
+        /// Gets the path of the file or folder in the website's folder.
+        /// </summary>
+        public string FullPath
+        {
+            get { return System.IO.Path.Combine(BasePath ?? string.Empty, ObjectName ?? string.Empty); }
+        }
 
         /// <summary>
         /// Gets or sets ObjectName.

@@ -9,6 +9,17 @@ namespace BRARENEX.Web.Models.WebsiteIO
     /// </summary>
     public class WebsiteObjectRenameModel
     {
+        public WebsiteObjectRenameModel()
+        {
+        }
+
+        public WebsiteObjectRenameModel(string basePath, string objectNewName, string objectName)
+        {
+            BasePath = basePath;
+            ObjectNewName = objectNewName;
+            ObjectName = objectName;
+        }
+
 
         /// <summary>
         /// Gets or sets ObjectName.

@@ -6,53 +6,54 @@ namespace BRARENEX.Web.Resources.Controllers
     /// the website's id in the path ("websites/{websiteId}/io…") and reads listings, file contents,
     /// downloads and permissions by GET, takes new items and uploads by POST, saves, renames, zips,
     /// unzips and permission changes by PUT and deletes by DELETE; a call that sends the website's
-    /// id in the query or the model is not served.
+    /// id in the query or the model is not served, so the routes the file manager calls hold a
+    /// "{0}" for it.
     /// </summary>
     public class WebsiteIOController
     {
         public string GetAll()
         {
-            return "websites/io";
+            return "websites/{0}/io";
         }
 
         public string New()
         {
-            return "websites/io/new";
+            return "websites/{0}/io/new";
         }
 
         public string Upload()
         {
-            return "websites/io";
+            return "websites/{0}/io";
         }
 
         public string Rename()
         {
-            return "websites/io/rename";
+            return "websites/{0}/io/rename";
         }
 
         public string DownloadAll()
         {
-            return "websites/io/zip";
+            return "websites/{0}/io/zip";
         }
 
         public string UnzipFile()
         {
-            return "websites/io/unzip";
+            return "websites/{0}/io/unzip";
         }
 
         public string Delete()
         {
-            return "websites/io";
+            return "websites/{0}/io";
         }
 
         public string GetFile()
         {
-            return "websites/io/content";
+            return "websites/{0}/io/content";
         }
 
         public string SaveFile()
         {
-            return "websites/io/content";
+            return "websites/{0}/io/content";
         }
 
         public string DownloadFile()
