@@ -2,7 +2,7 @@
 // over WCF, which reaches the partner service and the customers' tenants). It keeps the tenants (customers) it adds,
 // each with its subscriptions (offer, number of licences, active or suspended) and its users (password, licences
 // held, no more of a subscription than its quantity, audio and video disabled or not, the Skype Online policies
-// granted, the SharePoint Online sites' users with their groups) and its Skype Online settings (privacy, meeting, push notifications, federation with its allowed and
+// granted, the SharePoint Online sites (see Office365AgentStandIn.SharePoint.cs) and their users with their groups) and its Skype Online settings (privacy, meeting, push notifications, federation with its allowed and
 // blocked domains), in memory and answers from them; the
 // partner's catalogue of offers is the host's setting Office365Offers. No Microsoft service is reached. Operations no
 // job calls are refused.
@@ -19,7 +19,7 @@ using BRARENEX.Provisioning.Endpoints.Office365Service;
 namespace BRARENEX.Stubs.Office365Agent
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public class Office365AgentStandIn : IOffice365Service
+    public partial class Office365AgentStandIn : IOffice365Service
     {
         #region Class Variables
 
@@ -65,6 +65,7 @@ namespace BRARENEX.Stubs.Office365Agent
             public HashSet<string> Allowed { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             public HashSet<string> Blocked { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, Dictionary<string, string>> SiteUsers { get; } = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+            public Dictionary<string, Site> Sites { get; } = new Dictionary<string, Site>(StringComparer.OrdinalIgnoreCase);
         }
 
         private readonly Dictionary<string, Tenant> _tenants = new Dictionary<string, Tenant>();
@@ -347,27 +348,19 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<ExchangeRecipientListPDto> GetPublicFolderMailboxesAsync(ExchangePFSettingPDto pfInfo) => Task.FromResult(GetPublicFolderMailboxes(pfInfo));
         public ExchangeRecipientListPDto GetPublicFolderMailboxesEx(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("GetPublicFolderMailboxesEx is not kept by the Office 365 stand-in");
         public Task<ExchangeRecipientListPDto> GetPublicFolderMailboxesExAsync(ExchangePFSettingPDto pfInfo) => Task.FromResult(GetPublicFolderMailboxesEx(pfInfo));
-        public SharePointOnlineWebTemplateListPDto GetSharePointWebTemplates(SharePointOnlineWebTemplatePDto settings) => throw new NotSupportedException("GetSharePointWebTemplates is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineWebTemplateListPDto> GetSharePointWebTemplatesAsync(SharePointOnlineWebTemplatePDto settings) => Task.FromResult(GetSharePointWebTemplates(settings));
-        public SharePointOnlineTenantDetailsPDto GetSharePointTenantDetails(SharePointOnlineSitePDto settings) => throw new NotSupportedException("GetSharePointTenantDetails is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineTenantDetailsPDto> GetSharePointTenantDetailsAsync(SharePointOnlineSitePDto settings) => Task.FromResult(GetSharePointTenantDetails(settings));
-        public StatusPDto CreateSharePointSite(SharePointOnlineSitePDto site) => throw new NotSupportedException("CreateSharePointSite is not kept by the Office 365 stand-in");
         public Task<StatusPDto> CreateSharePointSiteAsync(SharePointOnlineSitePDto site) => Task.FromResult(CreateSharePointSite(site));
         public StatusPDto UpdateSharePointSite(SharePointOnlineSitePDto site) => throw new NotSupportedException("UpdateSharePointSite is not kept by the Office 365 stand-in");
         public Task<StatusPDto> UpdateSharePointSiteAsync(SharePointOnlineSitePDto site) => Task.FromResult(UpdateSharePointSite(site));
-        public StatusPDto DeleteSharePointSite(SharePointOnlineSitePDto site) => throw new NotSupportedException("DeleteSharePointSite is not kept by the Office 365 stand-in");
         public Task<StatusPDto> DeleteSharePointSiteAsync(SharePointOnlineSitePDto site) => Task.FromResult(DeleteSharePointSite(site));
         public SharePointOnlineSiteDetails GetSharePointSiteDetails(SharePointOnlineSitePDto site) => throw new NotSupportedException("GetSharePointSiteDetails is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineSiteDetails> GetSharePointSiteDetailsAsync(SharePointOnlineSitePDto site) => Task.FromResult(GetSharePointSiteDetails(site));
         public SharePointOnlineSiteListPDto GetSharePointOnlineSites(SharePointOnlineSitePDto site) => throw new NotSupportedException("GetSharePointOnlineSites is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineSiteListPDto> GetSharePointOnlineSitesAsync(SharePointOnlineSitePDto site) => Task.FromResult(GetSharePointOnlineSites(site));
-        public SharePointOnlineRoleListPDto GetSharePointOnlineSiteRoles(SharePointOnlineSitePDto site) => throw new NotSupportedException("GetSharePointOnlineSiteRoles is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineRoleListPDto> GetSharePointOnlineSiteRolesAsync(SharePointOnlineSitePDto site) => Task.FromResult(GetSharePointOnlineSiteRoles(site));
-        public StatusPDto CreateSharePointGroup(SharePointOnlineGroupPDto group) => throw new NotSupportedException("CreateSharePointGroup is not kept by the Office 365 stand-in");
         public Task<StatusPDto> CreateSharePointGroupAsync(SharePointOnlineGroupPDto group) => Task.FromResult(CreateSharePointGroup(group));
-        public StatusPDto DeleteSharePointGroup(SharePointOnlineGroupPDto group) => throw new NotSupportedException("DeleteSharePointGroup is not kept by the Office 365 stand-in");
         public Task<StatusPDto> DeleteSharePointGroupAsync(SharePointOnlineGroupPDto group) => Task.FromResult(DeleteSharePointGroup(group));
-        public StatusPDto UpdateSharePointGroupUsers(SharePointOnlineUpdateGroupUsersPDto group) => throw new NotSupportedException("UpdateSharePointGroupUsers is not kept by the Office 365 stand-in");
         public Task<StatusPDto> UpdateSharePointGroupUsersAsync(SharePointOnlineUpdateGroupUsersPDto group) => Task.FromResult(UpdateSharePointGroupUsers(group));
         public StatusPDto CheckConnectivity(Office365CspSettingsPDto settings)
         {
@@ -659,9 +652,7 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<StatusPDto> AddListRejectedSendersAsync(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers) => Task.FromResult(AddListRejectedSenders(groupInfo, toUsers));
         public StatusPDto RemoveListRejectedSenders(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers) => throw new NotSupportedException("RemoveListRejectedSenders is not kept by the Office 365 stand-in");
         public Task<StatusPDto> RemoveListRejectedSendersAsync(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers) => Task.FromResult(RemoveListRejectedSenders(groupInfo, toUsers));
-        public StatusPDto UpdateSharePointGroupRoles(SharePointOnlineUpdateGroupRolesPDto group) => throw new NotSupportedException("UpdateSharePointGroupRoles is not kept by the Office 365 stand-in");
         public Task<StatusPDto> UpdateSharePointGroupRolesAsync(SharePointOnlineUpdateGroupRolesPDto group) => Task.FromResult(UpdateSharePointGroupRoles(group));
-        public SharePointOnlineRoleListPDto GetSharePointGroupRoles(SharePointOnlineGroupPDto group) => throw new NotSupportedException("GetSharePointGroupRoles is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineRoleListPDto> GetSharePointGroupRolesAsync(SharePointOnlineGroupPDto group) => Task.FromResult(GetSharePointGroupRoles(group));
         public StatusPDto CreateSharePointUser(SharePointOnlineUserPDto user)
         {
@@ -681,13 +672,10 @@ namespace BRARENEX.Stubs.Office365Agent
             return Status(removed, "The user " + user.UserName + " is not on the site " + user.SiteUrl + ".");
         }
         public Task<StatusPDto> DeleteSharePointUserAsync(SharePointOnlineUserPDto user) => Task.FromResult(DeleteSharePointUser(user));
-        public SharePointOnlineUserPDto GetSharePointUserDetails(SharePointOnlineUserPDto user) => throw new NotSupportedException("GetSharePointUserDetails is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineUserPDto> GetSharePointUserDetailsAsync(SharePointOnlineUserPDto user) => Task.FromResult(GetSharePointUserDetails(user));
         public SharePointOnlineUserListPDto GetSharePointSiteUsers(SharePointOnlineSitePDto site) => throw new NotSupportedException("GetSharePointSiteUsers is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineUserListPDto> GetSharePointSiteUsersAsync(SharePointOnlineSitePDto site) => Task.FromResult(GetSharePointSiteUsers(site));
-        public SharePointOnlineGroupListPDto GetSharePointSiteGroups(SharePointOnlineSitePDto site) => throw new NotSupportedException("GetSharePointSiteGroups is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineGroupListPDto> GetSharePointSiteGroupsAsync(SharePointOnlineSitePDto site) => Task.FromResult(GetSharePointSiteGroups(site));
-        public SharePointOnlineUserListPDto GetSharePointGroupUsers(SharePointOnlineGroupPDto group) => throw new NotSupportedException("GetSharePointGroupUsers is not kept by the Office 365 stand-in");
         public Task<SharePointOnlineUserListPDto> GetSharePointGroupUsersAsync(SharePointOnlineGroupPDto group) => Task.FromResult(GetSharePointGroupUsers(group));
         public SkypeOnlineTenantDetailsPDto GetSkypeTenantDetails(SkypeOnlineSettingsPDto settings)
         {

@@ -67,7 +67,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var ownerId = _organizationTransaction.GetOrganizationOwnerId(organizationId);
             // The acting user is resolved against the organization. The id written to the audit
             // fields may therefore differ from AuthApiUserId.
-            var conditionalApiUserId = _userPermTransaction.GetApiConditionalUserId(organizationId, AuthApiUserId);
+            var conditionalApiUserId = _userPermTransaction.GetApiConditionalUserId(organizationId, ApiUserId);
 
             if (ownerId != conditionalApiUserId)
             {
@@ -116,8 +116,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteSharePointGroups(int siteId, string groupName)
         {
-
-            return new HttpResponseMessage(HttpStatusCode.Accepted);
+            var res = _sharePointGroupTransaction.DeleteGroup(siteId, groupName);
+            return Request.CreateResponse(HttpStatusCode.OK, res);
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetSharePointGroupRoles(int siteId, string groupName)
         {
-            var response = Request.CreateResponse(HttpStatusCode.OK);
+            var response = Request.CreateResponse(HttpStatusCode.OK, _sharePointGroupTransaction.GetGroupRoles(siteId, groupName));
 
             return response;
         }
@@ -150,7 +150,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // groupName comes from the URL path segment. A name containing '/' or other reserved
             // characters must be URL-encoded by the caller to reach this route.
-            var res = _sharePointGroupTransaction.AddRoleToGroup(siteId, groupName, roleList.Roles);
+            var res = _sharePointGroupTransaction.AddRoleToGroup(siteId, groupName, roleList.SharePointRoles);
             var response = Request.CreateResponse(HttpStatusCode.OK, res);
             return response;
         }
@@ -169,7 +169,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // DELETE normally carries no bound body. FromBody is needed here so the role list is
             // read from the request content.
-            var res = _sharePointGroupTransaction.RemoveRoleFromGroup(siteId, groupName, roleList.Roles);
+            var res = _sharePointGroupTransaction.RemoveRoleFromGroup(siteId, groupName, roleList.SharePointRoles);
             var response = Request.CreateResponse(HttpStatusCode.OK, res);
             return response;
         }
@@ -208,7 +208,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // PUT adds the listed members to the group. It is not shown to replace the current
             // membership.
-            var res = _sharePointGroupTransaction.AddUserToGroup(siteId, groupName, userList.GroupMember);
+            var res = _sharePointGroupTransaction.AddUserToGroup(siteId, groupName, userList.SharePointGroupMembers);
             var response = Request.CreateResponse(HttpStatusCode.OK, res);
             return response;
         }
@@ -227,7 +227,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // As with role removal, FromBody makes the member list bind from the DELETE request
             // content.
-            var res = _sharePointGroupTransaction.RemoveUserFromGroup(siteId, groupName, userList.GroupMember);
+            var res = _sharePointGroupTransaction.RemoveUserFromGroup(siteId, groupName, userList.SharePointGroupMembers);
             var response = Request.CreateResponse(HttpStatusCode.OK, res);
             return response;
         }

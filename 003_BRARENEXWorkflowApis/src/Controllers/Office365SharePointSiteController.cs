@@ -53,6 +53,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
             IServerResourcesReportTransaction serverResourceTransaction,
             IServersTransaction serversTransaction)
         {
+            _sharePointSiteTransaction = sharePointSiteTransaction;
+            _userPermissionsTransaction = userPermTransaction;
+            _organizationTransaction = organizationTransaction;
+            _serverResourceTransaction = serverResourceTransaction;
+            _serversTransaction = serversTransaction;
         }
 
         /// <summary>
@@ -64,7 +69,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         [HttpGet]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public HttpResponseMessage GetAllOffice365SharePointSites([FromUri] SharePointSiteSearchDto searchDto) => null;
+        public HttpResponseMessage GetAllOffice365SharePointSites([FromUri] SharePointSiteSearchDto searchDto)
+            => ResponseMessage(_sharePointSiteTransaction.GetAllOffice365SharePointSites(searchDto ?? new SharePointSiteSearchDto()));
 
         /// <summary>
         /// Adds office365 SharePoint site.
@@ -76,7 +82,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         [Route("")]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public HttpResponseMessage AddOffice365SharePointSite(Office365SharePointSiteDto input) => null;
+        public HttpResponseMessage AddOffice365SharePointSite(Office365SharePointSiteDto input)
+        {
+            input.Addedby = ApiUserId;
+            var result = _sharePointSiteTransaction.AddOffice365SharePointSite(input);
+            if (!result.IsSuccess && string.IsNullOrEmpty(result.Message))
+                return ActionContext.Request.CreateResponse(System.Net.HttpStatusCode.NotFound, Resources.Messages.OrganizationNotFound);
+            return ResponseMessage(result);
+        }
 
         /// <summary>
         /// Gets the office365 SharePoint site.
@@ -86,7 +99,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{sharePointSiteId:int:min(1)}", Name = "GetOffice365SharePointSiteDetails")]
         [HttpGet]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public HttpResponseMessage GetOffice365SharePointSiteDetails(int sharePointSiteId) => null;
+        public HttpResponseMessage GetOffice365SharePointSiteDetails(int sharePointSiteId)
+            => ResponseMessage(_sharePointSiteTransaction.GetOffice365SharePointSiteDetails(sharePointSiteId));
 
         /// <summary>
         /// Deletes office 365 SharePoint site.
@@ -96,7 +110,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{sharePointSiteId:int:min(1)}", Name = "DeleteOffice365SharePointSite")]
         [HttpDelete]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public HttpResponseMessage DeleteOffice365SharePointSite(int sharePointSiteId) => null;
+        public HttpResponseMessage DeleteOffice365SharePointSite(int sharePointSiteId)
+        {
+            var site = _sharePointSiteTransaction.GetOffice365SharePointSiteDetails(sharePointSiteId);
+            if (!site.IsSuccess)
+                return ResponseMessage(site);
+            return ResponseMessage(_sharePointSiteTransaction.DeleteOffice365SharePointSite(new Office365SharePointSiteDeleteDto
+            {
+                SharePointSiteId = sharePointSiteId, OrganizationId = site.OrganizationId, DeletedBy = ApiUserId
+            }));
+        }
 
         /// <summary>
         /// Gets details of a SharePoint Tenant for specific organization
@@ -106,7 +129,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("tenant/{organizationId:int:min(1)}/details", Name = "GetSharePointTenantDetails")]
         [HttpGet]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public HttpResponseMessage GetSharePointTenantDetails(int organizationId) => null;
+        public HttpResponseMessage GetSharePointTenantDetails(int organizationId)
+        {
+            var details = _sharePointSiteTransaction.GetSharePointTenantDetails(organizationId);
+            return details == null
+                ? ActionContext.Request.CreateResponse(System.Net.HttpStatusCode.NotFound, Resources.Messages.OrganizationNotFound)
+                : ResponseMessage(details);
+        }
 
         /// <summary>
         /// Gets the office365 SharePoint site roles.
@@ -117,6 +146,23 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{sharePointSiteId:int:min(1)}/roles")]
         [HttpGet]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public HttpResponseMessage GetAllOffice365SharePointSiteRoles(int sharePointSiteId) => null;
+        public HttpResponseMessage GetAllOffice365SharePointSiteRoles(int sharePointSiteId)
+        {
+            var site = _sharePointSiteTransaction.GetOffice365SharePointSiteDetails(sharePointSiteId);
+            if (!site.IsSuccess)
+                return ResponseMessage(site);
+            return ResponseMessage(_sharePointSiteTransaction.GetOffice365SharePointSiteRoles(new GetOffice365SharePointSiteRolesDto
+            {
+                SiteId = sharePointSiteId, SiteUrl = site.SiteUrl, OrganizationId = site.OrganizationId, OwnerId = site.OwnerId
+            }));
+        }
+
+        /// <summary>
+        /// The answer of the transaction: 200 with what it gave, 400 with its refusal.
+        /// </summary>
+        private HttpResponseMessage ResponseMessage(Models.Shared.StatusDto result)
+        {
+            return Request.CreateResponse(result.IsSuccess ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.BadRequest, result);
+        }
     }
 }

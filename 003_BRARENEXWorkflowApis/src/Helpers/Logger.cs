@@ -9,6 +9,11 @@ namespace BRARENEX.Workflow.Apis.Helpers
     /// </summary>
     public sealed class Logger : IDisposable
     {
+        public void Trace(string message)
+        {
+            LogHelper.Logger.Trace(message);
+        }
+
         public void LogInfo(string message)
         {
             LogHelper.Logger.Info(message);

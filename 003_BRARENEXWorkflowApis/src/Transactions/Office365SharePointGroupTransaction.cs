@@ -1,14 +1,10 @@
-using GARTELIX.Helpers;
-using GARTELIX.Hooks.Interfaces;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
 using BRARENEX.Common.Provisioning.Dtos.Office365;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
-using BRARENEX.DAL.Repository;
 using BRARENEX.Provisioning.Endpoints.Office365;
-using BRARENEX.Provisioning.Helpers;
 using BRARENEX.Workflow.Amazon;
 using BRARENEX.Workflow.Apis.Models.Office365;
 using BRARENEX.Workflow.Apis.Models.Shared;
@@ -35,7 +31,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             get
             {
-                return _endpoints;
+                return _endpoints ?? (_endpoints = new EndpointsTransaction());
             }
             set
             {
@@ -150,7 +146,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     var listDto = new Office365SharePointUserListDto()
                     {
-                        Users = apiUsers
+                        SpUsers = apiUsers
                     };
 
                     return listDto;

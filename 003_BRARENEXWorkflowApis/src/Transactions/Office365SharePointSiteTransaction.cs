@@ -5,9 +5,6 @@ using BRARENEX.Workflow.Apis.Models.Office365;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.SharePoint;
-using BRARENEX.Workflow.Amazon.Services;
-using BRARENEX.Workflow.Amazon.Services.Interfaces;
-using BRARENEX.Workflow.Apis.Models.Shared.CommandLine;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
 using BRARENEX.DAL.Core;
@@ -23,7 +20,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             get
             {
-                return _endpointTransactions;
+                return _endpointTransactions ?? (_endpointTransactions = new EndpointsTransaction());
             }
             set
             {

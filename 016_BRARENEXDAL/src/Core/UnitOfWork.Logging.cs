@@ -10,6 +10,11 @@ namespace BRARENEX.DAL.Core
             return GenericRepository<T>();
         }
 
+        public Repository<T> GetRepository<T>() where T : class, new()
+        {
+            return GenericRepository<T>();
+        }
+
         public void Save()
         {
             SaveChanges();

@@ -953,6 +953,18 @@ namespace BRARENEX.DAL.Entities
         public List<Plan> Plans { get; set; } = new List<Plan>();
 
         /// <summary>
+        /// The organization's key by the name the Office 365 SharePoint transactions read it.
+        /// </summary>
+        public int Id => OrganizationId;
+
+        /// <summary>
+        /// The Office 365 tenant of the organization (read when first asked).
+        /// </summary>
+        public Office365OrganizationDetails Office365Details => _office365Details ?? (_office365Details = Office365OrganizationDetails.Of(this));
+
+        private Office365OrganizationDetails _office365Details;
+
+        /// <summary>
         /// This method is used to map data from data row to the actual business entity.
         /// </summary>
         /// <param name="row">The type of the data row.</param>

@@ -48,6 +48,11 @@ namespace BRARENEX.DAL.Entities
         }
 
         public int SPSiteId { get; set; }
+
+        /// <summary>
+        /// The key by the name the Office 365 SharePoint site transaction reads it.
+        /// </summary>
+        public int Id => SPSiteId;
         public string SPHostHeader { get; set; }
         public string SPDomain { get; set; }
         public int ServerRoleId { get; set; }

@@ -21,5 +21,15 @@ namespace BRARENEX.Workflow.Apis.Models.Office365
         public int OwnerId { get; set; }
 
         public int OrganizationId { get; set; }
+
+        public int SiteId { get; set; }
+
+        public string FirstName { get; set; }
+
+        public string LastName { get; set; }
+
+        public string UserName { get; set; }
+
+        public string TempPassword { get; set; }
     }
 }

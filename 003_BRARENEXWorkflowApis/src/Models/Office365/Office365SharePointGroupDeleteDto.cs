@@ -20,5 +20,8 @@ namespace BRARENEX.Workflow.Apis.Models.Office365
 
         [IgnoreDataMember]
         public int OrganizationId { get; set; }
+
+        [IgnoreDataMember]
+        public string CltOrSrvSecret { get; set; }
     }
 }

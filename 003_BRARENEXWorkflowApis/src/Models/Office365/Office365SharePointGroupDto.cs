@@ -43,5 +43,15 @@ namespace BRARENEX.Workflow.Apis.Models.Office365
         /// </summary>
         public IList<SharePointRoleDto> SharePointRoles { get; set; }
         public IList<string> SharePointUsers { get; set; }
+
+        /// <summary>
+        /// The site of the route (checked against it), who made and who last changed the group, and the partner
+        /// application's secret the group client is given.
+        /// </summary>
+        public int SharePointSiteId { get; set; }
+        public int? CreatedByUserId { get; set; }
+        public int ModifiedByUserId { get; set; }
+        [IgnoreDataMember]
+        public string CltOrSrvSecret { get; set; }
     }
 }

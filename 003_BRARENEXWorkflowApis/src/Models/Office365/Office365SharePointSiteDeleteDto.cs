@@ -15,5 +15,24 @@ namespace BRARENEX.Workflow.Apis.Models.Office365
         /// </summary>
         [IgnoreDataMember]
         public int DeletedBy { get; set; }
+
+        public int OrganizationId { get; set; }
+
+        public System.Collections.Generic.IList<string> Roles { get; set; }
+
+        [IgnoreDataMember]
+        public string LicenseKey { get; set; }
+
+        [IgnoreDataMember]
+        public string TenantName { get; set; }
+
+        [IgnoreDataMember]
+        public string TenantAdminUrl { get; set; }
+
+        [IgnoreDataMember]
+        public string TenantAdministratorEmailAddress { get; set; }
+
+        [IgnoreDataMember]
+        public string TenantAdministratorPassword { get; set; }
     }
 }

@@ -58,5 +58,30 @@ namespace BRARENEX.Workflow.Apis.Models.Office365
 
         [IgnoreDataMember]
         public int Addedby { get; set; }
+
+        #region The tenant (from the organization)
+
+        [IgnoreDataMember]
+        public string TenantName { get; set; }
+
+        [IgnoreDataMember]
+        public string TenantAdminUrl { get; set; }
+
+        [IgnoreDataMember]
+        public string TenantAdministratorEmailAddress { get; set; }
+
+        [IgnoreDataMember]
+        public string TenantAdministratorPassword { get; set; }
+
+        [IgnoreDataMember]
+        public string TenantId { get; set; }
+
+        [IgnoreDataMember]
+        public string TenantAdministratorLoginName { get; set; }
+
+        [IgnoreDataMember]
+        public string TenantAdministratorAccountId { get; set; }
+
+        #endregion
     }
 }

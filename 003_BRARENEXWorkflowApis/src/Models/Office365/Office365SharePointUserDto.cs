@@ -11,6 +11,14 @@ namespace BRARENEX.Workflow.Apis.Models.Office365
         [Required]
         public string GroupName { get; set; }
         public int SPUserId { get; set; }
+        /// <summary>
+        /// A member of a SharePoint Online group as the tenant gives it: its id there, title, login and principal type.
+        /// </summary>
+        public int Id { get; set; }
+        public string Title { get; set; }
+        public string LoginName { get; set; }
+        public string UserPrincipalName { get; set; }
+        public int PrincipalTypeId { get; set; }
         public string UserName { get; set; }
         public string DisplayName { get; set; }
         public int OrganizationId { get; set; }

@@ -18,5 +18,7 @@ namespace BRARENEX.Workflow.Apis.Models.Office365
         public int ResourceQuota { get; set; }
         public int ResourceQuotaAllocated { get; set; }
         public int OneDriveStorageQuota { get; set; }
+        public string TenantId { get; set; }
+        public SharePointOnlineTenantAdministratorDto TenantAdministrator { get; set; }
     }
 }

@@ -10,5 +10,9 @@ namespace BRARENEX.Workflow.Apis.Models.SharePoint
     public class SharePointRoleListDto: StatusDto
     {
         public IList<SharePointRoleDto> SharePointRoles { get; set; }
+
+        public string MemberEmail { get; set; }
+
+        public string MemberPassword { get; set; }
     }
 }

@@ -70,5 +70,18 @@ namespace BRARENEX.Workflow.Apis.Models.SharePoint
         public string OwnerName { get; set; }
         public string Description { get; set; }
         public int TotalSiteUsers { get; set; }
+
+        /// <summary>
+        /// The template site the site was made from and the login used for it (Office 365 sites), when recorded.
+        /// </summary>
+        public int? UsedTemplateId { get; set; }
+        public string UsedTemplateLogin { get; set; }
+        public SharePointSiteLicenseDto License { get; set; }
+
+        /// <summary>
+        /// The partner application's secret the SharePoint Online group client is given (Office 365 sites).
+        /// </summary>
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public string CltOrSrvSecret { get; set; }
     }
 }

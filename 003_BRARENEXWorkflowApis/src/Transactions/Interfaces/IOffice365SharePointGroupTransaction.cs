@@ -33,5 +33,27 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         StatusDto AddSharePointGroupUsers(Office365SharePointGroupDto sharePointGroupDto);
 
         StatusDto RemoveSharePointGroupUsers(Office365SharePointGroupDto sharePointGroupDto);
+
+        #region By site (the routes' form: the site's id and the group's name)
+
+        StatusDto SaveGroup(int siteId, Office365SharePointGroupDto sharePointGroupDto);
+
+        Office365SharePointGroupListDto GetSharePointGroups(int siteId);
+
+        StatusDto DeleteGroup(int siteId, string groupName);
+
+        SharePointRoleListDto GetGroupRoles(int siteId, string groupName);
+
+        StatusDto AddRoleToGroup(int siteId, string groupName, System.Collections.Generic.IList<SharePointRoleDto> roles);
+
+        StatusDto RemoveRoleFromGroup(int siteId, string groupName, System.Collections.Generic.IList<SharePointRoleDto> roles);
+
+        System.Collections.Generic.IList<Office365SharePointUserDto> GetSharePointGroupMembers(int siteId, string groupName);
+
+        StatusDto AddUserToGroup(int siteId, string groupName, System.Collections.Generic.IList<SharePointGroupMemberDto> members);
+
+        StatusDto RemoveUserFromGroup(int siteId, string groupName, System.Collections.Generic.IList<SharePointGroupMemberDto> members);
+
+        #endregion
     }
 }

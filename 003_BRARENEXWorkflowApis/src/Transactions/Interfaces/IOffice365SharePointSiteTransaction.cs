@@ -22,5 +22,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Roles come from a dedicated request DTO rather than the site id.
         /// </summary>
         SharePointRoleListDto GetOffice365SharePointSiteRoles(GetOffice365SharePointSiteRolesDto siteRolesDto);
+        /// <summary>
+        /// The organization of the site; 0 when there is no such site.
+        /// </summary>
+        int GetOrganizationIdBySpSiteId(int sharePointSiteId);
     }
 }

@@ -402,5 +402,15 @@ namespace BRARENEX.DAL.Core.Interfaces
         /// The generic repository of an entity table, in this unit of work.
         /// </summary>
         Repository<T> GenericRepository<T>() where T : class, new();
+
+        /// <summary>
+        /// The same repository, by the name the Office 365 SharePoint site transaction calls it.
+        /// </summary>
+        Repository<T> GetRepository<T>() where T : class, new();
+
+        /// <summary>
+        /// Commits the work done (SaveChanges).
+        /// </summary>
+        void Save();
     }
 }

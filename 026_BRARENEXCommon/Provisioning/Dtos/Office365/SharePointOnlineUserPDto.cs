@@ -19,5 +19,17 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
 
         [DataMember]
         public string GroupName { get; set; }
+
+        [DataMember]
+        public int Id { get; set; }
+
+        [DataMember]
+        public string Title { get; set; }
+
+        [DataMember]
+        public string LoginName { get; set; }
+
+        [DataMember]
+        public string UserPrincipalName { get; set; }
     }
 }
