@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants.Error;
-using BRARENEX.Common.Constants.ValidationErrors;
 using BRARENEX.Common.Extensions;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Core.Models;
@@ -18,7 +17,7 @@ using BRARENEX.Web.Models.Shared;
 namespace BRARENEX.Web.Controllers
 {
 	[SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
-	public class Office365MailDomainsController : BaseController
+	public partial class Office365MailDomainsController : BaseController
 	{
 		#region Service clients
 		private readonly Office365MailDomainsServiceClient _office365MailDomainsServiceClient;
@@ -30,7 +29,7 @@ namespace BRARENEX.Web.Controllers
 		}
 
 		[LayoutInjecter(Layouts.List)]
-		public ActionResult Index(int organizationId, string organizationName)
+		public ActionResult Index(int organizationId = 0, string organizationName = null)
 		{
 			if (organizationId == 0)
 			{
@@ -38,7 +37,7 @@ namespace BRARENEX.Web.Controllers
 			}
 
 			if (!CheckAssignOrganization(organizationId))
-				organizationId = UserModel.OrganizationId;
+				organizationId = CurrentUser.OrganizationId;
 
 			var searchModel = new Office365MailDomainSearchModel();
 
@@ -95,7 +94,7 @@ namespace BRARENEX.Web.Controllers
 				Organization = new AyncComboboxDataOptionModel()
 				{
 					Value = organizationId.ToString(),
-					Text = ClaimModel.Organizations?.FirstOrDefault(n => n.Id == organizationId)?.Name
+					DisplayName = ClaimModel.Organizations?.FirstOrDefault(n => n.Id == organizationId)?.Name
 				}
 			};
 
@@ -162,7 +161,7 @@ namespace BRARENEX.Web.Controllers
 		[LayoutInjecter(Layouts.Detail)]
 		public ActionResult VerifyMailDomain(int maildomainId = 0, string dnsTxtRecord = "", string errorCode = "")
 		{
-			var mailDomainResponse = _office365MailDomainsServiceClient.GetOffice365MailDomain(maildomainId);
+			var mailDomainResponse = _office365MailDomainsServiceClient.GetMailDomainDnsRecord(maildomainId);
 			if (mailDomainResponse == null)
 			{
 				return RedirectToAction(Conventions.Url.AccessDenied, Conventions.Controllers.User, new { returnUrl = Request.Url.ToString() });
@@ -175,8 +174,8 @@ namespace BRARENEX.Web.Controllers
 			}
 			var mailDomainVM = new Office365MailDomainVerificationModel
 			{
-				Id = mailDomainResponse.Id,
-				DomainName = mailDomainResponse.Domain,
+				Id = mailDomainResponse.MaildomainId,
+				DomainName = mailDomainResponse.MailDomain,
 				IsCMMC = mailDomainResponse.IsCMMC,
 				CmmcDkimSelector = mailDomainResponse.CmmcDkimSelector,
 				IsCMMCStatus = mailDomainResponse.IsCMMC ? VerifyDkimStatus : VerifyDnsTxtStatus,

@@ -23,6 +23,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.ADD_MAIL_DOMAIN;
             HttpResponseMessage output = Post(serviceUrl, orgData);
             Office365MailDomainModel _Output = output.Content.ReadAsAsync<Office365MailDomainModel>().Result;
+            _Output.IsSuccess = output.IsSuccessStatusCode;
             return _Output;
         }
 
@@ -31,8 +32,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public O365MailDomainsModel GetAllMailDomains(Office365MailDomainSearchModel orgSearch)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.GET_ALL_MAIL_DOMAINS;
-            HttpResponseMessage output = Post(serviceUrl, orgSearch);
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + "/exchange/mail-domains?OrganizationId=" + orgSearch.OrganizationId;
+            HttpResponseMessage output = Get(serviceUrl);
             O365MailDomainsModel _Output = output.Content.ReadAsAsync<O365MailDomainsModel>().Result;
             return _Output;
         }
@@ -54,8 +55,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteMailDomain(int mailDomainId)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.DELETE_MAIL_DOMAIN + "?mailDomainId=" + mailDomainId;
-            HttpResponseMessage output = Post(serviceUrl,null);
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + "/" + mailDomainId;
+            HttpResponseMessage output = DeleteDataAsync(serviceUrl, null, null).Result;
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
             return _Output;
         }
@@ -65,9 +66,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel VerifyMailDomain(Office365MailDomainVerificationModel model)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.VERIFY_MAIL_DOMAIN;
-            HttpResponseMessage output = Post(serviceUrl, model);
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + "/" + model.Id;
+            HttpResponseMessage output = PutDataAsync(serviceUrl, null, null).Result;
             StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
+            _Output.IsSuccess = output.IsSuccessStatusCode;
             return _Output;
         }
 
@@ -76,9 +78,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public Office365MailDomainModel GetMailDomainDnsRecord(int mailDomainId)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + Actions.O365MaiLDomains.GET_DNS_RECORD + "?mailDomainId=" + mailDomainId;
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + "/" + mailDomainId + Actions.O365MaiLDomains.GET_DNS_RECORD;
             HttpResponseMessage output = Get(serviceUrl);
-            Office365MailDomainModel _Output = output.Content.ReadAsAsync<Office365MailDomainModel>().Result;
+            Office365MailDomainModel _Output = output.IsSuccessStatusCode ? output.Content.ReadAsAsync<Office365MailDomainModel>().Result : null;
             return _Output;
         }
 

@@ -40,7 +40,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var orgJson = JsonConvert.SerializeObject(orgSearch, serializerSettings);
-            var response = GetDataAsync("o365-organizations/all", null).Result;
+            var response = GetDataAsync("office365/organizations", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -52,7 +52,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public Office365OrganizationModel GetOrganizationDetail(int organizationId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync(string.Format("o365-organization/{0}", organizationId), null).Result;
+            var response = GetDataAsync(string.Format("office365/organizations/{0}", organizationId), null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;

@@ -9,10 +9,9 @@ namespace BRARENEX.Web.Models.Office365
     public class Office365MailDomainModel : TemplateModel
     {
         /// <summary>
-        /// Caption is private and never assigned here, so MaildomainStatus throws unless it is set
-        /// before the getter runs.
+        /// Caption is private: the panel's localizer, with which MaildomainStatus is worded.
         /// </summary>
-        private Web.Common.Localizer.CaptionDelegate Caption { get; set; }
+        private Web.Common.Localizer.CaptionDelegate Caption { get; set; } = Web.Common.Localizer.CaptionInstance;
 
         public int MaildomainId { get; set; }
         
@@ -31,6 +30,23 @@ namespace BRARENEX.Web.Models.Office365
         public string DnsTxtRecord { get; set; }
         
         public bool IsVerified { get; set; }
+
+        /// <summary>
+        /// Whether the organization may not be changed on the form.
+        /// </summary>
+        public bool IsDisabled { get; set; }
+
+        /// <summary>
+        /// The organization the domain is added to, as the form's organization option.
+        /// </summary>
+        public AyncComboboxDataOptionModel Organization { get; set; }
+
+        /// <summary>
+        /// Whether the domain is verified by a DKIM record (selector CmmcDkimSelector) rather than a DNS TXT record.
+        /// </summary>
+        public bool IsCMMC { get; set; }
+
+        public string CmmcDkimSelector { get; set; }
         /// <summary>
         /// Derived only from IsVerified: false gives the "install-configure64" caption, true gives
         /// "installed64".

@@ -15,6 +15,11 @@ namespace BRARENEX.Web.Models.User
     /// </summary>
     public class UserModel: TemplateModel
     {
+        /// <summary>
+        /// The organization the user belongs to (0 when none is known).
+        /// </summary>
+        public int OrganizationId { get; set; }
+
         public int UserId { get; set; }
 
         [LocalizedRequired("add-user", "JS1")]
