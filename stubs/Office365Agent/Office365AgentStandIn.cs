@@ -2,7 +2,7 @@
 // over WCF, which reaches the partner service and the customers' tenants). It keeps the tenants (customers) it adds,
 // each with its subscriptions (offer, number of licences, active or suspended) and its users (password, licences
 // held, no more of a subscription than its quantity, audio and video disabled or not, the Skype Online policies
-// granted, the SharePoint Online sites' users with their groups), its Exchange Online mail contacts (name, display name, address) and its Skype Online settings (privacy, meeting, push notifications, federation with its allowed and
+// granted, the SharePoint Online sites' users with their groups), its Exchange Online mail contacts (name, display name, addresses with the primary one, general and advanced settings) and its Skype Online settings (privacy, meeting, push notifications, federation with its allowed and
 // blocked domains), in memory and answers from them; the
 // partner's catalogue of offers is the host's setting Office365Offers. No Microsoft service is reached. Operations no
 // job calls are refused.
@@ -66,6 +66,9 @@ namespace BRARENEX.Stubs.Office365Agent
             public HashSet<string> Blocked { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, Dictionary<string, string>> SiteUsers { get; } = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, ExchangeContactSettingPDto> Contacts { get; } = new Dictionary<string, ExchangeContactSettingPDto>(StringComparer.OrdinalIgnoreCase);
+            public Dictionary<string, ExchGeneralPropertiesPDto> ContactGeneral { get; } = new Dictionary<string, ExchGeneralPropertiesPDto>(StringComparer.OrdinalIgnoreCase);
+            public Dictionary<string, ExchAdvancePropertiesPDto> ContactAdvanced { get; } = new Dictionary<string, ExchAdvancePropertiesPDto>(StringComparer.OrdinalIgnoreCase);
+            public Dictionary<string, EmailAddressListPDto> ContactAddresses { get; } = new Dictionary<string, EmailAddressListPDto>(StringComparer.OrdinalIgnoreCase);
         }
 
         private readonly Dictionary<string, Tenant> _tenants = new Dictionary<string, Tenant>();
@@ -223,6 +226,10 @@ namespace BRARENEX.Stubs.Office365Agent
                 {
                     Name = contactInfo.Name, DisplayName = contactInfo.DisplayName, ExternalEmailAddress = contactInfo.ExternalEmailAddress
                 };
+                CustomerOf(contactInfo.CustomerId).ContactAddresses[contactInfo.ExternalEmailAddress] = new EmailAddressListPDto
+                {
+                    EmailAddresses = new List<string> { contactInfo.ExternalEmailAddress }, PrimaryEmailAddress = contactInfo.ExternalEmailAddress
+                };
                 return Status(true, null);
             }
         }
@@ -230,18 +237,65 @@ namespace BRARENEX.Stubs.Office365Agent
         public StatusPDto DeleteContact(ExchangeContactSettingPDto contactInfo)
         {
             lock (_tenants)
-                return Status(CustomerOf(contactInfo.CustomerId).Contacts.Remove(contactInfo.ExternalEmailAddress ?? string.Empty), "The tenant has no contact " + contactInfo.ExternalEmailAddress + ".");
+            {
+                var tenant = CustomerOf(contactInfo.CustomerId);
+                tenant.ContactGeneral.Remove(contactInfo.ExternalEmailAddress ?? string.Empty);
+                tenant.ContactAdvanced.Remove(contactInfo.ExternalEmailAddress ?? string.Empty);
+                tenant.ContactAddresses.Remove(contactInfo.ExternalEmailAddress ?? string.Empty);
+                return Status(tenant.Contacts.Remove(contactInfo.ExternalEmailAddress ?? string.Empty), "The tenant has no contact " + contactInfo.ExternalEmailAddress + ".");
+            }
         }
         public Task<StatusPDto> DeleteContactAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(DeleteContact(contactInfo));
         public StatusPDto DisableContact(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("DisableContact is not kept by the Office 365 stand-in");
         public Task<StatusPDto> DisableContactAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(DisableContact(contactInfo));
-        public StatusPDto UpdateContactAdvancedSettings(ExchangeContactSettingPDto contactInfo, ExchAdvancePropertiesPDto oProperties) => throw new NotSupportedException("UpdateContactAdvancedSettings is not kept by the Office 365 stand-in");
+        public StatusPDto UpdateContactAdvancedSettings(ExchangeContactSettingPDto contactInfo, ExchAdvancePropertiesPDto oProperties)
+        {
+            lock (_tenants)
+            {
+                var tenant = CustomerOf(contactInfo.CustomerId);
+                ContactOf(tenant, contactInfo.ExternalEmailAddress);
+                tenant.ContactAdvanced[contactInfo.ExternalEmailAddress] = oProperties;
+                return Status(true, null);
+            }
+        }
         public Task<StatusPDto> UpdateContactAdvancedSettingsAsync(ExchangeContactSettingPDto contactInfo, ExchAdvancePropertiesPDto oProperties) => Task.FromResult(UpdateContactAdvancedSettings(contactInfo, oProperties));
-        public ExchAdvancePropertiesPDto GetContactAdvancedSettings(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("GetContactAdvancedSettings is not kept by the Office 365 stand-in");
+        public ExchAdvancePropertiesPDto GetContactAdvancedSettings(ExchangeContactSettingPDto contactInfo)
+        {
+            lock (_tenants)
+            {
+                var tenant = CustomerOf(contactInfo.CustomerId);
+                ContactOf(tenant, contactInfo.ExternalEmailAddress);
+                return tenant.ContactAdvanced.TryGetValue(contactInfo.ExternalEmailAddress, out var advanced) ? advanced : new ExchAdvancePropertiesPDto();
+            }
+        }
         public Task<ExchAdvancePropertiesPDto> GetContactAdvancedSettingsAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(GetContactAdvancedSettings(contactInfo));
-        public StatusPDto UpdateContactGeneralSettings(ExchangeContactSettingPDto contactInfo, ExchGeneralPropertiesPDto oProperties) => throw new NotSupportedException("UpdateContactGeneralSettings is not kept by the Office 365 stand-in");
+        public StatusPDto UpdateContactGeneralSettings(ExchangeContactSettingPDto contactInfo, ExchGeneralPropertiesPDto oProperties)
+        {
+            lock (_tenants)
+            {
+                var tenant = CustomerOf(contactInfo.CustomerId);
+                var contact = ContactOf(tenant, contactInfo.ExternalEmailAddress);
+                tenant.ContactGeneral[contactInfo.ExternalEmailAddress] = oProperties;
+                if (!string.IsNullOrEmpty(oProperties.DisplayName))
+                    contact.DisplayName = oProperties.DisplayName;
+                return Status(true, null);
+            }
+        }
         public Task<StatusPDto> UpdateContactGeneralSettingsAsync(ExchangeContactSettingPDto contactInfo, ExchGeneralPropertiesPDto oProperties) => Task.FromResult(UpdateContactGeneralSettings(contactInfo, oProperties));
-        public ExchGeneralPropertiesPDto GetContactGeneralSettings(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("GetContactGeneralSettings is not kept by the Office 365 stand-in");
+        public ExchGeneralPropertiesPDto GetContactGeneralSettings(ExchangeContactSettingPDto contactInfo)
+        {
+            lock (_tenants)
+            {
+                var tenant = CustomerOf(contactInfo.CustomerId);
+                var contact = ContactOf(tenant, contactInfo.ExternalEmailAddress);
+                return tenant.ContactGeneral.TryGetValue(contactInfo.ExternalEmailAddress, out var general) ? general : new ExchGeneralPropertiesPDto { DisplayName = contact.DisplayName };
+            }
+        }
+
+        private static ExchangeContactSettingPDto ContactOf(Tenant tenant, string address)
+        {
+            return tenant.Contacts.TryGetValue(address ?? string.Empty, out var contact) ? contact : throw new FaultException("There is no contact " + address + ".");
+        }
         public Task<ExchGeneralPropertiesPDto> GetContactGeneralSettingsAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(GetContactGeneralSettings(contactInfo));
         public StatusPDto AddContactAcceptedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => throw new NotSupportedException("AddContactAcceptedSenders is not kept by the Office 365 stand-in");
         public Task<StatusPDto> AddContactAcceptedSendersAsync(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => Task.FromResult(AddContactAcceptedSenders(contactInfo, szSenders));
@@ -255,13 +309,53 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<StatusPDto> RemoveContactRejectedSendersAsync(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => Task.FromResult(RemoveContactRejectedSenders(contactInfo, szSenders));
         public ExchangeRecipientListPDto GetMailContactRejectedSenders(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("GetMailContactRejectedSenders is not kept by the Office 365 stand-in");
         public Task<ExchangeRecipientListPDto> GetMailContactRejectedSendersAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(GetMailContactRejectedSenders(contactInfo));
-        public EmailAddressListPDto GetContactEmailAddresses(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("GetContactEmailAddresses is not kept by the Office 365 stand-in");
+        public EmailAddressListPDto GetContactEmailAddresses(ExchangeContactSettingPDto contactInfo)
+        {
+            lock (_tenants)
+                return AddressesOf(contactInfo);
+        }
         public Task<EmailAddressListPDto> GetContactEmailAddressesAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(GetContactEmailAddresses(contactInfo));
-        public StatusPDto AddContactEmailAddress(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("AddContactEmailAddress is not kept by the Office 365 stand-in");
+        public StatusPDto AddContactEmailAddress(ExchangeContactSettingPDto contactInfo)
+        {
+            lock (_tenants)
+            {
+                var addresses = AddressesOf(contactInfo);
+                if (string.IsNullOrEmpty(contactInfo.EmailAddress) || addresses.EmailAddresses.Contains(contactInfo.EmailAddress, StringComparer.OrdinalIgnoreCase))
+                    return Status(false, "The contact has the address " + contactInfo.EmailAddress + " already, or no address was given.");
+                addresses.EmailAddresses.Add(contactInfo.EmailAddress);
+                return Status(true, null);
+            }
+        }
         public Task<StatusPDto> AddContactEmailAddressAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(AddContactEmailAddress(contactInfo));
-        public StatusPDto RemoveContactEmailAddress(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("RemoveContactEmailAddress is not kept by the Office 365 stand-in");
+        public StatusPDto RemoveContactEmailAddress(ExchangeContactSettingPDto contactInfo)
+        {
+            lock (_tenants)
+            {
+                var addresses = AddressesOf(contactInfo);
+                if (string.Equals(addresses.PrimaryEmailAddress, contactInfo.EmailAddress, StringComparison.OrdinalIgnoreCase))
+                    return Status(false, "The primary address of a contact can't be removed.");
+                return Status(addresses.EmailAddresses.RemoveAll(a => string.Equals(a, contactInfo.EmailAddress, StringComparison.OrdinalIgnoreCase)) > 0, "The contact has no address " + contactInfo.EmailAddress + ".");
+            }
+        }
         public Task<StatusPDto> RemoveContactEmailAddressAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(RemoveContactEmailAddress(contactInfo));
-        public StatusPDto SetContactPrimaryEmailAddress(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("SetContactPrimaryEmailAddress is not kept by the Office 365 stand-in");
+        public StatusPDto SetContactPrimaryEmailAddress(ExchangeContactSettingPDto contactInfo)
+        {
+            lock (_tenants)
+            {
+                var addresses = AddressesOf(contactInfo);
+                if (!addresses.EmailAddresses.Contains(contactInfo.EmailAddress ?? string.Empty, StringComparer.OrdinalIgnoreCase))
+                    return Status(false, "The contact has no address " + contactInfo.EmailAddress + ".");
+                addresses.PrimaryEmailAddress = contactInfo.EmailAddress;
+                return Status(true, null);
+            }
+        }
+
+        private EmailAddressListPDto AddressesOf(ExchangeContactSettingPDto contactInfo)
+        {
+            var tenant = CustomerOf(contactInfo.CustomerId);
+            ContactOf(tenant, contactInfo.ExternalEmailAddress);
+            return tenant.ContactAddresses[contactInfo.ExternalEmailAddress];
+        }
         public Task<StatusPDto> SetContactPrimaryEmailAddressAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(SetContactPrimaryEmailAddress(contactInfo));
         public StatusPDto CreateResourceMailbox(ExchangeMailboxSettingsPDto mbxSettingsPDto) => throw new NotSupportedException("CreateResourceMailbox is not kept by the Office 365 stand-in");
         public Task<StatusPDto> CreateResourceMailboxAsync(ExchangeMailboxSettingsPDto mbxSettingsPDto) => Task.FromResult(CreateResourceMailbox(mbxSettingsPDto));

@@ -1,6 +1,8 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
+using System.ServiceModel;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Common.Provisioning.Dtos.Office365;
 using BRARENEX.Workflow.Apis.Helpers.Exceptions;
 using BRARENEX.Workflow.Apis.Resources;
@@ -79,6 +81,44 @@ namespace BRARENEX.Workflow.Apis.Transactions
             dto.ErrorCode = message;
             dto.Message = message;
             return dto;
+        }
+
+        /// <summary>
+        /// The contact as the tenant knows it: by its address.
+        /// </summary>
+        private static ExchangeContactSettingPDto SettingsOf(ExchangeMailContact contact)
+        {
+            return new ExchangeContactSettingPDto { Name = contact.ContactName, DisplayName = contact.DisplayName, ExternalEmailAddress = contact.ExternalEmailAddress };
+        }
+
+        /// <summary>
+        /// The contact's address changed in the tenant; the row's change (kept), if any, is saved once the tenant took it.
+        /// </summary>
+        private StatusDto ChangeAddress(int contactId, string emailAddress, Func<IOffice365Endpoint, ExchangeContactSettingPDto, BRARENEX.Common.Provisioning.Dtos.StatusPDto> change, Action<ExchangeMailContact> kept)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var contact = scope.Repository<ExchangeMailContact>().GetById(contactId);
+                if (contact == null)
+                    return Refused(new StatusDto(), Messages.MailContactNotFound);
+                var pdto = SettingsOf(contact);
+                pdto.EmailAddress = emailAddress;
+                try
+                {
+                    (Endpoints ?? new EndpointsTransaction()).ChangeOffice365MailContactEmailAddress(contact.OrganizationId, pdto, change);
+                }
+                catch (Exception exception) when (exception is HCException || exception is FaultException)
+                {
+                    return Refused(new StatusDto(), exception.Message);
+                }
+                if (kept != null)
+                {
+                    kept(contact);
+                    scope.Repository<ExchangeMailContact>().Update(contact);
+                }
+                scope.Complete();
+                return new StatusDto { IsSuccess = true, Message = Messages.Success };
+            }
         }
 
         private static bool Matches(string value, string filter)
@@ -257,7 +297,28 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactId">The contact identifier.</param>
         public RecipientEmailAddressesDto GetContactEmailAddresses(int contactId)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var contact = scope.Repository<ExchangeMailContact>().GetById(contactId);
+                if (contact == null)
+                    return Refused(new RecipientEmailAddressesDto { RecipientId = contactId }, Messages.MailContactNotFound);
+                try
+                {
+                    var addresses = (Endpoints ?? new EndpointsTransaction()).GetOffice365MailContactEmailAddresses(contact.OrganizationId, SettingsOf(contact));
+                    return new RecipientEmailAddressesDto
+                    {
+                        IsSuccess = true,
+                        RecipientId = contactId,
+                        EmailAddresses = (addresses.EmailAddresses ?? new System.Collections.Generic.List<string>())
+                            .Select(a => new RecipientEmailAddressDto { EmailAddress = a, IsPrimary = string.Equals(a, addresses.PrimaryEmailAddress, StringComparison.OrdinalIgnoreCase) })
+                            .ToList()
+                    };
+                }
+                catch (Exception exception) when (exception is HCException || exception is FaultException)
+                {
+                    return Refused(new RecipientEmailAddressesDto { RecipientId = contactId }, exception.Message);
+                }
+            }
         }
 
         /// <summary>
@@ -266,7 +327,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactDet">The contact det.</param>
         public new StatusDto AddContactEmailAddress(AddRecipientEmailAddressDto contactDet)
         {
-            return null;
+            return ChangeAddress(contactDet.RecipientId, contactDet.EmailAddress, (endpoint, pdto) => endpoint.AddContactEmailAddress(pdto), null);
         }
 
         /// <summary>
@@ -275,7 +336,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactDet">The contact det.</param>
         public new StatusDto RemoveContactEmailAddress(DeleteRecipientEmailAddressDto contactDet)
         {
-            return null;
+            return ChangeAddress(contactDet.RecipientId, contactDet.EmailAddress, (endpoint, pdto) => endpoint.RemoveContactEmailAddress(pdto), null);
         }
 
         /// <summary>
@@ -284,7 +345,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactDet">The contact det.</param>
         public new StatusDto SetContactPrimaryEmailAddress(SetRecipientPrimaryEmailAddressDto contactDet)
         {
-            return null;
+            return ChangeAddress(contactDet.RecipientId, contactDet.EmailAddress, (endpoint, pdto) => endpoint.SetContactPrimaryEmailAddress(pdto), contact => contact.PrimaryEmailAddress = contactDet.EmailAddress);
         }
 
         /// <summary>
@@ -301,7 +362,30 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactId">The contact identifier.</param>
         public ExchangeMailContactGeneralPropertiesDto GetMailContactGeneralSettings(int contactId)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var contact = scope.Repository<ExchangeMailContact>().GetById(contactId);
+                if (contact == null)
+                    return Refused(new ExchangeMailContactGeneralPropertiesDto { ExchangeMailContactId = contactId }, Messages.MailContactNotFound);
+                try
+                {
+                    var general = (Endpoints ?? new EndpointsTransaction()).GetOffice365MailContactGeneralSettings(contact.OrganizationId, SettingsOf(contact));
+                    return new ExchangeMailContactGeneralPropertiesDto
+                    {
+                        IsSuccess = true,
+                        ExchangeMailContactId = contactId,
+                        GeneralProfile = new UserGeneralProfileDto
+                        {
+                            FirstName = general.FirstName ?? contact.FirstName, LastName = general.LastName ?? contact.LastName, DisplayName = general.DisplayName, Initials = general.Initials,
+                            OfficeLocation = general.Office, StreetAddress = general.StreetAddress, ZipCode = general.ZipCode, City = general.City, State = general.State
+                        }
+                    };
+                }
+                catch (Exception exception) when (exception is HCException || exception is FaultException)
+                {
+                    return Refused(new ExchangeMailContactGeneralPropertiesDto { ExchangeMailContactId = contactId }, exception.Message);
+                }
+            }
         }
 
         /// <summary>
@@ -310,7 +394,31 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="mailContactSettings">The mail contact settings.</param>
         public StatusDto UpdateMailContactGeneralSettings(ExchangeMailContactGeneralPropertiesDto mailContactSettings)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var contact = scope.Repository<ExchangeMailContact>().GetById(mailContactSettings.ExchangeMailContactId);
+                if (contact == null)
+                    return Refused(new StatusDto(), Messages.MailContactNotFound);
+                var profile = mailContactSettings.GeneralProfile ?? new UserGeneralProfileDto();
+                try
+                {
+                    (Endpoints ?? new EndpointsTransaction()).UpdateOffice365MailContactGeneralSettings(contact.OrganizationId, SettingsOf(contact), new ExchGeneralPropertiesPDto
+                    {
+                        FirstName = profile.FirstName, LastName = profile.LastName, DisplayName = profile.DisplayName, Initials = profile.Initials,
+                        Office = profile.OfficeLocation, StreetAddress = profile.StreetAddress, ZipCode = profile.ZipCode, City = profile.City, State = profile.State
+                    });
+                }
+                catch (Exception exception) when (exception is HCException || exception is FaultException)
+                {
+                    return Refused(new StatusDto(), exception.Message);
+                }
+                contact.FirstName = profile.FirstName;
+                contact.LastName = profile.LastName;
+                contact.DisplayName = string.IsNullOrEmpty(profile.DisplayName) ? contact.DisplayName : profile.DisplayName;
+                scope.Repository<ExchangeMailContact>().Update(contact);
+                scope.Complete();
+                return new StatusDto { IsSuccess = true, Message = Messages.Success };
+            }
         }
 
         /// <summary>
@@ -319,7 +427,30 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactId">The contact identifier.</param>
         public ExchangeMailContactAdvancedPropertiesDto GetMailContactAdvanceedSettings(int contactId)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var contact = scope.Repository<ExchangeMailContact>().GetById(contactId);
+                if (contact == null)
+                    return Refused(new ExchangeMailContactAdvancedPropertiesDto { ExchangeMailContactId = contactId }, Messages.MailContactNotFound);
+                try
+                {
+                    var advanced = (Endpoints ?? new EndpointsTransaction()).GetOffice365MailContactAdvancedSettings(contact.OrganizationId, SettingsOf(contact));
+                    return new ExchangeMailContactAdvancedPropertiesDto
+                    {
+                        IsSuccess = true,
+                        ExchangeMailContactId = contactId,
+                        DisplayName = contact.DisplayName,
+                        ExternalEmailAddress = contact.ExternalEmailAddress,
+                        HiddenFromAddressLists = advanced.HideFromAddressBook,
+                        MaximumRecipients = advanced.MaximumRecipients,
+                        MaxReceiveSize = advanced.MaxIncomingMsgSize
+                    };
+                }
+                catch (Exception exception) when (exception is HCException || exception is FaultException)
+                {
+                    return Refused(new ExchangeMailContactAdvancedPropertiesDto { ExchangeMailContactId = contactId }, exception.Message);
+                }
+            }
         }
 
         /// <summary>
@@ -328,7 +459,31 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="mailContactSettings">The mail contact settings.</param>
         public StatusDto UpdateMailContactAdvancedSettings(ExchangeMailContactAdvancedPropertiesDto mailContactSettings)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var contact = scope.Repository<ExchangeMailContact>().GetById(mailContactSettings.ExchangeMailContactId);
+                if (contact == null)
+                    return Refused(new StatusDto(), Messages.MailContactNotFound);
+                try
+                {
+                    (Endpoints ?? new EndpointsTransaction()).UpdateOffice365MailContactAdvancedSettings(contact.OrganizationId, SettingsOf(contact), new ExchAdvancePropertiesPDto
+                    {
+                        HideFromAddressBook = mailContactSettings.HiddenFromAddressLists,
+                        MaximumRecipients = mailContactSettings.MaximumRecipients,
+                        MaxIncomingMsgSize = mailContactSettings.MaxReceiveSize
+                    });
+                }
+                catch (Exception exception) when (exception is HCException || exception is FaultException)
+                {
+                    return Refused(new StatusDto(), exception.Message);
+                }
+                contact.HiddenFromAddressLists = mailContactSettings.HiddenFromAddressLists;
+                contact.MaximumRecipients = mailContactSettings.MaximumRecipients;
+                contact.MaxReceiveSize = mailContactSettings.MaxReceiveSize;
+                scope.Repository<ExchangeMailContact>().Update(contact);
+                scope.Complete();
+                return new StatusDto { IsSuccess = true, Message = Messages.Success };
+            }
         }
 
         /// <summary>
@@ -345,10 +500,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     return Refused(new StatusDto(), Messages.MailContactNotFound);
                 try
                 {
-                    (Endpoints ?? new EndpointsTransaction()).DeleteOffice365MailContact(contact.OrganizationId, new ExchangeContactSettingPDto
-                    {
-                        Name = contact.ContactName, DisplayName = contact.DisplayName, ExternalEmailAddress = contact.ExternalEmailAddress
-                    });
+                    (Endpoints ?? new EndpointsTransaction()).DeleteOffice365MailContact(contact.OrganizationId, SettingsOf(contact));
                 }
                 catch (HCException exception)
                 {

@@ -35,7 +35,7 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task A_contact_is_added_to_the_tenant_listed_and_removed_and_one_without_an_address_or_twice_refused()
+        public async Task A_contact_is_added_to_the_tenant_listed_its_settings_and_addresses_changed_and_removed_and_one_without_an_address_or_twice_refused()
         {
             var tenant = new JObject
             {
@@ -59,6 +59,23 @@ namespace BRARENEX.Tests.Apis
             var listed = await _server.Ok(HttpMethod.Get, "office365/mail-contacts?OrganizationId=" + organizationId);
             int contactId = (int)listed["ContactsList"].Single()["ExchangeMailContactId"];
             Assert.Equal("bob@fabrikam.example", (string)(await _server.Ok(HttpMethod.Get, "office365/mail-contacts/" + contactId))["ExternalEmailAddress"]);
+
+            var contactPath = "office365/mail-contacts/" + contactId;
+            var general = new JObject { ["GeneralProfile"] = new JObject { ["FirstName"] = "Robert", ["LastName"] = "Smith", ["DisplayName"] = "Robert Smith", ["City"] = "Springfield", ["State"] = "IL" } };
+            Assert.Equal(BRARENEX.Workflow.Apis.Resources.Messages.Success, (string)(await _server.Ok(HttpMethod.Put, contactPath + "/general-properties", general))["Message"]);
+            Assert.Equal("Springfield", (string)(await _server.Ok(HttpMethod.Get, contactPath + "/general-properties"))["GeneralProfile"]["City"]);
+            Assert.Equal("Robert Smith", _office365.Tenants.Values.Single().Contacts["bob@fabrikam.example"].DisplayName);
+            await _server.Ok(HttpMethod.Put, contactPath + "/advanced-properties", new JObject { ["HiddenFromAddressLists"] = true, ["MaximumRecipients"] = 5 });
+            Assert.True((bool)(await _server.Ok(HttpMethod.Get, contactPath + "/advanced-properties"))["HiddenFromAddressLists"]);
+            Assert.Equal(5L, HostingServer.Scalar<long>(@"SELECT maximumrecipients FROM ""exchangemailcontact"""));
+            Assert.Equal(BRARENEX.Workflow.Apis.Resources.Messages.MailContactNotFound, (string)(await _server.Ok(HttpMethod.Get, "office365/mail-contacts/999999/general-properties"))["Message"]);
+            Assert.Equal(BRARENEX.Workflow.Apis.Resources.Messages.Success, (string)(await _server.Ok(HttpMethod.Post, contactPath + "/email-addresses", new JObject { ["EmailAddress"] = "rob@fabrikam.example" }))["Message"]);
+            Assert.Equal(BRARENEX.Workflow.Apis.Resources.Messages.Success, (string)(await _server.Ok(HttpMethod.Put, contactPath + "/email-addresses/primary", new JObject { ["EmailAddress"] = "rob@fabrikam.example" }))["Message"]);
+            Assert.NotEqual(BRARENEX.Workflow.Apis.Resources.Messages.Success, (string)(await _server.Ok(HttpMethod.Delete, contactPath + "/email-addresses?EmailAddress=rob@fabrikam.example"))["Message"]);
+            var addresses = (await _server.Ok(HttpMethod.Get, contactPath + "/email-addresses"))["EmailAddresses"];
+            Assert.Equal(new[] { "bob@fabrikam.example", "rob@fabrikam.example" }, addresses.Select(a => (string)a["EmailAddress"]));
+            Assert.True((bool)addresses[1]["IsPrimary"]);
+            Assert.Equal("rob@fabrikam.example", HostingServer.Scalar<string>(@"SELECT primaryemailaddress FROM ""exchangemailcontact"""));
 
             Assert.Equal(BRARENEX.Workflow.Apis.Resources.Messages.Success, (string)(await _server.Ok(HttpMethod.Delete, "office365/mail-contacts/" + contactId))["Message"]);
             Assert.Empty(_office365.Tenants.Values.Single().Contacts);

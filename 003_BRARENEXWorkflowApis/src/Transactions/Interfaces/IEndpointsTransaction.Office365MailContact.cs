@@ -11,5 +11,20 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         void CreateOffice365MailContact(int organizationId, ExchangeContactSettingPDto contact);
 
         void DeleteOffice365MailContact(int organizationId, ExchangeContactSettingPDto contact);
+
+        ExchGeneralPropertiesPDto GetOffice365MailContactGeneralSettings(int organizationId, ExchangeContactSettingPDto contact);
+
+        void UpdateOffice365MailContactGeneralSettings(int organizationId, ExchangeContactSettingPDto contact, ExchGeneralPropertiesPDto properties);
+
+        ExchAdvancePropertiesPDto GetOffice365MailContactAdvancedSettings(int organizationId, ExchangeContactSettingPDto contact);
+
+        void UpdateOffice365MailContactAdvancedSettings(int organizationId, ExchangeContactSettingPDto contact, ExchAdvancePropertiesPDto properties);
+
+        EmailAddressListPDto GetOffice365MailContactEmailAddresses(int organizationId, ExchangeContactSettingPDto contact);
+
+        /// <summary>
+        /// Adds, removes or makes primary (change) the contact's address contact.EmailAddress.
+        /// </summary>
+        void ChangeOffice365MailContactEmailAddress(int organizationId, ExchangeContactSettingPDto contact, System.Func<BRARENEX.Provisioning.Endpoints.Interfaces.IOffice365Endpoint, ExchangeContactSettingPDto, BRARENEX.Common.Provisioning.Dtos.StatusPDto> change);
     }
 }

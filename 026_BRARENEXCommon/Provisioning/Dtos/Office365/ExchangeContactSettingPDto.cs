@@ -19,5 +19,11 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
 
         [DataMember]
         public string ExternalEmailAddress { get; set; }
+
+        /// <summary>
+        /// The address an address call adds, removes or makes primary.
+        /// </summary>
+        [DataMember]
+        public string EmailAddress { get; set; }
     }
 }
