@@ -4,6 +4,7 @@ using System.Linq;
 using AutoMapper;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Constants;
+using BRARENEX.Workflow.Apis.Helper;
 using BRARENEX.Workflow.Apis.Models;
 using System.Net.Http;
 using System.Web.Http;
@@ -74,7 +75,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {            
             //if user id not in the route, assume logged on user id
             if(userId == 0)
-                userId = _userPermTransaction.ApiUserId;
+                userId = ApiUserId;
 
             var pools = _skypeServerTransaction.ListUserAssignedServerPools(serverRoleId, userId);
             return pools == null 
@@ -94,7 +95,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage AssignServerPools2User(int userId, AssignSkypeServerPoolListDto input)
         {
             if (userId == 0)
-                userId = _userPermTransaction.ApiUserId;
+                userId = ApiUserId;
 
             // Read once before the loop so each input pool is compared against the user's
             // assignments as they stood before this request.
@@ -155,7 +156,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [ValidateModel]
         public HttpResponseMessage AddLineUri(LineUriDto input)
         {
-            input.ApiUserId = _userPermTransaction.ApiUserId;
+            input.ApiUserId = ApiUserId;
             var uris = _lineUriTransaction.AddLineUriAssignment(input);
             // The newly added entry is found by matching both Uri and Description, ignoring case
             // under the current culture. If no returned entry matches, the response is 404 even
@@ -224,7 +225,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The acting API user is passed along with the id so the delete is attributed to that
             // user.
-            var dataObj = _lineUriTransaction.DeleteLineUri(lineUriId, _userPermTransaction.ApiUserId);
+            var dataObj = _lineUriTransaction.DeleteLineUri(lineUriId, ApiUserId);
             return dataObj == null ? Request.NotFoundResponse() : Request.OkResponse(dataObj);
         }
 
@@ -237,7 +238,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             //if user id not in the route, assume logged on user id.
             if (userId == 0)
-                userId = _userPermTransaction.ApiUserId;
+                userId = ApiUserId;
 
             foreach (var inputItem in input.Uris)
                 inputItem.UserId = userId;
@@ -263,7 +264,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{serverRoleId:min(1)}/federated-domains")]
         public HttpResponseMessage AddFederatedDomain(int serverRoleId, SkypeFederatedDomainDto input)
         {
-            input.ApiUserId = _userPermTransaction.ApiUserId;
+            input.ApiUserId = ApiUserId;
             var federatedDomains = _federatedDomainTransaction.AddFederatedDomain(input);
             // Only the first returned domain is used to fill the response, on the assumption that
             // the add returns the new domain first.
@@ -287,7 +288,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // domainName and serverRoleId from the route are not passed on. The delete relies only
             // on the query-string DTO.
-            input.ApiUserId = _userPermTransaction.ApiUserId;
+            input.ApiUserId = ApiUserId;
             var federatedDomains = _federatedDomainTransaction.DeleteFederatedDomain(input);
             // Always returns 200, even when the transaction returns null.
             return Request.OkResponse(federatedDomains);
@@ -353,7 +354,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             //if user id not in the route, assume logged on user id.
             if (userId == 0)
-                userId = _userPermTransaction.ApiUserId;
+                userId = ApiUserId;
 
             //the standard users is selected when a new user is created.
             //base skype policies on that users policies
@@ -474,7 +475,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             //if user id not in the route, assume logged on user id
             if (userId == 0)
-                userId = _userPermTransaction.ApiUserId;
+                userId = ApiUserId;
 
             var services = _skypeServerTransaction.ListUserAssignedApplicationServices(serverRoleId, userId);
             return services == null
@@ -490,7 +491,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Unreachable through the route, because min(1) rejects 0.
             if (userId == 0)
-                userId = _userPermTransaction.ApiUserId;
+                userId = ApiUserId;
 
             // userAssignedServices is fetched but never used in the loop. Existing assignments do
             // not affect the ids that are sent.

@@ -8,6 +8,22 @@ namespace BRARENEX.Workflow.Apis.Helper
 {
     public static class HttpRequestMessageExtensions
     {
+        /// <summary>
+        /// 200 with the value as the body.
+        /// </summary>
+        public static HttpResponseMessage OkResponse<T>(this HttpRequestMessage request, T value)
+        {
+            return request.CreateResponse(HttpStatusCode.OK, value);
+        }
+
+        /// <summary>
+        /// 404 without a body.
+        /// </summary>
+        public static HttpResponseMessage NotFoundResponse(this HttpRequestMessage request)
+        {
+            return request.CreateResponse(HttpStatusCode.NotFound);
+        }
+
         public static HttpResponseMessage CreateNotFoundResponse(this HttpRequestMessage request, string errorCode)
         {
             var messageResponse = new HttpResponseMessage(HttpStatusCode.NotFound);

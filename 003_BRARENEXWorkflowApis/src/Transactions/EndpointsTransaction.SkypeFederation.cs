@@ -9,10 +9,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
     public partial class EndpointsTransaction
     {
         /// <summary>
-        /// Federates the domain on the server of the endpoint's role.
+        /// Federates the domain on the server of the endpoint's role; without an endpoint nothing is added.
         /// </summary>
         public StatusDto InitAddFederatedSipDomain(SkypeFederatedDomainPDto domainDetails, ServerEndpoint endpoint)
         {
+            if (endpoint == null)
+            {
+                return ToSkypeStatus(null, StatusEnum.Backend_OperationFailed);
+            }
             using (var skype = GetSkypeEndpoint(endpoint.ApiServerRoleId))
             {
                 return ToSkypeStatus(skype.AddFederatedSipDomain(domainDetails), StatusEnum.Backend_OperationFailed);
@@ -21,10 +25,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Ends the domain's federation on the server of the endpoint's role; a domain the server does not
-        /// hold is not acceptable (HttpRequest_NotAcceptable).
+        /// hold, or one without an endpoint, is not acceptable (HttpRequest_NotAcceptable).
         /// </summary>
         public StatusDto InitDeleteFederatedSipDomain(string domainName, ServerEndpoint endpoint)
         {
+            if (endpoint == null)
+            {
+                return ToSkypeStatus(null, StatusEnum.HttpRequest_NotAcceptable);
+            }
             using (var skype = GetSkypeEndpoint(endpoint.ApiServerRoleId))
             {
                 return ToSkypeStatus(skype.DeleteFederatedSipDomain(new SkypeFederatedDomainPDto { Domain = domainName }), StatusEnum.HttpRequest_NotAcceptable);

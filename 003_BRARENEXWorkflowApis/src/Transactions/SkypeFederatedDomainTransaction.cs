@@ -18,7 +18,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
 {
     public class SkypeFederatedDomainTransaction : TransactionBase, ISkypeFederatedDomainTransaction
     {
-        public IEndpointsTransaction Endpoints { get; set; }
+        private IEndpointsTransaction _endpoints;
+
+        public IEndpointsTransaction Endpoints
+        {
+            get { return _endpoints ?? (_endpoints = new EndpointsTransaction()); }
+            set { _endpoints = value; }
+        }
         
         //-------------------------------------------------------------------------------------------
         public StatusDto AddFederatedSipDomain(SkypeFederatedDomainDto federatedDomainDto)
@@ -186,6 +192,56 @@ namespace BRARENEX.Workflow.Apis.Transactions
             } 
         }
         //-------------------------------------------------
+
+        #region The skype-server routes' forms
+
+        public IList<SkypeFederatedDomainDto> AddFederatedDomain(SkypeFederatedDomainDto federatedDomainDto)
+        {
+            var status = AddFederatedSipDomain(federatedDomainDto);
+            if (status.StatusId != (int)StatusEnum.Backend_OperationSuccess)
+            {
+                return new List<SkypeFederatedDomainDto>();
+            }
+
+            using (new UnitOfWorkScope())
+            {
+                return FederatedDomainRepo.FindBy(d => d.FederatedDomain == federatedDomainDto.DomainName && d.ServerEndpointId == federatedDomainDto.ServerEndpointId)
+                    .Select(d => new SkypeFederatedDomainDto
+                    {
+                        Id = d.ApiFederatedDomainId,
+                        DomainName = d.FederatedDomain,
+                        DomainType = d.SkypeAction,
+                        ProxyFqdn = d.ProxyFqdn,
+                        Port = d.Port ?? 0,
+                        ServerRoleId = d.ServerEndpointId,
+                        SkypeServiceId = d.SkypeServiceId
+                    })
+                    .ToList();
+            }
+        }
+
+        public StatusDto DeleteFederatedDomain(DeleteSkypeFederatedDomainDto delFederatedDomainDto)
+        {
+            if (delFederatedDomainDto.ServerEndpointId == 0)
+            {
+                using (new UnitOfWorkScope())
+                {
+                    var domain = FederatedDomainRepo.FindBy(d => d.FederatedDomain == delFederatedDomainDto.DomainName).FirstOrDefault();
+                    delFederatedDomainDto.ServerEndpointId = domain?.ServerEndpointId ?? 0;
+                }
+            }
+
+            return DeleteFederatedSipDomain(delFederatedDomainDto);
+        }
+
+        public IList<SkypeFederatedDomainDto> ListFederatedDomains(int serverRoleId)
+        {
+            var domains = GetFederatedSipDomains(serverRoleId).FederatedDomains;
+            domains.ForEach(d => d.ServerRoleId = serverRoleId);
+            return domains;
+        }
+
+        #endregion
 
         #region Data
 

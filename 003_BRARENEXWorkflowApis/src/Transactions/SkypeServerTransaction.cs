@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using BRARENEX.Common.Provisioning.Dtos.Skype;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
@@ -128,6 +130,77 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     Username = server.Username
                 };
             }
+        }
+
+        #endregion
+
+        #region The skype-server routes' forms
+
+        // The skype-server routes ask in these forms for what the members above answer.
+
+        public StatusDto CheckServerConnectivity(SkypeSettingsDto skypeSettings)
+        {
+            return CheckSkypeConnectivity(skypeSettings);
+        }
+
+        public IList<SkypeRegistrarPoolDto> ListRegistrarPools(SkypeSettingsDto skypeSettings)
+        {
+            return GetRegistrarPools(skypeSettings)?.Pools;
+        }
+
+        public IList<SkypeRegistrarPoolDto> ListRegistrarPools(int serverRoleId)
+        {
+            return GetServerRegistrarPools(serverRoleId)?.Pools;
+        }
+
+        public IList<AssignSkypeServerPoolDto> ListUserAssignedServerPools(int serverRoleId, int userId)
+        {
+            return GetUserAssignedServerPools(new UserServerPoolSearchDto { ServerRoleId = serverRoleId, UserId = userId })?.Pools?
+                .Select(p => new AssignSkypeServerPoolDto { PoolName = p.PoolName, ServerRoleId = serverRoleId, UserId = userId, SkypeServerPoolId = p.Id })
+                .ToList();
+        }
+
+        public StatusDto AssignRegistrarServerPools(AssignSkypeServerPoolListDto assignServerPoolDto)
+        {
+            return AssignServerPools2User(assignServerPoolDto);
+        }
+
+        public IList<SkypeTimeZoneDto> ListServerTimeZones(int serverRoleId)
+        {
+            return GetTimeZones(serverRoleId)?.TimeZones;
+        }
+
+        public IList<SkypeUserPoliciesListDto> ListUserSkypePolicies(int serverRoleId, int userId = 0)
+        {
+            var policies = GetSkypeUserPolicies(new UsersSkypeUserPolicySearch { ServerRoleId = serverRoleId, UserId = userId }, userId == 0);
+            return policies == null ? null : new List<SkypeUserPoliciesListDto> { policies };
+        }
+
+        public StatusDto AssignUserSkypePolicies(AssignSkypeUserPolicyListDto assignSkypeUserPolicy)
+        {
+            return AssignSkypeUserPolicies2User(assignSkypeUserPolicy);
+        }
+
+        public IList<SkypeApplicationServiceDto> ListApplicationServices(SkypeSettingsDto skypeSettings)
+        {
+            return GetApplicationServices(skypeSettings)?.ApplicationServices;
+        }
+
+        public IList<SkypeApplicationServiceDto> ListApplicationServices(int serverRoleId)
+        {
+            return GetServerApplicationServices(serverRoleId)?.ApplicationServices;
+        }
+
+        public IList<AssignSkypeApplicationServiceDto> ListUserAssignedApplicationServices(int serverRoleId, int userId)
+        {
+            return GetUserAssignedApplicationServices(new UserServerApplicationServiceSearchDto { ServerRoleId = serverRoleId, UserId = userId })?.ApplicationServices?
+                .Select(a => new AssignSkypeApplicationServiceDto { ApplicationServiceName = a.ApplicationServiceName, ServerRoleId = serverRoleId, UserId = userId, ApplicationServiceId = a.Id })
+                .ToList();
+        }
+
+        public StatusDto AssignApplicationServices(AssignSkypeApplicationServiceListDto assignApplicationServiceListDto)
+        {
+            return AssignSkypeApplicationServices2User(assignApplicationServiceListDto);
         }
 
         #endregion

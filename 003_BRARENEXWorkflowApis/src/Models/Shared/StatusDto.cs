@@ -75,5 +75,11 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         public string ServiceProvider { get; set; }
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public System.DateTime? TransactionDate { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string StatusMessage { get; set; }
+        [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public bool HasErrors { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public object ReturnedObject { get; set; }
     }
 }

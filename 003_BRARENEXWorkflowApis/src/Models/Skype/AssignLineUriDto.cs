@@ -11,5 +11,10 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         [Required]
         public int LineURIId { get; set; }
+
+        /// <summary>
+        /// The user the line URI is assigned to.
+        /// </summary>
+        public int UserId { get; set; }
     }
 }

@@ -26,5 +26,11 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         [IgnoreDataMember]
         public int AddedBy { get; set; }
+
+        /// <summary>
+        /// The line URIs to assign (LineUris).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public IList<AssignLineUriDto> Uris { get { return LineUris; } set { LineUris = value; } }
     }
 }

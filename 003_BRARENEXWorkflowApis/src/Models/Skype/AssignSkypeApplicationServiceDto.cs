@@ -25,5 +25,21 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </value>
         [Required]
         public int ServerRoleId { get; set; }
+
+        /// <summary>
+        /// The user the service is assigned to.
+        /// </summary>
+        public int UserId { get; set; }
+
+        /// <summary>
+        /// The service's name (ApplicationServiceName).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string Name { get { return ApplicationServiceName; } set { ApplicationServiceName = value; } }
+
+        /// <summary>
+        /// The application service's id.
+        /// </summary>
+        public int ApplicationServiceId { get; set; }
     }
 }

@@ -48,5 +48,16 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </value>
         [IgnoreDataMember]
         public int AddedBy { get; set; }
+
+        /// <summary>
+        /// The Skype for Business server role the services are on.
+        /// </summary>
+        public int SkypeServerRoleId { get; set; }
+
+        /// <summary>
+        /// The services to assign (ApplicationServices).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public IList<AssignSkypeApplicationServiceDto> Services { get { return ApplicationServices; } set { ApplicationServices = value; } }
     }
 }

@@ -24,5 +24,10 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         [IgnoreDataMember]
         public int AddedBy { get; set; }
+
+        /// <summary>
+        /// The Skype for Business server role the pools are on.
+        /// </summary>
+        public int SkypeServerRoleId { get; set; }
     }
 }

@@ -13,5 +13,17 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// unassigned policies.
         /// </summary>
         public IList<AssignSkypeUserPolicyDto> AssignedPolicies { get; set; }
+
+        /// <summary>
+        /// The server role (ServerRoleId).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int SkypeServerRoleId { get { return ServerRoleId; } set { ServerRoleId = value; } }
+
+        /// <summary>
+        /// The policies to assign (AssignedPolicies).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public IList<AssignSkypeUserPolicyDto> SkypeUserPolicies { get { return AssignedPolicies; } set { AssignedPolicies = value; } }
     }
 }

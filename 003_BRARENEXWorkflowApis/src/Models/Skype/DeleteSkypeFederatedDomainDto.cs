@@ -41,5 +41,11 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         [IgnoreDataMember]
         public int ServerEndpointId { get { return ServerRoleId; } set { ServerRoleId = value; } }
-	}
+
+        /// <summary>
+        /// The API user ending the federation.
+        /// </summary>
+        [IgnoreDataMember]
+        public int ApiUserId { get; set; }
+    }
 }

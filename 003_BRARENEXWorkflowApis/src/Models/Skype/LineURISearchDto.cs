@@ -17,5 +17,11 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         public bool UserOnly { get; set; } = true;
         public bool NotUsed { get; set; } = true;
+
+        /// <summary>
+        /// The line URI searched for (LineURI).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string Uri { get { return LineURI; } set { LineURI = value; } }
     }
 }

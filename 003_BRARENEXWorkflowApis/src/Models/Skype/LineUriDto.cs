@@ -28,6 +28,66 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public string AssignedToUserName { get; set; }
         public string ServerIp { get; set; }
         public string ServerName { get; set; }
-        
+
+        /// <summary>
+        /// The API user adding the line URI.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int ApiUserId { get; set; }
+
+        /// <summary>
+        /// The line URI's id (LineURIId).
+        /// </summary>
+        public int Id { get { return LineURIId; } set { LineURIId = value; } }
+
+        /// <summary>
+        /// The line URI (LineURI).
+        /// </summary>
+        public string Uri { get { return LineURI; } set { LineURI = value; } }
+
+        /// <summary>
+        /// The line URI's description.
+        /// </summary>
+        public string Description { get; set; }
+
+        /// <summary>
+        /// The federated domain of the line URI, with its server role.
+        /// </summary>
+        public SkypeFederatedDomainDto SkypeFederatedDomainWithSerRoleIdJoined { get; set; }
+
+        /// <summary>
+        /// The SIP user entry the line URI is on.
+        /// </summary>
+        public string SipUserEntry { get; set; }
+
+        /// <summary>
+        /// Whether the line URI is a PSTN user's.
+        /// </summary>
+        public bool PstnUser { get; set; }
+
+        /// <summary>
+        /// Whether the line URI's user is registered.
+        /// </summary>
+        public bool RegisteredUser { get; set; }
+
+        /// <summary>
+        /// Whether the line URI's client is registered.
+        /// </summary>
+        public bool RegisteredClient { get; set; }
+
+        /// <summary>
+        /// The Skype tenant of the line URI.
+        /// </summary>
+        public string SkypeTenant { get; set; }
+
+        /// <summary>
+        /// Whether the line URI is synchronized.
+        /// </summary>
+        public bool Sync { get; set; }
+
+        /// <summary>
+        /// Whether the line URI is to be synchronized to the Skype server.
+        /// </summary>
+        public bool SyncToSkypeServer { get; set; }
     }
 }

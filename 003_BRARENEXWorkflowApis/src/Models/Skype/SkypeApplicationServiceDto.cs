@@ -12,5 +12,16 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// The application service name.
         /// </value>
         public string ApplicationServiceName { get; set; }
+
+        /// <summary>
+        /// The service's id.
+        /// </summary>
+        public int Id { get; set; }
+
+        /// <summary>
+        /// The service's name (ApplicationServiceName).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string Name { get { return ApplicationServiceName; } set { ApplicationServiceName = value; } }
     }
 }

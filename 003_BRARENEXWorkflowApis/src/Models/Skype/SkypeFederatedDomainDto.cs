@@ -92,5 +92,36 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         [JsonIgnore]
         public SkypeFederatedDomainPDto DomainDetails => new SkypeFederatedDomainPDto { Domain = DomainName, ProxyFQDN = ProxyFqdn, Port = Port == 0 ? (int?)null : Port };
-	}
+
+        /// <summary>
+        /// The federated domain's id.
+        /// </summary>
+        public int Id { get; set; }
+
+        /// <summary>
+        /// The federated domain (DomainName).
+        /// </summary>
+        [JsonIgnore]
+        public string DomainAddress { get { return DomainName; } set { DomainName = value; } }
+
+        /// <summary>
+        /// The SIP URI the domain is reached at.
+        /// </summary>
+        public string ActiveUri { get; set; }
+
+        /// <summary>
+        /// Whether the domain is one of the server role's own SIP domains.
+        /// </summary>
+        public bool IsLocal { get; set; }
+
+        /// <summary>
+        /// Whether the domain is a cloud (online) domain.
+        /// </summary>
+        public bool IsCloudDomain { get; set; }
+
+        /// <summary>
+        /// Whether shared sessions with the domain are enabled.
+        /// </summary>
+        public bool EnableSharedSessions { get; set; }
+    }
 }

@@ -8,5 +8,16 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
     public class SkypeRegistrarPoolDto
     {
         public string PoolName { get; set; }
+
+        /// <summary>
+        /// The pool's id.
+        /// </summary>
+        public int Id { get; set; }
+
+        /// <summary>
+        /// The pool's FQDN (its PoolName).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string PoolFQDN { get { return PoolName; } set { PoolName = value; } }
     }
 }

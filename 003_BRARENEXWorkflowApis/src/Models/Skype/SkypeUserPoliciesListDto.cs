@@ -63,5 +63,10 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// The dial in policies.
         /// </summary>
         public List<SkypeUserPolicyDto> DialInPolicies;
+
+        /// <summary>
+        /// The policies of every type.
+        /// </summary>
+        public List<SkypeUserPolicyDto> SkypeUserPolicies { get; set; }
     }
 }

@@ -39,5 +39,15 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         ///   <c>true</c> if this instance is selected; otherwise, <c>false</c>.
         /// </value>
         public bool IsSelected { get; set; }
-	}
+
+        /// <summary>
+        /// The policy's id.
+        /// </summary>
+        public int Id { get; set; }
+
+        /// <summary>
+        /// The policy's type.
+        /// </summary>
+        public int PolicyTypeId { get; set; }
+    }
 }

@@ -20,5 +20,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         StatusDto DeleteLineUri(int lineUriId, int apiUserId);
 	    StatusDto AssignLineUri2User(AssignLineUriListDto assignUriDto);
+
+        // The skype-server routes' forms of the members above.
+        System.Collections.Generic.IList<LineUriDto> AddLineUriAssignment(LineUriDto lineUriDto);
+        System.Collections.Generic.IList<LineUriDto> ListUserLineUris();
+        System.Collections.Generic.IList<LineUriDto> ListUserLineUris(int userId, string uri);
+        StatusDto AssignUserLineUri(AssignLineUriListDto assignUriDto);
     }
 }

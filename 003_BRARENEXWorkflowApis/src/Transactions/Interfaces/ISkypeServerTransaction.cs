@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Skype;
 
@@ -49,5 +50,33 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// The organization's response group server at that address, or null.
         /// </summary>
         SkypeServerDto GetSkypeServerByIp(int organizationId, string ip);
+
+        #region The skype-server routes' forms
+
+        StatusDto CheckServerConnectivity(SkypeSettingsDto skypeSettings);
+
+        IList<SkypeRegistrarPoolDto> ListRegistrarPools(SkypeSettingsDto skypeSettings);
+
+        IList<SkypeRegistrarPoolDto> ListRegistrarPools(int serverRoleId);
+
+        IList<AssignSkypeServerPoolDto> ListUserAssignedServerPools(int serverRoleId, int userId);
+
+        StatusDto AssignRegistrarServerPools(AssignSkypeServerPoolListDto assignServerPoolDto);
+
+        IList<SkypeTimeZoneDto> ListServerTimeZones(int serverRoleId);
+
+        IList<SkypeUserPoliciesListDto> ListUserSkypePolicies(int serverRoleId, int userId = 0);
+
+        StatusDto AssignUserSkypePolicies(AssignSkypeUserPolicyListDto assignSkypeUserPolicy);
+
+        IList<SkypeApplicationServiceDto> ListApplicationServices(SkypeSettingsDto skypeSettings);
+
+        IList<SkypeApplicationServiceDto> ListApplicationServices(int serverRoleId);
+
+        IList<AssignSkypeApplicationServiceDto> ListUserAssignedApplicationServices(int serverRoleId, int userId);
+
+        StatusDto AssignApplicationServices(AssignSkypeApplicationServiceListDto assignApplicationServiceListDto);
+
+        #endregion
     }
 }
