@@ -117,7 +117,6 @@ namespace BRARENEX.Stubs.SkypeAgent
 
         #region Not kept by the stand-in
 
-        public SkypeRegistrarPoolListPDto GetRegistrarPools(SkypeServerSettingsPDto skypeSettingsPDto) => throw new NotSupportedException("GetRegistrarPools is not kept by the Skype for Business stand-in");
         public SkypeFederatedDomainListPDto GetFederatedSipDomains(SkypeServerSettingsPDto skypeSettingsPDto) => throw new NotSupportedException("GetFederatedSipDomains is not kept by the Skype for Business stand-in");
         public SkypeUserPoliciesListPDto GetSkypeUserPolicies(SkypeServerSettingsPDto skypeSettingsPDto) => throw new NotSupportedException("GetSkypeUserPolicies is not kept by the Skype for Business stand-in");
         public StatusPDto AddSkypeUser(SkypeUserAdvancedSettingsPDto user) => throw new NotSupportedException("AddSkypeUser is not kept by the Skype for Business stand-in");
@@ -134,7 +133,6 @@ namespace BRARENEX.Stubs.SkypeAgent
         public StatusPDto DeleteResponseQueue(SkypeResponseQueuePDto queue) => throw new NotSupportedException("DeleteResponseQueue is not kept by the Skype for Business stand-in");
         public StatusPDto UpdateResponseQueue(SkypeResponseQueuePDto queue) => throw new NotSupportedException("UpdateResponseQueue is not kept by the Skype for Business stand-in");
         public SkypeResponseQueuePDto GetResponseQueue(SkypeResponseQueuePDto queue) => throw new NotSupportedException("GetResponseQueue is not kept by the Skype for Business stand-in");
-        public SkypeTimeZoneListPDto GetTimeZones(SkypeServerSettingsPDto skypeSettingsPDto) => throw new NotSupportedException("GetTimeZones is not kept by the Skype for Business stand-in");
         public StatusPDto CreateWorkflow(SkypeCreateWorkflowPDto workflow) => throw new NotSupportedException("CreateWorkflow is not kept by the Skype for Business stand-in");
         public SkypeWorkflowDetailsPDto GetWorkflowDetails(SkypeWorkflowDetailsPDto workflow) => throw new NotSupportedException("GetWorkflowDetails is not kept by the Skype for Business stand-in");
         public StatusPDto UpdateWorkflowStatus(SkypeWorkflowStatusPDto workflow) => throw new NotSupportedException("UpdateWorkflowStatus is not kept by the Skype for Business stand-in");

@@ -17,8 +17,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
     public class SkypeServerTransaction : TransactionBase, ISkypeServerTransaction
     {
         /// <summary>
-        /// Settable property rather than constructor argument; no method in this class reads it
-        /// yet.
+        /// Settable property rather than constructor argument; when none is set, the methods make an
+        /// EndpointsTransaction.
         /// </summary>
         public IEndpointsTransaction Endpoints { get; set; }
 
@@ -38,9 +38,31 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
 
+        /// <summary>
+        /// The registrar pools the server role's Skype for Business server answers, numbered in its order;
+        /// null for a role without Skype settings or when the server refuses.
+        /// </summary>
         public SkypeRegistrarPoolListDto GetServerRegistrarPools(int serverRoleId)
         {
-            return null;
+            var settings = RoleSettings(serverRoleId);
+            if (settings == null)
+            {
+                return null;
+            }
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(serverRoleId))
+            {
+                var pools = endpoint.GetRegistrarPools(settings);
+                if (pools?.Pools == null || !pools.IsSucceed)
+                {
+                    return null;
+                }
+                return new SkypeRegistrarPoolListDto
+                {
+                    IsSuccess = true,
+                    Pools = pools.Pools.Select((pool, i) => new SkypeRegistrarPoolDto { Id = i + 1, PoolName = pool }).ToList(),
+                    TotalRecords = pools.Pools.Count
+                };
+            }
         }
 
         public SkypeRegistrarPoolListDto GetUserAssignedServerPools(UserServerPoolSearchDto poolSearch)
@@ -69,8 +91,40 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return null;
         }
 
+        /// <summary>
+        /// The time zones the server role's Skype for Business server knows; null for a role without Skype
+        /// settings or when the server refuses.
+        /// </summary>
         public SkypeTimeZoneListDto GetTimeZones(int serverRoleId) {
-            return null;
+            var settings = RoleSettings(serverRoleId);
+            if (settings == null)
+            {
+                return null;
+            }
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(serverRoleId))
+            {
+                var zones = endpoint.GetTimeZones(settings);
+                return zones?.TimeZones == null || !zones.IsSucceed ? null : new SkypeTimeZoneListDto
+                {
+                    IsSuccess = true,
+                    TimeZones = zones.TimeZones.Select(z => new SkypeTimeZoneDto { Id = z.Id, Name = z.Name, DisplayName = z.DisplayName }).ToList()
+                };
+            }
+        }
+
+        /// <summary>
+        /// The Skype for Business server settings of the server role, or null when it has none.
+        /// </summary>
+        private SkypeServerSettingsPDto RoleSettings(int serverRoleId)
+        {
+            var role = ResolveType<IServersTransaction>().GetServerRoleDetails(serverRoleId)?.SkypeRoleSettings;
+            return role == null ? null : new SkypeServerSettingsPDto
+            {
+                HostName = role.HostName,
+                ServerPool = role.ServerPool,
+                AdminName = role.AdministratorLogin,
+                AdminPassword = role.AdministratorPassword
+            };
         }
 
         #region ApplicationServices

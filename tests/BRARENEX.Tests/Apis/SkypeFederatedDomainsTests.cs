@@ -14,8 +14,8 @@ using Xunit;
 namespace BRARENEX.Tests.Apis
 {
     /// <summary>
-    /// The domains federated with a Skype for Business server role, through the skype-server routes to
-    /// PostgreSQL and the Skype for Business agent stand-in on the role's server.
+    /// A Skype for Business server role's configuration through the skype-server routes (its federated domains,
+    /// registrar pools and time zones), to PostgreSQL and the Skype for Business agent stand-in on the role's server.
     /// </summary>
     public class SkypeFederatedDomainsTests : IDisposable
     {
@@ -27,7 +27,7 @@ namespace BRARENEX.Tests.Apis
         public SkypeFederatedDomainsTests()
         {
             _server = new HostingServer((typeof(ISkypeService), _agent, ServicePathConstants.SkypeEndpointService));
-            _roleId = _server.AddRole(9, new SkypeServerRole { HostName = "sfb1.corp.example", AdministratorLogin = "administrator", AdministratorPassword = "Secret-1" });
+            _roleId = _server.AddRole(9, new SkypeServerRole { HostName = "sfb1.corp.example", ServerPool = "pool1.corp.example", AdministratorLogin = "administrator", AdministratorPassword = "Secret-1" });
             HostingServer.Sql(@"UPDATE ""serverroles"" SET ""provisioningusername"" = 'administrator@corp.example' WHERE ""serverroleid"" = " + _roleId);
             _licenceService.Start();
         }
@@ -95,6 +95,18 @@ namespace BRARENEX.Tests.Apis
 
             var again = await _server.Ok(HttpMethod.Delete, "skype-server/" + _roleId + "/federated-domains/fabrikam.example?DomainName=fabrikam.example&DomainType=Allowed");
             Assert.Equal(2, (int)again["StatusId"]);
+        }
+
+        [Fact]
+        public async Task The_roles_server_answers_its_registrar_pools_and_time_zones_and_a_role_without_Skype_settings_none()
+        {
+            var pools = await _server.Ok(HttpMethod.Get, "skype-server/" + _roleId + "/registrar-pools");
+            Assert.Equal("pool1.corp.example", (string)pools[0]["PoolName"]);
+            var zones = await _server.Ok(HttpMethod.Get, "skype-server/" + _roleId + "/time-zones");
+            Assert.NotEmpty(zones);
+
+            int otherRole = _server.AddRole(9, new SharePointServerRole());
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "skype-server/" + otherRole + "/registrar-pools")).Status);
         }
     }
 }
