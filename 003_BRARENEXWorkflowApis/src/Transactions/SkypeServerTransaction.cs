@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using BRARENEX.Common.Provisioning.Dtos.Skype;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
@@ -15,8 +17,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
     public class SkypeServerTransaction : TransactionBase, ISkypeServerTransaction
     {
         /// <summary>
-        /// Settable property rather than constructor argument; no method in this class reads it
-        /// yet.
+        /// Settable property rather than constructor argument; when none is set, the methods make an
+        /// EndpointsTransaction.
         /// </summary>
         public IEndpointsTransaction Endpoints { get; set; }
 
@@ -36,9 +38,31 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
 
+        /// <summary>
+        /// The registrar pools the server role's Skype for Business server answers, numbered in its order;
+        /// null for a role without Skype settings or when the server refuses.
+        /// </summary>
         public SkypeRegistrarPoolListDto GetServerRegistrarPools(int serverRoleId)
         {
-            return null;
+            var settings = RoleSettings(serverRoleId);
+            if (settings == null)
+            {
+                return null;
+            }
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(serverRoleId))
+            {
+                var pools = endpoint.GetRegistrarPools(settings);
+                if (pools?.Pools == null || !pools.IsSucceed)
+                {
+                    return null;
+                }
+                return new SkypeRegistrarPoolListDto
+                {
+                    IsSuccess = true,
+                    Pools = pools.Pools.Select((pool, i) => new SkypeRegistrarPoolDto { Id = i + 1, PoolName = pool }).ToList(),
+                    TotalRecords = pools.Pools.Count
+                };
+            }
         }
 
         public SkypeRegistrarPoolListDto GetUserAssignedServerPools(UserServerPoolSearchDto poolSearch)
@@ -67,8 +91,40 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return null;
         }
 
+        /// <summary>
+        /// The time zones the server role's Skype for Business server knows; null for a role without Skype
+        /// settings or when the server refuses.
+        /// </summary>
         public SkypeTimeZoneListDto GetTimeZones(int serverRoleId) {
-            return null;
+            var settings = RoleSettings(serverRoleId);
+            if (settings == null)
+            {
+                return null;
+            }
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(serverRoleId))
+            {
+                var zones = endpoint.GetTimeZones(settings);
+                return zones?.TimeZones == null || !zones.IsSucceed ? null : new SkypeTimeZoneListDto
+                {
+                    IsSuccess = true,
+                    TimeZones = zones.TimeZones.Select(z => new SkypeTimeZoneDto { Id = z.Id, Name = z.Name, DisplayName = z.DisplayName }).ToList()
+                };
+            }
+        }
+
+        /// <summary>
+        /// The Skype for Business server settings of the server role, or null when it has none.
+        /// </summary>
+        private SkypeServerSettingsPDto RoleSettings(int serverRoleId)
+        {
+            var role = ResolveType<IServersTransaction>().GetServerRoleDetails(serverRoleId)?.SkypeRoleSettings;
+            return role == null ? null : new SkypeServerSettingsPDto
+            {
+                HostName = role.HostName,
+                ServerPool = role.ServerPool,
+                AdminName = role.AdministratorLogin,
+                AdminPassword = role.AdministratorPassword
+            };
         }
 
         #region ApplicationServices
@@ -128,6 +184,77 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     Username = server.Username
                 };
             }
+        }
+
+        #endregion
+
+        #region The skype-server routes' forms
+
+        // The skype-server routes ask in these forms for what the members above answer.
+
+        public StatusDto CheckServerConnectivity(SkypeSettingsDto skypeSettings)
+        {
+            return CheckSkypeConnectivity(skypeSettings);
+        }
+
+        public IList<SkypeRegistrarPoolDto> ListRegistrarPools(SkypeSettingsDto skypeSettings)
+        {
+            return GetRegistrarPools(skypeSettings)?.Pools;
+        }
+
+        public IList<SkypeRegistrarPoolDto> ListRegistrarPools(int serverRoleId)
+        {
+            return GetServerRegistrarPools(serverRoleId)?.Pools;
+        }
+
+        public IList<AssignSkypeServerPoolDto> ListUserAssignedServerPools(int serverRoleId, int userId)
+        {
+            return GetUserAssignedServerPools(new UserServerPoolSearchDto { ServerRoleId = serverRoleId, UserId = userId })?.Pools?
+                .Select(p => new AssignSkypeServerPoolDto { PoolName = p.PoolName, ServerRoleId = serverRoleId, UserId = userId, SkypeServerPoolId = p.Id })
+                .ToList();
+        }
+
+        public StatusDto AssignRegistrarServerPools(AssignSkypeServerPoolListDto assignServerPoolDto)
+        {
+            return AssignServerPools2User(assignServerPoolDto);
+        }
+
+        public IList<SkypeTimeZoneDto> ListServerTimeZones(int serverRoleId)
+        {
+            return GetTimeZones(serverRoleId)?.TimeZones;
+        }
+
+        public IList<SkypeUserPoliciesListDto> ListUserSkypePolicies(int serverRoleId, int userId = 0)
+        {
+            var policies = GetSkypeUserPolicies(new UsersSkypeUserPolicySearch { ServerRoleId = serverRoleId, UserId = userId }, userId == 0);
+            return policies == null ? null : new List<SkypeUserPoliciesListDto> { policies };
+        }
+
+        public StatusDto AssignUserSkypePolicies(AssignSkypeUserPolicyListDto assignSkypeUserPolicy)
+        {
+            return AssignSkypeUserPolicies2User(assignSkypeUserPolicy);
+        }
+
+        public IList<SkypeApplicationServiceDto> ListApplicationServices(SkypeSettingsDto skypeSettings)
+        {
+            return GetApplicationServices(skypeSettings)?.ApplicationServices;
+        }
+
+        public IList<SkypeApplicationServiceDto> ListApplicationServices(int serverRoleId)
+        {
+            return GetServerApplicationServices(serverRoleId)?.ApplicationServices;
+        }
+
+        public IList<AssignSkypeApplicationServiceDto> ListUserAssignedApplicationServices(int serverRoleId, int userId)
+        {
+            return GetUserAssignedApplicationServices(new UserServerApplicationServiceSearchDto { ServerRoleId = serverRoleId, UserId = userId })?.ApplicationServices?
+                .Select(a => new AssignSkypeApplicationServiceDto { ApplicationServiceName = a.ApplicationServiceName, ServerRoleId = serverRoleId, UserId = userId, ApplicationServiceId = a.Id })
+                .ToList();
+        }
+
+        public StatusDto AssignApplicationServices(AssignSkypeApplicationServiceListDto assignApplicationServiceListDto)
+        {
+            return AssignSkypeApplicationServices2User(assignApplicationServiceListDto);
         }
 
         #endregion
