@@ -12,5 +12,24 @@ namespace BRARENEX.Common.Exceptions
             : base(message)
         {
         }
+
+        /// <summary>
+        /// An error of the given kind, raised while handling another.
+        /// </summary>
+        public HcException(HCExceptionType type, string message, Exception innerException)
+            : base(message, innerException)
+        {
+            Type = type;
+        }
+
+        public HCExceptionType Type { get; private set; }
+    }
+
+    /// <summary>
+    /// Kind of an HcException.
+    /// </summary>
+    public enum HCExceptionType
+    {
+        Unknown
     }
 }

@@ -5,7 +5,6 @@ using BRARENEX.Web.Common.ServiceClients;
 using System.ServiceModel;
 using System.Web.Mvc;
 using BRARENEX.Web.Common.SessionManager;
-using BRARENEX.Web.Models.UserMailboxes;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Exceptions;
@@ -15,16 +14,8 @@ using BRARENEX.Web.Common.Factories;
 using BRARENEX.Web.Common.Helpers;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using BRARENEX.Web.Controllers.UserMailboxes;
 using NLog;
-using BRARENEX.Common.Files;
-using BRARENEX.Web.Common.Extensions;
-using BRARENEX.Web.Models.DistributionLists;
-using BRARENEX.Common.EwsClient;
 using BRARENEX.Web.Common.WsClients;
-using BRARENEX.Common.TranslationProviders.GoogleTranslation;
-using Microsoft.Exchange.WebServices.Data;
-using BRARENEX.Common.PropertySetFilter;
 using BRARENEX.Web.Models.Exchange;
 
 namespace BRARENEX.Web.Controllers
@@ -33,6 +24,24 @@ namespace BRARENEX.Web.Controllers
     public class ExchangeMailContactController : BaseController
     {
         private readonly ExchangeMailContactServiceClient _wsClient;
+
+        /// <summary>
+        /// The caller's session, which the answers are made for.
+        /// </summary>
+        private string CallerSessionGuid => Session == null ? string.Empty : Session.SessionID;
+
+        /// <summary>
+        /// The signed-in user who adds a contact (the panel's users have no Office 365 id: their login).
+        /// </summary>
+        private string CurrentUserMsolId => CurrentUser == null ? string.Empty : CurrentUser.UserName;
+
+        /// <summary>
+        /// Keeps the contact the dashboard shows in a cookie, for its pages opened from there.
+        /// </summary>
+        private void SetMailContactDashboardCookie(ExchangeMailContactModel mailContact)
+        {
+            Response.Cookies.Add(new System.Web.HttpCookie("MailContactDashboard", mailContact.ExchangeMailContactId.ToString()));
+        }
 
         public ExchangeMailContactController()
         {
@@ -54,7 +63,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
         #endregion
@@ -75,7 +84,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
 
@@ -89,7 +98,7 @@ namespace BRARENEX.Web.Controllers
                 var response = _wsClient.ListExchangeMailContactsWithPaging(mailContactSearch.MailContatcts);
                 response.SessionGuid = CallerSessionGuid;
 
-                foreach (var item in response.List)
+                foreach (var item in response.ContactsList)
                 {
                     item.OrganizationId = organizationId;
                 }
@@ -99,7 +108,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
         #endregion
@@ -132,7 +141,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
         #endregion
@@ -150,7 +159,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
 
@@ -173,7 +182,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
         #endregion
@@ -191,7 +200,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
 
@@ -215,7 +224,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
         #endregion
@@ -232,7 +241,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
         #endregion
@@ -251,7 +260,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
 
@@ -264,7 +273,7 @@ namespace BRARENEX.Web.Controllers
 
                 var response = _wsClient.RetrieveExchangeMailContact(rejectedSender.MailContactId, RetrieveLevel.Simple);
 
-                var existingRejectedSendersList = response.RejectedSenders.Select(x => { return x.Address; }).OrderBy(y => y).ToList();
+                var existingRejectedSendersList = response.RejectedSenders.Select(x => { return x.EmailAddress; }).OrderBy(y => y).ToList();
 
                 if (operation.Equals("add"))
                     existingRejectedSendersList.Add(rejectedSender.SmtpAddress);
@@ -276,11 +285,11 @@ namespace BRARENEX.Web.Controllers
                 var updateResponse = _wsClient.UpdateExchangeMailContact(rejectedSender.MailContactId, properties);
                 updateResponse.SessionGuid = CallerSessionGuid;
 
-                return Json(updateResponse.Success);
+                return Json(updateResponse.IsSuccess);
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
         #endregion
@@ -299,7 +308,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
 
@@ -312,7 +321,7 @@ namespace BRARENEX.Web.Controllers
 
                 var response = _wsClient.RetrieveExchangeMailContact(acceptedSender.MailContactId, RetrieveLevel.Simple);
 
-                var existingAcceptedSendersList = response.AcceptedSenders.Select(x => { return x.Address; }).OrderBy(y => y).ToList();
+                var existingAcceptedSendersList = response.AcceptedSenders.Select(x => { return x.EmailAddress; }).OrderBy(y => y).ToList();
 
                 if (operation.Equals("add"))
                     existingAcceptedSendersList.Add(acceptedSender.SmtpAddress);
@@ -325,11 +334,11 @@ namespace BRARENEX.Web.Controllers
                 var updateResponse = _wsClient.UpdateExchangeMailContact(acceptedSender.MailContactId, properties);
                 updateResponse.SessionGuid = CallerSessionGuid;
 
-                return Json(updateResponse.Success);
+                return Json(updateResponse.IsSuccess);
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
         #endregion
@@ -341,11 +350,11 @@ namespace BRARENEX.Web.Controllers
             {
                 var response = _wsClient.EnDisableMailContact(mailContactId, isDisabled);
                 response.SessionGuid = CallerSessionGuid;
-                return Json(response.Success);
+                return Json(response.IsSuccess);
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
         #endregion
@@ -366,7 +375,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
 
@@ -384,7 +393,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
         #endregion        
@@ -435,7 +444,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
 
@@ -449,7 +458,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
 
@@ -463,7 +472,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
 
@@ -477,7 +486,7 @@ namespace BRARENEX.Web.Controllers
             }
             catch (Exception ex)
             {
-                throw new HCException(HCExceptionType.Unknown, ex.Message, ex);
+                throw new HcException(HCExceptionType.Unknown, ex.Message, ex);
             }
         }
         #endregion

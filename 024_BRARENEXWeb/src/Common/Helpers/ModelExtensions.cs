@@ -44,6 +44,16 @@ namespace BRARENEX.Web.Common.Helpers
             return model.InjectFrom(information);
         }
 
+        /// <summary>
+        /// Leaves the search's order as the back end reads it: no order without a column, else
+        /// "asc" or "desc" (ascending unless descending was asked).
+        /// </summary>
+        public static void CleanOrderModel(this PaginationModel search)
+        {
+            search.SortOrder = string.IsNullOrWhiteSpace(search.SortBy) ? null
+                : string.Equals(search.SortOrder, "desc", System.StringComparison.OrdinalIgnoreCase) ? "desc" : "asc";
+        }
+
         public static string ToJson(this object value)
         {
             return JsonConvert.SerializeObject(value);

@@ -121,11 +121,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Deletes route.
+        /// Deletes route, with input as the body when one is given.
         /// </summary>
-        protected ServiceResponse<T> DeleteResponse<T>(string route)
+        protected ServiceResponse<T> DeleteResponse<T>(string route, object input = null)
         {
-            return ToServiceResponse<T>(Send(HttpMethod.Delete, route, null));
+            return ToServiceResponse<T>(Send(HttpMethod.Delete, route, input));
         }
 
         #endregion

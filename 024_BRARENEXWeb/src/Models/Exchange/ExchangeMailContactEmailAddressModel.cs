@@ -12,5 +12,8 @@ namespace BRARENEX.Web.Models.Exchange
         public string EmailAddress { get; set; }
 
         public bool IsPrimary { get; set; }
+    
+        /// <summary>The domain part the address list offers (e.g. "SMTP:").</summary>
+        public string DomainName { get; set; }
     }
 }

@@ -74,6 +74,15 @@ namespace BRARENEX.Web.Models.Exchange
         [UIHint("GeneralProfile")]
         public ExgUserGeneralProfileModel GeneralProfile { get; set; }
         public string OrganizationMSOLId { get; set; }
+    
+        /// <summary>Id of the contact the senders pages are for.</summary>
+        public int MailContactId { get; set; }
+        /// <summary>Senders whose mail the contact refuses.</summary>
+        public IList<BRARENEX.Web.Models.Organizations.ExchangeRecipientModel> RejectedSenders { get; set; } = new List<BRARENEX.Web.Models.Organizations.ExchangeRecipientModel>();
+        /// <summary>Senders whose mail the contact alone accepts.</summary>
+        public IList<BRARENEX.Web.Models.Organizations.ExchangeRecipientModel> AcceptedSenders { get; set; } = new List<BRARENEX.Web.Models.Organizations.ExchangeRecipientModel>();
+        /// <summary>Who adds the contact.</summary>
+        public string CreatedBy { get; set; }
     }
    
     /// <summary>
@@ -88,6 +97,13 @@ namespace BRARENEX.Web.Models.Exchange
         [UIHint("GeneralProfile")]
         public ExgUserGeneralProfileModel GeneralProfile { get; set; }
         public string OrganizationMSOLId { get; set; }
+    
+        public string Displayname { get; set; }
+        public string GivenName { get; set; }
+        public string LastName { get; set; }
+        public string MailTips { get; set; }
+        public string Notes { get; set; }
+        public string Initials { get; set; }
     }
     /// <summary>
     /// Edit form for the advanced properties. Visibility defaults to hidden here too, so an omitted
@@ -104,6 +120,14 @@ namespace BRARENEX.Web.Models.Exchange
         public int MaximumRecipients { get; set; }
         public int MaxReceiveSize { get; set; }
         public string OrganizationMSOLId { get; set; }
+    
+        public string[] GrantSendOnBehalfToArray { get; set; }
+        public bool AcceptMessagesOnlyFromSendersAndRecipients { get; set; }
+        public string[] SenderApprovers { get; set; }
+        public bool ModerationEnabled { get; set; }
+        public string ForwardingAddress { get; set; }
+        public bool DeliverMessageToBothForwardingAddressAndMailBox { get; set; }
+        public bool HiddenFromAddressListsEnabled { get; set; }
     }
     /// <summary>
     /// One page of contacts. TotalRecords counts every match across all pages, not just the entries

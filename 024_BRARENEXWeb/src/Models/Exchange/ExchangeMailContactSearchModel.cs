@@ -27,5 +27,11 @@ namespace BRARENEX.Web.Models.Exchange
         public string MailDomainName { get; set; }
 
         public string OrganizationMSOLId { get; set; }
+    
+        /// <summary>
+        /// The contacts' search: this model's own criteria.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public ExchangeMailContactSearchModel MailContatcts => this;
     }
 }

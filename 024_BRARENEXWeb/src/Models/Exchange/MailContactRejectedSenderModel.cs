@@ -28,5 +28,10 @@ namespace BRARENEX.Web.Models.Exchange
         public string ExistingRecipients { get; set; }
 
         public string OrganizationMSOLId { get; set; }
+    
+        /// <summary>"add" or "remove" SmtpAddress of the contact's senders.</summary>
+        public string Operation { get; set; }
+        public int MailContactId { get; set; }
+        public string SmtpAddress { get; set; }
     }
 }

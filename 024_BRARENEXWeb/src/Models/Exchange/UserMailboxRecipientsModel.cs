@@ -94,5 +94,8 @@ namespace BRARENEX.Web.Models.Exchange
         public string MailboxandForward { get => _MailboxandForward; set => _MailboxandForward = value; }
         public string HeadingFlag { get => _HeadingFlag; set => _HeadingFlag = value; }
         public string HeadingFlagValue { get => _HeadingFlagValue; set => _HeadingFlagValue = value; }
+    
+        /// <summary>The change (DistributionListEvents) the recipients are picked for.</summary>
+        public int ActionId { get; set; }
     }
 }

@@ -45,5 +45,11 @@ namespace BRARENEX.Web.Models.Organizations
         /// Whose the organization is; every organization the back end keeps is a customer's.
         /// </summary>
         public Integration.Enums.OrganizationType Type { get; set; }
+    
+        /// <summary>
+        /// The organization's Office 365 id (the back end's OrganizationMSOLId).
+        /// </summary>
+        [JsonProperty("OrganizationMSOLId")]
+        public string MSOLId { get; set; }
     }
 }

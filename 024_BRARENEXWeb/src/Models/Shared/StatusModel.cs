@@ -52,5 +52,10 @@ namespace BRARENEX.Web.Models.Shared
         {
             return new StatusModel { IsSuccess = false, ErrorCode = errorCode };
         }
+    
+        /// <summary>
+        /// The session of the caller the answer was made for.
+        /// </summary>
+        public string SessionGuid { get; set; }
     }
 }
