@@ -755,7 +755,6 @@ namespace BRARENEX.Stubs.ExchangeAgent
         public StatusPDto DeleteMailDomainRecipients(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("DeleteMailDomainRecipients is not kept by the Exchange stand-in");
         public ExchangeMailboxDetailsPDto GetDisabledMailboxDetails(ExchangeMailboxSettingsPDto mailboxInfo) => throw new NotSupportedException("GetDisabledMailboxDetails is not kept by the Exchange stand-in");
         public ExchangeOrganizationListPDto SyncOrgMailboxDatabase(ExchangeOrganizationListPDto orgLis) => throw new NotSupportedException("SyncOrgMailboxDatabase is not kept by the Exchange stand-in");
-        public ExchangeGenericReportListPDto CreateGenericReport(ExchangeGenericReportInputPDto exgGenericReportPDto) => throw new NotSupportedException("CreateGenericReport is not kept by the Exchange stand-in");
         public ExchangeMailboxesProtocolListPDto GetUserListWithProtocolDetails(ExchangeOrganizationPDto orgDetails) => throw new NotSupportedException("GetUserListWithProtocolDetails is not kept by the Exchange stand-in");
         public StatusPDto SetPublicFolderPermissionsForUser(ExchangeMailboxSettingsPDto mbxSettingsPDto) => throw new NotSupportedException("SetPublicFolderPermissionsForUser is not kept by the Exchange stand-in");
         public StatusPDto SetPFPermissionForDomainUsers(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("SetPFPermissionForDomainUsers is not kept by the Exchange stand-in");

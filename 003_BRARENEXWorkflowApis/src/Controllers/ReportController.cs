@@ -187,13 +187,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("exchange/{serverRoleId:int:min(0)}/mailbox")]
         public HttpResponseMessage GetExchangeServerMailboxStatsReport(int serverRoleId)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _exchangeServerReportTransaction.GetExchangeServerMailboxStatsReport(new MailboxReportSearchDto { ServerRoleId = serverRoleId }));
         }
 
         [HttpGet, Route("exchange/{serverRoleId:int:min(0)}/mailbox-list")]
         public HttpResponseMessage GetExchangeServerMailboxListReport(int serverRoleId, [FromUri] MailboxReportSearchDto search)
         {
-            return null;
+            search = search ?? new MailboxReportSearchDto();
+            search.ServerRoleId = serverRoleId;
+            return Request.CreateResponse(HttpStatusCode.OK, _exchangeServerReportTransaction.GetExchangeServerMailboxListReport(search));
         }
 
 
@@ -205,13 +207,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Report", "SaveExchangeCustomReport", "", "input.ReportCommand")]
         public HttpResponseMessage SaveExchangeCustomReport(ExchangeCustomReportDto input)
         {
-            return null;
+            input.UserId = ApiUserId;
+            var report = _exchangeServerReportTransaction.SaveExchangeCustomReport(input);
+            return Request.CreateResponse(report.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, report);
         }
 
         [HttpGet, Route("exchange/custom-report"), ValidateModel]
         public HttpResponseMessage GetAllExchangeCustomReports([FromUri] ExchangeCustomReportSearchDto exchangeCustomReport)
         {
-            return null;
+            exchangeCustomReport = exchangeCustomReport ?? new ExchangeCustomReportSearchDto();
+            exchangeCustomReport.UserId = ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _exchangeServerReportTransaction.GetAllExchangeCustomReports(exchangeCustomReport));
         }
 
         /// <summary>
@@ -221,7 +227,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("exchange/custom-report/{reportId:int:min(1)}", Name = "GetExchangeCustomReportDetails")]
         public HttpResponseMessage GetExchangeCustomReportDetails(int reportId)
         {
-            return null;
+            var report = _exchangeServerReportTransaction.GetCustomReportDetails(reportId);
+            return report == null || report.UserId != ApiUserId
+                ? Request.CreateResponse(HttpStatusCode.NotFound, BRARENEX.Workflow.Apis.Resources.Messages.ReportNotFound)
+                : Request.CreateResponse(HttpStatusCode.OK, report);
         }
 
         /// <summary>
@@ -231,20 +240,37 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("exchange/custom-report/{reportId:int:min(1)}/view-result", Name = "GetExchangeCustomReportResult")]
         public HttpResponseMessage GetExchangeCustomReportResult(int reportId)
         {
-            return null;
+            var report = _exchangeServerReportTransaction.GetCustomReportDetails(reportId);
+            if (report == null || report.UserId != ApiUserId)
+            {
+                return Request.CreateResponse(HttpStatusCode.NotFound, BRARENEX.Workflow.Apis.Resources.Messages.ReportNotFound);
+            }
+
+            var result = _exchangeServerReportTransaction.CreateGenericReport(reportId);
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
         }
 
         [HttpDelete, Route("exchange/custom-report/{reportId:int:min(1)}"), Audit("Report", "DeleteCustomReport", "ReportId", "")]
         public HttpResponseMessage DeleteCustomReport(int reportId)
         {
-            return null;
+            var status = _exchangeServerReportTransaction.DeleteCustomReport(reportId, ApiUserId);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.NotFound, status);
         }
 
         [HttpPut, ValidateModel, Route("exchange/custom-report/{reportId:int:min(1)}")]
         [Audit("Report", "UpdateExgCustomReport", "ReportId", "")]
         public HttpResponseMessage UpdateExgCustomReport(int reportId, ExchangeCustomReportDto input)
         {
-            return null;
+            var report = _exchangeServerReportTransaction.GetCustomReportDetails(reportId);
+            if (report == null || report.UserId != ApiUserId)
+            {
+                return Request.CreateResponse(HttpStatusCode.NotFound, BRARENEX.Workflow.Apis.Resources.Messages.ReportNotFound);
+            }
+
+            input.ReportId = reportId;
+            input.UserId = ApiUserId;
+            var status = _exchangeServerReportTransaction.UpdateExgCustomReport(input);
+            return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, status);
         }
 
         [HttpGet, Route("quota/consumed")]

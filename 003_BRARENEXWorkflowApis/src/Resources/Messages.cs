@@ -79,6 +79,7 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string MailContactNotFound = "There is no such mail contact.";
 
         public const string NotAnExchangeRole = "The server role is not an Exchange role.";
+        public const string ReportNotFound = "The report was not found.";
 
         public const string NotAnActiveDirectoryRole = "The server role is not an Active Directory role.";
 

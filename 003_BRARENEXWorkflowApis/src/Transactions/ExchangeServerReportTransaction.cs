@@ -5,7 +5,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using Common.Enums;
     using Common.Helpers.ExchangeServer;
     using DAL.Core;
-    using Exchange;
     using BRARENEX.Common.Constants;
     using Interfaces;
     using Models.ExchangeServer;
@@ -35,9 +34,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public IEndpointsTransaction Endpoints
         {
             // Endpoints is set from outside through this property rather than through a
-            // constructor. Helpers that dereference it will fail if it has not been assigned
-            // before a report is requested.
-            get { return this.endpoints; }
+            // constructor; when none was assigned, the EndpointsTransaction is made.
+            get { return this.endpoints ?? (this.endpoints = new EndpointsTransaction()); }
             set { this.endpoints = value; }
         }
 
