@@ -198,6 +198,26 @@ namespace BRARENEX.Web.Controllers
         }
 
         /// <summary>
+        /// A list's search starts on its first page, ten rows a page, when the request names none.
+        /// </summary>
+        protected void SetSortAndPagging<T>(T search) where T : PaginationModel
+        {
+            search.CurrentPage = search.CurrentPage > 0 ? search.CurrentPage : 1;
+            search.PageSize = search.PageSize > 0 ? search.PageSize : 10;
+        }
+
+        /// <summary>
+        /// The list's sorting and paging, for the grid the view renders.
+        /// </summary>
+        protected void AddSortingAndPagingInfo(PaginationModel search)
+        {
+            ViewBag.SortBy = search.SortBy;
+            ViewBag.SortOrder = search.SortOrder;
+            ViewBag.CurrentPage = search.CurrentPage;
+            ViewBag.PageSize = search.PageSize;
+        }
+
+        /// <summary>
         /// An alert for the next page the user sees: its caption, kind (the alert's style) and text.
         /// </summary>
         protected void SetAlertMessage(string title, BRARENEX.Web.Common.Enums.MessageType type, string message)

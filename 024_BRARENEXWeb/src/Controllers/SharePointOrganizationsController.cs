@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using BRARENEX.Web.Common.Common;
 using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.Infos;
 using BRARENEX.Web.Models.Common;
-using BRARENEX.Web.Models.Region;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models;
 using BRARENEX.Common.Helpers.Extensions;
-using BRARENEX.Web.Models.ListViewModel;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Models.SharePoint;
 using BRARENEX.Web.Models.Reports;
@@ -52,7 +48,7 @@ namespace BRARENEX.Web.Controllers
 
             AddSortingAndPagingInfo(orgSearch);
 
-            var organizationList = _sharePointOrganizationsServiceClient.GetSharePointOrganizationsForFarm(orgSearch);
+            var organizationList = _sharePointOrganizationsServiceClient.GetAllOrganizations(orgSearch);
 
             ViewBag.gridName = "sharePointOrgananizationList";
             ViewBag.gridControllerName = "SharePointOrganizations";

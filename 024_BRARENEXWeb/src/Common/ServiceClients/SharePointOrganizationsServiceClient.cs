@@ -1,5 +1,9 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Constants;
 using BRARENEX.Web.Models.SharePoint;
 using BRARENEX.Web.Models.Shared;
@@ -32,9 +36,46 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteOrganization(int organizationId)
         {
-            HttpResponseMessage output = GetResponse(ApiRoutes.SharePointOrganization.Delete(organizationId));
-            StatusModel _Output = GetResultModel<StatusModel>(output);
-            return _Output;
+            // the back end sends no success flag: the outcome is the answer's status
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SharePointOrganization.Delete(organizationId).Route));
+        }
+
+        /// <summary>
+        /// The SharePoint organizations the user owns.
+        /// </summary>
+        public IList<SharePointOrganizationModel> GetUserSharePointOrganizations(int userId)
+        {
+            var organizations = GetAllOrganizations(new SharePointOrganizationSearchModel { OwnerId = userId });
+            return organizations?.Organizations ?? new List<SharePointOrganizationModel>();
+        }
+
+        /// <summary>
+        /// What the farm's organizations were given, each with its resources: the site collections
+        /// (shared sites), the content database quota of their sites (MB) and the web applications
+        /// their sites are on. serverRole is the kind of the farm's servers the statistics are
+        /// shown for (the page picks the resources from it).
+        /// </summary>
+        public FarmStatsModel GetSharePointFarmStats(string serverRole)
+        {
+            var organizations = GetAllOrganizations(new SharePointOrganizationSearchModel())?.Organizations ?? new List<SharePointOrganizationModel>();
+            var sites = GetResultModel<SharePointSitesModel>(GetResponse(ApiRoutes.SharePointSites.GetAll, new SharePointSitesSearchModel()))?.SPSites ?? new List<SharePointSiteModel>();
+            return new FarmStatsModel
+            {
+                FarmResourceUtilizations = organizations.Select(organization =>
+                {
+                    var ownSites = sites.Where(site => site.OrganizationId == organization.OrganizationId).ToList();
+                    return new FarmResourceUtilizationModel
+                    {
+                        Organization = new FarmOrganizationModel { OrganizationId = organization.OrganizationId, Name = organization.SystemName },
+                        Resources = new List<FarmResourceModel>
+                        {
+                            new FarmResourceModel { ResourceName = ResourceUsageConstants.SHAREDSITE_COUNT, ResourceUnit = "#", Assigned = ownSites.Count },
+                            new FarmResourceModel { ResourceName = ResourceUsageConstants.CONTENT_DATASIZE, ResourceUnit = "MB", Assigned = ownSites.Sum(site => site.DatabaseStorageSize) },
+                            new FarmResourceModel { ResourceName = ResourceUsageConstants.WEB_APPLICATIONS, ResourceUnit = "#", Assigned = ownSites.Select(site => site.WebApplication).Where(w => !string.IsNullOrEmpty(w)).Distinct().Count() }
+                        }
+                    };
+                }).ToList()
+            };
         }
 
         #endregion

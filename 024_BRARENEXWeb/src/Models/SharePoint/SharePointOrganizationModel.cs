@@ -23,6 +23,10 @@ namespace BRARENEX.Web.Models.SharePoint {
     public string DomainName { get; set; }
     public string MailServerType { get; set; }
     /// <summary>
+    /// An organization kept only to be alerted about, not listed among the user's organizations.
+    /// </summary>
+    public bool IsAlertOnly { get; set; }
+    /// <summary>
     /// Provider holds a comma-separated list of Providers enum values as integers; an empty or
     /// blank value shows "All".
     /// </summary>

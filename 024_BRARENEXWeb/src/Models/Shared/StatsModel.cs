@@ -39,6 +39,12 @@ namespace BRARENEX.Web.Models.Shared
         public int TotalCount { get; set; }
         public bool IsCresource { get; set; }
         public int Order { get; set; }
+
+        /// <summary>
+        /// A bar of a statistics chart: its caption and value.
+        /// </summary>
+        public string Label { get; set; }
+        public int Value { get; set; }
     }
 
     public class ResourceStatsListModel : StatusModel

@@ -46,6 +46,19 @@ namespace BRARENEX.Web.Models.Shared
         }
 
         /// <summary>
+        /// The outcome's messages, as a page lists them: none when it succeeded, else its reason.
+        /// </summary>
+        public System.Collections.Generic.List<string> ToList()
+        {
+            var messages = new System.Collections.Generic.List<string>();
+            if (!IsSuccess)
+            {
+                messages.Add(ErrorDesc ?? ErrorCode ?? ErrorDetails ?? string.Empty);
+            }
+            return messages;
+        }
+
+        /// <summary>
         /// A failed status carrying the given error code.
         /// </summary>
         public static StatusModel ErrorStatus(string errorCode)
