@@ -96,7 +96,9 @@ namespace BRARENEX.Common.Helpers
                 using (var response = _client.SendAsync(request).Result)
                 {
                     var body = response.Content == null ? null : response.Content.ReadAsStringAsync().Result;
-                    if (string.IsNullOrWhiteSpace(body))
+                    // A refusal that carries only a message (a JSON string, not an item) reads as
+                    // no answer.
+                    if (string.IsNullOrWhiteSpace(body) || (!response.IsSuccessStatusCode && !body.TrimStart().StartsWith("{") && !body.TrimStart().StartsWith("[")))
                     {
                         return default(TResult);
                     }

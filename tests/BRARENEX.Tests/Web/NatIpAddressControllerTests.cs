@@ -60,15 +60,17 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
-        public void A_delete_the_back_end_refuses_is_answered_with_an_error_and_one_it_makes_with_success()
+        public void A_delete_the_back_end_refuses_or_does_not_find_is_answered_with_an_error_and_one_it_makes_with_success()
         {
             var requests = Serve(() => new NatIpAddressController().DeleteNatIpAddress(5), out var refused,
                 (412, "{\"ErrorCode\":\"E412\",\"ErrorDesc\":\"refused\"}"));
             Serve(() => new NatIpAddressController().DeleteNatIpAddress(6), out var deleted, (200, "{}"));
+            Serve(() => new NatIpAddressController().DeleteNatIpAddress(999), out var missing, (404, "\"The NAT IP address was not found.\""));
 
             Assert.Equal("DELETE /panel-conf/nat-ip-addresses/5", requests[0]);
             Assert.Equal("error", Assert.IsType<JsonResult>(refused).Data);
             Assert.Equal("success", Assert.IsType<JsonResult>(deleted).Data);
+            Assert.Equal("error", Assert.IsType<JsonResult>(missing).Data);
         }
     }
 }
