@@ -176,6 +176,7 @@ CREATE TABLE "cloud_os_template" (
     "provider_name"              text,
     "iaas_ref_id"                text,
     "iaas_config"                text,
+    "location"                   text,
     "template_size"              integer NOT NULL DEFAULT 0,
     "admin_name"                 text,
     "resource_component_prop_id" integer NOT NULL DEFAULT 0,

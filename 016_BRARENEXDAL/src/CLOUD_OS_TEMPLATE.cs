@@ -30,6 +30,8 @@ namespace BRARENEX.DAL
 
         public string IAAS_CONFIG { get; set; }
 
+        public string LOCATION { get; set; }
+
         public int TEMPLATE_SIZE { get; set; }
 
         public string ADMIN_NAME { get; set; }

@@ -38,6 +38,7 @@ using BRARENEX.Stubs.SiteBuilder;
 using BRARENEX.Stubs.SpamFilter;
 using BRARENEX.Stubs.TicketService;
 using BRARENEX.Stubs.S3Service;
+using BRARENEX.Stubs.AzureService;
 using BRARENEX.Stubs.RegistrarService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
@@ -114,6 +115,11 @@ namespace BRARENEX.Stubs.AgentHost
             string s3ServiceAddress = ConfigurationManager.AppSettings["S3ServiceAddress"] ?? "http://127.0.0.1:8097/";
             new S3ServiceStandIn(s3ServiceAddress, ConfigurationManager.AppSettings["S3AccessKeyId"] ?? "brarenex").Start();
             Console.WriteLine("Amazon S3 stand-in on " + s3ServiceAddress);
+            string azureServiceAddress = ConfigurationManager.AppSettings["AzureServiceAddress"] ?? "http://127.0.0.1:8098/";
+            var azureAccount = (ConfigurationManager.AppSettings["AzureAccount"] ?? "brarenex|brarenex|brarenex|00000000-0000-0000-0000-000000000001").Split('|');
+            new AzureServiceStandIn(azureServiceAddress, azureAccount[0], azureAccount[1], azureAccount[2], azureAccount[3],
+                ConfigurationManager.AppSettings["AzureRegions"], ConfigurationManager.AppSettings["AzureImages"]).Start();
+            Console.WriteLine("Microsoft Azure stand-in on " + azureServiceAddress);
 
             Thread.Sleep(Timeout.Infinite);
         }

@@ -93,6 +93,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     template.PROVIDER_NAME = osTemplate.ProviderName;
                     template.IAAS_REF_ID = osTemplate.IaasRefId;
                     template.IAAS_CONFIG = osTemplate.IaasConfig;
+                    template.LOCATION = osTemplate.Location;
                     template.TEMPLATE_SIZE = osTemplate.TemplateSize;
                     template.ADMIN_NAME = osTemplate.AdminName;
                     template.RESOURCE_COMPONENT_PROP_ID = osTemplate.ResourceComponentPropId;
@@ -232,6 +233,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 ProviderName = template.PROVIDER_NAME,
                 IaasRefId = template.IAAS_REF_ID,
                 IaasConfig = template.IAAS_CONFIG,
+                Location = template.LOCATION,
                 TemplateSize = template.TEMPLATE_SIZE,
                 AdminName = template.ADMIN_NAME,
                 ResourceComponentPropId = template.RESOURCE_COMPONENT_PROP_ID,

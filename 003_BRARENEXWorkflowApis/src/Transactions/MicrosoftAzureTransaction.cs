@@ -3,9 +3,7 @@ using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.DAL;
 using BRARENEX.DAL.Core;
-using BRARENEX.DAL.Dtos;
 using BRARENEX.DAL.Helpers;
-using BRARENEX.DAL.Models.UnitOfWork;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Workflow.Apis.Models.MicrosoftAzure;
 using BRARENEX.Workflow.Apis.Models.Shared;
@@ -34,7 +32,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             // The assignment inside the getter stores the newly built transaction so that later
             // reads reuse the same instance instead of building a new one each time.
-            get { return (_endpointsTransaction = _endpointsTransaction ?? new EndpointsTransaction(DatabaseSetting)); }
+            get { return (_endpointsTransaction = _endpointsTransaction ?? new EndpointsTransaction()); }
             set { _endpointsTransaction = value; }
         }
 
@@ -95,6 +93,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // returned by AzureOperation.
             AzureRegionsDto model = new AzureRegionsDto();
             model.Status = AzureOperation.GetAzureRegions();
+            // The regions come back as one comma-separated text; the list is what the panel reads.
+            model.Regions = model.Status == Resources.StatusCodes.Failure ? new System.Collections.Generic.List<string>() : new System.Collections.Generic.List<string>(model.Status.Split(','));
             return model;
         }
     }

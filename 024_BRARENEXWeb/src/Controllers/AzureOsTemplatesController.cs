@@ -31,46 +31,46 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index()
         {
-            var osTemplatesList = _providersServiceClient.GetOsTemplatesList();
+            var osTemplatesList = _microsoftAzureServiceClient.GetAllAzureOsTemplates(new CloudOsTemplateSearchModel());
             return View(osTemplatesList);
         }
 
         public PartialViewResult ListOsTemplates(CloudOsTemplateSearchModel osTemplate)
         {
-            return PartialView("_OsTemplatesListPartial", _providersServiceClient.GetOsTemplatesList(osTemplate.Name));
+            return PartialView("_OsTemplatesListPartial", _microsoftAzureServiceClient.GetAllAzureOsTemplates(osTemplate));
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddOsTemplate()
         {
-            var locations = _microsoftAzureServiceClient.GetLocations();
-            ViewBag.Locations = locations.Data;
-            ViewBag.OsPlatforms = _providersServiceClient.GetOsPlatforms().Data;
+            var locations = _microsoftAzureServiceClient.GetAzureRegions();
+            ViewBag.Locations = locations.Regions;
+            ViewBag.OsPlatforms = new PlatformsServiceClient().GetPlatforms().Platforms;
             ViewBag.CloudProviderId = -1;
-            ViewBag.Providers = _providersServiceClient.GetCloudProvidersList().Data;
-            ViewBag.CloudTypes = _providersServiceClient.GetCloudTypes().Data;
+            ViewBag.Providers = _providersServiceClient.GetProviders(null, false);
+            ViewBag.CloudTypes = _providersServiceClient.GetProviderTypes();
             return View();
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditOsTemplate(int osTemplateId)
         {
-            var locations = _microsoftAzureServiceClient.GetLocations();
-            ViewBag.Locations = locations.Data;
-            var osTemplate = _providersServiceClient.GetOsTemplate(osTemplateId).Data;
-            ViewBag.CloudProviderId = osTemplate.CloudProviderId;
-            ViewBag.Providers = _providersServiceClient.GetCloudProvidersList().Data;
-            ViewBag.CloudTypes = _providersServiceClient.GetCloudTypes().Data;
-            ViewBag.OsPlatforms = _providersServiceClient.GetOsPlatforms().Data;
+            var locations = _microsoftAzureServiceClient.GetAzureRegions();
+            ViewBag.Locations = locations.Regions;
+            var osTemplate = _microsoftAzureServiceClient.GetAzureOsTemplateDetails(osTemplateId);
+            ViewBag.CloudProviderId = osTemplate.ProviderId;
+            ViewBag.Providers = _providersServiceClient.GetProviders(null, false);
+            ViewBag.CloudTypes = _providersServiceClient.GetProviderTypes();
+            ViewBag.OsPlatforms = new PlatformsServiceClient().GetPlatforms().Platforms;
             ViewBag.Images = _microsoftAzureServiceClient.GetAllImagesExtendedData(osTemplate.Location);
-            return View();
+            return View(osTemplate);
         }
 
         [HttpPost]
         public ActionResult AddOsTemplate(CloudOsTemplateModel osTemplateModel)
         {
             var statusResponse = new StatusResponse();
-            statusResponse.Status = _providersServiceClient.SaveOsTemplate(osTemplateModel).Status;
+            statusResponse.Status = osTemplateModel.CloudOsTemplateId > 0 ? _microsoftAzureServiceClient.UpdateAzureOsTemplate(osTemplateModel) : _microsoftAzureServiceClient.AddAzureOsTemplate(osTemplateModel);
             var statusUrl = Url.Action("Index");
             statusResponse.Url = statusUrl;
             return PartialView("StatusPartialView", statusResponse);
@@ -79,7 +79,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult DeleteOsTemplate(int osTemplateId)
         {
             return PartialView("StatusPartialView",
-                new StatusResponse {Status = _providersServiceClient.DeleteOsTemplate(osTemplateId).Status});
+                new StatusResponse {Status = _microsoftAzureServiceClient.DeleteAzureOsTemplate(osTemplateId)});
         }
 
         #endregion

@@ -28,6 +28,10 @@ namespace BRARENEX.Workflow.Apis.Models.CloudVirtualization
         public string IaasRefId { get; set; }
         public int ServerRoleId { get; set; }
         public string IaasConfig { get; set; }
+        /// <summary>
+        /// The Azure region the image is taken in.
+        /// </summary>
+        public string Location { get; set; }
         public string ProviderName { get; set; }
         public string UsageCount { get; set; }
         public int TemplateSize { get; set; }

@@ -9,6 +9,7 @@ namespace BRARENEX.Workflow.Apis.Models.MicrosoftAzure
         public string SubscriptionId { get; set; }
         public string NetworkResourceGroup { get; set; }
         public string VirtualNetworkName { get; set; }
+        public string TenantId { get; set; }
 
         public string Action { get; set; }
     }
@@ -48,6 +49,11 @@ namespace BRARENEX.Workflow.Apis.Models.MicrosoftAzure
         public string Region { get; set; }
 
         public string TenantId { get; set; }
+
+        /// <summary>
+        /// The image checked, as Azure names it: "publisher:offer:sku" or "publisher:offer:sku:version".
+        /// </summary>
+        public string MachineImageReference { get; set; }
     }
 
     /// <summary>

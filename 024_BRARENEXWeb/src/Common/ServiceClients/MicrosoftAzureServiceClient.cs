@@ -34,7 +34,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         public AzureRegionsModel GetAzureRegions()
         {
             // This overload sends no input at all; the region list depends only on backend state.
-            var result = HTTPPostASync<AzureRegionsModel>("MicrosoftAzureAccount/GetAzureRegions");
+            // The answer's Status is the back end's text (the regions, comma separated), not a
+            // StatusModel, so it is left out of the model.
+            var answer = Get<Newtonsoft.Json.Linq.JObject>("msazure/regions") ?? new Newtonsoft.Json.Linq.JObject();
+            answer.Remove("Status");
+            var result = answer.ToObject<AzureRegionsModel>();
             return result;
         }
 
@@ -47,7 +51,13 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // This uses a different route than the template CRUD calls below: the server role's
             // id goes in the path and the body only supplies Action.
-            var result = HTTPPostASync<AzureOsTemplateModel, AzureOsTemplateDetailsModel>("msazure/" + input.ServerRoleId + "/ostemplate/details", input);
+            // The answer's Status is the back end's text (Success when Azure offers the image), not
+            // a StatusModel: it gives IsSuccess.
+            var answer = HTTPPostASync<AzureOsTemplateModel, Newtonsoft.Json.Linq.JObject>("msazure/" + input.ServerRoleId + "/ostemplate/details", input) ?? new Newtonsoft.Json.Linq.JObject();
+            var status = (string)answer["Status"];
+            answer.Remove("Status");
+            var result = answer.ToObject<AzureOsTemplateDetailsModel>();
+            result.IsSuccess = status == "Success";
             return result;
         }
 
@@ -60,7 +70,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Amazon and Azure share CloudOsTemplateSearchModel and CloudOsTemplatesModel; changes
             // to those models affect both clients.
-            var result = HTTPPostASync<CloudOsTemplateSearchModel, CloudOsTemplatesModel>("MicrosoftAzureOsTemplate/GetAllOsTemplates/", input);
+            // The search's set values go into the query of a GET.
+            var uri = new System.UriBuilder(APIUrl + Constants.SERVICE_CLIENT_AZURE_OS_TEMPLATES_URL);
+            BRARENEX.Common.HttpRequest.HttpClient<CloudOsTemplateSearchModel>.AddFilterParams(ref uri, input);
+            var result = Get<CloudOsTemplatesModel>(uri.Uri.ToString());
             return result;
         }
 
@@ -73,7 +86,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The saved template is returned, so callers should use the result rather than their
             // own input for backend-assigned values.
-            var result = HTTPPostASync<CloudOsTemplateModel, CloudOsTemplateModel>("msazure/os-templates", osTemplate);
+            // The back end sends no success flag: the outcome is the answer's status.
+            var result = SendStatus<CloudOsTemplateModel>(HttpMethod.Post, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(APIUrl, Constants.SERVICE_CLIENT_AZURE_OS_TEMPLATES_URL), osTemplate);
             return result;
         }
 
@@ -84,7 +98,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>Azure OSTemplate</returns>
         public CloudOsTemplateModel UpdateAzureOsTemplate(CloudOsTemplateModel osTemplate)
         {
-            var result = HTTPPostASync<CloudOsTemplateModel, CloudOsTemplateModel>("MicrosoftAzureOsTemplate/UpdateOsTemplate/", osTemplate);
+            var result = SendStatus<CloudOsTemplateModel>(HttpMethod.Put, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(APIUrl, Constants.SERVICE_CLIENT_AZURE_OS_TEMPLATES_URL + "/" + osTemplate.CloudOsTemplateId), osTemplate);
             return result;
         }
 
@@ -95,9 +109,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>Deletion Status</returns>
         public StatusModel DeleteAzureOsTemplate(int osTemplateId)
         {
-            // As with the Amazon client, the id goes in the query string with a null body, so the
-            // controller must bind it from the URL.
-            var result = HTTPPostASync<StatusModel>("MicrosoftAzureOsTemplate/DeleteOsTemplate?osTemplateId=" + osTemplateId, null);
+            // The id is the route's last segment and no body is sent.
+            var result = SendStatus<StatusModel>(HttpMethod.Delete, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(APIUrl, Constants.SERVICE_CLIENT_AZURE_OS_TEMPLATES_URL + "/" + osTemplateId));
             return result;
         }
 
@@ -108,12 +121,19 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>Azure OSTemplate</returns>
         public CloudOsTemplateModel GetAzureOsTemplateDetails(int osTemplateId)
         {
-            // Reading details by id posts an empty body; the route must accept POST even though
-            // nothing is changed.
-            var result = HTTPPostASync<CloudOsTemplateModel>("MicrosoftAzureOsTemplate/GetOsTemplateDetails?osTemplateId=" + osTemplateId, null);
+            var result = Get<CloudOsTemplateModel>(Constants.SERVICE_CLIENT_AZURE_OS_TEMPLATES_URL + "/" + osTemplateId);
             return result;
         }
-            /// <summary>
+        /// <summary>
+        /// The image choices (publishers, offers, SKUs, versions) the back end gives for an Azure region.
+        /// </summary>
+        public AzureOsTemplateDetailsModel GetAllImagesExtendedData(string location)
+        {
+            // The route takes a server role id that the back end's lookup does not read.
+            return GetAzureOsTemplateSettings(new AzureOsTemplateModel { ServerRoleId = 1, Location = location });
+        }
+
+        /// <summary>
         /// The usage details the back end keeps for an Office 365 subscription (usage based, consumed
         /// quantity, recurring mode, purchase and expiry dates): GET office365/subscriptions/{subscriptionId}.
         /// </summary>

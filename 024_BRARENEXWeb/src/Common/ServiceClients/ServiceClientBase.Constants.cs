@@ -142,6 +142,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             public const string SERVICE_CLIENT_GET_DATA_STORES_URL = "virtualization-server/data-stores";
             public const string SERVICE_CLIENT_GET_VIRTUAL_SWITCHES_URL = "virtualization-server/virtual-switches";
             public const string SERVICE_CLIENT_AMAZON_OS_TEMPLATES_URL = "amazon/os-templates";
+            public const string SERVICE_CLIENT_AZURE_OS_TEMPLATES_URL = "msazure/os-templates";
 
             #endregion
         }

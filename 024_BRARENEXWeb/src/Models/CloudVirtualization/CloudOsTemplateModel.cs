@@ -40,6 +40,11 @@ namespace BRARENEX.Web.Models.CloudVirtualization
         
         
         public int TemplateSize { get; set; }
+
+        /// <summary>
+        /// The Azure region the image is taken in.
+        /// </summary>
+        public string Location { get; set; }
         
         
         /// <summary>
