@@ -29,6 +29,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public MicrosoftAzureController()
         {
+            _microsoftAzureServiceClient = new MicrosoftAzureServiceClient();
         }
 
         #endregion
@@ -42,7 +43,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult GetAzureSettings(MicrosoftAzureModel input)
         {
-            return null;
+            return Json(_microsoftAzureServiceClient.GetMicrosoftAzureSettings(input));
         }        
         
         /// <summary>
@@ -51,13 +52,13 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult GetAzureOsTemplateSettings(AzureOsTemplateModel input)
         {
-            return null;
+            return Json(_microsoftAzureServiceClient.GetAzureOsTemplateSettings(input));
         }
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index()
         {
-            return null;
+            return View(_microsoftAzureServiceClient.GetAzureRegions());
         }
 
         #endregion

@@ -23,7 +23,13 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Settings are posted as a model body; the result type differs from the input type, so
             // the backend shapes the response.
-            var result = HTTPPostASync<MicrosoftAzureModel, MicrosoftAzureDetailsModel>("msazure/details", input);
+            // The answer's Status is the back end's text (Success when Azure takes the account), not
+            // a StatusModel: it gives IsSuccess.
+            var answer = HTTPPostASync<MicrosoftAzureModel, Newtonsoft.Json.Linq.JObject>("msazure/details", input) ?? new Newtonsoft.Json.Linq.JObject();
+            var status = (string)answer["Status"];
+            answer.Remove("Status");
+            var result = answer.ToObject<MicrosoftAzureDetailsModel>();
+            result.IsSuccess = status == "Success";
             return result;
         }
 

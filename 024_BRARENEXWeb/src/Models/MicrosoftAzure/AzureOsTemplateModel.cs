@@ -21,6 +21,12 @@ namespace BRARENEX.Web.Models.MicrosoftAzure
         public string Offer { get; set; }
         public string Skuz { get; set; }
         public string Action { get; set; }
+        public string TenantId { get; set; }
+
+        /// <summary>
+        /// The image, as Azure names it: "publisher:offer:sku" or "publisher:offer:sku:version".
+        /// </summary>
+        public string MachineImageReference { get; set; }
     }
 
     /// <summary>

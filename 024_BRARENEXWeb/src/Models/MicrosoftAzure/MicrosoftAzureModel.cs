@@ -13,6 +13,7 @@ namespace BRARENEX.Web.Models.MicrosoftAzure
         public string SubscriptionId { get; set; }
         public string NetworkResourceGroup { get; set; }
         public string VirtualNetworkName { get; set; }
+        public string TenantId { get; set; }
         public string Action { get; set; }
     }
 }
