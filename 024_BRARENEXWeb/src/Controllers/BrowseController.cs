@@ -14,7 +14,7 @@ namespace BRARENEX.Web.Controllers
     using BRARENEX.Services.WCF.DataContracts;
 
     [SessionState(SessionStateBehavior.ReadOnly)]
-    public class BrowseController : BaseController
+    public partial class BrowseController : BaseController
     {
         #region Fields
         private readonly IOServiceClient _ioServiceClient = new IOServiceClient();
@@ -108,7 +108,7 @@ namespace BRARENEX.Web.Controllers
 
             if (isVirtualization)
             {
-                Backup_FileSystemEntity backupEntity = JsonHelper.fromJsonText<Backup_FileSystemEntity>(entity.Content);
+                Backup_FileSystemEntity backupEntity = BRARENEX.Common.Helpers.JsonHelper.JsonDeserialize<Backup_FileSystemEntity>(entity.Content);
                 if (backupEntity.DirectoriesFileSystemEntity.Length > 0)
                 {
                     for (int i = 0; i < backupEntity.DirectoriesFileSystemEntity.Length; i++)

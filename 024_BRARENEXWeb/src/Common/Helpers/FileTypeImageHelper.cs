@@ -741,9 +741,14 @@ namespace BRARENEX.Web.Common.Helpers
 
         };
 
+        /// <summary>
+        /// The image of the file's kind, by its extension (null for a folder or an extension the
+        /// table does not hold).
+        /// </summary>
         public static string GetFileImage(string fileName, string objectType)
         {
-            return null;
+            FilesInfoModel info;
+            return objectType != "Folder" && FileTypeDictionary.TryGetValue(System.IO.Path.GetExtension(fileName ?? string.Empty), out info) ? info.Image : null;
         }
     }
 }

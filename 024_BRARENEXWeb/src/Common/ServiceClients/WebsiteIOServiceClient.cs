@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -23,7 +24,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             // The website id travels inside the search model; the folder and whether files are
             // left out go in the query.
             var model = GetResponse<FileFolderListModel>(string.Format(GetControllerAction<WebsiteIOController>(a => a.GetAll()), websiteFilesSearch.WebsiteId)
-                + "?BasePath=" + HttpUtility.UrlEncode(websiteFilesSearch.BasePath) + "&SkipFiles=" + websiteFilesSearch.SkipFiles);
+                + "?BasePath=" + Uri.EscapeDataString(websiteFilesSearch.BasePath ?? string.Empty) + "&SkipFiles=" + websiteFilesSearch.SkipFiles);
             return Outcome(model);
         }
 
@@ -160,7 +161,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         private static string Query(WebsiteIoModel inputModel)
         {
-            return "?ObjectName=" + HttpUtility.UrlEncode(inputModel.ObjectName) + "&BasePath=" + HttpUtility.UrlEncode(inputModel.BasePath) + "&IsFile=" + inputModel.IsFile;
+            return "?ObjectName=" + Uri.EscapeDataString(inputModel.ObjectName ?? string.Empty) + "&BasePath=" + Uri.EscapeDataString(inputModel.BasePath ?? string.Empty) + "&IsFile=" + inputModel.IsFile;
         }
 
         public UserPermissionsModel GetAclPermissions(PermissionsModel permissionsModel)
