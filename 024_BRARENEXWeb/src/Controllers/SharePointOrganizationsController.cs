@@ -16,6 +16,7 @@ using BRARENEX.Web.Models.Reports;
 
 namespace BRARENEX.Web.Controllers
 {
+    using Helpers = BRARENEX.Web.Models.Reports.Helpers;
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
     public class SharePointOrganizationsController : BaseController
     {
