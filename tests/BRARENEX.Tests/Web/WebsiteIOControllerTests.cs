@@ -44,6 +44,7 @@ namespace BRARENEX.Tests.Web
                         try { context = listener.GetContext(); }
                         catch (HttpListenerException) { return; }
                         catch (ObjectDisposedException) { return; }
+                        catch (InvalidOperationException) { return; }
                         var path = context.Request.Url.PathAndQuery;
                         using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
                         {
