@@ -2,7 +2,7 @@
 // over WCF, which reaches the partner service and the customers' tenants). It keeps the tenants (customers) it adds,
 // each with its subscriptions (offer, number of licences, active or suspended) and its users (password, licences
 // held, no more of a subscription than its quantity, audio and video disabled or not, the Skype Online policies
-// granted, the SharePoint Online sites (see Office365AgentStandIn.SharePoint.cs) and their users with their groups) and its Skype Online settings (privacy, meeting, push notifications, federation with its allowed and
+// granted, the SharePoint Online sites' users with their groups) and its Skype Online settings (privacy, meeting, push notifications, federation with its allowed and
 // blocked domains), in memory and answers from them; the
 // partner's catalogue of offers is the host's setting Office365Offers. No Microsoft service is reached. Operations no
 // job calls are refused.
@@ -58,6 +58,7 @@ namespace BRARENEX.Stubs.Office365Agent
             public Office365OrganizationPDto Customer { get; set; }
             public Dictionary<string, Subscription> Subscriptions { get; } = new Dictionary<string, Subscription>();
             public Dictionary<string, User> Users { get; } = new Dictionary<string, User>(StringComparer.OrdinalIgnoreCase);
+            public Dictionary<string, Site> Sites { get; } = new Dictionary<string, Site>(StringComparer.OrdinalIgnoreCase);
             public SkypeOnlinePrivacyConfigPDto Privacy { get; set; }
             public SkypeOnlineMeetingConfigPDto Meeting { get; set; }
             public SkypeOnlinePushNotificationConfigPDto Push { get; set; }
@@ -65,7 +66,6 @@ namespace BRARENEX.Stubs.Office365Agent
             public HashSet<string> Allowed { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             public HashSet<string> Blocked { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, Dictionary<string, string>> SiteUsers { get; } = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
-            public Dictionary<string, Site> Sites { get; } = new Dictionary<string, Site>(StringComparer.OrdinalIgnoreCase);
         }
 
         private readonly Dictionary<string, Tenant> _tenants = new Dictionary<string, Tenant>();
