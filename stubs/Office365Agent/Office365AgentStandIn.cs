@@ -60,6 +60,7 @@ namespace BRARENEX.Stubs.Office365Agent
             public Office365OrganizationPDto Customer { get; set; }
             public Dictionary<string, Subscription> Subscriptions { get; } = new Dictionary<string, Subscription>();
             public Dictionary<string, User> Users { get; } = new Dictionary<string, User>(StringComparer.OrdinalIgnoreCase);
+            public Dictionary<string, Site> Sites { get; } = new Dictionary<string, Site>(StringComparer.OrdinalIgnoreCase);
             public SkypeOnlinePrivacyConfigPDto Privacy { get; set; }
             public SkypeOnlineMeetingConfigPDto Meeting { get; set; }
             public SkypeOnlinePushNotificationConfigPDto Push { get; set; }
