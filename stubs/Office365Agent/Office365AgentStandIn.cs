@@ -69,7 +69,6 @@ namespace BRARENEX.Stubs.Office365Agent
             public HashSet<string> Blocked { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, Dictionary<string, string>> SiteUsers { get; } = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, ExchangeContactSettingPDto> Contacts { get; } = new Dictionary<string, ExchangeContactSettingPDto>(StringComparer.OrdinalIgnoreCase);
-            public Dictionary<string, Site> Sites { get; } = new Dictionary<string, Site>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, ExchGeneralPropertiesPDto> ContactGeneral { get; } = new Dictionary<string, ExchGeneralPropertiesPDto>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, ExchAdvancePropertiesPDto> ContactAdvanced { get; } = new Dictionary<string, ExchAdvancePropertiesPDto>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, EmailAddressListPDto> ContactAddresses { get; } = new Dictionary<string, EmailAddressListPDto>(StringComparer.OrdinalIgnoreCase);
