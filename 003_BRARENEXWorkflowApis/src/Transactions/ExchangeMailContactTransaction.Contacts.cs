@@ -423,7 +423,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return StatusOf(change(exchange, pdto));
         }
 
-        private static ExchangeMailContactDto ToDto(ExchangeMailContact contact, Organization organization)
+        internal static ExchangeMailContactDto ToDto(ExchangeMailContact contact, Organization organization)
         {
             return new ExchangeMailContactDto
             {
@@ -446,7 +446,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             };
         }
 
-        private static bool Matches(string value, string filter)
+        internal static bool Matches(string value, string filter)
         {
             return string.IsNullOrEmpty(filter) || (value ?? string.Empty).IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0;
         }

@@ -121,31 +121,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
-        private static bool Matches(string value, string filter)
-        {
-            return string.IsNullOrEmpty(filter) || (value ?? string.Empty).IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0;
-        }
-
         private static ExchangeMailContactDto ToDto(ExchangeMailContact contact, Organization organization)
         {
-            return new ExchangeMailContactDto
-            {
-                ExchangeMailContactId = contact.ExchangeMailContactId,
-                OrganizationId = contact.OrganizationId,
-                OrganizationName = organization?.Name,
-                OwnerId = contact.OwnerId,
-                ContactName = contact.ContactName,
-                FirstName = contact.FirstName,
-                LastName = contact.LastName,
-                DisplayName = contact.DisplayName,
-                ExternalEmailAddress = contact.ExternalEmailAddress,
-                PrimaryEmailAddress = contact.PrimaryEmailAddress,
-                ServerRoleId = organization?.ServerRoleId ?? 0,
-                HiddenFromAddressLists = contact.HiddenFromAddressLists,
-                IsDisabled = contact.IsDisabled,
-                OrganizationMSOLId = organization?.OrganizationMSOLId,
-                CreatedByApiUserId = contact.AddedBy
-            };
+            var dto = ExchangeMailContactTransaction.ToDto(contact, organization);
+            dto.OrganizationMSOLId = organization?.OrganizationMSOLId;
+            dto.CreatedByApiUserId = contact.AddedBy;
+            return dto;
         }
 
         #endregion Private Members
@@ -211,7 +192,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var organization = scope.Repository<Organization>().GetById(searchDetails.OrganizationId);
                 var contacts = scope.Repository<ExchangeMailContact>()
                     .Where(c => c.OrganizationId == searchDetails.OrganizationId && (searchDetails.OwnerId == 0 || c.OwnerId == searchDetails.OwnerId)
-                                && Matches(c.DisplayName, searchDetails.DisplayName) && Matches(c.ExternalEmailAddress, searchDetails.ExternalEmailAddress))
+                                && ExchangeMailContactTransaction.Matches(c.DisplayName, searchDetails.DisplayName) && ExchangeMailContactTransaction.Matches(c.ExternalEmailAddress, searchDetails.ExternalEmailAddress))
                     .OrderBy(c => c.DisplayName)
                     .ToList();
                 var page = searchDetails.PageSize <= 0 ? contacts : contacts.Skip((Math.Max(searchDetails.CurrentPage, 1) - 1) * searchDetails.PageSize).Take(searchDetails.PageSize);

@@ -16,8 +16,8 @@ using BRARENEX.Web.Models.Reports;
 
 namespace BRARENEX.Web.Controllers
 {
-    using Helpers = BRARENEX.Web.Models.Reports.Helpers;
     // the statistics pages' helpers (a namespace BRARENEX.Web.Helpers stands nearer than the usings)
+    using Helpers = BRARENEX.Web.Models.Reports.Helpers;
 
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
     public class SharePointOrganizationsController : BaseController
