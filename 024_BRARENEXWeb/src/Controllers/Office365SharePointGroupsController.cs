@@ -7,7 +7,6 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.ViewModels;
 using BRARENEX.Web.Models.SharePoint;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Organizations;
@@ -37,7 +36,7 @@ namespace BRARENEX.Web.Controllers
         public PartialViewResult ListSharePointGroups(SharePointGroupSearchModel searchModel)
         {
             SetActivationTabTitle("group", "Groups");
-            var model = _serviceClient.GetSharePointGroups(searchModel.spSiteId);
+            var model = _serviceClient.GetSharePointGroups(searchModel.SiteId);
             if (model != null && model.spResponse != null)
             {
                 var viewModel = model.spResponse.ListItems.ToList();
@@ -53,11 +52,11 @@ namespace BRARENEX.Web.Controllers
                     filteredRecords = viewModel;
                 }
                 ViewBag.TotalRecords = filteredRecords.Count;
-                ViewBag.StartRecord = searchModel.iDisplayStart + 1;
-                ViewBag.EndRecord = searchModel.iDisplayStart + Convert.ToInt32(searchModel.iDisplayLength);
+                ViewBag.StartRecord = searchModel.jTStartIndex + 1;
+                ViewBag.EndRecord = searchModel.jTStartIndex + Convert.ToInt32(searchModel.jTPageSize);
                 if (ViewBag.EndRecord > ViewBag.TotalRecords)
                     ViewBag.EndRecord = ViewBag.TotalRecords;
-                filteredRecords = filteredRecords.Skip(searchModel.iDisplayStart).Take(searchModel.iDisplayLength).ToList();
+                filteredRecords = filteredRecords.Skip(searchModel.jTStartIndex).Take(searchModel.jTPageSize).ToList();
                 return PartialView("_ListSharePointGroups", filteredRecords);
             }
             else
@@ -72,7 +71,7 @@ namespace BRARENEX.Web.Controllers
         public ViewResult AddSharePointGroup(int siteId)
         {
             Office365SharePointGroupModel inputModel = new Office365SharePointGroupModel();
-            inputModel.spSiteId = siteId;
+            inputModel.SPSiteId = siteId;
             return View(inputModel);
         }
 
@@ -83,12 +82,12 @@ namespace BRARENEX.Web.Controllers
             if (result != null)
             {
                 Success(MessageConstants.SAVED, true);
-                return RedirectToAction("EditSharePointGroup", new { groupName = inputModel.Title, spsiteId = inputModel.spSiteId });
+                return RedirectToAction("EditSharePointGroup", new { groupName = inputModel.GroupName, spsiteId = inputModel.SPSiteId });
             }
             else
             {
                 Error(MessageConstants.SAVE_FAILED, true);
-                return RedirectToAction("AddSharePointGroup", new { siteId = inputModel.spSiteId });
+                return RedirectToAction("AddSharePointGroup", new { siteId = inputModel.SPSiteId });
             }
         }
 
@@ -99,12 +98,12 @@ namespace BRARENEX.Web.Controllers
             if (result != null)
             {
                 Success(MessageConstants.UPDATED, true);
-                return RedirectToAction("EditSharePointGroup", new { groupName = inputModel.Title, spsiteId = inputModel.spSiteId });
+                return RedirectToAction("EditSharePointGroup", new { groupName = inputModel.Title, spsiteId = inputModel.SPSiteId });
             }
             else
             {
                 Error(MessageConstants.UPDATE_FAILED, true);
-                return RedirectToAction("EditSharePointGroup", new { groupName = inputModel.Title, spsiteId = inputModel.spSiteId });
+                return RedirectToAction("EditSharePointGroup", new { groupName = inputModel.Title, spsiteId = inputModel.SPSiteId });
             }
         }
 
@@ -122,8 +121,8 @@ namespace BRARENEX.Web.Controllers
         public ActionResult ListGroupMembers(UserMailboxRecipientsModel recipientsModel)
         {
             RetainViewDataFromContentRequest();
-            var model = _serviceClient.GetSharePointGroupMembers(recipientsModel.spSiteId, recipientsModel.id);
-            ViewBag.spSiteId = recipientsModel.spSiteId;
+            var model = _serviceClient.GetSharePointGroupMembers(recipientsModel.SiteId, recipientsModel.GroupName);
+            ViewBag.spSiteId = recipientsModel.SiteId;
             if (model != null && model.spResponse != null)
                 return View(model.spResponse.ListItems.ToList());
             else
@@ -138,7 +137,7 @@ namespace BRARENEX.Web.Controllers
             var members = _serviceClient.GetSharePointGroupMembers(spsiteId, groupname);
             if (members != null && members.spResponse != null)
                 inputModel.selectedData = members.spResponse.ListItems.ToDictionary(x => x.Id, x => x.Title);
-            inputModel.spSiteId = spsiteId;
+            inputModel.SiteId = spsiteId;
             var result = _serviceClient.GetSharePointGroups(spsiteId);
             if (result != null && result.spResponse != null)
             {
@@ -171,7 +170,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult ListRecipients(UserMailboxRecipientsModel userMailboxRecipientsModel)
         {
-            var model = _serviceClient.GetSharePointGroups(userMailboxRecipientsModel.spSiteId);
+            var model = _serviceClient.GetSharePointGroups(userMailboxRecipientsModel.SiteId);
             if (model != null && model.spResponse != null)
                 return View(model.spResponse.ListItems.ToList());
             else
@@ -198,7 +197,7 @@ namespace BRARENEX.Web.Controllers
         {
             try
             {
-                var allMembers = _serviceClient.GetSharePointGroupMembers(memberRecipients.spSiteId, memberRecipients.id);
+                var allMembers = _serviceClient.GetSharePointGroupMembers(memberRecipients.SiteId, memberRecipients.GroupName);
                 string[] existingRecipients = new string[] { };
                 if (allMembers != null && allMembers.spResponse != null)
                     existingRecipients = allMembers.spResponse.ListItems.ToList().Select(x => x.Title).ToList().ToArray();
@@ -211,9 +210,9 @@ namespace BRARENEX.Web.Controllers
                     if (!string.IsNullOrEmpty(recipients))
                     {
                         UserMailboxRecipientsModel recipientsModel = new UserMailboxRecipientsModel();
-                        recipientsModel.spSiteId = memberRecipients.spSiteId;
-                        recipientsModel.id = memberRecipients.id;
-                        recipientsModel.id = recipients.Split(new[] { "->" }, StringSplitOptions.None)[0];
+                        recipientsModel.SiteId = memberRecipients.SiteId;
+                        recipientsModel.GroupName = memberRecipients.GroupName;
+                        recipientsModel.Id = Convert.ToInt32(recipients.Split(new[] { "->" }, StringSplitOptions.None)[0]);
                         recipientsModel.recipientEmails = recipients.Split(new[] { "->" }, StringSplitOptions.None)[1];
                         newRecipientList.Add(recipientsModel);
                     }
@@ -233,18 +232,18 @@ namespace BRARENEX.Web.Controllers
                     else
                         Warning(MessageConstants.NORECIPIENT_SAVED, true);
                     string requestId = Guid.NewGuid().ToString();
-                    return Redirect(Url.Action("ListGroupMembers", "Office365SharePointGroups", new { id = memberRecipients.id, spSiteId = memberRecipients.spSiteId, formId = "Members" }) + "#" + requestId);
+                    return Redirect(Url.Action("ListGroupMembers", "Office365SharePointGroups", new { groupName = memberRecipients.GroupName, siteId = memberRecipients.SiteId, formId = "Members" }) + "#" + requestId);
                 }
                 else
                 {
                     Error(MessageConstants.RECIPIENT_NODATA, true);
-                    return Redirect(Url.Action("GetRecipients", "Office365SharePointGroups", new { id = memberRecipients.id, siteId = memberRecipients.spSiteId, groupName = memberRecipients.id, formId = "Browse" }));
+                    return Redirect(Url.Action("GetRecipients", "Office365SharePointGroups", new { id = memberRecipients.GroupName, siteId = memberRecipients.SiteId, groupName = memberRecipients.GroupName, formId = "Browse" }));
                 }
             }
             catch
             {
                 Error(MessageConstants.RECIPIENT_NODATA, false);
-                return Redirect(Url.Action("GetRecipients", "Office365SharePointGroups", new { id = memberRecipients.id, siteId = memberRecipients.spSiteId, groupName = memberRecipients.id, formId = "Browse" }));
+                return Redirect(Url.Action("GetRecipients", "Office365SharePointGroups", new { id = memberRecipients.GroupName, siteId = memberRecipients.SiteId, groupName = memberRecipients.GroupName, formId = "Browse" }));
             }
         }
 
@@ -254,7 +253,7 @@ namespace BRARENEX.Web.Controllers
            
             try
             {
-                string mailboxes = "\"" + string.Join("\",\"", model.selectedList.ToArray()) + "\"";
+                string mailboxes = "\"" + string.Join("\",\"", model.SelectedRoles.ToArray()) + "\"";
                 var result = this._serviceClient.SaveSharePointRoles(model);
                 if (result)
                 {
@@ -264,13 +263,13 @@ namespace BRARENEX.Web.Controllers
                 {
                     Error(MessageConstants.RECIPIENT_NODATA, true);
                 }
-                return RedirectToAction("EditSharePointGroup", new { groupname = model.groupName, spsiteId = model.spSiteId });
+                return RedirectToAction("EditSharePointGroup", new { groupname = model.GroupName, spsiteId = model.SiteId });
             }
             catch
             {
                 Error(MessageConstants.RECIPIENT_NODATA, false);
             }
-            return RedirectToAction("EditSharePointGroup", new { groupname = model.groupName, spsiteId = model.spSiteId });
+            return RedirectToAction("EditSharePointGroup", new { groupname = model.GroupName, spsiteId = model.SiteId });
         }
 
     }

@@ -97,5 +97,11 @@ namespace BRARENEX.Web.Models.Exchange
     
         /// <summary>The change (DistributionListEvents) the recipients are picked for.</summary>
         public int ActionId { get; set; }
+
+        /// <summary>The recipients picked, "id->login" each, separated by "|||".</summary>
+        public string recipientEmails { get; set; }
+
+        /// <summary>The recipients chosen already, by id, with their titles.</summary>
+        public IDictionary<int, string> selectedData { get; set; }
     }
 }

@@ -18,5 +18,11 @@ namespace BRARENEX.Web.Models.SharePoint
         /// This is the full count across pages, independent of Groups.Count.
         /// </summary>
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// The groups as the pages read them; null when the back end refused the list.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public SharePointResponseModel<SharePointGroupModel> spResponse { get; set; }
     }
 }

@@ -19,7 +19,11 @@ namespace BRARENEX.Web.Models.SharePoint
         public string Description { get; set; }
         public string Dn { get; set; }
         public string SiteId { get; set; }
-        public string SPSiteId { get; set; }
+        /// <summary>
+        /// The site the group is on; the back end reads it as SharePointSiteId (checked against its route's site).
+        /// </summary>
+        [Newtonsoft.Json.JsonProperty("SharePointSiteId")]
+        public int SPSiteId { get; set; }
         public string GroupAdministrator { get; set; }
         /// <summary>
         /// On a non-nullable int, Required never fails for a missing value, because an unbound

@@ -127,6 +127,11 @@ namespace BRARENEX.Web.Models.SharePoint
         public string SystemName { get; set; }
         public int OrganizationId { get; set; }
         public int SiteId { get; set; }
+
+        /// <summary>
+        /// The text a group's title is searched for.
+        /// </summary>
+        public string searchTxt { get; set; }
     }
 
 }

@@ -23,5 +23,11 @@ namespace BRARENEX.Web.Models.SharePoint
         /// TotalRecords is the full match count, while SPUsers holds only the current page.
         /// </summary>
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// The users as the pages read them; null when the back end refused the list.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public SharePointResponseModel<SharePointUserModel> spResponse { get; set; }
     }
 }
