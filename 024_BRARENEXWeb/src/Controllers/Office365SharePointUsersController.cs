@@ -57,7 +57,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public PartialViewResult ListOffice365SharePointUsers(SharePointUsersSearchModel searchModel)
         {
-            return PartialView("Office365SharePointUsers/_ListOffice365SharePointUser", _office365SharePointUsersServiceClient.GetOffice365SharePointUsers((searchModel.PageSize ?? 0), searchModel.SiteId,(searchModel.PageNumber ?? 1)));
+            return PartialView("Office365SharePointUsers/_ListOffice365SharePointUser", _office365SharePointUsersServiceClient.GetOffice365SharePointUsers(searchModel.PageSize, searchModel.SiteId, (searchModel.CurrentPage > 0 ? searchModel.CurrentPage : 1)));
         }
 
         /// <summary>
@@ -82,11 +82,11 @@ namespace BRARENEX.Web.Controllers
 
                 //Get UPN
                 inputModel.UPN = TempData[Keys.Office365Users] != null && ((IList<Office365UserModel>)TempData[Keys.Office365Users]).Count > 0
-                 ? ((IList<Office365UserModel>)TempData[Keys.Office365Users]).Where(i => i.CurrentMicrosoftGraphId == inputModel.CurrentMicrosoftGraphId).FirstOrDefault().UserPrincipalName.ToString() : string.Empty;
+                 ? ((IList<Office365UserModel>)TempData[Keys.Office365Users]).Where(i => i.MSOLId == inputModel.CurrentMicrosoftGraphId).FirstOrDefault().EmailAddress.ToString() : string.Empty;
 
                 //Get UPN owner
                 inputModel.UPNOwner = TempData[Keys.Office365Users] != null && ((IList<Office365UserModel>)TempData[Keys.Office365Users]).Count > 0
-                 ? ((IList<Office365UserModel>)TempData[Keys.Office365Users]).Where(i => i.CurrentMicrosoftGraphId == inputModel.CurrentMicrosoftGraphId).FirstOrDefault().UserPrincipalName.ToString() : string.Empty;
+                 ? ((IList<Office365UserModel>)TempData[Keys.Office365Users]).Where(i => i.MSOLId == inputModel.CurrentMicrosoftGraphId).FirstOrDefault().EmailAddress.ToString() : string.Empty;
 
 
                 var result = _office365SharePointUsersServiceClient.InsertUpdateOffice365SharePointUser(inputModel);
@@ -156,6 +156,9 @@ namespace BRARENEX.Web.Controllers
 
             //Get UPN
             TempData[Keys.Office365Users] = _office365SharePointUsersServiceClient.GetOffice365SharePointUsersDetailsNotInSharePoint(userMailboxRecipientsModel.OrganizationId);
+
+            //The tenant the users are picked in
+            TempData[Keys.Office365Tenant] = userMailboxRecipientsModel.OrganizationId;
 
             //Get SharePoint User Group
             TempData["Office365SharePointUserGroup"] = _office365SharePointUsersServiceClient.GetOffice365SharePointGroups(userMailboxRecipientsModel.SiteId);

@@ -22,7 +22,7 @@ namespace BRARENEX.Tests.Web
     /// </summary>
     public class Office365SharePointGroupsControllerTests
     {
-        private const string BackEnd = "http://127.0.0.1:18582/";
+        internal const string BackEnd = "http://127.0.0.1:18582/";
         private const string Success = "{\"Message\":\"Success\"}";
 
         [Fact]
@@ -105,10 +105,10 @@ namespace BRARENEX.Tests.Web
         }
 
         /// <summary>
-        /// Answers each request with the next answer (a refusal of the model's rules with 400), noting its method,
+        /// Answers each request with the next answer (a refusal with 400), noting its method,
         /// path and the names, logins or roles of its body.
         /// </summary>
-        private class Listener : IDisposable
+        internal class Listener : IDisposable
         {
             private readonly HttpListener _listener = new HttpListener();
 
@@ -125,12 +125,12 @@ namespace BRARENEX.Tests.Web
                         using (var reader = new StreamReader(context.Request.InputStream))
                         {
                             var body = Newtonsoft.Json.Linq.JToken.Parse(reader.ReadToEnd() is var text && text.Length > 0 ? text : "{}");
-                            var noted = body.SelectTokens("$..['GroupName','SharePointSiteId','UserLogin','RoleName']").Select(t => t.Path.Split('.').Last() + "\":" + t.ToString(Newtonsoft.Json.Formatting.None));
+                            var noted = body.SelectTokens("$..['GroupName','SharePointSiteId','UserLogin','RoleName','Office365UserId']").Select(t => t.Path.Split('.').Last() + "\":" + t.ToString(Newtonsoft.Json.Formatting.None));
                             requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " " + (noted.Any() ? "{\"" + string.Join(",\"", noted) + "}" : string.Empty));
                         }
                         var answer = queue.Dequeue();
                         var bytes = Encoding.UTF8.GetBytes(answer);
-                        context.Response.StatusCode = answer.Contains("invalid") ? 400 : 200;
+                        context.Response.StatusCode = answer.Contains("invalid") || answer.Contains("ErrorCode") ? 400 : 200;
                         context.Response.ContentType = "application/json";
                         context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                         context.Response.Close();

@@ -23,5 +23,13 @@ namespace BRARENEX.Web.Models.SharePoint {
 		public int SiteId { get; set; }
 		public int OrganizationId { get; set; }
 		public string RecipientName { get; set; }
+
+		/// <summary>
+		/// The user picked (its directory object id), its principal name, the site owner's, and the tenant.
+		/// </summary>
+		public string CurrentMicrosoftGraphId { get; set; }
+		public string UPN { get; set; }
+		public string UPNOwner { get; set; }
+		public string TenantId { get; set; }
 	}
 }

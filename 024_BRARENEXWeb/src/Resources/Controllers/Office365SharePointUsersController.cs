@@ -11,5 +11,8 @@ namespace BRARENEX.Web.Resources.Controllers
         public const string AddUser = "office365/sharepoint-sites/{siteId}/sharepoint-users";
         public const string GetUserDetails = "office365/sharepoint-sites/{siteId}/sharepoint-users/{sharePointUserId}";
         public const string DeleteUser = "office365/sharepoint-sites/{siteId}/sharepoint-users/{userId}";
+
+        /// <summary>The tenant's users (O365OrganizationsController), those a site's users are picked among.</summary>
+        public const string GetTenantUsers = "office365/{organizationId}/users";
     }
 }
