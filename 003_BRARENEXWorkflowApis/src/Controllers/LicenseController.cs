@@ -72,6 +72,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         /// <summary>
+        /// Whether the licence holds the resource (ResourceName) of the licensed role or feature
+        /// (RoleName): the licence service's answer.
+        /// </summary>
+        [Route("check")]
+        [HttpPost]
+        public HttpResponseMessage CheckLicense(CheckLicenseDto input)
+        {
+            return OkResponse(_licenseTransaction.CheckServerLisenceStatus(input));
+        }
+
+        /// <summary>
         /// The server the licence is for; a server that does not exist is answered 404.
         /// </summary>
         private Models.Servers.ServerDto Server(int serverId)

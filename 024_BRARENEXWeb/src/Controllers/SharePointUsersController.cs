@@ -13,6 +13,10 @@ using BRARENEX.Web.Resources;
 
 namespace BRARENEX.Web.Controllers
 {
+    // the answers' status names, the messages and the codes this controller means
+    using Constants = BRARENEX.Web.Constants.ResponseConstants;
+    using Messages = BRARENEX.Web.Resources.Messages;
+
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
     #region Controller
     public class SharePointUsersController : BaseController
@@ -47,7 +51,7 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListSharePointUsers(SharePointUsersSearchModel searchModel)
         {
-            return null;
+            return PartialView(_serviceClient.GetAllUsers(searchModel));
         }
 
         /// <summary>
@@ -59,8 +63,8 @@ namespace BRARENEX.Web.Controllers
         public ViewResult AddSharePointUser(int siteId)
         {
             SharePointUserModel model = new SharePointUserModel();
-            model.UserModel.SiteId = siteId;
-            model.DomainName = _serviceClient.GetSharePointUserDomain(model.UserModel.SiteId).Domain;
+            model.SiteId = siteId;
+            model.DomainName = _serviceClient.GetSharePointUserDomain(model.SiteId).Domain;
             model.LanguageOptions = PopulateLanguages();
             ViewBag.ScreenMode = ScreenMode;
             return View(model);
@@ -76,7 +80,7 @@ namespace BRARENEX.Web.Controllers
             int returnStatusCode = _serviceClient.UpdateSharePointUser(inputModel);
             string status = Constants.SuccessStatus;
             string message = string.Empty;
-            if (inputModel.UserModel.Id != 0)
+            if (inputModel.SPUserId != 0)
             {
                 status = Constants.SuccessStatus;
                 message = Messages.SharePointUserUpdatedMsg;
@@ -97,6 +101,10 @@ namespace BRARENEX.Web.Controllers
                         status = Constants.FailStatus;
                         message = Messages.SharePointUserProvidePasswordMsg;
                         break;
+                    default:
+                        status = Constants.FailStatus;
+                        message = Messages.SharePointUserAddingFailedMsg;
+                        break;
                 }
             }
             return Json(new { status, message }, JsonRequestBehavior.AllowGet);
@@ -111,7 +119,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult DeleteSharePointUser(int spuserId, int siteId)
         {
-            bool isSuccess = _serviceClient.DeleteSharePointUser(spuserId, siteId);
+            bool isSuccess = _serviceClient.DeleteSharePointUser(spuserId, siteId).IsSuccess;
             if (isSuccess)
             {
                 return Json(new { status = Constants.SuccessStatus, message = Messages.SharePointUserDeletedMsg }, JsonRequestBehavior.AllowGet);
@@ -128,8 +136,8 @@ namespace BRARENEX.Web.Controllers
         {
             SharePointUserChangePasswordModel model = new SharePointUserChangePasswordModel();
             model.CheckPasswordWithActiveDirectory = _serviceClient.GetOrganization().EnableActiveDirectorySynchronization.GetValueOrDefault();
-            UserModel userModel = _serviceClient.GetSharePointUserById(spuserId, siteId);
-            model.Username = userModel.UserName;
+            SharePointUserModel userModel = _serviceClient.GetUserDetail(spuserId, siteId);
+            model.UserName = userModel.UserName;
             model.SPUserId = userModel.SPUserId;
             model.SiteId = userModel.SiteId;
             return View("_ChangePassword", model);
@@ -168,7 +176,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveSharePointRoles(SharePointRoleListModel model)
         {
-            if (_serviceClient.UpdateSharePointUserRoles(model))
+            if (_serviceClient.SaveSharePointRoles(model).IsSuccess)
             {
                 return Json(new { status = Constants.SuccessStatus, message = Messages.SharePointRolesSavedMsg }, JsonRequestBehavior.AllowGet);
             }
@@ -184,7 +192,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult UpdateGeneralProfile(SharePointGeneralProfileModel model)
         {
-            if (_serviceClient.UpdateSharePointGeneralProfile(model))
+            if (_serviceClient.UpdateGeneralProfile(model).IsSuccess)
             {
                 return Json(new { status = Constants.SuccessStatus, message = Messages.SharePointUserUpdatedMsg }, JsonRequestBehavior.AllowGet);
             }
@@ -207,7 +215,7 @@ namespace BRARENEX.Web.Controllers
                 TempData["NotificationMessage"] = Messages.SharePointFeatureNotEquippedMsg;
                 TempData["alertType"] = Constants.ErrorAlert;
             }
-            MtMailboxProxyResult licResult = _serviceClient.LicenseCheck(model.UserModel.AccountName, string.Empty, (int)Enums.Features.SharePointMembersLicense);
+            MtMailboxProxyResult licResult = _serviceClient.LicenseCheck(model.UserLogin, string.Empty, (int)Enums.Features.SharePointMembersLicense);
             bool licValidation = false;
             int diffDays = 0;
             bool isTrailAccount = false;
@@ -238,7 +246,7 @@ namespace BRARENEX.Web.Controllers
                     isTrailAccount = true;
                 }
             }
-            bool CheckUserLicIsValid = _serviceClient.LicenseCheck(model.UserModel.UserName);
+            bool CheckUserLicIsValid = _serviceClient.LicenseCheck(model.UserName);
             ViewBag.SharePointMemberDaysLeft = diffDays;
             ViewBag.SharePointMemberLicenseStatus = licValidation;
             ViewBag.IsTrailAccount = isTrailAccount;
@@ -254,7 +262,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.Browse)]
         public ActionResult GetSharePointExistingUsers(int siteId)
         {
-            return View("_SharePointExistingUsersList", _serviceClient.GetSharePointExistingUsers(siteId).Items);
+            return View("_SharePointExistingUsersList", _serviceClient.GetSharePointExistingUsers(siteId).Users);
         }
 
         /// <summary>

@@ -51,5 +51,11 @@ namespace BRARENEX.Web.Models.Organizations
         /// </summary>
         [JsonProperty("OrganizationMSOLId")]
         public string MSOLId { get; set; }
+
+        /// <summary>
+        /// Whether the organization's users are synchronized with its Active Directory (none
+        /// when the back end does not say).
+        /// </summary>
+        public bool? EnableActiveDirectorySynchronization { get; set; }
     }
 }

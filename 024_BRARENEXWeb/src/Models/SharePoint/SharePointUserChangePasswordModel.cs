@@ -15,6 +15,12 @@ namespace BRARENEX.Web.Models.SharePoint
 
         public string UserName { get; set; }
 
+        /// <summary>
+        /// Whether the organization's directory is synchronized, so that its password policy
+        /// judges the new password too.
+        /// </summary>
+        public bool CheckPasswordWithActiveDirectory { get; set; }
+
         [LocalizedRequired("add-user", "JS2")]
         [UIHint("Password")]
         public string Password { get; set; }

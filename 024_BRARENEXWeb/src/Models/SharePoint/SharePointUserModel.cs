@@ -73,5 +73,15 @@ namespace BRARENEX.Web.Models.SharePoint
         public List<string> SelectedRoles { get; set; }
         public int SiteId { get; set; }
         public string SystemErrorMessage { get; set; }
+
+        /// <summary>
+        /// The domain of the site's users' logins (the site's domain), shown after the user name.
+        /// </summary>
+        public string DomainName { get; set; }
+
+        /// <summary>
+        /// The languages the panel offers, to choose the user's from.
+        /// </summary>
+        public IEnumerable<System.Web.Mvc.SelectListItem> LanguageOptions { get; set; }
     }
 }

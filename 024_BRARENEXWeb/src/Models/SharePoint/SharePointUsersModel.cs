@@ -14,6 +14,7 @@ namespace BRARENEX.Web.Models.SharePoint
         public string SystemName { get; set; }
         public int OrganizationId { get; set; }
         public string UserName { get; set; }
+        public string OrganizationName { get; set; }
     }
     
     public class SharePointUsersModel : PaginationModel
