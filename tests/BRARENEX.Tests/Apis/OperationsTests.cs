@@ -98,6 +98,11 @@ namespace BRARENEX.Tests.Apis
                     Assert.False((bool)detail["IsValid"]);
                     Assert.Contains("ABCD-EFGH", licenceService.Requests[0]);
                     await server.Send(HttpMethod.Get, "license/99999", SupportApi.Admin, expected: HttpStatusCode.NotFound);
+
+                    // a user's licensed feature (the SharePoint users' licence check) is refused likewise
+                    var check = await server.Send(HttpMethod.Post, "license/check", SupportApi.Admin, new JObject { ["RoleName"] = "SharePointMembersLicense", ["ResourceName"] = "ann@contoso.example", ["ResourceCount"] = 1 });
+                    Assert.Equal("LicenseRefused", (string)check["ErrorCode"]);
+                    Assert.Contains(licenceService.Requests, r => r.StartsWith("check") && r.Contains("ann@contoso.example"));
                 }
             }
             finally

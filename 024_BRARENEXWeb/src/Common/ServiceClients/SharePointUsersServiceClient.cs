@@ -236,8 +236,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public MtMailboxProxyResult LicenseCheck(string accountName, string mailboxName, int feature)
         {
-            var answer = Answer(GetResponse(ApiRoutes.SharePointUsers.CheckLicense, new { RoleName = ((Features)feature).ToString(), ResourceName = accountName, ResourceCount = 1 }));
-            var valid = (bool?)answer?["IsSuccess"] == true;
+            // as the licence's other answers: granted when answered 200 with no error code
+            var response = GetResponse(ApiRoutes.SharePointUsers.CheckLicense, new { RoleName = ((Features)feature).ToString(), ResourceName = accountName, ResourceCount = 1 });
+            var answer = Answer(response);
+            var valid = response.IsSuccessStatusCode && answer != null && string.IsNullOrEmpty((string)answer["ErrorCode"]);
             return new MtMailboxProxyResult { ResultCode = (int)(valid ? LicenseResult.ValidLicense : LicenseResult.LicenseExpired) };
         }
 
