@@ -58,6 +58,9 @@ namespace BRARENEX.Workflow.Apis
                 .AsSelf()
                 .AsImplementedInterfaces();
 
+            // the response queues' transaction, with the licence and endpoints its properties ask for
+            builder.RegisterType<Transactions.SkypeQueueTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);
 

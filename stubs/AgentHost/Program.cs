@@ -121,6 +121,10 @@ namespace BRARENEX.Stubs.AgentHost
                 ConfigurationManager.AppSettings["AzureRegions"], ConfigurationManager.AppSettings["AzureImages"]).Start();
             Console.WriteLine("Microsoft Azure stand-in on " + azureServiceAddress);
 
+            string schedulerAddress = ConfigurationManager.AppSettings["AmazonSchedulerAddress"] ?? "http://127.0.0.1:8102/";
+            new BRARENEX.Stubs.AmazonScheduler.AmazonSchedulerStandIn(schedulerAddress).Start();
+            Console.WriteLine("Amazon EventBridge Scheduler stand-in on " + schedulerAddress);
+
             Thread.Sleep(Timeout.Infinite);
         }
 

@@ -1,5 +1,5 @@
 // Stand-in for the vendor's licence service: the HTTP service the back end's LicenseTransaction posts a server's
-// licence requests to (set-key, activate, deactivate, detail, check, upgrade, a pool's service, an organization's activity licence, a mail server type's limit of mail domains, or a user's module entitlements; a JSON body naming the server, pool, organization or user). It
+// licence requests to (set-key, activate, deactivate, detail, check, upgrade, a pool's service, an organization's activity licence, a mail server type's limit of mail domains, a user's module entitlements, or a product's Skype response queue tag made, renamed or removed; a JSON body naming the server, pool, organization, user or queue). It
 // keeps every request it receives in memory and grants nothing: it refuses every request, answering the licence
 // as not valid with the action refused. The licence check stays in force.
 using System;

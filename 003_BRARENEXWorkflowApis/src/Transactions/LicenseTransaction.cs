@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.Net;
 using System.Net.Http;
 using System.Collections.Generic;
 using System.Text;
@@ -63,6 +64,33 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public LicenseDto GetActivityLicense(int organizationId)
         {
             return Ask<LicenseDto>("activity", new { OrganizationId = organizationId });
+        }
+
+        public TagDto CreateSkypeQueueTag(TagDto tag)
+        {
+            return Refused(Ask<TagDto>("skype-queue-tag", tag));
+        }
+
+        public TagDto DeleteSkypeQueueTag(TagDto tag)
+        {
+            return Refused(Ask<TagDto>("skype-queue-tag-delete", tag));
+        }
+
+        public TagDto UpdateTag(UpdateSkypeQueueTag tag)
+        {
+            return Refused(Ask<TagDto>("skype-queue-tag-update", tag));
+        }
+
+        /// <summary>
+        /// An answer that is not a success carries its refusal as its Error.
+        /// </summary>
+        private static TagDto Refused(TagDto answer)
+        {
+            if (!answer.IsSuccess && answer.Error == null)
+            {
+                answer.Error = new ErrorDto { Status = HttpStatusCode.Forbidden, Code = answer.ErrorCode, Message = answer.ErrorDesc };
+            }
+            return answer;
         }
 
         /// <summary>

@@ -3,16 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
 using BRARENEX.DAL.Core;
-using BRARENEX.Provisioning.Endpoints.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Skype;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.DAL;
-using BRARENEX.Workflow.Models;
 using System;
 using BRARENEX.Workflow.Apis.Models.Amazon.Requests;
+using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Models.License;
 using BRARENEX.Workflow.Amazon;
-using BRARENEX.Workflow.Amazon.Interfaces;
 using Newtonsoft.Json;
 using System.Net;
 
@@ -37,11 +35,40 @@ namespace BRARENEX.Workflow.Apis.Transactions
             set { _endpoints = value; }
         }
 
+        #region Product and caller
+
+        private static readonly NLog.ILogger log = NLog.LogManager.GetCurrentClassLogger();
+
+        private ProductDto _product;
+
+        /// <summary>
+        /// The licensed product this back end is: its queues' names are unique within it, and the licence
+        /// service tags them and their schedulers under its code and subscription.
+        /// </summary>
+        public ProductDto Product
+        {
+            get { return _product ?? (_product = ProductDto.FromSettings()); }
+        }
+
+        public string ProductCode => Product.Code;
+
+        public string SubscriptionRefNumber => Product.SubscriptionRefNumber;
+
+        /// <summary>
+        /// The user the request is made by (the token's user).
+        /// </summary>
+        public LoggedInUserDto LoggedInUser => new LoggedInUserDto
+        {
+            UserId = System.Threading.Thread.CurrentPrincipal?.Identity == null ? 0 : Attributes.Filters.IdentityExtensions.GetUserId<int>(System.Threading.Thread.CurrentPrincipal.Identity)
+        };
+
+        #endregion
+
         public SkypeQueueDto AddResponseQueue(SkypeQueueDto skypeQueueDto)
         {
             using (var scope = new UnitOfWorkScope())
             {
-                if (scope.SkypeQueueRepository.SameQueueNameExists(skypeQueueDto.SkypeQueueName, this.Product.Id))
+                if (scope.SkypeQueueRepository.SameQueueNameExists(skypeQueueDto.ResponseQueueName, this.Product.Id))
                 {
                     return new SkypeQueueDto
                     {
@@ -61,7 +88,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var objTag = new TagDto
                 {
                     ProductTag = this.ProductCode,
-                    QueueTag = skypeQueueDto.SkypeQueueName
+                    QueueTag = skypeQueueDto.ResponseQueueName
                 };
 
                 var createQueue = _license.CreateSkypeQueueTag(objTag);
@@ -82,9 +109,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 skypeQueue.QueueId = createQueue.Id;
                 skypeQueue.ProductId = this.Product.Id;
-                skypeQueue.SkypeQueueName = skypeQueueDto.SkypeQueueName;
+                skypeQueue.ResponseQueueName = skypeQueueDto.ResponseQueueName;
                 skypeQueue.Created = DateTime.UtcNow;
-                skypeQueue.CreatedBy = this.LoggedInUser.UserId;
+                skypeQueue.AddedBy = this.LoggedInUser.UserId;
 
                 scope.SaveChanges();
 
@@ -96,7 +123,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var scheduler = new AddSchedulerRequestDto
                     {
                         QueueId = skypeQueue.QueueId.ToString(),
-                        QueueName = skypeQueue.SkypeQueueName,
+                        QueueName = skypeQueue.ResponseQueueName,
                         ProductCode = this.ProductCode,
                         SubscriptionRefNumber = this.Product.SubscriptionRefNumber
                     };
@@ -107,7 +134,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     AwsQueueManager.CreateQueueScheduler(queueScheduler);
 
-                    skypeQueueEndpointMapped.SkypeQueueId = skypeQueue.Id;
+                    skypeQueueEndpointMapped.SkypeQueueId = skypeQueue.ResponseQueueId;
                     skypeQueueEndpointMapped.EndpointId = sockQueueEndpointMap.EndpointId ?? default(int);
                     skypeQueueEndpointMapped.AssignmentPriority = sockQueueEndpointMap.AssignmentPriority;
                     skypeQueueEndpointMapped.IsActive = true;
@@ -139,11 +166,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     sortedSkypeQueues = scope.SkypeQueueRepository.SortSkypeQueues(skypeQueues.Result, searchDetails).ToList();
                 }
 
-                skypeQueueList.Result = sortedSkypeQueues.ToListOfSkypeQueueDto();
+                skypeQueueList.SkypeQueues = sortedSkypeQueues.ToListOfSkypeQueueDto();
 
-                foreach (var skypeQueue in skypeQueueList.Result)
+                foreach (var skypeQueue in skypeQueueList.SkypeQueues)
                 {
-                    var skypeQueueEndpointMap = scope.SkypeQueueEndpointMapRepository.GetListOfSkypeQueueHavingStatusIsActive(skypeQueue.SkypeQueueId, this.Product.Id);
+                    var skypeQueueEndpointMap = scope.SkypeQueueEndpointMapRepository.GetListOfSkypeQueueHavingStatusIsActive(skypeQueue.ResponseQueueId, this.Product.Id);
                     foreach (var sockQueueEndpoint in skypeQueueEndpointMap)
                     {
                         var endpoints = _endpoints.GetEndpointByNumberAndCode(sockQueueEndpoint.EndpointCode, this.Product.Code);
@@ -171,7 +198,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 var skypeQueue = getQueueDetails.ToSkypeQueueDto();
 
-                var skypeQueueEndpointMap = scope.SkypeQueueEndpointMapRepository.GetListOfSkypeQueueHavingStatusIsActive(skypeQueue.SkypeQueueId, this.Product.Id);
+                var skypeQueueEndpointMap = scope.SkypeQueueEndpointMapRepository.GetListOfSkypeQueueHavingStatusIsActive(skypeQueue.ResponseQueueId, this.Product.Id);
                 foreach (var sockQueueEndpoint in skypeQueueEndpointMap)
                 {
                     var endpoints = _endpoints.GetEndpointByNumberAndCode(sockQueueEndpoint.EndpointCode, this.Product.Code);
@@ -192,7 +219,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = new UnitOfWorkScope())
             {
-                var deleted = scope.SkypeQueueRepository.Delete(deleteSkypeQueue.SkypeQueueId);
+                var deleted = scope.SkypeQueueRepository.Delete(deleteSkypeQueue.ResponseQueueId);
 
                 if (deleted)
                 {
@@ -210,7 +237,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var queueScheduler = new QueueScheduler
                     {
                         QueueId = deleteSkypeQueue.QueueId,
-                        QueueName = "arn:aws:sqs:" + Constants.AWS_REGION + ":" + Constants.AWS_ACCOUNT_ID + ":" + deleteSkypeQueue.SkypeQueueName,
+                        QueueName = "arn:aws:sqs:" + AwsQueueManager.AWS_REGION + ":" + AwsQueueManager.AWS_ACCOUNT_ID + ":" + deleteSkypeQueue.SkypeQueueName,
                         ProductCode = this.ProductCode,
                         SubscriptionRefNumber = this.Product.SubscriptionRefNumber
                     };
@@ -280,11 +307,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var result = scope.SkypeQueueRepository.ListSkypeQueues(new SkypeQueueSearchDto
                 {
-                    SearchTerm = skypeQueueDto.SkypeQueueName
+                    ResponseQueueName = skypeQueueDto.ResponseQueueName
 
                 }, this.SubscriptionRefNumber);
 
-                if (result.Result.Any() && result.Result.First().Id != skypeQueueDto.SkypeQueueId)
+                if (result.Result.Any() && result.Result.First().ResponseQueueId != skypeQueueDto.ResponseQueueId)
                 {
                     return new StatusDto
                     {
@@ -298,20 +325,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     };
 
                 }
-                var existingQueues = scope.SkypeQueueRepository.Get(skypeQueueDto.SkypeQueueId);
+                var existingQueues = scope.SkypeQueueRepository.Get(skypeQueueDto.ResponseQueueId);
 
-                var oldQueueName = existingQueues.SkypeQueueName;
+                var oldQueueName = existingQueues.ResponseQueueName;
 
-                existingQueues.SkypeQueueName = skypeQueueDto.SkypeQueueName;
+                existingQueues.ResponseQueueName = skypeQueueDto.ResponseQueueName;
                 existingQueues.Updated = DateTime.UtcNow;
-                existingQueues.UpdatedBy = this.LoggedInUser.UserId;
+                existingQueues.ModifiedBy = this.LoggedInUser.UserId;
 
                 scope.SaveChanges();
 
                 var updateQueue = _license.UpdateTag(new UpdateSkypeQueueTag
                 {
                     OldQueue = oldQueueName,
-                    Queue = skypeQueueDto.SkypeQueueName,
+                    Queue = skypeQueueDto.ResponseQueueName,
                     UpdatedBy = this.LoggedInUser.UserId
                 });
 
@@ -339,7 +366,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var queueScheduler = new QueueScheduler
                 {
                     QueueId = existingQueues.QueueId.ToString(),
-                    QueueName = skypeQueueDto.SkypeQueueName,
+                    QueueName = skypeQueueDto.ResponseQueueName,
                     RefubishedQueue = oldQueueName,
                     ProductCode = this.ProductCode,
                     SubscriptionRefNumber = this.Product.SubscriptionRefNumber

@@ -81,5 +81,12 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         public bool HasErrors { get; set; }
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public object ReturnedObject { get; set; }
+        /// <summary>
+        /// Why the request was refused (none on a success), and when the entity was last changed.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public ErrorDto Error { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public System.DateTime? LastUpdatedDate { get; set; }
     }
 }

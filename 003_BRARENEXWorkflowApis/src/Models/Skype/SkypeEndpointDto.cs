@@ -21,6 +21,11 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public int SortOrder { get; set; }
         public string SortField { get; set; }
         public int ServerId { get; set; }
+
+        /// <summary>
+        /// The address the endpoint is called at (user name @ SIP domain).
+        /// </summary>
+        public string Number { get; set; }
     }
 
     public class EndpointDeleteDto

@@ -9,6 +9,15 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public int ResponseQueueId { get; set; }
 
         /// <summary>
+        /// The queue's name and tag id (its scheduler's), and the endpoints that took its calls.
+        /// </summary>
+        public string SkypeQueueName { get; set; }
+
+        public string QueueId { get; set; }
+
+        public System.Collections.Generic.IList<SkypeQueueEndpointMapDto> SkypeQueueEndpointMaps { get; set; }
+
+        /// <summary>
         /// Not serialized, so the server must set who performed the delete.
         /// </summary>
         [IgnoreDataMember]

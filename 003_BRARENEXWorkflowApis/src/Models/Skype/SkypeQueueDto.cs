@@ -230,6 +230,30 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         }  
         
         /// <summary>
+        /// The endpoints that take the queue's calls, and the highest priority among them.
+        /// </summary>
+        public IList<SkypeQueueEndpointMapDto> SkypeQueueEndpointMaps
+        {
+            get;
+            set;
+        }
+
+        public int AssignmentPriority
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// The id of the queue's tag at the licence service (its scheduler's name).
+        /// </summary>
+        public int QueueId
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
         /// Kept out of the payload and used only on the server side.
         /// </summary>
         [IgnoreDataMember]

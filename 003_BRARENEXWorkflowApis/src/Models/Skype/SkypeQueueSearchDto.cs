@@ -15,6 +15,11 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
 
         public int OrganizationId { get; set; }
 
+        /// <summary>
+        /// The direction of SortBy (asc or desc).
+        /// </summary>
+        public string SortDirection { get; set; }
+
         public int OwnerId
         {
             get;

@@ -38,5 +38,15 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         LicenseDto GetActivityLicense(int organizationId);
 
+        /// <summary>
+        /// The licence service's tags of a product's Skype response queues: made (the answer carries the tag's
+        /// Id), removed and renamed; a refusal is answered with its Error.
+        /// </summary>
+        TagDto CreateSkypeQueueTag(TagDto tag);
+
+        TagDto DeleteSkypeQueueTag(TagDto tag);
+
+        TagDto UpdateTag(UpdateSkypeQueueTag tag);
+
     }
 }
