@@ -1,10 +1,11 @@
 using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Common.Enums;
-using BRARENEX.Web.Common.GridModel;
-using BRARENEX.Web.Common.ExchangeServer;
-using BRARENEX.Web.Common.Resources;
+using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Exchange;
+using BRARENEX.Web.Models.Organizations;
+using BRARENEX.Web.Models.Roles;
 using BRARENEX.Web.Models.Setting;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
@@ -12,14 +13,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
+using System.Web.WebPages;
 
 namespace BRARENEX.Web.Controllers
 {
+    using ActionType = BRARENEX.Web.Models.Skype.SkypeCallActionType;
+
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
     public class SkypeResponseQueuesController : BaseController
     {
         private readonly SkypeResponseQueuesServiceClient _skypeResponseQueuesServiceClient;
-        public SkypeResponseQueuesController() { }
+        public SkypeResponseQueuesController() { _skypeResponseQueuesServiceClient = new SkypeResponseQueuesServiceClient(); }
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index(int organizationId, string organizationName)
         {
@@ -43,7 +47,7 @@ namespace BRARENEX.Web.Controllers
             result = responseQueues.ToJQueryDataTableResult(searchModel.DataTableObjectModel.JQueryDataTableParamModel, totalRecords, totalDisplayed, totalDisplayed == 0, BusinessConstants.LibraryGeneralMessages.NoRecordsExists);
 
             RoleModel role = new RoleModel();
-            role.RoleName = (HttpContext.Request.Cookies[BusinessConstants.role] != null) ? StringCipher.Decrypt(HttpContext.Request.Cookies[BusinessConstants.role].Value, BusinessConstants.EncryptionPassPhrase) : "";
+            role.SystemName = (HttpContext.Request.Cookies[BusinessConstants.role] != null) ? StringCipher.Decrypt(HttpContext.Request.Cookies[BusinessConstants.role].Value, BusinessConstants.EncryptionPassPhrase) : "";
             ViewBag.Roles = role;
             return PartialView(BusinessConstants.SkypeQueue.SkypeResponseGroupGridPartialViewPath, result);
         }
@@ -110,23 +114,23 @@ namespace BRARENEX.Web.Controllers
                         out var totalRecords, conditionList).FirstOrDefault();
                     if (queue != null)
                     {
-                        queue.DisplayName = model.DisplayName;
+                        queue.DisplayName = model.ResponseQueueName;
                         queue.OrganizationId = model.OrganizationId;
                         queue.ModifiedBy = CurrentUserId;
                         queue.AgentAlertTime = model.AgentAlertTime;
                         queue.LanguageId = model.LanguageId;
-                        queue.TimeoutThreshold = model.TimeoutThreshold;
+                        queue.TimeoutThreshold = model.TimeoutPeriod;
                         queue.EncodingCodeId = model.EncodingCodeId;
                         queue.OverflowActionParam = model.OverflowActionParam;
-                        queue.OverflowActionTarget = model.OverflowActionTarget;
+                        queue.OverflowActionTarget = model.OverflowAddress;
                         queue.OverflowText = model.OverflowText;
-                        queue.OverflowThreshold = model.OverflowThreshold;
-                        queue.OverflowThresholdAction = model.OverflowActionId;
+                        queue.OverflowThreshold = model.MaximumCalls;
+                        queue.OverflowThresholdAction = model.OverflowAction;
                         queue.ServiceLevelPercentage = model.ServiceLevelPercentage;
                         queue.ServiceLevelThreshold = model.ServiceLevelThreshold;
                         queue.TimeoutActionParam = model.TimeoutActionParam;
-                        queue.TimeoutActionTarget = model.TimeoutActionTarget;
-                        queue.TimeoutActionType = model.TimeoutActionTypeId;
+                        queue.TimeoutActionTarget = model.TimeoutAddress;
+                        queue.TimeoutActionType = model.TimeoutAction;
                         queue.TimeoutText = model.TimeoutText;
                         queue.PopulateAddModel();
                         _skypeResponseQueuesServiceClient.UpdateQueue(queue);
@@ -152,7 +156,7 @@ namespace BRARENEX.Web.Controllers
                 organizationmodel.Organizations = Session[BusinessConstants.OrganizationsDataSource] as List<OrganizationModel>;
                 model.OrganizationDataSource = organizationmodel.Organizations;
 
-                string conditionLists = " and QueueId == " + model.QueueId + " and OrganizationId="+model.OrganizationId;
+                string conditionLists = " and QueueId == " + model.ResponseQueueId + " and OrganizationId="+model.OrganizationId;
                 Queue queueDetail = _skypeResponseQueuesServiceClient.ListQueue(0, 1, BusinessConstants.SortOrder.Ascending,
                   "OrganizationId", out totalDisplayed, out totalRows, conditionLists).FirstOrDefault();
                 model.PopulateViewModel(queueDetail);

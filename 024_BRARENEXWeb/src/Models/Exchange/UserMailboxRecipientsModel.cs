@@ -97,5 +97,39 @@ namespace BRARENEX.Web.Models.Exchange
     
         /// <summary>The change (DistributionListEvents) the recipients are picked for.</summary>
         public int ActionId { get; set; }
+
+        public UserMailboxRecipientsModel()
+        {
+            DataTableObjectModel = new BRARENEX.Web.Models.Shared.DataTableObjectModel();
+        }
+
+        /// <summary>
+        /// A picker of the form formId.
+        /// </summary>
+        public UserMailboxRecipientsModel(string formId) : this()
+        {
+            FormId = formId;
+        }
+
+        /// <summary>
+        /// The picker of the response group's members, on its users' tab.
+        /// </summary>
+        public void PopulateViewModel(int responseGroupId)
+        {
+            ResponseGroupId = responseGroupId;
+            IsUserTab = 1;
+        }
+
+        /// <summary>
+        /// The grid's request, the response group whose members are picked, the tab (1 users, 2 locations) and
+        /// the form the picked recipients go to.
+        /// </summary>
+        public BRARENEX.Web.Models.Shared.DataTableObjectModel DataTableObjectModel { get; set; }
+
+        public int ResponseGroupId { get; set; }
+
+        public int IsUserTab { get; set; }
+
+        public string FormId { get; set; }
     }
 }

@@ -10,6 +10,11 @@ namespace BRARENEX.Web.Models.Organizations
     {
         public int OrganizationId { get; set; }
 
+        /// <summary>
+        /// The organizations a page offers to pick from.
+        /// </summary>
+        public System.Collections.Generic.List<OrganizationModel> Organizations { get; set; }
+
         public string SystemName { get; set; }
 
         public string MailboxDatabaseName { get; set; }

@@ -16,7 +16,33 @@ namespace BRARENEX.Web.Models.Setting
         /// allow up to 200 characters.
         /// </summary>
         public int DisplayIndex { get; set; }
+
+        /// <summary>
+        /// The kind of the items (TypeItem.TypeId) a drop-down is filled with, the items, and who made and last
+        /// changed the list.
+        /// </summary>
+        public int TypeId { get; set; }
+
+        public List<TypeItem> TypeItems { get; set; }
+
+        public int CreatedBy { get; set; }
+
+        public int ModifiedBy { get; set; }
     }
+    /// <summary>
+    /// One item of a kind (TypeId): its id and name, and whether it is deleted.
+    /// </summary>
+    public class TypeItem
+    {
+        public int TypeItemId { get; set; }
+
+        public int TypeId { get; set; }
+
+        public string TypeItemName { get; set; }
+
+        public bool IsDeleted { get; set; }
+    }
+
     public class TypeItemsModel:Shared.StatusModel
     {
         public IList<TypeItemModel> TypeItems { get; set; }

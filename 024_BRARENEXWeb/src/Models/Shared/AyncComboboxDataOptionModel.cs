@@ -9,6 +9,19 @@ namespace BRARENEX.Web.Models.Shared
     {
         public string DisplayName { get; set; }
 
+        /// <summary>
+        /// The options of a type item drop-down: one an item, its id the value.
+        /// </summary>
+        public System.Collections.Generic.List<AyncComboboxDataOptionModel> ToTypeItemsDataSource(Setting.TypeItemModel typeItems)
+        {
+            var options = new System.Collections.Generic.List<AyncComboboxDataOptionModel>();
+            foreach (var item in typeItems.TypeItems ?? new System.Collections.Generic.List<Setting.TypeItem>())
+            {
+                options.Add(new AyncComboboxDataOptionModel { Value = item.TypeItemId.ToString(), DisplayName = item.TypeItemName });
+            }
+            return options;
+        }
+
         public string Value { get; set; }
 
         /// <summary>

@@ -71,5 +71,83 @@ namespace BRARENEX.Web.Models.Skype
         public IList<string> RecipientsAddresses { get; set; }
         public IList<ExchangeRecipientModel> ExchangeRecipients { get; set; }
         public string ExistingRecipients { get; set; }
+
+        /// <summary>
+        /// A form that adds a queue or, when it names one (CallActionId), changes it; the organizations to pick from
+        /// and the one picked; the call actions offered.
+        /// </summary>
+        public bool IsAddMode { get; set; }
+
+        public List<OrganizationModel> OrganizationDataSource { get; set; }
+
+        public OrganizationModel Organization { get; set; }
+
+        public List<AyncComboboxDataOptionModel> CallActionTypeDataSource { get; set; }
+
+        /// <summary>
+        /// The queue's language and encoding, its service level (calls answered within ServiceLevelThreshold
+        /// seconds, ServiceLevelPercentage of them), and the parameters and texts of its timeout and overflow actions.
+        /// </summary>
+        public int LanguageId { get; set; }
+
+        public int EncodingCodeId { get; set; }
+
+        public int ServiceLevelPercentage { get; set; }
+
+        public int ServiceLevelThreshold { get; set; }
+
+        public string TimeoutActionParam { get; set; }
+
+        public string TimeoutText { get; set; }
+
+        public string OverflowActionParam { get; set; }
+
+        public string OverflowText { get; set; }
+
+        /// <summary>
+        /// The form shows the queue given (none: the form stays as it is).
+        /// </summary>
+        public void PopulateViewModel(Queue queue)
+        {
+            if (queue == null)
+            {
+                return;
+            }
+            ResponseQueueId = queue.QueueId;
+            ResponseQueueName = queue.DisplayName;
+            OrganizationId = queue.OrganizationId;
+            Description = queue.Description;
+            AgentAlertTime = queue.AgentAlertTime;
+            LanguageId = queue.LanguageId;
+            EncodingCodeId = queue.EncodingCodeId;
+            TimeoutPeriod = queue.TimeoutThreshold;
+            TimeoutAction = queue.TimeoutActionType;
+            TimeoutAddress = queue.TimeoutActionTarget;
+            TimeoutActionParam = queue.TimeoutActionParam;
+            TimeoutText = queue.TimeoutText;
+            MaximumCalls = queue.OverflowThreshold;
+            OverflowAction = queue.OverflowThresholdAction;
+            OverflowAddress = queue.OverflowActionTarget;
+            OverflowActionParam = queue.OverflowActionParam;
+            OverflowText = queue.OverflowText;
+            ServiceLevelPercentage = queue.ServiceLevelPercentage;
+            ServiceLevelThreshold = queue.ServiceLevelThreshold;
+        }
+
+        /// <summary>
+        /// A new queue takes the Skype defaults for what is not given: agents alerted for 20 seconds, and a queue
+        /// without a timeout waits the least period a queue takes (10 seconds).
+        /// </summary>
+        public void PopulateAddModel()
+        {
+            if (AgentAlertTime < 10)
+            {
+                AgentAlertTime = Queue.DefaultAgentAlertTime;
+            }
+            if (!EnableQueueTimeout && TimeoutPeriod < 10)
+            {
+                TimeoutPeriod = Queue.LeastTimeoutThreshold;
+            }
+        }
     }
 }

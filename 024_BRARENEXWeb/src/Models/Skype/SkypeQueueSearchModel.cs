@@ -11,5 +11,12 @@ namespace BRARENEX.Web.Models.Skype
         public string ResponseQueueName { get; set; }
         public int OrganizationId { get; set; }
         public int OwnerId { get; set; }
+
+        /// <summary>
+        /// The name searched for, and the grid's request.
+        /// </summary>
+        public string Name { get; set; }
+
+        public BRARENEX.Web.Models.Shared.DataTableObjectModel DataTableObjectModel { get; set; } = new BRARENEX.Web.Models.Shared.DataTableObjectModel();
     }
 }

@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using BRARENEX.Web.Controllers;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Skype;
+using Moq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Web
+{
+    /// <summary>
+    /// The panel's response queues of a Skype organization, through SkypeResponseQueuesServiceClient to a listener
+    /// standing in for the back end.
+    /// </summary>
+    public class SkypeResponseQueuesControllerTests
+    {
+        private const string BackEnd = "http://127.0.0.1:18582/";
+
+        [Fact]
+        public void The_organizations_queues_are_listed_an_add_refused_shows_the_reason_and_a_queue_is_edited_and_deleted()
+        {
+            var answers = new Dictionary<string, (int, string)>
+            {
+                ["GET /skype/queues"] = (200, "{\"SkypeQueues\":[{\"ResponseQueueId\":3,\"ResponseQueueName\":\"helpdesk\",\"OrganizationId\":7},{\"ResponseQueueId\":4,\"ResponseQueueName\":\"sales\",\"OrganizationId\":8}],\"TotalRecords\":2}"),
+                ["POST /skype/queues"] = (403, "{\"Error\":{\"Status\":403,\"Code\":\"LicenseRefused\",\"Message\":\"It can not be created.\",\"Fields\":\"TAG\"}}"),
+                ["PUT /skype/queues/3/properties"] = (200, "{\"Status\":\"Success\"}"),
+                ["DELETE /skype/queues/3"] = (200, "{\"Status\":\"Success\"}")
+            };
+            var requests = new List<string>();
+            JObject renamed = null;
+            PartialViewResult listed;
+            JsonResult refused, edited, deleted;
+            HttpContextBase refusedContext = Context("0");
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    for (var i = 0; i < 7; i++)
+                    {
+                        var context = listener.GetContext();
+                        var request = context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath;
+                        requests.Add(request);
+                        if (request.StartsWith("PUT"))
+                            renamed = JObject.Parse(new StreamReader(context.Request.InputStream).ReadToEnd());
+                        var answer = answers[request];
+                        var body = Encoding.UTF8.GetBytes(answer.Item2);
+                        context.Response.StatusCode = answer.Item1;
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                listed = Controller(Context("0")).ListSkypeResponseQueues(new SkypeQueueSearchModel { OrganizationId = 7 });
+                refused = (JsonResult)Controller(refusedContext).AddResponseQueue(new SkypeQueueModel { IsAddMode = true, OrganizationId = 7, ResponseQueueName = "helpdesk", Description = "First line" });
+                edited = (JsonResult)Controller(Context("3")).AddResponseQueue(new SkypeQueueModel { IsAddMode = true, OrganizationId = 7, ResponseQueueName = "support", Description = "First line" });
+                deleted = (JsonResult)Controller(Context("0")).DeleteSkypeQueue(3);
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(new[] { "GET /skype/queues", "GET /skype/queues", "POST /skype/queues", "GET /skype/queues", "PUT /skype/queues/3/properties", "GET /skype/queues", "DELETE /skype/queues/3" }, requests);
+            var rows = Assert.IsType<JQueryDataTableResult<SkypeQueueModel>>(listed.Model).aaData;
+            Assert.Equal("helpdesk", Assert.Single(rows).ResponseQueueName);
+            Assert.Equal(400, refusedContext.Response.StatusCode);
+            Assert.Equal("It can not be created. (TAG: LicenseRefused)", refused.Data);
+            Assert.Equal("support", (string)renamed["ResponseQueueName"]);
+            Assert.Equal(20, (int)renamed["AgentAlertTime"]);
+            Assert.True((bool)JObject.FromObject(edited.Data)["success"]);
+            Assert.Equal("success", deleted.Data);
+        }
+
+        /// <summary>
+        /// A request whose form names the queue changed (CallActionId), with no cookies and an empty session.
+        /// </summary>
+        private static HttpContextBase Context(string callActionId)
+        {
+            var http = new Mock<HttpContextBase> { DefaultValue = DefaultValue.Mock };
+            var request = new Mock<HttpRequestBase>();
+            request.SetupGet(r => r.Form).Returns(new NameValueCollection { ["CallActionId"] = callActionId });
+            request.SetupGet(r => r.Cookies).Returns(new HttpCookieCollection());
+            var response = new Mock<HttpResponseBase>();
+            response.SetupProperty(r => r.StatusCode, 200);
+            response.SetupProperty(r => r.StatusDescription);
+            http.SetupGet(h => h.Request).Returns(request.Object);
+            http.SetupGet(h => h.Response).Returns(response.Object);
+            http.SetupGet(h => h.Session).Returns(new Mock<HttpSessionStateBase>().Object);
+            return http.Object;
+        }
+
+        private static SkypeResponseQueuesController Controller(HttpContextBase http)
+        {
+            var controller = new SkypeResponseQueuesController();
+            controller.ControllerContext = new ControllerContext(new RequestContext(http, new RouteData()), controller);
+            return controller;
+        }
+    }
+}
