@@ -6,7 +6,7 @@ namespace BRARENEX.Common.Logging
     /// <summary>
     /// Gives every tier one shared NLog logger.
     /// </summary>
-    public static class LogHelper
+    public static partial class LogHelper
     {
         private static readonly Logger _logger = LogManager.GetLogger("BRARENEX");
 

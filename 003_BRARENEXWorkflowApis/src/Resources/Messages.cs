@@ -78,6 +78,8 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         public const string MailContactNotFound = "There is no such mail contact.";
 
+        public const string PublicFolderNotFound = "There is no such public folder.";
+
         public const string NotAnExchangeRole = "The server role is not an Exchange role.";
         public const string ReportNotFound = "The report was not found.";
 

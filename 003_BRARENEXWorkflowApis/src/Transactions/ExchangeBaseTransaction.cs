@@ -15,7 +15,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// Base of the Exchange recipient transactions: the organization a recipient belongs to, the
     /// Exchange server of its role, and the lookups they share.
     /// </summary>
-    public class ExchangeBaseTransaction : ServicesBaseTransaction
+    public partial class ExchangeBaseTransaction : ServicesBaseTransaction
     {
         /// <summary>
         /// The Exchange mail domain of that name the owner holds, or null.

@@ -12,6 +12,7 @@ using BRARENEX.Workflow.Apis.Models.Shared;
 using AutoMapper;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Common;
+using BRARENEX.Common.Logging;
 using System.Threading;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Common.Constants;
@@ -23,7 +24,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// Orchestrates public folder and shared mailbox requests, wrapping each base-class call in its
     /// own unit of work so database changes are saved only after that call returns.
     /// </summary>
-    public class ExchangePublicFolderTransaction : ExchangeBaseTransaction, IExchangePublicFolderTransaction
+    public partial class ExchangePublicFolderTransaction : ExchangeBaseTransaction, IExchangePublicFolderTransaction
     {
 			private ITriggersTransaction _triggers;
         public ITriggersTransaction Triggers
@@ -186,11 +187,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 while (shouldProcess)
                 {
                     ExchangePublicFoldersDto exch = PublicFolderTransaction.GetAllExchangePublicFolders(0, publicFolderDto.OutsideInEndpoint, exchPublicFolderSearchDto);
-                    if (exch != null && exch.PublicFolders != null && exch.PublicFolders.Count > 0)
+                    if (exch != null && exch.PFList != null && exch.PFList.Count > 0)
                     {
                         // Only the first returned folder is checked, so a different folder listed
                         // first keeps the loop going until the pass limit.
-                        ExchangePublicFolderDto pubfolder = (ExchangePublicFolderDto)exch.PublicFolders[0];
+                        ExchangePublicFolderDto pubfolder = (ExchangePublicFolderDto)exch.PFList[0];
                         if (pubfolder != null && string.Equals(pubfolder.DisplayName.ToUpper(), exchPublicFolderSearchDto.DisplayName.ToUpper(), StringComparison.OrdinalIgnoreCase))
                         {
                             if (pubfolder != null && pubfolder.MailNickName.ToUpper() == publicFolderDto.MailNickName.ToUpper())
@@ -591,7 +592,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 						{
 							LogHelper.LogInformation(string.Concat(resourceTypeId, "-Exch Shared mailbox-delete failed"), null, HCJsonSerialize.SerializeObject(deleteDto));
 							status.StatusId = (int)Status.Failed;
-							status.StatusDesc = "Delete Exch Shared mailbox pre-requisites failed";
+							status.StatusMessage = "Delete Exch Shared mailbox pre-requisites failed";
 							unitOfWorkScope.Dispose();
 							return status;
 						}
@@ -666,7 +667,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 					{
 						LogHelper.LogInformation(string.Concat(resourceTypeId, "-Exch public folder-delete failed"), null, HCJsonSerialize.SerializeObject(deleteDto));
 						status.StatusId = (int)Status.Failed;
-						status.StatusDesc = "Exch public folder app link not found";
+						status.StatusMessage = "Exch public folder app link not found";
 						unitOfWorkScope.Dispose();
 						return status;
 					}

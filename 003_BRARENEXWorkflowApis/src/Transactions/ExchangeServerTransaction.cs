@@ -17,7 +17,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// An agent that can't be reached throws ExchangeConnectionFailedException, one that fails the
     /// command ExchangeInvokeCommandException.
     /// </summary>
-    public class ExchangeServerTransaction : ExchangeBaseTransaction, IExchangeServerTransaction
+    public partial class ExchangeServerTransaction : ExchangeBaseTransaction, IExchangeServerTransaction
     {
         #region Public_Methods
 

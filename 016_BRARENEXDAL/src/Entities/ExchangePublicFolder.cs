@@ -18,6 +18,7 @@ namespace BRARENEX.DAL.Entities
 
         public int PublicFolderId { get; set; }
         public string PFName { get; set; }
+        public string DisplayName { get; set; }
         public string EmailID { get; set; }
         /// <summary>
         /// IsMailEnabled is a separate flag from EmailID, so neither value is derived from the

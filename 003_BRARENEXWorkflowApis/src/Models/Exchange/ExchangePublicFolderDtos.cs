@@ -85,6 +85,63 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
 
         public string OrganizationMSOLId { get; set; }
 
+        public string DisplayName { get; set; }
+
+        /// <summary>
+        /// The folder's mail nickname: its name.
+        /// </summary>
+        [IgnoreDataMember]
+        public string MailNickName { get => PFName; set => PFName = value; }
+
+        /// <summary>
+        /// The folder's id as the folder lists name it.
+        /// </summary>
+        [IgnoreDataMember]
+        public int Id { get => PublicFolderId; set => PublicFolderId = value; }
+
+        /// <summary>
+        /// The key of the validator the display name is checked with.
+        /// </summary>
+        public int FolderId { get; set; }
+
+        /// <summary>
+        /// The organization the request's resources belong to.
+        /// </summary>
+        [IgnoreDataMember]
+        public ResourceParametersDto ResourceParameters => new ResourceParametersDto { OrganizationId = OrganizationId };
+
+        /// <summary>
+        /// The workflow resource of the request (empty when it names none) and, for a shared
+        /// mailbox, the resource made for it.
+        /// </summary>
+        public System.Guid ResourceId { get; set; }
+        public System.Guid PublicFolderResourceId { get; set; }
+
+        /// <summary>
+        /// The folder's identity on its server.
+        /// </summary>
+        public string ExternalRecordId { get; set; }
+
+        /// <summary>
+        /// The tenant the folder belongs to (its organization), upper case, in the folder lists.
+        /// </summary>
+        public string TenantDomain { get; set; }
+
+        /// <summary>
+        /// Equal to OrganizationType.PublicFolder for a shared mailbox.
+        /// </summary>
+        public int Sid { get; set; }
+
+        public string Presentation { get; set; }
+
+        /// <summary>
+        /// The agent the request is sent to: its OutsideIn address as the request brings it, and
+        /// the endpoint and port the transaction finds.
+        /// </summary>
+        public string OutsideIn { get; set; }
+        public string OutsideInEndpoint { get; set; }
+        public int OutsideInEndpointPort { get; set; }
+
     } 
     #endregion
     #region EXCH2013-240
@@ -111,6 +168,8 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public string PFName { get; set; }
 
         public string EmailID { get; set; }
+
+        public string DisplayName { get; set; }
 
     }
     #endregion

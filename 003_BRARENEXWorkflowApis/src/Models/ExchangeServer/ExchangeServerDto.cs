@@ -16,6 +16,11 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         public string Edition { get; set; }
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string HostName { get; set; }
+
+        /// <summary>
+        /// The address the server's agent is reached at.
+        /// </summary>
+        public string OutsideIn { get; set; }
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public bool OutLookAnywhereEnabled { get; set; }
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]

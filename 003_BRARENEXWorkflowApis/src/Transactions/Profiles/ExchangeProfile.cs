@@ -7,13 +7,14 @@ using BRARENEX.Workflow.Apis.Models.Exchange;
 namespace BRARENEX.Workflow.Apis.Transactions.Profiles
 {
     /// <summary>
-    /// AutoMapper profile for mail server maps; Configure registers none, so nothing here is
-    /// available to map.
+    /// AutoMapper profile for mail server maps: the public folder transaction's workflow resources
+    /// to the DTOs it hands on.
     /// </summary>
     public class ExchangeProfile : Profile
     {
         public ExchangeProfile()
         {
+            CreateMap<ExchangePublicFolderTransaction.Resource, ExchangePublicFolderTransaction.ResourceDto>();
         }
     }
 }
