@@ -244,7 +244,8 @@ CREATE TABLE "exchangepublicfolder" (
     "modifiedby" integer NOT NULL DEFAULT 0,
     "deletedby" integer NOT NULL DEFAULT 0,
     "iso365publicfolder" boolean NOT NULL DEFAULT false,
-    "organizationmsolid" text
+    "organizationmsolid" text,
+    "resourceid" uuid NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000'
 );
 
 -- The workflow resources of the public folder transaction's requests (ExchangePublicFolderTransaction.Resource):
@@ -299,3 +300,13 @@ CREATE TABLE "psvalidator" (
 
 INSERT INTO "psvalidator" ("validatorname", "regularexpression", "replacecharacter")
 VALUES ('ExchangeFolderCreation', '^[^\\/]*$', '_');
+
+-- An organization's storage limit (GB) and its public folders' quota percentages of it (OrganizationPreferences).
+ALTER TABLE "organization" ADD COLUMN "storagelimit" integer NOT NULL DEFAULT 0;
+
+CREATE TABLE "organizationpreferences" (
+    "organizationid" integer PRIMARY KEY,
+    "exchpublicfolderquotawarning" integer,
+    "exchpublicfolderquotasend" integer,
+    "exchpublicfolderquotasendreceive" integer
+);

@@ -15,6 +15,7 @@ using BRARENEX.Common.Logging;
 using BRARENEX.Common.Helpers;
 using System.Linq.Expressions;
 using System.Linq;
+using ExchangePublicFolder = BRARENEX.DAL.Entities.ExchangePublicFolder;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -23,7 +24,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     /// </summary>
     [ValidateRights]
     [RoutePrefix("exchange/public-folders")]
-    public class ExchangePublicFolderController : BaseController
+    public partial class ExchangePublicFolderController : BaseController
     {
         readonly IUserPermissionsTransaction _userPermissionsTransaction;
         readonly IExchangeMailDomainTransaction _mailDomainTransaction;
@@ -111,7 +112,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             //Step-5: Get the Results from DB
             var results = _publicFolderTransaction.SearchPublicFolders(
                     searchDto.PageNumber.Value,
-                    searchDto.PageSize.Value,
+                    searchDto.PageSize,
                     whereClause,
                     orderByClause,
                     sortOrder);
@@ -146,7 +147,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage AddExchangePublicFolder(ExchangePublicFolderDto input)
         {
-            var organization = _organizationTransaction.TrackedQueryable.FirstOrDefault(qry => qry.OwnerId == ConditionalApiUserId && qry.OrganizationId == input.OrganizationId);
+            var organization = _organizationTransaction.TrackedQueryable.FirstOrDefault(qry => (ConditionalApiUserId == 0 || qry.OwnerId == ConditionalApiUserId) && qry.OrganizationId == input.OrganizationId);
             if (organization == null)
                 return Request.CreateResponse(HttpStatusCode.BadRequest);
             var organizationPreferences = organization.OrganizationPreferences;
@@ -158,7 +159,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             input.QuotaWarningThreshold = UnitConversionHelper.ToMegaBytes(organization.StorageLimit, Convert.ToInt32(quotaWarningPercent));
             input.QuotaSendingProhibited = UnitConversionHelper.ToMegaBytes(organization.StorageLimit, Convert.ToInt32(quotaSendPercent));
             input.QuotaReceivingProhibited = UnitConversionHelper.ToMegaBytes(organization.StorageLimit, Convert.ToInt32(quotaSendAndReceivePercent));
-            var results = _publicFolderTransaction.AddPublicFolder(BRARENEX.Workflow.AD.Model.ActiveDirectory.ExchangeTool.ExchangePublicFolderCommand.NewPublicFolder, input);
+            var results = _publicFolderTransaction.AddExchangePublicFolder(input);
 
             if (results != null)
             {
@@ -180,7 +181,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetExchangePublicFolderDetails(int publicFolderId)
         {
             var resDto = new ResultsDto();
-            var result = _publicFolderTransaction.GetPublicFolderDetail(publicFolderId);
+            var result = _publicFolderTransaction.GetExchangePublicFolderDetails(publicFolderId);
 
             resDto.Results = result;
             resDto.CrudOperationType = (int)CrudOperation.Listed;
@@ -218,10 +219,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
             queuedOperation = _queuedOperationTransaction.Log(queuedOperation);
 
             //Delete publicFolder
-            var res = _publicFolderTransaction.DeletePublicFolder(publicFolderId);
+            var res = _publicFolderTransaction.DeletePublicFolder(DeleteDtoOf(publicFolderId));
 
             //Step-3: Dispatch the Request for Execution
-            var apiRes = res.Result;
+            var apiRes = ResultOf(res);
 
             //Handle results based on response (this code is just for logging)
             var apiLog = new System.Text.StringBuilder();
@@ -304,7 +305,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateExchangePublicFolderGeneralProperties(int publicFolderId, ExchangePublicFolderGeneralPropertiesDto input)
         {
             var result = new ResultsDto();
-            var res = _publicFolderTransaction.UpdateExchPublicFolderGeneralProperties(input.ToEntity<ExchangePublicFolderGeneralPropertiesDto>(publicFolderId));
+            var res = _publicFolderTransaction.UpdatePublicFolderSettings(input.ToEntity<ExchangePublicFolderGeneralPropertiesDto>(publicFolderId));
             result.Results = res;
             return Request.CreateResponse(HttpStatusCode.OK, result);
         }
@@ -318,7 +319,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetExchangePublicFolderGeneralProperties(int publicFolderId)
         {
             var results = new ResultsDto();
-            var result = _publicFolderTransaction.GetPublicFolderGenerals(publicFolderId);
+            var result = _publicFolderTransaction.GetPublicFolderSettings(publicFolderId);
             if (result == null)
             {
                 return Request.CreateResponse(HttpStatusCode.NoContent);
@@ -339,7 +340,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateExchangePublicFolderAdvancedProperties(int publicFolderId, ExchangePublicFolderAdvancedPropertiesDto input)
         {
             var result = new ResultsDto();
-            var res = _publicFolderTransaction.UpdateExchPublicFolderAdvancedProperties(input.ToEntity<ExchangePublicFolderAdvancedPropertiesDto>(publicFolderId));
+            var res = _publicFolderTransaction.UpdatePublicFolderMailSettings(input.ToEntity<ExchangePublicFolderAdvancedPropertiesDto>(publicFolderId));
 
             result.Results = res;
             return Request.CreateResponse(HttpStatusCode.OK, result);
@@ -354,7 +355,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetExchangePublicFolderAdvancedProperties(int publicFolderId)
         {
             var results = new ResultsDto();
-            var result = _publicFolderTransaction.GetPublicFolderAdvancedProperties(publicFolderId);
+            var result = _publicFolderTransaction.GetPublicFolderMailSettings(publicFolderId);
             if (result == null)
             {
                 return Request.CreateResponse(HttpStatusCode.NoContent);
@@ -373,7 +374,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetExchangePublicFolderPermissions(int publicFolderId)
         {
             var results = new ResultsDto();
-            var res = _publicFolderTransaction.GetPublicFolderPermissions(publicFolderId);
+            var res = _publicFolderTransaction.GetPublicFolderClientPermission(publicFolderId);
             if (res == null)
             {
                 return Request.CreateResponse(HttpStatusCode.NoContent);
@@ -393,7 +394,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateExchangePublicFolderPermissions(int publicFolderId, UpdatePFClientPermission input)
         {
             var results = new ResultsDto();
-            var res = _publicFolderTransaction.UpdatePermissions(publicFolderId, input);
+            var res = _publicFolderTransaction.UpdatePublicFolderClientPermission(input.ToEntity<UpdatePFClientPermission>(publicFolderId));
             results.Results = res;
 
             return Request.CreateResponse(HttpStatusCode.OK, results);
@@ -411,7 +412,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage AddPublicFolderAcceptedSenders(int publicFolderId, ExchangeRecipientListDto input)
         {
-            return _publicFolderTransaction.AssignAcceptedSenders(publicFolderId, input.RecipientIds) ? Request.CreateResponse(HttpStatusCode.OK) : Request.CreateResponse(HttpStatusCode.PreconditionFailed);
+            return _publicFolderTransaction.AddPublicFolderAcceptedSenders(input.ToEntity<ExchangeRecipientListDto>(publicFolderId)).IsSuccess ? Request.CreateResponse(HttpStatusCode.OK) : Request.CreateResponse(HttpStatusCode.PreconditionFailed);
         }
 
         /// <summary>
@@ -425,7 +426,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetPublicFolderAcceptedSenders(int publicFolderId)
         {
             var results = new ResultsDto();
-            var res = _publicFolderTransaction.GetAcceptedSenders(publicFolderId);
+            var res = _publicFolderTransaction.GetPublicFolderAcceptedSenders(publicFolderId);
             results.Results = res;
             return Request.CreateResponse(HttpStatusCode.OK, results);
         }
@@ -442,7 +443,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage RemovePublicFolderAcceptedSenders(int publicFolderId, [FromBody]ExchangeRecipientListDto input)
         {
-            return _publicFolderTransaction.UnAssignAcceptedSenders(publicFolderId, input.RecipientIds) ? Request.CreateResponse(HttpStatusCode.OK) : Request.CreateResponse(HttpStatusCode.PreconditionFailed);
+            return _publicFolderTransaction.RemovePublicFolderAcceptedSenders(input.ToEntity<ExchangeRecipientListDto>(publicFolderId)).IsSuccess ? Request.CreateResponse(HttpStatusCode.OK) : Request.CreateResponse(HttpStatusCode.PreconditionFailed);
         }
 
         /// <summary>
@@ -457,7 +458,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage AddPublicFolderRejectedSenders(int publicFolderId, ExchangeRecipientListDto input)
         {
-            return _publicFolderTransaction.AssignRejectedSenders(publicFolderId, input.RecipientIds) ? Request.CreateResponse(HttpStatusCode.OK) : Request.CreateResponse(HttpStatusCode.PreconditionFailed);
+            return _publicFolderTransaction.AddPublicFolderRejectedSenders(input.ToEntity<ExchangeRecipientListDto>(publicFolderId)).IsSuccess ? Request.CreateResponse(HttpStatusCode.OK) : Request.CreateResponse(HttpStatusCode.PreconditionFailed);
         }
 
         /// <summary>
@@ -470,7 +471,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetPublicFolderRejectedSenders(int publicFolderId)
         {
             var results = new ResultsDto();
-            var res = _publicFolderTransaction.GetRejectedSenders(publicFolderId);
+            var res = _publicFolderTransaction.GetPublicFolderRejectedSenders(publicFolderId);
             results.Results = res;
             return Request.CreateResponse(HttpStatusCode.OK, results);
         }
@@ -487,7 +488,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage RemovePublicFolderRejectedSenders(int publicFolderId, [FromBody]ExchangeRecipientListDto mbxDet)
         {
-            return _publicFolderTransaction.UnAssignRejectedSenders(publicFolderId, mbxDet.RecipientIds) ? Request.CreateResponse(HttpStatusCode.OK) : Request.CreateResponse(HttpStatusCode.PreconditionFailed);
+            return _publicFolderTransaction.RemovePublicFolderRejectedSenders(mbxDet.ToEntity<ExchangeRecipientListDto>(publicFolderId)).IsSuccess ? Request.CreateResponse(HttpStatusCode.OK) : Request.CreateResponse(HttpStatusCode.PreconditionFailed);
         }
 
         /// <summary>
@@ -518,7 +519,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost]
         public HttpResponseMessage AddPublicFolderEmailAddresses(int publicFolderId, AddRecipientEmailAddressDto input)
         {
-            var res = _publicFolderTransaction.AddPublicFolderEmailAddresses(publicFolderId, input);
+            var res = _publicFolderTransaction.AddPublicFolderEmailAddress(input.ToEntity<AddRecipientEmailAddressDto>(publicFolderId)).IsSuccess ? input.EmailAddress : null;
             if (string.IsNullOrEmpty(res))
             {
                 return Request.CreateResponse(HttpStatusCode.BadRequest);
@@ -540,7 +541,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeletePublicFolderEmailAddresses(int publicFolderId, [FromUri]DeleteRecipientEmailAddressDto mbxDet)
         {
-            return _publicFolderTransaction.DeletePublicFolderEmailAddress(publicFolderId, mbxDet.EmailAddress) ? Request.CreateResponse(HttpStatusCode.OK) : Request.CreateResponse(HttpStatusCode.PreconditionFailed);
+            return _publicFolderTransaction.DeletePublicFolderEmailAddress(mbxDet.ToEntity<DeleteRecipientEmailAddressDto>(publicFolderId)).IsSuccess ? Request.CreateResponse(HttpStatusCode.OK) : Request.CreateResponse(HttpStatusCode.PreconditionFailed);
         }
 
         /// <summary>
@@ -554,7 +555,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetPublicFolderForwardingAddress(int publicFolderId)
         {
             var results = new ResultsDto();
-            var result = _publicFolderTransaction.GetPublicFolderForwardingAddress(publicFolderId);
+            var result = _publicFolderTransaction.GetPublicFolderForwardingAddresses(publicFolderId);
             if (result != null)
             {
                 results.Results = result;
@@ -611,7 +612,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.BadRequest);
             }
-            var IsForwardingAddrApplied = _publicFolderTransaction.SetPublicFolderForwardingAddress(publicFolderId, input.ForwardingAddress, AppConstants.PublicFolder.ForwardingAddressType.WorkflowUsers);
+            var IsForwardingAddrApplied = _publicFolderTransaction.UpdatePublicFolderForwardingAddresses(input.ToEntity<ExchangePublicFolderForwardingDto>(publicFolderId)).IsSuccess;
             results = IsForwardingAddrApplied ? "Forwarding address is applied" : "Forwarding failed";
             return Request.CreateResponse(HttpStatusCode.OK, new ResultsDto { Results = results });
 
@@ -630,10 +631,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage EnableDisablePublicFolder(int publicFolderId, ExchangePublicFolderEnableDisableDto pfDet)
         {
             var results = new ResultsDto();
-            var res = _publicFolderTransaction.EnableDisablePublicFolder(new ExchangePublicFolderEnableDisableDto
+            var res = EnableDisable(new ExchangePublicFolderEnableDisableDto
             {
                 PublicFolderId = publicFolderId,
-                IsEnabled = pfDet.IsEnabled
+                IsMailEnabled = pfDet.IsEnabled
             });
 
             results.Results = res;

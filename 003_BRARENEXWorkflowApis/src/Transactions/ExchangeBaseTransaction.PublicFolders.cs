@@ -59,6 +59,32 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     CResourceId = publicFolderDto.CResourceId,
                     AddedBy = publicFolderDto.ApiUserId
                 };
+                if (publicFolderDto.QuotaWarningThreshold > 0)
+                {
+                    exchange.UpdatePublicFolderSettings(pdto, new ExchAdvancePropertiesPDto
+                    {
+                        WarnAt = publicFolderDto.QuotaWarningThreshold,
+                        ProhibitSend = publicFolderDto.QuotaSendingProhibited,
+                        MailboxSize = publicFolderDto.QuotaReceivingProhibited
+                    });
+                }
+                if (publicFolderDto.ResourceId == Guid.Empty)
+                {
+                    // A request that names no workflow resource (the panel's): the folder's resource
+                    // and the app link it is deleted through are made here.
+                    publicFolderDto.ResourceId = Guid.NewGuid();
+                    ExchangePublicFolderTransaction.ResourceTransaction.AddUpdateResource(new ExchangePublicFolderTransaction.Resource
+                    {
+                        ResourceId = publicFolderDto.ResourceId, OrganizationId = organization.OrganizationId, Name = publicFolderDto.PFName, ExternalId = pdto.Path,
+                        ResourceTypeId = (int)ExchangePublicFolderTransaction.ResourceType.ExchangePF
+                    });
+                    ExchangePublicFolderTransaction.ResourceTransaction.AddUpdateResource(new ExchangePublicFolderTransaction.Resource
+                    {
+                        ResourceId = Guid.NewGuid(), ParentResourceId = publicFolderDto.ResourceId, OrganizationId = organization.OrganizationId, Name = publicFolderDto.PFName,
+                        ExternalId = pdto.Path, ResourceTypeId = (int)ExchangePublicFolderTransaction.ResourceType.ExchangePF
+                    });
+                }
+                folder.ResourceId = publicFolderDto.ResourceId;
                 scope.Repository<ExchangePublicFolder>().Add(folder);
                 scope.Commit();
                 var added = ToDto(folder);
@@ -451,6 +477,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 PublicFolderType = folder.PublicFolderType,
                 OwnerId = folder.OwnerId,
                 CResourceId = folder.CResourceId,
+                ResourceId = folder.ResourceId,
                 Identity = "\\" + folder.OrganizationName + "\\" + folder.PFName
             };
         }

@@ -12,7 +12,7 @@ namespace BRARENEX.DAL.Entities
     /// One mail public folder, tied to an organization and a mail domain, with its size, owner and
     /// audit user ids, plus paging and sorting settings for listing folders.
     /// </summary>
-    public class ExchangePublicFolder : BusinessBaseObject
+    public partial class ExchangePublicFolder : BusinessBaseObject
     {
         #region Properties
 

@@ -9,7 +9,7 @@ namespace BRARENEX.DAL.Entities
     /// <summary>
     /// Provides functions to create an Organization object.
     /// </summary>
-    public class Organization : BusinessBaseObject
+    public partial class Organization : BusinessBaseObject
     {
         /// <summary>
         /// Every field keeps its language default until a caller sets it: 0 for ids and totals,

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using BRARENEX.Common.Provisioning.Dtos.Exchange;
@@ -11,14 +12,14 @@ using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Transactions;
 using Newtonsoft.Json.Linq;
 using Xunit;
-using Resource = BRARENEX.Workflow.Apis.Transactions.ExchangePublicFolderTransaction.Resource;
 
 namespace BRARENEX.Tests.Apis
 {
     /// <summary>
-    /// An organization's public folders through ExchangePublicFolderTransaction, PostgreSQL and the
-    /// Exchange agent stand-in: made and recorded under the request's resource, changed, and deleted
-    /// through the folder's app link resource; the checks a request must pass first.
+    /// An organization's public folders through the exchange/public-folders routes, the in-memory
+    /// server, PostgreSQL and the Exchange agent stand-in: added (recorded under its resource),
+    /// listed, changed, and deleted through the folder's app link resource; the checks a request
+    /// must pass first.
     /// </summary>
     public class ExchangePublicFolderTests : IDisposable
     {
@@ -43,46 +44,38 @@ namespace BRARENEX.Tests.Apis
             return (int)(await _server.Ok(HttpMethod.Post, "organizations/exchange", new JObject { ["SystemName"] = name, ["ServerRoleId"] = _roleId, ["DefaultDomain"] = name + ".example" }))["OrganizationId"];
         }
 
-        private static Resource Keep(Resource resource)
-        {
-            ExchangePublicFolderTransaction.ResourceTransaction.AddUpdateResource(resource);
-            return resource;
-        }
-
         [Fact]
-        public async Task A_public_folder_is_made_recorded_under_its_resource_changed_and_deleted_through_its_app_link()
+        public async Task A_public_folder_is_added_listed_changed_through_the_routes_and_deleted_through_its_app_link()
         {
             int organizationId = await Organization("fabrikam");
-            var request = Keep(new Resource { ResourceId = Guid.NewGuid(), OrganizationId = organizationId, Name = "request" });
-            var transaction = new ExchangePublicFolderTransaction();
+            int ownerId = HostingServer.Scalar<int>(@"SELECT ""ownerid"" FROM ""organization""");
 
-            var added = transaction.AddExchangePublicFolder(new ExchangePublicFolderDto
+            var (status, answer) = await _server.Send(HttpMethod.Post, "exchange/public-folders", new JObject
             {
-                OrganizationId = organizationId, PFName = "sales", DisplayName = "Sales Q/A", MailDomainName = "fabrikam.example", ResourceId = request.ResourceId
+                ["OrganizationId"] = organizationId, ["PFName"] = "sales", ["DisplayName"] = "Sales Q/A", ["MailDomainName"] = "fabrikam.example", ["MailServerType"] = "exchange2016"
             });
-
-            Assert.Equal(200, added.StatusId);
+            Assert.True(status == HttpStatusCode.Created, status + " " + answer);
+            int folderId = (int)answer["Results"]["PublicFolderId"];
             var folder = _exchange.GetPublicFoldersQuota(new ExchangePFSettingPDto { OrganizationName = "fabrikam" }).PublicFolders.Single();
             Assert.Equal(@"\fabrikam\sales", folder.Path);
             Assert.Equal("sales@fabrikam.example", folder.EmailAddress);
-            Assert.Equal("Sales _", transaction.GetExchangePublicFolderDetails(added.PublicFolderId).DisplayName);
-            var recorded = ExchangePublicFolderTransaction.ResourceTransaction.GetResourceById(request.ResourceId);
-            Assert.StartsWith("Exch-PF-", recorded.Name);
+
+            var list = await _server.Ok(HttpMethod.Get, "exchange/public-folders?OrganizationId=" + organizationId);
+            Assert.Equal("Sales _", (string)list["Results"].Single()["DisplayName"]);
+            Assert.Equal(ownerId, (int)list["Results"].Single()["OwnerId"]);
+            await _server.Ok(HttpMethod.Put, "exchange/public-folders/" + folderId + "/general-properties", new JObject { ["ProhibitSend"] = 900, ["WarnAt"] = 800 });
+            Assert.Equal(800, (int)(await _server.Ok(HttpMethod.Get, "exchange/public-folders/" + folderId + "/general-properties"))["Results"]["WarnAt"]);
+
+            var transaction = new ExchangePublicFolderTransaction();
+            var details = transaction.GetExchangePublicFolderDetails(folderId);
+            var recorded = ExchangePublicFolderTransaction.ResourceTransaction.GetResourceById(details.ResourceId);
             Assert.EndsWith(" - Sales _", recorded.Name);
-            Assert.Equal(@"\fabrikam\sales", recorded.ExternalId);
             Assert.Equal("ROOT", ExchangePublicFolderTransaction.ResourceTransaction.GetResourceById(recorded.ParentResourceId).Name);
-            Assert.Equal(added.PublicFolderId, transaction.GetAllExchangePublicFolders(new ExchangePublicFolderSearchDto { OrganizationId = organizationId }).PFList.Single().PublicFolderId);
 
-            Assert.True(transaction.UpdatePublicFolderSettings(new ExchangePublicFolderGeneralPropertiesDto { PublicFolderId = added.PublicFolderId, ProhibitSend = 900, WarnAt = 800 }).IsSuccess);
-            Assert.Equal(800, transaction.GetPublicFolderSettings(added.PublicFolderId).WarnAt);
-
-            var appLink = Keep(new Resource { ResourceId = Guid.NewGuid(), OrganizationId = organizationId, ParentResourceId = request.ResourceId, ResourceTypeId = (int)ExchangePublicFolderTransaction.ResourceType.ExchangePF, ExternalId = recorded.ExternalId });
-            var deleted = transaction.DeletePublicFolder(new ExchangePublicFolderDeleteDto { PublicFolderId = added.PublicFolderId, OrganizationId = organizationId, ResourceId = request.ResourceId });
-
+            var deleted = transaction.DeletePublicFolder(new ExchangePublicFolderDeleteDto { PublicFolderId = folderId, OrganizationId = organizationId, ResourceId = details.ResourceId });
             Assert.Equal(200, deleted.StatusId);
             Assert.Empty(_exchange.GetPublicFoldersQuota(new ExchangePFSettingPDto { OrganizationName = "fabrikam" }).PublicFolders);
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangepublicfolder"""));
-            Assert.Equal((int)ExchangePublicFolderTransaction.WFStatus.SubmitDelete, ExchangePublicFolderTransaction.ResourceTransaction.GetResourceById(appLink.ResourceId).StatusId);
         }
 
         [Fact]

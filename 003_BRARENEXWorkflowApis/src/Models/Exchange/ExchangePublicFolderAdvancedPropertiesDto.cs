@@ -16,5 +16,10 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         [Required]
         public string DisplayName { get; set; }
         public bool HideFromAddressBook { get; set; }
+
+        /// <summary>
+        /// The addresses of the users and groups that may send as the folder.
+        /// </summary>
+        public System.Collections.Generic.List<string> SendAsAllowed { get; set; }
     }
 }

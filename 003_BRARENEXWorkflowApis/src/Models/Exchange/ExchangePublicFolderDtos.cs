@@ -142,6 +142,31 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public string OutsideInEndpoint { get; set; }
         public int OutsideInEndpointPort { get; set; }
 
+        /// <summary>
+        /// The user the folder is added for, and the folder's quotas (MB) at which its server warns,
+        /// stops sending, and stops sending and receiving; 0: none set.
+        /// </summary>
+        [IgnoreDataMember]
+        public int UserId { get; set; }
+        public int QuotaWarningThreshold { get; set; }
+        public int QuotaSendingProhibited { get; set; }
+        public int QuotaReceivingProhibited { get; set; }
+
+        /// <summary>
+        /// The Exchange server (role) of the folder's organization.
+        /// </summary>
+        public int ExchangeServerId { get; set; }
+
+        /// <summary>
+        /// The folder's object on its server: its identity there.
+        /// </summary>
+        public string ADObjectId => ExternalRecordId;
+
+        /// <summary>
+        /// The folder's primary address.
+        /// </summary>
+        public string EmailPrimary => EmailID;
+
     } 
     #endregion
     #region EXCH2013-240
@@ -170,6 +195,44 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public string EmailID { get; set; }
 
         public string DisplayName { get; set; }
+
+        /// <summary>
+        /// The list route's search: one folder (with UserId: whether it is the user's), the
+        /// organization's Exchange server (role), a part of the name, mail enabled or not; the
+        /// page (from 1) and order (SortOrder 0: ascending).
+        /// </summary>
+        public int? PublicFolderId { get; set; }
+        public int? UserId { get; set; }
+        public int? ExchangeServerId { get; set; }
+        public string FilterPFName { get; set; }
+        public bool? FilterIsEnabled { get; set; }
+        public int? PageNumber { get; set; }
+        public new int SortOrder { get; set; }
+
+        /// <summary>
+        /// Why the search can't be run, or null.
+        /// </summary>
+        [IgnoreDataMember]
+        public string Error { get; private set; }
+
+        /// <summary>
+        /// True when the search can be run: its page from 1 on (the first when none is asked) and
+        /// ten folders a page when no size is asked.
+        /// </summary>
+        [IgnoreDataMember]
+        public bool IsValid4Get
+        {
+            get
+            {
+                PageNumber = PageNumber ?? 1;
+                if (PageSize <= 0)
+                {
+                    PageSize = 10;
+                }
+                Error = PageNumber < 1 ? "The page number must be 1 or more." : null;
+                return Error == null;
+            }
+        }
 
     }
     #endregion

@@ -10,6 +10,9 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
     {
         public int PublicFolderId { get; set; }
         public bool IsMailEnabled { get; set; }
+
+        [IgnoreDataMember]
+        public bool IsEnabled { get => IsMailEnabled; set => IsMailEnabled = value; }
         /// <summary>
         /// Not serialized, so the server fills it in.
         /// </summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Models.Exchange
@@ -17,6 +18,17 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         [Required]
         public string MailboxForwardAddress { get; set; }
         public bool DeliverToMailboxAndForward { get; set; }
+
+        /// <summary>
+        /// Whom the mail is forwarded to (ForwardingAddressType) and that recipient's id; the
+        /// address found for it is the forward address.
+        /// </summary>
+        public int ForwardingType { get; set; }
+        public int ForwardingInternalId { get; set; }
+        public int ExchangeServerId { get; set; }
+
+        [IgnoreDataMember]
+        public string ForwardingAddress { get => MailboxForwardAddress; set => MailboxForwardAddress = value; }
     }
 
     public class ExchangePublicFolderForwardingListDto : StatusDto

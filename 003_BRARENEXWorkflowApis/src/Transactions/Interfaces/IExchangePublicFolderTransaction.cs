@@ -7,7 +7,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     /// <summary>
     /// Public folder operations. Reads take the folder's integer id.
     /// </summary>
-    public interface IExchangePublicFolderTransaction
+    public partial interface IExchangePublicFolderTransaction
     {
         ExchangePublicFolderDto AddExchangePublicFolder(ExchangePublicFolderDto publicFolderDto);
 
