@@ -38,7 +38,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             /// The back end's own address (setting AppRootHttp) and how long (ms) a dispatch is
             /// waited for.
             /// </summary>
-            public static string AppRootHttp => ConfigurationManager.AppSettings["AppRootHttp"] ?? "http://127.0.0.1:8082";
+            public static string AppRootHttp => ConfigurationManager.AppSettings["AppRootHttp"];
             public const int ApiRequestTimeout = 30000;
 
             public static class ActiveDirectory
@@ -275,10 +275,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
         public static long Enqueue(this IQueuedOperationTransaction queuedOperations, ExchangePublicFolderController.QueuedOperation operation)
         {
-            var kept = queuedOperations.GetQueuedOperationDetails(operation.QueuedOperationId);
-            kept.OperationStatus = ((ExchangePublicFolderController.QueuedOperationStatus)operation.Status).ToString();
-            kept.ErrorDetail = operation.Reason + (string.IsNullOrEmpty(operation.Response) ? "" : "\n" + operation.Response);
-            queuedOperations.UpdateQueuedOperation(kept);
+            queuedOperations.UpdateQueuedOperationStatus(operation.QueuedOperationId, ((ExchangePublicFolderController.QueuedOperationStatus)operation.Status).ToString(),
+                operation.Reason + (string.IsNullOrEmpty(operation.Response) ? "" : "\n" + operation.Response));
             return operation.QueuedOperationId;
         }
     }

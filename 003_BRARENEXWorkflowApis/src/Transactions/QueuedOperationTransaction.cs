@@ -18,7 +18,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 	/// operation is queued, started (it then waits for the confirmation its hash names), confirmed
 	/// or cancelled.
 	/// </summary>
-	public class QueuedOperationTransaction : TransactionBase, IQueuedOperationTransaction
+	public partial class QueuedOperationTransaction : TransactionBase, IQueuedOperationTransaction
 	{
 		#region States
 

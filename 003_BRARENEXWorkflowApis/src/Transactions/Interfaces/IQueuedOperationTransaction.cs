@@ -6,7 +6,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     /// <summary>
     /// Exposes methods to do Queued Operations transaction
     /// </summary>
-    public interface IQueuedOperationTransaction
+    public partial interface IQueuedOperationTransaction
     {
         /// <summary>
         /// Adds the queued operation.
