@@ -12,12 +12,13 @@ namespace BRARENEX.DAL.Entities
     /// One mail public folder, tied to an organization and a mail domain, with its size, owner and
     /// audit user ids, plus paging and sorting settings for listing folders.
     /// </summary>
-    public class ExchangePublicFolder : BusinessBaseObject
+    public partial class ExchangePublicFolder : BusinessBaseObject
     {
         #region Properties
 
         public int PublicFolderId { get; set; }
         public string PFName { get; set; }
+        public string DisplayName { get; set; }
         public string EmailID { get; set; }
         /// <summary>
         /// IsMailEnabled is a separate flag from EmailID, so neither value is derived from the
