@@ -188,24 +188,6 @@ namespace BRARENEX.Stubs.Office365Agent
             }
         }
         public Task<SkypeOnlineUserPoliciesListPDto> GetSkypeOnlineUserPoliciesAsync(SkypeOnlineUserPolicyPDto userPolicy) => Task.FromResult(GetSkypeOnlineUserPolicies(userPolicy));
-        public StatusPDto CreateExchangeMigrationEndpoint(ExchangeSettingsPDto cred, ExchangeMigrationEndpointPDto endpointInfo) => throw new NotSupportedException("CreateExchangeMigrationEndpoint is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> CreateExchangeMigrationEndpointAsync(ExchangeSettingsPDto cred, ExchangeMigrationEndpointPDto endpointInfo) => Task.FromResult(CreateExchangeMigrationEndpoint(cred, endpointInfo));
-        public StatusPDto CreateMigrationBatch(ExchangeSettingsPDto cred, NewMigrationBatchPDto endpointInfo) => throw new NotSupportedException("CreateMigrationBatch is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> CreateMigrationBatchAsync(ExchangeSettingsPDto cred, NewMigrationBatchPDto endpointInfo) => Task.FromResult(CreateMigrationBatch(cred, endpointInfo));
-        public MigrationBatchListPDto GetMigrationBatches(ExchangeSettingsPDto cred, string endpointName) => throw new NotSupportedException("GetMigrationBatches is not kept by the Office 365 stand-in");
-        public Task<MigrationBatchListPDto> GetMigrationBatchesAsync(ExchangeSettingsPDto cred, string endpointName) => Task.FromResult(GetMigrationBatches(cred, endpointName));
-        public StatusPDto StartMigrationBatch(ExchangeSettingsPDto cred, string batchName) => throw new NotSupportedException("StartMigrationBatch is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> StartMigrationBatchAsync(ExchangeSettingsPDto cred, string batchName) => Task.FromResult(StartMigrationBatch(cred, batchName));
-        public StatusPDto CompleteMigrationBatch(ExchangeSettingsPDto cred, string batchName) => throw new NotSupportedException("CompleteMigrationBatch is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> CompleteMigrationBatchAsync(ExchangeSettingsPDto cred, string batchName) => Task.FromResult(CompleteMigrationBatch(cred, batchName));
-        public StatusPDto RemoveMigrationBatch(ExchangeSettingsPDto cred, string batchName) => throw new NotSupportedException("RemoveMigrationBatch is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> RemoveMigrationBatchAsync(ExchangeSettingsPDto cred, string batchName) => Task.FromResult(RemoveMigrationBatch(cred, batchName));
-        public MigrationUserListPDto GetMigrationUsers(ExchangeSettingsPDto cred, string batchName) => throw new NotSupportedException("GetMigrationUsers is not kept by the Office 365 stand-in");
-        public Task<MigrationUserListPDto> GetMigrationUsersAsync(ExchangeSettingsPDto cred, string batchName) => Task.FromResult(GetMigrationUsers(cred, batchName));
-        public StatusPDto RemoveMigrationUser(ExchangeSettingsPDto cred, string migrationUser) => throw new NotSupportedException("RemoveMigrationUser is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> RemoveMigrationUserAsync(ExchangeSettingsPDto cred, string migrationUser) => Task.FromResult(RemoveMigrationUser(cred, migrationUser));
-        public MigrationBatchInfoPDto GetMigrationBatchDetail(ExchangeSettingsPDto cred, string batchName) => throw new NotSupportedException("GetMigrationBatchDetail is not kept by the Office 365 stand-in");
-        public Task<MigrationBatchInfoPDto> GetMigrationBatchDetailAsync(ExchangeSettingsPDto cred, string batchName) => Task.FromResult(GetMigrationBatchDetail(cred, batchName));
         public ExchangeRecipientListPDto GetListsSendOnBehalfUsers(ExchangeGroupSettingPDto groupInfo) => throw new NotSupportedException("GetListsSendOnBehalfUsers is not kept by the Office 365 stand-in");
         public Task<ExchangeRecipientListPDto> GetListsSendOnBehalfUsersAsync(ExchangeGroupSettingPDto groupInfo) => Task.FromResult(GetListsSendOnBehalfUsers(groupInfo));
         public StatusPDto AddListSendOnBehalfUsers(ExchangeGroupSettingPDto groupInfo, ExchangeRecipientListPDto toUsers) => throw new NotSupportedException("AddListSendOnBehalfUsers is not kept by the Office 365 stand-in");

@@ -2,6 +2,7 @@ using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Office365;
+using BRARENEX.Workflow.Apis.Models.Organization;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -29,13 +30,24 @@ namespace BRARENEX.Workflow.Apis.Controllers
             _exgMailboxTransaction = exgMailboxTransaction;
         }
 
+        /// <summary>
+        /// The Office 365 organization (its role and tenant id); an unknown one has neither, so the call is refused.
+        /// </summary>
+        private OrganizationDto Tenant(int o365OrganizationId)
+        {
+            return _organizationTransaction.GetOrganizationDetails(o365OrganizationId) ?? new OrganizationDto();
+        }
+
         [ValidateModel]
         [Audit("ExchangeHybridMigration", "CreateMigrationEndpoint", "", "input.EndpointName")]
         [HttpPost]
         [Route("migration-endpoint")]
         public HttpResponseMessage CreateMigrationEndpoint(ExchangeMigrationEndpointDto input)
         {
-            return null;
+            var tenant = Tenant(input.O365OrganizationId);
+            input.AddedBy = ApiUserId;
+            input.OwnerId = _organizationTransaction.GetOrganizationOwnerId(input.O365OrganizationId);
+            return TryCatchRequestWithApplyContext(() => _exchangeHybridMigrationTransaction.CreateMigrationEndpoint(input, tenant.ServerRoleId, tenant.OrganizationMSOLId));
         }
 
         [ValidateModel]
@@ -43,7 +55,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllMigrationEndpoints([FromUri] ExchangeMigrationEndpointSearchDto searchDto)
         {
-            return null;
+            return TryCatchGetResponseMessage(() => _exchangeHybridMigrationTransaction.ExchangeMigrationEndpointList(searchDto ?? new ExchangeMigrationEndpointSearchDto()));
         }
 
         [ValidateModel]
@@ -52,7 +64,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("migration-batch")]
         public HttpResponseMessage CreateMigrationBatch(NewMigrationBatchDto input)
         {
-            return null;
+            var tenant = Tenant(input.O365OrganizationId);
+            return TryCatchRequestWithApplyContext(() => _exchangeHybridMigrationTransaction.CreateMigrationBatch(input, tenant.ServerRoleId, tenant.OrganizationMSOLId));
         }
 
         /// <summary>
@@ -63,7 +76,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetMigrationBatches([FromUri] MigrationBatchOpsDto input)
         {
-            return null;
+            // The name asked with is the source endpoint's; its batches are listed.
+            input = input ?? new MigrationBatchOpsDto();
+            var tenant = Tenant(input.O365OrganizationId);
+            return TryCatchGetResponseMessage(() => _exchangeHybridMigrationTransaction.GetMigrationBatches(input.Name, tenant.ServerRoleId, tenant.OrganizationMSOLId));
         }
 
         
@@ -74,7 +90,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("migration-batch/start")]
         public HttpResponseMessage StartMigrationBatch(MigrationBatchOpsDto input)
         {
-            return null;
+            var tenant = Tenant(input.O365OrganizationId);
+            return TryCatchRequestWithApplyContext(() => _exchangeHybridMigrationTransaction.StartMigrationBatch(input.Name, tenant.ServerRoleId, tenant.OrganizationMSOLId));
         }
 
     [ValidateModel]
@@ -83,7 +100,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("migration-batch/complete")]
         public HttpResponseMessage CompleteMigrationBatch(MigrationBatchOpsDto input)
         {
-            return null;
+            var tenant = Tenant(input.O365OrganizationId);
+            return TryCatchRequestWithApplyContext(() => _exchangeHybridMigrationTransaction.CompleteMigrationBatch(ConditionalApiUserId, ApiUserId, input.Name, tenant.ServerRoleId, tenant.OrganizationMSOLId, input.OrganizationId));
         }
 
       
@@ -98,7 +116,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage RemoveMigrationBatch(string batchName, [FromBody] MigrationBatchOpsDto input)
         {
             
-            return null;
+            var tenant = Tenant((input ?? new MigrationBatchOpsDto()).O365OrganizationId);
+            return TryCatchRequestWithApplyContext(() => _exchangeHybridMigrationTransaction.RemoveMigrationBatch(batchName, tenant.ServerRoleId, tenant.OrganizationMSOLId));
         }
 
       
@@ -112,7 +131,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Like the batch listing, this read is rights-checked only, with no model validation
             // or audit entry.
-            return null;
+            input = input ?? new MigrationBatchOpsDto();
+            var tenant = Tenant(input.O365OrganizationId);
+            return TryCatchGetResponseMessage(() => _exchangeHybridMigrationTransaction.GetMigrationUsers(input.Name, tenant.ServerRoleId, tenant.OrganizationMSOLId));
         }
 
         /// <summary>
@@ -125,7 +146,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("migration-batch/users/{userName}")]
         public HttpResponseMessage RemoveMigrationBatchUser(string userName, [FromBody] MigrationBatchUserDeletionDto input)
         {
-            return null;
+            var tenant = Tenant((input ?? new MigrationBatchUserDeletionDto()).O365OrganizationId);
+            return TryCatchRequestWithApplyContext(() => _exchangeHybridMigrationTransaction.RemoveMigrationUser(userName, tenant.ServerRoleId, tenant.OrganizationMSOLId));
         }
 
     }

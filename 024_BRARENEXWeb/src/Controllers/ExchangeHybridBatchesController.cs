@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using BRARENEX.Core.Helpers;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.Eenums;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.ExchangeHybrid;
+using BRARENEX.Web.Models.Office365;
 using BRARENEX.Web.Services;
 
 namespace BRARENEX.Web.Controllers
@@ -60,7 +60,7 @@ namespace BRARENEX.Web.Controllers
                 {
                     OrganizationId = organizationId,
                     O365OrganizationId = o365OrganizationId,
-                    SourceEndpoint = endpointName
+                    EndpointName = endpointName
                 });
         }
         [LayoutInjecter(Layouts.Browse)]
@@ -70,7 +70,7 @@ namespace BRARENEX.Web.Controllers
             ViewBag.ModelName = WebHelper.GetModelName(this.ControllerContext.RouteData.Values["action"].ToString());
             ViewBag.Layout = WebHelper.GetLayout(Layouts.Browse);
             ViewBag.LayoutMode = Layouts.Browse;
-            AutocompleteWidgetModel autocompleteModel = FieldsWidgetsProvider.GetAutocompleteModel(typeof(O365UserModel), formId, containerId, returnProperty);
+            AutocompleteWidgetModel autocompleteModel = FieldsWidgetsProvider.GetAutocompleteModel(typeof(Office365UserModel), formId, containerId, returnProperty);
             if (id != null && id != 0)
                 autocompleteModel.SelectedIds.Add(id);
             return View("~/Views/ExchangeHybridBatches/SelectUsers.cshtml", autocompleteModel);
@@ -84,7 +84,7 @@ namespace BRARENEX.Web.Controllers
             ViewBag.LayoutMode = Layouts.List;
             ViewBag.ResponseId = System.Guid.NewGuid().ToString();
 
-            string[] existingRecipients = recipientsModel.Recipients.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Where(recipients => true).ToArray();
+            string[] existingRecipients = recipientsModel.ExistingRecipients.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Where(recipients => true).ToArray();
             List<LogEntryModel> logEntryModels = new List<LogEntryModel>();
             foreach (string recipient in existingRecipients)
             {
@@ -127,7 +127,7 @@ namespace BRARENEX.Web.Controllers
             MigrationBatchOpsModel model = MigrationBatchOpsModel.GetModel();
             model.BatchName = batchName;
 
-            model.StartMigrationBatch(long.Parse(batchName));
+            model.StartMigrationBatch();
 
             return RedirectToAction("Index", new { name = "MigrationBatches", endpoint = model.EndpointName, organizationId = model.OrganizationId, o365OrganizationId });
         }

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using BRARENEX.Web.Constants;
 using BRARENEX.Web.Models.ExchangeHybrid;
 using System.Net.Http;
 using System.Net.Http.Formatting;
@@ -12,11 +13,29 @@ using BRARENEX.Web.Models.Shared;
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Each method forwards one model to a matching ExchangeHybrid route and returns whatever the
-    /// backend sends back; no checks are made on this side.
+    /// Each method forwards one model to a matching ExchangeHybrid route (ApiRoutes.ExchangeHybrid)
+    /// and returns what the backend sends back, a success by its HTTP status; no checks are made on
+    /// this side.
     /// </summary>
     public class ExchangeHybridServiceClient : ServiceClientBase
     {
+        /// <summary>
+        /// The back end's answer; a success when its HTTP status is one and it names no error (the answer's body
+        /// carries no success flag).
+        /// </summary>
+        private T Answer<T>(HttpResponseMessage response) where T : StatusModel, new()
+        {
+            var result = GetResultModel<T>(response) ?? new T();
+            result.IsSuccess = response.IsSuccessStatusCode && string.IsNullOrEmpty(result.ErrorCode);
+            return result;
+        }
+
+        private static StatusModel Answer(ServiceResponse<StatusModel> response)
+        {
+            var result = response.GenericResult ?? new StatusModel();
+            result.IsSuccess = (int)response.StatusCode < 300 && string.IsNullOrEmpty(result.ErrorCode);
+            return result;
+        }
         /// <summary>
         /// Add an HybridEndpoint
         /// </summary>
@@ -24,7 +43,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>HybridEndpoint</returns>
         public ExchangeEndpointsModel AddHybridEndpoint(ExchangeEndpointsModel model)
         {
-            var result = HTTPPostASync<ExchangeEndpointsModel, ExchangeEndpointsModel>("ExchangeHybrid/AddHybridEndpoint", model);
+            var result = Answer<ExchangeEndpointsModel>(GetResponse(ApiRoutes.ExchangeHybrid.AddHybridEndpoint, model));
             return result;
         }
 
@@ -37,7 +56,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Search criteria travel in the body, so filters and paging, if any, come from the
             // model and not the URL.
-            var result = HTTPPostASync<EndpointSearchModel, ExchangeEndpointListsModel>("ExchangeHybrid/GetAllMigrationEndpoints", searchDetail);
+            var result = Answer<ExchangeEndpointListsModel>(GetResponse(ApiRoutes.ExchangeHybrid.GetAllMigrationEndpoints, searchDetail));
             return result;
         }
 
@@ -48,7 +67,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>All Endpoint Batches</returns>
         public MigrationBatchListModel GetAllEndpointBatches(MigrationBatchOpsModel input)
         {
-            var result = HTTPPostASync<MigrationBatchOpsModel, MigrationBatchListModel>("ExchangeHybrid/GetAllEndpointBatches", input);
+            var result = Answer<MigrationBatchListModel>(GetResponse(ApiRoutes.ExchangeHybrid.GetAllEndpointBatches, input));
             return result;
         }
 
@@ -61,7 +80,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Adding a batch returns only a status, not the created batch, so callers must list
             // batches again to see it.
-            var result = HTTPPostASync<NewMigrationBatchModel, StatusModel>("ExchangeHybrid/AddHybridEndpointBatch", model);
+            var result = Answer<StatusModel>(GetResponse(ApiRoutes.ExchangeHybrid.AddHybridEndpointBatch, model));
             return result;
         }
 
@@ -74,7 +93,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Start, Complete and Delete all take the same MigrationBatchOpsModel; the route alone
             // decides the operation, so the route string must match the intended action.
-            var result = HTTPPostASync<MigrationBatchOpsModel, StatusModel>("ExchangeHybrid/StartBatch", model);
+            var result = Answer<StatusModel>(GetResponse(ApiRoutes.ExchangeHybrid.StartBatch, model));
             return result;
         }
 
@@ -85,7 +104,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>Batch Details</returns>
         public StatusModel CompleteBatch(MigrationBatchOpsModel model)
         {
-            var result = HTTPPostASync<MigrationBatchOpsModel, StatusModel>("ExchangeHybrid/CompleteBatch", model);
+            var result = Answer<StatusModel>(GetResponse(ApiRoutes.ExchangeHybrid.CompleteBatch, model));
             return result;
         }
 
@@ -98,7 +117,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Deletion uses the same model as the start and complete calls, so a wrong route here
             // would act on the same batch with a different operation.
-            var result = HTTPPostASync<MigrationBatchOpsModel, StatusModel>("ExchangeHybrid/DeleteBatch", model);
+            var result = Answer(DeleteResponse<StatusModel>(ApiRoutes.ExchangeHybrid.DeleteBatch(model.Name), model));
             return result;
         }
 
@@ -111,7 +130,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Users are looked up with the batch operations model, so the batch identity it
             // carries selects whose users are returned.
-            var result = HTTPPostASync<MigrationBatchOpsModel, MigrationUserListModel>("ExchangeHybrid/GetMigrationUsers", input);
+            var result = Answer<MigrationUserListModel>(GetResponse(ApiRoutes.ExchangeHybrid.GetMigrationUsers, input));
             return result;
         }
 
@@ -124,7 +143,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Removal uses its own deletion model rather than the batch operations model, so both
             // batch and user must be identified in it.
-            var result = HTTPPostASync<MigrationBatchUserDeletionModel, StatusModel>("ExchangeHybrid/RemoveBatchUser", model);
+            var result = Answer(DeleteResponse<StatusModel>(ApiRoutes.ExchangeHybrid.RemoveBatchUser(model.UserName), model));
             return result;
         }
     }

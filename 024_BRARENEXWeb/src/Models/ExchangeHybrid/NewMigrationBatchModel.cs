@@ -1,6 +1,7 @@
 namespace BRARENEX.Web.Models.ExchangeHybrid
 {
     using System.Collections.Generic;
+    using System.Linq;
     using System.ComponentModel.DataAnnotations;
     using System.Web.Mvc;
 
@@ -95,6 +96,26 @@ namespace BRARENEX.Web.Models.ExchangeHybrid
             {
                 this.existingRecipients = value;
             }
+        }
+
+        /// <summary>
+        /// The on-premises organization whose mailboxes the batch moves.
+        /// </summary>
+        public int OrganizationId { get; set; }
+
+        /// <summary>
+        /// Asks the tenant for the batch: its users are UsersToMigrate, else the addresses of ExistingRecipients
+        /// (separated by ';', ',' or new lines). The outcome is kept for the batch list.
+        /// </summary>
+        public static NewMigrationBatchModel AddMigrationBatch(NewMigrationBatchModel model)
+        {
+            if (model.UsersToMigrate == null && model.ExistingRecipients != null)
+                model.UsersToMigrate = model.ExistingRecipients.Split(new[] { ';', ',', '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries)
+                    .Select(u => u.Trim()).Where(u => u.Length > 0).ToList();
+            var status = new BRARENEX.Web.Common.ServiceClients.ExchangeHybridServiceClient().AddHybridEndpointBatch(model);
+            MigrationBatchOpsModel.GetModel().LastStatus = status;
+            model.Status = status;
+            return model;
         }
     }
 }
