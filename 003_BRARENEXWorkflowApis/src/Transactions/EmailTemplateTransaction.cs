@@ -50,7 +50,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region Update Email Template
 
         /// <summary>
-        /// Saves the template's body (and its display name when one is given).
+        /// Saves the template's body (and its display name and subject when they are given).
         /// </summary>
         public StatusDto UpdateEmailTemplate(
             EmailTemplateDto emailTemplate)
@@ -63,6 +63,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     return NotFound(emailTemplate.EmailTemplateId);
                 }
                 template.Body = emailTemplate.Body;
+                if (emailTemplate.Subject != null)
+                {
+                    template.Subject = emailTemplate.Subject;
+                }
                 if (!string.IsNullOrEmpty(emailTemplate.DisplayName))
                 {
                     template.DisplayName = emailTemplate.DisplayName;
@@ -313,6 +317,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 DisplayName = template.DisplayName,
                 SystemName = template.SystemName,
                 Body = template.Body,
+                Subject = template.Subject,
+                LanguageId = template.LanguageId,
                 UserId = template.UserId,
                 EmailTags = tags
             };

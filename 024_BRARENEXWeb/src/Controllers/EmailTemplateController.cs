@@ -13,12 +13,15 @@ using BRARENEX.Web.Models.MailSettings;
 using BRARENEX.Web.Models.Navigation;
 using BRARENEX.Web.Models.Setting;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Common;
 using BRARENEX.Web.Common.ServiceClients;
 using NLog;
 using DynamicExpresso;
 
 namespace BRARENEX.Web.Controllers
 {
+    using Constants = BRARENEX.Web.Models.EmailTemplates.Constants;
+
     [SessionStateAttribute(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
     public class EmailTemplateController : BaseController
     {
@@ -41,7 +44,7 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult ListTemplateForMailSettings()
         {
-            return View("ListTemplateForMailSettings", _emailTemplateServiceClient.GetAllEmailTemplates());
+            return View("ListTemplateForMailSettings", _emailTemplateServiceClient.GetEmailTemplatesSettings());
         }
 
         [HttpPost]
@@ -50,9 +53,9 @@ namespace BRARENEX.Web.Controllers
 
             if (mailSettingsList.SendMail)
             {
-                foreach (var item in mailSettingsList.EmailTemplates)
+                foreach (var item in mailSettingsList.MailSettings)
                 {
-                    if (item.EmailTemplateId == Constants.DefaultLongId)
+                    if (item.TemplateId == Constants.DefaultLongId)
                     {
                         _emailTemplateServiceClient.AddMailSettings(item);
                     }
@@ -70,7 +73,7 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult ListUsersForMailSettings(string templateName)
         {
-            return View("ListUsersForMailSettings", _usersServiceClient.GetAllUsers(templateName));
+            return View("ListUsersForMailSettings", _emailTemplateServiceClient.GetAdvanceMailSettings(templateName));
         }
 
         [HttpPost]
@@ -80,11 +83,11 @@ namespace BRARENEX.Web.Controllers
             {
                 if (mailSettings.UserId == Constants.DefaultLongId)
                 {
-                    _emailTemplateServiceClient.AddAdvanceMailSettings(mailSettings);
+                    _emailTemplateServiceClient.SaveAdvanceMailSettings(mailSettings);
                 }
                 else
                 {
-                    _emailTemplateServiceClient.UpdateAdvanceMailSettings(mailSettings);
+                    _emailTemplateServiceClient.SaveAdvanceMailSettings(mailSettings);
                 }
             }
             return null;
@@ -103,7 +106,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult SaveMailDeliverySettings(MailDeliverySettingsModel mailSettings)
         {
 
-            _emailTemplateServiceClient.EditDeliverySettings(mailSettings);
+            _emailTemplateServiceClient.SaveMailDeliverySettings(mailSettings);
 
             return RedirectToAction("Index", "Home");
         }
@@ -309,6 +312,7 @@ namespace BRARENEX.Web.Controllers
 
         [LayoutInjecter(Layouts.Detail)]
         [HttpPost]
+        [ValidateInput(false)]
         public ActionResult EditEmailTemplate(EmailTemplateModel model)
         {
             if (model.SystemGeneratedDefaultBodyContent == null)

@@ -22,6 +22,13 @@ namespace BRARENEX.Workflow.Apis.Models.EmailTemplates
 
         public string Body { get; set; }
 
+        /// <summary>
+        /// The subject of the mails made from the template.
+        /// </summary>
+        public string Subject { get; set; }
+
+        public int LanguageId { get; set; }
+
         public int UserId { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using BRARENEX.Common.Constants;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.EmailTemplates;
@@ -88,6 +91,98 @@ namespace BRARENEX.Web.Common.ServiceClients
             url.AddParameter("emailTemplateId", emailTemplateId);
             return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
                                    .HttpMethod(HttpMethod.Delete).Run();
+        }
+
+        /// <summary>
+        /// The templates of a language (0: of every language).
+        /// </summary>
+        public IList<EmailTemplateModel> GetNotIncludedEmailTemplates(int languageId)
+        {
+            return GetTemplates(new { LanguageId = languageId });
+        }
+
+        /// <summary>
+        /// Every template.
+        /// </summary>
+        public IList<EmailTemplateModel> GetAllTemplates()
+        {
+            return GetTemplates(new { });
+        }
+
+        /// <summary>
+        /// The templates of a language (0: of every language) whose display name holds the name given.
+        /// </summary>
+        public IList<EmailTemplateModel> GetTemplatesByCriteria(int languageId, string emailTemplateName)
+        {
+            return GetTemplates(new { LanguageId = languageId, DisplayName = emailTemplateName });
+        }
+
+        /// <summary>
+        /// The template of that system name in a language (0: in the first it is kept in), with the
+        /// languages it is kept in; null when there is none.
+        /// </summary>
+        public EmailTemplateModel GetTemplateByName(string emailTemplateName, int languageId)
+        {
+            var templates = GetTemplates(new { SystemName = emailTemplateName });
+            var template = templates.FirstOrDefault(t => languageId == 0 || t.LanguageId == languageId);
+            if (template != null)
+            {
+                template.AssociatedLanguages = templates.Select(t => t.LanguageId).Distinct().ToList();
+            }
+            return template;
+        }
+
+        /// <summary>
+        /// The placeholders ({{name}}) the templates' subjects and bodies hold.
+        /// </summary>
+        public IList<string> GetEmailTemplateArguments()
+        {
+            return GetAllTemplates()
+                .SelectMany(t => Regex.Matches((t.MailSubject ?? string.Empty) + (t.Body ?? string.Empty), @"\{\{\w+\}\}").Cast<Match>())
+                .Select(m => m.Value).Distinct().OrderBy(a => a).ToList();
+        }
+
+        /// <summary>
+        /// The arguments a template's condition may test: its placeholders' names.
+        /// </summary>
+        public IList<string> GetEmailTemplateConditionArguments()
+        {
+            return GetEmailTemplateArguments().Select(a => a.Trim('{', '}')).ToList();
+        }
+
+        /// <summary>
+        /// What an operator does: its caption (resource key prefix + operator name) with its sign.
+        /// </summary>
+        public string GetExpressionOperatorInfoDetail(string prefix, string operatorName, string operatorSign)
+        {
+            return string.Format("{0} ({1})", Localizer.T("email-templates", prefix + operatorName), operatorSign);
+        }
+
+        /// <summary>
+        /// Saves the settings of one template for the signed-in user.
+        /// </summary>
+        public StatusModel AddMailSettings(MailSettingsModel mailSettings)
+        {
+            return SaveMailSettings(new MailSettingsListModel { MailSettings = new List<MailSettingsModel> { mailSettings } });
+        }
+
+        /// <summary>
+        /// Saves the settings of one template for the signed-in user over those saved before.
+        /// </summary>
+        public StatusModel UpdateMailSettings(MailSettingsModel mailSettings)
+        {
+            return SaveMailSettings(new MailSettingsListModel { MailSettings = new List<MailSettingsModel> { mailSettings } });
+        }
+
+        /// <summary>
+        /// The templates the search given (its properties named as the back end's search) finds.
+        /// </summary>
+        private IList<EmailTemplateModel> GetTemplates(object search)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, EmailTemplateController.GetAllEmailTemplates);
+            var templates = HttpRequestHelper<EmailTemplatesModel, object>.Instance.Urlsetting(url, search)
+                                   .HttpMethod(HttpMethod.Get).Run();
+            return templates?.EmailTemplateList ?? new List<EmailTemplateModel>();
         }
 
         /// <summary>

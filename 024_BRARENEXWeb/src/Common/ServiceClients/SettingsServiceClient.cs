@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using BRARENEX.Common.HttpRequest;
 using System.Net.Http;
 using BRARENEX.Web.Models.Setting;
@@ -69,6 +71,23 @@ namespace BRARENEX.Web.Common.ServiceClients
             UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixSettingLanguages);
             //Call Get
             return HttpClient<LanguagesModel>.RetrieveData(uriBuilder);
+        }
+
+        /// <summary>
+        /// The panel's languages: all of them, or only those offered.
+        /// </summary>
+        public IList<LanguageModel> GetLanguages(bool all)
+        {
+            return (GetAllLanguages()?.Languages ?? new List<LanguageModel>())
+                .Where(l => all || l.IsActive).ToList();
+        }
+
+        /// <summary>
+        /// The panel's default language: the first of those offered (0 when none is).
+        /// </summary>
+        public int GetDefaultLanguageId()
+        {
+            return GetLanguages(false).OrderBy(l => l.LanguageId).Select(l => l.LanguageId).FirstOrDefault();
         }
 
         /// <summary>

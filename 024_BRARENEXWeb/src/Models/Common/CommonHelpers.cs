@@ -17,5 +17,15 @@ namespace BRARENEX.Web.Models.Common
         {
             return ConfigurationManager.AppSettings["SystemCurrencyCode"] ?? DefaultSystemCurrencyCode;
         }
+
+        /// <summary>
+        /// How many kinds of ability a template's mail may be sent for ("NumberOfAbilityTypes" of
+        /// the appSettings; none when not set).
+        /// </summary>
+        public static int GetNumberOfAbilityTypes()
+        {
+            int number;
+            return int.TryParse(ConfigurationManager.AppSettings["NumberOfAbilityTypes"], out number) ? number : 0;
+        }
     }
 }

@@ -18,5 +18,15 @@ namespace BRARENEX.Web.Models.EmailTemplates
         /// EmailTemplateList.
         /// </summary>
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// The list page's search: the language picked and the languages offered.
+        /// </summary>
+        public EmailTemplatesSearchModel EmailTemplatesSearch { get; set; }
+
+        /// <summary>
+        /// The list page's page of templates.
+        /// </summary>
+        public EmailTemplatesListModel EmailTemplatesList { get; set; }
     }
 }

@@ -19,5 +19,15 @@ public class AdvanceMailSettingsModel : TemplateModel
 
 	public bool SendMailsToAllUsers { get; set; }
 
+	/// <summary>
+	/// The user chose to have the template's mails sent (the settings are saved only then).
+	/// </summary>
+	public bool SendMail { get; set; }
+
+	/// <summary>
+	/// The user whose settings these are (none yet: 0).
+	/// </summary>
+	public int UserId { get; set; }
+
 }
 }

@@ -63,5 +63,17 @@ namespace BRARENEX.Web.Models.MailSettings
         public string ToEmailAddress { get; set; }
 
         public bool SendTestEmail { get; set; }
+
+        /// <summary>
+        /// The SMTP account's name (AuthUser).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string SmtpUsername { get => AuthUser; set => AuthUser = value; }
+
+        /// <summary>
+        /// The SMTP account's password (AuthPassword).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string SmtpPassword { get => AuthPassword; set => AuthPassword = value; }
     }
 }

@@ -16,5 +16,10 @@ namespace BRARENEX.Web.Models.MailSettings
         public IList<MailSettingsModel> MailSettings { get; set; }
 
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// The user chose to have the templates' mails sent (the settings are saved only then).
+        /// </summary>
+        public bool SendMail { get; set; }
     }
 }

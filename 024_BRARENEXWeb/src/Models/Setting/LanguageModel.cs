@@ -20,5 +20,15 @@ namespace BRARENEX.Web.Models.Setting
         /// Marks the language as right-to-left, so views can flip text direction.
         /// </summary>
         public Boolean IsRtl { get; set; }
+
+        /// <summary>
+        /// The language's name as shown (its display name).
+        /// </summary>
+        public string Name => LanguageDisplayName;
+
+        /// <summary>
+        /// Whether the language is offered (its status).
+        /// </summary>
+        public bool IsActive => LanguageStatus;
     }
 }

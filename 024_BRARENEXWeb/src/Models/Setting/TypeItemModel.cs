@@ -16,6 +16,16 @@ namespace BRARENEX.Web.Models.Setting
         /// allow up to 200 characters.
         /// </summary>
         public int DisplayIndex { get; set; }
+
+        /// <summary>
+        /// The value a choice of a list stands for (a flag or a number), beside its Title.
+        /// </summary>
+        public object Id { get; set; }
+
+        /// <summary>
+        /// The choice's caption (its DisplayName).
+        /// </summary>
+        public string Title { get => DisplayName; set => DisplayName = value; }
     }
     public class TypeItemsModel:Shared.StatusModel
     {
