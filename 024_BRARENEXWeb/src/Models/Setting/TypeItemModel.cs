@@ -28,6 +28,14 @@ namespace BRARENEX.Web.Models.Setting
         public int CreatedBy { get; set; }
 
         public int ModifiedBy { get; set; }
+        /// The value a choice of a list stands for (a flag or a number), beside its Title.
+        /// </summary>
+        public object Id { get; set; }
+
+        /// <summary>
+        /// The choice's caption (its DisplayName).
+        /// </summary>
+        public string Title { get => DisplayName; set => DisplayName = value; }
     }
     /// <summary>
     /// One item of a kind (TypeId): its id and name, and whether it is deleted.
