@@ -1,7 +1,7 @@
 // The payment gateway pages (Gateway/Index and its grid ListGateways, EditGateway, CustomizeGateway): the grid's
 // buttons go to a gateway's pages by the row's gateway id; the forms' sections are shown and hidden.
 GatewayManager.prototype.RowId = function (element) {
-    return $(element).closest('tr').data('gatewayid');
+    return $(element).data('id') || $(element).closest('tr').data('gatewayid');
 };
 
 // Keeps the grid's container, to show the list anew after a delete.
@@ -24,6 +24,37 @@ GatewayManager.prototype.ConfigureGateway = function (element) {
 
 GatewayManager.prototype.GatewayCurrencySetting = function (element) {
     location.href = '/Gateway/GatewayCurrencySetting?gatewayId=' + this.RowId(element);
+};
+
+// The buttons of the rows of ListGateway (PartialViews): the row's id is on the button.
+GatewayManager.prototype.Customize = function (element) {
+    this.ConfigureGateway(element);
+};
+
+GatewayManager.prototype.GatewayCurrencySettings = function (element) {
+    this.GatewayCurrencySetting(element);
+};
+
+GatewayManager.prototype.Delete = function (element) {
+    this.DeleteGateway(element);
+};
+
+// The owner's values of the gateway's variables (GatewayConfig); integrating a gateway is giving them.
+GatewayManager.prototype.GatewayConfig = function (element) {
+    location.href = '/Gateway/GatewayConfig?gatewayId=' + this.RowId(element);
+};
+
+GatewayManager.prototype.Integrate = function (element) {
+    this.GatewayConfig(element);
+};
+
+// The signed-in user's values of the gateway's variables, shown under the row.
+GatewayManager.prototype.GatewaySetting = function (element) {
+    var row = $(element).closest('tr');
+    row.next('.gateway-settings').remove();
+    $.get('/Gateway/GetGatewaySettings', { gatewayId: this.RowId(element) }, function (html) {
+        $('<tr class="gateway-settings"><td colspan="' + row.children('td').length + '"></td></tr>').insertAfter(row).children('td').html(html);
+    });
 };
 
 GatewayManager.prototype.DeleteGateway = function (element) {

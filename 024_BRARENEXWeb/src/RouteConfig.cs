@@ -12,6 +12,13 @@ namespace BRARENEX.Web
         {
             routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
 
+            // The gateways list's edit links carry the gateway's id in the path.
+            routes.MapRoute(
+                name: "EditGateway",
+                url: "Gateway/EditGateway/{gatewayId}",
+                defaults: new { controller = "Gateway", action = "EditGateway" }
+            );
+
             routes.MapRoute(
                 name: "Default",
                 url: "{controller}/{action}/{id}",

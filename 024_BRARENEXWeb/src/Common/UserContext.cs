@@ -27,6 +27,11 @@ namespace BRARENEX.Web.Common
         /// </summary>
         public int? UserRegistrarId { get; set; }
 
+        /// <summary>
+        /// The owner whose payment gateway settings the signed-in user works on: the user's own.
+        /// </summary>
+        public int PgSettings { get { return UserId; } }
+
         internal const string UserRegistrarIdPropertyName = "UserRegistrarId";
 
         /// <summary>

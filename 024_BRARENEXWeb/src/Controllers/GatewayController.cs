@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
+using BRARENEX.Common.Logging;
 using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Common.Enums;
@@ -12,10 +13,6 @@ using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Controllers
 {
-    /// <summary>
-    /// The payment gateways: their list, a gateway's settings (step 1) and its variables (step 2, customise), and an
-    /// owner's currency for a gateway; all through the back end's gateways routes.
-    /// </summary>
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
     public class GatewayController : BaseController
     {
@@ -27,6 +24,7 @@ namespace BRARENEX.Web.Controllers
 
         public GatewayController()
         {
+
             this._gatewayClient = new GatewayServiceClient();
             this._userClient = new UsersServiceClient();
             this._settingsClient = new SettingsServiceClient();
@@ -35,25 +33,125 @@ namespace BRARENEX.Web.Controllers
         }
 
         // GET: /Gateway/
-        /// <summary>
-        /// The list of gateways; the host may add, edit and delete them.
-        /// </summary>
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index(bool isHtml = false)
         {
-            ViewBag.IsHTML = isHtml;
+            ViewBag.IsHtml = isHtml;
             ViewBag.IsAllowed = SessionObjects.IsHost;
             return View(new TemplateModel());
         }
-
         public PartialViewResult ListGateways(GatewaySearchModel gatewaySearchModel)
         {
-            ViewBag.IsHTML = gatewaySearchModel.IsHtmlBased;
-            ViewBag.IsAllowed = SessionObjects.IsHost;
-            ViewBag.Flag = gatewaySearchModel.Flag;
-            var gateways = _gatewayClient.GetAllGateways(gatewaySearchModel) ?? new GatewaysModel();
-            gateways.Gateways = gateways.Gateways ?? new List<GatewayModel>();
-            return PartialView("ListGateways", gateways);
+            int totalCount = 0;            
+            gatewaySearchModel.StatusId = GetFilterIntValue(gatewaySearchModel.StatusId, Int32.MaxValue, 1);
+            var result = _gatewayClient.ListGateways( gatewaySearchModel.PageSize, gatewaySearchModel.PageNumber, gatewaySearchModel.SortingName, gatewaySearchModel.SortingOrder, out totalCount,UserContext.PgSettings, gatewaySearchModel.UserName, gatewaySearchModel.FirstName, gatewaySearchModel.LastName, gatewaySearchModel.GatewayName, gatewaySearchModel.StatusId);
+
+
+            datatablesModel = new DataTableModel()
+            {
+                sEcho = gatewaySearchModel.sEcho,
+                iTotalRecords = totalCount,
+                iTotalDisplayRecords = totalCount,
+                aaData = new List<List<string>>()
+            };
+            foreach (GatewayModel gw in result)
+            {
+                datatablesModel.aaData.Add(new List<string>
+                {
+                    gw.GatewayName,
+                    gw.GatewayTypeName,
+                    gw.GatewayURLValue,
+                    gw.CurrencyCode,
+                    gw.StatusId==0?ApplicationStaticContent.Inactive:ApplicationStaticContent.Active,                    
+                    GenerateEditIcon(gw.GatewayId.ToString(), !gw.IsSystemGateway, "Gateway", ApplicationStaticContent.Edit, "Gateway/EditGateway/")
+                    + GenerateSettingsIcon(gw.GatewayId.ToString(), true, "GatewaySetting", ApplicationStaticContent.GatewaySetting)
+                    + GenerateCustomizeGatewayIcon(gw.GatewayId.ToString(), !gw.IsSystemGateway, "Customize", ApplicationStaticContent.Customize)
+                    + GenerateCommonDeleteActionIcon(gw.GatewayId.ToString(), (!gw.IsSystemGateway && gw.UserId>0))
+                });
+            }
+
+            return PartialView("~/Views/Gateway/PartialViews/ListGateway.cshtml", datatablesModel);
+        }
+
+        public JsonResult GetUserGateways(int creditCardTypeId, int gatewayId = 0, int? isHtml = null)
+        {
+            int totalCount = 0;
+            var result = _gatewayClient.GetUserGateways(UserContext.UserId, 1, 10, Examines.UserGatewayModel.CreditCardTypeId, "asc", out totalCount, creditCardTypeId);
+            if (result != null && result.Count > 0)
+            {
+                result = result.OrderBy(x => x.GatewayId).ToList();
+
+            }
+            return base.Json(new {  Gateways = (result.Select(gw => new
+            {
+
+                gw.GatewayId,
+                Name = gw.GatewayName,
+            }).ToList()), Selectedgateway = gatewayId > 0 ? gatewayId : (result != null && result.Count > 0 ? result[0].GatewayId : 0) }, JsonRequestBehavior.AllowGet);
+            
+        }
+
+        
+        public PartialViewResult GetGatewaySettings(int gatewayId)
+        {
+            var result = _gatewayClient.GetGatewaySettings(gatewayId, UserContext.UserId);
+            GatewayModel gateway = new GatewayModel();
+            if (result != null && result.Count > 0)
+            {
+
+                gateway = new GatewayModel()
+                {
+                    GatewaySettings = result
+                };
+
+                return PartialView("~/Views/Gateway/PartialViews/_GatewaySettings.cshtml", gateway);
+            }
+            else
+            {
+                return PartialView("~/Views/Gateway/PartialViews/_GatewaySettings.cshtml", null);
+            }
+           
+        }
+
+        [LayoutInjecter(Layouts.List)]
+        public ActionResult IntegratedGateways()
+        {
+
+            return View();
+        }
+
+        public PartialViewResult ListIntegratedGateways()
+        {
+            int totalCount = 0;
+            var result = _gatewayClient.ListIntegratedGateways(UserContext.PgSettings, out totalCount);
+
+            datatablesModel = new DataTableModel()
+            {
+                sEcho = 1,
+                iTotalRecords = totalCount,
+                iTotalDisplayRecords = totalCount,
+                aaData = new List<List<string>>()
+            };
+            foreach (GatewayModel gw in result)
+            {
+                datatablesModel.aaData.Add(new List<string>
+                {
+                    gw.GatewayName,
+                    gw.GatewayTypeName,
+                    gw.GatewayURLValue,                    
+                    gw.CurrencyCode,
+                    gw.StatusId==0?ApplicationStaticContent.Inactive:ApplicationStaticContent.Active,                    
+                    GenerateEditIcon(gw.GatewayId.ToString(), (gw.UserId > 0 || gw.IsSystemGateway == true), "Gateway", ApplicationStaticContent.Edit, "Gateway/EditGateway/", gw.GatewayId.ToString())
+                    + GenerateSettingsIcon(gw.GatewayId.ToString(), true, "GatewaySetting", ApplicationStaticContent.GatewaySetting)
+                    + GenerateCustomizeGatewayIcon(gw.GatewayId.ToString(), !gw.IsSystemGateway, "Customize", ApplicationStaticContent.Customize)
+                    + GenerateIntegrateGatewayIcon(gw.GatewayId.ToString(),gw.UserId>0,"Integrate", ApplicationStaticContent.Integrate)
+                    + GenerateGatewayConfigIcon(gw.GatewayId.ToString(),gw.UserId>0,"GatewayConfig", ApplicationStaticContent.GatewayConfig)
+                    + GenerateGatewayCurrencySettingIcon(gw.GatewayId.ToString(),gw.UserId>0," GatewayCurrencySettings", ApplicationStaticContent.GatewayCurrencySetting)
+                    + GenerateCommonDeleteActionIcon(gw.GatewayId.ToString(),gw.UserId>0)
+                });
+            }
+
+            return PartialView("~/Views/Gateway/PartialViews/ListGateway.cshtml", datatablesModel);
         }
 
         /// <summary>
@@ -136,10 +234,57 @@ namespace BRARENEX.Web.Controllers
             return View(ConfigVariables(gatewayid));
         }
 
+        [LayoutInjecter(Layouts.List)]
+        public ViewResult GatewayConfig(int gatewayId)
+        {
+            List<GatewayConfigVariablesModel> gatewayConfVariables = this._gatewayClient.GetGatewayConfigVariables(gatewayId, UserContext.UserId,null, UserContext.PgSettings);
+            if (gatewayConfVariables!=null && gatewayConfVariables.Count > 0)
+            {
+                GatewayModel gatewayModel = this._gatewayClient.GetGateway(gatewayId, UserContext.PgSettings);
+                GatewayConfigVariablesModel gatewayConf = new GatewayConfigVariablesModel()
+                {
+                    GatewayId = gatewayId,
+                    GatewayConfVariablesList = gatewayConfVariables ?? new List<GatewayConfigVariablesModel>(),
+                    ActionType = ActionItems.Save,
+                    Icon = IconItems.Save,
+                    GatewayName = string.Format(ApplicationStaticContent.ConfigVariablesActionName, gatewayModel.GatewayName)
+                };
+                foreach (GatewayConfigVariablesModel gatewayconf in gatewayConfVariables)
+                {
+                    var result = _gatewayClient.ListUserGatewayConfigVariables(gatewayId, gatewayconf.GatewayConfigVariableId, UserContext.UserId, UserContext.PgSettings);
+                    gatewayconf.UserGatewayConfigVariableValue = result[0].GatewayConfigVariableValue;
+                }
+                modalModel.BodyContent = "~/Views/Gateway/PartialViews/_GatewayConfigVariables.cshtml";                            
+                modalModel.FooterVisible = false;
+            return View("../Templates/ModalLayout", gatewayConf);
+         }
+            else
+            {
+                GatewayModel gatewayModel = this._gatewayClient.GetGateway(gatewayId, UserContext.PgSettings);
+                GatewayConfigVariablesModel gatewayConf = new GatewayConfigVariablesModel()
+                {
+                    GatewayId = gatewayId,
+                    GatewayConfVariablesList = gatewayConfVariables ?? new List<GatewayConfigVariablesModel>(),
+                    ActionType = ActionItems.Save,
+                    Icon = IconItems.Save,
+                    GatewayName = string.Format(ApplicationStaticContent.ConfigVariablesActionName, gatewayModel.GatewayName)
+                };
+                return View(gatewayConf);
+            }
+           
+        }
+        
+        [HttpPost]
+        public ActionResult SetUserGatewayConfig(GatewayConfigVariablesModel gatewayconf, FormCollection formCollection)
+        {
+          var result = _gatewayClient.SetUserGatewayConfigVariables(UserContext.UserId, gatewayconf.GatewayId, gatewayconf.GatewayConfigVariableId, gatewayconf.UserGatewayConfigVariableValue, UserContext.PgSettings);
+            return new EmptyResult();
+        }
+
         public ActionResult DeleteGateway(int gatewayId)
         {
-            var status = _gatewayClient.DeleteGateway(gatewayId);
-            return Json(new { isSucceed = status != null && status.IsSuccess }, JsonRequestBehavior.AllowGet);
+            _gatewayClient.DeleteUserGateway(UserContext.UserId, gatewayId, UserContext.PgSettings);
+            return new EmptyResult();
         }
 
         /// <summary>
@@ -187,6 +332,7 @@ namespace BRARENEX.Web.Controllers
             variables.GatewayConfVariables = variables.GatewayConfVariables ?? new List<GatewayConfigVariableModel>();
             return variables;
         }
+
 
         private GatewayCurrencySettingModel CurrencySetting(GatewayCurrencySettingModel model)
         {

@@ -25,6 +25,23 @@ namespace BRARENEX.Web.Models.Gateway
         /// </summary>
         public int TotalRecords { get; set; }
 
+        /// <summary>
+        /// One of the gateway's variables as a row of the owner's variables page: its id and name, the gateway's
+        /// value of it, and the owner's.
+        /// </summary>
+        public int GatewayConfigVariableId { get; set; }
+        public string GatewayConfigVariableName { get; set; }
+        public string GatewayConfigVariableValue { get; set; }
+        public string UserGatewayConfigVariableValue { get; set; }
+
+        /// <summary>
+        /// The rows of the owner's variables page, under the gateway's name (the page's title).
+        /// </summary>
+        public List<GatewayConfigVariablesModel> GatewayConfVariablesList { get; set; }
+        public string GatewayName { get; set; }
+        public BRARENEX.Web.Common.Enums.ActionItems ActionType { get; set; }
+        public BRARENEX.Web.Common.Enums.IconItems Icon { get; set; }
+
         #endregion
     }
 }

@@ -103,5 +103,32 @@ namespace BRARENEX.Web.Models.Gateway
         public IList<GatewayCustomVariableModel> GatewayCustomVariables { get; set; }
         public string AcceptedCreditCardTypes { get; set; }
         public string DisplayAcceptedCreditCards { get { return AcceptedCreditCardTypes ?? string.Empty; } }
+
+        /// <summary>
+        /// The kind of gateway as the lists show it: one the payer is sent to (HTML) or one the panel posts to.
+        /// </summary>
+        public string GatewayTypeName { get { return BRARENEX.Web.Common.Localizer.T("list-gateway", IsHtml ? "HtmlGateway" : "NonHtmlGateway"); } }
+
+        public string GatewayURLValue { get { return GatewayUrl; } }
+
+        /// <summary>
+        /// Whether the gateway is activated, as a status: 1 activated, 0 not.
+        /// </summary>
+        public int StatusId { get { return IsActivated ? 1 : 0; } set { IsActivated = value != 0; } }
+
+        /// <summary>
+        /// The panel's own gateway (the back end's internal one), which its owners may not change.
+        /// </summary>
+        public bool IsSystemGateway { get { return IsHcInternal; } set { IsHcInternal = value; } }
+
+        /// <summary>
+        /// The owner the gateway was listed for (0 when none).
+        /// </summary>
+        public int UserId { get; set; }
+
+        /// <summary>
+        /// An owner's values of the gateway's variables.
+        /// </summary>
+        public List<GatewaySettingModel> GatewaySettings { get; set; }
     }
 }

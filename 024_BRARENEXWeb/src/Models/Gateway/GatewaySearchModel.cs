@@ -13,5 +13,23 @@ namespace BRARENEX.Web.Models.Gateway
         /// </summary>
         public bool IsHtmlBased { get; set; } = true;
         public string Flag { get; set; }
+
+        /// <summary>
+        /// The list's filters: the gateway's name and status (1 activated, 0 not, none for all), and the names of
+        /// the user it was listed for.
+        /// </summary>
+        public string GatewayName { get; set; }
+        public int? StatusId { get; set; }
+        public string UserName { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+
+        /// <summary>
+        /// The grid's request echo and its page and sorting under the names the list's requests use.
+        /// </summary>
+        public int sEcho { get; set; }
+        public int PageNumber { get { return CurrentPage; } set { CurrentPage = value; } }
+        public string SortingName { get { return SortBy; } set { SortBy = value; } }
+        public string SortingOrder { get { return SortOrder; } set { SortOrder = value; } }
     }
 }
