@@ -15,11 +15,6 @@ namespace BRARENEX.Web.Common
         public static string GatewayCurrencySetting { get { return Localizer.T("list-gateway", "CurrencySettings"); } }
 
         /// <summary>
-        /// The title of a gateway's currency page; {0} is the gateway's name.
-        /// </summary>
-        public static string GatewayCurrency { get { return Localizer.T("list-gateway", "GatewayCurrency"); } }
-
-        /// <summary>
         /// The title of a gateway's variables page; {0} is the gateway's name.
         /// </summary>
         public static string ConfigVariablesActionName { get { return Localizer.T("list-gateway", "ConfigVariablesActionName"); } }
