@@ -15,11 +15,11 @@ namespace BRARENEX.Web.Models.Gateway
         public string Flag { get; set; }
 
         /// <summary>
-        /// The list's filters: the gateway's name and status (1 activated, 0 not, none for all), and the names of
-        /// the user it was listed for.
+        /// The list's filters: the gateway's name and status (1 activated, 0 not; Int32.MaxValue, the default, for
+        /// all), and the names of the user it was listed for.
         /// </summary>
         public string GatewayName { get; set; }
-        public int? StatusId { get; set; }
+        public int? StatusId { get; set; } = int.MaxValue;
         public string UserName { get; set; }
         public string FirstName { get; set; }
         public string LastName { get; set; }
