@@ -58,6 +58,9 @@ namespace BRARENEX.Workflow.Apis
                 .AsSelf()
                 .AsImplementedInterfaces();
 
+            // the Amazon virtual machines' transaction is handed the transactions its properties name
+            builder.RegisterType<Transactions.AmazonVirtualMachinesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);
 

@@ -6,6 +6,14 @@ namespace BRARENEX.Common
     public enum ActionStatus
     {
         Successful,
-        Failed
+        Failed,
+        /// <summary>
+        /// The action failed with an error.
+        /// </summary>
+        Error,
+        /// <summary>
+        /// The action was refused and an alert was raised (a cloud account's keys refused).
+        /// </summary>
+        Alert
     }
 }

@@ -38,6 +38,7 @@ using BRARENEX.Stubs.SiteBuilder;
 using BRARENEX.Stubs.SpamFilter;
 using BRARENEX.Stubs.TicketService;
 using BRARENEX.Stubs.S3Service;
+using BRARENEX.Stubs.EC2Service;
 using BRARENEX.Stubs.AzureService;
 using BRARENEX.Stubs.RegistrarService;
 using BRARENEX.Stubs.WebServerAgent;
@@ -115,6 +116,9 @@ namespace BRARENEX.Stubs.AgentHost
             string s3ServiceAddress = ConfigurationManager.AppSettings["S3ServiceAddress"] ?? "http://127.0.0.1:8097/";
             new S3ServiceStandIn(s3ServiceAddress, ConfigurationManager.AppSettings["S3AccessKeyId"] ?? "brarenex").Start();
             Console.WriteLine("Amazon S3 stand-in on " + s3ServiceAddress);
+            string ec2ServiceAddress = ConfigurationManager.AppSettings["EC2ServiceAddress"] ?? "http://127.0.0.1:8099/";
+            new EC2ServiceStandIn(ec2ServiceAddress, ConfigurationManager.AppSettings["EC2AccessKeyId"] ?? "brarenex").Start();
+            Console.WriteLine("Amazon EC2 stand-in on " + ec2ServiceAddress);
             string azureServiceAddress = ConfigurationManager.AppSettings["AzureServiceAddress"] ?? "http://127.0.0.1:8098/";
             var azureAccount = (ConfigurationManager.AppSettings["AzureAccount"] ?? "brarenex|brarenex|brarenex|00000000-0000-0000-0000-000000000001").Split('|');
             new AzureServiceStandIn(azureServiceAddress, azureAccount[0], azureAccount[1], azureAccount[2], azureAccount[3],

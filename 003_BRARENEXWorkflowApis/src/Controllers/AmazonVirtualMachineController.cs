@@ -1,8 +1,17 @@
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.CloudVirtualization;
 using BRARENEX.Workflow.Apis.Models.SnapShot;
+using System;
+using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
+using BRARENEX.Common.Constants;
+using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using Newtonsoft.Json;
 namespace BRARENEX.Workflow.Apis.Controllers
 {
     /// <summary>
@@ -103,7 +112,33 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage AddAmazonVirtualMachine(CloudAddVmDto input)
         {
-            return null;
+            var template = osCloudTemplatesTransaction.GetCloudOsTemplateDetails(input.OsTemplateId);
+            if (template == null || template.CloudOsTemplateId == 0)
+                return ReturnStatus(HttpStatusCode.NotFound, new StatusDto { ErrorCode = "amazon-os-template-not-found", ErrorDesc = "The OS template was not found." });
+            var role = serversTransaction.GetServerRoleDetails(template.ServerRoleId);
+            if (role?.AmazonServerRoleSettings == null)
+                return ReturnStatus(HttpStatusCode.BadRequest, new StatusDto { ErrorCode = "amazon-role-not-found", ErrorDesc = "The OS template's server has no Amazon role." });
+
+            // the machine is made in the account and region of the template's Amazon role, from its image
+            input.ApiUserId = ApiUserId;
+            input.MultiInstance_AccessKeyId = role.AmazonServerRoleSettings.AccessKeyId;
+            input.MultiInstance_SecretAccessKey = role.AmazonServerRoleSettings.SecretAccessKey;
+            input.MultiInstance_AccessKeyInfo = UserEmail();
+            input.MultiInstance_InstanceId = Guid.NewGuid();
+            input.MultiInstance_AllocationSecurityPool = template.IaasRefId;
+            input.CloudRegionId = string.IsNullOrEmpty(input.Region) ? role.AmazonServerRoleSettings.Region : input.Region;
+            input.ResourceDefaultName = input.DisplayName;
+            input.VMInstanceType = input.InstanceType;
+            input.CResourceTypeSerialized = JsonConvert.SerializeObject(new { template.ServerId, template.ServerRoleId, OsTemplateId = template.CloudOsTemplateId });
+            var result = amazonVirtualMachinesTransaction.AddAmazonVirtualMachine(input, role);
+            if (!result.NewVm)
+                return ReturnStatus(result.Error?.StatusCode ?? HttpStatusCode.InternalServerError, result);
+
+            result.VirtualMachineId = serversTransaction.VMTransaction.FetchAllVirtualMachines(new CloudVirtualMachineSearchDto { DisplayName = input.DisplayName, ExactNameMatch = true, PageSize = int.MaxValue })
+                .VirtualMachines.Where(vm => vm.CloudId == result.CloudId).Select(vm => vm.VirtualMachineId).FirstOrDefault();
+            result.Error = null;
+            result.IsSuccess = true;
+            return ReturnStatus(HttpStatusCode.OK, result);
         }
 
         /// <summary>
@@ -139,7 +174,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The route name GetAmazonVirtualMachineDetails lets links be built by name, so
             // renaming it breaks any link generation that refers to it.
-            return null;
+            var vm = amazonVirtualMachinesTransaction.GetAmazonVmDetails(virtualMachineId);
+            return vm == null ? ReturnStatus(HttpStatusCode.NotFound) : ReturnStatus(HttpStatusCode.OK, vm);
         }
 
         /// <summary>
@@ -155,7 +191,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The int and min(1) constraints mean that an id of zero, a negative id or a
             // non-numeric id matches no route and never reaches this action.
-            return null;
+            var vm = amazonVirtualMachinesTransaction.GetAmazonVmDetails(virtualMachineId);
+            var settings = AmazonSettings(vm);
+            if (settings == null)
+                return ReturnStatus(HttpStatusCode.NotFound);
+            var status = amazonVirtualMachinesTransaction.DeleteAmazonVirtualMachine(settings.AccessKeyId, settings.SecretAccessKey, vm.Region, vm);
+            if (status.IsSuccess)
+            {
+                // the instance is terminated: the panel's record of it is archived (no longer listed)
+                serversTransaction.VMTransaction.UpdateVm(new DTO.VmUpdateDto { CloudMachineGuid = vm.VirtualMachineGuid, DefaultName = vm.DisplayName, Username = vm.OsAdminName, IsActive = false, IsArchived = true });
+            }
+            return Answer(status);
         }
 
         /// <summary>
@@ -170,7 +216,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // FromUri binds the search criteria from the query string, because a GET request
             // carries no body to bind from.
-            return null;
+            searchDto = searchDto ?? new CloudVirtualMachineSearchDto();
+            searchDto.ProviderName = string.IsNullOrEmpty(searchDto.ProviderName) ? CVmTypes.Amazon : searchDto.ProviderName;
+            return ReturnStatus(HttpStatusCode.OK, amazonVirtualMachinesTransaction.GetAllAmazonVirtualMachines(searchDto));
         }
 
         /// <summary>
@@ -261,7 +309,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Start, reboot and shutdown each use a separate literal path segment under the same
             // machine id, so adding another action needs its own segment or its own verb.
-            return null;
+            return Power(virtualMachineId, amazonVirtualMachinesTransaction.StartAmazonVirtualMachine);
         }
 
         /// <summary>
@@ -274,7 +322,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage RebootAmazonVirtualMachine(int virtualMachineId)
         {
-            return null;
+            return Power(virtualMachineId, amazonVirtualMachinesTransaction.RestartAmazonVirtualMachine);
         }
 
         /// <summary>
@@ -287,7 +335,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage ShutdownAmazonVirtualMachine(int virtualMachineId)
         {
-            return null;
+            return Power(virtualMachineId, amazonVirtualMachinesTransaction.ShutDownAmazonVirtualMachine);
         }
 
         /// <summary>
@@ -318,7 +366,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The route name GetAmazonVirtualMachineCurrentState lets links be built by name, so
             // renaming it breaks any link generation that refers to it.
-            return null;
+            var vm = amazonVirtualMachinesTransaction.GetAmazonVmDetails(virtualMachineId);
+            var settings = AmazonSettings(vm);
+            if (settings == null)
+                return ReturnStatus(HttpStatusCode.NotFound);
+            return Answer(amazonVirtualMachinesTransaction.GetAmazonVmCurrentState(virtualMachineId, settings.AccessKeyId, settings.SecretAccessKey, vm.Region, vm.CloudId));
         }
 
         /// <summary>
@@ -334,6 +386,43 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The route name FetchAmazonMachinePassword lets links be built by name, so renaming
             // it breaks any link generation that refers to it.
             return null;
+        }
+
+        /// <summary>
+        /// Powers the machine (start, shut down, restart) in its role's account, from the state it
+        /// was last seen in.
+        /// </summary>
+        private HttpResponseMessage Power(int virtualMachineId, Func<int, string, string, string, string, string, StatusDto> action)
+        {
+            var vm = amazonVirtualMachinesTransaction.GetAmazonVmDetails(virtualMachineId);
+            var settings = AmazonSettings(vm);
+            if (settings == null)
+                return ReturnStatus(HttpStatusCode.NotFound);
+            return Answer(action(virtualMachineId, settings.AccessKeyId, settings.SecretAccessKey, vm.Region, vm.CloudId, vm.VmStatus ?? string.Empty));
+        }
+
+        /// <summary>
+        /// The Amazon account of the machine's role; null when there is no such machine or role.
+        /// </summary>
+        private AmazonServerRole AmazonSettings(CloudVirtualMachineDto vm)
+        {
+            return vm == null ? null : serversTransaction.GetServerRoleDetails(vm.ServerRoleId)?.AmazonServerRoleSettings;
+        }
+
+        /// <summary>
+        /// The signed-in user's email address, where alerts about the Amazon account go.
+        /// </summary>
+        private string UserEmail()
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                return scope.Repository<User>().GetById(ApiUserId)?.EmailAddress;
+            }
+        }
+
+        private HttpResponseMessage Answer<T>(T result) where T : StatusDto
+        {
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : result.HttpStatus == 0 ? HttpStatusCode.InternalServerError : result.HttpStatus, result);
         }
     }
 }

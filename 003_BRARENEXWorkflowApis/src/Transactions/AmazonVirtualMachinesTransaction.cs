@@ -6,6 +6,7 @@ using Amazon;
 using Amazon.EC2;
 using Amazon.EC2.Model;
 using AutoMapper;
+using BRARENEX.Common;
 using BRARENEX.Common.Constants;
 using BRARENEX.DAL.Core;
 using BRARENEX.Workflow.Apis.Models.CloudVirtualization;
@@ -19,7 +20,6 @@ using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.SnapShot;
 using BRARENEX.Workflow.Amazon;
 using BRARENEX.DAL.Entities;
-using DataFilter = BRARENEX.Workflow.Apis.Models.Shared.DataFilter;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -355,8 +355,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     IsSuccess = true,
                     FailureMessage = string.Empty,
-                    FailureType = ActionStatus.Successfull,
-                    StatusCode = HttpStatusCode.OK
+                    FailureType = ActionStatus.Successful,
+                    HttpStatus = HttpStatusCode.OK
                 };
             }
             catch (Exception sqlExceptionOrNonSqlException)
@@ -395,7 +395,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsSuccess = false,
                     FailureMessage = "Unable to process the request, please try again.",
                     FailureType = ActionStatus.Error,
-                    StatusCode = HttpStatusCode.InternalServerError
+                    HttpStatus = HttpStatusCode.InternalServerError
                 };
             }
         }
@@ -410,7 +410,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return new CloudVirtualMachinesDto()
             {
                 VirtualMachines = vms.VirtualMachines,
-                TotalRecordsCount = vms.TotalRecordsCount
+                TotalRecords = vms.TotalRecords
             };
         }
 
@@ -443,8 +443,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     IsSuccess = true,
                     FailureMessage = string.Empty,
-                    FailureType = ActionStatus.Successfull,
-                    StatusCode = HttpStatusCode.OK
+                    FailureType = ActionStatus.Successful,
+                    HttpStatus = HttpStatusCode.OK
                 };
             }
             catch (Exception sqlExceptionOrNonSqlException)
@@ -455,7 +455,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsSuccess = false,
                     FailureMessage = "Something went wrong in applying snapshot",
                     FailureType = ActionStatus.Error,
-                    StatusCode = HttpStatusCode.InternalServerError
+                    HttpStatus = HttpStatusCode.InternalServerError
                 };
             }
         }
@@ -471,7 +471,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 IsSuccess = false,
                 FailureMessage = string.Empty,
                 FailureType = ActionStatus.Error,
-                StatusCode = HttpStatusCode.InternalServerError
+                HttpStatus = HttpStatusCode.InternalServerError
             };
             try
             {
@@ -632,8 +632,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         IsSuccess = true,
                         FailureMessage = null,
-                        FailureType = ActionStatus.Successfull,
-                        StatusCode = HttpStatusCode.OK
+                        FailureType = ActionStatus.Successful,
+                        HttpStatus = HttpStatusCode.OK
                     };
 
 
@@ -647,7 +647,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             {
                                 status.IsSuccess = false;
                                 status.FailureType = ActionStatus.Error;
-                                status.StatusCode = HttpStatusCode.InternalServerError;
+                                status.HttpStatus = HttpStatusCode.InternalServerError;
                                 status.FailureMessage = "Operation failed";
                             }
                         /**** If Instance is running or pending then don't need to start the VM ****/
@@ -688,7 +688,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsSuccess = false,
                     FailureMessage = "Operation failed",
                     FailureType = ActionStatus.Error,
-                    StatusCode = HttpStatusCode.InternalServerError
+                    HttpStatus = HttpStatusCode.InternalServerError
                 };
                 return status;
             }
@@ -725,7 +725,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsSuccess = false,
                     FailureMessage = "Operation failed",
                     FailureType = ActionStatus.Error,
-                    StatusCode = HttpStatusCode.InternalServerError
+                    HttpStatus = HttpStatusCode.InternalServerError
                 };
 
                 return status;
@@ -737,7 +737,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsSuccess = false,
                     FailureMessage = "Operation failed",
                     FailureType = ActionStatus.Error,
-                    StatusCode = HttpStatusCode.InternalServerError
+                    HttpStatus = HttpStatusCode.InternalServerError
                 };
 
                 return status;
@@ -766,8 +766,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         IsSuccess = true,
                         FailureMessage = null,
-                        FailureType = ActionStatus.Successfull,
-                        StatusCode = HttpStatusCode.OK
+                        FailureType = ActionStatus.Successful,
+                        HttpStatus = HttpStatusCode.OK
                     };
 
                     var amazonAuthenticated =
@@ -781,7 +781,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             {
                                 status.IsSuccess = false;
                                 status.FailureType = ActionStatus.Error;
-                                status.StatusCode = HttpStatusCode.InternalServerError;
+                                status.HttpStatus = HttpStatusCode.InternalServerError;
                                 status.FailureMessage = "Operation failed";
                             }
                         /**** If Instance is stopped or in Stopping mode then don't need to stop the VM ****/
@@ -820,7 +820,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsSuccess = false,
                     FailureMessage = "Operation failed",
                     FailureType = ActionStatus.Error,
-                    StatusCode = HttpStatusCode.InternalServerError
+                    HttpStatus = HttpStatusCode.InternalServerError
                 };
 
                 return status;
@@ -858,7 +858,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsSuccess = false,
                     FailureMessage = "Operation failed",
                     FailureType = ActionStatus.Error,
-                    StatusCode = HttpStatusCode.InternalServerError
+                    HttpStatus = HttpStatusCode.InternalServerError
                 };
 
                 return status;
@@ -870,7 +870,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsSuccess = false,
                     FailureMessage = "Operation failed",
                     FailureType = ActionStatus.Error,
-                    StatusCode = HttpStatusCode.InternalServerError
+                    HttpStatus = HttpStatusCode.InternalServerError
                 };
 
                 return status;
@@ -900,8 +900,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         IsSuccess = true,
                         FailureMessage = null,
-                        FailureType = ActionStatus.Successfull,
-                        StatusCode = HttpStatusCode.OK
+                        FailureType = ActionStatus.Successful,
+                        HttpStatus = HttpStatusCode.OK
                     };
 
 
@@ -916,7 +916,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             {
                                 status.IsSuccess = false;
                                 status.FailureType = ActionStatus.Error;
-                                status.StatusCode = HttpStatusCode.InternalServerError;
+                                status.HttpStatus = HttpStatusCode.InternalServerError;
                                 status.FailureMessage = "Operation failed";
                             }
                         }
@@ -956,7 +956,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsSuccess = false,
                     FailureMessage = "Operation failed",
                     FailureType = ActionStatus.Error,
-                    StatusCode = HttpStatusCode.InternalServerError
+                    HttpStatus = HttpStatusCode.InternalServerError
                 };
                 return status;
             }
@@ -993,7 +993,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsSuccess = false,
                     FailureMessage = "Operation failed",
                     FailureType = ActionStatus.Error,
-                    StatusCode = HttpStatusCode.InternalServerError
+                    HttpStatus = HttpStatusCode.InternalServerError
                 };
                 return status;
             }
@@ -1004,7 +1004,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsSuccess = false,
                     FailureMessage = "Operation failed",
                     FailureType = ActionStatus.Error,
-                    StatusCode = HttpStatusCode.InternalServerError
+                    HttpStatus = HttpStatusCode.InternalServerError
                 };
                 return status;
             }
@@ -1046,8 +1046,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     IsSuccess = true,
                     FailureMessage = string.Empty,
-                    FailureType = ActionStatus.Successfull,
-                    StatusCode = HttpStatusCode.OK,
+                    FailureType = ActionStatus.Successful,
+                    HttpStatus = HttpStatusCode.OK,
                     Status = vmStatus
                 };
                 return status;
@@ -1088,7 +1088,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsSuccess = false,
                     FailureMessage = "Operation failed",
                     FailureType = ActionStatus.Error,
-                    StatusCode = HttpStatusCode.InternalServerError
+                    HttpStatus = HttpStatusCode.InternalServerError
                 };
 
                 return status;
@@ -1120,8 +1120,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         IsSuccess = true,
                         FailureMessage = null,
-                        FailureType = ActionStatus.Successfull,
-                        StatusCode = HttpStatusCode.OK
+                        FailureType = ActionStatus.Successful,
+                        HttpStatus = HttpStatusCode.OK
                     };
 
                     return passwordDto;
@@ -1136,7 +1136,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         IsSuccess = false,
                         FailureMessage = "A1",
                         FailureType = ActionStatus.Alert,
-                        StatusCode = HttpStatusCode.InternalServerError
+                        HttpStatus = HttpStatusCode.InternalServerError
                     }
                 };
             }
@@ -1151,7 +1151,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         IsSuccess = false,
                         FailureMessage = "Operation failed",
                         FailureType = ActionStatus.Error,
-                        StatusCode = HttpStatusCode.InternalServerError
+                        HttpStatus = HttpStatusCode.InternalServerError
                     }
                 };
             }

@@ -29,6 +29,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         private IEndpointsTransaction Endpoints => ResolveType<IEndpointsTransaction>();
 
+        public IVMTransaction VMTransaction => ResolveType<IVMTransaction>();
+
+        public ISnapShotTransaction SnapShotTransaction => ResolveType<ISnapShotTransaction>();
+
         #endregion
 
         #region Servers

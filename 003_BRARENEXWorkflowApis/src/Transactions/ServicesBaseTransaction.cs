@@ -28,6 +28,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public INotificationTransaction notificationTransaction { get; set; }
 
         /// <summary>
+        /// The unit of work the transaction holds for its lifetime (saved by UnitOfWork.SaveChanges()).
+        /// </summary>
+        protected BRARENEX.DAL.Core.UnitOfWork UnitOfWork => _uow;
+
+        /// <summary>
         ///     Gets the all queued operations.
         /// </summary>
         /// <param name="searchFlag">The search flag.</param>

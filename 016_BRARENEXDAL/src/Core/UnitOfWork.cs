@@ -406,10 +406,15 @@ namespace BRARENEX.DAL.Core
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void SaveChanges()
+        /// <summary>
+        /// Commits the work done; true once it is saved (nothing done counts as saved), a failed
+        /// commit throws.
+        /// </summary>
+        public bool SaveChanges()
         {
             // nothing was done when the scope never opened
             _scope?.SaveChanges();
+            return true;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 using System;
 using Contracts;
 using BRARENEX.DAL.Core.Base;
@@ -105,6 +106,25 @@ namespace BRARENEX.DAL.Entities
         public string ThumbnailTinyPath { get; set; }
         public string ThumbnailTinyRed { get; set; }
         public DateTime UpdatedDate { get; set; }
+
+        /// <summary>
+        /// A machine made as this resource: its name, administrator password, resource type (and
+        /// that type serialized), the user it is made under, whether it is archived, and the
+        /// virtual machine it is; kept with the machine, not as columns of the resource.
+        /// </summary>
+        [NotMapped]
+        public string DefaultName { get; set; }
+        [NotMapped]
+        public string DefaultPassword { get; set; }
+        [NotMapped]
+        public int CResourceTypeId { get; set; }
+        [NotMapped]
+        public string CResourceTypeSerialized { get; set; }
+        [NotMapped]
+        public int ApplicationUserId { get; set; }
+        [NotMapped]
+        public bool IsArchived { get; set; }
+        public CResourceVirtualMachine VirtualMachine { get; set; }
 
 
         public override bool MapData(DataRow row)

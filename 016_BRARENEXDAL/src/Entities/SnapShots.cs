@@ -69,6 +69,11 @@ namespace BRARENEX.DAL.Entities
         ///</summary>
         public int ModifiedBy { get; set; }
 
+        /// <summary>
+        /// When the snapshot was last applied to its machine (null: never).
+        /// </summary>
+        public DateTime? AppliedDate { get; set; }
+
         #endregion Properties
 
         #region Map Data Method

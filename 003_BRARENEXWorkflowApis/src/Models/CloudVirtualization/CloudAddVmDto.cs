@@ -42,5 +42,41 @@ namespace BRARENEX.Workflow.Apis.Models.CloudVirtualization
         [Required]
         public int ResourceComponentPropId { get; set; }
         public string Region { get; set; } 
+
+        /// <summary>
+        /// The Amazon account the machine is made in (its access key pair, and the address its
+        /// alerts go to) and the machine's own guid, filled by the back end from the Amazon role.
+        /// </summary>
+        [IgnoreDataMember]
+        public string MultiInstance_AccessKeyId { get; set; }
+        [IgnoreDataMember]
+        public string MultiInstance_SecretAccessKey { get; set; }
+        [IgnoreDataMember]
+        public string MultiInstance_AccessKeyInfo { get; set; }
+        [IgnoreDataMember]
+        public System.Guid MultiInstance_InstanceId { get; set; }
+        /// <summary>
+        /// The image (AMI) the instance is allocated from: the OS template's.
+        /// </summary>
+        [IgnoreDataMember]
+        public string MultiInstance_AllocationSecurityPool { get; set; }
+        [IgnoreDataMember]
+        public string CloudRegionId { get; set; }
+        /// <summary>
+        /// The resource type the machine is made as (its server, role and template), serialized.
+        /// </summary>
+        [IgnoreDataMember]
+        public string CResourceTypeSerialized { get; set; }
+        /// <summary>
+        /// The instance's id at Amazon, of a machine being changed.
+        /// </summary>
+        public string CloudMachineId { get; set; }
+        /// <summary>
+        /// The EC2 instance type (t2.micro, …) asked for; VMInstanceType is the one kept.
+        /// </summary>
+        public string InstanceType { get; set; }
+        public string VMInstanceType { get; set; }
+        public string ResourceDefaultName { get; set; }
+        public string VmResourceName { get; set; }
     }
 }

@@ -213,6 +213,20 @@ namespace BRARENEX.Workflow.Apis.Models.CloudVirtualization
             set;
         }
 
+
+        /// <summary>
+        /// The instance's id at the cloud, its role (whose account it is in) and the user it belongs
+        /// to, whom alerts about it go to.
+        /// </summary>
+        public string CloudId { get; set; }
+
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public int ServerRoleId { get; set; }
+
+        public string ApplicationUserName { get; set; }
+
+        public string ApplicationUserEmail { get; set; }
+
         #endregion
     }
     

@@ -8,5 +8,15 @@ namespace BRARENEX.Workflow.Apis.Models.CloudVirtualization
         public int MachineId { get; set; }
         public string Password { get; set; }
         public string FileContents { get; set; }
+
+        /// <summary>
+        /// The instance's id at the cloud.
+        /// </summary>
+        public string CloudId { get; set; }
+
+        /// <summary>
+        /// The outcome of the fetch.
+        /// </summary>
+        public Shared.StatusDto ResultStatus { get; set; }
     }
 }

@@ -97,6 +97,32 @@ namespace BRARENEX.Workflow.Apis.Models.ServerRoles {
         public AmazonServerRole AmazonServerRoleSettings { get; set; }
 
         /// <summary>
+        /// The accounts a cloud machine made for the role is given at its first start (its
+        /// administrator, the proxy and service accounts and the two database logins); a machine
+        /// whose administrator password is not given gets one made for it.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string VmUserName { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string VmPassword { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string KanProxyUserName { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string KanProxyPassword { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string KanServiceUserName { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string KanServicePassword { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string KanadaDatabaseUserName { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string KanadaDatabasePassword { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string AcDatabaseUserName { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string AcDatabasePassword { get; set; }
+
+        /// <summary>
         /// Fields marked [IgnoreDataMember] stay off the data-contract wire format and are for use
         /// inside the service only.
         /// </summary>

@@ -81,5 +81,15 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         public bool HasErrors { get; set; }
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public object ReturnedObject { get; set; }
+        /// <summary>
+        /// Why the action failed, as the cloud machines' transactions tell it.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string FailureMessage { get; set; }
+        /// <summary>
+        /// The kind of outcome (successful, error, alert); not sent when Successful.
+        /// </summary>
+        [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public BRARENEX.Common.ActionStatus FailureType { get; set; }
     }
 }

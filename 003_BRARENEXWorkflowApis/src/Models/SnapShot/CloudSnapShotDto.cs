@@ -45,6 +45,14 @@ namespace BRARENEX.Workflow.Apis.Models.SnapShot
         /// </summary>
         [System.Runtime.Serialization.IgnoreDataMember()]
         public int ApiUserId { get; set; }
+
+        /// <summary>
+        /// The snapshot's id at the cloud (the machine's, when it is being taken) and the user the
+        /// machine belongs to, whom alerts about it go to.
+        /// </summary>
+        public string CloudId { get; set; }
+        public string ApplicationUserName { get; set; }
+        public string ApplicationUserEmail { get; set; }
     }
 
     /// <summary>

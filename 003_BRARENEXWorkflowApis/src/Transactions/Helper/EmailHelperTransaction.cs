@@ -107,6 +107,57 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
             return email.EmailStatus;
         }
         /// <summary>
+        /// Sends the alert through the host's delivery settings: the host's template whose system
+        /// name is the alert's Action, else its subject with its fields' values as the text, each
+        /// field's tag replaced by its value; an alert without an address is not sent.
+        /// </summary>
+        public bool SendEmail(EmailHelperDto emailHelperDto, bool logEmail)
+        {
+            if (string.IsNullOrWhiteSpace(emailHelperDto.Email))
+            {
+                return false;
+            }
+
+            EmailTemplate template;
+            EmailDeliverySettings delivery;
+            using (var scope = new UnitOfWorkScope())
+            {
+                template = scope.Repository<EmailTemplate>().FindBy(t => t.SystemName == emailHelperDto.Action)
+                    .OrderBy(t => t.UserId).FirstOrDefault();
+                delivery = scope.Repository<EmailDeliverySettings>().GetAll().OrderBy(d => d.UserId).FirstOrDefault();
+            }
+            if (delivery == null)
+            {
+                return false;
+            }
+
+            var fields = emailHelperDto.DynamicFieldsDictionary ?? new System.Collections.Generic.Dictionary<string, string>();
+            var subject = new StringBuilder(template == null ? emailHelperDto.Subject : template.Subject);
+            var body = new StringBuilder(template == null ? string.Join("<br />", fields.Values) : template.Body);
+            foreach (var field in fields)
+            {
+                subject.Replace(field.Key, field.Value);
+                body.Replace(field.Key, field.Value);
+            }
+
+            var email = new EmailDto
+            {
+                OwnerId = delivery.UserId,
+                EmailTemplateId = template == null ? 0 : template.EmailTemplateId,
+                EmailType = emailHelperDto.Action,
+                ToAddress = emailHelperDto.Email,
+                FromEmailAddress = delivery.FromAddress,
+                EMailSubject = subject.ToString(),
+                EmailBody = body.ToString()
+            };
+            Deliver(email, delivery);
+            if (logEmail)
+            {
+                Record(EmailTransaction, email);
+            }
+            return email.EmailStatus;
+        }
+        /// <summary>
         /// Keeps the email in the sent-mail log (which takes a new email as not yet sent), then
         /// records whether and when it went out, or why not.
         /// </summary>

@@ -29,5 +29,12 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Sends a logged email again and records the try.
         /// </summary>
         StatusDto ResendEmail(int emailId);
+
+        /// <summary>
+        /// Sends an alert email: the template named by its Action (else its subject and its fields'
+        /// values as the text) with its fields filled, to its address; kept in the sent-mail log
+        /// when logEmail. False when it was not sent.
+        /// </summary>
+        bool SendEmail(EmailHelperDto emailHelperDto, bool logEmail);
     }
 }

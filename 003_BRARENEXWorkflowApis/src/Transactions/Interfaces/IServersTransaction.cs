@@ -18,6 +18,13 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         int UserId { get; set; }
 
         /// <summary>
+        /// The records of the cloud virtual machines and of their snapshots.
+        /// </summary>
+        IVMTransaction VMTransaction { get; }
+
+        ISnapShotTransaction SnapShotTransaction { get; }
+
+        /// <summary>
         /// Listing includes licensing detail by default, while GetServerDetails leaves it out
         /// unless asked.
         /// </summary>

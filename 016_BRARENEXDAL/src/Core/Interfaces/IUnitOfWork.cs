@@ -391,7 +391,7 @@ namespace BRARENEX.DAL.Core.Interfaces
         /// <summary>
         /// Commits the work done through any of the repositories above.
         /// </summary>
-        void SaveChanges();
+        bool SaveChanges();
 
         /// <summary>
         /// The user the work is done for.
