@@ -157,7 +157,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // This PUT shares its template with the GET and DELETE actions, and only the HTTP verb
             // selects which action runs, so the verb attribute must stay as is.
-            return null;
+            var vm = amazonVirtualMachinesTransaction.GetAmazonVmDetails(virtualMachineId);
+            var settings = AmazonSettings(vm);
+            if (settings == null)
+                return ReturnStatus(HttpStatusCode.NotFound);
+            input.VirtualMachineId = virtualMachineId;
+            input.CloudMachineId = vm.CloudId;
+            input.ResourceDefaultName = input.DisplayName;
+            input.VmResourceName = input.DisplayName;
+            input.VMInstanceType = input.InstanceType;
+            input.MultiInstance_AccessKeyInfo = vm.ApplicationUserEmail;
+            var result = amazonVirtualMachinesTransaction.UpdateAmazonVirtualMachine(settings.AccessKeyId, settings.SecretAccessKey, vm.Region, input);
+            return ReturnStatus(result.Error?.StatusCode ?? HttpStatusCode.OK, result);
         }
 
         /// <summary>
@@ -232,7 +243,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // This GET and TakeAmazonSnapShot use the same template and are told apart only by the
             // verb.
-            return null;
+            return ReturnStatus(HttpStatusCode.OK, amazonVirtualMachinesTransaction.ListAmazonSnapShots(virtualMachineId));
         }
 
         /// <summary>
@@ -247,7 +258,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage TakeAmazonSnapShot(int virtualMachineId, CloudSnapShotDetailDto snapshot)
         {
-            return null;
+            var vm = amazonVirtualMachinesTransaction.GetAmazonVmDetails(virtualMachineId);
+            var settings = AmazonSettings(vm);
+            if (settings == null)
+                return ReturnStatus(HttpStatusCode.NotFound);
+            snapshot.VirtualMachineId = virtualMachineId;
+            snapshot.ApiUserId = ApiUserId;
+            snapshot.CloudId = vm.CloudId;
+            snapshot.ApplicationUserName = vm.ApplicationUserName;
+            snapshot.ApplicationUserEmail = vm.ApplicationUserEmail;
+            return Answer(amazonVirtualMachinesTransaction.TakeAmazonSnapShot(snapshot, settings.AccessKeyId, settings.SecretAccessKey, vm.Region, vm.CloudId));
         }
 
         /// <summary>
@@ -262,7 +282,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage ApplyAmazonSnapShot(int virtualMachineId, CloudSnapShotDetailDto snapshot)
         {
-            return null;
+            var vm = amazonVirtualMachinesTransaction.GetAmazonVmDetails(virtualMachineId);
+            var settings = AmazonSettings(vm);
+            int.TryParse(System.Convert.ToString(RequestContext.RouteData.Values["snapShotId"]), out int snapShotId);
+            var applied = amazonVirtualMachinesTransaction.GetAmazonSnapShotDetail(snapShotId);
+            if (settings == null || applied == null || applied.VirtualMachineId != virtualMachineId)
+                return ReturnStatus(HttpStatusCode.NotFound);
+            return Answer(amazonVirtualMachinesTransaction.ApplyAmazonSnapShot(applied, settings.AccessKeyId, settings.SecretAccessKey, vm.Region, vm.CloudId));
         }
         /// <summary>
         ///  GetAmazonSnapShotDetail
@@ -279,7 +305,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The literal "snapshots" segment cannot collide with the
             // "{virtualMachineId:int:min(1)}" routes because it is not an integer, so this GET
             // resolves to this action rather than to GetAmazonVmDetails.
-            return null;
+            var snapShot = amazonVirtualMachinesTransaction.GetAmazonSnapShotDetail(snapShotId);
+            return snapShot == null ? ReturnStatus(HttpStatusCode.NotFound) : ReturnStatus(HttpStatusCode.OK, snapShot);
         }
         /// <summary>
         /// Delete amazon snap shot.
@@ -294,7 +321,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Both the machine id and the snapshot id must be integers of at least 1 for this
             // route to match.
-            return null;
+            var vm = amazonVirtualMachinesTransaction.GetAmazonVmDetails(virtualMachineId);
+            var settings = AmazonSettings(vm);
+            var snapShot = amazonVirtualMachinesTransaction.GetAmazonSnapShotDetail(snapshotId);
+            if (settings == null || snapShot == null || snapShot.VirtualMachineId != virtualMachineId)
+                return ReturnStatus(HttpStatusCode.NotFound);
+            return Answer(amazonVirtualMachinesTransaction.DeleteAmazonSnapShot(settings.AccessKeyId, settings.SecretAccessKey, vm.Region, snapshotId, ApiUserId));
         }
 
         /// <summary>
@@ -352,7 +384,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // ValidateModel runs before this body, so an input that fails validation never reaches
             // this action.
-            return null;
+            input.VirtualMachineId = virtualMachineId;
+            input.ApiUserId = ApiUserId;
+            var vm = amazonVirtualMachinesTransaction.TransferAmazonVirtualMachine(input);
+            return vm == null ? ReturnStatus(HttpStatusCode.NotFound) : ReturnStatus(HttpStatusCode.OK, vm);
         }
 
         /// <summary>
@@ -385,7 +420,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The route name FetchAmazonMachinePassword lets links be built by name, so renaming
             // it breaks any link generation that refers to it.
-            return null;
+            var vm = amazonVirtualMachinesTransaction.GetAmazonVmDetails(virtualMachineId);
+            var settings = AmazonSettings(vm);
+            if (settings == null)
+                return ReturnStatus(HttpStatusCode.NotFound);
+            input = input ?? new FetchCloudMachinePasswordDto();
+            input.MachineId = virtualMachineId;
+            input.CloudId = vm.CloudId;
+            var result = amazonVirtualMachinesTransaction.FetchMachinePassword(virtualMachineId, vm.VirtualMachineGuid, settings.AccessKeyId, settings.SecretAccessKey, vm.Region, input);
+            return ReturnStatus(result.ResultStatus.IsSuccess ? HttpStatusCode.OK : result.ResultStatus.HttpStatus, result);
         }
 
         /// <summary>

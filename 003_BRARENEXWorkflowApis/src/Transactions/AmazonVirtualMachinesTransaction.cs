@@ -290,9 +290,25 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// Gives the machine to another owner in the panel's records; the instance stays where it is.
+        /// Null when there is no such machine.
+        /// </summary>
         public CloudVirtualMachineDto TransferAmazonVirtualMachine(TransferCloudVmDto input)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var vm = scope.Repository<VirtualMachine>().GetById(input.VirtualMachineId);
+                if (vm == null)
+                {
+                    return null;
+                }
+                vm.OwnerId = input.OwnerId;
+                vm.ModifiedBy = input.ApiUserId;
+                scope.Repository<VirtualMachine>().Update(vm);
+                scope.Commit();
+            }
+            return GetAmazonVmDetails(input.VirtualMachineId);
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""cresourcevirtualmachine""; DELETE FROM ""virtualmachine"" WHERE ""providername"" = 'Amazon'; DELETE FROM ""cloud_os_template""");
+            HostingServer.Sql(@"DELETE FROM ""snapshots""; DELETE FROM ""cresourcevirtualmachine""; DELETE FROM ""virtualmachine"" WHERE ""providername"" = 'Amazon'; DELETE FROM ""cloud_os_template""");
             _server.Dispose();
             _ec2.Stop();
         }
@@ -67,6 +67,26 @@ namespace BRARENEX.Tests.Apis
             var badImage = await _server.Send(HttpMethod.Post, "amazon/virtual-machines", Machine("web-03", await Template("brarenex", "centos-7")));
             Assert.Equal(HttpStatusCode.InternalServerError, badImage.Status);
             Assert.Equal(0, HostingServer.Scalar<int>(@"SELECT count(*) FROM ""cresourcevirtualmachine"""));
+        }
+
+        [Fact]
+        public async Task A_snapshot_is_taken_as_an_image_applied_as_a_new_instance_and_deleted()
+        {
+            int vmId = (int)(await _server.Ok(HttpMethod.Post, "amazon/virtual-machines", Machine("db-01", await Template("brarenex", "ami-0abc1234"))))["VirtualMachineId"];
+            string first = (string)(await _server.Ok(HttpMethod.Get, "amazon/virtual-machines/" + vmId))["CloudId"];
+            var taken = await _server.Ok(HttpMethod.Put, "amazon/virtual-machines/" + vmId + "/snapshots", new JObject { ["SnapShotName"] = "before upgrade" });
+            int snapShotId = (int)taken["SnapShotId"];
+            Assert.StartsWith("ami-", (string)taken["CloudId"]);
+            Assert.Equal("before upgrade", (string)(await _server.Ok(HttpMethod.Get, "amazon/virtual-machines/" + vmId + "/snapshots"))["SnapShotList"].Single()["SnapShotName"]);
+
+            await _server.Ok(HttpMethod.Put, "amazon/virtual-machines/" + vmId + "/snapshots/" + snapShotId, new JObject());
+            string second = (string)(await _server.Ok(HttpMethod.Get, "amazon/virtual-machines/" + vmId))["CloudId"];
+            Assert.NotEqual(first, second);
+            Assert.Equal("pending", _ec2.StateOf(second));
+            Assert.True(HostingServer.Scalar<bool>(@"SELECT ""applieddate"" IS NOT NULL FROM ""snapshots"" WHERE ""snapshotid"" = " + snapShotId));
+
+            await _server.Ok(HttpMethod.Delete, "amazon/virtual-machines/" + vmId + "/snapshots/" + snapShotId);
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "amazon/virtual-machines/snapshots/" + snapShotId)).Status);
         }
 
         /// <summary>
