@@ -88,6 +88,8 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         public ErrorDto Error { get; set; }
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public System.DateTime? LastUpdatedDate { get; set; }
+
+        /// <summary>
         /// Why the action failed, as the cloud machines' transactions tell it.
         /// </summary>
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]

@@ -28,6 +28,8 @@ namespace BRARENEX.Web.Models.Setting
         public int CreatedBy { get; set; }
 
         public int ModifiedBy { get; set; }
+
+        /// <summary>
         /// The value a choice of a list stands for (a flag or a number), beside its Title.
         /// </summary>
         public object Id { get; set; }
