@@ -13,7 +13,7 @@ using BRARENEX.Web.Resources;
 
 namespace BRARENEX.Web.Controllers
 {
-    // the answers' status names, the messages and the codes this controller means
+    // the answers' status names and the messages this controller means
     using Constants = BRARENEX.Web.Constants.ResponseConstants;
     using Messages = BRARENEX.Web.Resources.Messages;
 
