@@ -24,17 +24,21 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ExchangeHybridEndpointController()
         {
+            _exchangeHybridServiceClient = new ExchangeHybridServiceClient();
         }
+
+        private readonly ExchangeHybridServiceClient _exchangeHybridServiceClient;
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index()
         {
-            return null;
+            return View(new EndpointSearchModel { CurrentPage = 1, PageSize = 30 });
         }
 
         public PartialViewResult EndpointList(EndpointSearchModel searchModel)
         {
-            return null;
+            var endpoints = _exchangeHybridServiceClient.GetAllMigrationEndpoints(searchModel ?? new EndpointSearchModel());
+            return PartialView("_EndpointList", endpoints);
         }
 
         /// <summary>
@@ -45,7 +49,7 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult AddEndpoint()
         {
-            return null;
+            return View(new ExchangeEndpointsModel { MaxConcurrentMigrations = 20, MaxConcurrentIncrementalSyncs = 10 });
         }
 
         [LayoutInjecter(Layouts.List)]
@@ -69,7 +73,15 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddEndpoint(ExchangeEndpointsModel model)
         {
-            return null;
+            // the endpoint is made in the tenant and kept; a refusal is shown on the form
+            if (ModelState.IsValid)
+            {
+                var added = _exchangeHybridServiceClient.AddHybridEndpoint(model);
+                if (added.IsSuccess)
+                    return RedirectToAction("Index");
+                ModelState.AddModelError(string.Empty, added.ErrorCode ?? "The endpoint was not added.");
+            }
+            return View(model);
         }
 
         public JsonResult GetServerOrganizationsJson(int serverRoleId)
