@@ -5,10 +5,14 @@ using System.Linq;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common;
+using BRARENEX.Web.Common.ActionResultFilters.Results;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Constants;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
+using MessageBoxType = BRARENEX.Web.Common.Enums.MessageType;
+using ProcessResultStatus = BRARENEX.Common.ActionStatus;
 
 #endregion
 
@@ -34,11 +38,12 @@ namespace BRARENEX.Web.Controllers
         public JsonResult CheckSkypeServerConnection(string serverIp, string exchangeServerType, string hostName, string userName, string userPassword)
         {
             string errorMessage;
-            used_licence skypeLicense;
+            StatusModel skypeLicense;
 
-            var result = this._skypeServerServiceClient.CheckSkypeServerConnection(serverIp, exchangeServerType, hostName, userName,
-                                                                                       userPassword, out skypeLicense,
-                                                                                       out errorMessage);
+            skypeLicense = this._skypeServerServiceClient.CheckSkypeConnectivity(new SkypeSettingsModel { ServerIp = serverIp, SkypeServerType = exchangeServerType, HostName = hostName, AdminUserName = userName,
+                                                                                       AdminUserPassword = userPassword });
+            errorMessage = skypeLicense == null ? null : skypeLicense.ErrorDesc;
+            var result = skypeLicense != null && skypeLicense.IsSuccess;
             return result
                        ? (JsonResult)
                          Json(
@@ -67,8 +72,8 @@ namespace BRARENEX.Web.Controllers
         #region Get Registrar Pools
         public JsonResult GetRegistrarPools(string serverIp, string serverType, string hostName, string userName, string userPassword)
         {
-            var registrarPools = this._skypeServerServiceClient.GetRegistrarPools(serverIp, serverType, hostName, userName,
-                                                                                       userPassword);
+            var registrarPools = this._skypeServerServiceClient.GetRegistrarPools(new SkypeSettingsModel { ServerIp = serverIp, SkypeServerType = serverType, HostName = hostName, AdminUserName = userName,
+                                                                                       AdminUserPassword = userPassword });
             return
                     Json(
                         new
@@ -116,7 +121,9 @@ namespace BRARENEX.Web.Controllers
         public ActionResult AddLineURI(LineUriModel input)
         {
             string eventMessage;
-            var result = this._skypeServerServiceClient.AddLineURI(input, out eventMessage);
+            var added = this._skypeServerServiceClient.AddLineURI(input);
+            var result = added == null ? 0 : added.LineURIId;
+            eventMessage = added == null ? null : added.ErrorDesc ?? ResponseConstants.Success;
 
             if (result > 0)
             {
@@ -156,15 +163,17 @@ namespace BRARENEX.Web.Controllers
         {
             AssignSkypeLineURIsModel assignLineUriModel = new AssignSkypeLineURIsModel();
             assignLineUriModel.UserName = userName;
-            var response = this._skypeServerServiceClient.ListSkypeUsersLineUris(userName);
-            assignLineUriModel.LineURIs = response.LineURIs;
+            var response = this._skypeServerServiceClient.ListAllLineUri(new LineUriSearchModel { UserId = new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId), UserOnly = true });
+            assignLineUriModel.LineUris = response.LineUris;
             return View(assignLineUriModel);
         }
         [HttpPost]
         public ActionResult AssignSkypeLineURIs2User(AssignSkypeLineURIsModel input)
         {
             string eventMessage;
-            var result = this._skypeServerServiceClient.AssignSkypeLineURIs2User(input, out eventMessage);
+            var status = this._skypeServerServiceClient.AssignLineURI2User(input);
+            var result = status != null && status.IsSuccess;
+            eventMessage = status == null ? null : status.ErrorDesc ?? ResponseConstants.Success;
 
             if (result)
             {
@@ -191,7 +200,9 @@ namespace BRARENEX.Web.Controllers
         {
             string deleteMessage;
 
-            var result = this._skypeServerServiceClient.DeleteSkypeLineURIs(lineUriId, out deleteMessage);
+            var status = this._skypeServerServiceClient.DeleteLineURI(lineUriId);
+            var result = status != null && status.IsSuccess;
+            deleteMessage = status == null ? null : status.ErrorDesc ?? ResponseConstants.Success;
 
             if (result)
             {
@@ -217,7 +228,7 @@ namespace BRARENEX.Web.Controllers
         #region #ListAllFederatedDomains
         public ActionResult ListAllSIPFederatedDomains(int serverRoleId = 0)
         {
-            var result = this._skypeServerServiceClient.ListAllSIPFederatedDomains(serverRoleId);
+            var result = this._skypeServerServiceClient.ListFederatedDomains(serverRoleId).FederatedDomains;
             return new JsonResult { Data = new { aaData = result }, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
         }
         #endregion
@@ -234,7 +245,9 @@ namespace BRARENEX.Web.Controllers
         public ActionResult AddFederatedDomain(SkypeFederatedDomainModel model)
         {
             string eventMessage;
-            var result = this._skypeServerServiceClient.AddFederatedDomain(model, out eventMessage);
+            var added = this._skypeServerServiceClient.AddFederatedDomain(model);
+            var result = added != null && added.IsSuccess;
+            eventMessage = added == null ? null : added.ErrorDesc ?? ResponseConstants.Success;
             if (result)
             {
                 return new ResponseStatusResult(eventMessage);
@@ -245,7 +258,9 @@ namespace BRARENEX.Web.Controllers
         public ActionResult DeleteFederatedDomain(int serverRoleId, string domainName, string domainType)
         {
             string eventMessage;
-            var result = this._skypeServerServiceClient.DeleteFederatedDomain(serverRoleId, domainName, int.Parse(domainType), out eventMessage);
+            var status = this._skypeServerServiceClient.DeleteFederatedDomain(serverRoleId, domainName, domainType);
+            var result = status != null && status.IsSuccess;
+            eventMessage = status == null ? null : status.ErrorDesc ?? ResponseConstants.Success;
             if (result)
             {
                 return new ResponseStatusResult(eventMessage);
@@ -269,15 +284,17 @@ namespace BRARENEX.Web.Controllers
         {
             AssignSkypeServerPoolListModel assignServerPoolModel = new AssignSkypeServerPoolListModel();
             assignServerPoolModel.UserName = userName;
-            var response = this._skypeServerServiceClient.ListSkypeUserServerPools(serverRoleId, userName);
-            assignServerPoolModel.ServerPools = response.ServerPools;
+            var response = this._skypeServerServiceClient.GetUserAssignedServerPools(serverRoleId, new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId));
+            assignServerPoolModel.Pools = response.Pools.Select(pool => new AssignSkypeServerPoolModel { PoolName = pool.PoolName, ServerRoleId = serverRoleId, IsAssigned = pool.IsAssigned }).ToList();
             return View(assignServerPoolModel);
         }
         [HttpPost]
         public ActionResult AssignServerPools2User(AssignSkypeServerPoolListModel input)
         {
             string eventMessage;
-            var result = this._skypeServerServiceClient.AssignSkypeServerPools2User(input, out eventMessage);
+            var status = this._skypeServerServiceClient.AssignServerPools2User(input);
+            var result = status != null && status.IsSuccess;
+            eventMessage = status == null ? null : status.ErrorDesc ?? ResponseConstants.Success;
 
             if (result)
             {
@@ -306,8 +323,8 @@ namespace BRARENEX.Web.Controllers
         #region -GetServicePools-
         public JsonResult GetApplicationServices(string serverIp, string serverType, string hostName, string userName, string userPassword)
         {
-            var applicationServices = this._skypeServerServiceClient.GetApplicationServices(serverIp, serverType, hostName, userName,
-                                                                                       userPassword);
+            var applicationServices = this._skypeServerServiceClient.GetApplicationServices(new SkypeSettingsModel { ServerIp = serverIp, SkypeServerType = serverType, HostName = hostName, AdminUserName = userName,
+                                                                                       AdminUserPassword = userPassword });
             return
                     Json(
                         new
@@ -337,15 +354,17 @@ namespace BRARENEX.Web.Controllers
         {
             AssignSkypeServerApplicationServicesListModel assignServerApplicationServicesModel = new AssignSkypeServerApplicationServicesListModel();
             assignServerApplicationServicesModel.UserName = userName;
-            var response = this._skypeServerServiceClient.ListSkypeUserServerAppServices(serverRoleId, userName);
-            assignServerApplicationServicesModel.ServerAppServices = response.ServerAppServices;
+            var response = this._skypeServerServiceClient.GetUserAssignedApplicationServices(serverRoleId, new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId));
+            assignServerApplicationServicesModel.ApplicationServices = response.ApplicationServices.Select(service => new AssignSkypeServerApplicationServiceModel { ApplicationServiceName = service.ApplicationServiceName, ServerRoleId = serverRoleId, IsAssigned = service.IsAssigned }).ToList();
             return View(assignServerApplicationServicesModel);
         }
         [HttpPost]
         public ActionResult AssignServerApplicationServices2User(AssignSkypeServerApplicationServicesListModel input)
         {
             string eventMessage;
-            var result = this._skypeServerServiceClient.AssignSkypeServerApplicationServices2User(input, out eventMessage);
+            var status = this._skypeServerServiceClient.AssignServerApplicationServices2User(input);
+            var result = status != null && status.IsSuccess;
+            eventMessage = status == null ? null : status.ErrorDesc ?? ResponseConstants.Success;
 
             if (result)
             {
@@ -382,7 +401,7 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult SkypeAssignUserPolicies(string userName, int serverRoleId)
         {
-            var validatedUsersData = this._skypeServerServiceClient.ListSkypeUserAssignedPolicies(userName, serverRoleId);
+            var validatedUsersData = this._skypeServerServiceClient.GetSkypeUserPolicies(serverRoleId, new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId));
 
             return View(validatedUsersData);
         }
@@ -391,7 +410,9 @@ namespace BRARENEX.Web.Controllers
         public ActionResult SaveSkypeAssignUserPolicies(SkypeUserPoliciesModel skypeUserPolicies)
         {
             string eventMessage;
-            var result = this._skypeServerServiceClient.SaveSkypeAssignedUserPolicies(skypeUserPolicies, out eventMessage);
+            var status = this._skypeServerServiceClient.AssignSkypeUserPolicies(skypeUserPolicies);
+            var result = status != null && status.IsSuccess;
+            eventMessage = status == null ? null : status.ErrorDesc ?? ResponseConstants.Success;
 
             if (result)
             {
@@ -414,12 +435,12 @@ namespace BRARENEX.Web.Controllers
                 {
                     new AyncComboboxDataOptionModel
                         {
-                            Text = SiteConstants.SKYPE_DEFAULT_SERVER_TEXT,
+                            DisplayName = SiteConstants.SKYPE_DEFAULT_SERVER_TEXT,
                Value = SiteConstants.SKYPE_DEFAULT_SERVER_VALUE
                         },
                     new AyncComboboxDataOptionModel
                         {
-                            Text = SiteConstants.SKYPE_SERVER_TEXT,
+                            DisplayName = SiteConstants.SKYPE_SERVER_TEXT,
                Value = SiteConstants.SKYPE_SERVER_VALUE
                         }
                 };
@@ -431,7 +452,7 @@ namespace BRARENEX.Web.Controllers
         {
             var skypeServers = ListServerByOrganizationType(BRARENEX.Web.Common.Enums.ServerOrganizationActivityType.Skype);
             var skypeServersDataSource =
-                skypeServers.Select(role => new AyncComboboxDataOptionModel { Text = role.ServerName, Value = role.ID.ToString() })
+                skypeServers.Select(role => new AyncComboboxDataOptionModel { DisplayName = role.ServerName, Value = role.ID.ToString() })
                     .ToList();
             return Json(
                 new
@@ -445,9 +466,9 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetSkypeServerPools(int serverRoleId, int userId = 0)
         {
-            var skypeServers = this._skypeServerServiceClient.ListSkypeUserServerPools(serverRoleId, userId: userId);
+            var skypeServers = this._skypeServerServiceClient.GetUserAssignedServerPools(serverRoleId, userId);
             var skypeServersDataSource =
-                skypeServers.ServerPools.Select(role => new AyncComboboxDataOptionModel { Text = role.ServerPoolDisplayName, Value = role.ServerPoolName })
+                skypeServers.Pools.Select(role => new AyncComboboxDataOptionModel { DisplayName = role.PoolName, Value = role.PoolName })
                     .ToList();
             return Json(
                 new
@@ -461,9 +482,9 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetSkypeApplicationServices(int serverRoleId, int userId = 0)
         {
-            var applicationServices = this._skypeServerServiceClient.ListSkypeUserServerAppServices(serverRoleId, userId: userId);
+            var applicationServices = this._skypeServerServiceClient.GetUserAssignedApplicationServices(serverRoleId, userId);
             var applicationServicesDataSource =
-                applicationServices.ServerAppServices.Select(role => new AyncComboboxDataOptionModel { Text = role.ApplicationDisplayName, Value = role.ApplicationServerDisplayName })
+                applicationServices.ApplicationServices.Select(role => new AyncComboboxDataOptionModel { DisplayName = role.ApplicationServiceName, Value = role.ApplicationServiceName })
                     .ToList();
             return Json(
                 new
@@ -477,9 +498,9 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetServerTimeZones(int serverRoleId)
         {
-            var skypeTimeZones = this._skypeServerServiceClient.ListSkypeServerTimeZones(serverRoleId);
+            var skypeTimeZones = this._skypeServerServiceClient.GetServerTimeZones(serverRoleId).TimeZones;
             var skypeServersDataSource =
-                skypeTimeZones.Select(t => new AyncComboboxDataOptionModel { Text = t.DisplayName, Value = t.LocationName, OldValue = t.DisplayName })
+                skypeTimeZones.Select(t => new AyncComboboxDataOptionModel { DisplayName = t.DisplayName, Value = t.Name, Tag = t.DisplayName })
                     .ToList();
             return Json(
                 new

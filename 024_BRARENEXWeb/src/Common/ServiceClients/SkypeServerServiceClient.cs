@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Net.Http;
 
 using System.Runtime.CompilerServices;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Constants;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
@@ -123,7 +125,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public SkypeRegistrarPoolsListModel GetSkypeServerPools(int serverRoleId)
         {
             HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.RegistrarPools(serverRoleId));
-            return GetResultModel<SkypeRegistrarPoolsListModel>(response);
+            // the back end answers the role's pools as a list
+            return new SkypeRegistrarPoolsListModel { Pools = GetResultModel<List<SkypeRegistrarPoolModel>>(response) ?? new List<SkypeRegistrarPoolModel>(), ServerRoleId = serverRoleId };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -131,7 +134,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             HttpResponseMessage response =
                GetResponse(ApiRoutes.SkypeServer.UserAssignedRegistrarPools(serverRoleId, userId));
-            return GetResultModel<SkypeRegistrarPoolsListModel>(response);
+            return new SkypeRegistrarPoolsListModel { Pools = GetResultModel<List<SkypeRegistrarPoolModel>>(response) ?? new List<SkypeRegistrarPoolModel>(), ServerRoleId = serverRoleId, UserId = userId };
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AssignServerPools2User(AssignSkypeServerPoolListModel input)
@@ -145,22 +148,24 @@ namespace BRARENEX.Web.Common.ServiceClients
         public SkypeFederatedDomainListModel ListFederatedDomains(int serverRoleId)
         {
             var response = GetResponse(ApiRoutes.SkypeServer.FederatedDomains(serverRoleId));
-            return GetResultModel<SkypeFederatedDomainListModel>(response);
+            // the back end answers the role's domains as a list
+            return new SkypeFederatedDomainListModel { FederatedDomains = GetResultModel<List<SkypeFederatedDomainModel>>(response) ?? new List<SkypeFederatedDomainModel>(), ServerRoleId = serverRoleId };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkypeFederatedDomainModel AddFederatedDomain(SkypeFederatedDomainModel inputModel)
         {
-            var response = GetResponse(ApiRoutes.SkypeServer.AddFederatedDomains, inputModel);
-            return GetResultModel<SkypeFederatedDomainModel>(response);
+            var url = new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SkypeServer.AddFederatedDomains.Route);
+            url.AddParameter("serverRoleId", inputModel.ServerRoleId);
+            // the back end sends no success flag: the outcome is the answer's status
+            return SendStatus<SkypeFederatedDomainModel>(HttpMethod.Post, url, inputModel);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteFederatedDomain(int serverRoleId, string domainName,string domainType)
         {
             // A domain is identified by name and type together, all passed in the route.
-            var response = GetResponse(ApiRoutes.SkypeServer.DeleteFederatedDomain(serverRoleId, domainName, domainType));
-            return GetResultModel<StatusModel>(response);
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SkypeServer.DeleteFederatedDomain(serverRoleId, domainName, domainType).Route));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkypeUserPoliciesListModel GetSkypeUserPolicies(int serverRoleId)
@@ -188,7 +193,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public SkypeTimeZoneListModel GetServerTimeZones(int serverRoleId)
           {
               HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.TimeZones(serverRoleId));
-              return GetResultModel<SkypeTimeZoneListModel>(response);
+              // the back end answers the server's time zones as a list
+              return new SkypeTimeZoneListModel { TimeZones = GetResultModel<List<SkypeTimeZoneModel>>(response) ?? new List<SkypeTimeZoneModel>() };
           }
         #endregion Server
 

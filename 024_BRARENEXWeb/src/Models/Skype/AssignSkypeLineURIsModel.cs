@@ -13,6 +13,11 @@ namespace BRARENEX.Web.Models.Skype
         public IList<LineUriModel> LineUris { get; set; }
 
         public int UserId { get; set; }
+
+        /// <summary>
+        /// The name of the user the page assigns to.
+        /// </summary>
+        public string UserName { get; set; }
         #endregion
 
         #region Constructors

@@ -16,5 +16,10 @@ namespace BRARENEX.Web.Models.Skype
 
         [Required]
         public int UserId { get; set; }
+
+        /// <summary>
+        /// The name of the user the page assigns to.
+        /// </summary>
+        public string UserName { get; set; }
     }
 }

@@ -37,5 +37,10 @@ namespace BRARENEX.Web.Models.Skype
             get { return _userId; }
             set { _userId = value; }
         }
+
+        /// <summary>
+        /// The name of the user the page assigns to.
+        /// </summary>
+        public string UserName { get; set; }
     }
 }

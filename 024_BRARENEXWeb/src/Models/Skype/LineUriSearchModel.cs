@@ -36,6 +36,32 @@ namespace BRARENEX.Web.Models.Skype
         #endregion
 
         #region Public Methods
+
+        /// <summary>
+        /// Readies the search for a paged list: the first page when none is asked for, of the
+        /// default size when none is given.
+        /// </summary>
+        public void PrepareDatasourceWithPaging()
+        {
+            if (CurrentPage < 1)
+                CurrentPage = 1;
+            if (PageSize < 1)
+                PageSize = 10;
+        }
+
+        /// <summary>
+        /// The list as a data table's script reads it: its rows and its record counts.
+        /// </summary>
+        public System.Web.Mvc.JsonResult DatatableStandardJsonResult(LineUriListModel result)
+        {
+            var rows = result == null || result.LineUris == null ? new System.Collections.Generic.List<LineUriModel>() : result.LineUris;
+            var total = result == null ? 0 : result.TotalRecords;
+            return new System.Web.Mvc.JsonResult
+            {
+                Data = new { aaData = rows, iTotalRecords = total, iTotalDisplayRecords = total },
+                JsonRequestBehavior = System.Web.Mvc.JsonRequestBehavior.AllowGet
+            };
+        }
         #endregion
     }
 }

@@ -1,0 +1,11 @@
+namespace BRARENEX.Web.Common
+{
+    /// <summary>
+    /// Content types of the panel's own answers.
+    /// </summary>
+    public static class MimeTypes
+    {
+        public const string ApplicationJson = "application/json";
+        public const string TextPlain = "text/plain";
+    }
+}

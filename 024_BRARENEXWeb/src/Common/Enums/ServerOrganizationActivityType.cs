@@ -1,0 +1,10 @@
+namespace BRARENEX.Web.Common.Enums
+{
+    /// <summary>
+    /// The server roles that host organizations, by their role id in the roles catalogue.
+    /// </summary>
+    public enum ServerOrganizationActivityType
+    {
+        Skype = 9
+    }
+}
