@@ -8,7 +8,6 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Hooks.Interfaces;
 using BRARENEX.Common.Provisioning.Dtos;
-using BRARENEX.Provisioning.Endpoints.Requests;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Microsoft.VisualBasic.FileIO;
 using BRARENEX.Common.Logging;

@@ -83,5 +83,9 @@ namespace BRARENEX.Workflow.Apis.Models.Iaas
         public decimal RoundingErrorCost { get; set; }
         public string TablePrefix { get; set; }
         public string TableName { get; set; }
+
+        public string SourceName { get; set; }
+
+        public IList<string> ChunkData { get; set; } = new List<string>();
     }
 }
