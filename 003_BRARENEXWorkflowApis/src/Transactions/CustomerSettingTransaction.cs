@@ -160,6 +160,26 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
         #endregion
 
+        #region Customer Settings
+
+        public CustomerSettingDto GetByEntityAndProfileId(string friendlyName, int profileId)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var setting = scope.Repository<CustomerSetting>()
+                    .Where(s => s.CustomerId == profileId && s.SettingName == friendlyName && !s.Delete).FirstOrDefault();
+                return setting == null ? null : new CustomerSettingDto { friendlyName = setting.SettingName, attributeValue = setting.Value ?? string.Empty };
+            }
+        }
+
+        public CustomerSettingValueDto GetSettingValue(string friendlyName, int profileId)
+        {
+            var value = GetByEntityAndProfileId(friendlyName, profileId)?.attributeValue;
+            return new CustomerSettingValueDto { value = value, hasAvailableSpace = !string.IsNullOrEmpty(value) };
+        }
+
+        #endregion
+
         #region Private Methods
 
         private static LoadBalancerSettingDto ToDto(LoadBalancerSetting setting)

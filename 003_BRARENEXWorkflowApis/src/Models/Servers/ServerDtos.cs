@@ -122,5 +122,21 @@ namespace BRARENEX.Workflow.Apis.Models.Servers
 
         [Newtonsoft.Json.JsonProperty(NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public IList<BRARENEX.Workflow.Apis.Models.ServerRoles.ServerRoleDto> UnManagedCustomerRoles { get; set; }
+
+        //Load balancing: one role of the server, its capacity and what is placed on it
+        public string serverRole { get; set; }
+        public string providerName { get; set; }
+        /// <summary>
+        /// The role's capacity (0: no limit) and the websites and virtual machines placed on it.
+        /// </summary>
+        public int spaceToOccupy { get; set; }
+        public int spaceTaken { get; set; }
+        public bool hasAvailableSpace { get; set; }
+        /// <summary>
+        /// The customer has other resources (websites, virtual machines) on this server.
+        /// </summary>
+        public bool hasOtherSectionsOfProfile { get; set; }
+        public int iaaSTemplateTypesId { get; set; }
+        public string iaaSVmUniqueId { get; set; }
     }
 }

@@ -48,7 +48,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
             if (customerSettings != null && customerSettings.attributeValue.ToLower() == "on")
             {
                 var servers = _serversTransaction.GetServerInformationByRole(serverRole);
-                var dedicatedServers = _serversTransaction.GetDedicatedServerInformationByRole(serverRole).Where(a => a.hasAvailableSpace).OrderByDescending(a=>a.serverId).ToList();
+                var dedicatedServers = _serversTransaction.GetDedicatedServerInformationByRole(serverRole).Where(a => a.hasAvailableSpace).OrderByDescending(a=>a.ServerId).ToList();
                 if (servers != null)
                 {
                     servers = servers.Where(a => a.hasAvailableSpace).ToList();
@@ -57,10 +57,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                         var dedicatedServer = dedicatedServers.FirstOrDefault();
                         //If dedicated server is free for the user
                         if (dedicatedServer.spaceTaken == dedicatedServer.spaceToOccupy || dedicatedServer.spaceTaken < 1)
-                            return dedicatedServer.serverId;
+                            return dedicatedServer.ServerId;
                         // When the dedicated server has no free shared entry, the full free list
                         // is kept rather than emptied.
-                        var matchingServers = servers.Where(s => s.serverId == dedicatedServer.serverId).ToList();
+                        var matchingServers = servers.Where(s => s.ServerId == dedicatedServer.ServerId).ToList();
                         if (matchingServers.Any())
                             servers = matchingServers;
                     }
@@ -76,7 +76,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                         // The stack pops the last element of the enumeration first, so this
                         // returns the last server with free space, not the first one.
                         var serversStack = new Stack<ServerDto>(servers);
-                        return serversStack.Pop().serverId;
+                        return serversStack.Pop().ServerId;
                     }
                 }
             }
@@ -89,7 +89,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                     // the role and provider is chosen.
                     var datacentersStack = new Stack<DataCenterOVHDetailModel>(datacenters);
                     var datacenter = datacentersStack.Pop();
-                    return datacenter.serverId;
+                    return datacenter.ServerId;
                 }
             }
             // 0 means no server was found. This is also the result when auto placement is on but
@@ -109,7 +109,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
             if (customerSettings != null && customerSettings.attributeValue.ToLower() == "on")
             {
                 var servers = _serversTransaction.GetServerInformationByRole(serverRole);
-                var dedicatedServers = _serversTransaction.GetDedicatedServerInformationByRole(serverRole).Where(a => a.hasAvailableSpace).OrderByDescending(a=>a.serverId).ToList();
+                var dedicatedServers = _serversTransaction.GetDedicatedServerInformationByRole(serverRole).Where(a => a.hasAvailableSpace).OrderByDescending(a=>a.ServerId).ToList();
                 if (servers != null)
                 {
                     servers = servers.Where(a => a.hasAvailableSpace).ToList();
@@ -118,16 +118,16 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                         var dedicatedServer = dedicatedServers.FirstOrDefault();
                         //If dedicated server is free for the user
                         if (dedicatedServer.spaceTaken == dedicatedServer.spaceToOccupy || dedicatedServer.spaceTaken < 1)
-                            return dedicatedServer.serverId;
+                            return dedicatedServer.ServerId;
                         // Unlike the website path, this narrows to the dedicated server even when
                         // that leaves the list empty. The website match below then fails and the
                         // later fallbacks decide.
-                        servers = servers.Where(s => s.serverId == dedicatedServer.serverId).ToList();
+                        servers = servers.Where(s => s.ServerId == dedicatedServer.ServerId).ToList();
                     }
                     
                     // With no websiteServerId and no websites, the default Website is used, whose
                     // serverId is 0, and the lookups below run with that.
-                    var website = new Models.Websites.Website();
+                    var website = new Models.Website.WebsiteDto();
                     if (websiteServerId == 0)
                     {
                         //Assumption is always that user has only 1 website
@@ -139,25 +139,25 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                     }
                     else
                     {
-                        website.serverId = websiteServerId;
+                        website.ServerId = websiteServerId;
                     }
                     var sites = new int[1];
-                    sites[0] = website.serverId;
-                    var websiteServer = _serversTransaction.GetServerInformationById(website.serverId);
+                    sites[0] = website.ServerId;
+                    var websiteServer = _serversTransaction.GetServerInformationById(website.ServerId);
                     if (websiteServer != null)
                     {
                         // Placing the database on the same server as the website is preferred when
                         // that server is free for the role.
-                        var matchingServers = servers.Where(s => s.serverId == websiteServer.serverId).ToList();
+                        var matchingServers = servers.Where(s => s.ServerId == websiteServer.ServerId).ToList();
                         if (matchingServers.Any())
-                            return matchingServers.FirstOrDefault().serverId;
+                            return matchingServers.FirstOrDefault().ServerId;
                         // The website server id is passed both as a comma-joined string and as an
                         // array. Only a result with a positive serverId is accepted.
-                        var assumedServer = _serversTransaction.GetServerByUserAssumedNodes(websiteServer.serverId, serverRole, string.Join(",", sites), true, sites);
+                        var assumedServer = _serversTransaction.GetServerByUserAssumedNodes(websiteServer.ServerId, serverRole, string.Join(",", sites), true, sites);
                         if (assumedServer != null)
                         {
-                            if (assumedServer.serverId > 0)
-                                return assumedServer.serverId;
+                            if (assumedServer.ServerId > 0)
+                                return assumedServer.ServerId;
                         }
                     }
                     // The dedicated server is reconsidered here only when it is still completely
@@ -166,7 +166,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                     {
                         var dedicatedServer = dedicatedServers.FirstOrDefault();
                         if (dedicatedServer.spaceTaken < 1)
-                            return dedicatedServer.serverId;
+                            return dedicatedServer.ServerId;
                     }
                     // A fresh query is made because the list above may have been narrowed to the
                     // dedicated server or emptied.
@@ -177,7 +177,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                         var serversStack = new Stack<Models.Servers.ServerDto>(servers);
                         if (serversStack.Count > 0)
                         {
-                            return serversStack.Pop().serverId;
+                            return serversStack.Pop().ServerId;
                         }
                     }
                 }
@@ -189,7 +189,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                 {
                     var datacentersStack = new Stack<DataCenterOVHDetailModel>(datacenters);
                     var datacenter = datacentersStack.Pop();
-                    return datacenter.serverId;
+                    return datacenter.ServerId;
                 }
             }
             return 0;
@@ -217,7 +217,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
             if (customerSettings != null && customerSettings.attributeValue.ToLower() == "on")
             {
                 preferredServers = _serversTransaction.GetServerInformationByRole(serverRole);
-                var dedicatedServers = _serversTransaction.GetDedicatedServerInformationByRole(serverRole).Where(a => a.hasAvailableSpace).OrderByDescending(a=>a.serverId).ToList();
+                var dedicatedServers = _serversTransaction.GetDedicatedServerInformationByRole(serverRole).Where(a => a.hasAvailableSpace).OrderByDescending(a=>a.ServerId).ToList();
                 if (preferredServers != null)
                 {
                     // The provider match is a case-insensitive substring test. An empty provider
@@ -237,7 +237,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                             foreach (var dedicatedServerV2 in dedicatedv2)
                             {
                                 //Assumption is always that user has only 1 website
-                                var preferredServer = preferredServers.FirstOrDefault(a => a.serverId == dedicatedServerV2.serverId);
+                                var preferredServer = preferredServers.FirstOrDefault(a => a.ServerId == dedicatedServerV2.ServerId);
 
                                 if (dedicatedServerV2.hasOtherSectionsOfProfile && preferredServer != null)
                                 {
@@ -245,9 +245,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                                     var serverRoleIds = ServerRoleIdBasedOnServerRole(preferredServers, sites.ToArray());
                                     // The indexer throws KeyNotFoundException when no role mapping
                                     // exists for this preferred server.
-                                    var initalIds = serverRoleIds[preferredServer.serverId];
+                                    var initalIds = serverRoleIds[preferredServer.ServerId];
                                     var websites = _serversTransaction.GetWebserverIdOfUserWebsites(profileId);
-                                    var website = new Models.Websites.Website();
+                                    var website = new Models.Website.WebsiteDto();
                                     if (websites.Length > 0)
                                     {
                                         website = websites[0];
@@ -256,9 +256,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                                     var requiredServers = new List<Models.Servers.ServerDto>();
                                     // The node is reused only when the web server mapped to its
                                     // role is the customer's first website server.
-                                    if (initalIds == website.serverId)
+                                    if (initalIds == website.ServerId)
                                     {
-                                        requiredServers = preferredServers.Where(p => p.hasAvailableSpace && p.serverId == preferredServer.serverId).ToList();
+                                        requiredServers = preferredServers.Where(p => p.hasAvailableSpace && p.ServerId == preferredServer.ServerId).ToList();
                                     }
                                     if (!requiredServers.Any())
                                     {
@@ -269,11 +269,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                                             // This replaces the template list with Windows
                                             // API-node templates for the OS filter applied later.
                                             templates = _serversTransaction.GetWithBaseOsTemplate(ProvisioningConstants.WindowsOperatingSystem, ProvisioningConstants.APINodeRoleId);
-                                            requiredServers.AddRange(_serversTransaction.FilterWithAvailableSpace(serversForAPi, reqHardDriveSize, reqRamSize, reqCpuCores));
+                                            requiredServers.AddRange(_serversTransaction.FilterWithAvailableSpace(reqHardDriveSize, reqRamSize, reqCpuCores, serversForAPi));
                                             var datacenter = requiredServers.FirstOrDefault(a => a.hasAvailableSpace == true);
                                             if (datacenter != null)
                                             {
-                                                return datacenter.serverId;
+                                                return datacenter.ServerId;
                                             }
                                         }
                                     }
@@ -282,7 +282,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                         }
                         // Later steps consider only the dedicated server, which may leave an empty
                         // list and lead to a return of 0.
-                        preferredServers = preferredServers.Where(s => s.serverId == dedicatedServer.serverId).ToList();
+                        preferredServers = preferredServers.Where(s => s.ServerId == dedicatedServer.ServerId).ToList();
                     }
                     preferredServers = _serversTransaction.GetServerByOsTemplateTypeId(templates, baseOsTypeId, preferredServers);
                     // A profile id of 0 gives an empty domain.
@@ -294,7 +294,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                         // The template id and server id both come from the first entry, which
                         // WithUnqiueVmId has just stamped with the VM number.
                         templateId = preferredServers.FirstOrDefault().iaaSTemplateTypesId;
-                        return preferredServers.FirstOrDefault().serverId;
+                        return preferredServers.FirstOrDefault().ServerId;
                     }
                 }
             }
@@ -303,8 +303,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                 // A server already tied to this customer and role takes priority over all other
                 // choices.
                 var customerOVHSeverRole = _serversTransaction.GetServerInformationByCusomerForProviderName(userId, serverRoleId);
-                if (customerOVHSeverRole != null && customerOVHSeverRole.serverId > 0)
-                    return customerOVHSeverRole.serverId;
+                if (customerOVHSeverRole != null && customerOVHSeverRole.ServerId > 0)
+                    return customerOVHSeverRole.ServerId;
                 var iaasExcessNode = _customerSettingTransaction.GetSettingValue(FriendlyNameKeyConstants.CUSTOMERSIAASEXCESSNODE, profileId);
                 // The setting value is parsed as a server id. Non-numeric text throws
                 // FormatException.
@@ -326,11 +326,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                         preferredServers = preferredServers.Where(a => a.hasAvailableSpace).ToList();
                         // When none of the candidates has free space, 0 is returned instead of
                         // falling back to the role stack.
-                        return preferredServers.FirstOrDefault()?.serverId ?? 0;
+                        return preferredServers.FirstOrDefault()?.ServerId ?? 0;
                     }
                     else
                     {
-                        return serversList.Pop().serverId;
+                        return serversList.Pop().ServerId;
                     }
                 }
             }
@@ -348,7 +348,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                 var servers = _serversTransaction.GetServerInformationByRole(ProvisioningConstants.DatabaseNode).Where(a => a.hasAvailableSpace).ToList();
                 if (servers.Any())
                 {
-                    return servers.FirstOrDefault().serverId;
+                    return servers.FirstOrDefault().ServerId;
                 }
             }
             return 0;
@@ -405,7 +405,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                 {
                     var dtos = serverDtoItems.Where(a =>0 == string.Compare(a.serverRole, serverRole.serverRole, StringComparison.OrdinalIgnoreCase)).ToList();
                     if (dtos.Any())
-                        serverRoleIds.Add(dtos.FirstOrDefault().serverId, serverRole.serverId);
+                        serverRoleIds.Add(dtos.FirstOrDefault().ServerId, serverRole.ServerId);
                 }
             }
             return serverRoleIds;
@@ -425,11 +425,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                 {
                     if (!string.IsNullOrEmpty(JsonConvert.SerializeObject(vccm)))
                     {
-                        var sites = vccm.OrderBy(a => a.serverRoleId).ToList();
+                        var sites = vccm.OrderBy(a => a.ServerRoleId).ToList();
                         var site = sites.FirstOrDefault();
                         // installationIds is never filled, so an empty string is passed here.
-                        var servers = _serversTransaction.GetServerByServerRoleIdWithUserPreference(site.serverId, site.serverRoleId, "DSAzure", string.Join(",", installationIds.ToArray()));
-                        if (servers.serverId != 0)
+                        var servers = _serversTransaction.GetServerByServerRoleIdWithUserPreference(site.ServerId, site.ServerRoleId, "DSAzure", string.Join(",", installationIds.ToArray()));
+                        if (servers.ServerId != 0)
                         {
                             // When the server was found, ".cloud" is appended to its external id;
                             // a null external id becomes an empty string.
@@ -439,13 +439,13 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                         {
                             // When the first lookup finds no server, the fallback searches the
                             // user's assumed nodes.
-                            servers = _serversTransaction.GetVmServerByUserAssumedNodes(site.serverId, string.Join(",", installationIds.ToArray()));
-                            if (servers.serverId != 0)
+                            servers = _serversTransaction.GetVmServerByUserAssumedNodes(site.ServerId, string.Join(",", installationIds.ToArray()));
+                            if (servers.ServerId != 0)
                             {
                                 servers.vmCenterExternalId = servers.vmCenterExternalId != null ? servers.vmCenterExternalId + ".cloud" : "";
                             }
                         }
-                        if (servers.serverId != 0)
+                        if (servers.ServerId != 0)
                         {
                             serversForAPi.Add(servers);
                         }

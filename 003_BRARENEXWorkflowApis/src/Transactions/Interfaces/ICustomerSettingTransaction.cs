@@ -18,5 +18,16 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         LoadBalancerSettingDto GetLoadBalancerSettings(int userId);
 
+        /// <summary>
+        /// The setting of this friendly name kept for the profile; null when there is none.
+        /// </summary>
+        CustomerSettingDto GetByEntityAndProfileId(string friendlyName, int profileId);
+
+        /// <summary>
+        /// The value of the setting of this friendly name kept for the profile (hasAvailableSpace
+        /// false when it holds none).
+        /// </summary>
+        CustomerSettingValueDto GetSettingValue(string friendlyName, int profileId);
+
     }
 }

@@ -156,5 +156,48 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Hands the kept key pairs to each server's server-info agent; throws when one refuses.
         /// </summary>
         void SyncKeyPairsToServer(BRARENEX.DAL.Entities.Servers[] servers, int userRoleId, int userId);
+
+        #region Load balancing
+
+        /// <summary>
+        /// Each server role of the role (system name) with its capacity and what is placed on it.
+        /// </summary>
+        List<ServerDto> GetServerInformationByRole(string serverRole);
+
+        List<ServerDto> GetDedicatedServerInformationByRole(string serverRole);
+
+        List<DataCenterOVHDetailModel> GetWithServerRoleId(int serverRoleId, string providerName);
+
+        List<ServerDto> GetWithServerRoleId(int serverRoleId);
+
+        BRARENEX.Workflow.Apis.Models.Website.WebsiteDto[] GetWebserverIdOfUserWebsites(int profileId);
+
+        ServerDto GetServerInformationById(int serverId);
+
+        List<ServerDto> GetServerInformationById(int[] serverIds);
+
+        ServerDto GetServerByUserAssumedNodes(int serverId, string serverRole, string siteServerIds, bool withAvailableSpace, int[] sites);
+
+        System.Threading.Tasks.Task<Dictionary<string, int>> GetTemplates();
+
+        List<int> GetWithBaseOsTemplate(string baseOsType, int roleId);
+
+        List<ServerDto> GetServerByOsTemplateTypeId(List<int> templates, int baseOsTypeId, List<ServerDto> servers);
+
+        List<ServerDto> FilterWithAvailableSpace(int reqHardDriveSize, int reqRamSize, int reqCpuCores, IEnumerable<ServerDto> servers);
+
+        List<int> GetIdewebserverIdBasedOnProfile(int profileId);
+
+        System.Linq.IGrouping<string, ServerRelatedSiteEntityDetailDto>[] GetCentralizedFarmsCluster(int profileId);
+
+        ServerDto GetServerInformationByCusomerForProviderName(int userId, int serverRoleId);
+
+        List<CustomerVirtualMachineDto> GetVirtualMachinesByProfileId(int profileId);
+
+        ServerForVirtualMachineDto GetServerByServerRoleIdWithUserPreference(int serverId, int serverRoleId, string preferredProvider, string installationIds);
+
+        ServerForVirtualMachineDto GetVmServerByUserAssumedNodes(int serverId, string installationIds);
+
+        #endregion
     }
 }
