@@ -216,6 +216,7 @@ CREATE TABLE "cresourcevirtualmachine" (
 
 -- When a snapshot was last applied to its machine (a cloud machine's snapshots).
 ALTER TABLE "snapshots" ADD COLUMN "applieddate" timestamp;
+
 -- The staging schema, where inbound files (the IaaS bucket's usage files) are loaded before they are
 -- read; its buffer table is made by the code (ExecuteCommands.CreateBufferTable) from the file's columns.
 CREATE SCHEMA IF NOT EXISTS staging;
