@@ -178,7 +178,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             var domainDetails = FederatedDomainRepo.FindBy(d => d.FederatedDomain.ToLower() == sipAddress.ToLower()).FirstOrDefault();
                             if (domainDetails != null)
                             {
-                                federatedDomainDto.Port = (int)domainDetails.Port;
+                                federatedDomainDto.Port = domainDetails.Port ?? 0;
                                 federatedDomainDto.ProxyFqdn = domainDetails.ProxyFqdn;
                                 federatedDomainDto.ServerEndpointId = domainDetails.ServerEndpointId;
                                 federatedDomainDto.SkypeServiceId = domainDetails.SkypeServiceId;

@@ -466,7 +466,7 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetSkypeServerPools(int serverRoleId, int userId = 0)
         {
-            var skypeServers = this._skypeServerServiceClient.GetUserAssignedServerPools(serverRoleId, userId);
+            var skypeServers = userId == 0 ? this._skypeServerServiceClient.GetSkypeServerPools(serverRoleId) : this._skypeServerServiceClient.GetUserAssignedServerPools(serverRoleId, userId);
             var skypeServersDataSource =
                 skypeServers.Pools.Select(role => new AyncComboboxDataOptionModel { DisplayName = role.PoolName, Value = role.PoolName })
                     .ToList();
@@ -482,7 +482,7 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetSkypeApplicationServices(int serverRoleId, int userId = 0)
         {
-            var applicationServices = this._skypeServerServiceClient.GetUserAssignedApplicationServices(serverRoleId, userId);
+            var applicationServices = userId == 0 ? this._skypeServerServiceClient.GetSkypeApplicationServices(serverRoleId) : this._skypeServerServiceClient.GetUserAssignedApplicationServices(serverRoleId, userId);
             var applicationServicesDataSource =
                 applicationServices.ApplicationServices.Select(role => new AyncComboboxDataOptionModel { DisplayName = role.ApplicationServiceName, Value = role.ApplicationServiceName })
                     .ToList();
@@ -500,7 +500,7 @@ namespace BRARENEX.Web.Controllers
         {
             var skypeTimeZones = this._skypeServerServiceClient.GetServerTimeZones(serverRoleId).TimeZones;
             var skypeServersDataSource =
-                skypeTimeZones.Select(t => new AyncComboboxDataOptionModel { DisplayName = t.DisplayName, Value = t.Name, Tag = t.DisplayName })
+                skypeTimeZones.Select(t => new AyncComboboxDataOptionModel { DisplayName = t.DisplayName, Value = t.Id, Tag = t.DisplayName })
                     .ToList();
             return Json(
                 new

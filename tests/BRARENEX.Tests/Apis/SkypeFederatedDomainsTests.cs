@@ -98,6 +98,19 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_domain_federated_without_a_port_is_listed_once_the_role_has_a_user_of_it()
+        {
+            TwoSipDomains();
+            var portless = Domain("fabrikam.example");
+            portless.Remove("Port");
+            await _server.Ok(HttpMethod.Post, "skype-server/" + _roleId + "/federated-domains", portless);
+            HostingServer.Sql(@"INSERT INTO ""skypeuser"" (""sipaddress"", ""serverroleid"") VALUES ('bob@fabrikam.example', " + _roleId + ")");
+
+            var list = await _server.Ok(HttpMethod.Get, "skype-server/" + _roleId + "/federated-domains");
+            Assert.Equal("fabrikam.example", (string)Assert.Single(list)["DomainName"]);
+        }
+
+        [Fact]
         public async Task The_roles_server_answers_its_registrar_pools_and_time_zones_and_a_role_without_Skype_settings_none()
         {
             var pools = await _server.Ok(HttpMethod.Get, "skype-server/" + _roleId + "/registrar-pools");
