@@ -101,7 +101,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public SkypeApplicationServicesListModel GetSkypeApplicationServices(int serverRoleId)
         {
             var response = GetResponse(ApiRoutes.SkypeServer.ApplicationServices(serverRoleId));
-            return GetResultModel <SkypeApplicationServicesListModel>(response);
+            // the back end answers the role's application services as a list
+            return new SkypeApplicationServicesListModel { ApplicationServices = GetResultModel<List<SkypeApplicationServiceModel>>(response) ?? new List<SkypeApplicationServiceModel>(), ServerRoleId = serverRoleId };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -110,7 +111,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             // Passing the user id limits the result to what that user is assigned; the overload
             // without it lists everything for the role.
             var response = GetResponse(ApiRoutes.SkypeServer.UserAssignedApplicationServices(serverRoleId, userId));
-            return GetResultModel<SkypeApplicationServicesListModel>(response);
+            return new SkypeApplicationServicesListModel { ApplicationServices = GetResultModel<List<SkypeApplicationServiceModel>>(response) ?? new List<SkypeApplicationServiceModel>(), ServerRoleId = serverRoleId, UserId = userId };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
