@@ -19,16 +19,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var office365 = role?.Office365ServerSettings ?? throw new HCException(Messages.Office365RoleNotFound);
             var cred = new ExchangeSettingsPDto
             {
-                Settings = new Office365CspSettingsPDto
-                {
-                    UserName = office365.CSPUserName,
-                    Password = office365.CSPUserPassword,
-                    ApplicationId = office365.ApplicationId,
-                    ApplicationSecret = office365.ApplicationSecret,
-                    ApplicationDomain = office365.ApplicationDomain,
-                    PartnerServiceApiRoot = office365.PartnerServiceApiRoot,
-                    DomainSuffix = office365.DomainSuffix
-                },
+                Settings = PartnerSettings(office365),
                 CustomerId = tenantId
             };
             return call(GetOffice365Endpoint(Servers.GetServerDetails(role.ServerId)), cred);

@@ -6,6 +6,7 @@ using BRARENEX.DAL.Entities;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Workflow.Apis.Helpers.Exceptions;
 using BRARENEX.Workflow.Apis.Models.Office365Skype;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Resources;
 
 namespace BRARENEX.Workflow.Apis.Transactions
@@ -115,7 +116,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             var role = Servers.GetServerRoleDetails(organization.ServerRoleId);
             var office365 = role?.Office365ServerSettings ?? throw new HCException(Messages.Office365RoleNotFound);
-            var settings = new Office365CspSettingsPDto
+            return call(GetOffice365Endpoint(Servers.GetServerDetails(role.ServerId)), PartnerSettings(office365), organization.OrganizationMSOLId);
+        }
+
+        /// <summary>
+        /// The partner account of an Office 365 role, as the Office 365 endpoint takes it.
+        /// </summary>
+        private static Office365CspSettingsPDto PartnerSettings(Office365ServerRole office365)
+        {
+            return new Office365CspSettingsPDto
             {
                 UserName = office365.CSPUserName,
                 Password = office365.CSPUserPassword,
@@ -125,7 +134,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 PartnerServiceApiRoot = office365.PartnerServiceApiRoot,
                 DomainSuffix = office365.DomainSuffix
             };
-            return call(GetOffice365Endpoint(Servers.GetServerDetails(role.ServerId)), settings, organization.OrganizationMSOLId);
         }
 
         #endregion
