@@ -4,14 +4,13 @@ using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Common.SharepointHelper;
 using BRARENEX.Web.Constants;
-using BRARENEX.Web.Models.ManageDomain;
 using BRARENEX.Web.Models.Office365;
 using BRARENEX.Web.Models.Reports;
 using BRARENEX.Web.Models.Resource;
 using BRARENEX.Web.Models.Servers;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.User;
 using BRARENEX.Web.Models.UserCues;
 using System;
 using System.Collections.Generic;
@@ -30,8 +29,10 @@ namespace BRARENEX.Web.Controllers
         private readonly Office365OrganizationsServiceClient _service;
         private readonly ResourceServiceClient _resourceService;
         private readonly MicrosoftAzureServiceClient _microsoftAzureService;
+        private readonly ServersServiceClient _serverService;
         public Office365OrganizationController()
         {
+            _serverService = new ServersServiceClient();
             _service = new Office365OrganizationsServiceClient();
             _resourceService = new ResourceServiceClient();
             _microsoftAzureService = new MicrosoftAzureServiceClient();
@@ -48,7 +49,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public PartialViewResult ListOrganizations(Office365OrganizationSearchModel orgSearch)
         {
-            Office365OrganizationListModel _orgs = _service.GetOrganizations(orgSearch);
+            Office365OrganizationsModel _orgs = _service.GetAllOrganizations(orgSearch);
 
             return PartialView(_orgs);
         }
@@ -100,7 +101,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.Detail)]
         public ActionResult ListOffice365Offers()
         {
-            var model = _service.GetOffice365Offers();
+            var model = _service.GetO365Offers();
             return View(model);
         }
         /// <summary>
@@ -129,14 +130,14 @@ namespace BRARENEX.Web.Controllers
             string tracking = string.Empty;
             int importCount = 0;
             int updateCount = 0;
-            custModel = _service.GetOffice365Customers(model.OfficeID);
+            custModel = _service.GetOffice365Customers(model.ServerRoleId);
             if (custModel.Customers != null && custModel.Customers.Count > 0)
             {
                 custModel.Customers.ForEach(item =>
                 {
-                    item.OfficeID = model.OfficeID;
-                    if (item.TrackingId.Length > 0)
-                        tracking += item.TrackingId + ",";
+                    item.ServerRoleId = model.ServerRoleId;
+                    if (item.TenantId?.Length > 0)
+                        tracking += item.TenantId + ",";
                     else
                         tracking += item.DomainName.Split('.')[0] + ".onmicrosoft.com,";
 
@@ -156,21 +157,21 @@ namespace BRARENEX.Web.Controllers
         public ActionResult AddOrganization(Office365OrganizationModel model)
         {
             model.CompanyID = 87;
-            model.CreatedBy = AuthHelper.LoggedInUserFullName;
-            model.ModifiedBy = AuthHelper.LoggedInUserFullName;
+            model.CreatedBy = CurrentUser.UserName;
+            model.ModifiedBy = CurrentUser.UserName;
             int orgId = _service.UpsertOffice365OrgDetails(model);
-            if (!string.IsNullOrWhiteSpace(model.DefaultDomainName))
+            if (!string.IsNullOrWhiteSpace(model.DefaultDomain))
             {
                 model.isAddSharedMailBox = true;
-                model.DefaultDomainName = model.DefaultDomainName.Replace(".onmicrosoft.com", "");
-                model.UserName = string.Concat(model.UserName, "@", model.DefaultDomainName, ".onmicrosoft.com");
+                model.DefaultDomain = model.DefaultDomain.Replace(".onmicrosoft.com", "");
+                model.UserName = string.Concat(model.UserName, "@", model.DefaultDomain, ".onmicrosoft.com");
             }
             var membership = _service.CreateOffice365Organization(System.Web.HttpContext.Current.Request.RawUrl, model);
             if (membership != null && membership.Status > 0 && orgId > 0)
             {
                 UpdatePasswordInfoModal updatePasswordInfoModal = new UpdatePasswordInfoModal();
-                updatePasswordInfoModal.Location = _serverService.GetLocationName(model.LocationID);
-                updatePasswordInfoModal.Office365DefaultDomain = model.DefaultDomainName;
+                updatePasswordInfoModal.Location = _serverService.GetLocationName(model.ServerRoleId);
+                updatePasswordInfoModal.Office365DefaultDomain = model.DefaultDomain;
                 updatePasswordInfoModal.CompanyId = model.CompanyID;
 
                 BRARENEX.Web.Models.Shared.MessageModel messageModel = new BRARENEX.Web.Models.Shared.MessageModel();
@@ -216,8 +217,8 @@ namespace BRARENEX.Web.Controllers
             TempData[Consts.MessageView.Message] = messageModell;
             if (orgId > 0)
             {
-                model.OrganizationID = orgId;
-                return RedirectToAction("Office365OrganizationComputeDashboard", new { organizationId = model.OrganizationID, location = "AddOrganization", section = "", installTypeID = 9 });
+                model.OrganizationId = orgId;
+                return RedirectToAction("Office365OrganizationComputeDashboard", new { organizationId = model.OrganizationId, location = "AddOrganization", section = "", installTypeID = 9 });
             }
             return RedirectToAction("AddOrganization", messageModell);
 
@@ -235,7 +236,7 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult Office365Resources(int userId = 0)
         {
-            ResourcesModel resourceSummary = _resourceService.StorageSummaryFilter(userId);
+            ResourcesModel resourceSummary = _resourceService.GetAllResources(new ResourceSearchModel { OwnerId = userId });
             List<string> resourceNames = new List<string> { "Virtual Machines", "Documents", "Exchange", "BizTalkInstances", "Disk" };
             return View();
         }
@@ -257,7 +258,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult DeleteOrganization(int organizationId)
         {
-            int? result = _service.DeleteOrganization(organizationId);
+            int? result = _service.DeleteOrganization(organizationId).IsSuccess ? organizationId : 0;
 
             if (result > 0)
             {
@@ -295,12 +296,12 @@ namespace BRARENEX.Web.Controllers
         {
             return new ResourceStatsModel
             {
-                Server = c.Key,
-                TotalServers = c.Count(),
-                Limit = c.Sum(s => s.Limit),
-                ConfiguredLimit = c.Sum(s => s.ConfiguredLimit),
-                Used = c.Sum(s => s.Used),
-                Name = ConstantValues.ResourceNames[c.Key.ToLower()]
+                ResourceName = c.Key,
+                TotalCount = c.Count(),
+                AllocatedQuantity = c.Sum(s => s.AllocatedQty),
+                SoldQuantity = c.Sum(s => s.SoldQty),
+                UsedQuantity = c.Sum(s => s.UsedQty),
+                Label = ConstantValues.ResourceNames[c.Key.ToLower()]
             };
         }
 
@@ -314,7 +315,7 @@ namespace BRARENEX.Web.Controllers
                                 new AyncComboboxDataOptionModel()
                                 {
                                     Value = role.ServerName,
-                                    Text = role.ServerName,
+                                    DisplayName = role.ServerName,
                                 });
 
             return Json(optionResult, JsonRequestBehavior.AllowGet);
@@ -330,7 +331,7 @@ namespace BRARENEX.Web.Controllers
                                 new AyncComboboxDataOptionModel()
                                 {
                                     Value = org.DomainName,
-                                    Text = org.CustomerName,
+                                    DisplayName = org.CompanyName,
                                 });
 
             return Json(optionResult, JsonRequestBehavior.AllowGet);
@@ -342,7 +343,7 @@ namespace BRARENEX.Web.Controllers
                                 new AyncComboboxDataOptionModel()
                                 {
                                     Value = org.DomainName,
-                                    Text = org.CustomerName,
+                                    DisplayName = org.CompanyName,
                                 });
 
             return Json(optionResult, JsonRequestBehavior.AllowGet);
@@ -350,7 +351,7 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListUserOffice365Organizations(int userId, string userName)
         {
-            Office365OrganizationListModel _orgs = (Models.Office365.Office365OrganizationListModel)_service.GetUserOrganizations(userId);
+            Office365OrganizationsModel _orgs = (Models.Office365.Office365OrganizationsModel)_service.GetUserOrganizations(userId);
 
             foreach (var org in _orgs.Organizations)
             {
@@ -368,7 +369,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.Detail)]
         public ActionResult NotificationSettings()
         {
-            var model = _service.EmailNotificationSettings();
+            var model = _service.GetO365NotificatinSettings();
             return View(model);
         }
 
@@ -424,7 +425,7 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult UpdateSkuCycles()
         {
-            _service.UpdateSkuCycles();
+            _service.UpdateSkuBillingCycle();
             return Json(BRARENEX.Web.Models.ResourceHandler.Create(true), JsonRequestBehavior.AllowGet);
         }
         #endregion
@@ -437,7 +438,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public JsonResult DeleteOfferJson(string offerId)
         {
-            _service.DeleteOfficeOffer(offerId);
+            _service.DeleteOffice365Offers(offerId);
             return Json(BRARENEX.Web.Models.ResourceHandler.Create(true), JsonRequestBehavior.AllowGet);
         }
         #endregion
@@ -447,7 +448,7 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public JsonResult GetOrgDetails(int organizationId)
         {
-            var result = _service.GetOrgDetails(organizationId);
+            var result = _service.GetOrganizationDetail(organizationId);
 
             return Json(result, JsonRequestBehavior.AllowGet);
         }
@@ -465,8 +466,8 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult Office365OrganizationSkypeDashboard(int organizationId)
         {
-            var orgDetails = _service.GetOrgDetails(organizationId);
-            Office365SkypeConfigModel o365SkypeModelInfo = _service.GetOfficeSkypePolicyRecord(orgDetails.CompanyID, orgDetails.OrganizationID);
+            var orgDetails = _service.GetOrganizationDetail(organizationId);
+            Office365SkypeDashboardModel o365SkypeModelInfo = _service.GetSkypeOrganizationDetails(orgDetails.OrganizationId);
             ViewBag.o365SkypeModelInfo = o365SkypeModelInfo;
             return View(orgDetails);
         }
@@ -474,9 +475,9 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult Office365OrganizationSkypeMeetingSettings(int organizationId)
         {
-            var orgDetails = _service.GetOrgDetails(organizationId);
+            var orgDetails = _service.GetOrganizationDetail(organizationId);
 
-            Office365SkypeMeetingConfigModel o365SkypeModelInfo = _service.GetOfficeSkypeMeetingRecord(orgDetails.CompanyID, orgDetails.OrganizationID);
+            Office365SkypeMeetingConfigModel o365SkypeModelInfo = _service.GetSkypeOrganizationMeetingSettings(orgDetails.OrganizationId);
 
             return PartialView("~/Views/Organization/Office365OrganizationSkypeMeetingSettings.cshtml", o365SkypeModelInfo);
         }
@@ -484,9 +485,9 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult Office365OrganizationSkypePrivacySettings(int organizationId)
         {
-            var orgDetails = _service.GetOrgDetails(organizationId);
+            var orgDetails = _service.GetOrganizationDetail(organizationId);
 
-            Office365SkypePrivacyConfigModel o365SkypeModelInfo = _service.GetOfficeSkypePrivacyRecord(orgDetails.CompanyID, orgDetails.OrganizationID);
+            Office365SkypePrivacyConfigModel o365SkypeModelInfo = _service.GetSkypeOrganizationPrivacySettings(orgDetails.OrganizationId);
 
             return PartialView("~/Views/Organization/Office365OrganizationSkypePrivacySettings.cshtml", o365SkypeModelInfo);
         }
@@ -494,9 +495,9 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult Office365OrganizationSkypePushNotificationSettings(int organizationId)
         {
-            var orgDetails = _service.GetOrgDetails(organizationId);
+            var orgDetails = _service.GetOrganizationDetail(organizationId);
 
-            Office365SkypePushNotificationConfigModel o365SkypeModelInfo = _service.GetOfficeSkypePushNotificationRecord(orgDetails.CompanyID, orgDetails.OrganizationID);
+            Office365SkypePushNotificationConfigModel o365SkypeModelInfo = _service.GetSkypeOrganizationPushNotificationSettings(orgDetails.OrganizationId);
 
             return PartialView("~/Views/Organization/Office365OrganizationSkypePushNotificationSettings.cshtml", o365SkypeModelInfo);
         }
@@ -504,14 +505,14 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult Office365OrganizationSkypeFederationSettings(int organizationId)
         {
-            var orgDetails = _service.GetOrgDetails(organizationId);
+            var orgDetails = _service.GetOrganizationDetail(organizationId);
 
             Office365SkypeFederationSettingsModel o365SkypeModelInfo = new Office365SkypeFederationSettingsModel();
-            Office365SkypeFederationConfigModel federationConfigFromDb = _service.GetOfficeSkypeFederationSettingRecord(orgDetails.CompanyID, orgDetails.OrganizationID);
+            Office365SkypeFederationSettingsModel federationConfigFromDb = _service.GetSkypeOrganizationFederationSettings(orgDetails.OrganizationId);
 
             o365SkypeModelInfo.federationConfigInfo = federationConfigFromDb;
-            o365SkypeModelInfo.allowedDomainInfo = _service.GetOfficeSkypeFederationSettingDomains(federationConfigFromDb.ProvisioningID);
-            o365SkypeModelInfo.blockedDomainInfo = _service.GetOfficeSkypeBlockDomains(federationConfigFromDb.ProvisioningID);
+            o365SkypeModelInfo.allowedDomainInfo = _service.GetOfficeSkypeFederationSettingDomains(federationConfigFromDb.OrganizationId);
+            o365SkypeModelInfo.blockedDomainInfo = _service.GetOfficeSkypeBlockDomains(federationConfigFromDb.OrganizationId);
 
             return PartialView("~/Views/Organization/Office365OrganizationSkypeFederationSettings.cshtml", o365SkypeModelInfo);
         }

@@ -3,7 +3,10 @@ using BRARENEX.Web.Models.Office365;
 using BRARENEX.Web.Models.SharePoint;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
+using BRARENEX.Web.Models.Servers;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 
@@ -23,7 +26,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var orgJson = JsonConvert.SerializeObject(orgData, serializerSettings);
-            var response = PostDataAsync("o365-organization/add", null, orgJson).Result;
+            var response = PostDataAsync("office365/organizations", null, orgJson).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -33,14 +36,13 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The search model is serialized and then dropped; the GET sends no filter, so the full
-        /// list comes back every time.
+        /// The search's owner, name and page go in the query string (an owner of 0 is the signed-in user).
         /// </summary>
         public Office365OrganizationsModel GetAllOrganizations(Office365OrganizationSearchModel orgSearch)
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var orgJson = JsonConvert.SerializeObject(orgSearch, serializerSettings);
-            var response = GetDataAsync("office365/organizations", null).Result;
+            var response = GetDataAsync("office365/organizations?OwnerId=" + orgSearch?.OwnerId + "&SystemName=" + Uri.EscapeDataString(orgSearch?.SystemName ?? "") + "&CurrentPage=" + orgSearch?.CurrentPage + "&PageSize=" + orgSearch?.PageSize, null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -62,16 +64,19 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The delete is issued as a GET with the id in the path.
+        /// The delete is issued as a DELETE of the organization's path.
         /// </summary>
         public StatusModel DeleteOrganization(int organizationId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync(string.Format("o365-organization/{0}/delete", organizationId), null).Result;
+            var response = DeleteDataAsync(string.Format("office365/organizations/{0}", organizationId), null, null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+                var status = JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings) ?? new StatusModel();
+                // the back end's 200 is the success (its answer carries the message only)
+                status.IsSuccess = true;
+                return status;
             }
             else throw new Exception(response.StatusCode.ToString());
         }
@@ -97,7 +102,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public Office365OffersModel GetO365Offers()
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("o365-offers/all", null).Result;
+            var response = GetDataAsync("office365/offers", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -107,17 +112,18 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Uses _ObjectToJSONString from the base class instead of JsonConvert with the local
-        /// settings, so the body may be serialized differently from other calls.
+        /// The customers of the partner account of the customer's server role (with a company name, those whose
+        /// name holds it).
         /// </summary>
         public O365CustomerListModel GetO365Customers(O365CustomerModel customer)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = PostDataAsync("o365-organization/o365-customers/get", null, _ObjectToJSONString(customer)).Result;
+            var response = GetDataAsync("office365/customers?ServerRoleId=" + customer.ServerRoleId + "&CompanyName=" + Uri.EscapeDataString(customer.CompanyName ?? ""), null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<O365CustomerListModel>(responseJson, serializerSettings);
+                // the back end answers the list under "subscriptions"
+                return JsonConvert.DeserializeObject<O365CustomerListModel>(Newtonsoft.Json.Linq.JObject.Parse(responseJson)["subscriptions"]?.ToString() ?? "{}", serializerSettings);
             }
             else throw new Exception(response.StatusCode.ToString());
         }
@@ -130,7 +136,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var dataJson = JsonConvert.SerializeObject(offersModel, serializerSettings);
-            var response = PostDataAsync("o365-organization/o365-customers/import", null, dataJson).Result;
+            var response = PutDataAsync("office365/customers", null, dataJson).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -146,7 +152,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var dataJson = JsonConvert.SerializeObject(offersModel, serializerSettings);
-            var response = PostDataAsync("o365-offers/import", null, dataJson).Result;
+            var response = PostDataAsync("office365/offers", null, dataJson).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -156,13 +162,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// A GET with no input that the path names as a billing-cycle update, so it may change
-        /// state on the backend each time it is called.
+        /// A PUT with no input: the back end updates the offers' billing cycles each time it is called.
         /// </summary>
         public StatusModel UpdateSkuBillingCycle()
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("o365-offers/update/billing-cycle", null).Result;
+            var response = PutDataAsync("office365/offers/update-billing-cycle", null, null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -172,13 +177,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// offerId is concatenated into the path unescaped, so characters such as '/' or '?' in it
-        /// change the URL that is requested.
+        /// offerId is escaped into the path.
         /// </summary>
         public StatusModel DeleteOffice365Offers(string offerId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("o365-offers/" + offerId + "/delete", null).Result;
+            var response = DeleteDataAsync("office365/offers/" + Uri.EscapeDataString(offerId ?? ""), null, null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -210,7 +214,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public Office365SkypeDashboardModel GetSkypeOrganizationDetails(int organizationId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("o365-organization/skype/details/" + organizationId, null).Result;
+            var response = GetDataAsync("office365/organizations/" + organizationId + "/skype", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -221,7 +225,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public Office365SkypeMeetingConfigModel GetSkypeOrganizationMeetingSettings(int organizationId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("o365-organization/skype/settings/meeting/" + organizationId, null).Result;
+            var response = GetDataAsync("office365/organizations/" + organizationId + "/skype-meeting", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -233,7 +237,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public Office365SkypePrivacyConfigModel GetSkypeOrganizationPrivacySettings(int organizationId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("o365-organization/skype/settings/privacy/" + organizationId, null).Result;
+            var response = GetDataAsync("office365/organizations/" + organizationId + "/skype-privacy", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -245,7 +249,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public Office365SkypePushNotificationConfigModel GetSkypeOrganizationPushNotificationSettings(int organizationId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("o365-organization/skype/settings/push-notification/" + organizationId, null).Result;
+            var response = GetDataAsync("office365/organizations/" + organizationId + "/skype-push-notification-config", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -273,7 +277,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var orgJson = JsonConvert.SerializeObject(skype, serializerSettings);
-            var response = PostDataAsync("o365-organization/skype/settings/meeting/update", null, orgJson).Result;
+            var response = PutDataAsync("office365/organizations/" + skype.OrganizationId + "/skype-meeting", null, orgJson).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -286,7 +290,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var orgJson = JsonConvert.SerializeObject(skype, serializerSettings);
-            var response = PostDataAsync("o365-organization/skype/settings/privacy/update", null, orgJson).Result;
+            var response = PutDataAsync("office365/organizations/" + skype.OrganizationId + "/skype-privacy", null, orgJson).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -298,7 +302,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var orgJson = JsonConvert.SerializeObject(skype, serializerSettings);
-            var response = PostDataAsync("o365-organization/skype/settings/push-notification/update", null, orgJson).Result;
+            var response = PutDataAsync("office365/organizations/" + skype.OrganizationId + "/skype-push-notification-config", null, orgJson).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -310,7 +314,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var orgJson = JsonConvert.SerializeObject(skype, serializerSettings);
-            var response = PostDataAsync("o365-organization/skype/settings/federation/update", null, orgJson).Result;
+            var response = PutDataAsync("office365/organizations/" + skype.OrganizationId + "/skype-federation", null, orgJson).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -343,7 +347,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ConfigurationItemsModel GetO365NotificatinSettings()
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("o365-organization/notification-settings/get", null).Result;
+            var response = GetDataAsync("office365/o365-noti-settings", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -361,7 +365,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
             var serializerSettings = _GetJSONSerializerSettings();
             var dataJson = JsonConvert.SerializeObject(settings, serializerSettings);
-            var response = PostDataAsync("o365-organization/notification-settings/update", null, dataJson).Result;
+            var response = PutDataAsync("office365/o365-noti-settings", null, dataJson).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -384,5 +388,210 @@ namespace BRARENEX.Web.Common.ServiceClients
             }
             else throw new Exception(response.StatusCode.ToString());
         }
+    
+        #region The organization pages' calls
+
+        /// <summary>
+        /// The add form's model: the Office 365 server the tenant is made on (the first Office 365 role) named.
+        /// </summary>
+        public Office365OrganizationModel AddOffice365Organization(Office365OrganizationModel model)
+        {
+            var office = GetOffice365Servers().FirstOrDefault();
+            if (office != null && model.ServerRoleId == 0)
+            {
+                model.ServerRoleId = office.ID;
+                model.ServerName = office.ServerName;
+            }
+            return model;
+        }
+
+        /// <summary>
+        /// Adds the organization (its rows and its tenant in Office 365) and answers its id; 0 when the back end
+        /// refused it, its reason kept in the model's ErrorDesc.
+        /// </summary>
+        public int UpsertOffice365OrgDetails(Office365OrganizationModel model)
+        {
+            var serializerSettings = _GetJSONSerializerSettings();
+            var response = PostDataAsync("office365/organizations", null, JsonConvert.SerializeObject(model, serializerSettings)).Result;
+            var responseJson = response.Content.ReadAsStringAsync().Result;
+            if (response.StatusCode != HttpStatusCode.OK)
+            {
+                var refusal = JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+                model.IsSuccess = false;
+                model.ErrorDesc = refusal?.ErrorDesc ?? refusal?.ErrorCode ?? refusal?.ErrorDetails ?? response.StatusCode.ToString();
+                return 0;
+            }
+            var added = JsonConvert.DeserializeObject<Office365OrganizationModel>(responseJson, serializerSettings);
+            model.OrganizationId = added.OrganizationId;
+            model.OrganizationMSOLId = added.OrganizationMSOLId;
+            return added.OrganizationId;
+        }
+
+        /// <summary>
+        /// The tenant of the organization just added, as Office 365 holds it: Status CollectionMethodSKU once it
+        /// has its Office 365 id (its licences then come by its subscriptions), 0 when it has none.
+        /// </summary>
+        public O365OrganizationCreationModel CreateOffice365Organization(string requestUrl, Office365OrganizationModel model)
+        {
+            var creation = new O365OrganizationCreationModel();
+            if (model.OrganizationId <= 0) return creation;
+            var organization = GetOrganizationDetail(model.OrganizationId);
+            if (!string.IsNullOrEmpty(organization.OrganizationMSOLId)) creation.Status = SettingsHelper.CollectionMethodSKU;
+            if (organization.TotalSubscriptions == 0) creation.Warnings.Add("The tenant has no subscription yet: add one to license its users.");
+            return creation;
+        }
+
+        /// <summary>
+        /// The organizations of one owner.
+        /// </summary>
+        public Office365OrganizationsModel GetUserOrganizations(int userId)
+        {
+            return GetAllOrganizations(new Office365OrganizationSearchModel { OwnerId = userId });
+        }
+
+        /// <summary>
+        /// The Office 365 server roles (role 11), each with its server's name.
+        /// </summary>
+        public IList<ServerOrganizationModel> GetOffice365Servers()
+        {
+            var servers = new ServersServiceClient();
+            return (servers.GetAllServers(new ServersSearchModel { ConfiguredOnly = false, CurrentPage = 1, PageSize = 1000 })?.Servers ?? new List<ServerModel>())
+                .SelectMany(server => servers.GetServerRoleTypes(server.ServerId).Where(role => role.RoleId == Office365RoleId)
+                    .Select(role => new ServerOrganizationModel { ID = role.ServerRoleId, ServerName = server.SystemName }))
+                .ToList();
+        }
+
+        private const int Office365RoleId = 11;
+
+        /// <summary>
+        /// The customers of the partner account of an Office 365 server.
+        /// </summary>
+        public O365CustomerModel GetOffice365Customers(int serverRoleId)
+        {
+            var customers = GetO365Customers(new O365CustomerModel { ServerRoleId = serverRoleId });
+            return new O365CustomerModel { ServerRoleId = serverRoleId, Customers = (customers.Organizations ?? new List<O365CustomerModel>()).ToList() };
+        }
+
+        /// <summary>
+        /// The Office 365 organizations kept, as customers (name, tenant id and domain).
+        /// </summary>
+        public List<O365CustomerModel> GetOffice365CustomersFromDB()
+        {
+            return (GetAllOrganizations(new Office365OrganizationSearchModel())?.Organizations ?? new List<Office365OrganizationModel>())
+                .Select(org => new O365CustomerModel { CompanyName = org.SystemName, TenantId = org.OrganizationMSOLId, DomainName = org.DefaultDomain, ServerRoleId = org.ServerRoleId, OwnerId = org.OwnerId })
+                .ToList();
+        }
+
+        /// <summary>
+        /// Imports the customers; answers how many were not kept before.
+        /// </summary>
+        public int? ImportOffice365Customers(List<O365CustomerModel> customers)
+        {
+            var kept = new HashSet<string>(GetOffice365CustomersFromDB().Select(c => c.TenantId).Where(id => id != null));
+            int imported = 0;
+            foreach (var customer in customers)
+            {
+                customer.AddForMe = true;
+                if (ImportO365Customers(customer).IsSuccess && !kept.Contains(customer.TenantId ?? "")) imported++;
+            }
+            return imported;
+        }
+
+        /// <summary>
+        /// How many of the customers named (tenant ids or onmicrosoft domains, comma-separated) the panel keeps now.
+        /// </summary>
+        public int UpdateOffice365CustomerParentTrackingIds(string trackingIds)
+        {
+            var ids = new HashSet<string>((trackingIds ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries), StringComparer.OrdinalIgnoreCase);
+            return GetOffice365CustomersFromDB().Count(c => (c.TenantId != null && ids.Contains(c.TenantId)) || (c.DomainName != null && ids.Contains(c.DomainName + ".onmicrosoft.com")));
+        }
+
+        /// <summary>
+        /// The region and domain of an Office 365 server role's settings.
+        /// </summary>
+        public ServerSettingsProperties GetSettings(int serverRoleId)
+        {
+            var role = new ServersServiceClient().GetOffice365ServerLimitedRoleProperties(serverRoleId);
+            return new ServerSettingsProperties { Region = role?.Office365ServerSettings?.Region, DefaultDomain = role?.Office365ServerSettings?.ApplicationDomain };
+        }
+
+        /// <summary>
+        /// The primary domain of an Office 365 server role's partner account.
+        /// </summary>
+        public string GetPrimaryDomain(int serverRoleId)
+        {
+            return GetSettings(serverRoleId).DefaultDomain;
+        }
+
+        /// <summary>
+        /// Saves the notification settings, each by its name.
+        /// </summary>
+        public StatusModel SaveCloudNotificationSettings(Dictionary<string, string> itemValues)
+        {
+            return UpdateO365NotiSettings(new ConfigurationItemsInputModel
+            {
+                ConfigurationItems = itemValues.Select(item => new ConfigurationItemInputModel { SystemName = item.Key, Value = item.Value }).ToList()
+            });
+        }
+
+        /// <summary>
+        /// Adds or changes one offer; answers 1 when the back end took it.
+        /// </summary>
+        public int UpdateOfficeOffer(string offerId, string offerName, string description, bool isUsageBased, string region, string billingCycle)
+        {
+            var offer = new Office365OfferModel { OfferId = offerId, Name = offerName, Description = description, IsUsageBased = isUsageBased, SupportedBillingCycles = new List<string> { billingCycle } };
+            var answer = AddUpdateOffice365Offers(new Office365OffersModel { Offers = new List<Office365OfferModel> { offer }, Region = region });
+            return answer != null ? 1 : 0;
+        }
+
+        public IList<Office365SkypeFederatedDomainModel> GetOfficeSkypeFederationSettingDomains(int organizationId)
+        {
+            return FederatedDomains("office365/organizations/" + organizationId + "/skype-federation/allowed-domains");
+        }
+
+        public IList<Office365SkypeFederatedDomainModel> GetOfficeSkypeBlockDomains(int organizationId)
+        {
+            return FederatedDomains("office365/organizations/" + organizationId + "/skype-federation/blocked-domains");
+        }
+
+        private IList<Office365SkypeFederatedDomainModel> FederatedDomains(string route)
+        {
+            var response = GetDataAsync(route, null).Result;
+            if (response.StatusCode != HttpStatusCode.OK) throw new Exception(response.StatusCode.ToString());
+            return JsonConvert.DeserializeObject<Office365SkypeFederatedDomainListModel>(response.Content.ReadAsStringAsync().Result, _GetJSONSerializerSettings())?.FederatedDomains
+                ?? new List<Office365SkypeFederatedDomainModel>();
+        }
+
+        /// <summary>
+        /// Each Upsert saves the organization's Skype Online settings and answers them as they are kept now.
+        /// </summary>
+        public Office365SkypeMeetingConfigModel UpsertOffice365OrganizationSkypeMeetingSettings(Office365SkypeMeetingConfigModel skype)
+        {
+            UpdateSkypeOrganizationMeetingSettings(skype);
+            return GetSkypeOrganizationMeetingSettings(skype.OrganizationId);
+        }
+
+        public Office365SkypePrivacyConfigModel UpsertOffice365OrganizationSkypePrivacySettings(Office365SkypePrivacyConfigModel skype)
+        {
+            UpdateSkypeOrganizationPrivacySettings(skype);
+            return GetSkypeOrganizationPrivacySettings(skype.OrganizationId);
+        }
+
+        public Office365SkypePushNotificationConfigModel UpsertOffice365OrganizationSkypePushNotificationSettings(Office365SkypePushNotificationConfigModel skype)
+        {
+            UpdateSkypeOrganizationPushNotificationSettings(skype);
+            return GetSkypeOrganizationPushNotificationSettings(skype.OrganizationId);
+        }
+
+        public Office365SkypeFederationSettingsModel UpsertOffice365OrganizationSkypeFederationDomain(Office365SkypeFederationSettingsModel skype)
+        {
+            UpdateSkypeOrganizationFederationSettings(skype);
+            skype.federationConfigInfo = new Office365SkypeFederationSettingsModel { OrganizationId = skype.OrganizationId, AllowFederatedUsers = skype.AllowFederatedUsers, AllowPublicUsers = skype.AllowPublicUsers };
+            skype.allowedDomainInfo = GetOfficeSkypeFederationSettingDomains(skype.OrganizationId);
+            skype.blockedDomainInfo = GetOfficeSkypeBlockDomains(skype.OrganizationId);
+            return skype;
+        }
+
+        #endregion
     }
 }

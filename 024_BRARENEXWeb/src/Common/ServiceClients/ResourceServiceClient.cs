@@ -2,6 +2,8 @@ namespace BRARENEX.Web.Common.ServiceClients
 {
     #region References
 
+    using System.Collections.Generic;
+    using System.Linq;
     using BRARENEX.Common.Configurations;
     using BRARENEX.Common.Constants;
     using BRARENEX.Common.Helpers;
@@ -61,6 +63,18 @@ namespace BRARENEX.Web.Common.ServiceClients
             url.AddParameter("userid", ownerId);
             return HttpRequestHelper<CloudVmAddSettingsModel, object>.Instance.Urlsetting(url)
                                    .HttpMethod(HttpMethod.Get).Run();
+        }
+
+        /// <summary>
+        /// The quota report of a server role's resources (of one user; 0 for all), grouped by role, for the home page.
+        /// </summary>
+        public BRARENEX.Web.Models.Reports.QuotaResourceOrderStatsModel FilterSummaryForHome(string serverRole, int userId)
+        {
+            var report = new ReportServiceClient().GetQuotaReport(new BRARENEX.Web.Models.Reports.QuotaReportSearchModel { ServerRole = serverRole, UserId = userId });
+            return new BRARENEX.Web.Models.Reports.QuotaResourceOrderStatsModel
+            {
+                Quotas = (report?.ReportResources ?? new List<BRARENEX.Web.Models.Reports.QuotaResourceModel>()).GroupBy(r => r.RoleName ?? string.Empty).ToList()
+            };
         }
 
         /// <summary>

@@ -461,6 +461,15 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// Where a server role is: the name of the server that holds it; null for none.
+        /// </summary>
+        public string GetLocationName(int serverRoleId)
+        {
+            return (GetAllServers(new ServersSearchModel { ConfiguredOnly = false, CurrentPage = 1, PageSize = 1000 })?.Servers ?? new List<ServerModel>())
+                .FirstOrDefault(server => GetServerRoleTypes(server.ServerId).Any(role => role.ServerRoleId == serverRoleId))?.SystemName;
+        }
+
+        /// <summary>
         /// Every managed server, configured or not.
         /// </summary>
         public List<ServerModel> ListAllServers()

@@ -4,6 +4,8 @@ using System.Web.Mvc;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Attributes.Validation.Enums;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Servers;
+using System.Collections.Generic;
 using static BRARENEX.Web.Common.Localizer;
 namespace BRARENEX.Web.Models.Office365
 {
@@ -77,6 +79,17 @@ namespace BRARENEX.Web.Models.Office365
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set;
         }
+
+        /// <summary>
+        /// The customer's domain (its tenant's default domain).
+        /// </summary>
+        public string DomainName { get; set; }
+
+        /// <summary>
+        /// The import page: the Office 365 servers to import from and the customers (of a server, or those kept).
+        /// </summary>
+        public IList<ServerOrganizationModel> Offices { get; set; }
+        public List<O365CustomerModel> Customers { get; set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public O365CustomerModel()

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using System.Web.Mvc;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Attributes.Validation.Enums;
 using static BRARENEX.Web.Common.Localizer;
@@ -80,6 +81,34 @@ namespace BRARENEX.Web.Models.Office365
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string ServerName { get; set; }
         public string BillingCycleType { get; set; }
+
+        /// <summary>
+        /// The kind of server the tenant is made on (SettingsHelper.ServerTypes; 9 for Office 365).
+        /// </summary>
+        public int ServerTypeID { get; set; }
+        public int CompanyID { get; set; }
+        public string CreatedBy { get; set; }
+        public string ModifiedBy { get; set; }
+
+        /// <summary>
+        /// The tenant's administrator (user@prefix.onmicrosoft.com once the default domain is given), and the
+        /// domain controller's user where one is named.
+        /// </summary>
+        public string UserName { get; set; }
+        public string DCUserName { get; set; }
+        public bool isAddSharedMailBox { get; set; }
+
+        /// <summary>
+        /// The package the tenant is sold in (ConstantValues.Office365Package...) and those offered.
+        /// </summary>
+        public string Office365Package { get; set; }
+        public List<SelectListItem> Office365PackageList { get; set; }
+        public bool IsB2BEnabled { get; set; }
+
+        /// <summary>
+        /// The activity blocks the organization's page may show.
+        /// </summary>
+        public List<SelectListItem> UserCuesBlockTypes { get; set; }
         #endregion
 
     }

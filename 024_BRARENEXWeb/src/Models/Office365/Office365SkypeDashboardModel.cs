@@ -112,5 +112,28 @@ namespace BRARENEX.Web.Models.Office365
 
         public bool AllowPublicUsers { get; set; }
 
+        /// <summary>
+        /// The federation page: the settings kept, and the domains allowed and blocked.
+        /// </summary>
+        public Office365SkypeFederationSettingsModel federationConfigInfo { get; set; }
+        public System.Collections.Generic.IList<Office365SkypeFederatedDomainModel> allowedDomainInfo { get; set; }
+        public System.Collections.Generic.IList<Office365SkypeFederatedDomainModel> blockedDomainInfo { get; set; }
+    }
+
+    /// <summary>
+    /// A domain whose users the organization's Skype Online users federate with (or are blocked from).
+    /// </summary>
+    public class Office365SkypeFederatedDomainModel
+    {
+        public int OrganizationId { get; set; }
+        public string FederatedDomainName { get; set; }
+    }
+
+    /// <summary>
+    /// The allowed or blocked domains of an organization as the back end lists them.
+    /// </summary>
+    public class Office365SkypeFederatedDomainListModel : StatusModel
+    {
+        public System.Collections.Generic.IList<Office365SkypeFederatedDomainModel> FederatedDomains { get; set; }
     }
 }

@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using System.Web.Mvc;
+using BRARENEX.Web.Common;
+using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Web.Controllers;
+using BRARENEX.Web.Models;
+using BRARENEX.Web.Models.Office365;
+using Xunit;
+
+namespace BRARENEX.Tests.Web
+{
+    /// <summary>
+    /// The panel's Office 365 organizations through Office365OrganizationsServiceClient to a listener standing in for
+    /// the back end's office365/organizations routes: the organizations are listed, one is added (its tenant read back
+    /// for the page's message) and deleted, and the back end's refusal gives no organization and its reason.
+    /// </summary>
+    public class Office365OrganizationControllerTests
+    {
+        private const string BackEnd = "http://127.0.0.1:18582/";
+
+        [Fact]
+        public void The_organizations_are_listed_one_is_added_and_deleted_and_a_refused_add_gives_no_organization()
+        {
+            var requests = new List<string>();
+            ActionResult listed, deleted;
+            int added, refused;
+            O365OrganizationCreationModel creation;
+            var refusedModel = new Office365OrganizationModel { SystemName = "empty", ServerRoleId = 2 };
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var answers = new Queue<KeyValuePair<int, string>>(new[]
+                {
+                    new KeyValuePair<int, string>(200, "{\"Organizations\":[{\"OrganizationId\":3,\"SystemName\":\"contoso\",\"DefaultDomain\":\"contoso.onmicrosoft.com\"}],\"TotalRecords\":1}"),
+                    new KeyValuePair<int, string>(200, "{\"OrganizationId\":4,\"SystemName\":\"fabrikam\",\"OrganizationMSOLId\":\"t-4\",\"DefaultDomain\":\"fabrikam.onmicrosoft.com\"}"),
+                    new KeyValuePair<int, string>(200, "{\"OrganizationId\":4,\"OrganizationMSOLId\":\"t-4\",\"TotalSubscriptions\":0,\"IsSuccess\":true}"),
+                    new KeyValuePair<int, string>(200, "{\"Message\":\"The organization has been deleted.\"}"),
+                    new KeyValuePair<int, string>(400, "{\"ErrorCode\":\"The domain prefix of the tenant is required.\",\"IsSuccess\":false}")
+                });
+                var server = Task.Run(() =>
+                {
+                    while (answers.Count > 0)
+                    {
+                        var context = listener.GetContext();
+                        using (var reader = new StreamReader(context.Request.InputStream))
+                        {
+                            requests.Add(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " " + reader.ReadToEnd().Contains("\"PrimaryDomainPrefix\":\"fabrikam\""));
+                        }
+                        var answer = answers.Dequeue();
+                        var body = Encoding.UTF8.GetBytes(answer.Value);
+                        context.Response.StatusCode = answer.Key;
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                listed = new Office365OrganizationController().ListOrganizations(new Office365OrganizationSearchModel { CurrentPage = 1, PageSize = 10 });
+                var client = new Office365OrganizationsServiceClient();
+                var model = new Office365OrganizationModel { SystemName = "fabrikam", PrimaryDomainPrefix = "fabrikam", ServerRoleId = 2 };
+                added = client.UpsertOffice365OrgDetails(model);
+                creation = client.CreateOffice365Organization("/Office365Organization/AddOrganization", model);
+                deleted = new Office365OrganizationController().DeleteOrganization(4);
+                refused = client.UpsertOffice365OrgDetails(refusedModel);
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(new[] { "GET /office365/organizations?OwnerId=0&SystemName=&CurrentPage=1&PageSize=10 False", "POST /office365/organizations True",
+                "GET /office365/organizations/4 False", "DELETE /office365/organizations/4 False", "POST /office365/organizations False" }, requests);
+            var organizations = (Office365OrganizationsModel)Assert.IsType<PartialViewResult>(listed).Model;
+            Assert.Equal("contoso", Assert.Single(organizations.Organizations).SystemName);
+            Assert.Equal(4, added);
+            Assert.Equal(SettingsHelper.CollectionMethodSKU, creation.Status);
+            Assert.Single(creation.Warnings);
+            var answer = (ResourceHandler)Assert.IsType<JsonResult>(deleted).Data;
+            Assert.True(answer.IsSuccess);
+            Assert.Equal(4, answer.ResourceId);
+            Assert.Equal(0, refused);
+            Assert.Equal("The domain prefix of the tenant is required.", refusedModel.ErrorDesc);
+        }
+    }
+}
