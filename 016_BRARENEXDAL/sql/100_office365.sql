@@ -231,3 +231,10 @@ CREATE TABLE "organizationstorage" (
     "storagesize" bigint NOT NULL DEFAULT 0,
     "storageleft" bigint NOT NULL DEFAULT 0
 );
+
+-- The host's Office 365 notification settings (section O365NotificationSettings of "configurations", 015_settings.sql):
+-- how many days before a subscription's renewal its notice is sent.
+INSERT INTO "configurations" ("configname", "section", "userid", "configvalue", "isarchived") VALUES
+    ('O365NotificationSettings', 'O365NotificationSettings', 1, '{"ConfigurationItems":[{"SystemName":"O365SubscriptionRenewalNotification","Value":"30"}]}', false);
+INSERT INTO "hcconfigurations" ("systemname", "sectionname", "userid", "value") VALUES
+    ('O365SubscriptionRenewalNotification', 'O365NotificationSettings', 1, '30');

@@ -97,12 +97,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Takes no input; the backend decides which offers are listed.
+        /// Takes no input: the offers of the partner catalogue of the first Office 365 server role are listed.
         /// </summary>
         public Office365OffersModel GetO365Offers()
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("office365/offers", null).Result;
+            var response = GetDataAsync("office365/offers?serverRoleId=" + GetOffice365Servers().Select(o => o.ID).FirstOrDefault(), null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -162,12 +162,13 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// A PUT with no input: the back end updates the offers' billing cycles each time it is called.
+        /// A PUT with no input: the back end updates the offers' billing cycles (from the catalogue of the first Office 365
+        /// server role) each time it is called.
         /// </summary>
         public StatusModel UpdateSkuBillingCycle()
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = PutDataAsync("office365/offers/update-billing-cycle", null, null).Result;
+            var response = PutDataAsync("office365/offers/update-billing-cycle?serverRoleId=" + GetOffice365Servers().Select(o => o.ID).FirstOrDefault(), null, null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
