@@ -83,5 +83,46 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(0, refused);
             Assert.Equal("The domain prefix of the tenant is required.", refusedModel.ErrorDesc);
         }
+
+        [Fact]
+        public void Importing_a_servers_customers_counts_only_those_not_kept_before()
+        {
+            var requests = new List<string>();
+            O365CustomerModel customers;
+            int? imported;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var answers = new Queue<string>(new[]
+                {
+                    "{\"subscriptions\":{\"Organizations\":[{\"CompanyName\":\"contoso\",\"TenantId\":\"t-1\"},{\"CompanyName\":\"fabrikam\",\"TenantId\":\"t-2\"}],\"TotalRecords\":2}}",
+                    "{\"Organizations\":[{\"OrganizationId\":3,\"SystemName\":\"contoso\",\"OrganizationMSOLId\":\"t-1\"}],\"TotalRecords\":1}",
+                    "{\"OrganizationId\":3}",
+                    "{\"OrganizationId\":4}"
+                });
+                var server = Task.Run(() =>
+                {
+                    while (answers.Count > 0)
+                    {
+                        var context = listener.GetContext();
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
+                        var body = Encoding.UTF8.GetBytes(answers.Dequeue());
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                var client = new Office365OrganizationsServiceClient();
+                customers = client.GetOffice365Customers(2);
+                imported = client.ImportOffice365Customers(customers.Customers);
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(new[] { "GET /office365/customers", "GET /office365/organizations", "PUT /office365/customers", "PUT /office365/customers" }, requests);
+            Assert.Equal(new[] { "contoso", "fabrikam" }, customers.Customers.ConvertAll(c => c.CompanyName));
+            Assert.Equal(1, imported);
+        }
     }
 }

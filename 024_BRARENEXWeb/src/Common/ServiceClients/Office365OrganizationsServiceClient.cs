@@ -140,7 +140,10 @@ namespace BRARENEX.Web.Common.ServiceClients
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
+                var status = JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings) ?? new StatusModel();
+                // the back end's 200 is the success (its answer carries no success flag)
+                status.IsSuccess = true;
+                return status;
             }
             else throw new Exception(response.StatusCode.ToString());
         }
