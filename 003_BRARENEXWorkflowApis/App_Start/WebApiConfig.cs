@@ -60,6 +60,8 @@ namespace BRARENEX.Workflow.Apis
 
             // the response queues' transaction, with the licence and endpoints its properties ask for
             builder.RegisterType<Transactions.SkypeQueueTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the line URIs' transaction, with the endpoints its property asks for
+            builder.RegisterType<Transactions.LineUriTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Amazon virtual machines' transaction is handed the transactions its properties name
             builder.RegisterType<Transactions.AmazonVirtualMachinesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 

@@ -164,7 +164,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var tmpFind = uris?.FirstOrDefault(
                 uri =>
                     uri.Uri.Equals(input.Uri, StringComparison.CurrentCultureIgnoreCase) &&
-                    uri.Description.Equals(input.Description, StringComparison.CurrentCultureIgnoreCase));
+                    string.Equals(uri.Description, input.Description, StringComparison.CurrentCultureIgnoreCase));
 
             if (tmpFind == null)
                 return Request.NotFoundResponse();

@@ -8,13 +8,10 @@ using BRARENEX.Common.Provisioning.Expressions.Skype;
 using BRARENEX.Common.Provisioning.Dtos.Shared;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entity;
-using BRARENEX.Provisioning.Endpoints.Core;
-using BRARENEX.Provisioning.Endpoints.Types;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Skype;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Types;
-using BRARENEX.Workflow.Apis.Models.Quota;
 using BRARENEX.Workflow.Apis.Addons.Helpers;
 using Newtonsoft.Json;
 
@@ -377,5 +374,137 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         //-------------------------------------------------------------------------------------------
+
+        #region The skype-server routes' forms
+
+        /// <summary>
+        /// Adds the line URI on the endpoint of its server role for the acting user; answers the line URI as
+        /// kept, none when it is refused (or the role has no endpoint).
+        /// </summary>
+        public IList<LineUriDto> AddLineUriAssignment(LineUriDto lineUriDto)
+        {
+            var endpointId = EndpointsInRole(lineUriDto.ServerRoleId).Cast<int?>().FirstOrDefault();
+            if (endpointId == null)
+            {
+                return new List<LineUriDto>();
+            }
+            lineUriDto.LineUriSettings = lineUriDto.LineUriSettings ?? new SkypeLineUriPDto();
+            lineUriDto.LineUriSettings.LineUri = lineUriDto.LineURI;
+            lineUriDto.LineUriSettings.ServerEndpointId = endpointId;
+
+            var status = AddLineUri(lineUriDto);
+            if (status.StatusId != (int)StatusEnum.Backend_OperationSuccess)
+            {
+                return new List<LineUriDto>();
+            }
+            using (new UnitOfWorkScope())
+            {
+                return LineUriRepo.FindBy(u => u.LineUri == lineUriDto.LineURI)
+                    .Select(u => ToDto(u, lineUriDto.Description))
+                    .ToList();
+            }
+        }
+
+        /// <summary>
+        /// Every line URI kept.
+        /// </summary>
+        public IList<LineUriDto> ListUserLineUris()
+        {
+            return ListUserLineUris(0, null);
+        }
+
+        /// <summary>
+        /// The line URIs added for the user (all users: 0) whose number holds uri (any: empty).
+        /// </summary>
+        public IList<LineUriDto> ListUserLineUris(int userId, string uri)
+        {
+            var filter = SkypePredicateBuilder.True<SkypeLineUri>();
+            if (userId != 0)
+            {
+                filter = filter.And(u => u.AssocApiUserId == userId);
+            }
+            if (!string.IsNullOrEmpty(uri))
+            {
+                filter = filter.And(u => u.LineUri.Contains(uri));
+            }
+            using (new UnitOfWorkScope())
+            {
+                return LineUriRepo.FindBy(filter).OrderBy(u => u.ApiLineUriId).Select(u => ToDto(u, null)).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Assigns the line URIs to their users on the Skype server; answers the status, with the line URIs
+        /// assigned as its ReturnedObject, or HasErrors when one was refused.
+        /// </summary>
+        public StatusDto AssignUserLineUri(AssignLineUriListDto assignUriDto)
+        {
+            var status = AssignLineUri2User(assignUriDto);
+            status.IsSuccess = status.StatusId == (int)StatusEnum.Backend_OperationSuccess;
+            status.HasErrors = !status.IsSuccess;
+            if (status.IsSuccess)
+            {
+                using (new UnitOfWorkScope())
+                {
+                    status.ReturnedObject = assignUriDto.LineUris
+                        .SelectMany(u => LineUriRepo.GetById(u.LineUriId))
+                        .Select(u => ToDto(u, null))
+                        .ToList();
+                }
+            }
+            return status;
+        }
+
+        #endregion
+
+        #region Data
+
+        private SkypeLineUriRepository LineUriRepo { get; } = new SkypeLineUriRepository();
+
+        private ServerEndpointRepository ServerRepo { get; } = new ServerEndpointRepository();
+
+        /// <summary>
+        /// The endpoint of the id given (a server role's), or null.
+        /// </summary>
+        private ServerEndpoint GetServerEndpoint(int serverEndpointId)
+        {
+            return ServerRepo.GetById(serverEndpointId).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The ids of the endpoints of the server role.
+        /// </summary>
+        private IEnumerable<int> EndpointsInRole(int serverRoleId)
+        {
+            return ServerRepo.FindBy(e => e.ApiServerRoleId == serverRoleId).Select(e => e.ApiEndpointId);
+        }
+
+        /// <summary>
+        /// The mapper the lists make (new Mapper()): maps a row by the maps of the Skype profile.
+        /// </summary>
+        private new class Mapper
+        {
+            private static readonly IMapper _mapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.SkypeProfile>()).CreateMapper();
+
+            public TDestination Map<TSource, TDestination>(TSource source)
+            {
+                return _mapper.Map<TSource, TDestination>(source);
+            }
+        }
+
+        private static LineUriDto ToDto(SkypeLineUri lineUri, string description)
+        {
+            return new LineUriDto
+            {
+                LineURIId = lineUri.ApiLineUriId,
+                LineURI = lineUri.LineUri,
+                ServerRoleId = lineUri.ServerFarm.ApiServerRoleId,
+                AddedBy = lineUri.AssocApiUserId,
+                Description = description,
+                SkypeFederatedDomainWithSerRoleIdJoined = new SkypeFederatedDomainDto { ServerRoleId = lineUri.ServerFarm.ApiServerRoleId }
+            };
+        }
+
+        #endregion
     }
 }

@@ -7,7 +7,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
     /// A user's Skype for Business counts on a server role: the SIP domains the role holds, and the
-    /// federated domains kept in the user's stats (skypequota) after each change.
+    /// federated domains and line URIs kept in the user's stats (skypequota) after each change, and the line
+    /// URIs the user may add.
     /// </summary>
     public class SkypeQuotaTransaction
     {
@@ -56,6 +57,46 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     q.ApiUserId = _apiUserId;
                     q.ServerRoleId = serverRoleId;
                     q.SipFederatedDomainCount = count;
+                });
+                DatabaseContext.Repository<SkypeQuota>().Commit();
+            }
+        }
+
+        /// <summary>
+        /// How many line URIs the user may add on the server role (skypequota; 0: as many as wanted).
+        /// </summary>
+        public int GetLineUriQuota(int apiUserId, int serverRoleId)
+        {
+            using (new UnitOfWorkScope())
+            {
+                var quota = DatabaseContext.Repository<SkypeQuota>().FirstOrDefault(q => q.ApiUserId == apiUserId && q.ServerRoleId == serverRoleId);
+                return quota == null ? 0 : quota.LineUriQuota;
+            }
+        }
+
+        /// <summary>
+        /// How many line URIs the user has added on the server role.
+        /// </summary>
+        public int GetLineUriCount(int apiUserId, int serverRoleId)
+        {
+            using (new UnitOfWorkScope())
+            {
+                return DatabaseContext.Repository<SkypeLineUri>().FindBy(u => u.AssocApiUserId == apiUserId && u.ServerEndpointId == serverRoleId).Count();
+            }
+        }
+
+        /// <summary>
+        /// Keeps in the user's stats how many line URIs the user holds on the server role.
+        /// </summary>
+        public void SetLineUriCount(int apiUserId, int serverRoleId, int lineUriCount)
+        {
+            using (new UnitOfWorkScope())
+            {
+                DatabaseContext.Repository<SkypeQuota>().AddOrUpdate(q => q.ApiUserId == apiUserId && q.ServerRoleId == serverRoleId, q =>
+                {
+                    q.ApiUserId = apiUserId;
+                    q.ServerRoleId = serverRoleId;
+                    q.LineUriCount = lineUriCount;
                 });
                 DatabaseContext.Repository<SkypeQuota>().Commit();
             }

@@ -295,5 +295,31 @@ namespace BRARENEX.Provisioning.Endpoints.Interfaces
         /// <param name="domain">domain to check the users assigned to it</param>
         /// <returns>object contains a list of users.</returns>
         SkypeAdvancedUsersListPDto GetSipDomainUsers(SkypeSipDomainPDto domain);
+
+        /// <summary>
+        /// adds a line uri (telephone number) to the deployment's pool; one already there is refused.
+        /// </summary>
+        StatusPDto AddLineUri(SkypeLineUriPDto lineUri);
+
+        /// <summary>
+        /// gets a line uri of the pool, with its emergency location and the user it is assigned to (null when
+        /// the pool does not hold it).
+        /// </summary>
+        SkypeLineUriPDto GetLineUri(SkypeLineUriPDto lineUri);
+
+        /// <summary>
+        /// removes a line uri from the pool.
+        /// </summary>
+        StatusPDto DeleteLineUri(SkypeLineUriPDto lineUri);
+
+        /// <summary>
+        /// assigns a line uri of the pool to the user named in AssignedTo.
+        /// </summary>
+        StatusPDto AssignLineUri(SkypeLineUriPDto lineUri);
+
+        /// <summary>
+        /// gives a line uri of the pool its emergency location.
+        /// </summary>
+        StatusPDto SetLineUriLocation(SkypeLineUriPDto lineUri);
     }
 }

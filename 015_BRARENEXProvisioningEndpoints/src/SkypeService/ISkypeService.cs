@@ -976,5 +976,22 @@ namespace BRARENEX.Provisioning.Endpoints.SkypeService {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISkypeService/GetSipDomainUsers", ReplyAction="http://tempuri.org/" +
             "ISkypeService/GetSipDomainUsersResponse")]
         System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Skype.SkypeAdvancedUsersListPDto> GetSipDomainUsersAsync(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeSipDomainPDto domain);
+    
+        // The line URIs (telephone numbers) of the deployment's pool: added, read, given an emergency location,
+        // assigned to a user and removed.
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISkypeService/AddLineUri", ReplyAction="http://tempuri.org/ISkypeService/AddLineUriResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto AddLineUri(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto lineUri);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISkypeService/GetLineUri", ReplyAction="http://tempuri.org/ISkypeService/GetLineUriResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto GetLineUri(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto lineUri);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISkypeService/DeleteLineUri", ReplyAction="http://tempuri.org/ISkypeService/DeleteLineUriResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto DeleteLineUri(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto lineUri);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISkypeService/AssignLineUri", ReplyAction="http://tempuri.org/ISkypeService/AssignLineUriResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto AssignLineUri(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto lineUri);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISkypeService/SetLineUriLocation", ReplyAction="http://tempuri.org/ISkypeService/SetLineUriLocationResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto SetLineUriLocation(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto lineUri);
     }
 }

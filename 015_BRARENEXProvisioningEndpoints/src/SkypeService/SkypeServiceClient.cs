@@ -426,5 +426,30 @@ namespace BRARENEX.Provisioning.Endpoints.SkypeService {
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Skype.SkypeAdvancedUsersListPDto> GetSipDomainUsersAsync(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeSipDomainPDto domain) {
             return base.Channel.GetSipDomainUsersAsync(domain);
         }
+    
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddLineUri(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto lineUri) {
+            return base.Channel.AddLineUri(lineUri);
+        }
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto GetLineUri(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto lineUri) {
+            return base.Channel.GetLineUri(lineUri);
+        }
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public BRARENEX.Common.Provisioning.Dtos.StatusPDto DeleteLineUri(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto lineUri) {
+            return base.Channel.DeleteLineUri(lineUri);
+        }
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public BRARENEX.Common.Provisioning.Dtos.StatusPDto AssignLineUri(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto lineUri) {
+            return base.Channel.AssignLineUri(lineUri);
+        }
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public BRARENEX.Common.Provisioning.Dtos.StatusPDto SetLineUriLocation(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto lineUri) {
+            return base.Channel.SetLineUriLocation(lineUri);
+        }
     }
 }

@@ -233,6 +233,31 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
             return _client.GetSipDomainUsers(domain);
         }
 
+        public StatusPDto AddLineUri(SkypeLineUriPDto lineUri)
+        {
+            return _client.AddLineUri(lineUri);
+        }
+
+        public SkypeLineUriPDto GetLineUri(SkypeLineUriPDto lineUri)
+        {
+            return _client.GetLineUri(lineUri);
+        }
+
+        public StatusPDto DeleteLineUri(SkypeLineUriPDto lineUri)
+        {
+            return _client.DeleteLineUri(lineUri);
+        }
+
+        public StatusPDto AssignLineUri(SkypeLineUriPDto lineUri)
+        {
+            return _client.AssignLineUri(lineUri);
+        }
+
+        public StatusPDto SetLineUriLocation(SkypeLineUriPDto lineUri)
+        {
+            return _client.SetLineUriLocation(lineUri);
+        }
+
         #endregion
 
         /// <summary>

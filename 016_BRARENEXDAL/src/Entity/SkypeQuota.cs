@@ -13,5 +13,10 @@ namespace BRARENEX.DAL.Entity
         public int ApiUserId { get; set; }
         public int ServerRoleId { get; set; }
         public int SipFederatedDomainCount { get; set; }
+        /// <summary>
+        /// How many line URIs the user may add on the role (0: as many as wanted), and how many are added.
+        /// </summary>
+        public int LineUriQuota { get; set; }
+        public int LineUriCount { get; set; }
     }
 }

@@ -16,5 +16,11 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// The user the line URI is assigned to.
         /// </summary>
         public int UserId { get; set; }
+
+        /// <summary>
+        /// The line URI to assign (LineURIId).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int LineUriId { get { return LineURIId; } set { LineURIId = value; } }
     }
 }

@@ -32,5 +32,11 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         [Newtonsoft.Json.JsonIgnore]
         public IList<AssignLineUriDto> Uris { get { return LineUris; } set { LineUris = value; } }
+
+        /// <summary>
+        /// The line URIs to assign (LineUris).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public IList<AssignLineUriDto> AssignUri { get { return LineUris; } set { LineUris = value; } }
     }
 }

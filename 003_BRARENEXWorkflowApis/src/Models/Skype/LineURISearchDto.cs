@@ -23,5 +23,28 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         [Newtonsoft.Json.JsonIgnore]
         public string Uri { get { return LineURI; } set { LineURI = value; } }
+
+        /// <summary>
+        /// The page asked for (CurrentPage).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int Page { get { return CurrentPage; } set { CurrentPage = value; } }
+
+        /// <summary>
+        /// The user whose line URIs are searched (UserId).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int AppUserId { get { return UserId; } set { UserId = value; } }
+
+        /// <summary>
+        /// The server whose line URIs are searched; 0 searches all.
+        /// </summary>
+        public int ServerFarmId { get; set; }
+
+        /// <summary>
+        /// A part of the line URIs searched (LineURI).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string LineUriContains { get { return LineURI; } set { LineURI = value; } }
     }
 }

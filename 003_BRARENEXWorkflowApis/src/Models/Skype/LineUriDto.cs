@@ -89,5 +89,33 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// Whether the line URI is to be synchronized to the Skype server.
         /// </summary>
         public bool SyncToSkypeServer { get; set; }
+
+        /// <summary>
+        /// The user the line URI is added for (ApiUserId).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int AppUserId { get { return ApiUserId; } set { ApiUserId = value; } }
+
+        /// <summary>
+        /// The line URI's id (LineURIId).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int ApiLineUriId { get { return LineURIId; } set { LineURIId = value; } }
+
+        /// <summary>
+        /// The line URI as the Skype server keeps it: the number, its emergency location and the endpoint
+        /// it is added through.
+        /// </summary>
+        public BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto LineUriSettings { get; set; }
+
+        /// <summary>
+        /// What uses the line URI on the Skype server (the user it is assigned to).
+        /// </summary>
+        public System.Collections.Generic.List<AudioVideoApplicationDto> Applications { get; set; }
+
+        /// <summary>
+        /// How the Skype server answered when the line URI was read.
+        /// </summary>
+        public new StatusDto Status { get; set; }
     }
 }

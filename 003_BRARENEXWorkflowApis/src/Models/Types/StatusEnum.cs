@@ -9,7 +9,11 @@ namespace BRARENEX.Workflow.Apis.Models.Types
         Backend_OperationFailed = 2,
         HttpRequest_NotAcceptable = 3,
         QuotaGeneralException = 4,
-        LocalApi_InsertException = 5
+        LocalApi_InsertException = 5,
+        QuotaExceededException = 6,
+        HttpRequest_NoResponse = 7,
+        HttpRequest_NotFound = 8,
+        Provisioning_ProvisioningException = 9
     }
 
     /// <summary>
@@ -17,6 +21,8 @@ namespace BRARENEX.Workflow.Apis.Models.Types
     /// </summary>
     public enum SubStatusEnum
     {
-        NoChangeDetected = 1
+        NoChangeDetected = 1,
+        CommunicationObjectFaulted = 2,
+        RequestedResourceNotFound = 3
     }
 }

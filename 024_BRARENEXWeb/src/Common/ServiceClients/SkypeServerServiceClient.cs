@@ -47,7 +47,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
 
             HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.LineUris, searchModel);
-            return GetResultModel<LineUriListModel>(response);
+            // the back end answers the line URIs as a list
+            var lineUris = GetResultModel<List<LineUriModel>>(response) ?? new List<LineUriModel>();
+            return new LineUriListModel { LineUris = lineUris, TotalRecords = lineUris.Count, ServerRoleId = searchModel.ServerRoleId };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
