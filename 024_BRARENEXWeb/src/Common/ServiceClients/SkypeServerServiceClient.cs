@@ -91,8 +91,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteLineURI(int lineUriId)
         {
 
-            var response = GetResponse(ApiRoutes.SkypeServer.DeleteLineUri(lineUriId));
-            return GetResultModel<StatusModel>(response);
+            // the back end writes no success flag in its answer: its status gives it
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SkypeServer.DeleteLineUri(lineUriId).Route));
         }
 
         /// <summary>
