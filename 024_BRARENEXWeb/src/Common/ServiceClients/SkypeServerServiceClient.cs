@@ -47,7 +47,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
 
             HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.LineUris, searchModel);
-            return GetResultModel<LineUriListModel>(response);
+            // the back end answers the line URIs as a list
+            var lineUris = GetResultModel<List<LineUriModel>>(response) ?? new List<LineUriModel>();
+            return new LineUriListModel { LineUris = lineUris, TotalRecords = lineUris.Count, ServerRoleId = searchModel.ServerRoleId };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -89,8 +91,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteLineURI(int lineUriId)
         {
 
-            var response = GetResponse(ApiRoutes.SkypeServer.DeleteLineUri(lineUriId));
-            return GetResultModel<StatusModel>(response);
+            // the back end writes no success flag in its answer: its status gives it
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SkypeServer.DeleteLineUri(lineUriId).Route));
         }
 
         /// <summary>
