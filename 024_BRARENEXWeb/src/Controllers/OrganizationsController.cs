@@ -2,13 +2,11 @@ using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.ActiveDirectory;
-using BRARENEX.Web.Models.ActiveDirectory.PowerShell;
-using BRARENEX.Web.Models.Banners;
 using BRARENEX.Web.Models.DataTables;
 using BRARENEX.Web.Models.Mailboxes;
 using BRARENEX.Web.Models.Organizations;
-using BRARENEX.Web.Models.Recipients;
 using BRARENEX.Web.Models.Reports;
+using BRARENEX.Web.Models.ExchangeServer;
 using BRARENEX.Web.Models.Servers;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
@@ -19,7 +17,6 @@ using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Web.Common;
 using Newtonsoft.Json.Linq;
-using BRARENEX.Web.Models.ResourseQuotas;
 using BRARENEX.Web.Common.Extentions;
 using BRARENEX.Web.Models.BackgroundTask;
 using BRARENEX.Common.Helpers;
@@ -91,11 +88,11 @@ namespace BRARENEX.Web.Controllers
                     }
                 }
                 ViewBag.SortCriteria = JsonConvert.SerializeObject(new[] { "name", "modifiedDate" });
-                ViewBag.SortDirection = JsonConvert.SerializeObject(new[] { OrderDirection.Ascending.ToString(), OrderDirection.Descending.ToString() });
+                ViewBag.SortDirection = JsonConvert.SerializeObject(new[] { SortOrder.Ascending.ToString(), SortOrder.Descending.ToString() });
 
                 var organizationSearch = new OrganizationSearchModel();
 
-                organizationSearch.PageIndex = 1;
+                organizationSearch.CurrentPage = 1;
                 organizationSearch.PageSize = 10;
                 organizationSearch.OrganizationId = organizationId;
                 organizationSearch.QFilters = new List<QFilter>();
@@ -169,7 +166,7 @@ namespace BRARENEX.Web.Controllers
             var gridModel = new DataTableBinder<OrganizationModel>
             {
                 Data = model.ToList(),
-                PageIndex = orgSearch.PageIndex,
+                CurrentPage = orgSearch.CurrentPage,
                 PageSize = orgSearch.PageSize,
                 TotalRows = totalRows
             };
@@ -180,16 +177,16 @@ namespace BRARENEX.Web.Controllers
         public JsonResult GetUserOrganizations()
         {
 
-            var OrganizationId = User.OrganizationId;
+            var OrganizationId = CurrentUser.OrganizationId;
 
             var responceJson = _organizationServiceClient.GetUserOrganizations(OrganizationId);
             var responceObject = JsonConvert.DeserializeObject<ServiceResponse<List<OrganizationModel>>>(responceJson);
 
-            var organizations = responceObject.ServiceResponseData.Select(role => new AyncComboboxDataOptionModel
+            var organizations = responceObject.GenericResult.Select(role => new AyncComboboxDataOptionModel
             {
-                Id = role.Id.ToString(),
-                Text = role.Name,
-                Selected = (role.Id == OrganizationId) ? true : false
+                Value = role.OrganizationId.ToString(),
+                DisplayName = role.SystemName,
+                IsSelected = (role.OrganizationId == OrganizationId) ? true : false
             }).ToList();
 
             return Json(organizations, JsonRequestBehavior.AllowGet);
@@ -198,18 +195,18 @@ namespace BRARENEX.Web.Controllers
         public JsonResult GetUserNonAdOrganizations()
         {
 
-            var OrganizationId = User.OrganizationId;
+            var OrganizationId = CurrentUser.OrganizationId;
 
             var responceJson = _organizationServiceClient.GetUserOrganizations(OrganizationId);
             var responceObject = JsonConvert.DeserializeObject<ServiceResponse<List<OrganizationModel>>>(responceJson);
 
-            var organizations = responceObject.ServiceResponseData
+            var organizations = responceObject.GenericResult
                                               .Where(w => w.AddressBookPolicy != null)
                                               .Select(org => new AyncComboboxDataOptionModel
                                               {
-                                                  Id = org.Id.ToString(),
-                                                  Text = org.Name,
-                                                  Selected = (org.Id == OrganizationId) ? true : false
+                                                  Value = org.OrganizationId.ToString(),
+                                                  DisplayName = org.SystemName,
+                                                  IsSelected = (org.OrganizationId == OrganizationId) ? true : false
                                               }).ToList();
 
             return Json(organizations, JsonRequestBehavior.AllowGet);
@@ -219,7 +216,7 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult GetADUsers(int serverRoleId, int organizationId, string mailDomain, int adTrustId = 0)
         {
-            var response = _organizationServiceClient.GetADUsers(organizationId, mailDomain + "\\" + User.UserName, adTrustId);
+            var response = _organizationServiceClient.GetADUsers(organizationId, mailDomain + "\\" + CurrentUser.UserName, adTrustId);
 
             var responseValue = JsonConvert.DeserializeObject(response);
 
@@ -231,12 +228,12 @@ namespace BRARENEX.Web.Controllers
             if (typeof(JsonSerializationException) == orgResponseValue.GetType())
             {
                 var orgResponseModel = new ServiceResponse<OrganizationModel>(orgResponseValue.ToString());
-                ViewBag.OrgName = orgResponseModel.ServiceResponseData;
+                ViewBag.OrgName = orgResponseModel.GenericResult;
             }
             else
             {
                 var orgResponseModel = new ServiceResponse<OrganizationModel>(orgResponseValue.ToString().Replace("serviceResponse", "ServiceResponseData"));
-                ViewBag.OrgName = orgResponseModel.ServiceResponseData;
+                ViewBag.OrgName = orgResponseModel.GenericResult;
             }
 
             ViewBag.ADDomain = mailDomain;
@@ -259,13 +256,13 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult ListADUsers(int serverRoleId, int organizationId, int adTrustId = 0)
         {
-            var userSearch = new UserSearchModel();
+            var userSearch = new OrganizationAdUsersSearchModel();
 
-            userSearch.PageIndex = 1;
+            userSearch.CurrentPage = 1;
             userSearch.PageSize = 10;
             userSearch.ServerRoleId = serverRoleId;
             userSearch.OrganizationId = organizationId;
-            userSearch.AdTrustId = adTrustId;
+            userSearch.ActiveDirectoryTrustId = adTrustId;
             userSearch.QFilters = new List<QFilter>();
 
             return PartialView(userSearch);
@@ -278,7 +275,7 @@ namespace BRARENEX.Web.Controllers
 
 
             var serverResponse = new ServiceResponse<List<ServerModel>>();
-            var response = _organizationServiceClient.GetOrganizationServers(User.OrganizationId);
+            var response = _organizationServiceClient.GetOrganizationServers(CurrentUser.OrganizationId);
             if (response.IsUserRedirected)
             {
                 Response.Redirect(response.RedirectUrl);
@@ -287,13 +284,13 @@ namespace BRARENEX.Web.Controllers
             if (result != null)
             {
                 serverResponse = JsonConvert.DeserializeObject<ServiceResponse<List<ServerModel>>>(result);
-                commonResponse.ServiceResponseData.Servers = serverResponse.ServiceResponseData;
+                commonResponse.GenericResult.Servers = serverResponse.GenericResult;
             }
 
-            ViewBag.SelectedServerRole = CommonHelper.ToTitleCase(serverRole.Replace("_", " ").ToLower());
+            ViewBag.SelectedServerRole = StringHelper.TitleCase(serverRole.Replace("_", " ").ToLower());
 
             var orgdata = new OrganizationModel();
-            orgdata.Servers = serverResponse.ServiceResponseData;
+            orgdata.Servers = serverResponse.GenericResult;
 
 
 
@@ -306,15 +303,15 @@ namespace BRARENEX.Web.Controllers
                 {
                     ViewBag.Server = new SelectList(selectedOrg.Servers.Select(role => new AyncComboboxDataOptionModel
                     {
-                        Id = role.Id.ToString(),
-                        Text = role.Name
-                    }), "Id", "Text");
+                        Value = role.ServerId.ToString(),
+                        DisplayName = role.SystemName
+                    }), "Value", "DisplayName");
                 }
                 ViewBag.Org = new SelectList(new List<OrganizationModel>() { selectedOrg }.Select(role => new AyncComboboxDataOptionModel
                 {
-                    Id = role.Id.ToString(),
-                    Text = role.Name
-                }), "Id", "Text");
+                    Value = role.OrganizationId.ToString(),
+                    DisplayName = role.SystemName
+                }), "Value", "DisplayName");
             }
             else
             {
@@ -322,17 +319,17 @@ namespace BRARENEX.Web.Controllers
                 {
                     ViewBag.Server = new SelectList(orgdata.Servers.Select(role => new AyncComboboxDataOptionModel
                     {
-                        Id = role.Id.ToString(),
-                        Text = role.Name
-                    }), "Id", "Text");
+                        Value = role.ServerId.ToString(),
+                        DisplayName = role.SystemName
+                    }), "Value", "DisplayName");
                 }
             }
 
             string sortCriteria = JsonConvert.SerializeObject(new[] { "riskType", "organizationName", "serverModel.name", "serverRole", "resource", "current", "usage", "projectionDate", "tenMthTrend", "sixMthTrend", "threeMthTrend", "thirtyDaysAvg", "sevenDaysAvg", "threeDaysAvg", "lastScannedOn" });
-            string sortDirection = JsonConvert.SerializeObject(new[] { OrderDirection.Ascending.ToString(), OrderDirection.Descending.ToString() });
+            string sortDirection = JsonConvert.SerializeObject(new[] { SortOrder.Ascending.ToString(), SortOrder.Descending.ToString() });
             ViewBag.SortCriteria = sortCriteria;
             ViewBag.SortDirection = sortDirection;
-            ViewBag.OrgId = User.OrganizationId;
+            ViewBag.OrgId = CurrentUser.OrganizationId;
 
             return View();
 
@@ -391,7 +388,7 @@ namespace BRARENEX.Web.Controllers
 
             return new ResourceStatsModel()
             {
-                ResourseName = c.Key,
+                ResourceName = c.Key,
                 Current = current,
                 Usage = usage,
                 Resources50Percents = 0,
@@ -411,7 +408,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Browse)]
         public ActionResult GetOrganizationExchangeUsers(int organizationId)
         {
-            string model = _organizationServiceClient.GetOrganizationExchangeUsers(organizationId);
+            var model = _organizationServiceClient.GetOrganizationExchangeUsers(organizationId);
 
             return PartialView(model);
         }
@@ -453,10 +450,10 @@ namespace BRARENEX.Web.Controllers
         {
             string responceJson = _organizationServiceClient.GetExchangeServers(5);
             var responceObject = JsonConvert.DeserializeObject<ServiceResponse<List<ServerModel>>>(responceJson);
-            var responceDataObj = responceObject.ServiceResponseData.Select(role => new AyncComboboxDataOptionModel
+            var responceDataObj = responceObject.GenericResult.Select(role => new AyncComboboxDataOptionModel
             {
-                Id = role.Id.ToString(),
-                Text = role.Server_DisplayName
+                Value = role.ServerId.ToString(),
+                DisplayName = role.DisplayName
             }).ToList();
 
             return Json(responceDataObj, JsonRequestBehavior.AllowGet);
@@ -467,39 +464,39 @@ namespace BRARENEX.Web.Controllers
         {
             var types = ((ExchangeServerTypes[])Enum.GetValues(typeof(ExchangeServerTypes))).Select(c => new AyncComboboxDataOptionModel()
             {
-                Id = c.ToString(),
-                Text = c.GetDescription()
+                Value = c.ToString(),
+                DisplayName = c.GetDescription()
             });
 
 
-            ViewBag.Types = (new SelectList(types, "Id", "Text")).ToList();
+            ViewBag.Types = (new SelectList(types, "Value", "DisplayName")).ToList();
 
 
             var types2 = ((TenantTypes[])Enum.GetValues(typeof(TenantTypes))).Select(c => new AyncComboboxDataOptionModel()
             {
-                Id = c.ToString(),
-                Text = c.GetDescription()
+                Value = c.ToString(),
+                DisplayName = c.GetDescription()
             });
 
 
-            ViewBag.TenantTypes = (new SelectList(types2, "Id", "Text")).ToList();
+            ViewBag.TenantTypes = (new SelectList(types2, "Value", "DisplayName")).ToList();
 
             var mod = new ImportOrganizationModel();
             var exchangeConnectors = new List<Tuple<ManualConnectorProfileModel,
                                                     List<ExchangeServerModel>,
                                                     List<ActiveDirectoryOrganizationModel>,
-                                                    List<ExchangeMailBoxServerModel>>>();
+                                                    List<ExchangeServerModel>>>();
             var autoexchangeConnectors = new List<Tuple<AutoConnectorProfileModel,
                                                     List<ExchangeServerModel>,
                                                     List<ActiveDirectoryOrganizationModel>,
-                                                    List<ExchangeMailBoxServerModel>>>();
+                                                    List<ExchangeServerModel>>>();
 
 
             var connectionsJson = _organizationServiceClient.GetManualConfugurationConnectors();
             var responce = JsonConvert.DeserializeObject<ServiceResponse<List<ManualConnectorProfileModel>>>(connectionsJson);
-            if (responce.ServiceResponseData != null && responce.ServiceResponseData.Any())
+            if (responce.GenericResult != null && responce.GenericResult.Any())
             {
-                foreach (var connector in responce.ServiceResponseData)
+                foreach (var connector in responce.GenericResult)
                 {
                     var exServerJson = _organizationServiceClient.GetActiveDirectoryExchangeServers(connector.Id);
                     var exServer = JsonConvert.DeserializeObject<ServiceResponse<List<ExchangeServerModel>>>(exServerJson);
@@ -508,14 +505,14 @@ namespace BRARENEX.Web.Controllers
                     var adOrg = JsonConvert.DeserializeObject<ServiceResponse<List<ActiveDirectoryOrganizationModel>>>(adOrgsJson);
 
                     var mailBoxServerJson = _organizationServiceClient.GetActiveDirectoryMailBoxServerss(connector.Id);
-                    var mailBoxServer = JsonConvert.DeserializeObject<ServiceResponse<List<ExchangeMailBoxServerModel>>>(mailBoxServerJson);
+                    var mailBoxServer = JsonConvert.DeserializeObject<ServiceResponse<List<ExchangeServerModel>>>(mailBoxServerJson);
 
 
                     var serConTuple = new Tuple<ManualConnectorProfileModel,
                                                 List<ExchangeServerModel>,
                                                 List<ActiveDirectoryOrganizationModel>,
-                                                List<ExchangeMailBoxServerModel>>
-                                                (connector, exServer.ServiceResponseData, adOrg.ServiceResponseData, mailBoxServer.ServiceResponseData);
+                                                List<ExchangeServerModel>>
+                                                (connector, exServer.GenericResult, adOrg.GenericResult, mailBoxServer.GenericResult);
                     exchangeConnectors.Add(serConTuple);
                 }
 
@@ -523,14 +520,14 @@ namespace BRARENEX.Web.Controllers
             }
             var checkAutoOrgServerModel = JsonConvert.DeserializeObject<ServiceResponse<AutoConnectorProfileModel>>(_organizationServiceClient.GetAutoOrg());
             var isAuto = false;
-            if (checkAutoOrgServerModel.ServiceResponseData != null)
+            if (checkAutoOrgServerModel.GenericResult != null)
             {
                 var responceJson = _organizationServiceClient.GetAutoconfigurationConnectors();
                 var responceAuto = JsonConvert.DeserializeObject<ServiceResponse<List<AutoConnectorProfileModel>>>(responceJson);
-                if (responceAuto.ServiceResponseData.Count > 0)
+                if (responceAuto.GenericResult.Count > 0)
                 {
 
-                    foreach (var connector in responceAuto.ServiceResponseData)
+                    foreach (var connector in responceAuto.GenericResult)
                     {
                         var exServerJson = _organizationServiceClient.GetActiveDirectoryExchangeServers(connector.Id);
                         var exServer = JsonConvert.DeserializeObject<ServiceResponse<List<ExchangeServerModel>>>(exServerJson);
@@ -538,13 +535,13 @@ namespace BRARENEX.Web.Controllers
                         var adOrgsJson = _organizationServiceClient.GetActiveDirectoryOrganizations(connector.Id);
                         var adOrg = JsonConvert.DeserializeObject<ServiceResponse<List<ActiveDirectoryOrganizationModel>>>(adOrgsJson);
                         var mailBoxServerJson = _organizationServiceClient.GetActiveDirectoryMailBoxServerss(connector.Id);
-                        var mailBoxServer = JsonConvert.DeserializeObject<ServiceResponse<List<ExchangeMailBoxServerModel>>>(mailBoxServerJson);
+                        var mailBoxServer = JsonConvert.DeserializeObject<ServiceResponse<List<ExchangeServerModel>>>(mailBoxServerJson);
 
                         var serConTuple = new Tuple<AutoConnectorProfileModel,
                                                     List<ExchangeServerModel>,
                                                     List<ActiveDirectoryOrganizationModel>,
-                                                    List<ExchangeMailBoxServerModel>>
-                                                    (connector, exServer.ServiceResponseData, adOrg.ServiceResponseData, mailBoxServer.ServiceResponseData);
+                                                    List<ExchangeServerModel>>
+                                                    (connector, exServer.GenericResult, adOrg.GenericResult, mailBoxServer.GenericResult);
                         autoexchangeConnectors.Add(serConTuple);
                     }
                     isAuto = true;
@@ -553,7 +550,7 @@ namespace BRARENEX.Web.Controllers
 
             }
 
-            if (checkAutoOrgServerModel.ServiceResponseData == null && (responce.ServiceResponseData == null || responce.ServiceResponseData.Count == 0))
+            if (checkAutoOrgServerModel.GenericResult == null && (responce.GenericResult == null || responce.GenericResult.Count == 0))
             {
                 isAuto = false;
             }
@@ -620,7 +617,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult TriggerSync(int organizationId)
         {
-            var response = _organizationServiceClient.TriggerSync(organizationId, User.UserName);
+            var response = _organizationServiceClient.TriggerSync(organizationId, CurrentUser.UserName);
             if (response.IsUserRedirected)
             {
                 Response.Redirect(response.RedirectUrl);

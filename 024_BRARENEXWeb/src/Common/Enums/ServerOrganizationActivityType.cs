@@ -5,6 +5,7 @@ namespace BRARENEX.Web.Common.Enums
     /// </summary>
     public enum ServerOrganizationActivityType
     {
+        Exchange = 8,
         Skype = 9
     }
 }

@@ -12,7 +12,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     /// "organization-ad-users" and "sp-add-organization", so each string is kept exactly as the
     /// service expects.
     /// </summary>
-    public class OrganizationServiceClient : ServiceClientBase
+    public partial class OrganizationServiceClient : ServiceClientBase
     {
         /// <summary>
         /// This posts to the same route as GetAllHostedOrganizations. The two calls return the same
@@ -42,10 +42,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteOrganization(int organizationId)
         {
-            base.ApiUrl = "organization/delete-organization";
-
-            var response = CallPostMethod(organizationId.SerializeToString());
-            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
+            // the organizations of this page are Exchange's; the back end deletes one from its role
+            var response = DeleteResponse<StatusModel>("organizations/" + organizationId + "/exchange");
+            var status = response.GenericResult ?? new StatusModel();
+            status.IsSuccess = response.StatusCode == System.Net.HttpStatusCode.OK;
+            return status;
 
         }
 
@@ -117,12 +118,11 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         }
 
-        public ImportOrganizationModel ImportOrganizations(ImportOrganizationModel orgData)
+        public ServiceCallResponse ImportOrganization(ImportOrganizationModel orgData)
         {
-            base.ApiUrl = "organization/import-organization";
-
-            var response = CallPostMethod(orgData.SerializeToString());
-            return fastJSON.JSON.ToObject<ImportOrganizationModel>(response.ResponseData.ToString());
+            // the connector chosen (the model's Id) is the Exchange role the organization is on
+            orgData.ServerRoleId = orgData.ServerRoleId > 0 ? orgData.ServerRoleId : orgData.Id;
+            return Answered(Post("organizations/import", orgData), imported => string.Empty);
 
         }
 
@@ -130,12 +130,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// The call returns only a status; sync results have to be read back through the detail or
         /// list calls.
         /// </summary>
-        public StatusModel TriggerOrganizationSync(int organizationId)
+        public ServiceCallResponse TriggerSync(int organizationId, string userName)
         {
-            base.ApiUrl = "organization/trigger-organization";
-
-            var response = CallPostMethod(organizationId.SerializeToString());
-            return fastJSON.JSON.ToObject<StatusModel>(response.ResponseData.ToString());
+            // the back end syncs for the user its token names (userName is that user)
+            return Answered(Put("organizations/" + organizationId + "/trigger-sync"), status => (string)status["Message"] ?? string.Empty);
 
         }
     }

@@ -27,6 +27,14 @@ namespace BRARENEX.Web.Common.ServiceClients
             return Send(HttpMethod.Get, url, null);
         }
 
+        /// <summary>
+        /// Puts input (none when null) to url.
+        /// </summary>
+        protected HttpResponseMessage Put(string url, object input = null)
+        {
+            return Send(HttpMethod.Put, url, input);
+        }
+
         #endregion
     }
 }

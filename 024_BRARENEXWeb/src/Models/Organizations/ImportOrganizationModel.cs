@@ -4,6 +4,10 @@ using System.ComponentModel.DataAnnotations;
 using System.Web;
 using BRARENEX.Web.Attributes.Validation;
 using System.Web.Mvc;
+using System;
+using System.Collections.Generic;
+using BRARENEX.Web.Models.ActiveDirectory;
+using BRARENEX.Web.Models.ExchangeServer;
 
 namespace BRARENEX.Web.Models.Organizations
 {
@@ -31,5 +35,31 @@ namespace BRARENEX.Web.Models.Organizations
 
         [LocalizedRequired("import-organization", "JS2")]
         public string MailDomainName { get; set; }
+
+        /// <summary>
+        /// The import form's connectors, each with the Exchange servers, Active Directory
+        /// organizations and mailbox servers of its role: set up by hand, and set up
+        /// automatically.
+        /// </summary>
+        public List<Tuple<ManualConnectorProfileModel, List<ExchangeServerModel>, List<ActiveDirectoryOrganizationModel>, List<ExchangeServerModel>>> ExchangeConnectors { get; set; }
+
+        public List<Tuple<AutoConnectorProfileModel, List<ExchangeServerModel>, List<ActiveDirectoryOrganizationModel>, List<ExchangeServerModel>>> AutoExchangeConnectors { get; set; }
+
+        /// <summary>
+        /// Whether automatic connectors are offered.
+        /// </summary>
+        public bool AutoUser { get; set; }
+
+        /// <summary>
+        /// The address of the user the organization is imported for, when a page named one.
+        /// </summary>
+        public string Email { get; set; }
+
+        /// <summary>
+        /// The Exchange the organization is on: one on its own premises, or one of this panel.
+        /// </summary>
+        public ExchangeConnectionModel OnPremisesExchange { get; set; }
+
+        public ExchangeConnectionModel LocalExchange { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using BRARENEX.Web.Models.DataTables;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Organizations
@@ -16,5 +18,10 @@ namespace BRARENEX.Web.Models.Organizations
         public string OrganizationName { get; set; }
 
         public string EmailAddress { get; set; }
+
+        /// <summary>
+        /// Further conditions of the search.
+        /// </summary>
+        public List<QFilter> QFilters { get; set; }
     }
 }

@@ -62,5 +62,16 @@ namespace BRARENEX.Web.Models.Organizations
         /// when the back end does not say).
         /// </summary>
         public bool? EnableActiveDirectorySynchronization { get; set; }
+
+        /// <summary>
+        /// The servers the organization's roles are on.
+        /// </summary>
+        public System.Collections.Generic.List<Servers.ServerModel> Servers { get; set; }
+
+        /// <summary>
+        /// The Exchange address book policy of the organization (none for an organization of
+        /// Active Directory only).
+        /// </summary>
+        public string AddressBookPolicy { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using BRARENEX.Web.Models.DataTables;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Organizations
@@ -24,5 +26,10 @@ namespace BRARENEX.Web.Models.Organizations
         public string RoleName { get; set; }
 
         public string ServerName { get; set; }
+
+        /// <summary>
+        /// Further conditions of the search (a subscription user's identity and setting).
+        /// </summary>
+        public List<QFilter> QFilters { get; set; }
     }
 }

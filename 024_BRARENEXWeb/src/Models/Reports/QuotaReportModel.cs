@@ -26,6 +26,15 @@ namespace BRARENEX.Web.Models.Reports
         public int Order { get; set; }
         public string RoleName { get; set; }
         public bool IsAllocated { get; set; }
+
+        /// <summary>
+        /// The resource's current quantity and usage (none when not measured), the unit they are
+        /// in, and whether the entry is a protocol's rather than the resource's own.
+        /// </summary>
+        public double? Current { get; set; }
+        public double? Usage { get; set; }
+        public string CurrentKbMb { get; set; }
+        public bool IsProtocol { get; set; }
     }
 
     public class QuotaReportModel : TemplateModel

@@ -45,6 +45,17 @@ namespace BRARENEX.Web.Models.Shared
         /// </summary>
         public string Label { get; set; }
         public int Value { get; set; }
+
+        /// <summary>
+        /// A resource's current quantity and usage summed over its entries, the unit they are in,
+        /// and how many of its entries are past 50, 80 and 90 percent of their quota.
+        /// </summary>
+        public int Current { get; set; }
+        public int Usage { get; set; }
+        public string CurrentKbMb { get; set; }
+        public int Resources50Percents { get; set; }
+        public int Resources80Percents { get; set; }
+        public int Resources90Percents { get; set; }
     }
 
     public class ResourceStatsListModel : StatusModel

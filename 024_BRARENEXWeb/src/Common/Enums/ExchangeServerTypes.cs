@@ -1,0 +1,21 @@
+namespace BRARENEX.Web.Common.Enums
+{
+    /// <summary>
+    /// The Exchange versions an Exchange server role names (its SelectedExchangeServerType).
+    /// </summary>
+    public enum ExchangeServerTypes
+    {
+        exchange2010,
+        exchange2013
+    }
+
+    /// <summary>
+    /// Where the Exchange of an imported organization is (the import form's "exchange" choice):
+    /// an Exchange of this panel, or one on the customer's own premises.
+    /// </summary>
+    public enum TenantTypes
+    {
+        LocalExchange = 3,
+        OnPremisesExchange = 4
+    }
+}
