@@ -272,9 +272,11 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         /// <summary>
         /// The answer as {"serviceResponse": …} (with "extraData" when asked), what serviceResponse
-        /// takes of its body; a user whose token the back end refuses is sent to the sign-in page.
+        /// takes of its body, or when the back end refused the call what refused makes of its
+        /// reason (none unless asked); a user whose token the back end refuses is sent to the
+        /// sign-in page.
         /// </summary>
-        private ServiceCallResponse Answered(HttpResponseMessage response, Func<JToken, object> serviceResponse, Func<JToken, object> extraData = null)
+        private ServiceCallResponse Answered(HttpResponseMessage response, Func<JToken, object> serviceResponse, Func<JToken, object> extraData = null, Func<string, object> refused = null)
         {
             if (response.StatusCode == HttpStatusCode.Unauthorized || response.StatusCode == HttpStatusCode.Forbidden)
             {
@@ -284,7 +286,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             var body = string.IsNullOrWhiteSpace(text) ? JValue.CreateNull() : JToken.Parse(text);
             if (!response.IsSuccessStatusCode)
             {
-                return new ServiceCallResponse { Value = JsonConvert.SerializeObject(new { serviceResponse = Reason(body) }) };
+                return new ServiceCallResponse { Value = JsonConvert.SerializeObject(new { serviceResponse = refused == null ? null : refused(Reason(body)) }) };
             }
             return new ServiceCallResponse
             {

@@ -122,7 +122,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // the connector chosen (the model's Id) is the Exchange role the organization is on
             orgData.ServerRoleId = orgData.ServerRoleId > 0 ? orgData.ServerRoleId : orgData.Id;
-            return Answered(Post("organizations/import", orgData), imported => string.Empty);
+            return Answered(Post("organizations/import", orgData), imported => string.Empty, null, reason => reason);
 
         }
 
@@ -133,7 +133,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ServiceCallResponse TriggerSync(int organizationId, string userName)
         {
             // the back end syncs for the user its token names (userName is that user)
-            return Answered(Put("organizations/" + organizationId + "/trigger-sync"), status => (string)status["Message"] ?? string.Empty);
+            return Answered(Put("organizations/" + organizationId + "/trigger-sync"), status => (string)status["Message"] ?? string.Empty, null, reason => reason);
 
         }
     }

@@ -16,6 +16,11 @@ namespace BRARENEX.Web.Models.Shared
         /// <summary>
         /// A status shown as the step of a workflow (e.g. an invoice's status).
         /// </summary>
-        Workflow
+        Workflow,
+        /// <summary>
+        /// A value shown with its image (e.g. an organization's providers), and a yes/no value.
+        /// </summary>
+        ImageText,
+        YesNo
     }
 }
