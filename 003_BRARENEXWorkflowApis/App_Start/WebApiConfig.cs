@@ -62,6 +62,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.SkypeQueueTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Amazon virtual machines' transaction is handed the transactions its properties name
             builder.RegisterType<Transactions.AmazonVirtualMachinesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the auto sign-up transaction maps its rows with the profiles' mapper its property asks for
+            builder.RegisterType<Transactions.AutoSignupTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);

@@ -90,6 +90,16 @@ namespace BRARENEX.Common.Helpers
             }
         }
 
+        /// <summary>
+        /// A setting of the named name/value section of the configuration, else of appSettings (the
+        /// auto sign-up's directory domain and sign-up endpoint, section "Security").
+        /// </summary>
+        public static string GetAppSetting(string key, string section)
+        {
+            var values = string.IsNullOrEmpty(section) ? null : ConfigurationManager.GetSection(section) as System.Collections.Specialized.NameValueCollection;
+            return values?[key] ?? Read(key);
+        }
+
         private static string Read(string key)
         {
             return ConfigurationManager.AppSettings[key] ?? string.Empty;

@@ -22,5 +22,10 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string Failure = "Failure";
 
         public const string Error = "Error";
+
+        /// <summary>
+        /// A StatusDto's StatusCode when the call succeeded.
+        /// </summary>
+        public const string OK = "OK";
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using Npgsql;
 using System.Linq;
 using System.Web;
 using System.Web.Hosting;
@@ -11,16 +11,17 @@ using BRARENEX.DAL.Models;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Resources;
 using Task = Microsoft.Win32.TaskScheduler.Task;
-using WebShared = BRARENEX.Workflow.Apis.Transactions.Shared;
+using WebShared = BRARENEX.Common.Helpers.ConfigManager;
 using Converter = System.Convert;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Constants;
 using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Workflow.Apis.Models.AutoSignup;
-using BRARENEX.Workflow.Apis.Transactions.Filters;
 using BRARENEX.Workflow.Apis.Transactions.Workflows;
 using Newtonsoft.Json;
 using WorkflowDataModel = BRARENEX.DAL.Models.Workflow;
@@ -33,7 +34,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// Installs, updates, removes and lists auto sign-up setups and the workflow rows registered
     /// for each one.
     /// </summary>
-    public class AutoSignupTransaction : TransactionBase, IAutoSignupTransaction
+    public partial class AutoSignupTransaction : TransactionBase, IAutoSignupTransaction
     {
         private IEndpointsTransaction _endpoints;
 
@@ -103,13 +104,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 // The property suffix makes the workflow properties unique per setup id.
                 UseTransaction(tx => tx.Workflow.GetOrAdd(
-                    input: new Workflow.Apis.Models.Workflow()
+                    input: new WorkflowDataModel()
                     {
                         Tenant = workflowSignin.Tenant,
                         EndpointScriptingHash = workflowSignin.EndpointScriptingHash,
                         WorkflowInstance = workflowInstanceSignin,
                         Domain = $"{WebShared.GetAppSetting("app.account.directory.domain", "Security")}",
-                        Endpoint = Shared.GetAppSetting("app.account.directory.signUp.endpoint", "Security"),
+                        Endpoint = WebShared.GetAppSetting("app.account.directory.signUp.endpoint", "Security"),
                         ScriptsToRun = scriptsToRun
                     },
                     callback: () => inputCallback,
@@ -130,7 +131,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 sts.StatusCode = StatusCodes.OK;
                 sts.Message = "Method Succeeded";
                 if (input != null)
-                    sts.Items.Add(input);
+                    (sts.Items ?? (sts.Items = new System.Collections.Generic.List<StatusDto>())).Add(input);
             }
             catch (Exception exc)
             {
@@ -173,14 +174,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         (select WorkflowInstanceId from WorkflowInstances where WorkflowInstance = @wi)
                     )";
 
-                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new SqlParameter("@wi", wi)));
+                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new NpgsqlParameter("@wi", wi)));
                     query = $@"delete from WorkflowTransactions
                     where 
                     WorkflowInstanceId in
                     (select WorkflowInstanceId from WorkflowInstances where WorkflowInstance = @wi)";
 
 
-                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new SqlParameter("@wi", wi)));
+                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new NpgsqlParameter("@wi", wi)));
                     // Hooks are matched by name, not by setup, so every
                     // OnReceiveAutoSignupCallback hook and its links are removed. The links are
                     // deleted before the hooks they reference.
@@ -203,12 +204,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                          FROM WorkflowInstances 
                         WHERE WorkflowInstance = @wi;
                         ";
-                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new SqlParameter("@wi", wi)));
+                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new NpgsqlParameter("@wi", wi)));
 
                     query = $@"Delete from WorkflowScriptingHistory where WorkflowInstanceId in (select WorkflowInstanceId from WorkflowInstances WHERE WorkflowInstance = @wi)";
-                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new SqlParameter("@wi", wi)));
+                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new NpgsqlParameter("@wi", wi)));
                     query = $@"Delete from WorkflowScriptingHashHistory where WorkflowInstanceId in (select WorkflowInstanceId from WorkflowInstances WHERE WorkflowInstance = @wi)";
-                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new SqlParameter("@wi", wi)));
+                    UseTransaction(tx => tx.Database.ExecuteSqlCommand(query, new NpgsqlParameter("@wi", wi)));
 
 
                 }

@@ -16,7 +16,7 @@ namespace BRARENEX.DAL.Entities {
 		/// set. The string fields start as null, not empty.
 		/// </summary>
 		private int _autoSignupId;
-		private int _ownerId;
+		private int? _ownerId;
 		private int _websiteId;
 		private int _databaseId;
 		private int _databaseUserId;
@@ -69,7 +69,7 @@ namespace BRARENEX.DAL.Entities {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 	    	set { _autoSignupId = value;}
 		}
-		public int OwnerId {
+		public int? OwnerId {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 	    	get { return _ownerId; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -222,6 +222,12 @@ namespace BRARENEX.DAL.Entities {
         public int PlanId { get; set; }
         public int UserId { get; set; }
         public int UserRoleId { get; set; }
+        public bool IsActive { get; set; }
+        public bool? IsSelf { get; set; }
+        public bool? IsShared { get; set; }
+        public bool IsGetSecretCode { get; set; }
+        public string SuccessMessage { get; set; }
+        public int PrimaryEndpointId { get; set; }
 
 
 		/// <summary>

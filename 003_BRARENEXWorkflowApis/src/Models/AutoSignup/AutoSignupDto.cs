@@ -142,6 +142,12 @@ namespace BRARENEX.Workflow.Apis.Models.AutoSignup
 
         public int OwnerId { get; set; }
 
+        public bool IsActive { get; set; }
+
+        public bool? IsSelf { get; set; }
+
+        public bool? IsShared { get; set; }
+
         #endregion
     }
 }

@@ -28,5 +28,17 @@ namespace BRARENEX.Workflow.Apis.Models.AutoSignup
                 this.installations = value;
             }
         }
+
+        /// <summary>
+        /// The same list as Installations, under the name the transaction fills.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public IList<AutoSignupDto> Results
+        {
+            get { return this.installations; }
+            set { this.installations = value; }
+        }
+
+        public int TotalItems { get; set; }
     }
 }

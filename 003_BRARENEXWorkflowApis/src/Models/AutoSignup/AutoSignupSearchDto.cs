@@ -30,5 +30,19 @@ namespace BRARENEX.Workflow.Apis.Models.AutoSignup
         /// <value>The DatabaseName.</value>
         public string DatabaseName { get; set; }
         #endregion
+
+        public int? AutoSignupId { get; set; }
+
+        public string SearchTerm { get; set; }
+
+        public bool IsGetSecretCode { get; set; }
+
+        public bool? IsSelf { get; set; }
+
+        public bool? IsShared { get; set; }
+
+        public int? Skip { get; set; }
+
+        public int? Take { get; set; }
     }
 }

@@ -6,12 +6,12 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
     public class AutoSignupProfile : Profile
     {
         /// <summary>
-        /// AutoMapper runs this when the profile is added to the configuration. It registers no
-        /// maps here.
+        /// AutoMapper runs this when the profile is added to the configuration: a setup's row to
+        /// its dto and back.
         /// </summary>
         public AutoSignupProfile()
         {
-            
+            CreateMap<BRARENEX.DAL.Entities.AutoSignup, Models.AutoSignup.AutoSignupDto>().ReverseMap();
         }
     }
 }

@@ -1,0 +1,120 @@
+using System;
+using System.Linq;
+using AutoMapper;
+using BRARENEX.Workflow.Apis.Models.AutoSignup;
+using BRARENEX.Workflow.Apis.Resources;
+using BRARENEX.Workflow.Apis.Transactions;
+using BRARENEX.Workflow.Apis.Transactions.Profiles;
+using Npgsql;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// AutoSignupTransaction's setups against PostgreSQL (the back end's auto sign-up routes are not built: its
+    /// controller calls members that exist nowhere).
+    /// </summary>
+    public class AutoSignupTransactionTests : IDisposable
+    {
+        private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
+        private const string Cleanup = @"DELETE FROM ""autosignup""; DELETE FROM ""workflowinstances""";
+
+        private readonly AutoSignupTransaction _transaction = new AutoSignupTransaction
+        {
+            Mapper = new MapperConfiguration(cfg => cfg.AddProfile<AutoSignupProfile>()).CreateMapper()
+        };
+
+        public AutoSignupTransactionTests()
+        {
+            Sql(Cleanup);
+        }
+
+        public void Dispose()
+        {
+            Sql(Cleanup);
+        }
+
+        [Fact]
+        public void A_self_setup_is_installed_for_its_owner_listed_and_uninstalled()
+        {
+            var installed = _transaction.InstallAutoSignup(Setup("shop.example.test", self: true), 5, "admin");
+
+            Assert.Equal(StatusCodes.OK, installed.StatusCode);
+            var item = Assert.IsType<AutoSignupDto>(Assert.Single(installed.Items));
+            Assert.True(item.IsActive);
+            Assert.Equal(5, item.OwnerId);
+            Assert.Equal(1L, Scalar<long>(@"SELECT count(*) FROM ""workflowinstances"" WHERE ""propertysuffix"" = '" + item.AutoSignupId + "'"));
+            Assert.Equal("shop.example.test", _transaction.GetAutoSignupInstallationDetail(item.AutoSignupId).WebsiteName);
+
+            var uninstalled = _transaction.UnInstallAutoSignup(item.AutoSignupId, 5);
+
+            Assert.Equal(StatusCodes.OK, uninstalled.StatusCode);
+            Assert.Null(_transaction.GetAutoSignupInstallationDetail(item.AutoSignupId));
+            Assert.Equal(StatusCodes.OK, _transaction.UnInstallAutoSignup(item.AutoSignupId, 5).StatusCode);
+        }
+
+        [Fact]
+        public void A_shared_setup_keeps_no_owner_and_is_listed_for_nobody()
+        {
+            var installed = _transaction.InstallAutoSignup(Setup("shared.example.test", self: false), 5, "admin");
+
+            var item = Assert.IsType<AutoSignupDto>(Assert.Single(installed.Items));
+            Assert.True(item.AutoSignupId > 0);
+            Assert.Equal(0, _transaction.ListAutoSignupInstallations(new AutoSignupSearchDto(), 5).TotalItems);
+            Assert.Equal(1L, Scalar<long>(@"SELECT count(*) FROM ""autosignup"" WHERE ""ownerid"" IS NULL"));
+        }
+
+        [Fact]
+        public void The_list_counts_every_match_of_the_owner_and_pages_by_skip_and_take()
+        {
+            foreach (var name in new[] { "a.example.test", "b.example.test", "c.example.test" })
+            {
+                _transaction.InstallAutoSignup(Setup(name, self: true), 5, "admin");
+            }
+            _transaction.InstallAutoSignup(Setup("other.example.test", self: true), 6, "admin");
+
+            var page = _transaction.ListAutoSignupInstallations(new AutoSignupSearchDto { Skip = 1, Take = 1 }, 5);
+            var selfOnly = _transaction.ListAutoSignupInstallations(new AutoSignupSearchDto { IsSelf = true, IsShared = false }, 5);
+            var sharedOnly = _transaction.ListAutoSignupInstallations(new AutoSignupSearchDto { IsSelf = false, IsShared = true }, 5);
+
+            Assert.Equal(3, page.TotalItems);
+            Assert.Single(page.Results);
+            Assert.Equal(3, selfOnly.Results.Count);
+            Assert.All(selfOnly.Results, r => Assert.Equal(5, r.OwnerId));
+            Assert.Empty(sharedOnly.Results);
+        }
+
+        #region Helpers
+
+        private static AutoSignupDto Setup(string websiteName, bool self)
+        {
+            return new AutoSignupDto
+            {
+                WebsiteId = 1, DatabaseId = 2, DatabaseUserId = 3, WebsiteName = websiteName, VirDirName = "signup",
+                IsSelf = self, IsShared = !self
+            };
+        }
+
+        private static void Sql(string sql)
+        {
+            using (var connection = new NpgsqlConnection(ConnectionString))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static T Scalar<T>(string sql)
+        {
+            using (var connection = new NpgsqlConnection(ConnectionString))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                return (T)command.ExecuteScalar();
+            }
+        }
+
+        #endregion
+    }
+}
