@@ -101,30 +101,30 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (db == null)
             {
                 statusCode = HttpStatusCode.BadRequest;
-                content = new { status = new { code = statusCode, message = "Database not known" } }.ToString();
+                content = new { status = new { code = statusCode, message = "Database not known" } }.Serialize();
 
                 return new HttpResponseMessage(statusCode) { Content = new StringContent(content) };
             }
 
-            var senderServer = serverInfoTransaction.GetServerInfoByPublicIp(signupDto.SenderPublicIp);
+            var senderServer = serversTransaction.GetServerDetailsByServerIp(signupDto.SenderPublicIp);
 
             // if sender server not found
             if (senderServer == null)
             {
                 statusCode = HttpStatusCode.BadRequest;
-                content = new { status = new { code = statusCode, message = "Sender server IP not known" } }.ToString();
+                content = new { status = new { code = statusCode, message = "Sender server IP not known" } }.Serialize();
 
                 return new HttpResponseMessage(statusCode) { Content = new StringContent(content) };
             }
             // check whether server is allowed or not.
-            var isSeverAllowed = serversTransaction.IfServerExists(signupDto.ConnectingServerId);
+            var isSeverAllowed = serversTransaction.IsValidServer(signupDto.ConnectingServerId).StatusCode == HttpStatusCode.OK;
 
             if (!isSeverAllowed)
             {
                 statusCode = HttpStatusCode.BadRequest;
                 content =
                     new { status = new { code = statusCode, message = "A valid server is required to make " } }
-                        .ToString();
+                        .Serialize();
 
                 return new HttpResponseMessage(statusCode) { Content = new StringContent(content) };
             }
@@ -140,7 +140,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }
             }
 
-            websitesTransaction.FetchWebsiteById(signupDto.WebsiteId);
+            websitesTransaction.GetWebsiteDetails(signupDto.WebsiteId);
 
             foreach (var script in listOfUpDbScripts)
             {
@@ -201,7 +201,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             var tokenResponse = genericIdResult;
 
-            content = new { status = new { code = statusCode }, content = tokenResponse }.ToString();
+            content = new { status = new { code = statusCode }, content = tokenResponse }.Serialize();
 
             return new HttpResponseMessage(statusCode) { Content = new StringContent(content, System.Text.Encoding.UTF8, "application/json") };
         }
@@ -231,7 +231,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             var tokenResponse = genericIdResult;
 
-            content = new { status = new { code = statusCode }, content = tokenResponse }.ToString();
+            content = new { status = new { code = statusCode }, content = tokenResponse }.Serialize();
 
             return new HttpResponseMessage(statusCode) { Content = new StringContent(content, System.Text.Encoding.UTF8, "application/json") };
         }
@@ -251,7 +251,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (autoSignupId <= 0)
             {
                 statusCode = HttpStatusCode.BadRequest;
-                content = new { status = new { code = statusCode, message = "Invalid Auto Signup Id." } }.ToString();
+                content = new { status = new { code = statusCode, message = "Invalid Auto Signup Id." } }.Serialize();
 
                 return new HttpResponseMessage(statusCode) { Content = new StringContent(content) };
             }
@@ -270,7 +270,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             var tokenResponse = genericIdResult;
 
-            content = new { status = new { code = statusCode }, content = tokenResponse }.ToString();
+            content = new { status = new { code = statusCode }, content = tokenResponse }.Serialize();
 
             return new HttpResponseMessage(statusCode) { Content = new StringContent(content, System.Text.Encoding.UTF8, "application/json") };
         }
@@ -295,17 +295,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return new HttpResponseMessage(statusCode) { Content = new StringContent(content) };
             }
 
-            var userToken = userTransaction.FetchUserById(autoSignupId);
+            var userToken = userTransaction.GetUserDetails(autoSignupId);
 
             if (autoSignupId <= 0)
             {
                 statusCode = HttpStatusCode.NoContent;
-                content = new { status = new { code = statusCode, message = "Invalid Server Id Provided." } }.ToString();
+                content = new { status = new { code = statusCode, message = "Invalid Server Id Provided." } }.Serialize();
 
                 return new HttpResponseMessage(statusCode) { Content = new StringContent(content) };
             }
 
-            content = new { status = new { code = statusCode, message = "Token Deleted Successfully" }, content = userToken }.ToString();
+            content = new { status = new { code = statusCode, message = "Token Deleted Successfully" }, content = userToken }.Serialize();
 
             return new HttpResponseMessage(statusCode) { Content = new StringContent(content, System.Text.Encoding.UTF8, "application/json") };
         }

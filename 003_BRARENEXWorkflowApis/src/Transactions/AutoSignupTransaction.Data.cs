@@ -4,6 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Models.AutoSignup;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -14,6 +15,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
     public partial class AutoSignupTransaction
     {
         #region Data
+
+        public AutoSignupDto AddAutoSignupRecord(AddAutoSignup record)
+        {
+            return Mapper.Map<AutoSignupDto>(Repository.Add(Mapper.Map<AutoSignup>(record)));
+        }
 
         private SetupRepository _repository;
 

@@ -33,7 +33,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// inside a UnitOfWorkScope, and work on live servers goes through provisioning endpoints or
     /// WinRM PowerShell managers.
     /// </summary>
-    public class DatabasesTransaction : TransactionBase, IDatabasesTransaction
+    public partial class DatabasesTransaction : TransactionBase, IDatabasesTransaction
     {
 
         #region Fields

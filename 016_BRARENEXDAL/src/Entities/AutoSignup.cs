@@ -228,6 +228,11 @@ namespace BRARENEX.DAL.Entities {
         public bool IsGetSecretCode { get; set; }
         public string SuccessMessage { get; set; }
         public int PrimaryEndpointId { get; set; }
+        public int SenderServerId { get; set; }
+        public int UserServerId { get; set; }
+        public int TimeToInstall { get; set; }
+        public string InstalledScripts { get; set; }
+        public string UndoInstallScripts { get; set; }
 
 
 		/// <summary>

@@ -1,12 +1,15 @@
 #region
 
 using System;
+using System.Linq;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Models.AutoSignup;
+using BRARENEX.Web.Models.Shared;
 
 #endregion
 
@@ -22,6 +25,13 @@ namespace BRARENEX.Web.Controllers
 
         #endregion Fields
 
+        public AutoSignupController()
+        {
+            _autoSignupServiceClient = new AutoSignupServiceClient();
+            _ioServiceClient = new IOServiceClient();
+            _serverInfoServiceClient = new ServerInfoServiceClient();
+        }
+
         #region General
 
         #region Actions
@@ -31,12 +41,12 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index()
         {
-            return null;
+            return View(ListOf(new AutoSignupSearchModel()));
         }
 
         public PartialViewResult ListInstallations(AutoSignupSearchModel input)
         {
-            return null;
+            return PartialView(ListOf(input ?? new AutoSignupSearchModel()));
         }
 
         /// <summary>
@@ -46,13 +56,16 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Dialog)]
         public ActionResult InstallAutoSignup()
         {
-            return null;
+            return View(new InstallSignupModel());
         }
 
         [HttpPost]
         public ActionResult InstallAutoSignup(InstallSignupModel input)
         {
-            return null;
+            var status = ModelState.IsValid
+                ? _autoSignupServiceClient.InstallAutoSignup(input)
+                : new StatusModel { IsSuccess = false, ErrorDesc = string.Join(" ", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage)) };
+            return PartialView("StatusPartialView", new StatusResponse { Status = status, Url = Url.Action("Index") });
         }
 
         /// <summary>
@@ -62,13 +75,13 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult UninstallAutoSignup(int autoSignupId)
         {
-            return null;
+            return PartialView("StatusPartialView", new StatusResponse { Status = _autoSignupServiceClient.UnInstallAutoSignup(autoSignupId) });
         }
 
         [HttpPost]
         public ActionResult UpdateSignup(int autoSignupId)
         {
-            return null;
+            return PartialView("StatusPartialView", new StatusResponse { Status = _autoSignupServiceClient.UpdateAutoSignup(autoSignupId) });
         }
 
         #endregion Main Module
@@ -79,7 +92,26 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult Redirect(int autoSignupId, int launch = 0)
         {
-            return null;
+            var installation = _autoSignupServiceClient.GetAutoSignupInstallationDetail(autoSignupId);
+            if (installation == null || string.IsNullOrEmpty(installation.WebsiteName))
+            {
+                return RedirectToAction("Index");
+            }
+            // Browse opens the portal on its website; Launch opens it at its API's address when it has one.
+            var portal = "http://" + installation.WebsiteName + "/" + (installation.VirDirName ?? string.Empty);
+            return base.Redirect(launch == 1 && !string.IsNullOrEmpty(installation.ApiUrl) ? installation.ApiUrl : portal);
+        }
+
+        /// <summary>
+        /// The installations the back end lists for the search; none when it lists none.
+        /// </summary>
+        private AutoSignupInstallationsModel ListOf(AutoSignupSearchModel input)
+        {
+            var list = _autoSignupServiceClient.ListAutoSignupInstallations(input) ?? new AutoSignupInstallationsModel();
+            list.Installations = list.Installations ?? new System.Collections.Generic.List<AutoSignupModel>();
+            list.CurrentPage = input.CurrentPage;
+            list.PageSize = input.PageSize;
+            return list;
         }
 
         #endregion Actions

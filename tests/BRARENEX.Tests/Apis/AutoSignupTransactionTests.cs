@@ -1,23 +1,29 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
 using AutoMapper;
 using BRARENEX.Workflow.Apis.Models.AutoSignup;
 using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Workflow.Apis.Transactions;
 using BRARENEX.Workflow.Apis.Transactions.Profiles;
+using Newtonsoft.Json.Linq;
 using Npgsql;
 using Xunit;
 
 namespace BRARENEX.Tests.Apis
 {
     /// <summary>
-    /// AutoSignupTransaction's setups against PostgreSQL (the back end's auto sign-up routes are not built: its
-    /// controller calls members that exist nowhere).
+    /// The auto sign-up portal: its install route through the in-memory server, and AutoSignupTransaction's setups,
+    /// against PostgreSQL.
     /// </summary>
     public class AutoSignupTransactionTests : IDisposable
     {
         private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
-        private const string Cleanup = @"DELETE FROM ""autosignup""; DELETE FROM ""workflowinstances""";
+        private const string Cleanup = @"DELETE FROM ""autosignup""; DELETE FROM ""workflowinstances"";
+            DELETE FROM ""website"" WHERE ""websitename"" = 'signup.example.test'; DELETE FROM ""database"" WHERE ""databasename"" = 'signupdb';
+            DELETE FROM ""servers"" WHERE ""name"" = 'test-signup'";
 
         private readonly AutoSignupTransaction _transaction = new AutoSignupTransaction
         {
@@ -32,6 +38,26 @@ namespace BRARENEX.Tests.Apis
         public void Dispose()
         {
             Sql(Cleanup);
+        }
+
+        [Fact]
+        public async Task The_install_route_records_the_installation_of_the_portal_on_a_known_database()
+        {
+            var serverId = Scalar<int>(@"INSERT INTO ""servers"" (""name"", ""serverip"") VALUES ('test-signup', '10.20.30.40') RETURNING ""serverid""");
+            var databaseId = Scalar<int>(@"INSERT INTO ""database"" (""databasename"", ""provider"") VALUES ('signupdb', 'mssql') RETURNING ""databaseid""");
+            var websiteId = Scalar<int>(@"INSERT INTO ""website"" (""websitename"", ""serverid"") VALUES ('signup.example.test', " + serverId + @") RETURNING ""websiteid""");
+
+            using (var server = SupportApi.CreateServer())
+            {
+                var answer = await server.Send(HttpMethod.Post, "auto-signup", SupportApi.Admin, Install(websiteId, databaseId, serverId));
+                var refused = await server.Send(HttpMethod.Post, "auto-signup", SupportApi.Admin, Install(websiteId, databaseId + 1000, serverId), HttpStatusCode.BadRequest);
+
+                var id = (int)answer["content"]["data"]["autoSignUpId"];
+                Assert.Equal(serverId, Scalar<int>(@"SELECT ""senderserverid"" FROM ""autosignup"" WHERE ""autosignupid"" = " + id));
+                Assert.Equal(websiteId, Scalar<int>(@"SELECT ""websiteid"" FROM ""autosignup"" WHERE ""autosignupid"" = " + id));
+                Assert.Equal("Database not known", (string)refused["status"]["message"]);
+                Assert.Equal(1L, Scalar<long>(@"SELECT count(*) FROM ""autosignup"""));
+            }
         }
 
         [Fact]
@@ -85,6 +111,11 @@ namespace BRARENEX.Tests.Apis
         }
 
         #region Helpers
+
+        private static JObject Install(int websiteId, int databaseId, int serverId)
+        {
+            return new JObject { ["WebsiteId"] = websiteId, ["DatabaseId"] = databaseId, ["SenderPublicIp"] = "10.20.30.40", ["ConnectingServerId"] = serverId };
+        }
 
         private static AutoSignupDto Setup(string websiteName, bool self)
         {

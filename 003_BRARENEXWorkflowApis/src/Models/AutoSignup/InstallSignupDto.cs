@@ -19,5 +19,20 @@ namespace BRARENEX.Workflow.Apis.Models.AutoSignup
         public string VirDirName { get; set; }
 
         #endregion
+
+        /// <summary>
+        /// The database the portal's scripts run on.
+        /// </summary>
+        public int DatabaseId { get; set; }
+
+        /// <summary>
+        /// The public address of the server the sign-up is sent from.
+        /// </summary>
+        public string SenderPublicIp { get; set; }
+
+        /// <summary>
+        /// The user's server that connects to the portal.
+        /// </summary>
+        public int ConnectingServerId { get; set; }
     }
 }

@@ -13,5 +13,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         StatusDto UnInstallAutoSignup(int autoSignupId, int deletedBy);
         AutoSignupDto GetAutoSignupInstallationDetail(int autoSignupId);
         AutoSignupInstallationsDto ListAutoSignupInstallations(AutoSignupSearchDto input, int ownerId);
+
+        /// <summary>
+        /// Saves the record of an installation made and gives it back with its id.
+        /// </summary>
+        AutoSignupDto AddAutoSignupRecord(AddAutoSignup record);
     }
 }

@@ -10,6 +10,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     /// </summary>
     public interface IDatabasesTransaction
     {
+        /// <summary>
+        /// A connection to the database, null when there is no such database.
+        /// </summary>
+        DatabaseConnection FetchDatabaseConnection(int databaseId);
+
         ConnectivityDto CheckConnectivity(DatabaseBaseDto databaseManager);
         DatabasesDto ListAllDatabases(DatabaseSearchDto searchDto);
         DatabaseDto AddDatabase(DatabaseDto input);

@@ -13,6 +13,23 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     public interface IIOTransaction
 
     {
+        /// <summary>
+        /// The text of each file of the back end's folder that matches the pattern, in the order of their
+        /// names; none when the folder is not there.
+        /// </summary>
+        System.Collections.Generic.List<string> ReadAllTextFilesFromFolder(string folder, string searchPattern);
+
+        /// <summary>
+        /// Runs each statement of the script (statements end with ";") on the connection given for this
+        /// machine, and gives the statements run.
+        /// </summary>
+        System.Collections.Generic.IEnumerable<string> ExecuteSqlDbScript(System.Func<string, Models.Databases.DatabaseConnection> connectionOnMachine, string script);
+
+        /// <summary>
+        /// Writes the text to "&lt;name&gt;.sql" in the folder of the database scripts.
+        /// </summary>
+        void WriteToSqlFile(string content, string name);
+
         FileFoldersDto GetSubFoldersStructure(FileFolderSearchDto fileFolderDto);
         FileFoldersDto GetRootFolders(FileFolderSearchDto fileFolderDto);
         StatusDto CreateFile(IOOperationDto inputDto);

@@ -8,42 +8,41 @@ using System.Collections.Generic;
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Every call in this client targets the inventory database and builds its route by appending
-    /// an action segment to the Installations route, so each URL shares that one base path.
+    /// Every call in this client targets the inventory database and builds its route on the
+    /// Installations route (an installation's id appended), so each URL shares that one base path.
     /// </summary>
     public class AutoSignupServiceClient : ServiceClientBase
     {
         public StatusModel InstallAutoSignup(InstallSignupModel input)
         {
-            // The route is the Installations action path with "/Install" appended, for example
-            // "<installations path>/Install", and the model goes in the request body.
-            var model = PostResponse<StatusModel>(string.Format("{0}/Install", GetControllerAction<AutoSignupController>(a => a.Installations())), input, ConstantSqlDbNames.InventoryDb);
-            return model.GenericResult;
+            // The route is the Installations route itself, and the model goes in the request body.
+            var model = PostResponse<StatusModel>(GetControllerAction<AutoSignupController>(a => a.Installations()), input, ConstantSqlDbNames.InventoryDb);
+            return Outcome(model);
         }
 
         public StatusModel UpdateAutoSignup(int signupId)
         {
-            // The id is passed in the query string of a GET, so this call sends no body.
-            var model = GetResponse<StatusModel>(string.Format("{0}/Update?signupId={1}", GetControllerAction<AutoSignupController>(a => a.Installations()), signupId), ConstantSqlDbNames.InventoryDb);
-            return model.GenericResult;
+            // The id is part of the route of a PUT, so this call sends no body.
+            var model = PutResponse<StatusModel>(string.Format("{0}/{1}/update", GetControllerAction<AutoSignupController>(a => a.Installations()), signupId), null);
+            return Outcome(model);
         }
 
         public AutoSignupModel GetAutoSignupInstallationDetail(int autoSignupId)
         {
-            var model = GetResponse<AutoSignupModel>(string.Format("{0}/GetDetail?autoSignupId={1}", GetControllerAction<AutoSignupController>(a => a.Installations()), autoSignupId), ConstantSqlDbNames.InventoryDb);
+            var model = GetResponse<AutoSignupModel>(string.Format("{0}/{1}", GetControllerAction<AutoSignupController>(a => a.Installations()), autoSignupId), ConstantSqlDbNames.InventoryDb);
             return model.GenericResult;
         }
 
         public AutoSignupInstallationsModel ListAutoSignupInstallations(AutoSignupSearchModel input)
         {
-            var model = PostResponse<AutoSignupInstallationsModel>(string.Format("{0}/List", GetControllerAction<AutoSignupController>(a => a.Installations())), input, ConstantSqlDbNames.InventoryDb);
+            var model = GetResponse<AutoSignupInstallationsModel>(string.Format("{0}?WebsiteName={1}&DatabaseName={2}", GetControllerAction<AutoSignupController>(a => a.Installations()), System.Uri.EscapeDataString(input.WebsiteName ?? string.Empty), System.Uri.EscapeDataString(input.DatabaseName ?? string.Empty)), ConstantSqlDbNames.InventoryDb);
             return model.GenericResult;
         }
 
         public StatusModel UnInstallAutoSignup(int autoSignupId)
         {
-            var model = GetResponse<StatusModel>(string.Format("{0}/Uninstall?autoSignupId={1}", GetControllerAction<AutoSignupController>(a => a.Installations()), autoSignupId), ConstantSqlDbNames.InventoryDb);
-            return model.GenericResult;
+            var model = DeleteResponse<StatusModel>(string.Format("{0}/{1}", GetControllerAction<AutoSignupController>(a => a.Installations()), autoSignupId));
+            return Outcome(model);
         }
 
         /// <summary>
@@ -52,8 +51,18 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel SignupSetupExistence()
         {
-            var model = GetResponse<StatusModel>(GetControllerAction<AutoSignupController>(a => a.Existence()), ConstantSqlDbNames.InventoryDb);
-            return model.GenericResult;
+            var model = PutResponse<StatusModel>(GetControllerAction<AutoSignupController>(a => a.Existence()), null);
+            return Outcome(model);
+        }
+
+        /// <summary>
+        /// The back end's answer as a status: it succeeded when the back end answered OK.
+        /// </summary>
+        private static StatusModel Outcome(ServiceResponse<StatusModel> response)
+        {
+            var status = response.GenericResult ?? new StatusModel();
+            status.IsSuccess = response.StatusCode == System.Net.HttpStatusCode.OK;
+            return status;
         }
     }
 }
