@@ -11,7 +11,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
 {
     /// <summary>
     /// AutoMapper profile for the servers, roles and bindings ServersTransaction stores and reads,
-    /// and for the summaries a server's server-info agent answers.
+    /// for the summaries a server's server-info agent answers and for a server's backup settings.
     /// </summary>
     public class ServersProfile : Profile
     {
@@ -38,6 +38,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
             CreateMap<ServerInfoPDto, ServerInfoDto>();
             CreateMap<SystemServicePDto, SystemServiceDto>();
             CreateMap<RbxServerSummaryPDto, RbxServerSummaryDto>();
+            // a server's backup settings, as RbxTransaction keeps them
+            CreateMap<RbxSettingsDto, RbxSettings>();
+            CreateMap<RbxSettings, RbxSettingsDto>();
         }
     }
 }

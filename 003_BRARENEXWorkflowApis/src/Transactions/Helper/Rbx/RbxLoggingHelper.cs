@@ -11,24 +11,26 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Rbx
     public class RbxLoggingHelper : TransactionBase
     {
         /// <summary>
-        /// Not read or written by the methods shown.
+        /// The objects an operation handled so far, one entry each.
         /// </summary>
         public IList<RbxLoggingDto> RbxLoggingList { get; set; }
 
         /// <summary>
-        /// Always reports success without touching the list.
+        /// Adds the entry to the list.
         /// </summary>
         public bool UpdateLoggingList(RbxLoggingDto loggingDto)
         {
+            if (RbxLoggingList == null) RbxLoggingList = new List<RbxLoggingDto>();
+            RbxLoggingList.Add(loggingDto);
             return true;
         }
 
         /// <summary>
-        /// Always returns null, so callers must handle a null result.
+        /// The list as the XML an operation's logging packet keeps (RbxTransaction.GetRbxLoggingDetails reads it).
         /// </summary>
         public string SerializeLoggingList()
         {
-            return null;
+            return ConvertToXml(new List<RbxLoggingDto>(RbxLoggingList ?? new List<RbxLoggingDto>()));
         }
     }
 }
