@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -12,8 +14,8 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// A server's backup (Rbx) routes through the in-memory server to PostgreSQL, called as the
-    /// panel's RbxServiceClient calls them: its settings set, read and removed, and its logged
-    /// operations read.
+    /// panel's RbxServiceClient calls them: its settings set, read and removed, a restore, and its
+    /// logged operations read.
     /// </summary>
     public class RbxTests : IDisposable
     {
@@ -60,6 +62,34 @@ namespace BRARENEX.Tests.Apis
 
             (status, _) = await _server.Send(HttpMethod.Delete, "RbxSettings/" + (_server.ServerId + 1000));
             Assert.Equal(HttpStatusCode.NotFound, status);
+        }
+
+        [Fact]
+        public async Task A_restore_copies_the_backups_webspace_back_and_is_logged()
+        {
+            var backup = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "rbx-backup-" + Guid.NewGuid().ToString("N")));
+            var webspace = Path.Combine(Path.GetTempPath(), "rbx-webspace-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(backup.FullName, "site"));
+                File.WriteAllText(Path.Combine(backup.FullName, "site", "index.html"), "restored");
+                await _server.Ok(HttpMethod.Post, "RbxSettings/" + _server.ServerId, new JObject { ["ServerId"] = _server.ServerId, ["BackupPath"] = backup.FullName });
+
+                await _server.Ok(HttpMethod.Put, "rbx/servers/" + _server.ServerId + "/restore", new JObject
+                {
+                    ["BackupPath"] = backup.FullName, ["WebspacePath"] = webspace, ["RestoreWebspace"] = true, ["ServerName"] = "test-hosting"
+                });
+                Assert.Equal("restored", File.ReadAllText(Path.Combine(webspace, "site", "index.html")));
+
+                var answer = await _server.Ok(HttpMethod.Get, "rbx/servers/" + _server.ServerId + "/Logging?OperationType=Restore");
+                var entry = answer["LoggingList"].Single();
+                Assert.Equal(new[] { "Web", webspace, "Success" }, new[] { (string)entry["RoleName"], (string)entry["ObjectName"], (string)entry["Status"] });
+            }
+            finally
+            {
+                backup.Delete(true);
+                if (Directory.Exists(webspace)) Directory.Delete(webspace, true);
+            }
         }
 
         [Fact]
