@@ -62,6 +62,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.SkypeQueueTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Amazon virtual machines' transaction is handed the transactions its properties name
             builder.RegisterType<Transactions.AmazonVirtualMachinesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the IaaS wizard's transaction is handed the servers' transaction (the VMware infrastructures)
+            builder.RegisterType<Transactions.IaasTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);

@@ -7,6 +7,7 @@ using System.Web.Http;
 using BRARENEX.Common.Helpers;
 
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Helpers.Exceptions;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.BillingConfig;
 using BRARENEX.Workflow.Apis.Models.Iaas;
@@ -87,7 +88,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                         // list.
                         if (inputConfigsDto.ConditionsSatisfied(IaasOptions.RegionId))
                         {
-                            var congigData = _iaasService.MetaDataAmazon(inputConfigsDto);
+                            var congigData = _iaasService.GetIaasMetaData(iaasName, null, inputConfigsDto);
                             responseMessage = Request.CreateResponse(HttpStatusCode.OK, congigData);
                         }
                         else
@@ -105,7 +106,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                         // The VMware path keys on the infrastructure id instead of the region.
                         if (inputConfigsDto.ConditionsSatisfied(IaasOptions.InfrastructureId))
                         {
-                            var congigData = _iaasService.MetaDataVCenter(inputConfigsDto);
+                            var congigData = _iaasService.GetIaasMetaData(iaasName, null, inputConfigsDto);
                             responseMessage = Request.CreateResponse(HttpStatusCode.OK, congigData);
                         }
                         else
@@ -158,7 +159,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // returns the stored template options.
                 if (inputConfigsDto.ConditionsSatisfied(IaasOptions.RegionId))
                 {
-                    var congigData = _iaasService.OSTempMetaDataAmazon(inputConfigsDto);
+                    var congigData = _iaasService.GetIaasOSTempMetaData(IaasMessages.Amazon, null, null, inputConfigsDto);
                     responseMessage = Request.CreateResponse(HttpStatusCode.OK, congigData);
                 }
                 else
@@ -192,7 +193,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 var responseMessage = new HttpResponseMessage();
 
-                var response = _iaasBucketBilling.SaveIaasBucketConfig(apiUserId ?? 0, input);
+                var response = _iaasService.SaveIaasBucketConfig(input);
 
                 responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
 
@@ -220,7 +221,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // The default page range is applied here; only custom fields pass an explicit page
                 // size.
                 iaasBucketConfig.EnsureValidRange();
-                var response = _iaasBucketBilling.ListAllBucketConfig(apiUserId ?? 0, iaasBucketConfig);
+                var response = _iaasService.GetAllIaasBucketConfigs(iaasBucketConfig);
 
 
 
@@ -250,7 +251,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 int? apiUserId = CurrentApiUserId();
                 var responseMessage = new HttpResponseMessage();
 
-                var response = _iaasBucketBilling.GetIaasBucketConfigById(apiUserId ?? 0, backetId);
+                var response = _iaasService.GetIaasBucketConfigDetails(backetId);
 
                 responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
 
@@ -274,7 +275,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 int? apiUserId = CurrentApiUserId();  
                 var responseMessage = new HttpResponseMessage();
 
-                var response = _iaasBucketBilling.DeleteIaasBucketConfig(apiUserId ?? 0, backetId);
+                var response = _iaasService.DeleteIaasBucketConfig(backetId, apiUserId ?? 0);
                            
 
                    responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
@@ -303,9 +304,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 int? apiUserId = CurrentApiUserId(); //get from token   
                 var responseMessage = new HttpResponseMessage();
 
-                // The argument order is user, input, then the route id, which differs from the
-                // delete and get calls.
-                var response = _iaasBucketBilling.UpdateIaasBucketConfig(apiUserId ?? 0, input, backetId);
+                // The route's id names the configuration the input changes.
+                input.IaasBucketConfigId = backetId;
+                var response = _iaasService.AddUpdateIaasBucketConfig(input);
 
                 responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);
 
@@ -330,7 +331,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 int? apiUserId = CurrentApiUserId();
                 var responseMessage = new HttpResponseMessage();
                 iaasBucketBillingSearch.EnsureValidRange();
-                var response = _iaasBucketBilling.ListAllIaasBucketBilling(apiUserId ?? 0, iaasBucketBillingSearch);
+                var response = _iaasBucketBilling.GetIaasBucketBilling(iaasBucketBillingSearch);
 
 
                 responseMessage = Request.CreateResponse(HttpStatusCode.OK, response);

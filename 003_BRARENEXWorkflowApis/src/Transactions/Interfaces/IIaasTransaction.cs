@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BRARENEX.Workflow.Apis.Models.Iaas;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Virtualization;
@@ -26,5 +27,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         IaasBucketConfigDto GetIaasBucketConfigDetails(int reportId);
         StatusDto DeleteIaasBucketConfig(int reportId, int apiUserId);
         StatusDto AddUpdateIaasBucketConfig(IaasBucketConfigDto iaasBucketConfig);
+        /// <summary>
+        /// The options of the wizard's first step (Amazon regions, VMware infrastructures).
+        /// </summary>
+        IEnumerable<DynamicCtrl> GetIaasConfigs(IaasConfigsDto inputConfigsDto);
+        IEnumerable<DynamicCtrl> GetIaasOSTempConfigs(IaasOSTempConfigsDto inputConfigsDto);
     }
 }
