@@ -66,6 +66,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.AmazonVirtualMachinesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the auto sign-up transaction maps its rows with the profiles' mapper its property asks for
             builder.RegisterType<Transactions.AutoSignupTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the IaaS wizard's transaction is handed the servers' transaction (the VMware infrastructures)
+            builder.RegisterType<Transactions.IaasTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);
