@@ -5,9 +5,8 @@ using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Common.ServiceContracts;
-using BRARENEX.Web.Common.ServiceProxy;
 using BRARENEX.Web.Constants;
+using BRARENEX.Web.Models.Reports;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
 using System;
@@ -202,6 +201,23 @@ namespace BRARENEX.Web.Controllers
                 ViewBag.AudioRouterResource = _service.FindQuotaResource(ClientConstants.AUDIO_ROUTER, searchModel, ClientConstants.WEB_USER_ID, GetUserClaims());
             }
             return PartialView("_ListUserSkypeOrganization", organization);
+        }
+
+        /// <summary>
+        /// Finishes the sign-up of an organization saved (not kept for later): the SIP domain of its
+        /// form is added on its Skype role, and it is active.
+        /// </summary>
+        private void ApplyForSignUpFinally(SkypeOrganizationModel organization)
+        {
+            if (!string.IsNullOrWhiteSpace(organization.SIPDomain))
+            {
+                SkypeSIPDomainModel sipDomain = new SkypeSIPDomainsServiceClient().AddSkypeSIPDomain(new SkypeSIPDomainModel { SIPDomainName = organization.SIPDomain, OrganizationId = organization.OrganizationId, ServerRoleId = organization.ServerRoleId, OrganizationName = organization.SystemName });
+                if (!sipDomain.IsSuccess)
+                {
+                    Error(sipDomain.ErrorDesc ?? sipDomain.ErrorCode);
+                }
+            }
+            organization.Status = OrganizationStatus.Active.ToString();
         }
     }
 }

@@ -26,6 +26,16 @@ namespace BRARENEX.Web.Models.Reports
         public int Order { get; set; }
         public string RoleName { get; set; }
         public bool IsAllocated { get; set; }
+
+        /// <summary>
+        /// The group the resource is listed under: its component (the resource itself when it has none).
+        /// </summary>
+        public string ResourceGroupName { get { return string.IsNullOrEmpty(ResourceComponent) ? ResourceName : ResourceComponent; } }
+
+        /// <summary>
+        /// What is left of the allocation.
+        /// </summary>
+        public int AvailableValue { get { return AllocatedQty - UsedQty; } }
     }
 
     public class QuotaReportModel : TemplateModel

@@ -45,6 +45,14 @@ namespace BRARENEX.Web.Models.Shared
         /// </summary>
         public string Label { get; set; }
         public int Value { get; set; }
+
+        /// <summary>
+        /// A resource of a group of the quota (Skype's "Number of users", …) with what is left of it
+        /// and the id of its value.
+        /// </summary>
+        public string ResourceGroupName { get; set; }
+        public int ResourceValue { get; set; }
+        public ObjectId ResourceValueId { get; set; }
     }
 
     public class ResourceStatsListModel : StatusModel

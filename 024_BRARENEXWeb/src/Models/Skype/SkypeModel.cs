@@ -61,6 +61,25 @@ namespace BRARENEX.Web.Models.Skype
         /// </summary>
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string ServerName { get; set; }
+
+        public int ProviderId { get; set; }
+
+        /// <summary>
+        /// The organization the enable form posts (AddSkypeOrganization): its name, Skype role and
+        /// SIP domain, with the users to enable in it, typed in (Users) or as CSV lines
+        /// "user name,display name" (EndUserCsvFileData).
+        /// </summary>
+        public SkypeOrganizationModel Organization { get; set; }
+        public IList<SkypeUserModel> Users { get; set; }
+        public string EndUserCsvFileData { get; set; }
+        /// <summary>
+        /// The organization's sign-up state (OrganizationStatus); Temporary while it is saved for later.
+        /// </summary>
+        public string Status { get; set; }
+        /// <summary>
+        /// Saves the form without finishing the sign-up (its SIP domain is not added yet).
+        /// </summary>
+        public bool IsSaveLater { get; set; }
     }
 
     public class SkypeOrganizationsModel : PaginationModel
@@ -71,6 +90,18 @@ namespace BRARENEX.Web.Models.Skype
 
     public class SkypeOrganizationSearchModel : PaginationModel
     {
+        public SkypeOrganizationSearchModel()
+        {
+        }
+
+        /// <summary>
+        /// The organizations of the owner of this name (all the caller sees when empty).
+        /// </summary>
+        public SkypeOrganizationSearchModel(string ownerName)
+        {
+            OwnerName = ownerName;
+        }
+
         public int OwnerId { get; set; }
         public string Flag { get; set; }
         public string SystemName { get; set; }

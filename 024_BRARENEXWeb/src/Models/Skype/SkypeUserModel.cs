@@ -105,6 +105,16 @@ namespace BRARENEX.Web.Models.Skype
         public bool AnonymousRecipients { get; set; } = true;
         public bool PbxIntegrationEnabled { get; set; } = true;
 
+        /// <summary>
+        /// The user's SIP domain and Skype server (role) as the organization's domain grid names
+        /// them; the server's name and provider come with the list.
+        /// </summary>
+        public string DomainName { get { return SIPDomain; } set { SIPDomain = value; } }
+        public int LyncServerId { get { return ServerRoleId; } set { ServerRoleId = value; } }
+        public string ServerName { get; set; }
+        public int ProviderId { get; set; }
+        public string ProviderName { get; set; }
+
         public string Status
         {
             get
