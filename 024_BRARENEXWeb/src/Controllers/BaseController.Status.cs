@@ -19,7 +19,8 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         protected UserContext GetUserClaims()
         {
-            return UserContext;
+            var user = CurrentUser;
+            return new UserContext { UserId = user.UserId, UserName = user.UserName, RoleId = user.RoleId };
         }
 
         /// <summary>
@@ -49,11 +50,15 @@ namespace BRARENEX.Web.Controllers
         }
 
         /// <summary>
-        /// Keeps a post's success message (with its title and data) for the page that follows.
+        /// Keeps a post's success message (with its title and data) for the page that follows; an
+        /// error the post met stays the page's alert.
         /// </summary>
         protected void SetPostSucessMessage(string title, string message, object data)
         {
-            Success(message);
+            if (GetStatusModel().IsSuccess)
+            {
+                Success(message);
+            }
             TempData["PostStatusTitle"] = title;
             TempData["PostStatusData"] = data;
         }

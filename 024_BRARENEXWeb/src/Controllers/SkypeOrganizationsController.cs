@@ -82,6 +82,7 @@ namespace BRARENEX.Web.Controllers
 
             }
 
+            ViewBag.SkypeRoles = ListServerByOrganizationType(ServerOrganizationActivityType.Skype);
             return View("AddSkypeOrganization", users);
         }
 
@@ -109,6 +110,8 @@ namespace BRARENEX.Web.Controllers
                     if (inputModel.IsSaveLater)
                         inputModel.Organization.Status = OrganizationStatus.Temporary.ToString();
                     organizationId = _service.ImportSkypeUsers(inputModel.Organization, GetUserClaims(), out exception);
+                    if (CommonHelper.IsNotNull(exception))
+                        Error(exception.Message);
 
 
                     if (organizationId > 0)
@@ -127,6 +130,8 @@ namespace BRARENEX.Web.Controllers
                         inputModel.Organization.Status = OrganizationStatus.Temporary.ToString();
 
                     organizationId = _service.SaveSkypeUserManually(inputModel.Organization, inputModel.Organization.Users, GetUserClaims(), out exception);
+                    if (CommonHelper.IsNotNull(exception))
+                        Error(exception.Message);
                     if (organizationId > 0)
                     {
                         SetPostSucessMessage("Success", CommonMessages.SAVE_SUCCESSFULLY, new { OrganizationId = organizationId });

@@ -88,7 +88,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         public IList<SkypeUserModel> LoadSkypeUsers(int organizationId, SkypeUserSearchModel search, UserQuotaModel quota, UserContext claims)
         {
             search.OrganizationId = quota.OrganizationId = organizationId;
-            var users = new SkypeUsersServiceClient().GetAllSkypeUsers(search);
+            // none when the back end answers no list
+            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.GetAll, search);
+            var users = response.IsSuccessStatusCode ? GetResultModel<SkypeUserListModel>(response) : null;
             return users?.SkypeUsers ?? new List<SkypeUserModel>();
         }
 
@@ -113,16 +115,15 @@ namespace BRARENEX.Web.Common.ServiceClients
                 organization.OrganizationId = added.OrganizationId;
             }
 
-            var usersClient = new SkypeUsersServiceClient();
             foreach (var user in users.Where(u => u != null && !string.IsNullOrWhiteSpace(u.SkypeUserName)))
             {
                 user.OrganizationId = organization.OrganizationId;
                 user.ServerRoleId = organization.ServerRoleId;
                 user.SIPDomain = user.SIPDomain ?? organization.SIPDomain;
-                var enabled = usersClient.AddSkypeUser(user);
-                if ((enabled == null || !enabled.IsSuccess) && exception == null)
+                HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.Add, user);
+                if (!response.IsSuccessStatusCode && exception == null)
                 {
-                    exception = new HCClientException(enabled?.ErrorDesc ?? enabled?.ErrorCode ?? user.SkypeUserName);
+                    exception = new HCClientException(user.SkypeUserName + ": " + response.ReasonPhrase);
                 }
             }
             return organization.OrganizationId;
