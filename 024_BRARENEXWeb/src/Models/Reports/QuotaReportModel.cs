@@ -35,6 +35,14 @@ namespace BRARENEX.Web.Models.Reports
         public double? Usage { get; set; }
         public string CurrentKbMb { get; set; }
         public bool IsProtocol { get; set; }
+        /// The group the resource is listed under: its component (the resource itself when it has none).
+        /// </summary>
+        public string ResourceGroupName { get { return string.IsNullOrEmpty(ResourceComponent) ? ResourceName : ResourceComponent; } }
+
+        /// <summary>
+        /// What is left of the allocation.
+        /// </summary>
+        public int AvailableValue { get { return AllocatedQty - UsedQty; } }
     }
 
     public class QuotaReportModel : TemplateModel
