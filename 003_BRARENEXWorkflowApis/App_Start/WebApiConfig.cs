@@ -62,6 +62,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.SkypeQueueTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Amazon virtual machines' transaction is handed the transactions its properties name
             builder.RegisterType<Transactions.AmazonVirtualMachinesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the Exchange distribution lists' transaction, with the endpoints, triggers and mapper its properties name
+            builder.RegisterType<Transactions.ExchangeDistributionListTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);

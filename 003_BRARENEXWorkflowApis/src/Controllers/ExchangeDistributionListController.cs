@@ -1,3 +1,5 @@
+using System;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
@@ -6,6 +8,7 @@ using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+using BRARENEX.Workflow.Apis.Constants;
 
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -65,7 +68,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The search-free collection route and this POST share the empty template. Web API
             // tells them apart only by HTTP verb, so adding another verb to either action would
             // make the two ambiguous.
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                userPermissionsTransaction.CheckUserPermissions(apiUserId, input.OrganizationId, EntitiesAlias.Organization);
+                input.ApiUserId = apiUserId;
+                var list = exchangeDistributionListTransaction.AddExchangeDistributionList(input);
+                response = Request.CreateResponse(HttpStatusCode.OK, list);
+                response.Headers.Location = new Uri(Url.Link("GetExchangeDLDetails", new { distributionlistId = list.ExchangeDistributionListId }));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -83,7 +101,21 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // The search filter is bound with FromUri, so its fields come from the query string of
             // the GET rather than from a body.
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                searchDto = searchDto ?? new ExchangeDistributionListSearchDto();
+                userPermissionsTransaction.CheckUserPermissions(apiUserId, searchDto.OrganizationId, EntitiesAlias.Organization);
+                searchDto.ApiUserId = apiUserId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetAllExchangeDistributionLists(searchDto));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -99,7 +131,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // The int and min(1) constraints mean a zero, negative or non-numeric id never matches
             // this route. Such a request gets no match instead of reaching the action.
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetExchangeListAdministrators(distributionlistsId));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
 
 
@@ -120,7 +163,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The administrator collection uses one URL for three verbs: GET reads, PUT adds and
             // DELETE removes. Changing a verb attribute moves the action onto a different
             // operation of the same path.
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                adminsDto.ExchangeDistributionListId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.AddExchangeListAdministrators(adminsDto));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
 
         }
@@ -141,7 +196,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // DELETE normally carries no body in many clients, yet this action reads its
             // administrators from the body through FromBody. Callers must send a body with the
             // DELETE.
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                adminsDto.ExchangeDistributionListId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.RemoveExchangeListAdministrators(adminsDto));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
 
 
@@ -159,7 +226,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // This route is named so that other code can build a link to a list by id. Renaming it
             // breaks anything that generates URLs through the name.
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetExchangeDistributionListDetails(distributionlistId));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -175,7 +253,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage DeleteExchangeDistributionList(int distributionlistId)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.DeleteExchangeDistributionList(distributionlistId, apiUserId));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -192,7 +281,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // The name on this route lets responses link to a list's members. Keep it unique
             // across the application, because Web API rejects duplicate route names at start-up.
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetExchangeListMembers(distributionlistsId));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -208,7 +308,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateExchangeListMembers(int distributionlistsId, ExchangeDistributionListMembersDto membersDto)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                membersDto.ExchangeDistributionListId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.AddExchangeDLMembers(membersDto));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -227,7 +339,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // Members are removed by a recipient list in the body. The same body type is used for
             // accepted senders, rejected senders and send-on-behalf users.
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                listDet.ListId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.RemoveExchangeListMembers(listDet));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
         }
 
 
@@ -241,7 +365,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetListAcceptedSenders(int distributionlistsId)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetListAcceptedSenders(distributionlistsId));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
         }
 
         /// <summary>
@@ -257,7 +392,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                                                     ExchangeRecipientListDto listDet)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                listDet.ListId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.AddListAcceptedSenders(listDet));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -274,7 +421,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                                                     [FromBody] ExchangeRecipientListDto listDet)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                listDet.ListId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.RemoveListAcceptedSenders(listDet));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -288,7 +447,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetListRejectedSenders(int distributionlistsId)
         {
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetListRejectedSenders(distributionlistsId));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
         }
 
         /// <summary>
@@ -304,7 +474,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                                                     ExchangeRecipientListDto listDet)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                listDet.ListId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.AddListRejectedSenders(listDet));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -321,7 +503,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                                                     [FromBody] ExchangeRecipientListDto listDet)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                listDet.ListId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.RemoveListRejectedSenders(listDet));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
         }
 
         /// <summary>
@@ -334,7 +528,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetListSendOnBehalfUsers(int distributionlistsId)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetListsSendOnBehalfUsers(distributionlistsId));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
         }
 
 
@@ -353,7 +558,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // As with the other recipient collections, PUT adds entries to the existing set and
             // DELETE removes the entries named in its body.
-            return null; 
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                listDet.ListId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.AddListSendOnBehalfUsers(listDet));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response; 
 
         }
 
@@ -370,7 +587,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                                                     [FromBody] ExchangeRecipientListDto listDet)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                listDet.ListId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.RemoveListSendOnBehalfUsers(listDet));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -385,7 +614,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetListEmailAddresses(int distributionlistsId)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetListEmailAddresses(distributionlistsId));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
         }
 
 
@@ -404,7 +644,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // On this path POST adds an address, PUT sets the primary one and DELETE removes one.
             // The verb alone selects the operation.
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                listDet.RecipientId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.AddListEmailAddress(listDet));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -423,7 +675,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // Unlike the other removals, the address to delete is bound with FromUri. It must be
             // sent in the query string, and a body would be ignored.
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                listDet.RecipientId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.DeleteListEmailAddress(listDet));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
         }
 
 
@@ -440,7 +704,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                                                     SetRecipientPrimaryEmailAddressDto listDet)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                listDet.RecipientId = distributionlistsId;
+                listDet.ApiUserId = apiUserId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.SetListPrimaryEmailAddress(listDet));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -454,7 +731,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetListProperties(int distributionlistsId)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetListSettings(distributionlistsId));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -472,7 +760,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                                                   ExchangeDistributionListAdvancePropertiesDto listDet)
         {
 
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                listDet.ExchangeDistributionListId = distributionlistsId;
+                listDet.ApiUserId = apiUserId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.UpdateListSettings(listDet));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -488,7 +789,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The literal segment by-administrator cannot be captured by the id routes, because
             // their int constraint rejects non-numeric text.
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetExchangeListsByAdministrator(administratorDto));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 
@@ -508,7 +820,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // The member to check is bound from the query string. The list id comes from the path
             // and is constrained to one or more.
-            return null;
+            HttpResponseMessage response;
+            try
+            {
+                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
+                memberDto.DistributionListId = distributionlistsId;
+                response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.IsUserDistributionListMember(memberDto));
+            }
+            catch (Exception ex)
+            {
+                response = HandleException(ex);
+            }
+
+            return response;
 
         }
 

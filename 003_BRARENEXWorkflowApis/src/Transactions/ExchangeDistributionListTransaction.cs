@@ -16,7 +16,7 @@ using BRARENEX.Workflow.Apis.Utils.Utils;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
-    public class ExchangeDistributionListTransaction : ExchangeBaseTransaction, IExchangeDistributionListTransaction
+    public partial class ExchangeDistributionListTransaction : ExchangeBaseTransaction, IExchangeDistributionListTransaction
     {
         public IEndpointsTransaction Endpoints { get; set; }
 
@@ -32,6 +32,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var unitOfWorkScope = GetUnitOfWorkScope())
             {
                 var resourceId = listDetails.ApiUserId;
+                OrganizationId = listDetails.OrganizationId;
+                ApiUserId = listDetails.ApiUserId;
                 var server = unitOfWorkScope.Resolve<IExchangeServerBaseTransaction>();
 
                 // Impersonation has to come before NewDistributionList, because the server call
@@ -39,7 +41,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // for this resource.
                 DoImpersonation(unitOfWorkScope, resourceId);
 
-                var distributionlist = server.NewDistributionList(listDetails.ListName, listDetails.Alias, OrganizationalUnit, Identity, SamAccountName, DisplayName, PrimarySmtpAddress, listDetails.MailEnabled, listDetails.PrimaryEmailAddress, listDetails.ListPassword, listDetails.GroupScope, listDetails.GroupType);
+                var distributionlist = server.NewDistributionList(listDetails.DisplayName, listDetails.Alias, OrganizationalUnit, Identity, SamAccountName, DisplayName, PrimarySmtpAddress, listDetails.MailEnabled, listDetails.EmailAddress, listDetails.ListPassword, listDetails.GroupScope, listDetails.GroupType);
 
                 AddAdministrator(unitOfWorkScope, resourceId, listDetails.ApiUserId);
 
@@ -60,6 +62,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (GetUnitOfWorkScope())
             {
                 var resourceId = searchDetails.ApiUserId;
+                OrganizationId = searchDetails.OrganizationId;
 
                 var result = new ExchangeDistributionListsDto { Meta = searchDetails.Meta };
 
@@ -184,7 +187,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             using (var unitOfWorkScope = GetUnitOfWorkScope())
             {
-                var resourceId = listAdminDto.DistributionListId;
+                var resourceId = listAdminDto.ExchangeDistributionListId;
 
                 var server = unitOfWorkScope.Resolve<IExchangeServerBaseTransaction>();
 
@@ -193,7 +196,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var adObjects = unitOfWorkScope
                     .Repositories
                     .ResourceResources
-                    .GetByParentResourceId(listAdminDto.DistributionListId)
+                    .GetByParentResourceId(listAdminDto.ExchangeDistributionListId)
                     .Select(r => new BRARENEX.Workflow.Amazon.Models.ActiveDirectory.ActiveDirectoryObject
                     {
                         DistinguishedName = r.DirectoryServiceIdentifier
@@ -203,7 +206,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 DoImpersonation(unitOfWorkScope, resourceId);
 
                 // remove all group members
-                server.RemoveMembersFromDistributionList(listAdminDto.DistributionListId.ToString(), adObjects);
+                server.RemoveMembersFromDistributionList(listAdminDto.ExchangeDistributionListId.ToString(), adObjects);
 
                 // The same list is reused to collect the new members. Clearing it keeps the
                 // removed entries from being added back.
@@ -225,7 +228,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
 
                 // update member
-                server.AddMembersToDistributionList(listAdminDto.DistributionListId.ToString(), adObjects);
+                server.AddMembersToDistributionList(listAdminDto.ExchangeDistributionListId.ToString(), adObjects);
 
                 return new StatusDto();
             }
@@ -245,7 +248,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // Returns the flattened member list for the group.
                 var flatList = GetFlatMembers(unitOfWorkScope, resourceId);
 
-                return new ExchangeDistributionListMembersDto {Resources = flatList};
+                return new ExchangeDistributionListMembersDto {ExchangeRecipients = flatList};
             }
         }
 
@@ -258,18 +261,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var unitOfWorkScope = GetUnitOfWorkScope())
             {
                 var ousInPath = new Dictionary<string, string>();
-                var resourceId = listMembersDetails.DistributionListId;
+                var resourceId = listMembersDetails.ExchangeDistributionListId;
                 var server = unitOfWorkScope.Resolve<IExchangeServerBaseTransaction>();
 
                 // The database insert comes before GetAllByParent, so the members read below
                 // already include the new ones.
-                InsertOrUpdateDbEntities(unitOfWorkScope, resourceId, listMembersDetails.Resources);
+                InsertOrUpdateDbEntities(unitOfWorkScope, resourceId, listMembersDetails.ExchangeRecipients);
 
-                var resource = unitOfWorkScope.Repositories.ResourceResources.GetById(listMembersDetails.DistributionListId);
+                var resource = unitOfWorkScope.Repositories.ResourceResources.GetById(listMembersDetails.ExchangeDistributionListId);
 
                 DoImpersonation(unitOfWorkScope, resourceId);
 
-                var members = unitOfWorkScope.Repositories.ResourceResources.GetAllByParent(listMembersDetails.DistributionListId);
+                var members = unitOfWorkScope.Repositories.ResourceResources.GetAllByParent(listMembersDetails.ExchangeDistributionListId);
 
                 var membersFQDN = new List<BRARENEX.Workflow.Amazon.Models.ActiveDirectory.ActiveDirectoryObject>();
 
@@ -319,6 +322,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // Only the recipient's DirectoryServiceIdentifier is sent. The search result above
                 // is not used for the removal.
                 server.RemoveMembersFromDistributionList(resource.ResourceAlias, new List<BRARENEX.Workflow.Amazon.Models.ActiveDirectory.ActiveDirectoryObject>() { item });
+                // the member's record leaves the list too (a change of the records is committed when made)
+                unitOfWorkScope.Repositories.ResourceResources.Unlink(resourceId, listDet.RecipientResourceId);
 
                 unitOfWorkScope.RollbackChanges();
 
@@ -337,7 +342,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 var listOwners = GetFlatExchangeAdmins(unitOfWorkScope, resourceId);
 
-                return new ExchangeDistributionLisAdministratorsDto {Resources = listOwners};
+                return new ExchangeDistributionLisAdministratorsDto {ExchangeRecipients = listOwners};
             }
         }
 
@@ -349,23 +354,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var unitOfWorkScope = GetUnitOfWorkScope())
             {
                 var ousInPath = new Dictionary<string, string>();
-                var resourceId = listAdmins.DistributionListId;
+                var resourceId = listAdmins.ExchangeDistributionListId;
 
-                InsertOrUpdateDbEntities(unitOfWorkScope, listAdmins.DistributionListId, listAdmins.Resources);
+                InsertOrUpdateDbEntities(unitOfWorkScope, listAdmins.ExchangeDistributionListId, listAdmins.ExchangeRecipients);
 
                 DoImpersonation(unitOfWorkScope, resourceId);
 
                 var resource =
-                    unitOfWorkScope.Repositories.ResourceResources.GetById(listAdmins.DistributionListId);
+                    unitOfWorkScope.Repositories.ResourceResources.GetById(listAdmins.ExchangeDistributionListId);
 
 
                 var server = unitOfWorkScope.Resolve<IExchangeServerBaseTransaction>();
 
                 // The server call is skipped when no administrators are given. The database step
                 // above still runs.
-                if (listAdmins.Resources.Count > 0)
+                if (listAdmins.ExchangeRecipients.Count > 0)
                     server.AddAdministratorsToDistributionList(resource.ResourceAlias,
-                        listAdmins.Resources.Select(t => Identity).ToList());
+                        listAdmins.ExchangeRecipients.Select(t => Identity).ToList());
 
                 return new StatusDto();
             }
@@ -379,12 +384,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var unitOfWorkScope = GetUnitOfWorkScope())
             {
-                var resourceId = listAdmins.DistributionListId;
+                var resourceId = listAdmins.ExchangeDistributionListId;
                 var server = unitOfWorkScope.Resolve<IExchangeServerBaseTransaction>();
 
                 DoImpersonation(unitOfWorkScope, resourceId);
 
-                foreach (var item in listAdmins.Resources)
+                foreach (var item in listAdmins.ExchangeRecipients)
                 {
                     // The server call is addressed by the administrator resource's alias, not the
                     // group's.
@@ -455,7 +460,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 // Eq is an extension method, so calling it on a null reference does not throw
                 // here.
-                return new IsUserListMemberOutputDto() { UserFound = !resource.Eq(null) };
+                return new IsUserListMemberOutputDto() { IsMember = !resource.Eq(null) };
             }
 
         }
@@ -699,7 +704,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var unitOfWorkScope = GetUnitOfWorkScope())
             {
-                var resourceId = listDet.ListId;
+                var resourceId = listDet.RecipientId;
                 var server = unitOfWorkScope.Resolve<IExchangeServerBaseTransaction>();
 
                 DoImpersonation(unitOfWorkScope, resourceId);
@@ -714,7 +719,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var unitOfWorkScope = GetUnitOfWorkScope())
             {
-                var resourceId = listDet.ListId;
+                var resourceId = listDet.RecipientId;
                 var server = unitOfWorkScope.Resolve<IExchangeServerBaseTransaction>();
 
                 DoImpersonation(unitOfWorkScope, resourceId);
@@ -729,7 +734,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var unitOfWorkScope = GetUnitOfWorkScope())
             {
-                var resourceId = listDet.ListId;
+                var resourceId = listDet.RecipientId;
                 var server = unitOfWorkScope.Resolve<IExchangeServerBaseTransaction>();
 
                 DoImpersonation(unitOfWorkScope, resourceId);
@@ -763,18 +768,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var unitOfWorkScope = GetUnitOfWorkScope())
             {
-                var resourceId = listSettings.DistributionListId;
+                var resourceId = listSettings.ExchangeDistributionListId;
                 var server = unitOfWorkScope.Resolve<IExchangeServerBaseTransaction>();
 
                 DoImpersonation(unitOfWorkScope, resourceId);
                 // The base group update reuses the stored name, alias, organizational unit,
                 // account, address and password. From the request it takes only the hidden flag
                 // and the two size limits.
-                var resource = unitOfWorkScope.Repositories.ResourceResources.GetById(listSettings.DistributionListId);
+                var resource = unitOfWorkScope.Repositories.ResourceResources.GetById(listSettings.ExchangeDistributionListId);
 
                 // A null MaximumSendSize or MaximumReceiveSize is passed as a null int? rather
                 // than as zero.
-                server.UpdateDistributionGroup(resourceId.ToString(), resource.ResourceName, resource.ResourceAlias, resource.OrganizationalUnitPath, resource.ResourceName, resource.SamAccountName, resource.ResourceAlias, resource.SecondaryMailAddress, listSettings.HiddenFromAddressListsEnabled, resource.ResourcePassword, listSettings.MaximumSendSize.Eq(null) ? (int?)null : (int?)listSettings.MaximumSendSize.SizeKB, listSettings.MaximumReceiveSize.Eq(null) ? (int?)null : (int?)listSettings.MaximumReceiveSize.SizeKB, true);
+                server.UpdateDistributionGroup(resourceId.ToString(), resource.ResourceName, resource.ResourceAlias, resource.OrganizationalUnitPath, resource.ResourceName, resource.SamAccountName, resource.ResourceAlias, resource.SecondaryMailAddress, listSettings.IsHideFromList, resource.ResourcePassword, listSettings.MaximumSendSize.Eq(null) ? (int?)null : (int?)listSettings.MaximumSendSize.SizeKB, listSettings.MaximumReceiveSize.Eq(null) ? (int?)null : (int?)listSettings.MaximumReceiveSize.SizeKB, true);
 
 
                 // From here on, a null field means "leave unchanged". The cast to bool or Guid
@@ -804,9 +809,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     server.UpdateMemberDepartRestriction(resourceId.ToString(), (bool)listSettings.MemberDepartRestriction);
                 }
 
-                if (!listSettings.RequireAllSendersAreAuthenticated.Eq(null))
+                if (!listSettings.IsAllSenderAuthenticated.Eq(null))
                 {
-                    server.UpdateRequireAllSendersAreAuthenticated(resourceId.ToString(), (bool)listSettings.RequireAllSendersAreAuthenticated);
+                    server.UpdateRequireAllSendersAreAuthenticated(resourceId.ToString(), (bool)listSettings.IsAllSenderAuthenticated);
                 }
 
                 if (!listSettings.ReportToOriginatorEnabled.Eq(null))
@@ -931,7 +936,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 	    /// Looks up the resource referenced by ResourceResourceResPart2Id and returns its
 	    /// DirectoryServiceIdentifier.
 	    /// </summary>
-	    private static string GetResourceEmail(IUnitOfWorkScope unitOfWorkScope, EntityCollection<CResourceResource> r4) =>
+	    private static string GetResourceEmail(IUnitOfWorkScope unitOfWorkScope, ResourceResource r4) =>
 	        unitOfWorkScope.Repositories.ResourceResources.GetById(r4.ResourceResourceResPart2Id).DirectoryServiceIdentifier;
     }
 }

@@ -232,6 +232,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
             };
         }
 
+        public BRARENEX.Workflow.Apis.Models.Exchange.TriggerExchangeDistributionListDto Create(BRARENEX.Workflow.Apis.Models.Exchange.TriggerExchangeDistributionListDto trigger)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                // the organization of the event when its endpoint (server role) holds one only; else the
+                // triggers kept for all organizations fire
+                var organizations = scope.Repository<Organization>().Where(o => o.ServerRoleId == trigger.EndpointId).Select(o => o.OrganizationId).Take(2).ToList();
+                trigger.OrganizationId = organizations.Count == 1 ? organizations[0] : 0;
+            }
+            return trigger;
+        }
+
         private static TriggerDto Refused(TriggerDto input, string message)
         {
             input.IsSuccess = false;

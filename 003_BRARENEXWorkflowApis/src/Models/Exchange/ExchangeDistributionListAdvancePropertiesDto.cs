@@ -37,6 +37,30 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public bool ReportToOriginatorEnabled { get; set; }
 
         /// <summary>
+        /// The list's delivery, moderation, archive, size and out-of-office settings; a null one is left as
+        /// it is.
+        /// </summary>
+        public bool? DoNotSendToOriginator { get; set; }
+        public bool? MessageCopyForSendOnBehalfEnabled { get; set; }
+        public bool? MessageCopyForSendAsEnabled { get; set; }
+        public bool? MessageCopyForSentToMemberEnabled { get; set; }
+        public bool? MemberDepartRestriction { get; set; }
+        public bool? SendOofMessageToOriginatorEnabled { get; set; }
+        public bool? MessageApprovalEnabled { get; set; }
+        public bool? BypassNestedModerationEnabled { get; set; }
+        public System.Guid? DisabledArchiveGuid { get; set; }
+        public string DisabledArchiveDatabase { get; set; }
+        public string ArchiveDatabase { get; set; }
+        public System.Guid? ArchiveGuid { get; set; }
+        public string ArchiveName { get; set; }
+        public SizeDto MaximumSendSize { get; set; }
+        public SizeDto MaximumReceiveSize { get; set; }
+        public SizeDto MaxSendSize { get; set; }
+        public SizeDto MaxReceiveSize { get; set; }
+        public string OutOfOfficeSubject { get; set; }
+        public string OutOfOfficeMessage { get; set; }
+
+        /// <summary>
         /// Server-side quota result, not sent to or read from clients.
         /// </summary>
         [IgnoreDataMember] public ResourceQtyViolationReportDto ViolationResourcesReport { get; set; }

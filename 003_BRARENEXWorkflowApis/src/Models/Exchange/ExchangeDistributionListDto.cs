@@ -36,6 +36,18 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         [IgnoreDataMember]
         public int ApiUserId { get; set; }
         public string OrganizationMSOLId { get; set; }
+
+        /// <summary>
+        /// The list's alias (its address's name when no address is given), whether it is mail enabled,
+        /// its password, group scope and type, and its distinguished name in the directory.
+        /// </summary>
+        public string Alias { get; set; }
+        public bool MailEnabled { get; set; } = true;
+        [IgnoreDataMember]
+        public string ListPassword { get; set; }
+        public string GroupScope { get; set; }
+        public string GroupType { get; set; }
+        public string DirectoryServiceIdentifier { get; set; }
         /// <summary>
         /// Members and administrators share one recipient shape; either may be null when not sent.
         /// </summary>

@@ -11,5 +11,23 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public int OrganizationId { get; set; }
         public string DisplayName { get; set; }
         public string EmailAddress { get; set; }
+
+        /// <summary>
+        /// A search of the organization's directory: the start of the value of the attribute named
+        /// (e.g. "mail", "name", "displayName"); no filter lists all.
+        /// </summary>
+        public string SearchFilter { get; set; }
+        public string SearchFilterAttribute { get; set; }
+
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public int ApiUserId { get; set; }
+
+        /// <summary>
+        /// The paging asked for, as the answer carries it.
+        /// </summary>
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public MetaDto Meta => _meta ?? (_meta = new MetaDto { Page = CurrentPage, Size = PageSize, SortBy = SortBy, SortOrder = SortOrder });
+
+        private MetaDto _meta;
     }
 }

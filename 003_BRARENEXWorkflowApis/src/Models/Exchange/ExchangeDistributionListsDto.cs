@@ -11,5 +11,17 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         /// </summary>
         public List<ExchangeDistributionListDto> DistributionList { get; set; }
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// The paging of the search answered (its TotalCount is TotalRecords'), not sent.
+        /// </summary>
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public MetaDto Meta
+        {
+            get { return _meta; }
+            set { _meta = value; if (value != null) value.Owner = this; }
+        }
+
+        private MetaDto _meta;
     }
 }

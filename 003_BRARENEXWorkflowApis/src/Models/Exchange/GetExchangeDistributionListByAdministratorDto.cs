@@ -13,5 +13,11 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
 
         [Required]
         public string Administrator { get; set; }
+
+        /// <summary>
+        /// The administrator's record, and the page of its lists asked for.
+        /// </summary>
+        public int AdministratorId { get; set; }
+        public MetaDto Meta { get; set; } = new MetaDto();
     }
 }

@@ -18,6 +18,11 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public string UserEmailAddress { get; set; }
 
         /// <summary>
+        /// The record of the user asked about.
+        /// </summary>
+        public int ResourceId { get; set; }
+
+        /// <summary>
         /// Excluded from serialization, so it is filled on the server.
         /// </summary>
         [IgnoreDataMember]

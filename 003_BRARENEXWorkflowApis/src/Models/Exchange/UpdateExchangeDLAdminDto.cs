@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using System.ComponentModel.DataAnnotations;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
@@ -12,5 +14,10 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         /// </summary>
         [Required]
         public string ListAdmin { get; set; }
+
+        /// <summary>
+        /// The users that become the list's members in place of those it has.
+        /// </summary>
+        public IList<ExchangeRecipientDto> Users { get; set; } = new List<ExchangeRecipientDto>();
     }
 }

@@ -14,5 +14,10 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         public string AutoMapping { get; set; }
         public int MailboxSize { get; set; }
         public int CResourceId { get; set; }
+
+        /// <summary>
+        /// The record of the recipient as a distribution list's member or administrator.
+        /// </summary>
+        public int DistributionListMemberId { get; set; }
     }
 }

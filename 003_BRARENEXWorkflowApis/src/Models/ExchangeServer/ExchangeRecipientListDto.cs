@@ -20,6 +20,15 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// <summary>
         /// The organization the users were read from, so that a selection can be sent back.
         /// </summary>
+        /// <summary>
+        /// For a distribution list: the list's record, the recipient's and the administrator's records
+        /// a permission names, and the recipients (distinguished names) of a list of senders.
+        /// </summary>
+        public int ListId { get; set; }
+        public int RecipientResourceId { get; set; }
+        public int AdminResourceId { get; set; }
+        public IList<string> RecipientList { get; set; } = new List<string>();
+
         public ExchangeRecipientUsersDto users { get; set; } = new ExchangeRecipientUsersDto();
     }
 

@@ -28,6 +28,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         bool FireTigger(int serverRoleId, object sourceDto, [System.Runtime.CompilerServices.CallerMemberName] string actionMethod = "");
 
+        /// <summary>
+        /// The event of a distribution list made ready to fire: the organization of its endpoint named.
+        /// </summary>
+        BRARENEX.Workflow.Apis.Models.Exchange.TriggerExchangeDistributionListDto Create(BRARENEX.Workflow.Apis.Models.Exchange.TriggerExchangeDistributionListDto trigger);
+
         StatusDto DeleteTrigger(int triggerId, int apiUserId);
     }
 }
