@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.SessionState;
@@ -43,18 +44,27 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult DistributionListDashboard(int listId)
         {
-            return null;
+            var list = _serviceClient.GetDistributionList(listId);
+            list.ExchangeDistributionListId = listId;
+            list.ExchangeRecipients = list.IsSuccess ? _serviceClient.GetMembers(listId) : new List<ExchangeRecipientModel>();
+            return View(list);
         }
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index(int organizationId, string organizationName = "")
         {
-            return null;
+            Session["organizationId"] = organizationId;
+            if (organizationName != string.Empty)
+                Session["organizationName"] = organizationName;
+            ViewBag.organizationId = organizationId;
+            return View();
         }
 
         public PartialViewResult ListDistributionList(ExchangeDistributionListSearchModel distributions)
         {
-            return null;
+            var lists = _serviceClient.ListDistributionLists(distributions);
+            ViewBag.organizationId = distributions.OrganizationId;
+            return PartialView(lists);
         }
 
         [HttpGet]
@@ -62,7 +72,8 @@ namespace BRARENEX.Web.Controllers
         [ValidateRights("ExchangeDistributionList-AddExchangeDistributionList", PermissionActions.Alert)]
         public ActionResult AddDistributionList(int organizationId)
         {
-            return null;
+            ViewBag.organizationId = organizationId;
+            return View();
         }
 
         /// <summary>
@@ -104,7 +115,8 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult EditDistributionListMember(int distributionListId)
         {
-            return null;
+            var list = _serviceClient.GetDistributionList(distributionListId);
+            return View(MembersModel(distributionListId, list));
         }
 
         [LayoutInjecter(Layouts.Browse)]
@@ -149,7 +161,15 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddDistributionList(ExchangeDistributionListModel model)
         {
-            return null;
+            ViewBag.organizationId = model.OrganizationId;
+            var response = _serviceClient.AddDistributionList(model);
+            if (!response.IsSuccess)
+            {
+                response.DisplayName = model.DisplayName;
+                response.EmailAddress = model.EmailAddress;
+            }
+
+            return View(response);
         }
 
         [HttpPost]
@@ -182,12 +202,57 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult EditDistributionListMember(ExchangeDistributionListMemberModel distributionListMembers)
         {
-            return null;
+            var wanted = (distributionListMembers.ExchangeRecipients ?? new List<ExchangeRecipientModel>()).Where(r => r.IsSelected);
+            var status = _serviceClient.UpdateMembers(distributionListMembers.ExchangeDistributionListId, wanted);
+            var model = MembersModel(distributionListMembers.ExchangeDistributionListId, _serviceClient.GetDistributionList(distributionListMembers.ExchangeDistributionListId));
+            model.IsSuccess = status.IsSuccess;
+            model.ErrorDesc = status.ErrorDesc;
+            ViewBag.Saved = true;
+            return View(model);
         }
 
         public ActionResult DeleteDistributionList(int distributionListId)
         {
-            return null;
+            var response = _serviceClient.DeleteDistributionList(distributionListId);
+            return Json(response.IsSuccess);
+        }
+
+        /// <summary>
+        /// The members page of a list: the organization's other lists, those the list holds selected.
+        /// </summary>
+        private ExchangeDistributionListMemberModel MembersModel(int distributionListId, ExchangeDistributionListModel list)
+        {
+            var model = new ExchangeDistributionListMemberModel
+            {
+                ExchangeDistributionListId = distributionListId,
+                DisplayName = list.DisplayName,
+                EmailAddress = list.EmailAddress,
+                OrganizationId = list.OrganizationId,
+                IsSuccess = list.IsSuccess,
+                ErrorDesc = list.ErrorDesc,
+                ExchangeRecipients = new List<ExchangeRecipientModel>()
+            };
+            if (!list.IsSuccess)
+            {
+                return model;
+            }
+
+            var members = _serviceClient.GetMembers(distributionListId).Select(m => m.DistributionListMemberId).ToList();
+            var others = _serviceClient.ListDistributionLists(new ExchangeDistributionListSearchModel { OrganizationId = list.OrganizationId }).DistributionList
+                .Where(l => l.ExchangeDistributionListId != distributionListId);
+            foreach (var other in others)
+            {
+                model.ExchangeRecipients.Add(new ExchangeRecipientModel
+                {
+                    DistributionListMemberId = other.ExchangeDistributionListId,
+                    DisplayName = other.DisplayName,
+                    EmailAddress = other.EmailAddress,
+                    IsSelected = members.Contains(other.ExchangeDistributionListId)
+                });
+            }
+
+            model.ExistingRecipients = string.Join(",", members);
+            return model;
         }
 
         /// <summary>

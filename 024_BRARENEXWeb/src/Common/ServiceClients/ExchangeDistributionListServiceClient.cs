@@ -1,10 +1,164 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using BRARENEX.Web.Common.WsClients;
+using BRARENEX.Web.Models.Exchange;
+using BRARENEX.Web.Models.Organizations;
+using BRARENEX.Web.Models.Shared;
+using Newtonsoft.Json.Linq;
+
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Client of the back end for Exchange distribution lists. The ExchangeDistributionList controller holds one but makes no call through
-    /// it yet, so it has no members of its own beyond those of <see cref="ServiceClientBase"/>.
+    /// Client of the back end's distribution list routes (exchange/distribution-lists): an Exchange
+    /// organization's lists and their members. An answer's success is its HTTP status; a refusal carries the
+    /// back end's reason in ErrorDesc.
     /// </summary>
     public class ExchangeDistributionListServiceClient : ServiceClientBase
     {
+        #region Constructor
+
+        public ExchangeDistributionListServiceClient()
+            : base(WsConfigHelper.MailboxPath, BRARENEX.Common.ServiceClient.ApiServices.CP)
+        {
+        }
+
+        #endregion
+
+        #region Lists
+
+        public ExchangeDistributionListsModel ListDistributionLists(ExchangeDistributionListSearchModel search)
+        {
+            var route = string.Format("{0}?OrganizationId={1}&CurrentPage={2}&PageSize={3}&SortBy={4}&SortOrder={5}&SearchFilter={6}&SearchFilterAttribute=name",
+                Route(), search.OrganizationId, search.CurrentPage, search.PageSize, search.SortBy, search.SortOrder, WebUtility.UrlEncode(search.Searchvalue ?? string.Empty));
+            var lists = Answered<ExchangeDistributionListsModel>(GetResponse<JToken>(route));
+            lists.DistributionList = lists.DistributionList ?? new List<ExchangeDistributionListModel>();
+            lists.OrganizationId = search.OrganizationId;
+            return lists;
+        }
+
+        public ExchangeDistributionListModel GetDistributionList(int listId)
+        {
+            return Answered<ExchangeDistributionListModel>(GetResponse<JToken>(Route(listId)));
+        }
+
+        public ExchangeDistributionListModel AddDistributionList(ExchangeDistributionListModel list)
+        {
+            var added = Answered<ExchangeDistributionListModel>(PostResponse<JToken>(Route(), new
+            {
+                list.OrganizationId,
+                list.DisplayName,
+                list.EmailAddress,
+                list.SubOU,
+                list.IsDistribution,
+                list.IsAllSenderAuthenticated,
+                list.ServerRoleId,
+                ListType = list.Type
+            }));
+            added.OrganizationId = list.OrganizationId;
+            return added;
+        }
+
+        public StatusModel DeleteDistributionList(int listId)
+        {
+            return Answered<StatusModel>(DeleteResponse<JToken>(Route(listId)));
+        }
+
+        #endregion
+
+        #region Members
+
+        public IList<ExchangeRecipientModel> GetMembers(int listId)
+        {
+            var members = Answered<ExchangeDistributionListMemberModel>(GetResponse<JToken>(Route(listId, "members")));
+            return members.ExchangeRecipients ?? new List<ExchangeRecipientModel>();
+        }
+
+        /// <summary>
+        /// Makes the list's members the recipients wanted (by their records): adds those it hasn't, removes
+        /// those it has that aren't wanted.
+        /// </summary>
+        public StatusModel UpdateMembers(int listId, IEnumerable<ExchangeRecipientModel> wantedRecipients)
+        {
+            var wanted = wantedRecipients.ToList();
+            var kept = GetMembers(listId).Select(m => m.DistributionListMemberId).ToList();
+            var status = new StatusModel { IsSuccess = true };
+            var added = wanted.Where(r => !kept.Contains(r.DistributionListMemberId)).Select(r => new { r.DistributionListMemberId, r.EmailAddress }).ToList();
+            if (added.Any())
+            {
+                status = Answered<StatusModel>(PutResponse<JToken>(Route(listId, "members"), new { ExchangeDistributionListId = listId, ExchangeRecipients = added }));
+            }
+
+            foreach (var removed in kept.Except(wanted.Select(r => r.DistributionListMemberId)))
+            {
+                if (!status.IsSuccess)
+                {
+                    break;
+                }
+                status = Answered<StatusModel>(DeleteResponse<JToken>(Route(listId, "members"), new { ListId = listId, RecipientResourceId = removed }));
+            }
+
+            return status;
+        }
+
+        #endregion
+
+        #region Helpers
+
+        private string Route(params object[] parts)
+        {
+            return string.Join("/", new object[] { RoutePrefix, "distribution-lists" }.Concat(parts));
+        }
+
+        /// <summary>
+        /// The answer read as T, its success its HTTP status; a refusal's reason (the back end's message or
+        /// messages) in ErrorDesc.
+        /// </summary>
+        private static T Answered<T>(ServiceResponse<JToken> response) where T : StatusModel, new()
+        {
+            var success = (int)response.StatusCode >= 200 && (int)response.StatusCode < 300;
+            var body = response.GenericResult;
+            T result;
+            if (success)
+            {
+                result = body is JObject ? body.ToObject<T>() : new T();
+            }
+            else
+            {
+                result = new T { ErrorDesc = Reason(body) ?? response.StatusCode.ToString() };
+            }
+
+            result.IsSuccess = success;
+            return result;
+        }
+
+        private static string Reason(JToken body)
+        {
+            if (body == null)
+            {
+                return null;
+            }
+
+            if (body.Type == JTokenType.String)
+            {
+                return (string)body;
+            }
+
+            var messages = body["Messages"] as JArray;
+            if (messages != null && messages.Count > 0)
+            {
+                return string.Join(" ", messages.Select(m => (string)m));
+            }
+
+            var errors = body["Errors"] as JArray;
+            if (errors != null && errors.Count > 0)
+            {
+                return string.Join(" ", errors.Select(e => (string)e));
+            }
+
+            return (string)body["Message"];
+        }
+
+        #endregion
     }
 }

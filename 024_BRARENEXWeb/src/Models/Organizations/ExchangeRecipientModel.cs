@@ -33,6 +33,11 @@ namespace BRARENEX.Web.Models.Organizations
         public bool IsPreSelected { get; set; }
         public int MailboxSize { get; set; }
 
+        /// <summary>
+        /// The recipient's record as a distribution list's member.
+        /// </summary>
+        public int DistributionListMemberId { get; set; }
+
         #endregion
     }
 }
