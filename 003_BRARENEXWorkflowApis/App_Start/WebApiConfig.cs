@@ -68,6 +68,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.AutoSignupTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the IaaS wizard's transaction is handed the servers' transaction (the VMware infrastructures)
             builder.RegisterType<Transactions.IaasTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the Exchange distribution lists' transaction, with the endpoints, triggers and mapper its properties name
+            builder.RegisterType<Transactions.ExchangeDistributionListTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);
