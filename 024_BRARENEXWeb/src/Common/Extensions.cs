@@ -173,16 +173,6 @@ namespace BRARENEX.Web.Common
         {
             return modelState.Where(m => m.Value.Errors.Count > 0).ToDictionary(m => m.Key, m => string.Join(" ", m.Value.Errors.Select(e => e.ErrorMessage)));
         }
-
-        /// <summary>
-        /// The text of an enum value's [Description], or its name where it has none.
-        /// </summary>
-        public static string GetDescription(this Enum value)
-        {
-            var field = value.GetType().GetField(value.ToString());
-            var attribute = field == null ? null : (System.ComponentModel.DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(System.ComponentModel.DescriptionAttribute));
-            return attribute?.Description ?? value.ToString();
-        }
     }
 
 }

@@ -3,6 +3,7 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
+using BRARENEX.Web.Common.Extentions;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Constants;
 using BRARENEX.Web.Models.Office365;

@@ -8,11 +8,14 @@ namespace BRARENEX.Web.Common.Extentions
     public static class EnumExtentions
     {
         /// <summary>
-        /// The value's caption, or its name in words (Localizer.GetEnumDescription).
+        /// The text of the value's [Description]; where it has none, its caption, or its name in words
+        /// (Localizer.GetEnumDescription).
         /// </summary>
         public static string GetDescription(this Enum value)
         {
-            return Localizer.GetEnumDescription(value.ToString());
+            var field = value.GetType().GetField(value.ToString());
+            var attribute = field == null ? null : (System.ComponentModel.DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(System.ComponentModel.DescriptionAttribute));
+            return attribute?.Description ?? Localizer.GetEnumDescription(value.ToString());
         }
     }
 }

@@ -35,6 +35,8 @@ namespace BRARENEX.Web.Models.Reports
         public double? Usage { get; set; }
         public string CurrentKbMb { get; set; }
         public bool IsProtocol { get; set; }
+
+        /// <summary>
         /// The group the resource is listed under: its component (the resource itself when it has none).
         /// </summary>
         public string ResourceGroupName { get { return string.IsNullOrEmpty(ResourceComponent) ? ResourceName : ResourceComponent; } }

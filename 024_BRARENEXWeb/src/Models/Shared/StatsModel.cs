@@ -56,6 +56,8 @@ namespace BRARENEX.Web.Models.Shared
         public int Resources50Percents { get; set; }
         public int Resources80Percents { get; set; }
         public int Resources90Percents { get; set; }
+
+        /// <summary>
         /// A resource of a group of the quota (Skype's "Number of users", …) with what is left of it
         /// and the id of its value.
         /// </summary>
