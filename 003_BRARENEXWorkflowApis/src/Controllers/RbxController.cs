@@ -15,7 +15,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
     using BRARENEX.Common.Provisioning.Dtos.Logging;
     using BRARENEX.Common.Provisioning.Dtos.Rbx;
     using BRARENEX.Workflow.Apis.Attributes.Filters;
-    using BRARENEX.Workflow.Apis.Exceptions;
     using BRARENEX.Workflow.Apis.Models.Rbx;
     using BRARENEX.Workflow.Apis.Models.Servers;
     using BRARENEX.Workflow.Apis.Models.Shared;
@@ -65,20 +64,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // The lookup is scoped to the calling user, so a server the user cannot see is
                 // reported the same way as one that does not exist.
-                var server = this._serversTransaction.GetServerDetails(serverId);
+                var server = this._serversTransaction.GetServerByIdEx(serverId, this.ApiUserModel.Id);
 
                 if (server == null)
                 {
                     return HttpResponses.NotFound("Node not found.");
                 }
 
-                var rbxSettings = this._rbxTransaction.GetRbxSettings(serverId);
+                var rbxSettings = this._rbxTransaction.GetRbxSetting(serverId);
 
                 // A server with no stored settings is not an error: the caller gets an empty
                 // RbxSetting with status 200 rather than 404.
                 if (rbxSettings == null)
                 {
-                    return this.Request.CreateResponse(HttpStatusCode.OK, new RbxSettingsDto());
+                    return this.Request.CreateResponse(HttpStatusCode.OK, new RbxSetting());
                 }
 
                 return HttpResponses.Ok(Mapper.Map<RbxSettingsDto>(rbxSettings), true);                
@@ -104,10 +103,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // attribute's "input.ServerId" always records the server in the URL.
                 input.ServerId = serverId;
 
-                this._rbxTransaction.UpdateRbxSettings(input);
+                this._rbxTransaction.UpdateRbxSetting(input, this.ApiUserModel.Id);
                 // Settings are read back after the update so the response reflects what was
                 // actually stored, not the submitted body.
-                var updatedSetting = this._rbxTransaction.GetRbxSettings(serverId);
+                var updatedSetting = this._rbxTransaction.GetRbxSetting(serverId);
 
                 if (updatedSetting == null)
                 {
@@ -142,18 +141,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             try
             {
-                var server = this._serversTransaction.GetServerDetails(serverId);
+                var server = this._serversTransaction.GetServerByIdEx(serverId, this.ApiUserModel.Id);
 
                 if (server == null)
                 {
                     return HttpResponses.NotFound("Node not found.");
                 }
 
-                this._rbxTransaction.DeleteRbxSettings(serverId, this.ApiUserModel.Id);
+                this._rbxTransaction.DeleteRbxSetting(serverId);
 
                 return HttpResponses.Ok(new StatusDto
                 {
-                    Message = "Rbx settings have been removed successfully"
+                    SuccessMessage = "Rbx settings have been removed successfully"
                 });
             }
             catch (RbxOperationNotAllowedException ex)
@@ -177,10 +176,25 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             try
             {
-                // The servers a backup can be set for.
-                var mappedServerSetting = this._serversTransaction.RbxServersList();
+                // Only servers with the Exchange role are listed; the third argument to
+                // GetRbxSettingsEx is passed as true.
+                const ServerRoles serverRoleId = ServerRoles.Exchange;
+                var serverSetting = this._rbxTransaction.GetRbxSettingsEx(this.ApiUserModel.Id, serverRoleId, true);
+                // The projection limits the response to these six fields, keeping everything else
+                // on the setting out of the response body.
+                var mappedServerSetting = serverSetting.Select(item => new
+                {
 
-                return HttpResponses.Ok(mappedServerSetting);
+                    item.Id,
+                    item.ManagedServerId,
+                    item.ManagedServerHostName,
+                    item.ManagedServerOperatingSystem,
+                    item.ManagedServerFreeSpaceToString,
+                    item.LastBackupDate
+
+                });
+
+                return Ok(mappedServerSetting);
             }
             catch (Exception ex)
             {
@@ -197,18 +211,63 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             try
             {
-                var server = this._serversTransaction.GetServerDetails(serverId);
+                var server = this._serversTransaction.GetServerByIdEx(serverId, this.ApiUserModel.Id);
 
                 if (server == null)
                 {
                     return HttpResponses.NotFound("Node not found.");
                 }
 
-                // The server's server-info agent reads what the backup path holds.
-                input.ServerId = serverId;
-                var result = this._serverInfoTransaction.AnalyzeRbxServer(input);
+                // The lambda runs against the environment resolved for this server and must return
+                // a result whose SessionDataKey names the output file read afterwards.
+                var result = this._serverInfoTransaction.SyncGetServerInfo(
+                    serverId,
+                    ServerRoles.NotDefined,
+                    this.ApiUserModel.Id,
+                    env =>
+                        {
+                            JobCollectors response;
+                            // A fresh GUID per request names the session data, so concurrent
+                            // analyses do not share output.
+                            var fileName = Guid.NewGuid().ToString();
 
-                return HttpResponses.Ok(result);
+                            var data = new RbxBackupPathSearchDto();
+                            data.SessionDataKey = fileName;
+
+                            data.Path = input.Path;
+                            data.Type = input.Type;
+                            data.Extension = input.Extensions;
+                            data.Exclusions = input.Exclusions;
+                            data.IncludeFileDetails = input.IncludeFileDetails;
+
+                            data.MaxFileCount = input.MaxFileCount;
+                            data.IncludeSubFolders = input.IncludeSubFolders;
+
+                            // Exchange 2010 environments take the path that avoids Exchange
+                            // cmdlets; every other version uses the standard invocation.
+                            if (env.ExchangeVersion == ExchangeVersions.Exchange2010)
+                            {
+                                response = this._rbxTransaction.InvokeCommandNoExchangeCmdlets<JobCollectors>(env, data);
+                            }
+                            else
+                            {
+                                response = this._rbxTransaction.InvokeCommand<JobCollectors>(env, data);
+                            }
+
+                            return response;
+                        });
+
+                // Only the first chunk, capped at CsvConstants.MaxSize, is returned; HasMoreData
+                // tells the client that Counter reports more than one chunk.
+                var fileDto = this._ioTransaction.GetZippedTextFileContent(result.SessionDataKey, 1, CsvConstants.MaxSize);
+
+                return Ok(
+                    new
+                        {
+                            fileDto.Id,
+                            Data = JsonConvert.DeserializeObject(fileDto.Data),
+                            HasMoreData = fileDto.Counter > 1
+                        });
             }
             catch (Exception ex)
             {
@@ -225,34 +284,115 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             try
             {
-                // Both lookups must succeed: the stored setting and the server itself; any miss
-                // returns 404.
-                var setting = this._rbxTransaction.GetRbxSettings(serverId);
+                // Three lookups must all succeed: the stored setting, the server itself, and the
+                // managed backup server the setting points to; any miss returns 404.
+                var setting = this._rbxTransaction.GetRbxSetting(serverId);
                 if (setting == null)
                 {
                     return HttpResponses.NotFound("Node not found.");
                 }
 
-                var server = this._serversTransaction.GetServerDetails(serverId);
+                var server = this._serversTransaction.GetServerByIdEx(serverId, this.ApiUserModel.Id);
                 if (server == null)
                 {
                     return HttpResponses.NotFound("Node not found.");
                 }
 
-                // The backup chosen (a folder of the server's backup store) is checked for each role's data.
-                var result = this._ioTransaction.CheckRbxBackupExistence(new RbxBackupExistenceDto
+                var backupServer = this._serversTransaction.GetServerByIdEx(setting.ManagedServerId, this.ApiUserModel.Id);
+                if (backupServer == null)
                 {
-                    ServerId = serverId,
-                    BackupPath = setting.BackupPath,
-                    Roles = setting.EnabledRoles,
-                    CurrentBackupType = setting.WebspaceBackupType,
-                    CurrentBackupFolder = input.BackupPath,
-                    MysqlBackupFolderPath = setting.BackupPath,
-                    WebSpaceBackupFolderPath = setting.BackupPath
-                });
-                result.ServerId = serverId;
+                    return HttpResponses.NotFound("Node not found.");
+                }
 
-                return HttpResponses.Ok(result);
+                // The command runs in the environment of the managed backup server, not the server
+                // named in the route.
+                var result = this._serverInfoTransaction.SyncGetServerInfo(
+                    setting.ManagedServerId,
+                    ServerRoles.NotDefined,
+                    this.ApiUserModel.Id,
+                    env =>
+                    {
+                        // For Exchange 2007 and 2010, when the environment's host differs from the
+                        // backup server's host name, the connection is redirected to the backup
+                        // server's gateway.
+                        if (env.ExchangeVersion == ExchangeVersions.Exchange2010 ||
+                            env.ExchangeVersion == ExchangeVersions.Exchange2007)
+                        {
+                            var host = env.ConnectionParameters.Host;
+                            if (!host.Equals(backupServer.HostName, StringComparison.InvariantCultureIgnoreCase))
+                            {
+                                // The local copy gives the lambda below a stable reference to the
+                                // route server for ServerId.
+                                var server1 = server;
+                                // The backup server gains only those credentials of the route
+                                // server whose UserType it lacks; its own credentials win for any
+                                // type both have.
+                                backupServer.Credentials.AddRange(
+                                    server.Credentials.Where(
+                                        x => backupServer.Credentials.Any(y => y.UserType == x.UserType) == false)
+                                        .Select(c => new ServerCredentialDto 
+                                        {
+                                            Id = c.Id,
+                                            ServerId = server1.Id,
+                                            UserName = c.UserName,
+                                            Password = c.Password,
+                                            UserType = c.UserType
+                                        })
+                                     );
+
+                                var encodedCredentails = backupServer.ConnectionGateway.Credential.GetCredentialWithDomain(
+                                    backupServer.Credentials,
+                                    backupServer.Fqdn);
+
+                                // Host, credentials and domain are replaced together so the
+                                // redirected connection authenticates with the merged credentials
+                                // against the backup server's FQDN.
+                                env.ConnectionParameters.Host = backupServer.ConnectionGateway.Host;
+                                env.ConnectionParameters.Credentials = encodedCredentails;
+                                env.ConnectionParameters.Credentials.Domain = backupServer.Fqdn;
+                            }
+                        }
+
+                        JobCollectors response;
+                        
+                        var fileName = Guid.NewGuid().ToString();
+
+                        var data = new RbxBackupPathSearchDto();
+                        data.SessionDataKey = fileName;
+
+                        data.Path = input.Path;
+                        data.Type = input.Type;
+                        data.Extension = input.Extensions;
+                        data.Exclusions = input.Exclusions;
+                        data.IncludeFileDetails = input.IncludeFileDetails;
+                        data.MaxFileCount = input.MaxFileCount;
+                        data.IncludeSubFolders = input.IncludeSubFolders;
+                        // Unlike AnalyzeRbxServer, the search is told which server's backup to
+                        // inspect and which session it belongs to.
+                        data.Server = server.HostName;
+                        data.SessionName = setting.SessionName;
+
+                        if (env.ExchangeVersion == ExchangeVersions.Exchange2010)
+                        {
+                            response = this._rbxTransaction.InvokeCommandNoExchangeCmdlets<JobCollectors>(env, data);
+                        }
+                        else
+                        {
+                            response = this._rbxTransaction.InvokeCommand<JobCollectors>(env, data);
+                        }
+
+                        return response;
+                    });
+
+                var fileDto = this._ioTransaction.GetZippedTextFileContent(result.SessionDataKey, 1, CsvConstants.MaxSize);
+
+                return Ok(
+                    new
+                    {
+                        fileDto.Id,
+                        Data = JsonConvert.DeserializeObject(fileDto.Data),
+                        HasMoreData = fileDto.Counter > 1
+                    });
             }
             catch (Exception ex)
             {
@@ -274,7 +414,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // rebuild target the URL's server.
                 input.ServerId = serverId;
 
-                var server = this._serversTransaction.GetServerDetails(input.ServerId);
+                var server = this._serversTransaction.GetServerByIdEx(input.ServerId, this.ApiUserModel.Id);
 
                 if (server == null)
                 {
@@ -283,11 +423,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 // The rebuild is only started here; success means the process began, not that it
                 // finished.
-                this._rbxRestoreTransaction.RestoreServer(input);
+                this._rbxRestoreTransaction.RestoreToServer(input, server, this.ApiUserModel.Id);
 
                 return HttpResponses.Ok(new StatusDto
                 {
-                    Message = "The process is started successfully"
+                    SuccessMessage = "The process is started successfully"
                 });
             }
             catch (RbxOperationNotAllowedException ex)
@@ -317,22 +457,76 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             try
             {
-                var rbxServerSetting = this._rbxTransaction.GetRbxSettings(serverId);
+                var jobId = input.JobId;
+                var isRecovery = input.IsRecovery;
+                
+                // An empty GUID means no job id was supplied and is rejected before any lookup.
+                if (jobId == Guid.Empty)
+                {
+                    return HttpResponses.BadRequest("Invalid job ID.");
+                }
+
+                var rbxServerSetting = this._rbxTransaction.GetRbxSetting(serverId);
 
                 if (rbxServerSetting == null)
                 {
                     return HttpResponses.NotFound("Node is not managed by RBX.");
                 }
 
-                // The last logged operation of this type, its objects one an entry.
-                var searchResult = this._rbxTransaction.GetRbxLoggingDetails(serverId, input.OperationType);
+                var managedServerId = rbxServerSetting.ManagedServerId;
 
-                if (searchResult.LoggingList == null || searchResult.LoggingList.Count == 0)
+                var managedServer = this._serversTransaction.GetServerByIdEx(managedServerId, this.ApiUserModel.Id);
+
+                if (managedServer == null)
                 {
-                    return HttpResponses.NotFound(string.Format("Log details for server ID: {0} is not found", serverId));
+                    return HttpResponses.NotFound("Managed server not found.");
                 }
 
-                return HttpResponses.Ok(searchResult);
+                // The page size is forced to 2000 whatever the client sent, so one fetch covers up
+                // to 2000 log entries.
+                input.PageSize = 2000;
+                var logs = this._rbxTransaction.GetRbxJobLogs(input, managedServer, this.ApiUserModel.Id).ToList();
+
+                if (logs.Count == 0)
+                {
+                    return HttpResponses.NotFound(string.Format("Log details for job ID: {0} is not found", jobId));
+                }
+
+                bool success;
+                // The summaries call works on the fetched list and may remove entries, which is
+                // why the count is checked again afterwards; its success flag is not used.
+                this._rbxTransaction.SyncGetRbxJobSummaries(
+                    jobId, 
+                    isRecovery, 
+                    new List<RbxLogs>(), 
+                    logs, 
+                    out success);
+
+                // Checked a second time because the summaries call above may have emptied the
+                // list.
+                if (logs.Count == 0)
+                {
+                    return HttpResponses.NotFound(string.Format("Log details for job ID: {0} is not found", jobId));
+                }
+
+                var searchResult = this._rbxTransaction.SearchRbxJobLogs(logs, input);
+
+                // make the summary only a message instead of the entire log details
+                searchResult.Summary.LogDetails = new List<RbxLogDetails>
+                                                      {
+                                                          new RbxLogDetails
+                                                              {
+                                                                  // The summary keeps only one entry built from its
+                                                                  // own fields, so the full detail list is not sent
+                                                                  // twice.
+                                                                  Source = searchResult.Summary.Source,
+                                                                  Level = searchResult.Summary.Level,
+                                                                  Message = searchResult.Summary.Message,
+                                                                  Date = searchResult.Summary.CreatedDate
+                                                              }
+                                                      };
+
+                return Ok(searchResult);
             }
             catch (Exception ex)
             {

@@ -7,7 +7,7 @@ namespace BRARENEX.Workflow.Apis.Helpers
 {
     /// <summary>
     /// The answers of the actions that build them without the request: 200 with the content as
-    /// JSON (its names in camel case when asked), 404 with a message, 500 with the exception's message.
+    /// JSON (its names in camel case when asked), 404 with a message.
     /// </summary>
     public static class HttpResponses
     {
@@ -24,11 +24,6 @@ namespace BRARENEX.Workflow.Apis.Helpers
         public static HttpResponseMessage NotFound(string message)
         {
             return new HttpResponseMessage(HttpStatusCode.NotFound) { Content = new StringContent(message ?? string.Empty) };
-        }
-
-        public static HttpResponseMessage ServerError(System.Exception exception)
-        {
-            return new HttpResponseMessage(HttpStatusCode.InternalServerError) { Content = new StringContent(exception.Message) };
         }
     }
 }

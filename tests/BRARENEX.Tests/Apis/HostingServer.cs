@@ -98,17 +98,14 @@ namespace BRARENEX.Tests.Apis
         }
 
         /// <summary>
-        /// Sends the request as the signed-in administrator; the answer's status and body (JSON, or its text).
+        /// Sends the request as the signed-in administrator; the answer's status and body.
         /// </summary>
         public async Task<(HttpStatusCode Status, JToken Body)> Send(HttpMethod method, string path, JObject body = null)
         {
             var content = body == null ? null : new StringContent(body.ToString(), Encoding.UTF8, "application/json");
             var response = await _server.SendAsync(method, path, content, Token);
             var text = response.Content == null ? null : await response.Content.ReadAsStringAsync();
-            if (string.IsNullOrEmpty(text)) return (response.StatusCode, null);
-            // a plain-text answer (HttpResponses.NotFound's message) as a string
-            try { return (response.StatusCode, JToken.Parse(text)); }
-            catch (Newtonsoft.Json.JsonReaderException) { return (response.StatusCode, new JValue(text)); }
+            return (response.StatusCode, string.IsNullOrEmpty(text) ? null : JToken.Parse(text));
         }
 
         /// <summary>

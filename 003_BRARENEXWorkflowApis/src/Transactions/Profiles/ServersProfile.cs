@@ -11,7 +11,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
 {
     /// <summary>
     /// AutoMapper profile for the servers, roles and bindings ServersTransaction stores and reads,
-    /// for the summaries a server's server-info agent answers and for a server's backup settings.
+    /// and for the summaries a server's server-info agent answers.
     /// </summary>
     public class ServersProfile : Profile
     {
@@ -38,9 +38,6 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
             CreateMap<ServerInfoPDto, ServerInfoDto>();
             CreateMap<SystemServicePDto, SystemServiceDto>();
             CreateMap<RbxServerSummaryPDto, RbxServerSummaryDto>();
-            // a server's backup settings, as RbxTransaction keeps them
-            CreateMap<RbxSettingsDto, RbxSettings>();
-            CreateMap<RbxSettings, RbxSettingsDto>();
         }
     }
 }

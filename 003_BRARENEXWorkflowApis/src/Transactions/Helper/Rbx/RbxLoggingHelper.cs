@@ -11,26 +11,24 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Rbx
     public class RbxLoggingHelper : TransactionBase
     {
         /// <summary>
-        /// The objects an operation handled so far, one entry each.
+        /// Not read or written by the methods shown.
         /// </summary>
         public IList<RbxLoggingDto> RbxLoggingList { get; set; }
 
         /// <summary>
-        /// Adds the entry to the list.
+        /// Always reports success without touching the list.
         /// </summary>
         public bool UpdateLoggingList(RbxLoggingDto loggingDto)
         {
-            if (RbxLoggingList == null) RbxLoggingList = new List<RbxLoggingDto>();
-            RbxLoggingList.Add(loggingDto);
             return true;
         }
 
         /// <summary>
-        /// The list as the XML an operation's logging packet keeps (RbxTransaction.GetRbxLoggingDetails reads it).
+        /// Always returns null, so callers must handle a null result.
         /// </summary>
         public string SerializeLoggingList()
         {
-            return ConvertToXml(new List<RbxLoggingDto>(RbxLoggingList ?? new List<RbxLoggingDto>()));
+            return null;
         }
     }
 }
