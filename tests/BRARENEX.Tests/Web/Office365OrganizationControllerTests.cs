@@ -70,13 +70,13 @@ namespace BRARENEX.Tests.Web
                 Assert.True(server.Wait(10000));
             }
 
-            Assert.Equal(new[] { "GET /office365/organizations?OwnerId=0&SystemName=&CurrentPage=1&PageSize=10 False", "POST /office365/organizations True",
+            Assert.Equal(new[] { "GET /office365/organizations?CurrentPage=1&PageSize=10 False", "POST /office365/organizations True",
                 "GET /office365/organizations/4 False", "DELETE /office365/organizations/4 False", "POST /office365/organizations False" }, requests);
             var organizations = (Office365OrganizationsModel)Assert.IsType<PartialViewResult>(listed).Model;
             Assert.Equal("contoso", Assert.Single(organizations.Organizations).SystemName);
             Assert.Equal(4, added);
             Assert.Equal(SettingsHelper.CollectionMethodSKU, creation.Status);
-            Assert.Single(creation.Warnings);
+            Assert.Empty(creation.Warnings);
             var answer = (ResourceHandler)Assert.IsType<JsonResult>(deleted).Data;
             Assert.True(answer.IsSuccess);
             Assert.Equal(4, answer.ResourceId);

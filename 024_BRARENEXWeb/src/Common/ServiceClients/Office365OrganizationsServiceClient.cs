@@ -36,13 +36,18 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The search's owner, name and page go in the query string (an owner of 0 is the signed-in user).
+        /// The search's owner, name and page go in the query string, those set (an owner of 0 is the signed-in user).
         /// </summary>
         public Office365OrganizationsModel GetAllOrganizations(Office365OrganizationSearchModel orgSearch)
         {
             var serializerSettings = _GetJSONSerializerSettings();
             var orgJson = JsonConvert.SerializeObject(orgSearch, serializerSettings);
-            var response = GetDataAsync("office365/organizations?OwnerId=" + orgSearch?.OwnerId + "&SystemName=" + Uri.EscapeDataString(orgSearch?.SystemName ?? "") + "&CurrentPage=" + orgSearch?.CurrentPage + "&PageSize=" + orgSearch?.PageSize, null).Result;
+            var query = new List<string>();
+            if (orgSearch?.OwnerId > 0) query.Add("OwnerId=" + orgSearch.OwnerId);
+            if (!string.IsNullOrEmpty(orgSearch?.SystemName)) query.Add("SystemName=" + Uri.EscapeDataString(orgSearch.SystemName));
+            if (orgSearch?.CurrentPage > 0) query.Add("CurrentPage=" + orgSearch.CurrentPage);
+            if (orgSearch?.PageSize > 0) query.Add("PageSize=" + orgSearch.PageSize);
+            var response = GetDataAsync("office365/organizations" + (query.Count > 0 ? "?" + string.Join("&", query) : ""), null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -433,7 +438,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         /// <summary>
         /// The tenant of the organization just added, as Office 365 holds it: Status CollectionMethodSKU once it
-        /// has its Office 365 id (its licences then come by its subscriptions), 0 when it has none.
+        /// has its Office 365 id (its licences then come by its subscriptions), 0 when it has none; no warnings.
         /// </summary>
         public O365OrganizationCreationModel CreateOffice365Organization(string requestUrl, Office365OrganizationModel model)
         {
@@ -441,7 +446,6 @@ namespace BRARENEX.Web.Common.ServiceClients
             if (model.OrganizationId <= 0) return creation;
             var organization = GetOrganizationDetail(model.OrganizationId);
             if (!string.IsNullOrEmpty(organization.OrganizationMSOLId)) creation.Status = SettingsHelper.CollectionMethodSKU;
-            if (organization.TotalSubscriptions == 0) creation.Warnings.Add("The tenant has no subscription yet: add one to license its users.");
             return creation;
         }
 
