@@ -102,6 +102,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             void RollbackChanges();
 
+            /// <summary>
+            /// Set when the Exchange server refused a call: the unit of work then keeps none of the links
+            /// it has not committed.
+            /// </summary>
+            bool Failed { get; set; }
+
             UnitOfWorkScope Scope { get; }
         }
 
@@ -122,6 +128,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             public ActiveDirectoryObject MadeList { get; set; }
 
+            public bool Failed { get; set; }
+
             public T Resolve<T>() where T : class
             {
                 if (typeof(T) == typeof(IExchangeServerBaseTransaction))
@@ -136,8 +144,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 Scope.RollbackChanges();
             }
 
+            /// <summary>
+            /// Commits the links made, unless the server refused a call; ends the unit of work.
+            /// </summary>
             public void Dispose()
             {
+                if (!Failed)
+                {
+                    Scope.Commit();
+                }
                 Scope.Dispose();
             }
         }
@@ -191,7 +206,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// The records (directory objects not deleted) and the links of a list to its members; each change
-        /// is committed when made.
+        /// is committed when made, but for a new link, which the unit of work commits when it ends well.
         /// </summary>
         private sealed class ResourceRecords
         {
@@ -250,7 +265,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     links.Add(new ResourceResource { ResourceResourceResPart1Id = parentId, ResourceResourceResPart2Id = childId });
                 }
-                _scope.Commit();
             }
 
             public void Unlink(int parentId, int childId)
@@ -639,10 +653,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return new ExchangeRecipientListPDto { Recipients = recipients };
             }
 
-            private static void Check(StatusPDto answer)
+            private void Check(StatusPDto answer)
             {
                 if (answer == null || !answer.IsSucceed)
                 {
+                    _scope.Failed = true;
                     throw new InvalidOperationException(answer?.StatusMessage ?? Resources.Messages.Failure);
                 }
             }

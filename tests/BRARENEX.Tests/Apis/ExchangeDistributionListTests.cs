@@ -107,6 +107,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.ExpectationFailed, status);
             Assert.Contains("No recipient ann@fabrikam.example", answer.ToString());
             Assert.Empty(Members("sales@fabrikam.example"));
+            Assert.Empty((await _server.Ok(HttpMethod.Get, "exchange/distribution-lists/" + salesId + "/members"))["ExchangeRecipients"]);
 
             (status, _) = await _server.Send(HttpMethod.Get, "exchange/distribution-lists?OrganizationId=" + organizationId + "&SearchFilter=x&SearchFilterAttribute=mail)(cn");
             Assert.Equal(HttpStatusCode.ExpectationFailed, status);
