@@ -1,6 +1,8 @@
 using System;
+using System.Net;
 using System.Net.Http;
 using System.Runtime.ExceptionServices;
+using System.Web.Http;
 using BRARENEX.Common.Exceptions;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
@@ -33,6 +35,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 throw new BadRequestException(status?.Message ?? Resources.Messages.Failure);
             }
             return status;
+        }
+
+        /// <summary>
+        /// Answers 404 with the message (as reason phrase and body) when the condition holds.
+        /// </summary>
+        protected void ThrowNotFoundResponseIf(Func<bool> condition, string message)
+        {
+            if (condition())
+            {
+                throw new HttpResponseException(ApiResponse(HttpStatusCode.NotFound, message, message));
+            }
         }
     }
 }

@@ -43,7 +43,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Creation returns 200 rather than 201, unlike the repository add; clients should not
             // rely on a Created status here.
-            var workflowResponse = skypeWorkflowTransaction.AddSkypeWorkflow(input);
+            var workflowResponse = skypeWorkflowTransaction.AddWorkflow(input);
             return this.ApiResponse(HttpStatusCode.OK, "Added new skype workflow sucessfully.", workflowResponse);
         }
 
@@ -61,15 +61,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // The lite and full searches return the same response shape, and both send 404
                 // when nothing matches instead of an empty list.
-                var workFlowResponse = skypeWorkflowTransaction.GetAllSkypeWorkflowDetailsLite(searchDetails).WorkflowResults;
-                // Any() is evaluated on WorkflowResults, so a null result collection would throw
+                var workFlowResponse = skypeWorkflowTransaction.ListSkypeWorkflows(searchDetails).SkypeWorkflows;
+                // Any() is evaluated on SkypeWorkflows, so a null result collection would throw
                 // here instead of reaching the not-found response.
                 this.ThrowNotFoundResponseIf(() => !workFlowResponse.Any(), "Skype workflows not found.");
                 return this.ApiResponse(HttpStatusCode.OK, "Skype workflow details.", workFlowResponse);
             }
             else
             {
-                var workFlowResponse = skypeWorkflowTransaction.GetAllSkypeWorkflowDetails(searchDetails).WorkflowResults;
+                var workFlowResponse = skypeWorkflowTransaction.ListSkypeWorkflows(searchDetails).SkypeWorkflows;
                 this.ThrowNotFoundResponseIf(() => !workFlowResponse.Any(), "Skype workflows not found.");
                 return this.ApiResponse(HttpStatusCode.OK, "Skype workflow details.", workFlowResponse);
             }
@@ -95,7 +95,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Deletion is not audited, unlike adding a workflow, and returns an empty body
             // whatever the transaction does.
-            skypeWorkflowTransaction.DeleteSkypeWorkflow(workflowId);
+            skypeWorkflowTransaction.DeleteSkypeWorkflow(new SkypeWorkflowDeleteDto { WorkflowId = workflowId });
             return this.ApiResponse(HttpStatusCode.OK, "Skype workflow deleted sucessfully.", "");
         }
 
@@ -106,7 +106,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{workflowId:int:min(1)}/settings", Name = "GetSkypeWorkflowSettings")]
         public HttpResponseMessage GetSkypeWorkflowSettings(int workflowId)
         {
-            var workflowSettings = skypeWorkflowTransaction.GetSkypeWorkflowSettings(workflowId);
+            var workflowSettings = skypeWorkflowTransaction.GetSkypeWorkflowGeneralProperties(workflowId);
             return this.ApiResponse(HttpStatusCode.OK, "Skype workflow settings.", workflowSettings);
         }
 
@@ -119,7 +119,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Activation, federation and anonymity updates share SkypeWorkflowStatusDto, so the
             // route alone decides which flag the value applies to.
-            var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowActivationStatus(workflowId, workfloeStatusDto);
+            workfloeStatusDto.WorkflowId = workflowId;
+            var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowActivationStatus(workfloeStatusDto);
             return this.ApiResponse(HttpStatusCode.OK, "Skype workflow activation status updated successfully.", workflowResponse);
         }
 
@@ -131,7 +132,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateWorkflowFederationStatus(int workflowId, SkypeWorkflowStatusDto workfloeStatusDto)
         {
             // Same DTO as the activation update; only the route segment selects federation.
-            var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowFederationStatus(workflowId, workfloeStatusDto);
+            workfloeStatusDto.WorkflowId = workflowId;
+            var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowFederationStatus(workfloeStatusDto);
             return this.ApiResponse(HttpStatusCode.OK, "Skype workflow federation status updated successfully.", workflowResponse);
         }
 
@@ -143,7 +145,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateWorkflowAnonymityStatus(int workflowId, SkypeWorkflowStatusDto workfloeStatusDto)
         {
             // Same DTO as the activation update; only the route segment selects anonymity.
-            var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowAnonymityStatus(workflowId, workfloeStatusDto);
+            workfloeStatusDto.WorkflowId = workflowId;
+            var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowAnonymityStatus(workfloeStatusDto);
             return this.ApiResponse(HttpStatusCode.OK, "Skype workflow anonymity status updated successfully.", workflowResponse);
         }
 
@@ -156,7 +159,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // These PUT actions carry no ValidateModel filter, so body validation is left to the
             // transaction layer.
-            var workflowResponse = skypeWorkflowTransaction.UpdateSkypeWorkflowSettings(workflowId, skypeWorkflowSettingsDto);
+            skypeWorkflowSettingsDto.WorkflowId = workflowId;
+            var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowGeneralSettings(skypeWorkflowSettingsDto);
             return this.ApiResponse(HttpStatusCode.OK, "Skype workflow settings updated successfully.", workflowResponse);
         }
 
@@ -167,9 +171,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage UpdateWorkflowIvrSettings(int workflowId, SkypeWorkflowIvrSettingsDto skypeWorkflowIvrDto)
         {
-            // The IVR menu is updated separately from the general settings, and a body that fails
-            // to bind reaches the transaction as null.
-            var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowIvrSettings(workflowId, skypeWorkflowIvrDto);
+            // The IVR menu is updated separately from the general settings; a body that fails
+            // to bind fails when the route's id is set on it.
+            skypeWorkflowIvrDto.WorkflowId = workflowId;
+            var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowIvrSettings(skypeWorkflowIvrDto);
             return this.ApiResponse(HttpStatusCode.OK, "Skype workflow IVR settings updated successfully.", workflowResponse);
         }
     }

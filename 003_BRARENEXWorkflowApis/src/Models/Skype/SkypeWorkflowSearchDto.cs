@@ -35,6 +35,11 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         public int OwnerId { get; set; }
 
+        /// <summary>
+        /// Whether the lighter listing is asked for
+        /// </summary>
+        public bool? IsLite { get; set; }
+
         #endregion Properties
     }
 }
