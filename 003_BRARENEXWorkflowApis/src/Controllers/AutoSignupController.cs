@@ -173,6 +173,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 TimeToInstall = secondsTaken,
                 InstalledScripts = installedScriptsArray.Serialize(),
                 UndoInstallScripts = undoInstallScriptsArray.Serialize(),
+                OwnerId = ApiUserId,
+                IsSelf = true,
+                VirDirName = signupDto.VirDirName,
                 IsActive = true
             });
 
@@ -194,12 +197,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             String content;
             var statusCode = HttpStatusCode.OK;
 
-            var genericIdResult = new GenericIdResult
-            {
-                conditionalApiKey = ""
-            };
-
-            var tokenResponse = genericIdResult;
+            var installation = autoSignupTransaction.GetAutoSignupInstallationDetail(autoSignupId);
+            var tokenResponse = installation == null ? null : autoSignupTransaction.InstallAutoSignup(installation, ApiUserId, null, "", true);
 
             content = new { status = new { code = statusCode }, content = tokenResponse }.Serialize();
 
@@ -224,12 +223,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return new HttpResponseMessage(statusCode) { Content = new StringContent(content) };
             }
 
-            var genericIdResult = new GenericIdResult
-            {
-                conditionalApiKey = ""
-            };
-
-            var tokenResponse = genericIdResult;
+            var tokenResponse = autoSignupTransaction.ListAutoSignupInstallations(input ?? new AutoSignupSearchDto(), ApiUserId);
 
             content = new { status = new { code = statusCode }, content = tokenResponse }.Serialize();
 
@@ -263,12 +257,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return new HttpResponseMessage(statusCode) { Content = new StringContent(content) };
             }
 
-            var genericIdResult = new GenericIdResult
-            {
-                conditionalApiKey = ""
-            };
-
-            var tokenResponse = genericIdResult;
+            var tokenResponse = autoSignupTransaction.GetAutoSignupInstallationDetail(autoSignupId);
 
             content = new { status = new { code = statusCode }, content = tokenResponse }.Serialize();
 
@@ -295,7 +284,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return new HttpResponseMessage(statusCode) { Content = new StringContent(content) };
             }
 
-            var userToken = userTransaction.GetUserDetails(autoSignupId);
+            var userToken = autoSignupTransaction.UnInstallAutoSignup(autoSignupId, ApiUserId);
 
             if (autoSignupId <= 0)
             {
@@ -335,7 +324,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             var tokenCollection = new GenericCollection
             {
-                collectionTotal = 0,
+                collectionTotal = autoSignupTransaction.ListAutoSignupInstallations(new AutoSignupSearchDto(), ApiUserId).TotalItems,
                 collectionOffset = searchCriteria.Offset,
                 collectionSize = defaultLimit,
                 collectionItems = new[] { new GenericIdResult() }

@@ -84,6 +84,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 return _transaction.UseTransaction(tx =>
                 {
+                    // An update edits the setup after its uninstall removed the row: then it is written anew.
+                    if (!tx.AutoSignups.Where(a => a.AutoSignupId == setup.AutoSignupId).Any())
+                        return tx.AutoSignups.Insert(setup);
                     tx.AutoSignups.Edit(setup);
                     return setup;
                 });

@@ -10,6 +10,8 @@ using BRARENEX.Web.Models;
 using BRARENEX.Web.Common;
 using BRARENEX.Web.Models.AutoSignup;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.Website;
+using BRARENEX.Web.Models.Databases;
 
 #endregion
 
@@ -62,6 +64,10 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult InstallAutoSignup(InstallSignupModel input)
         {
+            if (ModelState.IsValid)
+            {
+                OfWebsite(input);
+            }
             var status = ModelState.IsValid
                 ? _autoSignupServiceClient.InstallAutoSignup(input)
                 : new StatusModel { IsSuccess = false, ErrorDesc = string.Join(" ", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage)) };
@@ -100,6 +106,25 @@ namespace BRARENEX.Web.Controllers
             // Browse opens the portal on its website; Launch opens it at its API's address when it has one.
             var portal = "http://" + installation.WebsiteName + "/" + (installation.VirDirName ?? string.Empty);
             return base.Redirect(launch == 1 && !string.IsNullOrEmpty(installation.ApiUrl) ? installation.ApiUrl : portal);
+        }
+
+        /// <summary>
+        /// Fills in what the back end's install route reads from the website named: its id, its web server and that
+        /// server's address, and a database of the website; left 0 when there is none (the back end then refuses).
+        /// </summary>
+        private static void OfWebsite(InstallSignupModel input)
+        {
+            var websites = new WebsitesServiceClient().GetAllWebsites(new WebsiteSearchModel { WebsiteName = input.WebsiteName, CurrentPage = 1, PageSize = 10 });
+            var website = websites?.Websites?.FirstOrDefault(w => string.Equals(w.WebsiteName, input.WebsiteName, StringComparison.OrdinalIgnoreCase));
+            if (website == null)
+            {
+                return;
+            }
+            input.WebsiteId = website.WebsiteId;
+            input.ConnectingServerId = website.ServerId;
+            input.SenderPublicIp = website.ServerIp;
+            var databases = new DatabaseServiceClient().ListAllDatabases(new DatabaseSearchModel { CurrentPage = 1, PageSize = 100 });
+            input.DatabaseId = databases?.Databases?.FirstOrDefault(d => d.WebsiteId == website.WebsiteId)?.DatabaseId ?? 0;
         }
 
         /// <summary>

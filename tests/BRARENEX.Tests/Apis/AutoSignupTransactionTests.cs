@@ -23,7 +23,7 @@ namespace BRARENEX.Tests.Apis
         private const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
         private const string Cleanup = @"DELETE FROM ""autosignup""; DELETE FROM ""workflowinstances"";
             DELETE FROM ""website"" WHERE ""websitename"" = 'signup.example.test'; DELETE FROM ""database"" WHERE ""databasename"" = 'signupdb';
-            DELETE FROM ""servers"" WHERE ""name"" = 'test-signup'";
+            DELETE FROM ""servers"" WHERE ""name"" = 'test-signup'; DELETE FROM ""token"" WHERE ""authtoken"" = 'admin-token'";
 
         private readonly AutoSignupTransaction _transaction = new AutoSignupTransaction
         {
@@ -41,8 +41,9 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task The_install_route_records_the_installation_of_the_portal_on_a_known_database()
+        public async Task The_install_route_records_the_installation_of_the_portal_on_a_known_database_its_routes_list_and_uninstall_it()
         {
+            Sql(@"INSERT INTO ""token"" (""userid"", ""authtoken"", ""issuedon"", ""revokedat"", ""expirytime"", ""modifiedon"") VALUES (1, 'admin-token', now(), now(), now() + interval '1 hour', now())");
             var serverId = Scalar<int>(@"INSERT INTO ""servers"" (""name"", ""serverip"") VALUES ('test-signup', '10.20.30.40') RETURNING ""serverid""");
             var databaseId = Scalar<int>(@"INSERT INTO ""database"" (""databasename"", ""provider"") VALUES ('signupdb', 'mssql') RETURNING ""databaseid""");
             var websiteId = Scalar<int>(@"INSERT INTO ""website"" (""websitename"", ""serverid"") VALUES ('signup.example.test', " + serverId + @") RETURNING ""websiteid""");
@@ -57,6 +58,16 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(websiteId, Scalar<int>(@"SELECT ""websiteid"" FROM ""autosignup"" WHERE ""autosignupid"" = " + id));
                 Assert.Equal("Database not known", (string)refused["status"]["message"]);
                 Assert.Equal(1L, Scalar<long>(@"SELECT count(*) FROM ""autosignup"""));
+
+                var listed = await server.Send(HttpMethod.Get, "auto-signup", SupportApi.Admin);
+                var updated = await server.Send(HttpMethod.Put, "auto-signup/" + id + "/update", SupportApi.Admin);
+                var detail = await server.Send(HttpMethod.Get, "auto-signup/" + id, SupportApi.Admin);
+                await server.Send(HttpMethod.Delete, "auto-signup/" + id, SupportApi.Admin);
+
+                Assert.Equal(id, (int)listed["content"]["Installations"].Single()["AutoSignupId"]);
+                Assert.Equal(StatusCodes.OK, (string)updated["content"]["StatusCode"]);
+                Assert.Equal(websiteId, (int)detail["content"]["WebsiteId"]);
+                Assert.Equal(0L, Scalar<long>(@"SELECT count(*) FROM ""autosignup"""));
             }
         }
 

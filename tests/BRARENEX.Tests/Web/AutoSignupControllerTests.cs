@@ -60,14 +60,14 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
-        public void The_list_shows_none_when_the_back_end_lists_none_and_an_uninstall_deletes_the_installation()
+        public void The_list_shows_the_installations_the_back_end_lists_and_an_uninstall_deletes_the_installation()
         {
             var requests = Serve(() => new AutoSignupController().ListInstallations(new AutoSignupSearchModel { WebsiteName = "shop" }), out var list,
-                (200, "{\"status\":{\"code\":200},\"content\":{\"conditionalApiKey\":\"\"}}"));
+                (200, "{\"status\":{\"code\":200},\"content\":{\"Installations\":[{\"AutoSignupId\":7,\"WebsiteName\":\"shop\"}],\"TotalItems\":1}}"));
             requests.AddRange(Serve(() => new AutoSignupController().UninstallAutoSignup(7), out var uninstalled, (200, "{\"status\":{\"code\":200}}")));
 
             Assert.Equal("GET /auto-signup?WebsiteName=shop&DatabaseName=", requests[0]);
-            Assert.Empty(Assert.IsType<AutoSignupInstallationsModel>(list.Model).Installations);
+            Assert.Equal(7, Assert.Single(Assert.IsType<AutoSignupInstallationsModel>(list.Model).Installations).AutoSignupId);
             Assert.Equal("DELETE /auto-signup/7", requests[1]);
             Assert.True(Assert.IsType<StatusResponse>(Assert.IsType<PartialViewResult>(uninstalled).Model).Status.IsSuccess);
         }

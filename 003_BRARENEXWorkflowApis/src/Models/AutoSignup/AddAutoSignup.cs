@@ -22,5 +22,14 @@ namespace BRARENEX.Workflow.Apis.Models.AutoSignup
         public string UndoInstallScripts { get; set; }
 
         public bool IsActive { get; set; }
+
+        public int? OwnerId { get; set; }
+
+        /// <summary>
+        /// An installation a user makes on a website of theirs is their own (self) setup.
+        /// </summary>
+        public bool? IsSelf { get; set; }
+
+        public string VirDirName { get; set; }
     }
 }

@@ -29,14 +29,14 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public AutoSignupModel GetAutoSignupInstallationDetail(int autoSignupId)
         {
-            var model = GetResponse<AutoSignupModel>(string.Format("{0}/{1}", GetControllerAction<AutoSignupController>(a => a.Installations()), autoSignupId), ConstantSqlDbNames.InventoryDb);
-            return model.GenericResult;
+            var model = GetResponse<Newtonsoft.Json.Linq.JObject>(string.Format("{0}/{1}", GetControllerAction<AutoSignupController>(a => a.Installations()), autoSignupId), ConstantSqlDbNames.InventoryDb);
+            return Content<AutoSignupModel>(model);
         }
 
         public AutoSignupInstallationsModel ListAutoSignupInstallations(AutoSignupSearchModel input)
         {
-            var model = GetResponse<AutoSignupInstallationsModel>(string.Format("{0}?WebsiteName={1}&DatabaseName={2}", GetControllerAction<AutoSignupController>(a => a.Installations()), System.Uri.EscapeDataString(input.WebsiteName ?? string.Empty), System.Uri.EscapeDataString(input.DatabaseName ?? string.Empty)), ConstantSqlDbNames.InventoryDb);
-            return model.GenericResult;
+            var model = GetResponse<Newtonsoft.Json.Linq.JObject>(string.Format("{0}?WebsiteName={1}&DatabaseName={2}", GetControllerAction<AutoSignupController>(a => a.Installations()), System.Uri.EscapeDataString(input.WebsiteName ?? string.Empty), System.Uri.EscapeDataString(input.DatabaseName ?? string.Empty)), ConstantSqlDbNames.InventoryDb);
+            return Content<AutoSignupInstallationsModel>(model);
         }
 
         public StatusModel UnInstallAutoSignup(int autoSignupId)
@@ -53,6 +53,15 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var model = PutResponse<StatusModel>(GetControllerAction<AutoSignupController>(a => a.Existence()), null);
             return Outcome(model);
+        }
+
+        /// <summary>
+        /// What the back end's answer carries (its "content"); none when it carries none.
+        /// </summary>
+        private static T Content<T>(ServiceResponse<Newtonsoft.Json.Linq.JObject> response) where T : class
+        {
+            var content = response.GenericResult?["content"];
+            return content == null || content.Type == Newtonsoft.Json.Linq.JTokenType.Null ? null : content.ToObject<T>();
         }
 
         /// <summary>

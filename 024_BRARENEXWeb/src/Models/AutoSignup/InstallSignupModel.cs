@@ -19,5 +19,15 @@ namespace BRARENEX.Web.Models.AutoSignup
 
         [LocalizedRequired("auto-signup", "JS1")]
         public string WebsiteName { get; set; }
+
+        /// <summary>
+        /// The website's database, its web server (the one connecting to the portal) and that server's address
+        /// (the sender's), as the back end's install route reads them; picked from the website, not typed.
+        /// </summary>
+        public int DatabaseId { get; set; }
+
+        public int ConnectingServerId { get; set; }
+
+        public string SenderPublicIp { get; set; }
     }
 }
