@@ -140,7 +140,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }
             }
 
-            websitesTransaction.GetWebsiteDetails(signupDto.WebsiteId);
+            var website = websitesTransaction.GetWebsiteDetails(signupDto.WebsiteId);
 
             foreach (var script in listOfUpDbScripts)
             {
@@ -176,6 +176,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 OwnerId = ApiUserId,
                 IsSelf = true,
                 VirDirName = signupDto.VirDirName,
+                WebsiteName = website?.WebsiteName,
                 IsActive = true
             });
 

@@ -31,5 +31,7 @@ namespace BRARENEX.Workflow.Apis.Models.AutoSignup
         public bool? IsSelf { get; set; }
 
         public string VirDirName { get; set; }
+
+        public string WebsiteName { get; set; }
     }
 }

@@ -8,6 +8,10 @@ namespace BRARENEX.Web.Models.AutoSignup
         /// One page of installations; TotalRecords gives the count across all pages.
         /// </summary>
         public IList<AutoSignupModel> Installations { get; set; }
+        /// <summary>
+        /// The back end's count of all the installations found (its TotalItems).
+        /// </summary>
+        [Newtonsoft.Json.JsonProperty("TotalItems")]
         public int TotalRecords { get; set; }
     }
 }
