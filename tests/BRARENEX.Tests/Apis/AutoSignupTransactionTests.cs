@@ -64,7 +64,7 @@ namespace BRARENEX.Tests.Apis
                 var detail = await server.Send(HttpMethod.Get, "auto-signup/" + id, SupportApi.Admin);
                 await server.Send(HttpMethod.Delete, "auto-signup/" + id, SupportApi.Admin);
 
-                Assert.Equal(id, (int)listed["content"]["Installations"].Single()["AutoSignupId"]);
+                Assert.Equal("signup.example.test", (string)listed["content"]["Installations"].Single(i => (int)i["AutoSignupId"] == id)["WebsiteName"]);
                 Assert.Equal(StatusCodes.OK, (string)updated["content"]["StatusCode"]);
                 Assert.Equal(websiteId, (int)detail["content"]["WebsiteId"]);
                 Assert.Equal(0L, Scalar<long>(@"SELECT count(*) FROM ""autosignup"""));
