@@ -22,5 +22,16 @@ namespace BRARENEX.Workflow.Apis.Models.AutoSignup
         public string UndoInstallScripts { get; set; }
 
         public bool IsActive { get; set; }
+
+        public int? OwnerId { get; set; }
+
+        /// <summary>
+        /// An installation a user makes on a website of theirs is their own (self) setup.
+        /// </summary>
+        public bool? IsSelf { get; set; }
+
+        public string VirDirName { get; set; }
+
+        public string WebsiteName { get; set; }
     }
 }
