@@ -134,7 +134,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetExchangeListAdministrators(distributionlistsId));
             }
             catch (Exception ex)
@@ -166,7 +165,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 adminsDto.ExchangeDistributionListId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.AddExchangeListAdministrators(adminsDto));
             }
@@ -199,7 +197,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 adminsDto.ExchangeDistributionListId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.RemoveExchangeListAdministrators(adminsDto));
             }
@@ -229,7 +226,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetExchangeDistributionListDetails(distributionlistId));
             }
             catch (Exception ex)
@@ -284,7 +280,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetExchangeListMembers(distributionlistsId));
             }
             catch (Exception ex)
@@ -311,7 +306,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 membersDto.ExchangeDistributionListId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.AddExchangeDLMembers(membersDto));
             }
@@ -342,7 +336,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 listDet.ListId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.RemoveExchangeListMembers(listDet));
             }
@@ -368,7 +361,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetListAcceptedSenders(distributionlistsId));
             }
             catch (Exception ex)
@@ -395,7 +387,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 listDet.ListId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.AddListAcceptedSenders(listDet));
             }
@@ -424,7 +415,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 listDet.ListId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.RemoveListAcceptedSenders(listDet));
             }
@@ -450,7 +440,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetListRejectedSenders(distributionlistsId));
             }
             catch (Exception ex)
@@ -477,7 +466,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 listDet.ListId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.AddListRejectedSenders(listDet));
             }
@@ -506,7 +494,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 listDet.ListId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.RemoveListRejectedSenders(listDet));
             }
@@ -531,7 +518,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetListsSendOnBehalfUsers(distributionlistsId));
             }
             catch (Exception ex)
@@ -561,7 +547,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 listDet.ListId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.AddListSendOnBehalfUsers(listDet));
             }
@@ -590,7 +575,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 listDet.ListId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.RemoveListSendOnBehalfUsers(listDet));
             }
@@ -617,7 +601,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetListEmailAddresses(distributionlistsId));
             }
             catch (Exception ex)
@@ -647,7 +630,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 listDet.RecipientId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.AddListEmailAddress(listDet));
             }
@@ -678,7 +660,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 listDet.RecipientId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.DeleteListEmailAddress(listDet));
             }
@@ -734,7 +715,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetListSettings(distributionlistsId));
             }
             catch (Exception ex)
@@ -792,7 +772,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.GetExchangeListsByAdministrator(administratorDto));
             }
             catch (Exception ex)
@@ -823,7 +802,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             HttpResponseMessage response;
             try
             {
-                int apiUserId = RequestContext.Principal.Identity.GetUserId<int>();
                 memberDto.DistributionListId = distributionlistsId;
                 response = Request.CreateResponse(HttpStatusCode.OK, exchangeDistributionListTransaction.IsUserDistributionListMember(memberDto));
             }
