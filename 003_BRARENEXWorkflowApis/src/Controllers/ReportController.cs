@@ -59,13 +59,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("disk-usage-report/{flag}")]
         public HttpResponseMessage DiskUsageReport(string flag, [FromUri] UsageSearchDto searchDto)
         {
-            return null;
+            // the usage of the user the search names, else of the caller
+            searchDto = searchDto ?? new UsageSearchDto();
+            searchDto.Flag = flag;
+            searchDto.ApiUserId = searchDto.ApiUserId > 0 ? searchDto.ApiUserId : ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _diskUsageTransaction.DiskUsageReport(searchDto));
         }
 
         [HttpGet, Route("disk-usage-users-report")]
         public HttpResponseMessage DiskUsageUsersList([FromUri] UsersUsageSearchDto searchDto)
         {
-            return null;
+            searchDto = searchDto ?? new UsersUsageSearchDto();
+            searchDto.ApiUserId = searchDto.ApiUserId > 0 ? searchDto.ApiUserId : ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _diskUsageTransaction.DiskUsageUsersList(searchDto));
         }
 
 
@@ -75,7 +81,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("bandwidth-usage-report/{flag}"), HttpGet]
         public HttpResponseMessage BandwidthUsageReport(string flag, [FromUri] UsageSearchDto searchDto)
         {
-            return null;
+            searchDto = searchDto ?? new UsageSearchDto();
+            searchDto.Flag = flag;
+            searchDto.UserID = searchDto.UserID > 0 ? searchDto.UserID : ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _bandWidthUsageTransaction.BandwidthUsageReport(searchDto));
         }
 
         private string GetUserEmailType(string serviceTypeEmail)
@@ -91,7 +100,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("bandwidth-usage-users-report")]
         public HttpResponseMessage BandwidthUsageUsersList([FromUri] UsersUsageSearchDto searchDto)
         {
-            return null;
+            // the users of the caller (or of the user the search names) with their traffic
+            searchDto = searchDto ?? new UsersUsageSearchDto();
+            searchDto.UserID = searchDto.UserID > 0 ? searchDto.UserID : ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _bandWidthUsageTransaction.BandwidthUsageUsersList(searchDto));
         }
 
         [HttpGet, Route("quota")]

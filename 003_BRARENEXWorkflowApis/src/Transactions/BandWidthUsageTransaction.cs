@@ -1,5 +1,4 @@
 using BRARENEX.DAL;
-using BRARENEX.DAL.UnitOfWork;
 using BRARENEX.Workflow.Apis.Models.BandWidthUsage;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System;

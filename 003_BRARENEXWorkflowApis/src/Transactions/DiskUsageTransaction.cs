@@ -2,7 +2,6 @@ using AutoMapper;
 using BRARENEX.DAL;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.DataContext;
-using BRARENEX.Provisioning.Endpoints.MediaProviderService;
 using BRARENEX.Workflow.Apis.DefaultConfigurations;
 using BRARENEX.Workflow.Apis.Models.BandWidthUsage;
 using BRARENEX.Workflow.Apis.Models.DiskUsage;
@@ -20,6 +19,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// </summary>
     public class DiskUsageTransaction : TransactionBase, IDiskUsageTransaction
     {
+        /// <summary>
+        /// Maps the per-user usage rows onto UsersUsageDto by member name; the counts it has no
+        /// source for are set after the map.
+        /// </summary>
+        public new IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.ValidateInlineMaps = false).CreateMapper();
+
         private void GetReport()
         {
 

@@ -1,3 +1,4 @@
+using System;
 using System.Configuration;
 
 namespace BRARENEX.DAL.Core
@@ -16,6 +17,19 @@ namespace BRARENEX.DAL.Core
             {
                 int pageSize;
                 return int.TryParse(ConfigurationManager.AppSettings["PageSize"], out pageSize) && pageSize > 0 ? pageSize : 10;
+            }
+        }
+
+        /// <summary>
+        /// The job flavour whose uploads and transcodes count as video in the usage reports:
+        /// appSettings "ImportFlavourId", else the empty Guid.
+        /// </summary>
+        public static string ImportFlavourId
+        {
+            get
+            {
+                Guid flavourId;
+                return Guid.TryParse(ConfigurationManager.AppSettings["ImportFlavourId"], out flavourId) ? flavourId.ToString() : Guid.Empty.ToString();
             }
         }
 

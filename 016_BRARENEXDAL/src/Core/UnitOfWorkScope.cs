@@ -190,7 +190,7 @@ namespace BRARENEX.DAL.Core
         /// <summary>
         /// Runs SQL text in this unit of work and maps the rows to T by column name.
         /// </summary>
-        public IEnumerable<T> Query<T>(string sql, params DbParameter[] parameters)
+        public List<T> Query<T>(string sql, params DbParameter[] parameters)
         {
             var call = Db.ProcedureCall(sql, false);
             if (call != null)
@@ -224,7 +224,7 @@ namespace BRARENEX.DAL.Core
         /// The rows of a procedure's function as T; its output parameters take the values of the first row's
         /// columns of their names.
         /// </summary>
-        private IEnumerable<T> QueryProcedure<T>(string call, DbParameter[] parameters)
+        private List<T> QueryProcedure<T>(string call, DbParameter[] parameters)
         {
             var rows = new List<T>();
             using (var reader = Connection.ExecuteReader(call, ToDynamic(parameters), Transaction))

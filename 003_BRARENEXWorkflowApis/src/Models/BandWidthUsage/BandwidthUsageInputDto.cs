@@ -20,5 +20,18 @@ namespace BRARENEX.Workflow.Apis.Models.BandWidthUsage
         /// </summary>
         public int RecordId { get; set; }        
         public int ServerRoleId { get; set; }
+
+        /// <summary>
+        /// One request's traffic: who made it (UserType, UserId, AddedBy), the route and its answer,
+        /// the bytes up and down, and the outside provider's reference it concerned.
+        /// </summary>
+        public string UserType { get; set; }
+        public string RequestMapping { get; set; }
+        public string ResponseCode { get; set; }
+        public double Upload { get; set; }
+        public double Download { get; set; }
+        public int AddedBy { get; set; }
+        public string ExternalProviderRefID { get; set; }
+        public string ExternalProviderRefIDType { get; set; }
     }
 }

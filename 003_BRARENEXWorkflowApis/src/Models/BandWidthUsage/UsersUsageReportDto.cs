@@ -12,5 +12,11 @@ namespace BRARENEX.Workflow.Apis.Models.BandWidthUsage
         /// UsersList.
         /// </summary>
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// The users' bandwidth (usersUsages) or disk usage (DiskUsageUserList), one row per user.
+        /// </summary>
+        public List<UsersUsageDto> usersUsages { get; set; }
+        public List<UsersUsageDto> DiskUsageUserList { get; set; }
     }
 }

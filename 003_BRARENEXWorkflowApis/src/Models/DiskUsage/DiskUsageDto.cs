@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using BRARENEX.Workflow.Apis.Models.Shared;
@@ -14,6 +15,23 @@ namespace BRARENEX.Workflow.Apis.Models.DiskUsage
         public string ModuleName { get; set; }
         public int RecordId { get; set; }
         public int ServerRoleId { get; set; }
+
+        /// <summary>
+        /// The user whose usage is recorded (UserId).
+        /// </summary>
+        public int ApiUserId { get => UserId; set => UserId = value; }
+
+        /// <summary>
+        /// The disk space used (UsageQuantity).
+        /// </summary>
+        public double DiskSpaceUsed { get => UsageQuantity; set => UsageQuantity = value; }
+
+        public DateTime UsageDate { get; set; }
+
+        /// <summary>
+        /// The usage row the input updated.
+        /// </summary>
+        public int DiskUsageReportId { get; set; }
     }
 
     public class DiskUsageDto : StatusDto
@@ -34,5 +52,17 @@ namespace BRARENEX.Workflow.Apis.Models.DiskUsage
         /// May be null or empty when no usage was found.
         /// </summary>
         public IList<DiskUsageDto> DiskReport { get; set; }
+
+        public double TotalDiskSize { get; set; }
+
+        /// <summary>
+        /// The user's uploads and transcodes, all and split into video (the import flavour) and image.
+        /// </summary>
+        public int TotalUploads { get; set; }
+        public int ImageUploads { get; set; }
+        public int VideoUploads { get; set; }
+        public int TotalTranscodes { get; set; }
+        public int ImageTranscodes { get; set; }
+        public int VideoTranscodes { get; set; }
     }
 }
