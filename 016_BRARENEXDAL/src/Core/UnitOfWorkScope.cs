@@ -188,7 +188,7 @@ namespace BRARENEX.DAL.Core
         #region SQL
 
         /// <summary>
-        /// Runs SQL text in this unit of work and maps the rows to T by column name.
+        /// Runs SQL text in this unit of work and maps the rows to T by column name, as a list.
         /// </summary>
         public List<T> Query<T>(string sql, params DbParameter[] parameters)
         {
