@@ -10,24 +10,17 @@ using BRARENEX.DAL.Entities;
 using System.Data.Entity;
 using BRARENEX.Common.Constants;
 using System.Net.Http;
-using BRARENEX.Common.Helpers.HtmlParser;
-using BRARENEX.Web.Models.Shared;
 using BRARENEX.DAL.Core.Base;
-using BRARENEX.Workflow.Apis.Models.Triggers;
-using BRARENEX.Common.Dtos.Exchange;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Provisioning.Dtos;
-using BRARENEX.Common.ServiceConnection;
 using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Helpers;
-using BRARENEX.Common.Types;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
-using BRARENEX.Common.HelperObjects;
 namespace BRARENEX.Workflow.Apis.Transactions
 {
-    public class ExchangeResourceMailboxTransaction : ExchangeBaseTransaction, IExchangeResourceMailboxTransaction
+    public partial class ExchangeResourceMailboxTransaction : ExchangeBaseTransaction, IExchangeResourceMailboxTransaction
     {
         public IEndpointsTransaction Endpoints { get; set; }
 
@@ -270,7 +263,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         // Pages start at 1. Example: Page 3 with PageSize 20 skips 40 rows and
                         // takes 20. Paging applies only when both values are set.
-                        exchangeResourceMailboxes = exchangeResourceMailboxes.Skip((searchDetails.Page.Value - 1) * searchDetails.PageSize.Value).Take(searchDetails.PageSize.Value).ToList();
+                        exchangeResourceMailboxes = exchangeResourceMailboxes.Skip((searchDetails.Page.Value - 1) * searchDetails.PageSize).Take(searchDetails.PageSize).ToList();
                     }
                 }
 
@@ -335,8 +328,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return new ExchangeResourceMailboxesDto()
                 {
-                    MailBoxes = resultMailboxes, 
-                    Total = totalCount
+                    Mailboxes = resultMailboxes, 
+                    TotalRecords = totalCount
                 };
             }
 
@@ -375,7 +368,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var exgMailbox = new ExgMailboxDto();
                 exgMailbox.ExgMailboxId = exchangeMailbox.MapExchangeMailboxID ?? 0;
-                exgMailbox.MailboxType = exchangeMailbox.ExchangeMailbox.MailboxType;
+                exgMailbox.MailboxType = exchangeMailbox.ExchangeMailbox.MailboxType.ToString();
                 exgMailbox.ResourceId = exchangeMailbox.ResourceId;
                 exgMailbox.UserName = exchangeMailbox.UsrPrincipalName;
                 // Exchange Mailbox Details
@@ -605,7 +598,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // changes nothing.
                     return new StatusDto()
                     {
-                        Status = false,
+                        IsSuccess = false,
                         Message = $"{quotaExceedCount} Extra {mbxDet.type} Delegates added/selected. Please remove extra {mbxDet.type} Delegates!"
                     };
                 }
@@ -637,7 +630,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return new StatusDto()
                 {
-                    Status = true,
+                    IsSuccess = true,
                     Message = "Delegates succesfully added"
                 };
 
@@ -679,7 +672,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 foreach (var relationship in sourceResource)
                 {
                     var targetResourceRel = uow.GetDbSet<TargetResourceRelationship>().SingleOrDefault(
-                                        f => f.CResourceResourceId == relationship.ResourceResourceId);
+                                        f => f.CResourceResourceId == relationship.CResourceResourceId);
 
 
 
@@ -784,7 +777,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return new StatusDto()
                 {
-                    Status = true,
+                    IsSuccess = true,
                     Message = "Delegates succesfully removed"
                 };
 
@@ -815,7 +808,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     return new StatusDto()
                     {
-                        Status = false,
+                        IsSuccess = false,
                         Message = $"{quotaExceedCount} Extra Users Added in BookInPolicyUsers. Please remove extra users!"
                     };
                 }
@@ -844,7 +837,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return new StatusDto()
                 {
-                    Status = true,
+                    IsSuccess = true,
                     Message = "BookInPolicyUsers succesfully added"
                 };
 
@@ -918,7 +911,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 uow.SaveChanges();
                 return new StatusDto()
                 {
-                    Status = true,
+                    IsSuccess = true,
                     Message = "BookInPolicyUsers succesfully removed"
                 };
 
@@ -946,7 +939,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     return new StatusDto()
                     {
-                        Status = false,
+                        IsSuccess = false,
                         Message = $"{quotaExceedCount} Extra Users Added in RequestInPolicyUsers. Please remove extra users!"
                     };
                 }
@@ -972,7 +965,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return new StatusDto()
                 {
-                    Status = true,
+                    IsSuccess = true,
                     Message = "RequestInPolicyUsers succesfully added"
                 };
 
@@ -1043,7 +1036,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return new StatusDto()
                 {
-                    Status = true,
+                    IsSuccess = true,
                     Message = "RequestInPolicyUsers succesfully removed"
                 };
 
@@ -1081,7 +1074,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     return new StatusDto()
                     {
-                        Status = false,
+                        IsSuccess = false,
                         Message =
                             $"{quotaExceedCount} Extra Users Added in RequestOutPolicyUsers. Please remove extra users!"
                     };
@@ -1111,7 +1104,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return new StatusDto()
                 {
-                    Status = true,
+                    IsSuccess = true,
                     Message = "RequestOutPolicyUsers succesfully added"
                 };
 
@@ -1181,7 +1174,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 uow.SaveChanges();
                 return new StatusDto()
                 {
-                    Status = true,
+                    IsSuccess = true,
                     Message = "RequestOutPolicyUsers succesfully removed"
                 };
 
@@ -1193,7 +1186,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var uow = UowProvider.CreateUnitOfWorkScope())
             {
                 var sourceResource = uow.GetDbSet<CExchangeDBMailbox>().SingleOrDefault(
-                 f => f.MapExchangeMailboxID == mbxProperties.MailboxProperties.ExgMailboxId && f.MarkForDelete == 0);
+                 f => f.MapExchangeMailboxID == mbxProperties.MailboxProperties.MailboxId && f.MarkForDelete == 0);
 
                 if (sourceResource == null)
                     throw new Exception("This ExchangeMailbox is not exist");
@@ -1201,10 +1194,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // These rows are tracked by the unit of work, so setting MarkForDelete on them is
                 // written out by SaveChanges.
                 var userMailboxSettings = uow.GetDbSet<CExchangeMailboxUserMailboxSetting>()
-                    .Where(f => f.CExchangeMailbox.ExchangeMailboxId == mbxProperties.MailboxProperties.ExgMailboxId && f.MarkForDelete == 0).ToList();
+                    .Where(f => f.CExchangeMailbox.ExchangeMailboxId == mbxProperties.MailboxProperties.MailboxId && f.MarkForDelete == 0).ToList();
 
 
-                var exchangemaibox = uow.GetDbSet<CExchangeMailbox>().FirstOrDefault(c => c.ExchangeMailboxId == mbxProperties.MailboxProperties.ExgMailboxId);
+                var exchangemaibox = uow.GetDbSet<CExchangeMailbox>().FirstOrDefault(c => c.ExchangeMailboxId == mbxProperties.MailboxProperties.MailboxId);
                 // The display name is written to the mailbox row, not to a setting row. The getter
                 // reads ResourcDisplayName from the settings instead.
                 exchangemaibox.DisplayName = mbxProperties.MailboxProperties.ResourceDisplayName;
@@ -1429,7 +1422,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var exGDefaultStatusForInformation = userMailboxSettings.SingleOrDefault(x => x.UserMailboxSetting == "Exg_DefaultStatusForInformation");
                 if (exGDefaultStatusForInformation != null)
                     exGDefaultStatusForInformation.MarkForDelete = 1;
-                Int32? dsfoValue = mbxProperties.MailboxProperties.DefaultStatusForInformation;
+                Int32? dsfoValue = (int?)mbxProperties.MailboxProperties.DefaultStatusForInformation;
                 if (dsfoValue != null)
                 {
                     userMailboxSettings.Add(new CExchangeMailboxUserMailboxSetting
@@ -1442,7 +1435,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var exGDefaultStatusForWarning = userMailboxSettings.SingleOrDefault(x => x.UserMailboxSetting == "Exg_DefaultStatusForWarning");
                 if (exGDefaultStatusForWarning != null)
                     exGDefaultStatusForWarning.MarkForDelete = 1;
-                Int32? dsfwValue = mbxProperties.MailboxProperties.DefaultStatusForWarning;
+                Int32? dsfwValue = (int?)mbxProperties.MailboxProperties.DefaultStatusForWarning;
                 if (mbxProperties.MailboxProperties.DefaultStatusForWarning != null)
                 {
                     userMailboxSettings.Add(new CExchangeMailboxUserMailboxSetting
@@ -1455,7 +1448,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var exGDefaultStatusForReject = userMailboxSettings.SingleOrDefault(x => x.UserMailboxSetting == "Exg_DefaultStatusForReject");
                 if (exGDefaultStatusForReject != null)
                     exGDefaultStatusForReject.MarkForDelete = 1;
-                Int32? dsfrValue = mbxProperties.MailboxProperties.DefaultStatusForReject;
+                Int32? dsfrValue = (int?)mbxProperties.MailboxProperties.DefaultStatusForReject;
                 if (dsfrValue != null)
                 {
                     userMailboxSettings.Add(new CExchangeMailboxUserMailboxSetting
@@ -1518,14 +1511,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     userMailboxSettings.Add(new CExchangeMailboxUserMailboxSetting
                     {
                         UserMailboxSetting = "Exg_AllowRecurringMeetingsDuration",
-                        UserMailboxSettingValue = Convert.ToInt32(mbxProperties.MailboxProperties.AllowRecurringMeetingDuration == true ? 1 : 0),
+                        UserMailboxSettingValue = Convert.ToInt32(mbxProperties.MailboxProperties.AllowRecurringMeetingDuration == "True" ? 1 : 0),
                     });
                 }
 
                 uow.SaveChanges();
                 return new StatusDto()
                 {
-                    Status = true,
+                    IsSuccess = true,
                     Message = "BookInPolicy succesfully updated"
                 };
 

@@ -11,7 +11,7 @@ namespace BRARENEX.DAL.Entities
     /// Links one resource to a composite resource through CompositeResourceId, with the Quantity
     /// included.
     /// </summary>
-    public class CResourceResource : BusinessBaseObject
+    public partial class CResourceResource : BusinessBaseObject
     {
         public int CompositeResourceId { get; set; }
 

@@ -26,5 +26,7 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public string StorageLimitStatus { get; set; }
 
         public string LastLoggedOnUserAccount { get; set; }
+    
+        public string LastMailboxLogonTime { get; set; }
     }
 }

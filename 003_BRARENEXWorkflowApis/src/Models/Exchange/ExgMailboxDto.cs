@@ -10,7 +10,7 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
     /// Settings for one hosted mailbox, passed in and out of the service. Status fields come from
     /// StatusDto.
     /// </summary>
-    public class ExgMailboxDto : StatusDto
+    public partial class ExgMailboxDto : StatusDto
     {
         public int MailboxId { get; set; }
         public int OwnerId { get; set; }

@@ -9,7 +9,7 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
     /// Quota, message-size, protocol-access and retention settings for one mailbox, sent and
     /// received by the API.
     /// </summary>
-    public class UserMailboxAdvancedPropertiesDto : StatusDto
+    public partial class UserMailboxAdvancedPropertiesDto : StatusDto
     {
         
         public int MailboxId { get; set; }

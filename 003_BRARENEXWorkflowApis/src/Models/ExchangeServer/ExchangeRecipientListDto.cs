@@ -4,7 +4,7 @@ using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
 {
-    public class ExchangeRecipientListDto : StatusDto
+    public partial class ExchangeRecipientListDto : StatusDto
     {        
         public IList<ExchangeRecipientDto> ExchangeRecipients { get; set; }
         public int MailboxId { get; set; }

@@ -15,5 +15,10 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// </summary>
         public IList<PolicyUserDto> ExchangeRecipients { get; set; }
         public int RecordCount { get; set; }
+    
+        /// <summary>
+        /// The policy users' user names, as the panel records them.
+        /// </summary>
+        public List<string> Users { get; set; }
     }
 }

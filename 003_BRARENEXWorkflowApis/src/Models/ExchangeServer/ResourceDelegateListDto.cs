@@ -12,5 +12,10 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// </summary>
         public int RecordCount { get; set; }
 
+    
+        /// <summary>
+        /// The delegates with the permission each holds, as the panel records them.
+        /// </summary>
+        public List<RecipientAccessSettings> Users { get; set; }
     }
 }

@@ -242,5 +242,29 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// Specifies whether the Exchange properties, excluding the MailboxId property, were updated.
         /// </summary>
         public bool bIsTentativePendingApprovalUpdated;
+    
+        /// <summary>
+        /// The resource mailbox's booking settings as stored (see ExchangeResourceMailboxDto).
+        /// </summary>
+        public BRARENEX.Web.Models.Exchange.ExchangeResourceMailboxDto MailboxProperties { get; set; }
+
+        /// <summary>
+        /// The resource's notification and confirmation switches.
+        /// </summary>
+        public bool ResourceChangeOwner { get; set; }
+        public bool ResourceAuthenticationRequiresl { get; set; }
+        public bool ResourceSendingConfirmation { get; set; }
+        public bool RemoveItems { get; set; }
+        public bool RemoveItemsPreserveFolderCalendar { get; set; }
+        public bool RemoveItemsModifiedBeforeDays { get; set; }
+        public bool ResourceSubscribingUpdatingDetails { get; set; }
+        public bool ResourceSubscribingDeletingDetails { get; set; }
+        public bool ResourceResourceRequestApprovalNotification { get; set; }
+        public bool ResourceUpdatingResourceDetails { get; set; }
+        public bool ResourceDeleteResourceDetails { get; set; }
+        public bool ResourceIdentityConfirmationWhenCreate { get; set; }
+        public bool ResourceIdentityConfirmationWhenReset { get; set; }
+        public bool ResourceIdentityConfirmationWhenChange { get; set; }
+        public bool ResourceIdentityConfirmationWhenChangeSubscribing { get; set; }
     }
 }

@@ -73,5 +73,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
                            new { shortCode }).FirstOrDefault() ?? shortCode.ToString();
             }
         }
+    
+        /// <summary>
+        /// Refuses a resource id that names no live resource, before an Exchange resource's rows
+        /// are read.
+        /// </summary>
+        public static void ExchangeResourceIdEntryCheck(BRARENEX.DAL.Core.Interfaces.IUnitOfWork uow, int resourceId)
+        {
+            var resource = BRARENEX.DAL.Core.Interfaces.RepositoryQueryExtensions.GetDbSet<BRARENEX.DAL.Entities.QrResource>(uow)
+                .FirstOrDefault(r => r.ResourceId == resourceId && r.MarkForDelete == 0);
+            if (resource == null)
+            {
+                throw new InvalidOperationException("Resource " + resourceId + " does not exist");
+            }
+        }
     }
 }

@@ -1,3 +1,4 @@
+using BRARENEX.Common.Constants;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System.ComponentModel.DataAnnotations;
@@ -74,5 +75,78 @@ namespace BRARENEX.Web.Models.Exchange
         public string OrganizationMSOLId { get; set; }
         public string SubOU { get; set; }
         public string PrimarySMTPAddress { get; set; }
+
+        #region Resource mailbox record
+
+        /// <summary>
+        /// The mailbox's resource, subscription and plan as the panel records them, and who
+        /// creates it (ParentResourceId: the resource it is made under).
+        /// </summary>
+        public int ResourceId { get; set; }
+        public int SubscriptionId { get; set; }
+        public int? TpSubscriptionId { get; set; }
+        public int? ParentResourceId { get; set; }
+        public int? PlanId { get; set; }
+        public int? CreatedByResourceId { get; set; }
+        public string CreatedByDisplayName { get; set; }
+        public string UserName { get; set; }
+        public string EmailAddress { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string UserState { get; set; }
+        public string ResourceDisplayName { get; set; }
+        public bool IsPasswordResetRequired { get; set; }
+        public int? ResourceServiceStatus { get; set; }
+        public int? ConnectionStatus { get; set; }
+        public int? ExchangeMailboxPolicyId { get; set; }
+
+        /// <summary>
+        /// Whether the mailbox has delegates, book-in, request-in (also held for moderation) and
+        /// request-out policy users.
+        /// </summary>
+        public bool Delegates { get; set; }
+        public bool BookInPolicy { get; set; }
+        public bool RequestInPolicy { get; set; }
+        public bool RequestOutPolicy { get; set; }
+        public bool HeldForModerationInPolicy { get; set; }
+
+        #endregion
+
+        #region Booking policy
+
+        /// <summary>
+        /// The booking settings as stored: a switch as "True"/"False", a number as its text; null
+        /// when not set.
+        /// </summary>
+        public string AllowConflicts { get; set; }
+        public string BookingWindowInDays { get; set; }
+        public string MaximumDurationInMinutes { get; set; }
+        public string AllowRecurringMeetings { get; set; }
+        public string EnforceSchedulingHorizon { get; set; }
+        public string ScheduleOnlyDuringWorkHours { get; set; }
+        public string MaximumConflictInstances { get; set; }
+        public string ProcessExternalMeetingMessage { get; set; }
+        public string AllowRecurringMeetingsConvertToInstance { get; set; }
+        public string EnableResponseDetails { get; set; }
+        public string RemoveEmailBodyFromOrgMessage { get; set; }
+        public string AutoAcceptMeetings { get; set; }
+        public string AllowQualifiedResourcesForConflicts { get; set; }
+        public string ScheduleExternalMeetingMessages { get; set; }
+        public string EnableAddressLog { get; set; }
+        public string AllowRecurringMeetingDuration { get; set; }
+        public SchedulingOptions? ScheduleExternal { get; set; }
+
+        /// <summary>
+        /// ScheduleExternal as the number an update sends.
+        /// </summary>
+        public int? ScheduleExternals { get; set; }
+        public SchedulingStatusOptions? DefaultStatusForInformation { get; set; }
+        public SchedulingStatusOptions? DefaultStatusForWarning { get; set; }
+        public SchedulingStatusOptions? DefaultStatusForReject { get; set; }
+        public string DefaultMessageForInformation { get; set; }
+        public string DefaultMessageForWarning { get; set; }
+        public string DefaultMessageForReject { get; set; }
+
+        #endregion
     }
 }

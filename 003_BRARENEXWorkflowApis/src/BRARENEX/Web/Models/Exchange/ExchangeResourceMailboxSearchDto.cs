@@ -23,5 +23,20 @@ namespace BRARENEX.Web.Models.Exchange
 
         [IgnoreDataMember]
         public int OwnerId { get; set; }
+
+        /// <summary>
+        /// The subscription whose resource mailboxes are listed, the tag and name (prefix) they
+        /// are filtered by and the page (from 1; none: all); the Load flags say for which view
+        /// (a partner's, a subscription's, a resource's: hidden mailboxes left out) and whether
+        /// the password-reset state is read.
+        /// </summary>
+        public int SubscriptionId { get; set; }
+        public string TagName { get; set; }
+        public string Name { get; set; }
+        public int? Page { get; set; }
+        public bool LoadPartner { get; set; }
+        public bool LoadSubscription { get; set; }
+        public bool LoadResource { get; set; }
+        public bool? LoadIsPasswordResetRequired { get; set; }
     }
 }

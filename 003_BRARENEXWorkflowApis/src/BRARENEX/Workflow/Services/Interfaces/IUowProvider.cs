@@ -12,5 +12,12 @@ namespace BRARENEX.Workflow.Services.Interfaces
         /// rolls its writes back.
         /// </summary>
         UnitOfWorkScope CreateUnitOfWork();
+
+        /// <summary>
+        /// A new unit of work as the EF-style transactions take it (uow.GetDbSet&lt;T&gt;(),
+        /// uow.SaveChanges()); the kernel tracks what is read and loads related rows on demand
+        /// whatever the two switches say.
+        /// </summary>
+        UnitOfWork CreateUnitOfWorkScope(bool trackChanges = true, bool lazyLoading = true);
     }
 }

@@ -12,5 +12,10 @@ namespace BRARENEX.Workflow.Services.Services
         {
             return new UnitOfWorkScope();
         }
+
+        public UnitOfWork CreateUnitOfWorkScope(bool trackChanges = true, bool lazyLoading = true)
+        {
+            return new UnitOfWork(new UnitOfWorkScope());
+        }
     }
 }

@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+
+namespace BRARENEX.Common.Helpers
+{
+    /// <summary>
+    /// Set operations on sequences by a key.
+    /// </summary>
+    public static class EnumerableExtensions
+    {
+        /// <summary>
+        /// The first item of each key, in the sequence's order.
+        /// </summary>
+        public static IEnumerable<T> DistinctBy<T, TKey>(this IEnumerable<T> source, Func<T, TKey> key)
+        {
+            var seen = new HashSet<TKey>();
+            foreach (var item in source)
+            {
+                if (seen.Add(key(item)))
+                {
+                    yield return item;
+                }
+            }
+        }
+    }
+}
