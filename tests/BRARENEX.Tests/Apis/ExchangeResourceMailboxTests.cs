@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using BRARENEX.Provisioning.Endpoints.ExchangeServerService;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Stubs.ExchangeAgent;
+using BRARENEX.Web.Models.Exchange;
+using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Workflow.Apis.Transactions;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// Resource mailboxes (rooms, equipment) of an organization through ExchangeResourceMailboxTransaction
+    /// (its routes' controller is not built), PostgreSQL and the Exchange agent stand-in; the plan's quota and
+    /// the delegate caps they rest on.
+    /// </summary>
+    public class ExchangeResourceMailboxTests : IDisposable
+    {
+        private readonly ExchangeAgentStandIn _exchange = new ExchangeAgentStandIn();
+        private readonly HostingServer _server;
+        private readonly ExchangeResourceMailboxTransaction _transaction = new ExchangeResourceMailboxTransaction();
+        private readonly int _roleId;
+
+        public ExchangeResourceMailboxTests()
+        {
+            _server = new HostingServer((typeof(IExchangeServerService), _exchange, ServicePathConstants.ExchangeServerEndpointService));
+            _roleId = _server.AddRole(8, new ExchangeServerRole { HostName = "ex1.corp.example", DomainController = "dc1.corp.example", RootOu = "OU=Hosting,DC=corp,DC=example", AdministratorLogin = "administrator", AdministratorPassword = "Secret-1" });
+        }
+
+        public void Dispose()
+        {
+            HostingServer.Sql(@"DELETE FROM ""cresourceresource""; DELETE FROM ""resourceplan""; DELETE FROM ""cexchangedbmailbox""; DELETE FROM ""cexchangemailbox"";
+                DELETE FROM ""qrresource""; DELETE FROM ""csubscription""; DELETE FROM ""subscriptionplanpricing""; DELETE FROM ""organization""");
+            _server.Dispose();
+        }
+
+        /// <summary>
+        /// An organization on the Exchange role and a subscription whose plan allows the quota of resource mailboxes.
+        /// </summary>
+        private async Task<(int OrganizationId, int SubscriptionId)> Subscription(int quota)
+        {
+            int organizationId = (int)(await _server.Ok(HttpMethod.Post, "organizations/exchange", new JObject { ["SystemName"] = "fabrikam", ["ServerRoleId"] = _roleId, ["DefaultDomain"] = "fabrikam.example" }))["OrganizationId"];
+            int planId = HostingServer.Scalar<int>(@"INSERT INTO ""subscriptionplanpricing"" (""uniqueidentifier"", ""title"", ""resourceplantype"", ""cost"", ""tpresourcemailboxquota"")
+                VALUES ('rooms', 'Rooms', 1, 30, " + quota + @") RETURNING ""subscriptionplanpricingid""");
+            int subscriptionId = HostingServer.Scalar<int>(@"INSERT INTO ""csubscription"" (""subscriptionname"", ""billingplanid"") VALUES ('Fabrikam', " + planId + @") RETURNING ""subscriptionid""");
+            return (organizationId, subscriptionId);
+        }
+
+        private ExchangeResourceMailboxDto Add(int organizationId, int subscriptionId, string name, string type = "RoomMailbox")
+        {
+            return _transaction.AddExchangeResourceMailbox(new ExchangeResourceMailboxDto
+            {
+                OrganizationId = organizationId, SubscriptionId = subscriptionId, DisplayName = name, MailboxType = type, MailDomainName = "fabrikam.example", Password = "Secret-1"
+            });
+        }
+
+        [Fact]
+        public async Task A_room_is_made_on_the_exchange_server_recorded_with_its_plan_listed_and_renamed()
+        {
+            var (organizationId, subscriptionId) = await Subscription(2);
+            var room = Add(organizationId, subscriptionId, "Board Room");
+            Assert.Equal("BoardRoom@fabrikam.example", room.UserName);
+            Assert.Equal("Board Room", _exchange.RecipientOf("BoardRoom@fabrikam.example").General.DisplayName);
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""resourceplan"" WHERE ""resourceid"" = " + room.ResourceId));
+
+            var listed = _transaction.GetAllExchangeResourceMailboxes(new ExchangeResourceMailboxSearchDto { SubscriptionId = subscriptionId });
+            Assert.Equal(1, listed.TotalRecords);
+            Assert.Equal("BoardRoom@fabrikam.example", listed.Mailboxes.Single().UserName);
+            Assert.Equal(room.ResourceId, _transaction.GetResourceMaiboxPolicySettings(room.MailboxId).MailboxProperties.ResourceId);
+
+            var renamed = _transaction.UpdateResourceMaiboxPolicySettings(new ResourceMailboxPropertiesDto { MailboxProperties = new ExchangeResourceMailboxDto { MailboxId = room.MailboxId, ResourceDisplayName = "Main Board Room" } });
+            Assert.True(renamed.IsSuccess);
+            Assert.Equal("Main Board Room", _transaction.GetResourceMailboxDetails(room.MailboxId).ResourceDisplayName);
+        }
+
+        [Fact]
+        public async Task A_resource_mailbox_beyond_the_plans_quota_is_refused_and_not_made()
+        {
+            var (organizationId, subscriptionId) = await Subscription(1);
+            Add(organizationId, subscriptionId, "Projector", "EquipmentMailbox");
+
+            var refused = Assert.Throws<InvalidOperationException>(() => Add(organizationId, subscriptionId, "Van", "EquipmentMailbox"));
+            Assert.Contains("already has the 1 resource mailboxes", refused.Message);
+            Assert.Null(_exchange.RecipientOf("Van@fabrikam.example"));
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""cexchangedbmailbox"""));
+        }
+
+        [Theory]
+        [InlineData("FullAccess", 6, "1 Extra FullAccess Delegates")]
+        [InlineData("SendAs", 6, null)]
+        public async Task Delegates_of_a_room_are_capped_per_permission(string permission, int users, string refusal)
+        {
+            var (organizationId, subscriptionId) = await Subscription(2);
+            var room = Add(organizationId, subscriptionId, "Board Room");
+            var userIds = Enumerable.Range(1, users).Select(i => HostingServer.Scalar<int>(@"INSERT INTO ""cexchangemailbox"" (""resourceid"", ""usrprincipalname"")
+                VALUES (" + (1000 + i) + ", 'user" + i + @"@fabrikam.example') RETURNING ""resourceid""")).ToList();
+
+            var answer = _transaction.AddDelegatesForResourceMailbox(new ExchangeRecipientListDto { MapExchangeMailboxId = room.MailboxId, type = permission, RecipientResourceIdList = userIds, RecipientEmailList = userIds.Select(i => "u" + i).ToList() });
+
+            Assert.Equal(refusal == null, answer.IsSuccess);
+            Assert.Equal(refusal == null ? users : 0, _transaction.GetDelegatesForResourceMailbox(room.MailboxId)?.Users.Count ?? 0);
+            if (refusal != null)
+                Assert.StartsWith(refusal, answer.Message);
+        }
+    }
+}
