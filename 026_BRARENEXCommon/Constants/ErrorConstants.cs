@@ -15,5 +15,10 @@ namespace BRARENEX.Common.Constants
         /// caller ({1}).
         /// </summary>
         public const string AccessedOtherUserData = "AccessedOtherUserData";
+
+        /// <summary>
+        /// A mailbox of the address asked for already exists.
+        /// </summary>
+        public const string ErrorUserMailboxAlreadyUsed = "A mailbox with this user principal name already exists.";
     }
 }

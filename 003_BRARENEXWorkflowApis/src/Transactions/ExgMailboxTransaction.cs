@@ -21,33 +21,25 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
     using BRARENEX.DAL.Core.Interfaces;
 
-    using BRARENEX.DAL.Core.Logic;
 
     using BRARENEX.DAL.Entities;
 
-    using BRARENEX.Powershell.Exchange.Exceptions;
 
-    using BRARENEX.Powershell.Exchange.ProgressManagers;
 
-    using BRARENEX.Powershell.Exchange.ProgressManagers.Mailbox;
 
     using BRARENEX.Workflow.Apis.Models.Exchange;
 
     using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 
-    using BRARENEX.Workflow.Apis.Models.ExchangeServers.Converters;
 
-    using BRARENEX.Workflow.Apis.Models.Proxies;
 
     using BRARENEX.Workflow.Apis.Models.ServerRoles;
 
-    using BRARENEX.Workflow.Apis.Models.ServerRoles.Converters;
 
     using BRARENEX.Workflow.Apis.Models.Shared;
 
     using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
-    using BRARENEX.Workflow.Apis.ViewModels.ExchangeServers;
 
     public partial class ExgMailboxTransaction : ExchangeBaseTransaction, IExgMailboxTransaction
     {
@@ -184,7 +176,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
 
             // The caller receives only the encrypted, URL-encoded form, never the plain password.
-            return HttpUtility.UrlEncode(Encryption.Encrypt(password));
+            return HttpUtility.UrlEncode(Encryption.DataEncrypter.Encrypt(password));
         }
 
         /// <summary>
@@ -418,7 +410,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             // A caller-supplied unit of work is disposed here as well, since it is wrapped in the
             // same using block.
-            using (IUnitOfWork scope = uow ?? new UnitOfWorkScope())
+            using (IUnitOfWork scope = uow ?? new UnitOfWork(new UnitOfWorkScope()))
             {
                 return exgMailboxId.GetById(scope).CastTo<ExchangeMailboxController>().Model;
             }
@@ -450,14 +442,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     mailbox.Sp.SpCMailboxDeleteExgMailbox(exgMailboxId);
 
                    
-                    result.IsCmdExecutedSuccessfully = true;
-                    result.SuccessMessage = WorkflowExchangeSuccessMessages.UserMailboxDeletedSuccess;
+                    result.IsSuccess = true;
+                    result.Message = WorkflowExchangeSuccessMessages.UserMailboxDeletedSuccess;
                     return result;
                 }
                 catch (PowerShellScriptException ex)
                 {
-                    result.IsCmdExecutedSuccessfully = false;
-                    result.Errors.Add(ex.Message);
+                    result.IsSuccess = false;
+                    result.Message = ex.Message;
                     return result;
                 }
             }
@@ -479,7 +471,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     filterItems.Filter.Add(db => db.ExchangeServer.Id.Equals((int)searchDetails.ExchangeServerId));
                     var output = filterItems.ToList();
-                    return new ExgMailboxesDto { MailboxCount = output.Count, Mailboxes = output.Select(cm => cm.CastTo<ExchangeMailboxController>().Model).ToList() };
+                    return new ExgMailboxesDto { TotalRecords = output.Count, Mailboxes = output.Select(cm => cm.CastTo<ExchangeMailboxController>().Model).ToList() };
                 }
 
                 return new ExgMailboxesDto();
@@ -495,7 +487,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (UnitOfWorkScope scope = new UnitOfWorkScope())
             {
-                CExchangeMailbox cExchangeMailbox = exgMailboxDetails.MbxId.CastTo<int>().GetById(scope);
+                CExchangeMailbox cExchangeMailbox = exgMailboxDetails.MailboxId.CastTo<int>().GetById(scope);
 
                 var exchdef = Exchange.GetExchangeDefinition();
 
@@ -516,7 +508,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (UnitOfWorkScope scope = new UnitOfWorkScope())
             {
-                CExchangeMailbox mailbox = new CExchangeMailbox(scope, 0, mbxASync.MbxId);
+                CExchangeMailbox mailbox = new CExchangeMailbox(scope, 0, mbxASync.MailboxId);
 
                 var exchdef = Exchange.GetExchangeDefinition();
 
@@ -556,7 +548,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 // PowerShell command to enable archive mailbox
                 var result = exchangeMailbox.Sp.SpCMailboxAddArchiveMailbox(arcMbxDet.MailboxId,
-                    arcMbxDet.MailboxDatabaseId, arcMbxDet.DomainServerId, arcMbxDet.Quota,
+                    arcMbxDet.ArchiveMailboxDatabase, arcMbxDet.DomainServerId, arcMbxDet.ArchiveQuota,
                     arcMbxDet.PrimaryTenantId, arcMbxDet.AssignedTenantId, arcMbxDet.ApiUserId);
 
                 return new ExchangeArchiveMailboxController((CExchangeArchiveMailbox)result).Model;
@@ -572,7 +564,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (UnitOfWorkScope scope = new UnitOfWorkScope())
             {
-                ExchangeArchiveMailboxListDto arcMbxSettings = mbcArcSettings.ArchiveMailboxId.GetById(scope);
+                ExchangeArchiveMailboxListDto arcMbxSettings = mbcArcSettings.MailboxId.GetById(scope);
                 return arcMbxSettings;
             }
         }
@@ -587,7 +579,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (UnitOfWorkScope scope = new UnitOfWorkScope())
             {
-                CExchangeArchiveMailbox cExchangeArchiveMailbox = mailboxInfo.ArchiveMailboxId.GetById(scope);
+                CExchangeArchiveMailbox cExchangeArchiveMailbox = mailboxInfo.MailboxId.GetById(scope);
 
                 ExchangeArchiveMailboxController controller = new ExchangeArchiveMailboxController(cExchangeArchiveMailbox);
 
@@ -597,7 +589,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     CoreHelper.GetLogInContext(cExchangeArchiveMailbox), null);
 
                 // PowerShell command to update archive mailbox
-                controller.UpdateArchiveMailbox(mailboxInfo.Quota);
+                controller.UpdateArchiveMailbox(mailboxInfo.ArchiveQuota);
 
                 status = cExchangeArchiveMailbox.EntityId.GetById(scope).BulkUpdate(true, CoreHelper.GetLogInContext(cExchangeArchiveMailbox));
 
@@ -615,7 +607,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (UnitOfWorkScope scope = new UnitOfWorkScope())
             {
-                CExchangeArchiveMailbox cExchangeArchiveMailbox = mailboxInfo.ArchiveMailboxId.GetById(scope);
+                CExchangeArchiveMailbox cExchangeArchiveMailbox = mailboxInfo.MailboxId.GetById(scope);
 
                 // Custom method to update database and sync via PowerShell, archive mailbox
                 return cExchangeArchiveMailbox.EnableOrDisableArchiveMailbox(true);
@@ -688,7 +680,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 ExchangeMailboxController controller = new ExchangeMailboxController(
                     cExchangeMailbox.ExchangeServer, cExchangeMailbox);
 
-                StatusDto result = controller.AddUserEmailAddresses(mbxDet.EmailAddresses, exchdef);
+                StatusDto result = controller.AddUserEmailAddresses(mbxDet.EmailAddress, exchdef);
 
                 return result;
             }
@@ -710,7 +702,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 ExchangeMailboxController controller = new ExchangeMailboxController(
                     cExchangeMailbox.ExchangeServer, cExchangeMailbox);
 
-                StatusDto result = controller.DeleteUserEmailAddresses(mbxDet.EmailAddresses, exchdef);
+                StatusDto result = controller.DeleteUserEmailAddresses(mbxDet.EmailAddress, exchdef);
 
                 return result;
             }
@@ -824,7 +816,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             // The scope is not disposed here, so a caller-supplied unit of work stays usable after
             // the call.
-            var scope = uow ?? new UnitOfWorkScope();
+            var scope = uow ?? new UnitOfWork(new UnitOfWorkScope());
             return mailboxId.GetById(scope).AdvancedMailboxModel;
         }
 
@@ -950,7 +942,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns> ExchangeMailboxStatsDto </returns>
         public ExchangeMailboxStatsDto GetUserStatistics(int mailboxId, IUnitOfWork uow = null)
         {
-            var scope = uow ?? new UnitOfWorkScope();
+            var scope = uow ?? new UnitOfWork(new UnitOfWorkScope());
             return mailboxId.GetById(scope).Statistics;
         }
 
@@ -1249,7 +1241,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return new ExchangeBulkUserListDto
                 {
-                    Mailboxes = output.Select(mailbox => mailbox.CastTo<UserMailboxController>().Model).ToList()
+                    ExchangeBulkUsers = output.Select(mailbox => mailbox.CastTo<UserMailboxController>().Model).ToList()
                 };
             }
         }

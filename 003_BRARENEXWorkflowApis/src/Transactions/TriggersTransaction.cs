@@ -141,6 +141,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// command is replaced by the source's value of that tag's property. False when one of them
         /// failed.
         /// </summary>
+        /// <summary>
+        /// The mailboxes the organization (its Exchange server) holds, each counting against the licence.
+        /// </summary>
+        public decimal GetLicensedMailBoxesCount(UnitOfWorkScope scope, int exchangeServerId)
+        {
+            return scope.Repository<ExgMailbox>().Where(m => m.OrganizationId == exchangeServerId).Count();
+        }
+
         public bool FireTigger(int serverRoleId, object sourceDto, [CallerMemberName] string actionMethod = "")
         {
             if (sourceDto == null)

@@ -15,6 +15,12 @@ namespace BRARENEX.DAL.Entities
     {
         public int CompositeResourceId { get; set; }
 
+        /// <summary>
+        /// The Guid of the object (a mailbox) the resource stands for, when it stands for one.
+        /// </summary>
+        [NotMapped]
+        public string ObjectGUID { get; set; }
+
         public int ResourceId { get; set; }
 
         public string ResourceName { get; set; }

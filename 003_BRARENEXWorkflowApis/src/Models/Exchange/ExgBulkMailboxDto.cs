@@ -81,5 +81,10 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         /// </summary>
         [IgnoreDataMember]
         public int ApiUserId { get; set; }
+
+        /// <summary>
+        /// How the Exchange server took the run: CommandCounter counts the mailboxes it was asked for.
+        /// </summary>
+        public CommandStatusDto CommandStatus { get; set; }
     }
 }

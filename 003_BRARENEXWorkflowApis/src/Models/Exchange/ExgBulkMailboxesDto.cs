@@ -67,6 +67,22 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public int CountryId { set; get; }
 
         #endregion Properties
+
+        /// <summary>
+        /// The Exchange server the mailboxes are made on (the organization's, by its id), the tenant they
+        /// belong to, their quotas, and the long task that reports the run (resumed when ForceToResume).
+        /// </summary>
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public int? ExchangeServerId { get { return OrganizationId; } set { OrganizationId = value ?? 0; } }
+        public int? TenantID { get; set; }
+        public int? PerTaskId { get; set; }
+        public bool ForceToResume { get; set; }
+        public int QuotaSendWarning { get; set; }
+        public int QuotaSendReceiveWarning { get; set; }
+        public int QuotaSend { get; set; }
+        public int QuotaSendReceive { get; set; }
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public int ApiUserId { get; set; }
     }
 
     #endregion ExgBulkMailboxesDto

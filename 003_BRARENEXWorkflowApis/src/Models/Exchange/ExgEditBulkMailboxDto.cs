@@ -44,6 +44,20 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         [IgnoreDataMember]
         public int ApiUserId { get; set; }
 
+
+        /// <summary>
+        /// The mailboxes the bulk edit changes (by their Guid), the name they are renamed to (numbered:
+        /// Start's width, Interval's step) and the settings they all get.
+        /// </summary>
+        public IList<ExgMailboxDto> BulkMailbox { get; set; } = new List<ExgMailboxDto>();
+        public string ExchangeMailboxDisplayName { get; set; }
+        public int Start { get; set; }
+        public int Interval { get; set; }
+        public int? PerTaskId { get; set; }
+        public UserGeneralProfileDto MailboxGeneralProperties { get; set; }
+        public UserMailboxAdvancedPropertiesDto MailboxAdvancedProperties { get; set; }
+        public string MailboxActiveSyncPolicy { get; set; }
+        public ExchangeMailboxOutOfOfficeDto AutoReply { get; set; }
     }
 
     public class UserGeneralProfileDto : StatusDto

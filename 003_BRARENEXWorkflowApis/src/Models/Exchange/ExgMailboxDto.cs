@@ -94,5 +94,39 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public bool IsNewLinkedMasterAccount { get; set; }
         public int ActiveDirectoryTrustId { get; set; }
         public int MaximumRecipients { get; set; }
+
+        /// <summary>
+        /// The Exchange server the mailbox is on: its organization's (the server of the organization's
+        /// role), named by the organization's id.
+        /// </summary>
+        [IgnoreDataMember]
+        public int? ExchangeServerId { get { return OrganizationId; } set { OrganizationId = value ?? 0; } }
+
+        /// <summary>
+        /// The mailbox's record, by its id (the same as MailboxId).
+        /// </summary>
+        [IgnoreDataMember]
+        public int? EntityId { get { return MailboxId; } set { MailboxId = value ?? 0; } }
+
+        /// <summary>
+        /// The mailbox's display name as the bulk edit renames it (the same as DisplayName).
+        /// </summary>
+        [IgnoreDataMember]
+        public string ExchangeMailboxDisplayName { get { return DisplayName; } set { DisplayName = value; } }
+
+        /// <summary>
+        /// The state of the mailbox's record while it is being made.
+        /// </summary>
+        public int EntityStateId { get; set; }
+
+        /// <summary>
+        /// How the Exchange server took the command: a refusal with its message and the panel's error code.
+        /// </summary>
+        public CommandStatusDto CommandStatus { get; set; } = new CommandStatusDto();
+
+        public UserMailboxAdvancedPropertiesDto MailboxAdvancedProperties { get; set; }
+        public UserGeneralProfileDto MailboxGeneralProperties { get; set; }
+        public string MailboxActiveSyncPolicy { get; set; }
+        public ExchangeMailboxOutOfOfficeDto MailboxAutoReplyConfiguration { get; set; }
     }
 }

@@ -28,5 +28,11 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
 
         public string OfficeLocation { get; set; }
 
+
+        /// <summary>
+        /// The Exchange server whose mailboxes are listed: the organization's, by its id.
+        /// </summary>
+        [IgnoreDataMember]
+        public int? ExchangeServerId { get { return OrganizationId == 0 ? (int?)null : OrganizationId; } set { OrganizationId = value ?? 0; } }
     }
 }

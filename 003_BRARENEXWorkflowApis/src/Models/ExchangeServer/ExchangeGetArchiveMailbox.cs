@@ -60,6 +60,13 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// </summary>
         [IgnoreDataMember]
         public int ApiUserId { get; set; }
+
+        /// <summary>
+        /// The domain controller the archive is made through and the tenants it is stamped for.
+        /// </summary>
+        public int? DomainServerId { get; set; }
+        public int? PrimaryTenantId { get; set; }
+        public int? AssignedTenantId { get; set; }
     }
 
     public class GetArchiveMailboxSettingsDto : StatusDto

@@ -30,6 +30,12 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         public IList<string> RecipientList { get; set; } = new List<string>();
 
         public ExchangeRecipientUsersDto users { get; set; } = new ExchangeRecipientUsersDto();
+
+        /// <summary>
+        /// A distribution list (its record's id) and the mailboxes (their ids) to add to it or remove from it.
+        /// </summary>
+        public int Identity { get; set; }
+        public IList<int> Members { get; set; } = new List<int>();
     }
 
     public class ExchangeRecipientUsersDto

@@ -29,6 +29,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         bool FireTigger(int serverRoleId, object sourceDto, [System.Runtime.CompilerServices.CallerMemberName] string actionMethod = "");
 
         /// <summary>
+        /// The mailboxes the organization (its Exchange server) holds, each counting against the licence.
+        /// </summary>
+        decimal GetLicensedMailBoxesCount(BRARENEX.DAL.Core.UnitOfWorkScope scope, int exchangeServerId);
+
+        /// <summary>
         /// The event of a distribution list made ready to fire: the organization of its endpoint named.
         /// </summary>
         BRARENEX.Workflow.Apis.Models.Exchange.TriggerExchangeDistributionListDto Create(BRARENEX.Workflow.Apis.Models.Exchange.TriggerExchangeDistributionListDto trigger);

@@ -22,6 +22,57 @@ namespace BRARENEX.DAL.Core.Base
         }
 
         /// <summary>
+        /// A collection read from the unit of work on demand (ToList, Take, FirstOrDefault): the rows
+        /// of T's table that pass every Filter. The view names where the rows are read from; the
+        /// kernel reads T's table.
+        /// </summary>
+        public EntityCollection(BRARENEX.DAL.Core.UnitOfWorkScope scope, string view = null)
+        {
+            _scope = scope;
+            View = view;
+        }
+
+        private readonly BRARENEX.DAL.Core.UnitOfWorkScope _scope;
+
+        public string View { get; private set; }
+
+        /// <summary>
+        /// The columns the view is asked for (all of T's are read).
+        /// </summary>
+        public string Select { get; set; }
+
+        /// <summary>
+        /// The conditions a row must meet.
+        /// </summary>
+        public List<Func<T, bool>> Filter { get; set; } = new List<Func<T, bool>>();
+
+        /// <summary>
+        /// The rows read (for a collection of a unit of work), else the items held.
+        /// </summary>
+        public List<T> ToList()
+        {
+            if (_scope == null)
+            {
+                return new List<T>(this);
+            }
+            var rows = new List<T>();
+            foreach (var row in _scope.Repository<T>().GetAll())
+            {
+                if (Filter.TrueForAll(f => f(row)))
+                {
+                    rows.Add(row);
+                }
+            }
+            return rows;
+        }
+
+        public IEnumerable<T> Take(int count)
+        {
+            var rows = ToList();
+            return rows.GetRange(0, Math.Min(count, rows.Count));
+        }
+
+        /// <summary>
         /// Set independently of the items; nothing here keeps it in step with Count.
         /// </summary>
         public int TotalRecords
