@@ -318,3 +318,18 @@ CREATE TABLE "resourceresource" (
     "resourceresourcerespart1id" integer NOT NULL DEFAULT 0,
     "resourceresourcerespart2id" integer NOT NULL DEFAULT 0
 );
+
+-- An Exchange mailbox's user (first and last name, initial password of a bulk run), the tenants it is for (the
+-- customer tenant, the one it is assigned to, the reseller paying for it), whether it waits in the holding pool,
+-- its archive, and the bulk run working on it (ExgMailboxTransaction's CExchangeMailbox).
+ALTER TABLE "exgmailbox"
+    ADD COLUMN "firstname" text,
+    ADD COLUMN "lastname" text,
+    ADD COLUMN "initialpassword" text,
+    ADD COLUMN "tenantid" integer,
+    ADD COLUMN "assignedtenantid" integer,
+    ADD COLUMN "payingtenantid" integer,
+    ADD COLUMN "iskeptalive" boolean NOT NULL DEFAULT false,
+    ADD COLUMN "exchangearchivemailboxid" integer,
+    ADD COLUMN "processinprogress" integer NOT NULL DEFAULT 0,
+    ADD COLUMN "longprocesstaskid" integer;

@@ -63,6 +63,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
     #endregion
 
+    /// <summary>
+    /// The caller's API user id (the base's ConditionalApiUserId), in the form the actions below ask it.
+    /// </summary>
+    private new int ConditionalApiUserId()
+    {
+      return base.ConditionalApiUserId;
+    }
+
     #region Methods
 
     // POST api/<controller>
@@ -131,7 +139,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // Any delete operation for the server agent is started inside the transaction. This action
       // only returns whatever response that call produces.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.DeleteExgMailbox(exgMailboxId));
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.DeleteExgMailbox(exgMailboxId, ConditionalApiUserId()));
     }
 
     // GET api/<controller>
@@ -146,7 +154,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // With [FromUri], the search values come from the query string, so a GET without a body can
       // still filter.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetAllExgMailboxs(searchDto));
+        _exgMailboxTransaction.GetAllExgMailboxes(searchDto));
     }
 
     // UPDATE api/exchange/mailboxes/5/async-policies
@@ -355,7 +363,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // into a list, so one request can remove several addresses.
       return HttpResponseBuilder.BuildResponse(this,
         _exgMailboxTransaction.DeleteUserMailboxEmailAddresses(ConditionalApiUserId(), mailboxId, mbxDet.Username,
-          Convert.ToList(mbxDet.Email), out isOperationInProgress, out isOperationFailed));
+          new System.Collections.Generic.List<string> { mbxDet.Email }, out isOperationInProgress, out isOperationFailed));
     }
 
     /// <summary>

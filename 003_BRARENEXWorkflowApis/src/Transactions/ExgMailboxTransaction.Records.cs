@@ -782,6 +782,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             public const string MailboxNotFound = "The mailbox was not found.";
             public const string OrganizationNotFound = "The organization was not found.";
             public const string ListNotFound = "The distribution list was not found.";
+            public const string BulkBlockExceeded = "A bulk run takes at most {0} mailboxes.";
         }
 
         internal static class WorkflowExchangeSuccessMessages

@@ -13,5 +13,10 @@ public class UserMailboxPasswordDto  : StatusDto
 
         [Required]
         public string Password { get; set; }
+
+        /// <summary>
+        /// The mailbox's user name, as the caller knows it.
+        /// </summary>
+        public string Username { get; set; }
     }
 }

@@ -25,12 +25,28 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
     {
         public int MailboxId { get; set; }
         public string EmailAddress { get; set; }
+
+        /// <summary>
+        /// The mailbox's user name and the address the route works on (the same as EmailAddress).
+        /// </summary>
+        public string Username { get; set; }
+        public string Email { get { return EmailAddress; } set { EmailAddress = value; } }
+        /// <summary>
+        /// The kind of address (SMTP).
+        /// </summary>
+        public string EmailType { get; set; } = "SMTP";
     }
 
     public class DeleteUserMailboxEmailAddressDto : StatusDto
     {
         public int MailboxId { get; set; }
         public string EmailAddress { get; set; }
+
+        /// <summary>
+        /// The mailbox's user name and the address the route works on (the same as EmailAddress).
+        /// </summary>
+        public string Username { get; set; }
+        public string Email { get { return EmailAddress; } set { EmailAddress = value; } }
     }
 
     /// <summary>
@@ -40,5 +56,11 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
     {
         public int MailboxId { get; set; }
         public string EmailAddress { get; set; }
+
+        /// <summary>
+        /// The mailbox's user name and the address the route works on (the same as EmailAddress).
+        /// </summary>
+        public string Username { get; set; }
+        public string Email { get { return EmailAddress; } set { EmailAddress = value; } }
     }
 }

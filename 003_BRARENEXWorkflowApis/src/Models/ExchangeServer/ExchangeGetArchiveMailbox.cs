@@ -67,6 +67,12 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         public int? DomainServerId { get; set; }
         public int? PrimaryTenantId { get; set; }
         public int? AssignedTenantId { get; set; }
+
+        /// <summary>
+        /// The alias and name the archive is given.
+        /// </summary>
+        public string ArchiveAlias { get; set; }
+        public string ArchiveName { get; set; }
     }
 
     public class GetArchiveMailboxSettingsDto : StatusDto

@@ -25,5 +25,13 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// True, if mail is kept in the mailbox as well as forwarded
         /// </summary>
         public bool DeliverToMailboxAndForward { get; set; }
+
+        /// <summary>
+        /// Where the mail is forwarded: a recipient of the organization (its alias or address) or an
+        /// outside SMTP address.
+        /// </summary>
+        public string Alias { get; set; }
+        public string ForwardingAddress { get; set; }
+        public string ForwardingSmtpAddress { get; set; }
     }
 }

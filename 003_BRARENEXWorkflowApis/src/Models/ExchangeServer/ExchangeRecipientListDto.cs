@@ -36,6 +36,11 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// </summary>
         public int Identity { get; set; }
         public IList<int> Members { get; set; } = new List<int>();
+
+        /// <summary>
+        /// The addresses of the mailboxes a bulk run would make.
+        /// </summary>
+        public IList<string> EmailAddresses { get; set; } = new List<string>();
     }
 
     public class ExchangeRecipientUsersDto

@@ -18,5 +18,10 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// </summary>
         public bool IsActivated { get; set; } = true;
         public string ActiveSyncMailboxPolicy { get; set; }
+
+        /// <summary>
+        /// The mailbox's user name, as the caller knows it.
+        /// </summary>
+        public string Username { get; set; }
     }
 }

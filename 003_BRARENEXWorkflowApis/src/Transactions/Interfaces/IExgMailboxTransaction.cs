@@ -96,5 +96,41 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         ExgBulkMailboxDto UpdateExgBulkMailbox(ExgEditBulkMailboxDto inputDto);
         StatusDto SetUserAutoReplyConfiguration(ExchangeMailboxOutOfOfficeDto mailboxOutOfOfficeDto);
         ExchangeMailboxOutOfOfficeDto GetMailboxAutoReplyConfiguration(int mailboxId);
+
+        /// <summary>
+        /// The forms the exchange/mailboxes routes call: a mailbox named by its id (and the caller's
+        /// API user id), the list of recipients a route changes named by EnumExchangeRecipients; the
+        /// out flags say whether the Exchange server's work is still running or failed.
+        /// </summary>
+        ExgMailboxDto AddExgMailbox(ExgAddMailboxDto exgMailboxDetails, out int newExgMailboxId);
+        ExgMailboxDto UpdateExgMailbox(int exgMailboxId, ExgMailboxEnableDisableDto input);
+        StatusDto UpdateMailboxASyncPolicy(int apiUserId, int mailboxId, string username, string activeSyncMailboxPolicy, out bool isOperationInProgress, out bool isOperationFailed);
+        MailboxActiveSyncSettingsDto GetExgMailboxASyncPolicies(int apiUserId, int mailboxId);
+        ExchangeArchiveMailboxDto AddArchiveMailbox(int apiUserId, int mailboxId, string archiveAlias, string archiveName);
+        ExchangeArchiveMailboxListDto GetArchiveMailbox(int apiUserId, int mailboxId);
+        ExchangeArchiveMailboxDto UpdateArchiveMailbox(int mailboxId, UpdateArchiveMailboxDto mailboxInfo);
+        StatusDto UpdateArchiveMailboxStatus(int mailboxId, UpdateArchiveMailboxStatusDto mailboxInfo);
+        StatusDto UpdateExchangeUserGeneralProperties(int mailboxId, UpdateUserGeneralPropertiesDto mailboxGeneralProperties);
+        StatusDto ChangeUserMailboxPassword(int apiUserId, int mailboxId, string username, string password, out bool isOperationInProgress, out bool isOperationFailed);
+        UserMailboxEmailAddressesDto GetUserMailboxEmailAddresses(int mailboxId);
+        StatusDto AddUserMailboxEmailAddresses(int apiUserId, int mailboxId, string username, string email, string emailType, out bool isOperationInProgress, out bool isOperationFailed);
+        StatusDto DeleteUserMailboxEmailAddresses(int apiUserId, int mailboxId, string username, System.Collections.Generic.List<string> emails, out bool isOperationInProgress, out bool isOperationFailed);
+        StatusDto SetPrimaryEmailAddresses(int apiUserId, int mailboxId, string username, string email, out bool isOperationInProgress, out bool isOperationFailed);
+        ExchangeRecipientListDto GetMailboxMemberList(EnumExchangeRecipients list, int mailboxId);
+        StatusDto AddResourceToMailboxPermissionTarget(EnumExchangeRecipients list, System.Collections.Generic.List<IExchangeRecipient> recipients, int mailboxId, out bool isOperationInProgress, out bool isOperationFailed);
+        StatusDto RemoveResourceFromMailboxPermissionTarget(EnumExchangeRecipients list, System.Collections.Generic.List<IExchangeRecipient> recipients, int mailboxId, out bool isOperationInProgress, out bool isOperationFailed);
+        UserMailboxAdvancedPropertiesDto UpdateExchangeUserAdvancedProperties(int mailboxId, UserMailboxAdvancedPropertiesDto mailboxAdvancedProperties);
+        ExchangeMailboxForwardingDto GetMailboxForwardingAddress(int mailboxId);
+        StatusDto UpdateMailboxForwarding(int mailboxId, string alias, string forwardingAddress, string forwardingSmtpAddress, bool deliverToMailboxAndForward, out bool isOperationInProgress, out bool isOperationFailed);
+        LitigationHoldSettingsDto MailboxLitigationHoldSettings(int mailboxId);
+        LitigationHoldSettingsDto UpdateMailboxLitigationHoldSettings(int mailboxId, LitigationHoldSettingsDto mbxlitigationHold);
+        ExchangeRecipientListDto GetAllListsOfMailbox(int apiUserId, int mailboxId);
+        ExchangeRecipientListDto AddUserMailboxToListCheck(int apiUserId, int mailboxId, System.Collections.Generic.List<IExchangeRecipient> lists);
+        ExchangeRecipientListDto RemoveUserMailboxFromListCheck(int apiUserId, int mailboxId, System.Collections.Generic.List<IExchangeRecipient> lists);
+        StatusDto CheckBulkProvisioningAgainstRdBlockSize(int apiUserId, int organizationId, int mailboxCount);
+        ExgBulkMailboxDto CreateNewBulkProvisional(int apiUserId, ExgBulkMailboxesDto inputDto);
+        ExgBulkMailboxDto EditExchangeBulkMailboxes(int apiUserId, int organizationId, ExgEditBulkMailboxDto inputDto);
+        StatusDto SetMailboxAutoReply(int mailboxId, ExchangeMailboxOutOfOfficeDto mailboxOutOfOfficeDto);
+        ExchangeMailboxOutOfOfficeDto GetMailboxAutoReply(int mailboxId);
     }
 }

@@ -1,0 +1,340 @@
+using System.Collections.Generic;
+using System.Linq;
+using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Models.Exchange;
+using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+
+namespace BRARENEX.Workflow.Apis.Transactions
+{
+    /// <summary>
+    /// The mailbox transaction in the forms the exchange/mailboxes routes call it: each hands the
+    /// route's values to the member that does the work. The out flags: the Exchange server's work
+    /// is done when the call returns (never in progress), and failed when it was refused.
+    /// </summary>
+    public partial class ExgMailboxTransaction
+    {
+        #region Mailboxes
+
+        /// <summary>
+        /// Makes the mailbox on the Exchange server of its organization's role; the reseller that
+        /// pays for it is the organization's owner unless one is named.
+        /// </summary>
+        public ExgMailboxDto AddExgMailbox(ExgAddMailboxDto exgMailboxDetails, out int newExgMailboxId)
+        {
+            newExgMailboxId = 0;
+            var organization = GetOrganizationDetail(exgMailboxDetails.OrganizationId);
+            if (organization == null)
+            {
+                return Refused(exgMailboxDetails, WorkflowExchangeMessages.OrganizationNotFound);
+            }
+            exgMailboxDetails.ResellerTenantId = exgMailboxDetails.ResellerTenantId ?? organization.OwnerId;
+            var serverRole = ResolveType<IServersTransaction>().GetServerRoleDetails(organization.ServerRoleId);
+            var mailbox = AddExgMailbox(exgMailboxDetails, serverRole);
+            newExgMailboxId = exgMailboxDetails.MailboxId;
+            return mailbox;
+        }
+
+        /// <summary>
+        /// Enables or disables the mailbox (its other details as they are).
+        /// </summary>
+        public ExgMailboxDto UpdateExgMailbox(int exgMailboxId, ExgMailboxEnableDisableDto input)
+        {
+            var details = GetExgMailboxDetails(exgMailboxId);
+            details.IsDisabled = input.IsDisabled;
+            return UpdateExgMailbox(details);
+        }
+
+        public StatusDto UpdateMailboxASyncPolicy(int apiUserId, int mailboxId, string username, string activeSyncMailboxPolicy, out bool isOperationInProgress, out bool isOperationFailed)
+        {
+            return Done(UpdateExgMailboxASyncPolicy(new UpdateMailboxASyncDto { MailboxId = mailboxId, ApiUserId = apiUserId, Username = username, ActiveSyncMailboxPolicy = activeSyncMailboxPolicy }), out isOperationInProgress, out isOperationFailed);
+        }
+
+        public MailboxActiveSyncSettingsDto GetExgMailboxASyncPolicies(int apiUserId, int mailboxId)
+        {
+            return GetExgMailboxASyncPolicy(new GetExgMailboxASyncPolicyDto { MailboxId = mailboxId });
+        }
+
+        public StatusDto ChangeUserMailboxPassword(int apiUserId, int mailboxId, string username, string password, out bool isOperationInProgress, out bool isOperationFailed)
+        {
+            return Done(ChangeUserMailboxPassword(new UserMailboxPasswordDto { MailboxId = mailboxId, Username = username, Password = password }), out isOperationInProgress, out isOperationFailed);
+        }
+
+        public StatusDto UpdateExchangeUserGeneralProperties(int mailboxId, UpdateUserGeneralPropertiesDto mailboxGeneralProperties)
+        {
+            mailboxGeneralProperties.MailboxId = mailboxId;
+            return UpdateUserMailboxGeneralProperties(mailboxGeneralProperties);
+        }
+
+        public UserMailboxAdvancedPropertiesDto UpdateExchangeUserAdvancedProperties(int mailboxId, UserMailboxAdvancedPropertiesDto mailboxAdvancedProperties)
+        {
+            mailboxAdvancedProperties.MailboxId = mailboxId;
+            return UpdateUserMailboxAdvancedProperties(mailboxAdvancedProperties);
+        }
+
+        #endregion
+
+        #region Archive
+
+        /// <summary>
+        /// Enables the mailbox's archive in the mailbox's own database, with no quota set.
+        /// </summary>
+        public ExchangeArchiveMailboxDto AddArchiveMailbox(int apiUserId, int mailboxId, string archiveAlias, string archiveName)
+        {
+            return AddArchiveMailbox(new CreateArchiveMailboxDto { MailboxId = mailboxId, ApiUserId = apiUserId, ArchiveAlias = archiveAlias, ArchiveName = archiveName });
+        }
+
+        public ExchangeArchiveMailboxListDto GetArchiveMailbox(int apiUserId, int mailboxId)
+        {
+            return GetArchiveMailboxSettings(new GetArchiveMailboxSettingsDto { MailboxId = mailboxId });
+        }
+
+        public ExchangeArchiveMailboxDto UpdateArchiveMailbox(int mailboxId, UpdateArchiveMailboxDto mailboxInfo)
+        {
+            mailboxInfo.MailboxId = mailboxId;
+            return UpdateArchiveMailboxQuota(mailboxInfo);
+        }
+
+        public StatusDto UpdateArchiveMailboxStatus(int mailboxId, UpdateArchiveMailboxStatusDto mailboxInfo)
+        {
+            mailboxInfo.MailboxId = mailboxId;
+            return UpdateArchiveMailboxStatus(mailboxInfo);
+        }
+
+        #endregion
+
+        #region Addresses
+
+        public UserMailboxEmailAddressesDto GetUserMailboxEmailAddresses(int mailboxId)
+        {
+            return GetUserEmailAddresses(mailboxId);
+        }
+
+        public StatusDto AddUserMailboxEmailAddresses(int apiUserId, int mailboxId, string username, string email, string emailType, out bool isOperationInProgress, out bool isOperationFailed)
+        {
+            return Done(AddUserEmailAddresses(new AddUserMailboxEmailAddressDto { MailboxId = mailboxId, Username = username, EmailAddress = email, EmailType = emailType }), out isOperationInProgress, out isOperationFailed);
+        }
+
+        /// <summary>
+        /// Removes each address in turn; the first the Exchange server refuses ends the removal.
+        /// </summary>
+        public StatusDto DeleteUserMailboxEmailAddresses(int apiUserId, int mailboxId, string username, List<string> emails, out bool isOperationInProgress, out bool isOperationFailed)
+        {
+            StatusDto result = new StatusDto { IsSuccess = true };
+            foreach (var email in emails ?? new List<string>())
+            {
+                result = DeleteUserEmailAddresses(new DeleteUserMailboxEmailAddressDto { MailboxId = mailboxId, Username = username, EmailAddress = email });
+                if (!result.IsSuccess)
+                {
+                    break;
+                }
+            }
+            return Done(result, out isOperationInProgress, out isOperationFailed);
+        }
+
+        public StatusDto SetPrimaryEmailAddresses(int apiUserId, int mailboxId, string username, string email, out bool isOperationInProgress, out bool isOperationFailed)
+        {
+            return Done(SetPrimaryEmailAddress(new SetPrimaryEmailAddressDto { MailboxId = mailboxId, Username = username, EmailAddress = email }), out isOperationInProgress, out isOperationFailed);
+        }
+
+        #endregion
+
+        #region Recipients
+
+        public ExchangeRecipientListDto GetMailboxMemberList(EnumExchangeRecipients list, int mailboxId)
+        {
+            switch (list)
+            {
+                case EnumExchangeRecipients.SendOnBehalfRecipientsList:
+                    return GetUserSendOnBehalfUsers(mailboxId);
+                case EnumExchangeRecipients.AcceptMessagesOnlyFromList:
+                    return GetUserAcceptedSenders(mailboxId);
+                case EnumExchangeRecipients.RejectMessagesOnlyFromList:
+                    return GetUserRejectedSenders(mailboxId);
+                case EnumExchangeRecipients.FullAccessList:
+                    return GetUserFullAccessPermission(mailboxId);
+                default:
+                    return GetUserSendAsPermission(mailboxId);
+            }
+        }
+
+        public StatusDto AddResourceToMailboxPermissionTarget(EnumExchangeRecipients list, List<IExchangeRecipient> recipients, int mailboxId, out bool isOperationInProgress, out bool isOperationFailed)
+        {
+            var dto = RecipientsOf(recipients, mailboxId);
+            switch (list)
+            {
+                case EnumExchangeRecipients.SendOnBehalfRecipientsList:
+                    return Done(AddUserSendOnBehalfUsers(dto), out isOperationInProgress, out isOperationFailed);
+                case EnumExchangeRecipients.AcceptMessagesOnlyFromList:
+                    return Done(AddUserAcceptedSenders(dto), out isOperationInProgress, out isOperationFailed);
+                case EnumExchangeRecipients.RejectMessagesOnlyFromList:
+                    return Done(AddUserRejectedSenders(dto), out isOperationInProgress, out isOperationFailed);
+                case EnumExchangeRecipients.FullAccessList:
+                    return Done(AddUserFullAccessPermission(dto), out isOperationInProgress, out isOperationFailed);
+                default:
+                    return Done(AddUserSendAsPermission(dto), out isOperationInProgress, out isOperationFailed);
+            }
+        }
+
+        public StatusDto RemoveResourceFromMailboxPermissionTarget(EnumExchangeRecipients list, List<IExchangeRecipient> recipients, int mailboxId, out bool isOperationInProgress, out bool isOperationFailed)
+        {
+            var dto = RecipientsOf(recipients, mailboxId);
+            switch (list)
+            {
+                case EnumExchangeRecipients.SendOnBehalfRecipientsList:
+                    return Done(RemoveUserSendOnBehalfUsers(dto), out isOperationInProgress, out isOperationFailed);
+                case EnumExchangeRecipients.AcceptMessagesOnlyFromList:
+                    return Done(RemoveUserAcceptedSenders(dto), out isOperationInProgress, out isOperationFailed);
+                case EnumExchangeRecipients.RejectMessagesOnlyFromList:
+                    return Done(RemoveUserRejectedSenders(dto), out isOperationInProgress, out isOperationFailed);
+                case EnumExchangeRecipients.FullAccessList:
+                    return Done(RemoveUserFullAccessPermission(dto), out isOperationInProgress, out isOperationFailed);
+                default:
+                    return Done(RemoveUserSendAsPermission(dto), out isOperationInProgress, out isOperationFailed);
+            }
+        }
+
+        public ExchangeMailboxForwardingDto GetMailboxForwardingAddress(int mailboxId)
+        {
+            return GetUserForwardingAddress(mailboxId);
+        }
+
+        /// <summary>
+        /// Forwards the mailbox's mail to the outside SMTP address when one is given, else to the
+        /// recipient of the organization named (its address, else its alias).
+        /// </summary>
+        public StatusDto UpdateMailboxForwarding(int mailboxId, string alias, string forwardingAddress, string forwardingSmtpAddress, bool deliverToMailboxAndForward, out bool isOperationInProgress, out bool isOperationFailed)
+        {
+            return Done(UpdateUserForwardingAddress(new ExchangeMailboxForwardingDto
+            {
+                MailboxId = mailboxId,
+                Alias = alias,
+                ForwardingAddress = forwardingSmtpAddress ?? forwardingAddress ?? alias,
+                ForwardingSmtpAddress = forwardingSmtpAddress,
+                DeliverToMailboxAndForward = deliverToMailboxAndForward
+            }), out isOperationInProgress, out isOperationFailed);
+        }
+
+        public LitigationHoldSettingsDto MailboxLitigationHoldSettings(int mailboxId)
+        {
+            return GetMailboxLitigationHoldSettings(mailboxId);
+        }
+
+        public LitigationHoldSettingsDto UpdateMailboxLitigationHoldSettings(int mailboxId, LitigationHoldSettingsDto mbxlitigationHold)
+        {
+            mbxlitigationHold.MailboxId = mailboxId;
+            return UpdateMailboxLitigationHoldSettings(mbxlitigationHold);
+        }
+
+        public StatusDto SetMailboxAutoReply(int mailboxId, ExchangeMailboxOutOfOfficeDto mailboxOutOfOfficeDto)
+        {
+            mailboxOutOfOfficeDto.MailboxId = mailboxId;
+            return SetUserAutoReplyConfiguration(mailboxOutOfOfficeDto);
+        }
+
+        public ExchangeMailboxOutOfOfficeDto GetMailboxAutoReply(int mailboxId)
+        {
+            return GetMailboxAutoReplyConfiguration(mailboxId);
+        }
+
+        #endregion
+
+        #region Lists
+
+        public ExchangeRecipientListDto GetAllListsOfMailbox(int apiUserId, int mailboxId)
+        {
+            return GetAllListsOfUserMailbox(mailboxId);
+        }
+
+        /// <summary>
+        /// Adds the mailbox to each list named (by its address); answers the lists it is then in.
+        /// </summary>
+        public ExchangeRecipientListDto AddUserMailboxToListCheck(int apiUserId, int mailboxId, List<IExchangeRecipient> lists)
+        {
+            foreach (var listId in ListIdsOf(lists))
+            {
+                AddUserMailboxToList(new ExchangeRecipientListDto { Identity = listId, Members = new List<int> { mailboxId } });
+            }
+            return GetAllListsOfUserMailbox(mailboxId);
+        }
+
+        public ExchangeRecipientListDto RemoveUserMailboxFromListCheck(int apiUserId, int mailboxId, List<IExchangeRecipient> lists)
+        {
+            foreach (var listId in ListIdsOf(lists))
+            {
+                RemoveUserMailboxFromList(new ExchangeRecipientListDto { Identity = listId, Members = new List<int> { mailboxId } });
+            }
+            return GetAllListsOfUserMailbox(mailboxId);
+        }
+
+        #endregion
+
+        #region Bulk
+
+        /// <summary>
+        /// Whether a bulk run of that many mailboxes fits in one block (the setting
+        /// BulkProvisioningBlockSize, 500 when it is not set).
+        /// </summary>
+        public StatusDto CheckBulkProvisioningAgainstRdBlockSize(int apiUserId, int organizationId, int mailboxCount)
+        {
+            int blockSize;
+            if (!int.TryParse(ConfigAppSettings.Read("BulkProvisioningBlockSize"), out blockSize))
+            {
+                blockSize = 500;
+            }
+            return mailboxCount <= blockSize
+                ? new StatusDto { IsSuccess = true }
+                : Refused(WorkflowExchangeMessages.BulkBlockExceeded.FormatWith(blockSize));
+        }
+
+        public ExgBulkMailboxDto CreateNewBulkProvisional(int apiUserId, ExgBulkMailboxesDto inputDto)
+        {
+            var organization = GetOrganizationDetail(inputDto.OrganizationId);
+            if (organization == null)
+            {
+                return Refused(new ExgBulkMailboxDto(), WorkflowExchangeMessages.OrganizationNotFound);
+            }
+            inputDto.ApiUserId = apiUserId;
+            return AddExgBulkMailbox(inputDto, ResolveType<IServersTransaction>().GetServerRoleDetails(organization.ServerRoleId));
+        }
+
+        public ExgBulkMailboxDto EditExchangeBulkMailboxes(int apiUserId, int organizationId, ExgEditBulkMailboxDto inputDto)
+        {
+            inputDto.ApiUserId = apiUserId;
+            inputDto.OrganizationId = organizationId;
+            return UpdateExgBulkMailbox(inputDto);
+        }
+
+        #endregion
+
+        #region Private
+
+        private static StatusDto Done(StatusDto result, out bool isOperationInProgress, out bool isOperationFailed)
+        {
+            isOperationInProgress = false;
+            isOperationFailed = result == null || !result.IsSuccess;
+            return result;
+        }
+
+        private static ExchangeRecipientListDto RecipientsOf(List<IExchangeRecipient> recipients, int mailboxId)
+        {
+            return new ExchangeRecipientListDto { MailboxId = mailboxId, RecipientList = (recipients ?? new List<IExchangeRecipient>()).Select(r => r.EmailAddress).ToList() };
+        }
+
+        /// <summary>
+        /// The ids of the distribution lists of those addresses.
+        /// </summary>
+        private static List<int> ListIdsOf(List<IExchangeRecipient> lists)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var addresses = (lists ?? new List<IExchangeRecipient>()).Select(l => l.EmailAddress).ToList();
+                return scope.Repository<ExchangeDistributionList>().Where(l => addresses.Contains(l.EmailID)).Select(l => l.ExchangeDistributionListId).ToList();
+            }
+        }
+
+        #endregion
+    }
+}
