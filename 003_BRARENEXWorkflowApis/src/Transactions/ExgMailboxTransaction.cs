@@ -471,7 +471,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     filterItems.Filter.Add(db => db.ExchangeServer.Id.Equals((int)searchDetails.ExchangeServerId));
                     var output = filterItems.ToList();
-                    return new ExgMailboxesDto { TotalRecords = output.Count, Mailboxes = output.Select(cm => cm.CastTo<ExchangeMailboxController>().Model).ToList() };
+                    return new ExgMailboxesDto { IsSuccess = true, TotalRecords = output.Count, Mailboxes = output.Select(cm => cm.CastTo<ExchangeMailboxController>().Model).ToList() };
                 }
 
                 return new ExgMailboxesDto();

@@ -1,0 +1,87 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using BRARENEX.Provisioning.Endpoints.ExchangeServerService;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Stubs.ExchangeAgent;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// An organization's mailboxes through the exchange/mailboxes routes, the in-memory server,
+    /// PostgreSQL and the Exchange agent stand-in; the rules of their addresses and the refusals.
+    /// </summary>
+    public class ExgMailboxTests : IDisposable
+    {
+        private readonly ExchangeAgentStandIn _exchange = new ExchangeAgentStandIn();
+        private readonly HostingServer _server;
+        private readonly int _roleId;
+
+        public ExgMailboxTests()
+        {
+            _server = new HostingServer((typeof(IExchangeServerService), _exchange, ServicePathConstants.ExchangeServerEndpointService));
+            _roleId = _server.AddRole(8, new ExchangeServerRole { HostName = "ex1.corp.example", DomainController = "dc1.corp.example", RootOu = "OU=Hosting,DC=corp,DC=example", AdministratorLogin = "administrator", AdministratorPassword = "Secret-1" });
+        }
+
+        public void Dispose()
+        {
+            HostingServer.Sql(@"DELETE FROM ""exgmailbox""; DELETE FROM ""resourceresource""; DELETE FROM ""activedirectoryobject""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""organization""");
+            _server.Dispose();
+        }
+
+        private async Task<int> Organization()
+        {
+            return (int)(await _server.Ok(HttpMethod.Post, "organizations/exchange", new JObject { ["SystemName"] = "fabrikam", ["ServerRoleId"] = _roleId, ["DefaultDomain"] = "fabrikam.example" }))["OrganizationId"];
+        }
+
+        private static JObject Mailbox(int organizationId, string user, string name)
+        {
+            return new JObject { ["OrganizationId"] = organizationId, ["MailboxType"] = "UserMailbox", ["DisplayName"] = name, ["MaildomainName"] = "fabrikam.example", ["UserName"] = user, ["UPNSuffix"] = "fabrikam.example", ["Password"] = "Secret-12ab", ["FirstName"] = name.Split(' ')[0] };
+        }
+
+        [Fact]
+        public async Task A_mailbox_is_made_on_the_exchange_server_listed_disabled_and_deleted()
+        {
+            int organizationId = await Organization();
+            int id = (int)(await _server.Ok(HttpMethod.Post, "exchange/mailboxes", Mailbox(organizationId, "ann", "Ann Lee")))["MailboxId"];
+            Assert.Equal("Ann Lee", _exchange.RecipientOf("ann@fabrikam.example").Mailbox.DisplayName);
+            Assert.Equal("ann@fabrikam.example", HostingServer.Scalar<string>(@"SELECT ""userprincipalname"" FROM ""exgmailbox"" WHERE ""exchangemailboxid"" = " + id));
+
+            var list = await _server.Ok(HttpMethod.Get, "exchange/mailboxes?OrganizationId=" + organizationId);
+            Assert.Equal("Ann Lee", (string)list["Mailboxes"].Single()["DisplayName"]);
+
+            await _server.Ok(HttpMethod.Put, "exchange/mailboxes/" + id + "/enable-disable", new JObject { ["MailboxId"] = id, ["IsDisabled"] = true });
+            Assert.True(_exchange.RecipientOf("ann@fabrikam.example").IsDisabled);
+            Assert.True((bool)(await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id))["IsDisabled"]);
+
+            await _server.Ok(HttpMethod.Delete, "exchange/mailboxes/" + id);
+            Assert.Null(_exchange.RecipientOf("ann@fabrikam.example"));
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exgmailbox"""));
+        }
+
+        [Fact]
+        public async Task A_mailbox_without_a_name_of_an_unknown_organization_or_of_an_address_in_use_is_refused()
+        {
+            int organizationId = await Organization();
+            var nameless = Mailbox(organizationId, "ann", "Ann Lee");
+            nameless.Remove("DisplayName");
+            var (status, answer) = await _server.Send(HttpMethod.Post, "exchange/mailboxes", nameless);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+
+            (status, answer) = await _server.Send(HttpMethod.Post, "exchange/mailboxes", Mailbox(organizationId + 1, "ann", "Ann Lee"));
+            Assert.NotEqual(HttpStatusCode.OK, status);
+            Assert.Contains("organization was not found", answer.ToString());
+
+            await _server.Ok(HttpMethod.Post, "exchange/mailboxes", Mailbox(organizationId, "ann", "Ann Lee"));
+            (status, answer) = await _server.Send(HttpMethod.Post, "exchange/mailboxes", Mailbox(organizationId, "ANN", "Ann Two"));
+            Assert.NotEqual(HttpStatusCode.OK, status);
+            Assert.Contains("already exists", answer.ToString());
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exgmailbox"""));
+        }
+    }
+}
