@@ -342,8 +342,6 @@ namespace BRARENEX.Stubs.Office365Agent
             return tenant.ContactAddresses[contactInfo.ExternalEmailAddress];
         }
         public Task<StatusPDto> SetContactPrimaryEmailAddressAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(SetContactPrimaryEmailAddress(contactInfo));
-        public StatusPDto CreateResourceMailbox(ExchangeMailboxSettingsPDto mbxSettingsPDto) => throw new NotSupportedException("CreateResourceMailbox is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> CreateResourceMailboxAsync(ExchangeMailboxSettingsPDto mbxSettingsPDto) => Task.FromResult(CreateResourceMailbox(mbxSettingsPDto));
         public StatusPDto CheckPublicFolderExists(OrganizationalUnitPDto orgUnitPDto) => throw new NotSupportedException("CheckPublicFolderExists is not kept by the Office 365 stand-in");
         public Task<StatusPDto> CheckPublicFolderExistsAsync(OrganizationalUnitPDto orgUnitPDto) => Task.FromResult(CheckPublicFolderExists(orgUnitPDto));
         public ResourceMailboxListPDto GetResourceMailboxList(ExchangeOrganizationPDto exgOrgPDto) => throw new NotSupportedException("GetResourceMailboxList is not kept by the Office 365 stand-in");
@@ -626,10 +624,6 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<ExchangeMailDomainListPDto> GetUnverifiedMailDomainsAsync(ExchangeMailDomainPDto domainInfo) => Task.FromResult(GetUnverifiedMailDomains(domainInfo));
         public ExchangeMailDomainPDto GetUnverifiedMailDomainDnsRecord(ExchangeMailDomainPDto mailDomainPDto) => throw new NotSupportedException("GetUnverifiedMailDomainDnsRecord is not kept by the Office 365 stand-in");
         public Task<ExchangeMailDomainPDto> GetUnverifiedMailDomainDnsRecordAsync(ExchangeMailDomainPDto mailDomainPDto) => Task.FromResult(GetUnverifiedMailDomainDnsRecord(mailDomainPDto));
-        public ExchGeneralPropertiesPDto GetMailboxGeneralSettings(ExchangeMailboxSettingsPDto mailboxInfo) => throw new NotSupportedException("GetMailboxGeneralSettings is not kept by the Office 365 stand-in");
-        public Task<ExchGeneralPropertiesPDto> GetMailboxGeneralSettingsAsync(ExchangeMailboxSettingsPDto mailboxInfo) => Task.FromResult(GetMailboxGeneralSettings(mailboxInfo));
-        public StatusPDto UpdateMailboxGeneralSettings(ExchangeMailboxSettingsPDto mailboxInfo, ExchGeneralPropertiesPDto oProperties) => throw new NotSupportedException("UpdateMailboxGeneralSettings is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> UpdateMailboxGeneralSettingsAsync(ExchangeMailboxSettingsPDto mailboxInfo, ExchGeneralPropertiesPDto oProperties) => Task.FromResult(UpdateMailboxGeneralSettings(mailboxInfo, oProperties));
         public ExchAdvancePropertiesPDto GetMailboxAdvancedSettings(ExchangeMailboxSettingsPDto mailboxInfo) => throw new NotSupportedException("GetMailboxAdvancedSettings is not kept by the Office 365 stand-in");
         public Task<ExchAdvancePropertiesPDto> GetMailboxAdvancedSettingsAsync(ExchangeMailboxSettingsPDto mailboxInfo) => Task.FromResult(GetMailboxAdvancedSettings(mailboxInfo));
         public StatusPDto UpdateMailboxAdvancedSettings(ExchangeMailboxSettingsPDto mailboxInfo, ExchAdvancePropertiesPDto oProperties) => throw new NotSupportedException("UpdateMailboxAdvancedSettings is not kept by the Office 365 stand-in");
@@ -690,8 +684,6 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<LitigationHoldSettingsPDto> GetMailboxLitigationHoldSettingsAsync(ExchangeMailboxSettingsPDto mailboxInfo) => Task.FromResult(GetMailboxLitigationHoldSettings(mailboxInfo));
         public StatusPDto UpdateMailboxLitigationHoldSettings(ExchangeMailboxSettingsPDto mailboxInfo, LitigationHoldSettingsPDto settings) => throw new NotSupportedException("UpdateMailboxLitigationHoldSettings is not kept by the Office 365 stand-in");
         public Task<StatusPDto> UpdateMailboxLitigationHoldSettingsAsync(ExchangeMailboxSettingsPDto mailboxInfo, LitigationHoldSettingsPDto settings) => Task.FromResult(UpdateMailboxLitigationHoldSettings(mailboxInfo, settings));
-        public StatusPDto DeleteUser(ExchangeMailboxSettingsPDto mailboxInfo) => throw new NotSupportedException("DeleteUser is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> DeleteUserAsync(ExchangeMailboxSettingsPDto mailboxInfo) => Task.FromResult(DeleteUser(mailboxInfo));
         public ExchangeRecipientListPDto GetAllListsOfUser(ExchangeMailboxSettingsPDto mailboxInfo) => throw new NotSupportedException("GetAllListsOfUser is not kept by the Office 365 stand-in");
         public Task<ExchangeRecipientListPDto> GetAllListsOfUserAsync(ExchangeMailboxSettingsPDto mailboxInfo) => Task.FromResult(GetAllListsOfUser(mailboxInfo));
         public StatusPDto UpdateUserActiveSyncSettings(MailboxActiveSyncSettingsPDto asSettingsPDto) => throw new NotSupportedException("UpdateUserActiveSyncSettings is not kept by the Office 365 stand-in");

@@ -27,5 +27,14 @@ namespace BRARENEX.Workflow.Apis.Resources
         /// A StatusDto's StatusCode when the call succeeded.
         /// </summary>
         public const string OK = "OK";
+
+        /// <summary>
+        /// The HTTP status codes a transaction answers a route with (ProcessResponse.ResponseCode).
+        /// </summary>
+        public const int Status200OK = 200;
+        public const int Status201Created = 201;
+        public const int Status400BadRequest = 400;
+        public const int Status404NotFound = 404;
+        public const int Status409Conflict = 409;
     }
 }

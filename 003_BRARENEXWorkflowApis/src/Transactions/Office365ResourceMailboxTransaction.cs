@@ -7,7 +7,6 @@ using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Web.Models.Exchange;
-using BRARENEX.Web.Models.Hosting;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.Shared;
@@ -16,7 +15,7 @@ using BRARENEX.Workflow.Apis.Utilities;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
-    public class Office365ResourceMailboxTransaction : TransactionBase, IOffice365ResourceMailboxTransaction
+    public partial class Office365ResourceMailboxTransaction : TransactionBase, IOffice365ResourceMailboxTransaction
     {
         private IEndpointsTransaction _endpoints;
 
@@ -34,7 +33,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // is either the caller's or null (shared). FirstOrDefault returns null when nothing
             // matches.
             var exgMailDomain = DbRepository.ExchangeMailDomains
-                .FirstOrDefault(x => x.Name == domainName && (x.ClientId == clientId || x.ClientId == null) && x.VendorId == HC_AccountConstants.VENDOR_ID);
+                .FirstOrDefault(x => x.MailDomain == domainName && (x.OwnerId == clientId || x.OwnerId == 0));
 
             return exgMailDomain;
         }
@@ -65,7 +64,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // are stored and matched by bare name. The match accepts a domain owned by
                     // this client or a shared one with a null ClientId.
                     var clientDomain = GetExgDomainDetails(
-                        exgMailboxDetails.CompanyDomainName.Replace(HC_CommonConstants.AT_THE_RATE, string.Empty),
+                        exgMailboxDetails.MailDomainName.Replace(HC_CommonConstants.AT_THE_RATE, string.Empty),
                         exgMailboxDetails.ClientId);
                     var organizationDetails = GetOrganizationDetails(exgMailboxDetails.OrganizationId);
                     // TimeZoneId is passed as the CountryId key. The country row found here
@@ -75,6 +74,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var exchangeResourceMailbox = new ExchangeMailbox
                     {
                         UserType = HC_CommonConstants.UTYPE_RESOURCE_MAILBOX,
+                        MailboxType = exgMailboxDetails.MailboxType,
                         AccountTypeId = HC_AccountConstants.EXCHANGE_DELEGATE_ACCOUNT_ID,
                         ManagedBy = exgMailboxDetails.ManagedBy,
                         DisplayName = exgMailboxDetails.DisplayName,
@@ -87,12 +87,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         IssueWarningQuotaGb = exgMailboxDetails.WarningQuota,
                         OrganizationalUnitName =
                             exgMailboxDetails.OUCreation == HC_CompanyConstants.OU_Parent_level
-                                ? organizationDetails.OrganizationName
+                                ? organizationDetails.SystemName
                                 : exgMailboxDetails.OrganizationalUnitName,
                         TimeZoneId = exgMailboxDetails.TimeZoneId,
                         UserNamePrefix = exgMailboxDetails.UserNamePrefix,
                         OuCreationType = exgMailboxDetails.OUCreation,
-                        PrimaryEmailAddress = exgMailboxDetails.UserName + HC_CommonConstants.AT_THE_RATE + clientDomain.Name,
+                        PrimaryEmailAddress = exgMailboxDetails.UserName + HC_CommonConstants.AT_THE_RATE + clientDomain.MailDomain,
                         Identity = string.IsNullOrEmpty(exgMailboxDetails.UserNamePrefix)
                             ? exgMailboxDetails.DisplayName
                             : exgMailboxDetails.UserNamePrefix + HC_CommonConstants.SINGLE_BACK_SLASH + exgMailboxDetails.DisplayName,
@@ -101,7 +101,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         OperationId = toBeCreated,
                         IsOperationCompleted = false,
                         IsLyncEmailAccount = false,
-                        ExchangeMailDomainId = clientDomain.ExchangeMailDomainId,
+                        ExchangeMailDomainId = clientDomain.MailDomainId,
                         CreatedBy = exgMailboxDetails.LoginUserId,
                     };
 
@@ -120,7 +120,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             ManagedBy = mbx.ManagedBy,
                             SubscriberID = HC_AccountConstants.VENDOR_ID,
                             ExchangeMailboxId = mbx.ExchangeMailboxId,
-                            EmailDomain = clientDomain.Name,
+                            EmailDomain = clientDomain.MailDomain,
                             RecipientType = mbx.UserType,
                             ClientId = exgMailboxDetails.ClientId,
                             IssueWarningQuotaGb = exgMailboxDetails.WarningQuota,
@@ -128,12 +128,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             ProhibitSendReceiveQuotaGb = exgMailboxDetails.ProhibitSendReceiveQuota,
                             Type = HC_CommonConstants.TYPE_OF_RESOURCE_MAILBOX,
                             OUCreationType = exgMailboxDetails.OUCreation,
-                            OrganizationalUnitName = organizationDetails.OrganizationName,
+                            OrganizationalUnitName = organizationDetails.SystemName,
                             TimeZoneId = country.TimeZoneId,
                             LoginUserId = exgMailboxDetails.LoginUserId,
                             OperationId = toBeCreated,
                             OrganizationId = exgMailboxDetails.OrganizationId,
-                            ExchangeMailDomainId = clientDomain.ExchangeMailDomainId
+                            ExchangeMailDomainId = clientDomain.MailDomainId
                         });
                     }
                     // The input object is returned as received. The new mailbox id and the primary
@@ -189,7 +189,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     var timeZoneDetails = GetCountryDetails(mailboxDetail.ExchangeMailboxDetail.TimeZoneId);
 
-                    exgMailboxDetails.CompanyDomainName = mailboxDetail.ExchangeMailDomain.Name;
+                    exgMailboxDetails.MailDomainName = mailboxDetail.ExchangeMailDomain.MailDomain;
                     exgMailboxDetails.WarningQuota = mailboxDetail.IssueWarningQuotaGb;
                     exgMailboxDetails.ProhibitSendQuota = mailboxDetail.ProhibitSendQuotaGb;
                     exgMailboxDetails.ProhibitSendReceiveQuota = mailboxDetail.ProhibitSendReceiveQuotaGb;
@@ -201,7 +201,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // name, is shown as the plain organization name. Any other value is shown as
                     // stored.
                     exgMailboxDetails.OrganizationalUnitName =
-                                                                (mailboxDetail.OrganizationalUnitName == null || mailboxDetail.OrganizationalUnitName == HC_CommonConstants.PREFIX_LITERAL + organizationDetails.OrganizationName) ? organizationDetails.OrganizationName : mailboxDetail.OrganizationalUnitName;
+                                                                (mailboxDetail.OrganizationalUnitName == null || mailboxDetail.OrganizationalUnitName == HC_CommonConstants.PREFIX_LITERAL + organizationDetails.SystemName) ? organizationDetails.SystemName : mailboxDetail.OrganizationalUnitName;
                     exgMailboxDetails.OUCreation = mailboxDetail.OuCreationType;
                     exgMailboxDetails.TimeZoneId = mailboxDetail.ExchangeMailboxDetail.TimeZoneId;
                     exgMailboxDetails.PrimaryEmailAddress = mailboxDetail.PrimaryEmailAddress;
@@ -242,7 +242,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var orgDetails = DbRepository.Organizations.FirstOrDefault(x => x.OrganizationId == searchDetails.OrganizationId);
                 // The organization name is written back onto the caller's search object.
-                searchDetails.OrganizationName = orgDetails.OrganizationName;
+                searchDetails.OrganizationName = orgDetails.SystemName;
                 var exgMailboxesDetails =
                     DbRepository.ExchangeMailboxes.Where(
                         x => x.OrganizationId == searchDetails.OrganizationId &&
@@ -282,7 +282,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // An unknown id yields an empty DTO with default fields rather than null.
                 if (exgMailbox != null)
                 {
-                    exgMailbDto.EmailDomain = exgMailbox.ExchangeMailDomain.Name;
+                    exgMailbDto.MaildomainName = exgMailbox.ExchangeMailDomain.MailDomain;
                     exgMailbDto.UserName = exgMailbox.UserName;
                     exgMailbDto.SubscriberID = exgMailbox.VendorId;
                     exgMailbDto.ExchangeMailboxId = exgMailbox.ExchangeMailboxId;
@@ -389,12 +389,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
             try
             {
                 var updateList = new List<ExUserExchangeDelegateRecipient>();
-                foreach (var email in mbxDet.RecipientList)
+                foreach (var email in mbxDet.ExchangeRecipients)
                 {
                     ExUserExchangeDelegateRecipient exchangeDelegateRecipient = new ExUserExchangeDelegateRecipient
                     {
                         ExchangeMailboxId = mbxDet.ExchangeMailboxId,
-                        RecipientPrimaryEmailId = email.Email,
+                        RecipientPrimaryEmailId = email.EmailAddress,
                         RecipientUserName = email.UserName,
                         RecipientDomainName = email.DomainName,
                         CreatedDate = DateTime.UtcNow,
@@ -481,7 +481,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 // RecipientId here holds delegate row ids, not mailbox ids. Ids that belong to a
                 // different mailbox are filtered out by the mailbox condition.
-                var exchangeResourceMbxIds = mbxDet.RecipientList.Select(x => x.RecipientId).ToList();
+                var exchangeResourceMbxIds = mbxDet.ExchangeRecipients.Select(x => x.RecipientId).ToList();
                 var delegateList = DbRepository.ExUserExchangeDelegateRecipients.Where(x => x.ExchangeMailboxId == mbxDet.ExchangeMailboxId)
                     .Where(i => exchangeResourceMbxIds.Contains(i.ExUserExchangeDelegateRecipientId)).ToList();
 
@@ -520,14 +520,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
             try
             {
                 var updateList = new List<ExResourceMboxPolicy>();
-                foreach (var email in mbxDet.RecipientList)
+                foreach (var email in mbxDet.ExchangeRecipients)
                 {
                     // Book-in-policy rows are stored as InPolicy entities with the BookInPolicy
                     // action.
                     ExResourceMboxPolicy exMboxPolicy = new ExResourceMboxPolicy
                     {
                         ExchangeMailboxId = mbxDet.ExchangeMailboxId,
-                        RecipientPrimaryEmailId = email.Email,
+                        RecipientPrimaryEmailId = email.EmailAddress,
                         RecipientUserName = email.UserName,
                         RecipientDomainName = email.DomainName,
                         EntityType = HC_CompanyConstants.ExEntityConstants.InPolicy,
@@ -611,7 +611,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             try
             {
-                var exchangeResourceMbxIds = mbxDet.RecipientList.Select(x => x.RecipientId).ToList();
+                var exchangeResourceMbxIds = mbxDet.ExchangeRecipients.Select(x => x.RecipientId).ToList();
                 // Removal is limited to InPolicy rows of this mailbox whose ids were sent.
                 var policyList = DbRepository.ExResourceMboxPolicies.Where(x =>
                         x.ExchangeMailboxId == mbxDet.ExchangeMailboxId && x.EntityType == HC_CompanyConstants.ExEntityConstants.InPolicy)
@@ -652,14 +652,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
             try
             {
                 var updateList = new List<ExResourceMboxPolicy>();
-                foreach (var email in mbxDet.RecipientList)
+                foreach (var email in mbxDet.ExchangeRecipients)
                 {
                     // Request-in-policy rows share the InPolicy entity type and differ only in
                     // their action type.
                     ExResourceMboxPolicy exMboxPolicy = new ExResourceMboxPolicy
                     {
                         ExchangeMailboxId = mbxDet.ExchangeMailboxId,
-                        RecipientPrimaryEmailId = email.Email,
+                        RecipientPrimaryEmailId = email.EmailAddress,
                         RecipientUserName = email.UserName,
                         RecipientDomainName = email.DomainName,
                         EntityType = HC_CompanyConstants.ExEntityConstants.InPolicy,
@@ -741,7 +741,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             try
             {
-                var exchangeResourceMbxIds = mbxDet.RecipientList.Select(x => x.RecipientId).ToList();
+                var exchangeResourceMbxIds = mbxDet.ExchangeRecipients.Select(x => x.RecipientId).ToList();
                 // Only InPolicy rows are removed, and the action type is not checked, so a
                 // book-in-policy row id sent here is removed as well.
                 var policyList = DbRepository.ExResourceMboxPolicies.Where(x =>
@@ -782,14 +782,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
             try
             {
                 var updateList = new List<ExResourceMboxPolicy>();
-                foreach (var email in mbxDet.RecipientList)
+                foreach (var email in mbxDet.ExchangeRecipients)
                 {
                     // Out-of-policy users are stored with the OutPolicy entity type and the
                     // OutOfPolicy action.
                     ExResourceMboxPolicy exMboxPolicy = new ExResourceMboxPolicy
                     {
                         ExchangeMailboxId = mbxDet.ExchangeMailboxId,
-                        RecipientPrimaryEmailId = email.Email,
+                        RecipientPrimaryEmailId = email.EmailAddress,
                         RecipientUserName = email.UserName,
                         RecipientDomainName = email.DomainName,
                         EntityType = HC_CompanyConstants.ExEntityConstants.OutPolicy,
@@ -869,7 +869,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             try
             {
-                var exchangeResourceMbxIds = mbxDet.RecipientList.Select(x => x.RecipientId).ToList();
+                var exchangeResourceMbxIds = mbxDet.ExchangeRecipients.Select(x => x.RecipientId).ToList();
                 // Removal is limited to OutPolicy rows of this mailbox whose ids were sent.
                 var policyList = DbRepository.ExResourceMboxPolicies.Where(x =>
                     x.ExchangeMailboxId == mbxDet.ExchangeMailboxId && x.EntityType == HC_CompanyConstants.ExEntityConstants.OutPolicy)

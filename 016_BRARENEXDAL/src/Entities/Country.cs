@@ -45,6 +45,10 @@ namespace BRARENEX.DAL.Entities
             get { return _ZipCodeRegex; }
             set { _ZipCodeRegex = value; }
         }
+        /// <summary>
+        /// The time zone the country's mailboxes are set to.
+        /// </summary>
+        public int TimeZoneId { get; set; }
         private String _SortBy;
 
         /// <summary>

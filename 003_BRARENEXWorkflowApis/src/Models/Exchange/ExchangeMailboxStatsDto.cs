@@ -26,5 +26,6 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public string StorageLimitStatus { get; set; }
 
         public string LastLoggedOnUserAccount { get; set; }
+        public double DiskUsedMB { get; set; }
     }
 }

@@ -94,5 +94,14 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public bool IsNewLinkedMasterAccount { get; set; }
         public int ActiveDirectoryTrustId { get; set; }
         public int MaximumRecipients { get; set; }
+
+        /// <summary>
+        /// The mailbox's keys as the queued Exchange work reads them.
+        /// </summary>
+        public int ExchangeMailboxId { get; set; }
+        public string UserName { get; set; }
+        public int SubscriberID { get; set; }
+        public int ClientId { get; set; }
+        public int ExchangeMailDomainId { get; set; }
     }
 }

@@ -56,5 +56,31 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
 
         public int MaximumRecipients { get; set; }
 
+
+        /// <summary>
+        /// A mailbox's settings as the resource mailbox transaction keeps them (ExchangeMailboxDetail), the role the
+        /// user who asks holds on it and that user.
+        /// </summary>
+        public int ExchangeMailboxId { get; set; }
+        public bool ActiveSync { get; set; }
+        public string ForwardingEmailAddress { get; set; }
+        public bool IsDeliverToMailBoxAndForward { get; set; }
+        public bool IsHiddenFromGAL { get; set; }
+        public bool IsMailTipEnabled { get; set; }
+        public string MailTip { get; set; }
+        public int ExchangePlan { get; set; }
+        public int PerMbxStorageLimit { get; set; }
+        public bool IsArchivalEnabled { get; set; }
+        public int MasterOrgArchiveId { get; set; }
+        public int MasterOrgArchiveSizeInGB { get; set; }
+        public bool IsAutoExpandingArchivalEnabled { get; set; }
+        public bool IsLaptopMbx { get; set; }
+        public bool IsMsOutlookEnabled { get; set; }
+        public bool IsMobileDevice { get; set; }
+        public bool IsAndroidMobileDevice { get; set; }
+        public bool IsWebAccAccess { get; set; }
+        public long LoginRoleId { get; set; }
+        [IgnoreDataMember]
+        public int LoginUserId { get; set; }
     }
 }

@@ -19,5 +19,12 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// The record of the recipient as a distribution list's member or administrator.
         /// </summary>
         public int DistributionListMemberId { get; set; }
+
+        /// <summary>
+        /// The recipient's user name and domain, and its row's id where it is kept in a list.
+        /// </summary>
+        public string UserName { get; set; }
+        public string DomainName { get; set; }
+        public int RecipientId { get; set; }
     }
 }

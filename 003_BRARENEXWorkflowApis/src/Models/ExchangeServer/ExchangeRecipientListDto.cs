@@ -30,6 +30,14 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         public IList<string> RecipientList { get; set; } = new List<string>();
 
         public ExchangeRecipientUsersDto users { get; set; } = new ExchangeRecipientUsersDto();
+
+        /// <summary>
+        /// The mailbox whose recipients change, the mailboxes named (by their ids) and the user who asks.
+        /// </summary>
+        public int ExchangeMailboxId { get; set; }
+        public IList<int> UserIdList { get; set; } = new List<int>();
+        [IgnoreDataMember]
+        public int LoginUserId { get; set; }
     }
 
     public class ExchangeRecipientUsersDto

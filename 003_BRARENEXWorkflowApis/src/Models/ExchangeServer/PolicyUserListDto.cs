@@ -15,5 +15,13 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// </summary>
         public IList<PolicyUserDto> ExchangeRecipients { get; set; }
         public int RecordCount { get; set; }
+
+        /// <summary>
+        /// The users of each booking policy list of a resource mailbox, and how many.
+        /// </summary>
+        public IList<PolicyUsersDto> ResourceBookPolicyUsers { get; set; }
+        public IList<PolicyUsersDto> ResourceRequestPolicyUsers { get; set; }
+        public IList<PolicyUsersDto> ResourceOutOfPolicyUsers { get; set; }
+        public int ItemsCount { get; set; }
     }
 }

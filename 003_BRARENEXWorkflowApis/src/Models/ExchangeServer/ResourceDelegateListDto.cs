@@ -12,5 +12,11 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// </summary>
         public int RecordCount { get; set; }
 
+
+        /// <summary>
+        /// A resource mailbox's delegates, and how many.
+        /// </summary>
+        public IList<ResourceDelegatesDto> Mailboxes { get; set; }
+        public int ItemsCount { get; set; }
     }
 }

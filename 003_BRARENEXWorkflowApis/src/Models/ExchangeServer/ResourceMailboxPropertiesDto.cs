@@ -242,5 +242,23 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// Specifies whether the Exchange properties, excluding the MailboxId property, were updated.
         /// </summary>
         public bool bIsTentativePendingApprovalUpdated;
+
+        /// <summary>
+        /// The booking settings as the resource mailbox transaction keeps them (ExUserMailboxPolicy), for the mailbox
+        /// and the user who asks.
+        /// </summary>
+        public int ExchangeMailboxId { get; set; }
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public int LoginUserId { get; set; }
+        public bool AutoAcceptAgent { get; set; }
+        public bool AutoProcessMeetingRequests { get; set; }
+        public bool AcceptMeetingOnlyDuringWorkHrs { get; set; }
+        public bool DeclineDuplicateMeetings { get; set; }
+        public bool DeclineMeetingBeyondLimit { get; set; }
+        public int MaxMeetingLimit { get; set; }
+        public bool DeclineConflictingRecurringMeetings { get; set; }
+        public bool DeclineConflictingMeetings { get; set; }
+        public string AutomatedMeetingProcessing { get; set; }
+        public bool AddConfirmationToMeeting { get; set; }
     }
 }

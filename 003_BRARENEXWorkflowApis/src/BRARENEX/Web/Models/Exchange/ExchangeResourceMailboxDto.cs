@@ -74,5 +74,31 @@ namespace BRARENEX.Web.Models.Exchange
         public string OrganizationMSOLId { get; set; }
         public string SubOU { get; set; }
         public string PrimarySMTPAddress { get; set; }
+
+        /// <summary>
+        /// The mailbox as the Office 365 resource mailbox transaction makes and shows it: its account (UserName,
+        /// with the prefix of its identity), the customer it is for (ClientId), who manages it, its quotas in GB,
+        /// the organizational unit it goes in (OUCreation: the organization's own or OrganizationalUnitName), its
+        /// time zone (a country id), the user who asks (LoginUserId) and what is read back.
+        /// </summary>
+        public string UserName { get; set; }
+        public string UserNamePrefix { get; set; }
+        public int ClientId { get; set; }
+        public string ManagedBy { get; set; }
+        public int ProhibitSendReceiveQuota { get; set; }
+        public int ProhibitSendQuota { get; set; }
+        public int WarningQuota { get; set; }
+        public int OUCreation { get; set; }
+        public string OrganizationalUnitName { get; set; }
+        public int TimeZoneId { get; set; }
+        [IgnoreDataMember]
+        public int LoginUserId { get; set; }
+        public string UserType { get; set; }
+        public string Type { get; set; }
+        public int AccountTypeId { get; set; }
+        public System.DateTime? LastStatisticsRefreshed { get; set; }
+        public ExchangeMailboxStatsDto StatsList { get; set; }
+        public int ExchangeMailboxId { get; set; }
+        public string PrimaryEmailAddress { get; set; }
     }
 }

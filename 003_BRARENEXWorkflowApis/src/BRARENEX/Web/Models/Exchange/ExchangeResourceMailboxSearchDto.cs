@@ -23,5 +23,7 @@ namespace BRARENEX.Web.Models.Exchange
 
         [IgnoreDataMember]
         public int OwnerId { get; set; }
+        [IgnoreDataMember]
+        public string OrganizationName { get; set; }
     }
 }

@@ -11,5 +11,11 @@ namespace BRARENEX.Web.Models.Exchange
     {
         public IList<ExchangeResourceMailboxDto> Mailboxes { get; set; }
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// The organization's resource mailboxes and how many there are.
+        /// </summary>
+        public IEnumerable<ExchangeResourceMailboxDto> ExchangeResourceMailboxs { get; set; }
+        public int ItemsCount { get; set; }
     }
 }
