@@ -106,6 +106,8 @@ namespace BRARENEX.Workflow.Apis
             config.Formatters.Clear();
             config.Formatters.Add(new CustomJsonFormatter());
             config.Formatters.Add(new CustomXmlFormatter());
+            // the JSON formatter the actions that force JSON name (Formatters.JsonFormatter); last, so negotiation still picks the custom ones
+            config.Formatters.Add(new System.Net.Http.Formatting.JsonMediaTypeFormatter());
             #endregion
         }
     }

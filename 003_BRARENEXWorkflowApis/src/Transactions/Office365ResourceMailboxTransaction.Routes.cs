@@ -32,6 +32,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         private const string CountryNotFound = "There is no such country.";
         private const string NameRequired = "The mailbox needs a name (SystemName).";
 
+        /// <summary>
+        /// The mapper of the resource mailboxes' rows.
+        /// </summary>
+        public new AutoMapper.IMapper Mapper { get; set; } = new AutoMapper.MapperConfiguration(cfg => cfg.AddProfile<Profiles.Office365ResourceMailboxProfile>()).CreateMapper();
+
         private IOffice365MailboxTransaction _mailboxes;
 
         /// <summary>
