@@ -166,8 +166,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             input.LoginUserId = user?.UserId ?? 0;
             AddExchangeResourceMailbox(input);
 
-            var mailbox = DbRepository.ExchangeMailboxes.FirstOrDefault(m => string.Equals(m.PrimaryEmailAddress, address, StringComparison.OrdinalIgnoreCase));
-            return Answer(StatusCodes.Status201Created, ToDto(mailbox));
+            var added = ToDto(DbRepository.ExchangeMailboxes.FirstOrDefault(m => string.Equals(m.PrimaryEmailAddress, address, StringComparison.OrdinalIgnoreCase)));
+            added.OrganizationId = organization.OrganizationId;
+            return Answer(StatusCodes.Status201Created, added);
         }
 
         public ProcessResponse FindResourceMailbox(int exgMailboxId, ApiUserDto user)
@@ -198,6 +199,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             mailboxes.Mailboxes = mailboxes.ExchangeResourceMailboxs.Zip(DbRepository.ExchangeMailboxes.Where(x => x.OrganizationId == searchDto.OrganizationId && x.UserType == HC_CommonConstants.UTYPE_RESOURCE_MAILBOX), (dto, row) =>
             {
                 dto.MailboxId = row.ExchangeMailboxId;
+                dto.MailDomainName = row.ExchangeMailDomain?.MailDomain;
                 dto.PrimarySMTPAddress = row.PrimaryEmailAddress;
                 return dto;
             }).ToList();
