@@ -28,5 +28,6 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public string LastLoggedOnUserAccount { get; set; }
     
         public string LastMailboxLogonTime { get; set; }
+        public double DiskUsedMB { get; set; }
     }
 }

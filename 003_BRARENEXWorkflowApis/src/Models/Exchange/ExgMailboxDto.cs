@@ -128,5 +128,12 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public UserGeneralProfileDto MailboxGeneralProperties { get; set; }
         public string MailboxActiveSyncPolicy { get; set; }
         public ExchangeMailboxOutOfOfficeDto MailboxAutoReplyConfiguration { get; set; }
+
+        /// The mailbox's keys as the queued Exchange work reads them.
+        public int ExchangeMailboxId { get; set; }
+        public string UserName { get; set; }
+        public int SubscriberID { get; set; }
+        public int ClientId { get; set; }
+        public int ExchangeMailDomainId { get; set; }
     }
 }

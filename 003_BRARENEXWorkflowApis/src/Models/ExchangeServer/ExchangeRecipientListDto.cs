@@ -41,6 +41,12 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// The addresses of the mailboxes a bulk run would make.
         /// </summary>
         public IList<string> EmailAddresses { get; set; } = new List<string>();
+
+        /// The mailbox whose recipients change, the mailboxes named (by their ids) and the user who asks.
+        public int ExchangeMailboxId { get; set; }
+        public IList<int> UserIdList { get; set; } = new List<int>();
+        [IgnoreDataMember]
+        public int LoginUserId { get; set; }
     }
 
     public class ExchangeRecipientUsersDto

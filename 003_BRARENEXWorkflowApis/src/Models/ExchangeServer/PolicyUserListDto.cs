@@ -20,5 +20,11 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// The policy users' user names, as the panel records them.
         /// </summary>
         public List<string> Users { get; set; }
+
+        /// The users of each booking policy list of a resource mailbox, and how many.
+        public IList<PolicyUsersDto> ResourceBookPolicyUsers { get; set; }
+        public IList<PolicyUsersDto> ResourceRequestPolicyUsers { get; set; }
+        public IList<PolicyUsersDto> ResourceOutOfPolicyUsers { get; set; }
+        public int ItemsCount { get; set; }
     }
 }

@@ -17,5 +17,9 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// The delegates with the permission each holds, as the panel records them.
         /// </summary>
         public List<RecipientAccessSettings> Users { get; set; }
+
+        /// A resource mailbox's delegates, and how many.
+        public IList<ResourceDelegatesDto> Mailboxes { get; set; }
+        public int ItemsCount { get; set; }
     }
 }

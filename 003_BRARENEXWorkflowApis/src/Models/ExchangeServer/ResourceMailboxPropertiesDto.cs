@@ -266,5 +266,21 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         public bool ResourceIdentityConfirmationWhenReset { get; set; }
         public bool ResourceIdentityConfirmationWhenChange { get; set; }
         public bool ResourceIdentityConfirmationWhenChangeSubscribing { get; set; }
+
+        /// The booking settings as the resource mailbox transaction keeps them (ExUserMailboxPolicy), for the mailbox
+        /// and the user who asks.
+        public int ExchangeMailboxId { get; set; }
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public int LoginUserId { get; set; }
+        public bool AutoAcceptAgent { get; set; }
+        public bool AutoProcessMeetingRequests { get; set; }
+        public bool AcceptMeetingOnlyDuringWorkHrs { get; set; }
+        public bool DeclineDuplicateMeetings { get; set; }
+        public bool DeclineMeetingBeyondLimit { get; set; }
+        public int MaxMeetingLimit { get; set; }
+        public bool DeclineConflictingRecurringMeetings { get; set; }
+        public bool DeclineConflictingMeetings { get; set; }
+        public string AutomatedMeetingProcessing { get; set; }
+        public bool AddConfirmationToMeeting { get; set; }
     }
 }

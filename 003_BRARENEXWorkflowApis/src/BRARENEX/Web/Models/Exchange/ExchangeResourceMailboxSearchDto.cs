@@ -38,5 +38,7 @@ namespace BRARENEX.Web.Models.Exchange
         public bool LoadSubscription { get; set; }
         public bool LoadResource { get; set; }
         public bool? LoadIsPasswordResetRequired { get; set; }
+        [IgnoreDataMember]
+        public string OrganizationName { get; set; }
     }
 }
