@@ -15,7 +15,6 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
     {
         public int ExgMailboxId { get; set; }
         public int ResourceId { get; set; }
-        public string UserName { get; set; }
         public CProxyAddress ProxyAddresses { get; set; }
         public string tpResourceName { get; set; }
         public decimal Cost { get; set; }
