@@ -370,3 +370,35 @@ CREATE TABLE cm.menulocations (menuid integer NOT NULL, locationid bigint NOT NU
 CREATE TABLE cm.menuteams (menuid integer NOT NULL, teamid bigint NOT NULL, createdby bigint, createdon timestamp, isarchived integer NOT NULL DEFAULT 0);
 CREATE TABLE cm.menucareteams (menuid integer NOT NULL, careteamid bigint NOT NULL, createdby bigint, createdon timestamp, isarchived integer NOT NULL DEFAULT 0);
 CREATE TABLE cm.menuusers (menuid integer NOT NULL, userid bigint NOT NULL, createdby bigint, createdon timestamp, isarchived integer NOT NULL DEFAULT 0);
+
+-- The quota report's rows (QuotaReportTransaction) carry their date: when the latest sold plan behind them was sold.
+CREATE OR REPLACE VIEW "quotareport" AS
+WITH "held" AS (
+    SELECT sp."userid", pr."resourceid", pr."iscomposite", pr."providerid", pr."providername",
+           pr."quantity" * sp."quantity" AS "allocated", 0 AS "sold", sp."solddate"
+    FROM "soldplan" sp JOIN "planresource" pr ON pr."planid" = sp."planid"
+    WHERE sp."isdisabled" IS NOT TRUE
+    UNION ALL
+    SELECT sp."userid", a."resourceid", a."iscomposite", 0, NULL, a."quantity", 0, sp."solddate"
+    FROM "addon" a JOIN "soldplan" sp ON sp."soldplanid" = a."soldplanid"
+    WHERE sp."isdisabled" IS NOT TRUE
+    UNION ALL
+    SELECT sp."ownerid", pr."resourceid", pr."iscomposite", pr."providerid", pr."providername",
+           0, pr."quantity" * sp."quantity", sp."solddate"
+    FROM "soldplan" sp JOIN "planresource" pr ON pr."planid" = sp."planid"
+    UNION ALL
+    SELECT sp."ownerid", a."resourceid", a."iscomposite", 0, NULL, 0, a."quantity", sp."solddate"
+    FROM "addon" a JOIN "soldplan" sp ON sp."soldplanid" = a."soldplanid"
+)
+SELECT h."userid", h."resourceid", h."iscomposite",
+       CASE WHEN h."iscomposite" THEN c."displayname" ELSE coalesce(r."resourcename", r."systemname") END AS "resourcename",
+       CASE WHEN h."iscomposite" THEN c."displayname" ELSE r."displayname" END AS "resourcedisplayname",
+       CASE WHEN h."iscomposite" THEN h."resourceid" ELSE 0 END AS "cresourceid",
+       max(h."providerid") AS "providerid", max(h."providername") AS "providername",
+       sum(h."allocated")::integer AS "allocatedqty", sum(h."sold")::integer AS "soldqty", 0 AS "usedqty",
+       (sum(h."allocated") - sum(h."sold"))::integer AS "remainingqty",
+       max(h."solddate") AS "dateadded"
+FROM "held" h
+LEFT JOIN "resource" r ON NOT h."iscomposite" AND r."resourceid" = h."resourceid"
+LEFT JOIN "cresource" c ON h."iscomposite" AND c."compositeresourceid" = h."resourceid"
+GROUP BY h."userid", h."resourceid", h."iscomposite", r."resourcename", r."systemname", r."displayname", c."displayname";

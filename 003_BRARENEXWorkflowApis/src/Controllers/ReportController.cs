@@ -97,7 +97,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("quota")]
         public HttpResponseMessage GetUserQuotaReport([FromUri] QuotaReportSearchDto searchParams)
         {
-            return null;
+            // the caller's own report; the host's of the user it names
+            searchParams = searchParams ?? new QuotaReportSearchDto();
+            searchParams.UserId = IsHost && searchParams.UserId > 0 ? searchParams.UserId : ApiUserId;
+            var report = _quotaReportTransaction.GetQuotaReport(searchParams);
+            return report == null
+                ? Request.CreateResponse(HttpStatusCode.NotFound, BRARENEX.Workflow.Apis.Resources.Messages.ReportNotFound)
+                : Request.CreateResponse(HttpStatusCode.OK, report);
         }
 
         /// <summary>

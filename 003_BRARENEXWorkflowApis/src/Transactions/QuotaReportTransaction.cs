@@ -22,9 +22,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var unitOfWork = UnitOfWorkService.Create())
             {
-                var quotaReportDetails = unitOfWork.Repository<QuotaReport>().Find(x => (!quotaReportSeachDetails.FromDate.HasValue || x.InsertDate >= quotaReportSeachDetails.FromDate.Value)
-                                                                       && (!quotaReportSeachDetails.ToDate.HasValue || x.InsertDate <= quotaReportSeachDetails.ToDate.Value)
-                                                                       && (!quotaReportSeachDetails.UserId.HasValue || x.UserId == quotaReportSeachDetails.UserId.Value)
+                var quotaReportDetails = unitOfWork.Repository<QuotaReport>().Find(x => (!quotaReportSeachDetails.FromDate.HasValue || x.DateAdded >= quotaReportSeachDetails.FromDate.Value)
+                                                                       && (!quotaReportSeachDetails.ToDate.HasValue || x.DateAdded <= quotaReportSeachDetails.ToDate.Value)
+                                                                       && (quotaReportSeachDetails.UserId == 0 || x.UserId == quotaReportSeachDetails.UserId)
                                                                        );
 
                 if (quotaReportDetails != null && quotaReportDetails.Any())
@@ -37,7 +37,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         var customDataList = new List<CustomVisit>();
                         quotaReportDetails.ForEach(x =>
                         {
-                            foreach (QuotaResourceDto record in x.QuotaDataList)
+                            foreach (QuotaResourceDto record in Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData))
                             {
                                 if (record.ResourceName != ConstantHelper.QuotaResources.Branches && 
                                     record.ResourceName != ConstantHelper.QuotaResources.WorkflowUsers &&
@@ -47,8 +47,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                     customDataList.Add(new CustomVisit
                                     {
                                         ResourceName = record.ResourceName,
-                                        NoOfVisits = (int)record.UsedQuantity,
-                                        LastUsedDate = x.InsertDate
+                                        NoOfVisits = (int)record.UsedQty,
+                                        LastUsedDate = x.DateAdded
                                     });
                                 }
                             }
@@ -74,7 +74,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     Dictionary<string, CustomVisit> customDict = new Dictionary<string, CustomVisit>();
 
 
-                    List<string> headers = quotaReportSeachDetails.ResourceNames.Select(x => x.Value).ToList();
+                    List<string> headers = (quotaReportSeachDetails.ResourcesNames ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
 
                     headers.ForEach(resourceName =>
                     {
@@ -84,7 +84,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                             if (defaultData != null)
                             {
-                                var data = defaultData.Where(rec => rec.ResourceName == resourceName).Where(res => res.UsedQuantity != 0).ToList();
+                                var data = defaultData.Where(rec => rec.ResourceName == resourceName).Where(res => res.UsedQty != 0).ToList();
 
                                 if(data != null && data.Any())
                                     return true;
@@ -101,12 +101,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                             if (defaultData != null)
                             {
-                                var data = defaultData.Where(rec => rec.ResourceName == resourceName && rec.UsedQuantity != 0 ).ToList();
+                                var data = defaultData.Where(rec => rec.ResourceName == resourceName && rec.UsedQty != 0 ).ToList();
                                 if (data != null)
                                 {
                                     data.ForEach(dat => {
-                                        usedQuantity += (int)dat.UsedQuantity;
-                                        dateList.Add(z.InsertDate.ToString());
+                                        usedQuantity += (int)dat.UsedQty;
+                                        dateList.Add(z.DateAdded.ToString());
                                     });
                                 }
                             }
@@ -192,9 +192,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var unitOfWork = UnitOfWorkService.Create())
             {
-                var quotaReportDetails = unitOfWork.Repository<QuotaReport>().Find(x => (!quotaReportSeachDetails.FromDate.HasValue || x.InsertDate >= quotaReportSeachDetails.FromDate.Value)
-                                                                       && (!quotaReportSeachDetails.ToDate.HasValue || x.InsertDate <= quotaReportSeachDetails.ToDate.Value)
-                                                                       && (!quotaReportSeachDetails.UserId.HasValue || x.UserId == quotaReportSeachDetails.UserId.Value)
+                var quotaReportDetails = unitOfWork.Repository<QuotaReport>().Find(x => (!quotaReportSeachDetails.FromDate.HasValue || x.DateAdded >= quotaReportSeachDetails.FromDate.Value)
+                                                                       && (!quotaReportSeachDetails.ToDate.HasValue || x.DateAdded <= quotaReportSeachDetails.ToDate.Value)
+                                                                       && (quotaReportSeachDetails.UserId == 0 || x.UserId == quotaReportSeachDetails.UserId)
                                                                        );
 
                 if (quotaReportDetails != null)
@@ -275,7 +275,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                                     if (defaultData != null)
                                     {
-                                        return defaultData.Where(rec => rec.ResourceName == s).Select(record => (int?)record.AllocatedQuantity).FirstOrDefault();
+                                        return defaultData.Where(rec => rec.ResourceName == s).Select(record => (int?)record.AllocatedQty).FirstOrDefault();
                                     }
                                 }
                                 return null;
@@ -447,7 +447,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return new StatusDto
                 {
-                    Code = overallConsumedResources > 0 ? branchesCount : 0,
+                    ReturnCode = overallConsumedResources > 0 ? branchesCount : 0,
                     Status = overallConsumedResources > 0 && overallConsumedResources < branchesCount ? ConstantHelper.ActionStatus.Warning : ConstantHelper.ActionStatus.Success,
                     Message = overallConsumedResources > 0 && overallConsumedResources < branchesCount ? string.Format("Allowed resource quantity = <b>{0}</b>, consumed = <b>{1}</b>. Please increase quantity or remove websites.", overallConsumedResources, branchesCount) : overallConsumedResources == 0 && branchesCount == 0 ? "No resource allocated or there is no website associated with this account." : "You are good to add more websites."
                 };
@@ -463,11 +463,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var query = unitOfWork.Repository<DynamicReportLibrary>().Entities.Where(x => !x.IsDeleted && x.DynamicReportScopeId == (int)searchDto.ScopeId).AsQueryable<DynamicReportLibrary>();
 
-                if (!searchDto.UserId.HasValue)
+                if (searchDto.UserId == 0)
                 {
                     query = query.Where(x => x.IsPublic == true || (x.IsPublic == false && x.CreatedBy == searchDto.LoginUserId));
                 }
-                else if (searchDto.UserId.HasValue && searchDto.Mode == SearchModes.INCLUDE)
+                else if (searchDto.UserId != 0 && searchDto.Mode == SearchModes.INCLUDE)
                 {
                     query = query.Where(x => x.IsPublic == true || (x.IsPublic == false && x.CreatedBy == searchDto.LoginUserId) || x.CreatedBy == searchDto.UserId);
                 }
@@ -496,7 +496,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 if (searchDto.FilterByUser.HasValue)
                 {
-                    if ((searchDto.UserId.HasValue && searchDto.UserId.Value > 0) && searchDto.Mode == SearchModes.INCLUDE)
+                    if (searchDto.UserId > 0 && searchDto.Mode == SearchModes.INCLUDE)
                     {
                         query = query.Where(x => x.IsPublic == true || (x.IsPublic == false && x.CreatedBy == searchDto.LoginUserId) || x.CreatedBy == searchDto.UserId);
                     }
@@ -519,7 +519,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 IQueryable<DynamicReportsDto> reportsQuery;
 
-                if (!searchDto.PageSize.HasValue)
+                if (searchDto.PageSize == 0)
                 {
                     reportsQuery = query
                     .LeftJoin(unitOfWork.Repository<ApiUser>().Find(x => x.IsDeleted == false).AsQueryable(), d => d.CreatedBy, c => c.Id, (d, c) => new { DynamicReportDetail = d, User = c })
@@ -581,7 +581,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             CreatedBy = y.CreatedBy,
                             IsPublic = y.IsPublic
                         }).ToList()
-                    }).Skip(searchDto.PageIndex.Value).Take(searchDto.PageSize.Value);
+                    }).Skip(searchDto.PageIndex.Value).Take(searchDto.PageSize);
                 }
 
                 return new DynamicReportsListDto()
@@ -610,7 +610,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     return new StatusDto()
                     {
                         Message = ConstantHelper.ResponseMessages.DeleteDynamicReportSuccessMessage,
-                        Code = (int)ResponseCode.Success,
+                        ReturnCode = (int)ResponseCode.Success,
                         Status = ResponseCode.Success.ToString()
                     };
                 }
@@ -618,7 +618,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return new StatusDto()
                 {
                     Message = ConstantHelper.ResponseMessages.DeleteDynamicReportFailMessage,
-                    Code = (int)ResponseCode.Failure,
+                    ReturnCode = (int)ResponseCode.Failure,
                     Status = ResponseCode.Failure.ToString()
                 };
             }
@@ -919,8 +919,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         if (!(bool)criteria.Invoke(item))
                             continue;
 
-                        accountNo = item.AccountNo;
-                        dynamicReportAccountElementId = item.DynamicReportAccountElementId;
+                        accountNo = item.DynamicReportAccountElement.AccountNo;
+                        dynamicReportAccountElementId = item.DynamicReportAccountElement.Id;
                     }
 
                     var filteredOutput = query9.Where(x => x.DynamicReportAccountElementId == dynamicReportAccountElementId && x.AccountNo == accountNo).ToList();
@@ -940,7 +940,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
                 else 
                 {
-                    var query10 = query9.Where(x => x.IsColumnInList == true && x.Caption.ToLower().Contains((!string.IsNullOrEmpty(x.Caption) ? x.Caption.ToLower() : ""))).Skip(searchDto.PageIndex.Value).Take(searchDto.PageSize.Value);
+                    var query10 = query9.Where(x => x.IsColumnInList == true && x.Caption.ToLower().Contains((!string.IsNullOrEmpty(x.Caption) ? x.Caption.ToLower() : ""))).Skip(searchDto.PageIndex.Value).Take(searchDto.PageSize);
 
                     dsd = query10.ToList().Select(s => {
                         var q = new Dictionary<string, string>();
@@ -1120,7 +1120,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 return new StatusDto()
                 {
-                    Code = ((int)ResponseCode.Success),
+                    ReturnCode = ((int)ResponseCode.Success),
                     Message = "Report filter updated successfully",
                     Status = Models.Shared.ResponseCode.Success.ToString()
                 };

@@ -47,6 +47,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public IMapper Mapper { get; set; }
 
+        // The units of work of the transactions that open them from a service (UnitOfWorkService.Create()).
+        protected BRARENEX.DAL.Core.UnitOfWorkService UnitOfWorkService { get; } = new BRARENEX.DAL.Core.UnitOfWorkService();
+
         // The SIP domains' data (skypesipdomains, the pools' servers, the endpoints).
         protected SkypeSipDomainService ObjSkypeSipDomainService { get; } = new SkypeSipDomainService();
         protected ServerManagementService ObjserverManagementService { get; } = new ServerManagementService();

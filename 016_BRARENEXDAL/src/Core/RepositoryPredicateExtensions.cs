@@ -23,5 +23,20 @@ namespace BRARENEX.DAL.Core
         {
             return repository.GetAll().FirstOrDefault(predicate);
         }
+        /// <summary>
+        /// The rows matching the predicate (Find as EF's DbSet queries call it), as a list.
+        /// </summary>
+        public static List<T> Find<T>(this Repository<T> repository, Expression<Func<T, bool>> predicate) where T : class, new()
+        {
+            return repository.GetAll().Where(predicate.Compile()).ToList();
+        }
+
+        /// <summary>
+        /// Whether a row matches the predicate.
+        /// </summary>
+        public static bool Exists<T>(this Repository<T> repository, Expression<Func<T, bool>> predicate) where T : class, new()
+        {
+            return repository.GetAll().Any(predicate.Compile());
+        }
     }
 }

@@ -510,6 +510,46 @@ namespace BRARENEX.DAL.Entities
         }
         #endregion
 
+        #region Report data
+        /// <summary>
+        /// The row's resource as the quota reports read it: a JSON list (one entry) with its names,
+        /// provider and quantities; AllocatedData the same entry with its allocation only.
+        /// </summary>
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        public string QuotaData
+        {
+            get
+            {
+                return Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new { ResourceId, ResourceName, ResourceDisplayName, ProviderId, ProviderName,
+                    ResourceComponent, IsComposite, AllocatedQty, SoldQty, UsedQty, RoleName, IsAllocated } });
+            }
+        }
+
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        public string AllocatedData
+        {
+            get { return Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new { ResourceId, ResourceName, ResourceDisplayName, AllocatedQty } }); }
+        }
+
+        /// <summary>
+        /// What the row allocates of the report's fixed resources (none when not read).
+        /// </summary>
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        public int? AllocatedAppDays { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        public int? AllocatedFormsQuota { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        public int? AllocatedExposedEmail { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        public int? AllocatedFollowups { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        public int? AllocatedDataBases { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        public int? AllocatedInterfaces { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        public int? AllocatedLoginUsers { get; set; }
+        #endregion
+
         #region Methods
         public override bool MapData(DataRow row)
         {

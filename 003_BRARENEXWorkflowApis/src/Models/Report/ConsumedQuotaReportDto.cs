@@ -5,6 +5,12 @@ namespace BRARENEX.Workflow.Apis.Models.Report
 
     public class ConsumedQuotaReportDto : StatusDto
     {
+        /// <summary>
+        /// The resources the user holds (as a pick list) and what is consumed of each.
+        /// </summary>
+        public List<NDropDownDto> AppUsers { get; set; }
+        public List<CustomVisit> CustomVisitsDict { get; set; }
+
         public List<ConsumedQuotaResourceDto> ReportResources { get; set; }
     }
 }

@@ -8,6 +8,12 @@ namespace BRARENEX.Workflow.Apis.Models.Report
     /// </summary>
     public class DailyResUsageReportDto : StatusDto
     {
+        /// <summary>
+        /// The day's totals and the rows they add up.
+        /// </summary>
+        public DailyUsageDto TotalData { get; set; }
+        public List<DailyUsageDto> DailyDataList { get; set; }
+
         public List<DailyResUsageDto> Resources { get; set; }
     }
 }

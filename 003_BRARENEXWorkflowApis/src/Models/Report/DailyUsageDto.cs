@@ -8,6 +8,22 @@ namespace BRARENEX.Workflow.Apis.Models.Report
     public class DailyUsageDto
     {
         /// <summary>
+        /// The day (as text) and the count used that day of each quota resource.
+        /// </summary>
+        public string Date { get; set; }
+        public int AppDays { get; set; }
+        public int Branches { get; set; }
+        public int EmailReports { get; set; }
+        public int ExportReports { get; set; }
+        public int Web2Forms { get; set; }
+        public int FollowupPages { get; set; }
+        public int GloabalDatabases { get; set; }
+        public int HubDatabases { get; set; }
+        public int Interfaces { get; set; }
+        public int OrderForms { get; set; }
+        public int WorkflowUsers { get; set; }
+
+        /// <summary>
         /// Int64 so large daily totals do not overflow an int.
         /// </summary>
         private Int64 count;

@@ -8,6 +8,12 @@ namespace BRARENEX.Workflow.Apis.Models.Report
     /// </summary>
     public class DynamicReporResultDto : StatusDto
     {
+        /// <summary>
+        /// The account the rows belong to and the rows (uuid, columnId, dataid, value, jtRecordCount).
+        /// </summary>
+        public string AccountNo { get; set; }
+        public Dictionary<string, string>[] Data { get; set; }
+
         private int userId;
         private string reportName;
         /// <summary>

@@ -8,6 +8,15 @@ namespace BRARENEX.Workflow.Apis.Models.Report
 {
     public class DynamicReportResultSearchDto : PaginationDto
     {
+        /// <summary>
+        /// The report asked for, the criteria (an expression over its rows) when IsCriteriaExpression,
+        /// and the first row of the page.
+        /// </summary>
+        public int DynamicReportId { get; set; }
+        public bool IsCriteriaExpression { get; set; }
+        public string Criteria { get; set; }
+        public int? PageIndex { get; set; }
+
         public int UserId { get; set; }
         public int FilterId { get; set; }
        
@@ -18,6 +27,24 @@ namespace BRARENEX.Workflow.Apis.Models.Report
 
     public class DynamicReportsSearchDto : PaginationDto
     {
+        /// <summary>
+        /// Which reports are listed: their scope and type (a form's), the form or solution, the
+        /// caller (LoginUserId) and the user filtered on, how the search string is used, whether only
+        /// public ones, the sort and the first row of the page.
+        /// </summary>
+        public DynamicReportScopes ScopeId { get; set; }
+        public ReportTypes ReportType { get; set; }
+        public int? FormId { get; set; }
+        public int? SolutionId { get; set; }
+        public int LoginUserId { get; set; }
+        public bool? FilterByUser { get; set; }
+        public SearchModes Mode { get; set; }
+        public string SearchString { get; set; }
+        public bool? IsPublic { get; set; }
+        public string SortColumn { get; set; }
+        public string SortDirection { get; set; }
+        public int? PageIndex { get; set; }
+
         /// <summary>
         /// Required on a non-nullable int does not catch an omitted value, because a missing
         /// GroupId binds as zero.
@@ -36,6 +63,15 @@ namespace BRARENEX.Workflow.Apis.Models.Report
 
     public class DynamicReportsListDto : StatusDto
     {
+        /// <summary>
+        /// One page of the reports, with its sort, first row, size and the number of reports found.
+        /// </summary>
+        public List<DynamicReportsDto> DynamicReportsList { get; set; }
+        public string SortOn { get; set; }
+        public int? PageIndex { get; set; }
+        public int? PageSize { get; set; }
+        public int RecordCount { get; set; }
+
         public IList<DynamicReportsDto> DynamicReports { get; set; }
 
         /// <summary>
@@ -46,6 +82,19 @@ namespace BRARENEX.Workflow.Apis.Models.Report
 
     public class DynamicReportFilterDto : StatusDto
     {
+        /// <summary>
+        /// The filter (Id and DynamicReportFilterId both name it), its name, criteria, who made and
+        /// last changed it, the user it filters on, and whether it is public.
+        /// </summary>
+        public int Id { get; set; }
+        public int DynamicReportFilterId { get; set; }
+        public string Name { get; set; }
+        public string FilterCriteria { get; set; }
+        public string FilteredUserName { get; set; }
+        public int CreatedBy { get; set; }
+        public int? UpdatedBy { get; set; }
+        public bool IsPublic { get; set; }
+
         public int FilterId { get; set; }
         public int DynamicReportId { get; set; }
         /// <summary>
@@ -81,6 +130,12 @@ namespace BRARENEX.Workflow.Apis.Models.Report
 
     public class DynamicReportFilterListDto : StatusDto
     {
+        /// <summary>
+        /// The report's filters and the columns a filter can be made on.
+        /// </summary>
+        public List<DynamicReportFilterDto> DynamicReportFilters { get; set; }
+        public List<DynamicReportColumnsDto> AvailableColumns { get; set; }
+
         public IList<DynamicReportFilterDto> Filters { get; set; }
         /// <summary>
         /// Total Records

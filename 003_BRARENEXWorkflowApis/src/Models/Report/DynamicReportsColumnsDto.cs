@@ -8,6 +8,12 @@ namespace BRARENEX.Workflow.Apis.Models.Report
     /// </summary>
     public class DynamicReportsColumnsDto : StatusDto
     {
+        /// <summary>
+        /// The report's columns and the number the next added column is named with.
+        /// </summary>
+        public List<DynamicReportColumnsDto> DynamicReportColumns { get; set; }
+        public int ReportColumnCounter { get; set; }
+
         private IList<DynamicReportColumnDto> dynamicReportsColumn;
         /// <summary>
         /// Set independently of the list, so it can differ from DynamicReportsColumn.Count.

@@ -8,6 +8,25 @@ namespace BRARENEX.Workflow.Apis.Models.Report
     /// </summary>
     public class DynamicReportsDto : StatusDto
     {
+        /// <summary>
+        /// The report (Id), its name, type, form, solution, owner and account element, whether it is
+        /// public, the list's sort, and its filters.
+        /// </summary>
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public bool IsPublic { get; set; }
+        public string UserName { get; set; }
+        public int CreatedBy { get; set; }
+        public int ReportTypeId { get; set; }
+        public int DynamicReportTypeId { get; set; }
+        public int DynamicReportAccountElementId { get; set; }
+        public System.Guid? AccountNo { get; set; }
+        public string FormName { get; set; }
+        public string SolutionName { get; set; }
+        public string SortColumn { get; set; }
+        public string SortDirection { get; set; }
+        public System.Collections.Generic.List<DynamicReportFilterDto> DynamicReportFilters { get; set; }
+
         private int userId;
         private int groupId;
         /// <summary>

@@ -9,6 +9,16 @@ namespace BRARENEX.Workflow.Apis.Models.Report
     /// </summary>
     public class QuotaReportDto : StatusDto
     {
+        /// <summary>
+        /// The use of each resource over the period (most recently used first) and the number of
+        /// report rows it was read from; Headers and Values give the allocation of each resource
+        /// (one value for each row).
+        /// </summary>
+        public List<CustomVisit> CustomVisitsDict { get; set; }
+        public int RecodsCount { get; set; }
+        public List<string> Headers { get; set; }
+        public List<List<int>> Values { get; set; }
+
         public List<QuotaResourceDto> ReportResources { get; set; }
         public ResourcesDto AllResources { get; set; }
     }

@@ -4,6 +4,13 @@ namespace BRARENEX.Workflow.Apis.Models.Report
 
     public class QuotaUsageSearchDto
     {
+        /// <summary>
+        /// The usage's period and whether only its last day is asked for.
+        /// </summary>
+        public System.DateTime? FromDate { get; set; }
+        public System.DateTime? ToDate { get; set; }
+        public bool IsLast { get; set; }
+
         private int userId;
         private string flag;
         /// <summary>

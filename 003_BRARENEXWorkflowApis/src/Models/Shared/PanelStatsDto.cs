@@ -5,6 +5,14 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
     /// </summary>
     public class PanelStatsDto : StatusDto
     {
+        /// <summary>
+        /// Counts of the panel's users, websites, applications and back-end users.
+        /// </summary>
+        public int PanelUsersCount { get; set; }
+        public int WebsitesCount { get; set; }
+        public int AppsCount { get; set; }
+        public int BackendUsersCount { get; set; }
+
         public int Customers { get; set; }
         public int StaffMembers { get; set; }
         public int ServicePlans { get; set; }

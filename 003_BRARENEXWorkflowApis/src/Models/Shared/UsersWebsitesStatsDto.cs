@@ -4,6 +4,12 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
 {
     public class UsersWebsitesStatsDto:StatusDto
     {
+        /// <summary>
+        /// Websites of the users, all and those whose users are inactive.
+        /// </summary>
+        public int TotalWebsitesUsersCount { get; set; }
+        public int TotalWebsitesUsersInActiveCount { get; set; }
+
         public UsersWebsitesStatsDto()
         {
            
