@@ -23,6 +23,7 @@ namespace BRARENEX.DAL.Core
         {
             return repository.GetAll().FirstOrDefault(predicate);
         }
+
         /// <summary>
         /// The rows matching the predicate (Find as EF's DbSet queries call it), as a list.
         /// </summary>

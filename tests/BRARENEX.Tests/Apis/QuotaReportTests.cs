@@ -1,0 +1,61 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Xunit;
+using static BRARENEX.Tests.Apis.BillingApi;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The quota report (reports/quota) through the in-memory server against PostgreSQL's quota report view,
+    /// from customer 71 sold two days ago a plan of 2 websites.
+    /// </summary>
+    public class QuotaReportTests : IDisposable
+    {
+        public QuotaReportTests()
+        {
+            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""roleid"") VALUES (71, 1, 'customer71', 3);
+                  INSERT INTO ""plan"" (""planid"", ""displayname"", ""ownerid"") VALUES (9071, 'quota-plan', 1);
+                  INSERT INTO ""planresource"" (""planid"", ""resourceid"", ""quantity"") SELECT 9071, ""resourceid"", 2 FROM ""resource"" WHERE ""systemname"" = 'Websites';
+                  INSERT INTO ""soldplan"" (""planid"", ""userid"", ""quantity"", ""ownerid"", ""solddate"") VALUES (9071, 71, 1, 1, now() - interval '2 days')");
+        }
+
+        public void Dispose()
+        {
+            Sql(@"DELETE FROM ""soldplan"" WHERE ""planid"" = 9071; DELETE FROM ""planresource"" WHERE ""planid"" = 9071;
+                  DELETE FROM ""plan"" WHERE ""planid"" = 9071; DELETE FROM ""user"" WHERE ""userid"" = 71");
+        }
+
+        [Fact]
+        public async Task The_customers_quota_report_lists_the_sold_plans_resource_as_its_summary_and_its_paged_report()
+        {
+            using (var server = Server())
+            {
+                var summary = await Json(await Send(server, HttpMethod.Get, "reports/quota?UserId=71"));
+                var visit = Assert.Single(summary["CustomVisitsDict"]);
+                Assert.Equal("Websites", (string)visit["ResourceName"]);
+                Assert.Equal(0, (int)visit["NoOfVisits"]);
+                Assert.Equal(DateTime.UtcNow.Date.AddDays(-2), ((DateTime)visit["LastUsedDate"]).Date);
+
+                var paged = await Json(await Send(server, HttpMethod.Get, "reports/quota?UserId=71&PageSize=10&ResourcesNames=Websites,Disk"));
+                Assert.Equal(1, (int)paged["RecodsCount"]);
+                Assert.Equal(2, paged["CustomVisitsDict"].Count());
+            }
+        }
+
+        [Theory]
+        [InlineData("UserId=72")]
+        [InlineData("UserId=71&ToDate=2000-01-01")]
+        public async Task A_user_without_quota_rows_in_the_period_has_no_report(string query)
+        {
+            using (var server = Server())
+            {
+                var response = await Send(server, HttpMethod.Get, "reports/quota?" + query);
+                Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
+                Assert.Equal("The report was not found.", (string)await Json(response));
+            }
+        }
+    }
+}
