@@ -49,6 +49,13 @@ namespace BRARENEX.Web.Models.Reports
 
     public class QuotaReportModel : TemplateModel
     {
+        /// <summary>
+        /// The use of each resource over the report's period (the back end's summary), most recently
+        /// used first, and the number of report rows it was read from.
+        /// </summary>
+        public List<CustomVisitModel> CustomVisitsDict { get; set; }
+        public int RecodsCount { get; set; }
+
         public List<QuotaResourceModel> ReportResources { get; set; }
 
         /// <summary>
@@ -56,5 +63,15 @@ namespace BRARENEX.Web.Models.Reports
         /// differ in size.
         /// </summary>
         public ResourcesModel AllResources { get; set; }
+    }
+
+    /// <summary>
+    /// The use of one resource in a quota report: how much was used and when it was last used.
+    /// </summary>
+    public class CustomVisitModel
+    {
+        public string ResourceName { get; set; }
+        public int NoOfVisits { get; set; }
+        public System.DateTime LastUsedDate { get; set; }
     }
 }
