@@ -48,13 +48,13 @@ namespace BRARENEX.Tests.Apis
         [Theory]
         [InlineData("UserId=72")]
         [InlineData("UserId=71&ToDate=2000-01-01")]
-        public async Task A_user_without_quota_rows_in_the_period_has_no_report(string query)
+        public async Task A_user_without_quota_rows_in_the_period_has_an_empty_report(string query)
         {
             using (var server = Server())
             {
                 var response = await Send(server, HttpMethod.Get, "reports/quota?" + query);
-                Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
-                Assert.Equal("The report was not found.", (string)await Json(response));
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                Assert.Empty((await Json(response))["CustomVisitsDict"]);
             }
         }
     }
