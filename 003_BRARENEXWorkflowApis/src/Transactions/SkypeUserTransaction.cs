@@ -17,28 +17,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using BRARENEX.Common.Helpers;
     using BRARENEX.Common.Logging;
     using BRARENEX.DAL.Core;
-    using BRARENEX.DAL.Core.DtoQueryModel;
-    using BRARENEX.DAL.Core.DtoQueryModel.Dto;
     using BRARENEX.DAL.Entities;
-    using BRARENEX.Provisioning.Endpoints.Provisioning;
-    using BRARENEX.Workflow.Apis.Infrastructure;
     using BRARENEX.Workflow.Apis.Models;
     using BRARENEX.Workflow.Apis.Models.Skype;
-    using BRARENEX.Workflow.Apis.Models.DeploymentLogs;
-    using BRARENEX.Workflow.Apis.Models.Files;
-    using BRARENEX.Workflow.Apis.Models.Organizations;
-    using BRARENEX.Workflow.Apis.Models.Services;
-    using BRARENEX.Workflow.Apis.Models.Users;
     using BRARENEX.Workflow.Apis.Models.Shared;
-    using BRARENEX.Workflow.Apis.Security.Authorization;
     using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-    using BRARENEX.Workflow.Apis.Transactions.Shared;
-    using BRARENEX.Workflow.Apis.Transactions.Utilities;
     using BRARENEX.Workflow.Amazon;
     using System.Transactions;
     using BRARENEX.Workflow.Apis.Models.Report;
     using BRARENEX.Common.Constants;
-    using BRARENEX.Workflow.Apis.Models.Auth.Context;
     using BRARENEX.Workflow.Apis.Models.ServerRoles;
 
     public class SkypeUserTransaction : TransactionBase, ISkypeUserTransaction
@@ -2344,5 +2331,5 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             return true;
         }
-    }
+}
 }

@@ -92,6 +92,52 @@ namespace BRARENEX.DAL.Core
             return orderBy != null ? orderBy(query).ToList() : query.ToList();
         }
 
+        /// <summary>
+        /// EF-style read with includes: each related property named is loaded from its table, by the
+        /// key the entity keeps for it (&lt;Property&gt;Id, else &lt;its type&gt;Id).
+        /// </summary>
+        public IEnumerable<T> Get(Expression<Func<T, bool>> filter, params Expression<Func<T, object>>[] includes)
+        {
+            var rows = Entities.Where(filter).ToList();
+            foreach (var include in includes)
+            {
+                var member = (include.Body as MemberExpression ?? (include.Body as UnaryExpression)?.Operand as MemberExpression)?.Member as PropertyInfo;
+                if (member == null) continue;
+                var keyProperty = typeof(T).GetProperty(member.Name + "Id") ?? typeof(T).GetProperty(member.PropertyType.Name + "Id");
+                if (keyProperty == null) continue;
+                var related = typeof(UnitOfWorkScope).GetMethod("Repository").MakeGenericMethod(member.PropertyType).Invoke(_scope, null);
+                var getById = related.GetType().GetMethod("GetById");
+                foreach (var row in rows)
+                {
+                    member.SetValue(row, getById.Invoke(related, new[] { keyProperty.GetValue(row) }));
+                }
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// One page of the rows matching the query's filters (property = value), in key order.
+        /// </summary>
+        public PagedList<T> GetPaged(QueryModel query)
+        {
+            var rows = Entities;
+            foreach (var filter in query.Filters)
+            {
+                var property = typeof(T).GetProperty(filter.Key);
+                rows = rows.Where(row => Equals(property.GetValue(row), filter.Value));
+            }
+            var all = (_map.Key != null ? rows.OrderBy(row => _map.KeyValue(row)) : rows).ToList();
+            var pageSize = query.PageSize > 0 ? query.PageSize : Math.Max(all.Count, 1);
+            var pageIndex = Math.Max(query.PageIndex, 1);
+            return new PagedList<T>
+            {
+                CurrentPageIndex = pageIndex,
+                PageCount = (all.Count + pageSize - 1) / pageSize,
+                RecordCount = all.Count,
+                Result = all.Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList()
+            };
+        }
+
         public IEnumerable<T> GetMany(Expression<Func<T, bool>> predicate)
         {
             return Entities.Where(predicate).ToList();
@@ -229,9 +275,9 @@ namespace BRARENEX.DAL.Core
         /// <summary>
         /// Writes every column of the row the entity's key names.
         /// </summary>
-        public void Update(T entity)
+        public int Update(T entity)
         {
-            _scope.WriteUpdate(_map, entity);
+            return _scope.WriteUpdate(_map, entity);
         }
 
         public void Edit(T entity)
@@ -261,6 +307,21 @@ namespace BRARENEX.DAL.Core
         {
             DeleteById(_map.KeyValue(entity));
             _scope.Untrack(entity);
+        }
+
+        /// <summary>
+        /// Deletes each entity's row; answers how many rows went.
+        /// </summary>
+        public int Delete(IEnumerable<T> entities)
+        {
+            var deleted = 0;
+            foreach (var entity in entities.ToList())
+            {
+                deleted += _scope.Connection.Execute("DELETE FROM " + _map.Table + " WHERE " + EntityMap.Column(_map.RequireKey()) + " = @id",
+                    new { id = ConvertKey(_map.KeyValue(entity), _map.RequireKey()) }, _scope.Transaction);
+                _scope.Untrack(entity);
+            }
+            return deleted;
         }
 
         public void Delete(object id)

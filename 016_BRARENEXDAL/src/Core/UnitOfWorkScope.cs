@@ -354,10 +354,11 @@ namespace BRARENEX.DAL.Core
             _root._tracked.Remove(entity);
         }
 
-        internal void WriteUpdate(EntityMap map, object entity)
+        internal int WriteUpdate(EntityMap map, object entity)
         {
             var key = map.RequireKey();
             var columns = map.Columns.Where(c => c != key).ToList();
+            var updated = 0;
             if (columns.Count > 0)
             {
                 var parameters = new DynamicParameters();
@@ -366,11 +367,12 @@ namespace BRARENEX.DAL.Core
                 {
                     parameters.Add("p" + i, columns[i].GetValue(entity));
                 }
-                Connection.Execute("UPDATE " + map.Table + " SET "
+                updated = Connection.Execute("UPDATE " + map.Table + " SET "
                                    + string.Join(", ", columns.Select((c, i) => EntityMap.Column(c) + " = @p" + i))
                                    + " WHERE " + EntityMap.Column(key) + " = @key", parameters, Transaction);
             }
             Track(entity);
+            return updated;
         }
 
         private void WriteTrackedChanges()

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.DataAnnotations.Schema;
 using BRARENEX.DAL.Core.Base;
 
 namespace BRARENEX.DAL.Entities
@@ -13,5 +14,136 @@ namespace BRARENEX.DAL.Entities
         public string SipAddress { get; set; }
 
         public int ServerRoleId { get; set; }
+
+        #region Account
+
+        /// <summary>
+        /// The user's key as the Skype user transaction names it (its service id).
+        /// </summary>
+        [NotMapped]
+        public int Id { get => SkypeUserId; set => SkypeUserId = value; }
+
+        [NotMapped]
+        public int ServiceId { get => SkypeUserId; set => SkypeUserId = value; }
+
+        public int OrganizationId { get; set; }
+
+        public Guid OrganizationObjectGuid { get; set; }
+
+        public int UserPoolProvisioningEndpointsId { get; set; }
+
+        public string DisplayName { get; set; }
+
+        public string UserPrincipalName { get; set; }
+
+        public string UserAccountName { get; set; }
+
+        public string SimpleName { get; set; }
+
+        public int UserAccountType { get; set; }
+
+        public string EndPointType { get; set; }
+
+        public bool IsOnlineUser { get; set; }
+
+        public bool IsActive { get; set; }
+
+        public string LineServerURI { get; set; }
+
+        public int MaxNumberOfContacts { get; set; }
+
+        public DateTime? LastSynccsOnlineMceTime { get; set; }
+
+        public DateTime? InsertedDate { get; set; }
+
+        public DateTime? UpdatedDate { get; set; }
+
+        #endregion
+
+        #region Policies
+
+        public string VoicePolicy { get; set; }
+
+        public string VoiceRoutingPolicy { get; set; }
+
+        public string IpPhonePolicy { get; set; }
+
+        public string CsCpsPolicyUserType { get; set; }
+
+        public string CsCpsPolicyConfigurationScope { get; set; }
+
+        public bool ExPolicyEnabled { get; set; }
+
+        public string ExPolicyBypassId { get; set; }
+
+        public string ExPolicyEffectPolicy { get; set; }
+
+        public string ExPolicyGpoName { get; set; }
+
+        public string ExPolicyType { get; set; }
+
+        public string LyncUserPerDialPlanSetting { get; set; }
+
+        public string LyncUserPerDirectorySearchSetting { get; set; }
+
+        public bool LyncExchangeArchivingPolicyIsDefault { get; set; }
+
+        public string LyncUserExchangeArchivingPolicy { get; set; }
+
+        public bool LyncPresencePolicyIsDefault { get; set; }
+
+        public string LyncUserPresencePolicy { get; set; }
+
+        public string LyncPrivacyMode { get; set; }
+
+        public string LyncUserDisplayPhoneNumber { get; set; }
+
+        public bool LyncEnterpriseVoiceListenIPV6 { get; set; }
+
+        public int MCXSMSPolicyDefault { get; set; }
+
+        public string MCXSMSPolicyId { get; set; }
+
+        public string CoexMode { get; set; }
+
+        public string MailAddressS { get; set; }
+
+        public string ExternalUserInvalidationTime { get; set; }
+
+        public string ExternalUserImpersonatationPolicy { get; set; }
+
+        #endregion
+
+        #region Request
+
+        public string ApiTransactionId { get; set; }
+
+        public string ApiRequestedBy { get; set; }
+
+        public int ApiRequestedByUserId { get; set; }
+
+        public string ApiRequestedByClientId { get; set; }
+
+        public string ClientIP { get; set; }
+
+        public string ClientLocation { get; set; }
+
+        #endregion
+
+        #region Related
+
+        /// <summary>
+        /// The pool endpoint the user is provisioned on (row UserPoolProvisioningEndpointsId), when read with it.
+        /// </summary>
+        [NotMapped]
+        public UserPoolProvisioningEndpoints UserPoolProvisioningEndpoints { get; set; }
+
+        /// <summary>
+        /// The user's organization (row OrganizationId), when read with it.
+        /// </summary>
+        [NotMapped]
+        public Organization Org { get; set; }
+
+        #endregion
     }
 }

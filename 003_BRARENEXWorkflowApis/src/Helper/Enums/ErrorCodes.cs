@@ -3,7 +3,7 @@ using System.Resources;
 
 namespace BRARENEX.Workflow.Apis.Helper.Enums
 {
-    public static class ErrorCodes
+    public static partial class ErrorCodes
     {
         #region "Code format => APINo(3 character) + HttpStatusCode(3 characters) + CustomCode(2 characters)"
 

@@ -99,5 +99,11 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         /// </summary>
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
         public BRARENEX.Common.ActionStatus FailureType { get; set; }
+
+        /// <summary>
+        /// The errors of a provisioning API answer (none when it succeeded).
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public System.Collections.Generic.List<ErrorDetails> Errors { get; set; }
     }
 }

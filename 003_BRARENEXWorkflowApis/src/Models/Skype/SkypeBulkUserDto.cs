@@ -34,5 +34,40 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public int OrganizationId { get; set; }
         public int OwnerId { get; set; }
         public int ServerRoleId { get; set; }
+
+        /// <summary>
+        /// The user as the Skype user transaction adds it in bulk: its id in the list, the names and flags sent to the pool, and why it was refused.
+        /// </summary>
+        public int Id { get; set; }
+        public string MiddleName { get; set; }
+        public string LoginName { get; set; }
+        public string UserAccountName { get; set; }
+        public string UserPrincipalName { get; set; }
+        public string SimpleName { get; set; }
+        public string EmailAddresses { get; set; }
+        public string ProxyAddresses { get; set; }
+        public bool BlockExternalChats { get; set; }
+        public bool BlockExternalFileTransfers { get; set; }
+        public bool BlockExternalMessages { get; set; }
+        public bool BlockExternalVideoConferencing { get; set; }
+        public bool BlockPublicCalls { get; set; }
+        public bool BlockRemoteDesktopSharing { get; set; }
+        public bool BlockIncomingVideo { get; set; }
+        public bool Hosted { get; set; }
+        public string IpPhonePolicy { get; set; }
+        public bool IpPhone { get; set; }
+        public int MaxNumberOfContacts { get; set; }
+        public bool McxApiSupported { get; set; }
+        public bool McxServiceSupported { get; set; }
+        public bool MustChangePassword { get; set; }
+        public string TenantDialPlan { get; set; }
+        public string TimeZone { get; set; }
+        public string VoicePolicy { get; set; }
+        public string EndPointType { get; set; }
+        public string ServerType { get; set; }
+        public string TempPoolName { get; set; }
+        public string DomainName { get; set; }
+        public string ETelNum { get; set; }
+        public string ErrorMessage { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using BRARENEX.Workflow.Apis.Models.Shared;
@@ -16,5 +17,10 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// Null when the body omits it.
         /// </summary>
         public IList<SkypeBulkUserDto> Users;
+
+        /// <summary>
+        /// The organization's licence id the users are checked against.
+        /// </summary>
+        public Guid ObjectId { get; set; }
     }
 }

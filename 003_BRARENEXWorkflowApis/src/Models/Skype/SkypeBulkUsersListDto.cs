@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
@@ -24,5 +25,12 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         [IgnoreDataMember]
         public int AddedBy { get; set; }
+
+        /// <summary>
+        /// The checked list as AddBulkSkypeUsers takes it: the organization's licence id, the users found feasible and those refused.
+        /// </summary>
+        public Guid ObjectId { get; set; }
+        public List<SkypeBulkUserDto> FeasibleUsers { get; set; }
+        public List<SkypeBulkUserDto> RejectedUsers { get; set; }
     }
 }

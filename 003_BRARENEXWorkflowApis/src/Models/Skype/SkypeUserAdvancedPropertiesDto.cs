@@ -56,5 +56,13 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public Boolean ArchiveFederatedMessages { get; set; }
         public Boolean AnonymousRecipients { get; set; }
         public Boolean PbxIntegrationEnabled { get; set; }
+
+        /// <summary>
+        /// The user's advanced settings as the Skype user transaction reads them.
+        /// </summary>
+        public int InvalidationTime { get; set; }
+        public string MailAddressS { get; set; }
+        public string VoiceRoutingPolicy { get; set; }
+        public string ImpersonatationPolicy { get; set; }
     }
 }

@@ -22,5 +22,10 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public int OrganizationId { get; set; }
         [IgnoreDataMember]
         public int ServerRoleId { get; set; }
+
+        /// <summary>
+        /// The user (its service id) whose password changes.
+        /// </summary>
+        public int ServiceId { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System;
 using System.Runtime.Serialization;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
@@ -11,5 +13,10 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         [IgnoreDataMember]
         public int DeleteBy { get; set; }
+
+        /// <summary>
+        /// The users (their service ids) to delete.
+        /// </summary>
+        public List<int> SkypeUserIds { get; set; }
     }
 }

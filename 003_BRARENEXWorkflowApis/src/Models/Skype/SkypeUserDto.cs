@@ -1,3 +1,4 @@
+using System;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using System.ComponentModel.DataAnnotations;
@@ -133,5 +134,71 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public bool AnonymousRecipients { get; set; }
 
         public bool PbxIntegrationEnabled { get; set; }
+
+        /// <summary>
+        /// The user's account as the Skype user transaction provisions it: its server, endpoint type, the names and flags sent to the pool, and its policies.
+        /// </summary>
+        public int Id { get; set; }
+        public int? ServerId { get; set; }
+        public string ServerName { get; set; }
+        public string ServerType { get; set; }
+        public string ServerVersion { get; set; }
+        public string EndPointType { get; set; }
+        public int UserAccountType { get; set; }
+        public bool IsOnlineUser { get; set; }
+        public bool IsActive { get; set; }
+        public bool IsBulkPosted { get; set; }
+        public Guid OrganizationObjectGuid { get; set; }
+        public string SipDomain { get; set; }
+        public string PrimarySipAddress { get; set; }
+        public string UserPrincipalName { get; set; }
+        public string UserAccountName { get; set; }
+        public string LoginName { get; set; }
+        public string SimpleName { get; set; }
+        public string GivenName { get; set; }
+        public string MiddleName { get; set; }
+        public string FriendlyName { get; set; }
+        public string Number { get; set; }
+        public string Uri { get; set; }
+        public string AdDn { get; set; }
+        public string EmailAddresses { get; set; }
+        public string ProxyAddresses { get; set; }
+        public bool BlockExternalChats { get; set; }
+        public bool BlockExternalFileTransfers { get; set; }
+        public bool BlockExternalMessages { get; set; }
+        public bool BlockExternalVideoConferencing { get; set; }
+        public bool BlockPublicCalls { get; set; }
+        public bool BlockRemoteDesktopSharing { get; set; }
+        public bool BlockIncomingVideo { get; set; }
+        public bool Hosted { get; set; }
+        public string HostedVoiceMail { get; set; }
+        public string IpPhonePolicy { get; set; }
+        public bool IpPhone { get; set; }
+        public int MaxNumberOfContacts { get; set; }
+        public bool McxApiSupported { get; set; }
+        public bool McxServiceSupported { get; set; }
+        public bool MustChangePassword { get; set; }
+        public string TenantDialPlan { get; set; }
+        public string TimeZone { get; set; }
+        public string ImpersonatationPolicy { get; set; }
+        public string CsCpsPolicyUserType { get; set; }
+        public string CsCpsPolicyConfigurationScope { get; set; }
+        public bool ExPolicyEnabled { get; set; }
+        public string ExPolicyBypassId { get; set; }
+        public string ExPolicyEffectPolicy { get; set; }
+        public string ExPolicyGpoName { get; set; }
+        public string ExPolicyType { get; set; }
+        public string LyncUserPerDirectorySearchSetting { get; set; }
+        public bool LyncExchangeArchivingPolicyIsDefault { get; set; }
+        public string LyncUserExchangeArchivingPolicy { get; set; }
+        public bool LyncPresencePolicyIsDefault { get; set; }
+        public string LyncUserPresencePolicy { get; set; }
+        public string LyncPrivacyMode { get; set; }
+        public string LyncUserDisplayPhoneNumber { get; set; }
+        public bool LyncEnterpriseVoiceListenIPV6 { get; set; }
+        public DateTime? LastSynccsOnlineMceTime { get; set; }
+        public int MCXSMSPolicyDefault { get; set; }
+        public string MCXSMSPolicyId { get; set; }
+        public SkypeUserEndpointsDto UserPoolProvisioningEndpoints { get; set; }
     }
 }

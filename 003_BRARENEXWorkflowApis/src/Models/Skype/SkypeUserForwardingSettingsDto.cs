@@ -18,5 +18,10 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public Boolean ForwardImmidiately { get; set; }
         public string ForwardAfter { get; set; }
         public Boolean EnableCallForwarding { get; set; }
+
+        /// <summary>
+        /// The user (its service id) the settings are of.
+        /// </summary>
+        public int ServiceId { get; set; }
     }
 }

@@ -18,5 +18,17 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public int OrganizationId { get; set; }
 
         public UserGeneralProfileDto GeneralProfile { get; set; }
+
+        /// <summary>
+        /// The user (its service id) and the profile settings the Skype user transaction reads and changes.
+        /// </summary>
+        public int ServiceId { get; set; }
+        public string Directorysearch { get; set; }
+        public string VoiceMail { get; set; }
+        public string PrivacyMode { get; set; }
+        public string DisplayPhoneNumber { get; set; }
+        public string LineServerUrl { get; set; }
+        public string IpPolicyName { get; set; }
+        public string VoicePolicy { get; set; }
     }
 }

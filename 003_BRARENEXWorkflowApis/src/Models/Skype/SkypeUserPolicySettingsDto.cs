@@ -26,5 +26,23 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         public string LineUri { get; set; }
         public int LineURIId { get; set; }
+
+        /// <summary>
+        /// The user (its service id) and the policies the Skype user transaction sets on it.
+        /// </summary>
+        public int ServiceId { get; set; }
+        public string LyncUserPerDialPlanSetting { get; set; }
+        public string CpsPolicyUserType { get; set; }
+        public string CpsPolicyConfigurationScope { get; set; }
+        public string IpPhonePolicy { get; set; }
+        public string ExcPolicyBypassId { get; set; }
+        public string ExcPolicyEffectPolicy { get; set; }
+        public bool ExcPolicyEnabled { get; set; }
+        public string ExcPolicyGpoName { get; set; }
+        public string ExcPolicyType { get; set; }
+        public bool? MCXSMSPolicyDefault { get; set; }
+        public string MCXSMSPolicyId { get; set; }
+        public string CoexMode { get; set; }
+        public int ApplicablePolicyForExc { get; set; }
     }
 }

@@ -13,5 +13,11 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// False when the body omits it.
         /// </summary>
         public Boolean IsDisabled { get; set; }
+
+        /// <summary>
+        /// The user (its service id) and whether it is to be active.
+        /// </summary>
+        public int ServiceId { get; set; }
+        public bool IsActive { get; set; }
     }
 }
