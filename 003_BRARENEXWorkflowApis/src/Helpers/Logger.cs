@@ -7,7 +7,7 @@ namespace BRARENEX.Workflow.Apis.Helpers
     /// The log of one request of the file and folder operations (IOTransaction): its lines go to the
     /// shared logger, and are written out when the request ends (Dispose).
     /// </summary>
-    public sealed class Logger : IDisposable
+    public sealed partial class Logger : IDisposable
     {
         public void Trace(string message)
         {

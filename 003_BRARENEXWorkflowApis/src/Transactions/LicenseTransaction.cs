@@ -15,7 +15,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// A server's product licence: each request goes to the vendor's licence service (the
     /// LicenseServiceUrl setting), whose answer is the licence's state; nothing is granted here.
     /// </summary>
-    public class LicenseTransaction : TransactionBase, ILicenseTransaction
+    public partial class LicenseTransaction : TransactionBase, ILicenseTransaction
     {
         #region Licence key
 

@@ -27,8 +27,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using BRARENEX.Workflow.Apis.Models.Report;
     using BRARENEX.Common.Constants;
     using BRARENEX.Workflow.Apis.Models.ServerRoles;
+    using BRARENEX.Workflow.Apis.Models.License;
+    using BRARENEX.Workflow.Apis.Helper.Enums;
 
-    public class SkypeUserTransaction : TransactionBase, ISkypeUserTransaction
+    public partial class SkypeUserTransaction : TransactionBase, ISkypeUserTransaction
     {
         #region Properties
 
@@ -160,8 +162,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                             provPayLoad.ExternalServicePoolName = skypeUserDto.ServerName;
                             provPayLoad.ExternalOrgObjectGuId = skypeUserDto.OrganizationObjectGuid;
-                            provPayLoad.ExternalProvisionEndpointsId = serverId;
-                            var userDALObj = CoreHelper.ConvertObject<SkypeUserDTO, SkypeUserDto>(skypeUserDto);
+                            provPayLoad.ExternalProvisionEndpointsId = serverId.GetValueOrDefault();
+                            var userDALObj = CoreHelper.ConvertObject<SkypeUserDto, SkypeUserDTO>(skypeUserDto);
                             CoreHelper.ConvertRecord(userDALObj, string.Empty);
 
                             userDALObj.ExternalProvEndpoints = provPayLoad;
@@ -260,7 +262,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         provPayLoad.ExternalUserName = skypeUserDto.PrimarySipAddress;
                         provPayLoad.ExternalServicePoolName = skypeUserDto.ServerName;
                         provPayLoad.ExternalOrgObjectGuId = skypeUserDto.OrganizationObjectGuid;
-                        provPayLoad.ExternalProvisionEndpointsId = serverId;
+                        provPayLoad.ExternalProvisionEndpointsId = serverId.GetValueOrDefault();
                         provPayLoad.ExternalDisplayName = skypeUserDto.DisplayName;
                         provPayLoad.ExternalDn = skypeUserDto.Number;
                         provPayLoad.ExternalSipDomain = skypeUserDto.SipDomain;
@@ -275,7 +277,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         provPayLoad.ExternalUserPrincipalName = string.IsNullOrWhiteSpace(skypeUserDto.UserPrincipalName) ? skypeUserDto.DisplayName : skypeUserDto.UserPrincipalName;
                         provPayLoad.ExternalOrganizationSIPDomain = organizationSipDomain;
 
-                        var userDALObj = CoreHelper.ConvertObject<SkypeUserDTO, SkypeUserDto>(skypeUserDto);
+                        var userDALObj = CoreHelper.ConvertObject<SkypeUserDto, SkypeUserDTO>(skypeUserDto);
                         CoreHelper.ConvertRecord(userDALObj, string.Empty);
 
                         userDALObj.ExternalProvEndpoints = provPayLoad;
@@ -567,7 +569,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             skypeUserList[0].ClientIP = HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"]; ;
                             skypeUserList[0].ClientLocation = GetClientNameFromIP();
 
-                            output = repository.Delete(((skypeUserList)[0]));
+                            output = repository.Delete(skypeUserList.Take(1));
                     }
                 }
                 else
@@ -659,7 +661,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 userProfileDto.PrivacyMode = userDto.LyncPrivacyMode;
                 userProfileDto.DisplayPhoneNumber = userDto.LyncUserDisplayPhoneNumber;
                 userProfileDto.LineServerUrl =
-                    userDto.LineServerURI;
+                    userDto.LineServerUri;
                 userProfileDto.IpPolicyName =
                     userDto.ExPolicyEffectPolicy;
                 userProfileDto.VoicePolicy = userDto.VoicePolicy;
@@ -1573,7 +1575,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             firstTimeOut = firstTimeIn;
             foreach (var resultElement in resultIn)
             {
-                output.AddRange(usersIn.Where(x => x.DisplayName == resultElement.ToString().Split(',')[0].ToString().Split('=')[1]).Select(user => user.Id));
+                output.AddRange(usersIn.Where(x => x.DisplayName == resultElement.ToString().Split(',')[0].ToString().Split('=')[1]).Select(user => user.Id).ToList());
 
                 //if duplicates found stop the iterations
                 if (output.Count > 0)
@@ -1596,8 +1598,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         private static void when_fetching_unique_users_of_organization(ref ICollection<SkypeBulkUserDto> users)
         {
             List<SkypeBulkUserDto> usersReselect = new List<SkypeBulkUserDto>();
+            var allUsers = users;
 
-            users.Where(user => users.Any(
+            allUsers.Where(user => allUsers.Any(
                 //so that it's unique based on opt: sipaddress, telephonenumber, friendlyname
                 e => e.SipAddress == user.SipAddress
                      &&
@@ -2108,7 +2111,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     true;
                 if (companyPolicyResponse != null)
                 {
-                    if (!companyPolicyResponse.Status)
+                    if (!companyPolicyResponse.IsSuccess)
                     {
                         if (companyPolicyResponse.Errors
                                 .Count >
@@ -2132,7 +2135,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var ipphonePolicyResultStatus = true;
                 if (ipphonePolicyResult != null)
                 {
-                    if (!ipphonePolicyResult.Status)
+                    if (!ipphonePolicyResult.IsSuccess)
                     {
                         if (ipphonePolicyResult.Errors
                                 .Count > 0)
@@ -2155,7 +2158,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var profilePropResponseStatus = true;
                 if (profilePropResponse != null)
                 {
-                    if (!profilePropResponse.Status)
+                    if (!profilePropResponse.IsSuccess)
                     {
                         if (profilePropResponse.Errors
                                 .Count > 0)
@@ -2178,7 +2181,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var excEnableResultStatus = true;
                 if (excEnableResult != null)
                 {
-                    if (!excEnableResult.Status)
+                    if (!excEnableResult.IsSuccess)
                     {
                         if (excEnableResult.Errors
                                 .Count > 0)
@@ -2201,7 +2204,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var mcxServicePolicyResultStatus = true;
                 if (mcxServicePolicyResult != null)
                 {
-                    if (!mcxServicePolicyResult.Status)
+                    if (!mcxServicePolicyResult.IsSuccess)
                     {
                         if (mcxServicePolicyResult.Errors
                                 .Count > 0)
@@ -2224,7 +2227,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var uesrpersearchResultStatus = true;
                 if (uesrpersearchResult != null)
                 {
-                    if (!uesrpersearchResult.Status)
+                    if (!uesrpersearchResult.IsSuccess)
                     {
                         if (uesrpersearchResult.Errors
                                 .Count > 0)
@@ -2302,7 +2305,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 var status = new StatusDto
                 {
-                    Status = insertDbStatus ==
+                    IsSuccess = insertDbStatus ==
                              true
                         ? companyPolicyResponseStatus &&
                           ipphonePolicyResultStatus &&

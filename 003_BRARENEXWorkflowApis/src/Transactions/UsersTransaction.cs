@@ -16,7 +16,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// OwnerId up to the host), roles, profiles, billing profiles and passwords. A caller reaches
     /// the users of its account's hierarchy; the host reaches every user.
     /// </summary>
-    public class UsersTransaction : TransactionBase, IUserTransaction
+    public partial class UsersTransaction : TransactionBase, IUserTransaction
     {
         #region Fields
 

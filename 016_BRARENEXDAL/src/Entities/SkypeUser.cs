@@ -58,6 +58,8 @@ namespace BRARENEX.DAL.Entities
 
         public DateTime? UpdatedDate { get; set; }
 
+        public DateTime? PasswordUpdatedDate { get; set; }
+
         #endregion
 
         #region Policies

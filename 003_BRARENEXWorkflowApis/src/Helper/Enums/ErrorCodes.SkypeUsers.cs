@@ -30,5 +30,13 @@ namespace BRARENEX.Workflow.Apis.Helper.Enums
         public const String UpdateTelephonySettingsFailed = "UPDATE_TELEPHONY_SETTINGS_FAILED";
         public const String UpdateUserPolicyInvalidUserType = "UPDATE_USER_POLICY_INVALID_USER_TYPE";
         public const String skypeUserPasswordChangeError = "SKYPE_USER_PASSWORD_CHANGE_ERROR";
+            public const String AddBulkSkypeUsersOrgLicenceDtlEmptyException = "ADD_BULK_SKYPE_USERS_ORG_LICENCE_DTL_EMPTY_EXCEPTION";
+        public const String AddBulkSkypeUsersGetProvEndpointsNullException = "ADD_BULK_SKYPE_USERS_GET_PROV_ENDPOINTS_NULL_EXCEPTION";
+        public const String AddBulkSkypeUsersGetProvEndpointsZeroException = "ADD_BULK_SKYPE_USERS_GET_PROV_ENDPOINTS_ZERO_EXCEPTION";
+        public const String SkypeUserPolicyTogetherWithLicenseChangeResponseError = "SKYPE_USER_POLICY_TOGETHER_WITH_LICENSE_CHANGE_RESPONSE_ERROR";
+        public const String SkypeUserPolicyTogetherWithLicenseChangeExExternalExNull = "SKYPE_USER_POLICY_TOGETHER_WITH_LICENSE_CHANGE_EX_EXTERNAL_EX_NULL";
+        public const String SkypeUserPolicyExContextIsMissing = "SKYPE_USER_POLICY_EX_CONTEXT_IS_MISSING";
+        public const String SkypeUserPolicyTogetherWithLicenseChangeUi = "SKYPE_USER_POLICY_TOGETHER_WITH_LICENSE_CHANGE_UI";
+        public const String SkypeUserPolicyUiSubscriberContextIsMissing = "SKYPE_USER_POLICY_UI_SUBSCRIBER_CONTEXT_IS_MISSING";
     }
 }

@@ -16,7 +16,7 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// <summary>
         /// Null when the body omits it.
         /// </summary>
-        public IList<SkypeBulkUserDto> Users;
+        public List<SkypeBulkUserDto> Users;
 
         /// <summary>
         /// The organization's licence id the users are checked against.

@@ -19,7 +19,7 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// <summary>
         /// A public field rather than a property; it stays null when the body omits it.
         /// </summary>
-        public IList<SkypeBulkUserDto> Users;
+        public List<SkypeBulkUserDto> Users;
         /// <summary>
         /// Not read from the request body.
         /// </summary>

@@ -12,6 +12,11 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
     /// </summary>
     public class SkypeUserDto : StatusDto
     {
+        /// <summary>
+        /// The account type of an online user (UserAccountType).
+        /// </summary>
+        public const int SkypeUserTypeOnline = Constants.SkypeUserType.Online;
+
         public int SkypeUserId { get; set; }
 
         [Required]

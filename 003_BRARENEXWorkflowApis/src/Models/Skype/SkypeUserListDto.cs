@@ -10,5 +10,13 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
     {
         public IList<SkypeUserDto> SkypeUsers { get; set; }
         public int TotalRecords { get; set; }
+
+        /// <summary>
+        /// A page of users as the list answers it: the users, and the count of all users matching.
+        /// </summary>
+        public static implicit operator SkypeUserListDto(BRARENEX.DAL.Core.PagedList<SkypeUserDto> page)
+        {
+            return new SkypeUserListDto { SkypeUsers = page.Result, TotalRecords = page.RecordCount, IsSuccess = true };
+        }
     }
 }

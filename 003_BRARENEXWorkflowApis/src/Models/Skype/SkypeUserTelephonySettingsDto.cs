@@ -11,5 +11,10 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public string TelephonyOption { get; set; }
         public string LineServerUri { get; set; }
         public string LineUri { get; set; }
+
+        /// <summary>
+        /// The user (its service id) whose telephony changes.
+        /// </summary>
+        public int ServiceId { get; set; }
     }
 }

@@ -48,5 +48,31 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 
         TagDto UpdateTag(UpdateSkypeQueueTag tag);
 
+        /// <summary>
+        /// The organization's Skype user licences, asked of the licence service for a new user; refused (thrown)
+        /// unless the licence holds one.
+        /// </summary>
+        OrganizationLicenseDetailsDto ValidateSkypeUser(Models.Skype.SkypeUserDto skypeUser);
+
+        /// <summary>
+        /// The Skype user licences of the organization (its licence id); none when the licence service refuses.
+        /// </summary>
+        OrganizationLicenseDetailsDto GetOrganizationLicenseDetails(System.Guid organizationObjectGuid);
+
+        /// <summary>
+        /// Refuses (throws) a bulk list of users the organization's licences do not hold.
+        /// </summary>
+        void ValidateBulkSkypeUsers(Models.Skype.SkypeBulkUsersFeasibilityDto input, System.Collections.Generic.List<string> sipDomains, OrganizationLicenseDetailsDto licenseDetails);
+
+        /// <summary>
+        /// The state (Constants.LicenseStatus) of the organization's online or other user licence.
+        /// </summary>
+        int GetUserStatus(System.Guid organizationObjectGuid, bool isOnlineUser);
+
+        /// <summary>
+        /// The organization's peer-to-peer or other user licences; refused (thrown) when the licence service refuses.
+        /// </summary>
+        BRARENEX.DAL.Entities.OrganizationLicenseDetail GetLicenseDetails(System.Guid organizationObjectGuid, bool isP2P);
     }
+
 }

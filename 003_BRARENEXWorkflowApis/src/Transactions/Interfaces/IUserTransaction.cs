@@ -192,5 +192,20 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         StatusDto ResetAndSendPasswordToUser(string userName);
 
         #endregion
+    
+        #region Request
+
+        /// <summary>
+        /// The request the user transaction serves: the user who asked, its id, the customer it acts for and the request's id.
+        /// </summary>
+        string RequestedBy { get; }
+
+        int RequestedByUserId { get; }
+
+        string RequestedByClientId { get; }
+
+        string TransactionId { get; }
+
+        #endregion
     }
 }

@@ -17,6 +17,15 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
                 .ForMember(d => d.LineURI, o => o.MapFrom(s => s.LineUri))
                 .ForMember(d => d.ServerRoleId, o => o.MapFrom(s => s.ServerEndpointId))
                 .ForMember(d => d.AddedBy, o => o.MapFrom(s => s.AssocApiUserId));
+
+            // a new Skype user's row from the user the Skype user transaction adds (its key left to the table, its
+            // pool endpoint and organization kept by their ids)
+            CreateMap<SkypeUserDto, BRARENEX.DAL.Entities.SkypeUser>()
+                .ForMember(d => d.Id, o => o.Ignore())
+                .ForMember(d => d.ServiceId, o => o.Ignore())
+                .ForMember(d => d.SipAddress, o => o.MapFrom(s => s.PrimarySipAddress ?? s.SIPAddress))
+                .ForMember(d => d.UserPoolProvisioningEndpoints, o => o.Ignore())
+                .ForMember(d => d.Org, o => o.Ignore());
         }
     }
 }
