@@ -323,3 +323,47 @@ CREATE TABLE "taskactivitylog" (
     "scheduletime" timestamp NOT NULL DEFAULT now(),
     "entrytype" text
 );
+
+-- Skype users as the users' routes enable them and keep their settings (SkypeUser); a SIP domain's tenancy and SIP
+-- service (SkypeSipDomains); a Skype server's count of users and of its resources in use (SkypeServerUsers).
+ALTER TABLE "skypeuser" ADD COLUMN "sipdomainid" integer NOT NULL DEFAULT 0;
+ALTER TABLE "skypeuser" ADD COLUMN "serverid" integer NOT NULL DEFAULT 0;
+ALTER TABLE "skypeuser" ADD COLUMN "poolid" integer NOT NULL DEFAULT 0;
+ALTER TABLE "skypeuser" ADD COLUMN "isanyothersipbeingused" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "sipprovidername" text;
+ALTER TABLE "skypeuser" ADD COLUMN "preliminaryregister" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "teamsusertype" integer NOT NULL DEFAULT 0;
+ALTER TABLE "skypeuser" ADD COLUMN "botid" text;
+ALTER TABLE "skypeuser" ADD COLUMN "skypeusername" text;
+ALTER TABLE "skypeuser" ADD COLUMN "lineuri" text;
+ALTER TABLE "skypeuser" ADD COLUMN "enterprisevoiceenabled" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "username" text;
+ALTER TABLE "skypeuser" ADD COLUMN "invitationemailid" text;
+ALTER TABLE "skypeuser" ADD COLUMN "usecommondisplaynumber" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "accountlocation" text;
+ALTER TABLE "skypeuser" ADD COLUMN "countryabbr" text;
+ALTER TABLE "skypeuser" ADD COLUMN "urgentcallingsite" text;
+ALTER TABLE "skypeuser" ADD COLUMN "conferencedialinpolicy" text;
+ALTER TABLE "skypeuser" ADD COLUMN "geographicallyredundantvoicemailenabled" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "videointeropservicepolicy" text;
+ALTER TABLE "skypeuser" ADD COLUMN "sfbexchunifiedmessaging" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "inboundblindtransferenabled" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "inboundconsultativetransferenabled" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "outboundblindtransferenabled" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "outboundconsultativetransferenabled" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "busyonbusyenabled" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "locationpolicydisablecallforward" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "locationpolicydisablecallgroupring" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "locationpolicydisabledelegation" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "locationpolicydisablepstnrerouting" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "locationpolicyoptimizedevicedialing" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypeuser" ADD COLUMN "locationpolicyvideoportalmode" text;
+ALTER TABLE "skypeuser" ADD COLUMN "enablebdialert" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypesipdomains" ADD COLUMN "istenant" boolean NOT NULL DEFAULT false;
+ALTER TABLE "skypesipdomains" ADD COLUMN "sipservicetype" integer NOT NULL DEFAULT 1;
+
+CREATE TABLE "skypeserverusers" (
+    "serverid" integer PRIMARY KEY,
+    "totalusers" integer NOT NULL DEFAULT 0,
+    "usedresources" integer NOT NULL DEFAULT 0
+);

@@ -1,7 +1,10 @@
 using AutoMapper;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Provisioning.Endpoints;
+using BRARENEX.Provisioning.Endpoints.Models;
+using BRARENEX.Provisioning.Endpoints.Models.Helpers;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Jobs.ScheduledJobs;
 using BRARENEX.Workflow.Apis.Models.Skype;
 using BRARENEX.Workflow.Apis.Providers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
@@ -61,7 +64,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     error = new { message = "Please specify the SipDomainId" }
                 }, HttpStatusCode.BadRequest);
             }
-            var sipDomain = _skypeSipDomainTransaction.GetSkypeSipDomainById(input.SipDomainId.Value);
+            var sipDomain = _skypeSipDomainTransaction.GetSipDomainById(input.SipDomainId.Value);
             if (sipDomain == null)
             {
                 return JsonFormatter(new
@@ -79,7 +82,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     }, HttpStatusCode.BadRequest);
                 }
             }
-            var org = _orgTransaction.GetOrganizationById(input.OrganizationId);
+            var org = _orgTransaction.GetOrganizationDetails(input.OrganizationId);
             if (org == null)
             {
                 return JsonFormatter(new
@@ -160,7 +163,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     }
                 }, HttpStatusCode.BadRequest);
 
-            var skypeUser = _skypeUserTransaction.AddSkypeUser(input);
+            var skypeUser = _skypeUserTransaction.AddSkypeUser(input, _serverTransaction.GetServerRoleDetails(input.ServerId.Value));
 
             if (skypeUser == null)
             {
@@ -216,7 +219,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                         skypeUser.SkypeUserId
                     }, HttpStatusCode.Created);
                 }
-                _skypeUserTransaction.DeleteSkypeUser(skypeUser.SkypeUserId, 0);
+                _skypeUserTransaction.DeleteSkypeUser(new SkypeUserDeleteDto { SkypeUserIds = new System.Collections.Generic.List<int> { skypeUser.SkypeUserId } });
                 return JsonFormatter(new
                 {
                     error = new { message = provisionUser.Message }
@@ -242,7 +245,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage ListSkypeUsers([FromUri] SkypeUserSearchDto searchDetails)
         {
             searchDetails.ClearInvalidProperties();
-            var skypeUserModel = _skypeUserTransaction.GetSkypeUsers(searchDetails);
+            var skypeUserModel = _skypeUserTransaction.ListSkypeUsers(searchDetails);
             var retVal = new
             {
                 currentPage = skypeUserModel.CurrentPageIndex,
@@ -398,11 +401,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
             ResultDto provisionResult;
             if (skypeProvision != null)
             {
-                provisionResult = skypeProvision.ChangeUserPassword(skypeUser, passwordDto.NewPassword);
+                provisionResult = skypeProvision.ChangeUserPassword(skypeUser, passwordDto.Password);
             }
             else
             {
-                provisionResult = zoomSipProvisioning.ChangeUserPassword(skypeUser, passwordDto.NewPassword);
+                provisionResult = zoomSipProvisioning.ChangeUserPassword(skypeUser, passwordDto.Password);
             }
             if (provisionResult.IsSuccess)
             {
@@ -552,15 +555,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
             ResultDto provisionResult;
             if (skypeProvision != null)
             {
-                provisionResult = skypeProvision.UpdateUserTelephonySettings(skypeUser, userTelephonySettingsDto.LineURI);
+                provisionResult = skypeProvision.UpdateUserTelephonySettings(skypeUser, userTelephonySettingsDto.LineUri);
             }
             else
             {
-                provisionResult = zoomSipProvisioning.UpdateUserTelephonySettings(skypeUser, userTelephonySettingsDto.LineURI);
+                provisionResult = zoomSipProvisioning.UpdateUserTelephonySettings(skypeUser, userTelephonySettingsDto.LineUri);
             }
             if (provisionResult.IsSuccess)
             {
-                _skypeUserTransaction.ChangeLineUri(skypeUser.SkypeUserId, userTelephonySettingsDto.LineURI);
+                _skypeUserTransaction.ChangeLineUri(skypeUser.SkypeUserId, userTelephonySettingsDto.LineUri);
                 SkypeUserModel skypeUserModel = _skypeUserTransaction.GetSkypeUserModelById(skypeUser.SkypeUserId);
                 return JsonFormatter(new
                 {
@@ -909,7 +912,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     error = new { message = "Please specify the SipDomainId" }
                 }, HttpStatusCode.BadRequest);
             }
-            var sipDomain = _skypeSipDomainTransaction.GetSkypeSipDomainById(input.SipDomainId.Value);
+            var sipDomain = _skypeSipDomainTransaction.GetSipDomainById(input.SipDomainId.Value);
             if (sipDomain == null)
             {
                 return JsonFormatter(new
@@ -934,7 +937,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     error = new { message = "Unable to found users list" }
                 }, HttpStatusCode.BadRequest);
             }
-            var org = _orgTransaction.GetOrganizationById(input.OrganizationId);
+            var org = _orgTransaction.GetOrganizationDetails(input.OrganizationId);
             if (org == null)
             {
                 return JsonFormatter(new
@@ -1017,7 +1020,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     error = new { message = "Users list is empty" }
                 }, HttpStatusCode.BadRequest);
             }
-            var bulkResult = _skypeUserTransaction.AddBulkUsers(input);
+            var bulkResult = _skypeUserTransaction.AddBulkSkypeUsers(input, _serverTransaction.GetServerRoleDetails(input.ServerId));
             var retVal = new
             {
                 message = "Users being added in background."
@@ -1044,7 +1047,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }, HttpStatusCode.NotFound);
             }
 
-            if (!_lineUriTransaction.IsLineUriAvailableForOrganization(userPolicySettingsDto.LineUriId, skypeUser.OrganizationId, skypeUser.SkypeUserId))
+            if (!_lineUriTransaction.IsLineUriAvailableForOrganization(userPolicySettingsDto.LineURIId, skypeUser.OrganizationId, skypeUser.SkypeUserId))
             {
                 return JsonFormatter(new
                 {
@@ -1052,13 +1055,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }, HttpStatusCode.BadRequest);
             }
 
-            var lineUriModel = _lineUriTransaction.GetLineUriById(userPolicySettingsDto.LineUriId);
+            var lineUriModel = _lineUriTransaction.GetLineUriDetails(userPolicySettingsDto.LineURIId);
 
             skypeUser.ConferenceDialInPolicy = userPolicySettingsDto.ConferenceDialInPolicy;
             skypeUser.GeographicallyRedundantVoicemailEnabled = userPolicySettingsDto.GeographicallyRedundantVoicemailEnabled;
             skypeUser.VideoInteropServicePolicy = userPolicySettingsDto.VideoInteropServicePolicy;
             skypeUser.SfbExchUnifiedMessaging = userPolicySettingsDto.SfbExchUnifiedMessaging;
-            skypeUser.LineUri = lineUriModel.LineUri;
+            skypeUser.LineUri = lineUriModel.LineURI;
 
             SkypeSipProvisioning skypeProvision = null;
             ZoomSipProvisioning zoomSipProvisioning = null;

@@ -17,7 +17,7 @@ using Newtonsoft.Json;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
-    public class LineUriTransaction : TransactionBase, ILineUriTransaction
+    public partial class LineUriTransaction : TransactionBase, ILineUriTransaction
     {
         public IEndpointsTransaction Endpoints { get; set; }
 

@@ -11,7 +11,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// <summary>
     /// Report lookups here yield no data for any server id.
     /// </summary>
-    public class ServerResourcesReportTransaction : TransactionBase, IServerResourcesReportTransaction
+    public partial class ServerResourcesReportTransaction : TransactionBase, IServerResourcesReportTransaction
     {
         /// <summary>
         /// Always returns null, even for an id of zero or below.

@@ -14,7 +14,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// Every operation here returns null and reads none of its arguments, so callers must handle a
     /// null result rather than an empty list or a status.
     /// </summary>
-    public class SkypeServerTransaction : TransactionBase, ISkypeServerTransaction
+    public partial class SkypeServerTransaction : TransactionBase, ISkypeServerTransaction
     {
         /// <summary>
         /// Settable property rather than constructor argument; when none is set, the methods make an

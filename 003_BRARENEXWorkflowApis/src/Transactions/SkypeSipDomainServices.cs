@@ -121,6 +121,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 ServerId = domain.ServerId,
                 Modality = domain.Modality,
                 TransactionId = domain.TransactionId,
+                IsTenant = domain.IsTenant,
+                SipServiceType = domain.SipServiceType,
                 IsSuccess = true
             };
         }

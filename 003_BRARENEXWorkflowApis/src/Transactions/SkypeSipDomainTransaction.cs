@@ -20,7 +20,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// Adds, deletes, lists and reads SIP domains for a server pool. Add and delete each run in one
     /// RepeatableRead scope, so a failed check or call rolls back everything written in that scope.
     /// </summary>
-    public class SkypeSipDomainTransaction : TransactionBase, ISkypeSipDomainTransaction
+    public partial class SkypeSipDomainTransaction : TransactionBase, ISkypeSipDomainTransaction
     {
 
         #region Properties

@@ -36,5 +36,12 @@ namespace BRARENEX.DAL.Entities
         public int Modality { get; set; }
 
         public string TransactionId { get; set; }
+
+        /// <summary>
+        /// Whether the domain is a tenant's, and the SIP service its users are enabled on (1: Skype, 2: Zoom).
+        /// </summary>
+        public bool IsTenant { get; set; }
+
+        public int SipServiceType { get; set; } = 1;
     }
 }

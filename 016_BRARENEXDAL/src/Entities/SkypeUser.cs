@@ -132,6 +132,80 @@ namespace BRARENEX.DAL.Entities
 
         #endregion
 
+        #region Enabling and settings
+
+        /// <summary>
+        /// How the user was enabled (its SIP domain, server, pool, another SIP provider) and the profile, policy,
+        /// transfer and location settings the users' routes keep.
+        /// </summary>
+        public int SipDomainId { get; set; }
+
+        public int ServerId { get; set; }
+
+        public int PoolId { get; set; }
+
+        public bool IsAnyOtherSipBeingUsed { get; set; }
+
+        public string SipProviderName { get; set; }
+
+        public bool PreliminaryRegister { get; set; }
+
+        public int TeamsUserType { get; set; }
+
+        public string BotId { get; set; }
+
+        public string SkypeUserName { get; set; }
+
+        public string LineUri { get; set; }
+
+        public bool EnterpriseVoiceEnabled { get; set; }
+
+        public string UserName { get; set; }
+
+        public string InvitationEmailID { get; set; }
+
+        public bool UseCommonDisplayNumber { get; set; }
+
+        public string AccountLocation { get; set; }
+
+        public string CountryAbbr { get; set; }
+
+        public string UrgentCallingSite { get; set; }
+
+        public string ConferenceDialInPolicy { get; set; }
+
+        public bool GeographicallyRedundantVoicemailEnabled { get; set; }
+
+        public string VideoInteropServicePolicy { get; set; }
+
+        public bool SfbExchUnifiedMessaging { get; set; }
+
+        public bool InBoundBlindTransferEnabled { get; set; }
+
+        public bool InBoundConsultativeTransferEnabled { get; set; }
+
+        public bool OutBoundBlindTransferEnabled { get; set; }
+
+        public bool OutBoundConsultativeTransferEnabled { get; set; }
+
+        public bool BusyOnBusyEnabled { get; set; }
+
+        public bool LocationPolicyDisableCallForward { get; set; }
+
+        public bool LocationPolicyDisableCallGroupRing { get; set; }
+
+        public bool LocationPolicyDisableDelegation { get; set; }
+
+        public bool LocationPolicyDisablePstnReRouting { get; set; }
+
+        public bool LocationPolicyOptimizeDeviceDialing { get; set; }
+
+        public string LocationPolicyVideoPortalMode { get; set; }
+
+        public bool EnableBDIAlert { get; set; }
+
+        #endregion
+
         #region Related
 
         /// <summary>

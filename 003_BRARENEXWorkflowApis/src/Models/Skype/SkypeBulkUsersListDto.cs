@@ -32,5 +32,17 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public Guid ObjectId { get; set; }
         public List<SkypeBulkUserDto> FeasibleUsers { get; set; }
         public List<SkypeBulkUserDto> RejectedUsers { get; set; }
+
+        /// <summary>
+        /// How the users are to be enabled (as SkypeUserDto's route values) and the server they are enabled on.
+        /// </summary>
+        public int? SipDomainId { get; set; }
+        public int ServerId { get; set; }
+        public int? PoolId { get; set; }
+        public bool? IsAnyOtherSipBeingUsed { get; set; }
+        public string SipProviderName { get; set; }
+        public bool? PreliminaryRegister { get; set; }
+        public int TeamsUserType { get; set; }
+        public string BotId { get; set; }
     }
 }

@@ -19,5 +19,15 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         [Newtonsoft.Json.JsonIgnore]
         public string PoolFQDN { get { return PoolName; } set { PoolName = value; } }
+
+        /// <summary>
+        /// The pool's id under the name the users' routes use.
+        /// </summary>
+        public int PoolID { get { return Id; } set { Id = value; } }
+
+        /// <summary>
+        /// Whether users are enabled on this pool when none is named.
+        /// </summary>
+        public bool IsDefaultPool { get; set; }
     }
 }

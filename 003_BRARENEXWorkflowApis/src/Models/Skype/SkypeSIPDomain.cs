@@ -70,6 +70,14 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// The transaction that tracks the domain's jobs.
         /// </summary>
         public string TransactionId { get; set; }
+
+        /// <summary>
+        /// Whether the domain is a tenant's (its users are of its organization only), and the SIP service its users
+        /// are enabled on (SipServiceTypes: Skype, Zoom).
+        /// </summary>
+        public bool IsTenant { get; set; }
+
+        public int SipServiceType { get; set; } = (int)SipServiceTypes.Skype;
     }
 
     /// <summary>

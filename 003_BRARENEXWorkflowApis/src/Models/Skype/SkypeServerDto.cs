@@ -21,5 +21,12 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public string Username { get; set; }
 
         public string Password { get; set; }
+
+        /// <summary>
+        /// The Skype server a user is enabled on, as the users' routes read it: its address, its SIP domain and its count of users.
+        /// </summary>
+        public string WebSite { get; set; }
+        public SkypeSipDomainDto SipDomain { get; set; }
+        public int TotalUsers { get; set; }
     }
 }

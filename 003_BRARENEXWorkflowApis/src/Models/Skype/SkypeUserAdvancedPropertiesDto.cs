@@ -64,5 +64,21 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public string MailAddressS { get; set; }
         public string VoiceRoutingPolicy { get; set; }
         public string ImpersonatationPolicy { get; set; }
+
+        /// <summary>
+        /// The user's call transfer and location policy settings as the route reads and changes them.
+        /// </summary>
+        public bool InBoundBlindTransferEnabled { get; set; }
+        public bool InBoundConsultativeTransferEnabled { get; set; }
+        public bool OutBoundBlindTransferEnabled { get; set; }
+        public bool OutBoundConsultativeTransferEnabled { get; set; }
+        public bool BusyOnBusyEnabled { get; set; }
+        public bool LocationPolicyDisableCallForward { get; set; }
+        public bool LocationPolicyDisableCallGroupRing { get; set; }
+        public bool LocationPolicyDisableDelegation { get; set; }
+        public bool LocationPolicyDisablePstnReRouting { get; set; }
+        public bool LocationPolicyOptimizeDeviceDialing { get; set; }
+        public string LocationPolicyVideoPortalMode { get; set; }
+        public bool EnableBDIAlert { get; set; }
     }
 }

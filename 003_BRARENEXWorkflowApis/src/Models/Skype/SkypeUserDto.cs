@@ -205,5 +205,17 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public int MCXSMSPolicyDefault { get; set; }
         public string MCXSMSPolicyId { get; set; }
         public SkypeUserEndpointsDto UserPoolProvisioningEndpoints { get; set; }
+
+        /// <summary>
+        /// How the user is to be enabled (the back end's route): its SIP domain and pool, whether another SIP service is used (its provider, registered beforehand), its Teams user type and bot, and whether the route is to leave it unprovisioned.
+        /// </summary>
+        public int? SipDomainId { get; set; }
+        public int? PoolId { get; set; }
+        public bool? IsAnyOtherSipBeingUsed { get; set; }
+        public string SipProviderName { get; set; }
+        public bool? PreliminaryRegister { get; set; }
+        public int TeamsUserType { get; set; }
+        public string BotId { get; set; }
+        public bool? ProvisionUser { get; set; }
     }
 }

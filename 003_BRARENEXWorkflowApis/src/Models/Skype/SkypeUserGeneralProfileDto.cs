@@ -30,5 +30,18 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public string LineServerUrl { get; set; }
         public string IpPolicyName { get; set; }
         public string VoicePolicy { get; set; }
+
+        /// <summary>
+        /// The user's general profile as the route reads and changes it.
+        /// </summary>
+        public string UserName { get; set; }
+        public string UserPrincipalName { get; set; }
+        public string DisplayName { get; set; }
+        public string InvitationEmailId { get; set; }
+        public bool UseCommonDisplayNumber { get; set; }
+        public bool EnterpriseVoiceEnabled { get; set; }
+        public string AccountLocation { get; set; }
+        public string CountryAbbr { get; set; }
+        public string UrgentCallingSite { get; set; }
     }
 }

@@ -44,5 +44,13 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public string MCXSMSPolicyId { get; set; }
         public string CoexMode { get; set; }
         public int ApplicablePolicyForExc { get; set; }
+
+        /// <summary>
+        /// The conferencing, voicemail, video interop and unified messaging policies the route sets.
+        /// </summary>
+        public string ConferenceDialInPolicy { get; set; }
+        public bool GeographicallyRedundantVoicemailEnabled { get; set; }
+        public string VideoInteropServicePolicy { get; set; }
+        public bool SfbExchUnifiedMessaging { get; set; }
     }
 }

@@ -15,5 +15,19 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public int OrganizationId { get; set; }
         public int OwnerId { get; set; }
         public bool EnterpriseVoiceEnabled { get; set; }
+
+        /// <summary>
+        /// Drops the values that select nothing (blank texts, ids below one) and keeps the page in range.
+        /// </summary>
+        public void ClearInvalidProperties()
+        {
+            if (string.IsNullOrWhiteSpace(SkypeUserName)) SkypeUserName = null;
+            if (string.IsNullOrWhiteSpace(SIPAddress)) SIPAddress = null;
+            if (string.IsNullOrWhiteSpace(DisplayName)) DisplayName = null;
+            if (SIPDomainId < 0) SIPDomainId = 0;
+            if (OrganizationId < 0) OrganizationId = 0;
+            if (OwnerId < 0) OwnerId = 0;
+            EnsureValidRange();
+        }
     }
 }

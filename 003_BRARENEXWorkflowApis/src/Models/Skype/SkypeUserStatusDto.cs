@@ -19,5 +19,14 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// </summary>
         public int ServiceId { get; set; }
         public bool IsActive { get; set; }
+
+        /// <summary>
+        /// Whether the user is to be enabled, and its location policy's restrictions.
+        /// </summary>
+        public bool UserEnabled { get; set; }
+        public bool LocationPolicyDisableCallForward { get; set; }
+        public bool LocationPolicyDisableCallGroupRing { get; set; }
+        public bool LocationPolicyDisableDelegation { get; set; }
+        public bool LocationPolicyDisablePstnReRouting { get; set; }
     }
 }

@@ -41,6 +41,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
+        /// The destination with the values of the source's properties of the same name.
+        /// </summary>
+        public static TDest CopyTo<TSource, TDest>(TSource source, TDest destination) where TDest : class
+        {
+            return source == null ? destination : (TDest)Copy(source, destination);
+        }
+
+        /// <summary>
         /// Each text property holding nullValue (the text the other side puts for no value) is set to none.
         /// </summary>
         public static void ConvertRecord(object record, string nullValue)

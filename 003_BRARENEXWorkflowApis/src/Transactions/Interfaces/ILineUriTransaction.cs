@@ -26,5 +26,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         System.Collections.Generic.IList<LineUriDto> ListUserLineUris();
         System.Collections.Generic.IList<LineUriDto> ListUserLineUris(int userId, string uri);
         StatusDto AssignUserLineUri(AssignLineUriListDto assignUriDto);
+
+        /// <summary>
+        /// Whether the line URI exists and is the organization's, free or already the user's.
+        /// </summary>
+        bool IsLineUriAvailableForOrganization(int lineUriId, int organizationId, int skypeUserId);
     }
 }

@@ -25,5 +25,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// The resources of the managed servers at that address over the period.
         /// </summary>
         IList<BRARENEX.Workflow.Apis.Models.Skype.ServerResourcesDto> GetServerResourcesReportListWithUsageByIp(string ip, DateTime from, DateTime to);
+
+        /// <summary>
+        /// Counts one of the server's resources as taken, or as given back when released.
+        /// </summary>
+        void UpdateServerResource(int serverId, bool release);
     }
 }

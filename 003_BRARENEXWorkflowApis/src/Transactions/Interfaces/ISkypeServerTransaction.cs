@@ -78,5 +78,14 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         StatusDto AssignApplicationServices(AssignSkypeApplicationServiceListDto assignApplicationServiceListDto);
 
         #endregion
+
+        /// <summary>
+        /// The server users are enabled on, with its SIP domain and count of users (none when there is no such server).
+        /// </summary>
+        SkypeServerDto GetSkypeServerById(int serverId);
+
+        void IncrementTotalUsers(int serverId);
+
+        void DecrementTotalUsers(int serverId);
     }
 }

@@ -50,5 +50,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Runs the delete of the SIP domain that the transaction tracks.
         /// </summary>
         void QueueSipDomainJob(Guid sipTrackId, int sipDomainId, int organizationId);
+
+        /// <summary>
+        /// The users of a bulk list whose SIP domain is one of the organization's (feasible) and the others (rejected).
+        /// </summary>
+        SkypeBulkUsersListDto IsSipDomainOrgAvailableForUsers(SkypeBulkUsersFeasibilityDto input);
     }
 }

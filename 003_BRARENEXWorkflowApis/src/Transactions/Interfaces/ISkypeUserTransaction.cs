@@ -47,5 +47,30 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         StatusDto UpdateSkypeUserTelephonySettings(SkypeUserTelephonySettingsDto telephonySettingsDto);
 
         StatusDto UpdateSkypeUserPolicySettings(SkypeUserPolicySettingsDto userPolicySettingsDto);
+
+        /// <summary>
+        /// The user as the users' routes read it (none when there is no such user).
+        /// </summary>
+        SkypeUserModel GetSkypeUserModelById(int skypeUserId);
+
+        /// <summary>
+        /// Keeps the user's values as the route changed them.
+        /// </summary>
+        void UpdateSkypeUser(SkypeUserModel skypeUser);
+
+        /// <summary>
+        /// Keeps the user principal name the SIP service gave the user.
+        /// </summary>
+        void ChangeRUser(int skypeUserId, string userPrincipalName);
+
+        /// <summary>
+        /// Keeps the line URI the user was given.
+        /// </summary>
+        void ChangeLineUri(int skypeUserId, string lineUri);
+
+        /// <summary>
+        /// Removes the user the SIP service no longer holds.
+        /// </summary>
+        void MakeUserDeleted(int skypeUserId);
     }
 }
