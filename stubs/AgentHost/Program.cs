@@ -129,6 +129,10 @@ namespace BRARENEX.Stubs.AgentHost
             new BRARENEX.Stubs.AmazonScheduler.AmazonSchedulerStandIn(schedulerAddress).Start();
             Console.WriteLine("Amazon EventBridge Scheduler stand-in on " + schedulerAddress);
 
+            string provisioningApiAddress = ConfigurationManager.AppSettings["ProvisioningApiAddress"] ?? "http://127.0.0.1:8103/";
+            new BRARENEX.Stubs.ProvisioningApi.ProvisioningApiStandIn(provisioningApiAddress, ConfigurationManager.AppSettings["ProvisioningPools"] ?? "1|pool01.brarenex.local|default").Start();
+            Console.WriteLine("Provisioning API stand-in on " + provisioningApiAddress);
+
             Thread.Sleep(Timeout.Infinite);
         }
 
