@@ -72,6 +72,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.ExchangeDistributionListTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Exchange resource mailboxes' transaction, with the endpoints and triggers its properties name
             builder.RegisterType<Transactions.ExchangeResourceMailboxTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the Skype users' transaction, with the licence, endpoints and profiles' mapper its properties name
+            builder.RegisterType<Transactions.SkypeUserTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using BRARENEX.Workflow.Apis.Models.Shared;
@@ -15,6 +16,11 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// <summary>
         /// Null when the body omits it.
         /// </summary>
-        public IList<SkypeBulkUserDto> Users;
+        public List<SkypeBulkUserDto> Users;
+
+        /// <summary>
+        /// The organization's licence id the users are checked against.
+        /// </summary>
+        public Guid ObjectId { get; set; }
     }
 }

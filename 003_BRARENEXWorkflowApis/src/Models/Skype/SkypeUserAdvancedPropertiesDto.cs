@@ -56,5 +56,29 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public Boolean ArchiveFederatedMessages { get; set; }
         public Boolean AnonymousRecipients { get; set; }
         public Boolean PbxIntegrationEnabled { get; set; }
+
+        /// <summary>
+        /// The user's advanced settings as the Skype user transaction reads them.
+        /// </summary>
+        public int InvalidationTime { get; set; }
+        public string MailAddressS { get; set; }
+        public string VoiceRoutingPolicy { get; set; }
+        public string ImpersonatationPolicy { get; set; }
+
+        /// <summary>
+        /// The user's call transfer and location policy settings as the route reads and changes them.
+        /// </summary>
+        public bool InBoundBlindTransferEnabled { get; set; }
+        public bool InBoundConsultativeTransferEnabled { get; set; }
+        public bool OutBoundBlindTransferEnabled { get; set; }
+        public bool OutBoundConsultativeTransferEnabled { get; set; }
+        public bool BusyOnBusyEnabled { get; set; }
+        public bool LocationPolicyDisableCallForward { get; set; }
+        public bool LocationPolicyDisableCallGroupRing { get; set; }
+        public bool LocationPolicyDisableDelegation { get; set; }
+        public bool LocationPolicyDisablePstnReRouting { get; set; }
+        public bool LocationPolicyOptimizeDeviceDialing { get; set; }
+        public string LocationPolicyVideoPortalMode { get; set; }
+        public bool EnableBDIAlert { get; set; }
     }
 }
