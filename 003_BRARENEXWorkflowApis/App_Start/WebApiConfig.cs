@@ -70,6 +70,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.IaasTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Exchange distribution lists' transaction, with the endpoints, triggers and mapper its properties name
             builder.RegisterType<Transactions.ExchangeDistributionListTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the Office 365 distribution lists' transaction, with the endpoints and mapper its properties name
+            builder.RegisterType<Transactions.O365DistributionListTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);

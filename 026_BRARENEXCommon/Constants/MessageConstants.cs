@@ -3,7 +3,7 @@ namespace BRARENEX.Common.Constants
     /// <summary>
     /// The alerts a panel page shows after a change.
     /// </summary>
-    public static class MessageConstants
+    public static partial class MessageConstants
     {
         public const string SAVED = "Saved.";
         public const string SAVE_FAILED = "It could not be saved.";

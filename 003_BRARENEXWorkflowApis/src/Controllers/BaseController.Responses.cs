@@ -13,5 +13,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             return ApiResponse(statusCode, message, content);
         }
+
+        /// <summary>
+        /// Answers the result with the status given; a refused result (a StatusDto that is not a success
+        /// and names its HTTP status) with its own status.
+        /// </summary>
+        protected HttpResponseMessage Response(object result, HttpStatusCode statusCode = HttpStatusCode.OK)
+        {
+            if (result is Models.Shared.StatusDto status && !status.IsSuccess && status.HttpStatus != 0)
+                statusCode = status.HttpStatus;
+            return Request.CreateResponse(statusCode, result);
+        }
     }
 }

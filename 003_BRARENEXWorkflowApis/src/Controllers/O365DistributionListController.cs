@@ -8,6 +8,8 @@ using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Helpers;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+using BRARENEX.Workflow.Apis.Models.Organization;
+using BRARENEX.Workflow.Apis.Helper.Enums;
 using System.Web.Http;
 
 
@@ -105,7 +107,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // A missing or zero page size falls back to the organization's preferred page size.
             // For example, PageSize=0 with an organization preference of 25 returns pages of 25. A
             // negative value is passed through unchanged.
-            if (searchDto.PageSize.GetValueOrDefault() == 0)
+            if (searchDto.PageSize == 0)
                 searchDto.PageSize = _orgTransaction.GetOrganizationPreference(organizationId).PageSize;
             // The result holds the list rows in Results and may carry paging data beyond this
             // page.
@@ -131,7 +133,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The route id overrides any list id in the body, so the URL alone decides which list
             // is changed.
-            input.DistibutionListId = distributionlistsId;
+            input.ExchangeDistributionListId = distributionlistsId;
             int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
             // The organization is likewise forced from the caller. Any value a client puts in the
             // body is overwritten before the transaction sees it.
@@ -448,7 +450,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Address operations use ExchangeparentId rather than ListId, but they are forced from
             // the route in the same way.
-            listDet.ExchangeparentId = distributionlistsId;
+            listDet.RecipientId = distributionlistsId;
             int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
             var result = _exDistibutionListTransaction.AddListEmailAddress(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
@@ -467,7 +469,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The address to delete is read from the query string through FromUri, not from a
             // body, unlike the recipient removals above.
-            listDet.ExchangeparentId = distributionlistsId;
+            listDet.RecipientId = distributionlistsId;
             int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
             var result = _exDistibutionListTransaction.DeleteListEmailAddress(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
@@ -484,7 +486,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // PUT on the email-addresses route changes the primary address; it adds nothing. The
             // route id sets the parent list.
-            listDet.ExchangeparentId = distributionlistsId;
+            listDet.RecipientId = distributionlistsId;
             int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
             var result = _exDistibutionListTransaction.SetListPrimaryEmailAddress(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);

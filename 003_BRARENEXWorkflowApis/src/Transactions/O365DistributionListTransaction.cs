@@ -25,7 +25,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// public method catches all exceptions, logs only the message and returns a status DTO instead
     /// of throwing, so callers must check the status code on the result.
     /// </summary>
-    public class O365DistributionListTransaction : TransactionBase, IO365DistributionListTransaction
+    public partial class O365DistributionListTransaction : TransactionBase, IO365DistributionListTransaction
     {
         /// <summary>
         /// Used directly by UpdateExchangeDLAdministrator and through Endpoints by the other
@@ -139,8 +139,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     return new ExchangeDistributionListsDto
                     {
-                        Lists = lists,
-                        Count = count
+                        DistributionList = lists,
+                        TotalRecords = count
                     };
                 }
             }
@@ -268,7 +268,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 using (IUnitOfWorkScope scope = this.UnitOfWorkService.CreateUnitOfWorkScope())
                 {
 
-                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails((int)listAdminDto.ListId);
+                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails((int)listAdminDto.ExchangeDistributionListId);
                     if (list == null)
                     {
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
@@ -295,7 +295,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     // The new admin must exist in the local database. An address known only to the
                     // mail server is rejected with NoAdministrator.
-                    ExchangeUserDto dlAdmin = scope.UserRepositoryAsync.GetExchangeUserDetails(listAdminDto.AdminEmail);
+                    ExchangeUserDto dlAdmin = scope.UserRepositoryAsync.GetExchangeUserDetails(listAdminDto.ListAdmin);
 
                     if (dlAdmin == null)
                     {
@@ -369,7 +369,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 using (IUnitOfWorkScope scope = this.UnitOfWorkService.CreateUnitOfWorkScope())
                 {
 
-                    ExchangeDistributionListDto distributionList = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails((int)listMembersDetails.ListId);
+                    ExchangeDistributionListDto distributionList = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails((int)listMembersDetails.ExchangeDistributionListId);
                     if (distributionList == null)
                     {
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.ListNotFound);
@@ -427,7 +427,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.BadRequest, MessageConstants.EndpointCreationFailure);
                     }
 
-                    endpointModel.EWSService.RemoveExchangeDLMembers(distributionList, listDet.Members.ToList());
+                    endpointModel.EWSService.RemoveExchangeDLMembers(distributionList, listDet.RecipientList.ToList());
 
                     return Models.Shared.StatusDto.CreateInstance();
                 }
@@ -499,7 +499,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
                     }
 
-                    endpointModel.EWSService.AddExchangeDLAcceptedSenders(list, listDet.Members.ToList());
+                    endpointModel.EWSService.AddExchangeDLAcceptedSenders(list, listDet.RecipientList.ToList());
 
                     return Models.Shared.StatusDto.CreateInstance();
                 }
@@ -533,7 +533,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
                     }
 
-                    endpointModel.EWSService.RemoveExchangeDLAcceptedSenders(list, listDet.Members.ToList());
+                    endpointModel.EWSService.RemoveExchangeDLAcceptedSenders(list, listDet.RecipientList.ToList());
 
                     return Models.Shared.StatusDto.CreateInstance();
                 }
@@ -603,7 +603,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
                     }
 
-                    endpointModel.EWSService.AddExchangeDLRejectedSenders(list, listDet.Members.ToList());
+                    endpointModel.EWSService.AddExchangeDLRejectedSenders(list, listDet.RecipientList.ToList());
 
                     return Models.Shared.StatusDto.CreateInstance();
                 }
@@ -637,7 +637,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
                     }
 
-                    endpointModel.EWSService.RemoveExchangeDLRejectedSenders(list, listDet.Members.ToList());
+                    endpointModel.EWSService.RemoveExchangeDLRejectedSenders(list, listDet.RecipientList.ToList());
 
                     return Models.Shared.StatusDto.CreateInstance();
                 }
@@ -708,7 +708,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
                     }
 
-                    endpointModel.EWSService.RemoveExchangeDLSendOnBehalfUsers(list, listDet.Members.ToList());
+                    endpointModel.EWSService.RemoveExchangeDLSendOnBehalfUsers(list, listDet.RecipientList.ToList());
 
                     return Models.Shared.StatusDto.CreateInstance();
                 }
@@ -741,7 +741,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
                     }
 
-                    endpointModel.EWSService.AddExchangeDLSendOnBehalfUsers(list, listDet.Members.ToList());
+                    endpointModel.EWSService.AddExchangeDLSendOnBehalfUsers(list, listDet.RecipientList.ToList());
 
                     return Models.Shared.StatusDto.CreateInstance();
                 }
@@ -780,7 +780,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
                     }
 
-                    endpointModel.EWSService.AddExchangeDLSendAsPermission(list, listDet.Members.ToList());
+                    endpointModel.EWSService.AddExchangeDLSendAsPermission(list, listDet.RecipientList.ToList());
 
                     return Models.Shared.StatusDto.CreateInstance();
                 }
@@ -814,7 +814,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
                     }
 
-                    endpointModel.EWSService.RemoveExchangeDLSendAsPermission(list, listDet.Members.ToList());
+                    endpointModel.EWSService.RemoveExchangeDLSendAsPermission(list, listDet.RecipientList.ToList());
 
                     return Models.Shared.StatusDto.CreateInstance();
                 }
@@ -905,7 +905,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 using (IUnitOfWorkScope scope = this.UnitOfWorkService.CreateUnitOfWorkScope())
                 {
-                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails(listDet.ListId);
+                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails(listDet.RecipientId);
                     if (list == null)
                     {
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
@@ -941,7 +941,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 using (IUnitOfWorkScope scope = this.UnitOfWorkService.CreateUnitOfWorkScope())
                 {
-                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails(listDet.ListId);
+                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails(listDet.RecipientId);
                     if (list == null)
                     {
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
@@ -953,7 +953,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
                     }
 
-                    endpointModel.EWSService.DeleteExchangeDLEmailAddress(list, listDet.Address);
+                    endpointModel.EWSService.DeleteExchangeDLEmailAddress(list, listDet.EmailAddress);
 
                     return Models.Shared.StatusDto.CreateInstance();
                 }
@@ -975,7 +975,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 using (IUnitOfWorkScope scope = this.UnitOfWorkService.CreateUnitOfWorkScope())
                 {
-                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails(listDet.ListId);
+                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails(listDet.RecipientId);
                     if (list == null)
                     {
                         return Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
@@ -1046,7 +1046,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 using (IUnitOfWorkScope scope = this.UnitOfWorkService.CreateUnitOfWorkScope())
                 {
-                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails((int)listSettings.ListId);
+                    ExchangeDistributionListDto list = scope.DistributionListRepositoryAsync.GetExchangeDistributionListDetails((int)listSettings.ExchangeDistributionListId);
                     if (list == null)
                     {
                         return ExchangeDistributionListAdvancePropertiesDto.CreateInstance((int)HttpStatusCode.NotFound, MessageConstants.NoRecords);
@@ -1060,8 +1060,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     // Only these five fields are taken from the request. Any other field in
                     // listSettings does not reach the server.
-                    list.HiddenFromAddressListsEnabled = listSettings.HiddenFromAddressListsEnabled;
-                    list.RequireSenderAuthenticationEnabled = listSettings.RequireSenderAuthenticationEnabled;
+                    list.HiddenFromAddressListsEnabled = listSettings.IsHideFromList;
+                    list.RequireSenderAuthenticationEnabled = listSettings.IsAllSenderAuthenticated;
                     list.ReportToOriginatorEnabled = listSettings.ReportToOriginatorEnabled;
                     list.MaxSendSizeInKB = listSettings.MaxSendSizeInKB;
                     list.MaxReceiveSizeInKB = listSettings.MaxReceiveSizeInKB;
@@ -1073,8 +1073,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // DisplayName always comes from the stored record; any display name in the
                     // request is overwritten in the response.
                     listSettings.DisplayName = list.DisplayName;
-                    listSettings.HiddenFromAddressListsEnabled = list.HiddenFromAddressListsEnabled;
-                    listSettings.RequireSenderAuthenticationEnabled = list.RequireSenderAuthenticationEnabled;
+                    listSettings.IsHideFromList = list.HiddenFromAddressListsEnabled;
+                    listSettings.IsAllSenderAuthenticated = list.RequireSenderAuthenticationEnabled;
                     listSettings.ReportToOriginatorEnabled = list.ReportToOriginatorEnabled;
                     listSettings.MaxSendSizeInKB = list.MaxSendSizeInKB;
                     listSettings.MaxReceiveSizeInKB = list.MaxReceiveSizeInKB;

@@ -25,5 +25,10 @@ namespace BRARENEX.DAL.Entities
         public int? ExchPublicFolderQuotaWarning { get; set; }
         public int? ExchPublicFolderQuotaSend { get; set; }
         public int? ExchPublicFolderQuotaSendreceive { get; set; }
+
+        /// <summary>
+        /// The page size the organization's lists are searched with when a search names none; none set: the panel's.
+        /// </summary>
+        public int? PageSize { get; set; }
     }
 }

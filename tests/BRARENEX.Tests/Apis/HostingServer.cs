@@ -56,9 +56,12 @@ namespace BRARENEX.Tests.Apis
 
             var tokens = new Mock<ITokenTransaction>();
             tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 1, UserName = "admin", IsSubadmin = false });
+            // a customer's token (CustomerToken): "user-{id}-token" signs in the customer of that id, who acts for itself
+            tokens.Setup(t => t.ValidateToken(It.Is<string>(v => v.StartsWith("user-")), It.IsAny<string>())).Returns<string, string>((v, ip) => new UserDto { UserId = int.Parse(v.Split('-')[1]), UserName = "customer", IsSubadmin = false });
             var permissions = new Mock<IUserPermissionsTransaction>();
-            permissions.Setup(p => p.ValidateUserRolePermissions(1, It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
+            permissions.Setup(p => p.ValidateUserRolePermissions(It.IsAny<int>(), It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
             permissions.Setup(p => p.ValidateRights(It.IsAny<int>(), It.IsAny<int>())).Returns(true);
+            permissions.Setup(p => p.GetUserById(It.IsAny<int>())).Returns<int>(id => new BRARENEX.Workflow.Apis.Transactions.UserPermissionsTransaction().GetUserById(id));
             permissions.Setup(p => p.CheckEntityLevelPermissions(It.IsAny<System.Collections.Generic.List<int>>(), It.IsAny<BRARENEX.Workflow.Apis.Models.ApiUserDto>())).Returns(true);
             permissions.Setup(p => p.CheckPermission(It.IsAny<int>(), It.IsAny<int>(), It.IsAny<EnumRole>(), It.IsAny<EnumFeaturePermissionMappings>(), It.IsAny<EnumFeatureType>())).ReturnsAsync(true);
             _server = new ApiServer(builder =>
@@ -75,6 +78,12 @@ namespace BRARENEX.Tests.Apis
         }
 
         public int ServerId { get; }
+        /// <summary>
+        /// The token the requests are sent with: the administrator's, or a customer's (CustomerToken).
+        /// </summary>
+        public string AuthToken { get; set; } = Token;
+
+        public static string CustomerToken(int userId) => "customer:user-" + userId + "-token";
 
         /// <summary>
         /// Gives the server a role (its id in the roles catalogue) with these settings; the new
@@ -103,7 +112,7 @@ namespace BRARENEX.Tests.Apis
         public async Task<(HttpStatusCode Status, JToken Body)> Send(HttpMethod method, string path, JObject body = null)
         {
             var content = body == null ? null : new StringContent(body.ToString(), Encoding.UTF8, "application/json");
-            var response = await _server.SendAsync(method, path, content, Token);
+            var response = await _server.SendAsync(method, path, content, AuthToken);
             var text = response.Content == null ? null : await response.Content.ReadAsStringAsync();
             return (response.StatusCode, string.IsNullOrEmpty(text) ? null : JToken.Parse(text));
         }

@@ -11,6 +11,10 @@ namespace BRARENEX.Workflow.Apis.Helper.Enums
         /// These are writable static fields, so any code can change a value for the whole process.
         /// </summary>
         public static String AuthenticationFailed;
+        /// <summary>
+        /// An organization without a primary email domain, where an address needs one.
+        /// </summary>
+        public const String ERROR_ORGANIZATION_DONT_HAVE_EMAIL_DOMAIN = "ORGANIZATION_DONT_HAVE_EMAIL_DOMAIN";
         public static String InvalidAccess;
         public static String InvalidData;
         public static String ServerError;

@@ -9,6 +9,14 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
     /// </summary>
     public class ExchangeDistributionListAdvancePropertiesDto : StatusDto
     {
+        /// <summary>
+        /// A refusal with its HTTP status and message.
+        /// </summary>
+        public static new ExchangeDistributionListAdvancePropertiesDto CreateInstance(int statusCode, string message)
+        {
+            return CreateInstance<ExchangeDistributionListAdvancePropertiesDto>(statusCode, message);
+        }
+
         public int ExchangeDistributionListId { get; set; }
 
         public string DisplayName { get; set; }
@@ -35,6 +43,8 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public bool ReportToManagerEnabled { get; set; }
 
         public bool ReportToOriginatorEnabled { get; set; }
+        public int MaxSendSizeInKB { get; set; }
+        public int MaxReceiveSizeInKB { get; set; }
 
         /// <summary>
         /// The list's delivery, moderation, archive, size and out-of-office settings; a null one is left as

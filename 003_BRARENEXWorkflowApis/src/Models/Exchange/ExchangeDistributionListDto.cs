@@ -7,6 +7,14 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
 {
     public class ExchangeDistributionListDto:StatusDto
     {
+        /// <summary>
+        /// A refusal with its HTTP status and message.
+        /// </summary>
+        public static new ExchangeDistributionListDto CreateInstance(int statusCode, string message)
+        {
+            return CreateInstance<ExchangeDistributionListDto>(statusCode, message);
+        }
+
         public int ExchangeDistributionListId { get; set; }
         [Required]
         public int OrganizationId { get; set; }
@@ -48,6 +56,56 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public string GroupScope { get; set; }
         public string GroupType { get; set; }
         public string DirectoryServiceIdentifier { get; set; }
+
+        #region The list as its tenant (the endpoint) keeps it
+
+        /// <summary>
+        /// The endpoint the list is kept at: the Office 365 organization whose tenant holds it; 0 or less: the
+        /// organization named ExchangeOrgName.
+        /// </summary>
+        [IgnoreDataMember]
+        public int EndpointId { get; set; }
+        [IgnoreDataMember]
+        public string ExchangeOrgName { get; set; }
+        /// <summary>
+        /// The organization (service) the list belongs to, its domains are looked up under.
+        /// </summary>
+        [IgnoreDataMember]
+        public int ExchangeServiceId { get; set; }
+        [IgnoreDataMember]
+        public string ExchangeOrganization { get; set; }
+        /// <summary>
+        /// The list's address as asked (alias@domain).
+        /// </summary>
+        public string MailNickname { get; set; }
+        /// <summary>
+        /// The domain of the list's address.
+        /// </summary>
+        public string Domain { get; set; }
+        /// <summary>
+        /// The list's object id (a GUID) in its tenant.
+        /// </summary>
+        [IgnoreDataMember]
+        public string AlfrescoId { get; set; }
+        /// <summary>
+        /// The server role the list's organization is provisioned on.
+        /// </summary>
+        [IgnoreDataMember]
+        public int? HadoopRoleId { get; set; }
+        [IgnoreDataMember]
+        public string[] ManagedBy { get; set; }
+        public bool HiddenFromAddressListsEnabled { get; set; }
+        public bool RequireSenderAuthenticationEnabled { get; set; }
+        public bool ReportToOriginatorEnabled { get; set; }
+        public int MaxSendSizeInKB { get; set; }
+        public int MaxReceiveSizeInKB { get; set; }
+        /// <summary>
+        /// The identity and address the tenant gave the list made.
+        /// </summary>
+        public string ListDN { get; set; }
+        public string ListEmailAddress { get; set; }
+
+        #endregion
         /// <summary>
         /// Members and administrators share one recipient shape; either may be null when not sent.
         /// </summary>

@@ -18,6 +18,14 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         /// </summary>
         public string SearchFilter { get; set; }
         public string SearchFilterAttribute { get; set; }
+        /// <summary>
+        /// The endpoint the lists are kept at: the Office 365 organization whose tenant holds them; 0 or less: the
+        /// organization named ExchangeOrgName.
+        /// </summary>
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public int EndpointId { get; set; }
+        [System.Runtime.Serialization.IgnoreDataMember]
+        public string ExchangeOrgName { get; set; }
 
         [System.Runtime.Serialization.IgnoreDataMember]
         public int ApiUserId { get; set; }

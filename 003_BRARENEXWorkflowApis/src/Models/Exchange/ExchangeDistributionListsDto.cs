@@ -6,6 +6,14 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
     public class ExchangeDistributionListsDto:StatusDto
     {
         /// <summary>
+        /// A refusal with its HTTP status and message.
+        /// </summary>
+        public static new ExchangeDistributionListsDto CreateInstance(int statusCode, string message)
+        {
+            return CreateInstance<ExchangeDistributionListsDto>(statusCode, message);
+        }
+
+        /// <summary>
         /// TotalRecords counts all matches, not just this page, so it can exceed DistributionList's
         /// count.
         /// </summary>

@@ -6,6 +6,14 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
 {
     public class ExchangeRecipientListDto : StatusDto
     {        
+        /// <summary>
+        /// A refusal with its HTTP status and message.
+        /// </summary>
+        public static new ExchangeRecipientListDto CreateInstance(int statusCode, string message)
+        {
+            return CreateInstance<ExchangeRecipientListDto>(statusCode, message);
+        }
+
         public IList<ExchangeRecipientDto> ExchangeRecipients { get; set; }
         public int MailboxId { get; set; }
         public int PublicFolderId { get; set; }

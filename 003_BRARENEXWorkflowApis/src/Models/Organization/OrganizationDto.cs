@@ -90,6 +90,11 @@ namespace BRARENEX.Workflow.Apis.Models.Organization
 
         public string DefaultDomain { get; set; }
 
+        /// <summary>
+        /// The id of the organization's primary email domain (exchangemaildomain); null when it has none.
+        /// </summary>
+        public int? PrimaryEmailDomain { get; set; }
+
         public string AddressLine1 { get; set; }
 
         public string AddressLine2 { get; set; }

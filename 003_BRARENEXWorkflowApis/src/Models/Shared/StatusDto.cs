@@ -99,5 +99,29 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         /// </summary>
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Ignore)]
         public BRARENEX.Common.ActionStatus FailureType { get; set; }
+
+        /// <summary>
+        /// A success.
+        /// </summary>
+        public static StatusDto CreateInstance()
+        {
+            return new StatusDto { IsSuccess = true, HttpStatus = HttpStatusCode.OK, Message = "Success" };
+        }
+
+        /// <summary>
+        /// A refusal with its HTTP status and message.
+        /// </summary>
+        public static StatusDto CreateInstance(int statusCode, string message)
+        {
+            return CreateInstance<StatusDto>(statusCode, message);
+        }
+
+        /// <summary>
+        /// A refusal of that type with its HTTP status and message.
+        /// </summary>
+        public static T CreateInstance<T>(int statusCode, string message) where T : StatusDto, new()
+        {
+            return new T { IsSuccess = false, HttpStatus = (HttpStatusCode)statusCode, ErrorCode = message, Message = message };
+        }
     }
 }

@@ -7,6 +7,10 @@ namespace BRARENEX.Workflow.Apis.Models.User
     {
         public string RoleName { set; get; }
         /// <summary>
+        /// The organization the user acts in: the first one the user owns; 0 when none.
+        /// </summary>
+        public int OrganizationId { set; get; }
+        /// <summary>
         /// These flags default to true when a client leaves them out.
         /// </summary>
         public bool IsSubadmin { set; get; } = true;

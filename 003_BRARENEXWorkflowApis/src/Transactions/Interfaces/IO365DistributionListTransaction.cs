@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.Office365;
@@ -81,6 +82,37 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         StatusDto RemoveExchangeListMembers(ExchangeRecipientListDto listDet);
         StatusDto DeleteExchangeDistributionList(int distributionlistId,int apiUserId);
+
+        #region The office365/distribution-lists routes' calls: each on a list of the caller's organization
+
+        AddedEntityDto AddExDistibutionList(ExchangeDistributionListDto input, int apiUserId);
+        ListResult<ExchangeDistributionListDto> GetAllExDistibutionLists(int organizationId, ExchangeDistributionListSearchDto searchDto, int apiUserId);
+        StatusDto UpdateExDistibutionListAdmin(UpdateExchangeDLAdminDto input, int apiUserId);
+        ExchangeDistributionListDto GetOffice365DistibutionListInfo(int listId, int organizationId, int apiUserId);
+        StatusDto DeleteOffice365DistibutionListInfo(int listId, int organizationId, int apiUserId);
+        ExchangeDistributionListMembersDto GetOffice365ListMembers(int listId, int organizationId, int apiUserId);
+        StatusDto UpdateExchangeListMembers(int listId, ExchangeDistributionListMembersDto membersDto, int organizationId, int apiUserId);
+        StatusDto RemoveListExchangeListMembers(ExchangeRecipientListDto listDet, int organizationId, int apiUserId);
+        ExchangeRecipientListDto GetListAcceptedSenders(int listId, int organizationId, int apiUserId);
+        StatusDto AddListAcceptedSenders(ExchangeRecipientListDto listDet, int organizationId, int apiUserId);
+        StatusDto RemoveListAcceptedSenders(ExchangeRecipientListDto listDet, int organizationId, int apiUserId);
+        ExchangeRecipientListDto GetListRejectedSenders(int listId, int organizationId, int apiUserId);
+        StatusDto AddListRejectedSenders(ExchangeRecipientListDto listDet, int organizationId, int apiUserId);
+        StatusDto RemoveListRejectedSenders(ExchangeRecipientListDto listDet, int organizationId, int apiUserId);
+        ExchangeRecipientListDto GetListSendOnBehalfUsers(int listId, int organizationId, int apiUserId);
+        StatusDto AddListSendOnBehalfUsers(ExchangeRecipientListDto listDet, int organizationId, int apiUserId);
+        StatusDto RemoveListSendOnBehalfUsers(ExchangeRecipientListDto listDet, int organizationId, int apiUserId);
+        StatusDto AddListSendAsPermission(ExchangeRecipientListDto listDet, int organizationId, int apiUserId);
+        StatusDto RemoveListSendAsPermission(ExchangeRecipientListDto listDet, int organizationId, int apiUserId);
+        ExchangeRecipientListDto GetListSendAsPermission(int listId, int organizationId, int apiUserId);
+        RecipientEmailAddressesDto GetListEmailAddresses(int listId, int organizationId, int apiUserId);
+        StatusDto AddListEmailAddress(AddRecipientEmailAddressDto listDet, int organizationId, int apiUserId);
+        StatusDto DeleteListEmailAddress(DeleteRecipientEmailAddressDto listDet, int organizationId, int apiUserId);
+        StatusDto SetListPrimaryEmailAddress(SetRecipientPrimaryEmailAddressDto listDet, int organizationId, int apiUserId);
+        ExchangeDistributionListAdvancePropertiesDto GetListProperties(int listId, int organizationId, int apiUserId);
+        ExchangeDistributionListAdvancePropertiesDto UpdateListSettings(int listId, ExchangeDistributionListAdvancePropertiesDto listDet, int organizationId, int apiUserId);
+
+        #endregion
 
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.Common.Provisioning.Dtos.Office365
@@ -5,5 +6,10 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
     [DataContract]
     public class ExchangePermissionUserListPDto
     {
+        /// <summary>
+        /// The addresses of the users holding the permission.
+        /// </summary>
+        [DataMember]
+        public List<string> Users { get; set; }
     }
 }
