@@ -105,5 +105,23 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         /// </summary>
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public System.Collections.Generic.List<ErrorDetails> Errors { get; set; }
+
+        /// A success.
+        public static StatusDto CreateInstance()
+        {
+            return new StatusDto { IsSuccess = true, HttpStatus = HttpStatusCode.OK, Message = "Success" };
+        }
+
+        /// A refusal with its HTTP status and message.
+        public static StatusDto CreateInstance(int statusCode, string message)
+        {
+            return CreateInstance<StatusDto>(statusCode, message);
+        }
+
+        /// A refusal of that type with its HTTP status and message.
+        public static T CreateInstance<T>(int statusCode, string message) where T : StatusDto, new()
+        {
+            return new T { IsSuccess = false, HttpStatus = (HttpStatusCode)statusCode, ErrorCode = message, Message = message };
+        }
     }
 }
