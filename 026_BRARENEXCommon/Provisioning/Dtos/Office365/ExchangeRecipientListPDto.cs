@@ -11,6 +11,5 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
         /// </summary>
         [DataMember]
         public List<string> Recipients { get; set; } = new List<string>();
-        public List<string> Recipients { get; set; }
     }
 }
