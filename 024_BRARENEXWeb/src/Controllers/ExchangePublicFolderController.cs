@@ -7,23 +7,16 @@ using BRARENEX.Web.Controllers;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.ServiceUrlConfiguration;
 using BRARENEX.Web.Models.Resource;
 using BRARENEX.Web.Models.Setting;
 using BRARENEX.Web.Extensions;
 using BRARENEX.Web.Models.Common;
 using BRARENEX.Web.Models.Organizations;
-using BRARENEX.Web.Models.OfficeSuite;
-using BRARENEX.Web.Common.Model;
-using HC.Core.Messaging;
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
-using HC.Core;
+using BRARENEX.Web.Common.Enums.ControllerNotification;
 using BRARENEX.Web.Extensions;
-using HC.Core.FileTransfer;
-using HC.Core.FileTransfer.Options;
-using HC.Core.FileTransfer.Enums;
 using BRARENEX.Web.Resources;
 
 namespace BRARENEX.Web.Controllers
@@ -32,7 +25,7 @@ namespace BRARENEX.Web.Controllers
     /// Exchange PublicFolder Controller
     /// </summary>
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
-    public class ExchangePublicFolderController : BaseController
+    public partial class ExchangePublicFolderController : BaseController
     {
         private readonly ExgMailDomainServiceClient _exgMailDomainServiceClient;
         private readonly ExchangePublicFolderServiceClient _exchangePublicFolderServiceClient;
@@ -105,7 +98,7 @@ namespace BRARENEX.Web.Controllers
                 roles = new List<TypeItemModel>();
 
             return Json(
-                            roles.Select(role => new AyncComboboxDataOptionModel() { Value = role.Id.ToString(), Text = role.Name, IsSelected = true }),
+                            roles.Select(role => new AyncComboboxDataOptionModel() { Value = role.Id.ToString(), DisplayName = role.DisplayName, IsSelected = true }),
                             JsonRequestBehavior.AllowGet
                         );
         }
@@ -118,7 +111,7 @@ namespace BRARENEX.Web.Controllers
                 role = new List<ExchangePfMailboxModel>();
 
             return Json(
-                            role.Select(r => new AyncComboboxDataOptionModel() { Value = r.ServerName.ToString(), Text = r.NodeDetail, IsSelected = true }),
+                            role.Select(r => new AyncComboboxDataOptionModel() { Value = r.ServerName.ToString(), DisplayName = r.NodeDetail, IsSelected = true }),
                             JsonRequestBehavior.AllowGet
                         );
         }
@@ -144,7 +137,7 @@ namespace BRARENEX.Web.Controllers
         {
             var pfMailBox = _exgMailboxServiceClient.GetActiveMailbox(model.OrganizationId, true);
             model.PrimaryDomain = pfMailBox.PrimarySmtpAddress.Split(new char[] { '@' }, StringSplitOptions.RemoveEmptyEntries).Last();
-            ExchangePublicFolderModel result = _exchangePublicFolderServiceClient.AddPublicFolder(model, LoggedInUserId);
+            ExchangePublicFolderModel result = _exchangePublicFolderServiceClient.AddPublicFolder(model);
 
             if (result != null)
             {
@@ -170,7 +163,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult DeletePublicFolder(int publicFolderId)
         {
-            var response = _exchangePublicFolderServiceClient.DeletePublicFolder(publicFolderId, LoggedInUserId);
+            var response = _exchangePublicFolderServiceClient.DeletePublicFolder(publicFolderId);
 
             if (response != null)
             {
@@ -373,7 +366,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult EditPublicFolderGeneralProperties(int publicFolderId)
         {
-            var response = _exchangePublicFolderServiceClient.GetPublicFolder(publicFolderId);
+            var response = _exchangePublicFolderServiceClient.GetPublicFolderDetail(publicFolderId);
 
             return PartialView("EditPublicFolderGeneralProperties", response);
         }
@@ -387,7 +380,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SavePublicFolderGeneralProperties(UpdateExchangePublicFolderGeneralPropertiesModel updateExchangeGeneralProperties)
         {
-            var publicFolder = _exchangePublicFolderServiceClient.UpdatePublicFolderGeneralProperties(updateExchangeGeneralProperties, LoggedInUserId);
+            var publicFolder = _exchangePublicFolderServiceClient.UpdatePublicFolderGeneralProperties(updateExchangeGeneralProperties);
             if (publicFolder != null)
             {
                 Noticifications = NotificationMessage.GetNotifyMessage(ExchangePublicFolderControllerResources.Notify_SavePublicFolderGeneral,eNotifyMessage.Success);
@@ -410,7 +403,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult EditPublicFolderAdvancedProperties(int publicFolderId)
         {
-            var response = _exchangePublicFolderServiceClient.GetPublicFolder(publicFolderId);
+            var response = _exchangePublicFolderServiceClient.GetPublicFolderDetail(publicFolderId);
 
             return PartialView("EditPublicFolderAdvancedProperties", response);
         }
@@ -425,7 +418,7 @@ namespace BRARENEX.Web.Controllers
         {
             if (updateExchangeAdvancedProperties.PublicFolderId != 0)
             {
-                var publicFolder = _exchangePublicFolderServiceClient.UpdatePublicFolderGeneralPropertiesAdvanced(updateExchangeAdvancedProperties, LoggedInUserId);
+                var publicFolder = _exchangePublicFolderServiceClient.UpdatePublicFolderAdvancedProperties(updateExchangeAdvancedProperties);
                 if (publicFolder != null)
                 {
                     Noticifications = NotificationMessage.GetNotifyMessage(ExchangePublicFolderControllerResources.Notify_SaveAdnvancedPublicFolder,eNotifyMessage.Success);

@@ -1,12 +1,16 @@
 #region References
 
+using System.Collections.Generic;
+using System.Linq;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Organizations;
+using BRARENEX.Web.Models.Setting;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Common.Configurations;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Resources.Controllers;
+using Newtonsoft.Json.Linq;
 using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 #endregion
@@ -70,13 +74,22 @@ namespace BRARENEX.Web.Common.ServiceClients
         #region Public Methods
 
         /// <summary>
-        /// Returns the created folder as the back end answers it.
+        /// Returns the created folder as the back end answers it (its Results), its Id the new folder's;
+        /// null when the back end refuses it. The folder's address is made in its PrimaryDomain.
         /// </summary>
         public ExchangePublicFolderModel AddPublicFolder(ExchangePublicFolderModel publicFodlerDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.AddPublicFolder);
-            return HttpRequestHelper<ExchangePublicFolderModel, ExchangePublicFolderModel>.Instance.Urlsetting(url, publicFodlerDetail)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            var input = JObject.FromObject(publicFodlerDetail);
+            input["MailDomainName"] = publicFodlerDetail.PrimaryDomain ?? publicFodlerDetail.MaildomainName;
+            var added = Results<ExchangePublicFolderModel>(HttpRequestHelper<JObject, JObject>.Instance.Urlsetting(url, input)
+                                   .HttpMethod(HttpMethod.Post).Run());
+            if (added != null)
+            {
+                added.Id = added.PublicFolderId;
+                added.IsSuccess = true;
+            }
+            return added;
         }
 
         public StatusModel UpdatePublicFolder(ExchangePublicFolderModel input)
@@ -96,26 +109,44 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderDetail);
             url.AddParameter("publicFolderId", publicFolderId);
-            return HttpRequestHelper<ExchangePublicFolderModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            return Results<ExchangePublicFolderModel>(HttpRequestHelper<JObject, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run());
         }
 
         /// <summary>
-        /// The search model is sent as the query of a GET.
+        /// The search goes as the query of a GET (the organization, a part of the name, the page from 1
+        /// and its size); the answer's Results are the page of folders, its TotalCount all that match.
         /// </summary>
         public ExchangePublicFoldersModel GetAllPublicFolders(ExchangePublicFolderSearchModel searchDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetAllPublicFolders);
-            return HttpRequestHelper<ExchangePublicFoldersModel, ExchangePublicFolderSearchModel>.Instance.Urlsetting(url, searchDetail)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            url.AddParameter("OrganizationId", searchDetail.OrganizationId);
+            if (!string.IsNullOrEmpty(searchDetail.PFName))
+            {
+                url.AddParameter("FilterPFName", searchDetail.PFName);
+            }
+            url.AddParameter("PageNumber", searchDetail.CurrentPage > 0 ? searchDetail.CurrentPage : 1);
+            url.AddParameter("PageSize", searchDetail.PageSize > 0 ? searchDetail.PageSize : 10);
+            var answer = HttpRequestHelper<JObject, object>.Instance.Urlsetting(url).HttpMethod(HttpMethod.Get).Run();
+            if (answer == null)
+            {
+                return null;
+            }
+            return new ExchangePublicFoldersModel
+            {
+                PFList = Results<List<ExchangePublicFolderModel>>(answer) ?? new List<ExchangePublicFolderModel>(),
+                TotalRecords = (int?)answer["TotalCount"] ?? 0,
+                IsSuccess = !((bool?)answer["IsError"] ?? false),
+                ErrorDesc = (string)answer["StatusMessage"]
+            };
         }
 
         public UpdateExchangePublicFolderGeneralPropertiesModel GetPublicFolderGeneralProperties(int publicFolderId)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderGeneralProperties);
             url.AddParameter("publicFolderId", publicFolderId);
-            return HttpRequestHelper<UpdateExchangePublicFolderGeneralPropertiesModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            return Results<UpdateExchangePublicFolderGeneralPropertiesModel>(HttpRequestHelper<JObject, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run());
         }
 
         public StatusModel UpdatePublicFolderGeneralProperties(UpdateExchangePublicFolderGeneralPropertiesModel publicFodlerDetail)
@@ -268,6 +299,112 @@ namespace BRARENEX.Web.Common.ServiceClients
             url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
             return HttpRequestHelper<StatusModel, ExchangePfUserModel>.Instance.Urlsetting(url, publicFodlerDetail)
                                    .HttpMethod(HttpMethod.Put).Run();
+        }
+
+        /// <summary>
+        /// The public folder types (the back end's exchange/public-folder-types) as type items.
+        /// </summary>
+        public List<TypeItemModel> GetPublicFolderRoles(int userId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderTypes);
+            url.AddParameter("userId", userId);
+            return HttpRequestHelper<List<TypeItemModel>, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
+        }
+
+        /// <summary>
+        /// The folder's email addresses, one item each.
+        /// </summary>
+        public List<ExchangePublicFolderEmailAddressModel> GetPublicFolderEmailAddressList(int publicFolderId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderEmailAddresses);
+            url.AddParameter("publicFolderId", publicFolderId);
+            var answer = HttpRequestHelper<JObject, object>.Instance.Urlsetting(url).HttpMethod(HttpMethod.Get).Run();
+            var addresses = answer == null ? null : answer["EmailAddresses"] ?? answer["Results"];
+            return addresses == null || addresses.Type != JTokenType.Array ? null : addresses.ToObject<List<ExchangePublicFolderEmailAddressModel>>();
+        }
+
+        /// <summary>
+        /// Adds ('I') or deletes ('D') the folder's email address; the address when done, else null.
+        /// </summary>
+        public string SavePublicFolderEmailAddressList(ExchangePublicFolderEmailAddressModel publicFodlerDetail, int userId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, publicFodlerDetail.Actions == 'D'
+                ? ExchangePublicFolderController.DeletePublicFolderEmailAddresses : ExchangePublicFolderController.AddPublicFolderEmailAddresses);
+            url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
+            var input = new { RecipientId = publicFodlerDetail.PublicFolderId, publicFodlerDetail.EmailAddress };
+            var answer = HttpRequestHelper<JToken, object>.Instance.Urlsetting(url, input)
+                                   .HttpMethod(publicFodlerDetail.Actions == 'D' ? HttpMethod.Delete : HttpMethod.Post).Run();
+            return answer == null ? null : publicFodlerDetail.EmailAddress;
+        }
+
+        /// <summary>
+        /// Makes the folder's accepted senders those picked (SelectedIds, by address); the model when saved.
+        /// </summary>
+        public UserMailboxRecipientsModel SavePublicFolderAcceptedSenders(UserMailboxRecipientsModel senders)
+        {
+            return SaveSenders(senders, ExchangePublicFolderController.AddPublicFolderAcceptedSenders, ExchangePublicFolderController.DeletePublicFolderAcceptedSenders, GetPublicFolderAcceptedSenders(senders.PublicFolderId));
+        }
+
+        /// <summary>
+        /// Makes the folder's rejected senders those picked (SelectedIds, by address); the model when saved.
+        /// </summary>
+        public UserMailboxRecipientsModel SavePublicFolderRejectedSenders(UserMailboxRecipientsModel senders)
+        {
+            return SaveSenders(senders, ExchangePublicFolderController.AddPublicFolderRejectedSenders, ExchangePublicFolderController.DeletePublicFolderRejectedSenders, GetPublicFolderRejectedSenders(senders.PublicFolderId));
+        }
+
+        /// <summary>
+        /// Forwards the folder's mail to the forwarding recipients picked (ForwardingSelectedIds), keeping a
+        /// copy when DeliverToMailboxAndForward; the model when saved.
+        /// </summary>
+        public UserMailboxRecipientsModel SavePublicFolderEmailForwarding(UserMailboxRecipientsModel forwarding)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.AddPublicFolderForwardEmailAddress);
+            url.AddParameter("publicFolderId", forwarding.PublicFolderId);
+            var input = new
+            {
+                forwarding.PublicFolderId,
+                ForwardingAddress = string.Join(",", forwarding.ForwardingSelectedIds),
+                forwarding.DeliverToMailboxAndForward
+            };
+            var answer = HttpRequestHelper<JToken, object>.Instance.Urlsetting(url, input).HttpMethod(HttpMethod.Put).Run();
+            return answer == null ? null : forwarding;
+        }
+
+        /// <summary>
+        /// Adds the senders picked that the folder hasn't, removes those it has that aren't picked.
+        /// </summary>
+        private UserMailboxRecipientsModel SaveSenders(UserMailboxRecipientsModel senders, string addRoute, string deleteRoute, ExchangeRecipientsModel held)
+        {
+            var picked = senders.SelectedIds ?? new List<string>();
+            var kept = held?.ExchangeRecipients?.Select(r => r.EmailAddress).ToList() ?? new List<string>();
+            var added = picked.Except(kept).ToList();
+            var removed = kept.Except(picked).ToList();
+            foreach (var change in new[] { new { Route = addRoute, Verb = HttpMethod.Put, Addresses = added }, new { Route = deleteRoute, Verb = HttpMethod.Delete, Addresses = removed } })
+            {
+                if (!change.Addresses.Any())
+                {
+                    continue;
+                }
+                var url = new HcUriBuilder(WebConfig.ServiceRootUrl, change.Route);
+                url.AddParameter("publicFolderId", senders.PublicFolderId);
+                var input = new { senders.PublicFolderId, RecipientList = change.Addresses };
+                if (HttpRequestHelper<JToken, object>.Instance.Urlsetting(url, input).HttpMethod(change.Verb).Run() == null)
+                {
+                    return null;
+                }
+            }
+            return senders;
+        }
+
+        /// <summary>
+        /// The answer's Results read as T; null without an answer or results.
+        /// </summary>
+        private static T Results<T>(JObject answer) where T : class
+        {
+            var results = answer?["Results"];
+            return results == null || results.Type == JTokenType.Null ? null : results.ToObject<T>();
         }
 
         #endregion

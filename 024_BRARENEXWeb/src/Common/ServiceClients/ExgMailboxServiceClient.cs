@@ -825,5 +825,109 @@ namespace BRARENEX.Web.Common.ServiceClients
             return HttpRequestHelper<StatusModel, ExchangeMailboxOutOfOfficeModel>.Instance.Urlsetting(url, outOfOfficeModel)
                                    .HttpMethod(HttpMethod.Put).Run();
         }
+            #region Public folders
+
+        /// <summary>
+        /// The public folder mailboxes of the server role the user may put folders in (the back end's
+        /// public-folder-mailboxes route of the role).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public List<ExchangePfMailboxModel> GetExchangePublicFolderMailboxServers(int serverRoleId, int userId, int organizationId)
+        {
+            var mailboxes = new ExgConfServiceClient().GetAllPfMailboxes(new ExchangePfMailboxSearchModel { ServerRoleId = serverRoleId, UserId = userId });
+            return mailboxes?.PfMailboxes?.ToList();
+        }
+
+        /// <summary>
+        /// The organization's first mailbox (an enabled one when activeOnly), with its primary SMTP address;
+        /// null when it has none.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExchangePfMailboxModel GetActiveMailbox(int organizationId, bool activeOnly)
+        {
+            var mailboxes = GetAllExgMailboxs(new ExgMailboxSearchModel { OrganizationId = organizationId, CurrentPage = 1, PageSize = 10 });
+            var mailbox = mailboxes?.Mailboxes?.FirstOrDefault(m => !activeOnly || !m.IsDisabled);
+            if (mailbox == null)
+            {
+                return null;
+            }
+            return new ExchangePfMailboxModel
+            {
+                Id = mailbox.MailboxId,
+                PfMailboxName = mailbox.DisplayName,
+                PrimarySmtpAddress = mailbox.PrimarySMTPAddress ?? mailbox.EmailAddress
+            };
+        }
+
+        /// <summary>
+        /// Mail-enables or mail-disables the public folder (the back end's public folder enable-disable route).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StatusModel EnableDisablePublicFolder(int publicFolderId, bool isMailEnabled, int userId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.EnableDisablePublicFolder);
+            url.AddParameter("publicFolderId", publicFolderId);
+            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url, new { PublicFolderId = publicFolderId, IsMailEnabled = isMailEnabled, ModifiedBy = userId })
+                                   .HttpMethod(HttpMethod.Put).Run();
+        }
+
+        /// <summary>
+        /// The public folder with its senders and forwarding, the organization's mailboxes, and the folder's
+        /// accepted and rejected senders; null when the folder isn't found.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MailboxRecipientsModel Getrecipients(int publicFolderId)
+        {
+            var publicFolders = new ExchangePublicFolderServiceClient();
+            var publicFolder = publicFolders.GetPublicFolderDetail(publicFolderId);
+            if (publicFolder == null)
+            {
+                return null;
+            }
+            var accepted = publicFolders.GetPublicFolderAcceptedSenders(publicFolderId) ?? new ExchangeRecipientsModel();
+            var rejected = publicFolders.GetPublicFolderRejectedSenders(publicFolderId) ?? new ExchangeRecipientsModel();
+            var forwarding = publicFolders.GetPublicFolderForwardEmailAddress(publicFolderId);
+            publicFolder.AcceptMessagesOnlyFrom = Addresses(accepted);
+            publicFolder.RejectMessagesFrom = Addresses(rejected);
+            publicFolder.ForwardingAddress = forwarding?.MailboxForwardAddress;
+            return new MailboxRecipientsModel
+            {
+                ExchangePublicFolderModel = publicFolder,
+                MailboxRecipients = GetAllrecipients(publicFolder.OrganizationId, 0).ExchangeMailboxes,
+                RecipientsModel = new List<ExchangeRecipientsModel> { accepted, rejected }
+            };
+        }
+
+        /// <summary>
+        /// The organization's mailboxes as recipients, but for the mailbox exMailboxId.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MailboxRecipientsModel GetAllrecipients(int organizationId, int exMailboxId)
+        {
+            var mailboxes = GetAllExgMailboxs(new ExgMailboxSearchModel { OrganizationId = organizationId, CurrentPage = 1, PageSize = int.MaxValue });
+            var recipients = (mailboxes?.Mailboxes ?? new List<ExgMailboxModel>())
+                .Where(m => m.MailboxId != exMailboxId)
+                .Select(m => new MailboxRecipient
+                {
+                    RecipientId = m.MailboxId,
+                    DisplayName = m.DisplayName,
+                    EmailAddress = m.EmailAddress,
+                    PrimarySmtpAddress = m.PrimarySMTPAddress ?? m.EmailAddress,
+                    UserType = m.MailboxType == BRARENEX.Web.Common.Enums.UserTypes.SharedMailbox.ToString() ? BRARENEX.Web.Common.Enums.UserTypes.SharedMailbox : BRARENEX.Web.Common.Enums.UserTypes.User,
+                    IsSendPermission = m.IsDisabled ? 0 : 1
+                })
+                .ToList();
+            return new MailboxRecipientsModel { ExchangeMailboxes = recipients };
+        }
+
+        /// <summary>
+        /// The recipients' addresses, comma separated.
+        /// </summary>
+        private static string Addresses(ExchangeRecipientsModel recipients)
+        {
+            return string.Join(",", (recipients.ExchangeRecipients ?? new List<ExchangeRecipientModel>()).Select(r => r.EmailAddress));
+        }
+
+        #endregion
     }
 }

@@ -29,5 +29,15 @@ namespace BRARENEX.Web.Models.Exchange
             }
         }
         public bool IsAssigned { get; set; }
+
+        /// <summary>
+        /// The mailbox a folder is put in (its name), as the public folder form offers it.
+        /// </summary>
+        public string ServerName => PfMailboxName;
+
+        /// <summary>
+        /// The mailbox as the public folder form shows it: its name and database.
+        /// </summary>
+        public string NodeDetail => PfMailboxName + " (" + MailboxDatabase + ")";
     }
 }

@@ -12,5 +12,10 @@ namespace BRARENEX.Web.Models.Exchange
         public string EmailAddress { get; set; }
         public bool IsPrimary { get; set; }
         #endregion
+
+        /// <summary>
+        /// What is done with the address: 'I' added, 'D' deleted.
+        /// </summary>
+        public char Actions { get; set; }
     }
 }

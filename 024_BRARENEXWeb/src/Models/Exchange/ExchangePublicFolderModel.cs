@@ -1,4 +1,5 @@
 using static BRARENEX.Web.Common.Localizer;
+using System.Collections.Generic;
 using BRARENEX.Web.Attributes.Validation;
 
 namespace BRARENEX.Web.Models.Exchange
@@ -54,5 +55,18 @@ namespace BRARENEX.Web.Models.Exchange
         public string Flag { get; set; }
         public string OrganizationMSOLId { get; set; }
 
+
+        /// <summary>The domain of the organization's mailbox the folder's address is made in.</summary>
+        public string PrimaryDomain { get; set; }
+        public bool IsLargeReport { get; set; }
+        public List<ExchangePublicFolderEmailAddressModel> ExchangePublicFolderEmailAddress { get; set; }
+        /// <summary>The folder's accepted senders, rejected senders, forwarding addresses and email addresses, each comma separated.</summary>
+        public string AcceptMessagesOnlyFrom { get; set; }
+        public string RejectMessagesFrom { get; set; }
+        public string ForwardingAddress { get; set; }
+        public string EmailAddresses { get; set; }
+        /// <summary>The auto-reply's start and end times.</summary>
+        public string StTime { get; set; }
+        public string FotTime { get; set; }
     }
 }

@@ -10,5 +10,6 @@ namespace BRARENEX.Web.Models.Exchange
         public string EmailID { get; set; }
         public string DisplayName { get; set; }
         public string OrganizationMSOLId { get; set; }
+        public int UserId { get; set; }
     }
 }

@@ -14,6 +14,15 @@ namespace BRARENEX.Web.Models.Exchange
         public string DisplayName { get; set; }
 
         public string EmailAddress { get; set; }
+
+        /// <summary>The recipient's primary SMTP address (the one its senders lists name it by).</summary>
+        public string PrimarySmtpAddress { get; set; }
+
+        /// <summary>The kind of the recipient's mailbox.</summary>
+        public BRARENEX.Web.Common.Enums.UserTypes UserType { get; set; }
+
+        /// <summary>1 where the recipient may send on the organization's behalf, else 0.</summary>
+        public int IsSendPermission { get; set; }
     }
 
     /// <summary>

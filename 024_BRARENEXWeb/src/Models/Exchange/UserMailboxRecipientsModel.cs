@@ -136,5 +136,37 @@ namespace BRARENEX.Web.Models.Exchange
         public int IsUserTab { get; set; }
 
         public string FormId { get; set; }
+
+        #region Public folder senders and forwarding
+
+        /// <summary>The picked recipients, by address.</summary>
+        public List<string> SelectedIds { get; set; }
+        /// <summary>The forwarding recipients picked, by address.</summary>
+        public List<string> ForwardingSelectedIds { get; set; }
+        public List<string> SelectedEmailAddress { get; set; }
+        public string[] SelectedEmailForwardingAddress { get; set; }
+        public List<MailboxRecipient> SelectedMailboxRecipients { get; set; }
+        public List<MailboxRecipient> UnSelectedMailboxRecipients { get; set; }
+        public List<Organizations.ExchangeRecipientsModel> RecipientModel { get; set; }
+        /// <summary>The public folder whose senders or forwarding are picked.</summary>
+        public ExchangePublicFolderModel ExchangeAcceptedModel { get; set; }
+        public int LoggedInUserId { get; set; }
+        public int UserId { get; set; }
+        public int ExMailboxId { get; set; }
+        /// <summary>Only the recipients that may send (IsSendPermission) are offered.</summary>
+        public bool SendPermission { get; set; }
+        /// <summary>Saving no recipient at all is allowed (it clears the list).</summary>
+        public bool AllowEmptyRecipients { get; set; }
+        public bool DeliverToMailboxAndForward { get; set; }
+        public bool IsForwardingToSameUser { get; set; }
+        public bool IsAutoReplyToOriginalSender { get; set; }
+        public bool IsAutoReplyChecked { get; set; }
+        public string InternalAutoReplyMessages { get; set; }
+        public string ExternalAutoReplyMessages { get; set; }
+        /// <summary>The auto-reply's start and end times.</summary>
+        public string StTime { get; set; }
+        public string FotTime { get; set; }
+
+        #endregion
     }
 }

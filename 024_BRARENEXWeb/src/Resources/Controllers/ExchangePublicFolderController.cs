@@ -27,5 +27,7 @@ namespace BRARENEX.Web.Resources.Controllers
         public const string GetPublicFolderForwardEmailAddress = "exchange/public-folders/{publicFolderId}/forwarding-address";
         public const string GetPublicFolderPermissions = "exchange/public-folders/{publicFolderId}/permissions";
         public const string UpdatePublicFolderPermissions = "exchange/public-folders/{publicFolderId}/permissions";
+        public const string EnableDisablePublicFolder = "exchange/public-folders/{publicFolderId}/enable-disable";
+        public const string GetPublicFolderTypes = "exchange/public-folder-types";
     }
 }
