@@ -89,8 +89,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The out value is required by the transaction signature, but the response is built only
       // from the return value. The new id is not added to the response here.
-      var newExgMailboxId = 0;
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.AddExgMailbox(input, out newExgMailboxId));
+      var organization = _organizationTransaction.GetOrganizationDetails(input.OrganizationId);
+      if (organization == null)
+      {
+        input.IsSuccess = false;
+        input.ErrorCode = input.Message = Transactions.ExgMailboxTransaction.WorkflowExchangeMessages.OrganizationNotFound;
+        return HttpResponseBuilder.BuildResponse(this, input);
+      }
+      input.ResellerTenantId = input.ResellerTenantId ?? organization.OwnerId;
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.AddExgMailbox(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId)));
     }
 
     // PUT api/<controller>/5
@@ -109,7 +116,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The route constraint min(1) rejects ids of zero or less before this action runs, so the
       // transaction always gets a positive id.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateExgMailbox(exgMailboxId, input));
+      var details = _exgMailboxTransaction.GetExgMailboxDetails(exgMailboxId);
+      details.IsDisabled = input.IsDisabled;
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateExgMailbox(details));
     }
 
     // GET api/<controller>/5
@@ -166,13 +175,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // This route has no int:min(1) constraint, unlike most routes here. Zero, negative and
       // non-numeric ids are therefore not rejected by routing.
-      bool isOperationInProgress;
-      bool isOperationFailed;
       // The in-progress and failed flags returned through the out parameters are discarded. Only
       // the return value decides the HTTP response.
       return HttpResponseBuilder.BuildResponse(this,
-         _exgMailboxTransaction.UpdateMailboxASyncPolicy(ConditionalApiUserId(), exgMailboxId, input.Username,
-             input.ActiveSyncMailboxPolicy, out isOperationInProgress, out isOperationFailed));
+         _exgMailboxTransaction.UpdateExgMailboxASyncPolicy(new UpdateMailboxASyncDto { MailboxId = exgMailboxId, ApiUserId = ConditionalApiUserId(), Username = input.Username,
+             ActiveSyncMailboxPolicy = input.ActiveSyncMailboxPolicy }));
     }
 
     // GET api/exchange/mailboxes/5/async-policies
@@ -182,7 +189,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // This route also has no min(1) constraint, so any integer id reaches the transaction.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetExgMailboxASyncPolicies(ConditionalApiUserId(), exgMailboxId));
+        _exgMailboxTransaction.GetExgMailboxASyncPolicy(new GetExgMailboxASyncPolicyDto { MailboxId = exgMailboxId }));
     }
 
     /// <summary>
@@ -200,8 +207,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // Only the alias and name are taken from the body. Any other fields on the DTO are ignored
       // by this action.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.AddArchiveMailbox(ConditionalApiUserId(), mailboxId, arcMbxDet.ArchiveAlias,
-          arcMbxDet.ArchiveName));
+        _exgMailboxTransaction.AddArchiveMailbox(new CreateArchiveMailboxDto { MailboxId = mailboxId, ApiUserId = ConditionalApiUserId(), ArchiveAlias = arcMbxDet.ArchiveAlias,
+          ArchiveName = arcMbxDet.ArchiveName }));
     }
 
     /// <summary>
@@ -217,7 +224,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The summary describes a mailbox with no archive returning a disabled status with default
       // values. That behaviour belongs to the transaction, not to this action.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetArchiveMailbox(ConditionalApiUserId(), mailboxId));
+        _exgMailboxTransaction.GetArchiveMailboxSettings(new GetArchiveMailboxSettingsDto { MailboxId = mailboxId }));
     }
 
     /// <summary>
@@ -234,7 +241,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The whole DTO is passed through unchanged. Field-level rules depend on ValidateModel and
       // on the transaction.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateArchiveMailbox(mailboxId, arcMbxDet));
+      arcMbxDet.MailboxId = mailboxId;
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateArchiveMailboxQuota(arcMbxDet));
     }
 
     /// <summary>
@@ -251,8 +259,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // This route is separate from the plain archive PUT, so a status change and a property
       // update never share one request.
+      arcMbxDet.MailboxId = mailboxId;
       return HttpResponseBuilder
-        .BuildResponse(this, _exgMailboxTransaction.UpdateArchiveMailboxStatus(mailboxId, arcMbxDet));
+        .BuildResponse(this, _exgMailboxTransaction.UpdateArchiveMailboxStatus(arcMbxDet));
     }
 
     /// <summary>
@@ -270,8 +279,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The Audit attribute names its key parameter "exgMailboxId", while this action's parameter
       // is mailboxId.
+      input.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.UpdateExchangeUserGeneralProperties(mailboxId, input));
+        _exgMailboxTransaction.UpdateUserMailboxGeneralProperties(input));
     }
 
     /// <summary>
@@ -301,14 +311,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
       UserMailboxPasswordDto input)
     {
       // These flags are declared only to satisfy the out parameters and are never read.
-      bool isOperationInProgress,
-        isOperationFailed;
 
       // The username and password come from the body. The mailbox id from the route is passed
       // alongside them, not derived from them.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.ChangeUserMailboxPassword(ConditionalApiUserId(), mailboxId, input.Username,
-          input.Password, out isOperationInProgress, out isOperationFailed));
+        _exgMailboxTransaction.ChangeUserMailboxPassword(new UserMailboxPasswordDto { MailboxId = mailboxId, Username = input.Username,
+          Password = input.Password }));
     }
 
     /// <summary>
@@ -471,8 +479,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
    UserMailboxAdvancedPropertiesDto input)
     {
       // The whole DTO is passed through unchanged to the transaction.
+      input.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.UpdateExchangeUserAdvancedProperties(mailboxId, input));
+        _exgMailboxTransaction.UpdateUserMailboxAdvancedProperties(input));
     }
 
     /// <summary>

@@ -102,16 +102,6 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// API user id), the list of recipients a route changes named by EnumExchangeRecipients; the
         /// out flags say whether the Exchange server's work is still running or failed.
         /// </summary>
-        ExgMailboxDto AddExgMailbox(ExgAddMailboxDto exgMailboxDetails, out int newExgMailboxId);
-        ExgMailboxDto UpdateExgMailbox(int exgMailboxId, ExgMailboxEnableDisableDto input);
-        StatusDto UpdateMailboxASyncPolicy(int apiUserId, int mailboxId, string username, string activeSyncMailboxPolicy, out bool isOperationInProgress, out bool isOperationFailed);
-        MailboxActiveSyncSettingsDto GetExgMailboxASyncPolicies(int apiUserId, int mailboxId);
-        ExchangeArchiveMailboxDto AddArchiveMailbox(int apiUserId, int mailboxId, string archiveAlias, string archiveName);
-        ExchangeArchiveMailboxListDto GetArchiveMailbox(int apiUserId, int mailboxId);
-        ExchangeArchiveMailboxDto UpdateArchiveMailbox(int mailboxId, UpdateArchiveMailboxDto mailboxInfo);
-        StatusDto UpdateArchiveMailboxStatus(int mailboxId, UpdateArchiveMailboxStatusDto mailboxInfo);
-        StatusDto UpdateExchangeUserGeneralProperties(int mailboxId, UpdateUserGeneralPropertiesDto mailboxGeneralProperties);
-        StatusDto ChangeUserMailboxPassword(int apiUserId, int mailboxId, string username, string password, out bool isOperationInProgress, out bool isOperationFailed);
         UserMailboxEmailAddressesDto GetUserMailboxEmailAddresses(int mailboxId);
         StatusDto AddUserMailboxEmailAddresses(int apiUserId, int mailboxId, string username, string email, string emailType, out bool isOperationInProgress, out bool isOperationFailed);
         StatusDto DeleteUserMailboxEmailAddresses(int apiUserId, int mailboxId, string username, System.Collections.Generic.List<string> emails, out bool isOperationInProgress, out bool isOperationFailed);
@@ -119,7 +109,6 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         ExchangeRecipientListDto GetMailboxMemberList(EnumExchangeRecipients list, int mailboxId);
         StatusDto AddResourceToMailboxPermissionTarget(EnumExchangeRecipients list, System.Collections.Generic.List<IExchangeRecipient> recipients, int mailboxId, out bool isOperationInProgress, out bool isOperationFailed);
         StatusDto RemoveResourceFromMailboxPermissionTarget(EnumExchangeRecipients list, System.Collections.Generic.List<IExchangeRecipient> recipients, int mailboxId, out bool isOperationInProgress, out bool isOperationFailed);
-        UserMailboxAdvancedPropertiesDto UpdateExchangeUserAdvancedProperties(int mailboxId, UserMailboxAdvancedPropertiesDto mailboxAdvancedProperties);
         ExchangeMailboxForwardingDto GetMailboxForwardingAddress(int mailboxId);
         StatusDto UpdateMailboxForwarding(int mailboxId, string alias, string forwardingAddress, string forwardingSmtpAddress, bool deliverToMailboxAndForward, out bool isOperationInProgress, out bool isOperationFailed);
         LitigationHoldSettingsDto MailboxLitigationHoldSettings(int mailboxId);
