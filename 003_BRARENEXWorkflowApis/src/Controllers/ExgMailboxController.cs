@@ -329,7 +329,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage GetUserMailboxEmailAddresses(int mailboxId)
     {
       // This is a read-only lookup, so it has no Audit or ValidateModel attribute.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetUserMailboxEmailAddresses(mailboxId));
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetUserEmailAddresses(mailboxId));
     }
     /// <summary>
     /// Add an email address to an exchange User mailbox
@@ -345,12 +345,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The in-progress and failed flags are discarded. Only the transaction's return value
       // becomes the response.
-      bool isOperationInProgress, isOperationFailed;
       // The email and its type are passed as given. Checks for duplicates or invalid types, if
       // any, happen in the transaction.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.AddUserMailboxEmailAddresses(ConditionalApiUserId(), mailboxId, mbxDet.Username,
-          mbxDet.Email, mbxDet.EmailType, out isOperationInProgress, out isOperationFailed));
+        _exgMailboxTransaction.AddUserEmailAddresses(new AddUserMailboxEmailAddressDto { MailboxId = mailboxId, Username = mbxDet.Username,
+          EmailAddress = mbxDet.Email, EmailType = mbxDet.EmailType }));
     }
 
     /// <summary>
@@ -366,12 +365,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage DeleteUserMailboxEmailAddresses(int mailboxId, [FromUri] DeleteUserMailboxEmailAddressDto mbxDet)
     {
       // The flags are discarded, as in the other address actions.
-      bool isOperationInProgress, isOperationFailed;
       // The DTO is bound from the query string because this is a DELETE. Its Email value is turned
       // into a list, so one request can remove several addresses.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.DeleteUserMailboxEmailAddresses(ConditionalApiUserId(), mailboxId, mbxDet.Username,
-          new System.Collections.Generic.List<string> { mbxDet.Email }, out isOperationInProgress, out isOperationFailed));
+        _exgMailboxTransaction.DeleteUserEmailAddresses(new DeleteUserMailboxEmailAddressDto { MailboxId = mailboxId, Username = mbxDet.Username,
+          EmailAddress = mbxDet.Email }));
     }
 
     /// <summary>
@@ -388,10 +386,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The flags are discarded. The result of the primary-address change shows only through the
       // return value.
-      bool isOperationInProgress, isOperationFailed;
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.SetPrimaryEmailAddresses(ConditionalApiUserId(), mailboxId, mbxDet.Username, mbxDet.Email,
-         out isOperationInProgress, out isOperationFailed));
+        _exgMailboxTransaction.SetPrimaryEmailAddress(new SetPrimaryEmailAddressDto { MailboxId = mailboxId, Username = mbxDet.Username, EmailAddress = mbxDet.Email }));
     }
     /// <summary>
     /// Get the send on behalf user list of an exchange User mailbox

@@ -16,42 +16,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// </summary>
     public partial class ExgMailboxTransaction
     {
-        #region Addresses
-
-        public UserMailboxEmailAddressesDto GetUserMailboxEmailAddresses(int mailboxId)
-        {
-            return GetUserEmailAddresses(mailboxId);
-        }
-
-        public StatusDto AddUserMailboxEmailAddresses(int apiUserId, int mailboxId, string username, string email, string emailType, out bool isOperationInProgress, out bool isOperationFailed)
-        {
-            return Done(AddUserEmailAddresses(new AddUserMailboxEmailAddressDto { MailboxId = mailboxId, Username = username, EmailAddress = email, EmailType = emailType }), out isOperationInProgress, out isOperationFailed);
-        }
-
-        /// <summary>
-        /// Removes each address in turn; the first the Exchange server refuses ends the removal.
-        /// </summary>
-        public StatusDto DeleteUserMailboxEmailAddresses(int apiUserId, int mailboxId, string username, List<string> emails, out bool isOperationInProgress, out bool isOperationFailed)
-        {
-            StatusDto result = new StatusDto { IsSuccess = true };
-            foreach (var email in emails ?? new List<string>())
-            {
-                result = DeleteUserEmailAddresses(new DeleteUserMailboxEmailAddressDto { MailboxId = mailboxId, Username = username, EmailAddress = email });
-                if (!result.IsSuccess)
-                {
-                    break;
-                }
-            }
-            return Done(result, out isOperationInProgress, out isOperationFailed);
-        }
-
-        public StatusDto SetPrimaryEmailAddresses(int apiUserId, int mailboxId, string username, string email, out bool isOperationInProgress, out bool isOperationFailed)
-        {
-            return Done(SetPrimaryEmailAddress(new SetPrimaryEmailAddressDto { MailboxId = mailboxId, Username = username, EmailAddress = email }), out isOperationInProgress, out isOperationFailed);
-        }
-
-        #endregion
-
         #region Recipients
 
         public ExchangeRecipientListDto GetMailboxMemberList(EnumExchangeRecipients list, int mailboxId)

@@ -102,10 +102,6 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// API user id), the list of recipients a route changes named by EnumExchangeRecipients; the
         /// out flags say whether the Exchange server's work is still running or failed.
         /// </summary>
-        UserMailboxEmailAddressesDto GetUserMailboxEmailAddresses(int mailboxId);
-        StatusDto AddUserMailboxEmailAddresses(int apiUserId, int mailboxId, string username, string email, string emailType, out bool isOperationInProgress, out bool isOperationFailed);
-        StatusDto DeleteUserMailboxEmailAddresses(int apiUserId, int mailboxId, string username, System.Collections.Generic.List<string> emails, out bool isOperationInProgress, out bool isOperationFailed);
-        StatusDto SetPrimaryEmailAddresses(int apiUserId, int mailboxId, string username, string email, out bool isOperationInProgress, out bool isOperationFailed);
         ExchangeRecipientListDto GetMailboxMemberList(EnumExchangeRecipients list, int mailboxId);
         StatusDto AddResourceToMailboxPermissionTarget(EnumExchangeRecipients list, System.Collections.Generic.List<IExchangeRecipient> recipients, int mailboxId, out bool isOperationInProgress, out bool isOperationFailed);
         StatusDto RemoveResourceFromMailboxPermissionTarget(EnumExchangeRecipients list, System.Collections.Generic.List<IExchangeRecipient> recipients, int mailboxId, out bool isOperationInProgress, out bool isOperationFailed);
