@@ -711,7 +711,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The forwarding address is read through its own method, not through the member-list method.
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetMailboxForwardingAddress(mailboxId));
+          _exgMailboxTransaction.GetUserForwardingAddress(mailboxId));
     }
 
     /// <summary>
@@ -759,7 +759,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage GetMailboxLitigationHoldSettings(int mailboxId)
     {
       // This read uses no API user id, unlike the membership read.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.MailboxLitigationHoldSettings(mailboxId));
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetMailboxLitigationHoldSettings(mailboxId));
     }
 
     /// <summary>
@@ -777,8 +777,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
       LitigationHoldSettingsDto mbxLitigationHoldSettingsDto)
     {
       // The settings DTO is passed through unchanged to the transaction.
+      mbxLitigationHoldSettingsDto.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.UpdateMailboxLitigationHoldSettings(mailboxId, mbxLitigationHoldSettingsDto));
+          _exgMailboxTransaction.UpdateMailboxLitigationHoldSettings(mbxLitigationHoldSettingsDto));
     }
     /// <summary>
     /// Get all list objects( Distribution groups and mailing contacts) that an exhchange Mailbox belongs to
@@ -791,7 +792,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // Membership reads pass the API user id as well as the mailbox id.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetAllListsOfMailbox(ConditionalApiUserId(), mailboxId));
+        _exgMailboxTransaction.GetAllListsOfUserMailbox(mailboxId));
     }
 
     /// <summary>
@@ -877,9 +878,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The literal route "bulk" does not clash with the "{mailboxId:int}" routes, because "bulk"
       // is not an integer and so never binds to those.
+      var organization = _organizationTransaction.GetOrganizationDetails(input.OrganizationId);
+      if (organization == null)
+      {
+        var message = Transactions.ExgMailboxTransaction.WorkflowExchangeMessages.OrganizationNotFound;
+        return HttpResponseBuilder.BuildResponse(this, new ExgBulkMailboxDto { IsSuccess = false, ErrorCode = message, Message = message });
+      }
+      input.ApiUserId = this.ConditionalApiUserId();
       return
           HttpResponseBuilder.BuildResponse(this,
-              this._exgMailboxTransaction.CreateNewBulkProvisional(this.ConditionalApiUserId(), input));
+              this._exgMailboxTransaction.AddExgBulkMailbox(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId)));
     }
 
     /// <summary>
@@ -898,8 +906,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The first route segment is an organization id here, not a mailbox id, even though it sits
       // under the mailboxes prefix.
+      inputDto.ApiUserId = this.ConditionalApiUserId();
+      inputDto.OrganizationId = organizationId;
       return
-        HttpResponseBuilder.BuildResponse(this, this._exgMailboxTransaction.EditExchangeBulkMailboxes(this.ConditionalApiUserId(), organizationId, inputDto));
+        HttpResponseBuilder.BuildResponse(this, this._exgMailboxTransaction.UpdateExgBulkMailbox(inputDto));
     }
 
     /// <summary>
@@ -916,8 +926,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The whole DTO is passed through unchanged. Any default limiting replies to senders within
       // the organization is applied by the transaction.
+      mbxDet.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-           _exgMailboxTransaction.SetMailboxAutoReply(mailboxId, mbxDet));
+           _exgMailboxTransaction.SetUserAutoReplyConfiguration(mbxDet));
     }
 
     /// <summary>
@@ -931,7 +942,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // This is a read-only lookup, so it has no audit.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetMailboxAutoReply(mailboxId));
+        _exgMailboxTransaction.GetMailboxAutoReplyConfiguration(mailboxId));
     }
 
     #endregion

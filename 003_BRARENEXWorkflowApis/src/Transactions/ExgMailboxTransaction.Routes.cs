@@ -10,9 +10,11 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// The mailbox transaction in the forms the exchange/mailboxes routes call it: each hands the
-    /// route's values to the member that does the work. The out flags: the Exchange server's work
-    /// is done when the call returns (never in progress), and failed when it was refused.
+    /// The members the exchange/mailboxes routes call that the transaction has in no other form: one
+    /// member for every recipient list of a mailbox, picked by EnumExchangeRecipients; the forwarding
+    /// target; the memberships of lists named by address; the bulk run's block size. The out flags:
+    /// the Exchange server's work is done when the call returns (never in progress), and failed when
+    /// it was refused.
     /// </summary>
     public partial class ExgMailboxTransaction
     {
@@ -71,11 +73,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
-        public ExchangeMailboxForwardingDto GetMailboxForwardingAddress(int mailboxId)
-        {
-            return GetUserForwardingAddress(mailboxId);
-        }
-
         /// <summary>
         /// Forwards the mailbox's mail to the outside SMTP address when one is given, else to the
         /// recipient of the organization named (its address, else its alias).
@@ -92,36 +89,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }), out isOperationInProgress, out isOperationFailed);
         }
 
-        public LitigationHoldSettingsDto MailboxLitigationHoldSettings(int mailboxId)
-        {
-            return GetMailboxLitigationHoldSettings(mailboxId);
-        }
-
-        public LitigationHoldSettingsDto UpdateMailboxLitigationHoldSettings(int mailboxId, LitigationHoldSettingsDto mbxlitigationHold)
-        {
-            mbxlitigationHold.MailboxId = mailboxId;
-            return UpdateMailboxLitigationHoldSettings(mbxlitigationHold);
-        }
-
-        public StatusDto SetMailboxAutoReply(int mailboxId, ExchangeMailboxOutOfOfficeDto mailboxOutOfOfficeDto)
-        {
-            mailboxOutOfOfficeDto.MailboxId = mailboxId;
-            return SetUserAutoReplyConfiguration(mailboxOutOfOfficeDto);
-        }
-
-        public ExchangeMailboxOutOfOfficeDto GetMailboxAutoReply(int mailboxId)
-        {
-            return GetMailboxAutoReplyConfiguration(mailboxId);
-        }
-
         #endregion
 
         #region Lists
-
-        public ExchangeRecipientListDto GetAllListsOfMailbox(int apiUserId, int mailboxId)
-        {
-            return GetAllListsOfUserMailbox(mailboxId);
-        }
 
         /// <summary>
         /// Adds the mailbox to each list named (by its address); answers the lists it is then in.
@@ -162,24 +132,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return mailboxCount <= blockSize
                 ? new StatusDto { IsSuccess = true }
                 : Refused(WorkflowExchangeMessages.BulkBlockExceeded.FormatWith(blockSize));
-        }
-
-        public ExgBulkMailboxDto CreateNewBulkProvisional(int apiUserId, ExgBulkMailboxesDto inputDto)
-        {
-            var organization = GetOrganizationDetail(inputDto.OrganizationId);
-            if (organization == null)
-            {
-                return Refused(new ExgBulkMailboxDto(), WorkflowExchangeMessages.OrganizationNotFound);
-            }
-            inputDto.ApiUserId = apiUserId;
-            return AddExgBulkMailbox(inputDto, ResolveType<IServersTransaction>().GetServerRoleDetails(organization.ServerRoleId));
-        }
-
-        public ExgBulkMailboxDto EditExchangeBulkMailboxes(int apiUserId, int organizationId, ExgEditBulkMailboxDto inputDto)
-        {
-            inputDto.ApiUserId = apiUserId;
-            inputDto.OrganizationId = organizationId;
-            return UpdateExgBulkMailbox(inputDto);
         }
 
         #endregion

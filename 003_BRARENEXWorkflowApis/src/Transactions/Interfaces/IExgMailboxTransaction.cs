@@ -98,24 +98,16 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         ExchangeMailboxOutOfOfficeDto GetMailboxAutoReplyConfiguration(int mailboxId);
 
         /// <summary>
-        /// The forms the exchange/mailboxes routes call: a mailbox named by its id (and the caller's
-        /// API user id), the list of recipients a route changes named by EnumExchangeRecipients; the
-        /// out flags say whether the Exchange server's work is still running or failed.
+        /// The members only the exchange/mailboxes routes call: the list of recipients a route
+        /// reads or changes named by EnumExchangeRecipients; the out flags say whether the Exchange
+        /// server's work is still running or failed.
         /// </summary>
         ExchangeRecipientListDto GetMailboxMemberList(EnumExchangeRecipients list, int mailboxId);
         StatusDto AddResourceToMailboxPermissionTarget(EnumExchangeRecipients list, System.Collections.Generic.List<IExchangeRecipient> recipients, int mailboxId, out bool isOperationInProgress, out bool isOperationFailed);
         StatusDto RemoveResourceFromMailboxPermissionTarget(EnumExchangeRecipients list, System.Collections.Generic.List<IExchangeRecipient> recipients, int mailboxId, out bool isOperationInProgress, out bool isOperationFailed);
-        ExchangeMailboxForwardingDto GetMailboxForwardingAddress(int mailboxId);
         StatusDto UpdateMailboxForwarding(int mailboxId, string alias, string forwardingAddress, string forwardingSmtpAddress, bool deliverToMailboxAndForward, out bool isOperationInProgress, out bool isOperationFailed);
-        LitigationHoldSettingsDto MailboxLitigationHoldSettings(int mailboxId);
-        LitigationHoldSettingsDto UpdateMailboxLitigationHoldSettings(int mailboxId, LitigationHoldSettingsDto mbxlitigationHold);
-        ExchangeRecipientListDto GetAllListsOfMailbox(int apiUserId, int mailboxId);
         ExchangeRecipientListDto AddUserMailboxToListCheck(int apiUserId, int mailboxId, System.Collections.Generic.List<IExchangeRecipient> lists);
         ExchangeRecipientListDto RemoveUserMailboxFromListCheck(int apiUserId, int mailboxId, System.Collections.Generic.List<IExchangeRecipient> lists);
         StatusDto CheckBulkProvisioningAgainstRdBlockSize(int apiUserId, int organizationId, int mailboxCount);
-        ExgBulkMailboxDto CreateNewBulkProvisional(int apiUserId, ExgBulkMailboxesDto inputDto);
-        ExgBulkMailboxDto EditExchangeBulkMailboxes(int apiUserId, int organizationId, ExgEditBulkMailboxDto inputDto);
-        StatusDto SetMailboxAutoReply(int mailboxId, ExchangeMailboxOutOfOfficeDto mailboxOutOfOfficeDto);
-        ExchangeMailboxOutOfOfficeDto GetMailboxAutoReply(int mailboxId);
     }
 }
