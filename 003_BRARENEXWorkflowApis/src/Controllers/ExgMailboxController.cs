@@ -63,14 +63,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
     #endregion
 
-    /// <summary>
-    /// The caller's API user id (the base's ConditionalApiUserId), in the form the actions below ask it.
-    /// </summary>
-    private new int ConditionalApiUserId()
-    {
-      return base.ConditionalApiUserId;
-    }
-
     #region Methods
 
     // POST api/<controller>
@@ -148,7 +140,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // Any delete operation for the server agent is started inside the transaction. This action
       // only returns whatever response that call produces.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.DeleteExgMailbox(exgMailboxId, ConditionalApiUserId()));
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.DeleteExgMailbox(exgMailboxId, ConditionalApiUserId));
     }
 
     // GET api/<controller>
@@ -178,7 +170,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The in-progress and failed flags returned through the out parameters are discarded. Only
       // the return value decides the HTTP response.
       return HttpResponseBuilder.BuildResponse(this,
-         _exgMailboxTransaction.UpdateExgMailboxASyncPolicy(new UpdateMailboxASyncDto { MailboxId = exgMailboxId, ApiUserId = ConditionalApiUserId(), Username = input.Username,
+         _exgMailboxTransaction.UpdateExgMailboxASyncPolicy(new UpdateMailboxASyncDto { MailboxId = exgMailboxId, ApiUserId = ConditionalApiUserId, Username = input.Username,
              ActiveSyncMailboxPolicy = input.ActiveSyncMailboxPolicy }));
     }
 
@@ -207,7 +199,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // Only the alias and name are taken from the body. Any other fields on the DTO are ignored
       // by this action.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.AddArchiveMailbox(new CreateArchiveMailboxDto { MailboxId = mailboxId, ApiUserId = ConditionalApiUserId(), ArchiveAlias = arcMbxDet.ArchiveAlias,
+        _exgMailboxTransaction.AddArchiveMailbox(new CreateArchiveMailboxDto { MailboxId = mailboxId, ApiUserId = ConditionalApiUserId, ArchiveAlias = arcMbxDet.ArchiveAlias,
           ArchiveName = arcMbxDet.ArchiveName }));
     }
 
@@ -813,7 +805,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // the given recipients.
       return
           HttpResponseBuilder.BuildResponse(this,
-              _exgMailboxTransaction.AddUserMailboxToListCheck(ConditionalApiUserId(), mailboxId,
+              _exgMailboxTransaction.AddUserMailboxToListCheck(ConditionalApiUserId, mailboxId,
                   input.ToList<IExchangeRecipient>()));
     }
 
@@ -837,7 +829,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The recipient list comes from the body of a DELETE because of [FromBody].
       return
         HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.RemoveUserMailboxFromListCheck(ConditionalApiUserId(), mailboxId,
+        _exgMailboxTransaction.RemoveUserMailboxFromListCheck(ConditionalApiUserId, mailboxId,
             input.ToList<IExchangeRecipient>()));
     }
 
@@ -860,7 +852,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // transaction is reached. For example, 25 addresses are checked as a count of 25.
       return
           HttpResponseBuilder.BuildResponse(this,
-              _exgMailboxTransaction.CheckBulkProvisioningAgainstRdBlockSize(ConditionalApiUserId(), organizationId,
+              _exgMailboxTransaction.CheckBulkProvisioningAgainstRdBlockSize(ConditionalApiUserId, organizationId,
                   inputDto.EmailAddresses.Count));
     }
 
@@ -884,7 +876,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         var message = Transactions.ExgMailboxTransaction.WorkflowExchangeMessages.OrganizationNotFound;
         return HttpResponseBuilder.BuildResponse(this, new ExgBulkMailboxDto { IsSuccess = false, ErrorCode = message, Message = message });
       }
-      input.ApiUserId = this.ConditionalApiUserId();
+      input.ApiUserId = this.ConditionalApiUserId;
       return
           HttpResponseBuilder.BuildResponse(this,
               this._exgMailboxTransaction.AddExgBulkMailbox(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId)));
@@ -906,7 +898,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The first route segment is an organization id here, not a mailbox id, even though it sits
       // under the mailboxes prefix.
-      inputDto.ApiUserId = this.ConditionalApiUserId();
+      inputDto.ApiUserId = this.ConditionalApiUserId;
       inputDto.OrganizationId = organizationId;
       return
         HttpResponseBuilder.BuildResponse(this, this._exgMailboxTransaction.UpdateExgBulkMailbox(inputDto));
