@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
-using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
