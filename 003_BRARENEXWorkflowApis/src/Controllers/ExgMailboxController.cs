@@ -63,14 +63,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
     #endregion
 
-    /// <summary>
-    /// The caller's API user id (the base's ConditionalApiUserId), in the form the actions below ask it.
-    /// </summary>
-    private new int ConditionalApiUserId()
-    {
-      return base.ConditionalApiUserId;
-    }
-
     #region Methods
 
     // POST api/<controller>
@@ -89,8 +81,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The out value is required by the transaction signature, but the response is built only
       // from the return value. The new id is not added to the response here.
-      var newExgMailboxId = 0;
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.AddExgMailbox(input, out newExgMailboxId));
+      var organization = _organizationTransaction.GetOrganizationDetails(input.OrganizationId);
+      if (organization == null)
+      {
+        input.IsSuccess = false;
+        input.ErrorCode = input.Message = Transactions.ExgMailboxTransaction.WorkflowExchangeMessages.OrganizationNotFound;
+        return HttpResponseBuilder.BuildResponse(this, input);
+      }
+      input.ResellerTenantId = input.ResellerTenantId ?? organization.OwnerId;
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.AddExgMailbox(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId)));
     }
 
     // PUT api/<controller>/5
@@ -109,7 +108,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The route constraint min(1) rejects ids of zero or less before this action runs, so the
       // transaction always gets a positive id.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateExgMailbox(exgMailboxId, input));
+      var details = _exgMailboxTransaction.GetExgMailboxDetails(exgMailboxId);
+      details.IsDisabled = input.IsDisabled;
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateExgMailbox(details));
     }
 
     // GET api/<controller>/5
@@ -139,7 +140,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // Any delete operation for the server agent is started inside the transaction. This action
       // only returns whatever response that call produces.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.DeleteExgMailbox(exgMailboxId, ConditionalApiUserId()));
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.DeleteExgMailbox(exgMailboxId, ConditionalApiUserId));
     }
 
     // GET api/<controller>
@@ -166,13 +167,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // This route has no int:min(1) constraint, unlike most routes here. Zero, negative and
       // non-numeric ids are therefore not rejected by routing.
-      bool isOperationInProgress;
-      bool isOperationFailed;
       // The in-progress and failed flags returned through the out parameters are discarded. Only
       // the return value decides the HTTP response.
       return HttpResponseBuilder.BuildResponse(this,
-         _exgMailboxTransaction.UpdateMailboxASyncPolicy(ConditionalApiUserId(), exgMailboxId, input.Username,
-             input.ActiveSyncMailboxPolicy, out isOperationInProgress, out isOperationFailed));
+         _exgMailboxTransaction.UpdateExgMailboxASyncPolicy(new UpdateMailboxASyncDto { MailboxId = exgMailboxId, ApiUserId = ConditionalApiUserId, Username = input.Username,
+             ActiveSyncMailboxPolicy = input.ActiveSyncMailboxPolicy }));
     }
 
     // GET api/exchange/mailboxes/5/async-policies
@@ -182,7 +181,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // This route also has no min(1) constraint, so any integer id reaches the transaction.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetExgMailboxASyncPolicies(ConditionalApiUserId(), exgMailboxId));
+        _exgMailboxTransaction.GetExgMailboxASyncPolicy(new GetExgMailboxASyncPolicyDto { MailboxId = exgMailboxId }));
     }
 
     /// <summary>
@@ -200,8 +199,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // Only the alias and name are taken from the body. Any other fields on the DTO are ignored
       // by this action.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.AddArchiveMailbox(ConditionalApiUserId(), mailboxId, arcMbxDet.ArchiveAlias,
-          arcMbxDet.ArchiveName));
+        _exgMailboxTransaction.AddArchiveMailbox(new CreateArchiveMailboxDto { MailboxId = mailboxId, ApiUserId = ConditionalApiUserId, ArchiveAlias = arcMbxDet.ArchiveAlias,
+          ArchiveName = arcMbxDet.ArchiveName }));
     }
 
     /// <summary>
@@ -217,7 +216,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The summary describes a mailbox with no archive returning a disabled status with default
       // values. That behaviour belongs to the transaction, not to this action.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetArchiveMailbox(ConditionalApiUserId(), mailboxId));
+        _exgMailboxTransaction.GetArchiveMailboxSettings(new GetArchiveMailboxSettingsDto { MailboxId = mailboxId }));
     }
 
     /// <summary>
@@ -234,7 +233,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The whole DTO is passed through unchanged. Field-level rules depend on ValidateModel and
       // on the transaction.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateArchiveMailbox(mailboxId, arcMbxDet));
+      arcMbxDet.MailboxId = mailboxId;
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateArchiveMailboxQuota(arcMbxDet));
     }
 
     /// <summary>
@@ -251,8 +251,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // This route is separate from the plain archive PUT, so a status change and a property
       // update never share one request.
+      arcMbxDet.MailboxId = mailboxId;
       return HttpResponseBuilder
-        .BuildResponse(this, _exgMailboxTransaction.UpdateArchiveMailboxStatus(mailboxId, arcMbxDet));
+        .BuildResponse(this, _exgMailboxTransaction.UpdateArchiveMailboxStatus(arcMbxDet));
     }
 
     /// <summary>
@@ -270,8 +271,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The Audit attribute names its key parameter "exgMailboxId", while this action's parameter
       // is mailboxId.
+      input.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.UpdateExchangeUserGeneralProperties(mailboxId, input));
+        _exgMailboxTransaction.UpdateUserMailboxGeneralProperties(input));
     }
 
     /// <summary>
@@ -301,14 +303,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
       UserMailboxPasswordDto input)
     {
       // These flags are declared only to satisfy the out parameters and are never read.
-      bool isOperationInProgress,
-        isOperationFailed;
 
       // The username and password come from the body. The mailbox id from the route is passed
       // alongside them, not derived from them.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.ChangeUserMailboxPassword(ConditionalApiUserId(), mailboxId, input.Username,
-          input.Password, out isOperationInProgress, out isOperationFailed));
+        _exgMailboxTransaction.ChangeUserMailboxPassword(new UserMailboxPasswordDto { MailboxId = mailboxId, Username = input.Username,
+          Password = input.Password }));
     }
 
     /// <summary>
@@ -321,7 +321,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage GetUserMailboxEmailAddresses(int mailboxId)
     {
       // This is a read-only lookup, so it has no Audit or ValidateModel attribute.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetUserMailboxEmailAddresses(mailboxId));
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetUserEmailAddresses(mailboxId));
     }
     /// <summary>
     /// Add an email address to an exchange User mailbox
@@ -337,12 +337,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The in-progress and failed flags are discarded. Only the transaction's return value
       // becomes the response.
-      bool isOperationInProgress, isOperationFailed;
       // The email and its type are passed as given. Checks for duplicates or invalid types, if
       // any, happen in the transaction.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.AddUserMailboxEmailAddresses(ConditionalApiUserId(), mailboxId, mbxDet.Username,
-          mbxDet.Email, mbxDet.EmailType, out isOperationInProgress, out isOperationFailed));
+        _exgMailboxTransaction.AddUserEmailAddresses(new AddUserMailboxEmailAddressDto { MailboxId = mailboxId, Username = mbxDet.Username,
+          EmailAddress = mbxDet.Email, EmailType = mbxDet.EmailType }));
     }
 
     /// <summary>
@@ -358,12 +357,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage DeleteUserMailboxEmailAddresses(int mailboxId, [FromUri] DeleteUserMailboxEmailAddressDto mbxDet)
     {
       // The flags are discarded, as in the other address actions.
-      bool isOperationInProgress, isOperationFailed;
       // The DTO is bound from the query string because this is a DELETE. Its Email value is turned
       // into a list, so one request can remove several addresses.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.DeleteUserMailboxEmailAddresses(ConditionalApiUserId(), mailboxId, mbxDet.Username,
-          new System.Collections.Generic.List<string> { mbxDet.Email }, out isOperationInProgress, out isOperationFailed));
+        _exgMailboxTransaction.DeleteUserEmailAddresses(new DeleteUserMailboxEmailAddressDto { MailboxId = mailboxId, Username = mbxDet.Username,
+          EmailAddress = mbxDet.Email }));
     }
 
     /// <summary>
@@ -380,10 +378,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The flags are discarded. The result of the primary-address change shows only through the
       // return value.
-      bool isOperationInProgress, isOperationFailed;
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.SetPrimaryEmailAddresses(ConditionalApiUserId(), mailboxId, mbxDet.Username, mbxDet.Email,
-         out isOperationInProgress, out isOperationFailed));
+        _exgMailboxTransaction.SetPrimaryEmailAddress(new SetPrimaryEmailAddressDto { MailboxId = mailboxId, Username = mbxDet.Username, EmailAddress = mbxDet.Email }));
     }
     /// <summary>
     /// Get the send on behalf user list of an exchange User mailbox
@@ -471,8 +467,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
    UserMailboxAdvancedPropertiesDto input)
     {
       // The whole DTO is passed through unchanged to the transaction.
+      input.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.UpdateExchangeUserAdvancedProperties(mailboxId, input));
+        _exgMailboxTransaction.UpdateUserMailboxAdvancedProperties(input));
     }
 
     /// <summary>
@@ -706,7 +703,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The forwarding address is read through its own method, not through the member-list method.
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetMailboxForwardingAddress(mailboxId));
+          _exgMailboxTransaction.GetUserForwardingAddress(mailboxId));
     }
 
     /// <summary>
@@ -754,7 +751,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public HttpResponseMessage GetMailboxLitigationHoldSettings(int mailboxId)
     {
       // This read uses no API user id, unlike the membership read.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.MailboxLitigationHoldSettings(mailboxId));
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.GetMailboxLitigationHoldSettings(mailboxId));
     }
 
     /// <summary>
@@ -772,8 +769,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
       LitigationHoldSettingsDto mbxLitigationHoldSettingsDto)
     {
       // The settings DTO is passed through unchanged to the transaction.
+      mbxLitigationHoldSettingsDto.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.UpdateMailboxLitigationHoldSettings(mailboxId, mbxLitigationHoldSettingsDto));
+          _exgMailboxTransaction.UpdateMailboxLitigationHoldSettings(mbxLitigationHoldSettingsDto));
     }
     /// <summary>
     /// Get all list objects( Distribution groups and mailing contacts) that an exhchange Mailbox belongs to
@@ -786,7 +784,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // Membership reads pass the API user id as well as the mailbox id.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetAllListsOfMailbox(ConditionalApiUserId(), mailboxId));
+        _exgMailboxTransaction.GetAllListsOfUserMailbox(mailboxId));
     }
 
     /// <summary>
@@ -807,7 +805,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // the given recipients.
       return
           HttpResponseBuilder.BuildResponse(this,
-              _exgMailboxTransaction.AddUserMailboxToListCheck(ConditionalApiUserId(), mailboxId,
+              _exgMailboxTransaction.AddUserMailboxToListCheck(ConditionalApiUserId, mailboxId,
                   input.ToList<IExchangeRecipient>()));
     }
 
@@ -831,7 +829,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The recipient list comes from the body of a DELETE because of [FromBody].
       return
         HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.RemoveUserMailboxFromListCheck(ConditionalApiUserId(), mailboxId,
+        _exgMailboxTransaction.RemoveUserMailboxFromListCheck(ConditionalApiUserId, mailboxId,
             input.ToList<IExchangeRecipient>()));
     }
 
@@ -854,7 +852,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // transaction is reached. For example, 25 addresses are checked as a count of 25.
       return
           HttpResponseBuilder.BuildResponse(this,
-              _exgMailboxTransaction.CheckBulkProvisioningAgainstRdBlockSize(ConditionalApiUserId(), organizationId,
+              _exgMailboxTransaction.CheckBulkProvisioningAgainstRdBlockSize(ConditionalApiUserId, organizationId,
                   inputDto.EmailAddresses.Count));
     }
 
@@ -872,9 +870,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The literal route "bulk" does not clash with the "{mailboxId:int}" routes, because "bulk"
       // is not an integer and so never binds to those.
+      var organization = _organizationTransaction.GetOrganizationDetails(input.OrganizationId);
+      if (organization == null)
+      {
+        var message = Transactions.ExgMailboxTransaction.WorkflowExchangeMessages.OrganizationNotFound;
+        return HttpResponseBuilder.BuildResponse(this, new ExgBulkMailboxDto { IsSuccess = false, ErrorCode = message, Message = message });
+      }
+      input.ApiUserId = this.ConditionalApiUserId;
       return
           HttpResponseBuilder.BuildResponse(this,
-              this._exgMailboxTransaction.CreateNewBulkProvisional(this.ConditionalApiUserId(), input));
+              this._exgMailboxTransaction.AddExgBulkMailbox(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId)));
     }
 
     /// <summary>
@@ -893,8 +898,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The first route segment is an organization id here, not a mailbox id, even though it sits
       // under the mailboxes prefix.
+      inputDto.ApiUserId = this.ConditionalApiUserId;
+      inputDto.OrganizationId = organizationId;
       return
-        HttpResponseBuilder.BuildResponse(this, this._exgMailboxTransaction.EditExchangeBulkMailboxes(this.ConditionalApiUserId(), organizationId, inputDto));
+        HttpResponseBuilder.BuildResponse(this, this._exgMailboxTransaction.UpdateExgBulkMailbox(inputDto));
     }
 
     /// <summary>
@@ -911,8 +918,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // The whole DTO is passed through unchanged. Any default limiting replies to senders within
       // the organization is applied by the transaction.
+      mbxDet.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-           _exgMailboxTransaction.SetMailboxAutoReply(mailboxId, mbxDet));
+           _exgMailboxTransaction.SetUserAutoReplyConfiguration(mbxDet));
     }
 
     /// <summary>
@@ -926,7 +934,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // This is a read-only lookup, so it has no audit.
       return HttpResponseBuilder.BuildResponse(this,
-        _exgMailboxTransaction.GetMailboxAutoReply(mailboxId));
+        _exgMailboxTransaction.GetMailboxAutoReplyConfiguration(mailboxId));
     }
 
     #endregion
