@@ -7,22 +7,15 @@ namespace BRARENEX.Web.Controllers
     using System.Linq;
     using System.Web;
     using System.Web.Mvc;
-    using Common.ActionResults;
     using Common.Enums;
     using Common.ServiceClients;
     using DynamicExpresso;
     using BRARENEX.Common.Helpers;
-    using BRARENEX.Common.Service.Client;
-    using BRARENEX.Web.Common.Filters;
-    using Security;
     using Attributes.ActionFilter;
-    using BRARENEX.Web.Common.Validators;
     using BRARENEX.Web.Helpers;
     using Models.Common;
     using Models.Setting;
-    using Models.Security;
     using Models.Skype;
-    using Models.Voice;
     using System.Collections;
     using Microsoft.CSharp.RuntimeBinder;
     using Attributes;
@@ -167,7 +160,7 @@ namespace BRARENEX.Web.Controllers
         {
             if (ModelState.IsValid)
             {
-                SkypeUserResponse skypeUserResponse = this.skypeUsersServiceClient.UpdateSkypeAdvancedSettings(model);
+                SkypeUserResponse skypeUserResponse = this.skypeUsersServiceClient.UpdateUserAdvancedProperties(model);
 
                 if (skypeUserResponse.ResultType == ResultType.Success)
                 {
@@ -352,7 +345,7 @@ namespace BRARENEX.Web.Controllers
             {
                 lineURIS.Add(new LineUriModel()
                 {
-                    LineUri = LineURI,
+                    LineURI = LineURI,
                     IsSelected = true
                 });
             }
@@ -367,7 +360,7 @@ namespace BRARENEX.Web.Controllers
                     {
                         LineUriModel lineURI = new LineUriModel()
                         {
-                            LineUri = skypeUserLineUri.LineUri,
+                            LineURI = skypeUserLineUri.LineUri,
                             IsSelected = false
                         };
                         lineURIS.Add(lineURI);
@@ -392,7 +385,7 @@ namespace BRARENEX.Web.Controllers
                         lineUriModel.IsAssociated = false;
                     }
                 }
-                lineUriModel.LineUri = phonenumberItem;
+                lineUriModel.LineURI = phonenumberItem;
                 lineUriModel.IsSelected = false;
                 lineURIS.Add(lineUriModel);
             }
@@ -468,7 +461,7 @@ namespace BRARENEX.Web.Controllers
 
                             var savedDocumentResult = FileManager.SaveBulkFile(fileContent);
 
-                            if (savedDocumentResult.ResultType == BRARENEX.Web.Common.FileTransfer.Enums.ResultType.Success)
+                            if (savedDocumentResult.ResultType == ResultType.Success)
                             {
                                 var path = documentsPath + savedDocumentResult.FileName;
                                 skypeBulkUsers = ReadCsvFile(path);
@@ -543,7 +536,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveBulkUser(SkypeBulkUsersListModel model)
         {
-            ResponseMessage response = JsonHelper.Deserialize<ResponseMessage>(ResponseMessage);
+            ResponseMessage response = this.skypeUsersServiceClient.SaveBulkUsers(model);
             JsonResult jsonResultWithErrorMessage = Json(new
             {
                 Success = false,
@@ -618,6 +611,48 @@ namespace BRARENEX.Web.Controllers
         private bool IsHavingValue(string c)
         {
             return (null != c) && (0 < c.Length);
+        }
+
+        /// <summary>
+        /// The users of a bulk CSV file: its first line names the columns (SkypeBulkUserModel's members, in any case),
+        /// each other line not empty is a user.
+        /// </summary>
+        private IList<SkypeBulkUserModel> ReadCsvFile(string path)
+        {
+            var lines = System.IO.File.ReadAllLines(path).Where(IsHavingValue).ToList();
+            var users = new List<SkypeBulkUserModel>();
+            if (lines.Count == 0)
+            {
+                return users;
+            }
+            var columns = lines[0].Split(',').Select(c => typeof(SkypeBulkUserModel).GetProperty(c.Trim().Trim('"'),
+                System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase)).ToList();
+            foreach (var line in lines.Skip(1))
+            {
+                var user = new SkypeBulkUserModel();
+                var values = line.Split(',');
+                for (var i = 0; i < columns.Count && i < values.Length; i++)
+                {
+                    var value = values[i].Trim().Trim('"');
+                    if (columns[i] == null || !columns[i].CanWrite || !IsHavingValue(value))
+                    {
+                        continue;
+                    }
+                    columns[i].SetValue(user, Convert.ChangeType(value, columns[i].PropertyType, System.Globalization.CultureInfo.InvariantCulture));
+                }
+                users.Add(user);
+            }
+            return users;
+        }
+
+        /// <summary>
+        /// The users of the file the back end refused, each with its reason, as the import page lists them.
+        /// </summary>
+        private string CreateErrorHtml(IList<SkypeBulkUserModel> skypeBulkUsers, string fileName)
+        {
+            var rows = skypeBulkUsers.Where(u => u.IsErrorExists)
+                .Select(u => "<li>" + HttpUtility.HtmlEncode(u.UserName) + ": " + HttpUtility.HtmlEncode(u.Feasibility) + "</li>");
+            return "<p>" + HttpUtility.HtmlEncode(fileName) + "</p><ul>" + string.Join(string.Empty, rows) + "</ul>";
         }
         #endregion
     }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 
 using System.Runtime.CompilerServices;
@@ -199,6 +200,16 @@ namespace BRARENEX.Web.Common.ServiceClients
               // the back end answers the server's time zones as a list
               return new SkypeTimeZoneListModel { TimeZones = GetResultModel<List<SkypeTimeZoneModel>>(response) ?? new List<SkypeTimeZoneModel>() };
           }
+
+        /// <summary>
+        /// The phone numbers a reseller offers its users: the line URIs of the Skype servers.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BRARENEX.Core.Models.ServiceResult<List<string>> GetPhoneNumbersForResellers()
+        {
+            var lineUris = ListAllLineUri(new LineUriSearchModel()).LineUris;
+            return new BRARENEX.Core.Models.ServiceResult<List<string>> { Data = lineUris.Select(lineUri => lineUri.LineURI).ToList() };
+        }
         #endregion Server
 
     }

@@ -1,8 +1,14 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
+using BRARENEX.Core.Models;
+using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Constants;
+using BRARENEX.Web.Models.Common;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
+using Newtonsoft.Json.Linq;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
@@ -19,21 +25,30 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The search model is the request payload; paging and filters are whatever it carries.
             HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.GetAll, orgSearch);
-           return GetResultModel< SkypeUserListModel >(response);
+            // the back end answers one page: its users (result) and the count of all it found (totalCount)
+            var page = response.IsSuccessStatusCode ? GetResultModel<JObject>(response) : null;
+            return new SkypeUserListModel
+            {
+                SkypeUsers = page?["result"]?.ToObject<List<SkypeUserModel>>() ?? new List<SkypeUserModel>(),
+                TotalRecords = (int?)page?["totalCount"] ?? 0,
+                CurrentPage = orgSearch.CurrentPage,
+                PageSize = orgSearch.PageSize
+            };
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkypeUserModel AddSkypeUser(SkypeUserModel orgData)
         {
-            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.Add , orgData);
-            return GetResultModel<SkypeUserModel>(response);
+            // the route names the user's SIP domain SipDomainId; a refusal comes back with the back end's reason
+            var user = JObject.FromObject(orgData);
+            user["SipDomainId"] = orgData.SIPDomainId;
+            return SendStatus<SkypeUserModel>(ApiRoutes.SkypeUsers.Add, user);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteSkypeUsers(int userId)
         {
             // The user id travels in the route, so no request body is sent.
-            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.Delete(userId));
-             return GetResultModel < StatusModel>(response);
+            return SendStatus<StatusModel>(ApiRoutes.SkypeUsers.Delete(userId));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -57,8 +72,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel UpdateGeneralProfile(SkypeGeneralProfileModel model)
         {
-            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.UpdateGeneralProfile, model);
-            return base.GetResultModel<StatusModel>(response);
+            return SendStatus<StatusModel>(ApiRoutes.SkypeUsers.UpdateGeneralProfile, model);
         }
 
         /// <summary>
@@ -79,10 +93,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="model">SkypeAdvancedSettingsModel Model</param>
         /// <returns>Status model </returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public StatusModel UpdateUserAdvancedProperties(SkypeAdvancedSettingsModel model)
+        public SkypeUserResponse UpdateUserAdvancedProperties(SkypeAdvancedSettingsModel model)
         {
-            var response = GetResponse(ApiRoutes.SkypeUsers.UpdateAdvancedProperties, model);
-            return GetResultModel<StatusModel>(response);
+            return SendStatus<SkypeUserResponse>(ApiRoutes.SkypeUsers.UpdateAdvancedProperties, model);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -97,10 +110,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// from UpdateAdvancedProperties.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public StatusModel UpdateSkypeUserPolicySettings(SkypeAdvancedSettingsModel model)
+        public SkypeUserResponse UpdateSkypeUserPolicySettings(SkypeAdvancedSettingsModel model)
         {
-            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.UpdatePolicySettings, model);
-            return base.GetResultModel<StatusModel>(response);
+            return SendStatus<SkypeUserResponse>(ApiRoutes.SkypeUsers.UpdatePolicySettings, model);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -131,8 +143,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // One call both enables and disables; which one happens is set by the status model,
             // not by the route.
-            var response = GetResponse(ApiRoutes.SkypeUsers.UpdateUserStatus, inputModel);
-            return GetResultModel<StatusModel>(response);
+            return SendStatus<StatusModel>(ApiRoutes.SkypeUsers.UpdateUserStatus, inputModel);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -151,6 +162,48 @@ namespace BRARENEX.Web.Common.ServiceClients
             // per user.
             var response = GetResponse(ApiRoutes.SkypeUsers.AddBulk, inputModel);
             return GetResultModel<SkypeBulkUsersListModel>(response);
+        }
+        /// <summary>
+        /// The bulk file's users as the back end judges them against the organization's SIP domains: the feasible
+        /// ones, then those it refused (IsErrorExists, Feasibility saying why).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SkypeBulkUserListResponse CheckFeasibiltyOfSkypeBulkUsers(List<SkypeBulkUserModel> users, int organizationId)
+        {
+            var response = GetResponse(ApiRoutes.SkypeUsers.CheckBulkOperationFeasibility, new SkypeBulkUsersListModel { OrganizationId = organizationId, Users = users });
+            var result = response.IsSuccessStatusCode ? GetResultModel<JObject>(response)?["result"] : null;
+            var judged = new List<SkypeBulkUserModel>();
+            foreach (var kind in new[] { "FeasibleUsers", "RejectedUsers" })
+            {
+                judged.AddRange(result?[kind]?.ToObject<List<SkypeBulkUserModel>>() ?? new List<SkypeBulkUserModel>());
+            }
+            return new SkypeBulkUserListResponse { IsSuccess = response.IsSuccessStatusCode, SkypeBulkUsersList = judged };
+        }
+
+        /// <summary>
+        /// Asks the back end to add the bulk list's users (in the background); its message, or why it refused.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ResponseMessage SaveBulkUsers(SkypeBulkUsersListModel model)
+        {
+            var response = GetResponse(ApiRoutes.SkypeUsers.AddBulk, model);
+            var answer = GetResultModel<JToken>(response) as JObject;
+            return new ResponseMessage
+            {
+                Type = response.IsSuccessStatusCode ? ResultType.Success : ResultType.Failure,
+                Message = (string)answer?["message"] ?? (string)answer?["error"]?["message"] ?? response.ReasonPhrase
+            };
+        }
+
+        /// <summary>
+        /// The line URIs assigned to the user (the Skype servers' line URIs the back end lists for it).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ServiceResult<List<dynamic>> GetUserLineUris(int userId)
+        {
+            var response = GetResponse(ApiRoutes.SkypeServer.LineUris, new LineUriSearchModel { UserId = userId, UserOnly = true });
+            var lineUris = response.IsSuccessStatusCode ? GetResultModel<JArray>(response) : null;
+            return new ServiceResult<List<dynamic>> { Data = lineUris?.Cast<dynamic>().ToList() ?? new List<dynamic>() };
         }
         #endregion  Users
     }

@@ -80,6 +80,14 @@ namespace BRARENEX.Web.Models.Skype
         public string ServerName { get; set; }
 
         public bool IsAssigned { get; set; }
+
+        /// <summary>
+        /// As a user's telephony page offers the line URI: the user's own (selected), or a phone number another user
+        /// already holds (associated).
+        /// </summary>
+        public bool IsSelected { get; set; }
+
+        public bool IsAssociated { get; set; }
         #endregion
 
         #region Constructors

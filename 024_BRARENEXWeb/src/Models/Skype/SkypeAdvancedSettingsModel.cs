@@ -42,5 +42,10 @@ namespace BRARENEX.Web.Models.Skype
 		public string LineUri { get; set; }
 
 		public int LineURIId { get; set; }
+
+		/// <summary>
+		/// The policies the form grants or takes away (SkypeUserPolicySelectionModel's "1" and "2").
+		/// </summary>
+		public System.Collections.Generic.IList<SkypeUserPolicySelectionModel> SkypeUserPolicies { get; set; } = new System.Collections.Generic.List<SkypeUserPolicySelectionModel>();
 	}
 }

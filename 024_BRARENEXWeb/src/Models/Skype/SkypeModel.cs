@@ -124,6 +124,10 @@ namespace BRARENEX.Web.Models.Skype
         public int UserCount { get; set; }
         public int OwnerId { get; set; }
         public string MeetSimpleURL { get; set; }
+        /// <summary>
+        /// The Skype server the domain's users are enabled on.
+        /// </summary>
+        public int ServerId { get; set; }
         public string OwnerName { get; set; }
         public string OrganizationName { get; set; }
 

@@ -9,6 +9,19 @@ namespace BRARENEX.Web.Models.Skype
     public class SkypeGeneralProfileModel: TemplateModel
     {
         public int SkypeUserId { get; set; }
+
+        /// <summary>
+        /// The user's general profile as the back end's route reads and changes it (skype/users/{id}/general-profile).
+        /// </summary>
+        public string UserName { get; set; }
+        public string UserPrincipalName { get; set; }
+        public string DisplayName { get; set; }
+        public string InvitationEmailId { get; set; }
+        public bool UseCommonDisplayNumber { get; set; }
+        public bool EnterpriseVoiceEnabled { get; set; }
+        public string AccountLocation { get; set; }
+        public string CountryAbbr { get; set; }
+        public string UrgentCallingSite { get; set; }
         /// <summary>
         /// UIHint makes MVC render GeneralProfile with the template named "GeneralProfile" instead
         /// of the default one.
@@ -32,6 +45,14 @@ namespace BRARENEX.Web.Models.Skype
         public int UserId { get; set; }
 
         public bool IsDisabled { get; set; }
+
+        /// <summary>
+        /// The state the back end's status route sets (the inverse of IsDisabled).
+        /// </summary>
+        public bool UserEnabled
+        {
+            get { return !IsDisabled; }
+        }
     }
 
     /// <summary>
@@ -99,5 +120,12 @@ namespace BRARENEX.Web.Models.Skype
         public int OwnerId { get; set; }
         public int ServerRoleId { get; set; }
 
+        /// <summary>
+        /// The row was refused by the back end's feasibility check (Feasibility says why).
+        /// </summary>
+        public bool IsErrorExists
+        {
+            get { return !IsFeasible; }
+        }
     }
 }

@@ -113,6 +113,18 @@ namespace BRARENEX.Web.Models.Skype
         public int LyncServerId { get { return ServerRoleId; } set { ServerRoleId = value; } }
         public string ServerName { get; set; }
         public int ProviderId { get; set; }
+
+        /// <summary>
+        /// The user's Skype server (its server id, as the back end's users' routes take it), its name at the service,
+        /// and whether it is enabled there (the inverse of IsDisabled).
+        /// </summary>
+        public int? ServerId { get; set; }
+        public string UserPrincipalName { get; set; }
+        public bool IsActive
+        {
+            get { return !IsDisabled; }
+            set { IsDisabled = !value; }
+        }
         public string ProviderName { get; set; }
 
         public string Status
