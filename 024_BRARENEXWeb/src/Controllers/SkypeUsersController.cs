@@ -14,6 +14,7 @@ namespace BRARENEX.Web.Controllers
     using Attributes.ActionFilter;
     using BRARENEX.Web.Helpers;
     using Models.Common;
+    using Models.Shared;
     using Models.Setting;
     using Models.Skype;
     using System.Collections;
@@ -76,6 +77,8 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public PartialViewResult ListSkypeUsers(SkypeUserSearchModel searchModel)
         {
+            // the page of the organization's users the back end lists
+            ViewData.Model = this.skypeUsersServiceClient.GetAllSkypeUsers(searchModel);
             return this.PartialView("_ListSkypeUsers");
         }
 
@@ -94,6 +97,10 @@ namespace BRARENEX.Web.Controllers
 
             #endregion
 
+            skypeUserUserModel.OrganizationId = organizationId;
+            // the organization's SIP domains the user may be enabled on
+            this.ViewBag.SipDomains = new SkypeSIPDomainsServiceClient().GetAllSkypeSIPDomains(new SkypeSIPDomainSearchModel { OrganizationId = organizationId })?.SipDomains ?? new List<SkypeSIPDomainModel>();
+
             return View(skypeUserUserModel);
         }
 
@@ -105,6 +112,26 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddSkypeUser(SkypeUserModel model)
         {
+            if (ModelState.IsValid)
+            {
+                // the user is enabled on the Skype server of its SIP domain
+                var sipDomains = new SkypeSIPDomainsServiceClient().GetAllSkypeSIPDomains(new SkypeSIPDomainSearchModel { OrganizationId = model.OrganizationId })?.SipDomains;
+                model.ServerId = sipDomains?.FirstOrDefault(d => d.SIPDomainId == model.SIPDomainId)?.ServerId;
+                SkypeUserModel skypeUser = this.skypeUsersServiceClient.AddSkypeUser(model);
+                if (skypeUser.IsSuccess)
+                {
+                    return Json(new { Success = true, skypeUser.SkypeUserId });
+                }
+
+                ModelState.AddModelError("", skypeUser.ErrorDesc ?? skypeUser.ErrorCode);
+                return Json(new
+                {
+                    Success = false,
+                    ErrorType = ValidationErrorType.ServerError,
+                    ErrorMessages = this.GetModelErrorMessages(ModelState, ValidationErrorType.ServerError)
+                });
+            }
+
             JsonResult jsonResult = Json(new
             {
                 Success = false,
@@ -128,6 +155,9 @@ namespace BRARENEX.Web.Controllers
 
             #endregion
 
+            ViewData.Model = this.skypeUsersServiceClient.GetSkypeSkypeUsersDetail(skypeUserId);
+            this.ViewBag.GeneralProfile = this.skypeUsersServiceClient.GetUserGeneralProfile(skypeUserId);
+
             return View();
         }
 
@@ -140,6 +170,23 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult UpdateGeneralProfile(SkypeGeneralProfileModel model)
         {
+            if (ModelState.IsValid)
+            {
+                StatusModel status = this.skypeUsersServiceClient.UpdateGeneralProfile(model);
+                if (status.IsSuccess)
+                {
+                    return Json(new { Success = true });
+                }
+
+                ModelState.AddModelError("", status.ErrorDesc ?? status.ErrorCode);
+                return Json(new
+                {
+                    Success = false,
+                    ErrorType = ValidationErrorType.ServerError,
+                    ErrorMessages = this.GetModelErrorMessages(ModelState, ValidationErrorType.ServerError)
+                });
+            }
+
             JsonResult jsonResult = Json(new
             {
                 Success = false,
@@ -316,11 +363,23 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult DeleteSkypeUser(int userId)
         {
+            StatusModel status = this.skypeUsersServiceClient.DeleteSkypeUsers(userId);
+            // the back end's refusal, but for the rights it refuses
+            if (status.IsSuccess || status.ErrorCode != System.Net.HttpStatusCode.Forbidden.ToString())
+            {
+                return Json(new { Success = status.IsSuccess, Message = status.ErrorDesc ?? status.ErrorCode }, JsonRequestBehavior.AllowGet);
+            }
             return Json(new { Success = false, Message = "You don't have permission to perform this action." }, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult EnDisableSkypeUser(int skypeUserId, bool isDisabled)
         {
+            StatusModel status = this.skypeUsersServiceClient.EnableDisableUser(new SkypeUserStatusModel { UserId = skypeUserId, IsDisabled = isDisabled });
+            // the back end's refusal, but for a user it doesn't know
+            if (status.IsSuccess || status.ErrorCode != System.Net.HttpStatusCode.NotFound.ToString())
+            {
+                return Json(new { Success = status.IsSuccess, Message = status.ErrorDesc ?? status.ErrorCode }, JsonRequestBehavior.AllowGet);
+            }
             return Json(new { Success = false, Message = "Not Found." }, JsonRequestBehavior.AllowGet);
         }
 

@@ -64,7 +64,10 @@ namespace BRARENEX.Web.Common.ServiceClients
             // GetUserGeneralProfile, GetAdvancedProperties and GetForwardingSettings take the id
             // as a string; the other id routes take an int.
             HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.GetUserGeneralProfile(userId.ToString()));
-            return GetResultModel<SkypeGeneralProfileModel>(response);
+            // the back end answers the profile as generalSettings
+            var profile = GetResultModel<JToken>(response)?["generalSettings"]?.ToObject<SkypeGeneralProfileModel>() ?? new SkypeGeneralProfileModel();
+            profile.SkypeUserId = userId;
+            return profile;
         }
 
        
