@@ -7,22 +7,16 @@ namespace BRARENEX.Web.Controllers
     using System.Linq;
     using System.Web;
     using System.Web.Mvc;
-    using Common.ActionResults;
     using Common.Enums;
     using Common.ServiceClients;
     using DynamicExpresso;
     using BRARENEX.Common.Helpers;
-    using BRARENEX.Common.Service.Client;
-    using BRARENEX.Web.Common.Filters;
-    using Security;
     using Attributes.ActionFilter;
-    using BRARENEX.Web.Common.Validators;
     using BRARENEX.Web.Helpers;
     using Models.Common;
+    using Models.Shared;
     using Models.Setting;
-    using Models.Security;
     using Models.Skype;
-    using Models.Voice;
     using System.Collections;
     using Microsoft.CSharp.RuntimeBinder;
     using Attributes;
@@ -83,6 +77,8 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public PartialViewResult ListSkypeUsers(SkypeUserSearchModel searchModel)
         {
+            // the page of the organization's users the back end lists
+            ViewData.Model = this.skypeUsersServiceClient.GetAllSkypeUsers(searchModel);
             return this.PartialView("_ListSkypeUsers");
         }
 
@@ -101,6 +97,10 @@ namespace BRARENEX.Web.Controllers
 
             #endregion
 
+            skypeUserUserModel.OrganizationId = organizationId;
+            // the organization's SIP domains the user may be enabled on
+            this.ViewBag.SipDomains = new SkypeSIPDomainsServiceClient().GetAllSkypeSIPDomains(new SkypeSIPDomainSearchModel { OrganizationId = organizationId })?.SipDomains ?? new List<SkypeSIPDomainModel>();
+
             return View(skypeUserUserModel);
         }
 
@@ -112,6 +112,26 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddSkypeUser(SkypeUserModel model)
         {
+            if (ModelState.IsValid)
+            {
+                // the user is enabled on the Skype server of its SIP domain
+                var sipDomains = new SkypeSIPDomainsServiceClient().GetAllSkypeSIPDomains(new SkypeSIPDomainSearchModel { OrganizationId = model.OrganizationId })?.SipDomains;
+                model.ServerId = sipDomains?.FirstOrDefault(d => d.SIPDomainId == model.SIPDomainId)?.ServerId;
+                SkypeUserModel skypeUser = this.skypeUsersServiceClient.AddSkypeUser(model);
+                if (skypeUser.IsSuccess)
+                {
+                    return Json(new { Success = true, skypeUser.SkypeUserId });
+                }
+
+                ModelState.AddModelError("", skypeUser.ErrorDesc ?? skypeUser.ErrorCode);
+                return Json(new
+                {
+                    Success = false,
+                    ErrorType = ValidationErrorType.ServerError,
+                    ErrorMessages = this.GetModelErrorMessages(ModelState, ValidationErrorType.ServerError)
+                });
+            }
+
             JsonResult jsonResult = Json(new
             {
                 Success = false,
@@ -135,6 +155,9 @@ namespace BRARENEX.Web.Controllers
 
             #endregion
 
+            ViewData.Model = this.skypeUsersServiceClient.GetSkypeSkypeUsersDetail(skypeUserId);
+            this.ViewBag.GeneralProfile = this.skypeUsersServiceClient.GetUserGeneralProfile(skypeUserId);
+
             return View();
         }
 
@@ -147,6 +170,23 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult UpdateGeneralProfile(SkypeGeneralProfileModel model)
         {
+            if (ModelState.IsValid)
+            {
+                StatusModel status = this.skypeUsersServiceClient.UpdateGeneralProfile(model);
+                if (status.IsSuccess)
+                {
+                    return Json(new { Success = true });
+                }
+
+                ModelState.AddModelError("", status.ErrorDesc ?? status.ErrorCode);
+                return Json(new
+                {
+                    Success = false,
+                    ErrorType = ValidationErrorType.ServerError,
+                    ErrorMessages = this.GetModelErrorMessages(ModelState, ValidationErrorType.ServerError)
+                });
+            }
+
             JsonResult jsonResult = Json(new
             {
                 Success = false,
@@ -167,7 +207,7 @@ namespace BRARENEX.Web.Controllers
         {
             if (ModelState.IsValid)
             {
-                SkypeUserResponse skypeUserResponse = this.skypeUsersServiceClient.UpdateSkypeAdvancedSettings(model);
+                SkypeUserResponse skypeUserResponse = this.skypeUsersServiceClient.UpdateUserAdvancedProperties(model);
 
                 if (skypeUserResponse.ResultType == ResultType.Success)
                 {
@@ -323,11 +363,23 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult DeleteSkypeUser(int userId)
         {
+            StatusModel status = this.skypeUsersServiceClient.DeleteSkypeUsers(userId);
+            // the back end's refusal, but for the rights it refuses
+            if (status.IsSuccess || status.ErrorCode != System.Net.HttpStatusCode.Forbidden.ToString())
+            {
+                return Json(new { Success = status.IsSuccess, Message = status.ErrorDesc ?? status.ErrorCode }, JsonRequestBehavior.AllowGet);
+            }
             return Json(new { Success = false, Message = "You don't have permission to perform this action." }, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult EnDisableSkypeUser(int skypeUserId, bool isDisabled)
         {
+            StatusModel status = this.skypeUsersServiceClient.EnableDisableUser(new SkypeUserStatusModel { UserId = skypeUserId, IsDisabled = isDisabled });
+            // the back end's refusal, but for a user it doesn't know
+            if (status.IsSuccess || status.ErrorCode != System.Net.HttpStatusCode.NotFound.ToString())
+            {
+                return Json(new { Success = status.IsSuccess, Message = status.ErrorDesc ?? status.ErrorCode }, JsonRequestBehavior.AllowGet);
+            }
             return Json(new { Success = false, Message = "Not Found." }, JsonRequestBehavior.AllowGet);
         }
 
@@ -352,7 +404,7 @@ namespace BRARENEX.Web.Controllers
             {
                 lineURIS.Add(new LineUriModel()
                 {
-                    LineUri = LineURI,
+                    LineURI = LineURI,
                     IsSelected = true
                 });
             }
@@ -367,7 +419,7 @@ namespace BRARENEX.Web.Controllers
                     {
                         LineUriModel lineURI = new LineUriModel()
                         {
-                            LineUri = skypeUserLineUri.LineUri,
+                            LineURI = skypeUserLineUri.LineUri,
                             IsSelected = false
                         };
                         lineURIS.Add(lineURI);
@@ -392,7 +444,7 @@ namespace BRARENEX.Web.Controllers
                         lineUriModel.IsAssociated = false;
                     }
                 }
-                lineUriModel.LineUri = phonenumberItem;
+                lineUriModel.LineURI = phonenumberItem;
                 lineUriModel.IsSelected = false;
                 lineURIS.Add(lineUriModel);
             }
@@ -468,7 +520,7 @@ namespace BRARENEX.Web.Controllers
 
                             var savedDocumentResult = FileManager.SaveBulkFile(fileContent);
 
-                            if (savedDocumentResult.ResultType == BRARENEX.Web.Common.FileTransfer.Enums.ResultType.Success)
+                            if (savedDocumentResult.ResultType == ResultType.Success)
                             {
                                 var path = documentsPath + savedDocumentResult.FileName;
                                 skypeBulkUsers = ReadCsvFile(path);
@@ -543,7 +595,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveBulkUser(SkypeBulkUsersListModel model)
         {
-            ResponseMessage response = JsonHelper.Deserialize<ResponseMessage>(ResponseMessage);
+            ResponseMessage response = this.skypeUsersServiceClient.SaveBulkUsers(model);
             JsonResult jsonResultWithErrorMessage = Json(new
             {
                 Success = false,
@@ -618,6 +670,48 @@ namespace BRARENEX.Web.Controllers
         private bool IsHavingValue(string c)
         {
             return (null != c) && (0 < c.Length);
+        }
+
+        /// <summary>
+        /// The users of a bulk CSV file: its first line names the columns (SkypeBulkUserModel's members, in any case),
+        /// each other line not empty is a user.
+        /// </summary>
+        private IList<SkypeBulkUserModel> ReadCsvFile(string path)
+        {
+            var lines = System.IO.File.ReadAllLines(path).Where(IsHavingValue).ToList();
+            var users = new List<SkypeBulkUserModel>();
+            if (lines.Count == 0)
+            {
+                return users;
+            }
+            var columns = lines[0].Split(',').Select(c => typeof(SkypeBulkUserModel).GetProperty(c.Trim().Trim('"'),
+                System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase)).ToList();
+            foreach (var line in lines.Skip(1))
+            {
+                var user = new SkypeBulkUserModel();
+                var values = line.Split(',');
+                for (var i = 0; i < columns.Count && i < values.Length; i++)
+                {
+                    var value = values[i].Trim().Trim('"');
+                    if (columns[i] == null || !columns[i].CanWrite || !IsHavingValue(value))
+                    {
+                        continue;
+                    }
+                    columns[i].SetValue(user, Convert.ChangeType(value, columns[i].PropertyType, System.Globalization.CultureInfo.InvariantCulture));
+                }
+                users.Add(user);
+            }
+            return users;
+        }
+
+        /// <summary>
+        /// The users of the file the back end refused, each with its reason, as the import page lists them.
+        /// </summary>
+        private string CreateErrorHtml(IList<SkypeBulkUserModel> skypeBulkUsers, string fileName)
+        {
+            var rows = skypeBulkUsers.Where(u => u.IsErrorExists)
+                .Select(u => "<li>" + HttpUtility.HtmlEncode(u.UserName) + ": " + HttpUtility.HtmlEncode(u.Feasibility) + "</li>");
+            return "<p>" + HttpUtility.HtmlEncode(fileName) + "</p><ul>" + string.Join(string.Empty, rows) + "</ul>";
         }
         #endregion
     }
