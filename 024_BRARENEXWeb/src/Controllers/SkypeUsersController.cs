@@ -414,12 +414,12 @@ namespace BRARENEX.Web.Controllers
             {
                 if (userId > 0)
                 {
-                    var lineUris = oppLines.Where(i => i.SkypeLineUriId != lineURIId).ToList();
+                    var lineUris = oppLines.Where(i => i.LineURIId != lineURIId).ToList();
                     foreach (dynamic skypeUserLineUri in lineUris)
                     {
                         LineUriModel lineURI = new LineUriModel()
                         {
-                            LineURI = skypeUserLineUri.LineUri,
+                            LineURI = skypeUserLineUri.LineURI,
                             IsSelected = false
                         };
                         lineURIS.Add(lineURI);
@@ -434,7 +434,7 @@ namespace BRARENEX.Web.Controllers
                 LineUriModel lineUriModel = new LineUriModel();
                 foreach (dynamic lineURIItem in oppLines)
                 {
-                    if (lineURIItem.LineUri == phonenumberItem)
+                    if (lineURIItem.LineURI == phonenumberItem)
                     {
                         lineUriModel.IsAssociated = true;
                         break;
