@@ -88,10 +88,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         public IList<SkypeUserModel> LoadSkypeUsers(int organizationId, SkypeUserSearchModel search, UserQuotaModel quota, UserContext claims)
         {
             search.OrganizationId = quota.OrganizationId = organizationId;
-            // none when the back end answers no list
+            // none when the back end answers no list; its page holds the users in result
             HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.GetAll, search);
-            var users = response.IsSuccessStatusCode ? GetResultModel<SkypeUserListModel>(response) : null;
-            return users?.SkypeUsers ?? new List<SkypeUserModel>();
+            var page = response.IsSuccessStatusCode ? GetResultModel<Newtonsoft.Json.Linq.JObject>(response) : null;
+            return page?["result"]?.ToObject<List<SkypeUserModel>>() ?? new List<SkypeUserModel>();
         }
 
         /// <summary>
