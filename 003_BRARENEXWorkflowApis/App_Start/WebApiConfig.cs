@@ -72,6 +72,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.ExchangeDistributionListTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Exchange resource mailboxes' transaction, with the endpoints and triggers its properties name
             builder.RegisterType<Transactions.ExchangeResourceMailboxTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the scheduled billing run, with the invoices' and billing settings' transactions its properties name
+            builder.RegisterType<Transactions.BillingServicesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);

@@ -134,7 +134,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             // This call runs to completion before the response is built, so an exception here
             // means the caller never sees 200.
-            _userServicesTransaction.AdvanceDeleteMarkedUsers();
+            _userServicesTransaction.AdvancedDelete();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -232,7 +232,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
 
-            _serverInfoTransaction.Read();
+            _serverInfoTransaction.GetSystemInformation();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -245,7 +245,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
 
-            _hostMessagesServicesTransaction.PopulateMessages();
+            _hostMessagesServicesTransaction.GetHostMessages();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -258,7 +258,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
             // The queued operations run here, while the resource sync is a separate route.
-            _mailboxServiceTransaction.ExecuteQueuedOperations();
+            _mailboxServiceTransaction.ExchangeServiceTasks();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -270,7 +270,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            _mailboxServiceTransaction.SyncOrganizationResources(logging, orgId);
+            _mailboxServiceTransaction.SyncExchangeResources(ApiUserId, logging, orgId);
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -282,7 +282,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            _o365ServiceTransaction.SyncOrganizationResources(logging, orgId);
+            _o365ServiceTransaction.SyncOffice365Resources(ApiUserId, logging, orgId);
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -294,7 +294,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            _skypeServiceTransaction.SyncOrganizationResources(logging, orgId);
+            _skypeServiceTransaction.SyncSkypeResources(ApiUserId, logging, orgId);
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -306,7 +306,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            _sharePointServiceTransaction.SyncOrganizationResources(logging, orgId);
+            _sharePointServiceTransaction.SyncSharePointResources(ApiUserId, logging, orgId);
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -320,7 +320,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
 
             // The mailbox sync takes no per-organization filter, unlike the resource syncs above.
-            _mailDomainsTransaction.SyncOrganizationsMailBoxes();
+            _mailDomainsTransaction.SyncMailboxes();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -333,7 +333,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
 
-            _logRotationTransaction.Run();
+            _logRotationTransaction.RotateAllLogs();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -347,9 +347,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             try
             {
-                _databasesTransaction.Backup();
+                _databasesTransaction.BackupDatabase(ApiUserId);
             }
-            catch (HcNotFoundException ex)
+            catch (HCNotFoundException ex)
             {
                 return Request.CreateResponse(HttpStatusCode.NotFound, ex.Message);
             }
@@ -366,9 +366,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             try
             {
-                _databasesTransaction.Restore();
+                _databasesTransaction.RestoreDatabase(ApiUserId);
             }
-            catch (HcNotFoundException ex)
+            catch (HCNotFoundException ex)
             {
                 return Request.CreateResponse(HttpStatusCode.NotFound, ex.Message);
             }
@@ -395,7 +395,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
 
-            _websiteTransaction.UpdateStats();
+            _websiteTransaction.UpdateWebStats();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -411,7 +411,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The notification setting is read from app settings on every call and passed through
             // Convert.ToInt32. A missing value converts to 0, and a non-numeric value throws
             // FormatException before any notification is sent.
-            _o365ServiceTransaction.SendRenewalNotifications(Convert.ToInt32(Global.GetAppsetting(HcConfigurationConstants.O365SubscriptionRenewalNotification)));
+            _o365ServiceTransaction.SendSubscriptionRenewalNotifications(ApiUserId, Convert.ToInt32(Global.GetAppsetting(HcConfigurationConstants.O365SubscriptionRenewalNotification)));
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 

@@ -13,5 +13,13 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// A userId of 0 is the value used when the caller leaves it out.
         /// </summary>
         StatusDto ResumeLifeCycle(int apiUserId, int userId = 0);
+
+        #region Billing steps (the scheduled billing run calls them in this order; an apiUserId of 0 runs them for every owner)
+        StatusDto GenerateInvoices(int apiUserId = 0);
+        StatusDto DisableFreezeItems(int apiUserId = 0);
+        StatusDto MarkOverDueInvoices(int apiUserId = 0);
+        StatusDto ChargeOverDueInvoices(int apiUserId = 0);
+        StatusDto AddCharges(int apiUserId = 0);
+        #endregion
     }
 }
