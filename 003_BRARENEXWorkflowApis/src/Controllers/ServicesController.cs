@@ -8,6 +8,7 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Exceptions;
+using HcNotFoundException = BRARENEX.Workflow.Apis.Exceptions.HCNotFoundException;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -349,7 +350,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 _databasesTransaction.BackupDatabase(ApiUserId);
             }
-            catch (HCNotFoundException ex)
+            catch (HcNotFoundException ex)
             {
                 return Request.CreateResponse(HttpStatusCode.NotFound, ex.Message);
             }
@@ -368,7 +369,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 _databasesTransaction.RestoreDatabase(ApiUserId);
             }
-            catch (HCNotFoundException ex)
+            catch (HcNotFoundException ex)
             {
                 return Request.CreateResponse(HttpStatusCode.NotFound, ex.Message);
             }

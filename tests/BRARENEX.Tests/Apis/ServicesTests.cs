@@ -1,0 +1,111 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Xunit;
+using static BRARENEX.Tests.Apis.BillingApi;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The scheduled services' routes (services/…) as a timer job calls them, through the in-memory server against
+    /// PostgreSQL: the billing run over customer 60's sold plan 70 (20 a month, a month and a day due), whose
+    /// settings give the grace and suspension periods.
+    /// </summary>
+    public class ServicesTests : IDisposable
+    {
+        public ServicesTests()
+        {
+            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""fullname"", ""roleid"") VALUES (60, 1, 'customer60', 'Customer Sixty', 3);
+                  INSERT INTO ""soldplan"" (""soldplanid"", ""planid"", ""planname"", ""userid"", ""username"", ""quantity"", ""ownerid"", ""recurringdurationid"")
+                      VALUES (70, 7, 'Gold', 60, 'customer60', 1, 1, 1);
+                  INSERT INTO ""soldplanbillingdetail"" (""soldplanid"", ""nextinvoicedate"", ""paidstatus"", ""recurringprice"", ""recurringdurationid"")
+                      VALUES (70, now() - interval '1 month' - interval '1 day', 'Unpaid', 20, 1)");
+        }
+
+        public void Dispose()
+        {
+            Sql(@"DELETE FROM ""invoicetaxdetails""; DELETE FROM ""invoiceitems""; DELETE FROM ""invoice""; DELETE FROM ""payment"";
+                  DELETE FROM ""userbillingconfig""; DELETE FROM ""vmusagedata"";
+                  DELETE FROM ""soldplanbillingdetail""; DELETE FROM ""soldplan""; DELETE FROM ""user"" WHERE ""userid"" > 1");
+        }
+
+        private static void Durations(string gracePeriod, string suspendAfter)
+        {
+            Sql(@"INSERT INTO ""userbillingconfig"" (""billingconfigid"", ""userid"", ""username"", ""graceperiodduration"", ""suspendafter"")
+                  VALUES (1, 60, 'customer60', " + gracePeriod + ", " + suspendAfter + ")");
+        }
+
+        private static string PaidStatus => (string)Scalar(@"SELECT ""paidstatus"" FROM ""soldplanbillingdetail"" WHERE ""soldplanid"" = 70");
+
+        [Fact]
+        public async Task The_billing_run_invoices_the_due_plan_marks_it_overdue_then_freezes_it()
+        {
+            Durations("NULL", "0");
+            using (var server = Server())
+            {
+                Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Put, "services/billing")).StatusCode);
+
+                // two months of 20, no grace period: overdue at once, not yet frozen (the freeze runs before the marking)
+                Assert.Equal(40m, Convert.ToDecimal(Scalar(@"SELECT ""nettotalamount"" FROM ""invoice"" WHERE ""userid"" = 60 AND ""status"" = 'overdue'")));
+                Assert.Equal("overdue", PaidStatus);
+                Assert.Equal(DateTime.UtcNow.ToString("yyyy-MM-dd"), (string)Scalar(@"SELECT ""duesince"" FROM ""soldplanbillingdetail"" WHERE ""soldplanid"" = 70"));
+
+                Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Put, "services/billing")).StatusCode);
+
+                Assert.Equal("frozen", PaidStatus);
+                Assert.True((bool)Scalar(@"SELECT ""isdisabled"" FROM ""soldplan"" WHERE ""soldplanid"" = 70"));
+                Assert.Equal(1L, Scalar(@"SELECT count(*) FROM ""invoice"""));
+            }
+        }
+
+        [Theory]
+        [InlineData("30", "Unpaid", false)]
+        [InlineData("NULL", "overdue", true)]
+        public async Task An_invoice_is_overdue_only_once_the_users_grace_period_has_passed(string gracePeriod, string paidStatus, bool overdue)
+        {
+            Durations(gracePeriod, "NULL");
+            using (var server = Server())
+            {
+                await Send(server, HttpMethod.Put, "services/billing");
+                await Send(server, HttpMethod.Put, "services/billing");
+
+                Assert.Equal(paidStatus, PaidStatus);
+                Assert.Equal(overdue, "overdue".Equals(Scalar(@"SELECT ""status"" FROM ""invoice"" WHERE ""userid"" = 60")));
+                // a user without a suspension period is never frozen
+                Assert.NotEqual(true, Scalar(@"SELECT ""isdisabled"" FROM ""soldplan"" WHERE ""soldplanid"" = 70") as bool?);
+            }
+        }
+
+        [Fact]
+        public async Task An_overdue_invoice_is_paid_from_the_users_credit_and_the_vm_usage_is_charged_on_the_next_run()
+        {
+            Durations("NULL", "NULL");
+            using (var server = Server())
+            {
+                await Send(server, HttpMethod.Put, "services/billing");
+                Sql(@"INSERT INTO ""payment"" (""userid"", ""ownerid"", ""username"", ""amounttopay"", ""paymenttypeid"") VALUES (60, 1, 'customer60', 40, 1);
+                      INSERT INTO ""vmusagedata"" (""virtualmachineid"", ""userid"", ""cost"") VALUES (5, 60, 3.5)");
+
+                Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Put, "services/billing")).StatusCode);
+
+                Assert.Equal("paid", (string)Scalar(@"SELECT ""invoicestatus"" FROM ""invoice"" WHERE ""userid"" = 60"));
+                Assert.Equal(0L, Scalar(@"SELECT count(*) FROM ""invoice"" WHERE ""status"" = 'overdue'"));
+                Assert.Equal("paid", PaidStatus);
+                Assert.True((bool)Scalar(@"SELECT ""ischarged"" FROM ""vmusagedata"""));
+                Assert.Equal(3.5m, Convert.ToDecimal(Scalar(@"SELECT ""amount"" FROM ""invoiceitems"" WHERE ""invoiceitemtype"" = 'usage' AND ""invoiceid"" IS NULL")));
+            }
+        }
+
+        [Theory]
+        [InlineData("hostmessages", HttpStatusCode.InternalServerError)]
+        [InlineData("rbx-backup/0", HttpStatusCode.NotFound)]
+        public async Task A_job_whose_transaction_is_not_there_fails_and_an_id_out_of_range_is_not_found(string path, HttpStatusCode status)
+        {
+            using (var server = Server())
+            {
+                Assert.Equal(status, (await Send(server, HttpMethod.Put, "services/" + path)).StatusCode);
+            }
+        }
+    }
+}
