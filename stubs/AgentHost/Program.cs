@@ -129,6 +129,10 @@ namespace BRARENEX.Stubs.AgentHost
             new BRARENEX.Stubs.AmazonScheduler.AmazonSchedulerStandIn(schedulerAddress).Start();
             Console.WriteLine("Amazon EventBridge Scheduler stand-in on " + schedulerAddress);
 
+            string linuxAgentAddress = ConfigurationManager.AppSettings["LinuxAgentAddress"] ?? "http://127.0.0.1:8103/";
+            new BRARENEX.Stubs.LinuxAgent.LinuxAgentStandIn(linuxAgentAddress).Start();
+            Console.WriteLine("Linux agent (shell) stand-in on " + linuxAgentAddress);
+
             Thread.Sleep(Timeout.Infinite);
         }
 

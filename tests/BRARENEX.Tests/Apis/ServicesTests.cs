@@ -1,7 +1,10 @@
 using System;
 using System.Net;
+using System.Linq;
 using System.Net.Http;
+using System.Net.Sockets;
 using System.Threading.Tasks;
+using BRARENEX.Stubs.LinuxAgent;
 using Xunit;
 using static BRARENEX.Tests.Apis.BillingApi;
 
@@ -27,7 +30,8 @@ namespace BRARENEX.Tests.Apis
         {
             Sql(@"DELETE FROM ""invoicetaxdetails""; DELETE FROM ""invoiceitems""; DELETE FROM ""invoice""; DELETE FROM ""payment"";
                   DELETE FROM ""userbillingconfig""; DELETE FROM ""vmusagedata"";
-                  DELETE FROM ""soldplanbillingdetail""; DELETE FROM ""soldplan""; DELETE FROM ""user"" WHERE ""userid"" > 1");
+                  DELETE FROM ""soldplanbillingdetail""; DELETE FROM ""soldplan""; DELETE FROM ""user"" WHERE ""userid"" > 1;
+                  DELETE FROM ""logrotation""; DELETE FROM ""website""; DELETE FROM ""servers"" WHERE ""name"" = 'logs'");
         }
 
         private static void Durations(string gracePeriod, string suspendAfter)
@@ -94,6 +98,36 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal("paid", PaidStatus);
                 Assert.True((bool)Scalar(@"SELECT ""ischarged"" FROM ""vmusagedata"""));
                 Assert.Equal(3.5m, Convert.ToDecimal(Scalar(@"SELECT ""amount"" FROM ""invoiceitems"" WHERE ""invoiceitemtype"" = 'usage' AND ""invoiceid"" IS NULL")));
+            }
+        }
+
+        [Fact]
+        public async Task The_log_rotation_job_runs_the_rotation_of_the_owners_website_logs_on_the_servers_agent()
+        {
+            var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var agent = new LinuxAgentStandIn("http://127.0.0.1:" + port + "/");
+            agent.Start();
+            var serverId = Convert.ToInt32(Scalar(@"INSERT INTO ""servers"" (""name"", ""displayname"", ""platform"", ""serverip"", ""protocol"", ""port"")
+                VALUES ('logs', 'Logs', 'linux', '127.0.0.1', 'http', '" + port + @"') RETURNING ""serverid"""));
+            Sql(@"INSERT INTO ""logrotation"" (""ownerid"", ""serverid"", ""active"", ""maxlogage"", ""maxlogsizemb"") VALUES (1, " + serverId + @", true, 30, 50);
+                  INSERT INTO ""website"" (""ownerid"", ""websitename"", ""serverid"", ""serverip"") VALUES (1, 'logs.example', " + serverId + @", '127.0.0.1')");
+            try
+            {
+                using (var server = Server())
+                {
+                    Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Put, "services/log-rotation")).StatusCode);
+                }
+
+                Assert.NotEqual(DBNull.Value, Scalar(@"SELECT ""lastlogrotationrun"" FROM ""logrotation"""));
+                Assert.Contains(agent.Commands, c => c.Contains("-name '*.bz2' -mtime +30 -exec rm"));
+                Assert.Contains(agent.Commands, c => c.Contains("-size +50M -exec bzip2"));
+            }
+            finally
+            {
+                agent.Stop();
             }
         }
 
