@@ -76,6 +76,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.SkypeUserTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Office 365 distribution lists' transaction, with the endpoints and mapper its properties name
             builder.RegisterType<Transactions.O365DistributionListTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the scheduled billing run, with the invoices' and billing settings' transactions its properties name
+            builder.RegisterType<Transactions.BillingServicesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);

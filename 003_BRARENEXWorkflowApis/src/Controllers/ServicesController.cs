@@ -8,6 +8,7 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Exceptions;
+using HcNotFoundException = BRARENEX.Workflow.Apis.Exceptions.HCNotFoundException;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -134,7 +135,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             // This call runs to completion before the response is built, so an exception here
             // means the caller never sees 200.
-            _userServicesTransaction.AdvanceDeleteMarkedUsers();
+            _userServicesTransaction.AdvancedDelete();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -232,7 +233,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
 
-            _serverInfoTransaction.Read();
+            _serverInfoTransaction.GetSystemInformation();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -245,7 +246,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
 
-            _hostMessagesServicesTransaction.PopulateMessages();
+            _hostMessagesServicesTransaction.GetHostMessages();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -258,7 +259,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
             // The queued operations run here, while the resource sync is a separate route.
-            _mailboxServiceTransaction.ExecuteQueuedOperations();
+            _mailboxServiceTransaction.ExchangeServiceTasks();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -270,7 +271,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            _mailboxServiceTransaction.SyncOrganizationResources(logging, orgId);
+            _mailboxServiceTransaction.SyncExchangeResources(ApiUserId, logging, orgId);
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -282,7 +283,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            _o365ServiceTransaction.SyncOrganizationResources(logging, orgId);
+            _o365ServiceTransaction.SyncOffice365Resources(ApiUserId, logging, orgId);
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -294,7 +295,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            _skypeServiceTransaction.SyncOrganizationResources(logging, orgId);
+            _skypeServiceTransaction.SyncSkypeResources(ApiUserId, logging, orgId);
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -306,7 +307,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            _sharePointServiceTransaction.SyncOrganizationResources(logging, orgId);
+            _sharePointServiceTransaction.SyncSharePointResources(ApiUserId, logging, orgId);
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -320,7 +321,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
 
             // The mailbox sync takes no per-organization filter, unlike the resource syncs above.
-            _mailDomainsTransaction.SyncOrganizationsMailBoxes();
+            _mailDomainsTransaction.SyncMailboxes();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -333,7 +334,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
 
-            _logRotationTransaction.Run();
+            _logRotationTransaction.RotateAllLogs();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -347,7 +348,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             try
             {
-                _databasesTransaction.Backup();
+                _databasesTransaction.BackupDatabase(ApiUserId);
             }
             catch (HcNotFoundException ex)
             {
@@ -366,7 +367,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             try
             {
-                _databasesTransaction.Restore();
+                _databasesTransaction.RestoreDatabase(ApiUserId);
             }
             catch (HcNotFoundException ex)
             {
@@ -395,7 +396,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
 
-            _websiteTransaction.UpdateStats();
+            _websiteTransaction.UpdateWebStats();
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
@@ -411,7 +412,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The notification setting is read from app settings on every call and passed through
             // Convert.ToInt32. A missing value converts to 0, and a non-numeric value throws
             // FormatException before any notification is sent.
-            _o365ServiceTransaction.SendRenewalNotifications(Convert.ToInt32(Global.GetAppsetting(HcConfigurationConstants.O365SubscriptionRenewalNotification)));
+            _o365ServiceTransaction.SendSubscriptionRenewalNotifications(ApiUserId, Convert.ToInt32(Global.GetAppsetting(HcConfigurationConstants.O365SubscriptionRenewalNotification)));
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
