@@ -133,7 +133,7 @@ namespace BRARENEX.Stubs.AgentHost
             new BRARENEX.Stubs.ProvisioningApi.ProvisioningApiStandIn(provisioningApiAddress, ConfigurationManager.AppSettings["ProvisioningPools"] ?? "1|pool01.brarenex.local|default").Start();
             Console.WriteLine("Provisioning API stand-in on " + provisioningApiAddress);
 
-            string linuxAgentAddress = ConfigurationManager.AppSettings["LinuxAgentAddress"] ?? "http://127.0.0.1:8103/";
+            string linuxAgentAddress = ConfigurationManager.AppSettings["LinuxAgentAddress"] ?? "http://127.0.0.1:8104/";
             new BRARENEX.Stubs.LinuxAgent.LinuxAgentStandIn(linuxAgentAddress).Start();
             Console.WriteLine("Linux agent (shell) stand-in on " + linuxAgentAddress);
 

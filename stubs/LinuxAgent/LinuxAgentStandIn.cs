@@ -26,7 +26,7 @@ namespace BRARENEX.Stubs.LinuxAgent
         #region Constructor
 
         /// <summary>
-        /// A Linux agent answering at the prefix (for example http://127.0.0.1:8103/).
+        /// A Linux agent answering at the prefix (for example http://127.0.0.1:8104/).
         /// </summary>
         public LinuxAgentStandIn(string prefix)
         {
