@@ -13,6 +13,11 @@ namespace BRARENEX.Common.Constants
         /// <summary>
         /// The central file server, whose share holds the websites' folders.
         /// </summary>
-        CFS = 15
+        CFS = 15,
+
+        /// <summary>
+        /// The Exchange server role (the roles table's id).
+        /// </summary>
+        Exchange = 8
     }
 }

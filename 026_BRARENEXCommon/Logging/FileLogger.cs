@@ -30,6 +30,11 @@ namespace BRARENEX.Common.Logging
             return new Caller("Exchange", action);
         }
 
+        public static Caller Rbx(string action)
+        {
+            return new Caller("Rbx", action);
+        }
+
         public override string ToString()
         {
             return _name;

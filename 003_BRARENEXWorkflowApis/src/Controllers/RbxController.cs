@@ -10,10 +10,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
     using AutoMapper;
 
     using BRARENEX.Common.Constants;
+    using BRARENEX.Common.Exceptions.Rbx;
+    using BRARENEX.Common.Exceptions.Servers;
     using BRARENEX.Common.Helpers.Extensions;
     using BRARENEX.Common.Logging;
     using BRARENEX.Common.Provisioning.Dtos.Logging;
     using BRARENEX.Common.Provisioning.Dtos.Rbx;
+    using BRARENEX.Common.Provisioning.Enums;
+    using BRARENEX.Provisioning.Endpoints.Rbx;
     using BRARENEX.Workflow.Apis.Attributes.Filters;
     using BRARENEX.Workflow.Apis.Models.Rbx;
     using BRARENEX.Workflow.Apis.Models.Servers;
@@ -71,7 +75,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     return HttpResponses.NotFound("Node not found.");
                 }
 
-                var rbxSettings = this._rbxTransaction.GetRbxSetting(serverId);
+                var rbxSettings = this._rbxTransaction.GetRbxSettings(serverId);
 
                 // A server with no stored settings is not an error: the caller gets an empty
                 // RbxSetting with status 200 rather than 404.
@@ -103,10 +107,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // attribute's "input.ServerId" always records the server in the URL.
                 input.ServerId = serverId;
 
-                this._rbxTransaction.UpdateRbxSetting(input, this.ApiUserModel.Id);
+                this._rbxTransaction.UpdateRbxSettings(input);
                 // Settings are read back after the update so the response reflects what was
                 // actually stored, not the submitted body.
-                var updatedSetting = this._rbxTransaction.GetRbxSetting(serverId);
+                var updatedSetting = this._rbxTransaction.GetRbxSettings(serverId);
 
                 if (updatedSetting == null)
                 {
@@ -148,11 +152,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     return HttpResponses.NotFound("Node not found.");
                 }
 
-                this._rbxTransaction.DeleteRbxSetting(serverId);
+                this._rbxTransaction.DeleteRbxSettings(serverId, this.ApiUserModel.Id);
 
                 return HttpResponses.Ok(new StatusDto
                 {
-                    SuccessMessage = "Rbx settings have been removed successfully"
+                    Message = "Rbx settings have been removed successfully"
                 });
             }
             catch (RbxOperationNotAllowedException ex)
@@ -194,7 +198,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 });
 
-                return Ok(mappedServerSetting);
+                return HttpResponses.Ok(mappedServerSetting);
             }
             catch (Exception ex)
             {
@@ -261,7 +265,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // tells the client that Counter reports more than one chunk.
                 var fileDto = this._ioTransaction.GetZippedTextFileContent(result.SessionDataKey, 1, CsvConstants.MaxSize);
 
-                return Ok(
+                return HttpResponses.Ok(
                     new
                         {
                             fileDto.Id,
@@ -286,7 +290,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 // Three lookups must all succeed: the stored setting, the server itself, and the
                 // managed backup server the setting points to; any miss returns 404.
-                var setting = this._rbxTransaction.GetRbxSetting(serverId);
+                var setting = this._rbxTransaction.GetRbxSettings(serverId);
                 if (setting == null)
                 {
                     return HttpResponses.NotFound("Node not found.");
@@ -386,7 +390,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 var fileDto = this._ioTransaction.GetZippedTextFileContent(result.SessionDataKey, 1, CsvConstants.MaxSize);
 
-                return Ok(
+                return HttpResponses.Ok(
                     new
                     {
                         fileDto.Id,
@@ -423,11 +427,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 // The rebuild is only started here; success means the process began, not that it
                 // finished.
-                this._rbxRestoreTransaction.RestoreToServer(input, server, this.ApiUserModel.Id);
+                this._rbxRestoreTransaction.RestoreServer(input);
 
                 return HttpResponses.Ok(new StatusDto
                 {
-                    SuccessMessage = "The process is started successfully"
+                    Message = "The process is started successfully"
                 });
             }
             catch (RbxOperationNotAllowedException ex)
@@ -466,7 +470,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     return HttpResponses.BadRequest("Invalid job ID.");
                 }
 
-                var rbxServerSetting = this._rbxTransaction.GetRbxSetting(serverId);
+                var rbxServerSetting = this._rbxTransaction.GetRbxSettings(serverId);
 
                 if (rbxServerSetting == null)
                 {
@@ -526,7 +530,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                                                               }
                                                       };
 
-                return Ok(searchResult);
+                return HttpResponses.Ok(searchResult);
             }
             catch (Exception ex)
             {

@@ -7,7 +7,7 @@ namespace BRARENEX.Workflow.Apis.Helpers
 {
     /// <summary>
     /// The answers of the actions that build them without the request: 200 with the content as
-    /// JSON (its names in camel case when asked), 404 with a message.
+    /// JSON (its names in camel case when asked), 404 or 400 with a message, 500 with an exception's.
     /// </summary>
     public static class HttpResponses
     {
@@ -24,6 +24,19 @@ namespace BRARENEX.Workflow.Apis.Helpers
         public static HttpResponseMessage NotFound(string message)
         {
             return new HttpResponseMessage(HttpStatusCode.NotFound) { Content = new StringContent(message ?? string.Empty) };
+        }
+
+        public static HttpResponseMessage BadRequest(string message)
+        {
+            return new HttpResponseMessage(HttpStatusCode.BadRequest) { Content = new StringContent(message ?? string.Empty) };
+        }
+
+        /// <summary>
+        /// 500 with the exception's message.
+        /// </summary>
+        public static HttpResponseMessage ServerError(System.Exception exception)
+        {
+            return new HttpResponseMessage(HttpStatusCode.InternalServerError) { Content = new StringContent(exception?.Message ?? string.Empty) };
         }
     }
 }

@@ -19,7 +19,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// Facade over the server-administration commands. Every call builds a fresh command and
     /// returns its result, so no state is kept between calls.
     /// </summary>
-    public class ServerInfoTransaction : TransactionBase, IServerInfoTransaction
+    public partial class ServerInfoTransaction : TransactionBase, IServerInfoTransaction
     {
         /// <summary>
         /// Settable so it can be assigned after construction. No member shown here reads it.

@@ -396,5 +396,11 @@ namespace BRARENEX.DAL.Entities
         public string RbxSecret { get; set; }
         public string SipDomain { get; set; }
         public string TemporalRoutingNumber { get; set; }
+
+        /// <summary>
+        /// The server that keeps the backups and runs the backup session (job) of this name.
+        /// </summary>
+        public int ManagedServerId { get; set; }
+        public string SessionName { get; set; }
     }
 }

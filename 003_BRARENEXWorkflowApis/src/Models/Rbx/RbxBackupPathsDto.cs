@@ -12,5 +12,23 @@ namespace BRARENEX.Workflow.Apis.Models.Rbx
         public bool WebRoleEnabled { get; set; }
 
         public bool DatabaseRoleEnabled { get; set; }
+
+        /// <summary>
+        /// What an analysis searches: the path, the kind of entries (files, folders), the
+        /// extensions and exclusions (comma separated), and how far.
+        /// </summary>
+        public string Path { get; set; }
+
+        public string Type { get; set; }
+
+        public string Extensions { get; set; }
+
+        public string Exclusions { get; set; }
+
+        public bool IncludeFileDetails { get; set; }
+
+        public int MaxFileCount { get; set; }
+
+        public bool IncludeSubFolders { get; set; }
     }
 }

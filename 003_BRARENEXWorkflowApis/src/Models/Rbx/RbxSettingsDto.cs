@@ -9,7 +9,17 @@ namespace BRARENEX.Workflow.Apis.Models.Rbx
     /// </summary>
     public class RbxSettingsDto : StatusDto
     {
+        /// <summary>
+        /// The stored setting's id (0 for a new setting).
+        /// </summary>
+        public int Id { get; set; }
+
         public int ServerId { get; set; }
+
+        /// <summary>
+        /// The server that keeps the backups and runs the backup job (0: the server itself).
+        /// </summary>
+        public int ManagedServerId { get; set; }
 
         public string Port { get; set; }
 

@@ -69,6 +69,12 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         string GetTempPath(int serverId);
         RbxBackupFoldersDto CreateBackupFolders(int serverId, string roleName,string backupType, string backupPath);
         RbxDirectoryInfoDto GetDirectoryInfo(int serverId, string directoryPath);
+
+        /// <summary>
+        /// The chunk (1 the first) of the zipped text file kept as session data under the key,
+        /// chunks being maxSize characters; Counter tells how many there are.
+        /// </summary>
+        ZippedTextFileContentDto GetZippedTextFileContent(string sessionDataKey, int chunk, int maxSize);
         StatusDto CopyDnsFile(int serverId, string sourcePath, string targetpath,string zoneName,bool overWrite);
         RbxRestoreServerDto CheckRbxBackupExistence(RbxBackupExistenceDto input);
         StatusDto CheckUncConnectivity(UncConnectivityDto input);

@@ -1,3 +1,4 @@
+using BRARENEX.Provisioning.Endpoints.Rbx;
 using BRARENEX.Workflow.Apis.Models.Rbx;
 using BRARENEX.Workflow.Apis.Models.ServerInfo;
 using BRARENEX.Workflow.Apis.Models.Shared;
@@ -40,6 +41,12 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         SystemInfoDto GetInstallPath(string serverIp);
 
         RbxServerSummaryDto AnalyzeRbxServer(RbxBackupPathsDto backupPathsDto);
+
+        /// <summary>
+        /// Runs the command in the environment of the server (of its role, unless NotDefined) and
+        /// answers what it collected.
+        /// </summary>
+        T SyncGetServerInfo<T>(int serverId, BRARENEX.Common.Constants.ServerRoles serverRole, int apiUserId, System.Func<RbxCommandEnvironment, T> command) where T : JobCollectors;
 
         /// <summary>
         /// Records an exception the caller caught in the error log.

@@ -112,6 +112,12 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
  
         ServersDto RbxServersList();
 
+        /// <summary>
+        /// The server with its host name, credentials and connection gateway, as the caller sees
+        /// it; null when there is none.
+        /// </summary>
+        ServerExDto GetServerByIdEx(int serverId, int apiUserId);
+
         RamSummaryDto GetRamUsageSummary(int serverId);
 
         SystemSummaryDto GetProcessorUsageSummary(int serverId);
