@@ -1,0 +1,86 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.ServerInfoService;
+using BRARENEX.Stubs.ServerInfoAgent;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The backup settings (RbxSettings routes) and the rebuild jobs of the rbx/servers routes,
+    /// through the in-memory server to PostgreSQL and the managed server's server-info agent.
+    /// </summary>
+    public class RbxTests : IDisposable
+    {
+        private readonly HostingServer _server;
+        private readonly int _target;
+
+        public RbxTests()
+        {
+            _server = new HostingServer((typeof(IServerInfoService), new ServerInfoAgentStandIn(new[] { "ServerInfoService" }), ServicePathConstants.ServerInfoEndpointService));
+            _target = HostingServer.Scalar<int>(@"INSERT INTO ""servers"" (""name"", ""serverip"") VALUES ('rbx-target', '127.0.0.2') RETURNING ""serverid""");
+        }
+
+        public void Dispose()
+        {
+            HostingServer.Sql(@"DELETE FROM ""rbxsettings""; DELETE FROM ""rbxjoblog""; DELETE FROM ""servers"" WHERE ""serverid"" = " + _target);
+            _server.Dispose();
+        }
+
+        private JObject Setting(int id = 0) => new JObject { ["Id"] = id, ["BackupPath"] = "/backups", ["Frequency"] = "Daily", ["PurgeAfterDays"] = 7 };
+
+        private JObject Rebuild(string fromIp) => new JObject { ["IpAddress"] = fromIp, ["BackupPath"] = "/backups", ["WebRoleConfigured"] = true, ["DnsRoleConfigured"] = true, ["IgnoreDns"] = true };
+
+        [Fact]
+        public async Task A_servers_backup_setting_is_added_listed_changed_its_rebuild_logged_and_the_setting_deleted()
+        {
+            _server.AddRole(8, new ExchangeServerRole { SelectedExchangeServerType = "exchange2016" });
+            var added = await _server.Ok(HttpMethod.Post, "RbxSettings/" + _server.ServerId, Setting());
+            int id = (int)added["Id"];
+            Assert.Equal(_server.ServerId, (int)added["ManagedServerId"]);
+            Assert.Equal("/backups", HostingServer.Scalar<string>(@"SELECT ""backuppath"" FROM ""rbxsettings"" WHERE ""id"" = " + id));
+
+            var servers = (JArray)await _server.Ok(HttpMethod.Get, "rbx/servers");
+            Assert.Equal("test-hosting", (string)servers[0]["ManagedServerHostName"]);
+            Assert.EndsWith("GB", (string)servers[0]["ManagedServerFreeSpaceToString"]);
+
+            var edit = Setting(id);
+            edit["PurgeAfterDays"] = 30;
+            var changed = await _server.Ok(HttpMethod.Post, "RbxSettings/" + _server.ServerId, edit);
+            Assert.Equal(30, (int)changed["PurgeAfterDays"]);
+            Assert.Equal(30, (int)(await _server.Ok(HttpMethod.Get, "RbxSettings/" + _server.ServerId))["purgeAfterDays"]);
+
+            Assert.Equal("The process is started successfully", (string)(await _server.Ok(HttpMethod.Put, "rbx/servers/" + _target + "/restore", Rebuild("127.0.0.1")))["Message"]);
+            var jobId = HostingServer.Scalar<Guid>(@"SELECT ""jobid"" FROM ""rbxjoblog"" WHERE ""issummary""");
+            var log = await _server.Ok(HttpMethod.Get, "rbx/servers/" + _server.ServerId + "/Logging?JobId=" + jobId + "&IsRecovery=true");
+            Assert.Equal("Running", (string)log["Summary"]["Level"]);
+            Assert.Equal("Web role to restore", (string)log["Logs"].Single()["Message"]);
+
+            await _server.Ok(HttpMethod.Delete, "RbxSettings/" + _server.ServerId);
+            Assert.Equal(0, HostingServer.Scalar<int>(@"SELECT count(*) FROM ""rbxsettings"""));
+        }
+
+        [Fact]
+        public async Task A_second_setting_for_a_server_conflicts_and_a_rebuild_is_refused_onto_its_own_server_from_one_not_backed_up_or_twice()
+        {
+            await _server.Ok(HttpMethod.Post, "RbxSettings/" + _server.ServerId, Setting());
+            var (status, answer) = await _server.Send(HttpMethod.Post, "RbxSettings/" + _server.ServerId, Setting());
+            Assert.Equal(HttpStatusCode.Conflict, status);
+            Assert.Contains("already has backup settings", (string)answer["Message"]);
+
+            Assert.Equal(HttpStatusCode.Forbidden, (await _server.Send(HttpMethod.Put, "rbx/servers/" + _server.ServerId + "/restore", Rebuild("127.0.0.1"))).Status);
+            Assert.Equal(HttpStatusCode.Forbidden, (await _server.Send(HttpMethod.Put, "rbx/servers/" + _target + "/restore", Rebuild("127.0.0.2"))).Status);
+
+            await _server.Ok(HttpMethod.Put, "rbx/servers/" + _target + "/restore", Rebuild("127.0.0.1"));
+            Assert.Equal(HttpStatusCode.Conflict, (await _server.Send(HttpMethod.Put, "rbx/servers/" + _target + "/restore", Rebuild("127.0.0.1"))).Status);
+            // a server being rebuilt keeps its backup settings as they are
+            Assert.Equal(HttpStatusCode.Forbidden, (await _server.Send(HttpMethod.Post, "RbxSettings/" + _target, Setting())).Status);
+        }
+    }
+}
