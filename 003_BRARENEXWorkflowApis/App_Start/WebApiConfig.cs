@@ -74,6 +74,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.ExchangeResourceMailboxTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Skype users' transaction, with the licence, endpoints and profiles' mapper its properties name
             builder.RegisterType<Transactions.SkypeUserTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the Skype workflows' transaction, with the licence, endpoints and profiles' mapper its properties name
+            builder.RegisterType<Transactions.SkypeWorkflowTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Office 365 distribution lists' transaction, with the endpoints and mapper its properties name
             builder.RegisterType<Transactions.O365DistributionListTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 

@@ -91,11 +91,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// </summary>
         [Route("{workflowId:int:min(1)}")]
         [HttpDelete]
-        public HttpResponseMessage DeleteSkypeWorkflow(int workflowId)
+        public HttpResponseMessage DeleteSkypeWorkflow(int workflowId, [FromUri] SkypeWorkflowDeleteDto input)
         {
             // Deletion is not audited, unlike adding a workflow, and returns an empty body
             // whatever the transaction does.
-            skypeWorkflowTransaction.DeleteSkypeWorkflow(new SkypeWorkflowDeleteDto { WorkflowId = workflowId });
+            // The owner asking (UserPrincipalName, TenantId) comes with the query, as the other routes
+            // take it with their bodies.
+            input = input ?? new SkypeWorkflowDeleteDto();
+            input.SkypeWorkflowId = workflowId;
+            skypeWorkflowTransaction.DeleteSkypeWorkflow(input);
             return this.ApiResponse(HttpStatusCode.OK, "Skype workflow deleted sucessfully.", "");
         }
 
@@ -119,7 +123,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Activation, federation and anonymity updates share SkypeWorkflowStatusDto, so the
             // route alone decides which flag the value applies to.
-            workfloeStatusDto.WorkflowId = workflowId;
+            workfloeStatusDto.SkypeWorkflowId = workflowId;
             var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowActivationStatus(workfloeStatusDto);
             return this.ApiResponse(HttpStatusCode.OK, "Skype workflow activation status updated successfully.", workflowResponse);
         }
@@ -132,7 +136,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateWorkflowFederationStatus(int workflowId, SkypeWorkflowStatusDto workfloeStatusDto)
         {
             // Same DTO as the activation update; only the route segment selects federation.
-            workfloeStatusDto.WorkflowId = workflowId;
+            workfloeStatusDto.SkypeWorkflowId = workflowId;
             var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowFederationStatus(workfloeStatusDto);
             return this.ApiResponse(HttpStatusCode.OK, "Skype workflow federation status updated successfully.", workflowResponse);
         }
@@ -145,7 +149,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateWorkflowAnonymityStatus(int workflowId, SkypeWorkflowStatusDto workfloeStatusDto)
         {
             // Same DTO as the activation update; only the route segment selects anonymity.
-            workfloeStatusDto.WorkflowId = workflowId;
+            workfloeStatusDto.SkypeWorkflowId = workflowId;
             var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowAnonymityStatus(workfloeStatusDto);
             return this.ApiResponse(HttpStatusCode.OK, "Skype workflow anonymity status updated successfully.", workflowResponse);
         }
@@ -159,7 +163,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // These PUT actions carry no ValidateModel filter, so body validation is left to the
             // transaction layer.
-            skypeWorkflowSettingsDto.WorkflowId = workflowId;
+            skypeWorkflowSettingsDto.SkypeWorkflowId = workflowId;
             var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowGeneralSettings(skypeWorkflowSettingsDto);
             return this.ApiResponse(HttpStatusCode.OK, "Skype workflow settings updated successfully.", workflowResponse);
         }

@@ -10,14 +10,9 @@ using BRARENEX.Common.Provisioning.Dtos.Skype;
 using BRARENEX.Common.Provisioning.Dtos.Skype.Settings;
 using BRARENEX.DAL.Core;
 using BRARENEX.Provisioning.Endpoints;
-using BRARENEX.Provisioning.Endpoints.Skype;
-using BRARENEX.Workflow.Apis.Common;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Skype;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Provisioning.HttpCaller;
-using BRARENEX.Workflow.Provisioning.Modules;
-using BRARENEX.Workflow.Provisioning.Service;
 using Newtonsoft.Json;
 
 namespace BRARENEX.Workflow.Apis.Transactions
@@ -41,8 +36,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     var skypeWorkflow = Mapper.Map<Common.Entities.Provisioning.SkypeWorkflow>(skypeWorkflowDto);
 
-                    var user = unitOfWork.Repository<Common.Entities.Account.User>().Find(skypeWorkflowDto.UserId);
-                    var tenant = unitOfWork.Repository<Common.Entities.Account.Tenant>().Find(skypeWorkflowDto.TenantId);
+                    var user = unitOfWork.Repository<Common.Entities.Account.User>().Find(skypeWorkflowDto.OwnerId);
+                    var tenant = unitOfWork.Repository<Common.Entities.Account.Tenant>().Find(skypeWorkflowDto.OrganizationId);
 
                     if (user == null || tenant == null)
                     {
@@ -52,7 +47,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     skypeWorkflow.User = user;
                     skypeWorkflow.Tenant = tenant;
                     skypeWorkflow.SkypeWorkflowType = unitOfWork.Repository<Common.Entities.Provisioning.SkypeWorkflowType>()
-                        .All().Where(type => type.Value == skypeWorkflowDto.SkypeWorkflowType).FirstOrDefault();
+                        .All().Where(type => type.Value == skypeWorkflowDto.Type).FirstOrDefault();
                     skypeWorkflow.IsActive = false;
                     skypeWorkflow.IsFederationEmbedded = false;
                     skypeWorkflow.Deleted = false;
@@ -122,7 +117,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var pageSize = searchDetails != null ? searchDetails.PageSize : 0;
 
                     searchResult.TotalCount = skypeWorkflows.Count();
-                    searchResult.SkypeWorkflowList = Mapper.Map<List<SkypeWorkflowDto>>(skypeWorkflows.OrderByDescending(workflow => workflow.CreatedDate).Skip(skip).Take(pageSize).ToList());
+                    searchResult.SkypeWorkflows = Mapper.Map<List<SkypeWorkflowDto>>(skypeWorkflows.OrderByDescending(workflow => workflow.CreatedDate).Skip(skip).Take(pageSize).ToList());
                     searchResult.StatusCode = searchResult.TotalCount > 0 ? SystemStatusCode.OK : SystemStatusCode.NotFound;
                     searchResult.ReasonPhrase = searchResult.TotalCount > 0
                         ? "Workflows Returned"

@@ -53,6 +53,14 @@ namespace BRARENEX.DAL.Core
             return rows;
         }
 
+        /// <summary>
+        /// All rows of the table, as a query (EF-style All()).
+        /// </summary>
+        public IQueryable<T> All()
+        {
+            return Entities;
+        }
+
         public T GetById(object id)
         {
             var key = _map.RequireKey();

@@ -106,6 +106,18 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public System.Collections.Generic.List<ErrorDetails> Errors { get; set; }
 
+        /// <summary>
+        /// The reason given with the status code (the workflow transactions' StatusCode).
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public string ReasonPhrase { get; set; }
+
+        /// <summary>
+        /// Whether the workflow step succeeded; null when not told.
+        /// </summary>
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+        public bool? WorkflowSuccess { get; set; }
+
         /// A success.
         public static StatusDto CreateInstance()
         {

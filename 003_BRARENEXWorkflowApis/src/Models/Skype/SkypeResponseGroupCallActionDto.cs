@@ -16,5 +16,16 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public string QueueName { get; set; }
         public string QueueIdentity { get; set; }
         public string SipUri { get; set; }
+        /// <summary>
+        /// How the group's agents are called
+        /// </summary>
+        public SkypeAnsweringType AnsweringType { get; set; }
+        public bool EnableCallAnonymous { get; set; }
+        public bool EnableTranscript { get; set; }
+        public string Message { get; set; }
+        /// <summary>
+        /// The group's agents
+        /// </summary>
+        public System.Collections.Generic.IList<SkypeResponseGroupAgentDto> Agents { get; set; }
     }
 }

@@ -18,7 +18,15 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// <summary>
         /// Workflow Id from the database
         /// </summary>
-        public int WorkflowId { get; set; }
+        public int SkypeWorkflowId { get; set; }
+        /// <summary>
+        /// The principal name of the user asking (the workflow's owner)
+        /// </summary>
+        public string UserPrincipalName { get; set; }
+        /// <summary>
+        /// The key of the owner's tenant (its organization's system name)
+        /// </summary>
+        public string TenantId { get; set; }
 
         /// <summary>
         /// Delete By

@@ -7,7 +7,27 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
     public class SkypeWorkflowGeneralSettingsDto : StatusDto
     {
         [Required]
-        public int WorkflowId { get; set; }
+        public int SkypeWorkflowId { get; set; }
+        /// <summary>
+        /// The principal name of the user asking (the workflow's owner)
+        /// </summary>
+        public string UserPrincipalName { get; set; }
+        /// <summary>
+        /// The key of the owner's tenant (its organization's system name)
+        /// </summary>
+        public string TenantName { get; set; }
+        /// <summary>
+        /// Can anonymous callers reach the workflow
+        /// </summary>
+        public bool Anonymous { get; set; }
+        /// <summary>
+        /// Can the workflow communicate with people of other organizations
+        /// </summary>
+        public bool IsFederationEmbedded { get; set; }
+        /// <summary>
+        /// The title the workflow welcomes its callers with
+        /// </summary>
+        public string WelcomeTitle { get; set; }
         public string WorkflowName { get; set; }
         public string Description { get; set; }
         /// <summary>

@@ -34,7 +34,7 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// <summary>
         /// Total number of workflows
         /// </summary>
-        public int TotalRecords { get; set; }
+        public int TotalCount { get; set; }
 
         #endregion Properties
     }

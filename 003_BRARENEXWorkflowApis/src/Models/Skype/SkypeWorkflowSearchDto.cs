@@ -18,7 +18,19 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// <summary>
         /// Workflow name must contains the value
         /// </summary>
-        public string WorkflowName { get; set; }
+        public string Keyword { get; set; }
+        /// <summary>
+        /// The principal name of the workflows' owner
+        /// </summary>
+        public string UserPrincipalName { get; set; }
+        /// <summary>
+        /// The key of the owner's tenant (its organization's system name)
+        /// </summary>
+        public string TenantName { get; set; }
+        /// <summary>
+        /// How many workflows the asked page skips (the pages before it)
+        /// </summary>
+        public int Skip => CurrentPage > 1 ? (CurrentPage - 1) * PageSize : 0;
 
         /// <summary>
         /// Workflow SIP Address

@@ -21,7 +21,27 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         /// Workflow Id from the system
         /// </summary>
         [Required]
-        public int WorkflowId { get; set; }
+        public int SkypeWorkflowId { get; set; }
+        /// <summary>
+        /// The principal name of the user asking (the workflow's owner)
+        /// </summary>
+        public string UserPrincipalName { get; set; }
+        /// <summary>
+        /// The key of the owner's tenant (its organization's system name)
+        /// </summary>
+        public string TenantName { get; set; }
+        /// <summary>
+        /// Is the workflow active (the activation route's value)
+        /// </summary>
+        public bool IsActive { get; set; }
+        /// <summary>
+        /// Can the workflow communicate with people of other organizations (the federation route's value)
+        /// </summary>
+        public bool IsFederationEmbedded { get; set; }
+        /// <summary>
+        /// Can anonymous callers reach the workflow (the anonymity route's value)
+        /// </summary>
+        public bool IsAnonymous { get; set; }
 
         /// <summary>
         /// Is the workflow enabled or disabled

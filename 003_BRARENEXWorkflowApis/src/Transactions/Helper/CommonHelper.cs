@@ -32,6 +32,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
+        /// The [Description] of the enum member, else its name.
+        /// </summary>
+        public static string GetEnumDescription(this Enum value)
+        {
+            return GetEnumDescriptionByValue(value.GetType(), Convert.ToInt32(value));
+        }
+
+        /// <summary>
         /// The value the call answers, or null when it throws.
         /// </summary>
         public static T? GetTryResult<T>(Func<T> call, T? whenFailed = null) where T : struct
