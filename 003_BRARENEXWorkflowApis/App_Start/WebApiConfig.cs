@@ -78,6 +78,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.O365DistributionListTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the scheduled billing run, with the invoices' and billing settings' transactions its properties name
             builder.RegisterType<Transactions.BillingServicesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the scheduled disk and bandwidth usage collection, with the endpoints, databases, usage, settings and notifications its properties name
+            builder.RegisterType<Transactions.DiskBandwidthServicesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);

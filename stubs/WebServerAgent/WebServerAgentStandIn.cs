@@ -18,7 +18,7 @@ using BRARENEX.Provisioning.Endpoints.WebServerService;
 namespace BRARENEX.Stubs.WebServerAgent
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public class WebServerAgentStandIn : IWebServerService
+    public partial class WebServerAgentStandIn : IWebServerService
     {
         #region Class Variables
 
@@ -441,7 +441,6 @@ namespace BRARENEX.Stubs.WebServerAgent
         public StatusPDto UpdateSiteStats(WebStatPDto statsPDto) => throw new NotSupportedException("UpdateSiteStats is not kept by the web server stand-in");
         public StatusPDto DeleteStatsSite(WebStatPDto statsPDto) => throw new NotSupportedException("DeleteStatsSite is not kept by the web server stand-in");
         public StatSiteInfoPDto GetStatsSiteInfo(WebStatPDto statsPDto) => throw new NotSupportedException("GetStatsSiteInfo is not kept by the web server stand-in");
-        public BandwidthFolerManagerPDto ParseForUsedBandwidthEx(BandwidthFolerManagerPDto folderManager) => throw new NotSupportedException("ParseForUsedBandwidthEx is not kept by the web server stand-in");
         public AnonymousUserExistencePDto CheckAnonymousUserExistence(AnonymousUserExistencePDto inputPDto) => throw new NotSupportedException("CheckAnonymousUserExistence is not kept by the web server stand-in");
         public WebsiteCreationStatusPDto CreateCompleteWebsite(WebsitePDto website, WebsiteCreationInputPDto input) => throw new NotSupportedException("CreateCompleteWebsite is not kept by the web server stand-in");
         public RbxErrorsPDto RbxBackupWebServer(RbxWebsitesPDto input) => throw new NotSupportedException("RbxBackupWebServer is not kept by the web server stand-in");
