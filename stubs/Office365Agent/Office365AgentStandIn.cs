@@ -628,8 +628,6 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<ExchangeMailDomainPDto> GetUnverifiedMailDomainDnsRecordAsync(ExchangeMailDomainPDto mailDomainPDto) => Task.FromResult(GetUnverifiedMailDomainDnsRecord(mailDomainPDto));
         public ExchGeneralPropertiesPDto GetMailboxGeneralSettings(ExchangeMailboxSettingsPDto mailboxInfo) => throw new NotSupportedException("GetMailboxGeneralSettings is not kept by the Office 365 stand-in");
         public Task<ExchGeneralPropertiesPDto> GetMailboxGeneralSettingsAsync(ExchangeMailboxSettingsPDto mailboxInfo) => Task.FromResult(GetMailboxGeneralSettings(mailboxInfo));
-        public StatusPDto UpdateMailboxGeneralSettings(ExchangeMailboxSettingsPDto mailboxInfo, ExchGeneralPropertiesPDto oProperties) => throw new NotSupportedException("UpdateMailboxGeneralSettings is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> UpdateMailboxGeneralSettingsAsync(ExchangeMailboxSettingsPDto mailboxInfo, ExchGeneralPropertiesPDto oProperties) => Task.FromResult(UpdateMailboxGeneralSettings(mailboxInfo, oProperties));
         public ExchAdvancePropertiesPDto GetMailboxAdvancedSettings(ExchangeMailboxSettingsPDto mailboxInfo) => throw new NotSupportedException("GetMailboxAdvancedSettings is not kept by the Office 365 stand-in");
         public Task<ExchAdvancePropertiesPDto> GetMailboxAdvancedSettingsAsync(ExchangeMailboxSettingsPDto mailboxInfo) => Task.FromResult(GetMailboxAdvancedSettings(mailboxInfo));
         public StatusPDto UpdateMailboxAdvancedSettings(ExchangeMailboxSettingsPDto mailboxInfo, ExchAdvancePropertiesPDto oProperties) => throw new NotSupportedException("UpdateMailboxAdvancedSettings is not kept by the Office 365 stand-in");

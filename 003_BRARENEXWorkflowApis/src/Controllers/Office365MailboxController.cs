@@ -10,6 +10,7 @@ using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+using BRARENEX.Workflow.Apis.Resources;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -89,14 +90,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (mailboxDetails != null && ConditionalApiUserId == mailboxDetails.ApiUserId)
             {
                 // OrganizationId is cast to int here. If it is a nullable value that holds null,
-                // the cast throws instead of skipping the lookup. The lookup is scoped to the same
-                // OwnerId that was used to load the mailbox.
-                var organizationDetails = _organizationTransaction.GetOrganization(OwnerId, (int)mailboxDetails.OrganizationId);
+                // the cast throws instead of skipping the lookup.
+                var organizationDetails = _organizationTransaction.GetOrganizationDetails((int)mailboxDetails.OrganizationId);
                 // A missing organization is not an error. The mailbox is still returned, just
                 // without an organization name.
                 if (organizationDetails != null)
                 {
-                    mailboxDetails.OrganizationName = organizationDetails.Name;
+                    mailboxDetails.OrganizationName = organizationDetails.SystemName;
                 }
             }
 
@@ -271,10 +271,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // This converts the query-string search model into the provisioning layer's search
             // type of the same name before the query runs.
-            var serachDtoNew = searchDto.To<Provisioning.Dtos.ExgMailboxSearchDto>();
+            var serachDtoNew = searchDto.To<ExgMailboxSearchDto>();
             // Results are scoped by the OwnerId of apiUserIdentity. The response is always 200; an
             // empty match is returned as an empty result rather than 404.
-            return Request.CreateResponse(HttpStatusCode.OK, _mailboxTransaction.GetAllExgMailboxs(apiUserIdentity.OwnerId, serachDtoNew));
+            return Request.CreateResponse(HttpStatusCode.OK, _mailboxTransaction.GetAllExgMailboxs(OwnerId, serachDtoNew));
         }
         #endregion
 

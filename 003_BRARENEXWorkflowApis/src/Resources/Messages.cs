@@ -31,7 +31,7 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string WebsiteSettingResellerDnsDeleteError = "The reseller DNS settings could not be deleted.";
 
         public const string WebsiteUpdateDnsIpSkipped = "Updating the DNS records to the new IP address was skipped.";
-    
+
         public const string QuotaExceeded = "QuotaExceeded";
 
         public const string DatabaseQuotaExceeded = "The owner's plans allow no database beyond the {0} held already.";
@@ -159,5 +159,7 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string Office365NoLicenceLeft = "The subscription {0} has no licence left.";
 
         public const string Office365MailDomainNotVerified = "The domain is not one of the tenant's verified mail domains.";
+
+        public const string DoesNotExist = "The {0} does not exist.";
     }
 }

@@ -9,13 +9,18 @@ using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System.Linq;
 using System.Data.SqlClient;
+using System;
+using System.ServiceModel;
+using BRARENEX.DAL.Core;
+using BRARENEX.Workflow.Apis.Helpers.Exceptions;
+using BRARENEX.Workflow.Apis.Resources;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
     /// Office 365
     /// </summary>
-    public class Office365MailboxTransaction : TransactionBase, IOffice365MailboxTransaction
+    public partial class Office365MailboxTransaction : TransactionBase, IOffice365MailboxTransaction
     {
 
         #region Transaction Declarations
@@ -95,9 +100,26 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public ExgMailboxesDto GetAllExgMailboxes(ExgMailboxSearchDto searchDetails)
         {
-            // Returns an empty result whatever the filter, so callers cannot tell "no mailboxes
-            // match" from "nothing was searched".
-            return new ExgMailboxesDto();
+            // An Office 365 mailbox is its user's (o365user): the organization's (all when 0), the owner's (all
+            // when 0), by display name, address and domain, a page of them by name.
+            searchDetails = searchDetails ?? new ExgMailboxSearchDto();
+            searchDetails.EnsureValidRange();
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var users = scope.Repository<O365User>().Where(u => !u.IsDeleted
+                    && (searchDetails.OrganizationId == 0 || u.OrganizationId == searchDetails.OrganizationId)
+                    && (searchDetails.OwnerId == 0 || u.OwnerId == searchDetails.OwnerId)
+                    && OrganizationTransaction.Matches(u.DisplayName, searchDetails.DisplayName)
+                    && OrganizationTransaction.Matches(u.UserPrincipalName, searchDetails.EmailAddress)
+                    && (string.IsNullOrEmpty(searchDetails.MailDomainName) || u.MailDomainName == searchDetails.MailDomainName))
+                    .OrderBy(u => u.UserName).ToList();
+                return new ExgMailboxesDto
+                {
+                    IsSuccess = true,
+                    TotalRecords = users.Count,
+                    Mailboxes = users.Skip((searchDetails.CurrentPage - 1) * searchDetails.PageSize).Take(searchDetails.PageSize).Select(u => (ExgMailboxDto)ToMailbox(u)).ToList()
+                };
+            }
         }
 
         /// <summary>
@@ -107,9 +129,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public ExgMailboxDto GetExgMailboxDetails(int exgMailboxId, IUnitOfWork uow = null)
         {
-            // The uow argument is ignored and the id is not checked; an empty DTO comes back even
-            // for an id that does not exist.
-            return new ExgMailboxDto();
+            // The uow argument is ignored: the mailbox (its Office 365 user's row) is read in a scope of its own;
+            // null when there is none.
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var user = scope.Repository<O365User>().GetById(exgMailboxId);
+                return user == null ? null : ToMailbox(user);
+            }
         }
 
         /// <summary>
@@ -119,13 +145,36 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public StatusDto UpdateUserMailboxGeneralProperties(UpdateUserGeneralPropertiesDto mailboxGeneralProperties)
         {
-            // Always reports failure without touching the mailbox, so callers should treat Status
-            // false as the only outcome for now.
-            return new StatusDto()
+            // The tenant takes the names and address first; the user's row keeps the names once it did.
+            var profile = mailboxGeneralProperties.GeneralProfile ?? new UserGeneralProfileDto();
+            using (var scope = new UnitOfWorkScope())
             {
-                IsSuccess = false,
-                Message = "Failed."
-            };
+                var user = scope.Repository<O365User>().FirstOrDefault(u => u.O365UserId == mailboxGeneralProperties.MailboxId && !u.IsDeleted);
+                if (user == null)
+                    return new StatusDto { IsSuccess = false, Message = string.Format(Messages.DoesNotExist, Modules.Mailbox) };
+                try
+                {
+                    (Endpoints ?? new EndpointsTransaction()).UpdateOffice365MailboxGeneralSettings(user.OrganizationId,
+                        new ExchangeMailboxSettingsPDto { Name = user.UserName, DisplayName = user.DisplayName, EmailAddress = user.UserPrincipalName },
+                        new ExchGeneralPropertiesPDto
+                        {
+                            FirstName = profile.FirstName, LastName = profile.LastName, DisplayName = profile.DisplayName, Initials = profile.Initials,
+                            Office = profile.OfficeLocation, StreetAddress = profile.StreetAddress, ZipCode = profile.ZipCode, City = profile.City,
+                            State = profile.State
+                        });
+                }
+                catch (Exception exception) when (exception is HCException || exception is FaultException)
+                {
+                    return new StatusDto { IsSuccess = false, Message = exception.Message };
+                }
+                user.FirstName = profile.FirstName;
+                user.LastName = profile.LastName;
+                user.DisplayName = string.IsNullOrEmpty(profile.DisplayName) ? user.DisplayName : profile.DisplayName;
+                user.ModifiedBy = InvokedFor;
+                scope.Repository<O365User>().Update(user);
+                scope.Commit();
+                return new StatusDto { IsSuccess = true, Message = Messages.Success };
+            }
         }
 
         /// <summary>

@@ -47,6 +47,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public IMapper Mapper { get; set; }
 
+        /// <summary>
+        /// The caller (its user id) a controller runs the transaction for.
+        /// </summary>
+        public int InvokedFor { get; set; }
+
         // The SIP domains' data (skypesipdomains, the pools' servers, the endpoints).
         protected SkypeSipDomainService ObjSkypeSipDomainService { get; } = new SkypeSipDomainService();
         protected ServerManagementService ObjserverManagementService { get; } = new ServerManagementService();

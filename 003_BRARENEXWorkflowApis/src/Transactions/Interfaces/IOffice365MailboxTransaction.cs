@@ -9,7 +9,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     /// Contract for hosted Exchange user mailboxes: statistics, properties, addresses, permissions,
     /// forwarding, archive, litigation hold and sync policy.
     /// </summary>
-    public interface IOffice365MailboxTransaction
+    public partial interface IOffice365MailboxTransaction
     {
         /// <summary>
         /// The optional unit of work lets a caller run this read inside its own unit of work; when

@@ -11,6 +11,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     public partial interface IUserPermissionsTransaction
     {
         /// <summary>
+        /// The caller (its user id) the transaction runs for.
+        /// </summary>
+        int InvokedFor { get; set; }
+
+        /// <summary>
         /// The HTTP method is part of the check, so GET and DELETE on the same menu item can be
         /// judged separately.
         /// </summary>
