@@ -70,6 +70,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.IaasTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Exchange distribution lists' transaction, with the endpoints, triggers and mapper its properties name
             builder.RegisterType<Transactions.ExchangeDistributionListTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the Exchange public folders' transaction stays the one of its interface (the Office 365 one extends it)
+            builder.RegisterType<Transactions.ExchangePublicFolderTransaction>().As<Transactions.Interfaces.IExchangePublicFolderTransaction>();
 
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);
@@ -106,6 +108,8 @@ namespace BRARENEX.Workflow.Apis
             config.Formatters.Clear();
             config.Formatters.Add(new CustomJsonFormatter());
             config.Formatters.Add(new CustomXmlFormatter());
+            // the JSON formatter the actions that force JSON name (Formatters.JsonFormatter); last, so negotiation still picks the custom ones
+            config.Formatters.Add(new System.Net.Http.Formatting.JsonMediaTypeFormatter());
             #endregion
         }
     }

@@ -376,8 +376,6 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<StatusPDto> UpdateResourceMaiboxPolicySettingsAsync(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto, ResourceMailboxPropertiesPDto oProperties) => Task.FromResult(UpdateResourceMaiboxPolicySettings(exgMbxMailboxSettingsPDto, oProperties));
         public ResourceMailboxPropertiesPDto GetResourceMaiboxPolicySettings(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto) => throw new NotSupportedException("GetResourceMaiboxPolicySettings is not kept by the Office 365 stand-in");
         public Task<ResourceMailboxPropertiesPDto> GetResourceMaiboxPolicySettingsAsync(ExchangeMailboxSettingsPDto exgMbxMailboxSettingsPDto) => Task.FromResult(GetResourceMaiboxPolicySettings(exgMbxMailboxSettingsPDto));
-        public StatusPDto CreatePublicFolder(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("CreatePublicFolder is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> CreatePublicFolderAsync(ExchangePFSettingPDto pfInfo) => Task.FromResult(CreatePublicFolder(pfInfo));
         public StatusPDto CreatePublicFolderEx(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("CreatePublicFolderEx is not kept by the Office 365 stand-in");
         public Task<StatusPDto> CreatePublicFolderExAsync(ExchangePFSettingPDto pfInfo) => Task.FromResult(CreatePublicFolderEx(pfInfo));
         public StatusPDto DeletePublicFolder(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("DeletePublicFolder is not kept by the Office 365 stand-in");
@@ -390,10 +388,6 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<StatusPDto> UpdatePublicFolderClientPermissionAsync(ExchangePFSettingPDto pfInfo) => Task.FromResult(UpdatePublicFolderClientPermission(pfInfo));
         public ExchangePFUsersListPDto GetPublicFolderClientPermission(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("GetPublicFolderClientPermission is not kept by the Office 365 stand-in");
         public Task<ExchangePFUsersListPDto> GetPublicFolderClientPermissionAsync(ExchangePFSettingPDto pfInfo) => Task.FromResult(GetPublicFolderClientPermission(pfInfo));
-        public StatusPDto MailEnablePublicFolder(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("MailEnablePublicFolder is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> MailEnablePublicFolderAsync(ExchangePFSettingPDto pfInfo) => Task.FromResult(MailEnablePublicFolder(pfInfo));
-        public StatusPDto MailDisablePublicFolder(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("MailDisablePublicFolder is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> MailDisablePublicFolderAsync(ExchangePFSettingPDto pfInfo) => Task.FromResult(MailDisablePublicFolder(pfInfo));
         public EmailAddressPDto GetPFEmailAddress(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("GetPFEmailAddress is not kept by the Office 365 stand-in");
         public Task<EmailAddressPDto> GetPFEmailAddressAsync(ExchangePFSettingPDto pfInfo) => Task.FromResult(GetPFEmailAddress(pfInfo));
         public ExchangePublicFolderPDto GetPFType(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("GetPFType is not kept by the Office 365 stand-in");
@@ -402,8 +396,6 @@ namespace BRARENEX.Stubs.Office365Agent
         public Task<ExchangePublicFoldersListPDto> GetPublicFoldersQuotaAsync(ExchangePFSettingPDto pfInfo) => Task.FromResult(GetPublicFoldersQuota(pfInfo));
         public StatusPDto UpdatePublicFolderSettings(ExchangePFSettingPDto pfInfo, ExchAdvancePropertiesPDto oProperties) => throw new NotSupportedException("UpdatePublicFolderSettings is not kept by the Office 365 stand-in");
         public Task<StatusPDto> UpdatePublicFolderSettingsAsync(ExchangePFSettingPDto pfInfo, ExchAdvancePropertiesPDto oProperties) => Task.FromResult(UpdatePublicFolderSettings(pfInfo, oProperties));
-        public ExchAdvancePropertiesPDto GetPublicFolderSettings(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("GetPublicFolderSettings is not kept by the Office 365 stand-in");
-        public Task<ExchAdvancePropertiesPDto> GetPublicFolderSettingsAsync(ExchangePFSettingPDto pfInfo) => Task.FromResult(GetPublicFolderSettings(pfInfo));
         public StatusPDto UpdatePublicFolderMailSettings(ExchangePFSettingPDto pfInfo, ExchAdvancePropertiesPDto oProperties) => throw new NotSupportedException("UpdatePublicFolderMailSettings is not kept by the Office 365 stand-in");
         public Task<StatusPDto> UpdatePublicFolderMailSettingsAsync(ExchangePFSettingPDto pfInfo, ExchAdvancePropertiesPDto oProperties) => Task.FromResult(UpdatePublicFolderMailSettings(pfInfo, oProperties));
         public ExchAdvancePropertiesPDto GetPublicFolderMailSettings(ExchangePFSettingPDto pfInfo) => throw new NotSupportedException("GetPublicFolderMailSettings is not kept by the Office 365 stand-in");

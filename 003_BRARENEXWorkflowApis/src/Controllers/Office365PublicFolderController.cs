@@ -100,7 +100,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage AddExchangePublicFolder(ExchangePublicFolderDto input)
         {
             //check if email has no space
-            if (input.MailEnabled && input.PFName.Contains(" "))
+            if (input.IsMailEnabled && input.PFName.Contains(" "))
             {
                 return Request.CreateResponse(HttpStatusCode.BadRequest, "No space is allowed in public folder name", Configuration.Formatters.JsonFormatter);
             }
@@ -257,13 +257,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
                         RequestTypes.PublicFolder, publicFolderId,conditionalApiUserId,
                         apiUserContextDto.ApiUserId);
                     
-                    return Request.CreateResponse(HttpStatusCode.Accepted, null, Configuration.Formatters.JsonFormatter);
+                    return Request.CreateResponse(HttpStatusCode.Accepted, (object)null, Configuration.Formatters.JsonFormatter);
                 }
 
             //rbmove fromdb
             _o365PublicFolderTransaction.DeletePublicFoldeFromLocalDb(publicFolderId);
 
-            return Request.CreateResponse(HttpStatusCode.NoContent, null, Configuration.Formatters.JsonFormatter);            
+            return Request.CreateResponse(HttpStatusCode.NoContent, (object)null, Configuration.Formatters.JsonFormatter);            
         }
 
 
@@ -598,7 +598,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var res = _o365PublicFolderTransaction.AddPublicFolderAcceptedSenders(input);
 
             //record user activity
-            if (res.HttpStatusCode == 200)
+            if ((int)res.HttpStatus == 200)
             {
                 RecordUserActivity(input, publicFolderId,  ResourceTypes.PublicFolder,
                     HttpMethodTypes.PUT);
@@ -650,7 +650,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var res = _o365PublicFolderTransaction.RemovePublicFolderAcceptedSenders(input);
 
             //record user activity
-            if (res.HttpStatusCode == 200)
+            if ((int)res.HttpStatus == 200)
             {
                 RecordUserActivity(input, publicFolderId,  ResourceTypes.PublicFolder,
                     HttpMethodTypes.DELETE);
@@ -740,7 +740,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var res = _o365PublicFolderTransaction.AddPublicFolderRejectedSenders(input);
 
             //record user activity
-            if (res.HttpStatusCode == 200)
+            if ((int)res.HttpStatus == 200)
             {
                 RecordUserActivity(input, publicFolderId,  ResourceTypes.PublicFolder,
                     HttpMethodTypes.PUT);
@@ -791,7 +791,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var response2 = _o365PublicFolderTransaction.RemovePublicFolderRejectedSenders(mbxDet);
 
             //record user activity
-            if (response2.HttpStatusCode == 200)
+            if ((int)response2.HttpStatus == 200)
             {
                 RecordUserActivity(res,  ResourceTypes.PublicFolder,
                     HttpMethodTypes.DELETE);
@@ -968,7 +968,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var res = _o365PublicFolderTransaction
                 .GetForwardingAddress(publicFolderId);
 
-            return Request.CreateResponse(res.HttpStatusCode, res.Result, Configuration.Formatters.JsonFormatter);
+            return Request.CreateResponse((HttpStatusCode)res.HttpStatusCode, res.Result, Configuration.Formatters.JsonFormatter);
         }
 
         /// <summary>
@@ -1067,7 +1067,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(resp);
 
             RecordUserActivity(pfDet, publicFolderId, ResourceTypes.PublicFolder,
-                pfDet.EnableDisable == 1 ? HttpMethodTypes.POST : HttpMethodTypes.DELETE);
+                pfDet.IsMailEnabled ? HttpMethodTypes.POST : HttpMethodTypes.DELETE);
 
             return Request.CreateResponse(resp);
 

@@ -80,6 +80,8 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         public const string PublicFolderNotFound = "There is no such public folder.";
 
+        public const string PublicFolderExists = "The organization has a public folder of this name already.";
+
         public const string NotAnExchangeRole = "The server role is not an Exchange role.";
         public const string ReportNotFound = "The report was not found.";
 

@@ -8,6 +8,11 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
     /// </summary>
     public class ExchangePublicFolderAdvancedPropertiesDto : StatusDto
     {
+        /// <summary>
+        /// The organization of the folder.
+        /// </summary>
+        public int OrganizationId { get; set; }
+
         public int PublicFolderId { get; set; }
         [Required]
         public int MaxIncomingMsgSize { get; set; }

@@ -166,6 +166,10 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         /// The folder's primary address.
         /// </summary>
         public string EmailPrimary => EmailID;
+        /// <summary>
+        /// The folder's identity in Exchange Online (its path); empty when the tenant was never asked.
+        /// </summary>
+        public string ExchangeDistinguishedName { get; set; }
 
     } 
     #endregion
@@ -253,6 +257,11 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
     #region EXCH2013 - 268
     public class ExchangePFUsersListDto : StatusDto
     {
+        /// <summary>
+        /// The organization of the folder.
+        /// </summary>
+        public int OrganizationId { get; set; }
+
         /// <summary>
         /// The count is held as text, unlike the int TotalRecords on the folder list.
         /// </summary>

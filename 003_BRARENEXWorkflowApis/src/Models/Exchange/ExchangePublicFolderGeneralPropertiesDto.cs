@@ -7,6 +7,11 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
     /// </summary>
     public class ExchangePublicFolderGeneralPropertiesDto : StatusDto
     {
+        /// <summary>
+        /// The organization of the folder.
+        /// </summary>
+        public int OrganizationId { get; set; }
+
         public int PublicFolderId { get; set; }
         public int ProhibitSend { get; set; }
         public int WarnAt { get; set; }

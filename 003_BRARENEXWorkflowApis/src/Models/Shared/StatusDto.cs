@@ -8,6 +8,12 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
     public class StatusDto
     {
         /// <summary>
+        /// The organization of the caller a change is made for (server-side only).
+        /// </summary>
+        [IgnoreDataMember]
+        public int CurrentOrgId { get; set; }
+
+        /// <summary>
         /// IsSuccess and HttpStatus are for server-side use only and are not written into the
         /// response body.
         /// </summary>

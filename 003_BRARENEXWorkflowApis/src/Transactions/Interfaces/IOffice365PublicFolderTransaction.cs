@@ -10,7 +10,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
     /// Public folder operations for a hosted mail organization; every member returns a DTO or
     /// StatusDto instead of throwing to report the outcome.
     /// </summary>
-    public interface IOffice365PublicFolderTransaction
+    public partial interface IOffice365PublicFolderTransaction
     {
         ExchangePublicFolderDto AddExchangePublicFolder(ExchangePublicFolderDto publicFolderDto);
 

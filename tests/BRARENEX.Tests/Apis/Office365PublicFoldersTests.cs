@@ -1,0 +1,99 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using BRARENEX.Provisioning.Endpoints.Interfaces;
+using BRARENEX.Provisioning.Endpoints.Office365Service;
+using BRARENEX.Stubs.Office365Agent;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Apis
+{
+    /// <summary>
+    /// The Exchange Online public folders of an Office 365 organization through the office365/public-folders routes
+    /// to PostgreSQL and the Office 365 agent stand-in.
+    /// </summary>
+    public class Office365PublicFoldersTests : IDisposable
+    {
+        private readonly Office365AgentStandIn _office365 = new Office365AgentStandIn();
+        private readonly HostingServer _server;
+        private readonly int _roleId;
+
+        public Office365PublicFoldersTests()
+        {
+            _server = new HostingServer((typeof(IOffice365Service), _office365, ServicePathConstants.Office365EndpointService));
+            _roleId = _server.AddRole(11, new Office365ServerRole { CSPUserName = "partner@csp.example", CSPUserPassword = "Secret-1", ApplicationId = "app-1" });
+        }
+
+        public void Dispose()
+        {
+            HostingServer.Sql(@"DELETE FROM ""exchangepublicfolder""; DELETE FROM ""queuedoperation""; DELETE FROM ""organization""");
+            _server.Dispose();
+        }
+
+        private async Task<int> Tenant()
+        {
+            var tenant = new JObject
+            {
+                ["SystemName"] = "contoso", ["ServerRoleId"] = _roleId, ["OwnerId"] = 1, ["Provider"] = "Office365", ["Region"] = "US",
+                ["PrimaryDomainPrefix"] = "contoso", ["DefaultDomain"] = "contoso.example", ["AddressLine1"] = "1 Main St", ["City"] = "Springfield",
+                ["State"] = "IL", ["ZipCode"] = "62701", ["FirstName"] = "Ada", ["LastName"] = "Lovelace", ["EmailAddress"] = "ada@contoso.example", ["PhoneNumber"] = "555-0100"
+            };
+            return (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", tenant))["OrganizationId"];
+        }
+
+        private async Task<int> Folder(int organizationId, string name)
+        {
+            var (status, body) = await _server.Send(HttpMethod.Post, "office365/public-folders", new JObject { ["PFName"] = name, ["OrganizationId"] = organizationId, ["IsMailEnabled"] = false, ["MailServerType"] = "Office365" });
+            Assert.True(status == HttpStatusCode.Created, body?.ToString());
+            return (int)body["ObjectId"];
+        }
+
+        [Fact]
+        public async Task A_folder_is_made_in_the_tenant_listed_shown_mail_enabled_and_its_removal_queued()
+        {
+            int organizationId = await Tenant();
+            int folderId = await Folder(organizationId, "Projects");
+            var tenant = _office365.PublicFoldersOf(_office365.Tenants.Keys.Single());
+            Assert.Equal("Projects", tenant["\\Projects"].Name);
+
+            Assert.Equal(1, (int)(await _server.Ok(HttpMethod.Get, "office365/public-folders?OrganizationId=" + organizationId))["Total"]);
+            Assert.Equal("Projects", (string)(await _server.Ok(HttpMethod.Get, "office365/public-folders/" + folderId))["PFName"]);
+
+            await _server.Ok(HttpMethod.Put, "office365/public-folders/" + folderId + "/enable-disable", new JObject { ["PublicFolderId"] = folderId, ["IsMailEnabled"] = true });
+            var address = HostingServer.Scalar<string>(@"SELECT emailid FROM ""exchangepublicfolder""");
+            Assert.StartsWith("Projects@", address);
+            Assert.Equal(address, tenant["\\Projects"].EmailAddress);
+
+            Assert.Equal(HttpStatusCode.Accepted, (await _server.Send(HttpMethod.Delete, "office365/public-folders/" + folderId)).Status);
+            Assert.Equal("Delete", HostingServer.Scalar<string>(@"SELECT operationname FROM ""queuedoperation"" WHERE sourcename = 'PublicFolder' AND sourceid = " + folderId));
+        }
+
+        [Fact]
+        public async Task A_folder_the_tenant_no_longer_has_is_removed_here_at_once()
+        {
+            int organizationId = await Tenant();
+            int folderId = await Folder(organizationId, "Archive");
+            _office365.PublicFoldersOf(_office365.Tenants.Keys.Single()).Clear();
+
+            Assert.Equal(HttpStatusCode.NoContent, (await _server.Send(HttpMethod.Delete, "office365/public-folders/" + folderId)).Status);
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangepublicfolder"""));
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Delete, "office365/public-folders/" + folderId)).Status);
+        }
+
+        [Theory]
+        [InlineData("Projects", false, true, HttpStatusCode.BadRequest)]
+        [InlineData("Team Docs", true, true, HttpStatusCode.BadRequest)]
+        [InlineData("Other", false, false, HttpStatusCode.NotFound)]
+        public async Task A_folder_of_a_name_in_use_a_mail_name_with_a_space_or_of_an_unknown_organization_is_refused(string name, bool mailEnabled, bool knownOrganization, HttpStatusCode expected)
+        {
+            int organizationId = await Tenant();
+            await Folder(organizationId, "Projects");
+            var folder = new JObject { ["PFName"] = name, ["OrganizationId"] = knownOrganization ? organizationId : 999999, ["IsMailEnabled"] = mailEnabled, ["MailServerType"] = "Office365" };
+            Assert.Equal(expected, (await _server.Send(HttpMethod.Post, "office365/public-folders", folder)).Status);
+        }
+    }
+}
