@@ -31,7 +31,7 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string WebsiteSettingResellerDnsDeleteError = "The reseller DNS settings could not be deleted.";
 
         public const string WebsiteUpdateDnsIpSkipped = "Updating the DNS records to the new IP address was skipped.";
-    
+
         public const string QuotaExceeded = "QuotaExceeded";
 
         public const string DatabaseQuotaExceeded = "The owner's plans allow no database beyond the {0} held already.";
@@ -79,6 +79,8 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string MailContactNotFound = "There is no such mail contact.";
 
         public const string PublicFolderNotFound = "There is no such public folder.";
+
+        public const string PublicFolderExists = "The organization has a public folder of this name already.";
 
         public const string NotAnExchangeRole = "The server role is not an Exchange role.";
         public const string ReportNotFound = "The report was not found.";
@@ -159,5 +161,7 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string Office365NoLicenceLeft = "The subscription {0} has no licence left.";
 
         public const string Office365MailDomainNotVerified = "The domain is not one of the tenant's verified mail domains.";
+
+        public const string DoesNotExist = "The {0} does not exist.";
     }
 }

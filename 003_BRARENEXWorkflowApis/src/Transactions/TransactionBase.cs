@@ -50,6 +50,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         // The units of work of the transactions that open them from a service (UnitOfWorkService.Create()).
         protected BRARENEX.DAL.Core.UnitOfWorkService UnitOfWorkService { get; } = new BRARENEX.DAL.Core.UnitOfWorkService();
 
+        /// <summary>
+        /// The caller (its user id) a controller runs the transaction for.
+        /// </summary>
+        public int InvokedFor { get; set; }
+
         // The SIP domains' data (skypesipdomains, the pools' servers, the endpoints).
         protected SkypeSipDomainService ObjSkypeSipDomainService { get; } = new SkypeSipDomainService();
         protected ServerManagementService ObjserverManagementService { get; } = new ServerManagementService();
