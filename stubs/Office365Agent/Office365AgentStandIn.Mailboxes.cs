@@ -27,7 +27,8 @@ namespace BRARENEX.Stubs.Office365Agent
             }
         }
 
-        public StatusPDto UpdateMailboxGeneralSettings(ExchangeMailboxSettingsPDto mailboxInfo, ExchGeneralPropertiesPDto oProperties)
+        /// <summary>A user's mailbox general settings (a resource mailbox's are kept by UpdateMailboxGeneralSettings).</summary>
+        private StatusPDto UpdateUserMailboxGeneralSettings(ExchangeMailboxSettingsPDto mailboxInfo, ExchGeneralPropertiesPDto oProperties)
         {
             lock (_tenants)
             {
@@ -40,7 +41,6 @@ namespace BRARENEX.Stubs.Office365Agent
                 return Status(true, null);
             }
         }
-        public Task<StatusPDto> UpdateMailboxGeneralSettingsAsync(ExchangeMailboxSettingsPDto mailboxInfo, ExchGeneralPropertiesPDto oProperties) => Task.FromResult(UpdateMailboxGeneralSettings(mailboxInfo, oProperties));
 
         #endregion
     }

@@ -93,7 +93,7 @@ namespace BRARENEX.Stubs.Office365Agent
             {
                 var mailbox = MailboxOf(mailboxInfo);
                 if (mailbox == null)
-                    return Status(false, "The tenant has no mailbox " + mailboxInfo.EmailAddress + ".");
+                    return UpdateUserMailboxGeneralSettings(mailboxInfo, oProperties);
                 mailbox.General = oProperties;
                 mailbox.Settings.DisplayName = oProperties.DisplayName;
                 return Status(true, null);

@@ -1,5 +1,3 @@
-using System.Net.Http;
-
 namespace BRARENEX.Workflow.Apis.Controllers
 {
     public partial class BaseController
@@ -19,10 +17,5 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             get { return ConditionalApiUserId; }
         }
-
-        /// <summary>
-        /// The answer an action builds before it returns it.
-        /// </summary>
-        protected HttpResponseMessage Response { get; set; }
     }
 }

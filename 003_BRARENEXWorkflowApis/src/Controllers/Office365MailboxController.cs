@@ -32,6 +32,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         private readonly IOrganizationTransaction _organizationTransaction;
         private readonly IQueuedOperationTransaction _queuedOperationTransaction;
         private readonly IServerResourcesReportTransaction _serverResourceTransaction;
+        /// <summary>
+        /// The answer an action builds before it returns it.
+        /// </summary>
+        private new HttpResponseMessage Response { get; set; }
         private readonly IServersTransaction _serversTransaction;
         #endregion
 
