@@ -7,7 +7,7 @@ namespace BRARENEX.Web.Common
     /// One message a controller shows the user after an action (the _Notification partial), with
     /// its kind (an <see cref="eNotifyMessage"/> name).
     /// </summary>
-    public class Notification
+    public partial class Notification
     {
         public Notification(string type, string message)
         {

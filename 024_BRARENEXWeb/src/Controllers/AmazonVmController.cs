@@ -2,37 +2,23 @@ using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Attributes;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Authorization;
 using BRARENEX.Web.Common;
-using BRARENEX.Web.Common.Client;
-using BRARENEX.Web.Common.Client.CloudVirtualization;
-using BRARENEX.Web.Common.Client.Organization;
-using BRARENEX.Web.Common.Client.ProvisionCloudVirtualMachine;
+using BRARENEX.Web.Common.DisplayObjects;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
-using BRARENEX.Web.Common.SessionHelper;
-using BRARENEX.Web.Common.SessionStorage;
-using BRARENEX.Web.Common.SessionStorage.Instances;
-using BRARENEX.Web.Common.Utility;
 using BRARENEX.Web.Infrastructure.Constants;
-using BRARENEX.Web.Infrastructure.Constants.Layouts;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.CloudVirtualization;
 using BRARENEX.Web.Models.KeyValuePairVerification;
 using BRARENEX.Web.Models.Providers;
 using BRARENEX.Web.Models.Reports;
 using BRARENEX.Web.Models.Shared;
-using BRARENEX.Web.Models.TableView;
-using BRARENEX.Web.Models.VM;
-using BRARENEX.Web.ServiceAdapters;
-using MvcContrib.UI.Grid;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using UI.Infrastructure.Constants;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -392,10 +378,10 @@ namespace BRARENEX.Web.Controllers
         {
             var memory = new ResourceStatsModel();
             var item1 = item;
-            double allocated = item1.Where(i => string.Equals(i.QuotaType, LibraryResource.CloudMemory, StringComparison.InvariantCultureIgnoreCase))
-                .Select(i => i.Used).FirstOrDefault();
-            double total = item1.Where(i => string.Equals(i.QuotaType, LibraryResource.CloudMemory, StringComparison.InvariantCultureIgnoreCase))
-                .Select(i => i.Capacity).FirstOrDefault();
+            double allocated = item1.Where(i => string.Equals(i.ResourceName, LibraryResource.CloudMemory, StringComparison.InvariantCultureIgnoreCase))
+                .Select(i => i.UsedQty).FirstOrDefault();
+            double total = item1.Where(i => string.Equals(i.ResourceName, LibraryResource.CloudMemory, StringComparison.InvariantCultureIgnoreCase))
+                .Select(i => i.AllocatedQty).FirstOrDefault();
 
             allocated = Math.Floor((allocated / GridConstants.GBCalculation) / 1024);
             total = Math.Floor((total / GridConstants.GBCalculation) / 1024);
@@ -598,7 +584,7 @@ namespace BRARENEX.Web.Controllers
                 FingerPrint = outputResult[4],
                 CreatedUserName = userName
             };
-            var response = _keyValuePairSericeClient.CreateKeyValuePairsVerification(keyValuePairVerification);
+            var response = _keyValuePairSericeClient.CreateKeyValuePair(keyValuePairVerification);
             return Json(response, JsonRequestBehavior.AllowGet);
         }
 

@@ -5,7 +5,7 @@ namespace BRARENEX.Web.Common.DisplayObjects
     /// <summary>
     /// The head of a detail page: its title and the buttons beside it.
     /// </summary>
-    public class BreadCrumbs
+    public partial class BreadCrumbs
     {
         public string Title { get; set; }
 

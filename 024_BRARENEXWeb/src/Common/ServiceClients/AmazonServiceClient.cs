@@ -97,5 +97,61 @@ namespace BRARENEX.Web.Common.ServiceClients
             var result = Get<VHDDetailsModel>(Constants.SERVICE_CLIENT_AMAZON_OS_TEMPLATES_URL + "/" + osTemplateId + "/inpect-disk");
             return result;
         }
+
+        #region Key pairs
+
+        private System.Security.Cryptography.RSACryptoServiceProvider _ec2KeyMaker;
+        private byte[] _pemFile;
+
+        /// <summary>
+        /// Readies the maker of EC2 key pairs (RSA 2048, as EC2 makes them).
+        /// </summary>
+        public System.Security.Cryptography.RSACryptoServiceProvider GetEc2Client()
+        {
+            return _ec2KeyMaker = new System.Security.Cryptography.RSACryptoServiceProvider(2048);
+        }
+
+        /// <summary>
+        /// Makes a key pair: its name, type, public key (base64 DER), private key (PEM) and
+        /// fingerprint (MD5 of the public key, colon-separated); the private key is kept as the PEM file.
+        /// </summary>
+        public string[] CreateEc2KeyPair(string pairName)
+        {
+            var rsa = _ec2KeyMaker ?? GetEc2Client();
+            var p = rsa.ExportParameters(true);
+            var publicKey = Der(0x30, Der(0x02, Unsigned(p.Modulus)), Der(0x02, Unsigned(p.Exponent)));
+            var privateKey = Der(0x30, Der(0x02, new byte[] { 0 }), Der(0x02, Unsigned(p.Modulus)), Der(0x02, Unsigned(p.Exponent)), Der(0x02, Unsigned(p.D)),
+                Der(0x02, Unsigned(p.P)), Der(0x02, Unsigned(p.Q)), Der(0x02, Unsigned(p.DP)), Der(0x02, Unsigned(p.DQ)), Der(0x02, Unsigned(p.InverseQ)));
+            var pem = "-----BEGIN RSA PRIVATE KEY-----\n" + System.Convert.ToBase64String(privateKey, System.Base64FormattingOptions.InsertLineBreaks).Replace("\r\n", "\n")
+                      + "\n-----END RSA PRIVATE KEY-----\n";
+            _pemFile = System.Text.Encoding.ASCII.GetBytes(pem);
+            string fingerPrint;
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+                fingerPrint = string.Join(":", System.Linq.Enumerable.Select(md5.ComputeHash(publicKey), b => b.ToString("x2")));
+            return new[] { pairName, "rsa", System.Convert.ToBase64String(publicKey), pem, fingerPrint };
+        }
+
+        /// <summary>
+        /// The private key of the last key pair made, as a PEM file.
+        /// </summary>
+        public byte[] GetAmazonPemFile()
+        {
+            return _pemFile ?? new byte[0];
+        }
+
+        private static byte[] Unsigned(byte[] value)
+        {
+            return value.Length > 0 && value[0] >= 0x80 ? System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(new byte[] { 0 }, value)) : value;
+        }
+
+        private static byte[] Der(byte tag, params byte[][] parts)
+        {
+            var content = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.SelectMany(parts, b => b));
+            var length = content.Length < 0x80 ? new[] { (byte)content.Length }
+                : content.Length < 0x100 ? new byte[] { 0x81, (byte)content.Length } : new byte[] { 0x82, (byte)(content.Length >> 8), (byte)content.Length };
+            return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(System.Linq.Enumerable.Concat(new[] { tag }, length), content));
+        }
+
+        #endregion
     }
 }

@@ -37,6 +37,15 @@ namespace BRARENEX.Web.Common.ServiceClients
                                    .HttpMethod(HttpMethod.Post).Run();
         }
 
+
+        /// <summary>
+        /// The key pairs of the user the search names.
+        /// </summary>
+        public KeyValuesPairVerificationModel GetAllKeyValuePairs(BRARENEX.Web.Models.CloudVirtualization.CloudVmMachineFilteredSearchModel search)
+        {
+            return GetAllKeyValuePairs(new KeyValuePairVerificationModel { OwnerId = search.UserId });
+        }
+
         #endregion
     }
 }

@@ -59,5 +59,45 @@ namespace BRARENEX.Web.Common.ServiceClients
             var providers = GetProviderTypes(new ProviderModel { RoleName = serverRole, ConfiguredOnly = configuredOnly });
             return (providers?.ProviderTypes ?? new List<ProviderModel>()).ToList();
         }
+
+        #region Cloud machines
+
+        /// <summary>
+        /// The Amazon OS templates, for a grid.
+        /// </summary>
+        public BRARENEX.Web.Models.CloudVirtualization.CloudOsTemplatesGridModel GetCloudOsTemplates(BRARENEX.Web.Models.CloudVirtualization.CloudVmMachineFilteredSearchModel search)
+        {
+            var templates = new AmazonServiceClient().GetAllAmazonOsTemplates(new BRARENEX.Web.Models.CloudVirtualization.CloudOsTemplateSearchModel { PageSize = search.PageSize });
+            return new BRARENEX.Web.Models.CloudVirtualization.CloudOsTemplatesGridModel(templates);
+        }
+
+        /// <summary>
+        /// The cloud machines whose name holds the search text, one page.
+        /// </summary>
+        public BRARENEX.Web.Models.CloudVirtualization.CloudVmPagedModel GetAllCloudVirtualMachines(BRARENEX.Web.Models.CloudVirtualization.CloudControlVmProcessModel search)
+        {
+            var list = new AmazonVmServiceClient().GetAmazonVirtualMachines(new BRARENEX.Web.Models.CloudVirtualization.CloudVirtualMachineSearchModel { DisplayName = search.SearchText, PageSize = search.PageSize });
+            return new BRARENEX.Web.Models.CloudVirtualization.CloudVmPagedModel(list.VirtualMachines, search.PageIndex, search.PageSize, list.TotalRecords);
+        }
+
+        /// <summary>
+        /// Whether a cloud machine already has that name.
+        /// </summary>
+        public bool VarifyMachineEntry(BRARENEX.Web.Models.CloudVirtualization.VmServer machine)
+        {
+            var list = new AmazonVmServiceClient().GetAmazonVirtualMachines(new BRARENEX.Web.Models.CloudVirtualization.CloudVirtualMachineSearchModel { DisplayName = machine.DisplayName, ExactNameMatch = true });
+            return list.VirtualMachines != null && list.VirtualMachines.Any(vm => string.Equals(vm.DisplayName, machine.DisplayName, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// The cloud provider of a machine; null when there is no such machine.
+        /// </summary>
+        public BRARENEX.Web.Models.CloudVirtualization.CloudVmProviderModel GetProviderByMachineId(int virtualMachineId)
+        {
+            var vm = new AmazonVmServiceClient().GetAmazonVirtualMachine(virtualMachineId);
+            return vm == null ? null : new BRARENEX.Web.Models.CloudVirtualization.CloudVmProviderModel { Name = vm.ProviderName };
+        }
+
+        #endregion
     }
 }

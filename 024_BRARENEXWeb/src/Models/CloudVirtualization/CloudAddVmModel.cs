@@ -28,5 +28,27 @@ namespace BRARENEX.Web.Models.CloudVirtualization
         public int OrganizationId { get; set; }
 		public string SubscriptionId { get; set; }
 		public string Region { get; set; }
+
+        #region Provisioning (the machine to be made, as the provisioning pages carry it)
+        public CloudDatacenterModel Datecenter { get; set; }
+        public CloudVmProviderModel Provider { get; set; }
+        public CloudVmOsTemplateModel OsTemplate { get; set; }
+        public bool IsScale { get; set; }
+        public CloudVmServiceTemplateModel VirtualMachineTemplate { get; set; }
+        public BRARENEX.Web.Models.KeyValuePairVerification.KeyValuePairVerificationModel KeyValuePairModel { get; set; }
+        public int VirtualMachineQuantityId { get; set; }
+        public string OsVersion { get; set; }
+        /// <summary>
+        /// The hours the machine is billed for first (those left in the month).
+        /// </summary>
+        public int HourCount { get; set; }
+        public int CategoryId { get; set; }
+        /// <summary>
+        /// The discounts of the backup, extra disk and extra network card ordered with the machine.
+        /// </summary>
+        public decimal VmBackup { get; set; }
+        public decimal VmDisk { get; set; }
+        public decimal ExtraNic { get; set; }
+        #endregion
     }
 }

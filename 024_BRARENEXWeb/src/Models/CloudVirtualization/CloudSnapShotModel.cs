@@ -13,5 +13,7 @@ namespace BRARENEX.Web.Models.CloudVirtualization
         public string SnapShotId { get; set; }
         public string VirtualMachineName { get; set; }
         public DateTime Dated { get; set; }
+        public System.Collections.Generic.IEnumerable<CloudSnapShotDetailModel> SnapShots { get; set; }
+        public bool CanTakeSnapShot { get; set; }
     }
 }

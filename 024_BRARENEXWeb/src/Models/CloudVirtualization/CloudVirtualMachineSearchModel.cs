@@ -26,5 +26,10 @@ namespace BRARENEX.Web.Models.CloudVirtualization
         /// carried across by name.
         /// </summary>
         public string PlatForm { get; set; }
+        public bool HasProviders { get; set; }
+        public bool DisplayByProvider { get; set; }
+        public int PageIndex { get; set; }
+        public int ProviderId { get; set; }
+        public BRARENEX.Web.Common.Enums.GridListType DisplayListType { get; set; }
     }
 }

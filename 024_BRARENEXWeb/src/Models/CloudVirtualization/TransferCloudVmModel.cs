@@ -21,5 +21,7 @@ namespace BRARENEX.Web.Models.CloudVirtualization
         /// </summary>
         [RequiredIf("AddForMe", "false", "add-vm", "JS14")]
         public string UserName { get; set; }
+        public CloudVirtualMachineProvisionModel SourceVirtualMachine { get; set; }
+        public VirtualMachineTransferModel TargetVirtualMachine { get; set; }
     }
 }

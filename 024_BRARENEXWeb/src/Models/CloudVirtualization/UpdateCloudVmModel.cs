@@ -31,5 +31,7 @@ namespace BRARENEX.Web.Models.CloudVirtualization
                 return HardDriveSize + " GB / " + RamSize + " GB / " + CpuCores + " CPU";
             }
         }
+        [System.ComponentModel.DataAnnotations.Required]
+        public string VmDisplayName { get; set; }
     }
 }

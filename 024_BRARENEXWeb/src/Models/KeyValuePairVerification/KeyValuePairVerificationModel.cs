@@ -22,5 +22,11 @@ namespace BRARENEX.Web.Models.KeyValuePairVerification
         public int ProviderId { get; set; }
         public int ServerId { get; set; }
 
+        public int OsTemplateId { get; set; }
+        public string PairName { get; set; }
+        public string PairType { get; set; }
+        public int CreatedBy { get; set; }
+        public string FingerPrint { get; set; }
+        public string CreatedUserName { get; set; }
     }
 }

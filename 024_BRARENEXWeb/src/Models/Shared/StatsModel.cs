@@ -64,6 +64,10 @@ namespace BRARENEX.Web.Models.Shared
         public string ResourceGroupName { get; set; }
         public int ResourceValue { get; set; }
         public ObjectId ResourceValueId { get; set; }
+        public double Allocated { get; set; }
+        public double Total { get; set; }
+        public double Available { get; set; }
+        public double ApAvailable { get; set; }
     }
 
     public class ResourceStatsListModel : StatusModel
