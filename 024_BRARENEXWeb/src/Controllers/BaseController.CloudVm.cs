@@ -34,11 +34,14 @@ namespace BRARENEX.Web.Controllers
         }
 
         /// <summary>
-        /// The Amazon OS templates a machine can be made from (ViewBag.OsTemplates: id and name).
+        /// The Amazon OS templates a machine can be made from (ViewBag.OsTemplates: id and name) and
+        /// the servers holding them (ViewBag.OsTemplateServerIds).
         /// </summary>
         protected void ListOsTemplateItems()
         {
-            ViewBag.OsTemplates = new SelectList(AmazonOsTemplates(), "CloudOsTemplateId", "DisplayName");
+            var templates = AmazonOsTemplates();
+            ViewBag.OsTemplates = new SelectList(templates, "CloudOsTemplateId", "DisplayName");
+            ViewBag.OsTemplateServerIds = templates.Select(t => t.ServerId).Distinct().ToList();
         }
 
         /// <summary>

@@ -160,6 +160,7 @@ namespace BRARENEX.Web.Models.CloudVirtualization
 
         public IEnumerable<GridColumns> Columns => new[]
         {
+            new GridColumns { ColName = "VirtualMachineId", DisplayName = "Id" },
             new GridColumns { ColName = "DisplayName", DisplayName = "Name" },
             new GridColumns { ColName = "VmStatus", DisplayName = "Status" },
             new GridColumns { ColName = "OsTemplate.DisplayName", DisplayName = "OS template" },
