@@ -11,6 +11,8 @@ using System.Net;
 using System.Net.Http;
 using System.Web.Http; 
 using BRARENEX.Web.Models;
+using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Helpers;
 
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -24,6 +26,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         private readonly IExgMailboxTransaction _exgMailboxTransaction;
         private readonly IExchangeResourceMailboxTransaction _exgResourceMailboxTransaction;
         private readonly IOrganizationTransaction _organizationTransaction;
+        private IUserTransaction _userTransaction => UserTransaction;
+
+        /// <summary>
+        /// The users (owner, manager) a new resource mailbox is given; set by the container.
+        /// </summary>
+        public IUserTransaction UserTransaction { get; set; }
 
 
 
@@ -145,7 +153,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             var resultpaginated = new PaginatedResultModel<ExchangeResourceMailboxDto>(_exgDtoList,
                 searchDto.Page,
-                searchDto.ResultCount,
+                searchDto.PageSize,
                 allExchangeMbxCount,
                 filteredExchangeMbxCount
                 );
@@ -206,7 +214,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage AddArchiveResourceMailbox(int mailboxId, CreateArchiveMailboxDto arcMbxDet)
         {
             //WX-2012 : Fix - When archiving a mailbox, use the database Id of the mailbox. 
-            var exgmailbox = _exgMailboxTransaction.Retrieve<ExgMailbox>(x => x.Id == mailboxId);
+            var exgmailbox = _exgMailboxTransaction.Retrieve(x => x.Id == mailboxId);
             if (exgmailbox == null)
             {
                 return Request.CreateResponse(HttpStatusCode.NotFound);
@@ -249,7 +257,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateArchiveResourceMailbox(int mailboxId, UpdateArchiveMailboxDto arcMbxDet)
         {
             //WX-2012 : Fix - When archiving a mailbox, use the database Id of the mailbox. 
-            var exgmailbox = _exgMailboxTransaction.Retrieve<ExgMailbox>(x => x.Id == mailboxId);
+            var exgmailbox = _exgMailboxTransaction.Retrieve(x => x.Id == mailboxId);
             if (exgmailbox == null)
             {
                 return Request.CreateResponse(HttpStatusCode.NotFound);
@@ -276,7 +284,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage UpdateArchiveResourceMailboxStatus(int mailboxId, UpdateArchiveMailboxStatusDto arcMbxDet)
         {
             //WX-2012 : Fix - When archiving a mailbox, use the database Id of the mailbox. 
-            var exgmailbox = _exgMailboxTransaction.Retrieve<ExgMailbox>(x => x.Id == mailboxId);
+            var exgmailbox = _exgMailboxTransaction.Retrieve(x => x.Id == mailboxId);
             if (exgmailbox == null)
             {
                 return Request.CreateResponse(HttpStatusCode.NotFound);
@@ -445,7 +453,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             var emailaddresses = res.ResourceMailbox.ConvertToExchaneResourceMailboxEmailAddressDtoLists();
 
-            var resultpaginated = new PaginatedResultModel<UserMailboxEmailAddressesDto>(emailaddresses,
+            var resultpaginated = new PaginatedResultModel<UserMailboxEmailAddressDto>(emailaddresses,
                0,
                0,
                0,
@@ -595,7 +603,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 List<string> users = new List<string>();
                 foreach(var fd in filteredList)
                 {
-                    users.Add(fd.Username); 
+                    users.Add(fd.UserName); 
                  }
                 return Request.CreateResponse(HttpStatusCode.NotModified,string.Format(@"Send On Behalf already available for {0}", string.Join(",", users)));
             }else
@@ -1014,11 +1022,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 if (res.Mailbox.ExchangeResourceMailboxDetail.MailboxFoarwardingId != null)
                 {
-                    _exgRecipientDto.UserHexguid = _exgMailboxTransaction.Retrieve<ExchangeResourceMailbox>(res.Mailbox.ExchangeResourceMailboxDetail.MailboxFoarwardingId.Value).HexGuid;
+                    _exgRecipientDto.UserHexguid = _exgMailboxTransaction.Retrieve(x => x.Id == res.Mailbox.ExchangeResourceMailboxDetail.MailboxFoarwardingId.Value).HexGuid;
                 }
                 else if (res.Mailbox.ExchangeResourceMailboxDetail.ContactFoarwardingId != null)
                 {
-                    _exgRecipientDto.UserHexguid = _exgMailboxTransaction.Retrieve<ExchangeUserContact>(res.Mailbox.ExchangeResourceMailboxDetail.ContactFoarwardingId.Value).HexGuid;
+                    _exgRecipientDto.UserHexguid = _exgMailboxTransaction.Retrieve<ExchangeMailContact>(x => x.ExchangeMailContactId == res.Mailbox.ExchangeResourceMailboxDetail.ContactFoarwardingId.Value).DistinguishedName;
                 }
 
                 _exgRecipientDto.PrimarySmtpAddress = res.Mailbox.ForwardingAddress;

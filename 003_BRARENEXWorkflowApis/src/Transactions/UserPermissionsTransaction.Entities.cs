@@ -69,5 +69,22 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     throw new ArgumentException(entityAlias, nameof(entityAlias));
             }
         }
-    }
+    
+        /// <summary>
+        /// Whether the caller may see the mailbox: its owner, the host and the owner's reseller may.
+        /// </summary>
+        public bool CheckRightsToViewObject<T>(T item, int apiUserId) where T : ExgMailbox
+        {
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var caller = scope.Repository<User>().GetById(apiUserId);
+                if (caller == null)
+                    return false;
+                if (item.OwnerId == apiUserId || caller.RoleId == (int)EnumRole.Msp)
+                    return true;
+                var owner = scope.Repository<User>().GetById(item.OwnerId);
+                return owner != null && owner.OwnerId == apiUserId;
+            }
+        }
+}
 }

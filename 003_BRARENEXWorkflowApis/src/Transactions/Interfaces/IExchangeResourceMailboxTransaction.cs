@@ -61,5 +61,12 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// type.
         /// </summary>
         UserMailboxAdvancedPropertiesDto UpdateResourceMailboxAdvancedProperties(UserMailboxAdvancedPropertiesDto mailboxAdvancedProperties);
+
+        /// <summary>
+        /// The resource mailboxes that match, as the resource-mailbox routes read them.
+        /// </summary>
+        ExchangeResourceMailbox Retrieve(System.Linq.Expressions.Expression<System.Func<ExchangeResourceMailbox, bool>> where);
+
+        System.Collections.Generic.IEnumerable<ExchangeResourceMailbox> RetrieveMany(System.Linq.Expressions.Expression<System.Func<ExchangeResourceMailbox, bool>> where);
     }
 }

@@ -132,5 +132,21 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         ExgBulkMailboxDto EditExchangeBulkMailboxes(int apiUserId, int organizationId, ExgEditBulkMailboxDto inputDto);
         StatusDto SetMailboxAutoReply(int mailboxId, ExchangeMailboxOutOfOfficeDto mailboxOutOfOfficeDto);
         ExchangeMailboxOutOfOfficeDto GetMailboxAutoReply(int mailboxId);
-    }
+    
+        /// <summary>
+        /// What the resource-mailbox routes read: the resource mailbox, a row of the kernel, the
+        /// owner's name and the recipients on the mailbox's lists completed.
+        /// </summary>
+        BRARENEX.Workflow.Apis.Models.Exchange.ExchangeResourceMailbox Retrieve(System.Linq.Expressions.Expression<System.Func<BRARENEX.Workflow.Apis.Models.Exchange.ExchangeResourceMailbox, bool>> where);
+        T Retrieve<T>(System.Linq.Expressions.Expression<System.Func<T, bool>> where) where T : class, new();
+        string GetObjectOwnerName(BRARENEX.DAL.Entities.ExgMailbox mailbox);
+        System.Collections.Generic.List<ExchangeRecipientDto> RetrieveMailboxSendOnBehalfUsersToMailboxDto(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
+        System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxWhiteListDtoToExchangeRecipient(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
+        System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxBlackListDtoToExchangeRecipient(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
+        System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxFullAccessPermissionDtoToExchangeRecipient(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
+        System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxSendAsPermissionOnMailboxAssociatedDtoToExchangeRecipient(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
+        System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxGroupToDto(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
+        System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxToDto(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
+        System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxConatcToDto(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
+}
 }

@@ -208,4 +208,18 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 
         #endregion
     }
+
+    public static class UserTransactionQueries
+    {
+        /// <summary>
+        /// The first user that matches, or null.
+        /// </summary>
+        public static BRARENEX.DAL.Entities.User Retrieve(this IUserTransaction users, System.Linq.Expressions.Expression<System.Func<BRARENEX.DAL.Entities.User, bool>> where)
+        {
+            using (var scope = new BRARENEX.DAL.Core.UnitOfWorkScope(true))
+            {
+                return scope.Repository<BRARENEX.DAL.Entities.User>().FirstOrDefault(where);
+            }
+        }
+    }
 }

@@ -171,5 +171,25 @@ namespace BRARENEX.Web.Models.Exchange
         public ExchangeMailboxStatsDto StatsList { get; set; }
         public int ExchangeMailboxId { get; set; }
         public string PrimaryEmailAddress { get; set; }
+    
+        /// <summary>
+        /// When the mailbox was made and last changed, its manager and the owner/manager summary the
+        /// resource-mailbox routes show.
+        /// </summary>
+        public System.DateTime CreatedDate { get; set; }
+        public System.DateTime ModifiedDate { get; set; }
+        public int? ManagerId { get; set; }
+        public ResourceMailboxPropertySummaryListsDto ResourceMailboxPropertySummaryLists { get; set; } = new ResourceMailboxPropertySummaryListsDto();
     }
+
+    /// <summary>
+    /// The owner and manager of a resource mailbox, by id and name.
+    /// </summary>
+    public class ResourceMailboxPropertySummaryListsDto
+    {
+        public int OwnerId { get; set; }
+        public string OwnerName { get; set; }
+        public int? ManagerId { get; set; }
+        public string ManagerName { get; set; }
+}
 }

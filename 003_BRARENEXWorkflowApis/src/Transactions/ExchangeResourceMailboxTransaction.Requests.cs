@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using BRARENEX.Common.Constants;
+using BRARENEX.Common.Helpers;
+using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Core.Interfaces;
+using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Models.Exchange;
+using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+
+namespace BRARENEX.Workflow.Apis.Transactions
+{
+    public partial class ExchangeResourceMailboxTransaction
+    {
+        #region Queries of the resource-mailbox routes
+
+        /// <summary>
+        /// The first resource mailbox that matches, or null.
+        /// </summary>
+        public ExchangeResourceMailbox Retrieve(Expression<Func<ExchangeResourceMailbox, bool>> where)
+        {
+            return RetrieveMany(where).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The resource mailboxes (rooms, equipment) not deleted that match: each mailbox's newest
+        /// database-mailbox row with its addresses and its organization's owner.
+        /// </summary>
+        public IEnumerable<ExchangeResourceMailbox> RetrieveMany(Expression<Func<ExchangeResourceMailbox, bool>> where)
+        {
+            using (var uow = UowProvider.CreateUnitOfWorkScope(false, false))
+            {
+                var organizations = uow.GetDbSet<Organization>().GetAll().ToDictionary(x => x.OrganizationId);
+                return uow.GetDbSet<CExchangeDBMailbox>()
+                    .Where(x => x.MarkForDelete == 0 && x.MapExchangeMailboxID != null).ToList()
+                    .Where(x => x.ExchangeMailbox != null && x.ExchangeMailbox.MarkForDelete == 0 &&
+                                (x.ExchangeMailbox.MailboxType == MailboxTypeOptions.RoomMailbox || x.ExchangeMailbox.MailboxType == MailboxTypeOptions.EquipmentMailbox))
+                    .OrderByDescending(x => x.UpdatedTime ?? x.CreatedTime).DistinctBy(x => x.MapExchangeMailboxID)
+                    .Select(x => ToResourceMailbox(x, organizations.TryGetValue(x.OrganizationId, out var organization) ? organization : null))
+                    .Where(where.Compile()).ToList();
+            }
+        }
+
+        private static ExchangeResourceMailbox ToResourceMailbox(CExchangeDBMailbox row, Organization organization)
+        {
+            var mailbox = row.ExchangeMailbox;
+            var view = new ExchangeResourceMailbox
+            {
+                Id = mailbox.ExchangeMailboxId,
+                ExchangeMailboxId = mailbox.ExchangeMailboxId,
+                ResourceId = row.ResourceId,
+                MailboxType = mailbox.MailboxType.ToString(),
+                DisplayName = mailbox.DisplayName,
+                UserPrincipalName = mailbox.UsrPrincipalName,
+                EmailAddress = mailbox.UsrPrincipalName,
+                AccountName = mailbox.UsrPrincipalName?.Split('@')[0],
+                MailDomainName = mailbox.UsrPrincipalName?.Split('@').Last(),
+                AccountDisabled = row.UserStatus == 0,
+                OrganizationId = row.OrganizationId,
+                OwnerId = organization?.OwnerId ?? 0,
+                ServerRoleId = organization?.ServerRoleId ?? 0,
+                Company = organization?.Name,
+                HexGuid = row.ResourceId.ToString("x8"),
+                CreatedOn = row.CreatedTime,
+                ModifiedOn = row.ModifiedDateTime ?? row.UpdatedTime ?? row.CreatedTime
+            };
+            view.ExchangeResourceMailboxDetail.ExchangeResourceMailboxEmails = new[] { mailbox.UsrPrincipalName }
+                .Concat(row.CProxyAddresses.Select(x => x.EmailAddress)).Where(x => !string.IsNullOrEmpty(x)).Distinct(StringComparer.OrdinalIgnoreCase)
+                .Select(x => new ExchangeRecipientDto { EmailAddress = x, DisplayName = mailbox.DisplayName, UserHexguid = view.HexGuid, PrimarySmtpAddress = mailbox.UsrPrincipalName }).ToList();
+            return view;
+        }
+
+        #endregion
+    }
+}
