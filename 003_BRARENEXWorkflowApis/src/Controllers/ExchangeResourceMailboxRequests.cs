@@ -121,7 +121,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
         internal override void Handle(IExchangeResourceMailboxTransaction resources, IExgMailboxTransaction mailboxes)
         {
-            Done(mailboxes.UpdateExgMailbox(ExgMailboxId, Input));
+            Done(resources.UpdateResourceMailboxStatus(ExgMailboxId, Input.IsDisabled));
         }
     }
 
@@ -131,7 +131,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
         internal override void Handle(IExchangeResourceMailboxTransaction resources, IExgMailboxTransaction mailboxes)
         {
-            Done(mailboxes.DeleteExgMailbox(ResourcesMailboxId, ApiUserId));
+            Done(resources.DeleteResourceMailbox(ResourcesMailboxId));
         }
     }
 

@@ -4,11 +4,13 @@ using System.Linq;
 using System.Linq.Expressions;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
+using BRARENEX.Common.Provisioning.Dtos.Exchange;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
+using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -40,6 +42,55 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     .OrderByDescending(x => x.UpdatedTime ?? x.CreatedTime).DistinctBy(x => x.MapExchangeMailboxID)
                     .Select(x => ToResourceMailbox(x, organizations.TryGetValue(x.OrganizationId, out var organization) ? organization : null))
                     .Where(where.Compile()).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Disables or enables the resource mailbox on its organization's Exchange server and records
+        /// its state (UserStatus 0 disabled, 1 enabled).
+        /// </summary>
+        public StatusDto UpdateResourceMailboxStatus(int mailboxId, bool isDisabled)
+        {
+            using (var uow = UowProvider.CreateUnitOfWorkScope())
+            {
+                var row = uow.GetDbSet<CExchangeDBMailbox>().FirstOrDefault(x => x.MapExchangeMailboxID == mailboxId && x.MarkForDelete == 0);
+                if (row == null)
+                    return Refused(Resources.Messages.Failure);
+                var pdto = new ExchangeMailboxSettingsPDto { UserPrincipalName = row.UsrPrincipalName, OrganizationName = GetOrganizationDetail(row.OrganizationId)?.SystemName };
+                var exchange = ExchangeOf(GetOrganizationDetail(row.OrganizationId), pdto);
+                var status = isDisabled ? StatusOf(exchange.DisableMailbox(pdto)) : StatusOf(exchange.EnableMailbox(pdto));
+                if (status.IsSuccess)
+                {
+                    row.UserStatus = isDisabled ? 0 : 1;
+                    row.ModifiedDateTime = DateTime.Now;
+                    uow.SaveChanges();
+                }
+                return status;
+            }
+        }
+
+        /// <summary>
+        /// Removes the resource mailbox from its organization's Exchange server and marks its mailbox
+        /// rows deleted.
+        /// </summary>
+        public StatusDto DeleteResourceMailbox(int mailboxId)
+        {
+            using (var uow = UowProvider.CreateUnitOfWorkScope())
+            {
+                var rows = uow.GetDbSet<CExchangeDBMailbox>().Where(x => x.MapExchangeMailboxID == mailboxId && x.MarkForDelete == 0).ToList();
+                var mailbox = uow.GetDbSet<CExchangeMailbox>().FirstOrDefault(x => x.ExchangeMailboxId == mailboxId && x.MarkForDelete == 0);
+                if (mailbox == null || !rows.Any())
+                    return Refused(Resources.Messages.Failure);
+                var organization = GetOrganizationDetail(rows.First().OrganizationId);
+                var pdto = new ExchangeMailboxSettingsPDto { UserPrincipalName = mailbox.UsrPrincipalName, OrganizationName = organization?.SystemName };
+                var status = StatusOf(ExchangeOf(organization, pdto).DeleteUser(pdto));
+                if (status.IsSuccess)
+                {
+                    rows.ForEach(x => x.MarkForDelete = 1);
+                    mailbox.MarkForDelete = 1;
+                    uow.SaveChanges();
+                }
+                return status;
             }
         }
 

@@ -77,12 +77,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = new UnitOfWorkScope(true))
             {
-                var caller = scope.Repository<User>().GetById(apiUserId);
+                var caller = scope.Repository<User>().FirstOrDefault(u => u.UserId == apiUserId);
                 if (caller == null)
                     return false;
                 if (item.OwnerId == apiUserId || caller.RoleId == (int)EnumRole.Msp)
                     return true;
-                var owner = scope.Repository<User>().GetById(item.OwnerId);
+                var owner = scope.Repository<User>().FirstOrDefault(u => u.UserId == item.OwnerId);
                 return owner != null && owner.OwnerId == apiUserId;
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using BRARENEX.Provisioning.Endpoints.ExchangeServerService;
@@ -16,9 +17,9 @@ using Xunit;
 namespace BRARENEX.Tests.Apis
 {
     /// <summary>
-    /// Resource mailboxes (rooms, equipment) of an organization through ExchangeResourceMailboxTransaction
-    /// (its routes' controller is not built), PostgreSQL and the Exchange agent stand-in; the plan's quota and
-    /// the delegate caps they rest on.
+    /// Resource mailboxes (rooms, equipment) of an organization through the exchange/resource-mailboxes
+    /// routes, PostgreSQL and the Exchange agent stand-in; the plan's quota and the delegate caps they rest on
+    /// (through ExchangeResourceMailboxTransaction).
     /// </summary>
     public class ExchangeResourceMailboxTests : IDisposable
     {
@@ -61,22 +62,28 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task A_room_is_made_on_the_exchange_server_recorded_with_its_plan_listed_and_renamed()
+        public async Task A_room_is_made_through_its_routes_listed_shown_disabled_and_deleted()
         {
             var (organizationId, subscriptionId) = await Subscription(2);
-            var room = Add(organizationId, subscriptionId, "Board Room");
-            Assert.Equal("BoardRoom@fabrikam.example", room.UserName);
+            var room = new JObject { ["OrganizationId"] = organizationId, ["SubscriptionId"] = subscriptionId, ["DisplayName"] = "Board Room", ["MailboxType"] = "RoomMailbox", ["MailDomainName"] = "fabrikam.example", ["Password"] = "Secret-1" };
+            var made = await _server.Ok(HttpMethod.Post, "exchange/resource-mailboxes", room);
+            int mailboxId = (int)made["MailboxId"];
             Assert.Equal("Board Room", _exchange.RecipientOf("BoardRoom@fabrikam.example").General.DisplayName);
-            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""resourceplan"" WHERE ""resourceid"" = " + room.ResourceId));
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""resourceplan"" WHERE ""resourceid"" = " + (int)made["ResourceId"]));
 
-            var listed = _transaction.GetAllExchangeResourceMailboxes(new ExchangeResourceMailboxSearchDto { SubscriptionId = subscriptionId });
-            Assert.Equal(1, listed.TotalRecords);
-            Assert.Equal("BoardRoom@fabrikam.example", listed.Mailboxes.Single().UserName);
-            Assert.Equal(room.ResourceId, _transaction.GetResourceMaiboxPolicySettings(room.MailboxId).MailboxProperties.ResourceId);
+            var listed = await _server.Ok(HttpMethod.Get, "exchange/resource-mailboxes?OrganizationId=" + organizationId);
+            Assert.Equal("BoardRoom@fabrikam.example", (string)listed["Items"].Single()["EmailAddress"]);
+            Assert.Equal("Board Room", (string)(await _server.Ok(HttpMethod.Get, "exchange/resource-mailboxes/" + mailboxId))["DisplayName"]);
 
-            var renamed = _transaction.UpdateResourceMaiboxPolicySettings(new ResourceMailboxPropertiesDto { MailboxProperties = new ExchangeResourceMailboxDto { MailboxId = room.MailboxId, ResourceDisplayName = "Main Board Room" } });
-            Assert.True(renamed.IsSuccess);
-            Assert.Equal("Main Board Room", _transaction.GetResourceMailboxDetails(room.MailboxId).ResourceDisplayName);
+            Assert.True((bool)await _server.Ok(HttpMethod.Put, "exchange/resource-mailboxes/" + mailboxId + "/enable-disable", new JObject { ["IsDisabled"] = true }));
+            Assert.True(_exchange.RecipientOf("BoardRoom@fabrikam.example").IsDisabled);
+            Assert.Equal(0, HostingServer.Scalar<int>(@"SELECT ""userstatus"" FROM ""cexchangedbmailbox"" WHERE ""mapexchangemailboxid"" = " + mailboxId));
+            await _server.Ok(HttpMethod.Delete, "exchange/resource-mailboxes/" + mailboxId);
+            Assert.Null(_exchange.RecipientOf("BoardRoom@fabrikam.example"));
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "exchange/resource-mailboxes/" + mailboxId)).Status);
+
+            room["DisplayName"] = "";
+            Assert.Equal(HttpStatusCode.BadRequest, (await _server.Send(HttpMethod.Post, "exchange/resource-mailboxes", room)).Status);
         }
 
         [Fact]

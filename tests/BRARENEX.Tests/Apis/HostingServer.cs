@@ -62,6 +62,7 @@ namespace BRARENEX.Tests.Apis
             permissions.Setup(p => p.ValidateUserRolePermissions(It.IsAny<int>(), It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
             permissions.Setup(p => p.ValidateRights(It.IsAny<int>(), It.IsAny<int>())).Returns(true);
             permissions.Setup(p => p.GetUserById(It.IsAny<int>())).Returns<int>(id => new BRARENEX.Workflow.Apis.Transactions.UserPermissionsTransaction().GetUserById(id));
+            permissions.Setup(p => p.CheckRightsToViewObject(It.IsAny<BRARENEX.DAL.Entities.ExgMailbox>(), It.IsAny<int>())).Returns<BRARENEX.DAL.Entities.ExgMailbox, int>((m, id) => new BRARENEX.Workflow.Apis.Transactions.UserPermissionsTransaction().CheckRightsToViewObject(m, id));
             permissions.Setup(p => p.CheckEntityLevelPermissions(It.IsAny<System.Collections.Generic.List<int>>(), It.IsAny<BRARENEX.Workflow.Apis.Models.ApiUserDto>())).Returns(true);
             permissions.Setup(p => p.CheckPermission(It.IsAny<int>(), It.IsAny<int>(), It.IsAny<EnumRole>(), It.IsAny<EnumFeaturePermissionMappings>(), It.IsAny<EnumFeatureType>())).ReturnsAsync(true);
             _server = new ApiServer(builder =>

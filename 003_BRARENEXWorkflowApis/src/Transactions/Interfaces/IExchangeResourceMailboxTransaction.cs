@@ -67,6 +67,13 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         ExchangeResourceMailbox Retrieve(System.Linq.Expressions.Expression<System.Func<ExchangeResourceMailbox, bool>> where);
 
+        /// <summary>
+        /// Disables or enables, and deletes, the resource mailbox on its Exchange server and in its rows.
+        /// </summary>
+        StatusDto UpdateResourceMailboxStatus(int mailboxId, bool isDisabled);
+
+        StatusDto DeleteResourceMailbox(int mailboxId);
+
         System.Collections.Generic.IEnumerable<ExchangeResourceMailbox> RetrieveMany(System.Linq.Expressions.Expression<System.Func<ExchangeResourceMailbox, bool>> where);
     }
 }
