@@ -73,7 +73,9 @@ namespace BRARENEX.Tests.Apis
 
             var listed = await _server.Ok(HttpMethod.Get, "exchange/resource-mailboxes?OrganizationId=" + organizationId);
             Assert.Equal("BoardRoom@fabrikam.example", (string)listed["Items"].Single()["EmailAddress"]);
-            Assert.Equal("Board Room", (string)(await _server.Ok(HttpMethod.Get, "exchange/resource-mailboxes/" + mailboxId))["DisplayName"]);
+            var shown = await _server.Ok(HttpMethod.Get, "exchange/resource-mailboxes/" + mailboxId);
+            Assert.Equal("Board Room", (string)shown["DisplayName"]);
+            Assert.False((bool)shown["IsDisabled"]);
 
             Assert.True((bool)await _server.Ok(HttpMethod.Put, "exchange/resource-mailboxes/" + mailboxId + "/enable-disable", new JObject { ["IsDisabled"] = true }));
             Assert.True(_exchange.RecipientOf("BoardRoom@fabrikam.example").IsDisabled);

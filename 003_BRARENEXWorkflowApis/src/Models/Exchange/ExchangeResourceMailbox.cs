@@ -13,10 +13,11 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
     public class ExchangeResourceMailbox : ExgMailbox
     {
         /// <summary>
-        /// The mailbox's id (its ExchangeMailboxId), AD user name and Exchange identity.
+        /// The mailbox's id (its ExchangeMailboxId), AD user name, state and Exchange identity.
         /// </summary>
         public int Id { get; set; }
         public string AdUsername => AccountName;
+        public bool IsDisabled => AccountDisabled;
         public string HexGuid { get; set; }
         public DateTime CreatedOn { get; set; }
         public DateTime ModifiedOn { get; set; }
