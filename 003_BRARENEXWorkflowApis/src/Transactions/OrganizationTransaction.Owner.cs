@@ -12,7 +12,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return scope.Repository<Organization>().GetById(organizationId)?.OwnerId ?? 0;
             }
         }
-    
+
         /// <summary>
         /// The first organization that matches, or null.
         /// </summary>
@@ -23,5 +23,5 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return scope.Repository<Organization>().FirstOrDefault(where);
             }
         }
-}
+    }
 }

@@ -69,7 +69,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     throw new ArgumentException(entityAlias, nameof(entityAlias));
             }
         }
-    
+
         /// <summary>
         /// Whether the caller may see the mailbox: its owner, the host and the owner's reseller may.
         /// </summary>
@@ -86,5 +86,5 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return owner != null && owner.OwnerId == apiUserId;
             }
         }
-}
+    }
 }

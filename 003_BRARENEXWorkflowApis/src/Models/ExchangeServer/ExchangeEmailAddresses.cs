@@ -35,12 +35,12 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// The kind of address (SMTP).
         /// </summary>
         public string EmailType { get; set; } = "SMTP";
-    
+
         /// <summary>
         /// Whether the address becomes the mailbox's primary one.
         /// </summary>
         public bool IsPrimaryAddress { get; set; }
-}
+    }
 
     public class DeleteUserMailboxEmailAddressDto : StatusDto
     {

@@ -73,12 +73,12 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// </summary>
         public string ArchiveAlias { get; set; }
         public string ArchiveName { get; set; }
-    
+
         /// <summary>
         /// The mailbox's AD user name.
         /// </summary>
         public string Alias { get; set; }
-}
+    }
 
     public class GetArchiveMailboxSettingsDto : StatusDto
     {
@@ -105,10 +105,10 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
 
         [IgnoreDataMember]
         public int ApiUserId { get; set; }
-    
+
         /// <summary>
         /// The mailbox's AD user name.
         /// </summary>
         public string Alias { get; set; }
-}
+    }
 }

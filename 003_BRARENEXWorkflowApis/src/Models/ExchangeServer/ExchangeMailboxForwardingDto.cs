@@ -33,11 +33,11 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         public string Alias { get; set; }
         public string ForwardingAddress { get; set; }
         public string ForwardingSmtpAddress { get; set; }
-    
+
         /// <summary>
         /// The mailbox's id and the recipient it forwards to.
         /// </summary>
         public int Id { get; set; }
         public ExchangeRecipientDto ExchangeRecipients { get; set; }
-}
+    }
 }

@@ -26,11 +26,11 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         public string UserName { get; set; }
         public string DomainName { get; set; }
         public int RecipientId { get; set; }
-    
+
         /// <summary>
         /// The recipient's Exchange identity and primary SMTP address.
         /// </summary>
         public string UserHexguid { get; set; }
         public string PrimarySmtpAddress { get; set; }
-}
+    }
 }

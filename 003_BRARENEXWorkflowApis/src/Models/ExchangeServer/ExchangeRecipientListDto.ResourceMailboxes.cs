@@ -13,10 +13,10 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         public List<int> RecipientResourceIdList { get; set; } = new List<int>();
         public List<string> RecipientEmailList { get; set; } = new List<string>();
         public string type { get; set; }
-    
+
         /// <summary>
         /// The recipients asked for, with their Exchange identity.
         /// </summary>
         public List<ExchangeRecipientDto> Recipients { get; set; } = new List<ExchangeRecipientDto>();
-}
+    }
 }

@@ -12,10 +12,10 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         /// </summary>
         public bool IsDisabledArchiveMailbox { get; set; } = true;
 
-    
+
         /// <summary>
         /// The mailbox's AD user name.
         /// </summary>
         public string Alias { get; set; }
-}
+    }
 }

@@ -132,7 +132,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         ExgBulkMailboxDto EditExchangeBulkMailboxes(int apiUserId, int organizationId, ExgEditBulkMailboxDto inputDto);
         StatusDto SetMailboxAutoReply(int mailboxId, ExchangeMailboxOutOfOfficeDto mailboxOutOfOfficeDto);
         ExchangeMailboxOutOfOfficeDto GetMailboxAutoReply(int mailboxId);
-    
+
         /// <summary>
         /// What the resource-mailbox routes read: the resource mailbox, a row of the kernel, the
         /// owner's name and the recipients on the mailbox's lists completed.
@@ -148,5 +148,5 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxGroupToDto(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
         System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxToDto(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
         System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxConatcToDto(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
-}
+    }
 }

@@ -75,10 +75,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         ActiveDirectorySubOrganizationDto AddActiveDirectorySubOrganization(
             ActiveDirectorySubOrganizationDto orgInfo, ServerRoleDto serverRoleDetails);
 
-    
         /// <summary>
         /// The first organization that matches, or null.
         /// </summary>
         BRARENEX.DAL.Entities.Organization Retrieve(System.Linq.Expressions.Expression<System.Func<BRARENEX.DAL.Entities.Organization, bool>> where);
-}
+    }
 }

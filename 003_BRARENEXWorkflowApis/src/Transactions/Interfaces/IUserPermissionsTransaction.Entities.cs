@@ -18,10 +18,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// the owner, the host and the owner's reseller have them.
         /// </summary>
         void CheckUserPermissions(int apiUserId, int entityId, string entityAlias);
-    
+
         /// <summary>
         /// Whether the caller may see the mailbox: its owner, the host and the owner's reseller may.
         /// </summary>
         bool CheckRightsToViewObject<T>(T item, int apiUserId) where T : BRARENEX.DAL.Entities.ExgMailbox;
-}
+    }
 }

@@ -171,7 +171,7 @@ namespace BRARENEX.Web.Models.Exchange
         public ExchangeMailboxStatsDto StatsList { get; set; }
         public int ExchangeMailboxId { get; set; }
         public string PrimaryEmailAddress { get; set; }
-    
+
         /// <summary>
         /// When the mailbox was made and last changed, its manager and the owner/manager summary the
         /// resource-mailbox routes show.
@@ -191,5 +191,5 @@ namespace BRARENEX.Web.Models.Exchange
         public string OwnerName { get; set; }
         public int? ManagerId { get; set; }
         public string ManagerName { get; set; }
-}
+    }
 }
