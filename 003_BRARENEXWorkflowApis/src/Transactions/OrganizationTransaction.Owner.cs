@@ -34,5 +34,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return scope.Repository<Organization>().Where(o => accountId <= 1 || customers.Contains(o.OwnerId)).Select(o => o.OrganizationId).ToList();
             }
         }
+
+        /// <summary>
+        /// The first organization that matches, or null.
+        /// </summary>
+        public Organization Retrieve(System.Linq.Expressions.Expression<System.Func<Organization, bool>> where)
+                return scope.Repository<Organization>().FirstOrDefault(where);
     }
 }
