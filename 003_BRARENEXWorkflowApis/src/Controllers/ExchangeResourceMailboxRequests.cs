@@ -192,7 +192,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
         internal override void Handle(IExchangeResourceMailboxTransaction resources, IExgMailboxTransaction mailboxes)
         {
-            ResourceMailbox = mailboxes.UpdateExchangeUserGeneralProperties(ResourceMailboxId, Input);
+            Input.MailboxId = ResourceMailboxId;
+            ResourceMailbox = mailboxes.UpdateUserMailboxGeneralProperties(Input);
             Done(ResourceMailbox);
         }
     }

@@ -39,6 +39,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// The first organization that matches, or null.
         /// </summary>
         public Organization Retrieve(System.Linq.Expressions.Expression<System.Func<Organization, bool>> where)
+        {
+            using (var scope = new UnitOfWorkScope(true))
+            {
                 return scope.Repository<Organization>().FirstOrDefault(where);
+            }
+        }
     }
 }
