@@ -1,3 +1,5 @@
+using System.Web.Mvc;
+using System.Collections.Generic;
 namespace BRARENEX.Web.Models.Exchange
 {
     #region Using Directives
@@ -88,5 +90,12 @@ namespace BRARENEX.Web.Models.Exchange
             set;
         } = true;
         #endregion
+
+        public string ArchiveDisplayName { get; set; }
+        public List<ExchangeDatabaseNamesModel> DatabaseName { get; set; }
+        public string DisplayName { get; set; }
+        public int ExgMailboxArchiveId { get; set; }
+        public int LiveArchiveDefaultQuota { get; set; }
+        public int OrganizationId { get; set; }
     }
 }

@@ -69,6 +69,12 @@ namespace BRARENEX.Web.Models.Exchange
         public bool IsPermanentDelete { get; set; } = true;
 
         public int RetentionDays { get; set; }
+
+        public List<SelectListItem> DatabaseCultures { get; set; }
+        public string DomainAndDispayName { get; set; }
+        public string Office365OrganizationMSOLId { get; set; }
+        public IEnumerable<SelectListItem> SGlobalUserAccounts { get; set; }
+        public string UserPrincipalName { get; set; }
     }
 
     public class ExchangeMailboxOutOfOfficeModel : TemplateModel

@@ -38,5 +38,7 @@ namespace BRARENEX.Web.Models.Exchange
         public string OrganizationMSOLId { get; set; }
 
         #endregion Public Properties
+
+        public int GroupMailboxId { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Web.Mvc;
 #region Imports
 
 using System.Collections.Generic;
@@ -65,6 +66,17 @@ namespace BRARENEX.Web.Models.Exchange
         public int CountryId { set; get; }
 
         #endregion Properties
+
+        public List<SelectListItem> DatabaseCultures { get; set; }
+        public int ExchEditStatus { get; set; }
+        public List<ExgBulkMailboxModel> ExgBulkMailBoxes { get; set; }
+        public List<SelectListItem> MailBoxType { get; set; }
+        public string MailboxIdUpdate { get; set; }
+        public List<SelectListItem> MailboxPlan { get; set; }
+        public List<Office365DomainAndDisplayNameModel> Office365DomainAndDisplayNames { get; set; }
+        public string Office365OrganizationMSOLId { get; set; }
+        public IEnumerable<SelectListItem> SGlobalUserAccounts { get; set; }
+        public string UserPrincipalName { get; set; }
     }
 
     #endregion ExgBulkMailboxesModel

@@ -12,5 +12,7 @@ namespace BRARENEX.Web.Models.Exchange
         public int OwnerId { get; set; }
         public bool IsActivated { get; set; }
         public string ActiveSyncMailboxPolicy { get; set; }
+
+        public int? organizationId { get; set; }
     }
 }

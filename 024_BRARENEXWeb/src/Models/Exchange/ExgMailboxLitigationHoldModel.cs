@@ -35,5 +35,9 @@ namespace BRARENEX.Web.Models.Exchange
         public int Duration { get => _Duration; set => _Duration = value; }
         public int OrganizationId { get => _OrganizationId; set => _OrganizationId = value; }
         public string OrganizationMSOLId { get => _OrganizationMSOLId; set => _OrganizationMSOLId = value; }
+
+        public string Database { get; set; }
+        public string LitigationHoldOwner { get; set; }
+        public int RetentionDays { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BRARENEX.Common.Helpers.Strings;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Attributes.Validation.Enums;
@@ -292,5 +293,21 @@ namespace BRARENEX.Web.Models.Exchange
         {
             get; set;
         }
+
+        public string ArchiveName { get; set; }
+        public bool ArchiveStatus { get; set; }
+        public MailboxQuotaModel Archivequota { get; set; }
+        public bool CheckAction { get; set; }
+        public List<SelectListItem> DatabaseCultures { get; set; }
+        public string DomainAndDisplayName { get; set; }
+        public string ExchangeAlias { get; set; }
+        public bool IsOffice365User { get; set; }
+        public int MailboxPlanId { get; set; }
+        public List<Office365DomainAndDisplayNameModel> Office365DomainAndDisplayNames { get; set; }
+        public string Office365OrganizationMSOLId { get; set; }
+        public MailboxQuotaModel Quota { get; set; }
+        public IEnumerable<SelectListItem> SGlobalUserAccounts { get; set; }
+        public int UserMailboxId { get; set; }
+        public string UserPrincipalName { get; set; }
     }
 }

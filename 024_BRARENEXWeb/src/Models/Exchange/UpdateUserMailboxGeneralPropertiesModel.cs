@@ -1,3 +1,5 @@
+using System.Web.Mvc;
+using System.Collections.Generic;
 namespace BRARENEX.Web.Models.Exchange
 {
     using System.ComponentModel.DataAnnotations;
@@ -21,5 +23,21 @@ namespace BRARENEX.Web.Models.Exchange
         /// </summary>
         [UIHint("GeneralProfile")]
         public ExgUserGeneralProfileModel GeneralProfile { get; set; }
+
+        public MailboxQuotaModel Archivequota { get; set; }
+        public bool ArchivequotaStatus { get; set; }
+        public string DomainAndDisplayName { get; set; }
+        public string ExchangeAlias { get; set; }
+        public bool IsOffice365User { get; set; }
+        public bool IssueWarningQuotaStatus { get; set; }
+        public bool MailboxLiveStatus { get; set; }
+        public int MailboxPlanId { get; set; }
+        public List<Office365DomainAndDisplayNameModel> Office365DomainAndDisplayNames { get; set; }
+        public string Office365OrganizationMSOLId { get; set; }
+        public int OrganizationId { get; set; }
+        public string OrganizationName { get; set; }
+        public string OrganizationUnit { get; set; }
+        public MailboxQuotaModel Quota { get; set; }
+        public string maildisplayname { get; set; }
     }
 }

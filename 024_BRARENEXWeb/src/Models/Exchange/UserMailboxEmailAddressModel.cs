@@ -16,5 +16,8 @@ namespace BRARENEX.Web.Models.Exchange
         public bool IsPrimary { get; set; } = true;
 
         #endregion
+
+        public string addressPolicies { get; set; }
+        public string key { get; set; }
     }
 }

@@ -29,5 +29,11 @@ namespace BRARENEX.Web.Models.Exchange
         public string OrganizationMSOLId { get; set; }
 
         #endregion
+
+        public int AddressOption { get; set; }
+        public bool ExchangeAddressPoloicyOption { get; set; }
+        public bool IsUserMailbox { get; set; }
+        public string OrganizationName { get; set; }
+        public string PrimarySmtpAddress { get; set; }
     }
 }

@@ -168,5 +168,12 @@ namespace BRARENEX.Web.Models.Exchange
         public string FotTime { get; set; }
 
         #endregion
+
+        public bool ExchangeAddressPoloicyOption { get; set; }
+        public bool ForwardingAddressPoloicyOption { get; set; }
+        public int Guid { get; set; }
+        public string UserDisplayName { get; set; }
+        public string UserTSendAsRight { get; set; }
+        public string UserType { get; set; }
     }
 }

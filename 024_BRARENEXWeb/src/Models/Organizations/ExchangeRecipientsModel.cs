@@ -34,5 +34,9 @@ namespace BRARENEX.Web.Models.Organizations
         public int PublicFolderId { get; set; }
         public int TotalRecords { get; set; }
         #endregion
+
+        public List<BRARENEX.Web.Models.Exchange.SGlobalLanguageModel> Languages { get; set; }
+        public List<BRARENEX.Web.Models.Exchange.SGlobalUserAccountModel> Users { get; set; }
+        public List<BRARENEX.Web.Models.Exchange.sGlobalServerModel> sGlobalServers { get; set; }
     }
 }
