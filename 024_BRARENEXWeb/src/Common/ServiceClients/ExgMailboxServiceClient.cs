@@ -929,5 +929,68 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         #endregion
-    }
+    
+        #region Mailbox pages
+
+        /// <summary>
+        /// Creates the mailbox (the back end's add route); the user's id and name are those the back end
+        /// reads from the token.
+        /// </summary>
+        public ExgMailboxOperationResult CreateMailbox(ExgMailboxModel model, int userId, string userName)
+        {
+            var mailbox = AddExgMailbox(model);
+            return mailbox != null && mailbox.MailboxId > 0
+                ? new ExgMailboxOperationResult { Status = 1, StatusMessage = "The mailbox has been added." }
+                : ToOperationResult(mailbox, null);
+        }
+
+        /// <summary>
+        /// Deletes the mailbox (the back end's delete route).
+        /// </summary>
+        public ExgMailboxOperationResult DeleteMailbox(int mailboxId, int userId, string userName)
+        {
+            return ToOperationResult(DeleteExgMailbox(mailboxId), "The mailbox has been deleted.");
+        }
+
+        /// <summary>
+        /// Disables or enables the mailbox (the back end's enable-disable route).
+        /// </summary>
+        public ExgMailboxOperationResult EnableDisableExgMailbox(int mailboxId, int userId, string userName, bool isDisabled)
+        {
+            var status = UpdateExgMailbox(new ExgMailboxModel { MailboxId = mailboxId, IsDisabled = isDisabled });
+            return ToOperationResult(status, isDisabled ? "The mailbox has been disabled." : "The mailbox has been enabled.");
+        }
+
+        /// <summary>
+        /// The mailbox (the back end's mailbox route).
+        /// </summary>
+        public ExgMailboxOperationResult<ExgMailboxModel> GetExgMailbox(int mailboxId)
+        {
+            var mailbox = GetExgMailboxDetail(mailboxId);
+            return new ExgMailboxOperationResult<ExgMailboxModel> { EntityModel = mailbox, Status = mailbox != null ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// Changes the mailbox's general properties (the back end's general-properties route).
+        /// </summary>
+        public ExgMailboxOperationResult UpdateExgMailboxGeneralProperties(UpdateUserMailboxGeneralPropertiesModel model, int userId, string userName)
+        {
+            return ToOperationResult(UpdateUserMailboxGeneralProperties(model), "The mailbox has been updated.");
+        }
+
+        /// <summary>
+        /// Status 1 with the message when the back end did it, else 0 with its reason.
+        /// </summary>
+        private static ExgMailboxOperationResult ToOperationResult(StatusModel status, string successMessage)
+        {
+            if (status != null && status.IsSuccess)
+            {
+                return new ExgMailboxOperationResult { Status = 1, StatusMessage = successMessage };
+            }
+
+            return new ExgMailboxOperationResult { Status = 0, ErrorMessage = status?.ErrorDesc ?? status?.ErrorCode };
+        }
+
+        #endregion
+}
 }

@@ -75,6 +75,8 @@ namespace BRARENEX.Web.Models.Exchange
         public string Office365OrganizationMSOLId { get; set; }
         public IEnumerable<SelectListItem> SGlobalUserAccounts { get; set; }
         public string UserPrincipalName { get; set; }
+
+        public List<BRARENEX.Web.Models.Organizations.TenantDomainModel> Office365TenantDomains { get; set; }
     }
 
     public class ExchangeMailboxOutOfOfficeModel : TemplateModel

@@ -309,5 +309,7 @@ namespace BRARENEX.Web.Models.Exchange
         public IEnumerable<SelectListItem> SGlobalUserAccounts { get; set; }
         public int UserMailboxId { get; set; }
         public string UserPrincipalName { get; set; }
+
+        public List<BRARENEX.Web.Models.Organizations.TenantDomainModel> Office365TenantDomains { get; set; }
     }
 }

@@ -39,5 +39,7 @@ namespace BRARENEX.Web.Models.Exchange
         public string OrganizationUnit { get; set; }
         public MailboxQuotaModel Quota { get; set; }
         public string maildisplayname { get; set; }
+
+        public List<BRARENEX.Web.Models.Organizations.TenantDomainModel> Office365TenantDomains { get; set; }
     }
 }
