@@ -971,6 +971,17 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// The mailbox's archive (the back end's archive-mailbox route); null when it has none.
+        /// </summary>
+        public ArchiveMailboxModel GetExgArchiveMailbox(int mailboxId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ArchiveMailbox);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ArchiveMailboxModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
+        }
+
+        /// <summary>
         /// Changes the mailbox's general properties (the back end's general-properties route).
         /// </summary>
         public ExgMailboxOperationResult UpdateExgMailboxGeneralProperties(UpdateUserMailboxGeneralPropertiesModel model, int userId, string userName)

@@ -20,7 +20,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var mailDomains = _exgMailDomainServiceClient.GetAllExchangeMailDomains(new ExchangeMailDomainSearchModel { OrganizationId = organizationId });
             var domains = (mailDomains?.ExchangeMailDomains ?? new List<ExchangeMailDomainModel>())
-                .Select(d => new TenantDomainModel { DomainName = d.MailDomain }).ToList();
+                .Select(d => new TenantDomainModel { DomainName = d.MailDomain, DomainDescription = d.MailDomain }).ToList();
             if (domains.Count > 0)
             {
                 domains[0].IsDefault = true;

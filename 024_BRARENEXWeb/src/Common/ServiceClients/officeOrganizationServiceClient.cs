@@ -36,7 +36,8 @@ namespace BRARENEX.Web.Common.ServiceClients
             {
                 OrgListofficeOrganizationId = organization.OrganizationId,
                 OrgListTenantName = organization.SystemName,
-                OrgListMSOLOrganizationId = organization.MSOLId ?? string.Empty
+                OrgListMSOLOrganizationId = organization.MSOLId ?? string.Empty,
+                IsOffice365 = !string.IsNullOrEmpty(organization.MSOLId)
             };
         }
     }

@@ -97,5 +97,21 @@ namespace BRARENEX.Web.Models.Exchange
         public int ExgMailboxArchiveId { get; set; }
         public int LiveArchiveDefaultQuota { get; set; }
         public int OrganizationId { get; set; }
+
+        public string ArchiveDatabaseName { get; set; }
+        public string Comment { get; set; }
+        public int DatabaseId { get; set; }
+        public int ExchMailboxServerId { get; set; }
+        public string MailboxDescription { get; set; }
+        public string PrincipalName { get; set; }
+        public long ArchivequotaBytes { get; set; }
+        public bool ArchivequotaCheck { get; set; }
+        public MailboxQuotaModel Archivequota { get; set; }
+        public MailboxQuotaModel Archiveissuewarningquota { get; set; }
+        public long ArchiveissuewarningquotaBytes { get; set; }
+        public bool ArchiveissuewarningquotaCheck { get; set; }
+        public bool UseDatabaseQuotaDefaults { get; set; }
+
+        public List<ExgOrganizationServerModel> ExchangeServers { get; set; }
     }
 }

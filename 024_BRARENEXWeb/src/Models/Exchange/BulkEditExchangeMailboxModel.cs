@@ -77,6 +77,9 @@ namespace BRARENEX.Web.Models.Exchange
         public string UserPrincipalName { get; set; }
 
         public List<BRARENEX.Web.Models.Organizations.TenantDomainModel> Office365TenantDomains { get; set; }
+
+        public List<ExgOrganizationServerModel> ExchangeServers { get; set; }
+        public List<string> OrganizationunitPath { get; set; }
     }
 
     public class ExchangeMailboxOutOfOfficeModel : TemplateModel

@@ -311,5 +311,28 @@ namespace BRARENEX.Web.Models.Exchange
         public string UserPrincipalName { get; set; }
 
         public List<BRARENEX.Web.Models.Organizations.TenantDomainModel> Office365TenantDomains { get; set; }
+
+        public string ArchiveDatabaseName { get; set; }
+        public string Comment { get; set; }
+        public int DatabaseId { get; set; }
+        public int ExchMailboxServerId { get; set; }
+        public string MailboxDescription { get; set; }
+        public string PrincipalName { get; set; }
+        public long ArchivequotaBytes { get; set; }
+        public bool ArchivequotaCheck { get; set; }
+        public MailboxQuotaModel Archiveissuewarningquota { get; set; }
+        public long ArchiveissuewarningquotaBytes { get; set; }
+        public bool ArchiveissuewarningquotaCheck { get; set; }
+        public bool UseDatabaseQuotaDefaults { get; set; }
+        public int ExgMailboxArchiveId { get; set; }
+        public int ExchDatabaseId { get; set; }
+        public string ArchivequotaRange { get; set; }
+        public string ArchivequotaRange1 { get; set; }
+        public string IssueWarningArchiveQuotaRange { get; set; }
+        public string IssueWarningArchiveQuotaRange1 { get; set; }
+
+        public List<ExgOrganizationServerModel> ExchangeServers { get; set; }
+        public List<string> OrganizationunitPath { get; set; }
+        public List<int> ExchangeServerRoles { get; set; }
     }
 }

@@ -11,5 +11,7 @@ namespace BRARENEX.Web.Models.Organizations
         public string OrgListTenantName { get; set; }
 
         public string OrgListMSOLOrganizationId { get; set; }
+
+        public bool IsOffice365 { get; set; }
     }
 }

@@ -8,5 +8,7 @@ namespace BRARENEX.Web.Models.Organizations
         public string DomainName { get; set; }
 
         public bool IsDefault { get; set; }
+
+        public string DomainDescription { get; set; }
     }
 }
