@@ -990,6 +990,68 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// The languages a mailbox may take (the specific cultures this machine knows).
+        /// </summary>
+        public List<MailboxLanguageModel> GetAllSGlobalLanguages()
+        {
+            return System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.SpecificCultures)
+                .OrderBy(c => c.EnglishName)
+                .Select(c => new MailboxLanguageModel { LcidId = c.LCID, LcidName = c.Name, LcidDescription = c.EnglishName, CultureInfoName = c.Name })
+                .ToList();
+        }
+
+        /// <summary>
+        /// The organization's user accounts: the users of its mailboxes (the back end's mailbox list).
+        /// </summary>
+        public List<OrganizationUserAccountModel> GetSGlobalUserAccount(int organizationId)
+        {
+            return GetOrganizationMailboxes(organizationId)
+                .Select(m => new OrganizationUserAccountModel { UserMailboxId = m.MailboxId, UserName = m.DisplayName, UserUPN = m.UserPrincipalName })
+                .ToList();
+        }
+
+        /// <summary>
+        /// True while the organization has fewer mailboxes than its limit.
+        /// </summary>
+        public bool IsCheckGblMailboxLimit(int organizationId, string action, int mailboxId, int mailboxLimit)
+        {
+            return GetOrganizationMailboxes(organizationId).Count < mailboxLimit;
+        }
+
+        /// <summary>
+        /// True when the back end keeps the mailbox (so it may be deleted, disabled or enabled).
+        /// </summary>
+        public bool delMailboxValidation(int mailboxId)
+        {
+            return GetExgMailboxDetail(mailboxId) != null;
+        }
+
+        /// <summary>
+        /// The mailbox's name of the kind asked for (its display name).
+        /// </summary>
+        public string GetMailboxIdentity(int nameKind, int mailboxId)
+        {
+            return GetExgMailboxDetail(mailboxId)?.DisplayName;
+        }
+
+        /// <summary>
+        /// The mailbox's user principal name.
+        /// </summary>
+        public string GetUserPrinciPalNameByMailboxId(int mailboxId)
+        {
+            return GetExgMailboxDetail(mailboxId)?.UserPrincipalName;
+        }
+
+        /// <summary>
+        /// The organization's mailboxes (the back end's mailbox list).
+        /// </summary>
+        private IList<ExgMailboxModel> GetOrganizationMailboxes(int organizationId)
+        {
+            var mailboxes = GetAllExgMailboxs(new ExgMailboxSearchModel { OrganizationId = organizationId });
+            return mailboxes?.Mailboxes ?? new List<ExgMailboxModel>();
+        }
+
+        /// <summary>
         /// Status 1 with the message when the back end did it, else 0 with its reason.
         /// </summary>
         private static ExgMailboxOperationResult ToOperationResult(StatusModel status, string successMessage)
