@@ -1042,6 +1042,79 @@ namespace BRARENEX.Web.Common.ServiceClients
             return GetExgMailboxDetail(mailboxId)?.UserPrincipalName;
         }
 
+        #region Checks of a value against the organization's mailboxes
+
+        /// <summary>
+        /// True when a mailbox of the organization has the value in the join field (for example a
+        /// mailbox plan the organization's mailboxes use).
+        /// </summary>
+        public bool AddValidationExistingEntityStatus(string entityName, string table, string join, object value, string field, string fieldName, int organizationId)
+        {
+            return CountMailboxesWith(organizationId, join, value, 0) > 0;
+        }
+
+        /// <summary>
+        /// True when another mailbox of the organization (not mailboxId) has the value in the field;
+        /// count is how many have it.
+        /// </summary>
+        public bool AddValidationExistingEntity(string entityName, string table, string join, object value, string field, string fieldName, int organizationId, int mailboxId, out int count)
+        {
+            count = CountMailboxesWith(organizationId, field, value, mailboxId);
+            return count > 0;
+        }
+
+        /// <summary>
+        /// True when a mailbox of the organization has the value in the field.
+        /// </summary>
+        public bool AddValidationMailboxEntityExist(string entityName, string table, string join, object value, string field, string fieldName, int organizationId)
+        {
+            return CountMailboxesWith(organizationId, field, value, 0) > 0;
+        }
+
+        /// <summary>
+        /// True when another mailbox of the organization (not mailboxId) has the value in the field.
+        /// </summary>
+        public bool AddValidationMailboxEntityExistWhileUpdate(string entityName, string table, string join, object value, string field, string fieldName, int organizationId, int mailboxId)
+        {
+            return CountMailboxesWith(organizationId, field, value, mailboxId) > 0;
+        }
+
+        /// <summary>
+        /// True when a mailbox of the organization has the value in the field; count is how many have it.
+        /// </summary>
+        public bool AddValidation(string entityName, string field, object value, string fieldName, int organizationId, out int count)
+        {
+            count = CountMailboxesWith(organizationId, field, value, 0);
+            return count > 0;
+        }
+
+        /// <summary>
+        /// True when the back end keeps the mailbox the field names.
+        /// </summary>
+        public bool AddValidationExistingEntityForExgMailbox(string table, string field, int mailboxId, string fieldName)
+        {
+            return delMailboxValidation(mailboxId);
+        }
+
+        /// <summary>
+        /// How many mailboxes of the organization, other than exceptMailboxId, have the value in the field
+        /// (a field the mailbox model has; a leading lower-case table prefix such as "s" is dropped).
+        /// </summary>
+        private int CountMailboxesWith(int organizationId, string field, object value, int exceptMailboxId)
+        {
+            var name = field != null && field.Length > 1 && char.IsLower(field[0]) && char.IsUpper(field[1]) ? field.Substring(1) : field;
+            var property = name == null ? null : typeof(ExgMailboxModel).GetProperty(name);
+            if (property == null || value == null)
+            {
+                return 0;
+            }
+
+            return GetOrganizationMailboxes(organizationId)
+                .Count(m => m.MailboxId != exceptMailboxId && string.Equals(Convert.ToString(property.GetValue(m, null)), Convert.ToString(value), StringComparison.OrdinalIgnoreCase));
+        }
+
+        #endregion
+
         /// <summary>
         /// The organization's mailboxes (the back end's mailbox list).
         /// </summary>
