@@ -982,6 +982,15 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// The mailbox's general properties (the back end's general-properties route).
+        /// </summary>
+        public ExgMailboxOperationResult<UpdateUserMailboxGeneralPropertiesModel> GetMailboxGeneralSetting(int mailboxId)
+        {
+            var properties = GetUserMailboxGeneralPropertiesDetail(mailboxId);
+            return new ExgMailboxOperationResult<UpdateUserMailboxGeneralPropertiesModel> { EntityModel = properties, Status = properties != null ? 1 : 0 };
+        }
+
+        /// <summary>
         /// Changes the mailbox's general properties (the back end's general-properties route).
         /// </summary>
         public ExgMailboxOperationResult UpdateExgMailboxGeneralProperties(UpdateUserMailboxGeneralPropertiesModel model, int userId, string userName)

@@ -41,5 +41,15 @@ namespace BRARENEX.Web.Models.Exchange
         public string maildisplayname { get; set; }
 
         public List<BRARENEX.Web.Models.Organizations.TenantDomainModel> Office365TenantDomains { get; set; }
+
+        public AcountType AcountType { get; set; }
+        public List<SelectListItem> DatabaseCultures { get; set; }
+        public List<ExgOrganizationServerModel> ExchangeServers { get; set; }
+        public string OrganizationUnitCN { get; set; }
+        public List<string> OrganizationUnitPath { get; set; }
+        public string PrincipalName { get; set; }
+        public IEnumerable<SelectListItem> SGlobalUserAccounts { get; set; }
+        public string UserNameAndTenentDomain { get; set; }
+        public string UserPrincipalName { get; set; }
     }
 }
