@@ -1081,6 +1081,30 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// True when a mailbox of the organization has the value in the field.
+        /// </summary>
+        public bool AddValidationMailboxEntityExist(string entityName, string table, string field, object value, string fieldName, int organizationId)
+        {
+            return CountMailboxesWith(organizationId, field, value, 0) > 0;
+        }
+
+        /// <summary>
+        /// True when another mailbox of the organization (not mailboxId) has the value in the field.
+        /// </summary>
+        public bool AddValidationMailboxEntityExist(string entityName, string table, string join, object value, string field, int organizationId, int mailboxId)
+        {
+            return CountMailboxesWith(organizationId, field, value, mailboxId) > 0;
+        }
+
+        /// <summary>
+        /// True when another mailbox of the organization (not mailboxId) has the value in the field.
+        /// </summary>
+        public bool AddValidationMailboxEntityExistWhileUpdate(string entityName, string table, string field, object value, string fieldName, int organizationId, int mailboxId)
+        {
+            return CountMailboxesWith(organizationId, field, value, mailboxId) > 0;
+        }
+
+        /// <summary>
         /// True when another mailbox of the organization (not mailboxId) has the value in the field.
         /// </summary>
         public bool AddValidationMailboxEntityExistWhileUpdate(string entityName, string table, string join, object value, string field, string fieldName, int organizationId, int mailboxId)
@@ -1131,6 +1155,105 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var mailboxes = GetAllExgMailboxs(new ExgMailboxSearchModel { OrganizationId = organizationId });
             return mailboxes?.Mailboxes ?? new List<ExgMailboxModel>();
+        }
+
+        /// <summary>
+        /// The mailbox's litigation hold (the back end's litigation-hold route).
+        /// </summary>
+        public ExgMailboxOperationResult<ExgMailboxLitigationHoldModel> GetExgMailboxLitigationHold(int mailboxId)
+        {
+            var litigationHold = GetUserMailboxLitigationHold(mailboxId);
+            return new ExgMailboxOperationResult<ExgMailboxLitigationHoldModel> { EntityModel = litigationHold, Status = litigationHold != null ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// Changes the mailbox's litigation hold.
+        /// </summary>
+        public ExgMailboxOperationResult UpdateExgMailboxLitigationHold(ExgMailboxLitigationHoldModel model, int userId, string userName)
+        {
+            return ToOperationResult(UpdateLitigationHold(model), "The litigation hold has been updated.");
+        }
+
+        /// <summary>
+        /// The mailbox's statistics as name/value pairs (item size, item count, deleted items, deleted
+        /// item size, database, storage limit status, last logon).
+        /// </summary>
+        public List<KeyValuePair<string, string>> GetExgMailboxStatistics(int mailboxId)
+        {
+            var stats = GetUserMailboxStats(mailboxId) ?? new ExchangeMailboxStatsModel();
+            return new List<KeyValuePair<string, string>>
+            {
+                new KeyValuePair<string, string>("TotalItemSize", stats.TotalItemSize),
+                new KeyValuePair<string, string>("ItemCount", stats.ItemCount),
+                new KeyValuePair<string, string>("DeletedItemCount", stats.DeletedItemCount),
+                new KeyValuePair<string, string>("TotalDeletedItemSize", stats.TotalDeletedItemSize),
+                new KeyValuePair<string, string>("Database", stats.Database),
+                new KeyValuePair<string, string>("StorageLimitStatus", stats.StorageLimitStatus),
+                new KeyValuePair<string, string>("LastLogonTime", stats.LastLogonTime)
+            };
+        }
+
+        /// <summary>
+        /// The mailbox's advanced properties (the back end's advanced-properties route).
+        /// </summary>
+        public ExgMailboxOperationResult<UserMailboxAdvancedPropertiesModel> GetMailboxAdvancedProperties(int mailboxId)
+        {
+            var properties = GetUserMailboxAdvancedPropertiesDetails(mailboxId);
+            return new ExgMailboxOperationResult<UserMailboxAdvancedPropertiesModel> { EntityModel = properties, Status = properties != null ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// Changes the mailbox's advanced properties.
+        /// </summary>
+        public ExgMailboxOperationResult UpdateExgMailboxAdvancedProperties(UserMailboxAdvancedPropertiesModel model, int userId, string userName)
+        {
+            return ToOperationResult(UpdateUserMailboxAdvancedProperties(model), "The mailbox has been updated.");
+        }
+
+        /// <summary>
+        /// Changes the mailbox's password (the back end's change-password route).
+        /// </summary>
+        public ExgMailboxOperationResult ChangeMailboxPassword(int mailboxId, string newPassword, string organizationMSOLId)
+        {
+            return ToOperationResult(ChangeUserMailboxPassword(new UserMailboxPasswordModel { MailboxId = mailboxId, Password = newPassword }), "The password has been changed.");
+        }
+
+        /// <summary>
+        /// The mailbox's auto-reply settings (the back end's auto-reply route).
+        /// </summary>
+        public ExgMailboxOperationResult<ExchangeMailboxOutOfOfficeModel> EditExgMailboxOutOfOffice(int mailboxId)
+        {
+            var outOfOffice = GetMailboxAutoReplySettings(mailboxId);
+            return new ExgMailboxOperationResult<ExchangeMailboxOutOfOfficeModel> { EntityModel = outOfOffice, Status = outOfOffice != null ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// Changes the mailbox's auto-reply settings.
+        /// </summary>
+        public ExgMailboxOperationResult<ExchangeMailboxOutOfOfficeModel> EditExgMailboxOutOfOffice(ExchangeMailboxOutOfOfficeModel model)
+        {
+            var result = ToOperationResult(SetMailboxAutoReplySettings(model), "The auto-reply settings have been updated.");
+            return new ExgMailboxOperationResult<ExchangeMailboxOutOfOfficeModel> { EntityModel = model, Status = result.Status, StatusMessage = result.StatusMessage, ErrorMessage = result.ErrorMessage };
+        }
+
+        /// <summary>
+        /// Creates the mailbox's archive (the back end's archive-mailbox route).
+        /// </summary>
+        public ExgMailboxOperationResult CreateArchiveMailbox(ArchiveMailboxModel model, int userId, string userName)
+        {
+            var archive = AddArchiveMailbox(model);
+            return archive != null && archive.IsSuccess
+                ? new ExgMailboxOperationResult { Status = 1, StatusMessage = "The archive mailbox has been added." }
+                : ToOperationResult(archive, null);
+        }
+
+        /// <summary>
+        /// Disables or enables the mailbox's archive.
+        /// </summary>
+        public ExgMailboxOperationResult EnableDisableArchiveMailbox(int mailboxId, int userId, string userName, bool isDisabled)
+        {
+            var status = EnDisbaleArchiveMailbox(new ArchiveMailboxModel { MailboxId = mailboxId, IsEnabled = !isDisabled });
+            return ToOperationResult(status, isDisabled ? "The archive mailbox has been disabled." : "The archive mailbox has been enabled.");
         }
 
         /// <summary>
