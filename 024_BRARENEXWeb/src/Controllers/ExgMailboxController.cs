@@ -2133,7 +2133,7 @@ namespace BRARENEX.Web.Controllers
         {
             var result = _exgMailboxServiceClient.SetExgMailboxDelegates(userMailboxRecipients, (int)DelegatesType.MailboxSendOnBehalf);
             var existingmailopbehalfrecipients = _exgMailboxServiceClient.GetExgMailboxesWithDelegatesType(userMailboxRecipients.Guid, 0);
-            userMailboxRecipients.FormId = 1;
+            userMailboxRecipients.FormId = "1";
             switch (result.Status)
             {
                 case 0:
@@ -2234,7 +2234,7 @@ namespace BRARENEX.Web.Controllers
             senders.ForEach(x => lstOrgRecipients.Add(
                 new UserMailboxRecipientsModel
                 {
-                    FormId = 1,
+                    FormId = "1",
                     Guid = x.Permissons.UserMailboxId,
                     UserType = x.Permissons.RecipientTypeDetails,
                     UserDisplayName = x.Permissons.SMTPAddress
@@ -2268,7 +2268,7 @@ namespace BRARENEX.Web.Controllers
             senders.ForEach(x => lstOrgRecipients.Add(
                 new UserMailboxRecipientsModel
                 {
-                    FormId = 1,
+                    FormId = "1",
                     Guid = x.Permissons.UserMailboxId,
                     UserType = x.Permissons.RecipientTypeDetails,
                     UserDisplayName = x.Permissons.SMTPAddress
@@ -2307,7 +2307,7 @@ namespace BRARENEX.Web.Controllers
             sendas.ForEach(x => lstOrgRecipients.Add(
                 new UserMailboxRecipientsModel
                 {
-                    FormId = 1,
+                    FormId = "1",
                     Guid = x.Permissons.UserMailboxId,
                     UserType = x.Permissons.RecipientTypeDetails,
                     UserDisplayName = x.Permissons.SMTPAddress
@@ -2344,7 +2344,7 @@ namespace BRARENEX.Web.Controllers
             lstfullaccess.ForEach(x => lstFulaccessrecipients.Add(
                 new UserMailboxRecipientsModel
                 {
-                    FormId = 1,
+                    FormId = "1",
                     Guid = x.Permissons.UserMailboxId,
                     UserType = x.Permissons.RecipientTypeDetails,
                     UserDisplayName = x.Permissons.SMTPAddress,
@@ -2366,7 +2366,7 @@ namespace BRARENEX.Web.Controllers
                 lstExistingfullaccess.Add(
                 new UserMailboxRecipientsModel
                 {
-                    FormId = 1,
+                    FormId = "1",
                     Guid = x.Permissons.UserMailboxId,
                     UserType = x.Permissons.RecipientTypeDetails,
                     UserDisplayName = x.Permissons.SMTPAddress,

@@ -4,6 +4,7 @@ using BRARENEX.Common.Configurations;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.HttpRequest.Method;
 using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Organizations;
 using BRARENEX.Web.Models.Shared;
@@ -1254,6 +1255,92 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var status = EnDisbaleArchiveMailbox(new ArchiveMailboxModel { MailboxId = mailboxId, IsEnabled = !isDisabled });
             return ToOperationResult(status, isDisabled ? "The archive mailbox has been disabled." : "The archive mailbox has been enabled.");
+        }
+
+        /// <summary>
+        /// The recipients holding a delegate right of the kind on the mailbox (0 or send on behalf, full
+        /// access, send as, the forwarding address), from the back end's routes of each right.
+        /// </summary>
+        public List<MailboxDelegateModel> GetExgMailboxesWithDelegatesType(int mailboxId, int delegatesType)
+        {
+            if (delegatesType == (int)DelegatesType.Forwardingaddress)
+            {
+                var forwarding = GetUserMailboxForwardEmailAddress(mailboxId);
+                return forwarding == null || string.IsNullOrEmpty(forwarding.EmailAddress ?? forwarding.MailboxForwardAddress)
+                    ? new List<MailboxDelegateModel>()
+                    : new List<MailboxDelegateModel> { ToDelegate(new ExchangeRecipientModel { DisplayName = forwarding.DisplayName, EmailAddress = forwarding.EmailAddress ?? forwarding.MailboxForwardAddress, ForwardType = forwarding.ForwardType, MailboxId = forwarding.MailboxId, DeliverToMailboxAndForward = forwarding.DeliverToMailboxAndForward }) };
+            }
+
+            var recipients = delegatesType == (int)DelegatesType.MailboxFullAccess ? GetUserMailboxFullAccessPermissions(mailboxId)
+                : delegatesType == (int)DelegatesType.MailboxSendAs ? GetUserMailboxSendAsPermission(mailboxId)
+                : GetUserMailboxSendOnBehalfUser(mailboxId);
+            return ToDelegates(recipients);
+        }
+
+        /// <summary>
+        /// Grants the delegate right of the kind to the recipients the page chose.
+        /// </summary>
+        public ExgMailboxOperationResult SetExgMailboxDelegates(UserMailboxRecipientsModel model, int delegatesType)
+        {
+            var recipients = ToRecipients(model);
+            var status = delegatesType == (int)DelegatesType.MailboxFullAccess ? AddUserMailboxFullAccessPermissions(recipients)
+                : delegatesType == (int)DelegatesType.MailboxSendAs ? AddUserMailboxSendAsPermission(recipients)
+                : AddUserMailboxSendOnBehalfUsers(recipients);
+            return ToOperationResult(status, "The mailbox's delegates have been updated.");
+        }
+
+        /// <summary>
+        /// Sets the mailbox's forwarding address to the first address the page chose.
+        /// </summary>
+        public ExgMailboxOperationResult SetExgMailboxForwardingRecipients(UserMailboxRecipientsModel model, int delegatesType)
+        {
+            var address = (model.SelectedEmailAddress ?? new List<string>()).FirstOrDefault() ?? model.EmailAddress;
+            var status = AddUserMailboxForwardEmailAddress(new ExchangeForwardEmailModel { MailboxId = model.Guid, EmailAddress = address, DeliverToMailboxAndForward = model.ForwardingAddressPoloicyOption });
+            return ToOperationResult(status, "The mailbox's forwarding address has been updated.");
+        }
+
+        /// <summary>
+        /// The mailbox's accepted or rejected senders.
+        /// </summary>
+        public List<MailboxDelegateModel> GetExgMailboxesWithSenders(int mailboxId, int sendersType)
+        {
+            return ToDelegates(sendersType == (int)Senders.RejectedSenders ? GetUserMailboxRejectedSenders(mailboxId) : GetUserMailboxAcceptedSenders(mailboxId));
+        }
+
+        /// <summary>
+        /// Adds the senders the page chose to the mailbox's accepted or rejected senders.
+        /// </summary>
+        public ExgMailboxOperationResult SetExgMailboxSenders(UserMailboxRecipientsModel model, int sendersType)
+        {
+            var recipients = ToRecipients(model);
+            var status = sendersType == (int)Senders.RejectedSenders ? AddUserMailboxRejectedSenders(recipients) : AddUserMailboxAcceptedSenders(recipients);
+            return ToOperationResult(status, "The mailbox's senders have been updated.");
+        }
+
+        /// <summary>
+        /// The mailbox (Guid) and the addresses the page chose, as the back end's recipient routes take them.
+        /// </summary>
+        private static ExchangeRecipientsModel ToRecipients(UserMailboxRecipientsModel model)
+        {
+            return new ExchangeRecipientsModel
+            {
+                MailboxId = model.Guid,
+                OrganizationId = model.OrganizationId,
+                ExchangeRecipients = (model.SelectedEmailAddress ?? new List<string>()).Select(a => new ExchangeRecipientModel { EmailAddress = a }).ToList()
+            };
+        }
+
+        private static List<MailboxDelegateModel> ToDelegates(ExchangeRecipientsModel recipients)
+        {
+            return (recipients?.ExchangeRecipients ?? new List<ExchangeRecipientModel>()).Select(ToDelegate).ToList();
+        }
+
+        private static MailboxDelegateModel ToDelegate(ExchangeRecipientModel recipient)
+        {
+            return new MailboxDelegateModel
+            {
+                Permissons = new MailboxPermissionModel { DisplayName = recipient.DisplayName, RecipientTypeDetails = recipient.ForwardType, SMTPAddress = recipient.EmailAddress, UserMailboxId = recipient.MailboxId, DeliverToMailboxAndForward = recipient.DeliverToMailboxAndForward, AutoMapping = recipient.AutoMapping }
+            };
         }
 
         /// <summary>

@@ -175,5 +175,7 @@ namespace BRARENEX.Web.Models.Exchange
         public string UserDisplayName { get; set; }
         public string UserTSendAsRight { get; set; }
         public string UserType { get; set; }
+
+        public string UserMailboxPermisson { get; set; }
     }
 }
