@@ -1344,6 +1344,71 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// The mailbox's stored domain and display name ("" when the back end has no such mailbox).
+        /// </summary>
+        public string GetMailDisplayNames(int mailboxId)
+        {
+            return GetExgMailboxDetail(mailboxId)?.DomainAndDisplayName ?? string.Empty;
+        }
+
+        /// <summary>
+        /// The mailbox's stored alias ("" when the back end has no such mailbox).
+        /// </summary>
+        public string GetMailAlias(int mailboxId)
+        {
+            return GetExgMailboxDetail(mailboxId)?.ExchangeAlias ?? string.Empty;
+        }
+
+        /// <summary>
+        /// The mailbox's stored display name ("" when the back end has no such mailbox).
+        /// </summary>
+        public string GetMailboxDisplayName(int mailboxId)
+        {
+            return GetExgMailboxDetail(mailboxId)?.DisplayName ?? string.Empty;
+        }
+
+        /// <summary>
+        /// True when the signed-in user's role permits the right (asked of the back end).
+        /// </summary>
+        public bool CheckUserRights(string right, int organizationId)
+        {
+            return new PermissionsServiceClient().CheckPermissions(right);
+        }
+
+        /// <summary>
+        /// The principal name when its domain is one of the organization's, else its user part at the
+        /// organization's default domain.
+        /// </summary>
+        public string GetUserNameAndDomain(string principalName, int organizationId)
+        {
+            if (string.IsNullOrEmpty(principalName))
+            {
+                return principalName;
+            }
+
+            var domains = new office365TenantDomainServiceClient().GetTenantDomainByOrganizationId(organizationId);
+            var at = principalName.IndexOf('@');
+            var userName = at < 0 ? principalName : principalName.Substring(0, at);
+            var domain = at < 0 ? null : principalName.Substring(at + 1);
+            if (domain != null && domains.Any(d => string.Equals(d.DomainName, domain, StringComparison.OrdinalIgnoreCase)))
+            {
+                return principalName;
+            }
+
+            var defaultDomain = domains.FirstOrDefault(d => d.IsDefault)?.DomainName;
+            return defaultDomain == null ? principalName : userName + "@" + defaultDomain;
+        }
+
+        /// <summary>
+        /// The servers the organization's mailboxes may be placed on (its server role's mailbox servers).
+        /// </summary>
+        public List<sGlobalServerModel> GetSGlobalServers(int organizationId)
+        {
+            return new exgServerServiceClient().GetExchangeServerReletedServerRolsByOrgId(organizationId, (int)ExchangeServers.Mailbox)
+                .Select(s => new sGlobalServerModel { Name = s.Name, DisplayName = s.DisplayName }).ToList();
+        }
+
+        /// <summary>
         /// Status 1 with the message when the back end did it, else 0 with its reason.
         /// </summary>
         private static ExgMailboxOperationResult ToOperationResult(StatusModel status, string successMessage)

@@ -5,5 +5,8 @@ namespace BRARENEX.Web.Models.Exchange
     /// </summary>
     public class sGlobalServerModel
     {
+        public string Name { get; set; }
+
+        public string DisplayName { get; set; }
     }
 }
