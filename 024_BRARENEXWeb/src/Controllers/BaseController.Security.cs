@@ -63,5 +63,28 @@ namespace BRARENEX.Web.Controllers
         }
 
         #endregion
+
+        #region Random numbers
+
+        private static readonly System.Random _random = new System.Random();
+
+        /// <summary>
+        /// A random number of the given count of digits (as text, leading zeros kept).
+        /// </summary>
+        protected string RandomNumber(int digits)
+        {
+            var number = new System.Text.StringBuilder(digits);
+            lock (_random)
+            {
+                for (var i = 0; i < digits; i++)
+                {
+                    number.Append(_random.Next(10));
+                }
+            }
+
+            return number.ToString();
+        }
+
+        #endregion
     }
 }

@@ -1409,6 +1409,44 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// True when the mailbox is on a mailbox plan (the plan decides the rights its pages grant).
+        /// </summary>
+        public bool GetSGlobalMailboxPlanRights(int mailboxId)
+        {
+            return (GetExgMailboxDetail(mailboxId)?.MailboxPlanId ?? 0) > 0;
+        }
+
+        /// <summary>
+        /// True when another mailbox of the organization (not mailboxId) has the value in the field;
+        /// count and mailboxCount are how many have it.
+        /// </summary>
+        public bool AddValidationNickName(string entityName, string table, string join, string field, object value, string fieldName, int organizationId, int mailboxId, out int count, out int mailboxCount)
+        {
+            count = CountMailboxesWith(organizationId, field, value, mailboxId);
+            mailboxCount = count;
+            return count > 0;
+        }
+
+        /// <summary>
+        /// Adds the mailboxes of the bulk list (the back end's bulk route).
+        /// </summary>
+        public ExgMailboxOperationResult CreateBulk(ExgBulkMailboxesModel model, int userId, string userName)
+        {
+            var result = AddExgBulkMailbox(model);
+            return result != null
+                ? new ExgMailboxOperationResult { Status = 1, StatusMessage = "The mailboxes have been added." }
+                : new ExgMailboxOperationResult { Status = 0 };
+        }
+
+        /// <summary>
+        /// Changes the mailboxes of the bulk list (the back end's bulk update route).
+        /// </summary>
+        public ExgMailboxOperationResult CreateOrUpdateMailbox(ExgEditBulkMailboxModel model, int userId, string userName)
+        {
+            return ToOperationResult(UpdateBulkExgMailbox(model), "The mailboxes have been updated.");
+        }
+
+        /// <summary>
         /// Status 1 with the message when the back end did it, else 0 with its reason.
         /// </summary>
         private static ExgMailboxOperationResult ToOperationResult(StatusModel status, string successMessage)
