@@ -1447,6 +1447,30 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// The mailbox databases of the organization's server role an archive may be put in.
+        /// </summary>
+        public List<ExchangeDatabaseNamesModel> GetSArchiveExchangeDatabases(int organizationId)
+        {
+            var organization = new OrganizationServiceClient().GetExchangeOrganizationsDetail(organizationId);
+            if (organization == null || organization.ServerRoleId == 0)
+            {
+                return new List<ExchangeDatabaseNamesModel>();
+            }
+
+            var databases = new ExchangeServerServiceClient().GetExchangeMailBoxDatabasesFromServer(organization.ServerRoleId);
+            return (databases?.MailboxDatabases ?? new List<ExgMailboxDatabaseModel>())
+                .Select(d => new ExchangeDatabaseNamesModel { ArchiveName = d.MailboxDatabaseName }).ToList();
+        }
+
+        /// <summary>
+        /// The database the mailbox's archive is in (null when it has no archive).
+        /// </summary>
+        public string GetArchiveDatabases(int mailboxId, int organizationId)
+        {
+            return GetExgArchiveMailbox(mailboxId)?.ArchiveDatabase;
+        }
+
+        /// <summary>
         /// Status 1 with the message when the back end did it, else 0 with its reason.
         /// </summary>
         private static ExgMailboxOperationResult ToOperationResult(StatusModel status, string successMessage)
