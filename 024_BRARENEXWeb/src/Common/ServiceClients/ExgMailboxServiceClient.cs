@@ -4,6 +4,7 @@ using BRARENEX.Common.Configurations;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.HttpRequest.Method;
 using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Organizations;
 using BRARENEX.Web.Models.Shared;
@@ -929,5 +930,559 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         #endregion
-    }
+    
+        #region Mailbox pages
+
+        /// <summary>
+        /// Creates the mailbox (the back end's add route); the user's id and name are those the back end
+        /// reads from the token.
+        /// </summary>
+        public ExgMailboxOperationResult CreateMailbox(ExgMailboxModel model, int userId, string userName)
+        {
+            var mailbox = AddExgMailbox(model);
+            return mailbox != null && mailbox.MailboxId > 0
+                ? new ExgMailboxOperationResult { Status = 1, StatusMessage = "The mailbox has been added." }
+                : ToOperationResult(mailbox, null);
+        }
+
+        /// <summary>
+        /// Deletes the mailbox (the back end's delete route).
+        /// </summary>
+        public ExgMailboxOperationResult DeleteMailbox(int mailboxId, int userId, string userName)
+        {
+            return ToOperationResult(DeleteExgMailbox(mailboxId), "The mailbox has been deleted.");
+        }
+
+        /// <summary>
+        /// Disables or enables the mailbox (the back end's enable-disable route).
+        /// </summary>
+        public ExgMailboxOperationResult EnableDisableExgMailbox(int mailboxId, int userId, string userName, bool isDisabled)
+        {
+            var status = UpdateExgMailbox(new ExgMailboxModel { MailboxId = mailboxId, IsDisabled = isDisabled });
+            return ToOperationResult(status, isDisabled ? "The mailbox has been disabled." : "The mailbox has been enabled.");
+        }
+
+        /// <summary>
+        /// The mailbox (the back end's mailbox route).
+        /// </summary>
+        public ExgMailboxOperationResult<ExgMailboxModel> GetExgMailbox(int mailboxId)
+        {
+            var mailbox = GetExgMailboxDetail(mailboxId);
+            return new ExgMailboxOperationResult<ExgMailboxModel> { EntityModel = mailbox, Status = mailbox != null ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// The mailbox's archive (the back end's archive-mailbox route); null when it has none.
+        /// </summary>
+        public ArchiveMailboxModel GetExgArchiveMailbox(int mailboxId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ArchiveMailbox);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ArchiveMailboxModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
+        }
+
+        /// <summary>
+        /// The mailbox's general properties (the back end's general-properties route).
+        /// </summary>
+        public ExgMailboxOperationResult<UpdateUserMailboxGeneralPropertiesModel> GetMailboxGeneralSetting(int mailboxId)
+        {
+            var properties = GetUserMailboxGeneralPropertiesDetail(mailboxId);
+            return new ExgMailboxOperationResult<UpdateUserMailboxGeneralPropertiesModel> { EntityModel = properties, Status = properties != null ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// Changes the mailbox's general properties (the back end's general-properties route).
+        /// </summary>
+        public ExgMailboxOperationResult UpdateExgMailboxGeneralProperties(UpdateUserMailboxGeneralPropertiesModel model, int userId, string userName)
+        {
+            return ToOperationResult(UpdateUserMailboxGeneralProperties(model), "The mailbox has been updated.");
+        }
+
+        /// <summary>
+        /// The languages a mailbox may take (the specific cultures this machine knows).
+        /// </summary>
+        public List<MailboxLanguageModel> GetAllSGlobalLanguages()
+        {
+            return System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.SpecificCultures)
+                .OrderBy(c => c.EnglishName)
+                .Select(c => new MailboxLanguageModel { LcidId = c.LCID, LcidName = c.Name, LcidDescription = c.EnglishName, CultureInfoName = c.Name })
+                .ToList();
+        }
+
+        /// <summary>
+        /// The organization's user accounts: the users of its mailboxes (the back end's mailbox list).
+        /// </summary>
+        public List<OrganizationUserAccountModel> GetSGlobalUserAccount(int organizationId)
+        {
+            return GetOrganizationMailboxes(organizationId)
+                .Select(m => new OrganizationUserAccountModel { UserMailboxId = m.MailboxId, UserName = m.DisplayName, UserUPN = m.UserPrincipalName })
+                .ToList();
+        }
+
+        /// <summary>
+        /// True while the organization has fewer mailboxes than its limit.
+        /// </summary>
+        public bool IsCheckGblMailboxLimit(int organizationId, string action, int mailboxId, int mailboxLimit)
+        {
+            return GetOrganizationMailboxes(organizationId).Count < mailboxLimit;
+        }
+
+        /// <summary>
+        /// True when the back end keeps the mailbox (so it may be deleted, disabled or enabled).
+        /// </summary>
+        public bool delMailboxValidation(int mailboxId)
+        {
+            return GetExgMailboxDetail(mailboxId) != null;
+        }
+
+        /// <summary>
+        /// The mailbox's name of the kind asked for (its display name).
+        /// </summary>
+        public string GetMailboxIdentity(int nameKind, int mailboxId)
+        {
+            return GetExgMailboxDetail(mailboxId)?.DisplayName;
+        }
+
+        /// <summary>
+        /// The mailbox's user principal name.
+        /// </summary>
+        public string GetUserPrinciPalNameByMailboxId(int mailboxId)
+        {
+            return GetExgMailboxDetail(mailboxId)?.UserPrincipalName;
+        }
+
+        #region Checks of a value against the organization's mailboxes
+
+        /// <summary>
+        /// True when a mailbox of the organization has the value in the join field (for example a
+        /// mailbox plan the organization's mailboxes use).
+        /// </summary>
+        public bool AddValidationExistingEntityStatus(string entityName, string table, string join, object value, string field, string fieldName, int organizationId)
+        {
+            return CountMailboxesWith(organizationId, join, value, 0) > 0;
+        }
+
+        /// <summary>
+        /// True when another mailbox of the organization (not mailboxId) has the value in the field;
+        /// count is how many have it.
+        /// </summary>
+        public bool AddValidationExistingEntity(string entityName, string table, string join, object value, string field, string fieldName, int organizationId, int mailboxId, out int count)
+        {
+            count = CountMailboxesWith(organizationId, field, value, mailboxId);
+            return count > 0;
+        }
+
+        /// <summary>
+        /// True when a mailbox of the organization has the value in the field.
+        /// </summary>
+        public bool AddValidationMailboxEntityExist(string entityName, string table, string join, object value, string field, string fieldName, int organizationId)
+        {
+            return CountMailboxesWith(organizationId, field, value, 0) > 0;
+        }
+
+        /// <summary>
+        /// True when a mailbox of the organization has the value in the field.
+        /// </summary>
+        public bool AddValidationMailboxEntityExist(string entityName, string table, string field, object value, string fieldName, int organizationId)
+        {
+            return CountMailboxesWith(organizationId, field, value, 0) > 0;
+        }
+
+        /// <summary>
+        /// True when another mailbox of the organization (not mailboxId) has the value in the field.
+        /// </summary>
+        public bool AddValidationMailboxEntityExist(string entityName, string table, string join, object value, string field, int organizationId, int mailboxId)
+        {
+            return CountMailboxesWith(organizationId, field, value, mailboxId) > 0;
+        }
+
+        /// <summary>
+        /// True when another mailbox of the organization (not mailboxId) has the value in the field.
+        /// </summary>
+        public bool AddValidationMailboxEntityExistWhileUpdate(string entityName, string table, string field, object value, string fieldName, int organizationId, int mailboxId)
+        {
+            return CountMailboxesWith(organizationId, field, value, mailboxId) > 0;
+        }
+
+        /// <summary>
+        /// True when another mailbox of the organization (not mailboxId) has the value in the field.
+        /// </summary>
+        public bool AddValidationMailboxEntityExistWhileUpdate(string entityName, string table, string join, object value, string field, string fieldName, int organizationId, int mailboxId)
+        {
+            return CountMailboxesWith(organizationId, field, value, mailboxId) > 0;
+        }
+
+        /// <summary>
+        /// True when a mailbox of the organization has the value in the field; count is how many have it.
+        /// </summary>
+        public bool AddValidation(string entityName, string field, object value, string fieldName, int organizationId, out int count)
+        {
+            count = CountMailboxesWith(organizationId, field, value, 0);
+            return count > 0;
+        }
+
+        /// <summary>
+        /// True when the back end keeps the mailbox the field names.
+        /// </summary>
+        public bool AddValidationExistingEntityForExgMailbox(string table, string field, int mailboxId, string fieldName)
+        {
+            return delMailboxValidation(mailboxId);
+        }
+
+        /// <summary>
+        /// How many mailboxes of the organization, other than exceptMailboxId, have the value in the field
+        /// (a field the mailbox model has; a leading lower-case table prefix such as "s" is dropped).
+        /// </summary>
+        private int CountMailboxesWith(int organizationId, string field, object value, int exceptMailboxId)
+        {
+            var name = field != null && field.Length > 1 && char.IsLower(field[0]) && char.IsUpper(field[1]) ? field.Substring(1) : field;
+            var property = name == null ? null : typeof(ExgMailboxModel).GetProperty(name);
+            if (property == null || value == null)
+            {
+                return 0;
+            }
+
+            return GetOrganizationMailboxes(organizationId)
+                .Count(m => m.MailboxId != exceptMailboxId && string.Equals(Convert.ToString(property.GetValue(m, null)), Convert.ToString(value), StringComparison.OrdinalIgnoreCase));
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The organization's mailboxes (the back end's mailbox list).
+        /// </summary>
+        private IList<ExgMailboxModel> GetOrganizationMailboxes(int organizationId)
+        {
+            var mailboxes = GetAllExgMailboxs(new ExgMailboxSearchModel { OrganizationId = organizationId });
+            return mailboxes?.Mailboxes ?? new List<ExgMailboxModel>();
+        }
+
+        /// <summary>
+        /// The mailbox's litigation hold (the back end's litigation-hold route).
+        /// </summary>
+        public ExgMailboxOperationResult<ExgMailboxLitigationHoldModel> GetExgMailboxLitigationHold(int mailboxId)
+        {
+            var litigationHold = GetUserMailboxLitigationHold(mailboxId);
+            return new ExgMailboxOperationResult<ExgMailboxLitigationHoldModel> { EntityModel = litigationHold, Status = litigationHold != null ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// Changes the mailbox's litigation hold.
+        /// </summary>
+        public ExgMailboxOperationResult UpdateExgMailboxLitigationHold(ExgMailboxLitigationHoldModel model, int userId, string userName)
+        {
+            return ToOperationResult(UpdateLitigationHold(model), "The litigation hold has been updated.");
+        }
+
+        /// <summary>
+        /// The mailbox's statistics as name/value pairs (item size, item count, deleted items, deleted
+        /// item size, database, storage limit status, last logon).
+        /// </summary>
+        public List<KeyValuePair<string, string>> GetExgMailboxStatistics(int mailboxId)
+        {
+            var stats = GetUserMailboxStats(mailboxId) ?? new ExchangeMailboxStatsModel();
+            return new List<KeyValuePair<string, string>>
+            {
+                new KeyValuePair<string, string>("TotalItemSize", stats.TotalItemSize),
+                new KeyValuePair<string, string>("ItemCount", stats.ItemCount),
+                new KeyValuePair<string, string>("DeletedItemCount", stats.DeletedItemCount),
+                new KeyValuePair<string, string>("TotalDeletedItemSize", stats.TotalDeletedItemSize),
+                new KeyValuePair<string, string>("Database", stats.Database),
+                new KeyValuePair<string, string>("StorageLimitStatus", stats.StorageLimitStatus),
+                new KeyValuePair<string, string>("LastLogonTime", stats.LastLogonTime)
+            };
+        }
+
+        /// <summary>
+        /// The mailbox's advanced properties (the back end's advanced-properties route).
+        /// </summary>
+        public ExgMailboxOperationResult<UserMailboxAdvancedPropertiesModel> GetMailboxAdvancedProperties(int mailboxId)
+        {
+            var properties = GetUserMailboxAdvancedPropertiesDetails(mailboxId);
+            return new ExgMailboxOperationResult<UserMailboxAdvancedPropertiesModel> { EntityModel = properties, Status = properties != null ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// Changes the mailbox's advanced properties.
+        /// </summary>
+        public ExgMailboxOperationResult UpdateExgMailboxAdvancedProperties(UserMailboxAdvancedPropertiesModel model, int userId, string userName)
+        {
+            return ToOperationResult(UpdateUserMailboxAdvancedProperties(model), "The mailbox has been updated.");
+        }
+
+        /// <summary>
+        /// Changes the mailbox's password (the back end's change-password route).
+        /// </summary>
+        public ExgMailboxOperationResult ChangeMailboxPassword(int mailboxId, string newPassword, string organizationMSOLId)
+        {
+            return ToOperationResult(ChangeUserMailboxPassword(new UserMailboxPasswordModel { MailboxId = mailboxId, Password = newPassword }), "The password has been changed.");
+        }
+
+        /// <summary>
+        /// The mailbox's auto-reply settings (the back end's auto-reply route).
+        /// </summary>
+        public ExgMailboxOperationResult<ExchangeMailboxOutOfOfficeModel> EditExgMailboxOutOfOffice(int mailboxId)
+        {
+            var outOfOffice = GetMailboxAutoReplySettings(mailboxId);
+            return new ExgMailboxOperationResult<ExchangeMailboxOutOfOfficeModel> { EntityModel = outOfOffice, Status = outOfOffice != null ? 1 : 0 };
+        }
+
+        /// <summary>
+        /// Changes the mailbox's auto-reply settings.
+        /// </summary>
+        public ExgMailboxOperationResult<ExchangeMailboxOutOfOfficeModel> EditExgMailboxOutOfOffice(ExchangeMailboxOutOfOfficeModel model)
+        {
+            var result = ToOperationResult(SetMailboxAutoReplySettings(model), "The auto-reply settings have been updated.");
+            return new ExgMailboxOperationResult<ExchangeMailboxOutOfOfficeModel> { EntityModel = model, Status = result.Status, StatusMessage = result.StatusMessage, ErrorMessage = result.ErrorMessage };
+        }
+
+        /// <summary>
+        /// Creates the mailbox's archive (the back end's archive-mailbox route).
+        /// </summary>
+        public ExgMailboxOperationResult CreateArchiveMailbox(ArchiveMailboxModel model, int userId, string userName)
+        {
+            var archive = AddArchiveMailbox(model);
+            return archive != null && archive.IsSuccess
+                ? new ExgMailboxOperationResult { Status = 1, StatusMessage = "The archive mailbox has been added." }
+                : ToOperationResult(archive, null);
+        }
+
+        /// <summary>
+        /// Disables or enables the mailbox's archive.
+        /// </summary>
+        public ExgMailboxOperationResult EnableDisableArchiveMailbox(int mailboxId, int userId, string userName, bool isDisabled)
+        {
+            var status = EnDisbaleArchiveMailbox(new ArchiveMailboxModel { MailboxId = mailboxId, IsEnabled = !isDisabled });
+            return ToOperationResult(status, isDisabled ? "The archive mailbox has been disabled." : "The archive mailbox has been enabled.");
+        }
+
+        /// <summary>
+        /// The recipients holding a delegate right of the kind on the mailbox (0 or send on behalf, full
+        /// access, send as, the forwarding address), from the back end's routes of each right.
+        /// </summary>
+        public List<MailboxDelegateModel> GetExgMailboxesWithDelegatesType(int mailboxId, int delegatesType)
+        {
+            if (delegatesType == (int)DelegatesType.Forwardingaddress)
+            {
+                var forwarding = GetUserMailboxForwardEmailAddress(mailboxId);
+                return forwarding == null || string.IsNullOrEmpty(forwarding.EmailAddress ?? forwarding.MailboxForwardAddress)
+                    ? new List<MailboxDelegateModel>()
+                    : new List<MailboxDelegateModel> { ToDelegate(new ExchangeRecipientModel { DisplayName = forwarding.DisplayName, EmailAddress = forwarding.EmailAddress ?? forwarding.MailboxForwardAddress, ForwardType = forwarding.ForwardType, MailboxId = forwarding.MailboxId, DeliverToMailboxAndForward = forwarding.DeliverToMailboxAndForward }) };
+            }
+
+            var recipients = delegatesType == (int)DelegatesType.MailboxFullAccess ? GetUserMailboxFullAccessPermissions(mailboxId)
+                : delegatesType == (int)DelegatesType.MailboxSendAs ? GetUserMailboxSendAsPermission(mailboxId)
+                : GetUserMailboxSendOnBehalfUser(mailboxId);
+            return ToDelegates(recipients);
+        }
+
+        /// <summary>
+        /// Grants the delegate right of the kind to the recipients the page chose.
+        /// </summary>
+        public ExgMailboxOperationResult SetExgMailboxDelegates(UserMailboxRecipientsModel model, int delegatesType)
+        {
+            var recipients = ToRecipients(model);
+            var status = delegatesType == (int)DelegatesType.MailboxFullAccess ? AddUserMailboxFullAccessPermissions(recipients)
+                : delegatesType == (int)DelegatesType.MailboxSendAs ? AddUserMailboxSendAsPermission(recipients)
+                : AddUserMailboxSendOnBehalfUsers(recipients);
+            return ToOperationResult(status, "The mailbox's delegates have been updated.");
+        }
+
+        /// <summary>
+        /// Sets the mailbox's forwarding address to the first address the page chose.
+        /// </summary>
+        public ExgMailboxOperationResult SetExgMailboxForwardingRecipients(UserMailboxRecipientsModel model, int delegatesType)
+        {
+            var address = (model.SelectedEmailAddress ?? new List<string>()).FirstOrDefault() ?? model.EmailAddress;
+            var status = AddUserMailboxForwardEmailAddress(new ExchangeForwardEmailModel { MailboxId = model.Guid, EmailAddress = address, DeliverToMailboxAndForward = model.ForwardingAddressPoloicyOption });
+            return ToOperationResult(status, "The mailbox's forwarding address has been updated.");
+        }
+
+        /// <summary>
+        /// The mailbox's accepted or rejected senders.
+        /// </summary>
+        public List<MailboxDelegateModel> GetExgMailboxesWithSenders(int mailboxId, int sendersType)
+        {
+            return ToDelegates(sendersType == (int)Senders.RejectedSenders ? GetUserMailboxRejectedSenders(mailboxId) : GetUserMailboxAcceptedSenders(mailboxId));
+        }
+
+        /// <summary>
+        /// Adds the senders the page chose to the mailbox's accepted or rejected senders.
+        /// </summary>
+        public ExgMailboxOperationResult SetExgMailboxSenders(UserMailboxRecipientsModel model, int sendersType)
+        {
+            var recipients = ToRecipients(model);
+            var status = sendersType == (int)Senders.RejectedSenders ? AddUserMailboxRejectedSenders(recipients) : AddUserMailboxAcceptedSenders(recipients);
+            return ToOperationResult(status, "The mailbox's senders have been updated.");
+        }
+
+        /// <summary>
+        /// The mailbox (Guid) and the addresses the page chose, as the back end's recipient routes take them.
+        /// </summary>
+        private static ExchangeRecipientsModel ToRecipients(UserMailboxRecipientsModel model)
+        {
+            return new ExchangeRecipientsModel
+            {
+                MailboxId = model.Guid,
+                OrganizationId = model.OrganizationId,
+                ExchangeRecipients = (model.SelectedEmailAddress ?? new List<string>()).Select(a => new ExchangeRecipientModel { EmailAddress = a }).ToList()
+            };
+        }
+
+        private static List<MailboxDelegateModel> ToDelegates(ExchangeRecipientsModel recipients)
+        {
+            return (recipients?.ExchangeRecipients ?? new List<ExchangeRecipientModel>()).Select(ToDelegate).ToList();
+        }
+
+        private static MailboxDelegateModel ToDelegate(ExchangeRecipientModel recipient)
+        {
+            return new MailboxDelegateModel
+            {
+                Permissons = new MailboxPermissionModel { DisplayName = recipient.DisplayName, RecipientTypeDetails = recipient.ForwardType, SMTPAddress = recipient.EmailAddress, UserMailboxId = recipient.MailboxId, DeliverToMailboxAndForward = recipient.DeliverToMailboxAndForward, AutoMapping = recipient.AutoMapping }
+            };
+        }
+
+        /// <summary>
+        /// The mailbox's stored domain and display name ("" when the back end has no such mailbox).
+        /// </summary>
+        public string GetMailDisplayNames(int mailboxId)
+        {
+            return GetExgMailboxDetail(mailboxId)?.DomainAndDisplayName ?? string.Empty;
+        }
+
+        /// <summary>
+        /// The mailbox's stored alias ("" when the back end has no such mailbox).
+        /// </summary>
+        public string GetMailAlias(int mailboxId)
+        {
+            return GetExgMailboxDetail(mailboxId)?.ExchangeAlias ?? string.Empty;
+        }
+
+        /// <summary>
+        /// The mailbox's stored display name ("" when the back end has no such mailbox).
+        /// </summary>
+        public string GetMailboxDisplayName(int mailboxId)
+        {
+            return GetExgMailboxDetail(mailboxId)?.DisplayName ?? string.Empty;
+        }
+
+        /// <summary>
+        /// True when the signed-in user's role permits the right (asked of the back end).
+        /// </summary>
+        public bool CheckUserRights(string right, int organizationId)
+        {
+            return new PermissionsServiceClient().CheckPermissions(right);
+        }
+
+        /// <summary>
+        /// The principal name when its domain is one of the organization's, else its user part at the
+        /// organization's default domain.
+        /// </summary>
+        public string GetUserNameAndDomain(string principalName, int organizationId)
+        {
+            if (string.IsNullOrEmpty(principalName))
+            {
+                return principalName;
+            }
+
+            var domains = new office365TenantDomainServiceClient().GetTenantDomainByOrganizationId(organizationId);
+            var at = principalName.IndexOf('@');
+            var userName = at < 0 ? principalName : principalName.Substring(0, at);
+            var domain = at < 0 ? null : principalName.Substring(at + 1);
+            if (domain != null && domains.Any(d => string.Equals(d.DomainName, domain, StringComparison.OrdinalIgnoreCase)))
+            {
+                return principalName;
+            }
+
+            var defaultDomain = domains.FirstOrDefault(d => d.IsDefault)?.DomainName;
+            return defaultDomain == null ? principalName : userName + "@" + defaultDomain;
+        }
+
+        /// <summary>
+        /// The servers the organization's mailboxes may be placed on (its server role's mailbox servers).
+        /// </summary>
+        public List<sGlobalServerModel> GetSGlobalServers(int organizationId)
+        {
+            return new exgServerServiceClient().GetExchangeServerReletedServerRolsByOrgId(organizationId, (int)ExchangeServers.Mailbox)
+                .Select(s => new sGlobalServerModel { Name = s.Name, DisplayName = s.DisplayName }).ToList();
+        }
+
+        /// <summary>
+        /// True when the mailbox is on a mailbox plan (the plan decides the rights its pages grant).
+        /// </summary>
+        public bool GetSGlobalMailboxPlanRights(int mailboxId)
+        {
+            return (GetExgMailboxDetail(mailboxId)?.MailboxPlanId ?? 0) > 0;
+        }
+
+        /// <summary>
+        /// True when another mailbox of the organization (not mailboxId) has the value in the field;
+        /// count and mailboxCount are how many have it.
+        /// </summary>
+        public bool AddValidationNickName(string entityName, string table, string join, string field, object value, string fieldName, int organizationId, int mailboxId, out int count, out int mailboxCount)
+        {
+            count = CountMailboxesWith(organizationId, field, value, mailboxId);
+            mailboxCount = count;
+            return count > 0;
+        }
+
+        /// <summary>
+        /// Adds the mailboxes of the bulk list (the back end's bulk route).
+        /// </summary>
+        public ExgMailboxOperationResult CreateBulk(ExgBulkMailboxesModel model, int userId, string userName)
+        {
+            var result = AddExgBulkMailbox(model);
+            return result != null
+                ? new ExgMailboxOperationResult { Status = 1, StatusMessage = "The mailboxes have been added." }
+                : new ExgMailboxOperationResult { Status = 0 };
+        }
+
+        /// <summary>
+        /// Changes the mailboxes of the bulk list (the back end's bulk update route).
+        /// </summary>
+        public ExgMailboxOperationResult CreateOrUpdateMailbox(ExgEditBulkMailboxModel model, int userId, string userName)
+        {
+            return ToOperationResult(UpdateBulkExgMailbox(model), "The mailboxes have been updated.");
+        }
+
+        /// <summary>
+        /// The mailbox databases of the organization's server role an archive may be put in.
+        /// </summary>
+        public List<ExchangeDatabaseNamesModel> GetSArchiveExchangeDatabases(int organizationId)
+        {
+            var organization = new OrganizationServiceClient().GetExchangeOrganizationsDetail(organizationId);
+            if (organization == null || organization.ServerRoleId == 0)
+            {
+                return new List<ExchangeDatabaseNamesModel>();
+            }
+
+            var databases = new ExchangeServerServiceClient().GetExchangeMailBoxDatabasesFromServer(organization.ServerRoleId);
+            return (databases?.MailboxDatabases ?? new List<ExgMailboxDatabaseModel>())
+                .Select(d => new ExchangeDatabaseNamesModel { ArchiveName = d.MailboxDatabaseName }).ToList();
+        }
+
+        /// <summary>
+        /// The database the mailbox's archive is in (null when it has no archive).
+        /// </summary>
+        public string GetArchiveDatabases(int mailboxId, int organizationId)
+        {
+            return GetExgArchiveMailbox(mailboxId)?.ArchiveDatabase;
+        }
+
+        /// <summary>
+        /// Status 1 with the message when the back end did it, else 0 with its reason.
+        /// </summary>
+        private static ExgMailboxOperationResult ToOperationResult(StatusModel status, string successMessage)
+        {
+            if (status != null && status.IsSuccess)
+            {
+                return new ExgMailboxOperationResult { Status = 1, StatusMessage = successMessage };
+            }
+
+            return new ExgMailboxOperationResult { Status = 0, ErrorMessage = status?.ErrorDesc ?? status?.ErrorCode };
+        }
+
+        #endregion
+}
 }

@@ -1,3 +1,5 @@
+using System.Web.Mvc;
+using System.Collections.Generic;
 namespace BRARENEX.Web.Models.Exchange
 {
     #region Using Directives
@@ -88,5 +90,28 @@ namespace BRARENEX.Web.Models.Exchange
             set;
         } = true;
         #endregion
+
+        public string ArchiveDisplayName { get; set; }
+        public List<ExchangeDatabaseNamesModel> DatabaseName { get; set; }
+        public string DisplayName { get; set; }
+        public int ExgMailboxArchiveId { get; set; }
+        public int LiveArchiveDefaultQuota { get; set; }
+        public int OrganizationId { get; set; }
+
+        public string ArchiveDatabaseName { get; set; }
+        public string Comment { get; set; }
+        public int DatabaseId { get; set; }
+        public int ExchMailboxServerId { get; set; }
+        public string MailboxDescription { get; set; }
+        public string PrincipalName { get; set; }
+        public long ArchivequotaBytes { get; set; }
+        public bool ArchivequotaCheck { get; set; }
+        public MailboxQuotaModel Archivequota { get; set; }
+        public MailboxQuotaModel Archiveissuewarningquota { get; set; }
+        public long ArchiveissuewarningquotaBytes { get; set; }
+        public bool ArchiveissuewarningquotaCheck { get; set; }
+        public bool UseDatabaseQuotaDefaults { get; set; }
+
+        public List<ExgOrganizationServerModel> ExchangeServers { get; set; }
     }
 }

@@ -69,6 +69,17 @@ namespace BRARENEX.Web.Models.Exchange
         public bool IsPermanentDelete { get; set; } = true;
 
         public int RetentionDays { get; set; }
+
+        public List<SelectListItem> DatabaseCultures { get; set; }
+        public string DomainAndDispayName { get; set; }
+        public string Office365OrganizationMSOLId { get; set; }
+        public IEnumerable<SelectListItem> SGlobalUserAccounts { get; set; }
+        public string UserPrincipalName { get; set; }
+
+        public List<BRARENEX.Web.Models.Organizations.TenantDomainModel> Office365TenantDomains { get; set; }
+
+        public List<ExgOrganizationServerModel> ExchangeServers { get; set; }
+        public List<string> OrganizationunitPath { get; set; }
     }
 
     public class ExchangeMailboxOutOfOfficeModel : TemplateModel

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BRARENEX.Common.Helpers.Strings;
 using BRARENEX.Web.Attributes.Validation;
 using BRARENEX.Web.Attributes.Validation.Enums;
@@ -292,5 +293,46 @@ namespace BRARENEX.Web.Models.Exchange
         {
             get; set;
         }
+
+        public string ArchiveName { get; set; }
+        public bool ArchiveStatus { get; set; }
+        public MailboxQuotaModel Archivequota { get; set; }
+        public bool CheckAction { get; set; }
+        public List<SelectListItem> DatabaseCultures { get; set; }
+        public string DomainAndDisplayName { get; set; }
+        public string ExchangeAlias { get; set; }
+        public bool IsOffice365User { get; set; }
+        public int MailboxPlanId { get; set; }
+        public List<Office365DomainAndDisplayNameModel> Office365DomainAndDisplayNames { get; set; }
+        public string Office365OrganizationMSOLId { get; set; }
+        public MailboxQuotaModel Quota { get; set; }
+        public IEnumerable<SelectListItem> SGlobalUserAccounts { get; set; }
+        public int UserMailboxId { get; set; }
+        public string UserPrincipalName { get; set; }
+
+        public List<BRARENEX.Web.Models.Organizations.TenantDomainModel> Office365TenantDomains { get; set; }
+
+        public string ArchiveDatabaseName { get; set; }
+        public string Comment { get; set; }
+        public int DatabaseId { get; set; }
+        public int ExchMailboxServerId { get; set; }
+        public string MailboxDescription { get; set; }
+        public string PrincipalName { get; set; }
+        public long ArchivequotaBytes { get; set; }
+        public bool ArchivequotaCheck { get; set; }
+        public MailboxQuotaModel Archiveissuewarningquota { get; set; }
+        public long ArchiveissuewarningquotaBytes { get; set; }
+        public bool ArchiveissuewarningquotaCheck { get; set; }
+        public bool UseDatabaseQuotaDefaults { get; set; }
+        public int ExgMailboxArchiveId { get; set; }
+        public int ExchDatabaseId { get; set; }
+        public string ArchivequotaRange { get; set; }
+        public string ArchivequotaRange1 { get; set; }
+        public string IssueWarningArchiveQuotaRange { get; set; }
+        public string IssueWarningArchiveQuotaRange1 { get; set; }
+
+        public List<ExgOrganizationServerModel> ExchangeServers { get; set; }
+        public List<string> OrganizationunitPath { get; set; }
+        public List<int> ExchangeServerRoles { get; set; }
     }
 }
