@@ -293,7 +293,7 @@ namespace BRARENEX.Web.Controllers
         {
             var isSuccess = 0;
             // BucketId 0 means a new bucket config. Any other value updates the existing one.
-            var saveMode = model.BucketId == 0 ? ActivityMode.Added : ActivityMode.Updated;
+            var saveMode = model.IaasBucketConfigId == 0 ? ActivityMode.Added : ActivityMode.Updated;
             try
             {
                 // If the service throws, the exception is logged and isSuccess stays 0, so the
@@ -384,7 +384,7 @@ namespace BRARENEX.Web.Controllers
             {
                 BillingStartDate =billingstartdate,
                 BillingEndDate = billingenddate,
-                OwnerId = ownername,
+                OwnerName = ownername,
                 CloudUsernames = username
             };
             // The query values are handed to the view through ViewBag so the list partial can
@@ -410,7 +410,7 @@ namespace BRARENEX.Web.Controllers
             {
                 BillingStartDate = billingstartdate,
                 BillingEndDate = billingenddate,
-                OwnerId = ownername,
+                OwnerName = ownername,
                 CloudUsernames = username,
                 VmName = vmname,
                 TotalPrice = totalprice
@@ -440,7 +440,7 @@ namespace BRARENEX.Web.Controllers
             {
                 BillingStartDate = billingstartdate,
                 BillingEndDate = billingenddate,
-                OwnerId = ownername,
+                OwnerName = ownername,
                 CloudUsernames = username
             };
 
@@ -492,7 +492,7 @@ namespace BRARENEX.Web.Controllers
             // non-null one provides the service id, which is 0 if none is found.
             var serviceList = Identity.MainMenu.Select(menuItem => menuItem.Menus.FirstOrDefault(item => item.MenuType == MenuResourceHelper.Services)).ToList();
             var menuItemModels = serviceList as IList<MenuItemModel> ?? serviceList.ToList();
-            var serviceId = menuItemModels.Where(item => item != null).Select(item => item.ID).FirstOrDefault();
+            var serviceId = menuItemModels.Where(item => item != null).Select(item => item.MenuItemId).FirstOrDefault();
             // The posted DueDate and InvoiceDate go through Convert.ToDateTime, which throws on
             // text it cannot parse.
             iaasInvoiceModel.InvoiceDto = new CreateInvoiceDto

@@ -9,7 +9,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     /// Bucket routes share the "iaas-bucket/" prefix, while the metadata calls take their route
     /// from the caller.
     /// </summary>
-    public class IaasServiceClient : ServiceClientBase
+    public partial class IaasServiceClient : ServiceClientBase
     {
         /// <summary>
         /// iaasName becomes the whole route as given, so the caller must pass a valid service path,

@@ -5,6 +5,7 @@ using BRARENEX.Common.Helpers;
 using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.Invoice;
 using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
+using BRARENEX.Web.Common.Helpers;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
@@ -86,6 +87,59 @@ namespace BRARENEX.Web.Common.ServiceClients
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Invoices + "/generatetodayinvoices");
             return SendStatus<Models.Shared.StatusModel>(System.Net.Http.HttpMethod.Put, url, new InvoiceSearchModel());
         }
+    
+        #region Manual invoices (IaaS)
+
+        /// <summary>
+        /// The sales commissions on a service (the back end's "commissions" of the invoices); none
+        /// when it keeps none.
+        /// </summary>
+        public System.Collections.Generic.List<CommissionDetailsDto> GetCommissionDetails(int serviceId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Invoices + "/commissions").AddParameter("serviceId", serviceId);
+            var answer = SendStatus<CommissionsModel>(System.Net.Http.HttpMethod.Get, url);
+            return answer.Commissions ?? new System.Collections.Generic.List<CommissionDetailsDto>();
+        }
+
+        /// <summary>
+        /// The number of the contract's invoice, in the back end's form ("#BRARENEX-" and the id).
+        /// </summary>
+        public string GenerateInvoiceId(int contractId, string accessToken)
+        {
+            return "#BRARENEX-" + contractId;
+        }
+
+        /// <summary>
+        /// Adds the invoice with its items as a manual invoice of the user; the invoice with its new
+        /// id, or a ServiceException with the back end's reason.
+        /// </summary>
+        public CreateInvoiceDto AddInvoiceItem(System.Collections.Generic.List<InvoiceItemDto> items, CreateInvoiceDto invoice, string accessToken, string roleCode)
+        {
+            var manualInvoice = new
+            {
+                invoice.UserId,
+                InvoiceAmount = System.Linq.Enumerable.Sum(items, item => item.TotalPrice),
+                Description = invoice.InvoiceNumber,
+                InvoiceDate = invoice.InvoiceDate ?? System.DateTime.Now,
+                AddedBy = invoice.CreatedBy,
+                ItemDetail = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(items, item => new
+                {
+                    ItemName = item.Note,
+                    FromDate = item.SubscriptionDate ?? System.DateTime.Now,
+                    ToDate = item.SubscriptionDate ?? System.DateTime.Now,
+                    ItemPrice = item.TotalPrice.ToString(System.Globalization.CultureInfo.InvariantCulture)
+                }))
+            };
+            var added = SendStatus<CreateInvoiceDto>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(WebConfig.ServiceRootUrl, Invoices + "/manual"), manualInvoice);
+            if (!added.IsSuccess)
+            {
+                System.Net.HttpStatusCode code;
+                throw new ServiceException(System.Enum.TryParse(added.ErrorCode, out code) ? (int)code : 500, added.ErrorDesc ?? added.ErrorCode);
+            }
+            return added;
+        }
+
+        #endregion
     }
 
 

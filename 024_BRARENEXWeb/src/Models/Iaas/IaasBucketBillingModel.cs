@@ -198,5 +198,18 @@ namespace BRARENEX.Web.Models.Iaas
                 return BillingEndDate;
             }
         }
+        /// <summary>
+        /// The day the row is billed for, and its prices by resource.
+        /// </summary>
+        public string BillingDate { get; set; }
+        public decimal CpuPrice { get; set; }
+        public decimal MemoryPrice { get; set; }
+        public decimal StoragePrice { get; set; }
+        public decimal SnapShotPrice { get; set; }
+
+        /// <summary>
+        /// The owner's margin rate on the row's prices.
+        /// </summary>
+        public decimal Margin { get; set; }
     }
 }

@@ -63,6 +63,12 @@ namespace BRARENEX.Web.Models.Iaas
         /// <summary>
         /// Flag D-Deleted.
         /// </summary>
+        /// <summary>
+        /// The cloud user (or users) whose rows are asked for.
+        /// </summary>
+        public string CloudUsernames { get; set; }
+        public string VmName { get; set; }
+        public string TotalPrice { get; set; }
         public string Flag
         {
             // Same flag convention as IaasBucketBillingModel, where "D" marks deleted.

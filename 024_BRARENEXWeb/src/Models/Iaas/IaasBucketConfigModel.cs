@@ -109,6 +109,11 @@ namespace BRARENEX.Web.Models.Iaas
         /// </value>
         public bool IsUpdate { get; set; }
 
+        /// <summary>
+        /// The provider whose storage holds the bucket: the back end keeps Amazon S3 buckets.
+        /// </summary>
+        public string Provider { get; set; } = BRARENEX.Web.Models.ServerProvider.ServerProvider.AwsProvider;
+
         #endregion
     }
 }

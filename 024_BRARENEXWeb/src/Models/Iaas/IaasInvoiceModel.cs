@@ -49,5 +49,10 @@ namespace BRARENEX.Web.Models.Iaas
         }
         public IList<IaasBucketBillingModel> IaasBucketBilling { get; set; }
         public int TotalRecords { get; set; }
+        public ListIaasBucketBillingViewModel IaasBucketBillingListViewModel { get; set; }
+        public List<BRARENEX.Web.Models.Invoice.ManualInvoiceDetailDto> ManualInvoiceList { get; set; } = new List<BRARENEX.Web.Models.Invoice.ManualInvoiceDetailDto>();
+        public decimal AdminMargin { get; set; }
+        public BRARENEX.Web.Models.Invoice.CreateInvoiceDto InvoiceDto { get; set; } = new BRARENEX.Web.Models.Invoice.CreateInvoiceDto();
+        public List<BRARENEX.Web.Models.Invoice.InvoiceItemDto> InvoiceItems { get; set; }
     }
 }

@@ -12,5 +12,7 @@ namespace BRARENEX.Web.Models.Iaas
         public int OsTemplateId { get; set; }
         public string StepName { get; set; }
         public List<IaasKeyValuePair> Data { get; set; }
+        public int ZoneId { get; set; }
+        public int NetworkId { get; set; }
     }
 }

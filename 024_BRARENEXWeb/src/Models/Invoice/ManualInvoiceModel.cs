@@ -36,5 +36,27 @@ namespace BRARENEX.Web.Models.Invoice
         /// InvoiceAmount.
         /// </summary>
         public string ItemPrice { get; set; }
+        public DateTime? BillingDate { get; set; }
+        public decimal CpuCost { get; set; }
+        public decimal MemoryCost { get; set; }
+        public decimal StorageCost { get; set; }
+        public decimal SnapShotCost { get; set; }
+        public decimal LanderdComputingCost { get; set; }
+        public decimal LanderdStorageCost { get; set; }
+
+        /// <summary>
+        /// The row's shares (in percent) of the period's CPU, memory, storage and snapshot prices.
+        /// </summary>
+        public decimal LanderdComputing { get; set; }
+        public decimal Memory { get; set; }
+        public decimal Storage { get; set; }
+        public decimal Snapshot { get; set; }
+
+        /// <summary>
+        /// The row's price: its shares times the margin.
+        /// </summary>
+        public decimal Price { get; set; }
+        public decimal? Hosting { get; set; }
+        public string UsageIn { get; set; }
     }
 }

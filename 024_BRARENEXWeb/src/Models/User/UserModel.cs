@@ -67,6 +67,10 @@ namespace BRARENEX.Web.Models.User
         public string ResourceId { get; set; }
         public int HostingServiceId { get; set; }
         public int UserId { get; set; } = 0;
+        /// <summary>
+        /// The kind of menu the item belongs to (as MenuItemSearchModel names it).
+        /// </summary>
+        public string MenuType { get; set; }
     }
 
     public class MenuItemSearchModel
