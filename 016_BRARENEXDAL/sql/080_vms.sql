@@ -283,3 +283,7 @@ CREATE TABLE "vmusagedata" (
     "addedby"          integer NOT NULL DEFAULT 0,
     "modifiedby"       integer NOT NULL DEFAULT 0
 );
+
+-- The IaaS role's provider whose hypervisors the IaaS configuration pages list (Iaas/ConfigMetaData).
+INSERT INTO "providers" ("systemname", "displayname", "platformid", "rolename", "providertype") VALUES
+    ('CloudStack', 'CloudStack', 0, 'IAAS', 'Virtualization');

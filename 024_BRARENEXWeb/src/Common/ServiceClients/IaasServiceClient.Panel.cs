@@ -28,7 +28,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public IList<ServerProviderModel> GetServerProviders(string accessToken)
         {
             return new ProvidersServiceClient().GetProviders(IaasRoleName, false)
-                .Select(provider => new ServerProviderModel { ProviderName = provider.ProviderName }).ToList();
+                .Select(provider => new ServerProviderModel { ProviderName = provider.SystemName ?? provider.ProviderName }).ToList();
         }
 
         /// <summary>
