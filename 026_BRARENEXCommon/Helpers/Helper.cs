@@ -5,7 +5,7 @@ namespace BRARENEX.Common.Helpers
     /// <summary>
     /// Objects kept as text (an organization's custom settings, a plan's service plans): JSON both ways.
     /// </summary>
-    public static class Helper
+    public static partial class Helper
     {
         public static string StringifyObject(object value)
         {

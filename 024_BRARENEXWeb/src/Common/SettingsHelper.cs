@@ -18,7 +18,12 @@ namespace BRARENEX.Web.Common
 
         public enum ServerTypes
         {
-            Office365 = 9
+            Office365 = 9,
+
+            /// <summary>
+            /// A server whose backups the panel manages (the backup pages list these).
+            /// </summary>
+            Rbx = 10
         }
     }
 }

@@ -11,20 +11,11 @@ using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models;
-using BRARENEX.Web.Models.AgentServers;
-using BRARENEX.Web.Models.FileTransfers;
-using BRARENEX.Web.Models.Instances;
-using BRARENEX.Web.Models.Lpsk;
+using BRARENEX.Web.Models.IO;
 using BRARENEX.Web.Models.Rbx;
 using BRARENEX.Web.Models.Servers;
-using BRARENEX.Web.Models.Software;
-using BRARENEX.Web.Models.ServiceAccounts;
-using BRARENEX.Web.Models.Shares;
-using BRARENEX.Web.Models.Synch;
-using BRARENEX.Web.Models.Users;
-using BRARENEX.Web.Models.Version2;
-using BRARENEX.Web.Models.Vms;
-using BRARENEX.Web.Models.WebServers;
+using static BRARENEX.Web.Common.Enums.Enums;
+using static BRARENEX.Web.Common.SettingsHelper;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -106,7 +97,7 @@ namespace BRARENEX.Web.Controllers
             {
                 Logger.Debug();
                 // The server name and IP come from the request, not from the logging data.
-                var rbxLoggingModel = _rbxServiceClient.GetRbxLoggingForServerId(serverId);
+                var rbxLoggingModel = _rbxServiceClient.GetRbxLoggingDetails(new RbxLoggingSearchDto { ServerId = serverId });
                 rbxLoggingModel.ServerName = serverName;
                 rbxLoggingModel.ServerIp = serverIp;
                 return RenderView(ViewName.RbxLoggingAction.RbxBackupLogging, rbxLoggingModel);
@@ -124,11 +115,11 @@ namespace BRARENEX.Web.Controllers
             try
             {
                 Logger.Debug();
-                var serverDetailModel = _serversServiceClient.GetServerDetails(serverId);
+                var serverDetailModel = _serversServiceClient.GetServerDetail(serverId);
                 // Settings and logging are loaded separately and attached to the server details
                 // before rendering.
-                serverDetailModel.Settings = _rbxServiceClient.GetRbxSettingsForServerId(serverId);
-                serverDetailModel.Logging = _rbxServiceClient.GetRbxLoggingForServerId(serverId);
+                serverDetailModel.Settings = _rbxServiceClient.GetRbxSettings(serverId);
+                serverDetailModel.Logging = _rbxServiceClient.GetRbxLoggingDetails(new RbxLoggingSearchDto { ServerId = serverId });
                 return RenderView(ViewName.RbxAction.BackupRBX, serverDetailModel);
             }
             catch (Exception ex)
@@ -186,7 +177,7 @@ namespace BRARENEX.Web.Controllers
                             {
                                 success = true,
                                 connect =
-                                    _ioServiceClient.IsUncPathAvailable(serverId, uncPath, userName, userPassword)
+                                    _ioServiceClient.CheckUncConnectivity(new UncConnectivityModel { ServerId = serverId, UncPath = uncPath, UserName = userName, UserPassword = userPassword })
                             },
                         JsonRequestBehavior = JsonRequestBehavior.AllowGet
                     };
@@ -220,7 +211,7 @@ namespace BRARENEX.Web.Controllers
                             {
                                 success = true,
                                 connect =
-                                    _ioServiceClient.IsFtpPathAvailable(serverId, ftpServer, ftpPort, userName, userPassword)
+                                    _ioServiceClient.CheckFtpConnectivity(new FtpConnectivityModel { ServerId = serverId, FtpServer = ftpServer, FtpPort = ftpPort, UserName = userName, UserPassword = userPassword })
                             },
                         JsonRequestBehavior = JsonRequestBehavior.AllowGet
                     };
@@ -293,7 +284,7 @@ namespace BRARENEX.Web.Controllers
                 }
                 else
                 {
-                    var rbxSettingsModel = _rbxServiceClient.GetRbxSettingsForServerId(restoreServerModel.ServerId);
+                    var rbxSettingsModel = _rbxServiceClient.GetRbxSettings(restoreServerModel.ServerId);
                     // All three values are cleared before analysis so results from an earlier
                     // analysis cannot carry over. If the connection type is neither UNC nor FTP,
                     // the path stays null and BackupSummary then fails with "Backup location not
@@ -501,15 +492,14 @@ namespace BRARENEX.Web.Controllers
                 if (deviceGroups.Count == 0)
                     deviceGroups = null;
                 var overrideRequiredSpace = restoreServerModel.RequiredSpace;
-                _rbxServiceClient.RestoreServer(restoreServerModel.ServerId, overrideSettings,
-                    (RbxTypeReadModel) Session[SessionNameConstants.ReadRbxType], deviceGroups, overrideRequiredSpace);
+                _rbxServiceClient.RebuildServer(restoreServerModel);
                 // The menu starts with the rebuild service InProgress. Convert is Pending only
                 // when the CONVERT phase was selected above.
                 var menuModel = new RbxMenuModel
                 {
                     RebuildService = (byte) LiveMenuStatusEnum.InProgress,
                     DeviceDriversInstall = restoreServerModel.DeviceGroups.Count > 1,
-                    RebuildReboot = restoreServerModel.RequiresReboot.Value,
+                    RebuildReboot = Convert.ToByte(restoreServerModel.RequiresReboot.Value),
                     RebuildCancel = false,
                     RebuildConfirm = false,
                     RebuildConvert = ((restoreServerModel.NotificationPhase & ConstantsLibrary.Rbx.NotificationPhase.CONVERT) != 0) ? (byte)LiveMenuStatusEnum.Pending : (byte)LiveMenuStatusEnum.NotAvailable,

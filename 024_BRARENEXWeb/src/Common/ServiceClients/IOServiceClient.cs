@@ -81,5 +81,53 @@ namespace BRARENEX.Web.Common.ServiceClients
             public string Name { get; set; }
             public bool IsDir { get; set; }
         }
+
+        #region Server backup (Rbx)
+
+        /// <summary>
+        /// The drive groups of the server's backup at the path (the back end's analysis of the
+        /// server).
+        /// </summary>
+        public List<BRARENEX.Web.Models.Rbx.DeviceGroup> GetBackupDeviceGroups(int serverId, string backupPath)
+        {
+            return Analyze<List<BRARENEX.Web.Models.Rbx.DeviceGroup>>(BRARENEX.Web.Resources.Controllers.RbxController.AnalyzeRbxServer, serverId, backupPath, null);
+        }
+
+        /// <summary>
+        /// The newest backup of the server in its UNC backup store: its path and dates.
+        /// </summary>
+        public BRARENEX.Web.Models.Rbx.RbxBackupPathModel AnalyzeBackupUncPath(int serverId, string backupPath, string userName, string password)
+        {
+            var found = Analyze<List<BRARENEX.Web.Models.Rbx.RbxBackupPathModel>>(BRARENEX.Web.Resources.Controllers.RbxController.AnalyzeRbxBackup, serverId, backupPath, "UNC");
+            return found == null || found.Count == 0 ? new BRARENEX.Web.Models.Rbx.RbxBackupPathModel() : found.Last();
+        }
+
+        /// <summary>
+        /// The path of the newest backup of the server in its FTP backup store.
+        /// </summary>
+        public string AnalyzeBackupFtpPath(int serverId, string ftpServerPath, string ftpPort, string userName, string password)
+        {
+            var found = Analyze<List<BRARENEX.Web.Models.Rbx.RbxBackupPathModel>>(BRARENEX.Web.Resources.Controllers.RbxController.AnalyzeRbxBackup, serverId, ftpServerPath, "FTP");
+            return found == null || found.Count == 0 ? null : found.Last().Path;
+        }
+
+        /// <summary>
+        /// The first chunk of an analysis the back end answers as {Id, Data, HasMoreData}.
+        /// </summary>
+        private static T Analyze<T>(string route, int serverId, string path, string type) where T : class
+        {
+            var url = new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BRARENEX.Common.Configurations.WebConfig.ServiceRootUrl, route);
+            url.AddParameter("serverId", serverId);
+            url.AddParameter("Path", path);
+            if (type != null)
+            {
+                url.AddParameter("Type", type);
+            }
+            var analyzed = BRARENEX.Common.Helpers.HttpRequestHelper<BRARENEX.Web.Models.Rbx.RbxAnalyzeModel<T>, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(BRARENEX.Common.HttpRequest.Method.HttpMethod.Get).Run();
+            return analyzed?.Data;
+        }
+
+        #endregion
     }
 }

@@ -102,5 +102,54 @@ namespace BRARENEX.Web.Common.ServiceClients
             return HttpRequestHelper<RbxLoggingsModel, RbxLoggingSearchDto>.Instance.Urlsetting(url, input)
                                    .HttpMethod(HttpMethod.Get).Run();
         }
+
+        /// <summary>
+        /// Adds or changes the server's backup settings (Ident 0: a new one) and gives the stored
+        /// setting's id; a refusal (another setting of the server, a server being rebuilt) throws
+        /// with the back end's message.
+        /// </summary>
+        /// <param name="rbxSettings">The RBX settings.</param>
+        /// <param name="userId">The signed-in user (the back end takes it from the token).</param>
+        public int SaveRbxSettings(RbxSettingsModel rbxSettings, int userId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.UpdateRbxSettings);
+            var saved = HttpRequestHelper<RbxSettingsModel, RbxSettingsModel>.Instance.Urlsetting(url, rbxSettings)
+                                   .HttpMethod(HttpMethod.Post).Run();
+            if (saved == null || saved.Ident == 0)
+            {
+                throw new System.Exception(saved?.ErrorDesc ?? "The backup settings were not saved.");
+            }
+            return saved.Ident;
+        }
+
+        /// <summary>
+        /// The backups of the server found in its backup store at the settings' path (the back
+        /// end's backup analysis).
+        /// </summary>
+        /// <param name="serverId">The server identifier.</param>
+        /// <param name="overrideSettings">The settings the restore runs with (their BackupPath is analysed).</param>
+        public System.Collections.Generic.List<RbxRestoreSummaryModel> RestoreSummary(int serverId, RbxSettingsModel overrideSettings)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.AnalyzeRbxBackup);
+            url.AddParameter("serverId", serverId);
+            url.AddParameter("Path", overrideSettings.BackupPath);
+            var analyzed = HttpRequestHelper<RbxAnalyzeModel<System.Collections.Generic.List<RbxRestoreSummaryModel>>, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
+            return analyzed?.Data ?? new System.Collections.Generic.List<RbxRestoreSummaryModel>();
+        }
+
+        /// <summary>
+        /// The live menu of the server's rebuild as the back end tells it (null when it tells none).
+        /// </summary>
+        public RbxMenuModel RbxMenu(int serverId, int? scheduledId, System.DateTime? scheduledDate, bool installDrivers)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.RbxMenu);
+            url.AddParameter("serverId", serverId);
+            url.AddParameter("ScheduledId", scheduledId);
+            url.AddParameter("ScheduledDate", scheduledDate);
+            url.AddParameter("InstallDrivers", installDrivers);
+            return HttpRequestHelper<RbxMenuModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run();
+        }
     }
 }

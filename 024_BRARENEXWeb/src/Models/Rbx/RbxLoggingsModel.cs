@@ -34,6 +34,8 @@ namespace BRARENEX.Web.Models.Rbx
 
         public string ServerIp { get; set; }
 
+        public string ServerName { get; set; }
+
         /// <summary>
         /// Not initialized by the constructor, so it stays null until assigned; callers must check
         /// before enumerating.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BRARENEX.Web.Attributes.Validation;
+using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Models.Shared;
 
 namespace BRARENEX.Web.Models.Rbx
@@ -104,6 +105,87 @@ namespace BRARENEX.Web.Models.Rbx
         public Dictionary<string, string> ConflictedSqlDictionary { get; set; }
 
         public Dictionary<string, string> ConflictedMySqlDictionary { get; set; }
+
+        #endregion
+
+        #region Rebuild
+
+        /// <summary>
+        /// Restore from a backup already taken (at Path, of ScheduledDate) instead of a new one.
+        /// </summary>
+        public bool UseExistingBackup { get; set; }
+
+        public string Path { get; set; }
+
+        public int? ScheduledId { get; set; }
+
+        public DateTime? ScheduledDate { get; set; }
+
+        public string EmailRecipients { get; set; }
+
+        public bool AlertBegin { get; set; }
+
+        public bool AlertComplete { get; set; }
+
+        public bool AlertOnFail { get; set; }
+
+        public string TargetDrives { get; set; }
+
+        public string ExcludeDrives { get; set; }
+
+        public List<string> DriveLetters { get; set; }
+
+        public List<string> ExcludeDriveLetters { get; set; }
+
+        public bool IgnoreMappedDrives { get; set; }
+
+        /// <summary>
+        /// ConstantsLibrary.Rbx.NotificationPhase.
+        /// </summary>
+        public int NotificationPhase { get; set; }
+
+        public long? RequiredSpace { get; set; }
+
+        public List<DeviceGroup> DeviceGroups { get; set; }
+
+        public bool? RequiresReboot { get; set; }
+
+        public bool CanAbort { get; set; }
+
+        public LiveMenuStatusEnum ServiceStatus { get; set; }
+
+        public LiveMenuStatusEnum? ServiceError { get; set; }
+
+        public LiveMenuStatusEnum ServerReboot { get; set; }
+
+        public LiveMenuStatusEnum? ServerRebootError { get; set; }
+
+        public LiveMenuStatusEnum TransferStatus { get; set; }
+
+        public LiveMenuStatusEnum? TransferError { get; set; }
+
+        public LiveMenuStatusEnum ConvertStatus { get; set; }
+
+        public LiveMenuStatusEnum? ConvertError { get; set; }
+
+        public LiveMenuStatusEnum StrictStatus { get; set; }
+
+        public LiveMenuStatusEnum? StrictError { get; set; }
+
+        public string CurrentProcess { get; set; }
+
+        public string CurrentAgent { get; set; }
+
+        public TimeSpan? TransferRemaining { get; set; }
+
+        public long? TransferBytes { get; set; }
+
+        public long? TransferSize { get; set; }
+
+        /// <summary>
+        /// ConstantsLibrary.CollectUpdateStt bits of the transfer.
+        /// </summary>
+        public int OperationStatus { get; set; }
 
         #endregion
     }

@@ -93,5 +93,60 @@ namespace BRARENEX.Web.Models.Rbx {
         /// Stays null unless assigned.
         /// </summary>
         public IList<string> EnabledRoles { get; set; }
+
+        /// <summary>
+        /// The stored setting's id as the back end answers it (Id).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int Ident { get => Id; set => Id = value; }
+
+        /// <summary>
+        /// How the backup store is reached (ConstantsLibrary.BackupTransfer.ConnectionType).
+        /// </summary>
+        public string ConnectionType { get; set; }
+
+        public string FtpServerPath { get; set; }
+
+        public string FtpPort { get; set; }
+
+        public string BackupUsername { get; set; }
+
+        public string BackupPassword { get; set; }
+
+        /// <summary>
+        /// A cron schedule ("* * * * *": at once); null with an existing backup.
+        /// </summary>
+        public string BackupSchedule { get; set; }
+
+        public DateTime? NextRun { get; set; }
+
+        public int? ScheduledId { get; set; }
+
+        /// <summary>
+        /// The chosen existing backup's date (UTC).
+        /// </summary>
+        public DateTime? ScheduledDate { get; set; }
+
+        public string EmailRecipients { get; set; }
+
+        public bool AlertBegin { get; set; }
+
+        public bool AlertComplete { get; set; }
+
+        public bool AlertOnFail { get; set; }
+
+        /// <summary>
+        /// ConstantsLibrary.Rbx.Options flags, with the NotificationPhase bits.
+        /// </summary>
+        public int Options { get; set; }
+
+        /// <summary>
+        /// ConstantsLibrary.Rbx.Steps flags.
+        /// </summary>
+        public int Steps { get; set; }
+
+        public string TargetDrives { get; set; }
+
+        public string ExcludeDrives { get; set; }
     }
 }

@@ -204,5 +204,16 @@ namespace BRARENEX.Web.Models.Servers
         }
 
         #endregion
+
+        #region Backup
+
+        /// <summary>
+        /// The server's backup settings and its backup log, shown on its backup page.
+        /// </summary>
+        public BRARENEX.Web.Models.Rbx.RbxSettingsModel Settings { get; set; }
+
+        public BRARENEX.Web.Models.Rbx.RbxLoggingsModel Logging { get; set; }
+
+        #endregion
     }
 }

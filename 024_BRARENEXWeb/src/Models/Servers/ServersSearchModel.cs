@@ -41,5 +41,32 @@ namespace BRARENEX.Web.Models.Servers
 
         public string ServerType { get; set; }
         #endregion
+
+        #region Filters
+        public byte ServerTypeId { get; set; }
+
+        public int ServerCategoryId { get; set; }
+
+        public string ServerName { get; set; }
+
+        public string IpAddress { get; set; }
+
+        public int OsGroupId { get; set; }
+
+        public int EnvironmentTypeId { get; set; }
+
+        public int ConnectionTypeId { get; set; }
+
+        public int CustomerId { get; set; }
+
+        public int ManageTypeId { get; set; }
+
+        public int SiteId { get; set; }
+
+        /// <summary>
+        /// The page size (PageSize).
+        /// </summary>
+        public int ResultsPerPage { get => PageSize; set => PageSize = value; }
+        #endregion
     }
 }

@@ -15,5 +15,6 @@ namespace BRARENEX.Web.Resources.Controllers
         public const string AnalyzeRbxBackup = "rbx/servers/{serverId}/analyze-backup";
         public const string RebuildServer = "rbx/servers/{serverId}/restore";
         public const string GetRbxLoggingDetails = "rbx/servers/{serverId}/Logging";
+        public const string RbxMenu = "rbx/servers/{serverId}/menu";
     }
 }

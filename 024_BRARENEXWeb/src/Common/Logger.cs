@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.CompilerServices;
+using NLog;
+
+namespace BRARENEX.Web.Common
+{
+    /// <summary>
+    /// The panel controllers' log: Debug() notes the action entered, Error(ex) the failure it caught.
+    /// </summary>
+    public static class Logger
+    {
+        private static readonly NLog.Logger _log = LogManager.GetLogger("BRARENEX.Web");
+
+        public static void Debug([CallerMemberName] string action = null, [CallerFilePath] string file = null)
+        {
+            _log.Debug("{0}.{1}", System.IO.Path.GetFileNameWithoutExtension(file), action);
+        }
+
+        public static void Error(Exception ex, [CallerMemberName] string action = null, [CallerFilePath] string file = null)
+        {
+            _log.Error(ex, "{0}.{1}", System.IO.Path.GetFileNameWithoutExtension(file), action);
+        }
+    }
+}
