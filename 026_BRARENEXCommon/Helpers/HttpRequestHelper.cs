@@ -96,9 +96,9 @@ namespace BRARENEX.Common.Helpers
                 using (var response = _client.SendAsync(request).Result)
                 {
                     var body = response.Content == null ? null : response.Content.ReadAsStringAsync().Result;
-                    // A refusal that carries only a message (a JSON string) reads as no answer
-                    // where the answer is read as an item.
-                    if (string.IsNullOrWhiteSpace(body) || (!response.IsSuccessStatusCode && body.TrimStart().StartsWith("\"") && !typeof(TResult).IsAssignableFrom(typeof(string))))
+                    // A refusal that carries only a message (a JSON string, or plain text as the back
+                    // end's BadRequest sends it) reads as no answer where the answer is read as an item.
+                    if (string.IsNullOrWhiteSpace(body) || (!response.IsSuccessStatusCode && !body.TrimStart().StartsWith("{") && !body.TrimStart().StartsWith("[") && !typeof(TResult).IsAssignableFrom(typeof(string))))
                     {
                         return default(TResult);
                     }

@@ -50,10 +50,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <summary>
         /// Gets the RBX servers.
         /// </summary>
-        public ServersModel GetRbxServers()
+        public System.Collections.Generic.List<RbxServerModel> GetRbxServers()
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.GetRbxServers);
-            return HttpRequestHelper<ServersModel, object>.Instance.Urlsetting(url)
+            return HttpRequestHelper<System.Collections.Generic.List<RbxServerModel>, object>.Instance.Urlsetting(url)
                                    .HttpMethod(HttpMethod.Get).Run();
         }
 

@@ -110,4 +110,23 @@ namespace BRARENEX.Web.Models.Rbx
 
         public DateTime? Date { get; set; }
     }
+
+    /// <summary>
+    /// A server with backup settings as the back end lists it (rbx/servers): the setting and its
+    /// managed server.
+    /// </summary>
+    public class RbxServerModel
+    {
+        public int Id { get; set; }
+
+        public int ManagedServerId { get; set; }
+
+        public string ManagedServerHostName { get; set; }
+
+        public string ManagedServerOperatingSystem { get; set; }
+
+        public string ManagedServerFreeSpaceToString { get; set; }
+
+        public DateTime? LastBackupDate { get; set; }
+    }
 }
