@@ -27,6 +27,14 @@ namespace BRARENEX.Web.Common
             return null;            
         }
 
+        /// <summary>
+        /// True for a null, empty or blank text.
+        /// </summary>
+        public static bool IsNullOrWhiteSpace(this string value)
+        {
+            return string.IsNullOrWhiteSpace(value);
+        }
+
         public static decimal Format(this decimal val)
         {
             // Midpoint values round away from zero, so 2.345 becomes 2.35 and -2.345 becomes

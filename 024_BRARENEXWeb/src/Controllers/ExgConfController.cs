@@ -71,12 +71,11 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddPfMailbox(ExchangePfMailboxModel exgPfMailboxModel)
         {
-            // The creation date is passed as a string in "M/d/yyyy" form, for example "3/7/2024",
-            // taken from server local time.
+            // The mailbox is named by the form and goes on the mailbox database it picked.
             var saveNewPfMailbox = _exgConfServiceClient.AddNewExchangePfMailbox(obj => new SharedModel
             {
                 ID = obj.ID
-            }, DateTime.Now.ReturnDate("M/d/yyyy"), exgPfMailboxModel.MailboxServerID, Convert.ToInt16(exgPfMailboxModel.DirectoryPathID), exgPfMailboxModel.UserID, loggedInUserName()).ToList().FirstOrDefault();
+            }, exgPfMailboxModel.PfMailboxName, exgPfMailboxModel.ServerRoleId, exgPfMailboxModel.MailboxServerID, exgPfMailboxModel.UserID, loggedInUserName()).ToList().FirstOrDefault();
             // The id of the first returned row goes back as JSON. DenyGet means this result is
             // only served to POST requests.
             return Json(saveNewPfMailbox.ID, JsonRequestBehavior.DenyGet);
@@ -88,7 +87,7 @@ namespace BRARENEX.Web.Controllers
             var editPfMailbox = _exgConfServiceClient.EditExchangePfMailbox(obj => new SharedModel
             {
                 ID = obj.ID
-            }, exgPfMailboxModel.ID, exgPfMailboxModel.MailboxServerID, exgPfMailboxModel.DirectoryPathID, exgPfMailboxModel.UserID, loggedInUserName()).ToList().FirstOrDefault();
+            }, exgPfMailboxModel.ID, exgPfMailboxModel.ServerRoleId, exgPfMailboxModel.MailboxServerID, exgPfMailboxModel.UserID, loggedInUserName()).ToList().FirstOrDefault();
             return Json(editPfMailbox.ID, JsonRequestBehavior.DenyGet);
         }
 
@@ -101,7 +100,7 @@ namespace BRARENEX.Web.Controllers
             var saveNewPfMailbox = _exgConfServiceClient.DeleteExchangePfMailbox(obj => new SharedModel
             {
                 ID = obj.ID
-            }, Convert.ToInt16(exgPfMailboxModel.ID), loggedInUserName()).ToList().FirstOrDefault();
+            }, Convert.ToInt16(exgPfMailboxModel.ID), exgPfMailboxModel.ServerRoleId, loggedInUserName()).ToList().FirstOrDefault();
             return Json(saveNewPfMailbox.ID, JsonRequestBehavior.DenyGet);
         }
 
@@ -138,7 +137,7 @@ namespace BRARENEX.Web.Controllers
             var editPfMailbox = _exgConfServiceClient.AssignExchangePfMailbox(obj => new SharedModel
             {
                 ID = obj.ID
-            }, exgPfMailboxModel.MailboxDBId, exgPfMailboxModel.UserId, loggedInUserName()).ToList().FirstOrDefault();
+            }, exgPfMailboxModel.MailboxDBId, exgPfMailboxModel.UserId, exgPfMailboxModel.ServerRoleId, loggedInUserName()).ToList().FirstOrDefault();
             return Json(editPfMailbox.ID, JsonRequestBehavior.DenyGet);
         }
 
@@ -178,7 +177,7 @@ namespace BRARENEX.Web.Controllers
             var editPfMailbox = _exgConfServiceClient.AssignExchangePfMailbox(obj => new SharedModel
             {
                 ID = obj.ID
-            }, input.mailboxDBId, input.UserId, loggedInUserName(), selected).ToList().FirstOrDefault();
+            }, input.mailboxDBId, input.UserId, input.ServerRoleId, loggedInUserName(), selected).ToList().FirstOrDefault();
             return Json(editPfMailbox.ID, JsonRequestBehavior.DenyGet);
         }
 
@@ -289,7 +288,7 @@ namespace BRARENEX.Web.Controllers
             var addNewMailboxModel = _exgConfServiceClient.AddNewExgMailBoxDB(obj => new SharedModel
             {
                 ID = obj.ID
-            }, exgMailboxModel.MailboxServerId, exgMailboxModel.StorageName, exgMailboxModel.DBEDBFilePath, exgMailboxModel.DBLogFilePath, exgMailboxModel.ServerTypeId == 1 ? 1 : exgMailboxModel.ColdStandbyHost, null,exgMailboxModel.IsProvision, exgMailboxModel.Status, loggedInUserName()).ToList().FirstOrDefault();
+            }, exgMailboxModel.ServerRoleId, exgMailboxModel.MailboxDatabaseName, exgMailboxModel.DatabasePath, exgMailboxModel.LogFolderPath, exgMailboxModel.ServerTypeId == 1 ? 1 : exgMailboxModel.ColdStandbyHost, null,exgMailboxModel.IsProvision, exgMailboxModel.Mount, loggedInUserName()).ToList().FirstOrDefault();
             return Json(addNewMailboxModel.ID,JsonRequestBehavior.DenyGet);
         }
 
@@ -299,7 +298,7 @@ namespace BRARENEX.Web.Controllers
             var editMailboxStore = _exgConfServiceClient.UpdateExgMailBoxDB(obj => new SharedModel
             {
                 ID = obj.ID
-            },Convert.ToInt16(exgMailboxModel.ID), exgMailboxModel.MailboxServerId, exgMailboxModel.StorageName, exgMailboxModel.DBEDBFilePath, exgMailboxModel.DBLogFilePath, null, exgMailboxModel.ColdStandbyHost, exgMailboxModel.IsProvision, exgMailboxModel.Status, loggedInUserName()).ToList().FirstOrDefault();
+            },Convert.ToInt16(exgMailboxModel.ID), exgMailboxModel.ServerRoleId, exgMailboxModel.MailboxDatabaseName, exgMailboxModel.DatabasePath, exgMailboxModel.LogFolderPath, null, exgMailboxModel.ColdStandbyHost, exgMailboxModel.IsProvision, exgMailboxModel.Mount, loggedInUserName()).ToList().FirstOrDefault();
             return Json(editMailboxStore.ID,JsonRequestBehavior.DenyGet);
         }
 
@@ -309,7 +308,7 @@ namespace BRARENEX.Web.Controllers
             var deleteMailboxStore = _exgConfServiceClient.DeleteExgMailBoxDB(obj => new SharedModel
             {
                 ID = obj.ID
-            }, Convert.ToInt16(exgMailboxModel.ID), loggedInUserName()).ToList().FirstOrDefault();
+            }, Convert.ToInt16(exgMailboxModel.ID), exgMailboxModel.ServerRoleId, loggedInUserName()).ToList().FirstOrDefault();
             return Json(deleteMailboxStore.ID,JsonRequestBehavior.DenyGet);
 
         }
@@ -426,9 +425,9 @@ namespace BRARENEX.Web.Controllers
                 ID = obj.ID,
             }, exgModel.PolicyName, exgModel.AllowCameraSync, exgModel.AllowFileSync, exgModel.AllowMobileOTAUpdate, exgModel.AllowSimpleDevicePasswords, exgModel.AllowStorageCard, exgModel.AllowTextMessaging, exgModel.AllowUnsignedApplications,
             exgModel.AllowUnsignedInstallationPackages, true, exgModel.AlphanumericDevicePasswordRequired, exgModel.AttachmentsEnabled, exgModel.DevicePasswordEnabled, exgModel.DevicePasswordExpiration, exgModel.DevicePasswordHistory, exgModel.IsDefaultPolicy, exgModel.MaxAttachmentSize, exgModel.MaxCalendarAgeFilter, exgModel.MaxDevicePasswordFailedAttempts,
-            exgModel.MaxEmailAgeFilter, exgModel.MaxEmailBodyTruncationSize, exgModel.MaxEmailHtmlBodyTruncationSize, exgModel.MaxInactivityTimeDeviceLock, exgModel.MinDevicePasswordComplexCharacters, exgModel.MinDevicePasswordLength, exgModel.PasswordRecoveryEnabled, deviceEncryptionEnabled, exgModel.RequireDeviceEncryption, exgModel.RequireEncryptedSmimeMessages,
-            exgModel.RequireEncryptionSmimeAlgorithm, exgModel.RequireManualSyncWhenRoaming, exgModel.RequireSignedSmimeAlgorithm, exgModel.RequireSignedSmimeMessages, exgModel.RequireStorageCardEncryption, exgModel.UncAccessEnabled, exgModel.WssAccessEnabled, exgModel.ServerType, exgModel.AllowBluetooth, exgModel.AllowBrowser, exgModel.AllowCamera, exgModel.AllowConsumerEmail,
-            exgModel.AllowDesktopSync, exgModel.AllowExternalDeviceManagement, exgModel.AllowHtmlEmail, exgModel.AllowInternetSharing, exgModel.AllowIrda, exgModel.AllowRemoteDesktop, exgModel.AllowSmimeEncryptionAlgorithmNegotiation, exgModel.AllowSmimeSoftCerts,
+            exgModel.MaxEmailAgeFilter, exgModel.MaxEmailBodyTruncationSize, exgModel.MaxEmailHTMLBodyTruncationSize, exgModel.MaxInactivityTimeDeviceLock, exgModel.MinDevicePasswordComplexCharacters, exgModel.MinDevicePasswordLength, exgModel.PasswordRecoveryEnabled, deviceEncryptionEnabled, exgModel.RequireDeviceEncryption, exgModel.RequireEncryptedSMIMEMessages,
+            exgModel.RequireEncryptionSMIMEAlgorithm, exgModel.RequireManualSyncWhenRoaming, exgModel.RequireSignedSMIMEAlgorithm, exgModel.RequireSignedSMIMEMessages, exgModel.RequireStorageCardEncryption, exgModel.UNCAccessEnabled, exgModel.WSSAccessEnabled, exgModel.ServerType, exgModel.AllowBluetooth, exgModel.AllowBrowser, exgModel.AllowCamera, exgModel.AllowConsumerEmail,
+            exgModel.AllowDesktopSync, exgModel.AllowExternalDeviceManagement, exgModel.AllowHTMLEmail, exgModel.AllowInternetSharing, exgModel.AllowIrDA, exgModel.AllowRemoteDesktop, exgModel.AllowSMIMEEncryptionAlgorithmNegotiation, exgModel.AllowSMIMESoftCerts,
             exgModel.AllowWiFi, exgModel.UniversalAccessMode, applicationList, loggedInUserName()).ToList().FirstOrDefault();
             return Json(exchangeApp.ID,JsonRequestBehavior.DenyGet);
         }

@@ -23,7 +23,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     /// Exchange server lookups through the back end: by connection settings (sent as the body of a
     /// POST) or by the Exchange server role id.
     /// </summary>
-    public class ExchangeServerServiceClient : ServiceClientBase
+    public partial class ExchangeServerServiceClient : ServiceClientBase
     {
         #region ExchangeServer
 

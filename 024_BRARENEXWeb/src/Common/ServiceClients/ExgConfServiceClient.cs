@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Web.Configuration;
 using System.Web.Mvc;
 using BRARENEX.Common.Configurations;
@@ -8,6 +11,8 @@ using BRARENEX.Web.Models.ExchangeServer;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
 using BRARENEX.Web.Models.Exchange;
+using BRARENEX.Web.Models.User;
+using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Resources.Controllers;
 using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
@@ -261,6 +266,225 @@ namespace BRARENEX.Web.Common.ServiceClients
             return HttpRequestHelper<StatusModel, ExgUpdateOrganizationSyncModel>.Instance.Urlsetting(url, inputModel)
                                    .HttpMethod(HttpMethod.Put).Run();
         }
+        #endregion
+
+        #region Panel lists and actions
+
+        // The panel's pages key mailbox databases and public folder mailboxes by number, while the
+        // back end keys them by name: an object's number is its place (from 1) in the list the back
+        // end answers for its server role, and each action below looks the name up from that list.
+
+        /// <summary>
+        /// The Exchange server roles as the panel's servers (serverRoleId 0), or the Exchange servers
+        /// of one role.
+        /// </summary>
+        public IEnumerable<T> GetAllExchangeServers<T>(Func<ExchangeMailboxServerModel, T> map, int serverRoleId)
+        {
+            return new ExchangeServerServiceClient().GetAllExchangeServers(map, serverRoleId);
+        }
+
+        /// <summary>
+        /// The mailbox databases of the server role (those assigned to the user when userId is given).
+        /// </summary>
+        public IEnumerable<T> GetAllMailboxDatabases<T>(Func<ExgMailboxDatabaseModel, T> map, int serverRoleId, int userId = 0)
+        {
+            return MailboxDatabasesOf(serverRoleId, userId).Select(map).ToList();
+        }
+
+        /// <summary>
+        /// The mailbox databases of the server role with those the named user has marked as assigned.
+        /// </summary>
+        public IEnumerable<T> GetUserMailboxDatabases<T>(Func<ExgMailboxDatabaseModel, T> map, string userName, int serverRoleId)
+        {
+            var userId = UserIdOf(userName);
+            var assigned = userId > 0 ? MailboxDatabasesOf(serverRoleId, userId) : new List<ExgMailboxDatabaseModel>();
+            return MailboxDatabasesOf(serverRoleId).Select(d =>
+            {
+                d.UserId = userId;
+                d.UserName = userName;
+                d.PrimaryActiveUserCount = assigned.Count(a => string.Equals(a.MailboxDatabaseName, d.MailboxDatabaseName, StringComparison.OrdinalIgnoreCase));
+                return d;
+            }).Select(map).ToList();
+        }
+
+        /// <summary>
+        /// The user's assigned mailbox databases of the server role, as the user's rows.
+        /// </summary>
+        public IEnumerable<T> GetUserMailboxDatabases<T>(Func<UserExchangeMailboxDBForSync, T> map, int userId, int serverRoleId)
+        {
+            return MailboxDatabasesOf(serverRoleId, userId).Select(d => map(new UserExchangeMailboxDBForSync
+            {
+                UserId = d.UserId, ExgMailboxServerId = d.ServerRoleId, ExgMailboxServerName = d.MailboxDatabaseName,
+                IsDBProvisioned = d.Mounted, MailboxDBId = d.ID, FullName = d.UserName
+            })).ToList();
+        }
+
+        public IEnumerable<T> AddNewExgMailBoxDB<T>(Func<SharedModel, T> map, int serverRoleId, string name, string databasePath, string logFolderPath, int coldStandbyHost, string layeredHost, bool isProvision, bool mount, string userName)
+        {
+            var status = AddMailboxDatabase(new ExgAddMailboxDatabaseModel { ServerRoleId = serverRoleId, MailboxDatabaseName = name, DatabasePath = databasePath, LogFolderPath = logFolderPath, Mount = mount });
+            return new[] { map(Shared(status, status.IsSuccess ? MailboxDatabasesOf(serverRoleId).FirstOrDefault(d => d.Name == name)?.ID ?? 0 : 0)) };
+        }
+
+        /// <summary>
+        /// Mounts or dismounts the database numbered id (the back end changes nothing else of it).
+        /// </summary>
+        public IEnumerable<T> UpdateExgMailBoxDB<T>(Func<SharedModel, T> map, int id, int serverRoleId, string name, string databasePath, string logFolderPath, string layeredHost, int coldStandbyHost, bool isProvision, bool mount, string userName)
+        {
+            var database = MailboxDatabasesOf(serverRoleId).FirstOrDefault(d => d.ID == id);
+            if (database == null) return new[] { map(NotFound()) };
+            return new[] { map(Shared(UpdateMailboxDatabase(new ExgUpdateMailboxDatabaseModel { ServerRoleId = serverRoleId, MailboxDatabaseName = database.MailboxDatabaseName, Mount = mount }), id)) };
+        }
+
+        public IEnumerable<T> DeleteExgMailBoxDB<T>(Func<SharedModel, T> map, int id, int serverRoleId, string userName)
+        {
+            var database = MailboxDatabasesOf(serverRoleId).FirstOrDefault(d => d.ID == id);
+            if (database == null) return new[] { map(NotFound()) };
+            return new[] { map(Shared(DeleteMailboxDatabase(new ExgUpdateMailboxDatabaseModel { ServerRoleId = serverRoleId, MailboxDatabaseName = database.MailboxDatabaseName }), id)) };
+        }
+
+        /// <summary>
+        /// Assigns the database numbered mailboxDBId of the server role to the user (selected), or
+        /// takes the user's databases of the role away (not selected).
+        /// </summary>
+        public IEnumerable<T> AssignExchangePfMailbox<T>(Func<SharedModel, T> map, int mailboxDBId, int userId, int serverRoleId, string userName, bool selected = true)
+        {
+            var database = MailboxDatabasesOf(serverRoleId).FirstOrDefault(d => d.ID == mailboxDBId);
+            if (selected && database == null) return new[] { map(NotFound()) };
+            var databases = selected ? new List<ExgMailboxDatabaseModel> { database } : new List<ExgMailboxDatabaseModel>();
+            return new[] { map(Shared(AssignMailboxDB2User(new ExgMailboxDatabasesModel { UserId = userId, ServerRoleId = serverRoleId, MailboxDatabases = databases }), mailboxDBId)) };
+        }
+
+        /// <summary>
+        /// The public folder mailboxes of the server role.
+        /// </summary>
+        public IEnumerable<T> GetPfMailboxesList<T>(Func<ExchangePfMailboxModel, T> map, int serverRoleId)
+        {
+            return PfMailboxesOf(serverRoleId, 0).Select(map).ToList();
+        }
+
+        /// <summary>
+        /// The public folder mailboxes of the server role, marked as assigned to the named user.
+        /// </summary>
+        public IEnumerable<T> GetUsersPfMailboxesList<T>(Func<ExchangePfMailboxModel, T> map, string userName, int serverRoleId)
+        {
+            return PfMailboxesOf(serverRoleId, UserIdOf(userName)).Select(map).ToList();
+        }
+
+        /// <summary>
+        /// Adds the public folder mailbox named pfMailboxName on the database numbered mailboxDBId.
+        /// </summary>
+        public IEnumerable<T> AddNewExchangePfMailbox<T>(Func<SharedModel, T> map, string pfMailboxName, int serverRoleId, int mailboxDBId, int userId, string userName)
+        {
+            var database = MailboxDatabasesOf(serverRoleId).FirstOrDefault(d => d.ID == mailboxDBId);
+            var status = AddPfMailbox(new ExchangePfMailboxModel { ServerRoleId = serverRoleId, PfMailboxName = pfMailboxName, MailboxDatabase = database?.MailboxDatabaseName });
+            return new[] { map(Shared(status, status.IsSuccess ? PfMailboxesOf(serverRoleId, 0).FirstOrDefault(p => p.PfMailboxName == pfMailboxName)?.ID ?? 0 : 0)) };
+        }
+
+        /// <summary>
+        /// Saves the public folder mailbox numbered id again as the back end holds it.
+        /// </summary>
+        public IEnumerable<T> EditExchangePfMailbox<T>(Func<SharedModel, T> map, int id, int serverRoleId, int mailboxDBId, int userId, string userName)
+        {
+            var pfMailbox = PfMailboxesOf(serverRoleId, 0).FirstOrDefault(p => p.ID == id);
+            if (pfMailbox == null) return new[] { map(NotFound()) };
+            return new[] { map(Shared(UpdatePfMailbox(new UpdateExchangePfMailboxModel { ServerRoleId = serverRoleId, PfMailboxName = pfMailbox.PfMailboxName, ExcludeFromServingHierarchy = pfMailbox.ExcludeFromServingHierarchy }), id)) };
+        }
+
+        public IEnumerable<T> DeleteExchangePfMailbox<T>(Func<SharedModel, T> map, int id, int serverRoleId, string userName)
+        {
+            var pfMailbox = PfMailboxesOf(serverRoleId, 0).FirstOrDefault(p => p.ID == id);
+            if (pfMailbox == null) return new[] { map(NotFound()) };
+            return new[] { map(Shared(DeletePfMailbox(new ExchangePfMailboxModel { ServerRoleId = serverRoleId, PfMailboxName = pfMailbox.PfMailboxName }), id)) };
+        }
+
+        /// <summary>
+        /// The Exchange organizations with their sync settings, as the panel's organization rows.
+        /// </summary>
+        public IEnumerable<T> GetExgOrganizationsSyncList<T>(Func<ExgOrganizationModel, T> map, string userName, string dd, int ownerId, string flag, int currentPage)
+        {
+            var organizations = GetAllExchangeOrganizations(new OrganizationSyncSearchModel { OwnerId = ownerId, Flag = flag, DD = dd, CurrentPage = currentPage, PageSize = WebConstants.DefaultPageSize });
+            return (organizations?.Organizations ?? new List<OrganizationSyncModel>()).Select(o => map(new ExgOrganizationModel
+            {
+                ID = o.OrganizationId, OrganizationName = o.SystemName, SubDomainName = o.SystemName,
+                ADSyncInd = o.IsADSync, ResourceSyncInd = o.IsResourceSync
+            })).ToList();
+        }
+
+        /// <summary>
+        /// The organization's sync settings as the panel's rows (its primary mailbox database).
+        /// </summary>
+        public IEnumerable<T> GetOrganizationSync<T>(Func<ExgOrganizationSyncModel, T> map, int organizationId, string flag)
+        {
+            var organization = GetExchangeOrganizationsDetail(organizationId);
+            if (organization == null || organization.OrganizationId == 0) return new List<T>();
+            return new[] { map(new ExgOrganizationSyncModel
+            {
+                ID = organization.OrganizationId, OrganizationName = organization.SystemName, SubDomainName = organization.SystemName,
+                PrimaryMailBoxServerId = organization.ServerRoleId, PrimaryMailBoxDB = organization.MailboxDatabaseName, PrimaryMailBoxDBRef = organization.MailboxDatabaseName,
+                ExchangeSyncStatusId = organization.IsDatabaseSync ? 1 : 2
+            }) };
+        }
+
+        /// <summary>
+        /// Saves the organization's primary mailbox database (the back end keeps one database).
+        /// </summary>
+        public IEnumerable<T> UpdateOrganizationSync<T>(Func<SharedModel, T> map, int organizationId, int primaryServerRoleId, int ddServerRoleId, int? archiveServerRoleId,
+            string primaryDescription, string primaryDatabase, string ddDescription, string ddDatabase, string archiveDescription, string archiveDatabase, string userName, string flag)
+        {
+            var status = SaveSyncMailboxDatabase(new ExgUpdateOrganizationSyncModel { OrganizationId = organizationId, ServerRoleId = primaryServerRoleId, MailboxDatabaseName = primaryDatabase });
+            return new[] { map(Shared(status, organizationId)) };
+        }
+
+        private IList<ExgMailboxDatabaseModel> MailboxDatabasesOf(int serverRoleId, int userId = 0)
+        {
+            var databases = (userId > 0 ? GetAllAssignedExgMailBoxDbes(new ExgMailboxDatabaseSearchModel { ServerRoleId = serverRoleId, UserId = userId })
+                : GetAllExchangeMailBoxDbes(new ExgMailboxDatabaseSearchModel { ServerRoleId = serverRoleId }))?.MailboxDatabases ?? new List<ExgMailboxDatabaseModel>();
+            var id = 0;
+            foreach (var database in databases)
+            {
+                database.ID = ++id;
+                database.ServerRoleId = serverRoleId;
+            }
+            return databases;
+        }
+
+        private IList<ExchangePfMailboxModel> PfMailboxesOf(int serverRoleId, int userId)
+        {
+            var pfMailboxes = GetAllPfMailboxes(new ExchangePfMailboxSearchModel { ServerRoleId = serverRoleId, UserId = userId })?.PfMailboxes ?? new List<ExchangePfMailboxModel>();
+            var databases = MailboxDatabasesOf(serverRoleId);
+            var id = 0;
+            foreach (var pfMailbox in pfMailboxes)
+            {
+                pfMailbox.ID = ++id;
+                pfMailbox.ServerRoleId = serverRoleId;
+                pfMailbox.MailboxServerID = databases.FirstOrDefault(d => string.Equals(d.MailboxDatabaseName, pfMailbox.MailboxDatabase, StringComparison.OrdinalIgnoreCase))?.ID ?? 0;
+                pfMailbox.UserID = userId;
+            }
+            return pfMailboxes;
+        }
+
+        /// <summary>
+        /// The id of the user of that name (0 when there is none).
+        /// </summary>
+        private static int UserIdOf(string userName)
+        {
+            if (string.IsNullOrWhiteSpace(userName)) return 0;
+            var users = new UsersServiceClient().GetAllUsers(new UsersSearchModel { UserName = userName, CurrentPage = 1, PageSize = 1000 })?.Users ?? new List<UserModel>();
+            return users.FirstOrDefault(u => string.Equals(u.UserName, userName, StringComparison.OrdinalIgnoreCase))?.UserId ?? 0;
+        }
+
+        private static SharedModel Shared(StatusModel status, int id)
+        {
+            var shared = new SharedModel { ID = status != null && status.IsSuccess ? id : 0 };
+            shared.Status = status;
+            return shared;
+        }
+
+        private static SharedModel NotFound()
+        {
+            return Shared(StatusModel.ErrorStatus("RecordNotFound"), 0);
+        }
+
         #endregion
     }
 }

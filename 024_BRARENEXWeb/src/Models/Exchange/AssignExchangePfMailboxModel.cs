@@ -25,5 +25,10 @@ namespace BRARENEX.Web.Models.Exchange
         /// </summary>
         [LocalizedRequired("add-mailboxdb", "JS2")]
         public string UserName { get; set; }
+
+        /// <summary>
+        /// The mailbox database (its number in the role's list) assigned.
+        /// </summary>
+        public int MailboxDBId { get; set; }
     }
 }

@@ -39,5 +39,21 @@ namespace BRARENEX.Web.Models.Exchange
         /// The mailbox as the public folder form shows it: its name and database.
         /// </summary>
         public string NodeDetail => PfMailboxName + " (" + MailboxDatabase + ")";
+
+        /// <summary>
+        /// The mailbox's number in the role's list; MailboxServerID is the number of its mailbox
+        /// database, UserID the user it was listed for.
+        /// </summary>
+        public int ID { get; set; }
+        public int MailboxServerID { get; set; }
+        public string MailboxServerName { get => MailboxDatabase; set => MailboxDatabase = value; }
+        public int GovernmentID { get; set; }
+        public string GovernmentName { get; set; }
+        public int DirectoryPathID { get; set; }
+        public string DirectoryPath { get => PrimarySmtpAddress; set => PrimarySmtpAddress = value; }
+        public bool IsActive { get => !ExcludeFromServingHierarchy; set => ExcludeFromServingHierarchy = !value; }
+        public int OrganizationID { get; set; }
+        public string OrganizationName { get; set; }
+        public int UserID { get; set; }
     }
 }

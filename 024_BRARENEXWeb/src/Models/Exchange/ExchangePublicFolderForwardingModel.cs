@@ -66,6 +66,24 @@ namespace BRARENEX.Web.Models.Exchange
         public string IpAddress { get; set; }
         public string RPCPath { get; set; }
         public string ServerStr { get; set; }
+
+        /// <summary>
+        /// The panel's view of the server's Outlook Anywhere: its host names, SSL and authentication
+        /// methods inside and outside, and its server.
+        /// </summary>
+        public string ClientAuthenticationMethod { get; set; }
+        public string ExternalClientAuthenticationMethod { get; set; }
+        public bool ExternalClientsRequireSsl { get; set; }
+        public string ExternalHostname { get; set; }
+        public string InternalClientAuthenticationMethod { get; set; }
+        public bool InternalClientsRequireSsl { get; set; }
+        public string InternalHostname { get; set; }
+        public bool IsEnabled { get; set; }
+        public System.Collections.Generic.List<string> IISAuthenticationMethods { get; set; }
+        public string ServerName { get; set; }
+        public string ExternalHostName { get => HostName; set => HostName = value; }
+        public int ServerType { get => ServerRoleId; set => ServerRoleId = value; }
+        public string AssignedIpAddress { get => IpAddress; set => IpAddress = value; }
     }
     public class OutlookAnywhrListModel : TemplateModel
     {

@@ -31,5 +31,12 @@ namespace BRARENEX.Web.Models.Exchange
 
         public int ServerRoleId { get; set; }
 
+
+        /// <summary>
+        /// The server's type (1 a mailbox server), its cold standby host and whether to provision.
+        /// </summary>
+        public int ServerTypeId { get; set; }
+        public int ColdStandbyHost { get; set; }
+        public bool IsProvision { get; set; }
     }
 }

@@ -44,5 +44,29 @@ namespace BRARENEX.Web.Models.Exchange
         public bool Mounted { get; set; } = true;
         public bool MountAtStartup { get; set; } = true;
        
+
+        /// <summary>
+        /// The database's number in the role's list, its server role and server type (1 mailbox).
+        /// </summary>
+        public int ID { get; set; }
+        public int MailboxServerID { get => ServerRoleId; set => ServerRoleId = value; }
+        public string MailboxServerName { get => ServerName; set => ServerName = value; }
+        public string Name { get => MailboxDatabaseName; set => MailboxDatabaseName = value; }
+        public string EdbFilePath { get => DatabasePath; set => DatabasePath = value; }
+        public int ServerTypeId { get; set; } = 1;
+        public bool IsExchangeDBProvisioned { get => Mounted; set => Mounted = value; }
+
+        /// <summary>
+        /// How many users have the database (the named user: 1 when assigned), its mailboxes and
+        /// active mailboxes, the filter picked, and its cold standby and layered servers.
+        /// </summary>
+        public int PrimaryActiveUserCount { get; set; }
+        public int MailBox { get; set; }
+        public int ActiveMailBox { get; set; }
+        public string SelectedFilterName { get; set; }
+        public int ColdStandbyMailboxServerID { get; set; }
+        public string ColdStandbyMailboxServerName { get; set; }
+        public int LayeredMailboxServerID { get; set; }
+        public string LayeredMailboxServerName { get; set; }
     }
 }

@@ -29,5 +29,11 @@ namespace BRARENEX.Web.Models.Exchange
         public int ServerRoleId { get; set; }
 
         public bool ShowSelectionModeMessage { get; set; } = true;
+
+        /// <summary>
+        /// The database (its number in the role's list) the user's box was ticked or cleared for.
+        /// </summary>
+        public int mailboxDBId { get; set; }
+        public bool Selected { get; set; }
     }
 }

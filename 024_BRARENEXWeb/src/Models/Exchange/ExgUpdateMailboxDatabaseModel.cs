@@ -13,5 +13,15 @@ namespace BRARENEX.Web.Models.Exchange
 
         public int ServerRoleId { get; set; }
 
+
+        /// <summary>
+        /// The database's number in the role's list, its paths, cold standby host and whether to
+        /// provision.
+        /// </summary>
+        public int ID { get; set; }
+        public string DatabasePath { get; set; }
+        public string LogFolderPath { get; set; }
+        public int ColdStandbyHost { get; set; }
+        public bool IsProvision { get; set; }
     }
 }

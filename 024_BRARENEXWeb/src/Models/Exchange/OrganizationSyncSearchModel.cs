@@ -15,5 +15,10 @@ namespace BRARENEX.Web.Models.Exchange
         /// Free-form string; no format is enforced here.
         /// </summary>
         public string Flag { get; set; }
+
+        /// <summary>
+        /// The DD filter of the organization list (empty for all).
+        /// </summary>
+        public string DD { get; set; }
     }
 }

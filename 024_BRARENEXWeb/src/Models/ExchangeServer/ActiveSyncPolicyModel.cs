@@ -223,5 +223,62 @@ namespace BRARENEX.Web.Models.ExchangeServer
         /// </summary>
         public string IsDefaultStr { get { return LocalizationHelper.Localize(LocalizationKeyConstants.GetByKey("Common-Labels", "JS30")); } }
 
+
+        /// <summary>
+        /// The policy's name, default flag, simple passwords and server role as the panel's pages
+        /// name them.
+        /// </summary>
+        public string PolicyName { get => Name; set => Name = value; }
+        public bool IsDefaultPolicy { get => IsDefault; set => IsDefault = value; }
+        public bool AllowSimpleDevicePasswords { get => AllowSimpleDevicePassword; set => AllowSimpleDevicePassword = value; }
+        public int ServerType { get => ServerRoleId; set => ServerRoleId = value; }
+
+        /// <summary>
+        /// The device settings of the policy the panel's form shows and the list's password columns.
+        /// </summary>
+        public bool AllowBrowser { get; set; }
+        public bool AllowCamera { get; set; }
+        public bool AllowCameraSync { get; set; }
+        public bool AllowConsumerEmail { get; set; }
+        public bool AllowDesktopSync { get; set; }
+        public bool AllowExternalDeviceManagement { get; set; }
+        public bool AllowFileSync { get; set; }
+        public bool AllowHTMLEmail { get; set; }
+        public bool AllowInternetSharing { get; set; }
+        public bool AllowIrDA { get; set; }
+        public bool AllowMobileOTAUpdate { get; set; }
+        public bool AllowRemoteDesktop { get; set; }
+        public bool AllowSMIMESoftCerts { get; set; }
+        public bool AllowStorageCard { get; set; }
+        public bool AllowTextMessaging { get; set; }
+        public bool AllowUnsignedApplications { get; set; }
+        public bool AllowUnsignedInstallationPackages { get; set; }
+        public bool AllowWiFi { get; set; }
+        public bool RequireEncryptedSMIMEMessages { get; set; }
+        public bool RequireManualSyncWhenRoaming { get; set; }
+        public bool RequireSignedSMIMEMessages { get; set; }
+        public bool RequireStorageCardEncryption { get; set; }
+        public bool UNCAccessEnabled { get; set; }
+        public bool WSSAccessEnabled { get; set; }
+        public bool PasswordExpiresNever { get; set; }
+        public string AllowBluetooth { get; set; }
+        public string AllowSMIMEEncryptionAlgorithmNegotiation { get; set; }
+        public string ApprovedApplicationList { get; set; }
+        public string UnapprovedInROMApplicationList { get; set; }
+        public string DeviceEncryptionEnabled { get; set; }
+        public string MaxAttachmentSize { get; set; }
+        public string MaxCalendarAgeFilter { get; set; }
+        public string MaxDevicePasswordFailedAttempts { get; set; }
+        public string MaxEmailAgeFilter { get; set; }
+        public string MaxEmailBodyTruncationSize { get; set; }
+        public string MaxEmailHTMLBodyTruncationSize { get; set; }
+        public string MinDevicePasswordComplexCharacters { get; set; }
+        public string RequireEncryptionSMIMEAlgorithm { get; set; }
+        public string RequireSignedSMIMEAlgorithm { get; set; }
+        public string UniversalAccessMode { get; set; }
+        public string PasswordComplexity { get; set; }
+        public string PasswordExpires { get; set; }
+        public string PasswordHistory { get; set; }
+        public string ServerName { get; set; }
     }
 }

@@ -40,5 +40,23 @@ namespace BRARENEX.Web.Models.Shared
         public string ValueEventAttributeKey { get; set; }
 
         public string ValueEventAttributeValue { get; set; }
+
+        /// <summary>
+        /// The option's value as a number (0 when it is none).
+        /// </summary>
+        public int ID
+        {
+            get { int id; return int.TryParse(Value, out id) ? id : 0; }
+            set { Value = value.ToString(); }
+        }
+
+        /// <summary>
+        /// The option's text.
+        /// </summary>
+        public string Name
+        {
+            get { return DisplayName; }
+            set { DisplayName = value; }
+        }
     }
 }
