@@ -288,7 +288,7 @@ namespace BRARENEX.Web.Controllers
             var addNewMailboxModel = _exgConfServiceClient.AddNewExgMailBoxDB(obj => new SharedModel
             {
                 ID = obj.ID
-            }, exgMailboxModel.ServerRoleId, exgMailboxModel.MailboxDatabaseName, exgMailboxModel.DatabasePath, exgMailboxModel.LogFolderPath, exgMailboxModel.ServerTypeId == 1 ? 1 : exgMailboxModel.ColdStandbyHost, null,exgMailboxModel.IsProvision, exgMailboxModel.Mount, loggedInUserName()).ToList().FirstOrDefault();
+            }, exgMailboxModel.ServerRoleId, exgMailboxModel.MailboxDatabaseName, exgMailboxModel.DatabasePath, exgMailboxModel.LogFolderPath, exgMailboxModel.ServerTypeId == 1 ? 1 : exgMailboxModel.ColdStandbyHost, exgMailboxModel.MailboxSever,exgMailboxModel.IsProvision, exgMailboxModel.Mount, loggedInUserName()).ToList().FirstOrDefault();
             return Json(addNewMailboxModel.ID,JsonRequestBehavior.DenyGet);
         }
 

@@ -81,19 +81,21 @@ namespace BRARENEX.Web.Common.ServiceClients
                 PasswordRecoveryEnabled = passwordRecoveryEnabled, RequireDeviceEncryption = requireDeviceEncryption || deviceEncryptionEnabled, AttachmentsEnabled = attachmentsEnabled,
                 AllowSimpleDevicePassword = allowSimpleDevicePasswords, DevicePasswordExpiration = devicePasswordExpiration, DevicePasswordHistory = devicePasswordHistory, IsDefault = isDefaultPolicy
             };
-            var exists = !string.IsNullOrWhiteSpace(policyName) && PoliciesOf(serverRoleId).Any(p => string.Equals(p.Name, policyName, StringComparison.OrdinalIgnoreCase));
+            var before = PoliciesOf(serverRoleId);
+            var exists = !string.IsNullOrWhiteSpace(policyName) && before.Any(p => string.Equals(p.Name, policyName, StringComparison.OrdinalIgnoreCase));
             var status = exists ? exgConfServiceClient.UpdateActiveSyncPolicy(policy) : exgConfServiceClient.AddActiveSyncPolicy(policy);
             if (status != null && status.IsSuccess && isDefaultPolicy)
             {
                 status = exgConfServiceClient.SetActiveSyncPolicyAsDefault(new DefaultActiveSyncPolicyModel { Name = policyName, ServerRoleId = serverRoleId });
             }
-            return new[] { map(Shared(status, PolicyIdOf(serverRoleId, policyName))) };
+            return new[] { map(Shared(status, exists || isDefaultPolicy ? PolicyIdOf(serverRoleId, policyName) : AddedIdOf(serverRoleId, policyName, before))) };
         }
 
         public IEnumerable<T> DeleteExchangeActiveSyncPolicy<T>(Func<SharedModel, T> map, string policyName, int serverRoleId, string userName)
         {
             var id = PolicyIdOf(serverRoleId, policyName);
-            return new[] { map(Shared(new ExgConfServiceClient().DeleteActiveSyncPolicy(new DefaultActiveSyncPolicyModel { Name = policyName, ServerRoleId = serverRoleId }), id)) };
+            var status = new ExgConfServiceClient().DeleteActiveSyncPolicy(new DefaultActiveSyncPolicyModel { Name = policyName, ServerRoleId = serverRoleId });
+            return new[] { map(Shared(status, PolicyIdOf(serverRoleId, policyName) == 0 ? id : 0)) };
         }
 
         public IEnumerable<T> SetAsDefaultSyncPolicy<T>(Func<SharedModel, T> map, string policyName, int serverRoleId, string userName)
@@ -172,6 +174,14 @@ namespace BRARENEX.Web.Common.ServiceClients
             return names.FindIndex(n => string.Equals(n, policyName, StringComparison.OrdinalIgnoreCase)) + 1;
         }
 
+        /// <summary>
+        /// The number of the policy added (0 when the role's list holds no new one of that name).
+        /// </summary>
+        private int AddedIdOf(int serverRoleId, string policyName, IList<ActiveSyncPolicyModel> before)
+        {
+            return string.IsNullOrWhiteSpace(policyName) || PoliciesOf(serverRoleId).Count == before.Count ? 0 : PolicyIdOf(serverRoleId, policyName);
+        }
+
         private IList<OutlookAnywhrModel> OutlookAnywhereOf(int serverRoleId, string casServer)
         {
             var servers = new ExgConfServiceClient().GetOutlookAnywhereServers(serverRoleId, casServer)?.OutlookAnywhrList ?? new List<OutlookAnywhrModel>();
@@ -189,8 +199,12 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         private static SharedModel Shared(StatusModel status, int id)
         {
-            var shared = new SharedModel { ID = status != null && status.IsSuccess ? id : 0 };
+            // the back end answers a change's success by its status code and leaves IsSuccess out:
+            // a refusal carries its reason
+            var succeeded = status != null && (status.IsSuccess || string.IsNullOrEmpty(status.ErrorCode) && string.IsNullOrEmpty(status.ErrorDesc));
+            var shared = new SharedModel { ID = succeeded ? id : 0 };
             shared.Status = status;
+            shared.IsSuccess = succeeded;
             return shared;
         }
 

@@ -319,9 +319,9 @@ namespace BRARENEX.Web.Common.ServiceClients
             })).ToList();
         }
 
-        public IEnumerable<T> AddNewExgMailBoxDB<T>(Func<SharedModel, T> map, int serverRoleId, string name, string databasePath, string logFolderPath, int coldStandbyHost, string layeredHost, bool isProvision, bool mount, string userName)
+        public IEnumerable<T> AddNewExgMailBoxDB<T>(Func<SharedModel, T> map, int serverRoleId, string name, string databasePath, string logFolderPath, int coldStandbyHost, string mailboxServer, bool isProvision, bool mount, string userName)
         {
-            var status = AddMailboxDatabase(new ExgAddMailboxDatabaseModel { ServerRoleId = serverRoleId, MailboxDatabaseName = name, DatabasePath = databasePath, LogFolderPath = logFolderPath, Mount = mount });
+            var status = AddMailboxDatabase(new ExgAddMailboxDatabaseModel { ServerRoleId = serverRoleId, MailboxDatabaseName = name, DatabasePath = databasePath, LogFolderPath = logFolderPath, MailboxSever = mailboxServer, Mount = mount });
             return new[] { map(Shared(status, status.IsSuccess ? MailboxDatabasesOf(serverRoleId).FirstOrDefault(d => d.Name == name)?.ID ?? 0 : 0)) };
         }
 
@@ -339,7 +339,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var database = MailboxDatabasesOf(serverRoleId).FirstOrDefault(d => d.ID == id);
             if (database == null) return new[] { map(NotFound()) };
-            return new[] { map(Shared(DeleteMailboxDatabase(new ExgUpdateMailboxDatabaseModel { ServerRoleId = serverRoleId, MailboxDatabaseName = database.MailboxDatabaseName }), id)) };
+            var status = DeleteMailboxDatabase(new ExgUpdateMailboxDatabaseModel { ServerRoleId = serverRoleId, MailboxDatabaseName = database.MailboxDatabaseName });
+            return new[] { map(Shared(status, MailboxDatabasesOf(serverRoleId).Any(d => d.Name == database.Name) ? 0 : id)) };
         }
 
         /// <summary>
@@ -475,8 +476,12 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         private static SharedModel Shared(StatusModel status, int id)
         {
-            var shared = new SharedModel { ID = status != null && status.IsSuccess ? id : 0 };
+            // the back end answers a change's success by its status code and leaves IsSuccess out:
+            // a refusal carries its reason
+            var succeeded = status != null && (status.IsSuccess || string.IsNullOrEmpty(status.ErrorCode) && string.IsNullOrEmpty(status.ErrorDesc));
+            var shared = new SharedModel { ID = succeeded ? id : 0 };
             shared.Status = status;
+            shared.IsSuccess = succeeded;
             return shared;
         }
 
