@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using BRARENEX.Web.Controllers;
+using BRARENEX.Web.Models.ExchangeServer;
+using Xunit;
+
+namespace BRARENEX.Tests.Web
+{
+    /// <summary>
+    /// The panel's delete of an ActiveSync policy through its service clients, at a listener standing
+    /// in for the back end: the policy's number in the role's list is answered when the back end no
+    /// longer lists it, 0 when it refused.
+    /// </summary>
+    public class ExgConfControllerTests
+    {
+        private const string BackEnd = "http://127.0.0.1:18582/";
+        private const string Both = "{\"ActiveSyncPolicies\":[{\"Name\":\"Default\",\"IsDefault\":true},{\"Name\":\"Sales-Phones\"}]}";
+
+        [Theory]
+        [InlineData("{\"Message\":\"ActiveSync policy deleted\"}", "{\"ActiveSyncPolicies\":[{\"Name\":\"Default\",\"IsDefault\":true}]}", 2)]
+        [InlineData("{\"ErrorCode\":\"The default ActiveSync policy can't be deleted\"}", Both, 0)]
+        public void A_policy_is_deleted_by_name_at_the_role_s_route(string deleted, string after, int expected)
+        {
+            var requests = new List<string>();
+            JsonResult result;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    try
+                    {
+                        foreach (var answer in new[] { Both, deleted, after })
+                        {
+                            var context = listener.GetContext();
+                            requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
+                            var body = Encoding.UTF8.GetBytes(answer);
+                            context.Response.StatusCode = answer.Contains("ErrorCode") ? 400 : 200;
+                            context.Response.ContentType = "application/json";
+                            context.Response.OutputStream.Write(body, 0, body.Length);
+                            context.Response.Close();
+                        }
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
+                });
+
+                var controller = new ExgConfController();
+                controller.ControllerContext = new ControllerContext(new SignedInContext(), new RouteData(), controller);
+                result = (JsonResult)controller.DeleteASyncPolicy(new DefaultActiveSyncPolicyModel { PolicyName = "Sales-Phones", ServerType = 3 });
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(new[] { "GET /exchange/3/activesync-policies", "DELETE /exchange/3/activesync-policies/Sales-Phones", "GET /exchange/3/activesync-policies" }, requests);
+            Assert.Equal(expected, result.Data);
+        }
+
+        /// <summary>
+        /// A request of a signed-in user: its session.
+        /// </summary>
+        private class SignedInContext : HttpContextBase
+        {
+            private readonly SessionState _session = new SessionState();
+
+            public override HttpSessionStateBase Session => _session;
+        }
+
+        private class SessionState : HttpSessionStateBase
+        {
+            private readonly Dictionary<string, object> _items = new Dictionary<string, object>();
+
+            public override object this[string name]
+            {
+                get { object value; return _items.TryGetValue(name, out value) ? value : null; }
+                set { _items[name] = value; }
+            }
+        }
+    }
+}
