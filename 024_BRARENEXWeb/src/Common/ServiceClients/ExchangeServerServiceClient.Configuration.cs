@@ -84,7 +84,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             var before = PoliciesOf(serverRoleId);
             var exists = !string.IsNullOrWhiteSpace(policyName) && before.Any(p => string.Equals(p.Name, policyName, StringComparison.OrdinalIgnoreCase));
             var status = exists ? exgConfServiceClient.UpdateActiveSyncPolicy(policy) : exgConfServiceClient.AddActiveSyncPolicy(policy);
-            if (status != null && status.IsSuccess && isDefaultPolicy)
+            if (ExgConfServiceClient.Succeeded(status) && isDefaultPolicy)
             {
                 status = exgConfServiceClient.SetActiveSyncPolicyAsDefault(new DefaultActiveSyncPolicyModel { Name = policyName, ServerRoleId = serverRoleId });
             }
@@ -199,9 +199,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         private static SharedModel Shared(StatusModel status, int id)
         {
-            // the back end answers a change's success by its status code and leaves IsSuccess out:
-            // a refusal carries its reason
-            var succeeded = status != null && (status.IsSuccess || string.IsNullOrEmpty(status.ErrorCode) && string.IsNullOrEmpty(status.ErrorDesc));
+            var succeeded = ExgConfServiceClient.Succeeded(status);
             var shared = new SharedModel { ID = succeeded ? id : 0 };
             shared.Status = status;
             shared.IsSuccess = succeeded;

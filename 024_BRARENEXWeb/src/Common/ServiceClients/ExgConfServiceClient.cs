@@ -322,7 +322,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public IEnumerable<T> AddNewExgMailBoxDB<T>(Func<SharedModel, T> map, int serverRoleId, string name, string databasePath, string logFolderPath, int coldStandbyHost, string mailboxServer, bool isProvision, bool mount, string userName)
         {
             var status = AddMailboxDatabase(new ExgAddMailboxDatabaseModel { ServerRoleId = serverRoleId, MailboxDatabaseName = name, DatabasePath = databasePath, LogFolderPath = logFolderPath, MailboxSever = mailboxServer, Mount = mount });
-            return new[] { map(Shared(status, status.IsSuccess ? MailboxDatabasesOf(serverRoleId).FirstOrDefault(d => d.Name == name)?.ID ?? 0 : 0)) };
+            return new[] { map(Shared(status, Succeeded(status) ? MailboxDatabasesOf(serverRoleId).FirstOrDefault(d => d.Name == name)?.ID ?? 0 : 0)) };
         }
 
         /// <summary>
@@ -378,7 +378,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var database = MailboxDatabasesOf(serverRoleId).FirstOrDefault(d => d.ID == mailboxDBId);
             var status = AddPfMailbox(new ExchangePfMailboxModel { ServerRoleId = serverRoleId, PfMailboxName = pfMailboxName, MailboxDatabase = database?.MailboxDatabaseName });
-            return new[] { map(Shared(status, status.IsSuccess ? PfMailboxesOf(serverRoleId, 0).FirstOrDefault(p => p.PfMailboxName == pfMailboxName)?.ID ?? 0 : 0)) };
+            return new[] { map(Shared(status, Succeeded(status) ? PfMailboxesOf(serverRoleId, 0).FirstOrDefault(p => p.PfMailboxName == pfMailboxName)?.ID ?? 0 : 0)) };
         }
 
         /// <summary>
@@ -476,13 +476,20 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         private static SharedModel Shared(StatusModel status, int id)
         {
-            // the back end answers a change's success by its status code and leaves IsSuccess out:
-            // a refusal carries its reason
-            var succeeded = status != null && (status.IsSuccess || string.IsNullOrEmpty(status.ErrorCode) && string.IsNullOrEmpty(status.ErrorDesc));
+            var succeeded = Succeeded(status);
             var shared = new SharedModel { ID = succeeded ? id : 0 };
             shared.Status = status;
             shared.IsSuccess = succeeded;
             return shared;
+        }
+
+        /// <summary>
+        /// Whether the back end made the change: it answers success by its status code and leaves
+        /// IsSuccess out, while a refusal carries its reason.
+        /// </summary>
+        internal static bool Succeeded(StatusModel status)
+        {
+            return status != null && (status.IsSuccess || string.IsNullOrEmpty(status.ErrorCode) && string.IsNullOrEmpty(status.ErrorDesc));
         }
 
         private static SharedModel NotFound()
