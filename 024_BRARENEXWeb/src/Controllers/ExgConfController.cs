@@ -46,7 +46,7 @@ namespace BRARENEX.Web.Controllers
         {
             var pfMailboxList = _exgConfServiceClient.GetPfMailboxesList(obj => new BRARENEX.Web.Models.Exchange.ExchangePfMailboxModel
             {
-                ID = obj.ID,
+                Id = obj.Id,
                 MailboxServerID = obj.MailboxServerID,
                 MailboxServerName = obj.MailboxServerName,
                 GovernmentID = obj.GovernmentID,
@@ -100,7 +100,7 @@ namespace BRARENEX.Web.Controllers
             var saveNewPfMailbox = _exgConfServiceClient.DeleteExchangePfMailbox(obj => new SharedModel
             {
                 ID = obj.ID
-            }, Convert.ToInt16(exgPfMailboxModel.ID), exgPfMailboxModel.ServerRoleId, loggedInUserName()).ToList().FirstOrDefault();
+            }, Convert.ToInt16(exgPfMailboxModel.Id), exgPfMailboxModel.ServerRoleId, loggedInUserName()).ToList().FirstOrDefault();
             return Json(saveNewPfMailbox.ID, JsonRequestBehavior.DenyGet);
         }
 
@@ -116,7 +116,7 @@ namespace BRARENEX.Web.Controllers
         {
             var pfMailboxList = _exgConfServiceClient.GetUsersPfMailboxesList(obj => new BRARENEX.Web.Models.Exchange.ExchangePfMailboxModel
             {
-                ID = obj.ID,
+                Id = obj.Id,
                 MailboxServerID = obj.MailboxServerID,
                 MailboxServerName = obj.MailboxServerName,
                 GovernmentID = obj.GovernmentID,
@@ -482,7 +482,7 @@ namespace BRARENEX.Web.Controllers
                 IsEnabled = obj.IsEnabled,
                 IISAuthenticationMethods = obj.IISAuthenticationMethods,
                 ServerName = obj.ServerName,
-                ExternalHostName = obj.ExternalHostName
+                HostName = obj.HostName
             },serverRoleId).ToList();
             return PartialView("Exchange/OutlookAnywhr/_List", exchangeOutlookAnywhr);
         }
@@ -538,7 +538,7 @@ namespace BRARENEX.Web.Controllers
                     IsEnabled = obj.IsEnabled,
                     IISAuthenticationMethods = obj.IISAuthenticationMethods,
                     ServerName = obj.ServerName,
-                    ExternalHostName = obj.ExternalHostName
+                    HostName = obj.HostName
                 }, casServer, serverRoleId,serverName,assignedIPAddress);
                 // The fetched model replaces the empty one. The routing values are then copied
                 // onto it so the edit form posts them back to UpdateOutlookAnywhr.

@@ -378,7 +378,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var database = MailboxDatabasesOf(serverRoleId).FirstOrDefault(d => d.ID == mailboxDBId);
             var status = AddPfMailbox(new ExchangePfMailboxModel { ServerRoleId = serverRoleId, PfMailboxName = pfMailboxName, MailboxDatabase = database?.MailboxDatabaseName });
-            return new[] { map(Shared(status, Succeeded(status) ? PfMailboxesOf(serverRoleId, 0).FirstOrDefault(p => p.PfMailboxName == pfMailboxName)?.ID ?? 0 : 0)) };
+            return new[] { map(Shared(status, Succeeded(status) ? PfMailboxesOf(serverRoleId, 0).FirstOrDefault(p => p.PfMailboxName == pfMailboxName)?.Id ?? 0 : 0)) };
         }
 
         /// <summary>
@@ -386,14 +386,14 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public IEnumerable<T> EditExchangePfMailbox<T>(Func<SharedModel, T> map, int id, int serverRoleId, int mailboxDBId, int userId, string userName)
         {
-            var pfMailbox = PfMailboxesOf(serverRoleId, 0).FirstOrDefault(p => p.ID == id);
+            var pfMailbox = PfMailboxesOf(serverRoleId, 0).FirstOrDefault(p => p.Id == id);
             if (pfMailbox == null) return new[] { map(NotFound()) };
             return new[] { map(Shared(UpdatePfMailbox(new UpdateExchangePfMailboxModel { ServerRoleId = serverRoleId, PfMailboxName = pfMailbox.PfMailboxName, ExcludeFromServingHierarchy = pfMailbox.ExcludeFromServingHierarchy }), id)) };
         }
 
         public IEnumerable<T> DeleteExchangePfMailbox<T>(Func<SharedModel, T> map, int id, int serverRoleId, string userName)
         {
-            var pfMailbox = PfMailboxesOf(serverRoleId, 0).FirstOrDefault(p => p.ID == id);
+            var pfMailbox = PfMailboxesOf(serverRoleId, 0).FirstOrDefault(p => p.Id == id);
             if (pfMailbox == null) return new[] { map(NotFound()) };
             return new[] { map(Shared(DeletePfMailbox(new ExchangePfMailboxModel { ServerRoleId = serverRoleId, PfMailboxName = pfMailbox.PfMailboxName }), id)) };
         }
@@ -456,7 +456,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             var id = 0;
             foreach (var pfMailbox in pfMailboxes)
             {
-                pfMailbox.ID = ++id;
+                pfMailbox.Id = ++id;
                 pfMailbox.ServerRoleId = serverRoleId;
                 pfMailbox.MailboxServerID = databases.FirstOrDefault(d => string.Equals(d.MailboxDatabaseName, pfMailbox.MailboxDatabase, StringComparison.OrdinalIgnoreCase))?.ID ?? 0;
                 pfMailbox.UserID = userId;

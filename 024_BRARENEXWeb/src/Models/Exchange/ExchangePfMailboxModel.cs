@@ -41,10 +41,9 @@ namespace BRARENEX.Web.Models.Exchange
         public string NodeDetail => PfMailboxName + " (" + MailboxDatabase + ")";
 
         /// <summary>
-        /// The mailbox's number in the role's list; MailboxServerID is the number of its mailbox
-        /// database, UserID the user it was listed for.
+        /// MailboxServerID is the number of the mailbox's database in the role's list, UserID the
+        /// user it was listed for.
         /// </summary>
-        public int ID { get; set; }
         public int MailboxServerID { get; set; }
         public string MailboxServerName { get => MailboxDatabase; set => MailboxDatabase = value; }
         public int GovernmentID { get; set; }

@@ -81,7 +81,6 @@ namespace BRARENEX.Web.Models.Exchange
         public bool IsEnabled { get; set; }
         public System.Collections.Generic.List<string> IISAuthenticationMethods { get; set; }
         public string ServerName { get; set; }
-        public string ExternalHostName { get => HostName; set => HostName = value; }
         public int ServerType { get => ServerRoleId; set => ServerRoleId = value; }
         public string AssignedIpAddress { get => IpAddress; set => IpAddress = value; }
     }
