@@ -41,15 +41,15 @@ namespace BRARENEX.Web.Models.Exchange
         public string NodeDetail => PfMailboxName + " (" + MailboxDatabase + ")";
 
         /// <summary>
-        /// MailboxServerID is the number of the mailbox's database in the role's list, UserID the
-        /// user it was listed for.
+        /// MailboxServerID is the number of the mailbox's database in the role's list, DirectoryPath
+        /// the mailbox's name, UserID the user it was listed for.
         /// </summary>
         public int MailboxServerID { get; set; }
         public string MailboxServerName { get => MailboxDatabase; set => MailboxDatabase = value; }
         public int GovernmentID { get; set; }
         public string GovernmentName { get; set; }
         public int DirectoryPathID { get; set; }
-        public string DirectoryPath { get => PrimarySmtpAddress; set => PrimarySmtpAddress = value; }
+        public string DirectoryPath { get => PfMailboxName; set => PfMailboxName = value; }
         public bool IsActive { get => !ExcludeFromServingHierarchy; set => ExcludeFromServingHierarchy = !value; }
         public int OrganizationID { get; set; }
         public string OrganizationName { get; set; }
