@@ -9,7 +9,7 @@ namespace BRARENEX.Web.Common
     /// </summary>
     public static class Logger
     {
-        private static readonly NLog.Logger _log = LogManager.GetLogger("BRARENEX.Web");
+        private static readonly NLog.Logger _log = NLog.LogManager.GetLogger("BRARENEX.Web");
 
         public static void Debug([CallerMemberName] string action = null, [CallerFilePath] string file = null)
         {
