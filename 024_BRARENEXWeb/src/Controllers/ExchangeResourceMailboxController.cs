@@ -178,7 +178,7 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListMailboxes(ExchangeResourceMailboxSearchModel mailbox)
         {
-            var mbxlist = _mbxClient.ListExchangeResourceMailboxes(mailbox);
+            var mbxlist = _mbxClient.GetAllResourceMailboxes(mailbox);
             return PartialView("Widgets/ResourceMailboxList", mbxlist);
         }
 
@@ -203,9 +203,9 @@ namespace BRARENEX.Web.Controllers
             //getting Domains
 
             var primaryDomain = _domainClient.GetExchangePrimaryMailDomain(organizationId);
-            model.DomainName = model.DomainAlias = $"@{primaryDomain.DomainName}";
+            model.DomainName = model.DomainAlias = $"@{primaryDomain.MailDomain}";
             model.ExchangeOrganizationId = organizationId;
-            model.DomainsList = _domainClient.GetOrganizationMailDomains(organizationId).ConvertToSelectList<ExchangeMailDomainModel>(dsl => dsl.DomainName, dsl => dsl.DomainName);
+            model.DomainsList = _domainClient.GetOrganizationMailDomains(organizationId).ConvertToSelectList<ExchangeMailDomainModel>(dsl => dsl.MailDomain, dsl => dsl.MailDomain);
 
             return View("AddResourceMailbox", model);
         }
@@ -220,12 +220,12 @@ namespace BRARENEX.Web.Controllers
             if (ModelState.IsValid)
             {
                 //Settinng login created by
-                model.CreatedBy = HCSession.UserId;
-                var domainsList = _domainClient.GetOrganizationMailDomains(model.ExchangeOrganizationId).Where(m => m.IsVerified).ConvertToSelectList<ExchangeMailDomainModel>(dsl => dsl.DomainName, dsl => dsl.DomainName);
+                model.CreatedBy = LoggedInUserId;
+                var domainsList = _domainClient.GetOrganizationMailDomains(model.ExchangeOrganizationId).Where(m => m.IsVerified).ConvertToSelectList<ExchangeMailDomainModel>(dsl => dsl.MailDomain, dsl => dsl.MailDomain);
 
 
                 //Adding user to Exchange Organization
-                var result = _mbxClient.InsertExchangeResourceMailbox(model);
+                var result = _mbxClient.AddResourceMailbox(model);
 
                 if (result == null || result.Status == ServiceResultStatus.Failed)
                 {
@@ -265,7 +265,7 @@ namespace BRARENEX.Web.Controllers
 
             if (_messageAlerter.IsValid())
             {
-                var status = _mbxClient.DeleteExchangeResourceMailbox(mailboxId);
+                var status = _mbxClient.DeleteResourceMailbox(mailboxId);
 
                 if (status.Status == ServiceResultStatus.Fail)
                     _messageAlerter.AlertServiceOutput(status);
@@ -283,7 +283,7 @@ namespace BRARENEX.Web.Controllers
 
             _messageAlerter.ClearAlert();
 
-            var status = _mbxClient.EnDisableResourceMailbox(mailboxId, isDisabled);
+            var status = _mbxClient.UpdateResourceMailbox(new ExchangeResourceMailboxModel { MailboxId = mailboxId, IsDisabled = isDisabled });
             _messageAlerter.AlertServiceOutput(status);
             return Redirect(returnUrl);
         }

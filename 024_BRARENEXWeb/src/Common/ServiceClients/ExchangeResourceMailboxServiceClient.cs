@@ -77,6 +77,20 @@ namespace BRARENEX.Web.Common.ServiceClients
                                    .HttpMethod(HttpMethod.Get).Run();
         }
 
+        /// <summary>
+        /// The mailbox's dashboard: its details and its statistics; null when the back end knows no such mailbox.
+        /// </summary>
+        public ExchangeResourceMailboxDashboardModel GetExchangeResourceMailboxDashboardCounter(int mailboxId)
+        {
+            var details = GetResourceMailboxDetail(mailboxId);
+            if (details == null || details.MailboxId == 0)
+            {
+                return null;
+            }
+
+            return new ExchangeResourceMailboxDashboardModel { MailboxId = mailboxId, MailboxDetails = details, MailboxStats = GetResourceMailboxStats(mailboxId) };
+        }
+
         #endregion
 
         #region Exchange Archive Mailbox

@@ -108,6 +108,24 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
+        /// Every mail domain of the organization (one page of them all).
+        /// </summary>
+        public IList<ExchangeMailDomainModel> GetOrganizationMailDomains(int organizationId)
+        {
+            var domains = GetAllExchangeMailDomains(new ExchangeMailDomainSearchModel { OrganizationId = organizationId, CurrentPage = 1, PageSize = int.MaxValue });
+            return domains?.ExchangeMailDomains ?? new List<ExchangeMailDomainModel>();
+        }
+
+        /// <summary>
+        /// The organization's first mail domain, its default one; an empty model when it has none.
+        /// </summary>
+        public ExchangeMailDomainModel GetExchangePrimaryMailDomain(int organizationId)
+        {
+            var domains = GetOrganizationMailDomains(organizationId);
+            return domains.Count > 0 ? domains[0] : new ExchangeMailDomainModel();
+        }
+
+        /// <summary>
         /// The back end's answer, a success when its HTTP status is (its refusals are 400, and its
         /// answers don't carry IsSuccess on every success).
         /// </summary>

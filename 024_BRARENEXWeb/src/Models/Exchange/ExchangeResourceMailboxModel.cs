@@ -3,6 +3,11 @@ using BRARENEX.Web.Attributes.Validation;
 using static BRARENEX.Web.Common.Localizer;
 using BRARENEX.Web.Models.Organizations;
 using BRARENEX.Web.Models.Shared;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web.Mvc;
+using BRARENEX.Web.Common.Helpers;
+using BRARENEX.Web.Common.ServiceClients;
 
 namespace BRARENEX.Web.Models.Exchange
 {
@@ -73,5 +78,28 @@ namespace BRARENEX.Web.Models.Exchange
         public string OfficeLocation { set; get; }
         public string OrganizationMSOLId { set; get; }
         public string SubOU { set; get; }
+
+        /// <summary>
+        /// The Exchange organization the mailbox belongs to, the OrganizationId the back end reads.
+        /// </summary>
+        public int ExchangeOrganizationId { get => OrganizationId; set => OrganizationId = value; }
+        /// <summary>
+        /// The domain part shown beside the name on the add form ("@domain").
+        /// </summary>
+        public string DomainName { set; get; }
+        public string DomainAlias { set; get; }
+        public int CreatedBy { set; get; }
+        /// <summary>
+        /// The organization's mail domains offered on the add form.
+        /// </summary>
+        public IEnumerable<SelectListItem> DomainsList { set; get; }
+
+        /// <summary>
+        /// Fills DomainsList again with the organization's verified mail domains (after a refused post).
+        /// </summary>
+        public void UpdateDomainsList()
+        {
+            DomainsList = new ExgMailDomainServiceClient().GetOrganizationMailDomains(ExchangeOrganizationId).Where(m => m.IsVerified).ConvertToSelectList<ExchangeMailDomainModel>(dsl => dsl.MailDomain, dsl => dsl.MailDomain);
+        }
     }
 }
