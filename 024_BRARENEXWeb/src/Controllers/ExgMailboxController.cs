@@ -1964,7 +1964,7 @@ namespace BRARENEX.Web.Controllers
                 OrganizationName = listings.OrganizationName,
                 OrganizationMSOLId = listings.OrganizationMSOLId,
                 PrimarySmtpAddress = listings.PrimarySmtpAddress,
-                ExchangeAddressPoloicyOption = listings.ExchangeAddressPoloicyOption,
+                ExchangeAddressPoloicyOption = listings.ExchangeAddressPoloicyOption == (int)AddressesConfiguration.Policy,
                 AddressOption = listings.AddressOption,
                 IsUserMailbox = existingemailaddresses.EBasicProperty.EntityParentModel.IsUserMailbox
             };
@@ -3059,5 +3059,14 @@ namespace BRARENEX.Web.Controllers
 
         #endregion
 
-    }
+            /// <summary>
+        /// The rows of the mailbox's email address table (of the organization organizationMSOLId): one per address, the primary one marked.
+        /// </summary>
+        private List<MyTableEmailAddressModel> ListMyTableEmailAdderssModel(string organizationMSOLId, List<string> emailAddresses)
+        {
+            return emailAddresses.Where(a => !string.IsNullOrEmpty(a)).Distinct(StringComparer.OrdinalIgnoreCase)
+                .Select((a, i) => new MyTableEmailAddressModel { key = a, emailAddress = a, EmailAddress = a, IsPrimary = i == 0, addressPolicies = "No" })
+                .ToList();
+        }
+}
 }

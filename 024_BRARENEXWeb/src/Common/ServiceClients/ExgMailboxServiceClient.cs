@@ -1484,5 +1484,391 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         #endregion
+        #region Limits, plans and checks the mailbox pages read
+
+        /// <summary>
+        /// The organization's limit of the name ("Mailbox/Archive Limit": "mailboxes,archives"), from
+        /// the quota of the organization's owner; a resource the quota doesn't hold is not limited.
+        /// </summary>
+        public SGlobalTenantLimitModel GetSGlobalTenantLimit(int organizationId, string limitName)
+        {
+            var organization = new OrganizationServiceClient().GetExchangeOrganizationsDetail(organizationId);
+            var report = organization == null || organization.OwnerId <= 0
+                ? null
+                : new ReportServiceClient().GetQuotaReport(new Models.Reports.QuotaReportSearchModel { UserId = organization.OwnerId });
+            var resources = report?.ReportResources ?? new List<Models.Reports.QuotaResourceModel>();
+
+            return new SGlobalTenantLimitModel
+            {
+                sTenantLimitValue = limitName.Split('/').Select(part => part.Replace("Limit", string.Empty).Trim())
+                    .Select(kind => resources.FirstOrDefault(r => r.ResourceName != null && r.ResourceName.IndexOf(kind, StringComparison.OrdinalIgnoreCase) >= 0))
+                    .Select(r => (r == null ? int.MaxValue : r.AllocatedQty).ToString()).ToList()
+            };
+        }
+
+        /// <summary>
+        /// The quota (GB) an archive gets unless one is given: the panel's "ArchiveDefaultQuota" setting.
+        /// </summary>
+        public int GetSGlobalArchiveDefaultQuota()
+        {
+            int quota;
+            return int.TryParse(System.Configuration.ConfigurationManager.AppSettings["ArchiveDefaultQuota"], out quota) ? quota : 0;
+        }
+
+        /// <summary>
+        /// The mailbox plan types (the plan kinds of a resource's plan) of the plan lists.
+        /// </summary>
+        public List<SMailboxPlanTypeModel> GetAllSMailboxPlanTypes()
+        {
+            return Enum.GetValues(typeof(BRARENEX.Common.Constants.ResourcePlanTypes)).Cast<BRARENEX.Common.Constants.ResourcePlanTypes>()
+                .Select(t => new SMailboxPlanTypeModel { TypeId = (int)t, DisplayName = t.ToString() }).ToList();
+        }
+
+        /// <summary>
+        /// 1 when the name holds no character Exchange refuses in a name (control characters and
+        /// " \ [ ] : | &lt; &gt; + = ; , ? *), 0 when it does or is empty.
+        /// </summary>
+        public int ExchangeSingleStringValidator(string value)
+        {
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                return 0;
+            }
+
+            return value.Any(c => char.IsControl(c) || "\"\\[]:|<>+=;,?*".IndexOf(c) >= 0) ? 0 : 1;
+        }
+
+        /// <summary>
+        /// True while a mailbox of the organization is still being set up by the back end (its status
+        /// is pending); the kind is the workflow entity the caller waits for.
+        /// </summary>
+        public bool CheckWfEntityTaskStatusByOrg(int organizationId, int entityKind)
+        {
+            return GetOrganizationMailboxes(organizationId)
+                .Any(m => m.MailboxStatus != null && m.MailboxStatus.StartsWith("Pending", StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// True while an archive of a mailbox of the organization is still being set up (its
+        /// mailbox is pending with an archive).
+        /// </summary>
+        public bool CheckWfEntityTaskStatusForArchivesByOrg(int organizationId, int entityKind)
+        {
+            return GetOrganizationMailboxes(organizationId)
+                .Any(m => m.ArchiveMailboxId > 0 && m.MailboxStatus != null && m.MailboxStatus.StartsWith("Pending", StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// True when the mailbox's organization has a server of the kind (ExchangeServers) for it.
+        /// </summary>
+        public bool CheckExchangeServer(int serverKind, int mailboxId)
+        {
+            var mailbox = GetExgMailboxDetail(mailboxId);
+            return mailbox != null && new exgServerServiceClient().GetExchangeServerReletedServerRolsByOrgId(mailbox.OrganizationId, serverKind).Any();
+        }
+
+        /// <summary>
+        /// True when another archive (not archiveId) already has the name.
+        /// </summary>
+        public bool AddValidatioForUpdatePopUp(string entityName, string archiveName, string fieldName, int archiveId)
+        {
+            var mailboxes = GetAllExgMailboxs(new ExgMailboxSearchModel())?.Mailboxes ?? new List<ExgMailboxModel>();
+            return mailboxes.Any(m => m.ExgMailboxArchiveId != archiveId && string.Equals(m.ArchiveName, archiveName, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// The name of the entity of the id (EntitiNames.DatabseDetails: the mailbox database of
+        /// that id, as the mailboxes placed in it name it).
+        /// </summary>
+        public string GetEntityName(int entityKind, int table, int id)
+        {
+            var mailboxes = GetAllExgMailboxs(new ExgMailboxSearchModel())?.Mailboxes ?? new List<ExgMailboxModel>();
+            return mailboxes.FirstOrDefault(m => m.ExchDatabaseId == id)?.MailboxDatabase;
+        }
+
+        /// <summary>
+        /// The mailbox's send quota in MB (the caller shows it in GB).
+        /// </summary>
+        public long GetMailboxQuotaLimitDataSize(int organizationId, int mailboxId)
+        {
+            var mailbox = GetExgMailboxDetail(mailboxId);
+            return mailbox == null ? 0 : Math.Max(mailbox.ProhibitSend, mailbox.MailboxSize);
+        }
+
+        /// <summary>
+        /// True when the mailbox's plan lets its own settings be changed (the mailbox keeps its
+        /// own quota rather than its database's).
+        /// </summary>
+        public bool GetExgMailboxSettingRight(int mailboxId)
+        {
+            var mailbox = GetExgMailboxDetail(mailboxId);
+            return mailbox != null && !mailbox.UseDatabaseQuotaDefaults;
+        }
+
+        /// <summary>
+        /// The value of the request at the position (query string first, then the form), or null.
+        /// </summary>
+        public string GetPropertySearchValue(System.Web.Mvc.ControllerContext context, int index)
+        {
+            var request = context.HttpContext.Request;
+            if (request.QueryString.Count > index)
+            {
+                return request.QueryString[index];
+            }
+
+            return request.Form.Count > index ? request.Form[index] : null;
+        }
+
+        /// <summary>
+        /// The defaults a new mailbox of the bulk page starts from: the panel's settings.
+        /// </summary>
+        public ExgMailboxModel GetExgMailboxConfiguration()
+        {
+            return new ExgMailboxModel { Quota = new MailboxQuotaModel(), Archivequota = new MailboxQuotaModel { DataSize = GetSGlobalArchiveDefaultQuota() } };
+        }
+
+        /// <summary>
+        /// Saves the uploaded files in the temporary folder; the paths saved, by file name.
+        /// </summary>
+        public Dictionary<string, string> UploadFiles(IEnumerable<HttpPostedFileBase> files)
+        {
+            var saved = new Dictionary<string, string>();
+            foreach (var file in (files ?? Enumerable.Empty<HttpPostedFileBase>()).Where(f => f != null && f.ContentLength > 0))
+            {
+                var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + System.IO.Path.GetExtension(file.FileName));
+                file.SaveAs(path);
+                saved[file.FileName] = path;
+            }
+
+            return saved;
+        }
+
+        #endregion
+
+        #region Client access, ActiveSync and dashboard
+
+        /// <summary>
+        /// The protocols the mailbox may be reached by (its advanced properties).
+        /// </summary>
+        public ClientAccessOptions GetExgMailboxClientAccessOptions(int mailboxId)
+        {
+            var properties = GetUserMailboxAdvancedPropertiesDetails(mailboxId);
+            return new ClientAccessOptions
+            {
+                MailboxId = mailboxId,
+                OWA = properties?.OWA ?? false,
+                MAPI = properties?.MAPI ?? false,
+                POP = properties?.POP ?? false,
+                IMAP = properties?.IMAP ?? false
+            };
+        }
+
+        /// <summary>
+        /// Saves the mailbox's mobile (ActiveSync) access (the back end's ActiveSync route).
+        /// </summary>
+        public ExgMailboxOperationResult UpdateMailAllProtocolsSettings(ExgMailboxASyncModel model, int userId, string userName)
+        {
+            model.OwnerId = userId;
+            return ToOperationResult(UpdateUserASyncSettings(model), "The mailbox's ActiveSync settings have been saved.");
+        }
+
+        /// <summary>
+        /// The ActiveSync mailbox policies of the organization's server role.
+        /// </summary>
+        public IEnumerable<object> GetExchangeActiveSyncPolicies(int serverRoleId, int organizationId)
+        {
+            var policies = new ExchangeServerServiceClient().GetAllActiveSyncPolicies(serverRoleId);
+            return (policies?.ActiveSyncPolicies ?? new List<Models.ExchangeServer.ActiveSyncPolicyModel>())
+                .Select(p => new { Guid = p.Name, Name = p.Name }).ToList<object>();
+        }
+
+        /// <summary>
+        /// The figures of the mailbox's dashboard: its statistics, quotas and archive.
+        /// </summary>
+        public ExgMailboxDashboardModel GetDashboardData(int mailboxId)
+        {
+            var mailbox = GetExgMailboxDetail(mailboxId) ?? new ExgMailboxModel();
+            var stats = GetUserMailboxStats(mailboxId) ?? new ExchangeMailboxStatsModel();
+            var archive = mailbox.ArchiveMailboxId > 0 ? GetExgArchiveMailbox(mailboxId) : null;
+            var percentage = mailbox.ProhibitSend > 0 ? (mailbox.MailboxSize * 100 / mailbox.ProhibitSend).ToString() : "0";
+
+            return new ExgMailboxDashboardModel
+            {
+                ItemCount = stats.ItemCount,
+                RecentRemovedItemsCount = stats.DeletedItemCount,
+                RecentRemovedItemsQuotaUsed = stats.TotalDeletedItemSize,
+                MailboxSize = stats.TotalItemSize ?? mailbox.MailboxSizeStr,
+                QuotaUsedInBytes = stats.TotalItemSize,
+                MailboxSizePercentage = percentage,
+                LastLoginTime = stats.LastLogonTime,
+                LastLogOffTime = stats.LastLogoffTime,
+                AccountDisabled = mailbox.IsDisabled,
+                UseDatabaseQuotaDefaults = mailbox.UseDatabaseQuotaDefaults,
+                IssueWarningQuota = mailbox.WarnAt.ToString(),
+                ProhibitSendQuota = mailbox.ProhibitSend.ToString(),
+                ProhibitSendReceiveQuota = mailbox.ProhibitSend.ToString(),
+                OutlookMobileAccess = mailbox.IsActivated,
+                EnableArchiveStatus = archive != null,
+                ArchiveDisplayName = archive?.ArchiveDisplayName ?? archive?.ArchiveName,
+                ArchiveTotalItemSize = archive?.ArchiveMailboxSize,
+                Archivequota = archive?.ArchiveQuota,
+                Archivequotalimit = archive?.ArchiveQuota,
+                Archiveissuewarningquotalimit = archive?.ArchiveWarningQuota
+            };
+        }
+
+        #endregion
+
+        #region Email addresses and memberships
+
+        /// <summary>
+        /// The head of the mailbox's email address pages (its detail); its addresses are its own
+        /// (AddressesConfiguration.Override).
+        /// </summary>
+        public ExgMailboxOperationResult<ExgMailboxListTopModel> GetExgMailboxListTop(int mailboxId)
+        {
+            var mailbox = GetExgMailboxDetail(mailboxId);
+            if (mailbox == null)
+            {
+                return new ExgMailboxOperationResult<ExgMailboxListTopModel> { Status = 0 };
+            }
+
+            var parent = new ExgMailboxAddressParentModel { ExchangeAddressPoloicyOption = (int)AddressesConfiguration.Override, EmailAddressPolicyOption = (int)AddressesConfiguration.Override, UseEmailAddressPoloicy = (int)AddressesConfiguration.Override, IsUserMailbox = true };
+            return new ExgMailboxOperationResult<ExgMailboxListTopModel>
+            {
+                Status = 1,
+                EntityModel = new ExgMailboxListTopModel
+                {
+                    MailboxId = mailbox.MailboxId,
+                    OrganizationId = mailbox.OrganizationId,
+                    DisplayName = mailbox.DisplayName,
+                    OrganizationName = mailbox.OrganizationName,
+                    OrganizationMSOLId = mailbox.OrganizationMSOLId,
+                    PrimarySmtpAddress = mailbox.PrimarySMTPAddress,
+                    ExchangeAddressPoloicyOption = parent.ExchangeAddressPoloicyOption,
+                    AddressOption = parent.ExchangeAddressPoloicyOption,
+                    EntityParentModel = parent
+                }
+            };
+        }
+
+        /// <summary>
+        /// The mailbox's email addresses (the back end's email-addresses route) with its head.
+        /// </summary>
+        public ExgMailboxEmailAddressesResult GetExgMailboxEmailAddresses(int mailboxId)
+        {
+            var top = GetExgMailboxListTop(mailboxId).EntityModel ?? new ExgMailboxListTopModel { EntityParentModel = new ExgMailboxAddressParentModel() };
+            var addresses = GetUserMailboxEmailAddresses(mailboxId);
+            var basic = new ExgMailboxBasicPropertyModel
+            {
+                OrganizationMSOLId = top.OrganizationMSOLId,
+                EntityParentModel = top.EntityParentModel,
+                EntityProperty = new ExgMailboxAddressPropertyModel { PrimarySmtpAddress = top.PrimarySmtpAddress }
+            };
+
+            return new ExgMailboxEmailAddressesResult
+            {
+                EBasicProperty = basic,
+                EntityModel = new ExgMailboxAddressesEntityModel
+                {
+                    EmailAddresses = (addresses?.EmailAddresses ?? new List<UserMailboxEmailAddressModel>())
+                        .Select(a => new ExgMailboxAddressModel { addressType = "smtp", emailAddress = a.EmailAddress }).ToList(),
+                    ExchangeAddressPoloicyOption = top.ExchangeAddressPoloicyOption,
+                    EntityParentModel = top.EntityParentModel,
+                    EBasicProperty = basic
+                },
+                MailboxExistingAddressModel = new List<string>()
+            };
+        }
+
+        /// <summary>
+        /// The addresses an address policy gives the mailbox: none, the back end keeps no policies.
+        /// </summary>
+        public List<string> GetEmailAddressPolicyAssignedEmailAddress(int mailboxId)
+        {
+            return new List<string>();
+        }
+
+        /// <summary>
+        /// The addresses the mailbox inherits: its own smtp addresses.
+        /// </summary>
+        public List<string> GetAssignedEmailAddressInheritEmailAddress(int mailboxId)
+        {
+            return GetExgMailboxEmailAddresses(mailboxId).EntityModel.EmailAddresses.Select(a => a.emailAddress).ToList();
+        }
+
+        /// <summary>
+        /// Adds the address to the mailbox (the back end's email-addresses route).
+        /// </summary>
+        public ExgMailboxOperationResult AddMailMailboxEmailAddress(string emailAddress, int mailboxId, string organizationMSOLId)
+        {
+            return ToOperationResult(AddUserMailboxEmailAddresses(new UserMailboxEmailAddressModel { MailboxId = mailboxId, EmailAddress = emailAddress, IsPrimary = false }), "The email address has been added.");
+        }
+
+        /// <summary>
+        /// Removes the address from the mailbox (the back end's email-addresses route).
+        /// </summary>
+        public ExgMailboxOperationResult DeleteMailMailboxEmailAddress(string emailAddress, int mailboxId, string organizationMSOLId)
+        {
+            return ToOperationResult(DeleteUserMailboxEmailAddresses(new UserMailboxEmailAddressModel { MailboxId = mailboxId, EmailAddress = emailAddress, IsPrimary = false }), "The email address has been removed.");
+        }
+
+        /// <summary>
+        /// Makes the address the mailbox's primary one (the back end's email-addresses route).
+        /// </summary>
+        public ExgMailboxOperationResult SetMailMailboxEmailAddress(string emailAddress, int mailboxId, string organizationMSOLId)
+        {
+            return ToOperationResult(SetUserMailboxPrimaryEmailAddresses(new UserMailboxEmailAddressModel { MailboxId = mailboxId, EmailAddress = emailAddress, IsPrimary = true }), "The primary email address has been set.");
+        }
+
+        /// <summary>
+        /// The mailbox with the distribution lists it is a member of (the back end's memberships route).
+        /// </summary>
+        public ExchangeMemberShipModel GetExchangeMailBoxDLAndDynamicDLLinks(int mailboxId)
+        {
+            var mailbox = GetExgMailboxDetail(mailboxId);
+            var lists = GetExchangeMailboxDistributionLists(mailboxId);
+            return new ExchangeMemberShipModel
+            {
+                MailboxId = mailboxId,
+                GroupMailboxId = mailboxId,
+                OrganizationId = mailbox?.OrganizationId ?? 0,
+                DisplayName = mailbox?.DisplayName,
+                OrganizationMSOLId = mailbox?.OrganizationMSOLId,
+                ExchangeRecipients = lists?.ExchangeRecipients ?? new List<ExchangeRecipientModel>()
+            };
+        }
+
+        /// <summary>
+        /// The distribution lists of the organization the mailbox may join (its memberships left
+        /// out when FilterType is set).
+        /// </summary>
+        public ExchangeMemberShipsModel SearchExchangeDL(ExchangeMemberShipSearchModel searchModel)
+        {
+            var lists = new ExchangeDistributionListServiceClient().ListDistributionLists(new ExchangeDistributionListSearchModel { OrganizationId = searchModel.OrganizationId });
+            var members = searchModel.FilterType
+                ? (GetExchangeMailboxDistributionLists(searchModel.MailboxId)?.ExchangeRecipients ?? new List<ExchangeRecipientModel>()).Select(r => r.EmailAddress).ToList()
+                : new List<string>();
+            var recipients = (lists?.DistributionList ?? new List<ExchangeDistributionListModel>())
+                .Where(d => !members.Contains(d.EmailAddress))
+                .Select(d => new ExchangeRecipientModel { EmailAddress = d.EmailAddress, DisplayName = d.DisplayName }).ToList();
+            return new ExchangeMemberShipsModel { ExchangeRecipients = recipients, TotalCount = recipients.Count };
+        }
+
+        /// <summary>
+        /// Adds the mailbox to the chosen lists (the back end's memberships route): 1 done, 0 not.
+        /// </summary>
+        public int SaveMailMailboxMemberShip(ExchangeMemberShipModel model)
+        {
+            var status = AddUserMailboxToList(new ExchangeRecipientsModel
+            {
+                MailboxId = model.GroupMailboxId > 0 ? model.GroupMailboxId : model.MailboxId,
+                OrganizationId = model.OrganizationId,
+                ExchangeRecipients = model.ExchangeRecipients ?? new List<ExchangeRecipientModel>()
+            });
+            return status != null && status.IsSuccess ? 1 : 0;
+        }
+
+        #endregion
 }
 }
