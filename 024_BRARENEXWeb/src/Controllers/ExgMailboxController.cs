@@ -60,7 +60,7 @@ namespace BRARENEX.Web.Controllers
 
          public PartialViewResult ListMailboxes(ExgMailboxSearchModel mailbox)
         {
-            return PartialView("_listExgMboxs");
+            return PartialView("_listExgMboxs", _exgMailboxServiceClient.GetAllExgMailboxs(mailbox));
         }
 
         [LayoutInjecter(Layouts.Detail)]

@@ -304,6 +304,8 @@ namespace BRARENEX.Web.Models.Exchange
         public bool IsOffice365User { get; set; }
         public int MailboxPlanId { get; set; }
         public List<Office365DomainAndDisplayNameModel> Office365DomainAndDisplayNames { get; set; }
+        /// <summary>The Office 365 organization's id; an Exchange organization posts it empty (kept empty, not null).</summary>
+        [System.ComponentModel.DataAnnotations.DisplayFormat(ConvertEmptyStringToNull = false)]
         public string Office365OrganizationMSOLId { get; set; }
         public MailboxQuotaModel Quota { get; set; }
         public IEnumerable<SelectListItem> SGlobalUserAccounts { get; set; }
@@ -334,5 +336,14 @@ namespace BRARENEX.Web.Models.Exchange
         public List<ExgOrganizationServerModel> ExchangeServers { get; set; }
         public List<string> OrganizationunitPath { get; set; }
         public List<int> ExchangeServerRoles { get; set; }
-    }
+            /// <summary>
+        /// The user part of the mailbox's user principal name (DomainAndDisplayName is "user@domain").
+        /// </summary>
+        public string UserName => string.IsNullOrEmpty(DomainAndDisplayName) ? DomainAndDisplayName : DomainAndDisplayName.Split('@')[0];
+
+        /// <summary>
+        /// The domain of the mailbox's user principal name (the mail domain when DomainAndDisplayName has none).
+        /// </summary>
+        public string UPNSuffix => DomainAndDisplayName != null && DomainAndDisplayName.Contains("@") ? DomainAndDisplayName.Substring(DomainAndDisplayName.IndexOf('@') + 1) : MailDomainName;
+}
 }
