@@ -25,7 +25,7 @@ namespace BRARENEX.Web.Models.Exchange
         private CaptionDelegate Status
         {
             get;set;
-        }
+        } = Web.Common.Localizer.T;
         public int MailboxId
         {
             get;set;
@@ -149,8 +149,7 @@ namespace BRARENEX.Web.Models.Exchange
             {
                 string status = "";
 
-                // Status is a private auto-property with no assignment in this class, so reading
-                // this property fails unless Status has been set first.
+                // Status gives the captions (the panel's Localizer).
                 if (IsDisabled)
                     status = Status("list-exgmailboxes", "disabled");
                 else
