@@ -19,7 +19,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// controllers as the agent on them answers, and the trusted Active Directories (a domain
     /// controller, its account and root OU, and the organizations that use it).
     /// </summary>
-    public class ActiveDirectoryTransaction : TransactionBase, IActiveDirectoryTransaction
+    public partial class ActiveDirectoryTransaction : TransactionBase, IActiveDirectoryTransaction
     {
         private IEndpointsTransaction _endpoints;
 

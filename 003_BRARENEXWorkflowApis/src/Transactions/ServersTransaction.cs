@@ -37,7 +37,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #region Servers
 
-        public ServersDto GetAllServers(ServersSearchDto server, bool withLicensingDetail = true)
+        public ServersDto GetAllServers(ServersSearchDto server = null, bool withLicensingDetail = true)
         {
             server = server ?? new ServersSearchDto { ConfiguredOnly = false };
             using (var scope = new UnitOfWorkScope())

@@ -129,7 +129,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // An orgId of 0 takes the all-tenants path.
             if (orgId == 0)
             {
-                _organizationTransaction.Organizations = _organizationTransaction.GetAllOrganizations();
+                _organizationTransaction.Organizations = _organizationTransaction.GetAllOrganizations(new OrganizationSearchDto()).Organizations;
                 if (_activeDirectoryTransaction != null)
                 {
                     _activeDirectoryTransaction.ActiveDirectoryObjects =
@@ -187,7 +187,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 // Single-tenant path: the organization is appended to the cached Organizations
                 // list, which must already exist.
-                OrganizationDto organization = _organizationTransaction.GetOrganization(orgId);
+                OrganizationDto organization = _organizationTransaction.GetOrganizationDetails(orgId);
                 _organizationTransaction.Organizations.Add(organization);
 
                 // If the organization is not found, none of the other data is loaded for this
@@ -234,8 +234,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
             }
 
-            statusDto.RetStatus = true;
-            statusDto.RetMessages = retMessages;
+            statusDto.IsSuccess = true;
+            statusDto.Message = retMessages.ToString();
         
             //Online Sever OU
             if (isLogging)
@@ -247,7 +247,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
 
             // Cleanup runs whether or not logging was requested.
-            statusDto.RetData = DeleteOrphanedOUs(apiUserId, orgId); 
+            statusDto.ReturnedObject = DeleteOrphanedOUs(apiUserId, orgId); 
             
             return statusDto;
         }
@@ -262,7 +262,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             StatusDto statusDto = new StatusDto();
             using (UnitOfWorkScope scope = new UnitOfWorkScope(DbContextScopeOption.RequiresNew))
             {
-                statusDto.RetStatus = true;
+                statusDto.IsSuccess = true;
                 LogHelper.LogToConsole("Deleting All OUs");
                 // This relies on ActiveDirectoryObjects being filled by the load step. An object
                 // with both ServerId and UserId null appears in both lists.
@@ -271,7 +271,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         .ToList(),
                     _activeDirectoryTransaction.ActiveDirectoryObjects.Where(ou => ou.UserId == null)
                         .ToList());
-                _serversTransaction.GetServerExc(apiUserId, orgId);
+                _serversTransaction.GetAllServersUnderApiUser(orgId, new Models.ApiUserDto { UserId = apiUserId });
                 // Changes are saved only after both the deletion and GetServerExc have run inside
                 // this scope.
                 scope.SaveChanges();

@@ -67,6 +67,15 @@ namespace BRARENEX.Workflow.Apis.Models.ActiveDirectory
         public bool IsDistribution { get; set; }
 
         public string SubOuName { get; set; }
+
+        /// <summary>
+        /// The server the object's server role is on and the panel user that owns it, as a resources sync
+        /// loads them; null when that server or user is no more.
+        /// </summary>
+        [IgnoreDataMember]
+        public int? ServerId { get; set; }
+        [IgnoreDataMember]
+        public int? UserId { get; set; }
     }
 
 

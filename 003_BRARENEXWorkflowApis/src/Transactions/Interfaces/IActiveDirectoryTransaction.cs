@@ -36,5 +36,25 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         OrganizationalUnitListDto GetChildOUs(OrganizationalUnitDto organizationalUnitDto);
         OrganizationalUnitListDto GetActiveDirectoryChildOUs(OrganizationalUnitDto organizationalUnitDto);
 
+        /// <summary>
+        /// The directory objects a resources sync loaded (SkypeServicesTransaction), each with its server and owner
+        /// (null when gone), and the OUs of those objects on each server.
+        /// </summary>
+        System.Collections.Generic.IList<ActiveDirectoryObjectDto> ActiveDirectoryObjects { get; set; }
+        System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string>> ServersOUSearcherData { get; set; }
+
+        System.Collections.Generic.IList<ActiveDirectoryObjectDto> GetAllActiveDirectoryData();
+        System.Collections.Generic.IList<ActiveDirectoryObjectDto> GetActiveDirectoryDataByOrgId(int organizationId);
+
+        /// <summary>
+        /// Writes the OUs of each server to the log, under the time stamp given.
+        /// </summary>
+        void LogOnlineServerOU(System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string>> serversOUs, string timeStamp);
+
+        /// <summary>
+        /// Removes the directory objects whose server is gone and those whose owner is gone.
+        /// </summary>
+        void DeleteServersOrUsersOUs(System.Collections.Generic.List<ActiveDirectoryObjectDto> withoutServer, System.Collections.Generic.List<ActiveDirectoryObjectDto> withoutUser);
+
     }
 }

@@ -73,6 +73,16 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// The organization's peer-to-peer or other user licences; refused (thrown) when the licence service refuses.
         /// </summary>
         BRARENEX.DAL.Entities.OrganizationLicenseDetail GetLicenseDetails(System.Guid organizationObjectGuid, bool isP2P);
+
+        /// <summary>
+        /// The licence counts a resources sync loaded: the organizations' and those with a licence left to give.
+        /// </summary>
+        System.Collections.Generic.List<BRARENEX.DAL.Entities.OrganizationLicenseDetail> OrganizationLicenses { get; set; }
+        System.Collections.Generic.List<BRARENEX.DAL.Entities.OrganizationLicenseDetail> AvailableLicenses { get; set; }
+
+        System.Collections.Generic.List<BRARENEX.DAL.Entities.OrganizationLicenseDetail> GetAllOrganizationLicenses();
+        System.Collections.Generic.List<BRARENEX.DAL.Entities.OrganizationLicenseDetail> GetLicenseByOrgId(int organizationId);
+        System.Collections.Generic.List<BRARENEX.DAL.Entities.OrganizationLicenseDetail> GetAvailableLicenses();
     }
 
 }

@@ -31,5 +31,16 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Whether the line URI exists and is the organization's, free or already the user's.
         /// </summary>
         bool IsLineUriAvailableForOrganization(int lineUriId, int organizationId, int skypeUserId);
+
+        /// <summary>
+        /// The line URIs a resources sync loaded (SkypeServicesTransaction); null until then.
+        /// </summary>
+        System.Collections.Generic.IList<LineUriDto> LineUriList { get; set; }
+
+        /// <summary>
+        /// Load every line URI, or those of the organization's owner, into LineUriList.
+        /// </summary>
+        System.Collections.Generic.IList<LineUriDto> GetAllLineUri();
+        System.Collections.Generic.IList<LineUriDto> GetLineUriForOrg(int organizationId);
     }
 }

@@ -28,7 +28,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Listing includes licensing detail by default, while GetServerDetails leaves it out
         /// unless asked.
         /// </summary>
-        ServersDto GetAllServers(ServersSearchDto server, bool withLicensingDetail=true);
+        ServersDto GetAllServers(ServersSearchDto server = null, bool withLicensingDetail=true);
 
         DownServersDto GetAllDownServers();
 
@@ -212,5 +212,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         ServerForVirtualMachineDto GetVmServerByUserAssumedNodes(int serverId, string installationIds);
 
         #endregion
+
+        /// <summary>
+        /// The servers a resources sync loaded (SkypeServicesTransaction); null until then.
+        /// </summary>
+        ServersDto Servers { get; set; }
     }
 }

@@ -55,5 +55,16 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// The users of a bulk list whose SIP domain is one of the organization's (feasible) and the others (rejected).
         /// </summary>
         SkypeBulkUsersListDto IsSipDomainOrgAvailableForUsers(SkypeBulkUsersFeasibilityDto input);
+
+        /// <summary>
+        /// The SIP domains a resources sync loaded (SkypeServicesTransaction); null until then.
+        /// </summary>
+        IList<SkypeSipDomainDto> SipDomains { get; set; }
+
+        /// <summary>
+        /// Load every SIP domain, or the organization's, into SipDomains.
+        /// </summary>
+        IList<SkypeSipDomainDto> GetAllSkypeSipDomains();
+        IList<SkypeSipDomainDto> GetSkypeSipDomainsForOrg(int organizationId);
     }
 }

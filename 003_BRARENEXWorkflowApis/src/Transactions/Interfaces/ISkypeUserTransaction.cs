@@ -72,5 +72,16 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Removes the user the SIP service no longer holds.
         /// </summary>
         void MakeUserDeleted(int skypeUserId);
+
+        /// <summary>
+        /// The Skype users a resources sync loaded (SkypeServicesTransaction); null until then.
+        /// </summary>
+        System.Collections.Generic.IList<SkypeUserDto> SkypeUsers { get; set; }
+
+        /// <summary>
+        /// Load every Skype user, or the organization's, into SkypeUsers.
+        /// </summary>
+        System.Collections.Generic.IList<SkypeUserDto> GetAllSkypeUsers();
+        System.Collections.Generic.IList<SkypeUserDto> GetAllSkypeUsersForOrg(int organizationId);
     }
 }
