@@ -1,5 +1,7 @@
 using AutoMapper;
 using BRARENEX.Workflow.Apis.Models.Servers;
+using BRARENEX.Workflow.Apis.Models.Report;
+using BRARENEX.Workflow.Apis.Models.User;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json.Linq;
@@ -37,6 +39,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         IQuotaReportTransaction _quotaReportTransaction;
 
         public IQuotaReportTransaction quotaReportTransaction { get { return _quotaReportTransaction; } set { _quotaReportTransaction = value; } }
+
+        /// <summary>
+        /// Sends the host messages' mail to the host administrator.
+        /// </summary>
+        public IEmailHelperTransaction EmailHelper { get; set; }
 
         #region Public Method
 
@@ -107,7 +114,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // Dates were cut to midnight first, so the key is one row per organization per
             // calendar day. Without that step, rows with different times on the same day would
             // stay apart.
-            quotaReportWithoutServer = quotaReportWithoutServer.DistinctByGroup(a => a.Date.ToString() + a.OrganizationId);
+            quotaReportWithoutServer = quotaReportWithoutServer.DistinctBy(a => a.Date.ToString() + a.OrganizationId).ToList();
 
             // quotaReportList is filled here with one record per organization and day. Line 102
             // then takes it as the working set, and line 127 later appends more rows to the same
@@ -136,7 +143,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             // was assigned above.
             var quotaReportFinal = quotaReportTransaction.GetQuotaReportWithoutServer();
             quotaReportFinal.ForEach(a => a.Date = a.Date.Date);
-            quotaReportFinal = quotaReportFinal.DistinctByGroup(a=> a.ServerId.ToString() + a.Date + a.OrganizationId);
+            quotaReportFinal = quotaReportFinal.DistinctBy(a=> a.ServerId.ToString() + a.Date + a.OrganizationId).ToList();
 
             quotaReportFinal.ForEach(a =>
             {
@@ -272,6 +279,79 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 a.WarningRowId = GetWarningRowId(a.ServerId);
             }
             return a;
+        }
+
+        /// <summary>
+        /// Keeps the collected messages in the message center, once for each server of the type that runs
+        /// the components (once without a server when none does); counts each server's events by severity,
+        /// with the error log's newest row of each; and mails the servers' counts to the host administrator,
+        /// with the host's template named DocName when it has one.
+        /// </summary>
+        private void FillServersAndSendEmail(List<MessageCenterDto> messageList, List<ServerDto> serverList, string DocName)
+        {
+            var targets = serverList.Count > 0 ? serverList : new List<ServerDto> { new ServerDto() };
+            using (var scope = new BRARENEX.DAL.Core.UnitOfWorkScope())
+            {
+                foreach (var server in targets)
+                {
+                    foreach (var message in messageList)
+                    {
+                        var row = new BRARENEX.DAL.Entities.MessageCenter
+                        {
+                            ServerId = server.ServerId, ServerName = server.Server, Category = message.Category, Source = message.Source,
+                            Exception = message.Exception, Error = message.Error, Warning = message.Warning,
+                            ExceptionRowId = message.ExceptionRowId, ErrorRowId = message.ErrorRowId, WarningRowId = message.WarningRowId,
+                            OrganizationName = message.OrganizationName, EnvironmentTypeId = message.EnvironmentTypeId, DateAdded = message.DateAdded
+                        };
+                        scope.Repository<BRARENEX.DAL.Entities.MessageCenter>().Insert(row);
+                    }
+                }
+                scope.Commit();
+            }
+
+            serverList.ForEach(server =>
+            {
+                server.Exception = messageList.Sum(m => m.Exception);
+                server.Error = messageList.Sum(m => m.Error);
+                server.Warning = messageList.Sum(m => m.Warning);
+                UpdateServer(server);
+            });
+
+            var host = userTransaction.GetUserDetails(BRARENEX.DAL.Core.AppSettings.Instance.HostUserId);
+            if (messageList.Count == 0 || host == null || EmailHelper == null)
+            {
+                return;
+            }
+            var fields = new Dictionary<string, string>();
+            messageList.ForEach(m => fields["[" + m.Category + ":" + m.Source + "]"] = string.Format("{0} {1}: {2} exceptions, {3} errors, {4} warnings",
+                m.Category, m.Source, m.Exception, m.Error, m.Warning));
+            serverList.ForEach(server => fields["[Server:" + server.ServerId + "]"] = string.Format("{0} (slide multiplier {1}): {2} exceptions (#{3}), {4} errors (#{5}), {6} warnings (#{7})",
+                server.Server, server.SlideMultiplier, server.Exception, server.ExceptionRowId, server.Error, server.ErrorRowId, server.Warning, server.WarningRowId));
+            EmailHelper.SendEmail(new Models.Shared.EmailHelperDto
+            {
+                Action = DocName,
+                Subject = "Host messages: " + DocName,
+                Email = host.EmailAddress,
+                DynamicFieldsDictionary = fields
+            }, true);
+        }
+
+        /// <summary>
+        /// The error log's newest row of each severity among the server's host messages; 0 when it has none.
+        /// </summary>
+        private int GetExceptionRowId(int serverId)
+        {
+            return messageCenterTransaction.GetAllMessagesByCategory().Where(m => m.ServerId == serverId).Select(m => m.ExceptionRowId).DefaultIfEmpty().Max();
+        }
+
+        private int GetErrorRowId(int serverId)
+        {
+            return messageCenterTransaction.GetAllMessagesByCategory().Where(m => m.ServerId == serverId).Select(m => m.ErrorRowId).DefaultIfEmpty().Max();
+        }
+
+        private int GetWarningRowId(int serverId)
+        {
+            return messageCenterTransaction.GetAllMessagesByCategory().Where(m => m.ServerId == serverId).Select(m => m.WarningRowId).DefaultIfEmpty().Max();
         }
         #endregion
 

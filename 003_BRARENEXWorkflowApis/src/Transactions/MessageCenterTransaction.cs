@@ -244,6 +244,54 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// The host messages (the events collected from the panel's components), by category, newest first.
+        /// </summary>
+        public List<Models.Servers.MessageCenterDto> GetAllMessagesByCategory()
+        {
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                return scope.Repository<MessageCenter>().GetAll()
+                    .OrderBy(m => m.Category).ThenByDescending(m => m.DateAdded).ThenByDescending(m => m.MessageCenterId)
+                    .Select(m => new Models.Servers.MessageCenterDto
+                    {
+                        IsSuccess = true, MessageCenterId = m.MessageCenterId, ServerId = m.ServerId, ServerName = m.ServerName,
+                        Category = m.Category, Source = m.Source, Exception = m.Exception, Error = m.Error, Warning = m.Warning,
+                        ExceptionRowId = m.ExceptionRowId, ErrorRowId = m.ErrorRowId, WarningRowId = m.WarningRowId,
+                        OrganizationName = m.OrganizationName, EnvironmentTypeId = m.EnvironmentTypeId, DateAdded = m.DateAdded
+                    }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Keeps on the SPLA report's host messages the server name, organization and environment type the
+        /// report gave them; the status tells how many messages, quota rows and users the report held.
+        /// </summary>
+        public StatusDto UpdateSPLAMessages(Models.Servers.SPLAMessagesWrapperModel splaMessages)
+        {
+            var messages = splaMessages.MessageCenter ?? new List<Models.Servers.MessageCenterDto>();
+            using (var scope = new UnitOfWorkScope())
+            {
+                foreach (var message in messages)
+                {
+                    var row = scope.Repository<MessageCenter>().GetById(message.MessageCenterId);
+                    if (row == null) continue;
+                    row.ServerName = message.ServerName;
+                    row.OrganizationName = message.OrganizationName;
+                    row.EnvironmentTypeId = message.EnvironmentTypeId;
+                    scope.Repository<MessageCenter>().Update(row);
+                }
+                scope.Commit();
+            }
+            return new StatusDto
+            {
+                IsSuccess = true,
+                Status = "Success",
+                Message = string.Format("{0} messages, {1} quota rows, {2} users", messages.Count,
+                    splaMessages.QuotaReport?.Count ?? 0, splaMessages.Users?.Count ?? 0)
+            };
+        }
+
         private static MessageDto ToDto(Message message, bool status, int toUserId)
         {
             return new MessageDto

@@ -22,5 +22,16 @@ namespace BRARENEX.Common.Helpers
                 }
             }
         }
+
+        /// <summary>
+        /// Adds the item to the list unless it is null.
+        /// </summary>
+        public static void addIfNotNull<T>(this List<T> list, T item) where T : class
+        {
+            if (item != null)
+            {
+                list.Add(item);
+            }
+        }
     }
 }

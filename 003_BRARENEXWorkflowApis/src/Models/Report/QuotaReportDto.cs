@@ -21,5 +21,15 @@ namespace BRARENEX.Workflow.Apis.Models.Report
 
         public List<QuotaResourceDto> ReportResources { get; set; }
         public ResourcesDto AllResources { get; set; }
+
+        /// <summary>
+        /// One organization's quota row of a day (the SPLA report): the day, the organization, the server
+        /// its organization is placed on and that server's environment type.
+        /// </summary>
+        public System.DateTime Date { get; set; }
+        public int OrganizationId { get; set; }
+        public BRARENEX.Workflow.Apis.Models.Organization.OrganizationInfoDto Organization { get; set; }
+        public int ServerId { get; set; }
+        public int EnvironmentTypeId { get; set; }
     }
 }

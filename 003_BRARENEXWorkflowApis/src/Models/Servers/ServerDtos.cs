@@ -138,5 +138,17 @@ namespace BRARENEX.Workflow.Apis.Models.Servers
         public bool hasOtherSectionsOfProfile { get; set; }
         public int iaaSTemplateTypesId { get; set; }
         public string iaaSVmUniqueId { get; set; }
+
+        //Host messages: the server's name and type (the role it holds), the events counted for it by severity
+        //with the error log's newest row of each, and its slide multiplier ("-" when it has none)
+        public string Server { get; set; }
+        public int? ServerTypeId { get; set; }
+        public int Exception { get; set; }
+        public int Error { get; set; }
+        public int Warning { get; set; }
+        public int ExceptionRowId { get; set; }
+        public int ErrorRowId { get; set; }
+        public int WarningRowId { get; set; }
+        public string SlideMultiplier { get; set; }
     }
 }

@@ -23,5 +23,15 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         MessageReplyDto AddMessageReply(MessageReplyDto messageReplyDto);
         MessageDto GetMessageDetails(int messageId);
         MessageDto UpdateMessageStatus(MessageDto messageDto);
+
+        /// <summary>
+        /// The host messages collected from the panel's components, by category, newest first.
+        /// </summary>
+        System.Collections.Generic.List<Models.Servers.MessageCenterDto> GetAllMessagesByCategory();
+
+        /// <summary>
+        /// Keeps the SPLA report's server names, organizations and environment types on its host messages.
+        /// </summary>
+        StatusDto UpdateSPLAMessages(Models.Servers.SPLAMessagesWrapperModel splaMessages);
     }
 }

@@ -52,5 +52,15 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         DynamicReportsDto GetDynamicReportDetail(int reportId);
 
         UsersWebsitesStatsDto GetUsersWebsitesStats(StatsUserSearchDto seachDetails);
+
+        /// <summary>
+        /// The organizations' quota rows with their day, no server set on them.
+        /// </summary>
+        System.Collections.Generic.List<QuotaReportDto> GetQuotaReportWithoutServer();
+
+        /// <summary>
+        /// The organization's quota of that day as one row; null when it has none.
+        /// </summary>
+        QuotaReportDto GetQuotaReportWithoutServerByOrganizationId(int organizationId, System.DateTime date);
     }
 }

@@ -170,6 +170,34 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         void SyncKeyPairsToServer(BRARENEX.DAL.Entities.Servers[] servers, int userRoleId, int userId);
 
+        #region Host messages
+
+        /// <summary>
+        /// The servers holding a role of that server type (the roles' ServerType), each once.
+        /// </summary>
+        List<ServerDto> GetServerDetailListFiteredOnServerType(string serverType);
+
+        /// <summary>
+        /// Every server with its name and type (its first role).
+        /// </summary>
+        List<ServerDto> GetAllServerDetailList();
+
+        /// <summary>
+        /// The events the component (a source of the error log) logged since its last collection, by
+        /// severity, as a host message of its kind; null when there are none.
+        /// </summary>
+        MessageCenterDto GetWindowsServiceSystemEvents(string source);
+
+        MessageCenterDto GetWebServiceSystemEvents(string source);
+
+        MessageCenterDto GetWindowsUtilitySystemEvents(string source);
+
+        MessageCenterDto GetNativeUtilitySystemEvents(string source);
+
+        MessageCenterDto GetVMSystemEvents(string source);
+
+        #endregion
+
         #region Load balancing
 
         /// <summary>

@@ -24,6 +24,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         UserDto GetUserDetails(int userId, bool addRole = false);
 
+        /// <summary>
+        /// The owners of the organizations of that name placed on the server, with their details.
+        /// </summary>
+        System.Collections.Generic.List<UserDto> GetUserDetailByServerIdsAndOrganizationName(int serverId, string organizationName);
+
         UserBillingDetailDto GetUserBillingDetails(int userId);
 
         UsersDto GetAllUsers(UsersSearchDto user);
