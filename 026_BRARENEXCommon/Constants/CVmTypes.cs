@@ -6,5 +6,6 @@ namespace BRARENEX.Common.Constants
     public static class CVmTypes
     {
         public const string Amazon = "Amazon";
+        public const string Azure = "Azure";
     }
 }

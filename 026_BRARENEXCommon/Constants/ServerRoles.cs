@@ -18,6 +18,11 @@ namespace BRARENEX.Common.Constants
         /// <summary>
         /// The Exchange server role (the roles table's id).
         /// </summary>
-        Exchange = 8
+        Exchange = 8,
+
+        /// <summary>
+        /// The Office 365 server role, whose settings hold the Azure account of the cloud machines.
+        /// </summary>
+        Office365 = 11
     }
 }

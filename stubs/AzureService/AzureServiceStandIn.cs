@@ -15,7 +15,7 @@ using Newtonsoft.Json.Linq;
 
 namespace BRARENEX.Stubs.AzureService
 {
-    public class AzureServiceStandIn
+    public partial class AzureServiceStandIn
     {
         #region Class Variables
 
@@ -175,6 +175,10 @@ namespace BRARENEX.Stubs.AzureService
                 }
                 status = 404;
                 return Error("ImageNotFound", string.Join(":", path[7], path[11], path[13]));
+            }
+            if (VirtualMachineAnswer(request.HttpMethod, path, body, ref status, out var machine))
+            {
+                return machine;
             }
             if (request.HttpMethod == "PUT" && path.Length >= 4 && path[2].Equals("resourcegroups", StringComparison.OrdinalIgnoreCase))
             {

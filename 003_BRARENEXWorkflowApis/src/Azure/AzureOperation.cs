@@ -17,7 +17,7 @@ namespace BRARENEX.Workflow.Azure
     /// password, and its directory's tenant id) signs in at the setting "AzureLoginUrl" and works at the
     /// Resource Manager of the setting "AzureManagementUrl".
     /// </summary>
-    public static class AzureOperation
+    public static partial class AzureOperation
     {
         #region Public Methods
 

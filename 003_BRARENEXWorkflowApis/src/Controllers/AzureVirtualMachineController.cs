@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Net;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using System.Net.Http;
 using System.Web.Http;
 using AutoMapper;
@@ -46,6 +49,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
             IEmailHelperTransaction emailHelperTransaction, IServerResourcesReportTransaction serverResourceTransaction,
             IProviderTransaction providerTransaction, ICResourceTransaction cResourceTransaction, IQueuedOperationTransaction queuedOperationTransaction, IOrganizationTransaction organizationTransaction)
         {
+            _azureVirtualMachinesTransaction = azureVirtualMachinesTransaction;
+            _userPermissionsTransaction = userPermTransaction;
+            _serversTransaction = serversTransaction;
+            _cloudOsTemplatesTransaction = osCloudTemplatesTransaction;
+            _userTransaction = userTransaction;
+            _emailHelperTransaction = emailHelperTransaction;
+            _serverResourcesReportTransaction = serverResourceTransaction;
+            _providerTransaction = providerTransaction;
+            _cResourceTransaction = cResourceTransaction;
+            _queuedOperationTransaction = queuedOperationTransaction;
+            _organizationTransaction = organizationTransaction;
         }
         #endregion
 
@@ -61,7 +75,24 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage AddAzureVirtualMachine(CloudAddVmDto input)
         {
-            return null;
+            var template = _cloudOsTemplatesTransaction.GetCloudOsTemplateDetails(input.OsTemplateId);
+            if (template == null || template.CloudOsTemplateId == 0)
+                return ReturnStatus(HttpStatusCode.NotFound, new StatusDto { ErrorCode = "azure-os-template-not-found", ErrorDesc = "The OS template was not found." });
+            var role = _serversTransaction.GetServerRoleDetails(template.ServerRoleId);
+            if (role?.Office365ServerSettings?.MicrosoftAzureSettings == null)
+                return ReturnStatus(HttpStatusCode.BadRequest, new StatusDto { ErrorCode = "azure-role-not-found", ErrorDesc = "The OS template's server has no Microsoft Azure settings." });
+
+            // the machine is made in the Azure account of the template's role, from its image, in its location
+            input.ApiUserId = ApiUserId;
+            input.MultiInstance_InstanceId = Guid.NewGuid();
+            input.MultiInstance_AllocationSecurityPool = template.IaasRefId;
+            input.CloudRegionId = string.IsNullOrEmpty(input.Region) ? template.Location : input.Region;
+            input.ResourceDefaultName = input.DisplayName;
+            input.VmResourceName = input.DisplayName;
+            input.VMInstanceType = input.InstanceType;
+            input.CResourceTypeSerialized = JsonConvert.SerializeObject(new { template.ServerId, template.ServerRoleId, OsTemplateId = template.CloudOsTemplateId });
+            var result = _azureVirtualMachinesTransaction.AddAzureVirtualMachine(input, role);
+            return ReturnStatus(result.NewVm ? HttpStatusCode.OK : result.Error?.StatusCode ?? HttpStatusCode.InternalServerError, result);
         }
         #endregion
 
@@ -81,7 +112,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // collide on one route. The int:min(1) constraint means an id of 0 or below never
             // matches this route and never reaches this method. Input is a complex type, so Web
             // API binds it from the request body.
-            return null;
+            var vm = _azureVirtualMachinesTransaction.GetAzureVmDetails(virtualMachineId);
+            var azure = AzureSettings(vm);
+            if (azure == null)
+                return ReturnStatus(HttpStatusCode.NotFound);
+            input.VirtualMachineId = virtualMachineId;
+            input.CloudMachineId = vm.CloudId;
+            input.ResourceDefaultName = input.DisplayName;
+            input.VMInstanceType = input.InstanceType;
+            var result = _azureVirtualMachinesTransaction.UpdateAzureVirtualMachine(azure.AzureAdminName, azure.AzureAdminPassword, azure.AzureSubscriptionId, azure.TenantId, input);
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : result.Error?.StatusCode ?? HttpStatusCode.InternalServerError, result);
         }
         #endregion
 
@@ -95,7 +135,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The route name lets link generation refer to this action. Renaming it changes what
             // lookups by that name resolve to.
-            return null;
+            var vm = _azureVirtualMachinesTransaction.GetAzureVmDetails(virtualMachineId);
+            return vm == null ? ReturnStatus(HttpStatusCode.NotFound) : ReturnStatus(HttpStatusCode.OK, vm);
         }
         #endregion
 
@@ -108,7 +149,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteAzureVirtualMachine(int virtualMachineId)
         {
-            return null;
+            var vm = _azureVirtualMachinesTransaction.GetAzureVmDetails(virtualMachineId);
+            var azure = AzureSettings(vm);
+            if (azure == null)
+                return ReturnStatus(HttpStatusCode.NotFound);
+            return Answer(_azureVirtualMachinesTransaction.DeleteAzureVirtualMachine(azure.AzureAdminName, azure.AzureAdminPassword, azure.AzureSubscriptionId, azure.TenantId, vm));
         }
         #endregion
 
@@ -123,7 +168,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // FromUri makes the search criteria bind from the query string, which a GET request
             // needs because it carries no body.
-            return null;
+            return ReturnStatus(HttpStatusCode.OK, _azureVirtualMachinesTransaction.GetAllAzureVirtualMachines(searchDto ?? new CloudVirtualMachineSearchDto()));
         }
         #endregion
 
@@ -138,7 +183,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Start, reboot and shutdown differ only in the last route segment, so the segment
             // text is what tells them apart for the same PUT verb.
-            return null;
+            return Power(virtualMachineId, (vm, azure) => _azureVirtualMachinesTransaction.StartAzureVirtualMachine(virtualMachineId, azure.AzureAdminName, azure.AzureAdminPassword, azure.AzureSubscriptionId, vm.Region, azure.TenantId, vm.CloudId, vm.VmStatus));
         }
         #endregion
 
@@ -151,7 +196,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage RebootAzureVirtualMachine(int virtualMachineId)
         {
-            return null;
+            return Power(virtualMachineId, (vm, azure) => _azureVirtualMachinesTransaction.RestartAzureVirtualMachine(virtualMachineId, azure.AzureAdminName, azure.AzureAdminPassword, azure.AzureSubscriptionId, azure.TenantId, vm.CloudId, vm.VmStatus));
         }
         #endregion
 
@@ -164,7 +209,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage ShutdownAzureVirtualMachine(int virtualMachineId)
         {
-            return null;
+            return Power(virtualMachineId, (vm, azure) => _azureVirtualMachinesTransaction.ShutDownAzureVirtualMachine(virtualMachineId, azure.AzureAdminName, azure.AzureAdminPassword, azure.AzureSubscriptionId, azure.TenantId, vm.CloudId, vm.VmStatus));
         }
         #endregion
 
@@ -178,7 +223,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage TransferAzureVirtualMachine(int virtualMachineId,TransferCloudVmDto input)
         {
-            return null;
+            input.VirtualMachineId = virtualMachineId;
+            input.ApiUserId = ApiUserId;
+            var vm = _azureVirtualMachinesTransaction.TransferAzureVirtualMachine(input);
+            return vm == null ? ReturnStatus(HttpStatusCode.NotFound) : ReturnStatus(HttpStatusCode.OK, vm);
         }
         #endregion
 
@@ -192,9 +240,37 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Named separately from the details route, so link generation can point at the state
             // endpoint on its own.
-            return null;
+            return Power(virtualMachineId, (vm, azure) => _azureVirtualMachinesTransaction.GetAzureVmCurrentState(virtualMachineId, azure.AzureAdminName, azure.AzureAdminPassword, azure.AzureSubscriptionId, azure.TenantId, vm.CloudId));
         }
         #endregion
+        #endregion
+
+        #region helpers:
+        /// <summary>
+        /// Runs the action on the machine in the Azure account of its server's Office 365 role.
+        /// </summary>
+        private HttpResponseMessage Power<T>(int virtualMachineId, Func<CloudVirtualMachineDto, AzureConfigurationDto, T> action) where T : StatusDto
+        {
+            var vm = _azureVirtualMachinesTransaction.GetAzureVmDetails(virtualMachineId);
+            var azure = AzureSettings(vm);
+            if (azure == null)
+                return ReturnStatus(HttpStatusCode.NotFound);
+            return Answer(action(vm, azure));
+        }
+
+        /// <summary>
+        /// The Azure account of the machine's server, in its region; null when there is no such machine or account.
+        /// </summary>
+        private AzureConfigurationDto AzureSettings(CloudVirtualMachineDto vm)
+        {
+            var azure = vm == null ? null : _azureVirtualMachinesTransaction.GetMsAzureSettings(vm.ServerId, vm.OrganizationId, null, vm.Region);
+            return azure != null && azure.IsSuccess ? azure : null;
+        }
+
+        private HttpResponseMessage Answer<T>(T result) where T : StatusDto
+        {
+            return ReturnStatus(result.IsSuccess ? HttpStatusCode.OK : result.HttpStatus == 0 ? HttpStatusCode.InternalServerError : result.HttpStatus, result);
+        }
         #endregion
     }
 }
