@@ -19,7 +19,8 @@ namespace BRARENEX.Workflow.Azure
 
         /// <summary>
         /// Makes the machine of the image "publisher:offer:sku[:version]" in the account's network (made first when
-        /// absent) with its administrator; Failure with Azure's answer as the message when it is refused.
+        /// absent) with its administrator; Failure with Azure's answer as the message when it is refused or the
+        /// subscription already has a machine of the name.
         /// </summary>
         public static StatusDto CreateVirtualMachine(AzureDto azure, string userName, string subscriptionId, string location,
             string machineName, string vmSize, string imageReference, string adminName, string adminPassword)
@@ -32,6 +33,15 @@ namespace BRARENEX.Workflow.Azure
             var image = (imageReference ?? "").Split(':');
             using (var client = SignIn(userName, azure.AL_ClientSecret, azure.AL_TenantID))
             {
+                // a PUT of a name in use would change that machine: the name is refused instead
+                if ((Get(client, "subscriptions/" + subscriptionId + "/providers/Microsoft.Compute/virtualMachines") ?? new JArray())
+                    .Any(m => string.Equals((string)m["name"], machineName, StringComparison.OrdinalIgnoreCase)))
+                {
+                    status.IsSuccess = false;
+                    status.Status = StatusCodes.Failure;
+                    status.Message = "Azure already has a virtual machine " + machineName + ".";
+                    return status;
+                }
                 var group = string.Format("subscriptions/{0}/resourcegroups/{1}", subscriptionId, azure.NetworkResourceGroup);
                 var machine = new JObject
                 {

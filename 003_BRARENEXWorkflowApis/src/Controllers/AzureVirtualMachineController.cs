@@ -118,6 +118,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return ReturnStatus(HttpStatusCode.NotFound);
             input.VirtualMachineId = virtualMachineId;
             input.CloudMachineId = vm.CloudId;
+            // Azure keeps the administrator a machine was made with
+            input.OsAdminName = vm.OsAdminName;
             input.ResourceDefaultName = input.DisplayName;
             input.VMInstanceType = input.InstanceType;
             var result = _azureVirtualMachinesTransaction.UpdateAzureVirtualMachine(azure.AzureAdminName, azure.AzureAdminPassword, azure.AzureSubscriptionId, azure.TenantId, input);

@@ -33,10 +33,11 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task A_machine_is_made_in_the_roles_network_listed_powered_given_away_and_deleted()
+        public async Task A_machine_is_made_in_the_roles_network_once_by_name_listed_powered_resized_given_away_and_deleted()
         {
-            var made = await _server.Ok(HttpMethod.Post, "azure/virtual-machines", Machine("web-01", await Template("brarenex", "Canonical:UbuntuServer:18.04-LTS")));
-            int vmId = (int)made["VirtualMachineId"];
+            int templateId = await Template("brarenex", "Canonical:UbuntuServer:18.04-LTS");
+            int vmId = (int)(await _server.Ok(HttpMethod.Post, "azure/virtual-machines", Machine("web-01", templateId)))["VirtualMachineId"];
+            Assert.Equal(HttpStatusCode.BadRequest, (await _server.Send(HttpMethod.Post, "azure/virtual-machines", Machine("web-01", templateId))).Status);
             Assert.Equal("running", _azure.PowerStateOf("web-01"));
             Assert.Contains(_azure.Resources.Keys, k => k.EndsWith("resourcegroups/rg-hosting/providers/Microsoft.Network/virtualNetworks/vnet-hosting"));
             var listed = (await _server.Ok(HttpMethod.Get, "azure/virtual-machines"))["VirtualMachines"].Single();
@@ -48,6 +49,11 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Put, "azure/virtual-machines/" + vmId + "/start");
             Assert.Equal("RUNNING", HostingServer.Scalar<string>(@"SELECT ""vmstatus"" FROM ""virtualmachine"" WHERE ""virtualmachineid"" = " + vmId));
 
+            var resized = Machine("web-01", templateId);
+            resized["InstanceType"] = "Standard_D2s_v3";
+            await _server.Ok(HttpMethod.Put, "azure/virtual-machines/" + vmId, resized);
+            Assert.Equal("Standard_D2s_v3", (string)_azure.Resources.Single(r => r.Key.EndsWith("/web-01")).Value["properties"]["hardwareProfile"]["vmSize"]);
+            Assert.Equal("azureuser", (string)(await _server.Ok(HttpMethod.Get, "azure/virtual-machines/" + vmId))["OsAdminName"]);
             Assert.Equal(2, (int)(await _server.Ok(HttpMethod.Put, "azure/virtual-machines/" + vmId + "/transfer", new JObject { ["OwnerId"] = 2 }))["OwnerId"]);
             await _server.Ok(HttpMethod.Delete, "azure/virtual-machines/" + vmId);
             Assert.Null(_azure.PowerStateOf("web-01"));
