@@ -4,7 +4,7 @@ namespace BRARENEX.Workflow.Apis.Constants
     /// The messages of a SIP service that can't be reached: the marker its answer's message starts with, and the
     /// message the routes answer with.
     /// </summary>
-    public static class Constants
+    public static partial class Constants
     {
         public const string ERROR_CONN = "Unable to connect to the remote server";
 

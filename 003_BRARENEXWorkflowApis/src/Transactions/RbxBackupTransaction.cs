@@ -11,27 +11,25 @@ using HC.Common.Common;
 using BRARENEX.DAL.Core;
 using BRARENEX.Workflow.Apis.Models.Databases;
 using BRARENEX.Workflow.Apis.Models.IO;
-using BRARENEX.Workflow.Apis.Models.Licenses;
-using BRARENEX.Workflow.Apis.Models.MailDomains;
+using BRARENEX.Workflow.Apis.Models.License;
+using BRARENEX.Workflow.Apis.Models.MailDomain;
 using BRARENEX.Workflow.Apis.Models.Servers;
 using BRARENEX.Workflow.Apis.Models.ServerInfo;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using HCFreelanceWrapper.NClasses;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Models.Websites;
+using BRARENEX.Workflow.Apis.Models.Website;
 using BRARENEX.Workflow.Apis.Transactions.Helper;
-using BRARENEX.Workflow.Apis.Transactions.Helper.HC;
-using BRARENEX.Workflow.Apis.Transactions.Helper.Cylanor;
 using BRARENEX.Workflow.Apis.Transactions.Helper.Rbx;
-using BRARENEX.Workflow.Apis.Transactions.Helper.Rollback;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Wrappers.HC;
-using BRARENEX.Workflow.Apis.Wrappers.Rackspace;
-using BRARENEX.Workflow.Apis.Wrappers.ZalbeFen.Request;
 using CommonApp = HC.Common.Common.CommonApp;
+using Path = System.IO.Path;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
+    using Constants = BRARENEX.Workflow.Apis.Constants.Constants;
+    using Environment = System.Environment;
+
     public partial class RbxBackupTransaction : TransactionBase, IRbxBackupTransaction
     {
         public ILicenseTransaction License { get; set; }
@@ -110,7 +108,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
 
 
-            var allData = _serversTransaction.GetServerById(serverDetails.Id);
+            var allData = _serversTransaction.GetServerById(serverDetails.ServerId);
             diskBackupDetails.VersionNo = allData.CurrentRsBackupVersbe;
             diskBackupDetails.BackupNote = allData.BackupDetails;
 
@@ -299,7 +297,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     LogInfo("Sending Tracert Email");
                     // Any exception in the copy or upload sends a traceroute email for this
                     // server. The finally block still runs the rollback.
-                    ApiHelper.SendFixTraceRouteEmail(serverDetails.Id, Endpoints.Wm);
+                    ApiHelper.SendFixTraceRouteEmail(serverDetails.ServerId, Endpoints.Wm);
                     LogInfo("Sending Tracert Email Success");
                 }
                 finally
@@ -702,7 +700,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             // Stores the detected next backup version plus one, which replaces the
                             // VersionNo read from the server at the start.
                             var currentBackupVersionNo =
-                                _serversTransaction.DetectRsNextBackupVersionNo(serverDetails.Id);
+                                _serversTransaction.DetectRsNextBackupVersionNo(serverDetails.ServerId);
 
                             // The arrays, Files and the website detail list are re-created here.
                             // Entries written earlier, such as the upload paths and per-site
@@ -748,7 +746,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (!syncWrapper.IsSyncSuccessfull)
                 {
                     LogInfo("Sending Tracert Email");
-                    ApiHelper.SendFixTraceRouteEmail(serverDetails.Id, Endpoints.Wm);
+                    ApiHelper.SendFixTraceRouteEmail(serverDetails.ServerId, Endpoints.Wm);
                     LogInfo("Sending Tracert Email Success");
                 }
                 else
@@ -891,7 +889,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // Here the measurement fields are reset before the sync pass, and reset again
                     // after it when the sync succeeds.
                     var currentBackupVersionNo =
-                        _serversTransaction.DetectRsNextBackupVersionNo(serverDetails.Id);
+                        _serversTransaction.DetectRsNextBackupVersionNo(serverDetails.ServerId);
 
                     diskBackupDetails.WebsitesBackup = new WebsiteBackupDetail[1];
                     diskBackupDetails.VersionNo = currentBackupVersionNo + 1;
@@ -1108,7 +1106,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             #region Get all Info for Measurement
 
                             currentBackupVersionNo =
-                                _serversTransaction.DetectRsNextBackupVersionNo(serverDetails.Id);
+                                _serversTransaction.DetectRsNextBackupVersionNo(serverDetails.ServerId);
 
                             diskBackupDetails.WebsitesBackup = new WebsiteBackupDetail[1];
                             diskBackupDetails.VersionNo = currentBackupVersionNo + 1;
@@ -1149,7 +1147,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 #region Server Info
                 // Reading .Content throws if the call returns null. The catch below logs it and
                 // continues.
-                var serverInfo = _serverInfoTransaction.GetServerInfoByserverId(serverDetails.Id).Content;
+                var serverInfo = _serverInfoTransaction.GetServerInfoByserverId(serverDetails.ServerId).Content;
 
 
                 #endregion
@@ -1353,7 +1351,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         {
 
                             var parentFolder = Directory.GetParent(file);
-                            File.Move(file, parentFolder.FullName + "\\" + Path.GetFileNameWithoutExtension(file) + serverDetails.Id + Path.GetExtension(file));
+                            File.Move(file, parentFolder.FullName + "\\" + Path.GetFileNameWithoutExtension(file) + serverDetails.ServerId + Path.GetExtension(file));
 
                         }
                         else

@@ -43,7 +43,7 @@ namespace BRARENEX.Workflow.Apis.Models.Servers
         public IList<ServerDto> Servers { get; set; }
         public int TotalRecords { get; set; }
     }
-    public class ServerDto : StatusDto
+    public partial class ServerDto : StatusDto
     {
         public int ServerId { get; set; }
         [Required]

@@ -11,7 +11,7 @@ namespace BRARENEX.Workflow.Apis.Models.Website
     /// Property initializers set the default for any member that incoming JSON leaves out, so an
     /// absent flag below reads as true rather than false.
     /// </summary>
-    public class WebsiteDto : CommonWebsitePropertiesDto
+    public partial class WebsiteDto : CommonWebsitePropertiesDto
     {
         public int WebsiteId { get; set; }
         public string OwnerName { get; set; }
