@@ -84,6 +84,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.DiskBandwidthServicesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Exchange public folders' transaction stays the one of its interface (the Office 365 one extends it)
             builder.RegisterType<Transactions.ExchangePublicFolderTransaction>().As<Transactions.Interfaces.IExchangePublicFolderTransaction>();
+            // the server backup, with the servers, server-info and endpoints transactions its properties ask for
+            builder.RegisterType<Transactions.RbxBackupTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
 
             // the services, by their I…Service interfaces
             Helper.Helper.RegisterTypes(builder, assembly);

@@ -43,6 +43,8 @@ using BRARENEX.Stubs.AzureService;
 using BRARENEX.Stubs.RegistrarService;
 using BRARENEX.Stubs.WebServerAgent;
 using BRARENEX.Stubs.ServerInfoAgent;
+using BRARENEX.Stubs.WebsiteManagerAgent;
+using BRARENEX.Provisioning.Endpoints.WebsiteManagerService;
 using BRARENEX.Stubs.SharePointAgent;
 using BRARENEX.Stubs.SkypeAgent;
 using BRARENEX.Stubs.Smtp;
@@ -79,6 +81,7 @@ namespace BRARENEX.Stubs.AgentHost
             Host<IOffice365Service>(new Office365AgentStandIn(), ServicePathConstants.Office365EndpointService);
             Host<ISkypeService>(new SkypeAgentStandIn(), ServicePathConstants.SkypeEndpointService);
             Host<ILoggingService>(new LoggingAgentStandIn(), ServicePathConstants.LoggingEndpointService);
+            Host<IWebsiteManagerService>(new WebsiteManagerAgentStandIn(Path.GetFullPath(ConfigurationManager.AppSettings["SitesFolder"] ?? ".run/sites")), ServicePathConstants.WebsiteManagerEndpointService);
 
             // Last: the server-info agent holds the services hosted here as the server's system services.
             Host<IServerInfoService>(new ServerInfoAgentStandIn(_hosts.Select(h => h.Description.Endpoints.First().Contract.Name.Substring(1)).Concat(new[] { "ServerInfoService", "SmtpService" })),

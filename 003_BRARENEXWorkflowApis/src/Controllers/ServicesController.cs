@@ -384,7 +384,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage ServerBackup(int serverId)
         {
-            return Request.CreateResponse(HttpStatusCode.OK);
+            if (_rbxBackupTransaction == null)
+            {
+                return Request.CreateResponse(HttpStatusCode.InternalServerError);
+            }
+            var server = _serversTransaction.GetServerDetails(serverId);
+            if (server == null)
+            {
+                return Request.CreateResponse(HttpStatusCode.NotFound);
+            }
+            // The backup runs to its end before the response is built.
+            return Request.CreateResponse(HttpStatusCode.OK, _rbxBackupTransaction.PerformServerBackup(AssignServerDetail(server)));
         }
 
         [Route("web-stats")]

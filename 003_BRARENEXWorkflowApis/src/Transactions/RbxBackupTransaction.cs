@@ -53,7 +53,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 #region Check MWS Server Details
                 // Single() throws unless exactly one admin-tools server is returned, and that
                 // exception is not caught here, so the whole backup stops.
-                HC.Common.Provisioning.Entities.Website cpWebsiteInfo = Endpoints.Wm.GetServerListForAdminTools().Single();
+                HcCpWebsite cpWebsiteInfo = Endpoints.Wm.GetServerListForAdminTools().Single();
                 #endregion
 
                 #region Just to get latest list of stored procedures
@@ -108,7 +108,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
 
 
-            var allData = _serversTransaction.GetServerById(serverDetails.ServerId);
+            var allData = _serversTransaction.GetServerDetails(serverDetails.ServerId);
             diskBackupDetails.VersionNo = allData.CurrentRsBackupVersbe;
             diskBackupDetails.BackupNote = allData.BackupDetails;
 
@@ -207,7 +207,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     // The password is today's short date string, encrypted and then URL-escaped.
                     // Its value depends on the server's current culture and date.
-                    var encrytedPassword = HCCryptoHelper.Encrypt(DateTime.Now.ToShortDateString(), false);
+                    var encrytedPassword = BRARENEX.Common.CrytographyHelper.Encrypt(DateTime.Now.ToShortDateString());
                     encrytedPassword = Uri.EscapeDataString(encrytedPassword);
                     byte[] readBytes;
                     var request =
@@ -1147,7 +1147,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 #region Server Info
                 // Reading .Content throws if the call returns null. The catch below logs it and
                 // continues.
-                var serverInfo = _serverInfoTransaction.GetServerInfoByserverId(serverDetails.ServerId).Content;
+                var serverInfo = _serverInfoTransaction.GetServerInfo(new ServerInfoDto { ServerIp = serverDetails.ServerIp });
 
 
                 #endregion
@@ -1241,7 +1241,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var sw = new Stopwatch();
                 sw.Start();
 
-                var encrytedPassword = HCCryptoHelper.Encrypt(DateTime.Now.ToShortDateString(), false);
+                var encrytedPassword = BRARENEX.Common.CrytographyHelper.Encrypt(DateTime.Now.ToShortDateString());
                 encrytedPassword = Uri.EscapeDataString(encrytedPassword);
                 byte[] readBytes;
                 var request =
@@ -1508,7 +1508,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
 
 
-                var encrytedPassword = HCCryptoHelper.Encrypt(DateTime.Now.ToShortDateString(), false);
+                var encrytedPassword = BRARENEX.Common.CrytographyHelper.Encrypt(DateTime.Now.ToShortDateString());
                 encrytedPassword = Uri.EscapeDataString(encrytedPassword);
                 byte[] readBytes;
                 var request =

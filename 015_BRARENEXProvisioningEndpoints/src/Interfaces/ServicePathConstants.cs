@@ -20,5 +20,6 @@ namespace BRARENEX.Provisioning.Endpoints.Interfaces
         public const string SkypeEndpointService = "/SkypeService.svc";
         public const string VirtualizationServerEndpointService = "/VirtualizationServerService.svc";
         public const string WebServerEndpointService = "/WebServerService.svc";
+        public const string WebsiteManagerEndpointService = "/WebsiteManagerService.svc";
     }
 }

@@ -25,15 +25,18 @@ namespace BRARENEX.Workflow.Apis.Models.Servers
         public string NexusWebNickName { get; set; }
 
         /// <summary>
-        /// True: the PCP (.NET) site is backed up; false: the WordPress sites.
+        /// True: the PCP (.NET) site is backed up; false (unless set): the WordPress sites.
         /// </summary>
-        public bool? IsDotNetWebsite { get; set; }
+        public bool? IsDotNetWebsite { get; set; } = false;
 
         public ServerMySqlDetailDto NexusDevMySql { get; set; }
 
         public ServerMySqlDetailDto RbxMySql { get; set; }
 
-        public ServerSpecificationsDto Specifications { get; set; }
+        /// <summary>
+        /// The server's level; shared unless set.
+        /// </summary>
+        public ServerSpecificationsDto Specifications { get; set; } = new ServerSpecificationsDto { Specifications = new ServerLevelDto { Id = (int)BRARENEX.Workflow.Apis.Constants.Constants.ServerLevelsId.Shared, Name = "Shared" } };
 
         public ServerSiteRoleDto NexusDev { get; set; }
 

@@ -35,6 +35,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         ServerDto GetServerDetails(int serverId, bool withLicensingDetail = false);
 
         /// <summary>
+        /// The version of the server's last backup (how many of its backups have completed).
+        /// </summary>
+        int DetectRsNextBackupVersionNo(int serverId);
+
+        /// <summary>
         /// The server of this id when it holds one of the roles given (role ids); else null.
         /// </summary>
         ServerDto GetServer(int ownerId, int? serverId, int apiUserId, List<int> roleIds);

@@ -30,5 +30,17 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Rbx
         {
             return null;
         }
+
+        /// <summary>
+        /// Records that the backup of the object (a site's step) has started.
+        /// </summary>
+        public void StartBackupMessage(string objectName)
+        {
+            if (RbxLoggingList == null)
+            {
+                RbxLoggingList = new List<RbxLoggingDto>();
+            }
+            RbxLoggingList.Add(new RbxLoggingDto { ObjectName = objectName, Status = "Started" });
+        }
     }
 }

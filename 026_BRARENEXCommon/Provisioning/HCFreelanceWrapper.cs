@@ -238,4 +238,50 @@ namespace HCFreelanceWrapper.NClasses
     }
 
     #endregion
+
+    #region Measurements
+
+    /// <summary>
+    /// The traffic of one network interface of the server, in bytes.
+    /// </summary>
+    public class RbxZalbeFenNetworkMetricsDto
+    {
+        public string InterfaceName { get; set; }
+        public long BytesReceived { get; set; }
+        public long BytesSent { get; set; }
+    }
+
+    /// <summary>
+    /// A master database the sites' agent knows of: its id, where it is hosted and how it is reached.
+    /// </summary>
+    public class HcMasterDatabase
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public HcMasterDatabaseWeb Web { get; set; }
+        public string GoldenSqlPassword { get; set; }
+        public string Location { get; set; }
+    }
+
+    public class HcMasterDatabaseWeb
+    {
+        public string Host { get; set; }
+        public string UserName { get; set; }
+        public string Password { get; set; }
+    }
+
+    /// <summary>
+    /// What an authentication method is called (its Description).
+    /// </summary>
+    public static class HcAuthenticationMethodExtensions
+    {
+        public static string GetDescription(this HcAuthenticationMethod method)
+        {
+            var field = typeof(HcAuthenticationMethod).GetField(method.ToString());
+            var attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
+            return attribute == null ? method.ToString() : attribute.Description;
+        }
+    }
+
+    #endregion
 }
