@@ -44,8 +44,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// The folder the backup's copies are received in (appSettings RbxBackupReceiverPath, else the app's
-        /// App_Data\RbxBackups), ending with a separator.
+        /// The folder the backup's copies are received in (appSettings RbxBackupReceiverPath, else RbxBackups
+        /// in the temp folder), ending with a separator.
         /// </summary>
         private static string BackupRecieverPath
         {
@@ -54,7 +54,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var path = ConfigurationManager.AppSettings["RbxBackupReceiverPath"];
                 if (string.IsNullOrEmpty(path))
                 {
-                    path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "RbxBackups");
+                    path = Path.Combine(Path.GetTempPath(), "RbxBackups");
                 }
                 return path.TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             }

@@ -1,11 +1,15 @@
 using System;
+using System.IO;
+using Path = System.IO.Path;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.ServerInfoService;
+using BRARENEX.Provisioning.Endpoints.WebsiteManagerService;
 using BRARENEX.Stubs.ServerInfoAgent;
+using BRARENEX.Stubs.WebsiteManagerAgent;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -13,17 +17,22 @@ using Xunit;
 namespace BRARENEX.Tests.Apis
 {
     /// <summary>
-    /// The backup settings (RbxSettings routes) and the rebuild jobs of the rbx/servers routes,
-    /// through the in-memory server to PostgreSQL and the managed server's server-info agent.
+    /// The backup settings (RbxSettings routes), the rebuild jobs of the rbx/servers routes and a server's
+    /// backup (services/rbx-backup), through the in-memory server to PostgreSQL and the managed server's
+    /// server-info and sites' agents (its one website, shop.example, a folder of the sites folder).
     /// </summary>
     public class RbxTests : IDisposable
     {
         private readonly HostingServer _server;
         private readonly int _target;
+        private readonly string _sites = Path.Combine(Path.GetTempPath(), "rbx-sites-" + Guid.NewGuid());
 
         public RbxTests()
         {
-            _server = new HostingServer((typeof(IServerInfoService), new ServerInfoAgentStandIn(new[] { "ServerInfoService" }), ServicePathConstants.ServerInfoEndpointService));
+            Directory.CreateDirectory(Path.Combine(_sites, "shop.example"));
+            File.WriteAllText(Path.Combine(_sites, "shop.example", "index.html"), "shop");
+            _server = new HostingServer((typeof(IServerInfoService), new ServerInfoAgentStandIn(new[] { "ServerInfoService" }), ServicePathConstants.ServerInfoEndpointService),
+                (typeof(IWebsiteManagerService), new WebsiteManagerAgentStandIn(_sites), ServicePathConstants.WebsiteManagerEndpointService));
             _target = HostingServer.Scalar<int>(@"INSERT INTO ""servers"" (""name"", ""serverip"") VALUES ('rbx-target', '127.0.0.2') RETURNING ""serverid""");
         }
 
@@ -31,6 +40,21 @@ namespace BRARENEX.Tests.Apis
         {
             HostingServer.Sql(@"DELETE FROM ""rbxsettings""; DELETE FROM ""rbxjoblog""; DELETE FROM ""servers"" WHERE ""serverid"" = " + _target);
             _server.Dispose();
+            Directory.Delete(_sites, true);
+        }
+
+        [Fact]
+        public async Task A_servers_backup_copies_its_websites_through_its_agent_and_its_job_ends_completed()
+        {
+            HostingServer.Sql(@"UPDATE ""servers"" SET ""isprimary"" = true WHERE ""serverid"" = " + _server.ServerId);
+            await _server.Ok(HttpMethod.Post, "RbxSettings/" + _server.ServerId, Setting());
+
+            var answer = await _server.Ok(HttpMethod.Put, "services/rbx-backup/" + _server.ServerId);
+
+            Assert.Equal("Backup version 1 of Hosting completed", (string)answer["Message"]);
+            Assert.Equal("Completed", HostingServer.Scalar<string>(@"SELECT ""level"" FROM ""rbxjoblog"" WHERE ""issummary"" AND ""jobid"" = '" + answer["UniqueId"] + "'"));
+            Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "RbxBackups", "Backups", "Current.shop.example", "index.html")));
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Put, "services/rbx-backup/" + (_target + 1000))).Status);
         }
 
         private JObject Setting(int id = 0) => new JObject { ["Id"] = id, ["BackupPath"] = "/backups", ["Frequency"] = "Daily", ["PurgeAfterDays"] = 7 };

@@ -29,9 +29,12 @@ namespace BRARENEX.Workflow.Apis.Models.Servers
         /// </summary>
         public bool? IsDotNetWebsite { get; set; } = false;
 
-        public ServerMySqlDetailDto NexusDevMySql { get; set; }
+        /// <summary>
+        /// The two databases the backup records; none known unless set.
+        /// </summary>
+        public ServerMySqlDetailDto NexusDevMySql { get; set; } = new ServerMySqlDetailDto();
 
-        public ServerMySqlDetailDto RbxMySql { get; set; }
+        public ServerMySqlDetailDto RbxMySql { get; set; } = new ServerMySqlDetailDto();
 
         /// <summary>
         /// The server's level; shared unless set.
@@ -54,7 +57,7 @@ namespace BRARENEX.Workflow.Apis.Models.Servers
         /// </summary>
         public int CurrentRsBackupVersbe { get; set; }
 
-        public IList<ServerBackupWebsiteDto> Websites { get; set; }
+        public IList<ServerBackupWebsiteDto> Websites { get; set; } = new List<ServerBackupWebsiteDto>();
 
         public SmtpServicesDto SmtpService { get; set; }
 

@@ -28,10 +28,12 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
         #region Files
 
         /// <summary>
-        /// Adds (append) or writes the text to the file; a file that can't be written is only traced.
+        /// Adds (append) or writes the text to the file (a path that is not rooted here: under the temp
+        /// folder); a file that can't be written is only traced.
         /// </summary>
         public static void CreateLogFile(string path, string text, bool append)
         {
+            path = Path.Combine(Path.GetTempPath(), path);
             try
             {
                 if (append) File.AppendAllText(path, text);
