@@ -82,6 +82,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.BillingServicesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the scheduled disk and bandwidth usage collection, with the endpoints, databases, usage, settings and notifications its properties name
             builder.RegisterType<Transactions.DiskBandwidthServicesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the scheduled Office 365 sync and renewal notices, with the transactions, endpoints and e-mail their properties name
+            builder.RegisterType<Transactions.Office365ServicesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Exchange public folders' transaction stays the one of its interface (the Office 365 one extends it)
             builder.RegisterType<Transactions.ExchangePublicFolderTransaction>().As<Transactions.Interfaces.IExchangePublicFolderTransaction>();
 

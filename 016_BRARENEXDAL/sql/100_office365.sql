@@ -309,3 +309,6 @@ CREATE TABLE "exchangemailboxstatistic" (
 );
 
 ALTER TABLE "country" ADD COLUMN "timezoneid" integer NOT NULL DEFAULT 0;
+
+-- An organization that is no longer active gets no Office 365 renewal notice (Organization.IsActive).
+ALTER TABLE "organization" ADD COLUMN "isactive" boolean NOT NULL DEFAULT true;

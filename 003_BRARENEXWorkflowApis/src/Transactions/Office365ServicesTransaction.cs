@@ -8,21 +8,16 @@ using BRARENEX.Common;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Extensions;
 using BRARENEX.Common.Logging;
-using BRARENEX.Common.Models.Shared;
 using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Core.Interfaces;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Provisioning.Endpoints;
-using BRARENEX.Provisioning.Endpoints.Dtos;
-using BRARENEX.WebApiProvisioning.Dto.Shared;
-using BRARENEX.Workflow.Amazon.Services;
-using BRARENEX.Workflow.Apis.Common;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.Office365;
 using BRARENEX.Workflow.Apis.Models.Organization;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Helper.Emails;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
-using BRARENEX.Workflow.Apis.Workflow.Emails;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
 
@@ -115,9 +110,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             var result = new StatusDto();
             var error = UpdateOfficePackages();
-            if (error.Type != StatusType.Success)
+            if (error.FailureType != ActionStatus.Successful)
             {
-                result.BuildSyncResponseDto(error.Message, error.Type);
+                result.BuildSyncResponseDto(error.Message, error.FailureType);
                 return result;
             }
 
@@ -130,16 +125,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 status = provisioningEndpoint.GetO365Resources(orgId);
             }
 
-            if (status.Type != StatusType.Success)
+            if (status.FailureType != ActionStatus.Successful)
             {
-                result.BuildSyncResponseDto(status.Message, status.Type);
+                result.BuildSyncResponseDto(status.Message, status.FailureType);
                 return result;
             }
 
             status = SyncAllOrganization(orgId);
-            if (status.Type != StatusType.Success)
+            if (status.FailureType != ActionStatus.Successful)
             {
-                result.BuildSyncResponseDto(status.Message, status.Type);
+                result.BuildSyncResponseDto(status.Message, status.FailureType);
                 return result;
             }
 
@@ -150,11 +145,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 !SyncOffice365Users(orgId).IsSuccess ||
                 !SyncExchangeMailDomains(orgId).IsSuccess)
             {
-                result.BuildSyncResponseDto("Subscription Sync failed.", StatusType.Error);
+                result.BuildSyncResponseDto("Subscription Sync failed.", ActionStatus.Error);
                 return result;
             }
 
-            result.BuildSyncResponseDto("Office365 Resources Synced successfully.", StatusType.Success);
+            result.BuildSyncResponseDto("Office365 Resources Synced successfully.", ActionStatus.Successful);
             return result;
         }
 
@@ -223,7 +218,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 // Only active organizations are considered. Subscriptions are included so the
                 // projection can read them without a separate query per organization.
-                var mappedOrgsToNotify = OrganizationTransaction.FindBy(a => a.IsActive).Include(a => a.Subscriptions).ProjectTo<O365OrganizationDto>();
+                var mappedOrgsToNotify = OrganizationTransaction.TrackedQueryable.Where(a => a.IsActive).Include(a => a.Subscriptions).ProjectTo<O365OrganizationDto>();
                 var subscriptionRenewDetails = new List<KeyValuePair<O365OrganizationDto, List<SubscriptionRenewDetails>>>();
 
                 foreach (var org in mappedOrgsToNotify)
@@ -235,9 +230,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         var subscriptionRenewDetail = new SubscriptionRenewDetails();
                         if (sub != null)
                         {
-                            subscriptionRenewDetail.SubcriptionExpiry = sub.SubscriptionExpiryDate;
-                            subscriptionRenewDetail.SubscriptionName = sub.SpSkuName;
-                            subscriptionRenewDetail.Quantity = sub.NumOfUsersLicensed;
+                            subscriptionRenewDetail.SubcriptionExpiry = sub.ExpireDate;
+                            subscriptionRenewDetail.SubscriptionName = sub.ResourceName;
+                            subscriptionRenewDetail.Quantity = sub.Quantity;
                         }
 
                         return subscriptionRenewDetail;
@@ -252,9 +247,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 foreach (var kvp in subscriptionRenewDetails)
                 {
                     // Organizations with an Id of 0 are skipped and only noted in the result text.
-                    if (kvp.Key.Id == 0)
+                    if (kvp.Key.OrganizationId == 0)
                     {
-                        item += String.Format("Cant find organization with id: {0}", kvp.Key.Id);
+                        item += String.Format("Cant find organization with id: {0}", kvp.Key.OrganizationId);
                         continue;
                     }
 
@@ -300,11 +295,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         item += String.Format("{0}: {1} Email NOT Sent !", renewDetails.OrgAdmin, renewDetails.SubscriptionName);
                     }
                 }
-                return new StatusDto(item, StatusType.Success);
+                return new StatusDto(item, ActionStatus.Successful);
             }
             catch (Exception exception)
             {
-                return new StatusDto(exception.Message, StatusType.Error);
+                return new StatusDto(exception.Message, ActionStatus.Error);
             }
         }
 

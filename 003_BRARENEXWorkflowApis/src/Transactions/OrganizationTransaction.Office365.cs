@@ -456,7 +456,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// The tenant as Office 365 gave it, on the organization kept for it.
         /// </summary>
-        private static void Fill(Organization organization, Office365OrganizationPDto customer)
+        internal static void Fill(Organization organization, Office365OrganizationPDto customer)
         {
             organization.IsO365Organization = true;
             organization.IsMSOLOrganization = true;

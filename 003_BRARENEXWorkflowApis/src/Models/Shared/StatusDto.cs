@@ -124,6 +124,38 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public bool? WorkflowSuccess { get; set; }
 
+        public StatusDto()
+        {
+        }
+
+        /// <summary>
+        /// An outcome that is a success or a failure as told.
+        /// </summary>
+        public StatusDto(bool isSuccess)
+        {
+            IsSuccess = isSuccess;
+            FailureType = isSuccess ? BRARENEX.Common.ActionStatus.Successful : BRARENEX.Common.ActionStatus.Failed;
+        }
+
+        /// <summary>
+        /// An outcome with its message, of the kind given (an error unless told).
+        /// </summary>
+        public StatusDto(string message, BRARENEX.Common.ActionStatus type = BRARENEX.Common.ActionStatus.Error)
+        {
+            BuildSyncResponseDto(message, type);
+        }
+
+        /// <summary>
+        /// Sets the outcome of a sync run: its message and kind (a success only when Successful).
+        /// </summary>
+        public void BuildSyncResponseDto(string message, BRARENEX.Common.ActionStatus type)
+        {
+            Message = message;
+            FailureType = type;
+            IsSuccess = type == BRARENEX.Common.ActionStatus.Successful;
+            HttpStatus = IsSuccess ? HttpStatusCode.OK : HttpStatusCode.InternalServerError;
+        }
+
         /// A success.
         public static StatusDto CreateInstance()
         {

@@ -158,6 +158,28 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
             return email.EmailStatus;
         }
         /// <summary>
+        /// Sends the renewal reminder as an alert email (the host's template "O365RenewReminder", else the
+        /// subscription's message with its fields), kept in the sent-mail log; one without an address is not sent.
+        /// </summary>
+        public bool SendRenewReminder(string firstName, string lastName, string email, string subscriptionName, string renewMessage, int quantity)
+        {
+            return SendEmail(new EmailHelperDto
+            {
+                Subject = "Office 365 subscription renewal: " + subscriptionName,
+                Action = "O365RenewReminder",
+                Email = email,
+                DynamicFieldsDictionary = new System.Collections.Generic.Dictionary<string, string>
+                {
+                    { "{{first_name}}", firstName },
+                    { "{{last_name}}", lastName },
+                    { "{{subscription_name}}", subscriptionName },
+                    { "{{renew_message}}", renewMessage },
+                    { "{{quantity}}", quantity.ToString() }
+                }
+            }, true);
+        }
+
+        /// <summary>
         /// Keeps the email in the sent-mail log (which takes a new email as not yet sent), then
         /// records whether and when it went out, or why not.
         /// </summary>

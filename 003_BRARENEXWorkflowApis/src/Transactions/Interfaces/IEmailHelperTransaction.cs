@@ -36,5 +36,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// when logEmail. False when it was not sent.
         /// </summary>
         bool SendEmail(EmailHelperDto emailHelperDto, bool logEmail);
+
+        /// <summary>
+        /// Sends the organization administrator a subscription's renewal reminder (its name, the message
+        /// and its licences); kept in the sent-mail log. False when it was not sent.
+        /// </summary>
+        bool SendRenewReminder(string firstName, string lastName, string email, string subscriptionName, string renewMessage, int quantity);
     }
 }

@@ -23,5 +23,10 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Refreshes stored subscriptions for one organization, identified only by its id.
         /// </summary>
         StatusDto UpdateCustomerSubscriptionsDb(int organizationId);
+
+        /// <summary>
+        /// The subscription SKUs: every offer kept, with the package it is sold as.
+        /// </summary>
+        System.Collections.Generic.List<O365SubscriptionSkuDto> GetAllSubscriptionSkus();
     }
 }

@@ -15,6 +15,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
         public Office365SubscriptionProfile()
         {
             CreateMap<O365Subscription, SubscriptionDto>();
+            // an Office 365 organization with its subscriptions (the renewal notices project them)
+            CreateMap<Organization, O365OrganizationDto>();
             CreateMap<SubscriptionDto, Office365SubscriptionPDto>();
             CreateMap<SubscriptionListDto, Office365SubscriptionPListDto>()
                 .ForMember(d => d.Value, o => o.MapFrom(s => s.Subscriptions));

@@ -68,5 +68,15 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Emails
 
         [SimpleEmailTag(Name = "{{renewal_date}}")]
         public string RenewDate { get; set; }
+
+        /// <summary>
+        /// When the subscription expires, its number of licences and the organization administrator the reminder
+        /// goes to (names and address).
+        /// </summary>
+        public System.DateTime SubcriptionExpiry { get; set; }
+        public int Quantity { get; set; }
+        public string OrgAdminFirstName { get; set; }
+        public string OrgAdminLastName { get; set; }
+        public string OrgAdmin { get; set; }
     }
 }
