@@ -589,7 +589,6 @@ namespace BRARENEX.Stubs.Office365Agent
                 return settings.CustomerId != null && _tenants.TryGetValue(settings.CustomerId, out var tenant) ? tenant.Customer : null;
         }
         public Task<Office365OrganizationPDto> GetCustomerDetailsAsync(Office365OrganizationPDto settings) => Task.FromResult(GetCustomerDetails(settings));
-        public Office365UserAccountListPDto GetUsers(Office365TenantSettingsPDto settings) => throw new NotSupportedException("GetUsers is not kept by the Office 365 stand-in");
         public Task<Office365UserAccountListPDto> GetUsersAsync(Office365TenantSettingsPDto settings) => Task.FromResult(GetUsers(settings));
         public Office365PartnerListPDto GetPartners(Office365CspSettingsPDto settings)
         {

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using BRARENEX.Common;
+using BRARENEX.Common.Provisioning.Dtos.Office365;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
 using BRARENEX.Workflow.Apis.Models.Shared;
@@ -70,12 +72,47 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Counts each organization's Office 365 users.
+        /// Takes each organization's users from its tenant: a user the tenant no longer holds is marked deleted, one
+        /// not kept yet is kept with the subscriptions whose licences it holds, and the users are counted.
         /// </summary>
         private StatusDto SyncOffice365Users(int orgId)
         {
             return EachOrganization(orgId, (scope, organization) =>
-                organization.TotalOffice365Users = scope.Repository<O365User>().Where(u => u.OrganizationId == organization.OrganizationId && !u.IsDeleted).Count());
+            {
+                var settings = new Office365CspSettingsPDto();
+                var endpoint = Transactions.OrganizationTransaction.Office365Of(ServerTransaction, Endpoints, ServerTransaction.GetServerRoleDetails(organization.ServerRoleId), settings);
+                var accounts = endpoint.GetUsers(new Office365TenantSettingsPDto { Settings = settings, CustomerId = organization.OrganizationMSOLId })?.Users ?? new List<Office365UserAccountPDto>();
+                bool Same(string upn, string other) => string.Equals(upn, other, StringComparison.OrdinalIgnoreCase);
+
+                var kept = scope.Repository<O365User>().Where(u => u.OrganizationId == organization.OrganizationId && !u.IsDeleted).ToList();
+                foreach (var user in kept.Where(u => !accounts.Any(a => Same(a.UserPrincipalName, u.UserPrincipalName))))
+                {
+                    user.IsDeleted = true;
+                    scope.Repository<O365User>().Update(user);
+                }
+                var subscriptions = scope.Repository<O365Subscription>().Where(s => s.OrganizationId == organization.OrganizationId && !s.IsDeleted).ToList();
+                foreach (var account in accounts.Where(a => !kept.Any(u => Same(a.UserPrincipalName, u.UserPrincipalName))))
+                {
+                    scope.Repository<O365User>().Add(new O365User
+                    {
+                        UserName = account.UserPrincipalName,
+                        DisplayName = account.DisplayName,
+                        FirstName = account.FirstName,
+                        LastName = account.LastName,
+                        OwnerId = organization.OwnerId,
+                        OrganizationId = organization.OrganizationId,
+                        OrganizationName = organization.SystemName,
+                        ServerRoleId = organization.ServerRoleId,
+                        MSOLId = account.UserId,
+                        UserPrincipalName = account.UserPrincipalName,
+                        Email = account.UserPrincipalName,
+                        UsageLocation = organization.Region,
+                        O365SubscriptionIds = string.Join(",", subscriptions.Where(s => account.SubscriptionIds != null && account.SubscriptionIds.Contains(s.SubscriptionMSOLId)).Select(s => s.O365SubscriptionId)),
+                        StartDate = DateTime.UtcNow
+                    });
+                }
+                organization.TotalOffice365Users = accounts.Count;
+            });
         }
 
         /// <summary>

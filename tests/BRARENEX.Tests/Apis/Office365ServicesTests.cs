@@ -34,7 +34,8 @@ namespace BRARENEX.Tests.Apis
         }
 
         /// <summary>
-        /// An Office 365 organization whose tenant holds a subscription of the offer E3 (package 5) given to one user.
+        /// An Office 365 organization with a subscription of the offer E3 (package 5) given to its user bob, whom its
+        /// tenant holds with carol; dave is kept but gone from the tenant.
         /// </summary>
         private async Task<int> Organization()
         {
@@ -48,12 +49,15 @@ namespace BRARENEX.Tests.Apis
             int subscriptionId = HostingServer.Scalar<int>(@"INSERT INTO ""o365subscription"" (""organizationid"", ""resourceid"", ""resourcename"", ""quantity"")
                 VALUES (" + organizationId + @", 5, 'E3 (old name)', 10) RETURNING ""o365subscriptionid""");
             HostingServer.Sql(@"INSERT INTO ""o365offer"" (""offerid"", ""ownerid"", ""name"", ""resourceid"") VALUES ('E3', 1, 'Office 365 E3', 5);
-                INSERT INTO ""o365user"" (""username"", ""organizationid"", ""o365subscriptionids"") VALUES ('bob@contoso.example', " + organizationId + ", '" + subscriptionId + "')");
+                INSERT INTO ""o365user"" (""username"", ""userprincipalname"", ""organizationid"", ""o365subscriptionids"") VALUES
+                ('bob', 'bob@contoso.example', " + organizationId + ", '" + subscriptionId + "'), ('dave', 'dave@contoso.example', " + organizationId + ", '')");
+            foreach (var user in new[] { "bob@contoso.example", "carol@contoso.example" })
+                _office365.AddUserAccount(new BRARENEX.Common.Provisioning.Dtos.Office365.Office365UserAccountPDto { CustomerId = _office365.Tenants.Keys.Single(), UserPrincipalName = user });
             return organizationId;
         }
 
         [Fact]
-        public async Task The_sync_takes_the_tenants_details_names_the_packages_and_counts_subscriptions_licences_and_users()
+        public async Task The_sync_takes_the_tenants_details_and_users_names_the_packages_and_counts_subscriptions_and_licences()
         {
             int organizationId = await Organization();
             _office365.Tenants.Values.Single().Customer.CompanyName = "Contoso Ltd";
@@ -61,7 +65,8 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Put, "services/office365-sync-resources?orgId=" + organizationId);
 
             Assert.Equal("Contoso Ltd", HostingServer.Scalar<string>(@"SELECT ""name"" FROM ""organization"" WHERE ""organizationid"" = " + organizationId));
-            Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT ""totalsubscriptions"" + ""totaloffice365users"" - 1 FROM ""organization"""));
+            Assert.Equal("1:2", HostingServer.Scalar<string>(@"SELECT ""totalsubscriptions"" || ':' || ""totaloffice365users"" FROM ""organization"""));
+            Assert.Equal("bob@contoso.example,carol@contoso.example", HostingServer.Scalar<string>(@"SELECT string_agg(""userprincipalname"", ',' ORDER BY ""userprincipalname"") FROM ""o365user"" WHERE NOT ""isdeleted"""));
             Assert.Equal("Office 365 E3:1", HostingServer.Scalar<string>(@"SELECT ""resourcename"" || ':' || ""consumedquantity"" FROM ""o365subscription"""));
             await _server.Ok(HttpMethod.Put, "services/office365-notifications");
         }

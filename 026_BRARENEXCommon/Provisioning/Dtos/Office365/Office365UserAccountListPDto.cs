@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.Common.Provisioning.Dtos.Office365
@@ -5,5 +6,7 @@ namespace BRARENEX.Common.Provisioning.Dtos.Office365
     [DataContract]
     public class Office365UserAccountListPDto
     {
+        [DataMember]
+        public List<Office365UserAccountPDto> Users { get; set; }
     }
 }
