@@ -86,6 +86,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.DiskBandwidthServicesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the host messages' collection, with the servers, message center, organizations, users, quota report and email its properties name
             builder.RegisterType<Transactions.HostMessagesServicesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the scheduled Office 365 sync and renewal notices, with the transactions, endpoints and e-mail their properties name
+            builder.RegisterType<Transactions.Office365ServicesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Exchange public folders' transaction stays the one of its interface (the Office 365 one extends it)
             builder.RegisterType<Transactions.ExchangePublicFolderTransaction>().As<Transactions.Interfaces.IExchangePublicFolderTransaction>();
             // the server backup, with the servers, server-info and endpoints transactions its properties ask for
