@@ -393,7 +393,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // One transaction method serves every member list. The enum value alone picks which list is
       // read, so the same value must be used in the matching add and remove actions.
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetMailboxMemberList(EnumExchangeRecipients.SendOnBehalfRecipientsList, mailboxId));
+          _exgMailboxTransaction.GetUserSendOnBehalfUsers(mailboxId));
     }
     /// <summary>
     /// Add a list of users(or a single user) to the send on behalf list of an exchange User mailbox
@@ -412,9 +412,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
       bool isOperationInProgress, isOperationFailed;
       // Adding uses HTTP PUT on the same route that GET reads, and removing uses DELETE on that
       // route.
+      mbxDet.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.AddResourceToMailboxPermissionTarget(EnumExchangeRecipients.SendOnBehalfRecipientsList,
-              mbxDet.ToList<IExchangeRecipient>(), mailboxId, out isOperationInProgress, out isOperationFailed));
+          _exgMailboxTransaction.AddUserSendOnBehalfUsers(mbxDet));
     }
 
     /// <summary>
@@ -436,7 +436,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       bool isOperationInProgress, isOperationFailed;
       // The enum value here must match the one in the GET and PUT actions for send-on-behalf.
       // Otherwise a different list would be changed.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveResourceFromMailboxPermissionTarget(EnumExchangeRecipients.SendOnBehalfRecipientsList, mbxDet.ToList<IExchangeRecipient>(), mailboxId, out isOperationInProgress, out isOperationFailed));
+      mbxDet.MailboxId = mailboxId;
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserSendOnBehalfUsers(mbxDet));
     }
 
     /// <summary>
@@ -484,7 +485,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // This reads the accepted senders through the shared member-list method, keyed by
       // AcceptMessagesOnlyFromList.
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetMailboxMemberList(EnumExchangeRecipients.AcceptMessagesOnlyFromList, mailboxId));
+          _exgMailboxTransaction.GetUserAcceptedSenders(mailboxId));
     }
 
     /// <summary>
@@ -503,9 +504,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
       bool isOperationInProgress, isOperationFailed;
       // AcceptMessagesOnlyFromList must match the value used in the GET and DELETE actions for
       // accepted senders.
+      mbxDet.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.AddResourceToMailboxPermissionTarget(EnumExchangeRecipients.AcceptMessagesOnlyFromList,
-              mbxDet.ToList<IExchangeRecipient>(), mailboxId, out isOperationInProgress, out isOperationFailed));
+          _exgMailboxTransaction.AddUserAcceptedSenders(mbxDet));
     }
 
     /// <summary>
@@ -525,7 +526,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The flags are discarded. The body is read from a DELETE request.
       bool isOperationInProgress, isOperationFailed;
       // This uses the same enum value as the accepted-senders GET and PUT actions.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveResourceFromMailboxPermissionTarget(EnumExchangeRecipients.AcceptMessagesOnlyFromList, mbxDet.ToList<IExchangeRecipient>(), mailboxId, out isOperationInProgress, out isOperationFailed));
+      mbxDet.MailboxId = mailboxId;
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserAcceptedSenders(mbxDet));
     }
 
     /// <summary>
@@ -540,7 +542,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // This reads the rejected senders through the shared member-list method, keyed by
       // RejectMessagesOnlyFromList.
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetMailboxMemberList(EnumExchangeRecipients.RejectMessagesOnlyFromList, mailboxId));
+          _exgMailboxTransaction.GetUserRejectedSenders(mailboxId));
     }
 
     /// <summary>
@@ -558,9 +560,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The flags are discarded.
       bool isOperationInProgress, isOperationFailed;
       // RejectMessagesOnlyFromList must match the rejected-senders GET and DELETE actions.
+      mbxDet.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.AddResourceToMailboxPermissionTarget(EnumExchangeRecipients.RejectMessagesOnlyFromList,
-              mbxDet.ToList<IExchangeRecipient>(), mailboxId, out isOperationInProgress, out isOperationFailed));
+          _exgMailboxTransaction.AddUserRejectedSenders(mbxDet));
     }
 
     /// <summary>
@@ -580,7 +582,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The flags are discarded. The body is read from a DELETE request.
       bool isOperationInProgress, isOperationFailed;
       // This uses the same enum value as the rejected-senders GET and PUT actions.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveResourceFromMailboxPermissionTarget(EnumExchangeRecipients.RejectMessagesOnlyFromList, mbxDet.ToList<IExchangeRecipient>(), mailboxId, out isOperationInProgress, out isOperationFailed));
+      mbxDet.MailboxId = mailboxId;
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserRejectedSenders(mbxDet));
     }
 
     /// <summary>
@@ -595,7 +598,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // This reads full-access members through the shared member-list method, keyed by
       // FullAccessList.
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetMailboxMemberList(EnumExchangeRecipients.FullAccessList, mailboxId));
+          _exgMailboxTransaction.GetUserFullAccessPermission(mailboxId));
     }
 
     /// <summary>
@@ -613,9 +616,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The flags are discarded.
       bool isOperationInProgress, isOperationFailed;
       // FullAccessList must match the full-access GET and DELETE actions.
+      mbxDet.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.AddResourceToMailboxPermissionTarget(EnumExchangeRecipients.FullAccessList,
-              mbxDet.ToList<IExchangeRecipient>(), mailboxId, out isOperationInProgress, out isOperationFailed));
+          _exgMailboxTransaction.AddUserFullAccessPermission(mbxDet));
     }
 
     /// <summary>
@@ -635,7 +638,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The flags are discarded. The body is read from a DELETE request.
       bool isOperationInProgress, isOperationFailed;
       // This uses the same enum value as the full-access GET and PUT actions.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveResourceFromMailboxPermissionTarget(EnumExchangeRecipients.FullAccessList, mbxDet.ToList<IExchangeRecipient>(), mailboxId, out isOperationInProgress, out isOperationFailed));
+      mbxDet.MailboxId = mailboxId;
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserFullAccessPermission(mbxDet));
     }
 
     /// <summary>
@@ -653,9 +657,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The flags are discarded.
       bool isOperationInProgress, isOperationFailed;
       // SendAsPermissionsList must match the send-as GET and DELETE actions.
+      mbxDet.MailboxId = mailboxId;
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.AddResourceToMailboxPermissionTarget(EnumExchangeRecipients.SendAsPermissionsList,
-              mbxDet.ToList<IExchangeRecipient>(), mailboxId, out isOperationInProgress, out isOperationFailed));
+          _exgMailboxTransaction.AddUserSendAsPermission(mbxDet));
     }
 
     /// <summary>
@@ -675,7 +679,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // The flags are discarded. The body is read from a DELETE request.
       bool isOperationInProgress, isOperationFailed;
       // This uses the same enum value as the send-as GET and PUT actions.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveResourceFromMailboxPermissionTarget(EnumExchangeRecipients.SendAsPermissionsList, mbxDet.ToList<IExchangeRecipient>(), mailboxId, out isOperationInProgress, out isOperationFailed));
+      mbxDet.MailboxId = mailboxId;
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.RemoveUserSendAsPermission(mbxDet));
     }
 
     /// <summary>
@@ -689,7 +694,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
       // This reads the send-as list through the shared member-list method.
       return HttpResponseBuilder.BuildResponse(this,
-          _exgMailboxTransaction.GetMailboxMemberList(EnumExchangeRecipients.SendAsPermissionsList, mailboxId));
+          _exgMailboxTransaction.GetUserSendAsPermission(mailboxId));
     }
 
     /// <summary>
@@ -724,8 +729,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
       bool isOperationInProgress, isOperationFailed;
       // The alias, both forwarding targets and the deliver-and-forward flag are passed separately.
       // How they combine is decided by the transaction.
-      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateMailboxForwarding(mailboxId, mbxDet.Alias, mbxDet.ForwardingAddress,
-          mbxDet.ForwardingSmtpAddress, mbxDet.DeliverToMailboxAndForward, out isOperationInProgress, out isOperationFailed));
+      mbxDet.MailboxId = mailboxId;
+      return HttpResponseBuilder.BuildResponse(this, _exgMailboxTransaction.UpdateUserForwardingAddress(mbxDet));
     }
 
     /// <summary>

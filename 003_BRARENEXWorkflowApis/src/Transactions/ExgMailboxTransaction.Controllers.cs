@@ -591,9 +591,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return StatusOf(_server.Endpoint(autoReply).SetMailboxAutoReplyConfiguration(autoReply));
             }
 
+            /// <summary>
+            /// Forwards the mailbox's mail to the outside SMTP address when one is given, else to the
+            /// recipient of the organization named (its address, else its alias).
+            /// </summary>
             public StatusDto SetUserMailboxForwardingAddress(ExchangeMailboxSettingsPDto exchdef)
             {
+                var details = (ExchangeMailboxForwardingDto)_input;
                 var forwarding = Convert<ExchangeMailboxForwardingPDto>(_input);
+                forwarding.ForwardingAddress = details.ForwardingSmtpAddress ?? details.ForwardingAddress ?? details.Alias;
                 forwarding.UserPrincipalName = _mailbox.UserPrincipalName;
                 return StatusOf(_server.Endpoint(forwarding).UpdateUserForwardingAddress(forwarding));
             }

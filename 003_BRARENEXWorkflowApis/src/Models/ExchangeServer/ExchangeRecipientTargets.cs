@@ -4,18 +4,6 @@ using System.Linq;
 namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
 {
     /// <summary>
-    /// The lists of a mailbox's recipients a route reads or changes.
-    /// </summary>
-    public enum EnumExchangeRecipients
-    {
-        SendOnBehalfRecipientsList = 1,
-        AcceptMessagesOnlyFromList = 2,
-        RejectMessagesOnlyFromList = 3,
-        FullAccessList = 4,
-        SendAsPermissionsList = 5
-    }
-
-    /// <summary>
     /// A recipient named in a request: its address and display name.
     /// </summary>
     public interface IExchangeRecipient

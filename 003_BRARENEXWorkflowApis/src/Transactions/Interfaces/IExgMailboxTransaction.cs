@@ -98,14 +98,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         ExchangeMailboxOutOfOfficeDto GetMailboxAutoReplyConfiguration(int mailboxId);
 
         /// <summary>
-        /// The members only the exchange/mailboxes routes call: the list of recipients a route
-        /// reads or changes named by EnumExchangeRecipients; the out flags say whether the Exchange
-        /// server's work is still running or failed.
+        /// The members only the exchange/mailboxes routes call: the mailbox joins or leaves the
+        /// lists named by address; a bulk run's size checked against the block size.
         /// </summary>
-        ExchangeRecipientListDto GetMailboxMemberList(EnumExchangeRecipients list, int mailboxId);
-        StatusDto AddResourceToMailboxPermissionTarget(EnumExchangeRecipients list, System.Collections.Generic.List<IExchangeRecipient> recipients, int mailboxId, out bool isOperationInProgress, out bool isOperationFailed);
-        StatusDto RemoveResourceFromMailboxPermissionTarget(EnumExchangeRecipients list, System.Collections.Generic.List<IExchangeRecipient> recipients, int mailboxId, out bool isOperationInProgress, out bool isOperationFailed);
-        StatusDto UpdateMailboxForwarding(int mailboxId, string alias, string forwardingAddress, string forwardingSmtpAddress, bool deliverToMailboxAndForward, out bool isOperationInProgress, out bool isOperationFailed);
         ExchangeRecipientListDto AddUserMailboxToListCheck(int apiUserId, int mailboxId, System.Collections.Generic.List<IExchangeRecipient> lists);
         ExchangeRecipientListDto RemoveUserMailboxFromListCheck(int apiUserId, int mailboxId, System.Collections.Generic.List<IExchangeRecipient> lists);
         StatusDto CheckBulkProvisioningAgainstRdBlockSize(int apiUserId, int organizationId, int mailboxCount);
