@@ -169,8 +169,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ExgMailbox);
             url.AddParameter("exgMailboxId", exgMailboxId);
-            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            // the answer's HTTP status tells whether the mailbox was deleted (the back end writes no success flag)
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url);
         }
 
         /// <summary>
