@@ -53,7 +53,7 @@ namespace BRARENEX.Tests.Web
                                 mailboxes = "[" + ann + "]";
                             var answer = request == "GET /exchange/mailboxes" ? "{\"Mailboxes\":" + mailboxes + ",\"TotalRecords\":1}"
                                 : request == "POST /exchange/mailboxes" || request == "GET /exchange/mailboxes/9" ? ann
-                                : request == "DELETE /exchange/mailboxes/9" ? "{\"IsSuccess\":true}" : "{}";
+                                : request == "DELETE /exchange/mailboxes/9" ? "{\"Message\":\"Success\"}" : "{}";
                             var body = Encoding.UTF8.GetBytes(answer);
                             listened.Response.ContentType = "application/json";
                             listened.Response.OutputStream.Write(body, 0, body.Length);
