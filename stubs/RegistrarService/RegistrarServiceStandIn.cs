@@ -4,7 +4,7 @@
 // password, emails their EPP key to the registrant and orders incoming transfers, and the JSON price API (POST
 // tlds/add, tlds/delete, tlds/prices, promotions) that prices the TLDs it sells. It keeps the TLDs with their
 // prices and promotions, the registry's domains (account, years, EPP key, lock, name servers, contacts) and the
-// transfer orders in memory and answers from them; the EPP key's mail goes to the SMTP server of the SmtpPort
+// transfer orders in memory and answers from them (a domain is registered only under a TLD it sells); the EPP key's mail goes to the SMTP server of the SmtpPort
 // setting on this machine where its host has one. A TLD's price and promotions are what the program hosting it sets (none: 0 and no promotion).
 using System;
 using System.Collections.Generic;
@@ -238,6 +238,10 @@ namespace BRARENEX.Stubs.RegistrarService
                         if (_domains.ContainsKey(domainName))
                         {
                             return Error(command, "Domain name not available");
+                        }
+                        if (!_tlds.ContainsKey(domainName.Substring(domainName.IndexOf('.') + 1)))
+                        {
+                            return Error(command, "The TLD of " + domainName + " is not sold");
                         }
                         int years = int.TryParse(query["NumYears"], out var n) && n > 0 ? n : 1;
                         _domains[domainName] = new Domain { Name = domainName, Account = account, Years = years, EppKey = Guid.NewGuid().ToString("N").Substring(0, 12) };

@@ -21,7 +21,8 @@ namespace BRARENEX.Workflow.Apis.Utilities
     {
         /// <summary>
         /// The price of a domain under the TLD (its name without the dot) for the service: its purchase
-        /// price or its annual renewal price; 0 for a TLD not sold.
+        /// price or its annual renewal price (the TLD's one-year registration or renewal price row, as the
+        /// panel's TLD form keeps them, else the TLD's own price); 0 for a TLD not sold.
         /// </summary>
         public static double GetDomainPriceApi(string tld, int cultureId, int locationId, ServiceTypes serviceType)
         {
@@ -32,7 +33,9 @@ namespace BRARENEX.Workflow.Apis.Utilities
                 {
                     return 0;
                 }
-                return serviceType == ServiceTypes.DomainAnnualRenewal ? row.RenewalPrice : row.Price;
+                bool isRenewal = serviceType == ServiceTypes.DomainAnnualRenewal;
+                var yearPrice = scope.Repository<DomainTLDPrices>().Where(p => p.TLDId == row.TLDId && !p.IsDeleted && p.Year == 1 && p.IsRenewPrice == isRenewal).FirstOrDefault();
+                return yearPrice != null ? yearPrice.Price : isRenewal ? row.RenewalPrice : row.Price;
             }
         }
     }

@@ -135,6 +135,7 @@ namespace BRARENEX.Tests.Apis
         {
             SupportApi.Sql(@"INSERT INTO ""domainregistrantconfiguration"" (""domainregid"", ""userid"", ""variablename"", ""variablevalue"") VALUES
                 (1, 1, 'AccountLoginId', 'reseller'), (1, 1, 'AccountPassword', 'secret'), (1, 1, 'IsTest', '1')");
+            _registrar.SetPrice("testtld", 5);
             using (var client = new HttpClient())
             {
                 await client.GetStringAsync("http://127.0.0.1:18593/interface.asp?UID=other&PW=x&Command=Purchase&SLD=moving&TLD=testtld&NumYears=2");
@@ -174,10 +175,16 @@ namespace BRARENEX.Tests.Apis
                     ["UserId"] = 1, ["SecondLevelDomain"] = "mine", ["TopLevelDomain"] = "testreg", ["RegisterDuration"] = 2,
                     ["RegistrantFirstName"] = "Ann", ["RegistrantLastName"] = "Owner", ["RegistrantEmailAddress"] = "ann@example.test"
                 };
-                SupportApi.Sql(@"INSERT INTO ""domaintlds"" (""tldname"", ""price"", ""renewalprice"") VALUES ('.testreg', 9, 11)");
+                // the TLD as the panel's form keeps it: its prices in its rows by years, none on the TLD
+                SupportApi.Sql(@"INSERT INTO ""domaintlds"" (""tldname"") VALUES ('.testreg');
+                    INSERT INTO ""domaintldprices"" (""tldid"", ""tldname"", ""year"", ""price"", ""isrenewprice"")
+                    SELECT ""tldid"", ""tldname"", y, p, r FROM ""domaintlds"", (VALUES (1, 9, false), (2, 17, false), (1, 11, true)) v(y, p, r) WHERE ""tldname"" = '.testreg'");
+                _registrar.SetPrice("testreg", 8);
                 var free = await server.Send(HttpMethod.Get, "domain-registration/check-availabilty/mine.testreg", SupportApi.Admin);
                 var registered = await server.Send(HttpMethod.Post, "domain-registration", SupportApi.Admin, domain, HttpStatusCode.Created);
                 int registrationId = (int)registered["RegistrationId"];
+                await server.Send(HttpMethod.Post, "domain-registration", SupportApi.Admin, domain, HttpStatusCode.BadRequest);
+                domain["TopLevelDomain"] = "testunsold";
                 await server.Send(HttpMethod.Post, "domain-registration", SupportApi.Admin, domain, HttpStatusCode.BadRequest);
 
                 await server.Send(HttpMethod.Put, "domain-registration/" + registrationId + "/domain-renew", SupportApi.Admin, new JObject { ["RegisterDuration"] = 1 });
