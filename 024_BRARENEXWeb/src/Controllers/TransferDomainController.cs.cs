@@ -42,6 +42,7 @@ namespace BRARENEX.Web.Controllers
         /// the order, or its reason for refusing), or the fields the form still lacks.
         /// </summary>
         [HttpPost]
+        [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.Detail)]
         public ActionResult TransferDomain(TransferedDomainModel inputModel)
         {
             if (!ModelState.IsValid)
