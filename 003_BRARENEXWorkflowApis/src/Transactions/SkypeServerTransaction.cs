@@ -24,12 +24,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
 
         /// <summary>
-        /// Returns null, not a failed StatusDto, so a caller cannot tell an unreachable server from
-        /// an unchecked one.
+        /// Asks the Skype for Business agent at the settings' address whether it reaches its server
+        /// with the settings' account.
         /// </summary>
         public StatusDto CheckSkypeConnectivity(SkypeSettingsDto skypeSettingsDto)
         {
-            return null;
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(skypeSettingsDto.ServerIp))
+            {
+                var status = endpoint.CheckConnectivity(new SkypeServerSettingsPDto { HostName = skypeSettingsDto.HostName, ServerPool = skypeSettingsDto.UserRegistrarPool, AdminName = skypeSettingsDto.AdminUserName, AdminPassword = skypeSettingsDto.AdminUserPassword });
+                return new StatusDto { IsSuccess = status != null && status.IsSucceed, Message = status?.StatusMessage };
+            }
         }
 
         public SkypeRegistrarPoolListDto GetRegistrarPools(SkypeSettingsDto skypeSettingsDto)

@@ -121,5 +121,15 @@ namespace BRARENEX.Tests.Apis
             int otherRole = _server.AddRole(9, new SharePointServerRole());
             Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "skype-server/" + otherRole + "/registrar-pools")).Status);
         }
+
+        [Fact]
+        public async Task A_connectivity_check_reaches_the_agent_of_the_servers_address_and_one_of_no_server_held_is_refused()
+        {
+            var settings = new JObject { ["ServerIp"] = "127.0.0.1", ["HostName"] = "sfb1.corp.example", ["AdminUserName"] = "administrator", ["AdminUserPassword"] = "Secret-1" };
+            Assert.Equal("Connected.", (string)(await _server.Ok(HttpMethod.Post, "skype-server/connect", settings))["Message"]);
+
+            settings["ServerIp"] = "127.0.0.9";
+            Assert.NotEqual(HttpStatusCode.OK, (await _server.Send(HttpMethod.Post, "skype-server/connect", settings)).Status);
+        }
     }
 }
