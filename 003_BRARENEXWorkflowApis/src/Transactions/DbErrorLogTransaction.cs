@@ -30,7 +30,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             try
             {
-                using (var scope = new UnitOfWorkScope())
+                // its own transaction: the entry stays when the failing operation's scope rolls back
+                using (var scope = new UnitOfWorkScope(BRARENEX.DAL.EntityFramework.DbContextScopeOption.RequiresNew))
                 {
                     var repository = scope.CreateRepository<BRARENEX.DAL.HCBizContext, ErrorLog>();
                     var Activitylog = Mapper.Map<ErrorLogDto, ErrorLog>(loggerDto);
@@ -97,11 +98,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     List<ErrorLogDto> ErrorLogListDtos;
                     int count;
 
-                    // A null page number means the first page; a null page size falls back to the
+                    // A null page number means the first page; a page size not given (0) falls back to the
                     // configured default.
                     int pageNumber = (error.CurrentPage == null) ? 1 : Convert.ToInt32(error.CurrentPage);
                     pageNumber = pageNumber == 0 ? 1 : pageNumber; //if set page number is 0 it may override as 1 by default
-                    int pageSize = (error.PageSize == null) ? AppSettings.PageSize : Convert.ToInt32(error.PageSize);
+                    int pageSize = (error.PageSize < 1) ? AppSettings.PageSize : Convert.ToInt32(error.PageSize);
                     // Skip count for the requested page, e.g. page 3 with size 20 skips 40 rows.
                     int skip = (pageNumber - 1) * pageSize;
 

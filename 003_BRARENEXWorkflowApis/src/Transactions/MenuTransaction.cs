@@ -140,7 +140,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     Users = item.Users,
                     Weight = item.Weight,
                     ShowInPalette = item.ShowInPalette,
-                    
+                    IsMain = item.IsMain,
                 }).ToList();                
             }
             return menuItems;
@@ -173,6 +173,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     UnReadComments = null,
                     PrimaryColor = menuItem.PrimaryColor,
                     SecondaryColor = menuItem.SecondaryColor,                    
+                    IsMain = menuItem.IsMain,
                 };
                 // The entry is saved first, because the link rows below need its id.
                 var customMenuData = menuService.AddMenuCustomItems(menuItemDto);               
@@ -268,6 +269,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     UnReadComments = null,
                     PrimaryColor = menuItem.PrimaryColor,
                     SecondaryColor = menuItem.SecondaryColor,
+                    IsMain = menuItem.IsMain,
                     LastModifiedBy = menuItem.LastModifiedBy,
                 };
                 var customMenuData = menuService.UpdateMenuCustomItems(menuItemDto);

@@ -63,20 +63,20 @@ namespace BRARENEX.DAL.Core
         }
 
         /// <summary>
-        /// For the callers that name a context or an option; there is one database, so the
-        /// argument changes nothing.
+        /// For the callers that name a context or an option; there is one database, so only the
+        /// option RequiresNew counts: the scope gets its own connection and transaction.
         /// </summary>
         public UnitOfWorkScope(object context)
-            : this(IsolationLevel.ReadCommitted, false)
+            : this(IsolationLevel.ReadCommitted, false, Equals(context, EntityFramework.DbContextScopeOption.RequiresNew))
         {
         }
 
-        private UnitOfWorkScope(IsolationLevel isolationLevel, bool readOnly)
+        private UnitOfWorkScope(IsolationLevel isolationLevel, bool readOnly, bool requiresNew = false)
         {
             _isolationLevel = Db.ToSupportedLevel(isolationLevel);
             _readOnly = readOnly;
             _outer = _current.Value;
-            _root = _outer != null ? _outer._root : this;
+            _root = _outer != null && !requiresNew ? _outer._root : this;
             if (_root == this)
             {
                 _connection = Db.CreateConnection();

@@ -49,6 +49,10 @@ namespace BRARENEX.Workflow.Apis.Models.User
         public string PrimaryColor { get; set; }
         public string SecondaryColor { get; set; }
         public bool? ShowInPalette { get; set; }
+        /// <summary>
+        /// A custom entry shown in the main menu.
+        /// </summary>
+        public bool IsMain { get; set; }
         public int? LastModifiedBy { get; set; }
         public List<MenuItemDto> SubMenu { get; set; } = new List<MenuItemDto>();
 

@@ -135,6 +135,7 @@ namespace BRARENEX.DAL.Services.Domain.Menu
             to.DisplayName = from.DisplayName;
             to.Url = from.Url;
             to.IconPath = from.CssClasses;
+            to.IsMain = from.IsMain;
         }
 
         private CustomMenuDto ToDto(CustomMenu item)
