@@ -71,6 +71,18 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public void An_exception_logged_inside_a_failing_unit_of_work_stays_and_is_listed_without_a_page_size()
+        {
+            using (new BRARENEX.DAL.Core.UnitOfWorkScope())
+            {
+                // the operation's scope is left without a commit: its work rolls back, the entry stays
+                Assert.Null(new DbErrorLogTransaction().LogException(new ErrorLogDto { SourceName = "Tests", ExpceptionObj = new InvalidOperationException("rolled back") }));
+            }
+
+            Assert.Equal("rolled back", Assert.Single(new DbErrorLogTransaction().GetAllErrorLogs(new ErrorLogSearchDto()).ErrorLogs).ExceptionMsg);
+        }
+
+        [Fact]
         public async Task The_error_logs_route_lists_a_logged_exception_and_shows_its_detail()
         {
             Assert.Null(new DbErrorLogTransaction().LogException(new ErrorLogDto

@@ -62,10 +62,11 @@ namespace BRARENEX.Tests.Apis
                 await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Stranger,
                     new JObject { ["DisplayName"] = "Mine", ["Url"] = "http://mine.example.test", ["ParentMenuItemName"] = "Main", ["Users"] = Users(SupportApi.StrangerId) });
                 await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Admin,
-                    new JObject { ["DisplayName"] = "Everyone", ["Url"] = "http://all.example.test", ["ParentMenuItemName"] = "Main" });
+                    new JObject { ["DisplayName"] = "Everyone", ["Url"] = "http://all.example.test", ["ParentMenuItemName"] = "Main", ["IsMain"] = true });
 
                 var customers = await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom", SupportApi.Customer);
                 Assert.Equal(new[] { "Status page", "Everyone" }, customers["CustomMenuItems"].Select(item => (string)item["DisplayName"]));
+                Assert.Equal(new[] { false, true }, customers["CustomMenuItems"].Select(item => (bool)item["IsMain"]));
 
                 await server.Send(HttpMethod.Put, "panel-conf/menu-items/custom/" + menuItemId, SupportApi.Admin,
                     new JObject { ["DisplayName"] = "Status", ["Url"] = "http://status.example.test", ["ParentMenuItemName"] = "Main", ["Users"] = Users(SupportApi.StrangerId) });
