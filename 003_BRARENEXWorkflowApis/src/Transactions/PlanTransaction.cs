@@ -69,6 +69,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
 
                 planDetails.OwnerId = plan.OwnerId;
+                if (planDetails.UpdateType == "general")
+                {
+                    // the general details (name, description) leave the plan's visibility as it is
+                    planDetails.IsAvailable = plan.IsAvailable;
+                    planDetails.VisibleToUsers = plan.VisibleToUsers;
+                }
+
                 CopyGeneral(planDetails, plan);
                 plan.ModifiedBy = planDetails.ApiUserId;
                 scope.Repository<DEntities.Plan>().Update(plan);

@@ -86,6 +86,22 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_plans_general_details_are_written_and_its_visibility_kept()
+        {
+            using (var server = CreateServer())
+            {
+                var planId = (int)(await Send(server, HttpMethod.Post, "plans", new JObject
+                {
+                    ["DisplayName"] = "route-test shown", ["IsAvailable"] = true, ["VisibleToUsers"] = true
+                }, HttpStatusCode.Created))["PlanId"];
+
+                await Send(server, HttpMethod.Put, "plans/" + planId + "?updateType=general", new JObject { ["DisplayName"] = "route-test renamed", ["Description"] = "new" });
+
+                Assert.Equal("route-test renamed", Scalar(@"SELECT displayname FROM ""plan"" WHERE isavailable AND visibletousers AND planid = " + planId));
+            }
+        }
+
+        [Fact]
         public async Task A_plan_without_a_name_is_refused_with_the_models_message()
         {
             using (var server = CreateServer())

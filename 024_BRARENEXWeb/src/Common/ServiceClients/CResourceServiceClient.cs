@@ -43,8 +43,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, CResourceController.DeleteCResource);
             url.AddParameter("cResourceId", cResourceId);
-            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
+            // the back end answers true once deleted, a message when it refuses
+            var deleted = HttpRequestHelper<object, object>.Instance.Urlsetting(url)
                                    .HttpMethod(HttpMethod.Delete).Run();
+            return new StatusModel { IsSuccess = true.Equals(deleted) };
         }
 
         public CResourceModel GetCResourceDetail(int cResourceId)

@@ -44,7 +44,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, PlanController.UpdatePlan);
             url.AddParameter("planId", planDetail.PlanId);
-            url.AddParameter("updateType", updateType);
+            // the route refuses an empty updateType (400), so a full update sends none
+            if (!string.IsNullOrEmpty(updateType))
+            {
+                url.AddParameter("updateType", updateType);
+            }
             return HttpRequestHelper<StatusModel, PlanModel>.Instance.Urlsetting(url, planDetail)
                                    .HttpMethod(HttpMethod.Put).Run();
         }
@@ -185,7 +189,7 @@ namespace BRARENEX.Web.Common.ServiceClients
                 return StatusModel.ErrorStatus("PlanNotFound");
             }
             plan.IsAvailable = planDetail.IsAvailable;
-            return UpdatePlan(plan, "general");
+            return UpdatePlan(plan);
         }
 
         /// <summary>
