@@ -65,6 +65,40 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
+        public void The_visibility_switch_puts_the_whole_plan_to_its_route_without_an_empty_update_type()
+        {
+            var requests = new List<string>();
+            string put = null;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    for (var i = 0; i < 2; i++)
+                    {
+                        var context = listener.GetContext();
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery);
+                        using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                        {
+                            put = i == 1 ? reader.ReadToEnd() : null;
+                        }
+                        var answer = Encoding.UTF8.GetBytes("{\"PlanId\":7,\"DisplayName\":\"Basic\",\"IsAvailable\":true,\"Resources\":[{\"ResourceId\":3,\"Quantity\":2}]}");
+                        context.Response.OutputStream.Write(answer, 0, answer.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                new PlanController().ChangePlanStatus(7, false);
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(new[] { "GET /plans/7", "PUT /plans/7" }, requests);
+            Assert.False((bool)JObject.Parse(put)["IsAvailable"]);
+            Assert.Equal(2, (int)JObject.Parse(put)["Resources"][0]["Quantity"]);
+        }
+
+        [Fact]
         public void The_recurring_price_shown_is_the_shortest_usual_durations_price_per_day_after_the_discount()
         {
             var plan = new PlanModel
