@@ -57,7 +57,7 @@ namespace BRARENEX.Web.Controllers
 			}
 			else
 			{
-				var websites = _silverweb.GetAllWebsites(new WebsiteSearchModel { OwnerId = ownerIdOfResource, WebsiteName = term });
+				var websites = _silverweb.GetAllWebsites(new WebsiteSearchModel { OwnerId = ownerIdOfResource, WebsiteName = term, ExactNameMatch = false });
 				autocompleteResult = (websites == null || websites.Websites == null ? new List<WebsiteModel>() : websites.Websites)
 					.Select(w => new AyncComboboxDataOptionModel { Value = w.WebsiteId.ToString(), DisplayName = w.WebsiteName }).ToList();
 			}

@@ -158,5 +158,20 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Put, "websites/" + websiteId + "/ipaddress", new JObject { ["IPAddress"] = "127.0.0.1" });
             Assert.DoesNotContain("127.0.0.1", (await _server.Ok(HttpMethod.Get, "web-server/" + _roleId + "/freeips"))["ServerGarvarenList"].Select(ip => (string)ip["IpAddress"]));
         }
+
+        [Fact]
+        public async Task A_website_passes_to_a_customer_whose_plan_holds_one_more_and_is_found_by_part_of_its_name()
+        {
+            int websiteId = (int)(await AddWebsite("shop.example"))["WebsiteId"];
+            var (status, refused) = await _server.Send(HttpMethod.Put, "websites/" + websiteId + "/transfer", new JObject { ["OwnerId"] = Owner + 1 });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal("The plan allows no more websites.", (string)refused["Message"]);
+
+            HostingServer.Sql(@"INSERT INTO ""soldplan"" (""planid"", ""userid"", ""quantity"", ""ownerid"") VALUES (9002, " + (Owner + 1) + ", 1, 1)");
+            await _server.Ok(HttpMethod.Put, "websites/" + websiteId + "/transfer", new JObject { ["OwnerId"] = Owner + 1 });
+            // the transfer page's choices: the new owner's websites whose name holds the term
+            var found = await _server.Ok(HttpMethod.Get, "websites?ownerId=" + (Owner + 1) + "&websiteName=shop&exactNameMatch=False");
+            Assert.Equal(websiteId, (int)found["Websites"].Single()["WebsiteId"]);
+        }
     }
 }

@@ -391,7 +391,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             // Every filter is always sent, even when empty, so the service sees "websiteName="
             // rather than a missing key. Values are not encoded, so a name containing '&' breaks
             // the query. The owner's websites (the caller's when 0) on the websites route.
-            return GetCommunication().ExecuteServiceGetAsJson<WebsitesModel>("websites?ownerId=" + websiteDetail.OwnerId + "&websiteName=" + websiteDetail.WebsiteName + "&whmAssigned=" + websiteDetail.WHMAssigned + "&webSpace=" + websiteDetail.WebSpace + "&currentPage=" + websiteDetail.CurrentPage + "&pageSize=" + websiteDetail.PageSize + "&sortBy=" + websiteDetail.SortBy + "");
+            return GetCommunication().ExecuteServiceGetAsJson<WebsitesModel>("websites?ownerId=" + websiteDetail.OwnerId + "&websiteName=" + websiteDetail.WebsiteName + "&whmAssigned=" + websiteDetail.WHMAssigned + "&webSpace=" + websiteDetail.WebSpace + "&currentPage=" + websiteDetail.CurrentPage + "&pageSize=" + websiteDetail.PageSize + "&sortBy=" + websiteDetail.SortBy + "&exactNameMatch=" + websiteDetail.ExactNameMatch);
         }
 
         /// <summary>
