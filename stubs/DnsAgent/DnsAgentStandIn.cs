@@ -13,7 +13,7 @@ using BRARENEX.Provisioning.Endpoints.DnsServerService;
 namespace BRARENEX.Stubs.DnsAgent
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public class DnsAgentStandIn : IDnsServerService
+    public partial class DnsAgentStandIn : IDnsServerService
     {
         #region Class Variables
 
@@ -40,6 +40,9 @@ namespace BRARENEX.Stubs.DnsAgent
         {
             lock (_zones)
             {
+                var refused = RefusedRecord(dnsManager.DnsZoneText);
+                if (refused != null)
+                    return Status(false, refused);
                 _zones[dnsManager.DnsZoneName] = (dnsManager.DnsZoneText ?? string.Empty)
                     .Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim()).ToList();
                 return Status(true, "Zone created");

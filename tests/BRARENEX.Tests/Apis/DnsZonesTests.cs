@@ -76,6 +76,20 @@ namespace BRARENEX.Tests.Apis
             Assert.Contains("The ZoneSettings field is required.", answer["Errors"].Select(e => (string)e));
         }
 
+        [Theory]
+        [InlineData("\tIN\tA\t192.0.2.30")]
+        [InlineData("bad.shop.example.\tIN\tA\t999.1.1")]
+        public async Task A_record_without_a_name_or_with_a_bad_address_is_refused_and_the_zone_kept(string record)
+        {
+            int zoneId = (int)(await _server.Ok(HttpMethod.Post, "dns-zones", new JObject { ["DnsZoneName"] = "shop.example", ["ServerRoleId"] = _dnsRoleId, ["WebServerIp"] = "192.0.2.10" }))["DnsZoneId"];
+            var records = (string)(await _server.Ok(HttpMethod.Get, "dns-zones/" + zoneId))["ZoneSettings"];
+
+            var (status, _) = await _server.Send(HttpMethod.Put, "dns-zones/" + zoneId, new JObject { ["DnsZoneId"] = zoneId, ["ZoneSettings"] = records + "\n" + record });
+
+            Assert.Equal(HttpStatusCode.PreconditionFailed, status);
+            Assert.Equal(records, (string)(await _server.Ok(HttpMethod.Get, "dns-zones/" + zoneId))["ZoneSettings"]);
+        }
+
         [Fact]
         public async Task A_zone_the_dns_server_holds_already_is_refused_and_not_stored()
         {
