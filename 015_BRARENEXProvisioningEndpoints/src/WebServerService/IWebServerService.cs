@@ -375,6 +375,12 @@ namespace BRARENEX.Provisioning.Endpoints.WebServerService {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IWebServerService/UpdateCustomErrors", ReplyAction="http://tempuri.org/IWebServerService/UpdateCustomErrorsResponse")]
         System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> UpdateCustomErrorsAsync(BRARENEX.Common.Provisioning.Dtos.CustomErrorPDto customErrorPDto);
         
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IWebServerService/AddCronJob", ReplyAction="http://tempuri.org/IWebServerService/AddCronJobResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto AddCronJob(BRARENEX.Common.Provisioning.Dtos.WebServer.CronJobPDto inputPDto);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IWebServerService/DeleteCronJob", ReplyAction="http://tempuri.org/IWebServerService/DeleteCronJobResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto DeleteCronJob(BRARENEX.Common.Provisioning.Dtos.WebServer.CronJobPDto inputPDto);
+        
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IWebServerService/GetFrameworkVersions", ReplyAction="http://tempuri.org/IWebServerService/GetFrameworkVersionsResponse")]
         BRARENEX.Common.Provisioning.Dtos.FrameworkVersionsPDto GetFrameworkVersions();
         

@@ -201,6 +201,16 @@ namespace BRARENEX.Provisioning.Endpoints.WebServerService
             return base.Channel.GetCustomErrorsAsync(customErrorPDto);
         }
 
+        public BRARENEX.Common.Provisioning.Dtos.StatusPDto AddCronJob(BRARENEX.Common.Provisioning.Dtos.WebServer.CronJobPDto inputPDto)
+        {
+            return base.Channel.AddCronJob(inputPDto);
+        }
+
+        public BRARENEX.Common.Provisioning.Dtos.StatusPDto DeleteCronJob(BRARENEX.Common.Provisioning.Dtos.WebServer.CronJobPDto inputPDto)
+        {
+            return base.Channel.DeleteCronJob(inputPDto);
+        }
+
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateCustomErrors(BRARENEX.Common.Provisioning.Dtos.CustomErrorPDto customErrorPDto)
         {
             return base.Channel.UpdateCustomErrors(customErrorPDto);

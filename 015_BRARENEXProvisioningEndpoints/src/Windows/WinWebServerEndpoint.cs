@@ -350,19 +350,15 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
            
         }
         
-        /// <summary>
-        /// Returns null. No scheduled job is registered, so edits and deletes have nothing to act
-        /// on.
-        /// </summary>
         public StatusPDto AddCronJob(CronJobPDto inputPDto)
         {
-            return null;
+            return _proxyClient.AddCronJob(inputPDto);
             
         }
 
         public StatusPDto DeleteCronJob(CronJobPDto inputPDto)
         {
-            return null;
+            return _proxyClient.DeleteCronJob(inputPDto);
            
         }
 

@@ -40,7 +40,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""hostheader""; DELETE FROM ""parkeddomain""; DELETE FROM ""ssl""; DELETE FROM ""ftpuser""; DELETE FROM ""website"";
+            HostingServer.Sql(@"DELETE FROM ""hostheader""; DELETE FROM ""parkeddomain""; DELETE FROM ""ssl""; DELETE FROM ""ftpuser""; DELETE FROM ""cronjob""; DELETE FROM ""website"";
                 DELETE FROM ""soldplan"" WHERE ""planid"" = 9002; DELETE FROM ""planresource"" WHERE ""planid"" = 9002; DELETE FROM ""plan"" WHERE ""planid"" = 9002");
             _server.Dispose();
         }
@@ -137,6 +137,20 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("shop_ftp", (string)(await _server.Ok(HttpMethod.Get, site + "/ftp-users"))["FtpUsers"].Single()["UserName"]);
             await _server.Ok(HttpMethod.Delete, site + "/ftp-users/" + ftpUserId);
             Assert.Null(_ftpAgent.GetUser("shop_ftp"));
+        }
+
+        [Fact]
+        public async Task A_cron_job_is_kept_on_the_web_server_listed_and_deleted_and_the_same_command_twice_is_refused()
+        {
+            string site = "websites/" + (int)(await AddWebsite("shop.example"))["WebsiteId"] + "/cronjob";
+            var job = new JObject { ["CJCommand"] = "php cron.php", ["CJMinute"] = "0", ["CJHour"] = "3", ["CJDay"] = "*", ["CJMonth"] = "*", ["CJWeekDay"] = "*" };
+
+            await _server.Ok(HttpMethod.Post, site, job);
+            Assert.Equal(HttpStatusCode.BadRequest, (await _server.Send(HttpMethod.Post, site, job)).Status);
+            int id = (int)(await _server.Ok(HttpMethod.Get, site))["CronJobs"].Single()["CronJobId"];
+            await _server.Ok(HttpMethod.Delete, site + "/" + id);
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""cronjob"""));
+            Assert.False(_agent.DeleteCronJob(new BRARENEX.Common.Provisioning.Dtos.WebServer.CronJobPDto { WebsiteName = "shop.example", CJCommand = "php cron.php" }).IsSucceed);
         }
 
         [Fact]
