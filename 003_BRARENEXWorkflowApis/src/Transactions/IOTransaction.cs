@@ -687,6 +687,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     if (serverId == 0)
                     {
                         operationResult.TextData = FileSystemHelper.ReadFileContent(inputDto.FullPath);
+                        if (inputDto.IsBinary) operationResult.BinaryData = System.IO.File.ReadAllBytes(inputDto.FullPath);
                     }
 
 

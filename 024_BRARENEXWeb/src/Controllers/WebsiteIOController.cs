@@ -402,6 +402,7 @@ namespace BRARENEX.Web.Controllers
         public FileContentResult Download(int websiteId, WebsiteIoModel model)
         {
             {
+                model.Binary = true;
                 var result = _client.GetFileContent(websiteId, model);
                 if (result != null && result.IsSuccess && null != result.BinaryData)
                     return File(result.BinaryData, "application/octet-stream", model.ObjectName);

@@ -74,6 +74,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(new[] { "images", "home.html", "index.html", "site.zip" }, files["SubFolderStructure"].Select(f => (string)f["Name"]));
             Assert.Equal("<h1>Files</h1>", File.ReadAllText(Www("index.html")));
             Assert.True(File.Exists(Www("images/logo.png")));
+            Assert.Equal(new byte[] { 137, 80, 78, 71 }, Convert.FromBase64String((string)(await _server.Ok(HttpMethod.Get, _site + "/content?ObjectName=logo.png&BasePath=wwwroot/images&Binary=true"))["BinaryData"]));
         }
 
         [Fact]
