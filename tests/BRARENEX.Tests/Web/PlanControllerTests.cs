@@ -69,6 +69,7 @@ namespace BRARENEX.Tests.Web
         {
             var requests = new List<string>();
             string put = null;
+            JsonResult changed;
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(BackEnd);
@@ -89,13 +90,14 @@ namespace BRARENEX.Tests.Web
                     }
                 });
 
-                new PlanController().ChangePlanStatus(7, false);
+                changed = (JsonResult)new PlanController().ChangePlanStatus(7, false);
                 Assert.True(server.Wait(10000));
             }
 
             Assert.Equal(new[] { "GET /plans/7", "PUT /plans/7" }, requests);
             Assert.False((bool)JObject.Parse(put)["IsAvailable"]);
             Assert.Equal(2, (int)JObject.Parse(put)["Resources"][0]["Quantity"]);
+            Assert.True(((BRARENEX.Web.Models.Shared.StatusModel)changed.Data).IsSuccess);
         }
 
         [Fact]

@@ -49,8 +49,10 @@ namespace BRARENEX.Web.Common.ServiceClients
             {
                 url.AddParameter("updateType", updateType);
             }
-            return HttpRequestHelper<StatusModel, PlanModel>.Instance.Urlsetting(url, planDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            // the answer's HTTP status tells whether the plan was written (the back end writes no
+            // success flag); a refusal reads as no answer, as the callers take it
+            var status = SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, planDetail);
+            return status.IsSuccess ? status : null;
         }
 
         public StatusModel DeletePlan(int planId)
