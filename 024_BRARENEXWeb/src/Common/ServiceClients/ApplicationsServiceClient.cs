@@ -106,8 +106,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(_microServiceAPI, ApplicationsController.DisableSpamExpertsDomain);
             url.AddParameter("spamExpertsDomainId", spamExpertsDomainId);
-            var result = HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                         .HttpMethod(HttpMethod.Delete).Run();
+            // the answer's HTTP status tells whether the domain was released (the back end writes no
+            // success flag); a domain not found comes back as a 200 with its ErrorCode
+            var result = SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url);
+            result.IsSuccess = result.IsSuccess && string.IsNullOrEmpty(result.ErrorCode);
             return result;
         }
     }

@@ -56,8 +56,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, Office365SharePointSitesController.DeleteSite);
             url.AddParameter("sharePointSiteId", siteId);
-            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            // the answer's HTTP status tells whether the site was deleted (the back end writes no success flag)
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url);
         }
 
         /// <summary>        
