@@ -6,6 +6,7 @@ using System.Net.Http.Headers;
 using System.Text;
 using BRARENEX.Common.HttpRequest.Uri;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Verb = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
 namespace BRARENEX.Common.Helpers
@@ -103,7 +104,17 @@ namespace BRARENEX.Common.Helpers
                         return default(TResult);
                     }
 
-                    return JsonConvert.DeserializeObject<TResult>(body);
+                    var result = JsonConvert.DeserializeObject<TResult>(body);
+                    // The back end writes no success flag into a status answer: where the answer has
+                    // none, its HTTP status gives it.
+                    var isSuccess = typeof(TResult).GetProperty("IsSuccess", typeof(bool));
+                    if (result != null && isSuccess != null && isSuccess.CanWrite && body.TrimStart().StartsWith("{")
+                        && JObject.Parse(body).Property("IsSuccess", StringComparison.OrdinalIgnoreCase) == null)
+                    {
+                        isSuccess.SetValue(result, response.IsSuccessStatusCode, null);
+                    }
+
+                    return result;
                 }
             }
         }
