@@ -10,6 +10,8 @@ namespace BRARENEX.Web.Controllers
     using BRARENEX.Web.Common.ServiceClients;
     using System;
     using BRARENEX.Common;
+    using System.Linq;
+    using BRARENEX.Web.Common;
 
     /// <summary>
     /// Read-only session state lets requests from the same session run in parallel instead of
@@ -35,18 +37,22 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult VirtualMachineDashboard(int virtualMachineId, string providerName)
         {
-            return null;
+            ViewBag.ProviderName = providerName;
+            ViewBag.VirtualMachineId = virtualMachineId;
+            return View();
         }
 
         [LayoutInjecter(Layouts.List)]
         public ActionResult Index(int organizationId=0)
         {
-            return null;
+            var model = new CloudVirtualMachineSearchModel { OrganizationId = organizationId, PageSize = 20, ProviderName = CVmTypes.Azure, DisplayListType = GridListType.Grid };
+            return View(model);
         }
 
         public PartialViewResult ListVms(CloudVirtualMachineSearchModel vmSearchModel)
         {
-            return null;
+            var vms = _azureVmServiceClient.GetAzureVirtualMachines(vmSearchModel ?? new CloudVirtualMachineSearchModel());
+            return PartialView("_ListVms", vms);
         }
 
         [LayoutInjecter(Layouts.Detail)]
@@ -54,14 +60,26 @@ namespace BRARENEX.Web.Controllers
         [ValidateRights("VirtualMachine-AddVirtualMachine", PermissionActions.Alert)]
         public ActionResult AddVm(int organizationId)
         {
-            return null;
+            ListAzureVmItems();
+            if (((SelectList)ViewBag.OsTemplates).Count() == 0)
+                return View("NoProvidersFound");
+            var model = new CloudAddVmModel { OrganizationId = organizationId, ProviderId = 1, DisplayName = "azure" + DateTime.Now.ToString("MMddHHmmss") };
+            return View(model);
         }
 
         [LayoutInjecter(Layouts.Dialog)]
         [HttpPost]
         public ActionResult CreateVm(CloudAddVmModel model)
         {
-            return null;
+            if (ModelState.IsValid)
+            {
+                var response = _azureVmServiceClient.AddAzureVirtualMachine(model);
+                if (response.IsSuccess && response.VirtualMachineId != 0)
+                    return RedirectToAction("ShowVmDetails", new { virtualMachineId = response.VirtualMachineId, creationSummary = true });
+                ModelState.AddModelError(string.Empty, response.ErrorDesc ?? response.ErrorCode);
+            }
+            ListAzureVmItems();
+            return View("_CreateVm", model);
         }
 
         [LayoutInjecter(Layouts.Detail)]
@@ -81,7 +99,11 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult ShowVmDetails(int virtualMachineId, bool creationSummary=false)
         {
-            return null;
+            var vm = _azureVmServiceClient.GetAzureVirtualMachine(virtualMachineId);
+            if (vm == null)
+                return RedirectToAction("Index");
+            ViewBag.CreationSummary = creationSummary;
+            return View(vm);
         }
 
         [LayoutInjecter(Layouts.Detail)]
@@ -93,12 +115,14 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteVm(int virtualmachineid)
         {
-            return null;
+            return PowerAnswer(_azureVmServiceClient.ProcessAzureTaskByVmId(virtualmachineid, ProcessActions.Delete));
         }
 
         private int GetLoggedInUserId(string c)
         {
-         return 0;
+            // the signed-in user when no user is named, else the user of that name under them (0 when there is none)
+            var signedIn = StateSessionHandler.UserModel.Id;
+            return string.IsNullOrEmpty(c) ? signedIn : new UsersServiceClient().GetUserIdByName(c, signedIn);
         }
 
         public JsonResult GetAllOsTemplates(int userId, string userName, int serverId = 0)
@@ -113,22 +137,24 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult StartVm(int virtualmachineid)
         {
-            return null;
+            return PowerAnswer(_azureVmServiceClient.ProcessAzureTaskByVmId(virtualmachineid, ProcessActions.PowerOn));
         }
 
         public ActionResult RebootVm(int virtualmachineid)
         {
-            return null;
+            return PowerAnswer(_azureVmServiceClient.ProcessAzureTaskByVmId(virtualmachineid, ProcessActions.Reboot));
         }
 
         public ActionResult ShutdownVm(int virtualmachineid)
         {
-            return null;
+            return PowerAnswer(_azureVmServiceClient.ProcessAzureTaskByVmId(virtualmachineid, ProcessActions.ShutDown));
         }
 
         public JsonResult GetAllVms(string term)
         {
-            return null;
+            var vms = _azureVmServiceClient.GetAzureVirtualMachines(new CloudVirtualMachineSearchModel { DisplayName = term, PageSize = 20 });
+            var names = (vms.VirtualMachines ?? new List<CloudVirtualMachineModel>()).Select(vm => new { label = vm.DisplayName }).OrderBy(vm => vm.label).ToArray();
+            return Json(new { Results = names, More = vms.TotalRecords > names.Length }, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
@@ -138,14 +164,20 @@ namespace BRARENEX.Web.Controllers
         [OutputCache(NoStore = true, Duration = 0, VaryByParam = "None")]
         public JsonResult VarifyVmName(string displayName)
         {
-            return null;
+            var vms = _azureVmServiceClient.GetAzureVirtualMachines(new CloudVirtualMachineSearchModel { DisplayName = displayName, ExactNameMatch = true });
+            var taken = vms.VirtualMachines != null && vms.VirtualMachines.Any(vm => string.Equals(vm.DisplayName, displayName, StringComparison.OrdinalIgnoreCase));
+            return Json(!taken, JsonRequestBehavior.AllowGet);
         }
 
         [LayoutInjecter(Layouts.Detail)]
         [HttpGet]
         public ActionResult TransferVm()
         {
-            return null;
+            var virtualMachineId = Convert.ToInt32(ValueProvider.GetValue("virtualMachineId")?.AttemptedValue ?? "0");
+            var vm = _azureVmServiceClient.GetAzureVirtualMachine(virtualMachineId);
+            if (vm == null)
+                return RedirectToAction("Index");
+            return View(new TransferCloudVmModel { VirtualMachineId = virtualMachineId, DisplayName = vm.DisplayName });
         }
 
         /// <summary>
@@ -155,7 +187,20 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult TransferVm(TransferCloudVmModel model)
         {
-            return null;
+            if (ModelState.IsValid)
+            {
+                var ownerId = GetLoggedInUserId(model.AddForMe ? null : model.UserName);
+                if (ownerId == 0)
+                    ModelState.AddModelError("UserName", "There is no user " + model.UserName + ".");
+                else
+                {
+                    var vm = _azureVmServiceClient.TransferAzureVirtualMachine(model.VirtualMachineId, ownerId);
+                    if (vm.IsSuccess)
+                        return RedirectToAction("ShowVmDetails", new { virtualMachineId = model.VirtualMachineId });
+                    ModelState.AddModelError(string.Empty, vm.ErrorDesc ?? vm.ErrorCode);
+                }
+            }
+            return View(model);
         }
 
         public JsonResult GetVmSettings(int virtualMachineId)
@@ -165,13 +210,39 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetVmCurrentState(int virtualMachineId)
         {
-            return null;
-
+            var state = _azureVmServiceClient.GetAzureVmCurrentState(virtualMachineId);
+            if (!state.IsSuccess)
+                return Json(new { Text = state.ErrorDesc ?? state.ErrorCode, Id = virtualMachineId }, JsonRequestBehavior.AllowGet);
+            return Json(new { Text = state.VirtualMachineStatus, Id = virtualMachineId }, JsonRequestBehavior.AllowGet);
         }
 
         public PartialViewResult ListUserAzureVms(int userId, string userName)
         {
             return null;
         }
+
+        #region helpers
+
+        /// <summary>
+        /// The Azure OS templates a machine can be made from (ViewBag.OsTemplates) and the regions Azure
+        /// offers (ViewBag.AzureRegions).
+        /// </summary>
+        private void ListAzureVmItems()
+        {
+            var azureClient = new MicrosoftAzureServiceClient();
+            var templates = azureClient.GetAllAzureOsTemplates(new CloudOsTemplateSearchModel())?.CloudOsTemplates ?? new List<CloudOsTemplateModel>();
+            ViewBag.OsTemplates = new SelectList(templates, "CloudOsTemplateId", "DisplayName");
+            ViewBag.AzureRegions = new SelectList(azureClient.GetAzureRegions()?.Regions ?? new List<string>());
+        }
+
+        /// <summary>
+        /// A power action's or deletion's outcome for the list's script: whether it was done, and why not.
+        /// </summary>
+        private JsonResult PowerAnswer(BRARENEX.Web.Models.Shared.StatusModel status)
+        {
+            return Json(new { status.IsSuccess, Message = status.IsSuccess ? null : status.ErrorDesc ?? status.ErrorCode }, JsonRequestBehavior.AllowGet);
+        }
+
+        #endregion
     }
 }

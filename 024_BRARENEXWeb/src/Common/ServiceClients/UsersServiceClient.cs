@@ -463,7 +463,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserId + Constants.AddQueryParameters(Constants.APIOperationUserNameAvailability, userName) + "&ExactNameMatch=true&OwnerId=" + ownerId + (flag != "" ? "&flag=" + flag : ""));
             //Call Get
             var users = HttpClient<UsersModel>.RetrieveData(uriBuilder);
-            return users == null || users.Users == null || users.Users.Count == 0 ? 0 : users.Users[0].Id;
+            return users == null || users.Users == null || users.Users.Count == 0 ? 0 : users.Users[0].UserId;
         }
 
         /// <summary>
