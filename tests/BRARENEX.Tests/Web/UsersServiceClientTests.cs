@@ -61,5 +61,32 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("ann@example.com", result.UserName);
             Assert.True(result.IsSuccess);
         }
+
+        [Fact]
+        public void GetUserIdByName_AnswersTheIdOfTheUserTheBackEndFinds()
+        {
+            string path = null;
+            int userId;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    path = context.Request.Url.PathAndQuery;
+                    var answer = Encoding.UTF8.GetBytes("{\"Users\":[{\"UserId\":2,\"UserName\":\"carol\",\"OwnerId\":1}],\"TotalRecords\":1}");
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                });
+
+                userId = new UsersServiceClient().GetUserIdByName("carol", 1);
+                Assert.True(server.Wait(TimeSpan.FromSeconds(10)), "the back end got no request");
+            }
+
+            Assert.Equal("/panel-users?userName=carol&ExactNameMatch=true&OwnerId=1", path);
+            Assert.Equal(2, userId);
+        }
     }
 }
