@@ -184,6 +184,7 @@ namespace BRARENEX.Web.Controllers
         /// This overload shares the TransferVm name with the GET form above and is told apart only
         /// by HttpPost.
         /// </summary>
+        [LayoutInjecter(Layouts.Detail)]
         [HttpPost]
         public ActionResult TransferVm(TransferCloudVmModel model)
         {
