@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.SharePoint;
@@ -36,8 +37,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointGroupListModel GetAllGroups(SharePointGroupSearchModel searchModel)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_ALL_SPGROUPS;
-            HttpResponseMessage output = Post(serviceUrl, searchModel);
+            // the back end lists a site's groups at sharepoint/sites/{siteId}/groups
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + "/sharepoint/sites/" + searchModel.SiteId + "/groups";
+            HttpResponseMessage output = Get(serviceUrl);
             SharePointGroupListModel _Output = output.Content.ReadAsAsync<SharePointGroupListModel>().Result;
             return _Output;
         }
@@ -47,10 +49,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointGroupModel AddGroup(SharePointGroupModel inputModel)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.ADD_GROUP;
-            HttpResponseMessage output = Post(serviceUrl, inputModel);
-            SharePointGroupModel _Output = output.Content.ReadAsAsync<SharePointGroupModel>().Result;
-            return _Output;
+            // the back end adds a site's group at sharepoint/sites/{siteId}/groups and writes no success flag: its status gives it
+            return SendStatus<SharePointGroupModel>(HttpMethod.Post, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + inputModel.SPSiteId + "/groups"), inputModel);
         }
 
         /// <summary>
@@ -85,11 +85,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteSite(string groupName, int spSiteId)
         {
             // Both keys travel in the query string and the name is appended as given.
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.DELETE_SP_GROUP + "?groupName=" + groupName + "&spSiteId=" + spSiteId;
-            // The POST carries no body; the action and keys are all in the address.
-            HttpResponseMessage output = Post(serviceUrl, null);
-            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
-            return _Output;
+            // the back end deletes a site's group at sharepoint/sites/{siteId}/groups/{groupName}; its status gives the outcome
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + spSiteId + "/groups/" + groupName));
         }
 
         /// <summary>
@@ -98,7 +95,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointUsersModel GetSharePointGroupMembers(int siteId, string groupName)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_ALL_SHAREPOINT_GROUP_MEMBERS + "?siteId=" + siteId + "&groupName=" + groupName;
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + "/sharepoint/sites/" + siteId + "/groups/" + groupName + "/group-members";
             HttpResponseMessage output = Get(serviceUrl);
             SharePointUsersModel _Output = output.Content.ReadAsAsync<SharePointUsersModel>().Result;
             return _Output;
@@ -110,23 +107,17 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteSharePointGroupMembers(SharePointGroupMemberListModel sharePointGroupMemeberModel)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.DELETE_SHAREPOINT_GROUP_MEMBERS;
-            HttpResponseMessage output = Post(serviceUrl, sharePointGroupMemeberModel);
-            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
-            return _Output;
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + sharePointGroupMemeberModel.SiteId + "/groups/" + sharePointGroupMemeberModel.GroupName + "/group-members"), sharePointGroupMemeberModel);
         }
 
         public StatusModel AddSharePointGroupMembers(SharePointGroupMemberListModel sharePointGroupMemeberModel)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.ADD_SHAREPOINT_GROUP_MEMBERS;
-            HttpResponseMessage output = Post(serviceUrl, sharePointGroupMemeberModel);
-            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
-            return _Output;
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + sharePointGroupMemeberModel.SiteId + "/groups/" + sharePointGroupMemeberModel.GroupName + "/group-members"), sharePointGroupMemeberModel);
         }
 
         public SharePointRoleListModel GetSharePointGroupRoles(int siteId, string groupName)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_ALL_SHAREPOINT_GROUP_ROLES + "?siteId=" + siteId + "&groupName=" + groupName;
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + "/sharepoint/sites/" + siteId + "/groups/" + groupName + "/roles";
             HttpResponseMessage output = Get(serviceUrl);
             SharePointRoleListModel _Output = output.Content.ReadAsAsync<SharePointRoleListModel>().Result;
             return _Output;
@@ -137,10 +128,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateSharePointGroupRoles(SharePointRoleListModel sharePointGroupRolesModel)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.UPDATE_SHAREPOINT_GROUP_ROLES;
-            HttpResponseMessage output = Post(serviceUrl, sharePointGroupRolesModel);
-            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
-            return _Output;
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + sharePointGroupRolesModel.SiteId + "/groups/" + sharePointGroupRolesModel.GroupName + "/roles"), sharePointGroupRolesModel);
         }
 
         #endregion

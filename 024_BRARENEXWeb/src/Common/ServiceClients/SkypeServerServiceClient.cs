@@ -25,8 +25,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Connectivity, registrar pools and application services are posted with the settings
             // model, so they work from settings the caller supplies rather than a stored role id.
-            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.Connectivity, settingsModel);
-            return GetResultModel<StatusModel>(response);
+            // the back end writes no success flag in its answer: its status gives it
+            return SendStatus<StatusModel>(ApiRoutes.SkypeServer.Connectivity, settingsModel);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -84,8 +84,8 @@ namespace BRARENEX.Web.Common.ServiceClients
 
             // The assign routes for line URIs, application services, pools and policies live under
             // SkypeUsers, though the calls sit in this server client.
-            var response = GetResponse(ApiRoutes.SkypeUsers.AssignLineURI2User, input);
-            return GetResultModel < StatusModel>(response);
+            // the back end writes no success flag in its answer: its status gives it
+            return SendStatus<StatusModel>(ApiRoutes.SkypeUsers.AssignLineURI2User, input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -120,9 +120,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AssignServerApplicationServices2User(AssignSkypeServerApplicationServicesListModel input)
         {
-            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.AssignServerApplicationServices2User,
-                input);
-            return GetResultModel < StatusModel>(response);
+            // the back end writes no success flag in its answer: its status gives it
+            return SendStatus<StatusModel>(ApiRoutes.SkypeUsers.AssignServerApplicationServices2User, input);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -143,9 +142,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AssignServerPools2User(AssignSkypeServerPoolListModel input)
         {
-            HttpResponseMessage response =
-                GetResponse(ApiRoutes.SkypeUsers.AssignServerPools2User,input);
-            return GetResultModel<StatusModel>(response);
+            // the back end writes no success flag in its answer: its status gives it
+            return SendStatus<StatusModel>(ApiRoutes.SkypeUsers.AssignServerPools2User, input);
         }
 
          [MethodImpl(MethodImplOptions.NoInlining)]
@@ -189,8 +187,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AssignSkypeUserPolicies(SkypeUserPoliciesModel input)
         {
-            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeUsers.AssignUserPolicies, input);
-            return GetResultModel<StatusModel>(response);
+            // the back end writes no success flag in its answer: its status gives it
+            return SendStatus<StatusModel>(ApiRoutes.SkypeUsers.AssignUserPolicies, input);
         }
 
           [MethodImpl(MethodImplOptions.NoInlining)]
