@@ -75,5 +75,31 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("fabrikam.example", (string)JObject.FromObject(listed.Data)["aaData"][0]["DomainName"]);
             Assert.StartsWith("Attention: ", refused);
         }
+
+        [Theory]
+        [InlineData("{\"UserId\":7,\"Pools\":[]}", "success")]
+        [InlineData("{\"HasErrors\":true,\"StatusMessage\":\"pool not found\"}", "Attention: ")]
+        public void A_users_pools_assignment_reads_its_outcome_from_the_answers_errors(string answer, string shown)
+        {
+            string result;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    Assert.Equal("POST /skype-server/registrar-pools/7/assign", context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
+                    var body = Encoding.UTF8.GetBytes(answer);
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+                var action = new SkypeServerController().AssignServerPools2User(new AssignSkypeServerPoolListModel { UserId = 7, UserName = "cust", Pools = new List<AssignSkypeServerPoolModel>() });
+                result = action is JsonResult json ? (string)JObject.FromObject(json.Data)["eventMessageType"] : ((ContentResult)action).Content;
+                Assert.True(server.Wait(10000));
+            }
+            Assert.StartsWith(shown, result);
+        }
     }
 }

@@ -7,6 +7,7 @@ using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Constants;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
+using Newtonsoft.Json.Linq;
 
 
 namespace BRARENEX.Web.Common.ServiceClients
@@ -84,8 +85,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
             // The assign routes for line URIs, application services, pools and policies live under
             // SkypeUsers, though the calls sit in this server client.
-            // the back end writes no success flag in its answer: its status gives it
-            return SendStatus<StatusModel>(ApiRoutes.SkypeUsers.AssignLineURI2User, input);
+            return AssignStatus(GetResponse(ApiRoutes.SkypeUsers.AssignLineURI2User, input));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -120,8 +120,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AssignServerApplicationServices2User(AssignSkypeServerApplicationServicesListModel input)
         {
-            // the back end writes no success flag in its answer: its status gives it
-            return SendStatus<StatusModel>(ApiRoutes.SkypeUsers.AssignServerApplicationServices2User, input);
+            return AssignStatus(GetResponse(ApiRoutes.SkypeUsers.AssignServerApplicationServices2User, input));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -142,8 +141,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AssignServerPools2User(AssignSkypeServerPoolListModel input)
         {
-            // the back end writes no success flag in its answer: its status gives it
-            return SendStatus<StatusModel>(ApiRoutes.SkypeUsers.AssignServerPools2User, input);
+            return AssignStatus(GetResponse(ApiRoutes.SkypeUsers.AssignServerPools2User, input));
         }
 
          [MethodImpl(MethodImplOptions.NoInlining)]
@@ -187,8 +185,23 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AssignSkypeUserPolicies(SkypeUserPoliciesModel input)
         {
-            // the back end writes no success flag in its answer: its status gives it
-            return SendStatus<StatusModel>(ApiRoutes.SkypeUsers.AssignUserPolicies, input);
+            return AssignStatus(GetResponse(ApiRoutes.SkypeUsers.AssignUserPolicies, input));
+        }
+
+        /// <summary>
+        /// An assignment's outcome: the back end writes no success flag and answers 200 either way, with
+        /// HasErrors (and its StatusMessage) in the answer when it refused.
+        /// </summary>
+        private StatusModel AssignStatus(HttpResponseMessage response)
+        {
+            var answer = GetResultModel<JToken>(response) as JObject;
+            var status = answer == null ? new StatusModel() : answer.ToObject<StatusModel>();
+            status.IsSuccess = response.IsSuccessStatusCode && (answer == null || (bool?)answer["HasErrors"] != true);
+            if (!status.IsSuccess)
+            {
+                status.ErrorDesc = status.ErrorDesc ?? (string)answer?["StatusMessage"] ?? response.StatusCode.ToString();
+            }
+            return status;
         }
 
           [MethodImpl(MethodImplOptions.NoInlining)]
