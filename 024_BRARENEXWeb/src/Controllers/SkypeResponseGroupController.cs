@@ -102,7 +102,7 @@ namespace BRARENEX.Web.Controllers
                 success = success,
                 status = true,
                 action = action,
-                message = new HtmlString(message),
+                message = new HtmlString(message).ToHtmlString(),
                 isValid = true,
                 updateTargetId = "xrm-skype-response-group-container",
                 callBackJsFunction = callBackFunction,

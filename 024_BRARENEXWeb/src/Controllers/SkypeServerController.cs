@@ -163,7 +163,9 @@ namespace BRARENEX.Web.Controllers
         {
             AssignSkypeLineURIsModel assignLineUriModel = new AssignSkypeLineURIsModel();
             assignLineUriModel.UserName = userName;
-            var response = this._skypeServerServiceClient.ListAllLineUri(new LineUriSearchModel { UserId = new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId), UserOnly = true });
+            // the user's id is kept on the model: the assignment's route is the user's
+            assignLineUriModel.UserId = new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId);
+            var response = this._skypeServerServiceClient.ListAllLineUri(new LineUriSearchModel { UserId = assignLineUriModel.UserId, UserOnly = true });
             assignLineUriModel.LineUris = response.LineUris;
             return View(assignLineUriModel);
         }

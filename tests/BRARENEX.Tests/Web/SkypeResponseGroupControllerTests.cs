@@ -79,6 +79,7 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("10.0.0.9", (string)sent["SkypeServersList"][0]["Ip"]);
             Assert.Equal("administrator", (string)sent["SkypeServersList"][0]["Username"]);
             Assert.True((bool)JObject.FromObject(added.Data)["success"]);
+            Assert.Contains("helpdesk", (string)JObject.FromObject(added.Data)["message"]);
             Assert.True((bool)JObject.FromObject(edited.Data)["success"]);
             Assert.Equal("helpdesk", Assert.IsType<SkypeGroupListModel>(listed.Model).SkypeGroups[0].ResponseGroupName);
             Assert.Contains("deleted successfully", deleted);
