@@ -29,7 +29,8 @@ namespace BRARENEX.Web.Common.ServiceClients
             using (var response = ServiceClient.SendAsync(CreateRequest(method, route.Uri.ToString(), input == null ? null : JsonConvert.SerializeObject(input))).Result)
             {
                 var body = response.Content == null ? null : response.Content.ReadAsStringAsync().Result;
-                var answer = string.IsNullOrWhiteSpace(body) ? null : JToken.Parse(body);
+                // an error page (markup, as for a route no one serves) is no answer: the status alone tells
+                var answer = string.IsNullOrWhiteSpace(body) || body.TrimStart()[0] == '<' ? null : JToken.Parse(body);
                 var result = answer is JObject ? answer.ToObject<T>() : new T();
                 result.IsSuccess = response.IsSuccessStatusCode;
                 if (!result.IsSuccess)
