@@ -30,10 +30,10 @@ namespace BRARENEX.Tests.Web
         }
 
         /// <summary>
-        /// Runs call while the listener answers one request with answerJson; returns what the call
+        /// Runs call while the listener answers one request with answerJson (and status); returns what the call
         /// returned and what the listener received.
         /// </summary>
-        private static Tuple<T, Received> Exchange<T>(Func<T> call, string answerJson)
+        private static Tuple<T, Received> Exchange<T>(Func<T> call, string answerJson, int status = 200)
         {
             using (var listener = new HttpListener())
             {
@@ -52,7 +52,7 @@ namespace BRARENEX.Tests.Web
 
                     var answer = Encoding.UTF8.GetBytes(answerJson);
                     context.Response.ContentType = "application/json";
-                    context.Response.StatusCode = 200;
+                    context.Response.StatusCode = status;
                     context.Response.OutputStream.Write(answer, 0, answer.Length);
                     context.Response.Close();
                 });
@@ -133,6 +133,22 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("shop.example", details.Item1.WebsiteName);
             Assert.StartsWith("/websites?ownerId=5&websiteName=shop&", list.Item2.Path);
             Assert.Equal(7, list.Item1.Websites[0].WebsiteId);
+        }
+
+        /// <summary>
+        /// An error page (markup) for a route no one serves reads as a refusal by its status: the IaaS
+        /// manual invoice finds no sales commissions, a TLD's deletion is refused.
+        /// </summary>
+        [Fact]
+        public void An_error_page_answer_reads_as_a_refusal_by_its_status()
+        {
+            var commissions = Exchange(() => new InvoicesServiceClient().GetCommissionDetails(4), "<html><body>Not found</body></html>", 404);
+            var deleted = Exchange(() => new DomainTLDServiceClient().DeleteTLD(9), "<html><body>Not found</body></html>", 404);
+
+            Assert.Equal("GET /billing/Invoices/commissions?serviceId=4", commissions.Item2.Method + " " + commissions.Item2.Path);
+            Assert.Empty(commissions.Item1);
+            Assert.False(deleted.Item1.IsSuccess);
+            Assert.Equal("NotFound", deleted.Item1.ErrorCode);
         }
     }
 }
