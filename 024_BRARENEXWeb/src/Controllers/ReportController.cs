@@ -845,12 +845,12 @@ namespace BRARENEX.Web.Controllers
         }
 
         /// <summary>
-        /// The Exchange mailbox servers as the menu items of the report's role filter.
+        /// The Exchange server roles as the menu items of the report's role filter (the role's id as
+        /// its value, the MailboxRoleIDsList the report reads).
         /// </summary>
         private IList<MenuItemModel> GetMailBoxRoles()
         {
-            return new ExchangeServerServiceClient().GetExchangeMbxServers(0).ExchangeServers
-                .Select(server => new MenuItemModel { SystemName = server.HostName, DisplayName = server.HostName })
+            return new ExchangeServerServiceClient().GetAllExchangeServers(server => new MenuItemModel { SystemName = server.ID.ToString(), DisplayName = server.Name }, 0)
                 .ToList();
         }
 

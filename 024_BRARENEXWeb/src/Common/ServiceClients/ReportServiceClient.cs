@@ -120,7 +120,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public MailboxStatsReportModel GetExchangeServerMailboxStatsReport(int serverRoleId)
         {
             // This report is selected by server role id, not by user.
-            var _url = BaseUri + "api/Report/GetExchangeServerMailboxStatsReport?serverRoleId=" + serverRoleId;
+            var _url = BaseUri + "reports/exchange/" + serverRoleId + "/mailbox";
             return Get<MailboxStatsReportModel>(_url);
         }
 
@@ -133,8 +133,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public ExchangeMailboxReportListModel GetExchangeServerMailboxListReport(MailboxReportSearchModel search)
         {
-            var _url = BaseUri + "api/Report/GetExchangeServerMailboxListReport";
-            return Post<MailboxReportSearchModel, ExchangeMailboxReportListModel>(_url, search);
+            var _url = BaseUri + "reports/exchange/" + search.ServerRoleId + "/mailbox-list?MailDomainId=" + search.MailDomainId + "&OrganizationId=" + search.OrganizationId + "&OwnerId=" + search.OwnerId + "&CurrentPage=" + search.CurrentPage + "&PageSize=" + search.PageSize;
+            return Get<ExchangeMailboxReportListModel>(_url);
         }
 
 
@@ -151,7 +151,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // The saved report model is returned, so callers can take any server-assigned values
             // from it instead of the model they sent.
-            var _url = BaseUri + "api/Report/SaveExchangeCustomReport";
+            var _url = BaseUri + "reports/exchange/custom-report";
             return Post<ExchangeCustomReportModel, ExchangeCustomReportModel>(_url, exgReportModel);
         }
 
@@ -162,8 +162,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public StatusModel UpdateExgCustomReport(ExchangeCustomReportModel exgReportModel)
         {
-            var _url = BaseUri + "api/Report/UpdateExgCustomReport";
-            return Post<ExchangeCustomReportModel, StatusModel>(_url, exgReportModel);
+            var _url = BaseUri + "reports/exchange/custom-report/" + exgReportModel.ReportId;
+            return PutResponse<StatusModel>(_url, exgReportModel).GenericResult;
         }
 
         /// <summary>
@@ -173,8 +173,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public ExchangeCustomReportsModel GetAllExchangeCustomReports(ExchangeCustomReportSearchModel customeReportSearch)
         {
-            var _url = BaseUri + "api/Report/GetAllExchangeCustomReports";
-            return Post<ExchangeCustomReportSearchModel, ExchangeCustomReportsModel>(_url, customeReportSearch);
+            var _url = BaseUri + "reports/exchange/custom-report?ReportName=" + System.Uri.EscapeDataString(customeReportSearch.ReportName ?? string.Empty) + "&CurrentPage=" + customeReportSearch.CurrentPage + "&PageSize=" + customeReportSearch.PageSize;
+            return Get<ExchangeCustomReportsModel>(_url);
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public ExchangeCustomReportModel GetCustomReportDetails(int reportId)
         {
-            var _url = BaseUri + "api/Report/GetCustomReportDetails?reportId=" + reportId;
+            var _url = BaseUri + "reports/exchange/custom-report/" + reportId;
             return Get<ExchangeCustomReportModel>(_url);
         }
 
@@ -197,7 +197,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Runs the stored custom report definition on the server and returns its rows. Only
             // the report id is sent.
-            var _url = BaseUri + "api/Report/CreateGenericReport?reportId=" + reportId;
+            var _url = BaseUri + "reports/exchange/custom-report/" + reportId + "/view-result";
             return Get<ExchangeGenericReportListModel>(_url);
         }
 
@@ -208,9 +208,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public StatusModel DeleteCustomReport(int reportId)
         {
-            // This is a delete through GET, so any request to this URL removes the report.
-            var _url = BaseUri + "api/Report/DeleteCustomReport?reportId=" + reportId;
-            return Get<StatusModel>(_url);
+            var _url = BaseUri + "reports/exchange/custom-report/" + reportId;
+            return DeleteResponse<StatusModel>(_url).GenericResult;
         }
         #endregion
 
