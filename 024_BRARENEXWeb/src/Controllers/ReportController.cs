@@ -524,6 +524,7 @@ namespace BRARENEX.Web.Controllers
             string mlbBCItems = RenderViewToString("_MNU", GetMailBoxRoles());
 
             ViewBag.MailBoxRoles = mlbBCItems;
+            ViewBag.ServerRoles = new SelectList(GetMailBoxRoles(), "SystemName", "DisplayName");
             ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("ExchangeCustomReportIndex",
                     "Report");
 
@@ -565,6 +566,8 @@ namespace BRARENEX.Web.Controllers
             }
 
             exgReportModel.ColumnNames = exgSelectedcolumns;
+            // the back end runs the report for its output fields
+            exgReportModel.ExchangeCustomReportOutputFields = exgSelectedcolumns.Select(c => new ExchangeCustomReportOutputFieldModel { FieldName = c.ColumnName }).ToList();
             ExchangeCustomReportModel report = _reportServiceClient.SaveExchangeCustomReport(exgReportModel);
 
             if (exgReportModel.ReportId == 0)
@@ -577,6 +580,7 @@ namespace BRARENEX.Web.Controllers
 
                 ViewBag.Columns = _otherFilters;
                 ViewBag.MailBoxRoles = RenderViewToString("_MNU", mailboxRoles);
+                ViewBag.ServerRoles = new SelectList(mailboxRoles, "SystemName", "DisplayName");
                 ViewBag.MailBoxFilter = exgReportModel.MailboxRoleIDs;
                 ViewBag.Sucess = true;
                 ViewBag.Added = false;
