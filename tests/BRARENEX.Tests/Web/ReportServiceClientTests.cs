@@ -48,5 +48,41 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("customer61", result.BillingReports[0].UserName);
             Assert.Equal(60.5m, result.BillingReports[0].TotalDueInvoicesAmount);
         }
+
+        [Theory]
+        [InlineData("GET", "/reports/exchange/custom-report?ReportName=big&CurrentPage=1&PageSize=10")]
+        [InlineData("GET", "/reports/exchange/3/mailbox-list?")]
+        [InlineData("DELETE", "/reports/exchange/custom-report/5")]
+        public void The_Exchange_reports_are_asked_of_the_reports_exchange_routes(string expectedMethod, string expectedPath)
+        {
+            string method = null, path = null;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    method = context.Request.HttpMethod;
+                    path = context.Request.Url.PathAndQuery;
+                    var answer = Encoding.UTF8.GetBytes("{}");
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                });
+
+                var client = new ReportServiceClient();
+                if (expectedMethod == "DELETE")
+                    client.DeleteCustomReport(5);
+                else if (expectedPath.Contains("mailbox-list"))
+                    client.GetExchangeServerMailboxListReport(new BRARENEX.Web.Models.ExchangeServer.MailboxReportSearchModel { ServerRoleId = 3 });
+                else
+                    client.GetAllExchangeCustomReports(new BRARENEX.Web.Models.ExchangeServer.ExchangeCustomReportSearchModel { ReportName = "big", CurrentPage = 1, PageSize = 10 });
+                Assert.True(server.Wait(TimeSpan.FromSeconds(10)), "the back end got no request");
+            }
+
+            Assert.Equal(expectedMethod, method);
+            Assert.StartsWith(expectedPath, path);
+        }
     }
 }
