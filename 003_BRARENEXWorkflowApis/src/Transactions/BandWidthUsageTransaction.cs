@@ -262,7 +262,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         }
                     });
                 }
-                return new UsersUsageReportDto() { usersUsages = usages };
+                // the panel reads the users as UsersList, their traffic in KB (usages are in bytes unless Format scales them)
+                return new UsersUsageReportDto() { usersUsages = usages, UsersList = usages?.Select(u => new UserUsageReportDto { UserId = u.UserId, UserName = u.UserName, TotalUsed = graphSeachDetails.Format == (int)BRARENEX.Common.BandWidthFormat.None ? u.Total / 1024 : u.Total }).ToList<UserUsageReportDto>() };
             }
         }
     }

@@ -102,6 +102,7 @@ namespace BRARENEX.Web.Controllers
                     {
                         ServerId = model.ServersModel.Id,
                         Key = model.LicenseKey,
+                        EmailAddress = model.EmailAddress,
                         CreatedByUserId = base.AuthenticatedUser.Id
                     };
                     var setKeyOutput = _licenseService.SetKey(setKeyInput);
@@ -169,7 +170,8 @@ namespace BRARENEX.Web.Controllers
                     Port = licenseModel.ServersModel.Port.Value,
                     License = licenseModel.LicenseKey,
                     CpuCode = licenseModel.CPUCode,
-                    MacAddress = licenseModel.MacAddress
+                    MacAddress = licenseModel.MacAddress,
+                    EmailAddress = licenseModel.EmailAddress
                 };
                 var coActiveteLicense = _licenseService.ActiveteLicense(infoForActiveteLicense);
                 if (coActiveteLicense.IsSucceed)

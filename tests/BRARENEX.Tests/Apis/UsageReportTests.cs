@@ -52,6 +52,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(new[] { 3, 2, 1 }, new[] { (int)report["TotalUploads"], (int)report["VideoUploads"], (int)report["ImageUploads"] });
             var users = await _server.Ok(HttpMethod.Get, "reports/disk-usage-users-report?OwnerId=9401&UserName=contoso");
             Assert.Equal("customer-9401", (string)users["DiskUsageUserList"].Single()["APIName"]);
+            Assert.Equal(5 * 1024.0, (double)users["UsersList"].Single(u => (string)u["UserName"] == "customer-9401")["TotalUsed"]);
             Assert.Equal(1, (int)users["TotalRecords"]);
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""diskusagereport"" WHERE ""apiuserid"" = 9401"));
         }
@@ -67,6 +68,7 @@ namespace BRARENEX.Tests.Apis
             var rows = users["usersUsages"].Where(u => (int)u["UserId"] >= 9401).ToList();
             Assert.Equal(new[] { "customer-9401", "customer-9402" }, rows.Select(u => (string)u["UserName"]));
             Assert.Equal(new[] { 4.0, 2.0, 6.0 }, new[] { (double)rows[0]["Download"], (double)rows[0]["Upload"], (double)rows[0]["Total"] });
+            Assert.Equal(6.0, (double)users["UsersList"].Single(u => (int)u["UserId"] == 9401)["TotalUsed"]);
 
             var graph = await _server.Ok(HttpMethod.Get, "reports/bandwidth-usage-report/x?UserID=9401&ForUser=true&GraphType=2&IntervalFormat=6");
             Assert.Equal(new[] { "Download", "Upload", "Total" }, graph["datasets"].Select(d => (string)d["label"]));

@@ -74,7 +74,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public LicenseServiceOutput SetKey(SetKeyInput input)
         {
-            return LicenseServiceOutput.From(SetLicenseKey(WithContact(new LicenseModel { ServerId = input.ServerId, LicenseKey = input.Key }, input.CreatedByUserId)));
+            return LicenseServiceOutput.From(SetLicenseKey(WithContact(new LicenseModel { ServerId = input.ServerId, LicenseKey = input.Key, EmailAddress = input.EmailAddress }, input.CreatedByUserId)));
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public LicenseServiceOutput ActiveteLicense(ActiveteLicenseInput input)
         {
-            var license = new LicenseModel { ServerId = input.ServerId, LicenseKey = input.License, Activate = true };
+            var license = new LicenseModel { ServerId = input.ServerId, LicenseKey = input.License, Activate = true, EmailAddress = input.EmailAddress };
             return LicenseServiceOutput.From(SetLicenseKey(WithContact(license, Common.SessionObjects.LoginedUserId)));
         }
 
@@ -96,11 +96,14 @@ namespace BRARENEX.Web.Common.ServiceClients
             return LicenseServiceOutput.From(UpgradeLicense(input.Id));
         }
 
+        /// <summary>
+        /// The user is the licence's contact: its name, and the address the form gives, else the user's.
+        /// </summary>
         private static LicenseModel WithContact(LicenseModel license, int userId)
         {
             var user = new UsersServiceClient().GetUserDetail(userId);
             license.ContactName = user?.UserName;
-            license.EmailAddress = user?.EmailAddress;
+            license.EmailAddress = string.IsNullOrWhiteSpace(license.EmailAddress) ? user?.EmailAddress : license.EmailAddress;
             return license;
         }
 

@@ -9,13 +9,14 @@ namespace BRARENEX.Service.LicenseService.Input
     }
 
     /// <summary>
-    /// A licence key to keep for a server, and who set it.
+    /// A licence key to keep for a server, who set it and the contact address the form gives.
     /// </summary>
     public class SetKeyInput
     {
         public int ServerId { get; set; }
         public string Key { get; set; }
         public int CreatedByUserId { get; set; }
+        public string EmailAddress { get; set; }
     }
 
     /// <summary>
@@ -31,5 +32,6 @@ namespace BRARENEX.Service.LicenseService.Input
         public string License { get; set; }
         public string CpuCode { get; set; }
         public string MacAddress { get; set; }
+        public string EmailAddress { get; set; }
     }
 }
