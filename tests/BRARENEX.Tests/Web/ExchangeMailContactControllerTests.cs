@@ -29,7 +29,7 @@ namespace BRARENEX.Tests.Web
             var requests = new List<string>();
             PartialViewResult list;
             JsonResult disabled, deleted;
-            ExchangeMailContactModel refused, added;
+            ExchangeMailContactModel refused, added, again;
             {
                 const string contact = "{\"ExchangeMailContactId\":5,\"OrganizationId\":3,\"ContactName\":\"jdoe\",\"FirstName\":\"John\",\"LastName\":\"Doe\",\"ExternalEmailAddress\":\"john@example.org\",\"IsDisabled\":false}";
                 using (var listener = new HttpListener())
@@ -43,7 +43,8 @@ namespace BRARENEX.Tests.Web
                         new KeyValuePair<int, string>(201, contact),
                         new KeyValuePair<int, string>(200, contact),
                         new KeyValuePair<int, string>(200, "{\"IsSuccess\":true}"),
-                        new KeyValuePair<int, string>(200, "{\"Code\":\"200\"}")
+                        new KeyValuePair<int, string>(200, "{\"Code\":\"200\"}"),
+                        new KeyValuePair<int, string>(412, "\"The organization has a mail contact of this address already.\"")
                     });
                     var server = Task.Run(() =>
                     {
@@ -69,6 +70,8 @@ namespace BRARENEX.Tests.Web
                     added = client.AddExchangeMailContact(new ExchangeMailContactModel { OrganizationId = 3, ContactName = "jdoe", FirstName = "John", LastName = "Doe", ExternalEmailAddress = "john@example.org" });
                     disabled = (JsonResult)new ExchangeMailContactController().EnDisableMailContact(5, true);
                     deleted = (JsonResult)new ExchangeMailContactController().DeleteMailContact(5);
+                    // a refusal answered as a plain message (an address in use)
+                    again = client.AddExchangeMailContact(new ExchangeMailContactModel { OrganizationId = 3, ContactName = "jdoe", ExternalEmailAddress = "john@example.org" });
                     Assert.True(server.Wait(10000));
                 }
             }
@@ -85,6 +88,7 @@ namespace BRARENEX.Tests.Web
             Assert.True(added.IsSuccess);
             Assert.Equal(true, disabled.Data);
             Assert.Equal(true, deleted.Data);
+            Assert.Equal("The organization has a mail contact of this address already.", again.ErrorDesc);
         }
     }
 }

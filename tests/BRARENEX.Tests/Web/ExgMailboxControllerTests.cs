@@ -31,7 +31,7 @@ namespace BRARENEX.Tests.Web
             var mailboxes = "[]";
             ActionResult added;
             PartialViewResult listed;
-            JsonResult deleted;
+            JsonResult deleted, disabled;
             var adder = Controller();
             using (var listener = new HttpListener())
             {
@@ -72,6 +72,8 @@ namespace BRARENEX.Tests.Web
                 });
                 listed = Controller().ListMailboxes(new ExgMailboxSearchModel { OrganizationId = 3 });
                 deleted = (JsonResult)Controller().DeleteMailbox(9);
+                // the back end's answer to a change carries no success flag: its 200 is the success
+                disabled = (JsonResult)Controller().EnDisableMailbox(9, true);
             }
 
             Assert.IsType<EmptyResult>(added);
@@ -83,8 +85,10 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("_listExgMboxs", listed.ViewName);
             Assert.Equal("Ann Lee", Assert.Single(((ExgMailboxesModel)listed.Model).Mailboxes).DisplayName);
 
-            Assert.Equal("DELETE /exchange/mailboxes/9", requests[requests.Count - 1]);
+            Assert.Contains("DELETE /exchange/mailboxes/9", requests);
             Assert.Equal(1, deleted.Data.GetType().GetProperty("Status").GetValue(deleted.Data));
+            Assert.Contains(requests, r => r.StartsWith("PUT /exchange/mailboxes/9/enable-disable {"));
+            Assert.Equal(1, disabled.Data.GetType().GetProperty("Status").GetValue(disabled.Data));
         }
 
         private static ExgMailboxController Controller()

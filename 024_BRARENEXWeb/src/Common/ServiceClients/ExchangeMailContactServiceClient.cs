@@ -44,7 +44,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public ExchangeMailContactModel AddExchangeMailContact(ExchangeMailContactModel mailContact)
         {
-            return Answered(PostResponse<ExchangeMailContactModel>(Route(), mailContact)) ?? new ExchangeMailContactModel();
+            return SendStatus<ExchangeMailContactModel>(System.Net.Http.HttpMethod.Post, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BaseUri, Route()), mailContact);
         }
 
         /// <summary>

@@ -151,8 +151,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.UpdateExgMailbox);
             url.AddParameter("exgMailboxId", exgMailboxDetail.MailboxId);
-            return HttpRequestHelper<StatusModel, ExgMailboxModel>.Instance.Urlsetting(url, exgMailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, exgMailboxDetail);
         }
 
         /// <summary>
@@ -216,8 +215,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ASyncPolicies);
             url.AddParameter("exgMailboxId", exgMailboxDetail.MailboxId);
-            return HttpRequestHelper<StatusModel, ExgMailboxASyncModel>.Instance.Urlsetting(url, exgMailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, exgMailboxDetail);
         }
 
         /// <summary>
@@ -271,8 +269,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateArchiveMailbox(ArchiveMailboxModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ArchiveMailbox);
-            return HttpRequestHelper<StatusModel, ArchiveMailboxModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, mailboxDetail);
         }
 
         /// <summary>
@@ -284,8 +282,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel EnDisbaleArchiveMailbox(ArchiveMailboxModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.EnDisbaleArchiveMailbox);
-            return HttpRequestHelper<StatusModel, ArchiveMailboxModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, mailboxDetail);
         }
 
         /// <summary>
@@ -325,8 +323,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateUserMailboxGeneralProperties(UpdateUserMailboxGeneralPropertiesModel exgMailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.GeneralProperties);
-            return HttpRequestHelper<StatusModel, UpdateUserMailboxGeneralPropertiesModel>.Instance.Urlsetting(url, exgMailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", exgMailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, exgMailboxDetail);
         }
 
         /// <summary>
@@ -338,8 +336,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateUserMailboxAdvancedProperties(UserMailboxAdvancedPropertiesModel exgMailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AdvancedProperties);
-            return HttpRequestHelper<StatusModel, UserMailboxAdvancedPropertiesModel>.Instance.Urlsetting(url, exgMailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", exgMailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, exgMailboxDetail);
         }
 
         /// <summary>
@@ -351,8 +349,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel ChangeUserMailboxPassword(UserMailboxPasswordModel exgMailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ChangeUserMailboxPassword);
-            return HttpRequestHelper<StatusModel, UserMailboxPasswordModel>.Instance.Urlsetting(url, exgMailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", exgMailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, exgMailboxDetail);
         }
 
         /// <summary>
@@ -378,8 +376,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel AddUserMailboxEmailAddresses(UserMailboxEmailAddressModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.EmailAddresses);
-            return HttpRequestHelper<StatusModel, UserMailboxEmailAddressModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, mailboxDetail);
         }
 
         /// <summary>
@@ -391,8 +389,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteUserMailboxEmailAddresses(UserMailboxEmailAddressModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.EmailAddresses);
-            return HttpRequestHelper<StatusModel, UserMailboxEmailAddressModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            url.AddParameter("EmailAddress", mailboxDetail.EmailAddress);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url, mailboxDetail);
         }
 
         /// <summary>
@@ -404,8 +403,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel SetUserMailboxPrimaryEmailAddresses(UserMailboxEmailAddressModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.EmailAddresses);
-            return HttpRequestHelper<StatusModel, UserMailboxEmailAddressModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, mailboxDetail);
         }
 
         /// <summary>
@@ -431,8 +430,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteUserMailboxSendOnBehalfUsers(ExchangeRecipientsModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.SendOnBehalf);
-            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url, mailboxDetail);
         }
 
         /// <summary>
@@ -444,8 +443,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel AddUserMailboxSendOnBehalfUsers(ExchangeRecipientsModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.SendOnBehalf);
-            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, mailboxDetail);
         }
 
         /// <summary>
@@ -457,8 +456,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteUserMailboxAcceptedSenders(ExchangeRecipientsModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AcceptedSenders);
-            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url, mailboxDetail);
         }
 
         /// <summary>
@@ -470,8 +469,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel AddUserMailboxAcceptedSenders(ExchangeRecipientsModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AcceptedSenders);
-            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, mailboxDetail);
         }
 
         /// <summary>
@@ -497,8 +496,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteUserMailboxRejectedSenders(ExchangeRecipientsModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.RejectedSenders);
-            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url, mailboxDetail);
         }
 
         /// <summary>
@@ -510,8 +509,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel AddUserMailboxRejectedSenders(ExchangeRecipientsModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.RejectedSenders);
-            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, mailboxDetail);
         }
 
         /// <summary>
@@ -551,8 +550,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteUserMailboxSendAsPermission(ExchangeRecipientsModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.SendAsPermissions);
-            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url, mailboxDetail);
         }
 
         /// <summary>
@@ -564,8 +563,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel AddUserMailboxSendAsPermission(ExchangeRecipientsModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.SendAsPermissions);
-            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, mailboxDetail);
         }
 
         /// <summary>
@@ -591,8 +590,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteUserMailboxFullAccessPermissions(ExchangeRecipientsModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.FullAccessPermissions);
-            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url, mailboxDetail);
         }
 
         /// <summary>
@@ -604,8 +603,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel AddUserMailboxFullAccessPermissions(ExchangeRecipientsModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.FullAccessPermissions);
-            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, mailboxDetail);
         }
 
         /// <summary>
@@ -617,8 +616,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel AddUserMailboxForwardEmailAddress(ExchangeForwardEmailModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ForwardingAddress);
-            return HttpRequestHelper<StatusModel, ExchangeForwardEmailModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, mailboxDetail);
         }
 
         /// <summary>
@@ -684,8 +683,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateLitigationHold(ExgMailboxLitigationHoldModel litigationModel)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.LitigationHold);
-            return HttpRequestHelper<StatusModel, ExgMailboxLitigationHoldModel>.Instance.Urlsetting(url, litigationModel)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", litigationModel.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, litigationModel);
         }
 
         /// <summary>
@@ -719,8 +718,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel AddUserMailboxToList(ExchangeRecipientsModel model)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.Memberships);
-            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, model)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", model.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, model);
         }
 
         /// <summary>
@@ -736,8 +735,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel RemoveUserMailboxFromList(ExchangeRecipientsModel model)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.Memberships);
-            return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, model)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            url.AddParameter("mailboxId", model.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url, model);
         }
 
 
@@ -788,8 +787,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateBulkExgMailbox(ExgEditBulkMailboxModel inputBulkMailboxModel)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.UpdateBulkExgMailbox);
-            return HttpRequestHelper<StatusModel, ExgEditBulkMailboxModel>.Instance.Urlsetting(url, inputBulkMailboxModel)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("organizationId", inputBulkMailboxModel.OrganizationId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, inputBulkMailboxModel);
         }
 
         /// <summary>
@@ -823,8 +822,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel SetMailboxAutoReplySettings(ExchangeMailboxOutOfOfficeModel outOfOfficeModel)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AutoReply);
-            return HttpRequestHelper<StatusModel, ExchangeMailboxOutOfOfficeModel>.Instance.Urlsetting(url, outOfOfficeModel)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", outOfOfficeModel.MailboxId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, outOfOfficeModel);
         }
             #region Public folders
 

@@ -36,6 +36,11 @@ namespace BRARENEX.Web.Models.Organizations
         #endregion
 
         public List<BRARENEX.Web.Models.Exchange.SGlobalLanguageModel> Languages { get; set; }
+        /// <summary>
+        /// The organization's user accounts the mailbox page offers; kept under its own JSON name, since
+        /// the back end's recipients answer carries a "users" object (the organization it read).
+        /// </summary>
+        [Newtonsoft.Json.JsonProperty("SGlobalUsers")]
         public List<BRARENEX.Web.Models.Exchange.SGlobalUserAccountModel> Users { get; set; }
         public List<BRARENEX.Web.Models.Exchange.sGlobalServerModel> sGlobalServers { get; set; }
     }
