@@ -413,15 +413,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 organization.IsADSync = orgInfo.IsADSync;
                 organization.IsResourceSync = orgInfo.IsResourceSync;
                 scope.Repository<Organization>().Insert(organization);
-                if (!string.IsNullOrEmpty(orgInfo.DefaultDomain))
-                {
-                    // the default domain made with the organization is its first (primary) mail domain
-                    scope.Repository<ExchangeMailDomain>().Insert(new ExchangeMailDomain
-                    {
-                        MailDomain = orgInfo.DefaultDomain, MailDomainType = ExchangeMailDomainTransaction.DefaultDomainType, IsPrimary = true, OrganizationId = organization.OrganizationId,
-                        OrganizationName = organization.SystemName, ServerRoleId = organization.ServerRoleId, OwnerId = organization.OwnerId, AddedBy = orgInfo.ApiUserId
-                    });
-                }
                 scope.Commit();
                 return DalFactory.GetRepository<IOrganizationRepository>(scope).GetOrganizationDetails(organization.OrganizationId);
             }

@@ -39,7 +39,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""activedirectorytrust""; DELETE FROM ""activedirectoryobject""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""activedirectorytrust""; DELETE FROM ""activedirectoryobject""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -70,8 +70,6 @@ namespace BRARENEX.Tests.Apis
             var made = await _server.Ok(HttpMethod.Post, "organizations/exchange", new JObject { ["SystemName"] = "fabrikam", ["ServerRoleId"] = _exchangeRoleId, ["DefaultDomain"] = "fabrikam.example" });
             int organizationId = (int)made["OrganizationId"];
             Assert.Contains("fabrikam.example", _exchange.OrganizationOf("fabrikam").Domains);
-            // its default domain is its first mail domain, which the mailbox pages offer
-            Assert.Equal("fabrikam.example", (string)(await _server.Ok(HttpMethod.Get, "exchange/mail-domains?OrganizationId=" + organizationId + "&CurrentPage=1&PageSize=10"))["ExchangeMailDomains"].Single()["MailDomain"]);
 
             var list = await _server.Ok(HttpMethod.Get, "organizations/exchange");
             Assert.Equal("fabrikam", (string)list["Organizations"].Single()["SystemName"]);
