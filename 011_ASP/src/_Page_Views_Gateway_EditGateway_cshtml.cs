@@ -199,6 +199,8 @@ WriteLiteral(" />\r\n");
             
             #line 51 "..\..\Views\Gateway\EditGateway.cshtml"
    Write(Html.HiddenFor(m => m.IsHtml));
+   // the gateway keeps its activation through an edit (a new one is activated, as EditGateway sets it)
+   Write(Html.HiddenFor(m => m.IsActivated));
 
             
             #line default

@@ -70,7 +70,7 @@ namespace BRARENEX.Web.Controllers
 
         /// <summary>
         /// Reads the currency, sets whether it is activated and saves it; true when the back end
-        /// answers with the saved currency.
+        /// answers that it saved it (its answer has no body).
         /// </summary>
         private bool SetCurrencyActivated(int currencyId, bool isActivated)
         {
@@ -80,7 +80,7 @@ namespace BRARENEX.Web.Controllers
                 return false;
             }
             currency.IsActivated = isActivated;
-            return currenciesServiceClient.UpdateCurrency(currency) != null;
+            return currenciesServiceClient.UpdateCurrency(currency).IsSuccess;
         }
        
 

@@ -25,8 +25,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, CurrenciesController.UpdateCurrency);
             url.AddParameter("currencyId", currencyModel.CurrencyId);
-            return HttpRequestHelper<CurrencyModel, CurrencyModel>.Instance.Urlsetting(url, currencyModel)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            return SendStatus<CurrencyModel>(System.Net.Http.HttpMethod.Put, url, currencyModel);
         }
 
         public CurrencyModel GetCurrencyDetail(int currencyId)
