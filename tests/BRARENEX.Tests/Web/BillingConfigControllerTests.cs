@@ -101,6 +101,26 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
+        public void A_currency_turned_off_reads_the_back_ends_status_an_answer_without_a_body_is_saved_a_refusal_is_not()
+        {
+            JsonResult saved = null, refused = null;
+            var currency = "{\"CurrencyId\":3,\"CurrencyCode\":\"GBP\",\"IsActivated\":true}";
+            var requests = Serve(new Queue<KeyValuePair<int, string>>(new[]
+            {
+                new KeyValuePair<int, string>(200, currency), new KeyValuePair<int, string>(200, ""),
+                new KeyValuePair<int, string>(200, currency), new KeyValuePair<int, string>(400, "{\"Message\":\"The currency does not exist.\"}")
+            }), () =>
+            {
+                saved = (JsonResult)new CurrencyController().ActivateDeactivateCurrency(3, false);
+                refused = (JsonResult)new CurrencyController().ActivateDeactivateCurrency(3, false);
+            });
+
+            Assert.Equal(new[] { "GET /billing/currencies/3", "PUT /billing/currencies/3", "GET /billing/currencies/3", "PUT /billing/currencies/3" }, requests);
+            Assert.Equal("Currency Deactivated", saved.Data.GetType().GetProperty("Message").GetValue(saved.Data));
+            Assert.Equal("Failed to Deactivate", refused.Data.GetType().GetProperty("Message").GetValue(refused.Data));
+        }
+
+        [Fact]
         public void An_empty_required_field_of_a_tax_rule_a_gateway_or_a_payment_is_refused_with_its_message()
         {
             var taxRule = new TaxRuleModel { TaxRate = 12.5m, IsExisting = "1" };
