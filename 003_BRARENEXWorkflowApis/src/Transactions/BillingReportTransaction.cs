@@ -1014,17 +1014,29 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// A line for each user billed in the reports: its invoices and their amounts by status, with its sold plans,
+        /// payments, unbilled items, balance and credit limit.
+        /// </summary>
         private static List<BillingReportDto> BillingReportLines(IEnumerable<BillingReports> reports)
         {
-            var users = UnitOfWorkScope.Current.DbContexts.Get<HCOContext>().Users.ToList();
-            return reports.OrderBy(x => x.ToBeInvoicedDate).Select(x => new BillingReportDto
+            var scope = UnitOfWorkScope.Current;
+            var users = scope.DbContexts.Get<HCOContext>().Users.ToList();
+            return reports.GroupBy(x => x.UserID).OrderBy(g => g.Min(x => x.ToBeInvoicedDate)).Select(g => new BillingReportDto
             {
-                UserId = x.UserID,
-                UserName = users.Where(u => u.Id == x.UserID).Select(u => u.Name).FirstOrDefault(),
-                TotalInvoices = 1,
-                TotalInvoiceAmounts = x.TotalCost,
-                TotalCost = x.TotalCost,
-                DueDate = x.DueDate,
+                UserId = g.Key,
+                UserName = users.Where(u => u.Id == g.Key).Select(u => u.Name).FirstOrDefault(),
+                TotalSoldPlans = scope.Repository<SoldPlan>().FindBy(p => p.UserId == g.Key && p.IsDisabled != true).Count(),
+                TotalInvoices = g.Count(),
+                TotalInvoiceAmounts = g.Sum(x => x.TotalCost),
+                TotalPaidInvoicesAmount = g.Where(x => x.InvoiceStatus == (int)BillingInvoiceStatus.Paid).Sum(x => x.TotalCost),
+                TotalDueInvoicesAmount = g.Where(x => x.InvoiceStatus == (int)BillingInvoiceStatus.Due || x.InvoiceStatus == (int)BillingInvoiceStatus.PartiallyPaid).Sum(x => x.TotalCost),
+                TotalPaymentsReceived = scope.Repository<Payment>().FindBy(p => p.UserId == g.Key && p.IsDeleted == 0).Sum(p => p.AmountToPay),
+                TotalUnbilledAmount = scope.Repository<InvoiceItems>().FindBy(i => i.UserId == g.Key && !i.InvoiceId.HasValue && !i.IsDeleted).Sum(i => i.Amount),
+                Balance = users.Where(u => u.Id == g.Key && u.Billing != null).Select(u => u.Billing.Balance).FirstOrDefault(),
+                CreditLimit = scope.Repository<UserBillingConfig>().FindBy(c => c.UserId == g.Key).Select(c => c.CreditLimit).FirstOrDefault(),
+                TotalCost = g.Sum(x => x.TotalCost),
+                DueDate = g.Max(x => x.DueDate),
                 IsSuccess = true
             }).ToList();
         }

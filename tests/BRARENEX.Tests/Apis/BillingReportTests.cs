@@ -42,6 +42,7 @@ namespace BRARENEX.Tests.Apis
                 var line = Assert.Single(report["BillingReportByOwner"]);
                 Assert.Equal(61, (int)line["UserId"]);
                 Assert.Equal(100m, (decimal)line["TotalCost"]);
+                Assert.Equal(new[] { 100m, 40m }, new[] { (decimal)line["TotalDueInvoicesAmount"], (decimal)line["TotalPaymentsReceived"] });
                 Assert.Empty(report["MachineType"]["MachineTypeByOwner"]);
                 Assert.Null(report["BillingReportByUser"]);
 
