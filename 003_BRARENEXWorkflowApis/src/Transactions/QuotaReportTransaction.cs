@@ -67,6 +67,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 NoOfVisits = res.NoOfVisits,
                                 LastUsedDate = res.LastUsedDate
                             }).OrderByDescending(o => o.LastUsedDate).ToList(),
+                            // each row's resource with what is allocated, sold on and used of it (the panel's quota pages and checks)
+                            ReportResources = quotaReportDetails.SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData)).ToList()
                         };
                     }
                     //--- End Region
@@ -122,7 +124,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     return new QuotaReportDto
                     {                        
                         CustomVisitsDict = customDict.Select(res => customDict[res.Key]).ToList().OrderByDescending(o => o.LastUsedDate).ToList(),
-                        RecodsCount = quotaReportSeachDetails.RecordsCount.Value
+                        RecodsCount = quotaReportSeachDetails.RecordsCount.Value,
+                        ReportResources = quotaReportDetails.SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData)).ToList()
                     };
                 }
             }

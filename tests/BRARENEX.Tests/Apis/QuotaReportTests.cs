@@ -38,6 +38,8 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal("Websites", (string)visit["ResourceName"]);
                 Assert.Equal(0, (int)visit["NoOfVisits"]);
                 Assert.Equal(DateTime.UtcNow.Date.AddDays(-2), ((DateTime)visit["LastUsedDate"]).Date);
+                var held = Assert.Single(summary["ReportResources"]);
+                Assert.Equal(new[] { "Websites", "2" }, new[] { (string)held["ResourceName"], (string)held["AllocatedQty"] });
 
                 var paged = await Json(await Send(server, HttpMethod.Get, "reports/quota?UserId=71&PageSize=10&ResourcesNames=Websites,Disk"));
                 Assert.Equal(1, (int)paged["RecodsCount"]);
