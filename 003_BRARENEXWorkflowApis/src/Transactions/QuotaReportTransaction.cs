@@ -124,8 +124,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     return new QuotaReportDto
                     {                        
                         CustomVisitsDict = customDict.Select(res => customDict[res.Key]).ToList().OrderByDescending(o => o.LastUsedDate).ToList(),
-                        RecodsCount = quotaReportSeachDetails.RecordsCount.Value,
-                        ReportResources = quotaReportDetails.SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData)).ToList()
+                        ReportResources = quotaReportDetails.SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData)).ToList(),
+                        RecodsCount = quotaReportSeachDetails.RecordsCount.Value
                     };
                 }
             }
