@@ -286,7 +286,10 @@ namespace BRARENEX.Web.Controllers
         {
             AssignSkypeServerPoolListModel assignServerPoolModel = new AssignSkypeServerPoolListModel();
             assignServerPoolModel.UserName = userName;
-            var response = this._skypeServerServiceClient.GetUserAssignedServerPools(serverRoleId, new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId));
+            // the user and the role are kept on the model: the assignment's route is the user's, its pools are matched on the role
+            assignServerPoolModel.UserId = new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId);
+            assignServerPoolModel.SkypeServerRoleId = serverRoleId;
+            var response = this._skypeServerServiceClient.GetUserAssignedServerPools(serverRoleId, assignServerPoolModel.UserId);
             assignServerPoolModel.Pools = response.Pools.Select(pool => new AssignSkypeServerPoolModel { PoolName = pool.PoolName, ServerRoleId = serverRoleId, IsAssigned = pool.IsAssigned }).ToList();
             return View(assignServerPoolModel);
         }
@@ -356,7 +359,10 @@ namespace BRARENEX.Web.Controllers
         {
             AssignSkypeServerApplicationServicesListModel assignServerApplicationServicesModel = new AssignSkypeServerApplicationServicesListModel();
             assignServerApplicationServicesModel.UserName = userName;
-            var response = this._skypeServerServiceClient.GetUserAssignedApplicationServices(serverRoleId, new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId));
+            // the user and the role are kept on the model: the assignment's route is the user's, its services are matched on the role
+            assignServerApplicationServicesModel.UserId = new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId);
+            assignServerApplicationServicesModel.SkypeServerRoleId = serverRoleId;
+            var response = this._skypeServerServiceClient.GetUserAssignedApplicationServices(serverRoleId, assignServerApplicationServicesModel.UserId);
             assignServerApplicationServicesModel.ApplicationServices = response.ApplicationServices.Select(service => new AssignSkypeServerApplicationServiceModel { ApplicationServiceName = service.ApplicationServiceName, ServerRoleId = serverRoleId, IsAssigned = service.IsAssigned }).ToList();
             return View(assignServerApplicationServicesModel);
         }

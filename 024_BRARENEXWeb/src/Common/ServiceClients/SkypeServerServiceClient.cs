@@ -194,7 +194,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         private StatusModel AssignStatus(HttpResponseMessage response)
         {
-            var answer = GetResultModel<JToken>(response) as JObject;
+            // a refused route (an unknown user) answers without JSON: only a JSON answer is read
+            var answer = response.Content?.Headers.ContentType?.MediaType == "application/json" ? GetResultModel<JToken>(response) as JObject : null;
             var status = answer == null ? new StatusModel() : answer.ToObject<StatusModel>();
             status.IsSuccess = response.IsSuccessStatusCode && (answer == null || (bool?)answer["HasErrors"] != true);
             if (!status.IsSuccess)

@@ -21,5 +21,10 @@ namespace BRARENEX.Web.Models.Skype
         /// The name of the user the page assigns to.
         /// </summary>
         public string UserName { get; set; }
+
+        /// <summary>
+        /// The Skype server role whose application services the back end matches the posted ones against.
+        /// </summary>
+        public int SkypeServerRoleId { get; set; }
     }
 }
