@@ -1,13 +1,18 @@
+using System.Collections.Generic;
 using System.Dynamic;
+using System.Net.Http;
 using System.Reflection.Emit;
 using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.ActiveDirectory;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Skype;
+using BRARENEX.Web.Constants;
+using Newtonsoft.Json.Linq;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
@@ -28,9 +33,13 @@ namespace BRARENEX.Web.Common.ServiceClients
                 "&jtStartIndex" + "=" + orgSearch.jTStartIndex +
                 "&jtPageSize" + "=" + orgSearch.jTPageSize +
                 "&text" + "=" + (!string.IsNullOrWhiteSpace(orgSearch.WorkflowName) ? orgSearch.WorkflowName.ToLower().Trim() : null);
-            // Text is appended without URL encoding.
-            var response = MakeGETrequest("api/skype-workflows" + data);
-            var workFlows = Parser.Parse<SkypeWorkflowListModel>(response);
+            // the back end lists the workflows of the owner asking (its UPN, its organization's tenant), a page at a time
+            var owner = WorkflowOwner(orgSearch.OrganizationId, orgSearch.OwnerId);
+            var pageSize = orgSearch.jTPageSize > 0 ? orgSearch.jTPageSize : 50;
+            var response = GetResponse(ApiRoutes.SkypeWorkflows.GetAll, new { IsLite = false, PageSize = pageSize, CurrentPage = orgSearch.jTStartIndex / pageSize + 1, Keyword = string.IsNullOrWhiteSpace(orgSearch.WorkflowName) ? null : orgSearch.WorkflowName.Trim(), OrganizationId = orgSearch.OrganizationId, UserPrincipalName = (string)owner["UserPrincipalName"], TenantName = (string)owner["TenantName"] });
+            // none found is answered 404: an empty list
+            var workFlows = new SkypeWorkflowListModel { SkypeWorkflows = response.IsSuccessStatusCode ? GetResultModel<List<SkypeWorkflowModel>>(response) : new List<SkypeWorkflowModel>() };
+            workFlows.TotalRecords = workFlows.SkypeWorkflows.Count;
 
             return workFlows;
         }
@@ -39,15 +48,21 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkypeWorkflowModel AddSkypeWorkflow(SkypeWorkflowModel orgData)
         {
-            var response = MakePOSTrequest("api/skype-workflows/workflow", Parser.GetJsonString(orgData));
-            return Parser.Parse<SkypeWorkflowModel>(response);
+            // an unknown owner or organization is answered 200 with the back end's NotFound status and no id
+            var workflow = SendStatus<SkypeWorkflowModel>(ApiRoutes.SkypeWorkflows.Add, orgData);
+            return workflow.IsSuccess && workflow.WorkflowId > 0 ? workflow : null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteSkypeWorkflow(int workflowId)
         {
-            var response = MakeDELETErequest("api/skype-workflows/workflow/" + workflowId);
-            return Parser.Parse<StatusModel>(response);
+            // the back end deletes for the workflow's owner only: its UPN and tenant go with the query
+            var workflow = GetSkypeSkypeWorkflowDetail(workflowId);
+            var owner = workflow == null ? new JObject() : WorkflowOwner(workflow.OrganizationId, workflow.OwnerId);
+            var url = new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SkypeWorkflows.Delete(workflowId).Route);
+            url.AddParameter("UserPrincipalName", (string)owner["UserPrincipalName"]);
+            url.AddParameter("TenantId", (string)owner["TenantName"]);
+            return SendStatus<StatusModel>(HttpMethod.Delete, url);
 
         }
 
@@ -61,8 +76,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Detail is read from the "/general" path, while settings come from "/general/only";
             // both parse into the same model.
-            var response = MakeGETrequest("api/skype-workflows/workflow/" + workflowId + "/general");
-            var rolesData = Parser.Parse<SkypeWorkflowModel>(response);
+            var response = GetResponse(ApiRoutes.SkypeWorkflows.Detail(workflowId));
+            var rolesData = response.IsSuccessStatusCode ? GetResultModel<SkypeWorkflowModel>(response) : null;
             return rolesData;
         }
 
@@ -77,8 +92,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Same model type as the detail call, so fields this endpoint leaves out keep their
             // defaults.
-            var response = MakeGETrequest("api/skype-workflows/workflow/" + workflowId + "/general/only");
-            var rolesData = Parser.Parse<SkypeWorkflowModel>(response);
+            var response = GetResponse(ApiRoutes.SkypeWorkflows.Settings(workflowId));
+            var rolesData = response.IsSuccessStatusCode ? GetResultModel<SkypeWorkflowModel>(response) : null;
             return rolesData;
         }
 
@@ -87,8 +102,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
 
             // Full workflow updates POST the whole model to the workflow's path keyed by ID.
-            var response = MakePOSTrequest("api/skype-workflows/workflow/" + skypeWorkflowModel.WorkflowId, Parser.GetJsonString(skypeWorkflowModel));
-            return Parser.Parse<StatusModel>(response);
+            // the back end changes a workflow's activation for its owner: the disabled flag goes as its status
+            return SendStatus<StatusModel>(ApiRoutes.SkypeWorkflows.Activation(skypeWorkflowModel.WorkflowId), OwnedBody(skypeWorkflowModel.WorkflowId, new { IsActive = !skypeWorkflowModel.IsDisabled, skypeWorkflowModel.IsDisabled }));
         }
 
 
@@ -98,8 +113,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
             // Federation sends only skypeWorkflowModel.ToBoolean() as the body, not the whole
             // model.
-            var response = MakePOSTrequest("api/skype-workflows/workflow/" + skypeWorkflowModel.WorkflowId + "/federation", Parser.GetJsonString(skypeWorkflowModel.ToBoolean()));
-            return Parser.Parse<StatusModel>(response);
+            return SendStatus<StatusModel>(ApiRoutes.SkypeWorkflows.Federation(skypeWorkflowModel.WorkflowId), OwnedBody(skypeWorkflowModel.WorkflowId, new { IsFederationEmbedded = skypeWorkflowModel.IsFederationEnabled }));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -107,8 +121,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
 
             // Anonymity uses the same ToBoolean() body as federation but posts to "/anon".
-            var response = MakePOSTrequest("api/skype-workflows/workflow/" + skypeWorkflowModel.WorkflowId + "/anon", Parser.GetJsonString(skypeWorkflowModel.ToBoolean()));
-            return Parser.Parse<StatusModel>(response);
+            return SendStatus<StatusModel>(ApiRoutes.SkypeWorkflows.Anonymity(skypeWorkflowModel.WorkflowId), OwnedBody(skypeWorkflowModel.WorkflowId, new { IsAnonymous = skypeWorkflowModel.IsAnonymityEnabled }));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -116,8 +129,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // IVR assignment is keyed by WorkflowId in the IVR model, not by an ID field, and the
             // path ends in a slash.
-            var response = MakePOSTrequest("api/skype-workflows/workflow/" + ivrModel.WorkflowId + "/assign-ivr/", Parser.GetJsonString(ivrModel));
-            return Parser.Parse<StatusModel>(response);
+            return SendStatus<StatusModel>(ApiRoutes.SkypeWorkflows.Ivr(ivrModel.WorkflowId), OwnedBody(ivrModel.WorkflowId, ivrModel));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -125,8 +137,33 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // General settings post to "/general-settings" keyed by WorkflowId on the settings
             // model.
-            var response = MakePOSTrequest("api/skype-workflows/workflow/" + inputModel.WorkflowId + "/general-settings", Parser.GetJsonString(inputModel));
-            return Parser.Parse<StatusModel>(response);
+            return SendStatus<StatusModel>(ApiRoutes.SkypeWorkflows.UpdateSettings(inputModel.WorkflowId), OwnedBody(inputModel.WorkflowId, inputModel));
+        }
+
+        /// <summary>
+        /// The owner asking, as the back end's workflow routes name it: the Skype user's UPN and its
+        /// organization's system name (the tenant).
+        /// </summary>
+        private JObject WorkflowOwner(int organizationId, int ownerId)
+        {
+            var organization = GetResponse(ApiRoutes.SkypeResponseGroups.Organization(organizationId));
+            var user = ownerId > 0 ? GetResponse(ApiRoutes.SkypeUsers.GetSkypeUsersById(ownerId)) : null;
+            return new JObject
+            {
+                ["UserPrincipalName"] = user != null && user.IsSuccessStatusCode ? (string)GetResultModel<JObject>(user)?["UserPrincipalName"] : null,
+                ["TenantName"] = organization.IsSuccessStatusCode ? (string)GetResultModel<JObject>(organization)?["SystemName"] : null
+            };
+        }
+
+        /// <summary>
+        /// A change's body with the workflow owner's UPN and tenant, which the back end checks.
+        /// </summary>
+        private JObject OwnedBody(int workflowId, object change)
+        {
+            var workflow = GetSkypeSkypeWorkflowDetail(workflowId);
+            var body = JObject.FromObject(change);
+            body.Merge(workflow == null ? new JObject() : WorkflowOwner(workflow.OrganizationId, workflow.OwnerId));
+            return body;
         }
     }
 }
