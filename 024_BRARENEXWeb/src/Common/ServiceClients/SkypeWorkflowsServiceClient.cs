@@ -26,13 +26,6 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkypeWorkflowListModel GetAllSkypeWorkflows(SkypeWorkflowSearchModel orgSearch)
         {
-            // Search text is lower-cased and trimmed; blank text becomes null and is sent as an
-            // empty "&text=". Example: "Main Line" gives "&text=main line", with the space not
-            // encoded.
-            var data = " ?offset" + "=" + orgSearch.Offset +
-                "&jtStartIndex" + "=" + orgSearch.jTStartIndex +
-                "&jtPageSize" + "=" + orgSearch.jTPageSize +
-                "&text" + "=" + (!string.IsNullOrWhiteSpace(orgSearch.WorkflowName) ? orgSearch.WorkflowName.ToLower().Trim() : null);
             // the back end lists the workflows of the owner asking (its UPN, its organization's tenant), a page at a time
             var owner = WorkflowOwner(orgSearch.OrganizationId, orgSearch.OwnerId);
             var pageSize = orgSearch.jTPageSize > 0 ? orgSearch.jTPageSize : 50;
