@@ -34,6 +34,8 @@ namespace BRARENEX.Web.Controllers
         public ActionResult AddOffice365User(Office365UserModel model)
         {
             Task<Office365UserModel> response = Task.FromResult(_office365UserServiceClient.AddUser(model));
+            if (!response.Result.IsSuccess)
+                ModelState.AddModelError(string.Empty, response.Result.ErrorDesc);
 
             model.UsageLocationCountry = GetAllCountry().Where(x => x.Abbrivation == model.UsageLocation).FirstOrDefault();
 
@@ -158,6 +160,8 @@ namespace BRARENEX.Web.Controllers
                 }
             }                      
 
+            // the back end's policy routes require the user's name (the page posts it back)
+            ViewBag.UserName = response.Result?.UserName;
             return View(new BRARENEX.Web.Models.Office365.UpdateSkypeUserPolicyModel { UserId = userId, OrganizationId = organizationId, HasLicence = hasLicense });
         }
        

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading.Tasks;
@@ -22,11 +23,11 @@ namespace BRARENEX.Tests.Web
         private const string BackEnd = "http://127.0.0.1:18582/";
 
         [Fact]
-        public void The_users_are_listed_a_user_is_added_with_a_licence_and_deleted_and_a_refused_add_stops()
+        public void The_users_are_listed_a_user_is_added_with_a_licence_and_deleted_and_a_refused_add_shows_its_reason_and_a_voice_policy_is_granted()
         {
             var requests = new List<string>();
-            ActionResult listed, added, deleted;
-            Exception refused;
+            ActionResult listed, added, deleted, granted;
+            var refusing = new Office365UserController();
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(BackEnd);
@@ -37,7 +38,9 @@ namespace BRARENEX.Tests.Web
                     new KeyValuePair<int, string>(200, "{\"O365UserId\":8,\"UserName\":\"bob\",\"IsSuccess\":true}"),
                     new KeyValuePair<int, string>(200, "{\"Countries\":[{\"CountryId\":1,\"CountryName\":\"United States\",\"Abbrivation\":\"US\"}]}"),
                     new KeyValuePair<int, string>(200, "{\"IsSuccess\":true}"),
-                    new KeyValuePair<int, string>(400, "{\"Message\":\"The request is invalid.\"}")
+                    new KeyValuePair<int, string>(400, "{\"Message\":\"The request is invalid.\"}"),
+                    new KeyValuePair<int, string>(200, "{\"Countries\":[]}"),
+                    new KeyValuePair<int, string>(200, "{}")
                 });
                 var server = Task.Run(() =>
                 {
@@ -60,18 +63,22 @@ namespace BRARENEX.Tests.Web
                 listed = new Office365UserController().ListUsers(new Office365UserSearchModel { OrganizationId = 3, CurrentPage = 1, PageSize = 10 });
                 added = new Office365UserController().AddOffice365User(new Office365UserModel { OrganizationId = 3, UserName = "bob", DisplayName = "Bob", FirstName = "Bob", LastName = "Smith", Password = "Secret-1", MailDomainName = "contoso.onmicrosoft.com", UsageLocation = "US", UserSubscriptions = new List<int> { 5 } });
                 deleted = new Office365UserController().DeleteUser(8, 3);
-                refused = Record.Exception(() => new Office365UserController().AddOffice365User(new Office365UserModel { OrganizationId = 3, UserSubscriptions = new List<int> { 5 } }));
+                refusing.AddOffice365User(new Office365UserModel { OrganizationId = 3, UserSubscriptions = new List<int> { 5 } });
+                granted = new Office365UserController().UpdateSkypeUserPolicy(new UpdateSkypeUserPolicyModel { OrganizationId = 3, UserId = 8, UserName = "bob", PolicyName = "Tag:Intl" });
                 Assert.True(server.Wait(10000));
             }
 
-            Assert.Equal(new[] { "GET /office365/3/users?CurrentPage=1&PageSize=10 False", "POST /office365/3/users True", "GET /system-entities/countries False", "DELETE /office365/3/users/8 False", "POST /office365/3/users True" }, requests);
+            Assert.Equal(new[] { "GET /office365/3/users?CurrentPage=1&PageSize=10 False", "POST /office365/3/users True", "GET /system-entities/countries False", "DELETE /office365/3/users/8 False", "POST /office365/3/users True", "GET /system-entities/countries False", "PUT /office365/3/users/8/voice-policy False" }, requests);
             var users = (O365UsersModel)Assert.IsType<PartialViewResult>(listed).Model;
             Assert.Equal("alice@contoso.onmicrosoft.com", Assert.Single(users.Users).EmailAddress);
             var form = Assert.IsType<ViewResult>(added);
             Assert.Equal("AddUser", form.ViewName);
             Assert.Equal("United States", ((Office365UserModel)form.Model).UsageLocationCountry.CountryName);
             Assert.Contains("success = True", ((JsonResult)deleted).Data.ToString());
-            Assert.Equal("BadRequest", refused.Message);
+            // a refused add shows the form again with the back end's reason (it was a 500)
+            Assert.Equal("The request is invalid.", refusing.ModelState[string.Empty].Errors.Single().ErrorMessage);
+            // the voice policy goes to the user's route of the back end, whose 200 is the success
+            Assert.Contains("Successed = True", ((JsonResult)granted).Data.ToString());
         }
     }
 }

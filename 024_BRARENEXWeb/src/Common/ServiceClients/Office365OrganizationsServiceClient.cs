@@ -73,17 +73,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteOrganization(int organizationId)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var response = DeleteDataAsync(string.Format("office365/organizations/{0}", organizationId), null, null).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                var status = JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings) ?? new StatusModel();
-                // the back end's 200 is the success (its answer carries the message only)
-                status.IsSuccess = true;
-                return status;
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            // the back end's 200 is the success (its answer carries the message only); an organization not found is a refusal, not an exception
+            return SendStatus<StatusModel>(HttpMethod.Delete, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BRARENEX.Common.Configurations.WebConfig.ServiceRootUrl, string.Format("office365/organizations/{0}", organizationId)));
         }
 
         /// <summary>

@@ -3,6 +3,8 @@ using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
 using System.Net;
 using System;
+using BRARENEX.Common.Configurations;
+using BRARENEX.Common.HttpRequest.Uri;
 
 namespace BRARENEX.Web.Common.ServiceClients
 {
@@ -18,15 +20,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public Office365UserModel AddUser(Office365UserModel orgData)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var orgJson = JsonConvert.SerializeObject(orgData, serializerSettings);
-            var response = PostDataAsync(string.Format("office365/{0}/users", orgData.OrganizationId), null, orgJson).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<Office365UserModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            // a refusal (a name in use, a field missing) comes back with its reason, not as an exception
+            return SendStatus<Office365UserModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(WebConfig.ServiceRootUrl, string.Format("office365/{0}/users", orgData.OrganizationId)), orgData);
         }
 
         /// <summary>
@@ -34,16 +29,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel ChangeUserPassword(Office365UserPasswordModel orgData)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var orgJson = JsonConvert.SerializeObject(orgData, serializerSettings);
-            var response = PutDataAsync(string.Format("office365/{0}/users/{1}/password", orgData.OrganizationId, orgData.UserId), null, orgJson).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            // the back end writes no success flag: the outcome is the answer's status
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new HcUriBuilder(WebConfig.ServiceRootUrl, string.Format("office365/{0}/users/{1}/password", orgData.OrganizationId, orgData.UserId)), orgData);
         }
 
         /// <summary>
@@ -80,14 +67,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteUser(int userId, int orgId)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var response = DeleteDataAsync(string.Format("office365/{0}/users/{1}", orgId, userId), null, null).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            // the back end writes no success flag: the outcome is the answer's status
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new HcUriBuilder(WebConfig.ServiceRootUrl, string.Format("office365/{0}/users/{1}", orgId, userId)));
         }
 
         /// <summary>
@@ -150,15 +131,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateUserVoicePolicy(UpdateSkypeUserPolicyModel updateSkypeUserPolicyModel)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var dataJson = JsonConvert.SerializeObject(updateSkypeUserPolicyModel, serializerSettings);
-            var response = PostDataAsync("o365-user/skype/update/voice-policy", null, dataJson).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            // the user's voice policy route of the back end (PUT office365/{organizationId}/users/{o365UserId}/voice-policy); its status is the outcome
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new HcUriBuilder(WebConfig.ServiceRootUrl, string.Format("office365/{0}/users/{1}/voice-policy", updateSkypeUserPolicyModel.OrganizationId, updateSkypeUserPolicyModel.UserId)), updateSkypeUserPolicyModel);
         }
         public StatusModel UpdateUserClientPolicy(UpdateSkypeUserPolicyModel updateSkypeUserPolicyModel)
         {
