@@ -67,8 +67,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 NoOfVisits = res.NoOfVisits,
                                 LastUsedDate = res.LastUsedDate
                             }).OrderByDescending(o => o.LastUsedDate).ToList(),
-                            // each row's resource with what is allocated, sold on and used of it (the panel's quota pages and checks)
-                            ReportResources = quotaReportDetails.SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData)).ToList()
+                            // each user's latest row's resources with what is allocated, sold on and used of them (the panel's quota pages and checks)
+                            ReportResources = quotaReportDetails.GroupBy(x => x.UserId).Select(g => g.OrderByDescending(x => x.DateAdded).First())
+                                .SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData) ?? new List<QuotaResourceDto>()).ToList()
                         };
                     }
                     //--- End Region
@@ -124,7 +125,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     return new QuotaReportDto
                     {                        
                         CustomVisitsDict = customDict.Select(res => customDict[res.Key]).ToList().OrderByDescending(o => o.LastUsedDate).ToList(),
-                        ReportResources = quotaReportDetails.SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData)).ToList(),
+                        ReportResources = quotaReportDetails.GroupBy(x => x.UserId).Select(g => g.OrderByDescending(x => x.DateAdded).First())
+                                .SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData) ?? new List<QuotaResourceDto>()).ToList(),
                         RecodsCount = quotaReportSeachDetails.RecordsCount.Value
                     };
                 }

@@ -35,7 +35,7 @@ namespace BRARENEX.Web.Controllers
         {
             Task<Office365UserModel> response = Task.FromResult(_office365UserServiceClient.AddUser(model));
             if (!response.Result.IsSuccess)
-                ModelState.AddModelError(string.Empty, response.Result.ErrorDesc);
+                ModelState.AddModelError(string.Empty, response.Result.ErrorDesc ?? response.Result.ErrorCode);
 
             model.UsageLocationCountry = GetAllCountry().Where(x => x.Abbrivation == model.UsageLocation).FirstOrDefault();
 

@@ -521,10 +521,11 @@ namespace BRARENEX.Web.Controllers
                 exgReportModel.ReportId = 0;
             }
 
-            string mlbBCItems = RenderViewToString("_MNU", GetMailBoxRoles());
+            var mailBoxRoles = GetMailBoxRoles();
+            string mlbBCItems = RenderViewToString("_MNU", mailBoxRoles);
 
             ViewBag.MailBoxRoles = mlbBCItems;
-            ViewBag.ServerRoles = new SelectList(GetMailBoxRoles(), "SystemName", "DisplayName");
+            ViewBag.ServerRoles = new SelectList(mailBoxRoles, "SystemName", "DisplayName");
             ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("ExchangeCustomReportIndex",
                     "Report");
 

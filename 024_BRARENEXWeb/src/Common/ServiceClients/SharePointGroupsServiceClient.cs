@@ -84,7 +84,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteSite(string groupName, int spSiteId)
         {
-            // Both keys travel in the query string and the name is appended as given.
+            // Both keys travel in the route and the name is appended as given.
             // the back end deletes a site's group at sharepoint/sites/{siteId}/groups/{groupName}; its status gives the outcome
             return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + spSiteId + "/groups/" + groupName));
         }

@@ -67,8 +67,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkypeWorkflowModel GetSkypeSkypeWorkflowDetail(int workflowId)
         {
-            // Detail is read from the "/general" path, while settings come from "/general/only";
-            // both parse into the same model.
+            // Detail and settings are read from routes of their own; both parse into the same model.
             var response = GetResponse(ApiRoutes.SkypeWorkflows.Detail(workflowId));
             var rolesData = response.IsSuccessStatusCode ? GetResultModel<SkypeWorkflowModel>(response) : null;
             return rolesData;
@@ -94,7 +93,6 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateSkypeWorkflow(SkypeWorkflowModel skypeWorkflowModel)
         {
 
-            // Full workflow updates POST the whole model to the workflow's path keyed by ID.
             // the back end changes a workflow's activation for its owner: the disabled flag goes as its status
             return SendStatus<StatusModel>(ApiRoutes.SkypeWorkflows.Activation(skypeWorkflowModel.WorkflowId), OwnedBody(skypeWorkflowModel.WorkflowId, new { IsActive = !skypeWorkflowModel.IsDisabled, skypeWorkflowModel.IsDisabled }));
         }
@@ -104,8 +102,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel EditFederation(SkypeWorkflowModel skypeWorkflowModel)
         {
 
-            // Federation sends only skypeWorkflowModel.ToBoolean() as the body, not the whole
-            // model.
+            // Federation sends only its flag as the body, not the whole model.
             return SendStatus<StatusModel>(ApiRoutes.SkypeWorkflows.Federation(skypeWorkflowModel.WorkflowId), OwnedBody(skypeWorkflowModel.WorkflowId, new { IsFederationEmbedded = skypeWorkflowModel.IsFederationEnabled }));
         }
 
@@ -113,23 +110,21 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel EditAnonymity(SkypeWorkflowModel skypeWorkflowModel)
         {
 
-            // Anonymity uses the same ToBoolean() body as federation but posts to "/anon".
+            // Anonymity sends only its flag, as federation does.
             return SendStatus<StatusModel>(ApiRoutes.SkypeWorkflows.Anonymity(skypeWorkflowModel.WorkflowId), OwnedBody(skypeWorkflowModel.WorkflowId, new { IsAnonymous = skypeWorkflowModel.IsAnonymityEnabled }));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel UpdateIvr(SkypeWorkflowIvrSettingsModel ivrModel)
         {
-            // IVR assignment is keyed by WorkflowId in the IVR model, not by an ID field, and the
-            // path ends in a slash.
+            // IVR assignment is keyed by WorkflowId in the IVR model, not by an ID field.
             return SendStatus<StatusModel>(ApiRoutes.SkypeWorkflows.Ivr(ivrModel.WorkflowId), OwnedBody(ivrModel.WorkflowId, ivrModel));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel SaveSkypeWorkflowGeneraSettings(SkypeWorkflowGeneralSettingsModel inputModel)
         {
-            // General settings post to "/general-settings" keyed by WorkflowId on the settings
-            // model.
+            // General settings are keyed by WorkflowId on the settings model.
             return SendStatus<StatusModel>(ApiRoutes.SkypeWorkflows.UpdateSettings(inputModel.WorkflowId), OwnedBody(inputModel.WorkflowId, inputModel));
         }
 
