@@ -118,7 +118,6 @@ namespace BRARENEX.Stubs.SkypeAgent
         #region Not kept by the stand-in
 
         public SkypeFederatedDomainListPDto GetFederatedSipDomains(SkypeServerSettingsPDto skypeSettingsPDto) => throw new NotSupportedException("GetFederatedSipDomains is not kept by the Skype for Business stand-in");
-        public SkypeUserPoliciesListPDto GetSkypeUserPolicies(SkypeServerSettingsPDto skypeSettingsPDto) => throw new NotSupportedException("GetSkypeUserPolicies is not kept by the Skype for Business stand-in");
         public StatusPDto AddSkypeUser(SkypeUserAdvancedSettingsPDto user) => throw new NotSupportedException("AddSkypeUser is not kept by the Skype for Business stand-in");
         public StatusPDto UpdateSkypeUserAdvancedSettings(SkypeUserAdvancedSettingsPDto user) => throw new NotSupportedException("UpdateSkypeUserAdvancedSettings is not kept by the Skype for Business stand-in");
         public StatusPDto DeleteSkypeUser(SkypeUserPDto user) => throw new NotSupportedException("DeleteSkypeUser is not kept by the Skype for Business stand-in");
@@ -128,7 +127,6 @@ namespace BRARENEX.Stubs.SkypeAgent
         public SkypeUserForwardingSettingsPDto GetSkypeUserForwardingSettings(SkypeUserPDto user) => throw new NotSupportedException("GetSkypeUserForwardingSettings is not kept by the Skype for Business stand-in");
         public SkypeBulkUsersListPDto GetBulkUserCreationFeasibility(SkypeBulkUsersListPDto bulkUsers) => throw new NotSupportedException("GetBulkUserCreationFeasibility is not kept by the Skype for Business stand-in");
         public SkypeBulkUsersListPDto CreateBulkUsers(SkypeBulkUsersListPDto bulkUsers) => throw new NotSupportedException("CreateBulkUsers is not kept by the Skype for Business stand-in");
-        public SkypeApplicationServiceListPDto GetApplicationServices(SkypeServerSettingsPDto skypeSettingsPDto) => throw new NotSupportedException("GetApplicationServices is not kept by the Skype for Business stand-in");
         public StatusPDto AddResponseQueue(SkypeResponseQueuePDto queue) => throw new NotSupportedException("AddResponseQueue is not kept by the Skype for Business stand-in");
         public StatusPDto DeleteResponseQueue(SkypeResponseQueuePDto queue) => throw new NotSupportedException("DeleteResponseQueue is not kept by the Skype for Business stand-in");
         public StatusPDto UpdateResponseQueue(SkypeResponseQueuePDto queue) => throw new NotSupportedException("UpdateResponseQueue is not kept by the Skype for Business stand-in");
@@ -139,7 +137,6 @@ namespace BRARENEX.Stubs.SkypeAgent
         public StatusPDto UpdateWorkflowAnonymityStatus(SkypeWorkflowStatusPDto workflow) => throw new NotSupportedException("UpdateWorkflowAnonymityStatus is not kept by the Skype for Business stand-in");
         public StatusPDto UpdateWorkflowFederationStatus(SkypeWorkflowStatusPDto workflow) => throw new NotSupportedException("UpdateWorkflowFederationStatus is not kept by the Skype for Business stand-in");
         public StatusPDto UpdateSkypeUserTelephonySettings(SkypeUserTelephonySettingsPDto user) => throw new NotSupportedException("UpdateSkypeUserTelephonySettings is not kept by the Skype for Business stand-in");
-        public StatusPDto UpdateSkypeUserPolicySettings(SkypeUserPolicySettingsPDto user) => throw new NotSupportedException("UpdateSkypeUserPolicySettings is not kept by the Skype for Business stand-in");
         public StatusPDto UpdateWorkflowIvrSettings(SkypeWorkflowIvrSettingsPDto workflow) => throw new NotSupportedException("UpdateWorkflowIvrSettings is not kept by the Skype for Business stand-in");
         public StatusPDto UpdateWorkflowGeneralSettings(SkypeWorkflowGeneralSettingsPDto workflow) => throw new NotSupportedException("UpdateWorkflowGeneralSettings is not kept by the Skype for Business stand-in");
         public StatusPDto DeleteWorkflow(SkypeWorkflowDeletePDto workflow) => throw new NotSupportedException("DeleteWorkflow is not kept by the Skype for Business stand-in");

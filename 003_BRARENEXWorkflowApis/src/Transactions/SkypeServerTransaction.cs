@@ -11,7 +11,7 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// Every operation here returns null and reads none of its arguments, so callers must handle a
+    /// The lookups return null for an unknown user or a role without Skype settings, so callers must handle a
     /// null result rather than an empty list or a status.
     /// </summary>
     public partial class SkypeServerTransaction : TransactionBase, ISkypeServerTransaction
@@ -69,15 +69,48 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// The registrar pool of the role's server the user is homed on (none when it is on none); null for an
+        /// unknown user or a role without Skype settings.
+        /// </summary>
         public SkypeRegistrarPoolListDto GetUserAssignedServerPools(UserServerPoolSearchDto poolSearch)
         {
-            return null;
+            var userName = UserNameOf(poolSearch.UserId);
+            var pools = userName == null ? null : GetServerRegistrarPools(poolSearch.ServerRoleId);
+            if (pools == null)
+            {
+                return null;
+            }
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(poolSearch.ServerRoleId))
+            {
+                var held = endpoint.GetSkypeUser(new SkypeUserPDto { UserName = userName });
+                pools.Pools = pools.Pools.Where(p => p.PoolName == held?.RegistrarPool).ToList();
+                pools.TotalRecords = pools.Pools.Count;
+                return pools;
+            }
         }
 
 
+        /// <summary>
+        /// Moves the user to the first registrar pool given, which must be one of the role's server.
+        /// </summary>
         public StatusDto AssignServerPools2User(AssignSkypeServerPoolListDto assignServerPoolDto)
         {
-            return null;
+            var userName = UserNameOf(assignServerPoolDto.UserId);
+            var pool = assignServerPoolDto.Pools.FirstOrDefault();
+            if (userName == null)
+            {
+                return Result(false, "The user " + assignServerPoolDto.UserId + " is not known.");
+            }
+            if (pool == null || pool.SkypeServerPoolId == 0)
+            {
+                return Result(false, "The registrar pool " + pool?.PoolName + " is not one of the server's.");
+            }
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(assignServerPoolDto.SkypeServerRoleId))
+            {
+                var status = endpoint.MoveSkypeUser(new SkypeUserPDto { UserName = userName, RegistrarPool = pool.PoolName });
+                return Result(status != null && status.IsSucceed, status?.StatusMessage);
+            }
         }
 
 
@@ -87,12 +120,90 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public SkypeUserPoliciesListDto GetSkypeUserPolicies(UsersSkypeUserPolicySearch usersSkypeUserPolicy, bool isHost = false)
         {
-            return null;
+            // The host's lookup is every policy of the role's server; a user's, the policies granted it.
+            var userName = isHost ? null : UserNameOf(usersSkypeUserPolicy.UserId);
+            var policies = isHost || userName != null ? ServerPolicies(usersSkypeUserPolicy.ServerRoleId) : null;
+            if (policies == null)
+            {
+                return null;
+            }
+            var list = policies.Select((p, i) => new { Policy = p, Id = i + 1 })
+                .Where(p => isHost || (p.Policy.Users ?? new List<string>()).Contains(userName, StringComparer.OrdinalIgnoreCase))
+                .Select(p => new SkypeUserPolicyDto
+                {
+                    Id = p.Id,
+                    Name = p.Policy.Name,
+                    DisplayName = p.Policy.PolicyType + ": " + p.Policy.Name,
+                    Description = p.Policy.Description,
+                    IsSelected = !isHost,
+                    PolicyTypeId = Array.IndexOf(PolicyTypes, p.Policy.PolicyType) + 1
+                }).ToList();
+            return new SkypeUserPoliciesListDto { IsSuccess = true, SkypeUserPolicies = list };
         }
 
+        /// <summary>
+        /// Grants the user the policies marked assigned, each of the role's server (its type taken from there
+        /// when not given).
+        /// </summary>
         public StatusDto AssignSkypeUserPolicies2User(AssignSkypeUserPolicyListDto assignSkypeUserPolicy)
         {
-            return null;
+            var userName = UserNameOf(assignSkypeUserPolicy.UserId);
+            var policies = userName == null ? null : ServerPolicies(assignSkypeUserPolicy.ServerRoleId);
+            if (policies == null)
+            {
+                return Result(false, "The user " + assignSkypeUserPolicy.UserId + " or the server's policies are not known.");
+            }
+            var grants = (assignSkypeUserPolicy.AssignedPolicies ?? new List<AssignSkypeUserPolicyDto>())
+                .Where(p => p.IsPolicyAssigned)
+                .Select(p => new SkypeUserPolicyPDto
+                {
+                    Name = p.Name,
+                    PolicyType = string.IsNullOrEmpty(p.PolicyType) ? policies.FirstOrDefault(s => s.Name == p.Name)?.PolicyType : p.PolicyType
+                }).ToList();
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(assignSkypeUserPolicy.ServerRoleId))
+            {
+                var status = endpoint.UpdateSkypeUserPolicySettings(new SkypeUserPolicySettingsPDto { UserName = userName, Policies = grants });
+                return Result(status != null && status.IsSucceed, status?.StatusMessage);
+            }
+        }
+
+        /// <summary>
+        /// The policy types, in the order of SkypeUserPoliciesListDto's lists (PolicyTypeId is the place, from 1).
+        /// </summary>
+        private static readonly string[] PolicyTypes = { "Conferencing", "ClientVersion", "Pin", "ExternalAccess", "Archiving", "Location", "Mobility", "PersistentChat", "Client", "Voice", "DialIn" };
+
+        /// <summary>
+        /// The user policies of the role's server, each with the users granted it; null for a role without
+        /// Skype settings or when the server refuses.
+        /// </summary>
+        private List<SkypeUserPolicyPDto> ServerPolicies(int serverRoleId)
+        {
+            var settings = RoleSettings(serverRoleId);
+            if (settings == null)
+            {
+                return null;
+            }
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(serverRoleId))
+            {
+                var policies = endpoint.GetSkypeUserPolicies(settings);
+                return policies == null || !policies.IsSucceed ? null : policies.Policies ?? new List<SkypeUserPolicyPDto>();
+            }
+        }
+
+        /// <summary>
+        /// The name of the panel user (its Skype user's), or null for an unknown user.
+        /// </summary>
+        private static string UserNameOf(int userId)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                return userId > 0 ? scope.Repository<User>().GetById(userId)?.UserName : null;
+            }
+        }
+
+        private static StatusDto Result(bool succeeded, string message)
+        {
+            return new StatusDto { IsSuccess = succeeded, HasErrors = !succeeded, Message = message };
         }
 
         /// <summary>
@@ -140,20 +251,79 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
 
+        /// <summary>
+        /// The application services the server role's Skype for Business server answers, numbered in its order;
+        /// null for a role without Skype settings or when the server refuses.
+        /// </summary>
         public SkypeApplicationServicesListDto GetServerApplicationServices(int serverRoleId)
         {
-            return null;
+            var settings = RoleSettings(serverRoleId);
+            if (settings == null)
+            {
+                return null;
+            }
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(serverRoleId))
+            {
+                var services = endpoint.GetApplicationServices(settings);
+                if (services?.ApplicationServices == null || !services.IsSucceed)
+                {
+                    return null;
+                }
+                return new SkypeApplicationServicesListDto
+                {
+                    IsSuccess = true,
+                    ApplicationServices = services.ApplicationServices.Select((s, i) => new SkypeApplicationServiceDto { Id = i + 1, ApplicationServiceName = s }).ToList(),
+                    TotalRecords = services.ApplicationServices.Count
+                };
+            }
         }
 
+        /// <summary>
+        /// The application services of the role's server the user is given; null for an unknown user or a role
+        /// without Skype settings.
+        /// </summary>
         public SkypeApplicationServicesListDto GetUserAssignedApplicationServices( UserServerApplicationServiceSearchDto searchDto)
         {
-            return null;
+            var userName = UserNameOf(searchDto.UserId);
+            var services = userName == null ? null : GetServerApplicationServices(searchDto.ServerRoleId);
+            if (services == null)
+            {
+                return null;
+            }
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(searchDto.ServerRoleId))
+            {
+                var held = endpoint.GetSkypeUser(new SkypeUserPDto { UserName = userName })?.ApplicationServices ?? new List<string>();
+                services.ApplicationServices = services.ApplicationServices.Where(s => held.Contains(s.ApplicationServiceName)).ToList();
+                services.TotalRecords = services.ApplicationServices.Count;
+                return services;
+            }
         }
 
 
+        /// <summary>
+        /// Gives the user the application services listed (in place of its former ones).
+        /// </summary>
         public StatusDto AssignSkypeApplicationServices2User(AssignSkypeApplicationServiceListDto assignApplicationServiceListDto)
         {
-            return null;
+            var userName = UserNameOf(assignApplicationServiceListDto.UserId);
+            if (userName == null)
+            {
+                return Result(false, "The user " + assignApplicationServiceListDto.UserId + " is not known.");
+            }
+            var unknown = assignApplicationServiceListDto.ApplicationServices.FirstOrDefault(s => s.ApplicationServiceId == 0);
+            if (unknown != null)
+            {
+                return Result(false, "The application service " + unknown.ApplicationServiceName + " is not one of the server's.");
+            }
+            using (var endpoint = (Endpoints ?? new EndpointsTransaction()).GetSkypeEndpoint(assignApplicationServiceListDto.SkypeServerRoleId))
+            {
+                var status = endpoint.UpdateSkypeUserApplicationServices(new SkypeUserPDto
+                {
+                    UserName = userName,
+                    ApplicationServices = assignApplicationServiceListDto.ApplicationServices.Select(s => s.ApplicationServiceName).ToList()
+                });
+                return Result(status != null && status.IsSucceed, status?.StatusMessage);
+            }
         }
         #endregion
 

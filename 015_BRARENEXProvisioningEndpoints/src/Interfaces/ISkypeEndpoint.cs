@@ -321,5 +321,20 @@ namespace BRARENEX.Provisioning.Endpoints.Interfaces
         /// gives a line uri of the pool its emergency location.
         /// </summary>
         StatusPDto SetLineUriLocation(SkypeLineUriPDto lineUri);
+
+        /// <summary>
+        /// gets a skype user with the registrar pool it is homed on and the application services it is given.
+        /// </summary>
+        SkypeUserPDto GetSkypeUser(SkypeUserPDto user);
+
+        /// <summary>
+        /// moves a skype user to the registrar pool named in the user object.
+        /// </summary>
+        StatusPDto MoveSkypeUser(SkypeUserPDto user);
+
+        /// <summary>
+        /// gives a skype user the application services named in the user object (in place of its former ones).
+        /// </summary>
+        StatusPDto UpdateSkypeUserApplicationServices(SkypeUserPDto user);
     }
 }

@@ -993,5 +993,14 @@ namespace BRARENEX.Provisioning.Endpoints.SkypeService {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISkypeService/SetLineUriLocation", ReplyAction="http://tempuri.org/ISkypeService/SetLineUriLocationResponse")]
         BRARENEX.Common.Provisioning.Dtos.StatusPDto SetLineUriLocation(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto lineUri);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISkypeService/GetSkypeUser", ReplyAction="http://tempuri.org/ISkypeService/GetSkypeUserResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Skype.SkypeUserPDto GetSkypeUser(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeUserPDto user);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISkypeService/MoveSkypeUser", ReplyAction="http://tempuri.org/ISkypeService/MoveSkypeUserResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto MoveSkypeUser(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeUserPDto user);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISkypeService/UpdateSkypeUserApplicationServices", ReplyAction="http://tempuri.org/ISkypeService/UpdateSkypeUserApplicationServicesResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateSkypeUserApplicationServices(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeUserPDto user);
     }
 }

@@ -451,5 +451,20 @@ namespace BRARENEX.Provisioning.Endpoints.SkypeService {
         public BRARENEX.Common.Provisioning.Dtos.StatusPDto SetLineUriLocation(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeLineUriPDto lineUri) {
             return base.Channel.SetLineUriLocation(lineUri);
         }
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public BRARENEX.Common.Provisioning.Dtos.Skype.SkypeUserPDto GetSkypeUser(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeUserPDto user) {
+            return base.Channel.GetSkypeUser(user);
+        }
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public BRARENEX.Common.Provisioning.Dtos.StatusPDto MoveSkypeUser(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeUserPDto user) {
+            return base.Channel.MoveSkypeUser(user);
+        }
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public BRARENEX.Common.Provisioning.Dtos.StatusPDto UpdateSkypeUserApplicationServices(BRARENEX.Common.Provisioning.Dtos.Skype.SkypeUserPDto user) {
+            return base.Channel.UpdateSkypeUserApplicationServices(user);
+        }
     }
 }

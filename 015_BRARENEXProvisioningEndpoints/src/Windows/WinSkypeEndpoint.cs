@@ -258,6 +258,21 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
             return _client.SetLineUriLocation(lineUri);
         }
 
+        public SkypeUserPDto GetSkypeUser(SkypeUserPDto user)
+        {
+            return _client.GetSkypeUser(user);
+        }
+
+        public StatusPDto MoveSkypeUser(SkypeUserPDto user)
+        {
+            return _client.MoveSkypeUser(user);
+        }
+
+        public StatusPDto UpdateSkypeUserApplicationServices(SkypeUserPDto user)
+        {
+            return _client.UpdateSkypeUserApplicationServices(user);
+        }
+
         #endregion
 
         /// <summary>
