@@ -120,7 +120,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public SkypeUserPoliciesListDto GetSkypeUserPolicies(UsersSkypeUserPolicySearch usersSkypeUserPolicy, bool isHost = false)
         {
-            // The host's lookup is every policy of the role's server; a user's, the policies granted it.
+            // Every policy of the role's server; for a user, those granted it are selected.
             var userName = isHost ? null : UserNameOf(usersSkypeUserPolicy.UserId);
             var policies = isHost || userName != null ? ServerPolicies(usersSkypeUserPolicy.ServerRoleId) : null;
             if (policies == null)
@@ -128,14 +128,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return null;
             }
             var list = policies.Select((p, i) => new { Policy = p, Id = i + 1 })
-                .Where(p => isHost || (p.Policy.Users ?? new List<string>()).Contains(userName, StringComparer.OrdinalIgnoreCase))
                 .Select(p => new SkypeUserPolicyDto
                 {
                     Id = p.Id,
                     Name = p.Policy.Name,
                     DisplayName = p.Policy.PolicyType + ": " + p.Policy.Name,
                     Description = p.Policy.Description,
-                    IsSelected = !isHost,
+                    IsSelected = !isHost && (p.Policy.Users ?? new List<string>()).Contains(userName, StringComparer.OrdinalIgnoreCase),
                     PolicyTypeId = Array.IndexOf(PolicyTypes, p.Policy.PolicyType) + 1
                 }).ToList();
             return new SkypeUserPoliciesListDto { IsSuccess = true, SkypeUserPolicies = list };

@@ -180,7 +180,16 @@ namespace BRARENEX.Web.Common.ServiceClients
         public SkypeUserPoliciesListModel GetSkypeUserPolicies(int serverRoleId, int userId)
         {
             HttpResponseMessage response = GetResponse(ApiRoutes.SkypeServer.UserPolicies(serverRoleId, userId));
-            return GetResultModel<SkypeUserPoliciesListModel>(response);
+            // the back end answers the policies in one list, each with its type's place (PolicyTypeId) among the model's lists
+            var policies = GetResultModel<List<SkypeUserPolicyModel>>(response) ?? new List<SkypeUserPolicyModel>();
+            System.Func<int, IList<SkypeUserPolicyModel>> ofType = type => policies.Where(p => p.PolicyTypeId == type).ToList();
+            return new SkypeUserPoliciesListModel
+            {
+                ServerRoleId = serverRoleId, UserId = userId,
+                ConferencingPolicies = ofType(1), ClientVersionPolicies = ofType(2), PinPolicies = ofType(3), ExternalAccessPolicies = ofType(4),
+                ArchivingPolicies = ofType(5), LocationPolicies = ofType(6), MobilityPolicies = ofType(7), PersistentChatPolicies = ofType(8),
+                ClientPolicies = ofType(9), VoicePolicies = ofType(10), DialInPolicies = ofType(11)
+            };
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel AssignSkypeUserPolicies(SkypeUserPoliciesModel input)

@@ -25,5 +25,13 @@ namespace BRARENEX.Web.Models.Skype
 			get;
 			set;
 		}
+		/// <summary>
+		/// The policy's type, as its place (from 1) among SkypeUserPoliciesListModel's lists.
+		/// </summary>
+		public int PolicyTypeId
+		{
+			get;
+			set;
+		}
 	}
 }
