@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using BRARENEX.Common.Provisioning.Dtos.Skype;
 using BRARENEX.Provisioning.Endpoints.Interfaces;
 using BRARENEX.Provisioning.Endpoints.SkypeService;
 using BRARENEX.Stubs.LicenseService;
@@ -120,6 +121,26 @@ namespace BRARENEX.Tests.Apis
 
             int otherRole = _server.AddRole(9, new SharePointServerRole());
             Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "skype-server/" + otherRole + "/registrar-pools")).Status);
+        }
+
+        [Fact]
+        public async Task A_user_is_given_a_pool_an_application_service_and_a_policy_on_the_server_and_an_unknown_user_none()
+        {
+            var role = "\"SkypeServerRoleId\":" + _roleId + ",\"ServerRoleId\":" + _roleId;
+            await _server.Ok(HttpMethod.Post, "skype-server/registrar-pools/1/assign", JObject.Parse("{\"UserId\":1," + role + ",\"Pools\":[{\"PoolName\":\"pool1.corp.example\"}]}"));
+            await _server.Ok(HttpMethod.Post, "skype-server/application-services/1/assign", JObject.Parse("{\"UserId\":1," + role + ",\"ApplicationServices\":[{\"ApplicationServiceName\":\"ApplicationServer:pool1.corp.example\"}]}"));
+            await _server.Ok(HttpMethod.Post, "skype-server/user-policies/1/assign", JObject.Parse("{\"UserId\":1," + role + ",\"AssignedPolicies\":[{\"Name\":\"Tag:VoiceDefault\",\"PolicyType\":\"Voice\",\"IsPolicyAssigned\":true}]}"));
+
+            Assert.Equal("pool1.corp.example", (string)Assert.Single(await _server.Ok(HttpMethod.Get, "skype-server/" + _roleId + "/registrar-pools/1"))["PoolName"]);
+            Assert.Equal("ApplicationServer:pool1.corp.example", (string)Assert.Single(await _server.Ok(HttpMethod.Get, "skype-server/" + _roleId + "/application-services/1"))["ApplicationServiceName"]);
+            var granted = (await _server.Ok(HttpMethod.Get, "skype-server/" + _roleId + "/user-policies/1")).Where(p => (bool)p["IsSelected"]);
+            Assert.Equal("Tag:VoiceDefault", (string)Assert.Single(granted)["Name"]);
+            var held = _agent.GetSkypeUser(new SkypeUserPDto { UserName = HostingServer.Scalar<string>(@"SELECT ""username"" FROM ""user"" WHERE ""userid"" = 1") });
+            Assert.Equal("pool1.corp.example", held.RegistrarPool);
+
+            var refused = await _server.Ok(HttpMethod.Post, "skype-server/registrar-pools/77/assign", JObject.Parse("{\"UserId\":77," + role + ",\"Pools\":[{\"PoolName\":\"pool1.corp.example\"}]}"));
+            Assert.True((bool)refused["HasErrors"]);
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "skype-server/" + _roleId + "/registrar-pools/77")).Status);
         }
 
         [Fact]
