@@ -375,9 +375,9 @@ namespace BRARENEX.Web.Controllers
                 switch (objResult.Status)
                 {
                     case 0:
-                        if (!string.IsNullOrWhiteSpace(objResult.StatusMessage))
+                        if (!string.IsNullOrWhiteSpace(objResult.ErrorMessage))
                         {
-                            ViewBag.InformationMessage = objResult.StatusMessage;
+                            ViewBag.InformationMessage = objResult.ErrorMessage;
                         }
                         else
                         {
@@ -2147,7 +2147,7 @@ namespace BRARENEX.Web.Controllers
                     return View("ChangeManageClientPermission", userMailboxRecipients);
             }
 
-            return View(existingmailopbehalfrecipients.ToList());
+            return View("UserMailboxSendOnBehalf", existingmailopbehalfrecipients.ToList());
         }
 
         public ActionResult EditUserMailboxMemberShip(int userMailboxId)
@@ -2258,7 +2258,7 @@ namespace BRARENEX.Web.Controllers
                     ViewBag.SuccessMessage = SiteKeys.UpdatedMessage;
                     return View("ChangeManageClientPermission", userMailboxAcceptedSender);
             }
-            return View(senders);
+            return View("UserMailboxAcceptedSenders", senders);
         }
 
         public ActionResult UserMailboxRejectedSenders(int mailboxId)
@@ -2422,7 +2422,7 @@ namespace BRARENEX.Web.Controllers
                     return View("ChangeManageClientPermission", usermailboxEmailForwardModel);
             }
 
-            return View(usermailboxEmailForwardModel);
+            return View("UserMailboxEmailForwarding", usermailboxEmailForwardModel);
         }
 
         [HttpGet]
@@ -2448,7 +2448,7 @@ namespace BRARENEX.Web.Controllers
                     ViewBag.SuccessMessage = SiteKeys.UpdatedMessage;
                     return View("ChangeManageClientPermission", outOfOfficeModel);
             }
-            return View(result.EntityModel);
+            return View("UserMailboxEmailForwarding", result.EntityModel);
         }
 
 
