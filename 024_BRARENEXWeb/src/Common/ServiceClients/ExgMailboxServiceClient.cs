@@ -133,8 +133,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ExgMailboxModel AddExgMailbox(ExgMailboxModel exgMailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AddExgMailbox);
-            return HttpRequestHelper<ExgMailboxModel, ExgMailboxModel>.Instance.Urlsetting(url, exgMailboxDetail)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<ExgMailboxModel>(System.Net.Http.HttpMethod.Post, url, exgMailboxDetail);
         }
 
         /// <summary>
@@ -1265,9 +1264,9 @@ namespace BRARENEX.Web.Common.ServiceClients
             if (delegatesType == (int)DelegatesType.Forwardingaddress)
             {
                 var forwarding = GetUserMailboxForwardEmailAddress(mailboxId);
-                return forwarding == null || string.IsNullOrEmpty(forwarding.EmailAddress ?? forwarding.MailboxForwardAddress)
+                return forwarding == null || string.IsNullOrEmpty(forwarding.EmailAddress ?? forwarding.MailboxForwardAddress ?? forwarding.ForwardingAddress)
                     ? new List<MailboxDelegateModel>()
-                    : new List<MailboxDelegateModel> { ToDelegate(new ExchangeRecipientModel { DisplayName = forwarding.DisplayName, EmailAddress = forwarding.EmailAddress ?? forwarding.MailboxForwardAddress, ForwardType = forwarding.ForwardType, MailboxId = forwarding.MailboxId, DeliverToMailboxAndForward = forwarding.DeliverToMailboxAndForward }) };
+                    : new List<MailboxDelegateModel> { ToDelegate(new ExchangeRecipientModel { DisplayName = forwarding.DisplayName, EmailAddress = forwarding.EmailAddress ?? forwarding.MailboxForwardAddress ?? forwarding.ForwardingAddress, ForwardType = forwarding.ForwardType, MailboxId = forwarding.MailboxId, DeliverToMailboxAndForward = forwarding.DeliverToMailboxAndForward }) };
             }
 
             var recipients = delegatesType == (int)DelegatesType.MailboxFullAccess ? GetUserMailboxFullAccessPermissions(mailboxId)
@@ -1294,7 +1293,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ExgMailboxOperationResult SetExgMailboxForwardingRecipients(UserMailboxRecipientsModel model, int delegatesType)
         {
             var address = (model.SelectedEmailAddress ?? new List<string>()).FirstOrDefault() ?? model.EmailAddress;
-            var status = AddUserMailboxForwardEmailAddress(new ExchangeForwardEmailModel { MailboxId = model.Guid, EmailAddress = address, DeliverToMailboxAndForward = model.ForwardingAddressPoloicyOption });
+            var status = AddUserMailboxForwardEmailAddress(new ExchangeForwardEmailModel { MailboxId = model.Guid, EmailAddress = address, ForwardingAddress = address, DeliverToMailboxAndForward = model.ForwardingAddressPoloicyOption });
             return ToOperationResult(status, "The mailbox's forwarding address has been updated.");
         }
 

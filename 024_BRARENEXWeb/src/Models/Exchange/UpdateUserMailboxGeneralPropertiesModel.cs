@@ -33,6 +33,8 @@ namespace BRARENEX.Web.Models.Exchange
         public bool MailboxLiveStatus { get; set; }
         public int MailboxPlanId { get; set; }
         public List<Office365DomainAndDisplayNameModel> Office365DomainAndDisplayNames { get; set; }
+        /// <summary>The Office 365 organization's id; an Exchange organization posts it empty (kept empty, not null).</summary>
+        [System.ComponentModel.DataAnnotations.DisplayFormat(ConvertEmptyStringToNull = false)]
         public string Office365OrganizationMSOLId { get; set; }
         public int OrganizationId { get; set; }
         public string OrganizationName { get; set; }

@@ -20,6 +20,8 @@ namespace BRARENEX.Web.Models.Organizations
         [Required] public string EmailAddress { get; set; }
         public string DisplayName { get; set; }
         public string MailboxForwardAddress { get; set; }
+        /// <summary>The address the back end forwards to (its ForwardingAddress).</summary>
+        public string ForwardingAddress { get; set; }
         public string ForwardType { get; set; }
         /// <summary>
         /// When false, mail goes only to the forwarding address; when true, a copy also stays in
