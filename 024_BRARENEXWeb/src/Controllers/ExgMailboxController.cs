@@ -1618,7 +1618,7 @@ namespace BRARENEX.Web.Controllers
 
                 if (objResult.Status==0)
                 {
-                    ViewBag.ErrorMessage = objResult.StatusMessage;
+                    ViewBag.ErrorMessage = objResult.ErrorMessage;
                     
                 }
                 else if (objResult.Status==2)
