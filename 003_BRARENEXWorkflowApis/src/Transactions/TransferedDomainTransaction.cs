@@ -141,7 +141,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
             var settings = GetDomainRegistrationSettings(inputDto.RegistrantId, inputDto.UserId);
             int dot = (inputDto.DomainName ?? string.Empty).IndexOf('.');
-            var order = new Enom(settings).TransferDomain(new DomainDto
+            var order = DomainRegistrationFactory.Create(registrant.RegistrantName, settings).TransferDomain(new DomainDto
             {
                 DomainName = dot < 0 ? inputDto.DomainName : inputDto.DomainName.Substring(0, dot),
                 TopLevelDomain = dot < 0 ? string.Empty : inputDto.DomainName.Substring(dot + 1),
@@ -210,7 +210,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     return null;
                 }
-                var status = new Enom(GetDomainRegistrationSettings(domain.RegistrantId, domain.UserId)).GetOrderStatus(new DomainDto { OrderId = domain.TransferOrderId });
+                var status = DomainRegistrationFactory.Create(domain.RegistrantName, GetDomainRegistrationSettings(domain.RegistrantId, domain.UserId)).GetOrderStatus(new DomainDto { OrderId = domain.TransferOrderId });
                 if (status != null && status != domain.Status)
                 {
                     domain.Status = status;

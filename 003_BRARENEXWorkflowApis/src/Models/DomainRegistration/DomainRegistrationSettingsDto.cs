@@ -30,6 +30,16 @@ namespace BRARENEX.Workflow.Apis.Models.DomainRegistration
         /// </summary>
         public string IsTest { get; set; }
 
+        /// <summary>
+        /// The registrant, login and password under the names the registrar connectors take them.
+        /// </summary>
+        public string Name => RegistrantName;
+        public string Username => AccountLoginId;
+        public string Password => AccountPassword;
+
+        public bool IsTestingEnv { get; set; }
+        public bool IsLiveForProcessing { get; set; }
+
         #endregion
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.DomainRegistration
     /// orders and their status. The other overrides return null whatever the input, so callers get
     /// no result from them and must treat null as that case rather than as an error string.
     /// </summary>
-    public class Enom : DomainRegistrationBase
+    public class EnomExecutor : DomainRegistrationBase
     {
         private readonly DomainRegistrationSettingsDto _settings;
 
@@ -25,9 +25,18 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.DomainRegistration
         /// The settings argument goes through the NotNull guard once here, so a missing settings
         /// object surfaces when the adapter is built, not inside each operation.
         /// </summary>
-        public Enom([NotNull] DomainRegistrationSettingsDto settings)
+        public EnomExecutor([NotNull] DomainRegistrationSettingsDto settings)
         {
             _settings = settings.NotNull(nameof(settings));
+        }
+
+        /// <summary>
+        /// The account of its parts, as DomainRegistrationFactory hands them on; the registrar's one
+        /// interface (RegistrarServiceUrl) serves the test and live environments alike.
+        /// </summary>
+        public EnomExecutor(string name, string username, string password, string isTest, bool isTestingEnv, bool isLiveForProcessing)
+            : this(new DomainRegistrationSettingsDto { RegistrantName = name, AccountLoginId = username, AccountPassword = password, IsTest = isTest, IsTestingEnv = isTestingEnv, IsLiveForProcessing = isLiveForProcessing })
+        {
         }
         
         public override string CheckDomain(DomainAvailabilityDto inputDto)
