@@ -194,7 +194,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     item.ManagedServerHostName,
                     item.ManagedServerOperatingSystem,
                     item.ManagedServerFreeSpaceToString,
-                    item.LastBackupDate
+                    item.LastBackupDate,
+                    item.LastJobId
 
                 });
 

@@ -1,9 +1,11 @@
 using BRARENEX.Common.Exceptions.Rbx;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Models.IO;
 using BRARENEX.Workflow.Apis.Models.Rbx;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
@@ -12,7 +14,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
     /// Starts the rebuild of a server from the backup of another: the rebuild is a job (its log
-    /// kept with the backups' managed server) whose summary stays Running until the job ends.
+    /// kept with the backups' managed server) whose summary stays Running until the job ends; a
+    /// rebuild given a webspace path copies the backup's webspace there and ends Completed (Error
+    /// when the copy fails, with its message).
     /// </summary>
     public class RbxRestoreTransaction : TransactionBase, IRbxRestoreTransaction
     {
@@ -38,8 +42,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     return new StatusDto { IsSuccess = false, HttpStatus = HttpStatusCode.NotFound, Message = "Node not found." };
                 }
-                var source = scope.Repository<Servers>().FirstOrDefault(s => s.ServerIp == inputDto.IpAddress);
-                var setting = source == null ? null : scope.Repository<RbxSettings>().FirstOrDefault(r => r.ServerId == source.ServerId);
+                // the backed-up server at the address (several servers may share one)
+                var sourceIds = scope.Repository<Servers>().Where(s => s.ServerIp == inputDto.IpAddress).Select(s => s.ServerId).ToList();
+                var setting = scope.Repository<RbxSettings>().FirstOrDefault(r => sourceIds.Contains(r.ServerId));
+                var source = setting == null ? null : scope.Repository<Servers>().GetById(setting.ServerId);
                 if (setting == null)
                 {
                     throw new RbxOperationNotAllowedException(string.Format("The server {0} is not backed up by RBX.", inputDto.IpAddress));
@@ -55,8 +61,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 var jobId = Guid.NewGuid();
                 var now = DateTime.Now;
+                string level = RunningLevel, message = string.Format("Rebuild of {0} on {1} from {2} started", source.Name, target.Name, inputDto.BackupPath);
+                if (!string.IsNullOrEmpty(inputDto.WebspacePath) && !inputDto.IgnoreWeb)
+                {
+                    var copied = ResolveType<IIOTransaction>().CopyWebspace(0, new RbxWebspaceDto { FolderPath = inputDto.BackupPath, WebRootPath = inputDto.WebspacePath });
+                    level = copied.IsSuccess ? RbxBackupTransaction.CompletedLevel : "Error";
+                    message = copied.IsSuccess ? string.Format("Webspace restored from {0} to {1}", inputDto.BackupPath, inputDto.WebspacePath) : copied.ErrorDesc;
+                }
                 var logs = scope.Repository<RbxJobLog>();
-                logs.Insert(Entry(jobId, setting, target.ServerId, true, RunningLevel, string.Format("Rebuild of {0} on {1} from {2} started", source.Name, target.Name, inputDto.BackupPath), now));
+                logs.Insert(Entry(jobId, setting, target.ServerId, true, level, message, now));
                 foreach (var role in Roles(inputDto))
                 {
                     logs.Insert(Entry(jobId, setting, target.ServerId, false, "Info", role + " role to restore", now));

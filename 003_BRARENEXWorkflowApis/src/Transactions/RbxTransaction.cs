@@ -278,9 +278,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             var setting = AutoMapper.Mapper.Map<TSetting>(entity);
             setting.IsSuccess = true;
-            setting.LastBackupDate = scope.Repository<RbxJobLog>()
+            var last = scope.Repository<RbxJobLog>()
                 .Where(l => l.ServerId == entity.ManagedServerId && l.Source == entity.SessionName && !l.IsRecovery)
-                .Select(l => (DateTime?)l.CreatedDate).Max();
+                .OrderByDescending(l => l.CreatedDate).FirstOrDefault();
+            setting.LastBackupDate = last?.CreatedDate;
+            setting.LastJobId = last?.JobId;
             return setting;
         }
 

@@ -91,13 +91,13 @@ namespace BRARENEX.Web.Controllers
         }
 
         [LayoutInjecter(Layouts.Detail)]
-        public ActionResult BackupLoggingDetails(int serverId, string serverName, string serverIp)
+        public ActionResult BackupLoggingDetails(int serverId, string serverName, string serverIp, Guid? jobId = null, bool isRecovery = false)
         {
             try
             {
                 Logger.Debug();
                 // The server name and IP come from the request, not from the logging data.
-                var rbxLoggingModel = _rbxServiceClient.GetRbxLoggingDetails(new RbxLoggingSearchDto { ServerId = serverId });
+                var rbxLoggingModel = _rbxServiceClient.GetRbxLoggingDetails(new RbxLoggingSearchDto { ServerId = serverId, JobId = jobId, IsRecovery = isRecovery });
                 rbxLoggingModel.ServerName = serverName;
                 rbxLoggingModel.ServerIp = serverIp;
                 return RenderView(ViewName.RbxLoggingAction.RbxBackupLogging, rbxLoggingModel);
@@ -492,13 +492,15 @@ namespace BRARENEX.Web.Controllers
                 if (deviceGroups.Count == 0)
                     deviceGroups = null;
                 var overrideRequiredSpace = restoreServerModel.RequiredSpace;
+                // the backup analysed (AnalyzeBackupPath) is the one restored from
+                restoreServerModel.BackupPath = (string) backupPath;
                 _rbxServiceClient.RebuildServer(restoreServerModel);
                 // The menu starts with the rebuild service InProgress. Convert is Pending only
                 // when the CONVERT phase was selected above.
                 var menuModel = new RbxMenuModel
                 {
                     RebuildService = (byte) LiveMenuStatusEnum.InProgress,
-                    DeviceDriversInstall = restoreServerModel.DeviceGroups.Count > 1,
+                    DeviceDriversInstall = deviceGroups != null && deviceGroups.Count > 1,
                     RebuildReboot = Convert.ToByte(restoreServerModel.RequiresReboot.Value),
                     RebuildCancel = false,
                     RebuildConfirm = false,

@@ -55,6 +55,16 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("Completed", HostingServer.Scalar<string>(@"SELECT ""level"" FROM ""rbxjoblog"" WHERE ""issummary"" AND ""jobid"" = '" + answer["UniqueId"] + "'"));
             Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "RbxBackups", "Backups", "Current.shop.example", "index.html")));
             Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Put, "services/rbx-backup/" + (_target + 1000))).Status);
+
+            // restored onto another server: the backup's webspace copied to its webspace path, a backup not found told in the job
+            var restore = Rebuild("127.0.0.1");
+            restore["BackupPath"] = Path.Combine(Path.GetTempPath(), "RbxBackups", "Backups", "Current.shop.example");
+            restore["WebspacePath"] = Path.Combine(_sites, "restored");
+            await _server.Ok(HttpMethod.Put, "rbx/servers/" + _target + "/restore", restore);
+            Assert.Equal("shop", File.ReadAllText(Path.Combine(_sites, "restored", "index.html")));
+            restore["BackupPath"] = Path.Combine(_sites, "none");
+            await _server.Ok(HttpMethod.Put, "rbx/servers/" + _target + "/restore", restore);
+            Assert.Equal(new[] { "Completed", "Error An error occured while copying a folder" }, HostingServer.Scalar<string>(@"SELECT string_agg(""level"" || CASE WHEN ""level"" = 'Error' THEN ' ' || ""message"" ELSE '' END, ',' ORDER BY ""id"") FROM ""rbxjoblog"" WHERE ""issummary"" AND ""isrecovery""").Split(','));
         }
 
         private JObject Setting(int id = 0) => new JObject { ["Id"] = id, ["BackupPath"] = "/backups", ["Frequency"] = "Daily", ["PurgeAfterDays"] = 7 };

@@ -13,6 +13,11 @@ namespace BRARENEX.Workflow.Apis.Models.Rbx
         public string SessionName { get; set; }
 
         public DateTime? LastBackupDate { get; set; }
+
+        /// <summary>
+        /// The last backup's job (its log read by GetRbxLoggingDetails).
+        /// </summary>
+        public Guid? LastJobId { get; set; }
     }
 
     /// <summary>

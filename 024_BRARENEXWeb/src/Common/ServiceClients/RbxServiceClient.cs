@@ -5,6 +5,7 @@ using BRARENEX.Web.Models.Rbx;
 using BRARENEX.Web.Models.Servers;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Resources.Controllers;
+using System.Linq;
 using System.Net.Http;
 using HttpMethod = BRARENEX.Common.HttpRequest.Method.HttpMethod;
 
@@ -99,8 +100,15 @@ namespace BRARENEX.Web.Common.ServiceClients
         public RbxLoggingsModel GetRbxLoggingDetails(RbxLoggingSearchDto input)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RbxController.GetRbxLoggingDetails);
-            return HttpRequestHelper<RbxLoggingsModel, RbxLoggingSearchDto>.Instance.Urlsetting(url, input)
+            // the back end answers the job's Summary and its Logs (Source, Level, Message); a refusal reads as null
+            var answer = HttpRequestHelper<Newtonsoft.Json.Linq.JObject, RbxLoggingSearchDto>.Instance.Urlsetting(url, input)
                                    .HttpMethod(HttpMethod.Get).Run();
+            return answer == null ? null : new RbxLoggingsModel
+            {
+                OperationType = (string)answer["Summary"]?["Message"],
+                OperationStatus = (string)answer["Summary"]?["Level"],
+                LoggingList = (answer["Logs"] ?? new Newtonsoft.Json.Linq.JArray()).Select(l => new RbxLoggingModel { Provider = (string)l["Source"], Status = (string)l["Level"], ObjectName = (string)l["Message"] }).ToList()
+            };
         }
 
         /// <summary>

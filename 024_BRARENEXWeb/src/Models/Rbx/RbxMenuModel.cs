@@ -128,5 +128,7 @@ namespace BRARENEX.Web.Models.Rbx
         public string ManagedServerFreeSpaceToString { get; set; }
 
         public DateTime? LastBackupDate { get; set; }
+
+        public Guid? LastJobId { get; set; }
     }
 }
