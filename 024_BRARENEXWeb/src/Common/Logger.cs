@@ -16,6 +16,14 @@ namespace BRARENEX.Web.Common
             _log.Debug("{0}.{1}", System.IO.Path.GetFileNameWithoutExtension(file), action);
         }
 
+        /// <summary>
+        /// A failure the back end reported (its message), with the exception when one was caught.
+        /// </summary>
+        public static void Error(string message, Exception ex = null)
+        {
+            _log.Error(ex, message);
+        }
+
         public static void Error(Exception ex, [CallerMemberName] string action = null, [CallerFilePath] string file = null)
         {
             _log.Error(ex, "{0}.{1}", System.IO.Path.GetFileNameWithoutExtension(file), action);

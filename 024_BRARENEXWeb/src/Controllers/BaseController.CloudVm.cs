@@ -94,5 +94,29 @@ namespace BRARENEX.Web.Controllers
         }
 
         #endregion
+
+        #region Virtual machines
+
+        /// <summary>
+        /// The names a virtual machine goes by on the pages (resource set "list-vm").
+        /// </summary>
+        protected string VirtualMachine_Singular => Localizer.T("list-vm", "VirtualMachine_Singular");
+
+        protected string VirtualMachine_Plural => Localizer.T("list-vm", "VirtualMachine_Plural");
+
+        /// <summary>
+        /// The address of the panel's server that serves this request (its settings are kept by it).
+        /// </summary>
+        protected string ServerIp => Request?.ServerVariables["LOCAL_ADDR"];
+
+        /// <summary>
+        /// The signed-in user's menu items of a module's page tool bar (the menu type is the page's name).
+        /// </summary>
+        protected BRARENEX.Web.Models.User.MenuItemsModel GetPageToolBar(int module, string pageName)
+        {
+            return new MenuItemsServiceClient().GetMenuItems(new BRARENEX.Web.Models.User.MenuItemSearchModel { UserId = UserId, MenuType = pageName });
+        }
+
+        #endregion
     }
 }

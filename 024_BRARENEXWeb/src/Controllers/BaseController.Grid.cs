@@ -116,5 +116,38 @@ namespace BRARENEX.Web.Controllers
         }
 
         #endregion
+
+        #region jQuery DataTables request
+
+        /// <summary>
+        /// The first row and the number of rows a jQuery DataTables grid asks for (iDisplayStart, iDisplayLength).
+        /// </summary>
+        protected int jQueryResultsStart => RequestInt("iDisplayStart", 0);
+
+        protected int jQueryResultsLength => RequestInt("iDisplayLength", DefaultPageSize);
+
+        /// <summary>
+        /// The column the grid sorts by (the data property of column iSortCol_0) and its order (sSortDir_0).
+        /// </summary>
+        protected string jQueryResultsSortCol => Request?.Params["mDataProp_" + RequestInt("iSortCol_0", 0)];
+
+        protected BRARENEX.Web.Common.Enums.JqueryDataTableSortDirection jQueryResultsSortType
+        {
+            get
+            {
+                var direction = Request?.Params["sSortDir_0"];
+                return direction == "asc" ? BRARENEX.Web.Common.Enums.JqueryDataTableSortDirection.Ascending
+                    : direction == "desc" ? BRARENEX.Web.Common.Enums.JqueryDataTableSortDirection.Descending
+                    : BRARENEX.Web.Common.Enums.JqueryDataTableSortDirection.None;
+            }
+        }
+
+        private int RequestInt(string name, int defaultValue)
+        {
+            int value;
+            return int.TryParse(Request?.Params[name], out value) ? value : defaultValue;
+        }
+
+        #endregion
     }
 }

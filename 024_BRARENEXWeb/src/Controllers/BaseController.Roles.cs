@@ -7,6 +7,13 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         protected int CurrentUserId => CurrentUser.UserId;
 
+        /// <summary>
+        /// The signed-in user's id and name, as the virtual machine pages hand them to their service clients.
+        /// </summary>
+        protected int UserId => CurrentUser.UserId;
+
+        protected string UserName => CurrentUser.UserName;
+
         protected string roleName => CurrentUser.RoleName;
 
         /// <summary>

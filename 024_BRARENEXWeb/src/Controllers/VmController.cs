@@ -10,7 +10,7 @@ using System.Web.Mvc;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Enums;
 using BRARENEX.Web.Attributes.ActionFilter;
-using BRARENEX.Web.Common.CommonAttributes;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.Helpers;
@@ -19,7 +19,6 @@ using BRARENEX.Web.Models.Providers;
 using BRARENEX.Web.Models.Reports;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.SnapShot;
-using BRARENEX.Web.Models.Users;
 using BRARENEX.Web.Models.Virtualization;
 using BRARENEX.Web.Resources.Views.Vm;
 
@@ -63,7 +62,7 @@ namespace BRARENEX.Web.Controllers
         {
             if (virtualMachineId == (int)VirtualMachines.Undefined)
             {
-                SetErrorMessage(ErrorMessages.VmNotFound);
+                Error(ErrorMessages.VmNotFound);
                 return RedirectToAction("List");
             }
 
@@ -162,12 +161,12 @@ namespace BRARENEX.Web.Controllers
                         break;
                 }
 
-                return View(ViewPaths.VmListViewForUser, model);
+                return PartialView(ViewPaths.VmListViewForUser, model);
             }
             else //admin user
             {
                 var list = _vmServiceClient.GetAllVms(jQueryResultsStart, jQueryResultsLength, vmSearchModel);
-                return View(ViewPaths.VmListView, list);
+                return PartialView(ViewPaths.VmListView, list);
             }
         }
 
@@ -182,7 +181,7 @@ namespace BRARENEX.Web.Controllers
                 model = model.Where(vm => vm.EntityStatus == EntityStatus.Enabled).ToList();
             }
 
-            return View(ViewPaths.VmListViewForUser, model);
+            return PartialView(ViewPaths.VmListViewForUser, model);
         }
 
         /// <summary>
@@ -298,8 +297,8 @@ namespace BRARENEX.Web.Controllers
         {
             if (ModelState.IsValid)
             {
-                var result = _vmServiceClient.AddVm(model, UserId, UserName);
-                if (result.Success)
+                var result = _vmServiceClient.AddVm(model);
+                if (result.IsSuccess)
                 {
                     ViewBag.Success = true;
                     ViewBag.PageTitle = string.Format(Wordings.AddTitle, VirtualMachine_Singular);
@@ -308,20 +307,20 @@ namespace BRARENEX.Web.Controllers
 
                     ViewBag.ResultMessage = string.Format(Resources.Messages.Vm.AddedSuccess,
                         VirtualMachine_Singular,
-                        _vmServiceClient.GetVmByGuid(result.Id).DisplayName);
+                        _vmServiceClient.GetVmDetail(result.Id).DisplayName);
                 }
                 else
                 {
                     ViewBag.Success = false;
                     ViewBag.ResultMessage = string.Format(Resources.Messages.Vm.NotAdded, VirtualMachine_Singular);
-                    Logger.Error(result.Message);
+                    Logger.Error(result.ErrorDesc);
                 }
             }
             else
             {
                 ViewBag.PageTitle = string.Format(Wordings.AddTitle, VirtualMachine_Singular);
                 ViewBag.ResultMessage = Resources.Messages.FillRequiredFields;
-                SetWarningMessage(Resources.Messages.FillRequiredFields);
+                Warning(Resources.Messages.FillRequiredFields);
             }
             return View("_Result");
         }
@@ -331,10 +330,10 @@ namespace BRARENEX.Web.Controllers
         public ActionResult EditVm(int virtualMachineId)
         {
             ViewBag.PageTitle = string.Format(Wordings.EditTitle, VirtualMachine_Singular);
-            ViewBag.ServerName = _vmServiceClient.GetServerNameByVmId(virtualMachineId);
+            ViewBag.ServerName = _vmServiceClient.GetVmDetail(virtualMachineId).ServerName;
             ViewBag.SettingsTabUrl = Url.Action("VmWebSetting");
 
-            var model = _vmServiceClient.VmInfoById(virtualMachineId, UserName);
+            var model = _vmServiceClient.GetVmDetail(virtualMachineId);
             //get actual values of resource quotas
             var resourceQuotaStatsModel = _vmServiceClient.GetVmAllocatedQuotasForIdleResources(model.VirtualMachineId);
 
@@ -376,8 +375,8 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult VmGeneralProperties(int virtualMachineId)
         {
-            ViewBag.ServerName = _vmServiceClient.GetServerNameByVmId(virtualMachineId);
-            var model = _vmServiceClient.VmInfoById(virtualMachineId, UserName);
+            ViewBag.ServerName = _vmServiceClient.GetVmDetail(virtualMachineId).ServerName;
+            var model = _vmServiceClient.GetVmDetail(virtualMachineId);
 
             return View(model);
         }
@@ -385,7 +384,7 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult EditVlans(int virtualMachineId)
         {
-            var model = _vmServiceClient.VmInfoById(virtualMachineId, UserName);
+            var model = _vmServiceClient.GetVmDetail(virtualMachineId);
 
             return View(model);
         }
@@ -394,9 +393,9 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult ShowVmDetails(int virtualMachineId, bool creationSummary = false)
         {
-            ViewBag.ServerName = _vmServiceClient.GetServerNameByVmId(virtualMachineId);
+            ViewBag.ServerName = _vmServiceClient.GetVmDetail(virtualMachineId).ServerName;
             ViewBag.CreationSummary = creationSummary;
-            var model = _vmServiceClient.VmInfoById(virtualMachineId, UserName);
+            var model = _vmServiceClient.GetVmDetail(virtualMachineId);
 
             ViewBag.SettingsTabUrl = Url.Action("VmWebSetting");
             return View(model);
@@ -410,8 +409,8 @@ namespace BRARENEX.Web.Controllers
             {
                 model.DisplayName = model.DisplayName.Replace("<", "");
             }
-            var result = _vmServiceClient.UpdateVm(model, UserId, UserName);
-            if (result.Success)
+            var result = _vmServiceClient.UpdateVm(model);
+            if (result.IsSuccess)
             {
                 ViewBag.Success = true;
                 ViewBag.ResultMessage = Resources.Messages.Vm.ModifySuccess;
@@ -422,7 +421,7 @@ namespace BRARENEX.Web.Controllers
                 ViewBag.Success = false;
                 ViewBag.ResultMessage = string.Format(Resources.Messages.Vm.NotModified,
                     VirtualMachine_Singular);
-                Logger.Error(result.Message);
+                Logger.Error(result.ErrorDesc);
             }
 
             return View(ViewPaths.DialogResult);
@@ -430,9 +429,9 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteVm(int virtualmachineid)
         {
-            var deleted = _vmServiceClient.DeleteVm(virtualmachineid, UserId, UserName);
+            var deleted = _vmServiceClient.DeleteVm(virtualmachineid)?.IsSuccess == true;
 
-            return Json(deleted ? ResultType.success : ResultType.error);
+            return Json(deleted ? ResultType.Success : ResultType.Failure);
         }
 
 
@@ -445,13 +444,13 @@ namespace BRARENEX.Web.Controllers
                         .Where(x => x.BrokerType == "Hv" && (serverId == 0 || x.ServerId == serverId))
                         .Select(role => new
                         {
-                            VersionName = role.Name + "-" + role.VersionName,
+                            VersionName = role.DisplayName + "-" + role.VersionName,
                             role.OsTemplateId,
                             role.OperatingSystemId,
-                            role.UserName,
-                            Password = HttpUtility.HtmlEncode(role.Password),
+                            UserName = role.AdminName,
+                            Password = HttpUtility.HtmlEncode(role.OsAdminPassword),
                             role.ServerId,
-                            ProviderId = role.HostServerId,
+                            ProviderId = role.ProviderId,
                             role.BrokerType,
                             ProviderName = _serversServiceClient.GetServerNameById(role.ServerId),
                         })
@@ -466,19 +465,19 @@ namespace BRARENEX.Web.Controllers
                 (from role in keyValuePairsList
                  select new
                  {
-                     CloneCustomizationId = role.CloneCustomizationId,
-                     Name = role.Name,
+                     CloneCustomizationId = role.KeyValuePairId,
+                     Name = role.KeyValuePairName,
                      OsTemplateId = role.OsTemplateId,
-                     Password = HttpUtility.HtmlEncode(role.Password),
-                     UserName = role.UserName
+                     Password = HttpUtility.HtmlEncode(role.FileContents),
+                     UserName = role.CreatedUserName
                  }).ToList(), JsonRequestBehavior.AllowGet);
         }
 
         public PartialViewResult SnapShotWidget(int virtualMachineId)
         {
-            var model = _vmServiceClient.GetAllSnapsShotByVmId(virtualMachineId);
+            var model = _vmServiceClient.GetAllSnapShots(virtualMachineId);
             ViewBag.VirtualMachineId = virtualMachineId;
-            return View("_SnapShotWidget", model);
+            return PartialView("_SnapShotWidget", model);
         }
 
         [LayoutInjecter(Layouts.Detail)]
@@ -495,9 +494,9 @@ namespace BRARENEX.Web.Controllers
             ViewBag.PageTitle = Wordings.AddSnapShot;
             var returnUrl = Url.Action("showvmdetails", new { virtualMachineId = snapShot.VirtualMachineId });
             ViewBag.ReturnUrl = returnUrl;
-            var result = _vmServiceClient.TakeSnapShot(snapShot, UserName);
+            var result = _vmServiceClient.TakeSnapShot(snapShot);
 
-            if (result.Success)
+            if (result.IsSuccess)
             {
                 ViewBag.Success = true;
                 ViewBag.ResultMessage = Resources.Messages.SnapShot.TookSuccessfully;
@@ -505,8 +504,8 @@ namespace BRARENEX.Web.Controllers
             else
             {
                 ViewBag.Success = false;
-                ViewBag.ResultMessage = result.Success.ToString();
-                Logger.Error(result.Message);
+                ViewBag.ResultMessage = result.IsSuccess.ToString();
+                Logger.Error(result.ErrorDesc);
             }
             return View("_Result");
         }
@@ -516,16 +515,16 @@ namespace BRARENEX.Web.Controllers
             ViewBag.PageTitle = Wordings.AddSnapShot;
             var returnUrl = Url.Action("managevmlist", "vm");
             ViewBag.ReturnUrl = returnUrl;
-            var result = _vmServiceClient.TakeSnapShot(snapShot, UserName);
+            var result = _vmServiceClient.TakeSnapShot(snapShot);
 
-            if (result.Success)
+            if (result.IsSuccess)
             {
                 ViewBag.ResultMessage = Resources.Messages.SnapShot.TookSuccessfully;
             }
             else
             {
-                ViewBag.ResultMessage = result.Success.ToString();
-                Logger.Error(result.Message);
+                ViewBag.ResultMessage = result.IsSuccess.ToString();
+                Logger.Error(result.ErrorDesc);
             }
             return Content(ViewBag.ResultMessage);
         }
@@ -533,12 +532,12 @@ namespace BRARENEX.Web.Controllers
         public ActionResult ApplySnapShot(int snapShotId, int virtualMachineId)
         {
             ViewBag.PageTitle = Wordings.AddSnapShot;
-            var result = _vmServiceClient.ApplySnapShot(snapShotId, virtualMachineId, UserId, UserName);
+            var result = _vmServiceClient.ApplySnapShot(new SnapShotDetailModel { SnapShotId = snapShotId, VirtualMachineId = virtualMachineId });
 
             var returnUrl = Url.Action("showvmdetails", new { virtualMachineId });
             ViewBag.ReturnUrl = returnUrl;
 
-            if (result.Success)
+            if (result.IsSuccess)
             {
                 ViewBag.Success = true;
                 ViewBag.ResultMessage = Resources.Messages.SnapShot.AppledSuccessfully;
@@ -547,18 +546,18 @@ namespace BRARENEX.Web.Controllers
             {
                 ViewBag.Success = false;
                 ViewBag.ResultMessage = Resources.Messages.SnapShot.AppledFailed;
-                Logger.Error(result.Message);
+                Logger.Error(result.ErrorDesc);
             }
             return View("_Result");
         }
 
         public ActionResult DeleteSnapShot(int virtualMachineId, int snapShotId)
         {
-            var result = _vmServiceClient.DeleteSnapShot(virtualMachineId, snapShotId, UserId, UserName);
+            var result = _vmServiceClient.DeleteSnapShot(new SnapShotDetailModel { SnapShotId = snapShotId, VirtualMachineId = virtualMachineId });
             ViewBag.PageTitle = Wordings.DeleteSnapShot;
             ViewBag.ReturnUrl = string.Empty;
 
-            if (result.Success)
+            if (result.IsSuccess)
             {
                 ViewBag.Success = true;
                 ViewBag.ResultMessage = Resources.Messages.SnapShot.DeletedSuccessfully;
@@ -567,7 +566,7 @@ namespace BRARENEX.Web.Controllers
             {
                 ViewBag.Success = false;
                 ViewBag.ResultMessage = Resources.Messages.SnapShot.DeletedFailed;
-                Logger.Error(result.Message);
+                Logger.Error(result.ErrorDesc);
             }
             return View("_Result");
         }
@@ -575,13 +574,13 @@ namespace BRARENEX.Web.Controllers
         public PartialViewResult GetAllPublicIpAddresses(int virtualMachineId)
         {
             var result = _ipAddressServiceClient.GetPublicIpAddresses(virtualMachineId, UserName);
-            return View("AssignVmPublicIP", result);
+            return PartialView("AssignVmPublicIP", result);
         }
 
         public PartialViewResult GetAllPrivateIPAddresses(int virtualMachineId)
         {
             var result = _ipAddressServiceClient.GetPrivateIpAddresses(virtualMachineId);
-            return View("AssignVmIPPrivateAddress", result);
+            return PartialView("AssignVmIPPrivateAddress", result);
         }
 
         [LayoutInjecter(Layouts.Detail)]
@@ -593,8 +592,8 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteVmAssignedIpAddress(int virtualmachineid, int ipAddressId)
         {
-            var result = _ipAddressServiceClient.DeleteVmAssignedIpAddress(virtualmachineid, ipAddressId, UserName);
-            ViewBag.ResultMessage = result.Message;
+            var result = _vmServiceClient.DeleteVmAssignedIpAddress(virtualmachineid, ipAddressId);
+            ViewBag.ResultMessage = result.ErrorDesc;
             return View("_Result");
         }
 
@@ -606,9 +605,9 @@ namespace BRARENEX.Web.Controllers
                 var result = _ipAddressServiceClient.SetVmPubicIpAddress(assignVmModel.VirtualMachineId,
                     assignVmModel.IpAddressList.ToArray(), UserName);
 
-                ViewBag.ErrorMessage = result.Success
+                ViewBag.ErrorMessage = result.IsSuccess
                     ? Resources.Messages.Vm.IpPublicAssignSuccessServer
-                    : result.Message;
+                    : result.ErrorDesc;
             }
             else
             {
@@ -624,9 +623,9 @@ namespace BRARENEX.Web.Controllers
             {
                 var result = _ipAddressServiceClient.AssignPrivateIpAddress(assignVmModel.VirtualMachineId,
                     assignVmModel.IpAddressList.ToArray(), UserName);
-                ViewBag.ErrorMessage = result.Success
+                ViewBag.ErrorMessage = result.IsSuccess
                     ? Resources.Messages.Vm.IpPublicAssignSuccessServer
-                    : result.Message;
+                    : result.ErrorDesc;
             }
             else
             {
@@ -640,8 +639,8 @@ namespace BRARENEX.Web.Controllers
         {
             if (ModelState.IsValid)
             {
-                var result = _vmServiceClient.UpdatePassword(model, UserId, UserName);
-                if (result.Success)
+                var result = _vmServiceClient.ChangePassword(model);
+                if (result.IsSuccess)
                 {
                     ViewBag.Success = true;
                     ViewBag.ResultMessage = Resources.Messages.Vm.ModifySuccess;
@@ -651,7 +650,7 @@ namespace BRARENEX.Web.Controllers
                     ViewBag.Success = false;
                     ViewBag.ResultMessage = string.Format(Resources.Messages.Vm.NotModified,
                         VirtualMachine_Singular);
-                    Logger.Error(result.Message);
+                    Logger.Error(result.ErrorDesc);
                 }
             }
             else
@@ -668,8 +667,8 @@ namespace BRARENEX.Web.Controllers
         {
             if (ModelState.IsValid)
             {
-                var result = _vmServiceClient.UpdateVLanId(model, UserId, UserName);
-                if (result.Success)
+                var result = _vmServiceClient.UpdateVLan(new UpdateVLanModel { VirtualMachineId = model.VirtualMachineId, PublicVLanId = model.PublicVLanId, PrivateVLanId = model.PrivateVLanId });
+                if (result.IsSuccess)
                 {
                     ViewBag.Success = true;
                     ViewBag.ResultMessage = Resources.Messages.Vm.ModifySuccess;
@@ -679,7 +678,7 @@ namespace BRARENEX.Web.Controllers
                     ViewBag.Success = false;
                     ViewBag.ResultMessage = string.Format(Resources.Messages.Vm.NotModified,
                         VirtualMachine_Singular);
-                    Logger.Error(result.Message);
+                    Logger.Error(result.ErrorDesc);
                 }
             }
             else
@@ -693,7 +692,7 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetVmStatus(int virtualMachineId)
         {
-            var virtualMachineState = _vmServiceClient.GetVmCurrentState(virtualMachineId, UserName);
+            var virtualMachineState = _vmServiceClient.GetVirtualMachineCurrentState(virtualMachineId).VirtualMachineStatus;
             return Json(new { state = virtualMachineState }, JsonRequestBehavior.AllowGet);
         }
 
@@ -715,30 +714,30 @@ namespace BRARENEX.Web.Controllers
         #region vm actions
         public ActionResult StartVm(int virtualmachineid)
         {
-            return Json(_vmServiceClient.StartVm(virtualmachineid, UserId, UserName)
-                ? ResultType.success
-                : ResultType.error, JsonRequestBehavior.AllowGet);
+            return Json(_vmServiceClient.StartVm(virtualmachineid)?.IsSuccess == true
+                ? ResultType.Success
+                : ResultType.Failure, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult PauseVm(int virtualmachineid)
         {
-            return Json(_vmServiceClient.PauseVm(virtualmachineid, UserId, UserName)
-                ? ResultType.success
-                : ResultType.error, JsonRequestBehavior.AllowGet);
+            return Json(_vmServiceClient.PauseVm(virtualmachineid)?.IsSuccess == true
+                ? ResultType.Success
+                : ResultType.Failure, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult RebootVm(int virtualmachineid)
         {
-            return Json(_vmServiceClient.RebootVm(virtualmachineid, UserId, UserName)
-                ? ResultType.success
-                : ResultType.error, JsonRequestBehavior.AllowGet);
+            return Json(_vmServiceClient.RebootVm(virtualmachineid)?.IsSuccess == true
+                ? ResultType.Success
+                : ResultType.Failure, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult ShutdownVm(int virtualmachineid)
         {
-            return Json(_vmServiceClient.ShutdownVm(virtualmachineid, UserId, UserName)
-                ? ResultType.success
-                : ResultType.error, JsonRequestBehavior.AllowGet);
+            return Json(_vmServiceClient.ShutdownVm(virtualmachineid)?.IsSuccess == true
+                ? ResultType.Success
+                : ResultType.Failure, JsonRequestBehavior.AllowGet);
         }
         #endregion
 
@@ -746,7 +745,7 @@ namespace BRARENEX.Web.Controllers
         {
             try
             {
-                return Json(_vmServiceClient.ListSystemVMs(serverId), JsonRequestBehavior.AllowGet);
+                return Json(_vmServiceClient.GetSystemVirtualMachines(serverId), JsonRequestBehavior.AllowGet);
             }
             catch (Exception ex)
             {
@@ -758,19 +757,19 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetSystemVMSettings(int serverId, string vmGuid)
         {
-            return Json(_vmServiceClient.GetSystemVMSettings(serverId, vmGuid), JsonRequestBehavior.AllowGet);
+            return Json(_vmServiceClient.GetSystemVirtualMachineSettings(serverId, vmGuid), JsonRequestBehavior.AllowGet);
         }
 
         public PartialViewResult ListPublicIpAddresses(int serverRoleId, string ipType = "public")
         {
             var list = _ipAddressServiceClient.GetIpAddressByServerRole(serverRoleId, ipType);
-            return View(ViewPaths.ListPublicGarvaren, list);
+            return PartialView(ViewPaths.ListPublicGarvaren, list);
         }
 
         [HttpPost]
         public ActionResult ImportVirtualMachines(ImportVmModel model)
         {
-            var isImported = _vmServiceClient.ImportVirtualMachines(model);
+            var isImported = _vmServiceClient.ImportVm(model)?.IsSuccess;
 
             if (isImported.HasValue)
             {
@@ -811,7 +810,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult TransferVm(TransferVmModel model)
         {
             var isTransfered = _vmServiceClient.TransferVm(model);
-            ViewBag.Success = isTransfered.Success;
+            ViewBag.Success = isTransfered.IsSuccess;
             return View("_Result");
         }
 
@@ -823,13 +822,13 @@ namespace BRARENEX.Web.Controllers
         public JsonResult GetVmCurrentState(int virtualMachineId)
         {
             return Json(
-                _vmServiceClient.GetVmCurrentState(virtualMachineId, UserName),
+                _vmServiceClient.GetVirtualMachineCurrentState(virtualMachineId).VirtualMachineStatus,
                 JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult Rdp(int vmid = 0)
         {
-            var modelVm = _vmServiceClient.VmInfoById(vmid);
+            var modelVm = _vmServiceClient.GetVmDetail(vmid);
             RdpModel model = null;
             try
             {
@@ -899,14 +898,14 @@ namespace BRARENEX.Web.Controllers
         {
             var result =
                 _panelConfigServiceClient.SavePanelConfigurationSettings((int)PanelId.VirtualCenter, itemValues);
-            return Json(result.Success ? ResultType.success : ResultType.error, JsonRequestBehavior.AllowGet);
+            return Json(result.IsSuccess ? ResultType.Success : ResultType.Failure, JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult CreateKeyValuePair(string pairName, int osTemplateId)
         {
             var result = _keyValuesPairClient.ApplyCloneCustomization(pairName, osTemplateId, UserId, UserName);
             return
-                Json(result != null && result.Success ? ResultType.success : ResultType.error, JsonRequestBehavior.AllowGet);
+                Json(result != null && result.IsSuccess ? ResultType.Success : ResultType.Failure, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult DownloadFile(string pairName)
@@ -952,7 +951,7 @@ namespace BRARENEX.Web.Controllers
                     }
 
                     var passwordData = _vmServiceClient.DecryptVmPassword(machineId, encryptedData, UserName);
-                    if (passwordData != null && passwordData.Success)
+                    if (passwordData != null && passwordData.IsSuccess)
                     {
                         ViewBag.Success = true;
                         ViewBag.ResultMessage = passwordData.Password;
@@ -960,18 +959,18 @@ namespace BRARENEX.Web.Controllers
                         {
                             status = AsyncFileUploadStatus.uploadsucceed.ToString(),
                             message = ViewBag.ResultMessage.ToString(),
-                            statusMessage = passwordData.Success.ToString()
+                            statusMessage = passwordData.IsSuccess.ToString()
                         });
                     }
                     else
                     {
                         ViewBag.Success = false;
-                        ViewBag.ResultMessage = passwordData != null ? passwordData.Message.ToString() : "";
+                        ViewBag.ResultMessage = passwordData != null ? passwordData.ErrorDesc.ToString() : "";
                         output.Add(new
                         {
                             status = AsyncFileUploadStatus.uploadsucceed.ToString(),
                             message = ViewBag.ResultMessage.ToString(),
-                            statusMessage = passwordData != null ? passwordData.Success.ToString() : ""
+                            statusMessage = passwordData != null ? passwordData.IsSuccess.ToString() : ""
                         });
                     }
                 }

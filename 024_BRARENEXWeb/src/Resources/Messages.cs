@@ -28,5 +28,38 @@ namespace BRARENEX.Web.Resources
         public static string SharePointRolesErrorMsg => Localizer.T("sharepoint-users", "RolesNotSaved");
         public static string UpdateProfileErrMsg => Localizer.T("sharepoint-users", "ProfileNotUpdated");
         public static string SharePointFeatureNotEquippedMsg => Localizer.T("sharepoint-users", "FeatureNotEquipped");
+
+        /// <summary>
+        /// Asked of a form whose required fields are empty (resource set "list-vm").
+        /// </summary>
+        public static string FillRequiredFields => Localizer.T("list-vm", "FillRequiredFields");
+
+        /// <summary>
+        /// The virtual machine pages' outcomes (resource set "list-vm").
+        /// </summary>
+        public static class Vm
+        {
+            public static string AddedSuccess => Localizer.T("list-vm", "AddedSuccess");
+            public static string NotAdded => Localizer.T("list-vm", "NotAdded");
+            public static string ModifySuccess => Localizer.T("list-vm", "ModifySuccess");
+            public static string NotModified => Localizer.T("list-vm", "NotModified");
+            public static string IpPublicAssignSuccessServer => Localizer.T("list-vm", "IpPublicAssignSuccessServer");
+            public static string NoVmIpAddressSelected => Localizer.T("list-vm", "NoVmIpAddressSelected");
+            public static string NameAlreadyExist => Localizer.T("list-vm", "NameAlreadyExist");
+            public static string NameAvailable => Localizer.T("list-vm", "NameAvailable");
+            public static string VmTransferedSuccessfully => Localizer.T("list-vm", "VmTransferedSuccessfully");
+        }
+
+        /// <summary>
+        /// A virtual machine's snapshots' outcomes (resource set "list-vm").
+        /// </summary>
+        public static class SnapShot
+        {
+            public static string TookSuccessfully => Localizer.T("list-vm", "SnapShotTookSuccessfully");
+            public static string AppledSuccessfully => Localizer.T("list-vm", "SnapShotAppledSuccessfully");
+            public static string AppledFailed => Localizer.T("list-vm", "SnapShotAppledFailed");
+            public static string DeletedSuccessfully => Localizer.T("list-vm", "SnapShotDeletedSuccessfully");
+            public static string DeletedFailed => Localizer.T("list-vm", "SnapShotDeletedFailed");
+        }
     }
 }

@@ -7,5 +7,7 @@ namespace BRARENEX.Web.Common
     {
         public const string ApplicationJson = "application/json";
         public const string TextPlain = "text/plain";
+        public const string RdpFile = "application/x-rdp";
+        public const string ExeFile = "application/octet-stream";
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Setting;
@@ -72,6 +73,31 @@ namespace BRARENEX.Web.Common.Helpers
         public static AyncComboboxDataOptionModel GetDataOption(this TypeItemModel model)
         {
             return new AyncComboboxDataOptionModel { Value = model.TypeItemId.ToString(), DisplayName = model.DisplayName };
+        }
+
+        /// <summary>
+        /// The rows ordered by the property a grid names (ascending or descending); as they are
+        /// when the grid names no property of theirs.
+        /// </summary>
+        public static IEnumerable<T> OrderByDynamic<T>(this IEnumerable<T> rows, string propertyName, BRARENEX.Web.Common.Enums.JqueryDataTableSortDirection direction)
+        {
+            var property = string.IsNullOrEmpty(propertyName) ? null : typeof(T).GetProperty(propertyName);
+            if (property == null)
+            {
+                return rows;
+            }
+            return direction == BRARENEX.Web.Common.Enums.JqueryDataTableSortDirection.Descending
+                ? rows.OrderByDescending(r => property.GetValue(r, null))
+                : rows.OrderBy(r => property.GetValue(r, null));
+        }
+
+        /// <summary>
+        /// The attribute of the given type on an enum value (its [Description], say), or null.
+        /// </summary>
+        public static TAttribute GetAttribute<TAttribute>(this System.Enum value) where TAttribute : System.Attribute
+        {
+            var member = value.GetType().GetMember(value.ToString()).FirstOrDefault();
+            return member == null ? null : (TAttribute)System.Attribute.GetCustomAttribute(member, typeof(TAttribute));
         }
     }
 }

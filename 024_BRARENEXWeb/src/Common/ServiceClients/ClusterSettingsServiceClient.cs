@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using BRARENEX.Web.Models.Virtualization;
 using BRARENEX.Common.Constants;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.ClusterSetting;
@@ -134,5 +136,34 @@ namespace BRARENEX.Web.Common.ServiceClients
             return HttpRequestHelper<StatusModel, TModel>.Instance.Urlsetting(url, model)
                                    .HttpMethod(HttpMethod.Post).Run();
         }
+
+        #region Server groups
+
+        /// <summary>
+        /// The groups of hypervisor servers (all; those the user may use; those of them holding a server).
+        /// </summary>
+        public List<ServerGroupModel> AllServerGroups()
+        {
+            return GetServerGroups(new { });
+        }
+
+        public List<ServerGroupModel> GetAllServerGroupsByPermission(int userId, string userName)
+        {
+            return GetServerGroups(new { UserId = userId });
+        }
+
+        public List<ServerGroupModel> GetNonEmptyServerGroupsByUserId(int userId, string userName)
+        {
+            return GetServerGroups(new { UserId = userId, NonEmpty = true });
+        }
+
+        private List<ServerGroupModel> GetServerGroups(object search)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, "cluster-configurations/server-groups");
+            return HttpRequestHelper<List<ServerGroupModel>, object>.Instance.Urlsetting(url, search)
+                                   .HttpMethod(HttpMethod.Get).Run() ?? new List<ServerGroupModel>();
+        }
+
+        #endregion
     }
 }

@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BRARENEX.Web.Common.Enums;
+using BRARENEX.Web.Models.Virtualization;
 using BRARENEX.Common.Configurations;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.HttpRequest.Uri;
@@ -64,5 +69,52 @@ namespace BRARENEX.Web.Common.ServiceClients
             // the back end saves them with a PUT on the route it reads them from
             return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new HcUriBuilder(WebConfig.ServiceRootUrl, "exchange-hybrid-settings"), settings);
         }
+
+        #region Virtual machine defaults
+
+        /// <summary>
+        /// The values a machine's quota can take on the add form: the VM web setting named after the quota,
+        /// each of its values, the setting's own value the default.
+        /// </summary>
+        public List<QuotaSettingModel> GetSettingsByQuotaType(int userId, string userName, VmQuotas quotaType)
+        {
+            var item = GetVmWebSettingItem(quotaType.ToString());
+            var defaultValue = item?.ItemMetaData?.Value;
+            var values = item?.ControlValues?.Select(v => v.Value).ToList() ?? new List<string>();
+            if (!values.Any() && defaultValue != null)
+            {
+                values.Add(defaultValue);
+            }
+
+            int number;
+            return values.Where(v => int.TryParse(v, out number))
+                .Select(v => new QuotaSettingModel { QuotaValue = int.Parse(v), IsDefault = v == defaultValue })
+                .ToList();
+        }
+
+        /// <summary>
+        /// The default memory, maximum memory, disk and additional disk of a new machine (the VM web settings
+        /// DefaultRamSize, DefaultRam, DefaultHddSize and VhdDefaultAdditionalHdd; 0 where unset).
+        /// </summary>
+        public int GetDefaultRamSize(int userId, string userName) => GetVmWebSettingValue("DefaultRamSize");
+
+        public int GetDefaultRam(int userId, string userName) => GetVmWebSettingValue("DefaultRam");
+
+        public int GetDefaultHddSize(int userId, string userName) => GetVmWebSettingValue("DefaultHddSize");
+
+        public int GetVhdDefaultAdditionalHdd(int userId, string userName) => GetVmWebSettingValue("VhdDefaultAdditionalHdd");
+
+        private ConfigurationItemModel GetVmWebSettingItem(string systemName)
+        {
+            return GetVmWebSetting()?.ConfigurationItems?.FirstOrDefault(i => string.Equals(i.SystemName, systemName, StringComparison.OrdinalIgnoreCase));
+        }
+
+        private int GetVmWebSettingValue(string systemName)
+        {
+            int value;
+            return int.TryParse(GetVmWebSettingItem(systemName)?.ItemMetaData?.Value, out value) ? value : 0;
+        }
+
+        #endregion
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using BRARENEX.Common.Constants;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.Shared;
@@ -50,5 +52,49 @@ namespace BRARENEX.Web.Common.ServiceClients
             return HttpRequestHelper<IpAddressesModel, IpAddressSearchModel>.Instance.Urlsetting(url, searchDetail)
                                    .HttpMethod(HttpMethod.Get).Run();
         }
+
+        #region A virtual machine's addresses
+
+        /// <summary>
+        /// The public addresses of a machine.
+        /// </summary>
+        public IList<IpAddressModel> GetPublicIpAddresses(int virtualMachineId, string userName)
+        {
+            return new VmServiceClient().GetAllVmIpAddress(virtualMachineId)?.PublicIpAddresses ?? new List<IpAddressModel>();
+        }
+
+        /// <summary>
+        /// The private addresses of a machine.
+        /// </summary>
+        public IList<IpAddressModel> GetPrivateIpAddresses(int virtualMachineId)
+        {
+            return new VmServiceClient().GetAllVmIpAddress(virtualMachineId)?.PrivateIpAddresses ?? new List<IpAddressModel>();
+        }
+
+        /// <summary>
+        /// Gives the machine as many public addresses of the pool as were chosen (the back end takes them by count).
+        /// </summary>
+        public StatusModel SetVmPubicIpAddress(int virtualMachineId, int[] ipAddressIds, string userName)
+        {
+            return new VmServiceClient().AssignVmIpAddresses(new AssignVmIpAddressesModel { VirtualMachineId = virtualMachineId, NoOfPublicIpAddresses = ipAddressIds.Length, IpAddressList = ipAddressIds.ToList() });
+        }
+
+        /// <summary>
+        /// Gives the machine as many private addresses of the pool as were chosen.
+        /// </summary>
+        public StatusModel AssignPrivateIpAddress(int virtualMachineId, int[] ipAddressIds, string userName)
+        {
+            return new VmServiceClient().AssignVmIpAddresses(new AssignVmIpAddressesModel { VirtualMachineId = virtualMachineId, NoOfPrivateIpAddresses = ipAddressIds.Length, IpAddressList = ipAddressIds.ToList() });
+        }
+
+        /// <summary>
+        /// The addresses of a type ("public", "private") of the pool of a server.
+        /// </summary>
+        public IpAddressesModel GetIpAddressByServerRole(int serverRoleId, string ipType)
+        {
+            return GetAllIpAddresses(new IpAddressSearchModel { ServerId = serverRoleId, IpType = ipType });
+        }
+
+        #endregion
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using BRARENEX.Web.Models.Virtualization;
 using System.Net.Http.Headers;
 using System.Web.Configuration;
 using System.Web.Mvc;
@@ -44,6 +47,35 @@ namespace BRARENEX.Web.Common.ServiceClients
         public KeyValuesPairVerificationModel GetAllKeyValuePairs(BRARENEX.Web.Models.CloudVirtualization.CloudVmMachineFilteredSearchModel search)
         {
             return GetAllKeyValuePairs(new KeyValuePairVerificationModel { OwnerId = search.UserId });
+        }
+
+        #endregion
+
+        #region Clone customizations
+
+        /// <summary>
+        /// The key pairs of a user, each with the OS template it customizes.
+        /// </summary>
+        public IList<KeyValuePairVerificationModel> GetKeyValuePairForRole(int userId, string userName)
+        {
+            return GetAllKeyValuePairs(new KeyValuePairVerificationModel { OwnerId = userId })?.KeyValuePairs ?? new List<KeyValuePairVerificationModel>();
+        }
+
+        /// <summary>
+        /// Makes a key pair of the name for the OS template's machines.
+        /// </summary>
+        public KeyValuePairVerificationModel ApplyCloneCustomization(string pairName, int osTemplateId, int userId, string userName)
+        {
+            return CreateKeyValuePair(new KeyValuePairVerificationModel { KeyValuePairName = pairName, PairName = pairName, OsTemplateId = osTemplateId, OwnerId = userId });
+        }
+
+        /// <summary>
+        /// The signed-in user's latest key pair's file (its contents), to be saved.
+        /// </summary>
+        public RdpModel DownloadCloneCustomization()
+        {
+            var pair = GetAllKeyValuePairs(new KeyValuePairVerificationModel { OwnerId = UserContext.FromSession().UserId })?.KeyValuePairs?.LastOrDefault();
+            return new RdpModel { Data = System.Text.Encoding.UTF8.GetBytes(pair?.FileContents ?? string.Empty) };
         }
 
         #endregion

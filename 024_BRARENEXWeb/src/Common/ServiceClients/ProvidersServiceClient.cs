@@ -99,5 +99,27 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         #endregion
+
+        #region Hypervisors
+
+        /// <summary>
+        /// The virtualization providers configured in the panel, for the provider lists of the machine forms.
+        /// </summary>
+        public List<ProviderModel> GetActiveProviders()
+        {
+            return GetProviders("Virtualization", true);
+        }
+
+        /// <summary>
+        /// The hypervisor servers (their ids, states and types).
+        /// </summary>
+        public List<BRARENEX.Web.Models.Virtualization.HypervisorServerModel> AllHypervisorServers()
+        {
+            var url = new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BRARENEX.Common.Configurations.WebConfig.ServiceRootUrl, "providers/hypervisor-servers");
+            return BRARENEX.Common.Helpers.HttpRequestHelper<List<BRARENEX.Web.Models.Virtualization.HypervisorServerModel>, object>.Instance.Urlsetting(url)
+                       .HttpMethod(BRARENEX.Common.HttpRequest.Method.HttpMethod.Get).Run() ?? new List<BRARENEX.Web.Models.Virtualization.HypervisorServerModel>();
+        }
+
+        #endregion
     }
 }

@@ -488,5 +488,28 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         #endregion
+
+        #region Virtual machine servers
+
+        /// <summary>
+        /// The display name of a server (its system name when it has none).
+        /// </summary>
+        public string GetServerNameById(int serverId)
+        {
+            var server = GetServerDetail(serverId);
+            return server == null ? null : server.DisplayName ?? server.SystemName;
+        }
+
+        /// <summary>
+        /// The quota setting a new machine of the provider server gets (the server's default; 0 when it has none).
+        /// </summary>
+        public int GetDefaultServerQuota(int serverId)
+        {
+            var response = ServiceClient.GetAsync(GetServiceBaseUrl() + "virtualization-server/" + serverId + "/default-quota").Result;
+            var quota = response.IsSuccessStatusCode ? response.Content.ReadAsAsync<TemplateModel>().Result : null;
+            return quota == null ? 0 : quota.Id;
+        }
+
+        #endregion
     }
 }

@@ -54,7 +54,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <summary>
         /// Update VM
         /// </summary>
-        public StatusModel UpdateVm(VmModel vmDetail)
+        public StatusModel UpdateVm(UpdateVmModel vmDetail)
         {
             HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_UPDATE_VM_URL, vmDetail.VirtualMachineId), vmDetail).Result;
 
@@ -658,5 +658,134 @@ namespace BRARENEX.Web.Common.ServiceClients
             else
                 return new VirtualMachineStatusModel { Status = StatusModel.ErrorStatus("VIRTUAL_MACHINE_STATUS_FAILED") };
         }
+
+        #region Virtual machine pages
+
+        /// <summary>
+        /// The machine's screen as a JPEG image (the thumbnail route's Base64 picture); empty when it has none.
+        /// </summary>
+        public System.IO.Stream VmThumbnail(int virtualMachineId, string virtualMachineGuid)
+        {
+            var thumbnail = GetVmThumnail(virtualMachineId).Thumbnail;
+            return new System.IO.MemoryStream(string.IsNullOrEmpty(thumbnail) ? new byte[0] : Convert.FromBase64String(thumbnail));
+        }
+
+        /// <summary>
+        /// The machines a user owns (none when the back end answers no list).
+        /// </summary>
+        public List<VmModel> VmsByUserId(int userId, string userName)
+        {
+            var vms = GetAllVms(new VmSearchModel { OwnerId = userId });
+            return vms?.VirtualMachines?.ToList() ?? new List<VmModel>();
+        }
+
+        /// <summary>
+        /// A page of the machines the search finds, from row start on, length rows (the grid's page size when it names none).
+        /// </summary>
+        public VmsModel GetAllVms(int start, int length, VmSearchModel vmSearchDetails)
+        {
+            vmSearchDetails.Offset = start;
+            if (length > 0)
+            {
+                vmSearchDetails.PageSize = length;
+            }
+
+            return GetAllVms(vmSearchDetails);
+        }
+
+        /// <summary>
+        /// The machines whose name holds the term (for a name box's suggestions).
+        /// </summary>
+        public List<VmModel> GetAllVms(string term)
+        {
+            var vms = GetAllVms(new VmSearchModel { DisplayName = term });
+            return vms?.VirtualMachines?.ToList() ?? new List<VmModel>();
+        }
+
+        /// <summary>
+        /// Whether a machine of exactly this name exists.
+        /// </summary>
+        public bool VarifyVmName(string displayName)
+        {
+            var vms = GetAllVms(new VmSearchModel { DisplayName = displayName, ExactNameMatch = true });
+            return vms?.VirtualMachines != null && vms.VirtualMachines.Any();
+        }
+
+        /// <summary>
+        /// The OS templates a user may make machines from.
+        /// </summary>
+        public IList<VmOsTemplateModel> VmAllOsTemplates(int userId, string userName)
+        {
+            var templates = GetAllOsTemplates(new VmOsTemplateSearchModel { OwnerId = userId });
+            return templates?.OsTemplates ?? new List<VmOsTemplateModel>();
+        }
+
+        /// <summary>
+        /// The machine's settings as its details show them: template, cores, memory, disk, snapshots and addresses.
+        /// </summary>
+        public VmSettingModels GetVmSettings(int virtualMachineId)
+        {
+            var vm = GetVmDetail(virtualMachineId);
+            return new VmSettingModels
+            {
+                OsTemplateId = vm.OsTemplateId,
+                OsTemplate = vm.OsTemplate,
+                NumberOfCupCores = vm.CpuCores,
+                RamSize = vm.RamSize,
+                VirtualHdSize = vm.HardDriveSize,
+                NumberOfSnapshots = vm.NumberOfSnapshots,
+                NumberOfExternalGarvaren = vm.PublicIpAddresses?.Count ?? 0,
+                NumberOfInternalGarvaren = vm.PrivateIpAddresses?.Count ?? 0
+            };
+        }
+
+        /// <summary>
+        /// The quotas allocated to the machine's owner (the allocated resources' quota report of the owner).
+        /// </summary>
+        public List<BRARENEX.Web.Models.Reports.QuotaResourceModel> GetVmAllocatedQuotasForIdleResources(int virtualMachineId)
+        {
+            var report = new ReportServiceClient().GetAllocatedResourcesQuotaReport(string.Empty, GetVmDetail(virtualMachineId).OwnerId);
+            return report?.ReportResources ?? new List<BRARENEX.Web.Models.Reports.QuotaResourceModel>();
+        }
+
+        /// <summary>
+        /// The machines of the panel's virtualization servers that the panel does not hold yet (by their GUID).
+        /// </summary>
+        public List<VirtualMachineSettingsModel> GetListOfVirtualMachinesNeedToImport()
+        {
+            var known = new HashSet<string>((GetAllVms(new VmSearchModel())?.VirtualMachines ?? new List<VmModel>())
+                .Select(vm => vm.VirtualMachineGuid ?? string.Empty), StringComparer.OrdinalIgnoreCase);
+            var servers = new ServersServiceClient().GetAllServers(new Models.Servers.ServersSearchModel { ServerRole = "Virtualization" });
+            return (servers?.Servers ?? new List<Models.Servers.ServerModel>())
+                .SelectMany(server => GetSystemVirtualMachines(server.ServerId)?.VirtualMachines ?? new List<VirtualMachineSettingsModel>())
+                .Where(vm => !known.Contains(vm.ID ?? string.Empty))
+                .ToList();
+        }
+
+        /// <summary>
+        /// A remote desktop file (.rdp) that connects to the machine's first public address as its administrator.
+        /// </summary>
+        public RdpModel LaunchRdpFileByVmId(int virtualMachineId, string userName)
+        {
+            var vm = GetVmDetail(virtualMachineId);
+            var address = vm.PublicIpAddresses?.Select(ip => ip.IpAddress).FirstOrDefault();
+            if (string.IsNullOrEmpty(address))
+            {
+                return null;
+            }
+
+            var rdp = "full address:s:" + address + "\r\nusername:s:" + vm.OsAdminName + "\r\n";
+            return new RdpModel { Data = System.Text.Encoding.UTF8.GetBytes(rdp) };
+        }
+
+        /// <summary>
+        /// The machine's administrator password, read with the key pair file's private key (the fetch-password route).
+        /// </summary>
+        public FetchMachinePasswordModel DecryptVmPassword(int machineId, string encryptedData, string userName)
+        {
+            return FetchMachinePassword(new FetchMachinePasswordModel { MachineId = machineId, FileContents = encryptedData });
+        }
+
+        #endregion
     }
 }

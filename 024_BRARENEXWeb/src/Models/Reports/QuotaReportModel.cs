@@ -45,6 +45,17 @@ namespace BRARENEX.Web.Models.Reports
         /// What is left of the allocation.
         /// </summary>
         public int AvailableValue { get { return AllocatedQty - UsedQty; } }
+
+        /// <summary>
+        /// A machine's quota of its server's quota setting: the setting, the quota and its value, whether the
+        /// setting has quotas and whether the value is past it.
+        /// </summary>
+        public int ServerQuotaSettingId { get; set; }
+        public string ServerQuotaName { get; set; }
+        public BRARENEX.Web.Common.Enums.VmQuotas QuotaType { get; set; }
+        public int QuotaValue { get; set; }
+        public bool HasQuotas { get; set; }
+        public bool IsOverQuota { get; set; }
     }
 
     public class QuotaReportModel : TemplateModel

@@ -10,6 +10,11 @@ namespace BRARENEX.Web.Models.Shared
         public string DisplayName { get; set; }
 
         /// <summary>
+        /// The option's key as a list of enum values gives it (the value's number).
+        /// </summary>
+        public string PrimaryKey { get; set; }
+
+        /// <summary>
         /// The options of a type item drop-down: one an item, its id the value.
         /// </summary>
         public System.Collections.Generic.List<AyncComboboxDataOptionModel> ToTypeItemsDataSource(Setting.TypeItemModel typeItems)

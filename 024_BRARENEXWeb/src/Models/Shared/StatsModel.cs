@@ -32,6 +32,15 @@ namespace BRARENEX.Web.Models.Shared
 
     public class ResourceStatsModel
     {
+        /// <summary>
+        /// A machine's disk: used (of Total), the quota they are of, whether to show them and whether the
+        /// figures are past the quota.
+        /// </summary>
+        public int Used { get; set; }
+        public BRARENEX.Web.Common.Enums.VmQuotas Type { get; set; }
+        public bool DisplayStats { get; set; }
+        public bool OldData { get; set; }
+
         public string ResourceName { get; set; }
         public int AllocatedQuantity { get; set; }
         public int SoldQuantity { get; set; }

@@ -21,6 +21,11 @@ namespace BRARENEX.Web.Models.SnapShot
 
         public int SnapShotId { get; set; }
 
+        /// <summary>
+        /// What the snapshot form does (SnapShotActionType: Save, Apply, Delete).
+        /// </summary>
+        public string ActionType { get; set; }
+
         public string VirtualMachineName { get; set; }
 
         public DateTime Dated { get; set; }

@@ -37,6 +37,11 @@ namespace BRARENEX.Web.Models.Virtualization
 
     public class AssignVmIpAddressesModel : TemplateModel
     {
+        /// <summary>
+        /// The addresses of the pool chosen for the machine (their ids).
+        /// </summary>
+        public List<int> IpAddressList { get; set; }
+
         #region Properties
         public int VirtualMachineId { get; set; }
 

@@ -8,6 +8,9 @@ namespace BRARENEX.Web.Models.Virtualization
     {
         #region Properties
         public int VirtualMachineId { get; set; }
+
+        [LocalizedRequired("add-vm", "JS1")]
+        public string DisplayName { get; set; }
         public int OwnerId { get; set; }
 
         public string Description { get; set; }

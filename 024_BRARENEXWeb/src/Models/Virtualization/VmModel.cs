@@ -20,9 +20,6 @@ namespace BRARENEX.Web.Models.Virtualization
         public string OwnerName { get; set; }
         public string UserName { get; set; }
 
-        [LocalizedRequired("add-vm", "JS1")]
-        public string DisplayName { get; set; }
-
         public string OsTemplate { get; set; }
 
         [LocalizedRequired("add-vm", "JS2")]
@@ -208,6 +205,28 @@ namespace BRARENEX.Web.Models.Virtualization
         public bool IsAssignPublicIPAddress { get; set; } = true;
         public bool IsAssignPrivateIPAddress { get; set; } = true;
         public bool OnlyUpdateDatabase { get; set; } = true;
+
+        /// <summary>
+        /// The machine's resources on the add form, each the quota setting's default: the server group and
+        /// quota setting it is made in, processors and cores, memory (MB) and disk (GB), speed, ports and IOPS.
+        /// </summary>
+        public int VirtualizationHostGroupId { get; set; }
+        public int VmQuotaSettingId { get; set; }
+        public int NoOfProcessors { get; set; }
+        public int NoOfCores { get; set; }
+        public int AdditionalRam { get; set; }
+        public int MaximumRamSize { get; set; }
+        public int WindowTypeId { get; set; }
+        public int CurrentDiskSizeOnDb { get; set; }
+        public int AdditionalStorage { get; set; }
+        public int InternetSpeed { get; set; }
+        public int Port { get; set; }
+        public int Iops { get; set; }
+
+        /// <summary>
+        /// Whether the machine's row is shown (Enabled) or hidden.
+        /// </summary>
+        public BRARENEX.Web.Common.Enums.EntityStatus EntityStatus { get; set; } = BRARENEX.Web.Common.Enums.EntityStatus.Enabled;
         #endregion
     }
 }

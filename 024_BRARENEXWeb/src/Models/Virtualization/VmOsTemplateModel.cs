@@ -77,5 +77,14 @@ namespace BRARENEX.Web.Models.Virtualization
         public int MinimumRam { get; set; }
 
         public int RoleId { get; set; }
+
+        /// <summary>
+        /// The template offered first on the add form, the hypervisor it is for ("Hv": Hyper-V), and the
+        /// version and operating system it installs.
+        /// </summary>
+        public bool IsDefault { get; set; }
+        public string BrokerType { get; set; }
+        public string VersionName { get; set; }
+        public int OperatingSystemId { get; set; }
     }
 }

@@ -34,5 +34,17 @@ namespace BRARENEX.Web.Models.Virtualization
         public bool ExactNameMatch { get { return _exactNameMatch; } set { _exactNameMatch = value; } }
         public string ServerName { get { return _serverName; } set { _serverName = value; } }
         public string ServerIp { get { return m_ServerIp; } set { m_ServerIp = value; } }
+
+        /// <summary>
+        /// The list's filters and counts as its grid sends them: the owner's name, the rows' state, the grid's
+        /// search text and totals, and the user whose own machines are asked for (0: all, for an administrator).
+        /// </summary>
+        public string VmAssociatedUserCompleteName { get; set; }
+        public BRARENEX.Web.Common.Enums.EntityStatus EntityStatus { get; set; }
+        public string SSearch { get; set; }
+        public int TotalDisplayRecords { get; set; }
+        public int TotalRecords { get; set; }
+        public int RequestedUserId { get; set; }
+        public string RequestedUserName { get; set; }
     }
 }

@@ -27,6 +27,20 @@ namespace BRARENEX.Web.Resources.Views.Vm
             public static string UploadPemFileBreadCrumb => Localizer.T("amazon-vm", "UploadPemFileBreadCrumb");
         }
     }
+
+    /// <summary>
+    /// The captions of the virtual machine pages (resource set "list-vm"); a {0} takes the machine's name.
+    /// </summary>
+    public static class Wordings
+    {
+        public static string ListTitle => Localizer.T("list-vm", "ListTitle");
+        public static string AddTitle => Localizer.T("list-vm", "AddTitle");
+        public static string EditTitle => Localizer.T("list-vm", "EditTitle");
+        public static string AddSnapShot => Localizer.T("list-vm", "AddSnapShot");
+        public static string DeleteSnapShot => Localizer.T("list-vm", "DeleteSnapShot");
+        public static string DisplayNameSearchTerm => Localizer.T("list-vm", "DisplayNameSearchTerm");
+        public static string RegenerateCertificateText => Localizer.T("list-vm", "RegenerateCertificateText");
+    }
 }
 
 namespace BRARENEX.Web.Resources.Views.AmazonVm
