@@ -46,7 +46,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public ConfigurationItemsModel GetVmWebSetting()
         {
-            var url = GetServiceUrl("Get") + "/Settings/VMWeb";
+            // the back end serves the VM web console settings at settings/virtulization-web-console (GET and POST)
+            var url = GetServiceUrl("Get") + "/settings/virtulization-web-console";
             return Get<ConfigurationItemsModel>(url);
         }
         public string GetVmWebUrl()
@@ -58,7 +59,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public StatusModel UpdateVmWebSetting(ConfigurationItemsInputModel settings)
         {
-            var url = GetServiceUrl("Post") + "/Settings/UpdateVmWebSettings";
+            var url = GetServiceUrl("Post") + "/settings/virtulization-web-console";
             return PostAsync<StatusModel>(url, settings);
         }
         public ConfigurationItemsModel GetExgHybridSettings() {
