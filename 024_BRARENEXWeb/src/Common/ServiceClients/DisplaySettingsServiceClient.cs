@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BRARENEX.Web.Common.Enums;
+using BRARENEX.Web.Models.Virtualization;
 using BRARENEX.Common.Configurations;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.HttpRequest.Uri;
@@ -41,7 +46,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public ConfigurationItemsModel GetVmWebSetting()
         {
-            var url = GetServiceUrl("Get") + "/Settings/VMWeb";
+            // the back end serves the VM web console settings at settings/virtulization-web-console (GET and POST)
+            var url = GetServiceUrl("Get") + "/settings/virtulization-web-console";
             return Get<ConfigurationItemsModel>(url);
         }
         public string GetVmWebUrl()
@@ -53,7 +59,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public StatusModel UpdateVmWebSetting(ConfigurationItemsInputModel settings)
         {
-            var url = GetServiceUrl("Post") + "/Settings/UpdateVmWebSettings";
+            var url = GetServiceUrl("Post") + "/settings/virtulization-web-console";
             return PostAsync<StatusModel>(url, settings);
         }
         public ConfigurationItemsModel GetExgHybridSettings() {
@@ -64,5 +70,52 @@ namespace BRARENEX.Web.Common.ServiceClients
             // the back end saves them with a PUT on the route it reads them from
             return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new HcUriBuilder(WebConfig.ServiceRootUrl, "exchange-hybrid-settings"), settings);
         }
+
+        #region Virtual machine defaults
+
+        /// <summary>
+        /// The values a machine's quota can take on the add form: the VM web setting named after the quota,
+        /// each of its values, the setting's own value the default.
+        /// </summary>
+        public List<QuotaSettingModel> GetSettingsByQuotaType(int userId, string userName, VmQuotas quotaType)
+        {
+            var item = GetVmWebSettingItem(quotaType.ToString());
+            var defaultValue = item?.ItemMetaData?.Value;
+            var values = item?.ControlValues?.Select(v => v.Value).ToList() ?? new List<string>();
+            if (!values.Any() && defaultValue != null)
+            {
+                values.Add(defaultValue);
+            }
+
+            int number;
+            return values.Where(v => int.TryParse(v, out number))
+                .Select(v => new QuotaSettingModel { QuotaValue = int.Parse(v), IsDefault = v == defaultValue })
+                .ToList();
+        }
+
+        /// <summary>
+        /// The default memory, maximum memory, disk and additional disk of a new machine (the VM web settings
+        /// DefaultRamSize, DefaultRam, DefaultHddSize and VhdDefaultAdditionalHdd; 0 where unset).
+        /// </summary>
+        public int GetDefaultRamSize(int userId, string userName) => GetVmWebSettingValue("DefaultRamSize");
+
+        public int GetDefaultRam(int userId, string userName) => GetVmWebSettingValue("DefaultRam");
+
+        public int GetDefaultHddSize(int userId, string userName) => GetVmWebSettingValue("DefaultHddSize");
+
+        public int GetVhdDefaultAdditionalHdd(int userId, string userName) => GetVmWebSettingValue("VhdDefaultAdditionalHdd");
+
+        private ConfigurationItemModel GetVmWebSettingItem(string systemName)
+        {
+            return GetVmWebSetting()?.ConfigurationItems?.FirstOrDefault(i => string.Equals(i.SystemName, systemName, StringComparison.OrdinalIgnoreCase));
+        }
+
+        private int GetVmWebSettingValue(string systemName)
+        {
+            int value;
+            return int.TryParse(GetVmWebSettingItem(systemName)?.ItemMetaData?.Value, out value) ? value : 0;
+        }
+
+        #endregion
     }
 }
