@@ -66,6 +66,8 @@ namespace BRARENEX.Workflow.Apis
             builder.RegisterType<Transactions.AmazonVirtualMachinesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the Azure virtual machines' transaction is handed the servers' transaction (the machines' records and roles)
             builder.RegisterType<Transactions.AzureVirtualMachinesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
+            // the virtualization services' runs are handed the servers', machines' and endpoints' transactions
+            builder.RegisterType<Transactions.VirtualizationServicesTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the auto sign-up transaction maps its rows with the profiles' mapper its property asks for
             builder.RegisterType<Transactions.AutoSignupTransaction>().AsSelf().AsImplementedInterfaces().PropertiesAutowired();
             // the IaaS wizard's transaction is handed the servers' transaction (the VMware infrastructures)

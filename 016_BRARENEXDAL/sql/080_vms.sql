@@ -287,3 +287,9 @@ CREATE TABLE "vmusagedata" (
 -- The IaaS role's provider whose hypervisors the IaaS configuration pages list (Iaas/ConfigMetaData).
 INSERT INTO "providers" ("systemname", "displayname", "platformid", "rolename", "providertype") VALUES
     ('CloudStack', 'CloudStack', 0, 'IAAS', 'Virtualization');
+
+-- A provisioning server's organization; a cloud machine's registered endpoint and whether its IaaS bucket
+-- file waits in the bucket.
+ALTER TABLE "servers" ADD COLUMN "organizationid" integer;
+ALTER TABLE "cresourcevirtualmachine" ADD COLUMN "cloudendpointid" integer;
+ALTER TABLE "cresourcevirtualmachine" ADD COLUMN "isbucketavailable" boolean NOT NULL DEFAULT false;

@@ -105,7 +105,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut]
         public HttpResponseMessage VirtualizationOperations(int provisioningserverid)
         {
-            return Request.CreateResponse(HttpStatusCode.OK);
+            if (_virtualizationServicesTransaction == null)
+            {
+                return Request.CreateResponse(HttpStatusCode.InternalServerError);
+            }
+            // the server's machines are linked to it; the outcome's message says whether any was
+            var result = _virtualizationServicesTransaction.CreateVmOperation(provisioningserverid);
+            return Request.CreateResponse(result.State ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
         }
 
         [Route("disableusers")]

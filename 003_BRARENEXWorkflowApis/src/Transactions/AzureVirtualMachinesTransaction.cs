@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using BRARENEX.Common;
@@ -147,6 +148,50 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             searchDetails.ProviderName = CVmTypes.Azure;
             return ServersTransaction.VMTransaction.FetchAllVirtualMachines(searchDetails);
+        }
+
+        public List<CloudVirtualMachineDto> FindAllVirtualMachines(int organizationId, string requestType)
+        {
+            int[] machineIds;
+            using (var scope = new UnitOfWorkScope())
+            {
+                var serverIds = scope.Repository<Servers>().Where(s => s.OrganizationId == organizationId).Select(s => s.ServerId).ToList();
+                machineIds = scope.Repository<VirtualMachine>().Where(vm => vm.ProviderName == CVmTypes.Azure && serverIds.Contains(vm.ServerId)
+                    && (requestType != "RDP" || vm.IsWindows)).Select(vm => vm.VirtualMachineId).ToArray();
+            }
+            return machineIds.Select(GetAzureVmDetails).Where(vm => vm != null).ToList();
+        }
+
+        /// <summary>
+        /// The Azure machine whose guid at the cloud is given; null when there is none.
+        /// </summary>
+        public CloudVirtualMachineDto FindVirtualMachineByGuid(string machineGuid)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var cloud = scope.Repository<CResourceVirtualMachine>().FirstOrDefault(c => !c.IsArchived && c.CloudMachineGuid == machineGuid);
+                return cloud == null ? null : GetAzureVmDetails(cloud.VirtualMachineId);
+            }
+        }
+
+        /// <summary>
+        /// Keeps the machine's registered endpoint and whether its IaaS bucket file waits in the bucket.
+        /// </summary>
+        public StatusDto UpdateDto(CloudVirtualMachineDto vmDetails)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var cloud = scope.Repository<CResourceVirtualMachine>().FirstOrDefault(c => c.VirtualMachineId == vmDetails.VirtualMachineId);
+                if (cloud == null)
+                {
+                    return Marked(false);
+                }
+                cloud.CloudEndpointId = vmDetails.CloudEndpointId;
+                cloud.IsBucketAvailable = vmDetails.IsBucketAvailable;
+                scope.Repository<CResourceVirtualMachine>().Update(cloud);
+                scope.Commit();
+            }
+            return Marked(true);
         }
 
         #endregion

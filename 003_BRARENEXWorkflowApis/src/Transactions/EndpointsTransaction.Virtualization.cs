@@ -42,6 +42,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
             };
         }
 
+        /// <summary>
+        /// The server registered as an endpoint, by its id; its name is the address its agents answer at.
+        /// </summary>
+        public Models.Servers.ServerEndpointResultDto FindById(int endpointId)
+        {
+            var server = Servers.GetServerDetails(endpointId);
+            return new Models.Servers.ServerEndpointResultDto
+            {
+                Status = new Models.Shared.StatusDto(server != null),
+                Data = server == null ? null : new Models.Servers.ServerEndpointDto { EndpointId = endpointId, EndpointName = ServiceDetail(server).HostAddress }
+            };
+        }
+
         public VirtualizationServerAgentPDto GetVirtualizationServerRootPath(int virtualizationServerId)
         {
             var roles = Servers.GetAllServerRoles(virtualizationServerId)?.ServerRoles;

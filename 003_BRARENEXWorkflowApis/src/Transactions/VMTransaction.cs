@@ -162,6 +162,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             Region = cloud.CloudRegionId,
                             IpAddress = cloud.PublicIp,
                             CloudId = cloud.CloudVmId,
+                            VmSize = cloud.CVmInstanceType,
+                            CloudEndpointId = cloud.CloudEndpointId,
+                            IsBucketAvailable = cloud.IsBucketAvailable,
                             ApplicationUserName = owner?.UserName,
                             ApplicationUserEmail = owner?.EmailAddress
                         };

@@ -430,6 +430,38 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #endregion
 
+        #region Provisioning servers
+
+        /// <summary>
+        /// Links the cloud machine to the provisioning server that manages it, with the endpoint registered
+        /// for it; a machine linked to another server is left to it unless overwrite is asked.
+        /// </summary>
+        public StatusDto AssignProvisioningServer(Models.Servers.ManagedServersDto managedServer, bool overwrite)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var vm = scope.Repository<VirtualMachine>().GetById(managedServer.VmDetails.VirtualMachineId);
+                var cloud = scope.Repository<CResourceVirtualMachine>().FirstOrDefault(c => c.VirtualMachineId == managedServer.VmDetails.VirtualMachineId);
+                if (vm == null || cloud == null)
+                {
+                    return NotFound();
+                }
+                if (!overwrite && vm.ServerId != 0 && vm.ServerId != managedServer.ProvisioningServerId)
+                {
+                    return Failed("The virtual machine is managed by another server.");
+                }
+                vm.ServerId = managedServer.ProvisioningServerId;
+                vm.ServerName = managedServer.ProvisioningServerName;
+                cloud.CloudEndpointId = managedServer.EndpointId;
+                scope.Repository<VirtualMachine>().Update(vm);
+                scope.Repository<CResourceVirtualMachine>().Update(cloud);
+                scope.Commit();
+            }
+            return Done(Messages.Success);
+        }
+
+        #endregion
+
         #region Power
 
         public StatusDto StartVirtualMachine(ServerRoleDto serverRoleSettings, VirtualMachineDto vmDetails)

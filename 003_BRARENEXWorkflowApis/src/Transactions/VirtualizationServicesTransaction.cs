@@ -7,11 +7,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using Constants;
 
     using Common.Constants;
-    using Common.Provisioning.Dtos.CloudVirtualization;
     using Common.Provisioning.Dtos.Iaas;
-    using BRARENEX.Workflow.Apis.Builder;
-    using BRARENEX.Workflow.Apis.Builder.Interfaces;
-    using BRARENEX.Workflow.Apis.Handlers;
     using BRARENEX.Workflow.Apis.Models.CloudVirtualization;
     using BRARENEX.Workflow.Apis.Models.Iaas;
     using BRARENEX.Workflow.Apis.Models.Servers;
@@ -19,7 +15,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using BRARENEX.Workflow.Apis.Models.Virtualization;
     using BRARENEX.Workflow.Apis.Transactions.Interfaces;
     using BRARENEX.Workflow.Apis.Utils;
-    using DAL.Core.Services;
     using DAL.Entities;
 
     using BRARENEX.Provisioning.Endpoints;
@@ -69,15 +64,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var managedserverdto = new ManagedServersDto
                                        {
                                            ProvisioningServerId = provisioningserverid,
-                                           ProvisioningServerName = provSrv.Name,
-                                           OsType = provSrv.OsType,
-                                           MachineGuid = provSrv.MachineGuid,
+                                           ProvisioningServerName = provSrv.SystemName,
+                                           OsType = provSrv.Platform,
+                                           MachineGuid = provSrv.Guid,
                                            OrganizationId = provSrv.OrganizationId,
                                            VmDetails = virtualMachineDto,
-                                           VmMachineId = virtualMachineDto.MachineId,
-                                           VmMachineName = virtualMachineDto.MachineName,
+                                           VmMachineId = virtualMachineDto.CloudId,
+                                           VmMachineName = virtualMachineDto.DisplayName,
                                            VmSize = virtualMachineDto.VmSize,
-                                           VmRemoteUser = virtualMachineDto.VmRemoteUser,
+                                           VmRemoteUser = virtualMachineDto.OsAdminName,
                                            VmStatus = virtualMachineDto.VmStatus,
                                            EndpointId = virtualMachineDto.CloudEndpointId
                                        };
@@ -117,9 +112,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             var aswCfg = new AwsConfigurations
                              {
-                                 AWSAccessKey = iaasBucket.AWSAccessKey,
-                                 AWSSecretKey = iaasBucket.AWSSecretKey,
-                                 AWSBucketName = iaasBucket.AWSBucketName,
+                                 AWSAccessKey = iaasBucket.AccessId,
+                                 AWSSecretKey = iaasBucket.SecretKey,
+                                 AWSBucketName = iaasBucket.BucketName,
                                  AWSRegion = iaasBucket.AWSRegion
                              };
             var amazonProvisonObj = new AmazonProvison();
@@ -152,9 +147,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var statusRes = new StatusDto();
             var aswCfg = new AwsConfigurations
                              {
-                                 AWSAccessKey = iaasBucket.AWSAccessKey,
-                                 AWSSecretKey = iaasBucket.AWSSecretKey,
-                                 AWSBucketName = iaasBucket.AWSBucketName,
+                                 AWSAccessKey = iaasBucket.AccessId,
+                                 AWSSecretKey = iaasBucket.SecretKey,
+                                 AWSBucketName = iaasBucket.BucketName,
                                  AWSRegion = iaasBucket.AWSRegion
                              };
             var amazonProvisonObj = new AmazonProvison();
@@ -226,7 +221,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         // This S3Object only carries the file name as a key for the update and
                         // record lookup below. No bucket object is read or deleted on this path.
-                        thisMachineBucket = new S3Object { Key = iaasBucketFile.Data.AWSFileName };
+                        thisMachineBucket = new S3Object { Key = iaasBucketFile.Data.FileName };
                         var resss = UpdateIaasAzureDetails(iaasBucketFile.Data, thisMachineBucket.Key);
                         if (resss.State)
                         {

@@ -35,5 +35,9 @@ namespace BRARENEX.DAL.Entities
         public bool IsActive { get; set; }
 
         public bool IsArchived { get; set; }
+
+        public int? CloudEndpointId { get; set; }
+
+        public bool IsBucketAvailable { get; set; }
     }
 }

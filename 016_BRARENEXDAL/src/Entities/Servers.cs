@@ -62,5 +62,10 @@ namespace BRARENEX.DAL.Entities
         public string Endpoint { get; set; }
 
         public int CreatedBy { get; set; }
+
+        /// <summary>
+        /// The organization the server provisions for (none for most servers).
+        /// </summary>
+        public int? OrganizationId { get; set; }
     }
 }

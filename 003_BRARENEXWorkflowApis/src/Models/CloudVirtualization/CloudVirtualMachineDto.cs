@@ -227,6 +227,16 @@ namespace BRARENEX.Workflow.Apis.Models.CloudVirtualization
 
         public string ApplicationUserEmail { get; set; }
 
+        /// <summary>
+        /// The machine's size at the cloud (its instance type), the endpoint registered for it and
+        /// whether its IaaS bucket file waits in the bucket.
+        /// </summary>
+        public string VmSize { get; set; }
+
+        public int? CloudEndpointId { get; set; }
+
+        public bool IsBucketAvailable { get; set; }
+
         #endregion
     }
     

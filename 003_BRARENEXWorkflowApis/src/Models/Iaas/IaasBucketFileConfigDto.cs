@@ -22,6 +22,11 @@ namespace BRARENEX.Workflow.Apis.Models.Iaas
         /// Null when the time is not known.
         /// </summary>
         public DateTime? ModificationTime { get; set; }
+        public string AWSRegion { get; set; }
+        /// <summary>
+        /// The machine whose file is looked for: its object key holds this guid.
+        /// </summary>
+        public string MachineGuid { get; set; }
     }
 
     public class IaasBucketFileDetailFromAmazonDto : StatusDto
@@ -32,5 +37,9 @@ namespace BRARENEX.Workflow.Apis.Models.Iaas
         /// </summary>
         public DateTime? LastModifcationTime { get; set; }
         public int FileSize { get; set; }
+        /// <summary>
+        /// Whether the machine's scheduler has run the file (it may then be deleted from the bucket).
+        /// </summary>
+        public bool IsExecutedInScheduler { get; set; }
     }
 }

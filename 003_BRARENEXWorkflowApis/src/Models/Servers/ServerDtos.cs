@@ -97,6 +97,7 @@ namespace BRARENEX.Workflow.Apis.Models.Servers
         public string LicenseStatus { get; set; }
         public int UsedQuantity { get; set; }
         public bool OnPremises {get;set;}
+        public int? OrganizationId { get; set; }
 
         //Backup
         public string RbxBackupFrequency { get; set; }

@@ -22,6 +22,11 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         [IgnoreDataMember]
         public HttpStatusCode HttpStatus { get; set; }
         /// <summary>
+        /// IsSuccess as the services' transactions name it.
+        /// </summary>
+        [IgnoreDataMember]
+        public bool State { get => IsSuccess; set => IsSuccess = value; }
+        /// <summary>
         /// Error fields that are null are left out of the JSON, so a success response carries none
         /// of them.
         /// </summary>

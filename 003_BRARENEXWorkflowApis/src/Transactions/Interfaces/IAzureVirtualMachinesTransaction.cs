@@ -30,5 +30,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         StatusDto StartSechduledAzureVirtualMachine();
         StatusDto ShutDownSechduledAzureVirtualMachine();
         StatusDto RestartAzureSechduledVirtualMachine();
+        /// <summary>
+        /// The Azure machines on the organization's servers; the RDP request type takes the Windows ones.
+        /// </summary>
+        System.Collections.Generic.List<CloudVirtualMachineDto> FindAllVirtualMachines(int organizationId, string requestType);
+        CloudVirtualMachineDto FindVirtualMachineByGuid(string machineGuid);
+        StatusDto UpdateDto(CloudVirtualMachineDto vmDetails);
     }
 }

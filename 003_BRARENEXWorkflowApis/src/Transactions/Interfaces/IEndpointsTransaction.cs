@@ -69,5 +69,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// Takes no server, unlike every other getter here.
         /// </summary>
         ICloudVirtualizationEndpoint GetCloudVirtualizationEndpoint();
+
+        ServerEndpointResultDto FindById(int endpointId);
     }
 }

@@ -137,5 +137,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         VirtualMachineThumbnailDto GetVmThumbnailImage(VirtualMachineDto virtualMachineDto, int height, int width);
         
         bool CheckVirtualMachineExists(string vmName, int serverId);
+
+        StatusDto AssignProvisioningServer(Models.Servers.ManagedServersDto managedServer, bool overwrite);
     }
 }
