@@ -31,7 +31,8 @@ namespace BRARENEX.Tests.Apis
             Sql(@"DELETE FROM ""invoicetaxdetails""; DELETE FROM ""invoiceitems""; DELETE FROM ""invoice""; DELETE FROM ""payment"";
                   DELETE FROM ""userbillingconfig""; DELETE FROM ""vmusagedata"";
                   DELETE FROM ""soldplanbillingdetail""; DELETE FROM ""soldplan""; DELETE FROM ""user"" WHERE ""userid"" > 1;
-                  DELETE FROM ""logrotation""; DELETE FROM ""website""; DELETE FROM ""servers"" WHERE ""name"" = 'logs'");
+                  DELETE FROM ""logrotation""; DELETE FROM ""website""; DELETE FROM ""servers"" WHERE ""name"" IN ('logs', 'box');
+                  DELETE FROM ""cresourcevirtualmachine"" WHERE ""cloudvmid"" = 'rdp-01'; DELETE FROM ""virtualmachine"" WHERE ""displayname"" = 'rdp-01'");
         }
 
         private static void Durations(string gracePeriod, string suspendAfter)
@@ -128,6 +129,32 @@ namespace BRARENEX.Tests.Apis
             finally
             {
                 agent.Stop();
+            }
+        }
+
+        [Fact]
+        public async Task A_provisioning_servers_azure_windows_machine_with_an_endpoint_is_linked_and_scheduled_to_start()
+        {
+            var serverId = Scalar(@"INSERT INTO ""servers"" (""name"", ""serverip"", ""organizationid"") VALUES ('box', '127.0.0.1', 5) RETURNING ""serverid""");
+            var vmId = Scalar(@"INSERT INTO ""virtualmachine"" (""serverid"", ""displayname"", ""providername"", ""iswindows"", ""vmstatus"")
+                VALUES (" + serverId + @", 'rdp-01', 'Azure', true, 'STOPPED') RETURNING ""virtualmachineid""");
+            Sql(@"INSERT INTO ""cresourcevirtualmachine"" (""virtualmachineid"", ""cloudvmid"") VALUES (" + vmId + ", 'rdp-01')");
+            using (var server = Server())
+            {
+                // without a registered endpoint the machine is not linked
+                var refused = await Send(server, HttpMethod.Put, "services/creatvm/" + serverId);
+                Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+                Assert.Contains("select VM with registered endpoint and serverid!", await refused.Content.ReadAsStringAsync());
+                Assert.Equal(DBNull.Value, Scalar(@"SELECT ""newstatus"" FROM ""virtualmachine"" WHERE ""virtualmachineid"" = " + vmId));
+
+                Sql(@"UPDATE ""cresourcevirtualmachine"" SET ""cloudendpointid"" = " + serverId + @" WHERE ""cloudvmid"" = 'rdp-01'");
+                var linked = await Send(server, HttpMethod.Put, "services/creatvm/" + serverId);
+                Assert.Equal(HttpStatusCode.OK, linked.StatusCode);
+                Assert.Contains("vm created with export config", await linked.Content.ReadAsStringAsync());
+                Assert.Equal("box", Scalar(@"SELECT ""servername"" FROM ""virtualmachine"" WHERE ""virtualmachineid"" = " + vmId));
+                Assert.Equal("start", Scalar(@"SELECT ""newstatus"" FROM ""virtualmachine"" WHERE ""virtualmachineid"" = " + vmId));
+
+                Assert.Contains("No vm created!", await (await Send(server, HttpMethod.Put, "services/creatvm/999999")).Content.ReadAsStringAsync());
             }
         }
 
