@@ -88,6 +88,36 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         /// <summary>
+        /// This method gets one SharePoint group of the site, with its roles and members.
+        /// </summary>
+        /// <param name="siteId">SiteId</param>
+        /// <param name="groupName">Group Name</param>
+        /// <returns>HTTP OK with the SharePointGroupDto, NOT FOUND when the site holds no such group</returns>
+        [ValidateModel]
+        [Route("sites/{siteId:int:min(1)}/groups/{groupName}")]
+        [HttpGet]
+        public HttpResponseMessage GetSharePointGroup(int siteId, string groupName)
+        {
+            var site = GetSite(siteId);
+            if (site == null)
+            {
+                return this.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.SiteNotFound);
+            }
+            var groups = this.sharePointGroupTransaction.GetSharePointSiteGroups(site);
+            var group = groups.SharePointGroups?.FirstOrDefault(g => string.Equals(g.GroupName, groupName, System.StringComparison.OrdinalIgnoreCase));
+            if (!groups.IsSuccess)
+            {
+                return Answer(groups, HttpStatusCode.OK);
+            }
+            if (group == null)
+            {
+                return this.Request.CreateResponse(HttpStatusCode.NotFound, SharePointMessages.GroupNotFound);
+            }
+            group.IsSuccess = true;
+            return Answer(group, HttpStatusCode.OK);
+        }
+
+        /// <summary>
         /// This method deletes sharePoint groups.
         /// </summary>
         /// <param name="siteId">SiteId</param>

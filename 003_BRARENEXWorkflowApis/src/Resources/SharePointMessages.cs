@@ -17,6 +17,8 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         public const string SiteDeleted = "The SharePoint site was deleted.";
 
+        public const string GroupNotFound = "There is no such SharePoint group.";
+
         public const string UserNotFound = "There is no such SharePoint user.";
 
         public const string UserExists = "{0} is a user of the site already.";

@@ -121,7 +121,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditSharePointGroup(string groupname, int spsiteId)
         {
-            var sharePointGroupModel = _sharePointGroupsServiceClient.GetGroupDetail(groupname);
+            var sharePointGroupModel = _sharePointGroupsServiceClient.GetGroupDetail(groupname, spsiteId);
             sharePointGroupModel.SPSiteId = spsiteId;
             ViewBag.HideTitle = true;
             ViewBag.ShowRights = false;

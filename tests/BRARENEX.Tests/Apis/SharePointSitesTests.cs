@@ -140,6 +140,17 @@ namespace BRARENEX.Tests.Apis
             Assert.Null(_agent.GroupOf("http://intranet.contoso.example", "Editors"));
         }
 
+        [Fact]
+        public async Task A_group_of_a_site_is_given_by_its_name_with_its_roles_an_unknown_one_not_found()
+        {
+            string groups = "sharepoint/sites/" + (int)(await _server.Ok(HttpMethod.Post, "sharepoint/sites", Site("teams")))["SPSiteId"] + "/groups";
+            await _server.Ok(HttpMethod.Post, groups, new JObject { ["GroupName"] = "Readers", ["Description"] = "Site readers", ["SharePointRoles"] = new JArray(new JObject { ["RoleName"] = "Read" }) });
+            var group = await _server.Ok(HttpMethod.Get, groups + "/Readers");
+            Assert.Equal("Site readers", (string)group["Description"]);
+            Assert.Equal("Read", (string)group["SharePointRoles"].Single()["RoleName"]);
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, groups + "/Writers")).Item1);
+        }
+
         private JObject Site(string hostHeader)
         {
             return new JObject

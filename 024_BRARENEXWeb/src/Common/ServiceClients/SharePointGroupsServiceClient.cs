@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -54,16 +56,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Overload of the id lookup that uses a different action and keys on the group name.
+        /// Overload of the id lookup that keys on the group name within its site.
         /// </summary>
-        public SharePointGroupModel GetGroupDetail(string groupName)
+        public SharePointGroupModel GetGroupDetail(string groupName, int siteId)
         {
-            // The name is concatenated as given, so the caller must pass text that can stand in a
-            // query string; characters such as '&' or '#' would change the parameters sent.
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_GROUP_DETAIL_BY_GROUPNAME + "?groupName=" + groupName;
-            HttpResponseMessage output = Get(serviceUrl);
-            SharePointGroupModel _Output = output.Content.ReadAsAsync<SharePointGroupModel>().Result;
-            return _Output;
+            // the back end gives one group of a site at sharepoint/sites/{siteId}/groups/{groupName}; a refusal comes back in ErrorDesc
+            return SendStatus<SharePointGroupModel>(HttpMethod.Get, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + siteId + "/groups/" + groupName));
         }
 
         /// <summary>
@@ -72,11 +70,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateSharePointGroup(SharePointGroupModel inputSharePointGroupModel)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.UPDATE_GROUP;
-
-            HttpResponseMessage output = Post(serviceUrl, inputSharePointGroupModel);
-            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
-            return _Output;
+            // the group's roles (those selected) are what the back end changes: sharepoint/sites/{siteId}/groups/{groupName}/roles
+            inputSharePointGroupModel.SharePointRoles = (inputSharePointGroupModel.SelectedRoles ?? new List<string>()).Select(r => new SharePointRoleModel { RoleName = r }).ToList();
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + inputSharePointGroupModel.SPSiteId + "/groups/" + inputSharePointGroupModel.GroupName + "/roles"), inputSharePointGroupModel);
         }
 
         /// <summary>

@@ -25,4 +25,11 @@ public class SkypeWorkflowGeneralSettingsModel : TemplateModel
   public string Language { get; set; }
 
   public string TimeZone { get; set; }
+
+  /// <summary>
+  /// What the back end's settings route keeps: anonymity, federation and the welcome message's title.
+  /// </summary>
+  public bool Anonymous { get; set; }
+  public bool IsFederationEmbedded { get; set; }
+  public string WelcomeTitle { get; set; }
 }
