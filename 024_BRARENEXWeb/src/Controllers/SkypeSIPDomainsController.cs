@@ -39,9 +39,9 @@ namespace BRARENEX.Web.Controllers
       return PartialView("ListSIPDomains", sipDomains ?? new SkypeSIPDomainsModel { SipDomains = new List<SkypeSIPDomainModel>() });
     }
 
-    public ActionResult DeleteSIPDomain(int sipdomainId)
+    public ActionResult DeleteSIPDomain(int sipdomainId, int organizationId = 0)
     {
-      return Json(_SkypeSIPDomainsServiceClient.DeleteSkypeSIPDomain(sipdomainId), JsonRequestBehavior.AllowGet);
+      return Json(_SkypeSIPDomainsServiceClient.DeleteSkypeSIPDomain(sipdomainId, organizationId), JsonRequestBehavior.AllowGet);
     }
 
     public JsonResult ListAllSIPDomains(int organizationId)

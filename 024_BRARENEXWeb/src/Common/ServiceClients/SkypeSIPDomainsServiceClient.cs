@@ -41,12 +41,13 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// Deletes a SIP domain by its id
         /// </summary>
         /// <param name="sipDomainId"></param>
+        /// <param name="organizationId">the organization the domain belongs to (the back end checks it)</param>
         /// <returns>StatusModel</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public StatusModel DeleteSkypeSIPDomain(int sipDomainId)
+        public StatusModel DeleteSkypeSIPDomain(int sipDomainId, int organizationId = 0)
         {
             // The id is put in the path unchecked, so zero or negative values are sent as is.
-            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SkypeSipDomains.ById(sipDomainId).Route));
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, ApiRoutes.SkypeSipDomains.ById(sipDomainId).Route).AddParameter("OrganizationId", organizationId));
 
         }
 
