@@ -118,12 +118,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             public static implicit operator CExchangeResourceList(ExchangeEntityReference record)
             {
-                var list = record.Scope.Repository<ExchangeDistributionList>().GetById(record.Id);
-                if (list == null)
+                var list = record.Scope.Repository<ActiveDirectoryObject>().GetById(record.Id);
+                if (list == null || list.IsDeleted)
                 {
                     throw new HCException(WorkflowExchangeMessages.ListNotFound);
                 }
-                return new CExchangeResourceList { Id = list.ExchangeDistributionListId, EmailAddress = list.EmailID, DisplayName = list.DisplayName, ExchangeServer = new CExchangeServer(record.Scope, list.CustomerID) };
+                return new CExchangeResourceList { Id = list.ActiveDirectoryObjectId, EmailAddress = list.Email, DisplayName = list.DisplayName, ExchangeServer = new CExchangeServer(record.Scope, list.OrganizationId) };
             }
 
             public static implicit operator ExchangeArchiveMailboxListDto(ExchangeEntityReference record) => new ExchangeArchiveMailboxController(new CExchangeArchiveMailbox(record.Mailbox)).Settings;

@@ -264,7 +264,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// A distribution list of an organization (its row of exchangedistributionlist).
+        /// A distribution list of an organization (its group row of activedirectoryobject, as the list transaction writes it).
         /// </summary>
         internal class CExchangeResourceList
         {

@@ -68,7 +68,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var scope = new UnitOfWorkScope())
             {
                 var addresses = (lists ?? new List<IExchangeRecipient>()).Select(l => l.EmailAddress).ToList();
-                return scope.Repository<ExchangeDistributionList>().Where(l => addresses.Contains(l.EmailID)).Select(l => l.ExchangeDistributionListId).ToList();
+                return scope.Repository<ActiveDirectoryObject>().Where(l => !l.IsDeleted && addresses.Contains(l.Email)).Select(l => l.ActiveDirectoryObjectId).ToList();
             }
         }
 

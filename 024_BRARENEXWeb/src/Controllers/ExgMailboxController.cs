@@ -1488,7 +1488,9 @@ namespace BRARENEX.Web.Controllers
                 Database = objResponse.EntityModel.Database,
                 LitigationHoldEnabled = objResponse.EntityModel.LitigationHoldEnabled,
                 LitigationHoldOwner = objResponse.EntityModel.LitigationHoldOwner,
-                RetentionDays = objResponse.EntityModel.RetentionDays
+                LitigationHoldDuration = objResponse.EntityModel.LitigationHoldDuration,
+                RetentionComment = objResponse.EntityModel.RetentionComment,
+                RetentionUrl = objResponse.EntityModel.RetentionUrl
             };
             ViewBag.WfTaskId = 0;
             return View(model);
@@ -1524,7 +1526,9 @@ namespace BRARENEX.Web.Controllers
                 Database = objResponse.EntityModel.Database,
                 LitigationHoldEnabled = objResponse.EntityModel.LitigationHoldEnabled,
                 LitigationHoldOwner = objResponse.EntityModel.LitigationHoldOwner,
-                RetentionDays = objResponse.EntityModel.RetentionDays
+                LitigationHoldDuration = objResponse.EntityModel.LitigationHoldDuration,
+                RetentionComment = objResponse.EntityModel.RetentionComment,
+                RetentionUrl = objResponse.EntityModel.RetentionUrl
             };
             return View(model);
         }
@@ -1619,7 +1623,7 @@ namespace BRARENEX.Web.Controllers
                 if (objResult.Status==0)
                 {
                     ViewBag.ErrorMessage = objResult.ErrorMessage;
-                    
+                    return View("EditUserMailboxGeneralProperties", model);
                 }
                 else if (objResult.Status==2)
                 {

@@ -65,6 +65,20 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_mailbox_joins_and_leaves_a_list_the_distribution_list_routes_made()
+        {
+            int organizationId = await Organization();
+            int id = (int)(await _server.Ok(HttpMethod.Post, "exchange/mailboxes", Mailbox(organizationId, "ann", "Ann Lee")))["MailboxId"];
+            await _server.Ok(HttpMethod.Post, "exchange/distribution-lists", new JObject { ["OrganizationId"] = organizationId, ["DisplayName"] = "Sales", ["EmailAddress"] = "sales@fabrikam.example" });
+            var sales = new JObject { ["RecipientList"] = new JArray("sales@fabrikam.example") };
+
+            await _server.Ok(HttpMethod.Put, "exchange/mailboxes/" + id + "/memberships", sales);
+            Assert.Equal("sales@fabrikam.example", (string)(await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id + "/memberships"))["RecipientList"].Single());
+            await _server.Ok(HttpMethod.Delete, "exchange/mailboxes/" + id + "/memberships", sales);
+            Assert.Empty((await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id + "/memberships"))["RecipientList"]);
+        }
+
+        [Fact]
         public async Task A_mailbox_without_a_name_of_an_unknown_organization_or_of_an_address_in_use_is_refused()
         {
             int organizationId = await Organization();

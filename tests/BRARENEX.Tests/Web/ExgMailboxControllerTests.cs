@@ -17,7 +17,7 @@ namespace BRARENEX.Tests.Web
     /// <summary>
     /// The panel's mailboxes of an Exchange organization through ExgMailboxServiceClient to a listener standing in
     /// for the back end's exchange/mailboxes routes: a mailbox added (after the form's checks against the
-    /// organization's mailboxes), listed and deleted.
+    /// organization's mailboxes), listed and deleted; its settings pages.
     /// </summary>
     public class ExgMailboxControllerTests
     {
@@ -33,38 +33,15 @@ namespace BRARENEX.Tests.Web
             PartialViewResult listed;
             JsonResult deleted, disabled;
             var adder = Controller();
-            using (var listener = new HttpListener())
+            using (Listen(requests, request =>
             {
-                listener.Prefixes.Add(BackEnd);
-                listener.Start();
-                Task.Run(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            var listened = listener.GetContext();
-                            var request = listened.Request.HttpMethod + " " + listened.Request.Url.AbsolutePath;
-                            using (var reader = new StreamReader(listened.Request.InputStream))
-                            {
-                                requests.Add((request + " " + reader.ReadToEnd()).Trim());
-                            }
-                            if (request == "POST /exchange/mailboxes")
-                                mailboxes = "[" + ann + "]";
-                            var answer = request == "GET /exchange/mailboxes" ? "{\"Mailboxes\":" + mailboxes + ",\"TotalRecords\":1}"
-                                : request == "POST /exchange/mailboxes" || request == "GET /exchange/mailboxes/9" ? ann
-                                : request == "DELETE /exchange/mailboxes/9" ? "{\"Message\":\"Success\"}" : "{}";
-                            var body = Encoding.UTF8.GetBytes(answer);
-                            listened.Response.ContentType = "application/json";
-                            listened.Response.OutputStream.Write(body, 0, body.Length);
-                            listened.Response.Close();
-                        }
-                    }
-                    catch (Exception exception) when (exception is HttpListenerException || exception is ObjectDisposedException || exception is InvalidOperationException)
-                    {
-                    }
-                });
-
+                if (request == "POST /exchange/mailboxes")
+                    mailboxes = "[" + ann + "]";
+                return request == "GET /exchange/mailboxes" ? "{\"Mailboxes\":" + mailboxes + ",\"TotalRecords\":1}"
+                    : request == "POST /exchange/mailboxes" || request == "GET /exchange/mailboxes/9" ? ann
+                    : request == "DELETE /exchange/mailboxes/9" ? "{\"Message\":\"Success\"}" : "{}";
+            }))
+            {
                 added = adder.AddMailbox(new ExgMailboxModel
                 {
                     OrganizationId = 3, Office365OrganizationMSOLId = "", MailboxType = "UserMailbox", DisplayName = "Ann Lee",
@@ -89,6 +66,64 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(1, deleted.Data.GetType().GetProperty("Status").GetValue(deleted.Data));
             Assert.Contains(requests, r => r.StartsWith("PUT /exchange/mailboxes/9/enable-disable {"));
             Assert.Equal(1, disabled.Data.GetType().GetProperty("Status").GetValue(disabled.Data));
+        }
+
+        [Fact]
+        public void A_forwarding_address_is_sent_a_litigation_hold_shows_its_duration_and_comment_and_a_refused_general_save_its_reason()
+        {
+            var requests = new List<string>();
+            ViewResult forwarded, held, refused;
+            var general = Controller();
+            using (Listen(requests, request => request == "PUT /exchange/mailboxes/9/general-properties" ? "{\"Errors\":[\"The State field is required.\"]}"
+                : request == "GET /exchange/mailboxes/9/litigation-hold" ? "{\"MailboxId\":9,\"LitigationHoldDuration\":\"30\",\"RetentionComment\":\"Audit\"}" : "{}"))
+            {
+                forwarded = (ViewResult)Controller().SaveUserMailboxEmailForwarding(new UserMailboxRecipientsModel { Guid = 9, SelectedEmailAddress = new List<string> { "bob@fabrikam.example" } });
+                held = (ViewResult)Controller().EditLitigationHold(9);
+                refused = (ViewResult)general.SaveUserMailboxGeneralProperties(new UpdateUserMailboxGeneralPropertiesModel { MailboxId = 9, OrganizationId = 3, Office365OrganizationMSOLId = "", DisplayName = "Ann" });
+            }
+
+            Assert.Equal("ChangeManageClientPermission", forwarded.ViewName);
+            Assert.Contains(requests, r => r.StartsWith("PUT /exchange/mailboxes/9/forwarding") && r.Contains("\"ForwardingAddress\":\"bob@fabrikam.example\""));
+            Assert.Equal("30", ((ExgMailboxLitigationHoldModel)held.Model).LitigationHoldDuration);
+            Assert.Equal("Audit", ((ExgMailboxLitigationHoldModel)held.Model).RetentionComment);
+            Assert.Equal("EditUserMailboxGeneralProperties", refused.ViewName);
+            Assert.Equal("The State field is required.", general.ViewBag.ErrorMessage);
+        }
+
+        /// <summary>
+        /// A listener standing in for the back end while it lives: it records each request (method, path, body)
+        /// and answers the body given for its method and path; an answer of model errors with 400.
+        /// </summary>
+        private static HttpListener Listen(List<string> requests, Func<string, string> answer)
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add(BackEnd);
+            listener.Start();
+            Task.Run(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var listened = listener.GetContext();
+                        var request = listened.Request.HttpMethod + " " + listened.Request.Url.AbsolutePath;
+                        using (var reader = new StreamReader(listened.Request.InputStream))
+                        {
+                            requests.Add((request + " " + reader.ReadToEnd()).Trim());
+                        }
+                        var answered = answer(request);
+                        var body = Encoding.UTF8.GetBytes(answered);
+                        listened.Response.StatusCode = answered.StartsWith("{\"Errors\"") ? 400 : 200;
+                        listened.Response.ContentType = "application/json";
+                        listened.Response.OutputStream.Write(body, 0, body.Length);
+                        listened.Response.Close();
+                    }
+                }
+                catch (Exception exception) when (exception is HttpListenerException || exception is ObjectDisposedException || exception is InvalidOperationException)
+                {
+                }
+            });
+            return listener;
         }
 
         private static ExgMailboxController Controller()

@@ -38,6 +38,5 @@ namespace BRARENEX.Web.Models.Exchange
 
         public string Database { get; set; }
         public string LitigationHoldOwner { get; set; }
-        public int RetentionDays { get; set; }
     }
 }
