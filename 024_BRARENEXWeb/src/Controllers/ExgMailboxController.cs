@@ -2402,6 +2402,7 @@ namespace BRARENEX.Web.Controllers
                 var forwardingaddress = existingforwardingaddress.FirstOrDefault();
                 listmailboxrecipient.ExchangeAddressPoloicyOption = true;
                 listmailboxrecipient.ForwardingAddressPoloicyOption = forwardingaddress.Permissons.DeliverToMailboxAndForward;
+                listmailboxrecipient.EmailAddress = forwardingaddress.Permissons.SMTPAddress;
             }
             return View(listmailboxrecipient);
         }
