@@ -14,7 +14,7 @@ namespace BRARENEX.Workflow.Apis.Helpers
         {
             using (var scope = new UnitOfWorkScope(true))
             {
-                return scope.Repository<Servers>().Entities.Select(s => s.ServerId).ToList();
+                return scope.Repository<BRARENEX.DAL.Entities.Servers>().Entities.Select(s => s.ServerId).ToList();
             }
         }
     }

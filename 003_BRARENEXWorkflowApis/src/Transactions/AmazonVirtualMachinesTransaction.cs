@@ -312,6 +312,43 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
+        /// Shuts the machine down (a user's suspend).
+        /// </summary>
+        public StatusDto Suspend(int virtualMachineId)
+        {
+            return Power(virtualMachineId, ShutDownAmazonVirtualMachine);
+        }
+
+        /// <summary>
+        /// Starts the machine (a user's resume).
+        /// </summary>
+        public StatusDto Resume(int virtualMachineId)
+        {
+            return Power(virtualMachineId, StartAmazonVirtualMachine);
+        }
+
+        /// <summary>
+        /// Enables or disables the user's mailboxes on the Exchange server (an Amazon package).
+        /// </summary>
+        public void UpdateMailbox(bool isActive, int mailboxSize, int archiveSize, int serverId, int userId)
+        {
+            UpdateUserMailboxes(isActive, serverId, userId);
+        }
+
+        /// <summary>
+        /// Runs a power action on the machine with the Amazon account of its role; refused when there is no
+        /// such machine or role.
+        /// </summary>
+        private StatusDto Power(int virtualMachineId, Func<int, string, string, string, string, string, StatusDto> action)
+        {
+            var vm = GetAmazonVmDetails(virtualMachineId);
+            var settings = vm == null ? null : ServersTransaction.GetServerRoleDetails(vm.ServerRoleId)?.AmazonServerRoleSettings;
+            return settings == null
+                ? new StatusDto(false) { HttpStatus = HttpStatusCode.NotFound }
+                : action(virtualMachineId, settings.AccessKeyId, settings.SecretAccessKey, vm.Region, vm.CloudId, vm.VmStatus ?? string.Empty);
+        }
+
+        /// <summary>
         /// Read-only lookup from the panel's records. EC2 is not contacted.
         /// </summary>
         public CloudVirtualMachineDto GetAmazonVmDetails(int virtualMachineId)

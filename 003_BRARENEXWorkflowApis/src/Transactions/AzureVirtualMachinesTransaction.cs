@@ -1,3 +1,4 @@
+using BRARENEX.DAL;
 using System;
 using System.Linq;
 using System.Net;
@@ -118,6 +119,30 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 scope.Commit();
             }
             return GetAzureVmDetails(input.VirtualMachineId);
+        }
+
+        /// <summary>
+        /// Shuts the user's machine down (suspend) or starts it (resume) with the Azure account of its server.
+        /// </summary>
+        public StatusDto SuspendResume(tbl_LiveMachines machine, bool isSuspend)
+        {
+            var vm = GetAzureVmDetails(machine.AmazonResourceId);
+            var azure = vm == null ? null : GetMsAzureSettings(vm.ServerId, vm.OrganizationId, null, vm.Region);
+            if (azure == null || !azure.IsSuccess)
+            {
+                return new StatusDto(false) { HttpStatus = HttpStatusCode.NotFound };
+            }
+            return isSuspend
+                ? ShutDownAzureVirtualMachine(vm.VirtualMachineId, azure.AzureAdminName, azure.AzureAdminPassword, azure.AzureSubscriptionId, azure.TenantId, vm.CloudId, vm.VmStatus)
+                : StartAzureVirtualMachine(vm.VirtualMachineId, azure.AzureAdminName, azure.AzureAdminPassword, azure.AzureSubscriptionId, vm.Region, azure.TenantId, vm.CloudId, vm.VmStatus);
+        }
+
+        /// <summary>
+        /// Enables or disables the user's mailboxes on the Exchange server (an Azure package).
+        /// </summary>
+        public void UpdateMailbox(int serverId, int userId, bool isActive, int mailboxSize, int archiveSize)
+        {
+            UpdateUserMailboxes(isActive, serverId, userId);
         }
 
         /// <summary>

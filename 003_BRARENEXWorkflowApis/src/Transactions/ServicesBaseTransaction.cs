@@ -33,6 +33,51 @@ namespace BRARENEX.Workflow.Apis.Transactions
         protected BRARENEX.DAL.Core.UnitOfWork UnitOfWork => _uow;
 
         /// <summary>
+        /// The container the transactions are resolved from.
+        /// </summary>
+        protected static Autofac.ILifetimeScope Container => BRARENEX.Workflow.Services.ServiceProvider.Container;
+
+        /// <summary>
+        /// Throws when an update changed nothing.
+        /// </summary>
+        protected static void IsUpdated(bool updated)
+        {
+            if (!updated) throw new System.InvalidOperationException("not-updated");
+        }
+
+        /// <summary>
+        /// Throws when a delete removed nothing.
+        /// </summary>
+        protected static void IsDeleted(bool deleted)
+        {
+            if (!deleted) throw new System.InvalidOperationException("not-deleted");
+        }
+
+        /// <summary>
+        /// The package level of the owner for a role: the platform (1 Hyper-V, 2 Amazon, 3 Azure) of the
+        /// first server of that role the owner added, with its id; 0 when the owner has none.
+        /// </summary>
+        protected static int CheckPackageLevel(int ownerId, BRARENEX.Common.Constants.ServerRoles role, out int serverId)
+        {
+            using (var scope = new BRARENEX.DAL.Core.UnitOfWorkScope())
+            {
+                var server = System.Linq.Enumerable.FirstOrDefault(scope.Query<PackageServer>(
+                    "SELECT r.serverid AS ServerId, COALESCE(r.platformname, s.platform, '') AS Platform FROM serverroles r JOIN servers s ON s.serverid = r.serverid WHERE r.roleid = @role AND s.createdby = @ownerId ORDER BY r.serverroleid LIMIT 1",
+                    new { role = (int)role, ownerId }));
+                serverId = server?.ServerId ?? 0;
+                if (server == null) return 0;
+                var platform = server.Platform.ToLowerInvariant();
+                return platform.Contains("amazon") ? 2 : platform.Contains("azure") ? 3 : 1;
+            }
+        }
+
+        private class PackageServer
+        {
+            public int ServerId { get; set; }
+            public string Platform { get; set; }
+        }
+
+        /// <summary>
         ///     Gets the all queued operations.
         /// </summary>
         /// <param name="searchFlag">The search flag.</param>

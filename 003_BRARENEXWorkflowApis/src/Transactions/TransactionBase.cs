@@ -412,6 +412,26 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
+        /// Enables or disables on its Exchange server each mailbox the user owns on that server (the
+        /// suspend/resume cascade's mailbox update).
+        /// </summary>
+        protected static void UpdateUserMailboxes(bool isActive, int serverId, int userId)
+        {
+            List<int> mailboxIds;
+            using (var scope = new UnitOfWorkScope())
+            {
+                mailboxIds = scope.Query<int>("SELECT exchangemailboxid FROM exgmailbox WHERE ownerid = @userId AND serverroleid IN (SELECT serverroleid FROM serverroles WHERE serverid = @serverId) ORDER BY exchangemailboxid", new { userId, serverId }).ToList();
+            }
+            var mailboxes = Autofac.ResolutionExtensions.Resolve<IExgMailboxTransaction>(ServiceProvider.Container);
+            foreach (var mailboxId in mailboxIds)
+            {
+                var details = mailboxes.GetExgMailboxDetails(mailboxId);
+                details.IsDisabled = !isActive;
+                mailboxes.UpdateExgMailbox(details);
+            }
+        }
+
+        /// <summary>
         /// Resolve the type
         /// </summary>
         /// <typeparam name="T">Type T to be resolved</typeparam>

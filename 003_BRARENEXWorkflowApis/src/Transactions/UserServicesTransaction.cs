@@ -2,28 +2,17 @@ using BRARENEX.Workflow.Amazon.Models;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Autofac;
 using BRARENEX.Common;
-using BRARENEX.Common.Constants.Packages;
-using BRARENEX.Common.Constants.Roles;
-using BRARENEX.Common.Helpers.Dns;
+using BRARENEX.Common.Constants;
 using BRARENEX.Common.Logging;
-using BRARENEX.Common.Provisioning.Dtos.DTO;
-using BRARENEX.Common.Providers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Xml.Serialization;
-using BRARENEX.Common.EasyDns.DTO;
-using BRARENEX.Common.EasyDns.EasyDnsMethods;
-using BRARENEX.Common.Helpers.Password;
-using BRARENEX.Common.Helpers.Servers;
 using BRARENEX.Common.Hooks.Interfaces;
-using BRARENEX.Common.Machine;
 using BRARENEX.Common.VirtualMachines;
 using BRARENEX.DAL;
 using BRARENEX.Workflow.Apis.Models.Shared;
-using BRARENEX.Workflow.Apis.Transactions.Servers.DTO;
-using BRARENEX.Workflow.Services.Shared;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -166,11 +155,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             {
                                 if (isSuspend)
                                 {
-                                    VirtualTransaction.SuspendVirtualMachine(vm.ServerId, vm.AmazonResourceId);
+                                    VirtualTransaction.PauseVirtualMachine(vm.AmazonResourceId);
                                 }
                                 else
                                 {
-                                    VirtualTransaction.ResumeVirtualMachine(vm.ServerId, vm.AmazonResourceId);
+                                    VirtualTransaction.ResumeVirtualMachine(vm.AmazonResourceId);
                                 }
                                 break;
                             }
@@ -274,7 +263,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         // The package level picks the provider for the mailbox update: 1 is
                         // Hyper-V, 2 is Amazon and 3 is Azure. Any other value leaves the mailbox
                         // untouched. Disabling sends inactive with zero mailbox and archive sizes.
-                        switch (CheckPackageLevel(ownerId, ServerRoles.ExchangeServer, out serverId))
+                        switch (CheckPackageLevel(ownerId, ServerRoles.Exchange, out serverId))
                         {
                             case 1:
                                 VirtualTransaction.UpdateMailbox(false, 0, 0, serverId, userId);
@@ -296,7 +285,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         if (mailbox != null)
                         {
                             int serverId = 0;
-                            switch (CheckPackageLevel(ownerId, ServerRoles.ExchangeServer, out serverId))
+                            switch (CheckPackageLevel(ownerId, ServerRoles.Exchange, out serverId))
                             {
                                 case 1:
                                     VirtualTransaction.UpdateMailbox(mailbox.IsActive, mailbox.MailboxSize, mailbox.ArchiveSize, serverId, userId);
@@ -330,7 +319,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         List<usp_GetO365Subscription_Result> subscription = O365SubscriptionTransaction.GetAllByOrganizationId(userId).ToList();
                         if (subscription.Any())//Check if user has subscription
                         {
-                            ExchangeOnlineHooks office365 = new ExchangeOnlineHooks(new Logger());
+                            ExchangeOnlineHooks office365 = new ExchangeOnlineHooks(Logger);
 
                             if (office365.Connect(subscription.First().AdminEmail, subscription.First().DecryptedAdminPassword))
                             {
@@ -362,7 +351,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 Helpers.Servers.Server server = new Helpers.Servers.Server(serverId);
                                 if (!string.IsNullOrEmpty(server.ExchangeAdmin) && !string.IsNullOrEmpty(server.DecryptedExchangeAdminPassword))
                                 {
-                                    ExchangeOnlineHooks office365 = new ExchangeOnlineHooks(new Logger());
+                                    ExchangeOnlineHooks office365 = new ExchangeOnlineHooks(Logger);
                                     if (office365.Connect(server.ExchangeAdmin, server.DecryptedExchangeAdminPassword))
                                     {
                                         // If creating the domain fails, all of the organization's

@@ -447,6 +447,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return Power(vmDetails.VirtualMachineId, (e, m) => e.RestartVirtualMachine(m));
         }
 
+        /// <summary>
+        /// Enables or disables the user's mailboxes on the Exchange server (a Hyper-V package).
+        /// </summary>
+        public void UpdateMailbox(bool isActive, int mailboxSize, int archiveSize, int serverId, int userId)
+        {
+            UpdateUserMailboxes(isActive, serverId, userId);
+        }
+
         public StatusDto PauseVirtualMachine(int virtualMachineId)
         {
             return Power(virtualMachineId, (e, m) => e.PauseVirtualMachine(m));

@@ -5,6 +5,7 @@ using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using BRARENEX.Stubs.LinuxAgent;
+using BRARENEX.Workflow.Apis.Transactions;
 using Xunit;
 using static BRARENEX.Tests.Apis.BillingApi;
 
@@ -132,7 +133,31 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Theory]
-        [InlineData("disableusers", HttpStatusCode.InternalServerError)]
+        [InlineData("disableusers")]
+        [InlineData("advancedelete")]
+        public async Task The_user_maintenance_jobs_run_through_the_user_services(string path)
+        {
+            using (var server = Server())
+            {
+                Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Put, "services/" + path)).StatusCode);
+            }
+        }
+
+        [Fact]
+        public void A_users_enable_disable_cascade_writes_its_flag_to_every_user_below_it_only()
+        {
+            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""roleid"", ""isdisabled"") VALUES (61, 60, 'child61', 3, 0), (62, 61, 'child62', 3, 0)");
+            using (new ApiServer())
+            {
+                Assert.True(new UserServicesTransaction().EnabledDisabledUsers(1, 60, 1));
+            }
+
+            Assert.Equal(2L, Scalar(@"SELECT count(*) FROM ""user"" WHERE ""userid"" IN (61, 62) AND ""isdisabled"" = 1"));
+            Assert.Equal(DBNull.Value, Scalar(@"SELECT ""isdisabled"" FROM ""user"" WHERE ""userid"" = 60"));
+        }
+
+        [Theory]
+        [InlineData("exchange-queued-op", HttpStatusCode.InternalServerError)]
         [InlineData("rbx-backup/0", HttpStatusCode.NotFound)]
         public async Task A_job_whose_transaction_is_not_there_fails_and_an_id_out_of_range_is_not_found(string path, HttpStatusCode status)
         {

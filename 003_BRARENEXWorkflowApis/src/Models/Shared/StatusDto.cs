@@ -138,6 +138,11 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         }
 
         /// <summary>
+        /// A new successful outcome.
+        /// </summary>
+        public static StatusDto Ok => new StatusDto(true);
+
+        /// <summary>
         /// An outcome with its message, of the kind given (an error unless told).
         /// </summary>
         public StatusDto(string message, BRARENEX.Common.ActionStatus type = BRARENEX.Common.ActionStatus.Error)

@@ -37,5 +37,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// The password is fetched using both the stored machine id and its guid.
         /// </summary>
         FetchCloudMachinePasswordDto FetchMachinePassword(int vmId, string vmGuid, string accessKeyId, string secretAccessKey, string region, FetchCloudMachinePasswordDto passwordDto);
+
+        StatusDto Suspend(int virtualMachineId);
+
+        StatusDto Resume(int virtualMachineId);
+
+        void UpdateMailbox(bool isActive, int mailboxSize, int archiveSize, int serverId, int userId);
     }
 }

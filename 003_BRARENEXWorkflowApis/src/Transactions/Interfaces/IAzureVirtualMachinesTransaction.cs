@@ -30,5 +30,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         StatusDto StartSechduledAzureVirtualMachine();
         StatusDto ShutDownSechduledAzureVirtualMachine();
         StatusDto RestartAzureSechduledVirtualMachine();
+
+        StatusDto SuspendResume(BRARENEX.DAL.tbl_LiveMachines machine, bool isSuspend);
+
+        void UpdateMailbox(int serverId, int userId, bool isActive, int mailboxSize, int archiveSize);
     }
 }

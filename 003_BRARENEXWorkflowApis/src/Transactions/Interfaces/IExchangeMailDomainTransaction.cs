@@ -43,5 +43,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         StatusDto VerifyOffice365MailDomain(int mailDomainId);
 
         Office365MailDomainDto GetMailDomainDnsRecord(int mailDomainId);
+
+        BRARENEX.DAL.tbl_Mailboxes GetMailboxByUserId1(int userId);
     }
 }

@@ -28,5 +28,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// The subscription SKUs: every offer kept, with the package it is sold as.
         /// </summary>
         System.Collections.Generic.List<O365SubscriptionSkuDto> GetAllSubscriptionSkus();
+
+        System.Collections.Generic.IEnumerable<BRARENEX.DAL.usp_GetO365Subscription_Result> GetAllByOrganizationId(int organizationId);
+
+        bool DeleteRange(System.Collections.Generic.IEnumerable<BRARENEX.DAL.usp_GetO365Subscription_Result> subscriptions);
     }
 }

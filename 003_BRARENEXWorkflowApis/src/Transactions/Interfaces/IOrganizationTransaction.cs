@@ -79,5 +79,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// The first organization that matches, or null.
         /// </summary>
         BRARENEX.DAL.Entities.Organization Retrieve(System.Linq.Expressions.Expression<System.Func<BRARENEX.DAL.Entities.Organization, bool>> where);
+
+        System.Collections.Generic.IEnumerable<BRARENEX.DAL.usp_GetOrganizationUsers_Result> GetAllOrgUsersByOrganizationId(int organizationId);
+
+        bool DeleteAllOrgUsers(System.Collections.Generic.IEnumerable<BRARENEX.DAL.usp_GetOrganizationUsers_Result> users);
     }
 }

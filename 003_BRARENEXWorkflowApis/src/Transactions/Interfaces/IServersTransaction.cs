@@ -250,5 +250,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// The servers a resources sync loaded (SkypeServicesTransaction); null until then.
         /// </summary>
         ServersDto Servers { get; set; }
+
+        System.Collections.Generic.IEnumerable<int> GetSharedSeversByUserId(int userId, System.Collections.Generic.List<int> userIds);
+
+        void UpdateDNSRecord(string ipAddress, out System.Exception exception);
     }
 }

@@ -212,6 +212,20 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         string TransactionId { get; }
 
         #endregion
+
+        #region Services (the suspend/resume cascades)
+
+        System.Collections.Generic.IEnumerable<BRARENEX.DAL.tbl_LiveMachines> GetALLMachinesByUserId(int userId);
+
+        System.Collections.Generic.IEnumerable<BRARENEX.DAL.tbl_LiveMachines> Resources(int userId, int vmType);
+
+        System.Collections.Generic.IEnumerable<BRARENEX.DAL.usp_GetOwnersServers_Result> GetServersByOwner(int ownerId);
+
+        System.Collections.Generic.IEnumerable<BRARENEX.DAL.usp_GetChildUsers_Result> GetAllChildUsersByParentId(int parentId);
+
+        bool UpdateUser(BRARENEX.DAL.tbl_Users user);
+
+        #endregion
     }
 
     public static class UserTransactionQueries

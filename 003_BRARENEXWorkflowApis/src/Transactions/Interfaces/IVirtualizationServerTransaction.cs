@@ -137,5 +137,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         VirtualMachineThumbnailDto GetVmThumbnailImage(VirtualMachineDto virtualMachineDto, int height, int width);
         
         bool CheckVirtualMachineExists(string vmName, int serverId);
+
+        void UpdateMailbox(bool isActive, int mailboxSize, int archiveSize, int serverId, int userId);
     }
 }
