@@ -42,15 +42,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Every user below the parent in the owner hierarchy, parents before their children.
+        /// Every user below the parent in the owner hierarchy (not deleted), parents before their children.
         /// </summary>
         public IEnumerable<usp_GetChildUsers_Result> GetAllChildUsersByParentId(int parentId)
         {
-            using (var scope = new UnitOfWorkScope())
+            using (var scope = new UnitOfWorkScope(true))
             {
-                return scope.Query<usp_GetChildUsers_Result>(
-                    "WITH RECURSIVE c(userid, depth) AS (SELECT userid, 1 FROM \"user\" WHERE ownerid = @parentId AND userid <> @parentId AND NOT isdeleted UNION ALL SELECT u.userid, c.depth + 1 FROM \"user\" u JOIN c ON u.ownerid = c.userid WHERE u.userid <> c.userid AND NOT u.isdeleted) SELECT userid AS Id FROM c ORDER BY depth, userid",
-                    new { parentId }).ToList();
+                return Descendants(scope, parentId).Where(u => !u.IsDeleted).Select(u => new usp_GetChildUsers_Result { Id = u.UserId }).ToList();
             }
         }
 
