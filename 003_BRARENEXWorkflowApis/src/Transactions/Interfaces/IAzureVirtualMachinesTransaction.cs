@@ -36,5 +36,9 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         System.Collections.Generic.List<CloudVirtualMachineDto> FindAllVirtualMachines(int organizationId, string requestType);
         CloudVirtualMachineDto FindVirtualMachineByGuid(string machineGuid);
         StatusDto UpdateDto(CloudVirtualMachineDto vmDetails);
+
+        StatusDto SuspendResume(BRARENEX.DAL.tbl_LiveMachines machine, bool isSuspend);
+
+        void UpdateMailbox(int serverId, int userId, bool isActive, int mailboxSize, int archiveSize);
     }
 }

@@ -139,5 +139,6 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         bool CheckVirtualMachineExists(string vmName, int serverId);
 
         StatusDto AssignProvisioningServer(Models.Servers.ManagedServersDto managedServer, bool overwrite);
+        void UpdateMailbox(bool isActive, int mailboxSize, int archiveSize, int serverId, int userId);
     }
 }
