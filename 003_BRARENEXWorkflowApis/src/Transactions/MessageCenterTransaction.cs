@@ -19,12 +19,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
     {
         /// <summary>
         /// Saves the message of its owner to the selected users (and ToUserId when set), each of
-        /// whom receives it unread.
+        /// whom receives it unread; the sender and recipients are named by their user names.
         /// </summary>
         public MessageDto AddNewMessage(MessageDto messageDto)
         {
             using (var scope = new UnitOfWorkScope())
             {
+                var users = scope.Repository<User>();
+                var recipients = (messageDto.SelectedUsersList ?? new List<int>()).ToList();
+                if (messageDto.ToUserId > 0)
+                {
+                    recipients.Add(messageDto.ToUserId);
+                }
+                recipients = recipients.Distinct().ToList();
                 var message = new Message
                 {
                     MessageSubject = messageDto.MessageSubject,
@@ -35,22 +42,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     SendEmail = messageDto.SendEmail,
                     MessageIdentifier = messageDto.MessageIdentifier,
                     OwnerId = messageDto.OwnerId,
-                    SendToUsers = messageDto.SendToUsers
+                    OwnerName = users.GetById(messageDto.OwnerId)?.UserName,
+                    SendToUsers = messageDto.SendToUsers ?? string.Join(", ", recipients.Select(id => users.GetById(id)?.UserName))
                 };
                 scope.Repository<Message>().Insert(message);
 
-                var recipients = (messageDto.SelectedUsersList ?? new List<int>()).ToList();
-                if (messageDto.ToUserId > 0)
-                {
-                    recipients.Add(messageDto.ToUserId);
-                }
-                foreach (var toUserId in recipients.Distinct())
+                foreach (var toUserId in recipients)
                 {
                     scope.Repository<MessageUser>().Insert(new MessageUser
                     {
                         MessageId = message.MessageId,
                         FromUserId = message.OwnerId,
                         ToUserId = toUserId,
+                        ToUsername = users.GetById(toUserId)?.UserName,
                         MessageStatus = false,
                         SendToUsers = message.SendToUsers
                     });
@@ -307,6 +311,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 MessageIdentifier = message.MessageIdentifier,
                 SendToUsers = message.SendToUsers,
                 OwnerId = message.OwnerId,
+                UserName = message.OwnerName,
                 MessageStatus = status,
                 ToUserId = toUserId
             };

@@ -40,6 +40,8 @@ namespace BRARENEX.Tests.Apis
                 var received = await server.Send(HttpMethod.Get, "message-center/received-messages", SupportApi.Customer);
                 var message = Assert.Single(received["Messages"]);
                 Assert.Equal("Maintenance", (string)message["MessageSubject"]);
+                Assert.Equal("admin", (string)message["UserName"]);
+                Assert.Equal("customer", (string)(await server.Send(HttpMethod.Get, "message-center/sent-messages", SupportApi.Admin))["Messages"][0]["SendToUsers"]);
                 Assert.False((bool)message["MessageStatus"]);
                 Assert.Empty((await server.Send(HttpMethod.Get, "message-center/received-messages", SupportApi.Stranger))["Messages"]);
 

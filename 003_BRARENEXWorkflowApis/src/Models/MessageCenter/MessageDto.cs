@@ -34,6 +34,7 @@ namespace BRARENEX.Workflow.Apis.Models.MessageCenter
         public string SendToUsers { get; set; }
 
         public int OwnerId { get; set; }
+        public string UserName { get; set; }
 
         public bool MessageStatus { get; set; }
 
