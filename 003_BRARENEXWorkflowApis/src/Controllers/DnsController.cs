@@ -264,13 +264,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (validApiUserId != 0)
             {
                 dnsZone.ModifiedBy = validApiUserId;
-                var updated = this._dnsTransaction.UpdateDnsZone(dnsZone, input, _serversTransaction.GetServerRoleDetails(dnsZone.ServerRoleId)).IsSuccess;
-                if (updated)
+                var updated = this._dnsTransaction.UpdateDnsZone(dnsZone, input, _serversTransaction.GetServerRoleDetails(dnsZone.ServerRoleId));
+                if (updated.IsSuccess)
                 {
                     return this.Request.CreateResponse(HttpStatusCode.OK, new { DnsZoneId = input.DnsZoneId });
                 }
 
-                throw new BadRequestException();
+                throw new BadRequestException(updated.Message);
             }
 
             return this.Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");

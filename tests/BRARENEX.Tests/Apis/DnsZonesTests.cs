@@ -84,9 +84,10 @@ namespace BRARENEX.Tests.Apis
             int zoneId = (int)(await _server.Ok(HttpMethod.Post, "dns-zones", new JObject { ["DnsZoneName"] = "shop.example", ["ServerRoleId"] = _dnsRoleId, ["WebServerIp"] = "192.0.2.10" }))["DnsZoneId"];
             var records = (string)(await _server.Ok(HttpMethod.Get, "dns-zones/" + zoneId))["ZoneSettings"];
 
-            var (status, _) = await _server.Send(HttpMethod.Put, "dns-zones/" + zoneId, new JObject { ["DnsZoneId"] = zoneId, ["ZoneSettings"] = records + "\n" + record });
+            var (status, answer) = await _server.Send(HttpMethod.Put, "dns-zones/" + zoneId, new JObject { ["DnsZoneId"] = zoneId, ["ZoneSettings"] = records + "\n" + record });
 
             Assert.Equal(HttpStatusCode.PreconditionFailed, status);
+            Assert.StartsWith(Messages.Failure + " ", (string)answer);
             Assert.Equal(records, (string)(await _server.Ok(HttpMethod.Get, "dns-zones/" + zoneId))["ZoneSettings"]);
         }
 
