@@ -50,12 +50,13 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult DeleteMailDomain(int mailDomainId, bool? dnsZonesExists = false)
         {
-            // The mail domain's DNS zone goes with it when asked for.
+            // The mail domain's DNS zone goes with it when asked for (its name is read before it is deleted).
+            var mailDomainName = dnsZonesExists == true ? mailDomainServiceClient.GetMailDomainDetails(mailDomainId)?.MailDomainName : null;
             var result = mailDomainServiceClient.DeleteMailDomain(mailDomainId);
             if (result.IsSuccess && dnsZonesExists != null && (bool)dnsZonesExists)
             {
                 var dnsClient = new DnsServiceClient();
-                var zone = dnsClient.GetDnsZoneByName(mailDomainServiceClient.GetMailDomainDetails(mailDomainId)?.MailDomainName);
+                var zone = dnsClient.GetDnsZoneByName(mailDomainName);
                 if (zone != null)
                     result = dnsClient.DeleteDnsZone(zone.DnsZoneId);
             }
