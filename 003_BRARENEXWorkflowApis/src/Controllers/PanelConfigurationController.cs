@@ -1,6 +1,10 @@
+using System;
+using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Models.ClusterConfigurations;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -37,8 +41,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetPanelConfigurations(string serverRoleType, string platform="")
         {
             // The platform parameter defaults to an empty string, so a request without it still
-            // binds to this action. The body returns null.
-            return null;
+            // binds to this action and lists the role's configurations of every platform.
+            var configurations = _clusterConfigurationTransaction.ListCluterConfigurations(new ClusterConfigurationSearchDto { SearchText = serverRoleType });
+            configurations.ClusterConfigurations = configurations.ClusterConfigurations.Where(c => string.Equals(c.RoleName, serverRoleType, StringComparison.OrdinalIgnoreCase)
+                && (string.IsNullOrEmpty(platform) || string.Equals(c.PlatformName, platform, StringComparison.OrdinalIgnoreCase))).ToList();
+            configurations.TotalRecordCount = configurations.ClusterConfigurations.Count;
+            return Request.CreateResponse(HttpStatusCode.OK, configurations);
         }
 
         #endregion

@@ -304,6 +304,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.True((bool)listed["WinClusterDns"]["ServerRoleConfigured"]);
                 Assert.Equal("index.php", (string)listed["WinClusterWeb"]["DefaultDocuments"]);
                 Assert.False((bool)listed["WinClusterWeb"]["ServerRoleConfigured"]);
+                Assert.Equal(1, (int)(await Send(server, HttpMethod.Get, "panel-configuration/webserver?platform=windows"))["TotalRecordCount"]);
 
                 await Send(server, HttpMethod.Post, "cluster-configurations/windows/dns", new JObject { ["DnsProvidersList"] = new JArray("MsDns"), ["IsActive"] = false });
                 Assert.Null((await Send(server, HttpMethod.Get, "cluster-configurations"))["WinClusterDns"]);
