@@ -14,5 +14,9 @@ namespace BRARENEX.Common.Constants
         public const string RECIPIENT_SAVED = "The members are saved.";
         public const string NORECIPIENT_SAVED = "No new member was chosen.";
         public const string RECIPIENT_NODATA = "The members could not be saved.";
+        public const string ADD_EXCHANGE_RESOURCE_MAILBOX_FAILED = "The resource mailbox could not be added.";
+        public const string ADD_EXCHANGE_RESOURCE_MAILBOX_DEFAULT_MESSAGE = "Changes to the resource mailbox may take a few minutes to apply.";
+        public const string REMOVE_ARCHIVE_MAILBOX_FIRST = "Remove the mailbox's archive mailbox first.";
+        public const string WIDGET_SETTING_NO_POWERSHLL_SUPPORT = "These settings can't be changed over this connection to Microsoft.";
     }
 }

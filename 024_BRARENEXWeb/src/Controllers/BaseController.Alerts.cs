@@ -34,6 +34,82 @@ namespace BRARENEX.Web.Controllers
             TempData["AlertDismissable"] = dismissable;
         }
 
+        /// <summary>
+        /// The page's alerts as the Exchange pages raise them (kept as the alerts above).
+        /// </summary>
+        protected MessageAlerter _messageAlerter => new MessageAlerter(this);
+
+        /// <summary>
+        /// The widgets of a resource mailbox's settings page, read into this page's data.
+        /// </summary>
+        protected Common.Helpers.ResourceMailboxWidgets Widgets => new Common.Helpers.ResourceMailboxWidgets(ViewData);
+
+        protected class MessageAlerter
+        {
+            private readonly BaseController _controller;
+
+            public MessageAlerter(BaseController controller)
+            {
+                _controller = controller;
+            }
+
+            public void Alert(string message, PermissionActions action = PermissionActions.Information)
+            {
+                _controller.AddAlert(action == PermissionActions.Alert ? MessageType.Danger : MessageType.Information, message, true);
+            }
+
+            /// <summary>
+            /// The messages of a refused form, as one alert.
+            /// </summary>
+            public void Alert(string[] messages)
+            {
+                Alert(string.Join(" ", messages), PermissionActions.Alert);
+            }
+
+            /// <summary>
+            /// The back end's answer: its message, as a refusal when it failed.
+            /// </summary>
+            public void AlertServiceOutput(Models.Shared.StatusModel status)
+            {
+                var message = (status as Models.Shared.ServiceStatusModel)?.Message ?? status?.ErrorDesc ?? status?.ErrorCode;
+                if (status == null || !status.IsSuccess)
+                    Alert(message ?? BRARENEX.Common.Constants.MessageConstants.SAVE_FAILED, PermissionActions.Alert);
+                else
+                    _controller.Success(message ?? BRARENEX.Common.Constants.MessageConstants.SAVED, true);
+            }
+
+            public void ClearAlert()
+            {
+                _controller.TempData.Remove("AlertMessage");
+                _controller.TempData.Remove("AlertType");
+            }
+
+            /// <summary>
+            /// Whether no refusal is pending.
+            /// </summary>
+            public bool IsValid()
+            {
+                return _controller.GetStatusModel().IsSuccess;
+            }
+        }
+
+        #endregion
+
+        #region Localization
+
+        /// <summary>
+        /// The culture an organization's pages are shown in (the panel's).
+        /// </summary>
+        protected OrganizationLocalization GetOrganizationLocalization(int organizationId)
+        {
+            return new OrganizationLocalization { CutureCode = Common.ApplicationSetting.CurrentWebCulture.Name };
+        }
+
+        protected class OrganizationLocalization
+        {
+            public string CutureCode { get; set; }
+        }
+
         #endregion
 
         #region Tabs

@@ -8,6 +8,7 @@ using BRARENEX.Web.Models.Office365;
 using BRARENEX.Web.Models.Organizations;
 using BRARENEX.Web.Models.Setting;
 using BRARENEX.Web.Models.Shared;
+using BRARENEX.Common.Constants;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -147,8 +148,8 @@ namespace BRARENEX.Web.Controllers
             ViewBag.MailboxId = mailboxId;
             ViewBag.OrganizationId = mbxDashCounters.ExchangeOrganizationId;
             ViewBag.ExchPolicyInfo = _mbxClient.GetOrganizationPoliciesInformation(mbxDashCounters.ExchangeOrganizationId);
-            var mbxModel = _mbxClient.GetExchangeResourceMailboxProperties(mailboxId);
-            return View("Widgets/ResourceMailboxPolicySettings");
+            var mbxModel = _mbxClient.GetResourceMailboxPolicy(mailboxId);
+            return View("Widgets/ResourceMailboxPolicySettings", mbxModel);
 
         }
 
@@ -364,7 +365,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveResourceMailboxGeneralProperties(UpdateUserMailboxGeneralPropertiesModel updateExchangeGeneralProperties)
         {
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
 
             if (HCConstants.MsftConnection)
             {
@@ -375,7 +376,7 @@ namespace BRARENEX.Web.Controllers
 
             if (ModelState.IsValid)
             {
-                var status = _mbxClient.UpdateExchangeUserMailboxGeneralProperties(updateExchangeGeneralProperties);
+                var status = _mbxClient.UpdateResourceMailboxGeneralProperties(updateExchangeGeneralProperties);
                 if (status.Status == ServiceResultStatus.Success)
                 {
                     _messageAlerter.AlertServiceOutput(status);
@@ -403,8 +404,8 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveResourceMailboxAdvancedProperties(BRARENEX.Web.Models.Exchange.UserMailboxAdvancedPropertiesModel updateExchangeAdvancedProperties)
         {
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
-            string postBackSource = DESEncryption.Decrypt(Request["postBackSource"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
+            string postBackSource = BRARENEX.Common.CrytographyHelper.Decrypt(Request["postBackSource"]);
             if (HCConstants.MsftConnection)
             {
                 _messageAlerter.Alert(MessageConstants.WIDGET_SETTING_NO_POWERSHLL_SUPPORT);
@@ -413,7 +414,7 @@ namespace BRARENEX.Web.Controllers
 
             if (ModelState.IsValid)
             {
-                var status = _mbxClient.UpdateExchangeUserMailboxAdvancedSettings(updateExchangeAdvancedProperties);
+                var status = _mbxClient.UpdateResourceMailboxAdvancedProperties(updateExchangeAdvancedProperties);
                 if (status.Status == ServiceResultStatus.Success)
                 {
                     _messageAlerter.AlertServiceOutput(status);
@@ -443,7 +444,7 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListResourceMailboxEmailAddresses(int mailboxId)
         {
-            var mailboxEmailAddressesModel = _mbxClient.GetResourceMailboxEmailAddressProperties(mailboxId);
+            var mailboxEmailAddressesModel = _mbxClient.GetResourceMailboxEmailAddresses(mailboxId);
             return PartialView("Widgets/ResourceMailboxEmailAddressList", mailboxEmailAddressesModel);
         }
 
@@ -501,12 +502,12 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult EditResourceMailboxMemberShip(ExchangeMemberShipModel userMailboxMembership)
         {
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
             var mbxMemberShipServiceClient = new ExchangeResourceMailboxServiceClient();
             BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient mbxClient = new BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient();
 
             var existingRecipients = mbxMemberShipServiceClient.GetMemberships(userMailboxMembership.MailboxId, null).ReferencedItems.Select(res => res.ReferenceId.ToString()).ToArray();
-            if (ModelState.IsValid || existingRecipients.SequenceEqual(userMailboxMembership.ExchangeRecipients))
+            if (ModelState.IsValid || existingRecipients.SequenceEqual(userMailboxMembership.ReferencedItems.Select(res => res.ReferenceId.ToString())))
             {
 
                 var mailbox = mbxMemberShipServiceClient.GetExchangeResourceMailboxDashboardCounter(userMailboxMembership.MailboxId);
@@ -552,7 +553,7 @@ namespace BRARENEX.Web.Controllers
         {
             BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient mbxClient = new BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient();
             var existingRecipients = mbxClient.GetResourceMailboxSendOnBehalfRecipients(userMailboxRecipients.MailboxId).SendonBehalfOnlyRecipients.Select(res => res.ReferenceId.ToString()).ToArray();
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
 
 
             if (ModelState.IsValid || existingRecipients.SequenceEqual(userMailboxRecipients.SendonBehalfOnlyRecipients.Select(res => res.ReferenceId.ToString())))
@@ -596,7 +597,7 @@ namespace BRARENEX.Web.Controllers
         {
             BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient mbxClient = new BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient();
             var existingRecipients = mbxClient.GetResourceMailboxFullAccessPermission(userMailboxRecipients.MailboxId).FullAccessPermittedRecipients.Select(res => res.ReferenceId.ToString()).ToArray();
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
             if (ModelState.IsValid || existingRecipients.SequenceEqual(userMailboxRecipients.FullAccessPermittedRecipients.Select(res => res.ReferenceId.ToString())))
             {
                 var status = mbxClient.UpdateResourceMailboxFullAccessPermission(userMailboxRecipients);
@@ -641,7 +642,7 @@ namespace BRARENEX.Web.Controllers
         {
             BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient mbxClient = new BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient();
             var existingRecipients = mbxClient.GetResourceMailboxSendAsPermission(userMailboxRecipients.MailboxId).SendAsPermittedRecipients.Select(res => res.ReferenceId.ToString()).ToArray();
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
             if (ModelState.IsValid || existingRecipients.SequenceEqual(userMailboxRecipients.SendAsPermittedRecipients.Select(res => res.ReferenceId.ToString())))
             {
                 var status = mbxClient.UpdateResourceMailboxSendAsPermissions(userMailboxRecipients);
@@ -682,7 +683,7 @@ namespace BRARENEX.Web.Controllers
         {
             BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient mbxClient = new BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient();
             var existingRecipients = mbxClient.GetResourceMailboxAcceptedSenders(userMailboxAcceptedSender.MailboxId).SenderAcceptedRecipients.Select(res => res.ReferenceId.ToString()).ToArray();
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
 
             if (ModelState.IsValid || existingRecipients.SequenceEqual(userMailboxAcceptedSender.SenderAcceptedRecipients.Select(res => res.ReferenceId.ToString())))
             {
@@ -725,7 +726,7 @@ namespace BRARENEX.Web.Controllers
         {
             BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient mbxClient = new BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient();
             var existingRecipients = mbxClient.GetResourceMailboxRejectedSenders(userMailboxAcceptedSender.MailboxId).SenderRejectedRecipients.Select(res => res.ReferenceId.ToString()).ToArray();
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
             if (ModelState.IsValid || existingRecipients.SequenceEqual(userMailboxAcceptedSender.SenderRejectedRecipients.Select(res => res.ReferenceId.ToString())))
             {
                 var status = mbxClient.UpdateResourceMailboxBlockedSenders(userMailboxAcceptedSender);
@@ -766,7 +767,7 @@ namespace BRARENEX.Web.Controllers
         {
             BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient mbxClient = new BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient();
             var existingRecipients = mbxClient.GetResourceMailboxEmailForwarding(usermailboxEmailForwardModel.MailboxId).EmailForwardingRecipients.Select(res => res.ReferenceId.ToString()).ToArray();
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
             if (ModelState.IsValid || existingRecipients.SequenceEqual(usermailboxEmailForwardModel.EmailForwardingRecipients.Select(res => res.ReferenceId.ToString())))
             {
                 var status = mbxClient.UpdateResourceMailboxEmailForwarding(usermailboxEmailForwardModel);
@@ -872,7 +873,7 @@ namespace BRARENEX.Web.Controllers
         {
             BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient mbxClient = new BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient();
             var existingRecipients = mbxClient.GetResourceBookingDelagates(userMailboxAcceptedSender.MailboxId).BookingDelegates.Select(res => res.ReferenceId.ToString()).ToArray();
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
             if (ModelState.IsValid || existingRecipients.SequenceEqual(userMailboxAcceptedSender.BookingDelegates.Select(res => res.ReferenceId.ToString())))
             {
                 var status = mbxClient.UpdateResourceBookingDelagates(userMailboxAcceptedSender);
@@ -912,7 +913,7 @@ namespace BRARENEX.Web.Controllers
             BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient mbxClient = new BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient();
             var existingRecipients = mbxClient.GetResourceOutPolicy(userMailboxAcceptedSender.MailboxId).ResourceOutofPolicyRecipients.Select(res => res.ReferenceId.ToString()).ToArray();
 
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
             if (ModelState.IsValid || existingRecipients.SequenceEqual(userMailboxAcceptedSender.ResourceOutofPolicyRecipients.Select(res => res.ReferenceId.ToString())))
             {
                 var status = mbxClient.UpdateResourceOutPolicy(userMailboxAcceptedSender);
@@ -952,7 +953,7 @@ namespace BRARENEX.Web.Controllers
             BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient mbxClient = new BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient();
             var existingRecipients = mbxClient.GetResourceBookInPolicy(userMailboxAcceptedSender.MailboxId).ResourceBookinPolicyRecipients.Select(res => res.ReferenceId.ToString()).ToArray();
 
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
             if (ModelState.IsValid || existingRecipients.SequenceEqual(userMailboxAcceptedSender.ResourceBookinPolicyRecipients.Select(res => res.ReferenceId.ToString())))
             {
                 var status = mbxClient.UpdateResourceBookInPolicy(userMailboxAcceptedSender);
@@ -991,7 +992,7 @@ namespace BRARENEX.Web.Controllers
             BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient mbxClient = new BRARENEX.Web.Common.ServiceClients.ExchangeResourceMailboxServiceClient();
             var existingRecipients = mbxClient.GetResourceInPolicy(userMailboxAcceptedSender.MailboxId).ResourceInPolicyRecipients.Select(res => res.ReferenceId.ToString()).ToArray();
 
-            string backToPageUrl = DESEncryption.Decrypt(Request["backToPageUrl"]);
+            string backToPageUrl = BRARENEX.Common.CrytographyHelper.Decrypt(Request["backToPageUrl"]);
             if (ModelState.IsValid || existingRecipients.SequenceEqual(userMailboxAcceptedSender.ResourceInPolicyRecipients.Select(res => res.ReferenceId.ToString())))
             {
                 var status = mbxClient.UpdateResourceInPolicy(userMailboxAcceptedSender);

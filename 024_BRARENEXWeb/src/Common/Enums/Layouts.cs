@@ -14,6 +14,8 @@ namespace BRARENEX.Web.Common.Enums
         Home,
         Dialog,
         Error,
-        Browse
+        Browse,
+        /// <summary>The archive mailbox settings widget (its view's name).</summary>
+        ArchWidgetSettings
     }
 }

@@ -7,6 +7,9 @@ namespace BRARENEX.Web.Common.Enums
         /// </summary>
         Logout = 0,
 
-        Alert = 1
+        Alert = 1,
+
+        /// <summary>A notice, shown as information rather than as a refusal.</summary>
+        Information = 2
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Web;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Common.Constants;
@@ -48,24 +49,21 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ExchangeResourceMailboxModel AddResourceMailbox(ExchangeResourceMailboxModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.AddResourceMailbox);
-            return HttpRequestHelper<ExchangeResourceMailboxModel, ExchangeResourceMailboxModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<ExchangeResourceMailboxModel>(System.Net.Http.HttpMethod.Post, url, mailboxDetail);
         }
 
-        public StatusModel DeleteResourceMailbox(int mailboxId)
+        public ServiceStatusModel DeleteResourceMailbox(int mailboxId)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.DeleteResourceMailbox);
             url.AddParameter("exgMailboxId", mailboxId);
-            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Delete, url);
         }
 
-        public StatusModel UpdateResourceMailbox(ExchangeResourceMailboxModel mailboxDetail)
+        public ServiceStatusModel UpdateResourceMailbox(ExchangeResourceMailboxModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.UpdateResourceMailbox);
             url.AddParameter("exgMailboxId", mailboxDetail.MailboxId);
-            return HttpRequestHelper<StatusModel, ExchangeResourceMailboxModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Put, url, new { mailboxDetail.IsDisabled });
         }
 
 
@@ -145,18 +143,18 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
 
-        public StatusModel UpdateResourceMailboxGeneralProperties(UpdateUserMailboxGeneralPropertiesModel mailboxDetail)
+        public ServiceStatusModel UpdateResourceMailboxGeneralProperties(UpdateUserMailboxGeneralPropertiesModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.GeneralProperties);
-            return HttpRequestHelper<StatusModel, UpdateUserMailboxGeneralPropertiesModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Put, url, mailboxDetail);
         }
 
-        public StatusModel UpdateResourceMailboxAdvancedProperties(UserMailboxAdvancedPropertiesModel mailboxDetail)
+        public ServiceStatusModel UpdateResourceMailboxAdvancedProperties(UserMailboxAdvancedPropertiesModel mailboxDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.AdvancedProperties);
-            return HttpRequestHelper<StatusModel, UserMailboxAdvancedPropertiesModel>.Instance.Urlsetting(url, mailboxDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", mailboxDetail.MailboxId);
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Put, url, mailboxDetail);
         }
 
         public UserMailboxEmailAddressesModel GetResourceMailboxEmailAddresses(int mailboxId)
@@ -223,12 +221,9 @@ namespace BRARENEX.Web.Common.ServiceClients
                                    .HttpMethod(HttpMethod.Put).Run();
         }
 
-        public ExchangeRecipientsModel GetResourceMailboxAcceptedSenders(int mailboxId)
+        public UserMailboxRecipientsModel GetResourceMailboxAcceptedSenders(int mailboxId)
         {
-            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.AcceptedSenders);
-            url.AddParameter("mailboxId", mailboxId);
-            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            return GetRecipients(ExchangeResourceMailboxController.AcceptedSenders, mailboxId);
         }
 
         public StatusModel DeleteResourceMailboxRejectedSenders(ExchangeRecipientsModel mailboxDetail)
@@ -245,20 +240,14 @@ namespace BRARENEX.Web.Common.ServiceClients
                                    .HttpMethod(HttpMethod.Put).Run();
         }
 
-        public ExchangeRecipientsModel GetResourceMailboxRejectedSenders(int mailboxId)
+        public UserMailboxRecipientsModel GetResourceMailboxRejectedSenders(int mailboxId)
         {
-            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.RejectedSenders);
-            url.AddParameter("mailboxId", mailboxId);
-            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            return GetRecipients(ExchangeResourceMailboxController.RejectedSenders, mailboxId);
         }
 
-        public ExchangeRecipientsModel GetResourceMailboxSendAsPermission(int mailboxId)
+        public UserMailboxRecipientsModel GetResourceMailboxSendAsPermission(int mailboxId)
         {
-            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.SendAsPermissions);
-            url.AddParameter("mailboxId", mailboxId);
-            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            return GetRecipients(ExchangeResourceMailboxController.SendAsPermissions, mailboxId);
         }
 
         public StatusModel DeleteResourceMailboxSendAsPermission(ExchangeRecipientsModel mailboxDetail)
@@ -390,12 +379,9 @@ namespace BRARENEX.Web.Common.ServiceClients
                                    .HttpMethod(HttpMethod.Put).Run();
         }
 
-        public ExchangeRecipientsModel GetResourceOutPolicy(int mailboxId)
+        public UserMailboxRecipientsModel GetResourceOutPolicy(int mailboxId)
         {
-            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.OutPolicyUsers);
-            url.AddParameter("mailboxId", mailboxId);
-            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            return GetRecipients(ExchangeResourceMailboxController.OutPolicyUsers, mailboxId);
         }
 
         public StatusModel DeleteResourceOutPolicy(ExchangeRecipientsModel mailboxDetail)
@@ -420,8 +406,16 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateResourceMailboxPolicySettings(ResourceMailboxPropertiesModel updateExchangeResMailboxSettings)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.PolicySettings);
-            return HttpRequestHelper<StatusModel, ResourceMailboxPropertiesModel>.Instance.Urlsetting(url, updateExchangeResMailboxSettings)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("mailboxId", updateExchangeResMailboxSettings.MailboxId);
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Put, url, updateExchangeResMailboxSettings);
+        }
+
+        /// <summary>
+        /// Whether the mailbox's booking policy was saved.
+        /// </summary>
+        public bool UpdateResourceMailboxPolicy(ResourceMailboxPropertiesModel updateExchangeResMailboxSettings)
+        {
+            return UpdateResourceMailboxPolicySettings(updateExchangeResMailboxSettings).IsSuccess;
         }
 
         public StatusModel AddResourceOutPolicy(ExchangeRecipientsModel mailboxDetail)
@@ -431,12 +425,9 @@ namespace BRARENEX.Web.Common.ServiceClients
                                    .HttpMethod(HttpMethod.Put).Run();
         }
 
-        public ExchangeRecipientsModel GetResourceBookInPolicy(int mailboxId)
+        public UserMailboxRecipientsModel GetResourceBookInPolicy(int mailboxId)
         {
-            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.BookInPolicyUsers);
-            url.AddParameter("mailboxId", mailboxId);
-            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            return GetRecipients(ExchangeResourceMailboxController.BookInPolicyUsers, mailboxId);
         }
 
         public StatusModel DeleteResourceBookInPolicy(ExchangeRecipientsModel mailboxDetail)
@@ -453,12 +444,9 @@ namespace BRARENEX.Web.Common.ServiceClients
                                    .HttpMethod(HttpMethod.Put).Run();
         }
 
-        public ExchangeRecipientsModel GetResourceInPolicy(int mailboxId)
+        public UserMailboxRecipientsModel GetResourceInPolicy(int mailboxId)
         {
-            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.InPolicyUsers);
-            url.AddParameter("mailboxId", mailboxId);
-            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            return GetRecipients(ExchangeResourceMailboxController.InPolicyUsers, mailboxId);
         }
 
         public StatusModel DeleteResourceInPolicy(ExchangeRecipientsModel mailboxDetail)
@@ -474,6 +462,180 @@ namespace BRARENEX.Web.Common.ServiceClients
             return HttpRequestHelper<StatusModel, ExchangeRecipientsModel>.Instance.Urlsetting(url, mailboxDetail)
                                    .HttpMethod(HttpMethod.Put).Run();
         }
+        #endregion
+        #region Resource mailbox pages
+
+        /// <summary>
+        /// One list of the mailbox (the route's): its recipients as the back end's Users give them (a delegate by its
+        /// resource id and address, a policy's user by address alone).
+        /// </summary>
+        private UserMailboxRecipientsModel GetRecipients(string route, int mailboxId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, route);
+            url.AddParameter("mailboxId", mailboxId);
+            var answer = HttpRequestHelper<JObject, object>.Instance.Urlsetting(url).HttpMethod(HttpMethod.Get).Run();
+            var model = new UserMailboxRecipientsModel { MailboxId = mailboxId };
+            foreach (var user in answer?["Users"] ?? new JArray())
+            {
+                model.References.Add(user is JObject ? user.ToObject<RecipientReferenceModel>() : new RecipientReferenceModel { Email = (string)user });
+            }
+            return model;
+        }
+
+        /// <summary>
+        /// Saves one list of the mailbox as chosen: the recipients newly chosen are added (PUT), those no longer
+        /// chosen removed (DELETE); each is known by its resource id, else by its address.
+        /// </summary>
+        private ServiceStatusModel UpdateRecipients(string route, UserMailboxRecipientsModel model, string type = null)
+        {
+            System.Func<RecipientReferenceModel, string> key = r => r.ReferenceId > 0 ? r.ReferenceId.ToString() : r.Email;
+            var existing = GetRecipients(route, model.MailboxId).References;
+            var chosen = model.References ?? new System.Collections.Generic.List<RecipientReferenceModel>();
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, route);
+            url.AddParameter("mailboxId", model.MailboxId);
+            var status = new ServiceStatusModel { IsSuccess = true };
+            foreach (var change in new[] { new { Method = System.Net.Http.HttpMethod.Put, Items = chosen.Where(c => existing.All(e => key(e) != key(c))).ToList() },
+                                           new { Method = System.Net.Http.HttpMethod.Delete, Items = existing.Where(e => chosen.All(c => key(c) != key(e))).ToList() } })
+            {
+                if (status.IsSuccess && change.Items.Count > 0)
+                {
+                    status = SendStatus<ServiceStatusModel>(change.Method, url, new
+                    {
+                        MapExchangeMailboxId = model.MailboxId,
+                        model.MailboxId,
+                        type,
+                        RecipientResourceIdList = change.Items.Select(r => r.ReferenceId).ToList(),
+                        RecipientEmailList = change.Items.Select(r => r.Email).ToList()
+                    });
+                }
+            }
+            return status;
+        }
+
+        public UserMailboxRecipientsModel GetResourceBookingDelagates(int mailboxId) => GetRecipients(ExchangeResourceMailboxController.Delegates, mailboxId);
+        public UserMailboxRecipientsModel GetResourceMailboxSendOnBehalfRecipients(int mailboxId) => GetRecipients(ExchangeResourceMailboxController.SendOnBehalf, mailboxId);
+        public UserMailboxRecipientsModel GetResourceMailboxFullAccessPermission(int mailboxId) => GetRecipients(ExchangeResourceMailboxController.FullAccessPermissions, mailboxId);
+        public UserMailboxRecipientsModel GetResourceMailboxEmailForwarding(int mailboxId) => GetRecipients(ExchangeResourceMailboxController.ForwardingAddress, mailboxId);
+
+        /// <summary>
+        /// The booking delegates, with the permission chosen (UserMailboxPermisson: FullAccess, SendAs or SendOnBehalf).
+        /// </summary>
+        public ServiceStatusModel UpdateResourceBookingDelagates(UserMailboxRecipientsModel model) => UpdateRecipients(ExchangeResourceMailboxController.Delegates, model, model.UserMailboxPermisson);
+        public ServiceStatusModel UpdateResourceOutPolicy(UserMailboxRecipientsModel model) => UpdateRecipients(ExchangeResourceMailboxController.OutPolicyUsers, model);
+        public ServiceStatusModel UpdateResourceBookInPolicy(UserMailboxRecipientsModel model) => UpdateRecipients(ExchangeResourceMailboxController.BookInPolicyUsers, model);
+        public ServiceStatusModel UpdateResourceInPolicy(UserMailboxRecipientsModel model) => UpdateRecipients(ExchangeResourceMailboxController.InPolicyUsers, model);
+        public ServiceStatusModel UpdateResourceMailboxSendOnBehalf(UserMailboxRecipientsModel model) => UpdateRecipients(ExchangeResourceMailboxController.SendOnBehalf, model);
+        public ServiceStatusModel UpdateResourceMailboxFullAccessPermission(UserMailboxRecipientsModel model) => UpdateRecipients(ExchangeResourceMailboxController.FullAccessPermissions, model);
+        public ServiceStatusModel UpdateResourceMailboxSendAsPermissions(UserMailboxRecipientsModel model) => UpdateRecipients(ExchangeResourceMailboxController.SendAsPermissions, model);
+        public ServiceStatusModel UpdateResourceMailboxAcceptedSenders(UserMailboxRecipientsModel model) => UpdateRecipients(ExchangeResourceMailboxController.AcceptedSenders, model);
+        public ServiceStatusModel UpdateResourceMailboxBlockedSenders(UserMailboxRecipientsModel model) => UpdateRecipients(ExchangeResourceMailboxController.RejectedSenders, model);
+
+        /// <summary>
+        /// The forwarding address chosen (the first recipient chosen; none stops forwarding).
+        /// </summary>
+        public ServiceStatusModel UpdateResourceMailboxEmailForwarding(UserMailboxRecipientsModel model)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.ForwardingAddress);
+            url.AddParameter("mailboxId", model.MailboxId);
+            var recipient = model.References?.FirstOrDefault();
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Put, url, new { model.MailboxId, ForwardingAddress = recipient?.Email, model.DeliverToMailboxAndForward });
+        }
+
+        /// <summary>
+        /// The lists the mailbox is a member of.
+        /// </summary>
+        public ExchangeMemberShipModel GetMemberships(int mailboxId, string organizationMSOLId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.Memberships);
+            url.AddParameter("mailboxId", mailboxId);
+            var items = HttpRequestHelper<JObject, object>.Instance.Urlsetting(url).HttpMethod(HttpMethod.Get).Run()?["Items"] ?? new JArray();
+            return new ExchangeMemberShipModel
+            {
+                MailboxId = mailboxId,
+                OrganizationMSOLId = organizationMSOLId,
+                ExchangeRecipients = items.ToObject<System.Collections.Generic.List<ExchangeRecipientModel>>(),
+                ReferencedItems = items.ToObject<System.Collections.Generic.List<RecipientReferenceModel>>()
+            };
+        }
+
+        /// <summary>
+        /// The lists a mailbox can join: the organization's lists (the search's).
+        /// </summary>
+        public ExchangeRecipientsModel ListExchangeResourceMailboxMemberships(ExchangeMemberShipSearchModel searchModel)
+        {
+            return new OrganizationServiceClient().GetOrganizationADGroups(new ExchangeDistributionListSearchModel { OrganizationId = searchModel.OrganizationId });
+        }
+
+        /// <summary>
+        /// Saves the lists the mailbox is a member of as chosen (their resource ids): the lists newly chosen are joined, those
+        /// no longer chosen left.
+        /// </summary>
+        public ServiceStatusModel UpdateMembership(ExchangeMemberShipModel model)
+        {
+            return UpdateRecipients(ExchangeResourceMailboxController.Memberships, new UserMailboxRecipientsModel { MailboxId = model.MailboxId, References = model.ReferencedItems });
+        }
+
+        public ArchiveMailboxModel GetArchiveMailboxSettings(int mailboxId)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.AddArchiveMailbox);
+            url.AddParameter("mailboxId", mailboxId);
+            return HttpRequestHelper<ArchiveMailboxModel, object>.Instance.Urlsetting(url).HttpMethod(HttpMethod.Get).Run() ?? new ArchiveMailboxModel { MailboxId = mailboxId };
+        }
+
+        public ServiceStatusModel EnableArchiveMailbox(ArchiveMailboxModel model)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.AddArchiveMailbox);
+            url.AddParameter("mailboxId", model.MailboxId);
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Post, url, model);
+        }
+
+        public ServiceStatusModel EnDisableArchiveMailbox(int mailboxId, bool isDisabled)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.EnDisbaleArchiveMailbox);
+            url.AddParameter("mailboxId", mailboxId);
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Put, url, new { IsDisabled = isDisabled });
+        }
+
+        public StatusModel AddResourceMailboxEmailAddresses(int mailboxId, string emailAddress, string addressPolicies, string organizationMSOLId)
+        {
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Put, EmailAddressesUrl(mailboxId), new { MailboxId = mailboxId, EmailAddress = emailAddress, OrganizationMSOLId = organizationMSOLId });
+        }
+
+        public StatusModel DeleteResourceMailboxEmailAddresses(int mailboxId, string emailAddress, string addressPolicies, string organizationMSOLId)
+        {
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Delete, EmailAddressesUrl(mailboxId).AddParameter("EmailAddress", emailAddress));
+        }
+
+        public StatusModel SetPrimaryResourceMailboxEmailAddresses(int mailboxId, string emailAddress, string addressPolicies, string organizationMSOLId)
+        {
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Post, EmailAddressesUrl(mailboxId), new { MailboxId = mailboxId, EmailAddress = emailAddress, OrganizationMSOLId = organizationMSOLId });
+        }
+
+        private static HcUriBuilder EmailAddressesUrl(int mailboxId)
+        {
+            return new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.EmailAddresses).AddParameter("mailboxId", mailboxId);
+        }
+
+        /// <summary>
+        /// The kinds of resource mailbox (room, equipment); with "all" first when asked for a filter.
+        /// </summary>
+        public System.Collections.Generic.List<ResourceMailboxTypeModel> GetExchangeResourceMailboxTypes(bool includeAll)
+        {
+            var types = new[] { MailboxTypeOptions.RoomMailbox, MailboxTypeOptions.EquipmentMailbox }
+                .Select(t => new ResourceMailboxTypeModel { Key = t.ToString(), ResourceMailboxTypeText = t.ToString() }).ToList();
+            if (includeAll)
+                types.Insert(0, new ResourceMailboxTypeModel { Key = string.Empty, ResourceMailboxTypeText = "All" });
+            return types;
+        }
+
+        /// <summary>
+        /// The organization's ActiveSync policies, shown beside a mailbox's policy settings.
+        /// </summary>
+        public Models.ExchangeServer.ActiveSyncPoliciesModel GetOrganizationPoliciesInformation(int organizationId)
+        {
+            return new Office365OrganizationsServiceClient().GetAllOrganizationActiveSyncPolicies(organizationId);
+        }
+
         #endregion
     }
 }

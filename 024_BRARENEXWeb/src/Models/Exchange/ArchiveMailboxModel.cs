@@ -44,6 +44,11 @@ namespace BRARENEX.Web.Models.Exchange
 
         public int MailboxId { get; set; }
 
+        /// <summary>
+        /// The organization's mailbox the archive belongs to (MailboxId).
+        /// </summary>
+        public int OrganizationMailboxId { get => MailboxId; set => MailboxId = value; }
+
 
         public string ArchiveMailboxDatabase { get; set; }
 

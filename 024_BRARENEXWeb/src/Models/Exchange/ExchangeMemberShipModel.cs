@@ -31,6 +31,11 @@ namespace BRARENEX.Web.Models.Exchange
 
         public IList<Organizations.ExchangeRecipientModel> ExchangeRecipients { get; set; }
 
+        /// <summary>
+        /// The lists the mailbox is a member of, each by its resource id.
+        /// </summary>
+        public List<RecipientReferenceModel> ReferencedItems { get; set; } = new List<RecipientReferenceModel>();
+
         public string ExistingRecipients { get; set; }
 
         public string FilterType { get; set; }

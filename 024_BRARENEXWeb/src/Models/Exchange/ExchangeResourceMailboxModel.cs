@@ -8,6 +8,7 @@ using System.Linq;
 using System.Web.Mvc;
 using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Common.ServiceClients;
+using BRARENEX.Common.Constants;
 
 namespace BRARENEX.Web.Models.Exchange
 {
@@ -93,6 +94,28 @@ namespace BRARENEX.Web.Models.Exchange
         /// The organization's mail domains offered on the add form.
         /// </summary>
         public IEnumerable<SelectListItem> DomainsList { set; get; }
+
+        /// <summary>
+        /// The organization's Office 365 tenants offered on the add form.
+        /// </summary>
+        public IEnumerable<SelectListItem> Office365Tenants { set; get; }
+
+        /// <summary>
+        /// The subscription (its plan's quota) the mailbox is counted under, and the password of its account.
+        /// </summary>
+        public int SubscriptionId { set; get; }
+        public string Password { set; get; }
+
+        /// <summary>
+        /// The back end's answer to the add: its outcome, its message, the mailbox made and the page that follows (none).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public new Web.Common.Enums.ServiceResultStatus Status => IsSuccess ? Web.Common.Enums.ServiceResultStatus.Success : Web.Common.Enums.ServiceResultStatus.Failed;
+        [Newtonsoft.Json.JsonIgnore]
+        public string Message => IsSuccess ? MessageConstants.SAVED : ErrorDesc ?? ErrorCode;
+        [Newtonsoft.Json.JsonIgnore]
+        public int ItemId => MailboxId;
+        public string NextStep { set; get; }
 
         /// <summary>
         /// Fills DomainsList again with the organization's verified mail domains (after a refused post).

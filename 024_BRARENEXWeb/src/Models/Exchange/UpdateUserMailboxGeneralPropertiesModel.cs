@@ -10,6 +10,11 @@ namespace BRARENEX.Web.Models.Exchange
     {
         public int MailboxId { get; set; }
 
+        /// <summary>
+        /// Whether the page follows the change's job (the answer's JobId) until it is done.
+        /// </summary>
+        public bool IsAutoSync { get; set; }
+
         public string DisplayName { get; set; }
 
         public string EmailAddress { get; set; }

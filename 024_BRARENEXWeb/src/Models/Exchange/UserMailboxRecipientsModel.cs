@@ -169,6 +169,23 @@ namespace BRARENEX.Web.Models.Exchange
 
         #endregion
 
+        #region Resource mailbox recipients
+        /// <summary>
+        /// The recipients of one list of a resource mailbox (its delegates, policy users, senders, permissions or
+        /// forwarding), each by its resource id; each list's page reads them under that list's name.
+        /// </summary>
+        public List<RecipientReferenceModel> References { get; set; } = new List<RecipientReferenceModel>();
+        public List<RecipientReferenceModel> BookingDelegates { get => References; set => References = value; }
+        public List<RecipientReferenceModel> ResourceBookinPolicyRecipients { get => References; set => References = value; }
+        public List<RecipientReferenceModel> ResourceInPolicyRecipients { get => References; set => References = value; }
+        public List<RecipientReferenceModel> ResourceOutofPolicyRecipients { get => References; set => References = value; }
+        public List<RecipientReferenceModel> SendonBehalfOnlyRecipients { get => References; set => References = value; }
+        public List<RecipientReferenceModel> FullAccessPermittedRecipients { get => References; set => References = value; }
+        public List<RecipientReferenceModel> SendAsPermittedRecipients { get => References; set => References = value; }
+        public List<RecipientReferenceModel> SenderAcceptedRecipients { get => References; set => References = value; }
+        public List<RecipientReferenceModel> SenderRejectedRecipients { get => References; set => References = value; }
+        public List<RecipientReferenceModel> EmailForwardingRecipients { get => References; set => References = value; }
+        #endregion
         public bool ExchangeAddressPoloicyOption { get; set; }
         public bool ForwardingAddressPoloicyOption { get; set; }
         public int Guid { get; set; }

@@ -51,6 +51,15 @@ namespace BRARENEX.Web.Models.Shared
         }
 
         /// <summary>
+        /// The option's value and text under the names a combo box's JSON gives them, its tooltip and the data it
+        /// carries.
+        /// </summary>
+        public string Key { get => Value; set => Value = value; }
+        public string Text { get => DisplayName; set => DisplayName = value; }
+        public string ToolTip { get; set; }
+        public string DataToken { get; set; }
+
+        /// <summary>
         /// The option's text.
         /// </summary>
         public string Name

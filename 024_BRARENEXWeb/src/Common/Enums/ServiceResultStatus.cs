@@ -1,0 +1,30 @@
+namespace BRARENEX.Web.Common.Enums
+{
+    /// <summary>
+    /// The outcome of a back-end call as a page tests it (Fail is Failed's other name).
+    /// </summary>
+    public enum ServiceResultStatus
+    {
+        Success,
+        Failed,
+        Fail = Failed
+    }
+
+    /// <summary>
+    /// The kind of item a list of Office 365 tenants is offered for.
+    /// </summary>
+    public enum ItemTypes
+    {
+        Mailbox,
+        ResourceMailbox
+    }
+
+    /// <summary>
+    /// The state of an organization in a list filter: made, or new (still being set up).
+    /// </summary>
+    public enum EntityStatus
+    {
+        Active = 1,
+        New = 2
+    }
+}
