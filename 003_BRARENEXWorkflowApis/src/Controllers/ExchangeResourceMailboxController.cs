@@ -100,6 +100,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 ExchangeResourceMailboxDto _exgDto = new ExchangeResourceMailboxDto();
                 _exgDto.InjectFrom(res.Mailbox);
                 _exgDto.InjectFrom(res.Mailbox.ExchangeResourceMailboxDetail);
+                _exgDto.MailboxId = res.Mailbox.Id;
                 _exgDto.CreatedDate = res.Mailbox.CreatedOn;
                 _exgDto.ModifiedDate = res.Mailbox.ModifiedOn;
                 _exgDto.ResourceMailboxPropertySummaryLists.OwnerId = res.Mailbox.OwnerId;
@@ -141,6 +142,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                 _exgDto.InjectFrom(mailbox);
                 _exgDto.InjectFrom(mailbox.ExchangeResourceMailboxDetail);
+                _exgDto.MailboxId = mailbox.Id;
                 _exgDto.CreatedDate = mailbox.CreatedOn;
                 _exgDto.ModifiedDate = mailbox.ModifiedOn; 
                 _exgDto.ResourceMailboxPropertySummaryLists.OwnerId = mailbox.OwnerId;

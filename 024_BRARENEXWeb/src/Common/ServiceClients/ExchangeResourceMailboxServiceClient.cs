@@ -407,7 +407,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.PolicySettings);
             url.AddParameter("mailboxId", updateExchangeResMailboxSettings.MailboxId);
-            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Put, url, updateExchangeResMailboxSettings);
+            // the back end saves the settings the mailbox's properties carry (the mailbox as it reads it, with them)
+            var input = JObject.FromObject(updateExchangeResMailboxSettings);
+            var properties = JObject.FromObject(GetResourceMailboxDetail(updateExchangeResMailboxSettings.MailboxId) ?? new ExchangeResourceMailboxModel());
+            properties.Merge(input);
+            input["MailboxProperties"] = properties;
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Put, url, input);
         }
 
         /// <summary>

@@ -54,13 +54,12 @@ namespace BRARENEX.Web.Models.Exchange
         public bool IsDisabled { set; get; } = true;
         public bool IsActivated { set; get; } = true;
         /// <summary>
-        /// These three always return null and cannot be set, so bound or posted values are never
-        /// kept.
+        /// The mailbox's state and kind as a list shows them, and its address (the back end's).
         /// </summary>
-        public string MailboxStatus => null;
-        public string EmailAddress => null;
+        public string MailboxStatus => IsDisabled ? "Disabled" : "Enabled";
+        public string EmailAddress { set; get; }
         public string PrimarySMTPAddress { set; get; }
-        public string MailboxTypeDisplay => null;
+        public string MailboxTypeDisplay => MailboxType;
         /// <summary>
         /// Rendered through the GeneralProfile editor or display template.
         /// </summary>

@@ -8,10 +8,12 @@ namespace BRARENEX.Web.Models.Exchange
         /// <summary>
         /// Holds one page of results, not the full set.
         /// </summary>
-        public IList<ExchangeResourceMailboxModel> Mailboxes { set; get; }
+        [Newtonsoft.Json.JsonProperty("Items")]
+        public IList<ExchangeResourceMailboxModel> Mailboxes { set; get; } = new List<ExchangeResourceMailboxModel>();
         /// <summary>
         /// Count across all pages, used for paging.
         /// </summary>
+        [Newtonsoft.Json.JsonProperty("TotalCount")]
         public int TotalRecords { set; get; }
     }
 }
