@@ -1211,8 +1211,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // "yes", stores 0.
                 if (!string.IsNullOrEmpty(mbxProperties.MailboxProperties.AllowConflicts))
                 {
-                    // This Add goes to the in-memory list, not to the DbSet. How the new row
-                    // reaches the database is not decided here.
+                    // Added to the list here; the new rows are saved with the list below.
                     userMailboxSettings.Add(new CExchangeMailboxUserMailboxSetting
                     {
                         UserMailboxSetting = "Exg_AllowConflicts",
@@ -1515,6 +1514,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     });
                 }
 
+                // the settings given above are new rows of the mailbox
+                foreach (var setting in userMailboxSettings.Where(x => x.CExchangeMailboxUserMailboxSettingId == 0))
+                {
+                    setting.ExchangeMailboxId = mbxProperties.MailboxProperties.MailboxId;
+                    uow.GetDbSet<CExchangeMailboxUserMailboxSetting>().Add(setting);
+                }
                 uow.SaveChanges();
                 return new StatusDto()
                 {

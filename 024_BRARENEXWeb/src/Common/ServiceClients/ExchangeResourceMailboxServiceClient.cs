@@ -411,6 +411,10 @@ namespace BRARENEX.Web.Common.ServiceClients
             var input = JObject.FromObject(updateExchangeResMailboxSettings);
             var properties = JObject.FromObject(GetResourceMailboxDetail(updateExchangeResMailboxSettings.MailboxId) ?? new ExchangeResourceMailboxModel());
             properties.Merge(input);
+            foreach (var flag in input.Properties().Where(p => p.Value.Type == JTokenType.Boolean).ToList())
+            {
+                properties[flag.Name] = ((bool)flag.Value).ToString();
+            }
             input["MailboxProperties"] = properties;
             return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Put, url, input);
         }
@@ -634,11 +638,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The organization's ActiveSync policies, shown beside a mailbox's policy settings.
+        /// The organization's Exchange details (its address book policy and OWA access), shown beside a mailbox's policy settings.
         /// </summary>
-        public Models.ExchangeServer.ActiveSyncPoliciesModel GetOrganizationPoliciesInformation(int organizationId)
+        public OrganizationModel GetOrganizationPoliciesInformation(int organizationId)
         {
-            return new Office365OrganizationsServiceClient().GetAllOrganizationActiveSyncPolicies(organizationId);
+            return new OrganizationServiceClient().GetExchangeOrganizationsDetail(organizationId);
         }
 
         #endregion
