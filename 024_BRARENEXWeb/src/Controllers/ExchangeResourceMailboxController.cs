@@ -251,7 +251,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult DeleteMailbox(int mailboxId)
         {
 
-            var returnUrl = Url.Content("~/ExchangeResourceMailbox/Index?organizationId=" + mailboxId);
+            var returnUrl = Url.Content("~/ExchangeResourceMailbox/Index?organizationId=" + _mbxClient.GetExchangeResourceMailboxDashboardCounter(mailboxId)?.ExchangeOrganizationId);
 
             //get mailbox information
             var mbx = _mbxClient.GetExchangeResourceMailboxDashboardCounter(mailboxId);
@@ -280,7 +280,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult EnDisableMailbox(int mailboxId, bool isDisabled)
         {
             _messageAlerter.ClearAlert();
-            var returnUrl = Url.Content("~/ExchangeResourceMailbox/Index?organizationId=" + mailboxId);
+            var returnUrl = Url.Content("~/ExchangeResourceMailbox/Index?organizationId=" + _mbxClient.GetExchangeResourceMailboxDashboardCounter(mailboxId)?.ExchangeOrganizationId);
 
             _messageAlerter.ClearAlert();
 
@@ -341,7 +341,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult EnDisableArchiveMailbox(int mailboxId, bool isDisabled)
         {
 
-            var returnUrl = Url.Content("~/ExchangeResourceMailbox/Index?organizationId=" + mailboxId);
+            var returnUrl = Url.Content("~/ExchangeResourceMailbox/Index?organizationId=" + _mbxClient.GetExchangeResourceMailboxDashboardCounter(mailboxId)?.ExchangeOrganizationId);
 
             _messageAlerter.ClearAlert();
             var status = _mbxClient.EnDisableArchiveMailbox(mailboxId, isDisabled);
