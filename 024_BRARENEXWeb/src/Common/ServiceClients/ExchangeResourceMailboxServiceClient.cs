@@ -570,9 +570,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <summary>
         /// The lists a mailbox can join: the organization's lists (the search's).
         /// </summary>
-        public ExchangeRecipientsModel ListExchangeResourceMailboxMemberships(ExchangeMemberShipSearchModel searchModel)
+        public ExchangeDistributionListsModel ListExchangeResourceMailboxMemberships(ExchangeMemberShipSearchModel searchModel)
         {
-            return new OrganizationServiceClient().GetOrganizationADGroups(new ExchangeDistributionListSearchModel { OrganizationId = searchModel.OrganizationId });
+            return new ExchangeDistributionListServiceClient().ListDistributionLists(new ExchangeDistributionListSearchModel { OrganizationId = searchModel.OrganizationId });
         }
 
         /// <summary>
