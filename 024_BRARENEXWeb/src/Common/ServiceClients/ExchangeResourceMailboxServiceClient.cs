@@ -607,7 +607,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel AddResourceMailboxEmailAddresses(int mailboxId, string emailAddress, string addressPolicies, string organizationMSOLId)
         {
-            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Put, EmailAddressesUrl(mailboxId), new { MailboxId = mailboxId, EmailAddress = emailAddress, OrganizationMSOLId = organizationMSOLId });
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Post, EmailAddressesUrl(mailboxId), new { MailboxId = mailboxId, EmailAddress = emailAddress, OrganizationMSOLId = organizationMSOLId });
         }
 
         public StatusModel DeleteResourceMailboxEmailAddresses(int mailboxId, string emailAddress, string addressPolicies, string organizationMSOLId)
@@ -617,7 +617,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel SetPrimaryResourceMailboxEmailAddresses(int mailboxId, string emailAddress, string addressPolicies, string organizationMSOLId)
         {
-            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Post, EmailAddressesUrl(mailboxId), new { MailboxId = mailboxId, EmailAddress = emailAddress, OrganizationMSOLId = organizationMSOLId });
+            return SendStatus<ServiceStatusModel>(System.Net.Http.HttpMethod.Put, EmailAddressesUrl(mailboxId), new { MailboxId = mailboxId, EmailAddress = emailAddress, OrganizationMSOLId = organizationMSOLId });
         }
 
         private static HcUriBuilder EmailAddressesUrl(int mailboxId)
