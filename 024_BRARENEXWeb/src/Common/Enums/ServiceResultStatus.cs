@@ -18,13 +18,4 @@ namespace BRARENEX.Web.Common.Enums
         Mailbox,
         ResourceMailbox
     }
-
-    /// <summary>
-    /// The state of an organization in a list filter: made, or new (still being set up).
-    /// </summary>
-    public enum EntityStatus
-    {
-        Active = 1,
-        New = 2
-    }
 }

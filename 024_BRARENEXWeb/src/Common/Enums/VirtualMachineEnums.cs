@@ -19,13 +19,16 @@ namespace BRARENEX.Web.Common.Enums
     }
 
     /// <summary>
-    /// The state of an entity's row: shown, hidden, or one that can't be removed.
+    /// The state of an entity's row: shown, hidden, or one that can't be removed; for an organization in a
+    /// list filter, made (Active) or new (still being set up).
     /// </summary>
     public enum EntityStatus
     {
         Disabled = 0,
         Enabled = 1,
-        Permanent = 2
+        Permanent = 2,
+        Active = 1,
+        New = 2
     }
 
     /// <summary>
