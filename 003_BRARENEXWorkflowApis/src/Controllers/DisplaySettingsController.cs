@@ -81,7 +81,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The path segment is matched literally, so renaming it changes the URL clients
             // already call for both the GET and the POST.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.GetVMWebConsoleSettings());
         }
 
         /// <summary> 
@@ -96,7 +96,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // This update is bound to POST, unlike the display and hybrid updates, which use PUT.
             // Clients must send POST to this path.
-            return null;
+            settings.UserId = ApiUserOwnerId;
+            settings.LoggedInUserId = ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.SaveVMWebConsoleSettings(settings));
         }
 
         /// <summary> 

@@ -122,6 +122,12 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public PartialViewResult ListVms(VmSearchModel vmSearchModel)
         {
+            // A customer (not the panel's administrator) is shown only its own machines.
+            if (!_panelConfigServiceClient.GetAdministratorGroupIdByUserId(UserName, (int)PanelId.VirtualCenter).Equals(UserId))
+            {
+                vmSearchModel.RequestedUserId = UserId;
+                vmSearchModel.RequestedUserName = UserName;
+            }
             //get server settins from backend
             var isServerSettingsExist = _panelConfigServiceClient.IsServerSettingsExist(ServerIp);
             if (isServerSettingsExist)
@@ -468,8 +474,9 @@ namespace BRARENEX.Web.Controllers
                      CloneCustomizationId = role.KeyValuePairId,
                      Name = role.KeyValuePairName,
                      OsTemplateId = role.OsTemplateId,
-                     Password = HttpUtility.HtmlEncode(role.FileContents),
-                     UserName = role.CreatedUserName
+                     // A key pair carries no login of its own.
+                     Password = string.Empty,
+                     UserName = string.Empty
                  }).ToList(), JsonRequestBehavior.AllowGet);
         }
 
@@ -910,7 +917,7 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DownloadFile(string pairName)
         {
-            var file = _keyValuesPairClient.DownloadCloneCustomization();
+            var file = _keyValuesPairClient.DownloadCloneCustomization(pairName);
             const string mimeType = MimeTypes.ExeFile;
             var data = new byte[file.Data.Length];
             Array.Copy(file.Data, data, file.Data.Length);

@@ -23,6 +23,7 @@ namespace BRARENEX.Tests.Apis
         {
             SupportApi.Sql(@"DELETE FROM ""customfield""; DELETE FROM ""custommenu""; DELETE FROM cm.menuusers");
             SupportApi.Sql(@"UPDATE ""configurations"" SET ""configvalue"" = '{""ConfigurationItems"":[{""SystemName"":""LEFT_TOP_MENU_TITLE"",""Value"":""BRARENEX""},{""SystemName"":""LEFT_SIDE_MENU_TITLE"",""Value"":""Menu""}]}' WHERE ""section"" = 'DisplaySettings' AND ""userid"" = 1");
+            SupportApi.Sql(@"DELETE FROM ""configurations"" WHERE ""configname"" = 'VmWebSetting'");
             SupportApi.RemoveCustomers();
         }
 
@@ -104,6 +105,21 @@ namespace BRARENEX.Tests.Apis
                     Assert.Equal("LEFT_TOP_MENU_TITLE", (string)item["SystemName"]);
                     Assert.Equal("Acme hosting", (string)item["ItemMetaData"]["Value"]);
                 }
+            }
+        }
+
+        [Fact]
+        public async Task The_vm_web_console_settings_are_saved_and_read_back()
+        {
+            using (var server = SupportApi.CreateServer())
+            {
+                Assert.Empty((await server.Send(HttpMethod.Get, "settings/virtulization-web-console", SupportApi.Admin))["ConfigurationItems"]);
+                await server.Send(HttpMethod.Post, "settings/virtulization-web-console", SupportApi.Admin, new JObject
+                {
+                    ["ConfigurationItems"] = new JArray(new JObject { ["SystemName"] = "ConsolePort", ["Value"] = "8443" })
+                });
+                var item = Assert.Single((await server.Send(HttpMethod.Get, "settings/virtulization-web-console", SupportApi.Admin))["ConfigurationItems"]);
+                Assert.Equal("8443", (string)item["ItemMetaData"]["Value"]);
             }
         }
     }

@@ -46,7 +46,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public ConfigurationItemsModel GetVmWebSetting()
         {
-            // the back end serves the VM web console settings at settings/virtulization-web-console (GET and POST)
+            // the back end reads (GET) and saves (POST) the panel-wide VM web console settings at settings/virtulization-web-console
             var url = GetServiceUrl("Get") + "/settings/virtulization-web-console";
             return Get<ConfigurationItemsModel>(url);
         }

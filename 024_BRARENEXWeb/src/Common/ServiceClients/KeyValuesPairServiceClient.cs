@@ -70,11 +70,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The signed-in user's latest key pair's file (its contents), to be saved.
+        /// The signed-in user's key pair of the name: its file (its contents), to be saved.
         /// </summary>
-        public RdpModel DownloadCloneCustomization()
+        public RdpModel DownloadCloneCustomization(string pairName)
         {
-            var pair = GetAllKeyValuePairs(new KeyValuePairVerificationModel { OwnerId = UserContext.FromSession().UserId })?.KeyValuePairs?.LastOrDefault();
+            var pair = GetAllKeyValuePairs(new KeyValuePairVerificationModel { OwnerId = UserContext.FromSession().UserId })?.KeyValuePairs?.LastOrDefault(p => p.KeyValuePairName == pairName);
             return new RdpModel { Data = System.Text.Encoding.UTF8.GetBytes(pair?.FileContents ?? string.Empty) };
         }
 

@@ -26,7 +26,8 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         /// <summary>
         /// How the machine list shows its rows (the display settings SubscriptionColor, ProvidersSetting and
-        /// ResourceSettings); null when the panel keeps none of them.
+        /// ResourceSettings); null when the panel keeps none of them. The back end keeps them for the whole
+        /// panel, not per server, so every server address reads the same settings.
         /// </summary>
         public ServerSettingsModel GetServerSettings(string serverIp)
         {
@@ -43,7 +44,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The id of the panel's administrator the signed-in user is: its own id when it is the host, else 0.
+        /// The id of the panel's administrator the signed-in user is: its own id when its session is the host's
+        /// (the back end serves no administrator groups), else 0.
         /// </summary>
         public int GetAdministratorGroupIdByUserId(string userName, int panelId)
         {

@@ -29,9 +29,14 @@ namespace BRARENEX.Web.Common.ServiceClients
             {
                 var vmModel = httpResponse.Content.ReadAsAsync<VmModel>().Result;
                 if (vmModel != null)
+                {
+                    // The back end sends the saved machine's id as VirtualMachineId and no success flag.
+                    vmModel.Id = vmModel.VirtualMachineId;
+                    vmModel.IsSuccess = true;
                     return vmModel;
+                }
             }
-            return null;
+            return new VmModel { ErrorDesc = httpResponse.Content.ReadAsStringAsync().Result };
         }
 
         /// <summary>
@@ -53,6 +58,14 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         /// <summary>
         /// Update VM
+        /// </summary>
+        public StatusModel UpdateVm(VmModel vmDetail)
+        {
+            return UpdateVm((UpdateVmModel)vmDetail);
+        }
+
+        /// <summary>
+        /// Update VM from the edit form's fields
         /// </summary>
         public StatusModel UpdateVm(UpdateVmModel vmDetail)
         {
@@ -716,8 +729,21 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public IList<VmOsTemplateModel> VmAllOsTemplates(int userId, string userName)
         {
-            var templates = GetAllOsTemplates(new VmOsTemplateSearchModel { OwnerId = userId });
-            return templates?.OsTemplates ?? new List<VmOsTemplateModel>();
+            var templates = GetAllOsTemplates(new VmOsTemplateSearchModel { OwnerId = userId })?.OsTemplates ?? new List<VmOsTemplateModel>();
+            // The back end sends no broker, version or default: a template on a Hyper-V host is a Hyper-V one, its
+            // version is its operating system's name, and the first Hyper-V template is the default.
+            var hyperV = global::BRARENEX.Web.Common.Constants.ConfigurationParameters.Hyperv;
+            var hyperVServers = new ProvidersServiceClient().AllHypervisorServers()
+                .Where(s => s.TypeId == (int)Enums.HCOSTypes.WindowsHyperV).Select(s => s.ServerId).ToList();
+            foreach (var template in templates)
+            {
+                template.BrokerType = hyperVServers.Contains(template.ServerId) ? hyperV : template.ProviderName;
+                template.VersionName = template.BaseOsSystemName;
+            }
+            var first = templates.FirstOrDefault(t => t.BrokerType == hyperV);
+            if (first != null)
+                first.IsDefault = true;
+            return templates;
         }
 
         /// <summary>

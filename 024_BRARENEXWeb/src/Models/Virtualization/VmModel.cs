@@ -20,6 +20,9 @@ namespace BRARENEX.Web.Models.Virtualization
         public string OwnerName { get; set; }
         public string UserName { get; set; }
 
+        [LocalizedRequired("add-vm", "JS1")]
+        public string DisplayName { get; set; }
+
         public string OsTemplate { get; set; }
 
         [LocalizedRequired("add-vm", "JS2")]
