@@ -730,14 +730,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         public IList<VmOsTemplateModel> VmAllOsTemplates(int userId, string userName)
         {
             var templates = GetAllOsTemplates(new VmOsTemplateSearchModel { OwnerId = userId })?.OsTemplates ?? new List<VmOsTemplateModel>();
-            // The back end sends no broker, version or default: a template on a Hyper-V host is a Hyper-V one, its
-            // version is its operating system's name, and the first Hyper-V template is the default.
+            // The back end sends no broker, version or default: a template of a virtual hard disk (VhdPath) is a Hyper-V
+            // one, its version is its operating system's name, and the first Hyper-V template is the default.
             var hyperV = global::BRARENEX.Web.Common.Constants.ConfigurationParameters.Hyperv;
-            var hyperVServers = new ProvidersServiceClient().AllHypervisorServers()
-                .Where(s => s.TypeId == (int)Enums.HCOSTypes.WindowsHyperV).Select(s => s.ServerId).ToList();
             foreach (var template in templates)
             {
-                template.BrokerType = hyperVServers.Contains(template.ServerId) ? hyperV : template.ProviderName;
+                template.BrokerType = string.IsNullOrEmpty(template.VhdPath) ? template.ProviderName : hyperV;
                 template.VersionName = template.BaseOsSystemName;
             }
             var first = templates.FirstOrDefault(t => t.BrokerType == hyperV);
