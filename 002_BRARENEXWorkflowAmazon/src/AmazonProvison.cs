@@ -74,10 +74,10 @@ namespace BRARENEX.Workflow.Amazon
                 AWSAccessKey = ConfigurationManager.AppSettings["AWSAccessKey"],
                 AWSSecretKey = ConfigurationManager.AppSettings["AWSSecretKey"],
                 AWSRegion = ConfigurationManager.AppSettings["AWSRegion"],
-                AWSBucketName = ConfigurationManager.AppSettings["IaaSPublicKeyBucket"] ?? "iaas-public-keys"
+                AWSBucketName = ConfigurationManager.AppSettings["IaaSPublicKeyBucket"]
             };
             var key = GenericHelplers.GuidEncryptor(machineGuid, ConfigurationManager.AppSettings.Get("CloudCommonKeyIaaSPublicProvisioningKey"));
-            var file = GetFilesFromAmazon(config).FirstOrDefault(e => e.Key.Contains(key));
+            var file = config.AWSBucketName == null ? null : GetFilesFromAmazon(config).FirstOrDefault(e => e.Key.Contains(key));
             return file == null ? new IaasBucketFileResultDto { State = false, Message = "IaaS-Bucket file not found" } : FindIaasBucketFile(file, config);
         }
 

@@ -279,7 +279,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     }
                 case 1: //Enable
                     {
-                        // Enabling restores the stored active state and sizes. A user with no
+                        // Enabling makes the mailboxes active again with the stored mailbox size (exgmailbox keeps
+                        // no archive size, so 0; its accountdisabled is what disabling set). A user with no
                         // stored mailbox gets no change.
                         tbl_Mailboxes mailbox = MailDomainTransaction.GetMailboxByUserId1(userId);
                         if (mailbox != null)

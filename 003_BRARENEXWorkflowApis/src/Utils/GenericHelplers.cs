@@ -10,8 +10,9 @@ namespace BRARENEX.Workflow.Apis.Utils
     public static class GenericHelplers
     {
         /// <summary>
-        /// The guid encrypted with the key (AES, the key's SHA-256 hash as its key; hex, fit for an object key):
-        /// the same guid and key always give the same text.
+        /// This project's own key-naming scheme, written from its callers (no outside format is known or matched):
+        /// the guid encrypted with the key (AES, the key's SHA-256 hash as its key; hex, fit for an object key),
+        /// so the same guid and key always give the same text.
         /// </summary>
         public static string GuidEncryptor(string guid, string key)
         {

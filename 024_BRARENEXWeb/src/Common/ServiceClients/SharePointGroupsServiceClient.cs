@@ -56,12 +56,24 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Overload of the id lookup that keys on the group name within its site.
+        /// Overload of the id lookup that uses a different action and keys on the group name.
+        /// </summary>
+        public SharePointGroupModel GetGroupDetail(string groupName)
+        {
+            // The name is concatenated as given, so the caller must pass text that can stand in a
+            // query string; characters such as '&' or '#' would change the parameters sent.
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.SPGroups.BASE_SP_GROUP_URL + Actions.SPGroups.GET_GROUP_DETAIL_BY_GROUPNAME + "?groupName=" + groupName;
+            HttpResponseMessage output = Get(serviceUrl);
+            SharePointGroupModel _Output = output.Content.ReadAsAsync<SharePointGroupModel>().Result;
+            return _Output;
+        }
+
+        /// <summary>
+        /// The group of that name within its site: the back end's sharepoint/sites/{siteId}/groups/{groupName}; a refusal comes back in ErrorDesc.
         /// </summary>
         public SharePointGroupModel GetGroupDetail(string groupName, int siteId)
         {
-            // the back end gives one group of a site at sharepoint/sites/{siteId}/groups/{groupName}; a refusal comes back in ErrorDesc
-            return SendStatus<SharePointGroupModel>(HttpMethod.Get, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + siteId + "/groups/" + groupName));
+            return SendStatus<SharePointGroupModel>(HttpMethod.Get, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + siteId + "/groups/" + System.Uri.EscapeDataString(groupName ?? string.Empty)));
         }
 
         /// <summary>
@@ -70,9 +82,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateSharePointGroup(SharePointGroupModel inputSharePointGroupModel)
         {
-            // the group's roles (those selected) are what the back end changes: sharepoint/sites/{siteId}/groups/{groupName}/roles
-            inputSharePointGroupModel.SharePointRoles = (inputSharePointGroupModel.SelectedRoles ?? new List<string>()).Select(r => new SharePointRoleModel { RoleName = r }).ToList();
-            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + inputSharePointGroupModel.SPSiteId + "/groups/" + inputSharePointGroupModel.GroupName + "/roles"), inputSharePointGroupModel);
+            // the group's roles (those selected) are what the back end changes
+            return UpdateSharePointGroupRoles(new SharePointRoleListModel { SiteId = inputSharePointGroupModel.SPSiteId, GroupName = inputSharePointGroupModel.GroupName, SharePointRoles = (inputSharePointGroupModel.SelectedRoles ?? new List<string>()).Select(r => new SharePointRoleModel { RoleName = r }).ToList() });
         }
 
         /// <summary>
@@ -124,7 +135,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateSharePointGroupRoles(SharePointRoleListModel sharePointGroupRolesModel)
         {
-            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + sharePointGroupRolesModel.SiteId + "/groups/" + sharePointGroupRolesModel.GroupName + "/roles"), sharePointGroupRolesModel);
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + sharePointGroupRolesModel.SiteId + "/groups/" + System.Uri.EscapeDataString(sharePointGroupRolesModel.GroupName ?? string.Empty) + "/roles"), sharePointGroupRolesModel);
         }
 
         #endregion
