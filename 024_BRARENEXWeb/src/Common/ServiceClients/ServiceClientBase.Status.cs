@@ -26,7 +26,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         protected T SendStatus<T>(HttpMethod method, HcUriBuilder route, object input = null) where T : StatusModel, new()
         {
-            using (var response = ServiceClient.SendAsync(CreateRequest(method, route.Uri.ToString(), input == null ? null : JsonConvert.SerializeObject(input))).Result)
+            using (var response = ServiceClient.SendAsync(CreateRequest(method, route.Uri.AbsoluteUri, input == null ? null : JsonConvert.SerializeObject(input))).Result)
             {
                 var body = response.Content == null ? null : response.Content.ReadAsStringAsync().Result;
                 // an error page (markup, as for a route no one serves) is no answer: the status alone tells

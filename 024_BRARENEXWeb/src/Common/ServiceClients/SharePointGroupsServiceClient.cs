@@ -93,7 +93,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // Both keys travel in the route and the name is appended as given.
             // the back end deletes a site's group at sharepoint/sites/{siteId}/groups/{groupName}; its status gives the outcome
-            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + spSiteId + "/groups/" + groupName));
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + spSiteId + "/groups/" + System.Uri.EscapeDataString(groupName ?? string.Empty)));
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointUsersModel GetSharePointGroupMembers(int siteId, string groupName)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + "/sharepoint/sites/" + siteId + "/groups/" + groupName + "/group-members";
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + "/sharepoint/sites/" + siteId + "/groups/" + System.Uri.EscapeDataString(groupName ?? string.Empty) + "/group-members";
             HttpResponseMessage output = Get(serviceUrl);
             SharePointUsersModel _Output = output.Content.ReadAsAsync<SharePointUsersModel>().Result;
             return _Output;
@@ -114,17 +114,17 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteSharePointGroupMembers(SharePointGroupMemberListModel sharePointGroupMemeberModel)
         {
-            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + sharePointGroupMemeberModel.SiteId + "/groups/" + sharePointGroupMemeberModel.GroupName + "/group-members"), sharePointGroupMemeberModel);
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + sharePointGroupMemeberModel.SiteId + "/groups/" + System.Uri.EscapeDataString(sharePointGroupMemeberModel.GroupName ?? string.Empty) + "/group-members"), sharePointGroupMemeberModel);
         }
 
         public StatusModel AddSharePointGroupMembers(SharePointGroupMemberListModel sharePointGroupMemeberModel)
         {
-            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + sharePointGroupMemeberModel.SiteId + "/groups/" + sharePointGroupMemeberModel.GroupName + "/group-members"), sharePointGroupMemeberModel);
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/sites/" + sharePointGroupMemeberModel.SiteId + "/groups/" + System.Uri.EscapeDataString(sharePointGroupMemeberModel.GroupName ?? string.Empty) + "/group-members"), sharePointGroupMemeberModel);
         }
 
         public SharePointRoleListModel GetSharePointGroupRoles(int siteId, string groupName)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + "/sharepoint/sites/" + siteId + "/groups/" + groupName + "/roles";
+            string serviceUrl = Common.Constants.Config.ServiceRootUrl + "/sharepoint/sites/" + siteId + "/groups/" + System.Uri.EscapeDataString(groupName ?? string.Empty) + "/roles";
             HttpResponseMessage output = Get(serviceUrl);
             SharePointRoleListModel _Output = output.Content.ReadAsAsync<SharePointRoleListModel>().Result;
             return _Output;
