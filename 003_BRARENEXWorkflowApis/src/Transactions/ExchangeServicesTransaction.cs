@@ -59,7 +59,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             var retVal = new StatusDto
             {
-                Status = false,
+                State = false,
                 Message = "Process Not Done"
             };
 
@@ -80,7 +80,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public StatusDto SyncExchangeResources(int apiUserId, bool logging = false, int orgId = 0)
         {
-            var retVal = new StatusDto { Status = true, Message = "Process Completed Successfully." };
+            var retVal = new StatusDto { State = true, Message = "Process Completed Successfully." };
 
             IList<Models.Exchange.ExchangeServerDto> allExchServers = null;
             IList<Models.Report.QuotaResourceDto> orgQuotaResources = null;
@@ -96,20 +96,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 using (var dtx = DataContextFactory.CreateContext())
                 {
                     LicenseTransaction =
-                       new LicenseTransaction(new UnitOfWork(dtx), apiUserId, logging, UmApiIdentity);
-                    MailboxTransaction = new ExgMailboxTransaction(new UnitOfWork(dtx), apiUserId, logging, UmApiIdentity);
+                       new LicenseTransaction();
+                    MailboxTransaction = new ExgMailboxTransaction();
                     PublicFolderTransaction =
-                        new ExchangePublicFolderTransaction(new UnitOfWork(dtx), apiUserId, logging, UmApiIdentity);
+                        new ExchangePublicFolderTransaction();
                     OrganizationTransaction =
-                        new OrganizationTransaction(new UnitOfWork(dtx), apiUserId, logging, UmApiIdentity);
+                        new OrganizationTransaction();
                     DistributionListTransaction =
-                        new ExchangeDistributionListTransaction(new UnitOfWork(dtx), apiUserId, logging, UmApiIdentity);
+                        new ExchangeDistributionListTransaction();
                     MailContactTransaction =
-                        new ExchangeMailContactTransaction(new UnitOfWork(dtx), apiUserId, logging, UmApiIdentity);
+                        new ExchangeMailContactTransaction();
                     ServerTransaction =
-                        new ServerTransaction(new UnitOfWork(dtx), apiUserId, logging, UmApiIdentity);
+                        new ServersTransaction();
                     ActiveDirectoryTransaction =
-                        new ActiveDirectoryTransaction(new UnitOfWork(dtx), apiUserId, logging, UmApiIdentity);
+                        new ActiveDirectoryTransaction();
 
                     ServerLicenseStatus = LicenseTransaction.GetServerLicenseCheckDict("exchange");
                     SetActiveDirectory();
@@ -135,7 +135,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                             var srvrStats = DeterminServerAdminStatus(srvr);
 
-                            if (!srvrStats.Status)
+                            if (!srvrStats.State)
                             {
                                 retMessages.AppendLine(srvr.DisplayName + Resources.ServerNoHealth);
                                 continue;
@@ -300,7 +300,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         // Runs before the health check, so AD objects are updated even for servers
                         // that are skipped next.
                         retMessages.AppendLine(actDirTasksObj.UpdateActiveDirectoryServerObjects(srvr.ServerRoleHolder).ToString());
-                        if (srvrStats == null || !srvrStats.Status)
+                        if (srvrStats == null || !srvrStats.State)
                         {
                             continue;
                         }
@@ -680,7 +680,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         private StatusDto DeterminServerAdminStatus(Models.Exchange.ExchangeServerDto srvr)
         {
-            var retVal = new StatusDto { Status = false, MessageList = new List<string>() };
+            var retVal = new StatusDto { State = false, MessageList = new List<string>() };
 
             var srvrStatus = ServerTransaction.CheckServerState(srvr);
 
@@ -743,7 +743,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 EndPointsTransaction.SynchExchangeServices(srvr);
 
-                retVal.Status = true;
+                retVal.State = true;
             }
 
             return retVal;
