@@ -111,13 +111,18 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The hypervisor servers (their ids, states and types).
+        /// The hypervisor servers (their ids, states and types): the servers of the virtualization role ("VM") on the servers route,
+        /// each one the panel keeps (Permanent), a Windows one being Hyper-V.
         /// </summary>
         public List<BRARENEX.Web.Models.Virtualization.HypervisorServerModel> AllHypervisorServers()
         {
-            var url = new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BRARENEX.Common.Configurations.WebConfig.ServiceRootUrl, "providers/hypervisor-servers");
-            return BRARENEX.Common.Helpers.HttpRequestHelper<List<BRARENEX.Web.Models.Virtualization.HypervisorServerModel>, object>.Instance.Urlsetting(url)
-                       .HttpMethod(BRARENEX.Common.HttpRequest.Method.HttpMethod.Get).Run() ?? new List<BRARENEX.Web.Models.Virtualization.HypervisorServerModel>();
+            var servers = new ServersServiceClient().GetAllServers(new BRARENEX.Web.Models.Servers.ServersSearchModel { ServerRole = "VM" });
+            return (servers?.Servers ?? new List<BRARENEX.Web.Models.Servers.ServerModel>()).Select(s => new BRARENEX.Web.Models.Virtualization.HypervisorServerModel
+            {
+                ServerId = s.ServerId,
+                StatusId = (int)Enums.EntityStatus.Permanent,
+                TypeId = (int)(string.Equals(s.Platform, "windows", StringComparison.OrdinalIgnoreCase) ? Enums.HCOSTypes.WindowsHyperV : Enums.HCOSTypes.VMware)
+            }).ToList();
         }
 
         #endregion
