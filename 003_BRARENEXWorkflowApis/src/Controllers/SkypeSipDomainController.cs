@@ -145,6 +145,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // The transaction Guid is passed as a string. When no transaction was created, an
                 // empty string is passed instead.
                 var skypeSipDomainServer = _skypeSipDomainTransaction.Add(input, OrganizationId, transactionId != null ? transactionId.ToString() : string.Empty);
+                // A domain refused (by the licence or the domain rules) is not added: its message answers a 400.
+                if (skypeSipDomainServer.SIPDomainId == 0)
+                {
+                    return Request.CreateResponse(HttpStatusCode.BadRequest, skypeSipDomainServer.Message);
+                }
                 var response = new SkypeSipDomainResponse
                 {
                     Status = new ResponseStatus

@@ -2,8 +2,10 @@ using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Models.Skype;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -44,7 +46,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Creation returns 200 rather than 201, unlike the repository add; clients should not
             // rely on a Created status here.
             var workflowResponse = skypeWorkflowTransaction.AddWorkflow(input);
-            return this.ApiResponse(HttpStatusCode.OK, "Added new skype workflow sucessfully.", workflowResponse);
+            return Answer(workflowResponse, "Added new skype workflow sucessfully.");
         }
 
         /// <summary>
@@ -83,7 +85,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetSkypeWorkflowDetails(int workflowId)
         {
             var workflowDetails = skypeWorkflowTransaction.GetSkypeWorkflowDetails(workflowId);
-            return this.ApiResponse(HttpStatusCode.OK, "Skype workflow details.", workflowDetails);
+            return Answer(workflowDetails, "Skype workflow details.");
         }
 
         /// <summary>
@@ -93,14 +95,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteSkypeWorkflow(int workflowId, [FromUri] SkypeWorkflowDeleteDto input)
         {
-            // Deletion is not audited, unlike adding a workflow, and returns an empty body
-            // whatever the transaction does.
+            // Deletion is not audited, unlike adding a workflow.
             // The owner asking (UserPrincipalName, TenantId) comes with the query, as the other routes
             // take it with their bodies.
             input = input ?? new SkypeWorkflowDeleteDto();
             input.SkypeWorkflowId = workflowId;
-            skypeWorkflowTransaction.DeleteSkypeWorkflow(input);
-            return this.ApiResponse(HttpStatusCode.OK, "Skype workflow deleted sucessfully.", "");
+            return Answer(skypeWorkflowTransaction.DeleteSkypeWorkflow(input), "Skype workflow deleted sucessfully.");
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetSkypeWorkflowSettings(int workflowId)
         {
             var workflowSettings = skypeWorkflowTransaction.GetSkypeWorkflowGeneralProperties(workflowId);
-            return this.ApiResponse(HttpStatusCode.OK, "Skype workflow settings.", workflowSettings);
+            return Answer(workflowSettings, "Skype workflow settings.");
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // route alone decides which flag the value applies to.
             workfloeStatusDto.SkypeWorkflowId = workflowId;
             var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowActivationStatus(workfloeStatusDto);
-            return this.ApiResponse(HttpStatusCode.OK, "Skype workflow activation status updated successfully.", workflowResponse);
+            return Answer(workflowResponse, "Skype workflow activation status updated successfully.");
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Same DTO as the activation update; only the route segment selects federation.
             workfloeStatusDto.SkypeWorkflowId = workflowId;
             var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowFederationStatus(workfloeStatusDto);
-            return this.ApiResponse(HttpStatusCode.OK, "Skype workflow federation status updated successfully.", workflowResponse);
+            return Answer(workflowResponse, "Skype workflow federation status updated successfully.");
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Same DTO as the activation update; only the route segment selects anonymity.
             workfloeStatusDto.SkypeWorkflowId = workflowId;
             var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowAnonymityStatus(workfloeStatusDto);
-            return this.ApiResponse(HttpStatusCode.OK, "Skype workflow anonymity status updated successfully.", workflowResponse);
+            return Answer(workflowResponse, "Skype workflow anonymity status updated successfully.");
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // transaction layer.
             skypeWorkflowSettingsDto.SkypeWorkflowId = workflowId;
             var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowGeneralSettings(skypeWorkflowSettingsDto);
-            return this.ApiResponse(HttpStatusCode.OK, "Skype workflow settings updated successfully.", workflowResponse);
+            return Answer(workflowResponse, "Skype workflow settings updated successfully.");
         }
 
         /// <summary>
@@ -179,7 +179,19 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // to bind fails when the route's id is set on it.
             skypeWorkflowIvrDto.WorkflowId = workflowId;
             var workflowResponse = skypeWorkflowTransaction.UpdateWorkflowIvrSettings(skypeWorkflowIvrDto);
-            return this.ApiResponse(HttpStatusCode.OK, "Skype workflow IVR settings updated successfully.", workflowResponse);
+            return Answer(workflowResponse, "Skype workflow IVR settings updated successfully.");
+        }
+
+        /// <summary>
+        /// The outcome with 200, or a failed one (its StatusCode other than OK) with the status it carries:
+        /// its HttpStatus where set, else the one its StatusCode names (NotFound 404), else 400.
+        /// </summary>
+        private HttpResponseMessage Answer(StatusDto outcome, string message)
+        {
+            HttpStatusCode status;
+            if (outcome == null || outcome.StatusCode == null || outcome.StatusCode == SystemStatusCode.OK)
+                return this.ApiResponse(HttpStatusCode.OK, message, outcome);
+            return Request.CreateResponse(outcome.HttpStatus != 0 ? outcome.HttpStatus : Enum.TryParse(outcome.StatusCode, out status) ? status : HttpStatusCode.BadRequest, outcome);
         }
     }
 }

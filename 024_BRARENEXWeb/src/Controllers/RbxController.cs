@@ -494,7 +494,14 @@ namespace BRARENEX.Web.Controllers
                 var overrideRequiredSpace = restoreServerModel.RequiredSpace;
                 // the backup analysed (AnalyzeBackupPath) is the one restored from
                 restoreServerModel.BackupPath = (string) backupPath;
-                _rbxServiceClient.RebuildServer(restoreServerModel);
+                var rebuild = _rbxServiceClient.RebuildServer(restoreServerModel);
+                // the back end's refusal (a server not backed up, a rebuild running) is shown with its message
+                if (rebuild == null || !rebuild.IsSuccess)
+                    return new JsonResult
+                    {
+                        Data = new {success = false, error = ErrorCodes.ServerRbxRebuildError, errorMsg = rebuild?.ErrorDesc},
+                        JsonRequestBehavior = JsonRequestBehavior.AllowGet
+                    };
                 // The menu starts with the rebuild service InProgress. Convert is Pending only
                 // when the CONVERT phase was selected above.
                 var menuModel = new RbxMenuModel

@@ -43,8 +43,9 @@ namespace BRARENEX.Tests.Apis
             licenceService.Start();
             try
             {
-                var added = await _server.Ok(HttpMethod.Post, "skype/sip-domains", new JObject { ["OrganizationId"] = organizationId, ["SIPDomainName"] = "fabrikam.example", ["PoolId"] = 1, ["ServerId"] = 1 });
-                Assert.Equal("The licence service refused the request (service).", (string)added["SkypeSipDomain"]["Message"]);
+                var (status, added) = await _server.Send(HttpMethod.Post, "skype/sip-domains", new JObject { ["OrganizationId"] = organizationId, ["SIPDomainName"] = "fabrikam.example", ["PoolId"] = 1, ["ServerId"] = 1 });
+                Assert.Equal(HttpStatusCode.BadRequest, status);
+                Assert.Equal("The licence service refused the request (service).", (string)added);
                 Assert.StartsWith("service ", licenceService.Requests.Last());
                 Assert.False(_agent.HasSipDomain("fabrikam.example"));
                 Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypesipdomains"""));

@@ -61,21 +61,22 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task Another_user_can_neither_change_nor_delete_a_workflow()
+        public async Task Another_user_can_neither_change_nor_delete_a_workflow_and_an_unknown_one_is_not_found()
         {
             int id = await AddWorkflow("Support");
             User("bob");
             var bob = new JObject { ["UserPrincipalName"] = "bob@contoso.example", ["TenantName"] = "contoso", ["IsActive"] = true };
-            Assert.Equal("NotAuthorized", (string)(await _server.Ok(HttpMethod.Put, "skype/workflows/" + id + "/activation", bob))["StatusCode"]);
-            await _server.Ok(HttpMethod.Delete, "skype/workflows/" + id + "?UserPrincipalName=bob@contoso.example&TenantId=contoso");
+            Assert.Equal(HttpStatusCode.Unauthorized, (await _server.Send(HttpMethod.Put, "skype/workflows/" + id + "/activation", bob)).Status);
+            Assert.Equal(HttpStatusCode.Unauthorized, (await _server.Send(HttpMethod.Delete, "skype/workflows/" + id + "?UserPrincipalName=bob@contoso.example&TenantId=contoso")).Status);
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "skype/workflows/" + (id + 1000))).Status);
             Assert.False(HostingServer.Scalar<bool>(@"SELECT ""isactive"" OR ""deleted"" FROM ""skypeworkflow"" WHERE ""id"" = " + id));
         }
 
         [Fact]
         public async Task A_workflow_of_an_unknown_owner_is_not_kept_and_one_without_a_name_is_refused()
         {
-            var unknown = await _server.Ok(HttpMethod.Post, "skype/workflows", new JObject { ["WorkflowName"] = "Ghost", ["OrganizationId"] = _organizationId, ["OwnerId"] = _annId + 1000, ["SIPAddress"] = "g@contoso.example", ["LanguageName"] = "en-US", ["Description"] = "d" });
-            Assert.Equal("NotFound", (string)unknown["StatusCode"]);
+            var unknown = await _server.Send(HttpMethod.Post, "skype/workflows", new JObject { ["WorkflowName"] = "Ghost", ["OrganizationId"] = _organizationId, ["OwnerId"] = _annId + 1000, ["SIPAddress"] = "g@contoso.example", ["LanguageName"] = "en-US", ["Description"] = "d" });
+            Assert.Equal(HttpStatusCode.NotFound, unknown.Status);
             var nameless = await _server.Send(HttpMethod.Post, "skype/workflows", new JObject { ["WorkflowName"] = "", ["OrganizationId"] = _organizationId, ["OwnerId"] = _annId, ["SIPAddress"] = "n@contoso.example", ["LanguageName"] = "en-US", ["Description"] = "d" });
             Assert.Equal(HttpStatusCode.BadRequest, nameless.Status);
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypeworkflow"""));

@@ -64,6 +64,34 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("{ success = False, action = 1, errorMsg = Server 5 already has backup settings }", refused.Data.ToString());
         }
 
+        [Fact]
+        public void A_rebuild_the_back_end_refuses_shows_its_message()
+        {
+            string asked = null;
+            JsonResult refused;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    asked = context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath;
+                    var body = Encoding.UTF8.GetBytes("{\"Message\":\"The server 10.0.0.9 is not backed up by RBX.\",\"ErrorDesc\":\"The server 10.0.0.9 is not backed up by RBX.\"}");
+                    context.Response.StatusCode = 403;
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+                var controller = Controller();
+                controller.Session[BRARENEX.Web.Common.SessionNameConstants.RbxBackupPath] = "/srv/backups";
+                refused = (JsonResult)controller.RebuildServer(new RbxRestoreServerModel { ServerId = 5, IpAddress = "10.0.0.9", RequiresReboot = false });
+                Assert.True(server.Wait(10000));
+            }
+            Assert.Equal("PUT /rbx/servers/5/restore", asked);
+            Assert.Equal("{ success = False, error = 43, errorMsg = The server 10.0.0.9 is not backed up by RBX. }", refused.Data.ToString());
+        }
+
         private static RbxSettingsModel Setting() => new RbxSettingsModel { ServerId = 5, BackupPathForLocal = "/srv/backups", Port = "445", Server = "nas", Login = "backup", Password = "Secret1" };
 
         private static RbxController Controller()

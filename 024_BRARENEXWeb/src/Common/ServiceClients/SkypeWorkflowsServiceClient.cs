@@ -41,7 +41,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkypeWorkflowModel AddSkypeWorkflow(SkypeWorkflowModel orgData)
         {
-            // an unknown owner or organization is answered 200 with the back end's NotFound status and no id
+            // an unknown owner or organization is refused (404, NotFound) with no id
             var workflow = SendStatus<SkypeWorkflowModel>(ApiRoutes.SkypeWorkflows.Add, orgData);
             return workflow.IsSuccess && workflow.WorkflowId > 0 ? workflow : null;
         }
