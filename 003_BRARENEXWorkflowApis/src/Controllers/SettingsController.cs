@@ -117,7 +117,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("credit-card-types")]
         public HttpResponseMessage GetCreditCardTypes()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetCreditCardTypes());
         }
         #endregion
 
@@ -133,7 +133,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // This uses a separate route from "credit-card-types", so it never collides with the
             // creditCardNo route below.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetUserCreditCardTypes(ApiUserId));
         }
         #endregion
 
@@ -151,7 +151,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             // The route has no constraint, so any single path segment after "credit-card-types/"
             // binds to creditCardNo as a string.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetCreditCardTypeId(creditCardNo));
         }
         #endregion
 

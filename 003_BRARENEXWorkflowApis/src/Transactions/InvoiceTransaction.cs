@@ -492,15 +492,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Writes an invoice of today holding the items (each gets its tax and total and is billed), with the
-        /// taxes of the owner when the owner charges tax, in the owner's decimal precision.
+        /// taxes of the owner when the owner charges tax (its rules of no country and of the user's), in the owner's decimal precision.
         /// </summary>
         private static Invoice AddInvoice(UnitOfWorkScope scope, int userId, int ownerId, string userName, string description, IList<InvoiceItems> items, int apiUserId)
         {
             var now = DateTime.UtcNow;
             var config = BillingConfigTransaction.FindBillingConfig(scope, ownerId);
             var precision = config != null && config.DecimalPrecision > 0 ? config.DecimalPrecision : 2;
+            var country = scope.Repository<UserProfile>().FirstOrDefault(p => p.UserId == userId)?.Country ?? 0;
             var taxRules = config != null && config.TaxEnabled
-                ? scope.Repository<TaxRule>().FindBy(t => t.OwnerId == ownerId && !t.IsDisabled && (t.Country ?? 0) == 0).ToList()
+                ? scope.Repository<TaxRule>().FindBy(t => t.OwnerId == ownerId && !t.IsDisabled && ((t.Country ?? 0) == 0 || t.Country == country)).ToList()
                 : new List<TaxRule>();
             var taxRate = taxRules.Sum(t => t.TaxRate);
 

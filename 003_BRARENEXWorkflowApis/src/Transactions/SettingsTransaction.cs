@@ -11,7 +11,7 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// The panel's reference data (languages, countries, states) from the database; the other
+    /// The panel's reference data (languages, countries, states, card types) from the database; the other
     /// lookups return null, so callers must handle a null result.
     /// </summary>
     public class SettingsTransaction : TransactionBase, ISettingsTransaction
@@ -68,21 +68,45 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Returns null for any card number, including null or empty input.
+        /// The card type whose pattern (either of its two) the card number matches; none (not found) when no type's does.
         /// </summary>
         public CreditCardTypeDto GetCreditCardTypeId(string creditCardNo)
         {
-            return null;
+            var match = GetCreditCardTypes().CreditCardTypes.FirstOrDefault(t => new[] { t.RegularExpression, t.RegularExpression2 }
+                .Any(r => !string.IsNullOrEmpty(r) && System.Text.RegularExpressions.Regex.IsMatch(creditCardNo ?? "", r)));
+            return match ?? new CreditCardTypeDto { IsSuccess = false, ErrorCode = Constants.GlobalConstants.OBJECT_NOT_FOUND };
         }
 
+        /// <summary>
+        /// The card types the system knows, in their order.
+        /// </summary>
         public CreditCardTypesDto GetCreditCardTypes()
         {
-            return null;
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var types = scope.Repository<CreditCardTypes>().Where(t => !t.IsDeleted).OrderBy(t => t.CreditCardTypeId).ToList();
+                var dtos = types.Select(t => new CreditCardTypeDto { CreditCardTypeId = t.CreditCardTypeId, CreditCardTypeSystemName = t.CreditCardTypeSystemName,
+                    CreditCardTypeDisplayName = t.CreditCardTypeDisplayName, RegularExpression = t.RegularExpression, RegularExpression2 = t.RegularExpression2, IsSuccess = true }).ToList();
+                return new CreditCardTypesDto { CreditCardTypes = dtos, TotalRecords = dtos.Count, IsSuccess = true };
+            }
         }
 
+        /// <summary>
+        /// The card types, each available when one of the user's gateways accepts it (its AcceptedCreditCardTypeIds).
+        /// </summary>
         public CreditCardTypesDto GetUserCreditCardTypes(int userId)
         {
-            return null;
+            var result = GetCreditCardTypes();
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var accepted = scope.Repository<UserGateway>().Where(g => g.OwnerId == userId).ToList()
+                    .SelectMany(g => (g.AcceptedCreditCardTypeIds ?? "").Split(',')).Select(id => id.Trim()).ToList();
+                foreach (var type in result.CreditCardTypes)
+                {
+                    type.IsAvailable = accepted.Contains(type.CreditCardTypeId.ToString());
+                }
+            }
+            return result;
         }
     }
 }
