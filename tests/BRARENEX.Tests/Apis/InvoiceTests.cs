@@ -28,7 +28,7 @@ namespace BRARENEX.Tests.Apis
             Sql(@"DELETE FROM ""invoicetaxdetails""; DELETE FROM ""invoiceitems""; DELETE FROM ""invoice""; DELETE FROM ""payment"";
                   DELETE FROM ""taxrule""; " + ResetHostSettings + @";
                   DELETE FROM ""soldplanbillingdetail""; DELETE FROM ""soldplan""; DELETE FROM ""itembillingdetails"";
-                  DELETE FROM ""user"" WHERE ""userid"" > 1");
+                  DELETE FROM ""userprofile"" WHERE ""userid"" = 60; DELETE FROM ""user"" WHERE ""userid"" > 1");
         }
 
         [Fact]
@@ -130,6 +130,26 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(-12m, (decimal)Scalar(@"SELECT ""amounttopay"" FROM ""payment"" WHERE ""paymenttypename"" = 'ChargeBack'"));
                 Assert.Equal(0m, (decimal)Scalar(@"SELECT coalesce(sum(""amontadjuestedinpayercurrency""), 0) FROM ""invoiceitems"""));
             }
+        }
+
+        [Fact]
+        public void A_rule_of_the_customers_country_applies_and_one_of_another_country_does_not()
+        {
+            Sql(@"INSERT INTO ""userprofile"" (""userid"", ""country"") VALUES (60, 5);
+                  INSERT INTO ""taxrule"" (""taxrulename"", ""taxrate"", ""ownerid"", ""isdisabled"", ""country"") VALUES ('Elsewhere', 7, 1, false, 6)");
+
+            var invoice = new InvoiceTransaction().ManualInvoice(new Workflow.Apis.Models.Invoice.ManualInvoiceDto
+            {
+                UserId = 60,
+                OwnerId = 1,
+                ItemDetail = new System.Collections.Generic.List<Workflow.Apis.Models.Invoice.ManualInvoiceDetailDto>
+                {
+                    new Workflow.Apis.Models.Invoice.ManualInvoiceDetailDto { ItemName = "A", ItemPrice = "100" }
+                }
+            });
+
+            Assert.Equal(30m, invoice.TaxAmount);
+            Assert.Equal(new[] { "Export", "VAT" }, invoice.TaxRules.Select(t => t.TaxRuleName).OrderBy(n => n).ToArray());
         }
 
         [Fact]

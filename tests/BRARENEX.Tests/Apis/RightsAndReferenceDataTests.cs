@@ -24,7 +24,7 @@ namespace BRARENEX.Tests.Apis
         {
             Sql(@"DELETE FROM ""token"" WHERE ""userid"" IN (SELECT ""userid"" FROM ""user"" WHERE ""username"" LIKE 'test-%');
                   DELETE FROM ""userpermission"" WHERE ""userid"" IN (SELECT ""userid"" FROM ""user"" WHERE ""username"" LIKE 'test-%');
-                  DELETE FROM ""user"" WHERE ""username"" LIKE 'test-%';
+                  DELETE FROM ""user"" WHERE ""username"" LIKE 'test-%'; DELETE FROM ""usergateway"" WHERE ""acceptedcreditcardtypeids"" = '1,3';
                   UPDATE ""permission_category_permission"" SET ""permission_name"" = 'Create users', ""permission_description"" = 'Add customers and resellers'
                       WHERE ""permission_code"" = 'Users.Create'");
         }
@@ -43,6 +43,21 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(new[] { "Windows", "Linux" }, (await Get(server, "platforms", token))["Platforms"].Select(p => (string)p["SystemName"]));
                 Assert.Equal(new[] { "Apache", "IIS" }, (await Get(server, "providers?RoleName=Web", token))["ProviderTypes"].Select(p => (string)p["SystemName"]));
                 Assert.Equal(new[] { "Databases", "DNS", "Mail", "Websites" }, (await Get(server, "composite-resources/categories", token))["HostingServices"].Select(h => (string)h["DisplayName"]));
+            }
+        }
+
+        [Fact]
+        public async Task The_card_types_are_listed_a_card_number_tells_its_type_and_the_users_gateways_make_them_available()
+        {
+            Sql(@"INSERT INTO ""usergateway"" (""gatewayid"", ""ownerid"", ""acceptedcreditcardtypeids"") VALUES (1, 1, '1,3')");
+            using (var server = CreateServer())
+            {
+                var token = await SignIn(server, "admin", "admin123");
+
+                Assert.Equal(new[] { "Visa", "MasterCard", "Amex" }, (await Get(server, "system-entities/credit-card-types", token))["CreditCardTypes"].Select(t => (string)t["CreditCardTypeSystemName"]));
+                Assert.Equal("MasterCard", (string)(await Get(server, "system-entities/credit-card-types/2221000000000009", token))["CreditCardTypeSystemName"]);
+                Assert.Equal(0, (int)(await Get(server, "system-entities/credit-card-types/1234", token))["CreditCardTypeId"]);
+                Assert.Equal(new[] { true, false, true }, (await Get(server, "system-entities/user-credit-card-types", token))["CreditCardTypes"].Select(t => (bool)t["IsAvailable"]));
             }
         }
 
