@@ -1465,6 +1465,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             exchangeResourceMailboxPolicySettings.InjectFrom(res.Mailbox);
             exchangeResourceMailboxPolicySettings.InjectFrom(res.Mailbox.ExchangeResourceMailboxDetail);
+            // the settings as the policy's save keeps them (the mailbox's setting rows)
+            exchangeResourceMailboxPolicySettings.MailboxProperties = res.Settings.MailboxProperties;
             return Request.CreateResponse(HttpStatusCode.OK, exchangeResourceMailboxPolicySettings);
         }
 

@@ -91,10 +91,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
         public int Id { get; set; }
         public ExchangeResourceMailbox Mailbox { get; set; }
+        public ResourceMailboxPropertiesDto Settings { get; set; }
 
         internal override void Handle(IExchangeResourceMailboxTransaction resources, IExgMailboxTransaction mailboxes)
         {
             Mailbox = resources.Retrieve(x => x.Id == Id);
+            Settings = Mailbox == null ? null : resources.GetResourceMaiboxPolicySettings(Id);
         }
     }
 
@@ -246,10 +248,12 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
         public int Id { get; set; }
         public ExchangeResourceMailbox Mailbox { get; set; }
+        public ResourceMailboxPropertiesDto Settings { get; set; }
 
         internal override void Handle(IExchangeResourceMailboxTransaction resources, IExgMailboxTransaction mailboxes)
         {
             Mailbox = resources.Retrieve(x => x.Id == Id);
+            Settings = Mailbox == null ? null : resources.GetResourceMaiboxPolicySettings(Id);
         }
     }
 

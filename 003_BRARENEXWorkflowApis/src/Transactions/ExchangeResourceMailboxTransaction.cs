@@ -861,7 +861,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                c.BitRoleId == (int)RoleTypes.Bookin && c.MarkForDelete == 0)
                         .ToList();
 
-                var users = new List<string>();
+                var users = new List<RecipientAccessSettings>();
 
                 foreach (var relationship in resourceResources)
                 {
@@ -874,7 +874,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 f => f.ResourceId == relationship.SourceResourceId && f.MarkForDelete == 0);
                     if (targetResource != null)
                     {
-                        users.Add(targetResource.UsrPrincipalName);
+                        users.Add(new RecipientAccessSettings { Email = targetResource.UsrPrincipalName, ResourceId = targetResource.ResourceId });
                     }
                 };
 
@@ -989,7 +989,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                c.BitRoleId == (int)RoleTypes.Requestin && c.MarkForDelete == 0)
                         .ToList();
 
-                var users = new List<string>();
+                var users = new List<RecipientAccessSettings>();
 
                 foreach (var relationship in resourceResources)
                 {
@@ -1000,7 +1000,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 f => f.ResourceId == relationship.SourceResourceId && f.MarkForDelete == 0);
                     if (targetResource != null)
                     {
-                        users.Add(targetResource.UsrPrincipalName);
+                        users.Add(new RecipientAccessSettings { Email = targetResource.UsrPrincipalName, ResourceId = targetResource.ResourceId });
                     }
                 };
 
@@ -1128,7 +1128,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                c.BitRoleId == (int)RoleTypes.Requestout && c.MarkForDelete == 0)
                         .ToList();
 
-                var users = new List<string>();
+                var users = new List<RecipientAccessSettings>();
 
                 foreach (var relationship in resourceResources)
                 {
@@ -1139,7 +1139,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 f => f.ResourceId == relationship.SourceResourceId && f.MarkForDelete == 0);
                     if (targetResource != null)
                     {
-                        users.Add(targetResource.UsrPrincipalName);
+                        users.Add(new RecipientAccessSettings { Email = targetResource.UsrPrincipalName, ResourceId = targetResource.ResourceId });
                     }
                 };
 

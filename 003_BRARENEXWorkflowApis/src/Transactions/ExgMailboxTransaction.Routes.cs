@@ -61,14 +61,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region Private
 
         /// <summary>
-        /// The ids of the distribution lists of those addresses.
+        /// The ids of the distribution lists of those addresses; an address of no list is refused.
         /// </summary>
         private static List<int> ListIdsOf(List<IExchangeRecipient> lists)
         {
             using (var scope = new UnitOfWorkScope())
             {
                 var addresses = (lists ?? new List<IExchangeRecipient>()).Select(l => l.EmailAddress).ToList();
-                return scope.Repository<ActiveDirectoryObject>().Where(l => !l.IsDeleted && addresses.Contains(l.Email)).Select(l => l.ActiveDirectoryObjectId).ToList();
+                var found = scope.Repository<ActiveDirectoryObject>().Where(l => !l.IsDeleted && addresses.Contains(l.Email)).ToList();
+                if (addresses.Any(a => found.All(l => l.Email != a)))
+                {
+                    throw new HCException(WorkflowExchangeMessages.ListNotFound);
+                }
+                return found.Select(l => l.ActiveDirectoryObjectId).ToList();
             }
         }
 

@@ -2178,7 +2178,7 @@ namespace BRARENEX.Web.Controllers
             switch (objResult)
             {
                 case 0:
-                    ViewBag.ErrorMessage = SiteKeys.OperationFailedMessage;
+                    ViewBag.ErrorMessage = userMailboxMembership.ErrorDesc ?? SiteKeys.OperationFailedMessage;
                     break;
                 case 3:
                     ViewBag.ErrorMessage = SiteKeys.NeedAdmintoveruleMessage;

@@ -36,7 +36,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""cresourceresource""; DELETE FROM ""resourceplan""; DELETE FROM ""cexchangedbmailbox""; DELETE FROM ""cexchangemailbox"";
+            HostingServer.Sql(@"DELETE FROM ""cresourceresource""; DELETE FROM ""cexchangemailboxusermailboxsetting""; DELETE FROM ""resourceplan""; DELETE FROM ""cexchangedbmailbox""; DELETE FROM ""cexchangemailbox"";
                 DELETE FROM ""qrresource""; DELETE FROM ""csubscription""; DELETE FROM ""subscriptionplanpricing""; DELETE FROM ""organization""");
             _server.Dispose();
         }
@@ -98,6 +98,25 @@ namespace BRARENEX.Tests.Apis
             Assert.Contains("already has the 1 resource mailboxes", refused.Message);
             Assert.Null(_exchange.RecipientOf("Van@fabrikam.example"));
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""cexchangedbmailbox"""));
+        }
+
+        [Fact]
+        public async Task A_rooms_book_in_policy_user_is_removed_by_the_id_listed_and_its_saved_policy_is_shown()
+        {
+            var (organizationId, subscriptionId) = await Subscription(2);
+            var room = Add(organizationId, subscriptionId, "Board Room");
+            var projector = Add(organizationId, subscriptionId, "Projector", "EquipmentMailbox");
+            var route = "exchange/resource-mailboxes/" + room.MailboxId;
+            await _server.Ok(HttpMethod.Put, route + "/book-in-policy-users", new JObject { ["RecipientResourceIdList"] = new JArray(projector.ResourceId) });
+            var listed = (await _server.Ok(HttpMethod.Get, route + "/book-in-policy-users"))["Users"].Single();
+            await _server.Ok(HttpMethod.Delete, route + "/book-in-policy-users", new JObject { ["RecipientResourceIdList"] = new JArray(listed["ResourceId"]) });
+            Assert.Empty((await _server.Ok(HttpMethod.Get, route + "/book-in-policy-users"))["Users"]);
+
+            foreach (var days in new[] { "90", "120" })
+                await _server.Ok(HttpMethod.Put, route + "/resource-mailbox-policy-settings", new JObject { ["MailboxProperties"] = new JObject { ["MailboxId"] = room.MailboxId, ["DisplayName"] = "Board Room", ["ResourceDisplayName"] = "Board Room", ["MailboxType"] = "RoomMailbox", ["MailDomainName"] = "fabrikam.example", ["BookingWindowInDays"] = days, ["AllowConflicts"] = "True" } });
+            var saved = (await _server.Ok(HttpMethod.Get, route + "/resource-mailbox-policy-settings"))["MailboxProperties"];
+            Assert.Equal("120", (string)saved["BookingWindowInDays"]);
+            Assert.Equal("True", (string)saved["AllowConflicts"]);
         }
 
         [Theory]

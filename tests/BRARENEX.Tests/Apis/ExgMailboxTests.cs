@@ -76,6 +76,10 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("sales@fabrikam.example", (string)(await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id + "/memberships"))["RecipientList"].Single());
             await _server.Ok(HttpMethod.Delete, "exchange/mailboxes/" + id + "/memberships", sales);
             Assert.Empty((await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id + "/memberships"))["RecipientList"]);
+
+            var (status, answer) = await _server.Send(HttpMethod.Put, "exchange/mailboxes/" + id + "/memberships", new JObject { ["RecipientList"] = new JArray("nobody@fabrikam.example") });
+            Assert.NotEqual(HttpStatusCode.OK, status);
+            Assert.Contains("distribution list was not found", answer.ToString());
         }
 
         [Fact]

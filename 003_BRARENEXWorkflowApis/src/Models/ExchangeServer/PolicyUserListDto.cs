@@ -17,9 +17,9 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         public int RecordCount { get; set; }
     
         /// <summary>
-        /// The policy users' user names, as the panel records them.
+        /// The policy users: each one's user name and resource (the id a removal names).
         /// </summary>
-        public List<string> Users { get; set; }
+        public List<RecipientAccessSettings> Users { get; set; }
 
         /// The users of each booking policy list of a resource mailbox, and how many.
         public IList<PolicyUsersDto> ResourceBookPolicyUsers { get; set; }

@@ -74,7 +74,7 @@ namespace BRARENEX.DAL.Entities
 
         [NotMapped]
         public List<CExchangeMailboxUserMailboxSetting> UserMailboxSettings =>
-            _userMailboxSettings ?? (_userMailboxSettings = RelatedRows.Many<CExchangeMailboxUserMailboxSetting>(s => s.ExchangeMailboxId == MapExchangeMailboxID));
+            _userMailboxSettings ?? (_userMailboxSettings = RelatedRows.Many<CExchangeMailboxUserMailboxSetting>(s => s.ExchangeMailboxId == MapExchangeMailboxID && s.MarkForDelete == 0));
 
         [NotMapped]
         public List<CProxyAddress> CProxyAddresses =>

@@ -399,8 +399,15 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeResourceMailboxController.PolicySettings);
             url.AddParameter("mailboxId", mailboxId);
-            return HttpRequestHelper<ResourceMailboxPropertiesModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            var answer = HttpRequestHelper<JObject, object>.Instance.Urlsetting(url).HttpMethod(HttpMethod.Get).Run();
+            var model = answer?.ToObject<ResourceMailboxPropertiesModel>();
+            // the settings saved are the mailbox's properties (as UpdateResourceMailboxPolicySettings sends them)
+            if (model != null && answer["MailboxProperties"] is JObject saved)
+            {
+                saved.Remove("MailboxId");
+                JsonConvert.PopulateObject(saved.ToString(), model, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
+            }
+            return model;
         }
 
         public StatusModel UpdateResourceMailboxPolicySettings(ResourceMailboxPropertiesModel updateExchangeResMailboxSettings)

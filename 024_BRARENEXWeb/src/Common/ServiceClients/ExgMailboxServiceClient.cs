@@ -1854,7 +1854,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Adds the mailbox to the chosen lists (the back end's memberships route): 1 done, 0 not.
+        /// Adds the mailbox to the chosen lists (the back end's memberships route): 1 done, 0 not (its reason in ErrorDesc).
         /// </summary>
         public int SaveMailMailboxMemberShip(ExchangeMemberShipModel model)
         {
@@ -1864,6 +1864,7 @@ namespace BRARENEX.Web.Common.ServiceClients
                 OrganizationId = model.OrganizationId,
                 ExchangeRecipients = model.ExchangeRecipients ?? new List<ExchangeRecipientModel>()
             });
+            model.ErrorDesc = status?.ErrorDesc;
             return status != null && status.IsSuccess ? 1 : 0;
         }
 
