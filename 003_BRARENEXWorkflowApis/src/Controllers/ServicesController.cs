@@ -126,9 +126,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
 
             // This call runs to completion before the response is built. A long run holds the
-            // request open, and an exception means the caller never sees 200.
-            _userServicesTransaction.DisableUsers();
-            return Request.CreateResponse(HttpStatusCode.OK);
+            // request open; a user it failed for answers 500 with the status.
+            var result = _userServicesTransaction.DisableUsers();
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.InternalServerError, result);
         }
 
         [Route("advancedelete")]
@@ -139,10 +139,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.InternalServerError);
             }
-            // This call runs to completion before the response is built, so an exception here
-            // means the caller never sees 200.
-            _userServicesTransaction.AdvancedDelete();
-            return Request.CreateResponse(HttpStatusCode.OK);
+            // This call runs to completion before the response is built; a user it failed for
+            // answers 500 with the status.
+            var result = _userServicesTransaction.AdvancedDelete();
+            return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.InternalServerError, result);
         }
 
         [Route("bandwidth-usage")]

@@ -12,6 +12,11 @@ using System.Xml.Serialization;
 using BRARENEX.Common.Hooks.Interfaces;
 using BRARENEX.Common.VirtualMachines;
 using BRARENEX.DAL;
+using BRARENEX.DAL.Core;
+using BillingConfig = BRARENEX.DAL.Entities.BillingConfig;
+using Invoice = BRARENEX.DAL.Entities.Invoice;
+using User = BRARENEX.DAL.Entities.User;
+using BRARENEX.Workflow.Apis.Models.BillingConfig;
 using BRARENEX.Workflow.Apis.Models.Shared;
 
 namespace BRARENEX.Workflow.Apis.Transactions
@@ -104,14 +109,91 @@ namespace BRARENEX.Workflow.Apis.Transactions
             set { _dns = value; }
         }
 
+        /// <summary>
+        /// Suspends the users (not yet disabled) whose invoice is still overdue once their grace period and
+        /// suspension period (SuspendAfter) have passed, under owners whose billing settings suspend users
+        /// (SuspendUsers): each is disabled with the users below it, their Exchange mailboxes and Office 365
+        /// tenants, and its machines are suspended.
+        /// </summary>
         public StatusDto DisableUsers()
         {
-            return StatusDto.Ok;
+            return ForEachOverdueUser(c => c.SuspendUsers, d => d.SuspendAfter, user => user.IsDisabled.GetValueOrDefault() == 0, user =>
+            {
+                if (!UsersTransaction.DisableUser(user.UserId, user.OwnerId, user.OwnerId, false).IsSuccess)
+                {
+                    throw new InvalidOperationException("not-disabled");
+                }
+                EnabledDisabledUsers(user.OwnerId, user.UserId, 0);
+                EnabledDisabledExchange(user.OwnerId, user.UserId, 0);
+                EnabledDisabledOffice365(user.OwnerId, user.UserId, 0);
+                SuspendResumeResources(user.UserId, user.OwnerId, true);
+            });
         }
 
+        /// <summary>
+        /// Deletes, with the users below them (an advanced delete), the users whose invoice is still overdue once
+        /// their grace period and deletion period (DeleteUserDuration) have passed, under owners whose billing
+        /// settings delete users (DeleteUsersEnabled).
+        /// </summary>
         public StatusDto AdvancedDelete()
         {
-            return StatusDto.Ok;
+            return ForEachOverdueUser(c => c.DeleteUsersEnabled, d => d.DeleteUserDuration, user => true, user =>
+            {
+                if (!UsersTransaction.DeleteUserById(user.UserId, user.OwnerId, user.OwnerId, false, false, 0, true).IsSuccess)
+                {
+                    throw new InvalidOperationException("not-deleted");
+                }
+            });
+        }
+
+        /// <summary>
+        /// Runs the action for each user (not deleted, matching the filter) with an overdue invoice older than the
+        /// user's grace period plus the days the period picks (none: the user is skipped), whose owner's billing
+        /// settings turn the job on. A user that fails is logged and the others still run; the status then fails.
+        /// </summary>
+        private StatusDto ForEachOverdueUser(Func<BillingConfig, bool> enabled, Func<UserBillingConfigDto, int?> period, Func<User, bool> filter, Action<User> action)
+        {
+            var billingConfigs = Container.Resolve<IBillingConfigTransaction>();
+            var now = DateTime.UtcNow;
+            var users = new List<User>();
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                foreach (var invoice in scope.Repository<Invoice>().FindBy(i => !i.IsDeleted && i.Status == BillingServicesTransaction.InvoiceOverDue).ToList())
+                {
+                    var user = scope.Repository<User>().GetById(invoice.UserId);
+                    if (user == null || user.IsDeleted || !filter(user) || users.Any(u => u.UserId == user.UserId))
+                    {
+                        continue;
+                    }
+                    var config = BillingConfigTransaction.FindBillingConfig(scope, user.OwnerId);
+                    var durations = billingConfigs.GetUserBillingStateDurations(user.UserId);
+                    var days = durations == null ? null : period(durations);
+                    if (config != null && enabled(config) && days != null && (invoice.DateAdded ?? now).AddDays((durations.GracePeriodDuration ?? 0) + days.Value) <= now)
+                    {
+                        users.Add(user);
+                    }
+                }
+            }
+
+            var failed = new List<string>();
+            foreach (var user in users)
+            {
+                try
+                {
+                    action(user);
+                }
+                catch (Exception ex)
+                {
+                    Logger.LogError(user.UserName + ": " + ex.Message);
+                    failed.Add(user.UserName + " (" + ex.Message + ")");
+                }
+            }
+            return new StatusDto
+            {
+                IsSuccess = failed.Count == 0,
+                Message = (users.Count - failed.Count) + " users done.",
+                ErrorDesc = failed.Count == 0 ? null : "Failed for: " + string.Join(", ", failed)
+            };
         }
 
         /// <summary>
@@ -219,9 +301,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 IEnumerable<usp_GetChildUsers_Result> childUsers = UsersTransaction.GetAllChildUsersByParentId(userId);
 
-                // An isDisabled of 0 disables and 1 enables; this value is also what gets written
-                // to IsDisabled on each user. Any other value still updates IsDisabled but makes
-                // no Exchange or Office 365 change.
+                // An isDisabled of 0 disables (IsDisabled 1 is written) and 1 enables (IsDisabled 0).
+                // Any other value enables but makes no Exchange or Office 365 change.
                 if (isDisabled == 0) //If user is being disabled
                 {
                     // Reverses the child-user list when disabling, so the users are processed in
@@ -235,7 +316,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // user.
                     UsersTransaction.Resources(user.Id, 0);
 
-                    IsUpdated(UsersTransaction.UpdateUser(Asignments.UpdateById<tbl_Users>(user.Id, x => x.IsDisabled, y => isDisabled)));
+                    IsUpdated(UsersTransaction.UpdateUser(Asignments.UpdateById<tbl_Users>(user.Id, x => x.IsDisabled, y => isDisabled == 0 ? 1 : 0)));
 
                     EnabledDisabledExchange(ownerId, user.Id, isDisabled);
 

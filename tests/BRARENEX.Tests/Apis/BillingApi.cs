@@ -20,7 +20,7 @@ namespace BRARENEX.Tests.Apis
     {
         public const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=brarenex_test;Username=brarenex;Password=brarenex;Enlist=false";
 
-        public static ApiServer Server()
+        public static ApiServer Server(System.Action<ContainerBuilder> registrations = null)
         {
             return new ApiServer(builder =>
             {
@@ -32,6 +32,7 @@ namespace BRARENEX.Tests.Apis
                 permissions.Setup(p => p.ValidateUserRolePermissions(It.IsAny<int>(), It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
                 builder.RegisterInstance(permissions.Object).As<IUserPermissionsTransaction>();
                 builder.RegisterInstance(new Mock<IAuditLogTransaction>().Object).As<IAuditLogTransaction>();
+                registrations?.Invoke(builder);
             });
         }
 

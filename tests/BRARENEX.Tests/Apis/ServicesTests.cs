@@ -4,8 +4,10 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading.Tasks;
+using Autofac;
 using BRARENEX.Stubs.LinuxAgent;
 using BRARENEX.Workflow.Apis.Transactions;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Xunit;
 using static BRARENEX.Tests.Apis.BillingApi;
 
@@ -31,6 +33,7 @@ namespace BRARENEX.Tests.Apis
         {
             Sql(@"DELETE FROM ""invoicetaxdetails""; DELETE FROM ""invoiceitems""; DELETE FROM ""invoice""; DELETE FROM ""payment"";
                   DELETE FROM ""userbillingconfig""; DELETE FROM ""vmusagedata"";
+                  UPDATE ""billingconfig"" SET ""suspendusers"" = false, ""deleteusersenabled"" = false;
                   DELETE FROM ""soldplanbillingdetail""; DELETE FROM ""soldplan""; DELETE FROM ""user"" WHERE ""userid"" > 1;
                   DELETE FROM ""logrotation""; DELETE FROM ""website""; DELETE FROM ""servers"" WHERE ""name"" IN ('logs', 'box');
                   DELETE FROM ""cresourcevirtualmachine"" WHERE ""cloudvmid"" = 'rdp-01'; DELETE FROM ""virtualmachine"" WHERE ""displayname"" = 'rdp-01'");
@@ -160,27 +163,21 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Theory]
-        [InlineData("disableusers")]
-        [InlineData("advancedelete")]
-        public async Task The_user_maintenance_jobs_run_through_the_user_services(string path)
+        [InlineData("disableusers", "suspendusers", "suspendafter", @"""isdisabled"" = 1")]
+        [InlineData("advancedelete", "deleteusersenabled", "deleteuserduration", @"""isdeleted""")]
+        public async Task A_user_overdue_past_its_period_is_disabled_or_deleted_with_the_users_below_it_and_one_not_yet_past_stays(string path, string setting, string period, string done)
         {
-            using (var server = Server())
+            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""roleid"") VALUES (61, 60, 'child61', 3), (63, 1, 'customer63', 3);
+                  UPDATE ""billingconfig"" SET """ + setting + @""" = true WHERE ""ownerid"" = 1;
+                  INSERT INTO ""userbillingconfig"" (""billingconfigid"", ""userid"", """ + period + @""") VALUES (1, 60, 0), (1, 63, 2);
+                  INSERT INTO ""invoice"" (""userid"", ""ownerid"", ""status"", ""dateadded"") VALUES (60, 1, 'overdue', now() - interval '1 day'), (63, 1, 'overdue', now())");
+            using (var server = Server(builder => builder.RegisterType<UsersTransaction>().As<IUserTransaction>()))
             {
                 Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Put, "services/" + path)).StatusCode);
             }
-        }
 
-        [Fact]
-        public void A_users_enable_disable_cascade_writes_its_flag_to_every_user_below_it_only()
-        {
-            Sql(@"INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""roleid"", ""isdisabled"") VALUES (61, 60, 'child61', 3, 0), (62, 61, 'child62', 3, 0)");
-            using (new ApiServer())
-            {
-                Assert.True(new UserServicesTransaction().EnabledDisabledUsers(1, 60, 1));
-            }
-
-            Assert.Equal(2L, Scalar(@"SELECT count(*) FROM ""user"" WHERE ""userid"" IN (61, 62) AND ""isdisabled"" = 1"));
-            Assert.Equal(DBNull.Value, Scalar(@"SELECT ""isdisabled"" FROM ""user"" WHERE ""userid"" = 60"));
+            Assert.Equal(2L, Scalar(@"SELECT count(*) FROM ""user"" WHERE ""userid"" IN (60, 61) AND " + done));
+            Assert.Equal(0L, Scalar(@"SELECT count(*) FROM ""user"" WHERE ""userid"" = 63 AND " + done));
         }
 
         [Theory]
