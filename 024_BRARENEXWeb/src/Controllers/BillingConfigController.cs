@@ -65,10 +65,10 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SetBillingConfiguration(BillingConfigModel billingConfig)
         {
-            var response = _billingConfigServiceClient.AddOrUpdateBillingConfig(billingConfig);
-
             if (!ModelState.IsValid)
                 return Json(ModelState.AsKendoGridResult().Errors);
+
+            var response = _billingConfigServiceClient.AddOrUpdateBillingConfig(billingConfig);
 
             return RedirectToAction("Index", new { Message = "AddSuccessfully" });
         }

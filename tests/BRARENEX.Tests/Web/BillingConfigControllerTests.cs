@@ -19,7 +19,8 @@ namespace BRARENEX.Tests.Web
     /// The panel's billing settings through TaxRulesServiceClient and BillingConfigServiceClient to a listener
     /// standing in for the back end's billing routes: a tax rule the back end refuses is shown again with its
     /// reason and a saved one is read back by its new id; a recurring duration the back end refuses is answered with
-    /// the reason, and an item's recurring durations are offered to the sold plan page's combobox.
+    /// the reason, and an item's recurring durations are offered to the sold plan page's combobox; billing settings with a
+    /// refused field are answered with its message and not sent.
     /// </summary>
     public class BillingConfigControllerTests
     {
@@ -118,6 +119,18 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(new[] { "GET /billing/currencies/3", "PUT /billing/currencies/3", "GET /billing/currencies/3", "PUT /billing/currencies/3" }, requests);
             Assert.Equal("Currency Deactivated", saved.Data.GetType().GetProperty("Message").GetValue(saved.Data));
             Assert.Equal("Failed to Deactivate", refused.Data.GetType().GetProperty("Message").GetValue(refused.Data));
+        }
+
+        [Fact]
+        public void Billing_settings_with_days_that_are_no_number_are_refused_with_the_message_before_anything_is_saved()
+        {
+            // no listener: a save sent to the back end would fail to connect
+            var controller = new BillingConfigController();
+            controller.ModelState.AddModelError("SuspendAfter", "The value 'three' is not valid for SuspendAfter.");
+
+            var refused = (JsonResult)controller.SetBillingConfiguration(new BillingConfigModel { SuspendUsers = true });
+
+            Assert.Equal("The value 'three' is not valid for SuspendAfter.", ((Dictionary<string, List<string>>)refused.Data)["SuspendAfter"].Single());
         }
 
         [Fact]
