@@ -544,7 +544,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             Mailbox = resources.Retrieve(x => x.Id == MailboxId);
             if (Mailbox != null)
-                Mailbox.ExchangeGroupExchangeMailboxes = mailboxes.GetAllListsOfUserMailbox(MailboxId)?.ExchangeRecipients?.ToList() ?? new List<ExchangeRecipientDto>();
+                Mailbox.ExchangeGroupExchangeMailboxes = resources.ChangeResourceMailboxLists(MailboxId, null, true);
         }
     }
 
@@ -555,8 +555,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
         internal override void Handle(IExchangeResourceMailboxTransaction resources, IExgMailboxTransaction mailboxes)
         {
-            Input.MailboxId = MailboxId;
-            Done(mailboxes.AddUserMailboxToList(Input));
+            resources.ChangeResourceMailboxLists(MailboxId, Input.RecipientResourceIdList, true);
+            IsSuccess = true;
         }
     }
 
@@ -567,8 +567,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
         internal override void Handle(IExchangeResourceMailboxTransaction resources, IExgMailboxTransaction mailboxes)
         {
-            Input.MailboxId = MailboxId;
-            Done(mailboxes.RemoveUserMailboxFromList(Input));
+            resources.ChangeResourceMailboxLists(MailboxId, Input.RecipientResourceIdList, false);
+            IsSuccess = true;
         }
     }
 

@@ -94,6 +94,34 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// Adds the resource mailbox (by its address) to the organization's lists of the ids given, or removes it from
+        /// them, on its Exchange server; answers the lists it is then a member of (their ids as RecipientId).
+        /// </summary>
+        public List<ExchangeRecipientDto> ChangeResourceMailboxLists(int mailboxId, IEnumerable<int> listIds, bool join)
+        {
+            using (var uow = UowProvider.CreateUnitOfWorkScope(false, false))
+            {
+                var row = uow.GetDbSet<CExchangeDBMailbox>().FirstOrDefault(x => x.MapExchangeMailboxID == mailboxId && x.MarkForDelete == 0);
+                var organization = GetOrganizationDetail(row.OrganizationId);
+                var pdto = new ExchangeMailboxSettingsPDto { UserPrincipalName = row.UsrPrincipalName, OrganizationName = organization.SystemName };
+                var exchange = ExchangeOf(organization, pdto);
+                var lists = uow.GetDbSet<ActiveDirectoryObject>().Where(x => x.OrganizationId == row.OrganizationId && !x.IsDeleted).ToList();
+                var chosen = (listIds ?? new List<int>()).Select(id => lists.FirstOrDefault(x => x.ActiveDirectoryObjectId == id)
+                    ?? throw new InvalidOperationException(ExgMailboxTransaction.WorkflowExchangeMessages.ListNotFound)).ToList();
+                foreach (var list in chosen)
+                {
+                    var group = new ExchangeGroupSettingPDto { OrganizationName = organization.SystemName, Name = list.DisplayName, PrimarySmtpAddress = list.Email };
+                    var members = new MemberListPDto { Members = new List<string> { row.UsrPrincipalName } };
+                    var status = StatusOf(join ? exchange.AddMemberToListBulk(group, members) : exchange.RemoveMemberFromListBulk(group, members));
+                    if (!status.IsSuccess)
+                        throw new InvalidOperationException(status.Message);
+                }
+                return (exchange.GetAllListsOfUser(pdto)?.Recipients ?? new Dictionary<string, string>())
+                    .Select(x => new ExchangeRecipientDto { EmailAddress = x.Key, DisplayName = x.Value, RecipientId = lists.FirstOrDefault(l => l.Email == x.Key)?.ActiveDirectoryObjectId ?? 0 }).ToList();
+            }
+        }
+
         private static ExchangeResourceMailbox ToResourceMailbox(CExchangeDBMailbox row, Organization organization)
         {
             var mailbox = row.ExchangeMailbox;

@@ -1198,9 +1198,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
 
                 var exchangemaibox = uow.GetDbSet<CExchangeMailbox>().FirstOrDefault(c => c.ExchangeMailboxId == mbxProperties.MailboxProperties.MailboxId);
-                // The display name is written to the mailbox row, not to a setting row. The getter
+                // The display name is written to the mailbox row, not to a setting row (kept when none is sent). The getter
                 // reads ResourcDisplayName from the settings instead.
-                exchangemaibox.DisplayName = mbxProperties.MailboxProperties.ResourceDisplayName;
+                exchangemaibox.DisplayName = mbxProperties.MailboxProperties.ResourceDisplayName ?? exchangemaibox.DisplayName;
                 // Every setting follows the same pattern. The live row is soft-deleted and a new
                 // row is added only when a value was supplied, so an empty or null input clears
                 // the setting.

@@ -512,9 +512,9 @@ namespace BRARENEX.Web.Controllers
 
                 var mailbox = mbxMemberShipServiceClient.GetExchangeResourceMailboxDashboardCounter(userMailboxMembership.MailboxId);
                 var status = mbxMemberShipServiceClient.UpdateMembership(userMailboxMembership);
+                _messageAlerter.AlertServiceOutput(status);
                 if (status.Status == ServiceResultStatus.Success)
                 {
-                    _messageAlerter.AlertServiceOutput(status);
                     return Redirect(string.IsNullOrWhiteSpace(backToPageUrl) ? "~/" : backToPageUrl);
 
                 }

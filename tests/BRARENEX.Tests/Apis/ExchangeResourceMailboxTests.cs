@@ -36,7 +36,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""cresourceresource""; DELETE FROM ""cexchangemailboxusermailboxsetting""; DELETE FROM ""resourceplan""; DELETE FROM ""cexchangedbmailbox""; DELETE FROM ""cexchangemailbox"";
+            HostingServer.Sql(@"DELETE FROM ""cresourceresource""; DELETE FROM ""resourceresource""; DELETE FROM ""activedirectoryobject""; DELETE FROM ""cexchangemailboxusermailboxsetting""; DELETE FROM ""resourceplan""; DELETE FROM ""cexchangedbmailbox""; DELETE FROM ""cexchangemailbox"";
                 DELETE FROM ""qrresource""; DELETE FROM ""csubscription""; DELETE FROM ""subscriptionplanpricing""; DELETE FROM ""organization""");
             _server.Dispose();
         }
@@ -113,10 +113,26 @@ namespace BRARENEX.Tests.Apis
             Assert.Empty((await _server.Ok(HttpMethod.Get, route + "/book-in-policy-users"))["Users"]);
 
             foreach (var days in new[] { "90", "120" })
-                await _server.Ok(HttpMethod.Put, route + "/resource-mailbox-policy-settings", new JObject { ["MailboxProperties"] = new JObject { ["MailboxId"] = room.MailboxId, ["DisplayName"] = "Board Room", ["ResourceDisplayName"] = "Board Room", ["MailboxType"] = "RoomMailbox", ["MailDomainName"] = "fabrikam.example", ["BookingWindowInDays"] = days, ["AllowConflicts"] = "True" } });
+                await _server.Ok(HttpMethod.Put, route + "/resource-mailbox-policy-settings", new JObject { ["MailboxProperties"] = new JObject { ["MailboxId"] = room.MailboxId, ["DisplayName"] = "Board Room", ["MailboxType"] = "RoomMailbox", ["MailDomainName"] = "fabrikam.example", ["BookingWindowInDays"] = days, ["AllowConflicts"] = "True" } });
             var saved = (await _server.Ok(HttpMethod.Get, route + "/resource-mailbox-policy-settings"))["MailboxProperties"];
             Assert.Equal("120", (string)saved["BookingWindowInDays"]);
             Assert.Equal("True", (string)saved["AllowConflicts"]);
+            Assert.Equal("Board Room", (string)(await _server.Ok(HttpMethod.Get, route))["DisplayName"]);
+        }
+
+        [Fact]
+        public async Task A_room_joins_a_list_by_its_id_is_listed_in_it_and_a_list_of_no_such_id_is_refused()
+        {
+            var (organizationId, subscriptionId) = await Subscription(1);
+            var route = "exchange/resource-mailboxes/" + Add(organizationId, subscriptionId, "Board Room").MailboxId + "/memberships";
+            await _server.Ok(HttpMethod.Post, "exchange/distribution-lists", new JObject { ["OrganizationId"] = organizationId, ["DisplayName"] = "Sales", ["EmailAddress"] = "sales@fabrikam.example" });
+            int sales = HostingServer.Scalar<int>(@"SELECT ""activedirectoryobjectid"" FROM ""activedirectoryobject"" WHERE ""email"" = 'sales@fabrikam.example'");
+
+            await _server.Ok(HttpMethod.Put, route, new JObject { ["RecipientResourceIdList"] = new JArray(sales) });
+            Assert.Equal(sales, (int)(await _server.Ok(HttpMethod.Get, route))["Items"].Single()["RecipientId"]);
+            var (status, answer) = await _server.Send(HttpMethod.Put, route, new JObject { ["RecipientResourceIdList"] = new JArray(sales + 1) });
+            Assert.NotEqual(HttpStatusCode.OK, status);
+            Assert.Contains("distribution list was not found", answer.ToString());
         }
 
         [Theory]

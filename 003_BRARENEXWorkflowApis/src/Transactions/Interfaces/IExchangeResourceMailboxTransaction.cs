@@ -74,6 +74,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 
         StatusDto DeleteResourceMailbox(int mailboxId);
 
+        System.Collections.Generic.List<ExchangeRecipientDto> ChangeResourceMailboxLists(int mailboxId, System.Collections.Generic.IEnumerable<int> listIds, bool join);
+
         System.Collections.Generic.IEnumerable<ExchangeResourceMailbox> RetrieveMany(System.Linq.Expressions.Expression<System.Func<ExchangeResourceMailbox, bool>> where);
     }
 }

@@ -570,7 +570,7 @@ namespace BRARENEX.Web.Common.ServiceClients
                 MailboxId = mailboxId,
                 OrganizationMSOLId = organizationMSOLId,
                 ExchangeRecipients = items.ToObject<System.Collections.Generic.List<ExchangeRecipientModel>>(),
-                ReferencedItems = items.ToObject<System.Collections.Generic.List<RecipientReferenceModel>>()
+                ReferencedItems = items.Select(x => new RecipientReferenceModel { ReferenceId = (int?)x["RecipientId"] ?? 0, Email = (string)x["EmailAddress"] }).ToList()
             };
         }
 
