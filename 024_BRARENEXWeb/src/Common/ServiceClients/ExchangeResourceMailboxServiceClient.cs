@@ -500,12 +500,12 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         /// <summary>
         /// Saves one list of the mailbox as chosen: the recipients newly chosen are added (PUT), those no longer
-        /// chosen removed (DELETE); each is known by its resource id, else by its address.
+        /// chosen (of existing, else of the route's list) removed (DELETE); each is known by its resource id, else by its address.
         /// </summary>
-        private ServiceStatusModel UpdateRecipients(string route, UserMailboxRecipientsModel model, string type = null)
+        private ServiceStatusModel UpdateRecipients(string route, UserMailboxRecipientsModel model, string type = null, System.Collections.Generic.List<RecipientReferenceModel> existing = null)
         {
             System.Func<RecipientReferenceModel, string> key = r => r.ReferenceId > 0 ? r.ReferenceId.ToString() : r.Email;
-            var existing = GetRecipients(route, model.MailboxId).References;
+            existing = existing ?? GetRecipients(route, model.MailboxId).References;
             var chosen = model.References ?? new System.Collections.Generic.List<RecipientReferenceModel>();
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, route);
             url.AddParameter("mailboxId", model.MailboxId);
@@ -588,7 +588,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ServiceStatusModel UpdateMembership(ExchangeMemberShipModel model)
         {
-            return UpdateRecipients(ExchangeResourceMailboxController.Memberships, new UserMailboxRecipientsModel { MailboxId = model.MailboxId, References = model.ReferencedItems });
+            return UpdateRecipients(ExchangeResourceMailboxController.Memberships, new UserMailboxRecipientsModel { MailboxId = model.MailboxId, References = model.ReferencedItems }, null, GetMemberships(model.MailboxId, null).ReferencedItems);
         }
 
         public ArchiveMailboxModel GetArchiveMailboxSettings(int mailboxId)
