@@ -1,0 +1,142 @@
+// Serves the routes of VirtualMachineController.cs that the panel's VmServiceClient calls (same paths, verbs and
+// route names). That file stays out of the build: it was written for execution media (XenServer/VCloud) and a
+// message queue this program doesn't have. Each action here runs the machine's work in IVirtualizationServerTransaction.
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Web.Http;
+using BRARENEX.Workflow.Apis.Attributes.Filters;
+using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Models.Virtualization;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+
+namespace BRARENEX.Workflow.Apis.Controllers
+{
+    [RoutePrefix("virtualization/virtual-machines")]
+    [ValidateRights]
+    public class VirtualMachinesController : BaseController
+    {
+        #region Properties
+        private readonly IVirtualizationServerTransaction _virtualizationServerTransaction;
+        private readonly IServersTransaction _serversTransaction;
+        #endregion
+
+        #region Constructors
+        public VirtualMachinesController(IVirtualizationServerTransaction virtualizationServerTransaction, IServersTransaction serversTransaction)
+        {
+            _virtualizationServerTransaction = virtualizationServerTransaction;
+            _serversTransaction = serversTransaction;
+        }
+        #endregion
+
+        #region Virtual machines APIs
+
+        [Route("")]
+        [HttpPost]
+        [Audit("VirtualMachines", "AddVirtualMachine", "", "input.DisplayName")]
+        [ValidateModel]
+        public HttpResponseMessage AddVirtualMachine(AddVmDto input)
+        {
+            if (input == null)
+            {
+                return Request.CreateResponse(HttpStatusCode.BadRequest);
+            }
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            input.ApiUserId = ApiUserId;
+            var serverRole = _serversTransaction.GetServerRoleDetails(input.ServerRoleId);
+            // a machine of the panel's own Hyper-V/VMware server (on premises); the internal network when its role names one
+            return Response(_virtualizationServerTransaction.AddVirtualMachine(input, serverRole, true,
+                !string.IsNullOrEmpty(serverRole?.VirtualizationRoleSettings?.InternalNetworkName)), HttpStatusCode.Created);
+        }
+
+        [Route("{virtualMachineId:int:min(1)}", Name = "GetVirtualMachineDetails")]
+        [HttpGet]
+        public HttpResponseMessage GetVirtualMachineDetails(int virtualMachineId, bool thumbnail = false)
+        {
+            return Response(_virtualizationServerTransaction.GetVirtualMachineDetails(virtualMachineId, thumbnail));
+        }
+
+        [Route("{virtualMachineId:int:min(1)}")]
+        [HttpDelete]
+        [Audit("VirtualMachines", "DeleteVirtualMachine", "virtualMachineId", "")]
+        public HttpResponseMessage DeleteVirtualMachine(int virtualMachineId)
+        {
+            return WithServerRole(virtualMachineId, _virtualizationServerTransaction.DeleteVirtualMachine);
+        }
+
+        [HttpGet]
+        [Route("")]
+        public HttpResponseMessage ListVirtualMachines([FromUri] VirtualMachineSearchDto searchDto)
+        {
+            return Response(_virtualizationServerTransaction.GetAllVirtualMachines(searchDto ?? new VirtualMachineSearchDto()));
+        }
+
+        [Route("{virtualMachineId:int:min(1)}/state", Name = "GetVirtualMachineCurrentState")]
+        [HttpGet]
+        public HttpResponseMessage GetVirtualMachineCurrentState(int virtualMachineId)
+        {
+            var vm = _virtualizationServerTransaction.GetVirtualMachineDetails(virtualMachineId);
+            return Response(vm.IsSuccess ? _virtualizationServerTransaction.GetVmCurrentState(vm) : vm);
+        }
+
+        #endregion
+
+        #region Power APIs
+
+        [Route("{virtualMachineId:int:min(1)}/start")]
+        [HttpPut]
+        [Audit("VirtualMachines", "StartVirtualMachine", "virtualMachineId", "")]
+        public HttpResponseMessage StartVirtualMachine(int virtualMachineId)
+        {
+            return WithServerRole(virtualMachineId, _virtualizationServerTransaction.StartVirtualMachine);
+        }
+
+        [Route("{virtualMachineId:int:min(1)}/pause")]
+        [HttpPut]
+        [Audit("VirtualMachines", "PauseVirtualMachine", "virtualMachineId", "")]
+        public HttpResponseMessage PauseVirtualMachine(int virtualMachineId)
+        {
+            return Response(_virtualizationServerTransaction.PauseVirtualMachine(virtualMachineId));
+        }
+
+        [Route("{virtualMachineId:int:min(1)}/resume")]
+        [HttpPut]
+        [Audit("VirtualMachines", "ResumeVirtualMachine", "virtualMachineId", "")]
+        public HttpResponseMessage ResumeVirtualMachine(int virtualMachineId)
+        {
+            return Response(_virtualizationServerTransaction.ResumeVirtualMachine(virtualMachineId));
+        }
+
+        [Route("{virtualMachineId:int:min(1)}/reboot")]
+        [HttpPut]
+        [Audit("VirtualMachines", "RebootVirtualMachine", "virtualMachineId", "")]
+        public HttpResponseMessage RebootVirtualMachine(int virtualMachineId)
+        {
+            return WithServerRole(virtualMachineId, _virtualizationServerTransaction.RestartVirtualMachine);
+        }
+
+        [Route("{virtualMachineId:int:min(1)}/shutdown")]
+        [HttpPut]
+        [Audit("VirtualMachines", "ShutdownVirtualMachine", "virtualMachineId", "")]
+        public HttpResponseMessage ShutdownVirtualMachine(int virtualMachineId)
+        {
+            return WithServerRole(virtualMachineId, _virtualizationServerTransaction.ShutDownVirtualMachine);
+        }
+
+        #endregion
+
+        #region Helpers
+
+        /// <summary>
+        /// Runs the operation on the machine with the settings of its server's role; a machine that is not there is not found.
+        /// </summary>
+        private HttpResponseMessage WithServerRole(int virtualMachineId, Func<ServerRoleDto, VirtualMachineDto, StatusDto> operation)
+        {
+            var vm = _virtualizationServerTransaction.GetVirtualMachineDetails(virtualMachineId);
+            return Response(vm.IsSuccess ? operation(_serversTransaction.GetServerRoleDetails(vm.ServerRoleId), vm) : vm);
+        }
+
+        #endregion
+    }
+}
