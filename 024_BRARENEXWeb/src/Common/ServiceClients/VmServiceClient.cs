@@ -6,6 +6,7 @@ using System.Net.Http.Formatting;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Virtualization;
 using BRARENEX.Common.HttpRequest;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Models.SnapShot;
 using BRARENEX.Web.Models.ServerRoles;
@@ -101,17 +102,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteVm(int vmId)
         {
-            // The back end takes the acting user from the call's token. For example, VM 12 gives
-            // a DELETE of ".../12".
-            string url = string.Format(Constants.SERVICE_CLIENT_DELETE_VM_URL, vmId);
-            HttpResponseMessage httpResponse = Client.DeleteAsync(url).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-            }
-
-            return null;
+            // The back end takes the acting user from the call's token and sends no success flag: the outcome is the
+            // answer's status. For example, VM 12 gives a DELETE of ".../12".
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_DELETE_VM_URL, vmId)));
         }
 
         /// <summary>
@@ -557,42 +550,16 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel StartVm(int vmId)
         {
             // The start, pause, reboot and shutdown calls share one shape: a PUT of the VM's action
-            // route, the acting user taken from the call's token. Null means a failed status or an
-            // empty body.
-            string url = string.Format(Constants.SERVICE_CLIENT_START_VM_URL, vmId);
-            HttpResponseMessage httpResponse = Client.PutAsync(url, null).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-
-                if (statusModel != null)
-                    return statusModel;
-            }
-
-            return null;
-
+            // route, the acting user taken from the call's token, the outcome the answer's status.
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_START_VM_URL, vmId)));
         }
-
 
         /// <summary>
         /// Pause Virtual Machine
         /// </summary>
         public StatusModel PauseVm(int vmId)
         {
-            string url = string.Format(Constants.SERVICE_CLIENT_PAUSE_VM_URL, vmId);
-            HttpResponseMessage httpResponse = Client.PutAsync(url, null).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-
-                if (statusModel != null)
-                    return statusModel;
-            }
-
-            return null;
-
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_PAUSE_VM_URL, vmId)));
         }
 
         /// <summary>
@@ -600,19 +567,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel RebootVm(int vmId)
         {
-            string url = string.Format(Constants.SERVICE_CLIENT_REBOOT_VM_URL, vmId);
-            HttpResponseMessage httpResponse = Client.PutAsync(url, null).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-
-                if (statusModel != null)
-                    return statusModel;
-            }
-
-            return null;
-
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_REBOOT_VM_URL, vmId)));
         }
 
         /// <summary>
@@ -620,21 +575,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel ShutdownVm(int vmId)
         {
-            string url = string.Format(Constants.SERVICE_CLIENT_SHUTDOWN_VM_URL, vmId);
-            HttpResponseMessage httpResponse = Client.PutAsync(url, null).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-
-                if (statusModel != null)
-                    return statusModel;
-            }
-
-            return null;
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_SHUTDOWN_VM_URL, vmId)));
         }
-
-
 
         /// <summary>
         /// Get Disk Details by osTemplateId
