@@ -161,6 +161,25 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_machine_is_made_listed_shut_down_and_deleted_through_its_routes_and_an_unknown_or_nameless_one_is_refused()
+        {
+            int templateId = HostingServer.Scalar<int>(@"INSERT INTO ""vmostemplate"" (""displayname"", ""vhdpath"", ""serverid"") VALUES ('Debian', 'D:\debian.vhdx', " + _server.ServerId + @") RETURNING ""vmostemplateid""");
+            var vm = new JObject { ["ServerId"] = _server.ServerId, ["OsTemplateId"] = templateId, ["OsAdminPassword"] = "Secret-1", ["RamSize"] = 1024 };
+            Assert.Equal(HttpStatusCode.BadRequest, (await _server.Send(HttpMethod.Post, "virtualization/virtual-machines", vm)).Status);
+            vm["DisplayName"] = "app1";
+            int vmId = (int)(await _server.Ok(HttpMethod.Post, "virtualization/virtual-machines", vm))["VirtualMachineId"];
+            Assert.Equal(new[] { "app1" }, (await _server.Ok(HttpMethod.Get, "virtualization/virtual-machines?DisplayName=app"))["VirtualMachines"].Select(v => (string)v["DisplayName"]).ToArray());
+
+            await _server.Ok(HttpMethod.Put, "virtualization/virtual-machines/" + vmId + "/shutdown");
+            Assert.Equal(VirtualizationAgentStandIn.Off, _agent.MachineOf("app1").State);
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Put, "virtualization/virtual-machines/" + (vmId + 1) + "/start")).Status);
+
+            await _server.Ok(HttpMethod.Delete, "virtualization/virtual-machines/" + vmId);
+            Assert.Null(_agent.MachineOf("app1"));
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "virtualization/virtual-machines/" + vmId)).Status);
+        }
+
+        [Fact]
         public void A_machine_is_powered_resized_and_taken_back_to_its_snapshot()
         {
             int templateId = HostingServer.Scalar<int>(@"INSERT INTO ""vmostemplate"" (""displayname"", ""vhdpath"", ""serverid"") VALUES ('Debian', 'D:\debian.vhdx', " + _server.ServerId + @") RETURNING ""vmostemplateid""");
