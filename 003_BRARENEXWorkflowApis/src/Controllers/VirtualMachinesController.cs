@@ -8,7 +8,9 @@ using System.Web.Http;
 using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
 using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Models.SnapShot;
 using BRARENEX.Workflow.Apis.Models.Virtualization;
+using BRARENEX.Workflow.Apis.Models.VirtualizationServer;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Controllers
@@ -80,6 +82,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
             return Response(vm.IsSuccess ? _virtualizationServerTransaction.GetVmCurrentState(vm) : vm);
         }
 
+        [HttpGet]
+        [Route("~/virtualization-server/{serverId:int:min(1)}/virtual-machines", Name = "SystemVirtualMachinesList")]
+        public HttpResponseMessage SystemVirtualMachinesList(int serverId)
+        {
+            return Response(_virtualizationServerTransaction.ListSystemVirtualMachines(new VirtualizationServerDto { ServerId = serverId }));
+        }
+
+        [HttpGet]
+        [Route("~/virtualization-server/{serverId:int:min(1)}/virtual-machines/{virtualMachineGuid}", Name = "GetSystemVirtualMachineSettings")]
+        public HttpResponseMessage GetSystemVirtualMachineSettings(int serverId, string virtualMachineGuid)
+        {
+            return Response(_virtualizationServerTransaction.GetSystemVirtualMachineDetails(virtualMachineGuid, new VirtualizationServerDto { ServerId = serverId }));
+        }
+
         #endregion
 
         #region Power APIs
@@ -122,6 +138,88 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage ShutdownVirtualMachine(int virtualMachineId)
         {
             return WithServerRole(virtualMachineId, _virtualizationServerTransaction.ShutDownVirtualMachine);
+        }
+
+        #endregion
+
+        #region Snapshots APIs
+
+        [Route("{virtualMachineId:int:min(1)}/snapshots")]
+        [HttpGet]
+        public HttpResponseMessage GetAllSnapShots(int virtualMachineId)
+        {
+            return Response(_virtualizationServerTransaction.ListSnapShots(virtualMachineId));
+        }
+
+        [Route("{virtualMachineId:int:min(1)}/snapshots")]
+        [HttpPut]
+        [Audit("VirtualMachines", "TakeSnapShot", "virtualMachineId", "")]
+        public HttpResponseMessage TakeSnapShot(int virtualMachineId, SnapShotDetailDto snapshot)
+        {
+            snapshot = snapshot ?? new SnapShotDetailDto();
+            snapshot.VirtualMachineId = virtualMachineId;
+            return Response(_virtualizationServerTransaction.TakeSnapShot(snapshot));
+        }
+
+        [Route("{virtualMachineId:int:min(1)}/snapshots/{snapShotId}")]
+        [HttpPut]
+        [Audit("VirtualMachines", "ApplySnapShot", "virtualMachineId", "")]
+        public HttpResponseMessage ApplySnapShot(int virtualMachineId, int snapShotId)
+        {
+            return Response(_virtualizationServerTransaction.ApplySnapShot(new SnapShotDetailDto { VirtualMachineId = virtualMachineId, SnapShotId = snapShotId }));
+        }
+
+        [Route("snapshots/{snapShotId:int:min(1)}")]
+        [HttpGet]
+        public HttpResponseMessage GetSnapShotDetail(int snapShotId)
+        {
+            return Response(_virtualizationServerTransaction.GetSnapShotDetail(snapShotId));
+        }
+
+        [Route("{virtualMachineId:int:min(1)}/snapshots/{snapshotId:int:min(1)}")]
+        [HttpDelete]
+        [Audit("VirtualMachines", "DeleteSnapShot", "virtualMachineId", "")]
+        public HttpResponseMessage DeleteSnapShot(int virtualMachineId, int snapshotId)
+        {
+            return Response(_virtualizationServerTransaction.DeleteSnapShot(virtualMachineId, snapshotId, ApiUserId));
+        }
+
+        #endregion
+
+        #region IP addresses APIs
+
+        [Route("{virtualMachineId:int:min(1)}/ip-addresses")]
+        [HttpGet]
+        public HttpResponseMessage GetVirtualMachineIpAddresses(int virtualMachineId)
+        {
+            return Response(_virtualizationServerTransaction.ListAllVmIpAddress(virtualMachineId));
+        }
+
+        [Route("{virtualMachineId:int:min(1)}/ip-addresses/{ipAddressId:int:min(1)}")]
+        [HttpDelete]
+        [Audit("VirtualMachines", "DeleteVmAssignedIpAddress", "virtualMachineId", "")]
+        public HttpResponseMessage DeleteVmAssignedIpAddress(int virtualMachineId, int ipAddressId)
+        {
+            return Response(_virtualizationServerTransaction.DeleteVmAssignedIpAddress(virtualMachineId, ipAddressId));
+        }
+
+        [Route("{virtualMachineId:int:min(1)}/ip-addresses")]
+        [HttpPut]
+        [ValidateModel]
+        [Audit("VirtualMachines", "AssignVmIpAddresses", "virtualMachineId", "")]
+        public HttpResponseMessage AssignVmIpAddresses(int virtualMachineId, AssignVmIpAddressesDto assignVmIpAddressesDto)
+        {
+            var vm = _virtualizationServerTransaction.GetVirtualMachineDetails(virtualMachineId);
+            if (!vm.IsSuccess)
+            {
+                return Response(vm);
+            }
+            assignVmIpAddressesDto = assignVmIpAddressesDto ?? new AssignVmIpAddressesDto();
+            assignVmIpAddressesDto.VirtualMachineId = virtualMachineId;
+            assignVmIpAddressesDto.ApiUserId = ApiUserId;
+            var serverRole = _serversTransaction.GetServerRoleDetails(vm.ServerRoleId);
+            return Response(_virtualizationServerTransaction.AssignVmIpAddresses(assignVmIpAddressesDto,
+                !string.IsNullOrEmpty(serverRole?.VirtualizationRoleSettings?.InternalNetworkName)));
         }
 
         #endregion

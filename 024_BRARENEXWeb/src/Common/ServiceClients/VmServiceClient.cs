@@ -372,48 +372,17 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteVmAssignedIpAddress(int vmId, int ipAddressId)
         {
-            // The VM id comes before the address id in the path, so the argument order matters.
-            string url = string.Format(Constants.SERVICE_CLIENT_DELETE_VM_ASSIGNED_IPADDRESS_URL, vmId, ipAddressId);
-            HttpResponseMessage httpResponse = Client.DeleteAsync(url).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-            }
-
-            return null;
+            // The VM id comes before the address id in the path; the outcome is the answer's status.
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_DELETE_VM_ASSIGNED_IPADDRESS_URL, vmId, ipAddressId)));
         }
-
-
 
         /// <summary>
         /// Assign VmIpAddresses
         /// </summary>
         public StatusModel AssignVmIpAddresses(AssignVmIpAddressesModel assignVmModel)
         {
-            try
-            {
-                // Exceptions here are caught and logged, and the method then returns null.
-                HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_ASSIGN_VM_IPADDRESSES_URL, assignVmModel.VirtualMachineId), assignVmModel).Result;
-
-                if (httpResponse.IsSuccessStatusCode)
-                {
-                    var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-
-                    if (statusModel != null)
-                    {
-                        return statusModel;
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                Logger.Error(ex.InnerException);
-            }
-            return null;
-
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_ASSIGN_VM_IPADDRESSES_URL, assignVmModel.VirtualMachineId)), assignVmModel);
         }
-
 
         /// <summary>
         /// Get all snapshot
@@ -440,14 +409,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>return snapshot requested model</returns>
         public SnapShotDetailModel TakeSnapShot(SnapShotDetailModel snapshot)
         {
-            // The returned model is the back end's response. The posted snapshot object is not
-            // updated in place.
-            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_TAKE_SNAPSHOTS_URL, snapshot.VirtualMachineId), snapshot).Result;
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                return httpResponse.Content.ReadAsAsync<SnapShotDetailModel>().Result;
-            }
-            return null;
+            // The returned model is the back end's answer, its outcome the answer's status. The posted snapshot object
+            // is not updated in place.
+            return SendStatus<SnapShotDetailModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_TAKE_SNAPSHOTS_URL, snapshot.VirtualMachineId)), snapshot);
         }
 
         /// <summary>
@@ -457,12 +421,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>return status</returns>
         public StatusModel ApplySnapShot(SnapShotDetailModel snapshot)
         {
-            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_APPLY_SNAPSHOTS_URL, snapshot.VirtualMachineId, snapshot.SnapShotId), snapshot).Result;
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-            }
-            return null;
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_APPLY_SNAPSHOTS_URL, snapshot.VirtualMachineId, snapshot.SnapShotId)), snapshot);
         }
 
         /// <summary>
@@ -490,12 +449,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>return status</returns>
         public StatusModel DeleteSnapShot(SnapShotDetailModel snapshotModel)
         {
-            HttpResponseMessage httpResponse = Client.DeleteAsync(string.Format(Constants.SERVICE_CLIENT_DELETE_SNAPSHOTS_URL, snapshotModel.VirtualMachineId, snapshotModel.SnapShotId)).Result;
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-            }
-            return null;
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_DELETE_SNAPSHOTS_URL, snapshotModel.VirtualMachineId, snapshotModel.SnapShotId)));
         }
 
         /// <summary>
