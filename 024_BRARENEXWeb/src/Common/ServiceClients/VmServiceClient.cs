@@ -6,6 +6,7 @@ using System.Net.Http.Formatting;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Models.Virtualization;
 using BRARENEX.Common.HttpRequest;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Common.Logging;
 using BRARENEX.Web.Models.SnapShot;
 using BRARENEX.Web.Models.ServerRoles;
@@ -101,17 +102,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteVm(int vmId)
         {
-            // The back end takes the acting user from the call's token. For example, VM 12 gives
-            // a DELETE of ".../12".
-            string url = string.Format(Constants.SERVICE_CLIENT_DELETE_VM_URL, vmId);
-            HttpResponseMessage httpResponse = Client.DeleteAsync(url).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-            }
-
-            return null;
+            // The back end takes the acting user from the call's token and sends no success flag: the outcome is the
+            // answer's status. For example, VM 12 gives a DELETE of ".../12".
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_DELETE_VM_URL, vmId)));
         }
 
         /// <summary>
@@ -379,48 +372,17 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteVmAssignedIpAddress(int vmId, int ipAddressId)
         {
-            // The VM id comes before the address id in the path, so the argument order matters.
-            string url = string.Format(Constants.SERVICE_CLIENT_DELETE_VM_ASSIGNED_IPADDRESS_URL, vmId, ipAddressId);
-            HttpResponseMessage httpResponse = Client.DeleteAsync(url).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-            }
-
-            return null;
+            // The VM id comes before the address id in the path; the outcome is the answer's status.
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_DELETE_VM_ASSIGNED_IPADDRESS_URL, vmId, ipAddressId)));
         }
-
-
 
         /// <summary>
         /// Assign VmIpAddresses
         /// </summary>
         public StatusModel AssignVmIpAddresses(AssignVmIpAddressesModel assignVmModel)
         {
-            try
-            {
-                // Exceptions here are caught and logged, and the method then returns null.
-                HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_ASSIGN_VM_IPADDRESSES_URL, assignVmModel.VirtualMachineId), assignVmModel).Result;
-
-                if (httpResponse.IsSuccessStatusCode)
-                {
-                    var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-
-                    if (statusModel != null)
-                    {
-                        return statusModel;
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                Logger.Error(ex.InnerException);
-            }
-            return null;
-
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_ASSIGN_VM_IPADDRESSES_URL, assignVmModel.VirtualMachineId)), assignVmModel);
         }
-
 
         /// <summary>
         /// Get all snapshot
@@ -447,14 +409,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>return snapshot requested model</returns>
         public SnapShotDetailModel TakeSnapShot(SnapShotDetailModel snapshot)
         {
-            // The returned model is the back end's response. The posted snapshot object is not
-            // updated in place.
-            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_TAKE_SNAPSHOTS_URL, snapshot.VirtualMachineId), snapshot).Result;
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                return httpResponse.Content.ReadAsAsync<SnapShotDetailModel>().Result;
-            }
-            return null;
+            // The returned model is the back end's answer, its outcome the answer's status. The posted snapshot object
+            // is not updated in place.
+            return SendStatus<SnapShotDetailModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_TAKE_SNAPSHOTS_URL, snapshot.VirtualMachineId)), snapshot);
         }
 
         /// <summary>
@@ -464,12 +421,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>return status</returns>
         public StatusModel ApplySnapShot(SnapShotDetailModel snapshot)
         {
-            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_APPLY_SNAPSHOTS_URL, snapshot.VirtualMachineId, snapshot.SnapShotId), snapshot).Result;
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-            }
-            return null;
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_APPLY_SNAPSHOTS_URL, snapshot.VirtualMachineId, snapshot.SnapShotId)), snapshot);
         }
 
         /// <summary>
@@ -497,12 +449,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>return status</returns>
         public StatusModel DeleteSnapShot(SnapShotDetailModel snapshotModel)
         {
-            HttpResponseMessage httpResponse = Client.DeleteAsync(string.Format(Constants.SERVICE_CLIENT_DELETE_SNAPSHOTS_URL, snapshotModel.VirtualMachineId, snapshotModel.SnapShotId)).Result;
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-            }
-            return null;
+            return SendStatus<StatusModel>(HttpMethod.Delete, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_DELETE_SNAPSHOTS_URL, snapshotModel.VirtualMachineId, snapshotModel.SnapShotId)));
         }
 
         /// <summary>
@@ -557,42 +504,16 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel StartVm(int vmId)
         {
             // The start, pause, reboot and shutdown calls share one shape: a PUT of the VM's action
-            // route, the acting user taken from the call's token. Null means a failed status or an
-            // empty body.
-            string url = string.Format(Constants.SERVICE_CLIENT_START_VM_URL, vmId);
-            HttpResponseMessage httpResponse = Client.PutAsync(url, null).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-
-                if (statusModel != null)
-                    return statusModel;
-            }
-
-            return null;
-
+            // route, the acting user taken from the call's token, the outcome the answer's status.
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_START_VM_URL, vmId)));
         }
-
 
         /// <summary>
         /// Pause Virtual Machine
         /// </summary>
         public StatusModel PauseVm(int vmId)
         {
-            string url = string.Format(Constants.SERVICE_CLIENT_PAUSE_VM_URL, vmId);
-            HttpResponseMessage httpResponse = Client.PutAsync(url, null).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-
-                if (statusModel != null)
-                    return statusModel;
-            }
-
-            return null;
-
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_PAUSE_VM_URL, vmId)));
         }
 
         /// <summary>
@@ -600,19 +521,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel RebootVm(int vmId)
         {
-            string url = string.Format(Constants.SERVICE_CLIENT_REBOOT_VM_URL, vmId);
-            HttpResponseMessage httpResponse = Client.PutAsync(url, null).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-
-                if (statusModel != null)
-                    return statusModel;
-            }
-
-            return null;
-
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_REBOOT_VM_URL, vmId)));
         }
 
         /// <summary>
@@ -620,21 +529,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel ShutdownVm(int vmId)
         {
-            string url = string.Format(Constants.SERVICE_CLIENT_SHUTDOWN_VM_URL, vmId);
-            HttpResponseMessage httpResponse = Client.PutAsync(url, null).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                var statusModel = httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-
-                if (statusModel != null)
-                    return statusModel;
-            }
-
-            return null;
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_SHUTDOWN_VM_URL, vmId)));
         }
-
-
 
         /// <summary>
         /// Get Disk Details by osTemplateId
