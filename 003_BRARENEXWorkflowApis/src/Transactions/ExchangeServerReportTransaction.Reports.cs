@@ -42,6 +42,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         private ExchangeMailboxReportListDto GetExchangeServerMailboxListReportProcess(MailboxReportSearchDto search)
         {
             var mailboxes = Mailboxes(search);
+            var organizations = OrganizationNames(mailboxes.Select(m => m.OrganizationId));
             var page = search.PageSize <= 0 ? mailboxes : mailboxes.Skip((Math.Max(search.CurrentPage, 1) - 1) * search.PageSize).Take(search.PageSize);
             return new ExchangeMailboxReportListDto
             {
@@ -64,11 +65,24 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     ActiveSync = m.ActiveSyncEnabled == 1,
                     HideFromAddressBook = m.HiddenFromAddressListsEnabled,
                     OrganizationId = m.OrganizationId,
+                    OrganizationName = organizations.TryGetValue(m.OrganizationId, out var organizationName) ? organizationName : null,
                     OwnerId = m.OwnerId,
                     ServerRoleId = m.ServerRoleId,
                     CResourceId = m.CResourceId
                 }).ToList()
             };
+        }
+
+        /// <summary>
+        /// The system names of the organizations numbered ids, by id.
+        /// </summary>
+        private static Dictionary<int, string> OrganizationNames(IEnumerable<int> ids)
+        {
+            var wanted = ids.Distinct().ToList();
+            using (var scope = new UnitOfWorkScope())
+            {
+                return scope.Repository<Organization>().Where(o => wanted.Contains(o.OrganizationId)).ToList().ToDictionary(o => o.OrganizationId, o => o.SystemName);
+            }
         }
 
         /// <summary>

@@ -39,10 +39,11 @@ namespace BRARENEX.Tests.Apis
         [Fact]
         public async Task A_roles_mailboxes_are_counted_and_listed()
         {
-            HostingServer.Sql(@"INSERT INTO ""exgmailbox"" (""mailboxid"", ""displayname"", ""userprincipalname"", ""serverroleid"", ""mailboxsize"", ""accountdisabled"", ""outlookwebappenabled"") VALUES
-                ('00000000-0000-0000-0000-000000000001', 'Ann', 'ann@fabrikam.example', " + _roleId + @", 100, false, 1),
-                ('00000000-0000-0000-0000-000000000002', 'Bob', 'bob@fabrikam.example', " + _roleId + @", 50, true, 0),
-                ('00000000-0000-0000-0000-000000000003', 'Cy', 'cy@other.example', " + (_roleId + 1000) + @", 10, false, 1)");
+            int organizationId = (int)(await _server.Ok(HttpMethod.Post, "organizations/exchange", new JObject { ["SystemName"] = "fabrikam", ["ServerRoleId"] = _roleId, ["DefaultDomain"] = "fabrikam.example" }))["OrganizationId"];
+            HostingServer.Sql(@"INSERT INTO ""exgmailbox"" (""mailboxid"", ""displayname"", ""userprincipalname"", ""serverroleid"", ""mailboxsize"", ""accountdisabled"", ""outlookwebappenabled"", ""organizationid"") VALUES
+                ('00000000-0000-0000-0000-000000000001', 'Ann', 'ann@fabrikam.example', " + _roleId + @", 100, false, 1, 0),
+                ('00000000-0000-0000-0000-000000000002', 'Bob', 'bob@fabrikam.example', " + _roleId + @", 50, true, 0, " + organizationId + @"),
+                ('00000000-0000-0000-0000-000000000003', 'Cy', 'cy@other.example', " + (_roleId + 1000) + @", 10, false, 1, 0)");
 
             var stats = await _server.Ok(HttpMethod.Get, "reports/exchange/" + _roleId + "/mailbox");
             Assert.Equal(2, (int)stats["TotalMailboxCount"]);
@@ -53,6 +54,7 @@ namespace BRARENEX.Tests.Apis
             var page = await _server.Ok(HttpMethod.Get, "reports/exchange/" + _roleId + "/mailbox-list?CurrentPage=2&PageSize=1");
             Assert.Equal(2, (int)page["TotalRecords"]);
             Assert.Equal("Bob", (string)page["Mailboxes"].Single()["DisplayName"]);
+            Assert.Equal("fabrikam", (string)page["Mailboxes"].Single()["OrganizationName"]);
         }
 
         [Fact]
