@@ -763,21 +763,21 @@ namespace BRARENEX.Web.Controllers
         }
 
         /// <summary>
-        /// Returns null without calling the backend, whatever values are posted.
+        /// Switches the organization's AD sync on or off at the back end; answers its status.
         /// </summary>
         [HttpPost]
         public JsonResult UpdateADSyncStatus(int organizationId, bool isADSync)
         {
-            return Json(null, JsonRequestBehavior.DenyGet);
+            return Json(_exgConfServiceClient.UpdateADSyncStatus(new ExgUpdateOrganizationSyncModel { OrganizationId = organizationId, IsADSync = isADSync }), JsonRequestBehavior.DenyGet);
         }
 
         /// <summary>
-        /// Returns null without calling the backend, whatever values are posted.
+        /// Switches the organization's resource sync on or off at the back end; answers its status.
         /// </summary>
         [HttpPost]
         public JsonResult UpdateResourceSyncStatus(int organizationId, bool isResourceSync)
         {
-            return Json(null, JsonRequestBehavior.DenyGet);
+            return Json(_exgConfServiceClient.UpdateResourceSyncStatus(new ExgUpdateOrganizationSyncModel { OrganizationId = organizationId, IsResourceSync = isResourceSync }), JsonRequestBehavior.DenyGet);
         }
         #endregion
     }

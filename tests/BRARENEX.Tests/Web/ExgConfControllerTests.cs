@@ -15,7 +15,7 @@ namespace BRARENEX.Tests.Web
     /// <summary>
     /// The panel's delete of an ActiveSync policy through its service clients, at a listener standing
     /// in for the back end: the policy's number in the role's list is answered when the back end no
-    /// longer lists it, 0 when it refused.
+    /// longer lists it, 0 when it refused; an organization's AD sync switched.
     /// </summary>
     public class ExgConfControllerTests
     {
@@ -61,6 +61,36 @@ namespace BRARENEX.Tests.Web
 
             Assert.Equal(new[] { "GET /exchange/3/activesync-policies", "DELETE /exchange/3/activesync-policies/Sales-Phones", "GET /exchange/3/activesync-policies" }, requests);
             Assert.Equal(expected, result.Data);
+        }
+
+        [Fact]
+        public void An_organization_s_ad_sync_is_switched_at_its_route_and_a_refusal_answered_as_one()
+        {
+            string request = null;
+            JsonResult result;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    request = context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + "|" + new System.IO.StreamReader(context.Request.InputStream).ReadToEnd();
+                    var body = Encoding.UTF8.GetBytes("{\"ErrorCode\":\"There is no such organization.\"}");
+                    context.Response.StatusCode = 400;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+
+                var controller = new ExgConfController();
+                controller.ControllerContext = new ControllerContext(new SignedInContext(), new RouteData(), controller);
+                result = controller.UpdateADSyncStatus(9, true);
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.StartsWith("PUT /exchange/organizations-settings/9/ad-sync|", request);
+            Assert.Contains("\"IsADSync\":true", request);
+            Assert.False(((BRARENEX.Web.Models.Shared.StatusModel)result.Data).IsSuccess);
         }
 
         /// <summary>
