@@ -32,7 +32,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         internal const string ItemCancelled = "cancelled";
 
         internal const string ItemRecurring = "recurring";
-        private const string ItemSetup = "setup";
+        private const string ItemSetup = "Setup"; // the invoice views tell a setup item by "Setup" in its type
         private const string ItemManual = "manual";
         private const string ItemUsage = "usage";
 

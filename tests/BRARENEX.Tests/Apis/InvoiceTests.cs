@@ -83,6 +83,7 @@ namespace BRARENEX.Tests.Apis
 
                 // setup 2 x 5 less 50 %, then two months of 20 less 10 %: 5 + 18 + 18, and 20 % VAT
                 Assert.Equal(new[] { 5m, 18m, 18m }, invoice["InvoiceDetails"].Select(i => (decimal)i["Amount"]).ToArray());
+                Assert.Contains("Setup", (string)invoice["InvoiceDetails"][0]["InvoiceItemType"]);
                 Assert.Equal(49.20m, (decimal)invoice["NetTotalAmount"]);
                 Assert.True(Convert.ToBoolean(Scalar(@"SELECT ""nextinvoicedate"" > now() FROM ""soldplanbillingdetail"" WHERE ""soldplanid"" = 70")));
 
