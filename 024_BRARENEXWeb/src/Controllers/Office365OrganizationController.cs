@@ -460,7 +460,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult RelationshipUrl()
         {
-            return View();
+            return View(_service.GetResellerRelationshipUrl());
         }
 
         [HttpGet]

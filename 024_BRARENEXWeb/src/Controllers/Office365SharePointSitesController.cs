@@ -36,7 +36,7 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListOffice365SharePointSites(SharePointSitesSearchModel searchModel)
         {
-            return PartialView(searchModel);
+            return PartialView(_office365SharePointSitesServiceClient.GetAllSites(searchModel));
         }
 
         [LayoutInjecter(Layouts.Detail)]

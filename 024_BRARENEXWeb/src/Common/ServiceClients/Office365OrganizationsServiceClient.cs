@@ -380,7 +380,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public O365ResellerRelationshipUrlModel GetResellerRelationshipUrl()
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("o365-organization/reseller-url", null).Result;
+            var response = GetDataAsync("office365/reseller-relationship-url?serverRoleId=" + GetOffice365Servers().Select(o => o.ID).FirstOrDefault(), null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
