@@ -299,6 +299,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var addresses = ListAllVmIpAddress(virtualMachineId);
             details.PublicIpAddresses = addresses.PublicIpAddresses;
             details.PrivateIpAddresses = addresses.PrivateIpAddresses;
+            using (var scope = new UnitOfWorkScope())
+                details.ServerName = scope.Repository<Servers>().GetById(vm.ServerId)?.DisplayName;
             if (thumbnail)
                 details.Thumbnail = GetVmThumbnailImage(details, 240, 320).Thumbnail;
             details.IsSuccess = true;

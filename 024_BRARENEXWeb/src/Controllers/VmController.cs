@@ -318,6 +318,7 @@ namespace BRARENEX.Web.Controllers
                 else
                 {
                     ViewBag.Success = false;
+                    ViewBag.PageTitle = string.Format(Wordings.AddTitle, VirtualMachine_Singular);
                     ViewBag.ResultMessage = string.Format(Resources.Messages.Vm.NotAdded, VirtualMachine_Singular);
                     Logger.Error(result.ErrorDesc);
                 }
