@@ -65,18 +65,26 @@ namespace BRARENEX.Web.Controllers
             return View(natIpAddressModel);
         }
         [HttpPost]
+        [LayoutInjecter(Layouts.Detail)]
         public ActionResult SaveIpAddress(NatIpAddressModel model)
         {
             if (model.NatAutoGenerate == null)
                 model.NatAutoGenerate = false;
             var server = WorkContext.CurrentHost.Servers.FirstOrDefault(s => s.ServerId == model.ServerId);
-            if (server != null)
+            // no NetworkSettings page serves this panel: the mapping is saved here, a refusal shown on the form
+            if (server != null && ModelState.IsValid)
             {
-                return RedirectToAction("AvailableIpAddresses", "NetworkSettings",
-                    new {subnet = model.IpAddress, msg = model.Message, serverId = model.ServerId});
+                model.ExternalIpAddress = model.IsIPv6 == 1 ? model.IPv6ExternalIpAddress : model.IPv4ExternalIpAddress;
+                model.InternalIpAddress = model.IsIPv6 == 1 ? model.IPv6InternalIpAddress : model.IPv4InternalIpAddress;
+                var saved = _natIpAddressServiceClient.AddNatIpAddress(model);
+                if (saved != null && saved.NatId > 0)
+                    return RedirectToAction("NatIpAddressesIndex");
+                ModelState.AddModelError(string.Empty, saved?.ErrorDesc ?? "The NAT IP address was not saved.");
             }
-            return RedirectToAction("AvailableIpAddresses", "NetworkSettings",
-                new { subnet = model.IpAddress, msg = "unable to whitelist this server with IP " + model.IpAddress,serverId = model.ServerId});
+            if (server == null)
+                ModelState.AddModelError(string.Empty, "unable to whitelist this server with IP " + model.IpAddress);
+            model.Servers = WorkContext.CurrentHost.Servers.Select(h => new ServerModel(h)).OrderByDescending(n => n.ServerId).ToList();
+            return View("AddNatIpAddress", model);
         }
 
         //Delete NatIp Address 

@@ -72,5 +72,15 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("success", Assert.IsType<JsonResult>(deleted).Data);
             Assert.Equal("error", Assert.IsType<JsonResult>(missing).Data);
         }
+
+        [Fact]
+        public void A_mapping_for_a_server_of_the_host_is_saved_and_the_list_shown()
+        {
+            var requests = Serve(() => new NatIpAddressController().SaveIpAddress(new NatIpAddressModel { ServerId = 2, IPv4ExternalIpAddress = "203.0.113.7", IPv4InternalIpAddress = "10.0.0.7" }), out var result,
+                (200, "{\"Servers\":[{\"ServerId\":2,\"ServerIp\":\"127.0.0.1\"}]}"), (201, "{\"NatId\":7}"));
+
+            Assert.Equal("POST /panel-conf/nat-ip-addresses", requests[1]);
+            Assert.Equal("NatIpAddressesIndex", Assert.IsType<RedirectToRouteResult>(result).RouteValues["action"]);
+        }
     }
 }
