@@ -49,5 +49,34 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("French (France)", Assert.IsType<SharePointLocaleListModel>(locales.Data).SharePointLocales[0].DisplayName);
             Assert.Equal("STS#0", Assert.IsType<SharePointWebTemplateListModel>(templates.Data).SharePointWebTemplates[0].TemplateId);
         }
+
+        [Fact]
+        public void A_users_web_applications_are_read_and_assigned_at_the_back_ends_sharepoint_routes()
+        {
+            var requests = new List<string>();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    foreach (var answer in new[] { "{\"SharePointUserWebApplications\":[{\"SharePointWebApplicationName\":\"http://sp1\"}]}", "" })
+                    {
+                        var context = listener.GetContext();
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
+                        var body = Encoding.UTF8.GetBytes(answer);
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                var client = new BRARENEX.Web.Common.ServiceClients.SharePointConfServiceClient();
+                Assert.Equal("http://sp1", client.GetUserSPWebApplications(3, 5).SharePointUserWebApplications[0].SharePointWebApplicationName);
+                Assert.True(client.AssignSPWebApp2User(new AssignSharePointWebApplicationModel { UserId = 5 }).IsSuccess);
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(new[] { "GET /sharepoint/3/web-applications/5", "POST /sharepoint/web-applications/5/assign" }, requests);
+        }
     }
 }

@@ -12,13 +12,12 @@ namespace BRARENEX.Web.Common.ServiceClients
     public class SharePointConfServiceClient : ServiceClientBase
     {
         /// <summary>
-        /// The server role id comes before the action segment in this path, followed by the user
-        /// id.
+        /// The user's web applications of the role's farm (the back end's sharepoint/{serverRoleId}/web-applications/{userId}).
         /// </summary>
         public SharePointUserWebApplicationListModel GetUserSPWebApplications(int serverRoleId, int userId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("o365-sharepoint/" + serverRoleId + "/get-user-webapp/" + userId, null).Result;
+            var response = GetDataAsync("sharepoint/" + serverRoleId + "/web-applications/" + userId, null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -28,19 +27,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The assignment details travel only in the posted JSON body.
+        /// Assigns the web applications to the user (sharepoint/web-applications/{userId}/assign); the back end answers a
+        /// status only.
         /// </summary>
         public StatusModel AssignSPWebApp2User(AssignSharePointWebApplicationModel input)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var orgJson = JsonConvert.SerializeObject(input, serializerSettings);
-            var response = PostDataAsync("o365-sharepoint/assign-webapp-user", null, orgJson).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/web-applications/" + input.UserId + "/assign"), input);
         }
 
         /// <summary>
