@@ -91,12 +91,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
     {
         public int Id { get; set; }
         public ExchangeResourceMailbox Mailbox { get; set; }
-        public ResourceMailboxPropertiesDto Settings { get; set; }
 
         internal override void Handle(IExchangeResourceMailboxTransaction resources, IExgMailboxTransaction mailboxes)
         {
             Mailbox = resources.Retrieve(x => x.Id == Id);
-            Settings = Mailbox == null ? null : resources.GetResourceMaiboxPolicySettings(Id);
         }
     }
 
@@ -544,7 +542,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             Mailbox = resources.Retrieve(x => x.Id == MailboxId);
             if (Mailbox != null)
-                Mailbox.ExchangeGroupExchangeMailboxes = resources.ChangeResourceMailboxLists(MailboxId, null, true);
+                Mailbox.ExchangeGroupExchangeMailboxes = resources.ChangeResourceMailboxLists(MailboxId, null, true); // no ids: reads the lists only
         }
     }
 

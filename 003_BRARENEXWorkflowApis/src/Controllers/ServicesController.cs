@@ -14,7 +14,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 {
     /// <summary>
     /// Every route here is a PUT with no request body that runs one scheduled job synchronously and
-    /// answers 200 only after that job returns. ValidateRights is declared on the class, so it
+    /// answers only after that job returns (disableusers and advancedelete answer 500 when a user failed). ValidateRights is declared on the class, so it
     /// applies to every action below.
     /// </summary>
     [RoutePrefix("services")]

@@ -23,7 +23,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
     /// Manages an organization's SIP domains: add, list, view and delete. Every action here runs
     /// behind ValidateRights. Add and delete only queue work. Most failures still come back as HTTP
     /// 200, with the real outcome in the body's Status.Code, so callers must read the body rather
-    /// than the HTTP status.
+    /// than the HTTP status; an add that stored no domain answers 400 with its message.
     /// </summary>
     [ValidateRights]
     [System.Web.Http.RoutePrefix("skype/sip-domains")]

@@ -1,5 +1,5 @@
-// Serves the routes of VirtualMachineController.cs that the panel's VmServiceClient calls (same paths, verbs and
-// route names). That file stays out of the build: it was written for execution media (XenServer/VCloud) and a
+// Serves the routes of VirtualMachineController.cs that the panel's VM pages use (same paths, verbs and route
+// names); update, vlan, transfer, importvm, password and thumbnail are not served. That file stays out of the build: it was written for execution media (XenServer/VCloud) and a
 // message queue this program doesn't have. Each action here runs the machine's work in IVirtualizationServerTransaction.
 using System;
 using System.Net;
@@ -114,14 +114,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage PauseVirtualMachine(int virtualMachineId)
         {
             return Response(_virtualizationServerTransaction.PauseVirtualMachine(virtualMachineId));
-        }
-
-        [Route("{virtualMachineId:int:min(1)}/resume")]
-        [HttpPut]
-        [Audit("VirtualMachines", "ResumeVirtualMachine", "virtualMachineId", "")]
-        public HttpResponseMessage ResumeVirtualMachine(int virtualMachineId)
-        {
-            return Response(_virtualizationServerTransaction.ResumeVirtualMachine(virtualMachineId));
         }
 
         [Route("{virtualMachineId:int:min(1)}/reboot")]

@@ -96,13 +96,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Adds the resource mailbox (by its address) to the organization's lists of the ids given, or removes it from
-        /// them, on its Exchange server; answers the lists it is then a member of (their ids as RecipientId).
+        /// them, on its Exchange server; answers the lists it is then a member of (their ids as RecipientId). No ids (null)
+        /// changes nothing and only reads. A refusal part-way leaves the lists before it changed.
         /// </summary>
         public List<ExchangeRecipientDto> ChangeResourceMailboxLists(int mailboxId, IEnumerable<int> listIds, bool join)
         {
             using (var uow = UowProvider.CreateUnitOfWorkScope(false, false))
             {
-                var row = uow.GetDbSet<CExchangeDBMailbox>().FirstOrDefault(x => x.MapExchangeMailboxID == mailboxId && x.MarkForDelete == 0);
+                var row = uow.GetDbSet<CExchangeDBMailbox>().FirstOrDefault(x => x.MapExchangeMailboxID == mailboxId && x.MarkForDelete == 0)
+                    ?? throw new InvalidOperationException(ExgMailboxTransaction.WorkflowExchangeMessages.MailboxNotFound);
                 var organization = GetOrganizationDetail(row.OrganizationId);
                 var pdto = new ExchangeMailboxSettingsPDto { UserPrincipalName = row.UsrPrincipalName, OrganizationName = organization.SystemName };
                 var exchange = ExchangeOf(organization, pdto);

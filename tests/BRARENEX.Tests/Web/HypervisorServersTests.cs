@@ -11,7 +11,7 @@ namespace BRARENEX.Tests.Web
     /// The hypervisor servers the add-machine page picks its default from, read through ProvidersServiceClient from a
     /// listener standing in for the back end's servers route (the servers of the VM role).
     /// </summary>
-    public class VmControllerTests
+    public class HypervisorServersTests
     {
         private const string BackEnd = "http://127.0.0.1:18582/";
 
