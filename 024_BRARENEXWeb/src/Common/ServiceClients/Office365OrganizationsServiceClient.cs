@@ -275,40 +275,16 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateSkypeOrganizationMeetingSettings(Office365SkypeMeetingConfigModel skype)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var orgJson = JsonConvert.SerializeObject(skype, serializerSettings);
-            var response = PutDataAsync("office365/organizations/" + skype.OrganizationId + "/skype-meeting", null, orgJson).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            return SendStatus<StatusModel>(HttpMethod.Put, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BRARENEX.Common.Configurations.WebConfig.ServiceRootUrl, "office365/organizations/" + skype.OrganizationId + "/skype-meeting"), skype);
         }
 
         public StatusModel UpdateSkypeOrganizationPrivacySettings(Office365SkypePrivacyConfigModel skype)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var orgJson = JsonConvert.SerializeObject(skype, serializerSettings);
-            var response = PutDataAsync("office365/organizations/" + skype.OrganizationId + "/skype-privacy", null, orgJson).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            return SendStatus<StatusModel>(HttpMethod.Put, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BRARENEX.Common.Configurations.WebConfig.ServiceRootUrl, "office365/organizations/" + skype.OrganizationId + "/skype-privacy"), skype);
         }
         public StatusModel UpdateSkypeOrganizationPushNotificationSettings(Office365SkypePushNotificationConfigModel skype)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var orgJson = JsonConvert.SerializeObject(skype, serializerSettings);
-            var response = PutDataAsync("office365/organizations/" + skype.OrganizationId + "/skype-push-notification-config", null, orgJson).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            return SendStatus<StatusModel>(HttpMethod.Put, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BRARENEX.Common.Configurations.WebConfig.ServiceRootUrl, "office365/organizations/" + skype.OrganizationId + "/skype-push-notification-config"), skype);
         }
         public StatusModel UpdateSkypeOrganizationFederationSettings(Office365SkypeFederationSettingsModel skype)
         {
@@ -566,19 +542,22 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public Office365SkypeMeetingConfigModel UpsertOffice365OrganizationSkypeMeetingSettings(Office365SkypeMeetingConfigModel skype)
         {
-            UpdateSkypeOrganizationMeetingSettings(skype);
+            var status = UpdateSkypeOrganizationMeetingSettings(skype);
+            if (!status.IsSuccess) { skype.Status = status; return skype; }
             return GetSkypeOrganizationMeetingSettings(skype.OrganizationId);
         }
 
         public Office365SkypePrivacyConfigModel UpsertOffice365OrganizationSkypePrivacySettings(Office365SkypePrivacyConfigModel skype)
         {
-            UpdateSkypeOrganizationPrivacySettings(skype);
+            var status = UpdateSkypeOrganizationPrivacySettings(skype);
+            if (!status.IsSuccess) { skype.Status = status; return skype; }
             return GetSkypeOrganizationPrivacySettings(skype.OrganizationId);
         }
 
         public Office365SkypePushNotificationConfigModel UpsertOffice365OrganizationSkypePushNotificationSettings(Office365SkypePushNotificationConfigModel skype)
         {
-            UpdateSkypeOrganizationPushNotificationSettings(skype);
+            var status = UpdateSkypeOrganizationPushNotificationSettings(skype);
+            if (!status.IsSuccess) { skype.Status = status; return skype; }
             return GetSkypeOrganizationPushNotificationSettings(skype.OrganizationId);
         }
 

@@ -32,8 +32,9 @@ namespace BRARENEX.Web.Models.Shared
         /// <summary>
         /// Sets this model's status from another: its success flag, error code, description and
         /// details are copied onto this one (e.g. Status = StatusModel.ErrorStatus("VM_NOT_FOUND")).
-        /// Write-only, so serializers leave it out.
+        /// Write-only, so serializers leave it out; ignored when reading too (the back end's Status is a text).
         /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
         public StatusModel Status
         {
             set
