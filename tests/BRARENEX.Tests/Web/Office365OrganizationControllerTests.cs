@@ -124,5 +124,42 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(new[] { "contoso", "fabrikam" }, customers.Customers.ConvertAll(c => c.CompanyName));
             Assert.Equal(1, imported);
         }
+
+        [Fact]
+        public void Saving_the_skype_meeting_settings_reads_the_back_ends_status_and_shows_its_refusal()
+        {
+            ActionResult saved, refused;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var answers = new Queue<KeyValuePair<int, string>>(new[]
+                {
+                    new KeyValuePair<int, string>(200, "{\"Status\":\"Success\",\"UniqueId\":\"ORG4\"}"),
+                    new KeyValuePair<int, string>(200, "{\"OrganizationId\":4,\"CustomFooterText\":\"Bye\"}"),
+                    new KeyValuePair<int, string>(404, "{\"Message\":\"There is no such organization.\"}")
+                });
+                var server = Task.Run(() =>
+                {
+                    while (answers.Count > 0)
+                    {
+                        var context = listener.GetContext();
+                        var answer = answers.Dequeue();
+                        var body = Encoding.UTF8.GetBytes(answer.Value);
+                        context.Response.StatusCode = answer.Key;
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                saved = new Office365OrganizationController().UpdateOffice365OrganizationSkypeMeetingSettings(new Office365SkypeMeetingConfigModel { OrganizationId = 4, CustomFooterText = "Bye" });
+                refused = new Office365OrganizationController().UpdateOffice365OrganizationSkypeMeetingSettings(new Office365SkypeMeetingConfigModel { OrganizationId = 9 });
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal("Bye", ((Office365SkypeMeetingConfigModel)Assert.IsType<PartialViewResult>(saved).Model).CustomFooterText);
+            Assert.Equal("There is no such organization.", ((Office365SkypeMeetingConfigModel)Assert.IsType<PartialViewResult>(refused).Model).ErrorDesc);
+        }
     }
 }
