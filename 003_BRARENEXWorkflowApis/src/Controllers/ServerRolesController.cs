@@ -544,7 +544,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 if (callStatus.StatusCode == HttpStatusCode.OK)
                 {
                     HttpStatusCode statusCode;
-                    role = _serverRolesTransaction.GetServerRoleDetails(serverRoleId)?.SkypeRoleSettings;
+                    var details = _serverRolesTransaction.GetServerRoleDetails(serverRoleId);
+                    role = details?.SkypeRoleSettings;
+                    if (role != null && string.IsNullOrEmpty(role.ServerIp))
+                        role.ServerIp = details.ServerIp; // the role's server address is kept on the role row, not in its settings
                 }
                 else
                     return Request.CreateResponse(callStatus.StatusCode);

@@ -77,5 +77,12 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Post, "skype/response-groups", Group("HELPDESK"));
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypegroup"""));
         }
+
+        [Fact]
+        public async Task The_skype_role_answers_its_servers_address_the_groups_are_added_on()
+        {
+            int roleId = _server.AddRole(9, new BRARENEX.Workflow.Apis.Models.ServerRoles.SkypeServerRole { HostName = "sfb1" });
+            Assert.Equal("127.0.0.1", (string)(await _server.Ok(HttpMethod.Get, "servers/" + roleId + "/skyperole"))["ServerIp"]);
+        }
     }
 }
