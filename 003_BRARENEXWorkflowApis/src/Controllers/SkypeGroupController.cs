@@ -97,6 +97,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 {
                     ResponseGroupName = input.ResponseGroupName,
                     OrganizationId = skypeServer.OrganizationId,
+                    Description = input.Description,
+                    ServerRoleId = input.ServerRoleId,
                     UserName = input.UserName,
                     Password = input.Password,
                     EwsUrl = input.EwsUrl,
