@@ -1,6 +1,7 @@
 // Serves the routes of VirtualMachineController.cs that the panel's VM pages use (same paths, verbs and route
-// names); update, vlan, transfer, importvm, password and thumbnail are not served. That file stays out of the build: it was written for execution media (XenServer/VCloud) and a
-// message queue this program doesn't have. Each action here runs the machine's work in IVirtualizationServerTransaction.
+// names); update, vlan, transfer, importvm, password and thumbnail are not served. That file stays out of the
+// build: it was written for execution media (XenServer/VCloud) and a message queue this program doesn't have.
+// Each action here runs the machine's work in IVirtualizationServerTransaction.
 using System;
 using System.Net;
 using System.Net.Http;
