@@ -92,14 +92,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// The card types, each available when one of the user's gateways accepts it (its AcceptedCreditCardTypeIds).
+        /// The card types, each available when one of the gateways of the user's owner (those a payment of the user
+        /// goes through) accepts it (its AcceptedCreditCardTypeIds).
         /// </summary>
         public CreditCardTypesDto GetUserCreditCardTypes(int userId)
         {
             var result = GetCreditCardTypes();
             using (var scope = new UnitOfWorkScope(true))
             {
-                var accepted = scope.Repository<UserGateway>().Where(g => g.OwnerId == userId).ToList()
+                var ownerId = scope.Repository<User>().GetById(userId)?.OwnerId ?? 0;
+                var accepted = scope.Repository<UserGateway>().Where(g => g.OwnerId == ownerId).ToList()
                     .SelectMany(g => (g.AcceptedCreditCardTypeIds ?? "").Split(',')).Select(id => id.Trim()).ToList();
                 foreach (var type in result.CreditCardTypes)
                 {

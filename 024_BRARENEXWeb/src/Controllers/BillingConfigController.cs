@@ -69,6 +69,11 @@ namespace BRARENEX.Web.Controllers
                 return Json(ModelState.AsKendoGridResult().Errors);
 
             var response = _billingConfigServiceClient.AddOrUpdateBillingConfig(billingConfig);
+            if (!response.IsSuccess)
+            {
+                ModelState.AddModelError(response.ErrorCode, response.ErrorDesc);
+                return Json(ModelState.AsKendoGridResult().Errors);
+            }
 
             return RedirectToAction("Index", new { Message = "AddSuccessfully" });
         }

@@ -54,6 +54,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(150.55m, (decimal)invoice["SubAmount"]);
                 Assert.Equal(30.11m, (decimal)invoice["TaxAmount"]);
                 Assert.Equal(180.66m, (decimal)invoice["NetTotalAmount"]);
+                Assert.Equal("#BRARENEX-" + invoiceId, (string)invoice["InvoiceNumber"]);
                 Assert.Equal("due", (string)invoice["InvoiceStatus"]);
                 Assert.Equal("EUR", (string)invoice["CurrencyCode"]);
                 Assert.Equal("Customer Sixty", (string)invoice["Payer"]["FirstName"]);

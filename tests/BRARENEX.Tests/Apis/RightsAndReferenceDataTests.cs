@@ -47,9 +47,10 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task The_card_types_are_listed_a_card_number_tells_its_type_and_the_users_gateways_make_them_available()
+        public async Task The_card_types_are_listed_a_card_number_tells_its_type_and_the_owners_gateways_make_them_available_to_its_customer()
         {
             Sql(@"INSERT INTO ""usergateway"" (""gatewayid"", ""ownerid"", ""acceptedcreditcardtypeids"") VALUES (1, 1, '1,3')");
+            Sql(@"INSERT INTO ""user"" (""username"", ""password"", ""roleid"", ""ownerid"") VALUES ('test-cust8', 'Secret#12', 3, 1)");
             using (var server = CreateServer())
             {
                 var token = await SignIn(server, "admin", "admin123");
@@ -57,7 +58,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(new[] { "Visa", "MasterCard", "Amex" }, (await Get(server, "system-entities/credit-card-types", token))["CreditCardTypes"].Select(t => (string)t["CreditCardTypeSystemName"]));
                 Assert.Equal("MasterCard", (string)(await Get(server, "system-entities/credit-card-types/2221000000000009", token))["CreditCardTypeSystemName"]);
                 Assert.Equal(0, (int)(await Get(server, "system-entities/credit-card-types/1234", token))["CreditCardTypeId"]);
-                Assert.Equal(new[] { true, false, true }, (await Get(server, "system-entities/user-credit-card-types", token))["CreditCardTypes"].Select(t => (bool)t["IsAvailable"]));
+                Assert.Equal(new[] { true, false, true }, (await Get(server, "system-entities/user-credit-card-types", await SignIn(server, "test-cust8", "Secret#12")))["CreditCardTypes"].Select(t => (bool)t["IsAvailable"]));
             }
         }
 

@@ -20,7 +20,7 @@ namespace BRARENEX.Tests.Web
     /// standing in for the back end's billing routes: a tax rule the back end refuses is shown again with its
     /// reason and a saved one is read back by its new id; a recurring duration the back end refuses is answered with
     /// the reason, and an item's recurring durations are offered to the sold plan page's combobox; billing settings with a
-    /// refused field are answered with its message and not sent.
+    /// refused field are answered with its message and not sent, and those the back end refuses with its message.
     /// </summary>
     public class BillingConfigControllerTests
     {
@@ -131,6 +131,26 @@ namespace BRARENEX.Tests.Web
             var refused = (JsonResult)controller.SetBillingConfiguration(new BillingConfigModel { SuspendUsers = true });
 
             Assert.Equal("The value 'three' is not valid for SuspendAfter.", ((Dictionary<string, List<string>>)refused.Data)["SuspendAfter"].Single());
+        }
+
+        [Fact]
+        public void Billing_settings_the_back_end_refuses_are_answered_with_its_message_and_saved_ones_go_back_to_the_page()
+        {
+            ActionResult refused = null, saved = null;
+            var requests = Serve(new Queue<KeyValuePair<int, string>>(new[]
+            {
+                new KeyValuePair<int, string>(400, "{\"Errors\":[\"Error converting value 40000 to type 'System.Int16'.\"]}"),
+                new KeyValuePair<int, string>(200, "")
+            }), () =>
+            {
+                refused = new BillingConfigController().SetBillingConfiguration(new BillingConfigModel { BillingDay = 40000 });
+                saved = new BillingConfigController().SetBillingConfiguration(new BillingConfigModel { BillingDay = 5 });
+            });
+
+            Assert.Equal(new[] { "POST /billing/billing-config", "POST /billing/billing-config" }, requests);
+            var errors = (Dictionary<string, List<string>>)Assert.IsType<JsonResult>(refused).Data;
+            Assert.Equal("Error converting value 40000 to type 'System.Int16'.", errors.Values.Single().Single());
+            Assert.Equal("Index", ((RedirectToRouteResult)saved).RouteValues["action"]);
         }
 
         [Fact]

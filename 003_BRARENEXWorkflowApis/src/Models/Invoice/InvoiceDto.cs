@@ -15,10 +15,9 @@ namespace BRARENEX.Workflow.Apis.Models.Invoice
 
         public int InvoiceId { get; set; }
         /// <summary>
-        /// Has no setter, so deserialized input cannot set it and it keeps its default unless set
-        /// inside the class.
+        /// Has no setter, so deserialized input cannot set it: it is made from InvoiceId, as a manual invoice's is.
         /// </summary>
-        public string InvoiceNumber { get; }
+        public string InvoiceNumber => "#BRARENEX-" + InvoiceId;
         public int UserId { get; set; }
         public int OwnerId { get; set; }
         public int InvoiceTypeId { get; set; }

@@ -23,8 +23,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public BillingConfigModel AddOrUpdateBillingConfig(BillingConfigModel billingConfigModel)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, BillingConfigController.AddOrUpdateBillingConfig);
-            return HttpRequestHelper<BillingConfigModel, BillingConfigModel>.Instance.Urlsetting(url, billingConfigModel)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            return SendStatus<BillingConfigModel>(System.Net.Http.HttpMethod.Post, url, billingConfigModel);
         }
 
         public StatusModel UpdateBillingConfig(BillingConfigModel billingConfigModel)

@@ -20,10 +20,9 @@ namespace BRARENEX.Web.Models.Invoice
         private CaptionDelegate Caption { get; set; }
         public Int32 InvoiceId { get; set; }
         /// <summary>
-        /// Has only a getter and no initializer here, so it can be set only from a constructor;
-        /// otherwise it stays null.
+        /// The back end's number of the invoice.
         /// </summary>
-        public String InvoiceNumber { get; }
+        public String InvoiceNumber { get; set; }
         public Int32 UserId { get; set; }
         public Int32 InvoiceTypeId { get; set; }
         public String Description { get; set; }
