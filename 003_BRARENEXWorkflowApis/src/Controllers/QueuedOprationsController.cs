@@ -57,7 +57,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // The hashId in the route is the only thing that picks the operation; no user id
                 // or owner check is made here.
                 input.ConfirmationHash = hashId;
-                _queuedOperationTransaction.UpdateQueuedOperation(input);
+                var status = _queuedOperationTransaction.UpdateQueuedOperation(input);
+                if (!status.IsSuccess)
+                    return Request.CreateResponse<ExceptionResultDto>(HttpStatusCode.BadRequest, new ExceptionResultDto { Code = 400, Message = status.ErrorDesc });
                 return Request.CreateResponse(HttpStatusCode.OK, new UpdateResultDto());
             }
             catch (Exception e)

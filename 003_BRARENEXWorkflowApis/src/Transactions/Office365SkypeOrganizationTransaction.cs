@@ -223,12 +223,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     // At most one meeting settings row per organization is expected; only the
                     // first match is read and updated.
+                    // With no existing row (none is made when the organization is added), the first
+                    // save adds it.
                     var existingSettings = scope.SkypeOnlineMeetingSettingRepository
                         .GetMany(x => x.OrgId == meetingConfigDto.OrganizationId)
-                        .FirstOrDefault();
+                        .FirstOrDefault() ?? new SkypeOnlineMeetingSetting { OrgId = meetingConfigDto.OrganizationId };
 
-                    // With no existing row, nothing is pushed or saved, yet the method still
-                    // reports Success with an empty UniqueId.
                     if (existingSettings != null)
                     {
                         //// Call Of Skype Endpoint Method.
@@ -250,7 +250,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         existingSettings.MeetingInvitationsPartialInformationForAnonymous = meetingConfigDto.MeetingInvitationsText;
                         existingSettings.ModifiedByUserId = meetingConfigDto.ModifiedByUserId;
                         existingSettings.ModifiedDate = DateTime.UtcNow;
-                        scope.SkypeOnlineMeetingSettingRepository.Update(existingSettings);
+                        scope.SkypeOnlineMeetingSettingRepository.AddOrUpdate(existingSettings);
                         scope.Save();
                     }
                 }
@@ -371,9 +371,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     //// Get Organzation Skype Meeting Configuration.
 
+                    // An organization whose settings were never saved answers the defaults.
                     var skypeOnlineMeetingConfigDetails = scope.SkypeOnlineMeetingSettingRepository
                         .GetMany(skyS => skyS.OrgId == organizationId)
-                        .FirstOrDefault();
+                        .FirstOrDefault() ?? new SkypeOnlineMeetingSetting { OrgId = organizationId };
 
                     var skypeOnlineMeetingConfigDetailsDto = Mapper.Map<SkypeOnlineMeetingSetting, SkypeOnlineMeetingConfigDto>(skypeOnlineMeetingConfigDetails);
 

@@ -79,6 +79,11 @@ namespace BRARENEX.Web.Controllers
 		{
 			bool actionConfirmed = _queuedOperationServiceClient.UpdateQueuedOperation(new QueuedOperationModel { ConfirmationHash = confirmationHash, IsConfirmed = true })?.IsSuccess == true;
 
+			if (actionConfirmed == false)
+			{
+				return new HttpStatusCodeResult(System.Net.HttpStatusCode.InternalServerError);
+			}
+
 			return Json(new { Result = Resources.Resources.ActionConfirmationReceived }, JsonRequestBehavior.AllowGet);
 		}
 

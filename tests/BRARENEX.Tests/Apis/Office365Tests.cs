@@ -31,7 +31,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""skypeonlineprivacysettings""; DELETE FROM ""skypeonlinealloweddomain""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""skypeonlineprivacysettings""; DELETE FROM ""skypeonlinemeetingsetting""; DELETE FROM ""skypeonlinealloweddomain""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -265,6 +265,11 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("fourthcoffee", (string)changed["UniqueId"]);
             Assert.True(_office365.Tenants.Values.Single().Privacy.EnablePrivacyMode);
             Assert.True((bool)(await _server.Ok(HttpMethod.Get, skype + "-privacy"))["GuestMessagingEnabled"]);
+
+            // the meeting settings: defaults until the first save adds the organization's row
+            Assert.Equal(organizationId, (int)(await _server.Ok(HttpMethod.Get, skype + "-meeting"))["OrganizationId"]);
+            await _server.Ok(HttpMethod.Put, skype + "-meeting", new JObject { ["DialInEnabled"] = true, ["MeetingInvitationsText"] = "Join" });
+            Assert.Equal("Join", (string)(await _server.Ok(HttpMethod.Get, skype + "-meeting"))["MeetingInvitationsText"]);
 
             var domain = new JObject { ["FederatedDomainName"] = "partner.example" };
             Assert.Equal("Success", (string)(await _server.Ok(HttpMethod.Put, skype + "-federation/allowed-domains", domain))["Status"]);

@@ -46,6 +46,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal("Started", (string)operation["OperationStatus"]);
                 await server.Send(HttpMethod.Put, "queued-operations/" + (string)operation["ConfirmationHash"] + "/confirm", SupportApi.Admin, new JObject());
                 Assert.Equal("Confirmed", (string)(await server.Send(HttpMethod.Get, "queued-operations/" + id, SupportApi.Admin))["OperationStatus"]);
+                await server.Send(HttpMethod.Put, "queued-operations/" + (string)operation["ConfirmationHash"] + "/confirm", SupportApi.Admin, new JObject(), expected: HttpStatusCode.BadRequest);
 
                 // a confirmed operation can be neither started again nor cancelled
                 Assert.Equal(0, (int)(await server.Send(HttpMethod.Put, "queued-operations/" + id + "/start", SupportApi.Admin))["QueuedOperationId"]);

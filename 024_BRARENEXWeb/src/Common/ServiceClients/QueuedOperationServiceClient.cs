@@ -17,8 +17,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateQueuedOperation(QueuedOperationModel queuedOperationDetail)
         {
-            var _url = BaseUri + "queued-operations/" + System.Uri.EscapeDataString(queuedOperationDetail.ConfirmationHash ?? string.Empty) + "/confirm";
-            return Parse<StatusModel>(MakePUTrequest(_url, Newtonsoft.Json.JsonConvert.SerializeObject(queuedOperationDetail)));
+            var _url = new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BaseUri, "queued-operations/{hashId}/confirm").AddParameter("hashId", queuedOperationDetail.ConfirmationHash);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, _url, queuedOperationDetail);
         }
 
         /// <summary>

@@ -89,6 +89,23 @@ namespace BRARENEX.Web.Models.Office365
         public bool PstnCallersBypassLobby { get; set; }
 
         public bool RequireRoomSystemsAuthorization { get; set; }
+
+        /// <summary>
+        /// The meeting settings the back end keeps for the organization (SkypeOnlineMeetingConfigDto).
+        /// </summary>
+        public bool AnonymousUserAutomaticAdmissionEnabled { get; set; }
+
+        public bool DialInEnabled { get; set; }
+
+        public bool AnonymousUsersCanStartMeeting { get; set; }
+
+        public bool AllowExternalUsersToJoinMeeting { get; set; }
+
+        public bool AutomaticallyAdmitParticipants { get; set; }
+
+        public string AutomaticallyAdmittedPeople { get; set; }
+
+        public string MeetingInvitationsText { get; set; }
     }
 
 
