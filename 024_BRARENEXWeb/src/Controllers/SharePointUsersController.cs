@@ -103,7 +103,7 @@ namespace BRARENEX.Web.Controllers
                         break;
                     default:
                         status = Constants.FailStatus;
-                        message = Messages.SharePointUserAddingFailedMsg;
+                        message = inputModel.ErrorDesc ?? Messages.SharePointUserAddingFailedMsg;
                         break;
                 }
             }

@@ -12,12 +12,13 @@ namespace BRARENEX.Web.Common.ServiceClients
     public class SharePointConfServiceClient : ServiceClientBase
     {
         /// <summary>
-        /// The user's web applications of the role's farm (the back end's sharepoint/{serverRoleId}/web-applications/{userId}).
+        /// The user's web applications of the role's farm (the back end's sharepoint/{serverRoleId}/web-applications/{userId}),
+        /// asked in the user's organization and marked assigned by the user's SharePoint login.
         /// </summary>
-        public SharePointUserWebApplicationListModel GetUserSPWebApplications(int serverRoleId, int userId)
+        public SharePointUserWebApplicationListModel GetUserSPWebApplications(int serverRoleId, int userId, int organizationId = 0, string userName = null)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("sharepoint/" + serverRoleId + "/web-applications/" + userId, null).Result;
+            var response = GetDataAsync("sharepoint/" + serverRoleId + "/web-applications/" + userId + "?OrganizationId=" + organizationId + "&UserName=" + Uri.EscapeDataString(userName ?? string.Empty), null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;

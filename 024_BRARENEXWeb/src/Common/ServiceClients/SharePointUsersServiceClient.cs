@@ -159,7 +159,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <summary>
         /// Adds the user to its site (SPUserId 0), or gives a user of the site the roles chosen. The
         /// add's outcome as a code: 1 added, 0 a user of the site already, 3 a new user without a
-        /// password (the back end refuses the input), -1 refused otherwise.
+        /// password (the back end refuses the input), -1 refused otherwise (the back end's reason in the model's ErrorDesc).
         /// </summary>
         public int UpdateSharePointUser(SharePointUserModel inputModel)
         {
@@ -174,11 +174,14 @@ namespace BRARENEX.Web.Common.ServiceClients
             inputModel.UserPassword = inputModel.UserPassword ?? inputModel.Password;
             using (var response = GetResponse(ApiRoutes.SharePointUsers.Add, inputModel))
             {
+                // a refusal's reason (the back end's message, or its model check's errors) is kept in the model's ErrorDesc
+                var answer = Answer(response);
+                inputModel.ErrorDesc = (string)answer?["Message"] ?? (answer?["Errors"] is JArray errors ? string.Join(" ", errors) : null);
                 if (!response.IsSuccessStatusCode)
                 {
                     return inputModel.CreateNewUser && string.IsNullOrEmpty(inputModel.UserPassword) ? 3 : -1;
                 }
-                var message = (string)Answer(response)?["Message"];
+                var message = inputModel.ErrorDesc;
                 return message == AddedAnswer ? 1 : message == DuplicateAnswer ? 0 : -1;
             }
         }

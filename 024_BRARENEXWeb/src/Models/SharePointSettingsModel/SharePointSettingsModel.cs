@@ -288,6 +288,15 @@ namespace BRARENEX.Web.Models.SharePointSettingsModel
             get { return _userId; }
             set { _userId = value; }
         }
+
+        /// <summary>
+        /// The user's organization, the SharePoint role and the user's SharePoint login the back end assigns them at.
+        /// </summary>
+        public int OrganizationId { get; set; }
+
+        public int ServerRoleId { get; set; }
+
+        public string UserName { get; set; }
     }
 
     public class SharePointLocaleModel
