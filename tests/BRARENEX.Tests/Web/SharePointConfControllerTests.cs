@@ -63,7 +63,7 @@ namespace BRARENEX.Tests.Web
                     foreach (var answer in new[] { "{\"SharePointUserWebApplications\":[{\"SharePointWebApplicationName\":\"http://sp1\"}]}", "" })
                     {
                         var context = listener.GetContext();
-                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery);
                         var body = Encoding.UTF8.GetBytes(answer);
                         context.Response.OutputStream.Write(body, 0, body.Length);
                         context.Response.Close();
@@ -71,12 +71,12 @@ namespace BRARENEX.Tests.Web
                 });
 
                 var client = new BRARENEX.Web.Common.ServiceClients.SharePointConfServiceClient();
-                Assert.Equal("http://sp1", client.GetUserSPWebApplications(3, 5).SharePointUserWebApplications[0].SharePointWebApplicationName);
+                Assert.Equal("http://sp1", client.GetUserSPWebApplications(3, 5, 7, "jdoe@contoso.example").SharePointUserWebApplications[0].SharePointWebApplicationName);
                 Assert.True(client.AssignSPWebApp2User(new AssignSharePointWebApplicationModel { UserId = 5 }).IsSuccess);
                 Assert.True(server.Wait(10000));
             }
 
-            Assert.Equal(new[] { "GET /sharepoint/3/web-applications/5", "POST /sharepoint/web-applications/5/assign" }, requests);
+            Assert.Equal(new[] { "GET /sharepoint/3/web-applications/5?OrganizationId=7&UserName=jdoe%40contoso.example", "POST /sharepoint/web-applications/5/assign" }, requests);
         }
     }
 }

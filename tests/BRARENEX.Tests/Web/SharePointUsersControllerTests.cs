@@ -15,7 +15,7 @@ namespace BRARENEX.Tests.Web
     /// The panel's SharePoint users through SharePointUsersServiceClient to a listener standing in for
     /// the back end's sharepoint/sites/{siteId}/users routes, which answer every call 200 with a
     /// message: a site's users are listed, one is added and one deleted; the add's refusals (a user
-    /// of the site already, a new user without a password, the farm's refusal) show as failures.
+    /// of the site already, a new user without a password, the farm's refusal with its reason) show as failures.
     /// </summary>
     public class SharePointUsersControllerTests
     {
@@ -74,7 +74,7 @@ namespace BRARENEX.Tests.Web
                 Assert.Equal("error", Status(result));
                 messages.Add((string)JObject.FromObject(((JsonResult)result).Data)["message"]);
             }
-            Assert.Equal(new[] { "The user is a user of the site already.", "Give the new user's password.", "The SharePoint user could not be added.", "The SharePoint user could not be deleted." }, messages);
+            Assert.Equal(new[] { "The user is a user of the site already.", "Give the new user's password.", "The SharePoint user could not be handled.", "The SharePoint user could not be deleted." }, messages);
         }
 
         /// <summary>
