@@ -63,7 +63,7 @@ namespace BRARENEX.Web.Controllers
             if (virtualMachineId == (int)VirtualMachines.Undefined)
             {
                 Error(ErrorMessages.VmNotFound);
-                return RedirectToAction("List");
+                return RedirectToAction("Index");
             }
 
             return View();
@@ -308,7 +308,7 @@ namespace BRARENEX.Web.Controllers
                 {
                     ViewBag.Success = true;
                     ViewBag.PageTitle = string.Format(Wordings.AddTitle, VirtualMachine_Singular);
-                    ViewBag.ReturnUrl = Url.Action("List");
+                    ViewBag.ReturnUrl = Url.Action("Index");
                     ViewBag.ReturnVmDetailsUrl = Url.Action("showvmdetails", new { virtualMachineId = result.Id, creationSummary = true });
 
                     ViewBag.ResultMessage = string.Format(Resources.Messages.Vm.AddedSuccess,
@@ -319,7 +319,7 @@ namespace BRARENEX.Web.Controllers
                 {
                     ViewBag.Success = false;
                     ViewBag.PageTitle = string.Format(Wordings.AddTitle, VirtualMachine_Singular);
-                    ViewBag.ResultMessage = string.Format(Resources.Messages.Vm.NotAdded, VirtualMachine_Singular);
+                    ViewBag.ResultMessage = string.Format(Resources.Messages.Vm.NotAdded, VirtualMachine_Singular) + " " + result.ErrorDesc;
                     Logger.Error(result.ErrorDesc);
                 }
             }
@@ -421,7 +421,7 @@ namespace BRARENEX.Web.Controllers
             {
                 ViewBag.Success = true;
                 ViewBag.ResultMessage = Resources.Messages.Vm.ModifySuccess;
-                ViewBag.ReturnUrl = Url.Action("List");
+                ViewBag.ReturnUrl = Url.Action("Index");
             }
             else
             {

@@ -24,20 +24,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public VmModel AddVm(VmModel vmDetail)
         {
-            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_ADD_VM_URL, vmDetail).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                var vmModel = httpResponse.Content.ReadAsAsync<VmModel>().Result;
-                if (vmModel != null)
-                {
-                    // The back end sends the saved machine's id as VirtualMachineId and no success flag.
-                    vmModel.Id = vmModel.VirtualMachineId;
-                    vmModel.IsSuccess = true;
-                    return vmModel;
-                }
-            }
-            return new VmModel { ErrorDesc = httpResponse.Content.ReadAsStringAsync().Result };
+            // The back end sends the saved machine's id as VirtualMachineId, no success flag, and a refusal's reason as Message.
+            var vmModel = SendStatus<VmModel>(HttpMethod.Post, new HcUriBuilder(APIUrl, Constants.SERVICE_CLIENT_ADD_VM_URL), vmDetail);
+            vmModel.Id = vmModel.VirtualMachineId;
+            return vmModel;
         }
 
         /// <summary>

@@ -1,0 +1,42 @@
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using BRARENEX.Web.Controllers;
+using BRARENEX.Web.Models.Virtualization;
+using Xunit;
+
+namespace BRARENEX.Tests.Web
+{
+    /// <summary>
+    /// The panel's machine creation through VmServiceClient to a listener standing in for the back end's
+    /// virtualization/virtual-machines route: a refused machine shows the back end's reason.
+    /// </summary>
+    public class VmControllerTests
+    {
+        [Fact]
+        public void A_machine_refused_for_an_empty_address_pool_shows_why()
+        {
+            var controller = new VmController();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:18582/");
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    var answer = Encoding.UTF8.GetBytes(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath == "POST /virtualization/virtual-machines"
+                        ? "{\"VirtualMachineId\":3,\"Message\":\"The server's pool has too few free IP addresses.\"}" : "{}");
+                    context.Response.StatusCode = 412;
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                });
+                controller.CreateVm(new VmModel { DisplayName = "web-vm-8", OsTemplateId = 1, IsAssignPublicIPAddress = true });
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.False(controller.ViewBag.Success);
+            Assert.EndsWith(" The server's pool has too few free IP addresses.", (string)controller.ViewBag.ResultMessage);
+        }
+    }
+}
