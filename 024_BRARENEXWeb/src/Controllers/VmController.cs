@@ -220,6 +220,7 @@ namespace BRARENEX.Web.Controllers
                                    where p.StatusId == (int)EntityStatus.Permanent
                                    where p.TypeId == (int)HCOSTypes.WindowsHyperV
                                    select p.ServerId).FirstOrDefault();
+            model.ServerId = defaultProvider;
             //Assign default Cluster
             var defaultClusterSetting =
                 (from clusterSetting in _clusterSettingsServiceClient.AllServerGroups()
