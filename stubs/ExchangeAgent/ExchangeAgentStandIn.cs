@@ -100,8 +100,11 @@ namespace BRARENEX.Stubs.ExchangeAgent
 
         #region Organizations and accepted domains
 
-        public StatusPDto CheckConnectivity(ExchangeSettingsPDto settings) =>
-            string.IsNullOrEmpty(settings.DomainController) ? Status(false, "No domain controller given") : Status(true, "Connected to " + settings.HostName);
+        public StatusPDto CheckConnectivity(ExchangeSettingsPDto settings)
+        {
+            Admit(settings);
+            return string.IsNullOrEmpty(settings.DomainController) ? Status(false, "No domain controller given") : Status(true, "Connected to " + settings.HostName);
+        }
 
         public StatusPDto CreateVirtualOrganization(ExchangeOrganizationPDto orgInfo)
         {

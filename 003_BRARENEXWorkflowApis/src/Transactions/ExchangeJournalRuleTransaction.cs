@@ -87,6 +87,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             entity.ResourceId = jRuleDetails.ResourceId;
                             entity.ApiStatusCode = (int)ApiStatusCodes.Success;
                             entity.OrganizationId = jRuleDetails.OrganizationId;
+                            entity.OwnerId = jRuleDetails.OwnerId;
+                            entity.JournalRuleName = jRuleDetails.JournalRuleName;
+                            entity.JournalingMailbox = jRuleDetails.JournalingMailbox;
+                            entity.MailboxDatabase = jRuleDetails.MailboxDatabase;
+                            entity.MailboxSize = jRuleDetails.MailboxSize;
+                            entity.MailboxQuota = jRuleDetails.MailboxQuota;
+                            entity.JournalAdmin = jRuleDetails.JournalAdmin;
                             entity.OrganizationName = jRuleDetails.OrganizationName;
                             entity.ResourceName = jRuleDetails.ResourceName;
                             entity.SetupBy = (int)jRuleDetails.SetupBy;

@@ -232,6 +232,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public ExchangePfMailboxesDto GetAllExchangePfMailboxes(ExchangePfMailboxSearchDto exchangePfMailboxSearchDto)
         {
+            // With no role given, the role is that of the user's Exchange organization; with none, there is nothing to list (404).
+            if (exchangePfMailboxSearchDto.ServerRoleId == 0)
+            {
+                using (var scope = new UnitOfWorkScope())
+                {
+                    exchangePfMailboxSearchDto.ServerRoleId = exchangePfMailboxSearchDto.UserId == 0 ? 0 : scope.Repository<Organization>()
+                        .Where(o => o.OwnerId == exchangePfMailboxSearchDto.UserId && o.ServerRoleId > 0 && string.Equals(o.RoleName, OrganizationTransaction.ExchangeRole, StringComparison.OrdinalIgnoreCase))
+                        .Select(o => o.ServerRoleId).FirstOrDefault();
+                }
+                if (exchangePfMailboxSearchDto.ServerRoleId == 0)
+                {
+                    return null;
+                }
+            }
             var pdto = new ExchangePFSettingPDto();
             var names = (ExchangeOf(Role(exchangePfMailboxSearchDto.ServerRoleId), pdto).GetPublicFolderMailboxes(pdto)?.Recipients ?? new Dictionary<string, string>()).Values.ToList();
             if (exchangePfMailboxSearchDto.UserId > 0 && exchangePfMailboxSearchDto.AssignedOnly)

@@ -215,6 +215,8 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("dc1.corp.example", (string)controllers["DomainControllers"].Single()["Fqdn"]);
             settings["DomainController"] = "";
             Assert.Equal("No domain controller given", (string)(await _server.Ok(HttpMethod.Post, "exchange-server/connect", settings))["Message"]);
+            settings["Password"] = "Secret-2";
+            Assert.Equal(HttpStatusCode.Unauthorized, (await _server.Send(HttpMethod.Post, "exchange-server/servers", settings)).Status);
             Assert.Equal(HttpStatusCode.Unauthorized, (await _server.Send(HttpMethod.Post, "exchange-server/servers", new JObject { ["ServerIp"] = "10.255.255.1" })).Status);
 
             var licenceService = new BRARENEX.Stubs.LicenseService.LicenseServiceStandIn("http://127.0.0.1:18592/");
@@ -245,7 +247,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.BadRequest, status);
             rule["ResourceId"] = resourceId;
             await _server.Ok(HttpMethod.Post, journal, rule);
-            Assert.Equal("journal@fabrikam.example", HostingServer.Scalar<string>(@"SELECT ""messageaddress"" FROM ""exchangejournalrule"" WHERE ""resourceid"" = " + resourceId));
+            Assert.Equal("all mail journal@fabrikam.example journal@fabrikam.example", HostingServer.Scalar<string>(@"SELECT concat_ws(' ', ""journalrulename"", ""journalingmailbox"", ""messageaddress"") FROM ""exchangejournalrule"" WHERE ""resourceid"" = " + resourceId));
             await _server.Ok(HttpMethod.Put, journal + "/enable-disable", new JObject { ["ResourceId"] = resourceId, ["IsEnabled"] = false });
             var rules = await _server.Ok(HttpMethod.Get, "exchange/organizations/journal-rules?OrganizationId=" + organizationId);
             Assert.False((bool)rules["JournalRules"].Single()["IsEnabled"]);
@@ -264,6 +266,17 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Delete, disclaimers);
             Assert.Null(_exchange.DisclaimerOf("fabrikam"));
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildisclaimer"""));
+        }
+
+        [Fact]
+        public async Task Public_folder_mailboxes_asked_with_no_role_are_those_of_the_users_Exchange_organization()
+        {
+            await Organization("fabrikam", "fabrikam.example");
+            int ownerId = HostingServer.Scalar<int>(@"SELECT ""ownerid"" FROM ""organization""");
+            _exchange.CreatePublicFolderMailbox(new BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangePFSettingPDto { MailboxName = "PFHierarchy1" }, false);
+            await _server.Ok(HttpMethod.Put, "exchange/" + _roleId + "/public-folder-mailboxes/assign", new JObject { ["UserId"] = ownerId, ["PfMailboxes"] = new JArray("PFHierarchy1") });
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "exchange/0/public-folder-mailboxes")).Status);
+            Assert.Equal("PFHierarchy1", (string)(await _server.Ok(HttpMethod.Get, "exchange/0/public-folder-mailboxes/" + ownerId))["PfMailboxes"].Single()["PfMailboxName"]);
         }
 
         [Fact]
