@@ -394,6 +394,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         /// <summary>
+        /// Gets the skype federation settings: the organization's policy row, which holds its federation mode.
+        /// </summary>
+        /// <param name="organizationId">The organization identifier.</param>
+        /// <returns>HttpResponseMessage.</returns>
+        [Route("organizations/{organizationId:int:min(1)}/skype-federation", Name = "GetFederationSettings")]
+        [HttpGet]
+        public HttpResponseMessage GetFederationSettings(int organizationId)
+        {
+            if (O365Organization(organizationId) == null) return NotFound(Messages.OrganizationNotFound);
+            var policy = _iSkypeOrganizationTransaction.GetOffice365SkypeOrganizationDetails(organizationId).OrganizationSkypeOnlinePolicyDetailsDto;
+            return ResponseMessage(policy ?? new SkypeOnlinePolicyDetailsDto { OrganizationId = organizationId });
+        }
+
+        /// <summary>
         /// Updates the skype federation settings.
         /// </summary>
         /// <param name="organizationId">The organization identifier.</param>

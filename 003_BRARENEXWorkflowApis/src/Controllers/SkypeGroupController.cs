@@ -106,7 +106,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     EwsPassword = input.EwsPassword,
                     SkypeServersList = skypeServersList
                 };
-                input.SkypeGroupId = _skypeGroupTransaction.AddResponseGroup(skypeGroupEntity).SkypeGroupId;
+                var added = _skypeGroupTransaction.AddResponseGroup(skypeGroupEntity);
+                // a group the Skype server refused (e.g. a name it holds already) comes back unsaved, with its reason
+                if (added.SkypeGroupId == 0)
+                    return Request.CreateResponse(HttpStatusCode.BadRequest, new { added.Message });
+                input.SkypeGroupId = added.SkypeGroupId;
             }
             else
             {

@@ -90,7 +90,8 @@ namespace BRARENEX.Web.Controllers
 
             var message = string.Format(success ? ValidationMessages.SkypeGroupAddSuccess : ValidationMessages.ActionFailed,
                                         HttpUtility.HtmlEncode(model.ResponseGroupName),
-                                        model.ResponseGroupId == 0 ? "add" : "updated");
+                                        model.ResponseGroupId == 0 ? "add" : "updated")
+                          + (success ? "" : " " + HttpUtility.HtmlEncode(result.ErrorDesc ?? result.ErrorCode));
 
             var action = success ? JsExecutionActions.WebGridReload : JsExecutionActions.ThrowException;
 
@@ -115,7 +116,7 @@ namespace BRARENEX.Web.Controllers
             var recipientInfo = _skypeResponseGroupServiceClient.GetResponseGroupDetail(groupId);
             var result = _skypeResponseGroupServiceClient.DeleteResponseGroup(groupId);
             var isValid = result.IsSuccess == true;
-            var message = (isValid == true) ? "Response Group '" + HttpUtility.HtmlEncode(recipientInfo.ResponseGroupName) + "' deleted successfully." : result.ErrorDesc;
+            var message = (isValid == true) ? "Response Group '" + HttpUtility.HtmlEncode(recipientInfo.ResponseGroupName) + "' deleted successfully." : result.ErrorDesc ?? result.ErrorCode;
             return Content(message);
         }
 

@@ -110,8 +110,9 @@ namespace BRARENEX.Web.Controllers
             var workflow = _skypeWorkflowsServiceClient.AddSkypeWorkflow(model);
             return Json(new
             {
-                WorkflowId = workflow?.WorkflowId ?? 0,
-                Success = workflow != null
+                WorkflowId = workflow.WorkflowId,
+                Success = workflow.IsSuccess,
+                Message = workflow.ErrorDesc ?? workflow.ErrorCode
             });
         }
 
@@ -127,7 +128,7 @@ namespace BRARENEX.Web.Controllers
             return Json(new
             {
                 Success = model != null && model.IsSuccess,
-                
+                Message = model?.ErrorDesc
             });
         }
         #endregion
@@ -169,14 +170,17 @@ namespace BRARENEX.Web.Controllers
         {
             var workflow = _skypeWorkflowsServiceClient.GetSkypeSkypeWorkflowDetail(workflowId);
             var organizationModel = workflow != null;
+            StatusModel status = null;
             if (workflow != null)
             {
                 workflow.IsDisabled = isDisabled;
-                organizationModel = _skypeWorkflowsServiceClient.UpdateSkypeWorkflow(workflow)?.IsSuccess == true;
+                status = _skypeWorkflowsServiceClient.UpdateSkypeWorkflow(workflow);
+                organizationModel = status?.IsSuccess == true;
             }
             return Json(new
             {
-                Success = organizationModel
+                Success = organizationModel,
+                Message = status?.ErrorDesc
             });
         }
 

@@ -31,7 +31,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""skypeonlineprivacysettings""; DELETE FROM ""skypeonlinealloweddomain""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""skypeonlineprivacysettings""; DELETE FROM ""skypeonlinealloweddomain""; DELETE FROM ""organizationskypeonlinepolicydetail""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -265,6 +265,11 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("fourthcoffee", (string)changed["UniqueId"]);
             Assert.True(_office365.Tenants.Values.Single().Privacy.EnablePrivacyMode);
             Assert.True((bool)(await _server.Ok(HttpMethod.Get, skype + "-privacy"))["GuestMessagingEnabled"]);
+
+            // the federation settings are kept on the organization's policy row and read back from it
+            HostingServer.Sql(@"INSERT INTO ""organizationskypeonlinepolicydetail"" (""orgid"") VALUES (" + organizationId + ")");
+            await _server.Ok(HttpMethod.Put, skype + "-federation", new JObject { ["AllowFederatedUsers"] = true, ["FederationMode"] = "Open" });
+            Assert.Equal("Open", (string)(await _server.Ok(HttpMethod.Get, skype + "-federation"))["FederationMode"]);
 
             var domain = new JObject { ["FederatedDomainName"] = "partner.example" };
             Assert.Equal("Success", (string)(await _server.Ok(HttpMethod.Put, skype + "-federation/allowed-domains", domain))["Status"]);

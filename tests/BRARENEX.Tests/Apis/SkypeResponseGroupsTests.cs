@@ -76,6 +76,13 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Post, "skype/response-groups", Group("helpdesk"));
             await _server.Ok(HttpMethod.Post, "skype/response-groups", Group("HELPDESK"));
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypegroup"""));
+
+            // a name the Skype server holds already (another organization's group) is refused with the server's reason
+            _agent.AddResponseGroup(new BRARENEX.Common.Provisioning.Dtos.Skype.SkypeResponseGroupPDto { Name = "sales" });
+            var (status, answer) = await _server.Send(HttpMethod.Post, "skype/response-groups", Group("sales"));
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Contains("exists already", (string)answer["Message"]);
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypegroup"""));
         }
 
         [Fact]

@@ -161,5 +161,30 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("Bye", ((Office365SkypeMeetingConfigModel)Assert.IsType<PartialViewResult>(saved).Model).CustomFooterText);
             Assert.Equal("There is no such organization.", ((Office365SkypeMeetingConfigModel)Assert.IsType<PartialViewResult>(refused).Model).ErrorDesc);
         }
+
+        [Fact]
+        public void A_refused_skype_federation_save_shows_the_back_ends_reason()
+        {
+            ActionResult refused;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    var body = Encoding.UTF8.GetBytes("{\"Status\":\"Failure\",\"ResponseMessage\":\"There is no tenant contoso.\"}");
+                    context.Response.StatusCode = context.Request.HttpMethod == "PUT" && context.Request.Url.AbsolutePath == "/office365/organizations/4/skype-federation" ? 400 : 500;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+                refused = new Office365OrganizationController().Office365OrganizationSkypeFederationSettings(new Office365SkypeFederationSettingsModel { OrganizationId = 4, AllowFederatedUsers = true });
+                Assert.True(server.Wait(10000));
+            }
+
+            var model = (Office365SkypeFederationSettingsModel)Assert.IsType<PartialViewResult>(refused).Model;
+            Assert.Equal("BadRequest", model.ErrorCode);
+            Assert.Equal("There is no tenant contoso.", model.ErrorDesc);
+        }
     }
 }

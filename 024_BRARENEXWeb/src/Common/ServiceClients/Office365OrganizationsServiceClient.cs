@@ -261,7 +261,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public Office365SkypeFederationSettingsModel GetSkypeOrganizationFederationSettings(int organizationId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("o365-organization/skype/settings/federation/" + organizationId, null).Result;
+            var response = GetDataAsync("office365/organizations/" + organizationId + "/skype-federation", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -288,15 +288,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public StatusModel UpdateSkypeOrganizationFederationSettings(Office365SkypeFederationSettingsModel skype)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var orgJson = JsonConvert.SerializeObject(skype, serializerSettings);
-            var response = PutDataAsync("office365/organizations/" + skype.OrganizationId + "/skype-federation", null, orgJson).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            return SendStatus<StatusModel>(HttpMethod.Put, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BRARENEX.Common.Configurations.WebConfig.ServiceRootUrl, "office365/organizations/" + skype.OrganizationId + "/skype-federation"), skype);
         }
 
         /// <summary>
@@ -563,7 +555,8 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public Office365SkypeFederationSettingsModel UpsertOffice365OrganizationSkypeFederationDomain(Office365SkypeFederationSettingsModel skype)
         {
-            UpdateSkypeOrganizationFederationSettings(skype);
+            var status = UpdateSkypeOrganizationFederationSettings(skype);
+            if (!status.IsSuccess) { skype.Status = status; return skype; }
             skype.federationConfigInfo = new Office365SkypeFederationSettingsModel { OrganizationId = skype.OrganizationId, AllowFederatedUsers = skype.AllowFederatedUsers, AllowPublicUsers = skype.AllowPublicUsers };
             skype.allowedDomainInfo = GetOfficeSkypeFederationSettingDomains(skype.OrganizationId);
             skype.blockedDomainInfo = GetOfficeSkypeBlockDomains(skype.OrganizationId);

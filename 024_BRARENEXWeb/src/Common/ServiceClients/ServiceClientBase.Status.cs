@@ -22,7 +22,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <summary>
         /// Sends input (as JSON; no body when null) to the route and reads the answer as T, with
         /// IsSuccess from the answer's status. A refusal's reason is the ErrorDesc: the back end's
-        /// message (or its error's message, or its Error's ErrorMessage), its model errors, the messages of an exception it caught, its plain text or its model state's errors.
+        /// message (or its ResponseMessage or ReasonPhrase, its error's message, or its Error's ErrorMessage), its model errors, the messages of an exception it caught, its plain text or its model state's errors.
         /// </summary>
         protected T SendStatus<T>(HttpMethod method, HcUriBuilder route, object input = null) where T : StatusModel, new()
         {
@@ -38,6 +38,7 @@ namespace BRARENEX.Web.Common.ServiceClients
                     result.ErrorCode = result.ErrorCode ?? response.StatusCode.ToString();
                     result.ErrorDesc = result.ErrorDesc
                                        ?? (answer is JObject && answer["Message"] != null ? (string)answer["Message"] : null)
+                                       ?? (answer is JObject ? (string)answer["ResponseMessage"] ?? (string)answer["ReasonPhrase"] : null)
                                        ?? (answer is JObject && answer["error"] is JObject ? (string)answer["error"]["message"] : null)
                                        ?? (answer is JObject && answer["Error"] is JObject ? (string)answer["Error"]["ErrorMessage"] : null)
                                        ?? (answer is JObject && answer["Errors"] is JArray ? string.Join(" ", answer["Errors"].Select(e => (string)e)) : null)

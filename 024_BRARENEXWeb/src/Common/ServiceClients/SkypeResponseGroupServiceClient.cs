@@ -34,16 +34,14 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkypeGroupModel AddResponseGroup(SkypeGroupModel orgData)
         {
-            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeResponseGroups.Add, orgData);
-            return WithStatus(response, GetResultModel<SkypeGroupModel>(response));
+            return SendStatus<SkypeGroupModel>(ApiRoutes.SkypeResponseGroups.Add, orgData);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteResponseGroup(int groupId)
         {
             // The group id travels inside the route, so no request body is sent.
-            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeResponseGroups.Delete(groupId));
-            return WithStatus(response, GetResultModel<StatusModel>(response));
+            return SendStatus<StatusModel>(ApiRoutes.SkypeResponseGroups.Delete(groupId));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -80,8 +78,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
             // The whole model is sent, so fields left unset on it reach the API as their default
             // values.
-            HttpResponseMessage response = GetResponse(ApiRoutes.SkypeResponseGroups.UpdateResponseGroup, model);
-            return WithStatus(response, GetResultModel<StatusModel>(response));
+            return SendStatus<StatusModel>(ApiRoutes.SkypeResponseGroups.UpdateResponseGroup, model);
 
         }
 
@@ -112,18 +109,6 @@ namespace BRARENEX.Web.Common.ServiceClients
             searchModel.ExchangeRecipients = voiceUsers.Select(u => new RecipientModel { DisplayName = (string)u["DisplayName"], EmailAddress = (string)u["SIPAddress"] }).ToList();
             searchModel.TotalRecords = (int?)users?["totalCount"] ?? voiceUsers.Count;
             return new PageResultModel<UserMailboxRecipientsServiceModel> { PageResult = searchModel };
-        }
-
-        /// <summary>
-        /// The answer's success from its HTTP status (the back end writes no flag), with its reason when refused.
-        /// </summary>
-        private static T WithStatus<T>(HttpResponseMessage response, T result) where T : StatusModel, new()
-        {
-            result = result ?? new T();
-            result.IsSuccess = response.IsSuccessStatusCode;
-            if (!result.IsSuccess)
-                result.ErrorDesc = result.ErrorDesc ?? response.StatusCode.ToString();
-            return result;
         }
 
         #endregion Skype Response Group

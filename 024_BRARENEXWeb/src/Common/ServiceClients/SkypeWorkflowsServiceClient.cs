@@ -41,9 +41,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SkypeWorkflowModel AddSkypeWorkflow(SkypeWorkflowModel orgData)
         {
-            // an unknown owner or organization is refused (404, NotFound) with no id
+            // an unknown owner or organization is refused (404, NotFound) with no id: the refusal comes back with its reason
             var workflow = SendStatus<SkypeWorkflowModel>(ApiRoutes.SkypeWorkflows.Add, orgData);
-            return workflow.IsSuccess && workflow.WorkflowId > 0 ? workflow : null;
+            workflow.IsSuccess = workflow.IsSuccess && workflow.WorkflowId > 0;
+            return workflow;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
