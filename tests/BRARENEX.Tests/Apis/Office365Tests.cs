@@ -31,8 +31,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""skypeonlineprivacysettings""; DELETE FROM ""skypeonlinemeetingsetting""; DELETE FROM ""skypeonlinealloweddomain""; DELETE FROM ""organization""");
-            HostingServer.Sql(@"DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""skypeonlineprivacysettings""; DELETE FROM ""skypeonlinealloweddomain""; DELETE FROM ""organizationskypeonlinepolicydetail""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""exchangemaildomain""; DELETE FROM ""o365user""; DELETE FROM ""o365subscription""; DELETE FROM ""skypeonlineprivacysettings""; DELETE FROM ""skypeonlinemeetingsetting""; DELETE FROM ""skypeonlinealloweddomain""; DELETE FROM ""organizationskypeonlinepolicydetail""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
