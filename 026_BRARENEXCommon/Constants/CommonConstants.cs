@@ -199,5 +199,30 @@ namespace BRARENEX.Common.Constants
         public const string DomainTLDDeletedCode = "DomainTLDDeleted";
         public const string DomainRegistrantNotFound = "The registrar was not found.";
         public const string DomainRegistrantNotFoundCode = "DomainRegistrantNotFound";
+
+        /// <summary>
+        /// The codes a server role's save or connectivity check answers with.
+        /// </summary>
+        public const string SuccessCode = "Success";
+        public const string ErrorServerUnavailableCode = "ServerUnavailable";
+        public const string AuthenticationFailedCode = "AuthenticationFailed";
+        public const string TimeOutCode = "TimeOut";
+        public const string NotOnServer = "NotOnServer";
+        public const string DeviceAlreadyExists = "DeviceAlreadyExists";
+        /// <summary>
+        /// A role script's answer that asks for a domain user name.
+        /// </summary>
+        public const string DomainUserName = "DomainUserName";
+
+        /// <summary>
+        /// The codes a role script on a Windows server answers with.
+        /// </summary>
+        public static class WindowsErrorCodes
+        {
+            public const string RestartNeeded = "RestartNeeded";
+            public const string SecureChannelFailureCode = "SecureChannelFailure";
+            public const string ServerUnAvilableCode = "ServerUnavailable";
+            public const string UserAlreadyExistCode = "UserAlreadyExist";
+        }
     }
 }

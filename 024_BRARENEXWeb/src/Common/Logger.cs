@@ -28,5 +28,15 @@ namespace BRARENEX.Web.Common
         {
             _log.Error(ex, "{0}.{1}", System.IO.Path.GetFileNameWithoutExtension(file), action);
         }
+    
+        /// <summary>
+        /// Notes a user action a role script carried out (the script, the user, the action, the protocol) and returns the line noted.
+        /// </summary>
+        public static string LogActionDetail(string script, string userName, string action, string protocol)
+        {
+            var line = string.Format("{0}: {1} {2} ({3})", script, action, userName, protocol);
+            _log.Info(line);
+            return line;
+        }
     }
 }

@@ -6,13 +6,14 @@ using System.Web.Mvc;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Logging;
+using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Models.ServerRoles;
 using BRARENEX.Web.Models.Servers;
 using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
-using Logger = BRARENEX.Common.Logging.Logger;
+using Logger = NLog.Logger;
 
 
 namespace BRARENEX.Web.Controllers
@@ -25,6 +26,8 @@ namespace BRARENEX.Web.Controllers
         private readonly ServersServiceClient _serverClient;
         private readonly DatabaseServiceClient _databaseClient;
         private readonly VmServiceClient _vmClient;
+        private static readonly Logger logger = NLog.LogManager.GetCurrentClassLogger();
+        private static Logger Logger { get { return logger; } }
 
         #endregion Variables
 
@@ -1377,6 +1380,14 @@ namespace BRARENEX.Web.Controllers
         #endregion Server Roles
 
         #region "Private Methods"
+        /// <summary>
+        /// Drops the instance's linked server from the database server; the script's answer.
+        /// </summary>
+        private string RemoveDatabaseServerInstance(int serverId, string linkedServerName, string ipAddressPort, bool sqlServer)
+        {
+            return _vmClient.RunPowershellScriptByScriptName(serverId, string.Format("{0}_{1}.ps1", OSType.Windows, RoleTypeLabel.SQLServer), new[] { ActionType.Remove.ToString(), linkedServerName, ipAddressPort, sqlServer.ToString() });
+        }
+
         /// <summary>
         /// To set web settings.
         /// </summary>

@@ -6,6 +6,9 @@ namespace BRARENEX.Web.Common.Enums
     public enum ActionType
     {
         Save,
-        Update
+        Update,
+        Add,
+        Associate,
+        Remove
     }
 }

@@ -17,7 +17,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     /// Wraps the database and database-user operations for the web layer; each call goes to the
     /// back end's databases routes.
     /// </summary>
-    public class DatabaseServiceClient : ServiceClientBase
+    public partial class DatabaseServiceClient : ServiceClientBase
     {
         #region Public Methods
 

@@ -23,7 +23,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     /// through the shared ServiceClient, so it carries the same timeout, proxy and bearer token.
     /// Calls block on Result, so the calling thread waits until the response body has been read.
     /// </summary>
-    public class ServersServiceClient : ServiceClientBase
+    public partial class ServersServiceClient : ServiceClientBase
     {
         #region Public Methods and Operators
 

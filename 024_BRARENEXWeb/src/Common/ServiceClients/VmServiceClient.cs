@@ -17,7 +17,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     /// All calls block on .Result. Only some methods catch exceptions; the rest pass them to the
     /// caller.
     /// </summary>
-    public class VmServiceClient : ServiceClientBase
+    public partial class VmServiceClient : ServiceClientBase
     {
         /// <summary>
         /// Add VM

@@ -10,6 +10,11 @@ namespace BRARENEX.Web.Models.ServerRoles
     /// </summary>
     public class AmazonServerRole
     {
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public string Platform { get; set; }
+        public string Status { get; set; }
+        public string ServerStatus { get; set; }
         public string SelectedAmazonProvider { get; set; }
         /// <summary>
         /// Options for SelectedAmazonProvider; must be refilled before redisplaying the view.

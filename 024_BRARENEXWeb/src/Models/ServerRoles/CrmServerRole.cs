@@ -7,6 +7,15 @@ namespace BRARENEX.Web.Models.ServerRoles
 {
     public class CrmServerRole
     {
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public string AuthenticationType { get; set; }
+        public bool IsLoggingEnabled { get; set; }
+        public string LabelName { get; set; }
+        public string OrganizationName { get; set; }
+        public string SMTPServerIP { get; set; }
+        public int SMTPServerPort { get; set; }
+        public string ServerType { get; set; }
         public string SelectedCrmServerType { get; set; }
 
         /// <summary>

@@ -8,6 +8,11 @@ namespace BRARENEX.Web.Models.ServerRoles
 	/// </summary>
 	public class DatabaseServerRole
 	{
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public string Platform { get; set; }
+        public string Status { get; set; }
+        public string ServerStatus { get; set; }
         public bool SqlEnabled { get; set; }
 
         public bool MySqlEnabled { get; set; }

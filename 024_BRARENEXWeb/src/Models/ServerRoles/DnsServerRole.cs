@@ -10,6 +10,11 @@ namespace BRARENEX.Web.Models.ServerRoles
     /// </summary>
     public class DnsServerRole
     {
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public string Platform { get; set; }
+        public string Status { get; set; }
+        public string ServerStatus { get; set; }
         public string SelectedDnsServerType { get; set; }
         [LocalizedRequired("dns-server", "JS8")]
         public string DnsPath { get; set; }

@@ -10,6 +10,25 @@ namespace BRARENEX.Web.Models.ServerRoles
     /// </summary>
     public class ExchangeServerRole
     {
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public string Platform { get; set; }
+        public string Status { get; set; }
+        public string ServerStatus { get; set; }
+        public string CasWebApplicationProxyUrl { get; set; }
+        public string ClientAccessServerFqdn { get; set; }
+        public string ClusterName { get; set; }
+        public string DbInstanceIp { get; set; }
+        public string DefaultGateway { get; set; }
+        public string ExchangeDatabasePath { get; set; }
+        public string ExchangeDbInstanceName { get; set; }
+        public string ExchangeInstance { get; set; }
+        public bool IsLoggingEnabled { get; set; }
+        public string OutlookForPassword { get; set; }
+        public string OutlookForUsername { get; set; }
+        public string ServerType { get; set; }
+        public string StaticIpAddress { get; set; }
+        public string SubnetMask { get; set; }
         public string SelectedExchangeServerType { get; set; }
 
         public string SelectedBlackBerryServer { get; set; }

@@ -9,6 +9,20 @@ namespace BRARENEX.Web.Models.ServerRoles
     /// </summary>
     public class FtpServerRole
     {
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public string AddSiteAction { get; set; }
+        public bool AddToHostFile { get; set; }
+        public string DomainUserName { get; set; }
+        public bool EnableLogging { get; set; }
+        public string FileFolderLocation { get; set; }
+        public string FtpBaseDirectory { get; set; }
+        public int FtpPort { get; set; }
+        public string IPAddress { get; set; }
+        public bool IsActiveDirectory { get; set; }
+        public string Password { get; set; }
+        public string URLPage { get; set; }
+        public string WebSite { get; set; }
         /// <summary>
         /// A SelectList is not rebuilt from posted form data, so it must be refilled before the
         /// view is shown again.

@@ -5,6 +5,7 @@ namespace BRARENEX.Web.Models.ServerRoles
 {
     public class IaasServerRole
     {
+        public string DomainUsername { get; set; }
         /// <summary>
         /// Holds the provider-specific settings for this role.
         /// </summary>

@@ -11,6 +11,16 @@ namespace BRARENEX.Web.Models.ServerRoles
     /// </summary>
     public class MailServerRole
     {
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public string Platform { get; set; }
+        public string Status { get; set; }
+        public string ServerStatus { get; set; }
+        public bool IsActiveDirectory { get; set; }
+        public bool IsLoggingEnabled { get; set; }
+        public string ServerType { get; set; }
+        public string SmtpDomainName { get; set; }
+        public int SmtpPort { get; set; }
         public SelectList MailServerTypes { get; set; }
         public string SelectedMailServerType { get; set; }
         public string Port { get; set; }

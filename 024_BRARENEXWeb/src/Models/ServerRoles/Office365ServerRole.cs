@@ -12,6 +12,13 @@ namespace BRARENEX.Web.Models.ServerRoles
     /// </summary>
     public class Office365ServerRole
     {
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public string Platform { get; set; }
+        public string Status { get; set; }
+        public string ServerStatus { get; set; }
+        public string AzureAdDomain { get; set; }
+        public bool IsLoggingEnabled { get; set; }
         public string SelectedOffice365ServerType { get; set; }
         public string SrvHostName { get; set; }
 

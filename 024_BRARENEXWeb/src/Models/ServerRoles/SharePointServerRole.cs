@@ -6,6 +6,22 @@ namespace BRARENEX.Web.Models.ServerRoles
 {
     public class SharePointServerRole
     {
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public string Platform { get; set; }
+        public string Status { get; set; }
+        public string ServerStatus { get; set; }
+        public string DomainUsername { get; set; }
+        public bool IsActiveDirectory { get; set; }
+        public bool IsLoggingEnabled { get; set; }
+        public string Password { get; set; }
+        public string SQLAlias { get; set; }
+        public string ServerType { get; set; }
+        public string SharepointDBIP { get; set; }
+        public string SharepointDBName { get; set; }
+        public string SharepointDBPort { get; set; }
+        public string SharepointWebIP { get; set; }
+        public string SharepointWebPort { get; set; }
         #region Public Members
 
         [LocalizedRequired("sharepoint-server", "JS1")]

@@ -9,6 +9,15 @@ namespace BRARENEX.Web.Models.ServerRoles
     /// </summary>
     public class SkypeServerRole
     {
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public string Platform { get; set; }
+        public string Status { get; set; }
+        public string ServerStatus { get; set; }
+        public int HttpsPort { get; set; }
+        public bool IsLoggingEnabled { get; set; }
+        public string ServerType { get; set; }
+        public int SipPort { get; set; }
         #region Public Members
         public string SelectedSkypeServerType { get; set; }
 

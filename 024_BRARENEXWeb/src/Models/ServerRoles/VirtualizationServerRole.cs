@@ -6,6 +6,9 @@ namespace BRARENEX.Web.Models.ServerRoles
 {
     public class VirtualizationServerRole
     {
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public string Platform { get; set; }
         public string SelectedVirtualizationServerType { get; set; }
 
         /// <summary>

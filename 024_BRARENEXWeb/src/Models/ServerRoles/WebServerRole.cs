@@ -6,6 +6,16 @@ namespace BRARENEX.Web.Models.ServerRoles
     /// </summary>
     public class WebServerRole
     {
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public int Port { get; set; }
+        public string Platform { get; set; }
+        public string HostName { get; set; }
+        public string IPAddress { get; set; }
+        public string WebAppType { get; set; }
+        public string WebBinding { get; set; }
+        public string WebSiteName { get; set; }
+        public bool AddToHostFile { get; set; }
         public WebServerRole()
         {
         }

@@ -14,5 +14,14 @@ namespace BRARENEX.Web.Models.Shared
         {
             return Enum.GetValues(typeof(T)).Cast<object>().Select(value => new EnumModel { Value = Convert.ToInt32(value), Text = value.ToString() }).ToList();
         }
+
+        /// <summary>
+        /// The Description of an enum member (its name, underscores as spaces, when it has none); other values as text.
+        /// </summary>
+        public static string GetEnumDescription(object value)
+        {
+            var member = value as Enum;
+            return member == null ? Convert.ToString(value) : BRARENEX.Common.Helpers.CommonHelper.GetErrorDescription(member);
+        }
     }
 }
