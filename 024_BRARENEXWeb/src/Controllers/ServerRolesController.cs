@@ -56,7 +56,10 @@ namespace BRARENEX.Web.Controllers
                 if (role.Port == 0) role.Port = CommonHelper.GetBindingPortNumber(role.WebBinding);
                 role.Platform = platform;
             }
-            return PartialView("ServerRoles/WebServerRole", role);
+            ViewData["serverId"] = serverId;
+            ViewData["roleId"] = roleId;
+            ViewData["platform"] = platform;
+            return PartialView("WebServerRoleSettings", role);
         }
 
         /// <summary>
@@ -149,7 +152,10 @@ namespace BRARENEX.Web.Controllers
             {
                 role.Platform = platform;
             }
-            return PartialView("ServerRoles/VirtualizationServerRole", role);
+            ViewData["serverId"] = serverId;
+            ViewData["roleId"] = roleId;
+            ViewData["platform"] = platform;
+            return PartialView("VirtualizationServerRoleSettings", role);
         }
 
         /// <summary>

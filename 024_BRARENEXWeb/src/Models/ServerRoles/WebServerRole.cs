@@ -10,10 +10,10 @@ namespace BRARENEX.Web.Models.ServerRoles
         public int RoleId { get; set; }
         public int Port { get; set; }
         public string Platform { get; set; }
-        public string HostName { get; set; }
-        public string IPAddress { get; set; }
+        public string HostName { get; set; } = string.Empty;
+        public string IPAddress { get; set; } = string.Empty;
         public string WebAppType { get; set; }
-        public string WebBinding { get; set; }
+        public string WebBinding { get; set; } = string.Empty;
         public string WebSiteName { get; set; }
         public bool AddToHostFile { get; set; }
         public WebServerRole()
