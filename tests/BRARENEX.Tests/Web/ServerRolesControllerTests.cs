@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using System.Web.Mvc;
+using BRARENEX.Web.Controllers;
+using BRARENEX.Web.Models.ServerRoles;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BRARENEX.Tests.Web
+{
+    /// <summary>
+    /// The panel's saving of a role's settings through ServersServiceClient to a listener standing in for the
+    /// back end: the role is read and posted back through its route with the settings in it.
+    /// </summary>
+    public class ServerRolesControllerTests
+    {
+        private const string BackEnd = "http://127.0.0.1:18582/";
+
+        [Fact]
+        public void A_dns_role_s_settings_are_posted_back_into_the_role_through_the_role_route()
+        {
+            var requests = new List<string>();
+            ActionResult saved;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    for (var i = 0; i < 3; i++)
+                    {
+                        var context = listener.GetContext();
+                        string input;
+                        using (var reader = new StreamReader(context.Request.InputStream))
+                            input = reader.ReadToEnd();
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (input.Length > 0 ? " " + JObject.Parse(input)["DnsRoleSettings"]["NameServer1"] : ""));
+                        var body = Encoding.UTF8.GetBytes("{\"ServerId\":5,\"RoleId\":3,\"RoleType\":\"DNS\",\"SystemName\":\"ns-a\"}");
+                        context.Response.StatusCode = 200;
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                saved = new ServerRolesController().SaveDnsSettings(new DnsServerRole { ServerId = 5, RoleId = 3, NameServer1 = "ns1.example.net", Ttl = 3600 });
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(new[] { "GET /servers/5/roles/3", "GET /servers/5/roles/3", "POST /servers/5/roles/3 ns1.example.net" }, requests);
+            var result = Assert.IsType<RedirectToRouteResult>(saved);
+            Assert.Equal("RenderResultMessage", result.RouteValues["action"]);
+            Assert.Equal(true, result.RouteValues["success"]);
+        }
+    }
+}
