@@ -37,6 +37,9 @@ namespace BRARENEX.Web.Common.ServiceClients
             if (role == null)
                 return false;
             settings(role);
+            // the route's roleId is the catalogue role's; the body names the server's role by it alone (a row id
+            // other than 0 would have to equal it)
+            role.ServerRoleId = 0;
             return AddUpdateServerRole(role).IsSuccess;
         }
 

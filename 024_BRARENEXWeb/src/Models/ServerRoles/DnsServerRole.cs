@@ -12,7 +12,6 @@ namespace BRARENEX.Web.Models.ServerRoles
     {
         public int ServerId { get; set; }
         public int RoleId { get; set; }
-        public string Platform { get; set; }
         public string Status { get; set; }
         public string ServerStatus { get; set; }
         public string SelectedDnsServerType { get; set; }
@@ -69,7 +68,7 @@ namespace BRARENEX.Web.Models.ServerRoles
         /// There is no initializer, so this list is null until it is assigned.
         /// </summary>
         public List<DnsRecord> DnsRecords { get; set; }
-        public string PlatForm { get; set; }
+        public string Platform { get; set; }
 
         /// <summary>
         /// One address per name server, matching NameServer1 to NameServer4.
