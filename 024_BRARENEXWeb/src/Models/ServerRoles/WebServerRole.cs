@@ -6,6 +6,16 @@ namespace BRARENEX.Web.Models.ServerRoles
     /// </summary>
     public class WebServerRole
     {
+        public int ServerId { get; set; }
+        public int RoleId { get; set; }
+        public int Port { get; set; }
+        public string Platform { get; set; }
+        public string HostName { get; set; } = string.Empty;
+        public string IPAddress { get; set; } = string.Empty;
+        public string WebAppType { get; set; }
+        public string WebBinding { get; set; } = string.Empty;
+        public string WebSiteName { get; set; }
+        public bool AddToHostFile { get; set; }
         public WebServerRole()
         {
         }
