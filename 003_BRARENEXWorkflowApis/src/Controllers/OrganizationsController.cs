@@ -288,6 +288,23 @@ namespace BRARENEX.Workflow.Apis.Controllers
             return Created(_organizationTransaction.AddActiveDirectorySubOrganization(input, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId)));
         }
 
+        /// <summary>
+        /// The sub-OU named by its distinguished name (ouDn, in the query) comes off the organization's OU.
+        /// </summary>
+        [Route("{organizationId:int:min(1)}/active-directory/sub-ou")]
+        [HttpDelete]
+        [Audit("Organizations", "DeleteActiveDirectorySubOrganization", "organizationId", "")]
+        public HttpResponseMessage DeleteActiveDirectorySubOrganization(int organizationId, string ouDn)
+        {
+            var organization = GetOrganization(organizationId);
+            if (organization == null)
+            {
+                return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound, Messages.OrganizationNotFound);
+            }
+            var result = _organizationTransaction.DeleteActiveDirectorySubOrganization(organization, ouDn, _serversTransaction.GetServerRoleDetails(organization.ServerRoleId));
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
+        }
+
         [Route("{organizationId:int:min(0)}/active-directory")]
         [HttpDelete]
         [ValidateModel]

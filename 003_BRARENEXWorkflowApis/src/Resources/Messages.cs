@@ -74,6 +74,8 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         public const string OrganizationDeleted = "The organization was deleted.";
 
+        public const string NotASubOu = "The organization has no such sub-OU.";
+
         public const string MailContactExists = "The organization has a mail contact of this address already.";
 
         public const string MailContactNotFound = "There is no such mail contact.";

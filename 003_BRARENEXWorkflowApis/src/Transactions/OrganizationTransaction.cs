@@ -1023,6 +1023,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
+        /// Deletes a sub-OU of the organization (one under its OU, never its OU itself) on the domain
+        /// controller of its role.
+        /// </summary>
+        public StatusDto DeleteActiveDirectorySubOrganization(OrganizationDto organization, string ouDn, ServerRoleDto serverRoleDetails)
+        {
+            if (string.IsNullOrEmpty(ouDn) || string.IsNullOrEmpty(organization.OUPath) || !ouDn.EndsWith("," + organization.OUPath, StringComparison.OrdinalIgnoreCase))
+            {
+                return new StatusDto { IsSuccess = false, Message = Messages.NotASubOu };
+            }
+            var pdto = new ActiveDirectoryOrganizationPDto { OrganizationName = organization.SystemName, OrganizationalUnit = ouDn };
+            var deleted = ActiveDirectoryOf(serverRoleDetails, pdto).DeleteActiveDirectoryOrganization(pdto);
+            return new StatusDto { IsSuccess = deleted != null && deleted.IsSucceed, Message = deleted?.StatusMessage };
+        }
+
+        /// <summary>
         /// Deletes an active directory organization
         /// </summary>
         /// <param name="orgDelDto"></param>

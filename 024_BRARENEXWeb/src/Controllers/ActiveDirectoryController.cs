@@ -96,13 +96,20 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult GetChildren(int organizationId, string parentPath)
         {
-            return null;
+            // the tree's branches: the sub-OUs right under parentPath (the organization's own OU when none is given)
+            return GetSubOus(organizationId, parentPath);
         }
 
         [LayoutInjecter(Layouts.Browse)]
         public ActionResult OrganizationOuTree(int organizationId)
         {
-            return null;
+            // the organization's OU as the tree's root; its branches come from GetChildren
+            var organization = _organizationServiceClient.GetExchangeOrganizationsDetail(organizationId);
+            if (organization == null)
+            {
+                return HttpNotFound();
+            }
+            return View("OrganizationOuTree", organization);
         }
 
         [LayoutInjecter(Layouts.List)]
@@ -294,7 +301,8 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteSubOu(int organizationId, string OuDn)
         {
-            return null;
+            var result = _activeDirectoryServiceClient.DeleteActiveDirectorySubOu(organizationId, OuDn);
+            return Json(result ?? new StatusModel { IsSuccess = false }, JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost]

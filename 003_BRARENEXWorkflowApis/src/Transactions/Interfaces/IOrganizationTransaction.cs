@@ -72,6 +72,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 
         StatusDto DeleteActiveDirectoryOrganization(OrganizationDeleteDto orgDelDto);
 
+        StatusDto DeleteActiveDirectorySubOrganization(OrganizationDto organization, string ouDn, ServerRoleDto serverRoleDetails);
+
         ActiveDirectorySubOrganizationDto AddActiveDirectorySubOrganization(
             ActiveDirectorySubOrganizationDto orgInfo, ServerRoleDto serverRoleDetails);
 

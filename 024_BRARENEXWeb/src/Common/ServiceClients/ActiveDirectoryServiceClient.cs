@@ -110,5 +110,11 @@ namespace BRARENEX.Web.Common.ServiceClients
             // path); the outcome is the answer's status.
             return SendStatus<ActiveDirectorySubOuModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(BaseUri, GetControllerAction<ActiveDirectoryController>(a => a.AdCreateOrg())).AddParameter("organizationId", input.OrganizationId), input);
         }
+
+        public StatusModel DeleteActiveDirectorySubOu(int organizationId, string ouDn)
+        {
+            // the same route's DELETE, the sub-OU's distinguished name in the query
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new HcUriBuilder(BaseUri, GetControllerAction<ActiveDirectoryController>(a => a.AdCreateOrg())).AddParameter("organizationId", organizationId).AddParameter("ouDn", ouDn));
+        }
     }
 }
