@@ -57,6 +57,12 @@ namespace BRARENEX.Tests.Apis
 
             await _server.Ok(HttpMethod.Post, "organizations/" + organizationId + "/active-directory/sub-ou", new JObject { ["OrganizationId"] = organizationId, ["OUName"] = "sales" });
             Assert.True(_directory.HasOU("OU=sales,OU=contoso," + RootOu));
+            // a sub-OU is deleted, the organization's own OU is no sub-OU of it
+            var (status, _) = await _server.Send(HttpMethod.Delete, "organizations/" + organizationId + "/active-directory/sub-ou?ouDn=" + Uri.EscapeDataString("OU=contoso," + RootOu));
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            await _server.Ok(HttpMethod.Delete, "organizations/" + organizationId + "/active-directory/sub-ou?ouDn=" + Uri.EscapeDataString("OU=sales,OU=contoso," + RootOu));
+            Assert.False(_directory.HasOU("OU=sales,OU=contoso," + RootOu));
+            Assert.True(_directory.HasOU("OU=contoso," + RootOu));
 
             await _server.Ok(HttpMethod.Delete, "organizations/" + organizationId + "/active-directory");
             Assert.False(_directory.HasOU("OU=contoso," + RootOu));
