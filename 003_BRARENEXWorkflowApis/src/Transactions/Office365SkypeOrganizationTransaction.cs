@@ -766,17 +766,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     Endpoints.SkypeOnlineFederationSettingActivation(settings);
 
                     // The organization's first policy row holds the federation mode that the list
-                    // methods report.
+                    // methods report; with no row (none is made when the organization is added), the first save adds it.
                     var record = scope.OrganizationSkypeOnlinePolicyDetailRepository
                         .GetMany(u => u.OrgId == settings.OrganizationId)
-                        .FirstOrDefault();
+                        .FirstOrDefault() ?? new OrganizationSkypeOnlinePolicyDetail { OrgId = settings.OrganizationId };
 
                     record.ModifiedByUserId = settings.ModifiedByUserId;
                     record.ModifiedDate = DateTime.UtcNow;
-                    // Only the mode and the audit columns change; the allowed and blocked domain
+                    // Only the mode, the two flags and the audit columns change; the allowed and blocked domain
                     // lists are left as they are.
                     record.FederationMode = settings.FederationMode;
-                    scope.OrganizationSkypeOnlinePolicyDetailRepository.Update(record);
+                    record.AllowFederatedUsers = settings.AllowFederatedUsers;
+                    record.AllowPublicUsers = settings.AllowPublicUsers;
+                    scope.OrganizationSkypeOnlinePolicyDetailRepository.AddOrUpdate(record);
                     scope.Save();
                     // The organization code is read through the policy row's navigation property.
                     status.UniqueId = record.OrganizationDetail.OrgCode;

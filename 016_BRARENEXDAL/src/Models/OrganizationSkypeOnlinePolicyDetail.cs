@@ -14,6 +14,10 @@ namespace BRARENEX.DAL.Models
 
         public string FederationMode { get; set; }
 
+        public bool AllowFederatedUsers { get; set; }
+
+        public bool AllowPublicUsers { get; set; }
+
         public int ModifiedByUserId { get; set; }
 
         public DateTime ModifiedDate { get; set; }

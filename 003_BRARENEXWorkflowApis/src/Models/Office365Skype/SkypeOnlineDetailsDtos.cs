@@ -16,6 +16,10 @@ namespace BRARENEX.Workflow.Apis.Models.Office365Skype
         public int OrganizationId { get; set; }
 
         public string FederationMode { get; set; }
+
+        public bool AllowFederatedUsers { get; set; }
+
+        public bool AllowPublicUsers { get; set; }
     }
 
     /// <summary>

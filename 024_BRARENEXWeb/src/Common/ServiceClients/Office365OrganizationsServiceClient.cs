@@ -557,7 +557,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var status = UpdateSkypeOrganizationFederationSettings(skype);
             if (!status.IsSuccess) { skype.Status = status; return skype; }
-            skype.federationConfigInfo = new Office365SkypeFederationSettingsModel { OrganizationId = skype.OrganizationId, AllowFederatedUsers = skype.AllowFederatedUsers, AllowPublicUsers = skype.AllowPublicUsers };
+            skype.federationConfigInfo = GetSkypeOrganizationFederationSettings(skype.OrganizationId);
             skype.allowedDomainInfo = GetOfficeSkypeFederationSettingDomains(skype.OrganizationId);
             skype.blockedDomainInfo = GetOfficeSkypeBlockDomains(skype.OrganizationId);
             return skype;

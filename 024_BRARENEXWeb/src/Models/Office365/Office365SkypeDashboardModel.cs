@@ -129,6 +129,8 @@ namespace BRARENEX.Web.Models.Office365
 
         public bool AllowPublicUsers { get; set; }
 
+        public string FederationMode { get; set; }
+
         /// <summary>
         /// The federation page: the settings kept, and the domains allowed and blocked.
         /// </summary>
@@ -143,6 +145,7 @@ namespace BRARENEX.Web.Models.Office365
     public class Office365SkypeFederatedDomainModel
     {
         public int OrganizationId { get; set; }
+        [Newtonsoft.Json.JsonProperty("Domain")]
         public string FederatedDomainName { get; set; }
     }
 
@@ -151,6 +154,7 @@ namespace BRARENEX.Web.Models.Office365
     /// </summary>
     public class Office365SkypeFederatedDomainListModel : StatusModel
     {
+        [Newtonsoft.Json.JsonProperty("FederatedDomainDetails")]
         public System.Collections.Generic.IList<Office365SkypeFederatedDomainModel> FederatedDomains { get; set; }
     }
 }
