@@ -271,10 +271,11 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Put, skype + "-meeting", new JObject { ["DialInEnabled"] = true, ["MeetingInvitationsText"] = "Join" });
             Assert.Equal("Join", (string)(await _server.Ok(HttpMethod.Get, skype + "-meeting"))["MeetingInvitationsText"]);
 
-            // the federation settings are kept on the organization's policy row and read back from it
-            HostingServer.Sql(@"INSERT INTO ""organizationskypeonlinepolicydetail"" (""orgid"") VALUES (" + organizationId + ")");
+            // the federation settings: the first save adds the organization's policy row, which keeps them
             await _server.Ok(HttpMethod.Put, skype + "-federation", new JObject { ["AllowFederatedUsers"] = true, ["FederationMode"] = "Open" });
-            Assert.Equal("Open", (string)(await _server.Ok(HttpMethod.Get, skype + "-federation"))["FederationMode"]);
+            var federation = await _server.Ok(HttpMethod.Get, skype + "-federation");
+            Assert.Equal("Open", (string)federation["FederationMode"]);
+            Assert.True((bool)federation["AllowFederatedUsers"]);
             var domain = new JObject { ["FederatedDomainName"] = "partner.example" };
             Assert.Equal("Success", (string)(await _server.Ok(HttpMethod.Put, skype + "-federation/allowed-domains", domain))["Status"]);
             var (status, answer) = await _server.Send(HttpMethod.Put, skype + "-federation/blocked-domains", domain);
