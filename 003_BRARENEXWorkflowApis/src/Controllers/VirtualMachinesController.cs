@@ -1,5 +1,5 @@
 // Serves the routes of VirtualMachineController.cs that the panel's VM pages use (same paths, verbs and route
-// names); update, vlan, transfer, importvm, password and thumbnail are not served. That file stays out of the
+// names); importvm, password and thumbnail are not served. That file stays out of the
 // build: it was written for execution media (XenServer/VCloud) and a message queue this program doesn't have.
 // Each action here runs the machine's work in IVirtualizationServerTransaction.
 using System;
@@ -66,6 +66,48 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage DeleteVirtualMachine(int virtualMachineId)
         {
             return WithServerRole(virtualMachineId, _virtualizationServerTransaction.DeleteVirtualMachine);
+        }
+
+        [Route("{virtualMachineId:int:min(1)}")]
+        [HttpPut]
+        [Audit("VirtualMachines", "UpdateVirtualMachine", "", "input.DisplayName")]
+        public HttpResponseMessage UpdateVirtualMachine(int virtualMachineId, UpdateVmDto input)
+        {
+            if (input == null)
+            {
+                return Request.CreateResponse(HttpStatusCode.BadRequest);
+            }
+            input.VirtualMachineId = virtualMachineId;
+            input.ApiUserId = ApiUserId;
+            return WithServerRole(virtualMachineId, (serverRole, vm) => _virtualizationServerTransaction.UpdateVirtualMachine(serverRole, input));
+        }
+
+        [Route("{virtualMachineId:int:min(1)}/vlan")]
+        [HttpPut]
+        [ValidateModel]
+        [Audit("VirtualMachines", "UpdateVLan", "", "virtualMachineId")]
+        public HttpResponseMessage UpdateVLan(int virtualMachineId, UpdateVLanDto vLanDto)
+        {
+            vLanDto = vLanDto ?? new UpdateVLanDto();
+            vLanDto.VirtualMachineId = virtualMachineId;
+            return Response(_virtualizationServerTransaction.UpdateVLanId(vLanDto));
+        }
+
+        [Route("{virtualMachineId:int:min(1)}/transfer")]
+        [HttpPut]
+        [ValidateModel]
+        [Audit("VirtualMachines", "TransferVirtualMachine", "virtualMachineId", "")]
+        public HttpResponseMessage TransferVirtualMachine(int virtualMachineId, TransferVmDto input)
+        {
+            // the machine as it stands (its resource stays), under its new owner: the caller when none is named
+            var vm = _virtualizationServerTransaction.GetVirtualMachineDetails(virtualMachineId);
+            if (!vm.IsSuccess)
+            {
+                return Response(vm);
+            }
+            vm.OwnerId = input?.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            vm.ApiUserId = ApiUserId;
+            return Response(_virtualizationServerTransaction.TransferVirtualMachine(vm));
         }
 
         [HttpGet]

@@ -513,7 +513,7 @@ namespace BRARENEX.Web.Controllers
             else
             {
                 ViewBag.Success = false;
-                ViewBag.ResultMessage = result.IsSuccess.ToString();
+                ViewBag.ResultMessage = result.ErrorDesc;
                 Logger.Error(result.ErrorDesc);
             }
             return View("_Result");
@@ -532,7 +532,7 @@ namespace BRARENEX.Web.Controllers
             }
             else
             {
-                ViewBag.ResultMessage = result.IsSuccess.ToString();
+                ViewBag.ResultMessage = result.ErrorDesc;
                 Logger.Error(result.ErrorDesc);
             }
             return Content(ViewBag.ResultMessage);
@@ -671,10 +671,12 @@ namespace BRARENEX.Web.Controllers
             return View("_Result");
         }
 
+        [LayoutInjecter(Layouts.Detail)]
         [HttpPost]
         public ActionResult SetVLanId([Bind(Include = "VirtualMachineId,PublicVLanId,PrivateVLanId")] VmModel model)
         {
-            if (ModelState.IsValid)
+            // the fields bound (the model's other required fields are not posted here)
+            if (new[] { "VirtualMachineId", "PublicVLanId", "PrivateVLanId" }.All(ModelState.IsValidField))
             {
                 var result = _vmServiceClient.UpdateVLan(new UpdateVLanModel { VirtualMachineId = model.VirtualMachineId, PublicVLanId = model.PublicVLanId, PrivateVLanId = model.PrivateVLanId });
                 if (result.IsSuccess)
@@ -815,11 +817,19 @@ namespace BRARENEX.Web.Controllers
             return View();
         }
 
+        [LayoutInjecter(Layouts.Detail)]
         [HttpPost]
         public ActionResult TransferVm(TransferVmModel model)
         {
-            var isTransfered = _vmServiceClient.TransferVm(model);
+            // the signed-in user, else the user of that name under them (0 when there is none)
+            model.OwnerId = model.AddForMe ? UserId : new UsersServiceClient().GetUserIdByName(model.UserName, UserId);
+            var isTransfered = model.OwnerId == 0
+                ? new VmModel { ErrorDesc = "There is no user " + model.UserName + "." }
+                : _vmServiceClient.TransferVm(model);
             ViewBag.Success = isTransfered.IsSuccess;
+            ViewBag.PageTitle = "Transfer " + VirtualMachine_Singular;
+            ViewBag.ResultMessage = isTransfered.IsSuccess ? Resources.Messages.Vm.VmTransferedSuccessfully : isTransfered.ErrorDesc;
+            ViewBag.ReturnUrl = Url.Action("Index");
             return View("_Result");
         }
 

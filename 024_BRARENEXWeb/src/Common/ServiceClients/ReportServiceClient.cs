@@ -36,14 +36,13 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <summary>
         /// The resourceNames argument is concatenated into the query string without encoding. A
         /// value holding '&amp;', '=', '#' or spaces changes how the API reads the parameters. A
-        /// null value yields an empty resourceNames parameter. With the default userId, the URL
-        /// still sends "userId=0".
+        /// null value yields an empty resourceNames parameter.
         /// </summary>
         public QuotaReportModel GetAllocatedResourcesQuotaReport(string resourceNames, int userId = 0)
         {
-            // For example, resourceNames "Disk" and userId 5 produce
-            // ".../GetAllocatedResourcesQuotaReport?resourceNames=Disk&userId=5".
-            var _url = BaseUri + "api/Report/GetAllocatedResourcesQuotaReport?resourceNames=" + resourceNames + "&userId=" + userId;
+            // The back end's allocated-resource report route. For example, resourceNames "Disk" and userId 5 produce
+            // ".../reports/quota/5/allocated-resource-report?resourceNames=Disk" (no user segment for userId 0).
+            var _url = BaseUri + "reports/quota/" + (userId > 0 ? userId + "/" : "") + "allocated-resource-report?resourceNames=" + resourceNames;
             return Get<QuotaReportModel>(_url);
         }
 

@@ -60,14 +60,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel UpdateVm(UpdateVmModel vmDetail)
         {
-            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_UPDATE_VM_URL, vmDetail.VirtualMachineId), vmDetail).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-            }
-
-            return null;
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_UPDATE_VM_URL, vmDetail.VirtualMachineId)), vmDetail);
         }
 
         /// <summary>
@@ -461,12 +454,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel UpdateVLan(UpdateVLanModel vLanModel)
         {
             // The machine's own VLAN route, with an UpdateVLanModel body.
-            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_UPDATE_VM_VLAN_URL, vLanModel.VirtualMachineId), vLanModel).Result;
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                return httpResponse.Content.ReadAsAsync<StatusModel>().Result;
-            }
-            return null;
+            return SendStatus<StatusModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_UPDATE_VM_VLAN_URL, vLanModel.VirtualMachineId)), vLanModel);
         }
 
 
@@ -475,17 +463,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public VmModel TransferVm(TransferVmModel vmDetail)
         {
-            HttpResponseMessage httpResponse = Client.PutAsJsonAsync(string.Format(Constants.SERVICE_CLIENT_TRANSFER_VM_URL, vmDetail.VirtualMachineId), vmDetail).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                var vmModel = httpResponse.Content.ReadAsAsync<VmModel>().Result;
-
-                if (vmModel != null)
-                    return vmModel;
-            }
-
-            return null;
+            return SendStatus<VmModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, string.Format(Constants.SERVICE_CLIENT_TRANSFER_VM_URL, vmDetail.VirtualMachineId)), vmDetail);
         }
 
         /// <summary>
