@@ -180,6 +180,19 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_machine_is_renamed_resized_put_on_vlans_and_handed_to_another_owner_and_an_unknown_one_is_not_found()
+        {
+            int templateId = HostingServer.Scalar<int>(@"INSERT INTO ""vmostemplate"" (""displayname"", ""vhdpath"", ""serverid"") VALUES ('Debian', 'D:\debian.vhdx', " + _server.ServerId + @") RETURNING ""vmostemplateid""");
+            var vm = new JObject { ["ServerId"] = _server.ServerId, ["OsTemplateId"] = templateId, ["OsAdminPassword"] = "Secret-1", ["RamSize"] = 1024, ["DisplayName"] = "app2" };
+            string route = "virtualization/virtual-machines/" + (int)(await _server.Ok(HttpMethod.Post, "virtualization/virtual-machines", vm))["VirtualMachineId"];
+            await _server.Ok(HttpMethod.Put, route, new JObject { ["DisplayName"] = "app2b", ["RamSize"] = 2048, ["CpuCores"] = 2, ["HardDriveSize"] = 40 });
+            await _server.Ok(HttpMethod.Put, route + "/vlan", new JObject { ["PublicVLanId"] = 120, ["PrivateVLanId"] = 220 });
+            await _server.Ok(HttpMethod.Put, route + "/transfer", new JObject { ["OwnerId"] = 7 });
+            Assert.Equal("app2b 2048 120 220 7", HostingServer.Scalar<string>(@"SELECT concat_ws(' ', ""displayname"", ""ramsize"", ""publicvlanid"", ""privatevlanid"", ""ownerid"") FROM ""virtualmachine"""));
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Put, route + "9/transfer", new JObject { ["OwnerId"] = 7 })).Status);
+        }
+
+        [Fact]
         public void A_machine_is_powered_resized_and_taken_back_to_its_snapshot()
         {
             int templateId = HostingServer.Scalar<int>(@"INSERT INTO ""vmostemplate"" (""displayname"", ""vhdpath"", ""serverid"") VALUES ('Debian', 'D:\debian.vhdx', " + _server.ServerId + @") RETURNING ""vmostemplateid""");
