@@ -23,6 +23,12 @@ namespace BRARENEX.Common.Constants
         /// <summary>
         /// The Office 365 server role, whose settings hold the Azure account of the cloud machines.
         /// </summary>
-        Office365 = 11
+        Office365 = 11,
+
+        /// <summary>
+        /// An Exchange Edge Transport server (no row of the roles table names it yet), whose sender reputation is
+        /// its own.
+        /// </summary>
+        Edge = 16
     }
 }

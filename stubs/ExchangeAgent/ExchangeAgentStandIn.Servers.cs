@@ -46,6 +46,7 @@ namespace BRARENEX.Stubs.ExchangeAgent
                     IsMailboxServer = "True",
                     IsClientAccessServer = "True",
                     IsPublicFolderServer = "True",
+                    AdminDisplayVersion = "Version 15.1 (Build 2507.6)",
                     OutLookAnywhereEnabled = _outlookAnywhere.ContainsKey(name)
                 });
                 return answer;

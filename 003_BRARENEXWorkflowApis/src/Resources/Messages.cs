@@ -83,6 +83,7 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string PublicFolderExists = "The organization has a public folder of this name already.";
 
         public const string NotAnExchangeRole = "The server role is not an Exchange role.";
+        public const string ServerNoHealth = ": the server is not healthy, its resources are not synced.";
         public const string ReportNotFound = "The report was not found.";
 
         public const string NotAnActiveDirectoryRole = "The server role is not an Active Directory role.";

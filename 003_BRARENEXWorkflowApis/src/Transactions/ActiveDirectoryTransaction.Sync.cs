@@ -23,6 +23,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public Dictionary<int, List<string>> ServersOUSearcherData { get; set; } = new Dictionary<int, List<string>>();
 
         /// <summary>
+        /// The OU path of the organization the next directory reads are for.
+        /// </summary>
+        public string OrganizationPath { get; private set; }
+
+        public void SetOrganizationPath(string organizationPath)
+        {
+            OrganizationPath = organizationPath;
+        }
+
+        /// <summary>
         /// Every directory object kept, with its server and owner.
         /// </summary>
         public IList<ActiveDirectoryObjectDto> GetAllActiveDirectoryData()

@@ -8,7 +8,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using System.Linq;
     using System.Linq.Expressions;
     using System.Runtime.CompilerServices;
-    using AppStatics;
     using Apis.Helpers;
     using Models.Exchange;
     using Common.Constants;
@@ -19,9 +18,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using Models.Shared;
     using DAL.Core.Interfaces;
     using System.Text;
-    using Dtos;
-    using Endpoints.Bases;
-    using Exchange;
     using Common.Provisioning.Dtos.Exchange;
     using Resources;
     using Interfaces;
@@ -82,7 +78,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             var retVal = new StatusDto { State = true, Message = "Process Completed Successfully." };
 
-            IList<Models.Exchange.ExchangeServerDto> allExchServers = null;
+            IList<Models.ExchangeServer.ExchangeServerDto> allExchServers = null;
             IList<Models.Report.QuotaResourceDto> orgQuotaResources = null;
 
             var dtNow = DateTime.Now;
@@ -137,7 +133,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                             if (!srvrStats.State)
                             {
-                                retMessages.AppendLine(srvr.DisplayName + Resources.ServerNoHealth);
+                                retMessages.AppendLine(srvr.DisplayName + Resources.Messages.ServerNoHealth);
                                 continue;
                             }
 
@@ -678,7 +674,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// Status is true only if the server answers over RPC, reports a version, and is both
         /// IsMorePowerful and IsGoodPerformance. A null check result returns false without logging.
         /// </summary>
-        private StatusDto DeterminServerAdminStatus(Models.Exchange.ExchangeServerDto srvr)
+        private StatusDto DeterminServerAdminStatus(Models.ExchangeServer.ExchangeServerDto srvr)
         {
             var retVal = new StatusDto { State = false, MessageList = new List<string>() };
 

@@ -243,6 +243,11 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService {
         /// CreateUser comes from this list, not from a mailbox call.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeCommandResultPDto InvokeExchangeCommand(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeCommandPDto command) {
+            return base.Channel.InvokeExchangeCommand(command);
+        }
+        
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeDatabaseListPDto GetMailboxDatabases(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeSettingsPDto exchangeSettingsPDto) {
             return base.Channel.GetMailboxDatabases(exchangeSettingsPDto);
         }

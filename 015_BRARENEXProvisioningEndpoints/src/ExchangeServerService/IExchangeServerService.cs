@@ -490,6 +490,9 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetUserActiveSyncSettings", ReplyAction="http://tempuri.org/IExchangeServerService/GetUserActiveSyncSettingsResponse")]
         System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.MailboxActiveSyncSettingsListPDto> GetUserActiveSyncSettingsAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mbxSettingsPDto);
         
+        [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/InvokeExchangeCommand", ReplyAction="http://tempuri.org/IExchangeServerService/InvokeExchangeCommandResponse")]
+        BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeCommandResultPDto InvokeExchangeCommand(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeCommandPDto command);
+        
         [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetMailboxDatabases", ReplyAction="http://tempuri.org/IExchangeServerService/GetMailboxDatabasesResponse")]
         BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeDatabaseListPDto GetMailboxDatabases(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeSettingsPDto exchangeSettingsPDto);
         [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetMailboxDatabases", ReplyAction="http://tempuri.org/IExchangeServerService/GetMailboxDatabasesResponse")]

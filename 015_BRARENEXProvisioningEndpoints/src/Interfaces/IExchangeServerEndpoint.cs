@@ -68,6 +68,11 @@ namespace BRARENEX.Provisioning.Endpoints.Interfaces
 
         ExchangeDatabaseListPDto GetMailboxDatabases(ExchangeSettingsPDto exchangeSettingsPDto);
 
+        /// <summary>
+        /// Runs a remote PowerShell command on the Exchange server and answers the objects it wrote.
+        /// </summary>
+        ExchangeCommandResultPDto InvokeExchangeCommand(ExchangeCommandPDto command);
+
 
         /// <summary>
         /// Returns MailboxStatusPDto instead of the plain StatusPDto that DeleteUser returns.

@@ -198,6 +198,14 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
         }
 
         /// <summary>
+        /// Runs a remote PowerShell command on the Exchange server.
+        /// </summary>
+        public ExchangeCommandResultPDto InvokeExchangeCommand(ExchangeCommandPDto command)
+        {
+            return exchangeServerServiceClient.InvokeExchangeCommand(command);
+        }
+
+        /// <summary>
         /// Check Connectivity
         /// </summary>
         /// <param name="exchangeSettingsPDto">The ExchangeSettingsPDto</param>

@@ -29,5 +29,35 @@ namespace BRARENEX.Workflow.Apis.Models.ExchangeServer
         public string DataPath { get; set; }
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string DataPathEx { get; set; }
+
+        /// <summary>
+        /// The server and Exchange role of the panel this Exchange server is (the Exchange resource sync's view):
+        /// ExchangeServerId is the role's row, ServerRoleId its kind, Organization the first organization on it.
+        /// </summary>
+        [JsonIgnore]
+        public int ServerId { get; set; }
+        [JsonIgnore]
+        public int ServerRoleId { get; set; }
+        [JsonIgnore]
+        public int ExchangeServerId { get; set; }
+        [JsonIgnore]
+        public int PlatformServicesId { get; set; }
+        [JsonIgnore]
+        public string DisplayName { get; set; }
+        [JsonIgnore]
+        public Servers.ServerDto Server { get; set; }
+        [JsonIgnore]
+        public ServerRoles.ServerRoleDto ServerRoleHolder { get; set; }
+        [JsonIgnore]
+        public ExchangeServerOrganizationDto Organization { get; set; }
+    }
+
+    /// <summary>
+    /// The organization of an Exchange server by its primary (default) domain.
+    /// </summary>
+    public class ExchangeServerOrganizationDto
+    {
+        public int OrganizationId { get; set; }
+        public string PrimaryDomain { get; set; }
     }
 }

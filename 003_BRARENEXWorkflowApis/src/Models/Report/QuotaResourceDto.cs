@@ -18,5 +18,17 @@ namespace BRARENEX.Workflow.Apis.Models.Report
         public int Order { get; set; }
         public string RoleName { get; set; }
         public bool IsAllocated { get; set; }
+
+        /// <summary>
+        /// A measured quota of a quotable resource of an organization (-1 a server's own), kept by date.
+        /// </summary>
+        public int OrganizationId { get; set; }
+        public int QuotableResourceId { get; set; }
+        public double QuotaMb { get; set; }
+        public int? QuotaPackageId { get; set; }
+        public string UsageType { get; set; }
+        public int CreatedBy { get; set; }
+        public System.DateTime DateCreated { get; set; }
+        public bool IsDeleted { get; set; }
     }
 }

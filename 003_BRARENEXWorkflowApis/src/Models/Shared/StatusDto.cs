@@ -14,6 +14,18 @@ namespace BRARENEX.Workflow.Apis.Models.Shared
         public int CurrentOrgId { get; set; }
 
         /// <summary>
+        /// The messages a run gathered, one a line (the services' transactions).
+        /// </summary>
+        public System.Collections.Generic.List<string> MessageList { get; set; } = new System.Collections.Generic.List<string>();
+        public bool ShouldSerializeMessageList() => MessageList != null && MessageList.Count > 0;
+
+        /// <summary>
+        /// A second figure of a summary: the Exchange organization summary's storage in use (megabytes).
+        /// </summary>
+        [IgnoreDataMember]
+        public double Info2 { get; set; }
+
+        /// <summary>
         /// IsSuccess and HttpStatus are for server-side use only and are not written into the
         /// response body.
         /// </summary>

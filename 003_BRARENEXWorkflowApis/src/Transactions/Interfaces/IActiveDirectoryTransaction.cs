@@ -56,5 +56,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         void DeleteServersOrUsersOUs(System.Collections.Generic.List<ActiveDirectoryObjectDto> withoutServer, System.Collections.Generic.List<ActiveDirectoryObjectDto> withoutUser);
 
+    
+        void SetOrganizationPath(string organizationPath);
     }
 }

@@ -76,5 +76,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         StatusDto DeletePublicFolder(ExchangePublicFolderDeleteDto deleteDto);
 
+    
+        StatusDto SyncPfs(int exchangeServerId);
+        StatusDto SyncPfPermissions(int exchangeServerId);
     }
 }

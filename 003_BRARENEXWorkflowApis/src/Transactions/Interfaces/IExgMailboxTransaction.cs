@@ -120,5 +120,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxGroupToDto(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
         System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxToDto(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
         System.Collections.Generic.List<ExchangeRecipientDto> RetrieveAllMailboxConatcToDto(System.Collections.Generic.List<ExchangeRecipientDto> recipients);
+    
+        System.Collections.Generic.IEnumerable<ExgMailboxDto> SyncMailboxes(int exchangeServerId);
+        StatusDto SyncRemovedLinkMailboxes();
     }
 }

@@ -83,6 +83,12 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         System.Collections.Generic.List<BRARENEX.DAL.Entities.OrganizationLicenseDetail> GetAllOrganizationLicenses();
         System.Collections.Generic.List<BRARENEX.DAL.Entities.OrganizationLicenseDetail> GetLicenseByOrgId(int organizationId);
         System.Collections.Generic.List<BRARENEX.DAL.Entities.OrganizationLicenseDetail> GetAvailableLicenses();
+    
+        System.Collections.Generic.Dictionary<string, string> GetServerLicenseCheckDict(string platform);
+
+        ServerResourceLicenseDto CheckAvailableServerResource(int organizationId, int resourceId);
+
+        System.Collections.Generic.List<OrgResourceServiceDto> GetOrgResourceServices(int organizationId, int apiUserId);
     }
 
 }

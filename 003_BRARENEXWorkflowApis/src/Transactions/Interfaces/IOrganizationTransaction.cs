@@ -83,5 +83,14 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         System.Collections.Generic.IEnumerable<BRARENEX.DAL.usp_GetOrganizationUsers_Result> GetAllOrgUsersByOrganizationId(int organizationId);
 
         bool DeleteAllOrgUsers(System.Collections.Generic.IEnumerable<BRARENEX.DAL.usp_GetOrganizationUsers_Result> users);
+    
+        void LogOrgActionAsync(string logData, int apiUserId, int organizationId, System.DateTime date, string actionType);
+        System.Collections.Generic.IEnumerable<BRARENEX.DAL.Entities.Organization> GetOrganizationsOnServer(int serverId);
+        BRARENEX.DAL.Entities.Organization GetFullOrganizationByOrgId(int organizationId, int apiUserId);
+        void UpdateOrganizationQuotaPackage(int apiUserId, BRARENEX.DAL.Entities.ExchangeQuotaPackage quotaPackage);
+        void ChangeQuotaPackage(int apiUserId, int quotaPackageId, int organizationId);
+        StatusDto SyncExchangeOrgSummary(int exchangeServerId, int organizationId);
+        void LogOrganizationExchangeQuotaReportAsync(int organizationId, double usage, double softQuota, double hardQuota);
+        bool InsertOrganizationQuotableItems(BRARENEX.DAL.Core.UnitOfWork unitOfWork, int apiUserId, Models.Report.QuotaResourceDto[] quotaResources);
     }
 }

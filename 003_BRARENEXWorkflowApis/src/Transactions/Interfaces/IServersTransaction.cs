@@ -254,5 +254,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         System.Collections.Generic.IEnumerable<int> GetSharedSeversByUserId(int userId, System.Collections.Generic.List<int> userIds);
 
         void UpdateDNSRecord(string ipAddress, out System.Exception exception);
+    
+        IEnumerable<Models.ExchangeServer.ExchangeServerDto> GetServers();
+        IEnumerable<Models.ExchangeServer.ExchangeServerDto> GetServersWithServerRoles(int apiUserId);
+        Models.Exchange.ExchangeServerStateDto CheckServerState(Models.ExchangeServer.ExchangeServerDto srvr);
+        StatusDto CheckServerStateFullAccess(Models.ExchangeServer.ExchangeServerDto srvr, string password);
+        void SynchServerTransportInformation(ServerDto server, bool logging = false);
     }
 }
