@@ -16,7 +16,7 @@ namespace BRARENEX.DAL.Entities
         /// <summary>
         /// The organization's Office 365 subscriptions not deleted (read once, in the current scope or its own).
         /// </summary>
-        [NotMapped]
+        [NotMapped, System.Xml.Serialization.XmlIgnore]
         public List<O365Subscription> Subscriptions =>
             _subscriptions ?? (_subscriptions = new UnitOfWork().FindBy<O365Subscription>(s => s.OrganizationId == OrganizationId && !s.IsDeleted));
     }

@@ -35,6 +35,7 @@ namespace BRARENEX.DAL.Core.Base
         /// <summary>
         /// True once a property has been given a new value through the tracking setters.
         /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
         public bool HasChanges { get; protected set; }
 
         protected void MarkModified()
