@@ -181,7 +181,7 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Theory]
-        [InlineData("exchange-queued-op", HttpStatusCode.InternalServerError)]
+        [InlineData("sharepoint-sync-resources", HttpStatusCode.InternalServerError)]
         [InlineData("rbx-backup/0", HttpStatusCode.NotFound)]
         public async Task A_job_whose_transaction_is_not_there_fails_and_an_id_out_of_range_is_not_found(string path, HttpStatusCode status)
         {
