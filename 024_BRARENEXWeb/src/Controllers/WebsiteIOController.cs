@@ -392,7 +392,8 @@ namespace BRARENEX.Web.Controllers
         public ActionResult Update(FileContentOutModel model)
         {
             {
-                ViewBag.Title = "Update Successful";
+                var result = _client.SaveFileContent(model.WebsiteId, new WebsiteFileContentModel { FileName = model.ObjectName, BasePath = model.BasePath, TextData = model.TextData, IsFile = true });
+                ViewBag.Title = result == null ? "There is internal system error. Please check logs." : (result.IsSuccess ? "Update Successful" : result.ErrorDesc);
                 return View("CodeEdit", model);
             }
         }
