@@ -56,6 +56,7 @@ namespace BRARENEX.Tests.Web
 
             Assert.Equal("POST /auto-signup", requests[0]);
             Assert.False(refused.IsSuccess);
+            Assert.Equal("Database not known", refused.ErrorDesc);
             Assert.True(installed.IsSuccess);
         }
 

@@ -16,14 +16,14 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel InstallAutoSignup(InstallSignupModel input)
         {
             // The route is the Installations route itself, and the model goes in the request body.
-            var model = PostResponse<StatusModel>(GetControllerAction<AutoSignupController>(a => a.Installations()), input, ConstantSqlDbNames.InventoryDb);
+            var model = PostResponse<Newtonsoft.Json.Linq.JObject>(GetControllerAction<AutoSignupController>(a => a.Installations()), input, ConstantSqlDbNames.InventoryDb);
             return Outcome(model);
         }
 
         public StatusModel UpdateAutoSignup(int signupId)
         {
             // The id is part of the route of a PUT, so this call sends no body.
-            var model = PutResponse<StatusModel>(string.Format("{0}/{1}/update", GetControllerAction<AutoSignupController>(a => a.Installations()), signupId), null);
+            var model = PutResponse<Newtonsoft.Json.Linq.JObject>(string.Format("{0}/{1}/update", GetControllerAction<AutoSignupController>(a => a.Installations()), signupId), null);
             return Outcome(model);
         }
 
@@ -41,7 +41,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel UnInstallAutoSignup(int autoSignupId)
         {
-            var model = DeleteResponse<StatusModel>(string.Format("{0}/{1}", GetControllerAction<AutoSignupController>(a => a.Installations()), autoSignupId));
+            var model = DeleteResponse<Newtonsoft.Json.Linq.JObject>(string.Format("{0}/{1}", GetControllerAction<AutoSignupController>(a => a.Installations()), autoSignupId));
             return Outcome(model);
         }
 
@@ -51,7 +51,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel SignupSetupExistence()
         {
-            var model = PutResponse<StatusModel>(GetControllerAction<AutoSignupController>(a => a.Existence()), null);
+            var model = PutResponse<Newtonsoft.Json.Linq.JObject>(GetControllerAction<AutoSignupController>(a => a.Existence()), null);
             return Outcome(model);
         }
 
@@ -65,13 +65,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The back end's answer as a status: it succeeded when the back end answered OK.
+        /// The back end's answer as a status: it succeeded when the back end answered OK; else its reason (status.message).
         /// </summary>
-        private static StatusModel Outcome(ServiceResponse<StatusModel> response)
+        private static StatusModel Outcome(ServiceResponse<Newtonsoft.Json.Linq.JObject> response)
         {
-            var status = response.GenericResult ?? new StatusModel();
-            status.IsSuccess = response.StatusCode == System.Net.HttpStatusCode.OK;
-            return status;
+            var ok = response.StatusCode == System.Net.HttpStatusCode.OK;
+            return new StatusModel { IsSuccess = ok, ErrorDesc = ok ? null : (string)response.GenericResult?.SelectToken("status.message") };
         }
     }
 }
