@@ -95,5 +95,18 @@ namespace BRARENEX.Tests.Web
             Assert.False((bool)answer["Success"]);
             Assert.Equal("The file could not be created", (string)answer["Message"]);
         }
+
+        [Fact]
+        public void An_edited_file_is_put_to_the_website_and_a_refusal_shows_the_back_ends_reason()
+        {
+            var file = new FileContentOutModel { WebsiteId = 5, ObjectName = "a.txt", BasePath = "wwwroot", TextData = "hi" };
+            var saved = Exchange(() => (ViewResult)new WebsiteIOController().Update(file), new[] { "/websites/5/io/content", "{}" });
+            var refused = Exchange(() => (ViewResult)new WebsiteIOController().Update(file), new[] { "/websites/5/io/content", "{\"ErrorDesc\":\"An error occured while editing this file\"}", "400" });
+
+            Assert.Equal(new[] { "PUT", "/websites/5/io/content" }, new[] { saved.Item2[0][0], saved.Item2[0][1] });
+            Assert.Equal("hi", (string)JObject.Parse(saved.Item2[0][2])["TextData"]);
+            Assert.Equal("Update Successful", (string)saved.Item1.ViewBag.Title);
+            Assert.Equal("An error occured while editing this file", (string)refused.Item1.ViewBag.Title);
+        }
     }
 }
