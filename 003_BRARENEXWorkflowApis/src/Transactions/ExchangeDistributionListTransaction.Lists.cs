@@ -518,10 +518,26 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// The list's recipients (its members, by distinguished name and address).
+        /// The list's recipients of the kind its Exchange server is read for (accepted or rejected senders,
+        /// send-on-behalf users; by address), else its members (by distinguished name and address).
         /// </summary>
-        private ExchangeRecipientListDto BuildRecipientListFlatDto(IUnitOfWorkScope unitOfWorkScope, int listId)
+        private ExchangeRecipientListDto BuildRecipientListFlatDto(IUnitOfWorkScope unitOfWorkScope, int listId,
+            Func<IExchangeServerEndpoint, ExchangeGroupSettingPDto, ExchangeRecipientListPDto> read = null)
         {
+            if (read != null)
+            {
+                var endpoint = new ExchangeServer(this, unitOfWorkScope).Endpoint(out var group, listId.ToString());
+                var held = read(endpoint, group);
+                var addresses = held?.Recipients?.Keys.ToList() ?? new List<string>();
+                return new ExchangeRecipientListDto
+                {
+                    IsSuccess = held != null,
+                    ListId = listId,
+                    RecipientList = addresses,
+                    ExchangeRecipients = addresses.Select(a => new ExchangeRecipientDto { EmailAddress = a, DisplayName = a }).ToList()
+                };
+            }
+
             var members = unitOfWorkScope.Repositories.ResourceResources.GetByParentResourceId(listId);
             return new ExchangeRecipientListDto
             {

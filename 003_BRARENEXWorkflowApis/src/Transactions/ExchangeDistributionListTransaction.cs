@@ -473,9 +473,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 DoImpersonation(unitOfWorkScope, resourceId);
 
-                // The accepted, rejected, send-on-behalf and send-as getters all build the same
-                // flat recipient DTO for the list.
-                var list = BuildRecipientListFlatDto(unitOfWorkScope, resourceId);
+                // The accepted, rejected and send-on-behalf getters build the same flat recipient DTO
+                // for the list, of what the server holds of their kind.
+                var list = BuildRecipientListFlatDto(unitOfWorkScope, resourceId, (e, g) => e.GetListAcceptedSenders(g));
 
                 return list;
             }
@@ -526,7 +526,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 DoImpersonation(unitOfWorkScope, resourceId);
 
-                var list = BuildRecipientListFlatDto(unitOfWorkScope, resourceId);
+                var list = BuildRecipientListFlatDto(unitOfWorkScope, resourceId, (e, g) => e.GetListRejectedSenders(g));
 
                 return list;
             }
@@ -575,7 +575,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 DoImpersonation(unitOfWorkScope, resourceId);
 
-                var list = BuildRecipientListFlatDto(unitOfWorkScope, resourceId);
+                var list = BuildRecipientListFlatDto(unitOfWorkScope, resourceId, (e, g) => e.GetListsSendOnBehalfUsers(g));
 
                 return list;
             }

@@ -595,6 +595,8 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddUserSendOnBehalfUsers", ReplyAction="http://tempuri.org/IExchangeServerService/AddUserSendOnBehalfUsersResponse")]
         System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddUserSendOnBehalfUsersAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeMailboxSettingsPDto mailboxInfo, BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeRecipientListPDto toUsers);
         [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddListEmailAddress", ReplyAction="http://tempuri.org/IExchangeServerService/AddListEmailAddressResponse")]
+        BRARENEX.Common.Provisioning.Dtos.StatusPDto AddListEmailAddress(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+        [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddListEmailAddress", ReplyAction="http://tempuri.org/IExchangeServerService/AddListEmailAddressResponse")]
         System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> AddListEmailAddressAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
         
         [OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/DeleteListEmailAddress", ReplyAction="http://tempuri.org/IExchangeServerService/DeleteListEmailAddressResponse")]
@@ -996,8 +998,6 @@ namespace BRARENEX.Provisioning.Endpoints.ExchangeServerService
         BRARENEX.Common.Provisioning.Dtos.Exchange.EmailAddressListPDto GetListEmailAddresses(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/GetListEmailAddresses", ReplyAction="http://tempuri.org/IExchangeServerService/GetListEmailAddressesResponse")]
         System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.Exchange.EmailAddressListPDto> GetListEmailAddressesAsync(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IExchangeServerService/AddListEmailAddress", ReplyAction="http://tempuri.org/IExchangeServerService/AddListEmailAddressResponse")]
-        BRARENEX.Common.Provisioning.Dtos.StatusPDto AddListEmailAddress(BRARENEX.Common.Provisioning.Dtos.Exchange.ExchangeGroupSettingPDto groupInfo);
+
     }
 }

@@ -82,7 +82,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult DistributionListSendOnBehalf(int distributionListId)
         {
-            return null;
+            return SendersView(distributionListId, "send-on-behalf", "SendOnBehalf", "SaveDistributionListSendOnBehalf");
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult DistributionListAcceptedSenders(int distributionListId)
         {
-            return null;
+            return SendersView(distributionListId, "accepted-senders", "AcceptedSenders", "DistributionListAcceptedSenders");
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult DistributionListRejectedSenders(int distributionListId)
         {
-            return null;
+            return SendersView(distributionListId, "rejected-senders", "RejectedSenders", "DistributionListRejectedSenders");
         }
 
         /// <summary>
@@ -155,7 +155,9 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult EditDistributionListEmailAddresses(int distributionListId)
         {
-            return null;
+            var list = _serviceClient.GetDistributionList(distributionListId);
+            list.ExchangeDistributionListId = distributionListId;
+            return View(list);
         }
 
         [HttpPost]
@@ -176,21 +178,24 @@ namespace BRARENEX.Web.Controllers
         public ActionResult SaveDistributionListSendOnBehalf(
             ExchangeDistributionListSendOnBehalfModel distributionListRecipients)
         {
-            return null;
+            var status = _serviceClient.UpdateSenders(distributionListRecipients.ExchangeDistributionListId, "send-on-behalf", distributionListRecipients.RecipientsAddresses);
+            return SendersView(distributionListRecipients.ExchangeDistributionListId, "send-on-behalf", "SendOnBehalf", "SaveDistributionListSendOnBehalf", status);
         }
 
         [HttpPost]
         public ActionResult DistributionListAcceptedSenders(
             ExchangeDistributionListAcceptedSenderModel distributionListAcceptedSender)
         {
-            return null;
+            var status = _serviceClient.UpdateSenders(distributionListAcceptedSender.ExchangeDistributionListId, "accepted-senders", distributionListAcceptedSender.RecipientsAddresses);
+            return SendersView(distributionListAcceptedSender.ExchangeDistributionListId, "accepted-senders", "AcceptedSenders", "DistributionListAcceptedSenders", status);
         }
 
         [HttpPost]
         public ActionResult DistributionListRejectedSenders(
             ExchangeDistributionListRejectedSenderModel distributionListRejectedSender)
         {
-            return null;
+            var status = _serviceClient.UpdateSenders(distributionListRejectedSender.ExchangeDistributionListId, "rejected-senders", distributionListRejectedSender.RecipientsAddresses);
+            return SendersView(distributionListRejectedSender.ExchangeDistributionListId, "rejected-senders", "RejectedSenders", "DistributionListRejectedSenders", status);
         }
 
         [HttpPost]
@@ -256,6 +261,30 @@ namespace BRARENEX.Web.Controllers
         }
 
         /// <summary>
+        /// A page of the list's senders of a kind (its back-end route's name), captioned by captionKey and saved
+        /// by saveAction: the addresses held; after a save, its outcome above them.
+        /// </summary>
+        private ActionResult SendersView(int distributionListId, string kind, string captionKey, string saveAction, StatusModel saved = null)
+        {
+            var list = _serviceClient.GetDistributionList(distributionListId);
+            list.ExchangeDistributionListId = distributionListId;
+            if (list.IsSuccess)
+            {
+                list.RecipientsAddresses = _serviceClient.GetSenders(distributionListId, kind);
+            }
+
+            if (saved != null)
+            {
+                list.Status = saved;
+                ViewBag.Saved = true;
+            }
+
+            ViewBag.CaptionKey = captionKey;
+            ViewBag.SaveAction = saveAction;
+            return View("DistributionListSenders", list);
+        }
+
+        /// <summary>
         /// Private, so MVC never exposes it as an action; containerId defaults to empty for callers
         /// that have no container.
         /// </summary>
@@ -276,7 +305,7 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListDistributionListEmailAddresses(int distributionListId)
         {
-            return null;
+            return PartialView(_serviceClient.GetEmailAddresses(distributionListId));
         }
 
         /// <summary>
@@ -285,19 +314,19 @@ namespace BRARENEX.Web.Controllers
         public JsonResult AddDistributionListEmailAddresses(int distributionListId, string emailaddress,
             string organizationMSOLId = "")
         {
-            return null;
+            return Json(_serviceClient.AddEmailAddress(distributionListId, emailaddress), JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult DeleteDistributionListEmailAddresses(int distributionListId, string emailaddress,
             string organizationMSOLId = "")
         {
-            return null;
+            return Json(_serviceClient.DeleteEmailAddress(distributionListId, emailaddress), JsonRequestBehavior.AllowGet);
         }
 
         public JsonResult SetPrimaryDistributionListEmailAddresses(int distributionListId, string emailaddress,
             string organizationMSOLId = "")
         {
-            return null;
+            return Json(_serviceClient.SetPrimaryEmailAddress(distributionListId, emailaddress), JsonRequestBehavior.AllowGet);
         }
 
         [LayoutInjecter(Layouts.Browse)]

@@ -99,5 +99,58 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("DELETE /exchange/distribution-lists/5", requests[9]);
             Assert.Equal(true, deleted.Data);
         }
+
+        [Fact]
+        public void Addresses_are_listed_a_refused_one_shows_its_reason_and_senders_are_changed_to_those_kept()
+        {
+            var requests = new List<string>();
+            PartialViewResult addresses;
+            JsonResult refused;
+            ViewResult senders;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var answers = new Queue<KeyValuePair<int, string>>(new[]
+                {
+                    new KeyValuePair<int, string>(200, "{\"EmailAddresses\":[{\"EmailAddress\":\"sales@fabrikam.example\",\"IsPrimary\":true}]}"),
+                    new KeyValuePair<int, string>(417, "{\"Messages\":[\"The domain contoso.example is not the organization's\"]}"),
+                    new KeyValuePair<int, string>(200, "{\"RecipientList\":[\"old@fabrikam.example\"]}"),
+                    new KeyValuePair<int, string>(200, "{}"),
+                    new KeyValuePair<int, string>(200, "{}"),
+                    new KeyValuePair<int, string>(200, "{\"DisplayName\":\"Sales\"}"),
+                    new KeyValuePair<int, string>(200, "{\"RecipientList\":[\"boss@fabrikam.example\"]}")
+                });
+                var server = Task.Run(() =>
+                {
+                    while (answers.Count > 0)
+                    {
+                        var listened = listener.GetContext();
+                        using (var reader = new StreamReader(listened.Request.InputStream))
+                        {
+                            requests.Add((listened.Request.HttpMethod + " " + listened.Request.Url.PathAndQuery + " " + reader.ReadToEnd()).Trim());
+                        }
+                        var answer = answers.Dequeue();
+                        var body = Encoding.UTF8.GetBytes(answer.Value);
+                        listened.Response.StatusCode = answer.Key;
+                        listened.Response.OutputStream.Write(body, 0, body.Length);
+                        listened.Response.Close();
+                    }
+                });
+
+                addresses = new ExchangeDistributionListController().ListDistributionListEmailAddresses(5);
+                refused = new ExchangeDistributionListController().AddDistributionListEmailAddresses(5, "sales@contoso.example");
+                senders = (ViewResult)new ExchangeDistributionListController().DistributionListAcceptedSenders(new ExchangeDistributionListAcceptedSenderModel { ExchangeDistributionListId = 5, RecipientsAddresses = new List<string> { "boss@fabrikam.example", "" } });
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.True(((ExchangeDistributionListEmailAddressesModel)addresses.Model).EmailAddresses.Single().IsPrimary);
+            Assert.Equal("POST /exchange/distribution-lists/5/email-addresses {\"EmailAddress\":\"sales@contoso.example\"}", requests[1]);
+            Assert.Equal("The domain contoso.example is not the organization's", ((BRARENEX.Web.Models.Shared.StatusModel)refused.Data).ErrorDesc);
+            Assert.Equal("PUT /exchange/distribution-lists/5/accepted-senders {\"RecipientList\":[\"boss@fabrikam.example\"]}", requests[3]);
+            Assert.Equal("DELETE /exchange/distribution-lists/5/accepted-senders {\"RecipientList\":[\"old@fabrikam.example\"]}", requests[4]);
+            Assert.Equal(new[] { "boss@fabrikam.example" }, ((ExchangeDistributionListModel)senders.Model).RecipientsAddresses);
+            Assert.Equal(true, senders.ViewBag.Saved);
+        }
     }
 }

@@ -103,6 +103,66 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         #endregion
 
+        #region Addresses and senders
+
+        public ExchangeDistributionListEmailAddressesModel GetEmailAddresses(int listId)
+        {
+            var addresses = Answered<ExchangeDistributionListEmailAddressesModel>(GetResponse<JToken>(Route(listId, "email-addresses")));
+            addresses.ExchangeDistributionListId = listId;
+            addresses.EmailAddresses = addresses.EmailAddresses ?? new List<ExchangeDistributionListEmailAddressModel>();
+            return addresses;
+        }
+
+        public StatusModel AddEmailAddress(int listId, string address)
+        {
+            return Answered<StatusModel>(PostResponse<JToken>(Route(listId, "email-addresses"), new { EmailAddress = address }));
+        }
+
+        public StatusModel DeleteEmailAddress(int listId, string address)
+        {
+            return Answered<StatusModel>(DeleteResponse<JToken>(Route(listId, "email-addresses") + "?EmailAddress=" + WebUtility.UrlEncode(address ?? string.Empty)));
+        }
+
+        public StatusModel SetPrimaryEmailAddress(int listId, string address)
+        {
+            return Answered<StatusModel>(PutResponse<JToken>(Route(listId, "email-addresses"), new { EmailAddress = address }));
+        }
+
+        /// <summary>
+        /// The addresses the list holds of a kind of senders (accepted-senders, rejected-senders, send-on-behalf).
+        /// </summary>
+        public IList<string> GetSenders(int listId, string kind)
+        {
+            var held = GetResponse<JToken>(Route(listId, kind)).GenericResult as JObject;
+            return held?["RecipientList"]?.ToObject<List<string>>() ?? new List<string>();
+        }
+
+        /// <summary>
+        /// Makes the list's senders of a kind the addresses wanted: adds those it hasn't, removes those it has
+        /// that aren't wanted.
+        /// </summary>
+        public StatusModel UpdateSenders(int listId, string kind, IEnumerable<string> wantedAddresses)
+        {
+            var wanted = (wantedAddresses ?? new string[0]).Where(a => !string.IsNullOrWhiteSpace(a)).Select(a => a.Trim()).ToList();
+            var held = GetSenders(listId, kind);
+            var status = new StatusModel { IsSuccess = true };
+            var added = wanted.Except(held).ToList();
+            var removed = held.Except(wanted).ToList();
+            if (added.Any())
+            {
+                status = Answered<StatusModel>(PutResponse<JToken>(Route(listId, kind), new { RecipientList = added }));
+            }
+
+            if (status.IsSuccess && removed.Any())
+            {
+                status = Answered<StatusModel>(DeleteResponse<JToken>(Route(listId, kind), new { RecipientList = removed }));
+            }
+
+            return status;
+        }
+
+        #endregion
+
         #region Helpers
 
         private string Route(params object[] parts)
