@@ -144,7 +144,7 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult EditAdvanceProperties(int distributionListId)
         {
-            return null;
+            return View(_serviceClient.GetProperties(distributionListId));
         }
 
         [HttpGet]
@@ -298,7 +298,11 @@ namespace BRARENEX.Web.Controllers
         public ActionResult EditAdvanceProperties(
             ExchangeDistributionListAdvancePropertiesModel distributionListPropertiesModel)
         {
-            return null;
+            var status = _serviceClient.UpdateProperties(distributionListPropertiesModel);
+            var model = _serviceClient.GetProperties(distributionListPropertiesModel.ExchangeDistributionListId);
+            model.Status = status;
+            ViewBag.Saved = true;
+            return View(model);
         }
 
         #region "Email Address Operation"

@@ -161,6 +161,26 @@ namespace BRARENEX.Web.Common.ServiceClients
             return status;
         }
 
+        public ExchangeDistributionListAdvancePropertiesModel GetProperties(int listId)
+        {
+            var properties = Answered<ExchangeDistributionListAdvancePropertiesModel>(GetResponse<JToken>(Route(listId, "properties")));
+            properties.ExchangeDistributionListId = listId;
+            return properties;
+        }
+
+        /// <summary>
+        /// Saves the list's visibility in the address lists, its sender authentication and its incoming size limit (KB).
+        /// </summary>
+        public StatusModel UpdateProperties(ExchangeDistributionListAdvancePropertiesModel properties)
+        {
+            return Answered<StatusModel>(PutResponse<JToken>(Route(properties.ExchangeDistributionListId, "properties"), new
+            {
+                properties.IsHideFromList,
+                properties.IsAllSenderAuthenticated,
+                MaxReceiveSize = new { SizeKB = properties.InComingMessageSizeLimit }
+            }));
+        }
+
         #endregion
 
         #region Helpers
