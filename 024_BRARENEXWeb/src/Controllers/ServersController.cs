@@ -277,6 +277,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult ServerDashboard(int serverId)
         {
             var model = _serverServiceClient.GetServerDetail(serverId);
+            ViewBag.Roles = _serverServiceClient.GetServerRoleTypes(serverId);
 
             return View(model);
         }
