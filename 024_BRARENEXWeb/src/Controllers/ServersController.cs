@@ -277,7 +277,9 @@ namespace BRARENEX.Web.Controllers
         public ActionResult ServerDashboard(int serverId)
         {
             var model = _serverServiceClient.GetServerDetail(serverId);
-            ViewBag.Roles = _serverServiceClient.GetServerRoleTypes(serverId);
+            // the catalogue roles the server holds (a held role carries the server's names, the catalogue the role's)
+            var held = _serverServiceClient.GetServerRoleTypes(serverId).Select(r => r.RoleId).ToList();
+            ViewBag.Roles = _serverServiceClient.GetRolesNew().Roles.Where(r => held.Contains(r.RoleId)).ToList();
 
             return View(model);
         }
