@@ -6,6 +6,8 @@ using BRARENEX.Workflow.Apis.Models.Setting;
 using System.Net;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
+using System.Linq;
+using BRARENEX.Common.Constants;
 
 namespace BRARENEX.Workflow.Apis.Controllers
 {
@@ -226,7 +228,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetTicketStatus()
         {
-            return null; 
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("TicketStatus"));
         }
         #endregion
 
@@ -253,9 +255,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("exchange/mailbox-types")]
         public HttpResponseMessage GetExchangeMailboxTypes()
         {
-            // The "exchange/..." actions share one path prefix but need their own distinct final
-            // segments, or routing becomes ambiguous.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, EnumTypeItems<MailboxTypeOptions>());
         }
         #endregion
 
@@ -268,7 +268,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("office365-locales")]
         public HttpResponseMessage GetOffice365Locales()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("Office365Locale"));
         }
         #endregion 
 
@@ -281,7 +281,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("office365-time-zones")]
         public HttpResponseMessage GetOffice365TimeZones()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("Office365TimeZone"));
         }
         #endregion
 
@@ -335,7 +335,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("exchange/recipient-locations")]
         public HttpResponseMessage GetExchangeBlockedDomainRuleRecipientLocation()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("RecipientLocation"));
         }
         #endregion
 
@@ -428,8 +428,18 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetWorkflowLanguages()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("SkypeWorkflowLanguage"));
         }
         #endregion
+
+        /// <summary>
+        /// The values of an enum as type items: its number as id, its name as system and display name.
+        /// </summary>
+        private static TypesItemsDto EnumTypeItems<T>()
+        {
+            var items = Enum.GetValues(typeof(T)).Cast<object>().Select((v, i) => new TypeItemsDto
+                { TypeItemId = Convert.ToInt32(v), SystemName = v.ToString(), DisplayName = v.ToString(), DisplayIndex = i }).ToList();
+            return new TypesItemsDto { TypeItems = items, IsSuccess = true };
+        }
     }
 }

@@ -11,8 +11,8 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// The panel's reference data (languages, countries, states, card types) from the database; the other
-    /// lookups return null, so callers must handle a null result.
+    /// The panel's reference data (languages, countries, states, card types, the items of a kind) from the
+    /// database; the progress bar returns null, so callers must handle a null result.
     /// </summary>
     public class SettingsTransaction : TransactionBase, ISettingsTransaction
     {
@@ -57,9 +57,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// The items of the kind (type) whose system name is given, in their display order.
+        /// </summary>
         public TypesItemsDto GetTypeItems(string systemName)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var items = scope.Query<TypeItemsDto>("SELECT i.* FROM typeitems i JOIN types t ON t.typeid = i.typeid WHERE t.systemname = @systemName ORDER BY i.displayindex, i.typeitemid",
+                    new { systemName }).ToList();
+                return new TypesItemsDto { TypeItems = items, IsSuccess = true };
+            }
         }
 
         public ProgressBarDto ProgressBar(ProgressBarSearchDto progressBar)
