@@ -255,6 +255,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("exchange/mailbox-types")]
         public HttpResponseMessage GetExchangeMailboxTypes()
         {
+            // The "exchange/..." actions share one path prefix but need their own distinct final
+            // segments, or routing becomes ambiguous.
             return Request.CreateResponse(HttpStatusCode.OK, EnumTypeItems<MailboxTypeOptions>());
         }
         #endregion
