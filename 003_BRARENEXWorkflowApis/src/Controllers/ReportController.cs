@@ -6,6 +6,7 @@ using BRARENEX.Workflow.Apis.Attributes.Filters;
 using BRARENEX.Workflow.Apis.Models.BandWidthUsage;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.Report;
+using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using System.Net;
 using System.Net.Http;
@@ -125,19 +126,36 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("quota/allocated-resource-report"), Route("quota/{userId:int:min(1)}/allocated-resource-report")]
         public HttpResponseMessage GetUserAllocatedResourcesReport([FromUri] string resourceNames, int userId = 0)
         {
-            return null;
+            // the resources allocated to the user (the caller when none is named): its latest quota row's, those named only when names are given
+            var report = _quotaReportTransaction.GetQuotaReport(new QuotaReportSearchDto { UserId = userId > 0 ? userId : ApiUserId, ResourcesNames = resourceNames })
+                ?? new QuotaReportDto { ReportResources = new System.Collections.Generic.List<QuotaResourceDto>() };
+            var names = (resourceNames ?? string.Empty).Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
+            if (names.Length > 0 && report.ReportResources != null)
+            {
+                report.ReportResources = report.ReportResources.FindAll(r => System.Array.IndexOf(names, r.ResourceName) >= 0);
+            }
+            return Request.CreateResponse(HttpStatusCode.OK, report);
         }
 
         [HttpGet, Route("dynamic-reports"), ValidateModel]
         public HttpResponseMessage GetAllReports([FromUri] DynamicReportsSearchDto searchDto)
         {
-            return null;
+            // the caller's and the public reports of the group (the group is the reports' scope)
+            searchDto.UserId = ApiUserId;
+            searchDto.LoginUserId = ApiUserId;
+            searchDto.ScopeId = searchDto.ScopeId == 0 ? (DynamicReportScopes)searchDto.GroupId : searchDto.ScopeId;
+            searchDto.PageIndex = searchDto.PageIndex ?? System.Math.Max(searchDto.CurrentPage - 1, 0) * searchDto.PageSize;
+            var reports = _quotaReportTransaction.GetAllDynamicReports(searchDto);
+            reports.DynamicReports = reports.DynamicReportsList;
+            reports.TotalRecords = reports.RecordCount;
+            return Request.CreateResponse(HttpStatusCode.OK, reports);
         }
 
         [HttpGet, Route("dynamic-reports/{reportId:int:min(1)}"), ValidateModel]
         public HttpResponseMessage GetDynamicReportDetail(int reportId)
         {
-            return null;
+            var report = _quotaReportTransaction.GetDynamicReportDetail(reportId);
+            return report == null ? Request.CreateResponse(HttpStatusCode.NotFound, BRARENEX.Workflow.Apis.Resources.Messages.ReportNotFound) : Request.CreateResponse(HttpStatusCode.OK, report);
         }
 
         /// <summary>
@@ -149,14 +167,26 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Report", "AddDynamicReportFilter", "ReportId", "")]
         public HttpResponseMessage AddDynamicReportFilter(int reportId, DynamicReportFilterDto input)
         {
-            return null;
+            input.DynamicReportId = reportId;
+            input.CreatedBy = ApiUserId;
+            var filter = _quotaReportTransaction.AddDynamicReportFilter(input);
+            filter.FilterId = filter.DynamicReportFilterId;
+            return Request.CreateResponse(HttpStatusCode.Created, filter);
         }
 
         [HttpPut, Route("dynamic-reports/{reportId:int:min(1)}/filters/{filterId:int:min(1)}"), ValidateModel]
         [Audit("Report", "AddDynamicReportFilter", "filterId", "")]
         public HttpResponseMessage UpdateDynamicReportFilter(int reportId, int filterId, DynamicReportFilterDto input)
         {
-            return null;
+            if (_quotaReportTransaction.GetDynamicReportFilterOperations(filterId) == null)
+            {
+                return Request.CreateResponse(HttpStatusCode.NotFound, BRARENEX.Workflow.Apis.Resources.Messages.ReportNotFound);
+            }
+
+            input.Id = filterId;
+            input.DynamicReportId = reportId;
+            input.UpdatedBy = ApiUserId;
+            return Request.CreateResponse(HttpStatusCode.OK, _quotaReportTransaction.UpdateDynamicReportFilter(input));
         }
 
         /// <summary>
@@ -165,25 +195,34 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete, Route("dynamic-reports/{reportId:int:min(1)}/filters/{filterId:int:min(1)}"), Audit("Report", "DeleteDynamicReportFilter", "filterId", "")]
         public HttpResponseMessage DeleteDynamicReportFilter(int reportId, int filterId)
         {
-            return null;
+            var status = _quotaReportTransaction.DeleteDynamicReportFilter(filterId, ApiUserId);
+            return Request.CreateResponse(status.ReturnCode == (int)BRARENEX.Workflow.Apis.Models.Shared.ResponseCode.Success ? HttpStatusCode.OK : HttpStatusCode.NotFound, status);
         }
 
         [HttpGet, Route("dynamic-reports/{reportId:int:min(1)}/filters"), ValidateModel]
         public HttpResponseMessage GetDynamicReportFilters(int reportId)
         {
-            return null;
+            var filters = _quotaReportTransaction.GetDynamicReportFilters(reportId, ApiUserId) ?? new DynamicReportFilterListDto { DynamicReportFilters = new System.Collections.Generic.List<DynamicReportFilterDto>() };
+            filters.DynamicReportFilters.ForEach(f => f.FilterId = f.DynamicReportFilterId);
+            filters.Filters = filters.DynamicReportFilters;
+            filters.TotalRecords = filters.DynamicReportFilters.Count;
+            return Request.CreateResponse(HttpStatusCode.OK, filters);
         }
 
         [HttpGet, Route("dynamic-reports/{reportId:int:min(1)}/filters/{filterId:int:min(1)}"), ValidateModel]
         public HttpResponseMessage GetDynamicReportFilterOperations(int reportId, int filterId)
         {
-            return null;
+            var filter = _quotaReportTransaction.GetDynamicReportFilterOperations(filterId);
+            return filter == null || filter.DynamicReportId != reportId
+                ? Request.CreateResponse(HttpStatusCode.NotFound, BRARENEX.Workflow.Apis.Resources.Messages.ReportNotFound)
+                : Request.CreateResponse(HttpStatusCode.OK, filter);
         }
 
         [HttpGet, Route("dynamic-reports/{reportId:int:min(1)}/columns"), ValidateModel]
         public HttpResponseMessage GetReprtColumns(int reportId)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _quotaReportTransaction.GetDynamicReportColumns(reportId, ApiUserId)
+                ?? new DynamicReportsColumnsDto { DynamicReportColumns = new System.Collections.Generic.List<DynamicReportColumnsDto>() });
         }
 
         /// <summary>
@@ -195,7 +234,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("{reportName}")]
         public HttpResponseMessage GetDynamicReport(string reportName, [FromUri] DynamicReportResultSearchDto searchDto)
         {
-            return null;
+            searchDto = searchDto ?? new DynamicReportResultSearchDto();
+            searchDto.DynamicReportName = reportName;
+            searchDto.UserId = ApiUserId;
+            searchDto.PageIndex = searchDto.PageIndex ?? System.Math.Max(searchDto.CurrentPage - 1, 0) * searchDto.PageSize;
+            var result = _quotaReportTransaction.GetDynamicReportResult(searchDto);
+            result.ReportName = reportName;
+            result.UserId = ApiUserId;
+            result.Report = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>(result.Data ?? new System.Collections.Generic.Dictionary<string, string>[0]);
+            result.TotalRecords = result.Report.Count;
+            return Request.CreateResponse(HttpStatusCode.OK, result);
         }
 
         /// <summary>
@@ -293,13 +341,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("quota/consumed")]
         public HttpResponseMessage GetConsumedResources()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _quotaReportTransaction.GetConsumedQuotaReport(new QuotaReportSearchDto { UserId = ApiUserId }));
         }
 
         [HttpGet, Route("quota/daily-consumed")]
         public HttpResponseMessage GetDailyResourcesUsage()
         {
-            return null;
+            // the caller's usage of each day of the last month
+            return Request.CreateResponse(HttpStatusCode.OK, _quotaReportTransaction.GetResourcesUsage(new QuotaUsageSearchDto { UserId = ApiUserId, FromDate = System.DateTime.UtcNow.Date.AddMonths(-1), ToDate = System.DateTime.UtcNow }));
         }
 
         /// <summary>
@@ -308,13 +357,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("quota/monthly-consumed")]
         public HttpResponseMessage GetMonthlyResourcesUsage([FromUri] int userId = 0)
         {
-            return null;
+            // the user's (else the caller's) last usage of each month of the last year
+            return Request.CreateResponse(HttpStatusCode.OK, _quotaReportTransaction.GetResourcesUsage(new QuotaUsageSearchDto { UserId = userId > 0 ? userId : ApiUserId, FromDate = System.DateTime.UtcNow.Date.AddYears(-1), ToDate = System.DateTime.UtcNow, IsLast = true }));
         }
 
         [HttpGet, Route("panel-summary")]
         public HttpResponseMessage GetPanelStats()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _quotaReportTransaction.GetPanelStats(new StatsSearchDto { OwnerId = ApiUserId }));
         }
 
         /// <summary>
@@ -324,7 +374,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [AllowAnonymous, Route("users-websites"), HttpGet]
         public HttpResponseMessage GetUserssWebsitesReport(int currentPage = 1, int pageSize = 100)
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _quotaReportTransaction.GetUsersWebsitesStats(new StatsUserSearchDto { OwnerId = ConditionalApiUserId, CurrentPage = currentPage, PageSize = pageSize }));
         }
 
         /// <summary>

@@ -224,7 +224,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ConsumedQuotaReportModel GetConsumedResources()
         {
             // Takes no user argument, so the API decides whose usage to return.
-            var _url = BaseUri + "api/Report/GetConsumedResources";
+            var _url = BaseUri + "reports/quota/consumed";
             return Get<ConsumedQuotaReportModel>(_url);
         }
 
@@ -234,7 +234,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public DailyResUsageReportModel GetDailyConsumedResources()
         {
-            var _url = BaseUri + "api/Report/GetDailyConsumedResources";
+            var _url = BaseUri + "reports/quota/daily-consumed";
             return Get<DailyResUsageReportModel>(_url);
         }
 
@@ -246,7 +246,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public DailyResUsageReportModel GetMonthlyConsumedResources(int userId = 0)
         {
             // With the default userId, the URL still sends "userId=0".
-            var _url = BaseUri + "api/Report/GetMonthlyConsumedResources?userId=" + userId;
+            var _url = BaseUri + "reports/quota/monthly-consumed?userId=" + userId;
             return Get<DailyResUsageReportModel>(_url);
         }
 
@@ -256,7 +256,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public PanelStatsModel GetPanelSummary()
         {
-            var _url = BaseUri + "api/Report/GetPanelSummary";
+            var _url = BaseUri + "reports/panel-summary";
             return Get<PanelStatsModel>(_url);
         }
 
@@ -280,7 +280,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public DynamicReportsModel GetDynamicReportDetail(int reportId)
         {
-            var _url = BaseUri + "api/Report/GetDynamicReportDetail?reportId=" + reportId;
+            var _url = BaseUri + "reports/dynamic-reports/" + reportId;
             return Get<DynamicReportsModel>(_url);
         }
 
@@ -291,11 +291,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public DynamicReportResultModel GetDynamicReport(DynamicReportsSearchModel searchModel)
         {
-            var _url = BaseUri + "api/Report/GetDynamicReport";
             // Shares DynamicReportsSearchModel with GetAllDynamicReports. The same model type
             // lists report definitions there and returns report results here, depending only on
-            // the route.
-            return Post<DynamicReportsSearchModel, DynamicReportResultModel>(_url, searchModel);
+            // the route (the report's name, its filter in the query).
+            var _url = BaseUri + "reports/" + System.Uri.EscapeDataString(searchModel.SearchString ?? string.Empty) + "?CurrentPage=" + searchModel.CurrentPage + "&PageSize=" + searchModel.PageSize
+                + "&FilterId=" + (searchModel.FilterCollection?.Select(f => f.FilterId).FirstOrDefault() ?? 0);
+            return Get<DynamicReportResultModel>(_url);
         }
 
         /// <summary>
@@ -305,7 +306,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public DynamicReportsColumnsModel GetDynamicReportColumns(int reportId)
         {
-            var _url = BaseUri + "api/Report/GetDynamicReportColumns?reportId=" + reportId;
+            var _url = BaseUri + "reports/dynamic-reports/" + reportId + "/columns";
             return Get<DynamicReportsColumnsModel>(_url);
         }
 
@@ -326,7 +327,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public DynamicReportFilterModel AddDynamicReportFilter(DynamicReportFilterModel filterModel)
         {
-            var _url = BaseUri + "api/Report/AddDynamicReportFilter";
+            var _url = BaseUri + "reports/dynamic-reports/" + filterModel.ReportId + "/filters";
             // Returns the stored filter model rather than a status, so callers can read values the
             // server filled in.
             return Post<DynamicReportFilterModel, DynamicReportFilterModel>(_url, filterModel);
@@ -469,8 +470,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public StatusModel EditDynamicReportFilter(DynamicReportFilterModel filterModel)
         {
-            var _url = BaseUri + "api/Report/EditDynamicReportFilter";
-            return Post<DynamicReportFilterModel, StatusModel>(_url, filterModel);
+            var _url = BaseUri + "reports/dynamic-reports/" + filterModel.ReportId + "/filters/" + filterModel.FilterId;
+            return PutResponse<StatusModel>(_url, filterModel).GenericResult;
         }
 
 
@@ -482,10 +483,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public StatusModel DeleteDynamicReportFilter(int reportId, int filterId)
         {
-            // A filter is addressed by both the report id and the filter id. Both go in the query
-            // string, and the delete is sent as a GET.
-            var _url = BaseUri + "api/Report/DeleteDynamicReportFilter?reportId=" + reportId + "&filterId=" + filterId;
-            return Get<StatusModel>(_url);
+            // A filter is addressed by both the report id and the filter id, both in the path.
+            var _url = BaseUri + "reports/dynamic-reports/" + reportId + "/filters/" + filterId;
+            return DeleteResponse<StatusModel>(_url).GenericResult;
         }
 
         /// <summary>
@@ -495,7 +495,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public DynamicReportFilterListModel GetAllReportFilters(int reportId)
         {
-            var _url = BaseUri + "api/Report/GetAllReportFilters?reportId=" + reportId;
+            var _url = BaseUri + "reports/dynamic-reports/" + reportId + "/filters";
             return Get<DynamicReportFilterListModel>(_url);
         }
 
@@ -505,7 +505,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public DynamicReportFilterModel GetReportFilterDetails(int reportId, int filterId)
         {
             // Both ids are needed to find a filter, in the same way as the delete route.
-            var _url = BaseUri + "api/Report/GetReportFilterDetails?reportId=" + reportId + "&filterId=" + filterId;
+            var _url = BaseUri + "reports/dynamic-reports/" + reportId + "/filters/" + filterId;
             return Get<DynamicReportFilterModel>(_url);
         }
         #endregion
