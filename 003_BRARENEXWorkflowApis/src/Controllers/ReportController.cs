@@ -126,14 +126,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("quota/allocated-resource-report"), Route("quota/{userId:int:min(1)}/allocated-resource-report")]
         public HttpResponseMessage GetUserAllocatedResourcesReport([FromUri] string resourceNames, int userId = 0)
         {
-            // the resources allocated to the user (the caller when none is named): its latest quota row's, those named only when names are given
-            var report = _quotaReportTransaction.GetQuotaReport(new QuotaReportSearchDto { UserId = userId > 0 ? userId : ApiUserId, ResourcesNames = resourceNames })
+            // the resources allocated to the user (the caller when none is named), those named only when names are given
+            var report = _quotaReportTransaction.GetUserAllocatedResourcesReport(new QuotaReportSearchDto { UserId = userId > 0 ? userId : ApiUserId, ResourcesNames = resourceNames })
                 ?? new QuotaReportDto { ReportResources = new System.Collections.Generic.List<QuotaResourceDto>() };
-            var names = (resourceNames ?? string.Empty).Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
-            if (names.Length > 0 && report.ReportResources != null)
-            {
-                report.ReportResources = report.ReportResources.FindAll(r => System.Array.IndexOf(names, r.ResourceName) >= 0);
-            }
             return Request.CreateResponse(HttpStatusCode.OK, report);
         }
 
@@ -146,6 +141,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             searchDto.ScopeId = searchDto.ScopeId == 0 ? (DynamicReportScopes)searchDto.GroupId : searchDto.ScopeId;
             searchDto.PageIndex = searchDto.PageIndex ?? System.Math.Max(searchDto.CurrentPage - 1, 0) * searchDto.PageSize;
             var reports = _quotaReportTransaction.GetAllDynamicReports(searchDto);
+            reports.DynamicReportsList.ForEach(r => { r.DynamicReportId = r.Id; r.DynamicReportName = r.Name; r.GroupId = searchDto.GroupId; r.AllowFilters = true; });
             reports.DynamicReports = reports.DynamicReportsList;
             reports.TotalRecords = reports.RecordCount;
             return Request.CreateResponse(HttpStatusCode.OK, reports);
@@ -167,8 +163,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Report", "AddDynamicReportFilter", "ReportId", "")]
         public HttpResponseMessage AddDynamicReportFilter(int reportId, DynamicReportFilterDto input)
         {
+            // the panel's one column and value are the filter's elements and criteria
             input.DynamicReportId = reportId;
             input.CreatedBy = ApiUserId;
+            input.CoulmnId = input.CoulmnId ?? new System.Collections.Generic.List<int> { input.ColumnId };
+            input.FilterCriteria = input.FilterCriteria ?? input.FilterValue;
             var filter = _quotaReportTransaction.AddDynamicReportFilter(input);
             filter.FilterId = filter.DynamicReportFilterId;
             return Request.CreateResponse(HttpStatusCode.Created, filter);
@@ -203,7 +202,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetDynamicReportFilters(int reportId)
         {
             var filters = _quotaReportTransaction.GetDynamicReportFilters(reportId, ApiUserId) ?? new DynamicReportFilterListDto { DynamicReportFilters = new System.Collections.Generic.List<DynamicReportFilterDto>() };
-            filters.DynamicReportFilters.ForEach(f => f.FilterId = f.DynamicReportFilterId);
+            filters.DynamicReportFilters.ForEach(f => { f.FilterId = f.DynamicReportFilterId; f.FilterValue = f.FilterCriteria; });
             filters.Filters = filters.DynamicReportFilters;
             filters.TotalRecords = filters.DynamicReportFilters.Count;
             return Request.CreateResponse(HttpStatusCode.OK, filters);
@@ -221,8 +220,20 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("dynamic-reports/{reportId:int:min(1)}/columns"), ValidateModel]
         public HttpResponseMessage GetReprtColumns(int reportId)
         {
-            return Request.CreateResponse(HttpStatusCode.OK, _quotaReportTransaction.GetDynamicReportColumns(reportId, ApiUserId)
-                ?? new DynamicReportsColumnsDto { DynamicReportColumns = new System.Collections.Generic.List<DynamicReportColumnsDto>() });
+            // the panel reads the columns by their caption
+            var columns = _quotaReportTransaction.GetDynamicReportColumns(reportId, ApiUserId)
+                ?? new DynamicReportsColumnsDto { DynamicReportColumns = new System.Collections.Generic.List<DynamicReportColumnsDto>() };
+            columns.DynamicReportsColumn = columns.DynamicReportColumns.ConvertAll(c => new DynamicReportColumnDto
+            {
+                DynamicReportId = c.DynamicReportId,
+                ColoumnId = c.Id,
+                DisplayName = c.Caption,
+                ColumnAlias = c.Caption,
+                AllowSearch = c.IsCriteriaExpression,
+                ShowOnReport = c.IsColumnInList
+            });
+            columns.TotalRecords = columns.DynamicReportsColumn.Count;
+            return Request.CreateResponse(HttpStatusCode.OK, columns);
         }
 
         /// <summary>

@@ -238,10 +238,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             quotaHeaders.Add(ConstantHelper.QuotaResources.WorkflowUsers);
                             quotaValues.Add(quotaReportDetails.Select(x => x.AllocatedLoginUsers.GetValueOrDefault()).ToList());
 
+                            // and every resource allocated to the user (those named only, when names are given)
+                            var names = (quotaReportSeachDetails.ResourcesNames ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                             return new QuotaReportDto
                             {
                                 Headers = quotaHeaders,
-                                Values = quotaValues
+                                Values = quotaValues,
+                                ReportResources = quotaReportDetails.SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData))
+                                    .Where(r => names.Length == 0 || names.Contains(r.ResourceName)).ToList()
                             };
                         }
                         catch (Exception exp)
@@ -1073,6 +1077,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 });
                 unitOfWork.SaveAllChanges();
                 filterDto.DynamicReportFilterId = newFilter.Id;
+                // the report's elements the filter works on
+                foreach (var columnId in filterDto.CoulmnId ?? new List<int>())
+                {
+                    unitOfWork.Repository<DynamicReportFilterOperation>().Add(new DynamicReportFilterOperation { DynamicReportFilterId = newFilter.Id, DynamicReportFormElementId = columnId });
+                }
                 var filters = unitOfWork.Repository<DynamicReportFilter>().Entities.Select(x => x).OrderByDescending(x => x.Id).ToList();
                 int count;
                 if (filters.Count > 0)

@@ -18,7 +18,17 @@ namespace BRARENEX.DAL.Entities
         public bool IsPublic { get; set; }
         public int CreatedBy { get; set; }
         public bool IsDeleted { get; set; }
-        public ICollection<DynamicReportFilter> DynamicReportFilters { get; set; }
+        private ICollection<DynamicReportFilter> _dynamicReportFilters;
+
+        /// <summary>
+        /// The report's filters not deleted.
+        /// </summary>
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        public ICollection<DynamicReportFilter> DynamicReportFilters
+        {
+            get { return _dynamicReportFilters ?? (_dynamicReportFilters = BRARENEX.DAL.Core.RelatedRows.Many<DynamicReportFilter>(f => f.DynamicReportId == Id && !f.IsDeleted)); }
+            set { _dynamicReportFilters = value; }
+        }
     }
 
     /// <summary>
@@ -101,7 +111,17 @@ namespace BRARENEX.DAL.Entities
         public int? UpdatedBy { get; set; }
         public bool IsPublic { get; set; }
         public bool IsDeleted { get; set; }
-        public ApiUser ApiUser { get; set; }
+        private ApiUser _apiUser;
+
+        /// <summary>
+        /// The user who made the filter.
+        /// </summary>
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
+        public ApiUser ApiUser
+        {
+            get { return _apiUser ?? (_apiUser = BRARENEX.DAL.Core.RelatedRows.One<ApiUser>(u => u.Id == CreatedBy)); }
+            set { _apiUser = value; }
+        }
     }
 
     /// <summary>

@@ -96,6 +96,13 @@ namespace BRARENEX.Workflow.Apis.Models.Report
         public bool IsPublic { get; set; }
 
         public int FilterId { get; set; }
+
+        /// <summary>
+        /// The panel's one column (an element of the report) and the value it filters it by.
+        /// </summary>
+        public int ColumnId { get; set; }
+        public string ColumnName { get; set; }
+        public string FilterValue { get; set; }
         public int DynamicReportId { get; set; }
         /// <summary>
         /// Filter Name 

@@ -470,8 +470,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public StatusModel EditDynamicReportFilter(DynamicReportFilterModel filterModel)
         {
-            var _url = BaseUri + "reports/dynamic-reports/" + filterModel.ReportId + "/filters/" + filterModel.FilterId;
-            return PutResponse<StatusModel>(_url, filterModel).GenericResult;
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new HcUriBuilder(WebConfig.ServiceRootUrl, "reports/dynamic-reports/" + filterModel.ReportId + "/filters/" + filterModel.FilterId), filterModel);
         }
 
 
@@ -484,8 +483,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel DeleteDynamicReportFilter(int reportId, int filterId)
         {
             // A filter is addressed by both the report id and the filter id, both in the path.
-            var _url = BaseUri + "reports/dynamic-reports/" + reportId + "/filters/" + filterId;
-            return DeleteResponse<StatusModel>(_url).GenericResult;
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new HcUriBuilder(WebConfig.ServiceRootUrl, "reports/dynamic-reports/" + reportId + "/filters/" + filterId));
         }
 
         /// <summary>
