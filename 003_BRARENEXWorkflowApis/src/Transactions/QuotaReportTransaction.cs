@@ -608,7 +608,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var unitOfWork = UnitOfWorkService.Create())
             {
-                if (unitOfWork.Repository<DynamicReportFilter>().Exists(x => x.Id == filterId))
+                if (unitOfWork.Repository<DynamicReportFilter>().Exists(x => x.Id == filterId && !x.IsDeleted))
                 {
                     var filter = unitOfWork.Repository<DynamicReportFilter>().GetById(filterId);
                     filter.IsDeleted = true;

@@ -25,7 +25,8 @@ namespace BRARENEX.Tests.Apis
         public void Dispose()
         {
             Sql(@"DELETE FROM ""soldplan"" WHERE ""planid"" = 9071; DELETE FROM ""planresource"" WHERE ""planid"" = 9071;
-                  DELETE FROM ""plan"" WHERE ""planid"" = 9071; DELETE FROM ""user"" WHERE ""userid"" = 71");
+                  DELETE FROM ""plan"" WHERE ""planid"" = 9071; DELETE FROM ""user"" WHERE ""userid"" = 71;
+                  DELETE FROM ""dynamicreportfilteroperation""; DELETE FROM ""dynamicreportfilter""");
         }
 
         [Fact]
@@ -44,6 +45,37 @@ namespace BRARENEX.Tests.Apis
                 var paged = await Json(await Send(server, HttpMethod.Get, "reports/quota?UserId=71&PageSize=10&ResourcesNames=Websites,Disk"));
                 Assert.Equal(1, (int)paged["RecodsCount"]);
                 Assert.Equal(2, paged["CustomVisitsDict"].Count());
+            }
+        }
+
+        [Theory]
+        [InlineData("Websites", 1)]
+        [InlineData("Disk", 0)]
+        [InlineData("", 1)]
+        public async Task The_allocated_resource_report_holds_the_users_resources_of_the_names_asked(string names, int count)
+        {
+            using (var server = Server())
+            {
+                var report = await Json(await Send(server, HttpMethod.Get, "reports/quota/71/allocated-resource-report?resourceNames=" + names));
+                Assert.Equal(count, report["ReportResources"].Count());
+                Assert.All(report["ReportResources"], r => Assert.Equal(2, (int)r["AllocatedQty"]));
+            }
+        }
+
+        [Fact]
+        public async Task A_filter_of_the_user_login_report_is_listed_on_its_column_and_deleted_once()
+        {
+            using (var server = Server())
+            {
+                var added = await Json(await Send(server, HttpMethod.Post, "reports/dynamic-reports/1/filters", new { ColumnId = 1, FilterValue = "customer71" }));
+                var filter = Assert.Single((await Json(await Send(server, HttpMethod.Get, "reports/dynamic-reports/1/filters")))["Filters"]);
+                Assert.Equal(new[] { (string)added["FilterId"], "customer71" }, new[] { (string)filter["FilterId"], (string)filter["FilterValue"] });
+
+                var url = "reports/dynamic-reports/1/filters/" + added["FilterId"];
+                Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Delete, url)).StatusCode);
+                var again = await Send(server, HttpMethod.Delete, url);
+                Assert.Equal(HttpStatusCode.NotFound, again.StatusCode);
+                Assert.Equal("Report filter not found", (string)(await Json(again))["Message"]);
             }
         }
 
