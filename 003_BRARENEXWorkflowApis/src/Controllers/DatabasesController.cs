@@ -88,6 +88,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (!HasRights(input.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");
             input.ApiUserId = ApiUserId;
+            var quota = _databasesTransaction.CheckDatabaseQuota(input.OwnerId, ApiUserId);
+            if (!quota.IsSuccess)
+                return Request.CreateResponse(HttpStatusCode.BadRequest, quota);
             string serverIp = null;
             int serverId = 0;
             var credentials = _databasesTransaction.GetDatabaseCredentials(input.ServerRoleId, input.InstanceName, input.Provider, ref serverIp, ref serverId);

@@ -114,6 +114,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
+        /// Refused (with the count held) when the owner's plans hold no database beyond the ones
+        /// the owner has; deleted databases are not counted.
+        /// </summary>
+        public StatusDto CheckDatabaseQuota(int ownerId, int apiUserId)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var held = scope.Repository<Database>().Where(d => d.OwnerId == ownerId && !d.DeleteFlag).Count();
+                return IsQuotaOk(new UnitOfWork(scope), ownerId, DatabasesResourceName, (held + 1).ToString(), apiUserId)
+                    ? new StatusDto { IsSuccess = true }
+                    : new StatusDto { IsSuccess = false, StatusCode = Messages.QuotaExceeded, Message = string.Format(Messages.DatabaseQuotaExceeded, held) };
+            }
+        }
+
+        /// <summary>
         /// The entity id exists only after SaveChanges, which is why it is copied back onto the
         /// input afterwards.
         /// </summary>

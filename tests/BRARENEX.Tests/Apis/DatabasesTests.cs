@@ -33,11 +33,15 @@ namespace BRARENEX.Tests.Apis
                 SqlInstances = new List<SqlInstance> { new SqlInstance { ServerName = "SQL1", AdminName = "sa", AdminPassword = "sa-secret", DatabasePath = @"D:\Data" } },
                 MySqlInstances = new List<MySqlInstance> { new MySqlInstance { ServerName = "MYSQL1", AdminName = "root", AdminPassword = "root-secret" } }
             });
+            HostingServer.Sql(@"INSERT INTO ""plan"" (""planid"", ""displayname"", ""ownerid"") VALUES (9004, 'test-db-plan', 1);
+                INSERT INTO ""planresource"" (""planid"", ""resourceid"", ""quantity"") SELECT 9004, ""resourceid"", 2 FROM ""resource"" WHERE ""systemname"" = 'Databases';
+                INSERT INTO ""soldplan"" (""planid"", ""userid"", ""quantity"", ""ownerid"") VALUES (9004, " + Owner + ", 1, 1)");
         }
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""databasetask""; DELETE FROM ""databaseusermapping""; DELETE FROM ""databaseuser""; DELETE FROM ""database""");
+            HostingServer.Sql(@"DELETE FROM ""databasetask""; DELETE FROM ""databaseusermapping""; DELETE FROM ""databaseuser""; DELETE FROM ""database"";
+                DELETE FROM ""soldplan"" WHERE ""planid"" = 9004; DELETE FROM ""planresource"" WHERE ""planid"" = 9004; DELETE FROM ""plan"" WHERE ""planid"" = 9004");
             _server.Dispose();
         }
 
@@ -91,6 +95,20 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.Equal(BRARENEX.Workflow.Apis.Resources.Messages.DatabaseNotCreated, (string)answer["Message"]);
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""database"""));
+        }
+
+        [Fact]
+        public async Task A_database_past_the_plans_quota_is_refused_and_neither_made_nor_stored()
+        {
+            await _server.Ok(HttpMethod.Post, "databases", Database("one", "mssql", "SQL1"));
+            await _server.Ok(HttpMethod.Post, "databases", Database("two", "mysql", "MYSQL1"));
+
+            var (status, answer) = await _server.Send(HttpMethod.Post, "databases", Database("three", "mssql", "SQL1"));
+
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(string.Format(BRARENEX.Workflow.Apis.Resources.Messages.DatabaseQuotaExceeded, 2), (string)answer["Message"]);
+            Assert.False(_agent.InstanceOf(new BRARENEX.Common.Provisioning.Dtos.Databases.DatabaseBasePDto { ServerName = "SQL1" }).Databases.ContainsKey("three"));
+            Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""database"""));
         }
 
         [Fact]

@@ -17,6 +17,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 
         ConnectivityDto CheckConnectivity(DatabaseBaseDto databaseManager);
         DatabasesDto ListAllDatabases(DatabaseSearchDto searchDto);
+        StatusDto CheckDatabaseQuota(int ownerId, int apiUserId);
         DatabaseDto AddDatabase(DatabaseDto input);
         DatabaseDto GetDatabaseDetails(int databaseId);
         /// <summary>
