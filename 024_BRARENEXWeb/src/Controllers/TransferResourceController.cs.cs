@@ -87,7 +87,7 @@ namespace BRARENEX.Web.Controllers
 				result = _silverweb.TransferWebsite(new TransferWebsiteModel { WebsiteId = model.ResourceId, OwnerId = ownerId, ServerRoleId = model.ServerRoleId, AddForMe = model.AddForMe })
 					?? new StatusModel { IsSuccess = false, ErrorDesc = Localizer.T("transfer-resource", "Failed") };
 			}
-			return Json(new { result.IsSuccess, Message = result.IsSuccess ? Localizer.T("transfer-resource", "Transferred") : result.ErrorDesc }, JsonRequestBehavior.AllowGet);
+			return Json(new { result.IsSuccess, Message = result.IsSuccess ? Localizer.T("transfer-resource", "Transferred") : result.ErrorDesc ?? Localizer.T("transfer-resource", "Failed") }, JsonRequestBehavior.AllowGet);
 		}
 
 		/// <summary>
