@@ -1,5 +1,5 @@
 // Serves the routes of VirtualMachineController.cs that the panel's VM pages use (same paths, verbs and route
-// names); update, vlan, importvm, password and thumbnail are not served. That file stays out of the
+// names); update, vlan, transfer, importvm, password and thumbnail are not served. That file stays out of the
 // build: it was written for execution media (XenServer/VCloud) and a message queue this program doesn't have.
 // Each action here runs the machine's work in IVirtualizationServerTransaction.
 using System;
@@ -73,19 +73,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage ListVirtualMachines([FromUri] VirtualMachineSearchDto searchDto)
         {
             return Response(_virtualizationServerTransaction.GetAllVirtualMachines(searchDto ?? new VirtualMachineSearchDto()));
-        }
-
-        [Route("{virtualMachineId:int:min(1)}/transfer")]
-        [HttpPut]
-        [Audit("VirtualMachines", " ", "TransferVirtualMachine", "virtualMachineId")]
-        [ValidateModel]
-        public HttpResponseMessage TransferVirtualMachine(int virtualMachineId, TransferVmDto input)
-        {
-            // the machine passes to the owner named (the caller when none is)
-            return Response(_virtualizationServerTransaction.TransferVirtualMachine(new VirtualMachineDto
-            {
-                VirtualMachineId = virtualMachineId, OwnerId = input != null && input.OwnerId > 0 ? input.OwnerId : ApiUserId, ApiUserId = ApiUserId
-            }));
         }
 
         [Route("{virtualMachineId:int:min(1)}/state", Name = "GetVirtualMachineCurrentState")]

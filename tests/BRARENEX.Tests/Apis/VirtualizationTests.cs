@@ -161,7 +161,7 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task A_machine_is_made_listed_shut_down_transferred_and_deleted_through_its_routes_and_an_unknown_or_nameless_one_is_refused()
+        public async Task A_machine_is_made_listed_shut_down_and_deleted_through_its_routes_and_an_unknown_or_nameless_one_is_refused()
         {
             int templateId = HostingServer.Scalar<int>(@"INSERT INTO ""vmostemplate"" (""displayname"", ""vhdpath"", ""serverid"") VALUES ('Debian', 'D:\debian.vhdx', " + _server.ServerId + @") RETURNING ""vmostemplateid""");
             var vm = new JObject { ["ServerId"] = _server.ServerId, ["OsTemplateId"] = templateId, ["OsAdminPassword"] = "Secret-1", ["RamSize"] = 1024 };
@@ -173,8 +173,6 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Put, "virtualization/virtual-machines/" + vmId + "/shutdown");
             Assert.Equal(VirtualizationAgentStandIn.Off, _agent.MachineOf("app1").State);
             Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Put, "virtualization/virtual-machines/" + (vmId + 1) + "/start")).Status);
-            await _server.Ok(HttpMethod.Put, "virtualization/virtual-machines/" + vmId + "/transfer", new JObject { ["OwnerId"] = 42 });
-            Assert.Equal(42, HostingServer.Scalar<int>(@"SELECT ""ownerid"" FROM ""virtualmachine"" WHERE ""virtualmachineid"" = " + vmId));
 
             await _server.Ok(HttpMethod.Delete, "virtualization/virtual-machines/" + vmId);
             Assert.Null(_agent.MachineOf("app1"));
