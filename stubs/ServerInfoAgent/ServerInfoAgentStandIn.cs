@@ -2,7 +2,8 @@
 // calls over WCF) of a managed server. It describes the machine it runs on (name, operating system,
 // disks, memory and processor, read from the system), keeps the system services it is told about with
 // their state in memory, and counts a restart as a new start of the server; nothing is restarted or stopped.
-// Key pairs it is handed are kept in memory under their path.
+// Key pairs it is handed are kept in memory under their path. The setup scripts it is told to run are kept in
+// order with their arguments (nothing is run): a named .ps1 script with arguments, or a script text, answers "Success".
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -27,6 +28,7 @@ namespace BRARENEX.Stubs.ServerInfoAgent
         private int _restarts;
         private string _servicePackUpdateDate;
         private readonly Dictionary<string, string> _keyPairs = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private readonly List<string> _scriptRuns = new List<string>();
 
         #endregion
 
@@ -148,6 +150,20 @@ namespace BRARENEX.Stubs.ServerInfoAgent
                 _keyPairs[keyPairPath] = keyPairContent;
             }
             return new StatusPDto { IsSucceed = true, StatusCode = ResponseStatus.Success, StatusMessage = "Key pair " + keyPairName + " saved" };
+        }
+
+        public string RunScript(string scriptName, string[] arguments)
+        {
+            if (string.IsNullOrWhiteSpace(scriptName))
+                return "No script was given";
+            bool named = scriptName.EndsWith(".ps1", StringComparison.OrdinalIgnoreCase);
+            if (named && (arguments == null || arguments.Length == 0 || arguments.All(string.IsNullOrEmpty)))
+                return "The script " + scriptName + " was given no arguments";
+            lock (_scriptRuns)
+            {
+                _scriptRuns.Add(scriptName + " " + string.Join(" ", arguments ?? new string[0]));
+            }
+            return "Success";
         }
 
         public string GetInstallerPath() => AppDomain.CurrentDomain.BaseDirectory;

@@ -235,5 +235,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var status = serversTransaction.RestartServer(serverId);
             return Request.CreateResponse(status.IsSuccess ? HttpStatusCode.OK : status.HttpStatus, status);
         }
+
+        /// <summary>
+        /// Runs a role setup script on the server; the answer carries the script's result code in Result.
+        /// </summary>
+        [HttpPost]
+        [Route("{serverId:int:min(1)}/scripts", Name = "RunServerScript")]
+        public HttpResponseMessage RunScript(int serverId, ServerScriptDto script)
+        {
+            if (script == null)
+                return Request.CreateResponse(HttpStatusCode.BadRequest);
+            return Request.CreateResponse(HttpStatusCode.OK, serversTransaction.RunScript(serverId, script));
+        }
     }
 }

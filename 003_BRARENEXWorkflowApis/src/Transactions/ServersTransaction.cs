@@ -576,6 +576,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// Has the server's agent run the script; its answer goes in Result.
+        /// </summary>
+        public ServerScriptDto RunScript(int serverId, ServerScriptDto script)
+        {
+            using (var endpoint = Endpoints.GetServerInfoEndpoint(serverId))
+            {
+                script.Result = endpoint.RunScript(string.IsNullOrEmpty(script.ScriptName) ? script.Script : script.ScriptName, script.Arguments);
+                script.IsSuccess = true;
+                return script;
+            }
+        }
+
         #endregion
 
         #region Key pairs

@@ -135,5 +135,10 @@ namespace BRARENEX.Provisioning.Endpoints.Interfaces
         /// Keeps a key pair (its file at the path, with the content) on the server.
         /// </summary>
         StatusPDto SaveKeyPair(string keyPairName, string keyPairPath, string keyPairContent);
+
+        /// <summary>
+        /// Runs the named setup script (or the script text) on the server with the arguments; answers its result code.
+        /// </summary>
+        string RunScript(string scriptName, string[] arguments);
     }
 }

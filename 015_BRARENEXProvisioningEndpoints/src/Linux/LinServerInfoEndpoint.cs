@@ -99,6 +99,14 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
         {
             return new StatusPDto { IsSucceed = false, StatusMessage = "No key pairs are kept on a Linux server" };
         }
+
+        /// <summary>
+        /// The Linux endpoint has no server-info agent to run a PowerShell script: it answers a failure.
+        /// </summary>
+        public string RunScript(string scriptName, string[] arguments)
+        {
+            return "No PowerShell scripts are run on a Linux server";
+        }
         public RbxServerSummaryPDto RbxAnalyzeWebServer(string backupPath)
         {
             return default(RbxServerSummaryPDto);

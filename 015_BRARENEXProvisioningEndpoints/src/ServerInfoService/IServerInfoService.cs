@@ -108,6 +108,9 @@ namespace BRARENEX.Provisioning.Endpoints.ServerInfoService {
 
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IServerInfoService/SaveKeyPair", ReplyAction="http://tempuri.org/IServerInfoService/SaveKeyPairResponse")]
         BRARENEX.Common.Provisioning.Dtos.StatusPDto SaveKeyPair(string keyPairName, string keyPairPath, string keyPairContent);
+
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IServerInfoService/RunScript", ReplyAction="http://tempuri.org/IServerInfoService/RunScriptResponse")]
+        string RunScript(string scriptName, string[] arguments);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IServerInfoService/RestartServer", ReplyAction="http://tempuri.org/IServerInfoService/RestartServerResponse")]
         System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RestartServerAsync();

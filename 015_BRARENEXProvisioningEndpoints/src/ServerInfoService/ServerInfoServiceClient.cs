@@ -189,6 +189,10 @@ namespace BRARENEX.Provisioning.Endpoints.ServerInfoService {
             return base.Channel.SaveKeyPair(keyPairName, keyPairPath, keyPairContent);
         }
 
+        public string RunScript(string scriptName, string[] arguments) {
+            return base.Channel.RunScript(scriptName, arguments);
+        }
+
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Threading.Tasks.Task<BRARENEX.Common.Provisioning.Dtos.StatusPDto> RestartServerAsync() {
             return base.Channel.RestartServerAsync();

@@ -118,6 +118,11 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
             return ServerInfoServiceClient.SaveKeyPair(keyPairName, keyPairPath, keyPairContent);
         }
 
+        public string RunScript(string scriptName, string[] arguments)
+        {
+            return ServerInfoServiceClient.RunScript(scriptName, arguments);
+        }
+
         #endregion
 
         #region IDisposable Members

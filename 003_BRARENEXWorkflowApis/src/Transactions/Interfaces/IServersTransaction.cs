@@ -131,6 +131,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 
         StatusDto RestartServer(int serverId);
 
+        ServerScriptDto RunScript(int serverId, ServerScriptDto script);
+
         /// <summary>
         /// OK when the server exists, NotFound when it does not.
         /// </summary>
