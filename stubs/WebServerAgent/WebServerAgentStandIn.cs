@@ -437,10 +437,6 @@ namespace BRARENEX.Stubs.WebServerAgent
         public StatusPDto AddIsaApiFilter(ScriptingPDto scriptingPDto) => throw new NotSupportedException("AddIsaApiFilter is not kept by the web server stand-in");
         public StatusPDto RemoveIsaApiFilter(ScriptingPDto scriptingPDto) => throw new NotSupportedException("RemoveIsaApiFilter is not kept by the web server stand-in");
         public StatusPDto DeleteAnonymousUser(AnonymousUserPDto anonymousUserPDto) => throw new NotSupportedException("DeleteAnonymousUser is not kept by the web server stand-in");
-        public StatusPDto CreateStatsSite(WebStatPDto statsPDto) => throw new NotSupportedException("CreateStatsSite is not kept by the web server stand-in");
-        public StatusPDto UpdateSiteStats(WebStatPDto statsPDto) => throw new NotSupportedException("UpdateSiteStats is not kept by the web server stand-in");
-        public StatusPDto DeleteStatsSite(WebStatPDto statsPDto) => throw new NotSupportedException("DeleteStatsSite is not kept by the web server stand-in");
-        public StatSiteInfoPDto GetStatsSiteInfo(WebStatPDto statsPDto) => throw new NotSupportedException("GetStatsSiteInfo is not kept by the web server stand-in");
         public AnonymousUserExistencePDto CheckAnonymousUserExistence(AnonymousUserExistencePDto inputPDto) => throw new NotSupportedException("CheckAnonymousUserExistence is not kept by the web server stand-in");
         public WebsiteCreationStatusPDto CreateCompleteWebsite(WebsitePDto website, WebsiteCreationInputPDto input) => throw new NotSupportedException("CreateCompleteWebsite is not kept by the web server stand-in");
         public RbxErrorsPDto RbxBackupWebServer(RbxWebsitesPDto input) => throw new NotSupportedException("RbxBackupWebServer is not kept by the web server stand-in");

@@ -98,6 +98,11 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         public const string CronJobNotAdded = "The web server did not take the cron job.";
 
+        /// <summary>
+        /// {0} is the website name.
+        /// </summary>
+        public const string StatsNotEnabled = "Statistics are not enabled for {0}.";
+
         public const string SiteproNoAnswer = "The site builder gave no launch address.";
     }
 }

@@ -512,9 +512,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public ServerWebsitesDto GetAllSystemWebsites(ImportWebsiteSearchDto websiteSearch)
         {
-
-            return null;
-
+            var names = WebServer(websiteSearch.ServerId).GetServerWebsites(string.Empty)?.WebsiteNames ?? new List<string>();
+            return new ServerWebsitesDto
+            {
+                ServerWebsitesList = names.Where(n => string.IsNullOrEmpty(websiteSearch.WebsiteName) || n.IndexOf(websiteSearch.WebsiteName, StringComparison.OrdinalIgnoreCase) >= 0)
+                    .Select(n => new ServerWebsiteDto { ServerId = websiteSearch.ServerId, WebsiteName = n }).ToList(),
+                IsSuccess = true
+            };
         }
 
         /// <summary>
@@ -524,9 +528,24 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public WebsiteDto GetSystemWebsiteDetails(ImportWebsiteSearchDto websiteSearch)
         {
-
-            return null;
-
+            var info = WebServer(websiteSearch.ServerId).GetSiteInfo(new WebsitePDto { WebsiteName = websiteSearch.WebsiteName });
+            if (info == null)
+            {
+                return null;
+            }
+            return new WebsiteDto
+            {
+                ServerId = websiteSearch.ServerId,
+                WebsiteName = info.WebsiteName,
+                IpAddress = info.IpAddress,
+                Port = (uint)info.Port,
+                RootFolderPath = info.RootFolderPath,
+                WwwFolder = info.WwwFolder,
+                LogFolder = info.LogFolder,
+                ApplicationPoolName = info.ApplicationPoolName,
+                Status = info.State,
+                IsSuccess = true
+            };
         }
 
         /// <summary>
@@ -590,7 +609,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public StatusDto EnableStats(WebsiteDto websiteDetails, string statServerType)
         {
-            return null;
+            var status = ToStatus(WebServer(websiteDetails.ServerId).CreateStatsSite(new WebStatPDto { WebsiteName = websiteDetails.WebsiteName, StatServerType = statServerType, LogFolder = websiteDetails.LogFolder }));
+            if (status.IsSuccess)
+            {
+                SetStatsEnabled(websiteDetails.WebsiteId, true);
+            }
+            return status;
         }
         #endregion
 
@@ -598,14 +622,33 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public StatusDto DisableStats(WebsiteDto websiteDetails, string statServerType)
         {
-            return null;
+            var status = ToStatus(WebServer(websiteDetails.ServerId).DeleteStatsSite(new WebStatPDto { WebsiteName = websiteDetails.WebsiteName, StatServerType = statServerType }));
+            if (status.IsSuccess)
+            {
+                SetStatsEnabled(websiteDetails.WebsiteId, false);
+            }
+            return status;
+        }
+
+        private static void SetStatsEnabled(int websiteId, bool enabled)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                scope.Execute(@"UPDATE ""website"" SET ""statsenabled"" = @enabled WHERE ""websiteid"" = @id", new { enabled, id = websiteId });
+                scope.Commit();
+            }
         }
         #endregion
 
         #region ViewStats
         public ViewStatsDto ViewStats(WebsiteDto websiteDto, ServerRoleDto serverRoleDetail)
         {
-            return null;
+            var info = WebServer(websiteDto.ServerId).GetStatsSiteInfo(new WebStatPDto { WebsiteName = websiteDto.WebsiteName, StatServerType = serverRoleDetail?.WebRoleSettings?.StatServerType });
+            if (info == null || string.IsNullOrEmpty(info.Url))
+            {
+                return Failed(new ViewStatsDto(), string.Format(WebsiteMessages.StatsNotEnabled, websiteDto.WebsiteName));
+            }
+            return new ViewStatsDto { URL = info.Url, IsSuccess = true };
         }
         #endregion
 
@@ -617,7 +660,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public StatusDto UpdateWebStats()
         {
-            return null;
+            var status = new StatusDto { IsSuccess = true };
+            List<Website> websites;
+            using (var scope = new UnitOfWorkScope())
+            {
+                websites = scope.Repository<Website>().Where(w => w.StatsEnabled).ToList();
+            }
+            foreach (var website in websites)
+            {
+                var updated = ToStatus(WebServer(website.ServerId).UpdateSiteStats(new WebStatPDto { WebsiteName = website.WebsiteName }));
+                if (!updated.IsSuccess)
+                {
+                    status = updated;
+                }
+            }
+            return status;
         }
 
         #endregion
@@ -1058,7 +1115,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public StatusDto SaveAccessPermissionsSettings(AccessPermissionDto accessPermission, WebsiteDto websiteDetails)
         {
-            return null;
+            var webServer = WebServer(websiteDetails.ServerId);
+            var info = webServer.GetSiteInfo(new WebsitePDto { WebsiteName = websiteDetails.WebsiteName });
+            if (info == null)
+            {
+                return null;
+            }
+            info.AllowAnonymous = accessPermission.AllowAnonymous;
+            info.IntegratedAuthentication = accessPermission.IntegratedWindowsAuthentication;
+            info.ReadPermission = accessPermission.ReadPermission;
+            info.WritePermission = accessPermission.WritePermission;
+            info.ScriptPermission = accessPermission.ScriptPermission;
+            info.ExecPermission = accessPermission.ExecPermission;
+            return ToStatus(webServer.SetSiteInfo(info));
         }
         #endregion
 
@@ -1070,7 +1139,23 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public AccessPermissionDto GetAccessPermissionsSettings(WebsiteDto websiteDetails)
         {
-            return null;
+            var info = WebServer(websiteDetails.ServerId).GetSiteInfo(new WebsitePDto { WebsiteName = websiteDetails.WebsiteName });
+            if (info == null)
+            {
+                return null;
+            }
+            return new AccessPermissionDto
+            {
+                WebsiteId = websiteDetails.WebsiteId,
+                ServerType = websiteDetails.ServerType,
+                AllowAnonymous = info.AllowAnonymous,
+                IntegratedWindowsAuthentication = info.IntegratedAuthentication,
+                ReadPermission = info.ReadPermission,
+                WritePermission = info.WritePermission,
+                ScriptPermission = info.ScriptPermission,
+                ExecPermission = info.ExecPermission,
+                IsSuccess = true
+            };
         }
         #endregion
 

@@ -15,7 +15,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
     {
         public WebProfile()
         {
-            CreateMap<Website, WebsiteDto>().ReverseMap();
+            // PHP is stored as its version, empty when switched off.
+            CreateMap<Website, WebsiteDto>().ForMember(d => d.PhpEnabled, o => o.MapFrom(s => !string.IsNullOrEmpty(s.PHPVersion))).ReverseMap();
             CreateMap<HostHeader, HostHeaderDto>().ReverseMap();
             CreateMap<ParkedDomain, ParkedDomainDto>().ReverseMap();
             CreateMap<Ssl, SslDto>().ReverseMap();
