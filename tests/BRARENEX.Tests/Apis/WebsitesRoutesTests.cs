@@ -140,6 +140,21 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task Statistics_are_enabled_viewed_and_disabled_and_access_permissions_are_saved_on_the_web_server()
+        {
+            string site = "websites/" + (int)(await AddWebsite("shop.example"))["WebsiteId"];
+            Assert.Equal("Statistics are not enabled for shop.example.", (string)(await _server.Ok(HttpMethod.Get, site + "/stats/view"))["Message"]);
+            await _server.Ok(HttpMethod.Put, site + "/stats/enable");
+            Assert.Equal("http://shop.example/stats/", (string)(await _server.Ok(HttpMethod.Get, site + "/stats/view"))["URL"]);
+            await _server.Ok(HttpMethod.Put, site + "/stats/disable");
+            Assert.False(HostingServer.Scalar<bool>(@"SELECT ""statsenabled"" FROM ""website"""));
+
+            await _server.Ok(HttpMethod.Post, site + "/access-permissions", new JObject { ["ReadPermission"] = true, ["AllowAnonymous"] = true });
+            var saved = await _server.Ok(HttpMethod.Get, site + "/access-permissions");
+            Assert.True((bool)saved["ReadPermission"] && (bool)saved["AllowAnonymous"] && !(bool)saved["WritePermission"]);
+        }
+
+        [Fact]
         public async Task A_cron_job_is_kept_on_the_web_server_listed_and_deleted_and_the_same_command_twice_is_refused()
         {
             string site = "websites/" + (int)(await AddWebsite("shop.example"))["WebsiteId"] + "/cronjob";
