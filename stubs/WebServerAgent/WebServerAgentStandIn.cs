@@ -89,6 +89,23 @@ namespace BRARENEX.Stubs.WebServerAgent
             }
         }
 
+        /// <summary>
+        /// Puts a website's settings (redirect, default documents, permissions) back as they were made: only its name,
+        /// binding, folders, pool and state stay.
+        /// </summary>
+        public StatusPDto RestoreDefault(WebsitePDto websitePDto)
+        {
+            lock (_sites)
+            {
+                var site = Find(websitePDto.WebsiteName);
+                if (site == null) return NoSite(websitePDto.WebsiteName);
+                var info = site.Info;
+                site.Info = new WebsitePDto { WebsiteName = info.WebsiteName, ServerIp = info.ServerIp, IpAddress = info.IpAddress, Port = info.Port, RootFolderPath = info.RootFolderPath,
+                    WwwFolder = info.WwwFolder, LogFolder = info.LogFolder, ApplicationPoolName = info.ApplicationPoolName, WebserverConfigFile = info.WebserverConfigFile, State = info.State };
+                return Status(true, "Website settings restored");
+            }
+        }
+
         public WebsiteListPDto GetAllWebsites(WebsitePDto website)
         {
             lock (_sites)
@@ -418,7 +435,6 @@ namespace BRARENEX.Stubs.WebServerAgent
         #region Operations no job calls
 
         public SystemUsersPDto ListSystemUsers(string dcName) => throw new NotSupportedException("ListSystemUsers is not kept by the web server stand-in");
-        public StatusPDto RestoreDefault(WebsitePDto websitePDto) => throw new NotSupportedException("RestoreDefault is not kept by the web server stand-in");
         public AnonymousUserPDto CreateSiteAnonymousUser(AnonymousUserPDto anonymousUserPDto) => throw new NotSupportedException("CreateSiteAnonymousUser is not kept by the web server stand-in");
         public StatusPDto ChangeUserPassword(AnonymousUserPDto anonymousUserPDto) => throw new NotSupportedException("ChangeUserPassword is not kept by the web server stand-in");
         public FrameworkVersionsPDto GetFrameworkVersions() => throw new NotSupportedException("GetFrameworkVersions is not kept by the web server stand-in");

@@ -499,7 +499,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public StatusDto RestoreDefault(WebsiteDto websiteDto)
         {
-            return null;
+            return ToStatus(WebServer(websiteDto.ServerId).RestoreDefault(new WebsitePDto { WebsiteName = websiteDto.WebsiteName }));
         }
         #endregion
 
