@@ -72,6 +72,7 @@ namespace BRARENEX.Stubs.Office365Agent
             public Dictionary<string, ExchGeneralPropertiesPDto> ContactGeneral { get; } = new Dictionary<string, ExchGeneralPropertiesPDto>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, ExchAdvancePropertiesPDto> ContactAdvanced { get; } = new Dictionary<string, ExchAdvancePropertiesPDto>(StringComparer.OrdinalIgnoreCase);
             public Dictionary<string, EmailAddressListPDto> ContactAddresses { get; } = new Dictionary<string, EmailAddressListPDto>(StringComparer.OrdinalIgnoreCase);
+            public Dictionary<string, List<string>> ContactSenders { get; } = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
         }
 
         private readonly Dictionary<string, Tenant> _tenants = new Dictionary<string, Tenant>();
@@ -277,22 +278,54 @@ namespace BRARENEX.Stubs.Office365Agent
             }
         }
 
+        private ExchangeRecipientListPDto ContactSenders(ExchangeContactSettingPDto contactInfo, string kind)
+        {
+            lock (_tenants)
+                return new ExchangeRecipientListPDto { Recipients = new List<string>(SendersOf(contactInfo, kind)) };
+        }
+
+        private StatusPDto ChangeContactSenders(ExchangeContactSettingPDto contactInfo, string kind, ExchangeRecipientListPDto senders, bool add)
+        {
+            lock (_tenants)
+            {
+                var held = SendersOf(contactInfo, kind);
+                foreach (var sender in senders?.Recipients ?? new List<string>())
+                {
+                    if (!add && held.RemoveAll(h => string.Equals(h, sender, StringComparison.OrdinalIgnoreCase)) == 0)
+                        return Status(false, "The contact has no " + kind + " " + sender + ".");
+                    if (add && !held.Contains(sender, StringComparer.OrdinalIgnoreCase))
+                        held.Add(sender);
+                }
+                return Status(true, null);
+            }
+        }
+
+        private List<string> SendersOf(ExchangeContactSettingPDto contactInfo, string kind)
+        {
+            var tenant = CustomerOf(contactInfo.CustomerId);
+            ContactOf(tenant, contactInfo.ExternalEmailAddress);
+            var key = kind + " " + contactInfo.ExternalEmailAddress;
+            if (!tenant.ContactSenders.TryGetValue(key, out var held))
+                tenant.ContactSenders[key] = held = new List<string>();
+            return held;
+        }
+
         private static ExchangeContactSettingPDto ContactOf(Tenant tenant, string address)
         {
             return tenant.Contacts.TryGetValue(address ?? string.Empty, out var contact) ? contact : throw new FaultException("There is no contact " + address + ".");
         }
         public Task<ExchGeneralPropertiesPDto> GetContactGeneralSettingsAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(GetContactGeneralSettings(contactInfo));
-        public StatusPDto AddContactAcceptedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => throw new NotSupportedException("AddContactAcceptedSenders is not kept by the Office 365 stand-in");
+        public StatusPDto AddContactAcceptedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => ChangeContactSenders(contactInfo, "AcceptedSenders", szSenders, true);
         public Task<StatusPDto> AddContactAcceptedSendersAsync(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => Task.FromResult(AddContactAcceptedSenders(contactInfo, szSenders));
-        public StatusPDto RemoveContactAcceptedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => throw new NotSupportedException("RemoveContactAcceptedSenders is not kept by the Office 365 stand-in");
+        public StatusPDto RemoveContactAcceptedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => ChangeContactSenders(contactInfo, "AcceptedSenders", szSenders, false);
         public Task<StatusPDto> RemoveContactAcceptedSendersAsync(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => Task.FromResult(RemoveContactAcceptedSenders(contactInfo, szSenders));
-        public ExchangeRecipientListPDto GetMailContactAcceptedSenders(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("GetMailContactAcceptedSenders is not kept by the Office 365 stand-in");
+        public ExchangeRecipientListPDto GetMailContactAcceptedSenders(ExchangeContactSettingPDto contactInfo) => ContactSenders(contactInfo, "AcceptedSenders");
         public Task<ExchangeRecipientListPDto> GetMailContactAcceptedSendersAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(GetMailContactAcceptedSenders(contactInfo));
-        public StatusPDto AddContactRejectedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => throw new NotSupportedException("AddContactRejectedSenders is not kept by the Office 365 stand-in");
+        public StatusPDto AddContactRejectedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => ChangeContactSenders(contactInfo, "RejectedSenders", szSenders, true);
         public Task<StatusPDto> AddContactRejectedSendersAsync(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => Task.FromResult(AddContactRejectedSenders(contactInfo, szSenders));
-        public StatusPDto RemoveContactRejectedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => throw new NotSupportedException("RemoveContactRejectedSenders is not kept by the Office 365 stand-in");
+        public StatusPDto RemoveContactRejectedSenders(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => ChangeContactSenders(contactInfo, "RejectedSenders", szSenders, false);
         public Task<StatusPDto> RemoveContactRejectedSendersAsync(ExchangeContactSettingPDto contactInfo, ExchangeRecipientListPDto szSenders) => Task.FromResult(RemoveContactRejectedSenders(contactInfo, szSenders));
-        public ExchangeRecipientListPDto GetMailContactRejectedSenders(ExchangeContactSettingPDto contactInfo) => throw new NotSupportedException("GetMailContactRejectedSenders is not kept by the Office 365 stand-in");
+        public ExchangeRecipientListPDto GetMailContactRejectedSenders(ExchangeContactSettingPDto contactInfo) => ContactSenders(contactInfo, "RejectedSenders");
         public Task<ExchangeRecipientListPDto> GetMailContactRejectedSendersAsync(ExchangeContactSettingPDto contactInfo) => Task.FromResult(GetMailContactRejectedSenders(contactInfo));
         public EmailAddressListPDto GetContactEmailAddresses(ExchangeContactSettingPDto contactInfo)
         {

@@ -44,6 +44,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return Office365MailContact(organizationId, contact, endpoint => endpoint.GetContactEmailAddresses(contact));
         }
 
+        public ExchangeRecipientListPDto GetOffice365MailContactSenders(int organizationId, ExchangeContactSettingPDto contact, Func<IOffice365Endpoint, ExchangeContactSettingPDto, ExchangeRecipientListPDto> read)
+        {
+            return Office365MailContact(organizationId, contact, endpoint => read(endpoint, contact));
+        }
+
         public void ChangeOffice365MailContactEmailAddress(int organizationId, ExchangeContactSettingPDto contact, Func<IOffice365Endpoint, ExchangeContactSettingPDto, StatusPDto> change)
         {
             SkypeTenant(organizationId, (endpoint, settings, customerId) =>

@@ -370,7 +370,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // above still runs.
                 if (listAdmins.ExchangeRecipients.Count > 0)
                     server.AddAdministratorsToDistributionList(resource.ResourceAlias,
-                        listAdmins.ExchangeRecipients.Select(t => Identity).ToList());
+                        listAdmins.ExchangeRecipients.Select(t => t.EmailAddress).ToList());
 
                 return new StatusDto();
             }
@@ -391,11 +391,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 foreach (var item in listAdmins.ExchangeRecipients)
                 {
-                    // The server call is addressed by the administrator resource's alias, not the
-                    // group's.
                     var resourceItem = unitOfWorkScope.Repositories.ResourceResources.GetById(item.DistributionListMemberId);
 
-                    server.RemoveAdministratorsFromDistributionList(resourceItem.ResourceAlias, new List<BRARENEX.Workflow.Amazon.Models.ActiveDirectory.ActiveDirectoryObject>() { new BRARENEX.Workflow.Amazon.Models.ActiveDirectory.ActiveDirectoryObject { DistinguishedName = resourceItem.DirectoryServiceIdentifier } });
+                    server.RemoveAdministratorsFromDistributionList(resourceId.ToString(), new List<BRARENEX.Workflow.Amazon.Models.ActiveDirectory.ActiveDirectoryObject>() { new BRARENEX.Workflow.Amazon.Models.ActiveDirectory.ActiveDirectoryObject { DistinguishedName = resourceItem.DirectoryServiceIdentifier } });
                     unitOfWorkScope.Repositories.ResourceResources.DeleteById(item.DistributionListMemberId);
                 }
 

@@ -121,6 +121,39 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// The contact's senders of a kind, as the tenant holds them.
+        /// </summary>
+        private ExchangeRecipientListDto Senders(int contactId, Func<IOffice365Endpoint, ExchangeContactSettingPDto, ExchangeRecipientListPDto> read)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var contact = scope.Repository<ExchangeMailContact>().GetById(contactId);
+                if (contact == null)
+                    return Refused(new ExchangeRecipientListDto { RecipientId = contactId }, Messages.MailContactNotFound);
+                try
+                {
+                    var senders = (Endpoints ?? new EndpointsTransaction()).GetOffice365MailContactSenders(contact.OrganizationId, SettingsOf(contact), read);
+                    return new ExchangeRecipientListDto
+                    {
+                        IsSuccess = true,
+                        RecipientId = contactId,
+                        OwnerId = contact.OwnerId,
+                        ExchangeRecipients = (senders?.Recipients ?? new System.Collections.Generic.List<string>()).Select(a => new ExchangeRecipientDto { EmailAddress = a, DisplayName = a }).ToList()
+                    };
+                }
+                catch (Exception exception) when (exception is HCException || exception is FaultException)
+                {
+                    return Refused(new ExchangeRecipientListDto { RecipientId = contactId }, exception.Message);
+                }
+            }
+        }
+
+        private static ExchangeRecipientListPDto SendersOf(ExchangeRecipientListDto contactDet)
+        {
+            return new ExchangeRecipientListPDto { Recipients = (contactDet.ExchangeRecipients ?? new System.Collections.Generic.List<ExchangeRecipientDto>()).Select(r => r.EmailAddress).Distinct(StringComparer.OrdinalIgnoreCase).ToList() };
+        }
+
         private static ExchangeMailContactDto ToDto(ExchangeMailContact contact, Organization organization)
         {
             var dto = ExchangeMailContactTransaction.ToDto(contact, organization);
@@ -224,7 +257,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactId">The contact identifier.</param>
         public ExchangeRecipientListDto GetMailContactAcceptedSenders(int contactId)
         {
-            return null;
+            return Senders(contactId, (endpoint, pdto) => endpoint.GetMailContactAcceptedSenders(pdto));
         }
 
         /// <summary>
@@ -233,7 +266,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactDet">The contact det.</param>
         public new StatusDto AddContactAcceptedSenders(ExchangeRecipientListDto contactDet)
         {
-            return null;
+            return ChangeAddress(contactDet.RecipientId, null, (endpoint, pdto) => endpoint.AddContactAcceptedSenders(pdto, SendersOf(contactDet)), null);
         }
 
         /// <summary>
@@ -242,7 +275,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactDet">The contact det.</param>
         public new StatusDto RemoveContactAcceptedSenders(ExchangeRecipientListDto contactDet)
         {
-            return null;
+            return ChangeAddress(contactDet.RecipientId, null, (endpoint, pdto) => endpoint.RemoveContactAcceptedSenders(pdto, SendersOf(contactDet)), null);
         }
 
         /// <summary>
@@ -251,7 +284,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactId">The contact identifier.</param>
         public ExchangeRecipientListDto GetMailContactRejectedSenders(int contactId)
         {
-            return null;
+            return Senders(contactId, (endpoint, pdto) => endpoint.GetMailContactRejectedSenders(pdto));
         }
 
         /// <summary>
@@ -260,7 +293,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactDet">The contact det.</param>
         public new StatusDto AddContactRejectedSenders(ExchangeRecipientListDto contactDet)
         {
-            return null;
+            return ChangeAddress(contactDet.RecipientId, null, (endpoint, pdto) => endpoint.AddContactRejectedSenders(pdto, SendersOf(contactDet)), null);
         }
 
         /// <summary>
@@ -269,7 +302,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactDet">The contact det.</param>
         public new StatusDto RemoveContactRejectedSenders(ExchangeRecipientListDto contactDet)
         {
-            return null;
+            return ChangeAddress(contactDet.RecipientId, null, (endpoint, pdto) => endpoint.RemoveContactRejectedSenders(pdto, SendersOf(contactDet)), null);
         }
 
         /// <summary>
@@ -335,7 +368,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <param name="contactDet">The contact det.</param>
         public new StatusDto SetContactExternalEmailAddress(SetRecipientPrimaryEmailAddressDto contactDet)
         {
-            return null;
+            // The tenant's endpoint keeps no separate external address: the address is made the contact's primary one.
+            return SetContactPrimaryEmailAddress(contactDet);
         }
         /// <summary>
         /// Gets the mail contact general settings.

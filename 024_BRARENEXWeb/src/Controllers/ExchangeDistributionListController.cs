@@ -107,7 +107,7 @@ namespace BRARENEX.Web.Controllers
         /// </summary>
         public ActionResult EditDistributionListAdministrator(int distributionListId)
         {
-            return null;
+            return View(AdministratorsModel(distributionListId));
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Browse)]
         public ActionResult GetDistributionListAdministrators(int id, string formId, string containerId, string returnProperty)
         {
-            return null;
+            return View("EditDistributionListAdministrator", AdministratorsModel(id));
         }
 
         public JsonResult GetRecipientType(bool isActiveDirectory = false)
@@ -201,7 +201,15 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult EditDistributionListAdministrator(ExchangeDistributionListAdminModel model)
         {
-            return null;
+            var status = _serviceClient.UpdateAdministrators(model.ExchangeDistributionListId, model.ExchangeRecipients ?? new List<ExchangeRecipientModel>());
+            var admins = AdministratorsModel(model.ExchangeDistributionListId);
+            if (admins.IsSuccess)
+            {
+                admins.IsSuccess = status.IsSuccess;
+                admins.ErrorDesc = status.ErrorDesc;
+            }
+            ViewBag.Saved = true;
+            return View(admins);
         }
 
         [HttpPost]
@@ -258,6 +266,32 @@ namespace BRARENEX.Web.Controllers
 
             model.ExistingRecipients = string.Join(",", members);
             return model;
+        }
+
+        /// <summary>
+        /// The administrators page of a list: the recipients of its members page, its administrators ticked.
+        /// </summary>
+        private ExchangeDistributionListAdminModel AdministratorsModel(int distributionListId)
+        {
+            var list = _serviceClient.GetDistributionList(distributionListId);
+            var offered = MembersModel(distributionListId, list);
+            var admins = list.IsSuccess ? _serviceClient.GetAdministrators(distributionListId) : new List<string>();
+            foreach (var recipient in offered.ExchangeRecipients)
+            {
+                recipient.IsSelected = admins.Contains(recipient.EmailAddress, StringComparer.OrdinalIgnoreCase);
+            }
+
+            return new ExchangeDistributionListAdminModel
+            {
+                ExchangeDistributionListId = distributionListId,
+                DisplayName = list.DisplayName,
+                EmailAddress = list.EmailAddress,
+                OrganizationId = list.OrganizationId,
+                IsSuccess = list.IsSuccess,
+                ErrorDesc = list.ErrorDesc,
+                ExchangeRecipients = offered.ExchangeRecipients,
+                RecipientsAddresses = admins
+            };
         }
 
         /// <summary>

@@ -22,6 +22,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 
         EmailAddressListPDto GetOffice365MailContactEmailAddresses(int organizationId, ExchangeContactSettingPDto contact);
 
+        ExchangeRecipientListPDto GetOffice365MailContactSenders(int organizationId, ExchangeContactSettingPDto contact, System.Func<BRARENEX.Provisioning.Endpoints.Interfaces.IOffice365Endpoint, ExchangeContactSettingPDto, ExchangeRecipientListPDto> read);
+
         /// <summary>
         /// Adds, removes or makes primary (change) the contact's address contact.EmailAddress.
         /// </summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -96,6 +97,38 @@ namespace BRARENEX.Web.Common.ServiceClients
                     break;
                 }
                 status = Answered<StatusModel>(DeleteResponse<JToken>(Route(listId, "members"), new { ListId = listId, RecipientResourceId = removed }));
+            }
+
+            return status;
+        }
+
+        /// <summary>
+        /// The addresses of the list's administrators, as its Exchange server names them.
+        /// </summary>
+        public IList<string> GetAdministrators(int listId)
+        {
+            var admins = Answered<ExchangeDistributionListMemberModel>(GetResponse<JToken>(Route(listId, "administrator")));
+            return (admins.ExchangeRecipients ?? new List<ExchangeRecipientModel>()).Select(a => a.EmailAddress).ToList();
+        }
+
+        /// <summary>
+        /// Makes the list's administrators the recipients wanted among those offered (by their records): adds
+        /// those it hasn't, removes those offered it has that aren't wanted.
+        /// </summary>
+        public StatusModel UpdateAdministrators(int listId, IList<ExchangeRecipientModel> offered)
+        {
+            var held = GetAdministrators(listId);
+            var status = new StatusModel { IsSuccess = true };
+            var added = offered.Where(r => r.IsSelected && !held.Contains(r.EmailAddress, StringComparer.OrdinalIgnoreCase)).Select(r => new { r.DistributionListMemberId, r.EmailAddress }).ToList();
+            var removed = offered.Where(r => !r.IsSelected && held.Contains(r.EmailAddress, StringComparer.OrdinalIgnoreCase)).Select(r => new { r.DistributionListMemberId, r.EmailAddress }).ToList();
+            if (added.Any())
+            {
+                status = Answered<StatusModel>(PutResponse<JToken>(Route(listId, "administrator"), new { ExchangeDistributionListId = listId, ExchangeRecipients = added }));
+            }
+
+            if (status.IsSuccess && removed.Any())
+            {
+                status = Answered<StatusModel>(DeleteResponse<JToken>(Route(listId, "administrator"), new { ExchangeDistributionListId = listId, ExchangeRecipients = removed }));
             }
 
             return status;
