@@ -208,6 +208,8 @@ namespace BRARENEX.Web.Controllers
                 admins.IsSuccess = status.IsSuccess;
                 admins.ErrorDesc = status.ErrorDesc;
             }
+            // The page shows the recipients afresh, not the ticks posted.
+            ModelState.Clear();
             ViewBag.Saved = true;
             return View(admins);
         }
