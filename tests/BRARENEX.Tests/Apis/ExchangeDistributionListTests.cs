@@ -112,5 +112,20 @@ namespace BRARENEX.Tests.Apis
             (status, _) = await _server.Send(HttpMethod.Get, "exchange/distribution-lists?OrganizationId=" + organizationId + "&SearchFilter=x&SearchFilterAttribute=mail)(cn");
             Assert.Equal(HttpStatusCode.ExpectationFailed, status);
         }
+
+        [Fact]
+        public async Task An_administrator_is_granted_on_the_list_by_its_own_address_and_removed_from_the_list()
+        {
+            int organizationId = await Organization();
+            int salesId = await List(organizationId, "Sales", "sales@fabrikam.example");
+            int teamId = await List(organizationId, "Team", "team@fabrikam.example");
+            var admins = new JObject { ["ExchangeRecipients"] = new JArray(new JObject { ["EmailAddress"] = "team@fabrikam.example", ["DistributionListMemberId"] = teamId }) };
+            var sales = new ExchangeGroupSettingPDto { PrimarySmtpAddress = "sales@fabrikam.example" };
+
+            await _server.Ok(HttpMethod.Put, "exchange/distribution-lists/" + salesId + "/administrator", admins);
+            Assert.Equal(new[] { "team@fabrikam.example" }, _exchange.GetListAdministrators(sales).Members);
+            await _server.Ok(HttpMethod.Delete, "exchange/distribution-lists/" + salesId + "/administrator", admins);
+            Assert.Empty(_exchange.GetListAdministrators(sales).Members);
+        }
     }
 }

@@ -76,6 +76,12 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(new[] { "bob@fabrikam.example", "rob@fabrikam.example" }, addresses.Select(a => (string)a["EmailAddress"]));
             Assert.True((bool)addresses[1]["IsPrimary"]);
             Assert.Equal("rob@fabrikam.example", HostingServer.Scalar<string>(@"SELECT primaryemailaddress FROM ""exchangemailcontact"""));
+            var senders = new JObject { ["ExchangeRecipients"] = new JArray(new JObject { ["EmailAddress"] = "ann@fabrikam.example" }) };
+            await _server.Ok(HttpMethod.Put, contactPath + "/accepted-senders", senders);
+            Assert.Equal("ann@fabrikam.example", (string)(await _server.Ok(HttpMethod.Get, contactPath + "/accepted-senders"))["ExchangeRecipients"].Single()["EmailAddress"]);
+            Assert.Empty((await _server.Ok(HttpMethod.Get, contactPath + "/rejected-senders"))["ExchangeRecipients"]);
+            await _server.Ok(HttpMethod.Delete, contactPath + "/accepted-senders", senders);
+            Assert.NotEqual(BRARENEX.Workflow.Apis.Resources.Messages.Success, (string)(await _server.Ok(HttpMethod.Delete, contactPath + "/accepted-senders", senders))["Message"]);
 
             Assert.Equal(BRARENEX.Workflow.Apis.Resources.Messages.Success, (string)(await _server.Ok(HttpMethod.Delete, "office365/mail-contacts/" + contactId))["Message"]);
             Assert.Empty(_office365.Tenants.Values.Single().Contacts);
