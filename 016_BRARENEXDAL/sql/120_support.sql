@@ -333,6 +333,6 @@ CREATE TABLE "ticketattachment" (
     "responseid" integer NOT NULL DEFAULT 0
 );
 
--- The host's display settings (settings/display-settings): the titles of the panel's head and side menu.
+-- The host's display settings (settings/display-settings): the titles of the panel's head and side menu, the languages offered (Menu/Language).
 INSERT INTO "configurations" ("configname", "section", "userid", "configvalue", "isarchived") VALUES
-    ('DisplaySettings', 'DisplaySettings', 1, '{"ConfigurationItems":[{"SystemName":"LEFT_TOP_MENU_TITLE","Value":"BRARENEX"},{"SystemName":"LEFT_SIDE_MENU_TITLE","Value":"Menu"}]}', false);
+    ('DisplaySettings', 'DisplaySettings', 1, '{"ConfigurationItems":[{"SystemName":"LEFT_TOP_MENU_TITLE","Value":"BRARENEX"},{"SystemName":"LEFT_SIDE_MENU_TITLE","Value":"Menu"},{"SystemName":"APP_LANGUAGES","Value":"en"}]}', false);
