@@ -185,6 +185,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             input.Id = filterId;
             input.DynamicReportId = reportId;
             input.UpdatedBy = ApiUserId;
+            input.FilterCriteria = input.FilterCriteria ?? input.FilterValue;
             return Request.CreateResponse(HttpStatusCode.OK, _quotaReportTransaction.UpdateDynamicReportFilter(input));
         }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BRARENEX.DAL.Core;
 
 namespace BRARENEX.DAL.Entities
 {
@@ -22,8 +23,10 @@ namespace BRARENEX.DAL.Entities
         public int ApiUserId { get; set; }
         public bool IsHeadQuarter { get; set; }
         public bool IsDeleted { get; set; }
-        public ApiUser ApiUser { get; set; }
-        public ICollection<LoginUser> LoginUsers { get; set; }
+        private ApiUser _apiUser;
+        private ICollection<LoginUser> _loginUsers;
+        public ApiUser ApiUser { get { return _apiUser ?? (_apiUser = RelatedRows.One<ApiUser>(u => u.Id == ApiUserId)); } set { _apiUser = value; } }
+        public ICollection<LoginUser> LoginUsers { get { return _loginUsers ?? (_loginUsers = RelatedRows.Many<LoginUser>(u => u.BranchId == Id)); } set { _loginUsers = value; } }
     }
 
     /// <summary>
@@ -35,7 +38,8 @@ namespace BRARENEX.DAL.Entities
         public int BranchId { get; set; }
         public bool IsActive { get; set; }
         public bool IsDeleted { get; set; }
-        public Branch Branch { get; set; }
+        private Branch _branch;
+        public Branch Branch { get { return _branch ?? (_branch = RelatedRows.One<Branch>(b => b.Id == BranchId)); } set { _branch = value; } }
     }
 
     /// <summary>

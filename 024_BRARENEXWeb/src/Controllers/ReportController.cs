@@ -722,8 +722,9 @@ namespace BRARENEX.Web.Controllers
 
         public FileContentResult DownloadReport(string dynamicReportName, int filterId = 0)
         {
-            var report = _reportServiceClient.GetDynamicReport(new DynamicReportsSearchModel { SearchString = dynamicReportName, FilterCollection = filterId != 0 ? new List<DynamicReportFilterModel> { new DynamicReportFilterModel { FilterId = filterId, FilterValue = string.Empty, ColumnName = string.Empty, ColumnDataType = string.Empty } } : new List<DynamicReportFilterModel>() }).Report;
-            var reportDtlsDic = (IDictionary<string, object>)report[0];
+            var report = _reportServiceClient.GetDynamicReport(new DynamicReportsSearchModel { SearchString = dynamicReportName, FilterCollection = filterId != 0 ? new List<DynamicReportFilterModel> { new DynamicReportFilterModel { FilterId = filterId, FilterValue = string.Empty, ColumnName = string.Empty, ColumnDataType = string.Empty } } : new List<DynamicReportFilterModel>() }).Report.Cast<Newtonsoft.Json.Linq.JObject>().ToList();
+            var columns = report.SelectMany(row => row.Properties().Select(p => p.Name)).Distinct().ToList();
+            var reportDtlsDic = new Dictionary<string, object> { { "columns", columns }, { "data", report.Select(row => (IList<object>)columns.Select(c => (object)(string)row[c]).ToList()).ToList() } };
             var buffer = new System.Text.StringBuilder();
             const string comma = ",";
             const string newLine = "\n";
@@ -776,7 +777,7 @@ namespace BRARENEX.Web.Controllers
         {
             IList<DynamicReportColumnModel> columnsList = _reportServiceClient.GetDynamicReportColumns(filterModel.ReportId).DynamicReportsColumn;
             DynamicReportFilterModel model = columnsList.Where(assignColumn => assignColumn.ColumnAlias == filterModel.ColumnName).Select(dynamicColumn => new DynamicReportFilterModel { ReportId = dynamicColumn.DynamicReportId, ColumnId = dynamicColumn.ColoumnId, ColumnName = dynamicColumn.ColumnAlias, ColumnDataType = dynamicColumn.ColumnType, FilterValue = filterModel.FilterValue, FilterId = filterModel.FilterId }).First();
-            var result = _reportServiceClient.AddDynamicReportFilter(model);
+            object result = model.FilterId > 0 ? (object)_reportServiceClient.EditDynamicReportFilter(model) : _reportServiceClient.AddDynamicReportFilter(model);
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
