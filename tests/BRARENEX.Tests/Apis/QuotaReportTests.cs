@@ -63,7 +63,7 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task A_filter_of_the_user_login_report_is_listed_on_its_column_and_deleted_once()
+        public async Task A_filter_of_the_user_login_report_is_listed_on_its_column_updated_and_deleted_once()
         {
             using (var server = Server())
             {
@@ -72,6 +72,8 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(new[] { (string)added["FilterId"], "customer71" }, new[] { (string)filter["FilterId"], (string)filter["FilterValue"] });
 
                 var url = "reports/dynamic-reports/1/filters/" + added["FilterId"];
+                await Send(server, HttpMethod.Put, url, new { ColumnId = 1, FilterValue = "customer72" });
+                Assert.Equal("customer72", (string)Assert.Single((await Json(await Send(server, HttpMethod.Get, "reports/dynamic-reports/1/filters")))["Filters"])["FilterValue"]);
                 Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Delete, url)).StatusCode);
                 var again = await Send(server, HttpMethod.Delete, url);
                 Assert.Equal(HttpStatusCode.NotFound, again.StatusCode);
