@@ -32,7 +32,7 @@ namespace BRARENEX.Web.Controllers
          [LayoutInjecter(Layouts.Detail)]
          public ActionResult MailboxDashboard(int mailboxId)
          {
-           return new EmptyResult();
+           return View(new ExchangeMailboxDashboardModel { MailboxId = mailboxId, MailboxDetails = _exgMailboxServiceClient.GetExgMailbox(mailboxId).EntityModel });
          }
 
          [LayoutInjecter(Layouts.List)]
@@ -652,7 +652,7 @@ namespace BRARENEX.Web.Controllers
             model.Office365TenantDomains =
                 new office365TenantDomainServiceClient().GetTenantDomainByOrganizationId(model.OrganizationId);
 
-            model.UserPrincipalName = model.Office365TenantDomains.FirstOrDefault().DomainName;
+            model.UserPrincipalName = model.Office365TenantDomains.FirstOrDefault()?.DomainName;
             model.DomainAndDisplayName = model.DomainAndDisplayName;
             model.OrganizationunitPath = new exgOrgUnitServiceClient().GetUnits(model.OrganizationId).ToList();
             model.DatabaseCultures = new SelectList(new ExgMailboxServiceClient().GetAllSGlobalLanguages(), "LcidId",
