@@ -136,6 +136,8 @@ namespace BRARENEX.Web.Controllers
 
                 var response = _wsClient.AddExchangeMailContact(mailContactModel);
                 response.SessionGuid = CallerSessionGuid;
+                // the back end answers with a status only: the added contact is the one posted
+                if (response.IsSuccess) { response.OrganizationId = organizationId; response.PrimaryEmailAddress = mailContactModel.PrimaryEmailAddress ?? mailContactModel.ExternalEmailAddress; }
 
                 return View(response);
             }
