@@ -82,8 +82,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]
         public HttpResponseMessage AddDatabase(DatabaseDto input)
         {
-            // The database is made on the role's instance first; one the instance refuses is
-            // answered 400 with the reason, and is not stored.
+            // After the rights and quota checks the database is made on the role's instance; one the
+            // instance refuses is answered 400 with the reason, and is not stored.
             input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
             if (!HasRights(input.OwnerId))
                 return Request.CreateErrorResponse(HttpStatusCode.Unauthorized, "Unauthorized");

@@ -377,7 +377,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Each administrator is removed on the server and then its record is deleted. If one
+        /// Each administrator is removed on the server and then unlinked from the list. If one
         /// fails, the earlier ones stay removed.
         /// </summary>
         public StatusDto RemoveExchangeListAdministrators(ExchangeDistributionLisAdministratorsDto listAdmins)
@@ -394,7 +394,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var resourceItem = unitOfWorkScope.Repositories.ResourceResources.GetById(item.DistributionListMemberId);
 
                     server.RemoveAdministratorsFromDistributionList(resourceId.ToString(), new List<BRARENEX.Workflow.Amazon.Models.ActiveDirectory.ActiveDirectoryObject>() { new BRARENEX.Workflow.Amazon.Models.ActiveDirectory.ActiveDirectoryObject { DistinguishedName = resourceItem.DirectoryServiceIdentifier } });
-                    unitOfWorkScope.Repositories.ResourceResources.DeleteById(item.DistributionListMemberId);
+                    unitOfWorkScope.Repositories.ResourceResources.Unlink(resourceId, item.DistributionListMemberId);
                 }
 
 

@@ -6,6 +6,8 @@ using System.Text;
 using BRARENEX.Common.Provisioning.Dtos.Exchange;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Dtos;
+using BRARENEX.Workflow.Apis.Exchange;
 using BRARENEX.Workflow.Apis.Models.Exchange;
 using BRARENEX.Workflow.Apis.Models.ExchangeServer;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
@@ -298,7 +300,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
     }
+}
 
+namespace BRARENEX.Workflow.Apis.Endpoints.Bases
+{
     /// <summary>
     /// How a command reaches a server, for the run's log.
     /// </summary>
@@ -310,7 +315,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return "Connecting to " + (exchange?.HostName ?? role.ServerIp) + " as " + exchange?.AdministratorLogin + (string.IsNullOrEmpty(password) ? " without a password." : " with its password.");
         }
     }
+}
 
+namespace BRARENEX.Workflow.Apis.Exchange
+{
     /// <summary>
     /// The remote PowerShell commands the Exchange resource sync runs.
     /// </summary>
@@ -332,7 +340,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public const string GetSenderReputationConfig = "Get-SenderReputationConfig";
         public const string GetMobileDevice = "Get-MobileDevice";
     }
+}
 
+namespace BRARENEX.Workflow.Apis.AppStatics
+{
     /// <summary>
     /// The services' constants: the calculated quota's usage type and the quotable products' ids.
     /// </summary>

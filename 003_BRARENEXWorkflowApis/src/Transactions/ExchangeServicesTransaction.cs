@@ -8,6 +8,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using System.Linq;
     using System.Linq.Expressions;
     using System.Runtime.CompilerServices;
+    using AppStatics;
     using Apis.Helpers;
     using Models.Exchange;
     using Common.Constants;
@@ -18,6 +19,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
     using Models.Shared;
     using DAL.Core.Interfaces;
     using System.Text;
+    using Dtos;
+    using Endpoints.Bases;
+    using Exchange;
     using Common.Provisioning.Dtos.Exchange;
     using Resources;
     using Interfaces;

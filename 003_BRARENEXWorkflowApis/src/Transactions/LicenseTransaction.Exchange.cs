@@ -4,7 +4,7 @@ using BRARENEX.Workflow.Apis.Models.License;
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// What the licence service says of the Exchange servers and an organization's services; a refusal holds none.
+    /// What the licence service says of the Exchange servers and an organization's services; a refusal holds no server and an expired Exchange service.
     /// </summary>
     public partial class LicenseTransaction
     {
@@ -23,7 +23,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public List<OrgResourceServiceDto> GetOrgResourceServices(int organizationId, int apiUserId)
         {
             var answer = Ask<OrgResourceServicesDto>("org-services", new { OrganizationId = organizationId, UserId = apiUserId });
-            return answer.IsSuccess && answer.Services != null ? answer.Services : new List<OrgResourceServiceDto>();
+            if (!answer.IsSuccess)
+                return new List<OrgResourceServiceDto> { new OrgResourceServiceDto { ServiceResource = "exchange", Status = (int)Models.Skype.Constants.LicenseStatus.Expired } };
+            return answer.Services ?? new List<OrgResourceServiceDto>();
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.AppStatics;
 using BRARENEX.Workflow.Apis.Models.Report;
 using BRARENEX.Workflow.Apis.Models.Shared;
 

@@ -244,7 +244,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             {
                                 Headers = quotaHeaders,
                                 Values = quotaValues,
-                                ReportResources = quotaReportDetails.SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData))
+                                ReportResources = quotaReportDetails.SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData) ?? new List<QuotaResourceDto>())
                                     .Where(r => names.Length == 0 || names.Contains(r.ResourceName)).ToList()
                             };
                         }

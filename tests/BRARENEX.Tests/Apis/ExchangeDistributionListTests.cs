@@ -126,6 +126,8 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(new[] { "team@fabrikam.example" }, _exchange.GetListAdministrators(sales).Members);
             await _server.Ok(HttpMethod.Delete, "exchange/distribution-lists/" + salesId + "/administrator", admins);
             Assert.Empty(_exchange.GetListAdministrators(sales).Members);
+            Assert.False(HostingServer.Scalar<bool>(@"SELECT ""isdeleted"" FROM ""activedirectoryobject"" WHERE ""activedirectoryobjectid"" = " + teamId));
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""resourceresource"" WHERE ""resourceresourcerespart2id"" = " + teamId));
         }
     }
 }

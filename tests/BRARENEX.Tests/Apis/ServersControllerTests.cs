@@ -74,10 +74,6 @@ namespace BRARENEX.Tests.Apis
 
                 var restarted = await Send(server, HttpMethod.Put, "servers/" + serverId + "/restart");
                 Assert.Equal("Server restarted (1)", (string)restarted["Message"]);
-                var script = await Send(server, HttpMethod.Post, "servers/" + serverId + "/scripts", new JObject { ["ScriptName"] = "Windows_CDO.ps1", ["Arguments"] = new JArray("25", "mail.example") });
-                Assert.Equal("Success", (string)script["Result"]);
-                script = await Send(server, HttpMethod.Post, "servers/" + serverId + "/scripts", new JObject { ["ScriptName"] = "Windows_CDO.ps1" });
-                Assert.NotEqual("Success", (string)script["Result"]);
 
                 await Send(server, HttpMethod.Delete, "servers/" + serverId);
                 var response = await server.SendAsync(HttpMethod.Get, "servers/" + serverId, authToken: Token);

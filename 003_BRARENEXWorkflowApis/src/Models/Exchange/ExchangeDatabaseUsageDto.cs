@@ -67,7 +67,7 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
                 CalculationMinSize = package.CalculationMinSize / 1024,
                 CalculationMaxSize = package.CalculationMaxSize / 1024,
                 Usage = (privateUsage ?? 0) + (archiveUsage ?? 0),
-                UsageType = Transactions.AppServiceStatics.CalculatedQuota
+                UsageType = AppStatics.AppServiceStatics.CalculatedQuota
             };
         }
 

@@ -37,6 +37,10 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public string Thumbrint { get; set; }
     }
 
+}
+
+namespace BRARENEX.Workflow.Apis.Dtos
+{
     /// <summary>
     /// The commands an organization's diagnostic run sent and what each answered, one line each.
     /// </summary>
@@ -44,7 +48,10 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
     {
         public List<string> Lines { get; } = new List<string>();
     }
+}
 
+namespace BRARENEX.Workflow.Apis.Models.Exchange
+{
     /// <summary>
     /// Where a certificate requested for an organization stands.
     /// </summary>
