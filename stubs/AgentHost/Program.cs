@@ -75,7 +75,7 @@ namespace BRARENEX.Stubs.AgentHost
             Host<IWebServerService>(new WebServerAgentStandIn(), ServicePathConstants.WebServerEndpointService);
             Host<IFtpServerService>(new FtpServerAgentStandIn(), ServicePathConstants.FtpServerEndpointService);
             Host<IActiveDirectoryService>(new ActiveDirectoryAgentStandIn(), ServicePathConstants.ActiveDirectoryEndpointService);
-            Host<IExchangeServerService>(new ExchangeAgentStandIn(), ServicePathConstants.ExchangeServerEndpointService);
+            Host<IExchangeServerService>(new ExchangeAgentStandIn { Version = ConfigurationManager.AppSettings["ExchangeVersion"] }, ServicePathConstants.ExchangeServerEndpointService);
             Host<ISharePointServerService>(new SharePointAgentStandIn(), ServicePathConstants.SharePointServerEndpointService);
             Host<IVirtualizationServerService>(new VirtualizationAgentStandIn(), ServicePathConstants.VirtualizationServerEndpointService);
             Host<IOffice365Service>(new Office365AgentStandIn(), ServicePathConstants.Office365EndpointService);

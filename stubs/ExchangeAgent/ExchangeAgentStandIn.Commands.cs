@@ -59,7 +59,7 @@ namespace BRARENEX.Stubs.ExchangeAgent
                         certificate["Services"] = Arg("Services");
                         return Rows(new[] { new Dictionary<string, string>(certificate) });
                     case "Get-SenderReputationConfig":
-                        return Rows(new[] { Row("Enabled", Arg("Edge") == "True" ? "True" : "False", "SrlBlockThreshold", "7") });
+                        return Rows(new Dictionary<string, string>[0]);
                     case "Set-TenantQuota":
                         _quotas[Arg("Tenant")] = p.Where(kv => kv.Key.EndsWith("Quota")).ToDictionary(kv => kv.Key, kv => kv.Value);
                         return Rows(new[] { Row("Tenant", Arg("Tenant"), "ProhibitSendQuota", Arg("ProhibitSendQuota")) });
@@ -72,7 +72,7 @@ namespace BRARENEX.Stubs.ExchangeAgent
                             ["ArchiveUsage"] = mailboxes.Where(m => m.Archive != null).Sum(m => SizeOf(m.Identity + "/archive")).ToString(CultureInfo.InvariantCulture)
                         } });
                     case "Get-MailboxDatabase":
-                        var generic = _quotas.TryGetValue("", out var g) ? g : new Dictionary<string, string> { ["ProhibitSendQuota"] = "2048", ["IssueWarningQuota"] = "1945" };
+                        var generic = _quotas.TryGetValue("", out var g) ? g : new Dictionary<string, string>();
                         return Rows(_databases.Keys.Select(d => new Dictionary<string, string>(generic)
                         {
                             ["Name"] = d,

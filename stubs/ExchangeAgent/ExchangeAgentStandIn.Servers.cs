@@ -2,6 +2,7 @@
 // asked at, on the machine it runs on), a mailbox, client access and public folder server at once, with Outlook Anywhere
 // enabled when it is kept for that host; the domain controller it is told to use. The host's administrator is the first one
 // it is told of (name and password); a call with another is refused, as the server refuses a session to a wrong password.
+// Its version is the one it is given (AgentHost's ExchangeVersion setting), none otherwise.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +16,11 @@ namespace BRARENEX.Stubs.ExchangeAgent
     public partial class ExchangeAgentStandIn
     {
         #region Servers
+
+        /// <summary>
+        /// The Exchange version the host runs, as its operator set it (AgentHost's ExchangeVersion setting); none when unset.
+        /// </summary>
+        public string Version { get; set; }
 
         private readonly Dictionary<string, string[]> _administrators = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
 
@@ -68,7 +74,7 @@ namespace BRARENEX.Stubs.ExchangeAgent
                     IsMailboxServer = "True",
                     IsClientAccessServer = "True",
                     IsPublicFolderServer = "True",
-                    AdminDisplayVersion = "Version 15.1 (Build 2507.6)",
+                    AdminDisplayVersion = Version,
                     OutLookAnywhereEnabled = _outlookAnywhere.ContainsKey(name)
                 });
                 return answer;

@@ -22,7 +22,7 @@ namespace BRARENEX.Tests.Apis
     /// </summary>
     public class ExchangeServicesTests : IDisposable
     {
-        private readonly ExchangeAgentStandIn _exchange = new ExchangeAgentStandIn();
+        private readonly ExchangeAgentStandIn _exchange = new ExchangeAgentStandIn { Version = "Version 15.1 (Build 2507.6)" };
         private readonly LicenseServiceStandIn _licence = new LicenseServiceStandIn("http://127.0.0.1:18592/");
         private readonly HostingServer _server;
         private readonly int _roleId;
@@ -49,6 +49,7 @@ namespace BRARENEX.Tests.Apis
         {
             int organizationId = (int)(await _server.Ok(HttpMethod.Post, "organizations/exchange", new JObject { ["SystemName"] = "fabrikam", ["ServerRoleId"] = _roleId, ["DefaultDomain"] = "fabrikam.example" }))["OrganizationId"];
 
+            _exchange.InvokeExchangeCommand(new ExchangeCommandPDto { Command = "Set-TenantQuota", Parameters = new Dictionary<string, string> { ["ProhibitSendQuota"] = "2048", ["IssueWarningQuota"] = "1945" } });
             var answer = await _server.Ok(HttpMethod.Put, "organizations/" + organizationId + "/trigger-sync");
             Assert.Equal("Process Completed Successfully.", (string)answer["Message"]);
 
