@@ -216,6 +216,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             return ProcessRequest(() =>
             {
                 var ownerId = ApiUserOwnerId;
+                _userTransaction.ChangeOwnership(userId);
                 return Request.CreateResponse(HttpStatusCode.OK);
             });
 

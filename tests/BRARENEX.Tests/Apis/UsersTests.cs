@@ -80,6 +80,8 @@ namespace BRARENEX.Tests.Apis
                 var details = JObject.Parse(await (await Send(server, HttpMethod.Get, "panel-users/" + customer.UserId, token)).Content.ReadAsStringAsync());
                 Assert.Equal("test-res1", (string)details["OwnerName"]);
                 Assert.Null(details["Password"]);
+                await Send(server, HttpMethod.Put, "panel-users/" + customer.UserId + "/change-ownership", token);
+                Assert.Equal("1", Row("SELECT ownerid FROM \"user\" WHERE userid = " + customer.UserId));
 
                 Assert.Equal(HttpStatusCode.NoContent, (await Send(server, HttpMethod.Delete, "panel-users/" + customer.UserId, token)).StatusCode);
                 Assert.Equal("test-cust1(DEL-" + customer.UserId + ")|True", Row("SELECT username, isdeleted FROM \"user\" WHERE userid = " + customer.UserId));
