@@ -24,6 +24,9 @@ namespace BRARENEX.Workflow.Apis
             Register(config, null);
         }
 
+        private static readonly object MapperLock = new object();
+        private static bool _mapperInitialized;
+
         /// <summary>
         /// Configures Web API; <paramref name="registrations"/> may add or replace registrations of the container.
         /// </summary>
@@ -36,8 +39,15 @@ namespace BRARENEX.Workflow.Apis
 
             #region AutoMapper
             var assembly = typeof(WebApiConfig).Assembly;
-            Mapper.Reset();
-            Mapper.Initialize(cfg => cfg.AddProfiles(assembly));
+            // once a process: the configuration is costly to build, and a server configured again keeps it
+            lock (MapperLock)
+            {
+                if (!_mapperInitialized)
+                {
+                    Mapper.Initialize(cfg => cfg.AddProfiles(assembly));
+                    _mapperInitialized = true;
+                }
+            }
             #endregion
 
             #region Container

@@ -7,9 +7,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 {
     public partial class ControlServersConfiguredOperationTransaction
     {
+        // built once: a mapper configuration is costly to build and its mapper is safe to share
+        private static readonly IMapper ProfileMapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.ControlServersProfile>()).CreateMapper();
+
         public ControlServersConfiguredOperationTransaction()
         {
-            Mapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.ControlServersProfile>()).CreateMapper();
+            Mapper = ProfileMapper;
         }
 
         /// <summary>

@@ -63,7 +63,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// Maps the databases, their users and tasks between their DTOs and entities.
         /// </summary>
-        public new IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.DatabaseProfile>()).CreateMapper();
+        public new IMapper Mapper { get; set; } = ProfileMapper;
+
+        // built once: a mapper configuration is costly to build and its mapper is safe to share
+        private static readonly IMapper ProfileMapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.DatabaseProfile>()).CreateMapper();
 
         #region Properties
 

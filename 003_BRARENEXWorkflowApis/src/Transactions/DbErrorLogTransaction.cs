@@ -20,7 +20,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// The error log's maps (ErrorLogProfile), unless another mapper is set.
         /// </summary>
-        public AutoMapper.IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.ErrorLogProfile>()).CreateMapper();
+        public AutoMapper.IMapper Mapper { get; set; } = ErrorLogMapper;
+
+        private static readonly AutoMapper.IMapper ErrorLogMapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.ErrorLogProfile>()).CreateMapper();
 
         /// <summary>
         /// Returns null when the record was saved, otherwise the exception message, so callers must

@@ -23,7 +23,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// Maps the per-user usage rows onto UsersUsageDto by member name; the counts it has no
         /// source for are set after the map.
         /// </summary>
-        public new IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.ValidateInlineMaps = false).CreateMapper();
+        public new IMapper Mapper { get; set; } = ProfileMapper;
+
+        // built once: a mapper configuration is costly to build and its mapper is safe to share
+        private static readonly IMapper ProfileMapper = new MapperConfiguration(cfg => cfg.ValidateInlineMaps = false).CreateMapper();
 
         private void GetReport()
         {

@@ -13,12 +13,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
 {
     public class EmailsTransaction : TransactionBase, IEmailsTransaction
     {
+        // built once: a mapper configuration is costly to build and its mapper is safe to share
+        private static readonly IMapper ProfileMapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.EmailsProfile>()).CreateMapper();
+
         /// <summary>
         /// Maps with the sent-mail log's profile (EmailsProfile).
         /// </summary>
         public EmailsTransaction()
         {
-            Mapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.EmailsProfile>()).CreateMapper();
+            Mapper = ProfileMapper;
         }
 
         public EmailDto AddUpdateEmail(EmailDto email)

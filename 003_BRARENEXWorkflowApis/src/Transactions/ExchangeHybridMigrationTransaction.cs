@@ -27,7 +27,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public IEndpointsTransaction Endpoints { get; set; }
 
-        public new IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.ExchangeHybridMigrationProfile>()).CreateMapper();
+        public new IMapper Mapper { get; set; } = ProfileMapper;
+
+
+        // built once: a mapper configuration is costly to build and its mapper is safe to share
+
+        private static readonly IMapper ProfileMapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.ExchangeHybridMigrationProfile>()).CreateMapper();
 
         #region Private Members
 

@@ -21,7 +21,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// The maps between the billing rows and their DTOs.
         /// </summary>
-        public new IMapper Mapper { get; set; } = new MapperConfiguration(cfg =>
+        public new IMapper Mapper { get; set; } = ProfileMapper;
+
+        // built once: a mapper configuration is costly to build and its mapper is safe to share
+        private static readonly IMapper ProfileMapper = new MapperConfiguration(cfg =>
         {
             cfg.AddProfile<Profiles.IaasProfile>();
             cfg.CreateMap<VmUsageDataDto, VmUsageData>();

@@ -15,7 +15,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// The log rotation settings and their rows map by name (Profiles.LogRotationProfile).
         /// </summary>
-        public new IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.LogRotationProfile>()).CreateMapper();
+        public new IMapper Mapper { get; set; } = ProfileMapper;
+
+        // built once: a mapper configuration is costly to build and its mapper is safe to share
+        private static readonly IMapper ProfileMapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.LogRotationProfile>()).CreateMapper();
 
         /// <summary>
         /// The server's name, which its archived logs are kept under at the remote log host.

@@ -18,7 +18,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// The maps between the NAT mappings and their DTOs.
         /// </summary>
-        public new IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.OperationsProfile>()).CreateMapper();
+        public new IMapper Mapper { get; set; } = ProfileMapper;
+
+        // built once: a mapper configuration is costly to build and its mapper is safe to share
+        private static readonly IMapper ProfileMapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.OperationsProfile>()).CreateMapper();
 
         public NatIpAddressDto AddNatIpAddress(NatIpAddressDto natipAddressDetails)
         {

@@ -67,7 +67,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// The mapper of the Skype Online settings (Office365SkypeProfile).
         /// </summary>
-        public new IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.Office365SkypeProfile>()).CreateMapper();
+        public new IMapper Mapper { get; set; } = ProfileMapper;
+
+        // built once: a mapper configuration is costly to build and its mapper is safe to share
+        private static readonly IMapper ProfileMapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.Office365SkypeProfile>()).CreateMapper();
 
         #endregion
 

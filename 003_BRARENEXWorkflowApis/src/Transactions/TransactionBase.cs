@@ -47,6 +47,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public IMapper Mapper { get; set; }
 
+        // The maps every transaction starts with, built once: a mapper configuration is costly to build and the
+        // mapper it makes is safe to share.
+        private static readonly Lazy<IMapper> SharedMapper = new Lazy<IMapper>(() => new MapperConfiguration(cfg =>
+        {
+            cfg.CreateMap<Organization, OrganizationDto>();
+            cfg.CreateMap<TroubleTickets, TicketDto>();
+            cfg.CreateMap<TicketResponse, TicketResponseDto>();
+        }).CreateMapper());
+
         // The units of work of the transactions that open them from a service (UnitOfWorkService.Create()).
         protected BRARENEX.DAL.Core.UnitOfWorkService UnitOfWorkService { get; } = new BRARENEX.DAL.Core.UnitOfWorkService();
 
@@ -149,12 +158,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public TransactionBase()
         {
             _transectionName = GetType().Name;
-            Mapper = new MapperConfiguration(cfg =>
-            {
-                cfg.CreateMap<Organization, OrganizationDto>();
-                cfg.CreateMap<TroubleTickets, TicketDto>();
-                cfg.CreateMap<TicketResponse, TicketResponseDto>();
-            }).CreateMapper();
+            Mapper = SharedMapper.Value;
 
             if (ServiceProvider.Container != null)
             {
@@ -170,16 +174,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             try
             {
-                Mapper = new MapperConfiguration(cfg =>
-                {
-
-
-
-                    cfg.CreateMap<Organization, OrganizationDto>();
-                    cfg.CreateMap<TroubleTickets, TicketDto>();
-                    cfg.CreateMap<TicketResponse, TicketResponseDto>();
-
-                }).CreateMapper();
+                Mapper = SharedMapper.Value;
 
                 _logger = logger;
                 _transectionName = transectionName;

@@ -35,7 +35,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         private IEndpointsTransaction _endpoints;
 
-        public new IMapper Mapper { get; set; } = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.VirtualizationProfile>()).CreateMapper();
+        public new IMapper Mapper { get; set; } = ProfileMapper;
+
+
+        // built once: a mapper configuration is costly to build and its mapper is safe to share
+
+        private static readonly IMapper ProfileMapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.VirtualizationProfile>()).CreateMapper();
 
         /// <summary>
         /// The endpoints of the servers' agents; an EndpointsTransaction unless one is given.
