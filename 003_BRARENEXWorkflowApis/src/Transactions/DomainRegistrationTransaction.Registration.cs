@@ -290,8 +290,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     RegistrationDate = DateTime.UtcNow,
                     ExpirationDate = DateTime.UtcNow.AddYears(years),
                     OrderId = orderId,
-                    NameServer1 = inputDto.PNameServer,
-                    NameServer2 = inputDto.SNameServer,
+                    NameServer1 = inputDto.PNameServer ?? inputDto.NameServer1,
+                    NameServer2 = inputDto.SNameServer ?? inputDto.NameServer2,
                     LockStatus = "Unlocked"
                 });
                 scope.CommitChanges();
