@@ -404,7 +404,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("skype/response-group-call-actions")]
         public HttpResponseMessage GetResponseGroupCallActions()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("SkypeResponseGroupCallAction"));
         }
         #endregion
 

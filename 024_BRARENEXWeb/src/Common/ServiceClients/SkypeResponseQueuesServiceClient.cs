@@ -14,6 +14,7 @@ using BRARENEX.Web.Models.Skype;
 using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Constants;
 using BRARENEX.Web.Models.Setting;
+using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Models.Exchange;
 using Newtonsoft.Json.Linq;
 
@@ -181,7 +182,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<TypeItem> GetTypeItems(string conditionList)
         {
-            var items = GetResultModel<List<TypeItem>>(GetResponse(ApiRoutes.SkypeResponseQueues.CallActions)) ?? new List<TypeItem>();
+            var items = (GetResultModel<TypeItemsModel>(GetResponse(ApiRoutes.SkypeResponseQueues.CallActions))?.TypeItems ?? new List<TypeItemModel>())
+                .Select(i => new TypeItem { TypeItemId = i.TypeItemId, TypeId = (int)BusinessConstants.TypeItemType.CallActionType, TypeItemName = i.DisplayName });
             return ConditionList.Where(items, conditionList, i => i).ToList();
         }
 
