@@ -173,7 +173,8 @@ namespace BRARENEX.Tests.Apis
                 var domain = new JObject
                 {
                     ["UserId"] = 1, ["SecondLevelDomain"] = "mine", ["TopLevelDomain"] = "testreg", ["RegisterDuration"] = 2,
-                    ["RegistrantFirstName"] = "Ann", ["RegistrantLastName"] = "Owner", ["RegistrantEmailAddress"] = "ann@example.test"
+                    ["RegistrantFirstName"] = "Ann", ["RegistrantLastName"] = "Owner", ["RegistrantEmailAddress"] = "ann@example.test",
+                    ["NameServer1"] = "ns1.mine.test"
                 };
                 // the TLD as the panel's form keeps it: its prices in its rows by years, none on the TLD
                 SupportApi.Sql(@"INSERT INTO ""domaintlds"" (""tldname"") VALUES ('.testreg');
@@ -202,7 +203,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(new[] { "ann@example.test" }, held.EppKeyEmailedTo);
                 Assert.Equal("Ann ann@example.test Tor tech@example.test", (string)whois["RegistrantContact"]["FName"] + " " + (string)whois["RegistrantContact"]["EmailAddress"]
                                                                       + " " + (string)whois["TechnicalContact"]["FName"] + " " + (string)whois["TechnicalContact"]["EmailAddress"]);
-                Assert.Equal("mine.testreg 3", (string)listed["RegisteredDomains"][0]["DomainName"] + " " + (int)listed["RegisteredDomains"][0]["RegisterDuration"]);
+                Assert.Equal("mine.testreg 3 ns1.mine.test", (string)listed["RegisteredDomains"][0]["DomainName"] + " " + (int)listed["RegisteredDomains"][0]["RegisterDuration"] + " " + (string)listed["RegisteredDomains"][0]["NameServer1"]);
                 Assert.Equal("mine.testreg 1", (string)details["DomainName"] + " " + (int)details["UserId"]);
             }
         }
