@@ -27,13 +27,5 @@ namespace BRARENEX.Web.Models.Reports
         public int MyTickets { get; set; }
 
         public int SubscribedPlans { get; set; }
-
-        /// <summary>
-        /// The counts the back end's panel summary fills.
-        /// </summary>
-        public int PanelUsersCount { get; set; }
-        public int WebsitesCount { get; set; }
-        public int AppsCount { get; set; }
-        public int BackendUsersCount { get; set; }
     }
 }
