@@ -753,6 +753,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var unitOfWork = UnitOfWorkService.Create())
             {
+                // the report the panel names
+                searchDto.DynamicReportId = searchDto.DynamicReportId > 0 ? searchDto.DynamicReportId : unitOfWork.Repository<DynamicReportLibrary>().Entities.Where(x => !x.IsDeleted && x.Name == searchDto.DynamicReportName).Select(x => x.Id).FirstOrDefault();
                 var advDynamicReport = unitOfWork.Repository<DynamicReportLibrary>().Entities.Where(x => x.Id == searchDto.DynamicReportId);
 
                 var query = advDynamicReport
