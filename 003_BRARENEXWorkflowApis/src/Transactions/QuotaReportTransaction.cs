@@ -528,7 +528,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 IQueryable<DynamicReportsDto> reportsQuery;
 
-                if (searchDto.PageSize == 0)
+                if (searchDto.PageSize <= 0)
                 {
                     reportsQuery = query
                     .LeftJoin(unitOfWork.Repository<ApiUser>().Find(x => x.IsDeleted == false).AsQueryable(), d => d.CreatedBy, c => c.Id, (d, c) => new { DynamicReportDetail = d, User = c })

@@ -68,6 +68,7 @@ namespace BRARENEX.Tests.Apis
             using (var server = Server())
             {
                 Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Get, "reports/User%20Login")).StatusCode);
+                Assert.Single((await Json(await Send(server, HttpMethod.Get, "reports/dynamic-reports?GroupId=1&PageSize=-1")))["DynamicReports"]);
                 var added = await Json(await Send(server, HttpMethod.Post, "reports/dynamic-reports/1/filters", new { ColumnId = 1, FilterValue = "customer71" }));
                 var filter = Assert.Single((await Json(await Send(server, HttpMethod.Get, "reports/dynamic-reports/1/filters")))["Filters"]);
                 Assert.Equal(new[] { (string)added["FilterId"], "customer71" }, new[] { (string)filter["FilterId"], (string)filter["FilterValue"] });
