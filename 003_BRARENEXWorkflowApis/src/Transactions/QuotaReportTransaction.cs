@@ -528,7 +528,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 IQueryable<DynamicReportsDto> reportsQuery;
 
-                if (searchDto.PageSize == 0)
+                if (searchDto.PageSize <= 0)
                 {
                     reportsQuery = query
                     .LeftJoin(unitOfWork.Repository<ApiUser>().Find(x => x.IsDeleted == false).AsQueryable(), d => d.CreatedBy, c => c.Id, (d, c) => new { DynamicReportDetail = d, User = c })
@@ -753,6 +753,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var unitOfWork = UnitOfWorkService.Create())
             {
+                // the report the panel names
+                searchDto.DynamicReportId = searchDto.DynamicReportId > 0 ? searchDto.DynamicReportId : unitOfWork.Repository<DynamicReportLibrary>().Entities.Where(x => !x.IsDeleted && x.Name == searchDto.DynamicReportName).Select(x => x.Id).FirstOrDefault();
                 var advDynamicReport = unitOfWork.Repository<DynamicReportLibrary>().Entities.Where(x => x.Id == searchDto.DynamicReportId);
 
                 var query = advDynamicReport
