@@ -59,6 +59,7 @@ namespace BRARENEX.Workflow.Apis.Transactions {
                                        // null ShowOnTicket is reported as false.
                                        CustomFieldId = i.CustomFieldId,
                                        CustomFieldName = i.FieldName,
+                                       Tag = i.Tag, Optional = i.Optional,
                                        ParentCustomFieldId = i.ParentCustomFieldId,
                                        AffinityGroupField = i.AffinityGroupField,
                                        CreatedDate = i.CreateDate,
@@ -94,6 +95,7 @@ namespace BRARENEX.Workflow.Apis.Transactions {
                     var _response = _unitOfWork.Repo<CustomField>().SafeInsert(new CustomField
                     {
                         FieldName = input.CustomFieldDetails.CustomFieldName,
+                        Optional = input.Optional, Tag = input.Tag, IsBilling = input.IsBilling, IsGeneral = input.IsGeneral,
                         ParentCustomFieldId = input.CustomFieldDetails.ParentCustomFieldId,
                         AffinityGroupField = input.CustomFieldDetails.AffinityGroupField,
                         ApiUserId = input.ApiUserId,
@@ -154,6 +156,7 @@ namespace BRARENEX.Workflow.Apis.Transactions {
                 var _cFieldResponse = new CustomFieldDto
                 {
                     Status = OperationStatus.CreateFrom(_response),
+                    Optional = _response.Optional, Tag = _response.Tag, IsBilling = _response.IsBilling, IsGeneral = _response.IsGeneral,
                     CustomFieldDetails = new CustomFieldDetailsDto
                     {
                         CustomFieldId = _response.CustomFieldId,
@@ -194,6 +197,7 @@ namespace BRARENEX.Workflow.Apis.Transactions {
 
                         CustomFieldId = input.CustomFieldDetails.CustomFieldId,
                         FieldName = input.CustomFieldDetails.CustomFieldName,
+                        Optional = input.Optional, Tag = input.Tag, IsBilling = input.IsBilling, IsGeneral = input.IsGeneral,
                         ParentCustomFieldId = input.CustomFieldDetails.ParentCustomFieldId,
                         AffinityGroupField = input.CustomFieldDetails.AffinityGroupField,
                         ApiUserId = input.CustomFieldDetails.ApiUserId,

@@ -32,17 +32,21 @@ namespace BRARENEX.Tests.Apis
         {
             using (var server = SupportApi.CreateServer())
             {
-                var added = await server.Send(HttpMethod.Post, "panel-conf/custom-fields", SupportApi.Admin, new JObject { ["FieldName"] = "VAT number" });
+                var added = await server.Send(HttpMethod.Post, "panel-conf/custom-fields", SupportApi.Admin, new JObject { ["FieldName"] = "VAT number", ["Tag"] = "vat" });
                 var fieldId = (int)added["CustomFieldId"];
                 Assert.Equal("Success", (string)added["Status"]["StatusCode"]);
                 await server.Send(HttpMethod.Post, "panel-conf/custom-fields", SupportApi.Admin, new JObject { ["FieldName"] = "Department" });
 
                 Assert.Equal(2, (int)(await server.Send(HttpMethod.Get, "panel-conf/custom-fields", SupportApi.Admin))["TotalRecords"]);
                 var vat = await server.Send(HttpMethod.Get, "panel-conf/custom-fields?CustomFieldName=vat", SupportApi.Admin);
-                Assert.Equal("VAT number", (string)Assert.Single(vat["CustomFields"])["FieldName"]);
+                var found = Assert.Single(vat["CustomFields"]);
+                Assert.Equal("VAT number", (string)found["FieldName"]);
+                Assert.Equal("vat", (string)found["Tag"]);
 
-                await server.Send(HttpMethod.Put, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin, new JObject { ["FieldName"] = "VAT id" });
-                var details = (await server.Send(HttpMethod.Get, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin))["CustomFieldDetails"];
+                await server.Send(HttpMethod.Put, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin, new JObject { ["FieldName"] = "VAT id", ["IsGeneral"] = true });
+                var field = await server.Send(HttpMethod.Get, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin);
+                var details = field["CustomFieldDetails"];
+                Assert.True((bool)field["IsGeneral"]);
                 Assert.Equal("VAT id", (string)details["CustomFieldName"]);
                 Assert.Equal(System.DateTime.Now.Year, ((System.DateTime)details["CreatedDate"]).Year);
 

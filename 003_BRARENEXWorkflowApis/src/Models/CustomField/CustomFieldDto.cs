@@ -81,6 +81,9 @@ namespace BRARENEX.Workflow.Apis.Models.CustomField
         public int ApiUserId { get; set; }
         public object ChildCustomFieldsPairs { get; set; }
 
+        public string Tag { get; set; }
+        public bool Optional { get; set; }
+
         /// <summary>
         /// The name and user under the names the panel's lists read.
         /// </summary>
