@@ -14,9 +14,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
     /// </summary>
     public class ControlServersTransaction : TransactionBase, IControlServersTransaction
     {
+        // built once: a mapper configuration is costly to build and its mapper is safe to share
+        private static readonly AutoMapper.IMapper ProfileMapper = new AutoMapper.MapperConfiguration(cfg => cfg.AddProfile<Profiles.ControlServersProfile>()).CreateMapper();
+
         public ControlServersTransaction()
         {
-            Mapper = new AutoMapper.MapperConfiguration(cfg => cfg.AddProfile<Profiles.ControlServersProfile>()).CreateMapper();
+            Mapper = ProfileMapper;
         }
 
         /// <summary>

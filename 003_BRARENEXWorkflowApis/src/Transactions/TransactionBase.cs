@@ -49,12 +49,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         // The maps every transaction starts with, built once: a mapper configuration is costly to build and the
         // mapper it makes is safe to share.
-        private static readonly Lazy<IMapper> SharedMapper = new Lazy<IMapper>(() => new MapperConfiguration(cfg =>
+        private static readonly IMapper SharedMapper = new MapperConfiguration(cfg =>
         {
             cfg.CreateMap<Organization, OrganizationDto>();
             cfg.CreateMap<TroubleTickets, TicketDto>();
             cfg.CreateMap<TicketResponse, TicketResponseDto>();
-        }).CreateMapper());
+        }).CreateMapper();
 
         // The units of work of the transactions that open them from a service (UnitOfWorkService.Create()).
         protected BRARENEX.DAL.Core.UnitOfWorkService UnitOfWorkService { get; } = new BRARENEX.DAL.Core.UnitOfWorkService();
@@ -149,8 +149,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         protected BRARENEX.Workflow.Services.Interfaces.IUowProvider UowProvider { get; } = new BRARENEX.Workflow.Services.Services.UowProvider();
 
         /// <summary>
-        /// For the transactions the container builds (they call this base implicitly): builds the
-        /// same mapper, names the transaction after its class and takes the container's error log
+        /// For the transactions the container builds (they call this base implicitly): takes the
+        /// shared mapper, names the transaction after its class and takes the container's error log
         /// transaction as the logger. The organization, servers and subscription transactions are
         /// not resolved here: each of them is itself a TransactionBase, so resolving them from
         /// every transaction's constructor would never end.
@@ -158,7 +158,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public TransactionBase()
         {
             _transectionName = GetType().Name;
-            Mapper = SharedMapper.Value;
+            Mapper = SharedMapper;
 
             if (ServiceProvider.Container != null)
             {
@@ -174,7 +174,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             try
             {
-                Mapper = SharedMapper.Value;
+                Mapper = new MapperConfiguration(cfg =>
+                {
+
+
+
+                    cfg.CreateMap<Organization, OrganizationDto>();
+                    cfg.CreateMap<TroubleTickets, TicketDto>();
+                    cfg.CreateMap<TicketResponse, TicketResponseDto>();
+
+                }).CreateMapper();
 
                 _logger = logger;
                 _transectionName = transectionName;

@@ -37,9 +37,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public new IMapper Mapper { get; set; } = ProfileMapper;
 
-
         // built once: a mapper configuration is costly to build and its mapper is safe to share
-
         private static readonly IMapper ProfileMapper = new MapperConfiguration(cfg => cfg.AddProfile<Profiles.VirtualizationProfile>()).CreateMapper();
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace BRARENEX.Tests.Apis
         {
             using (var server = Server())
             {
-                Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Get, "reports/User%20Login")).StatusCode);
+                Assert.NotEmpty((string)(await Json(await Send(server, HttpMethod.Get, "reports/User%20Login")))["AccountNo"]);
                 Assert.Single((await Json(await Send(server, HttpMethod.Get, "reports/dynamic-reports?GroupId=1&PageSize=-1")))["DynamicReports"]);
                 var added = await Json(await Send(server, HttpMethod.Post, "reports/dynamic-reports/1/filters", new { ColumnId = 1, FilterValue = "customer71" }));
                 var filter = Assert.Single((await Json(await Send(server, HttpMethod.Get, "reports/dynamic-reports/1/filters")))["Filters"]);
