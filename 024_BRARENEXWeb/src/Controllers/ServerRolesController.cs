@@ -899,7 +899,7 @@ namespace BRARENEX.Web.Controllers
         {
             if (ModelState.IsValid)
             {
-                bool isSuccess = _serverClient.UpdateVirtualizationStatus(roleModel.ServerId, roleModel.RoleId);
+                bool isSuccess = _serverClient.UpdateVirtualizationStatus(roleModel);
 
                 return RedirectToAction("RenderResultMessage", "ServerRoles", new
                 {
@@ -1051,7 +1051,7 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveAmazonServerRoleSettings(AmazonServerRole roleModel)
         {
-            if (ModelState.IsValid)
+            if (ModelState.IsValid && _serverClient.UpdateAmazonServerRole(roleModel))
             {
                     return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = true, errorCode = CommonConstants.SuccessCode, closeDialogue = true ,hideMsg = "true"});
                 }
@@ -1076,7 +1076,7 @@ namespace BRARENEX.Web.Controllers
             string returnMessage = CommonConstants.ErrorServerUnavailableCode;
             if (!string.IsNullOrEmpty(roleId) && !string.IsNullOrEmpty(serverId) && !string.IsNullOrEmpty(serverName))
             {
-                var connectiveTestResult = _databaseClient.InitializeOrTestConnectionForSqlServer(ipAddress, port, adminName, adminPassword, serverName);
+                var connectiveTestResult = _databaseClient.InitializeOrTestConnectionForSqlServer(ipAddress, port, adminName, adminPassword, serverName, serverId, roleId);
                 if (connectiveTestResult == CommonConstants.SuccessCode)
                 {
                     var serverInfo = _serverClient.GetServerByServerName(serverName);
@@ -1169,7 +1169,7 @@ namespace BRARENEX.Web.Controllers
 
                 if (validateConnection)
                 {
-                    resultCollection = _databaseClient.InitializeOrTestConnectionForSqlServer(ipAddress, port, adminName, adminPassword, serverName);
+                    resultCollection = _databaseClient.InitializeOrTestConnectionForSqlServer(ipAddress, port, adminName, adminPassword, serverName, serverId, roleId);
                     if (resultCollection == CommonConstants.SuccessCode)
                     {
                         var serverInfo = _serverClient.GetServerByServerName(serverName);
@@ -1230,7 +1230,7 @@ namespace BRARENEX.Web.Controllers
                         var linkServerList = _databaseClient.GetAllLinkedServers(Convert.ToInt32(serverId), adminName, adminPassword, 2);
                         if (linkServerList != null && linkServerList.Count > 0)
                         {
-                            if (linkServerList.Where(x => x.ServerName == newServerName).Select(newServer => _databaseClient.InitializeOrTestConnectionForSqlServer(ipAddress, port, newServer.SqlUserName, newServer.Password, serverName)).FirstOrDefault() == CommonConstants.SuccessCode)
+                            if (linkServerList.Where(x => x.ServerName == newServerName).Select(newServer => _databaseClient.InitializeOrTestConnectionForSqlServer(ipAddress, port, newServer.SqlUserName, newServer.Password, serverName, serverId, roleId)).FirstOrDefault() == CommonConstants.SuccessCode)
                             {
                                 var serverInfo = _serverClient.GetServerByServerName(serverName);
                                 if (serverInfo != null && serverInfo.ServerInfoId != 0)

@@ -4,10 +4,12 @@ namespace BRARENEX.Web.Common.ServiceClients
 
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Net.Http;
     using BRARENEX.Common.Constants;
     using BRARENEX.Common.HttpRequest.Uri;
     using Models.ServerRoles;
+    using Models.Servers;
 
     #endregion
 
@@ -71,7 +73,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.IaasRoleSettings = settings) ? BRARENEX.Common.Constants.CommonConstants.SuccessCode : BRARENEX.Common.Constants.CommonConstants.ErrorServerUnavailableCode;
         }
-        public bool UpdateVirtualizationStatus(int serverId, int roleId) { return SaveRoleSettings(serverId, roleId, r => { }); }
+        public bool UpdateVirtualizationStatus(VirtualizationServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.VirtualizationRoleSettings = settings); }
+        public bool UpdateAmazonServerRole(AmazonServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.AmazonServerRoleSettings = settings); }
 
         public string AddIaasRoleToWindwosServer(int serverId, int roleId, string domainUserName)
         {
@@ -80,29 +83,33 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         #endregion
 
-        #region Database server instances ("servers/database-instances")
+        #region Database server instances (kept in the settings of a database role; ServerInfoId is the role's ServerRoleId)
 
         public DatabaseServerInstance GetServerByServerName(string serverName)
         {
-            var route = new HcUriBuilder(BaseUri, "servers/database-instances");
-            route.AddParameter("serverName", serverName);
-            var instance = SendStatus<DatabaseServerInstance>(HttpMethod.Get, route);
-            return instance.IsSuccess ? instance : null;
+            return DatabaseInstances(0).FirstOrDefault(i => i.ServerName == serverName);
         }
 
         public DatabaseServerInstance GetServerByServerInfoId(int serverInfoId)
         {
-            var instance = SendStatus<DatabaseServerInstance>(HttpMethod.Get, new HcUriBuilder(BaseUri, "servers/database-instances/" + serverInfoId));
-            return instance.IsSuccess ? instance : null;
+            return DatabaseInstances(0).FirstOrDefault(i => i.ServerInfoId == serverInfoId);
         }
 
         /// <summary>
-        /// Adds the instance to the server list; its new id (0 when refused).
+        /// Adds the instance to the settings of its server's database role; the role's ServerRoleId (0 when refused).
         /// </summary>
         public int AddAuroraDbServer(AuroraDbServerModel instance)
         {
-            var added = SendStatus<DatabaseServerInstance>(HttpMethod.Post, new HcUriBuilder(BaseUri, "servers/database-instances"), instance);
-            return added.IsSuccess ? added.ServerInfoId : 0;
+            var serverRoleId = 0;
+            return SaveRoleSettings(instance.ServerId, instance.RoleId, r =>
+            {
+                serverRoleId = r.ServerRoleId;
+                var settings = r.DatabaseRoleSettings = r.DatabaseRoleSettings ?? new DatabaseServerRole();
+                if (instance.SqlServer)
+                    (settings.SqlInstances = settings.SqlInstances ?? new List<SqlInstance>()).Add(new SqlInstance { ServerName = instance.ServerName, DatabasePath = instance.DatabaseName, IpAddress = instance.Address, Port = instance.Port.ToString(), AdminName = instance.AdminUserName, AdminPassword = instance.AdminPassword });
+                else
+                    (settings.MySqlInstances = settings.MySqlInstances ?? new List<MySqlInstance>()).Add(new MySqlInstance { ServerName = instance.ServerName, InstallPath = instance.DatabaseName, IpAddress = instance.Address, Port = instance.Port.ToString(), AdminName = instance.AdminUserName, AdminPassword = instance.AdminPassword });
+            }) ? serverRoleId : 0;
         }
 
         /// <summary>
@@ -115,8 +122,26 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public IList<DatabaseServerInstance> GetMySqlInstancesDetail(int serverId)
         {
-            var jsonResult = ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverId + "/database-instances").Result;
-            return jsonResult.IsSuccessStatusCode ? jsonResult.Content.ReadAsAsync<List<DatabaseServerInstance>>().Result : new List<DatabaseServerInstance>();
+            return DatabaseInstances(serverId).Where(i => i.LinkedServerName != null).ToList();
+        }
+
+        /// <summary>
+        /// The instances the database roles of the server (0: of every database server) hold; a MySQL one's
+        /// linked server is named as the instance.
+        /// </summary>
+        private IEnumerable<DatabaseServerInstance> DatabaseInstances(int serverId)
+        {
+            var serverIds = serverId > 0 ? new[] { serverId } : GetAllServers(new ServersSearchModel { ServerRole = "DBS" }).Servers.Select(s => s.ServerId);
+            return serverIds.SelectMany(id => GetAllServerRoles(id).ServerRoles.Where(r => r.DatabaseRoleSettings != null)).SelectMany(r =>
+                (r.DatabaseRoleSettings.SqlInstances ?? new List<SqlInstance>()).Select(i => Instance(r, i.ServerName, i.IpAddress, i.Port, i.AdminName, i.AdminPassword, null))
+                .Concat((r.DatabaseRoleSettings.MySqlInstances ?? new List<MySqlInstance>()).Select(i => Instance(r, i.ServerName, i.IpAddress, i.Port, i.AdminName, i.AdminPassword, i.ServerName))));
+        }
+
+        private static DatabaseServerInstance Instance(ServerRoleModel role, string serverName, string ipAddress, string port, string adminName, string adminPassword, string linkedServerName)
+        {
+            int portNumber;
+            int.TryParse(port, out portNumber);
+            return new DatabaseServerInstance { ServerInfoId = role.ServerRoleId, ServerRoleId = role.ServerRoleId, RoleId = role.RoleId, ServerName = serverName, IpAddress = ipAddress, Port = portNumber, SqlUserName = adminName, Password = adminPassword, LinkedServerName = linkedServerName };
         }
 
         #endregion

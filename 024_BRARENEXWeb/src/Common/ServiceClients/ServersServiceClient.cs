@@ -7,6 +7,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     using System.Linq;
     using System.Net.Http;
     using System.Threading.Tasks;
+    using BRARENEX.Common.HttpRequest.Uri;
     using Helpers;
     using Models.Databases;
     using Models.ServerResourcesReport;
@@ -297,16 +298,17 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The connection details are posted instead of put in the URL, so credentials in the model
-        /// stay out of the path.
+        /// The database role's connection check: the connection details go in the query the route binds them
+        /// from; connected when it answers OK.
         /// </summary>
         public ConnectivityModel CheckDatabaseServerConnectivity(DatabaseBaseModel databaseManager)
         {
-            var output =
-                ServiceClient.PostAsJsonAsync(
-                    GetServiceBaseUrl() + "servers/CheckDatabaseServerConnectivity/", databaseManager).Result;
-
-            return output.Content.ReadAsAsync<ConnectivityModel>().Result;
+            var output = SendStatus<ConnectivityModel>(HttpMethod.Get, new HcUriBuilder(BaseUri, "servers/" + databaseManager.ServerId + "/roles/Database/Connect")
+                .AddParameter("RoleId", databaseManager.RoleId).AddParameter("Provider", databaseManager.Provider).AddParameter("ServerName", databaseManager.ServerName)
+                .AddParameter("IpAddress", databaseManager.IpAddress).AddParameter("Port", databaseManager.Port).AddParameter("AdminName", databaseManager.AdminName)
+                .AddParameter("AdminPassword", databaseManager.AdminPassword));
+            output.IsConnected = output.IsSuccess;
+            return output;
         }
 
         /// <summary>

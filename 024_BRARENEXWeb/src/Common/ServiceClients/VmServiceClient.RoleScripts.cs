@@ -35,9 +35,12 @@ namespace BRARENEX.Web.Common.ServiceClients
             return Task.Run(() => SendStatus<ServerScriptModel>(HttpMethod.Put, new HcUriBuilder(APIUrl, "servers/" + serverId + "/restart")));
         }
 
+        /// <summary>
+        /// The server's detail; a server holds no cloud project, so ProjectConfigId stays 0.
+        /// </summary>
         public VirtualMachineConfigurationModel GetVirtualMachineConfigurationDetails(int serverId)
         {
-            return SendStatus<VirtualMachineConfigurationModel>(HttpMethod.Get, new HcUriBuilder(APIUrl, "servers/" + serverId + "/configuration"));
+            return SendStatus<VirtualMachineConfigurationModel>(HttpMethod.Get, new HcUriBuilder(APIUrl, "servers/" + serverId));
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ namespace BRARENEX.Web.Models.Databases
     public class DatabaseBaseModel : Shared.StatusModel
     {
         public int ServerId { get; set; }
+        public int RoleId { get; set; }
         public string Provider { get; set; }
         public string ServerName { get; set; }
         public string IpAddress { get; set; }
