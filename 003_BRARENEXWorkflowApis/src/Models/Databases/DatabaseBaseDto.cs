@@ -78,7 +78,7 @@ namespace BRARENEX.Workflow.Apis.Models.Databases
                     AdminName = manager.AdminName,
                     AdminPassword = manager.AdminPassword
                 });
-                return new ConnectivityDto { IsSuccess = true, IsConnected = result.IsConnected, Message = result.Message };
+                return new ConnectivityDto { IsSuccess = result.IsConnected, IsConnected = result.IsConnected, Message = result.Message };
             }
         }
     }
