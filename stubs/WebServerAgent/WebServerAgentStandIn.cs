@@ -438,17 +438,7 @@ namespace BRARENEX.Stubs.WebServerAgent
         public AnonymousUserPDto CreateSiteAnonymousUser(AnonymousUserPDto anonymousUserPDto) => throw new NotSupportedException("CreateSiteAnonymousUser is not kept by the web server stand-in");
         public StatusPDto ChangeUserPassword(AnonymousUserPDto anonymousUserPDto) => throw new NotSupportedException("ChangeUserPassword is not kept by the web server stand-in");
         public FrameworkVersionsPDto GetFrameworkVersions() => throw new NotSupportedException("GetFrameworkVersions is not kept by the web server stand-in");
-        public ApplicationPoolProcessInfoPDto GetApplicationPoolProcessInfo(string appPoolName) => throw new NotSupportedException("GetApplicationPoolProcessInfo is not kept by the web server stand-in");
-        public StatusPDto DotNetInstall(ScriptingPDto scriptingPDto) => throw new NotSupportedException("DotNetInstall is not kept by the web server stand-in");
-        public StatusPDto DotNetUnInstall(ScriptingPDto scriptingPDto) => throw new NotSupportedException("DotNetUnInstall is not kept by the web server stand-in");
-        public DotNetInstalledVersionsPDto GetInstalledDotnetVersion(ScriptingPDto scriptingPDto) => throw new NotSupportedException("GetInstalledDotnetVersion is not kept by the web server stand-in");
-        public StatusPDto PhpInstall(ScriptingPDto scriptingPDto) => throw new NotSupportedException("PhpInstall is not kept by the web server stand-in");
-        public StatusPDto PhpUnInstall(ScriptingPDto scriptingPDto) => throw new NotSupportedException("PhpUnInstall is not kept by the web server stand-in");
-        public StatusPDto ColdFusionInstall(ScriptingPDto scriptingPDto) => throw new NotSupportedException("ColdFusionInstall is not kept by the web server stand-in");
-        public StatusPDto ColdFusionUnInstall(ScriptingPDto scriptingPDto) => throw new NotSupportedException("ColdFusionUnInstall is not kept by the web server stand-in");
         public ScriptingStatusPDto IsColdFusionInstalled(ScriptingPDto scriptingPDto) => throw new NotSupportedException("IsColdFusionInstalled is not kept by the web server stand-in");
-        public StatusPDto PerlInstall(ScriptingPDto scriptingPDto) => throw new NotSupportedException("PerlInstall is not kept by the web server stand-in");
-        public StatusPDto PerlUnInstall(ScriptingPDto scriptingPDto) => throw new NotSupportedException("PerlUnInstall is not kept by the web server stand-in");
         public ScriptingStatusPDto IsPerlInstalled(ScriptingPDto scriptingPDto) => throw new NotSupportedException("IsPerlInstalled is not kept by the web server stand-in");
         public StatusPDto AddIsaApiFilter(ScriptingPDto scriptingPDto) => throw new NotSupportedException("AddIsaApiFilter is not kept by the web server stand-in");
         public StatusPDto RemoveIsaApiFilter(ScriptingPDto scriptingPDto) => throw new NotSupportedException("RemoveIsaApiFilter is not kept by the web server stand-in");

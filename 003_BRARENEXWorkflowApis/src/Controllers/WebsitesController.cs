@@ -415,7 +415,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             input.ApiUserId = ApiUserId;
             var result = _webSitesTransaction.ImportWebsite(input, _serversTransaction.GetServerRoleDetails(input.ServerRoleId));
-            return ActionContext.Request.CreateResponse(HttpStatusCode.Created, result);
+            return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, result);
         }
 
 
@@ -1388,7 +1388,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (webDetails != null)
             {
                 var result = _webSitesTransaction.GetApplicationPoolProcessInfo(webDetails.ServerId, appPoolName);
-                return ActionContext.Request.CreateResponse(HttpStatusCode.OK, result);
+                return ActionContext.Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.NotFound, result);
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.NotFound);
         }
@@ -1885,7 +1885,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             var webDetails = GetWebsite(websiteId);
             var versions = webDetails == null ? null : _webSitesTransaction.GetDotNetInstalledVersions(webDetails.ServerId, webDetails.WebsiteName, vdirName);
-            return Request.CreateResponse(HttpStatusCode.OK, versions);
+            return Request.CreateResponse(versions != null && versions.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.NotFound, versions);
         }
 
 
@@ -1928,6 +1928,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     ManagedRuntimeVersion = input.DotNetVersion, PHPVersion = input.PHPVersion, IsEnabled = input.IsEnabled, ApiUserId = ApiUserId };
                 var result = input.IsEnabled ? _webSitesTransaction.InstallScripting(serverId, scripting, scriptingType)
                     : _webSitesTransaction.UnInstallScripting(serverId, scripting, scriptingType);
+                if (!result.IsSuccess)
+                {
+                    return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, result);
+                }
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
         }

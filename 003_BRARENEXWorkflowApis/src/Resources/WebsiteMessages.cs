@@ -18,6 +18,23 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string WebsiteNotFound = "The website was not found.";
 
         /// <summary>
+        /// {0} is the application pool's name.
+        /// </summary>
+        public const string AppPoolNotFound = "The web server holds no application pool {0}.";
+
+        /// <summary>
+        /// {0} is the scripting type asked for.
+        /// </summary>
+        public const string ScriptingTypeUnknown = "The scripting type {0} is not one of dotnet, php, perl or coldfusion.";
+
+        public const string WebsiteImported = "The website was imported.";
+
+        /// <summary>
+        /// {0} is the user name.
+        /// </summary>
+        public const string OwnerNotFound = "No user {0} was found.";
+
+        /// <summary>
         /// {0} is the website's name.
         /// </summary>
         public const string WebsiteNotOnServer = "The web server holds no website {0}.";

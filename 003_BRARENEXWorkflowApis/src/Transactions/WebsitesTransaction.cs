@@ -556,8 +556,51 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <returns></returns>
         public WebsiteDto ImportWebsite(ImportWebsiteDto importWebsiteDto, ServerRoleDto serverRoleDetails)
         {
-
-            return null;
+            if (serverRoleDetails == null) throw new ArgumentNullException(nameof(serverRoleDetails));
+            var result = new WebsiteDto();
+            using (var scope = new UnitOfWorkScope())
+            {
+                var ownerId = importWebsiteDto.ApiUserId;
+                if (!importWebsiteDto.CreateForMe)
+                {
+                    var owner = scope.Repository<User>().FirstOrDefault(u => !u.IsDeleted && string.Equals(u.UserName, importWebsiteDto.UserName, StringComparison.OrdinalIgnoreCase));
+                    if (owner == null) return Failed(result, string.Format(WebsiteMessages.OwnerNotFound, importWebsiteDto.UserName));
+                    ownerId = owner.UserId;
+                }
+                var websites = scope.Repository<Website>();
+                foreach (var toImport in importWebsiteDto.WebsitesToImport ?? new List<WebsiteToImportDto>())
+                {
+                    var name = (toImport.WebsiteName ?? string.Empty).Trim();
+                    if (websites.FirstOrDefault(w => string.Equals(w.WebsiteName, name, StringComparison.OrdinalIgnoreCase)) != null)
+                        return Failed(result, string.Format(WebsiteMessages.WebsiteNameTaken, name));
+                    var website = GetSystemWebsiteDetails(new ImportWebsiteSearchDto { ServerId = serverRoleDetails.ServerId, WebsiteName = name });
+                    if (website == null) return Failed(result, string.Format(WebsiteMessages.WebsiteNotOnServer, name));
+                    var held = websites.Where(w => w.OwnerId == ownerId).Count();
+                    if (!IsQuotaOk(new UnitOfWork(scope), ownerId, ResourceWebsites, (held + 1).ToString(), importWebsiteDto.ApiUserId))
+                        return Failed(result, WebsiteMessages.WebsiteQuotaExceeded);
+                    website.OwnerId = ownerId;
+                    website.ApiUserId = importWebsiteDto.ApiUserId;
+                    website.ServerRoleId = serverRoleDetails.ServerRoleId;
+                    website.ServerIp = serverRoleDetails.ServerIp;
+                    website.ServerType = serverRoleDetails.WebRoleSettings?.SelectedWebServerType;
+                    website.DateAdded = DateTime.UtcNow;
+                    website.ExpiryDate = DateTime.UtcNow.AddYears(1);
+                    var entity = websites.Insert(AutoMapper.Mapper.Map<Website>(website));
+                    entity.AddedBy = importWebsiteDto.ApiUserId;
+                    websites.Update(entity);
+                    var headers = WebServer(serverRoleDetails.ServerId).GetHostHeaders(new HostHeaderPDto { WebsiteName = website.WebsiteName })?.HostHeaders ?? new List<HostHeaderPDto>();
+                    foreach (var header in headers)
+                    {
+                        scope.Repository<HostHeader>().Insert(new HostHeader { WebsiteId = entity.WebsiteId, HostHeaderName = header.HostHeaderName, IpAddress = header.IpAddress, Port = header.Port });
+                    }
+                    website.WebsiteId = entity.WebsiteId;
+                    result = website;
+                }
+                scope.Commit();
+            }
+            if (result.WebsiteId == 0) return Failed(result, WebsiteMessages.WebsiteNotFound);
+            result.Message = WebsiteMessages.WebsiteImported;
+            return result;
         }
         #endregion
 
@@ -1255,8 +1298,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public ApplicationPoolProcessInfoDto GetApplicationPoolProcessInfo(int serverId, string appPoolName)
         {
-
-            return null;
+            var info = WebServer(serverId).GetApplicationPoolProcessInfo(appPoolName);
+            if (info == null)
+            {
+                return Failed(new ApplicationPoolProcessInfoDto { ApplicationPoolName = appPoolName }, string.Format(WebsiteMessages.AppPoolNotFound, appPoolName));
+            }
+            return new ApplicationPoolProcessInfoDto { ApplicationPoolName = info.ApplicationPoolName, AppPoolCPUUsage = info.AppPoolCPUUsage, AppPoolMemoryUsage = info.AppPoolMemoryUsage, IsSuccess = true };
         }
 
         #endregion
@@ -1265,7 +1312,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public StatusDto InstallScripting(int serverId, ScriptingDto scriptingDto, string scriptingType)
         {
-            return null;
+            var webServer = WebServer(serverId);
+            var scripting = ToPDto(scriptingDto);
+            switch ((scriptingType ?? string.Empty).ToLowerInvariant())
+            {
+                case "dotnet": return ToStatus(webServer.DotNetInstall(scripting));
+                case "php": return ToStatus(webServer.PhpInstall(scripting));
+                case "perl": return ToStatus(webServer.PerlInstall(scripting));
+                case "coldfusion": return ToStatus(webServer.ColdFusionInstall(scripting));
+                default: return Failed(new StatusDto(), string.Format(WebsiteMessages.ScriptingTypeUnknown, scriptingType));
+            }
         }
 
         public StatusDto InstallScriptingRbx(int serverRoleId, int serverId, ScriptingDto scriptingDto, string scriptingType)
@@ -1293,7 +1349,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public StatusDto UnInstallScripting(int serverId, ScriptingDto scriptingDto, string scriptingType)
         {
-            return null;
+            var webServer = WebServer(serverId);
+            var scripting = ToPDto(scriptingDto);
+            switch ((scriptingType ?? string.Empty).ToLowerInvariant())
+            {
+                case "dotnet": return ToStatus(webServer.DotNetUnInstall(scripting));
+                case "php": return ToStatus(webServer.PhpUnInstall(scripting));
+                case "perl": return ToStatus(webServer.PerlUnInstall(scripting));
+                case "coldfusion": return ToStatus(webServer.ColdFusionUnInstall(scripting));
+                default: return Failed(new StatusDto(), string.Format(WebsiteMessages.ScriptingTypeUnknown, scriptingType));
+            }
         }
 
         #endregion
@@ -1301,9 +1366,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region GetDotNetInstalledVersions
         public DotNetInstalledVersionsDto GetDotNetInstalledVersions(int serverId, string websiteName, string virtualDirectoryName)
         {
-
-            return null;
-
+            var versions = WebServer(serverId).GetInstalledDotnetVersion(new ScriptingPDto { WebsiteName = websiteName, VirtualDirectoryName = virtualDirectoryName });
+            if (versions == null)
+            {
+                return Failed(new DotNetInstalledVersionsDto(), string.Format(WebsiteMessages.VirtualDirectoryNotFound, virtualDirectoryName));
+            }
+            return new DotNetInstalledVersionsDto { DotNetInstalledVersions = versions.DotNetInstalledVersions, IsSuccess = true };
         }
 
         #endregion
@@ -1719,6 +1787,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 IsSuccess = status != null && status.IsSucceed,
                 Message = status == null ? WebsiteMessages.WebServerNoAnswer : status.StatusMessage
             };
+        }
+
+        private static ScriptingPDto ToPDto(ScriptingDto scripting)
+        {
+            return new ScriptingPDto { WebsiteName = scripting.WebsiteName, VirtualDirectoryName = scripting.VirtualDirectoryName, ApplicationPoolName = scripting.ApplicationPoolName, ManagedRuntimeVersion = scripting.ManagedRuntimeVersion, PHPVersion = scripting.PHPVersion };
         }
 
         private static WebsitePDto ToPDto(WebsiteDto website)

@@ -256,7 +256,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public ApplicationPoolProcessInfoModel GetApplicationPoolProcessInfo(int websiteId, string appPoolName)
         {
-            return GetCommunication().ExecuteServiceGetAsJson<ApplicationPoolProcessInfoModel>("api/ControlPanel/Websites/" + websiteId + "/ApplicationPoolProcessInfo?appPoolName=" + appPoolName + "");
+            return GetCommunication().ExecuteServiceGetAsJson<ApplicationPoolProcessInfoModel>("websites/" + websiteId + "/app-pools/" + appPoolName + "/process-info");
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public DotNetInstalledVersionsModel GetDotNetInstalledVersions(int websiteId, string virtualDirectoryName)
         {
-            return GetCommunication().ExecuteServiceGetAsJson<DotNetInstalledVersionsModel>("api/ControlPanel/Websites/" + websiteId + "/DotNetInstalledVersions?virtualDirectoryName=" + virtualDirectoryName + "");
+            return GetCommunication().ExecuteServiceGetAsJson<DotNetInstalledVersionsModel>("websites/" + websiteId + "/dotnetversions?vdirName=" + virtualDirectoryName);
         }
 
         /// <summary>
@@ -274,9 +274,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>StatusModel</returns>
         public StatusModel Scripting(int websiteId, ScriptingInputModel scripting, string scriptingType)
         {
-            // The scripting type travels in the query string and the settings in the JSON body;
+            // The scripting type travels in the route and the settings in the JSON body;
             // both are needed by the same route.
-            return GetCommunication().ExecuteServicePostAsJson<ScriptingInputModel, StatusModel>("api/ControlPanel/Websites/" + websiteId + "/Scripting?scriptingType=" + scriptingType + "", scripting);
+            return GetCommunication().ExecuteServicePutAsJson<ScriptingInputModel, StatusModel>("websites/" + websiteId + "/scripting/" + scriptingType, scripting);
         }
 
         /// <summary>
@@ -505,7 +505,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>WebsiteModel</returns>
         public WebsiteModel ImportWebsite(ImportWebsiteModel website)
         {
-            return GetCommunication().ExecuteServicePostAsJson<ImportWebsiteModel, WebsiteModel>("api/ControlPanel/Websites/ImportWebsites", website);
+            return GetCommunication().ExecuteServicePostAsJson<ImportWebsiteModel, WebsiteModel>("websites/import", website);
         }
 
         /// <summary>
