@@ -40,7 +40,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""hostheader""; DELETE FROM ""parkeddomain""; DELETE FROM ""ssl""; DELETE FROM ""ftpuser""; DELETE FROM ""cronjob""; DELETE FROM ""website"";
+            HostingServer.Sql(@"DELETE FROM ""hostheader""; DELETE FROM ""parkeddomain""; DELETE FROM ""ssl""; DELETE FROM ""ftpuser""; DELETE FROM ""cronjob""; DELETE FROM ""website""; DELETE FROM ""user"" WHERE ""userid"" = " + Owner + @";
                 DELETE FROM ""soldplan"" WHERE ""planid"" = 9002; DELETE FROM ""planresource"" WHERE ""planid"" = 9002; DELETE FROM ""plan"" WHERE ""planid"" = 9002");
             _server.Dispose();
         }
@@ -125,6 +125,11 @@ namespace BRARENEX.Tests.Apis
 
             await _server.Ok(HttpMethod.Post, site + "/app-pools", new JObject { ["ApplicationPoolName"] = "shop.example", ["ManagedRuntimeVersion"] = "v4.0", ["ManagedRuntimeVersionUpdate"] = true });
             Assert.Equal("v4.0", (string)(await _server.Ok(HttpMethod.Get, site + "/app-pools/shop.example"))["ManagedRuntimeVersion"]);
+            await _server.Ok(HttpMethod.Put, site + "/scripting/dotnet", new JObject { ["VirtualDirectoryName"] = "/", ["DotNetVersion"] = "v2.0" });
+            Assert.Equal("v2.0", (string)(await _server.Ok(HttpMethod.Get, site + "/dotnetversions?vdirName=/"))["DotNetInstalledVersions"]);
+            var (rubyStatus, _) = await _server.Send(HttpMethod.Put, site + "/scripting/ruby", new JObject { ["VirtualDirectoryName"] = "/" });
+            Assert.Equal(HttpStatusCode.BadRequest, rubyStatus);
+            Assert.Equal("shop.example", (string)(await _server.Ok(HttpMethod.Get, site + "/app-pools/shop.example/process-info"))["ApplicationPoolName"]);
 
             await _server.Ok(HttpMethod.Post, site + "/shared-ssl", new JObject { ["SslName"] = "shop", ["SslPath"] = @"D:\webspace\shop.example\wwwroot" });
             Assert.NotNull(_agent.GetVirtualDirectoryInfo(new VirtualDirectoryPDto { WebsiteName = "ssl.host.example", VirtualDirectoryName = "shop" }));
@@ -137,6 +142,17 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("shop_ftp", (string)(await _server.Ok(HttpMethod.Get, site + "/ftp-users"))["FtpUsers"].Single()["UserName"]);
             await _server.Ok(HttpMethod.Delete, site + "/ftp-users/" + ftpUserId);
             Assert.Null(_ftpAgent.GetUser("shop_ftp"));
+
+            // the inventory forgets the site the web server still holds; it is imported back for its owner
+            HostingServer.Sql(@"DELETE FROM ""hostheader""; DELETE FROM ""website"";
+                INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""emailaddress"", ""password"", ""fullname"", ""firstname"", ""lastname"", ""roleid"") VALUES (" + Owner + ", 1, 'shop-owner', 'shop@localhost', 'pw', 'Shop Owner', 'Shop', 'Owner', 3)");
+            var import = new JObject { ["ProviderName"] = "IIS", ["ServerRoleId"] = _roleId, ["UserName"] = "shop-owner",
+                ["WebsitesToImport"] = new JArray(new JObject { ["WebsiteName"] = "nosuch.example" }) };
+            var (missingStatus, _) = await _server.Send(HttpMethod.Post, "websites/import", import);
+            Assert.Equal(HttpStatusCode.BadRequest, missingStatus);
+            import["WebsitesToImport"][0]["WebsiteName"] = "shop.example";
+            var imported = await _server.Ok(HttpMethod.Post, "websites/import", import);
+            Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""hostheader"" WHERE ""websiteid"" = " + imported["WebsiteId"]));
         }
 
         [Fact]
