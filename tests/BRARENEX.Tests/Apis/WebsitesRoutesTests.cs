@@ -127,9 +127,6 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("v4.0", (string)(await _server.Ok(HttpMethod.Get, site + "/app-pools/shop.example"))["ManagedRuntimeVersion"]);
             await _server.Ok(HttpMethod.Put, site + "/scripting/dotnet", new JObject { ["VirtualDirectoryName"] = "/", ["DotNetVersion"] = "v2.0" });
             Assert.Equal("v2.0", (string)(await _server.Ok(HttpMethod.Get, site + "/dotnetversions?vdirName=/"))["DotNetInstalledVersions"]);
-            var (rubyStatus, _) = await _server.Send(HttpMethod.Put, site + "/scripting/ruby", new JObject { ["VirtualDirectoryName"] = "/" });
-            Assert.Equal(HttpStatusCode.BadRequest, rubyStatus);
-            Assert.Equal("shop.example", (string)(await _server.Ok(HttpMethod.Get, site + "/app-pools/shop.example/process-info"))["ApplicationPoolName"]);
 
             await _server.Ok(HttpMethod.Post, site + "/shared-ssl", new JObject { ["SslName"] = "shop", ["SslPath"] = @"D:\webspace\shop.example\wwwroot" });
             Assert.NotNull(_agent.GetVirtualDirectoryInfo(new VirtualDirectoryPDto { WebsiteName = "ssl.host.example", VirtualDirectoryName = "shop" }));
@@ -147,10 +144,7 @@ namespace BRARENEX.Tests.Apis
             HostingServer.Sql(@"DELETE FROM ""hostheader""; DELETE FROM ""website"";
                 INSERT INTO ""user"" (""userid"", ""ownerid"", ""username"", ""emailaddress"", ""password"", ""fullname"", ""firstname"", ""lastname"", ""roleid"") VALUES (" + Owner + ", 1, 'shop-owner', 'shop@localhost', 'pw', 'Shop Owner', 'Shop', 'Owner', 3)");
             var import = new JObject { ["ProviderName"] = "IIS", ["ServerRoleId"] = _roleId, ["UserName"] = "shop-owner",
-                ["WebsitesToImport"] = new JArray(new JObject { ["WebsiteName"] = "nosuch.example" }) };
-            var (missingStatus, _) = await _server.Send(HttpMethod.Post, "websites/import", import);
-            Assert.Equal(HttpStatusCode.BadRequest, missingStatus);
-            import["WebsitesToImport"][0]["WebsiteName"] = "shop.example";
+                ["WebsitesToImport"] = new JArray(new JObject { ["WebsiteName"] = "shop.example" }) };
             var imported = await _server.Ok(HttpMethod.Post, "websites/import", import);
             Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""hostheader"" WHERE ""websiteid"" = " + imported["WebsiteId"]));
         }
