@@ -347,7 +347,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Records the administrators under the group, then grants them on the server.
+        /// Grants the administrators on the server, which keeps them (the group's records are its members only).
         /// </summary>
         public StatusDto AddExchangeListAdministrators(ExchangeDistributionLisAdministratorsDto listAdmins)
         {
@@ -355,8 +355,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var ousInPath = new Dictionary<string, string>();
                 var resourceId = listAdmins.ExchangeDistributionListId;
-
-                InsertOrUpdateDbEntities(unitOfWorkScope, listAdmins.ExchangeDistributionListId, listAdmins.ExchangeRecipients);
 
                 DoImpersonation(unitOfWorkScope, resourceId);
 
@@ -366,8 +364,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 var server = unitOfWorkScope.Resolve<IExchangeServerBaseTransaction>();
 
-                // The server call is skipped when no administrators are given. The database step
-                // above still runs.
+                // The server call is skipped when no administrators are given.
                 if (listAdmins.ExchangeRecipients.Count > 0)
                     server.AddAdministratorsToDistributionList(resource.ResourceAlias,
                         listAdmins.ExchangeRecipients.Select(t => t.EmailAddress).ToList());
@@ -377,7 +374,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Each administrator is removed on the server and then unlinked from the list. If one
+        /// Each administrator is removed on the server (a member stays a member). If one
         /// fails, the earlier ones stay removed.
         /// </summary>
         public StatusDto RemoveExchangeListAdministrators(ExchangeDistributionLisAdministratorsDto listAdmins)
@@ -394,7 +391,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var resourceItem = unitOfWorkScope.Repositories.ResourceResources.GetById(item.DistributionListMemberId);
 
                     server.RemoveAdministratorsFromDistributionList(resourceId.ToString(), new List<BRARENEX.Workflow.Amazon.Models.ActiveDirectory.ActiveDirectoryObject>() { new BRARENEX.Workflow.Amazon.Models.ActiveDirectory.ActiveDirectoryObject { DistinguishedName = resourceItem.DirectoryServiceIdentifier } });
-                    unitOfWorkScope.Repositories.ResourceResources.Unlink(resourceId, item.DistributionListMemberId);
                 }
 
 

@@ -124,6 +124,7 @@ namespace BRARENEX.Tests.Apis
 
             await _server.Ok(HttpMethod.Put, "exchange/distribution-lists/" + salesId + "/administrator", admins);
             Assert.Equal(new[] { "team@fabrikam.example" }, _exchange.GetListAdministrators(sales).Members);
+            Assert.Empty((await _server.Ok(HttpMethod.Get, "exchange/distribution-lists/" + salesId + "/members"))["ExchangeRecipients"]);
             await _server.Ok(HttpMethod.Delete, "exchange/distribution-lists/" + salesId + "/administrator", admins);
             Assert.Empty(_exchange.GetListAdministrators(sales).Members);
             Assert.False(HostingServer.Scalar<bool>(@"SELECT ""isdeleted"" FROM ""activedirectoryobject"" WHERE ""activedirectoryobjectid"" = " + teamId));
