@@ -222,8 +222,6 @@ namespace BRARENEX.Web.Controllers
             var model = MembersModel(distributionListMembers.ExchangeDistributionListId, _serviceClient.GetDistributionList(distributionListMembers.ExchangeDistributionListId));
             model.IsSuccess = status.IsSuccess;
             model.ErrorDesc = status.ErrorDesc;
-            // The page shows the members afresh, not the ticks posted.
-            ModelState.Clear();
             ViewBag.Saved = true;
             return View(model);
         }
