@@ -1076,7 +1076,7 @@ namespace BRARENEX.Web.Controllers
             string returnMessage = CommonConstants.ErrorServerUnavailableCode;
             if (!string.IsNullOrEmpty(roleId) && !string.IsNullOrEmpty(serverId) && !string.IsNullOrEmpty(serverName))
             {
-                var connectiveTestResult = _databaseClient.InitializeOrTestConnectionForSqlServer(ipAddress, port, adminName, adminPassword, serverName, serverId, roleId);
+                var connectiveTestResult = _databaseClient.InitializeOrTestConnectionForSqlServer(ipAddress, port, adminName, adminPassword, serverName, serverId, roleId, sqlServer);
                 if (connectiveTestResult == CommonConstants.SuccessCode)
                 {
                     var serverInfo = _serverClient.GetServerByServerName(serverName);
@@ -1169,13 +1169,13 @@ namespace BRARENEX.Web.Controllers
 
                 if (validateConnection)
                 {
-                    resultCollection = _databaseClient.InitializeOrTestConnectionForSqlServer(ipAddress, port, adminName, adminPassword, serverName, serverId, roleId);
+                    resultCollection = _databaseClient.InitializeOrTestConnectionForSqlServer(ipAddress, port, adminName, adminPassword, serverName, serverId, roleId, sqlServer);
                     if (resultCollection == CommonConstants.SuccessCode)
                     {
                         var serverInfo = _serverClient.GetServerByServerName(serverName);
                         if (serverInfo != null && serverInfo.ServerInfoId != 0)
                         {
-                            var serverInfoId = _serverClient.RemoveServerById(serverInfo.ServerInfoId);
+                            var serverInfoId = _serverClient.RemoveServerById(Convert.ToInt32(serverId), Convert.ToInt32(roleId), serverName, sqlServer);
                             if (serverInfoId != 0)
                             {
                                 result = CommonConstants.SuccessCode + "," + serverInfo.ServerRoleId + "," + serverInfo.RoleId;
@@ -1230,12 +1230,12 @@ namespace BRARENEX.Web.Controllers
                         var linkServerList = _databaseClient.GetAllLinkedServers(Convert.ToInt32(serverId), adminName, adminPassword, 2);
                         if (linkServerList != null && linkServerList.Count > 0)
                         {
-                            if (linkServerList.Where(x => x.ServerName == newServerName).Select(newServer => _databaseClient.InitializeOrTestConnectionForSqlServer(ipAddress, port, newServer.SqlUserName, newServer.Password, serverName, serverId, roleId)).FirstOrDefault() == CommonConstants.SuccessCode)
+                            if (linkServerList.Where(x => x.ServerName == newServerName).Select(newServer => _databaseClient.InitializeOrTestConnectionForSqlServer(ipAddress, port, newServer.SqlUserName, newServer.Password, serverName, serverId, roleId, sqlServer)).FirstOrDefault() == CommonConstants.SuccessCode)
                             {
                                 var serverInfo = _serverClient.GetServerByServerName(serverName);
                                 if (serverInfo != null && serverInfo.ServerInfoId != 0)
                                 {
-                                    var serverInfoId = _serverClient.RemoveServerById(serverInfo.ServerInfoId);
+                                    var serverInfoId = _serverClient.RemoveServerById(Convert.ToInt32(serverId), Convert.ToInt32(roleId), serverName, sqlServer);
                                     if (serverInfoId != 0)
                                     {
                                         result = CommonConstants.SuccessCode + "," + serverInfo.ServerRoleId + "," + serverInfo.RoleId;
@@ -1310,7 +1310,7 @@ namespace BRARENEX.Web.Controllers
                     var serverInfo = _serverClient.GetServerByServerName(serverName);
                     if (serverInfo != null && serverInfo.ServerInfoId != 0)
                     {
-                        var serverInfoId = _serverClient.RemoveServerById(serverInfo.ServerInfoId);
+                        var serverInfoId = _serverClient.RemoveServerById(Convert.ToInt32(serverId), Convert.ToInt32(roleId), serverName, sqlServer);
                         if (serverInfoId != 0)
                         {
                             result = CommonConstants.SuccessCode + "," + serverInfo.ServerRoleId + "," + serverInfo.RoleId;

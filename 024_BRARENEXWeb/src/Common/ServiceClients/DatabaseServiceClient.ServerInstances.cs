@@ -12,12 +12,12 @@ namespace BRARENEX.Web.Common.ServiceClients
     public partial class DatabaseServiceClient
     {
         /// <summary>
-        /// SuccessCode when the instance answers with the admin's login, else the check's error code
+        /// SuccessCode when the instance (a MySQL one unless sqlServer) answers with the admin's login, else the check's error code
         /// (AuthenticationFailedCode, ErrorServerUnavailableCode…).
         /// </summary>
-        public string InitializeOrTestConnectionForSqlServer(string ipAddress, string port, string adminName, string adminPassword, string serverName, string serverId, string roleId)
+        public string InitializeOrTestConnectionForSqlServer(string ipAddress, string port, string adminName, string adminPassword, string serverName, string serverId, string roleId, bool sqlServer)
         {
-            var check = new ServersServiceClient().CheckDatabaseServerConnectivity(new DatabaseBaseModel { ServerId = System.Convert.ToInt32(serverId), RoleId = System.Convert.ToInt32(roleId), Provider = ProviderName.MSSSQLServer, IpAddress = ipAddress, Port = port, AdminName = adminName, AdminPassword = adminPassword, ServerName = serverName });
+            var check = new ServersServiceClient().CheckDatabaseServerConnectivity(new DatabaseBaseModel { ServerId = System.Convert.ToInt32(serverId), RoleId = System.Convert.ToInt32(roleId), Provider = sqlServer ? ProviderName.MSSSQLServer : ProviderName.MySql, IpAddress = ipAddress, Port = port, AdminName = adminName, AdminPassword = adminPassword, ServerName = serverName });
             if (check != null && check.IsConnected)
                 return CommonConstants.SuccessCode;
             return check == null || string.IsNullOrEmpty(check.ErrorCode) ? CommonConstants.ErrorServerUnavailableCode : check.ErrorCode;

@@ -113,11 +113,19 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Removes the instance from the server list; its id (0 when none was removed).
+        /// Takes the named SQL Server (or MySQL) instance out of the settings of the server's database role; the role's
+        /// ServerRoleId (0 when the role holds no such instance).
         /// </summary>
-        public int RemoveServerById(int serverInfoId)
+        public int RemoveServerById(int serverId, int roleId, string serverName, bool sqlServer)
         {
-            return SendStatus<DatabaseServerInstance>(HttpMethod.Delete, new HcUriBuilder(BaseUri, "servers/database-instances/" + serverInfoId)).IsSuccess ? serverInfoId : 0;
+            var serverRoleId = 0;
+            return SaveRoleSettings(serverId, roleId, r =>
+            {
+                var settings = r.DatabaseRoleSettings ?? new DatabaseServerRole();
+                if ((sqlServer ? (settings.SqlInstances ?? new List<SqlInstance>()).RemoveAll(i => i.ServerName == serverName)
+                    : (settings.MySqlInstances ?? new List<MySqlInstance>()).RemoveAll(i => i.ServerName == serverName)) > 0)
+                    serverRoleId = r.ServerRoleId;
+            }) ? serverRoleId : 0;
         }
 
         public IList<DatabaseServerInstance> GetMySqlInstancesDetail(int serverId)
