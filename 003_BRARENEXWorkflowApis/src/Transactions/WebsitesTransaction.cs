@@ -140,9 +140,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     return Failed(websiteDto, string.Format(WebsiteMessages.WebsiteNameTaken, websiteName));
                 }
 
-                // The owner's plan must hold one website more than the owner already has.
+                // The owner's plan must hold one website more than the owner already has; the host is not bound by a quota.
                 var held = websites.Where(w => w.OwnerId == websiteDto.OwnerId).Count();
-                if (!IsQuotaOk(new UnitOfWork(scope), websiteDto.OwnerId, ResourceWebsites, (held + 1).ToString(), websiteDto.ApiUserId))
+                if (scope.Repository<User>().GetById(websiteDto.OwnerId)?.RoleId != HostRoleId && !IsQuotaOk(new UnitOfWork(scope), websiteDto.OwnerId, ResourceWebsites, (held + 1).ToString(), websiteDto.ApiUserId))
                 {
                     return Failed(websiteDto, WebsiteMessages.WebsiteQuotaExceeded);
                 }
@@ -576,7 +576,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var website = GetSystemWebsiteDetails(new ImportWebsiteSearchDto { ServerId = serverRoleDetails.ServerId, WebsiteName = name });
                     if (website == null) return Failed(result, string.Format(WebsiteMessages.WebsiteNotOnServer, name));
                     var held = websites.Where(w => w.OwnerId == ownerId).Count();
-                    if (!IsQuotaOk(new UnitOfWork(scope), ownerId, ResourceWebsites, (held + 1).ToString(), importWebsiteDto.ApiUserId))
+                    if (scope.Repository<User>().GetById(ownerId)?.RoleId != HostRoleId && !IsQuotaOk(new UnitOfWork(scope), ownerId, ResourceWebsites, (held + 1).ToString(), importWebsiteDto.ApiUserId))
                         return Failed(result, WebsiteMessages.WebsiteQuotaExceeded);
                     website.OwnerId = ownerId;
                     website.ApiUserId = importWebsiteDto.ApiUserId;
@@ -1726,6 +1726,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// The resource a sold plan counts websites in.
         /// </summary>
         private const string ResourceWebsites = "Websites";
+
+        /// <summary>
+        /// Role id of the host (UserRoleEnum.Host), which is not bound by a quota.
+        /// </summary>
+        private const int HostRoleId = 1;
 
         private IWebServerEndpoint WebServer(int serverId)
         {

@@ -1175,6 +1175,7 @@ namespace BRARENEX.Web.Controllers
                         var serverInfo = _serverClient.GetServerByServerName(serverName);
                         if (serverInfo != null && serverInfo.ServerInfoId != 0)
                         {
+                            var mySqlInstances = sqlServer ? null : _serverClient.GetMySqlInstancesDetail(Convert.ToInt32(serverId));
                             var serverInfoId = _serverClient.RemoveServerById(Convert.ToInt32(serverId), Convert.ToInt32(roleId), serverName, sqlServer);
                             if (serverInfoId != 0)
                             {
@@ -1198,7 +1199,6 @@ namespace BRARENEX.Web.Controllers
                                 }
                                 else
                                 {
-                                    var mySqlInstances = _serverClient.GetMySqlInstancesDetail(Convert.ToInt32(serverId));
                                     foreach (var mySqlInstance in mySqlInstances.Where(mySqlInstance => mySqlInstance.ServerName == serverName && mySqlInstance.IpAddress == ipAddress && mySqlInstance.Port == Convert.ToInt32(port)))
                                     {
                                         linkedServerName = mySqlInstance.LinkedServerName;
@@ -1235,6 +1235,7 @@ namespace BRARENEX.Web.Controllers
                                 var serverInfo = _serverClient.GetServerByServerName(serverName);
                                 if (serverInfo != null && serverInfo.ServerInfoId != 0)
                                 {
+                                    var mySqlInstances = sqlServer ? null : _serverClient.GetMySqlInstancesDetail(Convert.ToInt32(serverId));
                                     var serverInfoId = _serverClient.RemoveServerById(Convert.ToInt32(serverId), Convert.ToInt32(roleId), serverName, sqlServer);
                                     if (serverInfoId != 0)
                                     {
@@ -1256,7 +1257,6 @@ namespace BRARENEX.Web.Controllers
                                         }
                                         else
                                         {
-                                            var mySqlInstances = _serverClient.GetMySqlInstancesDetail(Convert.ToInt32(serverId));
                                             foreach (var mySqlInstance in mySqlInstances.Where(mySqlInstance => mySqlInstance.ServerName == serverName && mySqlInstance.IpAddress == ipAddress && mySqlInstance.Port == Convert.ToInt32(port)))
                                             {
                                                 linkedServerName = mySqlInstance.LinkedServerName;
@@ -1310,6 +1310,7 @@ namespace BRARENEX.Web.Controllers
                     var serverInfo = _serverClient.GetServerByServerName(serverName);
                     if (serverInfo != null && serverInfo.ServerInfoId != 0)
                     {
+                        var mySqlInstances = sqlServer ? null : _serverClient.GetMySqlInstancesDetail(Convert.ToInt32(serverId));
                         var serverInfoId = _serverClient.RemoveServerById(Convert.ToInt32(serverId), Convert.ToInt32(roleId), serverName, sqlServer);
                         if (serverInfoId != 0)
                         {
@@ -1331,7 +1332,6 @@ namespace BRARENEX.Web.Controllers
                             }
                             else
                             {
-                                var mySqlInstances = _serverClient.GetMySqlInstancesDetail(Convert.ToInt32(serverId));
                                 foreach (var mySqlInstance in mySqlInstances.Where(mySqlInstance => mySqlInstance.ServerName == serverName && mySqlInstance.IpAddress == ipAddress && mySqlInstance.Port == Convert.ToInt32(port)))
                                 {
                                     linkedServerName = mySqlInstance.LinkedServerName;
