@@ -86,6 +86,9 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Delete, "websites/" + websiteId);
             Assert.False(_agent.WebsiteExists(new WebsiteExistencePDto { WebsiteName = "shop.example" }).Exists);
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""website"""));
+
+            // the host, with no plan, is bound by no quota
+            await _server.Ok(HttpMethod.Post, "websites", new JObject { ["WebsiteName"] = "host.example", ["ServerRoleId"] = _roleId });
         }
 
         [Fact]
