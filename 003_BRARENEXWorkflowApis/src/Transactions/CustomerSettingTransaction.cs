@@ -36,7 +36,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region CustomerDedicated Server Settings
         /// <summary>
         /// Save DedicatedServer Setting by server: the users the server is dedicated to become the
-        /// selected ones of AssignedUsers.
+        /// selected ones of AssignedUsers (the page's empty box for another customer, id 0, is none).
         /// </summary>
         /// <param name="dedicatedServerSetting"></param>
         /// <returns></returns>
@@ -51,7 +51,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 foreach (var setting in repository.Where(d => d.ServerId == server.ServerId).ToList())
                     repository.Delete(setting);
-                foreach (var user in (dedicatedServerSetting.AssignedUsers ?? new List<DedicatedServerSettingDto>()).Where(u => u.IsSelected))
+                foreach (var user in (dedicatedServerSetting.AssignedUsers ?? new List<DedicatedServerSettingDto>()).Where(u => u.IsSelected && u.UserId > 0))
                     repository.Insert(new DedicatedServerSetting { ServerId = server.ServerId, ServerName = server.Name, UserId = user.UserId });
                 scope.Commit();
                 return new DedicatedServerSettingDto { IsSuccess = true, ServerId = server.ServerId, ServerName = server.Name };

@@ -277,6 +277,8 @@ namespace BRARENEX.Tests.Apis
                     ["AssignedServers"] = new JArray(new JObject { ["ServerId"] = second, ["IsSelected"] = true }, new JObject { ["ServerId"] = first, ["IsSelected"] = false })
                 });
                 var byUser = await Send(server, HttpMethod.Get, "customer-settings/9101/dedicated-server/byuser");
+                // the by-server page posts its empty box for another customer (id 0) with the ticked ones
+                await Send(server, HttpMethod.Post, "customer-settings/" + second + "/dedicated-server/byserver", new JObject { ["AssignedUsers"] = new JArray(new JObject { ["UserId"] = 9101, ["IsSelected"] = true }, new JObject { ["UserId"] = 0, ["IsSelected"] = true }) });
                 var byServer = await Send(server, HttpMethod.Get, "customer-settings/" + second + "/dedicated-server/byserver");
                 await Send(server, HttpMethod.Post, "customer-settings/9101/load-balancer-settings", new JObject { ["UserLBSId"] = second, ["UserLBSName"] = "test-ded2" });
                 var loadBalancer = await Send(server, HttpMethod.Get, "customer-settings/9101/load-balancer-settings");
