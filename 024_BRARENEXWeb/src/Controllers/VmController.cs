@@ -614,13 +614,14 @@ namespace BRARENEX.Web.Controllers
                 var result = _ipAddressServiceClient.SetVmPubicIpAddress(assignVmModel.VirtualMachineId,
                     assignVmModel.IpAddressList.ToArray(), UserName);
 
-                ViewBag.ErrorMessage = result.IsSuccess
+                ViewBag.Success = result.IsSuccess;
+                ViewBag.ResultMessage = result.IsSuccess
                     ? Resources.Messages.Vm.IpPublicAssignSuccessServer
                     : result.ErrorDesc;
             }
             else
             {
-                ViewBag.ErrorMessage = Resources.Messages.Vm.NoVmIpAddressSelected;
+                ViewBag.ResultMessage = Resources.Messages.Vm.NoVmIpAddressSelected;
             }
             return View("_Result");
         }
@@ -632,13 +633,14 @@ namespace BRARENEX.Web.Controllers
             {
                 var result = _ipAddressServiceClient.AssignPrivateIpAddress(assignVmModel.VirtualMachineId,
                     assignVmModel.IpAddressList.ToArray(), UserName);
-                ViewBag.ErrorMessage = result.IsSuccess
+                ViewBag.Success = result.IsSuccess;
+                ViewBag.ResultMessage = result.IsSuccess
                     ? Resources.Messages.Vm.IpPublicAssignSuccessServer
                     : result.ErrorDesc;
             }
             else
             {
-                ViewBag.ErrorMessage = Resources.Messages.Vm.NoVmIpAddressSelected;
+                ViewBag.ResultMessage = Resources.Messages.Vm.NoVmIpAddressSelected;
             }
             return View("_Result");
         }
