@@ -115,7 +115,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var template = osCloudTemplatesTransaction.GetCloudOsTemplateDetails(input.OsTemplateId);
             if (template == null || template.CloudOsTemplateId == 0)
                 return ReturnStatus(HttpStatusCode.NotFound, new StatusDto { ErrorCode = "amazon-os-template-not-found", ErrorDesc = "The OS template was not found." });
-            var role = serversTransaction.GetServerRoleDetails(template.ServerRoleId);
+            var role = (template.ServerRoleId > 0 ? serversTransaction.GetServerRoleDetails(template.ServerRoleId) : serversTransaction.GetServerRoleDetails(template.ServerId, template.RoleId));
             if (role?.AmazonServerRoleSettings == null)
                 return ReturnStatus(HttpStatusCode.BadRequest, new StatusDto { ErrorCode = "amazon-role-not-found", ErrorDesc = "The OS template's server has no Amazon role." });
 

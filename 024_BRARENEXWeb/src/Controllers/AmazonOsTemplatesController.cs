@@ -43,12 +43,14 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult AddOsTemplate()
         {
+            ViewBag.Servers = Servers();
             return View(new CloudOsTemplateModel());
         }
 
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult EditOsTemplate(int osTemplateId)
         {
+            ViewBag.Servers = Servers();
             return View("AddOsTemplate", amazonServiceClient.GetAmazonOsTemplateDetails(osTemplateId));
         }
 
@@ -63,6 +65,7 @@ namespace BRARENEX.Web.Controllers
             if (result == null || result.CloudOsTemplateId <= 0)
             {
                 ModelState.AddModelError("", result?.ErrorDesc ?? "The OS template could not be saved.");
+                ViewBag.Servers = Servers();
                 return View("AddOsTemplate", osTemplateModel);
             }
             return RedirectToAction("ShowOsTemplateDetails", new { osTemplateId = result.CloudOsTemplateId });
@@ -82,6 +85,15 @@ namespace BRARENEX.Web.Controllers
         public ActionResult ShowOsTemplateDetails(int osTemplateId)
         {
             return View(amazonServiceClient.GetAmazonOsTemplateDetails(osTemplateId));
+        }
+
+        /// <summary>
+        /// The servers holding the Amazon role, whose account and region a template's machines are made in.
+        /// </summary>
+        private static SelectList Servers()
+        {
+            var servers = new ServersServiceClient().GetAllServers(new Models.Servers.ServersSearchModel { ServerRole = "AMS" });
+            return new SelectList(servers?.Servers ?? new System.Collections.Generic.List<Models.Servers.ServerModel>(), "ServerId", "SystemNameWithIp");
         }
     }
 }
