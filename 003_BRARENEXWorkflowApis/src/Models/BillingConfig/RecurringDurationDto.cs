@@ -10,11 +10,13 @@ namespace BRARENEX.Workflow.Apis.Models.BillingConfig
 
         public int RecurringDurationId { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Required]
         public string DisplayName { get; set; }
 
         /// <summary>
         /// Cycle length in months, the same measure as RecurringMonths on item durations.
         /// </summary>
+        [System.ComponentModel.DataAnnotations.Range(1, int.MaxValue)]
         public int Months { get; set; }
 
         public string RecurringType { get; set; }
