@@ -52,6 +52,8 @@ namespace BRARENEX.Tests.Apis
 
                 Assert.Equal(HttpStatusCode.ExpectationFailed, response.StatusCode);
                 Assert.Equal(0, Convert.ToInt32(Scalar(@"SELECT count(*) FROM ""billingconfig"" WHERE ""billingenabled""")));
+                Assert.Equal(HttpStatusCode.BadRequest, (await Send(server, HttpMethod.Post, "billing/recurring-durations", new { DisplayName = "", Months = 0 })).StatusCode);
+                Assert.Equal(0, Convert.ToInt32(Scalar(@"SELECT count(*) FROM ""recurringdurations"" WHERE ""months"" = 0")));
             }
         }
 
