@@ -79,13 +79,13 @@ namespace BRARENEX.Web.Controllers
         public ActionResult SaveSoldPlan([Bind(Include = "UserName,PlanId,Quantity,BillingDetails")] SoldPlanModel model)
         {
             var status = _soldPlanServiceClient.AddSoldPlan(model);
-            if (status != null && string.IsNullOrEmpty(status.ErrorCode))
+            if (status != null && status.IsSuccess && string.IsNullOrEmpty(status.ErrorCode))
             {
                 return RedirectToAction("Index", new { planid = model.PlanId });
             }
 
             ModelState.AddModelError(status != null && status.ErrorCode == "QuotaExceeded" ? "Quantity" : "UserName",
-                status == null ? Localizer.T("sold-plans", "NotSold") : status.ErrorDesc ?? status.ErrorCode);
+                status?.ErrorDesc ?? status?.ErrorCode ?? Localizer.T("sold-plans", "NotSold"));
             ViewBag.PlanDetails = _planServiceClient.GetPlan(model.PlanId) ?? new PlanModel();
             ViewBag.TaxRate = 0;
             model.BillingDetails = model.BillingDetails ?? new SoldPlanBillingDetailsModel();
