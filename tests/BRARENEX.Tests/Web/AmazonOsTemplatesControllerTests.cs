@@ -30,17 +30,21 @@ namespace BRARENEX.Tests.Web
                 listener.Start();
                 var server = Task.Run(() =>
                 {
-                    for (int i = 0; i < 2; i++)
+                    for (int i = 0; i < 3; i++)
                     {
                         var context = listener.GetContext();
-                        string name;
+                        string name = null, body;
                         using (var reader = new StreamReader(context.Request.InputStream))
-                            name = (string)JObject.Parse(reader.ReadToEnd())["DisplayName"];
+                            body = reader.ReadToEnd();
+                        var listing = context.Request.HttpMethod == "GET";
+                        if (!listing)
+                            name = (string)JObject.Parse(body)["DisplayName"];
                         requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " " + name);
-                        var answer = Encoding.UTF8.GetBytes(name == null
+                        // the refused form is shown again with the servers holding the Amazon role
+                        var answer = Encoding.UTF8.GetBytes(listing ? "{\"Servers\":[]}" : name == null
                             ? "{\"CloudOsTemplateId\":0,\"StatusCode\":\"2\",\"Message\":\"The operation could not be completed.\"}"
                             : "{\"CloudOsTemplateId\":7,\"StatusCode\":\"0\",\"Message\":\"The operation was completed successfully.\"}");
-                        context.Response.StatusCode = name == null ? 400 : 200;
+                        context.Response.StatusCode = !listing && name == null ? 400 : 200;
                         context.Response.ContentType = "application/json";
                         context.Response.OutputStream.Write(answer, 0, answer.Length);
                         context.Response.Close();
@@ -53,7 +57,7 @@ namespace BRARENEX.Tests.Web
                 Assert.True(server.Wait(10000));
             }
 
-            Assert.Equal(new[] { "POST /amazon/os-templates Ubuntu 22.04", "POST /amazon/os-templates " }, requests);
+            Assert.Equal(new[] { "POST /amazon/os-templates Ubuntu 22.04", "POST /amazon/os-templates ", "GET /servers " }, requests);
             var redirect = Assert.IsType<RedirectToRouteResult>(added);
             Assert.Equal("ShowOsTemplateDetails", redirect.RouteValues["action"]);
             Assert.Equal(7, redirect.RouteValues["osTemplateId"]);
