@@ -254,6 +254,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     scope.Repository<ServerBindings>().Delete(binding);
                 foreach (var serverRole in scope.Repository<ServerRoles>().Where(r => r.ServerId == serverId).ToList())
                     scope.Repository<ServerRoles>().Delete(serverRole);
+                foreach (var dedicated in scope.Repository<DedicatedServerSetting>().Where(d => d.ServerId == serverId).ToList())
+                    scope.Repository<DedicatedServerSetting>().Delete(dedicated);
                 scope.Repository<Servers>().Delete(server);
                 scope.Commit();
                 return new StatusDto { IsSuccess = true, HttpStatus = HttpStatusCode.OK, Message = "Server deleted successfully." };

@@ -299,8 +299,8 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult RestartServer(int serverId)
         {
-            _serverServiceClient.RestartServer(serverId);
-            return null;
+            var status = _serverServiceClient.RestartServer(serverId);
+            return JsStatusMessage(status.IsSuccess, status.IsSuccess ? Localizer.T("server-manager", "Restarted") : string.IsNullOrEmpty(status.ErrorDesc) ? status.ErrorCode : status.ErrorDesc);
         }
 
         /// <summary>

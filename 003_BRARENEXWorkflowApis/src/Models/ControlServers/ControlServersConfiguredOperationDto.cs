@@ -36,6 +36,7 @@ namespace BRARENEX.Workflow.Apis.Models.ControlServers
         /// The configured operation's own id; 0 for one not saved yet.
         /// </summary>
         public int ID { get; set; }
+        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = false, ErrorMessage = "Name is required.")]
         public string Name { get; set; }
         public int ShortCode { get; set; }
         public int ContentRequestType { get; set; }

@@ -392,22 +392,12 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public SystemSummaryModel GetProcessorUsageSummary(int serverId)
         {
-            var jsonResult =
-                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverId + "/server-usage/processor").Result;
-
-            var summary = jsonResult.Content.ReadAsAsync<SystemSummaryModel>().Result;
-
-            return summary;
+            return SendStatus<SystemSummaryModel>(HttpMethod.Get, new HcUriBuilder(BaseUri, "servers/" + serverId + "/server-usage/processor"));
         }
 
         public RamSummaryModel GetRamUsageSummary(int serverId)
         {
-            var jsonResult =
-                ServiceClient.GetAsync(GetServiceBaseUrl() + "servers/" + serverId + "/server-usage/ram").Result;
-
-            var summary = jsonResult.Content.ReadAsAsync<RamSummaryModel>().Result;
-
-            return summary;
+            return SendStatus<RamSummaryModel>(HttpMethod.Get, new HcUriBuilder(BaseUri, "servers/" + serverId + "/server-usage/ram"));
         }
 
         public SystemModel GetServerSummary(int serverId)
@@ -420,15 +410,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// A GET to this route triggers a restart. The service's reply is read as a SystemModel.
+        /// A PUT to this route triggers a restart; done as the answer's status says, a refusal with the agent's reason.
         /// </summary>
         public SystemModel RestartServer(int serverId)
         {
-            var jsonResult = ServiceClient.PutAsJsonAsync(GetServiceBaseUrl() + "servers/" + serverId + "/restart", string.Empty).Result;
-
-            var summary = jsonResult.Content.ReadAsAsync<SystemModel>().Result;
-
-            return summary;
+            return SendStatus<SystemModel>(HttpMethod.Put, new HcUriBuilder(BaseUri, "servers/" + serverId + "/restart"));
         }
 
         #endregion
