@@ -79,6 +79,10 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
                 Assert.Contains("System Name is required.", await response.Content.ReadAsStringAsync());
                 Assert.Equal("0", Scalar(@"SELECT count(*) FROM ""controlservers"" WHERE ""friendlyname"" = 'No name'"));
+
+                response = await server.SendAsync(HttpMethod.Post, "control-server/configuretask",
+                    new StringContent(new JObject { ["ControlServerId"] = 1, ["ExecutingPath"] = "/opt/none" }.ToString(), Encoding.UTF8, "application/json"), "host:t-host");
+                Assert.Contains("Name is required.", await response.Content.ReadAsStringAsync());
             }
         }
 

@@ -75,7 +75,9 @@ namespace BRARENEX.Tests.Apis
                 var restarted = await Send(server, HttpMethod.Put, "servers/" + serverId + "/restart");
                 Assert.Equal("Server restarted (1)", (string)restarted["Message"]);
 
+                Sql(@"INSERT INTO ""dedicatedserversetting"" (""serverid"", ""userid"") VALUES (" + serverId + ", 1)");
                 await Send(server, HttpMethod.Delete, "servers/" + serverId);
+                Assert.Equal("0", Scalar(@"SELECT count(*) FROM ""dedicatedserversetting"" WHERE ""serverid"" = " + serverId));
                 var response = await server.SendAsync(HttpMethod.Get, "servers/" + serverId, authToken: Token);
                 Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
                 Assert.Equal("0", Scalar(@"SELECT count(*) FROM ""servers"" WHERE ""serverid"" = " + serverId));

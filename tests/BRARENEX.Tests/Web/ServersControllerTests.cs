@@ -24,7 +24,7 @@ namespace BRARENEX.Tests.Web
         public void A_server_is_posted_to_the_servers_route_and_a_refused_one_shows_the_form_with_the_reason()
         {
             var requests = new List<string>();
-            ActionResult added, refused;
+            ActionResult added, refused, restart;
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(BackEnd);
@@ -32,7 +32,8 @@ namespace BRARENEX.Tests.Web
                 var answers = new Queue<KeyValuePair<int, string>>(new[]
                 {
                     new KeyValuePair<int, string>(200, "{\"ServerId\":12,\"SystemName\":\"web1\"}"),
-                    new KeyValuePair<int, string>(400, "{\"Errors\":[\"The SystemName field is required.\"]}")
+                    new KeyValuePair<int, string>(400, "{\"Errors\":[\"The SystemName field is required.\"]}"),
+                    new KeyValuePair<int, string>(500, "{\"Message\":\"Agent busy\"}")
                 });
                 var server = Task.Run(() =>
                 {
@@ -40,7 +41,10 @@ namespace BRARENEX.Tests.Web
                     {
                         var context = listener.GetContext();
                         using (var reader = new StreamReader(context.Request.InputStream))
-                            requests.Add(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " " + (string)JObject.Parse(reader.ReadToEnd())["SystemName"]);
+                        {
+                            var input = reader.ReadToEnd();
+                            requests.Add(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " " + (input.Length > 0 ? (string)JObject.Parse(input)["SystemName"] : ""));
+                        }
                         var answer = answers.Dequeue();
                         var body = Encoding.UTF8.GetBytes(answer.Value);
                         context.Response.StatusCode = answer.Key;
@@ -52,14 +56,17 @@ namespace BRARENEX.Tests.Web
 
                 added = new ServersController().AddServer(new ServerModel { SystemName = "web1", DisplayName = "Web", ServerIp = "127.0.0.1", Platform = "windows" });
                 refused = new ServersController().AddServer(new ServerModel { DisplayName = "Web", ServerIp = "127.0.0.1", Platform = "windows" });
+                restart = new ServersController().RestartServer(12);
                 Assert.True(server.Wait(10000));
             }
 
-            Assert.Equal(new[] { "POST /servers web1", "POST /servers " }, requests);
+            Assert.Equal(new[] { "POST /servers web1", "POST /servers ", "PUT /servers/12/restart " }, requests);
             Assert.Equal("/Servers", Assert.IsType<RedirectResult>(added).Url);
             var view = Assert.IsType<ViewResult>(refused);
             Assert.Equal("AddServer", view.ViewName);
             Assert.Equal("The SystemName field is required.", view.ViewData.ModelState[string.Empty].Errors[0].ErrorMessage);
+            // a restart the agent refuses shows its reason
+            Assert.Equal("Agent busy", (string)JObject.FromObject(Assert.IsType<JsonResult>(restart).Data)["StatusMessage"]);
         }
 
         [Fact]
