@@ -608,14 +608,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// The website and its FTP users pass to the new owner, whose plan must hold
-        /// one website more; the site stays where it is on its web server.
+        /// one website more (the host holds no plan); the site stays where it is on its web server.
         /// </summary>
         public WebsiteDto TransferWebsite(int newOwnerId, WebsiteDto websiteDto)
         {
             using (var scope = new UnitOfWorkScope())
             {
                 var held = scope.Repository<Website>().Where(w => w.OwnerId == newOwnerId).Count();
-                if (!IsQuotaOk(new UnitOfWork(), newOwnerId, ResourceWebsites, (held + 1).ToString(), websiteDto.ApiUserId))
+                if (scope.Repository<User>().GetById(newOwnerId)?.RoleId != HostRoleId && !IsQuotaOk(new UnitOfWork(), newOwnerId, ResourceWebsites, (held + 1).ToString(), websiteDto.ApiUserId))
                 {
                     return Failed(websiteDto, WebsiteMessages.WebsiteQuotaExceeded);
                 }

@@ -214,6 +214,8 @@ namespace BRARENEX.Tests.Apis
             // the transfer page's choices: the new owner's websites whose name holds the term
             var found = await _server.Ok(HttpMethod.Get, "websites?ownerId=" + (Owner + 1) + "&websiteName=shop&exactNameMatch=False");
             Assert.Equal(websiteId, (int)found["Websites"].Single()["WebsiteId"]);
+            // the host, with no plan, takes it back
+            await _server.Ok(HttpMethod.Put, "websites/" + websiteId + "/transfer", new JObject { ["OwnerId"] = 1 });
         }
     }
 }

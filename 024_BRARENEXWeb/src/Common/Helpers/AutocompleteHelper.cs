@@ -3,6 +3,7 @@ using System.Diagnostics.Eventing.Reader;
 using System.Linq.Expressions;
 using System.Web;
 using System.Web.Mvc;
+using System.Web.Mvc.Html;
 using System.Web.Routing;
 
 
@@ -16,7 +17,9 @@ namespace BRARENEX.Web.Common.Helpers
         /// </summary>
         public static MvcHtmlString AutocompleteFor<TModel, TProperty>(this HtmlHelper<TModel> html, Expression<Func<TModel, TProperty>> expression, string actionName, string controllerName, string parentContainer = "", string defaultText = null, string cssClass = null, RouteValueDictionary routeValue = null)
         {
-            return null;
+            // The property's text box; the action named answers its suggestions (data-ac-url).
+            var url = new UrlHelper(html.ViewContext.RequestContext).Action(actionName, controllerName, routeValue);
+            return html.TextBoxFor(expression, new RouteValueDictionary { { "class", ("form-control " + cssClass).Trim() }, { "placeholder", defaultText }, { "data-ac-url", url } });
         }
         public static MvcHtmlString AutocompleteXFor<TModel, TProperty>(this HtmlHelper<TModel> html, Expression<Func<TModel, TProperty>> expression, string actionName, string controllerName, string defaultText = "", string parentContainer = null)
         {
