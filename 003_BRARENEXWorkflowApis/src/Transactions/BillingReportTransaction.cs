@@ -173,6 +173,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var totalOwnerStatsWithChild = GetOwnerBillingStats(owners, dtNextHalfHour, toadId);
                     ownerStatsTowardChild.HalfHourStats.ChildPartners.Add(totalOwnerStatsWithChild);
                 }
+                // what its users owe it on open invoices (and the taxes on that), were sold and billed, paid and hold
+                var invoices = scope.Repository<Invoice>().FindBy(x => x.OwnerId == ownerId && !x.IsDeleted).ToList();
+                var open = invoices.Where(x => x.InvoiceStatus == InvoiceTransaction.StatusDue || x.InvoiceStatus == InvoiceTransaction.StatusPartiallyPaid).ToList();
+                ownerStatsTowardChild.TotalRecievableItems = open.Count;
+                ownerStatsTowardChild.TotalRecievableAmount = owners.Select(x => x.Billing == null ? 0 : x.Billing.Outstanding).FirstOrDefault();
+                ownerStatsTowardChild.TotalTaxesOnRecievableAmount = open.Sum(x => x.TaxAmount);
+                ownerStatsTowardChild.TotalSoldSubscriptionsAmount = scope.Repository<SoldPlan>().FindBy(x => x.OwnerId == ownerId).ToList()
+                    .Sum(x => scope.Repository<SoldPlanBillingDetail>().GetById(x.SoldPlanId)?.RecurringPrice ?? 0);
+                ownerStatsTowardChild.TotalSalesAmount = invoices.Where(x => x.InvoiceStatus != InvoiceTransaction.StatusCancelled).Sum(x => x.NetTotalAmount);
+                ownerStatsTowardChild.TotalReceipts = scope.Repository<Payment>().FindBy(x => x.OwnerId == ownerId && x.IsDeleted == 0).Sum(x => x.AmountToPay);
+                ownerStatsTowardChild.CustomersWalletAmount = scope.DbContexts.Get<HCOContext>().Users.Where(x => x.OwnerID == ownerId && x.Id != ownerId).ToList()
+                    .Sum(x => x.Billing == null ? 0 : x.Billing.Balance);
             }
             return ownerStatsTowardChild;
         }
@@ -211,6 +223,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var totalUserStatsWithChild = GetUserBillingStats(users, dtNextHalfHour, toadId);
                     userStatsTowardChild.HalfHourStats.UserPartners.Add(totalUserStatsWithChild);
                 }
+                // what it owes on open invoices (and the taxes on them), was sold and billed, paid, holds and is not billed yet
+                var invoices = scope.Repository<Invoice>().FindBy(x => x.UserId == userId && !x.IsDeleted).ToList();
+                var open = invoices.Where(x => x.InvoiceStatus == InvoiceTransaction.StatusDue || x.InvoiceStatus == InvoiceTransaction.StatusPartiallyPaid).Select(x => x.InvoiceId).ToList();
+                var items = scope.Repository<InvoiceItems>().FindBy(x => x.UserId == userId && !x.IsDeleted).ToList();
+                userStatsTowardChild.TotalPayableItems = open.Count;
+                userStatsTowardChild.TotalPayableAmount = items.Where(x => x.InvoiceId.HasValue && open.Contains(x.InvoiceId.Value)).Sum(x => x.TotalAmount - (x.AmontAdjuestedInPayerCurrency ?? 0));
+                userStatsTowardChild.TotalTaxesOnPayableAmount = invoices.Where(x => open.Contains(x.InvoiceId)).Sum(x => x.TaxAmount);
+                userStatsTowardChild.TotalPurchasedSubscriptionsAmount = scope.Repository<SoldPlan>().FindBy(x => x.UserId == userId).ToList()
+                    .Sum(x => scope.Repository<SoldPlanBillingDetail>().GetById(x.SoldPlanId)?.RecurringPrice ?? 0);
+                userStatsTowardChild.TotalPurchasedAmount = invoices.Where(x => x.InvoiceStatus != InvoiceTransaction.StatusCancelled).Sum(x => x.NetTotalAmount);
+                userStatsTowardChild.TotalPayments = scope.Repository<Payment>().FindBy(x => x.UserId == userId && x.IsDeleted == 0).Sum(x => x.AmountToPay);
+                userStatsTowardChild.WalletAmount = users.Select(x => x.Billing == null ? 0 : x.Billing.Balance).FirstOrDefault();
+                userStatsTowardChild.TotalUnbilledAmount = items.Where(x => !x.InvoiceId.HasValue && x.InvoiceItemStatus == InvoiceTransaction.ItemUnbilled).Sum(x => x.Amount);
             }
             return userStatsTowardChild;
         }

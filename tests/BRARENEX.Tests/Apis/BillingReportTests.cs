@@ -51,6 +51,11 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(1, (int)stats["TotalPartiallyPaidInvoices"]);
                 Assert.Equal(100m, (decimal)stats["TotalPartiallyPaidInvoicesAmount"]);
 
+                var owed = await Json(await Send(server, HttpMethod.Get, "reports/billing/1/child-stats"));
+                Assert.Equal(new[] { 1m, 60m, 40m, 100m }, new[] { "TotalRecievableItems", "TotalRecievableAmount", "TotalReceipts", "TotalSalesAmount" }.Select(k => (decimal)owed[k]).ToArray());
+                var owes = await Json(await Send(server, HttpMethod.Get, "reports/billing/61/user-stats"));
+                Assert.Equal(new[] { 1m, 60m, 40m, 100m }, new[] { "TotalPayableItems", "TotalPayableAmount", "TotalPayments", "TotalPurchasedAmount" }.Select(k => (decimal)owes[k]).ToArray());
+
                 var income = await Json(await Send(server, HttpMethod.Get, "reports/billing/incomestats/monthy"));
                 var tile = Assert.Single(income["BillingStates"]);
                 Assert.Equal(-1, (int)tile["BillingId"]);

@@ -30,7 +30,8 @@ namespace BRARENEX.Tests.Web
                 {
                     "{\"TotalInvoices\":2,\"TotalPaidInvoices\":1,\"TotalPaidInvoicesAmount\":33.75}",
                     "{\"TotalPayableItems\":1,\"TotalPayableAmount\":60}",
-                    "{\"TotalRecievableAmount\":120,\"TotalTaxesOnRecievableAmount\":12.5}"
+                    "{\"TotalRecievableAmount\":120,\"TotalTaxesOnRecievableAmount\":12.5}",
+                    "{\"Payments\":[{\"PaymentId\":0,\"AmountToPay\":3},{\"PaymentId\":7,\"AmountToPay\":5}]}"
                 });
                 var server = Task.Run(() =>
                 {
@@ -49,10 +50,11 @@ namespace BRARENEX.Tests.Web
                 {
                     results.Add(new ReportController().UserBillingSummary(new BillingStatsSearchModel { UserId = 61, AccessType = accessType }));
                 }
+                results.Add(new ReportController().PaymentsReceived());
                 Assert.True(server.Wait(10000), "the back end got no request");
             }
 
-            Assert.Equal(new[] { "GET /reports/billing/61/client-invoice-stats", "GET /reports/billing/61/user-stats", "GET /reports/billing/61/child-stats" }, paths);
+            Assert.Equal(new[] { "GET /reports/billing/61/client-invoice-stats", "GET /reports/billing/61/user-stats", "GET /reports/billing/61/child-stats" }, paths.GetRange(0, 3));
             var paid = Assert.IsType<PartialViewResult>(results[0]);
             Assert.Equal("_PaidInvoicesSummary", paid.ViewName);
             Assert.Equal(33.75m, ((BillingStatsSummaryModel)paid.Model).PaidMoney);
@@ -62,6 +64,8 @@ namespace BRARENEX.Tests.Web
             var taxes = Assert.IsType<PartialViewResult>(results[2]);
             Assert.Equal("_TaxSummary", taxes.ViewName);
             Assert.Equal(12.5m, ((OwnerbillingStatsTowardChildsModel)taxes.Model).TotalTaxesOnRecievableAmount);
+            // a declined card (no payment id) was not received
+            Assert.Equal(7, Assert.Single(((BRARENEX.Web.Models.Payment.PaymentsModel)((PartialViewResult)results[3]).Model).Payments).PaymentId);
         }
     }
 }
