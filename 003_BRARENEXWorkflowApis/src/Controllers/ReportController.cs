@@ -250,6 +250,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             searchDto.DynamicReportName = reportName;
             searchDto.UserId = ApiUserId;
             searchDto.PageIndex = searchDto.PageIndex ?? System.Math.Max(searchDto.CurrentPage - 1, 0) * searchDto.PageSize;
+            searchDto.PageSize = searchDto.PageSize > 0 ? searchDto.PageSize : int.MaxValue; // under 1: all rows (the download), as the report list
             var result = _quotaReportTransaction.GetDynamicReportResult(searchDto);
             result.ReportName = reportName;
             result.UserId = ApiUserId;

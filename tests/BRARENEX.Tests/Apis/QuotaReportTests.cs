@@ -26,7 +26,8 @@ namespace BRARENEX.Tests.Apis
         {
             Sql(@"DELETE FROM ""soldplan"" WHERE ""planid"" = 9071; DELETE FROM ""planresource"" WHERE ""planid"" = 9071;
                   DELETE FROM ""plan"" WHERE ""planid"" = 9071; DELETE FROM ""user"" WHERE ""userid"" = 71;
-                  DELETE FROM ""dynamicreportfilteroperation""; DELETE FROM ""dynamicreportfilter""");
+                  DELETE FROM ""dynamicreportfilteroperation""; DELETE FROM ""dynamicreportfilter"";
+                  DELETE FROM ""formusercontrolelementvalue""; DELETE FROM ""formusercontrolelement""");
         }
 
         [Fact]
@@ -67,7 +68,12 @@ namespace BRARENEX.Tests.Apis
         {
             using (var server = Server())
             {
-                Assert.NotEmpty((string)(await Json(await Send(server, HttpMethod.Get, "reports/User%20Login")))["AccountNo"]);
+                Sql(@"INSERT INTO ""formusercontrolelement"" (""id"", ""formid"", ""controltypeid"", ""name"") VALUES (9071, 1, 2, 'User Name');
+                      INSERT INTO ""formusercontrolelementvalue"" (""formusercontrolelementid"", ""formid"", ""elementvalue"") VALUES (9071, 1, 'customer71')");
+                var rows = await Json(await Send(server, HttpMethod.Get, "reports/User%20Login"));
+                Assert.NotEmpty((string)rows["AccountNo"]);
+                // no page size (the download): all its rows
+                Assert.Contains("customer71", rows["Report"].Select(r => (string)r["value"]));
                 Assert.Single((await Json(await Send(server, HttpMethod.Get, "reports/dynamic-reports?GroupId=1&PageSize=-1")))["DynamicReports"]);
                 var added = await Json(await Send(server, HttpMethod.Post, "reports/dynamic-reports/1/filters", new { ColumnId = 1, FilterValue = "customer71" }));
                 var filter = Assert.Single((await Json(await Send(server, HttpMethod.Get, "reports/dynamic-reports/1/filters")))["Filters"]);
