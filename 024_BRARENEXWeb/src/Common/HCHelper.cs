@@ -32,7 +32,7 @@ namespace BRARENEX.Web.Common
         /// <summary>
         /// The status is passed by reference so the caller receives any error. A token the back end issued
         /// starts the signed-in session: the token first (the calls for the user's details carry it), then the
-        /// user, settings and billing values (<see cref="SessionObjects.InitSession"/>).
+        /// user's name, then the user, settings and billing values (<see cref="SessionObjects.InitSession"/>).
         /// </summary>
         public static void ValidateUserAndInitSession(TokenModel tokenDetail, ref ErrorMsgModel status)
         {
@@ -56,6 +56,8 @@ namespace BRARENEX.Web.Common
                 return;
             }
 
+            // the user's name goes with its token from here on: a token alone is a defaulter's, refused the display settings
+            SessionObjects.UserName = user.UserName;
             SessionObjects.InitSession(new UserDetailsModel
             {
                 AuthToken = tokenDetail.AuthToken,

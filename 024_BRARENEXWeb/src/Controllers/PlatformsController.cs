@@ -14,7 +14,8 @@ namespace BRARENEX.Web.Controllers
     {
         public JsonResult GetPlatforms()
         {
-            return null;
+            // the same list as the platform combo's (PlatformController)
+            return new PlatformController().GetPlatforms();
         }
 
     }
