@@ -62,7 +62,7 @@ namespace BRARENEX.Web.Controllers
                 SystemName = i.Key,
                 Value = i.Value.Trim()
             }).ToList();
-            var success = _configurationServiceClient.SaveBandwidthUsageSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems }) != null;
+            var success = _configurationServiceClient.SaveBandwidthUsageSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems })?.IsSuccess == true;
             if (success)
                 return JsonResult(success, UIConstants.ConfigSaveSuccessMessage);
 
@@ -98,7 +98,7 @@ namespace BRARENEX.Web.Controllers
                 SystemName = i.Key,
                 Value = i.Value.Trim()
             }).ToList();
-            var isSaved = _configurationServiceClient.SaveDiskUsageSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems }) != null;
+            var isSaved = _configurationServiceClient.SaveDiskUsageSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems })?.IsSuccess == true;
             if (isSaved)
                 return JsonResult(true, UIConstants.ConfigSaveSuccessMessage);
 
@@ -272,7 +272,7 @@ namespace BRARENEX.Web.Controllers
             bool isPermitted;
             if (model.AccessType == UIConstants.PermitAll && model.IpAddress == UIConstants.Any)
             {
-                isPermitted = _configurationServiceClient.PermitHostPanelAccess(new HostPanelAccessListModel { IpAddresses = new List<string> { UIConstants.Any }, AccessType = UIConstants.PermitAll }) != null;
+                isPermitted = _configurationServiceClient.PermitHostPanelAccess(new HostPanelAccessListModel { IpAddresses = new List<string> { UIConstants.Any }, AccessType = UIConstants.PermitAll })?.IsSuccess == true;
             }
             else
             {
@@ -280,7 +280,7 @@ namespace BRARENEX.Web.Controllers
                 var permitted = _configurationServiceClient.HostPanelAccess();
                 var ipAddresses = permitted != null && permitted.IpAddresses != null ? permitted.IpAddresses.Where(ip => ip != model.IpAddress).ToList() : new List<string>();
                 ipAddresses.Add(model.IpAddress);
-                isPermitted = _configurationServiceClient.PermitHostPanelAccess(new HostPanelAccessListModel { IpAddresses = ipAddresses, AccessType = model.AccessType }) != null;
+                isPermitted = _configurationServiceClient.PermitHostPanelAccess(new HostPanelAccessListModel { IpAddresses = ipAddresses, AccessType = model.AccessType })?.IsSuccess == true;
             }
 
             return isPermitted ? JsonResult(true) : JsonResult(false);
@@ -292,7 +292,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult DeleteAllHostPanelAccess()
         {
-            var success = _configurationServiceClient.DeleteHostPanelAccess(new HostPanelAccessDeleteModel { ClearAll = true }) != null;
+            var success = _configurationServiceClient.DeleteHostPanelAccess(new HostPanelAccessDeleteModel { ClearAll = true })?.IsSuccess == true;
             return GetJsonResponseMessage(success, UIConstants.HostPanelPermissionSettingSuccess);
         }
 
@@ -304,7 +304,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult DeleteHostPanelAccess(string ipAddress, string accessType)
         {
-            var success = _configurationServiceClient.DeleteHostPanelAccess(new HostPanelAccessDeleteModel { IpAddresses = new List<string> { ipAddress }, ClearAll = false }) != null;
+            var success = _configurationServiceClient.DeleteHostPanelAccess(new HostPanelAccessDeleteModel { IpAddresses = new List<string> { ipAddress }, ClearAll = false })?.IsSuccess == true;
             return GetJsonResponseMessage(success, UIConstants.HostPanelPermissionSettingSuccess);
         }
         #endregion
@@ -337,7 +337,7 @@ namespace BRARENEX.Web.Controllers
                 SystemName = i.Key,
                 Value = i.Value.Trim()
             }).ToList();
-            var success = _configurationServiceClient.UpdatePasswordComplexity(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems }) != null;
+            var success = _configurationServiceClient.UpdatePasswordComplexity(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems })?.IsSuccess == true;
             return GetJsonResponseMessage(success, UIConstants.ConfigSaveSuccessMessage);
         }
         #endregion
@@ -367,7 +367,7 @@ namespace BRARENEX.Web.Controllers
                 SystemName = i.Key,
                 Value = i.Value.Trim()
             }).ToList();
-            var success = _configurationServiceClient.SaveGeneralSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems }) != null;
+            var success = _configurationServiceClient.SaveGeneralSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems })?.IsSuccess == true;
             return GetJsonResponseMessage(success, UIConstants.ConfigSaveSuccessMessage);
         }
         #endregion
@@ -398,7 +398,7 @@ namespace BRARENEX.Web.Controllers
                 SystemName = i.Key,
                 Value = i.Value.Trim()
             }).ToList();
-            var success = _configurationServiceClient.SaveAddionalServicesSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems }) != null;
+            var success = _configurationServiceClient.SaveAddionalServicesSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems })?.IsSuccess == true;
             return GetJsonResponseMessage(success, UIConstants.ConfigSaveSuccessMessage);
         }
         #endregion
@@ -430,7 +430,7 @@ namespace BRARENEX.Web.Controllers
                 Value = i.Value.Trim()
             }).ToList();
             // the form names the authentication type the settings are of (AuthType) among its values
-            var success = _configurationServiceClient.SaveAuthSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems.Where(i => i.SystemName != "AuthType").ToList() }, itemValues["AuthType"]) != null;
+            var success = _configurationServiceClient.SaveAuthSettings(new ConfigurationItemsInputModel { ConfigurationItems = configurationItems.Where(i => i.SystemName != "AuthType").ToList() }, itemValues["AuthType"])?.IsSuccess == true;
             return GetJsonResponseMessage(success, UIConstants.ConfigSaveSuccessMessage);
         }
 

@@ -23,7 +23,7 @@ namespace BRARENEX.Tests.Web
         public void The_general_settings_are_posted_as_items_and_the_page_is_told_they_are_saved()
         {
             string method = null, path = null, body = null;
-            ActionResult result;
+            ActionResult result, refused;
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(BackEnd);
@@ -41,9 +41,16 @@ namespace BRARENEX.Tests.Web
                     context.Response.ContentType = "application/json";
                     context.Response.OutputStream.Write(answer, 0, answer.Length);
                     context.Response.Close();
+                    // a save the back end refuses (417 with its message) is not told saved
+                    context = listener.GetContext();
+                    context.Response.StatusCode = 417;
+                    answer = Encoding.UTF8.GetBytes("{\"Messages\":[\"The settings are invalid.\"]}");
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
                 });
 
                 result = new ConfigurationController().SaveGeneralSettings(new Dictionary<string, string> { { "SupportEmail", " help@example.com " } });
+                refused = new ConfigurationController().SaveGeneralSettings(new Dictionary<string, string> { { "SupportEmail", "" } });
                 Assert.True(server.Wait(TimeSpan.FromSeconds(10)), "the back end got no request");
             }
 
@@ -54,6 +61,7 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("help@example.com", (string)item["Value"]);
             var answered = JObject.FromObject(Assert.IsType<JsonResult>(result).Data);
             Assert.True((bool)answered["success"]);
+            Assert.False((bool)JObject.FromObject(Assert.IsType<JsonResult>(refused).Data)["success"]);
         }
     }
 }
