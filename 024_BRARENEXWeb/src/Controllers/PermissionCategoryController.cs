@@ -44,8 +44,8 @@ namespace BRARENEX.Web.Controllers
             var status = permissionCategoryServiceClient.SaveRestriction(inputModel);
             return PartialView("Status", new ErrorMsgModel
             {
-                IsSuccess = status != null,
-                ErrorDesc = status != null ? "The permissions are saved." : "The permissions could not be saved."
+                IsSuccess = status?.IsSuccess == true,
+                ErrorDesc = status?.IsSuccess == true ? "The permissions are saved." : "The permissions could not be saved."
             });
         }
 

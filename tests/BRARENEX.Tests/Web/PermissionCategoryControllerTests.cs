@@ -25,7 +25,7 @@ namespace BRARENEX.Tests.Web
         public void A_category_is_put_to_the_route_of_its_role_and_the_saved_status_shown()
         {
             string method = null, path = null, body = null;
-            ActionResult result;
+            ActionResult result, refused;
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(BackEnd);
@@ -43,6 +43,12 @@ namespace BRARENEX.Tests.Web
                     context.Response.ContentType = "application/json";
                     context.Response.OutputStream.Write(answer, 0, answer.Length);
                     context.Response.Close();
+                    // a role whose user may not change rights is refused (403) and not told saved
+                    context = listener.GetContext();
+                    context.Response.StatusCode = 403;
+                    answer = Encoding.UTF8.GetBytes("{\"Message\":\"Permission denied.\"}");
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
                 });
 
                 result = new PermissionCategoryController().SaveRestriction(new PermissionCategoryModel
@@ -54,6 +60,7 @@ namespace BRARENEX.Tests.Web
                         new PermissionCategoryPermissionModel { PermissionId = 5, PermissionName = "Add users", PermissionType = "parent", EditableInd = true }
                     }
                 });
+                refused = new PermissionCategoryController().SaveRestriction(new PermissionCategoryModel { UserRoleId = 3, CategoryId = 1 });
                 Assert.True(server.Wait(TimeSpan.FromSeconds(10)), "the back end got no request");
             }
 
@@ -64,6 +71,7 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("parent", (string)sent["CategoryPermissions"][0]["PermissionType"]);
             var status = Assert.IsType<ErrorMsgModel>(Assert.IsType<PartialViewResult>(result).Model);
             Assert.True(status.IsSuccess);
+            Assert.False(Assert.IsType<ErrorMsgModel>(Assert.IsType<PartialViewResult>(refused).Model).IsSuccess);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Null is returned for any input, so a saved restriction cannot be confirmed.
+        /// The back end's status of the save (IsSuccess from its answer's status).
         /// </summary>
         public StatusModel SaveRestriction(PermissionCategoryModel permissions)
         {
