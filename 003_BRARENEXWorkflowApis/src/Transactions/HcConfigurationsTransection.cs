@@ -161,9 +161,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
         /// <summary>
-        /// When no row matches, nothing is written. The input's options are echoed back with no
-        /// configurationId, so a caller cannot tell from the shape alone that the save did not
-        /// persist.
+        /// When no row matches, the settings are stored as a new row of the account's. The input's options are
+        /// echoed back with no configurationId.
         /// </summary>
         public ConfigurationItemsDto SaveUsageSettings(ConfigurationItemsInputDto settings, string section = null)
         {
@@ -202,6 +201,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     };
                     return responseDTOUpdated;
                 }
+
+                // the account has no settings of this section yet (a reseller reads the host's): they become its own
+                unitOfWork.Repository<configurations>().Insert(new configurations
+                {
+                    configName = section,
+                    section = section,
+                    userId = settings.UserId,
+                    configValue = settings.ToJson(),
+                    createdDate = DateTime.UtcNow,
+                    createdByUserId = settings.LoggedInUserId,
+                    lastUpdatedByUserId = settings.LoggedInUserId
+                });
+                unitOfWork.Save();
 
                 ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                 {
@@ -305,6 +317,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     };
                     return responseDTOUpdated;
                 }
+
+                // the account has no settings of this section yet (a reseller reads the host's): they become its own
+                unitOfWork.Repository<configurations>().Insert(new configurations
+                {
+                    configName = section,
+                    section = section,
+                    userId = settings.UserId,
+                    configValue = settings.ToJson(),
+                    createdDate = DateTime.UtcNow,
+                    createdByUserId = settings.LoggedInUserId,
+                    lastUpdatedByUserId = settings.LoggedInUserId
+                });
+                unitOfWork.Save();
 
                 ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                 {

@@ -31,6 +31,7 @@ namespace BRARENEX.Tests.Apis
         public void Dispose()
         {
             Sql(@"DELETE FROM ""token"" WHERE ""userid"" IN (SELECT ""userid"" FROM ""user"" WHERE ""username"" LIKE 'test-%');
+                  DELETE FROM ""configurations"" WHERE ""userid"" IN (SELECT ""userid"" FROM ""user"" WHERE ""username"" LIKE 'test-%');
                   DELETE FROM ""user"" WHERE ""username"" LIKE 'test-%';" + Seeded);
         }
 
@@ -48,6 +49,14 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
                 Assert.Equal("help@example.com", Value(await Read(server, "panel-conf/general-settings", token), "SupportEmail"));
                 Assert.Equal("help@example.com", Row("SELECT value FROM hcconfigurations WHERE userid = 1 AND systemname = 'SupportEmail'"));
+
+                // a reseller without settings of its own reads the host's, and keeps what it saves as its own
+                await Send(server, HttpMethod.Post, "panel-users", token, new JObject { ["UserName"] = "test-resg", ["EmailAddress"] = "g@example.com", ["Password"] = "Secret#12", ["RoleId"] = 2 });
+                var reseller = await SignIn(server, "test-resg", "Secret#12");
+                Assert.Equal("help@example.com", Value(await Read(server, "panel-conf/general-settings", reseller), "SupportEmail"));
+                await Send(server, HttpMethod.Post, "panel-conf/general-settings", reseller, Items(("HostUrl", "http://res.example.com"), ("SupportEmail", "res@example.com")));
+                Assert.Equal("res@example.com", Value(await Read(server, "panel-conf/general-settings", reseller), "SupportEmail"));
+                Assert.Equal("help@example.com", Value(await Read(server, "panel-conf/general-settings", token), "SupportEmail"));
             }
         }
 
