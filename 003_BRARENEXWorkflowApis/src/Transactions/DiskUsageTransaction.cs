@@ -166,15 +166,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var dbImportReport = scope.CreateRepository<DAL.HCBizContext, ImportReport>().AsQueryable();
                     var dbTranscodeReport = scope.CreateRepository<DAL.HCBizContext, TranscodeReport>().AsQueryable();
                     var rptDiskSize = scope.CreateRepository<DAL.HCBizContext, DiskUsageReport>();
-                    // Rows whose API user is soft-deleted are left out.
-                    var dbDiskUsage = rptDiskSize.FindBy(a => a.APIUserId == graphSeachDetails.ApiUserId && !a.APIUser.IsDeleted);
+                    // The user's row and its customers' rows; rows whose API user is soft-deleted are left out.
+                    var dbDiskUsage = rptDiskSize.FindBy(a => (a.APIUserId == graphSeachDetails.ApiUserId || a.APIUser.OwnerId == graphSeachDetails.ApiUserId) && !a.APIUser.IsDeleted);
 
                     if (!string.IsNullOrEmpty(graphSeachDetails.SearchText))
                     {                       
                        // Type must equal the search text exactly, while names and email only need
                        // to contain it.
-                       dbDiskUsage = dbDiskUsage.Where(a => a.APIUserId == graphSeachDetails.ApiUserId
-                                            && (a.APIUser.Type == graphSeachDetails.SearchText || a.APIUser.Firstname.Contains(graphSeachDetails.SearchText)
+                       dbDiskUsage = dbDiskUsage.Where(a => (a.APIUser.Type == graphSeachDetails.SearchText || a.APIUser.Firstname.Contains(graphSeachDetails.SearchText)
                                             || a.APIUser.Lastname.Contains(graphSeachDetails.SearchText) || a.APIUser.Email.Contains(graphSeachDetails.SearchText)));
                     }
                     var usagreport = dbDiskUsage.Select(d => new  {

@@ -54,6 +54,8 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("customer-9401", (string)users["DiskUsageUserList"].Single()["APIName"]);
             Assert.Equal(5 * 1024.0, (double)users["UsersList"].Single(u => (string)u["UserName"] == "customer-9401")["TotalUsed"]);
             Assert.Equal(1, (int)users["TotalRecords"]);
+            // the host's list holds its customers' rows
+            Assert.Equal("customer-9401", (string)(await _server.Ok(HttpMethod.Get, "reports/disk-usage-users-report?OwnerId=1"))["UsersList"].Single()["UserName"]);
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""diskusagereport"" WHERE ""apiuserid"" = 9401"));
         }
 
