@@ -248,10 +248,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             List<PlanLimit> limits;
             using (var scope = new UnitOfWorkScope())
             {
-                limits = scope.Query<PlanLimit>(@"SELECT sp.""userid"" AS UserId, sum(pr.""quantity"" * greatest(sp.""quantity"", 1))::double precision AS Limit
-                    FROM ""soldplan"" sp JOIN ""planresource"" pr ON pr.""planid"" = sp.""planid""
-                    WHERE NOT coalesce(sp.""isdisabled"", false) AND pr.""systemname"" = @resource
-                    GROUP BY sp.""userid"" HAVING sum(pr.""quantity"") > 0", new { resource }).ToList();
+                limits = PlanLimits(scope, resource);
             }
             foreach (var limit in limits)
             {
@@ -270,6 +267,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
+        /// Each user with a limit of the resource in its sold plans, and that limit (MB).
+        /// </summary>
+        internal static List<PlanLimit> PlanLimits(UnitOfWorkScope scope, string resource)
+        {
+            return scope.Query<PlanLimit>(@"SELECT sp.""userid"" AS UserId, sum(pr.""quantity"" * greatest(sp.""quantity"", 1))::double precision AS Limit
+                FROM ""soldplan"" sp JOIN ""planresource"" pr ON pr.""planid"" = sp.""planid""
+                WHERE NOT coalesce(sp.""isdisabled"", false) AND pr.""systemname"" = @resource
+                GROUP BY sp.""userid"" HAVING sum(pr.""quantity"") > 0", new { resource }).ToList();
+        }
+
+        /// <summary>
         /// The threshold percentage of the host's usage settings (its configurations), else 100.
         /// </summary>
         private double Threshold(string name)
@@ -285,7 +293,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             public double Upload { get; set; }
         }
 
-        private class PlanLimit
+        internal class PlanLimit
         {
             public int UserId { get; set; }
             public double Limit { get; set; }

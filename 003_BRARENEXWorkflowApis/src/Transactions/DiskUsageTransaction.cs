@@ -227,8 +227,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // Counts the filtered rows with the same filters as the list, as a separate
                     // query.
                     diskUsageUserList.TotalRecords = dbDiskUsage.Count();
-                    // the panel reads the users as UsersList, their space used in KB
-                    diskUsageUserList.UsersList = diskUsageUserList.DiskUsageUserList.Select(u => new UserUsageReportDto { UserId = u.APIUserId, UserName = u.APIName, TotalUsed = u.DiskSpaceUsed / 1024 }).ToList<UserUsageReportDto>();
+                    // the panel reads the users as UsersList, their space used and their plans' disk space in KB
+                    var limits = DiskBandwidthServicesTransaction.PlanLimits(scope, DiskBandwidthServicesTransaction.DiskSpaceResource);
+                    diskUsageUserList.UsersList = diskUsageUserList.DiskUsageUserList.Select(u => new UserUsageReportDto { UserId = u.APIUserId, UserName = u.APIName, TotalUsed = u.DiskSpaceUsed / 1024,
+                        TotalAllocated = (limits.FirstOrDefault(l => l.UserId == u.APIUserId)?.Limit ?? 0) * 1024 }).ToList<UserUsageReportDto>();
                     return diskUsageUserList;
                 }
             }

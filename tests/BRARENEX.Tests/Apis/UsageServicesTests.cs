@@ -56,6 +56,8 @@ namespace BRARENEX.Tests.Apis
             double bytes = 1000 + Log.Length;
             Assert.Equal(bytes, HostingServer.Scalar<double>(@"SELECT ""diskusage"" FROM ""website"" WHERE ""ownerid"" = 9501"));
             Assert.Equal(bytes, (double)(await _server.Ok(HttpMethod.Get, "reports/disk-usage-report/true?OwnerId=9501"))["TotalDiskSize"]);
+            // listed with its plan's 1 MB in KB
+            Assert.Equal(1024.0, (double)(await _server.Ok(HttpMethod.Get, "reports/disk-usage-users-report?OwnerId=9501"))["UsersList"][0]["TotalAllocated"]);
             // far below 90% of the plan's 1 MB: no notification
             Assert.Equal(0L, Notifications("DiskSpaceOverUsage"));
         }
@@ -74,6 +76,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(1000.0, HostingServer.Scalar<double>(@"SELECT sum(""upload"") FROM ""bandwidthusage"" WHERE ""userid"" = 9501"));
             var users = await _server.Ok(HttpMethod.Get, "reports/bandwidth-usage-users-report?UserID=9501&ForUser=true");
             Assert.Equal(5000.0, (double)users["usersUsages"][0]["Total"]);
+            Assert.Equal(1024.0, (double)users["UsersList"][0]["TotalAllocated"]);
         }
 
         [Theory]
