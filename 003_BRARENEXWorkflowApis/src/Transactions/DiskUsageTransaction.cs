@@ -137,6 +137,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     disUsageReport.TotalTranscodes = totalTranscodes;
                     disUsageReport.ImageTranscodes = totalTranscodes - videoTranscodes;
                     disUsageReport.VideoTranscodes = videoTranscodes;
+                    // the space of the user's websites and databases as last measured (bytes), for the panel's graph
+                    disUsageReport.DiskReport = new List<DiskUsageDto>
+                    {
+                        new DiskUsageDto { Label = "Websites", Value = scope.Repository<DAL.Entities.Website>().FindBy(w => w.OwnerId == graphSeachDetails.ApiUserId).Sum(w => w.DiskUsage) },
+                        new DiskUsageDto { Label = "Databases", Value = (double)scope.Repository<DAL.Entities.Database>().FindBy(d => !d.DeleteFlag && d.OwnerId == graphSeachDetails.ApiUserId).Sum(d => d.DiskSpaceUsage) * 1024 * 1024 }
+                    };
                     return disUsageReport;
                 }
             }

@@ -55,7 +55,9 @@ namespace BRARENEX.Tests.Apis
 
             double bytes = 1000 + Log.Length;
             Assert.Equal(bytes, HostingServer.Scalar<double>(@"SELECT ""diskusage"" FROM ""website"" WHERE ""ownerid"" = 9501"));
-            Assert.Equal(bytes, (double)(await _server.Ok(HttpMethod.Get, "reports/disk-usage-report/true?OwnerId=9501"))["TotalDiskSize"]);
+            var report = await _server.Ok(HttpMethod.Get, "reports/disk-usage-report/true?OwnerId=9501");
+            Assert.Equal(bytes, (double)report["TotalDiskSize"]);
+            Assert.Equal(bytes, (double)report["DiskReport"][0]["Value"]);
             // listed with its plan's 1 MB in KB
             Assert.Equal(1024.0, (double)(await _server.Ok(HttpMethod.Get, "reports/disk-usage-users-report?OwnerId=9501"))["UsersList"][0]["TotalAllocated"]);
             // far below 90% of the plan's 1 MB: no notification
