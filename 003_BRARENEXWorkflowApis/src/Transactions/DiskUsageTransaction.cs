@@ -137,6 +137,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     disUsageReport.TotalTranscodes = totalTranscodes;
                     disUsageReport.ImageTranscodes = totalTranscodes - videoTranscodes;
                     disUsageReport.VideoTranscodes = videoTranscodes;
+                    // the space of the user's websites and databases as last measured (bytes), for the panel's graph
+                    disUsageReport.DiskReport = new List<DiskUsageDto>
+                    {
+                        new DiskUsageDto { Label = "Websites", Value = scope.Repository<DAL.Entities.Website>().FindBy(w => w.OwnerId == graphSeachDetails.ApiUserId).Sum(w => w.DiskUsage) },
+                        new DiskUsageDto { Label = "Databases", Value = (double)scope.Repository<DAL.Entities.Database>().FindBy(d => !d.DeleteFlag && d.OwnerId == graphSeachDetails.ApiUserId).Sum(d => d.DiskSpaceUsage) * 1024 * 1024 }
+                    };
                     return disUsageReport;
                 }
             }
@@ -166,15 +172,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var dbImportReport = scope.CreateRepository<DAL.HCBizContext, ImportReport>().AsQueryable();
                     var dbTranscodeReport = scope.CreateRepository<DAL.HCBizContext, TranscodeReport>().AsQueryable();
                     var rptDiskSize = scope.CreateRepository<DAL.HCBizContext, DiskUsageReport>();
-                    // Rows whose API user is soft-deleted are left out.
-                    var dbDiskUsage = rptDiskSize.FindBy(a => a.APIUserId == graphSeachDetails.ApiUserId && !a.APIUser.IsDeleted);
+                    // The user's row and its customers' rows; rows whose API user is soft-deleted are left out.
+                    var dbDiskUsage = rptDiskSize.FindBy(a => (a.APIUserId == graphSeachDetails.ApiUserId || a.APIUser.OwnerId == graphSeachDetails.ApiUserId) && !a.APIUser.IsDeleted);
 
                     if (!string.IsNullOrEmpty(graphSeachDetails.SearchText))
                     {                       
                        // Type must equal the search text exactly, while names and email only need
                        // to contain it.
-                       dbDiskUsage = dbDiskUsage.Where(a => a.APIUserId == graphSeachDetails.ApiUserId
-                                            && (a.APIUser.Type == graphSeachDetails.SearchText || a.APIUser.Firstname.Contains(graphSeachDetails.SearchText)
+                       dbDiskUsage = dbDiskUsage.Where(a => (a.APIUser.Type == graphSeachDetails.SearchText || a.APIUser.Firstname.Contains(graphSeachDetails.SearchText)
                                             || a.APIUser.Lastname.Contains(graphSeachDetails.SearchText) || a.APIUser.Email.Contains(graphSeachDetails.SearchText)));
                     }
                     var usagreport = dbDiskUsage.Select(d => new  {
@@ -228,8 +233,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // Counts the filtered rows with the same filters as the list, as a separate
                     // query.
                     diskUsageUserList.TotalRecords = dbDiskUsage.Count();
-                    // the panel reads the users as UsersList, their space used in KB
-                    diskUsageUserList.UsersList = diskUsageUserList.DiskUsageUserList.Select(u => new UserUsageReportDto { UserId = u.APIUserId, UserName = u.APIName, TotalUsed = u.DiskSpaceUsed / 1024 }).ToList<UserUsageReportDto>();
+                    // the panel reads the users as UsersList, their space used and their plans' disk space in KB
+                    var limits = DiskBandwidthServicesTransaction.PlanLimits(scope, DiskBandwidthServicesTransaction.DiskSpaceResource);
+                    diskUsageUserList.UsersList = diskUsageUserList.DiskUsageUserList.Select(u => new UserUsageReportDto { UserId = u.APIUserId, UserName = u.APIName, TotalUsed = u.DiskSpaceUsed / 1024,
+                        TotalAllocated = (limits.FirstOrDefault(l => l.UserId == u.APIUserId)?.Limit ?? 0) * 1024 }).ToList<UserUsageReportDto>();
                     return diskUsageUserList;
                 }
             }
