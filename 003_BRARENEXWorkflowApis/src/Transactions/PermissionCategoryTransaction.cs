@@ -9,6 +9,7 @@ using BRARENEX.Common.Logging;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.DAL;
 using BRARENEX.DAL.Core;
+using BRARENEX.DAL.Entities;
 using BRARENEX.Provisioning.Endpoints;
 using BRARENEX.Workflow.Amazon;
 using BRARENEX.Workflow.Apis.Models;
@@ -33,6 +34,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 var allCategories = _Request.GetAll<PERMISSION_CATEGORY>();
                 var allPermissions = _Request.GetAll<PERMISSION_CATEGORY_PERMISSION>();
+                var restrictions = _Request.Repository<UserPermission>().Where(p => p.UserRoleId == searchDto.UserRoleId && p.UserId == 0).ToList();
 
                 var permissionDtos = new List<PermissionCategoryDto>();
 
@@ -74,6 +76,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             innerPermDto.PermissionName = innerItem.PERMISSION_NAME;
                             innerPermDto.CategoryId = innerItem.CATEGORY_ID;
                             innerPermDto.PermissionId = innerItem.PERMISSION_ID;
+                            var restriction = restrictions.FirstOrDefault(r => r.UserPermissionName == names[0]);
+                            innerPermDto.IsPermitted = restriction == null || RoleRight(restriction, names[1]);
                         }
                         else
                         {
@@ -148,6 +152,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             permItem.CATEGORY_ID = permissionsCategoryDto.CategoryId;
 
                             _Request.Update(permItem);
+                            var names = permItem.PERMISSION_CODE.Split('.');
+                            if (permissionsCategoryDto.UserRoleId > 0 && names.Length > 1)
+                            {
+                                SetRoleRight(permissionsCategoryDto.UserRoleId, names[0], names[1], permission.IsPermitted);
+                            }
                             // Each permission is saved on its own, so a failure part way leaves
                             // the earlier permissions already stored.
                             _Request.Save();
@@ -179,6 +188,44 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
 
             return new StatusDto { IsSuccess = true };
+        }
+
+        /// <summary>
+        /// The role's right on a permission's item ("Users" of "Users.Create"), as its restriction
+        /// and its users' copies hold it: the role's restriction is added when a right is taken away.
+        /// </summary>
+        private void SetRoleRight(int userRoleId, string item, string action, bool permitted)
+        {
+            var repository = _Request.Repository<UserPermission>();
+            var rows = repository.Where(p => p.UserRoleId == userRoleId && p.UserPermissionName == item).ToList();
+            if (!permitted && !rows.Any(p => p.UserId == 0))
+            {
+                rows.Add(repository.Insert(new UserPermission { UserRoleId = userRoleId, UserPermissionName = item }));
+            }
+            foreach (var row in rows)
+            {
+                RoleRight(row, action, permitted);
+                repository.Update(row);
+            }
+        }
+
+        /// <summary>
+        /// The flag of a restriction that an action names (Read the reads, Create the writes, Delete
+        /// the deletes, else the updates), set first when a value is given.
+        /// </summary>
+        private static bool RoleRight(UserPermission restriction, string action, bool? permitted = null)
+        {
+            switch (action)
+            {
+                case "Read":
+                    return restriction.IsReadAllowed = permitted ?? restriction.IsReadAllowed;
+                case "Create":
+                    return restriction.IsWriteAllowed = permitted ?? restriction.IsWriteAllowed;
+                case "Delete":
+                    return restriction.IsDeleteAllowed = permitted ?? restriction.IsDeleteAllowed;
+                default:
+                    return restriction.IsUpdateAllowed = permitted ?? restriction.IsUpdateAllowed;
+            }
         }
     }
 }

@@ -10,7 +10,7 @@ namespace BRARENEX.Tests.Apis
 {
     /// <summary>
     /// Permission categories against PostgreSQL: the list groups each category's permissions by
-    /// sub-category, and an update writes the permissions and the parents' inherit flag.
+    /// sub-category, and an update writes the permissions, the parents' inherit flag and the role's rights.
     /// </summary>
     public class PermissionCategoryTransactionTests : IDisposable
     {
@@ -30,7 +30,8 @@ namespace BRARENEX.Tests.Apis
         public void Dispose()
         {
             Sql(@"DELETE FROM ""permission_category_permission"" WHERE permission_id BETWEEN 9000 AND 9099;
-                  DELETE FROM ""permission_category"" WHERE category_id BETWEEN 9000 AND 9099");
+                  DELETE FROM ""permission_category"" WHERE category_id BETWEEN 9000 AND 9099;
+                  DELETE FROM ""userpermission"" WHERE userroleid = 9099");
         }
 
         [Fact]
@@ -54,10 +55,11 @@ namespace BRARENEX.Tests.Apis
             var status = new PermissionCategoryTransaction().UpdatePermissions(new PermissionCategoryDto
             {
                 CategoryId = 9002,
+                UserRoleId = 9099,
                 CategoryPermissions = new List<PermissionCategoryPermissionDto>
                 {
-                    new PermissionCategoryPermissionDto { PermissionId = 9020, PermissionName = "Edit zones", PermissionDescription = "zones", EditableInd = false, PermissionType = "parent", InheritFlag = true },
-                    new PermissionCategoryPermissionDto { PermissionId = 9012, PermissionName = "Remove site", PermissionDescription = "moved", EditableInd = true, PermissionType = "child", InheritFlag = true }
+                    new PermissionCategoryPermissionDto { PermissionId = 9020, PermissionName = "Edit zones", PermissionDescription = "zones", EditableInd = false, PermissionType = "parent", InheritFlag = true, IsPermitted = false },
+                    new PermissionCategoryPermissionDto { PermissionId = 9012, PermissionName = "Remove site", PermissionDescription = "moved", EditableInd = true, PermissionType = "child", InheritFlag = true, IsPermitted = true }
                 }
             });
 
@@ -77,6 +79,10 @@ namespace BRARENEX.Tests.Apis
 
             Assert.True(status.IsSuccess);
             Assert.Equal(new[] { "9012|9002|Remove site|True|False", "9020|9002|Edit zones|False|True" }, rows);
+            // the role's right: "Dns.Edit" taken away clears the updates of its Dns restriction; "Web.Delete" kept adds none
+            var listed = new PermissionCategoryTransaction().GetAllPermisssionCategories(new PermissionCategorySearchDto { UserRoleId = 9099 })
+                .PermissionCategories.Single(c => c.CategoryId == 9002).CategoryPermissions;
+            Assert.Equal(new[] { true, false }, listed.Select(p => p.IsPermitted));
         }
 
         private static void Sql(string sql)

@@ -23,6 +23,10 @@ namespace BRARENEX.Workflow.Apis.Models.PermissionCategory
         public bool EditableInd { get; set; }
         public string PermissionType { get; set; }
         public bool InheritFlag { get; set; }
+        /// <summary>
+        /// Whether the category's role holds the permission (its restriction allows the action).
+        /// </summary>
+        public bool IsPermitted { get; set; }
 
         public bool IsModified { get; set; }
     }

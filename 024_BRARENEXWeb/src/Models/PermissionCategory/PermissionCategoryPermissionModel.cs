@@ -28,5 +28,6 @@ namespace BRARENEX.Web.Models.PermissionCategory
         public bool EditableInd { get; set; }
         public string PermissionType { get; set; }
         public bool InheritFlag { get; set; }
+        public bool IsPermitted { get; set; }
     }
 }
