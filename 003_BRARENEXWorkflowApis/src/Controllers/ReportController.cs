@@ -85,6 +85,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             searchDto = searchDto ?? new UsageSearchDto();
             searchDto.Flag = flag;
             searchDto.UserID = searchDto.UserID > 0 ? searchDto.UserID : ApiUserId;
+            // the last Months months, unless a period is given
+            searchDto.FromDate = searchDto.Months > 0 && string.IsNullOrEmpty(searchDto.FromDate) ? System.DateTime.Today.AddMonths(-searchDto.Months).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) : searchDto.FromDate;
             return Request.CreateResponse(HttpStatusCode.OK, _bandWidthUsageTransaction.BandwidthUsageReport(searchDto));
         }
 

@@ -192,6 +192,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                                   && x.Formatted.Equals(bwu.retFormat)))
                                       .Select(x => x.RetFormat)
                                       .DefaultIfEmpty().ToList();
+                // each period's traffic in bytes, for the panel's graph
+                result.BandwidthReport = usages.Select(x => new BandwidthsUsageDto { Label = x.RetFormat, Value = x.Total }).ToList();
                 return result;
             }
         }

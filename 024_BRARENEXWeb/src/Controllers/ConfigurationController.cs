@@ -224,9 +224,10 @@ namespace BRARENEX.Web.Controllers
             var searchModel = new UsageSearchModel()
             {
                 OwnerId = userId,
-                Months = months
+                Months = months,
+                Flag = false.ToString()
             };
-            var model = _configurationServiceClient.BandwidthGraph(searchModel).BandwidthReport;
+            var model = PrepareUsagePercentage(_configurationServiceClient.BandwidthGraph(searchModel).BandwidthReport);
             return PartialView("~/Views/Configuration/_GraphView.cshtml", model);
         }
 
@@ -244,7 +245,7 @@ namespace BRARENEX.Web.Controllers
                 OwnerId = userId,
                 Flag = (flag.ToLower() == "true").ToString()
             };
-            var result = _configurationServiceClient.DiskSpaceGraph(searchModel).DiskReport;
+            var result = _configurationServiceClient.BandwidthGraph(searchModel).BandwidthReport;
             var model = PrepareUsagePercentage(result);
             return PartialView("~/Views/Configuration/_GraphView.cshtml", model);
         }

@@ -72,10 +72,13 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(new[] { 4.0, 2.0, 6.0 }, new[] { (double)rows[0]["Download"], (double)rows[0]["Upload"], (double)rows[0]["Total"] });
             Assert.Equal(6.0, (double)users["UsersList"].Single(u => (int)u["UserId"] == 9401)["TotalUsed"]);
 
-            var graph = await _server.Ok(HttpMethod.Get, "reports/bandwidth-usage-report/x?UserID=9401&ForUser=true&GraphType=2&IntervalFormat=6");
+            // traffic of two months ago stays out of the last month's graph
+            HostingServer.Sql(@"INSERT INTO ""bandwidthusage"" (""userid"", ""download"", ""usagedate"") VALUES (9401, 1, localtimestamp - interval '2 months')");
+            var graph = await _server.Ok(HttpMethod.Get, "reports/bandwidth-usage-report/x?UserID=9401&ForUser=true&GraphType=2&IntervalFormat=6&Months=1");
             Assert.Equal(new[] { "Download", "Upload", "Total" }, graph["datasets"].Select(d => (string)d["label"]));
             Assert.Equal(6.0, (double)graph["datasets"][2]["data"].Single());
             Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), (string)graph["labels"].Single());
+            Assert.Equal(6.0 * MB, (double)graph["BandwidthReport"].Single()["Value"]);
         }
 
         [Theory]
