@@ -179,7 +179,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 ownerStatsTowardChild.TotalRecievableItems = open.Count;
                 ownerStatsTowardChild.TotalRecievableAmount = owners.Select(x => x.Billing == null ? 0 : x.Billing.Outstanding).FirstOrDefault();
                 ownerStatsTowardChild.TotalTaxesOnRecievableAmount = open.Sum(x => x.TaxAmount);
-                ownerStatsTowardChild.TotalSoldSubscriptionsAmount = scope.Repository<SoldPlan>().FindBy(x => x.OwnerId == ownerId).ToList()
+                ownerStatsTowardChild.TotalSoldSubscriptionsAmount = scope.Repository<SoldPlan>().FindBy(x => x.OwnerId == ownerId && x.IsDisabled != true).ToList()
                     .Sum(x => scope.Repository<SoldPlanBillingDetail>().GetById(x.SoldPlanId)?.RecurringPrice ?? 0);
                 ownerStatsTowardChild.TotalSalesAmount = invoices.Where(x => x.InvoiceStatus != InvoiceTransaction.StatusCancelled).Sum(x => x.NetTotalAmount);
                 ownerStatsTowardChild.TotalReceipts = scope.Repository<Payment>().FindBy(x => x.OwnerId == ownerId && x.IsDeleted == 0).Sum(x => x.AmountToPay);
@@ -230,7 +230,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 userStatsTowardChild.TotalPayableItems = open.Count;
                 userStatsTowardChild.TotalPayableAmount = items.Where(x => x.InvoiceId.HasValue && open.Contains(x.InvoiceId.Value)).Sum(x => x.TotalAmount - (x.AmontAdjuestedInPayerCurrency ?? 0));
                 userStatsTowardChild.TotalTaxesOnPayableAmount = invoices.Where(x => open.Contains(x.InvoiceId)).Sum(x => x.TaxAmount);
-                userStatsTowardChild.TotalPurchasedSubscriptionsAmount = scope.Repository<SoldPlan>().FindBy(x => x.UserId == userId).ToList()
+                userStatsTowardChild.TotalPurchasedSubscriptionsAmount = scope.Repository<SoldPlan>().FindBy(x => x.UserId == userId && x.IsDisabled != true).ToList()
                     .Sum(x => scope.Repository<SoldPlanBillingDetail>().GetById(x.SoldPlanId)?.RecurringPrice ?? 0);
                 userStatsTowardChild.TotalPurchasedAmount = invoices.Where(x => x.InvoiceStatus != InvoiceTransaction.StatusCancelled).Sum(x => x.NetTotalAmount);
                 userStatsTowardChild.TotalPayments = scope.Repository<Payment>().FindBy(x => x.UserId == userId && x.IsDeleted == 0).Sum(x => x.AmountToPay);

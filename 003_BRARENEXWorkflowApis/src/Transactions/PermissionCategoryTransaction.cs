@@ -118,8 +118,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Writes name, description, editable flag and category for each permission, then copies
-        /// inherit flags onto the entries typed as parents. If any entry has PermissionId 0,
+        /// Writes name, description, editable flag and category for each permission, and the role's
+        /// right where one is given, then copies inherit flags onto the entries typed as parents. If any entry has PermissionId 0,
         /// nothing is written.
         /// </summary>
         public StatusDto UpdatePermissions(PermissionCategoryDto permissionsCategoryDto)
@@ -153,9 +153,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                             _Request.Update(permItem);
                             var names = permItem.PERMISSION_CODE.Split('.');
-                            if (permissionsCategoryDto.UserRoleId > 0 && names.Length > 1)
+                            if (permissionsCategoryDto.UserRoleId > 0 && names.Length > 1 && permission.IsPermitted.HasValue)
                             {
-                                SetRoleRight(permissionsCategoryDto.UserRoleId, names[0], names[1], permission.IsPermitted);
+                                SetRoleRight(permissionsCategoryDto.UserRoleId, names[0], names[1], permission.IsPermitted.Value);
                             }
                             // Each permission is saved on its own, so a failure part way leaves
                             // the earlier permissions already stored.

@@ -298,7 +298,8 @@ namespace BRARENEX.Web.Controllers
         {
             var paidPaymentsUserWise = _pms.GetAllPayments(new PaymentSearchModel { IncludeUsersPayments = true });
             // the cards the gateways declined are listed with the payments but were not received
-            paidPaymentsUserWise.Payments = paidPaymentsUserWise.Payments?.Where(p => p.PaymentId > 0).ToList();
+            if (paidPaymentsUserWise != null)
+                paidPaymentsUserWise.Payments = paidPaymentsUserWise.Payments?.Where(p => p.PaymentId > 0).ToList();
             return PartialView("_PaymentsReceivedByUsers", paidPaymentsUserWise);
         }
         public ActionResult TotalOutgoingSubscriptions()

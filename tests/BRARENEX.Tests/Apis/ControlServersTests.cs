@@ -82,7 +82,8 @@ namespace BRARENEX.Tests.Apis
 
                 response = await server.SendAsync(HttpMethod.Post, "control-server/configuretask",
                     new StringContent(new JObject { ["ControlServerId"] = 1, ["ExecutingPath"] = "/opt/none" }.ToString(), Encoding.UTF8, "application/json"), "host:t-host");
-                Assert.Contains("Name is required.", await response.Content.ReadAsStringAsync());
+                Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+                Assert.Contains("\"Name is required.", await response.Content.ReadAsStringAsync());
             }
         }
 

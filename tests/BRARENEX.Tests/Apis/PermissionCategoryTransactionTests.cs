@@ -82,7 +82,7 @@ namespace BRARENEX.Tests.Apis
             // the role's right: "Dns.Edit" taken away clears the updates of its Dns restriction; "Web.Delete" kept adds none
             var listed = new PermissionCategoryTransaction().GetAllPermisssionCategories(new PermissionCategorySearchDto { UserRoleId = 9099 })
                 .PermissionCategories.Single(c => c.CategoryId == 9002).CategoryPermissions;
-            Assert.Equal(new[] { true, false }, listed.Select(p => p.IsPermitted));
+            Assert.Equal(new bool?[] { true, false }, listed.Select(p => p.IsPermitted));
         }
 
         private static void Sql(string sql)

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 
 namespace BRARENEX.Workflow.Apis.Models.ControlServers
@@ -36,7 +37,7 @@ namespace BRARENEX.Workflow.Apis.Models.ControlServers
         /// The configured operation's own id; 0 for one not saved yet.
         /// </summary>
         public int ID { get; set; }
-        [System.ComponentModel.DataAnnotations.Required(AllowEmptyStrings = false, ErrorMessage = "Name is required.")]
+        [Required(AllowEmptyStrings = false, ErrorMessage = "Name is required.")]
         public string Name { get; set; }
         public int ShortCode { get; set; }
         public int ContentRequestType { get; set; }

@@ -26,7 +26,7 @@ namespace BRARENEX.Workflow.Apis.Models.PermissionCategory
         /// <summary>
         /// Whether the category's role holds the permission (its restriction allows the action).
         /// </summary>
-        public bool IsPermitted { get; set; }
+        public bool? IsPermitted { get; set; }
 
         public bool IsModified { get; set; }
     }
