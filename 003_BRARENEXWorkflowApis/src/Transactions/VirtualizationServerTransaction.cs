@@ -164,7 +164,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Stores the machine, has the agent make it from the OS template's disk and gives it the
-        /// addresses asked for from the server's pools.
+        /// addresses asked for from the server's pools; it is deleted again when they have too few.
         /// </summary>
         public VmAddUpdateResultDto AddVirtualMachine(AddVmDto virtualMachineDetails, ServerRoleDto serverRoleSettings, bool onPremises, bool internalNetworkEnabled)
         {
@@ -219,7 +219,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 NoOfPublicIpAddresses = virtualMachineDetails.IsAssignPublicIPAddress == true ? 1 : 0,
                 NoOfPrivateIpAddresses = virtualMachineDetails.IsAssignPrivateIPAddress == true ? 1 : 0
             }, internalNetworkEnabled);
-            return new VmAddUpdateResultDto { IsSuccess = assigned.IsSuccess, VirtualMachineId = vm.VirtualMachineId, HttpStatus = assigned.IsSuccess ? HttpStatusCode.Created : assigned.HttpStatus, Message = assigned.IsSuccess ? Messages.VirtualMachineAdded : assigned.Message };
+            if (!assigned.IsSuccess)
+                DeleteVirtualMachine(serverRoleSettings, new VirtualMachineDto { VirtualMachineId = vm.VirtualMachineId });
+            return new VmAddUpdateResultDto { IsSuccess = assigned.IsSuccess, VirtualMachineId = vm.VirtualMachineId, HttpStatus = assigned.IsSuccess ? HttpStatusCode.Created : assigned.HttpStatus, Message = assigned.IsSuccess ? Messages.VirtualMachineAdded : assigned.Message, ErrorDesc = assigned.ErrorDesc };
         }
 
         /// <summary>

@@ -130,6 +130,7 @@ namespace BRARENEX.Web.Common
                 var result = SendStatus<CloudVmAddUpdateResultModel>(HttpMethod.Put, url, new
                 {
                     model.VirtualMachineId,
+                    model.OwnerId,
                     OsTemplateId = model.TargetVirtualMachine?.OsTemplateId ?? 0,
                     model.UserName,
                     model.AddForMe

@@ -116,7 +116,9 @@ namespace BRARENEX.Web.Controllers
                     return View("_CreateVm", model);
                 model.CategoryId = StateSessionHandler.UserModel.CategoryId;
                 var response = client.AddAmazonCloudVm(model);
-                if (response != null)
+                if (response != null && !response.IsSuccess && !string.IsNullOrEmpty(response.ErrorDesc))
+                    ModelState.AddModelError(string.Empty, response.ErrorDesc);
+                else if (response != null && response.IsSuccess)
                 {
                     provisionCloudServerHandler.UpdateUserQuotaOnCreation(model.VmBackup, model.VmDisk, model.ExtraNic, 0);
 
@@ -485,16 +487,20 @@ namespace BRARENEX.Web.Controllers
             };
 
             ListOsTemplateItems();
-            var model = new TransferCloudVmModel { SourceVirtualMachine = sourceServer };
+            var model = new TransferCloudVmModel { SourceVirtualMachine = sourceServer, VirtualMachineId = Convert.ToInt32(ValueProvider.GetValue("virtualMachineId")?.AttemptedValue ?? "0") };
             return View(model);
         }
 
         [HttpPost]
         public ActionResult TransferVm(TransferCloudVmModel model)
         {
+            model.OwnerId = model.AddForMe ? StateSessionHandler.UserModel.Id : new UsersServiceClient().GetUserIdByName(model.UserName, StateSessionHandler.UserModel.Id);
+            if (model.OwnerId == 0)
+                ModelState.AddModelError("UserName", "There is no user " + model.UserName + ".");
             if (ModelState.IsValid)
             {
                 model.SourceVirtualMachine = new ProvisionCloudVirtualMachineServiceClient().GetCloudVirtualMachineModel();
+                model.TargetVirtualMachine.AmazonOsTemplate = AmazonOsTemplates().ToDictionary(t => t.CloudOsTemplateId, t => t.DisplayName);
 
                 var template = model.TargetVirtualMachine.AmazonOsTemplate.Where(c => c.Key == model.TargetVirtualMachine.OsTemplateId || c.Key == 0);
                 if (model.TargetVirtualMachine.OsTemplateId == 1)

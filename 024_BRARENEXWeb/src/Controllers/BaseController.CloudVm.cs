@@ -87,7 +87,7 @@ namespace BRARENEX.Web.Controllers
             return exists ? (ActionResult)View() : HttpNotFound();
         }
 
-        private System.Collections.Generic.IList<CloudOsTemplateModel> AmazonOsTemplates()
+        protected System.Collections.Generic.IList<CloudOsTemplateModel> AmazonOsTemplates()
         {
             return new AmazonServiceClient().GetAllAmazonOsTemplates(new CloudOsTemplateSearchModel())?.CloudOsTemplates
                    ?? new System.Collections.Generic.List<CloudOsTemplateModel>();

@@ -34,7 +34,8 @@ namespace BRARENEX.Tests.Apis
         [Fact]
         public async Task A_machine_is_made_from_an_ami_listed_powered_and_deleted_in_its_roles_account()
         {
-            int templateId = await Template("brarenex", "ami-0abc1234");
+            // named by its server and role, as the panel's form names it
+            int templateId = await Template("brarenex", "ami-0abc1234", true);
             var made = await _server.Ok(HttpMethod.Post, "amazon/virtual-machines", Machine("web-01", templateId));
             int vmId = (int)made["VirtualMachineId"];
             string instanceId = (string)made["CloudId"];
@@ -92,10 +93,10 @@ namespace BRARENEX.Tests.Apis
         /// <summary>
         /// An Amazon template of the image, on a role of the server in the account of the access key id.
         /// </summary>
-        private async Task<int> Template(string accessKeyId, string imageId)
+        private async Task<int> Template(string accessKeyId, string imageId, bool byServerAndRole = false)
         {
             int roleId = _server.AddRole(12, new AmazonServerRole { SelectedAmazonProvider = "Amazon", AccessKeyId = accessKeyId, SecretAccessKey = "secret", Region = "us-east-1", SecurityGroup = "default", Subnet = "subnet-1" });
-            var template = new JObject { ["DisplayName"] = "Windows " + imageId, ["IaasRefId"] = imageId, ["ServerId"] = _server.ServerId, ["ServerRoleId"] = roleId, ["IsWindows"] = true };
+            var template = new JObject { ["DisplayName"] = "Windows " + imageId, ["IaasRefId"] = imageId, ["ServerId"] = _server.ServerId, [byServerAndRole ? "RoleId" : "ServerRoleId"] = byServerAndRole ? 12 : roleId, ["IsWindows"] = true };
             return (int)(await _server.Ok(HttpMethod.Post, "amazon/os-templates", template))["CloudOsTemplateId"];
         }
 

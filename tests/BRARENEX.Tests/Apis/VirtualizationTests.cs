@@ -154,6 +154,8 @@ namespace BRARENEX.Tests.Apis
             var second = transaction.AddVirtualMachine(new AddVmDto { ServerId = _server.ServerId, OwnerId = 5, DisplayName = "web2", OsTemplateId = templateId, IsAssignPublicIPAddress = true }, null, true, false);
             Assert.False(second.IsSuccess);
             Assert.Equal(HttpStatusCode.PreconditionFailed, second.HttpStatus);
+            Assert.Null(_agent.MachineOf("web2"));
+            Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT count(*) FROM ""virtualmachine"""));
 
             Assert.True(transaction.DeleteVirtualMachine(null, new VirtualMachineDto { VirtualMachineId = first.VirtualMachineId }).IsSuccess);
             Assert.Null(_agent.MachineOf("web1"));

@@ -60,7 +60,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Makes the Amazon machine from its OS template; null when the back end refuses.
+        /// Makes the Amazon machine from its OS template; when the back end refuses, its answer (IsSuccess
+        /// false, with the reason).
         /// </summary>
         public CloudVmProvisionResultModel AddAmazonCloudVm(CloudAddVmModel model)
         {
@@ -77,7 +78,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             };
             var result = SendStatus<CloudVmProvisionResultModel>(HttpMethod.Post, new HcUriBuilder(APIUrl, AmazonVirtualMachineController.AddAmazonVirtualMachine), input);
             if (!result.IsSuccess || result.VirtualMachineId == 0)
-                return null;
+                return result.IsSuccess ? null : result;
             var vm = GetCloudVirtualMachine(result.VirtualMachineId);
             result.DisplayName = model.DisplayName;
             result.ServiceModel = new CloudVmServiceModel { Ipv4 = vm?.IpAddress };
