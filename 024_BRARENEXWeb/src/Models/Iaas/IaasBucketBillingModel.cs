@@ -199,9 +199,9 @@ namespace BRARENEX.Web.Models.Iaas
             }
         }
         /// <summary>
-        /// The day the row is billed for, and its prices by resource.
+        /// The day the row is billed for (its billing start), and its prices by resource.
         /// </summary>
-        public string BillingDate { get; set; }
+        public string BillingDate => BillingStartDate;
         public decimal CpuPrice { get; set; }
         public decimal MemoryPrice { get; set; }
         public decimal StoragePrice { get; set; }
