@@ -1158,8 +1158,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             string secretAccessKey,
             string region, FetchCloudMachinePasswordDto passwordDto)
         {
-            // On success, the passwordDto passed in is returned with only ResultStatus set. The
-            // system log is looked up by passwordDto.CloudId, not by vmId or vmGuid.
+            // On success, the passwordDto passed in is returned with the administrator password the
+            // machine was made with and ResultStatus set. The system log is looked up by
+            // passwordDto.CloudId, not by vmId or vmGuid.
             try
             {
                 var amazonEc2Helpers = new AmazonEC2Helpers(accessKeyId, secretAccessKey, region);
@@ -1168,6 +1169,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (authenticationStatus)
                 {
                     var response = amazonEc2Helpers.GetSystemLogById(passwordDto.CloudId);
+                    passwordDto.Password = GetAmazonVmDetails(vmId)?.OsAdminPassword;
 
                     passwordDto.ResultStatus = new StatusDto
                     {

@@ -46,6 +46,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(new object[] { "web-01", vmId, instanceId, "PENDING" }, new object[] { (string)listed["DisplayName"], (int)listed["VirtualMachineId"], (string)listed["CloudId"], (string)listed["VmStatus"] });
 
             Assert.Equal("RUNNING", (string)(await _server.Ok(HttpMethod.Get, "amazon/virtual-machines/" + vmId + "/state"))["Status"]);
+            Assert.Equal((string)made["VmPassword"], (string)(await _server.Ok(HttpMethod.Put, "amazon/virtual-machines/" + vmId + "/fetchpassword", new JObject { ["FileContents"] = "-----BEGIN RSA PRIVATE KEY-----" }))["Password"]);
             await _server.Ok(HttpMethod.Put, "amazon/virtual-machines/" + vmId + "/shutdown");
             Assert.Equal("stopping", _ec2.StateOf(instanceId));
             Assert.Equal("STOPPED", HostingServer.Scalar<string>(@"SELECT ""vmstatus"" FROM ""virtualmachine"" WHERE ""virtualmachineid"" = " + vmId));
