@@ -251,6 +251,10 @@ namespace BRARENEX.Web.Controllers
         {
             ActionOutput output = null;
 
+            // the form shows only its platform's fields (a Linux server's configuration and PID files, the PHP paths of
+            // a listed PHP): a required field it did not post is not asked for
+            foreach (var key in ModelState.Where(s => s.Value.Value == null).Select(s => s.Key).ToList())
+                ModelState.Remove(key);
             if (ModelState.IsValid)
             {
                 string gisWebSitePath = string.Format(@"C:\inetpub\wwwroot");

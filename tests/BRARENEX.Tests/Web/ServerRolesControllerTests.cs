@@ -21,7 +21,7 @@ namespace BRARENEX.Tests.Web
         private const string BackEnd = "http://127.0.0.1:18582/";
 
         [Fact]
-        public void A_dns_or_virtualization_role_s_settings_are_posted_back_into_the_role_through_the_role_route()
+        public void A_dns_virtualization_or_web_role_s_settings_are_posted_back_into_the_role_through_the_role_route()
         {
             var requests = new List<string>();
             ActionResult saved;
@@ -31,13 +31,13 @@ namespace BRARENEX.Tests.Web
                 listener.Start();
                 var server = Task.Run(() =>
                 {
-                    for (var i = 0; i < 5; i++)
+                    for (var i = 0; i < 10; i++)
                     {
                         var context = listener.GetContext();
                         string input;
                         using (var reader = new StreamReader(context.Request.InputStream))
                             input = reader.ReadToEnd();
-                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (input.Length > 0 ? " " + JObject.Parse(input).SelectTokens("$..['NameServer1','ServerApiUrl']").First() : ""));
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (input.Length > 0 ? " " + JObject.Parse(input).SelectTokens("$..['NameServer1','ServerApiUrl','Webspace']").First() : ""));
                         var body = Encoding.UTF8.GetBytes("{\"ServerId\":5,\"RoleId\":3,\"RoleType\":\"DNS\",\"SystemName\":\"ns-a\"}");
                         context.Response.StatusCode = 200;
                         context.Response.ContentType = "application/json";
@@ -48,10 +48,19 @@ namespace BRARENEX.Tests.Web
 
                 saved = new ServerRolesController().SaveDnsSettings(new DnsServerRole { ServerId = 5, RoleId = 3, NameServer1 = "ns1.example.net", Ttl = 3600 });
                 new ServerRolesController().SaveVirtualizationSettings(new VirtualizationServerRole { ServerId = 5, RoleId = 3, ServerApiUrl = "https://hv1:5986" });
+                var refused = new ServerRolesController();
+                refused.ModelState.SetModelValue("Webspace", new ValueProviderResult("", "", null));
+                refused.ModelState.AddModelError("Webspace", "JS9");
+                Assert.Equal(false, ((RedirectToRouteResult)refused.SaveWebSettings(new WebServerRole { ServerId = 5, RoleId = 3 })).RouteValues["success"]);
+                // a Windows server's form posts no configuration file (a Linux field)
+                var web = new ServerRolesController();
+                web.ModelState.AddModelError("ConfFilePath", "JS11");
+                Assert.Equal(true, ((RedirectToRouteResult)web.SaveWebSettings(new WebServerRole { ServerId = 5, RoleId = 3, Webspace = "/srv/web" })).RouteValues["success"]);
                 Assert.True(server.Wait(10000));
             }
 
-            Assert.Equal(new[] { "GET /servers/5/roles/3", "GET /servers/5/roles/3", "POST /servers/5/roles/3 ns1.example.net", "GET /servers/5/roles/3", "POST /servers/5/roles/3 https://hv1:5986" }, requests);
+            Assert.Equal(new[] { "GET /servers/5/roles/3", "GET /servers/5/roles/3", "POST /servers/5/roles/3 ns1.example.net", "GET /servers/5/roles/3", "POST /servers/5/roles/3 https://hv1:5986",
+                "GET /servers/5", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web" }, requests);
             var result = Assert.IsType<RedirectToRouteResult>(saved);
             Assert.Equal("RenderResultMessage", result.RouteValues["action"]);
             Assert.Equal(true, result.RouteValues["success"]);
