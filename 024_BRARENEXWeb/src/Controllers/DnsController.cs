@@ -76,7 +76,7 @@ namespace BRARENEX.Web.Controllers
                         return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = result.ErrorDesc ?? Localizer.T("dns-zone", "ErrorUnknownErrorsPleaseContactSupport") });
                 }
             }
-            return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = Localizer.T("dns-zone", "ErrorUnknownErrorsPleaseContactSupport") });
+            return PartialView("_ResponseMessage", new ResponseModel { IsSuccess = false, Message = string.Join(" ", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage)) });
         }
 
 

@@ -77,10 +77,8 @@ namespace BRARENEX.Web.Controllers
 			}
 			else if (model.ResourceType == "VirtualMachine")
 			{
-				// The client answers the transferred machine, or null when the back end refused.
-				result = _vmService.TransferVm(new TransferVmModel { VirtualMachineId = model.ResourceId, OwnerId = ownerId, ServerRoleId = model.ServerRoleId, AddForMe = model.AddForMe }) == null
-					? new StatusModel { IsSuccess = false, ErrorDesc = Localizer.T("transfer-resource", "Failed") }
-					: new StatusModel { IsSuccess = true };
+				// The client answers the machine with the outcome of the back end's answer.
+				result = _vmService.TransferVm(new TransferVmModel { VirtualMachineId = model.ResourceId, OwnerId = ownerId, ServerRoleId = model.ServerRoleId, AddForMe = model.AddForMe });
 			}
 			else
 			{
