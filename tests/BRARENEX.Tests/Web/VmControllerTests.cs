@@ -23,16 +23,23 @@ namespace BRARENEX.Tests.Web
                 listener.Start();
                 var server = Task.Run(() =>
                 {
-                    var context = listener.GetContext();
-                    var answer = Encoding.UTF8.GetBytes(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath == "POST /virtualization/virtual-machines"
-                        ? "{\"VirtualMachineId\":3,\"Message\":\"The server's pool has too few free IP addresses.\"}" : "{}");
-                    context.Response.StatusCode = 412;
-                    context.Response.ContentType = "application/json";
-                    context.Response.OutputStream.Write(answer, 0, answer.Length);
-                    context.Response.Close();
+                    for (var i = 0; i < 2; i++)
+                    {
+                        var context = listener.GetContext();
+                        var answer = Encoding.UTF8.GetBytes(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath == "POST /virtualization/virtual-machines"
+                            ? "{\"VirtualMachineId\":3,\"Message\":\"The server's pool has too few free IP addresses.\"}" : "{\"Message\":\"The virtual machine was not found.\"}");
+                        context.Response.StatusCode = 412;
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(answer, 0, answer.Length);
+                        context.Response.Close();
+                    }
                 });
                 controller.CreateVm(new VmModel { DisplayName = "web-vm-8", OsTemplateId = 1, IsAssignPublicIPAddress = true });
+                // a refused transfer from the transfer page shows the refusal too
+                var transfer = Newtonsoft.Json.Linq.JObject.FromObject(((System.Web.Mvc.JsonResult)new TransferResourceController().TransferResource(new BRARENEX.Web.Models.TransferResource.TransferResourceModel { ResourceType = "VirtualMachine", ResourceId = 3, OwnerId = 5, AddForMe = false })).Data);
                 Assert.True(server.Wait(10000));
+                Assert.False((bool)transfer["IsSuccess"]);
+                Assert.Equal("The virtual machine was not found.", (string)transfer["Message"]);
             }
 
             Assert.False(controller.ViewBag.Success);
