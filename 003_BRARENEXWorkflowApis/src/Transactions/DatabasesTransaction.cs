@@ -425,6 +425,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             {
                                 DatabaseServerId = input.ServerId,
                                 DatabaseName = nam,
+                                OwnerId = input.OwnerId, WebsiteId = input.WebsiteId, WebsiteName = input.WebsiteName,
+                                Provider = input.Provider, InstanceName = input.InstanceName, ServerRoleId = input.ServerRoleId,
                                 DatabasePath = (((int)EnumProvisioning.DatabaseTypes.Sql) == input.ServerRoleId) ? (string)columns["filename"] : null,
                                 OwnerName = input.UserName,
                                 Password = input.Password,

@@ -133,6 +133,7 @@ namespace BRARENEX.Tests.Apis
 
             Assert.Equal(HttpStatusCode.ServiceUnavailable, status);
             Assert.Equal("legacy", HostingServer.Scalar<string>(@"SELECT string_agg(""databasename"", ',') FROM ""database"""));
+            Assert.Equal(Owner + "/SQL1/mssql", HostingServer.Scalar<string>(@"SELECT ""ownerid"" || '/' || ""instancename"" || '/' || ""provider"" FROM ""database"""));
         }
 
         private JObject Import(string name)
