@@ -641,6 +641,8 @@ namespace BRARENEX.Web.Controllers
 
                     var runResult = _vmClient.RunPowershellScriptByScriptName(roleModel.ServerId, sharepointScriptToExecute, new[] { roleModel.SharepointWebIP, roleModel.SharepointWebPort, roleModel.SharepointDBName, roleModel.SQLAlias, roleModel.SharepointDBIP, roleModel.SharepointDBPort, domainName, roleModel.DomainUsername, roleModel.Password, "admin@domain.local", "-", "-", roleModel.IsLoggingEnabled.ToString() });
                     logger.Debug("runResult : " + runResult);
+                    // the settings the role's calls read are kept once its setup has run
+                    if (runResult == CommonConstants.SuccessCode && !_serverClient.UpdateSharePointServerRole(roleModel)) runResult = CommonConstants.ErrorServerUnavailableCode;
 
                     return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = runResult == CommonConstants.SuccessCode, errorCode = runResult, closeDialogue = runResult == CommonConstants.SuccessCode ? false : true, hideMsg = runResult == CommonConstants.SuccessCode ? "true" : "false" });
                 }
@@ -683,6 +685,8 @@ namespace BRARENEX.Web.Controllers
                                                                                   });
 
                     logger.Debug("runResult : " + runResult);
+                    // the settings the role's calls read are kept once its setup has run
+                    if (runResult == CommonConstants.SuccessCode && !_serverClient.UpdateSkypeServerRole(roleModel)) runResult = CommonConstants.ErrorServerUnavailableCode;
 
                     return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = runResult == CommonConstants.SuccessCode, errorCode = runResult, closeDialogue = runResult == CommonConstants.SuccessCode ? false : true, hideMsg = runResult == CommonConstants.SuccessCode ? "true" : "false" });
                 }
@@ -1037,6 +1041,7 @@ namespace BRARENEX.Web.Controllers
                 string activeDirectoryRoleScriptToExecute = string.Format("{0}_{1}.ps1", OSType.Windows, RoleTypeLabel.ActiveDirectory);
 
                 var runResult = _vmClient.RunPowershellScriptByScriptNameWithTimeout(roleModel.ServerId, activeDirectoryRoleScriptToExecute, new[] { AssemblyConstants.MsOnline, roleModel.AzureAdDomain,roleModel.IsLoggingEnabled.ToString() },OperationTimeout.TwentyMinutes);
+                if (runResult == CommonConstants.SuccessCode && !_serverClient.UpdateOffice365ServerRole(roleModel)) runResult = CommonConstants.ErrorServerUnavailableCode;
 
                 return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = runResult == CommonConstants.SuccessCode ? true : false, errorCode = runResult == CommonConstants.SuccessCode ? CommonConstants.SuccessCode : CommonConstants.ErrorServerUnavailableCode, closeDialogue = runResult == CommonConstants.SuccessCode ? false : true, hideMsg = runResult == CommonConstants.SuccessCode ? "true" : "false" });
             }

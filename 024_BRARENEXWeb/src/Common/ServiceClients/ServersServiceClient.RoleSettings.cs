@@ -75,6 +75,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
         public bool UpdateVirtualizationStatus(VirtualizationServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.VirtualizationRoleSettings = settings); }
         public bool UpdateAmazonServerRole(AmazonServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.AmazonServerRoleSettings = settings); }
+        public bool UpdateOffice365ServerRole(Office365ServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.Office365ServerSettings = settings); }
+        public bool UpdateSharePointServerRole(SharePointServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.SharePointRoleSettings = settings); }
+        public bool UpdateSkypeServerRole(SkypeServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.SkypeRoleSettings = settings); }
 
         public string AddIaasRoleToWindwosServer(int serverId, int roleId, string domainUserName)
         {
