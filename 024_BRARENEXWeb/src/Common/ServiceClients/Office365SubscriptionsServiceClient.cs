@@ -162,12 +162,13 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The back end's answer as an action status and its message (the back end refuses with a status other than 200).
+        /// The back end's answer as an action status and its message (the back end refuses with a status other than 200, its
+        /// reason in a message or, for an input its rules refuse, in the rules broken).
         /// </summary>
         private static SubscriptionResponse ToResponse(HttpResponseMessage response)
         {
             var status = JsonConvert.DeserializeObject<StatusReply>(response.Content.ReadAsStringAsync().Result, _GetJSONSerializerSettings()) ?? new StatusReply();
-            return new SubscriptionResponse { Status = response.StatusCode == HttpStatusCode.OK ? ActionStatus.Successful : ActionStatus.Failed, Message = status.Message ?? status.ErrorDesc ?? status.ErrorCode ?? response.StatusCode.ToString() };
+            return new SubscriptionResponse { Status = response.StatusCode == HttpStatusCode.OK ? ActionStatus.Successful : ActionStatus.Failed, Message = status.Message ?? status.ErrorDesc ?? status.ErrorCode ?? (status.Errors == null ? null : string.Join(" ", status.Errors)) ?? response.StatusCode.ToString() };
         }
 
         private class StatusReply
@@ -177,6 +178,11 @@ namespace BRARENEX.Web.Common.ServiceClients
             public string ErrorCode { get; set; }
 
             public string ErrorDesc { get; set; }
+
+            /// <summary>
+            /// The rules a refused input broke (the back end's model validation).
+            /// </summary>
+            public List<string> Errors { get; set; }
         }
 
         private class SubscriptionList
