@@ -42,7 +42,7 @@ namespace BRARENEX.Tests.Web
                 {
                     new KeyValuePair<int, string>(200, "{\"Subscriptions\":[{\"O365SubscriptionId\":4,\"ResourceName\":\"Office 365 E3\",\"Quantity\":10,\"IsActive\":true,\"OrganizationId\":3}],\"TotalRecords\":1}"),
                     new KeyValuePair<int, string>(200, "{\"O365SubscriptionId\":4,\"ConsumedQuantity\":2,\"IsSuccess\":true}"),
-                    new KeyValuePair<int, string>(400, "{\"Message\":\"The request is invalid.\"}"),
+                    new KeyValuePair<int, string>(400, "{\"Errors\":[\"The field Quantity must be between 1 and 100000.\"]}"),
                     new KeyValuePair<int, string>(200, "{\"IsSuccess\":true}")
                 });
                 var server = Task.Run(() =>
@@ -68,7 +68,7 @@ namespace BRARENEX.Tests.Web
                 refused = refusedController.AddSubscription(new SubscriptionsModel { SubscriptionInfo = new Office365SubscriptionsModel { OrganizationId = 3, ResourceId = 5 } });
                 suspended = Controller(http).ChangeActivationStatus(4, false);
                 Assert.True(server.Wait(10000));
-                Assert.Equal("The request is invalid.", refusedController.TempData["Message"]);
+                Assert.Equal("The field Quantity must be between 1 and 100000.", refusedController.TempData["Message"]);
             }
 
             Assert.Equal(new[] { "GET /office365/3/subscriptions False", "GET /office365/subscriptions/4 False", "POST /office365/3/subscriptions True", "PUT /office365/subscriptions/4/suspend False" }, requests);
