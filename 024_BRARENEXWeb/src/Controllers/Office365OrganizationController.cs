@@ -215,6 +215,9 @@ namespace BRARENEX.Web.Controllers
             messageModell.Message += " &nbsp;We are not able to create the tenant record. Please ensure that the UPN you have entered has access and that the Service Account(Global Administrator) is also added as a user. ";
             if (model.ServerTypeID == (int)SettingsHelper.ServerTypes.Office365)
                 messageModell.Message += " Please log in to the Office 365 Management Portal and delete this tenant for all O365 services (making sure you can still access the Management Portal) and then create the tenant on Velvodex Portal. ";
+            // the back end's reason for refusing the organization (a field missing, a name in use) comes first
+            if (orgId <= 0 && !string.IsNullOrEmpty(model.ErrorDesc))
+                messageModell.Message = System.Web.HttpUtility.HtmlEncode(model.ErrorDesc) + messageModell.Message;
             TempData[Consts.MessageView.Message] = messageModell;
             if (orgId > 0)
             {
