@@ -40,7 +40,7 @@ namespace BRARENEX.Tests.Web
                     new KeyValuePair<int, string>(200, "{\"OrganizationId\":4,\"SystemName\":\"fabrikam\",\"OrganizationMSOLId\":\"t-4\",\"DefaultDomain\":\"fabrikam.onmicrosoft.com\"}"),
                     new KeyValuePair<int, string>(200, "{\"OrganizationId\":4,\"OrganizationMSOLId\":\"t-4\",\"TotalSubscriptions\":0,\"IsSuccess\":true}"),
                     new KeyValuePair<int, string>(200, "{\"Message\":\"The organization has been deleted.\"}"),
-                    new KeyValuePair<int, string>(400, "{\"ErrorCode\":\"The domain prefix of the tenant is required.\",\"IsSuccess\":false}")
+                    new KeyValuePair<int, string>(417, "{\"Messages\":[\"The domain prefix of the tenant is required.\"]}")
                 });
                 var server = Task.Run(() =>
                 {

@@ -386,7 +386,9 @@ namespace BRARENEX.Web.Common.ServiceClients
             {
                 var refusal = JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
                 model.IsSuccess = false;
-                model.ErrorDesc = refusal?.ErrorDesc ?? refusal?.ErrorCode ?? refusal?.ErrorDetails ?? response.StatusCode.ToString();
+                // a refusal of Office 365 itself (the agent's fault, such as a tenant without its domain prefix) comes as the messages of the error it raised
+                var messages = Newtonsoft.Json.Linq.JObject.Parse(responseJson)["Messages"] as Newtonsoft.Json.Linq.JArray;
+                model.ErrorDesc = refusal?.ErrorDesc ?? refusal?.ErrorCode ?? refusal?.ErrorDetails ?? (messages == null ? null : string.Join(" ", messages)) ?? response.StatusCode.ToString();
                 return 0;
             }
             var added = JsonConvert.DeserializeObject<Office365OrganizationModel>(responseJson, serializerSettings);
