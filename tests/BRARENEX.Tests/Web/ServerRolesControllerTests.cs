@@ -22,6 +22,7 @@ namespace BRARENEX.Tests.Web
 
         [Fact]
         public void A_dns_virtualization_or_web_role_s_settings_are_posted_back_into_the_role_through_the_role_route()
+        public void A_dns_virtualization_or_office_365_role_s_settings_are_posted_back_into_the_role_through_the_role_route()
         {
             var requests = new List<string>();
             ActionResult saved;
@@ -32,6 +33,7 @@ namespace BRARENEX.Tests.Web
                 var server = Task.Run(() =>
                 {
                     for (var i = 0; i < 10; i++)
+                    for (var i = 0; i < 8; i++)
                     {
                         var context = listener.GetContext();
                         string input;
@@ -39,6 +41,8 @@ namespace BRARENEX.Tests.Web
                             input = reader.ReadToEnd();
                         requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (input.Length > 0 ? " " + JObject.Parse(input).SelectTokens("$..['NameServer1','ServerApiUrl','Webspace']").First() : ""));
                         var body = Encoding.UTF8.GetBytes("{\"ServerId\":5,\"RoleId\":3,\"RoleType\":\"DNS\",\"SystemName\":\"ns-a\"}");
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (input.Length > 0 ? " " + JObject.Parse(input).SelectTokens("$..['NameServer1','ServerApiUrl','CSPUserName']").FirstOrDefault() : ""));
+                        var body = Encoding.UTF8.GetBytes("{\"ServerId\":5,\"RoleId\":3,\"RoleType\":\"DNS\",\"SystemName\":\"ns-a\",\"Result\":\"Success\"}");
                         context.Response.StatusCode = 200;
                         context.Response.ContentType = "application/json";
                         context.Response.OutputStream.Write(body, 0, body.Length);
@@ -56,11 +60,13 @@ namespace BRARENEX.Tests.Web
                 var web = new ServerRolesController();
                 web.ModelState.AddModelError("ConfFilePath", "JS11");
                 Assert.Equal(true, ((RedirectToRouteResult)web.SaveWebSettings(new WebServerRole { ServerId = 5, RoleId = 3, Webspace = "/srv/web" })).RouteValues["success"]);
+                new ServerRolesController().SaveOffice365Settings(new Office365ServerRole { ServerId = 5, RoleId = 3, CSPUserName = "partner@csp.example" });
                 Assert.True(server.Wait(10000));
             }
 
             Assert.Equal(new[] { "GET /servers/5/roles/3", "GET /servers/5/roles/3", "POST /servers/5/roles/3 ns1.example.net", "GET /servers/5/roles/3", "POST /servers/5/roles/3 https://hv1:5986",
                 "GET /servers/5", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web" }, requests);
+                "POST /servers/5/scripts ", "GET /servers/5/roles/3", "POST /servers/5/roles/3 partner@csp.example" }, requests);
             var result = Assert.IsType<RedirectToRouteResult>(saved);
             Assert.Equal("RenderResultMessage", result.RouteValues["action"]);
             Assert.Equal(true, result.RouteValues["success"]);
