@@ -21,8 +21,7 @@ namespace BRARENEX.Tests.Web
         private const string BackEnd = "http://127.0.0.1:18582/";
 
         [Fact]
-        public void A_dns_virtualization_or_web_role_s_settings_are_posted_back_into_the_role_through_the_role_route()
-        public void A_dns_virtualization_or_office_365_role_s_settings_are_posted_back_into_the_role_through_the_role_route()
+        public void A_dns_virtualization_web_or_office_365_role_s_settings_are_posted_back_into_the_role_through_the_role_route()
         {
             var requests = new List<string>();
             ActionResult saved;
@@ -32,16 +31,13 @@ namespace BRARENEX.Tests.Web
                 listener.Start();
                 var server = Task.Run(() =>
                 {
-                    for (var i = 0; i < 10; i++)
-                    for (var i = 0; i < 8; i++)
+                    for (var i = 0; i < 13; i++)
                     {
                         var context = listener.GetContext();
                         string input;
                         using (var reader = new StreamReader(context.Request.InputStream))
                             input = reader.ReadToEnd();
-                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (input.Length > 0 ? " " + JObject.Parse(input).SelectTokens("$..['NameServer1','ServerApiUrl','Webspace']").First() : ""));
-                        var body = Encoding.UTF8.GetBytes("{\"ServerId\":5,\"RoleId\":3,\"RoleType\":\"DNS\",\"SystemName\":\"ns-a\"}");
-                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (input.Length > 0 ? " " + JObject.Parse(input).SelectTokens("$..['NameServer1','ServerApiUrl','CSPUserName']").FirstOrDefault() : ""));
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (input.Length > 0 ? " " + JObject.Parse(input).SelectTokens("$..['NameServer1','ServerApiUrl','Webspace','CSPUserName']").FirstOrDefault() : ""));
                         var body = Encoding.UTF8.GetBytes("{\"ServerId\":5,\"RoleId\":3,\"RoleType\":\"DNS\",\"SystemName\":\"ns-a\",\"Result\":\"Success\"}");
                         context.Response.StatusCode = 200;
                         context.Response.ContentType = "application/json";
@@ -65,7 +61,7 @@ namespace BRARENEX.Tests.Web
             }
 
             Assert.Equal(new[] { "GET /servers/5/roles/3", "GET /servers/5/roles/3", "POST /servers/5/roles/3 ns1.example.net", "GET /servers/5/roles/3", "POST /servers/5/roles/3 https://hv1:5986",
-                "GET /servers/5", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web" }, requests);
+                "GET /servers/5", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web",
                 "POST /servers/5/scripts ", "GET /servers/5/roles/3", "POST /servers/5/roles/3 partner@csp.example" }, requests);
             var result = Assert.IsType<RedirectToRouteResult>(saved);
             Assert.Equal("RenderResultMessage", result.RouteValues["action"]);
