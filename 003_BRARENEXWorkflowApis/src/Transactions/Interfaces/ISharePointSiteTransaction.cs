@@ -7,6 +7,7 @@ using BRARENEX.Workflow.Apis.Models.SharePoint;
 namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
 {
     /// <summary>
+    /// Contract for SharePoint sites and subsites.
     /// Lists the site operations, so callers can depend on this contract rather than the concrete
     /// transaction class.
     /// </summary>
@@ -16,6 +17,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// <summary>
         /// The server role details travel with the site so a site can be created for the selected
         /// server.
+        /// The server role details say which SharePoint server role the site is created on.
         /// </summary>
         SharePointSiteDto AddSharePointSite(SharePointSiteDto sharePointSiteDto, ServerRoleDto serverRoleDetails);
         #endregion
