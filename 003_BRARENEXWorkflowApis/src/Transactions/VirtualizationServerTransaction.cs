@@ -221,7 +221,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }, internalNetworkEnabled);
             if (!assigned.IsSuccess)
                 DeleteVirtualMachine(serverRoleSettings, new VirtualMachineDto { VirtualMachineId = vm.VirtualMachineId });
-            return new VmAddUpdateResultDto { IsSuccess = assigned.IsSuccess, VirtualMachineId = vm.VirtualMachineId, HttpStatus = assigned.IsSuccess ? HttpStatusCode.Created : assigned.HttpStatus, Message = assigned.IsSuccess ? Messages.VirtualMachineAdded : assigned.Message, ErrorDesc = assigned.ErrorDesc };
+            return new VmAddUpdateResultDto { IsSuccess = assigned.IsSuccess, VirtualMachineId = assigned.IsSuccess ? vm.VirtualMachineId : 0, HttpStatus = assigned.IsSuccess ? HttpStatusCode.Created : assigned.HttpStatus, Message = assigned.IsSuccess ? Messages.VirtualMachineAdded : assigned.Message, ErrorDesc = assigned.ErrorDesc };
         }
 
         /// <summary>

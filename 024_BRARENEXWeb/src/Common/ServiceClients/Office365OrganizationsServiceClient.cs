@@ -387,7 +387,7 @@ namespace BRARENEX.Web.Common.ServiceClients
                 var refusal = JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
                 model.IsSuccess = false;
                 // a refusal of Office 365 itself (the agent's fault, such as a tenant without its domain prefix) comes as the messages of the error it raised
-                var messages = Newtonsoft.Json.Linq.JObject.Parse(responseJson)["Messages"] as Newtonsoft.Json.Linq.JArray;
+                var messages = (JsonConvert.DeserializeObject(responseJson) as Newtonsoft.Json.Linq.JObject)?["Messages"] as Newtonsoft.Json.Linq.JArray;
                 model.ErrorDesc = refusal?.ErrorDesc ?? refusal?.ErrorCode ?? refusal?.ErrorDetails ?? (messages == null ? null : string.Join(" ", messages)) ?? response.StatusCode.ToString();
                 return 0;
             }
