@@ -80,6 +80,8 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         public const string MailContactNotFound = "There is no such mail contact.";
 
+        public const string DistributionListNotFound = "There is no such distribution list.";
+
         public const string PublicFolderNotFound = "There is no such public folder.";
 
         public const string PublicFolderExists = "The organization has a public folder of this name already.";

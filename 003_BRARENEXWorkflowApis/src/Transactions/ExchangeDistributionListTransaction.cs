@@ -130,8 +130,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var result =
                     Mapper.Map(GetActiveDirectoryExchangeDistributionList().Result, new ExchangeDistributionListDto());
                 var resource = unitOfWorkScope.Repositories.ResourceResources.GetById(listId);
-                // ResourceAlias must hold an integer. If the record is missing,
-                // resource?.ResourceAlias is null and int.Parse throws.
+                if (resource == null)
+                {
+                    throw new InvalidOperationException(Resources.Messages.DistributionListNotFound);
+                }
+                // ResourceAlias must hold an integer.
                 result.ApiUserId = int.Parse(resource?.ResourceAlias);
                 result.DirectoryServiceIdentifier = resource?.DirectoryServiceIdentifier;
 

@@ -56,9 +56,10 @@ namespace BRARENEX.Web.Controllers
             {
                 // the journal mailbox's password is the form's Password
                 model.JournalingMailboxPassword = model.Password;
-                _exchangeJournalRuleServiceClient.AddExchangeJournalRule(model);
-
-                return RedirectToAction("Index", new { organizationId = model.OrganizationId });
+                var added = _exchangeJournalRuleServiceClient.AddExchangeJournalRule(model);
+                if (added != null && added.IsSuccess)
+                    return RedirectToAction("Index", new { organizationId = model.OrganizationId });
+                ModelState.AddModelError(string.Empty, added?.ErrorDesc ?? added?.ErrorCode ?? "The journal rule was not set up.");
             }
             ViewBag.Resources = ResourceList();
             return View(model);

@@ -1057,6 +1057,7 @@ namespace BRARENEX.Web.Controllers
         public PartialViewResult ArchvieMbxSettingsWidget(int mailboxId)
         {
             ViewBag.MailboxId = mailboxId;
+            ViewBag.OrganizationId = _exgMailboxServiceClient.GetExgMailboxDetail(mailboxId)?.OrganizationId ?? 0;
             ViewBag.DataRight = true;
             if ((new ExgMailboxServiceClient().GetSGlobalMailboxPlanRights(mailboxId) == true))
             {
@@ -1087,7 +1088,7 @@ namespace BRARENEX.Web.Controllers
                 }
             }
 
-            return PartialView("ArchvieMbxSettings");
+            return PartialView("ArchvieMbxSettings", _exgMailboxServiceClient.GetExgArchiveMailbox(mailboxId));
         }
 
         public PartialViewResult ListArchvieMbxSettings(ArchiveMailboxSearchModel  mailbox)

@@ -94,6 +94,9 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.ExpectationFailed, status);
             Assert.Contains("already used", answer.ToString());
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""activedirectoryobject"""));
+            // an unknown list is refused by name, not by the null its missing record would give
+            (status, answer) = await _server.Send(HttpMethod.Get, "exchange/distribution-lists/99999");
+            Assert.Contains("There is no such distribution list.", answer.ToString());
         }
 
         [Fact]
