@@ -171,7 +171,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
       // the return value decides the HTTP response.
       return HttpResponseBuilder.BuildResponse(this,
          _exgMailboxTransaction.UpdateExgMailboxASyncPolicy(new UpdateMailboxASyncDto { MailboxId = exgMailboxId, ApiUserId = ConditionalApiUserId, Username = input.Username,
-             ActiveSyncMailboxPolicy = input.ActiveSyncMailboxPolicy }));
+             IsActivated = input.IsActivated, ActiveSyncMailboxPolicy = input.ActiveSyncMailboxPolicy }));
     }
 
     // GET api/exchange/mailboxes/5/async-policies

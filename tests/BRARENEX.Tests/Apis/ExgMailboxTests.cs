@@ -55,6 +55,10 @@ namespace BRARENEX.Tests.Apis
             var list = await _server.Ok(HttpMethod.Get, "exchange/mailboxes?OrganizationId=" + organizationId);
             Assert.Equal("Ann Lee", (string)list["Mailboxes"].Single()["DisplayName"]);
 
+            // ActiveSync is turned off as asked, not left on by the route's default
+            await _server.Ok(HttpMethod.Put, "exchange/mailboxes/" + id + "/async-policies", new JObject { ["IsActivated"] = false, ["ActiveSyncMailboxPolicy"] = "Default" });
+            Assert.Equal("false", (string)(await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id + "/async-policies"))["ActivesyncEnabled"], ignoreCase: true);
+
             await _server.Ok(HttpMethod.Put, "exchange/mailboxes/" + id + "/enable-disable", new JObject { ["MailboxId"] = id, ["IsDisabled"] = true });
             Assert.True(_exchange.RecipientOf("ann@fabrikam.example").IsDisabled);
             Assert.True((bool)(await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id))["IsDisabled"]);
