@@ -485,7 +485,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             public MailboxActiveSyncSettingsDto GetMailboxActiveSyncPolicy()
             {
-                return Read<MailboxActiveSyncSettingsDto>((e, p) => e.GetUserActiveSyncSettings(p)?.Settings?.FirstOrDefault());
+                MailboxActiveSyncSettingsPDto settings = null;
+                var dto = Read<MailboxActiveSyncSettingsDto>((e, p) => settings = e.GetUserActiveSyncSettings(p)?.Settings?.FirstOrDefault());
+                // the server names them ActiveSyncEnabled and ActiveSyncPolicy
+                dto.IsActivated = settings?.ActiveSyncEnabled ?? false;
+                dto.ActiveSyncMailboxPolicy = settings?.ActiveSyncPolicy;
+                return dto;
             }
 
             public StatusDto UpdateUserGeneralProperties(ExchangeMailboxSettingsPDto exchdef)

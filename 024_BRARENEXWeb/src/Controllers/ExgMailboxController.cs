@@ -834,6 +834,8 @@ namespace BRARENEX.Web.Controllers
                 model.ClientAccessOptions.IMAPUseProtocolSettings = _exchangeServerServiceClient.GetMailBoxIMAPUseProtocolSettings(model.MailboxId);
                 model.ActiveSyncSettings = _exchangeServerServiceClient.GetExgMailboxActiveSyncProtocolSettings(model.MailboxId);
             }
+            // the mailbox's ActiveSync state as its Exchange server holds it, whatever the server
+            model.ActiveSyncSettings = model.ActiveSyncSettings ?? _exchangeServerServiceClient.GetExgMailboxActiveSyncProtocolSettings(model.MailboxId);
 
 
             return View("_managePartials/_ASyncSettings",model);

@@ -57,7 +57,9 @@ namespace BRARENEX.Tests.Apis
 
             // ActiveSync is turned off as asked, not left on by the route's default
             await _server.Ok(HttpMethod.Put, "exchange/mailboxes/" + id + "/async-policies", new JObject { ["IsActivated"] = false, ["ActiveSyncMailboxPolicy"] = "Default" });
-            Assert.Equal("false", (string)(await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id + "/async-policies"))["ActivesyncEnabled"], ignoreCase: true);
+            var activeSync = await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id + "/async-policies");
+            Assert.Equal("false", (string)activeSync["ActivesyncEnabled"], ignoreCase: true);
+            Assert.Equal("Default", (string)activeSync["ActiveSyncMailboxPolicy"]);
 
             await _server.Ok(HttpMethod.Put, "exchange/mailboxes/" + id + "/enable-disable", new JObject { ["MailboxId"] = id, ["IsDisabled"] = true });
             Assert.True(_exchange.RecipientOf("ann@fabrikam.example").IsDisabled);
