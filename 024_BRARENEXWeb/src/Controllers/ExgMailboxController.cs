@@ -834,6 +834,8 @@ namespace BRARENEX.Web.Controllers
                 model.ClientAccessOptions.IMAPUseProtocolSettings = _exchangeServerServiceClient.GetMailBoxIMAPUseProtocolSettings(model.MailboxId);
                 model.ActiveSyncSettings = _exchangeServerServiceClient.GetExgMailboxActiveSyncProtocolSettings(model.MailboxId);
             }
+            // the mailbox's ActiveSync state as its Exchange server holds it, whatever the server
+            model.ActiveSyncSettings = model.ActiveSyncSettings ?? _exchangeServerServiceClient.GetExgMailboxActiveSyncProtocolSettings(model.MailboxId);
 
 
             return View("_managePartials/_ASyncSettings",model);
@@ -1057,6 +1059,7 @@ namespace BRARENEX.Web.Controllers
         public PartialViewResult ArchvieMbxSettingsWidget(int mailboxId)
         {
             ViewBag.MailboxId = mailboxId;
+            ViewBag.OrganizationId = _exgMailboxServiceClient.GetExgMailboxDetail(mailboxId)?.OrganizationId ?? 0;
             ViewBag.DataRight = true;
             if ((new ExgMailboxServiceClient().GetSGlobalMailboxPlanRights(mailboxId) == true))
             {
@@ -1087,7 +1090,7 @@ namespace BRARENEX.Web.Controllers
                 }
             }
 
-            return PartialView("ArchvieMbxSettings");
+            return PartialView("ArchvieMbxSettings", _exgMailboxServiceClient.GetExgArchiveMailbox(mailboxId));
         }
 
         public PartialViewResult ListArchvieMbxSettings(ArchiveMailboxSearchModel  mailbox)
