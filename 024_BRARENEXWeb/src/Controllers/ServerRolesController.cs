@@ -151,6 +151,8 @@ namespace BRARENEX.Web.Controllers
             if (role != null)
             {
                 role.Platform = platform;
+                // the provider types the back end serves (its VirtualizationFactory gives Hyper-V)
+                role.VirtualizationServerTypes = new SelectList(new[] { new SelectListItem { Text = "Hyper-V", Value = "hyperv" } }, "Value", "Text", role.SelectedVirtualizationServerType);
             }
             ViewData["serverId"] = serverId;
             ViewData["roleId"] = roleId;
@@ -905,6 +907,9 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveVirtualizationSettings(VirtualizationServerRole roleModel)
         {
+            // as in SaveWebSettings: a field the form does not draw (the password's confirmation, the thresholds) is not asked for
+            foreach (var key in ModelState.Where(s => s.Value.Value == null).Select(s => s.Key).ToList())
+                ModelState.Remove(key);
             if (ModelState.IsValid)
             {
                 bool isSuccess = _serverClient.UpdateVirtualizationStatus(roleModel);
