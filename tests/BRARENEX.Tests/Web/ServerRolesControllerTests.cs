@@ -31,7 +31,7 @@ namespace BRARENEX.Tests.Web
                 listener.Start();
                 var server = Task.Run(() =>
                 {
-                    for (var i = 0; i < 13; i++)
+                    for (var i = 0; i < 14; i++)
                     {
                         var context = listener.GetContext();
                         string input;
@@ -47,7 +47,11 @@ namespace BRARENEX.Tests.Web
                 });
 
                 saved = new ServerRolesController().SaveDnsSettings(new DnsServerRole { ServerId = 5, RoleId = 3, NameServer1 = "ns1.example.net", Ttl = 3600 });
-                new ServerRolesController().SaveVirtualizationSettings(new VirtualizationServerRole { ServerId = 5, RoleId = 3, ServerApiUrl = "https://hv1:5986" });
+                // the form draws no password confirmation; its provider list offers the type the back end serves
+                var vm = new ServerRolesController();
+                vm.ModelState.AddModelError("ConfirmPassword", "JS4");
+                vm.SaveVirtualizationSettings(new VirtualizationServerRole { ServerId = 5, RoleId = 3, ServerApiUrl = "https://hv1:5986" });
+                Assert.Equal("hyperv", ((VirtualizationServerRole)((PartialViewResult)vm.GetVirtualizationServerRoleSettings(5, 3, "windows")).Model).VirtualizationServerTypes.Single().Value);
                 var refused = new ServerRolesController();
                 refused.ModelState.SetModelValue("Webspace", new ValueProviderResult("", "", null));
                 refused.ModelState.AddModelError("Webspace", "JS9");
@@ -60,7 +64,7 @@ namespace BRARENEX.Tests.Web
                 Assert.True(server.Wait(10000));
             }
 
-            Assert.Equal(new[] { "GET /servers/5/roles/3", "GET /servers/5/roles/3", "POST /servers/5/roles/3 ns1.example.net", "GET /servers/5/roles/3", "POST /servers/5/roles/3 https://hv1:5986",
+            Assert.Equal(new[] { "GET /servers/5/roles/3", "GET /servers/5/roles/3", "POST /servers/5/roles/3 ns1.example.net", "GET /servers/5/roles/3", "POST /servers/5/roles/3 https://hv1:5986", "GET /servers/5/roles/3",
                 "GET /servers/5", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web",
                 "POST /servers/5/scripts ", "GET /servers/5/roles/3", "POST /servers/5/roles/3 partner@csp.example" }, requests);
             var result = Assert.IsType<RedirectToRouteResult>(saved);
