@@ -78,7 +78,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var template = _cloudOsTemplatesTransaction.GetCloudOsTemplateDetails(input.OsTemplateId);
             if (template == null || template.CloudOsTemplateId == 0)
                 return ReturnStatus(HttpStatusCode.NotFound, new StatusDto { ErrorCode = "azure-os-template-not-found", ErrorDesc = "The OS template was not found." });
-            var role = _serversTransaction.GetServerRoleDetails(template.ServerRoleId);
+            var role = template.ServerRoleId > 0 ? _serversTransaction.GetServerRoleDetails(template.ServerRoleId) : _serversTransaction.GetServerRoleDetails(template.ServerId, template.RoleId);
             if (role?.Office365ServerSettings?.MicrosoftAzureSettings == null)
                 return ReturnStatus(HttpStatusCode.BadRequest, new StatusDto { ErrorCode = "azure-role-not-found", ErrorDesc = "The OS template's server has no Microsoft Azure settings." });
 
@@ -90,7 +90,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             input.ResourceDefaultName = input.DisplayName;
             input.VmResourceName = input.DisplayName;
             input.VMInstanceType = input.InstanceType;
-            input.CResourceTypeSerialized = JsonConvert.SerializeObject(new { template.ServerId, template.ServerRoleId, OsTemplateId = template.CloudOsTemplateId });
+            input.CResourceTypeSerialized = JsonConvert.SerializeObject(new { template.ServerId, role.ServerRoleId, OsTemplateId = template.CloudOsTemplateId });
             var result = _azureVirtualMachinesTransaction.AddAzureVirtualMachine(input, role);
             return ReturnStatus(result.NewVm ? HttpStatusCode.OK : result.Error?.StatusCode ?? HttpStatusCode.InternalServerError, result);
         }

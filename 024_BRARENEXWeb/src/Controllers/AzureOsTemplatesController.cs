@@ -49,6 +49,7 @@ namespace BRARENEX.Web.Controllers
             ViewBag.CloudProviderId = -1;
             ViewBag.Providers = _providersServiceClient.GetProviders(null, false);
             ViewBag.CloudTypes = _providersServiceClient.GetProviderTypes();
+            ViewBag.Servers = Servers();
             return View();
         }
 
@@ -63,6 +64,7 @@ namespace BRARENEX.Web.Controllers
             ViewBag.CloudTypes = _providersServiceClient.GetProviderTypes();
             ViewBag.OsPlatforms = new PlatformsServiceClient().GetPlatforms().Platforms;
             ViewBag.Images = _microsoftAzureServiceClient.GetAllImagesExtendedData(osTemplate.Location);
+            ViewBag.Servers = Servers();
             return View(osTemplate);
         }
 
@@ -84,5 +86,13 @@ namespace BRARENEX.Web.Controllers
 
         #endregion
 
+        /// <summary>
+        /// The servers holding the Office 365 role, whose Microsoft Azure account a template's machines are made in.
+        /// </summary>
+        private static SelectList Servers()
+        {
+            var servers = new ServersServiceClient().GetAllServers(new Models.Servers.ServersSearchModel { ServerRole = "O365" });
+            return new SelectList(servers?.Servers ?? new System.Collections.Generic.List<Models.Servers.ServerModel>(), "ServerId", "SystemNameWithIp");
+        }
     }
 }

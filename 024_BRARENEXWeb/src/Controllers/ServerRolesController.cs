@@ -1040,6 +1040,12 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveOffice365Settings(Office365ServerRole roleModel)
         {
+            // a role whose Microsoft Azure account is left empty holds none: its admin name and password are required only with one
+            if (string.IsNullOrEmpty(roleModel.MicrosoftAzureSettings?.AzureAdminName + roleModel.MicrosoftAzureSettings?.AzureAdminPassword))
+            {
+                roleModel.MicrosoftAzureSettings = null;
+                foreach (var key in ModelState.Keys.Where(k => k.StartsWith("MicrosoftAzureSettings.")).ToList()) ModelState.Remove(key);
+            }
             if (ModelState.IsValid)
             {
                 string activeDirectoryRoleScriptToExecute = string.Format("{0}_{1}.ps1", OSType.Windows, RoleTypeLabel.ActiveDirectory);

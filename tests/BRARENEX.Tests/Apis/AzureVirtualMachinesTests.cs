@@ -35,7 +35,7 @@ namespace BRARENEX.Tests.Apis
         [Fact]
         public async Task A_machine_is_made_in_the_roles_network_once_by_name_listed_powered_resized_given_away_and_deleted()
         {
-            int templateId = await Template("brarenex", "Canonical:UbuntuServer:18.04-LTS");
+            int templateId = await Template("brarenex", "Canonical:UbuntuServer:18.04-LTS", true);
             int vmId = (int)(await _server.Ok(HttpMethod.Post, "azure/virtual-machines", Machine("web-01", templateId)))["VirtualMachineId"];
             Assert.Equal(HttpStatusCode.BadRequest, (await _server.Send(HttpMethod.Post, "azure/virtual-machines", Machine("web-01", templateId))).Status);
             Assert.Equal("running", _azure.PowerStateOf("web-01"));
@@ -74,14 +74,15 @@ namespace BRARENEX.Tests.Apis
         }
 
         /// <summary>
-        /// An Azure template of the image in eastus, on the server's Office 365 role holding the account of this secret.
+        /// An Azure template of the image in eastus, on the server's Office 365 role holding the account of this secret
+        /// (named by the server and the role's kind, as the panel's form names it, when byKind).
         /// </summary>
-        private async Task<int> Template(string secret, string image)
+        private async Task<int> Template(string secret, string image, bool byKind = false)
         {
             var azure = new MicrosoftAzure { AzureAdminName = "brarenex", AzureAdminPassword = secret, AzureSubscriptionId = "sub-1", AzureNetworkResourceGroup = "rg-hosting",
                 AzureVirtualNetworkName = "vnet-hosting", AzureSubnetName = "default", AzureLocation = "eastus" };
             int roleId = _server.AddRole(11, new Office365ServerRole { SelectedOffice365ServerType = "azure", MicrosoftAzureSettings = azure, AzureTenantId = "brarenex" });
-            var template = new JObject { ["DisplayName"] = "Ubuntu", ["IaasRefId"] = image, ["Location"] = "eastus", ["ServerId"] = _server.ServerId, ["ServerRoleId"] = roleId };
+            var template = new JObject { ["DisplayName"] = "Ubuntu", ["IaasRefId"] = image, ["Location"] = "eastus", ["ServerId"] = _server.ServerId, ["ServerRoleId"] = byKind ? 0 : roleId, ["RoleId"] = 11 };
             return (int)(await _server.Ok(HttpMethod.Post, "msazure/os-templates", template))["CloudOsTemplateId"];
         }
 
