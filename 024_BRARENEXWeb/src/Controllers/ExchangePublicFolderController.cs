@@ -135,6 +135,8 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddPublicFolder(ExchangePublicFolderModel model)
         {
+            if (!ModelState.IsValid)
+                return View("AddExchangePublicFolder", model);
             var pfMailBox = _exgMailboxServiceClient.GetActiveMailbox(model.OrganizationId, true);
             model.PrimaryDomain = pfMailBox.PrimarySmtpAddress.Split(new char[] { '@' }, StringSplitOptions.RemoveEmptyEntries).Last();
             ExchangePublicFolderModel result = _exchangePublicFolderServiceClient.AddPublicFolder(model);

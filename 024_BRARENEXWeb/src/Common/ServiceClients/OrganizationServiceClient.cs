@@ -42,11 +42,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel DeleteOrganization(int organizationId)
         {
-            // the organizations of this page are Exchange's; the back end deletes one from its role
-            var response = DeleteResponse<StatusModel>("organizations/" + organizationId + "/exchange");
-            var status = response.GenericResult ?? new StatusModel();
-            status.IsSuccess = response.StatusCode == System.Net.HttpStatusCode.OK;
-            return status;
+            // the organizations of this page are Exchange's; the back end deletes one from its role (one not found is a refusal, not an exception)
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BRARENEX.Common.Configurations.WebConfig.ServiceRootUrl, "organizations/" + organizationId + "/exchange"));
 
         }
 
