@@ -32,7 +32,8 @@ namespace BRARENEX.Tests.Web
                 new KeyValuePair<int, string>(200, "{\"Organizations\":[{\"OrganizationId\":5,\"SystemName\":\"contoso\",\"OWAAccess\":\"Yes\"}],\"TotalRecords\":1}"),
                 new KeyValuePair<int, string>(400, "{\"Errors\":[\"The SystemName field is required.\"]}"),
                 new KeyValuePair<int, string>(201, "{\"OrganizationId\":6,\"IsSuccess\":true}"),
-                new KeyValuePair<int, string>(200, "{\"IsSuccess\":true}")
+                new KeyValuePair<int, string>(200, "{\"IsSuccess\":true}"),
+                new KeyValuePair<int, string>(404, "\"Organization not found\"")
             };
             var refusedForm = new NameValueCollection { { "exchange", "3" }, { "JsonService", "manual" }, { "manualservice", "7" } };
             var form = new NameValueCollection { { "exchange", "3" }, { "JsonService", "manual" }, { "manualservice", "7" } };
@@ -44,9 +45,10 @@ namespace BRARENEX.Tests.Web
                 Controller(refusedContext).ImportOrganization(new ImportOrganizationModel { MailDomainName = "fabrikam.example" });
                 Controller(context).ImportOrganization(new ImportOrganizationModel { SystemName = "fabrikam", MailDomainName = "fabrikam.example" });
                 Controller(context).DeleteOrganization(5);
+                Controller(context).DeleteOrganization(9);
             });
 
-            Assert.Equal(new[] { "GET /organizations/exchange", "POST /organizations/import", "POST /organizations/import", "DELETE /organizations/5/exchange" }, requests.ConvertAll(r => r.Split('|')[0]));
+            Assert.Equal(new[] { "GET /organizations/exchange", "POST /organizations/import", "POST /organizations/import", "DELETE /organizations/5/exchange", "DELETE /organizations/9/exchange" }, requests.ConvertAll(r => r.Split('|')[0]));
             var page = (DataTableBinder<OrganizationModel>)Assert.IsType<PartialViewResult>(listed).Model;
             Assert.Equal("ListDataTable", ((PartialViewResult)listed).ViewName);
             Assert.Equal("contoso", Assert.Single(page.Data).SystemName);
