@@ -102,11 +102,20 @@ namespace BRARENEX.Web.Controllers
             return View("MailDeliverySettings", _emailTemplateServiceClient.GetMailDeliverySettings());
         }
 
+        [LayoutInjecter(Layouts.Detail)]
         [HttpPost]
         public ActionResult SaveMailDeliverySettings(MailDeliverySettingsModel mailSettings)
         {
-
-            _emailTemplateServiceClient.SaveMailDeliverySettings(mailSettings);
+            if (!ModelState.IsValid)
+            {
+                return View("MailDeliverySettings", mailSettings);
+            }
+            var status = _emailTemplateServiceClient.SaveMailDeliverySettings(mailSettings);
+            if (status == null || !status.IsSuccess)
+            {
+                ModelState.AddModelError(string.Empty, "The mail delivery settings were not saved.");
+                return View("MailDeliverySettings", mailSettings);
+            }
 
             return RedirectToAction("Index", "Home");
         }

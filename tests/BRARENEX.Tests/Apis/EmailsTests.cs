@@ -63,6 +63,8 @@ namespace BRARENEX.Tests.Apis
         {
             using (var server = SupportApi.CreateServer())
             {
+                await server.Send(HttpMethod.Post, "panel-email-conf/mail-deilvery-settings", SupportApi.Admin,
+                    new JObject { ["MailDeliveryType"] = "SMTP_DELIVERY", ["SmtpServer"] = "", ["SmtpPort"] = SmtpPort }, HttpStatusCode.BadRequest);
                 await server.Send(HttpMethod.Post, "panel-email-conf/mail-deilvery-settings", SupportApi.Admin, new JObject
                 {
                     ["MailDeliveryType"] = "SMTP", ["SmtpServer"] = "127.0.0.1", ["SmtpPort"] = SmtpPort, ["FromAddress"] = "panel@example.test"

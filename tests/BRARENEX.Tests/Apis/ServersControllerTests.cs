@@ -231,7 +231,7 @@ namespace BRARENEX.Tests.Apis
                 {
                     ["ServerId"] = serverId,
                     ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["Name"] = "DNS", ["Description"] = "Name server" },
-                    ["DnsRoleSettings"] = new JObject { ["SelectedDnsServerType"] = "MsDns", ["PlatForm"] = "windows", ["DnsPath"] = "dns", ["NameServer1"] = "ns1.example.test", ["EmailAddress"] = "hostmaster@example.test" }
+                    ["DnsRoleSettings"] = new JObject { ["SelectedDnsServerType"] = "MsDns", ["DnsPath"] = "dns", ["NameServer1"] = "ns1.example.test", ["EmailAddress"] = "hostmaster@example.test" }
                 };
 
                 var refused = await server.SendAsync(HttpMethod.Post, "servers/" + serverId + "/roles/3", new StringContent(role.ToString(), Encoding.UTF8, "application/json"), Token);

@@ -171,6 +171,15 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="RequiredIfAttribute"/> class for a text
+        /// comparison value (without it such a call took the operator for the value).
+        /// </summary>
+        public RequiredIfAttribute(string dependentProperty, Operator @operator, string dependentValue)
+            : this(dependentProperty, @operator, (object)dependentValue)
+        {
+        }
+
+        /// <summary>
         /// Checks whether both values are of the same type.
         /// </summary>
         private bool IsSameType(object data, object other)
@@ -208,10 +217,11 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
             var dependentValue = property.GetValue(validationContext.ObjectInstance);
 
             bool isValid;
-            if (this.IsSameType(dependentValue, this.comparisonValue))
+            if (dependentValue == null || this.IsSameType(dependentValue, this.comparisonValue))
             {
-                // When the types match, the operator tests the dependent property's value against
-                // the comparison value; when that holds, the validated value is required.
+                // When the types match (or the dependent property is empty), the operator tests the
+                // dependent property's value against the comparison value; when that holds, the
+                // validated value is required.
                 isValid = !OperatorMetadata.Get(this.Operator).IsValid(dependentValue, this.comparisonValue)
                           || !string.IsNullOrEmpty(Convert.ToString(value));
             }
