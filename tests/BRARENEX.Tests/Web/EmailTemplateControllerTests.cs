@@ -98,6 +98,11 @@ namespace BRARENEX.Tests.Web
             var redirect = Assert.IsType<RedirectToRouteResult>(saved);
             Assert.Equal("Index", redirect.RouteValues["action"]);
             Assert.Equal(1, redirect.RouteValues["languageId"]);
+
+            // delivery settings the back end refuses stay on their page
+            var refused = Run(() => new EmailTemplateController().SaveMailDeliverySettings(new BRARENEX.Web.Models.MailSettings.MailDeliverySettingsModel { MailDeliveryType = "SMTP" }),
+                c => "{\"IsSuccess\":false}", calls);
+            Assert.Equal("MailDeliverySettings", Assert.IsType<ViewResult>(refused).ViewName);
         }
 
         [Fact]
