@@ -571,6 +571,8 @@ namespace BRARENEX.Web.Controllers
                 if (!string.IsNullOrEmpty(serverTypeScript))
                 {
                     var runResult = _vmClient.RunPowershellScriptByScriptName(roleModel.ServerId, serverTypeScript, new[] { roleModel.SmtpPort.ToString(), roleModel.SmtpDomainName, isAuthenticateWithWindowsId.ToString(), "-", "-", "-", "-", "-", roleModel.IsLoggingEnabled.ToString() });
+                    // the settings the role's calls read are kept once its setup has run
+                    if ((runResult == CommonConstants.SuccessCode || runResult == "regNetSupport") && !_serverClient.UpdateMailServerRole(roleModel)) runResult = CommonConstants.ErrorServerUnavailableCode;
 
                     var output = new ActionOutput { Success = (runResult == CommonConstants.SuccessCode) || (runResult == "regNetSupport"), OutputList = roleModel, ErrorCode = EnumHelper.GetEnumDescription(WindowsErrorType.Unknown_Error), Value = roleModel.ServerId };
 
@@ -791,6 +793,8 @@ namespace BRARENEX.Web.Controllers
                         return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = addUserOutput.Success, errorCode = addUserOutput.ErrorCode, closeDialogue = false, hideMsg = "false" });
                     }
 
+                    // the settings the role's calls read are kept once its setup has run
+                    if (runResult == CommonConstants.SuccessCode && !_serverClient.UpdateActiveDirectoryRole(roleModel)) runResult = CommonConstants.ErrorServerUnavailableCode;
                     if (runResult == CommonConstants.SuccessCode)
                     {
                         if (roleModel.IsClient)
@@ -1001,6 +1005,8 @@ namespace BRARENEX.Web.Controllers
                                                                                   roleModel.ExchangeInstance, roleModel.ExchangeDatabasePath, roleModel.DbInstanceIp, roleModel.ExchangeDbInstanceName,
                                                                                   roleModel.IsLoggingEnabled.ToString()
                                                                               });
+                // the settings the role's calls read are kept once its setup has run
+                if ((runResult == CommonConstants.SuccessCode || runResult.Contains(CommonConstants.DomainUserName)) && !_serverClient.UpdateExchangeServerRole(roleModel)) runResult = CommonConstants.ErrorServerUnavailableCode;
 
                 if (runResult.Contains(CommonConstants.DomainUserName))
                 {

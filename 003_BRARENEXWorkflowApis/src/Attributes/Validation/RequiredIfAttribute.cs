@@ -208,10 +208,10 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
             var dependentValue = property.GetValue(validationContext.ObjectInstance);
 
             bool isValid;
-            if (this.IsSameType(dependentValue, this.comparisonValue))
+            if (dependentValue == null || this.IsSameType(dependentValue, this.comparisonValue))
             {
-                // When the types match, the operator tests the dependent property's value against
-                // the comparison value; when that holds, the validated value is required.
+                // When the types match (or the dependent property is unset), the operator tests the dependent
+                // property's value against the comparison value; when that holds, the validated value is required.
                 isValid = !OperatorMetadata.Get(this.Operator).IsValid(dependentValue, this.comparisonValue)
                           || !string.IsNullOrEmpty(Convert.ToString(value));
             }
