@@ -21,7 +21,7 @@ namespace BRARENEX.Tests.Web
         private const string BackEnd = "http://127.0.0.1:18582/";
 
         [Fact]
-        public void A_dns_virtualization_web_or_office_365_role_s_settings_are_posted_back_into_the_role_through_the_role_route()
+        public void A_dns_virtualization_web_office_365_or_exchange_role_s_settings_are_posted_back_into_the_role_through_the_role_route()
         {
             var requests = new List<string>();
             ActionResult saved;
@@ -31,13 +31,13 @@ namespace BRARENEX.Tests.Web
                 listener.Start();
                 var server = Task.Run(() =>
                 {
-                    for (var i = 0; i < 14; i++)
+                    for (var i = 0; i < 17; i++)
                     {
                         var context = listener.GetContext();
                         string input;
                         using (var reader = new StreamReader(context.Request.InputStream))
                             input = reader.ReadToEnd();
-                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (input.Length > 0 ? " " + JObject.Parse(input).SelectTokens("$..['NameServer1','ServerApiUrl','Webspace','CSPUserName']").FirstOrDefault() : ""));
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (input.Length > 0 ? " " + JObject.Parse(input).SelectTokens("$..['NameServer1','ServerApiUrl','Webspace','CSPUserName','RootOu']").FirstOrDefault() : ""));
                         var body = Encoding.UTF8.GetBytes("{\"ServerId\":5,\"RoleId\":3,\"RoleType\":\"DNS\",\"SystemName\":\"ns-a\",\"Result\":\"Success\"}");
                         context.Response.StatusCode = 200;
                         context.Response.ContentType = "application/json";
@@ -61,12 +61,14 @@ namespace BRARENEX.Tests.Web
                 web.ModelState.AddModelError("ConfFilePath", "JS11");
                 Assert.Equal(true, ((RedirectToRouteResult)web.SaveWebSettings(new WebServerRole { ServerId = 5, RoleId = 3, Webspace = "/srv/web" })).RouteValues["success"]);
                 new ServerRolesController().SaveOffice365Settings(new Office365ServerRole { ServerId = 5, RoleId = 3, CSPUserName = "partner@csp.example" });
+                new ServerRolesController().SaveExchangeSettings(new ExchangeServerRole { ServerId = 5, RoleId = 3, ServerType = "Exchange2010", ClientAccessServer = "cas1", RootOu = "OU=Hosting" });
                 Assert.True(server.Wait(10000));
             }
 
             Assert.Equal(new[] { "GET /servers/5/roles/3", "GET /servers/5/roles/3", "POST /servers/5/roles/3 ns1.example.net", "GET /servers/5/roles/3", "POST /servers/5/roles/3 https://hv1:5986", "GET /servers/5/roles/3",
                 "GET /servers/5", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web",
-                "POST /servers/5/scripts ", "GET /servers/5/roles/3", "POST /servers/5/roles/3 partner@csp.example" }, requests);
+                "POST /servers/5/scripts ", "GET /servers/5/roles/3", "POST /servers/5/roles/3 partner@csp.example",
+                "POST /servers/5/scripts ", "GET /servers/5/roles/3", "POST /servers/5/roles/3 OU=Hosting" }, requests);
             var result = Assert.IsType<RedirectToRouteResult>(saved);
             Assert.Equal("RenderResultMessage", result.RouteValues["action"]);
             Assert.Equal(true, result.RouteValues["success"]);
