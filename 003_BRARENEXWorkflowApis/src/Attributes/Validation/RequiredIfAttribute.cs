@@ -184,8 +184,8 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
         /// </summary>
         private bool IsSameType(object data, object other)
         {
-            // A null on either side counts as a type mismatch, so a null dependent property or
-            // null comparison value always takes the NotNull fallback branch.
+            // A null on either side counts as a type mismatch, so a null comparison value takes the
+            // NotNull fallback branch (IsValid sends a null dependent property to the operator first).
             if (data == null || other == null)
                 return false;
 

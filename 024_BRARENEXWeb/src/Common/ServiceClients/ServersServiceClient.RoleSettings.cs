@@ -78,8 +78,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public bool UpdateOffice365ServerRole(Office365ServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.Office365ServerSettings = settings); }
         public bool UpdateSharePointServerRole(SharePointServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.SharePointRoleSettings = settings); }
         public bool UpdateSkypeServerRole(SkypeServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.SkypeRoleSettings = settings); }
-        public bool UpdateMailServerRole(MailServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.MailRoleSettings = settings); }
-        public bool UpdateExchangeServerRole(ExchangeServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.ExchangeRoleSettings = settings); }
+        public bool UpdateMailServerRole(MailServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => { settings.SelectedMailServerType = settings.SelectedMailServerType ?? r.MailRoleSettings?.SelectedMailServerType; r.MailRoleSettings = settings; }); }
+        public bool UpdateExchangeServerRole(ExchangeServerRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => { settings.SelectedExchangeServerType = settings.SelectedExchangeServerType ?? r.ExchangeRoleSettings?.SelectedExchangeServerType; r.ExchangeRoleSettings = settings; }); }
         public bool UpdateActiveDirectoryRole(ActiveDirectoryRole settings) { return SaveRoleSettings(settings.ServerId, settings.RoleId, r => r.ActiveDirectoryRoleSettings = settings); }
 
         public string AddIaasRoleToWindwosServer(int serverId, int roleId, string domainUserName)
