@@ -203,17 +203,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
 
                 // the account has no settings of this section yet (a reseller reads the host's): they become its own
-                unitOfWork.Repository<configurations>().Insert(new configurations
-                {
-                    configName = section,
-                    section = section,
-                    userId = settings.UserId,
-                    configValue = settings.ToJson(),
-                    createdDate = DateTime.UtcNow,
-                    createdByUserId = settings.LoggedInUserId,
-                    lastUpdatedByUserId = settings.LoggedInUserId
-                });
-                unitOfWork.Save();
+                InsertSettings(unitOfWork, settings, section);
 
                 ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                 {
@@ -319,17 +309,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
 
                 // the account has no settings of this section yet (a reseller reads the host's): they become its own
-                unitOfWork.Repository<configurations>().Insert(new configurations
-                {
-                    configName = section,
-                    section = section,
-                    userId = settings.UserId,
-                    configValue = settings.ToJson(),
-                    createdDate = DateTime.UtcNow,
-                    createdByUserId = settings.LoggedInUserId,
-                    lastUpdatedByUserId = settings.LoggedInUserId
-                });
-                unitOfWork.Save();
+                InsertSettings(unitOfWork, settings, section);
 
                 ConfigurationItemsDto responseDTO = new ConfigurationItemsDto
                 {
@@ -676,6 +656,24 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// The section's items as the panel holds them (the host's stored group of that section,
         /// else none).
         /// </summary>
+        /// <summary>
+        /// Stores the settings as the account's own row of the section.
+        /// </summary>
+        private static void InsertSettings(UnitOfWorkScope unitOfWork, ConfigurationItemsInputDto settings, string section)
+        {
+            unitOfWork.Repository<configurations>().Insert(new configurations
+            {
+                configName = section,
+                section = section,
+                userId = settings.UserId,
+                configValue = settings.ToJson(),
+                createdDate = DateTime.UtcNow,
+                createdByUserId = settings.LoggedInUserId,
+                lastUpdatedByUserId = settings.LoggedInUserId
+            });
+            unitOfWork.Save();
+        }
+
         private ConfigurationItemsDto GetDefaultValue(string section)
         {
             using (var unitOfWork = new UnitOfWorkScope(true))
