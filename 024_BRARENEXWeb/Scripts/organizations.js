@@ -34,7 +34,10 @@ var ExchangeOrganization = {
         if (!confirm($(button).text() + ' ' + row.data('systemname') + '?')) {
             return;
         }
-        $.post('/Organizations/DeleteOrganization', { organizationId: row.data('organizationid') }, function () {
+        $.post('/Organizations/DeleteOrganization', { organizationId: row.data('organizationid') }, function (status) {
+            if (status && !status.IsSuccess) {
+                alert(status.ErrorDesc || status.ErrorCode);
+            }
             Grid.Load('#OrganizationsGrid', 1);
         });
     }

@@ -401,8 +401,7 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DeleteOrganization(int organizationId)
         {
-            _organizationServiceClient.DeleteOrganization(organizationId);
-            return new EmptyResult();
+            return Json(_organizationServiceClient.DeleteOrganization(organizationId));
         }
 
         [LayoutInjecter(Layouts.Browse)]
@@ -592,6 +591,14 @@ namespace BRARENEX.Web.Controllers
             if (Request.Params["JsonService"].Trim() == "manual")
             {
                 model.Id = int.Parse(Request.Params["manualservice"]);
+            }
+            // an organization on this panel's Exchange is made there (its OU, with the mail domain); one the customer's own Exchange holds is imported
+            if (Request.Params["exchange"].Equals(((int)TenantTypes.LocalExchange).ToString()))
+            {
+                var made = _organizationServiceClient.AddOrganizations(new OrganizationModel { SystemName = model.SystemName, OwnerId = model.OwnerId, ServerRoleId = model.Id, DefaultDomain = model.MailDomainName });
+                Session["_IsTaskScheduledRunning"] = made.IsSuccess ? null : made.ErrorDesc;
+                Session["_operationStatus"] = ReadOperationStatus.Imported;
+                return RedirectToAction("Index");
             }
             var response = _organizationServiceClient.ImportOrganization(model);
             if (response.IsUserRedirected)

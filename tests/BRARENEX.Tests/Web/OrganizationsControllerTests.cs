@@ -35,20 +35,22 @@ namespace BRARENEX.Tests.Web
                 new KeyValuePair<int, string>(200, "{\"IsSuccess\":true}"),
                 new KeyValuePair<int, string>(404, "\"Organization not found\"")
             };
-            var refusedForm = new NameValueCollection { { "exchange", "3" }, { "JsonService", "manual" }, { "manualservice", "7" } };
+            var refusedForm = new NameValueCollection { { "exchange", "4" }, { "JsonService", "manual" }, { "manualservice", "7" } };
             var form = new NameValueCollection { { "exchange", "3" }, { "JsonService", "manual" }, { "manualservice", "7" } };
             Context refusedContext = new Context(refusedForm), context = new Context(form);
-            ActionResult listed = null;
+            ActionResult listed = null, refusedDelete = null;
             var requests = Serve(answers, () =>
             {
                 listed = Controller(new Context(new NameValueCollection())).ListOrganizations(new OrganizationSearchModel { CurrentPage = 1, PageSize = 10 });
                 Controller(refusedContext).ImportOrganization(new ImportOrganizationModel { MailDomainName = "fabrikam.example" });
                 Controller(context).ImportOrganization(new ImportOrganizationModel { SystemName = "fabrikam", MailDomainName = "fabrikam.example" });
                 Controller(context).DeleteOrganization(5);
-                Controller(context).DeleteOrganization(9);
+                refusedDelete = Controller(context).DeleteOrganization(9);
             });
 
-            Assert.Equal(new[] { "GET /organizations/exchange", "POST /organizations/import", "POST /organizations/import", "DELETE /organizations/5/exchange", "DELETE /organizations/9/exchange" }, requests.ConvertAll(r => r.Split('|')[0]));
+            // made on this panel's Exchange (exchange 3), imported from the customer's own (4); a refused delete says so
+            Assert.False(((BRARENEX.Web.Models.Shared.StatusModel)Assert.IsType<JsonResult>(refusedDelete).Data).IsSuccess);
+            Assert.Equal(new[] { "GET /organizations/exchange", "POST /organizations/import", "POST /organizations/exchange", "DELETE /organizations/5/exchange", "DELETE /organizations/9/exchange" }, requests.ConvertAll(r => r.Split('|')[0]));
             var page = (DataTableBinder<OrganizationModel>)Assert.IsType<PartialViewResult>(listed).Model;
             Assert.Equal("ListDataTable", ((PartialViewResult)listed).ViewName);
             Assert.Equal("contoso", Assert.Single(page.Data).SystemName);

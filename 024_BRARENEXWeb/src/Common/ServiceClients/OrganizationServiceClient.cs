@@ -29,10 +29,9 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public OrganizationModel AddOrganizations(OrganizationModel orgData)
         {
-            base.ApiUrl = "organization/add-organization";
-
-            var response = CallPostMethod(orgData.SerializeToString());
-            return fastJSON.JSON.ToObject<OrganizationModel>(response.ResponseData.ToString());
+            // made on the Exchange server of its role (its OU under the role's root OU, with its default domain); a refusal carries its reason
+            return SendStatus<OrganizationModel>(System.Net.Http.HttpMethod.Post, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BRARENEX.Common.Configurations.WebConfig.ServiceRootUrl, "organizations/exchange"),
+                new { orgData.SystemName, orgData.OwnerId, orgData.ServerRoleId, orgData.DefaultDomain });
 
         }
 

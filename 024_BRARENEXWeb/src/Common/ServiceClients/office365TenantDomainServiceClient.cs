@@ -21,6 +21,12 @@ namespace BRARENEX.Web.Common.ServiceClients
             var mailDomains = _exgMailDomainServiceClient.GetAllExchangeMailDomains(new ExchangeMailDomainSearchModel { OrganizationId = organizationId });
             var domains = (mailDomains?.ExchangeMailDomains ?? new List<ExchangeMailDomainModel>())
                 .Select(d => new TenantDomainModel { DomainName = d.MailDomain, DomainDescription = d.MailDomain }).ToList();
+            // the organization's own default domain (made with it, kept on the organization, not among its added mail domains) comes first
+            var defaultDomain = new OrganizationServiceClient().GetExchangeOrganizationsDetail(organizationId)?.DefaultDomain;
+            if (!string.IsNullOrEmpty(defaultDomain) && !domains.Any(d => string.Equals(d.DomainName, defaultDomain, System.StringComparison.OrdinalIgnoreCase)))
+            {
+                domains.Insert(0, new TenantDomainModel { DomainName = defaultDomain, DomainDescription = defaultDomain });
+            }
             if (domains.Count > 0)
             {
                 domains[0].IsDefault = true;

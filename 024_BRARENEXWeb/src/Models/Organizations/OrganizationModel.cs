@@ -44,6 +44,11 @@ namespace BRARENEX.Web.Models.Organizations
 
         public int TotalMailDomains { get; set; }
 
+        /// <summary>
+        /// The accepted domain a new organization is made with.
+        /// </summary>
+        public string DefaultDomain { get; set; }
+
         public int TotalMailboxes { get; set; }
 
         /// <summary>
