@@ -781,7 +781,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
             public const string NoHoldingMailboxAvailable = "No mailbox of the holding pool is available under this address.";
             public const string MailboxNotFound = "The mailbox was not found.";
             public const string OrganizationNotFound = "The organization was not found.";
-            public const string MailboxQuotaExceeded = "The owner's plans allow no mailbox beyond the {0} held already.";
             public const string ListNotFound = "The distribution list was not found.";
             public const string BulkBlockExceeded = "A bulk run takes at most {0} mailboxes.";
         }

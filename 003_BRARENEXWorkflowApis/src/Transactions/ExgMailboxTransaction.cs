@@ -262,13 +262,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         }
                         else
                         {
-                            // The owner's plans must hold one mailbox more than the owner already has; the host is not bound by a quota.
-                            var ownerId = exgMailboxDetails.OwnerId != 0 ? exgMailboxDetails.OwnerId : exchangeServer.Organization.OwnerId;
-                            var held = scope.Repository<ExgMailbox>().Where(m => m.OwnerId == ownerId).Count();
-                            if (scope.Repository<User>().GetById(ownerId)?.RoleId != 1 && !IsQuotaOk(new UnitOfWork(scope), ownerId, "ExchangeMailboxes", (held + 1).ToString(), ActiveSettings.Instance.ApiUserId))
-                            {
-                                throw new HCException(WorkflowExchangeMessages.MailboxQuotaExceeded.FormatWith(held));
-                            }
                             // Creates the mailbox in Exchange before it is registered as added, so
                             // a failed cmdlet leaves nothing to save.
                             controller.NewMailbox();

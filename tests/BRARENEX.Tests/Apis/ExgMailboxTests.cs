@@ -30,8 +30,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""exgmailbox""; DELETE FROM ""resourceresource""; DELETE FROM ""activedirectoryobject""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""organization"";
-                DELETE FROM ""soldplan"" WHERE ""planid"" = 9201; DELETE FROM ""planresource"" WHERE ""planid"" = 9201; DELETE FROM ""plan"" WHERE ""planid"" = 9201");
+            HostingServer.Sql(@"DELETE FROM ""exgmailbox""; DELETE FROM ""resourceresource""; DELETE FROM ""activedirectoryobject""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
@@ -107,16 +106,6 @@ namespace BRARENEX.Tests.Apis
             Assert.NotEqual(HttpStatusCode.OK, status);
             Assert.Contains("already exists", answer.ToString());
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exgmailbox"""));
-
-            // a customer whose plan allows one mailbox gets one, and no second
-            HostingServer.Sql(@"INSERT INTO ""plan"" (""planid"", ""displayname"", ""ownerid"") VALUES (9201, 'test-mbx-plan', 1);
-                INSERT INTO ""planresource"" (""planid"", ""resourceid"", ""quantity"") SELECT 9201, ""resourceid"", 1 FROM ""resource"" WHERE ""systemname"" = 'ExchangeMailboxes';
-                INSERT INTO ""soldplan"" (""planid"", ""userid"", ""quantity"", ""ownerid"") VALUES (9201, 27, 1, 1)");
-            int customers = (int)(await _server.Ok(HttpMethod.Post, "organizations/exchange", new JObject { ["SystemName"] = "northwind", ["ServerRoleId"] = _roleId, ["OwnerId"] = 27, ["DefaultDomain"] = "northwind.example" }))["OrganizationId"];
-            await _server.Ok(HttpMethod.Post, "exchange/mailboxes", new JObject(Mailbox(customers, "bo", "Bo Lee")) { ["MaildomainName"] = "northwind.example", ["UPNSuffix"] = "northwind.example" });
-            (status, answer) = await _server.Send(HttpMethod.Post, "exchange/mailboxes", new JObject(Mailbox(customers, "cy", "Cy Lee")) { ["MaildomainName"] = "northwind.example", ["UPNSuffix"] = "northwind.example" });
-            Assert.Contains("allow no mailbox beyond the 1", answer.ToString());
-            Assert.Null(_exchange.RecipientOf("cy@northwind.example"));
         }
     }
 }

@@ -29,7 +29,7 @@ namespace BRARENEX.Tests.Web
             var requests = new List<string>();
             const string ann = "{\"MailboxId\":9,\"OrganizationId\":3,\"DisplayName\":\"Ann Lee\",\"UserPrincipalName\":\"ann@fabrikam.example\",\"MailboxType\":\"UserMailbox\"}";
             var mailboxes = "[]";
-            ActionResult added;
+            ActionResult added, overQuota;
             PartialViewResult listed;
             JsonResult deleted, disabled;
             var adder = Controller();
@@ -39,13 +39,21 @@ namespace BRARENEX.Tests.Web
                     mailboxes = "[" + ann + "]";
                 return request == "GET /exchange/mailboxes" ? "{\"Mailboxes\":" + mailboxes + ",\"TotalRecords\":1}"
                     : request == "POST /exchange/mailboxes" || request == "GET /exchange/mailboxes/9" ? ann
-                    : request == "DELETE /exchange/mailboxes/9" ? "{\"Message\":\"Success\"}" : "{}";
+                    : request == "DELETE /exchange/mailboxes/9" ? "{\"Message\":\"Success\"}"
+                    // the owner's plans allow one mailbox
+                    : request == "GET /organizations/3" ? "{\"OrganizationId\":3,\"OwnerId\":4}"
+                    : request == "GET /reports/quota" ? "{\"ReportResources\":[{\"ResourceName\":\"ExchangeMailboxes\",\"AllocatedQty\":1}]}" : "{}";
             }))
             {
                 added = adder.AddMailbox(new ExgMailboxModel
                 {
                     OrganizationId = 3, Office365OrganizationMSOLId = "", MailboxType = "UserMailbox", DisplayName = "Ann Lee",
                     DomainAndDisplayName = "ann@fabrikam.example", MailDomainName = "fabrikam.example", Password = "Secret-12ab", ConfirmPassword = "Secret-12ab"
+                });
+                overQuota = Controller().AddMailbox(new ExgMailboxModel
+                {
+                    OrganizationId = 3, Office365OrganizationMSOLId = "", MailboxType = "UserMailbox", DisplayName = "Bo Lee",
+                    DomainAndDisplayName = "bo@fabrikam.example", MailDomainName = "fabrikam.example", Password = "Secret-12ab", ConfirmPassword = "Secret-12ab"
                 });
                 listed = Controller().ListMailboxes(new ExgMailboxSearchModel { OrganizationId = 3 });
                 deleted = (JsonResult)Controller().DeleteMailbox(9);
@@ -58,6 +66,7 @@ namespace BRARENEX.Tests.Web
             var post = Assert.Single(requests, r => r.StartsWith("POST /exchange/mailboxes {"));
             Assert.Contains("\"DisplayName\":\"Ann Lee\"", post);
             Assert.Contains("\"UserName\":\"ann\"", post);
+            Assert.Contains("mailbox limit set for the Organization - 1", ((ViewResult)overQuota).ViewData.ModelState["General"].Errors[0].ErrorMessage);
 
             Assert.Equal("_listExgMboxs", listed.ViewName);
             Assert.Equal("Ann Lee", Assert.Single(((ExgMailboxesModel)listed.Model).Mailboxes).DisplayName);
