@@ -11,7 +11,7 @@ namespace BRARENEX.Web.Common.Enums
 
     /// <summary>
     /// Where the Exchange of an imported organization is (the import form's "exchange" choice):
-    /// an Exchange of this panel, or one on the customer's own premises.
+    /// an Exchange of this panel (the organization is made there), or one on the customer's own premises (it is imported).
     /// </summary>
     public enum TenantTypes
     {
