@@ -293,3 +293,7 @@ INSERT INTO "providers" ("systemname", "displayname", "platformid", "rolename", 
 ALTER TABLE "servers" ADD COLUMN "organizationid" integer;
 ALTER TABLE "cresourcevirtualmachine" ADD COLUMN "cloudendpointid" integer;
 ALTER TABLE "cresourcevirtualmachine" ADD COLUMN "isbucketavailable" boolean NOT NULL DEFAULT false;
+
+-- the resource plans give of the virtual machines' static IPv4 addresses (their quota)
+INSERT INTO "resource" ("systemname", "displayname", "resourcename", "resourcetype", "ownerid", "displayindex", "defaultvalue", "defaultunit") VALUES
+    ('StaticIPv4', 'Static IPv4 addresses', 'StaticIPv4', 'Virtualization', 1, 6, 1, 1);

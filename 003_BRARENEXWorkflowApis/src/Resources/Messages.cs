@@ -144,6 +144,8 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         public const string IpAddressPoolEmpty = "The server's pool has too few free IP addresses.";
 
+        public const string QuotaLimitReach = "The plan's static IP addresses are all in use.";
+
         public const string SnapshotNotFound = "The snapshot was not found.";
 
         public const string SnapshotApplied = "The virtual machine went back to the snapshot.";

@@ -32,6 +32,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         private const string PublicIp = "Public";
         private const string PrivateIp = "Private";
+        private const string StaticIPv4 = "StaticIPv4";
+        private const int HostRoleId = 1;
 
         private IEndpointsTransaction _endpoints;
 
@@ -172,6 +174,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
             VirtualMachine vm;
             using (var scope = new UnitOfWorkScope())
             {
+                // the IP licence check: refused when the owner's machines hold every static IPv4 address its plans give (a host has no plan)
+                var owned = scope.Repository<VirtualMachine>().Where(x => x.OwnerId == virtualMachineDetails.OwnerId).Select(x => x.VirtualMachineId).ToList();
+                var held = scope.Repository<IpAddress>().Where(x => owned.Contains(x.VirtualMachineId) && x.IsDeleted == 0).Count();
+                if (scope.Repository<User>().GetById(virtualMachineDetails.OwnerId)?.RoleId != HostRoleId && !IsQuotaOk(new UnitOfWork(scope), virtualMachineDetails.OwnerId, StaticIPv4, (held + 1).ToString(), virtualMachineDetails.ApiUserId))
+                    return new VmAddUpdateResultDto { IsSuccess = false, HttpStatus = HttpStatusCode.PreconditionFailed, Message = Messages.QuotaLimitReach, ErrorDesc = Messages.QuotaLimitReach };
                 template = scope.Repository<VmOsTemplate>().GetById(virtualMachineDetails.OsTemplateId);
                 if (template == null)
                     return new VmAddUpdateResultDto { IsSuccess = false, HttpStatus = HttpStatusCode.NotFound, Message = Messages.OsTemplateNotFound, ErrorDesc = Messages.OsTemplateNotFound };

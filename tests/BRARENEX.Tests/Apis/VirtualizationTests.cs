@@ -12,6 +12,7 @@ using BRARENEX.Workflow.Apis.Models.Virtualization;
 using BRARENEX.Workflow.Apis.Transactions;
 using BRARENEX.Workflow.Apis.Transactions.Helper.Virtualization;
 using BRARENEX.Workflow.Apis.Models.ServerRoles;
+using BRARENEX.Workflow.Apis.Resources;
 using BRARENEX.Common.Provisioning.Dtos.VirtualizationServer;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -34,7 +35,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""ipaddress""; DELETE FROM ""vlan""; DELETE FROM ""vmostemplate""; DELETE FROM ""snapshots""; DELETE FROM ""virtualmachine""");
+            HostingServer.Sql(@"DELETE FROM ""ipaddress""; DELETE FROM ""vlan""; DELETE FROM ""vmostemplate""; DELETE FROM ""snapshots""; DELETE FROM ""virtualmachine""; DELETE FROM ""soldplan"" WHERE ""planid"" = 9180; DELETE FROM ""planresource"" WHERE ""planid"" = 9180");
             _server.Dispose();
         }
 
@@ -143,7 +144,9 @@ namespace BRARENEX.Tests.Apis
         public void A_machine_takes_an_address_from_the_pool_and_gives_it_back_when_deleted()
         {
             int templateId = HostingServer.Scalar<int>(@"INSERT INTO ""vmostemplate"" (""displayname"", ""vhdpath"", ""serverid"") VALUES ('Debian', 'D:\debian.vhdx', " + _server.ServerId + @") RETURNING ""vmostemplateid""");
-            HostingServer.Sql(@"INSERT INTO ""ipaddress"" (""ipaddress"", ""iptype"", ""serverid"") VALUES ('10.0.0.5', 'Public', " + _server.ServerId + ")");
+            HostingServer.Sql(@"INSERT INTO ""ipaddress"" (""ipaddress"", ""iptype"", ""serverid"") VALUES ('10.0.0.5', 'Public', " + _server.ServerId + @");
+                INSERT INTO ""planresource"" (""planid"", ""resourceid"", ""quantity"") SELECT 9180, ""resourceid"", 1 FROM ""resource"" WHERE ""systemname"" = 'StaticIPv4';
+                INSERT INTO ""soldplan"" (""planid"", ""userid"", ""quantity"", ""ownerid"") VALUES (9180, 5, 1, 1)");
             var transaction = new VirtualizationServerTransaction();
             var first = transaction.AddVirtualMachine(new AddVmDto { ServerId = _server.ServerId, OwnerId = 5, DisplayName = "web1", OsTemplateId = templateId, RamSize = 2048, CpuCores = 2, HardDriveSize = 40, IsAssignPublicIPAddress = true }, null, true, false);
             Assert.True(first.IsSuccess, first.Message);
@@ -151,10 +154,13 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(new[] { "10.0.0.5" }, machine.IpAddresses.Select(a => a.IpAddress).ToArray());
             Assert.Equal("web1", HostingServer.Scalar<string>(@"SELECT ""virtualmachinename"" FROM ""ipaddress"""));
 
-            var second = transaction.AddVirtualMachine(new AddVmDto { ServerId = _server.ServerId, OwnerId = 5, DisplayName = "web2", OsTemplateId = templateId, IsAssignPublicIPAddress = true }, null, true, false);
+            // the plan's one address is held: a second machine of the owner is refused before the agent makes it; a host's waits on the pool
+            var overQuota = transaction.AddVirtualMachine(new AddVmDto { ServerId = _server.ServerId, OwnerId = 5, DisplayName = "web3", OsTemplateId = templateId }, null, true, false);
+            Assert.Equal(HttpStatusCode.PreconditionFailed.ToString() + " " + Messages.QuotaLimitReach, overQuota.HttpStatus + " " + overQuota.Message);
+            var second = transaction.AddVirtualMachine(new AddVmDto { ServerId = _server.ServerId, OwnerId = 1, DisplayName = "web2", OsTemplateId = templateId, IsAssignPublicIPAddress = true }, null, true, false);
             Assert.False(second.IsSuccess);
             Assert.Equal(HttpStatusCode.PreconditionFailed, second.HttpStatus);
-            Assert.Null(_agent.MachineOf("web2"));
+            Assert.Null(_agent.MachineOf("web2") ?? _agent.MachineOf("web3"));
             Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT count(*) FROM ""virtualmachine"""));
 
             Assert.True(transaction.DeleteVirtualMachine(null, new VirtualMachineDto { VirtualMachineId = first.VirtualMachineId }).IsSuccess);
@@ -199,7 +205,7 @@ namespace BRARENEX.Tests.Apis
         {
             int templateId = HostingServer.Scalar<int>(@"INSERT INTO ""vmostemplate"" (""displayname"", ""vhdpath"", ""serverid"") VALUES ('Debian', 'D:\debian.vhdx', " + _server.ServerId + @") RETURNING ""vmostemplateid""");
             var transaction = new VirtualizationServerTransaction();
-            int vmId = transaction.AddVirtualMachine(new AddVmDto { ServerId = _server.ServerId, DisplayName = "db1", OsTemplateId = templateId, RamSize = 1024, CpuCores = 1, HardDriveSize = 20 }, null, true, false).VirtualMachineId;
+            int vmId = transaction.AddVirtualMachine(new AddVmDto { ServerId = _server.ServerId, OwnerId = 1, DisplayName = "db1", OsTemplateId = templateId, RamSize = 1024, CpuCores = 1, HardDriveSize = 20 }, null, true, false).VirtualMachineId;
             var vm = new VirtualMachineDto { VirtualMachineId = vmId };
 
             Assert.True(transaction.ShutDownVirtualMachine(null, vm).IsSuccess);
