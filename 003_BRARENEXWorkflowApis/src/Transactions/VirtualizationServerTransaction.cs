@@ -688,7 +688,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var machine = ToPDto(vm);
             machine.SnapshotId = row.SnapShotGUId;
             var status = Endpoints.GetVirtualizationEndpoint(vm.ServerId).ApplyVirtualMachineSnapshot(machine);
-            return status != null && status.IsSucceed ? Done(Messages.SnapshotApplied) : Failed(status?.StatusMessage);
+            if (status == null || !status.IsSucceed)
+                return Failed(status?.StatusMessage);
+            // the snapshot brings back the machine's size too: the row takes it from the agent
+            var settings = Endpoints.GetVirtualizationEndpoint(vm.ServerId).GetVMSettings(machine);
+            Edit(vm.VirtualMachineId, x => { x.RamSize = settings?.RamSize ?? x.RamSize; x.CpuCores = settings?.CpuCores ?? x.CpuCores; x.HardDriveSize = settings?.HardDriveSize ?? x.HardDriveSize; });
+            return Done(Messages.SnapshotApplied);
         }
 
         public StatusDto DeleteSnapShot(int virtualMachineId, int snapShotId, int apiUserId)

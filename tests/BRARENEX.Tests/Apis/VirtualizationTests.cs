@@ -222,6 +222,7 @@ namespace BRARENEX.Tests.Apis
 
             Assert.True(transaction.ApplySnapShot(new SnapShotDetailDto { VirtualMachineId = vmId, SnapShotId = snapshot.SnapShotId }).IsSuccess);
             Assert.Equal(1024, _agent.MachineOf("db1").Settings.RamSize);
+            Assert.Equal(1024, HostingServer.Scalar<int>(@"SELECT ""ramsize"" FROM ""virtualmachine"""));
             Assert.True(transaction.DeleteSnapShot(vmId, snapshot.SnapShotId, 1).IsSuccess);
             Assert.Empty(_agent.MachineOf("db1").Snapshots);
             Assert.Empty(transaction.ListSnapShots(vmId).SnapShotList);
