@@ -312,7 +312,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
             details.PublicIpAddresses = addresses.PublicIpAddresses;
             details.PrivateIpAddresses = addresses.PrivateIpAddresses;
             using (var scope = new UnitOfWorkScope())
+            {
                 details.ServerName = scope.Repository<Servers>().GetById(vm.ServerId)?.DisplayName;
+                details.OwnerName = scope.Repository<User>().GetById(vm.OwnerId)?.UserName;
+            }
             if (thumbnail)
                 details.Thumbnail = GetVmThumbnailImage(details, 240, 320).Thumbnail;
             details.IsSuccess = true;

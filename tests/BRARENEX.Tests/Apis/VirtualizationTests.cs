@@ -182,6 +182,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(VirtualizationAgentStandIn.Off, _agent.MachineOf("app1").State);
             Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Put, "virtualization/virtual-machines/" + (vmId + 1) + "/start")).Status);
 
+            Assert.Equal("admin", (string)(await _server.Ok(HttpMethod.Get, "virtualization/virtual-machines/" + vmId))["OwnerName"]);
             await _server.Ok(HttpMethod.Delete, "virtualization/virtual-machines/" + vmId);
             Assert.Null(_agent.MachineOf("app1"));
             Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "virtualization/virtual-machines/" + vmId)).Status);
