@@ -32,6 +32,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         private const string PublicIp = "Public";
         private const string PrivateIp = "Private";
+        private const string StaticIPv4 = "StaticIPv4";
+        private const int HostRoleId = 1;
 
         private IEndpointsTransaction _endpoints;
 
@@ -172,6 +174,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
             VirtualMachine vm;
             using (var scope = new UnitOfWorkScope())
             {
+                // the IP licence check: refused when the owner's machines hold every static IPv4 address its plans give (a host has no plan)
+                var owned = scope.Repository<VirtualMachine>().Where(x => x.OwnerId == virtualMachineDetails.OwnerId).Select(x => x.VirtualMachineId).ToList();
+                var held = scope.Repository<IpAddress>().Where(x => owned.Contains(x.VirtualMachineId) && x.IsDeleted == 0).Count();
+                if (scope.Repository<User>().GetById(virtualMachineDetails.OwnerId)?.RoleId != HostRoleId && !IsQuotaOk(new UnitOfWork(scope), virtualMachineDetails.OwnerId, StaticIPv4, (held + 1).ToString(), virtualMachineDetails.ApiUserId))
+                    return new VmAddUpdateResultDto { IsSuccess = false, HttpStatus = HttpStatusCode.PreconditionFailed, Message = Messages.QuotaLimitReach, ErrorDesc = Messages.QuotaLimitReach };
                 template = scope.Repository<VmOsTemplate>().GetById(virtualMachineDetails.OsTemplateId);
                 if (template == null)
                     return new VmAddUpdateResultDto { IsSuccess = false, HttpStatus = HttpStatusCode.NotFound, Message = Messages.OsTemplateNotFound, ErrorDesc = Messages.OsTemplateNotFound };
@@ -305,7 +312,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
             details.PublicIpAddresses = addresses.PublicIpAddresses;
             details.PrivateIpAddresses = addresses.PrivateIpAddresses;
             using (var scope = new UnitOfWorkScope())
+            {
                 details.ServerName = scope.Repository<Servers>().GetById(vm.ServerId)?.DisplayName;
+                details.OwnerName = scope.Repository<User>().GetById(vm.OwnerId)?.UserName;
+            }
             if (thumbnail)
                 details.Thumbnail = GetVmThumbnailImage(details, 240, 320).Thumbnail;
             details.IsSuccess = true;
@@ -681,7 +691,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var machine = ToPDto(vm);
             machine.SnapshotId = row.SnapShotGUId;
             var status = Endpoints.GetVirtualizationEndpoint(vm.ServerId).ApplyVirtualMachineSnapshot(machine);
-            return status != null && status.IsSucceed ? Done(Messages.SnapshotApplied) : Failed(status?.StatusMessage);
+            if (status == null || !status.IsSucceed)
+                return Failed(status?.StatusMessage);
+            // the snapshot brings back the machine's size too: the row takes it from the agent
+            var settings = Endpoints.GetVirtualizationEndpoint(vm.ServerId).GetVMSettings(machine);
+            Edit(vm.VirtualMachineId, x => { x.RamSize = settings?.RamSize ?? x.RamSize; x.CpuCores = settings?.CpuCores ?? x.CpuCores; x.HardDriveSize = settings?.HardDriveSize ?? x.HardDriveSize; });
+            return Done(Messages.SnapshotApplied);
         }
 
         public StatusDto DeleteSnapShot(int virtualMachineId, int snapShotId, int apiUserId)
