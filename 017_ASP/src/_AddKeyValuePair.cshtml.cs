@@ -96,15 +96,16 @@ WriteLiteral("\r\n");
             
             #line 9 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
      
-        // The two script strings run in the browser as JavaScript, so Layout.Loading must exist on
+        // The script strings run in the browser as JavaScript, so Layout.Loading must exist on
         // the host page; the indicator is turned on before the post and off on completion whether
-        // it succeeds or fails.
+        // it succeeds or fails, and the answer is shown by keyValuePairCreated below.
         var ajaxSubmitOpts = new AjaxOptions()
         {
             HttpMethod = "Post",
             InsertionMode = InsertionMode.Replace,
             OnBegin = "Layout.Loading(true);",
-            OnComplete = "Layout.Loading(false);"
+            OnComplete = "Layout.Loading(false);",
+            OnSuccess = "keyValuePairCreated(data);"
         };
     
             
@@ -116,8 +117,8 @@ WriteLiteral("\r\n\r\n");
             
             #line 25 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
  // The using block writes the opening form tag now and the closing tag when disposed, so anything
- // rendered inside the braces lands inside the form. The form carries no input fields here, so a
- // submit posts no key or value.
+ // rendered inside the braces lands inside the form: the pair's name and the OS template (of the
+ // host page's ViewBag.OsTemplates) that CreateAmazonKeyValuePair binds.
  using (Ajax.BeginForm("CreateAmazonKeyValuePair", "AmazonVm", ajaxSubmitOpts, new { id = "CreateKeyValuePair", name = "CreateKeyValuePair", @class = "form-horizontal" }))
 {
     
@@ -126,7 +127,11 @@ WriteLiteral("\r\n\r\n");
             #line hidden
             
             #line 26 "..\..\Areas\Admin\Views\AmazonVm\_AddKeyValuePair.cshtml"
-         
+WriteLiteral("<div class=\"form-group\"><label class=\"col-sm-3 control-label\" for=\"pairName\">Key pair name</label><div class=\"col-sm-6\">");
+Write(Html.TextBox("pairName", null, new { @class = "form-control" }));
+WriteLiteral("</div></div>\r\n<div class=\"form-group\"><label class=\"col-sm-3 control-label\" for=\"osTemplateId\">OS template</label><div class=\"col-sm-6\">");
+Write(Html.DropDownList("osTemplateId", ViewBag.OsTemplates as SelectList, new { @class = "form-control" }));
+WriteLiteral("</div></div>\r\n<div class=\"form-group\"><div class=\"col-sm-offset-3 col-sm-6\"><button type=\"submit\" class=\"btn btn-default\">Create key pair</button> <span id=\"KeyValuePairResult\"></span></div></div>\r\n");
 
     
             
@@ -141,8 +146,10 @@ WriteLiteral("\r\n\r\n");
             
             #line default
             #line hidden
-// The script block holds only blank lines, so it adds no behaviour.
-WriteLiteral("<script>\r\n\r\n\r\n\r\n\r\n</script>");
+// The script shows the answer: a link to the new pair's PEM file, or the reason it was refused.
+WriteLiteral("<script>\r\nfunction keyValuePairCreated(data) {\r\n    var result = document.getElementById('KeyValuePairResult');\r\n    if (data && data.IsSuccess)\r\n        result.innerHTML = 'Key pair made: <a href=\"");
+Write(Url.Action("DownloadFile", "AmazonVm"));
+WriteLiteral("?pairName=' + encodeURIComponent(data.KeyValuePairName) + '\">download its PEM file</a> (keep it: the password page asks for it)';\r\n    else\r\n        result.textContent = (data && data.ErrorDesc) || 'The key pair was not made.';\r\n}\r\n</script>");
 
 
         }

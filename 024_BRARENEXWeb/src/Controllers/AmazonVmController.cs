@@ -268,7 +268,7 @@ namespace BRARENEX.Web.Controllers
         }
         public JsonResult GetAllKeyValuePairs(int userId, string userName)
         {
-            var area = NamingConvention.ParseUrl(ControllerContext.RouteData.Values[RouteDataKeys.Area].ToString());
+            var area = NamingConvention.ParseUrl(ControllerContext.RouteData.Values[RouteDataKeys.Area] as string);
             var controller = NamingConvention.ParseUrl(ControllerContext.RouteData.Values[RouteDataKeys.Controller].ToString());
 
             var objLink = new DisplayLink
@@ -584,6 +584,9 @@ namespace BRARENEX.Web.Controllers
             var keyValuePairVerification = new KeyValuePairVerificationModel()
             {
                 OsTemplateId = osTemplateId,
+                KeyValuePairName = outputResult[0],
+                KeyValuePairPath = outputResult[0] + ConstantHelper.PemExtension,
+                KeyValuePairContent = outputResult[3],
                 PairName = outputResult[0],
                 PairType = outputResult[1],
                 CreatedBy = StateSessionHandler.UserModel.Id,
@@ -596,7 +599,7 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult DownloadFile(string pairName)
         {
-            var buffer = _amazonServiceClient.GetAmazonPemFile();
+            var buffer = _keyValuePairSericeClient.DownloadCloneCustomization(pairName).Data;
             return File(buffer, "text/plain", "HcAmazonPem.pem");
 
         }

@@ -101,7 +101,6 @@ namespace BRARENEX.Web.Common.ServiceClients
         #region Key pairs
 
         private System.Security.Cryptography.RSACryptoServiceProvider _ec2KeyMaker;
-        private byte[] _pemFile;
 
         /// <summary>
         /// Readies the maker of EC2 key pairs (RSA 2048, as EC2 makes them).
@@ -113,7 +112,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         /// <summary>
         /// Makes a key pair: its name, type, public key (base64 DER), private key (PEM) and
-        /// fingerprint (MD5 of the public key, colon-separated); the private key is kept as the PEM file.
+        /// fingerprint (MD5 of the public key, colon-separated).
         /// </summary>
         public string[] CreateEc2KeyPair(string pairName)
         {
@@ -124,19 +123,10 @@ namespace BRARENEX.Web.Common.ServiceClients
                 Der(0x02, Unsigned(p.P)), Der(0x02, Unsigned(p.Q)), Der(0x02, Unsigned(p.DP)), Der(0x02, Unsigned(p.DQ)), Der(0x02, Unsigned(p.InverseQ)));
             var pem = "-----BEGIN RSA PRIVATE KEY-----\n" + System.Convert.ToBase64String(privateKey, System.Base64FormattingOptions.InsertLineBreaks).Replace("\r\n", "\n")
                       + "\n-----END RSA PRIVATE KEY-----\n";
-            _pemFile = System.Text.Encoding.ASCII.GetBytes(pem);
             string fingerPrint;
             using (var md5 = System.Security.Cryptography.MD5.Create())
                 fingerPrint = string.Join(":", System.Linq.Enumerable.Select(md5.ComputeHash(publicKey), b => b.ToString("x2")));
             return new[] { pairName, "rsa", System.Convert.ToBase64String(publicKey), pem, fingerPrint };
-        }
-
-        /// <summary>
-        /// The private key of the last key pair made, as a PEM file.
-        /// </summary>
-        public byte[] GetAmazonPemFile()
-        {
-            return _pemFile ?? new byte[0];
         }
 
         private static byte[] Unsigned(byte[] value)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using BRARENEX.Web.Models.Virtualization;
+using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web.Configuration;
 using System.Web.Mvc;
@@ -31,13 +32,18 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// CreateKeyValuePair
+        /// CreateKeyValuePair: the pair kept, or the input with IsSuccess false and, as ErrorDesc, the
+        /// reason phrase the back end refuses it with (GenericConstants).
         /// </summary>
         public KeyValuePairVerificationModel CreateKeyValuePair(KeyValuePairVerificationModel input)
         {
-            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, KeyValuesPairController.CreateKeyValuePair);
-            return HttpRequestHelper<KeyValuePairVerificationModel, KeyValuePairVerificationModel>.Instance.Urlsetting(url, input)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            using (var response = Client.PostAsJsonAsync(KeyValuesPairController.CreateKeyValuePair, input).Result)
+            {
+                var result = response.IsSuccessStatusCode ? response.Content.ReadAsAsync<KeyValuePairVerificationModel>().Result : input;
+                result.IsSuccess = response.IsSuccessStatusCode;
+                result.ErrorDesc = result.IsSuccess ? null : response.ReasonPhrase;
+                return result;
+            }
         }
 
 
@@ -75,7 +81,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public RdpModel DownloadCloneCustomization(string pairName)
         {
             var pair = GetAllKeyValuePairs(new KeyValuePairVerificationModel { OwnerId = UserContext.FromSession().UserId })?.KeyValuePairs?.LastOrDefault(p => p.KeyValuePairName == pairName);
-            return new RdpModel { Data = System.Text.Encoding.UTF8.GetBytes(pair?.FileContents ?? string.Empty) };
+            return new RdpModel { Data = System.Text.Encoding.UTF8.GetBytes(pair?.KeyValuePairContent ?? string.Empty) };
         }
 
         #endregion

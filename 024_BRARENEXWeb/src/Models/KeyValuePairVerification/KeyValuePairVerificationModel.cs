@@ -16,6 +16,8 @@ namespace BRARENEX.Web.Models.KeyValuePairVerification
 
         public int KeyValuePairId { get; set; }
         public String KeyValuePairName { get; set; }
+        public String KeyValuePairPath { get; set; }
+        public String KeyValuePairContent { get; set; }
         public String ProviderName { get; set; }
         public String FileContents { get; set; }
         public int OwnerId { get; set; }
