@@ -40,7 +40,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
         public ITriggersTransaction Triggers
         {
-            get { return _triggers; }
+            get { return _triggers ?? (_triggers = new TriggersTransaction()); }
             set { _triggers = value; }
         }
         #endregion
