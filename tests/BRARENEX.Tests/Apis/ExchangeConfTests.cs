@@ -165,7 +165,8 @@ namespace BRARENEX.Tests.Apis
                 lock (commands)
                     Assert.Equal(new[] { "echo sales.example of fabrikam" }, commands);
 
-                Assert.True(triggers.FireTigger(roleId, domain, "DeleteOrganizationMailDomain"));
+                // the mail domains' own transaction runs them (an accepted domain's delete)
+                Assert.True(new BRARENEX.Workflow.Apis.Transactions.ExchangeMailDomainTransaction().Triggers.FireTigger(roleId, domain, "DeleteOrganizationMailDomain"));
                 lock (commands)
                     Assert.Equal(new[] { "echo sales.example of fabrikam", "echo gone sales.example" }, commands);
 
