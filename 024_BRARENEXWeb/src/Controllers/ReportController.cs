@@ -566,13 +566,24 @@ namespace BRARENEX.Web.Controllers
             }
             else
             {
-                exgSelectedcolumns = _reportServiceClient.GetCustomReportDetails(exgReportModel.ReportId).ColumnNames;
+                // the back end keeps a report's columns as its output fields
+                exgSelectedcolumns = (_reportServiceClient.GetCustomReportDetails(exgReportModel.ReportId).ExchangeCustomReportOutputFields ?? new List<ExchangeCustomReportOutputFieldModel>())
+                    .Select(f => new ExchReportColumnModel { ColumnName = f.FieldName }).ToList();
             }
 
             exgReportModel.ColumnNames = exgSelectedcolumns;
             // the back end runs the report for its output fields
             exgReportModel.ExchangeCustomReportOutputFields = exgSelectedcolumns.Select(c => new ExchangeCustomReportOutputFieldModel { FieldName = c.ColumnName }).ToList();
-            ExchangeCustomReportModel report = _reportServiceClient.SaveExchangeCustomReport(exgReportModel);
+            ExchangeCustomReportModel report = exgReportModel;
+            if (exgReportModel.ReportId == 0)
+            {
+                report = _reportServiceClient.SaveExchangeCustomReport(exgReportModel);
+            }
+            else
+            {
+                // a saved report is changed, not added again
+                _reportServiceClient.UpdateExgCustomReport(exgReportModel);
+            }
 
             if (exgReportModel.ReportId == 0)
             {
