@@ -37,9 +37,28 @@ namespace BRARENEX.Workflow.Amazon
             return true;
         }
 
+        /// <summary>
+        /// Copies the bucket's file to the path (from the S3 of the setting "AmazonS3ServiceUrl" when set); false when
+        /// the bucket has no such file or can't be reached.
+        /// </summary>
         public bool FetchIaaSBucketFile(string bucketName, string fileName, string filePath)
         {
-            return true;
+            var config = new AmazonS3Config { ForcePathStyle = true, AuthenticationRegion = "us-east-1", MaxErrorRetry = 0 };
+            var serviceUrl = System.Configuration.ConfigurationManager.AppSettings["AmazonS3ServiceUrl"];
+            if (string.IsNullOrEmpty(serviceUrl)) config.RegionEndpoint = RegionEndpoint.USEast1; else config.ServiceURL = serviceUrl;
+            try
+            {
+                using (var client = new AmazonS3Client(GetAmazonCredentials(), config))
+                using (var response = client.GetObject(bucketName, fileName))
+                {
+                    response.WriteResponseStreamToFile(filePath);
+                    return true;
+                }
+            }
+            catch (System.Exception)
+            {
+                return false;
+            }
         }
     }
 

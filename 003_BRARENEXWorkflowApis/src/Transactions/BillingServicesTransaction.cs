@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Amazon;
+using BRARENEX.Workflow.Apis.Models.Iaas;
 using BRARENEX.Workflow.Apis.Models.Shared;
+using BRARENEX.Workflow.Apis.Models.Virtualization;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 namespace BRARENEX.Workflow.Apis.Transactions
@@ -25,6 +29,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         internal const string PlanFrozen = "frozen";
         internal const string PlanPaid = "paid";
         private const string ItemUsage = "usage";
+        private const int UsageFields = 8;
 
         #endregion
 
@@ -173,11 +178,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Adds a usage item (unbilled, its usage the VM's cost) for each VM usage record not yet charged, marks the
-        /// record charged, and prices the measured usage items (InvoiceTransaction.GenerateUsageBasedInvoiceItem).
+        /// Reads the IaaS buckets' new usage (billed to their VMs), then adds a usage item (unbilled, its usage the VM's
+        /// cost) for each VM usage record not yet charged, marks the record charged, and prices the measured usage items
+        /// (InvoiceTransaction.GenerateUsageBasedInvoiceItem).
         /// </summary>
         public StatusDto ProcessIaasBucketBilling(int apiUserId)
         {
+            var read = ReadBucketUsage(apiUserId);
             var added = 0;
             using (var scope = new UnitOfWorkScope())
             {
@@ -215,7 +222,55 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
 
             var priced = Invoices.GenerateUsageBasedInvoiceItem(apiUserId);
-            return new StatusDto { IsSuccess = true, Message = string.Format(CultureInfo.InvariantCulture, "{0} usage charges added. ", added) + priced };
+            return new StatusDto { IsSuccess = true, Message = string.Format(CultureInfo.InvariantCulture, "{0} usage rows read, {1} usage charges added. ", read, added) + priced };
+        }
+
+        /// <summary>
+        /// This month's usage file of each IaaS bucket (yyyyMM_ + its file name and extension): its records not read
+        /// yet (after the header one value a line, UsageFields values a record: the VM, its owner, the cloud user, the
+        /// period's start and end, the usage type, quantity and rate) become usage rows priced at their quantity times
+        /// their rate, and each VM's new rows are billed to it as its usage. The number of rows read.
+        /// </summary>
+        private static int ReadBucketUsage(int apiUserId)
+        {
+            var run = Guid.NewGuid().ToString();
+            var rows = new List<IaasBucketBilling>();
+            List<VirtualMachine> vms;
+            using (var scope = new UnitOfWorkScope())
+            {
+                foreach (var bucket in scope.Repository<IaasBucketConfig>().GetAll().ToList())
+                {
+                    var key = DateTime.Now.ToString("yyyyMM", CultureInfo.InvariantCulture) + "_" + bucket.FileName + bucket.ExtensionType;
+                    var path = Path.Combine(Path.GetTempPath(), run + "_" + key);
+                    if (!new S3BucketClient(bucket.SecretKey, bucket.AccessId).FetchIaaSBucketFile(bucket.BucketName, key, path))
+                    {
+                        continue;
+                    }
+                    var fileName = bucket.BucketName + "/" + key;
+                    var done = scope.Repository<IaasBucketBilling>().FindBy(b => b.FileName == fileName).Count();
+                    foreach (var v in new FileParserTransaction(UsageFields).GetFileData(path).Select(c => c.ChunkData).Where(c => c.Count == UsageFields).Skip(done).ToList())
+                    {
+                        rows.Add(new IaasBucketBilling
+                        {
+                            ItemName = v[0], OwnerName = v[1], UserName = v[2], BillingStartDate = v[3], BillingEndDate = v[4],
+                            StartDate = DateTime.Parse(v[3], CultureInfo.InvariantCulture), EndDate = DateTime.Parse(v[4], CultureInfo.InvariantCulture),
+                            UsageType = v[5], UsageQuantity = v[6], Rate = v[7], NumOfRows = 1, ParserInstanceUuid = run, FileName = fileName,
+                            ItemPrice = decimal.Parse(v[6], CultureInfo.InvariantCulture) * decimal.Parse(v[7], CultureInfo.InvariantCulture)
+                        });
+                        scope.Repository<IaasBucketBilling>().Insert(rows.Last());
+                    }
+                    File.Delete(path);
+                }
+                vms = scope.Repository<VirtualMachine>().GetAll().ToList();
+                scope.Commit();
+            }
+            foreach (var vm in rows.Select(r => new { r.ItemName, r.OwnerName }).Distinct()
+                .Select(r => new { Row = r, Vm = vms.FirstOrDefault(m => m.DisplayName == r.ItemName) }).Where(r => r.Vm != null))
+            {
+                new IaasBucketBillingTransaction().AddVmUsageData(new VmUsageDataDto { VirtualMachineId = vm.Vm.VirtualMachineId, UserId = vm.Vm.OwnerId },
+                    new UpdateIaasBucketBillingDto { ItemName = vm.Row.ItemName, OwnerName = vm.Row.OwnerName, ParserInstanceUuid = run, ApiUserId = apiUserId });
+            }
+            return rows.Count;
         }
 
         /// <summary>

@@ -20,6 +20,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
     {
         private readonly int _columnSize;
 
+        /// <summary>
+        /// A parser whose chunks close at columnSize values (0: all of a file's values make one chunk).
+        /// </summary>
+        public FileParserTransaction(int columnSize = 0)
+        {
+            _columnSize = columnSize;
+        }
+
         public IEnumerable<IaasBucketParserDto> GetFileData(string sourceFileFullName)
         {
             // Reads the file as comma-delimited fields; the first row is treated as a header and

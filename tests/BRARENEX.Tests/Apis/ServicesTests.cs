@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using Autofac;
 using BRARENEX.Stubs.LinuxAgent;
+using BRARENEX.Stubs.S3Service;
 using BRARENEX.Workflow.Apis.Transactions;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using Xunit;
@@ -32,7 +33,7 @@ namespace BRARENEX.Tests.Apis
         public void Dispose()
         {
             Sql(@"DELETE FROM ""invoicetaxdetails""; DELETE FROM ""invoiceitems""; DELETE FROM ""invoice""; DELETE FROM ""payment"";
-                  DELETE FROM ""userbillingconfig""; DELETE FROM ""vmusagedata"";
+                  DELETE FROM ""userbillingconfig""; DELETE FROM ""vmusagedata""; DELETE FROM ""iaasbucketconfig""; DELETE FROM ""iaasbucketbilling"";
                   UPDATE ""billingconfig"" SET ""suspendusers"" = false, ""deleteusersenabled"" = false;
                   DELETE FROM ""soldplanbillingdetail""; DELETE FROM ""soldplan""; DELETE FROM ""user"" WHERE ""userid"" > 1;
                   DELETE FROM ""logrotation""; DELETE FROM ""website""; DELETE FROM ""servers"" WHERE ""name"" IN ('logs', 'box');
@@ -94,15 +95,27 @@ namespace BRARENEX.Tests.Apis
             {
                 await Send(server, HttpMethod.Put, "services/billing");
                 Sql(@"INSERT INTO ""payment"" (""userid"", ""ownerid"", ""username"", ""amounttopay"", ""paymenttypeid"") VALUES (60, 1, 'customer60', 40, 1);
-                      INSERT INTO ""vmusagedata"" (""virtualmachineid"", ""userid"", ""cost"") VALUES (5, 60, 3.5)");
+                      INSERT INTO ""vmusagedata"" (""virtualmachineid"", ""userid"", ""cost"") VALUES (5, 60, 3.5);
+                      INSERT INTO ""virtualmachine"" (""ownerid"", ""displayname"") VALUES (60, 'rdp-01');
+                      INSERT INTO ""iaasbucketconfig"" (""bucketname"", ""accessid"", ""secretkey"", ""filename"", ""extensiontype"") VALUES ('test-usage', 'brarenex', 's', 'usage', '.csv')");
+                // the bucket's usage file of this month: a line of the VM (4 hours at 0.5) is billed to it at its rate
+                var s3 = new S3ServiceStandIn("http://127.0.0.1:18597/");
+                s3.Start();
+                using (var client = new HttpClient())
+                {
+                    (await client.PutAsync("http://127.0.0.1:18597/test-usage/" + DateTime.Now.ToString("yyyyMM") + "_usage.csv",
+                        new StringContent("value\nrdp-01\ncustomer60\ncloud60\n2026-12-01\n2026-12-01\nCpu\n4\n0.5\n"))).EnsureSuccessStatusCode();
+                }
 
                 Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Put, "services/billing")).StatusCode);
+                s3.Stop();
+                Assert.Equal(2m, Convert.ToDecimal(Scalar(@"SELECT ""itemprice"" FROM ""iaasbucketbilling"" WHERE ""itemname"" = 'rdp-01' AND ""vmusagedataid"" > 0")));
 
                 Assert.Equal("paid", (string)Scalar(@"SELECT ""invoicestatus"" FROM ""invoice"" WHERE ""userid"" = 60"));
                 Assert.Equal(0L, Scalar(@"SELECT count(*) FROM ""invoice"" WHERE ""status"" = 'overdue'"));
                 Assert.Equal("paid", PaidStatus);
                 Assert.True((bool)Scalar(@"SELECT ""ischarged"" FROM ""vmusagedata"""));
-                Assert.Equal(3.5m, Convert.ToDecimal(Scalar(@"SELECT ""amount"" FROM ""invoiceitems"" WHERE ""invoiceitemtype"" = 'usage' AND ""invoiceid"" IS NULL")));
+                Assert.Equal(5.5m, Convert.ToDecimal(Scalar(@"SELECT sum(""amount"") FROM ""invoiceitems"" WHERE ""invoiceitemtype"" = 'usage' AND ""invoiceid"" IS NULL")));
             }
         }
 

@@ -13,6 +13,7 @@ namespace BRARENEX.Workflow.Apis.Models.Iaas
         public string ItemName { get; set; }
         public string ItemDescription { get; set; }
         public decimal ItemPrice { get; set; }
+        public string UsageType { get; set; }
         public string UserName { get; set; }
         public string OwnerName { get; set; }
         public string ParserInstanceUuid { get; set; }

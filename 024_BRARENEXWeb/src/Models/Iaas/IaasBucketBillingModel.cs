@@ -199,13 +199,19 @@ namespace BRARENEX.Web.Models.Iaas
             }
         }
         /// <summary>
-        /// The day the row is billed for (its billing start), and its prices by resource.
+        /// The day the row is billed for (its billing start), and its price under the resource its usage type names.
         /// </summary>
         public string BillingDate => BillingStartDate;
-        public decimal CpuPrice { get; set; }
-        public decimal MemoryPrice { get; set; }
-        public decimal StoragePrice { get; set; }
-        public decimal SnapShotPrice { get; set; }
+        public string UsageType { get; set; }
+        public decimal CpuPrice => PriceOf("Cpu");
+        public decimal MemoryPrice => PriceOf("Memory");
+        public decimal StoragePrice => PriceOf("Storage");
+        public decimal SnapShotPrice => PriceOf("Snapshot");
+
+        private decimal PriceOf(string usageType)
+        {
+            return string.Equals(UsageType, usageType, StringComparison.OrdinalIgnoreCase) ? ItemPrice : 0;
+        }
 
         /// <summary>
         /// The owner's margin rate on the row's prices.
