@@ -25,7 +25,7 @@ namespace BRARENEX.Tests.Web
         public void A_bucket_config_is_added_a_refusal_alerts_and_the_configs_are_listed()
         {
             var requests = new List<string>();
-            ActionResult added, refused, listed;
+            ActionResult added, refused, listed, invoice;
             AlertModel addedAlert, refusedAlert;
             using (var listener = new HttpListener())
             {
@@ -35,7 +35,8 @@ namespace BRARENEX.Tests.Web
                 {
                     new KeyValuePair<int, string>(200, "{\"IaasBucketConfigId\":5,\"BucketName\":\"usage-bucket\",\"IsSuccess\":true}"),
                     new KeyValuePair<int, string>(400, "{\"Errors\":[\"The AccessId field is required.\"]}"),
-                    new KeyValuePair<int, string>(200, "{\"IaasBucketConfig\":[{\"IaasBucketConfigId\":5,\"BucketName\":\"usage-bucket\",\"AccessId\":\"AKID\"}],\"TotalRecords\":1}")
+                    new KeyValuePair<int, string>(200, "{\"IaasBucketConfig\":[{\"IaasBucketConfigId\":5,\"BucketName\":\"usage-bucket\",\"AccessId\":\"AKID\"}],\"TotalRecords\":1}"),
+                    new KeyValuePair<int, string>(200, "{\"IaasBucketBilling\":[{\"ItemPrice\":5,\"UsageType\":\"Cpu\",\"BillingStartDate\":\"2026-12-01\"},{\"ItemPrice\":2,\"UsageType\":\"Snapshot\",\"BillingStartDate\":\"2026-12-01\"}]}")
                 });
                 var server = Task.Run(() =>
                 {
@@ -62,16 +63,21 @@ namespace BRARENEX.Tests.Web
                 refused = controller.SaveIaasBucketConfig(new IaasBucketConfigModel { BucketName = "nokeys" });
                 refusedAlert = (AlertModel)controller.TempData["Alert"];
                 listed = new IaasController().ListIaasBucketConfigs(new IaasBucketConfigSearchModel { BucketName = "usage" });
+                invoice = new IaasController().ListGenerateManualInvoice("admin", null, "2026-12-01", null);
                 Assert.True(server.Wait(10000));
             }
 
-            Assert.Equal(new[] { "POST /iaas/amazon/bucket-config True", "POST /iaas/amazon/bucket-config False", "GET /iaas/amazon/bucket-config?BucketName=usage&CurrentPage=1&PageSize=10 False" }, requests);
+            Assert.Equal(new[] { "POST /iaas/amazon/bucket-config True", "POST /iaas/amazon/bucket-config False", "GET /iaas/amazon/bucket-config?BucketName=usage&CurrentPage=1&PageSize=10 False" }, requests.Take(3));
             Assert.Equal("IaasBucketConfigIndex", Assert.IsType<RedirectToRouteResult>(added).RouteValues["action"]);
             Assert.True(addedAlert.IsSuccess);
             Assert.Equal("IaasBucketConfigIndex", Assert.IsType<RedirectToRouteResult>(refused).RouteValues["action"]);
             Assert.False(refusedAlert.IsSuccess);
             var model = (ListIaasBucketBillingViewModel)Assert.IsType<PartialViewResult>(listed).Model;
             Assert.Equal("AKID", Assert.Single(model.IaasBucketConfigListModel).AccessId);
+            // the manual invoice shows each usage row's price under the resource its usage type names
+            var rows = ((IaasInvoiceModel)Assert.IsType<ViewResult>(invoice).Model).ManualInvoiceList;
+            Assert.Equal(new[] { 5m, 0m }, rows.Select(r => r.CpuCost));
+            Assert.Equal(new[] { 0m, 2m }, rows.Select(r => r.SnapShotCost));
         }
     }
 }
