@@ -433,7 +433,7 @@ namespace BRARENEX.Web.Controllers
         #region IaasInvoices
 
         [LayoutInjecter(Layouts.Detail)]
-        public ActionResult ListGenerateManualInvoice(string ownername,string username, string billingstartdate, string billingenddate)
+        public ActionResult ListGenerateManualInvoice(string ownername,string username, string billingstartdate, string billingenddate, decimal marginrate = 0)
         {
             var iaasInvoiceModel = new IaasInvoiceModel();
             var iaasBucketBillingSearch = new IaasBucketBillingSearchModel
@@ -450,20 +450,26 @@ namespace BRARENEX.Web.Controllers
             };
 
             // Only the first positive Margin in the list is used, and it is applied to every row.
-            // If no row has a positive margin, the value is 0 and all computed prices are 0.
+            // If no row has a positive margin, the margin rate the page asks for is used (0: all computed prices are 0).
             var margin = iaasInvoiceModel.IaasBucketBillingListViewModel.IaasBucketBillingListModel.Where(m => m.Margin > 0).Select(d => d.Margin).FirstOrDefault();
+            margin = margin > 0 ? margin : marginrate;
+            iaasInvoiceModel.MarginRate = (int)margin;
             // These totals cover every row returned for the period. Each one is the denominator
             // for that row's share of the column.
             var TotalCpuLanderdComputingPrice = iaasInvoiceModel.IaasBucketBillingListViewModel.IaasBucketBillingListModel.Sum(e => Convert.ToDecimal(e.CpuPrice));
             var TotalMemoryLanderdComputingPrice = iaasInvoiceModel.IaasBucketBillingListViewModel.IaasBucketBillingListModel.Sum(e => Convert.ToDecimal(e.MemoryPrice));
             var TotalStorageLanderdComputingPrice = iaasInvoiceModel.IaasBucketBillingListViewModel.IaasBucketBillingListModel.Sum(e => Convert.ToDecimal(e.StoragePrice));
             var TotalSnapShotLanderdComputingPrice = iaasInvoiceModel.IaasBucketBillingListViewModel.IaasBucketBillingListModel.Sum(e => Convert.ToDecimal(e.SnapShotPrice));
+            // A resource without usage in the period has no share: its total stands at 1, so its rows' 0 divides to 0.
+            TotalCpuLanderdComputingPrice = TotalCpuLanderdComputingPrice == 0 ? 1 : TotalCpuLanderdComputingPrice;
+            TotalMemoryLanderdComputingPrice = TotalMemoryLanderdComputingPrice == 0 ? 1 : TotalMemoryLanderdComputingPrice;
+            TotalStorageLanderdComputingPrice = TotalStorageLanderdComputingPrice == 0 ? 1 : TotalStorageLanderdComputingPrice;
+            TotalSnapShotLanderdComputingPrice = TotalSnapShotLanderdComputingPrice == 0 ? 1 : TotalSnapShotLanderdComputingPrice;
 
             // Each row's share is its price divided by the column total for the whole period,
             // times 100. For example, with CPU prices 2 and 6 (total 8), the shares come out as 25
             // and 75. The shares of a column add up to 100 across the rows. When margin is zero,
-            // every percentage and Price is set to 0 and no division is done. When margin is
-            // non-zero and a column total is zero, the division throws DivideByZeroException.
+            // every percentage and Price is set to 0 and no division is done.
             iaasInvoiceModel.ManualInvoiceList = iaasInvoiceModel.IaasBucketBillingListViewModel.IaasBucketBillingListModel.Select(item => new ManualInvoiceDetailDto {
                 CpuCost = item.CpuPrice,
                 LanderdComputingCost = item.CpuPrice + item.MemoryPrice + item.StoragePrice,

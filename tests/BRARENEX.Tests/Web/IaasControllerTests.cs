@@ -63,7 +63,7 @@ namespace BRARENEX.Tests.Web
                 refused = controller.SaveIaasBucketConfig(new IaasBucketConfigModel { BucketName = "nokeys" });
                 refusedAlert = (AlertModel)controller.TempData["Alert"];
                 listed = new IaasController().ListIaasBucketConfigs(new IaasBucketConfigSearchModel { BucketName = "usage" });
-                invoice = new IaasController().ListGenerateManualInvoice("admin", null, "2026-12-01", null);
+                invoice = new IaasController().ListGenerateManualInvoice("admin", null, "2026-12-01", null, 10);
                 Assert.True(server.Wait(10000));
             }
 
@@ -78,6 +78,8 @@ namespace BRARENEX.Tests.Web
             var rows = ((IaasInvoiceModel)Assert.IsType<ViewResult>(invoice).Model).ManualInvoiceList;
             Assert.Equal(new[] { 5m, 0m }, rows.Select(r => r.CpuCost));
             Assert.Equal(new[] { 0m, 2m }, rows.Select(r => r.SnapShotCost));
+            // the margin rate asked for, spread by each cost's share (no memory or storage used: no share, no division by 0)
+            Assert.Equal(new[] { 1000m, 1000m }, rows.Select(r => r.Price));
         }
     }
 }
