@@ -82,8 +82,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (role?.Office365ServerSettings?.MicrosoftAzureSettings == null)
                 return ReturnStatus(HttpStatusCode.BadRequest, new StatusDto { ErrorCode = "azure-role-not-found", ErrorDesc = "The OS template's server has no Microsoft Azure settings." });
 
-            // the machine is made in the Azure account of the template's role, from its image, in its location
+            // the machine is made in the Azure account of the template's role, from its image, in its location, with its administrator
             input.ApiUserId = ApiUserId;
+            input.OsAdminName = string.IsNullOrEmpty(input.OsAdminName) && !string.IsNullOrEmpty(template.AdminName) ? template.AdminName : input.OsAdminName;
             input.MultiInstance_InstanceId = Guid.NewGuid();
             input.MultiInstance_AllocationSecurityPool = template.IaasRefId;
             input.CloudRegionId = string.IsNullOrEmpty(input.Region) ? template.Location : input.Region;

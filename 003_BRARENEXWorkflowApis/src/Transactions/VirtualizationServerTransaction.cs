@@ -179,6 +179,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     ServerId = virtualMachineDetails.ServerId,
                     OwnerId = virtualMachineDetails.OwnerId,
+                    OwnerName = scope.Repository<User>().GetById(virtualMachineDetails.OwnerId)?.UserName,
                     CResourceId = virtualMachineDetails.CResourceId,
                     DisplayName = virtualMachineDetails.DisplayName,
                     Description = virtualMachineDetails.Description,
@@ -364,7 +365,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             if (Machine(virtualMachineDto.VirtualMachineId) == null)
                 return new VirtualMachineDto { IsSuccess = false, HttpStatus = HttpStatusCode.NotFound, Message = Messages.VirtualMachineNotFound, ErrorDesc = Messages.VirtualMachineNotFound };
-            Edit(virtualMachineDto.VirtualMachineId, x => { x.OwnerId = virtualMachineDto.OwnerId; x.CResourceId = virtualMachineDto.CResourceId; x.ModifiedBy = virtualMachineDto.ApiUserId; });
+            string ownerName;
+            using (var scope = new UnitOfWorkScope())
+                ownerName = scope.Repository<User>().GetById(virtualMachineDto.OwnerId)?.UserName;
+            Edit(virtualMachineDto.VirtualMachineId, x => { x.OwnerId = virtualMachineDto.OwnerId; x.OwnerName = ownerName; x.CResourceId = virtualMachineDto.CResourceId; x.ModifiedBy = virtualMachineDto.ApiUserId; });
             return GetVirtualMachineDetails(virtualMachineDto.VirtualMachineId);
         }
 

@@ -209,7 +209,8 @@ namespace BRARENEX.Web.Controllers
             #region update model with default setting values for add vm
 
             //Add default value in Versions combo
-            model.OsTemplateId = (from osteType in _vmServiceClient.VmAllOsTemplates(UserId, UserName)
+            var osTemplates = _vmServiceClient.VmAllOsTemplates(UserId, UserName);
+            model.OsTemplateId = (from osteType in osTemplates
                                   where
                                       osteType.IsDefault &&
                                       string.Equals(osteType.BrokerType, ConfigurationParameters.Hyperv,
@@ -289,6 +290,8 @@ namespace BRARENEX.Web.Controllers
 
             ViewBag.ProvidersList = new SelectList(_hypervisorHostServiceClient.GetActiveProviders(), "ProviderServerId",
                 "DisplayName");
+            ViewBag.OsTemplatesList = new SelectList(osTemplates.Where(t => string.Equals(t.BrokerType, ConfigurationParameters.Hyperv,
+                StringComparison.InvariantCultureIgnoreCase)), "OsTemplateId", "DisplayName", model.OsTemplateId);
 
             return View(model);
         }

@@ -53,7 +53,7 @@ namespace BRARENEX.Tests.Apis
             resized["InstanceType"] = "Standard_D2s_v3";
             await _server.Ok(HttpMethod.Put, "azure/virtual-machines/" + vmId, resized);
             Assert.Equal("Standard_D2s_v3", (string)_azure.Resources.Single(r => r.Key.EndsWith("/web-01")).Value["properties"]["hardwareProfile"]["vmSize"]);
-            Assert.Equal("azureuser", (string)(await _server.Ok(HttpMethod.Get, "azure/virtual-machines/" + vmId))["OsAdminName"]);
+            Assert.Equal("ubuntu", (string)(await _server.Ok(HttpMethod.Get, "azure/virtual-machines/" + vmId))["OsAdminName"]);
             Assert.Equal(2, (int)(await _server.Ok(HttpMethod.Put, "azure/virtual-machines/" + vmId + "/transfer", new JObject { ["OwnerId"] = 2 }))["OwnerId"]);
             await _server.Ok(HttpMethod.Delete, "azure/virtual-machines/" + vmId);
             Assert.Null(_azure.PowerStateOf("web-01"));
@@ -82,7 +82,7 @@ namespace BRARENEX.Tests.Apis
             var azure = new MicrosoftAzure { AzureAdminName = "brarenex", AzureAdminPassword = secret, AzureSubscriptionId = "sub-1", AzureNetworkResourceGroup = "rg-hosting",
                 AzureVirtualNetworkName = "vnet-hosting", AzureSubnetName = "default", AzureLocation = "eastus" };
             int roleId = _server.AddRole(11, new Office365ServerRole { SelectedOffice365ServerType = "azure", MicrosoftAzureSettings = azure, AzureTenantId = "brarenex" });
-            var template = new JObject { ["DisplayName"] = "Ubuntu", ["IaasRefId"] = image, ["Location"] = "eastus", ["ServerId"] = _server.ServerId, ["ServerRoleId"] = byKind ? 0 : roleId, ["RoleId"] = 11 };
+            var template = new JObject { ["DisplayName"] = "Ubuntu", ["AdminName"] = "ubuntu", ["IaasRefId"] = image, ["Location"] = "eastus", ["ServerId"] = _server.ServerId, ["ServerRoleId"] = byKind ? 0 : roleId, ["RoleId"] = 11 };
             return (int)(await _server.Ok(HttpMethod.Post, "msazure/os-templates", template))["CloudOsTemplateId"];
         }
 
