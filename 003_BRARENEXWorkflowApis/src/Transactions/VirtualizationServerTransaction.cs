@@ -353,11 +353,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         ? string.Equals(x.DisplayName, searchDetails.DisplayName, StringComparison.OrdinalIgnoreCase)
                         : (x.DisplayName ?? "").IndexOf(searchDetails.DisplayName, StringComparison.OrdinalIgnoreCase) >= 0)))
                 .OrderBy(x => x.VirtualMachineId).ToList();
+            var page = machines.Skip((searchDetails.CurrentPage - 1) * searchDetails.PageSize).Take(searchDetails.PageSize).Select(Mapper.Map<VirtualMachineDto>).ToList();
+            // each machine with the name of its server, as its details show it
+            using (var scope = new UnitOfWorkScope())
+            {
+                var servers = scope.Repository<Servers>().GetAll().ToDictionary(x => x.ServerId, x => x.DisplayName);
+                page.ForEach(x => x.ServerName = servers.TryGetValue(x.ServerId, out var name) ? name : null);
+            }
             return new VirtualMachinesDto
             {
                 IsSuccess = true,
                 TotalRecords = machines.Count,
-                VirtualMachines = machines.Skip((searchDetails.CurrentPage - 1) * searchDetails.PageSize).Take(searchDetails.PageSize).Select(Mapper.Map<VirtualMachineDto>).ToList()
+                VirtualMachines = page
             };
         }
 

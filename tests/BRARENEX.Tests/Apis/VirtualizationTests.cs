@@ -170,7 +170,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.BadRequest, (await _server.Send(HttpMethod.Post, "virtualization/virtual-machines", vm)).Status);
             vm["DisplayName"] = "app1";
             int vmId = (int)(await _server.Ok(HttpMethod.Post, "virtualization/virtual-machines", vm))["VirtualMachineId"];
-            Assert.Equal(new[] { "app1 admin" }, (await _server.Ok(HttpMethod.Get, "virtualization/virtual-machines?DisplayName=app"))["VirtualMachines"].Select(v => v["DisplayName"] + " " + v["OwnerName"]).ToArray());
+            Assert.Equal(new[] { "app1 admin Hosting" }, (await _server.Ok(HttpMethod.Get, "virtualization/virtual-machines?DisplayName=app"))["VirtualMachines"].Select(v => v["DisplayName"] + " " + v["OwnerName"] + " " + v["ServerName"]).ToArray());
 
             await _server.Ok(HttpMethod.Put, "virtualization/virtual-machines/" + vmId + "/shutdown");
             Assert.Equal(VirtualizationAgentStandIn.Off, _agent.MachineOf("app1").State);
