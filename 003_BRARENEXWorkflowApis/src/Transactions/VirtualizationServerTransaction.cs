@@ -346,7 +346,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public VirtualMachinesDto GetAllVirtualMachines(VirtualMachineSearchDto searchDetails)
         {
             searchDetails.EnsureValidRange();
-            var machines = Machines(x => (searchDetails.ServerId == 0 || x.ServerId == searchDetails.ServerId)
+            // a cloud machine deleted at its cloud keeps its row, archived, and is no longer listed
+            HashSet<int> archived;
+            using (var scope = new UnitOfWorkScope())
+                archived = new HashSet<int>(scope.Repository<CResourceVirtualMachine>().Where(c => c.IsArchived).Select(c => c.VirtualMachineId));
+            var machines = Machines(x => !archived.Contains(x.VirtualMachineId) && (searchDetails.ServerId == 0 || x.ServerId == searchDetails.ServerId)
                     && (searchDetails.OwnerId == 0 || x.OwnerId == searchDetails.OwnerId)
                     && (string.IsNullOrEmpty(searchDetails.Status) || string.Equals(x.VmStatus, searchDetails.Status, StringComparison.OrdinalIgnoreCase))
                     && (string.IsNullOrEmpty(searchDetails.DisplayName) || (searchDetails.ExactNameMatch
