@@ -186,6 +186,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     ServerId = virtualMachineDetails.ServerId,
                     OwnerId = virtualMachineDetails.OwnerId,
+                    OwnerName = scope.Repository<User>().GetById(virtualMachineDetails.OwnerId)?.UserName,
                     CResourceId = virtualMachineDetails.CResourceId,
                     DisplayName = virtualMachineDetails.DisplayName,
                     Description = virtualMachineDetails.Description,
@@ -355,18 +356,29 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public VirtualMachinesDto GetAllVirtualMachines(VirtualMachineSearchDto searchDetails)
         {
             searchDetails.EnsureValidRange();
-            var machines = Machines(x => (searchDetails.ServerId == 0 || x.ServerId == searchDetails.ServerId)
+            // a cloud machine deleted at its cloud keeps its row, archived, and is no longer listed
+            HashSet<int> archived;
+            using (var scope = new UnitOfWorkScope())
+                archived = new HashSet<int>(scope.Repository<CResourceVirtualMachine>().Where(c => c.IsArchived).Select(c => c.VirtualMachineId));
+            var machines = Machines(x => !archived.Contains(x.VirtualMachineId) && (searchDetails.ServerId == 0 || x.ServerId == searchDetails.ServerId)
                     && (searchDetails.OwnerId == 0 || x.OwnerId == searchDetails.OwnerId)
                     && (string.IsNullOrEmpty(searchDetails.Status) || string.Equals(x.VmStatus, searchDetails.Status, StringComparison.OrdinalIgnoreCase))
                     && (string.IsNullOrEmpty(searchDetails.DisplayName) || (searchDetails.ExactNameMatch
                         ? string.Equals(x.DisplayName, searchDetails.DisplayName, StringComparison.OrdinalIgnoreCase)
                         : (x.DisplayName ?? "").IndexOf(searchDetails.DisplayName, StringComparison.OrdinalIgnoreCase) >= 0)))
                 .OrderBy(x => x.VirtualMachineId).ToList();
+            var page = machines.Skip((searchDetails.CurrentPage - 1) * searchDetails.PageSize).Take(searchDetails.PageSize).Select(Mapper.Map<VirtualMachineDto>).ToList();
+            // each machine with the name of its server, as its details show it
+            using (var scope = new UnitOfWorkScope())
+            {
+                var servers = scope.Repository<Servers>().GetAll().ToDictionary(x => x.ServerId, x => x.DisplayName);
+                page.ForEach(x => x.ServerName = servers.TryGetValue(x.ServerId, out var name) ? name : null);
+            }
             return new VirtualMachinesDto
             {
                 IsSuccess = true,
                 TotalRecords = machines.Count,
-                VirtualMachines = machines.Skip((searchDetails.CurrentPage - 1) * searchDetails.PageSize).Take(searchDetails.PageSize).Select(Mapper.Map<VirtualMachineDto>).ToList()
+                VirtualMachines = page
             };
         }
 
@@ -374,7 +386,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             if (Machine(virtualMachineDto.VirtualMachineId) == null)
                 return new VirtualMachineDto { IsSuccess = false, HttpStatus = HttpStatusCode.NotFound, Message = Messages.VirtualMachineNotFound, ErrorDesc = Messages.VirtualMachineNotFound };
-            Edit(virtualMachineDto.VirtualMachineId, x => { x.OwnerId = virtualMachineDto.OwnerId; x.CResourceId = virtualMachineDto.CResourceId; x.ModifiedBy = virtualMachineDto.ApiUserId; });
+            string ownerName;
+            using (var scope = new UnitOfWorkScope())
+                ownerName = scope.Repository<User>().GetById(virtualMachineDto.OwnerId)?.UserName;
+            Edit(virtualMachineDto.VirtualMachineId, x => { x.OwnerId = virtualMachineDto.OwnerId; x.OwnerName = ownerName; x.CResourceId = virtualMachineDto.CResourceId; x.ModifiedBy = virtualMachineDto.ApiUserId; });
             return GetVirtualMachineDetails(virtualMachineDto.VirtualMachineId);
         }
 
