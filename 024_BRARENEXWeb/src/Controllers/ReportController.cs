@@ -582,7 +582,13 @@ namespace BRARENEX.Web.Controllers
             else
             {
                 // a saved report is changed, not added again
-                _reportServiceClient.UpdateExgCustomReport(exgReportModel);
+                var status = _reportServiceClient.UpdateExgCustomReport(exgReportModel);
+                if (status == null || !status.IsSuccess)
+                {
+                    ViewBag.StatusClass = "failure_message";
+                    ViewBag.StatusMessage = status?.ErrorDesc;
+                    return AddExchangeCustomReport(exgReportModel.ReportId);
+                }
             }
 
             if (exgReportModel.ReportId == 0)

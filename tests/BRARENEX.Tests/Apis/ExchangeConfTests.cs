@@ -165,8 +165,8 @@ namespace BRARENEX.Tests.Apis
                 lock (commands)
                     Assert.Equal(new[] { "echo sales.example of fabrikam" }, commands);
 
-                // the mail domains' own transaction runs them (an accepted domain's delete)
-                Assert.True(new BRARENEX.Workflow.Apis.Transactions.ExchangeMailDomainTransaction().Triggers.FireTigger(roleId, domain, "DeleteOrganizationMailDomain"));
+                // an accepted domain's delete through its route runs them
+                await _server.Ok(HttpMethod.Delete, "exchange/mail-domains/" + HostingServer.Scalar<int>(@"INSERT INTO ""exchangemaildomain"" (""maildomain"", ""organizationid"", ""serverroleid"") VALUES ('sales.example', 7, " + roleId + @") RETURNING ""maildomainid"""));
                 lock (commands)
                     Assert.Equal(new[] { "echo sales.example of fabrikam", "echo gone sales.example" }, commands);
 

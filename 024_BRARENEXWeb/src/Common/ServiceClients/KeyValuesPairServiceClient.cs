@@ -39,7 +39,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             using (var response = Client.PostAsJsonAsync(KeyValuesPairController.CreateKeyValuePair, input).Result)
             {
-                var result = response.IsSuccessStatusCode ? response.Content.ReadAsAsync<KeyValuePairVerificationModel>().Result : input;
+                var result = response.IsSuccessStatusCode ? response.Content.ReadAsAsync<KeyValuePairVerificationModel>().Result ?? input : input;
                 result.IsSuccess = response.IsSuccessStatusCode;
                 result.ErrorDesc = result.IsSuccess ? null : response.ReasonPhrase;
                 return result;

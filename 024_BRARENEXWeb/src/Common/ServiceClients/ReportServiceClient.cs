@@ -161,8 +161,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public StatusModel UpdateExgCustomReport(ExchangeCustomReportModel exgReportModel)
         {
-            var _url = BaseUri + "reports/exchange/custom-report/" + exgReportModel.ReportId;
-            return PutResponse<StatusModel>(_url, exgReportModel).GenericResult;
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new HcUriBuilder(WebConfig.ServiceRootUrl, "reports/exchange/custom-report/" + exgReportModel.ReportId), exgReportModel);
         }
 
         /// <summary>
