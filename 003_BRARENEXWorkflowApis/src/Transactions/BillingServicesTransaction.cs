@@ -229,43 +229,61 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// This month's usage file of each IaaS bucket (yyyyMM_ + its file name and extension): its records not read
         /// yet (after the header one value a line, UsageFields values a record: the VM, its owner, the cloud user, the
         /// period's start and end, the usage type, quantity and rate) become usage rows priced at their quantity times
-        /// their rate, and each VM's new rows are billed to it as its usage. The number of rows read.
+        /// their rate (a record whose dates, quantity or rate don't parse is skipped; the next row's NumOfRows counts it among
+        /// the records read), and each VM's new rows are billed to the VM of that name and owner. The number of rows read.
         /// </summary>
         private static int ReadBucketUsage(int apiUserId)
         {
             var run = Guid.NewGuid().ToString();
             var rows = new List<IaasBucketBilling>();
             List<VirtualMachine> vms;
+            List<User> owners;
             using (var scope = new UnitOfWorkScope())
             {
                 foreach (var bucket in scope.Repository<IaasBucketConfig>().GetAll().ToList())
                 {
                     var key = DateTime.Now.ToString("yyyyMM", CultureInfo.InvariantCulture) + "_" + bucket.FileName + bucket.ExtensionType;
                     var path = Path.Combine(Path.GetTempPath(), run + "_" + key);
-                    if (!new S3BucketClient(bucket.SecretKey, bucket.AccessId).FetchIaaSBucketFile(bucket.BucketName, key, path))
+                    try
                     {
-                        continue;
-                    }
-                    var fileName = bucket.BucketName + "/" + key;
-                    var done = scope.Repository<IaasBucketBilling>().FindBy(b => b.FileName == fileName).Count();
-                    foreach (var v in new FileParserTransaction(UsageFields).GetFileData(path).Select(c => c.ChunkData).Where(c => c.Count == UsageFields).Skip(done).ToList())
-                    {
-                        rows.Add(new IaasBucketBilling
+                        if (!new S3BucketClient(bucket.SecretKey, bucket.AccessId).FetchIaaSBucketFile(bucket.BucketName, key, path))
                         {
-                            ItemName = v[0], OwnerName = v[1], UserName = v[2], BillingStartDate = v[3], BillingEndDate = v[4],
-                            StartDate = DateTime.Parse(v[3], CultureInfo.InvariantCulture), EndDate = DateTime.Parse(v[4], CultureInfo.InvariantCulture),
-                            UsageType = v[5], UsageQuantity = v[6], Rate = v[7], NumOfRows = 1, ParserInstanceUuid = run, FileName = fileName,
-                            ItemPrice = decimal.Parse(v[6], CultureInfo.InvariantCulture) * decimal.Parse(v[7], CultureInfo.InvariantCulture)
-                        });
-                        scope.Repository<IaasBucketBilling>().Insert(rows.Last());
+                            continue;
+                        }
+                        var fileName = bucket.BucketName + "/" + key;
+                        var done = scope.Repository<IaasBucketBilling>().FindBy(b => b.FileName == fileName).Sum(b => b.NumOfRows);
+                        var skipped = 0;
+                        foreach (var v in new FileParserTransaction(UsageFields).GetFileData(path).Select(c => c.ChunkData).Where(c => c.Count == UsageFields).Skip(done).ToList())
+                        {
+                            DateTime start, end;
+                            decimal quantity, rate;
+                            if (!DateTime.TryParse(v[3], CultureInfo.InvariantCulture, DateTimeStyles.None, out start) || !DateTime.TryParse(v[4], CultureInfo.InvariantCulture, DateTimeStyles.None, out end)
+                                || !decimal.TryParse(v[6], NumberStyles.Number, CultureInfo.InvariantCulture, out quantity) || !decimal.TryParse(v[7], NumberStyles.Number, CultureInfo.InvariantCulture, out rate))
+                            {
+                                skipped++;
+                                continue;
+                            }
+                            rows.Add(new IaasBucketBilling
+                            {
+                                ItemName = v[0], OwnerName = v[1], UserName = v[2], BillingStartDate = v[3], BillingEndDate = v[4], StartDate = start, EndDate = end,
+                                UsageType = v[5], UsageQuantity = v[6], Rate = v[7], NumOfRows = 1 + skipped, ParserInstanceUuid = run, FileName = fileName, ItemPrice = quantity * rate
+                            });
+                            skipped = 0;
+                            scope.Repository<IaasBucketBilling>().Insert(rows.Last());
+                        }
                     }
-                    File.Delete(path);
+                    finally
+                    {
+                        File.Delete(path);
+                    }
                 }
                 vms = scope.Repository<VirtualMachine>().GetAll().ToList();
+                var names = rows.Select(r => r.OwnerName).ToList();
+                owners = scope.Repository<User>().FindBy(u => names.Contains(u.UserName)).ToList();
                 scope.Commit();
             }
             foreach (var vm in rows.Select(r => new { r.ItemName, r.OwnerName }).Distinct()
-                .Select(r => new { Row = r, Vm = vms.FirstOrDefault(m => m.DisplayName == r.ItemName) }).Where(r => r.Vm != null))
+                .Select(r => new { Row = r, Vm = vms.FirstOrDefault(m => m.DisplayName == r.ItemName && owners.Any(o => o.UserId == m.OwnerId && o.UserName == r.OwnerName)) }).Where(r => r.Vm != null))
             {
                 new IaasBucketBillingTransaction().AddVmUsageData(new VmUsageDataDto { VirtualMachineId = vm.Vm.VirtualMachineId, UserId = vm.Vm.OwnerId },
                     new UpdateIaasBucketBillingDto { ItemName = vm.Row.ItemName, OwnerName = vm.Row.OwnerName, ParserInstanceUuid = run, ApiUserId = apiUserId });

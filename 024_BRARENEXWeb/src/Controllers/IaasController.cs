@@ -433,7 +433,7 @@ namespace BRARENEX.Web.Controllers
         #region IaasInvoices
 
         [LayoutInjecter(Layouts.Detail)]
-        public ActionResult ListGenerateManualInvoice(string ownername,string username, string billingstartdate, string billingenddate, decimal marginrate = 0)
+        public ActionResult ListGenerateManualInvoice(string ownername,string username, string billingstartdate, string billingenddate, int marginrate = 0)
         {
             var iaasInvoiceModel = new IaasInvoiceModel();
             var iaasBucketBillingSearch = new IaasBucketBillingSearchModel

@@ -98,18 +98,24 @@ namespace BRARENEX.Tests.Apis
                       INSERT INTO ""vmusagedata"" (""virtualmachineid"", ""userid"", ""cost"") VALUES (5, 60, 3.5);
                       INSERT INTO ""virtualmachine"" (""ownerid"", ""displayname"") VALUES (60, 'rdp-01');
                       INSERT INTO ""iaasbucketconfig"" (""bucketname"", ""accessid"", ""secretkey"", ""filename"", ""extensiontype"") VALUES ('test-usage', 'brarenex', 's', 'usage', '.csv')");
-                // the bucket's usage file of this month: a line of the VM (4 hours at 0.5) is billed to it at its rate
+                // the bucket's usage file of this month: a line of the VM (4 hours at 0.5) is billed to it at its rate, a malformed one skipped
                 var s3 = new S3ServiceStandIn("http://127.0.0.1:18597/");
                 s3.Start();
-                using (var client = new HttpClient())
+                try
                 {
-                    (await client.PutAsync("http://127.0.0.1:18597/test-usage/" + DateTime.Now.ToString("yyyyMM") + "_usage.csv",
-                        new StringContent("value\nrdp-01\ncustomer60\ncloud60\n2026-12-01\n2026-12-01\nCpu\n4\n0.5\n"))).EnsureSuccessStatusCode();
-                }
+                    using (var client = new HttpClient())
+                    {
+                        (await client.PutAsync("http://127.0.0.1:18597/test-usage/" + DateTime.Now.ToString("yyyyMM") + "_usage.csv",
+                            new StringContent("value\nrdp-01\ncustomer60\ncloud60\n2026-12-01\n2026-12-01\nCpu\nfour\n0.5\nrdp-01\ncustomer60\ncloud60\n2026-12-01\n2026-12-01\nCpu\n4\n0.5\n"))).EnsureSuccessStatusCode();
+                    }
 
-                Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Put, "services/billing")).StatusCode);
-                s3.Stop();
-                Assert.Equal(2m, Convert.ToDecimal(Scalar(@"SELECT ""itemprice"" FROM ""iaasbucketbilling"" WHERE ""itemname"" = 'rdp-01' AND ""vmusagedataid"" > 0")));
+                    Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Put, "services/billing")).StatusCode);
+                }
+                finally
+                {
+                    s3.Stop();
+                }
+                Assert.Equal(2m, Convert.ToDecimal(Scalar(@"SELECT ""itemprice"" FROM ""iaasbucketbilling"" WHERE ""itemname"" = 'rdp-01' AND ""vmusagedataid"" > 0 AND ""numofrows"" = 2")));
 
                 Assert.Equal("paid", (string)Scalar(@"SELECT ""invoicestatus"" FROM ""invoice"" WHERE ""userid"" = 60"));
                 Assert.Equal(0L, Scalar(@"SELECT count(*) FROM ""invoice"" WHERE ""status"" = 'overdue'"));
