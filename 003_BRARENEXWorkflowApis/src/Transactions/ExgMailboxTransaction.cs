@@ -203,6 +203,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // Matches on the full UPN, built as user name plus "@" plus suffix, to detect
                     // a mailbox that already uses the address.
                     filterItem.Filter.Add(db => db.ExchangeMailboxEmailAddress.WhereLike(cm => cm.UserPrincipalName, exgMailboxDetails.UserName + "@" + exgMailboxDetails.UPNSuffix));
+                    // A bulk run keeps its mailbox's record before this call: that record is not another mailbox.
+                    filterItem.Filter.Add(db => db.Id != exgMailboxDetails.MailboxId);
                     // Only the first match matters, but the fetch is capped at the configured list
                     // item count.
                     var existingMailbox = filterItem.Take(Convert.ToInt32(ConfigAppSettings.Read(AppConfigConstants.ListItemsCount))).FirstOrDefault();
@@ -1357,6 +1359,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var addModel = this.AddExgMailbox(exgMailboxDetails, serverRoleDetails);
 
                     if (addModel.CommandStatus.IsPSError)
+                    {
+                        // The mailbox was not made: its record goes.
+                        scope.Repository<CExchangeMailbox>().Delete(mailbox);
                         badResult.Add(
                             new ProgressResult
                             {
@@ -1364,6 +1369,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 Name = LongProgressCounterName.MailboxFailedResult.GetValue(),
                                 Value = addModel.CommandStatus.PSErrorMessage
                             });
+                    }
 
                     ProgressCounter progressCounter = new ProgressCounter {BadResult = badResult};
                     reporter.SubmitProgress(counter++, Convert.ToInt32(mailbox.LongProcessTaskId));
@@ -1375,6 +1381,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 SPs.Sps.DeleteBulkAddTask(null, inputDto.PerTaskId, false).FirstOrDefault();
 
                 bulkModel.CommandStatus.CommandCounter = mailboxes.Count;
+                bulkModel.IsSuccess = badResult.Count == 0;
+                bulkModel.ErrorCode = bulkModel.IsSuccess ? null : string.Join(" ", badResult.Select(r => r.Value));
                 return bulkModel;
             }
         }

@@ -1430,10 +1430,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ExgMailboxOperationResult CreateBulk(ExgBulkMailboxesModel model, int userId, string userName)
         {
-            var result = AddExgBulkMailbox(model);
-            return result != null
-                ? new ExgMailboxOperationResult { Status = 1, StatusMessage = "The mailboxes have been added." }
-                : new ExgMailboxOperationResult { Status = 0 };
+            model.Mailboxes = model.Mailboxes ?? model.ExgBulkMailBoxes?.Where(m => !string.IsNullOrWhiteSpace(m.DomainAndDispayName)).ToList();
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AddExgBulkMailbox);
+            return ToOperationResult(SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, model), "The mailboxes have been added.");
         }
 
         /// <summary>

@@ -12,8 +12,11 @@ namespace BRARENEX.Web.Models.Exchange
         public string Color { get; set; }
         public string OrganizationName { get; set; }
         public string DomainAndDispayName { get; set; }
-        public string manageEmailAddressDomain { get; set; }
-        public string manageEmailAddressDisplayName { get; set; }
+        public string DisplayName { get; set; }
+        public string EmailAddress => DomainAndDispayName;
+        // Fields, not properties: the form binder matches names case-blind, and these share theirs with ManageEmailAddressDomain/DisplayName.
+        public string manageEmailAddressDomain;
+        public string manageEmailAddressDisplayName;
         public bool ManageEmailAddress { get; set; }
         public int ManageEmailAddressDomain { get; set; }
         public string ManageEmailAddressDisplayName { get; set; }
