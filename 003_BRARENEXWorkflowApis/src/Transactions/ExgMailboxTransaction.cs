@@ -267,9 +267,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             // Creates the mailbox in Exchange before it is registered as added, so
                             // a failed cmdlet leaves nothing to save.
                             controller.NewMailbox();
+                            // A bulk run has kept the mailbox's record before (MailboxId).
+                            if (exgMailboxDetails.IsBulkAdd != true)
+                            {
                             CoreHelper.ModifyRepoEntityState(scope, mailbox, ActiveSettings.Instance.CustomerTenantId, 0, ActiveSettings.Instance.ApiUserId, true, RepoStates.Added);
                             exgMailboxDetails.MailboxId = mailbox.Id;
                             repository.Add(mailbox);                            
+                            }
                         }
 
                         // Bulk adds skip the save and the tenant bookkeeping here and return an
@@ -1362,6 +1366,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         // The mailbox was not made: its record goes.
                         scope.Repository<CExchangeMailbox>().Delete(mailbox);
+                        bulkModel.ErrorCode += mailbox.UserPrincipalName + ": " + addModel.CommandStatus.PSErrorMessage + " ";
                         badResult.Add(
                             new ProgressResult
                             {
@@ -1382,7 +1387,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 bulkModel.CommandStatus.CommandCounter = mailboxes.Count;
                 bulkModel.IsSuccess = badResult.Count == 0;
-                bulkModel.ErrorCode = bulkModel.IsSuccess ? null : string.Join(" ", badResult.Select(r => r.Value));
+                scope.SaveChanges();
                 return bulkModel;
             }
         }

@@ -1432,7 +1432,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             model.Mailboxes = model.Mailboxes ?? model.ExgBulkMailBoxes?.Where(m => !string.IsNullOrWhiteSpace(m.DomainAndDispayName)).ToList();
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AddExgBulkMailbox);
-            return ToOperationResult(SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, model), "The mailboxes have been added.");
+            var result = ToOperationResult(SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, model), "The mailboxes have been added.");
+            result.StatusMessage = result.StatusMessage ?? result.ErrorMessage;
+            return result;
         }
 
         /// <summary>
