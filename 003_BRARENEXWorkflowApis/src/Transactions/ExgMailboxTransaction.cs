@@ -267,8 +267,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             // Creates the mailbox in Exchange before it is registered as added, so
                             // a failed cmdlet leaves nothing to save.
                             controller.NewMailbox();
-                            // A bulk run has kept the mailbox's record before (MailboxId).
-                            if (exgMailboxDetails.IsBulkAdd != true)
+                            // A bulk run has kept the mailbox's record before (MailboxId): it gets what the server answered.
+                            if (exgMailboxDetails.IsBulkAdd == true)
+                            {
+                                mailbox.ExchangeMailboxId = exgMailboxDetails.MailboxId;
+                                CoreHelper.ModifyRepoEntityState(scope, mailbox, ActiveSettings.Instance.CustomerTenantId, 0, ActiveSettings.Instance.ApiUserId, true, RepoStates.Changed);
+                            }
+                            else
                             {
                             CoreHelper.ModifyRepoEntityState(scope, mailbox, ActiveSettings.Instance.CustomerTenantId, 0, ActiveSettings.Instance.ApiUserId, true, RepoStates.Added);
                             exgMailboxDetails.MailboxId = mailbox.Id;
