@@ -106,6 +106,14 @@ namespace BRARENEX.Tests.Apis
             Assert.NotEqual(HttpStatusCode.OK, status);
             Assert.Contains("already exists", answer.ToString());
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exgmailbox"""));
+
+            // so in a bulk run: the address in use is named and keeps no record, the other mailbox is made
+            var bulk = new JObject { ["OrganizationId"] = organizationId, ["Mailboxes"] = new JArray(new JObject { ["EmailAddress"] = "ann@fabrikam.example", ["DisplayName"] = "Ann Three", ["Password"] = "Secret-12ab" }, new JObject { ["EmailAddress"] = "bob@fabrikam.example", ["DisplayName"] = "Bob Fox", ["Password"] = "Secret-12ab" }) };
+            (status, answer) = await _server.Send(HttpMethod.Post, "exchange/mailboxes/bulk", bulk);
+            Assert.NotEqual(HttpStatusCode.OK, status);
+            Assert.Contains("ann@fabrikam.example: ", answer.ToString());
+            Assert.Equal("Bob Fox", _exchange.RecipientOf("bob@fabrikam.example").Mailbox.DisplayName);
+            Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exgmailbox"""));
         }
     }
 }
