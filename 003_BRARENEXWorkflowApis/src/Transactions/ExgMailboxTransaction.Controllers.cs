@@ -637,6 +637,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         IsSuccess = true,
                         ArchiveMailboxes = (answer?.ArchiveMailboxes ?? new List<ExchangeArchiveMailboxPDto>()).Select(a => new ExchangeArchiveMailboxDto
                         {
+                            IsSuccess = true,
                             Id = _archive.EntityId,
                             EmailAddress = a.UserPrincipalName,
                             ArchiveDatabase = a.ArchiveDatabase,

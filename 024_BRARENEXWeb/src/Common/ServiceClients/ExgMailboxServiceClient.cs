@@ -1084,6 +1084,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public bool AddValidationMailboxEntityExist(string entityName, string table, string field, object value, string fieldName, int organizationId)
         {
+            if (table == "ExgMailboxArchive")
+            {
+                // The archives: whether the mailbox of that value has one.
+                return GetOrganizationMailboxes(organizationId).Any(m => Convert.ToString(m.MailboxId) == Convert.ToString(value) && m.ArchiveMailboxId > 0);
+            }
+
             return CountMailboxesWith(organizationId, field, value, 0) > 0;
         }
 

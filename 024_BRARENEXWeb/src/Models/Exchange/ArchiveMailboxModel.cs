@@ -111,7 +111,8 @@ namespace BRARENEX.Web.Models.Exchange
         public string PrincipalName { get; set; }
         public long ArchivequotaBytes { get; set; }
         public bool ArchivequotaCheck { get; set; }
-        public MailboxQuotaModel Archivequota { get; set; }
+        // A field, not a property: the form binder matches names case-blind, and this shares its name with ArchiveQuota.
+        public MailboxQuotaModel Archivequota;
         public MailboxQuotaModel Archiveissuewarningquota { get; set; }
         public long ArchiveissuewarningquotaBytes { get; set; }
         public bool ArchiveissuewarningquotaCheck { get; set; }
