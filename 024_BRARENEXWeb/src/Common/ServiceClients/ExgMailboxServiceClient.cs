@@ -976,8 +976,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ArchiveMailbox);
             url.AddParameter("mailboxId", mailboxId);
-            return HttpRequestHelper<ArchiveMailboxModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            return HttpRequestHelper<ArchiveMailboxesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run()?.ArchiveMailboxes?.FirstOrDefault();
         }
 
         /// <summary>
