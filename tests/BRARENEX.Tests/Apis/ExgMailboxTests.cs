@@ -61,6 +61,10 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("false", (string)activeSync["ActivesyncEnabled"], ignoreCase: true);
             Assert.Equal("Default", (string)activeSync["ActiveSyncMailboxPolicy"]);
 
+            // an archive made answers success and is read back
+            await _server.Ok(HttpMethod.Post, "exchange/mailboxes/" + id + "/archive-mailbox", new JObject { ["ArchiveName"] = "Ann Archive" });
+            Assert.NotEmpty((await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id + "/archive-mailbox"))["ArchiveMailboxes"]);
+
             await _server.Ok(HttpMethod.Put, "exchange/mailboxes/" + id + "/enable-disable", new JObject { ["MailboxId"] = id, ["IsDisabled"] = true });
             Assert.True(_exchange.RecipientOf("ann@fabrikam.example").IsDisabled);
             Assert.True((bool)(await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id))["IsDisabled"]);
