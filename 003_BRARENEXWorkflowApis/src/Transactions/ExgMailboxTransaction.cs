@@ -203,6 +203,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // Matches on the full UPN, built as user name plus "@" plus suffix, to detect
                     // a mailbox that already uses the address.
                     filterItem.Filter.Add(db => db.ExchangeMailboxEmailAddress.WhereLike(cm => cm.UserPrincipalName, exgMailboxDetails.UserName + "@" + exgMailboxDetails.UPNSuffix));
+                    // A bulk run keeps its mailbox's record before this call: that record is not another mailbox.
+                    filterItem.Filter.Add(db => db.Id != exgMailboxDetails.MailboxId);
                     // Only the first match matters, but the fetch is capped at the configured list
                     // item count.
                     var existingMailbox = filterItem.Take(Convert.ToInt32(ConfigAppSettings.Read(AppConfigConstants.ListItemsCount))).FirstOrDefault();
@@ -265,9 +267,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             // Creates the mailbox in Exchange before it is registered as added, so
                             // a failed cmdlet leaves nothing to save.
                             controller.NewMailbox();
+                            // A bulk run has kept the mailbox's record before (MailboxId): it gets what the server answered.
+                            if (exgMailboxDetails.IsBulkAdd == true)
+                            {
+                                mailbox.ExchangeMailboxId = exgMailboxDetails.MailboxId;
+                                CoreHelper.ModifyRepoEntityState(scope, mailbox, ActiveSettings.Instance.CustomerTenantId, 0, ActiveSettings.Instance.ApiUserId, true, RepoStates.Changed);
+                            }
+                            else
+                            {
                             CoreHelper.ModifyRepoEntityState(scope, mailbox, ActiveSettings.Instance.CustomerTenantId, 0, ActiveSettings.Instance.ApiUserId, true, RepoStates.Added);
                             exgMailboxDetails.MailboxId = mailbox.Id;
                             repository.Add(mailbox);                            
+                            }
                         }
 
                         // Bulk adds skip the save and the tenant bookkeeping here and return an
@@ -1357,6 +1368,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var addModel = this.AddExgMailbox(exgMailboxDetails, serverRoleDetails);
 
                     if (addModel.CommandStatus.IsPSError)
+                    {
+                        // The mailbox was not made: its record goes.
+                        scope.Repository<CExchangeMailbox>().Delete(mailbox);
+                        bulkModel.ErrorCode += mailbox.UserPrincipalName + ": " + addModel.CommandStatus.PSErrorMessage + " ";
                         badResult.Add(
                             new ProgressResult
                             {
@@ -1364,6 +1379,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 Name = LongProgressCounterName.MailboxFailedResult.GetValue(),
                                 Value = addModel.CommandStatus.PSErrorMessage
                             });
+                    }
 
                     ProgressCounter progressCounter = new ProgressCounter {BadResult = badResult};
                     reporter.SubmitProgress(counter++, Convert.ToInt32(mailbox.LongProcessTaskId));
@@ -1375,6 +1391,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 SPs.Sps.DeleteBulkAddTask(null, inputDto.PerTaskId, false).FirstOrDefault();
 
                 bulkModel.CommandStatus.CommandCounter = mailboxes.Count;
+                bulkModel.IsSuccess = badResult.Count == 0;
+                scope.SaveChanges();
                 return bulkModel;
             }
         }

@@ -976,8 +976,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.ArchiveMailbox);
             url.AddParameter("mailboxId", mailboxId);
-            return HttpRequestHelper<ArchiveMailboxModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            return HttpRequestHelper<ArchiveMailboxesModel, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run()?.ArchiveMailboxes?.FirstOrDefault();
         }
 
         /// <summary>
@@ -1084,6 +1084,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public bool AddValidationMailboxEntityExist(string entityName, string table, string field, object value, string fieldName, int organizationId)
         {
+            if (table == "ExgMailboxArchive")
+            {
+                // The archives: whether the mailbox of that value has one.
+                return GetOrganizationMailboxes(organizationId).Any(m => Convert.ToString(m.MailboxId) == Convert.ToString(value) && m.ArchiveMailboxId > 0);
+            }
+
             return CountMailboxesWith(organizationId, field, value, 0) > 0;
         }
 
@@ -1430,10 +1436,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public ExgMailboxOperationResult CreateBulk(ExgBulkMailboxesModel model, int userId, string userName)
         {
-            var result = AddExgBulkMailbox(model);
-            return result != null
-                ? new ExgMailboxOperationResult { Status = 1, StatusMessage = "The mailboxes have been added." }
-                : new ExgMailboxOperationResult { Status = 0 };
+            model.Mailboxes = model.Mailboxes ?? model.ExgBulkMailBoxes?.Where(m => !string.IsNullOrWhiteSpace(m.DomainAndDispayName)).ToList();
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.AddExgBulkMailbox);
+            var result = ToOperationResult(SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, model), "The mailboxes have been added.");
+            result.StatusMessage = result.StatusMessage ?? result.ErrorMessage;
+            return result;
         }
 
         /// <summary>
