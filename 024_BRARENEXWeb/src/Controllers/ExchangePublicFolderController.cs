@@ -674,6 +674,8 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.Detail)]
         public ActionResult SetPublicFolderPermissions(int publicFolderId,string userName,string permission,string displayName,string organizationMSOLId="")
         {
+            // the folder's users and their rights, above the form that gives one a right
+            ViewBag.Permissions = _exchangePublicFolderServiceClient.GetPublicFolderPermissions(publicFolderId)?.PFUsersList ?? new List<ExchangePfUserModel>();
             return View();
         }
 
@@ -687,6 +689,15 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SavePublicFolderPermissions(ExchangePfUserModel updatepermissions)
         {
+            // the right the user holds now is the one changed (None when the folder gives the user none)
+            updatepermissions.OldAccessRight = updatepermissions.OldAccessRight ?? _exchangePublicFolderServiceClient.GetPublicFolderPermissions(updatepermissions.PublicFolderId)?.PFUsersList?
+                .FirstOrDefault(u => string.Equals(u.UserName, updatepermissions.ClientEmailAddress, StringComparison.OrdinalIgnoreCase))?.Permission ?? "None";
+            var status = _exchangePublicFolderServiceClient.UpdatePublicFolderPermissions(updatepermissions);
+            if (status == null || !status.IsSuccess)
+            {
+                Noticifications.Add(NotificationMessage.GetNotifyMessage(status?.ErrorDesc ?? status?.ErrorCode, eNotifyMessage.Error).First());
+                return Json(new { Error = true, Message = Noticifications });
+            }
             Noticifications.Add(NotificationMessage.GetNotifyMessage(ExchangeControllerResources.Notify_UpdatePermission, eNotifyMessage.Success).First());
             return Json((new { Error = false,Message=Noticifications }));
         }

@@ -18,18 +18,19 @@ namespace BRARENEX.Tests.Web
     /// The panel's public folders of an Exchange organization through ExchangePublicFolderServiceClient to a
     /// listener standing in for the back end's exchange/public-folders and exchange/mailboxes routes: the list
     /// read from the answer's Results, a folder added in the domain of the organization's mailbox (on to its
-    /// permissions), a nameless one refused and shown again with the refusal, and a folder deleted.
+    /// permissions), a nameless one refused and shown again with the refusal, a user given a right (the one held
+    /// before read from the folder's permissions), and a folder deleted.
     /// </summary>
     public class ExchangePublicFolderControllerTests
     {
         private const string BackEnd = "http://127.0.0.1:18582/";
 
         [Fact]
-        public void Folders_are_listed_one_added_a_nameless_one_refused_and_one_deleted()
+        public void Folders_are_listed_one_added_a_nameless_one_refused_a_right_given_and_one_deleted()
         {
             var requests = new List<string>();
             PartialViewResult list, deleted;
-            ActionResult added, refused;
+            ActionResult added, refused, permitted;
             const string mailboxes = "{\"Mailboxes\":[{\"MailboxId\":1,\"DisplayName\":\"Anna\",\"PrimarySMTPAddress\":\"anna@fabrikam.example\"}],\"TotalRecords\":1}";
             using (var listener = new HttpListener())
             {
@@ -42,6 +43,8 @@ namespace BRARENEX.Tests.Web
                     new KeyValuePair<int, string>(201, "{\"CrudOperationType\":1,\"Results\":{\"PublicFolderId\":4,\"PFName\":\"sales\"}}"),
                     new KeyValuePair<int, string>(200, mailboxes),
                     new KeyValuePair<int, string>(400, "{\"Message\":\"The request is invalid.\",\"ModelState\":{\"input.PFName\":[\"The PFName field is required.\"]}}"),
+                    new KeyValuePair<int, string>(200, "{\"Results\":{\"PFUsersList\":[{\"UserName\":\"Default\",\"Permission\":\"Author\"}]}}"),
+                    new KeyValuePair<int, string>(200, "{\"Results\":{}}"),
                     new KeyValuePair<int, string>(200, "{\"CrudOperationType\":3,\"Results\":{}}")
                 });
                 var server = Task.Run(() =>
@@ -66,6 +69,7 @@ namespace BRARENEX.Tests.Web
                 list = lister.ListPublicFolders(new ExchangePublicFolderSearchModel { OrganizationId = 3 });
                 added = Controller().AddPublicFolder(new ExchangePublicFolderModel { OrganizationId = 3, PFName = "sales", DisplayName = "Sales" });
                 refused = Controller().AddPublicFolder(new ExchangePublicFolderModel { OrganizationId = 3, DisplayName = "Nameless" });
+                permitted = Controller().SavePublicFolderPermissions(new ExchangePfUserModel { PublicFolderId = 4, ClientEmailAddress = "Default", NewAccessRight = "Reviewer" });
                 deleted = (PartialViewResult)Controller().DeletePublicFolder(4);
                 Assert.True(server.Wait(10000));
             }
@@ -87,7 +91,13 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("Nameless", ((ExchangePublicFolderModel)refusal.Model).DisplayName);
             Assert.True(((List<Notification>)refusal.ViewData["Notifications"]).Single().IsError);
 
-            Assert.Equal("DELETE /exchange/public-folders/4", requests[5]);
+            Assert.Equal("GET /exchange/public-folders/4/permissions", requests[5]);
+            Assert.StartsWith("PUT /exchange/public-folders/4/permissions {", requests[6]);
+            Assert.Contains("\"NewAccessRight\":\"Reviewer\",\"PublicFolderId\":4,\"ClientEmailAddress\":\"Default\"", requests[6]);
+            Assert.Contains("\"OldAccessRight\":\"Author\"", requests[6]);
+            Assert.Contains("Error = False", ((JsonResult)permitted).Data.ToString());
+
+            Assert.Equal("DELETE /exchange/public-folders/4", requests[7]);
             Assert.Equal("_Notification", deleted.ViewName);
             Assert.False(((List<Notification>)deleted.ViewData["Notifications"]).Single().IsError);
         }

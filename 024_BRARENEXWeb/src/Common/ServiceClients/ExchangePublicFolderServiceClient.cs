@@ -285,8 +285,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderPermissions);
             url.AddParameter("publicFolderId", publicFolderId);
-            return HttpRequestHelper<ExchangePfUsersListModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            // the back end answers the list as its Results
+            return Results<ExchangePfUsersListModel>(HttpRequestHelper<JObject, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run());
         }
 
         /// <summary>
@@ -297,8 +298,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.UpdatePublicFolderPermissions);
             url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
-            return HttpRequestHelper<StatusModel, ExchangePfUserModel>.Instance.Urlsetting(url, publicFodlerDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            // the outcome is the answer's status, a refusal's reason its message
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, publicFodlerDetail);
         }
 
         /// <summary>
