@@ -112,7 +112,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     return null;
                 }
-                return ToDto(scope, entity);
+                var dto = ToDto(scope, entity);
+                if (objectType == GroupType)
+                {
+                    // a group's members and manager, as the domain controller holds them
+                    var endpoint = ActiveDirectoryOf(ServerRole(entity.ServerRoleId), new ActiveDirectorySettingsPDto(), out var settings);
+                    var members = endpoint.GetGroupMembers(Settings(new ActiveDirectoryGroupMemberInputPDto { GroupDistinguishedName = entity.DistinguishedName }, settings));
+                    dto.RecipientsAddresses = members?.Members;
+                    dto.ManagedBy = members?.ManagedBy;
+                }
+                return dto;
             }
         }
 

@@ -131,6 +131,8 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.BadRequest, status);
             await _server.Ok(HttpMethod.Put, "active-directory/groups/" + groupId + "/members", new JObject { ["RecipientsAddresses"] = new JArray("jsmith@contoso.example") });
             Assert.Equal(new[] { "jsmith@contoso.example" }, _directory.ObjectOf("CN=staff,OU=contoso," + RootOu).Members);
+            // the group's details carry its members as the domain controller holds them
+            Assert.Equal("jsmith@contoso.example", (string)(await _server.Ok(HttpMethod.Get, "active-directory/groups/" + groupId))["RecipientsAddresses"].Single());
             await _server.Ok(HttpMethod.Post, "active-directory/contacts", new JObject { ["SystemName"] = "alee", ["DisplayName"] = "Ann Lee", ["Email"] = "alee@fabrikam.example", ["OrganizationId"] = organizationId });
             var stats = await _server.Ok(HttpMethod.Get, "organizations/" + organizationId);
             Assert.Equal(new[] { 1, 1, 1 }, new[] { (int)stats["TotalAdUsers"], (int)stats["TotalAdGroups"], (int)stats["TotalAdContacts"] });

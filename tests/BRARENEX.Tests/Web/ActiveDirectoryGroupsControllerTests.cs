@@ -24,10 +24,10 @@ namespace BRARENEX.Tests.Web
         private const string BackEnd = "http://127.0.0.1:18582/";
 
         [Fact]
-        public void Groups_are_listed_added_a_refusal_is_the_forms_error_members_are_set_and_a_refused_delete_alerts()
+        public void Groups_are_listed_added_a_refusal_is_the_forms_error_members_are_set_renamed_and_a_refused_delete_alerts()
         {
             var requests = new List<string>();
-            ActionResult listed, added, refused, members, deleted;
+            ActionResult listed, added, refused, members, renamed, deleted;
             var controller = new ActiveDirectoryGroupsController();
             var http = new SignedInContext();
             http.Session[CommonConstants.LoginedUserIdPropertyName] = 1;
@@ -44,6 +44,7 @@ namespace BRARENEX.Tests.Web
                         new KeyValuePair<int, string>(201, "{\"ActiveDirectoryObjectId\":42,\"DisplayName\":\"Sales\",\"IsSuccess\":true}"),
                         new KeyValuePair<int, string>(400, "{\"IsSuccess\":false,\"Message\":\"Failure\"}"),
                         new KeyValuePair<int, string>(200, "{\"IsSuccess\":true}"),
+                        new KeyValuePair<int, string>(200, "{\"IsSuccess\":true}"),
                         new KeyValuePair<int, string>(400, "{\"IsSuccess\":false}")
                     });
                     var server = Task.Run(() =>
@@ -54,7 +55,7 @@ namespace BRARENEX.Tests.Web
                             using (var reader = new StreamReader(context.Request.InputStream))
                             {
                                 var body = reader.ReadToEnd();
-                                requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (body.Contains("jsmith@contoso.example") ? " jsmith" : string.Empty));
+                                requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (body.Contains("jsmith@contoso.example") ? " jsmith" : string.Empty) + (body.Contains("\"GeneralProfile\":{") ? " profile" : string.Empty));
                             }
                             var answer = answers.Dequeue();
                             var text = Encoding.UTF8.GetBytes(answer.Value);
@@ -69,12 +70,13 @@ namespace BRARENEX.Tests.Web
                     added = controller.AddActiveDirectoryGroup(new ActiveDirectoryGroupModel { OrganizationId = 5, DisplayName = "Sales" });
                     refused = controller.AddActiveDirectoryGroup(new ActiveDirectoryGroupModel { OrganizationId = 5 });
                     members = controller.UpdateGroupMembers(new ActiveDirectoryGroupModel { ActiveDirectoryObjectId = 41, RecipientsAddresses = new List<string> { "jsmith@contoso.example" } });
+                    renamed = controller.UpdateGeneralProfile(new ActiveDirectoryGeneralProfileModel { UserId = 41, DisplayName = "Staff team" });
                     deleted = controller.DeleteActiveDirectoryGroup(41);
                     Assert.True(server.Wait(10000));
                 }
             }
 
-            Assert.Equal(new[] { "GET /active-directory/groups", "POST /active-directory/groups", "POST /active-directory/groups", "PUT /active-directory/groups/41/members jsmith", "DELETE /active-directory/objects/41" }, requests);
+            Assert.Equal(new[] { "GET /active-directory/groups", "POST /active-directory/groups", "POST /active-directory/groups", "PUT /active-directory/groups/41/members jsmith", "PUT /active-directory/users/41/general-profile profile", "DELETE /active-directory/objects/41" }, requests);
             var page = Assert.IsType<ViewResult>(listed);
             Assert.Equal("Staff", Assert.Single(((ActiveDirectoryGroupsModel)page.Model).ActiveDirectoryObjects).DisplayName);
             // twelve groups at ten a page
@@ -84,6 +86,7 @@ namespace BRARENEX.Tests.Web
             Assert.False((bool)refusal.GetType().GetProperty("result").GetValue(refusal));
             Assert.Equal("Failure", ((Dictionary<string, string>)refusal.GetType().GetProperty("errors").GetValue(refusal))[string.Empty]);
             Assert.Equal("{ result = True }", Assert.IsType<JsonResult>(members).Data.ToString());
+            Assert.Equal("{ result = True }", Assert.IsType<JsonResult>(renamed).Data.ToString());
             Assert.Equal("danger", controller.TempData["AlertType"]);
         }
 

@@ -82,7 +82,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(_microServiceAPI, ActiveDirectoryGroupsController.UpdateGeneralProfile);
             url.AddParameter("userId", model.UserId);
-            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, model);
+            // the back end reads the fields as the request's GeneralProfile
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, new { model.UserId, GeneralProfile = model });
         }
 
         public StatusModel EnableDisableGroup(ActiveDirectoryUserStatusModel inputModel)
