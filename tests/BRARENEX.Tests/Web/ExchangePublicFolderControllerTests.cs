@@ -19,7 +19,7 @@ namespace BRARENEX.Tests.Web
     /// listener standing in for the back end's exchange/public-folders and exchange/mailboxes routes: the list
     /// read from the answer's Results, a folder added in the domain of the organization's mailbox (on to its
     /// permissions), a nameless one refused and shown again with the refusal, a user given a right (the one held
-    /// before read from the folder's permissions), and a folder deleted.
+    /// before read from the folder's permissions), a sender accepted, and a folder deleted.
     /// </summary>
     public class ExchangePublicFolderControllerTests
     {
@@ -30,7 +30,7 @@ namespace BRARENEX.Tests.Web
         {
             var requests = new List<string>();
             PartialViewResult list, deleted;
-            ActionResult added, refused, permitted;
+            ActionResult added, refused, permitted, accepted;
             const string mailboxes = "{\"Mailboxes\":[{\"MailboxId\":1,\"DisplayName\":\"Anna\",\"PrimarySMTPAddress\":\"anna@fabrikam.example\"}],\"TotalRecords\":1}";
             using (var listener = new HttpListener())
             {
@@ -45,6 +45,8 @@ namespace BRARENEX.Tests.Web
                     new KeyValuePair<int, string>(400, "{\"Message\":\"The request is invalid.\",\"ModelState\":{\"input.PFName\":[\"The PFName field is required.\"]}}"),
                     new KeyValuePair<int, string>(200, "{\"Results\":{\"PFUsersList\":[{\"UserName\":\"Default\",\"Permission\":\"Author\"}]}}"),
                     new KeyValuePair<int, string>(200, "{\"Results\":{}}"),
+                    new KeyValuePair<int, string>(200, "{\"Results\":{\"ExchangeRecipients\":[]}}"),
+                    new KeyValuePair<int, string>(200, ""),
                     new KeyValuePair<int, string>(200, "{\"CrudOperationType\":3,\"Results\":{}}")
                 });
                 var server = Task.Run(() =>
@@ -70,6 +72,7 @@ namespace BRARENEX.Tests.Web
                 added = Controller().AddPublicFolder(new ExchangePublicFolderModel { OrganizationId = 3, PFName = "sales", DisplayName = "Sales" });
                 refused = Controller().AddPublicFolder(new ExchangePublicFolderModel { OrganizationId = 3, DisplayName = "Nameless" });
                 permitted = Controller().SavePublicFolderPermissions(new ExchangePfUserModel { PublicFolderId = 4, ClientEmailAddress = "Default", NewAccessRight = "Reviewer" });
+                accepted = Controller().SavePublicFolderAcceptedSenders(new UserMailboxRecipientsModel { PublicFolderId = 4, SelectedIds = new List<string> { "anna@fabrikam.example" } });
                 deleted = (PartialViewResult)Controller().DeletePublicFolder(4);
                 Assert.True(server.Wait(10000));
             }
@@ -97,7 +100,10 @@ namespace BRARENEX.Tests.Web
             Assert.Contains("\"OldAccessRight\":\"Author\"", requests[6]);
             Assert.Contains("Error = False", ((JsonResult)permitted).Data.ToString());
 
-            Assert.Equal("DELETE /exchange/public-folders/4", requests[7]);
+            Assert.Equal("PUT /exchange/public-folders/4/accepted-senders {\"PublicFolderId\":4,\"ExchangeRecipients\":[{\"EmailAddress\":\"anna@fabrikam.example\"}]}", requests[8]);
+            Assert.False(((List<Notification>)((PartialViewResult)accepted).ViewData["Notifications"]).Single().IsError);
+
+            Assert.Equal("DELETE /exchange/public-folders/4", requests[9]);
             Assert.Equal("_Notification", deleted.ViewName);
             Assert.False(((List<Notification>)deleted.ViewData["Notifications"]).Single().IsError);
         }

@@ -233,8 +233,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderAcceptedSenders);
             url.AddParameter("publicFolderId", publicFolderId);
-            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            // the back end answers the senders as its Results
+            return Results<ExchangeRecipientsModel>(HttpRequestHelper<JObject, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run());
         }
 
         public StatusModel DeletePublicFolderRejectedSenders(ExchangeRecipientsModel publicFodlerDetail)
@@ -257,8 +258,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderRejectedSenders);
             url.AddParameter("publicFolderId", publicFolderId);
-            return HttpRequestHelper<ExchangeRecipientsModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            // the back end answers the senders as its Results
+            return Results<ExchangeRecipientsModel>(HttpRequestHelper<JObject, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run());
         }
 
         /// <summary>
@@ -382,7 +384,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             var kept = held?.ExchangeRecipients?.Select(r => r.EmailAddress).ToList() ?? new List<string>();
             var added = picked.Except(kept).ToList();
             var removed = kept.Except(picked).ToList();
-            foreach (var change in new[] { new { Route = addRoute, Verb = HttpMethod.Put, Addresses = added }, new { Route = deleteRoute, Verb = HttpMethod.Delete, Addresses = removed } })
+            foreach (var change in new[] { new { Route = addRoute, Verb = System.Net.Http.HttpMethod.Put, Addresses = added }, new { Route = deleteRoute, Verb = System.Net.Http.HttpMethod.Delete, Addresses = removed } })
             {
                 if (!change.Addresses.Any())
                 {
@@ -390,8 +392,9 @@ namespace BRARENEX.Web.Common.ServiceClients
                 }
                 var url = new HcUriBuilder(WebConfig.ServiceRootUrl, change.Route);
                 url.AddParameter("publicFolderId", senders.PublicFolderId);
-                var input = new { senders.PublicFolderId, RecipientList = change.Addresses };
-                if (HttpRequestHelper<JToken, object>.Instance.Urlsetting(url, input).HttpMethod(change.Verb).Run() == null)
+                // the back end reads the senders as its ExchangeRecipients and answers a change with its status alone
+                var input = new { senders.PublicFolderId, ExchangeRecipients = change.Addresses.Select(a => new { EmailAddress = a }) };
+                if (!SendStatus<StatusModel>(change.Verb, url, input).IsSuccess)
                 {
                     return null;
                 }
