@@ -1371,7 +1371,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         // The mailbox was not made: its record goes.
                         scope.Repository<CExchangeMailbox>().Delete(mailbox);
-                        bulkModel.ErrorCode += mailbox.UserPrincipalName + ": " + addModel.CommandStatus.PSErrorMessage + " ";
+                        bulkModel.ErrorDesc += mailbox.UserPrincipalName + ": " + addModel.CommandStatus.PSErrorMessage + " ";
                         badResult.Add(
                             new ProgressResult
                             {

@@ -1131,6 +1131,7 @@ namespace BRARENEX.Web.Controllers
                 var model = new ArchiveMailboxModel
                 {
                     MailboxId = oMailboxModel.MailboxId,
+                    ExgMailboxArchiveId = oMailboxModel.MailboxId, // an archive's id is its mailbox's
                     DisplayName = oMailboxModel.DisplayName,
                     OrganizationId = oMailboxModel.OrganizationId,
                     ExchangeServers = new exgServerServiceClient()
@@ -2776,6 +2777,14 @@ namespace BRARENEX.Web.Controllers
             }
           
 
+
+            // the single add's quota check, for the rows given at once; an all-blank form is refused
+            int rows = (model.Mailboxes ?? model.ExgBulkMailBoxes ?? new List<ExgBulkMailboxModel>()).Count(m => !string.IsNullOrWhiteSpace(m.DomainAndDispayName));
+            int iMailboxLimit = Int32.Parse(_exgMailboxServiceClient.GetSGlobalTenantLimit(model.OrganizationId, "Mailbox/Archive Limit").sTenantLimitValue[0]);
+            if (rows == 0)
+                ModelState.AddModelError("General", "DomainAndDisplayName is  required");
+            else if (!_exgMailboxServiceClient.IsCheckGblMailboxLimit(model.OrganizationId, "AddMailbox", 0, iMailboxLimit - rows + 1))
+                ModelState.AddModelError("General", "You have exceeded the mailbox limit set for the Organization - " + iMailboxLimit.ToString());
 
             if (ModelState.IsValid)
             {

@@ -57,7 +57,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(2, (int)(await _server.Ok(HttpMethod.Put, "azure/virtual-machines/" + vmId + "/transfer", new JObject { ["OwnerId"] = 2 }))["OwnerId"]);
             await _server.Ok(HttpMethod.Delete, "azure/virtual-machines/" + vmId);
             Assert.Null(_azure.PowerStateOf("web-01"));
-            Assert.DoesNotContain((await _server.Ok(HttpMethod.Get, "virtualization/virtual-machines"))["VirtualMachines"], v => (int)v["VirtualMachineId"] == vmId);
+            Assert.DoesNotContain((await _server.Ok(HttpMethod.Get, "virtualization/virtual-machines?DisplayName=web-01&ExactNameMatch=true"))["VirtualMachines"], v => (int)v["VirtualMachineId"] == vmId);
             Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Put, "azure/virtual-machines/" + vmId + "/start")).Status);
         }
 
