@@ -29,7 +29,7 @@ namespace BRARENEX.Tests.Web
             var requests = new List<string>();
             const string ann = "{\"MailboxId\":9,\"OrganizationId\":3,\"DisplayName\":\"Ann Lee\",\"UserPrincipalName\":\"ann@fabrikam.example\",\"MailboxType\":\"UserMailbox\"}";
             var mailboxes = "[]";
-            ActionResult added, overQuota;
+            ActionResult added, overQuota, bulkOverQuota;
             PartialViewResult listed;
             JsonResult deleted, disabled;
             var adder = Controller();
@@ -55,6 +55,8 @@ namespace BRARENEX.Tests.Web
                     OrganizationId = 3, Office365OrganizationMSOLId = "", MailboxType = "UserMailbox", DisplayName = "Bo Lee",
                     DomainAndDisplayName = "bo@fabrikam.example", MailDomainName = "fabrikam.example", Password = "Secret-12ab", ConfirmPassword = "Secret-12ab"
                 });
+                // a bulk row past the plan's one mailbox is refused as the single add is
+                bulkOverQuota = Controller().SaveBulkMailbox(new ExgBulkMailboxesModel { OrganizationId = 3, ExgBulkMailBoxes = new List<ExgBulkMailboxModel> { new ExgBulkMailboxModel { DomainAndDispayName = "cy@fabrikam.example" } } });
                 listed = Controller().ListMailboxes(new ExgMailboxSearchModel { OrganizationId = 3 });
                 deleted = (JsonResult)Controller().DeleteMailbox(9);
                 // the back end's answer to a change carries no success flag: its 200 is the success
@@ -67,6 +69,8 @@ namespace BRARENEX.Tests.Web
             Assert.Contains("\"DisplayName\":\"Ann Lee\"", post);
             Assert.Contains("\"UserName\":\"ann\"", post);
             Assert.Contains("mailbox limit set for the Organization - 1", ((ViewResult)overQuota).ViewData.ModelState["General"].Errors[0].ErrorMessage);
+            Assert.Contains("mailbox limit set for the Organization - 1", ((ViewResult)bulkOverQuota).ViewData.ModelState["General"].Errors[0].ErrorMessage);
+            Assert.DoesNotContain(requests, r => r.StartsWith("POST /exchange/mailboxes/bulk"));
 
             Assert.Equal("_listExgMboxs", listed.ViewName);
             Assert.Equal("Ann Lee", Assert.Single(((ExgMailboxesModel)listed.Model).Mailboxes).DisplayName);
@@ -163,6 +167,7 @@ namespace BRARENEX.Tests.Web
         private class EmptyRequest : HttpRequestBase
         {
             public override string this[string key] => null;
+            public override Uri Url => new Uri("http://panel/ExgMailbox/SaveBulkMailbox");
         }
 
         private class SessionState : HttpSessionStateBase
