@@ -306,6 +306,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 IsDisabled = _mailbox.AccountDisabled,
                 SAMAccount = _mailbox.AccountName,
                 PrimarySMTPAddress = _mailbox.EmailAddress,
+                RecipientName = (_mailbox.EmailAddress ?? "").Split('@')[0],
                 Guid = _mailbox.Guid,
                 SubOU = _mailbox.SubOU,
                 ArchiveMailboxId = _mailbox.ExchangeArchiveMailboxId.GetValueOrDefault(),

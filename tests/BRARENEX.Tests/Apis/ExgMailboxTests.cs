@@ -67,7 +67,9 @@ namespace BRARENEX.Tests.Apis
 
             await _server.Ok(HttpMethod.Put, "exchange/mailboxes/" + id + "/enable-disable", new JObject { ["MailboxId"] = id, ["IsDisabled"] = true });
             Assert.True(_exchange.RecipientOf("ann@fabrikam.example").IsDisabled);
-            Assert.True((bool)(await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id))["IsDisabled"]);
+            var shown = await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id);
+            Assert.True((bool)shown["IsDisabled"]);
+            Assert.Equal("ann", (string)shown["RecipientName"]);
 
             await _server.Ok(HttpMethod.Delete, "exchange/mailboxes/" + id);
             Assert.Null(_exchange.RecipientOf("ann@fabrikam.example"));

@@ -77,6 +77,7 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public string OfficeLocation { get; set; }
         public string SAMAccount { get; set; }
         public string PrimarySMTPAddress { get; set; }
+        public string RecipientName { get; set; }
         public string Guid { get; set; }
         public bool MailboxLitigationHoldEnabled { get; set; }
         public int ArchiveMailboxId { get; set; }
