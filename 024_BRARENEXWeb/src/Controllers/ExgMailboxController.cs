@@ -32,7 +32,10 @@ namespace BRARENEX.Web.Controllers
          [LayoutInjecter(Layouts.Detail)]
          public ActionResult MailboxDashboard(int mailboxId)
          {
-           return View(new ExchangeMailboxDashboardModel { MailboxId = mailboxId, MailboxDetails = _exgMailboxServiceClient.GetExgMailbox(mailboxId).EntityModel });
+           var details = _exgMailboxServiceClient.GetExgMailbox(mailboxId).EntityModel;
+           details.MailboxLitigationHoldEnabled = _exgMailboxServiceClient.GetUserMailboxLitigationHold(mailboxId)?.LitigationHoldEnabled ?? false;
+           details.ActiveSync = _exgMailboxServiceClient.GetUserASyncSettings(mailboxId)?.IsActivated ?? false;
+           return View(new ExchangeMailboxDashboardModel { MailboxId = mailboxId, MailboxDetails = details });
          }
 
          [LayoutInjecter(Layouts.List)]
