@@ -32,6 +32,7 @@ namespace BRARENEX.Tests.Web
             ActionResult added, overQuota;
             PartialViewResult listed;
             JsonResult deleted, disabled;
+            ViewResult dashboard;
             var adder = Controller();
             using (Listen(requests, request =>
             {
@@ -40,6 +41,7 @@ namespace BRARENEX.Tests.Web
                 return request == "GET /exchange/mailboxes" ? "{\"Mailboxes\":" + mailboxes + ",\"TotalRecords\":1}"
                     : request == "POST /exchange/mailboxes" || request == "GET /exchange/mailboxes/9" ? ann
                     : request == "DELETE /exchange/mailboxes/9" ? "{\"Message\":\"Success\"}"
+                    : request == "GET /exchange/mailboxes/9/litigation-hold" ? "{\"LitigationHoldEnabled\":true}"
                     // the owner's plans allow one mailbox
                     : request == "GET /organizations/3" ? "{\"OrganizationId\":3,\"OwnerId\":4}"
                     : request == "GET /reports/quota" ? "{\"ReportResources\":[{\"ResourceName\":\"ExchangeMailboxes\",\"AllocatedQty\":1}]}" : "{}";
@@ -56,6 +58,7 @@ namespace BRARENEX.Tests.Web
                     DomainAndDisplayName = "bo@fabrikam.example", MailDomainName = "fabrikam.example", Password = "Secret-12ab", ConfirmPassword = "Secret-12ab"
                 });
                 listed = Controller().ListMailboxes(new ExgMailboxSearchModel { OrganizationId = 3 });
+                dashboard = (ViewResult)Controller().MailboxDashboard(9);
                 deleted = (JsonResult)Controller().DeleteMailbox(9);
                 // the back end's answer to a change carries no success flag: its 200 is the success
                 disabled = (JsonResult)Controller().EnDisableMailbox(9, true);
@@ -71,6 +74,7 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("_listExgMboxs", listed.ViewName);
             Assert.Equal("Ann Lee", Assert.Single(((ExgMailboxesModel)listed.Model).Mailboxes).DisplayName);
 
+            Assert.True(((ExchangeMailboxDashboardModel)dashboard.Model).MailboxDetails.MailboxLitigationHoldEnabled);
             Assert.Contains("DELETE /exchange/mailboxes/9", requests);
             Assert.Equal(1, deleted.Data.GetType().GetProperty("Status").GetValue(deleted.Data));
             Assert.Contains(requests, r => r.StartsWith("PUT /exchange/mailboxes/9/enable-disable {"));
