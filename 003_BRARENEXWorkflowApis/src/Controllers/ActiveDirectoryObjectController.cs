@@ -573,7 +573,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage GetActiveDirectoryGroupDetails(int groupId)
         {
             // Groups have their own details lookup, unlike users and contacts, which share one.
-            var resultDto = _activeDirectoryTransaction.GetActiveDirectoryObjectDetails(groupId, ActiveDirectoryObjectTransaction.GroupType);
+            var resultDto = _activeDirectoryTransaction.GetActiveDirectoryObjectDetails(groupId, ActiveDirectoryObjectTransaction.GroupType, true);
 
             return Request.BuildResponse(resultDto);
         }

@@ -397,7 +397,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var res = _publicFolderTransaction.UpdatePublicFolderClientPermission(input.ToEntity<UpdatePFClientPermission>(publicFolderId));
             results.Results = res;
 
-            return Request.CreateResponse(HttpStatusCode.OK, results);
+            return res.IsSuccess ? Request.CreateResponse(HttpStatusCode.OK, results) : Request.CreateResponse(HttpStatusCode.BadRequest, res);
         }
 
         /// <summary>

@@ -101,10 +101,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// The object kept under that id (of that type, when one is given), or null.
+        /// The object kept under that id (of that type, when one is given), or null; withMembers adds a group's members
+        /// and manager, as the domain controller holds them.
         /// </summary>
-        public ActiveDirectoryObjectDto GetActiveDirectoryObjectDetails(int adObjectId, int objectType = 0)
+        public ActiveDirectoryObjectDto GetActiveDirectoryObjectDetails(int adObjectId, int objectType = 0, bool withMembers = false)
         {
+            ActiveDirectoryObjectDto dto;
             using (var scope = new UnitOfWorkScope())
             {
                 var entity = scope.Repository<ActiveDirectoryObject>().GetById(adObjectId);
@@ -112,17 +114,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     return null;
                 }
-                var dto = ToDto(scope, entity);
-                if (objectType == GroupType)
-                {
-                    // a group's members and manager, as the domain controller holds them
-                    var endpoint = ActiveDirectoryOf(ServerRole(entity.ServerRoleId), new ActiveDirectorySettingsPDto(), out var settings);
-                    var members = endpoint.GetGroupMembers(Settings(new ActiveDirectoryGroupMemberInputPDto { GroupDistinguishedName = entity.DistinguishedName }, settings));
-                    dto.RecipientsAddresses = members?.Members;
-                    dto.ManagedBy = members?.ManagedBy;
-                }
-                return dto;
+                dto = ToDto(scope, entity);
             }
+            if (withMembers)
+            {
+                var endpoint = ActiveDirectoryOf(ServerRole(dto.ServerRoleId), new ActiveDirectorySettingsPDto(), out var settings);
+                var members = endpoint.GetGroupMembers(Settings(new ActiveDirectoryGroupMemberInputPDto { GroupDistinguishedName = dto.DistinguishedName }, settings));
+                dto.RecipientsAddresses = members?.Members;
+                dto.ManagedBy = members?.ManagedBy;
+            }
+            return dto;
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// <summary>
         /// An objectType of 0 is what callers get when they leave the type out.
         /// </summary>
-        ActiveDirectoryObjectDto GetActiveDirectoryObjectDetails(int adObjectId, int objectType = 0);
+        ActiveDirectoryObjectDto GetActiveDirectoryObjectDetails(int adObjectId, int objectType = 0, bool withMembers = false);
         StatusDto DeleteActiveDirectoryObject(int adObjectId);
         ActiveDirectoryObjectListDto GetAllActiveDirectoryObjects(ActiveDirectoryObjectSearchDto searchDetails);
         ActiveDirectoryGeneralProfileDto GetActiveDirectoryObjectGeneralProfile(ActiveDirectoryObjectDto userDto);
