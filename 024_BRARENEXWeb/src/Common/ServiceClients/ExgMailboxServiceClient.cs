@@ -933,11 +933,15 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         /// <summary>
         /// Creates the mailbox (the back end's add route); the user's id and name are those the back end
-        /// reads from the token.
+        /// reads from the token. A refusal's reason is told with the mailbox's address, as the bulk add tells it.
         /// </summary>
         public ExgMailboxOperationResult CreateMailbox(ExgMailboxModel model, int userId, string userName)
         {
             var mailbox = AddExgMailbox(model);
+            if (mailbox != null && !mailbox.IsSuccess && mailbox.ErrorDesc != null)
+            {
+                mailbox.ErrorDesc = model.UserName + "@" + model.UPNSuffix + ": " + mailbox.ErrorDesc;
+            }
             return mailbox != null && mailbox.MailboxId > 0
                 ? new ExgMailboxOperationResult { Status = 1, StatusMessage = "The mailbox has been added." }
                 : ToOperationResult(mailbox, null);

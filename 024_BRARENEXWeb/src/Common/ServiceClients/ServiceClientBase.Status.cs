@@ -22,7 +22,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <summary>
         /// Sends input (as JSON; no body when null) to the route and reads the answer as T, with
         /// IsSuccess from the answer's status. A refusal's reason is the ErrorDesc: the back end's
-        /// message (or its ResponseMessage or ReasonPhrase, its error's message, or its Error's ErrorMessage), its model errors, the messages of an exception it caught, its plain text or its model state's errors.
+        /// message (or its ResponseMessage or ReasonPhrase, its error's message, or its Error's ErrorMessage), its model errors, the messages of an exception it caught, its Exchange command's PSErrorMessage, its plain text or its model state's errors.
         /// </summary>
         protected T SendStatus<T>(HttpMethod method, HcUriBuilder route, object input = null) where T : StatusModel, new()
         {
@@ -44,6 +44,7 @@ namespace BRARENEX.Web.Common.ServiceClients
                                        ?? (answer is JObject && answer["Errors"] is JArray ? string.Join(" ", answer["Errors"].Select(e => (string)e)) : null)
                                        ?? (answer is JObject && answer["Messages"] is JArray ? string.Join(" ", answer["Messages"].Select(e => (string)e)) : null)
                                        ?? (answer is JValue ? (string)answer : null)
+                                       ?? (answer is JObject && answer["CommandStatus"] is JObject ? (string)answer["CommandStatus"]["PSErrorMessage"] : null)
                                        ?? ModelStateErrors(answer);
                 }
                 return result;

@@ -344,5 +344,11 @@ namespace BRARENEX.Web.Models.Exchange
         /// The domain of the mailbox's user principal name (the mail domain when DomainAndDisplayName has none).
         /// </summary>
         public string UPNSuffix => DomainAndDisplayName != null && DomainAndDisplayName.Contains("@") ? DomainAndDisplayName.Substring(DomainAndDisplayName.IndexOf('@') + 1) : MailDomainName;
+
+        /// <summary>
+        /// The first and last name of the mailbox's user, as the back end's add takes them.
+        /// </summary>
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
 }
 }
