@@ -49,7 +49,7 @@ namespace BRARENEX.Tests.Web
             {
                 added = adder.AddMailbox(new ExgMailboxModel
                 {
-                    OrganizationId = 3, Office365OrganizationMSOLId = "", MailboxType = "UserMailbox", DisplayName = "Ann Lee",
+                    OrganizationId = 3, Office365OrganizationMSOLId = "", MailboxType = "UserMailbox", DisplayName = "Ann Lee", FirstName = "Ann",
                     DomainAndDisplayName = "ann@fabrikam.example", MailDomainName = "fabrikam.example", Password = "Secret-12ab", ConfirmPassword = "Secret-12ab"
                 });
                 overQuota = Controller().AddMailbox(new ExgMailboxModel
@@ -71,6 +71,7 @@ namespace BRARENEX.Tests.Web
             var post = Assert.Single(requests, r => r.StartsWith("POST /exchange/mailboxes {"));
             Assert.Contains("\"DisplayName\":\"Ann Lee\"", post);
             Assert.Contains("\"UserName\":\"ann\"", post);
+            Assert.Contains("\"FirstName\":\"Ann\"", post);
             Assert.Contains("mailbox limit set for the Organization - 1", ((ViewResult)overQuota).ViewData.ModelState["General"].Errors[0].ErrorMessage);
             Assert.Contains("mailbox limit set for the Organization - 1", ((ViewResult)bulkOverQuota).ViewData.ModelState["General"].Errors[0].ErrorMessage);
             Assert.DoesNotContain(requests, r => r.StartsWith("POST /exchange/mailboxes/bulk"));
@@ -86,17 +87,20 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
-        public void A_forwarding_address_is_sent_a_litigation_hold_shows_its_duration_and_comment_and_a_refused_general_save_its_reason()
+        public void A_forwarding_address_is_sent_a_litigation_hold_shows_its_duration_and_comment_a_refused_general_save_and_an_address_in_use_their_reasons()
         {
             var requests = new List<string>();
             ViewResult forwarded, held, refused;
             var general = Controller();
+            var adder = Controller();
             using (Listen(requests, request => request == "PUT /exchange/mailboxes/9/general-properties" ? "{\"Errors\":[\"The State field is required.\"]}"
+                : request == "POST /exchange/mailboxes" ? "{\"CommandStatus\":{\"IsPSError\":true,\"PSErrorMessage\":\"A mailbox with this user principal name already exists.\"}}"
                 : request == "GET /exchange/mailboxes/9/litigation-hold" ? "{\"MailboxId\":9,\"LitigationHoldDuration\":\"30\",\"RetentionComment\":\"Audit\"}" : "{}"))
             {
                 forwarded = (ViewResult)Controller().SaveUserMailboxEmailForwarding(new UserMailboxRecipientsModel { Guid = 9, SelectedEmailAddress = new List<string> { "bob@fabrikam.example" } });
                 held = (ViewResult)Controller().EditLitigationHold(9);
                 refused = (ViewResult)general.SaveUserMailboxGeneralProperties(new UpdateUserMailboxGeneralPropertiesModel { MailboxId = 9, OrganizationId = 3, Office365OrganizationMSOLId = "", DisplayName = "Ann" });
+                adder.AddMailbox(new ExgMailboxModel { OrganizationId = 3, Office365OrganizationMSOLId = "", MailboxType = "UserMailbox", DisplayName = "Ann", DomainAndDisplayName = "ann@fabrikam.example", Password = "Secret-12ab", ConfirmPassword = "Secret-12ab" });
             }
 
             Assert.Equal("ChangeManageClientPermission", forwarded.ViewName);
@@ -105,11 +109,12 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("Audit", ((ExgMailboxLitigationHoldModel)held.Model).RetentionComment);
             Assert.Equal("EditUserMailboxGeneralProperties", refused.ViewName);
             Assert.Equal("The State field is required.", general.ViewBag.ErrorMessage);
+            Assert.Equal("ann@fabrikam.example: A mailbox with this user principal name already exists.", adder.ViewBag.InformationMessage);
         }
 
         /// <summary>
         /// A listener standing in for the back end while it lives: it records each request (method, path, body)
-        /// and answers the body given for its method and path; an answer of model errors with 400.
+        /// and answers the body given for its method and path; an answer of model errors or of a refused command with 400.
         /// </summary>
         private static HttpListener Listen(List<string> requests, Func<string, string> answer)
         {
@@ -130,7 +135,7 @@ namespace BRARENEX.Tests.Web
                         }
                         var answered = answer(request);
                         var body = Encoding.UTF8.GetBytes(answered);
-                        listened.Response.StatusCode = answered.StartsWith("{\"Errors\"") ? 400 : 200;
+                        listened.Response.StatusCode = answered.StartsWith("{\"Errors\"") || answered.StartsWith("{\"CommandStatus\"") ? 400 : 200;
                         listened.Response.ContentType = "application/json";
                         listened.Response.OutputStream.Write(body, 0, body.Length);
                         listened.Response.Close();
