@@ -2176,11 +2176,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 input.CronJobId = cronJobId;
                 input.WebsiteId = websiteId;
                 input.ModifiedBy = ApiUserId;
-                var result = _webSitesTransaction.GetCronJobDetails(cronJobId)?.WebsiteId != websiteId ? null : _webSitesTransaction.UpdateCronJob(input, webDetails);
+                var cronJob = _webSitesTransaction.GetCronJobDetails(cronJobId);
+                input.OldCJCommand = cronJob?.CJCommand;
+                input.AddedBy = cronJob?.AddedBy ?? 0;
+                var result = cronJob?.WebsiteId != websiteId ? null : _webSitesTransaction.UpdateCronJob(input, webDetails);
 
                 if (result != null)
                 {
-                    return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
+                    return result.IsSuccess ? ActionContext.Request.CreateResponse(HttpStatusCode.NoContent) : ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, result);
                 }
             }
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);

@@ -362,10 +362,21 @@ namespace BRARENEX.Provisioning.Endpoints.Windows
            
         }
 
+        /// <summary>
+        /// The agent keeps a website's cron jobs by their command and has no edit of its own: the job under the old
+        /// command gives way to the one given. A new command is added first, so that one the agent refuses leaves the
+        /// old job as it was.
+        /// </summary>
         public StatusPDto EditCronJob(CronJobPDto inputPDto)
         {
-            return null;
-           
+            var old = new CronJobPDto { WebsiteName = inputPDto.WebsiteName, WebsitePath = inputPDto.WebsitePath, UserName = inputPDto.UserName, CJCommand = inputPDto.OldCJCommand ?? inputPDto.CJCommand };
+            if (old.CJCommand == inputPDto.CJCommand)
+            {
+                var deleted = _proxyClient.DeleteCronJob(old);
+                return deleted != null && deleted.IsSucceed ? _proxyClient.AddCronJob(inputPDto) : deleted;
+            }
+            var added = _proxyClient.AddCronJob(inputPDto);
+            return added != null && added.IsSucceed ? _proxyClient.DeleteCronJob(old) : added;
         }
         
         public WebsiteCreationStatusPDto CreateCompleteWebsite(WebsitePDto website, WebsiteCreationInputPDto input)

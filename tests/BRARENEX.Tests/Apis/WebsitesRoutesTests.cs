@@ -176,9 +176,21 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Post, site, job);
             Assert.Equal(HttpStatusCode.BadRequest, (await _server.Send(HttpMethod.Post, site, job)).Status);
             int id = (int)(await _server.Ok(HttpMethod.Get, site))["CronJobs"].Single()["CronJobId"];
+
+            // an edit replaces the job on the web server; a command another job has is refused with the server's reason
+            job["CJCommand"] = "php tasks.php";
+            await _server.Ok(HttpMethod.Put, site + "/" + id, job);
+            Assert.Equal("php tasks.php", (string)(await _server.Ok(HttpMethod.Get, site + "/" + id))["CJCommand"]);
+            Assert.False(_agent.DeleteCronJob(new BRARENEX.Common.Provisioning.Dtos.WebServer.CronJobPDto { WebsiteName = "shop.example", CJCommand = "php cron.php" }).IsSucceed);
+            _agent.AddCronJob(new BRARENEX.Common.Provisioning.Dtos.WebServer.CronJobPDto { WebsiteName = "shop.example", CJCommand = "php other.php" });
+            job["CJCommand"] = "php other.php";
+            var (takenStatus, taken) = await _server.Send(HttpMethod.Put, site + "/" + id, job);
+            Assert.Equal(HttpStatusCode.BadRequest, takenStatus);
+            Assert.Equal("The cron job php other.php already exists.", (string)taken["Message"]);
+
             await _server.Ok(HttpMethod.Delete, site + "/" + id);
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""cronjob"""));
-            Assert.False(_agent.DeleteCronJob(new BRARENEX.Common.Provisioning.Dtos.WebServer.CronJobPDto { WebsiteName = "shop.example", CJCommand = "php cron.php" }).IsSucceed);
+            Assert.False(_agent.DeleteCronJob(new BRARENEX.Common.Provisioning.Dtos.WebServer.CronJobPDto { WebsiteName = "shop.example", CJCommand = "php tasks.php" }).IsSucceed);
         }
 
         [Fact]
