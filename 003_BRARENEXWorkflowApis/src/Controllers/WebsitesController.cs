@@ -1823,7 +1823,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     return ActionContext.Request.CreateResponse(HttpStatusCode.InternalServerError);
                 }
 
-                return ActionContext.Request.CreateResponse(HttpStatusCode.NoContent);
+                return result.IsSuccess ? ActionContext.Request.CreateResponse(HttpStatusCode.NoContent) : ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest, result);
             }
 
             return ActionContext.Request.CreateResponse(HttpStatusCode.BadRequest);

@@ -1528,7 +1528,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     Description = input.Description,
                     HomeDirectory = input.PermittedPath,
                     CreatedBy = input.ApiUserId,
-                    FtpUserDeleteable = true
+                    FtpUserDeleteable = true,
+                    Read = input.Read,
+                    Write = input.Write
                 });
                 scope.Commit();
                 input.FtpUserId = entity.FtpUserId;
@@ -1567,6 +1569,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public StatsDto UpdateFtpUserPermission(UpdateFtpUserPermissionDto input, FtpUserDto ftpUserDetails, string websiteName)
         {
             var set = Endpoints.GetFtpEndpoint(ftpUserDetails.ServerId).CreateFtpUser(new FtpUserPDto { FtpServerType = ftpUserDetails.FtpServerType, UserName = ftpUserDetails.UserName, PermittedPath = ftpUserDetails.PermittedPath, Read = input.Read, Write = input.Write });
+            if (set != null && set.IsSucceed)
+            {
+                using (var scope = new UnitOfWorkScope())
+                {
+                    scope.Execute(@"UPDATE ""ftpuser"" SET ""read"" = @read, ""write"" = @write WHERE ""ftpuserid"" = @id", new { read = input.Read, write = input.Write, id = ftpUserDetails.FtpUserId });
+                    scope.Commit();
+                }
+            }
             return new StatsDto { IsSuccess = set != null && set.IsSucceed, Message = set?.StatusMessage };
         }
         #endregion
@@ -1870,7 +1880,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 Description = user.Description,
                 IsDisabled = user.IsDisabled,
                 ServerId = user.ServerId,
-                ServerRoleId = user.ServerRoleId
+                ServerRoleId = user.ServerRoleId,
+                Read = user.Read,
+                Write = user.Write
             };
         }
 

@@ -144,6 +144,8 @@ namespace BRARENEX.DAL.Entities
         public string StateProvince { get; set; }
         public int UploadBandwidth { get; set; }
         public int UploadRate { get; set; }
+        public bool Read { get; set; } = true;
+        public bool Write { get; set; } = true;
 
 
 		public override bool MapData(DataRow row)

@@ -140,6 +140,9 @@ namespace BRARENEX.Tests.Apis
 
             int ftpUserId = (int)(await _server.Ok(HttpMethod.Post, site + "/ftp-users", new JObject { ["WebsiteId"] = websiteId, ["UserName"] = "shop_ftp", ["Password"] = "S3cret!pw", ["PermittedPath"] = "/" }))["FtpUserId"];
             Assert.Equal("shop_ftp", (string)(await _server.Ok(HttpMethod.Get, site + "/ftp-users"))["FtpUsers"].Single()["UserName"]);
+            await _server.Ok(HttpMethod.Put, site + "/ftp-users/" + ftpUserId + "/permissions", new JObject { ["Read"] = true, ["Write"] = false });
+            Assert.False((bool)(await _server.Ok(HttpMethod.Get, site + "/ftp-users/" + ftpUserId))["Write"]);
+            Assert.False(_ftpAgent.GetUser("shop_ftp").Write);
             await _server.Ok(HttpMethod.Delete, site + "/ftp-users/" + ftpUserId);
             Assert.Null(_ftpAgent.GetUser("shop_ftp"));
 
