@@ -235,13 +235,13 @@ namespace BRARENEX.Web.Controllers
         public JsonResult Zip(int websiteId, WebsiteFilesZipModel model)
         {
             {
-                var file = System.IO.Path.Combine(model.BasePath, model.ArchieveName);
+                var file = System.IO.Path.Combine(model.BasePath, model.FilesName != null && model.FilesName.Count > 0 ? model.FilesName[0] : string.Empty);
                 ViewBag.Title = "Zip done.";
                 StatusModel result;
                 if (model.HasMultiple(model.FilesName))
                     result = _client.Zip(websiteId, model);
                 else
-                    result = _client.ZipSingle(websiteId, new WebsiteObjectRenameModel(model.BasePath, $"{file}.zip", $"{file}"));
+                    result = _client.ZipSingle(websiteId, new WebsiteObjectRenameModel(model.BasePath, string.IsNullOrEmpty(model.ArchieveName) ? $"{file}.zip" : model.ArchieveName, $"{file}"));
                 return Json(new
                 {
                     Success = result == null ? false : result.IsSuccess,

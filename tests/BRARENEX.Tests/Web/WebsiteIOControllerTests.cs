@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading.Tasks;
@@ -107,6 +108,18 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("hi", (string)JObject.Parse(saved.Item2[0][2])["TextData"]);
             Assert.Equal("Update Successful", (string)saved.Item1.ViewBag.Title);
             Assert.Equal("An error occured while editing this file", (string)refused.Item1.ViewBag.Title);
+        }
+
+        [Fact]
+        public void A_single_file_is_zipped_into_the_archive_named()
+        {
+            var zipped = Exchange(() => new WebsiteIOController().Zip(5, new WebsiteFilesZipModel { BasePath = "wwwroot", FilesName = new List<string> { "index.html" }, ArchieveName = "site.zip" }),
+                new[] { "/websites/5/io/zip", "{}" });
+
+            var sent = JObject.Parse(Assert.Single(zipped.Item2)[2]);
+            Assert.Equal(new[] { "index.html" }, sent["FilesName"].Select(f => (string)f));
+            Assert.Equal("site.zip", (string)sent["ArchieveName"]);
+            Assert.True((bool)JObject.FromObject(zipped.Item1.Data)["Success"]);
         }
     }
 }
