@@ -46,7 +46,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
                         var server = _serversTransaction.GetServerDetails(virtualizationServer.ServerId);
 
-                        var password = Misc.Decrypt(server.UserPassword, ApiEnvironment.Key);
+                        // the password as the server keeps it, as the agents' endpoints use it
+                        var password = server.UserPassword;
 
                         var uncPath = server.IsRemote
                             ?  Misc.UncCombine(server.ServerIp,

@@ -25,6 +25,8 @@ namespace BRARENEX.Tests.Apis
             Directory.CreateDirectory(Path.Combine(_root, "images"));
             File.WriteAllText(Path.Combine(_root, "disk.vhdx"), "disk");
             _serverRoleId = _server.AddRole(7, new VirtualizationServerRole { VirtualMachineRootPath = _root });
+            // the account the server is reached with, kept as the panel gives it
+            HostingServer.Sql(@"UPDATE ""servers"" SET ""username"" = 'administrator', ""userpassword"" = 'secret' WHERE ""serverid"" = " + _server.ServerId);
         }
 
         public void Dispose()

@@ -51,7 +51,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public DirectoryContents GetDirContents(string ip, string serverType, string path, int serverId, bool isVirtualization, int repositoryId)
         {
-            var route = "io?SkipFolders=false&SkipFiles=false" + (string.IsNullOrEmpty(path) || path == "/" ? string.Empty : "&Path=" + Uri.EscapeDataString(path ?? string.Empty));
+            // the drive "/" opens as "//" (its name and the separator)
+            var folder = (path ?? string.Empty).Replace("//", "/");
+            // a folder is browsed on the server of a server role (FreeSearch "serverrole:ID"): a role the server holds
+            var role = folder.Length == 0 || serverId <= 0 ? null : new ServersServiceClient().GetServerRoleTypes(serverId).FirstOrDefault();
+            var route = "io?SkipFolders=false&SkipFiles=false" + (folder.Length == 0 ? string.Empty : "&Path=" + Uri.EscapeDataString(folder))
+                + (role == null ? string.Empty : "&FreeSearch=serverrole:" + role.ServerRoleId);
             var response = GetResponse<JToken>(route);
             if (response.StatusCode != HttpStatusCode.OK || !(response.GenericResult is JArray))
                 return null;
