@@ -85,7 +85,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
 		}
 
         /// <summary>
-        /// Replies 201 Created with the transaction's response as the body. Unlike the search
+        /// Replies 201 Created with the transaction's response as the body, or 400 with it when the filter refuses the
+        /// domain (one it already protects). Unlike the search
         /// endpoint, the DTO is not passed through ValidateModel here.
         /// </summary>
         [HttpPost]
@@ -101,7 +102,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 				OwnerId = ConditionalApiUserId,
 				AddedBy = ApiUserId
 			});
-			return ReturnStatus(HttpStatusCode.Created, response);
+			return ReturnStatus(response.IsSuccess ? HttpStatusCode.Created : HttpStatusCode.BadRequest, response);
 		}
 
 		/// <summary>

@@ -68,7 +68,7 @@ namespace BRARENEX.Tests.Apis
         public async Task A_mail_domain_is_protected_at_the_filter_listed_and_released_and_protecting_it_twice_is_refused()
         {
             var enabled = await Send(HttpMethod.Post, "applications/spamexperts", new JObject { ["MailDomainId"] = 3, ["MailDomainName"] = "mail.example" });
-            var again = await Send(HttpMethod.Post, "applications/spamexperts", new JObject { ["MailDomainId"] = 3, ["MailDomainName"] = "mail.example" });
+            var again = await _server.SendAsync(HttpMethod.Post, "applications/spamexperts", new StringContent(new JObject { ["MailDomainId"] = 3, ["MailDomainName"] = "mail.example" }.ToString(), Encoding.UTF8, "application/json"), "admin:valid-token");
             var listed = await Send(HttpMethod.Get, "applications/spamexperts?MailDomainName=MAIL");
             int id = (int)enabled["SpamExpertsDomainId"];
             var details = await Send(HttpMethod.Get, "applications/spamexperts/" + id);
@@ -76,7 +76,8 @@ namespace BRARENEX.Tests.Apis
 
             Assert.Equal("Enabling AntiSpam : Done.", (string)enabled["Message"]);
             Assert.Equal("user=api&key=Api-key1&_cmd=service_domain_enable&service_domain=mail.example&", _calls[0]);
-            Assert.Equal("[SpamExpertError] - mail.example is already protected", (string)again["Message"]);
+            Assert.Equal(HttpStatusCode.BadRequest, again.StatusCode);
+            Assert.Equal("[SpamExpertError] - mail.example is already protected", (string)JToken.Parse(await again.Content.ReadAsStringAsync())["Message"]);
             Assert.Equal(1, (int)listed["TotalRecords"]);
             Assert.Equal("mail.example", (string)details["MailDomainName"]);
             Assert.Empty(_protected);
