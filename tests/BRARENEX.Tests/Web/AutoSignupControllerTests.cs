@@ -7,6 +7,7 @@ using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Controllers;
 using BRARENEX.Web.Models.AutoSignup;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace BRARENEX.Tests.Web
@@ -71,6 +72,18 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(7, Assert.Single(Assert.IsType<AutoSignupInstallationsModel>(list.Model).Installations).AutoSignupId);
             Assert.Equal("DELETE /auto-signup/7", requests[1]);
             Assert.True(Assert.IsType<StatusResponse>(Assert.IsType<PartialViewResult>(uninstalled).Model).Status.IsSuccess);
+        }
+
+        [Fact]
+        public void The_install_forms_website_lookups_answer_from_the_websites_the_back_end_lists()
+        {
+            const string websites = "{\"Websites\":[{\"WebsiteId\":3,\"WebsiteName\":\"shop.example.test\"}],\"TotalRecords\":1}";
+            var requests = Serve(() => new WebsitesController().GetAllWebsitesForSignup("shop"), out var choices, (200, websites));
+            Serve(() => new WebsitesController().CheckWebsiteExistence("blog.example.test", true), out var missing, (200, websites));
+
+            Assert.StartsWith("GET /websites?ownerId=0&websiteName=shop&", requests[0]);
+            Assert.Equal(3, (int)JArray.FromObject(choices.Data)[0]["id"]);
+            Assert.Equal(1, (int)JObject.FromObject(missing.Data)["InvalidWebsite"]);
         }
     }
 }
