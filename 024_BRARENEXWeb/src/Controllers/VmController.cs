@@ -288,7 +288,7 @@ namespace BRARENEX.Web.Controllers
             model.MaximumRamSize = _displaySettingsServiceClient.GetDefaultRam(UserId, UserName);
             #endregion
 
-            ViewBag.ProvidersList = new SelectList(_hypervisorHostServiceClient.GetActiveProviders(), "ProviderServerId",
+            ViewBag.ProvidersList = new SelectList(_hypervisorHostServiceClient.GetActiveProviders(), "ProviderId",
                 "DisplayName");
             ViewBag.OsTemplatesList = new SelectList(osTemplates.Where(t => string.Equals(t.BrokerType, ConfigurationParameters.Hyperv,
                 StringComparison.InvariantCultureIgnoreCase)), "OsTemplateId", "DisplayName", model.OsTemplateId);
@@ -379,7 +379,7 @@ namespace BRARENEX.Web.Controllers
                                     .FirstOrDefault()
                         }).ToList();
             }
-            ViewBag.ProvidersList = new SelectList(_hypervisorHostServiceClient.GetActiveProviders(), "ProviderServerId", "DisplayName");
+            ViewBag.ProvidersList = new SelectList(_hypervisorHostServiceClient.GetActiveProviders(), "ProviderId", "DisplayName");
             return View(model);
         }
 

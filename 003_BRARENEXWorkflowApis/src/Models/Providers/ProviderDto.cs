@@ -22,6 +22,11 @@ namespace BRARENEX.Workflow.Apis.Models.Providers
 		
 		
 		public Int32 RoleId { get; set; }
+
+		/// <summary>
+		/// The provider's id (a machine's ProviderId).
+		/// </summary>
+		public Int32 ProviderId { get; set; }
 		
 		
 		public String SystemName { get; set; }

@@ -103,11 +103,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         #region Hypervisors
 
         /// <summary>
-        /// The virtualization providers configured in the panel, for the provider lists of the machine forms.
+        /// The providers of the virtualization role (VirtualMachine) configured in the panel, for the provider lists of the machine forms.
         /// </summary>
         public List<ProviderModel> GetActiveProviders()
         {
-            return GetProviders("Virtualization", true);
+            return GetProviders("VirtualMachine", true);
         }
 
         /// <summary>

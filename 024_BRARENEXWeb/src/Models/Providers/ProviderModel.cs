@@ -16,6 +16,11 @@ namespace BRARENEX.Web.Models.Providers
         [Display(Name = "Server Id")]
         public int RoleId { get; set; }
 
+        /// <summary>
+        /// The provider's id (a machine's ProviderId).
+        /// </summary>
+        public int ProviderId { get; set; }
+
         [Display(Name = "System Name")]
         public string SystemName { get; set; }
 
