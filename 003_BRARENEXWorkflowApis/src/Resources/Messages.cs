@@ -132,6 +132,8 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         public const string VirtualMachineNotFound = "The virtual machine was not found.";
 
+        public const string VirtualMachineExists = "The server has a virtual machine of this name already.";
+
         public const string VirtualMachineOperationUnknown = "The virtual machine has no such operation.";
 
         public const string OsTemplateNotFound = "The OS template was not found.";

@@ -167,9 +167,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// Stores the machine, has the agent make it from the OS template's disk and gives it the
         /// addresses asked for from the server's pools; it is deleted again when they have too few.
+        /// A name the server's machines have already is refused before anything is stored.
         /// </summary>
         public VmAddUpdateResultDto AddVirtualMachine(AddVmDto virtualMachineDetails, ServerRoleDto serverRoleSettings, bool onPremises, bool internalNetworkEnabled)
         {
+            if (CheckVirtualMachineExists(virtualMachineDetails.DisplayName, virtualMachineDetails.ServerId))
+                return new VmAddUpdateResultDto { IsSuccess = false, HttpStatus = HttpStatusCode.Conflict, Message = Messages.VirtualMachineExists, ErrorDesc = Messages.VirtualMachineExists };
             VmOsTemplate template;
             VirtualMachine vm;
             using (var scope = new UnitOfWorkScope())
