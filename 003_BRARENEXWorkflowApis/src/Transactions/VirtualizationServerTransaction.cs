@@ -616,7 +616,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Gives the machine the number of public and private addresses asked for, each the first
-        /// free one of its server's pool; none is given when a pool has too few.
+        /// free one of its server's pool (of the addresses chosen, when their ids are given); none is
+        /// given when a pool has too few.
         /// </summary>
         public StatusDto AssignVmIpAddresses(AssignVmIpAddressesDto assignVmIpAddressesModel, bool internalNetworkEnabled)
         {
@@ -626,7 +627,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var scope = new UnitOfWorkScope())
             {
                 var addresses = scope.Repository<IpAddress>();
-                var free = addresses.Where(x => x.ServerId == vm.ServerId && x.VirtualMachineId == 0 && x.IsDeleted == 0 && !x.IsBlocked).OrderBy(x => x.IpAddressId).ToList();
+                var chosen = assignVmIpAddressesModel.IpAddressList;
+                var free = addresses.Where(x => x.ServerId == vm.ServerId && x.VirtualMachineId == 0 && x.IsDeleted == 0 && !x.IsBlocked && (chosen == null || chosen.Contains(x.IpAddressId))).OrderBy(x => x.IpAddressId).ToList();
                 var publicIps = free.Where(x => x.IpType == PublicIp).Take(assignVmIpAddressesModel.NoOfPublicIpAddresses).ToList();
                 var privateIps = free.Where(x => x.IpType == PrivateIp).Take(assignVmIpAddressesModel.NoOfPrivateIpAddresses).ToList();
                 if (publicIps.Count < assignVmIpAddressesModel.NoOfPublicIpAddresses || privateIps.Count < assignVmIpAddressesModel.NoOfPrivateIpAddresses)

@@ -22,6 +22,11 @@ namespace BRARENEX.Workflow.Apis.Models.Virtualization
 
         public int NoOfPrivateIpAddresses { get; set; }
 
+        /// <summary>
+        /// The ids of the pool's addresses chosen for the machine; the first free ones are taken when none are given.
+        /// </summary>
+        public List<int> IpAddressList { get; set; }
+
         public IEnumerable<ValidationResult> Validate(ValidationContext validationContext)
         {
             yield return null;

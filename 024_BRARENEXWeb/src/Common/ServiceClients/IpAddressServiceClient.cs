@@ -56,23 +56,30 @@ namespace BRARENEX.Web.Common.ServiceClients
         #region A virtual machine's addresses
 
         /// <summary>
-        /// The public addresses of a machine.
+        /// The public addresses a machine can be given: the free ones of its server's pool.
         /// </summary>
         public IList<IpAddressModel> GetPublicIpAddresses(int virtualMachineId, string userName)
         {
-            return new VmServiceClient().GetAllVmIpAddress(virtualMachineId)?.PublicIpAddresses ?? new List<IpAddressModel>();
+            return FreeIpAddresses(virtualMachineId, "Public");
         }
 
         /// <summary>
-        /// The private addresses of a machine.
+        /// The private addresses a machine can be given: the free ones of its server's pool.
         /// </summary>
         public IList<IpAddressModel> GetPrivateIpAddresses(int virtualMachineId)
         {
-            return new VmServiceClient().GetAllVmIpAddress(virtualMachineId)?.PrivateIpAddresses ?? new List<IpAddressModel>();
+            return FreeIpAddresses(virtualMachineId, "Private");
+        }
+
+        private IList<IpAddressModel> FreeIpAddresses(int virtualMachineId, string ipType)
+        {
+            var vm = new VmServiceClient().GetVmDetail(virtualMachineId);
+            var pool = vm == null ? null : GetAllIpAddresses(new IpAddressSearchModel { ServerId = vm.ServerId, IpType = ipType, CurrentPage = 1, PageSize = 1000 });
+            return (pool?.IpAddresses ?? new List<IpAddressModel>()).Where(a => a.VirtualMachineId == 0).ToList();
         }
 
         /// <summary>
-        /// Gives the machine as many public addresses of the pool as were chosen (the back end takes them by count).
+        /// Gives the machine the public addresses of the pool that were chosen (their ids).
         /// </summary>
         public StatusModel SetVmPubicIpAddress(int virtualMachineId, int[] ipAddressIds, string userName)
         {
@@ -80,7 +87,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Gives the machine as many private addresses of the pool as were chosen.
+        /// Gives the machine the private addresses of the pool that were chosen (their ids).
         /// </summary>
         public StatusModel AssignPrivateIpAddress(int virtualMachineId, int[] ipAddressIds, string userName)
         {
