@@ -129,7 +129,7 @@ namespace BRARENEX.Web.Controllers
                                                                         response.VirtualMachineId, response.SessionId);
                     provisionCloudServerHandler.UpdateActiveState();
                     provisionCloudServerHandler.ClearCloudProvisionSession();
-                    TempData.Add(SessionKeys.VmSummary, model);
+                    TempData[SessionKeys.VmSummary] = model;
 
                     #region Notification
                     var notif = new Notification();
