@@ -249,8 +249,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The Exchange server roles, those whose Autodiscover record is published (automatic) or
-        /// the others (manual).
+        /// The Exchange server roles with their settings, those whose Autodiscover record is published
+        /// (automatic) or the others (manual).
         /// </summary>
         private List<ManualConnectorProfileModel> Connectors(bool automatic)
         {
@@ -260,8 +260,10 @@ namespace BRARENEX.Web.Common.ServiceClients
             {
                 foreach (var role in servers.GetServerRoleTypes(server.ServerId).Where(r => r.RoleId == (int)ServerOrganizationActivityType.Exchange))
                 {
-                    var settings = servers.GetExchangeServerLimitedRoleProperties(role.ServerRoleId)?.ExchangeRoleSettings;
-                    if ((settings != null && settings.SrvRecordEnabled) == automatic)
+                    // the role's detail holds its settings (exchangerole answers the settings alone); a role without
+                    // settings has no Exchange to import from (the back end refuses its servers)
+                    var settings = servers.GetServerRoleDetail(server.ServerId, role.RoleId)?.ExchangeRoleSettings;
+                    if (settings != null && settings.SrvRecordEnabled == automatic)
                     {
                         connectors.Add(automatic ? new AutoConnectorProfileModel { Id = role.ServerRoleId, Name = server.SystemName } : new ManualConnectorProfileModel { Id = role.ServerRoleId, Name = server.SystemName });
                     }
