@@ -780,8 +780,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 #region Organization plans
 
-                // Dir sync organisations point to themselves as the AD organisation and get plans.
-                // The other branch creates a second organisation record.
+                // Dir sync organisations point to themselves as the AD organisation and get plans;
+                // in-house managed ones point to themselves too.
                 if (serverRoleDetails.SyncConfig.IsDirSync)
                 {
                     #region self-reference to this org to this ad 
@@ -848,23 +848,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     #region Create an in-house managed organization
 
-                    // create an entity to save the db changes
-                    // save the organization
-                    orgInfo.ActiveDirectoryOrganizationId = organizationsRepo.AddUpdateOrganization(new Common.Provisioning.Dtos.Settings.OrganisationDto()
-                    {
-                        OwnerId = orgInfo.OwnerId, ServerRoleId = orgInfo.ServerRoleId, RoleName = ActiveDirectoryRole, AddedBy = orgInfo.ApiUserId,
-                        ActiveDirectoryTrustId = orgInfo.ActiveDirectoryTrustId,
-                        City = orgInfo.City,
-                        CountryId = orgInfo.CountryId,
-                        Delete = false,
-                        ResellerId = orgInfo.ResellerId,
-                        ExchangeVersionID = orgInfo.ServerRoleId == 2 ? 1 : orgInfo.ServerRoleId == 3 ? 2 : (int?)null,
-                        Name = orgInfo.SystemName,
-                        State = orgInfo.State,
-                        Status = "Active",
-                        ModifiedDate = DateTime.UtcNow,
-                        RecipientManagementSetId = Guid.NewGuid()
-                    }).OrganizationId;
+                    // the organization saved above is the one managed in house (a second row of the same name and
+                    // owner would be listed as a second organization)
+                    orgInfo.ActiveDirectoryOrganizationId = orgInfo.OrganizationId;
 
                     // find the plan for this trust
                     var planRepo = DalFactory.GetRepository<IPlanRepository>(dbContext);
