@@ -70,6 +70,19 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""organization"""));
         }
 
+        /// <summary>
+        /// An organization of an Active Directory role that has no settings yet is managed in house: it is
+        /// stored and listed once.
+        /// </summary>
+        [Fact]
+        public async Task An_organization_of_a_role_without_settings_is_stored_and_listed_once()
+        {
+            int bareRoleId = HostingServer.Scalar<int>(@"INSERT INTO ""serverroles"" (""roleid"", ""serverid"", ""serverip"", ""displayname"") VALUES (10, " + _server.ServerId + @", '127.0.0.1', 'bare role') RETURNING ""serverroleid""");
+            await _server.Ok(HttpMethod.Post, "organizations/active-directory", new JObject { ["SystemName"] = "northwind", ["ServerRoleId"] = bareRoleId, ["OrganizationSuffix"] = "northwind.example" });
+            Assert.Equal("northwind", (string)(await _server.Ok(HttpMethod.Get, "organizations/active-directory"))["Organizations"].Single()["SystemName"]);
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""organization"""));
+        }
+
         [Fact]
         public async Task An_Exchange_organization_is_made_on_the_Exchange_server_listed_and_deleted()
         {

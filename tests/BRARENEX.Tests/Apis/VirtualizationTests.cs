@@ -188,6 +188,26 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Get, "virtualization/virtual-machines/" + vmId)).Status);
         }
 
+        /// <summary>
+        /// A second machine of a name the server has is refused before it is stored; the pool's address
+        /// chosen for a machine is the one it is given, not the pool's first free one.
+        /// </summary>
+        [Fact]
+        public async Task A_machine_of_a_name_taken_is_refused_and_the_address_chosen_is_the_one_given()
+        {
+            int templateId = HostingServer.Scalar<int>(@"INSERT INTO ""vmostemplate"" (""displayname"", ""vhdpath"", ""serverid"") VALUES ('Debian', 'D:\debian.vhdx', " + _server.ServerId + @") RETURNING ""vmostemplateid""");
+            var vm = new JObject { ["ServerId"] = _server.ServerId, ["OsTemplateId"] = templateId, ["OsAdminPassword"] = "Secret-1", ["RamSize"] = 1024, ["DisplayName"] = "app3" };
+            int vmId = (int)(await _server.Ok(HttpMethod.Post, "virtualization/virtual-machines", vm))["VirtualMachineId"];
+            var (status, answer) = await _server.Send(HttpMethod.Post, "virtualization/virtual-machines", vm);
+            Assert.Equal(HttpStatusCode.Conflict + " " + Messages.VirtualMachineExists, status + " " + answer["ErrorDesc"]);
+            Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT count(*) FROM ""virtualmachine"""));
+
+            int chosen = HostingServer.Scalar<int>(@"WITH added AS (INSERT INTO ""ipaddress"" (""ipaddress"", ""iptype"", ""serverid"") VALUES ('10.0.0.6', 'Public', " + _server.ServerId + @"), ('10.0.0.7', 'Public', " + _server.ServerId + @") RETURNING ""ipaddressid"") SELECT max(""ipaddressid"") FROM added");
+            await _server.Ok(HttpMethod.Put, "virtualization/virtual-machines/" + vmId + "/ip-addresses", new JObject { ["NoOfPublicIpAddresses"] = 1, ["IpAddressList"] = new JArray(chosen) });
+            Assert.Equal("10.0.0.7", HostingServer.Scalar<string>(@"SELECT ""ipaddress"" FROM ""ipaddress"" WHERE ""virtualmachineid"" = " + vmId));
+            Assert.Equal(new[] { "10.0.0.7" }, _agent.MachineOf("app3").IpAddresses.Select(a => a.IpAddress).ToArray());
+        }
+
         [Fact]
         public async Task A_machine_is_renamed_resized_put_on_vlans_and_handed_to_another_owner_and_an_unknown_one_is_not_found()
         {
