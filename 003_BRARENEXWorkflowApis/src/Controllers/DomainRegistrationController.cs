@@ -140,9 +140,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return ArtmisResponse(HttpStatusCode.Created, true, CommonMessages.RecordSaveSuccess, retValue);
             }
 
-            // Failure is reported as 400 whatever the cause, so callers cannot tell bad input from
-            // a downstream refusal.
-            return ArtmisResponse(HttpStatusCode.BadRequest, false, CommonMessages.RecordSaveFailed);
+            // Failure is reported as 400 with the registration refused, its ErrorDesc the registrar's reason.
+            return ArtmisResponse(HttpStatusCode.BadRequest, false, CommonMessages.RecordSaveFailed, retValue);
         });
 
         /// <summary>

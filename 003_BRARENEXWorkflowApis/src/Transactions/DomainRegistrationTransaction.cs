@@ -445,6 +445,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             else
             {
                 inputDto.ResultCollection = new List<string> { GeneralResource.HC_GetDomainStatusFailed };
+                // the registrar's reason for refusing it, as the route answers it
+                inputDto.ErrorDesc = string.Join(" ", response.ErrorCollection.Count > 0 ? response.ErrorCollection : inputDto.ResultCollection);
             }
             return inputDto;
         }

@@ -56,7 +56,7 @@ namespace BRARENEX.Tests.Apis
                 var details = await server.Send(HttpMethod.Get, "domain-tlds/" + tldId, SupportApi.Admin);
 
                 Assert.Equal(1, (int)listed["TotalRecords"]);
-                Assert.Equal(8.0, (double)listed["DomainTLDs"][0]["TransferPrice"]);
+                Assert.Equal("10.5 12 8", (double)listed["DomainTLDs"][0]["Price"] + " " + (double)listed["DomainTLDs"][0]["RenewalPrice"] + " " + (double)listed["DomainTLDs"][0]["TransferPrice"]);
                 Assert.Equal(new[] { "1:10.5", "2:20", "1:12" }, details["TLDPrices"].Select(p => (int)p["Year"] + ":" + (double)p["Price"]).ToArray());
                 Assert.Contains("testone", _registrar.Tlds);
 
@@ -184,7 +184,7 @@ namespace BRARENEX.Tests.Apis
                 var free = await server.Send(HttpMethod.Get, "domain-registration/check-availabilty/mine.testreg", SupportApi.Admin);
                 var registered = await server.Send(HttpMethod.Post, "domain-registration", SupportApi.Admin, domain, HttpStatusCode.Created);
                 int registrationId = (int)registered["RegistrationId"];
-                await server.Send(HttpMethod.Post, "domain-registration", SupportApi.Admin, domain, HttpStatusCode.BadRequest);
+                var taken = await server.Send(HttpMethod.Post, "domain-registration", SupportApi.Admin, domain, HttpStatusCode.BadRequest);
                 domain["TopLevelDomain"] = "testunsold";
                 await server.Send(HttpMethod.Post, "domain-registration", SupportApi.Admin, domain, HttpStatusCode.BadRequest);
 
@@ -199,6 +199,7 @@ namespace BRARENEX.Tests.Apis
 
                 var held = _registrar.GetDomain("mine.testreg");
                 Assert.Equal(".testreg 9 11", (string)free["Items"][0]["TopLevelDomain"] + " " + (double)free["Items"][0]["PurchasePrice"] + " " + (double)free["Items"][0]["AnnualRenewalPrice"]);
+                Assert.Equal("Domain name not available", (string)taken["ErrorDesc"]);
                 Assert.Equal("reseller 3", held.Account + " " + held.Years);
                 Assert.Equal(new[] { "ann@example.test" }, held.EppKeyEmailedTo);
                 Assert.Equal("Ann ann@example.test Tor tech@example.test", (string)whois["RegistrantContact"]["FName"] + " " + (string)whois["RegistrantContact"]["EmailAddress"]
