@@ -53,7 +53,8 @@ DomainTLDManager.prototype.AddRow = function (body, priceField, yearsField, coun
     $(body).find('#noPrice').remove();
     $(body).append(row);
     $(yearsField).find('option[value="' + years + '"]').remove();
-    $(priceField).val('');
+    // the entry field is left empty for the next price: the form is saved without it (its row holds the price)
+    $(priceField).val('').rules('remove', 'required');
 };
 
 DomainTLDManager.prototype.AddPrice = function (element) {

@@ -5,6 +5,7 @@ function TriggerManager() { }
 function PermissionCategoryManager() { }
 function RegisterDomainManager() { }
 function TransferDomainManager() { }
+function DynamicReport() { }
 function SkypeResponseGroupsManager() { }
 function SkypeWorkflowsManager() { }
 function SkypeOrganizationsManager() { }

@@ -22,6 +22,7 @@ using BRARENEX.Common.Helpers;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Provisioning.Dtos.Endoints;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Workflow.Apis.Utilities;
 
 
 namespace BRARENEX.Workflow.Apis.Transactions
@@ -73,6 +74,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 query = query.Skip((searchDto.CurrentPage - 1) * searchDto.PageSize).Take(searchDto.PageSize);
                 var result = AutoMapper.Mapper.Map<DomainTLDsDto>(query.ToList());
                 result.TotalRecords = count;
+                // each TLD's prices as the TLD form keeps them: its one-year registration and renewal price rows
+                foreach (var tld in result.DomainTLDs)
+                {
+                    tld.Price = DomainHelper.GetDomainPriceApi((tld.TLDName ?? string.Empty).TrimStart('.'), 0, 0, ServiceTypes.DomainPurchase);
+                    tld.RenewalPrice = DomainHelper.GetDomainPriceApi((tld.TLDName ?? string.Empty).TrimStart('.'), 0, 0, ServiceTypes.DomainAnnualRenewal);
+                }
                 return result;
             }
         }

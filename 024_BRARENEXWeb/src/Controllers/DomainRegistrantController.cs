@@ -121,16 +121,17 @@ namespace BRARENEX.Web.Controllers
 
         /// <summary>
         /// Gets the configured registrars
+        /// (as a drop-down's options, AsyncCombobox's { Data }: each registrar's id its value)
         /// </summary>
         public JsonResult GetConfiguredRegistrants(int userId = 0)
         {
             var item = _DomainRegistrantServiceClient.GetDomainRegistrants();
             var asyncComboboxDataOptions = (from role in item.Rows select new AyncComboboxDataOptionModel
             {
-                DisplayName = role.RegistrarName, Value = role.RegistrantUrl, Tag = role.RegistrarLogo
+                DisplayName = role.RegistrarName, Value = role.RegistrantId.ToString(), Tag = role.RegistrarLogo
             }).ToList();
 
-            return Json(asyncComboboxDataOptions, JsonRequestBehavior.AllowGet);
+            return Json(new { Data = asyncComboboxDataOptions }, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>

@@ -53,9 +53,11 @@ namespace BRARENEX.Tests.Web
         [Fact]
         public void The_registrars_are_listed_as_rows_and_one_is_deactivated()
         {
-            var list = Call(() => new DomainRegistrantController().ListDomainRegistrants(null),
-                "{\"DomainRegistrants\":[{\"DomainRegId\":1,\"RegistrantName\":\"Enom\",\"UserReg\":\"Enom\",\"Activated\":true}]}", out var method, out var path, out _);
+            const string registrars = "{\"DomainRegistrants\":[{\"DomainRegId\":1,\"RegistrantName\":\"Enom\",\"UserReg\":\"Enom\",\"Activated\":true}]}";
+            var list = Call(() => new DomainRegistrantController().ListDomainRegistrants(null), registrars, out var method, out var path, out _);
             var deactivated = Call(() => new DomainRegistrantController().EnDisableRegistrant(1, false), "{}", out var putMethod, out var putPath, out var putBody);
+            // the TLD form's registrar drop-down (AsyncCombobox) reads its options from Data, each registrar's id the value
+            var configured = Call(() => new DomainRegistrantController().GetConfiguredRegistrants(), registrars, out _, out _, out _);
 
             var options = Assert.IsType<ListOptionsModel>(list.Model);
             var row = options.Rows.Cast<DomainRegistrantConfigurationModel>().Single();
@@ -63,6 +65,8 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("1 Enom True", row.RegistrantId + " " + row.RegistrarName + " " + row.IsActive);
             Assert.Equal("PUT /domain-registrant/1 False", putMethod + " " + putPath + " " + (bool)JObject.Parse(putBody)["Activated"]);
             Assert.IsType<JsonResult>(deactivated);
+            var option = JObject.FromObject(configured.Data)["Data"].Single();
+            Assert.Equal("Enom 1", (string)option["DisplayName"] + " " + (string)option["Value"]);
         }
     }
 }
