@@ -69,3 +69,35 @@ Layout.RefreshSideMenu = function () {
 Layout.RefreshHeadMenu = function () {
     $('#HeadMenu').load(_BaseUrl + 'Home/Head');
 };
+
+// The contact forms' state field (DomainRegistration/RegistrantContact, TechnicalContact): the states of the country
+// chosen (Setting/GetStates), or a state typed in ("Other").
+var Common = {
+    // Fills the form's state list for its country; once the countries have loaded (onLoad 1) the contact's state is
+    // chosen, or shown as typed where the list lacks it.
+    GetStates: function (formId, onLoad) {
+        var form = $('#' + formId), states = form.find('#ExistingState');
+        $.getJSON(_BaseUrl + 'Setting/GetStates', { countryId: form.find('#Country').val() }, function (result) {
+            states.empty();
+            $.each((result && result.Data) || [], function (i, option) {
+                states.append($('<option></option>').val(option.Value).text(option.DisplayName));
+            });
+            var state = form.find('#hiddenState').val();
+            if (onLoad == 1 && state && state != '0') {
+                states.val(state);
+                if (states.val() != state) {
+                    form.find('#NewState').val(state);
+                    Common.ToggleState(formId, 1);
+                }
+            }
+        });
+    },
+    // Shows the typed state (other 1) or the list of the country's states (0); IsExisting posts which one.
+    ToggleState: function (formId, other) {
+        var form = $('#' + formId);
+        form.find('#existingSpan').toggle(other != 1);
+        form.find('#otherSpan').toggle(other == 1);
+        form.find('#NewState').prop('disabled', other != 1);
+        form.find('#IsExisting').val(other == 1 ? 1 : 0);
+    }
+};

@@ -24,7 +24,7 @@ namespace BRARENEX.Tests.Web
         /// Runs the action while the listener answers its one call with the status and answer, and gives
         /// the call's method, path and body.
         /// </summary>
-        private static T Call<T>(Func<T> action, HttpStatusCode status, string answer, out string method, out string path, out string body)
+        internal static T Call<T>(Func<T> action, HttpStatusCode status, string answer, out string method, out string path, out string body)
         {
             string m = null, p = null, b = null;
             T result;
