@@ -90,9 +90,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (section != null)
                     whereConditions.Add("section", section);
 
-                // There is no null branch here, unlike SaveUsageSettings. When no row matches, the
-                // next line throws a NullReferenceException.
                 var setting = _fileLocationConfigurationsRepository.FindBy<configurations>(whereConditions).FirstOrDefault();
+
+                if (setting == null)
+                {
+                    // the account has no settings of this section yet (it reads the host's): they become its own
+                    InsertSettings(unitOfWork, settings, section);
+                    return new ConfigurationItemsDto { Section = section, ConfigurationItems = ConfigurationItemsDto.Items(settings.ConfigurationItems) };
+                }
 
                 // The full input DTO is serialized, including userId and loggedInUserId, not only
                 // customOptions.

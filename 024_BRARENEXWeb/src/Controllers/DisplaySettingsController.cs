@@ -88,11 +88,10 @@ namespace BRARENEX.Web.Controllers
 								Value = i.Value
 							}).ToList();
 
-				this.displaySettingsServiceClient.UpdateDisplaySettings(new ConfigurationItemsInputModel { UserId = UserContext.UserId, ConfigurationItems = list });
+				var status = this.displaySettingsServiceClient.UpdateDisplaySettings(new ConfigurationItemsInputModel { UserId = UserContext.UserId, ConfigurationItems = list });
 
-				// Returns true once SaveSettings returns; an exception from the service skips this
-				// response.
-				return this.Json(true);
+				// whether the back end saved them
+				return this.Json(status != null && status.IsSuccess);
 
 		 
 
