@@ -174,6 +174,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     PrimaryColor = menuItem.PrimaryColor,
                     SecondaryColor = menuItem.SecondaryColor,                    
                     IsMain = menuItem.IsMain,
+                    UserId = menuItem.OwnerId,
+                    ParentMenuItemName = menuItem.ParentMenuItemName,
+                    MyUsers = menuItem.MyUsers,
+                    AllUsers = menuItem.AllUsers,
+                    LastModifiedBy = menuItem.ApiUserId,
                 };
                 // The entry is saved first, because the link rows below need its id.
                 var customMenuData = menuService.AddMenuCustomItems(menuItemDto);               
@@ -270,6 +275,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     PrimaryColor = menuItem.PrimaryColor,
                     SecondaryColor = menuItem.SecondaryColor,
                     IsMain = menuItem.IsMain,
+                    UserId = menuItem.OwnerId,
+                    ParentMenuItemName = menuItem.ParentMenuItemName,
+                    MyUsers = menuItem.MyUsers,
+                    AllUsers = menuItem.AllUsers,
                     LastModifiedBy = menuItem.LastModifiedBy,
                 };
                 var customMenuData = menuService.UpdateMenuCustomItems(menuItemDto);
@@ -378,7 +387,8 @@ DELETE FROM CM.MenuTeams WHERE MenuId = {0};
                     Users = menuServiceData.Users,
                     Weight = menuServiceData.Weight,
                     ShowInPalette = menuServiceData.ShowInPalette,
-                    
+                    MyUsers = menuServiceData.MyUsers,
+                    AllUsers = menuServiceData.AllUsers,
                 };
 
             }

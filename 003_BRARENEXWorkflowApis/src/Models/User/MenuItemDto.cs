@@ -53,6 +53,13 @@ namespace BRARENEX.Workflow.Apis.Models.User
         /// A custom entry shown in the main menu.
         /// </summary>
         public bool IsMain { get; set; }
+        /// <summary>
+        /// A custom entry's parent menu and whom it is shown to besides its owner (UserId): the
+        /// owner's own users, or every user below the owner.
+        /// </summary>
+        public string ParentMenuItemName { get; set; }
+        public bool MyUsers { get; set; }
+        public bool AllUsers { get; set; }
         public int? LastModifiedBy { get; set; }
         public List<MenuItemDto> SubMenu { get; set; } = new List<MenuItemDto>();
 

@@ -52,13 +52,22 @@ namespace BRARENEX.DAL.Services.Domain.Menu
         }
 
         /// <summary>
-        /// The custom menu entries the user (input.UserId) sees: those linked to no user and those
-        /// linked to it; without a user, all of them.
+        /// The custom menu entries the user (input.UserId) sees: those linked to it; of those linked to no user, its
+        /// own, its owner's shown to the owner's users (MyUsers or AllUsers) and those of the owners above shown to
+        /// all their users (AllUsers). Without a user, all of them.
         /// </summary>
         public IList<CustomMenuDto> GetAllCustomMenuItems(CustomMenuSearchDto input)
         {
+            var owners = new List<int>();
+            var users = _unitOfWork.Repository<User>().GetAll().ToList();
+            for (var user = users.FirstOrDefault(u => u.UserId == input.UserId); user != null && user.OwnerId != 0 && !owners.Contains(user.OwnerId); user = users.FirstOrDefault(u => u.UserId == user.OwnerId))
+            {
+                owners.Add(user.OwnerId);
+            }
             return _unitOfWork.Repository<CustomMenu>().GetAll().OrderBy(item => item.MenuItemId).Select(ToDto)
-                .Where(item => input.UserId == 0 || item.Users.Count == 0 || item.Users.Any(user => user.id == input.UserId))
+                .Where(item => input.UserId == 0 || (item.Users.Count == 0
+                    ? item.OwnerId == input.UserId || (owners.Count > 0 && owners[0] == item.OwnerId && (item.MyUsers || item.AllUsers)) || (owners.Contains(item.OwnerId) && item.AllUsers)
+                    : item.Users.Any(user => user.id == input.UserId)))
                 .ToList();
         }
 
@@ -136,6 +145,10 @@ namespace BRARENEX.DAL.Services.Domain.Menu
             to.Url = from.Url;
             to.IconPath = from.CssClasses;
             to.IsMain = from.IsMain;
+            to.OwnerId = from.UserId;
+            to.ParentMenuItemName = from.ParentMenuItemName;
+            to.MyUsers = from.MyUsers;
+            to.AllUsers = from.AllUsers;
         }
 
         private CustomMenuDto ToDto(CustomMenu item)
@@ -154,6 +167,8 @@ namespace BRARENEX.DAL.Services.Domain.Menu
                 AddedBy = item.AddedBy,
                 OwnerId = item.OwnerId,
                 DateAdded = item.DateAdded,
+                MyUsers = item.MyUsers,
+                AllUsers = item.AllUsers,
                 Tags = Links(item.MenuItemId, "MenuTags", "TagId"),
                 Locations = Links(item.MenuItemId, "MenuLocations", "LocationId"),
                 Teams = Links(item.MenuItemId, "MenuTeams", "TeamId"),
