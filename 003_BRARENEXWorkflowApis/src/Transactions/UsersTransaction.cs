@@ -730,10 +730,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             var confirmationHash = Cryptography.Encrypt(urlQuery, GlobalConstants.Key);
             AddToken(user.UserId, confirmationHash, TimeSpan.FromDays(1));
-            // the mail names the login and links the back end's confirmation route (passwords/{confirmationHash}/confirm)
-            var request = System.Web.HttpContext.Current?.Request;
-            var link = (request == null ? string.Empty : request.Url.GetLeftPart(UriPartial.Authority) + request.ApplicationPath.TrimEnd('/'))
-                       + "/panel-users/passwords/" + Uri.EscapeDataString(confirmationHash) + "/confirm";
+            // the mail names the login and links the panel's forgot-password page (at the host's HostUrl setting), which
+            // confirms the hash at passwords/{confirmationHash}/confirm
+            var panelUrl = ResolveType<IHcConfigurationsTransaction>().GetConfigurations().FirstOrDefault(c => c.Key == "HostUrl")?.Value ?? string.Empty;
+            var link = panelUrl.TrimEnd('/') + "/Auth/ForgotPassword?confirmationHash=" + Uri.EscapeDataString(confirmationHash);
             EmailHelper.SendEmail(EnumTextTemplateCode.PasswordConfirmation.ToString(), user.UserId,
                 new Helper.Emails.ConfirmationMail { ItemName = user.UserName, Link = link });
             return new StatusDto { IsSuccess = true };
@@ -748,12 +748,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// The confirmed request of a new password: the user is given one, mailed to it.
+        /// </summary>
         public StatusDto NewPasswordConfirmation(string userName, string urlQuery)
         {
-            var user = GetUserByIdentity(userName);
-            EmailHelper.SendEmail(EnumTextTemplateCode.ResetUserPassword.ToString(), user.UserId,
-                new { ConfirmationHash = Cryptography.Encrypt(urlQuery, GlobalConstants.Key) });
-            return new StatusDto { IsSuccess = true };
+            return ResetAndSendPasswordToUser(userName);
         }
 
         /// <summary>
@@ -811,7 +811,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 scope.Commit();
                 userId = user.UserId;
             }
-            EmailHelper.SendEmail(EnumTextTemplateCode.ResetUserPassword.ToString(), userId, new { Password = password });
+            EmailHelper.SendEmail(EnumTextTemplateCode.ResetUserPassword.ToString(), userId,
+                new Helper.Emails.UserPassword { LoginName = userName, Password = password, ForgotPassword = false });
             return new StatusDto { IsSuccess = true };
         }
 

@@ -30,8 +30,14 @@ namespace BRARENEX.Web.Controllers
 
         [AllowAnonymous]
         [LayoutInjecter(Layouts.Login)]
-        public ActionResult ForgotPassword()
+        public ActionResult ForgotPassword(string confirmationHash = null)
         {
+            if (!string.IsNullOrEmpty(confirmationHash))
+            {
+                // the link of the mailed confirmation: while it is valid the back end mails the user a new password
+                var confirmed = new UsersServiceClient().ConfirmAction(confirmationHash);
+                ViewBag.PasswordMailed = confirmed != null && confirmed.CreateNewPassword;
+            }
             return View("ForgotPassword");
         }
 

@@ -413,11 +413,12 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
         }
 
         /// <summary>
-        /// Sends the template named after the code, with the address to send to as mail data.
+        /// Sends the template named after the code to the user, with its login name as mail data (no password).
         /// </summary>
         public bool SendTextEmailByCodeAndUser(EnumTextTemplateCode code, EnumTextTemplateType type, int userId, string toEmail = null)
         {
-            return SendEmail(code.ToString(), userId, new { ToEmail = toEmail });
+            var userDetails = UsersTransaction.GetUserDetails(userId);
+            return userDetails != null && SendEmail(code.ToString(), userDetails, new Emails.UserPassword { LoginName = userDetails.UserName, SendPassword = false });
         }
     }
 }

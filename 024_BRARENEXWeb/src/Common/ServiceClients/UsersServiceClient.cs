@@ -34,12 +34,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// Confirms an action through hash provided in email.
         /// </summary>
         /// <returns>status of the call</returns>
-        public StatusModel ConfirmAction(string confirmationHash)
+        public Models.Auth.PasswordConfirmationModel ConfirmAction(string confirmationHash)
         {
             //Create UriBuilder
             UriBuilder uriBuilder = new UriBuilder(APIUrl + String.Format(Constants.APISuffixAccountConfirmation, confirmationHash));
             //Call Get
-            return HttpClient<StatusModel>.RetrieveData(uriBuilder);
+            return HttpClient<Models.Auth.PasswordConfirmationModel>.RetrieveData(uriBuilder);
         }
 
         /// <summary>
