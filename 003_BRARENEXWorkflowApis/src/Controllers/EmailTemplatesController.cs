@@ -268,7 +268,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // so new delivery settings can be tried before they are saved.
                 input.UserId = ApiUserId;
                 var result = _emailTemplateTransaction.SendMail(input);
-                return Request.CreateResponse(HttpStatusCode.OK, result);
+                // a mail that was not sent is answered as a failure, with the reason
+                return Request.CreateResponse(result.IsSuccess ? HttpStatusCode.OK : HttpStatusCode.BadRequest, result);
             }
             catch (Exception e)
             {

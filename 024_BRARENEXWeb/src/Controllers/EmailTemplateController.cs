@@ -374,8 +374,7 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult SendEmail(string toAddress, string fromAddress, string authUser, string authPassword, string smtpServer, string dnsServer, string mailDeliveryType, bool enableSsl, bool smtpAuthentication, int smtpPort)
         {
-            return
-                View("SendEmail",
+            var model =
                      new SendEmailModel
                      {
                          SetDeliveryModel = new MailDeliverySettingsModel
@@ -388,10 +387,16 @@ namespace BRARENEX.Web.Controllers
                              SmtpPassword = authPassword,
                              SmtpPort = smtpPort,
                              SmtpUsername = authUser,
-                             SmtpAuthentication = smtpAuthentication
+                             SmtpAuthentication = smtpAuthentication,
+                             SendTestEmail = true,
+                             ToEmailAddress = toAddress,
+                             FromEmailAddress = fromAddress
                          },
                          ToAddress = toAddress
-                     });
+                     };
+            // the test mail goes to the address with these settings; the dialog tells whether it was sent
+            model.Status = _emailTemplateServiceClient.SendMail(model.SetDeliveryModel);
+            return View("SendEmail", model);
         }
         #endregion
     }
