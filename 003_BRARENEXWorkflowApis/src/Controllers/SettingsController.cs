@@ -167,7 +167,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("resource-quota-types")]
         public HttpResponseMessage GetAllResourceQuotaTypes()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("ResourceQuotaType"));
           
         }
         #endregion
@@ -182,7 +182,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("resource-provisioning-types")]
         public HttpResponseMessage GetAllResourceProvisioningTypes()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("ResourceProvisioningType"));
         }
         #endregion
 
@@ -199,7 +199,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // ProgressBar has no "Get" prefix, so the HttpGet attribute is what limits it to GET.
             // Its dto is bound from the query string, as in GetAllCountries.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.ProgressBar(progressBar));
         }
 
         #endregion
@@ -214,7 +214,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("vm-status-types")]
         public HttpResponseMessage GetVmStatusTypes()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, EnumTypeItems<Models.Virtualization.VirtualMachineStateDto>());
         }
         #endregion
 
@@ -242,7 +242,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("email-tags")]
         public HttpResponseMessage GetEmailTagsSectionHeading()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("EmailTagSection"));
         }
         #endregion
 
@@ -297,7 +297,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetResourceMailboxTypes()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("ExchangeResourceMailboxType"));
         }
         #endregion
 
@@ -311,7 +311,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetExchangeMailDomainTypes()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("ExchangeMailDomainType"));
         }
         #endregion
 
@@ -324,7 +324,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("exchange/recipient-types")]
         public HttpResponseMessage GetExchangeRecpientsTypes()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("ExchangeRecipientType"));
         }
         #endregion
 
@@ -350,7 +350,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetPublicFolderTypes()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("ExchangePublicFolderType"));
         }
         #endregion
 
@@ -365,7 +365,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The "skype/..." actions group the telephony and call-routing lists under a single
             // path segment.
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("SkypeTelephonyOption"));
         }
         #endregion
 
@@ -378,7 +378,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetRoutingMethods()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("SkypeRoutingMethod"));
         }
         #endregion
 
@@ -391,7 +391,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetParticipationPolicy()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("SkypeParticipationPolicy"));
         }
         #endregion
 
@@ -417,7 +417,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("skype/workflow-call-actions")]
         public HttpResponseMessage GetWorkflowCallActions()
         {
-            return null;
+            return Request.CreateResponse(HttpStatusCode.OK, _setting.GetTypeItems("SkypeWorkflowCallAction"));
         }
         #endregion
 

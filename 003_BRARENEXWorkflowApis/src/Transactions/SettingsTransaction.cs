@@ -11,8 +11,8 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// The panel's reference data (languages, countries, states, card types, the items of a kind) from the
-    /// database; the progress bar returns null, so callers must handle a null result.
+    /// The panel's reference data (languages, countries, states, card types, the items of a kind) and how far a
+    /// long task got, from the database.
     /// </summary>
     public class SettingsTransaction : TransactionBase, ISettingsTransaction
     {
@@ -70,9 +70,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        /// <summary>
+        /// How far the long task (a bulk run, clongprocesstask) with the record's id got: its name and progress; not
+        /// found when there is none.
+        /// </summary>
         public ProgressBarDto ProgressBar(ProgressBarSearchDto progressBar)
         {
-            return null;
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                var task = scope.Query<ProgressBarDto>("SELECT name, progress AS value FROM clongprocesstask WHERE id = @id",
+                    new { id = progressBar == null ? 0 : progressBar.RecordId }).FirstOrDefault();
+                return task == null ? new ProgressBarDto { IsSuccess = false, ErrorCode = Constants.GlobalConstants.OBJECT_NOT_FOUND } : task;
+            }
         }
 
         /// <summary>
