@@ -197,10 +197,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
         /// <summary>
         /// Answers an exception as the controllers' exception filter answers one it does not know:
-        /// 417 with the exception's message.
+        /// kept in the error log, 417 with the exception's message.
         /// </summary>
         protected HttpResponseMessage GetExceptionResponse(Exception exception)
         {
+            UnhandledExceptionAttribute.LogError(Request, exception, ControllerContext.ControllerDescriptor?.ControllerName, ActionContext.ActionDescriptor?.ActionName);
             var messageDto = new TransactionMessageDto { Messages = { exception.Message } };
             return Request.CreateResponse(HttpStatusCode.ExpectationFailed, messageDto);
         }

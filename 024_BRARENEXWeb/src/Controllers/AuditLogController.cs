@@ -78,6 +78,10 @@ namespace BRARENEX.Web.Controllers
             ViewBag.CheckAll = CheckAll;
             ViewBag.GetPriceRegister = flag;
             ViewData.Model = auditLogsServiceClient.GetAuditLogDetail(auditlogId);
+            if (ViewData.Model == null)
+            {
+                return RedirectToAction("NotFound", "Error");
+            }
             ViewBag.CurrentVersion = typeof(AuditLogController).Assembly.GetName().Version.ToString();
             ViewBag.RegisterId = flag;
             return View();

@@ -36,6 +36,10 @@ namespace BRARENEX.Web.Controllers
             if (errorlogId > 0)
             {
                 var errorlogV = _errorLogServiceClient.GetErrorLogDetail(errorlogId);
+                if (errorlogV == null)
+                {
+                    return RedirectToAction("NotFound", "Error");
+                }
 
                 var viewModel = new ErrorLogsDetailModel
                 {
@@ -52,7 +56,7 @@ namespace BRARENEX.Web.Controllers
                 };
                 return View(viewModel);
             }
-            return RedirectToAction("EntityAccessError", "Error");
+            return RedirectToAction("NotFound", "Error");
         }
 
         public ActionResult DeleteExceptionLog()

@@ -31,6 +31,7 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
             }
             else if (context.Exception is ProvisioningException provisioningEx)
             {
+                LogError(context);
                 var provisioningExResponse =
                     context.Request.CreateResponse(HttpStatusCode.ServiceUnavailable,
                         provisioningEx.Message);
@@ -39,6 +40,7 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
             }
             else if (context.Exception is BackgroundApiAccessException backgroundApiEx)
             {
+                LogError(context);
                 var backgroundApiResponse =
                     context.Request.CreateResponse(HttpStatusCode.ServiceUnavailable,
                         backgroundApiEx.Message);
@@ -60,6 +62,11 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
             }
             else
             {
+                // a refusal the action threw (ApiException) is answered, any other failure is kept in the error log too
+                if (!(context.Exception is BRARENEX.Workflow.Apis.Constants.ApiException))
+                {
+                    LogError(context);
+                }
                 var messageDto = new TransactionMessageDto { Messages = { context.Exception.Message } };
                 var unHandleExResponse =
                     context.Request.CreateResponse(HttpStatusCode.ExpectationFailed,
@@ -69,6 +76,28 @@ namespace BRARENEX.Workflow.Apis.Attributes.Filters
             }
         }
 
-        
+        /// <summary>
+        /// Keeps the failure in the error log (IErrorLogTransaction): the controller and action it came from, the
+        /// request's address, the caller and the exception.
+        /// </summary>
+        internal static void LogError(HttpRequestMessage request, Exception exception, string sourceName, string methodName)
+        {
+            var errorLog = request.GetDependencyScope().GetService(typeof(Transactions.Interfaces.IErrorLogTransaction)) as Transactions.Interfaces.IErrorLogTransaction;
+            object userId;
+            request.Properties.TryGetValue(CtxItems.ApiUserId, out userId);
+            errorLog?.LogException(new ErrorLogDto
+            {
+                ExpceptionObj = exception,
+                SourceName = sourceName,
+                MethodName = methodName,
+                InputParam = request.RequestUri,
+                UserId = (System.Web.HttpContext.Current?.Items[CtxItems.ApiUserId] ?? userId) as int? ?? 0
+            });
+        }
+
+        private static void LogError(HttpActionExecutedContext context)
+        {
+            LogError(context.Request, context.Exception, context.ActionContext.ControllerContext.ControllerDescriptor?.ControllerName, context.ActionContext.ActionDescriptor?.ActionName);
+        }
     }
 }
