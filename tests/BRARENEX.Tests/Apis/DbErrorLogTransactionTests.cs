@@ -83,24 +83,24 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task The_error_logs_route_lists_a_logged_exception_and_shows_its_detail()
+        public async Task A_routes_unhandled_exception_is_kept_in_the_error_log_that_the_error_logs_route_lists_and_details()
         {
-            Assert.Null(new DbErrorLogTransaction().LogException(new ErrorLogDto
-            {
-                SourceName = "Tests", MethodName = "Route", UserId = 7, ExpceptionObj = new InvalidOperationException("route boom")
-            }));
-
             var tokens = new Mock<ITokenTransaction>();
             tokens.Setup(t => t.ValidateToken("valid-token", It.IsAny<string>())).Returns(new UserDto { UserId = 1, IsSubadmin = false });
             var permissions = new Mock<IUserPermissionsTransaction>();
-            permissions.Setup(p => p.ValidateUserRolePermissions(1, "ErrorLogs", It.IsAny<HttpMethod>())).Returns(true);
+            permissions.Setup(p => p.ValidateUserRolePermissions(1, It.IsAny<string>(), It.IsAny<HttpMethod>())).Returns(true);
+            var settings = new Mock<ISettingsTransaction>();
+            settings.Setup(t => t.GetTypeItems("TicketStatus")).Throws(new InvalidOperationException("route boom"));
             using (var server = new ApiServer(builder =>
             {
                 builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
                 builder.RegisterInstance(new Mock<IUserTransaction>().Object).As<IUserTransaction>();
                 builder.RegisterInstance(permissions.Object).As<IUserPermissionsTransaction>();
+                builder.RegisterInstance(settings.Object).As<ISettingsTransaction>();
             }))
             {
+                Assert.Equal((HttpStatusCode)417, (await server.SendAsync(HttpMethod.Get, "system-entities/ticket-statuses", authToken: "admin:valid-token")).StatusCode);
+
                 var list = await server.SendAsync(HttpMethod.Get, "error-logs?CurrentPage=1&PageSize=10", authToken: "admin:valid-token");
                 Assert.Equal(HttpStatusCode.OK, list.StatusCode);
                 var logs = JObject.Parse(await list.Content.ReadAsStringAsync());
@@ -109,7 +109,8 @@ namespace BRARENEX.Tests.Apis
 
                 var detail = JObject.Parse(await (await server.SendAsync(HttpMethod.Get, "error-logs/" + id, authToken: "admin:valid-token")).Content.ReadAsStringAsync());
                 Assert.Equal("route boom", (string)detail["ExceptionMsg"]);
-                Assert.Equal("Route", (string)detail["MethodName"]);
+                Assert.Equal("Settings", (string)detail["SourceName"]);
+                Assert.Equal("GetTicketStatus", (string)detail["MethodName"]);
             }
         }
 

@@ -23,7 +23,7 @@ namespace BRARENEX.Tests.Apis
         {
             SupportApi.Sql(@"DELETE FROM ""customfield""; DELETE FROM ""custommenu""; DELETE FROM cm.menuusers");
             SupportApi.Sql(@"UPDATE ""configurations"" SET ""configvalue"" = '{""ConfigurationItems"":[{""SystemName"":""LEFT_TOP_MENU_TITLE"",""Value"":""BRARENEX""},{""SystemName"":""LEFT_SIDE_MENU_TITLE"",""Value"":""Menu""}]}' WHERE ""section"" = 'DisplaySettings' AND ""userid"" = 1");
-            SupportApi.Sql(@"DELETE FROM ""configurations"" WHERE ""configname"" = 'VmWebSetting'");
+            SupportApi.Sql(@"DELETE FROM ""configurations"" WHERE ""configname"" = 'VmWebSetting' OR ""userid"" = " + SupportApi.CustomerId);
             SupportApi.RemoveCustomers();
         }
 
@@ -67,7 +67,12 @@ namespace BRARENEX.Tests.Apis
                 await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Stranger,
                     new JObject { ["DisplayName"] = "Mine", ["Url"] = "http://mine.example.test", ["ParentMenuItemName"] = "Main", ["Users"] = Users(SupportApi.StrangerId) });
                 await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Admin,
-                    new JObject { ["DisplayName"] = "Everyone", ["Url"] = "http://all.example.test", ["ParentMenuItemName"] = "Main", ["IsMain"] = true });
+                    new JObject { ["DisplayName"] = "Everyone", ["Url"] = "http://all.example.test", ["ParentMenuItemName"] = "Main", ["IsMain"] = true, ["AllUsers"] = true });
+                // another account's entry for its own users, and the host's for itself alone, are not the customer's
+                await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Stranger,
+                    new JObject { ["DisplayName"] = "Strangers users", ["Url"] = "http://users.example.test", ["ParentMenuItemName"] = "Main", ["MyUsers"] = true });
+                await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Admin,
+                    new JObject { ["DisplayName"] = "Host only", ["Url"] = "http://host.example.test", ["ParentMenuItemName"] = "Main" });
 
                 var customers = await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom", SupportApi.Customer);
                 Assert.Equal(new[] { "Status page", "Everyone" }, customers["CustomMenuItems"].Select(item => (string)item["DisplayName"]));
@@ -81,7 +86,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(new[] { "Everyone" }, (await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom", SupportApi.Customer))["CustomMenuItems"].Select(item => (string)item["DisplayName"]));
 
                 await server.Send(HttpMethod.Delete, "panel-conf/menu-items/custom/" + menuItemId, SupportApi.Admin);
-                Assert.Equal(new[] { "Mine", "Everyone" }, (await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom", SupportApi.Stranger))["CustomMenuItems"].Select(item => (string)item["DisplayName"]));
+                Assert.Equal(new[] { "Mine", "Everyone", "Strangers users" }, (await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom", SupportApi.Stranger))["CustomMenuItems"].Select(item => (string)item["DisplayName"]));
             }
         }
 
@@ -91,7 +96,7 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task The_hosts_display_settings_are_saved_and_read_by_its_customers_too()
+        public async Task The_display_settings_are_saved_as_the_callers_accounts_and_a_customer_without_its_own_reads_the_hosts()
         {
             using (var server = SupportApi.CreateServer())
             {
@@ -109,6 +114,12 @@ namespace BRARENEX.Tests.Apis
                     Assert.Equal("LEFT_TOP_MENU_TITLE", (string)item["SystemName"]);
                     Assert.Equal("Acme hosting", (string)item["ItemMetaData"]["Value"]);
                 }
+
+                // a customer's own are saved as its own, the host's stay
+                await server.Send(HttpMethod.Put, "settings/display-settings", SupportApi.Customer,
+                    new JObject { ["ConfigurationItems"] = new JArray(new JObject { ["SystemName"] = "LEFT_TOP_MENU_TITLE", ["Value"] = "Customer hosting" }) });
+                Assert.Equal("Customer hosting", (string)(await server.Send(HttpMethod.Get, "settings/display-settings", SupportApi.Customer))["ConfigurationItems"][0]["ItemMetaData"]["Value"]);
+                Assert.Equal("Acme hosting", (string)(await server.Send(HttpMethod.Get, "settings/display-settings", SupportApi.Admin))["ConfigurationItems"][0]["ItemMetaData"]["Value"]);
             }
         }
 

@@ -42,6 +42,8 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(new[] { "de-DE" }, (await Get(server, "system-entities/languages/de-DE", token))["Languages"].Select(l => (string)l["LanguageName"]));
                 Assert.Equal(new[] { "Open", "Pending", "Closed" }, (await Get(server, "system-entities/ticket-statuses", token))["TypeItems"].Select(i => (string)i["SystemName"]));
                 Assert.Equal("SharedMailbox", (string)(await Get(server, "system-entities/exchange/mailbox-types", token))["TypeItems"].First(i => (int)i["TypeItemId"] == 3)["SystemName"]);
+                Assert.Equal(new[] { "Informal", "Formal" }, (await Get(server, "system-entities/skype/participation-policy-types", token))["TypeItems"].Select(i => (string)i["SystemName"]));
+                Assert.Equal("Off", (string)(await Get(server, "system-entities/vm-status-types", token))["TypeItems"].First(i => (int)i["TypeItemId"] == 3)["SystemName"]);
                 Assert.Equal(new[] { "Windows", "Linux" }, (await Get(server, "platforms", token))["Platforms"].Select(p => (string)p["SystemName"]));
                 Assert.Equal(new[] { "Apache", "IIS" }, (await Get(server, "providers?RoleName=Web", token))["ProviderTypes"].Select(p => (string)p["SystemName"]));
                 Assert.Equal(new[] { "Databases", "DNS", "Mail", "Websites" }, (await Get(server, "composite-resources/categories", token))["HostingServices"].Select(h => (string)h["DisplayName"]));

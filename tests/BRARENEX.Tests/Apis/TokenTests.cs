@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -73,24 +75,48 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task A_forgotten_login_is_mailed_to_the_accounts_address_and_an_unknown_one_refused()
+        public async Task A_forgotten_login_is_mailed_to_the_accounts_address_its_confirmed_link_mails_a_new_password_and_an_unknown_one_refused()
         {
+            Sql(@"INSERT INTO ""user"" (""userid"", ""username"", ""password"", ""emailaddress"", ""roleid"", ""ownerid"") VALUES (51, 'forgetful', 'Old#pass1', 'forgetful@example.test', 3, 1)");
             using (var server = new ApiServer())
             {
-                var response = await server.SendAsync(HttpMethod.Get, "panel-users/passwords/admin/request");
+                var response = await server.SendAsync(HttpMethod.Get, "panel-users/passwords/forgetful/request");
                 var unknown = await server.SendAsync(HttpMethod.Get, "panel-users/passwords/nobody/request");
 
                 Assert.Equal(HttpStatusCode.NoContent, response.StatusCode);
                 Assert.NotEqual(HttpStatusCode.NoContent, unknown.StatusCode);
-                // the mail is logged as it goes out through the seeded delivery settings, with the login and its link
-                using (var connection = new NpgsqlConnection(ConnectionString))
+                // the mail is logged as it goes out through the seeded delivery settings, with the login and its link to the panel
+                var mail = Mails("Your login").Single();
+                Assert.StartsWith("<p>Your login name: forgetful</p>", mail);
+                Assert.Contains("http://127.0.0.1:8081/Auth/ForgotPassword?confirmationHash=", mail);
+                var hash = mail.Substring(mail.IndexOf("confirmationHash=") + 17).Split('<')[0];
+
+                // the panel's page confirms the link: the user is given a new password, mailed to it; the link serves once
+                Assert.True((bool)JObject.Parse(await (await server.SendAsync(HttpMethod.Get, "panel-users/passwords/" + hash + "/confirm")).Content.ReadAsStringAsync())["CreateNewPassword"]);
+                Assert.False((bool)JObject.Parse(await (await server.SendAsync(HttpMethod.Get, "panel-users/passwords/" + hash + "/confirm")).Content.ReadAsStringAsync())["CreateNewPassword"]);
+                Assert.Equal("<p>Your login name: forgetful</p><p>Your new password: " + Mails(null, @"SELECT ""password"" FROM ""user"" WHERE ""userid"" = 51").Single() + "</p>", Mails("Your password").Single());
+            }
+        }
+
+        /// <summary>
+        /// The bodies of the mails to forgetful@example.test with the subject, or what another query answers.
+        /// </summary>
+        private static List<string> Mails(string subject, string sql = @"SELECT ""emailbody"" FROM ""email"" WHERE ""toaddress"" = 'forgetful@example.test' AND ""emailsubject"" = @subject")
+        {
+            using (var connection = new NpgsqlConnection(ConnectionString))
+            {
+                connection.Open();
+                using (var command = new NpgsqlCommand(sql, connection))
                 {
-                    connection.Open();
-                    using (var command = new NpgsqlCommand(@"SELECT ""toaddress"" || ' ' || ""emailbody"" FROM ""email""", connection))
+                    command.Parameters.AddWithValue("subject", subject ?? string.Empty);
+                    using (var reader = command.ExecuteReader())
                     {
-                        var mail = (string)command.ExecuteScalar();
-                        Assert.StartsWith("admin@localhost <p>Your login name: admin</p>", mail);
-                        Assert.Contains("/panel-users/passwords/", mail);
+                        var values = new List<string>();
+                        while (reader.Read())
+                        {
+                            values.Add(reader.GetString(0));
+                        }
+                        return values;
                     }
                 }
             }

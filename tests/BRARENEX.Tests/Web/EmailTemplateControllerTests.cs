@@ -121,5 +121,23 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("NoEmailTemplates", Assert.IsType<ViewResult>(none).ViewName);
             Assert.Contains("GET /panel-email-conf/email-templates?LanguageId=2", calls);
         }
+
+        [Fact]
+        public void A_test_mail_goes_to_the_back_end_with_the_settings_given_and_the_dialog_tells_whether_it_was_sent()
+        {
+            var calls = new List<string>();
+            var sent = Run(() => new EmailTemplateController().SendEmail("ops@example.test", "panel@example.test", null, null, "127.0.0.1", null, "SMTP", false, false, 2525),
+                c => "{\"IsSuccess\":false,\"StatusCode\":\"NotSent\",\"ErrorDesc\":\"Message could not be sent.\"}", calls);
+
+            var model = Assert.IsType<BRARENEX.Web.Models.MailSettings.SendEmailModel>(Assert.IsType<ViewResult>(sent).Model);
+            var call = Assert.Single(calls);
+            Assert.StartsWith("POST /panel-email-conf/mail-deilvery-settings/test ", call);
+            var body = JObject.Parse(call.Substring(call.IndexOf('{')));
+            Assert.Equal("ops@example.test", (string)body["ToEmailAddress"]);
+            Assert.Equal(2525, (int)body["SmtpPort"]);
+            Assert.True((bool)body["SendTestEmail"]);
+            Assert.False(model.IsSuccess);
+            Assert.Equal("Message could not be sent.", model.ErrorDesc);
+        }
     }
 }
