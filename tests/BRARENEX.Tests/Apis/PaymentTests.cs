@@ -33,7 +33,7 @@ namespace BRARENEX.Tests.Apis
         {
             Sql(@"DELETE FROM ""invoicetaxdetails""; DELETE FROM ""invoiceitems""; DELETE FROM ""invoice""; DELETE FROM ""payment"";
                   DELETE FROM ""gatewaytransactions""; DELETE FROM ""usergatewayconfig"";
-                  UPDATE ""gateway"" SET ""gatewayurl"" = 'http://127.0.0.1:8091/' WHERE ""gatewayid"" = 1;
+                  UPDATE ""gateway"" SET ""gatewayurl"" = 'http://127.0.0.1:8091/' WHERE ""gatewayid"" = 1; DELETE FROM ""gateway"" WHERE ""gatewayid"" > 1;
                   DELETE FROM ""user"" WHERE ""userid"" > 1");
         }
 
@@ -105,6 +105,28 @@ namespace BRARENEX.Tests.Apis
                     Assert.Equal(HttpStatusCode.OK, response.StatusCode);
                     Assert.Equal("paid", InvoiceStatus());
                     Assert.Equal("1", (string)Scalar(@"SELECT ""transactionkey"" FROM ""payment"" WHERE ""userid"" = 60"));
+                }
+            }
+            finally
+            {
+                gateway.Stop();
+            }
+        }
+
+        [Fact]
+        public async Task A_gateway_given_the_reply_settings_of_the_panels_form_declines_what_the_gateway_declines()
+        {
+            var gateway = new PaymentGatewayStandIn(GatewayAddress);
+            gateway.Start();
+            try
+            {
+                using (var server = Server())
+                {
+                    var added = await Send(server, HttpMethod.Post, "gateways", new { GatewayName = "Form gateway", GatewayUrl = GatewayAddress, IsActivated = true, CustomerId = "x_cust_id", CreditCardNo = "x_card_num", Amount = "x_amount", Response = "x_response_code", ResponseApproval = "1" });
+                    var response = await Send(server, HttpMethod.Post, "billing/payments", new { UserId = 60, PaymentGatewayID = (int)(await Json(added))["Id"], AmountToPay = 100m, CreditCardNo = "4111111111111111", Cvv2 = "123" });
+
+                    Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+                    Assert.Equal("due", InvoiceStatus());
                 }
             }
             finally

@@ -11,7 +11,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Gateways
     /// <summary>
     /// A card gateway that takes a payment as form fields and answers with form fields: each value of the payment
     /// is posted under the field name the gateway's settings give it (CustomerId, CreditCardNo, Amount, …), and the
-    /// reply's ResponseSuccessKeyParameter field holds CodeforResponseSuccess when the card was charged.
+    /// reply's response field (the panel form's Response, else ResponseSuccessKeyParameter) holds the approval code
+    /// (the form's ResponseApproval, else CodeforResponseSuccess) when the card was charged.
     /// </summary>
     public class CardGateway : GatewaysBase
     {
@@ -95,20 +96,20 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper.Gateways
 
         /// <summary>
         /// Reads the gateway's reply (form fields): Result is "approved" when the success field holds the success
-        /// code and "declined" otherwise, with the gateway's error code and text; TransactionKey is the gateway's
-        /// id of the transaction.
+        /// code and "declined" otherwise (a reply without the field too), with the gateway's error code and text;
+        /// TransactionKey is the gateway's id of the transaction.
         /// </summary>
         public override PaymentDto ParseResponse(string parameters, string response = "")
         {
             var fields = Fields(parameters);
             var parsed = new GatewaysResponseDto
             {
-                Result = Field(fields, _gateway.ResponseSuccessKeyParameter),
+                Result = Field(fields, _gateway.Response ?? _gateway.ResponseSuccessKeyParameter),
                 ErrorCode = Field(fields, _gateway.ErrorCodeKeyParameter)
             };
             var payment = _payment ?? new PaymentDto();
             payment.GatewayResponse = string.IsNullOrEmpty(response) ? parameters : response;
-            payment.Result = parsed.Result == _gateway.CodeforResponseSuccess ? "approved" : "declined";
+            payment.Result = parsed.Result != null && parsed.Result == (_gateway.ResponseApproval ?? _gateway.CodeforResponseSuccess) ? "approved" : "declined";
             payment.IsSuccess = payment.Result == "approved";
             payment.ErrorCode = payment.IsSuccess ? null : parsed.ErrorCode;
             payment.Message = payment.IsSuccess ? null : Field(fields, _gateway.ErrorDescriptionKeyParameter);
