@@ -5,6 +5,8 @@ function TriggerManager() { }
 function PermissionCategoryManager() { }
 function RegisterDomainManager() { }
 function TransferDomainManager() { }
+// main.js creates this one by the constructor's own name (var DynamicReport = new DynamicReport();)
+function DynamicReport() { }
 function SkypeResponseGroupsManager() { }
 function SkypeWorkflowsManager() { }
 function SkypeOrganizationsManager() { }
