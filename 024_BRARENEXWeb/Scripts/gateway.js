@@ -84,8 +84,16 @@ GatewayManager.prototype.AddConfigVariables = function () {
     $('#CustomizeGateway').submit();
 };
 
-// CustomizeGateway: the variable of the row is left out of the variables saved.
-GatewayManager.prototype.DelCustomVar = function (index) {
-    $('#CustomizeGateway').find('[name^="GatewayConfVariables[' + index + ']"]').remove();
-    $('#CustomizeGateway').submit();
+// CustomizeGateway: the variable of the row (the view passes its row number, the row's id "row" + n) is left out
+// of the variables saved; the rows after it take the indexes the binder reads (from 0, without a gap); the list
+// is saved.
+GatewayManager.prototype.DelCustomVar = function (row) {
+    var form = $('#CustomizeGateway');
+    form.find('#row' + row).remove();
+    form.find('tr[id^="row"]').each(function (index) {
+        $(this).find('[name^="GatewayConfVariables["]').attr('name', function (i, name) {
+            return name.replace(/^GatewayConfVariables\[\d+\]/, 'GatewayConfVariables[' + index + ']');
+        });
+    });
+    form.submit();
 };

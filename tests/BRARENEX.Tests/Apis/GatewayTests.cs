@@ -94,6 +94,12 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal("1,2", (string)userGateway["AcceptedCreditCardTypeIds"]);
                 Assert.Equal(2, (int)userGateway["GatewayCurrencyId"]);
                 Assert.Equal(new[] { "m-60", "test" }, userGateway["UserVariables"].Select(v => (string)v["VariableValue"]).ToArray());
+
+                // a variable the list leaves out is deleted, with the owners' values of it
+                var mode = variables["GatewayConfVariables"].First(v => (string)v["VariableName"] == "mode");
+                await Send(server, HttpMethod.Post, "gateways/" + id + "/gateway-config-variables", new { GatewayId = id, GatewayConfVariables = new[] { new { GatewayConfigVariableId = (int)mode["GatewayConfigVariableId"], VariableName = "mode", IsPost = true, IsFixed = true, VariableValue = "test" } } });
+                Assert.Equal("mode", (string)Scalar(@"SELECT string_agg(""variablename"", ',') FROM ""gatewayconfigvariable"" WHERE ""gatewayid"" = " + id));
+                Assert.Equal(0L, (long)Scalar(@"SELECT count(*) FROM ""usergatewayconfig"" WHERE ""gatewayconfigvariableid"" = " + merchantId));
             }
         }
     }

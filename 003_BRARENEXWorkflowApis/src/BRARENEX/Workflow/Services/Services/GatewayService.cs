@@ -204,13 +204,23 @@ namespace BRARENEX.Workflow.Services.Services
 
         /// <summary>
         /// Adds the gateway's variables that have no id yet and writes the others (their name, description, help,
-        /// fixed value and whether they are posted).
+        /// fixed value and whether they are posted); a variable of the gateway that the list leaves out is deleted
+        /// with the owners' values of it.
         /// </summary>
         public GatewayConfigVariablesDto AddGatewayConfigVariables(GatewayConfigVariablesDto gatewayConf)
         {
             using (var scope = new UnitOfWorkScope())
             {
                 var repository = scope.Repository<GatewayConfigVariable>();
+                var kept = (gatewayConf.GatewayConfVariables ?? new List<GatewayConfigVariableDto>()).Select(v => v.GatewayConfigVariableId).ToList();
+                foreach (var removed in repository.FindBy(v => v.GatewayId == gatewayConf.GatewayId && !kept.Contains(v.GatewayConfigVariableId)).ToList())
+                {
+                    foreach (var value in scope.Repository<UserGatewayConfig>().FindBy(c => c.GatewayConfigVariableId == removed.GatewayConfigVariableId).ToList())
+                    {
+                        scope.Repository<UserGatewayConfig>().Delete(value);
+                    }
+                    repository.Delete(removed);
+                }
                 foreach (var variable in gatewayConf.GatewayConfVariables ?? new List<GatewayConfigVariableDto>())
                 {
                     var entity = variable.GatewayConfigVariableId > 0 ? repository.GetById(variable.GatewayConfigVariableId) : null;
