@@ -404,17 +404,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
             PlanTransaction.SaveBillingDetails(scope, resource.ResourceId, itemType, resource.OwnerId, new ItemBillingDetailsDto
             {
                 SetupPrice = resource.BillingDetails.DefaultSetupPrice,
-                RecurringDurations = resource.BillingDetails.RecurringDurationId > 0
-                    ? new List<ItemRecurringDurationsDto>
+                // the price is for its duration; the add-resource page gives none for a new resource: a month's
+                RecurringDurations = new List<ItemRecurringDurationsDto>
+                {
+                    new ItemRecurringDurationsDto
                     {
-                        new ItemRecurringDurationsDto
-                        {
-                            RecurringDurationId = resource.BillingDetails.RecurringDurationId,
-                            RecurringPrice = resource.BillingDetails.DefaultRecurringPrice,
-                            IsDefault = true
-                        }
+                        RecurringDurationId = resource.BillingDetails.RecurringDurationId,
+                        RecurringMonths = 1,
+                        RecurringPrice = resource.BillingDetails.DefaultRecurringPrice,
+                        IsDefault = true
                     }
-                    : new List<ItemRecurringDurationsDto>()
+                }
             });
         }
 

@@ -222,7 +222,7 @@ namespace BRARENEX.Tests.Apis
                 var added = await Send(server, HttpMethod.Post, "addons", new JObject
                 {
                     ["SystemName"] = "route-test-ssl", ["DisplayName"] = "SSL certificates", ["DefaultUnit"] = 1,
-                    ["BillingDetails"] = new JObject { ["DefaultSetupPrice"] = 4 }
+                    ["BillingDetails"] = new JObject { ["DefaultSetupPrice"] = 4, ["DefaultRecurringPrice"] = 6 }
                 });
                 var resourceId = (int)added["ResourceId"];
 
@@ -238,6 +238,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(bundleId, (int)bundles["CompositeResources"].Single()["CompositeResourceId"]);
                 var catalogue = await Send(server, HttpMethod.Get, "addons?ResourceName=route-test");
                 Assert.Equal(4m, (decimal)catalogue["Resources"].Single()["BillingDetails"]["DefaultSetupPrice"]);
+                Assert.Equal(6m, (decimal)catalogue["Resources"].Single()["BillingDetails"]["DefaultRecurringPrice"]);
 
                 var copied = await Send(server, HttpMethod.Post, "virtualization/base-os-types/" + Scalar(@"SELECT min(resourcecomponentpropid) FROM ""resourcecomponentprop""") + "/copy", null);
                 var copyId = (int)copied["ResourceComponentPropId"];
