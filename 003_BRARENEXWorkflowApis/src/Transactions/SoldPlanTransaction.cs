@@ -186,6 +186,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     soldPlan.PlanId = plan.PlanId;
                     soldPlan.PlanName = plan.DisplayName;
                     soldPlan.SwitchToPlanId = plan.PlanId;
+                    // the sold plan is billed at the new plan's price (of its duration, else the default one)
+                    var billing = scope.Repository<DEntities.SoldPlanBillingDetail>().GetById(soldPlan.SoldPlanId);
+                    if (billing != null)
+                    {
+                        SaveBillingDetails(scope, soldPlan, new SoldPlanBillingDetailDto { RecurringDurationId = billing.RecurringDurationId, RecurringDuration = billing.RecurringDuration, SetupDiscount = billing.SetupDiscount, RecurringDiscount = billing.RecurringDiscount });
+                    }
                 }
                 else
                 {

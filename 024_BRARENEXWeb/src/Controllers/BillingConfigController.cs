@@ -348,7 +348,8 @@ namespace BRARENEX.Web.Controllers
             var durations = new List<AyncComboboxDataOptionModel>() { new AyncComboboxDataOptionModel() { Value = "null", DisplayName = Resource("Sys-ChooseItem") } };
             if (Recurrings != null && Recurrings.Any())
                 durations = Recurrings.Select(recurrings => new AyncComboboxDataOptionModel { Value = recurrings.RecurringDurationId.ToString(), DisplayName = recurrings.RecurringDuration }).ToList();
-            return Json(durations, JsonRequestBehavior.AllowGet);
+            // as the drop-downs (AsyncCombobox) read their options
+            return Json(new AyncComboboxDataModel { Data = durations }, JsonRequestBehavior.AllowGet);
         }
 
         #endregion

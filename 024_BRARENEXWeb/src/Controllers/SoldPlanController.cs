@@ -78,6 +78,11 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveSoldPlan([Bind(Include = "UserName,PlanId,Quantity,BillingDetails")] SoldPlanModel model)
         {
+            // the form's recurring duration (its PlanRecurringDurationId) is the one the back end reads as RecurringDurationId
+            if (model.BillingDetails != null && model.BillingDetails.PlanRecurringDurationId > 0)
+            {
+                model.BillingDetails.RecurringDurationId = model.BillingDetails.PlanRecurringDurationId;
+            }
             var status = _soldPlanServiceClient.AddSoldPlan(model);
             if (status != null && status.IsSuccess && string.IsNullOrEmpty(status.ErrorCode))
             {

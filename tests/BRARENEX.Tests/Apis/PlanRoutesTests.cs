@@ -125,7 +125,8 @@ namespace BRARENEX.Tests.Apis
                 }, HttpStatusCode.Created))["PlanId"];
                 var large = (int)(await Send(server, HttpMethod.Post, "plans", new JObject
                 {
-                    ["DisplayName"] = "route-test large", ["Resources"] = new JArray(new JObject { ["ResourceId"] = websites, ["Quantity"] = 5 })
+                    ["DisplayName"] = "route-test large", ["Resources"] = new JArray(new JObject { ["ResourceId"] = websites, ["Quantity"] = 5 }),
+                    ["BillingDetails"] = new JObject { ["RecurringDurations"] = new JArray(new JObject { ["RecurringMonths"] = 1, ["RecurringPrice"] = 30, ["IsDefault"] = true }) }
                 }, HttpStatusCode.Created))["PlanId"];
 
                 var sold = await Send(server, HttpMethod.Post, "sold-plans", new JObject { ["PlanId"] = small, ["UserName"] = "customer-9201", ["Quantity"] = 2 }, HttpStatusCode.Created);
@@ -141,6 +142,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.True((bool)read["planDetails"]["IsDisabled"]);
                 Assert.Equal("route-test large", (string)read["planDetails"]["PlanName"]);
                 Assert.Equal(10m, (decimal)read["planDetails"]["BillingDetails"]["RecurringDiscount"]);
+                Assert.Equal(90m, (decimal)read["planDetails"]["BillingDetails"]["RecurringPrice"]);
                 Assert.Equal("0", Scalar(@"SELECT count(*) FROM ""quotareport"" WHERE userid = 9201"));
 
                 var listed = await Send(server, HttpMethod.Get, "sold-plans?UserName=customer-9201");

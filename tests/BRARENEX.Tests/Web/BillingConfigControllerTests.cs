@@ -96,7 +96,7 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(new[] { "POST /billing/recurring-durations", "POST /billing/recurring-durations", "GET /billing/item-recurring-durations/5/type-name/plan" }, requests);
             Assert.Single(((KendoGridResult)refused.Data).Errors["DisplayName"]);
             Assert.Empty(((KendoGridResult)added.Data).Errors);
-            var option = Assert.Single((List<AyncComboboxDataOptionModel>)offered.Data);
+            var option = Assert.Single(((AyncComboboxDataModel)offered.Data).Data);
             Assert.Equal("3", option.Value);
             Assert.Equal("Quarterly", option.DisplayName);
         }
