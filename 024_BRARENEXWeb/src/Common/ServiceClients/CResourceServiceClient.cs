@@ -35,8 +35,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, CResourceController.UpdateCResource);
             url.AddParameter("cResourceId", cResourceDetail.CompositeResourceId);
-            return HttpRequestHelper<StatusModel, CResourceModel>.Instance.Urlsetting(url, cResourceDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            // the back end answers 200 without a body once it is saved
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, cResourceDetail);
         }
 
         public StatusModel DeleteCResource(int cResourceId)
