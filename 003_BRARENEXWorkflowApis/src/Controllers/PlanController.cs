@@ -4,6 +4,8 @@ using BRARENEX.Workflow.Apis.Models;
 using BRARENEX.Workflow.Apis.Models.Plan;
 using BRARENEX.Workflow.Apis.Models.Shared;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
@@ -22,6 +24,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         private readonly ISoldPlanTransaction _soldPlanTransaction;
         private readonly IUserTransaction _userTransaction;
         private readonly IItemRecurringDurationsTransaction _itemRecurringDurationsTransaction;
+        private readonly IPurchasedPlanTransaction _purchasedPlanTransaction;
 
         /// <summary>
         /// The parameter order differs from the field order, but constructor injection matches
@@ -29,13 +32,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// </summary>
         public PlanController(IPlanTransaction planTransaction, IUserPermissionsTransaction userPermTransaction,
             IUserTransaction userTransaction, ISoldPlanTransaction soldPlanTransaction,
-            IItemRecurringDurationsTransaction itemRecurringDurationsTransaction)
+            IItemRecurringDurationsTransaction itemRecurringDurationsTransaction, IPurchasedPlanTransaction purchasedPlanTransaction)
         {
             _planTransaction = planTransaction;
             _userPermTransaction = userPermTransaction;
             _userTransaction = userTransaction;
             _soldPlanTransaction = soldPlanTransaction;
             _itemRecurringDurationsTransaction = itemRecurringDurationsTransaction;
+            _purchasedPlanTransaction = purchasedPlanTransaction;
         }
 
         /// <summary>
@@ -186,7 +190,24 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Audit("Plans", "SaveImportPlan", "", "selectedPlans")]
         public HttpResponseMessage SaveImportPlan(string selectedPlans)
         {
-            return null;
+            // the selected plans (their ids, comma-separated) are those the caller's owner offers it (as to buy); each
+            // becomes the caller's own plan under its name, with its resources, limits and prices
+            var ids = (selectedPlans ?? string.Empty).Split(',').Select(id => id.Trim()).ToList();
+            var offered = _purchasedPlanTransaction.GetPlansToPurchase(ApiUserId, new PlanSearchDto()).Plans
+                .Where(p => p.OwnerId != ApiUserOwnerId && ids.Contains(p.PlanId.ToString())).ToList();
+            var imported = offered.Select(p =>
+            {
+                var plan = _planTransaction.GetPlanDetails(p.PlanId);
+                plan.PlanId = 0;
+                plan.OwnerId = ApiUserOwnerId;
+                plan.ApiUserId = ApiUserId;
+                plan.VisibleToUserIds = new List<int>();
+                return _planTransaction.SaveImportPlan(plan);
+            }).ToList();
+            var refused = imported.FirstOrDefault(p => !p.IsSuccess);
+            return refused != null || imported.Count == 0
+                ? Request.CreateResponse(HttpStatusCode.BadRequest, refused ?? new StatusDto { IsSuccess = false, ErrorCode = "PlanNotFound", Message = ValidationMessages.NotFound, ErrorDesc = ValidationMessages.NotFound })
+                : Request.CreateResponse(HttpStatusCode.OK, new StatusDto { IsSuccess = true, StatusDetail = string.Join(",", imported.Select(p => p.PlanId)) });
         }
 
         /// <summary>

@@ -282,9 +282,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         #region "Import Virtual Machine Methods"
 
+        /// <summary>
+        /// Saves a plan built by an import as a new plan of its owner (a name the owner has taken is refused).
+        /// </summary>
         public PlanDto SaveImportPlan(PlanDto planDetails)
         {
-            return null;
+            return AddPlan(planDetails);
         }
 
         #endregion

@@ -304,7 +304,12 @@ namespace BRARENEX.Web.Controllers
         public PartialViewResult ListImportPlans(PlanSearchModel planSearchDetail)
         {
             planSearchDetail.IsImport = true;
-            return this.PartialView("_ListImportedPlans", this.planServiceClient.GetAllPlans(planSearchDetail));
+            // the plans the user's owner offers it (those it may buy), not its own
+            var plans = new PurchasedPlanServiceClient().GetPlansToPurchase(planSearchDetail) ?? new PlansModel();
+            var offered = (plans.Plans ?? new List<PlanModel>()).Where(p => p.OwnerId != this.UserContext.UserId).ToList();
+            plans.TotalRecords -= (plans.Plans ?? offered).Count - offered.Count;
+            plans.Plans = offered;
+            return this.PartialView("_ListImportedPlans", plans);
         }
 
         #region Helpers

@@ -217,6 +217,25 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_user_imports_a_plan_its_owner_offers_as_its_own_and_one_whose_name_it_holds_is_refused()
+        {
+            using (var server = CreateServer())
+            {
+                var websites = Scalar(@"SELECT resourceid FROM ""resource"" WHERE systemname = 'Websites'");
+                var offered = (int)(await Send(server, HttpMethod.Post, "plans", new JObject
+                {
+                    ["DisplayName"] = "route-test offer", ["IsAvailable"] = true, ["VisibleToUsers"] = true,
+                    ["Resources"] = new JArray(new JObject { ["ResourceId"] = websites, ["Quantity"] = 3 })
+                }, HttpStatusCode.Created))["PlanId"];
+
+                var imported = await Send(server, HttpMethod.Post, "plans/import/" + offered, null, HttpStatusCode.OK, CustomerToken);
+                Assert.Equal("9201|3", Scalar(@"SELECT p.ownerid || '|' || r.quantity FROM ""plan"" p JOIN ""planresource"" r ON r.planid = p.planid WHERE p.planid = " + (string)imported["StatusDetail"]));
+                var again = await Send(server, HttpMethod.Post, "plans/import/" + offered, null, HttpStatusCode.BadRequest, CustomerToken);
+                Assert.Equal("PlanNameExists", (string)again["ErrorCode"]);
+            }
+        }
+
+        [Fact]
         public async Task Resources_are_defined_bundled_into_a_composite_resource_and_listed()
         {
             using (var server = CreateServer())
