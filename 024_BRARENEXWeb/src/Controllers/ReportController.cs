@@ -275,7 +275,7 @@ namespace BRARENEX.Web.Controllers
         {
             if (Common.Helpers.Common.IsAccessingVendorProfile())
             {
-                var pendingPaymentsSummary = _ivs.GetInvoices(new InvoiceSearchModel { UserId = billingStatsSearch.UserId });
+                var pendingPaymentsSummary = Pending(_ivs.GetInvoices(new InvoiceSearchModel { UserId = billingStatsSearch.UserId }));
 
                 return PartialView("_PendingPaymentsByServers", pendingPaymentsSummary);
             }
@@ -285,7 +285,7 @@ namespace BRARENEX.Web.Controllers
 
         public ActionResult PendingPayments()
         {
-            var pendingPaymentsSummary = _ivs.GetInvoices(new InvoiceSearchModel());
+            var pendingPaymentsSummary = Pending(_ivs.GetInvoices(new InvoiceSearchModel()));
             return PartialView("_PendingPaymentsByServers", pendingPaymentsSummary);
         }
 
@@ -899,6 +899,19 @@ namespace BRARENEX.Web.Controllers
             return columns.OfType<ExchReportColumnModel>()
                 .Select(column => new MenuItemModel { SystemName = column.ColumnName, DisplayName = column.TranslatedName, LanguageTag = column.ServerRoleId.ToString() })
                 .ToList();
+        }
+
+        /// <summary>
+        /// Of the invoices, those still to be paid: due or partly paid (not paid, cancelled or charged back).
+        /// </summary>
+        private static InvoicesListModel Pending(InvoicesListModel invoices)
+        {
+            if (invoices != null && invoices.Invoices != null)
+            {
+                invoices.Invoices = invoices.Invoices.Where(i => i.InvoiceStatus == "due" || i.InvoiceStatus == "partiallypaid").ToList();
+                invoices.TotalRecords = invoices.Invoices.Count;
+            }
+            return invoices;
         }
 
         #endregion Private Methods

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading.Tasks;
@@ -31,7 +32,8 @@ namespace BRARENEX.Tests.Web
                     "{\"TotalInvoices\":2,\"TotalPaidInvoices\":1,\"TotalPaidInvoicesAmount\":33.75}",
                     "{\"TotalPayableItems\":1,\"TotalPayableAmount\":60}",
                     "{\"TotalRecievableAmount\":120,\"TotalTaxesOnRecievableAmount\":12.5}",
-                    "{\"Payments\":[{\"PaymentId\":0,\"AmountToPay\":3},{\"PaymentId\":7,\"AmountToPay\":5}]}"
+                    "{\"Payments\":[{\"PaymentId\":0,\"AmountToPay\":3},{\"PaymentId\":7,\"AmountToPay\":5}]}",
+                    "{\"Invoices\":[{\"InvoiceId\":1,\"InvoiceStatus\":\"due\"},{\"InvoiceId\":2,\"InvoiceStatus\":\"paid\"},{\"InvoiceId\":3,\"InvoiceStatus\":\"cancelled\"},{\"InvoiceId\":4,\"InvoiceStatus\":\"partiallypaid\"}]}"
                 });
                 var server = Task.Run(() =>
                 {
@@ -51,6 +53,7 @@ namespace BRARENEX.Tests.Web
                     results.Add(new ReportController().UserBillingSummary(new BillingStatsSearchModel { UserId = 61, AccessType = accessType }));
                 }
                 results.Add(new ReportController().PaymentsReceived());
+                results.Add(new ReportController().PendingPayments());
                 Assert.True(server.Wait(10000), "the back end got no request");
             }
 
@@ -66,6 +69,8 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(12.5m, ((OwnerbillingStatsTowardChildsModel)taxes.Model).TotalTaxesOnRecievableAmount);
             // a declined card (no payment id) was not received
             Assert.Equal(7, Assert.Single(((BRARENEX.Web.Models.Payment.PaymentsModel)((PartialViewResult)results[3]).Model).Payments).PaymentId);
+            // the pending payments are the invoices still to be paid
+            Assert.Equal(new int?[] { 1, 4 }, ((BRARENEX.Web.Models.Invoice.InvoicesListModel)((PartialViewResult)results[4]).Model).Invoices.Select(i => i.InvoiceId));
         }
     }
 }
