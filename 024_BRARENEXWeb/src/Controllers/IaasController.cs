@@ -586,6 +586,7 @@ namespace BRARENEX.Web.Controllers
             // The invoice number is generated from the contract id before any item is saved.
             iaasInvoiceModel.InvoiceDto.InvoiceNumber = _invoiceServiceClient.GenerateInvoiceId(iaasInvoiceModel.InvoiceDto.ContractId, Identity.AccessToken);
             var invoiceId = 0;
+            string failure = null;
             if (iaasInvoiceModel.InvoiceItems != null && iaasInvoiceModel.InvoiceItems.Any())
             {
                 try
@@ -603,17 +604,18 @@ RoleCodes.Admin).InvoiceId;
                 catch (ServiceException serviceException)
                 {
                     HcLogger.Error(serviceException.Message, serviceException);
-                    // On a service failure, the error code is kept. A non-zero code also makes
-                    // IsSuccess true below.
+                    // On a service failure, the error code and the back end's reason are kept.
                     isSuccess = serviceException.ErrorCode;
+                    failure = serviceException.Message;
                 }
             }
 
+            // the page the form is on shows what became of it: the invoice added, or why not
             var alert = new AlertModel
             {
-                IsSuccess = isSuccess != 0 || invoiceId != 0,
+                IsSuccess = invoiceId != 0,
                 Status = true,
-                AlertMessage = "Invoice Added"
+                AlertMessage = invoiceId != 0 ? "Invoice Added" : failure ?? BRARENEX.Web.Common.Localizer.T("iaas-billing", "InvoiceNotAdded")
             };
 
             TempData[TempDataConstants.Alert] = alert;
