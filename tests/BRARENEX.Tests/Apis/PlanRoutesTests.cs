@@ -125,7 +125,8 @@ namespace BRARENEX.Tests.Apis
                 }, HttpStatusCode.Created))["PlanId"];
                 var large = (int)(await Send(server, HttpMethod.Post, "plans", new JObject
                 {
-                    ["DisplayName"] = "route-test large", ["Resources"] = new JArray(new JObject { ["ResourceId"] = websites, ["Quantity"] = 5 })
+                    ["DisplayName"] = "route-test large", ["Resources"] = new JArray(new JObject { ["ResourceId"] = websites, ["Quantity"] = 5 }),
+                    ["BillingDetails"] = new JObject { ["RecurringDurations"] = new JArray(new JObject { ["RecurringMonths"] = 1, ["RecurringPrice"] = 30, ["IsDefault"] = true }) }
                 }, HttpStatusCode.Created))["PlanId"];
 
                 var sold = await Send(server, HttpMethod.Post, "sold-plans", new JObject { ["PlanId"] = small, ["UserName"] = "customer-9201", ["Quantity"] = 2 }, HttpStatusCode.Created);
@@ -141,6 +142,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.True((bool)read["planDetails"]["IsDisabled"]);
                 Assert.Equal("route-test large", (string)read["planDetails"]["PlanName"]);
                 Assert.Equal(10m, (decimal)read["planDetails"]["BillingDetails"]["RecurringDiscount"]);
+                Assert.Equal(90m, (decimal)read["planDetails"]["BillingDetails"]["RecurringPrice"]);
                 Assert.Equal("0", Scalar(@"SELECT count(*) FROM ""quotareport"" WHERE userid = 9201"));
 
                 var listed = await Send(server, HttpMethod.Get, "sold-plans?UserName=customer-9201");
@@ -215,6 +217,25 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_user_imports_a_plan_its_owner_offers_as_its_own_and_one_whose_name_it_holds_is_refused()
+        {
+            using (var server = CreateServer())
+            {
+                var websites = Scalar(@"SELECT resourceid FROM ""resource"" WHERE systemname = 'Websites'");
+                var offered = (int)(await Send(server, HttpMethod.Post, "plans", new JObject
+                {
+                    ["DisplayName"] = "route-test offer", ["IsAvailable"] = true, ["VisibleToUsers"] = true,
+                    ["Resources"] = new JArray(new JObject { ["ResourceId"] = websites, ["Quantity"] = 3 })
+                }, HttpStatusCode.Created))["PlanId"];
+
+                var imported = await Send(server, HttpMethod.Post, "plans/import/" + offered, null, HttpStatusCode.OK, CustomerToken);
+                Assert.Equal("9201|3", Scalar(@"SELECT p.ownerid || '|' || r.quantity FROM ""plan"" p JOIN ""planresource"" r ON r.planid = p.planid WHERE p.planid = " + (string)imported["StatusDetail"]));
+                var again = await Send(server, HttpMethod.Post, "plans/import/" + offered, null, HttpStatusCode.BadRequest, CustomerToken);
+                Assert.Equal("PlanNameExists", (string)again["ErrorCode"]);
+            }
+        }
+
+        [Fact]
         public async Task Resources_are_defined_bundled_into_a_composite_resource_and_listed()
         {
             using (var server = CreateServer())
@@ -222,7 +243,7 @@ namespace BRARENEX.Tests.Apis
                 var added = await Send(server, HttpMethod.Post, "addons", new JObject
                 {
                     ["SystemName"] = "route-test-ssl", ["DisplayName"] = "SSL certificates", ["DefaultUnit"] = 1,
-                    ["BillingDetails"] = new JObject { ["DefaultSetupPrice"] = 4 }
+                    ["BillingDetails"] = new JObject { ["DefaultSetupPrice"] = 4, ["DefaultRecurringPrice"] = 6 }
                 });
                 var resourceId = (int)added["ResourceId"];
 
@@ -238,6 +259,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(bundleId, (int)bundles["CompositeResources"].Single()["CompositeResourceId"]);
                 var catalogue = await Send(server, HttpMethod.Get, "addons?ResourceName=route-test");
                 Assert.Equal(4m, (decimal)catalogue["Resources"].Single()["BillingDetails"]["DefaultSetupPrice"]);
+                Assert.Equal(6m, (decimal)catalogue["Resources"].Single()["BillingDetails"]["DefaultRecurringPrice"]);
 
                 var copied = await Send(server, HttpMethod.Post, "virtualization/base-os-types/" + Scalar(@"SELECT min(resourcecomponentpropid) FROM ""resourcecomponentprop""") + "/copy", null);
                 var copyId = (int)copied["ResourceComponentPropId"];
