@@ -69,3 +69,17 @@ Layout.RefreshSideMenu = function () {
 Layout.RefreshHeadMenu = function () {
     $('#HeadMenu').load(_BaseUrl + 'Home/Head');
 };
+
+// The text boxes of AutocompleteFor (data-ac-url): as a name is typed, the action named answers the matching items
+// (label and value), offered in a list under the box; the value picked is what the form posts.
+$(document).on('input', 'input[data-ac-url]', function () {
+    var box = $(this), listId = this.id + 'Suggestions';
+    if (!box.attr('list')) {
+        box.attr('list', listId).after($('<datalist></datalist>').attr('id', listId));
+    }
+    $.getJSON(box.data('ac-url'), { term: box.val() }, function (items) {
+        $('#' + listId).html($.map(items, function (item) {
+            return $('<option></option>').attr('value', item.value).text(item.label);
+        }));
+    });
+});
