@@ -99,7 +99,7 @@ namespace BRARENEX.Web.Common
                 
                 // Redirect needs a live request context, so this call fails when
                 // HttpContext.Current is null.
-                HttpContext.Current.Response.Redirect("/Auth/Login");
+                HttpContext.Current.Response.Redirect("/Auth/Index");
                 
             }
         }

@@ -59,7 +59,7 @@ namespace BRARENEX.Web.Controllers
         {
             #region Breadcrumb
             const string link = "<a href='{0}'/>";
-            string completeLink = string.Format(link, Url.Action("VmLists", "Vm"));
+            string completeLink = string.Format(link, Url.Action("Index", "Vm"));
             ViewBag.TitleHtmlBreadCrumbs = BreadCrumbs.Create(Resources.Views.Vm.VmList.VmListBreadCrumb, string.Empty, Resources.Views.Vm.VmList.VmListTitle, Resources.Views.Vm.VmList.VmListSecondTitle, completeLink);
             #endregion
             if (StateSessionHandler.UserModel.HasAmazonVmProvider())
@@ -80,7 +80,7 @@ namespace BRARENEX.Web.Controllers
             var client = new ProvisionCloudVirtualMachineServiceClient();
             var cloudMachineModel = client.GetCloudVirtualMachineModel();
             if (cloudMachineModel == null)
-                return RedirectToAction("Index", "CloudVm");
+                return RedirectToAction("Index");
 
             var model = new CloudAddVmModel
              {

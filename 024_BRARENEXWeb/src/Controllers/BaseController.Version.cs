@@ -4,7 +4,7 @@ namespace BRARENEX.Web.Controllers
     {
         /// <summary>
         /// Whether the panel runs with the shared parts (BRARENEX.Common) of its own version; when
-        /// not, an update was left half done and the pages send the user to the updates.
+        /// not, an update was left half done and the pages send the user to the error page.
         /// </summary>
         protected bool VersionCompare()
         {

@@ -81,7 +81,7 @@ namespace BRARENEX.Web.Controllers
         {
             if (controlServerId < 0)
             {
-                return RedirectToAction("Login", "Account");
+                return RedirectToAction("Index", "Auth");
             }
             PopulateServerDropdown();
             PopulateGeneralOperationDropdown();
@@ -97,7 +97,7 @@ namespace BRARENEX.Web.Controllers
         {
             if ((controlServerId < 0) || (provisioningServerId < 0))
             {
-                return RedirectToAction("Login", "Account");
+                return RedirectToAction("Index", "Auth");
             }
             ControlServerUpdateModel model = new ControlServerUpdateModel();
             ControlServerModel controlServer = new ControlServerModel();
@@ -120,7 +120,7 @@ namespace BRARENEX.Web.Controllers
         {
             if (controlServerId < 0)
             {
-                return RedirectToAction("Login", "Account");
+                return RedirectToAction("Index", "Auth");
             }
             ControlServerModel model = _controlServerServiceClient.GetControlServerModel(controlServerId);
             return View("ManageGeneralOperations", model);
@@ -166,7 +166,7 @@ namespace BRARENEX.Web.Controllers
         {
             if (controlServerId < 0)
             {
-                return RedirectToAction("Login", "Account");
+                return RedirectToAction("Index", "Auth");
             }
             ControlServerModel model = _controlServerServiceClient.GetControlServerModel(controlServerId);
             return View("ChangePassword", model);

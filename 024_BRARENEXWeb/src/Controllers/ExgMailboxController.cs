@@ -3066,7 +3066,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult CheckFeasibility(IEnumerable<HttpPostedFileBase> files, int organizationId)
         {
             if (organizationId < 0)
-                Response.Redirect("/Login/Login");
+                Response.Redirect("/Auth/Index");
             var fileUpload = new ExgMailboxServiceClient().UploadFiles(files);
             return Json(new
             {

@@ -336,7 +336,8 @@ namespace BRARENEX.Web.Controllers
             }
 
             // E421 means the bucket config is already in use. In that case the alert uses its own
-            // message and the redirect goes to invoice creation instead of the list.
+            // message and the redirect goes to the buckets' usage billing, where its usage is invoiced,
+            // instead of the list.
             var isAllowedToDelete = status != StatusCodes.E421;
 
             var alert = new AlertModel
@@ -355,7 +356,7 @@ namespace BRARENEX.Web.Controllers
             TempData[TempDataConstants.Alert] = alert;
             return isAllowedToDelete
                 ? RedirectToAction(ServerActions.IaasBucketConfigIndex, ControllerConstants.Iaas)
-                : RedirectToAction("Create", ControllerConstants.Invoice);
+                : RedirectToAction("ListAllUsersIaasBucketBillingIndex", ControllerConstants.Iaas);
         }
 
         #endregion

@@ -112,7 +112,7 @@ namespace BRARENEX.Web.Controllers
                         message = LicenseMessages.SuccessSetLicenseKey;
                         // The trailing false is passed only on success; the failure call relies on
                         // the default for that argument.
-                        return RedirectToActionJson("Index", "MMCServers",
+                        return RedirectToActionJson("Index", "Servers",
                             new
                             {
                                 id = model.ServersModel.Id
@@ -120,7 +120,7 @@ namespace BRARENEX.Web.Controllers
                             message, "modal-message", false);
                     }
                     message = LicenseMessages.FailSetLicenseKey;
-                    return RedirectToActionJson("Index", "MMCServers",
+                    return RedirectToActionJson("Index", "Servers",
                         new
                         {
                             id = model.ServersModel.Id
@@ -176,14 +176,14 @@ namespace BRARENEX.Web.Controllers
                 var coActiveteLicense = _licenseService.ActiveteLicense(infoForActiveteLicense);
                 if (coActiveteLicense.IsSucceed)
                 {
-                    return RedirectToActionJson("Index", "MMCServers",
+                    return RedirectToActionJson("Index", "Servers",
                         new
                         {
                             id = licenseModel.ServersModel.Id
                         }, GeneralMessages.Succeed,
                         LicenseMessages.SuccessActiveteLicense, "modal-message", false);
                 }
-                return RedirectToActionJson("Index", "MMCServers",
+                return RedirectToActionJson("Index", "Servers",
                             new
                             {
                                 id = licenseModel.ServersModel.Id
@@ -215,14 +215,14 @@ namespace BRARENEX.Web.Controllers
             var coDeActiveteLicense = _licenseService.DeActiveteLicense(infoForDeActiveteLicense);
             if (coDeActiveteLicense.IsSucceed)
             {
-                return RedirectToActionJson("Index", "MMCServers",
+                return RedirectToActionJson("Index", "Servers",
                     new
                     {
                         id = serverId
                     }, GeneralMessages.Succeed,
                     LicenseMessages.SuccessSetLicenseKey, "modal-message", false);
             }
-            return RedirectToActionJson("Index", "MMCServers",
+            return RedirectToActionJson("Index", "Servers",
                         new
                         {
                             id = serverId

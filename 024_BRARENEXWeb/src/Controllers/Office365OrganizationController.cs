@@ -222,7 +222,7 @@ namespace BRARENEX.Web.Controllers
             if (orgId > 0)
             {
                 model.OrganizationId = orgId;
-                return RedirectToAction("Office365OrganizationComputeDashboard", new { organizationId = model.OrganizationId, location = "AddOrganization", section = "", installTypeID = 9 });
+                return RedirectToAction("AddOrganization");
             }
             return RedirectToAction("AddOrganization", messageModell);
 

@@ -41,7 +41,7 @@ namespace BRARENEX.Web.Controllers
             string userOrganization = string.Empty;
             if (!VersionCompare())
             {
-                return RedirectToAction("Index", "Updates");
+                return RedirectToAction("Index", "Error");
             }
             HttpResponseMessage authorize = _organizationServiceClient.IsAuthorized();
             if (authorize.StatusCode == HttpStatusCode.OK)
@@ -125,7 +125,7 @@ namespace BRARENEX.Web.Controllers
             }
             else if(authorize.StatusCode == HttpStatusCode.Unauthorized)
             {
-                return RedirectToAction("Index", "Updates");
+                return RedirectToAction("Index", "Auth");
             }
             else
             {

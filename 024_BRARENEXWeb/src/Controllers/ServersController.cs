@@ -111,7 +111,7 @@ namespace BRARENEX.Web.Controllers
                 if (status != null && !status.IsSuccess)
                     return JsStatusMessage(false, string.IsNullOrEmpty(status.ErrorDesc) ? Localizer.T("server-manager", "NotSaved") : status.ErrorDesc);
             }
-            return Redirect(serverModel.OnPremises ? "/Servers" : "/Infrastructure");
+            return Redirect("/Servers");
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace BRARENEX.Web.Controllers
                 ModelState.AddModelError(string.Empty, saved == null || string.IsNullOrEmpty(saved.ErrorDesc) ? Localizer.T("server-manager", "NotSaved") : saved.ErrorDesc);
                 return View("AddServer", serverModel);
             }
-            return Redirect(serverModel.OnPremises ? "/Servers" : "/Infrastructure");
+            return Redirect("/Servers");
         }
 
         [LayoutInjecter(Layouts.Detail)]

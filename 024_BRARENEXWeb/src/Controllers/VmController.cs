@@ -525,7 +525,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult TakeSnapShotQuickLink(SnapShotDetailModel snapShot)
         {
             ViewBag.PageTitle = Wordings.AddSnapShot;
-            var returnUrl = Url.Action("managevmlist", "vm");
+            var returnUrl = Url.Action("Index", "Vm");
             ViewBag.ReturnUrl = returnUrl;
             var result = _vmServiceClient.TakeSnapShot(snapShot);
 
