@@ -59,11 +59,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (server.ConfiguredOnly)
                     servers = servers.Where(s => serverRoles.Any(r => r.ServerId == s.ServerId));
 
-                // filtered by a role, each server comes with its role's ids
+                // filtered by a role (its name, or its id as the servers list's role filter gives it), each server comes with its role's ids
                 Roles role = null;
                 if (!string.IsNullOrEmpty(server.ServerRole))
                 {
-                    role = scope.Repository<Roles>().FirstOrDefault(r => string.Equals(r.SystemName, server.ServerRole, StringComparison.OrdinalIgnoreCase));
+                    role = scope.Repository<Roles>().FirstOrDefault(r => string.Equals(r.SystemName, server.ServerRole, StringComparison.OrdinalIgnoreCase) || r.RoleId.ToString() == server.ServerRole);
                     servers = servers.Where(s => role != null && serverRoles.Any(r => r.ServerId == s.ServerId && r.RoleId == role.RoleId));
                 }
 
