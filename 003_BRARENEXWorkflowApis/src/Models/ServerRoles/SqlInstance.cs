@@ -62,6 +62,15 @@ namespace BRARENEX.Workflow.Apis.Models.ServerRoles
          */
         public string Port { get; set; }
         /// <summary>
+        /// The Windows mail server's setup as the role's settings page gives it (its server type, SMTP domain and port,
+        /// whether it is in a domain and logs).
+        /// </summary>
+        public string ServerType { get; set; }
+        public string SmtpDomainName { get; set; }
+        public int SmtpPort { get; set; }
+        public bool IsActiveDirectory { get; set; }
+        public bool IsLoggingEnabled { get; set; }
+        /// <summary>
         /// IsHttps always reads true and its setter discards the value, so a bound or deserialized
         /// false is silently dropped and callers always see HTTPS.
         /// </summary>
