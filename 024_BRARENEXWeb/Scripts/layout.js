@@ -69,3 +69,38 @@ Layout.RefreshSideMenu = function () {
 Layout.RefreshHeadMenu = function () {
     $('#HeadMenu').load(_BaseUrl + 'Home/Head');
 };
+
+// Keeps the page's address boxes (class ipmask) to digits and dots and its number boxes (class number) to digits.
+Layout.ApplyIpMask = function () {
+    $(document).off('keypress.ipmask').on('keypress.ipmask', 'input.ipmask, input.number', function (e) {
+        var key = String.fromCharCode(e.which);
+        if (e.which > 31 && !($(this).hasClass('ipmask') ? /[0-9.]/ : /[0-9]/).test(key)) {
+            e.preventDefault();
+        }
+    });
+};
+
+// Shows a status message at the top of the open dialog (status 1 success, else failure); with closeDialog the
+// dialog closes and the message shows above the page.
+Layout.ShowPopupStatusMsg = function (status, message, closeDialog) {
+    Layout.HidePopupStatusMsg();
+    if (closeDialog) {
+        Layout.CloseModelDialog();
+        Layout.ShowMainStatusMsg(status, message);
+        return;
+    }
+    $('#ModelDialogBody').prepend($('<div class="alert" id="PopupStatusMsg"></div>').addClass(status == 1 ? 'alert-success' : 'alert-danger').text(message));
+};
+
+// Takes the dialog's status message away.
+Layout.HidePopupStatusMsg = function () {
+    $('#PopupStatusMsg').remove();
+};
+
+// The helpers the views' scripts share.
+var Common = {
+    // The panel's address of path (e.g. "WebServer/GetDomainControllers").
+    MakeUrl: function (path) {
+        return _BaseUrl + path;
+    }
+};

@@ -25,3 +25,65 @@ var Servers = {
         container.off('click.servers').on('click.servers', 'a.delete-server', function () { return confirm($(this).text() + '?'); });
     }
 };
+
+// The role settings dialogs (ServerRoles' WebServerRoleSettings and VirtualizationServerRoleSettings).
+
+// A "superior" check box shows the block of class "dependent-on-" + its data-dependents (or its id) while it is
+// ticked; called with the check box as this (each and change).
+Servers.ShowHideFields = function () {
+    var box = $(this);
+    box.closest('form').find('.dependent-on-' + (box.data('dependents') || box.attr('id'))).toggle(box.is(':checked'));
+};
+
+// A Linux web server's PHP: only the block of the handler chosen (divdso, divsuphp, divfastcgi) is shown and posted.
+Servers.HideShowLinuxPhp = function () {
+    var handler = ($('form#WebServer #PHPHandler').val() || '').toLowerCase();
+    $.each(['dso', 'suphp', 'fastcgi'], function (i, name) {
+        var block = $('form#WebServer #div' + name);
+        block.toggle(name == handler);
+        block.find(':input').prop('disabled', name != handler);
+    });
+};
+
+// The server's addresses as check boxes (WebServer/GetServerGarvarenCheckboxList) for the IP-less domains.
+Servers.PopulateCheckboxList = function (url) {
+    $('form#WebServer #divServerGarvarenCheckboxList').load(url);
+};
+
+// The FTP sites of the server's FTP type, offered for the IP-less FTP site.
+Servers.GetFtpServerSites = function () {
+    var combo = $('form#WebServer #IpLessFtpSite');
+    $.getJSON(Common.MakeUrl('FtpServer/GetFtpServerWebsites'), { ftpServerType: $('form#WebServer #SelectedFtpServerType').val(), serverId: $('form#WebServer #serverId').val() }, function (sites) {
+        combo.empty();
+        $.each(sites || [], function (i, site) {
+            combo.append($('<option></option>').val(site.Value).text(site.DisplayName));
+        });
+    });
+};
+
+// Before the web settings are posted: the PHP table's rows, in their order (the template row left out), become the
+// form's PhpVersions fields. Lets the form submit.
+Servers.BindPhpRecords = function () {
+    var form = $('form#WebServer');
+    form.find('input.php-record').remove();
+    form.find('.divPhpRecords tr').not('#phpVersionTemplate').each(function (i) {
+        var row = $(this);
+        var fields = { Version: row.find('td.version').text(), InstallPath: row.find('td.installpath').text(), IniPath: row.find('td.inipath').text(), FastCgiEnabled: row.find('td.handlerfastcgi').text().trim() == 'Yes' };
+        $.each(fields, function (name, value) {
+            form.append($('<input type="hidden" class="php-record" />').attr('name', 'PhpVersions[' + i + '].' + name).val($.trim(value)));
+        });
+    });
+    return true;
+};
+
+// The virtualization settings show the fields of the server type chosen (blocks of class hyperv or vmware).
+Servers.ToggleValuesUponVirtualizationServerType = function () {
+    var type = $('form#VirtualizationServer #SelectedVirtualizationServerType').val();
+    $('form#VirtualizationServer .allPossibleInstances').hide().filter('.' + type).show();
+};
+
+// Before the virtualization settings are posted: the fields of the other server type are left out.
+Servers.RemoveVirtualizationExtraValues = function () {
+    var type = $('form#VirtualizationServer #SelectedVirtualizationServerType').val();
+    $('form#VirtualizationServer .allPossibleInstances').not('.' + type).find(':input').prop('disabled', true);
+};

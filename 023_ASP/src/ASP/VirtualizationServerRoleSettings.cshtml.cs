@@ -883,7 +883,7 @@ namespace ASP {
                     $(""form#VirtualizationServer #InternalNetworkName"").removeClass(""spinnerbg"");
                 });
             } else {
-                $.get(""/ServerRoles/RenderResultMessage?success=false&errorCode="" + errorCode + ""&closeDialog=false&hideMsg=true"", function () { });
+                $.get(""/ServerRoles/RenderResultMessage?success=false&errorCode="" + errorCode + ""&closeDialogue=false&hideMsg=true"", function () { });
                 $(""form#VirtualizationServer #DataStoreName"").removeClass(""spinnerbg"");
                 $(""form#VirtualizationServer #ExternalNetworkName"").removeClass(""spinnerbg"");
                 $(""form#VirtualizationServer #InternalNetworkName"").removeClass(""spinnerbg"");

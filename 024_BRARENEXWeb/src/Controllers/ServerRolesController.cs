@@ -157,6 +157,7 @@ namespace BRARENEX.Web.Controllers
             ViewData["serverId"] = serverId;
             ViewData["roleId"] = roleId;
             ViewData["platform"] = platform;
+            ViewData["serverIP"] = _serverClient.GetServerIPByServerId(serverId);
             return PartialView("VirtualizationServerRoleSettings", role);
         }
 
@@ -259,6 +260,10 @@ namespace BRARENEX.Web.Controllers
                 ModelState.Remove(key);
             if (ModelState.IsValid)
             {
+                // a field posted empty is bound as null; the addresses, host names and bindings are read as text below
+                roleModel.IPAddress = roleModel.IPAddress ?? string.Empty;
+                roleModel.HostName = roleModel.HostName ?? string.Empty;
+                roleModel.WebBinding = roleModel.WebBinding ?? string.Empty;
                 string gisWebSitePath = string.Format(@"C:\inetpub\wwwroot");
                 string winWebSitePath = string.Format(@"{0}\{1}\", WebConfiguration.GetAssemblyPath(), AssemblyConstants.HcWin);
 
@@ -378,7 +383,8 @@ namespace BRARENEX.Web.Controllers
                 }
                 return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = true, errorCode = CommonConstants.SuccessCode, closeDialogue = true, hideMsg = true });
             }
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = true });
+            // a field the form asks for is missing: its message
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage).FirstOrDefault(m => !string.IsNullOrEmpty(m)) ?? CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = true });
         }
 
         /// <summary>
@@ -574,7 +580,7 @@ namespace BRARENEX.Web.Controllers
                     // the settings the role's calls read are kept once its setup has run
                     if ((runResult == CommonConstants.SuccessCode || runResult == "regNetSupport") && !_serverClient.UpdateMailServerRole(roleModel)) runResult = CommonConstants.ErrorServerUnavailableCode;
 
-                    var output = new ActionOutput { Success = (runResult == CommonConstants.SuccessCode) || (runResult == "regNetSupport"), OutputList = roleModel, ErrorCode = EnumHelper.GetEnumDescription(WindowsErrorType.Unknown_Error), Value = roleModel.ServerId };
+                    var output = new ActionOutput { Success = (runResult == CommonConstants.SuccessCode) || (runResult == "regNetSupport"), OutputList = roleModel, ErrorCode = runResult ?? EnumHelper.GetEnumDescription(WindowsErrorType.Unknown_Error), Value = roleModel.ServerId };
 
                     if (output.ErrorCode.Contains(WindowsErrorType.Server_port_value_is_already_specified_with_different_server_name.ToString()))
                         output.ErrorCode = CommonHelper.GetErrorDescription(WindowsErrorType.Server_port_value_is_already_specified_with_different_server_name);

@@ -31,7 +31,7 @@ namespace BRARENEX.Tests.Web
                 listener.Start();
                 var server = Task.Run(() =>
                 {
-                    for (var i = 0; i < 17; i++)
+                    for (var i = 0; i < 18; i++)
                     {
                         var context = listener.GetContext();
                         string input;
@@ -66,7 +66,7 @@ namespace BRARENEX.Tests.Web
             }
 
             Assert.Equal(new[] { "GET /servers/5/roles/3", "GET /servers/5/roles/3", "POST /servers/5/roles/3 ns1.example.net", "GET /servers/5/roles/3", "POST /servers/5/roles/3 https://hv1:5986", "GET /servers/5/roles/3",
-                "GET /servers/5", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web",
+                "GET /servers/5", "GET /servers/5", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web",
                 "POST /servers/5/scripts ", "GET /servers/5/roles/3", "POST /servers/5/roles/3 partner@csp.example",
                 "POST /servers/5/scripts ", "GET /servers/5/roles/3", "POST /servers/5/roles/3 OU=Hosting" }, requests);
             var result = Assert.IsType<RedirectToRouteResult>(saved);

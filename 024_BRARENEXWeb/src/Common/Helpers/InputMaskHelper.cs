@@ -3,6 +3,7 @@ using System;
 using System.Linq.Expressions;
 using System.Web;
 using System.Web.Mvc;
+using System.Web.Mvc.Html;
 
 namespace BRARENEX.Web.Common.Helpers
 {
@@ -28,11 +29,12 @@ namespace BRARENEX.Web.Common.Helpers
         /// </summary>
         public static MvcHtmlString NumberTextBoxFor<TModel, TProperty>(this HtmlHelper<TModel> helper, Expression<Func<TModel, TProperty>> expression, string classtoapply = "")
         {
-            return null;
+            // a number's box: the "number" class keeps it to digits (Layout.ApplyIpMask) and has it checked as a number
+            return helper.TextBoxFor(expression, new { @class = "form-control number " + classtoapply });
         }
         public static MvcHtmlString NumberTextBox(this HtmlHelper helper, string name, string val)
         {
-            return null;
+            return helper.TextBox(name, val, new { @class = "form-control number" });
         }
     }
 }
