@@ -36,6 +36,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         private Guid _jobId;
 
+        /// <summary>
+        /// The websites the backup has copied (the details of the copies are made anew for the measurement).
+        /// </summary>
+        private int _websitesBackedUp;
+
         #endregion
 
         public RbxBackupTransaction()
@@ -133,7 +138,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var space = diskBackupDetails.DiskSpaceBackups == null ? null : diskBackupDetails.DiskSpaceBackups.FirstOrDefault(d => d != null);
             LogInfo(string.Format("Backup version {0}: {1} websites, {2} databases, {3} of {4} MB used",
                 diskBackupDetails.VersionNo,
-                diskBackupDetails.WebsitesBackupsDetail == null ? 0 : diskBackupDetails.WebsitesBackupsDetail.Count,
+                _websitesBackedUp,
                 diskBackupDetails.DatabaseBackups == null ? 0 : diskBackupDetails.DatabaseBackups.Count(d => d != null),
                 space == null ? 0 : space.DiskSpaceBackUpUsed, space == null ? serverDetails.BackupSpaceMB : space.DiskSpaceBackUpAllowance));
 

@@ -460,6 +460,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             websiteBackup.BackupPathOrg = Path.PathSeparator + @"Backups\Current\Orginal." + cpWebsiteInfo.HcCpWebsite.Url;
 
                             diskBackupDetails.WebsitesBackupsDetail.Add(websiteBackup);
+                            _websitesBackedUp++;
 
 
                             LogInfo("Success");
@@ -862,6 +863,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             websiteBackup.BackupPathOrg = Path.PathSeparator + @"Backups\Current\Orginal." + cpWebsiteInfo.HcCpWebsite.Url;
 
                             diskBackupDetails.WebsitesBackupsDetail.Add(websiteBackup);
+                            _websitesBackedUp++;
 
 
                             LogInfo("Success");
@@ -1460,8 +1462,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 LogInfo("Copying download files to backup folder...");
                 // The site root with its drive root removed is used as a relative path. Example:
                 // D:\sites\pcp\ becomes sites\pcp\AppData\Downloads, which is resolved against the
-                // process's current directory.
-                if (
+                // process's current directory. A server without the NexusDev site has none.
+                if (serverDetails.NexusDevMwsSiteRoot != null &&
                     Directory.Exists(
                         serverDetails.NexusDevMwsSiteRoot.Replace(Path.GetPathRoot(serverDetails.NexusDevMwsSiteRoot), "") +
                         @"AppData\Downloads"))
