@@ -85,7 +85,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return Request.CreateResponse(HttpStatusCode.BadRequest);
             }
             var response = _loggingTansaction.DeleteLogFileContents(new LogFileDto { LogFileName = logFileName, ServerIp = serverIp });            
-            return Request.CreateResponse(HttpStatusCode.OK, response);
+            return Request.CreateResponse(response.HttpStatus, response);
         }
 
         /// <summary>

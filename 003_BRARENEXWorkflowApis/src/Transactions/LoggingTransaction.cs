@@ -263,9 +263,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             endpoints.ExternalLogContext = log;
             var command = endpoints.CreateServerCommunication();
 
-            // Any path supplied in the incoming DTO is replaced by this fixed path before the
-            // read.
-            fileDto.LogFilePath = "C:\\Tfs\\DraviLioSolution\\BRARENEX.Workflow.Services\\bin\\Debug\\Logs\\BRARENEX.Workflow.Services.log";
+            // The file read is the one chosen (its name, in the folder the logging agent runs in).
+            fileDto.LogFilePath = fileDto.LogFileName;
             fileDto.LogFileContent = command.GetFlatFileContents(fileDto.LogFilePath);
 
             log.AddValue("filePath", fileDto.LogFilePath);
@@ -277,8 +276,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Clears the service log file. It returns a new StatusDto regardless of the command's
-        /// result.
+        /// Clears the service log file chosen; whether it was emptied (not, when it is not there).
         /// </summary>
         public StatusDto DeleteLogFileContents(LogFileDto fileDto)
         {
@@ -289,14 +287,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
             endpoints.ExternalLogContext = log;
             var command = endpoints.CreateServerCommunication();
 
-            fileDto.LogFilePath = "C:\\Tfs\\DraviLioSolution\\BRARENEX.Workflow.Services\\bin\\Debug\\Logs\\BRARENEX.Workflow.Services.log";
+            fileDto.LogFilePath = fileDto.LogFileName;
             // FileContents holds the result of DeleteFlatFileContents, not the file text.
             fileDto.LogFileContent = command.DeleteFlatFileContents(fileDto.LogFilePath);
 
             log.AddValue("filePath", fileDto.LogFilePath);
             log.AddValue("fileContents", fileDto.LogFileContent);
             Logger.Log(log);
-            return new StatusDto();
+            // the agent answers "1" when it emptied the file, "0" when there was none
+            return new StatusDto { IsSuccess = fileDto.LogFileContent == "1", HttpStatus = fileDto.LogFileContent == "1" ? System.Net.HttpStatusCode.OK : System.Net.HttpStatusCode.NotFound };
         }
         #endregion
 

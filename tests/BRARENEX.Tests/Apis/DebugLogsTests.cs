@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.ServiceModel;
 using System.Threading.Tasks;
@@ -17,8 +18,8 @@ namespace BRARENEX.Tests.Apis
     /// </summary>
     public class DebugLogsTests : IDisposable
     {
-        private const string ServiceLogs = "C:\\Tfs\\DraviLioSolution\\BRARENEX.Workflow.Services\\bin\\Debug\\Logs";
-        private const string ServiceLog = ServiceLogs + "\\BRARENEX.Workflow.Services.log";
+        // the log chosen, in the folder the logging agent runs in
+        private const string ServiceLog = "services.log";
         private readonly HostingServer _server = new HostingServer();
         private readonly ServiceHost _agent;
 
@@ -33,10 +34,7 @@ namespace BRARENEX.Tests.Apis
         {
             _agent.Close();
             HostingServer.Sql(@"DELETE FROM ""loggingnode""; UPDATE ""loggingvalue"" SET ""valueasbool"" = false, ""valueasstring"" = ''");
-            if (Directory.Exists("C:/Tfs"))
-            {
-                Directory.Delete("C:/Tfs", true);
-            }
+            File.Delete(ServiceLog);
             _server.Dispose();
         }
 
@@ -57,14 +55,15 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("http://127.0.0.1:9200", (string)values["ElasticSearchUri"]);
             Assert.Equal("test-hosting", (string)values["MachineName"]);
 
-            Directory.CreateDirectory(ServiceLogs.Replace('\\', '/'));
-            File.WriteAllText(ServiceLog.Replace('\\', '/'), "2026-12-14 04:40:00 INFO started\n");
+            File.WriteAllText(ServiceLog, "2026-12-14 04:40:00 INFO started\n");
             var read = await _server.Ok(HttpMethod.Get, "debug-logs/services.log/logfile/127.0.0.1");
             Assert.Equal(ServiceLog, (string)read["LogFilePath"]);
             Assert.Equal("2026-12-14 04:40:00 INFO started\n", (string)read["LogFileContent"]);
 
             await _server.Ok(HttpMethod.Delete, "debug-logs/services.log/logfile/127.0.0.1");
-            Assert.Equal("", File.ReadAllText(ServiceLog.Replace('\\', '/')));
+            Assert.Equal("", File.ReadAllText(ServiceLog));
+            // a log that is not there is not emptied
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Delete, "debug-logs/none.log/logfile/127.0.0.1")).Status);
         }
 
         [Fact]
