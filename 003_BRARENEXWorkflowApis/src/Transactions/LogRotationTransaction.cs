@@ -65,6 +65,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var repository = unitOfWork.Repository<DAL.LogRotation>();
                     var logRotationDetails = repository.GetById(input.LogRotationId);
                     AssertCondition(logRotationDetails != null, CommonConstants.LogRotationNotFound, CommonConstants.LogRotationNotFoundCode);
+                    logRotationDetails.ConditionType = input.ConditionType;
+                    logRotationDetails.ActionType = input.ActionType;
+                    logRotationDetails.FileCountLimit = input.FileCountLimit;
                     logRotationDetails.HasRemoteLogging = input.HasRemoteLogging;
                     logRotationDetails.Active = input.Active;
                     logRotationDetails.MaxLogSizeMb = input.MaxLogSizeMb;
