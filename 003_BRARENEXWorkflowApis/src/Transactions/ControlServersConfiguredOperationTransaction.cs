@@ -69,8 +69,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // always reflects the kind of the last save made here.
                     ConstantsManager.SetProperty(ConstantsManager.ConfiguredOprRestored, 1);
 
-                    // On update, ingredients are neither added nor replaced; only the operation
-                    // row and its control-server link change.
+                    // On update, the operation row takes the ingredients it is given in place of its
+                    // own (UpdateControlServerConfiguredOperation), and its control-server link changes.
                     foreach (var optingredientsDto in csconfigoperation.ControlServersConfiguredOperation)
                     {
                         optingredientsDto.ControlServerConfiguredOperationId = csconfigoperation.ID;

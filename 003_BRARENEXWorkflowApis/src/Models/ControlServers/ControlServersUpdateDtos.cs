@@ -43,6 +43,10 @@ namespace BRARENEX.Workflow.Apis.Models.ControlServers
 
         public int UserId { get; set; }
 
+        public string UserName { get; set; }
+
+        public string DomainName { get; set; }
+
         /// <summary>
         /// Defaults to true, so a request that omits this field applies the update to every
         /// provisioning server.

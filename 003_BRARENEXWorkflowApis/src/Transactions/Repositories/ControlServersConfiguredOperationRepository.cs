@@ -130,6 +130,16 @@ namespace BRARENEX.Workflow.Apis.Transactions
                           outputgenerationpath = @OutputGenerationPath, recordscount = @RecordsCount,
                           outputparametertype = @OutputParameterType, toolid = @ToolId, forallprovisioningservers = @ForAllProvisioningServers
                       WHERE id = @ID AND controlserverid = @ControlServerId", operationsDto);
+            // the operations it runs are those it is given (their days kept, start and whether they run), when it is given any
+            if (operationsDto.ControlServersConfiguredOperation != null && operationsDto.ControlServersConfiguredOperation.Any())
+            {
+                DeleteControlServerConfiguredOperationIngredient(operationsDto);
+                foreach (var ingredient in operationsDto.ControlServersConfiguredOperation)
+                {
+                    ingredient.ControlServerConfiguredOperationId = operationsDto.ID;
+                    AddControlServersConfiguredOperationIngredient(ingredient);
+                }
+            }
         }
 
         public void UpdateControlServer2ConfiguredOperation(ControlServersConfiguredOperationsDto operationsDto)
