@@ -44,13 +44,12 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult StartOperation(int queuedOperationId)
         {
-            // A false result from the service client becomes a bare 500 with no body; only a true
-            // result returns the JSON message.
+            // A refused start (the operation is no longer queued) answers why, as the JSON message.
             bool queueOperationSendResult = _queuedOperationServiceClient.StartQueuedOperation(queuedOperationId)?.IsSuccess == true;
 
 			if(queueOperationSendResult == false)
 			{
-				return new HttpStatusCodeResult(System.Net.HttpStatusCode.InternalServerError);
+				return Json(new { Result = Resources.Resources.QueuedOperationNotStarted, StatusCode = "400" }, JsonRequestBehavior.AllowGet);
 			}
 
 			return Json(new { Result = Resources.Resources.QueuedOperationStartedForConfirmationSuccessfully, StatusCode = "200" }, JsonRequestBehavior.AllowGet);
@@ -59,12 +58,12 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult CancelOperation(int queuedOperationId)
         {
-            // A failed cancel is reported the same way as a failed start, as a bare 500.
+            // A refused cancel is answered the same way as a refused start, with its reason.
             bool cancelOperationSendResult = _queuedOperationServiceClient.CancelQueuedOperation(queuedOperationId)?.IsSuccess == true;
 
 			if (cancelOperationSendResult == false)
 			{
-				return new HttpStatusCodeResult(System.Net.HttpStatusCode.InternalServerError);
+				return Json(new { Result = Resources.Resources.QueuedOperationNotCancelled, StatusCode = "400" }, JsonRequestBehavior.AllowGet);
 			}
 
 			return Json(new { Result = Resources.Resources.QueuedOperationCancelled, StatusCode = "200" }, JsonRequestBehavior.AllowGet);
@@ -88,12 +87,12 @@ namespace BRARENEX.Web.Controllers
 		}
 
 		/// <summary>
-		/// The id is accepted but the view is rendered without a model.
+		/// The operation as the back end has it.
 		/// </summary>
 		[LayoutInjecter(Layouts.Detail)]
 		public ActionResult GetQueuedOperationDetails(int queuedOperationId)
 		{
-			return View();
+			return View(_queuedOperationServiceClient.GetQueuedOperationDetail(queuedOperationId));
 		}
     }
 }

@@ -64,6 +64,22 @@ namespace BRARENEX.Web.Resources
             get { return GetString("ActionConfirmationReceived"); }
         }
 
+        /// <summary>
+        /// A queued operation was not started (only one still queued is).
+        /// </summary>
+        public static string QueuedOperationNotStarted
+        {
+            get { return GetString("QueuedOperationNotStarted"); }
+        }
+
+        /// <summary>
+        /// A queued operation was not cancelled (only one queued or started is).
+        /// </summary>
+        public static string QueuedOperationNotCancelled
+        {
+            get { return GetString("QueuedOperationNotCancelled"); }
+        }
+
         private static string GetString(string key)
         {
             return ResourceManager.GetString(key, Culture) ?? key;
