@@ -37,10 +37,11 @@ namespace BRARENEX.Tests.Apis
                 }))["ControlServerId"];
                 await Send(server, "host", HttpMethod.Put, "control-servers/" + id, new JObject
                 {
-                    ["ControlServerId"] = id, ["SystemName"] = "test-cs1", ["FriendlyName"] = "Main", ["ControlServerIp"] = "127.0.0.2"
+                    ["ControlServerId"] = id, ["SystemName"] = "test-cs1", ["FriendlyName"] = "Main", ["ControlServerIp"] = "127.0.0.2", ["UserName"] = "svc", ["DomainName"] = "CORP"
                 });
                 var read = await Send(server, "host", HttpMethod.Get, "control-servers/" + id);
                 Assert.Equal("Main", (string)read["FriendlyName"]);
+                Assert.Equal("svc CORP", (string)read["UserName"] + " " + (string)read["DomainName"]);
                 Assert.Equal("127.0.0.2", (string)read["ControlServerIp"]);
                 Assert.Contains(id, (await Send(server, "host", HttpMethod.Get, "control-servers"))["ControlServers"].Select(c => (int)c["ControlServerId"]));
 
@@ -56,9 +57,11 @@ namespace BRARENEX.Tests.Apis
 
                 await Send(server, "host", HttpMethod.Post, "control-server/configuretask", new JObject
                 {
-                    ["ID"] = operationId, ["ControlServerId"] = id, ["Name"] = "Nightly backup", ["ExecutingPath"] = "/opt/backup"
+                    ["ID"] = operationId, ["ControlServerId"] = id, ["Name"] = "Nightly backup", ["ExecutingPath"] = "/opt/backup",
+                    ["ControlServersConfiguredOperation"] = new JArray(new JObject { ["ControlServerOperationId"] = 4, ["OperationName"] = "Copy", ["Interval"] = 30 })
                 });
                 Assert.Equal("Nightly backup", Scalar(@"SELECT ""name"" FROM ""controlserversconfiguredoperation"" WHERE ""id"" = " + operationId));
+                Assert.Equal("30", Scalar(@"SELECT string_agg(""interval""::text, ',') FROM ""controlserversconfiguredoperationingredient"" WHERE ""controlserversconfiguredoperationid"" = " + operationId));
 
                 await Send(server, "host", HttpMethod.Delete, "control-server/" + id + "/" + operationId);
                 Assert.Equal("0", Scalar(@"SELECT count(*) FROM ""controlserversconfiguredoperation"" WHERE ""controlserverid"" = " + id));

@@ -40,9 +40,11 @@ namespace BRARENEX.Tests.Apis
 
             await _server.Ok(HttpMethod.Put, "log-rotation", new JObject
             {
-                ["LogRotationId"] = id, ["OwnerId"] = 1, ["ServerId"] = _server.ServerId, ["Active"] = true, ["MaxLogAge"] = 7, ["MaxLogSizeMb"] = 10, ["AutomaticChecked"] = false
+                ["LogRotationId"] = id, ["OwnerId"] = 1, ["ServerId"] = _server.ServerId, ["Active"] = true, ["MaxLogAge"] = 7, ["MaxLogSizeMb"] = 10, ["AutomaticChecked"] = false,
+                ["ConditionType"] = "Age", ["ActionType"] = "Delete", ["FileCountLimit"] = 9
             });
             Assert.Equal(7, HostingServer.Scalar<int>(@"SELECT ""maxlogage"" FROM ""logrotation"" WHERE ""logrotationid"" = " + id));
+            Assert.Equal("Age Delete 9", HostingServer.Scalar<string>(@"SELECT ""conditiontype"" || ' ' || ""actiontype"" || ' ' || ""filecountlimit"" FROM ""logrotation"" WHERE ""logrotationid"" = " + id));
             Assert.Equal("10", HostingServer.Scalar<string>(@"SELECT ""value"" FROM ""hcconfigurations"" WHERE ""sectionname"" = 'CustomPlan:" + _server.ServerId + @"' AND ""systemname"" = 'MaxLogSizeMb'"));
             Assert.Equal("", HostingServer.Scalar<string>(@"SELECT ""value"" FROM ""hcconfigurations"" WHERE ""systemname"" = 'DailyLogRotation'"));
 

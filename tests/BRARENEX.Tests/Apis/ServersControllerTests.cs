@@ -114,6 +114,8 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal(dns, (int)only["ServerId"]);
                 Assert.Equal(serverRoleId, (string)only["ServerRoleId"]);
                 Assert.Equal(3, (int)only["RoleId"]);
+                // the servers list's role filter gives the role's id
+                Assert.Equal(dns, (int)(await Send(server, HttpMethod.Get, "servers?ServerRole=3&SystemName=test-"))["Servers"].Single()["ServerId"]);
             }
         }
 
@@ -185,8 +187,17 @@ namespace BRARENEX.Tests.Apis
                     }
                 });
 
+                // a Windows mail server's setup is kept with its settings
+                await Send(server, HttpMethod.Post, "servers/" + serverId + "/roles/5", new JObject
+                {
+                    ["ServerId"] = serverId, ["ServerRole"] = new JObject { ["ServerId"] = serverId, ["Name"] = "Mail", ["Description"] = "SMTP" },
+                    ["MailRoleSettings"] = new JObject { ["ServerIp"] = "127.0.0.4", ["ServerType"] = "MicrosoftCDO", ["SmtpDomainName"] = "mail.example.test", ["SmtpPort"] = 2525 }
+                });
+                var mail = (await Send(server, HttpMethod.Get, "servers/" + serverId + "/roles/5"))["MailRoleSettings"];
+                Assert.Equal("MicrosoftCDO mail.example.test 2525", (string)mail["ServerType"] + " " + (string)mail["SmtpDomainName"] + " " + (int)mail["SmtpPort"]);
+
                 var roles = await Send(server, HttpMethod.Get, "servers/" + serverId + "/roles");
-                Assert.Equal(new[] { 3, 4 }, roles["ServerRoles"].Select(r => (int)r["RoleId"]));
+                Assert.Equal(new[] { 3, 4, 5 }, roles["ServerRoles"].Select(r => (int)r["RoleId"]));
                 var read = await Send(server, HttpMethod.Get, "servers/" + serverId + "/roles/3");
                 Assert.Equal("ns1.example.test", (string)read["DnsRoleSettings"]["NameServer1"]);
                 Assert.Equal((int)dns["ServerRoleId"], (int)read["ServerRoleId"]);

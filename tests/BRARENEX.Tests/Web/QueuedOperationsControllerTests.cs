@@ -46,7 +46,8 @@ namespace BRARENEX.Tests.Web
 
             Assert.Equal(new[] { "PUT /queued-operations/7/start", "PUT /queued-operations/7/start" }, requests);
             Assert.IsType<JsonResult>(started);
-            Assert.Equal(500, Assert.IsType<HttpStatusCodeResult>(refused).StatusCode);
+            // a refusal answers its reason, not a bare 500
+            Assert.Contains("StatusCode = 400", Assert.IsType<JsonResult>(refused).Data.ToString());
         }
     }
 }
