@@ -62,10 +62,11 @@ Servers.GetFtpServerSites = function () {
 };
 
 // Before the web settings are posted: the PHP table's rows, in their order (the template row left out), become the
-// form's PhpVersions fields. Lets the form submit.
+// form's PhpVersions fields, in place of the add/edit panel's. Lets the form submit.
 Servers.BindPhpRecords = function () {
     var form = $('form#WebServer');
     form.find('input.php-record').remove();
+    form.find('.divAddPhpRecord :input').prop('disabled', true);
     form.find('.divPhpRecords tr').not('#phpVersionTemplate').each(function (i) {
         var row = $(this);
         var fields = { Version: row.find('td.version').text(), InstallPath: row.find('td.installpath').text(), IniPath: row.find('td.inipath').text(), FastCgiEnabled: row.find('td.handlerfastcgi').text().trim() == 'Yes' };
