@@ -70,8 +70,8 @@ Layout.RefreshHeadMenu = function () {
     $('#HeadMenu').load(_BaseUrl + 'Home/Head');
 };
 
-// The contact forms' state field (DomainRegistration/RegistrantContact, TechnicalContact): the states of the country
-// chosen (Setting/GetStates), or a state typed in ("Other").
+// The helpers the views' scripts share; among them the contact forms' state field (DomainRegistration/RegistrantContact,
+// TechnicalContact): the states of the country chosen (Setting/GetStates), or a state typed in ("Other").
 var Common = {
     // Fills the form's state list for its country; once the countries have loaded (onLoad 1) the contact's state is
     // chosen, or shown as typed where the list lacks it.
@@ -99,6 +99,10 @@ var Common = {
         form.find('#otherSpan').toggle(other == 1);
         form.find('#NewState').prop('disabled', other != 1);
         form.find('#IsExisting').val(other == 1 ? 1 : 0);
+    },
+    // The panel's address of path (e.g. "WebServer/GetDomainControllers").
+    MakeUrl: function (path) {
+        return _BaseUrl + path;
     }
 };
 
@@ -115,3 +119,30 @@ $(document).on('input', 'input[data-ac-url]', function () {
         }));
     });
 });
+
+// Keeps the page's address boxes (class ipmask) to digits and dots and its number boxes (class number) to digits.
+Layout.ApplyIpMask = function () {
+    $(document).off('keypress.ipmask').on('keypress.ipmask', 'input.ipmask, input.number', function (e) {
+        var key = String.fromCharCode(e.which);
+        if (e.which > 31 && !($(this).hasClass('ipmask') ? /[0-9.]/ : /[0-9]/).test(key)) {
+            e.preventDefault();
+        }
+    });
+};
+
+// Shows a status message at the top of the open dialog (status 1 success, else failure); with closeDialog the
+// dialog closes and the message shows above the page.
+Layout.ShowPopupStatusMsg = function (status, message, closeDialog) {
+    Layout.HidePopupStatusMsg();
+    if (closeDialog) {
+        Layout.CloseModelDialog();
+        Layout.ShowMainStatusMsg(status, message);
+        return;
+    }
+    $('#ModelDialogBody').prepend($('<div class="alert" id="PopupStatusMsg"></div>').addClass(status == 1 ? 'alert-success' : 'alert-danger').text(message));
+};
+
+// Takes the dialog's status message away.
+Layout.HidePopupStatusMsg = function () {
+    $('#PopupStatusMsg').remove();
+};
