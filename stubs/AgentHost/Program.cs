@@ -139,6 +139,11 @@ namespace BRARENEX.Stubs.AgentHost
             string linuxAgentAddress = ConfigurationManager.AppSettings["LinuxAgentAddress"] ?? "http://127.0.0.1:8104/";
             new BRARENEX.Stubs.LinuxAgent.LinuxAgentStandIn(linuxAgentAddress).Start();
             Console.WriteLine("Linux agent (shell) stand-in on " + linuxAgentAddress);
+            // the shell of the servers whose agents answer here: a trigger's command is posted to the agent address itself
+            // (on every address of its port, as the agents' listener binds it)
+            string shellAddress = "http://*:" + new Uri(_agentAddress).Port + "/";
+            new BRARENEX.Stubs.LinuxAgent.LinuxAgentStandIn(shellAddress).Start();
+            Console.WriteLine("Shell stand-in on " + shellAddress);
 
             Thread.Sleep(Timeout.Infinite);
         }

@@ -1,6 +1,7 @@
 // Stand-in for the agent on a Linux server that the back end posts packets to (LinuxBase.ExecuteLinuxCommand: a
 // <packet><module name><action name><param name>value</param>… posted to the server's address), for its "shell"
-// module's "run" action (EndpointsTransaction.RunHcShellCommand, e.g. the log rotation's find/bzip2 commands). It
+// module's "run" action (EndpointsTransaction.RunHcShellCommand, e.g. the log rotation's find/bzip2 commands and the
+// commands of the Exchange triggers, posted to a Windows server's agent address). It
 // runs nothing: it keeps each command it is given, with its folder, in memory and answers as a shell whose folders
 // hold no files (no output, no error). Any other module or action is answered 404.
 using System;

@@ -52,6 +52,8 @@ namespace BRARENEX.Workflow.Apis.Resources
 
         public const string MailDomainNotAvailable = "Domain is not available";
 
+        public const string TriggerNotRun = "A trigger of this action could not run its command on the server of its role.";
+
         public const string WebsiteHasMailDomain = "The website has a mail domain already.";
 
         public const string MailServerLimitHit = "Server-Limit-Hit-For-MailServerType";

@@ -93,7 +93,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         scope.Complete();
                         maildomainDto.IsSuccess = true;
                         maildomainDto.Message = component.Message;
-                        Triggers?.FireTigger(maildomainDto.ServerRoleId, maildomainDto);
+                        if (Triggers?.FireTigger(maildomainDto.ServerRoleId, maildomainDto) == false)
+                            maildomainDto.ErrorDesc = Messages.TriggerNotRun;
                         return maildomainDto;
                     }
                     // On a server failure nothing is written, and the server's answer is
@@ -119,7 +120,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 var status = Components.RemoveExchangemailDomain(scope, mailDomainId, deletedBy);
                 scope.Complete();
-                Triggers?.FireTigger(mailDomain.ServerRoleId, mailDomain);
+                if (Triggers?.FireTigger(mailDomain.ServerRoleId, mailDomain) == false)
+                    status.ErrorDesc = Messages.TriggerNotRun;
                 return status;
             } 
         }

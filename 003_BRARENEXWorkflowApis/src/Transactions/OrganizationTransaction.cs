@@ -351,6 +351,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 organization.MailboxDatabaseId = orgInfo.MailboxDatabaseId;
                 organization.TotalMailDomains = string.IsNullOrEmpty(orgInfo.MailDomainName) ? 0 : 1;
                 scope.Repository<Organization>().Insert(organization);
+                AddDefaultMailDomain(scope, organization);
 
                 // the mailboxes the organization holds on the server become the panel's
                 foreach (var mailbox in endpoint.GetMalboxesForSync(pdto)?.Mailboxes ?? new List<ExchangeMailboxSettingsPDto>())
@@ -413,6 +414,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 organization.IsADSync = orgInfo.IsADSync;
                 organization.IsResourceSync = orgInfo.IsResourceSync;
                 scope.Repository<Organization>().Insert(organization);
+                AddDefaultMailDomain(scope, organization);
                 scope.Commit();
                 return DalFactory.GetRepository<IOrganizationRepository>(scope).GetOrganizationDetails(organization.OrganizationId);
             }
@@ -1153,6 +1155,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 AddedBy = apiUserId,
                 ModifiedBy = apiUserId
             };
+        }
+
+        /// <summary>
+        /// Keeps the default domain the organization was made with as its first accepted domain (its
+        /// default, an authoritative one, as the Exchange server accepts it).
+        /// </summary>
+        private static void AddDefaultMailDomain(UnitOfWorkScope scope, Organization organization)
+        {
+            if (string.IsNullOrEmpty(organization.DefaultDomain))
+                return;
+            scope.Repository<ExchangeMailDomain>().Insert(new ExchangeMailDomain
+            {
+                MailDomain = organization.DefaultDomain, MailDomainType = "Authoritative", IsPrimary = true, OrganizationId = organization.OrganizationId,
+                OrganizationName = organization.SystemName, ServerRoleId = organization.ServerRoleId, OwnerId = organization.OwnerId, AddedBy = organization.AddedBy
+            });
         }
 
         internal static bool IsResourceMailbox(string mailboxType)

@@ -136,17 +136,19 @@ namespace BRARENEX.Web.Controllers
             var maildomainInformation = maildomainData.ToJson().ParseTo<ExchangeMailDomainModel>();
             maildomainInformation.IsVerified = false;
 
-            var createResult = _maildomainClient.Create(maildomainInformation);
+            var createResult = _maildomainClient.Create(maildomainInformation, out var reason);
 
             switch (createResult)
             {
                 case CreateResult.Success:
                     Messages.Add(ResourceManager.GetResource(ResourceKeys.MaildomainSuccessfulAdd), MessageType.Success);
+                    if (!string.IsNullOrEmpty(reason))
+                        Messages.Add(reason, MessageType.Error);
                     break;
                 case CreateResult.NotUnique:
                     Messages.Add(ResourceManager.GetResource(ResourceKeys.NotUniqueField), MessageType.Error); break;
                 default:
-                    Messages.Add(ResourceManager.GetResource(ResourceKeys.UnsuccessfulAdd), MessageType.Error); break;
+                    Messages.Add(string.IsNullOrEmpty(reason) ? ResourceManager.GetResource(ResourceKeys.UnsuccessfulAdd) : reason, MessageType.Error); break;
             }
             if (maildomainData.SaveAndContinue)
             {
@@ -339,7 +341,10 @@ namespace BRARENEX.Web.Controllers
                 switch (deleteResult.DeleteResult)
                 {
                     case DeleteResult.Success:
-                        Messages.Add(ResourceManager.GetResource(ResourceKeys.MaildomainSuccessfulDeleted), MessageType.Success); break;
+                        Messages.Add(ResourceManager.GetResource(ResourceKeys.MaildomainSuccessfulDeleted), MessageType.Success);
+                        if (!string.IsNullOrEmpty(deleteResult.ErrorDesc))
+                            Messages.Add(deleteResult.ErrorDesc, MessageType.Error);
+                        break;
                     default:
                         Messages.Add(ResourceManager.GetResource(ResourceKeys.UnsuccessfulDelete), MessageType.Error); break;
                 }

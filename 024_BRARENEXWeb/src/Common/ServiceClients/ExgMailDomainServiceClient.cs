@@ -61,11 +61,13 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Adds the domain; NotUnique when the back end finds the name already kept.
+        /// Adds the domain; NotUnique when the back end finds the name already kept. reason: the back
+        /// end's refusal, or what went wrong after the domain was added (a trigger that could not run).
         /// </summary>
-        public CreateResult Create(ExchangeMailDomainModel exgMailDomain)
+        public CreateResult Create(ExchangeMailDomainModel exgMailDomain, out string reason)
         {
             var result = AddExgMailDomain(exgMailDomain);
+            reason = result?.ErrorDesc ?? result?.ErrorCode;
             return result != null && result.IsSuccess ? CreateResult.Success
                 : result != null && result.ErrorCode == MailDomainNotAvailable ? CreateResult.NotUnique : CreateResult.Failed;
         }
@@ -77,7 +79,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Deletes the domain; null when the back end knows no such domain.
+        /// Deletes the domain; null when the back end knows no such domain. ErrorDesc: what went wrong
+        /// after it was deleted (a trigger that could not run).
         /// </summary>
         public ExchangeMailDomainResultModel Delete(int mailDomainId)
         {
@@ -88,7 +91,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             }
 
             var status = DeleteExgMailDomain(mailDomainId);
-            return new ExchangeMailDomainResultModel { OrganizationId = mailDomain.OrganizationId, DeleteResult = status != null && status.IsSuccess ? DeleteResult.Success : DeleteResult.Failed };
+            return new ExchangeMailDomainResultModel { OrganizationId = mailDomain.OrganizationId, DeleteResult = status != null && status.IsSuccess ? DeleteResult.Success : DeleteResult.Failed, ErrorDesc = status?.ErrorDesc };
         }
 
         /// <summary>
