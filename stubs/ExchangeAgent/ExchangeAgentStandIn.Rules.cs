@@ -1,7 +1,7 @@
 // Stand-in for the Exchange server provisioning agent, its organizations' mail-flow rules: the
 // journal rule with its journal mailbox, the disclaimer and the blocked domains rule of each
-// organization (one of each), kept in memory. A journal mailbox's address must be free in the
-// organization.
+// organization (one of each; a journal rule set up again takes the place of the one it had), kept in
+// memory. A journal mailbox's address must be free in the organization.
 using System;
 using System.Collections.Generic;
 using BRARENEX.Common.Provisioning.Dtos;
@@ -28,9 +28,8 @@ namespace BRARENEX.Stubs.ExchangeAgent
         {
             lock (_recipients)
             {
-                var refused = _journalRules.ContainsKey(journalRulePDto.OrganizationName ?? "")
-                    ? Status(false, "The organization has a journal rule already")
-                    : Refusal(journalRulePDto.OrganizationName, journalRulePDto.JournalingMailbox);
+                // the organization's one journal rule: a new one takes the place of the one it had
+                var refused = Refusal(journalRulePDto.OrganizationName, journalRulePDto.JournalingMailbox);
                 if (refused != null)
                     return new MailboxStatusPDto { IsSucceed = false, StatusCode = ResponseStatus.Error, StatusMessage = refused.StatusMessage };
                 journalRulePDto.JournalingMailboxPassword = null;

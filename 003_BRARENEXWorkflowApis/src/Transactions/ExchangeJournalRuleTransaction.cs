@@ -1,5 +1,7 @@
 using System;
 using System.Net;
+using System.Net.Http;
+using System.Net.Http.Formatting;
 using System.Web.Http;
 using BRARENEX.Common;
 using Newtonsoft.Json;
@@ -13,6 +15,8 @@ using BRARENEX.Workflow.Apis.Queries.Exchange;
 using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 using BRARENEX.Workflow.Apis.Models.Shared.Enums;
 using BRARENEX.DAL.Entities;
+using BRARENEX.Common.Provisioning.Dtos.Exchange;
+using BRARENEX.Workflow.Apis.Resources;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -75,6 +79,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var returnCode = isValid.HasValue ? (ApiStatusCodes)apiStatusCode : ApiStatusCodes.ErrorOccuredWhileProcessing;
                     throw HttpResponseExceptionHelper.GetHttpResponseException(returnCode);
                 }
+
+                // the rule is set up on the organization's Exchange server first, in place of the one it had; a refusal changes nothing
+                var organization = uow.Repository<Organization>().GetById(jRuleDetails.OrganizationId);
+                var pdto = new JournalRulePDto
+                {
+                    OrganizationName = organization.SystemName, JournalRuleName = jRuleDetails.JournalRuleName, JournalingMailbox = jRuleDetails.JournalingMailbox,
+                    JournalingMailboxPassword = jRuleDetails.JournalingMailboxPassword, MailboxDatabase = jRuleDetails.MailboxDatabase ?? organization.MailboxDatabaseName,
+                    MailboxSize = jRuleDetails.MailboxSize, Enabled = jRuleDetails.IsEnabled
+                };
+                var setUp = ExchangeOf(organization, pdto).SetupOrganizationJournalRule(pdto);
+                if (setUp == null || !setUp.IsSucceed)
+                    throw new HttpResponseException(new HttpResponseMessage(HttpStatusCode.BadRequest)
+                    {
+                        Content = new ObjectContent<ExchangeJournalRuleDto>(Refused(jRuleDetails, setUp?.StatusMessage ?? Messages.Failure), new JsonMediaTypeFormatter())
+                    });
 
                 tuple = CommonHelper.GetTryResult(() =>
                 {
@@ -272,6 +291,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public StatusDto DeleteJournalRule(int organizationId, int apiUserId)
         {
             var uow = new UnitOfWorkScope();
+            // removed from the organization's Exchange server, then from the database whatever it answered
+            var organization = uow.Repository<Organization>().GetById(organizationId);
+            if (organization != null)
+            {
+                var pdto = new JournalRulePDto { OrganizationName = organization.SystemName };
+                ExchangeOf(organization, pdto).RemoveOrganizationJournalRule(pdto);
+            }
             var status = CommonHelper.GetTryResult(() => uow.Resources.DeleteResourcesByOrganizationId(organizationId));
             return new StatusDto { ApiStatusCode = (status == null || status == false) ? (int)HttpStatusCode.InternalServerError : (int)HttpStatusCode.OK };
         }
@@ -279,6 +305,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public StatusDto EnableDisableJournalRule(ExchangeJournalRuleEnableDisableDto input)
         {
             var uow = new UnitOfWorkScope();
+            // switched on the organization's Exchange server first; a refusal changes nothing
+            var organization = uow.Repository<Organization>().GetById(input.OrganizationId);
+            var pdto = new JournalRulePDto { OrganizationName = organization?.SystemName, Enabled = input.IsEnabled };
+            var switched = organization == null ? Refused(Messages.OrganizationNotFound) : StatusOf(ExchangeOf(organization, pdto).UpdateOrganizationJournalRule(pdto));
+            if (!switched.IsSuccess)
+            {
+                switched.ApiStatusCode = (int)HttpStatusCode.InternalServerError;
+                return switched;
+            }
             var status = CommonHelper.GetTryResult(() => uow.ExchangeJournalRules.Update(e => e.ResourceId == input.ResourceId && e.OrganizationId == input.OrganizationId, new ExchangeJournalRule { IsEnabled = input.IsEnabled }));
             return new StatusDto { ApiStatusCode = (status == null || (int)status == 0) ? (int)HttpStatusCode.InternalServerError : (int)HttpStatusCode.OK };
         }

@@ -1,6 +1,8 @@
 using BRARENEX.Web.Attributes.ActionFilter;
 using BRARENEX.Web.Common;
+using BRARENEX.Web.Common.Constants;
 using BRARENEX.Web.Common.Enums;
+using BRARENEX.Web.Common.Helpers;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.Exchange;
 using BRARENEX.Web.Models.Shared;
@@ -66,16 +68,20 @@ namespace BRARENEX.Web.Controllers
         {
             if (ModelState.IsValid)
             {
+                StatusModel saved;
                 if (model.IsUpdate)
                 {
-                    _exchangeMailDisclaimerServiceClient.UpdateExchangeMailDisclaimer(model);
+                    saved = _exchangeMailDisclaimerServiceClient.UpdateExchangeMailDisclaimer(model);
                 }
                 else
                 {
-                    _exchangeMailDisclaimerServiceClient.AddExchangeMailDisclaimer(model);
+                    saved = _exchangeMailDisclaimerServiceClient.AddExchangeMailDisclaimer(model);
                 }
 
-                return RedirectToAction("Index", new { organizationId = model.OrganizationId });
+                // a disclaimer the back end refused shows the form again with its reason
+                if (saved != null && saved.IsSuccess)
+                    return RedirectToAction("Index", new { organizationId = model.OrganizationId });
+                ModelState.AddModelError(string.Empty, saved?.ErrorDesc ?? saved?.ErrorCode ?? ResourceManager.GetResource(model.IsUpdate ? ResourceKeys.UnsuccessfulUpdate : ResourceKeys.UnsuccessfulAdd));
             }
             return View(model);
         }

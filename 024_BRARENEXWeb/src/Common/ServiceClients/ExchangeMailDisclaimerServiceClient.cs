@@ -39,8 +39,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeMailDisclaimerController.AddExchangeMailDisclaimer);
             url.AddParameter("organizationId", inputModel.OrganizationId);
-            return HttpRequestHelper<ExchangeMailDisclaimerModel, ExchangeMailDisclaimerModel>.Instance.Urlsetting(url, inputModel)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            // a refusal (the Exchange server's) carries its reason
+            return SendStatus<ExchangeMailDisclaimerModel>(System.Net.Http.HttpMethod.Post, url, inputModel);
         }
 
         /// <summary>
@@ -50,8 +50,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangeMailDisclaimerController.UpdateExchangeMailDisclaimer);
             url.AddParameter("organizationId", inputModel.OrganizationId);
-            return HttpRequestHelper<StatusModel, ExchangeMailDisclaimerModel>.Instance.Urlsetting(url, inputModel)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, inputModel);
         }
 
         /// <summary>
