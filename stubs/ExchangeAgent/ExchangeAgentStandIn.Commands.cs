@@ -1,6 +1,6 @@
 // Stand-in for the Exchange server provisioning agent, its remote PowerShell commands (InvokeExchangeCommand): the
 // organizations' offline address books, client access FQDNs and tenant quotas, the server's certificates (self-signed ones it makes), the generic
-// quota and the mailbox databases, mobile devices and mailbox sizes read from what the stand-in keeps; in memory.
+// quota and the mailbox databases (mounted or not), mobile devices and mailbox sizes read from what the stand-in keeps; in memory.
 // Commands no job runs are refused.
 using System;
 using System.Collections.Generic;
@@ -76,6 +76,7 @@ namespace BRARENEX.Stubs.ExchangeAgent
                         return Rows(_databases.Keys.Select(d => new Dictionary<string, string>(generic)
                         {
                             ["Name"] = d,
+                            ["Mounted"] = _databases[d].Mount.ToString(),
                             ["DatabaseSize"] = _mailboxSizes.Values.Sum().ToString(CultureInfo.InvariantCulture)
                         }));
                     case "Get-Mailbox":

@@ -60,11 +60,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPost, Route("mailbox-databases/{userId:int:min(1)}/assign"), ValidateModel, Audit("ExgConfs", "AssignMailBoxDB2User", "userId", "")]
         public HttpResponseMessage AssignMailBoxDB2User(int userId,AssignExgMailboxDatabasesDto input)
         {
-            // The whole user-to-database assignment is passed on as input.Databases. Only the list
-            // reaches the transaction, so any other field on the DTO is ignored here. Reads use
+            // The user's assignment of the role's databases is passed on as input.Databases with the
+            // role (an empty list takes them away); any other field on the DTO is ignored here. Reads use
             // TryCatchGetResponseMessage, while every write goes through
             // TryCatchRequestWithApplyContext; keep new writes on the latter.
-            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.AssignMailboxDatabase2User(new AssignExgMailboxDatabasesDto { UserId = userId, MailboxDatabases = input.MailboxDatabases, AddedBy = ApiUserId }));
+            return TryCatchRequestWithApplyContext(() => _exchangeTransaction.AssignMailboxDatabase2User(new AssignExgMailboxDatabasesDto { UserId = userId, MailboxDatabases = input.MailboxDatabases, ServerRoleId = input.ServerRoleId, AddedBy = ApiUserId }));
         }
 
         /// <summary>

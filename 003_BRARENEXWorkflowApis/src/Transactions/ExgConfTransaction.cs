@@ -50,7 +50,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public ExgMailboxDatabasesDto GetAllExchangeMailboxDatabases(ExgMailboxDatabaseSearchDto exchange)
         {
             var pdto = new ExchangeSettingsPDto();
-            var names = ExchangeOf(Role(exchange.ServerRoleId), pdto).GetMailboxDatabases(pdto)?.Databases ?? new List<string>();
+            var status = new ExchangeCommandPDto { Command = BRARENEX.Workflow.Apis.Exchange.RemotePowerShellCmds.ExchangeDatabases, Parameters = new Dictionary<string, string> { ["Status"] = "True" } };
+            var agent = ExchangeOf(Role(exchange.ServerRoleId), pdto, status);
+            var names = agent.GetMailboxDatabases(pdto)?.Databases ?? new List<string>();
+            // mounted as Get-MailboxDatabase -Status tells of each
+            var mounted = (agent.InvokeExchangeCommand(status)?.Rows ?? new List<Dictionary<string, string>>())
+                .Where(r => r.TryGetValue("Mounted", out var state) && string.Equals(state, "True", StringComparison.OrdinalIgnoreCase)).Select(r => r["Name"]).ToList();
             using (var scope = new UnitOfWorkScope())
             {
                 var assigned = exchange.UserId > 0
@@ -60,9 +65,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     ? assigned.Where(d => names.Contains(d.MailBoxDatabaseName, StringComparer.OrdinalIgnoreCase)).Select(d => new ExgMailboxDatabaseDto
                     {
                         MailboxDatabaseId = d.MailBoxDatabaseId, MailboxDatabaseName = d.MailBoxDatabaseName, ServerRoleId = d.ServerRoleId, UserId = d.UserId,
-                        IsForMailBoxDB = d.IsForMailBoxDB, IsForArchiveMailboxDB = d.IsForArchiveMailboxDB, Mounted = true
+                        IsForMailBoxDB = d.IsForMailBoxDB, IsForArchiveMailboxDB = d.IsForArchiveMailboxDB, Mounted = mounted.Contains(d.MailBoxDatabaseName, StringComparer.OrdinalIgnoreCase)
                     }).ToList()
-                    : names.Select(n => new ExgMailboxDatabaseDto { MailboxDatabaseName = n, ServerRoleId = exchange.ServerRoleId, IsForMailBoxDB = true, Mounted = true }).ToList();
+                    : names.Select(n => new ExgMailboxDatabaseDto { MailboxDatabaseName = n, ServerRoleId = exchange.ServerRoleId, IsForMailBoxDB = true, Mounted = mounted.Contains(n, StringComparer.OrdinalIgnoreCase) }).ToList();
                 return new ExgMailboxDatabasesDto { IsSuccess = true, MailboxDatabases = databases, TotalRecords = databases.Count };
             }
         }
@@ -125,7 +130,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var databases = exgDB.MailboxDatabases ?? new List<AssignExchangeDatabaseDto>();
             using (var scope = new UnitOfWorkScope())
             {
-                foreach (var serverRoleId in databases.Select(d => d.ServerRoleId).Distinct())
+                foreach (var serverRoleId in databases.Select(d => d.ServerRoleId).Concat(new[] { exgDB.ServerRoleId }).Where(id => id > 0).Distinct())
                 {
                     scope.Execute(@"DELETE FROM ""exgmailboxdatabase"" WHERE ""userid"" = @userId AND ""serverroleid"" = @serverRoleId", new { userId = exgDB.UserId, serverRoleId });
                 }

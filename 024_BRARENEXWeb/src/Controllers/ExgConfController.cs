@@ -47,6 +47,7 @@ namespace BRARENEX.Web.Controllers
             var pfMailboxList = _exgConfServiceClient.GetPfMailboxesList(obj => new BRARENEX.Web.Models.Exchange.ExchangePfMailboxModel
             {
                 Id = obj.Id,
+                ServerRoleId = obj.ServerRoleId,
                 MailboxServerID = obj.MailboxServerID,
                 MailboxServerName = obj.MailboxServerName,
                 GovernmentID = obj.GovernmentID,
@@ -154,6 +155,7 @@ namespace BRARENEX.Web.Controllers
             var mailboxDbAssignedList = _exgConfServiceClient.GetUserMailboxDatabases(obj => new ExgMailboxDatabaseModel
             {
                 ID = obj.ID,
+                UserId = obj.UserId,
                 MailboxServerID = obj.MailboxServerID,
                 MailboxServerName = obj.MailboxServerName,
                 Name = obj.Name,
@@ -511,16 +513,16 @@ namespace BRARENEX.Web.Controllers
         {
            
             var model = new OutlookAnywhrModel();
-            // serverDetails is expected as "<server>.<ip>". Only the first two dot-separated
-            // tokens are used, so "srv.10.0.0.5" gives server "srv" and IP "10". With fewer than
-            // two tokens, the server name stays "-" and the IP stays empty.
+            // serverDetails is expected as "<server>.<ip>", the server being casServer, whose name
+            // may hold dots: "ex1.corp.example.10.0.0.5" gives server "ex1.corp.example" and IP
+            // "10.0.0.5". With fewer than two tokens, the server name stays "-" and the IP stays empty.
             string[] tokens = serverDetails.Split('.');
             var serverName = "-";
             var assignedIPAddress = "";
             if (tokens.Length > 1)
             {
-                serverName = tokens[0];
-                assignedIPAddress = tokens[1];
+                serverName = serverDetails.StartsWith(casServer + ".") ? casServer : tokens[0];
+                assignedIPAddress = serverDetails.Substring(serverName.Length + 1);
             }
             // A CAS server of "-" means none is assigned, so no lookup is made and the view gets
             // an empty model.

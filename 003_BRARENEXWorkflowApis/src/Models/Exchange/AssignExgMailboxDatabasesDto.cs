@@ -14,6 +14,12 @@ namespace BRARENEX.Workflow.Apis.Models.Exchange
         public int UserId { get; set; }
 
         /// <summary>
+        /// The server role whose databases the list gives the user (those of it not in the list are
+        /// taken away, all of them for an empty list).
+        /// </summary>
+        public int ServerRoleId { get; set; }
+
+        /// <summary>
         /// Excluded from serialization, so it is never read from or written to the JSON body.
         /// </summary>
         [IgnoreDataMember]
