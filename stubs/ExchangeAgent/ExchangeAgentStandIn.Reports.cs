@@ -1,7 +1,9 @@
 // Stand-in for the Exchange server provisioning agent, its reports: a command that lists one kind
 // of recipient it keeps (Get-Mailbox, Get-MailContact, Get-DistributionGroup, Get-PublicFolder)
 // answered with the fields asked of each (Identity, DisplayName, PrimarySmtpAddress,
-// OrganizationName, RecipientType, IsDisabled; an unknown field answers empty).
+// OrganizationName, RecipientType, IsDisabled, and of the panel's report columns MailboxStatus,
+// MailboxType, SystemName/SAMAccount, MaildomainName, MailboxSize, MailboxDatabase,
+// HideFromAddressBook and OfficeLocation, from what it keeps; an unknown field answers empty).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,7 +41,7 @@ namespace BRARENEX.Stubs.ExchangeAgent
             }
         }
 
-        private static string FieldOf(Recipient recipient, string field)
+        private string FieldOf(Recipient recipient, string field)
         {
             switch (field.ToLowerInvariant())
             {
@@ -49,6 +51,15 @@ namespace BRARENEX.Stubs.ExchangeAgent
                 case "organizationname": return recipient.OrganizationName;
                 case "recipienttype": return recipient.Kind;
                 case "isdisabled": return recipient.IsDisabled.ToString();
+                case "mailboxstatus": return recipient.IsDisabled ? "Disabled" : "Enabled";
+                case "mailboxtype": return recipient.Mailbox?.MailboxType ?? recipient.Kind;
+                case "samaccount":
+                case "systemname": return recipient.Mailbox?.SamAccountName ?? recipient.Identity;
+                case "maildomainname": return DomainOf(recipient.PrimaryAddress);
+                case "mailboxsize": return SizeOf(recipient.Identity).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                case "mailboxdatabase": return recipient.Advanced.MailboxDatabase;
+                case "hidefromaddressbook": return recipient.Advanced.HideFromAddressBook.ToString();
+                case "officelocation": return recipient.General.Office;
                 default: return string.Empty;
             }
         }

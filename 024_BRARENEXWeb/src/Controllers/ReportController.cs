@@ -40,6 +40,12 @@ namespace BRARENEX.Web.Controllers
         private readonly PurchasedPlanServiceClient _pps;
         private readonly UsersServiceClient _usc;
 
+        /// <summary>
+        /// The name of a custom report's column check box is its column's name after this, so that
+        /// no column takes the name of a field of the report's form (its server, ServerRoleId).
+        /// </summary>
+        private const string ColumnField = "Column_";
+
         public ReportController()
         {
             _reportServiceClient = new ReportServiceClient();
@@ -522,6 +528,9 @@ namespace BRARENEX.Web.Controllers
             else
             {
                 exgReportModel.ReportId = 0;
+                // a new report offers the columns of the mailbox roles it can read
+                columns = _reportServiceClient.GetReportColumns(GetMailBoxRoles().Select(r => int.Parse(r.SystemName)).ToList()).ToList<MenuItemModel>();
+                ViewBag.Columns = RenderViewToString("_ReportColumns", ConvertColumnsToMultiBCModel(AppendOtherFilterColumns(columns)));
             }
 
             var mailBoxRoles = GetMailBoxRoles();
@@ -553,7 +562,7 @@ namespace BRARENEX.Web.Controllers
                 exgSelectedcolumns =
                     (from column in columns
                      from selectedColumn in inputData.AllKeys
-                     where selectedColumn == column.ColumnName
+                     where selectedColumn == ColumnField + column.ColumnName
                      select column
                     ).
                         Select(c => new ExchReportColumnModel
@@ -561,7 +570,7 @@ namespace BRARENEX.Web.Controllers
                             ColumnName = c.ColumnName,
                             TranslatedName = c.TranslatedName,
                             ServerRoleId = c.ServerRoleId,
-                            ColumnOrder = int.Parse(inputData[c.ColumnName] ?? "0")
+                            ColumnOrder = int.Parse(inputData[ColumnField + c.ColumnName] ?? "0")
                         }).ToList();
             }
             else
@@ -605,6 +614,8 @@ namespace BRARENEX.Web.Controllers
                 ViewBag.MailBoxFilter = exgReportModel.MailboxRoleIDs;
                 ViewBag.Sucess = true;
                 ViewBag.Added = false;
+                // the form comes back with the saved report's id, not the 0 it was posted with
+                ModelState.Remove("ReportId");
             }
             else
             {
@@ -892,12 +903,13 @@ namespace BRARENEX.Web.Controllers
         }
 
         /// <summary>
-        /// The columns as the check boxes of the report page's column menu (the column's name as its value).
+        /// The columns as the check boxes of the report page's column menu (the column's name after
+        /// ColumnField as its value).
         /// </summary>
         private IList<MenuItemModel> ConvertColumnsToMultiBCModel(IList<MenuItemModel> columns)
         {
             return columns.OfType<ExchReportColumnModel>()
-                .Select(column => new MenuItemModel { SystemName = column.ColumnName, DisplayName = column.TranslatedName, LanguageTag = column.ServerRoleId.ToString() })
+                .Select(column => new MenuItemModel { SystemName = ColumnField + column.ColumnName, DisplayName = column.TranslatedName, LanguageTag = column.ServerRoleId.ToString() })
                 .ToList();
         }
 
