@@ -49,8 +49,12 @@ namespace BRARENEX.Tests.Apis
         public async Task An_accepted_domain_is_added_made_default_listed_and_deleted()
         {
             int organizationId = await Organization("fabrikam", "fabrikam.example");
+            Assert.Equal("Default", (string)(await _server.Ok(HttpMethod.Get, "exchange/mail-domains?OrganizationId=" + organizationId))["ExchangeMailDomains"].Single(d => (string)d["MailDomain"] == "fabrikam.example")["MailDomainType"]);
 
+            // a trigger of the add whose command the server's shell does not take: the domain is added and the refusal told
+            await _server.Ok(HttpMethod.Post, "exchange/triggers", new JObject { ["TriggerName"] = "on add", ["TriggerAt"] = "AddOrganizationMailDomain", ["Command"] = "echo {MailDomain}", ["TriggerEntityId"] = 1, ["ServerRoleId"] = _roleId, ["IsForAllOrganization"] = true });
             var added = await _server.Ok(HttpMethod.Post, "exchange/mail-domains", new JObject { ["MailDomain"] = "sales.example", ["OrganizationId"] = organizationId, ["MailDomainType"] = "Authoritative" });
+            Assert.Equal(Messages.TriggerNotRun, (string)added["ErrorDesc"]);
             int domainId = (int)added["MailDomainId"];
             Assert.Equal(new[] { "fabrikam.example", "sales.example" }, _exchange.OrganizationOf("fabrikam").Domains);
             Assert.False(HostingServer.Scalar<bool>(@"SELECT ""isprimary"" FROM ""exchangemaildomain"" WHERE ""maildomainid"" = " + domainId));
@@ -63,11 +67,11 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("InternalRelay", _exchange.DomainTypeOf("sales.example"));
 
             var list = await _server.Ok(HttpMethod.Get, "exchange/mail-domains?OrganizationId=" + organizationId);
-            Assert.Equal("Default", (string)list["ExchangeMailDomains"].Single()["MailDomainType"]);
+            Assert.Equal(new[] { "fabrikam.example Authoritative", "sales.example Default" }, list["ExchangeMailDomains"].Select(d => d["MailDomain"] + " " + d["MailDomainType"]));
 
             await _server.Ok(HttpMethod.Delete, "exchange/mail-domains/" + domainId);
             Assert.Equal(new[] { "fabrikam.example" }, _exchange.OrganizationOf("fabrikam").Domains);
-            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildomain"""));
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildomain"""));
             var (status, _) = await _server.Send(HttpMethod.Get, "exchange/mail-domains/" + domainId);
             Assert.Equal(HttpStatusCode.NotFound, status);
         }
@@ -82,14 +86,14 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.Equal(Messages.MailDomainNotAvailable, (string)answer["Message"]);
 
-            // the server refuses a domain another organization accepts, and nothing is kept
+            // the organization's default domain is one of its domains already, and nothing is kept
             (status, _) = await _server.Send(HttpMethod.Post, "exchange/mail-domains", new JObject { ["MailDomain"] = "fabrikam.example", ["OrganizationId"] = organizationId });
             Assert.Equal(HttpStatusCode.BadRequest, status);
 
             (status, answer) = await _server.Send(HttpMethod.Post, "exchange/mail-domains", new JObject { ["MailDomain"] = "other.example", ["OrganizationId"] = 999999 });
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.Equal(Messages.OrganizationNotFound, (string)answer["Message"]);
-            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildomain"""));
+            Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildomain"""));
         }
 
         [Fact]
@@ -248,11 +252,14 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.BadRequest, status);
             rule["ResourceId"] = resourceId;
             await _server.Ok(HttpMethod.Post, journal, rule);
+            Assert.Equal("journal@fabrikam.example", _exchange.JournalRuleOf("fabrikam").JournalingMailbox);
             Assert.Equal("all mail journal@fabrikam.example journal@fabrikam.example", HostingServer.Scalar<string>(@"SELECT concat_ws(' ', ""journalrulename"", ""journalingmailbox"", ""messageaddress"") FROM ""exchangejournalrule"" WHERE ""resourceid"" = " + resourceId));
             await _server.Ok(HttpMethod.Put, journal + "/enable-disable", new JObject { ["ResourceId"] = resourceId, ["IsEnabled"] = false });
             var rules = await _server.Ok(HttpMethod.Get, "exchange/organizations/journal-rules?OrganizationId=" + organizationId);
             Assert.False((bool)rules["JournalRules"].Single()["IsEnabled"]);
+            Assert.False(_exchange.JournalRuleOf("fabrikam").Enabled);
             await _server.Ok(HttpMethod.Delete, journal);
+            Assert.Null(_exchange.JournalRuleOf("fabrikam"));
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangejournalrule"""));
 
             var disclaimers = "exchange/organizations/" + organizationId + "/mail-disclaimers";
@@ -291,10 +298,13 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(HttpStatusCode.BadRequest, status);
             await _server.Ok(HttpMethod.Put, databases, new JObject { ["MailboxDatabaseName"] = "DB02", ["Mount"] = false });
             Assert.False(_exchange.DatabaseOf("DB02").Mount);
+            Assert.False((bool)(await _server.Ok(HttpMethod.Get, databases))["MailboxDatabases"].Single(d => (string)d["MailboxDatabaseName"] == "DB02")["Mounted"]);
 
             await _server.Ok(HttpMethod.Post, "exchange/mailbox-databases/1/assign", new JObject { ["MailboxDatabases"] = new JArray(new JObject { ["MailboxDatabaseName"] = "DB02", ["ServerRoleId"] = _roleId, ["IsForMailBoxDB"] = true }) });
             Assert.Equal("DB02", (string)(await _server.Ok(HttpMethod.Get, databases + "/1"))["MailboxDatabases"].Single()["MailboxDatabaseName"]);
             Assert.Equal(2, (await _server.Ok(HttpMethod.Get, databases))["MailboxDatabases"].Count());
+            await _server.Ok(HttpMethod.Post, "exchange/mailbox-databases/1/assign", new JObject { ["ServerRoleId"] = _roleId, ["MailboxDatabases"] = new JArray() });
+            Assert.Empty((await _server.Ok(HttpMethod.Get, databases + "/1"))["MailboxDatabases"]);
 
             await _server.Ok(HttpMethod.Delete, databases + "/DB02");
             Assert.Null(_exchange.DatabaseOf("DB02"));

@@ -35,7 +35,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""exchangepublicfolder""; DELETE FROM ""workflowresource""; DELETE FROM ""workflowresourcewftype""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""exchangepublicfolder""; DELETE FROM ""workflowresource""; DELETE FROM ""workflowresourcewftype""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 

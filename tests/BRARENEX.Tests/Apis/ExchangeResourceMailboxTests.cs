@@ -37,7 +37,7 @@ namespace BRARENEX.Tests.Apis
         public void Dispose()
         {
             HostingServer.Sql(@"DELETE FROM ""cresourceresource""; DELETE FROM ""resourceresource""; DELETE FROM ""activedirectoryobject""; DELETE FROM ""cexchangemailboxusermailboxsetting""; DELETE FROM ""resourceplan""; DELETE FROM ""cexchangedbmailbox""; DELETE FROM ""cexchangemailbox"";
-                DELETE FROM ""qrresource""; DELETE FROM ""csubscription""; DELETE FROM ""subscriptionplanpricing""; DELETE FROM ""organization""");
+                DELETE FROM ""qrresource""; DELETE FROM ""csubscription""; DELETE FROM ""subscriptionplanpricing""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 

@@ -37,7 +37,7 @@ namespace BRARENEX.Tests.Apis
         public void Dispose()
         {
             _licence.Stop();
-            HostingServer.Sql(@"DELETE FROM ""organizationactionlog""; DELETE FROM ""organizationquotableitem""; DELETE FROM ""exchangequotapackage"" WHERE ""organizationid"" > 0; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""organizationactionlog""; DELETE FROM ""organizationquotableitem""; DELETE FROM ""exchangequotapackage"" WHERE ""organizationid"" > 0; DELETE FROM ""exchangemaildomain""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 

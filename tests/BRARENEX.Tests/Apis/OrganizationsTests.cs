@@ -39,7 +39,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""activedirectorytrust""; DELETE FROM ""activedirectoryobject""; DELETE FROM ""organization""");
+            HostingServer.Sql(@"DELETE FROM ""activedirectorytrust""; DELETE FROM ""activedirectoryobject""; DELETE FROM ""exchangemaildomain""; DELETE FROM ""organization""");
             _server.Dispose();
         }
 
