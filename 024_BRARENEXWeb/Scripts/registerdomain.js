@@ -1,4 +1,4 @@
-// The registered domains' pages (DomainRegistration/Index and its grid ListDomainRegistration, RegisterDomain): the
+// The registered domains' pages (DomainRegistration/Index and its grid ListDomainRegistration, RegisterDomain, AddDomain): the
 // grid's buttons open a domain's whois, contacts and password in the dialog, or renew, lock, unlock or delete it, by
 // the row's registration id; a form's outcome is shown above the list (ShowStatus, the script its request answers).
 RegisterDomainManager.prototype.RowId = function (element) {
@@ -12,6 +12,11 @@ RegisterDomainManager.prototype.BindRegisterDomainGrid = function (container) {
 
 RegisterDomainManager.prototype.RegisteraDomain = function (element) {
     location.href = '/DomainRegistration/RegisterDomain';
+};
+
+// Opens the form adding a domain the registrar already holds for the user, in the dialog.
+RegisterDomainManager.prototype.AddDomain = function (element) {
+    Layout.OpenModelDialog('/DomainRegistration/AddDomain');
 };
 
 // Opens the domain's page of the action (its whois, a contact, its password) in the dialog.

@@ -418,17 +418,17 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // the import runs.
             input.ApiUserId = ApiUserId;
 
-            // A null return means the import failed and is answered as 400 below.
+            // A domain not kept (no RegistrationId) means the import failed and is answered as 400 below.
             AddRegisteredDomainDto retValue = _domainRegistrationTransaction.AddDomain(input);
 
-            if (retValue != null)
+            if (retValue != null && retValue.RegistrationId > 0)
             {
                 // Unlike RegisterDomain, a successful import answers 200, not 201.
                 return ArtmisResponse(HttpStatusCode.OK, true, CommonMessages.RecordSaveSuccess, retValue);
             }
 
-            // Import failures of every kind collapse into a single 400.
-            return ArtmisResponse(HttpStatusCode.BadRequest, false, CommonMessages.RecordSaveFailed);
+            // Failure is reported as 400 with the import refused, its ErrorDesc the registrar's reason.
+            return ArtmisResponse(HttpStatusCode.BadRequest, false, CommonMessages.RecordSaveFailed, retValue);
         });
 
         /// <summary>

@@ -277,8 +277,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             Endpoints = Endpoints ?? new EndpointsTransaction();
             var request = new RequestDto();
-            request.PropertyCollection.Add("UID", inputDto.UserId);
-            request.PropertyCollection.Add("PW", inputDto.UserPassword);
+            // the domain (name.tld) as the registrar holds it, asked with the caller's registrar account
+            var dot = inputDto.DomainName.IndexOf('.');
+            if (dot > 0 && string.IsNullOrEmpty(inputDto.Tld))
+            {
+                inputDto.Tld = inputDto.DomainName.Substring(dot + 1);
+                inputDto.DomainName = inputDto.DomainName.Substring(0, dot);
+            }
+            var domain = new RegisteredDomainDto { UserId = inputDto.UserId, ApiUserId = inputDto.ApiUserId, SecondLevelDomain = inputDto.DomainName, TopLevelDomain = inputDto.Tld };
+            var login = new DomainDto();
+            SetRegistrarLogin(new RegisteredDomains { EnomChannelId = inputDto.ApiUserId }, login);
+            request.PropertyCollection.Add("UID", login.UserId);
+            request.PropertyCollection.Add("PW", login.UserPassword);
             request.PropertyCollection.Add("SLD", inputDto.DomainName);
             request.PropertyCollection.Add("TLD", inputDto.Tld);
             request.PropertyCollection.Add("OutputType", "XML");
@@ -287,10 +297,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
             if (response.ResultCollection.Count > 0)
             {
                 inputDto.ResultCollection = response.ResultCollection;
+                // the domain the registrar holds for the account is kept in the user's list
+                SaveRegisteredDomain(domain, response);
+                inputDto.RegistrationId = domain.RegistrationId;
             }
             else
             {
                 inputDto.ResultCollection = new List<string> { GeneralResource.HC_GetDomainStatusFailed };
+                inputDto.ErrorDesc = string.Join(" ", response.ErrorCollection.Count > 0 ? response.ErrorCollection : inputDto.ResultCollection);
             }
             return inputDto;
         }

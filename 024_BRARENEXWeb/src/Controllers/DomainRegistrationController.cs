@@ -12,7 +12,7 @@ using Newtonsoft.Json;
 namespace BRARENEX.Web.Controllers
 {
     /// <summary>
-    /// The signed-in user's registered domains: the list, registering one at the registrar, its whois, its
+    /// The signed-in user's registered domains: the list, registering one at the registrar or adding one it holds, its whois, its
     /// registrant and technical contacts and its password changed, renewed, locked or unlocked, deleted.
     /// </summary>
     [SessionState(System.Web.SessionState.SessionStateBehavior.ReadOnly)]
@@ -78,6 +78,24 @@ namespace BRARENEX.Web.Controllers
             return response.IsSuccess
                 ? JsRedirectToAction("/DomainRegistration")
                 : ShowStatus(false, response.ErrorDesc ?? response.ErrorCode);
+        }
+
+        [LayoutInjecter(BRARENEX.Web.Common.Enums.Layouts.Detail)]
+        public ActionResult AddDomain()
+        {
+            return View("AddDomain", new AddDomainModel { AddForMe = true });
+        }
+
+        /// <summary>
+        /// Adds a domain the registrar already holds for the user to the list, or shows the reason it was refused.
+        /// </summary>
+        [HttpPost]
+        public ActionResult AddDomain(AddDomainModel inputModel)
+        {
+            var response = ModelState.IsValid
+                ? _domainRegistrationService.AddDomain(inputModel)
+                : new StatusModel { ErrorDesc = string.Join(" ", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage)) };
+            return ShowStatus(response.IsSuccess, Message(response, "DomainAdded"));
         }
 
         public ActionResult RenewDomain(int registrationId, int years = 1)

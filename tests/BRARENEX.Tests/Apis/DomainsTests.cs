@@ -209,6 +209,28 @@ namespace BRARENEX.Tests.Apis
             }
         }
 
+        [Fact]
+        public async Task A_domain_the_registrar_holds_for_the_account_is_added_to_the_list_and_one_it_does_not_hold_is_refused_with_its_reason()
+        {
+            SupportApi.Sql(@"INSERT INTO ""domainregistrantconfiguration"" (""domainregid"", ""userid"", ""variablename"", ""variablevalue"") VALUES
+                (1, 1, 'AccountLoginId', 'reseller'), (1, 1, 'AccountPassword', 'secret')");
+            _registrar.SetPrice("testreg", 8);
+            using (var client = new HttpClient())
+            {
+                await client.GetStringAsync("http://127.0.0.1:18593/interface.asp?Command=Purchase&UID=reseller&PW=secret&SLD=held&TLD=testreg");
+            }
+            using (var server = SupportApi.CreateServer())
+            {
+                var added = await server.Send(HttpMethod.Post, "domain-registration/add-domain", SupportApi.Admin, new JObject { ["DomainName"] = "held.testreg" });
+                var refused = await server.Send(HttpMethod.Post, "domain-registration/add-domain", SupportApi.Admin, new JObject { ["DomainName"] = "other.testreg" }, HttpStatusCode.BadRequest);
+                var listed = await server.Send(HttpMethod.Get, "domain-registration", SupportApi.Admin);
+
+                Assert.True((int)added["RegistrationId"] > 0);
+                Assert.Equal("The domain other.testreg is not held by this account", (string)refused["ErrorDesc"]);
+                Assert.Equal(new[] { "held.testreg 1" }, listed["RegisteredDomains"].Select(d => (string)d["DomainName"] + " " + (int)d["UserId"]).ToArray());
+            }
+        }
+
         private static string[] DomainSalePrices(int tldId)
         {
             using (var connection = new Npgsql.NpgsqlConnection(SupportApi.ConnectionString))

@@ -70,6 +70,15 @@ namespace BRARENEX.Web.Common.ServiceClients
             return SendStatus<RegisteredDomainModel>(System.Net.Http.HttpMethod.Post, url, registration);
         }
 
+        /// <summary>
+        /// Adds a domain (name.tld) the user's registrar account already holds to the user's list.
+        /// </summary>
+        public StatusModel AddDomain(AddDomainModel domain)
+        {
+            var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DomainRegistrationController.AddDomain);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, new { DomainName = (domain.DomainName ?? string.Empty).Trim() });
+        }
+
         public StatusModel RenewDomain(DomainRenewModel renewal)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, DomainRegistrationController.RenewDomain).AddParameter("registrationId", renewal.RegistrationId);

@@ -8,6 +8,7 @@ namespace BRARENEX.Web.Resources.Controllers
     {
         public const string GetAllRegisteredDomains = "domain-registration";
         public const string RegisterDomain = "domain-registration";
+        public const string AddDomain = "domain-registration/add-domain";
         public const string GetRegisteredDomainDetails = "domain-registration/{registrationId}";
         public const string ChangePassword = "domain-registration/{registrationId}/change-password";
         public const string ChangeDomainLockStatus = "domain-registration/{registrationId}/change-lock";
