@@ -140,6 +140,11 @@ namespace BRARENEX.Stubs.AgentHost
             new BRARENEX.Stubs.LinuxAgent.LinuxAgentStandIn(linuxAgentAddress).Start();
             Console.WriteLine("Linux agent (shell) stand-in on " + linuxAgentAddress);
 
+            string rbxFileReceiverAddress = ConfigurationManager.AppSettings["RbxFileReceiverAddress"] ?? "http://127.0.0.1:8105/";
+            string rbxFileReceiverFolder = Path.GetFullPath(ConfigurationManager.AppSettings["RbxFileReceiverFolder"] ?? ".run/rbx-receiver");
+            new BRARENEX.Stubs.RbxFileReceiver.RbxFileReceiverStandIn(rbxFileReceiverAddress, rbxFileReceiverFolder).Start();
+            Console.WriteLine("Backup file receiver stand-in on " + rbxFileReceiverAddress + ", what it is sent kept in " + rbxFileReceiverFolder);
+
             Thread.Sleep(Timeout.Infinite);
         }
 
