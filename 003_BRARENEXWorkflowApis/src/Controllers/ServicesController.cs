@@ -397,7 +397,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             var server = _serversTransaction.GetServerDetails(serverId);
             if (server == null)
             {
-                return Request.CreateResponse(HttpStatusCode.NotFound);
+                return Request.CreateResponse(HttpStatusCode.NotFound, new Models.Shared.StatusDto { Message = Resources.ResourceStatusCodes.ServerByIdNotFound });
             }
             // The backup runs to its end before the response is built.
             return Request.CreateResponse(HttpStatusCode.OK, _rbxBackupTransaction.PerformServerBackup(AssignServerDetail(server)));

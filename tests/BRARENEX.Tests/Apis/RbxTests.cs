@@ -58,7 +58,9 @@ namespace BRARENEX.Tests.Apis
             string job = @"FROM ""rbxjoblog"" WHERE ""jobid"" = '" + answer["UniqueId"] + "'";
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) " + job + @" AND ""message"" LIKE 'Backup version 1: 1 websites,%'"));
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) " + job + @" AND ""message"" LIKE '%NullReferenceException%'"));
-            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Put, "services/rbx-backup/" + (_target + 1000))).Status);
+            var (missingStatus, missing) = await _server.Send(HttpMethod.Put, "services/rbx-backup/" + (_target + 1000));
+            Assert.Equal(HttpStatusCode.NotFound, missingStatus);
+            Assert.Equal("The server was not found.", (string)missing["Message"]);
 
             // restored onto another server: the backup's webspace copied to its webspace path, a backup not found told in the job
             var restore = Rebuild("127.0.0.1");
