@@ -145,6 +145,11 @@ namespace BRARENEX.Stubs.AgentHost
             new BRARENEX.Stubs.LinuxAgent.LinuxAgentStandIn(shellAddress).Start();
             Console.WriteLine("Shell stand-in on " + shellAddress);
 
+            string rbxFileReceiverAddress = ConfigurationManager.AppSettings["RbxFileReceiverAddress"] ?? "http://127.0.0.1:8105/";
+            string rbxFileReceiverFolder = Path.GetFullPath(ConfigurationManager.AppSettings["RbxFileReceiverFolder"] ?? ".run/rbx-receiver");
+            new BRARENEX.Stubs.RbxFileReceiver.RbxFileReceiverStandIn(rbxFileReceiverAddress, rbxFileReceiverFolder).Start();
+            Console.WriteLine("Backup file receiver stand-in on " + rbxFileReceiverAddress + ", what it is sent kept in " + rbxFileReceiverFolder);
+
             Thread.Sleep(Timeout.Infinite);
         }
 
