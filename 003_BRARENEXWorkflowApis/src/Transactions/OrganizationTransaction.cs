@@ -973,6 +973,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // uodate the recipient management instance now..
                 var result = new MailboxSyncProvTransaction() { SyncEndpoint = "SetExchangeRecipientManagement" }
                     .ApiClient().Post<ActiveDirectorySubOrganizationDto, ActiveDirectorySubOrganizationDto>(orgInfo);
+                if (!result.IsSuccess)
+                {
+                    return result;
+                }
 
                 // retrieve complete plans information for the organization
                 var userLicenseData = organizationsRepo.SearchUserPlans(new UserPlanSearchDto()
