@@ -28,6 +28,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public const int ContactType = 2;
         public const int GroupType = 3;
 
+        /// <summary>
+        /// The ActiveDirectoryGroupType a distribution group is kept with (a security group's is 0).
+        /// </summary>
+        public const int DistributionGroupType = 1;
+
         #endregion
 
         private IEndpointsTransaction _endpoints;
@@ -76,6 +81,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     }, settings));
                     dto.DistinguishedName = made?.DistinguishedName;
                     dto.Guid = made?.Guid;
+                    dto.ActiveDirectoryGroupType = dto.IsDistribution ? DistributionGroupType : dto.ActiveDirectoryGroupType;
                 }
                 if (string.IsNullOrEmpty(dto.DistinguishedName))
                 {

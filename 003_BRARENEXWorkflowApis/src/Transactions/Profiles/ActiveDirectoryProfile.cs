@@ -12,7 +12,8 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
         /// </summary>
         public ActiveDirectoryProfile()
         {
-            CreateMap<ActiveDirectoryObject, ActiveDirectoryObjectDto>();
+            CreateMap<ActiveDirectoryObject, ActiveDirectoryObjectDto>()
+                .ForMember(d => d.IsDistribution, o => o.MapFrom(s => s.ActiveDirectoryGroupType == ActiveDirectoryObjectTransaction.DistributionGroupType));
         }
     }
 }
