@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.Mvc;
 using BRARENEX.Common.Constants;
 using BRARENEX.Common.Helpers;
+using BRARENEX.Common.HttpRequest.Uri;
 using BRARENEX.Web.Models.ActiveDirectory;
 using BRARENEX.Web.Models.Shared;
 
@@ -20,19 +21,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActiveDirectoryUserListModel GetAllActiveDirectoryUsers(ActiveDirectoryObjectSearchModel orgSearch)
         {
-            // Adds an optional organization filter: orgId 0 is sent as an empty "&orgId=" value.
-            // Blank text is passed through unchanged, so null or whitespace reaches the query as
-            // sent. Example: text " Ann ", org 5 gives "&text=ann&orgId=5".
-            var data = " ?offset" + "=" + orgSearch.Offset +
-                "&jtStartIndex" + "=" + orgSearch.jTStartIndex +
-                "&jtPageSize" + "=" + orgSearch.jTPageSize +
-                "&text" + "=" + (!string.IsNullOrWhiteSpace(orgSearch.SearchText) ? orgSearch.SearchText.ToLower().Trim() : orgSearch.SearchText) +
-                "&orgId" + "=" + (orgSearch.OrganizationId != 0 ? orgSearch.OrganizationId.ToString() : null); ;
-            // Neither text nor orgId is URL encoded.
-            var response = MakeGETrequest("api/users" + data);
-            var roles = Parser.Parse<ActiveDirectoryUserListModel>(response);
-
-            return roles;
+            // the back end's users of the organization (its sub-OU when one is named), a page at a time
+            return HttpRequestHelper<ActiveDirectoryUserListModel, ActiveDirectoryObjectSearchModel>.Instance.Urlsetting(new HcUriBuilder(BaseUri, "active-directory/users"), orgSearch)
+                .HttpMethod(BRARENEX.Common.HttpRequest.Method.HttpMethod.Get).Run();
         }
 
 
@@ -45,9 +36,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActiveDirectoryUserModel AddActiveDirectoryUser(ActiveDirectoryAddUserModel orgData)
         {
-            // Sends an add-user model but parses the reply as a user model.
-            var response = MakePOSTrequest("api/users/user", Parser.GetJsonString(orgData));
-            return Parser.Parse<ActiveDirectoryUserModel>(response);
+            // Sends an add-user model but parses the reply as a user model; the back end sends no
+            // success flag on a refusal: the outcome is the answer's status
+            return SendStatus<ActiveDirectoryUserModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(BaseUri, "active-directory/users"), orgData);
         }
 
         /// <summary>
@@ -58,8 +49,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel DeleteActiveDirectoryUsers(int userId)
         {
-            var response = MakeDELETErequest("api/users/user/" + userId);
-            return Parser.Parse<StatusModel>(response);
+            // a user is deleted as the directory's other objects are
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new HcUriBuilder(BaseUri, "active-directory/objects/" + userId));
 
         }
 
@@ -71,43 +62,35 @@ namespace BRARENEX.Web.Common.ServiceClients
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActiveDirectoryUserModel GetActiveDirectoryUsersDetail(int userId)
         {
-            var response = MakeGETrequest("api/users/user/" + userId);
-            var adData = Parser.Parse<ActiveDirectoryUserModel>(response);
-            return adData;
+            return SendStatus<ActiveDirectoryUserModel>(System.Net.Http.HttpMethod.Get, new HcUriBuilder(BaseUri, "active-directory/users/" + userId));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ActiveDirectoryGeneralProfileModel GetUserGeneralProfile(int userId)
+        public EditActiveDirectoryUserModel GetUserGeneralProfile(int userId)
         {
-            var response = MakeGETrequest("api/users/user/" + userId + "/profile");
-            var repositoryData = Parser.Parse<ActiveDirectoryGeneralProfileModel>(response);
-            return repositoryData;
+            // the route answers the user's name with the profile under GeneralProfile
+            return SendStatus<EditActiveDirectoryUserModel>(System.Net.Http.HttpMethod.Get, new HcUriBuilder(BaseUri, "active-directory/users/" + userId + "/general-profile"));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel UpdateGeneralProfile(EditActiveDirectoryUserModel model)
         {
-            // The profile path ends in a trailing slash and the body is model.ToEntity(), not the
-            // edit model itself.
-            var response = MakePOSTrequest("api/users/user/" + model.UserId + "/profile/", Parser.GetJsonString(model.ToEntity()));
-            return Parser.Parse<StatusModel>(response);
+            // the body is the edit model: the profile under GeneralProfile
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new HcUriBuilder(BaseUri, "active-directory/users/" + model.UserId + "/general-profile"), model);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel ChangePassword(ActiveDirectoryUserChangePasswordModel model)
         {
-            // The whole password model, including its contents, is serialized into the POST body.
-            var response = MakePOSTrequest("api/users/user/" + model.ActiveDirectoryUserId + "/change-password/", Parser.GetJsonString(model));
-            return Parser.Parse<StatusModel>(response);
+            // The whole password model, including its contents, is serialized into the PUT body.
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new HcUriBuilder(BaseUri, "active-directory/users/" + model.ActiveDirectoryUserId + "/change-password"), model);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StatusModel EnableDisableUser(ActiveDirectoryUserStatusModel inputModel)
         {
-            // Enabling or disabling uses PUT on the user path, unlike other updates in these
-            // clients, which use POST.
-            var response = MakePUTrequest("api/users/user/" + inputModel.UserId, Parser.GetJsonString(inputModel));
-            return Parser.Parse<StatusModel>(response);
+            // Enabling or disabling uses PUT on the user's status path.
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new HcUriBuilder(BaseUri, "active-directory/users/" + inputModel.UserId + "/status"), inputModel);
         }
     }
 }

@@ -14,15 +14,5 @@ namespace BRARENEX.Web.Models.ActiveDirectory
         /// </summary>
         [UIHint("ActiveDirectoryGeneralProfile")]
         public ActiveDirectoryGeneralProfileModel GeneralProfile { get; set; }
-
-        /// <summary>
-        /// The profile sent to the service for this user: GeneralProfile, with the user's id.
-        /// </summary>
-        public ActiveDirectoryGeneralProfileModel ToEntity()
-        {
-            var profile = GeneralProfile ?? new ActiveDirectoryGeneralProfileModel();
-            profile.UserId = UserId;
-            return profile;
-        }
     }
 }
