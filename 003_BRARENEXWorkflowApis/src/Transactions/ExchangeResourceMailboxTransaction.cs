@@ -136,9 +136,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var uow = UowProvider.CreateUnitOfWorkScope())
             {
-                // If the subscription id does not exist, FirstOrDefault gives null and reading
-                // BalanceType throws before any quota check runs.
-                var balance = uow.GetDbSet<CSubscription>().FirstOrDefault(f => f.SubscriptionId == exgMailboxDetails.SubscriptionId).BalanceType;
+                // A subscription id of no subscription (0 when none is chosen) has no balance type; the
+                // plan lookup below refuses it with its reason.
+                var balance = uow.GetDbSet<CSubscription>().FirstOrDefault(f => f.SubscriptionId == exgMailboxDetails.SubscriptionId)?.BalanceType;
                 TpBalanceType? balanceType = balance == null ? (TpBalanceType?)null : (TpBalanceType)balance;
                 var exchange = QBillingHelper.GetBillingPlanDetailsBySubscriptionIdOrTpSubscriptionId(uow, exgMailboxDetails.SubscriptionId, exgMailboxDetails.TpSubscriptionId);
                 // Both quota checks run against the plan limits before the mailbox is created, so
