@@ -228,6 +228,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 properties.WarnAt = publicFolderProp.WarnAt;
                 properties.MaxIncomingMsgSize = publicFolderProp.MaxItemSize;
                 properties.RetentionDays = publicFolderProp.RetentionDays;
+                properties.AgeLimit = publicFolderProp.AgeLimitsDays;
                 properties.MailboxSize = publicFolderProp.ProhibitSend;
                 return exchange.UpdatePublicFolderSettings(pdto, properties);
             });
@@ -250,6 +251,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 WarnAt = properties.WarnAt,
                 MaxItemSize = properties.MaxIncomingMsgSize,
                 RetentionDays = properties.RetentionDays,
+                AgeLimitsDays = properties.AgeLimit,
                 CResourceId = folder.CResourceId
             };
         }

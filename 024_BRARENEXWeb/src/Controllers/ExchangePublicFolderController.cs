@@ -368,7 +368,8 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult EditPublicFolderGeneralProperties(int publicFolderId)
         {
-            var response = _exchangePublicFolderServiceClient.GetPublicFolderDetail(publicFolderId);
+            var response = _exchangePublicFolderServiceClient.GetPublicFolderGeneralProperties(publicFolderId);
+            ViewBag.PublicFolder = _exchangePublicFolderServiceClient.GetPublicFolderDetail(publicFolderId);
 
             return PartialView("EditPublicFolderGeneralProperties", response);
         }
@@ -405,7 +406,7 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public ActionResult EditPublicFolderAdvancedProperties(int publicFolderId)
         {
-            var response = _exchangePublicFolderServiceClient.GetPublicFolderDetail(publicFolderId);
+            var response = _exchangePublicFolderServiceClient.GetPublicFolderAdvancedProperties(publicFolderId);
 
             return PartialView("EditPublicFolderAdvancedProperties", response);
         }

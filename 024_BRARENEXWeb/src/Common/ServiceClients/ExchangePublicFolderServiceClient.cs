@@ -165,8 +165,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderAdvancedProperties);
             url.AddParameter("publicFolderId", mailboxId);
-            return HttpRequestHelper<ExchangePublicFolderAdvancedPropertiesModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Get).Run();
+            // the properties are the answer's Results, as the general ones are
+            return Results<ExchangePublicFolderAdvancedPropertiesModel>(HttpRequestHelper<JObject, object>.Instance.Urlsetting(url)
+                                   .HttpMethod(HttpMethod.Get).Run());
         }
 
         public StatusModel UpdatePublicFolderAdvancedProperties(ExchangePublicFolderAdvancedPropertiesModel publicFodlerDetail)

@@ -47,6 +47,12 @@ namespace BRARENEX.Common.Provisioning.Dtos.Exchange
         [DataMember]
         public int RetentionDays { get; set; }
 
+        /// <summary>
+        /// A public folder's age limit: the days its items are kept.
+        /// </summary>
+        [DataMember]
+        public int AgeLimit { get; set; }
+
         [DataMember]
         public bool IsPermanentDelete { get; set; }
 
