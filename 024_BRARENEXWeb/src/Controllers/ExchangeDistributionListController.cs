@@ -46,7 +46,7 @@ namespace BRARENEX.Web.Controllers
         {
             var list = _serviceClient.GetDistributionList(listId);
             list.ExchangeDistributionListId = listId;
-            list.ExchangeRecipients = list.IsSuccess ? _serviceClient.GetMembers(listId) : new List<ExchangeRecipientModel>();
+            list.ExchangeRecipients = list.IsSuccess ? MembersModel(listId, list).ExchangeRecipients.Where(r => r.IsSelected).ToList() : new List<ExchangeRecipientModel>();
             return View(list);
         }
 
@@ -217,8 +217,16 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult EditDistributionListMember(ExchangeDistributionListMemberModel distributionListMembers)
         {
-            var wanted = (distributionListMembers.ExchangeRecipients ?? new List<ExchangeRecipientModel>()).Where(r => r.IsSelected);
-            var status = _serviceClient.UpdateMembers(distributionListMembers.ExchangeDistributionListId, wanted);
+            var recipients = distributionListMembers.ExchangeRecipients ?? new List<ExchangeRecipientModel>();
+            var status = _serviceClient.UpdateMembers(distributionListMembers.ExchangeDistributionListId, recipients.Where(r => r.IsSelected && r.MailboxId == 0));
+            // a mailbox joins or leaves the list through its memberships, as on the mailbox's own page
+            var list = _serviceClient.GetDistributionList(distributionListMembers.ExchangeDistributionListId);
+            var held = MembersModel(distributionListMembers.ExchangeDistributionListId, list).ExchangeRecipients.Where(r => r.MailboxId > 0 && r.IsSelected).Select(r => r.MailboxId).ToList();
+            foreach (var mailbox in recipients.Where(r => r.MailboxId > 0 && r.IsSelected != held.Contains(r.MailboxId)).TakeWhile(r => status.IsSuccess))
+            {
+                var change = new ExchangeRecipientsModel { MailboxId = mailbox.MailboxId, ExchangeRecipients = new List<ExchangeRecipientModel> { new ExchangeRecipientModel { EmailAddress = list.EmailAddress } } };
+                status = mailbox.IsSelected ? new ExgMailboxServiceClient().AddUserMailboxToList(change) : new ExgMailboxServiceClient().RemoveUserMailboxFromList(change);
+            }
             var model = MembersModel(distributionListMembers.ExchangeDistributionListId, _serviceClient.GetDistributionList(distributionListMembers.ExchangeDistributionListId));
             model.IsSuccess = status.IsSuccess;
             model.ErrorDesc = status.ErrorDesc;
@@ -233,7 +241,8 @@ namespace BRARENEX.Web.Controllers
         }
 
         /// <summary>
-        /// The members page of a list: the organization's other lists, those the list holds selected.
+        /// The members page of a list: the organization's other lists and its mailboxes, those the list
+        /// holds selected.
         /// </summary>
         private ExchangeDistributionListMemberModel MembersModel(int distributionListId, ExchangeDistributionListModel list)
         {
@@ -263,6 +272,19 @@ namespace BRARENEX.Web.Controllers
                     DisplayName = other.DisplayName,
                     EmailAddress = other.EmailAddress,
                     IsSelected = members.Contains(other.ExchangeDistributionListId)
+                });
+            }
+
+            var mailboxes = new ExgMailboxServiceClient().GetAllExgMailboxs(new ExgMailboxSearchModel { OrganizationId = list.OrganizationId })?.Mailboxes ?? new List<ExgMailboxModel>();
+            foreach (var mailbox in mailboxes)
+            {
+                var lists = new ExgMailboxServiceClient().GetExchangeMailboxDistributionLists(mailbox.MailboxId)?.ExchangeRecipients ?? new List<ExchangeRecipientModel>();
+                model.ExchangeRecipients.Add(new ExchangeRecipientModel
+                {
+                    MailboxId = mailbox.MailboxId,
+                    DisplayName = mailbox.DisplayName,
+                    EmailAddress = mailbox.PrimarySMTPAddress,
+                    IsSelected = lists.Any(l => string.Equals(l.EmailAddress, list.EmailAddress, StringComparison.OrdinalIgnoreCase))
                 });
             }
 
