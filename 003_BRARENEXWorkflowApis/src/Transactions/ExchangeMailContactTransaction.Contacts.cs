@@ -191,7 +191,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 GeneralProfile = new UserGeneralProfileDto
                 {
                     FirstName = general.FirstName, LastName = general.LastName, DisplayName = general.DisplayName, Initials = general.Initials,
-                    OfficeLocation = general.Office, StreetAddress = general.StreetAddress, ZipCode = general.ZipCode, City = general.City, State = general.State
+                    OfficeLocation = general.Office, StreetAddress = general.StreetAddress, ZipCode = general.ZipCode, City = general.City, State = general.State, Notes = general.Notes
                 }
             };
         }
@@ -209,7 +209,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 FirstName = profile.FirstName, LastName = profile.LastName, DisplayName = profile.DisplayName, Initials = profile.Initials,
                 Office = profile.OfficeLocation, StreetAddress = profile.StreetAddress, ZipCode = profile.ZipCode, City = profile.City, State = profile.State,
-                EmailAddress = contact.ExternalEmailAddress
+                Notes = profile.Notes, EmailAddress = contact.ExternalEmailAddress
             }));
             if (status.IsSuccess)
             {

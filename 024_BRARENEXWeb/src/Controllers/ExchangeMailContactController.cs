@@ -177,6 +177,7 @@ namespace BRARENEX.Web.Controllers
                 properties.MailTipTranslations = PropertyUpdateOperation.Update.CreateModification(model.MailTips);
                 properties.Notes = PropertyUpdateOperation.Update.CreateModification(model.Notes);
                 properties.Initials = PropertyUpdateOperation.Update.CreateModification(model.Initials);
+                properties.State = PropertyUpdateOperation.Update.CreateModification(model.GeneralProfile?.State);
 
                 var response = _wsClient.UpdateExchangeMailContact(model.ExchangeMailContactId, properties);
                 response.SessionGuid = CallerSessionGuid;

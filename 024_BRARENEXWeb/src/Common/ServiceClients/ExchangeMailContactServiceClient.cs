@@ -28,6 +28,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ExchangeMailContactModel RetrieveExchangeMailContact(int mailContactId, RetrieveLevel level)
         {
             var contact = Answered(GetResponse<ExchangeMailContactModel>(Route(mailContactId))) ?? new ExchangeMailContactModel();
+            contact.GeneralProfile = Answered(GetResponse<ExchangeEditMailContactGeneralPropertiesModel>(Route(mailContactId, "general-properties")))?.GeneralProfile;
             contact.RejectedSenders = Senders(mailContactId, "rejected-senders");
             contact.AcceptedSenders = Senders(mailContactId, "accepted-senders");
             return contact;
@@ -48,14 +49,14 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Changes the settings the collection holds: the names, initials and notes (general
+        /// Changes the settings the collection holds: the names, initials, notes and state (general
         /// properties), whether it is hidden from the address lists (advanced properties), and the
         /// rejected and accepted senders (those added and those left out).
         /// </summary>
         public StatusModel UpdateExchangeMailContact(int mailContactId, ExchangeMailContactPropertyDefinitionCollection properties)
         {
             var status = new StatusModel { IsSuccess = true };
-            if (properties.DisplayName != null || properties.FirstName != null || properties.LastName != null || properties.Initials != null || properties.Notes != null)
+            if (properties.DisplayName != null || properties.FirstName != null || properties.LastName != null || properties.Initials != null || properties.Notes != null || properties.State != null)
             {
                 var general = Answered(GetResponse<ExchangeEditMailContactGeneralPropertiesModel>(Route(mailContactId, "general-properties"))) ?? new ExchangeEditMailContactGeneralPropertiesModel();
                 var profile = general.GeneralProfile ?? new ExgUserGeneralProfileModel();
@@ -64,7 +65,9 @@ namespace BRARENEX.Web.Common.ServiceClients
                 profile.LastName = Value(properties.LastName, profile.LastName);
                 profile.Initials = Value(properties.Initials, profile.Initials);
                 profile.Notes = Value(properties.Notes, profile.Notes);
-                status = Answered(PutResponse<StatusModel>(Route(mailContactId, "general-properties"), new { ExchangeMailContactId = mailContactId, GeneralProfile = profile }));
+                profile.State = Value(properties.State, profile.State);
+                // a refusal (the state the back end requires left out) carries its reason
+                status = SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BaseUri, Route(mailContactId, "general-properties")), new { ExchangeMailContactId = mailContactId, GeneralProfile = profile });
             }
 
             if (status != null && status.IsSuccess && properties.HiddenFromAddressListsEnabled != null)
@@ -125,17 +128,18 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         public StatusModel AddMailContactEmailAddresses(int mailContactId, string primaryEmailAddress, string emailAddress)
         {
-            return Answered(PostResponse<StatusModel>(Route(mailContactId, "email-addresses"), new { RecipientId = mailContactId, EmailAddress = string.IsNullOrEmpty(primaryEmailAddress) ? emailAddress : primaryEmailAddress })) ?? new StatusModel();
+            // a refusal (an address in use) is answered as its reason alone
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BaseUri, Route(mailContactId, "email-addresses")), new { RecipientId = mailContactId, EmailAddress = string.IsNullOrEmpty(primaryEmailAddress) ? emailAddress : primaryEmailAddress });
         }
 
         public StatusModel DeleteMailContactEmailAddresses(int mailContactId, string emailAddress, string organizationMSOLId)
         {
-            return Answered(DeleteResponse<StatusModel>(string.Format("{0}?RecipientId={1}&EmailAddress={2}", Route(mailContactId, "email-addresses"), mailContactId, HttpUtility.UrlEncode(emailAddress)))) ?? new StatusModel();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BaseUri, Route(mailContactId, "email-addresses")).AddParameter("RecipientId", mailContactId).AddParameter("EmailAddress", emailAddress));
         }
 
         public StatusModel SetPrimaryMailContactEmailAddresses(int mailContactId, string emailAddress, string organizationMSOLId)
         {
-            return Answered(PutResponse<StatusModel>(Route(mailContactId, "email-addresses/primary"), new { RecipientId = mailContactId, EmailAddress = emailAddress })) ?? new StatusModel();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BaseUri, Route(mailContactId, "email-addresses/primary")), new { RecipientId = mailContactId, EmailAddress = emailAddress });
         }
 
         /// <summary>

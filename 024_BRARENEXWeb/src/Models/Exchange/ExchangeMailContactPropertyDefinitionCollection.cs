@@ -12,6 +12,7 @@ namespace BRARENEX.Web.Models.Exchange
         public PropertyModification MailTipTranslations { get; set; }
         public PropertyModification Notes { get; set; }
         public PropertyModification Initials { get; set; }
+        public PropertyModification State { get; set; }
         public PropertyModification GrantSendOnBehalfTo { get; set; }
         public PropertyModification RequireSenderAuthenticationEnabled { get; set; }
         public PropertyModification ModeratedBy { get; set; }
