@@ -227,7 +227,7 @@ namespace BRARENEX.Web.Controllers
                 var change = new ExchangeRecipientsModel { MailboxId = mailbox.MailboxId, ExchangeRecipients = new List<ExchangeRecipientModel> { new ExchangeRecipientModel { EmailAddress = list.EmailAddress } } };
                 status = mailbox.IsSelected ? new ExgMailboxServiceClient().AddUserMailboxToList(change) : new ExgMailboxServiceClient().RemoveUserMailboxFromList(change);
             }
-            var model = MembersModel(distributionListMembers.ExchangeDistributionListId, _serviceClient.GetDistributionList(distributionListMembers.ExchangeDistributionListId));
+            var model = MembersModel(distributionListMembers.ExchangeDistributionListId, list);
             model.IsSuccess = status.IsSuccess;
             model.ErrorDesc = status.ErrorDesc;
             ViewBag.Saved = true;

@@ -15,7 +15,7 @@ namespace BRARENEX.Tests.Web
     /// <summary>
     /// The panel's distribution lists of an Exchange organization through ExchangeDistributionListServiceClient
     /// to a listener standing in for the back end's exchange/distribution-lists routes: the list asked for the
-    /// organization, a refused list shown with the back end's reason, one added, its members changed (the
+    /// organization, a refused list shown with the back end's reason, one added, its members (lists and mailboxes) changed (the
     /// records ticked added, the others removed) and the list deleted.
     /// </summary>
     public class ExchangeDistributionListControllerTests
@@ -30,6 +30,8 @@ namespace BRARENEX.Tests.Web
             ViewResult refused, added, members;
             JsonResult deleted;
             const string sales = "{\"ExchangeDistributionListId\":5,\"OrganizationId\":3,\"DisplayName\":\"Sales\",\"EmailAddress\":\"sales@fabrikam.example\"}";
+            // the organization's one mailbox, in the list until it is unticked
+            const string mailboxes = "{\"Mailboxes\":[{\"MailboxId\":4,\"DisplayName\":\"Ann\",\"PrimarySMTPAddress\":\"ann@fabrikam.example\"}]}";
             const string lists = "{\"DistributionList\":[" + sales + ",{\"ExchangeDistributionListId\":7,\"DisplayName\":\"Team\",\"EmailAddress\":\"team@fabrikam.example\"},{\"ExchangeDistributionListId\":8,\"DisplayName\":\"Old\",\"EmailAddress\":\"old@fabrikam.example\"}],\"TotalRecords\":3}";
             using (var listener = new HttpListener())
             {
@@ -46,6 +48,13 @@ namespace BRARENEX.Tests.Web
                     new KeyValuePair<int, string>(200, sales),
                     new KeyValuePair<int, string>(200, "{\"ExchangeRecipients\":[{\"DistributionListMemberId\":7,\"EmailAddress\":\"team@fabrikam.example\"}]}"),
                     new KeyValuePair<int, string>(200, lists),
+                    new KeyValuePair<int, string>(200, mailboxes),
+                    new KeyValuePair<int, string>(200, "{\"ExchangeRecipients\":[{\"EmailAddress\":\"sales@fabrikam.example\"}]}"),
+                    new KeyValuePair<int, string>(200, "{}"),
+                    new KeyValuePair<int, string>(200, "{\"ExchangeRecipients\":[{\"DistributionListMemberId\":7,\"EmailAddress\":\"team@fabrikam.example\"}]}"),
+                    new KeyValuePair<int, string>(200, lists),
+                    new KeyValuePair<int, string>(200, mailboxes),
+                    new KeyValuePair<int, string>(200, "{\"ExchangeRecipients\":[]}"),
                     new KeyValuePair<int, string>(200, "{}")
                 });
                 var server = Task.Run(() =>
@@ -72,7 +81,7 @@ namespace BRARENEX.Tests.Web
                 members = (ViewResult)new ExchangeDistributionListController().EditDistributionListMember(new ExchangeDistributionListMemberModel
                 {
                     ExchangeDistributionListId = 5,
-                    ExchangeRecipients = new List<ExchangeRecipientModel> { new ExchangeRecipientModel { DistributionListMemberId = 7, IsSelected = true }, new ExchangeRecipientModel { DistributionListMemberId = 8 } }
+                    ExchangeRecipients = new List<ExchangeRecipientModel> { new ExchangeRecipientModel { DistributionListMemberId = 7, IsSelected = true }, new ExchangeRecipientModel { DistributionListMemberId = 8 }, new ExchangeRecipientModel { MailboxId = 4 } }
                 });
                 deleted = (JsonResult)new ExchangeDistributionListController().DeleteDistributionList(5);
                 Assert.True(server.Wait(10000));
@@ -94,9 +103,13 @@ namespace BRARENEX.Tests.Web
             var changed = (ExchangeDistributionListMemberModel)members.Model;
             Assert.True(changed.IsSuccess);
             Assert.Equal(new[] { 7 }, changed.ExchangeRecipients.Where(r => r.IsSelected).Select(r => r.DistributionListMemberId));
-            Assert.Equal(new[] { 7, 8 }, changed.ExchangeRecipients.Select(r => r.DistributionListMemberId));
+            Assert.Equal(new[] { 7, 8, 0 }, changed.ExchangeRecipients.Select(r => r.DistributionListMemberId));
+            // the mailbox is offered too, and unticked it leaves the list through its memberships
+            Assert.Equal("ann@fabrikam.example", changed.ExchangeRecipients.Single(r => r.MailboxId == 4).EmailAddress);
+            Assert.StartsWith("DELETE /exchange/mailboxes/4/memberships {", requests[11]);
+            Assert.Contains("\"EmailAddress\":\"sales@fabrikam.example\"", requests[11]);
 
-            Assert.Equal("DELETE /exchange/distribution-lists/5", requests[9]);
+            Assert.Equal("DELETE /exchange/distribution-lists/5", requests[16]);
             Assert.Equal(true, deleted.Data);
         }
 
