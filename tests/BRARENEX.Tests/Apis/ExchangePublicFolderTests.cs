@@ -63,8 +63,10 @@ namespace BRARENEX.Tests.Apis
             var list = await _server.Ok(HttpMethod.Get, "exchange/public-folders?OrganizationId=" + organizationId);
             Assert.Equal("Sales _", (string)list["Results"].Single()["DisplayName"]);
             Assert.Equal(ownerId, (int)list["Results"].Single()["OwnerId"]);
-            await _server.Ok(HttpMethod.Put, "exchange/public-folders/" + folderId + "/general-properties", new JObject { ["ProhibitSend"] = 900, ["WarnAt"] = 800 });
-            Assert.Equal(800, (int)(await _server.Ok(HttpMethod.Get, "exchange/public-folders/" + folderId + "/general-properties"))["Results"]["WarnAt"]);
+            await _server.Ok(HttpMethod.Put, "exchange/public-folders/" + folderId + "/general-properties", new JObject { ["ProhibitSend"] = 900, ["WarnAt"] = 800, ["AgeLimitsDays"] = 60 });
+            var general = (await _server.Ok(HttpMethod.Get, "exchange/public-folders/" + folderId + "/general-properties"))["Results"];
+            Assert.Equal(800, (int)general["WarnAt"]);
+            Assert.Equal(60, (int)general["AgeLimitsDays"]);
 
             var transaction = new ExchangePublicFolderTransaction();
             var details = transaction.GetExchangePublicFolderDetails(folderId);

@@ -98,6 +98,8 @@ namespace BRARENEX.Tests.Apis
             Assert.Contains("already has the 1 resource mailboxes", refused.Message);
             Assert.Null(_exchange.RecipientOf("Van@fabrikam.example"));
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""cexchangedbmailbox"""));
+            // one sent with no subscription (0, as the form sends) is refused with the reason
+            Assert.Contains("has no plan", Assert.Throws<InvalidOperationException>(() => Add(organizationId, 0, "Lobby")).Message);
         }
 
         [Fact]

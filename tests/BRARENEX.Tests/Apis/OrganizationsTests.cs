@@ -57,6 +57,10 @@ namespace BRARENEX.Tests.Apis
 
             await _server.Ok(HttpMethod.Post, "organizations/" + organizationId + "/active-directory/sub-ou", new JObject { ["OrganizationId"] = organizationId, ["OUName"] = "sales" });
             Assert.True(_directory.HasOU("OU=sales,OU=contoso," + RootOu));
+            // one the domain controller holds already is refused with its reason
+            var (refused, reason) = await _server.Send(HttpMethod.Post, "organizations/" + organizationId + "/active-directory/sub-ou", new JObject { ["OrganizationId"] = organizationId, ["OUName"] = "sales" });
+            Assert.Equal(HttpStatusCode.BadRequest, refused);
+            Assert.Contains("already exists", (string)reason["Message"]);
             // a sub-OU is deleted, the organization's own OU is no sub-OU of it
             var (status, _) = await _server.Send(HttpMethod.Delete, "organizations/" + organizationId + "/active-directory/sub-ou?ouDn=" + Uri.EscapeDataString("OU=contoso," + RootOu));
             Assert.Equal(HttpStatusCode.BadRequest, status);
@@ -125,14 +129,18 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Put, "active-directory/users/" + userId + "/change-password", new JObject { ["UserId"] = userId, ["Password"] = "Secret-2" });
             Assert.Equal("Secret-2", made.Info.Password);
 
-            int groupId = (int)(await _server.Ok(HttpMethod.Post, "active-directory/groups", new JObject { ["SystemName"] = "staff", ["DisplayName"] = "Staff", ["Email"] = "staff@contoso.example", ["OrganizationId"] = organizationId }))["ActiveDirectoryObjectId"];
+            int groupId = (int)(await _server.Ok(HttpMethod.Post, "active-directory/groups", new JObject { ["SystemName"] = "staff", ["DisplayName"] = "Staff", ["Email"] = "staff@contoso.example", ["OrganizationId"] = organizationId, ["IsDistribution"] = true }))["ActiveDirectoryObjectId"];
             // a group without a name is refused (the domain controller makes none)
             (status, _) = await _server.Send(HttpMethod.Post, "active-directory/groups", new JObject { ["OrganizationId"] = organizationId });
             Assert.Equal(HttpStatusCode.BadRequest, status);
             await _server.Ok(HttpMethod.Put, "active-directory/groups/" + groupId + "/members", new JObject { ["RecipientsAddresses"] = new JArray("jsmith@contoso.example") });
             Assert.Equal(new[] { "jsmith@contoso.example" }, _directory.ObjectOf("CN=staff,OU=contoso," + RootOu).Members);
             // the group's details carry its members as the domain controller holds them
-            Assert.Equal("jsmith@contoso.example", (string)(await _server.Ok(HttpMethod.Get, "active-directory/groups/" + groupId))["RecipientsAddresses"].Single());
+            var group = await _server.Ok(HttpMethod.Get, "active-directory/groups/" + groupId);
+            Assert.Equal("jsmith@contoso.example", (string)group["RecipientsAddresses"].Single());
+            // sent as a distribution group, it is made and kept as one
+            Assert.True((bool)group["IsDistribution"]);
+            Assert.False(_directory.ObjectOf("CN=staff,OU=contoso," + RootOu).Info.IsSecurityGroup);
             await _server.Ok(HttpMethod.Post, "active-directory/contacts", new JObject { ["SystemName"] = "alee", ["DisplayName"] = "Ann Lee", ["Email"] = "alee@fabrikam.example", ["OrganizationId"] = organizationId });
             var stats = await _server.Ok(HttpMethod.Get, "organizations/" + organizationId);
             Assert.Equal(new[] { 1, 1, 1 }, new[] { (int)stats["TotalAdUsers"], (int)stats["TotalAdGroups"], (int)stats["TotalAdContacts"] });
