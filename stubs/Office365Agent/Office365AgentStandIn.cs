@@ -20,7 +20,8 @@ using BRARENEX.Provisioning.Endpoints.Office365Service;
 
 namespace BRARENEX.Stubs.Office365Agent
 {
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+    // a refusal (FaultException) reaches the caller with its reason: Mono's dispatcher sends the reason only with the details included
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, IncludeExceptionDetailInFaults = true)]
     public partial class Office365AgentStandIn : IOffice365Service
     {
         #region Class Variables
@@ -634,20 +635,12 @@ namespace BRARENEX.Stubs.Office365Agent
             throw new FaultException("No partner of MPN id " + partner?.MpnId + " is known.");
         }
         public Task<Office365PartnerMpnProfile> GetPartnerByMpnIdAsync(Office365PartnerMpnProfile partner) => Task.FromResult(GetPartnerByMpnId(partner));
-        public StatusPDto AddOrganizationMailDomain(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("AddOrganizationMailDomain is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> AddOrganizationMailDomainAsync(ExchangeMailDomainPDto domainInfo) => Task.FromResult(AddOrganizationMailDomain(domainInfo));
-        public StatusPDto DeleteOrganizationMailDomain(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("DeleteOrganizationMailDomain is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> DeleteOrganizationMailDomainAsync(ExchangeMailDomainPDto domainInfo) => Task.FromResult(DeleteOrganizationMailDomain(domainInfo));
-        public StatusPDto ConfirmMailDomain(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("ConfirmMailDomain is not kept by the Office 365 stand-in");
-        public Task<StatusPDto> ConfirmMailDomainAsync(ExchangeMailDomainPDto domainInfo) => Task.FromResult(ConfirmMailDomain(domainInfo));
         public StatusPDto CheckMailDomainExists(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("CheckMailDomainExists is not kept by the Office 365 stand-in");
         public Task<StatusPDto> CheckMailDomainExistsAsync(ExchangeMailDomainPDto domainInfo) => Task.FromResult(CheckMailDomainExists(domainInfo));
         public ExchangeMailDomainListPDto GetMailDomains(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("GetMailDomains is not kept by the Office 365 stand-in");
         public Task<ExchangeMailDomainListPDto> GetMailDomainsAsync(ExchangeMailDomainPDto domainInfo) => Task.FromResult(GetMailDomains(domainInfo));
         public ExchangeMailDomainListPDto GetUnverifiedMailDomains(ExchangeMailDomainPDto domainInfo) => throw new NotSupportedException("GetUnverifiedMailDomains is not kept by the Office 365 stand-in");
         public Task<ExchangeMailDomainListPDto> GetUnverifiedMailDomainsAsync(ExchangeMailDomainPDto domainInfo) => Task.FromResult(GetUnverifiedMailDomains(domainInfo));
-        public ExchangeMailDomainPDto GetUnverifiedMailDomainDnsRecord(ExchangeMailDomainPDto mailDomainPDto) => throw new NotSupportedException("GetUnverifiedMailDomainDnsRecord is not kept by the Office 365 stand-in");
-        public Task<ExchangeMailDomainPDto> GetUnverifiedMailDomainDnsRecordAsync(ExchangeMailDomainPDto mailDomainPDto) => Task.FromResult(GetUnverifiedMailDomainDnsRecord(mailDomainPDto));
         public ExchAdvancePropertiesPDto GetMailboxAdvancedSettings(ExchangeMailboxSettingsPDto mailboxInfo) => throw new NotSupportedException("GetMailboxAdvancedSettings is not kept by the Office 365 stand-in");
         public Task<ExchAdvancePropertiesPDto> GetMailboxAdvancedSettingsAsync(ExchangeMailboxSettingsPDto mailboxInfo) => Task.FromResult(GetMailboxAdvancedSettings(mailboxInfo));
         public StatusPDto UpdateMailboxAdvancedSettings(ExchangeMailboxSettingsPDto mailboxInfo, ExchAdvancePropertiesPDto oProperties) => throw new NotSupportedException("UpdateMailboxAdvancedSettings is not kept by the Office 365 stand-in");

@@ -66,6 +66,8 @@ namespace BRARENEX.Web.Controllers
                 ServerTypeID = 9 // 9 for Office365
             };
             model = _service.AddOffice365Organization(model);
+            // the Office 365 servers the tenant may be made on, to choose from
+            ViewBag.Office365Servers = _service.GetOffice365Servers();
             List<SelectListItem> UserCuesBlockTypeList = new List<SelectListItem>() {
                 new SelectListItem() { Value = UserCuesBlockType.ChurnRate.ToString(), Text = UserCuesBlockType.ChurnRate.GetDescription() },
                 new SelectListItem() { Value = UserCuesBlockType.Last30DaysActivity.ToString(), Text = UserCuesBlockType.Last30DaysActivity.GetDescription() },
@@ -442,8 +444,8 @@ namespace BRARENEX.Web.Controllers
         /// <returns></returns>
         public JsonResult DeleteOfferJson(string offerId)
         {
-            _service.DeleteOffice365Offers(offerId);
-            return Json(BRARENEX.Web.Models.ResourceHandler.Create(true), JsonRequestBehavior.AllowGet);
+            var deleted = _service.DeleteOffice365Offers(offerId);
+            return Json(new BRARENEX.Web.Models.ResourceHandler { IsSuccess = deleted.IsSuccess, Message = deleted.IsSuccess ? BRARENEX.Web.Models.ResourceHandler.Create(true).Message : deleted.ErrorDesc }, JsonRequestBehavior.AllowGet);
         }
         #endregion
 

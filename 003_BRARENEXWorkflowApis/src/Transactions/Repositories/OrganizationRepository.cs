@@ -150,26 +150,47 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// The offers of the category Office 365 gives the partner account of the role.
+        /// The offers of the category sold: those kept (saved from the offers page), then those of the catalogue
+        /// Office 365 gives the partner account of the role that are not kept.
         /// </summary>
         public Office365OffersDto SearchO365Offers(string category, int serverRoleId)
         {
-            var settings = new Office365CspSettingsPDto();
-            var offers = Office365Of(serverRoleId, settings).GetOffers(new Office365GetOfferPDto { Settings = settings, Category = category });
+            var catalogue = Catalogue(category, serverRoleId);
+            var kept = _scope.Repository<O365Offer>().Where(k => string.IsNullOrEmpty(category) || k.Category == category).OrderBy(k => k.Name).ToList();
             return new Office365OffersDto
             {
-                IsSuccess = offers != null,
-                Offers = (offers?.Offers ?? new List<Office365OfferPDto>()).Select(o => new Office365OfferDto
+                IsSuccess = catalogue != null,
+                Offers = kept.Select(k => new Office365OfferDto
                 {
-                    OfferId = o.OfferId,
-                    Name = o.Name,
-                    Description = o.Description,
-                    Category = o.Category,
-                    SupportedBillingCycles = o.SupportedBillingCycles ?? new List<string>(),
-                    MaxQuantity = o.MaxQuantity,
-                    IsUsageBased = o.IsUsageBased
-                }).ToList()
+                    OfferId = k.OfferId,
+                    Name = k.Name,
+                    Description = k.Description,
+                    Category = k.Category,
+                    SupportedBillingCycles = string.IsNullOrEmpty(k.BillingCycle) ? new List<string>() : new List<string> { k.BillingCycle },
+                    MaxQuantity = k.MaxQuantity,
+                    IsUsageBased = k.IsUsageBased,
+                    ResourceId = k.ResourceId
+                }).Concat((catalogue ?? new List<Office365OfferDto>()).Where(o => !kept.Any(k => k.OfferId == o.OfferId))).ToList()
             };
+        }
+
+        /// <summary>
+        /// The offers of the category Office 365 gives the partner account of the role; null when it answers none.
+        /// </summary>
+        private static List<Office365OfferDto> Catalogue(string category, int serverRoleId)
+        {
+            var settings = new Office365CspSettingsPDto();
+            var offers = Office365Of(serverRoleId, settings).GetOffers(new Office365GetOfferPDto { Settings = settings, Category = category });
+            return offers == null ? null : (offers.Offers ?? new List<Office365OfferPDto>()).Select(o => new Office365OfferDto
+            {
+                OfferId = o.OfferId,
+                Name = o.Name,
+                Description = o.Description,
+                Category = o.Category,
+                SupportedBillingCycles = o.SupportedBillingCycles ?? new List<string>(),
+                MaxQuantity = o.MaxQuantity,
+                IsUsageBased = o.IsUsageBased
+            }).ToList();
         }
 
         /// <summary>
@@ -177,7 +198,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         public StatusDto UpdateO365OffersBillingCycle(string category, int serverRoleId)
         {
-            var offers = SearchO365Offers(category, serverRoleId).Offers;
+            var offers = Catalogue(category, serverRoleId) ?? new List<Office365OfferDto>();
             foreach (var kept in _scope.Repository<O365Offer>().Where(k => offers.Any(o => o.OfferId == k.OfferId)).ToList())
             {
                 kept.BillingCycle = offers.First(o => o.OfferId == kept.OfferId).SupportedBillingCycles.FirstOrDefault();

@@ -177,28 +177,21 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// offerId is escaped into the path.
+        /// offerId is escaped into the path; an offer the back end does not keep is a refusal with its reason.
         /// </summary>
         public StatusModel DeleteOffice365Offers(string offerId)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var response = DeleteDataAsync("office365/offers/" + Uri.EscapeDataString(offerId ?? ""), null, null).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            return SendStatus<StatusModel>(HttpMethod.Delete, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BRARENEX.Common.Configurations.WebConfig.ServiceRootUrl, "office365/offers/" + Uri.EscapeDataString(offerId ?? "")));
         }
 
         /// <summary>
-        /// Like the customer lookup, this serializes through _ObjectToJSONString rather than the
-        /// local settings.
+        /// The SharePoint Online web templates of the organization's tenant in the language (LCID) asked
+        /// (GET office365/organizations/{organizationId}/sharepoint-web-templates).
         /// </summary>
         public SharePointOnlineWebTemplateListModel GetSharePointWebTemplates(SharePointGetWebTemplateModel template)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = PostDataAsync("o365-sharepoint/getwebtemplates", null, _ObjectToJSONString(template)).Result;
+            var response = GetDataAsync(string.Format("office365/organizations/{0}/sharepoint-web-templates?OrganizationId={0}&Lcid={1}", template.OrganizationId, Uri.EscapeDataString(template.Lcid ?? "")), null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -360,7 +353,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         #region The organization pages' calls
 
         /// <summary>
-        /// The add form's model: the Office 365 server the tenant is made on (the first Office 365 role) named.
+        /// The add form's model: the Office 365 server the tenant is made on chosen first (the first Office 365 role).
         /// </summary>
         public Office365OrganizationModel AddOffice365Organization(Office365OrganizationModel model)
         {
@@ -386,8 +379,10 @@ namespace BRARENEX.Web.Common.ServiceClients
             {
                 var refusal = JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
                 model.IsSuccess = false;
-                // a refusal of Office 365 itself (the agent's fault, such as a tenant without its domain prefix) comes as the messages of the error it raised
-                var messages = (JsonConvert.DeserializeObject(responseJson) as Newtonsoft.Json.Linq.JObject)?["Messages"] as Newtonsoft.Json.Linq.JArray;
+                // a refusal of Office 365 itself (the agent's fault, such as a tenant without its domain prefix or one whose
+                // prefix is taken) comes as the messages of the error it raised; a field missing as the rules it broke (Errors)
+                var reply = JsonConvert.DeserializeObject(responseJson) as Newtonsoft.Json.Linq.JObject;
+                var messages = (reply?["Messages"] ?? reply?["Errors"]) as Newtonsoft.Json.Linq.JArray;
                 model.ErrorDesc = refusal?.ErrorDesc ?? refusal?.ErrorCode ?? refusal?.ErrorDetails ?? (messages == null ? null : string.Join(" ", messages)) ?? response.StatusCode.ToString();
                 return 0;
             }
