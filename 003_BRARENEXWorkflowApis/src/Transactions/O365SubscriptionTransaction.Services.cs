@@ -100,6 +100,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (_subscription != null)
                 {
                     _subscription.CardStatus = subStatusDto.CardStatus;
+                    // a suspended subscription is no longer active (its list offers Resume); a resumed one is again
+                    _subscription.IsActive = subStatusDto.Activate;
                     _subscription.B2BSubscriptionStatus = subStatusDto.B2BSubscriptionStatus;
                     _subscription.B2BSubscriptionStatusDecsription = subStatusDto.B2BSubscriptionStatusDecsription;
 

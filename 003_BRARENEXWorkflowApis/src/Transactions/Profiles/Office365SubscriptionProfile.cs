@@ -20,10 +20,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Profiles
             CreateMap<SubscriptionDto, Office365SubscriptionPDto>();
             CreateMap<SubscriptionListDto, Office365SubscriptionPListDto>()
                 .ForMember(d => d.Value, o => o.MapFrom(s => s.Subscriptions));
-            // a subscription Office 365 added, kept as an active one of its organization
+            // a subscription Office 365 added, kept as an active one of its organization, added now
             CreateMap<Office365SubscriptionPDto, O365Subscription>()
                 .ForMember(d => d.OrganizationId, o => o.MapFrom(s => s.OrgId))
-                .ForMember(d => d.IsActive, o => o.MapFrom(s => true));
+                .ForMember(d => d.IsActive, o => o.MapFrom(s => true))
+                .ForMember(d => d.DateAdded, o => o.MapFrom(s => System.DateTime.UtcNow));
             CreateMap<SubscriptionStatusDto, Office365SubscriptionStatusPDto>();
             CreateMap<List<O365Subscription>, SubscriptionListDto>()
                 .ForMember(d => d.Subscriptions, o => o.MapFrom(s => s))
