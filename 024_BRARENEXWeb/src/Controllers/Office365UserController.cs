@@ -33,7 +33,8 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddOffice365User(Office365UserModel model)
         {
-            Task<Office365UserModel> response = Task.FromResult(_office365UserServiceClient.AddUser(model));
+            // a user of the edit page (its id given) has its licences changed; another is added
+            Task<Office365UserModel> response = Task.FromResult(model.O365UserId > 0 ? _office365UserServiceClient.UpdateUser(model) : _office365UserServiceClient.AddUser(model));
             if (!response.Result.IsSuccess)
                 ModelState.AddModelError(string.Empty, response.Result.ErrorDesc ?? response.Result.ErrorCode);
 

@@ -3,6 +3,8 @@ using BRARENEX.Web.Models.Shared;
 using Newtonsoft.Json;
 using System.Net;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using BRARENEX.Common.Configurations;
 using BRARENEX.Common.HttpRequest.Uri;
 
@@ -72,32 +74,36 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Adding and removing licences take the same model and differ only in the endpoint path.
+        /// Adding and removing licences take the same model and differ only in the endpoint path; a refusal (a
+        /// subscription with no licence left) comes back with its reason.
         /// </summary>
         public StatusModel AddUserLicenses(O365UpdateLicenseModel model)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var dataJson = JsonConvert.SerializeObject(model, serializerSettings);
-            var response = PutDataAsync(string.Format("office365/{0}/users/{1}/licenses", model.OrganizationId, model.O365UserId), null, dataJson).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, new HcUriBuilder(WebConfig.ServiceRootUrl, string.Format("office365/{0}/users/{1}/licenses", model.OrganizationId, model.O365UserId)), model);
         }
 
         public StatusModel RemoveUserLicenses(O365UpdateLicenseModel model)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var dataJson = JsonConvert.SerializeObject(model, serializerSettings);
-            var response = DeleteDataAsync(string.Format("office365/{0}/users/{1}/licenses", model.OrganizationId, model.O365UserId), null, dataJson).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, new HcUriBuilder(WebConfig.ServiceRootUrl, string.Format("office365/{0}/users/{1}/licenses", model.OrganizationId, model.O365UserId)), model);
+        }
+
+        /// <summary>
+        /// A user changed on its edit page: it is given the licences (subscriptions) named that it holds not, and
+        /// loses those it holds that are not named; the first refusal comes back with its reason.
+        /// </summary>
+        public Office365UserModel UpdateUser(Office365UserModel model)
+        {
+            var held = GetUserDetail(model.O365UserId).UserSubscriptions ?? new List<int>();
+            var named = model.UserSubscriptions ?? new List<int>();
+            var change = new O365UpdateLicenseModel { O365UserId = model.O365UserId, OrganizationId = model.OrganizationId, UserLicenses = named.Except(held).ToList() };
+            var status = change.UserLicenses.Any() ? AddUserLicenses(change) : new StatusModel { IsSuccess = true };
+            change.UserLicenses = held.Except(named).ToList();
+            if (status.IsSuccess && change.UserLicenses.Any())
+                status = RemoveUserLicenses(change);
+            model.IsSuccess = status.IsSuccess;
+            model.ErrorCode = status.ErrorCode;
+            model.ErrorDesc = status.ErrorDesc;
+            return model;
         }
         /// <summary>
         /// Ids are joined into the path by string concatenation, giving a path such as
