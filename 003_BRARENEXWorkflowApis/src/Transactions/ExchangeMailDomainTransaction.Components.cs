@@ -232,7 +232,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     IsO365Maildomain = true,
                     IsVerified = false,
                     OrganizationMSOLId = organization.OrganizationMSOLId,
-                    DomainMxRecord = "MS=" + Guid.NewGuid().ToString("N").Substring(0, 8)
+                    DomainMxRecord = maildomainDto.DnsTxtRecord
                 };
                 scope.Repository<ExchangeMailDomain>().Insert(mailDomain);
                 return new StatusDto { IsSuccess = true, ReturnCode = mailDomain.MailDomainId };

@@ -7,6 +7,7 @@ using BRARENEX.Workflow.Apis.Transactions.Interfaces;
 
 using System.Linq;
 using BRARENEX.Workflow.Apis.Resources;
+using BRARENEX.Workflow.Apis.Helpers.Exceptions;
 
 namespace BRARENEX.Workflow.Apis.Transactions
 {
@@ -35,7 +36,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
         public IEndpointsTransaction Endpoints
         {
-            get { return _endpoints; }
+            get { return _endpoints ?? (_endpoints = new EndpointsTransaction()); }
             set { _endpoints = value; }
         }
         public ITriggersTransaction Triggers
@@ -185,8 +186,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     return Refused(maildomainDto, Messages.MailDomainNotAvailable);
                 }
                 // Cloud domains are always stored unverified; VerifyOffice365MailDomain is the
-                // path that changes this.
+                // path that changes this. The domain is added to the tenant first, which gives the TXT
+                // record that proves the tenant holds it.
                 maildomainDto.IsVerified = false;
+                try
+                {
+                    maildomainDto.DnsTxtRecord = Endpoints.AddOffice365MailDomain(exchangeServer.OrganizationId, maildomainDto.MailDomain).DnsTxtRecord;
+                }
+                catch (HCException ex)
+                {
+                    return Refused(maildomainDto, ex.Message);
+                }
                 var status = Components.AddOffice365MailDomain(scope, maildomainDto, exchangeServer);
                 scope.Complete();
                 maildomainDto.MailDomainId = status.ReturnCode;
@@ -200,6 +210,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = new UnitOfWorkScope())
             {
+                // the domain leaves the tenant first
+                var mailDomain = Components.GetMailDomainDnsRecord(scope, mailDomainId);
+                try
+                {
+                    if (mailDomain != null)
+                        Endpoints.DeleteOffice365MailDomain(mailDomain.OrganizationId, mailDomain.MailDomain);
+                }
+                catch (HCException ex)
+                {
+                    return Refused(ex.Message);
+                }
                 var status = Components.RemoveExchangemailDomain(scope, mailDomainId, deletedBy);
                 scope.Complete();
                 return status;
@@ -210,6 +231,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             using (var scope = new UnitOfWorkScope())
             {
+                // Office 365 confirms the domain (its TXT record found) before it is kept verified
+                var mailDomain = Components.GetMailDomainDnsRecord(scope, mailDomainId);
+                try
+                {
+                    if (mailDomain != null)
+                        Endpoints.ConfirmOffice365MailDomain(mailDomain.OrganizationId, mailDomain.MailDomain);
+                }
+                catch (HCException ex)
+                {
+                    return Refused(ex.Message);
+                }
                 var status = Components.VerifyOffice365MailDomain(scope, mailDomainId);
                 scope.Complete();
                 return status;
