@@ -25,8 +25,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
     public class O365DistributionListController : BaseController
     {
         /// <summary>
-        /// Used on every action to look up the calling user's organization; if GetUserById returns
-        /// null, every action fails before touching a list.
+        /// Used to look up the calling user's organization when a request names none, and whether the
+        /// caller has rights over the owner of the organization it names.
         /// </summary>
         private readonly IUserPermissionsTransaction _userPermTransaction;
         /// <summary>
@@ -63,10 +63,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // This stays unassigned on the else branch, which is legal only because that branch
             // always throws before the return is reached.
             AddedEntityDto result;
-            // The organization comes from the stored user record, never from the request body, so
-            // a list cannot be created in another organization.
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            // The organization is the one the request names, when the caller has rights over its owner
+            // (else the caller's own); none found is answered 404.
+            int organizationId = OrganizationOf(input.OrganizationId);
             OrganizationDto orginfo = _orgTransaction.GetOrganizationInfo(organizationId);
+            if (orginfo == null)
+                return Response(Models.Shared.StatusDto.CreateInstance((int)HttpStatusCode.NotFound, Resources.Messages.OrganizationNotFound), HttpStatusCode.NotFound);
+            input.OrganizationId = organizationId;
             var emailOrgDomain = orginfo.PrimaryEmailDomain;
             // PrimaryEmailDomain is nullable. Without a primary domain there is no domain to
             // append to the alias, so creation is refused instead of sending a bare alias.
@@ -101,9 +104,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllExchangeDistributionLists([FromUri]ExchangeDistributionListSearchDto searchDto)
         {
-            // The listing is always scoped to the caller's own organization, whatever the search
-            // filters contain.
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            // The listing is scoped to the organization the search names, when the caller has rights
+            // over it (else the caller's own).
+            int organizationId = OrganizationOf(searchDto.OrganizationId);
             // A missing or zero page size falls back to the organization's preferred page size.
             // For example, PageSize=0 with an organization preference of 25 returns pages of 25. A
             // negative value is passed through unchanged.
@@ -134,7 +137,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The route id overrides any list id in the body, so the URL alone decides which list
             // is changed.
             input.ExchangeDistributionListId = distributionlistsId;
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             // The organization is likewise forced from the caller. Any value a client puts in the
             // body is overwritten before the transaction sees it.
             input.OrganizationId = organizationId;
@@ -152,7 +155,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The list is looked up together with the caller's organization, so the same numeric
             // id never reaches a list of another organization through this controller.
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistId);
             // This route is named so that other code can build links to a single list through the
             // route name.
             return Response(_exDistibutionListTransaction.GetOffice365DistibutionListInfo(distributionlistId, organizationId, ConditionalApiUserId));
@@ -167,7 +170,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpDelete]
         public HttpResponseMessage DeleteExchangeDistributionList(int distributionlistId)
         {
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistId);
             // The transaction's result is handed to Response, but the status is 204 No Content.
             // Whatever the transaction returns therefore does not reach the client as a body under
             // HTTP rules.
@@ -185,7 +188,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The route constraint min(1) rejects zero and negative ids with no match before this
             // action runs.
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.GetOffice365ListMembers(distributionlistsId, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -200,7 +203,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpPut, Route("{distributionlistsId:int:min(1)}/members")]
         public HttpResponseMessage UpdateExchangeListMembers(int distributionlistsId, ExchangeDistributionListMembersDto membersDto)
         {
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             // The list id is passed separately here rather than written into the DTO, unlike most
             // of the other update actions.
             var result = _exDistibutionListTransaction.UpdateExchangeListMembers(distributionlistsId, membersDto, organizationId, ConditionalApiUserId);
@@ -225,7 +228,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Every action looks up the user again, one extra call per request. This is kept per
             // action rather than cached in a field, because the controller's dependencies are
             // injected per instance.
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.RemoveListExchangeListMembers(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -239,7 +242,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetListAcceptedSenders(int distributionlistsId)
         {
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.GetListAcceptedSenders(distributionlistsId, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -257,7 +260,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Accepted, rejected, send-on-behalf and send-as actions all share
             // ExchangeRecipientListDto, and each one forces ListId from the route in the same way.
             listDet.ListId = distributionlistsId;
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.AddListAcceptedSenders(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -275,7 +278,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Removal takes the email addresses in the body; which addresses are absent from the
             // list, and how that is handled, is decided by the transaction.
             listDet.ListId = distributionlistsId;
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.RemoveListAcceptedSenders(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -288,7 +291,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetListRejectedSenders(int distributionlistsId)
         {
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.GetListRejectedSenders(distributionlistsId, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -306,7 +309,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Per the documentation, rejected senders may be whole domains as well as single
             // addresses; this controller passes both through unchanged.
             listDet.ListId = distributionlistsId;
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.AddListRejectedSenders(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -324,7 +327,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Same shape as the other removals: the body carries the entries and the route
             // supplies the list id.
             listDet.ListId = distributionlistsId;
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.RemoveListRejectedSenders(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -338,7 +341,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetListSendOnBehalfUsers(int distributionlistsId)
         {
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.GetListSendOnBehalfUsers(distributionlistsId, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -356,7 +359,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Send-on-behalf rights are added through PUT with the recipients in the body, and
             // ListId is taken from the route.
             listDet.ListId = distributionlistsId;
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.AddListSendOnBehalfUsers(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -372,7 +375,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         public HttpResponseMessage RemoveListSendOnBehalfUsers(int distributionlistsId, [FromBody] ExchangeRecipientListDto listDet)
         {
             listDet.ListId = distributionlistsId;
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.RemoveListSendOnBehalfUsers(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -390,7 +393,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Send-as rights let users send as the group's own address. The list id still comes
             // only from the route.
             listDet.ListId = distributionlistsId;
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.AddListSendAsPermission(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -407,7 +410,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // ValidateModel is attached through the route attribute line here; it still applies
             // before the body is used.
             listDet.ListId = distributionlistsId;
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.RemoveListSendAsPermission(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -421,7 +424,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{distributionlistsId:int:min(1)}/send-as-permission")]
         public HttpResponseMessage GetListSendAsPermission(int distributionlistsId)
         {
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.GetListSendAsPermission(distributionlistsId, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -434,7 +437,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetListEmailAddresses(int distributionlistsId)
         {
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.GetListEmailAddresses(distributionlistsId, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -451,7 +454,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Address operations use ExchangeparentId rather than ListId, but they are forced from
             // the route in the same way.
             listDet.RecipientId = distributionlistsId;
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.AddListEmailAddress(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -470,7 +473,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The address to delete is read from the query string through FromUri, not from a
             // body, unlike the recipient removals above.
             listDet.RecipientId = distributionlistsId;
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.DeleteListEmailAddress(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -487,7 +490,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // PUT on the email-addresses route changes the primary address; it adds nothing. The
             // route id sets the parent list.
             listDet.RecipientId = distributionlistsId;
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.SetListPrimaryEmailAddress(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -502,7 +505,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // Reading the advanced properties needs no audit entry, unlike the update action that
             // shares this route.
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.GetListProperties(distributionlistsId, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
         }
@@ -519,9 +522,24 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // As with members, the list id is passed beside the DTO rather than written into it;
             // the transaction is responsible for tying the two together.
-            int organizationId = _userPermTransaction.GetUserById(ConditionalApiUserId).OrganizationId;
+            int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.UpdateListSettings(distributionlistsId, listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
+        }
+
+        /// <summary>
+        /// The organization a request is meant for: the one it names (a list's routes name the list, whose
+        /// organization it is), when the caller has rights over its owner; with none named, the caller's own (its
+        /// first organization; the host has none); 0 when there is none.
+        /// </summary>
+        private int OrganizationOf(int organizationId, int listId = 0)
+        {
+            if (listId > 0)
+                organizationId = _exDistibutionListTransaction.GetListOrganizationId(listId);
+            if (organizationId <= 0)
+                return listId > 0 ? 0 : _userPermTransaction.GetUserById(ConditionalApiUserId)?.OrganizationId ?? 0;
+            var organization = _orgTransaction.GetO365OrganizationDetails(organizationId);
+            return organization.IsSuccess && (organization.OwnerId == ApiUserId || _userPermTransaction.ValidateRights(ConditionalApiUserId, organization.OwnerId)) ? organizationId : 0;
         }
     }
 }

@@ -19,14 +19,14 @@ namespace BRARENEX.Workflow.Apis.Transactions
         #region Lists
 
         /// <summary>
-        /// Makes the list (MailNickname: its address) in the tenant of the caller's organization and keeps its row.
+        /// Makes the list (MailNickname: its address) in the tenant of the organization given and keeps its row.
         /// </summary>
         public AddedEntityDto AddExDistibutionList(ExchangeDistributionListDto input, int apiUserId)
         {
             Organization organization;
             using (var scope = new UnitOfWorkScope(true))
             {
-                organization = scope.Repository<Organization>().GetById(UserPermissionsTransaction.OrganizationOf(scope, apiUserId));
+                organization = scope.Repository<Organization>().GetById(input.OrganizationId);
             }
             if (organization == null)
                 return StatusDto.CreateInstance<AddedEntityDto>((int)HttpStatusCode.NotFound, Resources.Messages.OrganizationNotFound);
@@ -233,6 +233,17 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// The call's answer when the list is the organization's; else not found.
         /// </summary>
+        /// <summary>
+        /// The organization of the list of that id; 0 when there is none.
+        /// </summary>
+        public int GetListOrganizationId(int listId)
+        {
+            using (var scope = new UnitOfWorkScope(true))
+            {
+                return scope.Repository<Office365DistributionList>().GetById(listId)?.OrganizationId ?? 0;
+            }
+        }
+
         private static T InOrganization<T>(int listId, int organizationId, Func<T> call, Func<int, string, T> refused)
         {
             using (var scope = new UnitOfWorkScope(true))

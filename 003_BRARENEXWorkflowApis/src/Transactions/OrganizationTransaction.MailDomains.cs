@@ -14,9 +14,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 return null;
             using (var scope = new UnitOfWorkScope(true))
             {
+                // its primary domain; an Office 365 tenant's, its first verified mail domain when none is primary
                 organization.PrimaryEmailDomain = scope.Repository<ExchangeMailDomain>()
-                    .Where(d => d.OrganizationId == organizationId && d.IsPrimary && !d.IsDisabled)
-                    .OrderBy(d => d.MailDomainId).Select(d => (int?)d.MailDomainId).FirstOrDefault();
+                    .Where(d => d.OrganizationId == organizationId && (d.IsPrimary || d.IsO365Maildomain && d.IsVerified) && !d.IsDisabled)
+                    .OrderByDescending(d => d.IsPrimary).ThenBy(d => d.MailDomainId).Select(d => (int?)d.MailDomainId).FirstOrDefault();
             }
             return organization;
         }

@@ -83,6 +83,11 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         StatusDto RemoveExchangeListMembers(ExchangeRecipientListDto listDet);
         StatusDto DeleteExchangeDistributionList(int distributionlistId,int apiUserId);
 
+        /// <summary>
+        /// The organization of the list of that id; 0 when there is none.
+        /// </summary>
+        int GetListOrganizationId(int listId);
+
         #region The office365/distribution-lists routes' calls: each on a list of the caller's organization
 
         AddedEntityDto AddExDistibutionList(ExchangeDistributionListDto input, int apiUserId);
