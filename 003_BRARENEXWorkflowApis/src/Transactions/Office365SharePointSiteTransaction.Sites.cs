@@ -32,7 +32,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     .OrderBy(s => s.SiteName).ToList();
                 var page = sites.Skip((searchDetails.CurrentPage - 1) * searchDetails.PageSize).Take(searchDetails.PageSize)
                     .SelectFor<SharePointSiteDto>(OrganizationType.Other).ToList();
-                page.ForEach(s => s.IsSuccess = true);
+                // a site's title (SiteTitle) is the name it is kept under
+                page.ForEach(s => { s.IsSuccess = true; s.SiteTitle = sites.First(r => r.SPSiteId == s.SPSiteId).SiteName; });
                 return new SharePointSiteListDto { IsSuccess = true, TotalRecords = sites.Count, SPSites = page };
             }
         }

@@ -142,6 +142,9 @@ namespace BRARENEX.Web.Controllers
             if (result != null && result.spResponse != null)
             {
                 SharePointGroupModel model = result.spResponse.ListItems.ToList().Where(x => x.Title == groupname).ToList().FirstOrDefault();
+                // the roles the group holds are the ones ticked
+                if (model != null)
+                    model.SelectedRoles = (_serviceClient.GetSharePointGroupRoles(spsiteId, groupname)?.SharePointRoles ?? new List<SharePointRoleModel>()).Select(r => r.RoleName).ToList();
                 return View(model);
             }
             else
