@@ -137,6 +137,10 @@ CREATE TABLE "skypeonlineprivacysettings" (
     "filetransferenabled" boolean NOT NULL DEFAULT false,
     "externalfiletransferenabled" boolean NOT NULL DEFAULT false,
     "markreadreceiptenabled" boolean NOT NULL DEFAULT false,
+    "enableprivacymode" boolean NOT NULL DEFAULT false,
+    "autoinitiatecontacts" boolean NOT NULL DEFAULT false,
+    "publishlocationdatadefault" boolean NOT NULL DEFAULT false,
+    "displaypublishedphotodefault" boolean NOT NULL DEFAULT false,
     "modifiedbyuserid" integer NOT NULL DEFAULT 0,
     "modifieddate" timestamp NOT NULL DEFAULT now()
 );
@@ -151,6 +155,10 @@ CREATE TABLE "skypeonlinemeetingsetting" (
     "automaticallyadmitparticipants" boolean NOT NULL DEFAULT false,
     "automaticallyadmittedpeople" text,
     "meetinginvitationspartialinformationforanonymous" text,
+    "admitanonymoususersbydefault" boolean NOT NULL DEFAULT false,
+    "pstncallersbypasslobby" boolean NOT NULL DEFAULT false,
+    "customfootertext" text,
+    "helpurl" text,
     "modifiedbyuserid" integer NOT NULL DEFAULT 0,
     "modifieddate" timestamp NOT NULL DEFAULT now()
 );
@@ -165,6 +173,8 @@ CREATE TABLE "skypeonlinenotificationsetting" (
     "missedmeetingemailstext" text,
     "missedcallemailsenabled" boolean NOT NULL DEFAULT false,
     "missedcallemailstext" text,
+    "enableapplepushnotificationservice" boolean NOT NULL DEFAULT false,
+    "enablemicrosoftpushnotificationservice" boolean NOT NULL DEFAULT false,
     "modifiedbyuserid" integer NOT NULL DEFAULT 0,
     "modifieddate" timestamp NOT NULL DEFAULT now()
 );

@@ -168,12 +168,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     // At most one privacy settings row per organization is expected; only the
                     // first match is read and updated.
+                    // With no existing row (none is made when the organization is added), the first
+                    // save adds it.
                     var existingSettings = scope.SkypeOnlinePrivacySettingsRepository
                         .GetMany(x => x.OrgId == privacyConfigDto.OrganizationId)
-                        .FirstOrDefault();
+                        .FirstOrDefault() ?? new SkypeOnlinePrivacySettings { OrgId = privacyConfigDto.OrganizationId };
 
-                    // With no existing row, nothing is pushed or saved, yet the method still
-                    // reports Success with an empty UniqueId.
                     if (existingSettings != null)
                     {
                         //// Call Of Skype Endpoint Method. 
@@ -190,15 +190,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         existingSettings.FileTransferEnabled = privacyConfigDto.FileTransferEnabled;
                         existingSettings.ExternalFileTransferEnabled = privacyConfigDto.ExternalFileTransferEnabled;
                         existingSettings.MarkReadReceiptEnabled = privacyConfigDto.MarkReadReceiptEnabled;
+                        // the presence privacy settings the tenant was given are kept too
+                        existingSettings.EnablePrivacyMode = privacyConfigDto.EnablePrivacyMode;
+                        existingSettings.AutoInitiateContacts = privacyConfigDto.AutoInitiateContacts;
+                        existingSettings.PublishLocationDataDefault = privacyConfigDto.PublishLocationDataDefault;
+                        existingSettings.DisplayPublishedPhotoDefault = privacyConfigDto.DisplayPublishedPhotoDefault;
                         existingSettings.ModifiedByUserId = privacyConfigDto.ModifiedByUserId;
                         // Modification times are stored in UTC, as in every update in this class.
                         existingSettings.ModifiedDate = DateTime.UtcNow;
-                        scope.SkypeOnlinePrivacySettingsRepository.Update(existingSettings);
+                        scope.SkypeOnlinePrivacySettingsRepository.AddOrUpdate(existingSettings);
                         scope.Save();
                     }
                 }
 
-                // orgCode is still empty here when no settings row existed.
                 var status = new StatusDto { Status = StatusCodes.Success, UniqueId = orgCode };
                 return status;
             }
@@ -251,6 +255,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         // differ on purpose of mapping and must be kept in step if either side is
                         // renamed.
                         existingSettings.MeetingInvitationsPartialInformationForAnonymous = meetingConfigDto.MeetingInvitationsText;
+                        // the meeting settings the tenant was given are kept too
+                        existingSettings.AdmitAnonymousUsersByDefault = meetingConfigDto.AdmitAnonymousUsersByDefault;
+                        existingSettings.PstnCallersBypassLobby = meetingConfigDto.PstnCallersBypassLobby;
+                        existingSettings.CustomFooterText = meetingConfigDto.CustomFooterText;
+                        existingSettings.HelpUrl = meetingConfigDto.HelpUrl;
                         existingSettings.ModifiedByUserId = meetingConfigDto.ModifiedByUserId;
                         existingSettings.ModifiedDate = DateTime.UtcNow;
                         scope.SkypeOnlineMeetingSettingRepository.AddOrUpdate(existingSettings);
@@ -285,12 +294,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     // At most one notification settings row per organization is expected; only the
                     // first match is read and updated.
+                    // With no existing row (none is made when the organization is added), the first
+                    // save adds it.
                     var existingSettings = scope.SkypeOnlineNotificationSettingRepository
                         .GetMany(x => x.OrgId == notifyConfigDto.OrganizationId)
-                        .FirstOrDefault();
+                        .FirstOrDefault() ?? new SkypeOnlineNotificationSetting { OrgId = notifyConfigDto.OrganizationId };
 
-                    // With no existing row, nothing is pushed or saved, yet the method still
-                    // reports Success with an empty UniqueId.
                     if (existingSettings != null)
                     {
                         //// Call Of Skype Endpoint Method.
@@ -309,9 +318,12 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         existingSettings.MissedMeetingEmailsText = notifyConfigDto.MissedMeetingEmailsText;
                         existingSettings.MissedCallEmailsEnabled = notifyConfigDto.MissedCallEmailsEnabled;
                         existingSettings.MissedCallEmailsText = notifyConfigDto.MissedCallEmailsText;
+                        // the push notification services the tenant was given are kept too
+                        existingSettings.EnableApplePushNotificationService = notifyConfigDto.EnableApplePushNotificationService;
+                        existingSettings.EnableMicrosoftPushNotificationService = notifyConfigDto.EnableMicrosoftPushNotificationService;
                         existingSettings.ModifiedByUserId = notifyConfigDto.ModifiedByUserId;
                         existingSettings.ModifiedDate = DateTime.UtcNow;
-                        scope.SkypeOnlineNotificationSettingRepository.Update(existingSettings);
+                        scope.SkypeOnlineNotificationSettingRepository.AddOrUpdate(existingSettings);
                         scope.Save();
                     }
                 }
@@ -342,9 +354,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     //// Get Organzation Skype Privacy Configuration.
 
+                    // An organization whose settings were never saved answers the defaults.
                     var skypeOnlinePrivacyConfigDetails = scope.SkypeOnlinePrivacySettingsRepository
                         .GetMany(skyS => skyS.OrgId == organizationId)
-                        .FirstOrDefault();
+                        .FirstOrDefault() ?? new SkypeOnlinePrivacySettings { OrgId = organizationId };
 
                     var skypeOnlinePrivacyConfigDetailsDto = Mapper.Map<SkypeOnlinePrivacySettings, SkypeOnlinePrivacyConfigDto>(skypeOnlinePrivacyConfigDetails);
 
@@ -408,9 +421,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     //// Get Organzation Skype Push Notification Configuration.
 
+                    // An organization whose settings were never saved answers the defaults.
                     var skypeOnlinePushNotificationConfigDetails = scope.SkypeOnlineNotificationSettingRepository
                         .GetMany(skyS => skyS.OrgId == organizationId)
-                        .FirstOrDefault();
+                        .FirstOrDefault() ?? new SkypeOnlineNotificationSetting { OrgId = organizationId };
 
                     var skypeOnlinePushNotificationConfigDetailsDto = Mapper.Map<SkypeOnlineNotificationSetting, SkypeOnlinePushNotificationConfigDto>(skypeOnlinePushNotificationConfigDetails);
 

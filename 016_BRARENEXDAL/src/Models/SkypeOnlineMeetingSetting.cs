@@ -25,6 +25,17 @@ namespace BRARENEX.DAL.Models
 
         public string MeetingInvitationsPartialInformationForAnonymous { get; set; }
 
+        /// <summary>
+        /// The meeting settings the tenant was given (the organization's meeting page).
+        /// </summary>
+        public bool AdmitAnonymousUsersByDefault { get; set; }
+
+        public bool PstnCallersBypassLobby { get; set; }
+
+        public string CustomFooterText { get; set; }
+
+        public string HelpUrl { get; set; }
+
         public int ModifiedByUserId { get; set; }
 
         public DateTime ModifiedDate { get; set; }

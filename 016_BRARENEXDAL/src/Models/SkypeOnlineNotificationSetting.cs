@@ -26,6 +26,13 @@ namespace BRARENEX.DAL.Models
 
         public string MissedCallEmailsText { get; set; }
 
+        /// <summary>
+        /// The push notification services the tenant was given (the organization's push notification page).
+        /// </summary>
+        public bool EnableApplePushNotificationService { get; set; }
+
+        public bool EnableMicrosoftPushNotificationService { get; set; }
+
         public int ModifiedByUserId { get; set; }
 
         public DateTime ModifiedDate { get; set; }

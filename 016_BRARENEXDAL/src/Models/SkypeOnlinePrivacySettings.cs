@@ -23,6 +23,17 @@ namespace BRARENEX.DAL.Models
 
         public bool MarkReadReceiptEnabled { get; set; }
 
+        /// <summary>
+        /// The presence privacy settings the tenant was given (the organization's privacy page).
+        /// </summary>
+        public bool EnablePrivacyMode { get; set; }
+
+        public bool AutoInitiateContacts { get; set; }
+
+        public bool PublishLocationDataDefault { get; set; }
+
+        public bool DisplayPublishedPhotoDefault { get; set; }
+
         public int ModifiedByUserId { get; set; }
 
         public DateTime ModifiedDate { get; set; }
