@@ -178,6 +178,8 @@ namespace BRARENEX.Web.Controllers
         {
 
             ViewBag.OrganizationId = organizationId;
+            // the user's Skype for Business Online details, its voice policy among them
+            ViewBag.SkypeUser = _office365UserServiceClient.GetSkypeUserDetails(organizationId, userId);
                                     
             Task<Office365UserModel> response = Task.FromResult(_office365UserServiceClient.GetUserDetail(userId));
                         

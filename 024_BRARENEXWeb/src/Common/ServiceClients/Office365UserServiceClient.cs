@@ -123,7 +123,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public SkypeOnlineUserDashboardModel GetSkypeUserDetails(int organizationId, int userId)
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("o365-user/skype/details/" + organizationId + "/" + userId, null).Result;
+            // the user's Skype for Business Online details (its policies) at the route the back end serves
+            var response = GetDataAsync("office365/" + organizationId + "/users/" + userId + "/skype", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
