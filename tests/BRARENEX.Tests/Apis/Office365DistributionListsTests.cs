@@ -22,6 +22,7 @@ namespace BRARENEX.Tests.Apis
         private readonly HostingServer _server;
         private readonly int _organizationId;
         private readonly int _customerId;
+        private readonly string _hostToken;
 
         public Office365DistributionListsTests()
         {
@@ -38,6 +39,7 @@ namespace BRARENEX.Tests.Apis
             _organizationId = (int)_server.Ok(HttpMethod.Post, "office365/organizations", tenant).Result["OrganizationId"];
             HostingServer.Sql(@"INSERT INTO ""exchangemaildomain"" (""maildomain"", ""organizationid"", ""iso365maildomain"", ""isverified"", ""isprimary"")
                 VALUES ('contoso.example', " + _organizationId + ", true, true, true)");
+            _hostToken = _server.AuthToken;
             _server.AuthToken = HostingServer.CustomerToken(_customerId);
         }
 
@@ -81,6 +83,16 @@ namespace BRARENEX.Tests.Apis
             Assert.Null(InTenant("sales@contoso.example"));
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""office365distributionlist"""));
             Assert.Equal("sales_EXDL", HostingServer.Scalar<string>(@"SELECT ""name"" FROM ""sqlelement"""));
+        }
+
+        [Fact]
+        public async Task The_host_makes_and_lists_a_list_in_the_organization_it_names()
+        {
+            _server.AuthToken = _hostToken;
+            var (status, added) = await _server.Send(HttpMethod.Post, "office365/distribution-lists", new JObject { ["OrganizationId"] = _organizationId, ["DisplayName"] = "Sales", ["MailNickname"] = "sales", ["EmailAddress"] = "sales@contoso.example" });
+            Assert.Equal(HttpStatusCode.Created, status);
+            Assert.NotNull(InTenant("sales@contoso.example"));
+            Assert.Equal((int)added["Id"], (int)(await _server.Ok(HttpMethod.Get, "office365/distribution-lists?PageSize=10&OrganizationId=" + _organizationId))["Results"].Single()["ExchangeDistributionListId"]);
         }
 
         [Fact]

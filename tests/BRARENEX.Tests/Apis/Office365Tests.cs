@@ -78,6 +78,8 @@ namespace BRARENEX.Tests.Apis
             (status, answer) = await _server.Send(HttpMethod.Post, "office365/organizations", Tenant("fabrikam", "fabrikam2"));
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.Equal(Messages.OrganizationExists, (string)answer["Message"]);
+            (status, answer) = await _server.Send(HttpMethod.Post, "office365/organizations", Tenant("fabrikam2", "fabrikam"));
+            Assert.Equal("The domain fabrikam.onmicrosoft.com is taken.", (string)answer["Messages"].Single());
             Assert.Single(_office365.Tenants);
 
             (status, _) = await _server.Send(HttpMethod.Delete, "office365/organizations/999999");
@@ -101,9 +103,11 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId + "/suspend");
             Assert.False(held.IsActive);
             Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT ""cardstatus"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+            Assert.False(HostingServer.Scalar<bool>(@"SELECT ""isactive"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
             await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId + "/resume");
             Assert.True(held.IsActive);
             Assert.Equal(0, HostingServer.Scalar<int>(@"SELECT ""cardstatus"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
+            Assert.True(HostingServer.Scalar<bool>(@"SELECT ""isactive"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
 
             var list = await _server.Ok(HttpMethod.Get, "office365/" + organizationId + "/subscriptions");
             Assert.Equal(8, (int)list["Subscriptions"].Single()["Quantity"]);
@@ -196,9 +200,10 @@ namespace BRARENEX.Tests.Apis
 
             await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId, new JObject { ["ResourceId"] = 1, ["Quantity"] = 2, ["OrganizationId"] = organizationId });
             await _server.Ok(HttpMethod.Put, "office365/subscriptions/" + subscriptionId + "/suspend");
-            // the suspension is the subscription's card status; Office 365 refuses a licence of it
-            (status, _) = await _server.Send(HttpMethod.Put, "office365/" + organizationId + "/users/" + bobId + "/licenses", new JObject { ["UserLicenses"] = new JArray(subscriptionId) });
-            Assert.Equal(HttpStatusCode.ExpectationFailed, status);
+            // a suspended subscription is inactive: no licence of it is given
+            (status, answer) = await _server.Send(HttpMethod.Put, "office365/" + organizationId + "/users/" + bobId + "/licenses", new JObject { ["UserLicenses"] = new JArray(subscriptionId) });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(string.Format(Messages.Office365NoLicenceLeft, "Office 365 E3"), (string)answer["Message"]);
             Assert.Equal(1, HostingServer.Scalar<int>(@"SELECT ""consumedquantity"" FROM ""o365subscription"" WHERE ""o365subscriptionid"" = " + subscriptionId));
         }
 
@@ -210,7 +215,8 @@ namespace BRARENEX.Tests.Apis
             int mailDomainId = (int)added["MailDomainId"];
             var record = await _server.Ok(HttpMethod.Get, "office365/mail-domains/" + mailDomainId + "/dnsrecord");
             Assert.False((bool)record["IsVerified"]);
-            Assert.False(string.IsNullOrEmpty((string)record["DnsTxtRecord"]));
+            var inTenant = _office365.DomainsOf(_office365.Tenants.Keys.Single())["adatum.example"];
+            Assert.Equal(inTenant.DnsTxtRecord, (string)record["DnsTxtRecord"]);
 
             var user = User(organizationId, "adatum", "carol");
             user["MailDomainName"] = "adatum.example";
@@ -219,11 +225,13 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(Messages.Office365MailDomainNotVerified, (string)answer["Message"]);
 
             await _server.Ok(HttpMethod.Put, "office365/mail-domains/" + mailDomainId);
+            Assert.True(inTenant.IsVerified);
             await _server.Ok(HttpMethod.Post, "office365/" + organizationId + "/users", user);
             Assert.True(_office365.Tenants.Values.Single().Users.ContainsKey("carol@adatum.example"));
 
             await _server.Ok(HttpMethod.Delete, "office365/mail-domains/" + mailDomainId);
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangemaildomain"""));
+            Assert.Empty(_office365.DomainsOf(_office365.Tenants.Keys.Single()));
         }
 
         [Fact]
@@ -256,15 +264,13 @@ namespace BRARENEX.Tests.Apis
             int organizationId = (int)(await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("fourthcoffee", "fourthcoffee")))["OrganizationId"];
             string skype = "office365/organizations/" + organizationId + "/skype";
 
-            // with no settings kept for the organization, nothing is sent or saved
-            await _server.Ok(HttpMethod.Put, skype + "-privacy", new JObject { ["EnablePrivacyMode"] = true, ["GuestMessagingEnabled"] = true });
-            Assert.False(_office365.Tenants.Values.Single().Privacy?.EnablePrivacyMode ?? false);
-
-            HostingServer.Sql(@"INSERT INTO ""skypeonlineprivacysettings"" (""orgid"") VALUES (" + organizationId + ")");
+            // the privacy settings: the first save adds the organization's row, which keeps what the tenant was given
             var changed = await _server.Ok(HttpMethod.Put, skype + "-privacy", new JObject { ["EnablePrivacyMode"] = true, ["GuestMessagingEnabled"] = true });
             Assert.Equal("fourthcoffee", (string)changed["UniqueId"]);
             Assert.True(_office365.Tenants.Values.Single().Privacy.EnablePrivacyMode);
-            Assert.True((bool)(await _server.Ok(HttpMethod.Get, skype + "-privacy"))["GuestMessagingEnabled"]);
+            var privacy = await _server.Ok(HttpMethod.Get, skype + "-privacy");
+            Assert.True((bool)privacy["GuestMessagingEnabled"]);
+            Assert.True((bool)privacy["EnablePrivacyMode"]);
 
             // the meeting settings: defaults until the first save adds the organization's row
             Assert.Equal(organizationId, (int)(await _server.Ok(HttpMethod.Get, skype + "-meeting"))["OrganizationId"]);

@@ -16,7 +16,7 @@ namespace BRARENEX.Tests.Web
     /// The panel's Office 365 users through Office365UserServiceClient to a listener standing in for
     /// the back end's office365/{organizationId}/users routes: an organization's users are listed, a
     /// user is added with a licence and deleted, and the back end's refusal of a user without a name
-    /// stops the add.
+    /// stops the add; an edited user's licences are changed.
     /// </summary>
     public class Office365UserControllerTests
     {
@@ -26,7 +26,7 @@ namespace BRARENEX.Tests.Web
         public void The_users_are_listed_a_user_is_added_with_a_licence_and_deleted_and_a_refused_add_shows_its_reason_and_a_voice_policy_is_granted()
         {
             var requests = new List<string>();
-            ActionResult listed, added, deleted, granted;
+            ActionResult listed, added, deleted, granted, edited;
             var refusing = new Office365UserController();
             using (var listener = new HttpListener())
             {
@@ -40,7 +40,11 @@ namespace BRARENEX.Tests.Web
                     new KeyValuePair<int, string>(200, "{\"IsSuccess\":true}"),
                     new KeyValuePair<int, string>(400, "{\"Message\":\"The request is invalid.\"}"),
                     new KeyValuePair<int, string>(200, "{\"Countries\":[]}"),
-                    new KeyValuePair<int, string>(200, "{}")
+                    new KeyValuePair<int, string>(200, "{}"),
+                    new KeyValuePair<int, string>(200, "{\"O365UserId\":8,\"UserSubscriptions\":[5]}"),
+                    new KeyValuePair<int, string>(200, "{}"),
+                    new KeyValuePair<int, string>(200, "{}"),
+                    new KeyValuePair<int, string>(200, "{\"Countries\":[]}")
                 });
                 var server = Task.Run(() =>
                 {
@@ -65,10 +69,13 @@ namespace BRARENEX.Tests.Web
                 deleted = new Office365UserController().DeleteUser(8, 3);
                 refusing.AddOffice365User(new Office365UserModel { OrganizationId = 3, UserSubscriptions = new List<int> { 5 } });
                 granted = new Office365UserController().UpdateSkypeUserPolicy(new UpdateSkypeUserPolicyModel { OrganizationId = 3, UserId = 8, UserName = "bob", PolicyName = "Tag:Intl" });
+                // the edit page's save: the licence named is given, the one held and not named taken back
+                edited = new Office365UserController().AddOffice365User(new Office365UserModel { O365UserId = 8, OrganizationId = 3, UserName = "bob", UserSubscriptions = new List<int> { 6 } });
                 Assert.True(server.Wait(10000));
             }
 
-            Assert.Equal(new[] { "GET /office365/3/users?CurrentPage=1&PageSize=10 False", "POST /office365/3/users True", "GET /system-entities/countries False", "DELETE /office365/3/users/8 False", "POST /office365/3/users True", "GET /system-entities/countries False", "PUT /office365/3/users/8/voice-policy False" }, requests);
+            Assert.Equal(new[] { "GET /office365/3/users?CurrentPage=1&PageSize=10 False", "POST /office365/3/users True", "GET /system-entities/countries False", "DELETE /office365/3/users/8 False", "POST /office365/3/users True", "GET /system-entities/countries False", "PUT /office365/3/users/8/voice-policy False",
+                "GET /office365/users/8 False", "PUT /office365/3/users/8/licenses False", "DELETE /office365/3/users/8/licenses False", "GET /system-entities/countries False" }, requests);
             var users = (O365UsersModel)Assert.IsType<PartialViewResult>(listed).Model;
             Assert.Equal("alice@contoso.onmicrosoft.com", Assert.Single(users.Users).EmailAddress);
             var form = Assert.IsType<ViewResult>(added);
@@ -79,6 +86,7 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("The request is invalid.", refusing.ModelState[string.Empty].Errors.Single().ErrorMessage);
             // the voice policy goes to the user's route of the back end, whose 200 is the success
             Assert.Contains("Successed = True", ((JsonResult)granted).Data.ToString());
+            Assert.True(((Office365UserModel)Assert.IsType<ViewResult>(edited).Model).IsSuccess);
         }
     }
 }
