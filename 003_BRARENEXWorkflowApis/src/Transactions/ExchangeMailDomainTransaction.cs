@@ -211,16 +211,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var scope = new UnitOfWorkScope())
             {
                 // the domain leaves the tenant first
-                var mailDomain = Components.GetMailDomainDnsRecord(scope, mailDomainId);
-                try
-                {
-                    if (mailDomain != null)
-                        Endpoints.DeleteOffice365MailDomain(mailDomain.OrganizationId, mailDomain.MailDomain);
-                }
-                catch (HCException ex)
-                {
-                    return Refused(ex.Message);
-                }
+                var refused = InTenant(scope, mailDomainId, Endpoints.DeleteOffice365MailDomain);
+                if (refused != null)
+                    return refused;
                 var status = Components.RemoveExchangemailDomain(scope, mailDomainId, deletedBy);
                 scope.Complete();
                 return status;
@@ -232,19 +225,31 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var scope = new UnitOfWorkScope())
             {
                 // Office 365 confirms the domain (its TXT record found) before it is kept verified
-                var mailDomain = Components.GetMailDomainDnsRecord(scope, mailDomainId);
-                try
-                {
-                    if (mailDomain != null)
-                        Endpoints.ConfirmOffice365MailDomain(mailDomain.OrganizationId, mailDomain.MailDomain);
-                }
-                catch (HCException ex)
-                {
-                    return Refused(ex.Message);
-                }
+                var refused = InTenant(scope, mailDomainId, Endpoints.ConfirmOffice365MailDomain);
+                if (refused != null)
+                    return refused;
                 var status = Components.VerifyOffice365MailDomain(scope, mailDomainId);
                 scope.Complete();
                 return status;
+            }
+        }
+
+        /// <summary>
+        /// Does to the tenant what the call asks about the Office 365 mail domain (its organization and name); null
+        /// when it is done (or the domain is not kept), else its refusal with the agent's reason.
+        /// </summary>
+        private StatusDto InTenant(UnitOfWorkScope scope, int mailDomainId, System.Action<int, string> call)
+        {
+            var mailDomain = Components.GetMailDomainDnsRecord(scope, mailDomainId);
+            try
+            {
+                if (mailDomain != null)
+                    call(mailDomain.OrganizationId, mailDomain.MailDomain);
+                return null;
+            }
+            catch (HCException ex)
+            {
+                return Refused(ex.Message);
             }
         }
 
