@@ -53,8 +53,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             // the drive "/" opens as "//" (its name and the separator)
             var folder = (path ?? string.Empty).Replace("//", "/");
-            // a folder is browsed on the server of a server role (FreeSearch "serverrole:ID"): a role the server holds
-            var role = folder.Length == 0 || serverId <= 0 ? null : new ServersServiceClient().GetServerRoleTypes(serverId).FirstOrDefault();
+            // a folder is browsed on the server of a server role (FreeSearch "serverrole:ID"): its virtualization role (the
+            // roles table's 7, whose settings the back end reads for a remote server) when it holds one, else a role it holds
+            var roles = folder.Length == 0 || serverId <= 0 ? null : new ServersServiceClient().GetServerRoleTypes(serverId);
+            var role = roles?.FirstOrDefault(r => r.RoleId == 7) ?? roles?.FirstOrDefault();
             var route = "io?SkipFolders=false&SkipFiles=false" + (folder.Length == 0 ? string.Empty : "&Path=" + Uri.EscapeDataString(folder))
                 + (role == null ? string.Empty : "&FreeSearch=serverrole:" + role.ServerRoleId);
             var response = GetResponse<JToken>(route);
