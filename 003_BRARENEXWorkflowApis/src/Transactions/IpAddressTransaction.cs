@@ -134,7 +134,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 ServerIP = ipAddress.ServerIP,
                 Pool = ipAddress.Pool,
                 VirtualMachineId = ipAddress.VirtualMachineId,
-                VirtualMachineName = ipAddress.VirtualMachineName
+                VirtualMachineName = ipAddress.VirtualMachineName,
+                IsBlocked = ipAddress.IsBlocked
             };
         }
 

@@ -63,6 +63,11 @@ namespace BRARENEX.Workflow.Apis.Models.Virtualization
 
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public string VirtualMachineName { get; set; }
+
+        /// <summary>
+        /// A blocked address is given to no machine.
+        /// </summary>
+        public bool IsBlocked { get; set; }
             
         /// <summary>
         /// Kept out of data-contract serialization and set by the server.

@@ -75,7 +75,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var vm = new VmServiceClient().GetVmDetail(virtualMachineId);
             var pool = vm == null ? null : GetAllIpAddresses(new IpAddressSearchModel { ServerId = vm.ServerId, IpType = ipType, CurrentPage = 1, PageSize = 1000 });
-            return (pool?.IpAddresses ?? new List<IpAddressModel>()).Where(a => a.VirtualMachineId == 0).ToList();
+            return (pool?.IpAddresses ?? new List<IpAddressModel>()).Where(a => a.VirtualMachineId == 0 && !a.IsBlocked).ToList();
         }
 
         /// <summary>

@@ -40,6 +40,7 @@ namespace BRARENEX.Web.Models.Virtualization
 
         public int VirtualMachineId { get; set; }
         public string VirtualMachineName { get; set; }
+        public bool IsBlocked { get; set; }
         public string StatusWithVmName { get; }
         public string Status { get; }
 
