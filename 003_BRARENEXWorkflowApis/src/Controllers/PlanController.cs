@@ -180,9 +180,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         /// <summary>
-        ///     Renames existing plan(s) and update the import date and also imports variations and price list items not found in db
+        ///     Imports the plans the caller's owner offers it: each becomes the caller's own plan
         /// </summary>
-        /// <param name="selectedPlans">selected plans names to rename</param>
+        /// <param name="selectedPlans">the selected plans' ids, comma-separated</param>
         /// <returns>HttpResponseMessage</returns>
         [HttpPost]
         [ValidateModel]

@@ -605,7 +605,7 @@ RoleCodes.Admin).InvoiceId;
                 catch (ServiceException serviceException)
                 {
                     HcLogger.Error(serviceException.Message, serviceException);
-                    // On a service failure, the error code and the back end's reason are kept.
+                    // On a service failure, the back end's reason is kept for the alert below.
                     isSuccess = serviceException.ErrorCode;
                     failure = serviceException.Message;
                 }

@@ -303,7 +303,6 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListImportPlans(PlanSearchModel planSearchDetail)
         {
-            planSearchDetail.IsImport = true;
             // the plans the user's owner offers it (those it may buy), not its own
             var plans = new PurchasedPlanServiceClient().GetPlansToPurchase(planSearchDetail) ?? new PlansModel();
             var offered = (plans.Plans ?? new List<PlanModel>()).Where(p => p.OwnerId != this.UserContext.UserId).ToList();
