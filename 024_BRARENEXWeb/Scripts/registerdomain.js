@@ -11,24 +11,24 @@ RegisterDomainManager.prototype.BindRegisterDomainGrid = function (container) {
 };
 
 RegisterDomainManager.prototype.RegisteraDomain = function (element) {
-    location.href = '/DomainRegistration/RegisterDomain';
+    location.href = _BaseUrl + 'DomainRegistration/RegisterDomain';
 };
 
 // Opens the form adding a domain the registrar already holds for the user, in the dialog.
 RegisterDomainManager.prototype.AddDomain = function (element) {
-    Layout.OpenModelDialog('/DomainRegistration/AddDomain');
+    Layout.OpenModelDialog(_BaseUrl + 'DomainRegistration/AddDomain');
 };
 
 // Opens the domain's page of the action (its whois, a contact, its password) in the dialog.
 RegisterDomainManager.prototype.Open = function (element, action) {
-    Layout.OpenModelDialog('/DomainRegistration/' + action + '?registrationId=' + this.RowId(element));
+    Layout.OpenModelDialog(_BaseUrl + 'DomainRegistration/' + action + '?registrationId=' + this.RowId(element));
 };
 
 // Runs the action on the domain (renew, lock or unlock, delete) and shows its outcome.
 RegisterDomainManager.prototype.Run = function (element, action, data) {
     var self = this;
     Layout.Loading(true);
-    $.get('/DomainRegistration/' + action, $.extend({ registrationId: this.RowId(element) }, data), function (result) {
+    $.get(_BaseUrl + 'DomainRegistration/' + action, $.extend({ registrationId: this.RowId(element) }, data), function (result) {
         Layout.Loading(false);
         self.ShowStatus(result.success ? 1 : 0, result.message);
     });
