@@ -1206,7 +1206,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             LogInfo("Backing Up NexusWeb");
 
             // Backup of the NexusWeb site goes to a "3" folder. Any failure is logged, and the
-            // remaining phases still run.
+            // remaining phases still run. A server without the NexusWeb site has none.
+            if (serverDetails.NexusWebMwsSiteRoot != null)
             try
             {
                 var nexusWebSourcePath = serverDetails.NexusWebMwsSiteRoot.TrimEnd('\\');

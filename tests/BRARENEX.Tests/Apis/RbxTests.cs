@@ -54,10 +54,10 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("Backup version 1 of Hosting completed", (string)answer["Message"]);
             Assert.Equal("Completed", HostingServer.Scalar<string>(@"SELECT ""level"" FROM ""rbxjoblog"" WHERE ""issummary"" AND ""jobid"" = '" + answer["UniqueId"] + "'"));
             Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "RbxBackups", "Backups", "Current.shop.example", "index.html")));
-            // the job tells the websites it copied, and a server without the NexusDev site has no download files to fail on
+            // the job tells the websites it copied, and a server without the NexusDev and NexusWeb sites has none to fail on
             string job = @"FROM ""rbxjoblog"" WHERE ""jobid"" = '" + answer["UniqueId"] + "'";
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) " + job + @" AND ""message"" LIKE 'Backup version 1: 1 websites,%'"));
-            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) " + job + @" AND ""message"" LIKE '%NullReferenceException%'"));
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) " + job + @" AND (""message"" LIKE '%NullReferenceException%' OR ""message"" LIKE 'Problem while backing up%')"));
             var (missingStatus, missing) = await _server.Send(HttpMethod.Put, "services/rbx-backup/" + (_target + 1000));
             Assert.Equal(HttpStatusCode.NotFound, missingStatus);
             Assert.Equal("The server was not found.", (string)missing["Message"]);
