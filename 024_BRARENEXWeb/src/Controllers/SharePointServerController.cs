@@ -1,8 +1,13 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Web.Mvc;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common;
+using BRARENEX.Web.Models.Shared;
+using BRARENEX.Web.Models.SharePointSettingsModel;
+using ProcessResultStatus = BRARENEX.Common.ActionStatus;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -17,26 +22,78 @@ namespace BRARENEX.Web.Controllers
         private readonly ActiveDirectoryServiceClient _activeDirectoryServiceClient;
         private readonly ServersServiceClient _serversServiceClient;
 
+        public SharePointServerController()
+        {
+            _sharePointServerServiceClient = new SharePointConfServiceClient();
+            _serversServiceClient = new ServersServiceClient();
+        }
+
+        /// <summary>
+        /// Checks the connection to the web application of the SharePoint role of the server at serverIp (the one its
+        /// settings name); the back end's status is answered, a refusal with its reason.
+        /// </summary>
         public JsonResult CheckSharePointServerConnection(string serverIp, string serverType, string hostName
             , string userName, string userPassword)
         {
-            // Returning null sends an empty response body rather than any JSON value.
-            return null;
+            var status = _sharePointServerServiceClient.CheckSharePointServerConnection(Settings(serverIp, serverType, hostName, userName, userPassword));
+            return Json(new { processStatus = (status.IsSuccess ? ProcessResultStatus.Successful : ProcessResultStatus.Failed).ToString(), responseData = status, errorMessage = status.ErrorDesc },
+                        MimeTypes.ApplicationJson, JsonRequestBehavior.AllowGet);
         }
 
+        /// <summary>
+        /// The web applications of the farm of the SharePoint role of the server at serverIp.
+        /// </summary>
         public JsonResult GetSharePointWebApplications(string serverIp, string serverType, string hostName
             , string userName, string userPassword)
         {
-            return null;
+            var webApplications = _sharePointServerServiceClient.GetSharePointWebApplications(Settings(serverIp, serverType, hostName, userName, userPassword));
+            return Json(new { processStatus = (webApplications.IsSuccess ? ProcessResultStatus.Successful : ProcessResultStatus.Failed).ToString(), webApplications = webApplications.SharePointWebApplications, errorMessage = webApplications.ErrorDesc },
+                        MimeTypes.ApplicationJson, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
         /// userId becomes 0 when the request omits it, so an absent value cannot be told apart from
-        /// an explicit 0.
+        /// an explicit 0. The role's web applications; for a user (by its login, userName, in the organization of the
+        /// request), those assigned to the user.
         /// </summary>
         public JsonResult GetSPWebApplications(int serverRoleId, int userId = 0)
         {
-            return null;
+            StatusModel answer;
+            IEnumerable<string> names;
+            if (userId == 0)
+            {
+                var webApplications = _sharePointServerServiceClient.GetSPWebApplications(serverRoleId);
+                answer = webApplications;
+                names = (webApplications.SharePointWebApplications ?? new List<SharePointWebApplicationModel>()).Select(a => a.Name);
+            }
+            else
+            {
+                var webApplications = _sharePointServerServiceClient.GetUserSPWebApplications(serverRoleId, userId, CurrentOrganizationId, Request["userName"]);
+                answer = webApplications;
+                names = (webApplications.SharePointUserWebApplications ?? new List<SharePointUserWebApplicationModel>()).Where(a => a.IsAssigned).Select(a => a.SharePointWebApplicationName);
+            }
+            return Json(new
+            {
+                processStatus = (answer.IsSuccess ? ProcessResultStatus.Successful : ProcessResultStatus.Failed).ToString(),
+                responseData = names.Select(name => new AyncComboboxDataOptionModel { DisplayName = name, Value = name }).ToList(),
+                errorMessage = answer.ErrorDesc
+            }, MimeTypes.ApplicationJson, JsonRequestBehavior.AllowGet);
+        }
+
+        /// <summary>
+        /// The settings given, for the SharePoint role of the server at serverIp (the first server there whose role
+        /// holds SharePoint settings) and the web application its settings name; role 0 when there is none.
+        /// </summary>
+        private SharePointSettingsModel Settings(string serverIp, string serverType, string hostName, string userName, string userPassword)
+        {
+            var role = _serversServiceClient.ListAllServers().Where(server => server.ServerIp == serverIp)
+                .SelectMany(server => _serversServiceClient.GetServerRoleTypes(server.ServerId))
+                .FirstOrDefault(r => r.SharePointRoleSettings != null);
+            return new SharePointSettingsModel
+            {
+                ServerIp = serverIp, SharePointServerType = serverType, HostName = hostName, AdminUserName = userName, AdminUserPassword = userPassword,
+                ServerRoleId = role?.ServerRoleId ?? 0, ApplicationName = role?.SharePointRoleSettings.WebApplicationName
+            };
         }
     }
 }

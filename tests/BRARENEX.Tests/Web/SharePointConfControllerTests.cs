@@ -10,8 +10,8 @@ using Xunit;
 namespace BRARENEX.Tests.Web
 {
     /// <summary>
-    /// The panel's SharePoint languages and site templates of a server role, asked through SharePointConfServiceClient
-    /// of a listener standing in for the back end.
+    /// The panel's SharePoint languages, site templates and web applications of a server role, asked through
+    /// SharePointConfServiceClient of a listener standing in for the back end.
     /// </summary>
     public class SharePointConfControllerTests
     {
@@ -77,6 +77,38 @@ namespace BRARENEX.Tests.Web
             }
 
             Assert.Equal(new[] { "GET /sharepoint/3/web-applications/5?OrganizationId=7&UserName=jdoe%40contoso.example", "POST /sharepoint/web-applications/5/assign" }, requests);
+        }
+
+        [Fact]
+        public void The_farms_web_applications_are_offered_and_a_users_list_the_back_end_refuses_answers_its_reason()
+        {
+            JsonResult offered;
+            SharePointUserWebApplicationListModel refused;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    foreach (var (path, status, answer) in new[] { ("/sharepoint-server/3/web-applications", 200, "{\"SharePointWebApplications\":[{\"Name\":\"SharePoint - 80\"}]}"), ("/sharepoint/3/web-applications/5", 404, "{\"error\":{\"message\":\"Invalid Organization ID\"}}") })
+                    {
+                        var context = listener.GetContext();
+                        Assert.Equal(path, context.Request.Url.AbsolutePath);
+                        var body = Encoding.UTF8.GetBytes(answer);
+                        context.Response.StatusCode = status;
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                offered = new SharePointServerController().GetSPWebApplications(3);
+                refused = new BRARENEX.Web.Common.ServiceClients.SharePointConfServiceClient().GetUserSPWebApplications(3, 5);
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal("SharePoint - 80", (string)Newtonsoft.Json.Linq.JObject.FromObject(offered.Data)["responseData"][0]["Value"]);
+            Assert.False(refused.IsSuccess);
+            Assert.Equal("Invalid Organization ID", refused.ErrorDesc);
         }
     }
 }

@@ -6,8 +6,8 @@ using System;
 namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
-    /// Every call blocks on the request and throws with the status code name on any reply other
-    /// than 200 OK.
+    /// Every call blocks on the request. The languages and site templates throw with the status code name on any
+    /// reply other than 200 OK; the other calls answer a refusal with its reason (IsSuccess false, ErrorDesc).
     /// </summary>
     public class SharePointConfServiceClient : ServiceClientBase
     {
@@ -17,14 +17,34 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public SharePointUserWebApplicationListModel GetUserSPWebApplications(int serverRoleId, int userId, int organizationId = 0, string userName = null)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("sharepoint/" + serverRoleId + "/web-applications/" + userId + "?OrganizationId=" + organizationId + "&UserName=" + Uri.EscapeDataString(userName ?? string.Empty), null).Result;
-            if (response.StatusCode == HttpStatusCode.OK)
-            {
-                var responseJson = response.Content.ReadAsStringAsync().Result;
-                return JsonConvert.DeserializeObject<SharePointUserWebApplicationListModel>(responseJson, serializerSettings);
-            }
-            else throw new Exception(response.StatusCode.ToString());
+            // a refusal (an organization the back end does not know) gives its reason, not an exception
+            return SendStatus<SharePointUserWebApplicationListModel>(System.Net.Http.HttpMethod.Get, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint/" + serverRoleId + "/web-applications/" + userId)
+                .AddParameter("OrganizationId", organizationId).AddParameter("UserName", userName ?? string.Empty));
+        }
+
+        /// <summary>
+        /// Checks the connection to the web application of the settings' role (the back end's sharepoint-server/connect);
+        /// a refusal gives its reason.
+        /// </summary>
+        public StatusModel CheckSharePointServerConnection(SharePointSettingsModel settings)
+        {
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint-server/connect"), settings);
+        }
+
+        /// <summary>
+        /// The web applications of the farm of the settings' role (sharepoint-server/web-applications).
+        /// </summary>
+        public SharePointWebApplicationListModel GetSharePointWebApplications(SharePointSettingsModel settings)
+        {
+            return SendStatus<SharePointWebApplicationListModel>(System.Net.Http.HttpMethod.Post, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint-server/web-applications"), settings);
+        }
+
+        /// <summary>
+        /// The web applications of the role's farm (sharepoint-server/{serverRoleId}/web-applications).
+        /// </summary>
+        public SharePointWebApplicationListModel GetSPWebApplications(int serverRoleId)
+        {
+            return SendStatus<SharePointWebApplicationListModel>(System.Net.Http.HttpMethod.Get, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(Common.Constants.Config.ServiceRootUrl, "sharepoint-server/" + serverRoleId + "/web-applications"));
         }
 
         /// <summary>

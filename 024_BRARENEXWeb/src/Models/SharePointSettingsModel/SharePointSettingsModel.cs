@@ -81,6 +81,13 @@ namespace BRARENEX.Web.Models.SharePointSettingsModel
             set { _ServerIp = value; }
         }
 
+        /// <summary>
+        /// The SharePoint server role the back end's sharepoint-server routes work on, and the web application whose
+        /// connection is checked.
+        /// </summary>
+        public int ServerRoleId { get; set; }
+
+        public string ApplicationName { get; set; }
     }
     /// <summary>
     /// One web application on a server, with IsAssigned marking whether it is assigned in the
