@@ -269,8 +269,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Only the first returned domain is used to fill the response, on the assumption that
             // the add returns the new domain first.
             var tmpDomain = federatedDomains?.FirstOrDefault();
+            // a refused domain answers the refusal's reason
             if (tmpDomain == null)
-                return Request.NotFoundResponse();
+                return Request.CreateResponse(System.Net.HttpStatusCode.NotFound, new Models.Shared.StatusDto { StatusId = input.StatusId, Message = input.Message });
             
             input.Id = tmpDomain.Id;
             input.DomainAddress = tmpDomain.DomainAddress;

@@ -1,7 +1,7 @@
 namespace BRARENEX.Workflow.Apis.Resources
 {
     /// <summary>
-    /// Messages of the Skype for Business SIP domains.
+    /// Messages of the Skype for Business SIP domains and federated domains.
     /// </summary>
     public static class SkypeMessages
     {
@@ -18,5 +18,9 @@ namespace BRARENEX.Workflow.Apis.Resources
         public const string SipDomainInvalid = "There is no such SIP domain.";
 
         public const string PoolIdMismatch = "There is no such pool.";
+
+        public const string FederatedDomainNotLicensed = "A server role of one SIP domain or none federates a domain only with the licence's premium federated domains service.";
+
+        public const string FederatedDomainRefused = "The Skype for Business server did not federate the domain.";
     }
 }

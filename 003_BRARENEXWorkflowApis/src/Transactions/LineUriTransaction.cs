@@ -414,7 +414,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// The line URIs added for the user (all users: 0) whose number holds uri (any: empty).
+        /// The line URIs added for the user (all users: 0) whose number holds uri (any: empty) that the Skype server
+        /// holds, each with the user it holds it assigned to (AssignedTo, its name; IsUsed).
         /// </summary>
         public IList<LineUriDto> ListUserLineUris(int userId, string uri)
         {
@@ -427,10 +428,29 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
                 filter = filter.And(u => u.LineUri.Contains(uri));
             }
+            List<LineUriDto> lineUris;
             using (new UnitOfWorkScope())
             {
-                return LineUriRepo.FindBy(filter).OrderBy(u => u.ApiLineUriId).Select(u => ToDto(u, null)).ToList();
+                lineUris = LineUriRepo.FindBy(filter).OrderBy(u => u.ApiLineUriId).Select(u => ToDto(u, null)).ToList();
             }
+            // a line URI the server no longer holds is deleted when read (GetLineUriDetails), and not listed
+            foreach (var lineUri in lineUris.ToList())
+            {
+                var details = GetLineUriDetails(lineUri.LineURIId);
+                if (details.LineURI == null)
+                {
+                    lineUris.Remove(lineUri);
+                    continue;
+                }
+                int assignedTo;
+                lineUri.IsUsed = details.IsUsed;
+                lineUri.AssignedTo = int.TryParse(details.Applications?.FirstOrDefault()?.Name, out assignedTo) ? assignedTo : 0;
+                using (var scope = new UnitOfWorkScope())
+                {
+                    lineUri.AssignedToUserName = lineUri.AssignedTo == 0 ? null : scope.Repository<BRARENEX.DAL.Entities.User>().GetById(lineUri.AssignedTo)?.UserName;
+                }
+            }
+            return lineUris;
         }
 
         /// <summary>

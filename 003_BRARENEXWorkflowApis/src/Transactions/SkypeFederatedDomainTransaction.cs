@@ -200,6 +200,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var status = AddFederatedSipDomain(federatedDomainDto);
             if (status.StatusId != (int)StatusEnum.Backend_OperationSuccess)
             {
+                // the refusal's reason goes back on the domain asked for
+                federatedDomainDto.StatusId = status.StatusId;
+                federatedDomainDto.Message = status.StatusId == (int)StatusEnum.QuotaGeneralException ? Resources.SkypeMessages.FederatedDomainNotLicensed : Resources.SkypeMessages.FederatedDomainRefused;
                 return new List<SkypeFederatedDomainDto>();
             }
 

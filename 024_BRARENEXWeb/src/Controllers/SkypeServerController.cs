@@ -165,14 +165,21 @@ namespace BRARENEX.Web.Controllers
             assignLineUriModel.UserName = userName;
             // the user's id is kept on the model: the assignment's route is the user's
             assignLineUriModel.UserId = new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId);
-            var response = this._skypeServerServiceClient.ListAllLineUri(new LineUriSearchModel { UserId = assignLineUriModel.UserId, UserOnly = true });
+            // every line URI, those assigned to the user marked, so that a first one can be assigned
+            var response = this._skypeServerServiceClient.ListAllLineUri(new LineUriSearchModel());
             assignLineUriModel.LineUris = response.LineUris;
+            foreach (var lineUri in assignLineUriModel.LineUris)
+            {
+                lineUri.IsAssigned = lineUri.AssignedTo != 0 && lineUri.AssignedTo == assignLineUriModel.UserId;
+            }
             return View(assignLineUriModel);
         }
         [HttpPost]
         public ActionResult AssignSkypeLineURIs2User(AssignSkypeLineURIsModel input)
         {
             string eventMessage;
+            // only the line URIs ticked are assigned
+            input.LineUris = input.LineUris?.Where(lineUri => lineUri.IsSelected).ToList();
             var status = this._skypeServerServiceClient.AssignLineURI2User(input);
             var result = status != null && status.IsSuccess;
             eventMessage = status == null ? null : status.ErrorDesc ?? ResponseConstants.Success;
@@ -254,7 +261,8 @@ namespace BRARENEX.Web.Controllers
             {
                 return new ResponseStatusResult(eventMessage);
             }
-            return new ResponseStatusResult(GetAttentionMessage(ExceptionResource.ATTENTION_DATA_EXIST));
+            // the back end's reason of the refusal, when it gives one
+            return new ResponseStatusResult(GetAttentionMessage(added?.ErrorDesc ?? ExceptionResource.ATTENTION_DATA_EXIST));
         }
 
         public ActionResult DeleteFederatedDomain(int serverRoleId, string domainName, string domainType)
@@ -289,14 +297,17 @@ namespace BRARENEX.Web.Controllers
             // the user and the role are kept on the model: the assignment's route is the user's, its pools are matched on the role
             assignServerPoolModel.UserId = new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId);
             assignServerPoolModel.SkypeServerRoleId = serverRoleId;
-            var response = this._skypeServerServiceClient.GetUserAssignedServerPools(serverRoleId, assignServerPoolModel.UserId);
-            assignServerPoolModel.Pools = response.Pools.Select(pool => new AssignSkypeServerPoolModel { PoolName = pool.PoolName, ServerRoleId = serverRoleId, IsAssigned = pool.IsAssigned }).ToList();
+            // the role's pools, the one the user is on marked, so that a first one can be assigned
+            var held = this._skypeServerServiceClient.GetUserAssignedServerPools(serverRoleId, assignServerPoolModel.UserId).Pools.Select(pool => pool.PoolName).ToList();
+            assignServerPoolModel.Pools = this._skypeServerServiceClient.GetSkypeServerPools(serverRoleId).Pools.Select(pool => new AssignSkypeServerPoolModel { PoolName = pool.PoolName, ServerRoleId = serverRoleId, IsAssigned = held.Contains(pool.PoolName) }).ToList();
             return View(assignServerPoolModel);
         }
         [HttpPost]
         public ActionResult AssignServerPools2User(AssignSkypeServerPoolListModel input)
         {
             string eventMessage;
+            // only the pools ticked are the user's
+            input.Pools = input.Pools?.Where(pool => pool.IsAssigned).ToList();
             var status = this._skypeServerServiceClient.AssignServerPools2User(input);
             var result = status != null && status.IsSuccess;
             eventMessage = status == null ? null : status.ErrorDesc ?? ResponseConstants.Success;
@@ -362,14 +373,17 @@ namespace BRARENEX.Web.Controllers
             // the user and the role are kept on the model: the assignment's route is the user's, its services are matched on the role
             assignServerApplicationServicesModel.UserId = new UsersServiceClient().GetUserIdByName(userName, CurrentUser.UserId);
             assignServerApplicationServicesModel.SkypeServerRoleId = serverRoleId;
-            var response = this._skypeServerServiceClient.GetUserAssignedApplicationServices(serverRoleId, assignServerApplicationServicesModel.UserId);
-            assignServerApplicationServicesModel.ApplicationServices = response.ApplicationServices.Select(service => new AssignSkypeServerApplicationServiceModel { ApplicationServiceName = service.ApplicationServiceName, ServerRoleId = serverRoleId, IsAssigned = service.IsAssigned }).ToList();
+            // the role's services, those the user is given marked, so that a first one can be assigned
+            var held = this._skypeServerServiceClient.GetUserAssignedApplicationServices(serverRoleId, assignServerApplicationServicesModel.UserId).ApplicationServices.Select(service => service.ApplicationServiceName).ToList();
+            assignServerApplicationServicesModel.ApplicationServices = this._skypeServerServiceClient.GetSkypeApplicationServices(serverRoleId).ApplicationServices.Select(service => new AssignSkypeServerApplicationServiceModel { ApplicationServiceName = service.ApplicationServiceName, ServerRoleId = serverRoleId, IsAssigned = held.Contains(service.ApplicationServiceName) }).ToList();
             return View(assignServerApplicationServicesModel);
         }
         [HttpPost]
         public ActionResult AssignServerApplicationServices2User(AssignSkypeServerApplicationServicesListModel input)
         {
             string eventMessage;
+            // only the services ticked are the user's
+            input.ApplicationServices = input.ApplicationServices?.Where(service => service.IsAssigned).ToList();
             var status = this._skypeServerServiceClient.AssignServerApplicationServices2User(input);
             var result = status != null && status.IsSuccess;
             eventMessage = status == null ? null : status.ErrorDesc ?? ResponseConstants.Success;

@@ -55,6 +55,7 @@ namespace BRARENEX.Tests.Apis
         {
             var refused = await _server.Send(HttpMethod.Post, "skype-server/" + _roleId + "/federated-domains", Domain("fabrikam.example"));
             Assert.Equal(HttpStatusCode.NotFound, refused.Status);
+            Assert.Contains("premium federated domains service", (string)refused.Body["Message"]);
             Assert.StartsWith("service ", _licenceService.Requests.Last());
             Assert.False(_agent.HasFederatedDomain("fabrikam.example"));
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypefederateddomain"""));

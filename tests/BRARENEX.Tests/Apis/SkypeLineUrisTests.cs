@@ -60,6 +60,8 @@ namespace BRARENEX.Tests.Apis
             var assigned = await _server.Ok(HttpMethod.Post, "skype-server/line-uris/7/assign", new JObject { ["UserId"] = 7, ["LineUris"] = new JArray(new JObject { ["LineURIId"] = id }) });
             Assert.Equal(id, (int)assigned["AssignedUris"][0]["LineURIId"]);
             Assert.Equal("7", _agent.GetLineUri(new SkypeLineUriPDto { LineUri = "tel:+15550100" }).AssignedTo);
+            // the list shows the user the line URI is assigned to
+            Assert.Equal(7, (int)(await _server.Ok(HttpMethod.Get, "skype-server/line-uris"))[0]["AssignedTo"]);
 
             var deleted = await _server.Ok(HttpMethod.Delete, "skype-server/line-uris/" + id);
             Assert.Equal(1, (int)deleted["StatusId"]);

@@ -73,7 +73,7 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("sip.fabrikam.example", (string)sent["ProxyFqdn"]);
             Assert.Equal("success", added);
             Assert.Equal("fabrikam.example", (string)JObject.FromObject(listed.Data)["aaData"][0]["DomainName"]);
-            Assert.StartsWith("Attention: ", refused);
+            Assert.Equal("Attention: The request is invalid.", refused);
         }
 
         [Theory]
@@ -90,12 +90,14 @@ namespace BRARENEX.Tests.Web
                 {
                     var context = listener.GetContext();
                     Assert.Equal("POST /skype-server/registrar-pools/7/assign", context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
+                    // a pool left unticked is not sent
+                    Assert.Empty(JObject.Parse(new StreamReader(context.Request.InputStream).ReadToEnd())["Pools"]);
                     var body = Encoding.UTF8.GetBytes(answer);
                     context.Response.ContentType = "application/json";
                     context.Response.OutputStream.Write(body, 0, body.Length);
                     context.Response.Close();
                 });
-                var action = new SkypeServerController().AssignServerPools2User(new AssignSkypeServerPoolListModel { UserId = 7, UserName = "cust", Pools = new List<AssignSkypeServerPoolModel>() });
+                var action = new SkypeServerController().AssignServerPools2User(new AssignSkypeServerPoolListModel { UserId = 7, UserName = "cust", Pools = new List<AssignSkypeServerPoolModel> { new AssignSkypeServerPoolModel { PoolName = "pool2.corp.example", ServerRoleId = 5 } } });
                 result = action is JsonResult json ? (string)JObject.FromObject(json.Data)["eventMessageType"] : ((ContentResult)action).Content;
                 Assert.True(server.Wait(10000));
             }
