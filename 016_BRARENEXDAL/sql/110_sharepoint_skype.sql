@@ -130,7 +130,10 @@ CREATE TABLE "skypegroup" (
     "password" text,
     "ewsurl" text,
     "ewslogin" text,
-    "ewspassword" text
+    "ewspassword" text,
+    "agentalerttime" integer NOT NULL DEFAULT 0,
+    "routingmethod" text,
+    "participationpolicy" text
 );
 
 CREATE TABLE "skypegroupserver" (

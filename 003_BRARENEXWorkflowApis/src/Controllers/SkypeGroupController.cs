@@ -104,6 +104,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     EwsUrl = input.EwsUrl,
                     EwsLogin = input.EwsLogin,
                     EwsPassword = input.EwsPassword,
+                    AgentAlertTime = input.AgentAlertTime,
+                    RoutingMethod = input.RoutingMethod,
+                    ParticipationPolicy = input.ParticipationPolicy,
                     SkypeServersList = skypeServersList
                 };
                 var added = _skypeGroupTransaction.AddResponseGroup(skypeGroupEntity);

@@ -63,6 +63,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 UserName = group.UserName,
                 EwsUrl = group.EwsUrl,
                 EwsLogin = group.EwsLogin,
+                AgentAlertTime = group.AgentAlertTime,
+                RoutingMethod = group.RoutingMethod,
+                ParticipationPolicy = group.ParticipationPolicy,
                 OwnerId = group.OwnerId,
                 SkypeServersList = servers.Select(s => new SkypeServerDto
                 {
@@ -101,6 +104,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 EwsUrl = skypeGroupDto.EwsUrl,
                 EwsLogin = skypeGroupDto.EwsLogin,
                 EwsPassword = skypeGroupDto.EwsPassword,
+                AgentAlertTime = skypeGroupDto.AgentAlertTime,
+                RoutingMethod = skypeGroupDto.RoutingMethod,
+                ParticipationPolicy = skypeGroupDto.ParticipationPolicy,
                 OwnerId = skypeGroupDto.OwnerId,
                 OrganizationName = skypeGroupDto.OrganizationName,
                 AddedBy = skypeGroupDto.AddedBy
@@ -180,8 +186,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Changes the group's description on its server, and its Exchange Web Services login and
-        /// password where given.
+        /// Changes the group's description on its server, its agent alert time, and its routing method, participation
+        /// policy, Exchange Web Services login and password where given.
         /// </summary>
         public static StatusDto UpdateResponseGroupProperties(SkypeGroupDto skypeGroupDto)
         {
@@ -195,6 +201,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             group.EwsLogin = skypeGroupDto.EwsLogin ?? group.EwsLogin;
             group.EwsPassword = skypeGroupDto.EwsPassword ?? group.EwsPassword;
             group.Password = skypeGroupDto.Password ?? group.Password;
+            group.AgentAlertTime = skypeGroupDto.AgentAlertTime;
+            group.RoutingMethod = skypeGroupDto.RoutingMethod ?? group.RoutingMethod;
+            group.ParticipationPolicy = skypeGroupDto.ParticipationPolicy ?? group.ParticipationPolicy;
             var servers = GetServers(group.ResponseGroupId);
             if (servers.Any())
             {

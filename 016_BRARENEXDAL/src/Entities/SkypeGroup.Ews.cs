@@ -19,6 +19,16 @@ namespace BRARENEX.DAL.Entities
         public string EwsLogin { get; set; }
 
         public string EwsPassword { get; set; }
+
+        /// <summary>
+        /// How long a call rings an agent (seconds), how calls are routed to the agents and how the agents
+        /// take part.
+        /// </summary>
+        public int AgentAlertTime { get; set; }
+
+        public string RoutingMethod { get; set; }
+
+        public string ParticipationPolicy { get; set; }
     }
 
     /// <summary>

@@ -39,6 +39,7 @@ namespace BRARENEX.Tests.Apis
                 ["OrganizationId"] = 7,
                 ["Description"] = "Help desk",
                 ["EwsUrl"] = "https://mail.fabrikam.example/EWS/Exchange.asmx",
+                ["AgentAlertTime"] = 30, ["RoutingMethod"] = "RoundRobin", ["ParticipationPolicy"] = "Formal",
                 ["SkypeServersList"] = new JArray { new JObject { ["Ip"] = "127.0.0.1", ["ServerName"] = "sfb1", ["Username"] = "administrator", ["Password"] = "Secret-1", ["OrganizationId"] = 7 } }
             };
         }
@@ -56,6 +57,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("helpdesk", (string)list["SkypeGroups"].Single()["ResponseGroupName"]);
             var details = await _server.Ok(HttpMethod.Get, "skype/response-groups/" + groupId + "/properties");
             Assert.Equal("https://mail.fabrikam.example/EWS/Exchange.asmx", (string)details["EwsUrl"]);
+            Assert.Equal(new[] { "30", "RoundRobin", "Formal" }, new[] { (string)details["AgentAlertTime"], (string)details["RoutingMethod"], (string)details["ParticipationPolicy"] });
 
             await _server.Ok(HttpMethod.Delete, "skype/response-groups/" + groupId);
             Assert.False(_agent.HasResponseGroup("helpdesk"));
