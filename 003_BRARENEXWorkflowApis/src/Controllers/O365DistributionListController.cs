@@ -63,8 +63,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // This stays unassigned on the else branch, which is legal only because that branch
             // always throws before the return is reached.
             AddedEntityDto result;
-            // The organization is the one the request names, when the caller has rights over its owner
-            // (else the caller's own); none found is answered 404.
+            // The organization is the caller's own when the request names none, else the one it names when
+            // the caller has rights over its owner; none found is answered 404.
             int organizationId = OrganizationOf(input.OrganizationId);
             OrganizationDto orginfo = _orgTransaction.GetOrganizationInfo(organizationId);
             if (orginfo == null)
@@ -104,8 +104,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllExchangeDistributionLists([FromUri]ExchangeDistributionListSearchDto searchDto)
         {
-            // The listing is scoped to the organization the search names, when the caller has rights
-            // over it (else the caller's own).
+            // The listing is scoped to the caller's own organization when the search names none, else to the
+            // one it names when the caller has rights over its owner (none otherwise).
             int organizationId = OrganizationOf(searchDto.OrganizationId);
             // A missing or zero page size falls back to the organization's preferred page size.
             // For example, PageSize=0 with an organization preference of 25 returns pages of 25. A
@@ -138,8 +138,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // is changed.
             input.ExchangeDistributionListId = distributionlistsId;
             int organizationId = OrganizationOf(0, distributionlistsId);
-            // The organization is likewise forced from the caller. Any value a client puts in the
-            // body is overwritten before the transaction sees it.
+            // The organization is likewise the list's own (when the caller has rights over its owner). Any
+            // value a client puts in the body is overwritten before the transaction sees it.
             input.OrganizationId = organizationId;
             var result = _exDistibutionListTransaction.UpdateExDistibutionListAdmin(input, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);
@@ -153,8 +153,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetOffice365DLDetails(int distributionlistId)
         {
-            // The list is looked up together with the caller's organization, so the same numeric
-            // id never reaches a list of another organization through this controller.
+            // The list is looked up together with its own organization, taken only when the caller has
+            // rights over its owner, so a list outside the caller's rights is answered as not found.
             int organizationId = OrganizationOf(0, distributionlistId);
             // This route is named so that other code can build links to a single list through the
             // route name.
@@ -225,9 +225,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // A DELETE with a body: the recipients to remove come from the request body, and the
             // route id replaces any ListId the body carries.
             listDet.ListId = distributionlistsId;
-            // Every action looks up the user again, one extra call per request. This is kept per
-            // action rather than cached in a field, because the controller's dependencies are
-            // injected per instance.
+            // Every action looks up the list's organization and its owner again, extra calls per request.
+            // This is kept per action rather than cached in a field, because the controller's
+            // dependencies are injected per instance.
             int organizationId = OrganizationOf(0, distributionlistsId);
             var result = _exDistibutionListTransaction.RemoveListExchangeListMembers(listDet, organizationId, ConditionalApiUserId);
             return Response(result, HttpStatusCode.OK);

@@ -69,8 +69,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // always reflects the kind of the last save made here.
                     ConstantsManager.SetProperty(ConstantsManager.ConfiguredOprRestored, 1);
 
-                    // On update, the operation row takes the ingredients it is given in place of its
-                    // own (UpdateControlServerConfiguredOperation), and its control-server link changes.
                     foreach (var optingredientsDto in csconfigoperation.ControlServersConfiguredOperation)
                     {
                         optingredientsDto.ControlServerConfiguredOperationId = csconfigoperation.ID;
@@ -80,6 +78,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
                 else
                 {
+                    // On update, the operation row takes the ingredients it is given in place of its
+                    // own (UpdateControlServerConfiguredOperation), and its control-server link changes.
                     this.UnitOfWork.Repository<IControlServersConfiguredOperationRepository>().UpdateControlServerConfiguredOperation(csconfigoperation);
                     ConstantsManager.SetProperty(ConstantsManager.ConfiguredOprRestored, 0);
 

@@ -11,8 +11,9 @@ using BRARENEX.Workflow.Apis.Models.Shared;
 namespace BRARENEX.Workflow.Apis.Transactions
 {
     /// <summary>
-    /// The calls of the office365/distribution-lists routes: each names the caller's organization, and reaches only
-    /// a list of that organization (another's is answered as not found); the list's row is kept beside its tenant.
+    /// The calls of the office365/distribution-lists routes: each names the organization the route resolved (the list's
+    /// own, when the caller has rights over its owner), and reaches only a list of that organization (another's is
+    /// answered as not found); the list's row is kept beside its tenant.
     /// </summary>
     public partial class O365DistributionListTransaction
     {
@@ -226,13 +227,6 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return InOrganization(listId, organizationId, () => UpdateListSettings(listDet), ExchangeDistributionListAdvancePropertiesDto.CreateInstance);
         }
 
-        #endregion
-
-        #region Private Methods
-
-        /// <summary>
-        /// The call's answer when the list is the organization's; else not found.
-        /// </summary>
         /// <summary>
         /// The organization of the list of that id; 0 when there is none.
         /// </summary>
@@ -244,6 +238,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
         }
 
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// The call's answer when the list is the organization's; else not found.
+        /// </summary>
         private static T InOrganization<T>(int listId, int organizationId, Func<T> call, Func<int, string, T> refused)
         {
             using (var scope = new UnitOfWorkScope(true))

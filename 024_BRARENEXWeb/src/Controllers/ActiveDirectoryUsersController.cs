@@ -3,6 +3,7 @@
 using System.Collections.Generic;
 using System.Web.Mvc;
 using BRARENEX.Web.Attributes.ActionFilter;
+using BRARENEX.Web.Common;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Common.ServiceClients;
 using BRARENEX.Web.Models.ActiveDirectory;
@@ -77,7 +78,7 @@ namespace BRARENEX.Web.Controllers
             var result = _activeDirectoryUsersServiceClient.AddActiveDirectoryUser(model);
             if (result == null || !result.IsSuccess)
             {
-                ModelState.AddModelError(string.Empty, result?.ErrorDesc ?? result?.ErrorCode ?? "The user was not added.");
+                ModelState.AddModelError(string.Empty, result?.ErrorDesc ?? result?.ErrorCode ?? Localizer.T("active-directory", "UserNotAdded"));
                 return View(model);
             }
             return RedirectToAction("Index", new { organizationId = model.OrganizationId, organizationName = result.OrganizationName ?? model.OrganizationName, subOuName = model.SubOuName });
@@ -112,7 +113,7 @@ namespace BRARENEX.Web.Controllers
             var result = _activeDirectoryUsersServiceClient.UpdateGeneralProfile(model);
             if (result == null || !result.IsSuccess)
             {
-                ModelState.AddModelError(string.Empty, result?.ErrorDesc ?? result?.ErrorCode ?? "The profile was not changed.");
+                ModelState.AddModelError(string.Empty, result?.ErrorDesc ?? result?.ErrorCode ?? Localizer.T("active-directory", "ProfileNotChanged"));
                 return View("EditActiveDirectoryUser", model);
             }
             return RedirectToAction("Index", new { organizationId = model.OrganizationId });
@@ -139,7 +140,7 @@ namespace BRARENEX.Web.Controllers
             var result = _activeDirectoryUsersServiceClient.ChangePassword(model);
             if (result == null || !result.IsSuccess)
             {
-                ModelState.AddModelError(string.Empty, result?.ErrorDesc ?? result?.ErrorCode ?? "The password was not changed.");
+                ModelState.AddModelError(string.Empty, result?.ErrorDesc ?? result?.ErrorCode ?? Localizer.T("active-directory", "PasswordNotChanged"));
                 return View(model);
             }
             ViewBag.Changed = true;

@@ -44,12 +44,13 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult StartOperation(int queuedOperationId)
         {
-            // A refused start (the operation is no longer queued) answers why, as the JSON message.
-            bool queueOperationSendResult = _queuedOperationServiceClient.StartQueuedOperation(queuedOperationId)?.IsSuccess == true;
+            // A refused start answers the back end's reason (or, with none, that it was not started), as the JSON message.
+            var started = _queuedOperationServiceClient.StartQueuedOperation(queuedOperationId);
+            bool queueOperationSendResult = started?.IsSuccess == true;
 
 			if(queueOperationSendResult == false)
 			{
-				return Json(new { Result = Resources.Resources.QueuedOperationNotStarted, StatusCode = "400" }, JsonRequestBehavior.AllowGet);
+				return Json(new { Result = started?.ErrorDesc ?? Resources.Resources.QueuedOperationNotStarted, StatusCode = "400" }, JsonRequestBehavior.AllowGet);
 			}
 
 			return Json(new { Result = Resources.Resources.QueuedOperationStartedForConfirmationSuccessfully, StatusCode = "200" }, JsonRequestBehavior.AllowGet);
@@ -59,11 +60,12 @@ namespace BRARENEX.Web.Controllers
         public ActionResult CancelOperation(int queuedOperationId)
         {
             // A refused cancel is answered the same way as a refused start, with its reason.
-            bool cancelOperationSendResult = _queuedOperationServiceClient.CancelQueuedOperation(queuedOperationId)?.IsSuccess == true;
+            var cancelled = _queuedOperationServiceClient.CancelQueuedOperation(queuedOperationId);
+            bool cancelOperationSendResult = cancelled?.IsSuccess == true;
 
 			if (cancelOperationSendResult == false)
 			{
-				return Json(new { Result = Resources.Resources.QueuedOperationNotCancelled, StatusCode = "400" }, JsonRequestBehavior.AllowGet);
+				return Json(new { Result = cancelled?.ErrorDesc ?? Resources.Resources.QueuedOperationNotCancelled, StatusCode = "400" }, JsonRequestBehavior.AllowGet);
 			}
 
 			return Json(new { Result = Resources.Resources.QueuedOperationCancelled, StatusCode = "200" }, JsonRequestBehavior.AllowGet);

@@ -36,8 +36,7 @@ namespace BRARENEX.Web.Controllers
             , string userName, string userPassword)
         {
             var status = _sharePointServerServiceClient.CheckSharePointServerConnection(Settings(serverIp, serverType, hostName, userName, userPassword));
-            return Json(new { processStatus = (status.IsSuccess ? ProcessResultStatus.Successful : ProcessResultStatus.Failed).ToString(), responseData = status, errorMessage = status.ErrorDesc },
-                        MimeTypes.ApplicationJson, JsonRequestBehavior.AllowGet);
+            return Answer(status, "responseData", status);
         }
 
         /// <summary>
@@ -47,8 +46,7 @@ namespace BRARENEX.Web.Controllers
             , string userName, string userPassword)
         {
             var webApplications = _sharePointServerServiceClient.GetSharePointWebApplications(Settings(serverIp, serverType, hostName, userName, userPassword));
-            return Json(new { processStatus = (webApplications.IsSuccess ? ProcessResultStatus.Successful : ProcessResultStatus.Failed).ToString(), webApplications = webApplications.SharePointWebApplications, errorMessage = webApplications.ErrorDesc },
-                        MimeTypes.ApplicationJson, JsonRequestBehavior.AllowGet);
+            return Answer(webApplications, "webApplications", webApplications.SharePointWebApplications);
         }
 
         /// <summary>
@@ -72,12 +70,17 @@ namespace BRARENEX.Web.Controllers
                 answer = webApplications;
                 names = (webApplications.SharePointUserWebApplications ?? new List<SharePointUserWebApplicationModel>()).Where(a => a.IsAssigned).Select(a => a.SharePointWebApplicationName);
             }
-            return Json(new
-            {
-                processStatus = (answer.IsSuccess ? ProcessResultStatus.Successful : ProcessResultStatus.Failed).ToString(),
-                responseData = names.Select(name => new AyncComboboxDataOptionModel { DisplayName = name, Value = name }).ToList(),
-                errorMessage = answer.ErrorDesc
-            }, MimeTypes.ApplicationJson, JsonRequestBehavior.AllowGet);
+            return Answer(answer, "responseData", names.Select(name => new AyncComboboxDataOptionModel { DisplayName = name, Value = name }).ToList());
+        }
+
+        /// <summary>
+        /// The answer the role's forms read: the back end's outcome as processStatus, the data under its name and a
+        /// refusal's reason as errorMessage.
+        /// </summary>
+        private JsonResult Answer(StatusModel status, string dataName, object data)
+        {
+            return Json(new Dictionary<string, object> { ["processStatus"] = (status.IsSuccess ? ProcessResultStatus.Successful : ProcessResultStatus.Failed).ToString(), [dataName] = data, ["errorMessage"] = status.ErrorDesc },
+                        MimeTypes.ApplicationJson, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>

@@ -88,7 +88,7 @@ namespace BRARENEX.Workflow.Apis.Transactions.Interfaces
         /// </summary>
         int GetListOrganizationId(int listId);
 
-        #region The office365/distribution-lists routes' calls: each on a list of the caller's organization
+        #region The office365/distribution-lists routes' calls: each on a list of the organization given
 
         AddedEntityDto AddExDistibutionList(ExchangeDistributionListDto input, int apiUserId);
         ListResult<ExchangeDistributionListDto> GetAllExDistibutionLists(int organizationId, ExchangeDistributionListSearchDto searchDto, int apiUserId);

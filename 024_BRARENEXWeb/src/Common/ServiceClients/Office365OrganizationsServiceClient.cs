@@ -372,21 +372,15 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public int UpsertOffice365OrgDetails(Office365OrganizationModel model)
         {
-            var serializerSettings = _GetJSONSerializerSettings();
-            var response = PostDataAsync("office365/organizations", null, JsonConvert.SerializeObject(model, serializerSettings)).Result;
-            var responseJson = response.Content.ReadAsStringAsync().Result;
-            if (response.StatusCode != HttpStatusCode.OK)
+            // a refusal of Office 365 itself (the agent's fault, such as a tenant without its domain prefix or one whose
+            // prefix is taken) comes as the messages of the error it raised; a field missing as the rules it broke (Errors)
+            var added = SendStatus<Office365OrganizationModel>(HttpMethod.Post, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BaseUri, "office365/organizations"), model);
+            if (!added.IsSuccess)
             {
-                var refusal = JsonConvert.DeserializeObject<StatusModel>(responseJson, serializerSettings);
                 model.IsSuccess = false;
-                // a refusal of Office 365 itself (the agent's fault, such as a tenant without its domain prefix or one whose
-                // prefix is taken) comes as the messages of the error it raised; a field missing as the rules it broke (Errors)
-                var reply = JsonConvert.DeserializeObject(responseJson) as Newtonsoft.Json.Linq.JObject;
-                var messages = (reply?["Messages"] ?? reply?["Errors"]) as Newtonsoft.Json.Linq.JArray;
-                model.ErrorDesc = refusal?.ErrorDesc ?? refusal?.ErrorCode ?? refusal?.ErrorDetails ?? (messages == null ? null : string.Join(" ", messages)) ?? response.StatusCode.ToString();
+                model.ErrorDesc = added.ErrorDesc ?? added.ErrorCode;
                 return 0;
             }
-            var added = JsonConvert.DeserializeObject<Office365OrganizationModel>(responseJson, serializerSettings);
             model.OrganizationId = added.OrganizationId;
             model.OrganizationMSOLId = added.OrganizationMSOLId;
             return added.OrganizationId;

@@ -27,14 +27,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel StartQueuedOperation(int queuedOperationId)
         {
-            var _url = BaseUri + "queued-operations/" + queuedOperationId + "/start";
-            return Changed(MakePUTrequest(_url, null));
+            return Changed("queued-operations/" + queuedOperationId + "/start");
         }
 
         public StatusModel CancelQueuedOperation(int queuedOperationId)
         {
-            var _url = BaseUri + "queued-operations/" + queuedOperationId + "/cancel";
-            return Changed(MakePUTrequest(_url, null));
+            return Changed("queued-operations/" + queuedOperationId + "/cancel");
         }
 
         public StatusModel DeleteQueuedOperation(int queuedOperationId)
@@ -60,12 +58,14 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// A start or a cancel succeeded when the back end answers the operation it changed.
+        /// A start or a cancel (the route's PUT) succeeded when the back end answers the operation it changed; a
+        /// refusal keeps the back end's reason.
         /// </summary>
-        private static StatusModel Changed(string answer)
+        private StatusModel Changed(string route)
         {
-            var changed = Parse<QueuedOperationModel>(answer);
-            return new StatusModel { IsSuccess = changed != null && changed.QueuedOperationId > 0 };
+            var changed = SendStatus<QueuedOperationModel>(System.Net.Http.HttpMethod.Put, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(BaseUri, route));
+            changed.IsSuccess = changed.IsSuccess && changed.QueuedOperationId > 0;
+            return changed;
         }
 
         private static T Parse<T>(string answer)
