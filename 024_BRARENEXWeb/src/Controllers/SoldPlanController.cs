@@ -86,7 +86,8 @@ namespace BRARENEX.Web.Controllers
             var status = _soldPlanServiceClient.AddSoldPlan(model);
             if (status != null && status.IsSuccess && string.IsNullOrEmpty(status.ErrorCode))
             {
-                return RedirectToAction("Index", new { planid = model.PlanId });
+                // the form posts by AJAX into its own container: the page goes on to the list, not the list inside the form
+                return Request.IsAjaxRequest() ? JsRedirectToAction(Url.Action("Index", new { planid = model.PlanId })) : RedirectToAction("Index", new { planid = model.PlanId });
             }
 
             ModelState.AddModelError(status != null && status.ErrorCode == "QuotaExceeded" ? "Quantity" : "UserName",
