@@ -115,9 +115,16 @@ $(document).on('input', 'input[data-ac-url]', function () {
     }
     $.getJSON(box.data('ac-url'), { term: box.val() }, function (items) {
         $('#' + listId).html($.map(items, function (item) {
-            return $('<option></option>').attr('value', item.value).text(item.label);
+            return $('<option></option>').attr('value', item.value).attr('data-id', item.id).text(item.label);
         }));
     });
+});
+
+// A box left with a name tells the page's autocompleteselect handler the item picked (id, label, value), or none
+// when the name is no suggestion's.
+$(document).on('change', 'input[data-ac-url]', function () {
+    var value = this.value, option = $('#' + this.id + 'Suggestions option').filter(function () { return this.value === value; }).first();
+    $(this).trigger('autocompleteselect', [{ item: option.length ? { id: option.data('id'), label: option.text(), value: value } : null }]);
 });
 
 // Keeps the page's address boxes (class ipmask) to digits and dots and its number boxes (class number) to digits.
