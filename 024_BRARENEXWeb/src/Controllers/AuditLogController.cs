@@ -45,7 +45,8 @@ namespace BRARENEX.Web.Controllers
             
                 ViewBag.PriceRegId = userId;
 
-                return View(new AuditLogModel());
+                // the page lists the entries of the user its model names (the view reads Model.UserId)
+                return View(new AuditLogModel { UserId = userId });
             
             
         }
