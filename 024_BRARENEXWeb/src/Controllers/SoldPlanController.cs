@@ -86,7 +86,8 @@ namespace BRARENEX.Web.Controllers
             var status = _soldPlanServiceClient.AddSoldPlan(model);
             if (status != null && status.IsSuccess && string.IsNullOrEmpty(status.ErrorCode))
             {
-                return RedirectToAction("Index", new { planid = model.PlanId });
+                // the form is sent by AJAX: the page goes on to the list (a script), not into the form
+                return JsRedirectToAction(Url.Action("Index", new { planid = model.PlanId }));
             }
 
             ModelState.AddModelError(status != null && status.ErrorCode == "QuotaExceeded" ? "Quantity" : "UserName",
