@@ -220,6 +220,11 @@ namespace BRARENEX.Web.Controllers
             {
                 ModelState.AddModelError(string.Empty, status == null ? Localizer.T("customize-gateway", "NotFound") : status.ErrorDesc ?? status.ErrorCode);
             }
+            else
+            {
+                // the page anew (a script): the reply put into the form would nest a second form in it
+                return JsRedirectToAction(Url.Action("CustomizeGateway", new { gatewayid = gatewayConf.GatewayId }));
+            }
             ViewBag.IsAddGateway = false;
             return PartialView("CustomizeGateway", ConfigVariables(gatewayConf.GatewayId));
         }
