@@ -621,7 +621,8 @@ RoleCodes.Admin).InvoiceId;
 
             TempData[TempDataConstants.Alert] = alert;
 
-            return RedirectToAction(ServerActions.ListGenerateManualInvoice, ControllerConstants.Iaas);
+            // the page the form was posted from: its user, period and margin rate
+            return Redirect(Url.Action(ServerActions.ListGenerateManualInvoice, ControllerConstants.Iaas) + Request.Url.Query);
         }
 
         #endregion
