@@ -1,5 +1,6 @@
 // The servers pages (Servers/Index and its grid, ListServers): adding a server of each kind and the grid's search.
-var Servers = {
+// On ServerManager's prototype (managers.js), so that the Servers that Main.js makes keeps them.
+var Servers = $.extend(ServerManager.prototype, {
     // the kinds of the Index's "add server" boxes: 0 Windows, 1 Linux, 2 enterprise (remote roles), 3 cloud
     Kinds: [
         { platform: 'windows', rolesType: 'ServerRoles', onPremises: true },
@@ -24,7 +25,7 @@ var Servers = {
         $('#ServerRole').off('change.servers').on('change.servers', reload);
         container.off('click.servers').on('click.servers', 'a.delete-server', function () { return confirm($(this).text() + '?'); });
     }
-};
+});
 
 // The role settings dialogs (ServerRoles' WebServerRoleSettings and VirtualizationServerRoleSettings).
 
