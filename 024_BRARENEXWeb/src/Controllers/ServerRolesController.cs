@@ -932,7 +932,8 @@ namespace BRARENEX.Web.Controllers
                     hideMsg   = isSuccess
                 });
             }
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = "true" });
+            // a field refused: its message
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage).FirstOrDefault(m => !string.IsNullOrEmpty(m)) ?? CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = "true" });
         }
 
         /// <summary>

@@ -56,6 +56,11 @@ namespace BRARENEX.Tests.Web
                 refused.ModelState.SetModelValue("Webspace", new ValueProviderResult("", "", null));
                 refused.ModelState.AddModelError("Webspace", "JS9");
                 Assert.Equal(false, ((RedirectToRouteResult)refused.SaveWebSettings(new WebServerRole { ServerId = 5, RoleId = 3 })).RouteValues["success"]);
+                // a virtualization field refused answers its message, not the server's unavailability
+                var vmRefused = new ServerRolesController();
+                vmRefused.ModelState.SetModelValue("AlternateDns", new ValueProviderResult("10.0.0.53", "10.0.0.53", null));
+                vmRefused.ModelState.AddModelError("AlternateDns", "The alternate DNS server must differ from the preferred one.");
+                Assert.Equal("The alternate DNS server must differ from the preferred one.", ((RedirectToRouteResult)vmRefused.SaveVirtualizationSettings(new VirtualizationServerRole { ServerId = 5, RoleId = 3 })).RouteValues["errorCode"]);
                 // a Windows server's form posts no configuration file (a Linux field)
                 var web = new ServerRolesController();
                 web.ModelState.AddModelError("ConfFilePath", "JS11");
