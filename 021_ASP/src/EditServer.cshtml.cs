@@ -391,7 +391,7 @@ WriteLiteral("<script>\r\n" +
 
         #line default
         #line hidden
-        WriteLiteral("?success=true&errorCode=\" + errorCode + \"&closeDialog=false&hideMsg=true\", function () { });\r\n" +
+        WriteLiteral("?success=true&errorCode=\" + errorCode + \"&closeDialogue=false&hideMsg=true\", function () { });\r\n" +
         "            } else {\r\n" +
         "                $(\"form#EditServer #btnConnect\").removeAttr('disabled');\r\n" +
         "                $(\"form#EditServer #btnSave\").attr('disabled', 'disabled');\r\n" +
@@ -404,7 +404,7 @@ WriteLiteral("<script>\r\n" +
 
         #line default
         #line hidden
-        WriteLiteral("?success=false&errorCode=\" + errorCode + \"&closeDialog=false&hideMsg=true\", function () { });\r\n" +
+        WriteLiteral("?success=false&errorCode=\" + errorCode + \"&closeDialogue=false&hideMsg=true\", function () { });\r\n" +
         "            }\r\n" +
         "            $(\"form#EditServer #btnConnect\").removeClass(\"spinnerbg\");\r\n" +
         "        });\r\n" +
