@@ -33,10 +33,14 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult AddOffice365User(Office365UserModel model)
         {
-            // a user of the edit page (its id given) has its licences changed; another is added
-            Task<Office365UserModel> response = Task.FromResult(model.O365UserId > 0 ? _office365UserServiceClient.UpdateUser(model) : _office365UserServiceClient.AddUser(model));
-            if (!response.Result.IsSuccess)
-                ModelState.AddModelError(string.Empty, response.Result.ErrorDesc ?? response.Result.ErrorCode);
+            // a user of the edit page (its id given) has its licences changed; another is added; a form the model's
+            // rules refuse (passwords that differ) is shown again with their messages, not sent
+            if (ModelState.IsValid)
+            {
+                Task<Office365UserModel> response = Task.FromResult(model.O365UserId > 0 ? _office365UserServiceClient.UpdateUser(model) : _office365UserServiceClient.AddUser(model));
+                if (!response.Result.IsSuccess)
+                    ModelState.AddModelError(string.Empty, response.Result.ErrorDesc ?? response.Result.ErrorCode);
+            }
 
             model.UsageLocationCountry = GetAllCountry().Where(x => x.Abbrivation == model.UsageLocation).FirstOrDefault();
 

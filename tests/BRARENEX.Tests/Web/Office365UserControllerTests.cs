@@ -88,5 +88,33 @@ namespace BRARENEX.Tests.Web
             Assert.Contains("Successed = True", ((JsonResult)granted).Data.ToString());
             Assert.True(((Office365UserModel)Assert.IsType<ViewResult>(edited).Model).IsSuccess);
         }
+
+        [Fact]
+        public void A_user_whose_passwords_differ_is_shown_again_and_not_sent()
+        {
+            var requests = new List<string>();
+            var controller = new Office365UserController();
+            // the model binder's refusal of the form (its ConfirmPassword rule)
+            controller.ModelState.AddModelError("ConfirmPassword", "The passwords don't match");
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
+                    var body = Encoding.UTF8.GetBytes("{\"Countries\":[]}");
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+                var form = Assert.IsType<ViewResult>(controller.AddOffice365User(new Office365UserModel { OrganizationId = 3, UserName = "carol", Password = "Secret-1", ConfirmPassword = "Secret-2", UserSubscriptions = new List<int> { 5 } }));
+                Assert.True(server.Wait(10000));
+                Assert.Equal("AddUser", form.ViewName);
+            }
+            // only the countries of the form were read: no user was sent to the back end
+            Assert.Equal(new[] { "GET /system-entities/countries" }, requests);
+        }
     }
 }

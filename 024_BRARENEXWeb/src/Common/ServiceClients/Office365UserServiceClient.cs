@@ -94,7 +94,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public Office365UserModel UpdateUser(Office365UserModel model)
         {
             var held = GetUserDetail(model.O365UserId).UserSubscriptions ?? new List<int>();
-            var named = model.UserSubscriptions ?? new List<int>();
+            // an emptied licence box comes as one 0: no subscription named
+            var named = (model.UserSubscriptions ?? new List<int>()).Where(id => id > 0).ToList();
             var change = new O365UpdateLicenseModel { O365UserId = model.O365UserId, OrganizationId = model.OrganizationId, UserLicenses = named.Except(held).ToList() };
             var status = change.UserLicenses.Any() ? AddUserLicenses(change) : new StatusModel { IsSuccess = true };
             change.UserLicenses = held.Except(named).ToList();
