@@ -28,6 +28,9 @@ Layout.OpenModelDialog = function (url) {
     });
 };
 
+// The timers of the virtual machines list's rows whose state is awaited (Vm/ListVms clears them at each load).
+Layout.VmProgressTimers = [];
+
 // Closes the frame's dialog.
 Layout.CloseModelDialog = function () {
     $('#ModelDialog').modal('hide');
