@@ -58,7 +58,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult AddPublicIpAddress()
         {
             ViewBag.Servers = Servers();
-            return PartialView(new IpAddressModel { IpType = PublicType });
+            return View(new IpAddressModel { IpType = PublicType });
         }
 
         [LayoutInjecter(Layouts.Detail)]
@@ -66,7 +66,7 @@ namespace BRARENEX.Web.Controllers
         {
             // Private addresses reuse the public add view, so that view has to serve both kinds.
             ViewBag.Servers = Servers();
-            return PartialView("AddPublicIpAddress", new IpAddressModel { IpType = PrivateType });
+            return View("AddPublicIpAddress", new IpAddressModel { IpType = PrivateType });
         }
 
         /// <summary>
