@@ -416,15 +416,15 @@ namespace BRARENEX.Web.Controllers
 
                         TempData["InformationMessage"] = objResult.StatusMessage;
                         ViewBag.OrganizationId = model.OrganizationId;
-                        return new EmptyResult();
+                        return RedirectToAction("Index", new { organizationId = model.OrganizationId });
                     case 5:
                         TempData["InformationMessage"] = SiteKeys.AddedMessage;
                         ViewBag.OrganizationId = model.OrganizationId;
-                        return new EmptyResult();
+                        return RedirectToAction("Index", new { organizationId = model.OrganizationId });
                     default:
                         TempData["InformationMessage"] = SiteKeys.AddedMessage;
                         ViewBag.OrganizationId = model.OrganizationId;
-                        return new EmptyResult();
+                        return RedirectToAction("Index", new { organizationId = model.OrganizationId });
                 }
 
 
@@ -1635,12 +1635,12 @@ namespace BRARENEX.Web.Controllers
                 else if (objResult.Status==2)
                 {
                     TempData["InformationMessage"] = objResult.StatusMessage;
-                    return new EmptyResult();
+                    return RedirectToAction("EditUserMailboxGeneralProperties", new { mailboxId = model.MailboxId });
                 }
                 else
                 {
                     TempData["InformationMessage"] = SiteKeys.UpdatedMessage;
-                    return new EmptyResult();
+                    return RedirectToAction("EditUserMailboxGeneralProperties", new { mailboxId = model.MailboxId });
                 }
                 
             }

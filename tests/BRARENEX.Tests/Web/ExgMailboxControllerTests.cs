@@ -66,7 +66,8 @@ namespace BRARENEX.Tests.Web
                 disabled = (JsonResult)Controller().EnDisableMailbox(9, true);
             }
 
-            Assert.IsType<EmptyResult>(added);
+            // the organization's mailboxes are shown again, the new one among them
+            Assert.Equal("Index", Assert.IsType<RedirectToRouteResult>(added).RouteValues["action"]);
             Assert.Equal(SiteKeys.AddedMessage, adder.TempData["InformationMessage"]);
             var post = Assert.Single(requests, r => r.StartsWith("POST /exchange/mailboxes {"));
             Assert.Contains("\"DisplayName\":\"Ann Lee\"", post);
