@@ -548,7 +548,9 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveExchangeCustomReport(ExchangeCustomReportModel exgReportModel, FormCollection inputData)
         {
-            var columns = _reportServiceClient.GetReportColumns(exgReportModel.MailboxRoleIDsList);
+            // a new report with no mailbox role picked reads the columns of the roles its form offered
+            var columns = _reportServiceClient.GetReportColumns(exgReportModel.ReportId == 0 && !exgReportModel.MailboxRoleIDsList.Any()
+                ? GetMailBoxRoles().Select(r => int.Parse(r.SystemName)).ToList() : exgReportModel.MailboxRoleIDsList);
             if (columns.GroupBy(test => test.TranslatedName).Any(grp => grp.Count() > 1))
             {
                 ViewBag.StatusClass = "failure_message";
@@ -619,6 +621,8 @@ namespace BRARENEX.Web.Controllers
             }
             else
             {
+                // the saved report is shown with its records, as GenerateCustomReport shows them
+                ViewBag.ReportData = _reportServiceClient.CreateGenericReport(exgReportModel.ReportId);
                 ViewBag.BackLink = ConfigurationManager.AppSettings["BaseURL"] + Url.Action("ExchangeCustomReportIndex",
                     "Report");
                 return View("DisplayCustomReport", report);
