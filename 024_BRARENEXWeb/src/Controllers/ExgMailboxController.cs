@@ -1315,15 +1315,15 @@ namespace BRARENEX.Web.Controllers
                     case 2:
                         TempData["InformationMessage"] = objResult.StatusMessage;
                         ViewBag.OrganizationId = model.OrganizationId;
-                        return new EmptyResult();
+                        return RedirectToAction("MailboxDashboard", new { mailboxId = model.MailboxId });
                     case 5:
                         TempData["InformationMessage"] = SiteKeys.AddedMessage;
                         ViewBag.OrganizationId = model.OrganizationId;
-                        return new EmptyResult();
+                        return RedirectToAction("MailboxDashboard", new { mailboxId = model.MailboxId });
                     default:
                         TempData["InformationMessage"] = SiteKeys.AddedMessage;
                         ViewBag.OrganizationId = model.OrganizationId;
-                        return new EmptyResult();
+                        return RedirectToAction("MailboxDashboard", new { mailboxId = model.MailboxId });
                 }
 
 
@@ -1522,7 +1522,7 @@ namespace BRARENEX.Web.Controllers
                         break;
                     default:
                         TempData["InformationMessage"] = SiteKeys.UpdatedMessage;
-                        return new EmptyResult();
+                        return RedirectToAction("EditLitigationHold", new { mailboxId = litigationHoldModel.MailboxId });
                 }
             }
             ViewBag.WfTaskId = 0;
@@ -1949,7 +1949,7 @@ namespace BRARENEX.Web.Controllers
                         break;
                     default:
                         TempData["InformationMessage"] = SiteKeys.UpdatedMessage;
-                        return new EmptyResult();
+                        return RedirectToAction("EditUserMailboxAdvancedProperties", new { userMailboxId = updateExchangeAdvancedProperties.MailboxId });
                 }
             }
             return View("EditUserMailboxAdvancedProperties", updateExchangeAdvancedProperties);
@@ -2203,7 +2203,7 @@ namespace BRARENEX.Web.Controllers
             }
             var existingmailboxgrouplists = _exgMailboxServiceClient.GetExchangeMailBoxDLAndDynamicDLLinks(userMailboxMembership.GroupMailboxId);
             if (resultFlag > 0)
-                return new EmptyResult();
+                return RedirectToAction("EditUserMailboxMemberShip", new { userMailboxId = userMailboxMembership.GroupMailboxId });
             return View(existingmailboxgrouplists);
 
         }
@@ -2820,15 +2820,15 @@ namespace BRARENEX.Web.Controllers
                     case 2:
                         TempData["InformationMessage"] = objResult.StatusMessage;
                         ViewBag.OrganizationId = model.OrganizationId;
-                        return new EmptyResult();
+                        return RedirectToAction("Index", new { organizationId = model.OrganizationId });
                     case 5:
                         TempData["InformationMessage"] = SiteKeys.AddedMessage;
                         ViewBag.OrganizationId = model.OrganizationId;
-                        return new EmptyResult();
+                        return RedirectToAction("Index", new { organizationId = model.OrganizationId });
                     default:
                         TempData["InformationMessage"] = SiteKeys.AddedMessage;
                         ViewBag.OrganizationId = model.OrganizationId;
-                        return new EmptyResult();
+                        return RedirectToAction("Index", new { organizationId = model.OrganizationId });
                 }
 #region SaveBulk Additional Validaitons for exchange3
                 string existingRecipients = "*" + string.Join("*", model.ExgBulkMailBoxes.Select(x => x.DomainAndDispayName));
@@ -3036,7 +3036,7 @@ namespace BRARENEX.Web.Controllers
                     break;
                 default:
                     TempData["InformationMessage"] = SiteKeys.UpdatedMessage;
-                    return new EmptyResult();
+                    return RedirectToAction("Index", new { organizationId = model.OrganizationId });
             }
 
             ViewBag.OrganizationId = model.OrganizationId;
