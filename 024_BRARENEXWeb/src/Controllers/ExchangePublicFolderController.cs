@@ -446,6 +446,8 @@ namespace BRARENEX.Web.Controllers
         [HttpGet]
         public ActionResult EditPublicFolderEmailAddresses(int publicFolderId)
         {
+            // the folder's organization, whose mail domains and folders an address is checked against
+            ViewBag.OrganizationId = _exchangePublicFolderServiceClient.GetPublicFolderDetail(publicFolderId)?.OrganizationId;
             return PartialView("EditPublicFolderEmailAddresses", publicFolderId);
         }
 

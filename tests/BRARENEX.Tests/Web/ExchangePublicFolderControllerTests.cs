@@ -108,6 +108,36 @@ namespace BRARENEX.Tests.Web
             Assert.False(((List<Notification>)deleted.ViewData["Notifications"]).Single().IsError);
         }
 
+        [Fact]
+        public void The_address_form_posts_the_folders_organization_and_lists_the_addresses_the_back_end_holds()
+        {
+            PartialViewResult form, listed;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                // the folder, then its addresses, as the back end answers them (in Results)
+                var server = Task.Run(() =>
+                {
+                    foreach (var answer in new[] { "{\"Results\":{\"PublicFolderId\":4,\"OrganizationId\":3}}",
+                        "{\"Results\":{\"EmailAddresses\":[{\"EmailAddress\":\"sales@fabrikam.example\",\"IsPrimary\":true},{\"EmailAddress\":\"info@fabrikam.example\"}],\"RecipientId\":4}}" })
+                    {
+                        var response = listener.GetContext().Response;
+                        var body = Encoding.UTF8.GetBytes(answer);
+                        response.ContentType = "application/json";
+                        response.OutputStream.Write(body, 0, body.Length);
+                        response.Close();
+                    }
+                });
+                form = (PartialViewResult)Controller().EditPublicFolderEmailAddresses(4);
+                listed = Controller().ListPublicFolderEmailAddresses(4);
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(3, form.ViewData["OrganizationId"]);
+            Assert.Equal(new[] { "sales@fabrikam.example", "info@fabrikam.example" }, ((ExchangePublicFolderModel)listed.Model).ExchangePublicFolderEmailAddress.Select(a => a.EmailAddress));
+        }
+
         private static ExchangePublicFolderController Controller()
         {
             var controller = new ExchangePublicFolderController();

@@ -324,7 +324,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.GetPublicFolderEmailAddresses);
             url.AddParameter("publicFolderId", publicFolderId);
             var answer = HttpRequestHelper<JObject, object>.Instance.Urlsetting(url).HttpMethod(HttpMethod.Get).Run();
-            var addresses = answer == null ? null : answer["EmailAddresses"] ?? answer["Results"];
+            var addresses = answer == null ? null : answer["EmailAddresses"] ?? answer.SelectToken("Results.EmailAddresses") ?? answer["Results"];
             return addresses == null || addresses.Type != JTokenType.Array ? null : addresses.ToObject<List<ExchangePublicFolderEmailAddressModel>>();
         }
 
