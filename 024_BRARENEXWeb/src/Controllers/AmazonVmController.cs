@@ -117,7 +117,8 @@ namespace BRARENEX.Web.Controllers
                 model.CategoryId = StateSessionHandler.UserModel.CategoryId;
                 var response = client.AddAmazonCloudVm(model);
                 if (response != null && !response.IsSuccess && !string.IsNullOrEmpty(response.ErrorDesc))
-                    ModelState.AddModelError(string.Empty, response.ErrorDesc);
+                    // a code the back end refuses with (amazon-vm-cloud-access-invalid) shows its caption of the page's resource set
+                    ModelState.AddModelError(string.Empty, Localizer.T("amazon-vm", response.ErrorDesc) is var caption && !caption.StartsWith("amazon-vm:") ? caption : response.ErrorDesc);
                 else if (response != null && response.IsSuccess)
                 {
                     provisionCloudServerHandler.UpdateUserQuotaOnCreation(model.VmBackup, model.VmDisk, model.ExtraNic, 0);
