@@ -384,7 +384,7 @@ namespace BRARENEX.Web.Controllers
                 return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = true, errorCode = CommonConstants.SuccessCode, closeDialogue = true, hideMsg = true });
             }
             // a field the form asks for is missing: its message
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage).FirstOrDefault(m => !string.IsNullOrEmpty(m)) ?? CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = true });
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = RefusedFieldMessage(), closeDialogue = false, hideMsg = true });
         }
 
         /// <summary>
@@ -532,7 +532,7 @@ namespace BRARENEX.Web.Controllers
                     return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = true, errorCode = CommonConstants.SuccessCode, closeDialogue = true, hideMsg = true });
                 }
             }
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = true });
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = RefusedFieldMessage(), closeDialogue = false, hideMsg = true });
         }
 
         /// <summary>
@@ -662,7 +662,7 @@ namespace BRARENEX.Web.Controllers
                 }
                 return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = true });
             }
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg  = true});
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = RefusedFieldMessage(), closeDialogue = false, hideMsg  = true});
         }
 
         /// <summary>
@@ -706,7 +706,7 @@ namespace BRARENEX.Web.Controllers
                 }
                 return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = true });
             }
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = true });
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = RefusedFieldMessage(), closeDialogue = false, hideMsg = true });
         }
 
         /// <summary>
@@ -847,7 +847,7 @@ namespace BRARENEX.Web.Controllers
                 }
                 return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = "true" });
             }
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = "true" });
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = RefusedFieldMessage(), closeDialogue = false, hideMsg = "true" });
         }
 
         /// <summary>
@@ -906,7 +906,7 @@ namespace BRARENEX.Web.Controllers
                 return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = "true" });
             }
             logger.Info("error x" + roleModel.ServerId);
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = "true" });
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = RefusedFieldMessage(), closeDialogue = false, hideMsg = "true" });
         }
 
         /// <summary>
@@ -933,7 +933,7 @@ namespace BRARENEX.Web.Controllers
                 });
             }
             // a field refused: its message
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage).FirstOrDefault(m => !string.IsNullOrEmpty(m)) ?? CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = "true" });
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = RefusedFieldMessage(), closeDialogue = false, hideMsg = "true" });
         }
 
         /// <summary>
@@ -965,7 +965,7 @@ namespace BRARENEX.Web.Controllers
 
                 return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = actionOutput.Success, errorCode = actionOutput.ErrorCode, closeDialogue = actionOutput.Success ? true : false, hideMsg = actionOutput.Success ? "true" : "false" });
             }
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = "true" });
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = RefusedFieldMessage(), closeDialogue = false, hideMsg = "true" });
         }
 
         /// <summary>
@@ -1047,7 +1047,7 @@ namespace BRARENEX.Web.Controllers
 
                 return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = output.Success, errorCode = output.ErrorCode, closeDialogue = false, hideMsg = output.Success ? "true" : "false" });
             }
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = "true" });
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = RefusedFieldMessage(), closeDialogue = false, hideMsg = "true" });
         }
 
         /// <summary>
@@ -1073,7 +1073,7 @@ namespace BRARENEX.Web.Controllers
 
                 return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = runResult == CommonConstants.SuccessCode ? true : false, errorCode = runResult == CommonConstants.SuccessCode ? CommonConstants.SuccessCode : CommonConstants.ErrorServerUnavailableCode, closeDialogue = runResult == CommonConstants.SuccessCode ? false : true, hideMsg = runResult == CommonConstants.SuccessCode ? "true" : "false" });
             }
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = "true" });
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = RefusedFieldMessage(), closeDialogue = false, hideMsg = "true" });
         }
 
         /// <summary>
@@ -1088,7 +1088,7 @@ namespace BRARENEX.Web.Controllers
             {
                     return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = true, errorCode = CommonConstants.SuccessCode, closeDialogue = true ,hideMsg = "true"});
                 }
-            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = CommonConstants.ErrorServerUnavailableCode, closeDialogue = false, hideMsg = "true" });
+            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = RefusedFieldMessage(), closeDialogue = false, hideMsg = "true" });
         }
 
         /// <summary>
@@ -1419,6 +1419,15 @@ namespace BRARENEX.Web.Controllers
         #endregion Server Roles
 
         #region "Private Methods"
+        /// <summary>
+        /// The message of the first field a role's form was refused for; the server's unavailability when
+        /// no field was refused (the save itself failed).
+        /// </summary>
+        private string RefusedFieldMessage()
+        {
+            return ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage).FirstOrDefault(m => !string.IsNullOrEmpty(m)) ?? CommonConstants.ErrorServerUnavailableCode;
+        }
+
         /// <summary>
         /// Drops the instance's linked server from the database server; the script's answer.
         /// </summary>
