@@ -14,8 +14,9 @@ namespace BRARENEX.Tests.Web
     /// The panel's SharePoint organizations through SharePointOrganizationsController and its service
     /// client to a listener standing in for the back end's organizations and sharepoint routes: the
     /// farm's organizations are listed, a refused delete answers the back end's reason, the farm's
-    /// statistics are made from its organizations' sites (the quota assigned, or for the application
-    /// servers the web applications), and a user's organizations are listed.
+    /// statistics are made from its organizations' sites (the quota assigned, nothing while it has no
+    /// organization, or for the application servers the web applications), and a user's organizations are
+    /// listed.
     /// </summary>
     public class SharePointOrganizationsControllerTests
     {
@@ -27,7 +28,7 @@ namespace BRARENEX.Tests.Web
         public void Organizations_are_listed_a_refused_delete_answers_its_reason_and_the_farm_statistics_come_from_the_sites()
         {
             var requests = new List<string>();
-            ActionResult listed, deleted, quota, webApps, owned;
+            ActionResult listed, deleted, quota, webApps, owned, none;
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(BackEnd);
@@ -40,7 +41,9 @@ namespace BRARENEX.Tests.Web
                     new KeyValuePair<int, string>(200, Sites),
                     new KeyValuePair<int, string>(200, Organizations),
                     new KeyValuePair<int, string>(200, Sites),
-                    new KeyValuePair<int, string>(200, Organizations)
+                    new KeyValuePair<int, string>(200, Organizations),
+                    new KeyValuePair<int, string>(200, "{\"Organizations\":[],\"TotalRecords\":0}"),
+                    new KeyValuePair<int, string>(200, "{\"SPSites\":[],\"TotalRecords\":0}")
                 });
                 var server = Task.Run(() =>
                 {
@@ -62,13 +65,15 @@ namespace BRARENEX.Tests.Web
                 quota = new SharePointOrganizationsController().GetStats();
                 webApps = new SharePointOrganizationsController().GetStats("apa");
                 owned = new SharePointOrganizationsController().ListUserSharePointOrganizations(3, "bob");
+                none = new SharePointOrganizationsController().GetStats();
                 Assert.True(server.Wait(10000));
             }
 
             Assert.Equal(new[]
             {
                 "GET /organizations/sharepoint", "DELETE /organizations/5/sharepoint", "GET /organizations/sharepoint", "GET /sharepoint/sites",
-                "GET /organizations/sharepoint", "GET /sharepoint/sites", "GET /organizations/sharepoint owner 3"
+                "GET /organizations/sharepoint", "GET /sharepoint/sites", "GET /organizations/sharepoint owner 3",
+                "GET /organizations/sharepoint", "GET /sharepoint/sites"
             }, requests);
             Assert.Equal("contoso", Assert.Single(((SharePointOrganizationsModel)Assert.IsType<PartialViewResult>(listed).Model).Organizations).SystemName);
             Assert.Equal(new[] { "The organization still has sites." }, (List<string>)Assert.IsType<JsonResult>(deleted).Data);
@@ -76,6 +81,8 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("{\"xTitle\":\"Resources\",\"yTitle\":\"Assigned Quota\",\"data\":[{\"label\":\"SharedSites (#)\",\"value\":2},{\"label\":\"ContentDataSize (MB)\",\"value\":750}]}", (string)Assert.IsType<PartialViewResult>(quota).ViewBag.chartData);
             Assert.Equal("{\"xTitle\":\"Farms\",\"yTitle\":\"Web Apps\",\"data\":[{\"label\":\"contoso (Total Web Apps)\",\"value\":1}]}", (string)Assert.IsType<PartialViewResult>(webApps).ViewBag.chartData);
             Assert.Equal("contoso", Assert.Single((List<SharePointOrganizationModel>)Assert.IsType<PartialViewResult>(owned).Model).SystemName);
+            // a farm with no organization has nothing assigned (not a 500)
+            Assert.Equal("{\"xTitle\":\"Resources\",\"yTitle\":\"Assigned Quota\",\"data\":[{\"label\":\"SharedSites (#)\",\"value\":0},{\"label\":\"ContentDataSize (MB)\",\"value\":0}]}", (string)Assert.IsType<PartialViewResult>(none).ViewBag.chartData);
         }
     }
 }

@@ -50,31 +50,35 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// What the farm's organizations were given, each with its resources: the site collections
-        /// (shared sites), the content database quota of their sites (MB) and the web applications
-        /// their sites are on. serverRole is the kind of the farm's servers the statistics are
-        /// shown for (the page picks the resources from it).
+        /// What the farm's organizations were given: the site collections (shared sites), the content
+        /// database quota of their sites (MB) and the web applications their sites are on. For the
+        /// application servers (Roles.APA) each organization is one utilization; for any other
+        /// serverRole the farm is one, its organizations' sites together (nothing assigned while it
+        /// has none), whose quota the page shows.
         /// </summary>
         public FarmStatsModel GetSharePointFarmStats(string serverRole)
         {
             var organizations = GetAllOrganizations(new SharePointOrganizationSearchModel())?.Organizations ?? new List<SharePointOrganizationModel>();
             var sites = GetResultModel<SharePointSitesModel>(GetResponse(ApiRoutes.SharePointSites.GetAll, new SharePointSitesSearchModel()))?.SPSites ?? new List<SharePointSiteModel>();
+            FarmResourceUtilizationModel Utilization(int organizationId, string name, IList<SharePointSiteModel> ownSites) => new FarmResourceUtilizationModel
+            {
+                Organization = new FarmOrganizationModel { OrganizationId = organizationId, Name = name },
+                Resources = new List<FarmResourceModel>
+                {
+                    new FarmResourceModel { ResourceName = ResourceUsageConstants.SHAREDSITE_COUNT, ResourceUnit = "#", Assigned = ownSites.Count },
+                    new FarmResourceModel { ResourceName = ResourceUsageConstants.CONTENT_DATASIZE, ResourceUnit = "MB", Assigned = ownSites.Sum(site => site.DatabaseStorageSize) },
+                    new FarmResourceModel { ResourceName = ResourceUsageConstants.WEB_APPLICATIONS, ResourceUnit = "#", Assigned = ownSites.Select(site => site.WebApplication).Where(w => !string.IsNullOrEmpty(w)).Distinct().Count() }
+                }
+            };
+            if (!string.Equals(serverRole, Enums.Roles.APA.ToString(), System.StringComparison.OrdinalIgnoreCase))
+            {
+                var farmSites = sites.Where(site => organizations.Any(organization => organization.OrganizationId == site.OrganizationId)).ToList();
+                return new FarmStatsModel { FarmResourceUtilizations = new List<FarmResourceUtilizationModel> { Utilization(0, "SharePoint farm", farmSites) } };
+            }
             return new FarmStatsModel
             {
                 FarmResourceUtilizations = organizations.Select(organization =>
-                {
-                    var ownSites = sites.Where(site => site.OrganizationId == organization.OrganizationId).ToList();
-                    return new FarmResourceUtilizationModel
-                    {
-                        Organization = new FarmOrganizationModel { OrganizationId = organization.OrganizationId, Name = organization.SystemName },
-                        Resources = new List<FarmResourceModel>
-                        {
-                            new FarmResourceModel { ResourceName = ResourceUsageConstants.SHAREDSITE_COUNT, ResourceUnit = "#", Assigned = ownSites.Count },
-                            new FarmResourceModel { ResourceName = ResourceUsageConstants.CONTENT_DATASIZE, ResourceUnit = "MB", Assigned = ownSites.Sum(site => site.DatabaseStorageSize) },
-                            new FarmResourceModel { ResourceName = ResourceUsageConstants.WEB_APPLICATIONS, ResourceUnit = "#", Assigned = ownSites.Select(site => site.WebApplication).Where(w => !string.IsNullOrEmpty(w)).Distinct().Count() }
-                        }
-                    };
-                }).ToList()
+                    Utilization(organization.OrganizationId, organization.SystemName, sites.Where(site => site.OrganizationId == organization.OrganizationId).ToList())).ToList()
             };
         }
 
