@@ -62,15 +62,16 @@ Servers.GetFtpServerSites = function () {
     });
 };
 
-// Before the web settings are posted: the PHP table's rows, in their order (the template row left out), become the
-// form's PhpVersions fields, in place of the add/edit panel's. Lets the form submit.
+// Before the web settings are posted: the PHP table's rows (Windows, or Linux's, whose last column is suEXEC), in their
+// order (the template row left out), become the form's PhpVersions fields, in place of the add/edit panel's. Lets the
+// form submit.
 Servers.BindPhpRecords = function () {
     var form = $('form#WebServer');
     form.find('input.php-record').remove();
     form.find('.divAddPhpRecord :input').prop('disabled', true);
-    form.find('.divPhpRecords tr').not('#phpVersionTemplate').each(function (i) {
-        var row = $(this);
-        var fields = { Version: row.find('td.version').text(), InstallPath: row.find('td.installpath').text(), IniPath: row.find('td.inipath').text(), FastCgiEnabled: row.find('td.handlerfastcgi').text().trim() == 'Yes' };
+    form.find('.divPhpRecords tr, .divLinPhpRecords tr').not('#phpVersionTemplate').each(function (i) {
+        var row = $(this), on = row.find('td.handlerfastcgi').text().trim() == 'Yes', linux = row.closest('.divLinPhpRecords').length > 0;
+        var fields = { Version: row.find('td.version').text(), InstallPath: row.find('td.installpath').text(), IniPath: row.find('td.inipath').text(), FastCgiEnabled: on && !linux, SuExec: on && linux };
         $.each(fields, function (name, value) {
             form.append($('<input type="hidden" class="php-record" />').attr('name', 'PhpVersions[' + i + '].' + name).val($.trim(value)));
         });
@@ -88,4 +89,54 @@ Servers.ToggleValuesUponVirtualizationServerType = function () {
 Servers.RemoveVirtualizationExtraValues = function () {
     var type = $('form#VirtualizationServer #SelectedVirtualizationServerType').val();
     $('form#VirtualizationServer .allPossibleInstances').not('.' + type).find(':input').prop('disabled', true);
+};
+
+// The web settings' PHP tables: the add link (AddPhpVersionsLink) opens the add panel that the form's script hid.
+$(document).on('click', 'form#WebServer #AddPhpVersionsLink', function () {
+    $(this).closest('form').find('.divAddPhpRecord').show();
+});
+
+// The add panel's values (the mandatory ones given) become a new row at the table's end: a copy of the table's hidden
+// phpVersionTemplate row with its __ placeholders replaced; the panel is emptied and hidden again.
+Servers.AddPhpRow = function (panel, table, values) {
+    var missing = panel.find('input.mandatory').filter(function () { return !$.trim($(this).val()); }).first();
+    if (missing.length) {
+        missing.focus();
+        return;
+    }
+    var row = table.find('#phpVersionTemplate').clone().removeAttr('id').removeClass('hidden');
+    row.children('td').each(function () {
+        var cell = $(this);
+        $.each(values, function (placeholder, value) {
+            cell.contents().filter(function () { return this.nodeType == 3; }).each(function () {
+                this.nodeValue = this.nodeValue.replace(placeholder, value);
+            });
+        });
+    });
+    table.append(row);
+    panel.find('input[type=text]').val('');
+    panel.find('input[type=checkbox]').prop('checked', false);
+    panel.hide();
+};
+
+// Windows: a PHP version (its version, PHP filter path and whether FastCGI is on) added to the PHP table.
+Servers.AddPhpVersions = function () {
+    var panel = $('form#WebServer .divAddPhpRecord');
+    Servers.AddPhpRow(panel, $('form#WebServer .divPhpRecords'), {
+        __VERSION: $.trim(panel.find('#version').val()),
+        __INSTALLED_PATH: $.trim(panel.find('#PhpInstallPath').val()),
+        __HANDLER_CGI: panel.find('#fastcgienabled').is(':checked') ? 'Yes' : 'No'
+    });
+};
+
+// Linux (FastCGI handler): a PHP version (its version, php.ini path, CGI path and whether suEXEC is on, read from the
+// box named fastcgienabled) added to the Linux PHP table.
+Servers.AddLinuxPhpVersions = function () {
+    var panel = $('form#WebServer #divfastcgi .divAddPhpRecord');
+    Servers.AddPhpRow(panel, $('form#WebServer .divLinPhpRecords'), {
+        __VERSION: $.trim(panel.find('#version').val()),
+        __INI_PATH: $.trim(panel.find('#PhpIniPath').val()),
+        __INSTALLED_PATH: $.trim(panel.find('#PhpInstallPath').val()),
+        __HANDLER_CGI: panel.find('#fastcgienabled').is(':checked') ? 'Yes' : 'No'
+    });
 };
