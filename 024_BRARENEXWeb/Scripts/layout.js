@@ -42,6 +42,16 @@ Layout.ShowMainStatusMsg = function (status, message) {
     $('#MainStatusMsg').html($('<div class="alert"></div>').addClass(status == 1 ? 'alert-success' : 'alert-danger').text(message));
 };
 
+// The page scripts' message boxes: an error's message, then onClose (e.g. the field to mend is focused).
+var Alert = {
+    Error: function (message, onClose) {
+        window.alert(message);
+        if (onClose) {
+            onClose();
+        }
+    }
+};
+
 // The lists (Views/Shared/Grid): a page of a list is asked from its postback address with the list's search form.
 var Grid = {
     // Asks the list anew (its first page) in place of the one in container.
