@@ -12,3 +12,9 @@ InvoiceManager.prototype.UnbilledInvoiceDetails = function (element) {
     var row = $(element).closest('tr');
     location.href = '/Invoice/UnbilledInvoiceItems?UserId=' + row.data('userid') + '&userName=' + encodeURIComponent(row.data('username') || '');
 };
+
+// Keeps the unbilled users' list container (UnbilledUsersIndex), as the other grids' binders keep theirs; its rows'
+// Details buttons are Invoice.UnbilledInvoiceDetails.
+UserManager.prototype.BindUserGrid = function (container) {
+    this.GridContainer = container;
+};
