@@ -9,15 +9,15 @@ using static BRARENEX.Tests.Apis.BillingApi;
 namespace BRARENEX.Tests.Apis
 {
     /// <summary>
-    /// Payment gateways through the back end's gateways routes against PostgreSQL: a gateway is added, listed,
-    /// edited and customised with variables, and an owner (60) configures it with its values and currency.
+    /// Payment gateways through the back end's gateways routes against PostgreSQL: a gateway is added (with its
+    /// custom variables), listed, edited and customised with variables, and an owner (60) configures it with its values and currency.
     /// </summary>
     public class GatewayTests : IDisposable
     {
         public void Dispose()
         {
             Sql(@"DELETE FROM ""usergatewayconfig""; DELETE FROM ""usergateway"";
-                  DELETE FROM ""gatewayconfigvariable"" WHERE ""gatewayid"" > 1; DELETE FROM ""gateway"" WHERE ""gatewayid"" > 1");
+                  DELETE FROM ""gatewayconfigvariable"" WHERE ""gatewayid"" > 1; DELETE FROM ""gatewaycustomvariable""; DELETE FROM ""gateway"" WHERE ""gatewayid"" > 1");
         }
 
         private static object Gateway(string name, string url)
@@ -36,12 +36,20 @@ namespace BRARENEX.Tests.Apis
 
                 var edit = await Send(server, HttpMethod.Put, "gateways/" + id, new { GatewayId = id, GatewayName = "Bank gateway 2", GatewayUrl = "http://127.0.0.1:18093/", CustomerId = "customer" });
                 Assert.Equal(HttpStatusCode.OK, edit.StatusCode);
+                // the step-1 form's custom variables: kept, written as posted, one left out deleted
+                await Send(server, HttpMethod.Put, "gateways/" + id, new { GatewayId = id, GatewayName = "Bank gateway 2", GatewayUrl = "http://127.0.0.1:18093/", CustomerId = "customer",
+                    GatewayCustomVariables = new[] { new { CustomVariableId = 0, DisplayName = "Invoice ref", FieldName = "x_invoice" }, new { CustomVariableId = 0, DisplayName = "Po", FieldName = "x_po" } } });
+                var invoiceRef = (int)Scalar(@"SELECT ""customvariableid"" FROM ""gatewaycustomvariable"" WHERE ""fieldname"" = 'x_invoice'");
+                await Send(server, HttpMethod.Put, "gateways/" + id, new { GatewayId = id, GatewayName = "Bank gateway 2", GatewayUrl = "http://127.0.0.1:18093/", CustomerId = "customer",
+                    GatewayCustomVariables = new[] { new { CustomVariableId = invoiceRef, DisplayName = "Invoice number", FieldName = "x_invoice_num" } } });
 
                 var list = await Json(await Send(server, HttpMethod.Get, "gateways"));
                 Assert.Equal(new[] { "Bank gateway 2", "Card gateway" }, list["Gateways"].Select(g => (string)g["GatewayName"]).ToArray());
                 var gateway = await Json(await Send(server, HttpMethod.Get, "gateways/" + id));
                 Assert.Equal("http://127.0.0.1:18093/", (string)gateway["GatewayUrl"]);
                 Assert.Equal("api-user", (string)gateway["APIUserName"]);
+                var custom = Assert.Single(gateway["GatewayCustomVariables"]);
+                Assert.Equal(new[] { invoiceRef.ToString(), "Invoice number", "x_invoice_num" }, new[] { (string)custom["CustomVariableId"], (string)custom["DisplayName"], (string)custom["FieldName"] });
             }
         }
 

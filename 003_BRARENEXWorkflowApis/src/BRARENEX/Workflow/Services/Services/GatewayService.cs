@@ -10,9 +10,9 @@ using BRARENEX.Workflow.Apis.Models.Shared;
 namespace BRARENEX.Workflow.Services.Services
 {
     /// <summary>
-    /// The payment gateways that GatewayTransaction hands its calls to, over the gateway, gatewayconfigvariable,
-    /// usergateway and usergatewayconfig tables: the gateways themselves (where requests go, the field names of
-    /// each value), their variables, and each owner's settings of a gateway (its currency, whether it is the
+    /// The payment gateways that GatewayTransaction hands its calls to, over the gateway, gatewaycustomvariable,
+    /// gatewayconfigvariable, usergateway and usergatewayconfig tables: the gateways themselves (where requests go,
+    /// the field names of each value, their custom variables), their variables, and each owner's settings of a gateway (its currency, whether it is the
     /// default, the card types it takes) and values of its variables.
     /// </summary>
     public class GatewayService
@@ -58,7 +58,17 @@ namespace BRARENEX.Workflow.Services.Services
             using (var scope = new UnitOfWorkScope(true))
             {
                 var gateway = scope.Repository<Gateway>().GetById(gatewayId);
-                return gateway == null ? null : ToDto(gateway);
+                if (gateway == null)
+                {
+                    return null;
+                }
+
+                var dto = ToDto(gateway);
+                dto.GatewayCustomVariables = scope.Repository<GatewayCustomVariable>().FindBy(v => v.GatewayId == gatewayId)
+                    .OrderBy(v => v.CustomVariableId)
+                    .Select(v => new GatewayCustomVariableDto { CustomVariableId = v.CustomVariableId, DisplayName = v.DisplayName, FieldName = v.FieldName })
+                    .ToList();
+                return dto;
             }
         }
 
@@ -69,6 +79,7 @@ namespace BRARENEX.Workflow.Services.Services
                 var gateway = new Gateway();
                 Copy(gatewayDto, gateway);
                 scope.Repository<Gateway>().Insert(gateway);
+                KeepCustomVariables(scope, gateway.GatewayId, gatewayDto.GatewayCustomVariables);
                 scope.Commit();
                 gatewayDto.GatewayId = gateway.GatewayId;
             }
@@ -92,6 +103,7 @@ namespace BRARENEX.Workflow.Services.Services
 
                 Copy(gatewayDto, gateway);
                 scope.Repository<Gateway>().Update(gateway);
+                KeepCustomVariables(scope, gateway.GatewayId, gatewayDto.GatewayCustomVariables);
                 scope.Commit();
             }
 
@@ -125,6 +137,7 @@ namespace BRARENEX.Workflow.Services.Services
                 {
                     scope.Repository<UserGateway>().Delete(userGateway);
                 }
+                KeepCustomVariables(scope, gatewayId, new List<GatewayCustomVariableDto>());
                 scope.Repository<Gateway>().Delete(gateway);
                 scope.Commit();
             }
@@ -369,6 +382,41 @@ namespace BRARENEX.Workflow.Services.Services
                         IsSuccess = true
                     };
                 }).ToList();
+        }
+
+        /// <summary>
+        /// The gateway's custom variables (the fields a payment posts to it, each a display name and the field's
+        /// name) become the list given: a variable with an id is written, one without is added, one the list leaves
+        /// out is deleted. A list not given (null) keeps them as they are.
+        /// </summary>
+        private static void KeepCustomVariables(UnitOfWorkScope scope, int gatewayId, IList<GatewayCustomVariableDto> variables)
+        {
+            if (variables == null)
+            {
+                return;
+            }
+
+            var repository = scope.Repository<GatewayCustomVariable>();
+            var kept = variables.Select(v => v.CustomVariableId).ToList();
+            foreach (var removed in repository.FindBy(v => v.GatewayId == gatewayId && !kept.Contains(v.CustomVariableId)).ToList())
+            {
+                repository.Delete(removed);
+            }
+            foreach (var variable in variables)
+            {
+                var entity = variable.CustomVariableId > 0 ? repository.GetById(variable.CustomVariableId) : null;
+                entity = entity ?? new GatewayCustomVariable { GatewayId = gatewayId };
+                entity.DisplayName = variable.DisplayName;
+                entity.FieldName = variable.FieldName;
+                if (entity.CustomVariableId == 0)
+                {
+                    repository.Insert(entity);
+                }
+                else
+                {
+                    repository.Update(entity);
+                }
+            }
         }
 
         private static List<int> CardTypes(string ids)
