@@ -1,5 +1,6 @@
 // The mailbox dashboard (Views/ExgMailbox/MailboxDashboard): its litigation hold and ActiveSync links open their pages.
-var ExgMailbox = {
+// On ExgMailboxManager's prototype (managers.js), so that the ExgMailbox that Main.js makes keeps them.
+var ExgMailbox = $.extend(ExgMailboxManager.prototype, {
     EditLitigationHold: function (mailboxId) {
         location.href = '/ExgMailbox/EditLitigationHold?mailboxId=' + mailboxId;
     },
@@ -9,4 +10,4 @@ var ExgMailbox = {
         var link = $('#' + linkId);
         location.href = '/ExgMailbox/ASyncSettings?' + $.param({ mailboxid: link.data('id'), displayname: link.data('displayname'), serverroleid: link.data('serverroleid'), orgname: link.data('organizationname') });
     }
-};
+});
