@@ -1020,6 +1020,7 @@ namespace BRARENEX.Web.Controllers
         public ActionResult ArchvieMbxSettings(int mailboxId)
         {
             ViewBag.MailboxId = mailboxId;
+            ViewBag.OrganizationId = _exgMailboxServiceClient.GetExgMailboxDetail(mailboxId)?.OrganizationId ?? 0;
             ViewBag.EnDsabledArchiveMailboxModel = new ExgMailboxServiceClient().CheckExchangeServer((int)ExchangeServers.Archive, mailboxId);
 
 
@@ -1053,10 +1054,7 @@ namespace BRARENEX.Web.Controllers
                 }
             }
 
-            return View("ArchvieMbxSettings", new ExgMailboxModel
-            {
-                CheckAction = false
-            });
+            return View("ArchvieMbxSettings", _exgMailboxServiceClient.GetExgArchiveMailbox(mailboxId));
         }
 
         public PartialViewResult ArchvieMbxSettingsWidget(int mailboxId)
@@ -1148,15 +1146,17 @@ namespace BRARENEX.Web.Controllers
 
             }
 
+            // the archive is made in the mailbox's organization (the signed-in user's may be none, as a host administrator's)
+            var organizationId = _exgMailboxServiceClient.GetExgMailboxDetail(mailboxId)?.OrganizationId ?? LoginUser.OrganizationId;
             return View("AddArchiveMailbox", new ArchiveMailboxModel
             {
                 ArchiveDisplayName = _exgMailboxServiceClient.GetMailboxIdentity((int)MailboxNameEntites.DisplayName, mailboxId) + "Archive",
                 MailboxId = mailboxId,
                 DisplayName = _exgMailboxServiceClient.GetMailboxIdentity((int)MailboxNameEntites.DisplayName, mailboxId),
-                OrganizationId = LoginUser.OrganizationId,
-                ExchangeServers = new exgServerServiceClient().GetExchangeServerReletedServerRolsByOrgId(LoginUser.OrganizationId, (int)ExchangeServers.Archive),
+                OrganizationId = organizationId,
+                ExchangeServers = new exgServerServiceClient().GetExchangeServerReletedServerRolsByOrgId(organizationId, (int)ExchangeServers.Archive),
                 LiveArchiveDefaultQuota = new ExgMailboxServiceClient().GetSGlobalArchiveDefaultQuota(),
-                DatabaseName = new ExgMailboxServiceClient().GetSArchiveExchangeDatabases(LoginUser.OrganizationId).ToList()
+                DatabaseName = new ExgMailboxServiceClient().GetSArchiveExchangeDatabases(organizationId).ToList()
             });
         }
 
