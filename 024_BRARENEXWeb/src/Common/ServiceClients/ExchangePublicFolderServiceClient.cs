@@ -337,9 +337,10 @@ namespace BRARENEX.Web.Common.ServiceClients
                 ? ExchangePublicFolderController.DeletePublicFolderEmailAddresses : ExchangePublicFolderController.AddPublicFolderEmailAddresses);
             url.AddParameter("publicFolderId", publicFodlerDetail.PublicFolderId);
             var input = new { RecipientId = publicFodlerDetail.PublicFolderId, publicFodlerDetail.EmailAddress };
-            var answer = HttpRequestHelper<JToken, object>.Instance.Urlsetting(url, input)
-                                   .HttpMethod(publicFodlerDetail.Actions == 'D' ? HttpMethod.Delete : HttpMethod.Post).Run();
-            return answer == null ? null : publicFodlerDetail.EmailAddress;
+            // the back end reads the address to delete from the query and answers its removal with its status alone
+            if (publicFodlerDetail.Actions == 'D') url.AddParameter("EmailAddress", publicFodlerDetail.EmailAddress);
+            var answer = SendStatus<StatusModel>(publicFodlerDetail.Actions == 'D' ? System.Net.Http.HttpMethod.Delete : System.Net.Http.HttpMethod.Post, url, input);
+            return answer.IsSuccess ? publicFodlerDetail.EmailAddress : null;
         }
 
         /// <summary>
