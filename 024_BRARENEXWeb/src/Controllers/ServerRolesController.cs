@@ -1007,7 +1007,7 @@ namespace BRARENEX.Web.Controllers
                                                                           new[]
                                                                               {
                                                                                   roleModel.ClusterName,
-                                                                                  roleModel.ClientAccessServer.Replace(" ", string.Empty), roleModel.CasWebApplicationProxyUrl, roleModel.ClientAccessServerFqdn,
+                                                                                  (roleModel.ClientAccessServer ?? string.Empty).Replace(" ", string.Empty), roleModel.CasWebApplicationProxyUrl, roleModel.ClientAccessServerFqdn,
                                                                                   roleModel.OutlookForUsername, roleModel.OutlookForPassword, roleModel.StaticIpAddress, roleModel.SubnetMask, roleModel.DefaultGateway,
                                                                                   roleModel.ExchangeInstance, roleModel.ExchangeDatabasePath, roleModel.DbInstanceIp, roleModel.ExchangeDbInstanceName,
                                                                                   roleModel.IsLoggingEnabled.ToString()
