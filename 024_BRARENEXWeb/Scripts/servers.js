@@ -93,6 +93,7 @@ Servers.RemoveVirtualizationExtraValues = function () {
 
 // The web settings' PHP tables: the add link (AddPhpVersionsLink) opens the add panel that the form's script hid.
 $(document).on('click', 'form#WebServer #AddPhpVersionsLink', function () {
+    $(this).closest('form').find('tr.editing').removeClass('editing');
     $(this).closest('form').find('.divAddPhpRecord').show();
 });
 
@@ -113,7 +114,9 @@ Servers.AddPhpRow = function (panel, table, values) {
             });
         });
     });
-    table.append(row);
+    // a row being edited (its Edit link) is replaced where it stands
+    var editing = table.children('tr.editing');
+    if (editing.length) editing.replaceWith(row); else table.append(row);
     panel.find('input[type=text]').val('');
     panel.find('input[type=checkbox]').prop('checked', false);
     panel.hide();
@@ -140,3 +143,22 @@ Servers.AddLinuxPhpVersions = function () {
         __HANDLER_CGI: panel.find('#fastcgienabled').is(':checked') ? 'Yes' : 'No'
     });
 };
+
+// The PHP tables' rows (their links and buttons found by class): Edit puts the row's values in the add panel, whose Add
+// then replaces the row; Delete takes the row out; the move buttons swap it with the row above or below.
+$(document).on('click', 'form#WebServer a.editLink', function () {
+    var row = $(this).closest('tr'), panel = row.closest('form').find('.divAddPhpRecord');
+    row.addClass('editing').siblings('tr.editing').removeClass('editing');
+    panel.find('#version').val($.trim(row.find('td.version').text()));
+    panel.find('#PhpIniPath').val($.trim(row.find('td.inipath').text()));
+    panel.find('#PhpInstallPath').val($.trim(row.find('td.installpath').text()));
+    panel.find('#fastcgienabled').prop('checked', $.trim(row.find('td.handlerfastcgi').text()) == 'Yes');
+    panel.show();
+    return false;
+});
+$(document).on('click', 'form#WebServer a.deleteLink', function () { $(this).closest('tr').remove(); return false; });
+$(document).on('click', 'form#WebServer button.move', function () {
+    var row = $(this).closest('tr');
+    if ($(this).hasClass('up')) row.prevAll('tr').not('#phpVersionTemplate').first().before(row);
+    else row.nextAll('tr').not('#phpVersionTemplate').first().after(row);
+});
