@@ -76,7 +76,8 @@ namespace BRARENEX.Web.Controllers
                 var response = _azureVmServiceClient.AddAzureVirtualMachine(model);
                 if (response.IsSuccess && response.VirtualMachineId != 0)
                     return RedirectToAction("ShowVmDetails", new { virtualMachineId = response.VirtualMachineId, creationSummary = true });
-                ModelState.AddModelError(string.Empty, response.ErrorDesc ?? response.ErrorCode);
+                var refusal = response.ErrorDesc ?? response.ErrorCode;
+                ModelState.AddModelError(string.Empty, Localizer.T("add-vm", refusal) is var caption && !caption.StartsWith("add-vm") ? caption : refusal);
             }
             ListAzureVmItems();
             return View("_CreateVm", model);
