@@ -1421,11 +1421,12 @@ namespace BRARENEX.Web.Controllers
         #region "Private Methods"
         /// <summary>
         /// The message of the first field a role's form was refused for; the server's unavailability when
-        /// no field was refused (the save itself failed).
+        /// no field was refused (the save itself failed). It goes in the query string, where HCQueryStringHandler refuses a
+        /// straight quote, so an apostrophe is written as a typographic one.
         /// </summary>
         private string RefusedFieldMessage()
         {
-            return ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage).FirstOrDefault(m => !string.IsNullOrEmpty(m)) ?? CommonConstants.ErrorServerUnavailableCode;
+            return ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage).FirstOrDefault(m => !string.IsNullOrEmpty(m))?.Replace('\'', '\u2019') ?? CommonConstants.ErrorServerUnavailableCode;
         }
 
         /// <summary>
