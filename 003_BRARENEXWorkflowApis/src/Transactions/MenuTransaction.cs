@@ -389,6 +389,8 @@ DELETE FROM CM.MenuTeams WHERE MenuId = {0};
                     ShowInPalette = menuServiceData.ShowInPalette,
                     MyUsers = menuServiceData.MyUsers,
                     AllUsers = menuServiceData.AllUsers,
+                    IsMain = menuServiceData.IsMain,
+                    OwnerId = menuServiceData.OwnerId,
                 };
 
             }

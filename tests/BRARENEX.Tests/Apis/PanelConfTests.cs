@@ -66,8 +66,11 @@ namespace BRARENEX.Tests.Apis
                 var menuItemId = (int)added["MenuItemId"];
                 await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Stranger,
                     new JObject { ["DisplayName"] = "Mine", ["Url"] = "http://mine.example.test", ["ParentMenuItemName"] = "Main", ["Users"] = Users(SupportApi.StrangerId) });
-                await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Admin,
+                var everyone = await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Admin,
                     new JObject { ["DisplayName"] = "Everyone", ["Url"] = "http://all.example.test", ["ParentMenuItemName"] = "Main", ["IsMain"] = true, ["AllUsers"] = true });
+                // its details (the edit form) keep it in the main menu and its owner
+                var everyonesDetails = await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom/" + everyone["MenuItemId"], SupportApi.Admin);
+                Assert.Equal(new[] { true, true }, new[] { (bool)everyonesDetails["IsMain"], (int)everyonesDetails["OwnerId"] > 0 });
                 // another account's entry for its own users, and the host's for itself alone, are not the customer's
                 await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Stranger,
                     new JObject { ["DisplayName"] = "Strangers users", ["Url"] = "http://users.example.test", ["ParentMenuItemName"] = "Main", ["MyUsers"] = true });
