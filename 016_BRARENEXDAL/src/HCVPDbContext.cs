@@ -66,16 +66,17 @@ namespace BRARENEX.DAL
         }
 
         /// <summary>
-        /// The custom fields not deleted of the product (or of the parent vendor's product) and
-        /// workspace given (any, when not given), of the affinity group given, whose name holds
-        /// the name given, sorted by sortColumn (the field name by default) and paged when
-        /// pageSize is set; count is the number of all matches.
+        /// The custom fields not deleted of an owner (of all owners for 0), of the product (or of
+        /// the parent vendor's product) and workspace given (any, when not given), of the affinity
+        /// group given, whose name holds the name given, sorted by sortColumn (the field name by
+        /// default) and paged when pageSize is set; count is the number of all matches.
         /// </summary>
-        public IEnumerable<CustomField> ProcCustomFieldsGet(int? productId, int? workspaceId, int? parentVendorProductId, string affinityGroupField,
+        public IEnumerable<CustomField> ProcCustomFieldsGet(int ownerId, int? productId, int? workspaceId, int? parentVendorProductId, string affinityGroupField,
             string customFieldName, int pageNumber, int pageSize, string sortColumn, string sortDirection, ref int count)
         {
             var name = customFieldName ?? string.Empty;
             var matches = CustomFields.FindBy(f => !f.IsDeleted
+                    && (ownerId == 0 || f.OwnerId == ownerId)
                     && (productId == null || f.ProductId == productId || (parentVendorProductId != null && f.ProductId == parentVendorProductId))
                     && (workspaceId == null || f.WorkspaceId == workspaceId)
                     && (string.IsNullOrEmpty(affinityGroupField) || string.Equals(f.AffinityGroupField, affinityGroupField, StringComparison.OrdinalIgnoreCase))

@@ -38,7 +38,7 @@ namespace BRARENEX.Workflow.Apis.Transactions {
                 int? _productId = searchDto.ProductId == 0 ? (int?)null : searchDto.ProductId;
 
                 //Populating the list of CustomFields
-                _response.CustomFields = dbContext.ProcCustomFieldsGet( _productId, _workspaceId,
+                _response.CustomFields = dbContext.ProcCustomFieldsGet(searchDto.OwnerId, _productId, _workspaceId,
                     Vendor.Current.ParentVendorProductId, searchDto.AffinityGroupField,
                     searchDto.CustomFieldName, searchDto.PageNumber, searchDto.PageSize, searchDto.SortColumn,
                     searchDto.SortDirection, ref _count).ToList();
@@ -98,6 +98,7 @@ namespace BRARENEX.Workflow.Apis.Transactions {
                         Optional = input.Optional, Tag = input.Tag, IsBilling = input.IsBilling, IsGeneral = input.IsGeneral,
                         ParentCustomFieldId = input.CustomFieldDetails.ParentCustomFieldId,
                         AffinityGroupField = input.CustomFieldDetails.AffinityGroupField,
+                        OwnerId = input.OwnerId,
                         ApiUserId = input.ApiUserId,
                         ShowOnTicket = input.CustomFieldDetails.ShowOnTicket, 
                         ProductId = input.CustomFieldDetails.ProviderId,

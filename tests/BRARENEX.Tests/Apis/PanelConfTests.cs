@@ -36,6 +36,9 @@ namespace BRARENEX.Tests.Apis
                 var fieldId = (int)added["CustomFieldId"];
                 Assert.Equal("Success", (string)added["Status"]["StatusCode"]);
                 await server.Send(HttpMethod.Post, "panel-conf/custom-fields", SupportApi.Admin, new JObject { ["FieldName"] = "Department" });
+                // another account's field is kept as its own and listed to it alone
+                await server.Send(HttpMethod.Post, "panel-conf/custom-fields", SupportApi.Stranger, new JObject { ["FieldName"] = "Shoe size" });
+                Assert.Equal(new[] { "Shoe size" }, (await server.Send(HttpMethod.Get, "panel-conf/custom-fields", SupportApi.Stranger))["CustomFields"].Select(f => (string)f["FieldName"]));
 
                 Assert.Equal(2, (int)(await server.Send(HttpMethod.Get, "panel-conf/custom-fields", SupportApi.Admin))["TotalRecords"]);
                 var vat = await server.Send(HttpMethod.Get, "panel-conf/custom-fields?CustomFieldName=vat", SupportApi.Admin);
