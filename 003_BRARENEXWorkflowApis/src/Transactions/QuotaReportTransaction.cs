@@ -67,9 +67,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 NoOfVisits = res.NoOfVisits,
                                 LastUsedDate = res.LastUsedDate
                             }).OrderByDescending(o => o.LastUsedDate).ToList(),
-                            // each user's latest row's resources with what is allocated, sold on and used of them (the panel's quota pages and checks)
-                            ReportResources = quotaReportDetails.GroupBy(x => x.UserId).Select(g => g.OrderByDescending(x => x.DateAdded).First())
-                                .SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData) ?? new List<QuotaResourceDto>()).ToList()
+                            // each row's resource (a row for each resource a user holds) with what is allocated, sold on and used of it (the panel's quota pages and checks)
+                            ReportResources = quotaReportDetails.SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData) ?? new List<QuotaResourceDto>()).ToList()
                         };
                     }
                     //--- End Region
@@ -125,8 +124,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     return new QuotaReportDto
                     {                        
                         CustomVisitsDict = customDict.Select(res => customDict[res.Key]).ToList().OrderByDescending(o => o.LastUsedDate).ToList(),
-                        ReportResources = quotaReportDetails.GroupBy(x => x.UserId).Select(g => g.OrderByDescending(x => x.DateAdded).First())
-                                .SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData) ?? new List<QuotaResourceDto>()).ToList(),
+                        ReportResources = quotaReportDetails.SelectMany(x => Newtonsoft.Json.JsonConvert.DeserializeObject<List<QuotaResourceDto>>(x.QuotaData) ?? new List<QuotaResourceDto>()).ToList(),
                         RecodsCount = quotaReportSeachDetails.RecordsCount.Value
                     };
                 }

@@ -49,6 +49,17 @@ namespace BRARENEX.Tests.Apis
             }
         }
 
+        [Fact]
+        public async Task Each_resource_the_customer_holds_is_a_row_of_its_quota_report()
+        {
+            Sql(@"INSERT INTO ""planresource"" (""planid"", ""resourceid"", ""quantity"") SELECT 9071, ""resourceid"", 3 FROM ""resource"" WHERE ""systemname"" = 'Databases'");
+            using (var server = Server())
+            {
+                var report = await Json(await Send(server, HttpMethod.Get, "reports/quota?UserId=71"));
+                Assert.Equal(new[] { "Databases 3", "Websites 2" }, report["ReportResources"].Select(r => r["ResourceName"] + " " + r["AllocatedQty"]).OrderBy(r => r));
+            }
+        }
+
         [Theory]
         [InlineData("Websites", 1)]
         [InlineData("Disk", 0)]
