@@ -17,6 +17,8 @@ using System.Dynamic;
 using Newtonsoft.Json.Linq;
 using BRARENEX.Web.Common.Enums;
 using BRARENEX.Web.Attributes.ActionFilter;
+// the owner's currency settings under the name the first commit reads them by
+using CurrencyConfig = BRARENEX.Web.Models.BillingConfig.BillingConfigCurrencyModel;
 
 namespace BRARENEX.Web.Controllers
 {
@@ -190,11 +192,11 @@ namespace BRARENEX.Web.Controllers
         [LayoutInjecter(Layouts.Detail)]
         public ActionResult CurrencyConfigurations()
         {
-            var response = _currenciesServiceClient.GetAllCurrencies(new CurrencySearchModel())?.Currencies ?? new List<CurrencyModel>();
-            var list = response.ToList();
+            var response = _currenciesServiceClient.GetLogicalCurrencies(LanguageId).objCopyTo<List<CurrencyConfig>, List<BillingConfigCurrencyModel>>();
+            // the owner's stored currency settings, with the currencies they are chosen from
+            var currencyConfig = response.First();
 
-            var currenciesDataSoruce= new CurrenciesModel { Currencies = list };
-            return View(currenciesDataSoruce);
+            return View(currencyConfig);
         }
 
         /// <summary>
@@ -393,6 +395,20 @@ namespace BRARENEX.Web.Controllers
                 var currency = _billingConfigServiceClient.GetCurrencyConfig() ?? new BillingConfigCurrencyModel();
                 currency.Currencies = _currenciesServiceClient.GetAllCurrencies(new CurrencySearchModel()) ?? new CurrenciesModel();
                 ViewBag.Currency = currency;
+            }
+        }
+
+        /// <summary>
+        /// The id of the language the page is shown in: the back end's language of the page's
+        /// culture (as the captions read it), else the first of its languages.
+        /// </summary>
+        private int LanguageId
+        {
+            get
+            {
+                var languages = new SettingsServiceClient().GetAllLanguages()?.Languages ?? new List<Models.Setting.LanguageModel>();
+                var language = languages.FirstOrDefault(l => l.LanguageName == System.Web.HttpContext.Current.GetThreadCulture()) ?? languages.OrderBy(l => l.LanguageId).FirstOrDefault();
+                return language?.LanguageId ?? 0;
             }
         }
 

@@ -102,6 +102,23 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
+        public void The_currency_settings_page_shows_the_stored_default_and_gateway_currency_and_exchange_rate()
+        {
+            ActionResult page = null;
+            var requests = Serve(new Queue<KeyValuePair<int, string>>(new[]
+            {
+                new KeyValuePair<int, string>(200, "{\"Languages\":[{\"LanguageId\":1,\"LanguageName\":\"en-US\"}]}"),
+                new KeyValuePair<int, string>(200, "{\"DefaultCurrency\":1,\"GatewayCurrency\":3,\"ExchangeRate\":0.79}"),
+                new KeyValuePair<int, string>(200, "{\"Currencies\":[{\"CurrencyId\":1,\"CurrencyName\":\"US Dollar\"},{\"CurrencyId\":3,\"CurrencyName\":\"Pound Sterling\"}]}")
+            }), () => page = new BillingConfigController().CurrencyConfigurations());
+
+            Assert.Equal(new[] { "GET /system-entities/languages", "GET /billing/billing-config/currency-config", "GET /billing/currencies" }, requests);
+            var settings = (BillingConfigCurrencyModel)Assert.IsType<ViewResult>(page).Model;
+            Assert.Equal(new[] { 1m, 3m, 0.79m }, new[] { settings.DefaultCurrency, settings.GatewayCurrency, settings.ExchangeRate });
+            Assert.Equal(new[] { "US Dollar", "Pound Sterling" }, settings.Currencies.Currencies.Select(c => c.CurrencyName));
+        }
+
+        [Fact]
         public void A_currency_turned_off_reads_the_back_ends_status_an_answer_without_a_body_is_saved_a_refusal_is_not()
         {
             JsonResult saved = null, refused = null;

@@ -65,6 +65,14 @@ namespace BRARENEX.Web.Common.Helpers
             return JsonConvert.DeserializeObject<T>(json);
         }
 
+        /// <summary>
+        /// The source's values as a TResult (copied through JSON, by name).
+        /// </summary>
+        public static TResult objCopyTo<TSource, TResult>(this TSource source)
+        {
+            return source.ToJson().ParseTo<TResult>();
+        }
+
         public static AyncComboboxDataOptionModel GetDataOption(this ExchangeMailDomainModel model)
         {
             return new AyncComboboxDataOptionModel { Value = model.MailDomainId.ToString(), DisplayName = model.MailDomain };

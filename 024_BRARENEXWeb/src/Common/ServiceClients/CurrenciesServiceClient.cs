@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using BRARENEX.Common.Configurations;
 using BRARENEX.Common.Helpers;
 using BRARENEX.Common.HttpRequest.Uri;
+using BRARENEX.Web.Models.BillingConfig;
 using BRARENEX.Web.Models.Currency;
 using BRARENEX.Web.Models.Shared;
 using BRARENEX.Web.Resources.Controllers;
@@ -19,6 +21,18 @@ namespace BRARENEX.Web.Common.ServiceClients
             // The search model is sent as the query of a GET.
             return HttpRequestHelper<CurrenciesModel, CurrencySearchModel>.Instance.Urlsetting(url, model)
                                    .HttpMethod(HttpMethod.Get).Run();
+        }
+
+        /// <summary>
+        /// The signed-in owner's currency configuration (its default and gateway currency with the
+        /// exchange rate; none stored: none chosen) with the currencies they are chosen from. The
+        /// back end's currencies carry one name, the same in every language.
+        /// </summary>
+        public List<BillingConfigCurrencyModel> GetLogicalCurrencies(int languageId)
+        {
+            var currencyConfig = new BillingConfigServiceClient().GetCurrencyConfig() ?? new BillingConfigCurrencyModel();
+            currencyConfig.Currencies = GetAllCurrencies(new CurrencySearchModel()) ?? new CurrenciesModel { Currencies = new List<CurrencyModel>() };
+            return new List<BillingConfigCurrencyModel> { currencyConfig };
         }
 
         public CurrencyModel UpdateCurrency(CurrencyModel currencyModel)
