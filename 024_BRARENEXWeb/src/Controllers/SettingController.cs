@@ -79,9 +79,10 @@ namespace BRARENEX.Web.Controllers
             return Json(responseResult, JsonRequestBehavior.AllowGet);
         }
 
-        public JsonResult GetStates(int countryId)
+        public JsonResult GetStates(int countryId = 0)
         {
-            var allStates = _settingsServiceClient.GetAllStates(countryId).States;
+            // no country chosen (the drop-down's empty entry) has no states: the back end serves the states of a country from id 1
+            var allStates = countryId > 0 ? _settingsServiceClient.GetAllStates(countryId).States : new System.Collections.Generic.List<StateModel>();
 
             var responseResult = new
             {

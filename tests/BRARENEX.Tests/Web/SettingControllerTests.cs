@@ -46,5 +46,11 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("7", (string)option["Value"]);
             Assert.Equal("Ontario", (string)option["DisplayName"]);
         }
+
+        [Fact]
+        public void The_country_drop_downs_empty_entry_has_no_states_and_asks_the_back_end_nothing()
+        {
+            Assert.Empty(JObject.FromObject(new SettingController().GetStates(0).Data)["Data"]);
+        }
     }
 }
