@@ -27,6 +27,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// </summary>
         private int _changes;
 
+        /// <summary>
+        /// How many rows the last list matched before its page was taken.
+        /// </summary>
+        public int TotalRecords { get; private set; }
+
         public DatabasesRepository(UnitOfWorkScope unitOfWork)
         {
             _unitOfWork = unitOfWork;
@@ -261,8 +266,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             return string.IsNullOrEmpty(search) || (value ?? "").IndexOf(search, StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
-        private static IEnumerable<T> Page<T>(IEnumerable<T> rows, PaginationDto page)
+        private IEnumerable<T> Page<T>(IEnumerable<T> rows, PaginationDto page)
         {
+            TotalRecords = rows.Count();
             var pageSize = page.PageSize > 0 ? page.PageSize : AppSettings.PageSize;
             var current = page.CurrentPage > 0 ? page.CurrentPage : 1;
             return rows.Skip((current - 1) * pageSize).Take(pageSize);

@@ -44,6 +44,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         private const string DatabasesResourceName = "Databases";
 
         /// <summary>
+        /// Role id of the host (UserRoleEnum.Host), which is not bound by a quota.
+        /// </summary>
+        private const int HostRoleId = 1;
+
+        /// <summary>
         /// The names the database tasks (the action history) are recorded under.
         /// </summary>
         private const string BackupTask = "Backup";
@@ -99,6 +104,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             IEnumerable<DatabaseDto> result;
             List<string> lstHeaders;
+            int totalRecords;
 
             using (var scope = new UnitOfWorkScope())
             {
@@ -106,6 +112,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 var repositry = new DatabasesRepository(unitOfWork);
                 result = repositry.ListAllDatabases(searchDto);
                 lstHeaders = repositry.ListDatabaseHeaders();
+                totalRecords = repositry.TotalRecords;
 
                 // Mapping happens inside the scope so that any deferred query behind result runs
                 // while the unit of work is still open.
@@ -113,19 +120,19 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 scope.Complete();
             }
 
-            return new DatabasesDto { Databases = result.ToList(), Headers = lstHeaders };
+            return new DatabasesDto { Databases = result.ToList(), Headers = lstHeaders, TotalRecords = totalRecords };
         }
 
         /// <summary>
         /// Refused (with the count held) when the owner's plans hold no database beyond the ones
-        /// the owner has; deleted databases are not counted.
+        /// the owner has; deleted databases are not counted. The host is not bound by a quota.
         /// </summary>
         public StatusDto CheckDatabaseQuota(int ownerId, int apiUserId)
         {
             using (var scope = new UnitOfWorkScope())
             {
                 var held = scope.Repository<Database>().Where(d => d.OwnerId == ownerId && !d.DeleteFlag).Count();
-                return IsQuotaOk(new UnitOfWork(scope), ownerId, DatabasesResourceName, (held + 1).ToString(), apiUserId)
+                return scope.Repository<User>().GetById(ownerId)?.RoleId == HostRoleId || IsQuotaOk(new UnitOfWork(scope), ownerId, DatabasesResourceName, (held + 1).ToString(), apiUserId)
                     ? new StatusDto { IsSuccess = true }
                     : new StatusDto { IsSuccess = false, StatusCode = Messages.QuotaExceeded, Message = string.Format(Messages.DatabaseQuotaExceeded, held) };
             }

@@ -112,6 +112,22 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task The_host_is_not_bound_by_a_plans_quota_and_the_list_counts_every_database_matched()
+        {
+            for (var i = 1; i <= 3; i++)
+            {
+                var database = Database("hostdb" + i, "mssql", "SQL1");
+                database["OwnerId"] = 1;
+                await _server.Ok(HttpMethod.Post, "databases", database);
+            }
+
+            var listed = await _server.Ok(HttpMethod.Get, "databases?OwnerId=1&PageSize=2");
+
+            Assert.Equal(2, listed["Databases"].Count());
+            Assert.Equal(3, (int)listed["TotalRecords"]);
+        }
+
+        [Fact]
         public async Task The_instances_databases_are_listed_with_those_the_panel_holds_marked_imported()
         {
             await _server.Ok(HttpMethod.Post, "databases", Database("shopdb", "mssql", "SQL1"));
