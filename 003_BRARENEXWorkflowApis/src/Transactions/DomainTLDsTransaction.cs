@@ -97,6 +97,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 modelMapped.Description = tldDto.Description;
                 modelMapped.IsActive = tldDto.IsActive;
                 modelMapped.IsStarred = tldDto.IsStarred;
+                // the TLDs list shows the registrar the TLD is sold through by its name
+                modelMapped.DomainRegistrar = _unitOfWork.Repository<DomainRegistrants>().FirstOrDefault(r => r.DomainRegId == tldDto.DomainRegId)?.RegistrantName;
 
                 Endpoints.AddDomainPrices(new DomainTLDPriceDto
                 {

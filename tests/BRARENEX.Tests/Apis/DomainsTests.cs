@@ -42,7 +42,7 @@ namespace BRARENEX.Tests.Apis
             {
                 var added = await server.Send(HttpMethod.Post, "domain-tlds", SupportApi.Admin, new JObject
                 {
-                    ["TLDName"] = ".testone", ["Price"] = 10.5, ["TransferPrice"] = 8,
+                    ["TLDName"] = ".testone", ["Price"] = 10.5, ["TransferPrice"] = 8, ["DomainRegId"] = 1,
                     ["TLDPrices"] = new JArray
                     {
                         new JObject { ["Year"] = 1, ["Price"] = 10.5, ["IsRenewPrice"] = false },
@@ -56,6 +56,7 @@ namespace BRARENEX.Tests.Apis
                 var details = await server.Send(HttpMethod.Get, "domain-tlds/" + tldId, SupportApi.Admin);
 
                 Assert.Equal(1, (int)listed["TotalRecords"]);
+                Assert.Equal("Enom", (string)listed["DomainTLDs"][0]["DomainRegistrar"]);
                 Assert.Equal("10.5 12 8", (double)listed["DomainTLDs"][0]["Price"] + " " + (double)listed["DomainTLDs"][0]["RenewalPrice"] + " " + (double)listed["DomainTLDs"][0]["TransferPrice"]);
                 Assert.Equal(new[] { "1:10.5", "2:20", "1:12" }, details["TLDPrices"].Select(p => (int)p["Year"] + ":" + (double)p["Price"]).ToArray());
                 Assert.Contains("testone", _registrar.Tlds);
