@@ -377,11 +377,11 @@ namespace BRARENEX.Stubs.RegistrarService
         }
 
         /// <summary>
-        /// A contact's field as the registrar answers it (FName, LName; the others as asked).
+        /// A contact's field as the registrar answers it (FName, LName, Organization; the others as asked).
         /// </summary>
         private static string ContactField(string field)
         {
-            return field == "FirstName" ? "FName" : field == "LastName" ? "LName" : field;
+            return field == "FirstName" ? "FName" : field == "LastName" ? "LName" : field == "OrganizationName" ? "Organization" : field;
         }
 
         /// <summary>

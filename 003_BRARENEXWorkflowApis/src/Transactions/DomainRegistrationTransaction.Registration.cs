@@ -160,9 +160,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             result.ExpirationDate = domain.ExpirationDate?.ToString("yyyy-MM-dd");
             result.PNameServer = domain.NameServer1;
             result.SNameServer = domain.NameServer2;
-            result.RegistrantContact = result.Registrant;
-            result.AdministrativeContact = result.Administration;
-            result.TechnicalContact = result.Technical;
+            result.RegistrantContact = WithCountry(result.Registrant);
+            result.AdministrativeContact = WithCountry(result.Administration);
+            result.TechnicalContact = WithCountry(result.Technical);
             return result;
         }
 
@@ -178,7 +178,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             inputDto.RegistrantLastName = inputDto.LName;
             inputDto.RegistrantAddress1 = inputDto.Address1;
             inputDto.RegistrantCity = inputDto.City;
-            inputDto.RegistrantCountry = inputDto.Country;
+            inputDto.RegistrantCountry = CountryCode(inputDto.Country);
             inputDto.RegistrantPostalCode = inputDto.PostalCode;
             inputDto.RegistrantPhone = inputDto.Phone;
             inputDto.RegistrantEmailAddress = inputDto.EmailAddress;
@@ -259,12 +259,40 @@ namespace BRARENEX.Workflow.Apis.Transactions
             request.PropertyCollection.Add(contactType + "LastName", inputDto.LName);
             request.PropertyCollection.Add(contactType + "Address1", inputDto.Address1);
             request.PropertyCollection.Add(contactType + "City", inputDto.City);
-            request.PropertyCollection.Add(contactType + "Country", inputDto.Country);
+            request.PropertyCollection.Add(contactType + "Country", CountryCode(inputDto.Country));
+            request.PropertyCollection.Add(contactType + "OrganizationName", inputDto.Organization);
+            request.PropertyCollection.Add(contactType + "Fax", inputDto.Fax);
             request.PropertyCollection.Add(contactType + "PostalCode", inputDto.PostalCode);
             request.PropertyCollection.Add(contactType + "Phone", inputDto.Phone);
             request.PropertyCollection.Add(contactType + "EmailAddress", inputDto.EmailAddress);
             request.PropertyCollection.Add("OutputType", "XML");
             return Endpoints.ChangeContacts(request).ResultCollection.Count > 0;
+        }
+
+        /// <summary>
+        /// The country as the registrar takes it, its two-letter code, of the panel's country id (a
+        /// value that is no id goes as it is).
+        /// </summary>
+        private string CountryCode(string country)
+        {
+            return int.TryParse(country, out var id) ? GetCountry(id)?.Abbrivation ?? country : country;
+        }
+
+        /// <summary>
+        /// A contact as the registrar answers it, its country's code shown (CountryAbbrevation) and its
+        /// country named by the panel's id, as the contact forms choose it.
+        /// </summary>
+        private static DomainContactDto WithCountry(DomainContactDto contact)
+        {
+            if (contact != null)
+            {
+                contact.CountryAbbrevation = contact.Country;
+                using (var scope = new UnitOfWorkScope())
+                {
+                    contact.Country = scope.Repository<Country>().FirstOrDefault(c => c.Abbrivation == contact.CountryAbbrevation)?.CountryId.ToString() ?? contact.Country;
+                }
+            }
+            return contact;
         }
 
         /// <summary>

@@ -446,6 +446,15 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             request.PropertyCollection.Add("RegistrantAddress2", inputDto.RegistrantAddress2);
 
+            // each contact's organization and fax under the registrar's names, and its country by the
+            // two-letter code the registrar takes (the panel gives the country's id)
+            foreach (var contact in new[] { "Registrant", "AuxBilling", "Tech", "Admin" })
+            {
+                request.PropertyCollection.Add(contact + "OrganizationName", inputDto.Organization);
+                request.PropertyCollection.Add(contact + "Fax", inputDto.Fax);
+                request.PropertyCollection.Add(contact + "Country", CountryCode(request.PropertyCollection[contact + "Country"]));
+            }
+
             request.PropertyCollection.Add("SingleOrderId", inputDto.OrderId);
             request.PropertyCollection.Add("OutputType", "XML");
 
@@ -932,6 +941,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             request.PropertyCollection.Add("RegistrantPostalCode", inputDto.RegistrantPostalCode);
             request.PropertyCollection.Add("RegistrantCity", inputDto.RegistrantCity);
             request.PropertyCollection.Add("RegistrantCountry", inputDto.RegistrantCountry);
+            request.PropertyCollection.Add("RegistrantOrganizationName", inputDto.Organization);
+            request.PropertyCollection.Add("RegistrantFax", inputDto.Fax);
 
 
 

@@ -175,7 +175,7 @@ namespace BRARENEX.Tests.Apis
                 {
                     ["UserId"] = 1, ["SecondLevelDomain"] = "mine", ["TopLevelDomain"] = "testreg", ["RegisterDuration"] = 2,
                     ["RegistrantFirstName"] = "Ann", ["RegistrantLastName"] = "Owner", ["RegistrantEmailAddress"] = "ann@example.test",
-                    ["NameServer1"] = "ns1.mine.test"
+                    ["NameServer1"] = "ns1.mine.test", ["Organization"] = "Ann Co", ["Fax"] = "+1.5550100", ["RegistrantCountry"] = "2"
                 };
                 // the TLD as the panel's form keeps it: its prices in its rows by years, none on the TLD
                 SupportApi.Sql(@"INSERT INTO ""domaintlds"" (""tldname"") VALUES ('.testreg');
@@ -203,6 +203,9 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal("Domain name not available", (string)taken["ErrorDesc"]);
                 Assert.Equal("reseller 3", held.Account + " " + held.Years);
                 Assert.Equal(new[] { "ann@example.test" }, held.EppKeyEmailedTo);
+                Assert.Equal("CA", held.Contacts["Registrant"]["Country"]);
+                Assert.Equal("Ann Co +1.5550100 CA 2", (string)whois["RegistrantContact"]["Organization"] + " " + (string)whois["RegistrantContact"]["Fax"]
+                                                      + " " + (string)whois["RegistrantContact"]["CountryAbbrevation"] + " " + (string)whois["RegistrantContact"]["Country"]);
                 Assert.Equal("Ann ann@example.test Tor tech@example.test", (string)whois["RegistrantContact"]["FName"] + " " + (string)whois["RegistrantContact"]["EmailAddress"]
                                                                       + " " + (string)whois["TechnicalContact"]["FName"] + " " + (string)whois["TechnicalContact"]["EmailAddress"]);
                 Assert.Equal("mine.testreg 3 ns1.mine.test", (string)listed["RegisteredDomains"][0]["DomainName"] + " " + (int)listed["RegisteredDomains"][0]["RegisterDuration"] + " " + (string)listed["RegisteredDomains"][0]["NameServer1"]);

@@ -52,7 +52,9 @@ namespace BRARENEX.Web.Common.ServiceClients
                 ["TopLevelDomain"] = dot > 0 ? name.Substring(dot + 1) : domain.TopLevelDomain,
                 ["RegisterDuration"] = domain.RegisterDuration,
                 ["PNameServer"] = domain.PNameServer,
-                ["SNameServer"] = domain.SNameServer
+                ["SNameServer"] = domain.SNameServer,
+                ["Organization"] = domain.Organization,
+                ["Fax"] = domain.Fax
             };
             foreach (var contact in new[] { "Registrant", "Admin", "Tech", "AuxBilling" })
             {
