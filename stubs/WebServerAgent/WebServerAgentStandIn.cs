@@ -50,9 +50,10 @@ namespace BRARENEX.Stubs.WebServerAgent
                 site.Info.State = "Started";
                 site.VirtualDirectories["/"] = new VirtualDirectoryPDto { WebsiteName = websitePDto.WebsiteName, VirtualDirectoryName = "/", VirDirectoryRootPath = websitePDto.WwwFolder, ApplicationPoolName = websitePDto.ApplicationPoolName };
                 _sites[websitePDto.WebsiteName] = site;
-                // the site's folders, made on this machine's disk as the agent makes them on its server
+                // the site's folders, made on this machine's disk as the agent makes them on its server (a relative
+                // path in its working folder; a Windows path, which names no folder here, is not made)
                 foreach (var folder in new[] { websitePDto.WwwFolder, websitePDto.LogFolder })
-                    if (!string.IsNullOrEmpty(folder) && System.IO.Path.IsPathRooted(folder)) System.IO.Directory.CreateDirectory(folder);
+                    if (!string.IsNullOrEmpty(folder) && (System.IO.Path.IsPathRooted(folder) || folder.IndexOfAny(new[] { '\\', ':' }) < 0)) System.IO.Directory.CreateDirectory(folder);
                 if (!string.IsNullOrEmpty(websitePDto.ApplicationPoolName) && !_pools.ContainsKey(websitePDto.ApplicationPoolName))
                     _pools[websitePDto.ApplicationPoolName] = new ApplicationPoolPDto { ApplicationPoolName = websitePDto.ApplicationPoolName };
                 return Status(true, "Website created");

@@ -65,13 +65,14 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (result.IsSuccess)
             {
                 // the folder tree (folders only, at every depth), or the folder's own folders and files;
-                // each path relative to the website's folder
+                // each path relative to the website's folder (the items come with full paths, a relative
+                // webspace's folder being in the working folder)
                 result.SubFolderStructure = result.SubFolderStructure
-                    .Where(f => websiteContents.SkipFiles ? f.ObjectType != "File" : Path.GetDirectoryName(f.FullPath) == folder.TrimEnd('/', '\\'))
+                    .Where(f => websiteContents.SkipFiles ? f.ObjectType != "File" : Path.GetDirectoryName(f.FullPath) == Path.GetFullPath(folder).TrimEnd('/', '\\'))
                     .ToList();
                 foreach (var item in result.SubFolderStructure)
                 {
-                    item.FullPath = ExtractRelativeFilePath(item.FullPath, website.RootFolderPath);
+                    item.FullPath = ExtractRelativeFilePath(item.FullPath, Path.GetFullPath(website.RootFolderPath));
                 }
                 result.CurrentPath = ExtractRelativeFilePath(folder, website.RootFolderPath);
             }

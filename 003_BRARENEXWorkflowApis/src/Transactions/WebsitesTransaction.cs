@@ -1784,7 +1784,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             if (string.IsNullOrEmpty(name)) return folder;
             if (string.IsNullOrEmpty(folder)) return name;
-            var separator = folder.Contains("/") && !folder.Contains("\\") ? "/" : "\\";
+            var separator = folder.Contains("\\") ? "\\" : "/";
             return folder.TrimEnd('/', '\\') + separator + name;
         }
 

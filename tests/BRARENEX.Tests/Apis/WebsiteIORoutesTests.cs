@@ -92,6 +92,29 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_website_in_a_relative_webspace_is_browsed_and_written_in_its_folder_under_the_working_folder()
+        {
+            var webspace = "brarenex-io-" + Guid.NewGuid().ToString("N");
+            try
+            {
+                int roleId = _server.AddRole(1, new WebServerRole { Webspace = webspace, SelectedWebServerType = "IIS" });
+                var site = "websites/" + (int)(await _server.Ok(HttpMethod.Post, "websites", new JObject { ["WebsiteName"] = "relative.example", ["ServerRoleId"] = roleId, ["OwnerId"] = 1 }))["WebsiteId"] + "/io";
+                await _server.Ok(HttpMethod.Post, site + "/new", new JObject { ["ObjectName"] = "images", ["BasePath"] = "wwwroot" });
+
+                var tree = await _server.Ok(HttpMethod.Get, site);
+                var www = await _server.Ok(HttpMethod.Get, site + "?BasePath=wwwroot&SkipFiles=false");
+
+                Assert.Equal(new[] { "logs", "wwwroot", "wwwroot/images" }, tree["SubFolderStructure"].Select(f => (string)f["FullPath"]));
+                Assert.Equal("wwwroot/images", (string)www["SubFolderStructure"].Single()["FullPath"]);
+                Assert.True(Directory.Exists(Path.Combine(webspace, "relative.example", "wwwroot", "images")));
+            }
+            finally
+            {
+                if (Directory.Exists(webspace)) Directory.Delete(webspace, true);
+            }
+        }
+
+        [Fact]
         public async Task A_website_is_opened_in_the_site_builder_once_its_owner_turned_it_on()
         {
             var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
