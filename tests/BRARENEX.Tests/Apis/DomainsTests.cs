@@ -42,7 +42,7 @@ namespace BRARENEX.Tests.Apis
             {
                 var added = await server.Send(HttpMethod.Post, "domain-tlds", SupportApi.Admin, new JObject
                 {
-                    ["TLDName"] = ".testone", ["Price"] = 10.5, ["TransferPrice"] = 8,
+                    ["TLDName"] = ".testone", ["Price"] = 10.5, ["TransferPrice"] = 8, ["DomainRegId"] = 1,
                     ["TLDPrices"] = new JArray
                     {
                         new JObject { ["Year"] = 1, ["Price"] = 10.5, ["IsRenewPrice"] = false },
@@ -56,6 +56,7 @@ namespace BRARENEX.Tests.Apis
                 var details = await server.Send(HttpMethod.Get, "domain-tlds/" + tldId, SupportApi.Admin);
 
                 Assert.Equal(1, (int)listed["TotalRecords"]);
+                Assert.Equal("Enom", (string)listed["DomainTLDs"][0]["DomainRegistrar"]);
                 Assert.Equal("10.5 12 8", (double)listed["DomainTLDs"][0]["Price"] + " " + (double)listed["DomainTLDs"][0]["RenewalPrice"] + " " + (double)listed["DomainTLDs"][0]["TransferPrice"]);
                 Assert.Equal(new[] { "1:10.5", "2:20", "1:12" }, details["TLDPrices"].Select(p => (int)p["Year"] + ":" + (double)p["Price"]).ToArray());
                 Assert.Contains("testone", _registrar.Tlds);
@@ -174,7 +175,7 @@ namespace BRARENEX.Tests.Apis
                 {
                     ["UserId"] = 1, ["SecondLevelDomain"] = "mine", ["TopLevelDomain"] = "testreg", ["RegisterDuration"] = 2,
                     ["RegistrantFirstName"] = "Ann", ["RegistrantLastName"] = "Owner", ["RegistrantEmailAddress"] = "ann@example.test",
-                    ["NameServer1"] = "ns1.mine.test"
+                    ["NameServer1"] = "ns1.mine.test", ["Organization"] = "Ann Co", ["Fax"] = "+1.5550100", ["RegistrantCountry"] = "2"
                 };
                 // the TLD as the panel's form keeps it: its prices in its rows by years, none on the TLD
                 SupportApi.Sql(@"INSERT INTO ""domaintlds"" (""tldname"") VALUES ('.testreg');
@@ -202,6 +203,9 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal("Domain name not available", (string)taken["ErrorDesc"]);
                 Assert.Equal("reseller 3", held.Account + " " + held.Years);
                 Assert.Equal(new[] { "ann@example.test" }, held.EppKeyEmailedTo);
+                Assert.Equal("CA", held.Contacts["Registrant"]["Country"]);
+                Assert.Equal("Ann Co +1.5550100 CA 2", (string)whois["RegistrantContact"]["Organization"] + " " + (string)whois["RegistrantContact"]["Fax"]
+                                                      + " " + (string)whois["RegistrantContact"]["CountryAbbrevation"] + " " + (string)whois["RegistrantContact"]["Country"]);
                 Assert.Equal("Ann ann@example.test Tor tech@example.test", (string)whois["RegistrantContact"]["FName"] + " " + (string)whois["RegistrantContact"]["EmailAddress"]
                                                                       + " " + (string)whois["TechnicalContact"]["FName"] + " " + (string)whois["TechnicalContact"]["EmailAddress"]);
                 Assert.Equal("mine.testreg 3 ns1.mine.test", (string)listed["RegisteredDomains"][0]["DomainName"] + " " + (int)listed["RegisteredDomains"][0]["RegisterDuration"] + " " + (string)listed["RegisteredDomains"][0]["NameServer1"]);
