@@ -1,5 +1,5 @@
 // Serves the routes of VirtualMachineController.cs that the panel's VM pages use (same paths, verbs and route
-// names); importvm, password and thumbnail are not served. That file stays out of the
+// names); password and thumbnail are not served. That file stays out of the
 // build: it was written for execution media (XenServer/VCloud) and a message queue this program doesn't have.
 // Each action here runs the machine's work in IVirtualizationServerTransaction.
 using System;
@@ -51,6 +51,22 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // a machine of the panel's own Hyper-V/VMware server (on premises); the internal network when its role names one
             return Response(_virtualizationServerTransaction.AddVirtualMachine(input, serverRole, true,
                 !string.IsNullOrEmpty(serverRole?.VirtualizationRoleSettings?.InternalNetworkName)), HttpStatusCode.Created);
+        }
+
+        [Route("importvm")]
+        [HttpPost]
+        [Audit("VirtualMachines", "ImportVirtualMachine", "", "input.DisplayName")]
+        [ValidateModel]
+        public HttpResponseMessage ImportVirtualMachine(ImportVmDto input)
+        {
+            if (input == null)
+            {
+                return Request.CreateResponse(HttpStatusCode.BadRequest);
+            }
+            input.OwnerId = input.OwnerId > 0 ? input.OwnerId : ApiUserId;
+            input.ApiUserId = ApiUserId;
+            // a machine the panel's own Hyper-V/VMware server runs already (on premises), found there by its GUID
+            return Response(_virtualizationServerTransaction.ImportVirtualMachine(input, null, true, false), HttpStatusCode.Created);
         }
 
         [Route("{virtualMachineId:int:min(1)}", Name = "GetVirtualMachineDetails")]

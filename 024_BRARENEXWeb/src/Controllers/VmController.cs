@@ -785,12 +785,16 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult ImportVirtualMachines(ImportVmModel model)
         {
-            var isImported = _vmServiceClient.ImportVm(model)?.IsSuccess;
+            var imported = _vmServiceClient.ImportVm(model);
+            var isImported = imported?.IsSuccess;
 
             if (isImported.HasValue)
             {
                 ViewBag.Result = isImported.Value.ToString();
             }
+            ViewBag.Success = isImported == true;
+            ViewBag.ResultMessage = isImported == true ? Resources.Messages.Vm.Imported : Resources.Messages.Vm.NotImported + " " + imported?.ErrorDesc;
+            ViewBag.ReturnUrl = Url.Action("ImportVirtualMachines");
 
             return View("_Result");
         }

@@ -48,6 +48,8 @@ namespace BRARENEX.Web.Resources
             public static string NameAlreadyExist => Localizer.T("list-vm", "NameAlreadyExist");
             public static string NameAvailable => Localizer.T("list-vm", "NameAvailable");
             public static string VmTransferedSuccessfully => Localizer.T("list-vm", "VmTransferedSuccessfully");
+            public static string Imported => Localizer.T("list-vm", "Imported");
+            public static string NotImported => Localizer.T("list-vm", "NotImported");
         }
 
         /// <summary>

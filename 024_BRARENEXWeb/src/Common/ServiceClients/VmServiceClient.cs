@@ -35,16 +35,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public VmModel ImportVm(ImportVmModel vmDetail)
         {
-            HttpResponseMessage httpResponse = Client.PostAsJsonAsync(Constants.SERVICE_CLIENT_IMPORT_VM_URL, vmDetail).Result;
-
-            if (httpResponse.IsSuccessStatusCode)
-            {
-                // The deserialized body is returned as is, so a success response with an empty
-                // body also yields null.
-                return httpResponse.Content.ReadAsAsync<VmModel>().Result;
-            }
-
-            return null;
+            // as AddVm: the back end sends no success flag (its status tells it) and a refusal's reason as Message
+            return SendStatus<VmModel>(HttpMethod.Post, new HcUriBuilder(APIUrl, Constants.SERVICE_CLIENT_IMPORT_VM_URL), vmDetail);
         }
 
         /// <summary>
@@ -643,9 +635,10 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var known = new HashSet<string>((GetAllVms(new VmSearchModel())?.VirtualMachines ?? new List<VmModel>())
                 .Select(vm => vm.VirtualMachineGuid ?? string.Empty), StringComparer.OrdinalIgnoreCase);
-            var servers = new ServersServiceClient().GetAllServers(new Models.Servers.ServersSearchModel { ServerRole = "Virtualization" });
+            var servers = new ServersServiceClient().GetAllServers(new Models.Servers.ServersSearchModel { ServerRole = "VM" });
             return (servers?.Servers ?? new List<Models.Servers.ServerModel>())
-                .SelectMany(server => GetSystemVirtualMachines(server.ServerId)?.VirtualMachines ?? new List<VirtualMachineSettingsModel>())
+                .SelectMany(server => (GetSystemVirtualMachines(server.ServerId)?.VirtualMachines ?? new List<VirtualMachineSettingsModel>())
+                    .Select(vm => { vm.ServerId = server.ServerId; return vm; }))
                 .Where(vm => !known.Contains(vm.ID ?? string.Empty))
                 .ToList();
         }

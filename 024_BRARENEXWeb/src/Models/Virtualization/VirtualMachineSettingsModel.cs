@@ -20,6 +20,10 @@ namespace BRARENEX.Web.Models.Virtualization
         /// The unit of UpTime is not fixed here; it is whatever the code filling it supplies.
         /// </summary>
         public long UpTime;
+        /// <summary>
+        /// The server that runs the machine (the list of machines to import tells it).
+        /// </summary>
+        public int ServerId;
 
         public VirtualMachineStateModel State
         {
