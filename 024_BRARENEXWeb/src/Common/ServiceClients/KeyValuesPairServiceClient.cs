@@ -68,11 +68,14 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Makes a key pair of the name for the OS template's machines.
+        /// Makes a key pair of the name for the OS template's machines: an RSA key made as the
+        /// Amazon pairs are, its private key (PEM) the pair's content and file (name.pem).
         /// </summary>
         public KeyValuePairVerificationModel ApplyCloneCustomization(string pairName, int osTemplateId, int userId, string userName)
         {
-            return CreateKeyValuePair(new KeyValuePairVerificationModel { KeyValuePairName = pairName, PairName = pairName, OsTemplateId = osTemplateId, OwnerId = userId });
+            var key = new AmazonServiceClient().CreateEc2KeyPair(pairName);
+            return CreateKeyValuePair(new KeyValuePairVerificationModel { KeyValuePairName = pairName, PairName = pairName, PairType = key[1], FingerPrint = key[4],
+                KeyValuePairPath = pairName + BRARENEX.Web.Infrastructure.Constants.ConstantHelper.PemExtension, KeyValuePairContent = key[3], OsTemplateId = osTemplateId, OwnerId = userId, CreatedBy = userId, CreatedUserName = userName });
         }
 
         /// <summary>
