@@ -129,7 +129,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             input.CloudRegionId = string.IsNullOrEmpty(input.Region) ? role.AmazonServerRoleSettings.Region : input.Region;
             input.ResourceDefaultName = input.DisplayName;
             input.VMInstanceType = input.InstanceType;
-            input.CResourceTypeSerialized = JsonConvert.SerializeObject(new { template.ServerId, role.ServerRoleId, OsTemplateId = template.CloudOsTemplateId });
+            input.CResourceTypeSerialized = JsonConvert.SerializeObject(new { template.ServerId, role.ServerRoleId, OsTemplateId = template.CloudOsTemplateId, OsTemplate = template.DisplayName });
             var result = amazonVirtualMachinesTransaction.AddAmazonVirtualMachine(input, role);
             if (!result.NewVm)
                 return ReturnStatus(result.Error?.StatusCode ?? HttpStatusCode.InternalServerError, result);

@@ -38,6 +38,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     ServerId = (int?)type["ServerId"] ?? 0,
                     ServerRoleId = (int?)type["ServerRoleId"] ?? 0,
                     OsTemplateId = (int?)type["OsTemplateId"] ?? 0,
+                    OsTemplate = (string)type["OsTemplate"],
                     ProviderName = cloud.CVmTypes,
                     VirtualMachineGuid = cloud.CloudMachineGuid,
                     VmStatus = AmazonVmStatus.Pending
@@ -156,6 +157,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             ServerId = vm.ServerId,
                             ServerRoleId = vm.ServerRoleId,
                             OsTemplateId = vm.OsTemplateId,
+                            OsTemplate = vm.OsTemplate,
                             VirtualMachineGuid = cloud.CloudMachineGuid,
                             VmStatus = vm.VmStatus,
                             ProviderName = vm.ProviderName,

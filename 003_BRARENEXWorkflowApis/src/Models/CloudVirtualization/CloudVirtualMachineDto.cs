@@ -198,9 +198,9 @@ namespace BRARENEX.Workflow.Apis.Models.CloudVirtualization
         }
 
         /// <summary>
-        /// Excluded from serialization and never round-tripped through clients.
+        /// The cloud region the machine runs in (an Amazon machine's is its role's); the panel's
+        /// machine pages show it.
         /// </summary>
-        [System.Runtime.Serialization.IgnoreDataMember]
         public string Region
         {
             get;
