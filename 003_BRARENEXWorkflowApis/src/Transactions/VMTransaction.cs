@@ -46,6 +46,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 cloud.VirtualMachineId = vm.VirtualMachineId;
                 cloud.CResourceTypeSerialized = resource.CResourceTypeSerialized;
                 scope.Repository<CResourceVirtualMachine>().Insert(cloud);
+                // the machine is made as a resource (its cloud record), sized by it rather than by sizes of its own
+                vm.CResourceId = cloud.CResourceVirtualMachineId;
+                scope.Repository<VirtualMachine>().Update(vm);
                 scope.Commit();
                 return vm.VirtualMachineId;
             }
@@ -158,6 +161,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             ServerRoleId = vm.ServerRoleId,
                             OsTemplateId = vm.OsTemplateId,
                             OsTemplate = vm.OsTemplate,
+                            CResourceId = vm.CResourceId,
                             VirtualMachineGuid = cloud.CloudMachineGuid,
                             VmStatus = vm.VmStatus,
                             ProviderName = vm.ProviderName,
