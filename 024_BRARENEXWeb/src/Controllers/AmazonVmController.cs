@@ -501,6 +501,8 @@ namespace BRARENEX.Web.Controllers
             if (ModelState.IsValid)
             {
                 model.SourceVirtualMachine = new ProvisionCloudVirtualMachineServiceClient().GetCloudVirtualMachineModel();
+                // the source is the machine transferred: the notice names it, not its template
+                model.SourceVirtualMachine.DisplayName = new ProvisionCloudVirtualMachineServiceClient().GetCloudVirtualMachine(model.VirtualMachineId)?.DisplayName;
                 model.TargetVirtualMachine.AmazonOsTemplate = AmazonOsTemplates().ToDictionary(t => t.CloudOsTemplateId, t => t.DisplayName);
 
                 var template = model.TargetVirtualMachine.AmazonOsTemplate.Where(c => c.Key == model.TargetVirtualMachine.OsTemplateId || c.Key == 0);
