@@ -44,6 +44,8 @@ namespace BRARENEX.Tests.Apis
 
             var listed = (await _server.Ok(HttpMethod.Get, "amazon/virtual-machines"))["VirtualMachines"].Single();
             Assert.Equal(new object[] { "web-01", vmId, instanceId, "PENDING" }, new object[] { (string)listed["DisplayName"], (int)listed["VirtualMachineId"], (string)listed["CloudId"], (string)listed["VmStatus"] });
+            // its template's name and its role's region, which the panel shows, and its resource, which its edit form posts
+            Assert.Equal(new object[] { "Windows ami-0abc1234", "us-east-1", true }, new object[] { (string)listed["OsTemplate"], (string)listed["Region"], (int)listed["CResourceId"] > 0 });
 
             Assert.Equal("RUNNING", (string)(await _server.Ok(HttpMethod.Get, "amazon/virtual-machines/" + vmId + "/state"))["Status"]);
             Assert.Equal((string)made["VmPassword"], (string)(await _server.Ok(HttpMethod.Put, "amazon/virtual-machines/" + vmId + "/fetchpassword", new JObject { ["FileContents"] = "-----BEGIN RSA PRIVATE KEY-----" }))["Password"]);

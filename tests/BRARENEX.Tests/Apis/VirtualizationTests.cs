@@ -222,6 +222,18 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_machine_the_server_runs_already_is_imported_by_its_guid_and_an_unknown_guid_is_not_found()
+        {
+            _agent.CreateVirtualMachine(new VirtualMachinePDto { Name = "legacy1", RamSize = 2048, CpuCores = 2, HardDriveSize = 40 });
+            string guid = _agent.MachineOf("legacy1").Settings.VirtualMachineGuid;
+            var machine = new JObject { ["ServerId"] = _server.ServerId, ["VirtualMachineGuid"] = guid, ["DisplayName"] = "legacy1b", ["OsAdminName"] = "Administrator", ["OsAdminPassword"] = "Secret-1" };
+            await _server.Ok(HttpMethod.Post, "virtualization/virtual-machines/importvm", machine);
+            Assert.Equal("legacy1b 2048 2 40 " + guid, HostingServer.Scalar<string>(@"SELECT concat_ws(' ', ""displayname"", ""ramsize"", ""cpucores"", ""harddrivesize"", ""virtualmachineguid"") FROM ""virtualmachine"""));
+            machine["VirtualMachineGuid"] = "no-such-guid";
+            Assert.Equal(HttpStatusCode.NotFound, (await _server.Send(HttpMethod.Post, "virtualization/virtual-machines/importvm", machine)).Status);
+        }
+
+        [Fact]
         public void A_machine_is_powered_resized_and_taken_back_to_its_snapshot()
         {
             int templateId = HostingServer.Scalar<int>(@"INSERT INTO ""vmostemplate"" (""displayname"", ""vhdpath"", ""serverid"") VALUES ('Debian', 'D:\debian.vhdx', " + _server.ServerId + @") RETURNING ""vmostemplateid""");

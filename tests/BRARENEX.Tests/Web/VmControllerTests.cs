@@ -9,7 +9,8 @@ namespace BRARENEX.Tests.Web
 {
     /// <summary>
     /// The panel's machine creation through VmServiceClient to a listener standing in for the back end's
-    /// virtualization/virtual-machines route: a refused machine shows the back end's reason.
+    /// virtualization/virtual-machines route: a refused machine shows the back end's reason; a Hyper-V key pair goes to
+    /// the keyvaluepair route with its key.
     /// </summary>
     public class VmControllerTests
     {
@@ -44,6 +45,31 @@ namespace BRARENEX.Tests.Web
 
             Assert.False(controller.ViewBag.Success);
             Assert.EndsWith(" The server's pool has too few free IP addresses.", (string)controller.ViewBag.ResultMessage);
+        }
+
+        [Fact]
+        public void A_key_pair_is_sent_with_its_key_file_path_and_private_key()
+        {
+            Newtonsoft.Json.Linq.JObject sent = null;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:18582/");
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    sent = Newtonsoft.Json.Linq.JObject.Parse(new System.IO.StreamReader(context.Request.InputStream).ReadToEnd());
+                    context.Response.StatusCode = 201;
+                    context.Response.Close();
+                });
+                // as Vm/CreateKeyValuePair makes it for the signed-in user
+                var result = new BRARENEX.Web.Common.ServiceClients.KeyValuesPairServiceClient().ApplyCloneCustomization("hv-kp", 4, 1, "admin");
+                Assert.True(server.Wait(10000));
+                Assert.True(result.IsSuccess);
+            }
+
+            Assert.Equal("hv-kp hv-kp.pem 4", (string)sent["KeyValuePairName"] + " " + (string)sent["KeyValuePairPath"] + " " + (int)sent["OsTemplateId"]);
+            Assert.StartsWith("-----BEGIN RSA PRIVATE KEY-----", (string)sent["KeyValuePairContent"]);
         }
     }
 }
