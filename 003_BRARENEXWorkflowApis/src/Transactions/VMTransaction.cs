@@ -38,6 +38,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     ServerId = (int?)type["ServerId"] ?? 0,
                     ServerRoleId = (int?)type["ServerRoleId"] ?? 0,
                     OsTemplateId = (int?)type["OsTemplateId"] ?? 0,
+                    OsTemplate = (string)type["OsTemplate"],
                     ProviderName = cloud.CVmTypes,
                     VirtualMachineGuid = cloud.CloudMachineGuid,
                     VmStatus = AmazonVmStatus.Pending
@@ -45,6 +46,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 cloud.VirtualMachineId = vm.VirtualMachineId;
                 cloud.CResourceTypeSerialized = resource.CResourceTypeSerialized;
                 scope.Repository<CResourceVirtualMachine>().Insert(cloud);
+                // the machine is made as a resource (its cloud record), sized by it rather than by sizes of its own
+                vm.CResourceId = cloud.CResourceVirtualMachineId;
+                scope.Repository<VirtualMachine>().Update(vm);
                 scope.Commit();
                 return vm.VirtualMachineId;
             }
@@ -156,6 +160,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             ServerId = vm.ServerId,
                             ServerRoleId = vm.ServerRoleId,
                             OsTemplateId = vm.OsTemplateId,
+                            OsTemplate = vm.OsTemplate,
+                            CResourceId = vm.CResourceId,
                             VirtualMachineGuid = cloud.CloudMachineGuid,
                             VmStatus = vm.VmStatus,
                             ProviderName = vm.ProviderName,
