@@ -548,15 +548,16 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult SaveExchangeCustomReport(ExchangeCustomReportModel exgReportModel, FormCollection inputData)
         {
-            // a new report with no mailbox role picked reads the columns of the roles its form offered
-            var columns = _reportServiceClient.GetReportColumns(exgReportModel.ReportId == 0 && !exgReportModel.MailboxRoleIDsList.Any()
-                ? GetMailBoxRoles().Select(r => int.Parse(r.SystemName)).ToList() : exgReportModel.MailboxRoleIDsList);
+            var columns = _reportServiceClient.GetReportColumns(exgReportModel.MailboxRoleIDsList);
             if (columns.GroupBy(test => test.TranslatedName).Any(grp => grp.Count() > 1))
             {
                 ViewBag.StatusClass = "failure_message";
                 ViewBag.StatusMessage = Resource.ExchangeReportColumnsException;
                 return AddExchangeCustomReport(exgReportModel.ReportId);
             }
+            // a new report with no mailbox role picked reads the columns its form offered (its roles' columns, each once)
+            if (exgReportModel.ReportId == 0 && !exgReportModel.MailboxRoleIDsList.Any())
+                columns = AppendOtherFilterColumns(_reportServiceClient.GetReportColumns(GetMailBoxRoles().Select(r => int.Parse(r.SystemName)).ToList())).OfType<ExchReportColumnModel>().ToList();
 
             IList<ExchReportColumnModel> exgSelectedcolumns;
             if (exgReportModel.ReportId == 0)
@@ -589,6 +590,12 @@ namespace BRARENEX.Web.Controllers
             if (exgReportModel.ReportId == 0)
             {
                 report = _reportServiceClient.SaveExchangeCustomReport(exgReportModel);
+                if (!report.IsSuccess)
+                {
+                    ViewBag.StatusClass = "failure_message";
+                    ViewBag.StatusMessage = report.ErrorDesc;
+                    return AddExchangeCustomReport(exgReportModel.ReportId);
+                }
             }
             else
             {

@@ -149,9 +149,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public ExchangeCustomReportModel SaveExchangeCustomReport(ExchangeCustomReportModel exgReportModel)
         {
             // The saved report model is returned, so callers can take any server-assigned values
-            // from it instead of the model they sent.
-            var _url = BaseUri + "reports/exchange/custom-report";
-            return Post<ExchangeCustomReportModel, ExchangeCustomReportModel>(_url, exgReportModel);
+            // from it instead of the model they sent; a refusal (a required field left out) carries its reason.
+            return SendStatus<ExchangeCustomReportModel>(System.Net.Http.HttpMethod.Post, new HcUriBuilder(WebConfig.ServiceRootUrl, "reports/exchange/custom-report"), exgReportModel);
         }
 
         /// <summary>
