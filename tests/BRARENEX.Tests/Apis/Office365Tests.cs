@@ -47,6 +47,17 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task The_offers_and_relationship_url_asked_of_no_role_are_the_first_role_with_its_partner_accounts()
+        {
+            // the first Office 365 role holds no settings (it answered 500); the next one's partner account answers
+            HostingServer.Sql(@"UPDATE ""serverroles"" SET ""configurationxml"" = NULL WHERE ""serverroleid"" = " + _roleId);
+            _server.AddRole(11, new Office365ServerRole { CSPUserName = "second@csp.example", CSPUserPassword = "Secret-2", ApplicationId = "app-2" });
+
+            Assert.EndsWith("/office365/relationship?partner=app-2", (string)(await _server.Ok(HttpMethod.Get, "office365/reseller-relationship-url"))["RelationshipUrl"]);
+            Assert.NotNull((await _server.Ok(HttpMethod.Get, "office365/offers"))["Offers"]);
+        }
+
+        [Fact]
         public async Task A_tenant_is_added_in_Office_365_listed_shown_and_deleted()
         {
             var made = await _server.Ok(HttpMethod.Post, "office365/organizations", Tenant("contoso", "contoso"));

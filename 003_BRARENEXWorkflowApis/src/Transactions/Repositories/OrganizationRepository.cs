@@ -249,7 +249,20 @@ namespace BRARENEX.Workflow.Apis.Transactions
         {
             IErrorLogTransaction logger = null;
             var servers = ServiceProvider.Create(nameof(OrganizationRepository), ref logger).Resolve<IServersTransaction>();
-            return OrganizationTransaction.Office365Of(servers, new EndpointsTransaction(), servers.GetServerRoleDetails(serverRoleId), settings);
+            return OrganizationTransaction.Office365Of(servers, new EndpointsTransaction(), serverRoleId == 0 ? FirstOffice365Role(servers) : servers.GetServerRoleDetails(serverRoleId), settings);
+        }
+
+        /// <summary>
+        /// No role named (the panel's offers and reseller relationship pages name none): the first Office 365 role
+        /// that holds its partner account; null when none does.
+        /// </summary>
+        private static Models.ServerRoles.ServerRoleDto FirstOffice365Role(IServersTransaction servers)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                return scope.Repository<ServerRoles>().Where(r => r.RoleId == (int)BRARENEX.Common.Constants.ServerRoles.Office365).OrderBy(r => r.ServerRoleId).ToList()
+                    .Select(r => servers.GetServerRoleDetails(r.ServerRoleId)).FirstOrDefault(r => r?.Office365ServerSettings != null);
+            }
         }
 
         #endregion

@@ -93,12 +93,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Takes no input: the offers of the partner catalogue of the first Office 365 server role are listed.
+        /// Takes no input: the offers kept and the partner catalogue of the first Office 365 server role that has its partner account.
         /// </summary>
         public Office365OffersModel GetO365Offers()
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("office365/offers?serverRoleId=" + GetOffice365Servers().Select(o => o.ID).FirstOrDefault(), null).Result;
+            var response = GetDataAsync("office365/offers", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -162,12 +162,12 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         /// <summary>
         /// A PUT with no input: the back end updates the offers' billing cycles (from the catalogue of the first Office 365
-        /// server role) each time it is called.
+        /// server role that has its partner account) each time it is called.
         /// </summary>
         public StatusModel UpdateSkuBillingCycle()
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = PutDataAsync("office365/offers/update-billing-cycle?serverRoleId=" + GetOffice365Servers().Select(o => o.ID).FirstOrDefault(), null, null).Result;
+            var response = PutDataAsync("office365/offers/update-billing-cycle", null, null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
@@ -341,7 +341,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public O365ResellerRelationshipUrlModel GetResellerRelationshipUrl()
         {
             var serializerSettings = _GetJSONSerializerSettings();
-            var response = GetDataAsync("office365/reseller-relationship-url?serverRoleId=" + GetOffice365Servers().Select(o => o.ID).FirstOrDefault(), null).Result;
+            var response = GetDataAsync("office365/reseller-relationship-url", null).Result;
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 var responseJson = response.Content.ReadAsStringAsync().Result;
