@@ -81,6 +81,41 @@ namespace BRARENEX.Tests.Web
             Assert.IsType<RedirectToRouteResult>(deleted);
         }
 
+        [Fact]
+        public void A_verify_the_back_end_refuses_with_its_message_alone_shows_that_message()
+        {
+            ActionResult refused;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var answers = new Queue<KeyValuePair<int, string>>(new[]
+                {
+                    new KeyValuePair<int, string>(200, Organizations),
+                    new KeyValuePair<int, string>(404, "\"The mail server holds no such mail domain.\"")
+                });
+                var server = Task.Run(() =>
+                {
+                    while (answers.Count > 0)
+                    {
+                        var context = listener.GetContext();
+                        var answer = answers.Dequeue();
+                        var body = Encoding.UTF8.GetBytes(answer.Value);
+                        context.Response.StatusCode = answer.Key;
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+                refused = Controller().VerifyMailDomain(new Office365MailDomainVerificationModel { Id = 6, OrganizationId = 3, IsCMMCStatus = 2 });
+                Assert.True(server.Wait(10000));
+            }
+
+            // the answer, a bare string, was a 500 (it was read as a status)
+            var shown = Assert.IsType<ViewResult>(refused);
+            Assert.Equal("The mail server holds no such mail domain.", ((Office365MailDomainVerificationModel)shown.Model).ErrorDesc);
+        }
+
         private static Office365MailDomainsController Controller()
         {
             var controller = new Office365MailDomainsController();

@@ -66,11 +66,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public StatusModel VerifyMailDomain(Office365MailDomainVerificationModel model)
         {
-            string serviceUrl = Common.Constants.Config.ServiceRootUrl + Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + "/" + model.Id;
-            HttpResponseMessage output = PutDataAsync(serviceUrl, null, null).Result;
-            StatusModel _Output = output.Content.ReadAsAsync<StatusModel>().Result;
-            _Output.IsSuccess = output.IsSuccessStatusCode;
-            return _Output;
+            // a refusal may come as its message alone (a domain the caller may not verify), so the answer is read as a status
+            return SendStatus<StatusModel>(HttpMethod.Put, new BRARENEX.Common.HttpRequest.Uri.HcUriBuilder(Common.Constants.Config.ServiceRootUrl, Modules.O365MaiLDomains.BASE_O365_MAIL_DOMAIN_URL + "/" + model.Id));
         }
 
         /// <summary>
