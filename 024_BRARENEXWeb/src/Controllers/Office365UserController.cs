@@ -111,10 +111,12 @@ namespace BRARENEX.Web.Controllers
         }
 
         [HttpPost]
+        [LayoutInjecter(Layouts.Detail)]
         public ActionResult ChangePassword(Office365UserPasswordModel model)
         {
 
-            if (model != null)
+            // the form's rules first (both fields given, the confirmation equal to the password); the page shows them
+            if (model != null && ModelState.IsValid)
             {
 
                 Task<StatusModel> response = Task.FromResult(_office365UserServiceClient.ChangeUserPassword(model));

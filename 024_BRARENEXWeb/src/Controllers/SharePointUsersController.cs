@@ -1,5 +1,6 @@
 #region Using Directives
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 #endregion
@@ -151,6 +152,11 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult ChangePassword(SharePointUserChangePasswordModel model)
         {
+            // the form's rules first: both fields given, the confirmation equal to the password
+            if (!ModelState.IsValid)
+            {
+                return Json(new { status = Constants.FailStatus, message = ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage).First() }, JsonRequestBehavior.AllowGet);
+            }
             int updateDisplayFlag = _serviceClient.UpdateSharePointUserPassword(model, model.SPUserId, model.SiteId);
 
             switch (updateDisplayFlag)

@@ -116,5 +116,17 @@ namespace BRARENEX.Tests.Web
             // only the countries of the form were read: no user was sent to the back end
             Assert.Equal(new[] { "GET /system-entities/countries" }, requests);
         }
+
+        [Fact]
+        public void A_password_change_whose_confirmation_differs_is_shown_again_and_not_sent()
+        {
+            var controller = new Office365UserController();
+            // the model binder's refusal of the form (its ConfirmPassword rule); no back end listens
+            controller.ModelState.AddModelError("ConfirmPassword", "The passwords do not match.");
+            var form = Assert.IsType<ViewResult>(controller.ChangePassword(new Office365UserPasswordModel { OrganizationId = 3, UserId = 8, Password = "Secret-1", ConfirmPassword = "Secret-2" }));
+
+            Assert.Equal("ChangeUserPassword", form.ViewName);
+            Assert.Equal("The passwords do not match.", controller.ModelState["ConfirmPassword"].Errors.Single().ErrorMessage);
+        }
     }
 }

@@ -77,6 +77,18 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(new[] { "The user is a user of the site already.", "Give the new user's password.", "The SharePoint user could not be handled.", "The SharePoint user could not be deleted." }, messages);
         }
 
+        [Fact]
+        public void A_password_whose_confirmation_differs_is_refused_with_its_message_and_not_sent()
+        {
+            var controller = new SharePointUsersController();
+            // the model binder's refusal of the form (its ConfirmPassword rule); no back end listens
+            controller.ModelState.AddModelError("ConfirmPassword", "The passwords do not match.");
+            var result = controller.ChangePassword(new SharePointUserChangePasswordModel { SPUserId = 7, SiteId = 4, Password = "Secret-1", ConfirmPassword = "Secret-2" });
+
+            Assert.Equal("error", Status(result));
+            Assert.Equal("The passwords do not match.", (string)JObject.FromObject(((JsonResult)result).Data)["message"]);
+        }
+
         /// <summary>
         /// Answers the requests the work makes with the answers, in order; the requests as
         /// "METHOD path body".
