@@ -184,7 +184,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 // GetRbxSettingsEx is passed as true.
                 const ServerRoles serverRoleId = ServerRoles.Exchange;
                 var serverSetting = this._rbxTransaction.GetRbxSettingsEx(this.ApiUserModel.Id, serverRoleId, true);
-                // The projection limits the response to these six fields, keeping everything else
+                // The projection limits the response to these fields, keeping everything else
                 // on the setting out of the response body.
                 var mappedServerSetting = serverSetting.Select(item => new
                 {
@@ -192,6 +192,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     item.Id,
                     item.ManagedServerId,
                     item.ManagedServerHostName,
+                    item.ManagedServerIpAddress,
                     item.ManagedServerOperatingSystem,
                     item.ManagedServerFreeSpaceToString,
                     item.LastBackupDate,

@@ -37,6 +37,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         private Guid _jobId;
 
         /// <summary>
+        /// The server's folder under the backup path of its settings (null without one).
+        /// </summary>
+        private string _backupFolder;
+
+        /// <summary>
         /// The websites the backup has copied (the details of the copies are made anew for the measurement).
         /// </summary>
         private int _websitesBackedUp;
@@ -49,19 +54,33 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// The folder the backup's copies are received in (appSettings RbxBackupReceiverPath, else RbxBackups
-        /// in the temp folder), ending with a separator.
+        /// The folder the backup's copies are received in: the server's folder in its session's folder under the
+        /// backup path of its settings, where a restore's analysis looks for them (else appSettings
+        /// RbxBackupReceiverPath, else RbxBackups in the temp folder), ending with a separator.
         /// </summary>
-        private static string BackupRecieverPath
+        private string BackupRecieverPath
         {
             get
             {
-                var path = ConfigurationManager.AppSettings["RbxBackupReceiverPath"];
+                var path = _backupFolder ?? ConfigurationManager.AppSettings["RbxBackupReceiverPath"];
                 if (string.IsNullOrEmpty(path))
                 {
                     path = Path.Combine(Path.GetTempPath(), "RbxBackups");
                 }
                 return path.TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+            }
+        }
+
+        /// <summary>
+        /// The server's folder in its session's folder under the backup path of its settings; null when it has no backup path.
+        /// </summary>
+        private static string BackupFolderOf(ServerDto server)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                var setting = scope.Repository<RbxSettings>().FirstOrDefault(r => r.ServerId == server.ServerId);
+                return setting == null || string.IsNullOrEmpty(setting.BackupPath) ? null
+                    : Path.Combine(setting.BackupPath, setting.SessionName ?? string.Empty, scope.Repository<Servers>().GetById(server.ServerId)?.Name ?? string.Empty);
             }
         }
 

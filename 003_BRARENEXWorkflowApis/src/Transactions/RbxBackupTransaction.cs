@@ -44,6 +44,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public StatusDto PerformServerBackup(ServerDto serverDetails)
         {
+            _backupFolder = BackupFolderOf(serverDetails);
             // Dumping and exporting the databases only happen when the server has a NexusDev MWS
             // user. Both this block and the export block below test the same condition.
             if (serverDetails.NexusDevMwsUserId != null)

@@ -132,7 +132,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     .ToList();
                 foreach (var setting in settings)
                 {
-                    setting.ManagedServerHostName = scope.Repository<Servers>().GetById(setting.ManagedServerId)?.Name;
+                    var managedServer = scope.Repository<Servers>().GetById(setting.ManagedServerId);
+                    setting.ManagedServerHostName = managedServer?.Name;
+                    setting.ManagedServerIpAddress = managedServer?.ServerIp;
                 }
             }
 

@@ -26,6 +26,7 @@ namespace BRARENEX.Tests.Apis
         private readonly HostingServer _server;
         private readonly int _target;
         private readonly string _sites = Path.Combine(Path.GetTempPath(), "rbx-sites-" + Guid.NewGuid());
+        private readonly string _store = Path.Combine(Path.GetTempPath(), "rbx-store-" + Guid.NewGuid());
 
         public RbxTests()
         {
@@ -41,6 +42,7 @@ namespace BRARENEX.Tests.Apis
             HostingServer.Sql(@"DELETE FROM ""rbxsettings""; DELETE FROM ""rbxjoblog""; DELETE FROM ""servers"" WHERE ""serverid"" = " + _target);
             _server.Dispose();
             Directory.Delete(_sites, true);
+            if (Directory.Exists(_store)) Directory.Delete(_store, true);
         }
 
         [Fact]
@@ -53,7 +55,10 @@ namespace BRARENEX.Tests.Apis
 
             Assert.Equal("Backup version 1 of Hosting completed", (string)answer["Message"]);
             Assert.Equal("Completed", HostingServer.Scalar<string>(@"SELECT ""level"" FROM ""rbxjoblog"" WHERE ""issummary"" AND ""jobid"" = '" + answer["UniqueId"] + "'"));
-            Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "RbxBackups", "Backups", "Current.shop.example", "index.html")));
+            // the copies are kept in the server's folder of its session under the backup path of its settings, where a restore looks
+            var name = HostingServer.Scalar<string>(@"SELECT ""name"" FROM ""servers"" WHERE ""serverid"" = " + _server.ServerId);
+            var backup = Path.Combine(_store, name, name, "Backups", "Current.shop.example");
+            Assert.True(File.Exists(Path.Combine(backup, "index.html")));
             // the job tells the websites it copied, and a server without the NexusDev and NexusWeb sites has none to fail on
             string job = @"FROM ""rbxjoblog"" WHERE ""jobid"" = '" + answer["UniqueId"] + "'";
             Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) " + job + @" AND ""message"" LIKE 'Backup version 1: 1 websites,%'"));
@@ -64,7 +69,7 @@ namespace BRARENEX.Tests.Apis
 
             // restored onto another server: the backup's webspace copied to its webspace path, a backup not found told in the job
             var restore = Rebuild("127.0.0.1");
-            restore["BackupPath"] = Path.Combine(Path.GetTempPath(), "RbxBackups", "Backups", "Current.shop.example");
+            restore["BackupPath"] = backup;
             restore["WebspacePath"] = Path.Combine(_sites, "restored");
             await _server.Ok(HttpMethod.Put, "rbx/servers/" + _target + "/restore", restore);
             Assert.Equal("shop", File.ReadAllText(Path.Combine(_sites, "restored", "index.html")));
@@ -73,7 +78,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(new[] { "Completed", "Error An error occured while copying a folder" }, HostingServer.Scalar<string>(@"SELECT string_agg(""level"" || CASE WHEN ""level"" = 'Error' THEN ' ' || ""message"" ELSE '' END, ',' ORDER BY ""id"") FROM ""rbxjoblog"" WHERE ""issummary"" AND ""isrecovery""").Split(','));
         }
 
-        private JObject Setting(int id = 0) => new JObject { ["Id"] = id, ["BackupPath"] = "/backups", ["Frequency"] = "Daily", ["PurgeAfterDays"] = 7 };
+        private JObject Setting(int id = 0) => new JObject { ["Id"] = id, ["BackupPath"] = _store, ["Frequency"] = "Daily", ["PurgeAfterDays"] = 7 };
 
         private JObject Rebuild(string fromIp) => new JObject { ["IpAddress"] = fromIp, ["BackupPath"] = "/backups", ["WebRoleConfigured"] = true, ["DnsRoleConfigured"] = true, ["IgnoreDns"] = true };
 
@@ -84,10 +89,10 @@ namespace BRARENEX.Tests.Apis
             var added = await _server.Ok(HttpMethod.Post, "RbxSettings/" + _server.ServerId, Setting());
             int id = (int)added["Id"];
             Assert.Equal(_server.ServerId, (int)added["ManagedServerId"]);
-            Assert.Equal("/backups", HostingServer.Scalar<string>(@"SELECT ""backuppath"" FROM ""rbxsettings"" WHERE ""id"" = " + id));
+            Assert.Equal(_store, HostingServer.Scalar<string>(@"SELECT ""backuppath"" FROM ""rbxsettings"" WHERE ""id"" = " + id));
 
             var servers = (JArray)await _server.Ok(HttpMethod.Get, "rbx/servers");
-            Assert.Equal("test-hosting", (string)servers[0]["ManagedServerHostName"]);
+            Assert.Equal("test-hosting 127.0.0.1", servers[0]["ManagedServerHostName"] + " " + servers[0]["ManagedServerIpAddress"]);
             Assert.EndsWith("GB", (string)servers[0]["ManagedServerFreeSpaceToString"]);
 
             var edit = Setting(id);

@@ -92,6 +92,40 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("{ success = False, error = 43, errorMsg = The server 10.0.0.9 is not backed up by RBX. }", refused.Data.ToString());
         }
 
+        [Fact]
+        public void A_restore_looks_for_the_newest_backup_under_the_backup_path_of_the_servers_settings()
+        {
+            var asked = new List<string>();
+            var controller = Controller();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    foreach (var answer in new[]
+                    {
+                        "{\"Id\":12,\"ServerId\":5,\"BackupPathType\":\"Local\",\"BackupPath\":\"/srv/backups\",\"Login\":\"backup\",\"Password\":\"Secret1\"}",
+                        "{\"Id\":\"a1\",\"Data\":[{\"Name\":\"Backups\",\"FullPath\":\"/srv/backups/nas/nas/Backups\",\"ObjectType\":\"Folder\"}],\"HasMoreData\":false}"
+                    })
+                    {
+                        var context = listener.GetContext();
+                        asked.Add(context.Request.Url.AbsolutePath + System.Uri.UnescapeDataString(context.Request.Url.Query));
+                        var body = Encoding.UTF8.GetBytes(answer);
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+                Assert.Equal("{ success = True }", ((JsonResult)controller.AnalyzeBackupPath(new RbxRestoreServerModel { ServerId = 5 })).Data.ToString());
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.StartsWith("/rbx/servers/5/analyze-backup?", asked[1]);
+            Assert.Contains("Path=/srv/backups&Type=Folder", asked[1]);
+            Assert.Equal("/srv/backups/nas/nas/Backups", controller.Session[BRARENEX.Web.Common.SessionNameConstants.RbxBackupPath]);
+        }
+
         private static RbxSettingsModel Setting() => new RbxSettingsModel { ServerId = 5, BackupPathForLocal = "/srv/backups", Port = "445", Server = "nas", Login = "backup", Password = "Secret1" };
 
         private static RbxController Controller()
@@ -120,6 +154,8 @@ namespace BRARENEX.Tests.Web
                 get { object value; return _items.TryGetValue(name, out value) ? value : null; }
                 set { _items[name] = value; }
             }
+
+            public override void Remove(string name) => _items.Remove(name);
         }
     }
 }

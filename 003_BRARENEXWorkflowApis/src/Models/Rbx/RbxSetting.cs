@@ -27,6 +27,8 @@ namespace BRARENEX.Workflow.Apis.Models.Rbx
     {
         public string ManagedServerHostName { get; set; }
 
+        public string ManagedServerIpAddress { get; set; }
+
         public string ManagedServerOperatingSystem { get; set; }
 
         /// <summary>

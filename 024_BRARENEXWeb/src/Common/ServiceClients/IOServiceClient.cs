@@ -101,11 +101,12 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// The newest backup of the server in its UNC backup store: its path and dates.
+        /// The newest backup of the server in its UNC backup store: its path and dates (the analysis lists the folders
+        /// of the server's backups in the store).
         /// </summary>
         public BRARENEX.Web.Models.Rbx.RbxBackupPathModel AnalyzeBackupUncPath(int serverId, string backupPath, string userName, string password)
         {
-            var found = Analyze<List<BRARENEX.Web.Models.Rbx.RbxBackupPathModel>>(BRARENEX.Web.Resources.Controllers.RbxController.AnalyzeRbxBackup, serverId, backupPath, "UNC");
+            var found = Analyze<List<BRARENEX.Web.Models.Rbx.RbxBackupPathModel>>(BRARENEX.Web.Resources.Controllers.RbxController.AnalyzeRbxBackup, serverId, backupPath, "Folder");
             return found == null || found.Count == 0 ? new BRARENEX.Web.Models.Rbx.RbxBackupPathModel() : found.Last();
         }
 
@@ -114,7 +115,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// </summary>
         public string AnalyzeBackupFtpPath(int serverId, string ftpServerPath, string ftpPort, string userName, string password)
         {
-            var found = Analyze<List<BRARENEX.Web.Models.Rbx.RbxBackupPathModel>>(BRARENEX.Web.Resources.Controllers.RbxController.AnalyzeRbxBackup, serverId, ftpServerPath, "FTP");
+            var found = Analyze<List<BRARENEX.Web.Models.Rbx.RbxBackupPathModel>>(BRARENEX.Web.Resources.Controllers.RbxController.AnalyzeRbxBackup, serverId, ftpServerPath, "Folder");
             return found == null || found.Count == 0 ? null : found.Last().Path;
         }
 

@@ -104,6 +104,10 @@ namespace BRARENEX.Web.Models.Rbx
     /// </summary>
     public class RbxBackupPathModel
     {
+        /// <summary>
+        /// The backup's folder, as the analysis names it (FullPath).
+        /// </summary>
+        [Newtonsoft.Json.JsonProperty("FullPath")]
         public string Path { get; set; }
 
         public DateTime? ProjectedDate { get; set; }
@@ -122,6 +126,8 @@ namespace BRARENEX.Web.Models.Rbx
         public int ManagedServerId { get; set; }
 
         public string ManagedServerHostName { get; set; }
+
+        public string ManagedServerIpAddress { get; set; }
 
         public string ManagedServerOperatingSystem { get; set; }
 

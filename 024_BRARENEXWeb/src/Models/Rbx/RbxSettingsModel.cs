@@ -101,17 +101,19 @@ namespace BRARENEX.Web.Models.Rbx {
         public int Ident { get => Id; set => Id = value; }
 
         /// <summary>
-        /// How the backup store is reached (ConstantsLibrary.BackupTransfer.ConnectionType).
+        /// How the backup store is reached (ConstantsLibrary.BackupTransfer.ConnectionType), from the path type the
+        /// back end keeps: FTP through its server and port, else the path (local or UNC) read as a share.
         /// </summary>
-        public string ConnectionType { get; set; }
+        public string ConnectionType => string.Equals(BackupPathType, Web.Common.ConstantsLibrary.BackupTransfer.ConnectionType.FTP, StringComparison.OrdinalIgnoreCase)
+            ? Web.Common.ConstantsLibrary.BackupTransfer.ConnectionType.FTP : Web.Common.ConstantsLibrary.BackupTransfer.ConnectionType.UNC;
 
-        public string FtpServerPath { get; set; }
+        public string FtpServerPath => Server;
 
-        public string FtpPort { get; set; }
+        public string FtpPort => Port;
 
-        public string BackupUsername { get; set; }
+        public string BackupUsername => Login;
 
-        public string BackupPassword { get; set; }
+        public string BackupPassword => Password;
 
         /// <summary>
         /// A cron schedule ("* * * * *": at once); null with an existing backup.
