@@ -65,6 +65,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var repository = unitOfWork.Repository<DAL.LogRotation>();
                     var logRotationDetails = repository.GetById(input.LogRotationId);
                     AssertCondition(logRotationDetails != null, CommonConstants.LogRotationNotFound, CommonConstants.LogRotationNotFoundCode);
+                    logRotationDetails.ServerId = input.ServerId;
                     logRotationDetails.ConditionType = input.ConditionType;
                     logRotationDetails.ActionType = input.ActionType;
                     logRotationDetails.FileCountLimit = input.FileCountLimit;

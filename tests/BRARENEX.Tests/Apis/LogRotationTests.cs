@@ -17,7 +17,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""logrotation""; DELETE FROM ""hcconfigurations"" WHERE ""sectionname"" LIKE 'CustomPlan:%' OR ""sectionname"" = 'ScheduledJobs'");
+            HostingServer.Sql(@"DELETE FROM ""logrotation""; DELETE FROM ""hcconfigurations"" WHERE ""sectionname"" LIKE 'CustomPlan:%' OR ""sectionname"" = 'ScheduledJobs'; DELETE FROM ""servers"" WHERE ""name"" = 'rotation-other'");
             _server.Dispose();
         }
 
@@ -38,14 +38,16 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(id, (int)read["LogRotationId"]);
             Assert.Equal(30, (int)read["MaxLogAge"]);
 
+            // the rotation is moved to another server
+            int other = HostingServer.Scalar<int>(@"INSERT INTO ""servers"" (""name"", ""serverip"") VALUES ('rotation-other', '127.0.0.3') RETURNING ""serverid""");
             await _server.Ok(HttpMethod.Put, "log-rotation", new JObject
             {
-                ["LogRotationId"] = id, ["OwnerId"] = 1, ["ServerId"] = _server.ServerId, ["Active"] = true, ["MaxLogAge"] = 7, ["MaxLogSizeMb"] = 10, ["AutomaticChecked"] = false,
+                ["LogRotationId"] = id, ["OwnerId"] = 1, ["ServerId"] = other, ["Active"] = true, ["MaxLogAge"] = 7, ["MaxLogSizeMb"] = 10, ["AutomaticChecked"] = false,
                 ["ConditionType"] = "Age", ["ActionType"] = "Delete", ["FileCountLimit"] = 9
             });
-            Assert.Equal(7, HostingServer.Scalar<int>(@"SELECT ""maxlogage"" FROM ""logrotation"" WHERE ""logrotationid"" = " + id));
+            Assert.Equal(other + " 7", HostingServer.Scalar<string>(@"SELECT ""serverid"" || ' ' || ""maxlogage"" FROM ""logrotation"" WHERE ""logrotationid"" = " + id));
             Assert.Equal("Age Delete 9", HostingServer.Scalar<string>(@"SELECT ""conditiontype"" || ' ' || ""actiontype"" || ' ' || ""filecountlimit"" FROM ""logrotation"" WHERE ""logrotationid"" = " + id));
-            Assert.Equal("10", HostingServer.Scalar<string>(@"SELECT ""value"" FROM ""hcconfigurations"" WHERE ""sectionname"" = 'CustomPlan:" + _server.ServerId + @"' AND ""systemname"" = 'MaxLogSizeMb'"));
+            Assert.Equal("10", HostingServer.Scalar<string>(@"SELECT ""value"" FROM ""hcconfigurations"" WHERE ""sectionname"" = 'CustomPlan:" + other + @"' AND ""systemname"" = 'MaxLogSizeMb'"));
             Assert.Equal("", HostingServer.Scalar<string>(@"SELECT ""value"" FROM ""hcconfigurations"" WHERE ""systemname"" = 'DailyLogRotation'"));
 
             var deleted = await _server.Ok(HttpMethod.Delete, "log-rotation");

@@ -20,7 +20,7 @@ namespace BRARENEX.Tests.Web
         private const string BackEnd = "http://127.0.0.1:18582/";
 
         [Fact]
-        public void A_new_setting_is_added_and_a_kept_one_changed_with_its_enabled_state_as_the_back_end_names_it()
+        public void A_new_setting_is_added_and_a_kept_one_changed_with_its_server_and_enabled_state_as_the_back_end_names_it()
         {
             var requests = new List<string>();
             ActionResult added, changed;
@@ -36,7 +36,7 @@ namespace BRARENEX.Tests.Web
                         JObject sent;
                         using (var reader = new StreamReader(context.Request.InputStream))
                             sent = JObject.Parse(reader.ReadToEnd());
-                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " " + sent["Active"] + " " + sent["MaxLogAge"]);
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " " + sent["Active"] + " " + sent["MaxLogAge"] + " " + sent["ServerId"]);
                         sent["LogRotationId"] = 7;
                         var body = Encoding.UTF8.GetBytes(sent.ToString());
                         context.Response.ContentType = "application/json";
@@ -45,12 +45,12 @@ namespace BRARENEX.Tests.Web
                     }
                 });
 
-                added = new LogRotationSettingController().SetLogRotationSetting(new LogRotationSettingModel { IsEnable = true, DaysLimit = 30 });
-                changed = new LogRotationSettingController().SetLogRotationSetting(new LogRotationSettingModel { LogRotationId = 7, IsEnable = false, DaysLimit = 10 });
+                added = new LogRotationSettingController().SetLogRotationSetting(new LogRotationSettingModel { IsEnable = true, DaysLimit = 30, ServerId = 3 });
+                changed = new LogRotationSettingController().SetLogRotationSetting(new LogRotationSettingModel { LogRotationId = 7, IsEnable = false, DaysLimit = 10, ServerId = 4 });
                 Assert.True(server.Wait(10000));
             }
 
-            Assert.Equal(new[] { "POST /log-rotation True 30", "PUT /log-rotation False 10" }, requests);
+            Assert.Equal(new[] { "POST /log-rotation True 30 3", "PUT /log-rotation False 10 4" }, requests);
             var addedModel = Assert.IsType<LogRotationSettingModel>(Assert.IsType<ViewResult>(added).Model);
             Assert.True(addedModel.IsSuccess);
             Assert.Equal(30, addedModel.DaysLimit);

@@ -27,5 +27,9 @@ namespace BRARENEX.Web.Models.LogRotationSetting
         [Newtonsoft.Json.JsonProperty("MaxLogAge")]
         public int DaysLimit { get; set; }
         public int FileCountLimit { get; set; }
+        /// <summary>
+        /// The server whose websites' logs are rotated; a rotation without one is not run.
+        /// </summary>
+        public int ServerId { get; set; }
     }
 }
