@@ -84,10 +84,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         .Where(x => string.IsNullOrEmpty(searchDetails.ExternalIpAddress) || x.ExternalIpAddress == searchDetails.ExternalIpAddress)
                         .Where(x => string.IsNullOrEmpty(searchDetails.InternalIpAddress) || x.InternalIpAddress == searchDetails.InternalIpAddress)
                         .OrderBy(x => x.NatId).ToList();
+                    var natIpAddresses = Mapper.Map<IList<NatIpAddressDto>>(query.Skip((searchDetails.CurrentPage - 1) * searchDetails.PageSize).Take(searchDetails.PageSize));
+                    // each mapping shows its server's name and address
+                    foreach (var natIpAddress in natIpAddresses)
+                    {
+                        var server = unitOfWork.Repository<Servers>().GetById(natIpAddress.ServerId);
+                        natIpAddress.ServerName = server?.Name;
+                        natIpAddress.ServerIp = server?.ServerIp;
+                    }
                     return new NatIpAddressesDto
                     {
                         IsSuccess = true,
-                        NatIpAddresses = Mapper.Map<IList<NatIpAddressDto>>(query.Skip((searchDetails.CurrentPage - 1) * searchDetails.PageSize).Take(searchDetails.PageSize)),
+                        NatIpAddresses = natIpAddresses,
                         TotalRecords = query.Count
                     };
                 }

@@ -71,7 +71,8 @@ namespace BRARENEX.Tests.Apis
                 var natId = (int)added["NatId"];
 
                 var listed = await server.Send(HttpMethod.Get, "panel-conf/nat-ip-addresses?ServerId=" + serverId, SupportApi.Admin);
-                Assert.Equal("198.51.100.7", (string)Assert.Single(listed["NatIpAddresses"])["ExternalIpAddress"]);
+                var nat = Assert.Single(listed["NatIpAddresses"]);
+                Assert.Equal("198.51.100.7 test-nat 127.0.0.1", nat["ExternalIpAddress"] + " " + nat["ServerName"] + " " + nat["ServerIp"]);
 
                 await server.Send(HttpMethod.Delete, "panel-conf/nat-ip-addresses/" + natId, SupportApi.Customer, expected: HttpStatusCode.PreconditionFailed);
                 await server.Send(HttpMethod.Delete, "panel-conf/nat-ip-addresses/" + natId, SupportApi.Admin);
