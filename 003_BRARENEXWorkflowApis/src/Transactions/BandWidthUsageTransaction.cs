@@ -267,7 +267,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // the panel reads the users as UsersList, their traffic in KB (usages are in bytes unless Format scales them), their plans' bandwidth in KB
                 var limits = DiskBandwidthServicesTransaction.PlanLimits(uowScope, DiskBandwidthServicesTransaction.BandwidthResource);
                 return new UsersUsageReportDto() { usersUsages = usages, UsersList = usages?.Select(u => new UserUsageReportDto { UserId = u.UserId, UserName = u.UserName, TotalUsed = graphSeachDetails.Format == (int)BRARENEX.Common.BandWidthFormat.None ? u.Total / 1024 : u.Total,
-                    TotalAllocated = (limits.FirstOrDefault(l => l.UserId == u.UserId)?.Limit ?? 0) * 1024 }).ToList<UserUsageReportDto>() };
+                    TotalAllocated = (limits.FirstOrDefault(l => l.UserId == u.UserId)?.Limit ?? 0) * 1024 }).ToList<UserUsageReportDto>(),
+                    // every row carries the count of the users found before paging
+                    TotalRecords = usages?.FirstOrDefault()?.TotalCount ?? 0 };
             }
         }
     }

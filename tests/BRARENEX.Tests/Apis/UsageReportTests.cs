@@ -71,6 +71,7 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal(new[] { "customer-9401", "customer-9402" }, rows.Select(u => (string)u["UserName"]));
             Assert.Equal(new[] { 4.0, 2.0, 6.0 }, new[] { (double)rows[0]["Download"], (double)rows[0]["Upload"], (double)rows[0]["Total"] });
             Assert.Equal(6.0, (double)users["UsersList"].Single(u => (int)u["UserId"] == 9401)["TotalUsed"]);
+            Assert.Equal(users["UsersList"].Count(), (int)users["TotalRecords"]);
 
             // traffic of two months ago stays out of the last month's graph
             HostingServer.Sql(@"INSERT INTO ""bandwidthusage"" (""userid"", ""download"", ""usagedate"") VALUES (9401, 1, localtimestamp - interval '2 months')");
