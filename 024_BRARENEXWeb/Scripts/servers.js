@@ -162,3 +162,28 @@ $(document).on('click', 'form#WebServer button.move', function () {
     if ($(this).hasClass('up')) row.prevAll('tr').not('#phpVersionTemplate').first().before(row);
     else row.nextAll('tr').not('#phpVersionTemplate').first().after(row);
 });
+
+// The database role's instance forms (SqlServerInstance, MySqlInstance): their Save button posts the form's values to
+// AddDatabaseServerInstance under the names it takes (the password box of each form as adminPassword, MySQL's install
+// path as databasePath), with the server and role of the list above them (#DatabaseInstances).
+$(document).on('click', '#AddSQLServerInstance, #AddMySQLServerInstance', function () {
+    var form = $(this).closest('form'), sql = this.id == 'AddSQLServerInstance', list = $('#DatabaseInstances');
+    if (!form.valid()) return;
+    var value = function (name) { return form.find('[name="' + name + '"]').val(); };
+    Layout.Loading(true);
+    $.post(form.attr('action'), {
+        roleId: list.data('role-id'), serverId: list.data('server-id'), sqlServer: sql, serverName: value('ServerName'),
+        databasePath: value(sql ? 'DatabasePath' : 'InstallPath'), ipAddress: value('IpAddress'), port: value('Port'),
+        adminName: value('AdminName'), adminPassword: value(sql ? 'SqlAdminPassword' : 'MySqlAdminPassword')
+    }, Servers.DatabaseInstanceAnswer).always(function () { Layout.Loading(false); });
+});
+
+// The answer of adding or removing an instance: "Success,<server role>,<role>[,NotOnServer]" or a code. Shown as the
+// message of its code (ServerRoles/RenderResultMessage); a success shows the role's settings again, with the list.
+Servers.DatabaseInstanceAnswer = function (answer) {
+    var code = String(answer).split(',')[0], done = code == 'Success';
+    var show = function () {
+        $.getScript(Common.MakeUrl('ServerRoles/RenderResultMessage') + '?' + $.param({ success: done, errorCode: code, closeDialogue: false, hideMsg: !done }));
+    };
+    if (done) $('#ModelDialogBody').load($('#DatabaseInstances').data('url'), show); else show();
+};
