@@ -1069,7 +1069,8 @@ namespace BRARENEX.Web.Controllers
                 string activeDirectoryRoleScriptToExecute = string.Format("{0}_{1}.ps1", OSType.Windows, RoleTypeLabel.ActiveDirectory);
 
                 var runResult = _vmClient.RunPowershellScriptByScriptNameWithTimeout(roleModel.ServerId, activeDirectoryRoleScriptToExecute, new[] { AssemblyConstants.MsOnline, roleModel.AzureAdDomain,roleModel.IsLoggingEnabled.ToString() },OperationTimeout.TwentyMinutes);
-                if (runResult == CommonConstants.SuccessCode && !_serverClient.UpdateOffice365ServerRole(roleModel)) runResult = CommonConstants.ErrorServerUnavailableCode;
+                if (runResult == CommonConstants.SuccessCode && !_serverClient.UpdateOffice365ServerRole(roleModel))
+                    return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = false, errorCode = RefusedFieldMessage(), closeDialogue = false, hideMsg = "true" });
 
                 return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = runResult == CommonConstants.SuccessCode ? true : false, errorCode = runResult == CommonConstants.SuccessCode ? CommonConstants.SuccessCode : CommonConstants.ErrorServerUnavailableCode, closeDialogue = runResult == CommonConstants.SuccessCode ? false : true, hideMsg = runResult == CommonConstants.SuccessCode ? "true" : "false" });
             }
@@ -1420,13 +1421,13 @@ namespace BRARENEX.Web.Controllers
 
         #region "Private Methods"
         /// <summary>
-        /// The message of the first field a role's form was refused for; the server's unavailability when
-        /// no field was refused (the save itself failed). It goes in the query string, where HCQueryStringHandler refuses a
+        /// The message of the first field a role's form was refused for, else the back end's reason for refusing the role's
+        /// settings; the server's unavailability when neither was given. It goes in the query string, where HCQueryStringHandler refuses a
         /// straight quote, so an apostrophe is written as a typographic one.
         /// </summary>
         private string RefusedFieldMessage()
         {
-            return ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage).FirstOrDefault(m => !string.IsNullOrEmpty(m))?.Replace('\'', '\u2019') ?? CommonConstants.ErrorServerUnavailableCode;
+            return (ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage).FirstOrDefault(m => !string.IsNullOrEmpty(m)) ?? _serverClient.RoleSettingsRefusal)?.Replace('\'', '\u2019') ?? CommonConstants.ErrorServerUnavailableCode;
         }
 
         /// <summary>

@@ -250,6 +250,8 @@ namespace BRARENEX.Tests.Apis
                 var secondary = await server.SendAsync(HttpMethod.Post, "servers/" + serverId + "/roles/3", new StringContent(role.ToString(), Encoding.UTF8, "application/json"), Token);
 
                 Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+                // the refusal names the field it wants, as a missing [Required] field's does
+                Assert.Contains("The NameServer2 field is required.", JObject.Parse(await refused.Content.ReadAsStringAsync())["Errors"].Select(e => (string)e));
                 Assert.Equal(HttpStatusCode.Created, secondary.StatusCode);
             }
         }

@@ -78,5 +78,35 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("RenderResultMessage", result.RouteValues["action"]);
             Assert.Equal(true, result.RouteValues["success"]);
         }
+
+        [Fact]
+        public void A_role_s_settings_the_back_end_refuses_are_answered_with_its_reason()
+        {
+            RedirectToRouteResult refused;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    for (var i = 0; i < 3; i++)
+                    {
+                        var context = listener.GetContext();
+                        // the script runs, the role is read; its settings posted back are refused
+                        var post = context.Request.HttpMethod == "POST" && context.Request.Url.AbsolutePath.EndsWith("/roles/3");
+                        var body = Encoding.UTF8.GetBytes(post ? "{\"Errors\":[\"The Region field is required.\"]}" : "{\"ServerId\":5,\"RoleId\":3,\"Result\":\"Success\"}");
+                        context.Response.StatusCode = post ? 400 : 200;
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+                refused = (RedirectToRouteResult)new ServerRolesController().SaveOffice365Settings(new Office365ServerRole { ServerId = 5, RoleId = 3, CSPUserName = "partner@csp.example" });
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(false, refused.RouteValues["success"]);
+            Assert.Equal("The Region field is required.", refused.RouteValues["errorCode"]);
+        }
     }
 }

@@ -235,8 +235,9 @@ namespace BRARENEX.Workflow.Apis.Attributes.Validation
             if (!isValid)
             {
                 // The member name is attached so the failure is reported against the validated
-                // field; a null value becomes an empty string here, so the message is just ",".
-                return new ValidationResult(value + "," + "", new List<string> { validationContext.MemberName });
+                // field; the message is the one a missing [Required] field has ("The Region field is
+                // required."), which the refusal's answer carries (the empty value was no reason).
+                return new ValidationResult(new RequiredAttribute().FormatErrorMessage(validationContext.DisplayName), new List<string> { validationContext.MemberName });
             }
 
             return ValidationResult.Success;

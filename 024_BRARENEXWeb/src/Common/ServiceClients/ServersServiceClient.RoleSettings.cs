@@ -42,8 +42,15 @@ namespace BRARENEX.Web.Common.ServiceClients
             // the route's roleId is the catalogue role's; the body names the server's role by it alone (a row id
             // other than 0 would have to equal it)
             role.ServerRoleId = 0;
-            return AddUpdateServerRole(role).IsSuccess;
+            var status = AddUpdateServerRole(role);
+            RoleSettingsRefusal = status.IsSuccess ? null : status.ErrorDesc;
+            return status.IsSuccess;
         }
+
+        /// <summary>
+        /// Why the back end refused the last role settings saved (null when they were taken).
+        /// </summary>
+        public string RoleSettingsRefusal { get; private set; }
 
         public WebServerRole GetWebServerRoleSettings(int serverId, int roleId) { return GetRoleSettings(serverId, roleId, r => r.WebRoleSettings); }
         public DnsServerRole GetDnsServerRoleSettings(int serverId, int roleId) { return GetRoleSettings(serverId, roleId, r => r.DnsRoleSettings); }

@@ -247,12 +247,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var input = Newtonsoft.Json.Linq.JObject.FromObject(serverRole);
             input["ServerRole"] = Newtonsoft.Json.Linq.JObject.FromObject(new { serverRole.ServerId, serverRole.ServerRoleId, Name = serverRole.SystemName ?? serverRole.RoleType, Description = serverRole.DisplayName ?? serverRole.SystemName ?? serverRole.RoleType });
-            var jsonResult = ServiceClient.PostAsJsonAsync(GetServiceBaseUrl() + "servers/" + serverRole.ServerId + "/roles/" + serverRole.RoleId, input).Result;
-
-            var statusModel = jsonResult.Content.ReadAsAsync<StatusModel>().Result ?? new StatusModel { ErrorDesc = jsonResult.ReasonPhrase };
-            statusModel.IsSuccess = jsonResult.IsSuccessStatusCode;
-
-            return statusModel;
+            // a refusal (the back end's 400 of the role's settings) keeps its reason in ErrorDesc
+            return SendStatus<StatusModel>(HttpMethod.Post, new HcUriBuilder(BaseUri, "servers/" + serverRole.ServerId + "/roles/" + serverRole.RoleId), input);
         }
 
         /// <summary>
