@@ -109,7 +109,8 @@ CREATE TABLE "exchangejournalrule" (
     "mailboxquota" text,
     "journaladmin" text,
     "isenabled" boolean DEFAULT true,
-    "organizationid" integer NOT NULL UNIQUE,
+    -- a rule for each resource (and account) of the organization
+    "organizationid" integer NOT NULL,
     "ownerid" integer NOT NULL DEFAULT 0,
     "addedby" integer NOT NULL DEFAULT 0,
     -- the rule as set up for a resource of the organization (SetupOrganizationJournalRule)

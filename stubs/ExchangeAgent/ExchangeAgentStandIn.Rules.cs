@@ -1,9 +1,10 @@
 // Stand-in for the Exchange server provisioning agent, its organizations' mail-flow rules: the
-// journal rule with its journal mailbox, the disclaimer and the blocked domains rule of each
-// organization (one of each; a journal rule set up again takes the place of the one it had), kept in
-// memory. A journal mailbox's address must be free in the organization.
+// journal rules with their journal mailboxes (by name: a rule set up again under its name takes the
+// place of the one it had), the disclaimer and the blocked domains rule (one of each) of each
+// organization, kept in memory. A journal mailbox's address must be free in the organization.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using BRARENEX.Common.Provisioning.Dtos;
 using BRARENEX.Common.Provisioning.Dtos.Exchange;
 
@@ -13,14 +14,19 @@ namespace BRARENEX.Stubs.ExchangeAgent
     {
         #region Mail-flow rules
 
-        private readonly Dictionary<string, JournalRulePDto> _journalRules = new Dictionary<string, JournalRulePDto>(StringComparer.OrdinalIgnoreCase);
+        private readonly List<JournalRulePDto> _journalRules = new List<JournalRulePDto>();
         private readonly Dictionary<string, ExchangeMailDisclaimerPDto> _disclaimers = new Dictionary<string, ExchangeMailDisclaimerPDto>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, BlockedDomainsRulePDto> _blockedDomainsRules = new Dictionary<string, BlockedDomainsRulePDto>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
-        /// The organization's journal rule, disclaimer or blocked domains rule, or null.
+        /// The organization's journal rule (of the name given, else its first), disclaimer or blocked domains rule, or null.
         /// </summary>
-        public JournalRulePDto JournalRuleOf(string organizationName) => RuleOf(_journalRules, organizationName);
+        public JournalRulePDto JournalRuleOf(string organizationName, string journalRuleName = null)
+        {
+            lock (_recipients)
+                return JournalRulesOf(organizationName, journalRuleName).FirstOrDefault();
+        }
+
         public ExchangeMailDisclaimerPDto DisclaimerOf(string organizationName) => RuleOf(_disclaimers, organizationName);
         public BlockedDomainsRulePDto BlockedDomainsRuleOf(string organizationName) => RuleOf(_blockedDomainsRules, organizationName);
 
@@ -28,21 +34,41 @@ namespace BRARENEX.Stubs.ExchangeAgent
         {
             lock (_recipients)
             {
-                // the organization's one journal rule: a new one takes the place of the one it had
+                // a rule of the organization by its name: set up again, it takes the place of the one it had
                 var refused = Refusal(journalRulePDto.OrganizationName, journalRulePDto.JournalingMailbox);
                 if (refused != null)
                     return new MailboxStatusPDto { IsSucceed = false, StatusCode = ResponseStatus.Error, StatusMessage = refused.StatusMessage };
                 journalRulePDto.JournalingMailboxPassword = null;
-                _journalRules[journalRulePDto.OrganizationName] = journalRulePDto;
+                _journalRules.RemoveAll(JournalRulesOf(journalRulePDto.OrganizationName, journalRulePDto.JournalRuleName ?? "").Contains);
+                _journalRules.Add(journalRulePDto);
                 return new MailboxStatusPDto { IsSucceed = true, StatusCode = ResponseStatus.Success, StatusMessage = "Journal rule set up", Guid = Guid.NewGuid().ToString(), PrimarySmtpAddress = journalRulePDto.JournalingMailbox };
             }
         }
 
-        public StatusPDto RemoveOrganizationJournalRule(JournalRulePDto journalRulePDto) => Remove(_journalRules, journalRulePDto.OrganizationName, "journal rule");
+        /// <summary>
+        /// Removes the organization's journal rule of the name given, or all of them when no name is given.
+        /// </summary>
+        public StatusPDto RemoveOrganizationJournalRule(JournalRulePDto journalRulePDto)
+        {
+            lock (_recipients)
+                return _journalRules.RemoveAll(JournalRulesOf(journalRulePDto.OrganizationName, journalRulePDto.JournalRuleName).Contains) > 0
+                    ? Status(true, "The journal rule was removed") : Status(false, "The organization has no journal rule");
+        }
 
-        public StatusPDto UpdateOrganizationJournalRule(JournalRulePDto journalRulePDto) => Change(_journalRules, journalRulePDto.OrganizationName, "journal rule", r => r.Enabled = journalRulePDto.Enabled);
+        /// <summary>
+        /// Switches the organization's journal rule of the name given (all of them when no name is given) on or off.
+        /// </summary>
+        public StatusPDto UpdateOrganizationJournalRule(JournalRulePDto journalRulePDto)
+        {
+            lock (_recipients)
+            {
+                var rules = JournalRulesOf(journalRulePDto.OrganizationName, journalRulePDto.JournalRuleName);
+                rules.ForEach(r => r.Enabled = journalRulePDto.Enabled);
+                return rules.Any() ? Status(true, "The journal rule was changed") : Status(false, "The organization has no journal rule");
+            }
+        }
 
-        public JournalRulePDto GetOrganizationJournalRule(JournalRulePDto journalRulePDto) => JournalRuleOf(journalRulePDto.OrganizationName);
+        public JournalRulePDto GetOrganizationJournalRule(JournalRulePDto journalRulePDto) => JournalRuleOf(journalRulePDto.OrganizationName, journalRulePDto.JournalRuleName);
 
         public StatusPDto AddOrganizationDisclaimer(ExchangeMailDisclaimerPDto mailDisclaimerPDto) => Add(_disclaimers, mailDisclaimerPDto.OrganizationName, "disclaimer", mailDisclaimerPDto);
 
@@ -81,6 +107,10 @@ namespace BRARENEX.Stubs.ExchangeAgent
         public BlockedDomainsRulePDto GetOrganizationBlockedDomainsRule(BlockedDomainsRulePDto blockedDomainsRulePDto) => BlockedDomainsRuleOf(blockedDomainsRulePDto.OrganizationName);
 
         public StatusPDto EnableDisableOrganizationBlockedDomainsRule(BlockedDomainsRulePDto blockedDomainsRulePDto) => Change(_blockedDomainsRules, blockedDomainsRulePDto.OrganizationName, "blocked domains rule", r => r.Enabled = blockedDomainsRulePDto.Enabled);
+
+        private List<JournalRulePDto> JournalRulesOf(string organizationName, string journalRuleName) =>
+            _journalRules.Where(r => string.Equals(r.OrganizationName, organizationName, StringComparison.OrdinalIgnoreCase)
+                && (journalRuleName == null || string.Equals(r.JournalRuleName ?? "", journalRuleName, StringComparison.OrdinalIgnoreCase))).ToList();
 
         private T RuleOf<T>(Dictionary<string, T> rules, string organizationName) where T : class
         {

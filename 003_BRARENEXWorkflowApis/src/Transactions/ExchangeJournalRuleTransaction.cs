@@ -307,7 +307,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var uow = new UnitOfWorkScope();
             // switched on the organization's Exchange server first; a refusal changes nothing
             var organization = uow.Repository<Organization>().GetById(input.OrganizationId);
-            var pdto = new JournalRulePDto { OrganizationName = organization?.SystemName, Enabled = input.IsEnabled };
+            // the rule of the resource, by its name on the server
+            var rule = uow.ExchangeJournalRules.FirstOrDefault(e => e.ResourceId == input.ResourceId && e.OrganizationId == input.OrganizationId);
+            var pdto = new JournalRulePDto { OrganizationName = organization?.SystemName, JournalRuleName = rule?.JournalRuleName ?? "", Enabled = input.IsEnabled };
             var switched = organization == null ? Refused(Messages.OrganizationNotFound) : StatusOf(ExchangeOf(organization, pdto).UpdateOrganizationJournalRule(pdto));
             if (!switched.IsSuccess)
             {

@@ -262,6 +262,17 @@ namespace BRARENEX.Tests.Apis
             Assert.Null(_exchange.JournalRuleOf("fabrikam"));
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangejournalrule"""));
 
+            // a rule for each of two resources, kept side by side on the server and in the database
+            long domainsId = HostingServer.Scalar<long>(@"SELECT ""resourceid"" FROM ""resource"" WHERE ""resourceid"" <> " + resourceId + " ORDER BY 1 LIMIT 1");
+            await _server.Ok(HttpMethod.Post, journal, rule);
+            await _server.Ok(HttpMethod.Post, journal, new JObject { ["ResourceId"] = domainsId, ["JournalRuleName"] = "domains", ["JournalingMailbox"] = "journal2@fabrikam.example", ["JournalingMailboxPassword"] = "Secret-1", ["MailboxSize"] = "1024" });
+            await _server.Ok(HttpMethod.Put, journal + "/enable-disable", new JObject { ["ResourceId"] = domainsId, ["IsEnabled"] = false });
+            Assert.True(_exchange.JournalRuleOf("fabrikam", "all mail").Enabled);
+            Assert.False(_exchange.JournalRuleOf("fabrikam", "domains").Enabled);
+            Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangejournalrule"""));
+            await _server.Ok(HttpMethod.Delete, journal);
+            Assert.Null(_exchange.JournalRuleOf("fabrikam"));
+
             var disclaimers = "exchange/organizations/" + organizationId + "/mail-disclaimers";
             await _server.Ok(HttpMethod.Post, disclaimers, new JObject { ["DisplayName"] = "legal", ["DisclaimerText"] = "Confidential", ["Location"] = "Append", ["FallbackAction"] = "Wrap" });
             Assert.Equal("Confidential", _exchange.DisclaimerOf("fabrikam").DisclaimerText);
