@@ -150,7 +150,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             public LitigationHoldSettingsDto LitigationHold => Controller.Read<LitigationHoldSettingsDto>((e, p) => e.GetMailboxLitigationHoldSettings(p));
 
-            public ExchangeMailboxOutOfOfficeDto AutoReplyConfiguration => Controller.Read<ExchangeMailboxOutOfOfficeDto>((e, p) => e.GetMailboxAutoReplyConfiguration(p));
+            public ExchangeMailboxOutOfOfficeDto AutoReplyConfiguration => ExchangeMailboxController.EnabledByState(Controller.Read<ExchangeMailboxOutOfOfficeDto>((e, p) => e.GetMailboxAutoReplyConfiguration(p)));
 
             public ExchangeMailboxForwardingDto ForwardingAddress => Controller.Read<ExchangeMailboxForwardingDto>((e, p) => e.GetUserForwardingAddress(p));
 
@@ -441,8 +441,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
                 if (details.MailboxAutoReplyConfiguration != null)
                 {
-                    var autoReply = Convert<ExchangeMailboxOutOfOfficePDto>(details.MailboxAutoReplyConfiguration);
-                    autoReply.UserPrincipalName = _mailbox.UserPrincipalName;
+                    var autoReply = AutoReplyOf(details.MailboxAutoReplyConfiguration);
                     Ensure(_server.Endpoint(autoReply).SetMailboxAutoReplyConfiguration(autoReply));
                 }
                 if (!string.IsNullOrEmpty(details.MailboxActiveSyncPolicy))
@@ -592,9 +591,32 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
             public StatusDto SetUserMailboxAutoReplyConfiguration(ExchangeMailboxSettingsPDto exchdef)
             {
-                var autoReply = Convert<ExchangeMailboxOutOfOfficePDto>(_input);
-                autoReply.UserPrincipalName = _mailbox.UserPrincipalName;
+                var autoReply = AutoReplyOf((ExchangeMailboxOutOfOfficeDto)_input);
                 return StatusOf(_server.Endpoint(autoReply).SetMailboxAutoReplyConfiguration(autoReply));
+            }
+
+            /// <summary>
+            /// The mailbox's automatic replies as the server takes them: switched on or off as its AutoReplyState, the
+            /// reply outside the organization as its ExternalAudience (All or None) unless one is given.
+            /// </summary>
+            private ExchangeMailboxOutOfOfficePDto AutoReplyOf(ExchangeMailboxOutOfOfficeDto input)
+            {
+                var autoReply = Convert<ExchangeMailboxOutOfOfficePDto>(input);
+                autoReply.UserPrincipalName = _mailbox.UserPrincipalName;
+                autoReply.AutoReplyState = input.EnableAutoReply ? "Enabled" : "Disabled";
+                autoReply.ExternalAudience = string.IsNullOrEmpty(input.ExternalAudience) ? (input.SendExternalMessage ? "All" : "None") : input.ExternalAudience;
+                return autoReply;
+            }
+
+            /// <summary>
+            /// The automatic replies the server answered, switched on unless their AutoReplyState is Disabled, sent
+            /// outside the organization unless their ExternalAudience is None.
+            /// </summary>
+            public static ExchangeMailboxOutOfOfficeDto EnabledByState(ExchangeMailboxOutOfOfficeDto read)
+            {
+                read.EnableAutoReply = !string.IsNullOrEmpty(read.AutoReplyState) && !string.Equals(read.AutoReplyState, "Disabled", StringComparison.OrdinalIgnoreCase);
+                read.SendExternalMessage = !string.IsNullOrEmpty(read.ExternalAudience) && !string.Equals(read.ExternalAudience, "None", StringComparison.OrdinalIgnoreCase);
+                return read;
             }
 
             /// <summary>

@@ -77,6 +77,23 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task Automatic_replies_switched_on_reach_the_server_and_read_back_on_and_off_again()
+        {
+            int organizationId = await Organization();
+            int id = (int)(await _server.Ok(HttpMethod.Post, "exchange/mailboxes", Mailbox(organizationId, "ann", "Ann Lee")))["MailboxId"];
+            var autoReply = "exchange/mailboxes/" + id + "/auto-reply";
+            await _server.Ok(HttpMethod.Put, autoReply, new JObject { ["EnableAutoReply"] = true, ["InternalMessage"] = "Away", ["SendExternalMessage"] = true, ["ExternalMessage"] = "Out" });
+            Assert.Equal("Enabled", _exchange.RecipientOf("ann@fabrikam.example").AutoReply.AutoReplyState);
+            var read = await _server.Ok(HttpMethod.Get, autoReply);
+            Assert.True((bool)read["EnableAutoReply"]);
+            Assert.True((bool)read["SendExternalMessage"]);
+
+            await _server.Ok(HttpMethod.Put, autoReply, new JObject { ["EnableAutoReply"] = false });
+            Assert.Equal("Disabled", _exchange.RecipientOf("ann@fabrikam.example").AutoReply.AutoReplyState);
+            Assert.False((bool)(await _server.Ok(HttpMethod.Get, autoReply))["EnableAutoReply"]);
+        }
+
+        [Fact]
         public async Task A_mailbox_joins_and_leaves_a_list_the_distribution_list_routes_made()
         {
             int organizationId = await Organization();
