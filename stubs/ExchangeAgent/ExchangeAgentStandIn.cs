@@ -262,7 +262,7 @@ namespace BRARENEX.Stubs.ExchangeAgent
         public StatusPDto CreateArchiveMailbox(ExchangeMailboxSettingsPDto m) =>
             Change(m.UserPrincipalName, r => r.Archive = new ExchangeArchiveMailboxPDto
             {
-                UserPrincipalName = m.UserPrincipalName, ArchiveName = "In-Place Archive - " + r.Mailbox.DisplayName, ArchiveDatabase = m.AdvancedProperties?.MailboxDatabase,
+                UserPrincipalName = m.UserPrincipalName, ArchiveName = string.IsNullOrEmpty(m.ArchiveName) ? "In-Place Archive - " + r.Mailbox.DisplayName : m.ArchiveName, ArchiveDatabase = m.AdvancedProperties?.MailboxDatabase,
                 ArchiveQuota = m.AdvancedProperties?.ProhibitSend ?? 0, ArchiveWarningQuota = m.AdvancedProperties?.WarnAt ?? 0, IsEnabled = true
             });
 

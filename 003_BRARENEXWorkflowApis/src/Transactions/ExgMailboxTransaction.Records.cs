@@ -398,10 +398,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
 
             /// <summary>
-            /// Enables the mailbox's archive on the Exchange server (in the database and with the quota
-            /// given) and records it on the mailbox; answers the archive.
+            /// Enables the mailbox's archive on the Exchange server (in the database, with the quota and
+            /// name given) and records it on the mailbox; answers the archive.
             /// </summary>
-            public object SpCMailboxAddArchiveMailbox(int mailboxId, string archiveDatabase, int? domainServerId, string quota, int? primaryTenantId, int? assignedTenantId, int apiUserId)
+            public object SpCMailboxAddArchiveMailbox(int mailboxId, string archiveDatabase, int? domainServerId, string quota, int? primaryTenantId, int? assignedTenantId, int apiUserId, string archiveName = null)
             {
                 var mailbox = Mailboxes.GetById(mailboxId);
                 if (mailbox == null)
@@ -412,7 +412,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     UserPrincipalName = mailbox.UserPrincipalName,
                     OrganizationName = mailbox.ExchangeServer.Organization.SystemName,
-                    AdvancedProperties = new BRARENEX.Common.Provisioning.Dtos.Exchange.ExchAdvancePropertiesPDto { MailboxDatabase = archiveDatabase }
+                    AdvancedProperties = new BRARENEX.Common.Provisioning.Dtos.Exchange.ExchAdvancePropertiesPDto { MailboxDatabase = archiveDatabase },
+                    ArchiveName = archiveName
                 };
                 var endpoint = mailbox.ExchangeServer.Endpoint(pdto);
                 var status = StatusOf(endpoint.CreateArchiveMailbox(pdto));

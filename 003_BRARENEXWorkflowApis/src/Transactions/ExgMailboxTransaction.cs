@@ -560,7 +560,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // PowerShell command to enable archive mailbox
                 var result = exchangeMailbox.Sp.SpCMailboxAddArchiveMailbox(arcMbxDet.MailboxId,
                     arcMbxDet.ArchiveMailboxDatabase, arcMbxDet.DomainServerId, arcMbxDet.ArchiveQuota,
-                    arcMbxDet.PrimaryTenantId, arcMbxDet.AssignedTenantId, arcMbxDet.ApiUserId);
+                    arcMbxDet.PrimaryTenantId, arcMbxDet.AssignedTenantId, arcMbxDet.ApiUserId, arcMbxDet.ArchiveName);
 
                 return new ExchangeArchiveMailboxController((CExchangeArchiveMailbox)result).Model;
             }

@@ -63,7 +63,7 @@ namespace BRARENEX.Tests.Apis
 
             // an archive made answers success and is read back
             await _server.Ok(HttpMethod.Post, "exchange/mailboxes/" + id + "/archive-mailbox", new JObject { ["ArchiveName"] = "Ann Archive" });
-            Assert.NotEmpty((await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id + "/archive-mailbox"))["ArchiveMailboxes"]);
+            Assert.Equal("Ann Archive", (string)(await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id + "/archive-mailbox"))["ArchiveMailboxes"].Single()["ArchiveName"]);
 
             await _server.Ok(HttpMethod.Put, "exchange/mailboxes/" + id + "/enable-disable", new JObject { ["MailboxId"] = id, ["IsDisabled"] = true });
             Assert.True(_exchange.RecipientOf("ann@fabrikam.example").IsDisabled);

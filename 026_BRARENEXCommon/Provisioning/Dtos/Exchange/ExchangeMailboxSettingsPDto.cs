@@ -49,5 +49,11 @@ namespace BRARENEX.Common.Provisioning.Dtos.Exchange
 
         [DataMember]
         public ExchAdvancePropertiesPDto AdvancedProperties { get; set; }
+
+        /// <summary>
+        /// The name an archive made for the mailbox is given (CreateArchiveMailbox).
+        /// </summary>
+        [DataMember]
+        public string ArchiveName { get; set; }
     }
 }
