@@ -1409,6 +1409,21 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 ExgBulkMailboxDto bulkModel = new ExgBulkMailboxDto();
                 bulkModel.CommandStatus = new CommandStatusDto();
 
+                // the mailboxes and settings as the panel's form sends them, where no Guid names the mailboxes: all the
+                // organization's (IsAllUsers) or those of ExchangeRecipients' addresses, with its mail services and sizes
+                if (!inputDto.BulkMailbox.Any())
+                {
+                    var addresses = (inputDto.ExchangeRecipients ?? new List<ExchangeRecipientDto>()).Select(r => r.EmailAddress).ToList();
+                    inputDto.BulkMailbox = new EntityCollection<CExchangeMailbox>(scope) { Filter = { m => m.OrganizationId == inputDto.OrganizationId && (inputDto.IsAllUsers || addresses.Contains(m.UserPrincipalName, StringComparer.OrdinalIgnoreCase) || addresses.Contains(m.EmailAddress, StringComparer.OrdinalIgnoreCase)) } }
+                        .ToList().Select(m => new ExgMailboxDto { Guid = m.Guid }).ToList();
+                    inputDto.MailboxAdvancedProperties = inputDto.MailboxAdvancedProperties ?? new UserMailboxAdvancedPropertiesDto
+                    {
+                        MailboxSize = inputDto.MailboxSize, ProhibitSend = inputDto.ProhibitSend, WarnAt = inputDto.WarnAt, MaxIncomingMsgSize = inputDto.MaxIncomingMsgSize, MaxOutgoingMsgSize = inputDto.MaxOutgoingMsgSize,
+                        IMAP = inputDto.IMAP, POP = inputDto.POP, MAPI = inputDto.MAPI, OWA = inputDto.OWA, HideFromAddressBook = inputDto.HideFromAddressBook,
+                        IsRetentionDefault = inputDto.IsRetentionDefault, RetentionDays = inputDto.RetentionDays, IsPermanentDelete = inputDto.IsPermanentDelete
+                    };
+                }
+
                 var resourceFilter = new EntityCollection<CResourceResource>(scope)
                 {
                     Filter = { filter => filter.ObjectGUID.WhereIn(inputDto.BulkMailbox.Select(user => user.Guid).ToList()) }
@@ -1505,6 +1520,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 }
 
                 bulkModel.CommandStatus.CommandCounter = mailboxes.Count;
+                // done when no mailbox's change was refused
+                bulkModel.IsSuccess = !testResult.Values.Any(isError => isError == true);
 
                 SPs.Sps.DeleteBulkAddTask(null, inputDto.PerTaskId, false).FirstOrDefault();
 

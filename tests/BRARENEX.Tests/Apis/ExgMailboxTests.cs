@@ -94,6 +94,22 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_bulk_edit_changes_the_mailboxes_of_the_addresses_chosen_and_no_other()
+        {
+            int organizationId = await Organization();
+            await _server.Ok(HttpMethod.Post, "exchange/mailboxes", Mailbox(organizationId, "ann", "Ann Lee"));
+            await _server.Ok(HttpMethod.Post, "exchange/mailboxes", Mailbox(organizationId, "bob", "Bob Ray"));
+            await _server.Ok(HttpMethod.Put, "exchange/mailboxes/" + organizationId + "/bulk", new JObject
+            {
+                ["IsAllUsers"] = false, ["ExchangeRecipients"] = new JArray(new JObject { ["EmailAddress"] = "ann@fabrikam.example" }), ["POP"] = true, ["OWA"] = true, ["ProhibitSend"] = 500
+            });
+            var changed = _exchange.RecipientOf("ann@fabrikam.example").Advanced;
+            Assert.True(changed.Pop && changed.Owa && !changed.Imap);
+            Assert.Equal(500, changed.ProhibitSend);
+            Assert.Equal(0, _exchange.RecipientOf("bob@fabrikam.example").Advanced.ProhibitSend);
+        }
+
+        [Fact]
         public async Task A_mailbox_joins_and_leaves_a_list_the_distribution_list_routes_made()
         {
             int organizationId = await Organization();

@@ -787,6 +787,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, RoutePrefix + "/" + ExgMailboxController.UpdateBulkExgMailbox);
             url.AddParameter("organizationId", inputBulkMailboxModel.OrganizationId);
+            // the mailboxes ticked go as the recipients the back end reads
+            inputBulkMailboxModel.ExchangeRecipients = inputBulkMailboxModel.ExchangeRecipients ?? (inputBulkMailboxModel.RecipientsAddresses ?? new List<string>()).Select(a => new ExchangeRecipientModel { EmailAddress = a }).ToList();
             return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, inputBulkMailboxModel);
         }
 
