@@ -161,14 +161,15 @@ namespace BRARENEX.Workflow.Apis.Controllers
             input.QuotaReceivingProhibited = UnitConversionHelper.ToMegaBytes(organization.StorageLimit, Convert.ToInt32(quotaSendAndReceivePercent));
             var results = _publicFolderTransaction.AddExchangePublicFolder(input);
 
-            if (results != null)
+            if (results != null && results.IsSuccess)
             {
                 GetDetails(results, out string publicFolderName, out string serverName, out Guid guidIdentity);
                 SynchronizeAD(publicFolderName, serverName, guidIdentity, AppConstants.ActiveDirectory.ExchangePublicFolder.ObjectGuid);
                 AssignPermission(new ExchangeFullPermissionDto { ExchangeServerId = input.ExchangeServerId, PrimaryEntityADObjectId = results.ADObjectId, PrimaryEntityId = results.PublicFolderId, UserId = input.OrganizationId, PermittedADUserId = AppConstants.ActiveDirectory.ExchangePublicFolder.PunlicFolderSMOId }, nameof(ExchangePublicFolder));
                 return Request.CreateResponse(HttpStatusCode.Created, new ResultsDto { Results = results, CrudOperationType = (int)CrudOperation.Added });
             }
-            return Request.CreateResponse(HttpStatusCode.BadRequest);
+            // a folder the transaction or the Exchange server refused, with its reason
+            return Request.CreateResponse(HttpStatusCode.BadRequest, results);
         }
 
         /// <summary>

@@ -141,16 +141,17 @@ namespace BRARENEX.Web.Controllers
             model.PrimaryDomain = pfMailBox.PrimarySmtpAddress.Split(new char[] { '@' }, StringSplitOptions.RemoveEmptyEntries).Last();
             ExchangePublicFolderModel result = _exchangePublicFolderServiceClient.AddPublicFolder(model);
 
-            if (result != null)
+            if (result != null && result.IsSuccess)
             {
                 Noticifications = NotificationMessage.GetNotifyMessage(ExchangePublicFolderControllerResources.Notify_AddPublicFolder, eNotifyMessage.Insert);
                 SuccessNotification(Noticifications, true);
                 Noticifications.Clear();
             }
 
-            if (result == null)
+            if (result == null || !result.IsSuccess)
             {
-                Noticifications.Add(NotificationHelper.PrepareNotification(false,model.IsLargeReport));
+                // the back end's reason where it gave one
+                Noticifications.Add(string.IsNullOrEmpty(result?.ErrorDesc) ? NotificationHelper.PrepareNotification(false,model.IsLargeReport) : new Notification(eNotifyMessage.Error.ToString(), result.ErrorDesc));
                 ErrorNotification(Noticifications);
                 return View("AddExchangePublicFolder", model);
             }

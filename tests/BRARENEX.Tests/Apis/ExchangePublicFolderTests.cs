@@ -63,6 +63,11 @@ namespace BRARENEX.Tests.Apis
             var list = await _server.Ok(HttpMethod.Get, "exchange/public-folders?OrganizationId=" + organizationId);
             Assert.Equal("Sales _", (string)list["Results"].Single()["DisplayName"]);
             Assert.Equal(ownerId, (int)list["Results"].Single()["OwnerId"]);
+            // the same name again is refused with the server's reason, and no row is added
+            (status, answer) = await _server.Send(HttpMethod.Post, "exchange/public-folders", new JObject { ["OrganizationId"] = organizationId, ["PFName"] = "sales", ["DisplayName"] = "Sales again", ["MailServerType"] = "exchange2016" });
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Contains("already exists", (string)answer["Message"]);
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangepublicfolder"""));
             await _server.Ok(HttpMethod.Put, "exchange/public-folders/" + folderId + "/general-properties", new JObject { ["ProhibitSend"] = 900, ["WarnAt"] = 800, ["AgeLimitsDays"] = 60 });
             var general = (await _server.Ok(HttpMethod.Get, "exchange/public-folders/" + folderId + "/general-properties"))["Results"];
             Assert.Equal(800, (int)general["WarnAt"]);

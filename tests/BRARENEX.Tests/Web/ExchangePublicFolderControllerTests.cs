@@ -93,6 +93,7 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("AddExchangePublicFolder", refusal.ViewName);
             Assert.Equal("Nameless", ((ExchangePublicFolderModel)refusal.Model).DisplayName);
             Assert.True(((List<Notification>)refusal.ViewData["Notifications"]).Single().IsError);
+            Assert.Equal("The request is invalid.", ((List<Notification>)refusal.ViewData["Notifications"]).Single().Message);
 
             Assert.Equal("GET /exchange/public-folders/4/permissions", requests[5]);
             Assert.StartsWith("PUT /exchange/public-folders/4/permissions {", requests[6]);

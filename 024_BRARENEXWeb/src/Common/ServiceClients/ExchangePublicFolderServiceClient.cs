@@ -82,14 +82,20 @@ namespace BRARENEX.Web.Common.ServiceClients
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExchangePublicFolderController.AddPublicFolder);
             var input = JObject.FromObject(publicFodlerDetail);
             input["MailDomainName"] = publicFodlerDetail.PrimaryDomain ?? publicFodlerDetail.MaildomainName;
-            var added = Results<ExchangePublicFolderModel>(HttpRequestHelper<JObject, JObject>.Instance.Urlsetting(url, input)
-                                   .HttpMethod(HttpMethod.Post).Run());
+            var answer = HttpRequestHelper<JObject, JObject>.Instance.Urlsetting(url, input)
+                                   .HttpMethod(HttpMethod.Post).Run();
+            var added = Results<ExchangePublicFolderModel>(answer);
             if (added != null)
             {
                 added.Id = added.PublicFolderId;
                 added.IsSuccess = true;
             }
-            return added;
+            // a refusal: the back end's reason (the refused folder's message, or its model errors)
+            return added ?? (answer == null ? null : new ExchangePublicFolderModel
+            {
+                IsSuccess = false,
+                ErrorDesc = (string)answer["Message"] ?? (answer["Errors"] is JArray errors ? string.Join(" ", errors.Select(e => (string)e)) : null)
+            });
         }
 
         public StatusModel UpdatePublicFolder(ExchangePublicFolderModel input)
