@@ -76,7 +76,7 @@ namespace BRARENEX.Web.Controllers
             var saveNewPfMailbox = _exgConfServiceClient.AddNewExchangePfMailbox(obj => new SharedModel
             {
                 ID = obj.ID
-            }, exgPfMailboxModel.PfMailboxName, exgPfMailboxModel.ServerRoleId, exgPfMailboxModel.MailboxServerID, exgPfMailboxModel.UserID, loggedInUserName()).ToList().FirstOrDefault();
+            }, exgPfMailboxModel.PfMailboxName, exgPfMailboxModel.ServerRoleId, exgPfMailboxModel.MailboxDatabase, exgPfMailboxModel.UserID, loggedInUserName()).ToList().FirstOrDefault();
             // The id of the first returned row goes back as JSON. DenyGet means this result is
             // only served to POST requests.
             return Json(saveNewPfMailbox.ID, JsonRequestBehavior.DenyGet);

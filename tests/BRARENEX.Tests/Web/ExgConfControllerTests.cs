@@ -15,7 +15,8 @@ namespace BRARENEX.Tests.Web
     /// <summary>
     /// The panel's delete of an ActiveSync policy through its service clients, at a listener standing
     /// in for the back end: the policy's number in the role's list is answered when the back end no
-    /// longer lists it, 0 when it refused; an organization's AD sync switched.
+    /// longer lists it, 0 when it refused; an organization's AD sync switched; a public folder mailbox added on the
+    /// database the form names.
     /// </summary>
     public class ExgConfControllerTests
     {
@@ -91,6 +92,40 @@ namespace BRARENEX.Tests.Web
             Assert.StartsWith("PUT /exchange/organizations-settings/9/ad-sync|", request);
             Assert.Contains("\"IsADSync\":true", request);
             Assert.False(((BRARENEX.Web.Models.Shared.StatusModel)result.Data).IsSuccess);
+        }
+
+        [Fact]
+        public void A_public_folder_mailbox_is_added_on_the_database_named_on_the_form()
+        {
+            var requests = new List<string>();
+            JsonResult result;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    // the add, then the role's public folder mailboxes and mailbox databases
+                    foreach (var answer in new[] { "{}", "{\"PfMailboxes\":[{\"PfMailboxName\":\"PF1\"}]}", "{\"MailboxDatabases\":[{\"MailboxDatabaseName\":\"DB 03\"}]}" })
+                    {
+                        var context = listener.GetContext();
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + "|" + new System.IO.StreamReader(context.Request.InputStream).ReadToEnd());
+                        var body = Encoding.UTF8.GetBytes(answer);
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                var controller = new ExgConfController();
+                controller.ControllerContext = new ControllerContext(new SignedInContext(), new RouteData(), controller);
+                result = (JsonResult)controller.AddPfMailbox(new BRARENEX.Web.Models.Exchange.ExchangePfMailboxModel { ServerRoleId = 3, PfMailboxName = "PF1", MailboxDatabase = "DB 03" });
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.StartsWith("POST /exchange/3/public-folder-mailboxes|", requests[0]);
+            Assert.Contains("\"MailboxDatabase\":\"DB 03\"", requests[0]);
+            Assert.Equal(1, result.Data);
         }
 
         /// <summary>

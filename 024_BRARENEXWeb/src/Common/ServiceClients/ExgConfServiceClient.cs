@@ -372,12 +372,11 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Adds the public folder mailbox named pfMailboxName on the database numbered mailboxDBId.
+        /// Adds the public folder mailbox named pfMailboxName on the mailbox database of that name.
         /// </summary>
-        public IEnumerable<T> AddNewExchangePfMailbox<T>(Func<SharedModel, T> map, string pfMailboxName, int serverRoleId, int mailboxDBId, int userId, string userName)
+        public IEnumerable<T> AddNewExchangePfMailbox<T>(Func<SharedModel, T> map, string pfMailboxName, int serverRoleId, string mailboxDatabase, int userId, string userName)
         {
-            var database = MailboxDatabasesOf(serverRoleId).FirstOrDefault(d => d.ID == mailboxDBId);
-            var status = AddPfMailbox(new ExchangePfMailboxModel { ServerRoleId = serverRoleId, PfMailboxName = pfMailboxName, MailboxDatabase = database?.MailboxDatabaseName });
+            var status = AddPfMailbox(new ExchangePfMailboxModel { ServerRoleId = serverRoleId, PfMailboxName = pfMailboxName, MailboxDatabase = mailboxDatabase });
             return new[] { map(Shared(status, Succeeded(status) ? PfMailboxesOf(serverRoleId, 0).FirstOrDefault(p => p.PfMailboxName == pfMailboxName)?.Id ?? 0 : 0)) };
         }
 
