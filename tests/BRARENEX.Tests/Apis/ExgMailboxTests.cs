@@ -63,7 +63,7 @@ namespace BRARENEX.Tests.Apis
 
             // an archive made answers success and is read back
             await _server.Ok(HttpMethod.Post, "exchange/mailboxes/" + id + "/archive-mailbox", new JObject { ["ArchiveName"] = "Ann Archive" });
-            Assert.NotEmpty((await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id + "/archive-mailbox"))["ArchiveMailboxes"]);
+            Assert.Equal("Ann Archive", (string)(await _server.Ok(HttpMethod.Get, "exchange/mailboxes/" + id + "/archive-mailbox"))["ArchiveMailboxes"].Single()["ArchiveName"]);
 
             await _server.Ok(HttpMethod.Put, "exchange/mailboxes/" + id + "/enable-disable", new JObject { ["MailboxId"] = id, ["IsDisabled"] = true });
             Assert.True(_exchange.RecipientOf("ann@fabrikam.example").IsDisabled);
@@ -74,6 +74,39 @@ namespace BRARENEX.Tests.Apis
             await _server.Ok(HttpMethod.Delete, "exchange/mailboxes/" + id);
             Assert.Null(_exchange.RecipientOf("ann@fabrikam.example"));
             Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exgmailbox"""));
+        }
+
+        [Fact]
+        public async Task Automatic_replies_switched_on_reach_the_server_and_read_back_on_and_off_again()
+        {
+            int organizationId = await Organization();
+            int id = (int)(await _server.Ok(HttpMethod.Post, "exchange/mailboxes", Mailbox(organizationId, "ann", "Ann Lee")))["MailboxId"];
+            var autoReply = "exchange/mailboxes/" + id + "/auto-reply";
+            await _server.Ok(HttpMethod.Put, autoReply, new JObject { ["EnableAutoReply"] = true, ["InternalMessage"] = "Away", ["SendExternalMessage"] = true, ["ExternalMessage"] = "Out" });
+            Assert.Equal("Enabled", _exchange.RecipientOf("ann@fabrikam.example").AutoReply.AutoReplyState);
+            var read = await _server.Ok(HttpMethod.Get, autoReply);
+            Assert.True((bool)read["EnableAutoReply"]);
+            Assert.True((bool)read["SendExternalMessage"]);
+
+            await _server.Ok(HttpMethod.Put, autoReply, new JObject { ["EnableAutoReply"] = false });
+            Assert.Equal("Disabled", _exchange.RecipientOf("ann@fabrikam.example").AutoReply.AutoReplyState);
+            Assert.False((bool)(await _server.Ok(HttpMethod.Get, autoReply))["EnableAutoReply"]);
+        }
+
+        [Fact]
+        public async Task A_bulk_edit_changes_the_mailboxes_of_the_addresses_chosen_and_no_other()
+        {
+            int organizationId = await Organization();
+            await _server.Ok(HttpMethod.Post, "exchange/mailboxes", Mailbox(organizationId, "ann", "Ann Lee"));
+            await _server.Ok(HttpMethod.Post, "exchange/mailboxes", Mailbox(organizationId, "bob", "Bob Ray"));
+            await _server.Ok(HttpMethod.Put, "exchange/mailboxes/" + organizationId + "/bulk", new JObject
+            {
+                ["IsAllUsers"] = false, ["ExchangeRecipients"] = new JArray(new JObject { ["EmailAddress"] = "ann@fabrikam.example" }), ["POP"] = true, ["OWA"] = true, ["ProhibitSend"] = 500
+            });
+            var changed = _exchange.RecipientOf("ann@fabrikam.example").Advanced;
+            Assert.True(changed.Pop && changed.Owa && !changed.Imap);
+            Assert.Equal(500, changed.ProhibitSend);
+            Assert.Equal(0, _exchange.RecipientOf("bob@fabrikam.example").Advanced.ProhibitSend);
         }
 
         [Fact]
