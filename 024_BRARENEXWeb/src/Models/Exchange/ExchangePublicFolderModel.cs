@@ -16,10 +16,6 @@ namespace BRARENEX.Web.Models.Exchange
         /// </summary>
         [LocalizedRequired("add-publicfolder", "JS1")]
         public string PFName { get; set; }
-        /// <summary>
-        /// Needed on Exchange 2013, as the back end's ExchangePublicFolderDto has it ("add-publicfolder", "JS3").
-        /// </summary>
-        [RequiredIf(nameof(MailServerType), BRARENEX.Web.Attributes.Validation.Enums.Operator.EqualTo, "exchange2013", "add-publicfolder", "JS3")]
         public string PFMailbox { get; set; }
         public string PFServer { get; set; }
         public string MailServerType { get; set; }
