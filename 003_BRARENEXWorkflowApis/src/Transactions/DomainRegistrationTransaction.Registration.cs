@@ -179,6 +179,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             inputDto.RegistrantAddress1 = inputDto.Address1;
             inputDto.RegistrantCity = inputDto.City;
             inputDto.RegistrantCountry = CountryCode(inputDto.Country);
+            inputDto.StateProvince = StateName(inputDto.StateProvince);
             inputDto.RegistrantPostalCode = inputDto.PostalCode;
             inputDto.RegistrantPhone = inputDto.Phone;
             inputDto.RegistrantEmailAddress = inputDto.EmailAddress;
@@ -260,6 +261,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             request.PropertyCollection.Add(contactType + "Address1", inputDto.Address1);
             request.PropertyCollection.Add(contactType + "City", inputDto.City);
             request.PropertyCollection.Add(contactType + "Country", CountryCode(inputDto.Country));
+            request.PropertyCollection.Add(contactType + "StateProvince", StateName(inputDto.StateProvince));
             request.PropertyCollection.Add(contactType + "OrganizationName", inputDto.Organization);
             request.PropertyCollection.Add(contactType + "Fax", inputDto.Fax);
             request.PropertyCollection.Add(contactType + "PostalCode", inputDto.PostalCode);
@@ -276,6 +278,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
         private string CountryCode(string country)
         {
             return int.TryParse(country, out var id) ? GetCountry(id)?.Abbrivation ?? country : country;
+        }
+
+        /// <summary>
+        /// The state as the registrar takes it, its name, of the panel's state id (the contact forms' list; a state
+        /// typed goes as it is).
+        /// </summary>
+        private static string StateName(string state)
+        {
+            using (var scope = new UnitOfWorkScope())
+            {
+                return int.TryParse(state, out var id) ? scope.Repository<State>().FirstOrDefault(s => s.StateId == id)?.StateName ?? state : state;
+            }
         }
 
         /// <summary>

@@ -943,6 +943,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             request.PropertyCollection.Add("RegistrantCountry", inputDto.RegistrantCountry);
             request.PropertyCollection.Add("RegistrantOrganizationName", inputDto.Organization);
             request.PropertyCollection.Add("RegistrantFax", inputDto.Fax);
+            request.PropertyCollection.Add("RegistrantStateProvince", inputDto.StateProvince);
 
 
 
