@@ -109,7 +109,6 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // route and do not reach the action.
             input.MenuItemId = menuItemId;
             input.ApiUserId = ApiUserId;
-            input.OwnerId = ApiUserId;
             return Request.CreateResponse(System.Net.HttpStatusCode.OK, _menuTransaction.UpdateCustomItems(input));
         }
 

@@ -178,6 +178,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     ParentMenuItemName = menuItem.ParentMenuItemName,
                     MyUsers = menuItem.MyUsers,
                     AllUsers = menuItem.AllUsers,
+                    PostHCCredentials = menuItem.PostHCCredentials,
+                    UserNameVar = menuItem.UserNameVar,
+                    UserPasswordVar = menuItem.UserPasswordVar,
                     LastModifiedBy = menuItem.ApiUserId,
                 };
                 // The entry is saved first, because the link rows below need its id.
@@ -279,6 +282,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     ParentMenuItemName = menuItem.ParentMenuItemName,
                     MyUsers = menuItem.MyUsers,
                     AllUsers = menuItem.AllUsers,
+                    PostHCCredentials = menuItem.PostHCCredentials,
+                    UserNameVar = menuItem.UserNameVar,
+                    UserPasswordVar = menuItem.UserPasswordVar,
                     LastModifiedBy = menuItem.LastModifiedBy,
                 };
                 var customMenuData = menuService.UpdateMenuCustomItems(menuItemDto);
@@ -391,6 +397,9 @@ DELETE FROM CM.MenuTeams WHERE MenuId = {0};
                     AllUsers = menuServiceData.AllUsers,
                     IsMain = menuServiceData.IsMain,
                     OwnerId = menuServiceData.OwnerId,
+                    PostHCCredentials = menuServiceData.PostHCCredentials,
+                    UserNameVar = menuServiceData.UserNameVar,
+                    UserPasswordVar = menuServiceData.UserPasswordVar,
                 };
 
             }

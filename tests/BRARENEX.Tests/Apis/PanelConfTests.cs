@@ -74,6 +74,11 @@ namespace BRARENEX.Tests.Apis
                 // its details (the edit form) keep it in the main menu and its owner
                 var everyonesDetails = await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom/" + everyone["MenuItemId"], SupportApi.Admin);
                 Assert.Equal(new[] { true, true }, new[] { (bool)everyonesDetails["IsMain"], (int)everyonesDetails["OwnerId"] > 0 });
+                // saved by another account it stays the host's, with the credentials' field names it is given
+                await server.Send(HttpMethod.Put, "panel-conf/menu-items/custom/" + everyone["MenuItemId"], SupportApi.Stranger, new JObject { ["DisplayName"] = "Everyone", ["Url"] = "http://all.example.test",
+                    ["ParentMenuItemName"] = "Main", ["IsMain"] = true, ["AllUsers"] = true, ["PostHCCredentials"] = true, ["UserNameVar"] = "login", ["UserPasswordVar"] = "pwd" });
+                var resaved = await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom/" + everyone["MenuItemId"], SupportApi.Admin);
+                Assert.Equal(new[] { (string)everyonesDetails["OwnerId"], "True", "login", "pwd" }, new[] { "OwnerId", "PostHCCredentials", "UserNameVar", "UserPasswordVar" }.Select(name => (string)resaved[name]));
                 // another account's entry for its own users, and the host's for itself alone, are not the customer's
                 await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Stranger,
                     new JObject { ["DisplayName"] = "Strangers users", ["Url"] = "http://users.example.test", ["ParentMenuItemName"] = "Main", ["MyUsers"] = true });

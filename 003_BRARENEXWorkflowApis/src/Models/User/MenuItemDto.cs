@@ -60,6 +60,12 @@ namespace BRARENEX.Workflow.Apis.Models.User
         public string ParentMenuItemName { get; set; }
         public bool MyUsers { get; set; }
         public bool AllUsers { get; set; }
+        /// <summary>
+        /// A custom entry posts the panel user's name and password to its link under these field names.
+        /// </summary>
+        public bool PostHCCredentials { get; set; }
+        public string UserNameVar { get; set; }
+        public string UserPasswordVar { get; set; }
         public int? LastModifiedBy { get; set; }
         public List<MenuItemDto> SubMenu { get; set; } = new List<MenuItemDto>();
 

@@ -80,7 +80,8 @@ namespace BRARENEX.DAL.Services.Domain.Menu
         }
 
         /// <summary>
-        /// Saves the entry's name, link and icon; an entry that is not there answers without an id.
+        /// Saves the entry's name, link and icon; an entry that is not there answers without an id. The entry keeps
+        /// its owner, whoever edits it.
         /// </summary>
         public CustomMenuDto UpdateMenuCustomItems(MenuItemDto menuItem)
         {
@@ -89,6 +90,7 @@ namespace BRARENEX.DAL.Services.Domain.Menu
             {
                 return new CustomMenuDto();
             }
+            menuItem.UserId = item.OwnerId;
             Copy(menuItem, item);
             _unitOfWork.Repository<CustomMenu>().Update(item);
             return ToDto(item);
@@ -149,6 +151,9 @@ namespace BRARENEX.DAL.Services.Domain.Menu
             to.ParentMenuItemName = from.ParentMenuItemName;
             to.MyUsers = from.MyUsers;
             to.AllUsers = from.AllUsers;
+            to.PostHCCredentials = from.PostHCCredentials;
+            to.UserNameVar = from.UserNameVar;
+            to.UserPasswordVar = from.UserPasswordVar;
         }
 
         private CustomMenuDto ToDto(CustomMenu item)
@@ -169,6 +174,9 @@ namespace BRARENEX.DAL.Services.Domain.Menu
                 DateAdded = item.DateAdded,
                 MyUsers = item.MyUsers,
                 AllUsers = item.AllUsers,
+                PostHCCredentials = item.PostHCCredentials,
+                UserNameVar = item.UserNameVar,
+                UserPasswordVar = item.UserPasswordVar,
                 Tags = Links(item.MenuItemId, "MenuTags", "TagId"),
                 Locations = Links(item.MenuItemId, "MenuLocations", "LocationId"),
                 Teams = Links(item.MenuItemId, "MenuTeams", "TeamId"),

@@ -41,7 +41,8 @@ namespace BRARENEX.Web.Common.Helpers
         /// <summary>
         /// Replaces the value of every non-empty string property whose name contains "Password" with
         /// <see cref="PasswordMask"/>, in the object itself or, for a list, in each of its items, so
-        /// no password reaches the browser. With <paramref name="nested"/> the objects held in the
+        /// no password reaches the browser (a name ending in "Var" holds the name of a form field, no
+        /// password, and stays). With <paramref name="nested"/> the objects held in the
         /// object's other properties are masked too. Returns the same object.
         /// </summary>
         public static T MaskPasswords<T>(T value, bool nested = true)
@@ -74,7 +75,7 @@ namespace BRARENEX.Web.Common.Helpers
                 if (property.PropertyType == typeof(string))
                 {
                     if (property.CanWrite && property.Name.IndexOf("Password", StringComparison.OrdinalIgnoreCase) >= 0
-                        && !string.IsNullOrEmpty((string)property.GetValue(value)))
+                        && !property.Name.EndsWith("Var", StringComparison.Ordinal) && !string.IsNullOrEmpty((string)property.GetValue(value)))
                     {
                         property.SetValue(value, PasswordMask);
                     }
