@@ -32,7 +32,8 @@ namespace BRARENEX.DAL.Core
 
         /// <summary>
         /// Writes the values the entity is given over the stored row its key names (a value left
-        /// unset, null or the type's default, keeps the stored one), and answers the row as stored.
+        /// unset, null or the type's default, keeps the stored one; a flag is written as given, so
+        /// one cleared is saved), and answers the row as stored.
         /// </summary>
         public static T SafeUpdate<T>(this Repository<T> repository, T entity) where T : BusinessBaseObject, new()
         {
@@ -47,7 +48,7 @@ namespace BRARENEX.DAL.Core
             foreach (var column in map.Columns.Where(c => c != map.Key))
             {
                 var value = column.GetValue(entity);
-                if (value != null && !(column.PropertyType.IsValueType && value.Equals(Activator.CreateInstance(column.PropertyType))))
+                if (value != null && (column.PropertyType == typeof(bool) || !(column.PropertyType.IsValueType && value.Equals(Activator.CreateInstance(column.PropertyType)))))
                 {
                     column.SetValue(stored, value);
                 }

@@ -52,6 +52,9 @@ namespace BRARENEX.Tests.Apis
                 Assert.True((bool)field["IsGeneral"]);
                 Assert.Equal("VAT id", (string)details["CustomFieldName"]);
                 Assert.Equal(System.DateTime.Now.Year, ((System.DateTime)details["CreatedDate"]).Year);
+                // a flag cleared on the edit form is saved
+                await server.Send(HttpMethod.Put, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin, new JObject { ["FieldName"] = "VAT id", ["IsGeneral"] = false });
+                Assert.False((bool)(await server.Send(HttpMethod.Get, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin))["IsGeneral"]);
 
                 await server.Send(HttpMethod.Delete, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin);
                 Assert.Equal(new[] { "Department" }, (await server.Send(HttpMethod.Get, "panel-conf/custom-fields", SupportApi.Admin))["CustomFields"].Select(f => (string)f["FieldName"]));
