@@ -66,7 +66,7 @@ namespace BRARENEX.Web.Controllers
         #region Quota Report
 
         [LayoutInjecter(Layouts.Detail)]
-        public ActionResult GetQuotaReport(int userId, string userName, bool detailFlag = false)
+        public ActionResult GetQuotaReport(int userId = 0, string userName = null, bool detailFlag = false)
         {
             try
             {
