@@ -52,6 +52,9 @@ namespace BRARENEX.Tests.Apis
                 Assert.True((bool)field["IsGeneral"]);
                 Assert.Equal("VAT id", (string)details["CustomFieldName"]);
                 Assert.Equal(System.DateTime.Now.Year, ((System.DateTime)details["CreatedDate"]).Year);
+                // a flag cleared on the edit form is saved
+                await server.Send(HttpMethod.Put, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin, new JObject { ["FieldName"] = "VAT id", ["IsGeneral"] = false });
+                Assert.False((bool)(await server.Send(HttpMethod.Get, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin))["IsGeneral"]);
 
                 await server.Send(HttpMethod.Delete, "panel-conf/custom-fields/" + fieldId, SupportApi.Admin);
                 Assert.Equal(new[] { "Department" }, (await server.Send(HttpMethod.Get, "panel-conf/custom-fields", SupportApi.Admin))["CustomFields"].Select(f => (string)f["FieldName"]));
@@ -74,6 +77,11 @@ namespace BRARENEX.Tests.Apis
                 // its details (the edit form) keep it in the main menu and its owner
                 var everyonesDetails = await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom/" + everyone["MenuItemId"], SupportApi.Admin);
                 Assert.Equal(new[] { true, true }, new[] { (bool)everyonesDetails["IsMain"], (int)everyonesDetails["OwnerId"] > 0 });
+                // saved by another account it stays the host's, with the credentials' field names it is given
+                await server.Send(HttpMethod.Put, "panel-conf/menu-items/custom/" + everyone["MenuItemId"], SupportApi.Stranger, new JObject { ["DisplayName"] = "Everyone", ["Url"] = "http://all.example.test",
+                    ["ParentMenuItemName"] = "Main", ["IsMain"] = true, ["AllUsers"] = true, ["PostHCCredentials"] = true, ["UserNameVar"] = "login", ["UserPasswordVar"] = "pwd" });
+                var resaved = await server.Send(HttpMethod.Get, "panel-conf/menu-items/custom/" + everyone["MenuItemId"], SupportApi.Admin);
+                Assert.Equal(new[] { (string)everyonesDetails["OwnerId"], "True", "login", "pwd" }, new[] { "OwnerId", "PostHCCredentials", "UserNameVar", "UserPasswordVar" }.Select(name => (string)resaved[name]));
                 // another account's entry for its own users, and the host's for itself alone, are not the customer's
                 await server.Send(HttpMethod.Post, "panel-conf/menu-items/custom", SupportApi.Stranger,
                     new JObject { ["DisplayName"] = "Strangers users", ["Url"] = "http://users.example.test", ["ParentMenuItemName"] = "Main", ["MyUsers"] = true });
