@@ -783,9 +783,12 @@ namespace BRARENEX.Web.Controllers
         }
 
         [HttpPost]
+        [LayoutInjecter(Layouts.Detail)]
         public ActionResult ImportVirtualMachines(ImportVmModel model)
         {
-            var imported = _vmServiceClient.ImportVm(model);
+            // a field the model refuses (an empty name or password, a confirmation that differs) is told, not imported
+            var refused = ModelState.Values.SelectMany(s => s.Errors).Select(e => e.ErrorMessage).FirstOrDefault();
+            var imported = refused == null ? _vmServiceClient.ImportVm(model) : new VmModel { ErrorDesc = refused };
             var isImported = imported?.IsSuccess;
 
             if (isImported.HasValue)

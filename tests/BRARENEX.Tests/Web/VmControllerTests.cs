@@ -10,7 +10,7 @@ namespace BRARENEX.Tests.Web
     /// <summary>
     /// The panel's machine creation through VmServiceClient to a listener standing in for the back end's
     /// virtualization/virtual-machines route: a refused machine shows the back end's reason; a Hyper-V key pair goes to
-    /// the keyvaluepair route with its key.
+    /// the keyvaluepair route with its key; an import the model refuses is told why and not sent.
     /// </summary>
     public class VmControllerTests
     {
@@ -70,6 +70,24 @@ namespace BRARENEX.Tests.Web
 
             Assert.Equal("hv-kp hv-kp.pem 4", (string)sent["KeyValuePairName"] + " " + (string)sent["KeyValuePairPath"] + " " + (int)sent["OsTemplateId"]);
             Assert.StartsWith("-----BEGIN RSA PRIVATE KEY-----", (string)sent["KeyValuePairContent"]);
+        }
+
+        [Fact]
+        public void An_import_whose_password_confirmation_differs_is_told_so_and_not_sent()
+        {
+            var http = new Moq.Mock<System.Web.HttpContextBase> { DefaultValue = Moq.DefaultValue.Mock };
+            var controller = new VmController { Url = new System.Web.Mvc.UrlHelper(new System.Web.Routing.RequestContext(http.Object, new System.Web.Routing.RouteData()), new System.Web.Routing.RouteCollection()) };
+            var model = new ImportVmModel { DisplayName = "ledger-9", ServerId = 1, VirtualMachineGuid = "9b79b532", OsAdminPassword = "Qu1ll&Ink", ConfirmPassword = "Qu1ll&Inx" };
+            var refused = new System.Collections.Generic.List<System.ComponentModel.DataAnnotations.ValidationResult>();
+            System.ComponentModel.DataAnnotations.Validator.TryValidateObject(model, new System.ComponentModel.DataAnnotations.ValidationContext(model), refused, true);
+            foreach (var field in refused)
+                controller.ModelState.AddModelError("ConfirmPassword", field.ErrorMessage);
+
+            // no back end listens: a machine sent would be refused for it, not for its confirmation
+            controller.ImportVirtualMachines(model);
+
+            Assert.False(controller.ViewBag.Success);
+            Assert.EndsWith(" Confirm the password.", (string)controller.ViewBag.ResultMessage);
         }
     }
 }
