@@ -493,6 +493,7 @@ namespace BRARENEX.Web.Controllers
         }
 
         [HttpPost]
+        [LayoutInjecter(Layouts.Detail)]
         public ActionResult TransferVm(TransferCloudVmModel model)
         {
             model.OwnerId = model.AddForMe ? StateSessionHandler.UserModel.Id : new UsersServiceClient().GetUserIdByName(model.UserName, StateSessionHandler.UserModel.Id);
