@@ -31,7 +31,7 @@ namespace BRARENEX.Web.Models.CloudVirtualization
                 return HardDriveSize + " GB / " + RamSize + " GB / " + CpuCores + " CPU";
             }
         }
-        [System.ComponentModel.DataAnnotations.Required]
+        [LocalizedRequired("add-vm", "JS1")]
         public string VmDisplayName { get; set; }
     }
 }
