@@ -38,17 +38,21 @@ namespace BRARENEX.DAL
         #region Functions
 
         /// <summary>
-        /// The active composite resources of an owner (of all owners for 0) whose display name is
+        /// The active composite resources of an owner (of all owners for 0), with includePurchased
+        /// also those the owner holds from the plans sold to it, whose display name is
         /// (or, without exactMatch, holds) the name given and whose category, component and
         /// provider are the ones given (any, when not given), sorted by sortBy (the display name by
         /// default) and paged when pageSize is set; count is the number of all matches.
         /// </summary>
-        public IEnumerable<CResource> ProcCResourcesGet(int ownerId, string displayName, bool exactMatch, string categoryName,
+        public IEnumerable<CResource> ProcCResourcesGet(int ownerId, bool includePurchased, string displayName, bool exactMatch, string categoryName,
             string resourceComponent, string providerName, int currentPage, int pageSize, string sortBy, string sortOrder, ref int count)
         {
             var name = displayName ?? string.Empty;
+            var purchased = includePurchased && ownerId > 0
+                ? Scope.Repository<QuotaReport>().FindBy(q => q.UserId == ownerId && q.IsComposite && q.AllocatedQty > 0).Select(q => q.ResourceId).ToList()
+                : new List<int>();
             var matches = CResources.FindBy(c => c.IsActive
-                    && (ownerId == 0 || c.OwnerId == ownerId)
+                    && (ownerId == 0 || c.OwnerId == ownerId || purchased.Contains(c.CompositeResourceId))
                     && (name.Length == 0 || (exactMatch
                         ? string.Equals(c.DisplayName, name, StringComparison.OrdinalIgnoreCase)
                         : (c.DisplayName ?? string.Empty).IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0))

@@ -216,7 +216,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                 // _count is filled through the ref argument, so it holds the total matches across
                 // all pages, not the page size.
-                var _cResources = _dbContext.ProcCResourcesGet(searchDetails.OwnerId, searchDetails.DisplayName, searchDetails.ExactMatch,
+                var _cResources = _dbContext.ProcCResourcesGet(searchDetails.OwnerId, searchDetails.IncludePurchased, searchDetails.DisplayName, searchDetails.ExactMatch,
                     searchDetails.CategoryName, searchDetails.ResourceComponent, searchDetails.ProviderName,
                     searchDetails.CurrentPage, searchDetails.PageSize, searchDetails.SortBy, searchDetails.SortOrder, ref _count).ToList();
 

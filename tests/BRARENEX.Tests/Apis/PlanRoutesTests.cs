@@ -270,6 +270,30 @@ namespace BRARENEX.Tests.Apis
             }
         }
 
+        [Fact]
+        public async Task A_composite_resource_held_from_a_plan_sold_to_the_user_is_listed_with_its_purchased_ones()
+        {
+            using (var server = CreateServer())
+            {
+                var websites = Scalar(@"SELECT resourceid FROM ""resource"" WHERE systemname = 'Websites'");
+                var bundleId = (int)(await Send(server, HttpMethod.Post, "composite-resources", new JObject
+                {
+                    ["DisplayName"] = "route-test held bundle", ["CategoryName"] = "Web",
+                    ["Resources"] = new JArray(new JObject { ["ResourceId"] = websites, ["ResourceName"] = "Websites", ["Quantity"] = 2 })
+                }))["CompositeResourceId"];
+                var planId = (int)(await Send(server, HttpMethod.Post, "plans", new JObject
+                {
+                    ["DisplayName"] = "route-test bundle plan", ["Resources"] = new JArray(new JObject { ["ResourceId"] = bundleId, ["IsComposite"] = true, ["Quantity"] = 1 })
+                }, HttpStatusCode.Created))["PlanId"];
+                await Send(server, HttpMethod.Post, "sold-plans", new JObject { ["PlanId"] = planId, ["UserName"] = "customer-9201", ["Quantity"] = 1 }, HttpStatusCode.Created);
+
+                var withPurchased = await Send(server, HttpMethod.Get, "composite-resources?IncludePurchased=true", null, HttpStatusCode.OK, CustomerToken);
+                var ownOnly = await Send(server, HttpMethod.Get, "composite-resources?IncludePurchased=false", null, HttpStatusCode.OK, CustomerToken);
+                Assert.Equal(new[] { bundleId }, withPurchased["CompositeResources"].Select(c => (int)c["CompositeResourceId"]));
+                Assert.Empty(ownOnly["CompositeResources"]);
+            }
+        }
+
         #region Helpers
 
         /// <summary>
