@@ -626,7 +626,7 @@ namespace BRARENEX.Web.Controllers
                 {
                     logger.Debug("sharepointScriptToExecute : " + sharepointScriptToExecute);
 
-                    string[] domain = roleModel.DomainUsername.Split('\\');
+                    string[] domain = (roleModel.DomainUsername ?? string.Empty).Split('\\');
                     string domainName = null;
 
                     if (domain.Length == 2)

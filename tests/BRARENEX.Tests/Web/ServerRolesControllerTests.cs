@@ -31,7 +31,7 @@ namespace BRARENEX.Tests.Web
                 listener.Start();
                 var server = Task.Run(() =>
                 {
-                    for (var i = 0; i < 18; i++)
+                    for (var i = 0; i < 21; i++)
                     {
                         var context = listener.GetContext();
                         string input;
@@ -67,13 +67,16 @@ namespace BRARENEX.Tests.Web
                 Assert.Equal(true, ((RedirectToRouteResult)web.SaveWebSettings(new WebServerRole { ServerId = 5, RoleId = 3, Webspace = "/srv/web" })).RouteValues["success"]);
                 new ServerRolesController().SaveOffice365Settings(new Office365ServerRole { ServerId = 5, RoleId = 3, CSPUserName = "partner@csp.example" });
                 new ServerRolesController().SaveExchangeSettings(new ExchangeServerRole { ServerId = 5, RoleId = 3, ServerType = "Exchange2010", ClientAccessServer = "cas1", RootOu = "OU=Hosting" });
+                // a SharePoint web front end's settings are saved without a farm's domain user
+                Assert.Equal(true, ((RedirectToRouteResult)new ServerRolesController().SaveSharepointSettings(new SharePointServerRole { ServerId = 5, RoleId = 3, ServerType = "MicrosoftWebFront", RootOu = "OU=Sites" })).RouteValues["success"]);
                 Assert.True(server.Wait(10000));
             }
 
             Assert.Equal(new[] { "GET /servers/5/roles/3", "GET /servers/5/roles/3", "POST /servers/5/roles/3 ns1.example.net", "GET /servers/5/roles/3", "POST /servers/5/roles/3 https://hv1:5986", "GET /servers/5/roles/3",
                 "GET /servers/5", "GET /servers/5", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web", "GET /servers/5/roles/3", "POST /servers/5/roles/3 /srv/web",
                 "POST /servers/5/scripts ", "GET /servers/5/roles/3", "POST /servers/5/roles/3 partner@csp.example",
-                "POST /servers/5/scripts ", "GET /servers/5/roles/3", "POST /servers/5/roles/3 OU=Hosting" }, requests);
+                "POST /servers/5/scripts ", "GET /servers/5/roles/3", "POST /servers/5/roles/3 OU=Hosting",
+                "POST /servers/5/scripts ", "GET /servers/5/roles/3", "POST /servers/5/roles/3 OU=Sites" }, requests);
             var result = Assert.IsType<RedirectToRouteResult>(saved);
             Assert.Equal("RenderResultMessage", result.RouteValues["action"]);
             Assert.Equal(true, result.RouteValues["success"]);
