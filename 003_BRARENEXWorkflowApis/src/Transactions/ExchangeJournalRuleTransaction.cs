@@ -94,6 +94,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     {
                         Content = new ObjectContent<ExchangeJournalRuleDto>(Refused(jRuleDetails, setUp?.StatusMessage ?? Messages.Failure), new JsonMediaTypeFormatter())
                     });
+                // the rule the resource had under another name is taken off the server, as its row takes the new one
+                var had = uow.ExchangeJournalRules.FirstOrDefault(e => e.ResourceId == jRuleDetails.ResourceId && e.OrganizationId == jRuleDetails.OrganizationId && e.AccountId == jRuleDetails.AccountId);
+                if (!string.IsNullOrEmpty(had?.JournalRuleName) && !string.Equals(had.JournalRuleName, pdto.JournalRuleName, StringComparison.OrdinalIgnoreCase))
+                    ExchangeOf(organization, pdto).RemoveOrganizationJournalRule(new JournalRulePDto { OrganizationName = organization.SystemName, JournalRuleName = had.JournalRuleName });
 
                 tuple = CommonHelper.GetTryResult(() =>
                 {

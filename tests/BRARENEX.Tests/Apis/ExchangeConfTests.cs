@@ -270,6 +270,12 @@ namespace BRARENEX.Tests.Apis
             Assert.True(_exchange.JournalRuleOf("fabrikam", "all mail").Enabled);
             Assert.False(_exchange.JournalRuleOf("fabrikam", "domains").Enabled);
             Assert.Equal(2L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangejournalrule"""));
+            // the resource's rule set up again under another name takes the old one's place on the server as in the database
+            rule["JournalRuleName"] = "all mail kept";
+            await _server.Ok(HttpMethod.Post, journal, rule);
+            Assert.Null(_exchange.JournalRuleOf("fabrikam", "all mail"));
+            Assert.NotNull(_exchange.JournalRuleOf("fabrikam", "all mail kept"));
+            Assert.NotNull(_exchange.JournalRuleOf("fabrikam", "domains"));
             await _server.Ok(HttpMethod.Delete, journal);
             Assert.Null(_exchange.JournalRuleOf("fabrikam"));
 
