@@ -40,6 +40,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 {
                     return FolderStatus(publicFolderDto, status);
                 }
+                // an organization without a mailbox to take the domain of gives its folders its default domain
+                publicFolderDto.MailDomainName = string.IsNullOrEmpty(publicFolderDto.MailDomainName) ? organization.DefaultDomain : publicFolderDto.MailDomainName;
                 var emailAddress = !string.IsNullOrEmpty(publicFolderDto.EmailID) ? publicFolderDto.EmailID
                     : string.IsNullOrEmpty(publicFolderDto.MailDomainName) ? null : publicFolderDto.PFName + "@" + publicFolderDto.MailDomainName;
                 var isMailEnabled = publicFolderDto.IsMailEnabled && emailAddress != null

@@ -138,7 +138,7 @@ namespace BRARENEX.Web.Controllers
             if (!ModelState.IsValid)
                 return View("AddExchangePublicFolder", model);
             var pfMailBox = _exgMailboxServiceClient.GetActiveMailbox(model.OrganizationId, true);
-            model.PrimaryDomain = pfMailBox.PrimarySmtpAddress.Split(new char[] { '@' }, StringSplitOptions.RemoveEmptyEntries).Last();
+            model.PrimaryDomain = pfMailBox?.PrimarySmtpAddress.Split(new char[] { '@' }, StringSplitOptions.RemoveEmptyEntries).Last();
             ExchangePublicFolderModel result = _exchangePublicFolderServiceClient.AddPublicFolder(model);
 
             if (result != null && result.IsSuccess)

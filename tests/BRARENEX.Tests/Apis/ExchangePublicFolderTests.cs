@@ -103,6 +103,10 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal((int)ExchangePublicFolderTransaction.Status.Failed, refused.StatusId);
             Assert.Equal("Exch public folder app link not found", refused.StatusMessage);
             Assert.Single(_exchange.GetPublicFoldersQuota(new ExchangePFSettingPDto { OrganizationName = "fabrikam" }).PublicFolders);
+
+            // a folder sent with no mail domain (its organization has no mailbox to take one of) is mail-enabled in its default domain
+            await _server.Ok(HttpMethod.Post, "exchange/public-folders", new JObject { ["OrganizationId"] = organizationId, ["PFName"] = "support", ["DisplayName"] = "Support", ["MailServerType"] = "exchange2016" });
+            Assert.Equal("support@fabrikam.example", HostingServer.Scalar<string>(@"SELECT ""emailid"" FROM ""exchangepublicfolder"" WHERE ""pfname"" = 'support'"));
         }
     }
 }
