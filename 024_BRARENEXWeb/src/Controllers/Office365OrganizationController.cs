@@ -226,7 +226,8 @@ namespace BRARENEX.Web.Controllers
                 model.OrganizationId = orgId;
                 return RedirectToAction("AddOrganization");
             }
-            return RedirectToAction("AddOrganization", messageModell);
+            // the message is read from TempData; in the query string its encoded reason ("&#39;") fails request validation
+            return RedirectToAction("AddOrganization", new { messageModell.MessageType });
 
         }
         /// <summary>
