@@ -259,6 +259,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             request.PropertyCollection.Add(contactType + "FirstName", inputDto.FName);
             request.PropertyCollection.Add(contactType + "LastName", inputDto.LName);
             request.PropertyCollection.Add(contactType + "Address1", inputDto.Address1);
+            request.PropertyCollection.Add(contactType + "Address2", inputDto.Address2);
             request.PropertyCollection.Add(contactType + "City", inputDto.City);
             request.PropertyCollection.Add(contactType + "Country", CountryCode(inputDto.Country));
             request.PropertyCollection.Add(contactType + "StateProvince", StateName(inputDto.StateProvince));

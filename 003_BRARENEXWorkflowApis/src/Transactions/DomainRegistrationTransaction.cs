@@ -937,6 +937,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             request.PropertyCollection.Add("RegistrantLastName", inputDto.RegistrantLastName);
             request.PropertyCollection.Add("RegistrantJobTitle", inputDto.RegistrantJobTitle);
             request.PropertyCollection.Add("RegistrantAddress1", inputDto.RegistrantAddress1);
+            request.PropertyCollection.Add("RegistrantAddress2", inputDto.Address2);
             request.PropertyCollection.Add("RegistrantPhone", inputDto.RegistrantPhone);
             request.PropertyCollection.Add("RegistrantPostalCode", inputDto.RegistrantPostalCode);
             request.PropertyCollection.Add("RegistrantCity", inputDto.RegistrantCity);

@@ -192,8 +192,10 @@ namespace BRARENEX.Tests.Apis
                 await server.Send(HttpMethod.Put, "domain-registration/" + registrationId + "/domain-renew", SupportApi.Admin, new JObject { ["RegisterDuration"] = 1 });
                 await server.Send(HttpMethod.Put, "domain-registration/" + registrationId + "/email-eppcode", SupportApi.Admin, new JObject());
                 await server.Send(HttpMethod.Put, "domain-registration/" + registrationId + "/technical-contact", SupportApi.Admin,
-                    new JObject { ["FName"] = "Tor", ["LName"] = "Tech", ["EmailAddress"] = "tech@example.test", ["StateProvince"] = "4" });
+                    new JObject { ["FName"] = "Tor", ["LName"] = "Tech", ["EmailAddress"] = "tech@example.test", ["StateProvince"] = "4", ["Address2"] = "Suite 5" });
                 var whois = await server.Send(HttpMethod.Get, "domain-registration/" + registrationId + "/whois-contact", SupportApi.Admin);
+                await server.Send(HttpMethod.Put, "domain-registration/" + registrationId + "/registrant-contact", SupportApi.Admin, new JObject { ["FName"] = "Ann", ["Country"] = "2", ["Address2"] = "Unit 4" });
+                var changed = await server.Send(HttpMethod.Get, "domain-registration/" + registrationId + "/whois-contact", SupportApi.Admin);
                 var listed = await server.Send(HttpMethod.Get, "domain-registration", SupportApi.Admin);
                 var details = await server.Send(HttpMethod.Get, "domain-registration/" + registrationId, SupportApi.Admin);
                 await server.Send(HttpMethod.Put, "domain-registration/" + (registrationId + 1) + "/domain-renew", SupportApi.Admin, new JObject { ["RegisterDuration"] = 1 }, HttpStatusCode.BadRequest);
@@ -209,6 +211,7 @@ namespace BRARENEX.Tests.Apis
                 Assert.Equal("Ann ann@example.test Tor tech@example.test", (string)whois["RegistrantContact"]["FName"] + " " + (string)whois["RegistrantContact"]["EmailAddress"]
                                                                       + " " + (string)whois["TechnicalContact"]["FName"] + " " + (string)whois["TechnicalContact"]["EmailAddress"]);
                 Assert.Equal("Ontario", (string)whois["TechnicalContact"]["StateProvince"]);
+                Assert.Equal("Unit 4 Suite 5", (string)changed["RegistrantContact"]["Address2"] + " " + (string)changed["TechnicalContact"]["Address2"]);
                 Assert.Equal("mine.testreg 3 ns1.mine.test", (string)listed["RegisteredDomains"][0]["DomainName"] + " " + (int)listed["RegisteredDomains"][0]["RegisterDuration"] + " " + (string)listed["RegisteredDomains"][0]["NameServer1"]);
                 Assert.Equal("mine.testreg 1", (string)details["DomainName"] + " " + (int)details["UserId"]);
             }
