@@ -416,11 +416,13 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult UpdateVm(UpdateVmModel model)
         {
-            if (model.DisplayName.Contains("<"))
+            // a field the model refuses (an empty name) is told, not sent
+            var refused = ModelState.Values.SelectMany(s => s.Errors).Select(e => e.ErrorMessage).FirstOrDefault();
+            if (refused == null && model.DisplayName.Contains("<"))
             {
                 model.DisplayName = model.DisplayName.Replace("<", "");
             }
-            var result = _vmServiceClient.UpdateVm(model);
+            var result = refused == null ? _vmServiceClient.UpdateVm(model) : new StatusModel { ErrorDesc = refused };
             if (result.IsSuccess)
             {
                 ViewBag.Success = true;
@@ -431,7 +433,7 @@ namespace BRARENEX.Web.Controllers
             {
                 ViewBag.Success = false;
                 ViewBag.ResultMessage = string.Format(Resources.Messages.Vm.NotModified,
-                    VirtualMachine_Singular);
+                    VirtualMachine_Singular) + (refused == null ? "" : " " + refused);
                 Logger.Error(result.ErrorDesc);
             }
 

@@ -10,7 +10,7 @@ namespace BRARENEX.Tests.Web
     /// <summary>
     /// The panel's machine creation through VmServiceClient to a listener standing in for the back end's
     /// virtualization/virtual-machines route: a refused machine shows the back end's reason; a Hyper-V key pair goes to
-    /// the keyvaluepair route with its key; an import the model refuses is told why and not sent.
+    /// the keyvaluepair route with its key; an import or an edit the model refuses is told why and not sent.
     /// </summary>
     public class VmControllerTests
     {
@@ -88,6 +88,23 @@ namespace BRARENEX.Tests.Web
 
             Assert.False(controller.ViewBag.Success);
             Assert.EndsWith(" Confirm the password.", (string)controller.ViewBag.ResultMessage);
+        }
+
+        [Fact]
+        public void An_edit_with_the_name_emptied_is_told_so_and_not_sent()
+        {
+            var controller = new VmController();
+            var model = new UpdateVmModel { VirtualMachineId = 3, DisplayName = null, CResourceId = 2 };
+            var refused = new System.Collections.Generic.List<System.ComponentModel.DataAnnotations.ValidationResult>();
+            System.ComponentModel.DataAnnotations.Validator.TryValidateObject(model, new System.ComponentModel.DataAnnotations.ValidationContext(model), refused, true);
+            foreach (var field in refused)
+                controller.ModelState.AddModelError("DisplayName", field.ErrorMessage);
+
+            // no back end listens: a machine sent would be refused for it, not for its name
+            controller.UpdateVm(model);
+
+            Assert.False(controller.ViewBag.Success);
+            Assert.EndsWith(" was not changed. Enter the display name.", (string)controller.ViewBag.ResultMessage);
         }
     }
 }
