@@ -148,7 +148,7 @@ namespace BRARENEX.Web.Controllers
                 importCount = _service.ImportOffice365Customers(custModel.Customers).Value;
                 updateCount = _service.UpdateOffice365CustomerParentTrackingIds(tracking.Trim(','));
             }
-            TempData["Message"] = "Total Customers: " + (custModel.Customers?.Count ?? 0) + ", Customers Imported: "+importCount+",Customers Updated: "+updateCount;
+            TempData["Message"] = custModel.ErrorDesc ?? "Total Customers: " + (custModel.Customers?.Count ?? 0) + ", Customers Imported: "+importCount+",Customers Updated: "+updateCount;
             return RedirectToAction("ImportOffice365Customers");
             }
         /// <summary>

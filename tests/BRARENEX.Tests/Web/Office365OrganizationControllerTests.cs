@@ -16,7 +16,8 @@ namespace BRARENEX.Tests.Web
     /// <summary>
     /// The panel's Office 365 organizations through Office365OrganizationsServiceClient to a listener standing in for
     /// the back end's office365/organizations routes: the organizations are listed, one is added (its tenant read back
-    /// for the page's message) and deleted, and the back end's refusal gives no organization and its reason.
+    /// for the page's message) and deleted, and the back end's refusal gives no organization and its reason; a refused
+    /// customer import shows the refusal.
     /// </summary>
     public class Office365OrganizationControllerTests
     {
@@ -123,6 +124,30 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(new[] { "GET /office365/customers", "GET /office365/organizations", "PUT /office365/customers", "PUT /office365/customers" }, requests);
             Assert.Equal(new[] { "contoso", "fabrikam" }, customers.Customers.ConvertAll(c => c.CompanyName));
             Assert.Equal(1, imported);
+        }
+
+        [Fact]
+        public void Importing_the_customers_of_a_role_without_partner_settings_shows_the_back_ends_refusal()
+        {
+            var controller = new Office365OrganizationController();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    var body = Encoding.UTF8.GetBytes("{\"Messages\":[\"The organization's Office 365 server role was not found.\"]}");
+                    context.Response.StatusCode = context.Request.Url.AbsolutePath == "/office365/customers" ? 417 : 500;
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+                Assert.IsType<RedirectToRouteResult>(controller.ImportOffice365Customers(new O365CustomerModel { ServerRoleId = 2 }));
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal("The organization's Office 365 server role was not found.", controller.TempData["Message"]);
         }
 
         [Fact]

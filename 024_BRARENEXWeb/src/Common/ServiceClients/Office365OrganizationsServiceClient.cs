@@ -121,7 +121,9 @@ namespace BRARENEX.Web.Common.ServiceClients
                 // the back end answers the list under "subscriptions"
                 return JsonConvert.DeserializeObject<O365CustomerListModel>(Newtonsoft.Json.Linq.JObject.Parse(responseJson)["subscriptions"]?.ToString() ?? "{}", serializerSettings);
             }
-            else throw new Exception(response.StatusCode.ToString());
+            // a refusal (as a role without its partner settings) gives no customers and the back end's reason
+            var refusal = Newtonsoft.Json.Linq.JObject.Parse(response.Content.ReadAsStringAsync().Result);
+            return new O365CustomerListModel { ErrorCode = response.StatusCode.ToString(), ErrorDesc = string.Join(" ", (refusal["Messages"] ?? new Newtonsoft.Json.Linq.JArray(refusal["Message"])).Select(e => (string)e)) };
         }
 
         /// <summary>
@@ -427,7 +429,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         public O365CustomerModel GetOffice365Customers(int serverRoleId)
         {
             var customers = GetO365Customers(new O365CustomerModel { ServerRoleId = serverRoleId });
-            return new O365CustomerModel { ServerRoleId = serverRoleId, Customers = (customers.Organizations ?? new List<O365CustomerModel>()).ToList() };
+            return new O365CustomerModel { ServerRoleId = serverRoleId, Customers = (customers.Organizations ?? new List<O365CustomerModel>()).ToList(), ErrorDesc = customers.ErrorDesc };
         }
 
         /// <summary>
