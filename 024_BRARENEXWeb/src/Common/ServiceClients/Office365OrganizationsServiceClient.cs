@@ -14,7 +14,7 @@ namespace BRARENEX.Web.Common.ServiceClients
 {
     /// <summary>
     /// Every method throws on any reply other than 200 OK, with only the status code name as the
-    /// message.
+    /// message, unless its body hands on the back end's refusal.
     /// </summary>
     public class Office365OrganizationsServiceClient : ServiceClientBase
     {
