@@ -88,5 +88,31 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("/panel-users?userName=carol&ExactNameMatch=true&OwnerId=1", path);
             Assert.Equal(2, userId);
         }
+
+        [Fact]
+        public void GetUserIdByName_AnEmptyNameIsNoUserAndAsksNothing()
+        {
+            int userId;
+            bool asked;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    var answer = Encoding.UTF8.GetBytes("{\"Users\":[{\"UserId\":2,\"UserName\":\"carol\",\"OwnerId\":1}],\"TotalRecords\":1}");
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                });
+
+                userId = new UsersServiceClient().GetUserIdByName(" ", 1);
+                asked = server.Wait(TimeSpan.FromSeconds(1));
+            }
+
+            Assert.False(asked, "the back end was asked for an empty name");
+            Assert.Equal(0, userId);
+        }
     }
 }

@@ -458,6 +458,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <param name="ownerId">Owner Id against the search would be performed</param>
         public int GetUserIdByName(string userName, int ownerId, string flag = "")
         {
+            // no name names no user (the back end's list doesn't filter on an empty one)
+            if (string.IsNullOrWhiteSpace(userName))
+                return 0;
             //Create UriBuilder
             // The back end's user list, filtered by exact name under the owner.
             UriBuilder uriBuilder = new UriBuilder(APIUrl + Constants.APISuffixUserId + Constants.AddQueryParameters(Constants.APIOperationUserNameAvailability, userName) + "&ExactNameMatch=true&OwnerId=" + ownerId + (flag != "" ? "&flag=" + flag : ""));
