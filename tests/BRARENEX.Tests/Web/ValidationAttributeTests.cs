@@ -103,6 +103,14 @@ namespace BRARENEX.Tests.Web
             Assert.Empty(Validate(new PasswordForm { Password = "Secret1!", ConfirmPassword = "Secret1!" }));
         }
 
+        [Theory]
+        [InlineData("Max!New2026", "max!new2026")]
+        [InlineData("20262026", "020262026.0")]
+        public void EqualTo_TakesOnlyTheSameText(string password, string confirmation)
+        {
+            Assert.Equal(new[] { "ConfirmPassword" }, FailedMembers(new PasswordForm { Password = password, ConfirmPassword = confirmation }));
+        }
+
         [Fact]
         public void RequiredIf_RequiresTheFieldOnlyWhileTheConditionHolds()
         {

@@ -7,8 +7,9 @@ using BRARENEX.Web.Attributes.Validation.Enums;
 namespace BRARENEX.Web.Attributes.Validation.Base
 {
     /// <summary>
-    /// How each <see cref="Operator"/> compares a value with another. Values of different types
-    /// are compared as invariant text (case-insensitive), numbers as numbers and dates as dates.
+    /// How each <see cref="Operator"/> compares a value with another. Two strings are equal only
+    /// as the same text; values of different types are compared as invariant text
+    /// (case-insensitive), numbers as numbers and dates as dates.
     /// </summary>
     public class OperatorMetadata
     {
@@ -47,9 +48,9 @@ namespace BRARENEX.Web.Attributes.Validation.Base
                 return value == null && other == null;
             }
 
-            if (value.Equals(other))
+            if (value.Equals(other) || (value is string && other is string))
             {
-                return true;
+                return value.Equals(other);
             }
 
             decimal left, right;
