@@ -145,7 +145,7 @@ CREATE TABLE "emaildeliverysettings" (
     "fromaddress" text
 );
 INSERT INTO "emaildeliverysettings" ("userid", "smtpport", "maildeliverytype", "smtpserver", "fromaddress") VALUES
-    (1, 2525, 'SMTP', '127.0.0.1', 'panel@brarenex.local');
+    (1, 2525, 'SMTP_DELIVERY', '127.0.0.1', 'panel@brarenex.local');
 
 -- the email templates (a system name, the owner's own or the host's default) and their tags
 CREATE TABLE "emailtemplate" (
