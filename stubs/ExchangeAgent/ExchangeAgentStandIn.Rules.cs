@@ -1,6 +1,6 @@
 // Stand-in for the Exchange server provisioning agent, its organizations' mail-flow rules: the
-// journal rules with their journal mailboxes (by name: a rule set up again under its name takes the
-// place of the one it had), the disclaimer and the blocked domains rule (one of each) of each
+// journal rules with their journal mailboxes (by name: a name the organization holds, an empty one
+// too, is refused, as the server does), the disclaimer and the blocked domains rule (one of each) of each
 // organization, kept in memory. A journal mailbox's address must be free in the organization.
 using System;
 using System.Collections.Generic;
@@ -34,12 +34,12 @@ namespace BRARENEX.Stubs.ExchangeAgent
         {
             lock (_recipients)
             {
-                // a rule of the organization by its name: set up again, it takes the place of the one it had
-                var refused = Refusal(journalRulePDto.OrganizationName, journalRulePDto.JournalingMailbox);
+                // a rule of the organization by its name: a name it already holds (an empty one too) is refused
+                var refused = Refusal(journalRulePDto.OrganizationName, journalRulePDto.JournalingMailbox)
+                    ?? (JournalRulesOf(journalRulePDto.OrganizationName, journalRulePDto.JournalRuleName ?? "").Any() ? Status(false, "The organization already has a journal rule named '" + journalRulePDto.JournalRuleName + "'") : null);
                 if (refused != null)
                     return new MailboxStatusPDto { IsSucceed = false, StatusCode = ResponseStatus.Error, StatusMessage = refused.StatusMessage };
                 journalRulePDto.JournalingMailboxPassword = null;
-                _journalRules.RemoveAll(JournalRulesOf(journalRulePDto.OrganizationName, journalRulePDto.JournalRuleName ?? "").Contains);
                 _journalRules.Add(journalRulePDto);
                 return new MailboxStatusPDto { IsSucceed = true, StatusCode = ResponseStatus.Success, StatusMessage = "Journal rule set up", Guid = Guid.NewGuid().ToString(), PrimarySmtpAddress = journalRulePDto.JournalingMailbox };
             }

@@ -88,16 +88,26 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     JournalingMailboxPassword = jRuleDetails.JournalingMailboxPassword, MailboxDatabase = jRuleDetails.MailboxDatabase ?? organization.MailboxDatabaseName,
                     MailboxSize = jRuleDetails.MailboxSize, Enabled = jRuleDetails.IsEnabled
                 };
-                var setUp = ExchangeOf(organization, pdto).SetupOrganizationJournalRule(pdto);
+                // the rule the resource had (an unnamed one too): set up again under its name, it is taken off first and put back if the new one is refused
+                var had = uow.ExchangeJournalRules.FirstOrDefault(e => e.ResourceId == jRuleDetails.ResourceId && e.OrganizationId == jRuleDetails.OrganizationId && e.AccountId == jRuleDetails.AccountId);
+                var old = had == null ? null : new JournalRulePDto { OrganizationName = organization.SystemName, JournalRuleName = had.JournalRuleName ?? "", JournalingMailbox = had.JournalingMailbox, MailboxDatabase = had.MailboxDatabase ?? pdto.MailboxDatabase, MailboxSize = had.MailboxSize, Enabled = had.IsEnabled ?? true };
+                var again = old != null && string.Equals(old.JournalRuleName, pdto.JournalRuleName ?? "", StringComparison.OrdinalIgnoreCase);
+                var exchange = ExchangeOf(organization, pdto, old ?? pdto);
+                if (again)
+                    exchange.RemoveOrganizationJournalRule(old);
+                var setUp = exchange.SetupOrganizationJournalRule(pdto);
                 if (setUp == null || !setUp.IsSucceed)
+                {
+                    if (again)
+                        exchange.SetupOrganizationJournalRule(old);
                     throw new HttpResponseException(new HttpResponseMessage(HttpStatusCode.BadRequest)
                     {
                         Content = new ObjectContent<ExchangeJournalRuleDto>(Refused(jRuleDetails, setUp?.StatusMessage ?? Messages.Failure), new JsonMediaTypeFormatter())
                     });
-                // the rule the resource had under another name is taken off the server, as its row takes the new one
-                var had = uow.ExchangeJournalRules.FirstOrDefault(e => e.ResourceId == jRuleDetails.ResourceId && e.OrganizationId == jRuleDetails.OrganizationId && e.AccountId == jRuleDetails.AccountId);
-                if (!string.IsNullOrEmpty(had?.JournalRuleName) && !string.Equals(had.JournalRuleName, pdto.JournalRuleName, StringComparison.OrdinalIgnoreCase))
-                    ExchangeOf(organization, pdto).RemoveOrganizationJournalRule(new JournalRulePDto { OrganizationName = organization.SystemName, JournalRuleName = had.JournalRuleName });
+                }
+                // the rule it had under another name is taken off the server, as its row takes the new one
+                if (old != null && !again)
+                    exchange.RemoveOrganizationJournalRule(old);
 
                 tuple = CommonHelper.GetTryResult(() =>
                 {

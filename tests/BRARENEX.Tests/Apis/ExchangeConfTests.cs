@@ -294,6 +294,29 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_journal_rule_name_the_organization_holds_is_refused_and_a_rule_set_up_again_replaces_the_unnamed_one()
+        {
+            int organizationId = await Organization("fabrikam", "fabrikam.example");
+            var journal = "exchange/organizations/" + organizationId + "/journal-rules";
+            long resourceId = HostingServer.Scalar<long>(@"SELECT ""resourceid"" FROM ""resource"" WHERE ""systemname"" = 'ExchangeMailboxes'");
+            long domainsId = HostingServer.Scalar<long>(@"SELECT ""resourceid"" FROM ""resource"" WHERE ""resourceid"" <> " + resourceId + " ORDER BY 1 LIMIT 1");
+            var rule = new JObject { ["ResourceId"] = resourceId, ["JournalingMailbox"] = "journal@fabrikam.example", ["JournalingMailboxPassword"] = "Secret-1", ["MailboxSize"] = "1024" };
+            await _server.Ok(HttpMethod.Post, journal, rule);
+            await _server.Ok(HttpMethod.Post, journal, rule);
+            rule["ResourceId"] = domainsId;
+            var (status, answer) = await _server.Send(HttpMethod.Post, journal, rule);
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal("The organization already has a journal rule named ''", (string)answer["Message"]);
+            Assert.Equal(1L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""exchangejournalrule"""));
+
+            rule["ResourceId"] = resourceId;
+            rule["JournalRuleName"] = "all mail";
+            await _server.Ok(HttpMethod.Post, journal, rule);
+            Assert.Null(_exchange.JournalRuleOf("fabrikam", ""));
+            Assert.Equal("all mail", _exchange.JournalRuleOf("fabrikam").JournalRuleName);
+        }
+
+        [Fact]
         public async Task Public_folder_mailboxes_asked_with_no_role_are_those_of_the_users_Exchange_organization()
         {
             await Organization("fabrikam", "fabrikam.example");
