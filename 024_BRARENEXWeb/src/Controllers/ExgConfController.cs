@@ -424,14 +424,15 @@ namespace BRARENEX.Web.Controllers
             // The tenth value is always true, whatever the form posts.
             var exchangeApp = _exchangeServerServiceClient.AddExchangeActiveSyncPolicy(obj => new SharedModel
             {
-                ID = obj.ID,
+                ID = obj.ID, ErrorDesc = obj.ErrorDesc ?? obj.ErrorCode
             }, exgModel.PolicyName, exgModel.AllowCameraSync, exgModel.AllowFileSync, exgModel.AllowMobileOTAUpdate, exgModel.AllowSimpleDevicePasswords, exgModel.AllowStorageCard, exgModel.AllowTextMessaging, exgModel.AllowUnsignedApplications,
             exgModel.AllowUnsignedInstallationPackages, true, exgModel.AlphanumericDevicePasswordRequired, exgModel.AttachmentsEnabled, exgModel.DevicePasswordEnabled, exgModel.DevicePasswordExpiration, exgModel.DevicePasswordHistory, exgModel.IsDefaultPolicy, exgModel.MaxAttachmentSize, exgModel.MaxCalendarAgeFilter, exgModel.MaxDevicePasswordFailedAttempts,
             exgModel.MaxEmailAgeFilter, exgModel.MaxEmailBodyTruncationSize, exgModel.MaxEmailHTMLBodyTruncationSize, exgModel.MaxInactivityTimeDeviceLock, exgModel.MinDevicePasswordComplexCharacters, exgModel.MinDevicePasswordLength, exgModel.PasswordRecoveryEnabled, deviceEncryptionEnabled, exgModel.RequireDeviceEncryption, exgModel.RequireEncryptedSMIMEMessages,
             exgModel.RequireEncryptionSMIMEAlgorithm, exgModel.RequireManualSyncWhenRoaming, exgModel.RequireSignedSMIMEAlgorithm, exgModel.RequireSignedSMIMEMessages, exgModel.RequireStorageCardEncryption, exgModel.UNCAccessEnabled, exgModel.WSSAccessEnabled, exgModel.ServerType, exgModel.AllowBluetooth, exgModel.AllowBrowser, exgModel.AllowCamera, exgModel.AllowConsumerEmail,
             exgModel.AllowDesktopSync, exgModel.AllowExternalDeviceManagement, exgModel.AllowHTMLEmail, exgModel.AllowInternetSharing, exgModel.AllowIrDA, exgModel.AllowRemoteDesktop, exgModel.AllowSMIMEEncryptionAlgorithmNegotiation, exgModel.AllowSMIMESoftCerts,
-            exgModel.AllowWiFi, exgModel.UniversalAccessMode, applicationList, loggedInUserName()).ToList().FirstOrDefault();
-            return Json(exchangeApp.ID,JsonRequestBehavior.DenyGet);
+            exgModel.AllowWiFi, exgModel.UniversalAccessMode, applicationList, loggedInUserName(), exgModel.IsUpdate).ToList().FirstOrDefault();
+            // the policy's number, or the reason it was not saved
+            return Json(exchangeApp.ID > 0 ? (object)exchangeApp.ID : exchangeApp.ErrorDesc, JsonRequestBehavior.DenyGet);
         }
 
         [HttpPost]

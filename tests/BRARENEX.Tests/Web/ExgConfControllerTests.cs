@@ -15,7 +15,8 @@ namespace BRARENEX.Tests.Web
     /// <summary>
     /// The panel's delete of an ActiveSync policy through its service clients, at a listener standing
     /// in for the back end: the policy's number in the role's list is answered when the back end no
-    /// longer lists it, 0 when it refused; an organization's AD sync switched; a public folder mailbox added on the
+    /// longer lists it, 0 when it refused; a policy added from the Add form (a refusal answered with its
+    /// reason) and updated from the Edit form; an organization's AD sync switched; a public folder mailbox added on the
     /// database the form names.
     /// </summary>
     public class ExgConfControllerTests
@@ -61,6 +62,41 @@ namespace BRARENEX.Tests.Web
             }
 
             Assert.Equal(new[] { "GET /exchange/3/activesync-policies", "DELETE /exchange/3/activesync-policies/Sales-Phones", "GET /exchange/3/activesync-policies" }, requests);
+            Assert.Equal(expected, result.Data);
+        }
+
+        [Theory]
+        [InlineData(false, "POST", "{\"ErrorCode\":\"The ActiveSync policy Sales-Phones exists already or has no name\"}", "The ActiveSync policy Sales-Phones exists already or has no name")]
+        [InlineData(true, "PUT", "{\"Message\":\"ActiveSync policy changed\"}", 2)]
+        public void A_policy_is_added_from_the_Add_form_and_updated_from_the_Edit_form(bool isUpdate, string verb, string answered, object expected)
+        {
+            var requests = new List<string>();
+            JsonResult result;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    foreach (var answer in new[] { Both, answered, Both })
+                    {
+                        var context = listener.GetContext();
+                        requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
+                        var body = Encoding.UTF8.GetBytes(answer);
+                        context.Response.StatusCode = answer.Contains("ErrorCode") ? 400 : 200;
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                var controller = new ExgConfController();
+                controller.ControllerContext = new ControllerContext(new SignedInContext(), new RouteData(), controller);
+                result = (JsonResult)controller.AddASyncPolicy(new ActiveSyncPolicyModel { PolicyName = "Sales-Phones", ServerType = 3, IsUpdate = isUpdate });
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal(verb + " /exchange/3/activesync-policies", requests[1]);
             Assert.Equal(expected, result.Data);
         }
 

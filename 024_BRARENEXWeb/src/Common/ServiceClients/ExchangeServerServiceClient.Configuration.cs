@@ -59,8 +59,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         }
 
         /// <summary>
-        /// Saves the ActiveSync policy: adds it when the role has none of that name, else updates it;
-        /// a default policy is then made the role's default. The back end keeps the settings its
+        /// Saves the ActiveSync policy: updates it from the Edit form (isUpdate), else adds it (a name
+        /// the role has already is refused with its reason); a default policy is then made the role's default. The back end keeps the settings its
         /// policy holds (password, encryption, attachments, provisioning); the rest are not kept.
         /// </summary>
         public IEnumerable<T> AddExchangeActiveSyncPolicy<T>(Func<SharedModel, T> map, string policyName, bool allowCameraSync, bool allowFileSync, bool allowMobileOTAUpdate, bool allowSimpleDevicePasswords,
@@ -71,7 +71,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             string requireEncryptionSMIMEAlgorithm, bool requireManualSyncWhenRoaming, string requireSignedSMIMEAlgorithm, bool requireSignedSMIMEMessages, bool requireStorageCardEncryption, bool uncAccessEnabled,
             bool wssAccessEnabled, int serverRoleId, string allowBluetooth, bool allowBrowser, bool allowCamera, bool allowConsumerEmail, bool allowDesktopSync, bool allowExternalDeviceManagement, bool allowHTMLEmail,
             bool allowInternetSharing, bool allowIrDA, bool allowRemoteDesktop, string allowSMIMEEncryptionAlgorithmNegotiation, bool allowSMIMESoftCerts, bool allowWiFi, string universalAccessMode,
-            string applicationList, string userName)
+            string applicationList, string userName, bool isUpdate)
         {
             var exgConfServiceClient = new ExgConfServiceClient();
             var policy = new ActiveSyncPolicyModel
@@ -82,13 +82,12 @@ namespace BRARENEX.Web.Common.ServiceClients
                 AllowSimpleDevicePassword = allowSimpleDevicePasswords, DevicePasswordExpiration = devicePasswordExpiration, DevicePasswordHistory = devicePasswordHistory, IsDefault = isDefaultPolicy
             };
             var before = PoliciesOf(serverRoleId);
-            var exists = !string.IsNullOrWhiteSpace(policyName) && before.Any(p => string.Equals(p.Name, policyName, StringComparison.OrdinalIgnoreCase));
-            var status = exists ? exgConfServiceClient.UpdateActiveSyncPolicy(policy) : exgConfServiceClient.AddActiveSyncPolicy(policy);
+            var status = isUpdate ? exgConfServiceClient.UpdateActiveSyncPolicy(policy) : exgConfServiceClient.AddActiveSyncPolicy(policy);
             if (ExgConfServiceClient.Succeeded(status) && isDefaultPolicy)
             {
                 status = exgConfServiceClient.SetActiveSyncPolicyAsDefault(new DefaultActiveSyncPolicyModel { Name = policyName, ServerRoleId = serverRoleId });
             }
-            return new[] { map(Shared(status, exists || isDefaultPolicy ? PolicyIdOf(serverRoleId, policyName) : AddedIdOf(serverRoleId, policyName, before))) };
+            return new[] { map(Shared(status, isUpdate || isDefaultPolicy ? PolicyIdOf(serverRoleId, policyName) : AddedIdOf(serverRoleId, policyName, before))) };
         }
 
         public IEnumerable<T> DeleteExchangeActiveSyncPolicy<T>(Func<SharedModel, T> map, string policyName, int serverRoleId, string userName)
