@@ -289,9 +289,10 @@ namespace BRARENEX.Web.Controllers
             // the host posted by the form.
             var addNewMailboxModel = _exgConfServiceClient.AddNewExgMailBoxDB(obj => new SharedModel
             {
-                ID = obj.ID
+                ID = obj.ID, ErrorDesc = obj.ErrorDesc ?? obj.ErrorCode
             }, exgMailboxModel.ServerRoleId, exgMailboxModel.MailboxDatabaseName, exgMailboxModel.DatabasePath, exgMailboxModel.LogFolderPath, exgMailboxModel.ServerTypeId == 1 ? 1 : exgMailboxModel.ColdStandbyHost, exgMailboxModel.MailboxSever,exgMailboxModel.IsProvision, exgMailboxModel.Mount, loggedInUserName()).ToList().FirstOrDefault();
-            return Json(addNewMailboxModel.ID,JsonRequestBehavior.DenyGet);
+            // the database's number, or the reason it was not done
+            return Json(addNewMailboxModel.ID > 0 ? (object)addNewMailboxModel.ID : addNewMailboxModel.ErrorDesc, JsonRequestBehavior.DenyGet);
         }
 
         [HttpPost]
@@ -299,9 +300,10 @@ namespace BRARENEX.Web.Controllers
         {
             var editMailboxStore = _exgConfServiceClient.UpdateExgMailBoxDB(obj => new SharedModel
             {
-                ID = obj.ID
+                ID = obj.ID, ErrorDesc = obj.ErrorDesc ?? obj.ErrorCode
             },Convert.ToInt16(exgMailboxModel.ID), exgMailboxModel.ServerRoleId, exgMailboxModel.MailboxDatabaseName, exgMailboxModel.DatabasePath, exgMailboxModel.LogFolderPath, null, exgMailboxModel.ColdStandbyHost, exgMailboxModel.IsProvision, exgMailboxModel.Mount, loggedInUserName()).ToList().FirstOrDefault();
-            return Json(editMailboxStore.ID,JsonRequestBehavior.DenyGet);
+            // the database's number, or the reason it was not done
+            return Json(editMailboxStore.ID > 0 ? (object)editMailboxStore.ID : editMailboxStore.ErrorDesc, JsonRequestBehavior.DenyGet);
         }
 
         [HttpPost]
@@ -309,9 +311,10 @@ namespace BRARENEX.Web.Controllers
         {
             var deleteMailboxStore = _exgConfServiceClient.DeleteExgMailBoxDB(obj => new SharedModel
             {
-                ID = obj.ID
+                ID = obj.ID, ErrorDesc = obj.ErrorDesc ?? obj.ErrorCode
             }, Convert.ToInt16(exgMailboxModel.ID), exgMailboxModel.ServerRoleId, loggedInUserName()).ToList().FirstOrDefault();
-            return Json(deleteMailboxStore.ID,JsonRequestBehavior.DenyGet);
+            // the database's number, or the reason it was not done
+            return Json(deleteMailboxStore.ID > 0 ? (object)deleteMailboxStore.ID : deleteMailboxStore.ErrorDesc, JsonRequestBehavior.DenyGet);
 
         }
 

@@ -17,7 +17,7 @@ namespace BRARENEX.Tests.Web
     /// in for the back end: the policy's number in the role's list is answered when the back end no
     /// longer lists it, 0 when it refused; a policy added from the Add form (a refusal answered with its
     /// reason) and updated from the Edit form; an organization's AD sync switched; a public folder mailbox added on the
-    /// database the form names.
+    /// database the form names; a mailbox database refused, answered with the back end's reason.
     /// </summary>
     public class ExgConfControllerTests
     {
@@ -162,6 +162,36 @@ namespace BRARENEX.Tests.Web
             Assert.StartsWith("POST /exchange/3/public-folder-mailboxes|", requests[0]);
             Assert.Contains("\"MailboxDatabase\":\"DB 03\"", requests[0]);
             Assert.Equal(1, result.Data);
+        }
+
+        [Fact]
+        public void A_mailbox_database_the_back_end_refuses_is_answered_with_its_reason()
+        {
+            string request = null;
+            JsonResult result;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    request = context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath;
+                    var body = Encoding.UTF8.GetBytes("{\"Errors\":[\"The DatabasePath field is required.\",\"The LogFolderPath field is required.\"]}");
+                    context.Response.StatusCode = 400;
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+
+                var controller = new ExgConfController();
+                controller.ControllerContext = new ControllerContext(new SignedInContext(), new RouteData(), controller);
+                result = (JsonResult)controller.AddMailStore(new BRARENEX.Web.Models.Exchange.ExgAddMailboxDatabaseModel { ServerRoleId = 3, MailboxDatabaseName = "DB 03" });
+                Assert.True(server.Wait(10000));
+            }
+
+            Assert.Equal("POST /exchange/3/mailbox-databases", request);
+            Assert.Equal("The DatabasePath field is required. The LogFolderPath field is required.", result.Data);
         }
 
         /// <summary>

@@ -44,15 +44,15 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel AddMailboxDatabase(ExgAddMailboxDatabaseModel exchangeDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExgConfController.AddMailboxDatabase);
-            return HttpRequestHelper<StatusModel, ExgAddMailboxDatabaseModel>.Instance.Urlsetting(url, exchangeDetail)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            url.AddParameter("serverRoleId", exchangeDetail.ServerRoleId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, exchangeDetail);
         }
 
         public StatusModel UpdateMailboxDatabase(ExgUpdateMailboxDatabaseModel exchangeDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExgConfController.UpdateMailboxDatabase);
-            return HttpRequestHelper<StatusModel, ExgUpdateMailboxDatabaseModel>.Instance.Urlsetting(url, exchangeDetail)
-                                   .HttpMethod(HttpMethod.Put).Run();
+            url.AddParameter("serverRoleId", exchangeDetail.ServerRoleId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Put, url, exchangeDetail);
         }
 
         public StatusModel DeleteMailboxDatabase(ExgUpdateMailboxDatabaseModel exchangeDetail)
@@ -60,8 +60,7 @@ namespace BRARENEX.Web.Common.ServiceClients
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExgConfController.DeleteMailboxDatabase);
             url.AddParameter("serverRoleId", exchangeDetail.ServerRoleId);
             url.AddParameter("mailboxDatabaseName", exchangeDetail.MailboxDatabaseName);
-            return HttpRequestHelper<StatusModel, object>.Instance.Urlsetting(url)
-                                   .HttpMethod(HttpMethod.Delete).Run();
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Delete, url);
         }
 
         /// <summary>
@@ -484,11 +483,12 @@ namespace BRARENEX.Web.Common.ServiceClients
 
         /// <summary>
         /// Whether the back end made the change: it answers success by its status code and leaves
-        /// IsSuccess out, while a refusal carries its reason.
+        /// IsSuccess out, so the calls read IsSuccess from the status (a refusal without a reason, as
+        /// a model the back end found invalid, is no success).
         /// </summary>
         internal static bool Succeeded(StatusModel status)
         {
-            return status != null && (status.IsSuccess || string.IsNullOrEmpty(status.ErrorCode) && string.IsNullOrEmpty(status.ErrorDesc));
+            return status != null && status.IsSuccess;
         }
 
         private static SharedModel NotFound()
