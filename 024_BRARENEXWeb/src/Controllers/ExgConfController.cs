@@ -289,9 +289,10 @@ namespace BRARENEX.Web.Controllers
             // the host posted by the form.
             var addNewMailboxModel = _exgConfServiceClient.AddNewExgMailBoxDB(obj => new SharedModel
             {
-                ID = obj.ID
+                ID = obj.ID, ErrorDesc = obj.ErrorDesc ?? obj.ErrorCode
             }, exgMailboxModel.ServerRoleId, exgMailboxModel.MailboxDatabaseName, exgMailboxModel.DatabasePath, exgMailboxModel.LogFolderPath, exgMailboxModel.ServerTypeId == 1 ? 1 : exgMailboxModel.ColdStandbyHost, exgMailboxModel.MailboxSever,exgMailboxModel.IsProvision, exgMailboxModel.Mount, loggedInUserName()).ToList().FirstOrDefault();
-            return Json(addNewMailboxModel.ID,JsonRequestBehavior.DenyGet);
+            // the database's number, or the reason it was not done
+            return Json(addNewMailboxModel.ID > 0 ? (object)addNewMailboxModel.ID : addNewMailboxModel.ErrorDesc, JsonRequestBehavior.DenyGet);
         }
 
         [HttpPost]
@@ -299,9 +300,10 @@ namespace BRARENEX.Web.Controllers
         {
             var editMailboxStore = _exgConfServiceClient.UpdateExgMailBoxDB(obj => new SharedModel
             {
-                ID = obj.ID
+                ID = obj.ID, ErrorDesc = obj.ErrorDesc ?? obj.ErrorCode
             },Convert.ToInt16(exgMailboxModel.ID), exgMailboxModel.ServerRoleId, exgMailboxModel.MailboxDatabaseName, exgMailboxModel.DatabasePath, exgMailboxModel.LogFolderPath, null, exgMailboxModel.ColdStandbyHost, exgMailboxModel.IsProvision, exgMailboxModel.Mount, loggedInUserName()).ToList().FirstOrDefault();
-            return Json(editMailboxStore.ID,JsonRequestBehavior.DenyGet);
+            // the database's number, or the reason it was not done
+            return Json(editMailboxStore.ID > 0 ? (object)editMailboxStore.ID : editMailboxStore.ErrorDesc, JsonRequestBehavior.DenyGet);
         }
 
         [HttpPost]
@@ -309,9 +311,10 @@ namespace BRARENEX.Web.Controllers
         {
             var deleteMailboxStore = _exgConfServiceClient.DeleteExgMailBoxDB(obj => new SharedModel
             {
-                ID = obj.ID
+                ID = obj.ID, ErrorDesc = obj.ErrorDesc ?? obj.ErrorCode
             }, Convert.ToInt16(exgMailboxModel.ID), exgMailboxModel.ServerRoleId, loggedInUserName()).ToList().FirstOrDefault();
-            return Json(deleteMailboxStore.ID,JsonRequestBehavior.DenyGet);
+            // the database's number, or the reason it was not done
+            return Json(deleteMailboxStore.ID > 0 ? (object)deleteMailboxStore.ID : deleteMailboxStore.ErrorDesc, JsonRequestBehavior.DenyGet);
 
         }
 
@@ -424,14 +427,15 @@ namespace BRARENEX.Web.Controllers
             // The tenth value is always true, whatever the form posts.
             var exchangeApp = _exchangeServerServiceClient.AddExchangeActiveSyncPolicy(obj => new SharedModel
             {
-                ID = obj.ID,
+                ID = obj.ID, ErrorDesc = obj.ErrorDesc ?? obj.ErrorCode
             }, exgModel.PolicyName, exgModel.AllowCameraSync, exgModel.AllowFileSync, exgModel.AllowMobileOTAUpdate, exgModel.AllowSimpleDevicePasswords, exgModel.AllowStorageCard, exgModel.AllowTextMessaging, exgModel.AllowUnsignedApplications,
             exgModel.AllowUnsignedInstallationPackages, true, exgModel.AlphanumericDevicePasswordRequired, exgModel.AttachmentsEnabled, exgModel.DevicePasswordEnabled, exgModel.DevicePasswordExpiration, exgModel.DevicePasswordHistory, exgModel.IsDefaultPolicy, exgModel.MaxAttachmentSize, exgModel.MaxCalendarAgeFilter, exgModel.MaxDevicePasswordFailedAttempts,
             exgModel.MaxEmailAgeFilter, exgModel.MaxEmailBodyTruncationSize, exgModel.MaxEmailHTMLBodyTruncationSize, exgModel.MaxInactivityTimeDeviceLock, exgModel.MinDevicePasswordComplexCharacters, exgModel.MinDevicePasswordLength, exgModel.PasswordRecoveryEnabled, deviceEncryptionEnabled, exgModel.RequireDeviceEncryption, exgModel.RequireEncryptedSMIMEMessages,
             exgModel.RequireEncryptionSMIMEAlgorithm, exgModel.RequireManualSyncWhenRoaming, exgModel.RequireSignedSMIMEAlgorithm, exgModel.RequireSignedSMIMEMessages, exgModel.RequireStorageCardEncryption, exgModel.UNCAccessEnabled, exgModel.WSSAccessEnabled, exgModel.ServerType, exgModel.AllowBluetooth, exgModel.AllowBrowser, exgModel.AllowCamera, exgModel.AllowConsumerEmail,
             exgModel.AllowDesktopSync, exgModel.AllowExternalDeviceManagement, exgModel.AllowHTMLEmail, exgModel.AllowInternetSharing, exgModel.AllowIrDA, exgModel.AllowRemoteDesktop, exgModel.AllowSMIMEEncryptionAlgorithmNegotiation, exgModel.AllowSMIMESoftCerts,
-            exgModel.AllowWiFi, exgModel.UniversalAccessMode, applicationList, loggedInUserName()).ToList().FirstOrDefault();
-            return Json(exchangeApp.ID,JsonRequestBehavior.DenyGet);
+            exgModel.AllowWiFi, exgModel.UniversalAccessMode, applicationList, loggedInUserName(), exgModel.IsUpdate).ToList().FirstOrDefault();
+            // the policy's number, or the reason it was not saved
+            return Json(exchangeApp.ID > 0 ? (object)exchangeApp.ID : exchangeApp.ErrorDesc, JsonRequestBehavior.DenyGet);
         }
 
         [HttpPost]
