@@ -92,6 +92,15 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_folder_without_a_name_is_refused_with_its_reason()
+        {
+            var (status, refused) = await _server.Send(HttpMethod.Post, _site + "/new", new JObject { ["ObjectName"] = null, ["BasePath"] = "wwwroot" });
+
+            Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal("An error occured while creating this folder('')", (string)refused["ErrorDesc"]);
+        }
+
+        [Fact]
         public async Task A_website_in_a_relative_webspace_is_browsed_and_written_in_its_folder_under_the_working_folder()
         {
             var webspace = "brarenex-io-" + Guid.NewGuid().ToString("N");
