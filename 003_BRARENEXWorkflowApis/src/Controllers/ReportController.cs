@@ -112,10 +112,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet, Route("quota")]
         public HttpResponseMessage GetUserQuotaReport([FromUri] QuotaReportSearchDto searchParams)
         {
-            // the caller's own report; the host's of the user it names. No rows in the period: an empty report
-            // (the panel reads the report of every user it lists)
+            // the caller's own report; the host's or the direct owner's of the user it names. No rows in the period:
+            // an empty report (the panel reads the report of every user it lists)
             searchParams = searchParams ?? new QuotaReportSearchDto();
-            searchParams.UserId = IsHost && searchParams.UserId > 0 ? searchParams.UserId : ApiUserId;
+            searchParams.UserId = searchParams.UserId > 0 && (IsHost || _userTransaction.GetUserDetails(searchParams.UserId)?.OwnerId == ApiUserId) ? searchParams.UserId : ApiUserId;
             var report = _quotaReportTransaction.GetQuotaReport(searchParams);
             return Request.CreateResponse(HttpStatusCode.OK, report ?? new QuotaReportDto { CustomVisitsDict = new System.Collections.Generic.List<CustomVisit>() });
         }

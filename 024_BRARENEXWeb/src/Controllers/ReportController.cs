@@ -70,6 +70,12 @@ namespace BRARENEX.Web.Controllers
         {
             try
             {
+                // a name typed: the report of the user of that name (the back end's report has no name to search on)
+                userId = string.IsNullOrEmpty(userName) ? userId : _usc.GetUserIdByName(userName, 0);
+                if (userId == 0 && !string.IsNullOrEmpty(userName))
+                {
+                    return View("~/Views/Shared/Status.cshtml", new ErrorMsgModel { Title = Resource.ManageResources, ErrorDesc = "There is no user " + userName + ".", IsSuccess = false });
+                }
                 var quotaSummary = _reportServiceClient.GetQuotaReport(new UserQuotaSearchModel()
                 {
                     UserId = userId,

@@ -3,6 +3,10 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Autofac;
+using BRARENEX.Workflow.Apis.Models.User;
+using BRARENEX.Workflow.Apis.Transactions.Interfaces;
+using Moq;
 using Xunit;
 using static BRARENEX.Tests.Apis.BillingApi;
 
@@ -97,6 +101,28 @@ namespace BRARENEX.Tests.Apis
                 var again = await Send(server, HttpMethod.Delete, url);
                 Assert.Equal(HttpStatusCode.NotFound, again.StatusCode);
                 Assert.Equal("Report filter not found", (string)(await Json(again))["Message"]);
+            }
+        }
+
+        [Fact]
+        public async Task Another_users_report_is_shown_to_its_owner_and_not_to_another_customer()
+        {
+            using (var server = Server(builder =>
+            {
+                var tokens = new Mock<ITokenTransaction>();
+                tokens.Setup(t => t.ValidateToken("reseller-token", It.IsAny<string>())).Returns(new UserDto { UserId = 70, IsSubadmin = false });
+                tokens.Setup(t => t.ValidateToken("customer-token", It.IsAny<string>())).Returns(new UserDto { UserId = 72, IsSubadmin = false });
+                builder.RegisterInstance(tokens.Object).As<ITokenTransaction>();
+                var users = new Mock<IUserTransaction>();
+                users.Setup(u => u.GetUserDetails(71, false)).Returns(new UserDto { UserId = 71, OwnerId = 70 });
+                builder.RegisterInstance(users.Object).As<IUserTransaction>();
+            }))
+            {
+                var owner = await Json(await server.SendAsync(HttpMethod.Get, "reports/quota?UserId=71", null, "reseller70:reseller-token"));
+                var other = await Json(await server.SendAsync(HttpMethod.Get, "reports/quota?UserId=71", null, "customer72:customer-token"));
+
+                Assert.Equal("Websites", (string)Assert.Single(owner["CustomVisitsDict"])["ResourceName"]);
+                Assert.Empty(other["CustomVisitsDict"]);
             }
         }
 

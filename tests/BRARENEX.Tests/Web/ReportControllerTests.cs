@@ -72,5 +72,43 @@ namespace BRARENEX.Tests.Web
             // the pending payments are the invoices still to be paid
             Assert.Equal(new int?[] { 1, 4 }, ((BRARENEX.Web.Models.Invoice.InvoicesListModel)((PartialViewResult)results[4]).Model).Invoices.Select(i => i.InvoiceId));
         }
+
+        [Fact]
+        public void The_quota_report_searched_by_name_is_that_users_and_an_unknown_name_is_refused()
+        {
+            var paths = new List<string>();
+            ActionResult found, unknown;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var answers = new Queue<string>(new[]
+                {
+                    "{\"Users\":[{\"UserId\":71,\"UserName\":\"customer71\"}]}",
+                    "{\"ReportResources\":[{\"ResourceName\":\"Websites\",\"AllocatedQty\":2}]}",
+                    "{\"Users\":[]}"
+                });
+                var server = Task.Run(() =>
+                {
+                    while (answers.Count > 0)
+                    {
+                        var context = listener.GetContext();
+                        paths.Add(context.Request.Url.AbsolutePath + " " + (context.Request.QueryString["UserId"] ?? context.Request.QueryString["userName"]));
+                        var body = Encoding.UTF8.GetBytes(answers.Dequeue());
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                found = new ReportController().GetQuotaReport(1, "customer71");
+                unknown = new ReportController().GetQuotaReport(1, "nobody");
+                Assert.True(server.Wait(10000), "the back end got no request");
+            }
+
+            Assert.Equal(new[] { "/panel-users customer71", "/reports/quota 71", "/panel-users nobody" }, paths);
+            Assert.Equal("Websites", Assert.Single((IList<QuotaResourceModel>)((ViewResult)found).Model).ResourceName);
+            Assert.Equal("There is no user nobody.", ((BRARENEX.Web.Models.Shared.ErrorMsgModel)((ViewResult)unknown).Model).ErrorDesc);
+        }
     }
 }
