@@ -76,13 +76,18 @@ namespace BRARENEX.Web.Controllers
 		/// action.
 		/// </summary>
 		[AllowAnonymous]
+		[LayoutInjecter(Layouts.Detail)]
 		public ActionResult ConfirmAction(string confirmationHash)
 		{
-			bool actionConfirmed = _queuedOperationServiceClient.UpdateQueuedOperation(new QueuedOperationModel { ConfirmationHash = confirmationHash, IsConfirmed = true })?.IsSuccess == true;
+			var confirmed = _queuedOperationServiceClient.UpdateQueuedOperation(new QueuedOperationModel { ConfirmationHash = confirmationHash, IsConfirmed = true });
+			bool actionConfirmed = confirmed?.IsSuccess == true;
 
 			if (actionConfirmed == false)
 			{
-				return new HttpStatusCodeResult(System.Net.HttpStatusCode.InternalServerError);
+				// the list's Confirm button reads the reason as a refusal (StatusCode 400); a link opened directly shows it on the status page
+				var reason = confirmed?.ErrorDesc ?? "The action could not be confirmed.";
+				return Request.IsAjaxRequest() ? Json(new { Result = reason, StatusCode = "400" }, JsonRequestBehavior.AllowGet)
+					: (ActionResult)View("~/Views/Shared/Status.cshtml", new Models.Shared.ErrorMsgModel { ErrorDesc = reason, IsSuccess = false });
 			}
 
 			return Json(new { Result = Resources.Resources.ActionConfirmationReceived }, JsonRequestBehavior.AllowGet);
