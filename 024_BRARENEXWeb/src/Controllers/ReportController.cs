@@ -70,8 +70,9 @@ namespace BRARENEX.Web.Controllers
         {
             try
             {
-                // a name typed: the report of the user of that name (the back end's report has no name to search on)
-                userId = string.IsNullOrEmpty(userName) ? userId : _usc.GetUserIdByName(userName, 0);
+                // a name typed: the report of the user of that name, one's own name one's own (the back end's report has
+                // no name to search on, and its user list holds the caller's users, not the caller)
+                userId = string.IsNullOrEmpty(userName) ? userId : string.Equals(userName, Identity.UserName, StringComparison.OrdinalIgnoreCase) ? Identity.UserId : _usc.GetUserIdByName(userName, 0);
                 if (userId == 0 && !string.IsNullOrEmpty(userName))
                 {
                     return View("~/Views/Shared/Status.cshtml", new ErrorMsgModel { Title = Resource.ManageResources, ErrorDesc = "There is no user " + userName + ".", IsSuccess = false });
