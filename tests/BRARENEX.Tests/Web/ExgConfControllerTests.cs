@@ -67,6 +67,7 @@ namespace BRARENEX.Tests.Web
 
         [Theory]
         [InlineData(false, "POST", "{\"ErrorCode\":\"The ActiveSync policy Sales-Phones exists already or has no name\"}", "The ActiveSync policy Sales-Phones exists already or has no name")]
+        [InlineData(false, "POST", "{\"Errors\":[\"The Name field is required.\"]}", "The Name field is required.")]
         [InlineData(true, "PUT", "{\"Message\":\"ActiveSync policy changed\"}", 2)]
         public void A_policy_is_added_from_the_Add_form_and_updated_from_the_Edit_form(bool isUpdate, string verb, string answered, object expected)
         {
@@ -83,7 +84,7 @@ namespace BRARENEX.Tests.Web
                         var context = listener.GetContext();
                         requests.Add(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath);
                         var body = Encoding.UTF8.GetBytes(answer);
-                        context.Response.StatusCode = answer.Contains("ErrorCode") ? 400 : 200;
+                        context.Response.StatusCode = answer.Contains("Error") ? 400 : 200;
                         context.Response.ContentType = "application/json";
                         context.Response.OutputStream.Write(body, 0, body.Length);
                         context.Response.Close();

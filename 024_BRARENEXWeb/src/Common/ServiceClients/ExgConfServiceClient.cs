@@ -165,8 +165,8 @@ namespace BRARENEX.Web.Common.ServiceClients
         public StatusModel AddActiveSyncPolicy(ActiveSyncPolicyModel exchangeDetail)
         {
             var url = new HcUriBuilder(WebConfig.ServiceRootUrl, ExgConfController.AddActiveSyncPolicy);
-            return HttpRequestHelper<StatusModel, ActiveSyncPolicyModel>.Instance.Urlsetting(url, exchangeDetail)
-                                   .HttpMethod(HttpMethod.Post).Run();
+            url.AddParameter("serverRoleId", exchangeDetail.ServerRoleId);
+            return SendStatus<StatusModel>(System.Net.Http.HttpMethod.Post, url, exchangeDetail);
         }
 
         /// <summary>
