@@ -416,12 +416,13 @@ namespace BRARENEX.Web.Controllers
         [HttpPost]
         public ActionResult UpdateVm(UpdateVmModel model)
         {
-            // a field the model refuses (an empty name) is told, not sent
-            var refused = ModelState.Values.SelectMany(s => s.Errors).Select(e => e.ErrorMessage).FirstOrDefault();
-            if (refused == null && model.DisplayName.Contains("<"))
+            // a field the model refuses (an empty name, also one the removal of "<" leaves empty) is told, not sent
+            if (model.DisplayName?.Contains("<") == true)
             {
                 model.DisplayName = model.DisplayName.Replace("<", "");
+                TryValidateModel(model);
             }
+            var refused = ModelState.Values.SelectMany(s => s.Errors).Select(e => e.ErrorMessage).FirstOrDefault();
             var result = refused == null ? _vmServiceClient.UpdateVm(model) : new StatusModel { ErrorDesc = refused };
             if (result.IsSuccess)
             {

@@ -90,11 +90,11 @@ namespace BRARENEX.Tests.Web
             Assert.EndsWith(" Confirm the password.", (string)controller.ViewBag.ResultMessage);
         }
 
-        [Fact]
-        public void An_edit_with_the_name_emptied_is_told_so_and_not_sent()
+        [Theory, InlineData(null), InlineData("<")]
+        public void An_edit_with_the_name_emptied_is_told_so_and_not_sent(string name)
         {
-            var controller = new VmController();
-            var model = new UpdateVmModel { VirtualMachineId = 3, DisplayName = null, CResourceId = 2 };
+            var controller = new VmController { ControllerContext = new System.Web.Mvc.ControllerContext() };
+            var model = new UpdateVmModel { VirtualMachineId = 3, DisplayName = name, CResourceId = 2 };
             var refused = new System.Collections.Generic.List<System.ComponentModel.DataAnnotations.ValidationResult>();
             System.ComponentModel.DataAnnotations.Validator.TryValidateObject(model, new System.ComponentModel.DataAnnotations.ValidationContext(model), refused, true);
             foreach (var field in refused)
