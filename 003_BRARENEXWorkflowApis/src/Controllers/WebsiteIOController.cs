@@ -96,7 +96,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
             }
             var input = new IOOperationDto { BasePath = SitePath(website, inputDto.BasePath), ObjectName = inputDto.ObjectName };
-            return Answer(inputDto.IsFile ? _ioTransaction.CreateFile(input) : _ioTransaction.CreateFolder(0, string.IsNullOrEmpty(inputDto.ObjectName) ? null : input.FullPath));
+            return Answer(string.IsNullOrWhiteSpace(inputDto.ObjectName) ? _ioTransaction.CreateFolder(0, null) : inputDto.IsFile ? _ioTransaction.CreateFile(input) : _ioTransaction.CreateFolder(0, input.FullPath));
         }
 
         /// <summary>

@@ -92,12 +92,14 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
-        public async Task A_folder_without_a_name_is_refused_with_its_reason()
+        public async Task A_folder_or_file_without_a_name_is_refused_with_its_reason()
         {
             var (status, refused) = await _server.Send(HttpMethod.Post, _site + "/new", new JObject { ["ObjectName"] = null, ["BasePath"] = "wwwroot" });
 
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.Equal("An error occured while creating this folder('')", (string)refused["ErrorDesc"]);
+            var (fileStatus, fileRefused) = await _server.Send(HttpMethod.Post, _site + "/new", new JObject { ["ObjectName"] = "   ", ["BasePath"] = "wwwroot", ["IsFile"] = true });
+            Assert.Equal((HttpStatusCode.BadRequest, "An error occured while creating this folder('')"), (fileStatus, (string)fileRefused["ErrorDesc"]));
         }
 
         [Fact]
