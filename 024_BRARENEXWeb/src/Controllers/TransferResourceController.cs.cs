@@ -67,11 +67,22 @@ namespace BRARENEX.Web.Controllers
 		[HttpPost]
 		public ActionResult TransferResource(TransferResourceModel model)
 		{
-			// The resource goes to the new owner (the signed-in user when AddForMe) through its
-			// kind's transfer route; the answer is the outcome the page shows.
-			var ownerId = model.AddForMe || model.OwnerId == 0 ? UserContext.UserId : model.OwnerId;
+			// The resource goes to the new owner (the signed-in user when AddForMe, else a user the
+			// model's rules allow and the users route knows) through its kind's transfer route; the
+			// answer is the outcome the page shows.
+			var ownerId = model.AddForMe ? UserContext.UserId : model.OwnerId;
 			StatusModel result;
-			if (model.ResourceType == "MailDomain")
+			// the bound model judged by its own rules (an empty owner is 0, which its Range refuses)
+			ModelState.Clear();
+			if (!model.AddForMe && !TryValidateModel(model))
+			{
+				result = new StatusModel { IsSuccess = false, ErrorDesc = string.Join(" ", ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage)) };
+			}
+			else if (!model.AddForMe && new UsersServiceClient().GetUserDetail(ownerId)?.UserId != ownerId)
+			{
+				result = new StatusModel { IsSuccess = false, ErrorDesc = "There is no user " + ownerId + "." };
+			}
+			else if (model.ResourceType == "MailDomain")
 			{
 				result = _mailDomainService.TransferMailDomain(new TransferMailDomainModel { MailDomainId = model.ResourceId, OwnerId = ownerId });
 			}

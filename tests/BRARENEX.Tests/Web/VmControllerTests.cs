@@ -10,7 +10,8 @@ namespace BRARENEX.Tests.Web
     /// <summary>
     /// The panel's machine creation through VmServiceClient to a listener standing in for the back end's
     /// virtualization/virtual-machines route: a refused machine shows the back end's reason; a Hyper-V key pair goes to
-    /// the keyvaluepair route with its key; an import or an edit the model refuses is told why and not sent.
+    /// the keyvaluepair route with its key; an import or an edit the model refuses is told why and not sent; the transfer
+    /// page refuses no owner or an owner that is no user before anything is sent.
     /// </summary>
     public class VmControllerTests
     {
@@ -24,12 +25,13 @@ namespace BRARENEX.Tests.Web
                 listener.Start();
                 var server = Task.Run(() =>
                 {
-                    for (var i = 0; i < 2; i++)
+                    for (var i = 0; i < 3; i++)
                     {
                         var context = listener.GetContext();
-                        var answer = Encoding.UTF8.GetBytes(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath == "POST /virtualization/virtual-machines"
-                            ? "{\"VirtualMachineId\":3,\"Message\":\"The server's pool has too few free IP addresses.\"}" : "{\"Message\":\"The virtual machine was not found.\"}");
-                        context.Response.StatusCode = 412;
+                        var asked = context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath;
+                        var answer = Encoding.UTF8.GetBytes(asked == "POST /virtualization/virtual-machines"
+                            ? "{\"VirtualMachineId\":3,\"Message\":\"The server's pool has too few free IP addresses.\"}" : asked == "GET /panel-users/5" ? "{\"UserId\":5}" : "{\"Message\":\"The virtual machine was not found.\"}");
+                        context.Response.StatusCode = asked == "GET /panel-users/5" ? 200 : 412;
                         context.Response.ContentType = "application/json";
                         context.Response.OutputStream.Write(answer, 0, answer.Length);
                         context.Response.Close();
@@ -37,7 +39,7 @@ namespace BRARENEX.Tests.Web
                 });
                 controller.CreateVm(new VmModel { DisplayName = "web-vm-8", OsTemplateId = 1, IsAssignPublicIPAddress = true });
                 // a refused transfer from the transfer page shows the refusal too
-                var transfer = Newtonsoft.Json.Linq.JObject.FromObject(((System.Web.Mvc.JsonResult)new TransferResourceController().TransferResource(new BRARENEX.Web.Models.TransferResource.TransferResourceModel { ResourceType = "VirtualMachine", ResourceId = 3, OwnerId = 5, AddForMe = false })).Data);
+                var transfer = Transfer(5);
                 Assert.True(server.Wait(10000));
                 Assert.False((bool)transfer["IsSuccess"]);
                 Assert.Equal("The virtual machine was not found.", (string)transfer["Message"]);
@@ -45,6 +47,35 @@ namespace BRARENEX.Tests.Web
 
             Assert.False(controller.ViewBag.Success);
             Assert.EndsWith(" The server's pool has too few free IP addresses.", (string)controller.ViewBag.ResultMessage);
+        }
+
+        [Fact]
+        public void A_transfer_to_no_owner_or_to_no_user_is_refused_and_not_sent()
+        {
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:18582/");
+                listener.Start();
+                var server = Task.Run(() =>
+                {
+                    var context = listener.GetContext();
+                    var answer = Encoding.UTF8.GetBytes("{\"Message\":\"No user has the id 99999.\"}");
+                    context.Response.StatusCode = context.Request.Url.AbsolutePath == "/panel-users/99999" ? 417 : 500;
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                });
+                Assert.Equal("The field OwnerId must be between 1 and 2147483647.", (string)Transfer(0)["Message"]);
+                Assert.Equal("There is no user 99999.", (string)Transfer(99999)["Message"]);
+                Assert.True(server.Wait(10000));
+            }
+        }
+
+        /// <summary>The transfer page's post of the machine 3 to the owner, AddForMe false as the page sends it.</summary>
+        private static Newtonsoft.Json.Linq.JObject Transfer(int ownerId)
+        {
+            var controller = new TransferResourceController();
+            controller.ControllerContext = new System.Web.Mvc.ControllerContext(new Moq.Mock<System.Web.HttpContextBase>().Object, new System.Web.Routing.RouteData(), controller);
+            return Newtonsoft.Json.Linq.JObject.FromObject(((System.Web.Mvc.JsonResult)controller.TransferResource(new BRARENEX.Web.Models.TransferResource.TransferResourceModel { ResourceType = "VirtualMachine", ResourceId = 3, OwnerId = ownerId, AddForMe = false })).Data);
         }
 
         [Fact]
