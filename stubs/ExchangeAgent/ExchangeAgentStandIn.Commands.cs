@@ -77,6 +77,8 @@ namespace BRARENEX.Stubs.ExchangeAgent
                         {
                             ["Name"] = d,
                             ["Mounted"] = _databases[d].Mount.ToString(),
+                            ["EdbFilePath"] = _databases[d].DatabasePath,
+                            ["LogFolderPath"] = _databases[d].LogFolderPath,
                             ["DatabaseSize"] = _mailboxSizes.Values.Sum().ToString(CultureInfo.InvariantCulture)
                         }));
                     case "Get-Mailbox":

@@ -53,8 +53,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
             var status = new ExchangeCommandPDto { Command = BRARENEX.Workflow.Apis.Exchange.RemotePowerShellCmds.ExchangeDatabases, Parameters = new Dictionary<string, string> { ["Status"] = "True" } };
             var agent = ExchangeOf(Role(exchange.ServerRoleId), pdto, status);
             var names = agent.GetMailboxDatabases(pdto)?.Databases ?? new List<string>();
-            // mounted as Get-MailboxDatabase -Status tells of each
-            var mounted = (agent.InvokeExchangeCommand(status)?.Rows ?? new List<Dictionary<string, string>>())
+            // mounted and the paths as Get-MailboxDatabase -Status tells of each
+            var rows = agent.InvokeExchangeCommand(status)?.Rows ?? new List<Dictionary<string, string>>();
+            string Property(string name, string property) => rows.Where(r => string.Equals(r["Name"], name, StringComparison.OrdinalIgnoreCase) && r.ContainsKey(property)).Select(r => r[property]).FirstOrDefault();
+            var mounted = rows
                 .Where(r => r.TryGetValue("Mounted", out var state) && string.Equals(state, "True", StringComparison.OrdinalIgnoreCase)).Select(r => r["Name"]).ToList();
             using (var scope = new UnitOfWorkScope())
             {
@@ -67,7 +69,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         MailboxDatabaseId = d.MailBoxDatabaseId, MailboxDatabaseName = d.MailBoxDatabaseName, ServerRoleId = d.ServerRoleId, UserId = d.UserId,
                         IsForMailBoxDB = d.IsForMailBoxDB, IsForArchiveMailboxDB = d.IsForArchiveMailboxDB, Mounted = mounted.Contains(d.MailBoxDatabaseName, StringComparer.OrdinalIgnoreCase)
                     }).ToList()
-                    : names.Select(n => new ExgMailboxDatabaseDto { MailboxDatabaseName = n, ServerRoleId = exchange.ServerRoleId, IsForMailBoxDB = true, Mounted = mounted.Contains(n, StringComparer.OrdinalIgnoreCase) }).ToList();
+                    : names.Select(n => new ExgMailboxDatabaseDto { MailboxDatabaseName = n, ServerRoleId = exchange.ServerRoleId, IsForMailBoxDB = true, Mounted = mounted.Contains(n, StringComparer.OrdinalIgnoreCase),
+                        DatabasePath = Property(n, "EdbFilePath"), LogFolderPath = Property(n, "LogFolderPath") }).ToList();
                 return new ExgMailboxDatabasesDto { IsSuccess = true, MailboxDatabases = databases, TotalRecords = databases.Count };
             }
         }

@@ -334,6 +334,8 @@ namespace BRARENEX.Tests.Apis
             Assert.Equal("Mailbox Database 01", (string)(await _server.Ok(HttpMethod.Get, databases))["MailboxDatabases"].Single()["MailboxDatabaseName"]);
             await _server.Ok(HttpMethod.Post, databases, new JObject { ["MailboxDatabaseName"] = "DB02", ["DatabasePath"] = @"D:\DB02\DB02.edb", ["LogFolderPath"] = @"D:\DB02\Logs", ["MailboxSever"] = "ex1" });
             Assert.True(_exchange.DatabaseOf("DB02").Mount);
+            var added = (await _server.Ok(HttpMethod.Get, databases))["MailboxDatabases"].Single(d => (string)d["MailboxDatabaseName"] == "DB02");
+            Assert.Equal(new[] { @"D:\DB02\DB02.edb", @"D:\DB02\Logs" }, new[] { (string)added["DatabasePath"], (string)added["LogFolderPath"] });
             var (status, _) = await _server.Send(HttpMethod.Post, databases, new JObject { ["MailboxDatabaseName"] = "DB02", ["LogFolderPath"] = "L", ["MailboxSever"] = "ex1" });
             Assert.Equal(HttpStatusCode.BadRequest, status);
             await _server.Ok(HttpMethod.Put, databases, new JObject { ["MailboxDatabaseName"] = "DB02", ["Mount"] = false });
