@@ -95,8 +95,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return ActionContext.Request.CreateResponse(HttpStatusCode.Forbidden, StaticResources.UnAtuthorizedAccessMessage);
             }
+            // an empty or blank name is refused by the model's Required rule, for a file as for a folder
+            var refusal = ValidateArguments();
+            if (refusal.Length > 0) return Answer(new StatusDto { IsSuccess = false, ErrorDesc = refusal });
             var input = new IOOperationDto { BasePath = SitePath(website, inputDto.BasePath), ObjectName = inputDto.ObjectName };
-            return Answer(string.IsNullOrWhiteSpace(inputDto.ObjectName) ? _ioTransaction.CreateFolder(0, null) : inputDto.IsFile ? _ioTransaction.CreateFile(input) : _ioTransaction.CreateFolder(0, input.FullPath));
+            return Answer(inputDto.IsFile ? _ioTransaction.CreateFile(input) : _ioTransaction.CreateFolder(0, input.FullPath));
         }
 
         /// <summary>

@@ -97,9 +97,9 @@ namespace BRARENEX.Tests.Apis
             var (status, refused) = await _server.Send(HttpMethod.Post, _site + "/new", new JObject { ["ObjectName"] = null, ["BasePath"] = "wwwroot" });
 
             Assert.Equal(HttpStatusCode.BadRequest, status);
-            Assert.Equal("An error occured while creating this folder('')", (string)refused["ErrorDesc"]);
+            Assert.Equal("The ObjectName field is required.", (string)refused["ErrorDesc"]);
             var (fileStatus, fileRefused) = await _server.Send(HttpMethod.Post, _site + "/new", new JObject { ["ObjectName"] = "   ", ["BasePath"] = "wwwroot", ["IsFile"] = true });
-            Assert.Equal((HttpStatusCode.BadRequest, "An error occured while creating this folder('')"), (fileStatus, (string)fileRefused["ErrorDesc"]));
+            Assert.Equal((HttpStatusCode.BadRequest, "The ObjectName field is required."), (fileStatus, (string)fileRefused["ErrorDesc"]));
         }
 
         [Fact]
