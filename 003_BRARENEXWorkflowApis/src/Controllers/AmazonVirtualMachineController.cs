@@ -377,7 +377,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <param name="input"></param>
         /// <returns></returns>
         [ValidateModel]
-        [Audit("AmazonVirtualMachines", " ", "TransferAmazonVirtualMachine", "virtualMachineId")]
+        [Audit("AmazonVirtualMachines", "TransferAmazonVirtualMachine", "virtualMachineId", "")]
         [Route("{virtualMachineId:int:min(1)}/transfer")]
         [HttpPut]
         public HttpResponseMessage TransferAmazonVirtualMachine(int virtualMachineId, TransferCloudVmDto input)
