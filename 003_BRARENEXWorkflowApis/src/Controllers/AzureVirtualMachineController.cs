@@ -220,7 +220,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <summary>
         /// Transfer azure virtual machine to another account.
         /// </summary>
-        [Audit("AzureVirtualMachines"," ","TransferAzureVirtualMachine","virtualMachineId" )]
+        [Audit("AzureVirtualMachines", "TransferAzureVirtualMachine", "virtualMachineId", "")]
         [ValidateModel]
         [Route("{virtualMachineId:int:min(1)}/transfer")]
         [HttpPut]
