@@ -66,7 +66,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -165,7 +165,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -203,7 +203,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -241,7 +241,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -270,7 +270,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -310,7 +310,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -350,7 +350,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -379,7 +379,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -418,7 +418,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -457,7 +457,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -497,7 +497,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -537,7 +537,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -603,7 +603,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
@@ -706,7 +706,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             catch (Exception ex)
             {
-                HandleException(ex);
+                response = HandleException(ex);
             }
 
             return response;
