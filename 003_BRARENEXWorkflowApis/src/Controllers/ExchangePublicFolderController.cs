@@ -165,7 +165,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 GetDetails(results, out string publicFolderName, out string serverName, out Guid guidIdentity);
                 SynchronizeAD(publicFolderName, serverName, guidIdentity, AppConstants.ActiveDirectory.ExchangePublicFolder.ObjectGuid);
-                AssignPermission(new ExchangeFullPermissionDto { ExchangeServerId = input.ExchangeServerId, PrimaryEntityADObjectId = results.ADObjectId, PrimaryEntityId = results.PublicFolderId, UserId = input.OrganizationId, PermittedADUserId = AppConstants.ActiveDirectory.ExchangePublicFolder.PunlicFolderSMOId }, nameof(ExchangePublicFolder));
+                AssignPermission(new ExchangeFullPermissionDto { ExchangeServerId = input.ExchangeServerId, PrimaryEntityADObjectId = results.ADObjectId, PrimaryEntityId = results.PublicFolderId, UserId = input.UserId, PermittedADUserId = AppConstants.ActiveDirectory.ExchangePublicFolder.PunlicFolderSMOId }, nameof(ExchangePublicFolder));
                 return Request.CreateResponse(HttpStatusCode.Created, new ResultsDto { Results = results, CrudOperationType = (int)CrudOperation.Added });
             }
             // a folder the transaction or the Exchange server refused, with its reason
