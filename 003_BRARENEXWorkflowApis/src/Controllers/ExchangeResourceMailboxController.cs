@@ -607,7 +607,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 {
                     users.Add(fd.UserName); 
                  }
-                return Request.CreateResponse(HttpStatusCode.NotModified,string.Format(@"Send On Behalf already available for {0}", string.Join(",", users)));
+                return Request.CreateResponse(HttpStatusCode.Conflict,string.Format(@"Send On Behalf already available for {0}", string.Join(",", users)));
             }else
             {
                 var res = this.WithErrorHandling(new AddExchangeResourceMailboxSendOnBehalfUserRequestModel
