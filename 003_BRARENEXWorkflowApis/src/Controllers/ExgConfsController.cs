@@ -87,7 +87,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// </summary>
         /// <param name="serverRoleId"></param>
         /// <param name="pfMailboxDto"></param>
-        [HttpPut, Route("{serverRoleId:int:min(1)}/mailbox-databases"), ValidateModel, Audit("ExgConfs", "UpdateExgMailboxDatabase", "", "mailboxDto.MailboxDatabaseName")]
+        [HttpPut, Route("{serverRoleId:int:min(1)}/mailbox-databases"), ValidateModel, Audit("ExgConfs", "UpdateExgMailboxDatabase", "", "pfMailboxDto.MailboxDatabaseName")]
         public HttpResponseMessage UpdateExgMailboxDatabase(int serverRoleId,ExgUpdateMailboxDatabaseDto pfMailboxDto)
         {
             // This is a PUT to the collection route with no name in the path. The database to
