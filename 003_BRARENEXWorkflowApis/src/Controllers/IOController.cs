@@ -61,6 +61,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                         {
                             return ReturnStatus(HttpStatusCode.Forbidden);
                         }
+
+                        fileFolder.Path = tempPath;
                     }
                     else
                     {
