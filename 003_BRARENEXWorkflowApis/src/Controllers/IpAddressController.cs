@@ -34,7 +34,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 input.ApiUserId = ApiUserId;
 
                 // if external has no value, then internal is by default false
-                if (input.External == null || input.External == false)
+                if (input.External == null)
                 {
                     input.External = true;
                     input.Internal = false;
