@@ -56,7 +56,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// </summary>
         /// <param name="natId">Id of the <see cref="NatIpAddressDto"/>.</param>
         /// <returns>The <see cref="HttpResponseMessage"/>.</returns>
-        [HttpDelete, Route("{natId:int:min(1)}"), Audit(TableNames.IpAddresss, "DeleteIpAddress", "ipAddressId", "")]
+        [HttpDelete, Route("{natId:int:min(1)}"), Audit(TableNames.NatIpAddresss, nameof(DeleteNatIpAddress), "natId", "")]
         public HttpResponseMessage DeleteNatIpAddress(int natId) => PerformOperation(() => _natIpAddressTransaction.DeleteNatIpAddress(natId, ApiUserId));
 
         /// <summary>
