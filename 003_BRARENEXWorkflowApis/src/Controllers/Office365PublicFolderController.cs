@@ -243,6 +243,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check if o365 contains pf - using distinguish name
                 var o365Resp = _o365PublicFolderTransaction
                     .GetPublicFolderObjectIdInExchangeOnline(pfInDb);
+                if (o365Resp.HttpStatusCode >= 500)
+                {
+                    return Request.CreateResponse((HttpStatusCode)o365Resp.HttpStatusCode, "Unable to verify the public folder in Exchange Online", Configuration.Formatters.JsonFormatter);
+                }
                 if (o365Resp.HttpStatusCode != (int)HttpStatusCode.NoContent)
                 {
                     o365confirmExist = (o365Resp.HttpStatusCode == 200);
@@ -1056,6 +1060,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }
             }
 
+            pfDet.PublicFolderId = publicFolderId;
             //assign current orgid to pf
             pfDet.CurrentOrgId = apiUserContextDto.OrganizationId;
 
