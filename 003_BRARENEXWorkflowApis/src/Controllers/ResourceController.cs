@@ -155,11 +155,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         }
 
         [HttpGet]
-        [Route("{addonId:int:min(1)}/recurring-durations")]
+        [Route("{sourceItemId:int:min(1)}/recurring-durations")]
         public HttpResponseMessage GetItemRecurringDurations(int sourceItemId)
         {
-            // The route segment is named addonId while the parameter is sourceItemId, so Web API
-            // binds sourceItemId from the query string, not from the path.
+            // The route segment carries the add-on id and is bound to sourceItemId from the path.
             if (sourceItemId < 0)
                 return GetResponse(HttpStatusCode.BadRequest, new { message = "Please provide a valid resource id." });
 
