@@ -369,9 +369,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // The domain is read again after the transaction step. Its stored TransactionId, not
             // the one just created above, is what tracks the queued job.
             var sipDomain = _skypeSipDomainTransaction.GetSipDomainById(sipDomainId);
-            // The Guid constructor throws when TransactionId is null or not in Guid format, so a
-            // domain stored with an empty transaction id cannot be queued for deletion.
-            var sipTrackId = new Guid(sipDomain.TransactionId);
+            // A domain stored with an empty transaction id is queued with Guid.Empty. Any other
+            // value must be in Guid format, or the Guid constructor throws.
+            var sipTrackId = string.IsNullOrEmpty(sipDomain.TransactionId) ? Guid.Empty : new Guid(sipDomain.TransactionId);
             _skypeSipDomainTransaction.QueueSipDomainJob(sipTrackId, sipDomainId, OrganizationId);
 
             jobid = 1;
