@@ -173,7 +173,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 }, HttpStatusCode.BadRequest);
             }
 
-            if (input.ProvisionUser == null || input.ProvisionUser.Value == false)
+            if (input.ProvisionUser == null || input.ProvisionUser.Value == true)
             {
                 SkypeProvisioning provisioning = null;
                 if (sipDomain.SipServiceType == (int)SipServiceTypes.Skype)

@@ -207,7 +207,7 @@ namespace BRARENEX.Workflow.Apis.Models.Skype
         public SkypeUserEndpointsDto UserPoolProvisioningEndpoints { get; set; }
 
         /// <summary>
-        /// How the user is to be enabled (the back end's route): its SIP domain and pool, whether another SIP service is used (its provider, registered beforehand), its Teams user type and bot, and whether the route is to leave it unprovisioned.
+        /// How the user is to be enabled (the back end's route): its SIP domain and pool, whether another SIP service is used (its provider, registered beforehand), its Teams user type and bot, and whether the route provisions it (it does unless told false).
         /// </summary>
         public int? SipDomainId { get; set; }
         public int? PoolId { get; set; }
