@@ -711,7 +711,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             if (isUpstreamZone)
             {
                 var getQueuedOperationIds =
-                _queuedOperationTransaction.IsM3tIdleForVirtualMachine(mappedData.VirtualServerId, (int)HelperConstants.EventsNamesMachine.VmModifyEvent,
+                _queuedOperationTransaction.IsM3tIdleForVirtualMachine(virtualMachineId, (int)HelperConstants.EventsNamesMachine.VmModifyEvent,
                     DateTime.UtcNow);
 
                 if (!getQueuedOperationIds)
@@ -1416,9 +1416,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             addModel.VirtualMachineDescription = snapshot.VirtualMachineDescription;
             addModel.VirtualMachineId = virtualMachineId;
             int conditionalApiUserId = CApiUserId;
-            var ownerId = _cResourceTransaction.GetCResourceByIdvirtualMachine(virtualMachineId).CApiUserId;
+            var cResourceId = _virtualizationServerTransaction.GetCustomerResourceIdByVm(virtualMachineId);
 
-            bool hasPermissionsOnResource = CheckResourceUserRights(ownerId, CApiUserId, conditionalApiUserId);
+            bool hasPermissionsOnResource = CheckResourceUserRights(cResourceId, CApiUserId, conditionalApiUserId);
             if (!hasPermissionsOnResource)
             {
                 return UnauthorizedResponse(HelperConstants.ResponseKeys.UnAuthorizedRequest);
@@ -1546,6 +1546,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
             }
             SetMappingConfigurations("snapShotDetailDto", "ApiDetails");
             var getSnapshotById = _clusterConfigurationTransaction.GetSnapShotById(snapshotId);
+            if (getSnapshotById == null || getSnapshotById.VirtualMachineId != virtualMachineId)
+            {
+                return NotFoundResponse(HelperConstants.ResponseKeys.RecordNotFound);
+            }
             var mapperObject = Mapper.Map<SnapShotDetailDto>(getSnapshotById);
             _cResourceTransaction.RemoveSnapShot(snapshotId);
 
@@ -1806,9 +1810,9 @@ namespace BRARENEX.Workflow.Apis.Controllers
             #endregion
 
             int conditionalApiUserId = CApiUserId;
-            var ownerId = _cResourceTransaction.GetCResourceByIdvirtualMachine(virtualMachineId).CApiUserId;
+            var cResourceId = _virtualizationServerTransaction.GetCustomerResourceIdByVm(virtualMachineId);
 
-            bool hasPermissionsOnResource = CheckResourceUserRights(ownerId, CApiUserId, conditionalApiUserId);
+            bool hasPermissionsOnResource = CheckResourceUserRights(cResourceId, CApiUserId, conditionalApiUserId);
             if (!hasPermissionsOnResource)
             {
                 return UnauthorizedResponse(HelperConstants.ResponseKeys.UnAuthorizedRequest);
@@ -1931,8 +1935,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             #endregion
             int conditionalApiUserId = CApiUserId;
-            var ownerId = _cResourceTransaction.GetCResourceByIdvirtualMachine(virtualMachineId).CApiUserId;
-            bool hasPermissionsOnResource = CheckResourceUserRights(ownerId, CApiUserId, conditionalApiUserId);
+            var cResourceId = _virtualizationServerTransaction.GetCustomerResourceIdByVm(virtualMachineId);
+            bool hasPermissionsOnResource = CheckResourceUserRights(cResourceId, CApiUserId, conditionalApiUserId);
             if (!hasPermissionsOnResource)
             {
                 return UnauthorizedResponse(HelperConstants.ResponseKeys.UnAuthorizedRequest);
@@ -1993,8 +1997,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
             #endregion
             int conditionalApiUserId = CApiUserId;
-            var ownerId = _cResourceTransaction.GetCResourceByIdvirtualMachine(virtualMachineId).CApiUserId;
-            bool hasPermissionsOnResource = CheckResourceUserRights(ownerId, CApiUserId, conditionalApiUserId);
+            var cResourceId = _virtualizationServerTransaction.GetCustomerResourceIdByVm(virtualMachineId);
+            bool hasPermissionsOnResource = CheckResourceUserRights(cResourceId, CApiUserId, conditionalApiUserId);
             if (!hasPermissionsOnResource)
             {
                 return UnauthorizedResponse(HelperConstants.ResponseKeys.UnAuthorizedRequest);
@@ -2117,6 +2121,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             bool hasPermissionsOnVm = CheckResourceUserRights(machineDetails.CustomerResourceId, ownerId, conditionalApiUserId);
             if (!hasPermissionsOnVm)
             {
+                _virtualizationServerTransaction.DeleteVirtualMachine(response, 1);
                 return UnauthorizedResponse(HelperConstants.ResponseKeys.UnAuthorizedRequest);
             }
 
@@ -2211,7 +2216,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     input.CloudsList, conditionalApiUserId);
 
                 var getQueuedOperationIds =
-                _queuedOperationTransaction.IsM3tIdleForVirtualMachine(mappedData.VirtualizationServer.Id, (int)HelperConstants.EventsNamesMachine.VmModifyEvent,
+                _queuedOperationTransaction.IsM3tIdleForVirtualMachine(virtualMachineId, (int)HelperConstants.EventsNamesMachine.VmModifyEvent,
                     DateTime.UtcNow);
 
                 if (!getQueuedOperationIds)
@@ -2299,6 +2304,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
                     error = errorMessage.Errors.Messages[0];
                     _emailHelperTransaction.SendUnExpectedExceptionEmail(error, null, (int)bodyLoadString.Length);
                 }
+
+                return InternalServerErrorV2(HelperConstants.ResponseKeys.ExternalApiException);
 
                 #endregion
             }
