@@ -62,6 +62,9 @@ namespace BRARENEX.Workflow.Apis.Helper.MediaFormatters
             }
             catch (Exception ex)
             {
+                var failed = new TaskCompletionSource<object>();
+                failed.SetException(ex);
+                return failed.Task;
             }
 
             return Task.FromResult(0);
