@@ -26,7 +26,7 @@ namespace BRARENEX.Workflow.Apis.Helper.MediaFormatters
         #region CreateProperties
         protected override IList<JsonProperty> CreateProperties(Type type, MemberSerialization memberSerialization)
         {
-            IList<JsonProperty> properties = base.CreateProperties(type, memberSerialization).Where(p => p.Writable).ToList();
+            IList<JsonProperty> properties = base.CreateProperties(type, memberSerialization).Where(p => p.Writable || p.Readable).ToList();
 
             if (type == typeof(DecryptPasswordForFromUriValues))
             {
