@@ -195,8 +195,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Changes the instance type and name on EC2, then stores the new type and the username EC2
-        /// returned. A rejected key pair only sends the alert. The method then still reaches the OK
-        /// result at the end.
+        /// returned. A rejected key pair sends the alert and returns an access error.
         /// </summary>
         public CloudVmAddUpdateResultDto UpdateAmazonVirtualMachine(string accessKeyId, string secretAccessKey, string region, CloudAddVmDto input)
         {
@@ -262,10 +261,18 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             }
                     };
                     EmailHelperTransaction.SendEmail(emailHelperDto, true);
+                    return new CloudVmAddUpdateResultDto
+                    {
+                        Error = new ResultStatusDto
+                        {
+                            ErrorMessage = "amazon-vm-cloud-access-invalid",
+                            IsErrorOccured = true,
+                            StatusCode = HttpStatusCode.BadRequest
+                        }
+                    };
                 }
 
-                // This OK result is returned both after a successful update and after a failed key
-                // check that sent the alert.
+                // This OK result is returned only after a successful update.
                 return new CloudVmAddUpdateResultDto
                 {
                     Error = new ResultStatusDto
@@ -360,8 +367,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         /// <summary>
         /// Terminates the EC2 instance named by CloudId. No panel record is changed here. A
-        /// rejected key pair only sends the alert to the machine owner's address, and the method
-        /// still returns success.
+        /// rejected key pair sends the alert to the machine owner's address, and the method
+        /// returns a failure.
         /// </summary>
         public StatusDto DeleteAmazonVirtualMachine(string accessKeyId, string secretAccessKey, string region, CloudVirtualMachineDto vmDetails)
         {
@@ -401,6 +408,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         }
                     };
                     EmailHelperTransaction.SendEmail(emailHelperDto, true);
+                    return new StatusDto
+                    {
+                        IsSuccess = false,
+                        FailureMessage = "Unable to process the request, please try again.",
+                        FailureType = ActionStatus.Error,
+                        HttpStatus = HttpStatusCode.InternalServerError
+                    };
                 }
 
 
