@@ -127,7 +127,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                     // Sum over the grouped counts gives all transcodes; for example groups of 5
                     // video and 3 other give 8 total, 5 video and 3 image.
-                    int totalTranscodes = transcodes.Select(a => a.Count).Sum();
+                    int totalTranscodes = transcodes.Select(a => (int?)a.Count).Sum() ?? 0;
                     int videoTranscodes = transcodes.Where(a => a.JobGroupCount == importFlavourId).Select(a => a.Count).FirstOrDefault();
 
                     disUsageReport.TotalDiskSize = dbBandWidthSize.DiskSpaceUsed;
@@ -217,7 +217,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                          into grp
                                          select new { JobGroupCount = grp.Key, Count = grp.Count() };
 
-                        int totalTranscodes = transcodes.Select(a => a.Count).Sum();
+                        int totalTranscodes = transcodes.Select(a => (int?)a.Count).Sum() ?? 0;
                         int videoTranscodes = transcodes.Where(a => a.JobGroupCount == importFlavourId).Select(a => a.Count).FirstOrDefault();
 
                         users.TotalUploads = totalUploads;
