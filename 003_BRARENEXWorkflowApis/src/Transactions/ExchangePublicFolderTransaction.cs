@@ -80,13 +80,13 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // Each space-separated word that fails the expression is replaced in the whole
                     // name, so every occurrence of that word changes. For example, if "Q&A" fails
                     // and the replace character is "_", "Sales Q&A Q&A" becomes "Sales _ _".
-                    // Consecutive spaces give empty words, which are also tested.
+                    // Consecutive spaces give empty words, which are not replaced.
                     string[] folder = publicFolderDto.DisplayName.Split(' ');
                     Regex re = new Regex(folderNameValidatorParams.RegularExpression);
                     foreach (string fo in folder)
                     {
                         Match m = re.Match(fo.ToString());
-                        if (!m.Success)
+                        if (!m.Success && fo.Length > 0)
                         {
                             folderDisplayName = folderDisplayName.Replace(fo, folderNameValidatorParams.ReplaceCharacter);
                         }
