@@ -76,7 +76,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
         /// <summary>
         /// Syncs every Exchange server and, per organization on each healthy server, quotas, OAB,
         /// certificates, storage totals and ActiveSync devices. orgId 0 means all organizations.
-        /// Early exits return the initial result, which still reports success.
+        /// OAB and certificate failures return a failed result; other early exits report success.
         /// </summary>
         public StatusDto SyncExchangeResources(int apiUserId, bool logging = false, int orgId = 0)
         {
@@ -206,8 +206,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                                      newStatsOAB.Message + ".");
 
                                     OrganizationTransaction.LogOrgActionAsync(retMessages.ToString(), apiUserId, orgId, dtNow, "OrgOAB");
-                                    // Returns the success result as built at the start. The
+                                    // Returns a failed result. The
                                     // per-server loop and the final log are skipped.
+                                    retVal.State = false;
+                                    retVal.Message = "Process Not Done";
                                     return retVal;
                                 }
                             }
@@ -219,7 +221,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             // OAB sync failure stops the run here, after its status has been
                             // logged.
                             if (!orgSyncStats.Status)
+                            {
+                                retVal.State = false;
+                                retVal.Message = "Process Not Done";
                                 return retVal;
+                            }
 
                             var isValidFqdns = PowerShellTransaction.AreValidFqdns(new ExchangeDiagnosticHelper(), false, orgId);
 
@@ -253,6 +259,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
                                             OrganizationTransaction.LogOrgActionAsync(retMessages.ToString(), apiUserId, orgId,
                                                 dtNow, "OrgOAB");
+                                            retVal.State = false;
+                                            retVal.Message = "Process Not Done";
                                             return retVal;
                                         }
 
@@ -270,6 +278,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                         {
                                             OrganizationTransaction.LogOrgActionAsync(retMessages.ToString(), apiUserId, orgId,
                                                 dtNow, "OrgOAB");
+                                            retVal.State = false;
+                                            retVal.Message = "Process Not Done";
                                             return retVal;
                                         }
 
@@ -377,9 +387,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                             }
                             else
                             {
-                                // Here exchangeUsage is dereferenced without the null check used
-                                // in the active-package branch.
-                                quotaPackage = organization.DefaultQuotaPackage.SortToExchange2007(exchangeUsage.Private, exchangeUsage.Archive);
+                                // Without usage data, the default package is converted with no usage.
+                                quotaPackage = organization.DefaultQuotaPackage.SortToExchange2007(exchangeUsage?.Private, exchangeUsage?.Archive);
 
                                 synchMssqlQuota = true;
                                 packageId = (int)organization.DefaultQuotaPackageId;
