@@ -23,13 +23,13 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
         /// </summary>
         readonly IList<ReversableStep> _commands = new List<ReversableStep>();
         /// <summary>
-        /// Reversible steps are kept newest first, so Commit undoes them in reverse order of
+        /// Reversible steps are kept newest first, so Rollback undoes them in reverse order of
         /// execution.
         /// </summary>
         readonly IList<ReversableStep> _rollbacks = new List<ReversableStep>();
 
         /// <summary>
-        /// Disposing runs Commit, which undoes every reversible step registered so far.
+        /// Disposing runs Commit, which keeps every step registered so far.
         /// </summary>
         public void Dispose()
         {
@@ -42,18 +42,32 @@ namespace BRARENEX.Workflow.Apis.Transactions.Helper
                 throw new ArgumentException(ApisCommonConstants.SetExceptionMsg);
 
             _commands.Add(step);
-            // A step with no Undo adds a null placeholder at the end, which Commit skips.
+            // A step with no Undo adds a null placeholder at the end, which Rollback skips.
             if (step.Undo == null)
                 _rollbacks.Add(null);
             else
                 _rollbacks.Insert(0, step);
 
             // The step runs only after it is recorded, so if Execute throws, its Undo still runs
-            // at Commit.
-            step.Execute();
+            // in Rollback.
+            try
+            {
+                step.Execute();
+            }
+            catch
+            {
+                Rollback();
+                throw;
+            }
         }
 
         public void Commit()
+        {
+            _commands.Clear();
+            _rollbacks.Clear();
+        }
+
+        private void Rollback()
         {
             foreach (var step in _rollbacks)
             {
