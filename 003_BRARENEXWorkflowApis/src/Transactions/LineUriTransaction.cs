@@ -57,6 +57,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 result.ServiceProvider = skypeResult.ServiceProvider;
                 result.StatusId = skypeResult.StatusId;
 
+                if (skypeResult.StatusId != (int)StatusEnum.Backend_OperationSuccess)
+                {
+                    return result;
+                }
+
                 var skypeStatus = new StatusDto();
 
                 // if locationId exists, add status response for setting emergency location
@@ -262,7 +267,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 if (skypeUri.StatusId == (int)StatusEnum.HttpRequest_NoResponse && skypeUri.SubStatusId == (int)SubStatusEnum.CommunicationObjectFaulted)
                 {
                     var connectionId = Endpoints.InitConnections(endpoint);
-                    return GetLineUriDetails(lineUriId);
+                    skypeUri = Endpoints.InitGetLineUriDetails(uriItem.LineUri, endpoint);
+                    logging.GetLineUriByIdResponse(skypeUri.StatusId, endpoint);
                 }
                 if(skypeUri.StatusId == (int)StatusEnum.HttpRequest_NotFound)
                 {
@@ -362,7 +368,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         var endpoint = GetServerEndpoint(uriItem.ServerEndpointId);
 
                         var skypeStatus = Endpoints.InitAssignLineUri2User(item, endpoint);
-                        status.StatusId = skypeStatus.StatusId;
+                        if (status.StatusId == 0 || status.StatusId == (int)StatusEnum.Backend_OperationSuccess)
+                        {
+                            status.StatusId = skypeStatus.StatusId;
+                        }
                     }
                     else
                     {
