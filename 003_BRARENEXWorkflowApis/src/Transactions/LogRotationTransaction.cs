@@ -171,7 +171,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         IList<WebsiteDto> websites = WebsitesTransaction.ListWebsites(new WebsiteSearchDto { OwnerId = logRotation.OwnerId }).Websites;
                         if (websites==null || !websites.Any())
                         {
-                            return new StatusDto { Status = CommonConstants.Failure };
+                            continue;
                         }
                         var statusCheckShellTask = Endpoints.RunHcShellCommand(logRotation.Server.ServerId, commandInput, logRotation.Server.Username);
                         //End Check Zip extension
