@@ -195,7 +195,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         }
 
         /// <summary>
-        /// Builds one reminder per subscription of every active organization and accumulates a
+        /// Builds one reminder per subscription of every active organization that expires within
+        /// renewDays days (or has already expired) and accumulates a
         /// per-email outcome text in the returned status. The status is Success even when
         /// individual emails fail. Only an exception turns it into an Error, and then only its
         /// message is returned.
@@ -260,6 +261,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
                         // not -1. A subscription therefore counts as negative only after a full
                         // day past expiry.
                         var daysLeft = (int)new TimeSpan(renewDetails.SubcriptionExpiry.Ticks - now.Ticks).TotalDays;
+                        if (daysLeft > renewDays)
+                        {
+                            continue;
+                        }
                         string renewMessage;
 
                         // Five or more whole days past expiry is reported as the end of the grace
