@@ -54,6 +54,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
             {
 
                 var skypeResult = Endpoints.InitAddFederatedSipDomain(domainDetails, endpoint);
+                result.StatusId = skypeResult.StatusId;
+                result.ServiceProvider = skypeResult.ServiceProvider;
 
                 if (skypeResult.StatusId == (int)StatusEnum.Backend_OperationSuccess)
                 {
