@@ -175,12 +175,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                                 
                                 ServerId = _server.ServerId
                             };
-                             // The Endpoints instance is disposed after each call, once per server
-                             // and modality.
-                             using (var _service = Endpoints)
-                             {
-                                 _service.AddSkypeEndpoint(_skypeEndpointRequest);
-                             }
+                             // The shared Endpoints instance is called once per server and
+                             // modality.
+                             Endpoints.AddSkypeEndpoint(_skypeEndpointRequest);
                         }
                     }
                 }
