@@ -191,8 +191,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 // this line.
                 _organizationTransaction = ResolveType<IOrganizationTransaction>();
                 // The current principal's identity must be the project's IIdentity. If it is not,
-                // the cast throws, the catch below only logs, and the remaining transactions stay
-                // unassigned.
+                // the cast throws, and the catch below logs and rethrows.
                 _organizationTransaction.UserId = ((IIdentity)Thread.CurrentPrincipal.Identity).UserId;
                 _serversTransaction = ResolveType<IServersTransaction>();
                 _serversTransaction.UserId = ((IIdentity)Thread.CurrentPrincipal.Identity).UserId;
@@ -203,9 +202,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
             catch (Exception ex)
             {
-                // The constructor never rethrows, so a caller can receive an instance whose
-                // transactions or mapper were never set.
+                // The constructor rethrows after logging, so a caller never receives an instance
+                // whose transactions or mapper were never set.
                 _logger.Error("Errors in Transaction code : " + _transectionName, ex);
+                throw;
             }
         }
 
@@ -512,6 +512,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     // b with 2.
                     var resourcesArray = resourcesList.Split(',');
                     var resourceQuantities = resourcesQuantitiesList.Split(',');
+                    isQuotaOk = resourceQuantities.Length == resourcesArray.Length;
 
                     if (resourceQuantities.Length == resourcesArray.Length)
                     {
@@ -651,7 +652,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
 
         public T GetServerRoleDetails<T>(int serverRoleId, ref string targetServerIp) where T : new()
         {
-            var iUow = ProvisioningHooks.GetUnitOfWorkTxn("GetServerRoleDetails", _subscriptionTransaction.UserId);
+            using (var iUow = ProvisioningHooks.GetUnitOfWorkTxn("GetServerRoleDetails", _subscriptionTransaction.UserId))
+            {
             var iDirectoryRepository = ProvisioningHooks.GetDirectoryRepository(iUow);
             var iVmGuestsRepository = ProvisioningHooks.GetVmGuestsRepository(iUow);
             var iServerRolesRepository = ProvisioningHooks.GetServerRolesRepository(iUow);
@@ -735,6 +737,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
 
             return default(T);
+            }
         }
 
         /// <summary>
@@ -744,8 +747,11 @@ namespace BRARENEX.Workflow.Apis.Transactions
         public T GetServerRoleDetailsByServerId<T>(int serverId, string roleName, ref string targetServerIp,
             IUnitOfWork uow = null) where T : new()
         {
-            var iUow = uow ?? ProvisioningHooks.GetUnitOfWorkTxn("GetServerRoleDetails",
-                _subscriptionTransaction.UserId);
+            var ownedUow = uow == null ? ProvisioningHooks.GetUnitOfWorkTxn("GetServerRoleDetails",
+                _subscriptionTransaction.UserId) : null;
+            using (ownedUow)
+            {
+            var iUow = uow ?? ownedUow;
             var iDirectoryRepository = ProvisioningHooks.GetDirectoryRepository(iUow);
             var iVmGuestsRepository = ProvisioningHooks.GetVmGuestsRepository(iUow);
             var iServerRolesRepository = ProvisioningHooks.GetServerRolesRepository(iUow);
@@ -821,6 +827,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
 
             return default(T);
+            }
         }
 
         ///<summary>
@@ -830,7 +837,8 @@ namespace BRARENEX.Workflow.Apis.Transactions
         ///<return>Server role type Uri</return>
         public T GetServerRoleDetails<T>(int serverRoleId, ref string targetServerIp, ref int targetServerId) where T : new()
         {
-            var iUow = ProvisioningHooks.GetUnitOfWorkTxn("GetServerRoleDetails", _subscriptionTransaction.UserId);
+            using (var iUow = ProvisioningHooks.GetUnitOfWorkTxn("GetServerRoleDetails", _subscriptionTransaction.UserId))
+            {
             var iDirectoryRepository = ProvisioningHooks.GetDirectoryRepository(iUow);
             var iVmGuestsRepository = ProvisioningHooks.GetVmGuestsRepository(iUow);
             var iServerRolesRepository = ProvisioningHooks.GetServerRolesRepository(iUow);
@@ -895,6 +903,7 @@ namespace BRARENEX.Workflow.Apis.Transactions
             }
 
             return default(T);
+            }
         }
 
 
@@ -993,11 +1002,10 @@ namespace BRARENEX.Workflow.Apis.Transactions
             using (var uow = ProvisioningHooks.GetUnitOfWorkTxn("Perform", _organizationTransaction.UserId))
             {
                 var systemConfigurationRepository = ProvisioningHooks.GetSystemConfigurationRepository(uow);
-                // The row's id is used, not its DataValue. The filter only requires DataValue to
-                // be non-empty.
-                var tenantIdentifier = systemConfigurationRepository.GetSingle(i => i.SystemConfigurationKey == "TenantEnvironmentCode" && i.DataValue != "").SystemConfigurationId;
+                // The row's DataValue is used. The filter requires DataValue to be non-empty.
+                var tenantIdentifier = systemConfigurationRepository.GetSingle(i => i.SystemConfigurationKey == "TenantEnvironmentCode" && i.DataValue != "").DataValue;
 
-                // For example, id 7 and region "eastus" give "7,eastus".
+                // For example, code "7" and region "eastus" give "7,eastus".
                 var parameters = $"{tenantIdentifier},{region}";
 
                 var expression = new Interpreter();
