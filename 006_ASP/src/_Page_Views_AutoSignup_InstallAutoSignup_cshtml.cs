@@ -54,7 +54,7 @@ WriteLiteral("\r\n\r\n");
 #line default
 #line hidden
 #line 14 "..\..\AutoSignup\InstallAutoSignup.cshtml"
-       Html.AntiForgeryToken();
+       Write(Html.AntiForgeryToken());
 
             
 #line default
