@@ -301,7 +301,7 @@ WriteLiteral("                    ");
                // The NewState text box is the free-text alternative to the ExistingState list. Its
                // validation message is written outside both spans, so it shows whichever span is
                // visible.
-               Write(Html.TextBoxFor(model => model.NewState, new { @class = "form-control mandatory", style = "25" ,disabled="false",Values=NewState}));
+               Write(Html.TextBox("NewState", NewState ?? "", new { @class = "form-control mandatory", style = "25" ,disabled="false"}));
 
             
             #line default
