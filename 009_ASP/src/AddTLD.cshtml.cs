@@ -84,7 +84,7 @@ WriteLiteral(">\r\n");
             #line hidden
             
             #line 27 "..\..\Views\DomainTLD\AddTLD.cshtml"
-Html.AntiForgeryToken();
+Write(Html.AntiForgeryToken());
 
             
             #line default
@@ -323,7 +323,7 @@ WriteLiteral(">\r\n");
                                 var YearId = "Year" + count;
                                 var TLDPriceId = "TLDPriceId" + count;
                                 var TLDId = "TLDId" + count;
-                                var yearText = Model.TLDPrices[j].Year > 1 ? Localizer.T(Html, "add-tld", "Years") : Localizer.T(Html, "add-tld", "Year");
+                                var yearText = Model.TLDPrices[i].Year > 1 ? Localizer.T(Html, "add-tld", "Years") : Localizer.T(Html, "add-tld", "Year");
       
 
             
@@ -336,7 +336,7 @@ WriteLiteral(" class=\" \"");
 WriteAttribute("id", Tuple.Create(" id=", 4506), Tuple.Create("", 4564)
             
             #line 83 "..\..\Views\DomainTLD\AddTLD.cshtml"
-, Tuple.Create(Tuple.Create("", 4510), Tuple.Create<System.Object, System.Int32>("divPriceRecord" + @Model.TLDPrices[j].Year,4510), false)
+, Tuple.Create(Tuple.Create("", 4510), Tuple.Create<System.Object, System.Int32>("divPriceRecord" + @Model.TLDPrices[i].Year,4510), false)
 );
 
 WriteLiteral(">\r\n                                    <td");
@@ -349,7 +349,7 @@ WriteLiteral("                                        ");
 
             
             #line 85 "..\..\Views\DomainTLD\AddTLD.cshtml"
-                                   Write(Model.TLDPrices[j].Price);
+                                   Write(Model.TLDPrices[i].Price);
 
             
             #line default
@@ -367,7 +367,7 @@ WriteAttribute("name", Tuple.Create(" name=\"", 4755), Tuple.Create("\"", 4770)
 WriteAttribute("value", Tuple.Create(" value=\"", 4771), Tuple.Create("\"", 4813)
             
             #line 86 "..\..\Views\DomainTLD\AddTLD.cshtml"
-           , Tuple.Create(Tuple.Create("", 4779), Tuple.Create<System.Object, System.Int32>(Model.TLDPrices[j].Price,4779), false)
+           , Tuple.Create(Tuple.Create("", 4779), Tuple.Create<System.Object, System.Int32>(Model.TLDPrices[i].Price,4779), false)
 );
 
 WriteLiteral(" />\r\n                                        <input");
@@ -383,7 +383,7 @@ WriteAttribute("name", Tuple.Create(" name=\"", 4879), Tuple.Create("\"", 4893)
 WriteAttribute("value", Tuple.Create(" value=\"", 4894), Tuple.Create("\"", 4935)
             
             #line 87 "..\..\Views\DomainTLD\AddTLD.cshtml"
-              , Tuple.Create(Tuple.Create("", 4902), Tuple.Create<System.Object, System.Int32>(Model.TLDPrices[j].Year,4902), false)
+              , Tuple.Create(Tuple.Create("", 4902), Tuple.Create<System.Object, System.Int32>(Model.TLDPrices[i].Year,4902), false)
 );
 
 WriteLiteral(" />\r\n                                        <input");
@@ -399,7 +399,7 @@ WriteAttribute("name", Tuple.Create(" name=\"", 5001), Tuple.Create("\"", 5021)
 WriteAttribute("value", Tuple.Create(" value=\"", 5022), Tuple.Create("\"", 5071)
             
             #line 88 "..\..\Views\DomainTLD\AddTLD.cshtml"
-         , Tuple.Create(Tuple.Create("", 5030), Tuple.Create<System.Object, System.Int32>(Model.TLDPrices[j].TLDIdPriceId,5030), false)
+         , Tuple.Create(Tuple.Create("", 5030), Tuple.Create<System.Object, System.Int32>(Model.TLDPrices[i].TLDIdPriceId,5030), false)
 );
 
 WriteLiteral(" />\r\n                                        <input");
@@ -415,7 +415,7 @@ WriteAttribute("name", Tuple.Create(" name=\"", 5137), Tuple.Create("\"", 5150)
 WriteAttribute("value", Tuple.Create(" value=\"", 5151), Tuple.Create("\"", 5193)
             
             #line 89 "..\..\Views\DomainTLD\AddTLD.cshtml"
-     , Tuple.Create(Tuple.Create("", 5159), Tuple.Create<System.Object, System.Int32>(Model.TLDPrices[j].TLDId,5159), false)
+     , Tuple.Create(Tuple.Create("", 5159), Tuple.Create<System.Object, System.Int32>(Model.TLDPrices[i].TLDId,5159), false)
 );
 
 WriteLiteral(" />\r\n                                        <input");
@@ -445,7 +445,7 @@ WriteLiteral(">");
 
             
             #line 92 "..\..\Views\DomainTLD\AddTLD.cshtml"
-                                          Write(Model.TLDPrices[j].Year);
+                                          Write(Model.TLDPrices[i].Year);
 
             
             #line default
@@ -469,7 +469,7 @@ WriteAttribute("href", Tuple.Create(" href=\"", 5549), Tuple.Create("\"", 5625)
 , Tuple.Create(Tuple.Create("", 5556), Tuple.Create("Javascript:DomainTLD.RemovePrice(\'", 5556), true)
             
             #line 93 "..\..\Views\DomainTLD\AddTLD.cshtml"
-, Tuple.Create(Tuple.Create("", 5590), Tuple.Create<System.Object, System.Int32>(Model.TLDPrices[j].Year,5590), false)
+, Tuple.Create(Tuple.Create("", 5590), Tuple.Create<System.Object, System.Int32>(Model.TLDPrices[i].Year,5590), false)
 , Tuple.Create(Tuple.Create("", 5623), Tuple.Create("\')", 5623), true)
 );
 
