@@ -140,7 +140,7 @@ WriteLiteral(">\r\n\r\n    \r\n");
         #line hidden
         
         #line 44 "..\..\Views\Gateway\EditGateway.cshtml"
-   Html.AntiForgeryToken();
+   Write(Html.AntiForgeryToken());
 
         
         #line default
