@@ -296,6 +296,8 @@ namespace BRARENEX.Provisioning.Endpoints.Linux
 
                 return status;
             }
+            status.IsSucceed = true;
+            status.StatusCode = ResponseStatus.Success;
             return status;
         }
         public StatusPDto DeleteDnsZone(DnsServerPDto dnsManager)
