@@ -69,9 +69,9 @@ namespace BRARENEX.DAL.Entities
         public string Domain { get; set; }
         public bool IsActive { get; set; }
         public string ItemCount { get; set; }
-        public int MailboxSizeInBytes { get; set; }
+        public long MailboxSizeInBytes { get; set; }
         public string Office { get; set; }
-        public int PhysicalDataVolume { get; set; }
+        public long PhysicalDataVolume { get; set; }
         public string State { get; set; }
     }
 }

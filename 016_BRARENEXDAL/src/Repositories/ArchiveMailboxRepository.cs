@@ -82,14 +82,13 @@ namespace BRARENEX.DAL.Repositories
                         mailbox = Helper.ObjRef.Init<EntityBase, ArchiveMailbox>(reader);
                         mailbox.AccountId = reader.Field("AccountId");
                         mailbox.Address = reader.Field("Address");
-                        // These columns are read as int, although they are written as Int64, so a
-                        // stored value has to fit in an int to be read back.
-                        mailbox.MailboxSizeInBytes = reader.Field<int>("MailboxSizeInBytes");
+                        // These columns are read as long, matching how they are written, as Int64.
+                        mailbox.MailboxSizeInBytes = reader.Field<long>("MailboxSizeInBytes");
                         // ItemCount is read untyped, which fits how it is written, as a string.
                         mailbox.ItemCount = reader.Field("ItemCount");
                         mailbox.IsActive = reader.Field<bool>("IsActive");
                         mailbox.Domain = reader.Field("Domain");
-                        mailbox.PhysicalDataVolume = reader.Field<int>("PhysicalDataVolume");
+                        mailbox.PhysicalDataVolume = reader.Field<long>("PhysicalDataVolume");
                         mailbox.Company = reader.Field("Company");
                         mailbox.State = reader.Field("State");
                         mailbox.Office = reader.Field("Office");
@@ -120,13 +119,12 @@ namespace BRARENEX.DAL.Repositories
                         var mailbox = Helper.ObjRef.Init<EntityBase, ArchiveMailbox>(reader);
                         mailbox.AccountId = reader.Field("AccountId");
                         mailbox.Address = reader.Field("Address");
-                        // Same int reads as in Get, so both methods break in the same way if the
-                        // column types change.
-                        mailbox.MailboxSizeInBytes = reader.Field<int>("MailboxSizeInBytes");
+                        // Same long reads as in Get.
+                        mailbox.MailboxSizeInBytes = reader.Field<long>("MailboxSizeInBytes");
                         mailbox.ItemCount = reader.Field("ItemCount");
                         mailbox.IsActive = reader.Field<bool>("IsActive");
                         mailbox.Domain = reader.Field("Domain");
-                        mailbox.PhysicalDataVolume = reader.Field<int>("PhysicalDataVolume");
+                        mailbox.PhysicalDataVolume = reader.Field<long>("PhysicalDataVolume");
                         mailbox.Company = reader.Field("Company");
                         mailbox.State = reader.Field("State");
                         mailbox.Office = reader.Field("Office");
