@@ -73,14 +73,11 @@ namespace BRARENEX.DAL.Repositories
                         //remove the deleted components
                         if (oldResourceComponent.Count() > 0 && oldResourceComponent != null)
                         {
-                            // The loop item is unused, so the same delete runs once per old
-                            // component. Each pass also adds another @guids parameter to the main
-                            // command.
+                            // The loop item is unused, so the delete runs on the first pass only.
                             foreach (var item in oldResourceComponent)
                             {
                                 string uds = string.Empty;
                                 this.RemoveResourceWhereClause(ref cmd, obj.ResourceComponents, ref uds);
-                                dbManager.AddInParameter(cmd, "@guids", DbType.String, uds);
                                 // No delete runs when no identifiers come back from the kept
                                 // components.
                                 if (!string.IsNullOrEmpty(uds))
@@ -90,6 +87,7 @@ namespace BRARENEX.DAL.Repositories
                                     this.dbManager.AddInParameter(cmdProc, "@guids", DbType.String, uds);
                                     this.dbManager.ExecuteNonQuery(cmdProc);
                                 }
+                                break;
                             }
                         }
                     }
@@ -159,14 +157,15 @@ namespace BRARENEX.DAL.Repositories
             DbCommand cmd = dbManager.GetStoredProcCommand("hcp_getCResource");
             dbManager.AddInParameter(cmd, "@id", DbType.Int32, id);
 
-            DbDataReader dr = dbManager.ExecuteReader(cmd);
-
+            using (DbDataReader dr = dbManager.ExecuteReader(cmd))
+            {
             if (dr.HasRows)
             {
                 while (dr.Read())
                 {
                     result = FillCResource(dr);
                 }
+            }
             }
 
 		    if (result != null )
@@ -217,8 +216,8 @@ namespace BRARENEX.DAL.Repositories
             }
 
             // Returns null when no rows match. Rows are not given their Resource, unlike Get.
-            DbDataReader dr = dbManager.ExecuteReader(cmd);
-
+            using (DbDataReader dr = dbManager.ExecuteReader(cmd))
+            {
             if (dr.HasRows)
             {
                 resultEntityCollection = new EntityCollection<CResource>();
@@ -227,6 +226,7 @@ namespace BRARENEX.DAL.Repositories
                     CResource obj = FillCResource(dr);
                     resultEntityCollection.Add(obj);
                 }
+            }
             }
             
             return resultEntityCollection;
