@@ -107,15 +107,16 @@ namespace BRARENEX.DAL.Repositories
                 ApplyWhereCondition(creteria.AndFilters, ref cmd, "QryAndCondPair");
             }
 
-            DbDataReader dr = dbManager.ExecuteReader(cmd);
-
-            if (dr.HasRows)
+            using (DbDataReader dr = dbManager.ExecuteReader(cmd))
             {
-                resultEntityCollection = new EntityCollection<CResourceResourceComponent>();
-                while (dr.Read())
+                if (dr.HasRows)
                 {
-                    CResourceResourceComponent obj = FillCResourceResourceComponent(dr);
-                    resultEntityCollection.Add(obj);
+                    resultEntityCollection = new EntityCollection<CResourceResourceComponent>();
+                    while (dr.Read())
+                    {
+                        CResourceResourceComponent obj = FillCResourceResourceComponent(dr);
+                        resultEntityCollection.Add(obj);
+                    }
                 }
             }
             return resultEntityCollection;
