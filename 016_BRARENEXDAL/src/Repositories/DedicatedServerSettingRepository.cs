@@ -27,6 +27,7 @@ namespace BRARENEX.DAL.Repositories
         {
             DbCommand command = base.GetStoredProcCommand("usp_InsertUpdateDedicatedServerSetting");
             base.AddInParameter(command, "@ServerId", DbType.Int32, dedicatedServerSetting.ServerId);
+            command.Parameters["@ServerId"].Direction = ParameterDirection.InputOutput;
             base.AddInParameter(command, "@UserId", DbType.Int32, dedicatedServerSetting.UserId);
             base.AddInParameter(command, "@ParentId", DbType.Int32, dedicatedServerSetting.ParentId);
             base.AddInParameter(command, "@ServerName", DbType.String, dedicatedServerSetting.ServerName);
@@ -42,9 +43,8 @@ namespace BRARENEX.DAL.Repositories
             base.AddInParameter(command, "@ModifiedBy", DbType.Int32, dedicatedServerSetting.ModifiedBy);
             base.AddInParameter(command, "@AvgConnections", DbType.Int32, dedicatedServerSetting.AvgConnections);
             base.AddOutParameter(command, "@ReturnCode", DbType.Int32, int.MaxValue);
-            // The id output reuses the @ServerId name of the input; the value returned is read
+            // The @ServerId parameter is both input and output; the value returned is read
             // back by that name once the procedure finishes.
-            base.AddOutParameter(command, "@ServerId", DbType.Int32, int.MaxValue);
             base.ExecuteNonQuery(command);
             return Convert.ToInt32(GetParameterValue(command, "@ServerId"));
         }
