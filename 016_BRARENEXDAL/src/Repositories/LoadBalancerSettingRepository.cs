@@ -40,9 +40,9 @@ namespace BRARENEX.DAL.Repositories
             base.AddInParameter(command, "@ModifiedBy", DbType.Int32, loadBalancerSetting.ModifiedBy);
             base.AddInParameter(command, "@AvgConnections", DbType.Int32, loadBalancerSetting.AvgConnections);
             base.AddOutParameter(command, "@ReturnCode", DbType.Int32, int.MaxValue);
-            // Output named like the @LoadBalancerId input; after execution its value is converted
+            // The @LoadBalancerId input also serves as output; after execution its value is converted
             // and returned as the saved id, so a null there would make Convert.ToInt32 throw.
-            base.AddOutParameter(command, "@LoadBalancerId", DbType.Int32, int.MaxValue);
+            command.Parameters["@LoadBalancerId"].Direction = ParameterDirection.InputOutput;
             base.ExecuteNonQuery(command);
             return Convert.ToInt32(GetParameterValue(command, "@LoadBalancerId"));
         }
