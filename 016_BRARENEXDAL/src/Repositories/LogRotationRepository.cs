@@ -53,11 +53,12 @@ namespace BRARENEX.DAL.Repositories
         }
 
         /// <summary>
-        /// Ignores the criteria and returns all records, without clearing earlier parameters from
+        /// Ignores the criteria and returns all records, after clearing earlier parameters from
         /// the shared command.
         /// </summary>
         public EntityCollection<LogRotation> List(LogRotation creteria)
         {
+            DbCommand.Parameters.Clear();
             var selectCollection = DbCommand.ExecuteModelList<LogRotation>("MailAdminWS.GetLogRotations", CommandType.StoredProcedure);
             return selectCollection;
         }
