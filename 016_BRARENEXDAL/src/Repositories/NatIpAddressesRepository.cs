@@ -55,11 +55,12 @@ namespace BRARENEX.DAL.Repositories
         }
 
         /// <summary>
-        /// Returns every mapping regardless of the criteria. Parameters are not cleared, so
-        /// anything left from an earlier call is still attached.
+        /// Returns every mapping regardless of the criteria. Parameters are cleared first, so
+        /// nothing left from an earlier call is attached.
         /// </summary>
         public EntityCollection<NatIpAddress> List(NatIpAddress creteria)
         {
+            DbCommand.Parameters.Clear();
             var selectCollection = DbCommand.ExecuteModelList<NatIpAddress>("MailAdminWS.GetNatIpAddresses", CommandType.StoredProcedure);
             return selectCollection;
         }
