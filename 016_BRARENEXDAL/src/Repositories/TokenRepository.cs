@@ -33,9 +33,9 @@ namespace BRARENEX.DAL.Repositories
             base.AddInParameter(command, "@CreatedBy", DbType.Int32, obj.CreatedBy);
             base.AddInParameter(command, "@ModifiedBy", DbType.Int32, obj.ModifiedBy);
             base.AddInParameter(command, "@IPAddress", DbType.String, obj.IPAddress);
-            // @TokenId is added a second time as an output, and the id returned below is read by
+            // @TokenId is sent in and also returned as an output, and the id returned below is read by
             // that name after the procedure runs.
-            base.AddOutParameter(command, "@TokenId", DbType.Int32, int.MaxValue);
+            command.Parameters["@TokenId"].Direction = ParameterDirection.InputOutput;
             base.ExecuteNonQuery(command);
             // Convert.ToInt32 yields 0 for a null value but throws on DBNull, so the procedure
             // must set the id.
