@@ -41,9 +41,9 @@ namespace BRARENEX.DAL.Repositories
             // @ReturnCode is registered as an output but not read back; only the ticket id is
             // returned.
             base.AddOutParameter(command, "@ReturnCode", DbType.Int32, int.MaxValue);
-            // The id output shares its name with the input above; the value read after execution
+            // The id input above is also used as the output; the value read after execution
             // is what the caller gets as the new or updated ticket id.
-            base.AddOutParameter(command, "@TroubleTicketsId", DbType.Int32, int.MaxValue);
+            command.Parameters["@TroubleTicketsId"].Direction = ParameterDirection.InputOutput;
             base.ExecuteNonQuery(command);
             return Convert.ToInt32(GetParameterValue(command, "@TroubleTicketsId"));
         }
