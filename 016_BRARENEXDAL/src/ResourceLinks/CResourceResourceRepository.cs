@@ -78,10 +78,6 @@ namespace ResourceLinks
                                 // RemoveResourceWhereClause fills uds from the kept components. An
                                 // empty result skips the delete.
                                 this.RemoveResourceWhereClause(ref cmd, obj.ResourceComponents, ref uds);
-                                // Each pass adds another @guids parameter to the main command, so
-                                // with more than one old component the same name is added several
-                                // times.
-                                dbManager.AddInParameter(cmd, "@guids", DbType.String, uds);
                                 if (!string.IsNullOrEmpty(uds))
                                 {
                                     DbCommand cmdProc = this.dbManager.GetStoredProcCommand("hcp_deleteCResourceResourceComponentOnParams");
@@ -158,13 +154,14 @@ namespace ResourceLinks
             DbCommand cmd = dbManager.GetStoredProcCommand("hcp_getCResourceResource");
             dbManager.AddInParameter(cmd, "@id", DbType.Int32, e);
 
-            DbDataReader dr = dbManager.ExecuteReader(cmd);
-
-            if (dr.HasRows)
+            using (DbDataReader dr = dbManager.ExecuteReader(cmd))
             {
-                while (dr.Read())
+                if (dr.HasRows)
                 {
-                    resourceResource = FillCResourceResource(dr);
+                    while (dr.Read())
+                    {
+                        resourceResource = FillCResourceResource(dr);
+                    }
                 }
             }
 
@@ -201,15 +198,16 @@ namespace ResourceLinks
             }
 
             // Returns null when no rows match.
-            DbDataReader dr = dbManager.ExecuteReader(cmd);
-
-            if (dr.HasRows)
+            using (DbDataReader dr = dbManager.ExecuteReader(cmd))
             {
-                resultEntityCollection = new EntityCollection<CResourceResource>();
-                while (dr.Read())
+                if (dr.HasRows)
                 {
-                    CResourceResource obj = FillCResourceResource(dr);
-                    resultEntityCollection.Add(obj);
+                    resultEntityCollection = new EntityCollection<CResourceResource>();
+                    while (dr.Read())
+                    {
+                        CResourceResource obj = FillCResourceResource(dr);
+                        resultEntityCollection.Add(obj);
+                    }
                 }
             }
             return resultEntityCollection;
