@@ -676,7 +676,7 @@ namespace ASP {
             WriteLiteral(">\r\n            <button");
             WriteLiteral(" type=\"submit\"");
             WriteLiteral(" name=\"btnSave\"");
-            WriteLiteral(" id=\"btnSave\"");
+            WriteLiteral(" id=\"SaveSettings\"");
             // Servers.RemoveVirtualizationExtraValues runs on click before the form submits, so
             // the posted values are the ones it leaves behind.
             WriteLiteral(" onclick=\"Servers.RemoveVirtualizationExtraValues();\"");
