@@ -23,10 +23,22 @@ namespace BRARENEX.Web.Attributes.Validation
             //By default RangeAttribute validator is using current culture number format
             //but the user can fill any value with numerical format. So this is a 
             //wokaround to make it work.
-            if (value != null)
+            if (value != null && !string.Empty.Equals(value))
             {
-                // Unparseable text throws here and is not caught, unlike the integer version.
-                value = Convert.ToDecimal(value, Thread.CurrentThread.CurrentUICulture.NumberFormat);
+                // Unparseable text is reported as invalid; empty text is left to the base check,
+                // which lets it through as the integer version does.
+                try
+                {
+                    value = Convert.ToDecimal(value, Thread.CurrentThread.CurrentUICulture.NumberFormat);
+                }
+                catch (FormatException)
+                {
+                    return false;
+                }
+                catch (OverflowException)
+                {
+                    return false;
+                }
             }
 
             return base.IsValid(value);
