@@ -37,7 +37,7 @@ namespace BRARENEX.Web.Common.Enums
         static TextAlign()
         {
             Right = "right";
-            Left = "right";
+            Left = "left";
             Justify = "justify";
             Center = "center";
 
