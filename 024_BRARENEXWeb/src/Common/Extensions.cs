@@ -49,7 +49,7 @@ namespace BRARENEX.Web.Common
         {
             // Formatting with the invariant culture keeps '.' as the separator so
             // Convert.ToDecimal reads it back; 1.005 comes out as 1.01 and 7 as 7.00.
-            var val1 = Convert.ToDecimal(String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.00}", val));
+            var val1 = Convert.ToDecimal(String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.00}", val), System.Globalization.CultureInfo.InvariantCulture);
             return val1;
         }
 
