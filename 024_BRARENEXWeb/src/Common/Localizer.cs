@@ -63,9 +63,8 @@ namespace BRARENEX.Web.Common
                 // below.
                 var culture = HttpContext.Current.GetThreadCulture();
                 var dictMan = System.Globalization.CultureInfo.GetCultureInfo(culture);
-                // Sets the default culture for every new thread in the process, not just this
-                // request, and nothing here restores it.
-                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = dictMan;
+                // Sets the UI culture of the current thread only, which the resource lookup uses.
+                System.Threading.Thread.CurrentThread.CurrentUICulture = dictMan;
                 var result = CaptionInstance(head, key);
                 return result;
             }
