@@ -103,9 +103,9 @@ namespace BRARENEX.Web.Common.ServiceClients
                     // timeout.
                     _serviceClient.Timeout = TimeSpan.FromMinutes(Config.HttpClientTimeout);
 
-                    // The token comes straight from app settings, not from AuthToken, so a value
-                    // assigned to AuthToken is not sent here.
-                    _serviceClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", ConfigurationManager.AppSettings.Get(WebConstants.SETTING_USER_SERVICE_TOKEN_KEY));
+                    // The token comes from AuthToken, which falls back to app settings when no
+                    // value has been assigned.
+                    _serviceClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", AuthToken);
                 }
 
                 // The token of the request being served, read each time the client is used, as Client does.
