@@ -10,8 +10,8 @@ namespace BRARENEX.Web.Common.ServiceClients
     /// <summary>
     /// Thin client over the back-end control panel API: each method builds a relative route and
     /// hands it, with any body, to the communication object from ServiceClientBase, returning the
-    /// deserialized reply. Routes are plain string concatenation, so no value placed in a path or
-    /// query string is URL-encoded here.
+    /// deserialized reply. Routes are plain string concatenation, so values placed in a path or
+    /// query string are not URL-encoded here, except the virtual directory name on delete.
     /// </summary>
     public class WebsitesServiceClient : ServiceClientBase
     {
@@ -189,9 +189,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public StatusModel DeleteVirtualDirectory(int websiteId, string virtualDirectoryName)
         {
-            // Same raw query concatenation as the details call; the name travels as a query value,
+            // Unlike the details call, the name is URL-encoded; it travels as a query value,
             // not a path segment.
-            return GetCommunication().ExecuteServiceDeleteAsJson<StatusModel>("api/ControlPanel/Websites/" + websiteId + "/VirtualDirectory?virtualDirectoryName=" + virtualDirectoryName + "");
+            return GetCommunication().ExecuteServiceDeleteAsJson<StatusModel>("api/ControlPanel/Websites/" + websiteId + "/VirtualDirectory?virtualDirectoryName=" + HttpUtility.UrlEncode(virtualDirectoryName) + "");
         }
 
         /// <summary>
