@@ -100,7 +100,10 @@ namespace BRARENEX.Web.Controllers
             ListOsTemplateItems();
             CloudVirtualMachineImages();
 
-            return InvokeHttp404(client.IsProviderExist(IntegerConstants.AmazonAWS));
+            var providerExists = client.IsProviderExist(IntegerConstants.AmazonAWS);
+            if (!providerExists)
+                return InvokeHttp404(providerExists);
+            return View(model);
         }
 
         [LayoutInjecter(Layouts.Dialog)]
@@ -459,6 +462,8 @@ namespace BRARENEX.Web.Controllers
             const string datacenterId = "-1";
             var client = new ProvisionCloudVirtualMachineServiceClient();
             var sourceServer = client.GetCloudVirtualMachineModel();
+            if (sourceServer == null)
+                return RedirectToAction("Index");
             var transferParameters = PopulateAmazonTransferParameters(sourceServer, regionId, datacenterId);
             if (IsPostBack)
             {
