@@ -108,9 +108,10 @@ namespace BRARENEX.Web.Controllers
         }
 
         /// <summary>
-        /// This action has no verb attribute, and AllowGet lets a plain GET link disable filtering
+        /// This action accepts only POST, so a plain GET link cannot disable filtering
         /// for a domain.
         /// </summary>
+        [HttpPost]
         public ActionResult DisableSpamExpertsDomain(int spamExpertsDomainId)
         {
             return Json(_applicationsService.DisableSpamExpertsDomain(spamExpertsDomainId), JsonRequestBehavior.AllowGet);
