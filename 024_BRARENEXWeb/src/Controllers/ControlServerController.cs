@@ -71,6 +71,7 @@ namespace BRARENEX.Web.Controllers
             return PartialView("_ListControlServers", finalResponse);
         }
 
+        [HttpPost]
         public ActionResult DeleteControlServer(int controlServerId)
         {
             return Json(new { response = _controlServerServiceClient.DeleteControlServer(controlServerId) });
