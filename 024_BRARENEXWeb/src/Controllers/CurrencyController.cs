@@ -46,6 +46,7 @@ namespace BRARENEX.Web.Controllers
         /// <param name="isActivated"></param>
         /// <returns></returns>
      
+        [ValidateRights("Currency-ActivateDeactivateCurrency", PermissionActions.Alert)]
         public ActionResult ActivateDeactivateCurrency(int currencyId, bool isActivated)
         {
             if (isActivated == false)
