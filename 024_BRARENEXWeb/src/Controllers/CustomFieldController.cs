@@ -39,6 +39,8 @@ namespace BRARENEX.Web.Controllers
             return PartialView(customFields);
         }
 
+        [HttpPost]
+        [ValidateRights("CustomFields-AddCustomField", PermissionActions.Logout)]
         public ActionResult DeleteCustomField(int customFieldId)
         {
             var customer = _customFieldServiceClient.GetCustomFieldDetail(customFieldId);
