@@ -210,6 +210,7 @@ namespace BRARENEX.Web.Controllers
         /// To Delete Registrar based on registrantId
         /// </summary>
         /// <param name="registrantId"></param>
+        [HttpPost]
         public ActionResult DeleteRegistrar(int registrantId)
         {
             var result = _DomainRegistrantServiceClient.DeleteRegistrar(registrantId);
