@@ -142,6 +142,8 @@ namespace BRARENEX.Web.Controllers
 		#endregion
 
 		#region Delete Page
+		[HttpPost]
+		[ValidateRights("ExchangeBlockedDomainRule-AddExchangeBlockedDomainRule", PermissionActions.Alert)]
 		public ActionResult DeleteBlockedDomain(int organizationId)
 		{
 			_exchangeBlockedDomainRuleServiceClient.DeleteExchangeBlockedDomain(organizationId);
