@@ -136,7 +136,7 @@ namespace BRARENEX.Web.Controllers
             MigrationBatchOpsModel model = MigrationBatchOpsModel.GetModel();
             model.BatchName = batchName;
             model.CompleteBatch();
-            return RedirectToAction("Index", new { name=batchName, organizationId = model.OrganizationId, o365OrganizationId = model.O365OrganizationId });
+            return RedirectToAction("Index", new { name = "MigrationBatches", endpoint = model.EndpointName, organizationId = model.OrganizationId, o365OrganizationId = model.O365OrganizationId });
 
         }
         public ActionResult DeleteBatch(string batchName, int o365OrganizationId)
@@ -146,7 +146,7 @@ namespace BRARENEX.Web.Controllers
 
             model.DeleteMigrationBatch();
 
-            return RedirectToAction("Index", new { name = model.BatchName, organizationId = model.OrganizationId, o365OrganizationId });
+            return RedirectToAction("Index", new { name = "MigrationBatches", endpoint = model.EndpointName, organizationId = model.OrganizationId, o365OrganizationId });
         }
 
         [LayoutInjecter(Layouts.Detail)]
