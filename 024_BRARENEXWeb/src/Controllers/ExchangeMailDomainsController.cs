@@ -111,6 +111,7 @@ namespace BRARENEX.Web.Controllers
         }
 
         [HttpPost]
+        [ValidateRights("Organizations-AddOrganization", PermissionActions.Alert)]
         public ActionResult AddNewMailDomain(ExchangeMailDomainModel maildomainData, FormCollection inputData)
         {
             if (maildomainData == null)
