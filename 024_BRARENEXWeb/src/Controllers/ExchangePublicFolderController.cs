@@ -510,7 +510,7 @@ namespace BRARENEX.Web.Controllers
                 var savepublicFolderEmailAddress = _exchangePublicFolderServiceClient.SavePublicFolderEmailAddressList(publicFolderEmail, LoggedInUserId);
                 if (savepublicFolderEmailAddress != null)
                     return Json((new { Error = false, msg = "Success", emailaddress= savepublicFolderEmailAddress, publicFolderId= publicFolderId }));
-                return Json((new { Error = false, msg = "Error" }));
+                return Json((new { Error = true, msg = "Error" }));
 
             }
             Noticifications.Add(NotificationMessage.GetNotifyMessage(ExchangePublicFolderControllerResources.Err_EmailAddressExists, eNotifyMessage.Error).First());
