@@ -25,6 +25,8 @@ namespace BRARENEX.Web.Controllers
         public JsonResult CheckExchangeServerConnection(string serverIp, string exchangeServerType, string hostName, string userName, string userPassword)
         {
             int exchangeServerTypeId = Convert.ToInt32(exchangeServerType);
+            if (userName.IndexOf(@"\", StringComparison.Ordinal) < 0)
+                return Json(new { Success = false, Error = @"User name must be in the form domain\user." }, JsonRequestBehavior.AllowGet);
 
             string privateNetworkCredentialDomain = userName.Substring(0, userName.IndexOf(@"\", StringComparison.Ordinal));
             string privateNetworkCredentialUserName = userName.Substring(userName.IndexOf(@"\", StringComparison.Ordinal) + 1);
@@ -80,6 +82,8 @@ namespace BRARENEX.Web.Controllers
         public JsonResult GetExchangeServers(string serverIp, string exchangeServerType, string hostName, string userName, string userPassword)
         {
             int exchangeServerTypeId = Convert.ToInt32(exchangeServerType);
+            if (userName.IndexOf(@"\", StringComparison.Ordinal) < 0)
+                return Json(new { Success = false, Error = @"User name must be in the form domain\user." }, JsonRequestBehavior.AllowGet);
 
             string privateNetworkCredentialDomain = userName.Substring(0, userName.IndexOf(@"\", StringComparison.Ordinal));
             string privateNetworkCredentialUserName = userName.Substring(userName.IndexOf(@"\", StringComparison.Ordinal) + 1);
@@ -109,6 +113,8 @@ namespace BRARENEX.Web.Controllers
         public JsonResult GetExchangePublicFolderServers(string serverIp, string exchangeServerType, string hostName, string userName, string userPassword)
         {
             int exchangeServerTypeId = Convert.ToInt32(exchangeServerType);
+            if (userName.IndexOf(@"\", StringComparison.Ordinal) < 0)
+                return Json(new { Success = false, Error = @"User name must be in the form domain\user." }, JsonRequestBehavior.AllowGet);
 
             string privateNetworkCredentialDomain = userName.Substring(0, userName.IndexOf(@"\", StringComparison.Ordinal));
             string privateNetworkCredentialUserName = userName.Substring(userName.IndexOf(@"\", StringComparison.Ordinal) + 1);
