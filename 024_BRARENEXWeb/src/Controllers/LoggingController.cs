@@ -52,7 +52,8 @@ namespace BRARENEX.Web.Controllers
              return _loggingClient.SetLogLevel(debugEnumLevel, loggingSettings.ServerIp).GetDefaultCrudActionResult(TransientMessageType.Success);
         }
 
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteLog(string logFile,string serverIp)
         {
             TransientMessageType logMessageType;
