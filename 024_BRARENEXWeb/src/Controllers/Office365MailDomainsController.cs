@@ -86,7 +86,7 @@ namespace BRARENEX.Web.Controllers
 			}
 
 			var system = ClaimModel.SystemName;
-			var organizationList = system == SystemNames.Hcm ? this.ListOrganizationLocation(organizationId) : this.ListOrganization(2575);
+			var organizationList = system == SystemNames.Hcm ? this.ListOrganizationLocation(organizationId) : this.ListOrganization(organizationId);
 			var model = new Office365MailDomainModel()
 			{
 				OrganizationId = organizationId,
@@ -141,7 +141,7 @@ namespace BRARENEX.Web.Controllers
 			InitDomainError(model);
 			InitFormErrorMessage();
 
-			var organizationList = this.ListOrganizationLocation(model.OrganizationId);
+			var organizationList = ClaimModel.SystemName == SystemNames.Hcm ? this.ListOrganizationLocation(model.OrganizationId) : this.ListOrganization(model.OrganizationId);
 
 			ViewBag.OrganizationList = organizationList;
 
@@ -152,8 +152,20 @@ namespace BRARENEX.Web.Controllers
 		[HttpPost]
 		public ActionResult DeleteMailDomain(int maildomainId)
 		{
+			var mailDomainResponse = _office365MailDomainsServiceClient.GetMailDomainDnsRecord(maildomainId);
+			if (mailDomainResponse == null)
+			{
+				return RedirectToAction(Conventions.Url.AccessDenied, Conventions.Controllers.User, new { returnUrl = Request.Url.ToString() });
+			}
+
+			// Validate user has the right to delete mail domain for organization
+			if (!CheckAssignOrganization(mailDomainResponse.OrganizationId))
+			{
+				throw new Exception("You not allow to delete mail domain for this organization");
+			}
+
 			_office365MailDomainsServiceClient.DeleteMailDomain(maildomainId);
-			return RedirectToAction(Conventions.Url.Index, Conventions.Controllers.Office365MailDomains);
+			return RedirectToAction(Conventions.Url.Index, Conventions.Controllers.Office365MailDomains, new { organizationId = mailDomainResponse.OrganizationId });
 		}
 
 		#region Verify Page
@@ -190,6 +202,8 @@ namespace BRARENEX.Web.Controllers
 		[HttpPost]
 		public ActionResult VerifyMailDomain(Office365MailDomainVerificationModel model)
 		{
+			var isFinalStep = model.IsCMMCStatus == VerifyFullDomainStatus;
+
 			// Validate user has the right to verify mail domain for organization
 			if (!CheckAssignOrganization(model.OrganizationId))
 			{
@@ -222,6 +236,12 @@ namespace BRARENEX.Web.Controllers
 						}
 						break;
 				}
+			}
+
+			if (ModelState.IsValid && !isFinalStep)
+			{
+				ModelState.Clear();
+				return View(model);
 			}
 
 			if (ModelState.IsValid)

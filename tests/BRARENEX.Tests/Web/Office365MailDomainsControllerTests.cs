@@ -39,6 +39,8 @@ namespace BRARENEX.Tests.Web
                     new KeyValuePair<int, string>(200, Organizations),
                     new KeyValuePair<int, string>(200, Organizations),
                     new KeyValuePair<int, string>(200, "{\"Message\":\"The operation was completed successfully.\"}"),
+                    new KeyValuePair<int, string>(200, "{\"MaildomainId\":5,\"MailDomain\":\"contoso.example\",\"OrganizationId\":3}"),
+                    new KeyValuePair<int, string>(200, Organizations),
                     new KeyValuePair<int, string>(200, "{\"Message\":\"The operation was completed successfully.\"}")
                 });
                 var server = Task.Run(() =>
@@ -71,7 +73,8 @@ namespace BRARENEX.Tests.Web
             Assert.Equal(new[]
             {
                 "GET /office365/organizations False", "POST /office365/mail-domains True", "GET /office365/organizations False", "GET /office365/organizations False",
-                "GET /office365/organizations False", "PUT /office365/mail-domains/5 False", "DELETE /office365/mail-domains/5 False"
+                "GET /office365/organizations False", "PUT /office365/mail-domains/5 False", "GET /office365/mail-domains/5/dnsrecord False",
+                "GET /office365/organizations False", "DELETE /office365/mail-domains/5 False"
             }, requests);
             Assert.Equal(3, Assert.IsType<RedirectToRouteResult>(added).RouteValues["organizationId"]);
             var shown = Assert.IsType<ViewResult>(refused);
