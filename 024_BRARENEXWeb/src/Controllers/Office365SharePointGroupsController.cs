@@ -180,6 +180,8 @@ namespace BRARENEX.Web.Controllers
                 return View();
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteSharePointGroup(string groupName, int spsiteId)
         {
             var result = _serviceClient.DeleteSharePointGroup(spsiteId, groupName);
