@@ -108,6 +108,7 @@ namespace BRARENEX.Web.Controllers
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public ActionResult DeleteOffice365SharePointSite(int spsiteId)
         {
             var result = _office365SharePointSitesServiceClient.DeleteOffice365SharePointSite(spsiteId);
