@@ -92,10 +92,11 @@ namespace BRARENEX.Web.Controllers
                 var result = _office365SharePointUsersServiceClient.InsertUpdateOffice365SharePointUser(inputModel);
                 ModelState.AddModelError("SaveError", result.ResultMessages);
 
-                TempData.Remove(Keys.Office365Tenant);
-
                 if (result.ResultCode > 0)
+                {
+                    TempData.Remove(Keys.Office365Tenant);
                     return Json(new { HasError = false, Message = string.Empty, });
+                }
             }
             TempData.Keep(Keys.Office365Tenant);
             return Json(new { HasError = ModelState.IsValid == false, Message = ModelState.Values.SelectMany(E => E.Errors.Select(I => I.ErrorMessage)).FirstOrDefault(), });
