@@ -695,7 +695,7 @@ namespace BRARENEX.Web.Controllers
         {
             var reportData = _reportServiceClient.GenerateCustomReportText(new ExchangeCustomReportModel { ReportId = reportId, DownloadFlag = true });
             var fileName = reportData.Replace("<HTML>\n<BODY>", "").Replace("</BODY>\n</HTML>", "").Replace("&nbsp;", "");
-            byte[] fileBytes = System.Text.Encoding.ASCII.GetBytes(fileName);
+            byte[] fileBytes = System.Text.Encoding.UTF8.GetBytes(fileName);
             const string fileType = "Application/Text";
             const string csvFileName = "CustomReport.csv";
             return File(fileBytes, fileType, csvFileName);
@@ -798,7 +798,7 @@ namespace BRARENEX.Web.Controllers
                 }
             }
 
-            byte[] fileBytes = System.Text.Encoding.ASCII.GetBytes(buffer.ToString());
+            byte[] fileBytes = System.Text.Encoding.UTF8.GetBytes(buffer.ToString());
             const string fileType = "Application/Text";
             string csvFileName = dynamicReportName.Replace(" ", "_") + ".csv";
             return File(fileBytes, fileType, csvFileName);
