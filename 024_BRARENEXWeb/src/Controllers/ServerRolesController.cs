@@ -319,6 +319,9 @@ namespace BRARENEX.Web.Controllers
                                 roleModel.AddToHostFile = false;
                             }
                             logger.Info("x3"+roleModel.HostName);
+                            garvaren = garvaren ?? new List<string> { roleModel.IPAddress };
+                            hostNames = hostNames ?? new List<string> { roleModel.HostName };
+                            bindings = bindings ?? new List<string> { roleModel.WebBinding };
                             logger.Info("host name count" + garvaren.Count);
                             logger.Info("host name count" + hostNames.Count);
                             logger.Info("x string"+String.Join(",", garvaren));
@@ -356,7 +359,9 @@ namespace BRARENEX.Web.Controllers
                             output = new ActionOutput() { Success = true, OutputList = roleModel };
                             return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = true, errorCode = CommonConstants.SuccessCode, closeDialogue = true, hideMsg = true });
                         } else {
-                            hostNames[0] = hostNames[0].Substring(0, hostNames[0].IndexOf("."));
+                            hostNames = hostNames ?? new List<string> { roleModel.HostName };
+                            if (hostNames[0].Contains("."))
+                                hostNames[0] = hostNames[0].Substring(0, hostNames[0].IndexOf("."));
 
                             if (hostNames.Count > 1) {
                                 for (var i = 1; i < hostNames.Count; i++) {
@@ -890,7 +895,7 @@ namespace BRARENEX.Web.Controllers
                     logger.Info( "certificateValue :"+certificateValue + "");
                     logger.Info(roleModel.AuthenticationType);
                         _vmClient.RunPowershellScript(roleModel.ServerId, "Set-ItemProperty 'HKLM:\\System\\CurrentControlSet\\Control\\Lsa\\' -name 'DisableLoopbackCheck' -value '1' -type 'DWord' -force -ErrorAction 'SilentlyContinue'; $PSDefaultParameterValues['*:Encoding'] = 'Ascii'; 'server='+$env:computername+':5555' | out-file 'C:\\crmakml.run'");
-                            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = output.Success, errorCode = certificateValue, closeDialogue = true, hideMsg = "false" });
+                            return RedirectToAction("RenderResultMessage", "ServerRoles", new { success = true, errorCode = certificateValue, closeDialogue = true, hideMsg = "false" });
                         
                     }
 
