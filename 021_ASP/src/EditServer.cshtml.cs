@@ -115,6 +115,7 @@ using (Ajax.BeginForm("SaveRoles", "Servers", null, ajaxOptions, new { @class = 
     Write(Html.Hidden("platform", Model.Platform));
     Write(Html.Hidden("rolesLoaded", false));
     Write(Html.Hidden("RolesType", Model.RolesType));
+    Write(Html.AntiForgeryToken());
     WriteLiteral("    <h3");
     WriteLiteral(" class=\"section-heading \"");
     WriteLiteral(">\r\n");
@@ -349,7 +350,7 @@ WriteLiteral("<script>\r\n" +
         #line hidden
         WriteLiteral("\" + '&userName=' + $(\"form#EditServer #UserName\").val() + '&userPassword=' + $(\"form#EditServer #UserPassword\").val();\r\n" +
         "\r\n" +
-        "        $.getJSON(\"");
+        "        $.post(\"");
         
         #line 159 "..\..\Views\Servers\EditServer.cshtml"
           Write(Url.Action("GetServerInfo", "Servers"));
@@ -371,7 +372,8 @@ WriteLiteral("<script>\r\n" +
 
         #line default
         #line hidden
-        WriteLiteral("\", userName: $(\"form#EditServer #UserName\").val(), userPassword: $(\"form#EditServer #UserPassword\").val()\r\n" +
+        WriteLiteral("\", userName: $(\"form#EditServer #UserName\").val(), userPassword: $(\"form#EditServer #UserPassword\").val(),\r\n" +
+        "            __RequestVerificationToken: $(\"form#EditServer input[name=__RequestVerificationToken]\").val()\r\n" +
         "        }, function (data) {\r\n" +
         "\r\n" +
         "            buildNumber = data.BuildNo;\r\n" +

@@ -23,7 +23,7 @@ var Servers = $.extend(ServerManager.prototype, {
         };
         $('#SystemName').off('keyup.servers').on('keyup.servers', function (e) { if (e.keyCode === 13) reload(); });
         $('#ServerRole').off('change.servers').on('change.servers', reload);
-        container.off('click.servers').on('click.servers', 'a.delete-server', function () { return confirm($(this).text() + '?'); });
+        container.off('click.servers').on('click.servers', '.delete-server', function () { return confirm($(this).text() + '?'); });
     }
 });
 

@@ -54,6 +54,8 @@ namespace BRARENEX.Web.Controllers
             return View("AddServer", model);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteServer(int serverId)
         {
             _serverServiceClient.DeleteServer(serverId);
@@ -139,6 +141,8 @@ namespace BRARENEX.Web.Controllers
             return View("EditServer", model);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult GetServerInfo(string serverIp, string platform, string userName, string userPassword, bool isRepository = false)
         {
             var serverStats = new ServerInfoServiceClient().GetServerInfo(new ServerInfoModel { ServerIp = serverIp, Platform = platform, UserName = userName, UserPassword = userPassword, IsRepository = isRepository });
