@@ -157,6 +157,7 @@ namespace BRARENEX.Web.Controllers
         /// <summary>
         /// Process Delete for Sharepoint Groups
         /// </summary>
+        [HttpPost]
         public ActionResult DeleteSharePointGroup(string groupName, int spsiteId)
         {
             var deleteModel = _sharePointGroupsServiceClient.DeleteSite(groupName, spsiteId);
