@@ -83,7 +83,7 @@ namespace BRARENEX.Web.Controllers
                 // else return all farm organization's # of web app count
                 if (serverRole.ToLower() != Roles.APA.ToString().ToLower())
                 {
-                    var quotaResource = farmStats.FarmResourceUtilizations.FirstOrDefault().Resources;
+                    var quotaResource = farmStats.FarmResourceUtilizations.Take(1).SelectMany(u => u.Resources);
                     var resourcesToShow = new List<string>()
                     {
                         ResourceUsageConstants.CONTENT_DATASIZE,
