@@ -192,7 +192,7 @@ namespace BRARENEX.Web.Controllers
 
         public PartialViewResult ListUserSkypeOrganizations(int userId, string userName)
         {
-            IList<SkypeOrganizationModel> organization = _service.ListUserSkypeOrganizations(ClientConstants.WEB_USER_ID, GetUserClaims());
+            IList<SkypeOrganizationModel> organization = _service.ListUserSkypeOrganizations(userId, GetUserClaims());
             SkypeOrganizationModel model = (CommonHelper.IsNotNull(organization) && organization.Count > 0) ? organization[0] : null;
 
             if (CommonHelper.IsNotNull(model))
