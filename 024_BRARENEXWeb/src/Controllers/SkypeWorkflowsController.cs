@@ -105,6 +105,7 @@ namespace BRARENEX.Web.Controllers
         /// <param name="model"></param>
         /// <returns></returns>
         [HttpPost]
+        [ValidateRights("SkypeWorkflow-AddSkypeWorkflow", PermissionActions.Alert)]
         public ActionResult AddSkypeWorkflow(SkypeWorkflowModel model)
         {
             var workflow = _skypeWorkflowsServiceClient.AddSkypeWorkflow(model);
