@@ -452,6 +452,10 @@ namespace BRARENEX.Web.Controllers
 
         public JsonResult GetAllOsTemplates(int userId, string userName, int serverId = 0)
         {
+            if (!CanActForUser(userId, userName))
+            {
+                return Json(new List<object>(), JsonRequestBehavior.AllowGet);
+            }
             var jsonString =
                 Json(
                     _vmServiceClient.VmAllOsTemplates(userId, userName)
@@ -472,8 +476,23 @@ namespace BRARENEX.Web.Controllers
             return jsonString;
         }
 
+        private bool CanActForUser(int userId, string userName)
+        {
+            if (userId == UserId && string.Equals(userName, UserName, StringComparison.OrdinalIgnoreCase))
+            {
+                return true;
+            }
+
+            return _panelConfigServiceClient.GetAdministratorGroupIdByUserId(UserName, (int)PanelId.VirtualCenter)
+                .Equals(UserId);
+        }
+
         public JsonResult GetAllKeyValuePairs(int userId, string userName)
         {
+            if (!CanActForUser(userId, userName))
+            {
+                return Json(new List<object>(), JsonRequestBehavior.AllowGet);
+            }
             var keyValuePairsList = _keyValuesPairClient.GetKeyValuePairForRole(userId, userName);
             return Json(
                 (from role in keyValuePairsList
@@ -974,7 +993,7 @@ namespace BRARENEX.Web.Controllers
                     byte[] fileBytes = stream.ToArray();
 
                     string[] lines =
-                        System.Text.Encoding.UTF8.GetString(fileBytes).Split(new string[] { "\r\n" },
+                        System.Text.Encoding.UTF8.GetString(fileBytes).Split(new string[] { "\r\n", "\n" },
                             StringSplitOptions.None);
 
                     var data = lines.Take(lines.Length - 3).ToArray();
