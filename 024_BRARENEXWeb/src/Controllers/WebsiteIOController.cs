@@ -67,8 +67,8 @@ namespace BRARENEX.Web.Controllers
                 var data = new SearchDataOutModel<FileFolderModel>(new ResultOutModel<List<FileFolderModel>>() { ResultData = new List<FileFolderModel>(), Count = 0 }, PublicHelper.GetPageSize());
                 if (null != webSite && IsWithinCatalog(webSite.RootFolderPath, newBasePath))
                 {
-                    webSite.BasePath = newBasePath;
-                    data = _client.FileList(websiteId);
+                    var searchModel = new WebsiteFilesSearchModel(newBasePath, webSite.RootFolderPath, websiteId) { SkipFiles = false };
+                    data = _client.FileList(searchModel);
                 }
                 return Json(new
                 {
@@ -425,7 +425,7 @@ namespace BRARENEX.Web.Controllers
                 if (string.IsNullOrEmpty(path) || path.Equals("/"))
                     extPath = webSiteCatalog;
                 else
-                    extPath = Path.GetFileName(Path.Combine(webSiteCatalog, path));
+                    extPath = path.TrimStart('/', '\\');
                 return View("Upload", new WebsiteFileUploadModel(null != webSite ? webSite.RootFolderPath : string.Empty, extPath));
             }
         }
