@@ -80,6 +80,7 @@ namespace BRARENEX.Web.Models.ServerRoles
     {
         [LocalizedRequired("office365-server", "JS13")]
         public string AzureAdminName { get; set; }
+        [AllowHtml]
         [LocalizedRequired("office365-server", "JS14")]
         [UIHint("Password")]
         public string AzureAdminPassword { get; set; }
