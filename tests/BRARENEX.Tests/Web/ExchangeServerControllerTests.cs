@@ -64,5 +64,17 @@ namespace BRARENEX.Tests.Web
             Assert.False((bool)refusal["Success"]);
             Assert.Equal("No domain controller given", (string)refusal["Error"]);
         }
+
+        [Fact]
+        public void A_user_name_without_its_domain_is_answered_with_the_form_it_needs()
+        {
+            // no listener: nothing reaches the back end
+            var connection = JObject.FromObject(new ExchangeServerController().CheckExchangeServerConnection("127.0.0.1", "1", "ex1.corp.example", "administrator", "Secret-1").Data);
+            var servers = JObject.FromObject(new ExchangeServerController().GetExchangeServers("127.0.0.1", "1", "ex1.corp.example", "administrator", "Secret-1").Data);
+
+            Assert.False((bool)connection["Success"]);
+            Assert.Equal(@"User name must be in the form domain\user.", (string)connection["Error"]);
+            Assert.False((bool)servers["Success"]);
+        }
     }
 }
