@@ -81,7 +81,43 @@ namespace BRARENEX.Tests.Web
             Assert.Equal("_Add", shown.ViewName);
             Assert.Equal("The mail domain is required.", ((Office365MailDomainModel)shown.Model).ErrorDesc);
             Assert.Equal("Index", Assert.IsType<RedirectToRouteResult>(verified).RouteValues["action"]);
-            Assert.IsType<RedirectToRouteResult>(deleted);
+            Assert.Equal(3, Assert.IsType<RedirectToRouteResult>(deleted).RouteValues["organizationId"]);
+        }
+
+        [Fact]
+        public void The_first_verify_step_shows_the_TXT_record_to_add_and_asks_for_the_last_step()
+        {
+            ActionResult shown;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(BackEnd);
+                listener.Start();
+                var answers = new Queue<KeyValuePair<int, string>>(new[]
+                {
+                    new KeyValuePair<int, string>(200, Organizations),
+                    new KeyValuePair<int, string>(200, "{\"MaildomainId\":6,\"MailDomain\":\"contoso.example\",\"OrganizationId\":3,\"DnsTxtRecord\":\"MS=ms41234\"}")
+                });
+                var server = Task.Run(() =>
+                {
+                    while (answers.Count > 0)
+                    {
+                        var context = listener.GetContext();
+                        var answer = answers.Dequeue();
+                        var body = Encoding.UTF8.GetBytes(answer.Value);
+                        context.Response.StatusCode = answer.Key;
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                });
+                shown = Controller().VerifyMailDomain(new Office365MailDomainVerificationModel { Id = 6, OrganizationId = 3, DomainName = "contoso.example", IsCMMCStatus = 0 });
+                Assert.True(server.Wait(10000));
+            }
+
+            // the record was lost in a redirect to the list
+            var model = (Office365MailDomainVerificationModel)Assert.IsType<ViewResult>(shown).Model;
+            Assert.Equal("MS=ms41234", model.DnsTxtRecord);
+            Assert.Equal(2, model.IsCMMCStatus);
         }
 
         [Fact]

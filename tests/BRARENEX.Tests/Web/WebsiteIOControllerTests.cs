@@ -82,6 +82,15 @@ namespace BRARENEX.Tests.Web
         }
 
         [Fact]
+        public void The_upload_page_of_a_nested_folder_uploads_into_that_folder()
+        {
+            var page = Exchange(() => (ViewResult)new WebsiteIOController().Upload(5, "wwwroot/images"), new[] { "/websites/5", Website });
+
+            // only "images" was kept
+            Assert.Equal("wwwroot/images", Assert.IsType<WebsiteFileUploadModel>(page.Item1.Model).BasePath);
+        }
+
+        [Fact]
         public void A_new_file_is_posted_to_the_website_and_a_refusal_is_shown_with_the_back_ends_reason()
         {
             var made = Exchange(() => new WebsiteIOController().CreateNew(5, new WebsiteIoModel { ObjectName = "index.html", BasePath = "wwwroot", IsFile = true }),
