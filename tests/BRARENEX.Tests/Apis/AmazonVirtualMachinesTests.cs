@@ -26,7 +26,7 @@ namespace BRARENEX.Tests.Apis
 
         public void Dispose()
         {
-            HostingServer.Sql(@"DELETE FROM ""snapshots""; DELETE FROM ""cresourcevirtualmachine""; DELETE FROM ""virtualmachine"" WHERE ""providername"" = 'Amazon'; DELETE FROM ""cloud_os_template""");
+            HostingServer.Sql(@"DELETE FROM ""snapshots""; DELETE FROM ""cresourcevirtualmachine""; DELETE FROM ""virtualmachine"" WHERE ""providername"" = 'Amazon'; DELETE FROM ""cloud_os_template""; DELETE FROM ""email""");
             _server.Dispose();
             _ec2.Stop();
         }
@@ -71,6 +71,19 @@ namespace BRARENEX.Tests.Apis
             var badImage = await _server.Send(HttpMethod.Post, "amazon/virtual-machines", Machine("web-03", await Template("brarenex", "centos-7")));
             Assert.Equal(HttpStatusCode.InternalServerError, badImage.Status);
             Assert.Equal(0, HostingServer.Scalar<int>(@"SELECT count(*) FROM ""cresourcevirtualmachine"""));
+        }
+
+        [Fact]
+        public async Task A_machine_whose_roles_keys_are_refused_is_neither_changed_nor_deleted()
+        {
+            int vmId = (int)(await _server.Ok(HttpMethod.Post, "amazon/virtual-machines", Machine("web-04", await Template("brarenex", "ami-0abc1234"))))["VirtualMachineId"];
+            HostingServer.Sql(@"UPDATE ""serverroles"" SET ""configurationxml"" = replace(""configurationxml"", '>brarenex<', '>AKIAWRONG<')");
+
+            var refused = await _server.Send(HttpMethod.Put, "amazon/virtual-machines/" + vmId, new JObject { ["DisplayName"] = "web-05", ["InstanceType"] = "t2.small" });
+            Assert.Equal(HttpStatusCode.BadRequest, refused.Status);
+            Assert.Equal("amazon-vm-cloud-access-invalid", (string)refused.Body["Error"]["ErrorMessage"]);
+            Assert.Equal(HttpStatusCode.InternalServerError, (await _server.Send(HttpMethod.Delete, "amazon/virtual-machines/" + vmId)).Status);
+            Assert.Equal("web-04", (string)(await _server.Ok(HttpMethod.Get, "amazon/virtual-machines"))["VirtualMachines"].Single()["DisplayName"]);
         }
 
         [Fact]

@@ -156,6 +156,36 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task The_log_rotation_job_goes_on_past_an_owner_without_websites()
+        {
+            var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var agent = new LinuxAgentStandIn("http://127.0.0.1:" + port + "/");
+            agent.Start();
+            var serverId = Convert.ToInt32(Scalar(@"INSERT INTO ""servers"" (""name"", ""displayname"", ""platform"", ""serverip"", ""protocol"", ""port"")
+                VALUES ('logs', 'Logs', 'linux', '127.0.0.1', 'http', '" + port + @"') RETURNING ""serverid"""));
+            Sql(@"INSERT INTO ""logrotation"" (""ownerid"", ""serverid"", ""active"", ""maxlogage"", ""maxlogsizemb"") VALUES (2, " + serverId + @", true, 30, 50);
+                  INSERT INTO ""logrotation"" (""ownerid"", ""serverid"", ""active"", ""maxlogage"", ""maxlogsizemb"") VALUES (1, " + serverId + @", true, 30, 50);
+                  INSERT INTO ""website"" (""ownerid"", ""websitename"", ""serverid"", ""serverip"") VALUES (1, 'logs.example', " + serverId + @", '127.0.0.1')");
+            try
+            {
+                using (var server = Server())
+                {
+                    Assert.Equal(HttpStatusCode.OK, (await Send(server, HttpMethod.Put, "services/log-rotation")).StatusCode);
+                }
+
+                Assert.NotEqual(DBNull.Value, Scalar(@"SELECT ""lastlogrotationrun"" FROM ""logrotation"" WHERE ""ownerid"" = 1"));
+                Assert.Contains(agent.Commands, c => c.Contains("-size +50M -exec bzip2"));
+            }
+            finally
+            {
+                agent.Stop();
+            }
+        }
+
+        [Fact]
         public async Task A_provisioning_servers_azure_windows_machine_with_an_endpoint_is_linked_and_scheduled_to_start()
         {
             var serverId = Scalar(@"INSERT INTO ""servers"" (""name"", ""serverip"", ""organizationid"") VALUES ('box', '127.0.0.1', 5) RETURNING ""serverid""");

@@ -80,6 +80,14 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_line_uri_the_server_refuses_is_not_kept()
+        {
+            _agent.AddLineUri(new SkypeLineUriPDto { LineUri = "tel:+15550102" });
+            Assert.Equal(HttpStatusCode.NotFound, (await Add("tel:+15550102")).Status);
+            Assert.Equal(0L, HostingServer.Scalar<long>(@"SELECT count(*) FROM ""skypelineuri"""));
+        }
+
+        [Fact]
         public async Task A_line_uri_over_the_users_quota_on_the_role_is_refused()
         {
             HostingServer.Sql(@"INSERT INTO ""skypequota"" (""apiuserid"", ""serverroleid"", ""lineuriquota"") VALUES (1, " + _roleId + ", 1)");
