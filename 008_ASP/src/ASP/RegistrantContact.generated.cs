@@ -317,7 +317,7 @@ WriteLiteral("                    ");
 
             
             #line 70 "..\..\Views\DomainRegistration\RegistrantContact.cshtml"
-               Write(Html.TextBoxFor(model => model.NewState, new { @class = "form-control mandatory", size = "25", disabled = "false", value = newStr }));
+               Write(Html.TextBox("NewState", newStr ?? "", new { @class = "form-control mandatory", size = "25", disabled = "false" }));
 
             
             #line default
