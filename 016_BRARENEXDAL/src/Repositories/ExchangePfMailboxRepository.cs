@@ -55,11 +55,12 @@ namespace BRARENEX.DAL.Repositories
         }
 
         /// <summary>
-        /// The criteria object is ignored and the full set is returned. Parameters are not cleared
-        /// here, so any left by an earlier call stay on the command.
+        /// The criteria object is ignored and the full set is returned. Parameters are cleared
+        /// first, so none left by an earlier call stay on the command.
         /// </summary>
         public EntityCollection<ExchangePfMailbox> List(ExchangePfMailbox creteria)
         {
+            DbCommand.Parameters.Clear();
             var selectCollection = DbCommand.ExecuteModelList<ExchangePfMailbox>("MailAdminWS.GetExchangePfMailboxes", CommandType.StoredProcedure);
             return selectCollection;
         }
