@@ -33,10 +33,9 @@ namespace BRARENEX.DAL.Repositories
             base.AddInParameter(command, "@CreatedBy", DbType.Int32, obj.AddedBy);
             base.AddInParameter(command, "@ModifiedBy", DbType.Int32, obj.ModifiedBy);
             base.AddInParameter(command, "@DomainName", DbType.String, obj.DomainName);
-            // The same name @OrganizationId is added again as an output; the returned id is read
-            // by that name after execution, so reordering or renaming these two lines changes
-            // which value comes back.
-            base.AddOutParameter(command, "@OrganizationId", DbType.Int32, int.MaxValue);
+            // The @OrganizationId input also serves as output; the returned id is read by that name
+            // after execution.
+            command.Parameters["@OrganizationId"].Direction = ParameterDirection.InputOutput;
             base.ExecuteNonQuery(command);
             return Convert.ToInt32(GetParameterValue(command, "@OrganizationId"));
         }
