@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using BRARENEX.DAL.Core;
 using BRARENEX.DAL.Core.Data;
 using BRARENEX.DAL.Entities;
@@ -64,6 +65,30 @@ namespace BRARENEX.Tests.Dal
                 Assert.Equal("intranet", row.Name);
                 Assert.Equal("/sites/b", row.RootPath);
                 Assert.Equal(4, row.CreatedBy);
+            }
+        }
+
+        [Fact]
+        public void List_after_Get_on_the_same_repository_sends_no_parameter_left_from_the_Get()
+        {
+            Sql(@"CREATE SCHEMA IF NOT EXISTS mailadminws;
+                  CREATE OR REPLACE FUNCTION mailadminws.getlogrotationbyid(userid integer) RETURNS TABLE (logrotationid integer, adminuser text)
+                      AS $$ SELECT userid, 'admin'::text $$ LANGUAGE sql;
+                  CREATE OR REPLACE FUNCTION mailadminws.getlogrotations() RETURNS TABLE (logrotationid integer, adminuser text)
+                      AS $$ VALUES (1, 'admin'::text), (2, 'host'::text) $$ LANGUAGE sql;");
+            try
+            {
+                using (var context = new ProcedureContext())
+                {
+                    var repository = new LogRotationRepository(context);
+                    Assert.Equal(5, repository.Get(5).LogRotationId);
+                    Assert.Equal(new[] { "admin", "host" }, repository.List(null).Select(r => r.AdminUser));
+                }
+            }
+            finally
+            {
+                Sql(@"DROP FUNCTION IF EXISTS mailadminws.getlogrotationbyid(integer);
+                      DROP FUNCTION IF EXISTS mailadminws.getlogrotations();");
             }
         }
 
