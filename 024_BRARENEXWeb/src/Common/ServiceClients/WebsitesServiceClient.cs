@@ -11,7 +11,7 @@ namespace BRARENEX.Web.Common.ServiceClients
     /// Thin client over the back-end control panel API: each method builds a relative route and
     /// hands it, with any body, to the communication object from ServiceClientBase, returning the
     /// deserialized reply. Routes are plain string concatenation, so values placed in a path or
-    /// query string are not URL-encoded here, except the virtual directory name on delete.
+    /// query string are not URL-encoded here, except the virtual directory name.
     /// </summary>
     public class WebsitesServiceClient : ServiceClientBase
     {
@@ -176,10 +176,9 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns>VirtualDirectoryModel</returns>
         public VirtualDirectoryModel GetVirtualDirectoryDetails(int websiteId, string directoryName)
         {
-            // The directory name is appended raw to the query string; a name holding '&' or '#'
-            // would split or cut off the parameter. The trailing empty string adds nothing to the
-            // URL.
-            return GetCommunication().ExecuteServiceGetAsJson<VirtualDirectoryModel>("api/ControlPanel/Websites/" + websiteId + "/VirtualDirectory/?virtualDirectoryName=" + directoryName + "");
+            // The directory name is URL-encoded into the query string. The trailing empty string
+            // adds nothing to the URL.
+            return GetCommunication().ExecuteServiceGetAsJson<VirtualDirectoryModel>("api/ControlPanel/Websites/" + websiteId + "/VirtualDirectory/?virtualDirectoryName=" + HttpUtility.UrlEncode(directoryName) + "");
         }
 
         /// <summary>
@@ -189,7 +188,7 @@ namespace BRARENEX.Web.Common.ServiceClients
         /// <returns></returns>
         public StatusModel DeleteVirtualDirectory(int websiteId, string virtualDirectoryName)
         {
-            // Unlike the details call, the name is URL-encoded; it travels as a query value,
+            // As in the details call, the name is URL-encoded; it travels as a query value,
             // not a path segment.
             return GetCommunication().ExecuteServiceDeleteAsJson<StatusModel>("api/ControlPanel/Websites/" + websiteId + "/VirtualDirectory?virtualDirectoryName=" + HttpUtility.UrlEncode(virtualDirectoryName) + "");
         }
