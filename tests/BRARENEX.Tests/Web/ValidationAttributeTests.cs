@@ -159,6 +159,15 @@ namespace BRARENEX.Tests.Web
         }
 
         [Theory]
+        [InlineData("2.5", true)]
+        [InlineData("", true)]
+        [InlineData("abc", false)]
+        public void LocalizedFloatRange_ReportsTextThatIsNoNumberAsInvalid(string value, bool valid)
+        {
+            Assert.Equal(valid, new LocalizedFloatRangeAttribute(0.5, 10).IsValid(value));
+        }
+
+        [Theory]
         [InlineData("example.com", true)]
         [InlineData("shop.example.co.uk", true)]
         [InlineData("not a site", false)]
