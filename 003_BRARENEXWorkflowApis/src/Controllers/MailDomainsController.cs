@@ -185,13 +185,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <returns></returns>
         [HttpPut]
         [Route("{mailDomainId:int:min(1)}/transfer")]
-        [Audit("MailDomain", " ", "TransferMailDomain", "mailDomainId")]
+        [Audit("MailDomain", "TransferMailDomain", "mailDomainId", "")]
         [ValidateModel]
         public HttpResponseMessage TransferMailDomain(int mailDomainId, TransferMailDomainDto input)
         {
-            // The Audit arguments here are ordered differently from the other actions:
-            // "TransferMailDomain" sits where the key path goes elsewhere, and "mailDomainId" sits
-            // where the name path goes.
             var mailDomain = _mailDomainTransaction.GetMailDomainDetails(mailDomainId);
             if (mailDomain == null)
                 return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Not found");

@@ -148,7 +148,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("organizations/{organizationId:int:min(0)}/transfer")]
         [HttpPut]
         [ValidateModel]
-        [Audit("O365Organizations", " ", "TransferO365Organization", "organizationId")]
+        [Audit("O365Organizations", "TransferO365Organization", "organizationId", "")]
         public HttpResponseMessage TransferO365Organization(int organizationId, TransferO365Organization input)
         {
             // The route is audited, but the body returns 200 OK without reading organizationId or

@@ -2188,7 +2188,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("{virtualMachineId:int:min(1)}/transfer")]
         [ValidateModel]
         [HttpPut]
-        [Audit("VirtualMachines", " ", "TransferVirtualMachine", "virtualMachineId")]
+        [Audit("VirtualMachines", "TransferVirtualMachine", "virtualMachineId", "")]
         public HttpResponseMessage TransferVirtualMachine(int virtualMachineId, TransferVmDto input)
         {
             int conditionalApiUserId = CApiUserId;

@@ -427,7 +427,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <param name="websiteId"></param>
         /// <param name="input"></param>
         /// <returns></returns>
-        [Audit("Websites", " ", "TransferWebsite", "websiteId")]
+        [Audit("Websites", "TransferWebsite", "websiteId", "")]
         [ValidateModel]
         [Route("{websiteId:int:min(1)}/transfer")]
         [HttpPut]
