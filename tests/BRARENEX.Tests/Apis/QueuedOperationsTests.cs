@@ -55,6 +55,16 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task A_customer_without_a_user_filter_lists_only_its_own_operations()
+        {
+            using (var server = SupportApi.CreateServer())
+            {
+                var listed = await server.Send(HttpMethod.Get, "queued-operations?PageSize=100", SupportApi.Customer);
+                Assert.Equal(new[] { "test-delete-user" }, listed["QueuedOperations"].Select(o => (string)o["OperationName"]).Where(n => n.StartsWith("test-")).ToArray());
+            }
+        }
+
+        [Fact]
         public async Task A_cancelled_operation_is_not_started_and_another_owners_user_may_not_cancel()
         {
             using (var server = SupportApi.CreateServer())

@@ -79,6 +79,17 @@ namespace BRARENEX.Tests.Apis
         }
 
         [Fact]
+        public async Task An_address_asked_internal_and_not_external_joins_the_private_pool()
+        {
+            var added = await _server.Ok(HttpMethod.Post, "virtualization/ip-addresses", new JObject
+            {
+                ["ServerId"] = _server.ServerId, ["IpAddress"] = "10.1.2.4", ["SubnetMask"] = "255.255.255.0", ["Gateway"] = "10.1.2.1",
+                ["External"] = false, ["Internal"] = true
+            });
+            Assert.Equal("Private", (string)added["IpType"]);
+        }
+
+        [Fact]
         public async Task A_vlan_is_added_renamed_given_to_a_user_taken_back_and_deleted()
         {
             int vlanId = (int)(await _server.Ok(HttpMethod.Post, "virtualization/vlans", new JObject { ["VLANName"] = "backend", ["NetworkId"] = "100", ["VLANTypeId"] = 1 }))["VLANId"];
