@@ -158,10 +158,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                ExchangeRecipientListDto applicationRolesMap =
+                ExchangeRecipientListDto acceptedSenders =
                     _exchangeMailContactTransaction.GetMailContactAcceptedSenders(mailContactId);
 
-                response = Request.CreateResponse(HttpStatusCode.OK, applicationRolesMap);
+                response = Request.CreateResponse(HttpStatusCode.OK, acceptedSenders);
             }
             catch (Exception ex)
             {
@@ -263,10 +263,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 //check logged in user is having permissions for executing method
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
-                ExchangeRecipientListDto applicationRolesMap =
+                ExchangeRecipientListDto rejectedSenders =
                     _exchangeMailContactTransaction.GetMailContactRejectedSenders(mailContactId);
 
-                response = Request.CreateResponse(HttpStatusCode.OK, applicationRolesMap);
+                response = Request.CreateResponse(HttpStatusCode.OK, rejectedSenders);
             }
             catch (Exception ex)
             {
@@ -335,10 +335,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
                 _userPermissionsTransaction.CheckUserPermissions(apiUserId, mailContactId, EntitiesAlias.ExchangeMailContact);
 
                 contactDet.RecipientId = mailContactId;
-                StatusDto applicationRolesMap =
+                StatusDto removedRejectedSenders =
                     Succeeded(_exchangeMailContactTransaction.RemoveContactRejectedSenders(contactDet));
 
-                response = Request.CreateResponse(HttpStatusCode.OK, applicationRolesMap);
+                response = Request.CreateResponse(HttpStatusCode.OK, removedRejectedSenders);
 
                 //Standard API Response Section - Standard response types are in this section
                 ServiceMessage successResponse = new ServiceMessage
