@@ -29,8 +29,8 @@ namespace BRARENEX.Workflow.Apis.Controllers
         private readonly IBandWidthUsageTransaction _bandWidthUsageTransaction;
         private readonly IUserTransaction _userTransaction;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public ConfigurationsController(IHcConfigurationsTransaction hcConfigurationsTransection, IUserPermissionsTransaction userPermTransaction, IDiskUsageTransaction diskUsageTransaction, IBandWidthUsageTransaction bandWidthUsageTransaction, IUserTransaction userTransaction) {
-            _hcConfigurationsTransaction = hcConfigurationsTransection;
+        public ConfigurationsController(IHcConfigurationsTransaction hcConfigurationsTransaction, IUserPermissionsTransaction userPermTransaction, IDiskUsageTransaction diskUsageTransaction, IBandWidthUsageTransaction bandWidthUsageTransaction, IUserTransaction userTransaction) {
+            _hcConfigurationsTransaction = hcConfigurationsTransaction;
             _userPermissionsTransaction = userPermTransaction;
             _diskUsageTransaction = diskUsageTransaction;
             _bandWidthUsageTransaction = bandWidthUsageTransaction;

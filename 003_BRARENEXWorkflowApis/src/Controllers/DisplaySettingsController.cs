@@ -22,7 +22,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// instances must not be shared state that changes per request.
         /// </summary>
         private readonly IUserPermissionsTransaction _userPermTransaction;
-        private readonly IHcConfigurationsTransaction _hcConfigurationsTransection;
+        private readonly IHcConfigurationsTransaction _hcConfigurationsTransaction;
 
         # endregion "Private fields
 
@@ -30,10 +30,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <summary>
         /// Constructor to inject Transaction required for the controller.
         /// </summary>
-        public DisplaySettingsController(IHcConfigurationsTransaction hcConfigurationsTransection,
+        public DisplaySettingsController(IHcConfigurationsTransaction hcConfigurationsTransaction,
                                             IUserPermissionsTransaction userPermTransaction)
         {
-            _hcConfigurationsTransection = hcConfigurationsTransection;
+            _hcConfigurationsTransaction = hcConfigurationsTransaction;
             _userPermTransaction = userPermTransaction;
         }
         # endregion "Constructor"
@@ -51,7 +51,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Resolves to settings/display-settings. GET and PUT share this path and are told
             // apart only by HTTP verb, so a route change must be made on both actions together.
             // The caller's account's settings, else the host's.
-            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.GetDisplaySettings(ApiUserOwnerId, ConfigurationSectionsEnum.DisplaySettings));
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.GetDisplaySettings(ApiUserOwnerId, ConfigurationSectionsEnum.DisplaySettings));
         }
 
         /// <summary> 
@@ -68,7 +68,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // never reach it.
             settings.UserId = ApiUserOwnerId;
             settings.LoggedInUserId = ApiUserId;
-            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.UpdateDisplaySettings(settings, ConfigurationSectionsEnum.DisplaySettings));
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.UpdateDisplaySettings(settings, ConfigurationSectionsEnum.DisplaySettings));
         }
 
         /// <summary> 
@@ -81,7 +81,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The path segment is matched literally, so renaming it changes the URL clients
             // already call for both the GET and the POST.
-            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.GetVMWebConsoleSettings());
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.GetVMWebConsoleSettings());
         }
 
         /// <summary> 
@@ -98,7 +98,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // Clients must send POST to this path.
             settings.UserId = ApiUserOwnerId;
             settings.LoggedInUserId = ApiUserId;
-            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.SaveVMWebConsoleSettings(settings));
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.SaveVMWebConsoleSettings(settings));
         }
 
         /// <summary> 
@@ -111,7 +111,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         {
             // The leading "~/" discards the "settings" prefix, so this resolves to
             // /exchange-hybrid-settings at the site root rather than under settings.
-            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.GetDisplaySettings(ApiUserOwnerId, ConfigurationSectionsEnum.HybridSettings));
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.GetDisplaySettings(ApiUserOwnerId, ConfigurationSectionsEnum.HybridSettings));
         }
 
         /// <summary> 
@@ -128,7 +128,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // the read and write URLs.
             settings.UserId = ApiUserOwnerId;
             settings.LoggedInUserId = ApiUserId;
-            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransection.UpdateDisplaySettings(settings, ConfigurationSectionsEnum.HybridSettings));
+            return Request.CreateResponse(HttpStatusCode.OK, _hcConfigurationsTransaction.UpdateDisplaySettings(settings, ConfigurationSectionsEnum.HybridSettings));
         }
 
         #endregion "Public Methods"

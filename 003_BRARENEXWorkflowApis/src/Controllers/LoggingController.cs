@@ -18,13 +18,13 @@ namespace BRARENEX.Workflow.Apis.Controllers
     [ValidateRights]
     public class LoggingController : ApiController
     {
-        private readonly ILoggingTransaction _loggingTansaction;
+        private readonly ILoggingTransaction _loggingTransaction;
 
        
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LoggingController(ILoggingTransaction loggingTransaction)
         {
-            _loggingTansaction = loggingTransaction;
+            _loggingTransaction = loggingTransaction;
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [Route("")]        
         public HttpResponseMessage GetLoggingValues(string serverIp="")
         { 
-            var response = _loggingTansaction.GetLoggingValues(serverIp);
+            var response = _loggingTransaction.GetLoggingValues(serverIp);
             return Request.CreateResponse(HttpStatusCode.OK, response);          
         }
         
@@ -53,7 +53,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         
         public HttpResponseMessage SetLoggingValues(LoggingValuesDto loggingDto)
         {
-            var response = _loggingTansaction.SetLoggingValues(loggingDto);           
+            var response = _loggingTransaction.SetLoggingValues(loggingDto);           
             return Request.CreateResponse(HttpStatusCode.OK, response);          
         }        
 
@@ -69,7 +69,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.BadRequest);
             }
-            var response = _loggingTansaction.GetLogFileContents(new LogFileDto { LogFileName = logFileName, ServerIp = serverIp });
+            var response = _loggingTransaction.GetLogFileContents(new LogFileDto { LogFileName = logFileName, ServerIp = serverIp });
             return Request.CreateResponse(HttpStatusCode.OK, response);          
         }
 
@@ -84,7 +84,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             {
                 return Request.CreateResponse(HttpStatusCode.BadRequest);
             }
-            var response = _loggingTansaction.DeleteLogFileContents(new LogFileDto { LogFileName = logFileName, ServerIp = serverIp });            
+            var response = _loggingTransaction.DeleteLogFileContents(new LogFileDto { LogFileName = logFileName, ServerIp = serverIp });            
             return Request.CreateResponse(response.HttpStatus, response);
         }
 

@@ -25,7 +25,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <summary>
         /// This field is set only by the constructor and read by no method shown here.
         /// </summary>
-        private readonly IHcConfigurationsTransaction _hcConfigurationsTransection;
+        private readonly IHcConfigurationsTransaction _hcConfigurationsTransaction;
         private readonly IClusterConfigurationsTransaction _clusterConfigurationTransaction;
 
         #endregion
@@ -57,16 +57,16 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <summary>
         /// construct the controller with transaction dependency
         /// </summary>
-        /// <param name="hcConfigurationsTransection"></param>
+        /// <param name="hcConfigurationsTransaction"></param>
         /// <param name="clusterConfigurationTransaction"></param>
-        /// <param name="serversTransection"></param>
-        public PanelConfigurationController(IHcConfigurationsTransaction hcConfigurationsTransection,
+        /// <param name="serversTransaction"></param>
+        public PanelConfigurationController(IHcConfigurationsTransaction hcConfigurationsTransaction,
                                             IClusterConfigurationsTransaction clusterConfigurationTransaction,
-                                            IServersTransaction serversTransection)
+                                            IServersTransaction serversTransaction)
         {
             // The third constructor argument, the servers transaction, is taken from the container
             // but never stored, so no method can reach it.
-            _hcConfigurationsTransection = hcConfigurationsTransection;
+            _hcConfigurationsTransaction = hcConfigurationsTransaction;
             _clusterConfigurationTransaction = clusterConfigurationTransaction;
 
         }

@@ -32,7 +32,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
 
         private readonly IUserTransaction _userTransaction;
 
-        private readonly IBillingReportTransaction _billingReportTransation;
+        private readonly IBillingReportTransaction _billingReportTransaction;
 
         private readonly IBillingConfigTransaction _billingConfigTransaction;
 
@@ -62,7 +62,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // config transactions, so the parameter order differs from the field order. When the
             // container resolves by type this has no effect, but a manual call must follow the
             // parameter order.
-            _billingReportTransation = biilBillingReportTransaction;
+            _billingReportTransaction = biilBillingReportTransaction;
             _emailHelperTransaction = emailHelperTransaction;
             _billingConfigTransaction = billingConfigTransaction;
             _currencyTransaction = currencyTransaction;

@@ -18,10 +18,10 @@ namespace BRARENEX.Workflow.Apis.Controllers
         /// <summary>
         /// Config For Providers controller
         /// </summary>
-        /// <param name="providerTransection"></param>
-        public ProvidersController(IProviderTransaction providerTransection)
+        /// <param name="providerTransaction"></param>
+        public ProvidersController(IProviderTransaction providerTransaction)
         {
-            _providerTransaction = providerTransection;
+            _providerTransaction = providerTransaction;
         }
 
         /// <summary>

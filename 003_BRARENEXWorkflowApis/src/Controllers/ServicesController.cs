@@ -44,7 +44,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         private readonly IRbxBackupTransaction _rbxBackupTransaction;
         private readonly IAzureVirtualMachinesTransaction _azureVmTransaction;
         private readonly IUserTransaction _userTransaction;
-        private readonly IHcConfigurationsTransaction _hcConfigurationsTransection;
+        private readonly IHcConfigurationsTransaction _hcConfigurationsTransaction;
         #endregion
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             IAzureVirtualMachinesTransaction azureVmTransaction,
             ISharePointServiceTransaction sharePointServiceTransaction, 
             IUserTransaction userTransaction, 
-            IHcConfigurationsTransaction hcConfigurationsTransection)
+            IHcConfigurationsTransaction hcConfigurationsTransaction)
         {
             this._serversTransaction = serversTransaction;
             this._userServicesTransaction = userservicesTransaction;
@@ -97,7 +97,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
             // These three assignments have the same effect as the ones above that use this.
             _sharePointServiceTransaction = sharePointServiceTransaction;
             _userTransaction = userTransaction;
-            _hcConfigurationsTransection = hcConfigurationsTransection;
+            _hcConfigurationsTransaction = hcConfigurationsTransaction;
         }
 
         [ValidateModel]

@@ -16,11 +16,11 @@ namespace BRARENEX.Workflow.Apis.Controllers
     [RoutePrefix("user-roles")]
     public class UserRolesController : BaseController
     {
-        private readonly IUserRoleTransaction _userRoleTransection;
+        private readonly IUserRoleTransaction _userRoleTransaction;
 
-        public UserRolesController(IUserRoleTransaction userRoleTransection)
+        public UserRolesController(IUserRoleTransaction userRoleTransaction)
         {
-            _userRoleTransection = userRoleTransection;
+            _userRoleTransaction = userRoleTransaction;
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace BRARENEX.Workflow.Apis.Controllers
         [HttpGet]
         public HttpResponseMessage GetAllUserRoles(string flag = "")
         {
-            return Request.CreateResponse(HttpStatusCode.OK, _userRoleTransection.GetAllUserRoles(ApiUserId, flag));
+            return Request.CreateResponse(HttpStatusCode.OK, _userRoleTransaction.GetAllUserRoles(ApiUserId, flag));
         }
     }
 }
