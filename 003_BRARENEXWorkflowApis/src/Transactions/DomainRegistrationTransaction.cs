@@ -238,9 +238,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                 using (uow)
                 {
                     predicate = t => t.RegisteredDomainId == domain.RegisteredDomainId;
-                    var tranaction = uow.RegisteredDomainRepository.FirstOrDefaultByInclude(predicate, t => t.DomainTransactions);
-                    tranaction.IsDeleted = true;
-                    uow.RegisteredDomainRepository.Update(tranaction);
+                    var registeredDomain = uow.RegisteredDomainRepository.FirstOrDefaultByInclude(predicate, t => t.DomainTransactions);
+                    registeredDomain.IsDeleted = true;
+                    uow.RegisteredDomainRepository.Update(registeredDomain);
                     uow.CommitChanges();
                 }
             }
@@ -260,9 +260,9 @@ namespace BRARENEX.Workflow.Apis.Transactions
                     var response = Endpoints.DeleteRegisteredDomain(request);
 
                     predicate = t => t.RegisteredDomainId == domain.RegisteredDomainId;
-                    var tranaction = uow.RegisteredDomainRepository.FirstOrDefaultByInclude(predicate, t => t.DomainTransactions);
-                    tranaction.IsDeleted = true;
-                    uow.RegisteredDomainRepository.Update(tranaction);
+                    var registeredDomain = uow.RegisteredDomainRepository.FirstOrDefaultByInclude(predicate, t => t.DomainTransactions);
+                    registeredDomain.IsDeleted = true;
+                    uow.RegisteredDomainRepository.Update(registeredDomain);
                     uow.CommitChanges();
                     result.IsSuccess = true;
                     result.Message = response.ResultCollection[0];
